@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using Prilarix.Common.Extensions;
+
+namespace QuaveNor.Tencent.Api;
+
+
+/// <summary>
+/// Values run 1 to 6 with no 0 member. SHINE is 1.
+/// </summary>
+public enum EClimate
+{
+    SHINE = 1,
+    CLOUDY = 2, 
+    RAINY = 3,
+    FOGGY = 4,
+    SNOWY = 5, 
+    SANDY = 6
+}
+public class EClimateHelper : IConvertEnumHelper
+{       
+    private static readonly Dictionary<string, EClimate> EClimateDictionary = new()
+        {
+            { "SHINE", EClimate.SHINE },
+            { "CLOUDY", EClimate.CLOUDY },
+            { "RAINY", EClimate.RAINY },
+            { "FOGGY", EClimate.FOGGY },
+            { "SNOWY", EClimate.SNOWY },
+            { "SANDY", EClimate.SANDY }
+        };
+
+    /// <summary>
+    /// A null or empty code gives SHINE. Keys are matched exactly and case-sensitively, so "shine"
+    /// is not found.
+    /// </summary>
+    public static EClimate GetEnum(string aValue)
+    {
+        var result = EClimate.SHINE;
+        if (!string.IsNullOrEmpty(aValue)) EClimateDictionary.TryGetValue(aValue, out result);
+        return result;
+    }
+    /// <summary>
+    /// Takes the raw code string and returns the text attached to the parsed climate.
+    /// </summary>
+    public string GetEnumString(string aEnum)
+    {
+        return GetEnum(aEnum).GetAttachBinderData();
+    }
+}

@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using Prilarix.Common.Extensions;
+
+namespace QuaveNor.Tencent.Api;
+
+/// <summary>
+/// INTERACTION_DISABLED is first, so it is 0 and is the default of the type.
+/// </summary>
+public enum EFeedsInteractionEnabled
+{
+    INTERACTION_DISABLED,
+    INTERACTION_ENABLED
+}
+
+public class EFeedsInteractionEnabledHelper: IConvertEnumHelper
+{       
+    private static readonly Dictionary<string, EFeedsInteractionEnabled> EFeedsInteractionEnabledDictionary = new()
+        {
+            { "INTERACTION_DISABLED", EFeedsInteractionEnabled.INTERACTION_DISABLED },
+            { "INTERACTION_ENABLED", EFeedsInteractionEnabled.INTERACTION_ENABLED }
+        };
+
+    /// <summary>
+    /// Null, empty or unrecognised codes all give INTERACTION_DISABLED. This is because a
+    /// TryGetValue miss writes 0, and 0 is DISABLED.
+    /// </summary>
+    public static EFeedsInteractionEnabled GetEnum(string aValue)
+    {
+        var result = EFeedsInteractionEnabled.INTERACTION_DISABLED;
+        if (!string.IsNullOrEmpty(aValue)) EFeedsInteractionEnabledDictionary.TryGetValue(aValue, out result);
+        return result;
+    }
+    public string GetEnumString(string aEnum)
+    {
+        return GetEnum(aEnum).GetAttachBinderData();
+    }
+}

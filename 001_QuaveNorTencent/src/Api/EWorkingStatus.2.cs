@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using Prilarix.Common.Extensions;
+
+namespace QuaveNor.Tencent.Api
+{
+    /// <summary>
+    /// 职业信息
+    /// </summary>
+    public enum EWorkingStatus
+    {
+        /// <summary>
+        /// 大学生
+        /// </summary>
+        COLLEGE_STUDENT,
+
+        /// <summary>
+        /// 企事业单位
+        /// </summary>
+        BUSINESS_USER,
+
+        /// <summary>
+        /// 政府机关
+        /// </summary>
+        GOVERNMENT_OFFICER,
+
+        /// <summary>
+        /// 科研教师
+        /// </summary>
+        SCIENCE_EDUCATOR,
+
+        /// <summary>
+        /// IT人员
+        /// </summary>
+        IT_WORKER,
+
+        /// <summary>
+        /// 医疗卫生相关
+        /// </summary>
+        HEALTH_CARE_WORKER
+    }
+
+    /// <summary>
+    /// Converts a text value to EWorkingStatus and gives that value's display label.
+    /// </summary>
+    public class EWorkingStatusHelper : IConvertEnumHelper
+    {
+        /// <summary>
+        /// Text-to-enum lookup. Matching is exact and case-sensitive under the default string
+        /// comparer, so text differing only in case falls back to the default.
+        /// </summary>
+        private static readonly Dictionary<string, EWorkingStatus> CbsiYNyEDg =
+            new Dictionary<string, EWorkingStatus>
+            {
+                {
+                    owKRlcj3hU0XYPYsGV.JHoO8QvjdCeiaFAvKy.nJJY3xKtcF(29458),
+                    EWorkingStatus.COLLEGE_STUDENT
+                },
+                {
+                    owKRlcj3hU0XYPYsGV.JHoO8QvjdCeiaFAvKy.nJJY3xKtcF(29492),
+                    EWorkingStatus.BUSINESS_USER
+                },
+                {
+                    owKRlcj3hU0XYPYsGV.JHoO8QvjdCeiaFAvKy.nJJY3xKtcF(29522),
+                    EWorkingStatus.GOVERNMENT_OFFICER
+                },
+                {
+                    owKRlcj3hU0XYPYsGV.JHoO8QvjdCeiaFAvKy.nJJY3xKtcF(29562),
+                    EWorkingStatus.SCIENCE_EDUCATOR
+                },
+                {
+                    owKRlcj3hU0XYPYsGV.JHoO8QvjdCeiaFAvKy.nJJY3xKtcF(29598),
+                    EWorkingStatus.IT_WORKER
+                },
+                {
+                    owKRlcj3hU0XYPYsGV.JHoO8QvjdCeiaFAvKy.nJJY3xKtcF(29620),
+                    EWorkingStatus.HEALTH_CARE_WORKER
+                }
+            };
+
+        /// <summary>
+        /// Null, empty or unmatched text all yield COLLEGE_STUDENT. Callers cannot tell a real
+        /// COLLEGE_STUDENT apart from a fallback.
+        /// </summary>
+        public static EWorkingStatus GetEnum(string aValue)
+        {
+            var vTheEnum = EWorkingStatus.COLLEGE_STUDENT; // 默认值是 COLLEGE_STUDENT
+            // Guards the lookup, because a null key makes Dictionary throw.
+            if(!string.IsNullOrEmpty(aValue))
+            {
+                // When the key is absent, TryGetValue sets vTheEnum to default(EWorkingStatus),
+                // value 0. That matches the initial value only while COLLEGE_STUDENT stays first
+                // in the enum, so adding a member ahead of it silently changes the fallback.
+                CbsiYNyEDg.TryGetValue(aValue, out vTheEnum);
+            }
+            return vTheEnum;
+        }
+
+        /// <summary>
+        /// The label comes from the enum resolved by GetEnum, fallback included.
+        /// </summary>
+        public string GetEnumString(string aEnum)
+        {
+            return GetEnum(aEnum).GetAttachBinderData();
+        }
+    }
+}

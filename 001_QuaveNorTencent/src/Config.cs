@@ -1,0 +1,32 @@
+using System;
+using System.Net;
+
+namespace QuaveNor.Tencent
+{
+    /// <summary>
+    /// Global settings read by every request in ApiUtil. They are static and shared, so a change
+    /// affects every caller at once.
+    /// </summary>
+    public class Config
+    {
+        /// <summary>
+        /// 超时时间
+        /// </summary>
+        public static int TimeOut = 30 * 1000;
+
+        /// <summary>
+        /// 系统代理
+        /// </summary>
+        public static bool IsSysProxy = false;
+
+        /// <summary>
+        /// 代理
+        /// </summary>
+        public static IWebProxy Proxy = null;
+
+        /// <summary>
+        /// 验证Token委托， 返回的就是改变后的token
+        /// </summary>
+        public static Func<int, long, long, string> VailTokenError { get; set; }
+    }
+}

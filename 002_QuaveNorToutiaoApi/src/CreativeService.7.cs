@@ -1,0 +1,142 @@
+using log4net;
+using System;
+using System.Collections.Generic;
+
+namespace QuaveNor.Toutiao.Api
+{
+    public partial class CreativeService : serviceBaisc
+    {
+        public partial class CreativeMaterialReadItem
+        {
+            /// <summary>
+            /// Snake_case property names mirror the API's JSON field names; each forwards to a
+            /// backing field declared in another part of this partial class, so reads and writes
+            /// share that storage.
+            /// </summary>
+            public long ad_id { get { return adId; } set { adId = value; } }
+            public long advertiser_id { get { return advertiserId; } set { advertiserId = value; } }
+            /// <summary>
+            /// The API's title field is stored in textOne, so anything reading textOne sees the
+            /// same value as title.
+            /// </summary>
+            public string title { get { return textOne; } set { textOne = value; } }
+            public string status { get { return statusText; } set { statusText = value; } }
+            public string opt_status { get { return optStatusText; } set { optStatusText = value; } }
+            public string image_mode { get { return imageModeText; } set { imageModeText = value; } }
+            /// <summary>
+            /// Null when the payload omits the field; callers should check before iterating.
+            /// </summary>
+            public System.Collections.Generic.List<ImageInfo1> image_info { get { return imageInfoList; } set { imageInfoList = value; } }
+        }
+
+        public class ImageInfo1
+        {
+            public string url { get; set; }
+            public double width { get; set; }
+            public double height { get; set; }
+        }
+
+        public class CreativeRejectReasonReq
+        {
+            public long advertiser_id { get; set; }
+            public List<long> creative_ids { get; set; }
+        }
+
+        public class CreativeRejectReasonRsp
+        {
+            public System.Collections.Generic.List<CreativeRejectReasonRspItem> list { get; set; }
+        }
+
+        public class CreativeRejectReasonRspItem
+        {
+            /// <summary>
+            /// Declared as int although the request sends creative ids as long, so an id above int
+            /// range will not fit here.
+            /// </summary>
+            public int creative_id { get; set; }
+            public System.Collections.Generic.List<AdService.RejectData> reject_data { get; set; }
+            public System.Collections.Generic.List<AdService.MaterialReject> material_reject { get; set; }
+        }
+
+    /// <summary>
+    /// These types sit inside CreativeService, so outside code names them through it, e.g.
+    /// CreativeService.CreativeCustomCreateV2Req.
+    /// </summary>
+    public class CreativeCustomCreateV2Req
+    {
+        /// <summary>
+        /// Nullable so an unset id can be left out rather than sent as zero.
+        /// </summary>
+        public Nullable<long> advertiser_id { get; set; }
+        public Nullable<long> ad_id { get; set; }
+        public System.Collections.Generic.List<CustomCreativeList> creative_list { get; set; }
+        public AdData ad_data { get; set; }
+    }
+
+    public class CreativeCustomCreateV2Rsp
+    {
+        /// <summary>
+        /// A create call can report ids and errors together, so check both lists.
+        /// </summary>
+        public System.Collections.Generic.List<long> creative_ids { get; set; }
+        public System.Collections.Generic.List<ErrorsV2> errors { get; set; }
+    }
+
+    public class CustomCreativeList
+    {
+        public string image_mode { get; set; }
+        public TitleMaterial title_material { get; set; }
+        /// <summary>
+        /// Carries both a single title_material and a title_materials list; which one applies
+        /// depends on the request being built.
+        /// </summary>
+        public System.Collections.Generic.List<TitleMaterial> title_materials { get; set; }
+        public System.Collections.Generic.List<ImageMaterials> image_materials { get; set; }
+        public VideoMaterial video_material { get; set; }
+        public System.Collections.Generic.List<VideoMaterial> video_materials { get; set; }
+        public SubTitleMaterial sub_title_material { get; set; }
+        public PlayableMaterial playable_material { get; set; }
+        public System.Collections.Generic.List<ComponentMaterials> component_materials { get; set; }
+        public System.Collections.Generic.List<AbstractMaterials> abstract_materials { get; set; }
+        /// <summary>
+        /// Nullable so the field can be omitted instead of sending zero.
+        /// </summary>
+        public Nullable<int> derive_poster_cid { get; set; }
+        public string third_party_id { get; set; }
+        public ProceduralPackage procedural_package { get; set; }
+    }
+    public class TitleMaterial
+    {
+        public string title { get; set; }
+        public System.Collections.Generic.List<WordList> word_list { get; set; }
+        public System.Collections.Generic.List<WordList> dpa_word_list { get; set; }
+        public System.Collections.Generic.List<BidwordList> bidword_list { get; set; }
+    }
+
+    public class WordList
+    {
+        public Nullable<long> word_id { get; set; }
+    }
+
+    public class BidwordList
+    {
+        public string default_word { get; set; }
+    }
+
+    public partial class ImageMaterials
+    {
+        private string imageModeText;
+        private ImageInfo imageInfo;
+        private TemplateImage templateImage;
+
+        /// <summary>
+        /// Wraps imageModeText so the API's field name maps onto the private storage.
+        /// </summary>
+        public string image_mode
+        {
+            get { return imageModeText; }
+            set { imageModeText = value; }
+        }
+    }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Prilarix.Login.Torrovik.Model
+{
+    /// <summary>
+    /// EAccRole
+    /// </summary>
+    public enum EAccRole
+    {
+        /// <summary>
+        /// Agent is 1; reordering these members changes their underlying numbers.
+        /// </summary>
+        Normal, Agent
+    }
+}

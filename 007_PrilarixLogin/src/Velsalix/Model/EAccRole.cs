@@ -1,0 +1,10 @@
+namespace Prilarix.Login.Velsalix.Model
+{
+    public enum EAccRole
+    {
+        /// <summary>
+        /// Implicit values: Normal is 0, Agent is 1, default is Normal.
+        /// </summary>
+        Normal, Agent
+    }
+}

@@ -1,0 +1,58 @@
+using Prilarix.Common.Log;
+using Prilarix.Data;
+using QuaveNor.Baidu.Feed.OceanFeedService;
+
+namespace QuaveNor.Baidu.Feed
+{
+    public class Base
+    {
+        #region 公共
+
+        /// <summary>
+        /// Returns null when no baidufeed account token is stored for accountId; callers can then
+        /// answer with CreateDefaultResHeader.
+        /// </summary>
+        internal static AuthHeader CreateAuthHeader(long accountId)
+        {
+            //获取账户
+            MAccountTokenItem xMAccount = Prilarix.Data.User.GetAccountToken((int)E_AccountPlatform.baidufeed, accountId);
+            if (xMAccount == null)
+            {
+                return null;
+            }
+
+            //获取凭证(推广API授权)
+            var authHeader = new AuthHeader()
+            {
+                Username = xMAccount.AccName,
+                Password = xMAccount.LoginPwd,
+                Token = QuaveNor.Common.BaiduTokenManager.BaiduToken
+            };
+            return authHeader;
+        }
+
+        internal static ResHeader CreateDefaultResHeader()
+        {
+            // Code -1 marks a missing account, and the message is the same one used for that case.
+            return CreateResHeader(-1, "找不到对应的账户信息");
+        }
+
+        internal static ResHeader CreateResHeader(int id, string message)
+        {
+             var resHeader = new ResHeader();
+            // The message is written both as the single failure's fleave and as desc, and status
+            // is set to 0.
+            resHeader.failures = new ResFailure[] { new ResFailure() { code = id, fleave = message } };
+            resHeader.status = 0;
+            resHeader.desc = message;
+            return resHeader;
+        }
+
+        protected static DBIndex getIndex(long accountId)
+        {
+            return Prilarix.Data.Feed.GetIndex(User.UmainId, User.UserId, (int)E_AccountPlatform.baidufeed, accountId);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,110 @@
+using Prilarix.Common;
+using QuaveNor.Baidu.Feed.Api;
+using QuaveNor.Baidu.Feed.Model;
+using QuaveNor.DataManager;
+using QuaveNor.Model;
+
+namespace QuaveNor.Baidu.Feed
+{
+    /// <summary>
+    /// Custom mini-program operations for one account. The static entry points resolve the
+    /// account's auth and forward to a shared instance.
+    /// </summary>
+    public class CustomMP : BasicApiBaiduFeed
+    {
+        private static CustomMP Init = new CustomMP();
+
+        private CustomMPService service = new CustomMPService();
+
+        public static QuaveNor.ReturnArray<CustomMPInfo> List(long accountId, params long[] datas)
+        {
+            return CustomMP.Init.List(Auth.GetAuth(EPlatform.百度信息流, accountId), datas);
+        }
+
+        public static QuaveNor.ReturnArray<CustomMPInfo> Add(long accountId, CustomMPEdit[] datas)
+        {
+            return Init.Add(Auth.GetAuth(EPlatform.百度信息流, accountId), datas);
+        }
+
+        public static QuaveNor.ReturnArray<CustomMPInfo> Edit(long accountId, CustomMPEdit[] datas)
+        {
+            return Init.Edit(Auth.GetAuth(EPlatform.百度信息流, accountId), datas);
+        }
+
+        public static QuaveNor.ReturnArray<DeleteReturnItem> Delete(long accountId, params long[] datas)
+        {
+            return Init.Delete(Auth.GetAuth(EPlatform.百度信息流, accountId), datas);
+        }
+
+        #region
+
+        internal ReturnArray<CustomMPInfo> List(Auth a, params long[] datas)
+        {
+            // A null data item converts to null, so Datas can hold null entries. Those entries are
+            // still passed to the local store.
+            var ret = Results(a, h => service.getCustomMP(h, datas), data => data == null ? null : data.ToInfo());
+
+            if (ret.Datas != null && ret.Datas.Length > 0)
+                Methods.CustomMPInfo_AddArray(a, ret.Datas);
+
+            return ret;
+        }
+
+        internal ReturnArray<CustomMPInfo> Add(Auth a, CustomMPEdit[] datas)
+        {
+            var ret = Results(a, h => service.addCustomMP(h, datas.ToBase()), (index, data) =>
+            {
+                // The index comes from the response position. Guarding against datas.Length keeps
+                // a surplus response item from indexing past the request.
+                if (data == null || index >= datas.Length)
+                    return null;
+                var model = datas[index].ToInfo();
+                // The new id comes from the service. Everything else in the model is taken from
+                // the request item at the same position.
+                model.MpId = data.mpid;
+                return model;
+            });
+
+            if (ret.Datas != null && ret.Datas.Length > 0)
+                Methods.CustomMPInfo_AddArray(a, ret.Datas);
+
+            return ret;
+        }
+
+        internal ReturnArray<CustomMPInfo> Edit(Auth a, CustomMPEdit[] datas)
+        {
+            var ret = Results(a, h => service.updateCustomMP(h, datas.ToUpdateBase()), (index, data) =>
+            {
+                if (data == null || index >= datas.Length)
+                    return null;
+                var model = datas[index].ToInfo();
+                model.MpId = data.mpid;
+                return model;
+            });
+
+            // The local store is updated only with items that came back. Failed positions are left
+            // unchanged locally.
+            if (ret.Datas != null && ret.Datas.Length > 0)
+                Methods.CustomMPInfo_UpdateArray(a, ret.Datas);
+
+            return ret;
+        }
+
+        internal ReturnArray<DeleteReturnItem> Delete(Auth a, params long[] datas)
+        {
+            var ret = Results(a, h => service.deleteCustomMP(h, datas), (index, data) =>
+            {
+                if (data == null || index >= datas.Length)
+                    return null;
+                return new DeleteReturnItem { id = data.mpid };
+            });
+
+            // Local entries are removed for every requested id, whatever the service result,
+            // including failures and AuthFail.
+            Methods.CustomMPInfo_DeleteArray(a, datas);
+
+            return ret;
+        }
+        #endregion
+    }
+}

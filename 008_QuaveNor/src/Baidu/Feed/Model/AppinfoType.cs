@@ -1,0 +1,56 @@
+namespace QuaveNor.Baidu.Feed.Model
+{
+    /// <summary>
+    /// app应用商店信息
+    /// </summary>
+    public class AppinfoType
+    {
+        /// <summary>
+        /// App名称
+        /// </summary>
+        public string Name { get; set; }
+        /// <summary>
+        /// App的应用简称，会展示在创意上。而name在无障碍播放托底模式会展示
+        /// </summary>
+        public string AppName { get; set; }
+        /// <summary>
+        /// App包名
+        /// </summary>
+        public string ApkName { get; set; }
+        /// <summary>
+        /// APP下载链接地址（聚合下载）
+        /// </summary>
+        public string AppUrl { get; set; }
+        /// <summary>
+        /// 字段以CPC下载类型开放给允许CPC下载的可见客户
+        /// </summary>
+        public long? DocId { get; set; }
+        /// <summary>
+        /// 聚合下载渠道ID
+        /// </summary>
+        public long? ChannelId { get; set; }
+        /// <summary>
+        /// 拉起按钮外链openurl
+        /// </summary>
+        public string Openurl { get; set; }
+
+        /// <summary>
+        /// Builds a new instance so later edits to the copy never reach the source; every copied
+        /// member is a string or a nullable long, so the two objects share nothing that can change.
+        /// </summary>
+        public AppinfoType Copy()
+        {
+            // Name is not set here, so the copy always starts with Name null whatever the source
+            // holds.
+            return new AppinfoType()
+            {
+                ApkName = this.ApkName,
+                AppUrl = this.AppUrl,
+                AppName = this.AppName,
+                ChannelId = this.ChannelId,
+                DocId = this.DocId,
+                Openurl = this.Openurl
+            };
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Newtonsoft.Json;
+
+namespace QuaveNor.Baidu.Feed.Model
+{
+    /// <summary>
+    /// 视频图片上传Edit
+    /// </summary>
+    public class ImageEdit
+    {
+        /// <summary>
+        /// 图片内容（base64编码）
+        /// </summary>
+        public string Content { get; set; }
+
+        /// <summary>
+        /// 图片description
+        /// </summary>
+        public string Desc { get; set; }
+
+        /// <summary>
+        /// 图片id
+        /// </summary>
+        public string ImageId { get; set; }
+    }
+}

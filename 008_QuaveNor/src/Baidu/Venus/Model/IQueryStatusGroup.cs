@@ -1,0 +1,76 @@
+namespace QuaveNor.Baidu.Venus.Model
+{
+    /// <summary>
+    /// Group statistics row, keyed by plan id, group id, date and device. It has the same counter
+    /// set as the plan and keyword rows.
+    /// </summary>
+    interface IQueryStatusGroup
+    {
+        /// <summary>
+        /// Device is part of the row key. Rows for the same group and date on different devices
+        /// stay separate.
+        /// </summary>
+        int Device { get; }
+        long PlanId { get; }
+        long GroupId { get; }
+        string GroupName { get; }
+        System.DateTime Date { get; }
+        int Display { get; }
+        int Click { get; }
+        double Cost { get; }
+        /// <summary>
+        /// The numeric suffixes are not in sequence. Match each property by name when mapping
+        /// report columns.
+        /// </summary>
+        int OcpcConversionsDetail1 { get; }
+        int OcpcConversionsDetail19 { get; }
+        int OcpcConversionsDetail17 { get; }
+        int OcpcConversionsDetail18 { get; }
+        int OcpcConversionsDetail43 { get; }
+        int OcpcConversionsDetail51 { get; }
+        int OcpcConversionsDetail5 { get; }
+        int OcpcConversionsDetail16 { get; }
+        int OcpcConversionsDetail3 { get; }
+        int OcpcConversionsDetail2 { get; }
+        int OcpcConversionsDetail30 { get; }
+        int OcpcConversionsDetail35 { get; }
+        int OcpcConversionsDetail32 { get; }
+        int OcpcConversionsDetail7 { get; }
+        int OcpcConversionsDetail10 { get; }
+        int OcpcConversionsDetail20 { get; }
+        int OcpcConversionsDetail6 { get; }
+        int OcpcConversionsDetail50 { get; }
+        int OcpcConversionsDetail41 { get; }
+        int OcpcConversionsDetail42 { get; }
+        int OcpcConversionsDetail8 { get; }
+        int OcpcConversionsDetail31 { get; }
+        int OcpcConversionsDetail33 { get; }
+        int OcpcConversionsDetail12 { get; }
+        int OcpcConversionsDetail34 { get; }
+        int OcpcConversionsDetail36 { get; }
+        int OcpcConversionsDetail40 { get; }
+        int OcpcConversionsDetail15 { get; }
+        int OcpcConversionsDetail9 { get; }
+        int OcpcConversionsDetail14 { get; }
+        int OcpcConversionsDetail27 { get; }
+        int OcpcLandingPageConversionsDetail99 { get; }
+        int OcpcConversionsDetail4 { get; }
+        int OcpcConversionsDetail25 { get; }
+        int OcpcConversionsDetail26 { get; }
+        int OcpcConversionsDetail52 { get; }
+        int OcpcConversionsDetail28 { get; }
+        int OcpcConversionsDetail49 { get; }
+        int OcpcAppConversionsDetail99 { get; }
+        int BzTelClicks { get; }
+        int BzMsgClicks { get; }
+        int BzFormSubmits { get; }
+        int BzValidConsultNum { get; }
+        int BzHighqualityNum { get; }
+        int ZxServiceOnlineNum { get; }
+        int ZxValidConsultNum { get; }
+        int ZxHighqualityNum { get; }
+        int ZxPhoneNum { get; }
+        int ZxSiteClicks { get; }
+        int ZxArticleClicks { get; }
+    }
+}

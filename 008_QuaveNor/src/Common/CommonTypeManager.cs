@@ -1,0 +1,90 @@
+using Prilarix.Common;
+
+namespace QuaveNor.Common
+{
+    public class CommonTypeManager
+    {
+        /// <summary>
+        /// 获取启用、暂停描述
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public static string GetPauseDesc(object value)
+        {
+            // Null shows "---". Otherwise true shows "暂停" and anything else shows "启用", with false
+            // as the fallback when conversion fails.
+            if (value == null)
+                return "---";
+            if (MyConvert.ToBool(value, false))
+                return "暂停";
+            else
+                return "启用";
+        }
+
+        /// <summary>
+        /// 获取地域信息反射
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public static int GetRegionTypeDesc(object value,out string desc)
+        {
+            // Returns 0 with "---" for null or empty input, 1 for only_deny, 2 for only_allow, and
+            // 3 for any other value. Matching is exact and case-sensitive.
+            if (value == null)
+            {
+                desc = "---";
+                return 0;
+            }
+
+            string val = value.ToString();
+            if (string.IsNullOrEmpty(val))
+            {
+                desc = "---";
+                return 0;
+            }
+            if (string.Compare(val,"only_deny")==0)
+            {
+                desc = "指定不投放";
+                return 1;
+            }
+            if (string.Compare(val, "only_allow") == 0)
+            {
+                desc = "仅在所选区域投放";
+                return 2;
+            }
+            desc = "全部地域";
+            return 3;
+        }
+
+        /// <summary>
+        /// 获取推广时段信息反射
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public static int GetScheduleTypeDesc(object value, out string desc)
+        {
+
+            // Returns 0 with "---" for null or empty input, 1 only for the exact string "1", and 2
+            // for anything else, so "0" or "2" both mean all time slots.
+            if (value == null)
+            {
+                desc = "---";
+                return 0;
+            }
+
+            string val = value.ToString();
+            if (string.IsNullOrEmpty(val))
+            {
+                desc = "---";
+                return 0;
+            }
+            if (string.Compare(val, "1") == 0)
+            {
+                desc = "指定投放时段";
+                return 1;
+            }
+            desc = "全部时段";
+            return 2;
+        }
+    }
+}

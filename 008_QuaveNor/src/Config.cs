@@ -1,0 +1,69 @@
+using System.IO;
+using System.Net;
+using System;
+using System.Collections.Generic;
+
+namespace QuaveNor {
+    public class Config {
+        /// <summary>
+        /// Defaults to a EllanixJW folder under the application base directory; a later assignment
+        /// changes every path built from it.
+        /// </summary>
+        static string g_TempFilePath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "EllanixJW");
+
+        /// <summary>
+        /// 是否使用系统代理
+        /// </summary>
+        public static bool IsSysProxy = false;
+        /// <summary>
+        /// 代理对象
+        /// </summary>
+        public static IWebProxy Proxy = null;
+        public static string TempFilePath {
+            set { g_TempFilePath = value; }
+            get { return g_TempFilePath; }
+        }
+
+        /// <summary>
+        /// With TempFilePath "C:\app\EllanixJW" and "a.zip" this gives
+        /// "C:\app\EllanixJW\zip\a.zip"; the folder is not created here.
+        /// </summary>
+        internal static string GetMaterialTempZipFilePath(string fileName) {
+            return Path.Combine(TempFilePath, "zip", fileName);
+        }
+
+        public static string GetDownMaterialFilePath(string plat) {
+            return Path.Combine(TempFilePath, "MaterialDown", plat);
+        }
+    }
+}
+
+namespace QuaveNor {
+    [Serializable]
+    public class Fail {
+        public long Code { get; set; }
+        public string Message { get; set; }
+        /// <summary>
+        /// 在数组的下标
+        /// </summary>
+        public int Postion { get; set; }
+        /// <summary>
+        /// 数据对应Id 一般为推广计划Id,创意Id
+        /// </summary>
+        public long Id { get; set; }
+        /// <summary>
+        /// Any out-of-range Postion, or a null or empty array, gives default(T) instead of
+        /// throwing.
+        /// </summary>
+        public T GetItem<T>(T[] datas) {
+            if (datas == null || datas.Length == 0 || this.Postion > datas.Length - 1 || this.Postion < 0)
+                return default(T);
+            return datas[this.Postion];
+        }
+        public T GetItem<T>(List<T> datas) {
+            if (datas == null || datas.Count <= 0 || this.Postion > datas.Count - 1 || this.Postion < 0)
+                return default(T);
+            return datas[this.Postion];
+        }
+    }
+}

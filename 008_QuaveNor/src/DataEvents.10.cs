@@ -1,0 +1,898 @@
+namespace QuaveNor;
+
+public partial class DataEvents
+{
+    /// <summary>
+    /// Unsubscribes value from the list kept in rghgTmx1l9 without taking a lock. Many threads may
+    /// call this together, and each removal is applied exactly once to the latest list.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(
+        System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+    )]
+    internal void RemoveConvertMonitorTypeDeleteArray(ConvertMonitorType_DeleteArrayEvent value)
+    {
+        // Reads the field once as a starting guess. It may already be stale when the loop begins,
+        // but the exchange below detects that and the loop retries.
+        ConvertMonitorType_DeleteArrayEvent current = rghgTmx1l9;
+        ConvertMonitorType_DeleteArrayEvent arg;
+        do
+        {
+            // arg is the snapshot the exchange compares against. It must stay the value read
+            // before computing updated, so the write happens only if no one changed the field in
+            // between.
+            arg = current;
+            ConvertMonitorType_DeleteArrayEvent updated =
+                (ConvertMonitorType_DeleteArrayEvent)System.Delegate.Remove(arg, value);
+            // CompareExchange writes the new list only if the field still holds the snapshot in
+            // arg, and it always returns the value the field held. If another thread changed the
+            // field after the snapshot was taken, nothing is written, current receives that newer
+            // list, and the loop runs again on it.
+            current = System.Threading.Interlocked.CompareExchange(
+                ref rghgTmx1l9,
+                updated,
+                arg
+            );
+        } while ((object)current != (object)arg);
+    }
+
+    /// <summary>
+    /// Subscribing and unsubscribing share the field NMtgpjYIWL. Both accessors follow the same
+    /// snapshot, build and compare-exchange steps, so adds and removes racing on different threads
+    /// never drop one another.
+    /// </summary>
+    internal event CreativeIndustryTree_DeleteArrayEvent CreativeIndustryTreeDeleteArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            // A fresh read each pass is not needed. After a failed exchange, current already holds
+            // the newer list returned by CompareExchange.
+            CreativeIndustryTree_DeleteArrayEvent current = NMtgpjYIWL;
+            CreativeIndustryTree_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                CreativeIndustryTree_DeleteArrayEvent updated =
+                    (CreativeIndustryTree_DeleteArrayEvent)System.Delegate.Combine(arg, value);
+                // Same exchange-and-retry as the removal above. Under contention a thread may
+                // compute its combined list several times, but only one attempt per call is ever
+                // stored.
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref NMtgpjYIWL,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            CreativeIndustryTree_DeleteArrayEvent current = NMtgpjYIWL;
+            CreativeIndustryTree_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                CreativeIndustryTree_DeleteArrayEvent updated =
+                    (CreativeIndustryTree_DeleteArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref NMtgpjYIWL,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Logo deletion subscribers live in bxogoUesxk. The accessors use the same lock-free retry as
+    /// the other events in this class.
+    /// </summary>
+    internal event McLogo_DeleteArrayEvent McLogoDeleteArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            McLogo_DeleteArrayEvent current = bxogoUesxk;
+            McLogo_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                McLogo_DeleteArrayEvent updated =
+                    (McLogo_DeleteArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref bxogoUesxk,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            McLogo_DeleteArrayEvent current = bxogoUesxk;
+            McLogo_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                McLogo_DeleteArrayEvent updated =
+                    (McLogo_DeleteArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref bxogoUesxk,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Page deletion subscribers live in b57gWs3H3j and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event SitePage_DeleteArrayEvent SitePageDeleteArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            SitePage_DeleteArrayEvent current = b57gWs3H3j;
+            SitePage_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                SitePage_DeleteArrayEvent updated =
+                    (SitePage_DeleteArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref b57gWs3H3j,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            SitePage_DeleteArrayEvent current = b57gWs3H3j;
+            SitePage_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                SitePage_DeleteArrayEvent updated =
+                    (SitePage_DeleteArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref b57gWs3H3j,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Video deletion subscribers live in xs7geLJe8Z and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event McVideo_DeleteArrayEvent McVideoDeleteArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            McVideo_DeleteArrayEvent current = xs7geLJe8Z;
+            McVideo_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                McVideo_DeleteArrayEvent updated =
+                    (McVideo_DeleteArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref xs7geLJe8Z,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            McVideo_DeleteArrayEvent current = xs7geLJe8Z;
+            McVideo_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                McVideo_DeleteArrayEvent updated =
+                    (McVideo_DeleteArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref xs7geLJe8Z,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Targeting package deletion subscribers live in ewTgagh8cX and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event TargetingPackageType_DeleteArrayEvent TargetingPackageTypeDeleteArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            TargetingPackageType_DeleteArrayEvent current = ewTgagh8cX;
+            TargetingPackageType_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                TargetingPackageType_DeleteArrayEvent updated =
+                    (TargetingPackageType_DeleteArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref ewTgagh8cX,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            TargetingPackageType_DeleteArrayEvent current = ewTgagh8cX;
+            TargetingPackageType_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                TargetingPackageType_DeleteArrayEvent updated =
+                    (TargetingPackageType_DeleteArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref ewTgagh8cX,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Uploaded image deletion subscribers live in mFOghaIjPR and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event UploadImage_DeleteArrayEvent UploadImageDeleteArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            UploadImage_DeleteArrayEvent current = mFOghaIjPR;
+            UploadImage_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                UploadImage_DeleteArrayEvent updated =
+                    (UploadImage_DeleteArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref mFOghaIjPR,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            UploadImage_DeleteArrayEvent current = mFOghaIjPR;
+            UploadImage_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                UploadImage_DeleteArrayEvent updated =
+                    (UploadImage_DeleteArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref mFOghaIjPR,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Keyword package deletion subscribers live in qw3gEYjj9H and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event WordPackageType_DeleteArrayEvent WordPackageTypeDeleteArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            WordPackageType_DeleteArrayEvent current = qw3gEYjj9H;
+            WordPackageType_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                WordPackageType_DeleteArrayEvent updated =
+                    (WordPackageType_DeleteArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref qw3gEYjj9H,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            WordPackageType_DeleteArrayEvent current = qw3gEYjj9H;
+            WordPackageType_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                WordPackageType_DeleteArrayEvent updated =
+                    (WordPackageType_DeleteArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref qw3gEYjj9H,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Image fingerprint add subscribers live in knogz7IPWJ. This list is separate from the delete,
+    /// list and detail lists, so a handler must be removed from the same event it was added to.
+    /// </summary>
+    internal event ImageMd5_AddArrayEvent ImageMd5AddArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            ImageMd5_AddArrayEvent current = knogz7IPWJ;
+            ImageMd5_AddArrayEvent arg;
+            do
+            {
+                arg = current;
+                ImageMd5_AddArrayEvent updated =
+                    (ImageMd5_AddArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref knogz7IPWJ,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            ImageMd5_AddArrayEvent current = knogz7IPWJ;
+            ImageMd5_AddArrayEvent arg;
+            do
+            {
+                arg = current;
+                ImageMd5_AddArrayEvent updated =
+                    (ImageMd5_AddArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref knogz7IPWJ,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Image fingerprint delete subscribers live in odwu0kUoLQ and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event ImageMd5_DeleteArrayEvent ImageMd5DeleteArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            ImageMd5_DeleteArrayEvent current = odwu0kUoLQ;
+            ImageMd5_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                ImageMd5_DeleteArrayEvent updated =
+                    (ImageMd5_DeleteArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref odwu0kUoLQ,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            ImageMd5_DeleteArrayEvent current = odwu0kUoLQ;
+            ImageMd5_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                ImageMd5_DeleteArrayEvent updated =
+                    (ImageMd5_DeleteArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref odwu0kUoLQ,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Image fingerprint list subscribers live in IThu1h4Uyq and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event ImageMd5_ListArrayEvent ImageMd5ListArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            ImageMd5_ListArrayEvent current = IThu1h4Uyq;
+            ImageMd5_ListArrayEvent arg;
+            do
+            {
+                arg = current;
+                ImageMd5_ListArrayEvent updated =
+                    (ImageMd5_ListArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref IThu1h4Uyq,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            ImageMd5_ListArrayEvent current = IThu1h4Uyq;
+            ImageMd5_ListArrayEvent arg;
+            do
+            {
+                arg = current;
+                ImageMd5_ListArrayEvent updated =
+                    (ImageMd5_ListArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref IThu1h4Uyq,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Video fingerprint add subscribers live in JfJuHeRWZp. Removing a handler here has no effect
+    /// on the video delete or list events.
+    /// </summary>
+    internal event VideoMd5_AddArrayEvent VideoMd5AddArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            VideoMd5_AddArrayEvent current = JfJuHeRWZp;
+            VideoMd5_AddArrayEvent arg;
+            do
+            {
+                arg = current;
+                VideoMd5_AddArrayEvent updated =
+                    (VideoMd5_AddArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref JfJuHeRWZp,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            VideoMd5_AddArrayEvent current = JfJuHeRWZp;
+            VideoMd5_AddArrayEvent arg;
+            do
+            {
+                arg = current;
+                VideoMd5_AddArrayEvent updated =
+                    (VideoMd5_AddArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref JfJuHeRWZp,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Video fingerprint delete subscribers live in skPufJiVBQ and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event VideoMd5_DeleteArrayEvent VideoMd5DeleteArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            VideoMd5_DeleteArrayEvent current = skPufJiVBQ;
+            VideoMd5_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                VideoMd5_DeleteArrayEvent updated =
+                    (VideoMd5_DeleteArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref skPufJiVBQ,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            VideoMd5_DeleteArrayEvent current = skPufJiVBQ;
+            VideoMd5_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                VideoMd5_DeleteArrayEvent updated =
+                    (VideoMd5_DeleteArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref skPufJiVBQ,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Video fingerprint list subscribers live in V1yuFWajaB and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event VideoMd5_ListArrayEvent VideoMd5ListArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            VideoMd5_ListArrayEvent current = V1yuFWajaB;
+            VideoMd5_ListArrayEvent arg;
+            do
+            {
+                arg = current;
+                VideoMd5_ListArrayEvent updated =
+                    (VideoMd5_ListArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref V1yuFWajaB,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            VideoMd5_ListArrayEvent current = V1yuFWajaB;
+            VideoMd5_ListArrayEvent arg;
+            do
+            {
+                arg = current;
+                VideoMd5_ListArrayEvent updated =
+                    (VideoMd5_ListArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref V1yuFWajaB,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Logo fingerprint add subscribers live in rxnunNfuVw and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event LogoMd5_AddArrayEvent LogoMd5AddArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            LogoMd5_AddArrayEvent current = rxnunNfuVw;
+            LogoMd5_AddArrayEvent arg;
+            do
+            {
+                arg = current;
+                LogoMd5_AddArrayEvent updated =
+                    (LogoMd5_AddArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref rxnunNfuVw,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            LogoMd5_AddArrayEvent current = rxnunNfuVw;
+            LogoMd5_AddArrayEvent arg;
+            do
+            {
+                arg = current;
+                LogoMd5_AddArrayEvent updated =
+                    (LogoMd5_AddArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref rxnunNfuVw,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Logo fingerprint delete subscribers live in VC9u9Vpq5b and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event LogoMd5_DeleteArrayEvent LogoMd5DeleteArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            LogoMd5_DeleteArrayEvent current = VC9u9Vpq5b;
+            LogoMd5_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                LogoMd5_DeleteArrayEvent updated =
+                    (LogoMd5_DeleteArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref VC9u9Vpq5b,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            LogoMd5_DeleteArrayEvent current = VC9u9Vpq5b;
+            LogoMd5_DeleteArrayEvent arg;
+            do
+            {
+                arg = current;
+                LogoMd5_DeleteArrayEvent updated =
+                    (LogoMd5_DeleteArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref VC9u9Vpq5b,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Logo fingerprint list subscribers live in haTuYlACxP and are changed only through this
+    /// compare-and-retry loop.
+    /// </summary>
+    internal event LogoMd5_ListArrayEvent LogoMd5ListArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            LogoMd5_ListArrayEvent current = haTuYlACxP;
+            LogoMd5_ListArrayEvent arg;
+            do
+            {
+                arg = current;
+                LogoMd5_ListArrayEvent updated =
+                    (LogoMd5_ListArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref haTuYlACxP,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            LogoMd5_ListArrayEvent current = haTuYlACxP;
+            LogoMd5_ListArrayEvent arg;
+            do
+            {
+                arg = current;
+                LogoMd5_ListArrayEvent updated =
+                    (LogoMd5_ListArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref haTuYlACxP,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Image fingerprint detail list subscribers live in x7RubUycAa and are changed only through
+    /// this compare-and-retry loop.
+    /// </summary>
+    internal event ImageMd5_DetailListArrayEvent ImageMd5DetailListArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            ImageMd5_DetailListArrayEvent current = x7RubUycAa;
+            ImageMd5_DetailListArrayEvent arg;
+            do
+            {
+                arg = current;
+                ImageMd5_DetailListArrayEvent updated =
+                    (ImageMd5_DetailListArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref x7RubUycAa,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            ImageMd5_DetailListArrayEvent current = x7RubUycAa;
+            ImageMd5_DetailListArrayEvent arg;
+            do
+            {
+                arg = current;
+                ImageMd5_DetailListArrayEvent updated =
+                    (ImageMd5_DetailListArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref x7RubUycAa,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Video fingerprint detail list subscribers live in xOAuNW4LS1 and are changed only through
+    /// this compare-and-retry loop.
+    /// </summary>
+    internal event VideoMd5_DetailListArrayEvent VideoMd5DetailListArray
+    {
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        add
+        {
+            VideoMd5_DetailListArrayEvent current = xOAuNW4LS1;
+            VideoMd5_DetailListArrayEvent arg;
+            do
+            {
+                arg = current;
+                VideoMd5_DetailListArrayEvent updated =
+                    (VideoMd5_DetailListArrayEvent)System.Delegate.Combine(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref xOAuNW4LS1,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+        )]
+        remove
+        {
+            VideoMd5_DetailListArrayEvent current = xOAuNW4LS1;
+            VideoMd5_DetailListArrayEvent arg;
+            do
+            {
+                arg = current;
+                VideoMd5_DetailListArrayEvent updated =
+                    (VideoMd5_DetailListArrayEvent)System.Delegate.Remove(arg, value);
+                current = System.Threading.Interlocked.CompareExchange(
+                    ref xOAuNW4LS1,
+                    updated,
+                    arg
+                );
+            } while ((object)current != (object)arg);
+        }
+    }
+
+    /// <summary>
+    /// Adds a logo fingerprint detail list subscriber to s38u5qcq8v. This is a plain method, not an
+    /// event accessor, but it uses the same lock-free combine so it can run at the same time as
+    /// other changes to that field.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(
+        System.Runtime.CompilerServices.MethodImplOptions.NoInlining
+    )]
+    internal void AddLogoMd5DetailListArray(LogoMd5_DetailListArrayEvent value)
+    {
+        LogoMd5_DetailListArrayEvent current = s38u5qcq8v;
+        LogoMd5_DetailListArrayEvent arg;
+        do
+        {
+            arg = current;
+            LogoMd5_DetailListArrayEvent updated =
+                (LogoMd5_DetailListArrayEvent)System.Delegate.Combine(arg, value);
+            // If another thread changed s38u5qcq8v after the snapshot, this attempt is dropped and
+            // the combine is rebuilt on the newer list, so no concurrent subscriber is lost.
+            current = System.Threading.Interlocked.CompareExchange(
+                ref s38u5qcq8v,
+                updated,
+                arg
+            );
+        } while ((object)current != (object)arg);
+    }
+}

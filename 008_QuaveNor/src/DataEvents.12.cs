@@ -1,0 +1,176 @@
+using Prilarix.Data;
+using QuaveNor.Baidu;
+using QuaveNor.Toutiao;
+using QuaveNor.Lanmenia;
+using QuaveNor.Kuaishou;
+using QuaveNor.QH360;
+using QuaveNor.Sogou;
+using QuaveNor.Tencent;
+using System;
+using System.Threading;
+
+namespace QuaveNor
+{
+    public partial class DataEvents
+    {
+        /// <summary>
+        /// Every event here uses custom accessors that route through the compare-and-swap helpers
+        /// below, so subscribing and unsubscribing are thread-safe without a lock. Each backing
+        /// field holds the current immutable delegate list, or null when nothing is subscribed.
+        /// </summary>
+        internal event InterestTagsInfo_AddArray_Event InterestTagsInfoAddArrayEvent
+        {
+            add { AddEventHandler(ref YNUureQ1FQ, value); }
+            remove { RemoveEventHandler(ref YNUureQ1FQ, value); }
+        }
+
+        internal event InterestTagsInfo_UpdateArray_Event InterestTagsInfoUpdateArrayEvent
+        {
+            add { AddEventHandler(ref vIruj6yRpf, value); }
+            remove { RemoveEventHandler(ref vIruj6yRpf, value); }
+        }
+
+        internal event InterestTagsInfo_DeleteArray_Event InterestTagsInfoDeleteArrayEvent
+        {
+            add { AddEventHandler(ref nWuuOxKwPf, value); }
+            remove { RemoveEventHandler(ref nWuuOxKwPf, value); }
+        }
+
+        internal event FlowPackageInfo_DeleteArray_Event FlowPackageInfoDeleteArrayEvent
+        {
+            add { AddEventHandler(ref LZJudLXHhe, value); }
+            remove { RemoveEventHandler(ref LZJudLXHhe, value); }
+        }
+
+        internal event FlowPackageInfo_AddArray_Event FlowPackageInfoAddArrayEvent
+        {
+            add { AddEventHandler(ref fvOuloKOZr, value); }
+            remove { RemoveEventHandler(ref fvOuloKOZr, value); }
+        }
+
+        internal event FlowPackageInfo_UpdateArray_Event FlowPackageInfoUpdateArrayEvent
+        {
+            add { AddEventHandler(ref jwuuLK7uHf, value); }
+            remove { RemoveEventHandler(ref jwuuLK7uHf, value); }
+        }
+
+        internal event AdConvertInfo_AddArray_Event AdConvertInfoAddArrayEvent
+        {
+            add { AddEventHandler(ref S5MuyPMgPF, value); }
+            remove { RemoveEventHandler(ref S5MuyPMgPF, value); }
+        }
+
+        internal event AdConvertInfo_UpdateArray_Event AdConvertInfoUpdateArrayEvent
+        {
+            add { AddEventHandler(ref ze4u2cQlNE, value); }
+            remove { RemoveEventHandler(ref ze4u2cQlNE, value); }
+        }
+
+        internal event AdConvertInfo_DeleteArray_Event AdConvertInfoDeleteArrayEvent
+        {
+            add { AddEventHandler(ref po7uvNhIY2, value); }
+            remove { RemoveEventHandler(ref po7uvNhIY2, value); }
+        }
+
+        internal event AppManagementInfo_AddArray_Event AppManagementInfoAddArrayEvent
+        {
+            add { AddEventHandler(ref xoTutLUTkx, value); }
+            remove { RemoveEventHandler(ref xoTutLUTkx, value); }
+        }
+
+        internal event AppManagementInfo_DeleteArray_Event AppManagementInfoDeleteArrayEvent
+        {
+            add { AddEventHandler(ref r6Tui3kIcV, value); }
+            remove { RemoveEventHandler(ref r6Tui3kIcV, value); }
+        }
+
+        internal event ImageInfo_DeleteArray_Event ImageInfoDeleteArrayEvent
+        {
+            add { AddEventHandler(ref oSUuR4tk0L, value); }
+            remove { RemoveEventHandler(ref oSUuR4tk0L, value); }
+        }
+
+        internal event VideosInfo_DeleteArray_Event VideosInfoDeleteArrayEvent
+        {
+            add { AddEventHandler(ref DbGuQesNyA, value); }
+            remove { RemoveEventHandler(ref DbGuQesNyA, value); }
+        }
+
+        internal event SiteList_AddArray_Event SiteListAddArrayEvent
+        {
+            add { AddEventHandler(ref df7uJUCcel, value); }
+            remove { RemoveEventHandler(ref df7uJUCcel, value); }
+        }
+
+        internal event DmpDataCustomAudience_DeleteArray_Event DmpDataCustomAudienceDeleteArrayEvent
+        {
+            add { AddEventHandler(ref lL3uK9UsCP, value); }
+            remove { RemoveEventHandler(ref lL3uK9UsCP, value); }
+        }
+
+        internal event DataSourceInfo_DeleteArray_Event DataSourceInfoDeleteArrayEvent
+        {
+            add { AddEventHandler(ref LiYuVP12BP, value); }
+            remove { RemoveEventHandler(ref LiYuVP12BP, value); }
+        }
+
+        internal event ImageTtMd5_AddArrayEvent ImageTtMd5AddArrayEvent
+        {
+            add { AddEventHandler(ref rrTukU4uF2, value); }
+            remove { RemoveEventHandler(ref rrTukU4uF2, value); }
+        }
+
+        internal event ImageTtMd5_DeleteArrayEvent ImageTtMd5DeleteArrayEvent
+        {
+            add { AddEventHandler(ref auNu4DiS7G, value); }
+            remove { RemoveEventHandler(ref auNu4DiS7G, value); }
+        }
+
+        internal event ImageTtMd5_ListArrayEvent ImageTtMd5ListArrayEvent
+        {
+            add { AddEventHandler(ref h0yuXJl63Z, value); }
+            remove { RemoveEventHandler(ref h0yuXJl63Z, value); }
+        }
+
+        /// <summary>
+        /// Adds a handler without a lock: build the combined list from a snapshot, then publish it
+        /// only if the field still holds that snapshot. If another thread changed the field in
+        /// between, CompareExchange returns the newer value and the loop retries from it, so no
+        /// concurrent subscription is lost.
+        /// </summary>
+        private static void AddEventHandler<T>(ref T field, T value) where T : class
+        {
+            T current = field;
+            T original;
+            do
+            {
+                original = current;
+                // Delegates are immutable, so Combine returns a new invocation list and the
+                // snapshot other threads may be invoking is never altered. A null field plus a
+                // handler yields just the handler; adding the same handler twice puts it in the
+                // list twice.
+                T combined = (T)(object)Delegate.Combine((Delegate)(object)original, (Delegate)(object)value);
+                current = Interlocked.CompareExchange(ref field, combined, original);
+            } while (current != original);
+        }
+
+        /// <summary>
+        /// Mirror of AddEventHandler with the same retry loop, so a removal racing an add on
+        /// another thread cannot drop either change.
+        /// </summary>
+        private static void RemoveEventHandler<T>(ref T field, T value) where T : class
+        {
+            T current = field;
+            T original;
+            do
+            {
+                original = current;
+                // Remove takes out only the last occurrence of the handler, so a handler added
+                // twice needs two removals. Removing one that is absent leaves the list as it was,
+                // and removing the last one leaves null.
+                T remaining = (T)(object)Delegate.Remove((Delegate)(object)original, (Delegate)(object)value);
+                current = Interlocked.CompareExchange(ref field, remaining, original);
+            } while (current != original);
+        }
+    }
+}

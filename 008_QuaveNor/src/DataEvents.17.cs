@@ -1,0 +1,652 @@
+namespace QuaveNor
+{
+	using QuaveNor.DLL.Geetest;
+	using QuaveNor.DLL.Tencent.Sign;
+	using QuaveNor.DLL.Sogou.Sign;
+    using QuaveNor.DLL.Toutiao.Sign;
+    using QuaveNor.DLL.Velsalix.Sign;
+	using QuaveNor.DLL.QH360.Sign;
+	using QuaveNor.DLL.Kuaishou.Sign;
+	using QuaveNor.DLL.Huichuan.Sign;
+	using QuaveNor.DLL.Baidu.Sign;
+
+    using QuaveNor.Model;
+
+	public partial class DataEvents
+	{
+		#region 删除
+
+		public delegate int BehaviorInfo_DeleteArrayEvent(Auth auth, string[] uniques);
+		/// <summary>
+		/// The event is internal, so only code in this assembly can hook or unhook a handler. The
+		/// delegate type is public, so outside code can still build matching methods.
+		/// </summary>
+		internal event BehaviorInfo_DeleteArrayEvent OnBehaviorInfo_DeleteArray
+		{
+			add { fpa7angrYp += value; }
+			remove { fpa7angrYp -= value; }
+		}
+		#endregion
+
+
+		#region 查询
+		/// <summary>
+		/// This event returns records rather than a count. With several handlers attached only the
+		/// last handler's array comes back.
+		/// </summary>
+		public delegate Model.InterestInfo[] InterestInfo_AddArrayEvent(Auth auth, string[] uniques);
+		internal event InterestInfo_AddArrayEvent OnInterestInfo_AddArray
+		{
+			add { E6U7hP3VYQ += value; }
+			remove { E6U7hP3VYQ -= value; }
+		}
+		#endregion
+
+		#region 删除
+		public delegate int InterestInfo_DeleteArrayEvent(Auth auth, string[] uniques);
+		internal event InterestInfo_DeleteArrayEvent OnInterestInfo_DeleteArray
+		{
+			add { xSX7ESxyAX += value; }
+			remove { xSX7ESxyAX -= value; }
+		}
+		#endregion
+
+		#region 增加
+		public delegate int ImageKsMd5_AddArrayEvent(Auth auth, DLL.Kuaishou.Model.ImageMd5_Item[] datas);
+		internal event ImageKsMd5_AddArrayEvent OnImageKsMd5_AddArray
+		{
+			add { Jsg7z4a6E2 += value; }
+			remove { Jsg7z4a6E2 -= value; }
+		}
+		#endregion
+
+		#region 删除
+		/// <summary>
+		/// Deletion is keyed by integer ids here, unlike the behaviour and interest deletes, which
+		/// take string uniques.
+		/// </summary>
+		public delegate int ImageKsMd5_DeleteArrayEvent(Auth auth, int[] ids);
+		internal event ImageKsMd5_DeleteArrayEvent OnImageKsMd5_DeleteArray
+		{
+			add { lOtC0RvKOG += value; }
+			remove { lOtC0RvKOG -= value; }
+		}
+		#endregion
+
+		#region 查询
+		/// <summary>
+		/// Listing handlers take only auth, so any filtering has to come from what auth carries.
+		/// </summary>
+		public delegate DLL.Kuaishou.Model.ImageMd5_Item[] ImageKsMd5_ListArrayEvent(Auth auth);
+		internal event ImageKsMd5_ListArrayEvent OnImageKsMd5_ListArray
+		{
+			add { PTSC1jh8WB += value; }
+			remove { PTSC1jh8WB -= value; }
+		}
+		#endregion
+
+
+		#region 增加
+		public delegate int VideoKsMd5_AddArrayEvent(Auth auth, DLL.Kuaishou.Model.VideoMd5_Item[] datas);
+		internal event VideoKsMd5_AddArrayEvent OnVideoKsMd5_AddArray
+		{
+			add { BabCHKdODq += value; }
+			remove { BabCHKdODq -= value; }
+		}
+		#endregion
+
+		#region 删除
+		public delegate int VideoKsMd5_DeleteArrayEvent(Auth auth, int[] ids);
+		internal event VideoKsMd5_DeleteArrayEvent OnVideoKsMd5_DeleteArray
+		{
+			add { ay4CftmcEM += value; }
+			remove { ay4CftmcEM -= value; }
+		}
+		#endregion
+
+		#region 查询
+		public delegate DLL.Kuaishou.Model.VideoMd5_Item[] VideoKsMd5_ListArrayEvent(Auth auth);
+		internal event VideoKsMd5_ListArrayEvent OnVideoKsMd5_ListArray
+		{
+			add { YMJCF6GSJb += value; }
+			remove { YMJCF6GSJb -= value; }
+		}
+		#endregion
+
+
+		#region 查询
+		public delegate DLL.Kuaishou.Model.ImageMd5BaseInfo[] ImageKsMd5_DetailListArrayEvent(Auth auth);
+		internal event ImageKsMd5_DetailListArrayEvent OnImageKsMd5_DetailListArray
+		{
+			add { gT6CnuqmgG += value; }
+			remove { gT6CnuqmgG -= value; }
+		}
+		#endregion
+
+		#region 查询
+		public delegate DLL.Kuaishou.Model.VideoMd5BaseInfo[] VideoKsMd5_DetailListArrayEvent(Auth auth);
+		internal event VideoKsMd5_DetailListArrayEvent OnVideoKsMd5_DetailListArray
+		{
+			add { qcmC99aW6E += value; }
+			remove { qcmC99aW6E -= value; }
+		}
+		#endregion
+
+
+		#region 机构器材
+		#region BribevikSiteInfo
+		
+		/// <summary>
+		/// Both site delegates take the same BribevikSiteInfo array; keeping them as separate types lets
+		/// each event be hooked on its own.
+		/// </summary>
+		public delegate int BribevikSiteInfo_Add_Event(Auth auth, Model.BribevikSiteInfo[] datas);
+
+		public delegate int BribevikSiteBfInfo_Add_Event(Auth auth, Model.BribevikSiteInfo[] datas);
+
+		
+		/// <summary>
+        /// 接口对接机构:添加单条数据<br />
+        /// 数据结构体=接口对接机构:机构基本信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="datas">载数据信息的结构体</param>
+        /// <name>BribevikSiteInfo, Add</name>
+		public int BribevikSiteInfo_Add(Auth auth, QuaveNor.Model.BribevikSiteInfo[] datas)
+		{ 
+            // A null array is turned away before the handler, so handlers never receive null here;
+            // an empty array is still passed through.
+            if (datas == null) { return 0; }
+            // When no handler is hooked the null-conditional call yields null and the method
+            // returns 0, the same value as a handler that saved nothing. A caller cannot tell
+            // "unhooked" from "nothing saved".
+            return E7s8SdISkw?.Invoke(auth, datas) ?? 0;
+		}
+
+		/// <summary>
+        /// 接口对接机构保存:添加单条数据<br />
+        /// 数据结构体=接口对接机构:机构基本信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="datas">载数据信息的结构体</param>
+        /// <name>BribevikSiteBfInfo, Add</name>
+		public int BribevikSiteBfInfo_Add(Auth auth, QuaveNor.Model.BribevikSiteInfo[] datas)
+		{ 
+            if (datas == null) { return 0; }
+            // Same rule as BribevikSiteInfo_Add, but sent to its own handler, so the two site lists can
+            // be stored separately even though they share one data type.
+            return Fbo86O9lKV?.Invoke(auth, datas) ?? 0; 
+		}
+		#endregion 
+		
+		
+		#region AccountInfo
+		#region AccountInfo_AutoEvent
+		/// <summary>
+		/// Add and update delegates come in pairs per account type. AccountInfo_AutoEvent and
+		/// AccountInfo_Update pick from these pairs, so hooking only one side of a pair limits Auto
+		/// to that side.
+		/// </summary>
+		public delegate int AccountInfo_Add_Event(Auth auth, Model.AccountInfo data);
+
+		public delegate int AccountTenInfo_Add_Event(Auth auth, Model.AccountTenInfo data);
+
+		public delegate int AccountTtInfo_Add_Event(Auth auth, Model.AccountTtInfo data);
+
+		public delegate int AccountHcInfo_Add_Event(Auth auth, Model.AccountHcInfo data);
+
+		public delegate int AccountBfInfo_Add_Event(Auth auth, Model.AccountBfInfo data);
+
+		public delegate int AccountKsInfo_Add_Event(Auth auth, Model.AccountKsInfo data);
+
+
+		public delegate int AccountInfo_Update_Event(Auth auth, Model.AccountInfo data);
+
+		public delegate int AccountTenInfo_Update_Event(Auth auth, Model.AccountTenInfo data);
+
+		public delegate int AccountTtInfo_Update_Event(Auth auth, Model.AccountTtInfo data);
+
+		public delegate int AccountHcInfo_Update_Event(Auth auth, Model.AccountHcInfo data);
+
+		public delegate int AccountBfInfo_Update_Event(Auth auth, Model.AccountBfInfo data);
+
+		public delegate int AccountKsInfo_Update_Event(Auth auth, Model.AccountKsInfo data);
+
+
+		/// <summary>
+        /// 接口对接机构:自动添加或者修改单条数据<br />
+        /// 数据结构体=接口对接机构:机构账户信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="resData">结果集合</param>
+        /// <name>AccountInfo_AutoEvent</name>
+		public bool AccountInfo_AutoEvent(Auth auth, Return<QuaveNor.Model.AccountInfo> resData)
+		{
+			// Any status other than Success stops here and no handler is called, so a failed
+			// platform response can never be inserted or saved over existing data.
+			if (resData.Status != ERes.Success) { return false; }
+
+			int result = 0;
+			// Only Insert, Update and Auto take part; any other DataType leaves result at 0, so
+			// the method returns false without calling a handler.
+			switch (auth.DataType)
+			{
+				case EDataType.Insert:
+					result = iTY8ImKbxx?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				case EDataType.Update:
+					result = JPP8dRsb2c?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				// Auto means update first, insert second: a row that already exists is changed in
+				// place, and the insert handler runs only when the update handler is unhooked or
+				// reports fewer than 1 saved record. With an update result of 0 and an insert
+				// result of 1, the call returns true.
+				case EDataType.Auto:
+					result = JPP8dRsb2c?.Invoke(auth, resData.Data) ?? 0;
+					// A negative count from the update handler is treated like 0, so the insert
+					// still runs. Any result of 1 or more skips the insert, so a record is never
+					// written twice in one call.
+					if (result < 1)
+					{
+						result = iTY8ImKbxx?.Invoke(auth, resData.Data) ?? 0;
+					}
+				break;
+			}
+			// Callers get only whether at least one record was saved; the count itself is dropped.
+			return result > 0;
+		}
+
+		public bool AccountInfo_AutoEvent(Auth auth, Return<QuaveNor.Model.AccountTenInfo> resData)
+		{
+			if (resData.Status != ERes.Success) { return false; }
+
+			int result = 0;
+			switch (auth.DataType)
+			{
+				case EDataType.Insert:
+					result = CnC8xsktmH?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				case EDataType.Update:
+					result = Fbs8lTt1Ue?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				case EDataType.Auto:
+					result = Fbs8lTt1Ue?.Invoke(auth, resData.Data) ?? 0;
+					if (result < 1)
+					{
+						result = CnC8xsktmH?.Invoke(auth, resData.Data) ?? 0;
+					}
+				break;
+			}
+			return result > 0;
+		}
+
+		public bool AccountInfo_AutoEvent(Auth auth, Return<QuaveNor.Model.AccountTtInfo> resData)
+		{
+			if (resData.Status != ERes.Success) { return false; }
+
+			int result = 0;
+			switch (auth.DataType)
+			{
+				case EDataType.Insert:
+					result = QU48mvbRke?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				case EDataType.Update:
+					result = B2x8LXuvf2?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				case EDataType.Auto:
+					result = B2x8LXuvf2?.Invoke(auth, resData.Data) ?? 0;
+					if (result < 1)
+					{
+						result = QU48mvbRke?.Invoke(auth, resData.Data) ?? 0;
+					}
+				break;
+			}
+			return result > 0;
+		}
+
+		public bool AccountInfo_AutoEvent(Auth auth, Return<QuaveNor.Model.AccountHcInfo> resData)
+		{
+			if (resData.Status != ERes.Success) { return false; }
+
+			int result = 0;
+			switch (auth.DataType)
+			{
+				case EDataType.Insert:
+					result = i968rvEjbn?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				case EDataType.Update:
+					result = APv8ycDwkf?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				case EDataType.Auto:
+					result = APv8ycDwkf?.Invoke(auth, resData.Data) ?? 0;
+					if (result < 1)
+					{
+						result = i968rvEjbn?.Invoke(auth, resData.Data) ?? 0;
+					}
+				break;
+			}
+			return result > 0;
+		}
+
+		public bool AccountInfo_AutoEvent(Auth auth, Return<QuaveNor.Model.AccountBfInfo> resData)
+		{
+			if (resData.Status != ERes.Success) { return false; }
+
+			int result = 0;
+			switch (auth.DataType)
+			{
+				case EDataType.Insert:
+					result = eZS8jRDhdv?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				case EDataType.Update:
+					result = Hk0827J0KY?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				case EDataType.Auto:
+					result = Hk0827J0KY?.Invoke(auth, resData.Data) ?? 0;
+					if (result < 1)
+					{
+						result = eZS8jRDhdv?.Invoke(auth, resData.Data) ?? 0;
+					}
+				break;
+			}
+			return result > 0;
+		}
+
+		public bool AccountInfo_AutoEvent(Auth auth, Return<QuaveNor.Model.AccountKsInfo> resData)
+		{
+			if (resData.Status != ERes.Success) { return false; }
+
+			int result = 0;
+			switch (auth.DataType)
+			{
+				case EDataType.Insert:
+					result = QjL8Oo6efr?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				case EDataType.Update:
+					result = GZ38vfhIeG?.Invoke(auth, resData.Data) ?? 0;
+				break;
+				case EDataType.Auto:
+					result = GZ38vfhIeG?.Invoke(auth, resData.Data) ?? 0;
+					if (result < 1)
+					{
+						result = QjL8Oo6efr?.Invoke(auth, resData.Data) ?? 0;
+					}
+				break;
+			}
+			return result > 0;
+		}
+		#endregion
+		#endregion
+		#region AccountReport
+		#region AccountReport_AddArrayEvent
+		public delegate int AccountReport_AddArray_Event(Auth auth, Model.AccountReport[] infoArray);
+
+
+		public delegate int AccountKsReport_AddArray_Event(Auth auth, Model.AccountKsReport[] infoArray);
+
+
+		public delegate int AccountTenReport_AddArray_Event(Auth auth, Model.AccountTenReport[] infoArray);
+
+
+		public delegate int AccountTtReport_AddArray_Event(Auth auth, Model.AccountTtReport[] infoArray);
+
+
+		public delegate int AccountHcReport_AddArray_Event(Auth auth, Model.AccountHcReport[] infoArray);
+
+
+		public delegate int AccountBfReport_AddArray_Event(Auth auth, Model.AccountBfReport[] infoArray);
+		#endregion
+
+		/// <summary>
+        /// 保存接口对接机构:账户数据信息 - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=接口对接机构:添加账户数据信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>AccountReport_AddArray</name>
+		public int AccountReport_AddArray(Auth auth, Model.AccountReport[] infoArray)
+		{
+            if (infoArray == null) { return 0; }
+			// If several handlers are chained on one event, Invoke returns only the last handler's
+			// count, so the returned number reflects just that handler.
+			return gil8tRoqov?.Invoke(auth, infoArray) ?? 0;
+		}
+
+		/// <summary>
+        /// 保存接口对接机构:账户数据信息(快手) - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=添加账户数据信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>AccountKsReport_AddArray</name>
+		public int AccountReport_AddArray(Auth auth, Model.AccountKsReport[] infoArray)
+		{ 
+            if (infoArray == null) { return 0; }
+			return iEx8iE8VQF?.Invoke(auth, infoArray) ?? 0;
+		}
+
+		/// <summary>
+        /// 保存接口对接机构:账户数据信息(腾讯) - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=添加账户数据信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>AccountTenReport_AddArray</name>
+		public int AccountReport_AddArray(Auth auth, Model.AccountTenReport[] infoArray)
+		{
+            if (infoArray == null) { return 0; }
+			return jX28RVeYOe?.Invoke(auth, infoArray) ?? 0; 
+		}
+
+		/// <summary>
+        /// 保存接口对接机构:账户数据信息(头条) - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=添加账户数据信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>AccountTtReport_AddArray</name>
+		public int AccountReport_AddArray(Auth auth, Model.AccountTtReport[] infoArray)
+		{
+            if (infoArray == null) { return 0; }
+			return anh8QcV1OH?.Invoke(auth, infoArray) ?? 0;
+		}
+
+		/// <summary>
+        /// 保存接口对接机构:账户数据信息(海纳) - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=添加账户数据信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>AccountHcReport_AddArray</name>
+        public int AccountReport_AddArray(Auth auth, Model.AccountHcReport[] infoArray)
+		{
+            if (infoArray == null) { return 0; }
+			return cHr8JDM2sb?.Invoke(auth, infoArray) ?? 0; 
+		}
+
+		/// <summary>
+        /// 保存接口对接机构:账户数据信息(百分) - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=添加账户数据信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>AccountBfReport_AddArray</name>
+        public int AccountReport_AddArray(Auth auth, Model.AccountBfReport[] infoArray)
+		{
+            if (infoArray == null) { return 0; }
+			return tJf8KOJk3d?.Invoke(auth, infoArray) ?? 0;
+		}
+
+		#region AccountInfo
+		#region AccountInfo_AddArrayEvent
+		public delegate int AccountTtAvatarInfo_AddArray_Event(Auth auth, Model.AccountTtAvatarInfo[] infoArray);
+
+        #endregion
+		/// <summary>
+        /// 保存接口对接机构:账户数据信息(抖音)返回信息 - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=添加账户数据信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>AccountTtAvatarInfo_AddArray</name>
+		public int AccountInfo_AddArray(Auth auth, Model.AccountTtAvatarInfo[] infoArray)
+		{
+            // The method is named AccountInfo_AddArray but only accepts avatar records; null
+            // returns 0 without calling the handler.
+            if (infoArray == null) { return 0; }
+			return fTB8VbvtOJ?.Invoke(auth, infoArray) ?? 0; 
+		}
+
+		/// <summary>
+		/// Unlike the AccountTenInfo overload, this one ignores auth.DataType and always calls only
+		/// the update handler, so Insert or Auto never create a missing record through this path.
+		/// </summary>
+		public bool AccountInfo_Update(Auth auth, Model.AccountInfo data)
+		{
+			return (JPP8dRsb2c?.Invoke(auth, data) ?? 0) > 0; 
+		}
+
+		/// <summary>
+		/// This overload alone among the AccountInfo_Update methods follows auth.DataType and can
+		/// fall back to insert, the same way AccountInfo_AutoEvent does. It has no status check,
+		/// since it receives the record directly.
+		/// </summary>
+		public bool AccountInfo_Update(Auth auth, Model.AccountTenInfo data)
+		{
+			int result = 0;
+			switch (auth.DataType)
+			{
+				case EDataType.Insert:
+					result = CnC8xsktmH?.Invoke(auth, data) ?? 0;
+				break;
+				case EDataType.Update:
+					result = Fbs8lTt1Ue?.Invoke(auth, data) ?? 0;
+				break;
+				case EDataType.Auto:
+					result = Fbs8lTt1Ue?.Invoke(auth, data) ?? 0;
+					if (result < 1)
+					{
+						result = CnC8xsktmH?.Invoke(auth, data) ?? 0;
+					}
+				break;
+			}
+			return result > 0;
+		}
+
+		/// <summary>
+		/// Update handler only; DataType is not consulted, so nothing is inserted when the update
+		/// saves 0 records.
+		/// </summary>
+		public bool AccountInfo_Update(Auth auth, Model.AccountTtInfo data)
+		{
+			return (B2x8LXuvf2?.Invoke(auth, data) ?? 0) > 0; 
+		}
+
+		public bool AccountInfo_Update(Auth auth, Model.AccountHcInfo data)
+		{
+			return (APv8ycDwkf?.Invoke(auth, data) ?? 0) > 0; 
+		}
+
+		public bool AccountInfo_Update(Auth auth, Model.AccountBfInfo data)
+		{
+			return (Hk0827J0KY?.Invoke(auth, data) ?? 0) > 0; 
+		}
+
+		public bool AccountInfo_Update(Auth auth, Model.AccountKsInfo data)
+		{
+			return (GZ38vfhIeG?.Invoke(auth, data) ?? 0) > 0; 
+		}
+		#endregion
+		#endregion
+		#region PlanInfo
+		#region PlanInfo_AddArrayEvent
+		public delegate int PlanInfo_AddArray_Event(Auth auth, Model.PlanInfo[] infoArray);
+
+
+		public delegate int PlanTenInfo_AddArray_Event(Auth auth, Model.PlanTenInfo[] infoArray);
+
+
+		public delegate int PlanTtInfo_AddArray_Event(Auth auth, Model.PlanTtInfo[] infoArray);
+
+
+		/// <summary>
+		/// Same signature as PlanTtInfo_AddArray_Event; it is a separate delegate type so the V2
+		/// path can be hooked apart from the first one.
+		/// </summary>
+		public delegate int PlanTtInfo_V2_AddArray_Event(Auth auth, Model.PlanTtInfo[] infoArray);
+
+
+		public delegate int PlanHcInfo_AddArray_Event(Auth auth, Model.PlanHcInfo[] infoArray);
+		#endregion
+
+		/// <summary>
+        /// 保存接口对接机构:计划报告 - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=添加账户数据信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>PlanInfo_AddArray</name>
+        public int PlanInfo_AddArray(Auth auth, Model.PlanInfo[] infoArray)
+		{
+            if (infoArray == null) { return 0; }
+			return a2t8kcQQMf?.Invoke(auth, infoArray) ?? 0; 
+		}
+
+		/// <summary>
+        /// 保存接口对接机构:计划报告(腾讯) - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=添加账户数据信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>PlanTenInfo_AddArray</name>
+        public int PlanInfo_AddArray(Auth auth, Model.PlanTenInfo[] infoArray)
+		{
+            if (infoArray == null) { return 0; }
+			return CRE842yB8j?.Invoke(auth, infoArray) ?? 0; 
+		}
+
+		/// <summary>
+        /// 保存接口对接机构:计划报告(头条) - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=计划数据模型 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>PlanTtInfo_AddArray</name>
+        public int PlanInfo_AddArray(Auth auth, Model.PlanTtInfo[] infoArray)
+		{
+            if (infoArray == null) { return 0; }
+			return jCP8XHBDOA?.Invoke(auth, infoArray) ?? 0; 
+		}
+
+		/// <summary>
+        /// 保存接口对接机构:计划报告(头条) V2 - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=计划数据模型 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>PlanTtInfo_V2_AddArray</name>
+        public int PlanInfo_V2_AddArray(Auth auth, Model.PlanTtInfo[] infoArray)
+		{
+            // Takes the same PlanTtInfo type as the PlanTtInfo overload of PlanInfo_AddArray but
+            // goes to a separate handler. Hooking only one of the two leaves the other call
+            // returning 0.
+            if (infoArray == null) { return 0; }
+			return fqq8sqmhmk?.Invoke(auth, infoArray) ?? 0;
+		}
+
+		/// <summary>
+        /// 保存接口对接机构:计划报告(海纳) - 添加返回2.0:添加单条数据信息集合<br />
+        /// 数据结构体=添加账户数据信息 
+        /// </summary>
+        /// <param name="auth">权限对象</param>
+        /// <param name="infoArray">数据信息集合</param>
+        /// <name>PlanHcInfo_AddArray</name>
+        public int PlanInfo_AddArray(Auth auth, Model.PlanHcInfo[] infoArray)
+		{
+            if (infoArray == null) { return 0; }
+			return IGM8Ue3nJk?.Invoke(auth, infoArray) ?? 0;
+		}
+		#endregion
+		#endregion
+	}
+}

@@ -1,0 +1,1132 @@
+using Prilarix.Common;
+using Prilarix.Data;
+using QuaveNor.Model;
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace QuaveNor;
+
+public partial class DataEvents
+{
+    #region IdeaReport_Statis
+
+    /// <summary>
+    /// Every method in this class is marked NoInlining, so the JIT always keeps it as its own call
+    /// frame and never merges it into the caller. Each method only forwards to its handler. When no
+    /// handler is attached, the null-conditional call yields null, and the ?? supplies the default:
+    /// 0 for counts, an empty collection for lists, and null for reference results.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int IdeaReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        // A start date later than the end date is not checked here, and neither is a null auth.
+        // Both go to the handler unchanged. With no handler the result is 0, so a caller cannot
+        // tell "no handler" apart from "handler counted nothing".
+        return OnIdeaReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region KeywordReport_Statis
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int KeywordReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        return OnKeywordReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region SearchwordReport_Statis
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int SearchwordReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        return OnSearchwordReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region ConvReport_Statis
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int ConvReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        return OnConvReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region BribevikReport_Statis
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int BribevikReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        return OnBribevikReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region IdeaBfReport_Statis
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int IdeaBfReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        return OnIdeaBfReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region AccountRegionReport_Statis
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AccountRegionReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        return OnAccountRegionReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region PlanRegionReport_Statis
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int PlanRegionReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        return OnPlanRegionReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region GroupRegionReport_Statis
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int GroupRegionReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        return OnGroupRegionReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region AccountHourReport_Statis
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AccountHourReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        return OnAccountHourReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region PlanHourReport_Statis
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int PlanHourReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        return OnPlanHourReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region KeywordHourReport_Statis
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int KeywordHourReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
+    {
+        return OnKeywordHourReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+    }
+
+    #endregion
+    #region ResetAccountToken
+
+    /// <summary>
+    /// With params, a call that passes no arguments hands the handler an empty array, not null.
+    /// Only an explicit null reaches the handler as null, because there is no null guard here,
+    /// unlike the array methods further down.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void ResetAccountToken(params AccountInvalidManager.LoginInfo[] lInfos)
+    {
+        OnResetAccountToken?.Invoke(lInfos);
+    }
+
+    #endregion
+    #region SetAccountToken
+
+    /// <summary>
+    /// The list goes to the handler as the same reference. Whatever the handler does to its
+    /// contents, the caller sees it.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void SetAccountToken(List<User.ResAccListResponse> accItems)
+    {
+        OnSetAccountToken?.Invoke(accItems);
+    }
+
+    #endregion
+    #region GetLoginInfo
+
+    /// <summary>
+    /// Returns null when no handler is attached. A handler may also return null itself. Callers
+    /// must handle both cases, because no default object is created here.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public AccountInvalidManager.LoginInfo GetLoginInfo(Auth auth)
+    {
+        return OnGetLoginInfo?.Invoke(auth);
+    }
+
+    #endregion
+    #region GetAuthHeader
+
+    /// <summary>
+    /// The result is typed object, so callers cast it to whatever type the attached handler
+    /// produces. With no handler the result is null.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public object GetAuthHeader(Auth auth)
+    {
+        return OnGetAuthHeader?.Invoke(auth);
+    }
+
+    #endregion
+    #region GetAuth
+
+    /// <summary>
+    /// tokenType defaults to 0 and is forwarded unchanged. With no handler the result is null, not
+    /// an empty Auth, so dereference the result only after checking it.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Auth GetAuth(EPlatform plat, long account, EDataType dataType, int tokenType = 0)
+    {
+        return OnGetAuth?.Invoke(plat, account, dataType, tokenType);
+    }
+
+    #endregion
+    #region GetUserMaterialPath
+
+    /// <summary>
+    /// With no handler the result is null, not an empty string. Combine it into a path only after
+    /// checking it.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public string GetUserMaterialPath(EPlatform plat, EForderType fType)
+    {
+        return OnGetUserMaterialPath?.Invoke(plat, fType);
+    }
+
+    #endregion
+    #region Audience_UpdateArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int Audience_UpdateArray(Auth auth, AudienceInfo[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnAudienceAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region Audience_AddArray
+
+    /// <summary>
+    /// This pattern repeats through the class. A null array returns 0 before the handler is
+    /// consulted, so a handler never receives a null array. An empty array is not filtered, though:
+    /// it reaches the handler, which then decides the count.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int Audience_AddArray(Auth auth, AudienceInfo[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnAudienceAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region AdConvertType_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AdConvertType_AddArray(Auth auth, AdConvertInfo[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnAdConvertTypeAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region AndroidApp_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AndroidApp_AddArray(Auth auth, AndroidApp[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnAndroidAppAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region IosApp_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int IosApp_AddArray(Auth auth, IosApp[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnIosAppAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region AppCategory_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AppCategory_AddArray(Auth auth, AppCategoryType[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnAppCategoryAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region Interest_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int Interest_AddArray(Auth auth, InterestType[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnInterestAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region ConvertMonitorType_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int ConvertMonitorType_AddArray(Auth auth, ConvertMonitorType[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnConvertMonitorTypeAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region CreativeIndustryTree_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int CreativeIndustryTree_AddArray(Auth auth, CreativeIndustryTree[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnCreativeIndustryTreeAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region McLogo_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int McLogo_AddArray(Auth auth, McLogo[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnMcLogoAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region SitePage_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int SitePage_AddArray(Auth auth, SitePage[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnSitePageAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region McVideo_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int McVideo_AddArray(Auth auth, McVideo[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnMcVideoAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region TargetingPackageType_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int TargetingPackageType_AddArray(Auth auth, TargetingPackageType[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnTargetingPackageTypeAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region UploadImage_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int UploadImage_AddArray(Auth auth, UploadImage[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnUploadImageAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region WordPackageType_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int WordPackageType_AddArray(Auth auth, WordPackageType[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnWordPackageTypeAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region Region_AddArray
+
+    /// <summary>
+    /// Regions are added as TreeItem nodes, the same type Region_List returns. A null array returns
+    /// 0.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int Region_AddArray(Auth auth, TreeItem[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnRegionAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region Region_List
+
+    /// <summary>
+    /// When no handler is attached, or the handler returns null, the result is a new zero-length
+    /// array. Callers can therefore enumerate the result without a null check.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public TreeItem[] Region_List(Auth auth)
+    {
+        return OnRegionList?.Invoke(auth) ?? new TreeItem[0];
+    }
+
+    #endregion
+    #region GetHcTargeting
+
+    /// <summary>
+    /// planIds is not null-checked here. An explicit null is passed to the handler as null. A fresh
+    /// dictionary is created on every defaulted call, so the caller may modify the result without
+    /// affecting later calls.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Dictionary<long, List<TargetingHc>> GetHcTargeting(Auth auth, params long[] planIds)
+    {
+        return OnGetHcTargeting?.Invoke(auth, planIds) ?? new Dictionary<long, List<TargetingHc>>();
+    }
+
+    #endregion
+    #region GetHcTargetingRelation
+
+    /// <summary>
+    /// This has the same defaulting as GetHcTargeting: a new empty dictionary is returned when no
+    /// handler is attached or the handler returns null.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Dictionary<long, List<long>> GetHcTargetingRelation(Auth auth, params long[] planIds)
+    {
+        return OnGetHcTargetingRelation?.Invoke(auth, planIds) ?? new Dictionary<long, List<long>>();
+    }
+
+    #endregion
+    #region Package_Delete
+
+    /// <summary>
+    /// A null data object short-circuits to 0 without calling the handler.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int Package_Delete(Auth auth, AudienceDelete data)
+    {
+        if (data == null)
+        {
+            return 0;
+        }
+        return OnPackageDelete?.Invoke(auth, data) ?? 0;
+    }
+
+    #endregion
+    #region Audience_DeleteArray
+
+    /// <summary>
+    /// With params, Audience_DeleteArray(auth) sends an empty array to the handler. Only a literal
+    /// null array is stopped by the guard.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int Audience_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnAudienceDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region AdConvertType_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AdConvertType_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnAdConvertTypeDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region AndroidApp_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AndroidApp_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnAndroidAppDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region IosApp_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int IosApp_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnIosAppDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region AppCategory_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AppCategory_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnAppCategoryDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region Interest_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int Interest_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnInterestDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region ConvertMonitorType_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int ConvertMonitorType_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnConvertMonitorTypeDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region CreativeIndustryTree_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int CreativeIndustryTree_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnCreativeIndustryTreeDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region McLogo_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int McLogo_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnMcLogoDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region SitePage_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int SitePage_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnSitePageDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region McVideo_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int McVideo_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnMcVideoDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region TargetingPackageType_DeleteArray
+
+    /// <summary>
+    /// The keys here are strings rather than long ids. A null array returns 0, but null elements
+    /// inside a non-null array are passed on unchanged.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int TargetingPackageType_DeleteArray(Auth auth, params string[] md5s)
+    {
+        if (md5s == null)
+        {
+            return 0;
+        }
+        return OnTargetingPackageTypeDeleteArray?.Invoke(auth, md5s) ?? 0;
+    }
+
+    #endregion
+    #region UploadImage_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int UploadImage_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnUploadImageDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region WordPackageType_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int WordPackageType_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnWordPackageTypeDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region ImageMd5_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int ImageMd5_AddArray(Auth auth, ImageMd5Info[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnImageMd5AddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region ImageMd5_DeleteArray
+
+    /// <summary>
+    /// This parameter is not params, so callers must always build the array. isEqual defaults to
+    /// true and is passed through untouched; its meaning is decided by the handler.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int ImageMd5_DeleteArray(Auth auth, long[] infoArray, bool isEqual = true)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnImageMd5DeleteArray?.Invoke(auth, infoArray, isEqual) ?? 0;
+    }
+
+    #endregion
+    #region ImageMd5_ListArray
+
+    /// <summary>
+    /// Both a null input and a missing handler give a new empty list, so the caller always receives
+    /// a list it owns and can change.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public List<ImageMd5Info> ImageMd5_ListArray(Auth auth, params long[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return new List<ImageMd5Info>();
+        }
+        return OnImageMd5ListArray?.Invoke(auth, infoArray) ?? new List<ImageMd5Info>();
+    }
+
+    #endregion
+    #region ImageMd5_DetailListArray
+
+    /// <summary>
+    /// Because the parameter is params object[], the call ImageMd5_DetailListArray(auth, null)
+    /// binds null as the array itself, and the guard returns an empty list. To send a single null
+    /// element, wrap it as new object[] { null }.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public List<ImageFileInfo> ImageMd5_DetailListArray(Auth auth, params object[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return new List<ImageFileInfo>();
+        }
+        return OnImageMd5DetailListArray?.Invoke(auth, infoArray) ?? new List<ImageFileInfo>();
+    }
+
+    #endregion
+    #region VideoMd5_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int VideoMd5_AddArray(Auth auth, VideoMd5Info[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnVideoMd5AddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region VideoMd5_DeleteArray
+
+    /// <summary>
+    /// Mirrors ImageMd5_DeleteArray: a null array returns 0, and isEqual defaults to true and is
+    /// forwarded as given.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int VideoMd5_DeleteArray(Auth auth, long[] infoArray, bool isEqual = true)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnVideoMd5DeleteArray?.Invoke(auth, infoArray, isEqual) ?? 0;
+    }
+
+    #endregion
+    #region VideoMd5_ListArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public List<VideoMd5Info> VideoMd5_ListArray(Auth auth, params long[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return new List<VideoMd5Info>();
+        }
+        return OnVideoMd5ListArray?.Invoke(auth, infoArray) ?? new List<VideoMd5Info>();
+    }
+
+    #endregion
+    #region VideoMd5_DetailListArray
+
+    /// <summary>
+    /// Mirrors ImageMd5_DetailListArray, including the rule that a bare null argument becomes a
+    /// null array rather than a one-element array.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public List<VideoFileInfo> VideoMd5_DetailListArray(Auth auth, params object[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return new List<VideoFileInfo>();
+        }
+        return OnVideoMd5DetailListArray?.Invoke(auth, infoArray) ?? new List<VideoFileInfo>();
+    }
+
+    #endregion
+    #region LogoMd5_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int LogoMd5_AddArray(Auth auth, LogoMd5Info[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnLogoMd5AddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region LogoMd5_DeleteArray
+
+    /// <summary>
+    /// A null array returns 0. isEqual defaults to true and goes to the handler unchanged.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int LogoMd5_DeleteArray(Auth auth, long[] infoArray, bool isEqual = true)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnLogoMd5DeleteArray?.Invoke(auth, infoArray, isEqual) ?? 0;
+    }
+
+    #endregion
+    #region LogoMd5_ListArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public List<LogoMd5Info> LogoMd5_ListArray(Auth auth, params long[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return new List<LogoMd5Info>();
+        }
+        return OnLogoMd5ListArray?.Invoke(auth, infoArray) ?? new List<LogoMd5Info>();
+    }
+
+    #endregion
+    #region LogoMd5_DetailListArray
+
+    /// <summary>
+    /// The result uses ImageFileInfo, the same element type as the image detail list, not a
+    /// logo-specific type.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public List<ImageFileInfo> LogoMd5_DetailListArray(Auth auth, params object[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return new List<ImageFileInfo>();
+        }
+        return OnLogoMd5DetailListArray?.Invoke(auth, infoArray) ?? new List<ImageFileInfo>();
+    }
+
+    #endregion
+    #region OcpcPaidReport_AddArray
+
+    /// <summary>
+    /// A null report array returns 0. An empty array still reaches the handler.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int OcpcPaidReport_AddArray(Auth auth, OcpcPaidHcReport[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnOcpcPaidReportAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region OcpcPayCostReport_AddArray
+
+    /// <summary>
+    /// Same rule as OcpcPaidReport_AddArray: null short-circuits to 0, empty is forwarded.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int OcpcPayCostReport_AddArray(Auth auth, OcpcPayCostHcReport[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnOcpcPayCostReportAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region ImageKsMd5_AddArray
+
+    /// <summary>
+    /// The element type comes from the Kuaishou.Model namespace and is distinct from the
+    /// ImageMd5Info used by ImageMd5_AddArray. The two overload-like methods are not
+    /// interchangeable.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int ImageKsMd5_AddArray(Auth auth, Kuaishou.Model.ImageMd5Info[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnImageKsMd5AddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region ImageKsMd5_DeleteArray
+
+    /// <summary>
+    /// Keys are strings here, whereas ImageMd5_DeleteArray takes long ids. isEqual defaults to
+    /// true.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int ImageKsMd5_DeleteArray(Auth auth, string[] infoArray, bool isEqual = true)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnImageKsMd5DeleteArray?.Invoke(auth, infoArray, isEqual) ?? 0;
+    }
+
+    #endregion
+    #region ImageKsMd5_ListArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public List<Kuaishou.Model.ImageMd5Info> ImageKsMd5_ListArray(Auth auth, params string[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return new List<Kuaishou.Model.ImageMd5Info>();
+        }
+        return OnImageKsMd5ListArray?.Invoke(auth, infoArray) ?? new List<Kuaishou.Model.ImageMd5Info>();
+    }
+
+    #endregion
+    #region ImageKsMd5_DetailListArray
+
+    /// <summary>
+    /// isMd5 comes before the params array, so it must always be supplied positionally. A bare null
+    /// after it still binds as a null array and yields an empty list.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public List<Kuaishou.Model.ImageFileInfo> ImageKsMd5_DetailListArray(Auth auth, bool isMd5, params object[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return new List<Kuaishou.Model.ImageFileInfo>();
+        }
+        return OnImageKsMd5DetailListArray?.Invoke(auth, isMd5, infoArray) ?? new List<Kuaishou.Model.ImageFileInfo>();
+    }
+
+    #endregion
+    #region VideoKsMd5_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int VideoKsMd5_AddArray(Auth auth, Kuaishou.Model.VideoMd5Info[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnVideoKsMd5AddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region VideoKsMd5_DeleteArray
+
+    /// <summary>
+    /// String keys, with isEqual defaulting to true. A null array returns 0 without calling the
+    /// handler.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int VideoKsMd5_DeleteArray(Auth auth, string[] infoArray, bool isEqual = true)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnVideoKsMd5DeleteArray?.Invoke(auth, infoArray, isEqual) ?? 0;
+    }
+
+    #endregion
+    #region VideoKsMd5_ListArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public List<Kuaishou.Model.VideoMd5Info> VideoKsMd5_ListArray(Auth auth, params string[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return new List<Kuaishou.Model.VideoMd5Info>();
+        }
+        return OnVideoKsMd5ListArray?.Invoke(auth, infoArray) ?? new List<Kuaishou.Model.VideoMd5Info>();
+    }
+
+    #endregion
+    #region VideoKsMd5_DetailListArray
+
+    /// <summary>
+    /// Same binding rules as ImageKsMd5_DetailListArray: isMd5 is required, and a null params array
+    /// returns a new empty list.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public List<Kuaishou.Model.VideoFileInfo> VideoKsMd5_DetailListArray(Auth auth, bool isMd5, params object[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return new List<Kuaishou.Model.VideoFileInfo>();
+        }
+        return OnVideoKsMd5DetailListArray?.Invoke(auth, isMd5, infoArray) ?? new List<Kuaishou.Model.VideoFileInfo>();
+    }
+
+    #endregion
+    #region AudiencePackages_DeleteArray
+
+    /// <summary>
+    /// An explicit null array returns 0. A call with no ids sends an empty array to the handler.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AudiencePackages_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnAudiencePackagesDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+    #region CreativeWordsInfo_UpdateArray
+
+    /// <summary>
+    /// A null array returns 0. Otherwise the array is passed to the handler by reference, not
+    /// copied.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int CreativeWordsInfo_UpdateArray(Auth auth, ToolsCreativeWordInfo[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnCreativeWordsInfoUpdateArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region CreativeWordsInfo_DeleteArray
+
+    /// <summary>
+    /// Deletes take long ids through params. A null array returns 0 before the handler is
+    /// consulted.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int CreativeWordsInfo_DeleteArray(Auth auth, params long[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnCreativeWordsInfoDeleteArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region AudiencePackageInfo_UpdateArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AudiencePackageInfo_UpdateArray(Auth auth, AudiencePInfo[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnAudiencePackageInfoUpdateArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region AudiencePackageInfo_AddArray
+
+    /// <summary>
+    /// A null array returns 0. The returned count is whatever the handler reports, or 0 with no
+    /// handler.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AudiencePackageInfo_AddArray(Auth auth, AudiencePInfo[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnAudiencePackageInfoAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region InterestTagsInfo_AddArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int InterestTagsInfo_AddArray(Auth auth, InterestTagsInfo[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnInterestTagsInfoAddArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region InterestTagsInfo_UpdateArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int InterestTagsInfo_UpdateArray(Auth auth, InterestTagsInfo[] infoArray)
+    {
+        if (infoArray == null)
+        {
+            return 0;
+        }
+        return OnInterestTagsInfoUpdateArray?.Invoke(auth, infoArray) ?? 0;
+    }
+
+    #endregion
+    #region InterestTagsInfo_DeleteArray
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int InterestTagsInfo_DeleteArray(Auth auth, params long[] ids)
+    {
+        if (ids == null)
+        {
+            return 0;
+        }
+        return OnInterestTagsInfoDeleteArray?.Invoke(auth, ids) ?? 0;
+    }
+
+    #endregion
+
+}

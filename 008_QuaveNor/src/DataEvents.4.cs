@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Prilarix.Common;
+using Prilarix.Data.Model;
+using QuaveNor.Baidu;
+using QuaveNor.Baidu.Model;
+using QuaveNor.Baidu.Feed;
+using QuaveNor.Baidu.Feed.Model;
+using QuaveNor.Lanmenia;
+using QuaveNor.Lanmenia.Model;
+using QuaveNor.Kuaishou;
+using QuaveNor.Kuaishou.Model;
+using QuaveNor.QH360;
+using QuaveNor.QH360.Model;
+using QuaveNor.Velsalix;
+using QuaveNor.Velsalix.Model;
+using QuaveNor.Sogou;
+using QuaveNor.Sogou.Model;
+using QuaveNor.Tencent;
+using QuaveNor.Tencent.Model;
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
+
+namespace QuaveNor
+{
+    public partial class DataEvents
+    {
+        /// <summary>
+        /// Every event here uses the same pattern: a custom add/remove over its own backing field,
+        /// so subscribe and unsubscribe are atomic per event without taking a lock.
+        /// </summary>
+        internal event PlanTenReport_AddArray_Event PlanTenReport_AddArray
+        {
+            add { AttachHandler(ref tO9q0NUnKn, value); }
+            remove { DetachHandler(ref tO9q0NUnKn, value); }
+        }
+
+        internal event PlanTtReport_AddArray_Event PlanTtReport_AddArray
+        {
+            add { AttachHandler(ref DYIq1nWiTn, value); }
+            remove { DetachHandler(ref DYIq1nWiTn, value); }
+        }
+
+        internal event PlanHcReport_AddArray_Event PlanHcReport_AddArray
+        {
+            add { AttachHandler(ref FabqHVS5Wk, value); }
+            remove { DetachHandler(ref FabqHVS5Wk, value); }
+        }
+
+        internal event PlanBfReport_AddArray_Event PlanBfReport_AddArray
+        {
+            add { AttachHandler(ref bEKqfdLFKG, value); }
+            remove { DetachHandler(ref bEKqfdLFKG, value); }
+        }
+
+        internal event GroupInfo_AddArray_Event GroupInfo_AddArray
+        {
+            add { AttachHandler(ref twEqFtyBJ1, value); }
+            remove { DetachHandler(ref twEqFtyBJ1, value); }
+        }
+
+        internal event GroupTenInfo_AddArray_Event GroupTenInfo_AddArray
+        {
+            add { AttachHandler(ref a80qnJH60X, value); }
+            remove { DetachHandler(ref a80qnJH60X, value); }
+        }
+
+        internal event GroupTtInfo_AddArray_Event GroupTtInfo_AddArray
+        {
+            add { AttachHandler(ref jMFq9mOx0c, value); }
+            remove { DetachHandler(ref jMFq9mOx0c, value); }
+        }
+
+        internal event GroupHcInfo_AddArray_Event GroupHcInfo_AddArray
+        {
+            add { AttachHandler(ref tvRqYoGDMQ, value); }
+            remove { DetachHandler(ref tvRqYoGDMQ, value); }
+        }
+
+        internal event GroupBfInfo_AddArray_Event GroupBfInfo_AddArray
+        {
+            add { AttachHandler(ref POYqbMihrs, value); }
+            remove { DetachHandler(ref POYqbMihrs, value); }
+        }
+
+        internal event GroupKsInfo_AddArray_Event GroupKsInfo_AddArray
+        {
+            add { AttachHandler(ref tWAqNWZVbb, value); }
+            remove { DetachHandler(ref tWAqNWZVbb, value); }
+        }
+
+        internal event GroupInfo_UpdateArray_Event GroupInfo_UpdateArray
+        {
+            add { AttachHandler(ref G0Pq5SgOZ1, value); }
+            remove { DetachHandler(ref G0Pq5SgOZ1, value); }
+        }
+
+        internal event GroupTenInfo_UpdateArray_Event GroupTenInfo_UpdateArray
+        {
+            add { AttachHandler(ref yrlqcXSFe4, value); }
+            remove { DetachHandler(ref yrlqcXSFe4, value); }
+        }
+
+        internal event GroupTtInfo_UpdateArray_Event GroupTtInfo_UpdateArray
+        {
+            add { AttachHandler(ref Gk4qGQxpZN, value); }
+            remove { DetachHandler(ref Gk4qGQxpZN, value); }
+        }
+
+        internal event GroupHcInfo_UpdateArray_Event GroupHcInfo_UpdateArray
+        {
+            add { AttachHandler(ref JqhqBV8T9S, value); }
+            remove { DetachHandler(ref JqhqBV8T9S, value); }
+        }
+
+        internal event GroupBfInfo_UpdateArray_Event GroupBfInfo_UpdateArray
+        {
+            add { AttachHandler(ref wk9qAV20i8, value); }
+            remove { DetachHandler(ref wk9qAV20i8, value); }
+        }
+
+        internal event GroupKsInfo_UpdateArray_Event GroupKsInfo_UpdateArray
+        {
+            add { AttachHandler(ref tUwqDSVXj5, value); }
+            remove { DetachHandler(ref tUwqDSVXj5, value); }
+        }
+
+        internal event GroupInfo_DeleteArray_Event GroupInfo_DeleteArray
+        {
+            add { AttachHandler(ref GcQqMMmytj, value); }
+            remove { DetachHandler(ref GcQqMMmytj, value); }
+        }
+
+        internal event GroupReport_AddArray_Event GroupReport_AddArray
+        {
+            add { AttachHandler(ref bXxq8myKxe, value); }
+            remove { DetachHandler(ref bXxq8myKxe, value); }
+        }
+
+        internal event GroupTenReport_AddArray_Event GroupTenReport_AddArray
+        {
+            add { AttachHandler(ref TNhqq0px8N, value); }
+            remove { DetachHandler(ref TNhqq0px8N, value); }
+        }
+
+        /// <summary>
+        /// Lock-free add: combines the handler into the field and publishes it with
+        /// CompareExchange, retrying if another thread replaced the delegate in between. A plain +=
+        /// would be a read-modify-write race that can drop a concurrent subscription.
+        /// </summary>
+        private static void AttachHandler<T>(ref T target, T handler) where T : Delegate
+        {
+            T seen = target;
+            T expected;
+            do
+            {
+                // Each attempt starts from the latest value seen, so a retry never rebuilds on a
+                // list another thread has already replaced.
+                expected = seen;
+                // Delegate.Combine returns a new invocation list and leaves expected unchanged; a
+                // null field simply yields handler, and a null handler yields expected. Adding the
+                // same handler twice puts it in the list twice.
+                T combined = (T)Delegate.Combine(expected, handler);
+                // Stores combined only if the field still holds expected, and returns whatever was
+                // there. If that differs, the loop retries against the newer list.
+                seen = Interlocked.CompareExchange(ref target, combined, expected);
+            }
+            while (!ReferenceEquals(seen, expected));
+        }
+
+        /// <summary>
+        /// Lock-free remove, mirroring AttachHandler. Without the retry loop, a remove racing an
+        /// add could overwrite and lose the other thread's change.
+        /// </summary>
+        private static void DetachHandler<T>(ref T target, T handler) where T : Delegate
+        {
+            T seen = target;
+            T expected;
+            do
+            {
+                expected = seen;
+                // Delegate.Remove drops only the last occurrence of handler, so a handler added
+                // twice must be removed twice. Removing a handler that is not present returns
+                // expected unchanged, and removing the only handler returns null.
+                T reduced = (T)Delegate.Remove(expected, handler);
+                seen = Interlocked.CompareExchange(ref target, reduced, expected);
+            }
+            while (!ReferenceEquals(seen, expected));
+        }
+    }
+}

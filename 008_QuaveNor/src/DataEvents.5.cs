@@ -1,0 +1,741 @@
+using System;
+using System.Collections.Generic;
+
+namespace QuaveNor
+{
+    public partial class DataEvents
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddGroupKsReportAddArrayHandler(GroupKsReport_AddArray_Event value)
+        {
+            // Handlers are added without a lock. The loop builds a new invocation list from a
+            // snapshot of the field and publishes it only if the field still holds that same
+            // snapshot. Otherwise it retries with the newer value, so a concurrent add or remove
+            // is never lost.
+            GroupKsReport_AddArray_Event current = TN4qg0NnXt;
+            GroupKsReport_AddArray_Event previous;
+
+
+            // Each pass must rebuild from the latest snapshot. Combining into a list read earlier
+            // and storing it unconditionally would drop a handler another thread published in
+            // between.
+            do
+            {
+                previous = current;
+                // Delegate.Combine never changes the existing list; it returns a new delegate.
+                // That lets other threads keep invoking the old snapshot safely. If the list is
+                // null, the result is value alone. If value is null, the result is the old list
+                // unchanged, so the exchange succeeds at once and nothing changes.
+                GroupKsReport_AddArray_Event updated =
+                    (GroupKsReport_AddArray_Event)System.Delegate.Combine(previous, value);
+                // CompareExchange returns what the field held before the call. When that equals
+                // previous, the swap happened and the loop ends. When it differs, that newer value
+                // becomes current for the next pass.
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref TN4qg0NnXt, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveGroupKsReportAddArrayHandler(GroupKsReport_AddArray_Event value)
+        {
+            // This mirrors the add loop, using Delegate.Remove. The same retry rule keeps a
+            // concurrent add from being overwritten by a stale list minus one handler.
+            GroupKsReport_AddArray_Event current = TN4qg0NnXt;
+            GroupKsReport_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                // Delegate.Remove drops only the last occurrence of value. A handler added twice
+                // must be removed twice. If value is not in the list, the same list comes back and
+                // the call does nothing. Removing the only handler leaves null, so whoever raises
+                // the event must handle a null field.
+                GroupKsReport_AddArray_Event updated =
+                    (GroupKsReport_AddArray_Event)System.Delegate.Remove(previous, value);
+                // The comparison in the loop condition uses object references, not delegate
+                // equality. Two distinct lists with the same targets would compare equal by value,
+                // yet the swap only succeeded if this exact instance was still stored.
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref TN4qg0NnXt, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddGroupTtReportAddArrayHandler(GroupTtReport_AddArray_Event value)
+        {
+            // This is the same lock-free add loop as above, applied to its own field. Each handler
+            // list is independent, and a race on one never causes a retry on another.
+            GroupTtReport_AddArray_Event current = gwVqufbYYk;
+            GroupTtReport_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                GroupTtReport_AddArray_Event updated =
+                    (GroupTtReport_AddArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref gwVqufbYYk, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveGroupTtReportAddArrayHandler(GroupTtReport_AddArray_Event value)
+        {
+            // This is the same lock-free remove loop, applied to the same field as the matching
+            // add method.
+            GroupTtReport_AddArray_Event current = gwVqufbYYk;
+            GroupTtReport_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                GroupTtReport_AddArray_Event updated =
+                    (GroupTtReport_AddArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref gwVqufbYYk, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddGroupHcReportAddArrayHandler(GroupHcReport_AddArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field. Duplicates are kept, so adding
+            // the same handler twice invokes it twice.
+            GroupHcReport_AddArray_Event current = Cffq79WSj1;
+            GroupHcReport_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                GroupHcReport_AddArray_Event updated =
+                    (GroupHcReport_AddArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref Cffq79WSj1, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveGroupHcReportAddArrayHandler(GroupHcReport_AddArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            GroupHcReport_AddArray_Event current = Cffq79WSj1;
+            GroupHcReport_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                GroupHcReport_AddArray_Event updated =
+                    (GroupHcReport_AddArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref Cffq79WSj1, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddGroupBfReportAddArrayHandler(GroupBfReport_AddArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            GroupBfReport_AddArray_Event current = bOQqCjq4vl;
+            GroupBfReport_AddArray_Event previous;
+
+
+            do
+            {
+
+                previous = current;
+                GroupBfReport_AddArray_Event updated =
+                    (GroupBfReport_AddArray_Event)System.Delegate.Combine(previous, value);
+
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref bOQqCjq4vl, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveGroupBfReportAddArrayHandler(GroupBfReport_AddArray_Event value)
+        {
+            // This is the same lock-free remove loop; it removes the last matching occurrence
+            // only.
+            GroupBfReport_AddArray_Event current = bOQqCjq4vl;
+            GroupBfReport_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                GroupBfReport_AddArray_Event updated =
+                    (GroupBfReport_AddArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref bOQqCjq4vl, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddIdeaInfoAddArrayHandler(IdeaInfo_AddArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field. A null value leaves the list
+            // as it was.
+            IdeaInfo_AddArray_Event current = t47q3M8nao;
+            IdeaInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaInfo_AddArray_Event updated =
+                    (IdeaInfo_AddArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref t47q3M8nao, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveIdeaInfoAddArrayHandler(IdeaInfo_AddArray_Event value)
+        {
+            // This is the same lock-free remove loop. Removing a handler that was never added
+            // leaves the list unchanged.
+            IdeaInfo_AddArray_Event current = t47q3M8nao;
+            IdeaInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaInfo_AddArray_Event updated =
+                    (IdeaInfo_AddArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref t47q3M8nao, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddIdeaTenInfoAddArrayHandler(IdeaTenInfo_AddArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            IdeaTenInfo_AddArray_Event current = xpeqSKWmYd;
+            IdeaTenInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaTenInfo_AddArray_Event updated =
+                    (IdeaTenInfo_AddArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref xpeqSKWmYd, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveIdeaTenInfoAddArrayHandler(IdeaTenInfo_AddArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            IdeaTenInfo_AddArray_Event current = xpeqSKWmYd;
+            IdeaTenInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaTenInfo_AddArray_Event updated =
+                    (IdeaTenInfo_AddArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref xpeqSKWmYd, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddIdeaTtInfoAddArrayHandler(IdeaTtInfo_AddArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            IdeaTtInfo_AddArray_Event current = mfcq6vpZi9;
+            IdeaTtInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaTtInfo_AddArray_Event updated =
+                    (IdeaTtInfo_AddArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref mfcq6vpZi9, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveIdeaTtInfoAddArrayHandler(IdeaTtInfo_AddArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            IdeaTtInfo_AddArray_Event current = mfcq6vpZi9;
+            IdeaTtInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaTtInfo_AddArray_Event updated =
+                    (IdeaTtInfo_AddArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref mfcq6vpZi9, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddPlanIdeaTtInfoAddArrayHandler(Plan_IdeaTtInfo_AddArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            Plan_IdeaTtInfo_AddArray_Event current = ChJqIMo2Go;
+            Plan_IdeaTtInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                Plan_IdeaTtInfo_AddArray_Event updated =
+                    (Plan_IdeaTtInfo_AddArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref ChJqIMo2Go, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemovePlanIdeaTtInfoAddArrayHandler(Plan_IdeaTtInfo_AddArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            Plan_IdeaTtInfo_AddArray_Event current = ChJqIMo2Go;
+            Plan_IdeaTtInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                Plan_IdeaTtInfo_AddArray_Event updated =
+                    (Plan_IdeaTtInfo_AddArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref ChJqIMo2Go, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddIdeaHcInfoAddArrayHandler(IdeaHcInfo_AddArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            IdeaHcInfo_AddArray_Event current = TdhqxrZA7Z;
+            IdeaHcInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaHcInfo_AddArray_Event updated =
+                    (IdeaHcInfo_AddArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref TdhqxrZA7Z, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveIdeaHcInfoAddArrayHandler(IdeaHcInfo_AddArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            IdeaHcInfo_AddArray_Event current = TdhqxrZA7Z;
+            IdeaHcInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaHcInfo_AddArray_Event updated =
+                    (IdeaHcInfo_AddArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref TdhqxrZA7Z, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddIdeaBfInfoAddArrayHandler(IdeaBfInfo_AddArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            IdeaBfInfo_AddArray_Event current = c1hqmFQ8cv;
+            IdeaBfInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaBfInfo_AddArray_Event updated =
+                    (IdeaBfInfo_AddArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref c1hqmFQ8cv, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveIdeaBfInfoAddArrayHandler(IdeaBfInfo_AddArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            IdeaBfInfo_AddArray_Event current = c1hqmFQ8cv;
+            IdeaBfInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaBfInfo_AddArray_Event updated =
+                    (IdeaBfInfo_AddArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref c1hqmFQ8cv, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddIdeaKsInfoAddArrayHandler(IdeaKsInfo_AddArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            IdeaKsInfo_AddArray_Event current = kIFqrq0sDp;
+            IdeaKsInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaKsInfo_AddArray_Event updated =
+                    (IdeaKsInfo_AddArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref kIFqrq0sDp, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveIdeaKsInfoAddArrayHandler(IdeaKsInfo_AddArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            IdeaKsInfo_AddArray_Event current = kIFqrq0sDp;
+            IdeaKsInfo_AddArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaKsInfo_AddArray_Event updated =
+                    (IdeaKsInfo_AddArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref kIFqrq0sDp, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddAdvProgramIdeaInfoAddArrayHandler(AdvProgramIdeaInfo_AddArrayEvent value)
+        {
+            // This is the same lock-free add loop on its own field.
+            AdvProgramIdeaInfo_AddArrayEvent current = XPrqjfw41G;
+            AdvProgramIdeaInfo_AddArrayEvent previous;
+
+
+            do
+            {
+                previous = current;
+                AdvProgramIdeaInfo_AddArrayEvent updated =
+                    (AdvProgramIdeaInfo_AddArrayEvent)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref XPrqjfw41G, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveAdvProgramIdeaInfoAddArrayHandler(AdvProgramIdeaInfo_AddArrayEvent value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            AdvProgramIdeaInfo_AddArrayEvent current = XPrqjfw41G;
+            AdvProgramIdeaInfo_AddArrayEvent previous;
+
+
+            do
+            {
+                previous = current;
+                AdvProgramIdeaInfo_AddArrayEvent updated =
+                    (AdvProgramIdeaInfo_AddArrayEvent)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref XPrqjfw41G, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddIdeaInfoUpdateArrayHandler(IdeaInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free add loop for the update-batch handlers, on a field
+            // separate from the add-batch ones.
+            IdeaInfo_UpdateArray_Event current = q5TqO38E9H;
+            IdeaInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaInfo_UpdateArray_Event updated =
+                    (IdeaInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref q5TqO38E9H, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveIdeaInfoUpdateArrayHandler(IdeaInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            IdeaInfo_UpdateArray_Event current = q5TqO38E9H;
+            IdeaInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaInfo_UpdateArray_Event updated =
+                    (IdeaInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref q5TqO38E9H, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddIdeaTenInfoUpdateArrayHandler(IdeaTenInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            IdeaTenInfo_UpdateArray_Event current = UTJqdWhrhw;
+            IdeaTenInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaTenInfo_UpdateArray_Event updated =
+                    (IdeaTenInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref UTJqdWhrhw, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveIdeaTenInfoUpdateArrayHandler(IdeaTenInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            IdeaTenInfo_UpdateArray_Event current = UTJqdWhrhw;
+            IdeaTenInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaTenInfo_UpdateArray_Event updated =
+                    (IdeaTenInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref UTJqdWhrhw, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddPlanIdeaTtInfoUpdateArrayHandler(Plan_IdeaTtInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            Plan_IdeaTtInfo_UpdateArray_Event current = J7lqlVXxTT;
+            Plan_IdeaTtInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                Plan_IdeaTtInfo_UpdateArray_Event updated =
+                    (Plan_IdeaTtInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref J7lqlVXxTT, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemovePlanIdeaTtInfoUpdateArrayHandler(Plan_IdeaTtInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            Plan_IdeaTtInfo_UpdateArray_Event current = J7lqlVXxTT;
+            Plan_IdeaTtInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                Plan_IdeaTtInfo_UpdateArray_Event updated =
+                    (Plan_IdeaTtInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref J7lqlVXxTT, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddIdeaTtInfoUpdateArrayHandler(IdeaTtInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            IdeaTtInfo_UpdateArray_Event current = UAlqLNbYAx;
+            IdeaTtInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaTtInfo_UpdateArray_Event updated =
+                    (IdeaTtInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref UAlqLNbYAx, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveIdeaTtInfoUpdateArrayHandler(IdeaTtInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            IdeaTtInfo_UpdateArray_Event current = UAlqLNbYAx;
+            IdeaTtInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaTtInfo_UpdateArray_Event updated =
+                    (IdeaTtInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref UAlqLNbYAx, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddIdeaHcInfoUpdateArrayHandler(IdeaHcInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            IdeaHcInfo_UpdateArray_Event current = dfaqylx3MN;
+            IdeaHcInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaHcInfo_UpdateArray_Event updated =
+                    (IdeaHcInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref dfaqylx3MN, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveIdeaHcInfoUpdateArrayHandler(IdeaHcInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            IdeaHcInfo_UpdateArray_Event current = dfaqylx3MN;
+            IdeaHcInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaHcInfo_UpdateArray_Event updated =
+                    (IdeaHcInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref dfaqylx3MN, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddIdeaBfInfoUpdateArrayHandler(IdeaBfInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free add loop on its own field.
+            IdeaBfInfo_UpdateArray_Event current = jhDq25RuDZ;
+            IdeaBfInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaBfInfo_UpdateArray_Event updated =
+                    (IdeaBfInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref jhDq25RuDZ, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void RemoveIdeaBfInfoUpdateArrayHandler(IdeaBfInfo_UpdateArray_Event value)
+        {
+            // This is the same lock-free remove loop on the field used by the matching add method.
+            IdeaBfInfo_UpdateArray_Event current = jhDq25RuDZ;
+            IdeaBfInfo_UpdateArray_Event previous;
+
+
+            do
+            {
+                previous = current;
+                IdeaBfInfo_UpdateArray_Event updated =
+                    (IdeaBfInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref jhDq25RuDZ, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void AddAdvProgramIdeaInfoUpdateArrayHandler(AdvProgramIdeaInfo_UpdateArrayEvent value)
+        {
+            // This is the same lock-free add loop on its own field.
+            AdvProgramIdeaInfo_UpdateArrayEvent current = G0tqvBdtUX;
+            AdvProgramIdeaInfo_UpdateArrayEvent previous;
+
+
+            do
+            {
+                previous = current;
+                AdvProgramIdeaInfo_UpdateArrayEvent updated =
+                    (AdvProgramIdeaInfo_UpdateArrayEvent)System.Delegate.Combine(previous, value);
+                current =
+                    System.Threading.Interlocked.CompareExchange(ref G0tqvBdtUX, updated,
+                        previous);
+            } while ((object)current != (object)previous);
+        }
+    }
+}

@@ -1,0 +1,270 @@
+using System;
+using System.Threading;
+using QuaveNor.baidu.feed.adgroup.service;
+using QuaveNor.baidu.feed.advertiser.service;
+using QuaveNor.baidu.feed.creativeaux.service;
+using QuaveNor.baidu.feed.keyword.service;
+using QuaveNor.baidu.feed.report.service;
+using QuaveNor.baidu.pt.service;
+
+namespace QuaveNor
+{
+    public partial class DataEvents
+    {
+        /// <summary>
+        /// Lock-free add: combines the handler into a fresh delegate and publishes it only if the
+        /// field still holds the snapshot it was built from, so concurrent subscribers never
+        /// overwrite each other's additions.
+        /// </summary>
+        private static void AddHandler<T>(ref T field, T value) where T : Delegate
+        {
+            // Read once before the loop; later rounds reuse the value CompareExchange returned
+            // instead of re-reading the field.
+            T current = field;
+            T snapshot;
+            do
+            {
+                snapshot = current;
+                // Delegate.Combine returns a new invocation list and leaves the snapshot
+                // untouched, so a raiser already iterating the old delegate keeps a stable list. A
+                // null snapshot yields just the new handler.
+                T combined = (T)Delegate.Combine(snapshot, value);
+                // CompareExchange returns what the field held; if another thread changed it in
+                // between, that value differs from the snapshot and the loop rebuilds from it.
+                current = Interlocked.CompareExchange(ref field, combined, snapshot);
+            } while (!ReferenceEquals(current, snapshot));
+        }
+
+        /// <summary>
+        /// Mirror of AddHandler for unsubscription, with the same retry rule so removals and
+        /// additions racing on one field are all kept.
+        /// </summary>
+        private static void RemoveHandler<T>(ref T field, T value) where T : Delegate
+        {
+            T current = field;
+            T snapshot;
+            do
+            {
+                snapshot = current;
+                // Delegate.Remove drops the last matching occurrence only; a handler added twice
+                // stays subscribed once. Removing the only handler yields null, and removing one
+                // never added leaves the list unchanged and the exchange still succeeds.
+                T reduced = (T)Delegate.Remove(snapshot, value);
+                current = Interlocked.CompareExchange(ref field, reduced, snapshot);
+            } while (!ReferenceEquals(current, snapshot));
+        }
+
+        #region AccountRegionReport_AddArray_Event
+
+        /// <summary>
+        /// Each event below routes add and remove through the shared helpers against its own
+        /// backing field, so no locks are taken on this instance during subscription.
+        /// </summary>
+        internal event QuaveNor.AccountRegionReport_AddArray_Event AccountRegionReport_AddArray_Event
+        {
+            add { AddHandler(ref UXuqWJZo85, value); }
+            remove { RemoveHandler(ref UXuqWJZo85, value); }
+        }
+
+        #endregion
+
+        #region PlanRegionReport_AddArray_Event
+
+        internal event QuaveNor.PlanRegionReport_AddArray_Event PlanRegionReport_AddArray_Event
+        {
+            add { AddHandler(ref RXTqefxuNC, value); }
+            remove { RemoveHandler(ref RXTqefxuNC, value); }
+        }
+
+        #endregion
+
+        #region GroupRegionReport_AddArray_Event
+
+        internal event QuaveNor.GroupRegionReport_AddArray_Event GroupRegionReport_AddArray_Event
+        {
+            add { AddHandler(ref oIgqahwgRg, value); }
+            remove { RemoveHandler(ref oIgqahwgRg, value); }
+        }
+
+        #endregion
+
+        #region AccountHourReport_AddArray_Event
+
+        internal event QuaveNor.AccountHourReport_AddArray_Event AccountHourReport_AddArray_Event
+        {
+            add { AddHandler(ref UVDqhOryg8, value); }
+            remove { RemoveHandler(ref UVDqhOryg8, value); }
+        }
+
+        #endregion
+
+        #region PlanHourReport_AddArray_Event
+
+        internal event QuaveNor.PlanHourReport_AddArray_Event PlanHourReport_AddArray_Event
+        {
+            add { AddHandler(ref V2rqEgQOwK, value); }
+            remove { RemoveHandler(ref V2rqEgQOwK, value); }
+        }
+
+        #endregion
+
+        #region KeywordHourReport_AddArray_Event
+
+        /// <summary>
+        /// The delegate type here is KeywordHourReport_AddArray_EventDefault, not a type matching
+        /// the event name; handlers must match that signature.
+        /// </summary>
+        internal event QuaveNor.KeywordHourReport_AddArray_EventDefault KeywordHourReport_AddArray_Event
+        {
+            add { AddHandler(ref sG4qzBs51w, value); }
+            remove { RemoveHandler(ref sG4qzBs51w, value); }
+        }
+
+        #endregion
+
+        #region ConvReport_AddArray_Event
+
+        internal event QuaveNor.ConvReport_AddArray_Event ConvReport_AddArray_Event
+        {
+            add { AddHandler(ref ciMg0t3hcB, value); }
+            remove { RemoveHandler(ref ciMg0t3hcB, value); }
+        }
+
+        #endregion
+
+        #region ConvCustomReport_AddArray_Event
+
+        internal event QuaveNor.ConvCustomReport_AddArray_Event ConvCustomReport_AddArray_Event
+        {
+            add { AddHandler(ref zArg1e5Wy1, value); }
+            remove { RemoveHandler(ref zArg1e5Wy1, value); }
+        }
+
+        #endregion
+
+        #region BribevikReport_AddArray_Event
+
+        internal event QuaveNor.BribevikReport_AddArray_Event BribevikReport_AddArray_Event
+        {
+            add { AddHandler(ref tmEgHVLq9W, value); }
+            remove { RemoveHandler(ref tmEgHVLq9W, value); }
+        }
+
+        #endregion
+
+        #region OcpcReport_AddArray_Event
+
+        internal event QuaveNor.OcpcReport_AddArray_Event OcpcReport_AddArray_Event
+        {
+            add { AddHandler(ref OFCgfwrdCn, value); }
+            remove { RemoveHandler(ref OFCgfwrdCn, value); }
+        }
+
+        #endregion
+
+        #region ReportIndex_Add_Event
+
+        internal event QuaveNor.ReportIndex_Add_Event ReportIndex_Add_Event
+        {
+            add { AddHandler(ref SxfgFGLWIe, value); }
+            remove { RemoveHandler(ref SxfgFGLWIe, value); }
+        }
+
+        #endregion
+
+        #region ReportIndex_Get_Event
+
+        internal event QuaveNor.ReportIndex_Get_Event ReportIndex_Get_Event
+        {
+            add { AddHandler(ref Y57gnWL1id, value); }
+            remove { RemoveHandler(ref Y57gnWL1id, value); }
+        }
+
+        #endregion
+
+        #region AccountReport_StatisEvent
+
+        /// <summary>
+        /// Statistics events use unqualified delegate types that resolve through the namespaces
+        /// imported above rather than the QuaveNor-qualified names used earlier.
+        /// </summary>
+        internal event AccountReport_StatisEvent AccountReport_StatisEvent
+        {
+            add { AddHandler(ref GIog9BFI1Z, value); }
+            remove { RemoveHandler(ref GIog9BFI1Z, value); }
+        }
+
+        #endregion
+
+        #region PlanReport_StatisEvent
+
+        internal event PlanReport_StatisEvent PlanReport_StatisEvent
+        {
+            add { AddHandler(ref kdfgYKnWQZ, value); }
+            remove { RemoveHandler(ref kdfgYKnWQZ, value); }
+        }
+
+        #endregion
+
+        #region GroupReport_StatisEvent
+
+        internal event GroupReport_StatisEvent GroupReport_StatisEvent
+        {
+            add { AddHandler(ref OGZgb1brjT, value); }
+            remove { RemoveHandler(ref OGZgb1brjT, value); }
+        }
+
+        #endregion
+
+        #region IdeaReport_StatisEvent
+
+        internal event IdeaReport_StatisEvent IdeaReport_StatisEvent
+        {
+            add { AddHandler(ref TfngNlu7mD, value); }
+            remove { RemoveHandler(ref TfngNlu7mD, value); }
+        }
+
+        #endregion
+
+        #region KeywordReport_StatisEvent
+
+        internal event KeywordReport_StatisEvent KeywordReport_StatisEvent
+        {
+            add { AddHandler(ref ol9g5hRTfb, value); }
+            remove { RemoveHandler(ref ol9g5hRTfb, value); }
+        }
+
+        #endregion
+
+        #region SearchwordReport_StatisEvent
+
+        internal event SearchwordReport_StatisEvent SearchwordReport_StatisEvent
+        {
+            add { AddHandler(ref XTEgci03UZ, value); }
+            remove { RemoveHandler(ref XTEgci03UZ, value); }
+        }
+
+        #endregion
+
+        #region ConvReport_StatisEvent
+
+        internal event ConvReport_StatisEvent ConvReport_StatisEvent
+        {
+            add { AddHandler(ref McegGDruJc, value); }
+            remove { RemoveHandler(ref McegGDruJc, value); }
+        }
+
+        #endregion
+
+        #region BribevikReport_StatisEvent
+
+        internal event BribevikReport_StatisEvent BribevikReport_StatisEvent
+        {
+            add { AddHandler(ref XqAgBVJshN, value); }
+            remove { RemoveHandler(ref XqAgBVJshN, value); }
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,10 @@
+using Prilarix.Data;
+using QuaveNor.Model;
+using Log;
+
+namespace QuaveNor
+{
+    public partial class DataMethods : IDataMethods
+    {
+    }
+}

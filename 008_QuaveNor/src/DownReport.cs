@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace QuaveNor
+{
+    /// <summary>
+    /// 下载报表的设置
+    /// </summary>
+    public class DownReport
+    {
+        DateTime _StartDate;
+        /// <summary>
+        /// 开始时间
+        /// </summary>
+        public DateTime StartDate
+        {
+            get { return _StartDate; }
+            // Only the calendar date is stored, so a time-of-day part never reaches the key text
+            // built in GetKey or any date comparison.
+            set { _StartDate = value.Date; }
+        }
+        DateTime _EndDate;
+        /// <summary>
+        /// 结束时间
+        /// </summary>
+        public DateTime EndDate
+        {
+            get { return _EndDate; }
+            set { _EndDate = value.Date; }
+        }
+        int _Device;
+        /// <summary>
+        /// 设备类型
+        /// </summary>
+        public int Device
+        {
+            get { return _Device; }
+            set { _Device = value; }
+        }
+        /// <summary>
+        /// 报表类型集合
+        /// </summary>
+        public List<EReportType> RTypes { get; set; } = null;
+        /// <summary>
+        /// 是否计算
+        /// </summary>
+        internal bool IsCalc { get; set; } = true;
+
+        /// <summary>
+        /// 复制
+        /// </summary>
+        /// <returns></returns>
+        public DownReport Copy()
+        {
+            DownReport obj = new DownReport();
+            obj.StartDate = StartDate;
+            obj.EndDate = EndDate;
+            obj.Device = Device;
+            // The list itself is shared, not copied, so editing RTypes on the copy also changes
+            // the original. IsCalc is not carried over, so the copy starts at true.
+            obj.RTypes = RTypes;
+            return obj;
+        }
+        public long GetKey()
+        {
+            // The key covers dates and device only, so two settings that differ just in RTypes get
+            // the same key.
+            return HashHelper.Hash64(new string[] { StartDate.ToString("yyyy-MM-dd") + "_" + EndDate.ToString("yyyy-MM-dd") + "_" + Device.ToString() });
+        }
+        /// <summary>
+        /// 判断是否在范围内
+        /// </summary>
+        internal bool Compare(EReportType a)
+        {
+            // A null or empty RTypes means every report type is included.
+            return RTypes == null || RTypes.Count == 0 || RTypes.Contains(a);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Prilarix.Common;
+
+namespace QuaveNor
+{
+    /// <summary>
+    /// Gender targeting. NONE at zero means no restriction, so a default value targets both
+    /// genders.
+    /// </summary>
+    public enum EGender
+    {
+        [AttachBinderData("不限")]
+        NONE = 0,
+        [AttachBinderData("男")]
+        GENDER_MALE = 1,
+        [AttachBinderData("女")]
+        GENDER_FEMALE = 2,
+    }
+}

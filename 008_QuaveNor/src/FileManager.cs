@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+
+namespace QuaveNor
+{
+    /// <summary>
+    /// 文件管理
+    /// </summary>
+    public class FileManager
+    {
+        /// <summary>
+        /// 删除文件夹中的文件
+        /// </summary>
+		/// <param name="paths">完整文件路径</param>
+        public static void DeleteFile(params string[] paths)
+        {
+            try
+            {
+                // One failing path aborts the remaining paths in the loop, since the catch sits
+                // outside it. A null array throws and is logged.
+                foreach (string path in paths)
+                {
+                    if (File.Exists(path))
+                        File.Delete(path);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogProvider.Error(ex);
+            }
+        }
+        /// <summary>
+        /// 异步
+        /// </summary>
+        /// <param name="paths"></param>
+        public static void AsynDeleteFile(params string[] paths)
+        {
+            // Fire-and-forget, so errors are only logged and the caller gets no completion signal.
+            Prilarix.Common.ThreadHelper.NewThread(() =>
+            {
+                DeleteFile(paths);
+            }, "");
+        }
+
+        /// <summary>
+        /// 删除文件夹
+        /// </summary>
+        /// <param name="paths"></param>
+        public static void DeleteDirectory(params string[] paths)
+        {
+            try
+            {
+                foreach (string path in paths)
+                {
+                    // Directory.Delete without the recursive flag throws on a non-empty folder.
+                    // That stops the loop, and the error is only logged.
+                    if (Directory.Exists(path))
+                        Directory.Delete(path);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogProvider.Error(ex);
+            }
+        }
+
+        /// <summary>
+        /// 异步删除文件夹
+        /// </summary>
+        /// <param name="paths"></param>
+        public static void AsynDeleteDirectory(params string[] paths)
+        {
+            Prilarix.Common.ThreadHelper.NewThread(() =>
+            {
+                DeleteDirectory(paths);
+            }, "");
+        }
+
+    }
+}

@@ -1,0 +1,526 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using Prilarix.Common;
+
+namespace QuaveNor.Internal
+{
+	/// <summary>
+	/// The initializer and its static constructor have empty bodies, so calling Initialize only
+	/// forces the type's static setup.
+	/// </summary>
+	internal class ModuleInitializer
+	{
+		/// <summary>
+		/// This flag is never read or written by the shown code.
+		/// </summary>
+		private static bool initialized;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void Initialize()
+		{
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		static ModuleInitializer()
+		{
+		}
+	}
+}
+namespace QuaveNor.Internal
+{
+	internal class MetadataTokenResolver
+	{
+		/// <summary>
+		/// The handle is taken once, from the first module of the assembly that declares this
+		/// class, so every token passed below is read against that module's metadata. A token from
+		/// another module or assembly resolves to a different member or throws.
+		/// </summary>
+		internal static ModuleHandle moduleHandle = typeof(MetadataTokenResolver).Assembly.GetModules()[0].ModuleHandle;
+		/// <summary>
+		/// NoInlining keeps each resolver a separate call frame.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static RuntimeTypeHandle ResolveTypeHandle(int token)
+		{
+			// The token must be a type token from this module's metadata table; it is not a
+			// runtime type id.
+			return moduleHandle.GetRuntimeTypeHandleFromMetadataToken(token);
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static RuntimeFieldHandle ResolveFieldHandle(int token)
+		{
+			// The token must be a field token from this module's metadata table.
+			return moduleHandle.GetRuntimeFieldHandleFromMetadataToken(token);
+		}
+	}
+}
+namespace QuaveNor.Internal
+{
+	/// <summary>
+	/// Gives back account report rows for one auth and report request, wrapped in ReturnArray.
+	/// </summary>
+	internal interface IAccountReportSource
+	{
+		ReturnArray<Model.AccountReport> Account(Auth auth, DownReport report);
+	}
+}
+namespace QuaveNor.Internal
+{
+	/// <summary>
+	/// The WithId variants take an id alongside the text. Revert is paired with Convert, and
+	/// RevertWithId with ConvertWithId.
+	/// </summary>
+	internal interface ITextConverter
+	{
+		string ConvertWithId(string text, long id);
+		string RevertWithId(string text, long id);
+		string Convert(string text);
+		string Revert(string text);
+	}
+}
+namespace QuaveNor
+{
+	/// <summary>
+	/// The callbacks in this file return int, and a store handler supplies that value to the
+	/// caller.
+	/// </summary>
+	public delegate int AccountBfInfo_Add_Event(Auth auth, Model.AccountBfInfo account);
+	public delegate int AccountBfInfo_Update_Event(Auth auth, Model.AccountBfInfo account);
+	public delegate int AccountBfReport_AddArray_Event(Auth auth, Model.AccountBfReport[] data);
+	public delegate int AccountHcInfo_Add_Event(Auth auth, Model.AccountHcInfo account);
+	public delegate int AccountHcInfo_Update_Event(Auth auth, Model.AccountHcInfo account);
+	public delegate int AccountHcReport_AddArray_Event(Auth auth, Model.AccountHcReport[] data);
+	public delegate int AccountHourReport_AddArray_Event(Auth auth, Model.AccountHourReport[] data);
+	/// <summary>
+	/// Statistics are taken over the date range from startDate to endDate.
+	/// </summary>
+	public delegate int AccountHourReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate);
+	public delegate int AccountInfo_Add_Event(Auth auth, Model.AccountInfo account);
+	public delegate int AccountInfo_Update_Event(Auth auth, Model.AccountInfo account);
+	public delegate int AccountKsInfo_Add_Event(Auth auth, Model.AccountKsInfo account);
+	public delegate int AccountKsInfo_Update_Event(Auth auth, Model.AccountKsInfo account);
+	public delegate int AccountKsReport_AddArray_Event(Auth auth, Model.AccountKsReport[] data);
+	public delegate int AccountRegionReport_AddArray_Event(Auth auth, Model.AccountRegionReport[] data);
+	public delegate int AccountRegionReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate);
+	public delegate int AccountReport_AddArray_Event(Auth auth, Model.AccountReport[] data);
+	/// <summary>
+	/// Statistics are taken over the date range from sDate to eDate.
+	/// </summary>
+	public delegate int AccountReport_StatisEvent(Auth auth, DateTime sDate, DateTime eDate);
+	public delegate int AccountTenInfo_Add_Event(Auth auth, Model.AccountTenInfo account);
+	public delegate int AccountTenInfo_Update_Event(Auth auth, Model.AccountTenInfo account);
+	public delegate int AccountTenReport_AddArray_Event(Auth auth, Model.AccountTenReport[] data);
+	public delegate int AccountTtAvatarInfo_AddArray_Event(Auth auth, Model.AccountTtAvatarInfo[] data);
+	public delegate int AccountTtInfo_Add_Event(Auth auth, Model.AccountTtInfo account);
+	public delegate int AccountTtInfo_Update_Event(Auth auth, Model.AccountTtInfo account);
+	public delegate int AccountTtReport_AddArray_Event(Auth auth, Model.AccountTtReport[] data);
+	public delegate int ActionBarTextInfo_AddArrayEvent(Auth auth, Kuaishou.Model.ActionBarTextInfo[] infoArray);
+	/// <summary>
+	/// Takes no ids, so the delete is scoped only by the auth.
+	/// </summary>
+	public delegate int ActionBarTextInfo_DeleteArrayEvent(Auth auth);
+	public delegate int AdConvertInfo_AddArray_Event(Auth auth, Model.ToolsAdConvertCreateInfo[] infoArray);
+	/// <summary>
+	/// Being params, the ids may be passed inline or as an array, and a call may pass none.
+	/// </summary>
+	public delegate int AdConvertInfo_DeleteArray_Event(Auth auth, params long[] infoArray);
+	public delegate int AdConvertInfo_UpdateArray_Event(Auth auth, Model.ToolsAdConvertCreateInfo[] infoArray);
+	public delegate int AdConvertType_AddArrayEvent(Auth auth, Model.AdConvertInfo[] infoArray);
+	public delegate int AdConvertType_DeleteArrayEvent(Auth auth, params long[] ids);
+	public delegate int AdvIdeaReport_AddArrayEvent(Auth auth, Model.AdvIdeaKsReport[] infoArray);
+	public delegate int AdvProgramIdeaInfo_AddArrayEvent(Auth auth, Model.ProgramIdeaKsInfo[] infoArray);
+	/// <summary>
+	/// Targets are given by one IdeaDelete object instead of an id list.
+	/// </summary>
+	public delegate int AdvProgramIdeaInfo_DeleteArrayEvent(Auth auth, Model.IdeaDelete data);
+	public delegate int AdvProgramIdeaInfo_UpdateArrayEvent(Auth auth, Model.ProgramIdeaKsInfo[] infoArray);
+	public delegate int AdvertiserGoodsInfo_AddArray_Event(Auth auth, Model.ToolsAdvertiserGoodsListItem[] infoArray);
+	public delegate int AndroidApp_AddArrayEvent(Auth auth, Model.AndroidApp[] infoArray);
+	public delegate int AndroidApp_DeleteArrayEvent(Auth auth, params long[] ids);
+	public delegate int AppCategory_AddArrayEvent(Auth auth, Model.AppCategoryType[] infoArray);
+	public delegate int AppCategory_DeleteArrayEvent(Auth auth, params long[] ids);
+	public delegate int AppInfo_AddArrayEvent(Auth auth, Kuaishou.Model.AppInfo[] infoArray);
+	public delegate int AppInfo_UpdateArrayEvent(Auth auth, Kuaishou.Model.AppInfo[] infoArray);
+	public delegate int AppKsInfo_DeleteArrayEvent(Auth auth, params long[] datas);
+	public delegate int AppManagementInfo_AddArray_Event(Auth auth, Model.AppManagementInfo[] infoArray);
+	/// <summary>
+	/// Ids here are strings, unlike the long ids of most delete callbacks.
+	/// </summary>
+	public delegate int AppManagementInfo_DeleteArray_Event(Auth auth, params string[] infoArray);
+	public delegate int AtpFeedInfo_AddArrayEvent(Auth auth, QuaveNor.Baidu.Feed.Model.AtpFeedInfo[] infoArray);
+	public delegate int AtpFeedInfo_DeleteArrayEvent(Auth auth, params long[] infoArray);
+	public delegate int AtpFeedInfo_UpdateArrayEvent(Auth auth, QuaveNor.Baidu.Feed.Model.AtpFeedInfo[] infoArray);
+	public delegate int AuFeedInfo_AddArrayEvent(Auth auth, QuaveNor.Baidu.Feed.Model.BfCrowdInfo[] infoArray);
+	public delegate int AudiencePackageInfo_AddArray_Event(Auth auth, Model.AudiencePInfo[] infoArray);
+	public delegate int AudiencePackageInfo_UpdateArray_Event(Auth auth, Model.AudiencePInfo[] infoArray);
+	public delegate int AudiencePackages_DeleteArray_Event(Auth auth, params long[] infoArray);
+	public delegate int Audience_AddArrayEvent(Auth auth, Model.AudienceInfo[] infoArray);
+	public delegate int Audience_DeleteArrayEvent(Auth auth, params long[] ids);
+	public delegate int Audience_UpdateArrayEvent(Auth auth, Model.AudienceInfo[] infoArray);
+	public enum BaiduFeedEnum
+	{
+		AccountBalancePackage,
+		AccountUaStatus,
+		AccountStatus,
+		FTypes,
+		PlanBgtclType,
+		PlanSubject,
+		PlanBsType,
+		PlanType,
+		PlanStatus,
+		GroupProductTypes,
+		GroupBidType,
+		GroupAutoOptStra,
+		GroupStatus,
+		OcpcTransForm,
+		OcpcTransType,
+		OcpcPayMode,
+		OcpcDeepTransType,
+		IdeaStype,
+		IdeaStatus,
+		PlanObjective,
+		IdeaType,
+		IdeaWeb,
+		SymbolFields
+	}
+	public delegate int BehaviorInfo_AddArrayEvent(Auth auth, Kuaishou.Model.BehaviorInterestItem[] infoArray);
+	public delegate int BehaviorInfo_DeleteArrayEvent(Auth auth);
+	public delegate int ConvCustomReport_AddArray_Event(Auth auth, Model.ConvCustomReport[] data);
+	public delegate int ConvInfo_AddArrayEvent(Auth auth, Kuaishou.Model.ConvInfo[] infoArray);
+	public delegate int ConvInfo_DeleteArrayEvent(Auth auth);
+	public delegate int ConvReport_AddArray_Event(Auth auth, Model.ConvReport[] data);
+	public delegate int ConvReport_StatisEvent(Auth auth, DateTime sDate, DateTime eDate);
+	public delegate int ConvertMonitorType_AddArrayEvent(Auth auth, Model.ConvertMonitorType[] infoArray);
+	public delegate int ConvertMonitorType_DeleteArrayEvent(Auth auth, params long[] ids);
+	public delegate int CreativeCategoryInfo_AddArrayEvent(Auth auth, Kuaishou.Model.CreativeCategoryInfo[] infoArray);
+	public delegate int CreativeCategoryInfo_DeleteArrayEvent(Auth auth);
+	public delegate int CreativeIndustryTree_AddArrayEvent(Auth auth, Model.CreativeIndustryTree[] infoArray);
+	public delegate int CreativeIndustryTree_DeleteArrayEvent(Auth auth, params long[] ids);
+	public delegate int CreativeWordInfo_AddArrayEvent(Auth auth, Kuaishou.Model.CreativeWordInfo[] infoArray);
+	public delegate int CreativeWordInfo_DeleteArrayEvent(Auth auth);
+	public delegate int CreativeWordsInfo_AddArray_Event(Auth auth, Model.ToolsCreativeWordInfo[] infoArray);
+	public delegate int CreativeWordsInfo_DeleteArray_Event(Auth auth, params long[] infoArray);
+	public delegate int CreativeWordsInfo_UpdateArray_Event(Auth auth, Model.ToolsCreativeWordInfo[] infoArray);
+	public delegate int CrowdFeedInfo_AddArrayEvent(Auth auth, QuaveNor.Baidu.Feed.Model.CrowdFeedInfo[] infoArray);
+	public delegate int CrowdFeedInfo_DeleteArrayEvent(Auth auth, params long[] infoArray);
+	public delegate int CrowdFeedInfo_UpdateArrayEvent(Auth auth, QuaveNor.Baidu.Feed.Model.CrowdFeedInfo[] infoArray);
+	public delegate int CustomAudienceInfo_AddArray_Event(Auth auth, Model.CustomAudience[] infoArray);
+	public delegate int CustomMPInfo_AddArrayEvent(Auth auth, QuaveNor.Baidu.Feed.Model.CustomMPInfo[] infoArray);
+	public delegate int CustomMPInfo_DeleteArrayEvent(Auth auth, params long[] infoArray);
+	public delegate int CustomMPInfo_UpdateArrayEvent(Auth auth, QuaveNor.Baidu.Feed.Model.CustomMPInfo[] infoArray);
+	public delegate int DataSourceInfo_AddArray_Event(Auth auth, Model.DmpDataSourceReadItem[] infoArray);
+	/// <summary>
+	/// Data source ids are strings.
+	/// </summary>
+	public delegate int DataSourceInfo_DeleteArray_Event(Auth auth, params string[] ids);
+	public delegate int DeepConvInfo_AddArrayEvent(Auth auth, Kuaishou.Model.DeepConvInfo[] infoArray);
+	public delegate int DeepConvInfo_DeleteArrayEvent(Auth auth);
+	public delegate int DmpDataCustomAudience_DeleteArray_Event(Auth auth, params long[] infoArray);
+	public delegate int DmpInfo_AddArrayEvent(Auth auth, Kuaishou.Model.DmpInfo[] infoArray);
+	public delegate int DmpInfo_UpdateArrayEvent(Auth auth, Kuaishou.Model.DmpInfo[] infoArray);
+	public delegate int DmpKsInfo_DeleteArrayEvent(Auth auth, params long[] datas);
+	public enum EAuthStatus
+	{
+		Normal,
+		Cancel
+	}
+	public enum EDataType
+	{
+		Note,
+		Auto,
+		Insert,
+		Update,
+		InsertIgnore
+	}
+	public enum EDevice
+	{
+		All,
+		PC,
+		Mobile
+	}
+	public enum EDownState
+	{
+		Success = 1,
+		Progress,
+		Fail
+	}
+	public enum EDownType
+	{
+		GetFile = 1,
+		FileStatus,
+		GetFilePath,
+		DownFile,
+		DownAccountFile,
+		DownAccountReportFile,
+		DownPlanFile,
+		DownPlanReportFile,
+		DownGroupFile,
+		DownKeywordFile,
+		DownIdeaFile,
+		GetAccountInfo,
+		GetAccountReport,
+		GetPlanInfo,
+		GetPlanWordInfo,
+		GetGroupInfo,
+		GetGroupWordInfo,
+		GetKeywordInfo,
+		GetIdeaInfo,
+		GetListInfo,
+		SavePlanInfo,
+		SaveGroupInfo,
+		SaveKeywordInfo,
+		SaveIdeaInfo,
+		DownGroupReportFile,
+		DownIdeaReportFile,
+		DownKeywordReportFile,
+		DownSearchwordReportFile,
+		DownConvReportFile,
+		DownConvCustomReportFile,
+		DownReport
+	}
+	public enum EForderType
+	{
+		None,
+		Image,
+		Video
+	}
+	public enum EIdType
+	{
+		Plan = 1,
+		Group,
+		Idea,
+		Keyword
+	}
+	public enum EMaterialType
+	{
+		[AttachBinderData("无效")]
+		NONE = 0,
+		[AttachBinderData("小鹿")]
+		Xiaolu = 1,
+		[AttachBinderData("账户")]
+		Account = 2,
+		[AttachBinderData("推广计划")]
+		Plan = 3,
+		[AttachBinderData("推广组")]
+		Group = 4,
+		[AttachBinderData("创意")]
+		Idea = 5,
+		[AttachBinderData("关键词")]
+		Keyword = 6,
+		[AttachBinderData("子链状态")]
+		SubChain = 7,
+		[AttachBinderData("图片")]
+		SubPic = 8,
+		[AttachBinderData("超级皇冠创意")]
+		SuperCrownIdea = 9,
+		[AttachBinderData("超级皇冠关键词")]
+		SuperCrownKey = 10,
+		[AttachBinderData("超级皇冠通用词")]
+		CrownCommonKey = 11,
+		[AttachBinderData("皇冠列表")]
+		CrownList = 12,
+		[AttachBinderData("程序化创意2.0")]
+		AdvProgramIdea = 13,
+		[AttachBinderData("视频")]
+		Video = 14,
+		[AttachBinderData("图片")]
+		Image = 15,
+		[AttachBinderData("Logo")]
+		Logo = 16,
+		[AttachBinderData("人群文件")]
+		CrowdFile = 17,
+		[AttachBinderData("人群包")]
+		AudiencePackage = 18,
+		[AttachBinderData("定向包")]
+		TargetPackage = 19,
+		[AttachBinderData("意图词包")]
+		WtpPackage = 20,
+		[AttachBinderData("转化")]
+		AdConvert = 21
+	}
+	public enum EOperationType
+	{
+		[AttachBinderData("添加")]
+		Add = 1,
+		[AttachBinderData("更新")]
+		Update,
+		[AttachBinderData("删除")]
+		Delete,
+		[AttachBinderData("推送")]
+		Push,
+		/// <summary>
+		/// UpdateOther carries the same attribute text as Update. Code that maps that text back to
+		/// a member cannot tell the two apart.
+		/// </summary>
+		[AttachBinderData("更新")]
+		UpdateOther,
+		[AttachBinderData("获取")]
+		Get
+	}
+	public enum EProgressKeyFlag
+	{
+		DownLoadAccount = 1,
+		DownReport_Account,
+		DownReport_Plan,
+		DownReport_Group,
+		DownReport_Keyword,
+		DownReport_Idea,
+		DownReport_Searchword,
+		DownReport_Conv,
+		DownReport_ConvCustom,
+		DownReport_Datalink,
+		DownReport_Bribevik,
+		DownReport_OcpcPaid,
+		DownReport_OcpcPay,
+		DownReport_OcpcPayCost,
+		DownMaterial_Image,
+		DownMaterial_Video,
+		DownReport_AdvIdea,
+		DownReport_AccountRegion,
+		DownReport_PlanRegion,
+		DownReport_GroupRegion,
+		DownReport_AccountHour,
+		DownReport_PlanHour
+	}
+	public enum ERegionLevel
+	{
+		Province,
+		City,
+		County
+	}
+	public enum EReportType
+	{
+		[AttachBinderData("无")]
+		None = -1,
+		[AttachBinderData("账户")]
+		Account,
+		[AttachBinderData("推广计划")]
+		Plan,
+		[AttachBinderData("推广组")]
+		Group,
+		[AttachBinderData("创意")]
+		Idea,
+		[AttachBinderData("关键词")]
+		Keyword,
+		[AttachBinderData("搜索词")]
+		Searchword,
+		[AttachBinderData("转化")]
+		Conv,
+		[AttachBinderData("客服转化")]
+		ConvCustom,
+		[AttachBinderData("基木鱼")]
+		Bribevik,
+		[AttachBinderData("数据通")]
+		Datalink,
+		[AttachBinderData("安心理赔")]
+		OcpcPaid,
+		[AttachBinderData("安心保障")]
+		OcpcPay,
+		[AttachBinderData("安心赔付消费")]
+		OcpcPayCost,
+		/// <summary>
+		/// The explicit 14 matches the implicit count, since OcpcPayCost is 13. AdvProgramIdea
+		/// through PlanHour then follow as 15 to 21.
+		/// </summary>
+		[AttachBinderData("关键词小时报")]
+		KeywordHourReport = 14,
+		[AttachBinderData("快手程序化创意2.0报告")]
+		AdvProgramIdea,
+		[AttachBinderData("账户地域报告")]
+		AccountRegion,
+		[AttachBinderData("计划地域报告")]
+		PlanRegion,
+		[AttachBinderData("组地域报告")]
+		GroupRegion,
+		[AttachBinderData("关键词地域报告")]
+		KeywordRegion,
+		[AttachBinderData("账户小时报告")]
+		AccountHour,
+		[AttachBinderData("计划小时报告")]
+		PlanHour
+	}
+	/// <summary>
+	/// Default is 0, which is the value of an unset field.
+	/// </summary>
+	public enum EReturnAddMode
+	{
+		Default,
+		SortFail,
+		AppendFail
+	}
+	public enum EStatus
+	{
+		Success,
+		PartFail,
+		Fail,
+		AuthFail,
+		WebFail
+	}
+	public enum ESystemError
+	{
+		NoOperPlanError = -2,
+		QH360NoAccountRegionError = -3,
+		SystemError = -4,
+		WebError = -5,
+		EditIgnore = -6,
+		ImageWHValFail = -7,
+		UploadXlFail = -8,
+		DataIsEmpty = -9,
+		SetPriceBeyondLimit = -10,
+		AddLocalResourcesFail = -11
+	}
+	public enum EVideoFormat
+	{
+		None,
+		Format_16_9,
+		Format_9_16
+	}
+	public delegate int FlowPackageInfo_AddArray_Event(Auth auth, Model.FlowPackageInfo[] infoArray);
+	public delegate int FlowPackageInfo_DeleteArray_Event(Auth auth, params long[] infoArray);
+	public delegate int FlowPackageInfo_UpdateArray_Event(Auth auth, Model.FlowPackageInfo[] infoArray);
+	/// <summary>
+	/// Returns object, so callers must cast the header to the type their platform's client expects.
+	/// </summary>
+	public delegate object GetAuthHeader_Event(Auth auth);
+	/// <summary>
+	/// tokenType defaults to 0 when the caller omits it.
+	/// </summary>
+	public delegate Auth GetAuth_Event(Common.EPlatform plat, long account, EDataType dataType, int tokenType = 0);
+	/// <summary>
+	/// Maps each requested plan id to a list of long ids. The params array allows a call with no
+	/// ids.
+	/// </summary>
+	public delegate Dictionary<long, List<long>> GetHcTargetingRelation_Event(Auth auth, params long[] planIds);
+	/// <summary>
+	/// Returns a list of targeting entries for each plan id key.
+	/// </summary>
+	public delegate Dictionary<long, List<Model.TargetingHc>> GetHcTargeting_Event(Auth auth, params long[] planIds);
+	public delegate AccountInvalidManager.LoginInfo GetLoginInfo_Event(Auth auth);
+	public delegate string GetUserMaterialPath_Event(Common.EPlatform plat, EForderType fType);
+	public delegate int GroupBfInfo_AddArray_Event(Auth auth, Model.GroupBfInfo[] infoArray);
+	public delegate int GroupBfInfo_UpdateArray_Event(Auth auth, Model.GroupBfInfo[] account);
+	public delegate int GroupBfReport_AddArray_Event(Auth auth, Model.GroupBfReport[] data);
+	public delegate int GroupHcInfo_AddArray_Event(Auth auth, Model.GroupHcInfo[] infoArray);
+	public delegate int GroupHcInfo_UpdateArray_Event(Auth auth, Model.GroupHcInfo[] account);
+	public delegate int GroupHcReport_AddArray_Event(Auth auth, Model.GroupHcReport[] data);
+	public delegate int GroupInfo_AddArray_Event(Auth auth, Model.GroupInfo[] infoArray);
+	/// <summary>
+	/// Targets are given by one GroupDelete object instead of an id list.
+	/// </summary>
+	public delegate int GroupInfo_DeleteArray_Event(Auth auth, Model.GroupDelete data);
+	public delegate int GroupInfo_UpdateArray_Event(Auth auth, Model.GroupInfo[] account);
+	public delegate int GroupKsInfo_AddArray_Event(Auth auth, Model.GroupKsInfo[] infoArray);
+	public delegate int GroupKsInfo_UpdateArray_Event(Auth auth, Model.GroupKsInfo[] account);
+	public delegate int GroupKsReport_AddArray_Event(Auth auth, Model.GroupKsReport[] data);
+	public delegate int GroupRegionReport_AddArray_Event(Auth auth, Model.GroupRegionReport[] data);
+	public delegate int GroupRegionReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate);
+	public delegate int GroupReport_AddArray_Event(Auth auth, Model.GroupReport[] data);
+	public delegate int GroupReport_StatisEvent(Auth auth, DateTime sDate, DateTime eDate);
+	public delegate int GroupTenInfo_AddArray_Event(Auth auth, Model.GroupTenInfo[] infoArray);
+	public delegate int GroupTenInfo_UpdateArray_Event(Auth auth, Model.GroupTenInfo[] account);
+	public delegate int GroupTenReport_AddArray_Event(Auth auth, Model.GroupTenReport[] data);
+	public delegate int GroupTtInfo_AddArray_Event(Auth auth, Model.GroupTtInfo[] infoArray);
+	public delegate int GroupTtInfo_UpdateArray_Event(Auth auth, Model.GroupTtInfo[] account);
+	public delegate int GroupTtReport_AddArray_Event(Auth auth, Model.GroupTtReport[] data);
+}

@@ -1,0 +1,41 @@
+using System;
+
+namespace QuaveNor.Model
+{
+	/// <summary>
+	/// This type has no base report class, so it declares its own account, date and metric fields.
+	/// </summary>
+	public class KeywordHourReport
+	{
+		public long AccountId { get; set; }
+
+		public long PlanId { get; set; }
+
+		public string PlanName { get; set; }
+
+		public long GroupId { get; set; }
+
+		public string GroupName { get; set; }
+
+		public long KeywordId { get; set; }
+
+		public string Keyword { get; set; }
+
+		public double AvgRank { get; set; }
+
+		public DateTime Date { get; set; }
+
+		/// <summary>
+		/// Hour and Device are plain ints with no range check in this type.
+		/// </summary>
+		public int Hour { get; set; }
+
+		public int Device { get; set; }
+
+		public int Display { get; set; }
+
+		public int Click { get; set; }
+
+		public double Cost { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace QuaveNor.Model
+{
+    public class PlanBfReportIndex : BaseBfReportIndex
+    {
+        internal volatile int residence_time51 = -1;
+        internal volatile int valid_data51 = -1;
+    }
+}

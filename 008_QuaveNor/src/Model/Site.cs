@@ -1,0 +1,14 @@
+namespace QuaveNor.Model
+{
+    /// <summary>
+    /// All fields are strings, including the site id.
+    /// </summary>
+    public class Site
+    {
+        public string SiteId { get; set; }
+        public string Name { get; set; }
+        public string Status { get; set; }
+        public string SiteType { get; set; }
+        public string Thumbnail { get; set; }
+    }
+}

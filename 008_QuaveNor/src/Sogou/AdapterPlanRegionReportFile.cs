@@ -1,0 +1,77 @@
+using Prilarix.Common;
+using QuaveNor.Model;
+using QuaveNor.Adapters;
+using System;
+
+namespace QuaveNor.Sogou
+{
+    /// <summary>
+    /// Adapts one row of a regional campaign report file into a PlanRegionReport with province and
+    /// city codes.
+    /// </summary>
+    public class AdapterPlanRegionReportFile : BasicAdapterFileSogou<RegionReportIndex>, IFileAdapter<PlanRegionReport>
+    {
+        public AdapterPlanRegionReportFile(string[] values, RegionReportIndex index) : base(values, index)
+        {
+        }
+
+        public int Device { get; set; }
+
+        public long AccountId { get; set; }
+
+        public long PlanId => ToLong(Index.cpc_plan_id);
+
+        public string PlanName => ToValueOriginal(Index.cpc_plan_name);
+
+        public string ProvName => TotValue(Index.user_province);
+
+        public string CityName => TotValue(Index.user_city);
+
+        public System.DateTime Date => ToDateTime(Index.date);
+
+        public int Display => ToInt(Index.display_cnt);
+
+        public int Click => ToInt(Index.click_cnt);
+
+        public double Cost => ToDouble(Index.cost);
+
+        public PlanRegionReport ToModel()
+        {
+            var rpt = new PlanRegionReport()
+            {
+                Device = Device,
+                AccountId = AccountId,
+                PlanId = PlanId,
+                PlanName = PlanName,
+                ProvName = ProvName,
+                CityName = CityName,
+                Date = Date,
+                Display = Display,
+                Click = Click,
+                Cost = Cost,
+            };
+            // RegionManager returns -1 for a name it cannot match.
+            rpt.Prov = RegionManager.ToCode(EPlatform.Sogou, ERegionLevel.Province, ProvName);
+            rpt.City = RegionManager.ToCode(EPlatform.Sogou, ERegionLevel.City, CityName);
+            // Same text in both columns lets a code from one level stand in for the unmatched
+            // other. Distinct names keep any -1 as is.
+            if (rpt.ProvName == rpt.CityName)
+            {
+                if (rpt.Prov == -1)
+                {
+                    rpt.Prov = rpt.City;
+                }
+                else if (rpt.City == -1)
+                {
+                    rpt.City = rpt.Prov;
+                }
+            }
+            // Unmatched regions are logged, but the record is returned with -1 codes.
+            if (rpt.City == -1 || rpt.Prov == -1)
+            {
+                log4net.LogManager.GetLogger("global.log").Error("省市未识别，pName:" + rpt.ProvName + ",cName:" + rpt.CityName);
+            }
+            return rpt;
+        }
+    }
+}

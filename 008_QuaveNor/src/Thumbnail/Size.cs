@@ -1,0 +1,15 @@
+namespace QuaveNor.Thumbnail
+{
+    /// <summary>
+    /// 缩略图尺寸
+    /// </summary>
+    public struct Size
+    {
+        /// <summary>
+        /// A value type, so a default Size has Width and Height of 0.
+        /// </summary>
+        public int Width { get; set; }
+        public int Height { get; set; }
+    }
+
+}

@@ -1,0 +1,18 @@
+namespace QuaveNor.Toutiao {
+    /// <summary>
+    /// 自动出价类型。是否智能投放
+    /// </summary>
+    public enum EAutoBidType {  
+         /// <summary>
+         /// 常规投放
+         /// </summary>
+        [Common.AttachBinderData("常规投放")]
+         SMART_BID_CUSTOM = 0,
+
+         /// <summary>
+         /// 放量投放
+         /// </summary>
+        [Common.AttachBinderData("放量投放")]
+         SMART_BID_CONSERVATIVE = 1
+     }
+}

@@ -1,0 +1,24 @@
+namespace QuaveNor.Toutiao {
+    /// <summary>
+    /// 预算类型
+    /// </summary>
+    public enum EBudgetType {  
+         /// <summary>
+         /// 不限
+         /// </summary>
+        [Common.AttachBinderData("不限")]
+         BUDGET_MODE_INFINITE = 0,
+
+         /// <summary>
+         /// 日预算
+         /// </summary>
+        [Common.AttachBinderData("日预算")]
+         BUDGET_MODE_DAY = 1,
+
+         /// <summary>
+         /// 总预算
+         /// </summary>
+        [Common.AttachBinderData("总预算")]
+         BUDGET_MODE_TOTAL = 2
+     }
+}

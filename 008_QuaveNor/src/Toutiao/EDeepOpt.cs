@@ -1,0 +1,70 @@
+namespace QuaveNor.Toutiao
+{
+    using Prilarix.Common;
+
+    /// <summary>
+    /// 深度出价类型
+    /// </summary>
+    public enum EDeepOpt
+    {
+        /// <summary>
+        /// 无深度优化
+        /// </summary>
+        [AttachBinderData("无深度优化")]
+        DEEP_BID_DEFAULT = 0,
+
+        /// <summary>
+        /// 自动优化
+        /// </summary>
+        [AttachBinderData("自动优化")]
+        DEEP_BID_PACING = 1,
+
+        /// <summary>
+        /// 自定义双出价
+        /// </summary>
+        [AttachBinderData("自定义双出价")]
+        DEEP_BID_MIN = 2,
+
+        /// <summary>
+        /// ROI系数
+        /// </summary>
+        [AttachBinderData("ROI系数")]
+        ROI_COEFFICIENT = 3,
+
+        /// <summary>
+        /// 自动优化（广告变现ROI不限云图版位)
+        /// </summary>
+        [AttachBinderData("自动优化")]
+        ROI_PACING = 4,
+
+        /// <summary>
+        /// 自定义两阶段
+        /// </summary>
+        [AttachBinderData("自定义两阶段")]
+        MIN_SECOND_STAGE = 5,   //  自定义两阶段
+
+        /// <summary>
+        /// 动态两阶段
+        /// </summary>
+        [AttachBinderData("动态两阶段")]
+        PACING_SECOND_STAGE = 6,    //  动态两阶段
+
+        /// <summary>
+        /// 自动出价：超时智能竞价
+        /// </summary>
+        [AttachBinderData("自动出价")]
+        SMARTBID = 7,
+
+        /// <summary>
+        /// 自动出价两阶段：双出价超时智能竞价
+        /// </summary>
+        [AttachBinderData("自动出价两阶段")]
+        AUTO_MIN_SECOND_STAGE= 8,
+
+        /// <summary>
+        /// 每次付费出价（电商版位）
+        /// </summary>
+        [AttachBinderData("每次付费出价")]
+        BID_PER_ACTION = 9,
+    }
+}

@@ -1,0 +1,22 @@
+namespace QuaveNor.Toutiao
+{
+    using Prilarix.Common;
+
+    /// <summary>
+    /// 创意素材展现方式
+    /// </summary>
+    public enum EDisplayMode
+    {
+        /// <summary>
+        /// 优选,优选(优先投放预估点击率高的创意素材)
+        /// </summary>
+        [AttachBinderData("优选(优先投放预估点击率高的创意素材)")]
+        CREATIVE_DISPLAY_MODE_CTR = 0,
+
+        /// <summary>
+        /// 轮播
+        /// </summary>
+        [AttachBinderData("轮播")]
+        CREATIVE_DISPLAY_MODE_RANDOM = 1,
+    }
+}

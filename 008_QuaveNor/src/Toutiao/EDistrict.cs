@@ -1,0 +1,34 @@
+namespace QuaveNor.Toutiao
+{
+    using Prilarix.Common;
+
+    /// <summary>
+    /// 地域投放范围类型
+    /// </summary>
+    public enum EDistrict
+    {
+        /// <summary>
+        /// 不限
+        /// </summary>
+        [AttachBinderData("不限")]
+        NONE = 0,
+
+        /// <summary>
+        /// 省市
+        /// </summary>
+        [AttachBinderData("省市")]
+        CITY = 1,
+
+        /// <summary>
+        /// 区县
+        /// </summary>
+        [AttachBinderData("区县")]
+        COUNTY = 2,
+
+        /// <summary>
+        /// 商圈
+        /// </summary>
+        [AttachBinderData("商圈")]
+        BUSINESS_DISTRICT = 3,
+    }
+}

@@ -1,0 +1,22 @@
+namespace QuaveNor.Toutiao
+{
+    using Prilarix.Common;
+
+    /// <summary>
+    /// 下载方式
+    /// </summary>
+    public enum EDownloadMode
+    {
+        /// <summary>
+        /// 仅安卓应用下载支持，表示从应用商店下载app，目前只支持市场宝包下载
+        /// </summary>
+        [AttachBinderData("仅安卓应用下载支持")]
+        APP_STORE_DELIVERY = 0,
+
+        /// <summary>
+        /// 优先从系统应用商店下载
+        /// </summary>
+        [AttachBinderData("优先从系统应用商店下载")]
+        DEFAULT = 1,
+    }
+}

@@ -1,0 +1,22 @@
+using Prilarix.Common;
+
+namespace QuaveNor.Toutiao
+{
+    /// <summary>
+    /// 标签类型
+    /// 与API可能差别
+    /// </summary>
+    public enum ETagType
+    {
+        /// <summary>
+        /// 类目
+        /// </summary>
+        [AttachBinderDataAttribute("类目")]
+        CATEGORY = 0,
+        /// <summary>
+        /// 关键词
+        /// </summary>
+        [AttachBinderDataAttribute("关键词")]
+        KEYWORD = 1
+    };
+}

@@ -1,0 +1,9 @@
+namespace QuaveNor.Toutiao.Model
+{
+    public class Videoss
+    {
+        public string VideoId { get; set; }
+
+        public int StatusCode { get; set; }
+    }
+}

@@ -1,0 +1,1027 @@
+using Prilarix.Common;
+
+namespace QuaveNor.Toutiao
+{
+	/// <summary>
+	/// Only the first member is pinned to 0, and every later member takes the next number in
+	/// written order. Inserting or reordering a member renumbers everything after it. Member
+	/// open_api keeps its lower-case name as written.
+	/// </summary>
+	public enum EInventoryMajorStatus
+	{
+		[AttachBinderData("后验数据缺失")]
+		LACK_OF_POSTERIOR_DATA = 0,
+
+		[AttachBinderData("代码bug状态")]
+		INVALID_STATUS,
+
+		[AttachBinderData("初始化失败")]
+		INIT_FAILED,
+
+		[AttachBinderData("账户日预算不足")]
+		ADV_BUDGET_EXCEED,
+
+		[AttachBinderData("鲁班多商品所有商品被关停")]
+		GROUP_GOODS_CLOSE,
+
+		[AttachBinderData("过了投放时间，投放停止")]
+		OUT_OF_TIME,
+
+		[AttachBinderData("广告组已删除")]
+		CAMPAIGNED_DELETED,
+
+		[AttachBinderData("创建广告组中")]
+		CREATE_CAMPAIGN,
+
+		[AttachBinderData("素材不足")]
+		OUT_OF_CREATIVE,
+
+		[AttachBinderData("天预算不足")]
+		OUT_OF_DAILY_BUDGET,
+
+		[AttachBinderData("关闭状态")]
+		DISABLE,
+
+		[AttachBinderData("不在投放时间段")]
+		NO_SCHEDULE,
+
+		[AttachBinderData("系统错误,并正在重试")]
+		RECOVERABLE_ERROR,
+
+		[AttachBinderData("不在当天投放时段")]
+		OUT_OF_DAILY_TIME,
+
+		[AttachBinderData("创建中")]
+		CREATING,
+
+		[AttachBinderData("系统错误")]
+		SYSTEM_ERROR,
+
+		[AttachBinderData("审核失败，投放暂停")]
+		AUDIT_FAILED,
+
+		[AttachBinderData("由外部操作")]
+		CAMPAIGN_DISABLE,
+
+		[AttachBinderData("改变托管组状态")]
+		open_api,
+
+		[AttachBinderData("投放中")]
+		DELIVERY_OK
+	}
+
+	/// <summary>
+	/// ENABLED is pinned to 0 and the rest follow in written order, so a new member belongs at the
+	/// end if stored numbers must keep their meaning.
+	/// </summary>
+	public enum EInventoryMajorSysStatus
+	{
+		[AttachBinderData("投放中")]
+		ENABLED = 0,
+
+		[AttachBinderData("项目处于停投状态")]
+		DISABLED,
+
+		[AttachBinderData("已删除")]
+		DELETED,
+
+		[AttachBinderData("项目异常关停")]
+		SYSTEM_ERROR,
+
+		/// <summary>
+		/// ^
+		/// ^初始化中
+		/// ^
+		/// </summary>
+		[AttachBinderData("初始化中")]
+		INITIALIZING,
+
+		/// <summary>
+		/// ^
+		/// ^创建中
+		/// ^
+		/// </summary>
+		[AttachBinderData("创建中")]
+		CREATING,
+
+		[AttachBinderData("项目投放结束")]
+		DONE,
+
+		[AttachBinderData("初始化失败")]
+		INIT_FAILED
+	}
+
+	/// <summary>
+	/// GOODS and GOODS_V2 carry the same display label, so the label alone cannot tell them apart;
+	/// compare the member itself.
+	/// </summary>
+	public enum EInventoryMajorType
+	{
+		[AttachBinderData("安卓应用下载")]
+		ANDROID,
+
+		[AttachBinderData("落地页")]
+		EXTERNAL,
+
+		[AttachBinderData("鲁班商品推广")]
+		GOODS,
+
+		[AttachBinderData("鲁班商品推广")]
+		GOODS_V2,
+
+		[AttachBinderData("ios应用下载")]
+		IOS,
+
+		[AttachBinderData("销售线索")]
+		LINK
+	}
+
+	public enum EInventoryMajorWay
+	{
+		[AttachBinderData( "优先成本" )]
+		CPA,
+
+		[AttachBinderData( "优先消耗." )]
+		COST,
+		
+		[AttachBinderData("游戏大推场景下的激进抢量模式")]
+		PUSH
+	}
+
+	/// <summary>
+	/// Numbers follow written order, so new placements belong at the end. INVENTORY_TEXT_LINK stays
+	/// in place; removing it would renumber every later member.
+	/// </summary>
+	public enum EInventoryType
+	{
+		[AttachBinderData("头条信息流（广告投放）")]
+		INVENTORY_FEED,
+
+		[AttachBinderData("头条文章详情页（已废弃）")]
+		INVENTORY_TEXT_LINK,
+
+		[AttachBinderData("西瓜信息流（广告投放）")]
+		INVENTORY_VIDEO_FEED,
+
+		[AttachBinderData("火山信息流（广告投放）")]
+		INVENTORY_HOTSOON_FEED,
+
+		[AttachBinderData("抖音信息流（广告投放）")]
+		INVENTORY_AWEME_FEED,
+
+		[AttachBinderData("穿山甲（广告投放）")]
+		INVENTORY_UNION_SLOT,
+
+		[AttachBinderData("ohayoo精品游戏（广告投放）")]
+		UNION_BOUTIQUE_GAME,
+
+		[AttachBinderData("穿山甲开屏广告（广告投放）")]
+		INVENTORY_UNION_SPLASH_SLOT,
+
+		[AttachBinderData("搜索广告——抖音位（广告投放）")]
+		INVENTORY_AWEME_SEARCH,
+
+		[AttachBinderData("搜索广告——头条位（广告投放）")]
+		INVENTORY_SEARCH,
+
+		[AttachBinderData("通投智选（广告投放）")]
+		INVENTORY_UNIVERSAL,
+
+		[AttachBinderData("轻颜相机")]
+		INVENTORY_BEAUTY,
+
+		[AttachBinderData("皮皮虾")]
+		INVENTORY_PIPIXIA,
+
+		[AttachBinderData("懂车帝")]
+		INVENTORY_AUTOMOBILE,
+
+		[AttachBinderData("好好学习")]
+		INVENTORY_STUDY,
+
+		[AttachBinderData("faceu")]
+		INVENTORY_FACE_U,
+
+		[AttachBinderData("番茄小说")]
+		INVENTORY_TOMATO_NOVEL
+	}
+
+	/// <summary>
+	/// Members are ordered oldest first, so numeric order matches version order. NONE is 0 and
+	/// means no lower bound. There is no member for 10.0, so _10_1 directly follows _9_3
+	/// numerically.
+	/// </summary>
+	public enum EIosVersion
+	{
+		[AttachBinderData("不限")] NONE,
+		[AttachBinderData("iOS 4.0及以上")] _4_0,
+		[AttachBinderData("iOS 4.1及以上")] _4_1,
+		[AttachBinderData("iOS 4.2及以上")] _4_2,
+		[AttachBinderData("iOS 4.3及以上")] _4_3,
+		[AttachBinderData("iOS 5.0及以上")] _5_0,
+		[AttachBinderData("iOS 5.1及以上")] _5_1,
+		[AttachBinderData("iOS 6.0及以上")] _6_0,
+		[AttachBinderData("iOS 7.0及以上")] _7_0,
+		[AttachBinderData("iOS 7.1及以上")] _7_1,
+		[AttachBinderData("iOS 8.0及以上")] _8_0,
+		[AttachBinderData("iOS 8.1及以上")] _8_1,
+		[AttachBinderData("iOS 8.2及以上")] _8_2,
+		[AttachBinderData("iOS 9.0及以上")] _9_0,
+		[AttachBinderData("iOS 9.1及以上")] _9_1,
+		[AttachBinderData("iOS 9.2及以上")] _9_2,
+		[AttachBinderData("iOS 9.3及以上")] _9_3,
+		[AttachBinderData("iOS 10.1及以上")] _10_1,
+		[AttachBinderData("iOS 10.2及以上")] _10_2,
+		[AttachBinderData("iOS 10.3及以上")] _10_3,
+		[AttachBinderData("iOS 11.0及以上")] _11_0,
+		[AttachBinderData("iOS 11.1及以上")] _11_1,
+		[AttachBinderData("iOS 11.2及以上")] _11_2,
+		[AttachBinderData("iOS 11.3及以上")] _11_3,
+		[AttachBinderData("iOS 11.4及以上")] _11_4,
+		[AttachBinderData("iOS 12.0及以上")] _12_0,
+		[AttachBinderData("iOS 12.1及以上")] _12_1
+	}
+
+	public enum ELandingPageFlowDisType
+	{
+		[AttachBinderData("智能分配")]
+		FLOW_DISTRIBUTION_TYPE_INTELLIGENCE,
+
+		[AttachBinderData("平均分配")]
+		FLOW_DISTRIBUTION_TYPE_AVERAGE
+	}
+
+	public enum ELandingPageGroupStatus
+	{
+		[AttachBinderData("可用")]
+		LANDING_GROUP_STATUS_AVAILABLE,
+
+		[AttachBinderData("不可用")]
+		LANDING_GROUP_STATUS_UNAVAILABLE
+	}
+
+	public enum ELandingPageSiteEnableStatus
+	{
+		[AttachBinderData("启用")]
+		SITE_OPT_STATUS_ENABLE,
+
+		[AttachBinderData("禁用")]
+		SITE_OPT_STATUS_DISABLE
+	}
+
+	/// <summary>
+	/// UNKNOWN is first and so is 0, which makes it the value of an unset field.
+	/// </summary>
+	public enum ELandingPageSiteExamineStatus
+	{
+		[AttachBinderData("未知中间态")]
+		UNKNOWN,
+
+		[AttachBinderData("审核通过")]
+		ACCEPTED,
+
+		[AttachBinderData("审核拒绝")]
+		REJECTED,
+
+		[AttachBinderData("审核封禁")]
+		BANNED,
+
+		[AttachBinderData("审核中")]
+		AUDITING,
+
+		[AttachBinderData("待审核")]
+		CREATED
+	}
+
+	public enum ELandingType
+	{
+		[AttachBinderData("销售线索收集")]
+		LINK,
+
+		[AttachBinderData("应用推广")]
+		APP,
+
+		[AttachBinderData("产品目录推广")]
+		DPA,
+
+		[AttachBinderData("商品推广（鲁班）")]
+		GOODS,
+
+		[AttachBinderData("门店推广")]
+		STORE,
+
+		[AttachBinderData("抖音号推广")]
+		AWEME,
+
+		[AttachBinderData("电商店铺推广")]
+		SHOP,
+
+		[AttachBinderData("快应用")]
+		QUICK_APP
+	}
+
+	/// <summary>
+	/// Values are explicit, so their numbers do not depend on member order.
+	/// </summary>
+	public enum ELaunchRange
+	{
+		[AttachBinderData("默认")]
+		DEFAULT = 0,
+
+		[AttachBinderData("只投放到资讯联盟（穿山甲）")]
+		UNION = 1,
+
+		[AttachBinderData("通投智选")]
+		UNIVERSAL = 2
+	}
+
+	public enum ELaunchType
+	{
+		[AttachBinderData( "手动" )]
+		MANUAL,
+
+		[AttachBinderData("自动-投放管家")]
+		PROCEDURAL
+	}
+
+	/// <summary>
+	/// DEFAULT is first and so is 0, labelled as not in a learning phase.
+	/// </summary>
+	public enum ELearningPhase
+	{
+		[AttachBinderData("不在学习期中")]
+		DEFAULT,
+
+		[AttachBinderData("学习中")]
+		LEARNING,
+
+		[AttachBinderData("学习成功")]
+		LEARNED,
+
+		[AttachBinderData("学习失败")]
+		LEARN_FAILED
+	}
+
+	/// <summary>
+	/// Values start at 1, so a default or zero-initialised field holds no named member. Members 2
+	/// to 15 follow in sequence, then numbering jumps to 116, so 117 to 119 come from that restart.
+	/// Inserting a member before license_type_15 shifts none of 116 to 119, but shifts every
+	/// implicit value after the insertion point.
+	/// </summary>
+	public enum ELicenseType
+	{
+		license_type_1 = 1,
+
+		license_type_2,
+		license_type_3,
+		license_type_4,
+		license_type_5,
+		license_type_6,
+		license_type_7,
+		license_type_8,
+		license_type_9,
+		license_type_10,
+		license_type_11,
+		license_type_12,
+		license_type_13,
+		license_type_14,
+		license_type_15,
+		license_type_116 = 116,
+		license_type_117,
+		license_type_118,
+		license_type_119
+	}
+
+	public enum ELocationType
+	{
+		[AttachBinderData("居住在该地区的用户")]
+		HOME = 0,
+
+		[AttachBinderData("到该地区旅行的用户")]
+		TRAVEL,
+
+		[AttachBinderData("该地区内的所有用户")]
+		ALL,
+
+		[AttachBinderData("正在该地区的用户")]
+		CURRENT
+	}
+
+	/// <summary>
+	/// Values are explicit, so their numbers do not depend on member order.
+	/// </summary>
+	public enum EMarketingPurpose
+	{
+		[AttachBinderData("行动转化")]
+		CONVERSION = 0,
+
+		[AttachBinderData("用户意向")]
+		INTENTION = 1,
+
+		[AttachBinderData("品牌认知")]
+		ACKNOWLEDGE = 2
+	}
+
+	public enum EMaterialSource
+	{
+		[AttachBinderData("ad后台本地上传")]
+		AD_SITE,
+
+		[AttachBinderData("创意中心")]
+		CREATIVE_CENTER,
+
+		[AttachBinderData("开放平台")]
+		OPEN_API,
+
+		[AttachBinderData("即合视频")]
+		SUPPLIER,
+
+		[AttachBinderData("易拍视频")]
+		VIDEO_CAPTURE,
+
+		[AttachBinderData("推送视频")]
+		ACCOUNT_PUSH,
+
+		[AttachBinderData("星图视频")]
+		STAR,
+
+		[AttachBinderData("达人视频")]
+		CEWEBRITY_VIDEO,
+
+		[AttachBinderData("其他来源")]
+		OTHERS
+	}
+
+	/// <summary>
+	/// Numbers follow written order from 0, so new kinds belong at the end.
+	/// </summary>
+	public enum EMaterialType1
+	{
+		[AttachBinderData("小图")]
+		CREATIVE_IMAGE_MODE_SMALL,
+
+		[AttachBinderData("大图")]
+		CREATIVE_IMAGE_MODE_LARGE,
+
+		[AttachBinderData("组图")]
+		CREATIVE_IMAGE_MODE_GROUP,
+
+		[AttachBinderData("横版视频")]
+		CREATIVE_IMAGE_MODE_VIDEO,
+
+		[AttachBinderData("GIF图")]
+		CREATIVE_IMAGE_MODE_GIF,
+
+		[AttachBinderData("大图竖图")]
+		CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		[AttachBinderData("竖版视频")]
+		CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+
+		[AttachBinderData("搜索大图")]
+		TOUTIAO_SEARCH_AD_IMAGE,
+
+		[AttachBinderData("搜索小图")]
+		SEARCH_AD_SMALL_IMAGE,
+
+		[AttachBinderData("穿山甲开屏图片")]
+		CREATIVE_IMAGE_MODE_UNION_SPLASH,
+
+		[AttachBinderData("穿山甲开屏视频")]
+		CREATIVE_IMAGE_MODE_UNION_SPLASH_VIDEO,
+
+		[AttachBinderData("搜索橱窗")]
+		CREATIVE_IMAGE_MODE_DISPLAY_WINDOW,
+
+		[AttachBinderData("标题类型")]
+		MATERIAL_IMAGE_MODE_TITLE
+	}
+
+	public enum EMarketSceneType
+	{
+		[AttachBinderData("游戏预约")]
+		GAME_SUBSCRIBE = 0,
+
+		[AttachBinderData("新游大推及日常投放")]
+		GAME_PROMOTION = 1
+	}
+
+	/// <summary>
+	/// NONE is 0, so zero means no media restriction.
+	/// </summary>
+	public enum EMediaAudience
+	{
+		[AttachBinderData("不限")]
+		NONE = 0,
+
+		[AttachBinderData("游戏优质媒体")]
+		GAME = 1
+	}
+
+	/// <summary>
+	/// Members are ordered by generation after unknown and wifi. The underscore prefix is needed
+	/// because an identifier cannot start with a digit.
+	/// </summary>
+	public enum ENetType
+	{
+		[AttachBinderData("unknown")]
+		unknown = 0,
+
+		[AttachBinderData("wifi")]
+		WIFI,
+
+		[AttachBinderData("2G")]
+		_2G,
+
+		[AttachBinderData("3G")]
+		_3G,
+
+		[AttachBinderData("4G")]
+		_4G
+	}
+
+	/// <summary>
+	/// Numbering starts at 1, so enable is 1, disable 2 and delete 3, and zero is no named member.
+	/// Unlike the neighbouring enums, none of these members carries a display label.
+	/// </summary>
+	public enum EOptStatus
+	{
+		enable = 1,
+		disable,
+		delete
+	}
+
+	/// <summary>
+	/// NEW_PACKAGE is 0, so an unset field reads as a new package.
+	/// </summary>
+	public enum EPackageStatus
+	{
+		[AttachBinderData("新建")]
+		NEW_PACKAGE = 0,
+
+		[AttachBinderData("下载中")]
+		PARSING,
+
+		[AttachBinderData("成功")]
+		SUCCESS,
+
+		[AttachBinderData("失败")]
+		FAILED
+	}
+
+	/// <summary>
+	/// Values are explicit; NONE is 0, so zero means the feature is off.
+	/// </summary>
+	public enum EParamsType
+	{
+		[AttachBinderData("不启用")]
+		NONE = 0,
+
+		[AttachBinderData("商品库所含链接")]
+		DPA = 1,
+
+		[AttachBinderData("自定义链接")]
+		CUSTOM = 2
+	}
+
+	public enum EPlanOperateStatus
+	{
+		[AttachBinderData("启用")]
+		AD_STATUS_ENABLE,
+
+		[AttachBinderData("暂停")]
+		AD_STATUS_DISABLE
+	}
+
+	/// <summary>
+	/// CAMPAIGN_STATUS_ALL and CAMPAIGN_STATUS_NOT_DELETE describe filter choices rather than a
+	/// single plan's state, per their labels.
+	/// </summary>
+	public enum EPlanStatus
+	{
+		[AttachBinderData("启用")]
+		CAMPAIGN_STATUS_ENABLE = 0,
+
+		[AttachBinderData("暂停")]
+		CAMPAIGN_STATUS_DISABLE,
+
+		[AttachBinderData("删除")]
+		CAMPAIGN_STATUS_DELETE,
+
+		[AttachBinderData("所有包含已删除")]
+		CAMPAIGN_STATUS_ALL,
+
+		[AttachBinderData("所有不包含已删除（状态过滤默认值）")]
+		CAMPAIGN_STATUS_NOT_DELETE,
+
+		[AttachBinderData("超出广告主日预算")]
+		CAMPAIGN_STATUS_ADVERTISER_BUDGET_EXCEED
+	}
+
+	/// <summary>
+	/// Values are explicit, so their numbers do not depend on member order.
+	/// </summary>
+	public enum EPlatformType
+	{
+		[AttachBinderData("android")]
+		ANDROID = 0,
+
+		[AttachBinderData("iOS")]
+		IOS = 1,
+
+		[AttachBinderData("PC")]
+		PC = 2,
+
+		[AttachBinderData("ipad")]
+		IPAD = 3,
+
+		[AttachBinderData("wap")]
+		WAP = 4
+	}
+
+	public enum EPlatforms
+	{
+		[AttachBinderData("不限")]
+		NONE,
+
+		[AttachBinderData("IOS")]
+		IOS,
+
+		[AttachBinderData("ANDROID")]
+		ANDROID
+	}
+
+	public enum EPlayableDirection
+	{
+		[AttachBinderData("横竖屏均适配")]
+		BOTH,
+
+		[AttachBinderData("只适配竖屏")]
+		PORTRAIT,
+
+		[AttachBinderData("校验通过")]
+		VALIDATE_SUCCESS,
+
+		[AttachBinderData("只适配横屏")]
+		LANDSCAPE
+	}
+
+	/// <summary>
+	/// VALIDATING is 0, so an unset field reads as still validating.
+	/// </summary>
+	public enum EPlayableStatus
+	{
+		[AttachBinderData("校验中")]
+		VALIDATING = 0,
+
+		[AttachBinderData("校验失败")]
+		VALIDATE_FAIL,
+
+		[AttachBinderData("校验通过")]
+		VALIDATE_SUCCESS,
+
+		[AttachBinderData("审核失败")]
+		AUDIT_FAIL,
+
+		[AttachBinderData("审核成功")]
+		AUDIT_SUCCESS
+	}
+
+	public enum EProfileType
+	{
+		[AttachBinderData("DPA类型")]
+		DPA,
+
+		[AttachBinderData("汽车类型")]
+		MOTOR,
+
+		[AttachBinderData("教育类型")]
+		EDUCATION,
+
+		[AttachBinderData("旅游类型")]
+		TRAVEL,
+
+		[AttachBinderData("精准广告")]
+		ENGAGEMENT
+	}
+
+	/// <summary>
+	/// Starts at 1, so promotion_area_2 is 2 and zero is no named member. Neither member carries a
+	/// display label.
+	/// </summary>
+	public enum EPromotionArea
+	{
+		promotion_area_1 = 1,
+		promotion_area_2
+	}
+
+	public enum EPromotionType
+	{
+		[AttachBinderData("商品推广")]
+		GOODS = 0,
+
+		[AttachBinderData("直播")]
+		LIVE,
+
+		[AttachBinderData("抖音主页")]
+		AWEME_HOME_PAGE,
+
+		[AttachBinderData("落地页")]
+		LANDING_PAGE_LINK
+	}
+
+	/// <summary>
+	/// NoPush is 0, so a new record starts as not pushed until set otherwise.
+	/// </summary>
+	public enum EPushStatus
+	{
+		[AttachBinderData("未推送")]
+		NoPush = 0,
+
+		[AttachBinderData("推送中")]
+		Pushing,
+
+		[AttachBinderData("已推送")]
+		Pushed,
+
+		[AttachBinderData("推送失败")]
+		PushFailed
+	}
+
+	public enum EPutInType
+	{
+		[AttachBinderData("门店")]
+		STORE = 0,
+
+		[AttachBinderData("活动")]
+		STORE_ACTIVITY
+	}
+
+	public enum EQualification
+	{
+		[AttachBinderData("推广内容")]
+		QUALIFICATION_DESCRIPTION,
+
+		[AttachBinderData("营业执照")]
+		QUALIFICATION_LICENSE,
+
+		[AttachBinderData("开户资质")]
+		QUALIFICATION_ACCOUNT,
+
+		[AttachBinderData("投放资质")]
+		QUALIFICATION_AD
+	}
+
+	public enum ERaiseStatus
+	{
+		[AttachBinderData("可以使用一键起量")]
+		ENABLE_RAISE,
+
+		[AttachBinderData("不可以使用一键起量")]
+		DISABLE_RAISE,
+
+		[AttachBinderData("一键起量中")]
+		RAISING,
+
+		[AttachBinderData("一键起量完成")]
+		FINISH_RAISE
+	}
+
+	public enum ERecharge
+	{
+		[AttachBinderData("现金")]
+		CASH = 0,
+
+		[AttachBinderData("赠款")]
+		GRANT
+	}
+
+	public enum ERegonLevel
+	{
+		[AttachBinderData("省级")]
+		REGION_LEVEL_PROVINCE,
+
+		[AttachBinderData("市级")]
+		REGION_LEVEL_CITY,
+
+		[AttachBinderData("区县级")]
+		REGION_LEVEL_DISTRICT,
+
+		[AttachBinderData("商业区级")]
+		REGION_LEVEL_BUSINESS_DISTRICT
+	}
+
+	public enum ERetargetingType
+	{
+		[AttachBinderData("不限")]
+		RETARGETING_NONE,
+
+		[AttachBinderData("包含人群包")]
+		RETARGETING_INCLUDE,
+
+		[AttachBinderData("排除人群包")]
+		RETARGETING_EXCLUDE
+	}
+
+	/// <summary>
+	/// Values are explicit, so members can be reordered without changing their numbers; zero is
+	/// None.
+	/// </summary>
+	public enum ERole
+	{
+		None = 0,
+		Advertiser = 1,
+		Agent = 2,
+		AgentL1 = 3,
+		AgentL2 = 4
+	}
+
+	public enum ESceneInventory
+	{
+		[AttachBinderData("沉浸式竖版视频场景广告位")]
+		VIDEO_SCENE = 0,
+
+		[AttachBinderData("信息流场景广告位")]
+		FEED_SCENE = 1,
+
+		[AttachBinderData("视频后贴和尾帧场景广告位")]
+		TAIL_SCENE = 2
+	}
+
+	/// <summary>
+	/// These members carry no display labels, unlike most enums in this file.
+	/// </summary>
+	public enum BrilaViaKeyType
+	{
+		MaterialId,
+		Md5,
+		Id
+	}
+
+	/// <summary>
+	/// Values are explicit, so their numbers do not depend on member order.
+	/// </summary>
+	public enum BrilaViaSubLinkType
+	{
+		[AttachBinderData( "短子链" )]
+		SHORT = 0,
+
+		[AttachBinderData( "长子链" )]
+		LONG = 1,
+
+		[AttachBinderData( "标签长子链" )]
+		TAG_LONG = 2
+	}
+
+	public enum BrilaViaType
+	{
+		[AttachBinderData("查询全部")]
+		ALL,
+
+		[AttachBinderData("只查询广告主创建的应用")]
+		CREATE_ONLY,
+
+		[AttachBinderData("只查询被共享的应用")]
+		SHARED_ONLY
+	}
+
+	public enum BrilaViaWordTriggerWay
+	{
+		[AttachBinderData("精确匹配")]
+		PRECISION,
+
+		[AttachBinderData("短语匹配")]
+		PHRASE,
+
+		[AttachBinderData("广泛匹配")]
+		EXTENSIVE
+	}
+
+	/// <summary>
+	/// Member names are lower case as written. none comes last and is labelled as the default,
+	/// although its number is 3, not 0.
+	/// </summary>
+	public enum ESiteAssemblyFloatType
+	{
+		[AttachBinderData("顶部浮动")]
+		top,
+
+		[AttachBinderData("右侧浮动")]
+		right,
+
+		[AttachBinderData("底部浮动")]
+		bottom,
+
+		[AttachBinderData("不浮动，默认值")]
+		none
+	}
+
+	/// <summary>
+	/// Member names are lower case as written.
+	/// </summary>
+	public enum ESiteOperateStatus
+	{
+		[AttachBinderData("发布")]
+		published,
+
+		[AttachBinderData("下线")]
+		unpublished,
+
+		[AttachBinderData("删除")]
+		delete,
+
+		[AttachBinderData("恢复删除")]
+		undeleted
+	}
+
+	/// <summary>
+	/// ENABLE is pinned to 0 and the rest follow in written order. The members mix publish states
+	/// with review states in one numbering.
+	/// </summary>
+	public enum ESiteStatus
+	{
+		[AttachBinderData("已发布, 已生效（对应后台 “已上线”）")]
+		ENABLE = 0,
+
+		[AttachBinderData("不可用")]
+		DISABLE,
+
+		[AttachBinderData("已删除")]
+		DELETED,
+
+		[AttachBinderData("未发布, 未生效 （对应后台“未上线”）")]
+		EDIT,
+
+		[AttachBinderData("惩罚广告主, 站点下线")]
+		FORBIDDEN,
+
+		[AttachBinderData("审核通过")]
+		AUDIT_ACCEPTED,
+
+		[AttachBinderData("审核拒绝")]
+		AUDIT_REJECTED,
+
+		[AttachBinderData("审核封禁")]
+		AUDIT_BANNED,
+
+		[AttachBinderData("审核中")]
+		AUDIT_DOING
+	}
+
+	/// <summary>
+	/// CREATIVEFORM and CREATIVEFORMOLD carry the same display label, so the label alone cannot
+	/// tell them apart. Member order fixes the implicit numbers, so new members belong at the end.
+	/// </summary>
+	public enum ESiteType
+	{
+		[AttachBinderData("默认类型")]
+		DEFAULT,
+
+		[AttachBinderData("附加创意表单")]
+		CREATIVEFORM,
+
+		[AttachBinderData("附加创意表单")]
+		CREATIVEFORMOLD,
+
+		[AttachBinderData("原生表单")]
+		SITE_REJECTED,
+
+		[AttachBinderData("门店站点")]
+		STORESITE,
+
+		[AttachBinderData("标准化落地页 普通表单")]
+		FORM,
+
+		[AttachBinderData("h5 翻页")]
+		SLIDE,
+
+		[AttachBinderData("不可发布站点（比如DPA）")]
+		NOPUBLISHSITE,
+
+		[AttachBinderData("普通建站 使用应用下载模板")]
+		SITE_TRASH,
+
+		[AttachBinderData("程序化落地页")]
+		PROGRAM,
+		
+		[AttachBinderData("自助站点")]
+		SELF,
+		
+		[AttachBinderData("流式站点")]
+		STREAMING,
+		
+		[AttachBinderData("投票站点")]
+		POLL,
+		
+		[AttachBinderData("搜索子链")]
+		SUBCHAIN,
+		
+		[AttachBinderData("小程序站点")]
+		MINIAPP,
+		
+		[AttachBinderData("动态商品站点")]
+		DPA,
+		
+		[AttachBinderData("原生落地页")]
+		NATIVE
+	}
+}

@@ -1,0 +1,464 @@
+namespace QuaveNor.Feed.Lanmenia
+{
+    using Prilarix.Common;
+    using Prilarix.Common.Api;
+    using QuaveNor.Feed.Lanmenia.Model;
+    using QuaveNor.Interface;
+    using QuaveNor.Util;
+    using System;
+    using System.IO;
+    using System.Runtime.CompilerServices;
+
+    public partial class Download : BasicApi, IDownload, ISyncDownload
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string[] GetReportFileNames(string dir)
+        {
+            // Slots: 0 asset, 1 auto_creative, 2 auto_idea, 3 auto_creative_compose, 4 account. A
+            // slot stays null when no matching archive exists. When two archives share a kind, the
+            // one enumerated last wins.
+            string[] strArray = new string[5];
+            foreach (FileInfo info in new DirectoryInfo(dir).GetFiles())
+            {
+                // Matching on the extension ignores case, so ".ZIP" counts. Files with any other
+                // extension are skipped.
+                if (info.Extension.ToLower().Equals(".zip"))
+                {
+                    string str;
+                    // The prefix stops at the first underscore. "asset_20xx.zip" yields "asset",
+                    // so the *_hourly cases only match when the name carries another
+                    // underscore-free segment before the first underscore.
+                    string str2 = info.Name.Substring(0, info.Name.IndexOf('_'));
+                    switch ((str = str2.ToLower()))
+                    {
+                        // Daily and hourly variants share a slot, so callers get one path per kind
+                        // either way.
+                        case "asset":
+                        case "asset_hourly":
+                            strArray[0] = info.FullName;
+                            break;
+
+                        case "auto_creative":
+                        case "auto_creative_hourly":
+                            strArray[1] = info.FullName;
+                            break;
+
+                        case "auto_idea":
+                        case "auto_idea_hourly":
+                            strArray[2] = info.FullName;
+                            break;
+
+                        case "auto_creative_compose":
+                        case "auto_creative_compose_hourly":
+                            strArray[3] = info.FullName;
+                            break;
+
+                        case "account":
+                            strArray[4] = info.FullName;
+                            break;
+                    }
+                }
+            }
+            return strArray;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetObjectiveType(string aObjectiveTypeStr)
+        {
+            // -1 marks an unrecognised label.
+            int num = -1;
+            if (aObjectiveTypeStr.Contains("品牌待搜索"))
+            {
+                num = 1;
+            }
+            else if (aObjectiveTypeStr.IndexOf("店铺访客增长", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                num = 2;
+            }
+            else if (aObjectiveTypeStr.IndexOf("交易量最大化", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                num = 4;
+            }
+            else if (aObjectiveTypeStr.Contains("交易额最大化+目标投产比"))
+            {
+                num = 8;
+            }
+            else if (aObjectiveTypeStr.Contains("交易额最大化"))
+            {
+                num = 0x10;
+            }
+            else if (aObjectiveTypeStr.Contains("触达优质用户"))
+            {
+                num = 0x20;
+            }
+            return num;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetDeliveryMode(string aDeliveryModeStr)
+        {
+            int num = -1;
+            if (aDeliveryModeStr.Contains("匀速"))
+            {
+                num = 1;
+            }
+            else if (aDeliveryModeStr.Contains("加速推广"))
+            {
+                num = 2;
+            }
+            else if (aDeliveryModeStr.Contains("低价获取优质流量"))
+            {
+                num = 4;
+            }
+            else if (aDeliveryModeStr.Contains("追求利润"))
+            {
+                num = 8;
+            }
+            return num;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetChargeType(string aChargeTypeStr)
+        {
+            int num = -1;
+            if (aChargeTypeStr.Contains("CPC"))
+            {
+                num = 1;
+            }
+            else if (aChargeTypeStr.Contains("OCPC—按点击成交"))
+            {
+                num = 2;
+            }
+            else if (aChargeTypeStr.Contains("OCPC— 按点击加购"))
+            {
+                num = 4;
+            }
+            return num;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadBribevikReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadOcpcReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadAdvIdeaReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadTemplateIdeaReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadFengwuReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanProvRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadLiveRoomAnalysisReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadLiveRoomFlowCategoryReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadLiveRoomProductReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadLiveRoomAudienceAgeReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadLiveRoomAudienceCityReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadLiveRoomAudienceGenderReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadLiveRoomAudiencePlatformReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadLiveRoomAudienceProvinceReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private OcpcPaidReport ToOcpcPaidReport(CsvItems head)
+        {
+            return new OcpcPaidReport { 
+                Date = ToDate((string) head[new string[] { "报表生成的日期" }]),
+                GroupId = (long) head[new string[] { "推广组ID" }],
+                GroupName = (string) head[new string[] { "推广组名称" }],
+                PlanId = (long) head[new string[] { "推广计划ID" }],
+                PlanName = (string) head[new string[] { "推广计划名称" }],
+                PaidDateRange = (string) head[new string[] { "付款日期范围" }],
+                SevenDayConsume = (double) head[new string[] { "消耗（元）" }],
+                SevenDayConversion = (int) head[new string[] { "7日转化量" }],
+                SevenDayRatio = MyConvert.ToDouble(((string) head[new string[] { "7日投产比(成交额/消耗)" }]).Trim(new char[] { '%' }), 0.0),
+                SevenDayCost = (double) head[new string[] { "7日平均转化成本(元)" }],
+                PaidType = (string) head[new string[] { "付款类型" }],
+                AcceptAmount = (double) head[new string[] { "用户可接收敏感词奖励(元)" }],
+                PaidState = (string) head[new string[] { "付款状态" }],
+                Amount = (double) head[new string[] { "此次付款奖励的金额(元)" }],
+                PaidRate = MyConvert.ToDouble(((string) head[new string[] { "付款奖励占比" }]).Trim(new char[] { '%' }), 0.0),
+                PaidReason = (string) head[new string[] { "付款理由" }]
+            };
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private AutoCreativeReport ToAutoCreativeReport(CsvItems head)
+        {
+            return this.ToAutoCreativeReport<AutoCreativeReport>(head, delegate (AutoCreativeReport report) {
+                report.Date = ToDate((string) head[new string[] { "日期" }]);
+                report.PlanId = (long) head[new string[] { "计划ID" }];
+                report.GroupId = (long) head[new string[] { "推广组ID" }];
+                report.CreativeId = (long) head[new string[] { "创意ID" }];
+                report.StrategyId = (long) head[new string[] { "策略编号" }];
+            }, false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private AutoCreativeHourReport ToAutoCreativeHourReport(CsvItems head)
+        {
+            // The hourly variant sets no Date here, unlike the daily one.
+            return this.ToAutoCreativeReport<AutoCreativeHourReport>(head, delegate (AutoCreativeHourReport report) {
+                report.PlanId = (long) head[new string[] { "计划ID" }];
+                report.GroupId = (long) head[new string[] { "推广组ID" }];
+                report.CreativeId = (long) head[new string[] { "创意ID" }];
+                report.StrategyId = (long) head[new string[] { "策略编号" }];
+            }, false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private AutoIdeaReport ToAutoIdeaReport(CsvItems head)
+        {
+            return this.ToAutoCreativeReport<AutoIdeaReport>(head, delegate (AutoIdeaReport report) {
+                report.Date = ToDate((string) head[new string[] { "日期" }]);
+                report.PlanId = (long) head[new string[] { "计划ID" }];
+                report.GroupId = (long) head[new string[] { "推广组ID" }];
+                report.IdeaId = (long) head[new string[] { "创意ID" }];
+            }, false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private AutoIdeaHourReport ToAutoIdeaHourReport(CsvItems head)
+        {
+            return this.ToAutoCreativeReport<AutoIdeaHourReport>(head, delegate (AutoIdeaHourReport report) {
+                report.PlanId = (long) head[new string[] { "计划ID" }];
+                report.GroupId = (long) head[new string[] { "推广组ID" }];
+                report.IdeaId = (long) head[new string[] { "创意ID" }];
+            }, false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private AutoCreativeComposeReport ToAutoCreativeComposeReport(CsvItems head)
+        {
+            return this.ToAutoCreativeReport<AutoCreativeComposeReport>(head, delegate (AutoCreativeComposeReport report) {
+                report.Date = ToDate((string) head[new string[] { "日期" }]);
+                // This report names its plan column "推广计划ID", not the "计划ID" used by the other
+                // creative reports.
+                report.PlanId = (long) head[new string[] { "推广计划ID" }];
+                report.GroupId = (long) head[new string[] { "推广组ID" }];
+                report.IdeaId = (long) head[new string[] { "创意ID" }];
+                report.CreativePositionId = (long) head[new string[] { "创意组件ID" }];
+            }, false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private AccountHourReport ToAccountHourReport(CsvItems head)
+        {
+            return this.ToAutoCreativeReport<AccountHourReport>(head, delegate (AccountHourReport report) {
+                report.Date = ToDate((string) head[new string[] { "日期" }]);
+                // The hour column "时段" is read as an int hour id.
+                report.HourId = (int) head[new string[] { "时段" }];
+            }, false);
+        }
+
+        /// <summary>
+        /// The static events below are hooks the host application subscribes to. Each accessor only
+        /// adds the handler to, or removes it from, its backing delegate. Because they are static,
+        /// a subscription applies to every Download instance.
+        /// </summary>
+        public static event DataRoutedEventHandler<long> InsertSelectGroupEditEvent
+        {
+            add { arCvedXGi += value; }
+            remove { arCvedXGi -= value; }
+        }
+
+        public static event DataRoutedEventHandler<long> InsertSelectIdeaEditEvent
+        {
+            add { By9Q2Aeoy += value; }
+            remove { By9Q2Aeoy -= value; }
+        }
+
+        public static event DataRoutedEventHandler<long> InsertSelectKeywordEditEvent
+        {
+            add { LNejbv3rL += value; }
+            remove { LNejbv3rL -= value; }
+        }
+
+        public static event DataRoutedEventHandler<long> InsertSelectPlanEditEvent
+        {
+            add { MAPIMXHdl += value; }
+            remove { MAPIMXHdl -= value; }
+        }
+
+        public static event DataRoutedEventHandler<long> InsertSelectComponentEditEvent
+        {
+            add { fXcLd0Vrq += value; }
+            remove { fXcLd0Vrq -= value; }
+        }
+
+        /// <summary>
+        /// Unlike the other hooks, this one takes an extra flag and is not a
+        /// DataRoutedEventHandler.
+        /// </summary>
+        public static event Func<Auth, long[], bool, int> DeleteTagEvent
+        {
+            add { C2YZ3xZTw += value; }
+            remove { C2YZ3xZTw -= value; }
+        }
+
+        public static event DataRoutedEventHandler<long> InsertSelectProcedualIdeaEditEvent
+        {
+            add { mVFR9O7jZ += value; }
+            remove { mVFR9O7jZ -= value; }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static Download()
+        {
+            spfsF1mQX = new Download();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Download()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int InsertSelectGroupEdit(Auth auth, params long[] datas)
+        {
+            if (datas == null)
+            {
+                return 0;
+            }
+            // Only the value returned by the last subscribed handler comes back when several are
+            // attached.
+            if (arCvedXGi != null)
+            {
+                return arCvedXGi(auth, datas);
+            }
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int InsertSelectIdeaEdit(Auth auth, params long[] datas)
+        {
+            if (datas == null)
+            {
+                return 0;
+            }
+            if (By9Q2Aeoy != null)
+            {
+                return By9Q2Aeoy(auth, datas);
+            }
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int InsertSelectKeywordEdit(Auth auth, params long[] datas)
+        {
+            if (datas == null)
+            {
+                return 0;
+            }
+            if (LNejbv3rL != null)
+            {
+                return LNejbv3rL(auth, datas);
+            }
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int InsertSelectPlanEdit(Auth auth, params long[] datas)
+        {
+            if (datas == null)
+            {
+                return 0;
+            }
+            if (MAPIMXHdl != null)
+            {
+                return MAPIMXHdl(auth, datas);
+            }
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int InsertSelectComponentEdit(Auth auth, params long[] datas)
+        {
+            if (datas == null)
+            {
+                return 0;
+            }
+            if (fXcLd0Vrq != null)
+            {
+                return fXcLd0Vrq(auth, datas);
+            }
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int InsertSelectProcedualIdeaEdit(Auth auth, params long[] datas)
+        {
+            if (datas == null)
+            {
+                return 0;
+            }
+            if (mVFR9O7jZ != null)
+            {
+                return mVFR9O7jZ(auth, datas);
+            }
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int DeleteTag(Auth auth, long[] datas, bool isDelLoc)
+        {
+            if (C2YZ3xZTw != null)
+            {
+                return C2YZ3xZTw(auth, datas, isDelLoc);
+            }
+            return 0;
+        }
+    }
+}

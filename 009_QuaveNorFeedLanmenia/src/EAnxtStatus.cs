@@ -1,0 +1,18 @@
+using Prilarix.Common;
+
+namespace QuaveNor.Feed.Lanmenia
+{
+	/// <summary>
+	/// Members carry no explicit values, so they number from 0 in declaration order; reordering
+	/// changes every stored value.
+	/// </summary>
+	public enum EAnxtStatus
+	{
+		NoSupport,
+		EnsureUpToStandard,
+		EnsureOverflowt,
+		SettlementBa,
+		SettlementArrival,
+		SettlementEnd
+	}
+}

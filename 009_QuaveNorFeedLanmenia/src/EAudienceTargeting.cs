@@ -1,0 +1,13 @@
+namespace QuaveNor.Feed.Lanmenia
+{
+	public enum EAudienceTargeting
+	{
+		/// <summary>
+		/// Unlimited is -1, so the default value 0 is not a valid member here.
+		/// </summary>
+		Unlimited = -1,
+		AudienceUser = 1,
+		ExcludeUser = 2,
+		AudienceAndExcludeUser = 3
+	}
+}

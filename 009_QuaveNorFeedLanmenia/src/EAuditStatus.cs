@@ -1,0 +1,16 @@
+using Prilarix.Common;
+
+namespace QuaveNor.Feed.Lanmenia
+{
+	public enum EAuditStatus
+	{
+		Audited,
+		Auditing,
+		AuditReject,
+		Other,
+		/// <summary>
+		/// Value 4 is unused; DisAudit is explicitly 5 while the others run 0 to 3.
+		/// </summary>
+		DisAudit = 5
+	}
+}

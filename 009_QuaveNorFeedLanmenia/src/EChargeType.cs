@@ -1,0 +1,12 @@
+namespace QuaveNor.Feed.Lanmenia
+{
+	public enum EChargeType
+	{
+		/// <summary>
+		/// Values are powers of two with 3 skipped, so CPA is 4, not 3.
+		/// </summary>
+		CPC = 1,
+		CPM = 2,
+		CPA = 4
+	}
+}

@@ -1,0 +1,21 @@
+using Prilarix.Common;
+
+namespace QuaveNor.Feed.Lanmenia
+{
+	/// <summary>
+	/// Implicit numbering gives Uniform 0 through CostFirst 4; inserting a member shifts the rest.
+	/// </summary>
+	public enum EDelivery
+	{
+		[AttachBinderData("匀速")]
+		Uniform = 0,
+		[AttachBinderData("加速")]
+		SpeedUp,
+		[AttachBinderData("优先跑量")]
+		LaunchFirst,
+		[AttachBinderData("均衡投放")]
+		EqLaunch,
+		[AttachBinderData("成本优先")]
+		CostFirst
+	}
+}

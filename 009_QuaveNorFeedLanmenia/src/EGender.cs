@@ -1,0 +1,12 @@
+namespace QuaveNor.Feed.Lanmenia
+{
+	/// <summary>
+	/// Woman is 0, so a default-initialised EGender means Woman, not unset.
+	/// </summary>
+	public enum EGender
+	{
+		Unlimited = -1,
+		Man = 1,
+		Woman = 0
+	}
+}

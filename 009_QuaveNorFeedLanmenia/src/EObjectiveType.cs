@@ -1,0 +1,17 @@
+using Prilarix.Common;
+
+namespace QuaveNor.Feed.Lanmenia
+{
+	/// <summary>
+	/// Single-bit values allow objective types to be combined as flags.
+	/// </summary>
+	public enum EObjectiveType
+	{
+		LandingPage = 1,
+		IOSApp = 2,
+		AndroidApp = 4,
+		Goods = 8,
+		SongTaShop = 0x10,
+		TianMaoShop = 0x20
+	}
+}

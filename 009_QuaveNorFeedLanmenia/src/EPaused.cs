@@ -1,0 +1,15 @@
+using Prilarix.Common;
+
+namespace QuaveNor.Feed.Lanmenia
+{
+	/// <summary>
+	/// Enabled is 0, so a default value means enabled.
+	/// </summary>
+	public enum EPaused
+	{
+		[AttachBinderData("启用")]
+		Enabled,
+		[AttachBinderData("暂停")]
+		Paused
+	}
+}

@@ -1,0 +1,13 @@
+using Newtonsoft.Json;
+
+namespace QuaveNor.Feed.Lanmenia
+{
+	/// <summary>
+	/// All is 0, so the default targets all people.
+	/// </summary>
+	public enum ERegionPeople
+	{
+		All,
+		Resident
+	}
+}

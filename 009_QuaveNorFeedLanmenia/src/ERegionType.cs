@@ -1,0 +1,12 @@
+namespace QuaveNor.Feed.Lanmenia
+{
+	public enum ERegionType
+	{
+		/// <summary>
+		/// Unlimited is 1 while ProvAndCity is 0, so the default value means ProvAndCity.
+		/// </summary>
+		Unlimited = 1,
+		ProvAndCity = 0,
+		Country = 2
+	}
+}

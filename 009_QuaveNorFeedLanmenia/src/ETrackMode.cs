@@ -1,0 +1,34 @@
+using Prilarix.Common;
+using Newtonsoft.Json;
+
+namespace QuaveNor.Feed.Lanmenia
+{
+	/// <summary>
+	/// Values range from -2 to 8 with 6 and 7 unused; declaration order does not match numeric
+	/// order.
+	/// </summary>
+	public enum ETrackMode
+	{
+		[AttachBinderData("第三方咨询")]
+		AskTool = 8,
+		[AttachBinderData("锦帆建站")]
+		JfSite = -2,
+		[AttachBinderData("下载数据")]
+		DownLoadData = -1,
+		[AttachBinderData("未设置")]
+		None = 0,
+		[AttachBinderData("代码监测")]
+		CodeMonitoring = 1,
+		[AttachBinderData("路径监测")]
+		PathMonitoring = 2,
+		/// <summary>
+		/// WebpageApi and ActiveApi share the label, so a label cannot tell them apart.
+		/// </summary>
+		[AttachBinderData("API")]
+		WebpageApi = 3,
+		[AttachBinderData("API")]
+		ActiveApi = 4,
+		[AttachBinderData("SDK")]
+		AppDownloadSDK = 5
+	}
+}

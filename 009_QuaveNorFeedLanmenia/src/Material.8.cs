@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using Prilarix.Common;
+using QuaveNor.Feed.Lanmenia.Model;
+using QuaveNor.BelnoDex;
+using QuaveNor.BelnoDex.Material;
+
+namespace QuaveNor.Feed.Lanmenia
+{
+    // （媒体）素材上传接口
+    public partial class Material : BasicApi
+    {
+        /// <summary>
+        /// 根据电话号码获取电话ID
+        /// </summary>
+        /// <param name="accid"></param>
+        /// <param name="telphone"></param>
+        /// <returns></returns>
+        public static long GetPhoneLibRelation(long accid, string telphone)
+        {
+            //根据电话号码获取电话ID
+            long phoneId = 0;
+            var phoneDatalist = new List<QuaveNor.BelnoDex.Material.GetPhones.Item>();
+            // The list assigned above is always replaced: TryGetValue sets phoneDatalist to the
+            // cached list on a hit and to null on a miss, and a miss fills it again below.
+            if (!SIfKXCISnk.TryGetValue(accid, out phoneDatalist))
+            {
+                // Copies the response phones into a fresh list, so a null phones field caches an
+                // empty list rather than null.
+                List<QuaveNor.BelnoDex.Material.GetPhones.Item> phones = new List<BelnoDex.Material.GetPhones.Item>();
+                var auth = QuaveNor.BelnoDex.Auth.GetAuth(Prilarix.Common.EPlatform.BelnoDexChannel, accid, Prilarix.Common.DataOperation.View, 0);
+                var res = BelnoDex.Material.GetPhones.Post(auth);
+                var ss = res.body;
+                if (ss.phones != null)
+                {
+                    foreach (var item in ss.phones)
+                    {
+                        phones.Add(item);
+                    }
+                }
+                // Each account's phone list is fetched once per process and never refreshed, so
+                // phones added later are not found until restart. An empty list is cached too.
+                SIfKXCISnk[accid] = phones;
+                phoneDatalist = phones;
+            }
+            // The match is exact string equality, so a number written with a different format or
+            // spacing returns 0.
+            var datacode = phoneDatalist.Find(key => key.phone == telphone);
+            if (datacode == null) return 0;
+            phoneId = datacode.phoneId;
+            return phoneId;
+        }
+
+        /// <summary>
+        /// 添加推荐转换
+        /// </summary>
+        /// <param name="auth"></param>
+        /// <param name="datas"></param>
+        /// <returns></returns>
+        public static event Func<Auth, RecommendConvertTypeInfo[], int> ListRecommendConvertDeliveryEvent
+        {
+            add { aQ7KqSHN0B += value; }
+            remove { aQ7KqSHN0B -= value; }
+        }
+        public static int ListRecommendConvertDelivery(Auth auth, params RecommendConvertTypeInfo[] datas)
+        {
+            if (datas == null) return 0;
+            // With no handler attached, this returns 0. With several handlers, only the last one's
+            // result is returned.
+            return aQ7KqSHN0B?.Invoke(auth, datas) ?? 0;
+        }
+        /// <summary>
+        /// 删除推荐转换
+        /// </summary>
+        /// <param name="auth"></param>
+        /// <param name="datas"></param>
+        /// <returns></returns>
+        public static event Func<Auth, long[], int> DeleteRecommendConvertEvent
+        {
+            add { VOvKsmuSXU += value; }
+            remove { VOvKsmuSXU -= value; }
+        }
+        public static int DeleteRecommendConvert(Auth auth, long[] datas)
+        {
+            if (datas == null) return 0;
+            return VOvKsmuSXU?.Invoke(auth, datas) ?? 0;
+        }
+        public Material()
+        {
+        }
+        static Material()
+        {
+            BL9KKFZLGM = new Material();
+            SIfKXCISnk = new Dictionary<long, List<QuaveNor.BelnoDex.Material.GetPhones.Item>>();
+        }
+    }
+}

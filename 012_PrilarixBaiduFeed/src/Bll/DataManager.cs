@@ -1,0 +1,51 @@
+using System.Runtime.CompilerServices;
+using Prilarix.Common;
+using Prilarix.Data.V3.Ellanix;
+using QuaveNor.Ellanix.V4;
+using TagDal = QuaveNor.Ellanix.V4.Tag;
+using TagGroupDal = QuaveNor.Ellanix.V4.TagGroup;
+using TagValueDal = QuaveNor.Ellanix.V4.TagValue;
+using DownloadDal = QuaveNor.Ellanix.V4.Download;
+
+namespace Prilarix.Baidu.Feed.Bll
+{
+    public class DataManager
+    {
+        private static readonly DataMethods dataMethods = new DataMethods();
+        public static DataMethods Methods {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return dataMethods; }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void Init()
+        {
+
+            // Every += adds another handler, so calling Init more than once makes each event save
+            // or delete the same data repeatedly.
+            DownloadDal.TagGroupListEvent += dataMethods.TagGroupListEvent;
+            DownloadDal.TagValueListEvent += dataMethods.TagValueListEvent;
+            DownloadDal.TagListEvent += dataMethods.NewTagListEvent;
+            DownloadDal.TagDeleteDataEvent += dataMethods.NewTagDeleteDataEvent;
+            // A tag added through the SDK is saved by the same handler as a downloaded tag list.
+            TagDal.TagAddEvent += dataMethods.NewTagListEvent;
+            TagDal.TagDeleteEvent += dataMethods.NewTagDeleteEvent;
+            TagDal.TagEditEvent += dataMethods.NewTagEditEvent;
+
+            // Added groups and values also reuse their list handlers, so adds and downloads are
+            // stored the same way.
+            TagGroupDal.TagGroupAddEvent += dataMethods.TagGroupListEvent;
+            TagGroupDal.TagGroupDeleteEvent += dataMethods.TagGroupDeleteEvent;
+            TagGroupDal.TagGroupEditEvent += dataMethods.TagGroupEditEvent;
+
+            TagValueDal.TagValueAddEvent += dataMethods.TagValueListEvent;
+            TagValueDal.TagValueDelEvent += dataMethods.TagValueDeleteEvent;
+
+            DownloadDal.AccountAddTagEvent += BAccount.InsertTag;
+
+            // This is a plain assignment, so tag lookups are answered only by dataMethods.GetTags
+            // and any earlier delegate is replaced.
+            TagDal.GetTagsDelegate = dataMethods.GetTags;
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Baidufeed;
+using Prilarix.Data.V3.Ellanix;
+using QuaveNor.Ellanix;
+using System;
+
+namespace Prilarix.Baidu.Feed
+{
+    public class DBKeyHelper
+    {
+        public static DBIndex GetTableIndex(int plat,long accId)
+        {
+            // The plat argument is not used. The index comes from the cached user and group plus
+            // the account.
+            DBIndex dbindex = Prilarix.Data.V3.BaiduFeed.GetDBIndex(DataCache.UserId, DataCache.GroupId, accId);
+            return dbindex;
+        }
+
+        /// <summary>
+        /// 获取Hash索引
+        /// </summary>
+        /// <param name="accId">账户Id</param>
+        /// <returns></returns>
+        public static DBIndex GetDBIndex(long accId)
+        {
+            // Unlike GetTableIndex, this uses the user and organisation ids from the SDK config
+            // events rather than the data cache.
+            return Prilarix.Data.V3.BaiduFeed.GetDBIndex(QuaveNor.ConfigEvents.UserId, QuaveNor.ConfigEvents.OrgId, accId);
+        }
+
+        /// <summary>
+        /// 组织Hash
+        /// </summary>
+        /// <returns></returns>
+        public static DBIndex GetDBReportIndex()
+        {
+            // The report index is keyed by user and group with a fixed platform of 9, so every
+            // account shares it.
+            DBIndex dbReportindex = Prilarix.Data.V3.BaiduFeedReport.GetDBIndex(Prilarix.Data.V3.Ellanix.DataCache.UserId, Prilarix.Data.V3.Ellanix.DataCache.GroupId, 9);
+            return dbReportindex;
+        }
+
+        /// <summary>
+        /// 报表查询
+        /// </summary>
+        /// <param name="reportStatis"></param>
+        /// <param name="dbindex"></param>
+        public static void ReportStatis(TableReportStatis reportStatis, DBIndex dbindex)
+        {
+            var mReportConfig = DataManager.Methods.GetReportSetEvent();
+            if (mReportConfig == null)
+            {
+                // With no saved settings, the range is the seven days before today, ending
+                // yesterday. For example, on day 10 it runs from day 3 to day 9. The device stays
+                // at its default.
+                mReportConfig = new SDK.Ellanix.Model.MReportConfig()
+                {
+                    startDate = DateTime.Now.AddDays(-7),
+                    endDate = DateTime.Now.AddDays(-1),
+                };
+            }
+            DateTime begindate = mReportConfig.startDate;
+            DateTime enddate = mReportConfig.endDate;
+
+            ReportStatis(reportStatis, dbindex,begindate,enddate, mReportConfig.device);
+        }
+
+        /// <summary>
+        /// 统计报表查询
+        /// </summary>
+        /// <param name="reportStatis"></param>
+        /// <param name="dbindex"></param>
+        /// <param name="begindate"></param>
+        /// <param name="enddate"></param>
+        /// <param name="device"></param>
+        public static void ReportStatis(TableReportStatis reportStatis, DBIndex dbindex,DateTime begindate, DateTime enddate, int device)
+        {
+            reportStatis.ExecuteSelect(device, begindate, enddate, dbindex);
+        }
+    }
+}

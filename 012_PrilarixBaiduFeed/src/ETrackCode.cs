@@ -1,0 +1,12 @@
+namespace Prilarix.Baidu.Feed
+{
+	/// <summary>
+	/// Numbering starts at 1, so a default 0 matches no tracking category.
+	/// </summary>
+	public enum ETrackCode
+	{
+		百度信息流_系统 = 1,
+		百度信息流_操作,
+		百度信息流_功能
+	}
+}

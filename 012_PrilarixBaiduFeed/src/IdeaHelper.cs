@@ -1,0 +1,27 @@
+using QuaveNor;
+using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Ellanix.Soft;
+
+namespace Prilarix.Baidu.Feed
+{
+    /// <summary>
+    /// 创意帮助类
+    /// </summary>
+    public class IdeaHelper
+    {
+        #region 创意修改
+
+        /// <summary>
+        /// 添加创意
+        /// </summary>
+        /// <param name="accountId"></param>
+        /// <param name="datas"></param>
+        public static ReturnArray<IdeaInfo> Add(long accountId, IdeaEdit[] datas)
+        {
+            // This passes straight through to the SDK, so the result, including any per-item
+            // failures, comes back as the SDK returns it.
+            return SDK.Feed.Baidu.Idea.Add(accountId, datas);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+using log4net;
+using System.Windows;
+using System.Windows.Interop;
+
+namespace Prilarix.Baidu.Feed
+{
+    /// <summary>
+    /// 日志帮助类
+    /// </summary>
+    internal class LogHelper
+    {
+        /// <summary>
+        /// Shared logger for this assembly. It is built once, when the class is first used.
+        /// </summary>
+        internal static ILog Log = Prilarix.Common.MyLogBase.GetILog(Prilarix.Baidu.Feed.Properties.Resources.EllanixPromotionInterface, "");
+    }
+}

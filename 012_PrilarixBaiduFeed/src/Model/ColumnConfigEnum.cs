@@ -1,0 +1,23 @@
+using Prilarix.Common;
+
+namespace Prilarix.Baidu.Feed.Model
+{
+	/// <summary>
+	/// The attribute holds the display label; values 1 to 6 match ColumnSortEnum one-for-one.
+	/// </summary>
+	public enum ColumnConfigEnum
+	{
+		[AttachBinderData("账户属性")]
+		Account = 1,
+		[AttachBinderData("计划属性")]
+		Plan,
+		[AttachBinderData("单元属性")]
+		Group,
+		[AttachBinderData("创意属性")]
+		Idea,
+		[AttachBinderData("基础属性")]
+		Basic,
+		[AttachBinderData("物料属性")]
+		Import
+	}
+}

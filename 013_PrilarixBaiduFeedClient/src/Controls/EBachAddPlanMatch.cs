@@ -1,0 +1,11 @@
+namespace Prilarix.Baidu.Feed.Client.Controls;
+
+/// <summary>
+/// All is 0 and is the default matching mode.
+/// </summary>
+public enum EBachAddPlanMatch
+{
+	All,
+	Strategy,
+	Target
+}

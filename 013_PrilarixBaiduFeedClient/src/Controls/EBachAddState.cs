@@ -1,0 +1,14 @@
+namespace Prilarix.Baidu.Feed.Client.Controls;
+
+/// <summary>
+/// This differs from the enum of the same name in SmartCreate by the extra Loading state. The two
+/// cannot be cast safely past PublishedErro.
+/// </summary>
+public enum EBachAddState
+{
+	None,
+	Published,
+	LocalErro,
+	PublishedErro,
+	Loading
+}

@@ -1,0 +1,31 @@
+using System.Windows.Controls;
+using System.Windows.Threading;
+using Prilarix.Baidu.Feed.Client.Common;
+using Prilarix.Common;
+using Prilarix.ExControl;
+using Prilarix.SDKV3.Feed.Baidu;
+using Prilarix.SDKV3.Ellanix;
+using Prilarix.SDKV4.Ellanix;
+using Prilarix.SDKV4.Ellanix.DTO.Data;
+using LogType = Prilarix.Data.V3.BaiduFeed.LogType;
+
+namespace Prilarix.Baidu.Feed.Client.Controls
+{
+    /// <summary>
+    ///     ModuleLogic.xaml 的交互逻辑
+    /// </summary>
+    public partial class ModuleLogic : UserControlPopup
+    {
+        #region Constructors and Destructors
+
+        /// <summary>
+        /// The picker's tree, search and counters are defined in the XAML only.
+        /// </summary>
+        public ModuleLogic()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+    }
+}

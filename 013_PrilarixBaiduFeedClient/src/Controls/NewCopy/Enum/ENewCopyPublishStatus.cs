@@ -1,0 +1,11 @@
+using System;
+
+namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
+
+public enum ENewCopyPublishStatus
+{
+	Unknown,
+	Success,
+	Fail,
+	Ignore
+}

@@ -1,0 +1,12 @@
+namespace Prilarix.Baidu.Feed.Client.Controls;
+
+/// <summary>
+/// Success is 0. PartialFail means some items failed and needs the failure details.
+/// </summary>
+public enum ResultState
+{
+	Success,
+	Fail,
+	PartialFail,
+	Cancel
+}

@@ -1,0 +1,46 @@
+using System;
+
+namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum
+{
+    public class EType
+    {
+        /// <summary>
+        /// 商品类型
+        /// </summary>
+        public enum ESubjectType
+        {
+            /// <summary>
+            /// Values run 1, 2, 3, then jump to 7, so casts from stored integers must not assume a
+            /// contiguous range.
+            /// </summary>
+            Web = 1,
+            IOS,
+            Android,
+            Shop = 7,
+        }
+
+        /// <summary>
+        /// 计划模式
+        /// </summary>
+        public enum ECampaignType
+        {
+            DefaultMode = 1,
+            /// <summary>
+            /// Values are 1 and 4, not consecutive.
+            /// </summary>
+            BulkMode = 4,
+        }
+
+        public enum EIdeaStyle
+        {
+            /// <summary>
+            /// Styles number 1 to 5 in declaration order.
+            /// </summary>
+            BigPic = 1,
+            SmallPic,
+            ThreePic,
+            HorizontalVideo,
+            TopViewVerticalVideo,
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Prilarix.Common;
+
+namespace Prilarix.Baidu.Feed.Client;
+
+/// <summary>
+/// IOSAPP is 2, AndroidAPP 3 and Ecommercestore 7, matching the SDK ESubject numbers. Unknown (0)
+/// has no SDK counterpart.
+/// </summary>
+public enum ESubject
+{
+	[AttachBinderData("未知")]
+	Unknown,
+	[AttachBinderData("网站链接")]
+	Websitelinks,
+	[AttachBinderData("IOS应用")]
+	IOSAPP,
+	[AttachBinderData("Android应用")]
+	AndroidAPP,
+	[AttachBinderData("电商店铺")]
+	Ecommercestore = 7
+}

@@ -1,0 +1,18 @@
+using System.Windows;
+using Prilarix.Control;
+
+//
+//工具箱
+//
+internal class MessageHelper
+{
+    /// <summary>
+    /// Always returns true or false, never null, and showCancel is not read, so the box shown
+    /// depends only on JwMessageBox.Show.
+    /// </summary>
+    internal static bool? ShowConfirm(string content, string title = "提示", bool showCancel = false)
+    {
+        var mr = JwMessageBox.Show(content, title);
+        return mr == MessageBoxResult.OK;
+    }
+}

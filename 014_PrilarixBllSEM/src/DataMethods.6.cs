@@ -1,0 +1,426 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using static Prilarix.Data.V3.ReportTables;
+using QuaveNor;
+using QuaveNor.SEM.Model;
+
+namespace Prilarix.BllSEM
+{
+    public partial class DataMethods
+    {
+        public int DeleteIdeaEditEvent(Auth auth, params long[] datas)
+        {
+            // Stays null when no ids are given. Every Delete below then receives a null condition
+            // instead of an id filter.
+            WhereBuilder wb = null;
+            if (auth.Plat == EPlatform.SH)
+            {
+                int val = 0;
+                if (datas.Length > 0)
+                {
+                    // IdeaEditor is matched on IdeaId, while the six other editor tables are
+                    // matched on Id with the same id array.
+                    wb = IdeaEditor.IdeaId == datas;
+                    // The result is the sum of affected rows across all tables, so it cannot be
+                    // mapped back to a single table.
+                    val += IdeaEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                    wb = SublinkEditor.Id == datas;
+                    val += SublinkEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                    wb = HighlightEditor.Id == datas;
+                    val += HighlightEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                    wb = SeniorCssEditor.Id == datas;
+                    val += SeniorCssEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                    wb = SeniorHunterEditor.Id == datas;
+                    val += SeniorHunterEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                    wb = SeniorTagAbstractEditor.Id == datas;
+                    val += SeniorTagAbstractEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                    wb = SeniorSubChainEditor.Id == datas;
+                    val += SeniorSubChainEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                    return val;
+                }
+                // This is only reached with an empty id array, so wb is still null for each of
+                // these deletes.
+                val += IdeaEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                val += SublinkEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                val += HighlightEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                val += SeniorCssEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                val += SeniorHunterEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                val += SeniorTagAbstractEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                val += SeniorSubChainEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+                return val;
+            }
+            else
+            {
+                if (datas.Length > 0)
+                {
+                    wb = IdeaEditor.IdeaId == datas;
+                }
+                return IdeaEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+            }
+        }
+
+        /// <summary>
+        /// Each keyword is split across up to four tables: KeywordList, KeywordUrlList, TabsList
+        /// and Keyword. They are written in that order, and the Keyword insert comes last.
+        /// </summary>
+        public int ListEvent(Auth auth, params KeywordInfo[] datas)
+        {
+            List<Parameters> ps = new List<Parameters>();
+            List<Parameters> ps1 = new List<Parameters>();
+            List<Parameters> ps2 = new List<Parameters>();
+            List<Parameters> ps3 = new List<Parameters>();
+            foreach (KeywordInfo data in datas)
+            {
+                ParameterArray pa, pa3;
+                Parameters ps4 = BuildKeywordParameters(data, out pa, out pa3);
+                ps.Add(ps4);
+                ps1.Add(pa);
+                // A keyword with no non-zero tab yields a null pa3 and adds nothing to ps3.
+                if (pa3 != null)
+                {
+                    ps3.Add(pa3);
+                }
+                // URL fingerprint rows are built only when SDK.Config.IsDeWeight is on. The flag
+                // is read separately for each keyword.
+                if (SDK.Config.IsDeWeight)
+                {
+                    ps2.Add(BuildKeywordUrlParameters(data));
+                }
+            }
+            // If the KeywordList insert affects no rows, nothing else is written and -1 is
+            // returned.
+            if (KeywordList.Insert(ps1.ToArray()).ExecuteNonQuery(GetDbIndex(auth)) > 0)
+            {
+                if (ps2.Count > 0)
+                {
+                    // A failed URL insert returns -1 after the KeywordList rows have already been
+                    // inserted.
+                    if (KeywordUrlList.Insert(ps2.ToArray()).ExecuteNonQuery(GetDbIndex(auth)) <= 0)
+                    {
+                        return -1;
+                    }
+                }
+                // The TabsList row count is ignored, so a tab insert affecting no rows does not
+                // change the result.
+                TabsList.Insert(ps3.ToArray()).ExecuteNonQuery(GetDbIndex(auth));
+                // The returned count comes only from the Keyword insert.
+                return Keyword.Insert(ps.ToArray()).ExecuteNonQuery(GetDbIndex(auth));
+            }
+            else
+            {
+                return -1;
+            }
+        }
+        /// <summary>
+        /// All updates for all keywords are collected first and then sent in a single
+        /// Operation.ExecuteNonQuery call. UpdateIgnoreNull leaves out columns whose value is null.
+        /// </summary>
+        public int EditEvent(Auth auth, params KeywordInfo[] datas)
+        {
+            List<Command> cmds = new List<Command>();
+            foreach (KeywordInfo data in datas)
+            {
+                ParameterArray pa, pa1;
+                // BuildKeywordParameters fills pa as an out parameter during this call, so it must
+                // run before pa is used on the next line. The tab row (pa1) is built but never
+                // used in an update.
+                cmds.Add(Keyword.UpdateIgnoreNull(BuildKeywordParameters(data, out pa, out pa1, true), Keyword.KeywordId == data.KeywordId));
+                cmds.Add(KeywordList.UpdateIgnoreNull(pa, KeywordList.KeywordId == data.KeywordId));
+                if (SDK.Config.IsDeWeight)
+                {
+                    cmds.Add(KeywordUrlList.UpdateIgnoreNull(BuildKeywordUrlParameters(data), KeywordUrlList.KeywordId == data.KeywordId));
+                }
+            }
+            return Operation.ExecuteNonQuery(GetDbIndex(auth), cmds.ToArray());
+        }
+
+        /// <summary>
+        /// With no ids, wb stays null and is passed to Delete as the condition.
+        /// </summary>
+        public int DeleteKeywordEvent(Auth auth, params long[] datas)
+        {
+            WhereBuilder wb = null;
+            if (datas.Length > 0)
+            {
+                wb = Keyword.KeywordId == datas;
+            }
+            return Keyword.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+        }
+
+        /// <summary>
+        /// keywordList and tabsList are returned through out parameters. The return value holds the
+        /// Keyword table columns.
+        /// </summary>
+        private Parameters BuildKeywordParameters(KeywordInfo keyword, out ParameterArray keywordList, out ParameterArray tabsList, bool update = false)
+        {
+            keywordList = new ParameterArray();
+            keywordList.Add(KeywordList.PlanId, keyword.PlanId);
+            keywordList.Add(KeywordList.GroupId, keyword.GroupId);
+            keywordList.Add(KeywordList.KeywordId, keyword.KeywordId);
+            keywordList.Add(KeywordList.Keyword, keyword.Keyword);
+
+            tabsList = null;
+            // The tab ParameterArray is recreated for every non-zero tab. Only the last non-zero
+            // tab in keyword.Tabs is kept, and zeros are skipped.
+            if (keyword.Tabs != null && keyword.Tabs.Count() >= 1)
+            {
+                foreach (int tab in keyword.Tabs)
+                {
+                    if (tab != 0)
+                    {
+                        tabsList = new ParameterArray();
+                        tabsList.Add(TabsList.TabId, tab);
+                        // 11 is written as the IdType of every tab row built here.
+                        tabsList.Add(TabsList.IdType, 11);
+                        tabsList.Add(TabsList.KeywordId, keyword.KeywordId);
+                    }
+                }
+            }
+
+            ParameterArray keywordParameter = new ParameterArray();
+            keywordParameter.Add(Keyword.KeywordId, keyword.KeywordId);
+            // Repeat is derived from the keyword text by MyMD5.GetRepeatTag.
+            keywordParameter.Add(Keyword.Repeat, MyMD5.GetRepeatTag(keyword.Keyword));
+            keywordParameter.Add(Keyword.Price, keyword.Price);
+            keywordParameter.Add(Keyword.MobileDestinationUrl, keyword.MobileDestinationUrl);
+            keywordParameter.Add(Keyword.MatchType, keyword.MatchType);
+            keywordParameter.Add(Keyword.Pause, keyword.Pause);
+            keywordParameter.Add(Keyword.Status, keyword.Status);
+            keywordParameter.Add(Keyword.PcDestinationUrl, keyword.PcDestinationUrl);
+            keywordParameter.Add(Keyword.PcQuality, keyword.PcQuality);
+            keywordParameter.Add(Keyword.PhraseType, keyword.PhraseType);
+            keywordParameter.Add(Keyword.WmatchPrefer, keyword.WmatchPrefer);
+            keywordParameter.Add(Keyword.PcReliable, keyword.PcReliable);
+            keywordParameter.Add(Keyword.PcReason, keyword.PcReason);
+            keywordParameter.Add(Keyword.PcScale, keyword.PcScale);
+            keywordParameter.Add(Keyword.MobileQuality, keyword.MobileQuality);
+            keywordParameter.Add(Keyword.MobileReliable, keyword.MobileReliable);
+            keywordParameter.Add(Keyword.MobileReason, keyword.MobileReason);
+            keywordParameter.Add(Keyword.MobileScale, keyword.MobileScale);
+            keywordParameter.Add(Keyword.Tabs, keyword.Tabs);
+            keywordParameter.Add(Keyword.LeftPriceGuide, keyword.LeftPriceGuide);
+            keywordParameter.Add(Keyword.Left3PriceGuide, keyword.Left3PriceGuide);
+            keywordParameter.Add(Keyword.MPriceGuide, keyword.MPriceGuide);
+
+            keywordParameter.Add(Keyword.Opt, keyword.Opt);
+            keywordParameter.Add(Keyword.NegativeReason, keyword.NegativeReason);
+            keywordParameter.Add(Keyword.DeeplinkUrl, keyword.DeeplinkUrl);
+            keywordParameter.Add(Keyword.MobileStatus, keyword.MobileStatus);
+            keywordParameter.Add(Keyword.Cause, keyword.Cause);
+            keywordParameter.Add(Keyword.PcLowestPrice, keyword.PcLowestPrice);
+            keywordParameter.Add(Keyword.WildcardTag, keyword.WildcardTag);
+            keywordParameter.Add(Keyword.TagCause, keyword.TagCause);
+            keywordParameter.Add(Keyword.MiniProgramUrl, keyword.MiniProgramUrl);
+            keywordParameter.Add(Keyword.MobileLowestPrice, keyword.MobileLowestPrice);
+            keywordParameter.Add(Keyword.PcDestinationUrl, keyword.Url);
+            keywordParameter.Add(Keyword.MobileDestinationUrl, keyword.MobileUrl);
+            keywordParameter.Add(Keyword.IsShow, keyword.IsShow);
+
+            // Local server time from DateTime.Now, not UTC.
+            keywordParameter.Add(Keyword.UpdateTime, DateTime.Now);
+            keywordParameter.Add(Keyword.PriceType, keyword.PriceType);
+            keywordParameter.Add(Keyword.IsBackInsert, keyword.IsBackInsert);
+            keywordParameter.Add(Keyword.BackInsertReason, keyword.BackInsertReason);
+            keywordParameter.Add(Keyword.CantShowReason, keyword.CantShowReason);
+            // This is the byte length of the trimmed keyword under Encoding.Default, which on .NET
+            // Framework is the machine's ANSI code page. For example, "shoes " trims to 5
+            // characters and gives 5 bytes in a single-byte code page. A CJK character usually
+            // counts 2 bytes in a double-byte code page, so the same text can give a different
+            // count on another machine. A null or empty keyword stores null.
+            keywordParameter.Add(Keyword.KeyWordCount, !(string.IsNullOrEmpty(keyword.Keyword)) ? System.Text.Encoding.Default.GetByteCount(keyword.Keyword.Trim()) : new int?(), update);
+
+            return keywordParameter;
+        }
+
+        /// <summary>
+        /// The destination URLs are stored as GetUrlHash fingerprints, not as text. The row is
+        /// linked by KeywordId.
+        /// </summary>
+        private Parameters BuildKeywordUrlParameters(KeywordInfo keyword)
+        {
+            Prilarix.Data.V3.ParameterArray pa = new Prilarix.Data.V3.ParameterArray();
+            pa.Add(Prilarix.Data.V3.ReportTables.KeywordUrlList.KeywordId, keyword.KeywordId);
+            pa.Add(Prilarix.Data.V3.ReportTables.KeywordUrlList.PcDestinationUrl, GetUrlHash(keyword.PcDestinationUrl));
+            pa.Add(Prilarix.Data.V3.ReportTables.KeywordUrlList.MobileDestinationUrl, GetUrlHash(keyword.MobileDestinationUrl));
+            return pa;
+        }
+
+        /// <summary>
+        /// This copies keywords into KeywordEditor by joining KeywordList to Keyword. With no ids,
+        /// no WHERE is set and every joined row is copied.
+        /// </summary>
+        public int InsertSelectKeywordEditEvent(Auth auth, params long[] datas)
+        {
+            // The columns are matched by position to the KeywordEditor list below, so both lists
+            // must keep the same order and length (41 entries). Column.ToValue(0) is last, so Tag
+            // is filled with 0.
+            Command c = KeywordList.Select(
+                                KeywordList.KeywordId,
+                                KeywordList.Keyword,
+                                Keyword.KeyWordCount,
+                                Keyword.Repeat,
+                                Keyword.PriceType,
+                                Keyword.Price,
+                                Keyword.PcDestinationUrl,
+                                Keyword.MobileDestinationUrl,
+                                Keyword.MatchType,
+                                Keyword.Pause,
+                                Keyword.Status,
+                                Keyword.PhraseType,
+                                Keyword.PcQuality,
+                                Keyword.PcReliable,
+                                Keyword.PcReason,
+                                Keyword.MobileQuality,
+                                Keyword.MobileReliable,
+                                Keyword.MobileReason,
+                                Keyword.WmatchPrefer,
+                                Keyword.Tabs,
+                                Keyword.MiniProgramUrl,
+                                Keyword.LeftPriceGuide,
+                                Keyword.Left3PriceGuide,
+                                Keyword.MPriceGuide,
+                                Keyword.PcScale,
+                                Keyword.MobileScale,
+                                Keyword.UpdateTime,
+                                Keyword.DeeplinkUrl,
+                                Keyword.PcLowestPrice,
+                                Keyword.MobileLowestPrice,
+                                Keyword.MobileStatus,
+                                Keyword.Cause,
+                                Keyword.WildcardTag,
+                                Keyword.TagCause,
+                                Keyword.IsShow,
+                                Keyword.Opt,
+                                Keyword.NegativeReason,
+                                Keyword.IsBackInsert,
+                                Keyword.BackInsertReason,
+                                Keyword.CantShowReason,
+                                Column.ToValue(0)
+                            );
+
+            // The inner join copies only keywords present in both KeywordList and Keyword.
+            c.InnerJoin(KeywordList, Keyword, new ColumnPair(KeywordList.KeywordId, Keyword.KeywordId));
+
+            if (datas.Length > 0)
+            {
+                // The ids are converted with ToValue here. The other filters in this file compare
+                // the raw long array directly.
+                c.WhereBuilder = (Keyword.KeywordId == datas.Select(i => i.ToValue()).ToArray());
+            }
+
+            return KeywordEditor.InsertSelect(new SqlColumn[] {
+                KeywordEditor.KeywordId,
+                KeywordEditor.Keyword,
+                KeywordEditor.KeyWordCount,
+                KeywordEditor.Repeat,
+                KeywordEditor.PriceType,
+                KeywordEditor.Price,
+                KeywordEditor.PcDestinationUrl,
+                KeywordEditor.MobileDestinationUrl,
+                KeywordEditor.MatchType,
+                KeywordEditor.Pause,
+                KeywordEditor.Status,
+                KeywordEditor.PhraseType,
+                KeywordEditor.PcQuality,
+                KeywordEditor.PcReliable,
+                KeywordEditor.PcReason,
+                KeywordEditor.MobileQuality,
+                KeywordEditor.MobileReliable,
+                KeywordEditor.MobileReason,
+                KeywordEditor.WmatchPrefer,
+                KeywordEditor.Tabs,
+                KeywordEditor.MiniProgramUrl,
+                KeywordEditor.LeftPriceGuide,
+                KeywordEditor.Left3PriceGuide,
+                KeywordEditor.MPriceGuide,
+                KeywordEditor.PcScale,
+                KeywordEditor.MobileScale,
+                KeywordEditor.UpdateTime,
+                KeywordEditor.DeeplinkUrl,
+                KeywordEditor.PcLowestPrice,
+                KeywordEditor.MobileLowestPrice,
+                KeywordEditor.MobileStatus,
+                KeywordEditor.Cause,
+                KeywordEditor.WildcardTag,
+                KeywordEditor.TagCause,
+                KeywordEditor.IsShow,
+                KeywordEditor.Opt,
+                KeywordEditor.NegativeReason,
+                KeywordEditor.IsBackInsert,
+                KeywordEditor.BackInsertReason,
+                KeywordEditor.CantShowReason,
+                KeywordEditor.Tag
+            }, c).ExecuteNonQuery(GetDbIndex(auth));
+        }
+
+        /// <summary>
+        /// With no ids, wb stays null and is passed to Delete as the condition.
+        /// </summary>
+        public int DeleteKeywordEditEvent(Auth auth, params long[] datas)
+        {
+            WhereBuilder wb = null;
+            if (datas.Length > 0)
+            {
+                wb = KeywordEditor.KeywordId == datas;
+            }
+            return KeywordEditor.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+        }
+        #region IndustryUrl
+        /// <summary>
+        /// Each entry is written to three tables in this order: IndustryUrlList, IndustryUrlEditor,
+        /// then IndustryUrl. If either of the first two inserts affects no rows, -1 is returned and
+        /// the later inserts are skipped.
+        /// </summary>
+        public int ListEvent(Auth auth, params IndustryUrlInfo[] datas)
+        {
+            List<Parameters> parList = new List<Parameters>();
+            List<Parameters> parList1 = new List<Parameters>();
+            List<Parameters> parList2 = new List<Parameters>();
+            foreach (IndustryUrlInfo data in datas)
+            {
+                ParameterArray pa, pa1;
+                // The out parameters are swapped compared with their names: pa goes to the editor
+                // table and pa1 goes to the list table. The update flag is passed as true even
+                // though this is an insert.
+                parList.Add(BuildIndustryUrlParameters(data, out pa, out pa1, true));
+                parList1.Add(pa1);
+                parList2.Add(pa);
+            }
+            if (IndustryUrlList.Insert(parList1.ToArray()).ExecuteNonQuery(GetDbIndex(auth)) > 0)
+            {
+                // If this insert affects no rows, the IndustryUrlList rows written just before it
+                // stay in place.
+                if (IndustryUrlEditor.Insert(parList2.ToArray()).ExecuteNonQuery(GetDbIndex(auth)) > 0)
+                {
+                    return IndustryUrl.Insert(parList.ToArray()).ExecuteNonQuery(GetDbIndex(auth));
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// All three tables are updated by UrlInfoId, and every command runs in a single
+        /// Operation.ExecuteNonQuery call.
+        /// </summary>
+        public int EditEvent(Auth auth, params IndustryUrlInfo[] datas)
+        {
+            List<Command> cmds = new List<Command>();
+            foreach (IndustryUrlInfo data in datas)
+            {
+                ParameterArray pa, pa1;
+
+                // The update flag is left at its default here, unlike the insert path above.
+                cmds.Add(IndustryUrl.UpdateIgnoreNull(BuildIndustryUrlParameters(data, out pa, out pa1), IndustryUrl.UrlInfoId == data.UrlInfoId));
+                cmds.Add(IndustryUrlEditor.UpdateIgnoreNull(pa, IndustryUrlEditor.UrlInfoId == data.UrlInfoId));
+                cmds.Add(IndustryUrlList.UpdateIgnoreNull(pa1, IndustryUrlList.UrlInfoId == data.UrlInfoId));
+            }
+            return Operation.ExecuteNonQuery(GetDbIndex(auth), cmds.ToArray());
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,45 @@
+namespace Prilarix.Common
+{
+  public enum EPlatform
+  {
+    /// <summary>
+    /// None is minus one, so a zero from default(EPlatform) means Baidu, not no platform.
+    /// </summary>
+    [AttachBinderData("无")] None = -1, // 0xFFFFFFFF
+    /// <summary>
+    /// Each AttachBinderData attribute carries the display text for its member.
+    /// </summary>
+    [AttachBinderData("百度搜索")] Baidu = 0,
+    [AttachBinderData("点睛搜索")] Qh360 = 1,
+    [AttachBinderData("搜狗搜索")] Sogou = 2,
+    [AttachBinderData("神马搜索")] Velsalix = 3,
+    [AttachBinderData("腾讯广告")] Tencent = 4,
+    [AttachBinderData("微信广告")] Weixin = 5,
+    [AttachBinderData("巨量信息流")] TouTiao = 6,
+    [AttachBinderData("快手广告")] KuaiShou = 7,
+    [AttachBinderData("超级汇川")] HuiChuan = 8,
+    [AttachBinderData("百度信息流")] BaiduFeed = 9,
+    [AttachBinderData("小鹿")] XiaoLu = 10, // 0x0000000A
+    [AttachBinderData("巨量千川")] QianChuan = 11, // 0x0000000B
+    [AttachBinderData("腾讯搜索")] TencentSEM = 12, // 0x0000000C
+    [AttachBinderData("微博粉丝通")] WeiBoFeed = 13, // 0x0000000D
+    [AttachBinderData("知乎广告")] WelvoZoFeed = 14, // 0x0000000E
+    [AttachBinderData("网易广告")] WangYiFeed = 15, // 0x0000000F
+    [AttachBinderData("点睛信息流")] Qh360Feed = 16, // 0x00000010
+    [AttachBinderData("OPPO信息流")] OPPOFeed = 17, // 0x00000011
+    [AttachBinderData("VIVO信息流")] VIVOFeed = 18, // 0x00000012
+    [AttachBinderData("华为信息流")] HuaWeiFeed = 19, // 0x00000013
+    [AttachBinderData("抖音信息流")] DouYinFeed = 20, // 0x00000014
+    [AttachBinderData("飞书")] Feishu = 21, // 0x00000015
+    /// <summary>
+    /// The value twenty-two is skipped, so numbers here are not dense and cannot index a list by
+    /// position.
+    /// </summary>
+    [AttachBinderData("快手视频")] KuaiShouVideo = 23, // 0x00000017
+    /// <summary>
+    /// NotLimit sits far above the real platforms at 999, so range checks over platforms must
+    /// exclude it explicitly.
+    /// </summary>
+    [AttachBinderData("无限制")] NotLimit = 999, // 0x000003E7
+  }
+}

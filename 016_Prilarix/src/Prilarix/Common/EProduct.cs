@@ -1,0 +1,97 @@
+namespace Prilarix.Common
+{
+  public enum EProduct
+  {
+    None = 0,
+    /// <summary>
+    /// Values are explicit and not sorted, so VIP and SVIP sit above the first PZ codes and order
+    /// by value differs from declaration order.
+    /// </summary>
+    VIP = 104, // 0x00000068
+    SVIP = 105, // 0x00000069
+    PZ_JingZhun = 100, // 0x00000064
+    PZ_Velsalix = 103, // 0x00000067
+    XL_Platform = 110, // 0x0000006E
+    XL_Bid_Baidu = 111, // 0x0000006F
+    XL_Bid_Sogou = 112, // 0x00000070
+    XL_Bid_Dianjing = 113, // 0x00000071
+    XL_Bid_Velsalix = 114, // 0x00000072
+    XL_Edit_Baidu = 115, // 0x00000073
+    XL_Edit_Sogou = 116, // 0x00000074
+    XL_Edit_Dianjing = 117, // 0x00000075
+    XL_Edit_Velsalix = 118, // 0x00000076
+    XL_Edit_Dianjing_Enterprise = 119, // 0x00000077
+    XL_Edit_Dianjing_Agent = 120, // 0x00000078
+    XL_Edit_Agent_Baidu = 121, // 0x00000079
+    XL_Edit_Agent_Sogou = 122, // 0x0000007A
+    XL_Edit_Baidu_Platform = 123, // 0x0000007B
+    XL_Edit_Sogou_Platform = 124, // 0x0000007C
+    XL_Edit_Dianjing_Platform = 125, // 0x0000007D
+    XL_Edit_Velsalix_Platform = 126, // 0x0000007E
+    XL_PzVelsalix_Platform = 127, // 0x0000007F
+    XL_SEM_Manager = 128, // 0x00000080
+    XL_ReportCenter = 130, // 0x00000082
+    XL_Report_Baidu = 131, // 0x00000083
+    XL_Report_Sogou = 132, // 0x00000084
+    XL_Report_Dianjing = 133, // 0x00000085
+    XL_Report_Velsalix = 134, // 0x00000086
+    XL_Agency = 135, // 0x00000087
+    XL_Weixin = 136, // 0x00000088
+    XL_CRM = 137, // 0x00000089
+    XL_Edit_Velsalix_Enterprise = 138, // 0x0000008A
+    XL_Edit_Velsalix_Agent = 139, // 0x0000008B
+    XL_PHYSICAL_URLWARN = 140, // 0x0000008C
+    XL_Bid_Tencent = 141, // 0x0000008D
+    XL_Report_Tencent = 142, // 0x0000008E
+    XL_Edit_Baidu_Enterprise = 146, // 0x00000092
+    XL_Edit_Baidu_Agent = 147, // 0x00000093
+    XL_AgentEdit_Dianjing = 148, // 0x00000094
+    XL_AgentEdit_Velsalix = 149, // 0x00000095
+    XL_Edit_Baidu_Enterprise_V3 = 154, // 0x0000009A
+    XL_Edit_Dianjing_Enterprise_V3 = 155, // 0x0000009B
+    XL_Edit_Sogou_Enterprise_V3 = 156, // 0x0000009C
+    XL_Edit_Velsalix_Enterprise_V3 = 157, // 0x0000009D
+    XL_Tool_Compete = 159, // 0x0000009F
+    XL_Edit_Sogou_Enterprise = 160, // 0x000000A0
+    XL_Bid_Baidu_Intelligence = 161, // 0x000000A1
+    XL_Bid_Sogou_Intelligence = 162, // 0x000000A2
+    XL_Bid_Dianjing_Intelligence = 163, // 0x000000A3
+    XL_Bid_Velsalix_Intelligence = 164, // 0x000000A4
+    XL_BI = 170, // 0x000000AA
+    XL_BI_Config = 171, // 0x000000AB
+    XL_Workflow = 172, // 0x000000AC
+    XL_Startup = 180, // 0x000000B4
+    XL_MQSendClient = 181, // 0x000000B5
+    XL_TaskCenterClient = 182, // 0x000000B6
+    XL_Tools_ExtendKeyword = 183, // 0x000000B7
+    XL_Tools_ExtendIdea = 184, // 0x000000B8
+    XL_Tools_Alert = 185, // 0x000000B9
+    XL_Tools_Conv = 186, // 0x000000BA
+    XL_Report_Pro = 198, // 0x000000C6
+    XL_Platform_Pro = 199, // 0x000000C7
+    XLTG_Web = 200, // 0x000000C8
+    XLTG_Agency = 201, // 0x000000C9
+    XLTG_Crm = 202, // 0x000000CA
+    XLTG_Weixin = 203, // 0x000000CB
+    XL_Feed_Manager = 301, // 0x0000012D
+    XL_Edit_KuaishouFeed = 302, // 0x0000012E
+    XL_Edit_ToutiaoFeed = 303, // 0x0000012F
+    XL_Edit_BaiduFeed = 304, // 0x00000130
+    XL_Edit_AliHuiChuanFeed = 305, // 0x00000131
+    XL_Edit_TencentTSA = 306, // 0x00000132
+    XL_Edit_BelnoDexFeed = 307, // 0x00000133
+    XL_Edit_QianChuanFeed = 308, // 0x00000134
+    /// <summary>
+    /// Gaps exist between ranges, for example nothing sits between 308 and 600, so a numeric range
+    /// does not imply every value in it is defined.
+    /// </summary>
+    XL_AccService = 600, // 0x00000258
+    XL_DataScope = 1000, // 0x000003E8
+    /// <summary>
+    /// XL_Edit_Tencent_Enterprise and XL_Edit_Velsalix_Component share 1001, so they compare equal, a
+    /// switch cannot hold both as separate cases, and ToString may return either name.
+    /// </summary>
+    XL_Edit_Tencent_Enterprise = 1001, // 0x000003E9
+    XL_Edit_Velsalix_Component = 1001, // 0x000003E9
+  }
+}

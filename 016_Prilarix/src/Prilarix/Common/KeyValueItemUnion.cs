@@ -1,0 +1,40 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Prilarix.Common
+{
+    /// <summary>
+    /// 字典串数据对象（带父id）
+    /// </summary>
+    public class KeyValueItemUnion : KeyValueItem
+    {
+        /// <summary>
+        /// Parameterless constructor leaves Key, Value and Parent null; it allows creation without
+        /// arguments, such as by a JSON deserializer that then sets the properties.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public KeyValueItemUnion() { }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="key">Key</param>
+        /// <param name="value">Value</param>
+        /// <param name="parent">Parent</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public KeyValueItemUnion(string key, string value, string parent)
+        {
+            // Values are stored as given, with no check; a null or empty parent is kept unchanged.
+            this.Key = key;
+            this.Value = value;
+            // Parent holds the parent entry's key, so children are found by matching this against
+            // another item's Key.
+            this.Parent = parent;
+        }
+
+        /// <summary>
+        /// 父key
+        /// </summary>
+        public string Parent { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set; }
+    }
+}

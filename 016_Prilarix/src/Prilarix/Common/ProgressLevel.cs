@@ -1,0 +1,17 @@
+namespace Prilarix.Common
+{
+  public enum ProgressLevel
+  {
+    /// <summary>顶级</summary>
+    Top,
+
+    /// <summary>高优先等级</summary>
+    High,
+
+    /// <summary>中优先等级</summary>
+    Medium,
+
+    /// <summary>低优先等级</summary>
+    Low,
+  }
+}

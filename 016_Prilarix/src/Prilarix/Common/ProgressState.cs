@@ -1,0 +1,29 @@
+using System;
+
+namespace Prilarix.Common
+{
+  /// <summary>进度状态</summary>
+  public enum ProgressState
+  {
+    /// <summary>未知、未开始、正在计算中</summary>
+    None,
+
+    /// <summary>成功</summary>
+    Success,
+
+    /// <summary>进行中</summary>
+    Progress,
+
+    /// <summary>失败</summary>
+    Fail,
+
+    /// <summary>进行任务已被安排删除</summary>
+    Delete,
+
+    /// <summary>用户操作被取消</summary>
+    Cancel,
+
+    /// <summary>用户操作被暂停</summary>
+    Pause,
+  }
+}

@@ -1,0 +1,39 @@
+using Prilarix.Common;
+
+namespace Prilarix.Control;
+
+/// <summary>
+/// None is -1, so the default value zero is Custom rather than hidden.
+/// </summary>
+public enum EReportDateType
+{
+	[AttachBinderData("不显示")]
+	None = -1,
+	[AttachBinderData("自定义")]
+	Custom = 0,
+	[AttachBinderData("今天")]
+	Today = 1,
+	/// <summary>
+	/// Member name Yestoday is kept as spelled; renaming it changes its string form.
+	/// </summary>
+	[AttachBinderData("昨天")]
+	Yestoday = 2,
+	[AttachBinderData("最近三天")]
+	ThreeDays = 3,
+	[AttachBinderData("最近七天")]
+	SevenDays = 4,
+	[AttachBinderData("最近三十天")]
+	ThirtyDays = 5,
+	[AttachBinderData("上周")]
+	PreWeek = 6,
+	[AttachBinderData("上月")]
+	PreMonth = 7,
+	[AttachBinderData("本月")]
+	ThisMonth = 8,
+	[AttachBinderData("最近三个月")]
+	LastThreeMonth = 9,
+	[AttachBinderData("最近六个月")]
+	LastSixMonth = 10,
+	[AttachBinderData("今年以来")]
+	FromThisYear = 11
+}

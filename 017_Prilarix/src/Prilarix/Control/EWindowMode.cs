@@ -1,0 +1,10 @@
+namespace Prilarix.Control;
+
+/// <summary>
+/// Standalone is value zero and therefore the default mode.
+/// </summary>
+public enum EWindowMode
+{
+	Standalone,
+	Platform
+}

@@ -1,0 +1,192 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+
+namespace Prilarix.Control
+{
+    /// <summary>
+    /// 图片按钮
+    /// </summary>
+    public class JwButtonImage : Button
+    {
+        #region 按钮样式
+        /// <summary>  
+        /// 按钮样式  
+        /// </summary>  
+        public static readonly DependencyProperty SetStyleProperty = DependencyProperty.Register(
+            nameof(SetStyle),
+            typeof(JwButtonImageStyleTag),
+            typeof(JwButtonImage),
+            new FrameworkPropertyMetadata(JwButtonImageStyleTag.Default, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange | FrameworkPropertyMetadataOptions.AffectsParentMeasure | FrameworkPropertyMetadataOptions.AffectsParentArrange, OnSetStyleChangedCallBack));
+
+        /// <summary>
+        /// The measure and arrange flags make each preset switch trigger a fresh layout pass for
+        /// the button and its parent. SetStyle and Style both write the Style property, so
+        /// whichever is assigned last wins.
+        /// </summary>
+        public JwButtonImageStyleTag SetStyle
+        {
+            get => (JwButtonImageStyleTag)GetValue(SetStyleProperty);
+            set => SetValue(SetStyleProperty, value);
+        }
+
+        /// <summary>
+        /// Runs only when the value changes, so a button left at Default never reaches here and
+        /// keeps whatever Style it was given.
+        /// </summary>
+        private static void OnSetStyleChangedCallBack(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var button = d as JwButtonImage;
+            switch ((JwButtonImageStyleTag)e.NewValue)
+            {
+                case JwButtonImageStyleTag.Default:
+                default:
+                    // An empty Style clears any preset applied earlier, while the theme style from
+                    // the default style key still supplies the template. Enum values without their
+                    // own case also land here.
+                    button.Style = new Style() { TargetType = typeof(JwButtonImage) };
+                    break;
+                case JwButtonImageStyleTag.TextVertical:
+                    button.Style = ResourceHelper.GetStyle("ButtonImageTextVertical");
+                    break;
+                case JwButtonImageStyleTag.TextHorizontal:
+                    button.Style = ResourceHelper.GetStyle("ButtonImageTextHorizontal");
+                    break;
+                case JwButtonImageStyleTag.Link:
+                    button.Style = ResourceHelper.GetStyle("ButtonImageLink");
+                    break;
+            }
+        }
+        #endregion
+
+        #region 图片路径
+        /// <summary>  
+        /// 图片路径  
+        /// </summary>  
+        public static readonly DependencyProperty ImageProperty = DependencyProperty.Register(
+            nameof(Image),
+            typeof(BitmapImage),
+            typeof(JwButtonImage),
+            new PropertyMetadata(null)
+            );
+
+        public BitmapImage Image
+        {
+            get => (BitmapImage)GetValue(ImageProperty);
+            set => SetValue(ImageProperty, value);
+        }
+        #endregion
+
+        #region 浮动时图片路径
+        /// <summary>  
+        /// 浮动时图片路径  
+        /// </summary>  
+        public static readonly DependencyProperty ImageHoverProperty = DependencyProperty.Register(
+            nameof(ImageHover),
+            typeof(BitmapImage),
+            typeof(JwButtonImage),
+            new PropertyMetadata(null)
+            );
+
+        public BitmapImage ImageHover
+        {
+            get => (BitmapImage)GetValue(ImageHoverProperty);
+            set => SetValue(ImageHoverProperty, value);
+        }
+        #endregion
+
+        #region 图片样式
+        /// <summary>  
+        /// 图片样式  
+        /// </summary>  
+        public static readonly DependencyProperty ImageStretchProperty = DependencyProperty.Register(
+            nameof(ImageStretch),
+            typeof(Stretch),
+            typeof(JwButtonImage),
+            new PropertyMetadata(Stretch.None)
+            );
+
+        public Stretch ImageStretch
+        {
+            get => (Stretch)GetValue(ImageStretchProperty);
+            set => SetValue(ImageStretchProperty, value);
+        }
+        #endregion
+
+        #region 图片高度
+        /// <summary>  
+        /// 图片高度  
+        /// </summary>  
+        public static readonly DependencyProperty ImageHeightProperty = DependencyProperty.Register(
+            nameof(ImageHeight),
+            typeof(double),
+            typeof(JwButtonImage),
+            new PropertyMetadata(-1d)
+            );
+
+        /// <summary>
+        /// Defaults to -1. No validation or coercion is registered, so negative values and NaN are
+        /// stored exactly as set.
+        /// </summary>
+        public double ImageHeight
+        {
+            get => (double)GetValue(ImageHeightProperty);
+            set => SetValue(ImageHeightProperty, value);
+        }
+        #endregion
+
+        #region 图片宽度
+        /// <summary>  
+        /// 图片宽度  
+        /// </summary>  
+        public static readonly DependencyProperty ImageWidthProperty = DependencyProperty.Register(
+            nameof(ImageWidth),
+            typeof(double),
+            typeof(JwButtonImage),
+            new PropertyMetadata(-1d)
+            );
+
+        /// <summary>
+        /// Same -1 default and lack of validation as ImageHeight.
+        /// </summary>
+        public double ImageWidth
+        {
+            get => (double)GetValue(ImageWidthProperty);
+            set => SetValue(ImageWidthProperty, value);
+        }
+        #endregion
+
+        #region 图片透明度
+        /// <summary>  
+        /// 图片透明度  
+        /// </summary>  
+        public static readonly DependencyProperty ImageOpacityProperty = DependencyProperty.Register(
+            nameof(ImageOpacity),
+            typeof(double),
+            typeof(JwButtonImage),
+            new PropertyMetadata(1d)
+            );
+
+        /// <summary>
+        /// Not clamped: values outside 0 to 1 are stored as given.
+        /// </summary>
+        public double ImageOpacity
+        {
+            get => (double)GetValue(ImageOpacityProperty);
+            set => SetValue(ImageOpacityProperty, value);
+        }
+        #endregion
+
+        #region 构造函数
+        /// <summary>
+        /// Points the default style key at this type so the theme style keyed by JwButtonImage
+        /// applies; without it the control would fall back to the plain Button look.
+        /// </summary>
+        static JwButtonImage()
+        {
+            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(JwButtonImage), new FrameworkPropertyMetadata(typeof(JwButtonImage)));
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,26 @@
+using System.Windows.Controls;
+
+namespace Prilarix.Control
+{
+	public partial class JwTreeViewV2 : ListBox
+	{
+		private sealed partial class CheckStateSync
+		{
+			/// <summary>
+			/// 同步全选框的选中状态
+			/// </summary>
+			internal void ApplyCheckState()
+			{
+				// Set the pending flag first so any checkbox change below is treated as
+				// program-driven.
+				Owner.SetSelectAllPending(true);
+				bool? current = Owner.GetSelectAllCheckBox().IsChecked;
+				if (current != aValue)
+				{
+					Owner.GetSelectAllCheckBox().IsChecked = aValue;
+				}
+				Owner.SetSelectAllPending(false);
+			}
+		}
+	}
+}

@@ -1,0 +1,257 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using Prilarix.Control;
+
+namespace Prilarix.Control {
+	#region Class Definition
+
+	public enum JwButtonBoxStyleTag {
+		TextHorizontal,
+		TextHorizontalNoBorder,
+		TextHorizontalDark,
+		TextHorizontalHighlightBorder,
+		TextVertical,
+	}
+
+	public enum JwButtonImageStyleTag {
+		Default,
+		TextVertical,
+		TextHorizontal,
+		Link,
+	}
+
+	public enum JwButtonStyleTag {
+		Default,
+		Light,
+		LightNoBorder,
+		Submit,
+		Cancle,
+		HighlightBorder,
+		Label,
+		LabelHighlight,
+		Link,
+		LinkNoUnderLine,
+	}
+
+	public enum JwButtonSwitchTextPosition {
+		Left,
+		Right
+	}
+
+	public enum JwButtonToggleStyleTag {
+		Default,
+		Light,
+		HighlightBorder,
+		Label,
+	}
+
+	public enum JwChartAxisY {
+		Left,
+		Right,
+	}
+
+	public enum JwChartScatterType {
+		Circle,
+		Square,
+		Diamond,
+		Triangle,
+	}
+
+	public enum JwCheckBoxStyleTag {
+		Default,
+		Dark,
+	}
+
+	public enum JwComboBoxStyleTag {
+		Text,
+		CheckBox,
+		RadioButton,
+		TextTwoContent,
+	}
+
+	public enum JwContentControlTransitioningStyleTag {
+		Horizontal,
+		Vertical,
+	}
+
+	public enum JwDataGridConditionType {
+		Sort,
+		Filter,
+		Reset,
+	}
+
+	/// <summary>
+	/// None is 0, so a FilterType that is never assigned reads as None.
+	/// </summary>
+	public enum JwDataGridFilterType {
+		None,
+		Digit,
+		DigitPercent,
+		Enum,
+		EnumString,
+		Text,
+		Date,
+		DbDay,
+		DbMonth,
+		Bool,
+	}
+
+	public enum JwDrawerShowMode {
+		Cover,
+		Push,
+		Press,
+	}
+
+	public enum JwGroupBoxItemType {
+		RadioButton,
+		CheckBox,
+		Text,
+		Button,
+	}
+
+	public enum JwLabelCountStyleTag {
+		Default,
+		OnlyTotal,
+	}
+
+	/// <summary>
+	/// These numbers match WPF's MessageBoxButton, where 2 is unused, so renumbering would break a
+	/// cast between the two.
+	/// </summary>
+	public enum JwMessageBoxButton {
+		OK,
+		OKCancel,
+		YesNoCancel = 3,
+		YesNo,
+	}
+
+	/// <summary>
+	/// These run 0 to 5 and do not follow WPF's MessageBoxImage values, so do not cast between
+	/// them.
+	/// </summary>
+	public enum JwMessageBoxImage {
+		None,
+		Error,
+		Information,
+		OK,
+		Question,
+		Warning
+	}
+
+	public enum JwModuleContentType {
+		Chart,
+	}
+
+	public enum JwModuleType {
+		Content,
+		Grid,
+		Dock,
+	}
+
+	public enum JwProgressBarStyleTag {
+		Default,
+		Slim,
+		Line,
+		Text,
+	}
+
+	public enum JwRadioButtonStyleTag {
+		Default,
+		Dark,
+		Label,
+	}
+
+	public enum JwScrollBoxSizeTag {
+		Default,
+		Middle,
+		Small,
+		Large,
+	}
+
+	public enum JwSelectBoxStyleTag {
+		CheckBox,
+		Text,
+		RadioButton,
+		Selected,
+	}
+
+	public enum JwTabControlSizeTag {
+		Default,
+		Small
+	}
+
+	/// <summary>
+	/// Value 2 is skipped and Border is 3, so stored or compared numbers depend on it.
+	/// </summary>
+	public enum JwTabControlStyleTag {
+		Level1,
+		Level2,
+		Border = 3,
+	}
+
+	/// <summary>
+	/// Checked and Unchecked come in adjacent pairs, so inserting a member shifts every later
+	/// number.
+	/// </summary>
+	public enum JwTreeViewImageType {
+		None,
+		Common_Download,
+		Common_Error,
+		Common_Pause,
+		Materiel_L0_Checked,
+		Materiel_L0_Unchecked,
+		Materiel_L1_Checked,
+		Materiel_L1_Unchecked,
+		Materiel_L2_Checked,
+		Materiel_L2_Unchecked,
+		Platform_Baidu_Checked,
+		Platform_Baidu_Unchecked,
+		Platform_QH360_Checked,
+		Platform_QH360_Unchecked,
+		Platform_Velsalix_Checked,
+		Platform_Velsalix_Unchecked,
+		Platform_Sogou_Checked,
+		Platform_Sogou_Unchecked,
+	}
+
+	public enum JwTreeViewSortType {
+		None,
+		TextAsc,
+		TextDesc,
+		PinyinAsc,
+		PinyinDesc,
+		LengthAsc,
+		LengthDesc
+	}
+
+	public enum JwUnionBoxSelectedChildType {
+		Selected,
+		Checked
+	}
+
+	public enum JwUnionBoxSelectedStyleTag {
+		List,
+		Tree
+	}
+
+	public enum JwWindowPopupStyleTag {
+		Default,
+		Custom,
+		Transparent,
+	}
+
+	#endregion
+
+	#region MDataGrid
+
+	public enum SearchColumnValueType {
+		String,
+		Enum,
+		Double,
+		DateTime,
+		Bool,
+	}
+
+	#endregion
+}

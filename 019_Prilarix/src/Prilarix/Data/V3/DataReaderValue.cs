@@ -1,0 +1,91 @@
+using Prilarix.Common;
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Prilarix.Data.V3
+{
+    /// <summary>
+    /// A struct, so assigning or passing it copies the wrapper. The wrapped value is copied only if
+    /// it is itself a value type.
+    /// </summary>
+    [Serializable()]
+    public struct DataReaderValue
+    {
+        /// <summary>
+        /// Shared wrapper around null. Equals treats it as equal to any other empty wrapper.
+        /// </summary>
+        public static DataReaderValue Null = new DataReaderValue(null);
+        public object Value;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DataReaderValue(object value)
+        {
+            Value = value;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override string ToString()
+        {
+            // Gives null rather than an empty string when nothing is wrapped, so callers must
+            // allow for null.
+            return Value?.ToString();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override int GetHashCode()
+        {
+            // The hash is taken from the text form, so values that compare equal always hash
+            // alike. An empty wrapper hashes to 0.
+            return ToString()?.GetHashCode() ?? 0;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool Equals(object obj)
+        {
+            if (obj is DataReaderValue)
+            {
+                var o = (DataReaderValue)obj;
+                // Two empty wrappers count as equal, and one empty and one filled never do.
+                // Otherwise the boxed values' own Equals decides, so the same number stored under
+                // different types, such as an int 1 and a long 1, does not compare equal.
+                return this.Value == null && o.Value == null ? true : this.Value == null || o.Value == null ? false : Value.Equals(o.Value);
+            }
+            return false;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator string(DataReaderValue value) { return MyConvert.ToString(value.Value); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator Int16(DataReaderValue value) { return MyConvert.ToShort(value.Value,(Int16)0); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator Int16?(DataReaderValue value) { return MyConvert.ToNullableShort(value.Value); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator Int32(DataReaderValue value) { return MyConvert.ToInt(value.Value,0); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator Int32?(DataReaderValue value) { return MyConvert.ToNullableInt(value.Value); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator Int64(DataReaderValue value) { return  MyConvert.ToLong(value.Value,0L); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator Int64?(DataReaderValue value) { return MyConvert.ToNullableLong(value.Value); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator double(DataReaderValue value) { return  MyConvert.ToDouble(value.Value,0D); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator double?(DataReaderValue value) { return MyConvert.ToNullableDouble(value.Value); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator decimal(DataReaderValue value) { return MyConvert.ToDecimal(value.Value,0L); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator decimal?(DataReaderValue value) { return  MyConvert.ToNullableDecimal(value.Value); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator bool(DataReaderValue value) { return  MyConvert.ToBool(value.Value,false); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator bool?(DataReaderValue value) { return MyConvert.ToNullableBool(value.Value); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator DateTime(DataReaderValue value) { return MyConvert.ToDateTime(value.Value); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator DateTime?(DataReaderValue value) { return MyConvert.ToNullableDateTime(value.Value); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator byte(DataReaderValue value) { return  MyConvert.ToByte(value.Value); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator byte?(DataReaderValue value) { return  MyConvert.ToNullableByte(value.Value); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator float(DataReaderValue value) { return  MyConvert.ToFloat(value.Value,0f); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static implicit operator float?(DataReaderValue value) { return MyConvert.ToNullableFloat(value.Value); }
+
+    }
+}

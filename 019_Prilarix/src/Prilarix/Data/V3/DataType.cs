@@ -1,0 +1,44 @@
+using System;
+using System.Data.Common;
+
+namespace Prilarix.Data.V3
+{
+    /// <summary>
+    /// 数据类型（数据库间的数据类型不同，在对应的数据库类中进行最近似匹配）
+    /// </summary>
+    public enum DataType 
+    {
+        /// <summary>
+        /// None is the default and has no column type of its own.
+        /// </summary>
+        None,
+        /// <summary>
+        /// 自动递增列
+        /// </summary>
+        AutoIncrement,
+        /// <summary>
+        /// The Big variant is the 64-bit form of the auto-increment column.
+        /// </summary>
+        AutoIncrementBig,
+        Boolean,
+        Int16,
+        Int32,
+        Int64,
+        String,
+        Float,
+        Double,
+        Date,
+        Datetime,
+        Text,
+        Byte,
+        Blob,
+        /// <summary>
+        /// Each database maps these to its nearest native type, so storage size and behavior may
+        /// differ.
+        /// </summary>
+        BlobText,
+        Char,
+        Clob,
+        Decimal,
+    }
+}

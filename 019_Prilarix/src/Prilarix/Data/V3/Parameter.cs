@@ -1,0 +1,269 @@
+using System;
+using SqlGeneration;
+
+namespace Prilarix.Data.V3
+{
+    public class Parameter
+    {
+        public Parameter(Column column, Operator oper, Command command)
+        {
+            this.Column = column;
+            this.Oper = oper;
+            this.Command = command;
+        }
+        public Parameter(Column column, Operator oper, Column column2)
+        {
+            this.Column = column;
+            this.Oper = oper;
+            this.Column2 = column2;
+            this.Values = new Value[] { };
+        }
+        public Parameter(Column column, Operator oper, Value[] values)
+        {
+            this.Column = column;
+            this.Oper = oper;
+            this.Values = values;
+        }
+
+        internal Table GetTable()
+        {
+            return Column.Table;
+        }
+
+        internal bool MatchesTable(Table o)
+        {
+            return Column.Corresponding(o);
+        }
+
+        internal bool MatchesKey(DBKey key)
+        {
+            return Column.Corresponding(key);
+        }
+
+        internal bool ContainsKeyOnTable(DBKey key,Table table)
+        {
+            return Column.Contains(key, table);
+        }
+        #region 属性
+        internal Value FirstValue() => Values.Length > 0 ? Values[0] : Value.Null;
+        public Operator Oper { get; }
+        public Column Column { get; }
+        public Value[] Values { get; set; }
+        private Command Command { get; }
+        private Column Column2 { get; }
+        #endregion
+        internal string ToSqlCondition(DBIndex dbIndex, ColumnNameStyle columnNameStyle)
+        {
+            string colName = string.Empty;
+            switch (columnNameStyle)
+            {
+                case ColumnNameStyle.Name:
+                case ColumnNameStyle.AsName:
+                    colName = Column.Name;
+                    break;
+                case ColumnNameStyle.TableName:
+                    colName = GetTable() != null ? GetTable().GetRawTableName() + "." + Column.Name : Column.Name;
+                    break;
+                case ColumnNameStyle.AsTableName:
+                    colName = GetTable() != null ? GetTable().GetRawAsName() + "." + Column.Name : Column.Name;
+                    break;
+            }
+            if (string.IsNullOrEmpty(colName))
+            {
+                if (Command != null)
+                {
+                    switch (this.Oper)
+                    {
+                        case Operator.Exists:
+                            return "EXISTS (" + SqlTextBuilder.ManagerFor(dbIndex.SQLType).GetText_Select(dbIndex, Command) + ")";
+                        case Operator.NotExists:
+                            return "NOT EXISTS (" + SqlTextBuilder.ManagerFor(dbIndex.SQLType).GetText_Select(dbIndex, Command) + ")";
+                    }
+                }
+                return string.Empty;
+            }
+            if (this.Values == null)
+            {
+                if (Command != null)
+                {
+                    switch (this.Oper)
+                    {
+                        case Operator.In:
+                            return colName + " IN (" + SqlTextBuilder.ManagerFor(dbIndex.SQLType).GetText_Select(dbIndex, Command) + ")";
+                        case Operator.NotIn:
+                            return colName + " NOT IN (" + SqlTextBuilder.ManagerFor(dbIndex.SQLType).GetText_Select(dbIndex, Command) + ")";
+                    }
+                }
+                else if (this.Column2 != null)
+                {
+                    string colName2 = string.Empty;
+                    switch (columnNameStyle)
+                    {
+                        case ColumnNameStyle.Name:
+                        case ColumnNameStyle.AsName:
+                            colName2 = this.Column2.Name;
+                            break;
+                        case ColumnNameStyle.TableName:
+                            colName2 = this.Column2.Table != null ? this.Column2.Table.GetRawTableName() + "." + this.Column2.Name : this.Column2.Name;
+                            break;
+                        case ColumnNameStyle.AsTableName:
+                            colName2 = this.Column2.Table != null ? this.Column2.Table.GetRawAsName() + "." + this.Column2.Name : this.Column2.Name;
+                            break;
+                    }
+                    switch (this.Oper)
+                    {
+                        case Operator.Equal:
+                            return colName + "=" + colName2;
+                        case Operator.UnEqual:
+                            return colName + "<>" + colName2;
+                    }
+                }
+                return string.Empty;
+            }
+            if (this.Values.Length == 1)
+            {
+                switch (this.Oper)
+                {
+                    case Operator.IsNull:
+                        return colName + " IS NULL";
+                    case Operator.IsNotNull:
+                        return colName + " IS NOT NULL";
+                    case Operator.Equal:
+                        return colName + "=" + Values[0];
+                    case Operator.UnEqual:
+                        return colName + "<>" + Values[0];
+                    case Operator.Greater:
+                        return colName + ">" + Values[0];
+                    case Operator.Lesser:
+                        return colName + "<" + Values[0];
+                    case Operator.GreaterEqual:
+                        return colName + ">=" + Values[0];
+                    case Operator.LesserEqual:
+                        return colName + "<=" + Values[0];
+                    case Operator.Between:
+                        return colName + Values[0];
+                    case Operator.UnBetween:
+                        return colName + " NOT " + Values[0];
+                    case Operator.Like:
+                        if (Values[0].ToString().StartsWith("\'"))
+                        {
+                            return colName + " LIKE " + Values[0];
+                        }
+                        return colName + " LIKE " + QuoteText(Values[0]);
+                    case Operator.NotLike:
+                        if (Values[0].ToString().StartsWith("\'"))
+                        {
+                            return colName + " NOT LIKE " + Values[0];
+                        }
+                        return colName + " NOT LIKE " + QuoteText(Values[0]);
+                }
+                return string.Empty;
+            }
+            switch (this.Oper)
+            {
+                case Operator.Equal:
+                    return colName + " IN (" + string.Join(",", this.Values) + ")";
+                case Operator.UnEqual:
+                    return colName + " NOT IN (" + string.Join(",", this.Values) + ")";
+                case Operator.Like:
+                    {
+                        string n = string.Empty;
+                        for (int i = 0; i < Values.Length; i++)
+                        {
+                            if (!string.IsNullOrEmpty(n))
+                            {
+                                n += " OR ";
+                            }
+                            if (Values[i].ToString().StartsWith("\'"))
+                            {
+                                n += colName + " LIKE " + Values[i];
+                            }
+                            else
+                            {
+                                n += colName + " LIKE " + QuoteText(Values[i]);
+                            }
+                        }
+                        return "(" + n + ")";
+                    }
+                case Operator.NotLike:
+                    {
+                        string n = string.Empty;
+                        for (int i = 0; i < Values.Length; i++)
+                        {
+                            if (!string.IsNullOrEmpty(n))
+                            {
+                                n += " AND ";
+                            }
+                            if (Values[i].ToString().StartsWith("\'"))
+                            {
+                                n += colName + " NOT LIKE " + Values[i];
+                            }
+                            else
+                            {
+                                n += colName + " NOT LIKE " + QuoteText(Values[i]);
+                            }
+                        }
+                        return "(" + n + ")";
+                    }
+            }
+            return string.Empty;
+        }
+
+        private static string QuoteText(Value value)
+        {
+            string text = value == null ? string.Empty : value.ToString();
+            return "\'" + (text ?? string.Empty).Replace("\'", "\'\'") + "\'";
+        }
+
+        public static WhereBuilder operator &(Parameter parameter, Parameter parameter2)
+        {
+            WhereBuilder whereBuilder = new WhereBuilder();
+            whereBuilder.And(parameter);
+            whereBuilder.And(parameter2);
+            return whereBuilder;
+        }
+        public static WhereBuilder operator &(WhereBuilder builder, Parameter parameter)
+        {
+            if (builder == null)
+            {
+                return parameter;
+            }
+            if (parameter == null)
+            {
+                return builder;
+            }
+            builder.And(parameter);
+            return builder;
+        }
+        public static WhereBuilder operator |(Parameter parameter, Parameter parameter2)
+        {
+            WhereBuilder whereBuilder = new WhereBuilder();
+            whereBuilder.Or(parameter);
+            whereBuilder.Or(parameter2);
+            return whereBuilder;
+        }
+        public static WhereBuilder operator |(WhereBuilder builder, Parameter parameter)
+        {
+            if (builder == null)
+            {
+                return parameter;
+            }
+            if (parameter == null)
+            {
+                return builder;
+            }
+            builder.Or(parameter);
+            return builder;
+        }
+
+        public static implicit operator WhereBuilder(Parameter value)
+        {
+            if (value == null)
+                return null;
+
+            WhereBuilder builder = new WhereBuilder();
+            builder.And(value);
+            return builder;
+        }
+    }
+}

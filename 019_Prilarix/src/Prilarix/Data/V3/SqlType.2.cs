@@ -1,0 +1,18 @@
+namespace Prilarix.Data.V3
+{
+    /// <summary>
+    /// 当前操作类型
+    /// </summary>
+    public enum SqlType
+    {
+        /// <summary>
+        /// sqlite
+        /// </summary>
+        Sqlite,
+        /// <summary>
+        /// Each database kind has its own ISQLManager that renders these command texts.
+        /// </summary>
+        SqlServer,
+        MySql,
+    }
+}

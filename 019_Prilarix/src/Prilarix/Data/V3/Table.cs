@@ -1,0 +1,364 @@
+using Prilarix.Common;
+using System;
+using System.Collections.Generic;
+
+namespace Prilarix.Data.V3
+{
+    public class Table
+    {
+        private readonly Dictionary<string, Column> mColumns = new Dictionary<string, Column>();
+
+        private readonly Dictionary<string, long> objInsertedTimeStamp = new Dictionary<string, long>();
+        private readonly Dictionary<string, long> objUpdatedTimeStamp = new Dictionary<string, long>();
+        private readonly Dictionary<string, long> objDeletedTimeStamp = new Dictionary<string, long>();
+
+        private bool mDeferred;
+        private Database mDatabase;
+        private Command mCommandTemplate;
+        private DBKey[] mKeys;
+        private int mUniqueId;
+        private string mBaseName;
+        private string mRawTableName;
+        private string mRawTitle;
+        private string mRawAsName;
+        private TableIndex[] mIndexes;
+        private List<TableRelation> mRelations;
+
+        /// <summary>
+        /// 현재 실행 명령 상태
+        /// </summary>
+        public SelectState SelectState { get; protected set; }
+
+
+        /// <summary>
+        /// 수정함수가 실행되면 발생(이력관리 용도로..)
+        /// </summary>
+        public event CommandExecutedEvent Executed;
+        /// <summary>
+        /// Records, per database, when this table last had rows inserted, updated or deleted. The
+        /// key is dbIndex.ToString(), so two indexes with the same text share one entry. The times
+        /// are DateTime.Now ticks, which are local time, not UTC.
+        /// </summary>
+        public void FunExecuted(DBIndex dbIndex, CommandMethod method, int row)
+        {
+            switch (method)
+            {
+                case CommandMethod.Insert:
+                case CommandMethod.InsertOrIgnore:
+                case CommandMethod.InsertSelect:
+                case CommandMethod.InsertIgnoreNull:
+                case CommandMethod.InsertAutoID:
+                    lock (objInsertedTimeStamp) { objInsertedTimeStamp[dbIndex.ToString()] = DateTime.Now.Ticks; }
+                    break;
+                case CommandMethod.Update:
+                case CommandMethod.UpdateIgnoreNull:
+                    lock (objUpdatedTimeStamp) { objUpdatedTimeStamp[dbIndex.ToString()] = DateTime.Now.Ticks; }
+                    break;
+                case CommandMethod.Delete:
+                    lock (objDeletedTimeStamp) { objDeletedTimeStamp[dbIndex.ToString()] = DateTime.Now.Ticks; }
+                    break;
+            }
+            // Only the insert, update and delete kinds listed above stamp a time, but Executed is
+            // raised for every method passed in, with the affected row count.
+            Executed?.Invoke(method, this, row);
+        }
+        /// <summary>
+        /// 테이블 수정 시각 초기화
+        /// </summary>
+        public void ResetUpdateTimeStamp(DBIndex dbIndex)
+        {
+            // Sets all three times to now, so anything comparing against an earlier reading sees
+            // the table as changed.
+            lock (objUpdatedTimeStamp) { objUpdatedTimeStamp[dbIndex.ToString()] = DateTime.Now.Ticks; }
+            lock (objInsertedTimeStamp) { objInsertedTimeStamp[dbIndex.ToString()] = DateTime.Now.Ticks; }
+            lock (objDeletedTimeStamp) { objDeletedTimeStamp[dbIndex.ToString()] = DateTime.Now.Ticks; }
+        }
+        public long GetInsertedTimeStamp(DBIndex dbIndex)
+        {
+            // Returns 0 when nothing was ever recorded for this database.
+            lock (objInsertedTimeStamp)
+            {
+                objInsertedTimeStamp.TryGetValue(dbIndex.ToString(), out var time);
+                return time;
+            }
+        }
+        public long GetUpdatedTimeStamp(DBIndex dbIndex)
+        {
+            lock (objUpdatedTimeStamp)
+            {
+                objUpdatedTimeStamp.TryGetValue(dbIndex.ToString(), out var time);
+                return time;
+            }
+        }
+        public long GetDeletedTimeStamp(DBIndex dbIndex)
+        {
+            lock (objDeletedTimeStamp)
+            {
+                objDeletedTimeStamp.TryGetValue(dbIndex.ToString(), out var time);
+                return time;
+            }
+        }
+        public virtual SelectState OnSelect(DBIndex dbIndex) => SelectState = SelectState.Normal;
+
+        /// <summary>
+        /// The title starts empty and there are no keys, so the table matches every database.
+        /// </summary>
+        public Table(string name)
+        {
+            SetDeferred(false);
+            SetBaseName(name);
+            SetRawTableName(name);
+            SetRawTitle(string.Empty);
+            SetKeys(new DBKey[] { });
+            SetIndexes(new TableIndex[] { });
+            SetRelations(new List<TableRelation> { });
+        }
+        /// <summary>
+        /// The table is not deferred and starts with no indexes and no relations. The given keys
+        /// limit which databases the table applies to, and an empty list means all of them.
+        /// </summary>
+        public Table(string name, string title, params DBKey[] dbKeys)
+        {
+            SetDeferred(false);
+            SetBaseName(name);
+            SetRawTableName(name);
+            SetRawTitle(title);
+            SetKeys(dbKeys);
+            SetIndexes(new TableIndex[] { });
+            SetRelations(new List<TableRelation> { });
+        }
+
+        internal bool IsDeferred() => mDeferred;
+        internal void SetDeferred(bool value) => mDeferred = value;
+        internal Database GetDatabase() => mDatabase;
+        internal void SetDatabase(Database value) => mDatabase = value;
+        internal Command GetCommandTemplate() => mCommandTemplate;
+        internal void SetCommandTemplate(Command value) => mCommandTemplate = value;
+        internal DBKey[] GetKeys() => mKeys;
+        internal void SetKeys(DBKey[] value) => mKeys = value;
+        internal int GetUniqueId() => mUniqueId;
+        internal void SetUniqueId(int value)
+        {
+            mUniqueId = value;
+            // The alias is rebuilt on every call, so changing the unique id always replaces any
+            // alias set earlier.
+            SetRawAsName(StringTable.StringTable.dfCOQ7hNWU(2246) + UniqueKey.Coding(mUniqueId));
+        }
+        internal string GetBaseName() => mBaseName;
+        private void SetBaseName(string value) => mBaseName = value;
+        internal string GetRawTableName() => mRawTableName;
+        internal void SetRawTableName(string value) => mRawTableName = value;
+        internal string GetRawTitle() => mRawTitle;
+        internal void SetRawTitle(string value) => mRawTitle = value;
+        internal string GetRawAsName() => mRawAsName;
+        internal void SetRawAsName(string value) => mRawAsName = value;
+        internal string GetFullTableName()
+        {
+            // With an alias, the name is the table name, a separator and the alias. Without one,
+            // it is the bare table name.
+            if (!string.IsNullOrEmpty(GetRawAsName())) return GetRawTableName() + StringTable.StringTable.dfCOQ7hNWU(1044) + GetRawAsName();
+            return GetRawTableName();
+        }
+        public TablePrimaryKey PrimaryKeys { get; internal set; }
+        internal TableIndex[] GetIndexes() => mIndexes;
+        internal void SetIndexes(TableIndex[] value) => mIndexes = value;
+        internal List<TableRelation> GetRelations() => mRelations;
+        internal void SetRelations(List<TableRelation> value) => mRelations = value;
+
+
+        internal string GetQualifiedName(int o)
+        {
+            // A value of 1 or less gives the raw name without the alias. Anything higher gives the
+            // aliased form.
+            if (o <= 1) return GetRawTableName();
+            return GetFullTableName();
+        }
+        internal bool MatchesKeys(DBKey o)
+        {
+            // A table with no keys belongs to every database. Otherwise any one key containing the
+            // index is enough.
+            if (GetKeys() == null || GetKeys().Length == 0) return true;
+            for (int i = 0; i < GetKeys().Length; i++)
+            {
+                if(GetKeys()[i].Contains(o))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 테이블 생성
+        /// </summary>
+        /// <param name="dbIndex">고유키</param>
+        public bool TableInit(DBIndex dbIndex)
+        {
+            // Returns false both when the table is not meant for this database and when no SQL
+            // manager exists for its SQL type.
+            if (!MatchesKeys(dbIndex)) return false;
+            var result = SqlGeneration.SqlTextBuilder.ManagerFor(dbIndex.SQLType)?.InitTable(dbIndex, this);
+            return result ?? false;
+        }
+        /// <summary>
+        /// 테이블 삭제
+        /// </summary>
+        /// <param name="dbIndex">고유키</param>
+        public bool TableDelete(DBIndex dbIndex)
+        {
+            // Same rule as TableInit: false when the keys do not match or no manager exists for
+            // the SQL type.
+            if (!MatchesKeys(dbIndex)) return false;
+            var result = SqlGeneration.SqlTextBuilder.ManagerFor(dbIndex.SQLType)?.DropTable(dbIndex, this);
+            return result ?? false;
+        }
+        /// <summary>
+        /// 테이블 이름
+        /// </summary>
+        public string GetTableName() => GetRawTableName();
+        /// <summary>
+        /// 데이터베이스 이름
+        /// </summary>
+        public string GetDatabaseName() => GetDatabase()?.Name;
+        /// <summary>
+        /// 테이블 간략 설명
+        /// </summary>
+        public string GetTableTitle() => GetRawTitle();
+        /// <summary>
+        /// 테이블 별칭
+        /// </summary>
+        public string GetTableAsName() => GetRawAsName();
+        /// <summary>
+        /// 테이블에서 컬럼을 가져온다
+        /// </summary>
+        /// <param name="columnName">컬럼명</param>
+        public Column this[string columnName]
+        {
+            get
+            {
+                // Column names are stored lower-cased, so lookups ignore case.
+                if (mColumns.TryGetValue(columnName.ToLower(), out var column)) return column;
+                // When a command template is set, an unknown name is not rejected. A column with
+                // an empty title and DataType.None is created and kept in the table from then on.
+                if (GetCommandTemplate() != null) return Create(columnName, "", DataType.None);
+                return null;
+            }
+        }
+        /// <summary>
+        /// 컬럼을 생성합니다.
+        /// </summary>
+        /// <param name="columnName">컬럼명</param>
+        /// <param name="columnTitle">컬럼 간략 설명</param>
+        /// <param name="columnType">컬럼 타입</param>
+        /// <param name="dbKeys">DB 인덱스</param>
+        public Column Create(string columnName, string columnTitle, DataType columnType, params DBKey[] dbKeys) => Create(columnName, columnTitle, columnType, -1, -1, false, dbKeys);
+        public Column Create(string columnName, string columnTitle, DataType columnType, bool notNull, params DBKey[] dbKeys) => Create(columnName, columnTitle, columnType, -1, -1, notNull, dbKeys);
+        public Column Create(string columnName, string columnTitle, DataType columnType, int size, bool notNull, params DBKey[] dbKeys) => Create(columnName, columnTitle, columnType, size, -1, notNull, dbKeys);
+        public Column Create(string columnName, string columnTitle, DataType columnType, int size, int precision, bool notNull, params DBKey[] dbKeys)
+        {
+            lock (mColumns)
+            {
+                // Creation is idempotent by lower-cased name. If the column already exists it is
+                // returned unchanged, and the title, type, size, precision, notNull and keys given
+                // here are ignored.
+                var o = columnName.ToLower();
+                if (mColumns.TryGetValue(o, out var col)) return col;
+                return mColumns[o] = new Column(this, columnName, columnTitle, columnType, notNull, size, precision, dbKeys);
+            }
+        }
+        /// <summary>
+        /// 컬럼들을 가져온다.
+        /// </summary>
+        public Column[] GetColumns()
+        {
+            // The order follows the dictionary's enumeration, not any column position.
+            var result = new Column[mColumns.Values.Count];
+            int i = 0;
+            foreach (var o in mColumns.Values)
+            {
+                result[i] = o;
+                i++;
+            }
+            return result;
+        }
+        public SqlColumn[] GetSqlColumns()
+        {
+            var result = new SqlColumn[mColumns.Values.Count];
+            int i = 0;
+            foreach (var o in mColumns.Values)
+            {
+                result[i] = o;
+                i++;
+            }
+            return result;
+        }
+        /// <summary>
+        /// 프라이머리키
+        /// </summary>
+        public void SetPrimaryKey(params ColumnSort[] items) => PrimaryKeys = new TablePrimaryKey(PrimaryKey.Fail, items);
+        public void SetPrimaryKey(PrimaryKey type, params ColumnSort[] items) => PrimaryKeys = new TablePrimaryKey(type, items);
+        /// <summary>
+        /// Index 설정
+        /// </summary>
+        public void SetIndexs(params TableIndex[] indices) => SetIndexes(indices);
+        /// <summary>
+        /// Appends to the current indexes instead of replacing them, and always stores a new array.
+        /// </summary>
+        public void AddIndexs(params TableIndex[] indices)
+        {
+            var l = new List<TableIndex>();
+            l.AddRange(GetIndexes());
+            l.AddRange(indices);
+            SetIndexes(l.ToArray());
+        }
+        public Command Select(params SqlColumn[] columns) => new Command(CommandMethod.Select, this, columns);
+        public Command SelectIndex(params SqlColumn[] columns) => new Command(CommandMethod.SelectIndex, this, columns);
+        public Command SelectCount() => new Command(CommandMethod.SelectCount, this);
+        public Command SelectCount(WhereBuilder where) => new Command(CommandMethod.SelectCount, this, null, null, where);
+        public Command InsertAutoID(params Parameter[] parameters) => new Command(CommandMethod.InsertAutoID, this) { Parameters = new[] { new Parameters(parameters) } };
+        public Command Insert(params Parameter[] parameters) => Insert(new[] { new Parameters(parameters) });
+        public Command Insert(params Parameters[] parameters) => new Command(CommandMethod.Insert, this) { Parameters = parameters };
+        public Command InsertIgnoreNull(params Parameters[] parameters) => new Command(CommandMethod.InsertIgnoreNull, this) {Parameters = parameters};
+        public Command InsertOrIgnore(params Parameter[] parameters) => InsertOrIgnore(new[] { new Parameters(parameters) });
+        public Command InsertOrIgnore(params Parameters[] parameters) => new Command(CommandMethod.InsertOrIgnore, this) { Parameters = parameters };
+        public Command InsertOrReplace(params Parameter[] parameter) => InsertOrReplace(new[] { new Parameters(parameter) });
+        public Command InsertOrReplace(params Parameters[] parameters) => new Command(CommandMethod.InsertOrReplace, this) { Parameters = parameters };
+        public Command InsertOrUpdate(params Parameter[] parameter) => InsertOrUpdate(new[] { new Parameters(parameter) });
+        public Command InsertOrUpdate(params Parameters[] parameters) => new Command(CommandMethod.InsertOrUpdate, this) { Parameters = parameters };
+        public Command InsertSelect(SqlColumn[] columns, Command selectCommand)
+        {
+            // The select becomes the only union command, and it supplies the rows to insert into
+            // the given columns.
+            var com = new Command(CommandMethod.InsertSelect, this, columns);
+            com.SetUnionCommands(new Command[] { selectCommand });
+            return com;
+        }
+        /// <summary>
+        /// With no where clause, the command is built for all rows.
+        /// </summary>
+        public Command Update(params Parameter[] parameters) => Update(parameters, null);
+        public Command Update(Parameters parameters, WhereBuilder where) => new Command(CommandMethod.Update, this, null, null, where) { Parameters = new[] { parameters } };
+
+        public Command UpdateIgnoreNull(params Parameter[] parameters) => UpdateIgnoreNull(parameters, null);
+        public Command UpdateIgnoreNull(Parameters parameters,WhereBuilder where = null) => new Command(CommandMethod.UpdateIgnoreNull, this, null, null, where) { Parameters = new[] { parameters } };
+        public Command Delete(WhereBuilder where) => new Command(CommandMethod.Delete, this, null, null, where);
+        /// <summary>
+        /// Has no where clause, so it targets every row of the table.
+        /// </summary>
+        public Command Delete() => new Command(CommandMethod.Delete, this);
+        public Command SelectUnion(SqlColumn[] columns, params Command[] selectCommand) 
+        { 
+            var com = new Command(CommandMethod.SelectUnion, this, columns);
+            com.SetUnionCommands(selectCommand);
+            return com;
+        }
+
+        /// <summary>
+        /// 테이블 셋팅 정보 정리하여 출력
+        /// </summary>
+        public List<MColumn> GetInfo(DBIndex dbIndex)
+        {
+            // Returns null when no server is available. The columns are read from the live
+            // database, not from this definition.
+            return Operation.Server?.GetColumns(dbIndex, GetRawTableName());
+        }
+    }
+}

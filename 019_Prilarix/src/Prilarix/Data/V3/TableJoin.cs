@@ -1,0 +1,17 @@
+using System.Data.Common;
+
+namespace Prilarix.Data.V3
+{
+    /// <summary>
+    /// 表连接状态
+    /// </summary>
+    public enum TableJoin
+    {
+        /// <summary>
+        /// Each entry sets the join keyword written between two tables.
+        /// </summary>
+        InnerJoin,
+        LeftJoin,
+        RightJoin,
+    }
+}

@@ -1,0 +1,30 @@
+using Prilarix.Data.V3.Table.Enums;
+using Prilarix.Data.V3.Table.Interface;
+using Prilarix.Data.V3.Table;
+using static Prilarix.Data.V3.Table.Enums.DataType;
+using System.Runtime.CompilerServices;
+
+namespace Prilarix.Data.V3.Baidufeed
+{
+    public partial class AccountReportConvert : TableReportConvert
+    {
+        /// <summary>
+        /// Adds a plat id and an account id to the shared conversion columns. AccountId is the key
+        /// that AccountReportConvertStatis joins on.
+        /// </summary>
+        private readonly Column platId;
+        private readonly Column accountId;
+
+        public Column PlatId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return platId; }
+        }
+
+        public Column AccountId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return accountId; }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using Prilarix.Data.V3.Table.Enums;
+using Prilarix.Data.V3.Table.Interface;
+using Prilarix.Data.V3.Table;
+using static Prilarix.Data.V3.Table.Enums.DataType;
+using System.Runtime.CompilerServices;
+
+namespace Prilarix.Data.V3.Baidufeed
+{
+    public partial class PlanReportConvert : TableReportConvert
+    {
+        /// <summary>
+        /// The only column this level adds to the shared conversion report columns of
+        /// TableReportConvert.
+        /// </summary>
+        private readonly Column planId;
+
+        public Column PlanId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return planId; }
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using Prilarix.Json;
+
+namespace Prilarix.Data.V3.Huichuan
+{
+    /// <summary>
+    /// 微页列表
+    /// </summary>
+    
+	public class ComponentList : Table
+	{
+		/// <summary>
+        /// 账户ID
+        /// </summary>
+        public Column AccountId {get { return accountId ; }}
+		/// <summary>
+		/// This list derives from Table, not ComponentTable or ComponentEditorTable, so it shares
+		/// no base members with the widget tables.
+		/// </summary>
+		private readonly  Column accountId = Column.Define (typeof(ComponentList), "AccountId"); 
+
+		/// <summary>
+        /// 微页id
+        /// </summary>
+        public Column ComponentId {get { return componentId ; }}
+		/// <summary>
+		/// ComponentId is spelled with a lower-case "d" here; lookups that match by name will not
+		/// treat it as the editors' ComponentID.
+		/// </summary>
+		private readonly  Column componentId = Column.Define (typeof(ComponentList), "ComponentId"); 
+
+		/// <summary>
+        /// 微页样式
+        /// </summary>
+        public Column ComponentStyle {get { return componentStyle ; }}
+		private readonly  Column componentStyle = Column.Define (typeof(ComponentList), "ComponentStyle"); 
+
+	}
+}

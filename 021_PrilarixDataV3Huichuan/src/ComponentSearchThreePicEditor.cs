@@ -1,0 +1,223 @@
+namespace Prilarix.Data.V3.Huichuan
+{
+    using global::QuaveNor;
+    using Prilarix.Data;
+
+    /// <summary>
+    /// Layout for a three-picture search component. Each of the three slots has its own image URL,
+    /// image ID, title, description and link, numbered 1 to 3.
+    /// </summary>
+    public class ComponentSearchThreePicEditor : global::Prilarix.Data.V3.Huichuan.ComponentEditorTable
+    {
+        /// <summary>
+        /// The suffix ties the columns together. ImageUrl1, Image1ID, Title1, Describe1 and Url1
+        /// all describe the first slot.
+        /// </summary>
+        private readonly global::Prilarix.Data.Column imageUrl1;
+        
+        private readonly global::Prilarix.Data.Column imageUrl2;
+        
+        private readonly global::Prilarix.Data.Column imageUrl3;
+        
+        /// <summary>
+        /// One ID for the whole component, not one per slot.
+        /// </summary>
+        private readonly global::Prilarix.Data.Column componentID;
+        
+        /// <summary>
+        /// Titles follow the same 1 to 3 numbering as the images. Keep the numbering aligned when
+        /// adding or removing a slot.
+        /// </summary>
+        private readonly global::Prilarix.Data.Column title1;
+        
+        private readonly global::Prilarix.Data.Column title2;
+        
+        private readonly global::Prilarix.Data.Column title3;
+        
+        /// <summary>
+        /// The numeral sits inside the name here (Image1ID) but at the end for the URLs
+        /// (ImageUrl1). Code that builds these names must follow each pattern as written.
+        /// </summary>
+        private readonly global::Prilarix.Data.Column image1ID;
+        
+        private readonly global::Prilarix.Data.Column image2ID;
+        
+        private readonly global::Prilarix.Data.Column image3ID;
+        
+        /// <summary>
+        /// Per-slot description, numbered like the titles and images.
+        /// </summary>
+        private readonly global::Prilarix.Data.Column describe1;
+        
+        private readonly global::Prilarix.Data.Column describe2;
+        
+        private readonly global::Prilarix.Data.Column describe3;
+        
+        /// <summary>
+        /// Per-slot link, separate from the image URL of the same slot.
+        /// </summary>
+        private readonly global::Prilarix.Data.Column url1;
+        
+        private readonly global::Prilarix.Data.Column url2;
+        
+        private readonly global::Prilarix.Data.Column url3;
+        
+        /// <summary>
+        /// Each accessor only returns its backing field. The order of the properties mirrors the
+        /// field declarations and does not affect the stored layout.
+        /// </summary>
+        public global::Prilarix.Data.Column ImageUrl1
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.imageUrl1;
+            }
+        }
+        
+        public global::Prilarix.Data.Column ImageUrl2
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.imageUrl2;
+            }
+        }
+        
+        public global::Prilarix.Data.Column ImageUrl3
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.imageUrl3;
+            }
+        }
+        
+        /// <summary>
+        /// Shares its name with the ComponentID on the sibling editor tables.
+        /// </summary>
+        public global::Prilarix.Data.Column ComponentID
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.componentID;
+            }
+        }
+        
+        public global::Prilarix.Data.Column Title1
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.title1;
+            }
+        }
+        
+        public global::Prilarix.Data.Column Title2
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.title2;
+            }
+        }
+        
+        public global::Prilarix.Data.Column Title3
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.title3;
+            }
+        }
+        
+        /// <summary>
+        /// The image ID columns pair with ImageUrl1 to ImageUrl3 by their number.
+        /// </summary>
+        public global::Prilarix.Data.Column Image1ID
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.image1ID;
+            }
+        }
+        
+        public global::Prilarix.Data.Column Image2ID
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.image2ID;
+            }
+        }
+        
+        public global::Prilarix.Data.Column Image3ID
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.image3ID;
+            }
+        }
+        
+        public global::Prilarix.Data.Column Describe1
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.describe1;
+            }
+        }
+        
+        public global::Prilarix.Data.Column Describe2
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.describe2;
+            }
+        }
+        
+        public global::Prilarix.Data.Column Describe3
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.describe3;
+            }
+        }
+        
+        /// <summary>
+        /// Url1 to Url3 are distinct from ImageUrl1 to ImageUrl3, and the two groups must not be
+        /// swapped when mapping data.
+        /// </summary>
+        public global::Prilarix.Data.Column Url1
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.url1;
+            }
+        }
+        
+        public global::Prilarix.Data.Column Url2
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.url2;
+            }
+        }
+        
+        public global::Prilarix.Data.Column Url3
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.url3;
+            }
+        }
+    }
+}

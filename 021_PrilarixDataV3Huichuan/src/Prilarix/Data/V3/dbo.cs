@@ -1,0 +1,15 @@
+namespace Prilarix.Data.V3
+{
+    using Prilarix.Common.Configuration;
+
+    public class dbo
+    {
+        /// <summary>
+        /// Exposes the shared HuiChuan database instance, so callers need no instance of this
+        /// class.
+        /// </summary>
+        public static HuiChuan HuiChuan => HuiChuan.DataBase;
+
+        public dbo() { }
+    }
+}

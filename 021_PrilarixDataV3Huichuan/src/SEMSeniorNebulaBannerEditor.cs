@@ -1,0 +1,103 @@
+using System;
+using System.Data;
+using System.Runtime.CompilerServices;
+using Prilarix.Common.Huichuan.JsonProtocol;
+using Prilarix.Data.SQL;
+namespace Prilarix.Data.V3.Huichuan
+{
+    /// <summary>
+    /// Editor counterpart of SEMSeniorNebulaBanner. It derives from SEMSeniorEditorTable instead of
+    /// SEMSeniorTable but keeps the same column names and order, and the two must stay in step.
+    /// </summary>
+    public class SEMSeniorNebulaBannerEditor : SEMSeniorEditorTable
+    {
+        #region Columns
+
+        private readonly Column _title = new Column("Title", DbType.String);
+        public Column Title
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._title; }
+        }
+
+        private readonly Column _showurl = new Column("Showurl", DbType.String);
+        public Column Showurl
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._showurl; }
+        }
+
+        private readonly Column _targeturl = new Column("Targeturl", DbType.String);
+        public Column Targeturl
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._targeturl; }
+        }
+
+        private readonly Column _desctext = new Column("Desctext", DbType.String);
+        public Column Desctext
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._desctext; }
+        }
+
+        /// <summary>
+        /// The three heading and link pairs share indexes 1 to 3, matching the live banner table
+        /// pair for pair.
+        /// </summary>
+        private readonly Column _subpathh1_1 = new Column("Subpathh1_1", DbType.String);
+        public Column Subpathh1_1
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._subpathh1_1; }
+        }
+
+        private readonly Column _subpathurl_1 = new Column("Subpathurl_1", DbType.String);
+        public Column Subpathurl_1
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._subpathurl_1; }
+        }
+
+        private readonly Column _subpathh1_2 = new Column("Subpathh1_2", DbType.String);
+        public Column Subpathh1_2
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._subpathh1_2; }
+        }
+
+        private readonly Column _subpathurl_2 = new Column("Subpathurl_2", DbType.String);
+        public Column Subpathurl_2
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._subpathurl_2; }
+        }
+
+        private readonly Column _subpathh1_3 = new Column("Subpathh1_3", DbType.String);
+        public Column Subpathh1_3
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._subpathh1_3; }
+        }
+
+        private readonly Column _subpathurl_3 = new Column("Subpathurl_3", DbType.String);
+        public Column Subpathurl_3
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._subpathurl_3; }
+        }
+
+        /// <summary>
+        /// The image reference is stored as a string, the same as in the live table.
+        /// </summary>
+        private readonly Column _picimg = new Column("Picimg", DbType.String);
+        public Column Picimg
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._picimg; }
+        }
+
+
+        #endregion
+    }
+}

@@ -1,0 +1,58 @@
+using System.Runtime.CompilerServices;
+
+namespace Prilarix.Data.V3.Kuaishou
+{
+    /// <summary>
+    /// Interest targeting table. Its column set is the same as MaterialBehavior's.
+    /// </summary>
+    public class MaterialInterest : Table
+    {
+        public Column Id
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return id; }
+        }
+
+        public Column ParentId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return parentId; }
+        }
+
+        public Column Des
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return des; }
+        }
+
+        public Column Name
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return name; }
+        }
+
+        public Column Level
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return level; }
+        }
+
+        public Column Count
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return count; }
+        }
+
+        /// <summary>
+        /// The fields are readonly, so the Column references are fixed after construction.
+        /// </summary>
+        private readonly Column id;
+        private readonly Column parentId;
+        private readonly Column des;
+        private readonly Column name;
+        private readonly Column level;
+        private readonly Column count;
+
+    }
+
+}

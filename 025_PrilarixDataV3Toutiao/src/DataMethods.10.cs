@@ -1,0 +1,40 @@
+using Prilarix.Data.V3.Toutiao.Linq;
+using QuaveNor;
+using QuaveNor.Feed.Toutiao;
+using QuaveNor.Feed.Toutiao.Metadata;
+using QuaveNor.Feed.Toutiao.Model;
+using QuaveNor.Fetcher;
+using QuaveNor.V3.Service.Feed;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using UrlParam = QuaveNor.Feed.Toutiao.Metadata.UrlParam;
+
+namespace Prilarix.Data.V3.Toutiao
+{
+    ///<summary>数据管理</summary>
+    public partial class DataMethods
+    {
+        #region 上报
+
+        /// <summary>
+        /// 上报内容
+        /// </summary>
+        /// <param name="auth"></param>
+        /// <param name="infoArray"></param>
+        /// <returns>报告行数</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GroupReportEvent(Auth auth, GroupReport[] infoArray)
+        {
+            // Each report's group parameters go into a dictionary keyed by GroupId, so a group
+            // repeated across reports is written once, with the parameters from its last report.
+            // Reports are stored only when the group insert returns more than zero rows; otherwise
+            // -1. An empty array inserts no groups, and then returns -1 when that insert affects
+            // no rows.
+            System.Collections.Generic.List<TouTiao.Parameters> reports = new System.Collections.Generic.List<TouTiao.Parameters>(); System.Collections.Generic.Dictionary<long, TouTiao.Parameters> groups = new System.Collections.Generic.Dictionary<long, TouTiao.Parameters>(); foreach (GroupReport report in infoArray) { ParameterArray groupParameters; reports.Add((TouTiao.Parameters)ToReportParameters(report, out groupParameters)); groups[report.GroupId] = (TouTiao.Parameters)groupParameters; }if (TouTiao.GroupList.InsertIgnoreNull(groups.Values.ToArray()).ExecuteNonQuery(GetQueryAuth(auth)) > 0) { return TouTiao.GroupReport.Insert(reports.ToArray()).ExecuteNonQuery(GetQueryAuth(auth)); } return -1;
+        }
+
+        #endregion
+    }
+}

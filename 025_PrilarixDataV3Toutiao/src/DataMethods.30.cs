@@ -1,0 +1,11 @@
+using Prilarix.Data.V3;
+using QuaveNor;
+using QuaveNor.Feed.Toutiao;
+using System.Runtime.CompilerServices;
+
+namespace Prilarix.Data.V3.Toutiao
+{
+    public partial class DataMethods
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using Prilarix.Common;
+using QuaveNor;
+using QuaveNor.Ellanix.V4;
+
+namespace Prilarix.Editor.BaiduSEM
+{
+    public class AuthHelper
+    {
+        /// <summary>
+        /// Auth for one account under the current signed-in user and organisation; reads User at
+        /// call time, so call it after login.
+        /// </summary>
+        public static Auth GetAuth(long aAccId)
+        {
+            return new Auth
+            {
+                Plat = AppConfig.Plat,
+                AccountId = aAccId,
+                UserId = User.UserId,
+                GroupId = User.OrgId
+            };
+        }
+    }
+}

@@ -1,0 +1,684 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using Prilarix.Data.V3;
+using Prilarix.Common;
+using Prilarix.Data.V3.Sem;
+using System.Data;
+using Prilarix.Editor.BaiduSEM.Valid;
+using QuaveNor;
+using QuaveNor.v3.Xiaolu.Service;
+using System.Runtime.CompilerServices;
+using Prilarix.Editor.BaiduSEM.Common;
+using Prilarix.Editor.BaiduSEM.Model;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.Editor.BaiduSEM.Models;
+using Prilarix.Editor.BaiduSEM.Models.Component;
+using Prilarix.ExControl;
+using Prilarix.Editor.BaiduSEM.Helper;
+using Prilarix.Control.Var;
+using Prilarix.SDKV4.XiaoLu.Bean.Response;
+
+namespace Prilarix.Editor.BaiduSEM.Bll
+{
+    public partial class BIdea
+    {
+        /// <summary>
+        /// 修改推广创意
+        /// </summary>
+        /// <param name="accId"></param>
+        /// <param name="aColumn"></param>
+        /// <param name="aValue"></param>
+        /// <param name="aProgress"></param>
+        /// <param name="isExselect"></param>
+        /// <param name="groupid"></param>
+        /// <param name="planid"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int UpdataTabsEditor(long accId, Prilarix.Data.V3.Column aColumn, object aValue, Progress aProgress, GetExSelectedModel isExselect, out List<long> groupid, out List<long> planid)
+        {
+            // The out lists are assigned first, so callers get empty lists rather than nothing on
+            // cancel or error.
+            groupid = new List<long>();
+            planid = new List<long>();
+            try
+            {
+                var plan = new List<long>();
+                var group = new List<long>();
+                if (aProgress != null && aProgress.IsCancel)
+                { return 0; }
+                var valid = IdeaValid.ValidColumn(aColumn, aValue, accId);
+                DBIndex index = DBKeyHelper.GetTableIndex(0, accId);
+                int i = 0;
+                if (aProgress != null && aProgress.IsCancel)
+                { return 0; }
+                // Selects the creatives covered by the selection or except-selection for this
+                // account, together with their plan and group ids.
+                Command Select = GetUpdateSelectCommand(new List<SqlColumn> { (SqlColumn)aColumn }, accId, isExselect);
+                var commands = new List<Command>();
+                int count = 0;
+                Select.ExecuteDataReader(index, e =>
+                {
+                    try
+                    {
+                        // Each creative gets its own update of the single edited column, keyed by
+                        // its id.
+                        object valueId = e[Idea.IdeaId];
+                        Command UpdateCommand = IdeaEditor.Update();
+                        UpdateCommand.Parameters.Add((SqlColumn)aColumn, aValue, false);
+                        UpdateCommand.WhereBuilder = IdeaEditor.IdeaId == valueId;
+                        plan.Add(e.GetLong(IdeaList.PlanId));
+                        group.Add(e.GetLong(IdeaList.GroupId));
+                        commands.Add(UpdateCommand);
+                        BTag.Report(aProgress, "推广创意", ref count, 0);
+                        return true;
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.DDD.Error("推广计划编辑方法传入数据类型错误", ex);
+                        // Returning false from the row callback is how a bad row is reported to
+                        // the reader.
+                        return false;
+                    }
+                }, 10000, true);
+                BTag.ExequteCommand(commands, index, 0);
+                BTag.Report(aProgress, XNije7uAyV, ref count, 0);
+                // Plan and group ids are gathered per row and deduplicated once at the end.
+                groupid.AddRange(group);
+                groupid = groupid.Distinct().ToList();
+                planid.AddRange(plan);
+                planid = planid.Distinct().ToList();
+                return i;
+            }
+            catch (Exception ex)
+            {
+                Logger.DDD.Error("推广创意编辑方法传入数据类型错误", ex);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 添加参数（百度）
+        /// </summary>
+        /// <param name="aProgress"></param>
+        /// <param name="aAcc"></param>
+        /// <param name="_model"></param>
+        /// <param name="_count"></param>
+        /// <param name="urlParam"></param>
+        /// <param name="_resu"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void AddParameter(Progress aProgress, long aAcc, GetExSelectedModel _model, int _count, MUrlParam urlParam, ref bool _resu)
+        {
+            try
+            {
+                // Returns early when the account is neither in the selection nor covered by an
+                // except-selection.
+                if (aProgress != null && aProgress.IsCancel || (!_model.GetDic.Keys.Contains(aAcc) && !_model.IsExceptSelected))
+                {
+                    return;
+                }
+                DBIndex index = DBKeyHelper.GetTableIndex(0, aAcc);
+                // Only conversion accounts get parameters added. _resu tells the caller which case
+                // applied.
+                bool isCon = BConvertReport.IsConv(aAcc);
+                _resu = isCon;
+                //不是转化用户
+                if (!isCon)
+                {
+                    // For a non-conversion account, the rows that would have been processed are
+                    // only counted. Progress is then advanced by that count, so the overall total
+                    // still matches the selection.
+                    Command commondCount = IdeaEditor.Select(IdeaEditor.IdeaId);
+                    commondCount.WhereBuilder = BTag.GetExWhere(aAcc, IdeaEditor.IdeaId, _model);
+                    _count = commondCount.ExecuteCount(index);
+                    // The lock guards the read-add-write of the shared progress value. Without it,
+                    // concurrent calls for several accounts could lose increments. This branch
+                    // does not check aProgress for null.
+                    lock (CrgjNo96FS)
+                    {
+                        int total = aProgress.Value.ToInt();
+                        total += _count;
+                        aProgress.SetValue(total);
+                    }
+                    return;
+                }
+                if (aProgress != null && aProgress.IsCancel)
+                { return; }
+                // Takes the first allowed domain of each kind. An empty domain list throws here,
+                // and the error is caught and logged below without any change being made.
+                string _PCDefaultUrl = AllowDomainFactory.GetPCAllowDomain(aAcc)[0];
+                string _MobileDefaultUrl = AllowDomainFactory.GetMobileAllowDomain(aAcc)[0];
+                var _PCPara = DafaultValueConfig.mPCPara;
+                var _MPara = DafaultValueConfig.mMPara;
+                var _Column = new List<SqlColumn>() { IdeaEditor.PcDestinationUrl, IdeaEditor.MobileDestinationUrl };
+                _Column.AddRange(vt9jhFJPhv);
+                if (aProgress != null && aProgress.IsCancel)
+                { return; }
+                Command commond = IdeaEditor.Select(_Column.ToArray());
+                commond.WhereBuilder = BTag.GetExWhere(aAcc, IdeaEditor.IdeaId, _model);
+                int i = 0;
+                var CommandList = new List<Command>();
+                commond.ExecuteDataReader(index, e =>
+                {
+                    ParameterArray pramCollenction = new ParameterArray();
+                    string localStatus = e.GetString(IdeaEditor.LocalStatus);
+                    object valueId = e[IdeaEditor.IdeaId];
+                    Command updateCommand = IdeaEditor.Update();
+
+                    // An update is queued only when the helper reports a change. Progress is still
+                    // reported for every row read.
+                    if (AddParameter(e, _Column, localStatus, _PCPara, _MPara, _PCDefaultUrl, _MobileDefaultUrl, urlParam, aAcc, ref pramCollenction))
+                    {
+                        updateCommand.Parameters.AddRange(pramCollenction);
+                        updateCommand.WhereBuilder = IdeaEditor.IdeaId == valueId;
+                        CommandList.Add(updateCommand);
+                    }
+                    BTag.Report(aProgress, XNije7uAyV, ref i, 0);
+                    return true;
+                }, 10000, true);
+                // Runs the commands still in the list after all rows have been read.
+                BTag.ExequteCommand(CommandList, index, 0);
+                BTag.Report(aProgress, XNije7uAyV, ref i, 0);
+            }
+            catch (Exception ex)
+            {
+                Logger.DDD.Error("添加过程出错", ex);
+            }
+        }
+        /// <summary>
+        /// Builds the column updates for one creative row when adding tracking parameters. It
+        /// returns true only if at least one URL changed, and then pramCollenction also holds the
+        /// rewritten LocalStatus. Any exception returns false, so that row gets no update command
+        /// at all.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool AddParameter(DataReaderItem e, List<SqlColumn> aColumns, string localStatus, string defaultExtension, string defaultMExtension, string defaultPcUrl, string defaultMUrl, MUrlParam urlParam, long aAcc, ref ParameterArray pramCollenction)
+        {
+            bool strt = true;
+            try
+            {
+                bool IsUpdataTabEditor = false;
+                var localList = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
+                foreach (SqlColumn Column in aColumns)
+                {
+                    var columnname = Column.Name.ToLower();
+                    if (columnname == IdeaEditor.PcDestinationUrl.Name.ToLower())
+                    {
+                        var pcurl = (string)e[IdeaEditor.PcDestinationUrl];
+                        if (string.IsNullOrEmpty(pcurl))
+                        {
+                            pcurl = "http://" + defaultPcUrl;
+                        }
+                        URLEditResult pcurlresult = null;
+                        // Type 0 selects the PC URL. If Type does not contain 0, the PC URL is
+                        // left untouched even though its column was read.
+                        if (urlParam.Type.Contains(0))
+                        {
+                            // Position 0 uses GetNewUrl and Position 1 uses GetNewUrlWithPara. Any
+                            // other Position value leaves the URL unchanged.
+                            if (urlParam.Position == 0)
+                            {
+                                pcurlresult = TrackURLSplit.GetNewUrl(pcurl, defaultExtension);
+                                if (pcurlresult.Result)
+                                {
+                                    // Writes only when the result differs from the stored value.
+                                    // Running the same edit twice therefore queues nothing the
+                                    // second time for an unchanged URL.
+                                    if (!pcurlresult.NewValue.Equals((string)e[Column]))
+                                    {
+                                        pramCollenction.Add(IdeaEditor.PcDestinationUrl, pcurlresult.NewValue, false);
+                                        // The new URL is validated again, and its outcome is
+                                        // merged into the row's local status list under the PC URL
+                                        // column name.
+                                        localList = Prilarix.Editor.BaiduSEM.Valid.ValidCommon.GetLocalStatusModel(Prilarix.Editor.BaiduSEM.Valid.IdeaValid.ValidColumn(IdeaEditor.PcDestinationUrl, pcurlresult.NewValue, aAcc), localList, IdeaEditor.PcDestinationUrl.Name);
+                                        IsUpdataTabEditor = IsUpdataTabEditor || strt;
+                                    }
+                                }
+                            }
+                            else if (urlParam.Position == 1)
+                            {
+                                pcurlresult = TrackURLSplit.GetNewUrlWithPara(pcurl, defaultExtension);
+                                if (pcurlresult.Result)
+                                {
+                                    if (!pcurlresult.NewValue.Equals((string)e[Column]))
+                                    {
+                                        pramCollenction.Add(IdeaEditor.PcDestinationUrl, pcurlresult.NewValue, false);
+                                        localList = Prilarix.Editor.BaiduSEM.Valid.ValidCommon.GetLocalStatusModel(Prilarix.Editor.BaiduSEM.Valid.IdeaValid.ValidColumn(IdeaEditor.PcDestinationUrl, pcurlresult.NewValue, aAcc), localList, IdeaEditor.PcDestinationUrl.Name);
+                                        IsUpdataTabEditor = IsUpdataTabEditor || strt;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    else if (columnname == IdeaEditor.MobileDestinationUrl.Name.ToLower())
+                    {
+                        var mobileurl = (string)e[IdeaEditor.MobileDestinationUrl];
+                        if (string.IsNullOrEmpty(mobileurl))
+                        {
+                            // Same default-domain rule as the PC URL, using the mobile default
+                            // domain.
+                            mobileurl = "http://" + defaultMUrl;
+                        }
+                        URLEditResult mbosurlresult = null;
+                        // Type 1 selects the mobile URL.
+                        if (urlParam.Type.Contains(1))
+                        {
+                            if (urlParam.Position == 0)
+                            {
+                                mbosurlresult = TrackURLSplit.GetNewUrl(mobileurl, defaultMExtension);
+                                if (mbosurlresult.Result)
+                                {
+                                    if (!mbosurlresult.NewValue.Equals((string)e[Column]))
+                                    {
+                                        pramCollenction.Add(IdeaEditor.MobileDestinationUrl, mbosurlresult.NewValue, false);
+                                        localList = Prilarix.Editor.BaiduSEM.Valid.ValidCommon.GetLocalStatusModel(Prilarix.Editor.BaiduSEM.Valid.IdeaValid.ValidColumn(IdeaEditor.MobileDestinationUrl, mbosurlresult.NewValue, aAcc), localList, IdeaEditor.MobileDestinationUrl.Name);
+                                        IsUpdataTabEditor = IsUpdataTabEditor || strt;
+                                    }
+                                }
+                            }
+                            else if (urlParam.Position == 1)
+                            {
+                                mbosurlresult = TrackURLSplit.GetNewUrlWithPara(mobileurl, defaultMExtension);
+                                if (mbosurlresult.Result)
+                                {
+                                    if (!mbosurlresult.NewValue.Equals((string)e[Column]))
+                                    {
+                                        pramCollenction.Add(IdeaEditor.MobileDestinationUrl, mbosurlresult.NewValue, false);
+                                        localList = Prilarix.Editor.BaiduSEM.Valid.ValidCommon.GetLocalStatusModel(Prilarix.Editor.BaiduSEM.Valid.IdeaValid.ValidColumn(IdeaEditor.MobileDestinationUrl, mbosurlresult.NewValue, aAcc), localList, IdeaEditor.MobileDestinationUrl.Name);
+                                        IsUpdataTabEditor = IsUpdataTabEditor || strt;
+                                    }
+                                }
+                            }
+                        }
+
+                    }
+                }
+                // Nothing changed, so LocalStatus is not rewritten and the caller skips this row.
+                if (!IsUpdataTabEditor)
+                {
+                    return IsUpdataTabEditor;
+                }
+                // LocalStatus is stored only after both URL columns have been processed. This way
+                // it reflects the validation of every URL that changed.
+                localStatus = MyJson.SerializeObject(localList);
+                pramCollenction.Add(IdeaEditor.LocalStatus, localStatus, false);
+                return IsUpdataTabEditor;
+            }
+            catch (Exception ex)
+            {
+                Logger.DDD.Error("External过程出错", ex);
+                return false;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void DeleteParameter(Progress aProgress, long aAcc, GetExSelectedModel _model, out List<long> _planid)
+        {
+            _planid = new List<long>();
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel || (!_model.GetDic.Keys.Contains(aAcc) && !_model.IsExceptSelected))
+                {
+                    return;
+                }
+                DBIndex index = DBKeyHelper.GetTableIndex(0, aAcc);
+                var _Column = new List<SqlColumn>() { IdeaEditor.PcDestinationUrl, IdeaEditor.MobileDestinationUrl };
+                _Column.AddRange(vt9jhFJPhv);
+                if (aProgress != null && aProgress.IsCancel)
+                { return; }
+                Command commond = IdeaEditor.Select(_Column.ToArray());
+                commond.WhereBuilder = BTag.GetExWhere(aAcc, IdeaEditor.IdeaId, _model);
+
+                int i = 0;
+                var CommandList = new List<Command>();
+                var planID = new List<long>();
+
+                commond.ExecuteDataReader(index, e =>
+                {
+                    ParameterArray pramCollenction = new ParameterArray();
+                    string localStatus = e.GetString(IdeaEditor.LocalStatus);
+                    object valueId = e[IdeaEditor.IdeaId];
+                    Command updateCommand = IdeaEditor.Update();
+
+                    // A plan id is recorded only for rows that actually changed. The callers
+                    // therefore see only the plans that were touched.
+                    if (AddParameter(e, _Column, localStatus, aAcc, ref pramCollenction))
+                    {
+                        updateCommand.Parameters.AddRange(pramCollenction);
+                        updateCommand.WhereBuilder = IdeaEditor.IdeaId == valueId;
+                        planID.Add(e.GetLong(IdeaList.PlanId));
+                        CommandList.Add(updateCommand);
+                    }
+                    BTag.Report(aProgress, "推广创意", ref i, 0);
+                    return true;
+                }, 10000, true);
+                BTag.ExequteCommand(CommandList, index, 0);
+                BTag.Report(aProgress, XNije7uAyV, ref i, 0);
+                // Plan ids are deduplicated, because many creatives share a plan.
+                _planid.AddRange(planID.Distinct().ToList());
+            }
+            catch (Exception ex)
+            {
+                Logger.DDD.Error("删除推广计划Parameter过程出错", ex);
+            }
+        }
+        /// <summary>
+        /// The removal counterpart: strips tracking parameters from both URLs. Unlike the add path,
+        /// it does not substitute a default domain for an empty URL.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool AddParameter(DataReaderItem e, List<SqlColumn> aColumns, string localStatus, long aAcc, ref ParameterArray pramCollenction)
+        {
+            bool strt = true;
+            try
+            {
+                bool IsUpdataTabEditor = false;
+                var localList = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
+                foreach (SqlColumn Column in aColumns)
+                {
+                    var columnname = Column.Name.ToLower();
+                    if (columnname == IdeaEditor.PcDestinationUrl.Name.ToLower())
+                    {
+                        var result = TrackURLSplit.GetDelNewUrl((string)e[IdeaEditor.PcDestinationUrl]);
+                        // If the URL is unchanged after removal, there is nothing to write for
+                        // this column.
+                        if (result.NewValue.Equals((string)e[Column]))
+                        {
+                            continue;
+                        }
+                        pramCollenction.Add(IdeaEditor.PcDestinationUrl, result.NewValue, false);
+                        localList = Prilarix.Editor.BaiduSEM.Valid.ValidCommon.GetLocalStatusModel(Prilarix.Editor.BaiduSEM.Valid.IdeaValid.ValidColumn(IdeaEditor.PcDestinationUrl, result.NewValue, aAcc), localList, IdeaEditor.PcDestinationUrl.Name);
+                        IsUpdataTabEditor = IsUpdataTabEditor || strt;
+                    }
+                    else if (columnname == IdeaEditor.MobileDestinationUrl.Name.ToLower())
+                    {
+                        var result = TrackURLSplit.GetDelNewUrl((string)e[IdeaEditor.MobileDestinationUrl]);
+                        if (result.NewValue.Equals((string)e[Column]))
+                        {
+                            continue;
+                        }
+                        pramCollenction.Add(IdeaEditor.MobileDestinationUrl, result.NewValue, false);
+                        localList = Prilarix.Editor.BaiduSEM.Valid.ValidCommon.GetLocalStatusModel(Prilarix.Editor.BaiduSEM.Valid.IdeaValid.ValidColumn(IdeaEditor.MobileDestinationUrl, result.NewValue, aAcc), localList, IdeaEditor.MobileDestinationUrl.Name);
+                        IsUpdataTabEditor = IsUpdataTabEditor || strt;
+                    }
+                }
+                // LocalStatus is rewritten only when at least one URL changed. An exception
+                // returns false, so the row is skipped.
+                if (!IsUpdataTabEditor)
+                {
+                    return IsUpdataTabEditor;
+                }
+                localStatus = MyJson.SerializeObject(localList);
+                pramCollenction.Add(IdeaEditor.LocalStatus, localStatus, false);
+                return IsUpdataTabEditor;
+            }
+            catch (Exception ex)
+            {
+                Logger.DDD.Error("删除External过程出错", ex);
+                return false;
+            }
+        }
+        /// <summary>
+        /// 增加推广创意
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="aValues"></param>
+        /// <param name="_aProgress"></param>
+        /// <param name="planid"></param>
+        /// <param name="groupid"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool Add(long acc, IEnumerable<MIdea> aValues, Progress _aProgress, out List<long> planid, out List<long> groupid)
+        {
+            // Outputs are empty if the method returns early.
+            planid = new List<long>();
+            groupid = new List<long>();
+            try
+            {
+                var beforePlanid = new List<long>();
+                var beforeGroupid = new List<long>();
+                if (_aProgress != null && _aProgress.IsCancel)
+                { return false; }
+                DBIndex index = DBKeyHelper.GetTableIndex(0, acc);
+                List<Command> commands = new List<Command>();
+                int i = 0;
+                foreach (MIdea aValue in aValues)
+                {
+                    // When the user cancels, Report returns false and the method returns false.
+                    // Commands already queued but not yet executed by the final call are not run.
+                    if (!BTag.Report(_aProgress, "推广创意", ref i, 0))
+                    { return false; }
+                    // Each creative gets a fresh local id for this account. The same id is shared
+                    // by the editor row, the list row and the Add tag.
+                    long _id = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
+                    string _localStatus = "";
+                    Dictionary<Prilarix.Data.V3.Column, object> values = new Dictionary<Prilarix.Data.V3.Column, object>();
+                    values.Add(IdeaEditor.PcDestinationUrl, aValue.VisitUrl);
+                    values.Add(IdeaEditor.MobileDestinationUrl, aValue.MobileDestinationUrl);
+
+                    // Validates only the two URLs. The outcome becomes the creative's initial
+                    // LocalStatus.
+                    _localStatus = GetLocalStatusString(IdeaValid.ValidColumns(values, acc));
+                    commands.Add(IdeaEditor.Insert(IdeaEditor.IdeaId == _id, IdeaEditor.Title == aValue.IdeaTitle, IdeaEditor.Description1 == aValue.Desc1, IdeaEditor.Description2 == aValue.Desc2, IdeaEditor.PcDestinationUrl == aValue.VisitUrl,
+                    IdeaEditor.MobileDestinationUrl == aValue.MobileDestinationUrl, IdeaEditor.Pause == (short)aValue.Pause, IdeaEditor.Tag == (short)1, IdeaEditor.IdeaTemplateId == 0,
+                    IdeaEditor.Status == BTag.GetEffectStatus(EMaterialType.创意),
+                    IdeaEditor.MiniProgramUrl == aValue.miniProgramUrl,
+                    IdeaEditor.LocalStatus == _localStatus));
+                    // Ids of 0 or less are not reported back as affected plans or groups.
+                    if (aValue.PlanId > 0)
+                    {
+                        beforePlanid.Add(aValue.PlanId);
+                    }
+                    if (aValue.GroupId > 0)
+                    {
+                        beforeGroupid.Add(aValue.GroupId);
+                    }
+                    // The list row and the Add tag must be written with the editor row, or the new
+                    // creative would be incomplete.
+                    commands.Add(BIdeaList.InsertCommand(_id, aValue.GroupId, aValue.PlanId, aValue.IdeaTitle, aValue.Desc1, aValue.Desc2, 0));
+                    commands.Add(Tag.Insert(BTag.GetParameter(_id, aValue.GroupId, aValue.PlanId, ETagType.Add, ELocalMateriayType.Idea, null, null)));
+                    // The list is handed over after every creative, so it is not cleared here. The
+                    // call with 0 after the loop handles whatever remains.
+                    if (BTag.ExequteCommand(commands, index, 10000))
+                    {
+                        beforePlanid = beforePlanid.Distinct().ToList();
+                        beforeGroupid = beforeGroupid.Distinct().ToList();
+                    }
+                }
+                BTag.ExequteCommand(commands, index, 0);
+                planid.AddRange(beforePlanid.Distinct().ToList());
+                groupid.AddRange(beforeGroupid.Distinct().ToList());
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.DDD.Error("新增推广创意过程出错", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 恢复推广创意
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="list"></param>
+        /// <param name="planid"></param>
+        /// <param name="aProgress"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int RestoreIdea(long acc, GetExSelectedModel list, out List<long> planid, Progress aProgress)
+        {
+            // planid is left empty on early exit. It is not deduplicated on success.
+            planid = new List<long>();
+            try
+            {
+                // Same selection guard as in the parameter methods.
+                if (aProgress != null && aProgress.IsCancel || (!list.GetDic.Keys.Contains(acc) && !list.IsExceptSelected))
+                { return 0; }
+                DBIndex index = DBKeyHelper.GetTableIndex(0, acc);
+                List<long> plan = new List<long>();
+
+                if (aProgress != null && aProgress.IsCancel)
+                { return 0; }
+
+                Command select = GetJoinCommand(new List<SqlColumn> { IdeaList.GroupId, IdeaList.PlanId, IdeaEditor.IdeaId, IdeaEditor.Tag });
+                select.WhereBuilder = BTag.GetExWhere(acc, IdeaEditor.IdeaId, list);
+                Command _SelectSourceCommand = IdeaList.Select(Sgbjw7J6kJ.ToArray());
+                _SelectSourceCommand.LeftJoin(Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+
+                var commands = new List<Command>();
+                int i = 0;
+
+                select.ExecuteDataReader(index, e =>
+                {
+                    try
+                    {
+                        ParameterArray pramCollenction = new ParameterArray();
+                        string localStatus = e.GetString(IdeaEditor.LocalStatus);
+                        object valueId = e[IdeaEditor.IdeaId];
+                        Command updateCommand = IdeaEditor.Update();
+                        var localStatusList = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
+                        // Each URL column is restored from its stored value, using the local
+                        // status list. Only the columns whose value actually changes are written.
+                        foreach (SqlColumn Column in Sgbjw7J6kJ)
+                        {
+                            var value = (string)e[Column];
+                            string valueRestore = TrackURLSplit.GetDelParaValue(value, Column, localStatusList);
+                            if (!valueRestore.Equals(value))
+                            {
+                                pramCollenction.Add(Column, valueRestore, false);
+                            }
+                        }
+
+                        // An update command is queued for every row read, even when no column
+                        // changed.
+                        updateCommand.Parameters.AddRange(pramCollenction);
+                        updateCommand.WhereBuilder = IdeaEditor.IdeaId == valueId;
+                        plan.Add(e.GetLong(IdeaList.PlanId));
+                        commands.Add(updateCommand);
+                        BTag.Report(aProgress, "推广创意撤销URL解析", ref i, 0);
+                        return true;
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.DDD.Error("撤销推广创意URL解析方法出错", ex);
+                        return false;
+                    }
+                }, 10000, true);
+                BTag.ExequteCommand(commands, index, 0);
+                BTag.Report(aProgress, XNije7uAyV, ref i, 0);
+                planid.AddRange(plan);
+                // Returns 1 once the pass completes, and 0 on cancel or error.
+                return 1;
+            }
+            catch (Exception ex)
+            {
+                Logger.DDD.Error("撤销推广创意URL解析过程出错", ex);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 推广创意粘贴
+        /// </summary>
+        /// <param name="_Progress"></param>
+        /// <param name="aTargetAcc"></param>
+        /// <param name="targetPlans"></param>
+        /// <param name="editType"></param>
+        /// <param name="sourceDic"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void Paste(Progress _Progress, long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic)
+        {
+            // Copy inserts new creatives and Cut goes through PasteIdeas. Any other type does
+            // nothing.
+            switch (editType)
+            {
+                case CopyCutPasteType.Copy:
+                    CopyIdeas(_Progress, aTargetAcc, targetPlans, sourceDic);
+                    break;
+                case CopyCutPasteType.Cut:
+                    PasteIdeas(_Progress, aTargetAcc, targetPlans, sourceDic);
+                    break;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void CopyIdeas(Progress _Progress, long aTargetAcc, Dictionary<long, List<long>> targetPlans, Dictionary<long, List<long>> sourceDic)
+        {
+            try
+            {
+                if (_Progress != null && _Progress.IsCancel)
+                { return; }
+                DBIndex _TargetIndex = DBKeyHelper.GetTableIndex(0, aTargetAcc);
+                // sourceDic maps each source account to the creative ids to copy. Each account is
+                // read from its own database index.
+                foreach (var sourceAcc in sourceDic.Keys)
+                {
+                    if (_Progress != null && _Progress.IsCancel)
+                    { return; }
+                    DBIndex _SourceIndex = DBKeyHelper.GetTableIndex(0, sourceAcc);
+                    Command commond = IdeaEditor.Select(mAllColumn.ToArray());
+                    commond.WhereBuilder = IdeaEditor.IdeaId == sourceDic[sourceAcc].ToArray();
+                    int i = 0;
+                    commond.ExecuteDataReader(_SourceIndex, ev =>
+                    {
+                        // Each source row is inserted into every target group. PasteToTarget is
+                        // called without a source account, so aSourceAcc is 0 and IsSameAccount is
+                        // false for any nonzero target account.
+                        PasteToTarget(aTargetAcc, ev, targetPlans);
+                        BTag.Report(_Progress, XNije7uAyV, ref i, 0);
+                        return true;
+                    }, 10000, true);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.DDD.Error("粘贴失败", ex);
+            }
+        }
+        /// <summary>
+        /// Inserts one copy of the row into each target group, each with a new local id in the
+        /// target account. The editor row, list row and Add tag are written together, and the tag
+        /// keeps the source's LocalStatus and RepeatTag.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void PasteToTarget(long aTargetAcc, DataReaderItem e, Dictionary<long, List<long>> targetPlans, string localStatus = "", long aSourceAcc = 0L)
+        {
+            try
+            {
+                bool IsSameAccount = true;
+                if (aSourceAcc != aTargetAcc)
+                {
+                    IsSameAccount = false;
+                }
+                DBIndex _TargetIndex = DBKeyHelper.GetTableIndex(0, aTargetAcc);
+                foreach (long _TargetPlanId in targetPlans.Keys)
+                {
+                    // Commands are collected per plan, and whatever remains for a plan is run
+                    // after its groups are processed.
+                    List<Command> commands = new List<Command>();
+                    // Plans with no target groups are skipped.
+                    if (targetPlans[_TargetPlanId] == null || targetPlans[_TargetPlanId].Count == 0)
+                    { continue; }
+                    foreach (long _TargetGroupId in targetPlans[_TargetPlanId])
+                    {
+                        long _IdeaId = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
+                        Command commandInsert1 = IdeaEditor.Insert(BIdeaEditor.GetEditorInsertParameter(e, _IdeaId, localStatus, IsSameAccount));
+                        commands.Add(commandInsert1);
+                        Command commandInsert2 = BIdeaList.InsertCommand(_IdeaId, _TargetGroupId, _TargetPlanId, (string)e[IdeaEditor.Title], (string)e[IdeaEditor.Description1], (string)e[IdeaEditor.Description2], 0);
+                        commands.Add(commandInsert2);
+                        commands.Add(BTag.InsertTagCommand(_IdeaId, _TargetGroupId, _TargetPlanId, ETagType.Add, ELocalMateriayType.Idea, (string)e[IdeaEditor.LocalStatus], (string)e[IdeaEditor.RepeatTag]));
+                        BTag.ExequteCommand(commands, _TargetIndex, 10000);
+                    }
+                    BTag.ExequteCommand(commands, _TargetIndex, 0);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.DDD.Error("粘贴推广创意过程出错", ex);
+            }
+
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using Prilarix.Common;
+using Prilarix.ExControl.FlexControl;
+
+namespace Prilarix.Editor.BaiduSEM
+{
+    /// <summary>
+    /// 新增，修改，删除
+    /// </summary>
+    public enum ETagType
+    {
+        /// <summary>无修改</summary>
+        [AttachBinderData("无修改")]
+        Default,
+        /// <summary>新增</summary>
+        [AttachBinderData("新增")]
+        Add,
+        /// <summary>修改</summary>
+        [AttachBinderData("修改")]
+        Update,
+        /// <summary>删除</summary>
+        [AttachBinderData("删除")]
+        Delete,
+        /// <summary>配图</summary>
+        [AttachBinderData("配图")]
+        Image,
+        /// <summary>修改+配图</summary>
+        [AttachBinderData("修改+配图")]
+        UpdateImage,
+        /// <summary>删除+配图</summary>
+        [AttachBinderData("删除+配图")]
+        DeleteImage,
+        /// <summary>新增+配图</summary>
+        [AttachBinderData("新增+配图")]
+        AddImage,
+        /// <summary>
+        /// 修改主题
+        /// </summary>
+        [AttachBinderData("修改主题")]
+        UpdataDesc
+
+    }
+
+    /// <summary>
+    /// 埋点类型
+    /// </summary>
+    public enum ETrackCode
+    {
+        /// <summary>
+        /// Numbering starts at 1, so the following names take 2 and 3 by implicit increment;
+        /// inserting a member shifts them.
+        /// </summary>
+        百度编辑器_系统 = 1,
+        /// <summary>
+        /// Takes the value 2 from the member above.
+        /// </summary>
+        百度编辑器_操作,
+        /// <summary>
+        /// Takes the value 3 from the member above.
+        /// </summary>
+        百度编辑器_功能
+
+    }
+}

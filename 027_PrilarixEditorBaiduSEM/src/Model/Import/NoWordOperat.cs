@@ -1,0 +1,12 @@
+namespace Prilarix.Editor.BaiduSEM.Model.Import
+{
+    /// <summary>
+    /// Replace is 0 and is therefore the default when nothing is chosen.
+    /// </summary>
+    public enum NoWordOperat
+    {
+        Replace = 0,
+        Ignore = 1,
+        Sum = 2,
+    }
+}

@@ -1,0 +1,755 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.IO;
+using Microsoft.Win32;
+using System.Text;
+using CsvHelper;
+using CsvHelper.Configuration;
+using Prilarix.Common;
+using Prilarix.ExControl;
+using Prilarix.Data.V3;
+using QuaveNor.Ellanix.V4;
+using Prilarix.Editor.BaiduSEM.Client.Methods.Account;
+using QuaveNor.Ellanix.V4.BaiduSEM180;
+using QuaveNor.Ellanix.SEM180;
+using Prilarix.Editor.BaiduSEM.Client.Methods.Event;
+using Prilarix.Editor.BaiduSEM.Model;
+using Prilarix.Editor.BaiduSEM.Bll.Entities;
+using Prilarix.Editor.BaiduSEM.Model.Entities;
+using Prilarix.Editor.BaiduSEM.Client.Controls.Advanced;
+using Prilarix.Editor.BaiduSEM.Client.Controls.CopyCutPaste;
+using Prilarix.Editor.BaiduSEM.Editor;
+using Prilarix.Editor.BaiduSEM.Client.Methods.Structure;
+using Prilarix.Editor.BaiduSEM.Client.Methods.Log;
+using Prilarix.Editor.BaiduSEM.Bll;
+using Prilarix.Editor.BaiduSEM.Client.Controls.Record;
+using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
+using Prilarix.Editor.BaiduSEM.Client.Methods;
+using Prilarix.Editor.BaiduSEM.Editor.Entities;
+using Prilarix.Editor.BaiduSEM.Editor.ConvertEditor;
+
+namespace Prilarix.Editor.BaiduSEM.Client.Controls
+{
+    /// <summary>
+    /// PlanControl.xaml 的交互逻辑
+    /// </summary>
+    public partial class PlanControl : MainControlContent
+    {
+        #region 构造函数
+        public PlanControl()
+        {
+            InitializeComponent();
+
+            InitControlEvent();
+
+            // The cache is keyed by account id and plan id. It is built after the event wiring, so
+            // the grid delegates exist first.
+            VRLEJTTkap = new SearchCache(GetPlanCommand(), new Column[] { Sem.Account.AccountId, Sem.PlanList.PlanId });
+
+            InitHotKey();
+        }
+        #endregion
+
+        #region 控件初始化事件
+        private void InitControlEvent()
+        {
+            UB2QPXC9XZ.Click += new RoutedEventHandler(JwButtonBoxItem_Edit_Click);
+            JwButtonBoxItem_Upload.Click += new RoutedEventHandler(Upload_Click);
+            Button_Add.Click += new RoutedEventHandler(Button_Add_Click);
+            Button_Export.Click += new RoutedEventHandler(Button_Export_Click);
+            JwButtonBoxItem_Delete.Click += new RoutedEventHandler(Delete_Click);
+            Sm9QFcEpgK.Click += new RoutedEventHandler(DeleteReAdd_Click);
+            Button_Restore.Click += new RoutedEventHandler(Restore_Click);
+            Button_Copy.Click += new RoutedEventHandler(Menu_Copy_Click);
+            Button_Paste.Click += new RoutedEventHandler(PasteParameter_Click);
+            Button_Cut.Click += new RoutedEventHandler(Menu_Cut_Click);
+            D0RQeMYhT8.Click += new RoutedEventHandler(Error_Click);
+            JwDataGrid_Plan.SelectedKeysChanged += new Action<List<string>>(JwDataGrid_Plan_SelectedKeysChanged);
+            Button_BatchAdd.Click += new RoutedEventHandler(BatchAdd_Click);
+            JwDataGrid_Plan.LoadData += new ExGridData.LoadDataDelegate(JwDataGrid_Plan_LoadData);
+            JwDataGrid_Plan.GetSearchIndex = new ExGridData.GetSearchIndexDelegate(JwDataGrid_Plan_GetSearchIndex);
+            JwDataGrid_Plan.SearchWatermark = "搜索计划名称、状态、预算、时段、地域、ID、广告位类型、排期、推广目的、推广链接、流速、合作区域、投放产品";
+            // The search key joins the menu tag with 154, so this grid's saved searches stay apart
+            // from other screens.
+            JwDataGrid_Plan.SearchUnique = this.FrameMenuTag.ToString() + 154;
+            JwDataGrid_Plan.ColumnHeaderChanged += new Action(JwDataGrid_Plan_ColumnHeaderChanged);
+            JwDataGrid_Plan.TrackingFilterEvent += new Prilarix.Control.TrackingHandler(JwDataGrid_Plan_TrackingFilterEvent);
+            JwDataGrid_Plan.TrackingSortChangedEvent += new Prilarix.Control.TrackingHandler(JwDataGrid_Plan_TrackingSortChangedEvent);
+            JwDataGrid_Plan.TrackingTextSearchEvent += new Prilarix.Control.TrackingHandler(JwDataGrid_Plan_TrackingTextSearchEvent);
+            // The editor starts disabled. It reads the selection through the delegates wired
+            // below.
+            PlanEdit.IsEnabled = false;
+            PlanEdit.GetSelectedKey += new Func<List<SelectedIndex<long>>>(PlanEdit_GetSelectedKey);
+            PlanEdit.GetExSelectedKey += new Func<GetExSelectedModel>(PlanEdit_GetExSelectedKey);
+            PlanEdit.GetSelectedCount += new Func<int>(PlanEdit_GetSelectedCount);
+            PlanEdit.RefreshGrid += new Action(PlanEdit_RefreshGrid);
+
+            // 添加 JwDataGrid_Plan 双击事件
+            this.JwDataGrid_Plan.MouseDoubleClick += JwDataGrid_Plan_MouseDoubleClick;
+
+            JwComboBoxSearch_AdvSearch.SelectedValuePath = "Key";	//设置 SelectedValue 对应的字段
+            JwComboBoxSearch_AdvSearch.DisplayMemberPath = "Name";	//设置SelectedText 对应的字段
+            JwComboBoxSearch_AdvSearch.ItemBorderMouseDown += JwComboBoxSearch_AdvSearch_ItemBorderMouseDown;
+            JwComboBoxSearch_AdvSearch.ButtonAddClick += JwComboBoxSearch_AdvSearch_ButtonAddClick;
+            JwComboBoxSearch_AdvSearch.ButtonDeleteClick += JwComboBoxSearch_AdvSearch_ButtonDeleteClick;
+            JwComboBoxSearch_AdvSearch.ButtonEditClick += JwComboBoxSearch_AdvSearch_ButtonEditClick;
+            _AdvSearch_Load();
+
+            Menu_Copy.Click += new RoutedEventHandler(Menu_Copy_Click);
+            Menu_Cut.Click += new RoutedEventHandler(Menu_Cut_Click);
+            Menu_Paste.Click += new RoutedEventHandler(PasteParameter_Click);
+            Menu_Delete.Click += new RoutedEventHandler(Delete_Click);
+            Menu_DeleteReAdd.Click += new RoutedEventHandler(DeleteReAdd_Click);
+            Menu_Restore.Click += new RoutedEventHandler(Restore_Click);
+            Menu_Upload.Click += new RoutedEventHandler(Upload_Click);
+            Menu_Export.Click += new RoutedEventHandler(Button_Export_Click);
+            Menu_SelectAll.Click += new RoutedEventHandler(SelectAll_Click);
+            Menu_CopyName.Click += new RoutedEventHandler(CopyName_Click);
+
+            // Each hotkey is bound only if HotkeyManager returns a setting for that key string.
+            // Otherwise the command stays unbound and the menus and buttons remain the only way
+            // in.
+            HotkeyModel Hotkey = null;
+
+            #region 全选
+            Hotkey = HotkeyManager.GetHotkey("{Ctrl+C}");
+            if (Hotkey != null)
+            {
+                nvSQlRumvn.Command = ROdQNSB00h;
+                nvSQlRumvn.Executed += new ExecutedRoutedEventHandler(SelectedAllCmdExe);
+                dZHQUgHLte.Key = Hotkey.Key;
+                dZHQUgHLte.Modifiers = Hotkey.Modifier;
+                dZHQUgHLte.Command = nvSQlRumvn.Command;
+            }
+            #endregion
+
+            #region 新增
+            Hotkey = HotkeyManager.GetHotkey("{Ctrl+A}");
+            if (Hotkey != null)
+            {
+                tGnQX7vxeD.Command = FMoQbahmdU;
+                tGnQX7vxeD.Executed += new ExecutedRoutedEventHandler(AddCmdExe);
+                g1mQuqvZKd.Key = Hotkey.Key;
+                g1mQuqvZKd.Modifiers = Hotkey.Modifier;
+                g1mQuqvZKd.Command = tGnQX7vxeD.Command;
+            }
+            #endregion
+
+            #region 批量新增
+            Hotkey = HotkeyManager.GetHotkey("{F2}");
+            if (Hotkey != null)
+            {
+                bMTQvBdZor.Command = Jb0QwvRdIm;
+                bMTQvBdZor.Executed += new ExecutedRoutedEventHandler(BatchAddCmdExe);
+                PUGQqsV4Vi.Key = Hotkey.Key;
+                PUGQqsV4Vi.Modifiers = Hotkey.Modifier;
+                PUGQqsV4Vi.Command = bMTQvBdZor.Command;
+            }
+            #endregion
+
+            #region 删除重建
+            Hotkey = HotkeyManager.GetHotkey("{F3}");
+            if (Hotkey != null)
+            {
+                RYjQcmGeO4.Command = K7sQ1wrSsf;
+                RYjQcmGeO4.Executed += new ExecutedRoutedEventHandler(DelCmdExe);
+                euiQI9euVL.Key = Hotkey.Key;
+                euiQI9euVL.Modifiers = Hotkey.Modifier;
+                euiQI9euVL.Command = RYjQcmGeO4.Command;
+            }
+            #endregion
+
+            #region 删除
+            Hotkey = HotkeyManager.GetHotkey("{Ctrl+V}");
+            if (Hotkey != null)
+            {
+                R29Q2ituIm.Command = I3RQtnsUft;
+                R29Q2ituIm.Executed += new ExecutedRoutedEventHandler(DeleteCmdExe);
+                CwZQdsgKx5.Key = Hotkey.Key;
+                CwZQdsgKx5.Modifiers = Hotkey.Modifier;
+                CwZQdsgKx5.Command = R29Q2ituIm.Command;
+            }
+            #endregion
+
+            #region 还原
+            Hotkey = HotkeyManager.GetHotkey("{F6}");
+            if (Hotkey != null)
+            {
+                xllQoWY7mL.Command = P1yQfgfioZ;
+                xllQoWY7mL.Executed += new ExecutedRoutedEventHandler(RestoreCmdExe);
+                eX8Q8tqRpj.Key = Hotkey.Key;
+                eX8Q8tqRpj.Modifiers = Hotkey.Modifier;
+                eX8Q8tqRpj.Command = xllQoWY7mL.Command;
+            }
+            #endregion
+
+            #region 复制
+            Hotkey = HotkeyManager.GetHotkey("{F7}");
+            if (Hotkey != null)
+            {
+                fUxQK3cqId.Command = KXSQWdZmIp;
+                fUxQK3cqId.Executed += new ExecutedRoutedEventHandler(CopyCmdExe);
+                iaxQmwvDFN.Key = Hotkey.Key;
+                iaxQmwvDFN.Modifiers = Hotkey.Modifier;
+                iaxQmwvDFN.Command = fUxQK3cqId.Command;
+            }
+            #endregion
+
+            #region 粘贴
+            Hotkey = HotkeyManager.GetHotkey("{Ctrl+X}");
+            if (Hotkey != null)
+            {
+                iAmQ0AfMio.Command = xDHQhJSLOH;
+                iAmQ0AfMio.Executed += new ExecutedRoutedEventHandler(PasteCmdExe);
+                Wu5QCSM21G.Key = Hotkey.Key;
+                Wu5QCSM21G.Modifiers = Hotkey.Modifier;
+                Wu5QCSM21G.Command = iAmQ0AfMio.Command;
+            }
+            #endregion
+
+            #region 剪切
+            Hotkey = HotkeyManager.GetHotkey("{F12}");
+            if (Hotkey != null)
+            {
+                ko7QY3sby1.Command = sIvQGf9fYc;
+                ko7QY3sby1.Executed += new ExecutedRoutedEventHandler(CutCmdExe);
+                o7OQ3mVkT4.Key = Hotkey.Key;
+                o7OQ3mVkT4.Modifiers = Hotkey.Modifier;
+                o7OQ3mVkT4.Command = ko7QY3sby1.Command;
+            }
+            #endregion
+        }
+        #endregion
+
+        #region 刷新数据
+        /// <summary>
+        /// 刷新数据
+        /// </summary>
+        public override void RefreshData()
+        {
+            this.JwDataGrid_Plan.ToRefreshData();
+        }
+
+        /// <summary>
+        /// The grid is reloaded first, so PlanEdit then loads the selection as it stands after the
+        /// refresh.
+        /// </summary>
+        private void PlanEdit_RefreshGrid()
+        {
+            PlanEdit_RefreshGridData();
+            PlanEdit.LoadData(this.JwDataGrid_Plan.GetSelectedKeysList());
+        }
+        #endregion
+
+        #region 加载数据
+        /// <summary>
+        /// 加载数据的委托
+        /// </summary>
+        /// <param name="gridDataCondition"></param>
+        /// <returns></returns>
+        PlanItem[] JwDataGrid_Plan_LoadData(ExGridDataCondition gridDataCondition)
+        {
+            // Returns whatever the cache yields for the indexes. A null index array is passed on
+            // as it stands.
+            return VRLEJTTkap.GetIndexs<PlanItem>(GetSearchIndexs(gridDataCondition));
+        }
+
+        /// <summary>
+        /// Search缓存表生成
+        /// </summary>
+        /// <returns></returns>
+        Command GetPlanCommand()
+        {
+            try
+            {
+                Command _Command = Sem.PlanList.Select(Prilarix.Editor.BaiduSEM.Bll.BPlan.DisplayColumn.Values.ToArray());
+                _Command.InnerJoin(Sem.PlanList, Sem.PlanEditor, new ColumnPair(Sem.PlanList.PlanId, Sem.PlanEditor.PlanId));
+                _Command.LeftJoin(Sem.PlanList, Sem.Account, new ColumnPair(Sem.PlanList.AccountId, Sem.Account.AccountId));
+                _Command.LeftJoin(Sem.PlanList, Sem.PlanReportConvertStatis, new ColumnPair(Sem.PlanList.PlanId, Sem.PlanReportConvertStatis.PlanId));
+
+                return _Command;
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("创建查询缓存命令", ex);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 转SearchIndex
+        /// </summary>
+        /// <returns></returns>
+        SearchIndex[] GetSearchIndexs(ExGridDataCondition condition)
+        {
+            try
+            {
+                // The condition is kept so that export can reuse the same grid filter later.
+                this.YyjEzmTpTF = condition;
+                List<SearchIndex> _SearchIndex = new List<SearchIndex>();
+                // Builds one SearchIndex per account picked in the tree. The table index comes
+                // from the platform and account id.
+                foreach (var _LeftTree in SelectTreeItems)
+                {
+                    SearchIndex _SearchIndex_One = new SearchIndex();
+                    _SearchIndex_One.Index = DBKeyHelper.GetTableIndex(_LeftTree.plat, _LeftTree.accId);
+
+                    List<long> _SelectPlanIds = new List<long>();
+                    // Fully and half selected plans are merged. If an account has neither, the
+                    // index has no plan-id filter and covers all its plans.
+                    if (_LeftTree.PlanIds != null && _LeftTree.PlanIds.Count > 0)
+                    {
+                        _SelectPlanIds.AddRange(_LeftTree.PlanIds);
+                    }
+                    if (_LeftTree.HalfPlanIds != null && _LeftTree.HalfPlanIds.Count > 0)
+                    {
+                        _SelectPlanIds.AddRange(_LeftTree.HalfPlanIds);
+                    }
+                    if (_SelectPlanIds != null && _SelectPlanIds.Count > 0)
+                    {
+                        _SearchIndex_One.Where = Sem.PlanList.PlanId == _SelectPlanIds.ToArray();
+                    }
+                    // With no id filter, the grid condition is copied, not shared. A later And on
+                    // this index then cannot change condition.Where. Otherwise the grid condition
+                    // is ANDed onto the id filter.
+                    if (_SearchIndex_One.Where == null && condition.Where != null)
+                    {
+                        _SearchIndex_One.Where = condition.Where.Copy();
+                    }
+                    else if (condition.Where != null) { _SearchIndex_One.Where.And(condition.Where); }
+                    _SearchIndex.Add(_SearchIndex_One);
+                    // Report statistics are prepared for every index that is queried, because the
+                    // command left-joins PlanReportConvertStatis.
+                    DBKeyHelper.ReportStatis(Sem.PlanReportConvertStatis, _SearchIndex_One.Index);
+                }
+                // The sort is set on the shared cache, not per index. It applies to the next
+                // GetIndexs call.
+                VRLEJTTkap.Sort = condition.Sort;
+                return _SearchIndex.ToArray();
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("转缓存查询索引", ex);
+            }
+            return null;
+        }
+        #endregion
+
+        #region 计划导出
+        private void Button_Export_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                int Count = PlanEdit_GetSelectedCount();
+                // Export needs at least one selected row. With none, the user is told and nothing
+                // is written.
+                if (Count == 0)
+                {
+                    MessageBox.Show("请先选择需导出的选项!", "提示", MessageBoxButton.OK);
+                    return;
+                }
+
+                // Tracking is sent only after the empty-selection check, so cancelled or empty
+                // exports are never counted.
+                TrackingManager.ClickAsync(ETrackCode.OpClick, 1012000, "计划导出", this.JwDataGrid_Plan.CallerPath);
+                // The dialog opens in the last export folder, and the chosen folder is saved back
+                // as the new default. The default name gets a number so existing files are not
+                // suggested.
+                string _TargetFilePath = AppConfig.Method.GetExportPathEvent();
+                string _FileName = string.Empty;
+
+                SaveFileDialog _SaveFileDialog = new SaveFileDialog();
+                _SaveFileDialog.InitialDirectory = _TargetFilePath;
+                _SaveFileDialog.FileName = FileHelper.FileAttachNum_FileName(_TargetFilePath, "计划", "csv");
+                _SaveFileDialog.DefaultExt = "csv";
+                _SaveFileDialog.Filter = "Csv表格|*.csv";
+                _SaveFileDialog.RestoreDirectory = true;
+                if (_SaveFileDialog.ShowDialog() == false)
+                {
+                    return;
+                }
+
+                FileInfo exFile = new FileInfo(_SaveFileDialog.FileName);
+                AppConfig.Method.SetExportPathEvent(exFile.DirectoryName);
+                _FileName = _SaveFileDialog.FileName;
+
+                var _ColumnsList = new List<ExGridDataColumn>();
+                List<ExGridDataColumn> _JwColumns = JwDataGrid_Plan.GetJwColumns();
+                // Without grid columns there is nothing to export. This return is silent.
+                if (_JwColumns == null || _JwColumns.Count <= 0)
+                {
+                    return;
+                }
+
+                foreach (ExGridDataColumn _Column in _JwColumns)
+                {
+                    // Casting Visibility to byte and comparing with 0 keeps only columns whose
+                    // Visibility is Visible, the first WPF Visibility value. Hidden and Collapsed
+                    // columns are left out, and so are the Tag and LocalStatus columns, whatever
+                    // their case.
+                    if ((byte)_Column.Visibility == 0 &&
+                        !_Column.Column.Name.ToLower().Equals(Sem.PlanEditor.Tag.Name.ToLower()) &&
+                        !_Column.Column.Name.ToLower().Equals(Sem.PlanEditor.LocalStatus.Name.ToLower()))
+                    {
+                        _ColumnsList.Add(_Column);
+                    }
+                }
+                var _title = "计划";
+                // The export body runs inside RecordCustomExportControl. The callback reports
+                // progress as (percent, rows written so far). Failures inside it are shown to the
+                // user and logged here, so they never reach the outer catch.
+                RecordCustomExportControl.Show(_title, "导出", (_customProgress) =>
+                      {
+                          try
+                          {
+                              // First pass only counts plan ids: full PlanIds plus HalfPlanIds for
+                              // each account. This total is the denominator for the progress
+                              // percentage. Accounts with no ids are skipped, so they add nothing.
+                              // For example, 3000 + 1000 ids across two accounts gives
+                              // _AccountCount = 4000.
+                              long _AccountCount = 0;
+                              foreach (var _LeftTree in SelectTreeItems)
+                              {
+                                  var _PlanIdList = new List<long>();
+                                  var _TempPlanIdCount = 0;
+                                  if (_LeftTree.PlanIds != null && _LeftTree.PlanIds.Count > 0)
+                                  {
+                                      _PlanIdList.AddRange(_LeftTree.PlanIds);
+                                      _TempPlanIdCount += _LeftTree.PlanIds.Count;
+                                  }
+                                  if (_LeftTree.HalfPlanIds != null && _LeftTree.HalfPlanIds.Count > 0)
+                                  {
+                                      _PlanIdList.AddRange(_LeftTree.HalfPlanIds);
+                                      _TempPlanIdCount += _LeftTree.HalfPlanIds.Count;
+                                  }
+                                  if (_PlanIdList == null || _PlanIdList.Count <= 0)
+                                  {
+                                      continue;
+                                  }
+                                  _AccountCount += _TempPlanIdCount;
+                              }
+
+                              int _DataCount = 0, _PagedCount = 0;
+                              // The file is overwritten, not appended, and written as UTF-8. Every
+                              // field is quoted, so names that contain commas stay in one cell.
+                              using (StreamWriter _Writer = new StreamWriter(_FileName, false, Encoding.UTF8))
+                              using (CsvWriter _CsvWriter = new CsvWriter(_Writer, new CsvConfiguration()
+                              {
+                                  Delimiter = ",",
+                                  QuoteAllFields = true,
+                                  HasHeaderRecord = true,
+                                  Encoding = Encoding.UTF8,
+                              }))
+                              {
+                                  // The header row is written by hand: status, account id, then
+                                  // each column from index 8 of _ColumnsList onward. Each data row
+                                  // below must follow the same order and the same start index, or
+                                  // values will land under the wrong headers.
+                                  _CsvWriter.Configuration.HasHeaderRecord = true;
+                                  _CsvWriter.WriteField(Prilarix.Editor.BaiduSEM.Bll.Entities.PlanList.BPlan.Status.Col);
+                                  _CsvWriter.WriteField(Sem.PlanList.AccountId.Col.Name);
+                                  int _ColCount = 8;
+                                  for (int m = 8; m < _ColumnsList.Count; ++m)
+                                  {
+                                      // The TgType column takes two header cells, its own name and
+                                      // the same name with the suffix "描述". Every data row must
+                                      // also write two cells for it. The "API " prefix is removed
+                                      // from every header name.
+                                      if (_ColumnsList[m].Column.Column.Col.Equals(PlanList.BPlan.TgType.Col))
+                                      {
+                                          _CsvWriter.WriteField(_ColumnsList[m].Column.Column.Col.Name.Replace("API ", ""));
+                                          _CsvWriter.WriteField(_ColumnsList[m].Column.Column.Col.Name.Replace("API ", "") + "描述");
+                                          _ColCount = _ColCount + 2;
+                                      }
+                                      else
+                                      {
+                                          _CsvWriter.WriteField(_ColumnsList[m].Column.Column.Col.Name.Replace("API ", ""));
+                                          _ColCount = _ColCount + 1;
+                                      }
+
+                                  }
+                                  _CsvWriter.NextRecord();
+
+                                  // Plan ids are queried in pages of 2000 so each IN-list stays
+                                  // bounded. _Count spans every account and drives the percentage.
+                                  int _Count = 0, _PageSize = 2000;
+                                  foreach (var _LeftTree in SelectTreeItems)
+                                  {
+                                      var _PlanIdList = new List<long>();
+                                      if (_LeftTree.PlanIds != null && _LeftTree.PlanIds.Count > 0)
+                                      {
+                                          _PlanIdList.AddRange(_LeftTree.PlanIds);
+                                      }
+                                      if (_LeftTree.HalfPlanIds != null && _LeftTree.HalfPlanIds.Count > 0)
+                                      {
+                                          _PlanIdList.AddRange(_LeftTree.HalfPlanIds);
+                                      }
+                                      if (_PlanIdList == null || _PlanIdList.Count <= 0)
+                                      {
+                                          continue;
+                                      }
+
+                                      // This list of pages and the page count below must agree.
+                                      // For example, 4500 ids gives Ceiling(4500 / 2000) = 3 pages
+                                      // of 2000, 2000 and 500.
+                                      var _PlanList = _PlanIdList.Split(_PageSize);
+                                      Command _Command = Sem.PlanList.Select(Prilarix.Editor.BaiduSEM.Bll.BPlan.DisplayColumn.Values.ToArray());
+                                      _Command.InnerJoin(Sem.PlanList, Sem.PlanEditor, new ColumnPair(Sem.PlanList.PlanId, Sem.PlanEditor.PlanId));
+                                      _Command.LeftJoin(Sem.PlanList, Sem.Account, new ColumnPair(Sem.PlanList.AccountId, Sem.Account.AccountId));
+                                      _Command.LeftJoin(Sem.PlanList, Sem.PlanReportConvertStatis, new ColumnPair(Sem.PlanList.PlanId, Sem.PlanReportConvertStatis.PlanId));
+
+                                      _PagedCount = (int)Math.Ceiling(Convert.ToDouble(_PlanIdList.Count) / _PageSize);
+                                      for (int i = 0; i < _PagedCount; i++)
+                                      {
+                                          // Each page is limited to this account and this page's
+                                          // ids. The grid's current filter, saved in YyjEzmTpTF by
+                                          // GetSearchIndexs, is then ANDed in, so the export
+                                          // matches what the grid shows. If the grid has never
+                                          // loaded, YyjEzmTpTF is unset here.
+                                          WhereBuilder _WhereBuilder = Sem.PlanList.AccountId.Col == _LeftTree.accId && Sem.PlanList.PlanId == _PlanList[i].ToArray();
+                                          if (YyjEzmTpTF.Where != null)
+                                          {
+                                              _WhereBuilder.And(YyjEzmTpTF.Where);
+                                          }
+                                          _Command.Where = _WhereBuilder;
+
+                                          // The first query only tests whether the page has rows.
+                                          // A page with none is skipped before a reader is opened,
+                                          // and its progress report is skipped too.
+                                          DataTable _Row = Sem.DB.Query(_Command);
+                                          if (_Row == null || _Row.Rows.Count <= 0)
+                                          {
+                                              continue;
+                                          }
+
+                                          using (var _DataReader = Sem.DB.ExecuteReader(_Command))
+                                          {
+                                              while (_DataReader.Read())
+                                              {
+                                                  _DataCount++;
+                                                  _Count++;
+                                                  // One array slot per header cell, filled in the same
+                                                  // order as the header row. A null reader value
+                                                  // becomes an empty string.
+                                                  int _ColCount_Temp = _ColCount;
+                                                  object[] _NewColValues = new object[_ColCount_Temp];
+                                                  int _Index_NewColValue = 0;
+
+                                                  _NewColValues[_Index_NewColValue] = _DataReader[Prilarix.Editor.BaiduSEM.Bll.Entities.PlanList.BPlan.Status.Col] == null ? "" : _DataReader[Prilarix.Editor.BaiduSEM.Bll.Entities.PlanList.BPlan.Status.Col];
+                                                  _NewColValues[++_Index_NewColValue] = _DataReader[Sem.PlanList.AccountId.Col.Column] == null ? "" : _DataReader[Sem.PlanList.AccountId.Col.Column];
+                                                  for (int m = 8; m < _ColumnsList.Count; m++)
+                                                  {
+                                                      object _NewColValue = _DataReader[_ColumnsList[m].Column.Column] == null ? "" : _DataReader[_ColumnsList[m].Column.Column];
+                                                      if (_ColumnsList[m].Column.Column.Col.Equals(PlanList.BPlan.TgType.Col))
+                                                      {
+                                                          _NewColValues[++_Index_NewColValue] = _NewColValue.ToString().Replace("API ", "");
+                                                          // The second TgType cell holds the "_Name" lookup
+                                                          // column. If the code is null or "0", it holds "--"
+                                                          // instead.
+                                                          _NewColValue = _NewColValue == null || _NewColValue.ToString().Equals("0") ? "--" : _DataReader[Prilarix.Editor.BaiduSEM.Bll.Entities.PlanList.BPlan.TgType.Col + "_Name"];
+                                                          _NewColValues[++_Index_NewColValue] = _NewColValue.ToString().Replace("API ", "");
+                                                      }
+                                                      else
+                                                      {
+                                                          _NewColValues[++_Index_NewColValue] = _NewColValue.ToString().Replace("API ", "");
+                                                      }
+                                                  }
+
+                                                  for (int q = 0; q < _NewColValues.Length; q++)
+                                                  {
+                                                      _CsvWriter.WriteField(_NewColValues[q] == null ? "" : _NewColValues[q].ToString());
+                                                  }
+                                                  _CsvWriter.NextRecord();
+                                              }
+                                          }
+                                          // Percent = rows written / total selected ids * 100,
+                                          // truncated. For example, 1000 of 4000 gives 25.
+                                          // Filtered-out ids are never written, so the value can
+                                          // end below 100.
+                                          _customProgress((int)(((double)_Count / (double)_AccountCount) * 100), _DataCount);
+                                      }
+                                      // After each account, progress is reported once more so that
+                                      // accounts whose pages were all empty still refresh the
+                                      // display.
+                                      _customProgress((int)(((double)_Count / (double)_AccountCount) * 100), _DataCount);
+                                  }
+                                  // Flushing before the using blocks close makes sure the last
+                                  // buffered rows reach the file.
+                                  if (_Writer != null)
+                                  {
+                                      _Writer.Flush();
+                                  }
+                              }
+                          }
+                          catch (Exception ex)
+                          {
+                              MessageBox.Show("导出失败!请联系管理员!" + ex.Message, "提示", MessageBoxButton.OK);
+                              LogMethods.WriteError("计划导出线程", ex);
+                          }
+                      }, null);
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("计划导出", ex);
+            }
+        }
+
+        /// <summary>
+        /// Writes one CSV row from the reader, with one cell per column in _ColumnsList. Both
+        /// counters are incremented before writing, so they count a row even if writing then fails
+        /// and the error is only logged.
+        /// </summary>
+        private void RecordPlanMap_WriteField(List<ExGridDataColumn> _ColumnsList, DataReaderItem _DataReader, CsvWriter _Writer, ref int _DataCount, ref int _Count)
+        {
+            try
+            {
+                _DataCount++;
+                _Count++;
+                int targetId = 0;
+                foreach (var _ExGridDataColumn in _ColumnsList)
+                {
+                    var value = _DataReader[_ExGridDataColumn.Column.Column];
+                    // targetId is read while the loop runs. Columns listed before it are passed 0
+                    // to LookupName.
+                    if (_ExGridDataColumn.Column.Name.ToLower().Equals("targetId".ToLower()))
+                    {
+                        targetId = MyConvert.ToInt(value, 0);
+                    }
+                    // A null value is written as an empty cell and never reaches LookupName.
+                    if (value == null)
+                    {
+                        _Writer.WriteField(String.Empty);
+                        continue;
+                    }
+                    var _NewValue = LookupName(_ExGridDataColumn.Column.Column, value, targetId);
+                    _Writer.WriteField<object>(_NewValue);
+                }
+                _Writer.NextRecord();
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("导出Csv表格线程", ex);
+            }
+        }
+        #endregion
+
+        #region 热键绑定
+        /// <summary>
+        /// Hotkey handlers call the same click handlers with a null sender and null args. Those
+        /// handlers must not rely on either.
+        /// </summary>
+        void SelectedAllCmdExe(object obj, ExecutedRoutedEventArgs args)
+        {
+            try
+            {
+                JwDataGrid_Plan.SelectAll();
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("计划热键全选", ex);
+            }
+        }
+
+        void AddCmdExe(object obj, ExecutedRoutedEventArgs args)
+        {
+            try
+            {
+                Button_Add_Click(null, null);
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("计划热键新增", ex);
+            }
+        }
+
+        void BatchAddCmdExe(object obj, ExecutedRoutedEventArgs args)
+        {
+            try
+            {
+                BatchAdd_Click(null, null);
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("计划热键批量新增", ex);
+            }
+        }
+
+        void DelCmdExe(object obj, ExecutedRoutedEventArgs args)
+        {
+            try
+            {
+                DeleteReAdd_Click(null, null);
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("计划热键删除重建", ex);
+            }
+        }
+
+        void DeleteCmdExe(object obj, ExecutedRoutedEventArgs args)
+        {
+            try
+            {
+                Delete_Click(null, null);
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("计划热键删除", ex);
+            }
+        }
+
+        void CopyCmdExe(object obj, ExecutedRoutedEventArgs args)
+        {
+            try
+            {
+                Menu_Copy_Click(null, null);
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("计划热键复制", ex);
+            }
+        }
+
+        void PasteCmdExe(object obj, ExecutedRoutedEventArgs args)
+        {
+            try
+            {
+                PasteParameter_Click(null, null);
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("计划热键粘贴", ex);
+            }
+        }
+
+        void RestoreCmdExe(object obj, ExecutedRoutedEventArgs args)
+        {
+            try
+            {
+                Restore_Click(null, null);
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("计划热键还原", ex);
+            }
+        }
+
+        void CutCmdExe(object obj, ExecutedRoutedEventArgs args)
+        {
+            try
+            {
+                Menu_Cut_Click(null, null);
+            }
+            catch (Exception ex)
+            {
+                LogMethods.WriteError("计划热键剪切", ex);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Linq;
+using System.Windows.Controls;
+using System.Windows.Input;
+using Prilarix.Bll.SEM;
+using QuaveNor.Ellanix.V4;
+using Prilarix.Common;
+using QuaveNor;
+using QuaveNor.Baidu.V3;
+using Prilarix.Data.V3.SEM;
+using QuaveNor.SEM.v3;
+using System.Windows.Controls.Primitives;
+using System.Windows;
+using Prilarix.Editor.BaiduSEM.Client;
+
+namespace Prilarix.Editor.BaiduSEM.Client.Manager
+{
+    public class MainManager
+    {
+        public static bool AccountIsBusy(long aAccId)
+        {
+            try
+            {
+                // Only the first 20 entries of each pool are inspected; downloads are matched by
+                // progress key, uploads by Tag against the account id.
+                if (AppConfig.DownAccountPool != null && AppConfig.DownAccountPool.ToArray(0, 20).ToList().Find(a => a.State == ProgressState.ING && a.Key.Equals(SDKTools.GetProgressKey(EPlatform.Baidu, EProgressKeyFlag.Account, aAccId))) != null)
+                {
+                    return false;
+                }
+                if (AppConfig.UploadPool != null && AppConfig.UploadPool.ToArray(0, 20).ToList().Find(a => a.State == ProgressState.ING && a.Tag.Equals(aAccId)) != null)
+                {
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                // Any error is logged and the method then returns false.
+                LogHelper.Logger.Error("Failed to check account state.", ex);
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,645 @@
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.Editor.SogouSEM.Common;
+using Prilarix.Editor.SogouSEM.Helper;
+using Prilarix.Editor.SogouSEM.Model;
+using Prilarix.Editor.SogouSEM.Valid;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using QuaveNor;
+using log4net;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace Prilarix.Editor.SogouSEM.Bll
+{
+	public partial class BCrownList
+	{
+		private static readonly ILog mLogger = LogManager.GetLogger(typeof(BCrownList));
+
+		public static void WordEditDelete(Progress aProgress, long acc, GetExSelectedModel _model, WordDeleteEditModel wordDeleteEditModel, out List<long> oPlanIds, out List<long> oGroupIds)
+		{
+			oPlanIds = new List<long>();
+			oGroupIds = new List<long>();
+			try
+			{
+				// Stop before any work if the run was cancelled, or if this account is not among
+				// the selected ones and the selection is not in "all except selected" mode. The
+				// out lists stay empty in that case.
+				if (aProgress != null && aProgress.IsCancel || (!_model.GetDic.Keys.Contains<long>(acc) && !_model.IsExceptSelected))
+				{
+					return;
+				}
+				List<long> planIds = new List<long>();
+				List<long> groupIds = new List<long>();
+				List<Command> commands = new List<Command>();
+				List<SqlColumn> columns = mAllColumns;
+				columns.AddRange(SKaih7fU1I);
+				DBIndex index = DBKeyHelper.GetTableIndex(acc);
+				ConcurrentBag<long> parentIds = new ConcurrentBag<long>();
+				if (aProgress != null && aProgress.IsCancel)
+				{
+					return;
+				}
+				Command command = Sem.CrownListEditor.Select(columns.ToArray());
+				command.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownListEditor.Id, _model);
+				int num = 0;
+				// Rows are read in batches of 10000. Returning true keeps the reader going, so a
+				// row that is skipped or fails does not stop the scan.
+				command.ExecuteDataReader(index, (DataReaderItem rs) => {
+					long item = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], (long)0);
+					Prilarix.Data.V3.ParameterArray parameter = new Prilarix.Data.V3.ParameterArray();
+					if (!BCrownList.WordEditDelete(item, rs, wordDeleteEditModel, ref parameter))
+					{
+						return true;
+					}
+					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], (long)0));
+					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], (long)0));
+					Command command1 = Sem.CrownListEditor.Update(parameter.ToArray());
+					// Each update is keyed by the entry ID alone, so it touches exactly the row it
+					// was built from.
+					command1.SetWhere(new XColumn(Sem.CrownListEditor.Id), item);
+					commands.Add(command1);
+					parentIds.Add(item);
+					return true;
+				}, 10000, true);
+				// IDs are added once per changed entry and are not de-duplicated here. Several
+				// entries in one ad group give repeated IDs.
+				oGroupIds = groupIds;
+				oPlanIds = planIds;
+				// Updates are collected during the read and run only after the reader has
+				// finished, so no writes interleave with the open reader.
+				BTag.ExequteCommand(commands, index, 0);
+				// num is never incremented in the reader callback, so Report is called with 0.
+				BTag.Report(aProgress, BCrownList.QSsim42dZd, ref num, 0);
+			}
+			catch (Exception exception)
+			{
+				BCrownList.mLogger.Error("\u8BCD\u66FF\u6362", exception);
+			}
+		}
+
+		/// <summary>
+		/// Clears every selected column that has a value, then revalidates the entry. Returns true
+		/// only if at least one column was cleared. An exception is logged and returns false, so
+		/// that row is skipped rather than aborting the batch.
+		/// </summary>
+		private static bool WordEditDelete(long id, DataReaderItem item, WordDeleteEditModel wordDeleteEditModel, ref Prilarix.Data.V3.ParameterArray prameter)
+		{
+			bool flag = true;
+			try
+			{
+				bool flag1 = false;
+				MCrownList mCrownList = zHCicT7JLX(item, Sem.CrownListEditor.Id, "");
+				foreach (SqlColumn column in wordDeleteEditModel.Columns)
+				{
+					column.Name.ToLower();
+					// Only non-empty fields are cleared, so a row whose selected columns are
+					// already empty counts as unchanged.
+					if (!string.IsNullOrEmpty((string)item[column.Column]))
+					{
+						prameter.Add(column.Column, "", false);
+						zbdipNoTID(mCrownList, column.Column, "");
+						flag1 |= flag;
+					}
+				}
+				// A row with no non-empty selected column gets no update, no LocalStatus rewrite
+				// and no ID in the out lists.
+				if (!flag1)
+				{
+					return flag1;
+				}
+				// Each change is also applied to mCrownList, so the validation here sees the
+				// edited values rather than the stored ones. The serialize, deserialize, serialize
+				// round trip reshapes the result as a List<LocalStatusModel> with null members
+				// dropped before it is saved as LocalStatus.
+				string advancedStyleListJson = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(CrownListValid.ValidModel(mCrownList, id), "")), "");
+				prameter.Add(Sem.CrownListEditor.LocalStatus, advancedStyleListJson, false);
+				return flag1;
+			}
+			catch (Exception exception)
+			{
+				BCrownList.mLogger.Error("WordEditDelete", exception);
+				return false;
+			}
+		}
+
+		public static void WordEditReplace(Progress aProgress, long acc, GetExSelectedModel _model, WordReplaceEditModel wordReplaceEditModel, out List<long> oPlanIds, out List<long> oGroupIds)
+		{
+			oPlanIds = new List<long>();
+			oGroupIds = new List<long>();
+			try
+			{
+				if (aProgress != null && aProgress.IsCancel || (!_model.GetDic.Keys.Contains<long>(acc) && !_model.IsExceptSelected))
+				{
+					return;
+				}
+				List<long> planIds = new List<long>();
+				List<long> groupIds = new List<long>();
+				List<Command> commands = new List<Command>();
+				List<SqlColumn> columns = mAllColumns;
+				columns.AddRange(SKaih7fU1I);
+				// The regex is built once from FindString and the options and is shared by every
+				// row.
+				Regex regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+				DBIndex index = DBKeyHelper.GetTableIndex(acc);
+				List<long> parentIds = new List<long>();
+				if (aProgress != null && aProgress.IsCancel)
+				{
+					return;
+				}
+				Command command = Sem.CrownListEditor.Select(columns.ToArray());
+				command.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownListEditor.Id, _model);
+				int num = 0;
+				command.ExecuteDataReader(index, (DataReaderItem rs) => {
+					long id = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], (long)0);
+					Prilarix.Data.V3.ParameterArray parameter = new Prilarix.Data.V3.ParameterArray();
+					if (!BCrownList.WordEditReplace(id, rs, wordReplaceEditModel, regex, ref parameter))
+					{
+						return true;
+					}
+					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], (long)0));
+					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], (long)0));
+					Command command1 = Sem.CrownListEditor.Update(parameter.ToArray());
+					command1.SetWhere(new XColumn(Sem.CrownListEditor.Id), id);
+					commands.Add(command1);
+					return true;
+				}, 10000, true);
+				oGroupIds = groupIds;
+				oPlanIds = planIds;
+				BTag.ExequteCommand(commands, index, 0);
+				BTag.Report(aProgress, BCrownList.QSsim42dZd, ref num, 0);
+			}
+			catch (Exception exception)
+			{
+				BCrownList.mLogger.Error("\u6279\u91CF\u64CD\u4F5C\u54C1\u724C\u8BCD\u66FF\u6362 BCrownList WordEditReplace", exception);
+			}
+		}
+
+		/// <summary>
+		/// Applies the prebuilt regex replacement to each selected column. Only columns where the
+		/// helper reports a match are written back.
+		/// </summary>
+		private static bool WordEditReplace(long id, DataReaderItem item, WordReplaceEditModel wordReplaceEditModel, Regex rex, ref Prilarix.Data.V3.ParameterArray parameter)
+		{
+			bool flag = true;
+			try
+			{
+				bool flag1 = false;
+				MCrownList mCrownList = zHCicT7JLX(item, Sem.CrownListEditor.Id, "");
+				foreach (SqlColumn column in wordReplaceEditModel.Columns)
+				{
+					column.Name.ToLower();
+					WordEditResult wordEditResult = WordEditHelper.WordEditReplace((string)item[column.Column], wordReplaceEditModel.ReplaceString, rex);
+					if (wordEditResult.Result)
+					{
+						parameter.Add(column.Column, wordEditResult.NewValue, false);
+						zbdipNoTID(mCrownList, column.Column, wordEditResult.NewValue);
+						flag1 |= flag;
+					}
+				}
+				if (!flag1)
+				{
+					return flag1;
+				}
+				string advancedStyleListJson = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(CrownListValid.ValidModel(mCrownList, id), "")), "");
+				parameter.Add(Sem.CrownListEditor.LocalStatus, advancedStyleListJson, false);
+				return flag1;
+			}
+			catch (Exception exception)
+			{
+				BCrownList.mLogger.Error("WordEditReplace", exception);
+				return false;
+			}
+		}
+
+		public static void WordEditInsert(Progress aProgress, long acc, GetExSelectedModel _model, WordInsertEditModel wordInsertEditModel, out List<long> oPlanIds, out List<long> oGroupIds)
+		{
+			oPlanIds = new List<long>();
+			oGroupIds = new List<long>();
+			try
+			{
+				if (aProgress != null && aProgress.IsCancel || (!_model.GetDic.Keys.Contains<long>(acc) && !_model.IsExceptSelected))
+				{
+					return;
+				}
+				List<long> planIds = new List<long>();
+				List<long> groupIds = new List<long>();
+				List<Command> commands = new List<Command>();
+				List<SqlColumn> columns = mAllColumns;
+				columns.AddRange(SKaih7fU1I);
+				DBIndex index = DBKeyHelper.GetTableIndex(acc);
+				List<long> parentIds = new List<long>();
+				if (aProgress != null && aProgress.IsCancel)
+				{
+					return;
+				}
+				Command command = Sem.CrownListEditor.Select(columns.ToArray());
+				command.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownListEditor.Id, _model);
+				int num = 0;
+				command.ExecuteDataReader(index, (DataReaderItem rs) => {
+					long item = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], (long)0);
+					Prilarix.Data.V3.ParameterArray parameter = new Prilarix.Data.V3.ParameterArray();
+					if (!BCrownList.WordEditInsert(item, rs, wordInsertEditModel, ref parameter))
+					{
+						return true;
+					}
+					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], (long)0));
+					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], (long)0));
+					Command command1 = Sem.CrownListEditor.Update(parameter.ToArray());
+					command1.SetWhere(new XColumn(Sem.CrownListEditor.Id), item);
+					commands.Add(command1);
+					return true;
+				}, 10000, true);
+				oGroupIds = groupIds;
+				oPlanIds = planIds;
+				BTag.ExequteCommand(commands, index, 0);
+				BTag.Report(aProgress, BCrownList.QSsim42dZd, ref num, 0);
+			}
+			catch (Exception exception)
+			{
+				BCrownList.mLogger.Error("\u6279\u91CF\u64CD\u4F5C\u54C1\u724C\u8BCD\u8BCD\u6DFB\u52A0 WordEditInsert", exception);
+			}
+		}
+
+		/// <summary>
+		/// Inserts InsertString at the position given by Post. Same contract as the other helpers:
+		/// true only when a column changed.
+		/// </summary>
+		private static bool WordEditInsert(long id, DataReaderItem item, WordInsertEditModel wordInsertEditModel, ref Prilarix.Data.V3.ParameterArray parameter)
+		{
+			try
+			{
+				bool hasChange = false;
+				MCrownList mCrownList = zHCicT7JLX(item, Sem.CrownListEditor.Id, "");
+				foreach (SqlColumn column in wordInsertEditModel.Columns)
+				{
+					column.Name.ToLower();
+					// With IsSkipNull set, empty fields are left as they are. Without it, the
+					// insert string is also placed into empty fields.
+					if (!(wordInsertEditModel.IsSkipNull && string.IsNullOrEmpty((string)item[column.Column])))
+					{
+						WordEditResult wordEditResult = WordEditHelper.WordEditInsert((string)item[column.Column], wordInsertEditModel.InsertString, wordInsertEditModel.Post);
+						if (!wordEditResult.Result)
+						{
+							continue;
+						}
+
+						parameter.Add(column.Column, wordEditResult.NewValue, false);
+						zbdipNoTID(mCrownList, column.Column, wordEditResult.NewValue);
+						hasChange = true;
+					}
+				}
+				if (!hasChange)
+				{
+					return hasChange;
+				}
+				string advancedStyleListJson = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(CrownListValid.ValidModel(mCrownList, id), "")), "");
+				parameter.Add(Sem.CrownListEditor.LocalStatus, advancedStyleListJson, false);
+				return hasChange;
+			}
+			catch (Exception exception)
+			{
+				BCrownList.mLogger.Error("WordEditReplace", exception);
+				return false;
+			}
+		}
+
+		public static void UrlEdit(Progress aProgress, long acc, GetExSelectedModel _model, URLEditModel aModel, out List<long> oPlanIds, out List<long> oGroupIds)
+		{
+			oPlanIds = new List<long>();
+			oGroupIds = new List<long>();
+			try
+			{
+				if (aProgress != null && aProgress.IsCancel || (!_model.GetDic.Keys.Contains<long>(acc) && !_model.IsExceptSelected))
+				{
+					return;
+				}
+				List<SqlColumn> columns = mAllColumns;
+				columns.AddRange(SKaih7fU1I);
+				DBIndex index = DBKeyHelper.GetTableIndex(acc);
+				List<long> parentIds = new List<long>();
+				List<long> planIds = new List<long>();
+				List<long> groupIds = new List<long>();
+				if (aProgress != null && aProgress.IsCancel)
+				{
+					return;
+				}
+				List<Command> commands = new List<Command>();
+				Command command = Sem.CrownListEditor.Select(columns.ToArray());
+				command.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownListEditor.Id, _model);
+				int num = 0;
+				command.ExecuteDataReader(index, (DataReaderItem rs) => {
+					long id = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], (long)0);
+					Prilarix.Data.V3.ParameterArray parameter = new Prilarix.Data.V3.ParameterArray();
+					if (!BCrownList.UrlEdit(id, rs, aModel, ref parameter))
+					{
+						return true;
+					}
+					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], (long)0));
+					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], (long)0));
+					Command command1 = Sem.CrownListEditor.Update(parameter.ToArray());
+					command1.SetWhere(new XColumn(Sem.CrownListEditor.Id), id);
+					commands.Add(command1);
+					return true;
+				}, 10000, true);
+				BTag.ExequteCommand(commands, index, 0);
+				BTag.Report(aProgress, BCrownList.QSsim42dZd, ref num, 0);
+				// Unlike the word edits, this method returns distinct IDs. Example: three entries
+				// in ad group 7 give oGroupIds [7].
+				oPlanIds = planIds.Distinct<long>().ToList<long>();
+				oGroupIds = groupIds.Distinct<long>().ToList<long>();
+			}
+			catch (Exception exception)
+			{
+				BCrownList.mLogger.Error("\u6279\u91CF\u64CD\u4F5C\u54C1\u724C\u8BCD\u66FF\u6362 BCrownList WordEditReplace", exception);
+			}
+		}
+
+		private static bool UrlEdit(long id, DataReaderItem item, URLEditModel testModel, ref Prilarix.Data.V3.ParameterArray parameter)
+		{
+			bool flag = true;
+			try
+			{
+				bool flag1 = false;
+				MCrownList mCrownList = zHCicT7JLX(item, Sem.CrownListEditor.Id, "");
+				foreach (SqlColumn column in testModel.Columns)
+				{
+					Column column1 = column.Column;
+					string name = column1.Name;
+					// Only the column named finalurl, compared without regard to case, goes
+					// through URLEdit. Every other selected URL column goes through URLEditHttp.
+					if (name.ToLower() == "finalurl")
+					{
+						if (!(testModel.IsSkipNull && string.IsNullOrEmpty((string)item[name])))
+						{
+							URLEditResult uRLEditResult = URLEditHelper.URLEdit((string)item[name], testModel);
+							// A result equal to the stored value is not counted as a change, so
+							// identical rewrites cause no update.
+							if (uRLEditResult.Result && !uRLEditResult.NewValue.Equals((string)item[name]))
+							{
+								flag1 |= flag;
+								parameter.Add(column1, uRLEditResult.NewValue, false);
+								zbdipNoTID(mCrownList, column1, uRLEditResult.NewValue);
+							}
+						}
+					}
+					else if (!(testModel.IsSkipNull && string.IsNullOrEmpty((string)item[name])))
+					{
+						URLEditResult uRLEditResult1 = URLEditHelper.URLEditHttp((string)item[name], testModel);
+						if (uRLEditResult1.Result && !uRLEditResult1.NewValue.Equals((string)item[name]))
+						{
+							flag1 |= flag;
+							parameter.Add(column1, uRLEditResult1.NewValue, false);
+							zbdipNoTID(mCrownList, column1, uRLEditResult1.NewValue);
+						}
+					}
+				}
+				if (!flag1)
+				{
+					return flag1;
+				}
+				string advancedStyleListJson = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(CrownListValid.ValidModel(mCrownList, id), "")), "");
+				parameter.Add(Sem.CrownListEditor.LocalStatus, advancedStyleListJson, false);
+				return flag1;
+			}
+			catch (Exception exception)
+			{
+				BCrownList.mLogger.Error("UrlEdit", exception);
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Takes the first parameter whose column has an OriginalName and strips its single quotes.
+		/// If there is none, localPara is kept. '' , '$None$' and $None$ become an empty string,
+		/// and so does null.
+		/// </summary>
+		private static string GetNewValue(string localPara, Prilarix.Data.V3.ParameterArray parameters)
+		{
+			string item = localPara;
+			Prilarix.Data.V3.Parameter parameter = parameters.ToArray().Find((Prilarix.Data.V3.Parameter p) => (p.Column as XColumn).Column.OriginalName != null);
+			if (parameter != null)
+			{
+				item = parameter.Values[0].ToString().Trim(new char[] { '\'' });
+			}
+			if (item == null || item.Equals("''") || item.Equals("'$None$'") || item.Equals("$None$"))
+			{
+				item = string.Empty;
+			}
+			return item;
+		}
+
+		/// <summary>
+		/// Starts from the fixed report columns and appends user columns. The match in the
+		/// predicate only hits when both OriginalName values are null, so user columns that have a
+		/// name are always appended. The final Distinct removes repeated instances.
+		/// </summary>
+		private static List<SqlColumn> GetAllReportCol(List<SqlColumn> userCol)
+		{
+			List<SqlColumn> sqlColumns = new List<SqlColumn>();
+			sqlColumns.AddRange(OwniRTBTJI);
+			foreach (SqlColumn sqlColumn in userCol)
+			{
+				SqlColumn item = sqlColumn;
+				if (sqlColumns.Find((SqlColumn a) =>
+				{
+					bool flag;
+					Column column = a.Column;
+					if (!(column.OriginalName == item.Column.OriginalName) || item.Column.OriginalName == null)
+					{
+						flag = (!(column.OriginalName == item.Column.OriginalName) ? false : item.Column.OriginalName == null);
+					}
+					else
+					{
+						flag = false;
+					}
+					return flag;
+				}) == null)
+				{
+					sqlColumns.Add(item);
+				}
+			}
+			return (
+				from t in sqlColumns
+				select t).Distinct<SqlColumn>().ToList<SqlColumn>();
+		}
+
+		/// <summary>
+		/// Copies the old entry to a new ID taken from the Idea ID sequence. Values in
+		/// parameterArray take precedence over the copied ones. The copy is then tagged as an
+		/// addition and given its own advanced styles row.
+		/// </summary>
+		private static void LogCrownList(DBIndex tableIndex, Prilarix.Data.V3.ParameterArray parameterArray, long oldId, string logString, long campaignId, long accountId)
+		{
+			long num = AddMaterialID.GetAddID(tableIndex.ID, ELocalMateriayType.Idea);
+			Prilarix.Data.V3.Parameter[] copied = BCrownListEditor.Copy(tableIndex, oldId, num);
+			List<Prilarix.Data.V3.Parameter> parameters = parameterArray.ToArray().ToList<Prilarix.Data.V3.Parameter>();
+			foreach (Prilarix.Data.V3.Parameter para in copied)
+			{
+				// A copied value is added only when parameterArray has no value for that column.
+				if (parameters.Find((Prilarix.Data.V3.Parameter p) => p.Column.Equals(para.Column)) == null)
+				{
+					parameters.Add(para);
+				}
+			}
+			Sem.CrownListEditor.Insert(parameters.ToArray()).ExecuteNonQuery(tableIndex);
+			BTag.InsertTag(tableIndex, num, accountId, campaignId, ETagType.Add, ELocalMateriayType.CrownList, logString, "UNREADABLE");
+			BAdvancedStylesList.Insert(tableIndex, num, accountId, campaignId);
+		}
+
+		public static void AddParameter(Progress aProgress, long aAcc, GetExSelectedModel _model, int _count, MUrlParam urlParam, ref bool _result, out List<long> oGroupIds, out List<long> oPlanIds)
+		{
+			oGroupIds = new List<long>();
+			oPlanIds = new List<long>();
+			try
+			{
+				if (aProgress != null && aProgress.IsCancel || (!_model.GetDic.Keys.Contains<long>(aAcc) && !_model.IsExceptSelected))
+				{
+					return;
+				}
+				DBIndex tableIndex = DBKeyHelper.GetTableIndex(aAcc);
+				// Tracking parameters are added only when IsConv is true for the account.
+				// Otherwise the matching rows are only counted and the progress is advanced by
+				// that count.
+				bool flag = BConvertReport.IsConv(aAcc);
+				_result = flag;
+				if (!flag)
+				{
+					Command command = Sem.CrownListEditor.Select(new SqlColumn[] { Sem.CrownListEditor.Id });
+					command.WhereBuilder = BTag.GetExWhere(aAcc, Sem.CrownListEditor.Id, _model);
+					// The caller's _count is overwritten by the row count of the current
+					// selection.
+					_count = command.ExecuteCount(tableIndex);
+					// The lock serialises the read-add-set on the shared progress value, so two
+					// concurrent callers don't lose an increment.
+					lock (BCrownList.kCFikFOcQ4)
+					{
+						int num = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
+						num += _count;
+						aProgress.SetValue((double)num);
+					}
+				}
+				else
+				{
+					if (aProgress != null && aProgress.IsCancel)
+					{
+						return;
+					}
+					// Only the first allowed PC domain and the first allowed mobile domain are
+					// used.
+					string str = AllowDomainFactory.GetPCAllowDomain(aAcc)[0];
+					string str1 = AllowDomainFactory.GetMobileAllowDomain(aAcc)[0];
+					string pcPara = DefaultValueConfig.mPCPara;
+					string moPara = DefaultValueConfig.mMPara;
+					List<SqlColumn> columns = BCrownList.mAllColumns;
+					columns.AddRange(BCrownList.SKaih7fU1I);
+					if (aProgress != null && aProgress.IsCancel)
+					{
+						return;
+					}
+					Command command1 = Sem.CrownListEditor.Select(columns.ToArray());
+					// The inner join limits the edit to entries that also have an
+					// AdvancedStylesList row.
+					command1.InnerJoin(Sem.AdvancedStylesList, new ColumnPair[] { new ColumnPair(Sem.CrownListEditor.Id, Sem.AdvancedStylesList.Id) });
+					command1.WhereBuilder = BTag.GetExWhere(aAcc, Sem.CrownListEditor.Id, _model);
+					int num1 = 0;
+					List<Command> commands = new List<Command>();
+					List<long> nums = new List<long>();
+					List<long> nums1 = new List<long>();
+					command1.ExecuteDataReader(tableIndex, (DataReaderItem dri) => {
+						long id = Prilarix.Common.MyConvert.ToLong(dri[Sem.CrownListEditor.Id], (long)0);
+						Prilarix.Data.V3.ParameterArray parameter = new Prilarix.Data.V3.ParameterArray();
+						if (!BCrownList.AddParameter(dri, columns, str, str1, pcPara, moPara, urlParam, id, ref parameter))
+						{
+							return true;
+						}
+						nums.Add(Prilarix.Common.MyConvert.ToLong(dri[Sem.CrownListEditor.AdgroupId], (long)0));
+						nums1.Add(Prilarix.Common.MyConvert.ToLong(dri[Sem.CrownListEditor.PlanId], (long)0));
+						Command command2 = Sem.CrownListEditor.Update(parameter.ToArray());
+						command2.SetWhere(new XColumn(Sem.CrownListEditor.Id), dri[Sem.CrownListEditor.Id]);
+						commands.Add(command2);
+						return true;
+					}, 10000, true);
+					BTag.ExequteCommand(commands, tableIndex, 0);
+					BTag.Report(aProgress, BCrownList.QSsim42dZd, ref num1, 0);
+					oGroupIds = nums.Distinct<long>().ToList<long>();
+					oPlanIds = nums1.Distinct<long>().ToList<long>();
+				}
+			}
+			catch (Exception exception)
+			{
+				BCrownList.mLogger.Error("\u6279\u91CF\u64CD\u4F5C\u54C1\u724C\u8BCD \u6DFB\u52A0\u53C2\u6570", exception);
+			}
+		}
+
+		private static bool AddParameter(DataReaderItem item, List<SqlColumn> Col, string DefaultUrl, string MobileDefaultUrl, string PCPara, string MOPara, MUrlParam parModel, long id, ref Prilarix.Data.V3.ParameterArray parameterArray)
+		{
+			bool flag = true;
+			try
+			{
+				bool flag1 = false;
+				MCrownList mCrownList = zHCicT7JLX(item, Sem.CrownListEditor.Id, "");
+				foreach (SqlColumn sqlColumn in Col)
+				{
+					// Only columns whose name ends with "column" are considered URL fields here.
+					if (!sqlColumn.Name.EndsWith("column"))
+					{
+						continue;
+					}
+					string str = (string)item[sqlColumn.Column];
+					if (string.IsNullOrEmpty(str))
+					{
+						continue;
+					}
+					URLEditResult newUrl = null;
+					// Only parameter type 0 is handled. Position 0 uses GetNewUrl and position 1
+					// uses GetNewUrlWithPara.
+					if (parModel.Type.Contains(0))
+					{
+						if (parModel.Position == 0)
+						{
+							newUrl = TrackURLSplit.GetNewUrl(str, DefaultUrl);
+						}
+						else if (parModel.Position == 1)
+						{
+							newUrl = TrackURLSplit.GetNewUrlWithPara(str, DefaultUrl);
+						}
+						if (!newUrl.Result)
+						{
+							// break, not continue: a failed or unchanged URL stops the remaining
+							// columns of this entry. Changes already made to earlier columns are
+							// still saved.
+							break;
+						}
+						else if (newUrl.NewValue.Equals((string)item[sqlColumn]))
+						{
+							break;
+						}
+						else
+						{
+							parameterArray.Add(sqlColumn.Column, newUrl.NewValue, false);
+							zbdipNoTID(mCrownList, sqlColumn.Column, newUrl.NewValue);
+							flag1 = flag1 | flag;
+						}
+					}
+				}
+				if (!flag1)
+				{
+					return flag1;
+				}
+				string str1 = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(CrownListValid.ValidModel(mCrownList, id), "")), "");
+				parameterArray.Add(Sem.CrownListEditor.LocalStatus, str1, false);
+				return flag1;
+			}
+			catch (Exception exception)
+			{
+				BCrownList.mLogger.Error("\u6279\u91CF\u64CD\u4F5C\u54C1\u724C\u8BCD \u6DFB\u52A0\u53C2\u6570", exception);
+				return false;
+			}
+		}
+	}
+}

@@ -1,0 +1,711 @@
+using Prilarix.Common;
+using Prilarix.Data;
+using Prilarix.Data.V3;
+using Prilarix.Data.SEM;
+using Prilarix.Data.Xiaolu;
+using Prilarix.Editor.SogouSEM.Common;
+using Prilarix.Editor.SogouSEM.JSON;
+using System.Collections.Concurrent;
+using Prilarix.Editor.SogouSEM.Model;
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.Data.V3.Ellanix;
+
+namespace Prilarix.Editor.SogouSEM.Bll
+{
+    public partial class BCrownStyle
+    {
+        #region 按单词编辑关联
+        /// <summary>
+        /// 单词编辑删除
+        /// </summary>
+        /// <param name="aProgress">进度条</param>
+        /// <param name="acc">账户acc</param>
+        /// <param name="oPlanIds">删除或增加计划ids</param>
+        /// <param name="oGroupIds">删除或增加组ids</param>
+        public static void WordEditDelete(Progress aProgress, long acc,
+            GetExSelectedModel _model, WordDeleteEditModel wordDeleteEditModel,
+            out List<long> oPlanIds, out List<long> oGroupIds)
+        {
+            oPlanIds = new List<long>();
+            oGroupIds = new List<long>();
+            try
+            {
+                //进度条
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                // An account that is not in the selection is skipped unless the selection is
+                // inverted (everything except the selected items), in which case every account is
+                // processed.
+                if (!_model.GetDic.Keys.Contains(acc) && !_model.IsExceptSelected) { return; }
+
+                var PlanIds = new List<long>();
+                var GroupIds = new List<long>();
+                List<Command> commands = new List<Command>();
+                List<SqlColumn> Columns = new List<SqlColumn>(mAllColumns);
+                Columns.AddRange(DdkivFBFF2);
+
+                long _Index = DBKeyHelper.GetTableIndex(acc);
+
+                //所有父Id的记录
+                ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+
+                //进度条
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                var command = Sem.CrownStyleEditor.Select(Columns.ToArray());
+                command.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownStyleEditor.Id, _model);
+
+                int i = 0;
+                // Rows are read in batches of 10000. Updates are only collected here and run
+                // together after the reader finishes, so the table is never written while it is
+                // being read.
+                command.ExecuteDataReader(_Index, (item) =>
+            {
+                // i counts every row visited, changed or not, and is what gets reported to the
+                // progress bar.
+                i++;
+                ParameterArray parameters = new ParameterArray();
+                if (CrownStyleEditorEditDelete(acc, item, wordDeleteEditModel, ref parameters))
+                {
+                    commands.Add(Sem.CrownStyleEditor.Update(parameters.ToArray()).Where(Sem.CrownStyleEditor.Id, item.GetInt64(Sem.CrownStyleEditor.Id.Name)));
+                }
+                return true;
+            }, 10000, true);
+
+                // The plan and group lists are never filled in this method, so callers always get
+                // empty lists from it.
+                oGroupIds = GroupIds;
+                oPlanIds = PlanIds;
+                BTag.ExequteCommand(commands, _Index);
+                BTag.Report(aProgress, I1XiAI6aOo, ref i);
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("BCrownStyle.WordEditDelete", ex);
+            }
+        }
+
+        /// <summary>
+        /// 单词删除
+        /// </summary>
+        private static bool CrownStyleEditorEditDelete(long acc, DataReaderItem item, WordDeleteEditModel wordDeleteEditModel, ref ParameterArray parameters)
+        {
+            bool ret = true;
+            try
+            {
+                bool isChange = false;
+
+                MCrownStyle column = Columns(item, Sem.CrownStyleEditor.Id);
+                foreach (SqlColumn col in wordDeleteEditModel.Columns)
+                {
+                    string colname = col.Name.ToLower();
+
+                    // Fields that are already empty are skipped, so a record only counts as
+                    // changed when at least one selected field had content to clear.
+                    if (string.IsNullOrEmpty((string)item[col.Column])) { continue; }
+
+                    // Delete clears the whole field rather than removing a single word. The
+                    // in-memory model is updated as well so that validation below sees the new
+                    // value.
+                    parameters.Add(col.Column, "");
+                    SetColumns(column, col.Column, "");
+
+                    isChange = isChange || ret;
+                }
+
+                // Unchanged records return false without adding anything, and the caller then
+                // issues no update for them.
+                if (!isChange) { return isChange; }
+
+                // The validation result is serialised, deserialised as a list of LocalStatusModel
+                // and serialised again; this round trip keeps only the LocalStatusModel fields and
+                // drops null members before the status is stored.
+                string json = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(Valid.CrownStyleValid.ValidModel(column, acc))));
+                parameters.Add(Sem.CrownStyleEditor.LocalStatus, json);
+
+                return isChange;
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("BCrownStyle.CrownStyleEditorEditDelete", ex);
+                return false;
+            }
+        }
+        /// <summary>
+        /// 单词编辑替换
+        /// </summary>
+        /// <param name="aProgress">进度条</param>
+        /// <param name="acc">账户acc</param>
+        /// <param name="oPlanIds">删除或增加计划ids</param>
+        /// <param name="oGroupIds">删除或增加组ids</param>
+        public static void WordEditReplace(Progress aProgress, long acc,
+            GetExSelectedModel _model, WordReplaceEditModel wordReplaceEditModel,
+            out List<long> oPlanIds, out List<long> oGroupIds)
+        {
+            oPlanIds = new List<long>();
+            oGroupIds = new List<long>();
+            try
+            {
+                //进度条
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                if (!_model.GetDic.Keys.Contains(acc) && !_model.IsExceptSelected) { return; }
+
+                var PlanIds = new List<long>();
+                var GroupIds = new List<long>();
+                List<Command> commands = new List<Command>();
+                List<SqlColumn> Columns = new List<SqlColumn>(mAllColumns);
+                Columns.AddRange(DdkivFBFF2);
+
+                // The search regex is built once per account and shared by every record, instead
+                // of being rebuilt for each row.
+                Regex _Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+                long _Index = DBKeyHelper.GetTableIndex(acc);
+
+                //所有父Id的记录
+                List<long> _ParentIds = new List<long>();
+
+                //进度条
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                var command = Sem.CrownStyleEditor.Select(Columns.ToArray());
+                command.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownStyleEditor.Id, _model);
+
+                int i = 0;
+                command.ExecuteDataReader(_Index, (item) =>
+                {
+                    i++;
+                    ParameterArray parameters = new ParameterArray();
+                    if (CrownStyleEditorEditReplace(acc, item, wordReplaceEditModel, _Regex, ref parameters))
+                    {
+                        commands.Add(Sem.CrownStyleEditor.Update(parameters.ToArray()).Where(Sem.CrownStyleEditor.Id, item.GetInt64(Sem.CrownStyleEditor.Id.Name)));
+                    }
+                    return true;
+                }, 10000, true);
+
+                oGroupIds = GroupIds;
+                oPlanIds = PlanIds;
+                BTag.ExequteCommand(commands, _Index);
+                BTag.Report(aProgress, I1XiAI6aOo, ref i);
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("BCrownStyle.WordEditReplace", ex);
+            }
+        }
+
+        /// <summary>
+        /// 单词替换
+        /// </summary>
+        private static bool CrownStyleEditorEditReplace(long acc, DataReaderItem item, WordReplaceEditModel wordReplaceEditModel, Regex _Regex, ref ParameterArray parameters)
+        {
+            bool ret = true;
+            try
+            {
+                bool isChange = false;
+                MCrownStyle column = Columns(item, Sem.CrownStyleEditor.Id);
+                foreach (SqlColumn col in wordReplaceEditModel.Columns)
+                {
+                    string colename = col.Name.ToLower();
+
+                    WordEditResult wordEditResult = WordEditHelper.WordEditReplace((string)item[col.Column], wordReplaceEditModel.ReplaceString, _Regex);
+
+                    // Fields where the pattern finds no match are left untouched and do not mark
+                    // the record as changed.
+                    if (!wordEditResult.Result) { continue; }
+
+
+                    parameters.Add(col.Column, wordEditResult.NewValue);
+                    SetColumns(column, col.Column, wordEditResult.NewValue);
+
+                    isChange = isChange || ret;
+                }
+
+                if (!isChange) { return isChange; }
+
+                string json = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(Valid.CrownStyleValid.ValidModel(column, acc))));
+                parameters.Add(Sem.CrownStyleEditor.LocalStatus, json);
+
+                return isChange;
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("BCrownStyle.CrownStyleEditorEditReplace", ex);
+                return false;
+            }
+        }
+        /// <summary>
+        /// 单词编辑插入(头尾新增)
+        /// </summary>
+        /// <param name="aProgress">进度条</param>
+        /// <param name="acc">账户acc</param>
+        /// <param name="oPlanIds">删除或增加计划ids</param>
+        /// <param name="oGroupIds">删除或增加组ids</param>
+        public static void WordEditInsert(Progress aProgress, long acc,
+            GetExSelectedModel _model, WordInsertEditModel wordInsertEditModel,
+            out List<long> oPlanIds, out List<long> oGroupIds)
+        {
+            oPlanIds = new List<long>();
+            oGroupIds = new List<long>();
+            try
+            {
+                //进度条
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                if (!_model.GetDic.Keys.Contains(acc) && !_model.IsExceptSelected) { return; }
+
+                var PlanIds = new List<long>();
+                var GroupIds = new List<long>();
+                List<Command> commands = new List<Command>();
+                List<SqlColumn> Columns = new List<SqlColumn>(mAllColumns);
+                Columns.AddRange(DdkivFBFF2);
+
+                long _Index = DBKeyHelper.GetTableIndex(acc);
+
+                //所有父Id的记录
+                List<long> _ParentIds = new List<long>();
+
+                //进度条
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                var command = Sem.CrownStyleEditor.Select(Columns.ToArray());
+                command.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownStyleEditor.Id, _model);
+
+                int i = 0;
+                command.ExecuteDataReader(_Index, (item) =>
+                {
+                    i++;
+                    ParameterArray parameters = new ParameterArray();
+                    if (CrownStyleEditorEditInsert(acc, item, wordInsertEditModel, ref parameters))
+                    {
+                        commands.Add(Sem.CrownStyleEditor.Update(parameters.ToArray()).Where(Sem.CrownStyleEditor.Id, item.GetInt64(Sem.CrownStyleEditor.Id.Name)));
+                    }
+                    return true;
+                }, 10000, true);
+
+                oGroupIds = GroupIds;
+                oPlanIds = PlanIds;
+
+                BTag.ExequteCommand(commands, _Index);
+                BTag.Report(aProgress, I1XiAI6aOo, ref i);
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("BCrownStyle.WordEditInsert", ex);
+            }
+        }
+
+        /// <summary>
+        /// 单词插入
+        /// </summary>
+        private static bool CrownStyleEditorEditInsert(long acc, DataReaderItem item, 
+            WordInsertEditModel wordInsertEditModel, ref ParameterArray parameters)
+        {
+            try
+            {
+                bool isChange = false;
+                MCrownStyle column = Columns(item, Sem.CrownStyleEditor.Id);
+                foreach (SqlColumn col in wordInsertEditModel.Columns)
+                {
+                    string colename = col.Name.ToLower();
+
+                    // With IsSkipNull set, empty fields are not given the inserted text; without
+                    // it, an empty field becomes just the inserted string.
+                    if (wordInsertEditModel.IsSkipNull && string.IsNullOrEmpty((string)item[col.Column])) { continue; }
+
+                    // Post decides whether the text is added at the end or at the start of the
+                    // field.
+                    WordEditResult wordEditResult = WordEditHelper.WordEditInsert((string)item[col.Column], wordInsertEditModel.InsertString, wordInsertEditModel.Post);
+                    if (!wordEditResult.Result) { continue; }
+
+                    parameters.Add(col.Column, wordEditResult.NewValue);
+                    SetColumns(column, col.Column, wordEditResult.NewValue);
+
+                    isChange = true;
+                }
+
+                if (!isChange) { return isChange; }
+
+                string json = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(Valid.CrownStyleValid.ValidModel(column, acc))));
+                parameters.Add(Sem.CrownStyleEditor.LocalStatus, json);
+
+                return isChange;
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("BCrownStyle.CrownStyleEditorEditReplace", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// URL编辑
+        /// </summary>
+        /// <param name="aProgress">进度条</param>
+        /// <param name="acc">账户acc</param>
+        /// <param name="oPlanIds">删除或增加计划ids</param>
+        /// <param name="oGroupIds">删除或增加组ids</param>
+        public static void UrlEdit(Progress aProgress, long acc, GetExSelectedModel _model, URLEditModel aModel,
+            out List<long> oPlanIds, out List<long> oGroupIds)
+        {
+            oPlanIds = new List<long>();
+            oGroupIds = new List<long>();
+            try
+            {
+                //进度条
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                if (!_model.GetDic.Keys.Contains(acc) && !_model.IsExceptSelected) { return; }
+
+                List<SqlColumn> Columns = new List<SqlColumn>(mAllColumns);
+                Columns.AddRange(DdkivFBFF2);
+
+                long _Index = DBKeyHelper.GetTableIndex(acc);
+
+                //所有父Id的记录
+                List<long> _ParentIds = new List<long>();
+
+                List<long> PlanIds = new List<long>();
+                List<long> GroupIds = new List<long>();
+
+                //进度条
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                List<Command> commands = new List<Command>();
+                var tempcommand = Sem.CrownStyleEditor.Select(Columns.ToArray());
+                tempcommand.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownStyleEditor.Id, _model);
+
+                int i = 0;
+                tempcommand.ExecuteDataReader(_Index, (item) =>
+                {
+                    i++;
+                    ParameterArray parameters = new ParameterArray();
+                    if (CrownStyleEditorEditUrl(acc, item, aModel, ref parameters))
+                    {
+                        commands.Add(Sem.CrownStyleEditor.Update(parameters.ToArray()).Where(Sem.CrownStyleEditor.Id, item.GetInt64(Sem.CrownStyleEditor.Id.Name)));
+                    }
+                    return true;
+                }, 10000, true);
+
+                BTag.ExequteCommand(commands, _Index);
+                BTag.Report(aProgress, I1XiAI6aOo, ref i);
+
+                // De-duplicated so that each plan and group is reported only once.
+                oGroupIds = GroupIds.Distinct().ToList();
+                oPlanIds = PlanIds.Distinct().ToList();
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("BCrownStyle.WordEditReplace", ex);
+            }
+        }
+
+        /// <summary>
+        /// Url编辑
+        /// </summary>
+        private static bool CrownStyleEditorEditUrl(long acc, DataReaderItem item, URLEditModel aModel, ref ParameterArray parameters)
+        {
+            bool ret = true;
+            try
+            {
+                bool result = false;
+                MCrownStyle column = Columns(item, Sem.CrownStyleEditor.Id);
+                foreach (SqlColumn col in aModel.Columns)
+                {
+                    Prilarix.Data.V3.Column col_column = col.Column;
+                    string colename = col_column.Name;
+                    // The column whose name matches sNoHttp is edited without http handling; every
+                    // other URL column goes through the http-aware edit.
+                    if (colename.ToLower() == WordEditHelper.sNoHttp)
+                    {
+                        if (aModel.IsSkipNull && string.IsNullOrEmpty((string)item[colename])) { continue; }
+
+                        URLEditResult urlEditResult = URLEditHelper.URLEdit((string)item[colename], aModel);
+                        // A result equal to the stored value is treated as no change, so records
+                        // that are already up to date are not rewritten or revalidated.
+                        if (!urlEditResult.Result || (urlEditResult.NewValue.Equals((string)item[colename]))) { continue; }
+
+                        result = result || ret;
+
+                        parameters.Add(col_column, urlEditResult.NewValue);
+                        SetColumns(column, col_column, urlEditResult.NewValue);
+                    }
+                    else
+                    {
+                        if (aModel.IsSkipNull && string.IsNullOrEmpty((string)item[colename])) { continue; }
+
+                        URLEditResult urlEditResult = URLEditHelper.URLEditHttp((string)item[colename], aModel);
+                        if (!urlEditResult.Result || (urlEditResult.NewValue.Equals((string)item[colename]))) { continue; }
+
+                        result = result || ret;
+
+                        parameters.Add(col_column, urlEditResult.NewValue);
+                        SetColumns(column, col_column, urlEditResult.NewValue);
+                    }
+                }
+
+                if (!result) { return result; }
+
+                string json = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(Valid.CrownStyleValid.ValidModel(column, acc))));
+                parameters.Add(Sem.CrownStyleEditor.LocalStatus, json);
+
+                return result;
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("BCrownStyle.CrownStyleEditorEditUrl", ex);
+                return false;
+            }
+        }
+        #endregion
+        #region 其他
+
+        /// <summary>
+        /// 取出参数
+        /// </summary>
+        /// <param name="def"></param>
+        /// <param name="parameters"></param>
+        /// <returns></returns>
+        private static string GetPara(string def, ParameterArray parameters)
+        {
+            string ret = def;
+            // The AdMaterialId parameter, if one was supplied, overrides def. Its first value has
+            // surrounding single quotes trimmed, as it may be held as a quoted SQL literal.
+            Parameter pr = QuaveNor.Extensions.Find(parameters.ToArray(), m => m.Column.Name == Sem.CrownStyleEditor.AdMaterialId.Name);
+            if (pr != null)
+            {
+                ret = pr.Values[0].ToString().Trim('\'');
+            }
+
+            // The default PC or mobile parameter values, "1", or null all mean that no parameter
+            // is set, and give an empty string.
+            if (ret == null || ret.Equals(SemDefaultValue.sPC_Para) ||
+                      ret.Equals(SemDefaultValue.sMO_Para) || ret.Equals("1"))
+            {
+                ret = string.Empty;
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 已定义的字段，不能重复插入
+        /// </summary>
+        /// <param name="columns"></param>
+        /// <returns></returns>
+        private static List<SqlColumn> GetColumns(List<SqlColumn> columns)
+        {
+            List<SqlColumn> columnsLast = new List<SqlColumn>();
+            columnsLast.AddRange(pDbi45DdQs);
+
+            foreach (SqlColumn item in columns)
+            {
+                if (columnsLast.Find(x => x.Name == item.Name) == null)
+                {
+                    columnsLast.Add(item);
+                }
+            }
+            return columnsLast.Distinct().ToList();
+        }
+
+        /// <summary>
+        /// 创建创意
+        /// </summary>
+        /// <param name="fileIndex"></param>
+        /// <param name="collection"></param>
+        /// <param name="parentId"></param>
+        /// <param name="title"></param>
+        /// <param name="materialId"></param>
+        /// <param name="acc"></param>
+        private static void Copy(DBIndex fileIndex, ParameterArray collection, long parentId, string title, long materialId, long acc)
+        {
+            // A new local creative id is allocated before copying, so the inserted row never
+            // reuses the id of its source.
+            long newId = AddMaterialID.GetAddID(fileIndex.ID, ELocalMateriayType.Idea);//若添加新的本地创意ID，统一走此方法
+
+            Parameter[] para = BCrownStyleEditor.Copy(fileIndex, parentId, newId);
+
+            //创意复制本身的物料编号，但是插入是需要插入新的物料编号
+            var paras = collection.ToArray().ToList();
+            foreach (Parameter parameter in para)
+            {
+                if (paras.Find(m => m.Column.Name == parameter.Column.Name) == null)
+                {
+                    paras.Add(parameter);
+                }
+            }
+            Sem.CrownStyleEditor.Insert(paras.ToArray()).ExecuteNonQuery(fileIndex);
+
+            // After the insert, the new id is tagged as added and registered in the
+            // advanced-styles list, so the copy shows up like any other locally created creative.
+            BTag.InsertTag(fileIndex, newId, acc, materialId, ETagType.Add, ELocalMateriayType.CrownStyle, title);
+            BAdvancedStylesList.Insert(fileIndex, newId, acc, materialId);
+        }
+        #endregion
+        #region 按账户统计的关联方法
+        /// <summary>
+        /// 参数
+        /// </summary>
+        /// <param name="aProgress">进度条</param>
+        /// <param name="aAcc">账户</param>
+        /// <param name="_count">总计数</param>
+        public static void AddParameter(Progress aProgress, long aAcc, GetExSelectedModel _model, int _count, MUrlParam urlParam,
+            ref bool _result, out List<long> oGroupIds, out List<long> oPlanIds)
+        {
+            oGroupIds = new List<long>();
+            oPlanIds = new List<long>();
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                if (!_model.GetDic.Keys.Contains(aAcc) && !_model.IsExceptSelected) { return; }
+
+                long _Index = DBKeyHelper.GetTableIndex(aAcc);
+
+                bool result = BConvertReport.IsConv(aAcc);
+
+                _result = result;
+                // When the account is not eligible for conversion tracking, nothing is edited: the
+                // matching records are only counted and the progress bar is advanced by that count
+                // in one step, so the overall total stays consistent with accounts that are
+                // processed.
+                if (!result)
+                {
+                    var command1 = Sem.CrownStyleEditor.Select(Sem.CrownStyleEditor.Id);
+                    command1.WhereBuilder = BTag.GetExWhere(aAcc, Sem.CrownStyleEditor.Id, _model);
+
+                    _count = command1.ExecuteCount(_Index);
+                    // The progress value is read, added to and written back under a shared lock,
+                    // because several accounts may report into the same bar; without the lock two
+                    // increments can overwrite each other. The return inside the lock releases it
+                    // normally.
+                    lock (JNqiLrCPpq)
+                    {
+                        // aProgress is dereferenced here without a null check, unlike the cancel
+                        // checks above.
+                        int count = aProgress.Value.ToInt(0);
+                        count = count + _count;
+                        aProgress.SetValue(count);
+                        return;
+                    }
+                }
+
+                //进度条
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                // Only the first allowed PC and mobile domain is used as the default for display
+                // URLs; an account with no allowed domains throws here and ends up in the catch
+                // below.
+                var _DefaultUrl = AllowDomainFactory.GetPCAllowDomain(aAcc)[0];
+                var _MobileDefaultUrl = AllowDomainFactory.GetMobileAllowDomain(aAcc)[0];
+
+                var _PCPara = DefaultValueConfig.mPCPara;
+                var _MOPara = DefaultValueConfig.mMPara;
+
+                List<SqlColumn> _Column = new List<SqlColumn>();
+                _Column.AddRange(mAllColumns);
+                _Column.AddRange(DdkivFBFF2);
+
+                var command = Sem.CrownStyleEditor.Select(_Column.ToArray());
+                // The inner join limits the update to records that also have a row in
+                // AdvancedStylesList, since plan, group, device and parameter values are read from
+                // that table.
+                command.InnerJoin(Sem.AdvancedStylesList, new ColumnPair(Sem.CrownStyleEditor.Id, Sem.AdvancedStylesList.Id));
+                command.WhereBuilder = BTag.GetExWhere(aAcc, Sem.CrownStyleEditor.Id, _model);
+
+                //进度条
+                if (aProgress != null && aProgress.IsCancel) { return; }
+
+                int i = 0;
+
+                List<Command> commands = new List<Command>();
+                List<long> groupIds = new List<long>();
+                List<long> planIds = new List<long>();
+                command.ExecuteDataReader(_Index, (item) =>
+                {
+                    i++;
+
+                    long planId = item.GetInt64(Sem.AdvancedStylesList.PlanId.Name);
+                    long groupId = item.GetInt64(Sem.AdvancedStylesList.GroupId.Name);
+                    // Every visited record adds its plan and group, duplicates included; the lists
+                    // are de-duplicated only when copied to the out parameters at the end.
+                    planIds.Add(planId);
+                    groupIds.Add(groupId);
+
+                    string pcDispayUrl = (string)item[Sem.AdvancedStylesList.PcDisplayUrl.Name];
+                    string movDispayUrl = (string)item[Sem.AdvancedStylesList.MobileDisplayUrl.Name];
+                    ///设备目标PC
+                    string pcUrl = item[Sem.AdvancedStylesList.PcDestinationUrl.Name].IsNullOrWhiteSpace() ? string.Empty : item[Sem.AdvancedStylesList.PcDestinationUrl.Name].ToString();
+                    ///设备目标移动
+                    string mobileUrl = item[Sem.AdvancedStylesList.MobileDestinationUrl.Name].IsNullOrWhiteSpace() ? string.Empty : item[Sem.AdvancedStylesList.MobileDestinationUrl.Name].ToString();
+
+                    long pcTemplateId = item.GetInt64(Sem.AdvancedStylesList.PcJumpUrl.Name);
+                    long mobileTemplateId = item.GetInt64(Sem.AdvancedStylesList.MobileJumpUrl.Name);
+                    // Tracking parameters are applied to the destination URLs first; the display
+                    // URLs are derived next from these already-parameterised URLs, so swapping the
+                    // two calls changes what the display links are built from.
+                    urlParam.GetUrlParam(ref pcUrl, ref mobileUrl, pcTemplateId, mobileTemplateId);
+
+                    urlParam.GetDispalyUrl(ref pcDispayUrl, ref movDispayUrl, pcUrl, mobileUrl, _DefaultUrl, _MobileDefaultUrl);
+
+                    ///设备类型
+                    long deviceId = item.GetInt64(Sem.AdvancedStylesList.Device.Name);
+                    ///监测分组
+                    int materialId = item.GetInt32(Sem.AdvancedStylesList.ByDataSource.Name);
+                    // Values equal to the configured default parameter string are normalised by
+                    // WhereStringEqual before being written back.
+                    string pcParameter = item.WhereStringEqual(Sem.AdvancedStylesList.MaterialIdPCPara.Name, _PCPara).ToString();
+                    string mobileParameter = item.WhereStringEqual(Sem.AdvancedStylesList.MaterialIdMPara.Name, _MOPara).ToString();
+                    string mobileUrlIsPage = item[Sem.CrownStyleEditor.MobileDestinationUrlIsCopyPc.Name].IsNullOrWhiteSpace() ? string.Empty : item[Sem.CrownStyleEditor.MobileDestinationUrlIsCopyPc.Name].ToString();
+
+                    // When the mobile destination is marked as a copy of the PC one, the PC URL
+                    // gets its http prefix first and is then copied, so both columns end up with
+                    // the same prefixed value. This runs after the tracking parameters were
+                    // applied, so the copied URL already carries them.
+                    if (mobileUrlIsPage.ToLower() == Sem.EnabledArray.On)
+                    {
+                        pcUrl = RegexHelper.AddHttp(pcUrl);
+                        mobileUrl = pcUrl;
+                    }
+
+                // Mobile-mode material or a mobile device writes the mobile URL into Url, but only
+                // when that URL is non-blank; otherwise Url falls back to the PC URL, so a mobile
+                // record with an empty mobile URL still gets the PC link.
+                if ((materialId == (int)MaterialIdType.MobileUrlMode || deviceId == (int)DeviceType.Mobile) && !mobileUrl.Trim().Equals(""))
+                    {
+                        commands.Add(Sem.CrownStyleEditor.Update(
+                            new Parameter(Sem.CrownStyleEditor.Url, mobileUrl),
+                            new Parameter(Sem.CrownStyleEditor.MaterialIdPCPara, pcParameter),
+                            new Parameter(Sem.CrownStyleEditor.MaterialIdMPara, mobileParameter),
+                            new Parameter(Sem.CrownStyleEditor.AdMaterialId, materialId),
+                            new Parameter(Sem.CrownStyleEditor.MobileUrl, mobileUrl),
+                            new Parameter(Sem.CrownStyleEditor.MobileDisplayUrl, movDispayUrl),
+                            new Parameter(Sem.CrownStyleEditor.PcUrl, pcUrl),
+                            new Parameter(Sem.CrownStyleEditor.PcDisplayUrl, pcDispayUrl))
+                            .Where(Sem.CrownStyleEditor.Id, item.GetInt64(Sem.CrownStyleEditor.Id.Name) > 0 ? item.GetInt64(Sem.CrownStyleEditor.Id.Name) : item[Sem.CrownStyleEditor.SogouId.Name]));
+                    }
+                    else
+                    {
+                        commands.Add(Sem.CrownStyleEditor.Update(
+                            new Parameter(Sem.CrownStyleEditor.Url, pcUrl),
+                            new Parameter(Sem.CrownStyleEditor.MaterialIdPCPara, pcParameter),
+                            new Parameter(Sem.CrownStyleEditor.MaterialIdMPara, mobileParameter),
+                            new Parameter(Sem.CrownStyleEditor.AdMaterialId, materialId),
+                            new Parameter(Sem.CrownStyleEditor.MobileUrl, mobileUrl),
+                            new Parameter(Sem.CrownStyleEditor.MobileDisplayUrl, movDispayUrl),
+                            new Parameter(Sem.CrownStyleEditor.PcUrl, pcUrl),
+                            new Parameter(Sem.CrownStyleEditor.PcDisplayUrl, pcDispayUrl))
+                            .Where(Sem.CrownStyleEditor.Id, item.GetInt64(Sem.CrownStyleEditor.Id.Name) > 0 ? item.GetInt64(Sem.CrownStyleEditor.Id.Name) : item[Sem.CrownStyleEditor.SogouId.Name]));
+                    }
+
+                    return true;
+                }, 10000, true);
+                BTag.ExequteCommand(commands, _Index);
+                BTag.Report(aProgress, I1XiAI6aOo, ref i);
+
+                oGroupIds = groupIds.Distinct().ToList();
+                oPlanIds = planIds.Distinct().ToList();
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("BCrownStyle.AddParameter", ex);
+            }
+        }
+        #endregion
+    }
+}

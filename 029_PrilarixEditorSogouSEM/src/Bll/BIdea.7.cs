@@ -1,0 +1,306 @@
+using System.Collections.Generic;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Sem;
+using Prilarix.Data.V3.SEM;
+using QuaveNor.v3;
+
+namespace Prilarix.Editor.SogouSEM.Bll
+{
+    /// <summary>
+    /// Static column catalogue for creatives (ideas): one display-name map plus one column list per
+    /// operation. Every member is static and filled during type initialization, so if any
+    /// initializer throws, the first touch of BIdea fails with a TypeInitializationException and
+    /// every later touch fails the same way.
+    /// </summary>
+    public class BIdea
+    {
+        /// <summary>
+        /// These strings are fixed once, in declaration order, when the type initializes. They come
+        /// before DisplayColumn textually, so they are already set if its initializer ever needs
+        /// them.
+        /// </summary>
+        static string mText1 =  BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95840);
+        static string mText2 =  BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95494);
+        static string mText3 =  BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95860);
+        static string mText4 =  BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95882);
+        static string mText5 =  BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95044);
+        static string mText6 =  BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95902);
+        /// <summary>
+        /// Maps a display name to the column behind it. A collection initializer calls Add, so two
+        /// entries that resolve to the same key string throw an ArgumentException while the type
+        /// initializes, not on a later lookup. Keep every new key distinct from the existing ones.
+        /// Key order is not guaranteed to be the order read back, so anything that needs a fixed
+        /// column order should use one of the lists below.
+        /// </summary>
+        static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>() {
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(55980), (SqlColumn)IdeaEditor.RepeatTag },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(28360), (SqlColumn)IdeaEditor.LocalStatus },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(56002), (SqlColumn)IdeaEditor.Tag },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(28602), (SqlColumn)Account.PlatId },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(56012), (SqlColumn)Account.AccountId },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(56034), (SqlColumn)Account.AccountName },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(56060), (SqlColumn)PlanList.PlanId },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3576), (SqlColumn)PlanEditor.PlanName },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(56076), (SqlColumn)GroupList.GroupId },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(2484), (SqlColumn)GroupEditor.GroupName },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3540), (SqlColumn)IdeaEditor.Pause },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(28618), (SqlColumn)IdeaEditor.Status },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(56148), PlanEditor.Status.As(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(56148)) },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(56172), GroupEditor.Status.As(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(56172)) },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(57940), (SqlColumn)IdeaEditor.FailedReason },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95922), (SqlColumn)IdeaList.IdeaId },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(2952), (SqlColumn)IdeaEditor.Title },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(2988), (SqlColumn)IdeaEditor.Description1 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3016), (SqlColumn)IdeaEditor.Description2 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3342), (SqlColumn)IdeaEditor.PcDestinationUrl },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(21288), (SqlColumn)IdeaEditor.PcDisplayUrl },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3378), (SqlColumn)IdeaEditor.MobileDestinationUrl },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(21316), (SqlColumn)IdeaEditor.MobileDisplayUrl },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95552), (SqlColumn)IdeaEditor.MiniProgramUrl },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(55898), (SqlColumn)IdeaEditor.Tabs },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84496), ((TableReportConvertStatis)IdeaReportConvertStatis).Display },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84514), ((TableReportConvertStatis)IdeaReportConvertStatis).Click },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84528), ((TableReportConvertStatis)IdeaReportConvertStatis).Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84540), ((TableReportConvertStatis)IdeaReportConvertStatis).CTR },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84550), ((TableReportConvertStatis)IdeaReportConvertStatis).CPC },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84560), ((TableReportConvertStatis)IdeaReportConvertStatis).Conv },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84572), ((TableReportConvertStatis)IdeaReportConvertStatis).ConvCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84592), ((TableReportConvertStatis)IdeaReportConvertStatis).Dialogue },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84612), ((TableReportConvertStatis)IdeaReportConvertStatis).DialogueCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84708), ((TableReportConvertStatis)IdeaReportConvertStatis).Guest },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84722), ((TableReportConvertStatis)IdeaReportConvertStatis).GuestCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84800), ((TableReportConvertStatis)IdeaReportConvertStatis).Fleave },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84816), ((TableReportConvertStatis)IdeaReportConvertStatis).FleaveCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84896), ((TableReportConvertStatis)IdeaReportConvertStatis).ITR },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84906), ((TableReportConvertStatis)IdeaReportConvertStatis).WSR },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84916), ((TableReportConvertStatis)IdeaReportConvertStatis).CAR },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84926), ((TableReportConvertStatis)IdeaReportConvertStatis).DeepConv },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84946), ((TableReportConvertStatis)IdeaReportConvertStatis).DeepConvCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(84974), ((TableReportConvertStatis)IdeaReportConvertStatis).InvalidConv },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85000), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv1 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85018), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv2 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85036), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv3 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85054), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv4 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85072), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv5 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85090), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv6 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85108), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv1Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85134), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv2Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85160), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv3Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85186), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv4Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85212), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv5Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85238), ((TableReportConvertStatis)IdeaReportConvertStatis).KfConv6Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85264), ((TableReportConvertStatis)IdeaReportConvertStatis).ClickWx },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85282), ((TableReportConvertStatis)IdeaReportConvertStatis).ClickWxCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85308), ((TableReportConvertStatis)IdeaReportConvertStatis).ClickBtnWx },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85332), ((TableReportConvertStatis)IdeaReportConvertStatis).ClickBtnWxCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85364), ((TableReportConvertStatis)IdeaReportConvertStatis).CopyWx },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85380), ((TableReportConvertStatis)IdeaReportConvertStatis).CopyWxCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85404), ((TableReportConvertStatis)IdeaReportConvertStatis).OpenWx },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85420), ((TableReportConvertStatis)IdeaReportConvertStatis).OpenWxCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85444), ((TableReportConvertStatis)IdeaReportConvertStatis).ScanWx },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85460), ((TableReportConvertStatis)IdeaReportConvertStatis).ScanWxCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85484), ((TableReportConvertStatis)IdeaReportConvertStatis).Submit },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85500), ((TableReportConvertStatis)IdeaReportConvertStatis).SubmitCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85524), ((TableReportConvertStatis)IdeaReportConvertStatis).Phone },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85538), ((TableReportConvertStatis)IdeaReportConvertStatis).PhoneCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85560), ((TableReportConvertStatis)IdeaReportConvertStatis).Download },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85580), ((TableReportConvertStatis)IdeaReportConvertStatis).DownloadCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85608), ((TableReportConvertStatis)IdeaReportConvertStatis).Register },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85628), ((TableReportConvertStatis)IdeaReportConvertStatis).RegisterCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85656), ((TableReportConvertStatis)IdeaReportConvertStatis).Login },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85670), ((TableReportConvertStatis)IdeaReportConvertStatis).LoginCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85692), ((TableReportConvertStatis)IdeaReportConvertStatis).DialogueZx },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85716), ((TableReportConvertStatis)IdeaReportConvertStatis).DialogueZxCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85748), ((TableReportConvertStatis)IdeaReportConvertStatis).Cart },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85760), ((TableReportConvertStatis)IdeaReportConvertStatis).CartCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85780), ((TableReportConvertStatis)IdeaReportConvertStatis).Order },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85796), ((TableReportConvertStatis)IdeaReportConvertStatis).OrderCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85818), ((TableReportConvertStatis)IdeaReportConvertStatis).Payment },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85836), ((TableReportConvertStatis)IdeaReportConvertStatis).PaymentCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85862), ((TableReportConvertStatis)IdeaReportConvertStatis).Signup },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85878), ((TableReportConvertStatis)IdeaReportConvertStatis).SignupCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85902), ((TableReportConvertStatis)IdeaReportConvertStatis).Activity },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85922), ((TableReportConvertStatis)IdeaReportConvertStatis).ActivityCost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85950), ((TableReportConvertStatis)IdeaReportConvertStatis).TConv1 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85966), ((TableReportConvertStatis)IdeaReportConvertStatis).TConv1Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(85990), ((TableReportConvertStatis)IdeaReportConvertStatis).TConv2 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86006), ((TableReportConvertStatis)IdeaReportConvertStatis).TConv2Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86030), ((TableReportConvertStatis)IdeaReportConvertStatis).TConv3 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86046), ((TableReportConvertStatis)IdeaReportConvertStatis).TConv3Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86168), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail19Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86226), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail17Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86284), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail3Cost },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86070), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail1 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86118), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail19 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86340), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail17 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86390), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail18 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86440), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail43 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86490), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail51 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86540), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail5 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86588), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail16 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86638), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail3 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86686), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail2 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86734), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail30 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86784), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail35 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86834), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail32 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86884), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail7 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86932), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail10 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(86982), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail20 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87032), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail6 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87080), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail50 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87130), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail41 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87180), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail42 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87230), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail8 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87278), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail31 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87328), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail33 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87378), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail12 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87428), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail34 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87478), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail36 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87528), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail40 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87578), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail15 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87628), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail9 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87676), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail14 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87726), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail27 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87776), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcLandingPageConversionsDetail99 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87848), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail4 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87896), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail25 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87946), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail26 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(87996), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail52 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(88046), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail28 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(88096), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail49 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(88146), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcAppConversionsDetail99 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(88202), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail57 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(88252), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail61 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(88302), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail67 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(88352), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail68 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(88402), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail78 },
+            { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(88452), ((TableReportConvertStatis)IdeaReportConvertStatis).OcpcConversionsDetail46 }
+        };
+
+
+        /// <summary>
+        /// Full set of editable creative columns read from the editor table. It includes Repeat and
+        /// DevicePreference, which have no display entry in DisplayColumn, so they can be loaded
+        /// and saved without ever being shown as a grid column.
+        /// </summary>
+        static List<SqlColumn> mAllColumn = new List<SqlColumn>()
+        {
+          IdeaEditor.Title,
+          IdeaEditor.IdeaId ,
+          IdeaEditor.Description1,
+          IdeaEditor.Description2 ,
+          IdeaEditor.Pause ,
+          IdeaEditor.LocalStatus,
+          IdeaEditor.Repeat,
+          IdeaEditor.DevicePreference,
+          IdeaEditor.PcDestinationUrl,
+          IdeaEditor.PcDisplayUrl,
+          IdeaEditor.MobileDestinationUrl,
+          IdeaEditor.MobileDisplayUrl,
+          IdeaEditor.MiniProgramUrl,
+          IdeaEditor.Tag,
+          IdeaEditor.Tabs
+        };
+        /// <summary>
+        /// Columns loaded before pausing or resuming creatives. They are the same identifying
+        /// columns as listIdeaDel: Tag, IdeaId, the plan and group ids, LocalStatus and Title. Both
+        /// destination URLs are added on top. A change to the shared identifying columns should
+        /// usually be made in both lists.
+        /// </summary>
+        static List<SqlColumn> listIdeaPauseData = new List<SqlColumn>()
+        {
+          IdeaEditor.Tag,
+          IdeaEditor.IdeaId ,
+          IdeaList.PlanId,
+          IdeaList.GroupId,
+          IdeaEditor.LocalStatus,
+          IdeaEditor.Title,
+          IdeaEditor.PcDestinationUrl ,
+          IdeaEditor.MobileDestinationUrl
+        };
+
+        /// <summary>
+        /// Columns for the editor view. The three text fields come from IdeaList, and the rest come
+        /// from Idea, including UpdateTime and Status. Any query using this list must therefore
+        /// join both tables. Changing a column's source table changes which copy of the value is
+        /// read.
+        /// </summary>
+        static List<SqlColumn> listIdeaEditor = new List<SqlColumn>()
+        {
+          IdeaList.Title,
+          IdeaList.Description1 ,
+          IdeaList.Description2 ,
+          Idea.Tabs ,
+          Idea.Pause ,
+          Idea.Repeat ,
+          Idea.UpdateTime,
+          Idea.Status,
+          Idea.PcDestinationUrl ,
+          Idea.PcDisplayUrl,
+          Idea.MobileDestinationUrl,
+          Idea.MobileDisplayUrl,
+          Idea.MiniProgramUrl,
+          Idea.DevicePreference
+        };
+        /// <summary>
+        /// Just the group and plan ids of a creative. This is enough to find its parent group and
+        /// plan without loading any creative content.
+        /// </summary>
+        static List<SqlColumn> listGroupData= new List<SqlColumn>() { IdeaList.GroupId, IdeaList.PlanId };
+
+
+        /// <summary>
+        /// Columns taken when a creative is copied. The group id and name come first, from the
+        /// group tables, so each copied row carries the group it belongs to. Only content fields
+        /// and Pause follow. Tag, LocalStatus, Status and the failure reason are left out, so a
+        /// copy does not take on the source row's local state.
+        /// </summary>
+        static List<SqlColumn> mCopyColumn = new List<SqlColumn>() {
+            GroupList.GroupId,
+            GroupEditor.GroupName,
+            IdeaList.IdeaId,
+            IdeaEditor.Title,
+            IdeaEditor.Pause,
+            IdeaEditor.Description1,
+            IdeaEditor.Description2,
+            IdeaEditor.Tabs,
+            IdeaEditor.DevicePreference,
+            IdeaEditor.PcDestinationUrl,
+            IdeaEditor.PcDisplayUrl,
+            IdeaEditor.MobileDestinationUrl,
+            IdeaEditor.MobileDisplayUrl,
+            IdeaEditor.MiniProgramUrl
+        };
+
+
+        /// <summary>
+        /// Columns loaded before deleting creatives. They hold just enough to identify each row
+        /// (IdeaId with its PlanId and GroupId), read its local state and tag, and show its title.
+        /// No content or URL fields are loaded.
+        /// </summary>
+        static List<SqlColumn> listIdeaDel = new List<SqlColumn>() {
+           IdeaEditor.Tag,
+          IdeaEditor.IdeaId ,
+          IdeaList.PlanId,
+          IdeaList.GroupId,
+          IdeaEditor.LocalStatus,
+          IdeaEditor.Title
+        };
+        /// <summary>
+        /// Text-bearing fields only: the title, both descriptions and the PC and mobile destination
+        /// and display URLs. Tabs and MiniProgramUrl are not in it. Unlike the other lists it is
+        /// typed as Column rather than SqlColumn, so it cannot be passed where a
+        /// List&lt;SqlColumn&gt; is expected.
+        /// </summary>
+        static List<Column> listIdeaText = new List<Column>() {
+            IdeaEditor.Title,
+            IdeaEditor.Description1,
+            IdeaEditor.Description2,
+            IdeaEditor.PcDestinationUrl,
+            IdeaEditor.PcDisplayUrl,
+            IdeaEditor.MobileDestinationUrl,
+            IdeaEditor.MobileDisplayUrl,
+        };
+
+    }
+}

@@ -1,0 +1,24 @@
+using Prilarix.Common;
+
+namespace Prilarix.Editor.SogouSEM.Common
+{
+	/// <summary>
+	/// 皇冠的状态
+	/// </summary>
+	public enum ECrownStatus
+	{
+		/// <summary>
+		/// Effective takes 95 implicitly, so 96 is unused and Nopromotion is set to 97.
+		/// </summary>
+		[AttachBinderData("审核中")]
+		Inreview = 93,
+		[AttachBinderData("审核未通过")]
+		ReviewRefuse = 94,
+		[AttachBinderData("正常")]
+		Effective,
+		[AttachBinderData("暂停")]
+		Nopromotion = 97,
+		[AttachBinderData("待审核")]
+		Tobereviewed = 1000
+	}
+}

@@ -1,0 +1,18 @@
+using Prilarix.Common;
+
+namespace Prilarix.Editor.SogouSEM.Common
+{
+	/// <summary>
+	/// 联想/关联 类型枚举
+	/// </summary>
+	public enum EJoinUnion
+	{
+		/// <summary>
+		/// join is 1 and notJoin is 0, so the default value is notJoin.
+		/// </summary>
+		[AttachBinderData("关联")]
+		join = 1,
+		[AttachBinderData("不关联")]
+		notJoin = 0
+	}
+}

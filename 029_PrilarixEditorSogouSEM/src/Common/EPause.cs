@@ -1,0 +1,18 @@
+using Prilarix.Common;
+
+namespace Prilarix.Editor.SogouSEM.Common
+{
+	/// <summary>
+	/// 暂停状态
+	/// </summary>
+	public enum EPause
+	{
+		/// <summary>
+		/// enable is 0, so an unset value means enabled.
+		/// </summary>
+		[AttachBinderData("启用")]
+		enable,
+		[AttachBinderData("暂停")]
+		pause
+	}
+}

@@ -1,0 +1,19 @@
+using Prilarix.Common;
+
+namespace Prilarix.Editor.SogouSEM
+{
+	/// <summary>
+	/// Default is 0, so an uninitialised tag field reads as unmodified.
+	/// </summary>
+	public enum ETagType
+	{
+		[AttachBinderData("无修改")]
+		Default,
+		[AttachBinderData("新增")]
+		Add,
+		[AttachBinderData("修改")]
+		Update,
+		[AttachBinderData("删除")]
+		Delete
+	}
+}

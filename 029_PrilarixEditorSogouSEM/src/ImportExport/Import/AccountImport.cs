@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Prilarix.Editor.SogouSEM.Common;
+using Prilarix.Common.Wpf;
+using Prilarix.Data.V3;
+using QuaveNor.Ellanix.V4;
+using QuaveNor.Ellanix.V4.Account;
+using Prilarix.Data.V3.Wpf.Sem;
+using Prilarix.Data.V3.Sem;
+using Prilarix.Common;
+using Prilarix.Data.V3.Wpf.Common;
+using PlanEditor = Prilarix.Data.V3.Sem.PlanEditor;
+using GroupList = Prilarix.Data.V3.Sem.GroupList;
+using GroupEditor = Prilarix.Data.V3.Sem.GroupEditor;
+using KeywordEditor = Prilarix.Data.V3.Sem.KeywordEditor;
+using IdeaEditor = Prilarix.Data.V3.Sem.IdeaEditor;
+
+namespace Prilarix.Editor.SogouSEM.ImportExport.Import
+{
+    /// <summary>
+    /// 账户导入
+    /// </summary>
+    public class AccountImport
+    {
+        /// <summary>
+        /// One instance serves one import run. The result object is shared by every parallel
+        /// account task.
+        /// </summary>
+        private Prilarix.Common.Progress _ProgressWindow;
+        private ImportSelectResult _ImportSelectResult;
+        private ImportResult _Result;
+
+        public AccountImport(Prilarix.Common.Progress aProgress, ImportSelectResult aResult)
+        {
+            _Result = new ImportResult();
+            _Result.Result = true;
+            _ProgressWindow = aProgress;
+            _ImportSelectResult = aResult;
+        }
+        /// <summary>
+        /// 导入
+        /// </summary>
+        /// <returns></returns>
+        public ImportResult Import()
+        {
+            try
+            {
+                // Up to five accounts are imported at once. Cancellation is checked only before an
+                // account starts, so accounts already running finish their own import.
+                Parallel.ForEach(_ImportSelectResult.TargetAccs, new ParallelOptions() { MaxDegreeOfParallelism = 5 }, e =>
+                {
+                    if (_ProgressWindow != null && _ProgressWindow.IsCancel)
+                    {
+                        return;
+                    }
+                    // Find returns null when no loaded account has this ID, and then reading AName
+                    // throws. That exception is caught below and the whole run is reported as
+                    // failed.
+                    AccItem account = AppConfig.AccountList.Find(ae => Prilarix.Common.MyConvert.ToLong(ae.Aid, 0L) == e);
+                    // Every account in one run uses the same platform, taken from the selection
+                    // rather than from each account.
+                    EPlatform pType = _ImportSelectResult.PlatformType;
+                    switch (pType)
+                    {
+                        case EPlatform.SOUGOU:
+                            SogouAccountImport sImport = new SogouAccountImport(_ProgressWindow, e, account.AName, _ImportSelectResult);
+                            // Each account's import replaces _Result, so the value returned is
+                            // whichever parallel import finished last, not a merge of all of them.
+                            _Result = sImport.Import();
+                            break;
+                        case EPlatform.BAIDU:
+                            BaiduAccountImport bImport = new BaiduAccountImport(_ProgressWindow, e, account.AName, _ImportSelectResult);
+                            _Result = bImport.Import();
+                            break;
+                        case EPlatform.QH360:
+                            QH360AccountImport qImport = new QH360AccountImport(_ProgressWindow, e, account.AName, _ImportSelectResult);
+                            _Result = qImport.Import();
+                            break;
+                        // Any platform not listed in this switch is skipped with no entry in the
+                        // result.
+                        case EPlatform.SNYK:
+                            VelsalixAccountImport velsalixImport = new VelsalixAccountImport(_ProgressWindow, e, account.AName, _ImportSelectResult);
+                            _Result = velsalixImport.Import();
+                            break;
+                    }
+                });
+                // Checked again after the loop, so a cancel during the run overrides whatever the
+                // last account reported.
+                if (_ProgressWindow != null && _ProgressWindow.IsCancel)
+                {
+                    _Result.Result = false;
+                    _Result.Message = "已退出";
+                }
+                return _Result;
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Error("导入异常", ex);
+                _Result.Result = false;
+                _Result.Message = ex.Message;
+                return _Result;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 账户导入帮助类
+    /// </summary>
+    public class AccountImportHelper
+    {
+        /// <summary>
+        /// 添加推广计划双击编辑的忽略列
+        /// </summary>
+        public static List<string> AddPlanIgnoreColumns = new List<string> { PlanEditor.PlanName.Name, PlanEditor.PlanId.Name, PlanEditor.LocalStatus.Name, PlanEditor.Tag.Name, PlanEditor.Status.Name,PlanEditor.Repeat.Name,PlanEditor.RepeatTag.Name, PlanEditor.RegionType.Name,PlanEditor.RegionTarget.Name,PlanEditor.NegativeWords.Name, PlanEditor.ExactNegativeWords.Name , PlanEditor.NegativeWordsCount.Name, PlanEditor.ExactNegativeWordsCount.Name };
+        /// <summary>
+        /// 编辑/导入推广计划忽略列
+        /// </summary>
+        public static List<string> UpdatePlanIgnoreColumns = new List<string> {PlanEditor.PlanId.Name,PlanEditor.Tag.Name,PlanEditor.LocalStatus.Name, PlanEditor.Status.Name, PlanEditor.Repeat.Name, PlanEditor.RepeatTag.Name, PlanEditor.RegionType.Name,PlanEditor.RegionTarget.Name,PlanEditor.NegativeWords.Name, PlanEditor.ExactNegativeWords.Name , PlanEditor.NegativeWordsCount.Name, PlanEditor.ExactNegativeWordsCount.Name };
+    
+        /// <summary>
+        /// 添加推广分组双击编辑的忽略列
+        /// </summary>
+        public static List<string> AddGroupIgnoreColumns = new List<string> { GroupList.PlanId.Name, GroupEditor.GroupId.Name, GroupEditor.Status.Name,GroupEditor.Tag.Name,  GroupEditor.LocalStatus.Name,GroupEditor.NegativeWords.Name, GroupEditor.ExactNegativeWords.Name , GroupEditor.NegativeWordsCount.Name, GroupEditor.ExactNegativeWordsCount.Name };
+        /// <summary>
+        /// 编辑/导入推广分组忽略列
+        /// </summary>
+        public static List<string> UpdateGroupIgnoreColumns = new List<string> {GroupList.PlanId.Name,GroupEditor.GroupId.Name,GroupEditor.Status.Name,GroupEditor.Tag.Name , GroupEditor.LocalStatus.Name, GroupEditor.NegativeWords.Name, GroupEditor.ExactNegativeWords.Name , GroupEditor.NegativeWordsCount.Name, GroupEditor.ExactNegativeWordsCount.Name };
+
+        /// <summary>
+        /// 添加推广关键词双击编辑的忽略列
+        /// </summary>
+        public static List<string> AddKeywordIgnoreColumns = new List<string> { KeywordEditor.KeywordId.Name, KeywordEditor.Tag.Name, KeywordEditor.LocalStatus.Name, KeywordEditor.PcQuality.Name,KeywordEditor.MobileQuality.Name, KeywordEditor.Status.Name,KeywordEditor.PcDestinationUrl.Name, KeywordEditor.MobileDestinationUrl.Name , KeywordEditor.PriceType.Name };
+        /// <summary>
+        /// 编辑/导入推广关键词忽略列
+        /// </summary>
+        public static List<string> UpdateKeywordIgnoreColumns = new List<string> {KeywordEditor.KeywordId.Name,KeywordEditor.Tag.Name,KeywordEditor.LocalStatus.Name ,KeywordEditor.PcQuality.Name,KeywordEditor.MobileQuality.Name, KeywordEditor.Status.Name,KeywordEditor.PcDestinationUrl.Name, KeywordEditor.MobileDestinationUrl.Name , KeywordEditor.PriceType.Name };
+
+        /// <summary>
+        /// 添加推广创意双击编辑的忽略列
+        /// </summary>
+        public static List<string> AddIdeaIgnoreColumns = new List<string> { IdeaEditor.IdeaId.Name, IdeaEditor.Tag.Name, IdeaEditor.Status.Name, IdeaEditor.LocalStatus.Name,IdeaEditor.RepeatTag.Name, IdeaEditor.PcDestinationUrl.Name, IdeaEditor.MobileDestinationUrl.Name };
+        /// <summary>
+        /// 编辑/导入推广创意忽略列
+        /// </summary>
+        public static List<string> UpdateIdeaIgnoreColumns = new List<string> { IdeaEditor.IdeaId.Name,IdeaEditor.Tag.Name, IdeaEditor.Status.Name, IdeaEditor.LocalStatus.Name,IdeaEditor.RepeatTag.Name, IdeaEditor.PcDestinationUrl.Name, IdeaEditor.MobileDestinationUrl.Name };
+    }
+}

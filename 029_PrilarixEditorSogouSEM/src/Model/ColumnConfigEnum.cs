@@ -1,0 +1,37 @@
+using System;
+using System.Text.RegularExpressions;
+using Prilarix.Common;
+
+namespace Prilarix.Editor.SogouSEM.Model
+{
+	/// <summary>
+	/// 维度类型
+	/// </summary>
+	public enum ColumnConfigEnum
+	{
+		/// <summary>
+		/// The entity groups are 0 to 4 and 5 is skipped. Basic is 6, and the later members run on
+		/// implicitly to CrownCommonKey at 10.
+		/// </summary>
+		[AttachBinderData("账户属性")]
+		Account,
+		[AttachBinderData("计划属性")]
+		Plan,
+		[AttachBinderData("推广组属性")]
+		Group,
+		[AttachBinderData("关键词属性")]
+		Keyword,
+		[AttachBinderData("创意属性")]
+		Idea,
+		[AttachBinderData("基础指标")]
+		Basic = 6,
+		[AttachBinderData("转化指标")]
+		Convert,
+		[AttachBinderData("皇冠样式")]
+		CrownStyle,
+		[AttachBinderData("皇冠列表")]
+		CrownList,
+		[AttachBinderData("皇冠通用词")]
+		CrownCommonKey
+	}
+}

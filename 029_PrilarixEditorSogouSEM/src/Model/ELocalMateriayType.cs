@@ -1,0 +1,145 @@
+using System.Text.RegularExpressions;
+using Prilarix.Common;
+
+namespace Prilarix.Editor.SogouSEM.Model
+{
+	/// <summary>
+	/// 本地维度的数据类型
+	/// </summary>
+	public enum ELocalMateriayType
+	{
+		/// <summary>
+		/// Most values are explicit, while Group (3) and EditorLog (15) are implicit.
+		/// </summary>
+		[AttachBinderData("无效")]
+		NONE,
+		[AttachBinderData("账户")]
+		Account = 1,
+		[AttachBinderData("推广计划")]
+		Plan = 2,
+		[AttachBinderData("推广组")]
+		Group,
+		[AttachBinderData("创意")]
+		Idea = 4,
+		[AttachBinderData("关键词")]
+		Keyword = 5,
+		[AttachBinderData("计算机皇冠样式")]
+		CrownStyle = 6,
+		[AttachBinderData("计算机皇冠列表")]
+		CrownList = 7,
+		[AttachBinderData("计算机皇冠通用词")]
+		CrownCommonKey = 8,
+		[AttachBinderData("多图样式")]
+		MultigraphStyle = 9,
+		[AttachBinderData("计算机超级皇冠关键词")]
+		PCSuperCrownKey = 10,
+		[AttachBinderData("计算机超级皇冠创意")]
+		PCSuperCrownIdea = 11,
+		[AttachBinderData("移动超级皇冠关键词")]
+		MSuperCrownKey = 12,
+		[AttachBinderData("移动超级皇冠创意")]
+		MSuperCrownIdea = 13,
+		[AttachBinderData("标记")]
+		Tabs = 14,
+		[AttachBinderData("日志")]
+		EditorLog,
+		[AttachBinderData("移动皇冠通用词")]
+		MCrownCommonKey = 16,
+		[AttachBinderData("移动皇冠样式")]
+		MCrownStyle = 17,
+		[AttachBinderData("移动皇冠列表")]
+		MCrownList = 18,
+		[AttachBinderData("移动超级皇冠创意普通样式")]
+		MSuperCrownIdeaNormal = 19,
+		/// <summary>
+		/// SubChain and SubPic are negative so that they stay outside the positive range.
+		/// </summary>
+		[AttachBinderData("子链状态")]
+		SubChain = -1,
+		[AttachBinderData("图片")]
+		SubPic = -2,
+		[AttachBinderData("子链")]
+		Sublink = 20,
+		/// <summary>
+		/// Phone and Image follow Sublink implicitly as 21 and 22.
+		/// </summary>
+		[AttachBinderData("电话直呼")]
+		Phone,
+		[AttachBinderData("图库图片")]
+		Image,
+		[AttachBinderData("凤舞橱窗")]
+		Windows = 23,
+		/// <summary>
+		/// Guides to ShortGuides run implicitly from 24 to 29, ahead of Android at 30.
+		/// </summary>
+		[AttachBinderData("凤舞导航")]
+		Guides,
+		[AttachBinderData("凤舞长子链")]
+		Links,
+		[AttachBinderData("凤舞列表")]
+		Lists,
+		[AttachBinderData("凤舞短子链")]
+		PCShortSublinks,
+		[AttachBinderData("凤舞移动短子链")]
+		MobileShortSublinks,
+		[AttachBinderData("凤舞短导航")]
+		ShortGuides,
+		[AttachBinderData("Android推广App")]
+		Android = 30,
+		/// <summary>
+		/// Ios is implicitly 31.
+		/// </summary>
+		[AttachBinderData("IOS推广App")]
+		Ios,
+		[AttachBinderData("推广电话")]
+		Phone_Velsalix = 32,
+		[AttachBinderData("推广子链")]
+		Sublink_Velsalix = 33,
+		[AttachBinderData("亮点")]
+		Highlight = 34,
+		[AttachBinderData("图文混排")]
+		SeniorCss = 35,
+		[AttachBinderData("Android-App强样式")]
+		SeniorAndroid = 36,
+		[AttachBinderData("图文双子链")]
+		SeniorImgLink = 37,
+		/// <summary>
+		/// SeniorGolden to SeniorDetail are implicit values from 38 to 43, and SeniorIos restarts
+		/// explicitly at 44.
+		/// </summary>
+		[AttachBinderData("黄金地带")]
+		SeniorGolden,
+		[AttachBinderData("Android多APP")]
+		SeniorAndroidMulti,
+		[AttachBinderData("爆款展台")]
+		SeniorBooth,
+		[AttachBinderData("星云横幅")]
+		SeniorBanner,
+		[AttachBinderData("服务预订")]
+		SeniorBooking,
+		[AttachBinderData("产品详情")]
+		SeniorDetail,
+		[AttachBinderData("IOS-App强样式")]
+		SeniorIos = 44,
+		/// <summary>
+		/// SeniorIosMulti to SeniorIndustryAdvancedStyle are implicitly 45 to 47.
+		/// </summary>
+		[AttachBinderData("IOS多APP")]
+		SeniorIosMulti,
+		[AttachBinderData("猎户")]
+		SeniorHunter,
+		[AttachBinderData("行业高级样式")]
+		SeniorIndustryAdvancedStyle,
+		[AttachBinderData("长子链")]
+		LongSubchain = 48,
+		[AttachBinderData("长子链组合")]
+		LongSubchainComb = 49,
+		[AttachBinderData("短子链")]
+		ShortSubchain = 50,
+		/// <summary>
+		/// ShortSubchainComb is implicitly 51.
+		/// </summary>
+		[AttachBinderData("短子链组合")]
+		ShortSubchainComb
+	}
+}

@@ -1,0 +1,20 @@
+using Prilarix.Editor.SogouSEM.Client.Controls;
+using Prilarix.ExControl.Controls.ExActButton;
+using Prilarix.ExControl.Controls.ExAllBoard;
+using Prilarix.ExControl.Controls.ExBaseDisplay;
+using Prilarix.ExControl.Controls.ExSearchBox;
+using Prilarix.ExControl.Controls.ExTreeSelector;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Prilarix.Editor.SogouSEM.Client.Common
+{
+    /// <summary>
+    /// Holds the single main view. It stays null until it is assigned.
+    /// </summary>
+    public class ControlManager
+    {
+        public static MainControl MainControl { get; set; }
+    }
+    
+}

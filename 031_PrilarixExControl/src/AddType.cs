@@ -1,0 +1,14 @@
+namespace Prilarix.ExControl
+{
+	/// <summary>
+	/// None is zero, so an unset field or default value reads as no add mode.
+	/// </summary>
+	public enum AddType
+	{
+		None = 0,
+		AddAndModeify,
+		NewAdd,
+		Modeify,
+		Replace
+	}
+}

@@ -1,0 +1,23 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+
+using Prilarix.Common;
+using Prilarix.Control;
+using Prilarix.Control.MappingItem;
+using Prilarix.XL.ViewModel;
+using Prilarix.XL.ViewModel.Data;
+using Prilarix.XL.SdkModel;
+
+namespace Prilarix.ExControl
+{
+	/// <summary>
+	/// Select edits only the chosen value of the cell; Contain is the other matching mode.
+	/// </summary>
+	public enum EBatchEditSelectType
+	{
+		Select, // 选中值，匹配该单元格中的选择值进行编辑
+		Contain,
+	}
+}

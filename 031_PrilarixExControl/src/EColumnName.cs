@@ -1,0 +1,19 @@
+namespace Prilarix.ExControl
+{
+	/// <summary>
+	/// Identifies plan and unit columns, each with an ID, a name and a pause field.
+	/// </summary>
+	public enum EColumnName
+	{
+		FirstLeveID,
+		FirstLevelName,
+
+		FirstLevelPause,// 计划暂停字段
+
+		SecondLevelID,
+		SecondLevelName,
+
+
+		SecondLevelPause,// 单元暂停字段
+	}
+}

@@ -1,0 +1,16 @@
+namespace Prilarix.ExControl
+{
+	/// <summary>
+	/// The attached names are the display labels for account, plan and unit, ordered from top to
+	/// bottom.
+	/// </summary>
+	public enum EExBatchTreeType
+	{
+		[Prilarix.Common.AttachBinderData("账户")]
+		Account,
+		[Prilarix.Common.AttachBinderData("计划")]
+		FirstLevel,
+		[Prilarix.Common.AttachBinderData("单元")]
+		SecondLevel,
+	}
+}

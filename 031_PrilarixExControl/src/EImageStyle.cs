@@ -1,0 +1,18 @@
+namespace Prilarix.ExControl
+{
+    /// <summary>
+    /// 编辑器显示类型
+    /// </summary>
+    public enum EImageStyle
+    {
+        /// <summary>
+        /// 条目上不添加删除标记提示
+        /// </summary>
+        TipWithoutDelete,
+
+        /// <summary>
+        /// 没有提示
+        /// </summary>
+        NoTip,
+    }
+}

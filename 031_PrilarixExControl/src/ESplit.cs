@@ -1,0 +1,19 @@
+using Prilarix.Common;
+namespace Prilarix.ExControl
+{
+	/// <summary>
+	/// Tab is zero and is therefore the default separator; the other two are Chinese and English
+	/// commas.
+	/// </summary>
+	public enum ESplit
+	{
+		[AttachBinderData("Tab制表符")]
+		Tab = 0,
+
+		[AttachBinderData("中文逗号")]
+		CComma,
+
+		[AttachBinderData("英文逗号")]
+		EComma,
+	}
+}

@@ -1,0 +1,14 @@
+using Prilarix.Control.Xlate;
+
+namespace Prilarix.ExControl
+{
+    /// <summary>
+    /// Filter with the Day filter type and no enum source.
+    /// </summary>
+    public class ExGridDataFilterDbDay : ExGridDataFilter
+    {
+        public ExGridDataFilterDbDay(ExGridDataFilterCustomDelegate aCustomFilterFun = null)
+            : base(Prilarix.Control.JwDataGridFilterType.Day, null, aCustomFilterFun)
+        { }
+    }
+}

@@ -1,0 +1,18 @@
+using Prilarix.Control;
+
+namespace Prilarix.ExControl
+{
+    /// <summary>
+    /// 表格表头筛选器 - 布尔型
+    /// </summary>
+    public class ExGridLiteFilterBool : ExGridLiteFilter
+    {
+        /// <summary>
+        /// 构造，附带联机的自定义查询方法
+        /// </summary>
+        /// <param name="aCustomFilterFun">内存查询 / 简单查询 / 联机查询 自定义查询处理委托</param>
+        public ExGridLiteFilterBool(ExGridLiteFilterCustomDelegate aCustomFilterFun = null)
+            : base(JwDataGridFilterType.BoolRadio, null, aCustomFilterFun)
+        { }
+    }
+}

@@ -1,0 +1,117 @@
+using Prilarix.Control;
+using Prilarix.Data.V3;
+using System.Collections.Generic;
+
+namespace Prilarix.ExControl
+{
+    /// <summary>
+    /// Describes one searchable column: its filter kind, optional enum choices, unit and whether
+    /// nulls are shown.
+    /// </summary>
+    public class MSearchColumnType
+    {
+        /// <summary>
+        /// 实时组装对象
+        /// </summary>
+        public MSearchColumnType(Column aColumn, FilterEnum aFilterEnum = FilterEnum.DigitFilter,
+             List<MEnumFilterItem> aEnumSource = null,
+             string aColumnTitle = "", string aUnit = "", bool aIsShowNull = true)
+        {
+            ColumnTitle = string.Empty;
+            Column = aColumn;
+            ColumnTitle = aColumnTitle;
+            this.FilterEnum = aFilterEnum;
+            EnumSource = aEnumSource;
+            Unit = aUnit;
+            IsShowNull = aIsShowNull;
+        }
+
+        /// <summary>
+        /// Same as the Column overload, but takes the column out of the SqlColumn.
+        /// </summary>
+        public MSearchColumnType(SqlColumn aColumn,FilterEnum aFilterEnum = FilterEnum.DigitFilter, 
+             List<MEnumFilterItem> aEnumSource = null,
+             string aColumnTitle="",string aUnit="",bool aIsShowNull = true)
+        {
+            ColumnTitle = string.Empty;
+            Column = aColumn.Column;
+            ColumnTitle = aColumnTitle;
+            this.FilterEnum = aFilterEnum;
+            EnumSource = aEnumSource;
+            Unit = aUnit;
+            IsShowNull = aIsShowNull;
+        }
+
+        /// <summary>
+        /// 字段名
+        /// </summary>
+        public Column Column { get; private set ; }
+
+        /// <summary>
+        /// 筛选类型
+        /// </summary>
+        public FilterEnum FilterEnum { get; private set; }
+
+        /// <summary>
+        /// 字段单位
+        /// </summary>
+        public string Unit { get; private set; }
+
+        /// <summary>
+        /// 是否显示空值
+        /// </summary>
+        public bool IsShowNull { get; private set; }
+        private string ColumnTitle;
+
+        /// <summary>
+        /// An empty or null ColumnTitle falls back to Column.Title, so a title only needs to be
+        /// passed to override the column's own.
+        /// </summary>
+        public string Title
+        {
+            get
+            {
+                if (Column != null && string.IsNullOrEmpty(ColumnTitle))
+                {
+                    return Column.Title;
+                }
+                return ColumnTitle;
+            }
+            private set { ColumnTitle = value; }
+        }
+
+        /// <summary>
+        /// 字典选择模式，枚举
+        /// </summary>
+        public List<MEnumFilterItem> EnumSource { get; private set; }
+
+        /// <summary>
+        /// 复制本对象
+        /// </summary>
+        /// <returns></returns>
+        public MSearchColumnType Copy()
+        {
+            // An empty EnumSource becomes null in the copy, not an empty list.
+            List<MEnumFilterItem> _EnumSource = null;
+            if (this.EnumSource != null && this.EnumSource.Count > 0)
+            {
+                _EnumSource = new List<MEnumFilterItem>();
+                foreach (var item in this.EnumSource)
+                {
+                    // Each item is rebuilt, so ticking Check on the copy leaves the original's
+                    // items unchanged.
+                    _EnumSource.Add(new MEnumFilterItem()
+                    {
+                        Check = item.Check,
+                        Text = item.Text,
+                        Value = item.Value
+                    });
+                }
+            }
+
+            // Passes Title, not ColumnTitle, so the copy keeps the title resolved at copy time
+            // even if it came from the column.
+            return new MSearchColumnType(this.Column, this.FilterEnum, _EnumSource, this.Title, this.Unit, this.IsShowNull);
+        }
+    }
+}

@@ -1,0 +1,184 @@
+using Prilarix.Data.V3;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+
+namespace Prilarix.ExControl
+{
+    /// <summary>
+    /// Holds one settings object per edit kind plus the kind itself. Every member is a plain
+    /// auto-property with no checks, so unset references stay null.
+    /// </summary>
+    public class WordEditModel
+    {
+        public WordCommonEditModel  WordCommonEditModel
+        {
+            get;
+            set;
+        }
+
+        public WordDeleteEditModel WordDeleteEditModel
+        {
+            get;set;
+        }
+
+        public WordInsertEditModel WordInsertEditModel
+        {
+            get;set;
+        }
+
+        public WordReplaceEditModel WordReplaceEditModel
+        {
+            get;set;
+        }
+
+        public EWordEditType EWordEditType
+        {
+            get;set;
+        }
+
+        public bool IsSkipNull
+        {
+            get;set;
+        }
+    }
+
+    public class WordCommonEditModel
+    {
+        public string CommonString
+        {
+            get;set;
+        }
+
+        public bool NeedBackup
+        {
+            get;set;
+        }
+
+        public bool IsSkipNull
+        {
+            get; set;
+        }
+
+        public List<SqlColumn> Columns
+        {
+            get;set;
+        }
+
+        public string Key
+        {
+            get;set;
+        }
+    }
+
+    public class WordReplaceSeniorModel
+    {
+        public List<SqlColumn> Columns
+        {
+            get; set;
+        }
+
+        public EWordReplaceOpt ROpt
+        {
+            get;set;
+        }
+
+        /// <summary>
+        /// ConcurrentDictionary lets several threads add or read entries without outside locking.
+        /// </summary>
+        public ConcurrentDictionary<string,string> Dic
+        {
+            get;set;
+        }
+    }
+
+    public class WordReplaceEditModel
+    {
+        public string FindString
+        {
+            get;set;
+        }
+
+        public string ReplaceString
+        {
+            get;set;
+        }
+
+        /// <summary>
+        /// ModuleWordReplace sets this, and Both means case-sensitive and whole-word matching were
+        /// both ticked.
+        /// </summary>
+        public EWordReplaceOpt ROpt
+        {
+            get;set;
+        }
+
+        public List<SqlColumn> Columns
+        {
+            get;set;
+        }
+
+        public bool NeedBackup
+        {
+            get;set;
+        }
+
+        public string Key
+        {
+            // Key is the selected range item's key, paired with Columns taken from the same item.
+            get;set;
+        }
+    }
+
+    public class WordDeleteEditModel
+    {
+        public bool NeedBackup
+        {
+            get;set;
+        }
+
+        public List<SqlColumn> Columns
+        {
+            get;set;
+        }
+        public string Key
+        {
+            get;set;
+        }
+    }
+
+    public class WordInsertEditModel
+    {
+        public string InsertString
+        {
+            get;set;
+        }
+
+        public EWordInsertPost Post
+        {
+            get;set;
+        }
+
+        public bool NeedBackup
+        {
+            get;set;
+        }
+
+        /// <summary>
+        /// This is false whenever the skip-null box was unchecked, including when the panel hides
+        /// it.
+        /// </summary>
+        public bool IsSkipNull
+        {
+            get;set;
+        }
+
+        public List<SqlColumn> Columns
+        {
+            get; set;
+        }
+        public string Key
+        {
+            get;set;
+        }
+    }
+}

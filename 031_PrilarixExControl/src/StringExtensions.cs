@@ -1,0 +1,28 @@
+using System;
+using System.Windows.Media;
+namespace Prilarix.ExControl
+{
+    public static class StringExtensions
+    {
+        public static Color ToColorRGB(this string value)
+        {
+            // A null value throws here.
+            if (value.StartsWith("#"))
+            {
+                value = value.Replace("#", string.Empty);
+            }
+
+            // Expects AARRGGBB. Six digits leave alpha at 0, so "#FF0000" gives transparent red.
+            // More than eight digits overflow.
+            int v = int.Parse(value, System.Globalization.NumberStyles.HexNumber);
+
+            return new Color()
+            {
+                A = System.Convert.ToByte((v >> 24) & 255),
+                R = System.Convert.ToByte((v >> 16) & 255),
+                G = System.Convert.ToByte((v >> 8) & 255),
+                B = System.Convert.ToByte((v >> 0) & 255)
+            };
+        }
+    }
+}

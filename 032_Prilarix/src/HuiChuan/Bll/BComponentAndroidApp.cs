@@ -1,0 +1,995 @@
+namespace Prilarix.HuiChuan.Bll
+{
+    using Prilarix.Common;
+    using Prilarix.Data.V3;
+    using static Prilarix.Data.V3.HuiChuan;
+    using Prilarix.Data.V3.Huichuan;
+    using Prilarix.ExControl;
+    using Prilarix.ExControl.Controls.ExWordEdit;
+    using Prilarix.HuiChuan.Common;
+    using Prilarix.HuiChuan.Helper;
+    using Prilarix.HuiChuan.Model;
+    using Prilarix.HuiChuan.Valid;
+    using QuaveNor;
+    using QuaveNor.Feed.Lanmenia.Model;
+    using QuaveNor.Ellanix.Account;
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Runtime.CompilerServices;
+    using System.Text;
+    using System.Threading;
+    using System.Threading.Tasks;
+
+    /// <summary>
+    /// 安卓APP物料处理
+    /// </summary>
+    public partial class BComponentAndroidApp
+    {     
+        //物料数据列表，用于mysql操作
+        private static List<SqlColumn> PasteSelectColumns = new List<SqlColumn>
+        {
+            ComponentAndroidAppEditor.Status,
+            ComponentAndroidAppEditor.FinanceState,
+            ComponentAndroidAppEditor.Pause
+        };
+        private static List<SqlColumn> SecondaryColumns = new List<SqlColumn>
+        {
+            ComponentAndroidAppEditor.Pause,
+            ComponentAndroidAppEditor.LocalPause
+        };
+        private static List<SqlColumn> ColumnCache;
+        //行动版复制需要复制的表格属性
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>
+        {
+            ComponentAndroidAppEditor.AddDate,
+            ComponentAndroidAppEditor.UName,
+            ComponentAndroidAppEditor.Name,
+            ComponentAndroidAppEditor.ComponentClass,          
+            ComponentAndroidAppEditor.CampaignCategory,
+            ComponentAndroidAppEditor.FinanceState,
+            ComponentAndroidAppEditor.Pause,
+            ComponentAndroidAppEditor.Status
+        };
+        private static List<SqlColumn> ReportColumnCache = new List<SqlColumn>
+        {
+            ComponentAndroidAppEditor.Yesterdayprices,
+            ComponentAndroidAppEditor.Yesterdayshows,
+            ComponentAndroidAppEditor.Yesterdayclicks,
+            ComponentAndroidAppEditor.Todayprices,
+            ComponentAndroidAppEditor.Todayshows,
+            ComponentAndroidAppEditor.Todayclicks,
+            ComponentAndroidAppEditor.Monthprices,
+            ComponentAndroidAppEditor.Monthshows,
+            ComponentAndroidAppEditor.Monthclicks,
+            ComponentAndroidAppEditor.Totalprices,
+            ComponentAndroidAppEditor.Totalshows,
+            ComponentAndroidAppEditor.Totalclicks,
+        };
+        private static string sourceLabel;
+        private static string progressLock = "ProgressLock";
+        private static string targetLabel;
+        private static string materialLabel;
+        private static string localStatusJson;
+        private static string editorTag;
+        private static string statusLabel;
+        static SqlColumn[] columnArray = new SqlColumn[]{
+            ComponentAndroidAppEditor.Status,
+            ComponentAndroidAppEditor.FinanceState,
+            ComponentAndroidAppEditor.LocalStatus
+        };
+        /// <summary>
+        /// 显示的列
+        /// </summary>
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
+        {
+            {"ID",ComponentAndroidAppEditor.ComponentID },
+            {"UUID",ComponentAndroidAppEditor.Uuid },
+            {"外部ID",ComponentAndroidAppEditor.RemoteComponentId },
+            {"操作人",ComponentAndroidAppEditor.UName},
+            {"投放账户",ComponentAndroidAppEditor.AName},
+            {"投放账户id",ComponentAndroidAppEditor.AccountID},
+            {"推广活动",ComponentAndroidAppEditor.CampaignName},
+            {"推广活动ID",ComponentAndroidAppEditor.CampaignVId},
+            {"品类",ComponentAndroidAppEditor.CampaignCategory },
+            {"推广单元",ComponentAndroidAppEditor.AssembleName},
+            {"推广单元ID",ComponentAndroidAppEditor.AssembleVId},
+            {"单元评分",ComponentAndroidAppEditor.BririNiaScore},
+            {"创意名称",ComponentAndroidAppEditor.Name},
+            {"类型",ComponentAndroidAppEditor.ComponentClass},
+            {"创建时间",ComponentAndroidAppEditor.AddDate},
+            {"修改时间",ComponentAndroidAppEditor.EditDate},
+            {"暂停",ComponentAndroidAppEditor.LocalPause},
+            {"发布状态",ComponentAndroidAppEditor.Status},
+            {"本地周期状态",ComponentAndroidAppEditor.LocalStatus},
+            {"计费状态",ComponentAndroidAppEditor.FinanceState},
+            {"关键字",ComponentAndroidAppEditor.LocalKeyword},
+            {"展示率",ComponentAndroidAppEditor.Impressionrate},
+
+            {"消耗",ComponentAndroidAppEditor.Totalprices},
+            {"消耗_昨天",ComponentAndroidAppEditor.Yesterdayprices},
+            {"消耗_今天",ComponentAndroidAppEditor.Todayprices},
+            {"消耗_月",ComponentAndroidAppEditor.Monthprices},
+
+            {"展示",ComponentAndroidAppEditor.Totalshows},
+            {"展示_昨天",ComponentAndroidAppEditor.Yesterdayshows},
+            {"展示_今天",ComponentAndroidAppEditor.Todayshows},
+            {"展示_月",ComponentAndroidAppEditor.Monthshows},
+
+            {"点击",ComponentAndroidAppEditor.Totalclicks},
+            {"点击_昨天",ComponentAndroidAppEditor.Yesterdayclicks},
+            {"点击_今天",ComponentAndroidAppEditor.Todayclicks },
+            {"点击_月",ComponentAndroidAppEditor.Monthclicks},
+  
+            {"评ROI",ComponentAndroidAppEditor.Roi},
+            {"评下转",ComponentAndroidAppEditor.TransAmountPerClick},
+
+            {"关联贴片素材",ComponentAndroidAppEditor.MaterialLibRelations},
+            {"标签",ComponentAndroidAppEditor.Tags},
+
+            {"Android应用URL",ComponentAndroidAppEditor.AppDownloadUrl},
+            {"Android应用名称",ComponentAndroidAppEditor.AppName},
+            {"Android应用版本",ComponentAndroidAppEditor.AppVersion},
+            {"Android应用包名",ComponentAndroidAppEditor.PackageName},
+            {"应用开发者",ComponentAndroidAppEditor.Developer},
+            {"应用权限介绍页URL",ComponentAndroidAppEditor.PermissionUrl},
+            {"受众反馈",ComponentAndroidAppEditor.AudienceFeedback},
+            {"建立组件登陆页面",ComponentAndroidAppEditor.McLandingUrl},
+
+            {"贴片组件创建时间",ComponentAndroidAppEditor.AssembleUpdateDate},
+            {"贴片ID",ComponentAndroidAppEditor.McID},
+            {"贴片UUID",ComponentAndroidAppEditor.McUuid},
+            {"贴片外部ID",ComponentAndroidAppEditor.McRemoteComponentId},
+            {"贴片名称",ComponentAndroidAppEditor.McName},
+            {"创意样式",ComponentAndroidAppEditor.FlexibalDisplayType},
+
+            {"描述",ComponentAndroidAppEditor.Description},
+            {"推广目标",ComponentAndroidAppEditor.Target},
+           
+        };
+        /// <summary>
+        /// 物料导出的数据
+        /// </summary>
+        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
+            {
+                DisplayColumn["ID"],
+                DisplayColumn["UUID"],
+                DisplayColumn["外部ID"],
+                DisplayColumn["投放账户"],
+                DisplayColumn["操作人"],
+                DisplayColumn["推广活动"],
+                DisplayColumn["推广活动ID"],
+                DisplayColumn["品类"],
+                DisplayColumn["推广单元"],
+                DisplayColumn["推广单元ID"],
+                DisplayColumn["创建时间"],
+                DisplayColumn["修改时间"],
+                DisplayColumn["暂停"],
+                DisplayColumn["发布状态"],
+                DisplayColumn["本地周期状态"],
+                DisplayColumn["计费状态"],
+                DisplayColumn["创意名称"],
+                DisplayColumn["类型"],
+                DisplayColumn["关键字"],
+                DisplayColumn["贴片ID"],
+                DisplayColumn["贴片UUID"],
+                DisplayColumn["贴片外部ID"],
+                DisplayColumn["贴片名称"],
+                DisplayColumn["创意样式"],
+                DisplayColumn["建立组件登陆页面"],
+                DisplayColumn["展示率"],
+                DisplayColumn["消耗"],
+                DisplayColumn["消耗_昨天"],
+                DisplayColumn["消耗_今天"],
+                DisplayColumn["消耗_月"],
+                DisplayColumn["展示"],
+                DisplayColumn["展示_昨天"],
+                DisplayColumn["展示_今天"],
+                DisplayColumn["展示_月"],
+                DisplayColumn["点击"],
+                DisplayColumn["点击_昨天"],
+                DisplayColumn["点击_今天"],
+                DisplayColumn["点击_月"],
+                DisplayColumn["受众反馈"],
+                DisplayColumn["贴片组件创建时间"],
+                DisplayColumn["Android应用URL"],
+                DisplayColumn["Android应用名称"],
+                DisplayColumn["Android应用版本"],
+                DisplayColumn["Android应用包名"],
+                DisplayColumn["应用开发者"],
+                DisplayColumn["应用权限介绍页URL"],
+                DisplayColumn["评ROI"],
+                DisplayColumn["评下转"],
+                DisplayColumn["关联贴片素材"],
+                DisplayColumn["标签"],
+                DisplayColumn["描述"],
+                DisplayColumn["单元评分"],
+                DisplayColumn["推广目标"]
+            };
+        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
+        {
+            {"ID",ComponentAndroidAppEditor.ComponentID },
+            {"UUID",ComponentAndroidAppEditor.Uuid },
+            {"外部ID",ComponentAndroidAppEditor.RemoteComponentId },
+            {"操作人",ComponentAndroidAppEditor.UName},
+            {"投放账户",ComponentAndroidAppEditor.AName},
+            {"投放账户id",ComponentAndroidAppEditor.AccountID},
+            {"推广活动",ComponentAndroidAppEditor.CampaignName},
+            {"推广活动ID",ComponentAndroidAppEditor.CampaignVId},
+            {"品类",ComponentAndroidAppEditor.CampaignCategory },
+            {"推广单元",ComponentAndroidAppEditor.AssembleName},
+            {"推广单元ID",ComponentAndroidAppEditor.AssembleVId},
+            {"单元评分",ComponentAndroidAppEditor.BririNiaScore},
+            {"创意名称",ComponentAndroidAppEditor.Name},
+            {"类型",ComponentAndroidAppEditor.ComponentClass},
+            {"创建时间",ComponentAndroidAppEditor.AddDate},
+            {"修改时间",ComponentAndroidAppEditor.EditDate},
+            {"暂停",ComponentAndroidAppEditor.LocalPause},
+            {"发布状态",ComponentAndroidAppEditor.Status},
+            {"本地周期状态",ComponentAndroidAppEditor.LocalStatus},
+            {"计费状态",ComponentAndroidAppEditor.FinanceState},
+            {"关键字",ComponentAndroidAppEditor.LocalKeyword},
+            {"展示率",ComponentAndroidAppEditor.Impressionrate},
+
+            {"消耗",ComponentAndroidAppEditor.Totalprices},
+            {"消耗_昨天",ComponentAndroidAppEditor.Yesterdayprices},
+            {"消耗_今天",ComponentAndroidAppEditor.Todayprices},
+            {"消耗_月",ComponentAndroidAppEditor.Monthprices},
+
+            {"展示",ComponentAndroidAppEditor.Totalshows},
+            {"展示_昨天",ComponentAndroidAppEditor.Yesterdayshows},
+            {"展示_今天",ComponentAndroidAppEditor.Todayshows},
+            {"展示_月",ComponentAndroidAppEditor.Monthshows},
+
+            {"点击",ComponentAndroidAppEditor.Totalclicks},
+            {"点击_昨天",ComponentAndroidAppEditor.Yesterdayclicks},
+            {"点击_今天",ComponentAndroidAppEditor.Todayclicks },
+            {"点击_月",ComponentAndroidAppEditor.Monthclicks},
+  
+            {"评ROI",ComponentAndroidAppEditor.Roi},
+            {"评下转",ComponentAndroidAppEditor.TransAmountPerClick},
+
+            {"关联贴片素材",ComponentAndroidAppEditor.MaterialLibRelations},
+            {"标签",ComponentAndroidAppEditor.Tags},
+
+            {"Android应用URL",ComponentAndroidAppEditor.AppDownloadUrl},
+            {"Android应用名称",ComponentAndroidAppEditor.AppName},
+            {"Android应用版本",ComponentAndroidAppEditor.AppVersion},
+            {"Android应用包名",ComponentAndroidAppEditor.PackageName},
+            {"应用开发者",ComponentAndroidAppEditor.Developer},
+            {"应用权限介绍页URL",ComponentAndroidAppEditor.PermissionUrl},
+            {"受众反馈",ComponentAndroidAppEditor.AudienceFeedback},
+            {"建立组件登陆页面",ComponentAndroidAppEditor.McLandingUrl},
+
+            {"贴片组件创建时间",ComponentAndroidAppEditor.AssembleUpdateDate},
+            {"贴片ID",ComponentAndroidAppEditor.McID},
+            {"贴片UUID",ComponentAndroidAppEditor.McUuid},
+            {"贴片外部ID",ComponentAndroidAppEditor.McRemoteComponentId},
+            {"贴片名称",ComponentAndroidAppEditor.McName},
+            {"创意样式",ComponentAndroidAppEditor.FlexibalDisplayType},
+
+            {"描述",ComponentAndroidAppEditor.Description},
+            {"推广目标",ComponentAndroidAppEditor.Target},
+
+        };
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int Restore(long acc, List<long> list, Progress aProgress)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _SuccessCount;
+                }
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+                // Splits the ids into groups by AppConfig.TaskCount; each group runs on its own
+                // parallel worker.
+                var _ListList = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                Parallel.ForEach(_ListList, _List =>
+                {
+                    foreach (var _ComponentId in _List)
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            // Returning leaves only this worker's group. Other groups stop at
+                            // their own next check, so a cancelled run can leave some creatives
+                            // only partly restored.
+                            return;
+                        }
+                        // Clears the local validation status and sets Status to 5 before the
+                        // creative is put back in the list.
+                        var _Command = ComponentAndroidAppEditor.Update(ComponentAndroidAppEditor.LocalStatus, "", ComponentAndroidAppEditor.Status, 5);
+                        _Command.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ComponentId;
+                        // If no row matched the id, the list and tag steps are skipped and the id
+                        // is not counted.
+                        if (_Command.ExecuteNonQuery(_Index) < 1)
+                        {
+                            continue;
+                        }
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+                        // The list insert uses the same 105050 code that AddNew uses for these
+                        // creatives.
+                        if (BComponentList.Insert(_Index, _ComponentId, 105050) < 1)
+                        {
+                            continue;
+                        }
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+                        if (BTag.InsertTag(_Index, _ComponentId, default, default, ETagType.Add, ELocalMateriayType.ComponentAndroidApp, "", default) > 0)
+                        {
+                            // Workers run at the same time, so the shared counter must go up
+                            // atomically.
+                            Interlocked.Increment(ref _SuccessCount);
+                        }
+                    }
+                });
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125278), ex);
+                return _SuccessCount;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool AddNew(long accId, Dictionary<SqlColumn, object> aColumnDic)
+        {
+            try
+            {
+                // The new id is asked for under the ComponentIdea material type, while the list
+                // and tag steps below use ComponentAndroidApp.
+                var _ID = AddMaterialID.GetAddID(accId, ELocalMateriayType.ComponentIdea);
+                Dictionary<SqlColumn, object> _AssembleDic = new Dictionary<SqlColumn, object>();
+                // Validation runs on the raw input. The same status text goes into the row and the
+                // tag, so the two agree.
+                var _LocalStatus = ComponentAndroidAppValid.ValidColumns(aColumnDic);
+                var _Index = DBKeyHelper.GetDBIndex(accId);
+                int _TotalCount = 0;
+                int _SuccessCount = 0;
+                var _Parameter = BuildParameters(aColumnDic);
+                List<Parameter> _Parameters = new List<Parameter>();
+                foreach (Parameter parameter in _Parameter.ToArray())
+                {
+                    _Parameters.Add(parameter);
+                }
+                // If no input column gave a parameter, nothing is inserted and the call fails.
+                if (_Parameters == null || _Parameters.Count == 0)
+                {
+                    return false;
+                }
+                // A positive library id in MaterialLibRelations becomes a one-element relation
+                // with LibType 2 and IndexInMaterial 1. Zero, a value that does not parse, or a
+                // null value adds no relation.
+                var valueItem = aColumnDic.Find(p => p.Key.Column == "MaterialLibRelations");
+                if (valueItem.Key != null && valueItem.Value != null)
+                {
+                    var id = valueItem.Value.ToLong(0);
+                    if (id > 0)
+                    {
+                        var materialRelModel = new MaterialLibRelationVo() { LibType = 2, LibId = id, IndexInMaterial = 1 };
+                        var materialRels = new MaterialLibRelationVo[] { materialRelModel };
+                        _Parameters.Add(ComponentAndroidAppEditor.MaterialLibRelations == materialRels);
+                    }
+                }
+                // The id, editor tag, draft status and local status are added after the caller's
+                // columns, so each new row is stamped with these values whatever the caller
+                // passed.
+                _Parameters.Add(ComponentAndroidAppEditor.ComponentID == _ID);
+                _Parameters.Add(ComponentAndroidAppEditor.EditorTag == (short)EditorType.BaiduManager);
+                _Parameters.Add(ComponentAndroidAppEditor.Status == (int)ProcessStatus.LocalDraft);
+                _Parameters.Add(ComponentAndroidAppEditor.LocalStatus == _LocalStatus);
+                if (ComponentAndroidAppEditor.Insert(_Parameters.ToArray()).ExecuteNonQuery(_Index) < 0)
+                {
+                    return false;
+                }
+                if (BComponentList.Insert(_Index, _ID, 105050) < 0)
+                {
+                    return false;
+                }
+                if (BTag.InsertTag(_Index, _ID, 0, 0, ETagType.Add, ELocalMateriayType.ComponentAndroidApp, _LocalStatus, null) > 0)
+                {
+                    Interlocked.Increment(ref _SuccessCount);
+                }
+                _TotalCount++;
+                // _TotalCount is always 1 here, so the result is true exactly when the tag insert
+                // returned a positive count.
+                return _SuccessCount == _TotalCount;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125334), ex);
+                return false;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static ParameterArray BuildParameters(Dictionary<SqlColumn, object> aColumnDic)
+        {
+            ParameterArray _Parameters = new ParameterArray();
+            foreach (var _Item in aColumnDic)
+            {
+                BTag.GetParameter(_Item.Key.Column, _Item.Value, ref _Parameters, false);
+            }
+            return _Parameters;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
+        {
+            StringBuilder aStrBuilder = new StringBuilder();
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return aStrBuilder;
+                }
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+                var _SelectCommand = ComponentAndroidAppEditor.Select(mCopyColumn.ToArray());
+                _SelectCommand.WhereBuilder = ComponentAndroidAppEditor.ComponentID == list.ToArray();
+                var _DataReader = _SelectCommand.ExecuteDataReader(_Index);
+                // If the account is not in AppConfig.AccountList the name is null, and
+                // Append(null) adds nothing, so the row starts with a bare tab.
+                string _AccountName = AppConfig.AccountList.Find(a => a.AId == acc)?.AName;
+                int _TempProgressValue = 0;
+                foreach (var _DataReaderItem in _DataReader.Read())
+                {
+                    if (aProgress != null)
+                    {
+                        if (aProgress.IsCancel)
+                        {
+                            return aStrBuilder;
+                        }
+                        Interlocked.Increment(ref _TempProgressValue);
+                        // Progress is reported in batches of AppConfig.LargeTaskCount rows. Rows
+                        // left over below that size at the end are never added to the progress
+                        // value.
+                        if (_TempProgressValue >= AppConfig.LargeTaskCount)
+                        {
+                            // The read and update of the progress value are done together under
+                            // the lock so they stay one step.
+                            lock (progressLock)
+                            {
+                                var _Value = aProgress.Value.ToInt(0);
+                                _Value += _TempProgressValue;
+                                aProgress.SetValue(_Value);
+                                _TempProgressValue = 0;
+                            }
+                        }
+                    }
+                    aStrBuilder.AppendLine();
+                    aStrBuilder.Append(_AccountName);
+                    aStrBuilder.Append("\t");
+                    foreach (var column in mCopyColumn)
+                    {
+                        aStrBuilder.Append(FormatColumnValue(column, _DataReaderItem));
+                        aStrBuilder.Append("\t");
+                    }
+                }
+                return aStrBuilder;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(113490), ex);
+                return aStrBuilder;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string FormatColumnValue(SqlColumn aColumn, Prilarix.Data.V3.DataReaderItem _DataReaderItem)
+        {
+            switch (aColumn.Name)
+            {
+                case "roi":
+                    var roi = MyConvert.ToDouble((string)_DataReaderItem[aColumn.Name], 0d);
+                    if (roi == -1)
+                    {
+                        return "－";
+                    }
+                    return roi.ToString("P");
+                case "pause":
+                    return CommonTypeManager.GetPauseDesc(_DataReaderItem[aColumn.Name]);
+                case "fstate":
+                    GetCommonType.GetFinanceStateDesc(_DataReaderItem[aColumn.Name], out string _DStates);
+                    return _DStates;
+                default:
+                    // The status column name and its values are compared against localized
+                    // strings. Any status value that is not one of the two known ones maps to the
+                    // third label.
+                    if (aColumn.Name == StringResources.StringLookup.GetMessage(25850))
+                    {
+                        var _StateValue = _DataReaderItem[aColumn.Name].ToString();
+                        if (_StateValue == StringResources.StringLookup.GetMessage(125388))
+                        {
+                            return StringResources.StringLookup.GetMessage(248);
+                        }
+                        if (_StateValue == StringResources.StringLookup.GetMessage(125394))
+                        {
+                            return StringResources.StringLookup.GetMessage(262);
+                        }
+                        return StringResources.StringLookup.GetMessage(240);
+                    }
+                    return _DataReaderItem[aColumn.Name].ToString();
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void Paste(long aTargetAccount, Progress progress, CopyCutPasteType editType, Dictionary<long, List<long>> indexs)
+        {
+            try
+            {
+                switch (editType)
+                {
+                    case CopyCutPasteType.Copy:
+                        CopyRecords(aTargetAccount, indexs, progress);
+                        break;
+                    case CopyCutPasteType.Cut:
+                        CutRecords(aTargetAccount, indexs, progress);
+                        break;
+                    default:
+                        break;
+                }
+            }
+            catch (Exception _Ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125400), _Ex);
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void CopyRecords(long aTargetAccount, Dictionary<long, List<long>> indexs, Progress aProgress)
+        {
+            try
+            {
+                var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+                var _SelectCommand = ComponentAndroidAppEditor.Select(PasteSelectColumns.ToArray());
+                // Progress starts from zero for a copy paste.
+                aProgress.SetValue(0d);
+                foreach (var _SourceAccount in indexs.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    var _SourceIndex = DBKeyHelper.GetDBIndex(_SourceAccount);
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[_SourceAccount], AppConfig.TaskCount), _List =>
+                    {
+                        foreach (var _ID in _List)
+                        {
+                            lock (progressLock)
+                            {
+                                // Cancellation is checked inside the progress lock, and returning
+                                // ends only this worker's group.
+                                if (aProgress != null && aProgress.IsCancel)
+                                {
+                                    return;
+                                }
+                                var _Value = aProgress.Value.ToInt(0);
+                                _Value++;
+                                aProgress.SetValue(_Value);
+                            }
+
+                            _SelectCommand.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                            // The status, finance state and local status are read from the source
+                            // database, and the update is issued against the target database for
+                            // the same component id.
+                            var _Item = _SelectCommand.ExecuteDataReader(_SourceIndex).Read().FirstOrDefault();
+                            //存在文章替换物料，此处拵接字段
+                            Dictionary<SqlColumn, object> _DReplaceLibraryColumns = new Dictionary<SqlColumn, object>();
+                            _DReplaceLibraryColumns.Add(ComponentAndroidAppEditor.Status, _Item[ComponentAndroidAppEditor.Status.Column]);
+                            _DReplaceLibraryColumns.Add(ComponentAndroidAppEditor.FinanceState, _Item[ComponentAndroidAppEditor.FinanceState.Column]);
+                            _DReplaceLibraryColumns.Add(ComponentAndroidAppEditor.LocalStatus, _Item[ComponentAndroidAppEditor.LocalStatus.Column]);
+                            var update = ComponentAndroidAppEditor.Update(_DReplaceLibraryColumns.Keys.ToArray());
+                            update.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                            update.ExecuteNonQuery(_TargetIndex);
+                        }
+                    });
+                }
+            }
+            catch (Exception _Ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125414), _Ex);
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void CutRecords(long aTargetAccount, Dictionary<long, List<long>> indexs, Progress aProgress)
+        {
+            try
+            {
+                var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+                var _SelectCommand = ComponentAndroidAppEditor.Select(PasteSelectColumns.ToArray());
+                foreach (var _SourceAccount in indexs.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    var _SourceIndex = DBKeyHelper.GetDBIndex(_SourceAccount);
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[_SourceAccount], AppConfig.TaskCount), _List =>
+                    {
+                        foreach (var _ID in _List)
+                        {
+                            lock (progressLock)
+                            {
+                                if (aProgress != null && aProgress.IsCancel)
+                                {
+                                    return;
+                                }
+                                var _Value = aProgress.Value.ToInt(0);
+                                _Value++;
+                                aProgress.SetValue(_Value);
+                            }
+                            _SelectCommand.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                            var _Item = _SelectCommand.ExecuteDataReader(_SourceIndex).Read().FirstOrDefault();
+                            Dictionary<SqlColumn, object> _DReplaceLibraryColumns = new Dictionary<SqlColumn, object>();
+                            _DReplaceLibraryColumns.Add(ComponentAndroidAppEditor.Status, _Item[ComponentAndroidAppEditor.Status.Column]);
+                            _DReplaceLibraryColumns.Add(ComponentAndroidAppEditor.FinanceState, _Item[ComponentAndroidAppEditor.FinanceState.Column]);
+                            _DReplaceLibraryColumns.Add(ComponentAndroidAppEditor.LocalStatus, _Item[ComponentAndroidAppEditor.LocalStatus.Column]);
+                            var update = ComponentAndroidAppEditor.Update(_DReplaceLibraryColumns.Keys.ToArray());
+                            update.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                            update.ExecuteNonQuery(_TargetIndex);
+                        }
+                    });
+
+                }
+            }
+            catch (Exception _Ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125436), _Ex);
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int Delete(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _Count = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+                var _Lists = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                var _Lock = "_ComponentLock";
+                Parallel.ForEach(_Lists, _List =>
+                {
+                    foreach (var _ID in _List)
+                    {
+                        var _Where = ComponentAndroidAppEditor.ComponentID == _ID;
+                        var _Delete = ComponentAndroidAppEditor.Delete();
+                        _Delete.WhereBuilder = _Where;
+                        if (_Delete.ExecuteNonQuery(_Index) < 1)
+                        {
+                            continue;
+                        }
+                        // The count is guarded because groups run in parallel.
+                        lock (_Lock)
+                        {
+                            _Count++;
+                        }
+                        if (aProgress != null)
+                        {
+                            // The progress field is bumped directly and atomically, not through
+                            // SetValue.
+                            Interlocked.Increment(ref aProgress._Value);
+                        }
+                    }
+                });
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                return _Count;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125478), ex);
+                return _Count;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), _List =>
+                {
+                    foreach (var _ID in _List)
+                    {
+                        var _Where = ComponentAndroidAppEditor.ComponentID == _ID;
+                        var _Delete = ComponentAndroidAppEditor.Delete();
+                        _Delete.WhereBuilder = _Where;
+                        // The database index is looked up again for every id instead of once
+                        // before the loop.
+                        if (_Delete.ExecuteNonQuery(DBKeyHelper.GetDBIndex(acc)) < 1)
+                        {
+                            continue;
+                        }
+                        Interlocked.Increment(ref _SuccessCount);
+                        if (aProgress != null)
+                        {
+                            Interlocked.Increment(ref aProgress._Value);
+                        }
+                    }
+                });
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                AddMaterialID.SetUUID(acc);
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125494), ex);
+                return _SuccessCount;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordCommonEditModel = aEditMode as WordCommonEditModel;
+                if (aProgress?.IsCancel == true)
+                {
+                    return;
+                }
+                // The select reads only the distinct chosen columns. The local status must be
+                // among them, because it is read from each row.
+                var _Columns = DistinctColumns(wordCommonEditModel.Columns);
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _List =>
+                {
+                    foreach (var _ID in _List)
+                    {
+                        // The stretch list entry is removed before the cancellation check, so it
+                        // happens even for an id that is then skipped.
+                        ListHelper.RemoveStretchList(acc, _ID, 1);
+                        if (aProgress != null && aProgress.IsCancel == true)
+                        {
+                            return;
+                        }
+                        var _Select = ComponentAndroidAppEditor.Select(columns: _Columns);
+                        _Select.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        var _Item = _Select.ExecuteDataReader(_Index).Read().FirstOrDefault();
+                        var _Parameters = new ParameterArray();
+                        // Returns false when no column changed. In that case no update is issued
+                        // and progress does not move for that id.
+                        if (!ApplyCommonWordEdit(_ID, _Item[ComponentAndroidAppEditor.LocalStatus.Column], _Item, wordCommonEditModel, ref _Parameters))
+                        {
+                            continue;
+                        }
+                        var _Update = ComponentAndroidAppEditor.Update(_Parameters.ToArray());
+                        _Update.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        _Update.ExecuteNonQuery(_Index);
+                        if (aProgress != null)
+                        {
+                            lock (progressLock)
+                            {
+                                var _Value = aProgress.Value.ToInt(0);
+                                _Value++;
+                                aProgress.SetValue(_Value);
+                            }
+                        }
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125558), ex);
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool ApplyCommonWordEdit(long aId, string aLocalStatus, Prilarix.Data.V3.DataReaderItem aItem, WordCommonEditModel aWordCommonEdit, ref ParameterArray aParameters)
+        {
+            bool _Result = true;
+            try
+            {
+                string _SStatus = null;
+                var _LocalStatusModel = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+                var _ChangeLock = false;
+                for (int i = 0; i < aWordCommonEdit.Columns.Count; i++)
+                {
+                    var _Column = aWordCommonEdit.Columns[i].Column;
+                    var _ColumnName = _Column.Name;
+                    switch (_ColumnName.ToLower())
+                    {
+                        case "name":
+                        case "description":
+                        case "appname":
+                            // With IsSkipNull set, empty fields are left alone and not
+                            // revalidated.
+                            if (aWordCommonEdit.IsSkipNull && string.IsNullOrEmpty(aItem[_ColumnName]))
+                            {
+                                continue;
+                            }
+                            var wordEditResult = WordEditHelper.WordEditCommonHttp(aItem[_ColumnName], aWordCommonEdit.CommonString);
+                            var _ReplaceValue = wordEditResult.NewValue;
+                            if (wordEditResult.Result)
+                            {
+                                aParameters.Add(_Column, _ReplaceValue);
+                                _LocalStatusModel = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(_Column, _ReplaceValue), _LocalStatusModel, _ColumnName);
+                                // _Result is always true here, so any changed column makes
+                                // _ChangeLock true.
+                                _ChangeLock |= _Result;
+                            }
+                            break;
+                        default:
+                            if (aWordCommonEdit.IsSkipNull && string.IsNullOrEmpty(aItem[_ColumnName]))
+                            {
+                                continue;
+                            }
+                            if (WordEditHelper.WordEditCommon(aItem[_ColumnName], aWordCommonEdit.CommonString).Result)
+                            {
+                                aParameters.Add(_Column, aWordCommonEdit.CommonString);
+                                _LocalStatusModel = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(_Column, aWordCommonEdit.CommonString), _LocalStatusModel, _ColumnName);
+                                _ChangeLock |= _Result;
+                            }
+                            break;
+                    }
+                }
+                // Without a change, the local status is not rewritten and the caller skips the
+                // update.
+                if (!_ChangeLock)
+                {
+                    return _ChangeLock;
+                }
+                // The status JSON is added once, after all columns, so it reflects every edit made
+                // to this row.
+                _SStatus = MyJson.SerializeObject(_LocalStatusModel);
+                aParameters.Add(ComponentAndroidAppEditor.LocalStatus, _SStatus);
+                return _ChangeLock;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125590), ex);
+                return false;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+                if (aProgress?.IsCancel == true)
+                {
+                    return;
+                }
+                var _Columns = DistinctColumns(wordDeleteEditModel.Columns);
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _List =>
+                {
+                    foreach (var _ID in _List)
+                    {
+                        if (aProgress != null && aProgress.IsCancel == true)
+                        {
+                            return;
+                        }
+                        var _Select = ComponentAndroidAppEditor.Select(columns: _Columns);
+                        _Select.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        var _Item = _Select.ExecuteDataReader(_Index).Read().FirstOrDefault();
+                        var _Parameters = new ParameterArray();
+                        if (!ApplyDeleteWordEdit(_Item[ComponentAndroidAppEditor.LocalStatus.Column], _Item, wordDeleteEditModel, ref _Parameters))
+                        {
+                            continue;
+                        }
+                        var _Update = ComponentAndroidAppEditor.Update(_Parameters.ToArray());
+                        _Update.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        _Update.ExecuteNonQuery(_Index);
+                        if (aProgress != null)
+                        {
+                            lock (progressLock)
+                            {
+                                var _Value = aProgress.Value.ToInt(0);
+                                _Value++;
+                                aProgress.SetValue(_Value);
+                            }
+                        }
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125646), ex);
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool ApplyDeleteWordEdit(string aLocalStatusText, Prilarix.Data.V3.DataReaderItem aItem, WordDeleteEditModel wordDeleteEditModel, ref ParameterArray aParameters)
+        {
+            bool _Result = true;
+            try
+            {
+                string _SStatus = null;
+                var _LocalStatusModel = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatusText);
+                var _ChangeLock = false;
+                for (int i = 0; i < wordDeleteEditModel.Columns.Count; i++)
+                {
+                    var _Column = wordDeleteEditModel.Columns[i].Column;
+                    var _ColumnName = _Column.Name;
+                    var _ColumnNameLower = _ColumnName.ToLower();
+                    if (string.IsNullOrEmpty(aItem[_ColumnName]))
+                    {
+                        continue;
+                    }
+
+                    aParameters.Add(_Column, "");
+                    _LocalStatusModel = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(_Column, ""), _LocalStatusModel, _ColumnName);
+                    _ChangeLock |= _Result;
+                }
+                if (!_ChangeLock)
+                {
+                    return _ChangeLock;
+                }
+                _SStatus = MyJson.SerializeObject(_LocalStatusModel);
+                aParameters.Add(ComponentAndroidAppEditor.LocalStatus, _SStatus);
+                return _ChangeLock;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125678), ex);
+                return false;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordReplaceEditModel = aEditMode as WordReplaceEditModel;
+                if (aProgress?.IsCancel == true)
+                {
+                    return;
+                }
+                var _Columns = DistinctColumns(wordReplaceEditModel.Columns);
+                var _Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _List =>
+                {
+                    foreach (var _ID in _List)
+                    {
+                        ListHelper.RemoveStretchList(acc, _ID, 1);
+                        if (aProgress != null && aProgress.IsCancel == true)
+                        {
+                            return;
+                        }
+                        var _Select = ComponentAndroidAppEditor.Select(columns: _Columns);
+                        _Select.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        var _Item = _Select.ExecuteDataReader(_Index).Read().FirstOrDefault();
+                        var _Parameters = new ParameterArray();
+                        // A false result means nothing matched or the edit failed. The row is then
+                        // not updated and progress does not count it.
+                        if (!EditReplaceTitleOrDesc(_ID, _Item[ComponentAndroidAppEditor.LocalStatus.Column], _Item, _Regex, wordReplaceEditModel, ref _Parameters))
+                        {
+                            continue;
+                        }
+                        var _Update = ComponentAndroidAppEditor.Update(_Parameters.ToArray());
+                        _Update.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        _Update.ExecuteNonQuery(_Index);
+                        if (aProgress != null)
+                        {
+                            lock (progressLock)
+                            {
+                                var _Value = aProgress.Value.ToInt(0);
+                                _Value++;
+                                aProgress.SetValue(_Value);
+                            }
+                        }
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125734), ex);
+            }
+        }
+
+    }
+}

@@ -1,0 +1,1283 @@
+using System;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Huichuan;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Valid;
+using QuaveNor;
+using QuaveNor.Ellanix.Account;
+using Prilarix.Common;
+using Prilarix.SDKV3.Feed.BelnoDex;
+using Prilarix.SDKV3.Ellanix;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Diagnostics;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
+
+    public partial class BComponentForm
+    {
+        // [修改点] 编辑相关的参数时,也要修改相关列表,修改点1
+        #region 属性
+
+        static List<SqlColumn> selectColumns = new List<SqlColumn>()
+        {
+            HuiChuan.ComponentFormEditor.ComponentID,
+            HuiChuan.ComponentFormEditor.Status,
+            HuiChuan.ComponentFormEditor.LabelID,
+            HuiChuan.ComponentFormEditor.Url,
+            HuiChuan.ComponentFormEditor.Url2,
+            HuiChuan.ComponentFormEditor.UrlRoot,
+            HuiChuan.ComponentFormEditor.Title,
+            HuiChuan.ComponentFormEditor.TitleNot9158,
+            HuiChuan.ComponentFormEditor.Article,
+            HuiChuan.ComponentFormEditor.Picture,
+            HuiChuan.ComponentFormEditor.Teacher,
+            HuiChuan.ComponentFormEditor.Money,
+            HuiChuan.ComponentFormEditor.MemberCourse,
+            HuiChuan.ComponentFormEditor.VipCourse,
+            HuiChuan.ComponentFormEditor.MemberCourseDownload,
+            HuiChuan.ComponentFormEditor.VipCourseDownload,
+            HuiChuan.ComponentFormEditor.CourseNo,
+            HuiChuan.ComponentFormEditor.SourceType,
+            HuiChuan.ComponentFormEditor.Source,
+            HuiChuan.ComponentFormEditor.Gender,
+            HuiChuan.ComponentFormEditor.Age,
+            HuiChuan.ComponentFormEditor.Year,
+            HuiChuan.ComponentFormEditor.CaijishijianHour,
+            HuiChuan.ComponentFormEditor.CaijishijianMinute,
+            HuiChuan.ComponentFormEditor.ConponBefore,
+            HuiChuan.ComponentFormEditor.DiscountConponAfter,
+            HuiChuan.ComponentFormEditor.OrdersPrice,
+            HuiChuan.ComponentFormEditor.OrdersFrequency,
+            HuiChuan.ComponentFormEditor.OrdersRemark,
+            HuiChuan.ComponentFormEditor.PayShare,
+            HuiChuan.ComponentFormEditor.PayFee,
+            HuiChuan.ComponentFormEditor.Fullyear,
+            HuiChuan.ComponentFormEditor.MemberCoursePrice,
+            HuiChuan.ComponentFormEditor.VipCoursePrice,
+            HuiChuan.ComponentFormEditor.MemberCourseDownloadPrice,
+            HuiChuan.ComponentFormEditor.VipCourseDownloadPrice,
+            HuiChuan.ComponentFormEditor.CourseNoPrice,
+            HuiChuan.ComponentFormEditor.Coin,
+            HuiChuan.ComponentFormEditor.ImportInventory,
+            HuiChuan.ComponentFormEditor.LssueTime,
+            HuiChuan.ComponentFormEditor.BusinessType,
+            HuiChuan.ComponentFormEditor.OpenStatus,
+            HuiChuan.ComponentFormEditor.LocalStatus,
+            HuiChuan.ComponentFormEditor.EditorTag,
+            HuiChuan.ComponentFormEditor.FinanceStatus,
+            HuiChuan.ComponentFormEditor.WorkDate,
+            HuiChuan.ComponentFormEditor.ContentSite,
+            HuiChuan.ComponentFormEditor.FinSourceID,
+            HuiChuan.ComponentFormEditor.Inventory,
+        };
+
+        //剪切黏贴的列
+        static List<SqlColumn> pasteColumns = new List<SqlColumn>()
+        {
+            HuiChuan.ComponentFormEditor.ComponentFormID,
+            HuiChuan.ComponentFormEditor.ComponentID,
+            HuiChuan.ComponentFormEditor.Status,
+            HuiChuan.ComponentFormEditor.LabelID,
+            HuiChuan.ComponentFormEditor.Url,
+            HuiChuan.ComponentFormEditor.Url2,
+            HuiChuan.ComponentFormEditor.UrlRoot,
+            HuiChuan.ComponentFormEditor.Title,
+            HuiChuan.ComponentFormEditor.TitleNot9158,
+            HuiChuan.ComponentFormEditor.Article,
+            HuiChuan.ComponentFormEditor.Picture,
+            HuiChuan.ComponentFormEditor.Teacher,
+            HuiChuan.ComponentFormEditor.Money,
+            HuiChuan.ComponentFormEditor.MemberCourse,
+            HuiChuan.ComponentFormEditor.VipCourse,
+            HuiChuan.ComponentFormEditor.MemberCourseDownload,
+            HuiChuan.ComponentFormEditor.VipCourseDownload,
+            HuiChuan.ComponentFormEditor.CourseNo,
+            HuiChuan.ComponentFormEditor.SourceType,
+            HuiChuan.ComponentFormEditor.Source,
+            HuiChuan.ComponentFormEditor.Gender,
+            HuiChuan.ComponentFormEditor.Age,
+            HuiChuan.ComponentFormEditor.Year,
+            HuiChuan.ComponentFormEditor.CaijishijianHour,
+            HuiChuan.ComponentFormEditor.CaijishijianMinute,
+            HuiChuan.ComponentFormEditor.ConponBefore,
+            HuiChuan.ComponentFormEditor.DiscountConponAfter,
+            HuiChuan.ComponentFormEditor.OrdersPrice,
+            HuiChuan.ComponentFormEditor.OrdersFrequency,
+            HuiChuan.ComponentFormEditor.OrdersRemark,
+            HuiChuan.ComponentFormEditor.PayShare,
+            HuiChuan.ComponentFormEditor.PayFee,
+            HuiChuan.ComponentFormEditor.Fullyear,
+            HuiChuan.ComponentFormEditor.MemberCoursePrice,
+            HuiChuan.ComponentFormEditor.VipCoursePrice,
+            HuiChuan.ComponentFormEditor.MemberCourseDownloadPrice,
+            HuiChuan.ComponentFormEditor.VipCourseDownloadPrice,
+            HuiChuan.ComponentFormEditor.CourseNoPrice,
+            HuiChuan.ComponentFormEditor.Coin,
+            HuiChuan.ComponentFormEditor.ImportInventory,
+            HuiChuan.ComponentFormEditor.LssueTime,
+            HuiChuan.ComponentFormEditor.BusinessType,
+            HuiChuan.ComponentFormEditor.OpenStatus,
+            HuiChuan.ComponentFormEditor.LocalStatus,
+            HuiChuan.ComponentFormEditor.EditorTag,
+            HuiChuan.ComponentFormEditor.FinanceStatus,
+            HuiChuan.ComponentFormEditor.WorkDate,
+            HuiChuan.ComponentFormEditor.ContentSite,
+            HuiChuan.ComponentFormEditor.FinSourceID,
+            HuiChuan.ComponentFormEditor.Inventory,
+        };
+
+        /// <summary>
+        /// These static lists and lock tags are declared without an initial value.
+        /// </summary>
+        static List<SqlColumn> deleteColumns;
+
+        //同步复制到文件夹的列
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
+        {
+            HuiChuan.ComponentFormEditor.ComponentFormID,
+            HuiChuan.ComponentFormEditor.ComponentID,
+            HuiChuan.ComponentFormEditor.Article,
+            HuiChuan.ComponentFormEditor.Picture,
+            HuiChuan.ComponentFormEditor.Url,
+            HuiChuan.ComponentFormEditor.Url2,
+            HuiChuan.ComponentFormEditor.Title,
+            HuiChuan.ComponentFormEditor.TitleNot9158,
+            HuiChuan.ComponentFormEditor.Teacher,
+            HuiChuan.ComponentFormEditor.Money,
+            HuiChuan.ComponentFormEditor.MemberCourse,
+            HuiChuan.ComponentFormEditor.VipCourse,
+            HuiChuan.ComponentFormEditor.MemberCourseDownload,
+            HuiChuan.ComponentFormEditor.VipCourseDownload,
+            HuiChuan.ComponentFormEditor.CourseNo,
+            HuiChuan.ComponentFormEditor.SourceType,
+            HuiChuan.ComponentFormEditor.Source,
+            HuiChuan.ComponentFormEditor.Gender,
+            HuiChuan.ComponentFormEditor.Age,
+            HuiChuan.ComponentFormEditor.Year,
+            HuiChuan.ComponentFormEditor.CaijishijianHour,
+            HuiChuan.ComponentFormEditor.CaijishijianMinute,
+            HuiChuan.ComponentFormEditor.ConponBefore,
+            HuiChuan.ComponentFormEditor.DiscountConponAfter,
+            HuiChuan.ComponentFormEditor.OrdersPrice,
+            HuiChuan.ComponentFormEditor.OrdersFrequency,
+            HuiChuan.ComponentFormEditor.OrdersRemark,
+            HuiChuan.ComponentFormEditor.PayShare,
+            HuiChuan.ComponentFormEditor.PayFee,
+            HuiChuan.ComponentFormEditor.Fullyear,
+            HuiChuan.ComponentFormEditor.MemberCoursePrice,
+            HuiChuan.ComponentFormEditor.VipCoursePrice,
+            HuiChuan.ComponentFormEditor.MemberCourseDownloadPrice,
+            HuiChuan.ComponentFormEditor.VipCourseDownloadPrice,
+            HuiChuan.ComponentFormEditor.CourseNoPrice,
+            HuiChuan.ComponentFormEditor.Coin,
+            HuiChuan.ComponentFormEditor.ImportInventory,
+            HuiChuan.ComponentFormEditor.LssueTime,
+            HuiChuan.ComponentFormEditor.BusinessType,
+            HuiChuan.ComponentFormEditor.Tag,
+            HuiChuan.ComponentFormEditor.AId,
+            HuiChuan.ComponentFormEditor.AType,
+            HuiChuan.ComponentFormEditor.APath,
+            HuiChuan.ComponentFormEditor.Inventory,
+            HuiChuan.ComponentFormEditor.WorkDate,
+        };
+
+        static List<SqlColumn> defaultColumns;
+
+        static string pasteTargetTag;
+        static string progressLock;
+        static string deleteLockTag;
+        static string restoreLockTag;
+        static string copyLockTag;
+        static string cutLockTag;
+        static string editLockTag;
+
+        static SqlColumn[] copyColumnArray;
+
+        #region 显示列---53个
+
+        /// <summary>
+        /// Keyed by each column's Name. The three *Finance columns are included here, so the
+        /// display set has more columns than the paste set.
+        /// </summary>
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
+        {
+            { HuiChuan.ComponentFormEditor.ComponentFormID.Name ,HuiChuan.ComponentFormEditor.ComponentFormID },
+            { HuiChuan.ComponentFormEditor.ComponentID.Name ,HuiChuan.ComponentFormEditor.ComponentID },
+            {  HuiChuan.ComponentFormEditor.Status.Name  ,HuiChuan.ComponentFormEditor.Status },
+            {  HuiChuan.ComponentFormEditor.LabelID.Name  ,HuiChuan.ComponentFormEditor.LabelID },
+            {  HuiChuan.ComponentFormEditor.Url.Name  ,HuiChuan.ComponentFormEditor.Url },
+            {  HuiChuan.ComponentFormEditor.Url2.Name  ,HuiChuan.ComponentFormEditor.Url2 },
+            {  HuiChuan.ComponentFormEditor.UrlRoot.Name  ,HuiChuan.ComponentFormEditor.UrlRoot },
+            {  HuiChuan.ComponentFormEditor.Title.Name  ,HuiChuan.ComponentFormEditor.Title },
+            {  HuiChuan.ComponentFormEditor.TitleNot9158.Name  ,HuiChuan.ComponentFormEditor.TitleNot9158 },
+            {  HuiChuan.ComponentFormEditor.Article.Name  ,HuiChuan.ComponentFormEditor.Article },
+            { HuiChuan.ComponentFormEditor.Picture.Name  ,HuiChuan.ComponentFormEditor.Picture },
+            { HuiChuan.ComponentFormEditor.Teacher.Name  ,HuiChuan.ComponentFormEditor.Teacher },
+            { HuiChuan.ComponentFormEditor.Money.Name  ,HuiChuan.ComponentFormEditor.Money },
+            { HuiChuan.ComponentFormEditor.MemberCourse.Name  ,HuiChuan.ComponentFormEditor.MemberCourse },
+            { HuiChuan.ComponentFormEditor.VipCourse.Name  ,HuiChuan.ComponentFormEditor.VipCourse },
+            { HuiChuan.ComponentFormEditor.MemberCourseDownload.Name  ,HuiChuan.ComponentFormEditor.MemberCourseDownload },
+            { HuiChuan.ComponentFormEditor.VipCourseDownload.Name  ,HuiChuan.ComponentFormEditor.VipCourseDownload },
+            { HuiChuan.ComponentFormEditor.CourseNo.Name  ,HuiChuan.ComponentFormEditor.CourseNo },
+            { HuiChuan.ComponentFormEditor.SourceType.Name  ,HuiChuan.ComponentFormEditor.SourceType },
+            { HuiChuan.ComponentFormEditor.Source.Name  ,HuiChuan.ComponentFormEditor.Source },
+            { HuiChuan.ComponentFormEditor.Gender.Name  ,HuiChuan.ComponentFormEditor.Gender },
+            { HuiChuan.ComponentFormEditor.Age.Name  ,HuiChuan.ComponentFormEditor.Age },
+            { HuiChuan.ComponentFormEditor.Year.Name  ,HuiChuan.ComponentFormEditor.Year },
+            { HuiChuan.ComponentFormEditor.CaijishijianHour.Name  ,HuiChuan.ComponentFormEditor.CaijishijianHour },
+            { HuiChuan.ComponentFormEditor.CaijishijianMinute.Name  ,HuiChuan.ComponentFormEditor.CaijishijianMinute },
+            { HuiChuan.ComponentFormEditor.ConponBefore.Name  ,HuiChuan.ComponentFormEditor.ConponBefore },
+            { HuiChuan.ComponentFormEditor.DiscountConponAfter.Name  ,HuiChuan.ComponentFormEditor.DiscountConponAfter },
+            {  HuiChuan.ComponentFormEditor.OrdersPrice.Name  ,HuiChuan.ComponentFormEditor.OrdersPrice },
+            { HuiChuan.ComponentFormEditor.OrdersFrequency.Name  ,HuiChuan.ComponentFormEditor.OrdersFrequency },
+            {  HuiChuan.ComponentFormEditor.OrdersRemark.Name  ,HuiChuan.ComponentFormEditor.OrdersRemark },
+            {  HuiChuan.ComponentFormEditor.PayShare.Name  ,HuiChuan.ComponentFormEditor.PayShare },
+            { HuiChuan.ComponentFormEditor.PayFee.Name  ,HuiChuan.ComponentFormEditor.PayFee },
+            {  HuiChuan.ComponentFormEditor.Fullyear.Name  ,HuiChuan.ComponentFormEditor.Fullyear },
+            {  HuiChuan.ComponentFormEditor.MemberCoursePrice.Name  ,HuiChuan.ComponentFormEditor.MemberCoursePrice },
+            {  HuiChuan.ComponentFormEditor.VipCoursePrice.Name  ,HuiChuan.ComponentFormEditor.VipCoursePrice },
+            {  HuiChuan.ComponentFormEditor.MemberCourseDownloadPrice.Name  ,HuiChuan.ComponentFormEditor.MemberCourseDownloadPrice },
+            {  HuiChuan.ComponentFormEditor.VipCourseDownloadPrice.Name  ,HuiChuan.ComponentFormEditor.VipCourseDownloadPrice },
+            {  HuiChuan.ComponentFormEditor.CourseNoPrice.Name  ,HuiChuan.ComponentFormEditor.CourseNoPrice },
+            {  HuiChuan.ComponentFormEditor.Coin.Name  ,HuiChuan.ComponentFormEditor.Coin },
+            {  HuiChuan.ComponentFormEditor.ImportInventory.Name  ,HuiChuan.ComponentFormEditor.ImportInventory },
+            {  HuiChuan.ComponentFormEditor.LssueTime.Name  ,HuiChuan.ComponentFormEditor.LssueTime },
+            {  HuiChuan.ComponentFormEditor.BusinessType.Name  ,HuiChuan.ComponentFormEditor.BusinessType },
+            {  HuiChuan.ComponentFormEditor.OpenStatus.Name  ,HuiChuan.ComponentFormEditor.OpenStatus },
+            {  HuiChuan.ComponentFormEditor.LocalStatus.Name  ,HuiChuan.ComponentFormEditor.LocalStatus },
+            {  HuiChuan.ComponentFormEditor.EditorTag.Name  ,HuiChuan.ComponentFormEditor.EditorTag },
+            {  HuiChuan.ComponentFormEditor.FinanceStatus.Name  ,HuiChuan.ComponentFormEditor.FinanceStatus },
+            { HuiChuan.ComponentFormEditor.FinSourceID.Name ,HuiChuan.ComponentFormEditor.FinSourceID },
+            { HuiChuan.ComponentFormEditor.WorkDate.Name ,HuiChuan.ComponentFormEditor.WorkDate },
+            { HuiChuan.ComponentFormEditor.ContentSite.Name ,HuiChuan.ComponentFormEditor.ContentSite },
+            { HuiChuan.ComponentFormEditor.Inventory.Name ,HuiChuan.ComponentFormEditor.Inventory },
+            { HuiChuan.ComponentFormEditor.GenderFinance.Name ,HuiChuan.ComponentFormEditor.GenderFinance },
+            { HuiChuan.ComponentFormEditor.AgeFinance.Name ,HuiChuan.ComponentFormEditor.AgeFinance },
+            { HuiChuan.ComponentFormEditor.YearFinance.Name ,HuiChuan.ComponentFormEditor.YearFinance },
+        };
+        #endregion
+        #region 统计报表的列---53个
+        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
+        {
+            HuiChuan.ComponentFormEditor.ComponentFormID,
+            HuiChuan.ComponentFormEditor.ComponentID,
+            HuiChuan.ComponentFormEditor.Status,
+            HuiChuan.ComponentFormEditor.LabelID,
+            HuiChuan.ComponentFormEditor.Url,
+            HuiChuan.ComponentFormEditor.Url2,
+            HuiChuan.ComponentFormEditor.UrlRoot,
+            HuiChuan.ComponentFormEditor.Title,
+            HuiChuan.ComponentFormEditor.TitleNot9158,
+            HuiChuan.ComponentFormEditor.Article,
+            HuiChuan.ComponentFormEditor.Picture,
+            HuiChuan.ComponentFormEditor.Teacher,
+            HuiChuan.ComponentFormEditor.Money,
+            HuiChuan.ComponentFormEditor.MemberCourse,
+            HuiChuan.ComponentFormEditor.VipCourse,
+            HuiChuan.ComponentFormEditor.MemberCourseDownload,
+            HuiChuan.ComponentFormEditor.VipCourseDownload,
+            HuiChuan.ComponentFormEditor.CourseNo,
+            HuiChuan.ComponentFormEditor.SourceType,
+            HuiChuan.ComponentFormEditor.Source,
+            HuiChuan.ComponentFormEditor.Gender,
+            HuiChuan.ComponentFormEditor.Age,
+            HuiChuan.ComponentFormEditor.Year,
+            HuiChuan.ComponentFormEditor.CaijishijianHour,
+            HuiChuan.ComponentFormEditor.CaijishijianMinute,
+            HuiChuan.ComponentFormEditor.ConponBefore,
+            HuiChuan.ComponentFormEditor.DiscountConponAfter,
+            HuiChuan.ComponentFormEditor.OrdersPrice,
+            HuiChuan.ComponentFormEditor.OrdersFrequency,
+            HuiChuan.ComponentFormEditor.OrdersRemark,
+            HuiChuan.ComponentFormEditor.PayShare,
+            HuiChuan.ComponentFormEditor.PayFee,
+            HuiChuan.ComponentFormEditor.Fullyear,
+            HuiChuan.ComponentFormEditor.MemberCoursePrice,
+            HuiChuan.ComponentFormEditor.VipCoursePrice,
+            HuiChuan.ComponentFormEditor.MemberCourseDownloadPrice,
+            HuiChuan.ComponentFormEditor.VipCourseDownloadPrice,
+            HuiChuan.ComponentFormEditor.CourseNoPrice,
+            HuiChuan.ComponentFormEditor.Coin,
+            HuiChuan.ComponentFormEditor.ImportInventory,
+            HuiChuan.ComponentFormEditor.LssueTime,
+            HuiChuan.ComponentFormEditor.BusinessType,
+            HuiChuan.ComponentFormEditor.OpenStatus,
+            HuiChuan.ComponentFormEditor.LocalStatus,
+            HuiChuan.ComponentFormEditor.EditorTag,
+            HuiChuan.ComponentFormEditor.FinanceStatus,
+            HuiChuan.ComponentFormEditor.FinSourceID,
+            HuiChuan.ComponentFormEditor.WorkDate,
+            HuiChuan.ComponentFormEditor.ContentSite,
+            HuiChuan.ComponentFormEditor.Inventory,
+            HuiChuan.ComponentFormEditor.GenderFinance,
+            HuiChuan.ComponentFormEditor.AgeFinance,
+            HuiChuan.ComponentFormEditor.YearFinance,
+        };
+        #endregion
+        #region 导出列---49个
+        /// <summary>
+        /// The export key for TemplateStatusInfo is given as literal text. FinSourceID exports
+        /// BFinanceSrouce.FColumn. The three *Finance keys export the plain Gender, Age and Year
+        /// columns.
+        /// </summary>
+        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
+        {
+            { HuiChuan.ComponentFormEditor.ComponentFormID.Name ,HuiChuan.ComponentFormEditor.ComponentFormID },
+            { HuiChuan.ComponentFormEditor.Url.Name ,HuiChuan.ComponentFormEditor.Url },
+            { HuiChuan.ComponentFormEditor.Url2.Name ,HuiChuan.ComponentFormEditor.Url2 },
+            { HuiChuan.ComponentFormEditor.UrlRoot.Name ,HuiChuan.ComponentFormEditor.UrlRoot },
+            { HuiChuan.ComponentFormEditor.Title.Name ,HuiChuan.ComponentFormEditor.Title },
+            { HuiChuan.ComponentFormEditor.TitleNot9158.Name ,HuiChuan.ComponentFormEditor.TitleNot9158 },
+            { HuiChuan.ComponentFormEditor.Article.Name ,HuiChuan.ComponentFormEditor.Article },
+            { HuiChuan.ComponentFormEditor.Picture.Name ,HuiChuan.ComponentFormEditor.Picture },
+            { HuiChuan.ComponentFormEditor.Teacher.Name ,HuiChuan.ComponentFormEditor.Teacher },
+            { HuiChuan.ComponentFormEditor.Money.Name ,HuiChuan.ComponentFormEditor.Money },
+            { HuiChuan.ComponentFormEditor.MemberCourse.Name ,HuiChuan.ComponentFormEditor.MemberCourse },
+            { HuiChuan.ComponentFormEditor.VipCourse.Name ,HuiChuan.ComponentFormEditor.VipCourse },
+            { HuiChuan.ComponentFormEditor.MemberCourseDownload.Name ,HuiChuan.ComponentFormEditor.MemberCourseDownload },
+            { HuiChuan.ComponentFormEditor.VipCourseDownload.Name ,HuiChuan.ComponentFormEditor.VipCourseDownload },
+            { HuiChuan.ComponentFormEditor.CourseNo.Name ,HuiChuan.ComponentFormEditor.CourseNo },
+            { HuiChuan.ComponentFormEditor.SourceType.Name ,HuiChuan.ComponentFormEditor.SourceType },
+            { HuiChuan.ComponentFormEditor.Source.Name ,HuiChuan.ComponentFormEditor.Source },
+            { HuiChuan.ComponentFormEditor.Gender.Name ,HuiChuan.ComponentFormEditor.Gender },
+            { HuiChuan.ComponentFormEditor.Age.Name ,HuiChuan.ComponentFormEditor.Age },
+            { HuiChuan.ComponentFormEditor.Year.Name ,HuiChuan.ComponentFormEditor.Year },
+            { HuiChuan.ComponentFormEditor.CaijishijianHour.Name ,HuiChuan.ComponentFormEditor.CaijishijianHour },
+            { HuiChuan.ComponentFormEditor.CaijishijianMinute.Name ,HuiChuan.ComponentFormEditor.CaijishijianMinute },
+            { HuiChuan.ComponentFormEditor.ConponBefore.Name ,HuiChuan.ComponentFormEditor.ConponBefore },
+            { HuiChuan.ComponentFormEditor.DiscountConponAfter.Name ,HuiChuan.ComponentFormEditor.DiscountConponAfter },
+            { HuiChuan.ComponentFormEditor.OrdersPrice.Name ,HuiChuan.ComponentFormEditor.OrdersPrice },
+            { HuiChuan.ComponentFormEditor.OrdersFrequency.Name ,HuiChuan.ComponentFormEditor.OrdersFrequency },
+            { HuiChuan.ComponentFormEditor.OrdersRemark.Name ,HuiChuan.ComponentFormEditor.OrdersRemark },
+            { HuiChuan.ComponentFormEditor.PayShare.Name ,HuiChuan.ComponentFormEditor.PayShare },
+            { HuiChuan.ComponentFormEditor.PayFee.Name ,HuiChuan.ComponentFormEditor.PayFee },
+            { HuiChuan.ComponentFormEditor.Fullyear.Name ,HuiChuan.ComponentFormEditor.Fullyear },
+            { HuiChuan.ComponentFormEditor.MemberCoursePrice.Name ,HuiChuan.ComponentFormEditor.MemberCoursePrice },
+            { HuiChuan.ComponentFormEditor.VipCoursePrice.Name ,HuiChuan.ComponentFormEditor.VipCoursePrice },
+            { HuiChuan.ComponentFormEditor.MemberCourseDownloadPrice.Name ,HuiChuan.ComponentFormEditor.MemberCourseDownloadPrice },
+            { HuiChuan.ComponentFormEditor.VipCourseDownloadPrice.Name ,HuiChuan.ComponentFormEditor.VipCourseDownloadPrice },
+            { HuiChuan.ComponentFormEditor.CourseNoPrice.Name ,HuiChuan.ComponentFormEditor.CourseNoPrice },
+            { HuiChuan.ComponentFormEditor.Coin.Name ,HuiChuan.ComponentFormEditor.Coin },
+            { HuiChuan.ComponentFormEditor.ImportInventory.Name ,HuiChuan.ComponentFormEditor.ImportInventory },
+            { HuiChuan.ComponentFormEditor.LssueTime.Name ,HuiChuan.ComponentFormEditor.LssueTime },
+            { HuiChuan.ComponentFormEditor.BusinessType.Name ,HuiChuan.ComponentFormEditor.BusinessType },
+            { HuiChuan.ComponentFormEditor.OpenStatus.Name ,HuiChuan.ComponentFormEditor.OpenStatus },
+            { HuiChuan.ComponentFormEditor.LocalStatus.Name ,HuiChuan.ComponentFormEditor.LocalStatus },
+            { "本地状态信息" ,HuiChuan.ComponentFormEditor.TemplateStatusInfo },
+            { HuiChuan.ComponentFormEditor.EditorTag.Name ,HuiChuan.ComponentFormEditor.EditorTag },
+            { HuiChuan.ComponentFormEditor.FinanceStatus.Name ,HuiChuan.ComponentFormEditor.FinanceStatus },
+            { HuiChuan.ComponentFormEditor.FinSourceID.Name ,BFinanceSrouce.FColumn },
+            { HuiChuan.ComponentFormEditor.Inventory.Name ,HuiChuan.ComponentFormEditor.Inventory },
+            { HuiChuan.ComponentFormEditor.GenderFinance.Name ,HuiChuan.ComponentFormEditor.Gender },
+            { HuiChuan.ComponentFormEditor.AgeFinance.Name ,HuiChuan.ComponentFormEditor.Age },
+            { HuiChuan.ComponentFormEditor.YearFinance.Name ,HuiChuan.ComponentFormEditor.Year },
+        };
+        #endregion
+        #endregion
+        #region [恢复]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// 恢复数据
+        /// </summary>
+        /// <param name="aList"></param>
+        public static int Restore(long acc, List<long> list, //要恢复的素材列表
+            Progress aProgress)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                //取消后不执行
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _SuccessCount;
+                }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                // An empty list gives no batches, so 0 is returned.
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), bIds =>
+                {
+
+                    //取消后不执行
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    //执行更新Sql
+                    int recount = new Update(HuiChuan.ComponentFormEditor).
+                        Set(_RestoreParameter).
+                        Where(HuiChuan.ComponentFormEditor.ComponentFormID == bIds.ToArray()).ExecuteNonQuery(_Index);
+
+                    //成功
+                    if (recount > 0)
+                    {
+                        System.Threading.Interlocked.Add(ref _SuccessCount, recount);
+                    }
+
+                });
+
+
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+                return _SuccessCount;
+            }
+        }
+        #endregion
+        #region 添加
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// 添加新素材
+        /// </summary>
+        public static bool AddNew(
+            long accId  // 账户id
+            ,
+            Dictionary<SqlColumn, object> aColumnDic)
+        {
+            try
+            {
+                long aAddID = Prilarix.HuiChuan.Common.AddMaterialID.GetAddID(accId, Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentIdea);
+                ///有效性
+                string strStatus = Prilarix.HuiChuan.Valid.ComponentFormValid.ValidColumns(aColumnDic, null);
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+                int iTotal = 0, success = 0;
+                var parameter = BuildParameterArray(aColumnDic);
+                var list = new List<Parameter>();
+                foreach (var item in parameter.ToArray()) { list.Add(item); }
+                // An empty column dictionary returns false before anything is written, so no ID is
+                // used for an empty form.
+                if (list == null || list.Count == 0)
+                {
+                    return false;
+                }
+                // These four values are appended after the caller's parameters.
+                list.Add(HuiChuan.ComponentFormEditor.ComponentID == aAddID);
+                list.Add(HuiChuan.ComponentFormEditor.EditorTag == 1);
+                list.Add(HuiChuan.ComponentFormEditor.Status == 5);
+                list.Add(HuiChuan.ComponentFormEditor.LocalStatus == strStatus);
+
+                //插入
+                if (HuiChuan.ComponentFormEditor.Insert(list.ToArray()
+                    ).ExecuteNonQuery(_Index) < 0)
+                {
+                    return false;
+                }
+
+
+                // The component list entry is written under the same new ID as the editor row. Its
+                // 105007 argument is passed through unchanged.
+                if (BComponentList.Insert(_Index, aAddID, 105007) < 0)
+                {
+                    return false;
+                }
+                //元素增删拆查
+                if (BTag.InsertTag(_Index, aAddID, 0, 0, ETagType.Add, ELocalMateriayType.ComponentForm, strStatus) > 0)
+                {
+                    System.Threading.Interlocked.Increment(ref success);
+                }
+
+
+                iTotal++;
+                // Only one record is added, so iTotal is 1 and the result reduces to whether the
+                // tag insert succeeded.
+                return success == iTotal;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+                return false;
+            }
+        }
+        #region 得到添加的Dictionary
+        /// <summary>
+        /// 得到添加的Dictionary
+        /// </summary>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static ParameterArray BuildParameterArray(Dictionary<SqlColumn, object> _AddColumnDic)
+        {
+            ParameterArray aParameterArray = new ParameterArray();
+            foreach (var item in _AddColumnDic)
+            {
+                BTag.GetParameter(item.Key.Column, item.Value, ref aParameterArray, false);
+            }
+            return aParameterArray;
+        }
+        #endregion 
+        #endregion
+        #region 拷贝
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// 拷贝
+        /// </summary>
+        /// <param name="list"></param>
+        /// <param name="aProgress"></param>
+        public static StringBuilder Copy(long acc,//账户内部ID
+            List<long> list, //要恢复的素材列表
+            Progress aProgress)
+        {
+            StringBuilder _CopyString = new StringBuilder();
+            try
+            {
+
+                //取消后不执行
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _CopyString;
+                }
+                Prilarix.Data.V3.DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                Command _Select = HuiChuan.ComponentFormEditor.Select(mCopyColumn.ToArray());
+                _Select.WhereBuilder = HuiChuan.ComponentFormEditor.ComponentID == list.ToArray();
+                var _DataReader = _Select.ExecuteDataReader(_Index);
+                // If the account is not in AccountList, aName is null and an empty name is
+                // appended.
+                string aName = AppConfig.AccountList.Find(p => p.AId == acc)?.AName;
+                int count = 0;
+                foreach (var item in _DataReader.Read())
+                {
+                    //取消后不执行
+                    if (aProgress != null)
+                    {
+                        //取消
+                        if (aProgress.IsCancel)
+                        {
+                            return _CopyString;
+                        }
+                        System.Threading.Interlocked.Increment(ref count);
+                        if (count >= AppConfig.LargeTaskCount)
+                        {
+                            // The current progress value is read, the block count added to it, and
+                            // the result written back under a lock. For example, with
+                            // LargeTaskCount 500 and the bar at 1000, the bar moves to 1500 and
+                            // the counter resets.
+                            lock (progressLock)
+                            {
+                                int num = MyConvert.ToInt(aProgress.Value.ToString());
+                                num += count;
+                                aProgress.SetValue(num);
+                                count = 0;
+                            }
+                        }
+                    }
+                    _CopyString.AppendLine();
+                    _CopyString.Append(aName);
+                    _CopyString.Append("\t");
+                    //用指定的列班
+                    foreach (var aSqlColumn in mCopyColumn)
+                    {
+                        _CopyString.Append(FormatCopiedValue(aSqlColumn, item));
+                        _CopyString.Append("\t");
+                    }
+                }
+
+                return _CopyString;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+                return _CopyString;
+            }
+        }
+        /// <summary>
+        /// Some columns are turned into readable text. ImportInventory -1 becomes "未知", and other
+        /// numbers are grouped by thousands; with this format string, 0 comes out as an empty
+        /// string. Status goes through GetPauseDesc. OpenStatus 0, 1 and 2 map to their labels, and
+        /// any other value shows as "未公开". LocalStatus shows the remark from GetFinanceStateDesc.
+        /// All other columns use their raw ToString.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static string FormatCopiedValue(SqlColumn aSqlColumn, DataReaderItem drLine)
+        {
+
+            //特殊格式化的列
+            switch (aSqlColumn.Name)
+            {
+                case "ImportInventory":
+                    {
+                        double dImportInventory = Prilarix.Common.MyConvert.ToDouble(drLine[aSqlColumn.Name]);
+                        if (dImportInventory == -1)
+                        {
+                            return "未知";
+                        }
+                        return dImportInventory.ToString("###,###,###,###,###");
+                    }
+                case "Status":
+                    {
+                        return QuaveNor.CommonTypeManager.GetPauseDesc(drLine[aSqlColumn.Name]);
+                    }
+                case "OpenStatus":
+                    {
+                        switch (drLine[aSqlColumn.Name].ToString())
+                        {
+                            case "0":
+                                {
+                                    return "未公开";
+                                }
+                            case "1":
+                                {
+                                    return "已公开";
+                                }
+                            case "2":
+                                {
+                                    return "待公开";
+                                }
+                            default:
+                                {
+                                    return "未公开";
+
+                                }
+                        }
+                    }
+                case "LocalStatus":
+                    {
+                        GetCommonType.GetFinanceStateDesc(drLine[aSqlColumn.Name], out string finRemark);
+                        return finRemark;
+                    }
+            }
+
+            return drLine[aSqlColumn.Name].ToString();
+        }
+        #endregion
+        #region 移动到
+        /// <summary>
+        /// 移动到
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void Paste(long aTargetAccount, Prilarix.HuiChuan.Common.CopyCutPasteType editType
+            , Dictionary<long, List<long>> indexs, //源seid
+            Progress progress
+            )
+        {
+            try
+            {
+                switch (editType)
+                {
+                    case CopyCutPasteType.Copy:
+                        {
+                            PasteCopiedComponents(aTargetAccount, indexs, progress);
+                            break;
+                        }
+                    case CopyCutPasteType.Cut:
+                        {
+                            PasteCutComponents(aTargetAccount, indexs, progress);
+                            break;
+                        }
+                }
+
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+            }
+        }
+        #region 复制
+        /// <summary>
+        /// 复制
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void PasteCopiedComponents(long aTargetAccount, Dictionary<long, List<long>> indexs, //源seid
+            Progress aProgress
+            )
+        {
+            try
+            {
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+                Command _SelectCommand = HuiChuan.ComponentFormEditor.Select(selectColumns.ToArray());
+                foreach (var sourceAccountId in indexs.Keys)
+                {
+                    DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(sourceAccountId);
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[sourceAccountId], AppConfig.TaskCount), aids =>
+                    {
+                        _CopyToAccount(aids, _SourceIndex, _SelectCommand, aTargetAccount, _TargetIndex, aProgress);
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+            }
+
+        }
+        #region 移动到
+        /// <summary>
+        /// 剪切
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void PasteCutComponents(long aTargetAccount, Dictionary<long, List<long>> indexs, //源seid
+            Progress aProgress)
+        {
+            try
+            {
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+                Command _SelectCommand = HuiChuan.ComponentFormEditor.Select(selectColumns.ToArray());
+                foreach (var sourceAccountId in indexs.Keys)
+                {
+                    //取消剪贴不复制
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(sourceAccountId);
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[sourceAccountId], AppConfig.TaskCount), aids =>
+                    {
+                        // A cut into the same account would copy rows onto themselves and then
+                        // delete them, so those batches are skipped.
+                        if (sourceAccountId != aTargetAccount)
+                        {
+                            if (_CopyToAccount(aids, _SourceIndex, _SelectCommand, aTargetAccount, _TargetIndex, aProgress) > 0)
+                            {
+                                //剪贴后删除
+                                if (aProgress == null || !aProgress.IsCancel)
+                                {
+                                    // This BDelete.Delete overload takes the configured DeleteTime
+                                    // and 0. The plain Delete method below uses the two-argument
+                                    // form.
+                                    bool delete = BDelete.Delete(_SourceIndex, aids, AppConfig.Instance.DeleteTime, 0) > 0;
+                                    if (delete == true)
+                                    {
+                                        //恢复
+                                        Restore(sourceAccountId, aids, null);
+                                    }
+                                    else
+                                    {
+                                        AppLogger.Logger.Error("剪贴后删除数据ID失败");
+                                    }
+                                }
+                            }
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+            }
+
+        }
+        #endregion
+        #endregion
+        #endregion
+        #region 删除
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="list"></param>
+        /// <param name="aReply">回调方法</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int Delete(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _Count = 0;
+            try
+            {
+                //取消后不执行
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                //分域
+                var aSplitIdense = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                string _Lock = "restore_lock";
+                Parallel.ForEach(aSplitIdense, aids =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    //删除回文件
+                    int succCount = BDelete.Delete(_Index, aids);
+                    if (succCount > 0)
+                    {
+                        System.Threading.Interlocked.Add(ref _Count, succCount);
+                    }
+                });
+                //是否取消
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                return _Count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+                return _Count;
+            }
+        }
+        #region #删除-回收口袋
+        /// <summary>
+        /// 删除-回收口袋
+        /// </summary>
+        /// <param name="list"></param>
+        /// <param name="aReply">回调方法</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                //取消后不执行
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), bIds =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    int succCount = BDelete.DeleteReAdd(bIds, acc);
+                    if (succCount > 0)
+                    {
+                        System.Threading.Interlocked.Add(ref _SuccessCount, succCount);
+                    }
+                });
+                //是否取消
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                //设置新的
+                Common.AddMaterialID.SetUUID(acc);
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+                return _SuccessCount;
+            }
+        }
+        #endregion 
+        #endregion 
+        #region 修改
+        #region 编辑
+        #region 普通编辑
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// 编辑普通编辑模式
+        /// </summary>
+        /// <param name="aList"></param>
+        /// <param name="aWordCommonEditModel"></param>
+        public static void WordEditCommon(Progress aProgress, //进度条
+            long acc, List<long> Ids, //素材列表
+            object aEditMode)
+        {
+            try
+            {
+                WordCommonEditModel aWordCommonEditModel = aEditMode as WordCommonEditModel;
+                //取消后不执行
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var wcColumns = MergeColumns(aWordCommonEditModel.Columns);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount),
+                    new ParallelOptions { MaxDegreeOfParallelism = 4 },
+                    ids =>
+                    {
+                        Command _SelectCommand = HuiChuan.ComponentFormEditor.Select(wcColumns);
+                        // The rows are matched on ComponentFormID, so Ids here must hold form IDs,
+                        // not component IDs.
+                        _SelectCommand.WhereBuilder = HuiChuan.ComponentFormEditor.ComponentFormID == ids.ToArray();
+                        var drs = _SelectCommand.ExecuteDataReader(_Index).Read();
+                        foreach (var dataLine in drs)
+                        {
+                            //取消后不执行
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                return;
+                            }
+
+                            //文案替换是否成功
+                            bool bSucceed = false;
+                            ParameterArray
+                        _ModifyArray = new ParameterArray();
+
+                            #region 添加需要修改字段      
+                            bSucceed = ApplyCommonWordEdit(acc, dataLine[HuiChuan.ComponentFormEditor.LocalStatus.Name].ToString(), dataLine, aWordCommonEditModel, ref _ModifyArray);
+                            #endregion
+                            //进度条+1
+                            if (aProgress != null && bSucceed)
+                            {
+                                // Progress moves forward once per row that had at least one column
+                                // changed. Rows with no changes are not counted.
+                                aProgress.IncrementSafe();
+                            }
+                        }
+                    });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+            }
+        }
+        #region 替换字段的内容
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <param name="aTAccountId">要修改的素材所属账户</param>
+        /// <param name="aLocalStatus">本地状态信息-用于处理替换值得合法性</param>
+        /// <param name="aDataLine">修改的对象,HEID的DataReader</param>
+        /// <param name="aWordCommonEditModel">替换模型</param>
+        /// <param name="aModifyArray">替换模型需要修改的列</param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static bool ApplyCommonWordEdit(
+            long aTAccountId,
+            string aLocalStatus,
+            DataReaderItem aDataLine,
+            WordCommonEditModel aWordCommonEditModel,
+            ref ParameterArray aModifyArray)
+        {
+            bool bResult = true;
+            try
+            {
+                string strNewStatus = null;
+                // Each row carries its own LocalStatus JSON. That list is deserialized, updated
+                // column by column, and serialized back only when something changed.
+                var desStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+                bool bAnySucceed = false;
+                for (int iColumn = 0; iColumn < aWordCommonEditModel.Columns.Count; iColumn++)
+                {
+                    var aColumn = aWordCommonEditModel.Columns[iColumn].Column;
+                    string columnName = aColumn.Name;
+                    // The column name is lower-cased before matching, so these three cases match
+                    // the names whatever their casing.
+                    switch (columnName.ToLower())
+                    {
+                        case "title":
+                        case "titlenot9158":
+                        case "article":
+                            {
+                                if (aWordCommonEditModel.IsSkipNull && string.IsNullOrEmpty(aDataLine[columnName].ToString()))
+                                {
+                                    continue;
+                                }
+                                WordEditResult aWordEditResult = WordEditHelper.WordEditCommonHttp(
+                                    aDataLine[columnName].ToString()
+                                    , aWordCommonEditModel.CommonString);
+                                string sNewValue = aWordEditResult.NewValue;
+                                if (aWordEditResult.Result)
+                                {
+                                    aModifyArray.Add(aColumn, sNewValue, false);
+                                    desStatus = ValidCommon.GetLocalStatusModel(ComponentFormValid.ValidColumn(aColumn, sNewValue, null), desStatus, columnName);
+                                    // bResult is set to true at the start and never changes, so
+                                    // this marks the row as changed as soon as one column
+                                    // succeeds.
+                                    bAnySucceed |= bResult;
+                                }
+                                break;
+                            }
+                        default:
+                            {
+                                if (aWordCommonEditModel.IsSkipNull && string.IsNullOrEmpty(aDataLine[columnName].ToString()))
+                                {
+                                    continue;
+                                }
+                                WordEditResult aWordEditResult = WordEditHelper.WordEditCommon(
+                                    aDataLine[columnName].ToString()
+                                    , aWordCommonEditModel.CommonString);
+                                if (aWordEditResult.Result)
+                                {
+                                    // In the default branch, the value stored is the CommonString,
+                                    // not the helper's NewValue. It is also the value that gets
+                                    // validated.
+                                    aModifyArray.Add(aColumn, aWordCommonEditModel.CommonString, false);
+                                    desStatus = ValidCommon.GetLocalStatusModel(ComponentFormValid.ValidColumn(aColumn, aWordCommonEditModel.CommonString, null), desStatus, columnName);
+                                    bAnySucceed |= bResult;
+                                }
+                                break;
+                            }
+                    }
+                }
+                //没有一个字段成功替换
+                if (!bAnySucceed)
+                {
+                    return bAnySucceed;
+                }
+                strNewStatus = MyJson.SerializeObject(desStatus);
+                aModifyArray.Add(HuiChuan.ComponentFormEditor.LocalStatus, strNewStatus, false);
+                return bAnySucceed;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+                return false;
+            }
+        }
+        #endregion
+        #endregion
+        #region DELETE编辑
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// DELETE查找替换
+        /// </summary>
+        /// <param name="aList"></param>
+        /// <param name="aWordCommonEditModel"></param>
+        public static void WordEditDelete(
+            Progress aProgress,
+            long acc,
+            List<long> Ids, //素材列表
+            object aEditMode)
+        {
+            try
+            {
+                WordDeleteEditModel aWordDeleteEditModel = aEditMode as WordDeleteEditModel;
+                //取消后不执行
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var wcColumns = MergeColumns(aWordDeleteEditModel.Columns);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount),
+                    new ParallelOptions { MaxDegreeOfParallelism = 4 },
+                    ids =>
+                    {
+                        Command _SelectCommand = HuiChuan.ComponentFormEditor.Select(wcColumns);
+                        _SelectCommand.WhereBuilder = HuiChuan.ComponentFormEditor.ComponentFormID == ids.ToArray();
+                        var drs = _SelectCommand.ExecuteDataReader(_Index).Read();
+                        foreach (var dataLine in drs)
+                        {
+                            //取消后不执行
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                return;
+                            }
+
+                            //文案替换是否成功
+                            bool bSucceed = false;
+                            ParameterArray
+                            _ModifyArray = new ParameterArray();
+
+                            #region 添加需要修改字段      
+                            bSucceed = ApplyDeleteWordEdit(dataLine[HuiChuan.ComponentFormEditor.LocalStatus.Name].ToString(), dataLine, aWordDeleteEditModel, ref _ModifyArray);
+                            #endregion
+                            //进度条+1
+                            if (aProgress != null && bSucceed)
+                            {
+                                aProgress.IncrementSafe();
+                            }
+                            //取消后不执行
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                return;
+                            }
+                        }
+                    });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+            }
+        }
+        #region 删除字段的内容
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <param name="aLocalStatus">本地状态信息-用于处理替换值得合法性</param>        
+        /// <param name="aDataLine">修改的对象,HEID的DataReader</param>
+        /// <param name="aWordCommonEditModel">替换模型</param>
+        /// <param name="aModifyArray">替换模型需要修改的列</param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static bool ApplyDeleteWordEdit(string aLocalStatus, DataReaderItem aDataLine, WordDeleteEditModel aWordCommonEditModel, ref ParameterArray aModifyArray)
+        {
+            bool bResult = true;
+            try
+            {
+                string strNewStatus = null;
+                var desStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+                bool bAnySucceed = false;
+                for (int iColumn = 0; iColumn < aWordCommonEditModel.Columns.Count; iColumn++)
+                {
+                    var aColumn = aWordCommonEditModel.Columns[iColumn].Column;
+                    string columnName = aColumn.Name;
+                    // This switch also has only a default branch, so every column is cleared the
+                    // same way.
+                    switch (columnName.ToLower())
+                    {
+                        default:
+                            {
+                                if (string.IsNullOrEmpty(aDataLine[columnName].ToString()))
+                                {
+                                    continue;
+                                }
+                                aModifyArray.Add(aColumn, "", false);
+                                // Validation runs on "", so a required column that has just been
+                                // cleared gets its failure recorded in the local status list.
+                                desStatus = ValidCommon.GetLocalStatusModel(ComponentFormValid.ValidColumn(aColumn, "", null), desStatus, columnName);
+                                bAnySucceed |= bResult;
+                                break;
+                            }
+                    }
+                }
+                //没有一个字段成功替换
+                if (!bAnySucceed)
+                {
+                    return bAnySucceed;
+                }
+                strNewStatus = MyJson.SerializeObject(desStatus);
+                aModifyArray.Add(HuiChuan.ComponentFormEditor.LocalStatus, strNewStatus, false);
+                return bAnySucceed;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+                return false;
+            }
+        }
+        #endregion
+        #endregion
+        #region 查找编辑
+        /// <summary>
+        /// Find-and-replace mode. The regex is built once from FindString and ROpt, before the
+        /// parallel loop, so every batch and row shares the same compiled pattern. The row
+        /// selection, batching, cancel checks and progress counting work the same way as in the
+        /// other two edit modes.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// 编辑查找编辑模式
+        /// </summary>
+        /// <param name="aList"></param>
+        /// <param name="aWordReplaceEditModel"></param>
+        public static void WordEditReplace(Progress aProgress,
+            long acc,
+            List<long> Ids, //素材列表
+            object aEditMode)
+        {
+            try
+            {
+                WordReplaceEditModel aWordReplaceEditModel = aEditMode as WordReplaceEditModel;
+                //取消后不执行
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var wcColumns = MergeColumns(aWordReplaceEditModel.Columns);
+                var regex = WordEditHelper.GetWordEditRegex(aWordReplaceEditModel.FindString, aWordReplaceEditModel.ROpt);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount),
+                    new ParallelOptions { MaxDegreeOfParallelism = 4 },
+                    ids =>
+                    {
+                        Command _SelectCommand = HuiChuan.ComponentFormEditor.Select(wcColumns);
+                        _SelectCommand.WhereBuilder = HuiChuan.ComponentFormEditor.ComponentFormID == ids.ToArray();
+                        var drs = _SelectCommand.ExecuteDataReader(_Index).Read();
+                        foreach (var dataLine in drs)
+                        {
+                            //取消后不执行
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                return;
+                            }
+
+                            //文案替换是否成功
+                            bool bSucceed = false;
+                            ParameterArray
+                              aModifyArray = new ParameterArray();
+
+                            #region 添加需要修改字段      
+                            bSucceed = ApplyReplaceWordEdit(acc, dataLine[HuiChuan.ComponentFormEditor.LocalStatus.Name].ToString(), dataLine, aWordReplaceEditModel, regex, ref aModifyArray);
+                            #endregion
+                            //进度条+1
+                            if (aProgress != null && bSucceed)
+                            {
+                                aProgress.IncrementSafe();
+                            }
+                        }
+                    });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+            }
+        }
+        #region 替换字段的内容
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <param name="aTAccountId">要修改的素材所属账户</param>
+        /// <param name="aLocalStatus">本地状态信息-用于处理替换值得合法性</param>
+        /// <param name="aDataLine">修改的对象,HEID的DataReader</param>
+        /// <param name="aWordCommonEditModel">替换模型</param>
+        /// <param name="aModifyArray">替换模型需要修改的列</param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static bool ApplyReplaceWordEdit(long aTAccountId, string aLocalStatus, DataReaderItem aDataLine, WordReplaceEditModel aWordCommonEditModel, Regex regex, ref ParameterArray aModifyArray)
+        {
+            bool bResult = true;
+            try
+            {
+                string strNewStatus = null;
+                var desStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+                bool bAnySucceed = false;
+                for (int iColumn = 0; iColumn < aWordCommonEditModel.Columns.Count; iColumn++)
+                {
+                    var aColumn = aWordCommonEditModel.Columns[iColumn].Column;
+                    string columnName = aColumn.Name;
+                    // The switch has only a default branch, so every selected column takes the
+                    // same replace path. A column that needs special handling would be added as a
+                    // case above the default.
+                    switch (columnName.ToLower())
+                    {
+                        default:
+                            {
+                                WordEditResult aWordEditResult = WordEditHelper.WordEditReplace(
+                                    aDataLine[columnName].ToString()
+                                    , aWordCommonEditModel.ReplaceString, regex);
+                                string sNewValue = aWordEditResult.NewValue;
+                                if (aWordEditResult.Result)
+                                {
+                                    // The column is stored with the value the helper produced. It
+                                    // is then validated, and its entry in the local status list is
+                                    // replaced under the same column name.
+                                    aModifyArray.Add(aColumn, sNewValue, false);
+                                    desStatus = ValidCommon.GetLocalStatusModel(ComponentFormValid.ValidColumn(aColumn, sNewValue, null), desStatus, columnName);
+                                    bAnySucceed |= bResult;
+                                }
+                                break;
+                            }
+                    }
+                }
+                //没有一个字段成功替换
+                if (!bAnySucceed)
+                {
+                    return bAnySucceed;
+                }
+                // The status list is serialized after all the columns have been processed. It
+                // therefore holds the validation result of every changed column at once, not just
+                // the last one.
+                strNewStatus = MyJson.SerializeObject(desStatus);
+                aModifyArray.Add(HuiChuan.ComponentFormEditor.LocalStatus, strNewStatus, false);
+                return bAnySucceed;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("出错了", ex);
+                return false;
+            }
+        }
+        #endregion
+        #endregion
+        #endregion
+        #endregion
+    }
+
+}

@@ -1,0 +1,1406 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+
+using Diagnostics;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Model;
+using Prilarix.Data.V3;
+using Prilarix.Common;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using QuaveNor;
+using static Prilarix.Data.V3.HuiChuan;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BComponentGoodsCard
+    {
+        private static List<SqlColumn> SelectColumns;
+        private static List<SqlColumn> ReportColumns;
+        private static List<SqlColumn> ImportColumns;
+        public static List<SqlColumn> mCopyColumn;
+        private static List<SqlColumn> BaseColumns;
+        private static string CopyTitleText;
+        private static string ProgressLock;
+        private static string ImportHeaderText;
+        private static string ExportHeaderText;
+        private static string ExtraText;
+        private static string ReAddLockText;
+        private static string WordEditLockText;
+        private static SqlColumn[] ColumnArray;
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
+        public static List<SqlColumn> ColumnsReportDetails;
+        public static readonly Dictionary<string, SqlColumn> ExportColumn;
+
+        #region 无刷新编辑
+
+        /// <summary>
+        /// 批量还原
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static int Restore(long acc, List<long> list, Progress aProgress)
+        {
+            // Counts rows restored on every worker. When a progress object is given, each success
+            // is moved into the progress value and this is reset to 0, so the value returned then
+            // holds only what was not yet handed to the progress.
+            int _SuccessCount = 0;
+            try
+            {
+                // A request that is already cancelled returns 0 before any database work starts.
+                if (aProgress?.IsCancel == true)
+                {
+                    return _SuccessCount;
+                }
+
+                // Every batch of this call reads and writes the same account database.
+                var _Index = Helper.DBKeyHelper.GetDBIndex(acc);//得到库名
+                // Splits the ids into batches of AppConfig.TaskCount. Each batch runs on its own
+                // worker with its own connection.
+                var splits = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+
+                Parallel.ForEach(splits, (aItem) =>
+                {
+                    // Each worker opens its own connection. If the open fails, that batch is
+                    // skipped without notice, and its ids are neither counted nor reported.
+                    using (var _Sql = SqlClient.CreateMarketing())
+                    {
+                        if (!_Sql.Open(_Index))
+                        {
+                            return;
+                        }
+
+                        var _SelectCommand = new Command(_Sql);
+
+                        // Reads the restore columns of one component. The id parameter is rebound
+                        // for each item in the loop below.
+                        _SelectCommand.CommandText = "SELECT " + String.Join(",", mRestoreColumn.Select(b => b.Column.FullName))
+                            + " FROM " + ComponentGoodsCardEditor.TableName
+                            + " WHERE " + ComponentGoodsCardEditor.ComponentID.FullName + " = @" + ComponentGoodsCardEditor.ComponentID.Name + " ";
+
+                        var _UpdateCommand = new Command(_Sql);
+                        // Builds the SET list from mRestoreColumn. Every column is bound to a
+                        // parameter named "<FullName>_R", so the names cannot clash with the plain
+                        // column parameters added after it.
+                        _UpdateCommand.CommandText = "UPDATE " + ComponentGoodsCardEditor.TableName + " SET ";
+
+                        // The column order here must match the value loop further down, which
+                        // binds one "_R" parameter per restore column.
+                        for (int a = 0; a < mRestoreColumn.Count; a++)
+                        {
+                            var column = mRestoreColumn[a].Column.FullName;
+                            string name = column + "_R";
+
+                            if (a > 0)
+                            {
+                                _UpdateCommand.CommandText += "PI9iVudeRiu,";
+                            }
+                            _UpdateCommand.CommandText += column + "=@" + name;
+                            _UpdateCommand.Parameters.Add(name, ParameterType.AutoDetect);
+                        }
+                        // Restored rows also have their editor tag and idea status reset, so they
+                        // show up as edited locally and not yet submitted.
+                        _UpdateCommand.CommandText += "PI9iVudeRiu"
+                        + "," + ComponentGoodsCardEditor.EditorTag.FullName + " = @" + ComponentGoodsCardEditor.EditorTag.Name
+                        + "," + ComponentGoodsCardEditor.IdeaStatus.FullName + " = @" + ComponentGoodsCardEditor.IdeaStatus.Name;
+
+                        // The WHERE clause uses the original id, even when ComponentID itself is
+                        // among the restored columns and gets a new value.
+                        _UpdateCommand.CommandText += " WHERE " + ComponentGoodsCardEditor.ComponentID.FullName + " = @" + ComponentGoodsCardEditor.ComponentID.Name;
+
+                        // Status tag and local status are written as a separate statement after
+                        // the main update has succeeded.
+                        var _TagCommand = new Command(_Sql);
+                        _TagCommand.CommandText = "UPDATE " + ComponentGoodsCardEditor.TableName + " SET "
+                            + ComponentGoodsCardEditor.StatusTag.FullName + " = @" + ComponentGoodsCardEditor.StatusTag.Name
+                            + "," + ComponentGoodsCardEditor.LocalStatus.FullName + " = @" + ComponentGoodsCardEditor.LocalStatus.Name
+                            + " WHERE " + ComponentGoodsCardEditor.ComponentID.FullName + " = @" + ComponentGoodsCardEditor.ComponentID.Name;
+
+                        // The history insert keys on the component id and records its version
+                        // column.
+                        var _HistoryCommand = new Command(_Sql);
+                        _HistoryCommand.CommandText = AppCommandHelper.InsertEditorHistory(
+                            ComponentGoodsCardEditor.TableName, ComponentGoodsCardEditor.ComponentID.FullName,
+                            nameof(ComponentGoodsCardEditor.ComponentID), -1,
+                            ComponentGoodsCardEditor.ComponentID.FullName, ComponentGoodsCardEditor.Version.FullName);
+
+                        // This counter is never read.
+                        int count = 0;
+                        // Items are processed one after another inside the batch. Cancelling stops
+                        // the rest of the batch, but rows already updated stay updated.
+                        foreach (var kk in aItem)
+                        {
+                            if (aProgress?.IsCancel == true)
+                            {
+                                break;
+                            }
+
+                            // Rebinding the same parameter name for each item lets one prepared
+                            // command serve the whole batch.
+                            _SelectCommand.Parameters.Add(nameof(ComponentGoodsCardEditor.ComponentID), kk);
+                            var _Reader = _SelectCommand.ExecuteReader();
+
+                            // Ids with no row in the editor table are skipped and not counted.
+                            if (_Reader == null || _Reader.Count == 0)
+                            {
+                                continue;
+                            }
+
+                            // Moves to the single row. A missing row or a failed read skips the
+                            // item.
+                            if (!_SelectCommand.Records.Read() || _SelectCommand.Records.Status != EReadStatus.GotRow)
+                            {
+                                continue;
+                            }
+
+                            //这里有冲突的话自动生成一个新的id
+                            for (int i = 0; i < mRestoreColumn.Count; i++)
+                            {
+                                if (mRestoreColumn[i].Column.FullName == ComponentGoodsCardEditor.ComponentID.FullName)
+                                {
+                                    long nid = AddMaterialID.GetAddID(acc, ELocalMateriayType.ComponentIdea);
+                                    _UpdateCommand.Parameters.Add(mRestoreColumn[i].Column.Name + "_R", nid);
+                                    continue;
+                                }
+
+                                // Column index 0 is never copied from the stored row, unless it is
+                                // the id column handled above.
+                                if (i == 0)
+                                {
+                                    continue;
+                                }
+
+                                // Every other restore column writes back the value just read from
+                                // the same row.
+                                var _Value = _Reader[mRestoreColumn[i].Column.FullName];
+                                _UpdateCommand.Parameters.Add(mRestoreColumn[i].Column.Name + "_R", _Value);
+                            }
+
+
+                            //退回的数据，把它状态置为未提交
+                            _UpdateCommand.Parameters.Add(ComponentGoodsCardEditor.EditorTag.Name, (short)EEditorWordState.已编辑);
+                            _UpdateCommand.Parameters.Add(ComponentGoodsCardEditor.IdeaStatus.Name, EComponentGoodsCardLocalStatus.退回编辑.ToString());
+
+                            _UpdateCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+                            // A negative result counts as a failure. Zero rows affected still
+                            // carries on to the tag and history steps.
+                            if (_UpdateCommand.ExecuteNonQuery() < 0)
+                            {
+                                continue;
+                            }
+
+                            //如果大于0表示只更新了不提交，所以记录最后一次编辑
+                            var _LocalStatus = new List<LocalStatusModel>
+                            {
+                                Valid.ValidCommon.PublicLocalStatusModelReturnEdit()
+                            };
+
+                            // The tag starts from 0, so any earlier local tag bits are dropped and
+                            // only the Edit bit is set.
+                            int _StatusTag = 0;
+
+                            long _ID = kk;
+                            var _LocalStatusJson = MyJson.SerializeObject(_LocalStatus);
+
+                            _StatusTag = BTag.SetLocalTag(_StatusTag, ETagType.Edit);
+
+                            _TagCommand.Parameters.Add(ComponentGoodsCardEditor.StatusTag.Name, _StatusTag);
+                            _TagCommand.Parameters.Add(ComponentGoodsCardEditor.LocalStatus.Name, _LocalStatusJson);
+                            _TagCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, _ID);
+                            _TagCommand.ExecuteNonQuery();
+
+                            //更新成功，更新批次记录表的状态和数量
+                            if (BComponentList.Update(_Sql, _ID, EGoodsCardLocalStatus.退回编辑) <= 0)
+                            {
+                                continue;
+                            }
+
+                            //插入历史
+                            _HistoryCommand.Parameters.Add(nameof(ComponentGoodsCardEditor.ComponentID), kk);
+                            // History is written only after the batch record update, so an item
+                            // counted as restored always has its history entry.
+                            _HistoryCommand.ExecuteNonQuery();
+
+                            // The tag row records where the id came from, as reported by
+                            // AddMaterialID.GetSourceAdd for goods-card items.
+                            BTag.InsertTag(_Sql, _ID, ETagType.Edit,
+                                AddMaterialID.GetSourceAdd(_ID, ELocalMateriayType.ComponentGoodsCard));
+
+                            Interlocked.Increment(ref _SuccessCount);
+
+                            //就算中间取消了，已做的更新也要累计
+                            if (aProgress != null)
+                            {
+                                // The lock makes the read-add-write of the shared progress value
+                                // atomic across the parallel batches.
+                                lock (ProgressLock)
+                                {
+                                    int _Value = MyConvert.ToInt(aProgress.Value, 0);
+                                    _Value += _SuccessCount;
+                                    aProgress.SetValue(_Value);
+                                    _SuccessCount = 0;
+                                }
+                            }
+                        }
+
+                        // The commands are closed only when the loop finishes. If an exception
+                        // leaves the loop early, they are not closed here.
+                        _SelectCommand.Close();
+                        _UpdateCommand.Close();
+                        _TagCommand.Close();
+                        _HistoryCommand.Close();
+                    }
+                });
+
+                return _SuccessCount;
+            }
+            catch (System.Exception ex)
+            {
+                // Any exception ends the whole call. The count gathered so far is still returned.
+                AppLogger.Logger.Error("批量还原出现异常！", ex);
+                return _SuccessCount;
+            }
+        }
+
+        /// <summary>
+        /// 新增创意组件
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static bool AddNew(long accId, Dictionary<SqlColumn, object> aColumnDic)
+        {
+            try
+            {
+                // The new id is taken before validation, so an id is used up even when the insert
+                // fails later.
+                long _NewId = AddMaterialID.GetAddID(accId, ELocalMateriayType.ComponentIdea);
+
+                // Validation produces the local status JSON. The same text goes into the row and
+                // into the Add tag.
+                var _LocalJson = Valid.ComponentGoodsCardValid.ValidColumns(aColumnDic);
+          
+                var _Index = Helper.DBKeyHelper.GetDBIndex(accId);
+                int _CountTotal = 0;
+                int _CountSuccess = 0;
+
+                // One parameter per supplied column. An empty dictionary gives no parameters, and
+                // the method returns false.
+                var _Param = BuildParameters(aColumnDic);
+          
+                var _InParam = new List<Parameter>();
+                foreach(var p in _Param.ToArray())
+                {
+                    _InParam.Add(p);
+                }
+
+                if (_InParam == null || _InParam.Count == 0)
+                {
+                    return false;
+                }
+                // These fixed columns are appended after the caller's columns: the new id, edited
+                // state, 不提交 network status and validation results.
+                _InParam.Add(ComponentGoodsCardEditor.ComponentID == _NewId);//组件id
+                _InParam.Add(ComponentGoodsCardEditor.EditorTag == (short)EEditorWordState.已编辑);
+                _InParam.Add(ComponentGoodsCardEditor.Status == (int)EEditorNetStatus.不提交);
+                _InParam.Add(ComponentGoodsCardEditor.LocalStatus == _LocalJson);
+
+                // Order matters: editor row, then batch record, then Add tag. A failure at any
+                // step returns false, and earlier steps are not undone.
+                if (ComponentGoodsCardEditor.Insert(_InParam.ToArray()).ExecuteNonQuery(_Index) < 0)
+                {
+                    return false;
+                }
+
+                if (BComponentList.Insert(_Index, _NewId, (int)EGoodsCardLocalStatus.编辑中) < 0)
+                {
+                    return false;
+                }
+
+                // Success needs a positive tag insert result. Because the total is always 1, the
+                // method returns true only when the tag row was written.
+                if (BTag.InsertTag(_Index, _NewId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentGoodsCard, _LocalJson) > 0)
+                {
+                    Interlocked.Increment(ref _CountSuccess);
+                }
+
+                _CountTotal++;
+                return _CountSuccess == _CountTotal;
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("新增创意组件出现异常！", e);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 获得新增组件的参数列表
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static ParameterArray BuildParameters(Dictionary<SqlColumn, object> a)
+        {
+            // BTag.GetParameter turns each column/value pair into a parameter of the right type
+            // and adds it to this array.
+            ParameterArray _Param = new ParameterArray();
+            foreach (var kk in a)
+            {
+                BTag.GetParameter(kk.Key.Column, kk.Value, ref _Param);
+            }
+            return _Param;
+        }
+
+        /// <summary>
+        /// 复制组件
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
+        {
+            // Output layout: each row starts on a new line, then the account name and a tab, then
+            // every copy column followed by a tab. So the text begins with a line break and each
+            // row ends with a tab. For example, with two copy columns a row reads
+            // "\r\nAcc\tv1\tv2\t".
+            StringBuilder strBld = new StringBuilder();
+            try
+            {
+                //进度条
+                if (aProgress?.IsCancel == true)
+                {
+                    return strBld;
+                }
+                var _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+
+                // A single query fetches all requested ids with an IN-style match. Ids with no row
+                // add nothing to the text.
+                var _SelectCommand = ComponentGoodsCardEditor.Select(mCopyColumn.ToArray());
+                _SelectCommand.WhereBuilder = ComponentGoodsCardEditor.ComponentID == list.ToArray();
+                DataReader _Reader = _SelectCommand.ExecuteDataReader(_Index);
+
+                // The name is looked up from the configured account list. An unknown account
+                // leaves the name column empty.
+                string accountName = AppConfig.AccountList
+                    .Find((a) => a.ID == acc)?.AName;
+
+                int _ProcessCount = 0;
+                foreach (var it in _Reader.Read())
+                {
+                    //进度条
+                    if (aProgress != null)
+                    {
+                        // Cancelling returns the rows gathered so far, not an empty result.
+                        if (aProgress.IsCancel == true) return strBld;
+
+                        Interlocked.Increment(ref _ProcessCount);
+                        // Progress is pushed in steps of AppConfig.LargeTaskCount rows, to keep
+                        // the shared lock out of the per-row path.
+                        if (_ProcessCount >= AppConfig.LargeTaskCount)
+                        {
+                            lock (ProgressLock)
+                            {
+                                var v = MyConvert.ToInt(aProgress.Value, 0);
+                                v += _ProcessCount;
+                                aProgress.SetValue(v);
+                                _ProcessCount = 0;
+                            }
+                        }
+                    }
+                    strBld.AppendLine();
+                    strBld.Append(accountName);
+                    strBld.Append("\t");
+
+                    // The column order of mCopyColumn fixes the column order of the pasted text.
+                    foreach (var it1 in mCopyColumn)
+                    {
+                        strBld.Append(FormatColumnValue(it1, it));
+                        strBld.Append("\t"); 
+                    }
+                }
+                return strBld;
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("复制出现异常！", e);
+                return strBld;
+            }
+        }
+
+        /// <summary>
+        /// 复制一条数据的某个属性的值（调用该方法前需进行判空是否为需要忽略的列）
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string FormatColumnValue(SqlColumn a, DataReaderItem b)
+        {
+            switch (a.Name)
+            {
+                case nameof(ComponentGoodsCardEditor.UnitPrice)://原始价
+                    // The stored price is text. Text that cannot be parsed counts as 0.0.
+                    var UnitPriceValue = MyConvert.ToDouble((string)b[a.Name], 0.0);
+                    // -1 stands for an automatic price and is shown as "自动". Otherwise two
+                    // decimals are shown, for example 12.5 gives "12.50".
+                    if (UnitPriceValue ==-1)
+                    {
+                        return "自动";
+                    }
+
+                    return UnitPriceValue.ToString("f2");
+                case nameof(ComponentGoodsCardEditor.PauseMode)://暂停方式
+                    string PauseMode = CommonTypeManager.GetPauseDesc(b[a.Name]);
+                    return PauseMode;
+                case nameof(ComponentGoodsCardEditor.CompanyStatus)://公司状态
+                    // Only codes 1 and 2 have a label. Code 0 and any unknown code show as an
+                    // empty cell.
+                    switch (b[a.Name].ToString())
+                    {
+                        case "0":
+                            return "";
+                        case "1":
+                            return "正常";
+                        case "2":
+                            return "超期";
+                        default:
+                            return "";
+                    }
+                case nameof(ComponentGoodsCardEditor.LocalStatus):
+                    // The local status JSON is turned into its summary text through the out
+                    // parameter. The return value is not used.
+                    Common.GetCommonType.GetFinanceStateDesc(b[a.Name], out string sSummary);
+                    return sSummary;
+                default:
+                    // Any other column is copied as its plain string value.
+                    return b[a.Name].ToString();
+            }
+        }
+
+        /// <summary>
+        /// 粘贴组件
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs,
+            Progress progress)
+        {
+            try
+            {
+                // Only Copy and Cut are handled. Any other type does nothing.
+                switch (editType)
+                {
+                    case CopyCutPasteType.Copy:
+                        PasteCopied(aTargetAccount, indexs, progress);//按原来的方式粘贴复制的内容
+                        break;
+                    case CopyCutPasteType.Cut:
+                        PasteCut(aTargetAccount, indexs, progress);
+                        break;
+                    default:
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                // Errors are logged and not passed on, so the caller cannot tell a failed paste
+                // from a successful one.
+                AppLogger.Logger.Error("粘贴出现异常！", e);
+            }
+        }
+
+        /// <summary>
+        /// 复制粘贴
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void PasteCopied(long aTargetAccount, Dictionary<long, List<long>> indexs,
+            Progress aProgress)
+        {
+            try
+            {
+                // Rows are read from each source account's database and written through
+                // ExecuteUpdate into the target account's database.
+                var _TargetIndex = Helper.DBKeyHelper.GetDBIndex(aTargetAccount);//得到库名
+
+                // The select command is built once per call. Its id parameter is rebound with each
+                // batch's id array.
+                var _SelectCommand = ComponentGoodsCardEditor.Select(SelectColumns.ToArray());//查询的字段值
+
+                // Source accounts are handled one after another. Only the batches within one
+                // account run in parallel.
+                foreach (var _SourceAccount in indexs.Keys)
+                {
+                    var _SourceIndex = Helper.DBKeyHelper.GetDBIndex(_SourceAccount);
+                    var splits = ListSplitHelper<long>.SplitByCount(indexs[_SourceAccount], AppConfig.TaskCount);
+                    Parallel.ForEach(splits, (aItem) =>
+                    {
+                        using (var _Sql = SqlClient.CreateMarketing())
+                        {
+                            //查询
+                            _SelectCommand.Parameters.Add(nameof(ComponentGoodsCardEditor.ComponentID), aItem.ToArray());
+                            // The id list is bound before the connection opens. A failed open
+                            // skips only this batch.
+                            if (!_Sql.Open(_SourceIndex))
+                            {
+                                return;
+                            }
+
+                            var _Reader = _SelectCommand.ExecuteReader(_Sql);
+
+                            // A batch whose ids match no rows writes nothing.
+                            if (_Reader == null || _Reader.Count == 0)
+                            {
+                                return;
+                            }
+
+                            //更新和插入
+                            var v = new ComponentEditorUpdateStruct()
+                            {
+                                SqlClient = _Sql,
+                                Source = _SourceAccount,
+                                Progress = aProgress,
+                                Reader = _Reader,
+                                TargetAccount = aTargetAccount,
+                                TargetIndex = _TargetIndex,
+                                CopyType = CopyCutPasteType.Copy,
+                            };
+
+                            Thread.Sleep(10);
+
+                            // The Copy type tells ExecuteUpdate to treat the rows as copies. The
+                            // returned count is not used.
+                            int _SuccessCount = ExecuteUpdate(v);
+
+                        }
+                    });
+                }
+
+            }
+            catch(Exception e)
+            {
+                AppLogger.Logger.Error("组件复制粘贴出现异常！", e);
+            }
+        }
+
+        /// <summary>
+        /// 剪切粘贴
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void PasteCut(long aTargetAccount, Dictionary<long, List<long>> indexs,
+            Progress aProgress)
+        {
+            try
+            {
+                var _TargetIndex = Helper.DBKeyHelper.GetDBIndex(aTargetAccount);
+
+                var _SelectCommand = ComponentGoodsCardEditor.Select(SelectColumns.ToArray());
+
+                foreach (var _SourceAccount in indexs.Keys)
+                {
+                    // Unlike the copy paste, a cancel is checked before each source account, and
+                    // no further accounts are started.
+                    if (aProgress?.IsCancel == true)
+                    {
+                        return;
+                    }
+                    var _SourceIndex = Helper.DBKeyHelper.GetDBIndex(_SourceAccount);
+                    var splits = ListSplitHelper<long>.SplitByCount(indexs[_SourceAccount], AppConfig.TaskCount);
+                    Parallel.ForEach(splits, (aItem) =>
+                    {
+                        using (var _Sql = SqlClient.CreateMarketing())
+                        {
+                            _SelectCommand.Parameters.Add(nameof(ComponentGoodsCardEditor.ComponentID), aItem.ToArray());
+                            if (!_Sql.Open(_SourceIndex))
+                            {
+                                return;
+                            }
+
+                            var _Reader = _SelectCommand.ExecuteReader(_Sql);
+
+                            if (_Reader == null || _Reader.Count == 0)
+                            {
+                                return;
+                            }
+
+                            Thread.Sleep(10);
+
+                            // The Cut type lets ExecuteUpdate treat these rows as moved rather
+                            // than copied.
+                            ExecuteUpdate(new ComponentEditorUpdateStruct()
+                            {
+                                SqlClient = _Sql,
+                                Source = _SourceAccount,
+                                Progress = aProgress,
+                                Reader = _Reader,
+                                TargetAccount = aTargetAccount,
+                                TargetIndex = _TargetIndex,
+                                CopyType = CopyCutPasteType.Cut,
+                            });
+                        }
+                    });
+                }
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("粘贴组件出现异常！", e);
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// 批量删除
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static int Delete(long acc, List<long> list, Progress aProgress = null)
+        {
+            // Number of components fully deleted, including the editor row, the batch record and
+            // the tag rows.
+            int _Count = 0;
+            try
+            {
+                if (aProgress?.IsCancel == true)
+                {
+                    // An early cancel returns 0.
+                    return 0;
+                }
+                var _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+
+                var splits = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+
+                string _Lock = "删除批量";
+                Parallel.ForEach(splits, (aItem) =>
+                {
+                    // Status is compared by its stored name, so this name must match how the
+                    // Status column holds 不提交.
+                    string notSubmit = ComponentGoodsCardEditor.Status.GetName(EEditorNetStatus.不提交);
+
+                    using (var _Sql = SqlClient.CreateMarketing())
+                    {
+                        if (!_Sql.Open(_Index))
+                        {
+                            return;
+                        }
+
+                        var _SelectCommand = new Command(_Sql);
+                        _SelectCommand.CommandText = $"SELECT " +
+                            $"{ComponentGoodsCardEditor.ComponentID.FullName} , {ComponentGoodsCardEditor.Status.FullName} " +
+                            $"FROM {ComponentGoodsCardEditor.TableName} WHERE " +
+                           $"{ComponentGoodsCardEditor.ComponentID.FullName} = @{ComponentGoodsCardEditor.ComponentID.Name} " ;
+
+                        var _DeleteCommand = new Command(_Sql);
+                        // Removes only the editor row. The tag table is cleared by its own command
+                        // further down.
+                        _DeleteCommand.CommandText = "DELETE FROM " + ComponentGoodsCardEditor.TableName +
+                            " WHERE " + ComponentGoodsCardEditor.ComponentID.FullName + " = @" + ComponentGoodsCardEditor.ComponentID.Name;
+
+                        var _TagCommand = new Command(_Sql);
+                        _TagCommand.CommandText = $"DELETE FROM " + SqlHuiChuan.ComponentTagTable +
+                            $" WHERE " + SqlHuiChuan.ComponentTagID.FullName + " = @" + SqlHuiChuan.ComponentTagID.Name;
+
+                        foreach (var kk in aItem)
+                        {
+                            if (aProgress?.IsCancel == true)
+                            {
+                                break;
+                            }
+                            _SelectCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+                            DataReader _Reader = _SelectCommand.ExecuteReader();
+                            if (_Reader == null || _Reader.Count == 0)
+                            {
+                                continue;
+                            }
+
+                            if (!_SelectCommand.Records.Read() || _SelectCommand.Records.Status != EReadStatus.GotRow)
+                            {
+                                continue;
+                            }
+
+                            //未提交状态的删除
+                            if (_Reader[ComponentGoodsCardEditor.Status.Name] != notSubmit)
+                            {
+                                continue;
+                            }
+                            _DeleteCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+                            // A negative result skips the item. In that case the batch record and
+                            // tag rows are kept.
+                            if (_DeleteCommand.ExecuteNonQuery() < 0)
+                            {
+                                continue;
+                            }
+
+                            //删除时间集关联数据
+                            if (!BComponentList.Delete(_Sql, kk))
+                            {
+                                continue;
+                            }
+
+
+                            //删除记录表
+                            _TagCommand.Parameters.Add(SqlHuiChuan.ComponentTagID.Name, kk);
+                            _TagCommand.ExecuteNonQuery();
+
+                            Interlocked.Increment(ref _Count);
+                        }
+
+                        _SelectCommand.Close();
+                        _DeleteCommand.Close();
+                        _TagCommand.Close();
+                    }
+                });
+                // A cancel reported after the batches finish returns 0, even though some rows may
+                // already be deleted.
+                if (aProgress?.IsCancel == true)
+                {
+                    return 0;
+                }
+                return _Count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("删除出现异常！", ex);
+                return _Count;
+            }
+        }
+
+        /// <summary>
+        /// 批量放弃创意
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
+        {
+            // Counts components marked as abandoned.
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress?.IsCancel == true)
+                {
+                    return 0;
+                }
+
+                var splits = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+
+                Parallel.ForEach(splits, (aItem) =>
+                {
+                    // Empty batches return before any connection is opened.
+                    if (aItem == null || aItem.Count == 0)
+                    {
+                        return;
+                    }
+
+                    string notSubmit = ComponentGoodsCardEditor.Status.GetName(EEditorNetStatus.不提交);
+                    var _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+
+                    using (var _Sql = SqlClient.CreateMarketing())
+                    {
+                        if (!_Sql.Open(_Index))
+                        {
+                            return;
+                        }
+
+                        var _SelectCommand = new Command(_Sql);
+                        _SelectCommand.CommandText = $"SELECT " +
+                            $"{ComponentGoodsCardEditor.ComponentID.FullName} , {ComponentGoodsCardEditor.Status.FullName} " +
+                            $"FROM {ComponentGoodsCardEditor.TableName} WHERE " +
+                            $"{ComponentGoodsCardEditor.ComponentID.FullName} = @{ComponentGoodsCardEditor.ComponentID.Name} ";
+
+                        // One statement sets the local status, the status tag, the composite
+                        // auto-filter tag and the time that tag was updated.
+                        var _UpdateCommand = new Command(_Sql);
+                        _UpdateCommand.CommandText = "UPDATE " + ComponentGoodsCardEditor.TableName +
+                            " SET " + ComponentGoodsCardEditor.LocalStatus.FullName + " = @" + ComponentGoodsCardEditor.LocalStatus.Name + "," +
+                            ComponentGoodsCardEditor.StatusTag.FullName + " = @" + ComponentGoodsCardEditor.StatusTag.Name + "," +
+                            SqlHuiChuan.MaterialComponent_AutoFilterTag.FullName + "=@" + SqlHuiChuan.MaterialComponent_AutoFilterTag.Name + "," +
+                            SqlHuiChuan.AutoFilterTagUpdateTime.FullName + "=@" + SqlHuiChuan.AutoFilterTagUpdateTime.Name +
+                            " WHERE " + ComponentGoodsCardEditor.ComponentID.FullName +
+                            " = @" + ComponentGoodsCardEditor.ComponentID.Name;
+
+                        var _TagCommand = new Command(_Sql);
+                        _TagCommand.CommandText = $"DELETE FROM " + SqlHuiChuan.ComponentTagTable +
+                            $" WHERE " + SqlHuiChuan.ComponentTagID.FullName + " = @" + SqlHuiChuan.ComponentTagID.Name;
+
+                        var _HistoryCommand = new Command(_Sql);
+                        // History for an abandoned item also records its version, editor tag and
+                        // the new local status.
+                        _HistoryCommand.CommandText = AppCommandHelper.InsertEditorHistory(ComponentGoodsCardEditor.TableName, ComponentGoodsCardEditor.ComponentID.FullName, nameof(ComponentGoodsCardEditor.ComponentID), -1,
+                            ComponentGoodsCardEditor.Version.FullName, ComponentGoodsCardEditor.EditorTag.FullName,
+                           ComponentGoodsCardEditor.LocalStatus.FullName);
+
+                        foreach (var kk in aItem)
+                        {
+                            if (aProgress?.IsCancel == true)
+                            {
+                                break;
+                            }
+
+                            _SelectCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+                            DataReader _Reader = _SelectCommand.ExecuteReader();
+                            if (_Reader == null || _Reader.Count == 0)
+                            {
+                                continue;
+                            }
+
+                            if (!_SelectCommand.Records.Read() || _SelectCommand.Records.Status != EReadStatus.GotRow)
+                            {
+                                continue;
+                            }
+
+                            //未提交的状态不可以放弃创意
+                            if (_Reader[ComponentGoodsCardEditor.Status.Name] == notSubmit)
+                            {
+                                continue;
+                            }
+
+                            // Unlike Restore, the local status is written as a single object, not
+                            // as a list.
+                            var _LocalStatus = new LocalStatusModel();
+                            _LocalStatus.State = EComponentGoodsCardLocalStatus.放弃创意.ToString();
+                            // The time is local time in DefaultFormat.DateTimeFormat1.
+                            _LocalStatus.ModifyTime = DateTime.Now.ToString(DefaultFormat.DateTimeFormat1);
+                            _LocalStatus.Column = "";
+                            _LocalStatus.ColumnName = "";
+
+                            var _LocalStatusJson = MyJson.Serialize(_LocalStatus).ToString();
+
+                            _UpdateCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+                            _UpdateCommand.Parameters.Add(ComponentGoodsCardEditor.LocalStatus.Name, _LocalStatusJson);
+                            // The new status tag is worked out from the row just read, with the
+                            // Custom tag type.
+                            _UpdateCommand.Parameters.Add(ComponentGoodsCardEditor.StatusTag.Name, BTag.SubmitAfterTagUpdateConcernAD(_Reader,0, ETagType.Custom));
+
+                            //更新复合标签
+                            _UpdateCommand.Parameters.Add(SqlHuiChuan.MaterialComponent_AutoFilterTag.Name,
+                                BTag.GetAllAutoFilterTagAfterDelete(kk, _Sql, _Reader[ComponentGoodsCardEditor.Status.Name], (int)EGoodsCardLocalStatus.放弃创意)
+                                );
+                            _UpdateCommand.Parameters.Add(SqlHuiChuan.AutoFilterTagUpdateTime.Name,
+                                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
+                                );
+                            if (_UpdateCommand.ExecuteNonQuery() < 0)
+                            {
+                                continue;
+                            }
+
+                            object _ID = kk;
+
+                            //更新成功，更新批次记录表的状态和数量
+                            if (BComponentList.Update(_Sql, _ID, EGoodsCardLocalStatus.放弃创意) < 0)
+                            {
+                                continue;
+                            }
+
+                            //插入历史
+                            _HistoryCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+                            _HistoryCommand.ExecuteNonQuery();
+
+
+                            //删除记录表
+                            _TagCommand.Parameters.Add(SqlHuiChuan.ComponentTagID.Name, kk);
+                            _TagCommand.ExecuteNonQuery();
+
+
+                            Interlocked.Increment(ref _SuccessCount);
+                        }
+
+                        _SelectCommand.Close();
+                        _UpdateCommand.Close();
+                        _TagCommand.Close();
+                        _HistoryCommand.Close();
+                    }
+                });
+                // A cancel during the work returns 0 and skips SetUUID, although some rows may
+                // already be abandoned.
+                if (aProgress?.IsCancel == true)
+                {
+                    return 0;
+                }
+                // Runs once per call, and only after all batches finished without a cancel.
+                AddMaterialID.SetUUID(acc);
+                return _SuccessCount;
+            }
+            catch (System.Exception ex)
+            {
+                AppLogger.Logger.Error("删除再添加出现异常！", ex);
+                return _SuccessCount;
+            }
+        }
+
+        #region 批量编辑
+
+        /// <summary>
+        /// 普通批量编辑核心
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                // The edit mode must be a WordCommonEditModel. The cast yields null for any other
+                // type.
+                var wordCommonEditModel = aEditMode as WordCommonEditModel;
+                if (aProgress?.IsCancel == true)
+                {
+                    return;
+                }
+
+                //要排除的
+                var _Columns = DistinctColumns(wordCommonEditModel.Columns);
+                var _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+
+                var splits = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+
+                // At most four batches run at the same time, each on its own connection.
+                Parallel.ForEach(splits, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, aItem =>
+                {
+                    using (var _Sql = SqlClient.CreateMarketing())
+                    {
+                        if (!_Sql.Open(_Index))
+                        {
+                            return;
+                        }
+
+                        var _SelectCommand = new Command(_Sql);
+                        // The local status is always selected, because every changed row gets its
+                        // status list rewritten.
+                        _SelectCommand.CommandText = "SELECT " + String.Join(",", _Columns.Select(b => b.FullName)) +
+                            ", " + ComponentGoodsCardEditor.LocalStatus.FullName +
+                            " FROM " + ComponentGoodsCardEditor.TableName +
+                            " WHERE " + ComponentGoodsCardEditor.ComponentID.FullName +
+                            " = @" + ComponentGoodsCardEditor.ComponentID.Name;
+
+                        var _UpdateCommand = new Command(_Sql);
+
+                        foreach (var kk in aItem)
+                        {
+                            if (aProgress?.IsCancel == true)
+                            {
+                                break;
+                            }
+
+                            _SelectCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+                            var _Reader = _SelectCommand.ExecuteReader();
+
+                            if (_Reader == null || _Reader.Count == 0)
+                            {
+                                continue;
+                            }
+                            // Parameters and command text are reset for each item, so values from
+                            // the previous row do not carry over.
+                            _UpdateCommand.ClearParameterAll();
+
+                            _UpdateCommand.CommandText = "UPDATE " + ComponentGoodsCardEditor.TableName + " SET ";
+
+                            // A missing row skips the item before the helper runs, so nothing is
+                            // added for it.
+                            if (!_SelectCommand.Records.Read() || _SelectCommand.Records.Status != EReadStatus.GotRow)
+                            {
+                                continue;
+                            }
+
+                            // The helper returns false when no column changed. The row is then
+                            // skipped and no UPDATE is sent.
+                            if (!WordEditCommon(kk, (string)_Reader[ComponentGoodsCardEditor.LocalStatus.Name],
+                                _Reader, wordCommonEditModel, ref _ParameterArray))
+                            {
+                                continue;
+                            }
+
+                            // The WHERE clause limits the update to the current id, which is bound
+                            // just below.
+                            _UpdateCommand.CommandText = _UpdateCommandText +
+                                " WHERE " + ComponentGoodsCardEditor.ComponentID.FullName +
+                                " = @" + ComponentGoodsCardEditor.ComponentID.Name;
+
+                            _UpdateCommand.Parameters = _ParameterArray;
+                            _UpdateCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+
+                            if (_UpdateCommand.ExecuteNonQuery() < 0)
+                            {
+                                continue;
+                            }
+                        }
+
+                        _SelectCommand.Close();
+                        _UpdateCommand.Close();
+
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error($"批量编辑-普通模式出现异常！", ex);
+            }
+        }
+
+        /// <summary>
+        /// 构造编辑语句
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool WordEditCommon(long iId, string sJson, DataReaderItem aReader,
+            WordCommonEditModel aEditMode, ref ParameterArray aParam)
+        {
+            // Used only to set bCR once a column has actually been changed.
+            bool b = true;
+            try
+            {
+                string sLocalStatus = null;
+
+                //序列化
+                var list = MyJson.Deserialize<List<LocalStatusModel>>(sJson);
+                bool bCR = false;
+                for (int i = 0; i < aEditMode.Columns.Count; i++)
+                {
+                    var column = aEditMode.Columns[i].Column;
+                    string columnName = column.Name;
+
+                    string _Value = (string)aReader[columnName];
+
+                    string sValue = null;
+
+                    // The switch uses the lowercased column name. The "" case matches only a
+                    // column with an empty name. Every named column goes to default.
+                    switch (columnName.ToLower())
+                    {
+                        case "":
+                            
+                            // With IsSkipNull set, empty cells are left as they are and do not
+                            // count as a change.
+                            if (aEditMode.IsSkipNull && string.IsNullOrEmpty(_Value))
+                            {
+                                bCR |= false;
+                                continue;
+                            }
+                            var result = new WordEditResult();
+                            // This branch writes the helper's NewValue. The default branch writes
+                            // CommonString itself.
+                            result = WordEditHelper.WordEditCommonHttp(_Value, aEditMode.CommonString);
+                            sValue = result.NewValue;
+                            // A failed edit leaves the column out of the update.
+                            if (result.Result == false)
+                            {
+                                continue;
+                            }
+                            aParam.Add(column, sValue);
+
+                            list = Valid.ValidCommon.GetLocalStatusModel(
+                                Valid.ComponentGoodsCardValid.ValidColumn(column, sValue), list, columnName);
+
+                            bCR |= b;
+                            break;
+                        default:
+                            if (aEditMode.IsSkipNull && string.IsNullOrEmpty(_Value))
+                            {
+                                bCR |= false;
+                                continue;
+                            }
+
+                            // The helper result only decides whether the column changes. When it
+                            // does, the whole cell is replaced by CommonString.
+                            bool bResult = WordEditHelper.WordEditCommon(_Value, aEditMode.CommonString).Result;
+                            if (bResult == false)
+                            {
+                                continue;
+                            }
+
+                            aParam.Add(column, aEditMode.CommonString);
+
+                            // Validation for the new value is merged into the status list under
+                            // this column's name.
+                            list = Valid.ValidCommon.GetLocalStatusModel(
+                            Valid.ComponentGoodsCardValid.ValidColumn(column, aEditMode.CommonString), list, columnName);
+
+                            bCR |= b;
+                            break;
+                    }
+                }
+                // No changed column means no parameters are added, and the caller skips the row.
+                if (!bCR)
+                {
+                    return bCR;
+                }
+                sLocalStatus = MyJson.SerializeObject(list);
+                // The merged status list is always written together with the changed columns.
+                aParam.Add(ComponentGoodsCardEditor.LocalStatus, sLocalStatus);
+               
+                return bCR;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("批量编辑-普通模式-组合SQL语句出现异常！", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 批量编辑-删除关键字模式核心
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                // The edit mode must be a WordDeleteEditModel. The cast yields null for any other
+                // type.
+                var wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+                if (aProgress?.IsCancel == true)
+                {
+                    return;
+                }
+
+                //要排除的
+                var _Columns = DistinctColumns(wordDeleteEditModel.Columns);
+                var _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+
+                var splits = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+
+                // At most four batches run at the same time, each with its own connection.
+                Parallel.ForEach(splits, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, aItem =>
+                {
+                    using (var _Sql = SqlClient.CreateMarketing())
+                    {
+                        if (!_Sql.Open(_Index))
+                        {
+                            return;
+                        }
+
+                        var _DeleteSelectCommand = new Command(_Sql);
+
+                        _DeleteSelectCommand.CommandText = "SELECT " + String.Join(",", _Columns.Select(b => b.FullName)) +
+                            ", " + ComponentGoodsCardEditor.LocalStatus.FullName +
+                            " FROM " + ComponentGoodsCardEditor.TableName +
+                            " WHERE " + ComponentGoodsCardEditor.ComponentID.FullName +
+                            " = @" + ComponentGoodsCardEditor.ComponentID.Name;
+
+                        var _DeleteUpdateCommand = new Command(_Sql);
+
+
+                        foreach (var kk in aItem)
+                        {
+                            if (aProgress?.IsCancel == true)
+                            {
+                                break;
+                            }
+
+                            _DeleteSelectCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+
+                            var _Reader = _DeleteSelectCommand.ExecuteReader();
+
+                            if (_Reader == null || _Reader.Count == 0)
+                            {
+                                continue;
+                            }
+
+                            // Each item starts from a cleared parameter set and a fresh UPDATE
+                            // prefix.
+                            _DeleteUpdateCommand.ClearParameterAll();
+                            _DeleteUpdateCommand.CommandText = "UPDATE " + ComponentGoodsCardEditor.TableName + " SET ";
+
+                            if (!_DeleteSelectCommand.Records.Read() || _DeleteSelectCommand.Records.Status != EReadStatus.GotRow)
+                            {
+                                continue;
+                            }
+
+                            string sLocalStatus = (string)_Reader[ComponentGoodsCardEditor.LocalStatus.Name];
+
+                            // False when every chosen column is already empty. The row is then
+                            // skipped and no UPDATE is sent.
+                            if (!ApplyWordEditDelete(sLocalStatus, _Reader, wordDeleteEditModel, ref _ParameterArray))
+                            {
+                                continue;
+                            }
+
+                            _DeleteUpdateCommand.Parameters = _ParameterArray;
+
+                            _DeleteUpdateCommand.CommandText = _UpdateCommandText +
+                                " WHERE " + ComponentGoodsCardEditor.ComponentID.FullName +
+                                " = @" + ComponentGoodsCardEditor.ComponentID.Name;
+
+                            _DeleteUpdateCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+
+                            if (_DeleteUpdateCommand.ExecuteNonQuery() < 0)
+                            {
+                                continue;
+                            }
+                        }
+
+                        _DeleteSelectCommand.Close();
+                        _DeleteUpdateCommand.Close();
+
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error($"批量编辑-删除关键字模式出现异常！", ex);
+            }
+        }
+
+        /// <summary>
+        /// 批量编辑-删除关键字模式
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool ApplyWordEditDelete(string sJson, DataReaderItem aReader,
+            WordDeleteEditModel aEditMode, ref ParameterArray aParam)
+        {
+            // Used only to set bCR once a column has actually been cleared.
+            bool b = true;
+            try
+            {
+                string sLocalStatus = null;
+
+                //序列化
+                var list = MyJson.Deserialize<List<LocalStatusModel>>(sJson);
+                bool bCR = false;
+                for (int i = 0; i < aEditMode.Columns.Count; i++)
+                {
+                    var column = aEditMode.Columns[i].Column;
+                    string columnName = column.Name;
+
+                    string _Value = (string)aReader[columnName];
+
+                    // There are no special cases, so every chosen column is handled the same way.
+                    switch (columnName)
+                    {
+                        default:
+                            // Columns that are already empty are not written and do not count as a
+                            // change.
+                            if (string.IsNullOrEmpty(_Value))
+                            {
+                                bCR |= false;
+                                continue;
+                            }
+                            // Clearing a column means setting it to an empty string, not to null.
+                            aParam.Add(column, "");
+
+                            //加入本地状态
+                            list = Valid.ValidCommon.GetLocalStatusModel(
+                                Valid.ComponentGoodsCardValid.ValidColumn(column, ""), list, columnName);
+
+                            bCR |= b;
+                            break;
+                    }
+                }
+                if (!bCR)
+                {
+                    return bCR;
+                }
+                // The status list is written only when at least one column was cleared.
+                sLocalStatus = MyJson.SerializeObject(list);
+                aParam.Add(ComponentGoodsCardEditor.LocalStatus, sLocalStatus);
+
+                return bCR;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("批量编辑-删除关键字模式-组合SQL语句出现异常！", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 批量编辑-查词替换模式核心
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                // The edit mode must be a WordReplaceEditModel. The cast yields null for any other
+                // type.
+                var wordReplaceEditModel = aEditMode as WordReplaceEditModel;
+                if (aProgress?.IsCancel == true)
+                {
+                    return;
+                }
+
+                //要排除的
+                var _Columns = DistinctColumns(wordReplaceEditModel.Columns);
+                // The search pattern is built once per call and shared by all batches.
+                var _Regex = Prilarix.ExControl.Controls.ExWordEdit.WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+                var _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+
+                var splits = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+
+                // At most four batches run at the same time.
+                Parallel.ForEach(splits, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, aItem =>
+                {
+                    using (var _Sql = SqlClient.CreateMarketing())
+                    {
+                        if (!_Sql.Open(_Index))
+                        {
+                            return;
+                        }
+
+                        var _ReplaceSelectCommand = new Command(_Sql);
+
+                        _ReplaceSelectCommand.CommandText = "SELECT " + String.Join(",", _Columns.Select(b => b.FullName)) +
+                            ", " + ComponentGoodsCardEditor.LocalStatus.FullName +
+                            " FROM " + ComponentGoodsCardEditor.TableName +
+                            " WHERE " + ComponentGoodsCardEditor.ComponentID.FullName +
+                            " = @" + ComponentGoodsCardEditor.ComponentID.Name;
+
+
+                        var _ReplaceUpdateCommand = new Command(_Sql);
+
+                        foreach (var kk in aItem)
+                        {
+                            if (aProgress?.IsCancel == true)
+                            {
+                                break;
+                            }
+
+                            _ReplaceSelectCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+
+                            DataReader _Reader = _ReplaceSelectCommand.ExecuteReader();
+
+                            if (_Reader == null || _Reader.Count == 0)
+                            {
+                                continue;
+                            }
+
+                            // Parameters and command text are reset for each item before the row
+                            // is read.
+                            _ReplaceUpdateCommand.ClearParameterAll();
+                            _ReplaceUpdateCommand.CommandText = "UPDATE " + ComponentGoodsCardEditor.TableName + " SET ";
+
+                            if (!_ReplaceSelectCommand.Records.Read() || _ReplaceSelectCommand.Records.Status != EReadStatus.GotRow)
+                            {
+                                continue;
+                            }
+
+
+                            string sLocalStatus = _Reader[ComponentGoodsCardEditor.LocalStatus.Name];
+
+                            // False means nothing was replaced, and the row is skipped without an
+                            // UPDATE.
+                            if (!WordEditReplace(sLocalStatus, kk, _Reader, wordReplaceEditModel, ref _ParameterArray))
+                            {
+                                continue;
+                            }
+
+                            _ReplaceUpdateCommand.Parameters = _ParameterArray;
+
+                            _ReplaceUpdateCommand.CommandText = _UpdateCommandText +
+                                "PI9iVudeRiu" +
+                                " WHERE " + ComponentGoodsCardEditor.ComponentID.FullName +
+                                " = @" + ComponentGoodsCardEditor.ComponentID.Name;
+
+                            _ReplaceUpdateCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
+
+                            // Each update waits a random 1 to 19 ms, because Random.Next leaves
+                            // out the upper bound of 20.
+                            Thread.Sleep(new System.Random().Next(1, 20));
+
+                            // A failed update only skips this item. Later items in the batch still
+                            // run.
+                            if (_ReplaceUpdateCommand.ExecuteNonQuery() < 0)
+                            {
+                                continue;
+                            }
+                        }
+
+                        _ReplaceSelectCommand.Close();
+                        _ReplaceUpdateCommand.Close();
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error($"批量编辑-查词替换模式出现异常！", ex);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using ComponentLongLabelChainHelpers;
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.HuiChuan.Model;
+using Prilarix.Data.V3.Huichuan.Interface;
+using static Prilarix.Data.V3.HuiChuan;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BComponentLongLabelChain
+    {
+        private sealed partial class BatchProgress
+        {
+            /// <summary>
+            /// Reverts local edits for the given ids, or for every editor row when ids is null or
+            /// empty. Rows tagged Orginal only count as successes. NeedReduce copies are deleted
+            /// with their list entries. Any other tag is restored from ComponentLongLabelChain.
+            /// </summary>
+            internal void ProcessAndDeleteLabels(List<long> ids)
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    // Cancellation before any work leaves the tags untouched.
+                    return;
+                }
+                //获取ComponentLongLabelChainEditor数据
+                Command command_select = ComponentLongLabelChainEditor.Select(ComponentLongLabelChainEditor.ComponentID, ComponentLongLabelChainEditor.EditorTag);
+                if (ids != null && ids.Count > 0)
+                {
+                    command_select.WhereBuilder = ComponentLongLabelChainEditor.ComponentID == ids.ToArray();
+                }
+                DataReader reader = command_select.ExecuteDataReader(_Index);
+                //表聚合查询
+                Command leftJoinTable = ComponentList.Select(CutSelectColumns.ToArray());
+                leftJoinTable.LeftJoin(ComponentLongLabelChain, new ColumnPair(ComponentList.ComponentId, ComponentLongLabelChain.ComponentID));
+                List<long> newids = new List<long>();
+                List<long> editorUpIds = new List<long>();
+                foreach (var item in reader.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        // A cancel inside the loop returns before any delete or restore, so
+                        // nothing collected so far is applied.
+                        return;
+                    }
+                    int _EditorTag = (int)item[ComponentLongLabelChainEditor.EditorTag];
+                    if (_EditorTag == (int)EEditorTag.Orginal)
+                    {
+                        Interlocked.Increment(ref _SuccessCount);
+                        continue;
+                    }
+                    else if (_EditorTag == (int)EEditorTag.NeedReduce)
+                    {
+                        newids.Add((long)item[ComponentLongLabelChainEditor.ComponentID]);
+                    }
+                    else
+                    {
+                        editorUpIds.Add((long)item[ComponentLongLabelChainEditor.ComponentID]);
+                        continue;
+                    }
+                }
+                int deleteNum = 0;
+                int updateNums = 0;
+                if (newids.Count > 0)
+                {
+                    deleteNum = ComponentChainQueries.DeleteByIds(_Index, newids);
+                    if (deleteNum <= 0)
+                    {
+                        AppLogger.Logger.Error("错误信息1");
+                    }
+                    // The list entries are removed even when no editor row was deleted, so both
+                    // sets for these ids end up gone.
+                    BComponentList.Delete(_Index, newids);
+                    // This is a plain += and not Interlocked, unlike the Orginal count above.
+                    _SuccessCount += deleteNum;
+                }
+
+                if (editorUpIds.Count > 0)
+                {
+                    // The left join starts from ComponentList. Ids with no list entry return no
+                    // row and stay unrestored.
+                    leftJoinTable.WhereBuilder = ComponentLongLabelChain.ComponentID == editorUpIds.ToArray();
+                    DataReader updateEditorReader = leftJoinTable.ExecuteDataReader(_Index);
+                    List<Command> updateCommands = new List<Command>();
+                    foreach (var copyItem in updateEditorReader.Read())
+                    {
+                        var updateCommand = ComponentChainQueries.CreateUpdateCommand(copyItem, (long)copyItem[ComponentLongLabelChain.ComponentID]);
+                        if (updateCommand != null)
+                        {
+                            updateCommands.Add(updateCommand);
+                        }
+                    }
+                    if (updateCommands.Count > 0)
+                    {
+                        updateNums = Operation.ExecuteNonQuery(_Index, updateCommands.ToArray());
+                        _SuccessCount += updateNums;
+                    }
+                    if (aProgress != null)
+                    {
+                        // CopyHeaderText serves as a shared lock so that concurrent batches do not
+                        // lose progress updates.
+                        lock (CopyHeaderText)
+                        {
+                            int _Value = MyConvert.ToInt(aProgress.Value, 0);
+                            // Adds the cumulative _SuccessCount. For example, if the value is 10
+                            // and the count is 3, progress becomes 13.
+                            _Value += _SuccessCount;
+                            aProgress.SetValue(_Value);
+                        }
+                    }
+                }
+                // Tags are cleared for the ids passed in, not only for the rows that were
+                // processed.
+                BTag.DeleteTag(_Index, ids, ELocalMateriayType.ComponentLongLabelChain, true, null);
+            }
+        }
+    }
+}

@@ -1,0 +1,930 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.HuiChuan;
+using Prilarix.Data.V3.Huichuan;
+using Prilarix.Data.V3.Ellanix;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Layout;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.UserControls;
+using Prilarix.HuiChuan.Valid;
+using QuaveNor;
+using QuaveNor.Facebook.Model.SystemUser;
+using QuaveNor.Ellanix.Account;
+using QuaveNor.Ellanix.Interface.Combine;
+using QuaveNor.Ellanix.Interface.Order;
+using QuaveNor.Ellanix.Interface.Plan;
+using QuaveNor.Ellanix.Model;
+using QuaveNor.Ellanix.Model.Order;
+using QuaveNor.Ellanix.Model.Plan;
+using QuaveNor.Ellanix.Model.Update;
+using QuaveNor.Ellanix.Plan;
+using QuaveNor.Ellanix.Ref;
+using log4net.Util;
+using Newtonsoft.Json;
+using QuaveNor.V3.Xiaolu.Data.Common;
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BComponentLongLabelChain
+    {
+        /// <summary>
+        /// Columns read before pasting components into another account.
+        /// </summary>
+        static List<SqlColumn> PasteSelectColumns = new List<SqlColumn>()
+        {
+            ComponentLongLabelChainEditor.ComponentID,
+            ComponentLongLabelChainEditor.DomesticStatus,
+            ComponentLongLabelChainEditor.StatusRemark,
+        };
+        /// <summary>
+        /// Columns read before moving (cutting) components between accounts.
+        /// </summary>
+        static List<SqlColumn> CutSelectColumns = new List<SqlColumn>()
+        {
+            ComponentLongLabelChainEditor.ComponentID,
+            ComponentLongLabelChainEditor.DomesticStatus,
+        };
+        static List<SqlColumn> DeleteSelectColumns = new List<SqlColumn>()
+        {
+        };
+        /// <summary>
+        /// These string fields serve as lock objects. Their contents are only identifiers.
+        /// </summary>
+        static string CopyHeaderText = "CopyHeaderText";
+        static string ProgressLock = "ProgressLock";
+        static string ReplaceLockName = "ReplaceLockName";
+        static string DeleteLockName = "DeleteLockName";
+        static string WordEditLockName = "WordEditLockName";
+        static string WordDeleteLockName = "WordDeleteLockName";
+        static string WordReplaceLockName = "WordReplaceLockName";
+        static SqlColumn[] ColumnArray;
+        /// <summary>
+        /// 查询组件海外分类，然后通过并行库获取详细信息
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="list"></param>
+        /// <param name="aProgress"></param>
+        /// <returns></returns>
+        #region SelectDetails
+        public static int Restore(long acc, List<long> list, Progress aProgress)
+        {
+            int aSuccessCount = 0;
+            try
+            {
+                // Cancel is checked before any work starts, then again per batch and per row, so a
+                // cancel leaves part of the list refreshed.
+                if (aProgress != null && aProgress.IsCancel) { return aSuccessCount; }
+                var aIndex = DBKeyHelper.GetDBIndex(acc);
+                //3:分批次 多线程地图查询组件分类表数据
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), (aList) =>
+                {
+                    if (aProgress != null && aProgress.IsCancel) { return; }
+                    // SelectShort loads only the rows of this batch. RefreshProperty then runs per
+                    // row in a nested parallel loop, so one batch's rows are refreshed
+                    // concurrently.
+                    var dt = BComponentLongLabelChain.SelectShort(aIndex, aList);
+                    int aSize = dt.Count;
+                    int aProgressCount = 0;
+                    Parallel.For(0, aSize, (i) =>
+                    {
+                        if (aProgress != null && aProgress.IsCancel) { return; }
+                        ComponentLongLabelChainHelper.RefreshProperty(acc, dt[i]);
+                        AppLogger.Logger.Info($"{dt[i].ComponentName}刷新数据完成");
+                        // This counts refreshed rows, not batches. It is incremented across
+                        // threads, so it must stay interlocked.
+                        Interlocked.Increment(ref aSuccessCount);
+                        if (aProgress != null)
+                        {
+                            Interlocked.Increment(ref aProgressCount);
+                            if (aProgressCount >= AppConfig.LargeTaskCount)
+                            {
+                                // Progress is flushed in chunks of LargeTaskCount to keep SetValue
+                                // calls rare. The read, add and set must happen as one step, or
+                                // two batches flushing together would overwrite each other's
+                                // increment. For example, with LargeTaskCount = 50, Value goes 0 →
+                                // 50 → 100.
+                                lock (CopyHeaderText)
+                                {
+                                    int ap = MyConvert.ToInt(aProgress.Value);
+                                    ap += aProgressCount;
+                                    aProgress.SetValue(ap);
+                                    aProgressCount = 0;
+                                }
+                            }
+                        }
+                    });
+                });
+                // Returns the number of rows refreshed. After a cancel or an exception, this is
+                // the partial count reached so far.
+                return aSuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.SelectAccStrategyReportItem, ex);
+                return aSuccessCount;
+            }
+        }
+        #endregion
+        #region AddNew
+        public static bool AddNew(long accId, Dictionary<SqlColumn, Object> aColumnDic)
+        {
+            try
+            {
+                // The new ID is taken before validation and the parameter checks. It is consumed
+                // even when the method later returns false because no parameters were built.
+                var intComponentID = AddMaterialID.GetAddID(accId, ELocalMateriayType.ComponentIdea);
+                var aValidStr = ComponentLongLabelChainValid.ValidColumns(aColumnDic);
+                DBIndex dbIndex = DBKeyHelper.GetDBIndex(accId);
+                int aTotalCount = 0, aSuccessCount = 0;
+                var aParameter = BuildParameters(aColumnDic);
+                var lstParameter = new List<Parameter>();
+                foreach (var aInsertParam in aParameter.ToArray())
+                {
+                    lstParameter.Add(aInsertParam);
+                }
+                // An empty column dictionary yields no parameters, so nothing is inserted and
+                // false is returned.
+                if (lstParameter == null || lstParameter.Count == 0)
+                {
+                    return false;
+                }
+                lstParameter.Add(ComponentLongLabelChainEditor.ComponentID == intComponentID);
+                lstParameter.Add(ComponentLongLabelChainEditor.EditorTag == EditorTag.C);
+                // New records are stored with editor tag C and create status. LocalStatus holds
+                // the validation string computed from the supplied columns.
+                lstParameter.Add(ComponentLongLabelChainEditor.Status == EComponentStatus.CreateStatus);
+                lstParameter.Add(ComponentLongLabelChainEditor.LocalStatus == aValidStr);
+                // The steps run in order: detail row, component list row, then tag. Each failing
+                // step returns false at once. When the tag insert fails, the earlier two inserts
+                // have already executed.
+                if (ComponentLongLabelChainEditor.Insert(lstParameter.ToArray()).ExecuteNonQuery(dbIndex) < 0) { return false; }
+                if (BComponentList.Insert(dbIndex, intComponentID, (int)LSBRuleType.Component) < 0) { return false; }
+                if (BTag.InsertTag(dbIndex, intComponentID, 0, 0, ETagType.Add,
+                    ELocalMateriayType.ComponentLongLabelChain, aValidStr) > 0)
+                {
+                    Interlocked.Increment(ref aSuccessCount);
+                }
+                aTotalCount++;
+                // aTotalCount is always 1 here, so the result is true only when the tag insert
+                // reported more than zero rows.
+                return (aSuccessCount == aTotalCount);
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.UpdateComponentLongLabelChainList, ex);
+                return false;
+            }
+        }
+        /// <summary>
+        /// Turns each column/value pair into insert parameters through BTag.GetParameter. The array
+        /// is passed by ref, so one array accumulates all entries.
+        /// </summary>
+        private static ParameterArray BuildParameters(Dictionary<SqlColumn, Object> aColumnDic)
+        {
+            var aParameterArray = new ParameterArray();
+            foreach (var aItem in aColumnDic)
+            {
+                BTag.GetParameter(aItem.Key.Column, aItem.Value, ref aParameterArray);
+            }
+            return aParameterArray;
+        }
+        #endregion
+        /// <summary>
+        /// 复制功能=================>copy功能字段调整
+        /// </summary>
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
+        {
+            ComponentLongLabelChainEditor.EachOther,
+            ComponentLongLabelChainEditor.DmQuality,
+            ComponentLongLabelChainEditor.MarketAccount,
+            ComponentLongLabelChainEditor.Attach,
+            ComponentLongLabelChainEditor.AttachLink,
+            ComponentLongLabelChainEditor.SaleProduct,
+            ComponentLongLabelChainEditor.SaleBrand,
+            ComponentLongLabelChainEditor.Asin,
+            ComponentLongLabelChainEditor.ProductTitle,
+            ComponentLongLabelChainEditor.BulletPoints,
+            ComponentLongLabelChainEditor.BpLength,
+            ComponentLongLabelChainEditor.ProductDescription,
+            ComponentLongLabelChainEditor.PdLength,
+            ComponentLongLabelChainEditor.SearchTerms,
+            ComponentLongLabelChainEditor.StLength,
+            ComponentLongLabelChainEditor.HighLights,
+            ComponentLongLabelChainEditor.HlLength,
+            ComponentLongLabelChainEditor.Packaging,
+            ComponentLongLabelChainEditor.Package1,
+            ComponentLongLabelChainEditor.Package2,
+            ComponentLongLabelChainEditor.RedactionTag,
+            ComponentLongLabelChainEditor.LayoutTag,
+            ComponentLongLabelChainEditor.PackageTag,
+            ComponentLongLabelChainEditor.WzTag,
+            ComponentLongLabelChainEditor.RsTag,
+            ComponentLongLabelChainEditor.Comemnt,
+            ComponentLongLabelChainEditor.CreatedUser,
+            ComponentLongLabelChainEditor.CreatedDT,//=====>新增海外组件明细表创建时间字段导出功能DM-8918
+            ComponentLongLabelChainEditor.UpdatedUser,
+            ComponentLongLabelChainEditor.UpdatedTS,
+        };
+        /// <summary>
+        /// 显示的key是因为一个列在不同表会有冲突
+        /// </summary>
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
+        {
+            { nameof(ComponentLongLabelChainEditor.ComponentID), ComponentLongLabelChainEditor.ComponentID } ,
+            { nameof(ComponentLongLabelChainEditor.DomesticStatus), ComponentLongLabelChainEditor.DomesticStatus },
+            { nameof(ComponentLongLabelChainEditor.EachOther), ComponentLongLabelChainEditor.EachOther },
+            { nameof(ComponentLongLabelChainEditor.DmQuality), ComponentLongLabelChainEditor.DmQuality },
+        };
+        /// <summary>
+        /// 组件明细表导出功能
+        /// </summary>
+        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
+        {
+            ComponentLongLabelChainEditor.StatusRemark,
+            ComponentLongLabelChainEditor.EachOther,
+            ComponentLongLabelChainEditor.DmQuality,
+            ComponentLongLabelChainEditor.MarketAccount,
+            ComponentLongLabelChainEditor.Attach,
+            ComponentLongLabelChainEditor.AttachLink,
+            ComponentLongLabelChainEditor.SaleProduct,
+            ComponentLongLabelChainEditor.SaleBrand,
+            ComponentLongLabelChainEditor.Asin,
+            ComponentLongLabelChainEditor.ProductTitle,
+            ComponentLongLabelChainEditor.BulletPoints,
+            ComponentLongLabelChainEditor.BpLength,
+            ComponentLongLabelChainEditor.ProductDescription,
+            ComponentLongLabelChainEditor.PdLength,
+            ComponentLongLabelChainEditor.SearchTerms,
+            ComponentLongLabelChainEditor.StLength,
+            ComponentLongLabelChainEditor.HighLights,
+            ComponentLongLabelChainEditor.HlLength,
+            ComponentLongLabelChainEditor.Packaging,
+            ComponentLongLabelChainEditor.Package1,
+            ComponentLongLabelChainEditor.Package2,
+            ComponentLongLabelChainEditor.RedactionTag,
+            ComponentLongLabelChainEditor.LayoutTag,
+            ComponentLongLabelChainEditor.PackageTag,
+            ComponentLongLabelChainEditor.WzTag,
+            ComponentLongLabelChainEditor.RsTag,
+            ComponentLongLabelChainEditor.Comemnt,
+            ComponentLongLabelChainEditor.CreatedUser,
+            ComponentLongLabelChainEditor.CreatedDT,//=====>新增海外组件明细表创建时间字段导出功能DM-8918
+            ComponentLongLabelChainEditor.UpdatedUser,
+            ComponentLongLabelChainEditor.UpdatedTS,
+        };
+        /// <summary>
+        /// Columns that the replace operations may select.
+        /// </summary>
+        static List<SqlColumn> ReplaceSelectColumns = new List<SqlColumn>()
+        {
+            ComponentLongLabelChainEditor.EachOther,
+            ComponentLongLabelChainEditor.DmQuality,
+            ComponentLongLabelChainEditor.StatusRemark,
+            ComponentLongLabelChainEditor.MarketAccount,
+            ComponentLongLabelChainEditor.Attach,
+            ComponentLongLabelChainEditor.AttachLink,
+            ComponentLongLabelChainEditor.SaleProduct,
+            ComponentLongLabelChainEditor.SaleBrand,
+            ComponentLongLabelChainEditor.Asin,
+            ComponentLongLabelChainEditor.ProductTitle,
+            ComponentLongLabelChainEditor.BulletPoints,
+            ComponentLongLabelChainEditor.ProductDescription,
+            ComponentLongLabelChainEditor.SearchTerms,
+            ComponentLongLabelChainEditor.HighLights,
+            ComponentLongLabelChainEditor.RedactionTag,
+            ComponentLongLabelChainEditor.LayoutTag,
+            ComponentLongLabelChainEditor.PackageTag,
+            ComponentLongLabelChainEditor.WzTag,
+            ComponentLongLabelChainEditor.RsTag,
+            ComponentLongLabelChainEditor.Comemnt,
+        };
+        /// <summary>
+        /// 导出功能列前台显示key
+        /// </summary>
+        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
+        {
+            { nameof(ComponentLongLabelChainEditor.EachOther), ComponentLongLabelChainEditor.EachOther } ,
+            { nameof(ComponentLongLabelChainEditor.DmQuality), ComponentLongLabelChainEditor.DmQuality },
+            { nameof(ComponentLongLabelChainEditor.StatusRemark), ComponentLongLabelChainEditor.StatusRemark },
+            { nameof(ComponentLongLabelChainEditor.MarketAccount), ComponentLongLabelChainEditor.MarketAccount },
+            { nameof(ComponentLongLabelChainEditor.Attach), ComponentLongLabelChainEditor.Attach },
+            { nameof(ComponentLongLabelChainEditor.AttachLink), ComponentLongLabelChainEditor.AttachLink },
+            { nameof(ComponentLongLabelChainEditor.SaleProduct), ComponentLongLabelChainEditor.SaleProduct },
+            { nameof(ComponentLongLabelChainEditor.SaleBrand), ComponentLongLabelChainEditor.SaleBrand },
+            { nameof(ComponentLongLabelChainEditor.Asin), ComponentLongLabelChainEditor.Asin },
+            { nameof(ComponentLongLabelChainEditor.ProductTitle), ComponentLongLabelChainEditor.ProductTitle },
+            { nameof(ComponentLongLabelChainEditor.BulletPoints), ComponentLongLabelChainEditor.BulletPoints },
+            { nameof(ComponentLongLabelChainEditor.ProductDescription), ComponentLongLabelChainEditor.ProductDescription },
+            { nameof(ComponentLongLabelChainEditor.SearchTerms), ComponentLongLabelChainEditor.SearchTerms },
+            { nameof(ComponentLongLabelChainEditor.HighLights), ComponentLongLabelChainEditor.HighLights },
+            { nameof(ComponentLongLabelChainEditor.Packaging), ComponentLongLabelChainEditor.Packaging },
+            { nameof(ComponentLongLabelChainEditor.Package1), ComponentLongLabelChainEditor.Package1 },
+            { nameof(ComponentLongLabelChainEditor.Package2), ComponentLongLabelChainEditor.Package2 },
+            { nameof(ComponentLongLabelChainEditor.RedactionTag), ComponentLongLabelChainEditor.RedactionTag },
+            { nameof(ComponentLongLabelChainEditor.LayoutTag), ComponentLongLabelChainEditor.LayoutTag },
+            { nameof(ComponentLongLabelChainEditor.PackageTag), ComponentLongLabelChainEditor.PackageTag },
+            { nameof(ComponentLongLabelChainEditor.WzTag), ComponentLongLabelChainEditor.WzTag },
+            { nameof(ComponentLongLabelChainEditor.RsTag), ComponentLongLabelChainEditor.RsTag },
+            { nameof(ComponentLongLabelChainEditor.Comemnt), ComponentLongLabelChainEditor.Comemnt },
+            { nameof(ComponentLongLabelChainEditor.CreatedUser), ComponentLongLabelChainEditor.CreatedUser },
+            { nameof(ComponentLongLabelChainEditor.CreatedDT), ComponentLongLabelChainEditor.CreatedDT },//=====>新增海外组件明细表创建时间字段导出功能DM-8918
+            { nameof(ComponentLongLabelChainEditor.CreatedDTOffset), ComponentLongLabelChainEditor.CreatedDTOffset },
+            { nameof(ComponentLongLabelChainEditor.UpdatedUser), ComponentLongLabelChainEditor.UpdatedUser },
+            { nameof(ComponentLongLabelChainEditor.UpdatedTS), ComponentLongLabelChainEditor.UpdatedTS },
+            { nameof(ComponentLongLabelChainEditor.UpdatedDTOffset), ComponentLongLabelChainEditor.UpdatedDTOffset },
+        };
+
+        /// <summary>
+        /// 复制组件的指定字段
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="list"></param>
+        /// <param name="aProgress"></param>
+        /// <returns></returns>
+        #region Copy
+        public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
+        {
+            StringBuilder builder = new StringBuilder();
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel) { return builder; }
+                DBIndex aIndex = DBKeyHelper.GetDBIndex(acc);
+                Command aCommand = ComponentLongLabelChainEditor.Select(mCopyColumn.ToArray());
+                // Only rows whose ComponentID is in the list are read. Output order follows the
+                // reader, not the order of the list.
+                aCommand.WhereBuilder = ComponentLongLabelChainEditor.ComponentID == list.ToArray();
+                DataReader reader = aCommand.ExecuteDataReader(aIndex);
+                // The account name is looked up once, since every copied row comes from the same
+                // account.
+                string name = AppConfig.AccountList.Find((x) => { return x.AccId == acc; })?.AName;
+                int aProgressCount = 0;
+                foreach (DataReaderItem item in reader.Read())
+                {
+                    if (aProgress != null)
+                    {
+                        if (aProgress.IsCancel) { return builder; }
+                        Interlocked.Increment(ref aProgressCount);
+                        if (aProgressCount >= AppConfig.LargeTaskCount)
+                        {
+                            // This uses the same chunked progress flush as Restore. Progress moves
+                            // only in steps of LargeTaskCount, so a trailing remainder smaller
+                            // than that is never added.
+                            lock (ProgressLock)
+                            {
+                                int ap = MyConvert.ToInt(aProgress.Value);
+                                ap += aProgressCount;
+                                aProgress.SetValue(ap);
+                                aProgressCount = 0;
+                            }
+                        }
+                    }
+                    // AppendLine comes before each row rather than after it. The text therefore
+                    // starts with a newline, and every row ends with a trailing tab. For example,
+                    // two rows give "\nname\tv1\t…\t\nname\tv2\t…\t".
+                    builder.AppendLine();
+                    // Every row begins with the source account name. If the account is not in
+                    // AccountList the name is null, and the row begins with just a tab.
+                    builder.Append(name + "\t");
+                    foreach (var column in mCopyColumn)
+                    {
+                        builder.Append(FormatColumnValue(column, item));
+                        builder.Append("\t");
+                    }
+                }
+                return builder;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.ComponentCopyComponent, ex);
+                return builder;
+            }
+        }
+        /// <summary>
+        /// Converts one reader value to the text written into the copy buffer. Lookup-coded columns
+        /// are translated to their descriptions so the pasted text is readable.
+        /// </summary>
+        private static string FormatColumnValue(SqlColumn column, DataReaderItem item)
+        {
+            var aItemName = column.Name;
+            // The status column maps to one of three messages. Any value matching neither known
+            // message falls back to the third.
+            if (aItemName == StringResources.StringLookup.GetMessage(25850))
+            {
+                var aValue = item[column.Name].ToString();
+                if (aValue == StringResources.StringLookup.GetMessage(125388)) return StringResources.StringLookup.GetMessage(248);
+                if (aValue == StringResources.StringLookup.GetMessage(125394)) return StringResources.StringLookup.GetMessage(262);
+                return StringResources.StringLookup.GetMessage(240);
+            }
+            switch (aItemName)
+            {
+                case nameof(CommonStatus.BpLength): //特殊处理
+                    var bp1 = MyConvert.ToDouble((string)item[column.Name]);
+                    // -1 marks an unset length and is written as an empty cell. Other values are
+                    // written with N0, which uses the current culture's grouping and no decimals;
+                    // for example, 1234.6 becomes "1,235" under an English culture.
+                    if (bp1 == -1) return "";
+                    return bp1.ToString("N0");
+                case nameof(CommonStatus.DomesticStatus):
+                    return CommonTypeManager.GetPauseDesc(item[column.Name]);
+                case nameof(ComponentLongLabelChainEditor.RedactionTag): // -> Finance_State DM-7340
+                    // The description comes back through an out parameter. That text, whatever the
+                    // lookup set, is what gets copied.
+                    HuiChuan.Common.GetCommonType.GetFinanceStateDesc(item[column.Name], out string aDesc);
+                    return aDesc;
+                default:
+                    return item[column.Name].ToString();
+            }
+            
+           
+        }
+        #endregion
+
+        #region Paste
+        /// <summary>
+        /// 粘贴，传入的为组件列表的所有信息
+        /// </summary>
+        /// <param name="aTargetAccount"></param>
+        /// <param name="editType"></param>
+        /// <param name="indexs"></param>
+        /// <param name="progress"></param>
+        /// <returns></returns>
+        public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
+        {
+            // Only Copy and Cut are handled. Any other edit type does nothing, and exceptions are
+            // logged rather than rethrown to the caller.
+            try
+            {
+                switch (editType)
+                {
+                    case CopyCutPasteType.Copy:
+                        CopyToAccount(aTargetAccount, indexs, progress);
+                        break;
+                    case CopyCutPasteType.Cut:
+                        CutToAccount(aTargetAccount, indexs, progress);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.ComponentPasteComponent, ex);
+            }
+        }
+        #endregion
+
+        #region CopyPaste
+        /// <summary>
+        /// 粘贴至B账户组件列表
+        /// </summary>
+        /// <param name="aTargetAccount">B账户ID</param>
+        /// <param name="aSourceDic">key账户id,value需要更新的组件ID</param>
+        /// <param name="aProgress"></param>
+        static void CopyToAccount(long aTargetAccount, Dictionary<long, List<long>> aSourceDic, Progress aProgress)
+        {
+            try
+            {
+                var aTargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+                var aSelectCommand = ComponentLongLabelChainEditor.Select(PasteSelectColumns.ToArray());
+                //批量修改的话 需要更新的列表维度就是A账户1000  b账户5个  如果没有5个b账户 则为少于5
+                //更新B账户的组件
+                foreach (long aAcc in aSourceDic.Keys)
+                {
+                    // A fresh dictionary is built per source account so one account's binding
+                    // values never leak into another's update.
+                    Dictionary<SqlColumn, object> keyValuePairs = new Dictionary<SqlColumn, object>();
+                    //b账户存在两个条件的修改 第一个是 ACC 不是BCC
+                    if (aAcc != aTargetAccount)
+                    {
+                        keyValuePairs[ComponentGoodsCardEditor.ComponentBindings] = aTargetAccount;
+                        keyValuePairs[ComponentGoodsCardEditor.ComponentLevel] = EComponentBindLevel.Account;
+                    }
+                    var aSourceIndex = DBKeyHelper.GetDBIndex(aAcc);
+                    // Source IDs are split into batches of TaskCount that update in parallel. Each
+                    // batch works against the source account's database, not the target's.
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(aSourceDic[aAcc], AppConfig.TaskCount), (LstComponentId) =>
+                    {
+                        UpdateHuichuanTable(LstComponentId, keyValuePairs, aSourceIndex, null);
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.ComponentCopyComponent, ex);
+            }
+        }
+        #endregion
+        #region CutPaste
+        /// <summary>
+        /// 剪切粘贴至B账户组件列表
+        /// </summary>
+        /// <param name="aTargetAccount">B账户ID</param>
+        /// <param name="aSourceDic">key账户id,value需要更新的组件ID</param>
+        /// <param name="aProgress"></param>
+        static void CutToAccount(long aTargetAccount, Dictionary<long, List<long>> aSourceDic, Progress aProgress)
+        {
+            try
+            {
+                var aTargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+                var aSelectCommand = ComponentLongLabelChainEditor.Select(PasteSelectColumns.ToArray());
+                //更新B账户的组件
+                foreach (long aAcc in aSourceDic.Keys)
+                {
+                    // Cancel is checked only between source accounts. Batches already started for
+                    // the current account run to completion.
+                    if (aProgress != null && aProgress.IsCancel) { return; }
+                    Dictionary<SqlColumn, object> keyValuePairs = new Dictionary<SqlColumn, object>();
+                    if (aAcc != aTargetAccount)
+                    {
+                        keyValuePairs[ComponentLongLabelChainEditor.ComponentBindings] = aTargetAccount;
+                        keyValuePairs[ComponentLongLabelChainEditor.ComponentLevel] = EComponentBindLevel.Account;
+                    }
+                    var aSourceIndex = DBKeyHelper.GetDBIndex(aAcc);
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(aSourceDic[aAcc], AppConfig.TaskCount), (LstComponentId) =>
+                    {
+                        UpdateHuichuanTable(LstComponentId, keyValuePairs, aSourceIndex, null);
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.ComponentCutComponent, ex);
+            }
+        }
+
+        #endregion
+        #region Delete
+        /// <summary>
+        /// 组件删除  CCC视为组件删除 海外组件明细返回的是组件ID，通过组件ID 获取BCC的账户 CCC的ID 然后调用新的更新方法
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="list"></param>
+        /// <param name="aProgress"></param>
+        /// <returns></returns>
+        public static int Delete(long acc, List<long> list, Progress aProgress = null)
+        {
+            int aCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel) { return 0; }
+                var aIndex = DBKeyHelper.GetDBIndex(acc);//CCC的位置
+
+                // Batches of TaskCount keep each IN-list bounded. For example, 2,500 IDs with
+                // TaskCount 1,000 give three updates.
+                var aSplits = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                string aLock = "2023/12/11-11:00";
+                Parallel.ForEach(aSplits, (aEachList) =>
+                {
+                    // Each batch builds one UPDATE that sets the delete parameters for all its IDs
+                    // at once.
+                    var aCmd = ComponentLongLabelChainEditor.Update(DeleteParameter()) & ComponentLongLabelChainEditor.ComponentID == aEachList.ToArray();
+                    if (aProgress != null && aProgress.IsCancel) { return; }
+                    // Batches execute in parallel, so the affected-row total is summed under a
+                    // lock. A plain += would race and undercount.
+                    lock (aLock)
+                    {
+                        aCount += aCmd.ExecuteNonQuery(aIndex);
+                    }
+                });
+                // A cancel seen after the loop returns 0 even though batches that already ran have
+                // written their updates.
+                if (aProgress != null && aProgress.IsCancel) { return 0; }
+                return aCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.ComponentPasteComponent, ex);
+                return aCount;
+            }
+        }
+
+        public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
+        {
+            int aSuccessCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel) { return 0; }
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), (aEachList) =>
+                {
+                    var aIndex = DBKeyHelper.GetDBIndex(acc);
+                    var Count = ComponentLongLabelChainEditor.Update(DeleteReAddParameter()) & ComponentLongLabelChainEditor.ComponentID == aEachList.ToArray();
+                    Count.ExecuteNonQuery(aIndex);
+                    //传入uuid，起始列表 粘贴板，return成功数量
+                    if (BComponentGoodsCard.PasteUUID.TryGetValue(aIndex.Label2, out Dictionary<long, List<long>> dicIds))
+                    {
+                        // Re-added records are moved back to this same account. CutToAccount adds
+                        // no binding columns when source and target accounts are equal.
+                        CutToAccount(acc, dicIds, aProgress);
+                        // String literals are interned, so every lock on this same literal text
+                        // anywhere in the process shares one monitor. The lock is needed because
+                        // batches run in parallel and an unguarded += would lose counts.
+                        lock ("2024/5/28-17:28")
+                        {
+                            aSuccessCount += aEachList.Count;
+                        }
+                    }
+                });
+
+                if (aProgress != null && aProgress.IsCancel) { return 0; }
+                // SetUUID runs once, only after all batches finish, and is skipped when the work
+                // was cancelled.
+                AddMaterialID.SetUUID(acc);
+                return aSuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.ComponentDeleteCopyComponent, ex);
+                return aSuccessCount;
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// 海外组件明细的批量修改------添加常用语
+        /// </summary>
+        /// <param name="aProgress"></param>
+        /// <param name="acc"></param>
+        /// <param name="Ids"></param>
+        /// <param name="aEditMode"></param>
+        public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, Object aEditMode)
+        {
+            try
+            {
+                WordCommonEditModel wordCommonEditModel = aEditMode as WordCommonEditModel;
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                // DistinctColumns produces the select list for each batch. LocalStatus is read
+                // from every row, so the helpers can merge the new validation results into the
+                // existing status.
+                var columns = DistinctColumns(wordCommonEditModel.Columns);
+                var Index = DBKeyHelper.GetDBIndex(acc);
+                // The parallel batches are capped at four, so at most four select/update passes
+                // hit the account database at once.
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (aEachList) =>
+                {
+                    var dataReader = ComponentLongLabelChainEditor.Select(columns.ToArray()) & ComponentLongLabelChainEditor.ComponentID == aEachList.ToArray();
+                    dataReader.ForEach(Index, (item) =>
+                    {
+                        var changeValue = item[ComponentLongLabelChainEditor.LocalStatus].ToString();
+                        ParameterArray aParams = new ParameterArray();
+                        // The row is updated only when the helper reports a change and has
+                        // produced parameters. Unchanged rows cause no write.
+                        if (WordEditCommonColumns(acc, changeValue, item, wordCommonEditModel, ref aParams) == true && aParams.ToArray().Length > 0)
+                        {
+                            //执行修改
+                            ComponentLongLabelChainEditor.Update(aParams.ToArray()).ExecuteNonQuery(Index);
+                        }
+                    });
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.WordEditComponentLongLabelChainList, ex);
+            }
+        }
+
+        /// <summary>
+        /// 海外组件明细的批量修改------添加常用语------辅助方法
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="changeValue"></param>
+        /// <param name="item"></param>
+        /// <param name="wordCommonEditModel"></param>
+        /// <param name="aParameterArray"></param>
+        /// <returns></returns>
+        static bool WordEditCommonColumns(long acc, string changeValue, DataReaderItem item, WordCommonEditModel wordCommonEditModel, ref ParameterArray aParameterArray)
+        {
+            bool aAffectedRows = true;
+            try
+            {
+                string aReturnValue = default;
+                var aValidResult1 = MyJson.Deserialize<List<LocalStatusModel>>(changeValue);
+                bool aIsChange = false;
+                for (int i = 0; i < wordCommonEditModel.Columns.Count; i++)
+                {
+                    Column aColumn = wordCommonEditModel.Columns[i].Column;
+                    string aColumnName = aColumn.Name;
+                    switch (aColumnName.ToLower())
+                    {
+                        case nameof(ComponentLongLabelChainEditor.ProductDescription):
+                        case nameof(ComponentLongLabelChainEditor.SearchTerms):
+                        case nameof(ComponentLongLabelChainEditor.HighLights):
+                            {
+                                // With IsSkipNull set, empty fields are left untouched and are not
+                                // re-validated.
+                                if (wordCommonEditModel.IsSkipNull == true && string.IsNullOrEmpty((string)item[aColumnName])) { continue; }
+                                var aWordMethordParam = WordEditHelper.WordEditCommonHttp((string)item[aColumnName], wordCommonEditModel.CommonString);
+                                aReturnValue = aWordMethordParam.NewValue;
+                                if (aWordMethordParam.Result)
+                                {
+                                    // The stored value is NewValue from the helper, not
+                                    // CommonString, because the helper composes the final text
+                                    // from the old value and the phrase.
+                                    aParameterArray.Add(aColumn, aReturnValue, false);
+                                    aValidResult1 = ValidCommon.GetLocalStatusModel(ComponentLongLabelChainValid.ValidColumn(aColumn, aReturnValue), aValidResult1, aColumnName);
+                                    aIsChange |= aAffectedRows;
+                                }
+                            }
+                            break;
+                        default:
+                            {
+                                if (wordCommonEditModel.IsSkipNull == true && string.IsNullOrEmpty((string)item[aColumnName])) { continue; }
+                                if (WordEditHelper.WordEditCommon((string)item[aColumnName], wordCommonEditModel.CommonString).Result == true)
+                                {
+                                    // Columns outside the listed cases are written with the phrase
+                                    // itself, replacing the old value, once the helper reports a
+                                    // change.
+                                    aParameterArray.Add(aColumn, wordCommonEditModel.CommonString, false);
+                                    aValidResult1 = ValidCommon.GetLocalStatusModel(ComponentLongLabelChainValid.ValidColumn(aColumn, wordCommonEditModel.CommonString), aValidResult1, aColumnName);
+                                    aIsChange |= aAffectedRows;
+                                }
+                            }
+                            break;
+                    }
+                }
+                // When no column changed, LocalStatus is not rewritten, and the caller skips the
+                // update.
+                if (aIsChange == false) { return aIsChange; }
+                string aUpdateLocalStatusStr = MyJson.SerializeObject(aValidResult1);
+                // LocalStatus is appended last, after all column values, and carries the merged
+                // validation results for every changed column.
+                aParameterArray.Add(ComponentLongLabelChainEditor.LocalStatus, aUpdateLocalStatusStr, false);
+                return aIsChange;
+            }
+            catch (Exception ex)
+            {
+                // Any failure for a row is logged and reported as "no change", so that row is
+                // skipped while the other rows continue.
+                AppLogger.Logger.Error(HTErrorCode.WordEditComponentLongLabelChainList, ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 海外组件明细的批量修改------删除
+        /// </summary>
+        /// <param name="aProgress"></param>
+        /// <param name="acc"></param>
+        /// <param name="Ids"></param>
+        /// <param name="aEditMode"></param>
+        public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, Object aEditMode)
+        {
+            try
+            {
+                WordDeleteEditModel wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                var columns = DistinctColumns(wordDeleteEditModel.Columns);
+                var Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (aEachList) =>
+                {
+                    var dataReader = ComponentLongLabelChainEditor.Select(columns.ToArray()) & ComponentLongLabelChainEditor.ComponentID == aEachList.ToArray();
+                    dataReader.ForEach(Index, (item) =>
+                    {
+                        var changeValue = item[ComponentLongLabelChainEditor.LocalStatus].ToString();
+                        ParameterArray aParams = new ParameterArray();
+                        if (WordDeleteColumns(changeValue, item, wordDeleteEditModel, ref aParams) == true && aParams.ToArray().Length > 0)
+                        {
+                            //执行修改
+                            ComponentLongLabelChainEditor.Update(aParams.ToArray()).ExecuteNonQuery(Index);
+                        }
+                    });
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.WordEditComponentLongLabelChainList, ex);
+            }
+        }
+
+        /// <summary>
+        /// 海外组件明细的批量修改------字符删除------辅助方法
+        /// </summary>
+        /// <param name="changeValue"></param>
+        /// <param name="item"></param>
+        /// <param name="wordDeleteEditModel"></param>
+        /// <param name="aParameterArray"></param>
+        /// <returns></returns>
+        static bool WordDeleteColumns(string changeValue, DataReaderItem item, WordDeleteEditModel wordDeleteEditModel, ref ParameterArray aParameterArray)
+        {
+            bool aAffectedRows = true;
+            try
+            {
+                var aValidResult1 = MyJson.Deserialize<List<LocalStatusModel>>(changeValue);
+                bool aIsChange = false;
+                for (int i = 0; i < wordDeleteEditModel.Columns.Count; i++)
+                {
+                    Column aColumn = wordDeleteEditModel.Columns[i].Column;
+                    string aColumnName = aColumn.Name;
+
+                    switch (aColumnName.ToLower())
+                    {
+                        default:
+                            {
+                                // Fields that are already empty are skipped. A row whose selected
+                                // fields are all empty produces no update.
+                                if (string.IsNullOrEmpty((string)item[aColumnName])) { continue; }
+                                aParameterArray.Add(aColumn, "", false);
+                                aValidResult1 = ValidCommon.GetLocalStatusModel(ComponentLongLabelChainValid.ValidColumn(aColumn, ""), aValidResult1, aColumnName);
+                                aIsChange |= aAffectedRows;
+                            }
+                            break;
+                    }
+                }
+                if (aIsChange == false) { return aIsChange; }
+                string aUpdateLocalStatusStr = MyJson.SerializeObject(aValidResult1);
+                aParameterArray.Add(ComponentLongLabelChainEditor.LocalStatus, aUpdateLocalStatusStr, false);
+                return aIsChange;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.WordEditComponentLongLabelChainList, ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 海外组件明细的批量修改------字符替换
+        /// </summary>
+        /// <param name="aProgress"></param>
+        /// <param name="acc"></param>
+        /// <param name="Ids"></param>
+        /// <param name="aEditMode"></param>
+        public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, Object aEditMode)
+        {
+            try
+            {
+                WordReplaceEditModel wordReplaceEditModel = aEditMode as WordReplaceEditModel;
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                var columns = DistinctColumns(wordReplaceEditModel.Columns);
+                // The regex is built once from FindString and ROpt and shared by every parallel
+                // batch.
+                Regex aRegex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+                var Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (aEachList) =>
+                {
+                    var dataReader = ComponentLongLabelChainEditor.Select(columns.ToArray()) & ComponentLongLabelChainEditor.ComponentID == aEachList.ToArray();
+                    dataReader.ForEach(Index, (item) =>
+                    {
+                        var changeValue = item[ComponentLongLabelChainEditor.LocalStatus].ToString();
+                        ParameterArray aParams = new ParameterArray();
+                        bool aAffectedRows = false;
+                        string aReturnValue = default;
+                        // The existing validation state is parsed first, so per-column results are
+                        // merged into it rather than replacing it.
+                        var aValidResult1 = ValidCommon.GetLocalStatusModel(changeValue);
+                        for (int i = 0; i < wordReplaceEditModel.Columns.Count; i++)
+                        {
+                            Column aColumn = wordReplaceEditModel.Columns[i].Column;
+                            string aColumnName = aColumn.Name;
+                            aColumnName = aColumnName.ToLower();
+
+                            switch (aColumnName)
+                            {
+                                default:
+                                    {
+                                        if (WordEditHelper.WordEditReplaceHelper((string)item[aColumnName], aRegex, wordReplaceEditModel.ReplaceString, out aReturnValue
+                                            , out WordEditResult aResult1
+                                            ) == true)
+                                        {
+                                            aParams.Add(aColumn, aReturnValue, false);
+                                            // The old value is passed along with the new result so
+                                            // the status merge can refer to what the field held
+                                            // before.
+                                            aValidResult1 = ValidCommon.GetLocalStatusModel(ComponentLongLabelChainValid.ValidColumn(aColumn, aReturnValue), aValidResult1, aColumnName, aResult1.OldValue);
+                                            // Only a helper result of true marks the row as
+                                            // changed. A successful call that reports no change
+                                            // adds the parameter but does not by itself trigger
+                                            // the write.
+                                            aAffectedRows |= aResult1.Result;
+                                        }
+                                    }
+                                    break;
+                            }
+                        }
+                        // Rows where no replacement took effect are skipped, leaving both the
+                        // column values and LocalStatus unchanged.
+                        if (aAffectedRows == false) { return; }
+                        string aUpdateLocalStatusStr = MyJson.SerializeObject(aValidResult1);
+                        // LocalStatus is appended after the replaced columns so the single UPDATE
+                        // writes the values and their validation state together.
+                        aParams.Add(ComponentLongLabelChainEditor.LocalStatus, aUpdateLocalStatusStr, false);
+                        //执行修改
+                        ComponentLongLabelChainEditor.Update(aParams.ToArray()).ExecuteNonQuery(Index);
+                    });
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.WordEditComponentLongLabelChainList, ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,789 @@
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Huichuan;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using QuaveNor;
+using QuaveNor.Ellanix;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
+
+    public partial class BComponentPhone
+    {
+        #region 追词、正文
+
+        /// <summary>
+        /// 插词、改词
+        /// </summary>
+        public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            WordInsertEditModel wordInsertEditModel = null;
+            try
+            {
+                wordInsertEditModel = aEditMode as WordInsertEditModel;
+                // The cancel flag is polled before and after each database call and between rows.
+                // A cancelled run can stop part-way, leaving earlier chunks and rows already
+                // written.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                List<SqlColumn> _Columns = MergeColumns(wordInsertEditModel.Columns);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                ParallelOptions parallelOptions = new ParallelOptions();
+                // At most four chunks run at once. Each chunk opens its own reader and issues one
+                // update per changed row against the same account database.
+                parallelOptions.MaxDegreeOfParallelism = 4;
+                // The ids are split into lists of AppConfig.TaskCount items so each query uses one
+                // IN-style filter per chunk.
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), parallelOptions, delegate (List<long> ids)
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    DataReader dataReader = null;
+                    Command command = HuiChuan.ComponentPhoneEditor.Select(_Columns.ToArray());
+                    command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == ids.ToArray();
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    dataReader = command.ExecuteDataReader(_Index);
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    // One parameter array is reused for every row in the chunk and cleared first,
+                    // so values from the previous row never leak into the next update.
+                    ParameterArray _Para = new ParameterArray();
+                    foreach (DataReaderItem readerItem in dataReader.Read())
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            break;
+                        }
+                        _Para.Clear();
+                        string _Json = readerItem[HuiChuan.ComponentPhoneEditor.LocalStatus.ToString()].ToString();
+                        // The row is updated only when at least one column actually changed.
+                        // Untouched rows keep their stored status JSON.
+                        if (ValidTool(acc, _Json, readerItem, wordInsertEditModel, ref _Para))
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                break;
+                            }
+                            // The same select command is turned into an edit, so the update
+                            // targets the chunk's id filter set above.
+                            command.Edit(_Para).ExecuteNonQuery(_Index);
+                        }
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            break;
+                        }
+                    }
+                });
+                return;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(ConstantString.Error, ex);
+                return;
+            }
+        }
+
+        private static bool ValidTool(long accountId, string aLocalStatus, DataReaderItem aItem, WordInsertEditModel model, ref ParameterArray _Para)
+        {
+            try
+            {
+                string _LocalStatus = null;
+                // The stored status JSON is read once, then updated per changed column. It is
+                // written back only if something changed.
+                List<LocalStatusModel> listLocalStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+                bool _IsChange = false;
+                for (int i = 0; i < model.Columns.Count; i++)
+                {
+                    Column column = model.Columns[i].Column;
+                    string key = column.Name;
+                    // The column name is compared case-insensitively, so only the column named
+                    // accountid takes the HTTP-style insert helper.
+                    if (key.ToLower() == "accountid")
+                    {
+                        // When IsSkipNull is set, empty cells are left alone instead of receiving
+                        // the inserted word.
+                        if (model.IsSkipNull && string.IsNullOrEmpty((string)aItem[key]))
+                        {
+                            continue;
+                        }
+                        WordEditResult result = WordEditHelper.WordEditInsertHttp((string)aItem[key], model.InsertString, model.Post);
+                        // A failed insert skips only this column. Other columns on the row can
+                        // still change.
+                        if (!result.Result)
+                        {
+                            continue;
+                        }
+                        _Para.Add(column, result.NewValue);
+                        // Each changed column gets its validation result merged into the status
+                        // list under its own column name.
+                        listLocalStatus = Valid.ValidCommon.GetLocalStatusModel(Valid.ComponentPhoneValid.ValidColumn(column, result.NewValue), listLocalStatus, key);
+                        _IsChange = true;
+                    }
+                    else
+                    {
+                        if (model.IsSkipNull && string.IsNullOrEmpty((string)aItem[key]))
+                        {
+                            continue;
+                        }
+                        WordEditResult result = WordEditHelper.WordEditInsert((string)aItem[key], model.InsertString, model.Post);
+                        if (!result.Result)
+                        {
+                            continue;
+                        }
+                        _Para.Add(column, result.NewValue);
+                        listLocalStatus = Valid.ValidCommon.GetLocalStatusModel(Valid.ComponentPhoneValid.ValidColumn(column, result.NewValue), listLocalStatus, key);
+                        _IsChange = true;
+                    }
+                }
+                // With no change, nothing is added to the parameters, so the caller skips the
+                // update.
+                if (!_IsChange)
+                {
+                    return _IsChange;
+                }
+                _LocalStatus = MyJson.SerializeObject(listLocalStatus);
+                // The serialized status is appended last, after every changed column, so a single
+                // update writes both values and status.
+                _Para.Add(HuiChuan.ComponentPhoneEditor.LocalStatus, _LocalStatus);
+                return _IsChange;
+            }
+            catch (Exception ex)
+            {
+
+                // A parse or helper failure counts as "no change", so that row is silently left
+                // unedited.
+                AppLogger.Logger.Error(ConstantString.Error, ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// URL处理
+        /// </summary>
+        public static void UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                List<SqlColumn> _Columns = MergeColumns(aModel.Columns);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> iDSplitList = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                new ConcurrentBag<long>();
+                ParallelOptions parallelOptions = new ParallelOptions();
+                parallelOptions.MaxDegreeOfParallelism = 4;
+                Parallel.ForEach(iDSplitList, parallelOptions,
+                    delegate (List<long> ids)
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+                        Command command = HuiChuan.ComponentPhoneEditor.Select(_Columns.ToArray());
+                        command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == ids.ToArray();
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+                        DataReader dataReader = command.ExecuteDataReader(_Index);
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+                        ParameterArray _Para = new ParameterArray();
+                        foreach (DataReaderItem readerItem in dataReader.Read())
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                return;
+                            }
+                            _Para.Clear();
+                            string _Json = readerItem[HuiChuan.ComponentPhoneEditor.LocalStatus.ToString()].ToString();
+
+                            // Same per-row flow as the word insert: rows are updated only when a
+                            // URL edit produced a different value.
+                            if (ApplyUrlEdits(acc, _Json, readerItem, aModel, ref _Para))
+                            {
+                                if (aProgress != null && aProgress.IsCancel)
+                                {
+                                    return;
+                                }
+                                command.Edit(_Para).ExecuteNonQuery(_Index);
+                            }
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                break;
+                            }
+
+                        }
+                    });
+            }
+            catch (Exception ex)
+            {
+
+                AppLogger.Logger.Error(ConstantString.Error, ex);
+            }
+        }
+
+        private static bool ApplyUrlEdits(long accountId, string aLocalStatus, DataReaderItem aItem, URLEditModel aModel, ref ParameterArray para)
+        {
+            // This stays true, so any accepted edit sets the result flag through the OR below.
+            bool _IsChange = true;
+            try
+            {
+                bool _Result = false;
+                List<LocalStatusModel> listLocalStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+                string _LocalStatus = null;
+                foreach (SqlColumn sqlColumn in aModel.Columns)
+                {
+                    Column column = sqlColumn.Column;
+                    string key = column.Name;
+                    if (key.ToLower() == "accountid")
+                    {
+                        if (aModel.IsSkipNull && string.IsNullOrEmpty((string)aItem[key]))
+                        {
+                            continue;
+                        }
+                        URLEditResult result = URLEditHelper.URLEdit((string)aItem[key], aModel);
+                        // An edit counts only when the helper succeeds and the new text differs
+                        // from the stored text. This keeps unchanged rows from being rewritten.
+                        if (result.Result && !result.NewValue.Equals((string)aItem[key]))
+                        {
+                            _Result |= _IsChange;
+                            para.Add(column, result.NewValue);
+                            listLocalStatus = Valid.ValidCommon.GetLocalStatusModel(Valid.ComponentPhoneValid.ValidColumn(column, result.NewValue), listLocalStatus, key);
+                        }
+                    }
+                    else
+                    {
+                        if (aModel.IsSkipNull && string.IsNullOrEmpty((string)aItem[key]))
+                        {
+                            continue;
+                        }
+                        URLEditResult result = URLEditHelper.URLEditHttp((string)aItem[key], aModel);
+                        if (result.Result && !result.NewValue.Equals((string)aItem[key]))
+                        {
+                            _Result |= _IsChange;
+                            para.Add(column, result.NewValue);
+                            listLocalStatus = Valid.ValidCommon.GetLocalStatusModel(Valid.ComponentPhoneValid.ValidColumn(column, result.NewValue), listLocalStatus, key);
+                        }
+                    }
+                }
+                if (!_Result)
+                {
+                    return _Result;
+                }
+                // The status JSON is written only when at least one column changed, alongside the
+                // new column values.
+                _LocalStatus = MyJson.SerializeObject(listLocalStatus);
+                para.Add(HuiChuan.ComponentPhoneEditor.LocalStatus, _LocalStatus);
+                return _Result;
+            }
+            catch (Exception ex)
+            {
+
+                AppLogger.Logger.Error(ConstantString.Error, ex);
+                return false;
+            }
+        }
+
+        private static string GetParameterValue(string aValue, ParameterArray para)
+        {
+            string _OldPost = aValue;
+            // A Post value already staged in the parameters wins over the original value passed
+            // in.
+            Parameter paraold = para.ToArray().Find(p => p.Name == HuiChuan.ComponentPhoneEditor.Post.ToString());
+            if (paraold != null)
+            {
+
+                _OldPost = paraold.Values[0].ToString();
+            }
+            // These two literal post strings are treated as carrying no user text and become
+            // empty.
+            if (_OldPost.Equals("暂停投放中") || _OldPost.Equals("推广中"))
+            {
+                _OldPost = string.Empty;
+            }
+            return _OldPost;
+        }
+        private static List<SqlColumn> MergeColumns(List<SqlColumn> aColumns)
+        {
+            List<SqlColumn> columns = new List<SqlColumn>();
+            // The base columns are always selected first so the editors have the id and status
+            // fields whatever the caller chose.
+            columns.AddRange(baseColumns);
+            foreach (SqlColumn item in aColumns)
+            {
+                if (columns.Find(p => p == item) == null)
+                {
+                    columns.Add(item);
+                }
+            }
+            // Distinct guards against duplicates the Find check above did not catch, keeping one
+            // select entry per column.
+            return columns.Distinct().ToList();
+        }
+
+        /// <summary>
+        /// 获取数据
+        /// </summary>
+        /// <param name="aColumn">如果有多个值，返回的是第一个</param>
+        static string GetColumnParameterValue(string aPost, ParameterArray para, Column aColumn)
+        {
+            string _OldPost = aPost;
+            Parameter paraold = para.ToArray().Find(p => p.Name == aColumn.ToString());
+            if (paraold != null)
+            {
+
+                // Only the first value of a parameter is used. Any extra values are ignored.
+                _OldPost = paraold.Values[0].ToString();
+            }
+            return _OldPost;
+        }
+
+        private static void SaveComponentPhone(DBIndex aDBIndex, ParameterArray para, long aId, string aPost)
+        {
+            // The copy gets a freshly allocated id. The source row id only feeds the insert
+            // defaults.
+            long _NewId = AddMaterialID.GetAddID(aDBIndex.ID, ELocalMateriayType.ComponentIdea);
+            Parameter[] InsertPara = ParameterBuilder.PhoneComponentQueries.LoadInsertParameters(aDBIndex, aId, _NewId);
+            List<Parameter> add = para.ToArray().ToList<Parameter>();
+            foreach (Parameter item in InsertPara)
+            {
+                // Caller-supplied parameters take priority. Default insert parameters are added
+                // only when no equal parameter is already present.
+                if (add.Find(p => p == item) == null)
+                {
+                    add.Add(item);
+                }
+            }
+            HuiChuan.ComponentPhoneEditor.Insert(add.ToArray()).ExecuteNonQuery(aDBIndex);
+            // After the row insert, a tag and a component list entry are recorded under the new id
+            // so the copy shows up as added.
+            BTag.InsertTag(aDBIndex, _NewId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentPhone, aPost, "复制料品");
+            BComponentList.Insert(aDBIndex, _NewId, 103006);
+        }
+
+        #endregion
+
+        #region  复制打印粘贴
+        /// <summary>
+        /// 复制的时候
+        /// </summary>
+        public static void PasteFromGrid(Progress aProgress, Dictionary<long, List<long>> aDic, List<SqlColumn> sqlColumns, char spltChar, ref StringBuilder _Builder)
+        {
+            try
+            {
+                // Accounts are processed one by one, because each account lives in its own local
+                // database.
+                List<long> _AccountId = aDic.Keys.ToList();
+                int nowCount = 0;
+                for (int i = 0; i < _AccountId.Count; i++)
+                {
+                    long _AccId = _AccountId[i];
+                    DBIndex dBIndex = DBKeyHelper.GetDBIndex(_AccId);
+                    List<long> IDs = aDic[_AccId];
+                    Command command = HuiChuan.ComponentPhoneEditor.Select(sqlColumns.ToArray());
+                    // The joins restrict output to components that have a list entry linked to an
+                    // account.
+                    command.InnerJoin(HuiChuan.ComponentList, new ColumnPair(HuiChuan.ComponentPhoneEditor.ComponentID, HuiChuan.ComponentList.ComponentId));
+                    command.InnerJoin(HuiChuan.Account, new ColumnPair(HuiChuan.ComponentList.AccountId, HuiChuan.Account.AccountId));
+                    command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == IDs.ToArray();
+                    IEnumerable<DataReaderItem> datas = command.ExecuteDataReader(dBIndex).Read();
+
+                    foreach (DataReaderItem item in datas)
+                    {
+                        if (aProgress != null)
+                        {
+                            if (aProgress.IsCancel)
+                            {
+                                return;
+                            }
+                            // The running count spans all accounts, so progress reflects the total
+                            // number of rows copied.
+                            Interlocked.Increment(ref nowCount);
+                            aProgress.SetValue(nowCount);
+                        }
+                        foreach (SqlColumn sqlColumn in sqlColumns)
+                        {
+                            _Builder.Append(GetColumnValueText(sqlColumn, item));
+                            // Every field, including the last one, is followed by the separator,
+                            // so each line ends with a trailing separator.
+                            _Builder.Append(spltChar);
+                        }
+                        _Builder.AppendLine();
+
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(ConstantString.Error, ex);
+
+            }
+
+        }
+
+
+
+        #endregion
+
+        #region 查询数据
+
+
+        public static object GetComponentPhone(long accId, long groupId, SqlColumn column)
+        {
+            // Account 0 has no database, so it returns null without querying.
+            if (accId == 0)
+            {
+                return null;
+            }
+            DBIndex _DBIndex = DBKeyHelper.GetDBIndex(accId);
+            Command command = HuiChuan.Plan.Select(column);
+            command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            object obj = command.ExecuteScalar(_DBIndex);
+            // A database null becomes a .NET null, so callers check for null only.
+            if (obj == System.DBNull.Value)
+            {
+                return null;
+            }
+            return obj;
+        }
+
+        public static DataReader Select(long accId, params SqlColumn[] groupColumns)
+        {
+            DBIndex _DBIndex = DBKeyHelper.GetDBIndex(accId);
+            Command command = HuiChuan.ComponentPhoneEditor.Select(groupColumns);
+
+            return command.ExecuteDataReader(_DBIndex);
+        }
+
+        public static DataReader SelectRows(long accId, params SqlColumn[] groupColumns)
+        {
+            DBIndex _DBIndex = DBKeyHelper.GetDBIndex(accId);
+            Command command = HuiChuan.ComponentPhoneEditor.Select(groupColumns);
+
+            return command.ExecuteDataReader(_DBIndex);
+        }
+        public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
+        {
+            DBIndex _DBIndex = DBKeyHelper.GetDBIndex(accId);
+            Command command = HuiChuan.ComponentPhoneEditor.Select(columns);
+            command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            DataReader dataReader = command.ExecuteDataReader(_DBIndex);
+
+            // An empty reader yields null rather than a default row.
+            if (dataReader != null && dataReader.Count > 0)
+            {
+                return dataReader.Read().FirstOrDefault();
+            }
+            return null;
+        }
+        public static IEnumerable<DataReaderItem> Select(long accId, long groupid)
+        {
+            DBIndex dBIndex = DBKeyHelper.GetDBIndex(accId);
+            Command command = HuiChuan.ComponentPhoneEditor.Select(BComponentPhone.ExportColumn.Values.ToArray());
+            command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == groupid;
+            // The SQL text is built but only the reader result is returned.
+            string sql = command.GetSqlText(dBIndex);
+            DataReader dataReader = command.ExecuteDataReader(dBIndex);
+            return dataReader.Read();
+        }
+
+        public static DataReaderItem? SelectSingle(long accId, long groupid, params SqlColumn[] aColumn)
+        {
+            DBIndex _DBIndex = DBKeyHelper.GetDBIndex(accId);
+            Command command = HuiChuan.ComponentPhoneEditor.Select(aColumn);
+            command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == groupid;
+            DataReader dataReader = command.ExecuteDataReader(_DBIndex);
+
+            if (dataReader != null)
+            {
+                foreach (DataReaderItem item in dataReader.Read())
+                {
+                    // Only the first row is returned. Any further rows for the same id are
+                    // ignored.
+                    return item;
+                }
+            }
+            return null;
+        }
+
+        public static DataReader GetComponentReport(DateTime beginDate, DateTime endDate, SelectedIndex<long> searchKey, params SqlColumn[] columns)
+        {
+            // Without search keys there is nothing to filter by, so no query is run and null is
+            // returned.
+            if (searchKey.keys == null || searchKey.keys.Count <= 0)
+            {
+                return null;
+            }
+            // Dates are turned into integer day keys. Both ends of the range are inclusive in the
+            // filter below.
+            int _BeginDay = DateTimeHelper.GetDay(beginDate);
+            int _EndDay = DateTimeHelper.GetDay(endDate);
+            List<Value> _AdIds = new List<Value>();
+
+            foreach (long item in searchKey.keys)
+            {
+
+                _AdIds.Add(item);
+            }
+            Command command = HuiChuan.ComponentList.Select(columns);
+            command.WhereBuilder = HuiChuan.ComponentList.ComponentId == _AdIds.ToArray() & HuiChuan.ComponentReport.Day >= _BeginDay & HuiChuan.ComponentReport.Day <= _EndDay;
+            return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(searchKey.accId));
+        }
+
+        #endregion
+        static Command BuildEditorQuery(List<long> aId, params Column[] aColumn)
+        {
+
+            List<SqlColumn> sqlColumns = new List<SqlColumn>();
+
+            foreach (Column item in aColumn)
+            {
+                sqlColumns.Add(item);
+            }
+            // The id, status and editor tag columns are always appended so any result can be
+            // matched, validated and flag-checked.
+            sqlColumns.Add(HuiChuan.ComponentPhoneEditor.ComponentID);
+            sqlColumns.Add(HuiChuan.ComponentPhoneEditor.LocalStatus);
+            sqlColumns.Add(HuiChuan.ComponentPhoneEditor.EditorTag);
+            Command command = HuiChuan.ComponentPhoneEditor.Select(sqlColumns.ToArray());
+            // With a null or empty id list, no filter is set and the command covers every row.
+            if (aId != null && aId.Count > 0)
+            {
+                command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == aId.ToArray();
+            }
+            return command;
+        }
+
+        #region 校验状态主要是定时任务使用的
+        public static bool GetComponentPhoneObj(Dictionary<long, List<long>> _ids)
+        {
+            try
+            {
+                // With a null map there is nothing to check, so the result is false rather than
+                // true. An empty map, by contrast, reaches the end and returns true.
+                if (_ids == null)
+                {
+                    return false;
+                }
+
+                foreach (long item in _ids.Keys)
+                {
+                    DBIndex _DBIndex = DBKeyHelper.GetDBIndex(item);
+                    Command command = HuiChuan.ComponentPhoneEditor.Select();
+                    command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == _ids[item].ToArray();
+                    DataReader dataReader = command.ExecuteDataReader(_DBIndex);
+                    //只要有一个编辑状态被修改就任务已经被修改
+                    int b = (int)dataReader.Read().First()[HuiChuan.ComponentPhoneEditor.EditorTag];
+                    foreach (DataReaderItem dataItem in dataReader.Read())
+                    {
+                        // Any row whose EditorTag is not 1 makes the whole check return false at
+                        // once. Rows from later accounts are then not read.
+                        if (1 != (int)dataItem[HuiChuan.ComponentPhoneEditor.EditorTag])
+                        {
+                            return false;//被修改了
+                        }
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+
+                AppLogger.Logger.Error(ConstantString.Error, ex);
+                return false;
+            }
+
+        }
+        #endregion
+
+
+        /// <summary>
+        /// 批量修改
+        /// </summary>
+        public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                // Validation runs once for the whole batch because every id receives the same
+                // value. Its outcome decides the tag, status and post reported for each row below.
+                var _Valid = Valid.ComponentPhoneValid.ValidColumn(aColumn, aValue, accId);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+                List<List<long>> iDSplitList = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
+                int _SuccessCount = 0;
+                Parallel.ForEach(iDSplitList, ids =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    Command command = HuiChuan.ComponentPhoneEditor.EditColumn(aColumn);
+                    // Writing EditorTag 0 together with the edited column marks each row as
+                    // changed locally. The flag checks further down read this marker.
+                    command.AddPara(HuiChuan.ComponentPhoneEditor.EditorTag, 0);
+                    command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == ids.ToArray();
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    command.ExecuteNonQuery(_Index);
+                    foreach (long item in ids)
+                    {
+                        ProgressModel progressModel = new ProgressModel();
+                        progressModel.GroupID = item;
+                        progressModel.AccountId = accId;
+                        progressModel.Tag = _Valid.IsAllow ? ProgressTag.已提交改词 : ProgressTag.稍后生效;//对应状态
+                        // The validation result is keyed by the edited column, so the status shown
+                        // per row comes from the single check done before the loop. It is not
+                        // re-checked per id.
+                        progressModel.LocalStatus = _Valid.ValidResult[(Column)aColumn];
+                        // Post only carries the new text when the validation allows the value;
+                        // otherwise the row reports an empty post.
+                        progressModel.Post = (_Valid.IsAllow) ? (string)aValue : string.Empty;
+
+                        if (aProgress != null)
+                        {
+                            aProgress.SetValueStringExAsyn(progressModel);
+                        }
+                    }
+                    if (aProgress != null)
+                    {
+                        // Progress advances by chunk size after the chunk's single update has run.
+                        aProgress.SetValue(ids.Count);
+                    }
+                });
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                // This count is never incremented, so callers always receive 0 or the early-return
+                // 0.
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(ConstantString.Error, ex);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 批量改创意适用层级
+        /// </summary>
+        /// <param name="aBindIDs">target</param>
+        public static int UpdateBindType(long accId, List<long> aId, Prilarix.HuiChuan.Common.EComponentBindLevel aBindLevel, string aBindIDs, Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+                List<List<long>> iDSplitList = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
+                int _SuccessCount = 0;
+                Parallel.ForEach(iDSplitList, ids =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    Command command = HuiChuan.ComponentPhoneEditor.EditColumn(HuiChuan.ComponentPhoneEditor.BindLevel, HuiChuan.ComponentPhoneEditor.BindIDs);
+                    command.AddPara(HuiChuan.ComponentPhoneEditor.BindLevel, (int)aBindLevel);
+                    command.AddPara(HuiChuan.ComponentPhoneEditor.BindIDs, aBindIDs);
+                    // EditorTag is reset to 0 here for the same reason as in UpdataEditor, so the
+                    // binding change counts as a local edit.
+                    command.AddPara(HuiChuan.ComponentPhoneEditor.EditorTag, 0);
+                    command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == ids.ToArray();
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    command.ExecuteNonQuery(_Index);
+                    foreach (long item in ids)
+                    {
+                        ProgressModel progressModel = new ProgressModel();
+                        progressModel.GroupID = item;
+                        progressModel.BClassPhoneSubscript = true;
+                        // A binding change always reports the pending state with a fixed waiting
+                        // post, because no per-row validation is done here.
+                        progressModel.Tag = ProgressTag.稍后生效;//对应状态
+                        progressModel.LocalStatus = ELocalStatus.等待.ToString();
+                        progressModel.Post = (string)"等待生效";
+
+                        if (aProgress != null)
+                        {
+                            aProgress.SetValueStringExAsyn(progressModel);
+                        }
+                    }
+                    if (aProgress != null)
+                    {
+                        aProgress.SetValue(ids.Count);
+                    }
+                });
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(ConstantString.Error, ex);
+                return 0;
+            }
+        }
+
+
+
+        static bool IsEditorTagZero(DBIndex aDBIndex, DataReaderItem dataItem)
+        {
+            // A zero tag marks a row edited locally and not yet settled.
+            if ((int)dataItem[HuiChuan.ComponentPhoneEditor.EditorTag] == 0)
+            {
+                return true;
+            }
+            return false;
+        }
+        static bool HasEditorTag(DBIndex aDBIndex, DataReaderItem dataItem)
+        {
+            if ((int)dataItem[HuiChuan.ComponentPhoneEditor.EditorTag] != 0)
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+
+}

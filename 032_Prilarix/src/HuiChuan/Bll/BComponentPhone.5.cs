@@ -1,0 +1,392 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Huichuan;
+using Prilarix.Data.V3.Model;
+using Prilarix.ExControl;
+using QuaveNor.Ellanix.Account;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Valid;
+using static Prilarix.Data.V3.HuiChuan;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BComponentPhone
+    {
+        /// <summary>
+        /// Copies the selected phone components into another account in batches, giving each copy a
+        /// new id, a component-list entry and an Add tag. Copying to the same account does nothing.
+        /// Always returns 0.
+        /// </summary>
+        public static int CopyComponentIdeaToAccount(long aSourceAccount, List<long> aSourceComponentIds, long aTargetAccount)
+        {
+            if (aTargetAccount == aSourceAccount)
+            {
+                return 0;
+            }
+            DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAccount);
+            DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+            Command _SelectCommand = ComponentPhoneEditor.Select(ComponentPhoneEditor.ComponentID, ComponentPhoneEditor.ButtonText, ComponentPhoneEditor.Telphone, ComponentPhoneEditor.ComponentStats, ComponentPhoneEditor.ComponentLevel, ComponentPhoneEditor.ComponentBindings,
+                    ComponentPhoneEditor.ComponentIsAutoLoading, ComponentPhoneEditor.ComponentIsAutoSend, ComponentPhoneEditor.ComponentIsDelay, ComponentPhoneEditor.ComponentIsForced,
+                    ComponentPhoneEditor.IsSendMessage, ComponentPhoneEditor.DelaySeconds, ComponentPhoneEditor.ComponentFirst, ComponentPhoneEditor.ClickCount,
+                    ComponentPhoneEditor.ClickCost, ComponentPhoneEditor.TalkTime, ComponentPhoneEditor.ValidLength, ComponentPhoneEditor.BaseAndFeatures,
+                    ComponentPhoneEditor.AutoReadButtonText, ComponentPhoneEditor.TelphoneTable, ComponentPhoneEditor.LongTelphone, ComponentPhoneEditor.LongNumberTable,
+                    ComponentPhoneEditor.BeiTelNumber, ComponentPhoneEditor.MiddleTable, ComponentPhoneEditor.HistoryTable, ComponentPhoneEditor.SystemColumn1,
+                    ComponentPhoneEditor.LocalStatus);
+            Progress aProgress = WorkWindowHelper.BeginProcess(Messages.HuiChuanCopy, Messages.HuiChuanCopyWaiting);
+            BSelectAllTaskHelper.GetSelectAllTaskList(_SourceIndex, aSourceComponentIds, aProgress, false, null, (ids) =>
+            {
+                _SelectCommand.WhereBuilder = ComponentPhoneEditor.ComponentID == ids.ToArray();
+                DataReader _SourceReader = _SelectCommand.ExecuteDataReader(_SourceIndex);
+                List<Command> _CommandList = new List<Command>();
+                foreach (var item in _SourceReader.Read())
+                {
+                    // Button text and phone number are validated against the target account before
+                    // a new id is taken, so a failing row stops before it consumes an id.
+                    ComponentPhoneValid.ValidColumns(new Dictionary<SqlColumn, object>() { { Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ButtonText, item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ButtonText] }, { Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.Telphone, item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.Telphone] } }, aTargetAccount);
+                    // A new local id is taken for every copied row; the source id is never reused
+                    // in the target account.
+                    long _NewComponentID = AddMaterialID.GetAddID(aTargetAccount, ELocalMateriayType.ComponentIdea);
+                    int _ComponentLevel = (int)item[ComponentPhoneEditor.ComponentLevel];
+                    String _ComponentBindings = (String)item[ComponentPhoneEditor.ComponentBindings];
+                    // This is always true here because equal accounts return early above; the
+                    // level is reset to 1 and the bindings text records the target account id.
+                    if (aTargetAccount != aSourceAccount)
+                    {
+                        _ComponentLevel = 1;
+                        _ComponentBindings = $"源平台组件ID:{aTargetAccount}\n";
+                    }
+                    Dictionary<SqlColumn, object> _CustomDic = new Dictionary<SqlColumn, object>();
+                    _CustomDic.Add(ComponentPhoneEditor.ComponentLevel, _ComponentLevel);
+                    _CustomDic.Add(ComponentPhoneEditor.ComponentBindings, _ComponentBindings);
+                    //插入组件表                
+                    _CommandList.Add(BCommandHelper.GetInsertCommand(ComponentPhoneEditor, () => ParameterBuilder.PhoneComponentQueries.BuildInsertParameters(item, _NewComponentID, null, _CustomDic)));
+                    //插入组件列表
+                    _CommandList.Add(BCommandHelper.GetInsertCommand(ComponentList, () => BComponentList.GetParameter(_NewComponentID, 103006, aTargetAccount)));
+                    //插入编辑标识
+                    _CommandList.Add(BCommandHelper.GetInsertCommand(Tag, () => ParameterBuilder.PhoneComponentQueries.BuildTagParametersForId(_NewComponentID, ETagType.Add, (string)item[ComponentPhoneEditor.LocalStatus])));
+                    // Each source row adds three commands (component, list entry, tag), so a flush
+                    // happens after about 3,334 rows, and Count / 3 is the number of components
+                    // sent for progress.
+                    if (_CommandList.Count >= 10000)
+                    {
+                        BCommandHelper.ExCommand(_TargetIndex, _CommandList, aProgress, lockKeyName, _CommandList.Count / 3);
+                        _CommandList.Clear();
+                    }
+                }
+                // The remaining commands of this batch are sent even when there are fewer than
+                // 10,000, so every batch ends fully written to the target.
+                BCommandHelper.ExCommand(_TargetIndex, _CommandList, aProgress, lockKeyName, _CommandList.Count / 3);
+            });
+
+            return 0;
+        }
+
+        /// <summary>
+        /// Moves components: inserts copies into the target with Add tags, then removes them from
+        /// the source. Unlike copy, there is no early return when the accounts are equal. Always
+        /// returns 0.
+        /// </summary>
+        public static int MoveComponentIdeaToAccount(long aSourceAccount, List<long> aSourceComponentIds, long aTargetAccount)
+        {
+
+            DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAccount);
+            DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+            Command _SelectCommand = ComponentPhoneEditor.Select(ComponentPhoneEditor.ComponentID, ComponentPhoneEditor.ButtonText, ComponentPhoneEditor.Telphone, ComponentPhoneEditor.ComponentStats, ComponentPhoneEditor.ComponentLevel, ComponentPhoneEditor.ComponentBindings,
+                     ComponentPhoneEditor.ComponentIsAutoLoading, ComponentPhoneEditor.ComponentIsAutoSend, ComponentPhoneEditor.ComponentIsDelay, ComponentPhoneEditor.ComponentIsForced,
+                     ComponentPhoneEditor.IsSendMessage, ComponentPhoneEditor.DelaySeconds, ComponentPhoneEditor.ComponentFirst, ComponentPhoneEditor.ClickCount,
+                     ComponentPhoneEditor.ClickCost, ComponentPhoneEditor.TalkTime, ComponentPhoneEditor.ValidLength, ComponentPhoneEditor.BaseAndFeatures,
+                     ComponentPhoneEditor.AutoReadButtonText, ComponentPhoneEditor.TelphoneTable, ComponentPhoneEditor.LongTelphone, ComponentPhoneEditor.LongNumberTable,
+                     ComponentPhoneEditor.BeiTelNumber, ComponentPhoneEditor.MiddleTable, ComponentPhoneEditor.HistoryTable, ComponentPhoneEditor.SystemColumn1,
+                     ComponentPhoneEditor.EditorTag, ComponentPhoneEditor.LocalStatus);
+
+
+            Progress aProgress = WorkWindowHelper.BeginProcess(Messages.HuiChuanMove, Messages.HuiChuanMoveWaiting);
+
+            BSelectAllTaskHelper.GetSelectAllTaskList(_SourceIndex, aSourceComponentIds, aProgress, false, null, (ids) =>
+            {
+                // Cancellation is checked once per batch; a batch that has started runs to the
+                // end.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                List<Command> _CommandList = new List<Command>();
+                _SelectCommand.WhereBuilder = ComponentPhoneEditor.ComponentID == ids.ToArray();
+                DataReader _SourceReader = _SelectCommand.ExecuteDataReader(_SourceIndex);
+                List<Parameters> _InsertTags = new List<Parameters>();
+                List<long> _DeleteIds = new List<long>();
+                List<long> _DeleteTagIds = new List<long>();
+                foreach (var item in _SourceReader.Read())
+                {
+                    long _NewComponentID = AddMaterialID.GetAddID(aTargetAccount, ELocalMateriayType.ComponentIdea);
+                    ComponentPhoneValid.ValidColumns(new Dictionary<SqlColumn, object>() { { Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ButtonText, item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ButtonText] }, { Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.Telphone, item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.Telphone] } }, aTargetAccount);
+                    int _ComponentLevel = (int)item[ComponentPhoneEditor.ComponentLevel];
+                    String _ComponentBindings = (String)item[ComponentPhoneEditor.ComponentBindings];
+                    if (aTargetAccount != aSourceAccount)
+                    {
+                        _ComponentLevel = 1;
+                        _ComponentBindings = $"源平台组件ID:{aTargetAccount}\n";
+                    }
+                    Dictionary<SqlColumn, object> _CustomDic = new Dictionary<SqlColumn, object>();
+                    _CustomDic.Add(ComponentPhoneEditor.ComponentLevel, _ComponentLevel);
+                    _CustomDic.Add(ComponentPhoneEditor.ComponentBindings, _ComponentBindings);
+                    // A source row that was itself only added locally is deleted outright with its
+                    // tag; any other row is kept but marked Delete with a new Delete tag so the
+                    // removal can still be recorded.
+                    if ((int)item[ComponentPhoneEditor.EditorTag] == (int)ETagType.Add)
+                    {
+                        _DeleteTagIds.Add((long)item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ComponentID]);
+                    }
+                    else
+                    {
+                        _DeleteIds.Add((long)item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ComponentID]);
+                        _InsertTags.Add((Parameters)ParameterBuilder.PhoneComponentQueries.BuildTagParametersForId((long)item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ComponentID], ETagType.Delete, (string)item[ComponentPhoneEditor.LocalStatus]));
+                    }
+
+                    //插入组件表                
+                    _CommandList.Add(BCommandHelper.GetInsertCommand(ComponentPhoneEditor, () => ParameterBuilder.PhoneComponentQueries.BuildInsertParameters(item, _NewComponentID, "", _CustomDic)));
+                    //插入组件列表
+                    _CommandList.Add(BCommandHelper.GetInsertCommand(ComponentList, () => BComponentList.GetParameter(_NewComponentID, 103006, aTargetAccount)));
+                    //插入编辑标识
+                    _CommandList.Add(BCommandHelper.GetInsertCommand(Tag, () => ParameterBuilder.PhoneComponentQueries.BuildTagParametersForId(_NewComponentID, ETagType.Add, (string)item[ComponentPhoneEditor.LocalStatus])));
+                    if (_CommandList.Count >= 10000)
+                    {
+                        BCommandHelper.ExCommand(_TargetIndex, _CommandList, aProgress, statusKeyName, _CommandList.Count / 3);
+                        _CommandList.Clear();
+                    }
+                }
+                // Target inserts run before any source change, so a failure here leaves the source
+                // rows untouched.
+                BCommandHelper.ExCommand(_TargetIndex, _CommandList, aProgress, statusKeyName, _CommandList.Count / 3);
+                if (_DeleteIds.Count > 0)
+                {
+                    // Marks the kept source rows as deleted, then stores their Delete tags.
+                    ParameterBuilder.PhoneComponentQueries.SetEditorTagForIdList(_SourceIndex, _DeleteIds);
+                    BTag.InsertTag(_SourceIndex, _InsertTags);
+                }
+                if (_DeleteTagIds.Count > 0)
+                {
+                    // Rows that only existed locally are removed together with their Add tags.
+                    ParameterBuilder.PhoneComponentQueries.DeleteByIds(_SourceIndex, _DeleteTagIds);
+                    BTag.DeleteTag(_SourceIndex, _DeleteTagIds, ELocalMateriayType.ComponentPhone, true, null);
+                }
+            });
+
+            return 0;
+        }
+
+        /// <summary>
+        /// 删除编辑组件
+        /// </summary>
+        /// <param name="aTargetAccount"></param>
+        /// <param name="list"></param>
+        /// <param name="aProgress"></param>
+        public static int Delete(long aTargetAccount, List<long> list, Progress aProgress)
+        {
+            int _Count = 0;
+            string _Lock = "";
+            DBIndex _Index = DBKeyHelper.GetDBIndex(aTargetAccount);
+            BSelectAllTaskHelper.GetSelectAllTaskList(_Index, list, aProgress, false, null, (ids) =>
+            {
+                try
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    Command _SourceCmd_ = ComponentPhoneEditor.Select(ComponentPhoneEditor.EditorTag, ComponentPhoneEditor.ComponentID, ComponentPhoneEditor.LocalStatus);
+                    // The filter uses the whole list instead of the batch ids, so each batch reads
+                    // every requested row.
+                    _SourceCmd_.WhereBuilder = ComponentPhoneEditor.ComponentID == list.ToArray();
+                    var _SourceReader = _SourceCmd_.ExecuteDataReader(_Index);
+
+                    List<long> _AddIds = new List<long>();
+                    List<long> _DeleteIds = new List<long>();
+                    List<Parameters> _DeleteTag = new List<Parameters>();
+                    ETagType _TagType;
+                    foreach (var item in _SourceReader.Read())
+                    {
+                        if (aProgress != null)
+                        {
+                            if (aProgress.IsCancel)
+                            {
+                                return;
+                            }
+                            // The read, increment and write of the progress value run under a
+                            // shared lock so concurrent batches do not lose steps; the Interlocked
+                            // call only touches a local copy.
+                            lock (localStatusKeyName)
+                            {
+                                int _value = MyConvert.ToInt(aProgress.Value, 0);
+                                Interlocked.Increment(ref _value);
+                                aProgress.SetValue(_value);
+                            }
+                        }
+                        // The tag column is read as a string; a value that cannot be parsed
+                        // becomes 0.
+                        _TagType = (ETagType)MyConvert.ToInt((string)item[ComponentPhoneEditor.EditorTag], 0);
+                        if (_TagType == ETagType.Delete)
+                        {
+                            // A row already marked Delete needs no change but still adds to the
+                            // count.
+                            Interlocked.Increment(ref _Count);
+                            continue;
+                        }
+                        else if (_TagType == ETagType.Add)
+                        {
+                            _AddIds.Add((long)item[ComponentPhoneEditor.ComponentID]);
+                        }
+                        else
+                        {
+                            _DeleteIds.Add((long)item[ComponentPhoneEditor.ComponentID]);
+                            _DeleteTag.Add((Parameters)ParameterBuilder.PhoneComponentQueries.BuildTagParametersForId((long)item[ComponentPhoneEditor.ComponentID], ETagType.Delete, (string)item[ComponentPhoneEditor.LocalStatus]));
+                        }
+                    }
+                    if (_AddIds != null && _AddIds.Count > 0)
+                    {
+                        int _Result_ = ParameterBuilder.PhoneComponentQueries.DeleteByIds(_Index, _AddIds);
+                        // The database counts from parallel batches are added under a lock so no
+                        // update is lost.
+                        lock (_Lock) { _Count = _Count + _Result_; }
+                        BComponentList.Delete(_Index, _AddIds);
+                        BTag.DeleteTag(_Index, _AddIds, ELocalMateriayType.ComponentPhone, false, Tag.Id == _AddIds.ToArray());
+                    }
+
+                    if (_DeleteIds != null && _DeleteIds.Count > 0)
+                    {
+                        int _Result_ = ParameterBuilder.PhoneComponentQueries.SetEditorTagForIdList(_Index, _DeleteIds);
+                        lock (_Lock) { _Count = _Count + _Result_; }
+                        // Fewer updated rows than requested ids means some rows were not marked;
+                        // this is only logged.
+                        if (_DeleteIds != null && _Result_ < _DeleteIds.Count)
+                        {
+                            AppLogger.Logger.Error("判断出错"); //数据处理逻辑有错
+                        }
+                        BTag.InsertTag(_Index, _DeleteTag);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    AppLogger.Logger.Error("删除失败", ex);
+                }
+            });
+            return _Count;
+        }
+
+
+        #region 仅转换列图生文
+        /// <summary>
+        /// Runs the shared word-edit routine over the company and phone-component columns for the
+        /// given ids. Progress is always set to its maximum afterwards, including on failure, so
+        /// the progress window can close.
+        /// </summary>
+        public static void CopyComponentListToAnotherName(Account aAccount, List<long> ids, Progress aProgress, Func<bool> aIsCancel)
+        {
+            DBIndex _Index = DBKeyHelper.GetDBIndex(aAccount.Aid);
+            List<SqlColumn> _Columns = new List<SqlColumn>();
+            for (int i = 0; i < Company.Columns.Count; i++)
+            {
+                _Columns.Add(Company.Columns[i]);
+            }
+            for (int i = 0; i < ComponentPhoneEditor.Columns.Count; i++)
+            {
+                _Columns.Add(ComponentPhoneEditor.Columns[i]);
+            }
+            try
+            {
+                WordCommonEditModel wordCommonEditModel = new WordCommonEditModel(aAccount, ids, null, _Columns);
+                WordCommonEditHelper.EditWordComList(aProgress, wordCommonEditModel, aIsCancel);
+                aProgress?.SetValue(aProgress.MaxValue);
+            }
+            catch (Exception ex)
+            {
+                aProgress?.SetValue(aProgress.MaxValue);
+                MessageHelper.Error(Messages.HuiChuanSms, ex);
+            }
+        }
+
+        /// <summary>
+        /// Copies rows into the editing table under new ids with Add tags and list entries, then
+        /// deletes the originals through Delete. With no ids given, the batch runs without an id
+        /// filter.
+        /// </summary>
+        public static int SyncAddDataToEditor(Progress aProgress, long acc, List<long> aIds = null)
+        {
+            if (aProgress != null && aProgress.IsCancel)
+            {
+                return 0;
+            }
+            int _SuccessCount = 0;
+            BSelectAllTaskHelper.GetSelectAllTaskList(DBKeyHelper.GetDBIndex(acc), aIds, aProgress, false, null, (ids) =>
+            {
+                try
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                    Command _SourceCmd_ = ComponentPhoneEditor.Select(baseColumns2.ToArray());
+                    // An empty batch leaves the select without a filter, so every row in the table
+                    // is read.
+                    if (ids != null && ids.Count > 0)
+                    {
+                        _SourceCmd_.WhereBuilder = ComponentPhoneEditor.ComponentID == ids.ToArray();
+                    }
+                    var _SourceReader = _SourceCmd_.ExecuteDataReader(_Index);
+                    foreach (var item in _SourceReader.Read())
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+                        long _EditID = AddMaterialID.GetAddID(acc, ELocalMateriayType.ComponentIdea);
+                        if (ParameterBuilder.PhoneComponentQueries.InsertComponentOptional(_Index, item, _EditID, null, null) <= 0)
+                        {
+                            AppLogger.Logger.Error(String.Format("IdeaEditor表创建公司ID{0}修改失败", item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ComponentID]));
+                        }
+                        // The counter goes up even when the insert above failed and was only
+                        // logged.
+                        Interlocked.Increment(ref _SuccessCount);
+                        if (BTag.InsertTag(_Index, _EditID, 0, 0, ETagType.Add, ELocalMateriayType.ComponentPhone, (string)item[ComponentPhoneEditor.LocalStatus]) <= 0)
+                        {
+                            AppLogger.Logger.Error(String.Format("IdeaEditor表创建公司ID{0}修改失败", item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ComponentID]));
+                        }
+                        if (BComponentList.Insert(_Index, _EditID, 103006) <= 0)
+                        {
+                            AppLogger.Logger.Error(String.Format("前缀匹配列图生文新增{0}失败", item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ComponentID]));
+                        }
+                    }
+                    // The originals are deleted only after all copies of the batch are inserted;
+                    // passing null progress keeps Delete from advancing this progress a second
+                    // time.
+                    Delete(acc, ids, null);
+                    if (aProgress != null)
+                    {
+                        lock (tagKeyName)
+                        {
+                            int _value = MyConvert.ToInt(aProgress.Value, 0);
+                            // Progress grows by the batch size, not by the number of rows read.
+                            _value = _value + ids.Count;
+                            aProgress.SetValue(_value);
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    AppLogger.Logger.Error($"IdeaEditor表创建失败；Eidtor数据转移到可编辑表：IdeaEditor表创建失败", ex);
+                }
+            });
+            return _SuccessCount;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,666 @@
+using System.Collections.Generic ;
+using System.Linq ;
+using ComponentData3 ;
+using Diagnostics ;
+using Prilarix.Common ;
+using Prilarix.Data.V3 ;
+using Prilarix.Data.V3.Huichuan ;
+using Prilarix.ExControl ;
+using Prilarix.ExControl.Controls.ExWordEdit ;
+using Prilarix.HuiChuan.Common ;
+using Prilarix.HuiChuan.Model ;
+using Prilarix.HuiChuan.Valid ;
+using QuaveNor ;
+using QuaveNor.Ellanix ;
+using System ;
+using System.Runtime.CompilerServices ;
+using System.Text ;
+using System.Text.RegularExpressions ;
+using System.Threading ;
+using System.Threading.Tasks ;
+using static Prilarix.Data.V3.HuiChuan ;
+using DBKeyHelper = Prilarix.HuiChuan.Helper.DBKeyHelper;
+
+namespace Prilarix.HuiChuan.Bll;
+
+   public partial class BComponentShortlabelchain
+   {
+      [MethodImpl(MethodImplOptions.NoInlining)] private static bool ReplaceWordsInRow(long groupid, string aEdLocal, DataReaderItem item, WordReplaceEditModel wordReplaceEditModel, Regex reg, ref ParameterArray para)
+      {
+         try
+         {
+            string _aEdLocal = null ;
+
+            // The stored local status arrives as JSON in the second selected column; it is rebuilt
+            // here so per-column validation results can be merged into it.
+            List<LocalStatusModel> aArrList = MyJson.Deserialize<List<LocalStatusModel>>(aEdLocal) ;
+
+            bool _Flag = false ;
+
+            for (int i = 0 ; i < wordReplaceEditModel.Columns.Count ; i++)
+            {
+               Column item2       = wordReplaceEditModel.Columns[i].Column ;
+               string item2Value = item2.Name ;
+               // The regex is matched against the current cell text, and a column is staged only
+               // when WordEditReplace reports a change, so untouched columns keep their stored
+               // value and validation state.
+               WordEditResult wordEditResult = WordEditHelper.WordEditReplace((string) item[item2Value], wordReplaceEditModel.ReplaceString, reg) ;
+               if (wordEditResult.Result)
+               {
+                  para.Add(item2, wordEditResult.NewValue, false) ;
+
+                  // Each edited column revalidates its new value and merges the result into the
+                  // row's local status list under that column's name, replacing the prior entry
+                  // for the column rather than appending a duplicate.
+                  aArrList = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(item2, wordEditResult.NewValue), aArrList, item2Value) ;
+                  _Flag    |= true ;
+
+               }
+            }
+
+            // When no column changed, nothing is staged for the local status either, so the caller
+            // skips the update and the row's progress count.
+            if (!_Flag) return _Flag ;
+
+            _aEdLocal = MyJson.SerializeObject(aArrList) ;
+            // Local status is written back as JSON in the same parameter set, so the column values
+            // and their validation state land in one update.
+            para.Add(ComponentShortlabelchainEditor.LocalStatus, _aEdLocal, false) ;
+
+            return _Flag ;
+         }
+         catch (Exception ex)
+         {
+            // Any failure in one row is logged and reported as "not changed", so a bad row never
+            // stops the parallel batch.
+            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125768), ex) ;
+            return false ;
+         }
+      }
+
+      /// <summary>
+      /// 词组插入
+      /// </summary>
+      [MethodImpl(MethodImplOptions.NoInlining)] public static void  WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+      {
+         try
+         {
+            WordInsertEditModel wordInsertEditModel = aEditMode as WordInsertEditModel ;
+            if (aProgress is {IsCancel: true}) return ;
+
+            // The fixed key columns are always placed first, so item[0] and item[1] in the loop
+            // below are the component id and its local status.
+            List<SqlColumn> _Columns = DistinctColumns(wordInsertEditModel.Columns) ;
+            DBIndex _Index = DBKeyHelper.GetDBIndex(acc) ;
+            // Ids are cut into chunks sized by the configured task count; each chunk becomes one
+            // query, and at most four chunks run at once.
+            var Tasks = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount) ;
+            Parallel.ForEach(Tasks, new ParallelOptions {MaxDegreeOfParallelism = 4}, b =>
+                                                                                         {
+                                                                                            // Cancellation is checked before each chunk and
+                                                                                            // before each row, so a cancel stops new work but
+                                                                                            // lets the current row's update finish.
+                                                                                            if (aProgress is {IsCancel: true})
+                                                                                               return ;
+
+
+                                                                                            Command command = ComponentShortlabelchainEditor.Select(_Columns.ToArray()) ;
+                                                                                            command.InnerJoin(ComponentList, new ColumnPair(ComponentShortlabelchainEditor.ComponentID, ComponentList.ComponentId)) ;
+                                                                                            command.WhereBuilder =
+                                                                                               (ComponentShortlabelchainEditor.ComponentID == b.ToArray()) ;
+                                                                                            foreach (DataReaderItem item in command.ExecuteDataReader(_Index).Read())
+                                                                                            {
+                                                                                               if (aProgress is {IsCancel: true})
+                                                                                               {
+                                                                                                  break ;
+                                                                                               }
+
+                                                                                               ParameterArray para = new ParameterArray() ;
+                                                                                               // Only rows that actually changed are counted and
+                                                                                               // written; unchanged rows do not advance the
+                                                                                               // progress value.
+                                                                                               if (InsertWordsInRow((long) item[0], (string) item[1], item, wordInsertEditModel, ref para))
+                                                                                               {
+                                                                                                  item.Dispose() ;
+
+                                                                                                  // Progress is shared across parallel chunks, so it
+                                                                                                  // is bumped with Interlocked rather than a plain
+                                                                                                  // increment.
+                                                                                                  Interlocked.Add(ref aProgress.CurrentProgress, 1) ;
+                                                                                                  ComponentShortlabelchainEditor.UpdateByKey(_Index, para) ;
+                                                                                               }
+
+                                                                                            }
+
+                                                                                         }) ;
+
+         }
+         catch (Exception ex)
+         {
+            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125826), ex) ;
+         }
+      }
+
+
+      [MethodImpl(MethodImplOptions.NoInlining)] private static bool InsertWordsInRow(long groupid, string aEdLocal, DataReaderItem item, WordInsertEditModel wordInsertEditModel, ref ParameterArray para)
+      {
+         try
+         {
+            string _aEdLocal = null ;
+
+            List<LocalStatusModel> aArrList = MyJson.Deserialize<List<LocalStatusModel>>(aEdLocal) ;
+
+            bool _Flag = false ;
+
+            for (int i = 0 ; i < wordInsertEditModel.Columns.Count ; i++)
+            {
+               Column item2       = wordInsertEditModel.Columns[i].Column ;
+               string item2Value = item2.Name ;
+
+               WordEditResult wordEditResult ;
+
+               // The column matching this looked-up name is treated as a link and uses the
+               // HTTP-aware insert; every other column gets plain word insertion.
+               if (item2Value.ToLower() != StringResources.StringLookup.GetMessage(3716))
+               {
+                  // With skip-empty set, null or empty cells are left as they are instead of
+                  // gaining only the inserted text.
+                  if (wordInsertEditModel.IsSkipNull)
+                  {
+                     if (string.IsNullOrEmpty((string) item[item2Value])) continue ;
+                  }
+
+                  wordEditResult = WordEditHelper.WordEditInsert((string) item[item2Value], wordInsertEditModel.InsertString, wordInsertEditModel.Post) ;
+                  // A column that the insert does not change is skipped, so it is neither written
+                  // nor revalidated.
+                  if (!wordEditResult.Result) continue ;
+
+                  para.Add(item2, wordEditResult.NewValue, false) ;
+                  aArrList = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(item2, wordEditResult.NewValue), aArrList, item2Value) ;
+                  _Flag = true ;
+               }
+               else
+               {
+                  if (wordInsertEditModel.IsSkipNull)
+                  {
+                     if (string.IsNullOrEmpty((string) item[item2Value])) continue ;
+                  }
+
+                  wordEditResult = WordEditHelper.WordEditInsertHttp((string) item[item2Value], wordInsertEditModel.InsertString, wordInsertEditModel.Post) ;
+                  if (!wordEditResult.Result) continue ;
+
+                  para.Add(item2, wordEditResult.NewValue, false) ;
+                  aArrList = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(item2, wordEditResult.NewValue), aArrList, item2Value) ;
+                  _Flag = true ;
+               }
+
+            }
+
+            if (!_Flag) return _Flag ;
+
+            _aEdLocal = MyJson.SerializeObject(aArrList) ;
+            para.Add(ComponentShortlabelchainEditor.LocalStatus, _aEdLocal, false) ;
+
+            return _Flag ;
+         }
+         catch (Exception ex)
+         {
+            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125858), ex) ;
+            return false ;
+         }
+      }
+
+
+
+
+      /// <summary>
+      /// 词阶Url编辑
+      /// </summary>
+      [MethodImpl(MethodImplOptions.NoInlining)] public static void  UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
+      {
+         try
+         {
+            // A cancel raised before the edit starts returns without opening the database.
+            if (aProgress is {IsCancel: true}) return ;
+
+            List<SqlColumn> _Columns = DistinctColumns(aModel.Columns) ;
+
+            DBIndex _Index = DBKeyHelper.GetDBIndex(acc) ;
+            var Tasks = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount) ;
+
+            Parallel.ForEach(Tasks, new ParallelOptions {MaxDegreeOfParallelism = 4}, b =>
+                                                                                         {
+                                                                                            if (aProgress is {IsCancel: true})
+                                                                                               return ;
+
+                                                                                            Command command = ComponentShortlabelchainEditor.Select(_Columns.ToArray()) ;
+                                                                                            command.InnerJoin(ComponentList, new ColumnPair(ComponentShortlabelchainEditor.ComponentID, ComponentList.ComponentId)) ;
+                                                                                            command.WhereBuilder =
+                                                                                               (ComponentShortlabelchainEditor.ComponentID == b.ToArray()) ;
+                                                                                            foreach (DataReaderItem item in command.ExecuteDataReader(_Index).Read())
+                                                                                            {
+                                                                                               if (aProgress is {IsCancel: true})
+                                                                                               {
+                                                                                                  break ;
+                                                                                               }
+
+                                                                                               ParameterArray para = new ParameterArray() ;
+                                                                                               if (EditUrlsInRow((long) item[0], (string) item[1], item, aModel, ref para))
+                                                                                               {
+                                                                                                  item.Dispose() ;
+
+                                                                                                  Interlocked.Add(ref aProgress.CurrentProgress, 1) ;
+                                                                                                  ComponentShortlabelchainEditor.UpdateByKey(_Index, para) ;
+                                                                                               }
+
+                                                                                            }
+                                                                                         }) ;
+
+         }
+         catch (Exception ex)
+         {
+            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125914), ex) ;
+         }
+      }
+
+
+      [MethodImpl(MethodImplOptions.NoInlining)] private static bool EditUrlsInRow(long groupid, string aEdLocal, DataReaderItem item, URLEditModel wordInsertEditModel, ref ParameterArray para)
+      {
+         try
+         {
+            string _aEdLocal = null ;
+
+            List<LocalStatusModel> aArrList = MyJson.Deserialize<List<LocalStatusModel>>(aEdLocal) ;
+
+            bool _Flag = false ;
+            for (int i = 0 ; i<wordInsertEditModel.Columns.Count ; i++)
+            {
+               #region 编辑网址
+               Column item2        = wordInsertEditModel.Columns[i].Column ;
+               string  item2Value = item2.Name ;
+               // Only the column matching this looked-up name goes through plain link editing;
+               // every other selected column uses the HTTP-aware edit.
+               if (item2Value.ToLower() == StringResources.StringLookup.GetMessage(4506))
+               {
+                  if (wordInsertEditModel.IsSkipNull)
+                  {
+                     if (string.IsNullOrEmpty((string) item[item2Value])) continue ;
+                  }
+
+                  //编辑网址
+                  URLEditResult wordEditResult = URLEditHelper.URLEdit((string) item[item2Value], wordInsertEditModel) ;
+                  if (!wordEditResult.Result) continue ;
+
+                  // A result equal to the current cell counts as no change, so rows whose links
+                  // already match are neither rewritten nor counted.
+                  if (wordEditResult.NewValue.Equals((string) item[item2Value])) continue ;
+
+                  _Flag = true ;
+
+                  para.Add(item2, wordEditResult.NewValue, false) ;
+                  aArrList = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(item2, wordEditResult.NewValue), aArrList, item2Value) ;
+               }
+               else
+               {
+                  if (wordInsertEditModel.IsSkipNull)
+                  {
+                     if (string.IsNullOrEmpty((string) item[item2Value])) continue ;
+                  }
+
+                  // Non-matching columns are edited with the HTTP variant and follow the same
+                  // skip-empty and no-change rules as the branch above.
+                  URLEditResult wordEditResult = URLEditHelper.URLEditHttp((string) item[item2Value], wordInsertEditModel) ;
+                  if (!wordEditResult.Result) continue ;
+
+                  if (wordEditResult.NewValue.Equals((string) item[item2Value])) continue ;
+
+                  _Flag = true ;
+
+                  para.Add(item2, wordEditResult.NewValue, false) ;
+                  aArrList = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(item2, wordEditResult.NewValue), aArrList, item2Value) ;
+               }
+
+               #endregion
+
+            }
+
+            if (!_Flag) return _Flag ;
+
+            _aEdLocal = MyJson.SerializeObject(aArrList) ;
+            para.Add(ComponentShortlabelchainEditor.LocalStatus, _aEdLocal, false) ;
+
+            return _Flag ;
+         }
+         catch (Exception ex)
+         {
+            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125932), ex) ;
+            return false ;
+         }
+      }
+
+      [MethodImpl(MethodImplOptions.NoInlining)] private static string ResolveParameterValue(string aValue, ParameterArray aParas)
+      {
+         string _Value = aValue ;
+         // When a new local status has already been staged, that pending value wins over the one
+         // passed in, so callers see the state about to be saved.
+         Parameter para = QuaveNor.Extensions.Find(aParas.ToArray(), p => p.Name == ComponentShortlabelchainEditor.LocalStatus.Name) ;
+         if (para != null)
+         {
+            _Value = para.Values[0].ToString() ;
+         }
+
+         // Either of these two looked-up marker values is normalised to an empty string.
+         if (_Value.Equals(StringResources.StringLookup.GetMessage(125974)) || _Value.Equals(StringResources.StringLookup.GetMessage(125986)))
+         {
+            _Value = string.Empty ;
+         }
+
+         return _Value ;
+      }
+
+      [MethodImpl(MethodImplOptions.NoInlining)] private static List<SqlColumn> DistinctColumns(List<SqlColumn> aColumns)
+      {
+         List<SqlColumn> columns = new List<SqlColumn>() ;
+         // Fixed columns come first so their positions in each row stay stable; requested columns
+         // follow, and duplicates are dropped in order of first appearance.
+         columns.AddRange(FixedColumns) ;
+         foreach (SqlColumn item in aColumns)
+         {
+            if (columns.Find(c => c.Equals(item)) == null)
+            {
+               columns.Add(item) ;
+            }
+         }
+
+         return columns.Distinct().ToList() ;
+      }
+
+      [MethodImpl(MethodImplOptions.NoInlining)] private static string GetParameterValue(string aValue, ParameterArray aParas, Column aColumn)
+      {
+         string _Value = aValue ;
+         // Returns the staged value for the column when one exists, otherwise the value passed in;
+         // only the first value of the parameter is used.
+         Parameter para = QuaveNor.Extensions.Find(aParas.ToArray(), p => p.Name == aColumn.Name) ;
+         if (para != null)
+         {
+            _Value = para.Values[0].ToString() ;
+         }
+
+         return _Value ;
+      }
+
+      [MethodImpl(MethodImplOptions.NoInlining)] private static void InsertParameters(DBIndex aIndex, ParameterArray aParas, long aParentId, string aName)
+      {
+         // A new local id is taken first because the default parameters, the tag and the component
+         // list entry all have to share it.
+         long addId = AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.ComponentIdea) ;
+         Parameter[] defaultParas = ComponentQueries.GetComponentParameters(aIndex, aParentId, addId) ;
+         List<Parameter> paraList = aParas.ToArray().ToList() ;
+         // Caller-supplied parameters take precedence, and defaults only fill in the names the
+         // caller left out.
+         foreach (Parameter para in defaultParas)
+         {
+            if (paraList.Find(p => p.Name == para.Name) == null)
+            {
+               paraList.Add(para) ;
+            }
+         }
+
+         // The row is inserted before its tag and list entry, which both refer to the new id.
+         ComponentShortlabelchainEditor.Insert(paraList.ToArray()).ExecuteNonQuery(aIndex) ;
+         BTag.InsertTag(aIndex, addId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentShortlabelchain, aName, StringResources.StringLookup.GetMessage(25322)) ;
+         BComponentList.Insert(aIndex, addId, 105003) ;
+      }
+
+      /// <summary>
+      /// 拷贝
+      /// </summary>
+      [MethodImpl(MethodImplOptions.NoInlining)] public static void  PasteFromGrid(Progress aProgress, Dictionary<long, List<long>> aDic, List<SqlColumn> sqlColumns, char spltChar, ref StringBuilder _Builder)
+      {
+         try
+         {
+            // Keys are account database ids; each is queried on its own database, and rows are
+            // appended in that key order.
+            List<long> list_dbIndex = aDic.Keys.ToList() ;
+            int curValue = 0 ;
+            for (int i = 0 ; i<list_dbIndex.Count ; i++)
+            {
+               long           dbIndex = list_dbIndex[i] ;
+               DBIndex        _Index  = DBKeyHelper.GetDBIndex(dbIndex) ;
+               var            l_Ids    = aDic[dbIndex] ;
+               Command command = ComponentShortlabelchainEditor.Select(sqlColumns.ToArray()) ;
+               command.InnerJoin(ComponentList, new ColumnPair(ComponentShortlabelchainEditor.ComponentID, ComponentList.ComponentId)) ;
+               command.InnerJoin(Account      , new ColumnPair(ComponentList.AccountId, Account.AccountId)) ;
+               command.WhereBuilder = (ComponentShortlabelchainEditor.ComponentID == l_Ids.ToArray()) ;
+               DataReader Reader = command.ExecuteDataReader(_Index) ;
+               foreach (DataReaderItem item in Reader.Read())
+               {
+                  if (aProgress!=null)
+                  {
+                     if (aProgress.IsCancel)
+                     {
+                        // Cancel returns at once and leaves the rows copied so far in the builder,
+                        // ending on a complete line.
+                        return ;
+                     }
+                     // The counter runs across all databases, so the progress value is the total
+                     // number of rows copied so far, not a per-account count.
+                     Interlocked.Increment(ref curValue) ;
+                     aProgress.SetValue(curValue) ;
+                  }
+                  foreach (SqlColumn item2 in sqlColumns)
+                  {
+                     _Builder.Append(GetColumnText(item2, item)) ;
+                     // The separator is appended after every column, including the last one, so
+                     // each line ends with one separator before the newline.
+                     _Builder.Append(spltChar) ;
+                  }
+                  _Builder.AppendLine() ;
+               }
+            }
+         }
+         catch (Exception ex)
+         {
+            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125994), ex) ;
+         }
+      }
+
+
+      [MethodImpl(MethodImplOptions.NoInlining)] public static object GetComponentShortlabelchain(long accId, long groupId, SqlColumn column)
+      {
+         // An account id of zero means no account, so null is returned without touching any
+         // database.
+         if (accId == 0) return null ;
+         DBIndex dBIndex = DBKeyHelper.GetDBIndex(accId) ;
+         Command command = Plan.Select(column) ;
+         command.WhereBuilder = (ComponentList.ComponentId == groupId) ;
+         object obj = command.ExecuteScalar(dBIndex) ;
+         // A database null is mapped to a plain null so callers only need one check.
+         if (obj is DBNull) return null ;
+         return obj ;
+      }
+
+
+      [MethodImpl(MethodImplOptions.NoInlining)] public static DataReader Select(long accId, params SqlColumn[] groupColumns)
+      {
+         DBIndex        db      = DBKeyHelper.GetDBIndex(accId) ;
+         Command command = ComponentShortlabelchainEditor.Select(groupColumns) ;
+         return command.ExecuteDataReader(db) ;
+      }
+
+      [MethodImpl(MethodImplOptions.NoInlining)] public static DataReader SelectRows(long accId, params SqlColumn[] groupColumns)
+      {
+         DBIndex        db      = DBKeyHelper.GetDBIndex(accId) ;
+         Command command = ComponentShortlabelchainEditor.Select(groupColumns) ;
+         DataReader DataReader = command.ExecuteDataReader(db) ;
+         return DataReader ;
+      }
+      [MethodImpl(MethodImplOptions.NoInlining)] public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
+      {
+         DBIndex db = DBKeyHelper.GetDBIndex(accId) ;
+
+         Command command = ComponentShortlabelchainEditor.Select(columns) ;
+         command.WhereBuilder = (ComponentList.ComponentId == groupId) ;
+         DataReader dataReader = command.ExecuteDataReader(db) ;
+         // Only the first matching row is returned; an empty reader yields null.
+         if (dataReader is {Count: > 0}) return dataReader.Read().FirstOrDefault() ;
+
+         return null ;
+      }
+
+
+      [MethodImpl(MethodImplOptions.NoInlining)] public static IEnumerable<DataReaderItem> Select(long accId, long groupid)
+      {
+         DBIndex _index = DBKeyHelper.GetDBIndex(accId) ;
+
+         Command command = ComponentShortlabelchainEditor.Select(ExportColumn.Values.ToArray()) ;
+
+         command.WhereBuilder = (ComponentShortlabelchainEditor.ComponentID == groupid) ;
+         DataReader dataReader  = command.ExecuteDataReader(_index) ;
+         return dataReader.Read() ;
+      }
+
+      [MethodImpl(MethodImplOptions.NoInlining)] public static DataReaderItem? SelectSingle(long accId, long groupid, params SqlColumn[] aColumn)
+      {
+         DBIndex _index = DBKeyHelper.GetDBIndex(accId) ;
+
+         Command command = ComponentShortlabelchainEditor.Select(aColumn) ;
+
+         command.WhereBuilder = (ComponentShortlabelchainEditor.ComponentID == groupid) ;
+         DataReader dataReader  = command.ExecuteDataReader(_index) ;
+         if (dataReader != null)
+         {
+            // The first row read is returned; no match, or no reader, yields null.
+            foreach (DataReaderItem item in dataReader.Read())
+            {
+
+               return item ;
+            }
+         }
+
+         return null ;
+      }
+
+
+
+      [MethodImpl(MethodImplOptions.NoInlining)] public static DataReader GetComponentReport(DateTime beginDate, DateTime endDate, SelectedIndex<long> searchKey, params SqlColumn[] columns)
+      {
+         // Without ids there is nothing to report, so null is returned instead of an unfiltered
+         // query.
+         if (searchKey.keys == null || searchKey.keys.Count <= 0) return null ;
+         // Dates are converted to day numbers, and both ends of the range are inclusive.
+         int _BeginDay = DateTimeHelper.GetDay(beginDate) ;
+         int _EndDay   = DateTimeHelper.GetDay(endDate) ;
+
+         List<Value> aValues = new List<Value>() ;
+         foreach (long item in searchKey.keys)
+         {
+            aValues.Add(item) ;
+         }
+
+
+         Command command = ComponentList.Select(columns) ;
+         command.WhereBuilder = ComponentList.ComponentId == aValues.ToArray() &
+                                ComponentReport.Day >= _BeginDay &
+                                ComponentReport.Day <= _EndDay ;
+         return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(searchKey.accId)) ;
+      }
+      [MethodImpl(MethodImplOptions.NoInlining)] private static Command BuildSelectCommand(List<long> aId, params Column[] aColumn)
+      {
+         List<SqlColumn> aSqlColumn = new List<SqlColumn>() ;
+         foreach (Column item in aColumn)
+         {
+            aSqlColumn.Add(item) ;
+         }
+
+         // The id, local status and editor tag columns are always added after the requested ones,
+         // so callers can update validation state and tags from the same rows.
+         aSqlColumn.Add(ComponentShortlabelchainEditor.ComponentID) ;
+         aSqlColumn.Add(ComponentShortlabelchainEditor.LocalStatus) ;
+         aSqlColumn.Add(ComponentShortlabelchainEditor.EditorTag) ;
+
+         Command command = ComponentShortlabelchainEditor.Select(aSqlColumn.ToArray()) ;
+         // A null or empty id list leaves the query unfiltered, selecting every row.
+         if (aId != null && aId.Count > 0)
+         {
+            command.WhereBuilder = (ComponentShortlabelchainEditor.ComponentID == aId.ToArray()) ;
+         }
+
+         return command ;
+      }
+
+      [MethodImpl(MethodImplOptions.NoInlining)] public static bool GetComponentShortlabelchainObj(Dictionary<long,List<long>> _ids)
+      {
+         try
+         {
+            if (_ids == null) return false ;
+            foreach (var item in _ids.Keys)
+            {
+               DBIndex db = DBKeyHelper.GetDBIndex(item) ;
+               Command command = ComponentShortlabelchainEditor.Select() ;
+               command.WhereBuilder = (ComponentShortlabelchainEditor.ComponentID == _ids[item].ToArray()) ;
+               DataReader dataReader = command.ExecuteDataReader(db) ;
+
+               // The first row's editor tag is read up front, so an empty result for a key throws
+               // and the method returns false.
+               int editortag = (int) dataReader.Read().First()[ComponentShortlabelchainEditor.EditorTag] ;
+
+               foreach (var items in dataReader.Read())
+               {
+                  // Returns true only when every selected row in every account has an editor tag
+                  // of 1; any other value stops the check at once.
+                  if (1 != (int) items[ComponentShortlabelchainEditor.EditorTag])
+                  {
+                     return false ;
+                  }
+               }
+            }
+            return true ;
+
+         } catch (Exception e)
+         {
+            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(132156), e);
+            return false ;
+         }
+
+
+      }
+      /// <summary>
+      /// 修改数据
+      /// </summary>
+      [MethodImpl(MethodImplOptions.NoInlining)] public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
+      {
+         try
+         {
+            if (aProgress is {IsCancel: true}) return 0 ;
+
+            // Validation runs once for the new value and is shared by every chunk, since all rows
+            // get the same value.
+            Valid             _Valid                                          = ComponentShortlabelchainValid.ValidColumn(aColumn, aValue) ;
+            DBIndex        _Index                                          = DBKeyHelper.GetDBIndex(accId) ;
+            List<List<long>> _ids                                          = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount) ;
+            int              successCount                                   = 0 ;
+            Parallel.ForEach(_ids, _idsItem =>
+                                   {
+                                      // Each chunk builds its own parameters: the updated local
+                                      // status and editor tag for its ids, plus the new column
+                                      // value.
+                                      Parameter[] para = ComponentLib.
+                                                                      GetUpdataLocalstatus(_Index, ComponentShortlabelchainEditor, _idsItem, _Valid, ComponentShortlabelchainEditor.LocalStatus, ComponentShortlabelchainEditor.EditorTag.Name).
+                                                                      Add(aColumn, aValue) ;
+                                      ComponentLib.BatchModifyValue(ComponentShortlabelchainEditor, _Index, para, _idsItem) ;
+                                   }) ;
+
+            // A cancel during the run reports zero even though chunks that already ran have been
+            // written.
+            if (aProgress is {IsCancel: true}) return 0 ;
+            return successCount ;
+         }
+         catch (Exception ex)
+         {
+
+            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120194), ex) ;
+            return 0 ;
+         }
+      }
+   }

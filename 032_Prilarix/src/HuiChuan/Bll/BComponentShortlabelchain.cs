@@ -1,0 +1,852 @@
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Valid;
+using QuaveNor;
+using QuaveNor.Ellanix.Account;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using DataTables = Prilarix.Data.V3.HuiChuan;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BComponentShortlabelchain
+    {
+        private static List<SqlColumn> SelectColumns;
+        private static List<SqlColumn> EditColumns;
+        private static List<SqlColumn> DeleteColumns;
+        private static List<SqlColumn> FixedColumns;
+        private static string PauseDescText;
+        private static string ProgressLock;
+        private static string CopyHeaderText;
+        private static string CopyRowSeparator;
+        private static string CopyNullText;
+        private static string ZeroValueText;
+        private static string DefaultValueText;
+        private static SqlColumn[] CachedColumnArray;
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
+        public static List<SqlColumn> ColumnsReportDetails;
+        public static readonly Dictionary<string, SqlColumn> ExportColumn;
+
+        /// <summary>
+        /// 迁移使用
+        /// </summary>
+        #region 迁移
+        public static int Restore(long acc, List<long> list, Progress aProgress)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _SuccessCount;
+                }
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+
+                // Ids are split into chunks of AppConfig.TaskCount and each chunk runs in
+                // parallel; cancel is checked before each chunk and before each item, so a
+                // cancelled run stops partway and keeps the rows already written.
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), cid =>
+                  {
+                      if (aProgress != null && aProgress.IsCancel)
+                      {
+                          return;
+                      }
+                      foreach (long item in cid)
+                      {
+                          if (aProgress != null)
+                          {
+                              if (aProgress.IsCancel)
+                              {
+                                  break;
+                              }
+                              aProgress.AddValue(1);
+                          }
+                          long ItemId = item;
+                          // Items that already have an editor row get their parameters and click
+                          // id updated in place; only new rows are inserted and counted, so the
+                          // return value counts inserts, not updates.
+                          if (DataTables.ComponentShortlabelchainEditor.CheckExists(_Index, editor => editor.ComponentID == ItemId))
+                          {
+                              ParameterArray a = new ParameterArray();
+                              if (DataTables.ComponentShortlabelchain.HasParamterItem)
+                              {
+                                  DataTables.ComponentShortlabelchain.BindingDataTo(_Index, -1, EntryServer + item, a);
+                              }
+                              if (DataTables.ComponentShortlabelchainEditor.HasParamterItem)
+                              {
+                                  DataTables.ComponentShortlabelchainEditor.BindingDataTo(_Index, -1, EntryServer + item, a);
+                              }
+                              DataTables.ComponentShortlabelchainEditor.Update(_Index, editor =>
+                              {
+                                  editor.ComponentClickID = TablePlayerButton.SqlColumns[EntryServer + "ButtonView"] + "";
+                                  editor.Params.Value = a.ToArray();
+                                  return editor.ComponentID == item;
+                              });
+                          }
+                          else
+                          {
+                              ////组件迁移条目
+                              ParameterArray parameterArray = new ParameterArray();
+                              if (DataTables.ComponentShortlabelchainEditor.HasParamterItem)
+                              {
+                                  DataTables.ComponentShortlabelchain.BindingDataTo(_Index, -1, EntryServer + item, parameterArray);
+                              }
+                              else
+                              {
+                                  // Without editor parameter items the item is skipped with
+                                  // nothing written, though progress has already been advanced for
+                                  // it.
+                                  continue;
+                              }
+                              parameterArray.Add(DataTables.ComponentShortlabelchainEditor.ComponentClickType, TablePlayerButton.SqlColumns[EntryServer + "ButtonView"] + "");
+                              parameterArray.Add(DataTables.ComponentShortlabelchainEditor.ComponentShortlabel, item);
+                              if (DataTables.ComponentShortlabelchainEditor.HasParamterItem)
+                              {
+                                  DataTables.ComponentShortlabelchainEditor.BindingDataTo(_Index, -1, EntryServer + item, parameterArray);
+                              }
+                              // The success count is raised only when the insert reports at least
+                              // one affected row; Interlocked is needed because chunks run in
+                              // parallel.
+                              if (DataTables.ComponentShortlabelchainEditor.Insert(parameterArray.ToArray()).ExecuteNonQuery(_Index) > 0)
+                              {
+                                  Interlocked.Increment(ref _SuccessCount);
+                              }
+
+                          }
+
+                      }
+                  });
+
+                return _SuccessCount;
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(131958), err);
+                return _SuccessCount;
+            }
+        }
+        #endregion 迁移
+
+        #region 新增
+
+        /// <summary>
+        /// 新增
+        /// </summary>
+        public static bool AddNew(long accId, Dictionary<SqlColumn, object> aColumnDic)
+        {
+            try
+            {
+                // A new local id is taken before validation, so an id is used up even when the
+                // insert later fails.
+                long ItemId = AddMaterialID.GetAddID(accId, ELocalMateriayType.ComponentIdea);
+                // LocalStatus holds the validation result of the given values and is written with
+                // the row and its tag, so the row can be saved even when values are not valid.
+                string localStatus = ComponentShortlabelchainValid.ValidColumns(aColumnDic);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+
+                int _Count = 0;
+                int _SuccessCount = 0;
+
+
+                ParameterArray a = BuildParameters(aColumnDic);
+                List<Parameter> list = new List<Parameter>();
+
+                foreach (Parameter item in a.ToArray())
+                {
+                    list.Add(item);
+                }
+
+                // No insert is done when the given columns give no parameters.
+                if (list == null || list.Count == 0)
+                {
+                    return false;
+                }
+
+                // EditorTag 1 marks a locally added row and Status 5 marks it as not uploaded, as
+                // given beside each line.
+                list.Add(DataTables.ComponentShortlabelchainEditor.ComponentID == ItemId);
+                list.Add(DataTables.ComponentShortlabelchainEditor.EditorTag == (short)1);//1=新增 
+                list.Add(DataTables.ComponentShortlabelchainEditor.Status == 5);//5/未上传
+                list.Add(DataTables.ComponentShortlabelchainEditor.LocalStatus == localStatus);
+
+                // Only a negative result counts as failure here, so an insert that affects zero
+                // rows still goes on to the hierarchy and tag steps.
+                if (DataTables.ComponentShortlabelchainEditor.Insert(list.ToArray()).ExecuteNonQuery(_Index) < 0)
+                {
+                    return false;
+                }
+                //插入元素层级管理
+                if (BComponentList.Insert(_Index, ItemId, 105003) < 0)
+                {
+                    return false;
+                }
+
+
+                if (BTag.InsertTag(_Index, ItemId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentShortlabelchain, localStatus, null) > 0)
+                {
+                    Interlocked.Increment(ref _SuccessCount);
+                }
+
+                _Count += 1;
+                // Exactly one item is handled per call, so this is true only when the tag insert
+                // affected at least one row.
+                return _SuccessCount == _Count;
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(132024), err);
+                return false;
+            }
+        }
+
+        private static ParameterArray BuildParameters(Dictionary<SqlColumn, object> a)
+        {
+            ParameterArray pa = new ParameterArray();
+            foreach (KeyValuePair<SqlColumn, object> item in a)
+            {
+                BTag.GetParameter(item.Key.Column, item.Value, ref pa);
+
+            }
+            return pa;
+        }
+        #endregion 新增
+
+        #region 复制
+
+        /// <summary>
+        /// 复制
+        /// </summary>
+        public static List<SqlColumn> mCopyColumn;
+        public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
+        {
+            StringBuilder aCopyString = new StringBuilder();
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return aCopyString;
+                }
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                Command command = DataTables.ComponentShortlabelchainEditor.Select(mCopyColumn.ToArray());
+                // All requested ids are loaded with one query; an empty list gives an empty text.
+                command.WhereBuilder = DataTables.ComponentShortlabelchainEditor.ComponentID == list.ToArray();
+                DataReader aReader = command.ExecuteDataReader(_Index);
+                string aAName = AppConfig.AccountList.Find(m => m.AccountID == acc)?.AName;
+                // Shared counter of rows read since the last progress flush; it is reset to zero
+                // after each flush, so the bar only moves in steps of AppConfig.LargeTaskCount,
+                // and rows read after the last full step are never added to the progress value.
+                int index = 0;
+                foreach (DataReaderItem item in aReader.Read())
+                {
+                    if (aProgress != null)
+                    {
+                        if (aProgress.IsCancel)
+                        {
+                            return aCopyString;
+                        }
+                        Interlocked.Increment(ref index);
+                        // Example: with LargeTaskCount = 500 and 1,230 rows, the progress goes up
+                        // by 500 twice and the last 230 rows are not reported.
+                        if (index >= AppConfig.LargeTaskCount)
+                        {
+                            // Read, add and write-back of the progress value must happen together
+                            // under this lock, otherwise two flushes could read the same old value
+                            // and one batch of rows would be lost from the count.
+                            lock (ProgressLock)
+                            {
+                                int iIndex = MyConvert.ToInt(aProgress.Value, 0);
+                                iIndex = iIndex + index;
+                                aProgress.SetValue(iIndex);
+                                index = 0;
+                            }
+                        }
+                    }
+                    // Each item starts on a new line, so the text begins with a line break; every
+                    // field, including the last, is followed by the separator from message 26018.
+                    aCopyString.AppendLine();
+                    aCopyString.Append(aAName);
+                    aCopyString.Append(StringResources.StringLookup.GetMessage(26018));
+                    // Column order in the text follows mCopyColumn, which also chose the selected
+                    // columns, so both must be kept in step.
+                    foreach (SqlColumn column in mCopyColumn)
+                    {
+                        aCopyString.Append(GetColumnText(column, item));
+                        aCopyString.Append(StringResources.StringLookup.GetMessage(26018));
+                    }
+                }
+                return aCopyString;
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(113490), err);
+                return aCopyString;
+            }
+        }
+
+        private static string GetColumnText(SqlColumn aColumn, DataReaderItem item)
+        {
+            switch (aColumn.Name)
+            {
+                case ComponentShortlabelchainEditor.ComponentID:
+                case ComponentShortlabelchainEditor.ComponentBindings:
+                    return item[aColumn.Name].ToString();
+                case ComponentShortlabelchainEditor.ComponentIdeaPopularity:
+                    // A stored value of -1 means there is no popularity data; any other value is
+                    // shown with three decimals, e.g. 0.5 becomes ".500" because the "#" format
+                    // drops a leading zero.
+                    double aPopularity = MyConvert.ToDouble((string)item[aColumn.Name], 0d);
+                    if (aPopularity == -1)
+                        return "无数据";
+                    else
+                        return (aPopularity).ToString("#.000");
+                case ComponentShortlabelchainEditor.ComponentPausePlay:
+                    return CommonTypeManager.GetPauseDesc(item[aColumn.Name]);
+                case ComponentShortlabelchainEditor.ComponentFinanceState:
+                    // Only the out value is used as the cell text; the return value of the lookup
+                    // is ignored.
+                    string aUnit;
+                    GetCommonType.GetFinanceStateDesc(item[aColumn.Name], out aUnit);
+                    return aUnit;
+                case ComponentShortlabelchainEditor.ComponentClickType:
+                    string aClickType = item[aColumn.Name].ToString();
+                    // Click types are compared with localized message texts; anything that matches
+                    // neither gives the text of message 240.
+                    if (aClickType == StringResources.StringLookup.GetMessage(125388))
+                        return StringResources.StringLookup.GetMessage(248);
+                    if (aClickType == StringResources.StringLookup.GetMessage(125394))
+                        return StringResources.StringLookup.GetMessage(262);
+                    return StringResources.StringLookup.GetMessage(240);
+                default:
+                    return item[aColumn.Name].ToString();
+            }
+        }
+        #endregion 复制
+
+        #region 剪切 粘贴
+        /// <summary>
+        /// 粘贴
+        /// </summary>
+        public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
+        {
+            try
+            {
+                // Any paste type other than Copy or Cut does nothing.
+                switch (editType)
+                {
+                    case CopyCutPasteType.Copy:
+                        CopyRecords(aTargetAccount, indexs, progress);
+                        break;
+                    case CopyCutPasteType.Cut:
+                        CutRecords(aTargetAccount, indexs, progress);
+                        break;
+                    default:
+                        break;
+                }
+
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125400), err);
+                return;
+            }
+        }
+
+        /// <summary>
+        /// 复制到其他账户
+        /// </summary>
+        private static void CopyRecords(long aTargetAccount, Dictionary<long, List<long>> indexs, Progress aProgress)
+        {
+            // This path never checks cancel and never advances progress.
+            try
+            {
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+                Command _SelectCommand = DataTables.ComponentShortlabelchainEditor.Select(SelectColumns.ToArray());
+                // Each source account is finished before the next one starts; only the items of
+                // one account run in parallel.
+                foreach (long fromID in indexs.Keys)
+                {
+                    Dictionary<SqlColumn, object> keyValuePairs = new Dictionary<SqlColumn, object>();
+                    // When items come from a different account, the copies are rebound to the
+                    // target account at account level; within the same account the bound values
+                    // are copied as they are.
+                    if (fromID != aTargetAccount)
+                    {
+                        keyValuePairs[DataTables.ComponentShortlabelchainEditor.ComponentBindings] = aTargetAccount;
+                        keyValuePairs[DataTables.ComponentShortlabelchainEditor.ComponentLevel] = EComponentBindLevel.Account;
+                    }
+                    DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(fromID);
+                    // The select command is shared by all parallel chunks, and each item sets its
+                    // WhereBuilder before running it.
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[fromID], AppConfig.TaskCount), longs =>
+                    {
+                        foreach (long item in longs)
+                        {
+                            _SelectCommand.WhereBuilder = DataTables.ComponentShortlabelchainEditor.ComponentID == item;
+                            DataReader aReader = _SelectCommand.ExecuteDataReader(_SourceIndex);
+                            foreach (DataReaderItem dataReaderItem in aReader.Read())
+                            {
+                                BTag.CopyData(_TargetIndex, DataTables.ComponentShortlabelchainEditor, dataReaderItem, SelectColumns.ToList(), keyValuePairs);
+                            }
+                        }
+                    });
+                }
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125414), err);
+            }
+        }
+
+        /// <summary>
+        /// 剪切到其他账户
+        /// </summary>
+        private static void CutRecords(long aTargetAccount, Dictionary<long, List<long>> indexs, Progress aProgress)
+        {
+            try
+            {
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+                Command _SelectCommand = DataTables.ComponentShortlabelchainEditor.Select(SelectColumns.ToArray());
+                // Cancel is checked per source account and per item, so a cancelled move can leave
+                // part of an account moved.
+                foreach (long fromID in indexs.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    Dictionary<SqlColumn, object> keyValuePairs = new Dictionary<SqlColumn, object>();
+                    if (fromID != aTargetAccount)
+                    {
+                        keyValuePairs[DataTables.ComponentShortlabelchainEditor.ComponentBindings] = aTargetAccount;
+                        keyValuePairs[DataTables.ComponentShortlabelchainEditor.ComponentLevel] = EComponentBindLevel.Account;
+                    }
+                    DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(fromID);
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[fromID], AppConfig.TaskCount), longs =>
+                    {
+                        foreach (long item in longs)
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                return;
+                            }
+                            _SelectCommand.WhereBuilder = DataTables.ComponentShortlabelchainEditor.ComponentID == item;
+                            DataReader aReader = _SelectCommand.ExecuteDataReader(_SourceIndex);
+                            // Unlike copy, the move passes no rebinding values, so the rows keep
+                            // their bound account and level.
+                            foreach (DataReaderItem dataReaderItem in aReader.Read())
+                            {
+                                BTag.MoveData(_TargetIndex, DataTables.ComponentShortlabelchainEditor, dataReaderItem, SelectColumns.ToList());
+                            }
+                        }
+                    });
+                }
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125436), err);
+            }
+        }
+        #endregion 剪切 粘贴
+
+        #region 删除
+
+        /// <summary>
+        /// 标签删除条目
+        /// </summary>
+        public static int Delete(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _Count = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> ListData = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                // This message text is written to FName of each marked row.
+                string _Lock = StringResources.StringLookup.GetMessage(125456);
+                Parallel.ForEach(ListData, fileIds =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    // Rows are only marked for deletion with EditorTag Del and IsSynchronous
+                    // false, on the ComponentIdeaEditor table, by ComponentID; nothing is removed
+                    // here.
+                    foreach (long item in fileIds)
+                    {
+                        if (aProgress != null)
+                        {
+                            if (aProgress.IsCancel)
+                            {
+                                break;
+                            }
+                            aProgress.AddValue(1);
+                        }
+                        long ItemId = item;
+                        ParameterArray _Arr = new ParameterArray();
+                        _Arr.Add(ComponentIdeaEditor.EditorTag, EditorTagType.Del);
+                        _Arr.Add(ComponentIdeaEditor.IsSynchronous, false);
+                        _Arr.Add(ComponentIdeaEditor.FName, _Lock);
+                        DataTables.ComponentIdeaEditor.Update(_Index, _Arr, new WhereBuilder(DataTables.ComponentIdeaEditor.ComponentID == ItemId));
+                        // Each id is counted whether or not a row matched it.
+                        Interlocked.Increment(ref _Count);
+                    }
+                });
+                // After a cancel the result is zero even though some rows were already marked.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                return _Count;
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125478), err);
+                return _Count;
+            }
+        }
+        #endregion 删除
+
+        #region 删除并重新拉取
+
+        /// <summary>
+        /// 删除并重新拉取
+        /// </summary>
+        public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                // The parallel loop only checks cancel and does no work per id, so the count
+                // returned is always zero.
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), ids =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                });
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                // The UUID for the account is reset only when the run was not cancelled.
+                AddMaterialID.SetUUID(acc);
+                return _SuccessCount;
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(132082), err);
+                return _SuccessCount;
+            }
+        }
+
+        #endregion 删除并重新拉取
+
+
+        #region 编辑更新
+
+        #region 文案编辑
+        /// <summary>
+        /// 批量编辑
+        /// </summary>
+        public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                // The edit model is cast with "as", so a model of another type becomes null and
+                // throws on first use, which is caught and logged.
+                WordCommonEditModel wordCommonEditModel = aEditMode as WordCommonEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                // Only the distinct columns being edited are read for each row.
+                SqlColumn[] _Columns = DistinctColumns(wordCommonEditModel.Columns);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                // At most four chunks run at once, each reading and writing one row at a time.
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, list =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    foreach (long item in list)
+                    {
+                        if (aProgress != null)
+                        {
+                            if (aProgress.IsCancel)
+                            {
+                                break;
+                            }
+                            aProgress.AddValue(1);
+                        }
+                        DataReaderItem _Data = DataTables.ComponentShortlabelchainEditor.SelectOne(_Index, _Columns.ToArray(), DataTables.ComponentShortlabelchainEditor.ComponentID == item);
+                        if (_Data == null)
+                        {
+                            continue;
+                        }
+                        ParameterArray pa = new ParameterArray();
+                        // A row is written only when at least one column changed; the same
+                        // parameters go to the editor row and to the history table.
+                        if (ApplyCommonWordEdit(item, _Data[ComponentShortlabelchainEditor.ComponentLocalStatus], _Data, wordCommonEditModel, ref pa))
+                        {
+                            DataTables.ComponentShortlabelchainEditor.Update(_Index, pa, DataTables.ComponentShortlabelchainEditor.ComponentID == item);
+                            DataTables.ComponentShortlabelchainhistory.Replace(_Index, DataTables.ComponentShortlabelchainhistory.ComponentID == item, pa);
+                        }
+                    }
+                });
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125558), err);
+            }
+        }
+
+        private static bool ApplyCommonWordEdit(long id, string aLocalStatus, DataReaderItem item, WordCommonEditModel wordCommonEditModel, ref ParameterArray pa)
+        {
+            bool result = true;
+            try
+            {
+                string localStatusJson = null;
+                // The stored validation status list is read once and updated for each changed
+                // column, then written back as JSON with the other changed values.
+                List<LocalStatusModel> listLocalStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+                bool isEdit = false;
+                for (int i = 0; i < wordCommonEditModel.Columns.Count; i++)
+                {
+                    Column _Columns = wordCommonEditModel.Columns[i].Column;
+                    string cname = _Columns.Name;
+                    switch (cname.ToLower())
+                    {
+                        // For columns a, b and c the helper builds a new value from the old text
+                        // and the edit string; other columns get the edit string itself when the
+                        // helper check passes.
+                        case "a":
+                        case "b":
+                        case "c":
+                            {
+                                // With IsSkipNull set, empty cells are left as they are.
+                                if (wordCommonEditModel.IsSkipNull && string.IsNullOrEmpty(item[cname]))
+                                {
+                                    continue;
+                                }
+                                WordEditResult wResult = WordEditHelper.WordEditCommonHttp(item[cname], wordCommonEditModel.CommonString);
+                                string val = wResult.NewValue;
+                                if (wResult.Result)
+                                {
+                                    pa.Add(_Columns, val);
+                                    listLocalStatus = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(_Columns, val), listLocalStatus, cname);
+                                    // result is always true here, so this just records that
+                                    // something changed.
+                                    isEdit |= result;
+                                }
+                            }
+                            break;
+                        default:
+                            {
+                                if (wordCommonEditModel.IsSkipNull && string.IsNullOrEmpty(item[cname]))
+                                {
+                                    continue;
+                                }
+                                if (WordEditHelper.WordEditCommon(item[cname], wordCommonEditModel.CommonString).Result)
+                                {
+                                    pa.Add(_Columns, wordCommonEditModel.CommonString);
+                                    listLocalStatus = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(_Columns, wordCommonEditModel.CommonString), listLocalStatus, cname);
+                                    isEdit |= result;
+                                }
+                            }
+                            break;
+                    }
+                }
+                // With no change nothing is added, and the caller writes nothing.
+                if (!isEdit)
+                {
+                    return isEdit;
+                }
+                localStatusJson = MyJson.SerializeObject(listLocalStatus, "");
+                pa.Add(DataTables.ComponentShortlabelchainEditor.LocalStatus, localStatusJson);
+                return isEdit;
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125590), err);
+                return false;
+            }
+        }
+
+        #endregion 文案编辑
+        #region 文案删除
+
+        /// <summary>
+        /// 批量删除
+        /// </summary>
+        public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                WordDeleteEditModel wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                SqlColumn[] _Columns = DistinctColumns(wordDeleteEditModel.Columns);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, list =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    foreach (long item in list)
+                    {
+                        if (aProgress != null)
+                        {
+                            if (aProgress.IsCancel)
+                            {
+                                break;
+                            }
+                            aProgress.AddValue(1);
+                        }
+                        DataReaderItem _Data = DataTables.ComponentShortlabelchainEditor.SelectOne(_Index, _Columns.ToArray(), DataTables.ComponentShortlabelchainEditor.ComponentID == item);
+                        if (_Data == null)
+                        {
+                            continue;
+                        }
+                        ParameterArray pa = new ParameterArray();
+                        if (WordDeleteEdit(_Data[ComponentShortlabelchainEditor.ComponentLocalStatus], _Data, wordDeleteEditModel, ref pa))
+                        {
+                            DataTables.ComponentShortlabelchainEditor.Update(_Index, pa, DataTables.ComponentShortlabelchainEditor.ComponentID == item);
+                            DataTables.ComponentShortlabelchainhistory.Replace(_Index, DataTables.ComponentShortlabelchainhistory.ComponentID == item, pa);
+                        }
+                    }
+                });
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125646), err);
+            }
+        }
+
+        private static bool WordDeleteEdit(string aLocalStatus, DataReaderItem item, WordDeleteEditModel wordDeleteEditModel, ref ParameterArray pa)
+        {
+            bool result = true;
+            try
+            {
+                string localStatusJson = null;
+                List<LocalStatusModel> listLocalStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+                bool isEdit = false;
+                for (int i = 0; i < wordDeleteEditModel.Columns.Count; i++)
+                {
+                    Column _Columns = wordDeleteEditModel.Columns[i].Column;
+                    string cname = _Columns.Name;
+                    string lower = cname.ToLower();
+                    // Empty cells are skipped, so only fields holding text are cleared to an empty
+                    // string and validated again.
+                    if (string.IsNullOrEmpty(item[cname]))
+                    {
+                        continue;
+                    }
+                    // Each field that is cleared is validated as empty, and its entry in the
+                    // status list is updated.
+                    pa.Add(_Columns, "");
+                    listLocalStatus = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(_Columns, ""), listLocalStatus, cname);
+                    isEdit |= result;
+                }
+                if (!isEdit)
+                {
+                    return isEdit;
+                }
+                localStatusJson = MyJson.SerializeObject(listLocalStatus, "");
+                pa.Add(DataTables.ComponentShortlabelchainEditor.LocalStatus, localStatusJson);
+                return isEdit;
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125678), err);
+                return false;
+            }
+        }
+
+        #endregion 文案删除
+        #region 文案替换
+
+        /// <summary>
+        /// 批量编辑
+        /// </summary>
+        public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                WordReplaceEditModel wordReplaceEditModel = aEditMode as WordReplaceEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                SqlColumn[] _Columns = DistinctColumns(wordReplaceEditModel.Columns);
+                // The regex is built once from the find text and options and shared by all rows.
+                System.Text.RegularExpressions.Regex _Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, list =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    foreach (long item in list)
+                    {
+                        if (aProgress != null)
+                        {
+                            if (aProgress.IsCancel)
+                            {
+                                break;
+                            }
+                            aProgress.AddValue(1);
+                        }
+                        DataReaderItem _Data = DataTables.ComponentShortlabelchainEditor.SelectOne(_Index, _Columns.ToArray(), DataTables.ComponentShortlabelchainEditor.ComponentID == item);
+                        if (_Data == null)
+                        {
+                            continue;
+                        }
+                        ParameterArray pa = new ParameterArray();
+                        // A row is written only when the replace reports a change; editor and
+                        // history get the same values.
+                        if (WordReplaceEdit(_Data[Prilarix.HuiChuan.Model.ComponentShortlabelchainEditor.ComponentLocalStatus], _Data, wordReplaceEditModel, _Regex, ref pa))
+                        {
+                            DataTables.ComponentShortlabelchainEditor.Update(_Index, pa, DataTables.ComponentShortlabelchainEditor.ComponentID == item);
+                            DataTables.ComponentShortlabelchainhistory.Replace(_Index, DataTables.ComponentShortlabelchainhistory.ComponentID == item, pa);
+                        }
+                    }
+                });
+            }
+            catch (Exception err)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125734), err);
+            }
+        }
+        #endregion 文案替换
+        #endregion 编辑更新
+    }
+}

@@ -1,0 +1,693 @@
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Valid;
+using QuaveNor;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using static Prilarix.Data.V3.HuiChuan;
+
+namespace Prilarix.HuiChuan.Bll
+{
+	public partial class BPlan
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void WordEditCommon(Prilarix.Common.Progress aProgress, long acc, GetExSelectedModel Ids, object aEditMode)
+		{
+			try
+			{
+				WordCommonEditModel wordCommonEditModel = aEditMode as WordCommonEditModel;
+				bool flag = aProgress != null && aProgress.IsCancel;
+				if (!flag)
+				{
+					List<SqlColumn> list = BPlan.DistinctColumns(wordCommonEditModel.Columns);
+					DBIndex dbindex = DBKeyHelper.GetDBIndex(acc);
+					List<Command> aCommands = new List<Command>();
+					Command command = PlanEditor.Select(list.ToArray());
+					command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, PlanEditor.PlanId, Ids);
+					int progressCount = 0;
+					ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+					command.ExecuteDataReader(dbindex, delegate(DataReaderItem x)
+					{
+						bool result;
+						try
+						{
+							ParameterArray parameterArray = new ParameterArray();
+							string LocalStatus = x[PlanEditor.LocalStatus];
+							bool flag6 = BPlan.ApplyCommonEdit(LocalStatus, x, wordCommonEditModel, ref parameterArray);
+							bool flag7 = flag6;
+							if (flag7)
+							{
+								// Cancel only stops new updates from being queued. The rows
+								// already queued are still run below.
+								bool flag8 = aProgress != null && aProgress.IsCancel;
+								if (flag8)
+								{
+									result = false;
+								}
+								else
+								{
+									// These flags mark the row as edited locally and not yet
+									// uploaded, which is what later sends it.
+									parameterArray.Add(PlanEditor.EditorTag, 1, false);
+									parameterArray.Add(PlanEditor.ModifyTime, DateTime.Now, false);
+									parameterArray.Add(PlanEditor.EditorDone, false, false);
+									Command updateCommand = PlanEditor.GetUpdateCommand(parameterArray.ToArray(), PlanEditor.PlanId == x[PlanEditor.PlanId]);
+									aCommands.Add(updateCommand);
+									_ParentIds.Add(x.GetLong("planid"));
+									progressCount++;
+								}
+							}
+							else
+							{
+								result = true;
+							}
+						}
+						catch (Exception ex)
+						{
+							AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125558), ex);
+						}
+						// This always returns true, so a row that fails or is cancelled is logged
+						// or skipped, and reading goes on to the next row.
+						return true;
+					}, 10000, true);
+					// All updates are run together after the read has finished, not while the
+					// reader is still open. progressCount sets the size of the progress bar.
+					BCommandHelper.ExCommand(dbindex, aCommands, aProgress, CommandTagPrimary, new int?(progressCount));
+					// Duplicate tags depend on other plans' names, so they are worked out again
+					// only after the new names have been written.
+					bool flag9 = wordCommonEditModel.Columns.Find((SqlColumn x) => x == PlanEditor.PlanName) != null;
+					if (flag9)
+					{
+						BPlanEditor.UpdateTagRepeat(dbindex, _ParentIds.ToList<long>());
+					}
+				}
+			}
+			catch (Exception ex2)
+			{
+				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125558), ex2);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static bool ApplyCommonEdit(string text, DataReaderItem dataReader, WordCommonEditModel wordCommon, ref ParameterArray param)
+		{
+			bool result;
+			try
+			{
+				List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>(text);
+				bool flag2 = false;
+				// Only the planname column is handled; other chosen columns are selected from the
+				// database but never changed.
+				for (int i = 0; i < wordCommon.Columns.Count; i++)
+				{
+					bool flag3 = wordCommon.Columns[i].Name.ToLower() == "planname";
+					if (flag3)
+					{
+						// With IsSkipNull set, plans that have no name are left alone, not given
+						// the common string.
+						bool flag4 = wordCommon.IsSkipNull && string.IsNullOrEmpty(dataReader[PlanEditor.PlanName]);
+						if (!flag4)
+						{
+							WordEditResult wordEditResult = global::Prilarix.ExControl.Controls.ExWordEdit.WordEditHelper.WordEditCommon(dataReader[PlanEditor.PlanName], wordCommon.CommonString);
+							bool result2 = wordEditResult.Result;
+							if (result2)
+							{
+								// The name is set to the whole of CommonString; WordEditCommon
+								// only decides whether the row takes part, and its NewValue is not
+								// used.
+								param.Add(PlanEditor.PlanName, wordCommon.CommonString, false);
+								param.Add(PlanEditor.Repeat, BTag.ComputeRepeatTag(wordCommon.CommonString), false);
+								// The name is validated again and that result is merged into the
+								// row's local status. A name that fails validation is still saved,
+								// and the failure is kept in the status.
+								list = ValidCommon.GetLocalStatusModel(global::Prilarix.HuiChuan.Valid.PlanValid.ValidColumn(PlanEditor.PlanName, wordCommon.CommonString, null, null), list, PlanEditor.PlanName.Name);
+								flag2 = true;
+							}
+						}
+					}
+				}
+				bool flag5 = !flag2;
+				if (flag5)
+				{
+					result = flag2;
+				}
+				else
+				{
+					// The local status is written only when some column changed. A status that
+					// does not parse makes the whole row fail through the catch and stay
+					// unchanged.
+					text = MyJson.SerializeObject(list, "");
+					param.Add(PlanEditor.LocalStatus, text, false);
+					result = flag2;
+				}
+			}
+			catch (Exception ex)
+			{
+				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125590), ex);
+				result = false;
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void WordEditDelete(Prilarix.Common.Progress aProgress, long acc, GetExSelectedModel Ids, object aEditMode)
+		{
+			try
+			{
+				WordDeleteEditModel wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+				bool flag = aProgress != null && aProgress.IsCancel;
+				if (!flag)
+				{
+					List<SqlColumn> list = BPlan.DistinctColumns(wordDeleteEditModel.Columns);
+					DBIndex dbindex = DBKeyHelper.GetDBIndex(acc);
+					List<Command> aCommands = new List<Command>();
+					Command command = PlanEditor.Select(list.ToArray());
+					command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, PlanEditor.PlanId, Ids);
+					int progressCount = 0;
+					ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+					command.ExecuteDataReader(dbindex, delegate(DataReaderItem x)
+					{
+						bool result;
+						try
+						{
+							ParameterArray parameterArray = new ParameterArray();
+							string LocalStatus = x[PlanEditor.LocalStatus];
+							bool flag6 = BPlan.ApplyDeleteEdit(LocalStatus, x, wordDeleteEditModel, ref parameterArray);
+							bool flag7 = flag6;
+							if (flag7)
+							{
+								bool flag8 = aProgress != null && aProgress.IsCancel;
+								if (flag8)
+								{
+									result = false;
+								}
+								else
+								{
+									parameterArray.Add(PlanEditor.EditorTag, 1, false);
+									parameterArray.Add(PlanEditor.ModifyTime, DateTime.Now, false);
+									parameterArray.Add(PlanEditor.EditorDone, false, false);
+									Command updateCommand = PlanEditor.GetUpdateCommand(parameterArray.ToArray(), PlanEditor.PlanId == x[PlanEditor.PlanId]);
+									aCommands.Add(updateCommand);
+									_ParentIds.Add(x.GetLong("planid"));
+									progressCount++;
+								}
+							}
+							else
+							{
+								result = true;
+							}
+						}
+						catch (Exception ex)
+						{
+							AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125590), ex);
+						}
+						return true;
+					}, 10000, true);
+					BCommandHelper.ExCommand(dbindex, aCommands, aProgress, CommandTagPrimary, new int?(progressCount));
+					bool flag9 = wordDeleteEditModel.Columns.Find((SqlColumn x) => x == PlanEditor.PlanName) != null;
+					if (flag9)
+					{
+						BPlanEditor.UpdateTagRepeat(dbindex, _ParentIds.ToList<long>());
+					}
+				}
+			}
+			catch (Exception ex2)
+			{
+				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125646), ex2);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static bool ApplyDeleteEdit(string text, DataReaderItem dataReader, WordDeleteEditModel wordDelete, ref ParameterArray param)
+		{
+			bool result;
+			try
+			{
+				List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>(text);
+				bool flag2 = false;
+				for (int i = 0; i < wordDelete.Columns.Count; i++)
+				{
+					// Only names that are not empty are cleared, so a plan whose name is already
+					// empty gets no update and its modify time stays as it is.
+					bool flag3 = wordDelete.Columns[i].Name.ToLower() == "planname" && !string.IsNullOrEmpty(dataReader[PlanEditor.PlanName]);
+					if (flag3)
+					{
+						param.Add(PlanEditor.PlanName, "", false);
+						param.Add(PlanEditor.Repeat, BTag.ComputeRepeatTag(""), false);
+						list = ValidCommon.GetLocalStatusModel(global::Prilarix.HuiChuan.Valid.PlanValid.ValidColumn(PlanEditor.PlanName, "", null, null), list, PlanEditor.PlanName.Name);
+						flag2 = true;
+					}
+				}
+				bool flag4 = !flag2;
+				if (flag4)
+				{
+					result = flag2;
+				}
+				else
+				{
+					text = MyJson.SerializeObject(list, "");
+					param.Add(PlanEditor.LocalStatus, text, false);
+					result = flag2;
+				}
+			}
+			catch (Exception ex)
+			{
+				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125590), ex);
+				result = false;
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void WordEditReplace(Prilarix.Common.Progress aProgress, long acc, GetExSelectedModel Ids, object aEditMode)
+		{
+			try
+			{
+				WordReplaceEditModel wordReplaceEditModel = aEditMode as WordReplaceEditModel;
+				bool flag = aProgress != null && aProgress.IsCancel;
+				if (!flag)
+				{
+					List<SqlColumn> list = BPlan.DistinctColumns(wordReplaceEditModel.Columns);
+					// The regex is built once for the whole batch and shared by every row, instead
+					// of being built again for each row.
+					Regex regex = global::Prilarix.ExControl.Controls.ExWordEdit.WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+					DBIndex dbindex = DBKeyHelper.GetDBIndex(acc);
+					List<Command> aCommands = new List<Command>();
+					Command command = PlanEditor.Select(list.ToArray());
+					command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, PlanEditor.PlanId, Ids);
+					int progressCount = 0;
+					ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+					command.ExecuteDataReader(dbindex, delegate(DataReaderItem x)
+					{
+						bool result;
+						try
+						{
+							ParameterArray parameterArray = new ParameterArray();
+							string LocalStatus = x[PlanEditor.LocalStatus];
+							bool flag6 = BPlan.ApplyReplaceEdit(LocalStatus, x, wordReplaceEditModel, regex, ref parameterArray);
+							bool flag7 = flag6;
+							if (flag7)
+							{
+								bool flag8 = aProgress != null && aProgress.IsCancel;
+								if (flag8)
+								{
+									result = false;
+								}
+								else
+								{
+									parameterArray.Add(PlanEditor.EditorTag, 1, false);
+									parameterArray.Add(PlanEditor.ModifyTime, DateTime.Now, false);
+									parameterArray.Add(PlanEditor.EditorDone, false, false);
+									Command updateCommand = PlanEditor.GetUpdateCommand(parameterArray.ToArray(), PlanEditor.PlanId == x[PlanEditor.PlanId]);
+									aCommands.Add(updateCommand);
+									_ParentIds.Add(x.GetLong("planid"));
+									progressCount++;
+								}
+							}
+							else
+							{
+								result = true;
+							}
+						}
+						catch (Exception ex)
+						{
+							AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125734), ex);
+						}
+						return true;
+					}, 10000, true);
+					BCommandHelper.ExCommand(dbindex, aCommands, aProgress, CommandTagPrimary, new int?(progressCount));
+					bool flag9 = wordReplaceEditModel.Columns.Find((SqlColumn x) => x == PlanEditor.PlanName) != null;
+					if (flag9)
+					{
+						BPlanEditor.UpdateTagRepeat(dbindex, _ParentIds.ToList<long>());
+					}
+				}
+			}
+			catch (Exception ex2)
+			{
+				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125734), ex2);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static bool ApplyReplaceEdit(string text, DataReaderItem dataReader, WordReplaceEditModel wordReplace, Regex regex, ref ParameterArray param)
+		{
+			bool result;
+			try
+			{
+				List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>(text);
+				bool flag2 = false;
+				for (int i = 0; i < wordReplace.Columns.Count; i++)
+				{
+					bool flag3 = wordReplace.Columns[i].Name.ToLower() == "planname";
+					if (flag3)
+					{
+						// No empty-name skip is made here, so whether an empty name changes
+						// depends only on whether the regex matches.
+						WordEditResult wordEditResult = global::Prilarix.ExControl.Controls.ExWordEdit.WordEditHelper.WordEditReplace(dataReader[PlanEditor.PlanName], wordReplace.ReplaceString, regex);
+						bool result2 = wordEditResult.Result;
+						if (result2)
+						{
+							param.Add(PlanEditor.PlanName, wordEditResult.NewValue, false);
+							param.Add(PlanEditor.Repeat, BTag.ComputeRepeatTag(wordEditResult.NewValue), false);
+							list = ValidCommon.GetLocalStatusModel(global::Prilarix.HuiChuan.Valid.PlanValid.ValidColumn(PlanEditor.PlanName, wordEditResult.NewValue, null, null), list, PlanEditor.PlanName.Name);
+							flag2 = true;
+						}
+					}
+				}
+				bool flag4 = !flag2;
+				if (flag4)
+				{
+					result = flag2;
+				}
+				else
+				{
+					text = MyJson.SerializeObject(list, "");
+					param.Add(PlanEditor.LocalStatus, text, false);
+					result = flag2;
+				}
+			}
+			catch (Exception ex)
+			{
+				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125768), ex);
+				result = false;
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void WordEditInsert(Prilarix.Common.Progress aProgress, long acc, GetExSelectedModel Ids, object aEditMode)
+		{
+			try
+			{
+				WordInsertEditModel wordInsertEditModel = aEditMode as WordInsertEditModel;
+				bool flag = aProgress != null && aProgress.IsCancel;
+				if (!flag)
+				{
+					List<SqlColumn> list = BPlan.DistinctColumns(wordInsertEditModel.Columns);
+					DBIndex dbindex = DBKeyHelper.GetDBIndex(acc);
+					List<Command> aCommands = new List<Command>();
+					Command command = PlanEditor.Select(list.ToArray());
+					command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, PlanEditor.PlanId, Ids);
+					int progressCount = 0;
+					ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+					command.ExecuteDataReader(dbindex, delegate(DataReaderItem x)
+					{
+						bool result;
+						try
+						{
+							ParameterArray parameterArray = new ParameterArray();
+							string LocalStatus = x[PlanEditor.LocalStatus];
+							bool flag6 = BPlan.ApplyInsertEdit(LocalStatus, x, wordInsertEditModel, ref parameterArray);
+							bool flag7 = flag6;
+							if (flag7)
+							{
+								bool flag8 = aProgress != null && aProgress.IsCancel;
+								if (flag8)
+								{
+									result = false;
+								}
+								else
+								{
+									parameterArray.Add(PlanEditor.EditorTag, 1, false);
+									parameterArray.Add(PlanEditor.ModifyTime, DateTime.Now, false);
+									parameterArray.Add(PlanEditor.EditorDone, false, false);
+									Command updateCommand = PlanEditor.GetUpdateCommand(parameterArray.ToArray(), PlanEditor.PlanId == x[PlanEditor.PlanId]);
+									aCommands.Add(updateCommand);
+									_ParentIds.Add(x.GetLong("planid"));
+									progressCount++;
+								}
+							}
+							else
+							{
+								result = true;
+							}
+						}
+						catch (Exception ex)
+						{
+							AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125826), ex);
+						}
+						return true;
+					}, 10000, true);
+					BCommandHelper.ExCommand(dbindex, aCommands, aProgress, CommandTagPrimary, new int?(progressCount));
+					bool flag9 = wordInsertEditModel.Columns.Find((SqlColumn x) => x == PlanEditor.PlanName) != null;
+					if (flag9)
+					{
+						BPlanEditor.UpdateTagRepeat(dbindex, _ParentIds.ToList<long>());
+					}
+				}
+			}
+			catch (Exception ex2)
+			{
+				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125826), ex2);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static bool ApplyInsertEdit(string text, DataReaderItem dataReader, WordInsertEditModel wordInsert, ref ParameterArray param)
+		{
+			bool result;
+			try
+			{
+				List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>(text);
+				bool flag2 = false;
+				for (int i = 0; i < wordInsert.Columns.Count; i++)
+				{
+					string name = wordInsert.Columns[i].Name;
+					bool flag3 = name.ToLower() == "planname";
+					if (flag3)
+					{
+						// Unlike the other edits, this looks up the name through the column model
+						// of the list entry; the edit itself still reads PlanName.
+						bool flag4 = wordInsert.IsSkipNull && string.IsNullOrEmpty(dataReader[wordInsert.Columns[i]]);
+						if (flag4)
+						{
+							continue;
+						}
+						WordEditResult wordEditResult = global::Prilarix.ExControl.Controls.ExWordEdit.WordEditHelper.WordEditInsert(dataReader[PlanEditor.PlanName], wordInsert.InsertString, wordInsert.Post);
+						bool result2 = wordEditResult.Result;
+						if (result2)
+						{
+							param.Add(PlanEditor.PlanName, wordEditResult.NewValue, false);
+							param.Add(PlanEditor.Repeat, BTag.ComputeRepeatTag(wordEditResult.NewValue), false);
+							// Validation here uses the chosen column and its name, not PlanName
+							// directly; that only matches while the check above limits it to the
+							// planname column.
+							list = ValidCommon.GetLocalStatusModel(global::Prilarix.HuiChuan.Valid.PlanValid.ValidColumn(wordInsert.Columns[i].Column, wordEditResult.NewValue, null, null), list, name);
+							flag2 = true;
+						}
+					}
+				}
+				bool flag5 = !flag2;
+				if (flag5)
+				{
+					result = flag2;
+				}
+				else
+				{
+					text = MyJson.SerializeObject(list, "");
+					param.Add(PlanEditor.LocalStatus, text, false);
+					result = flag2;
+				}
+			}
+			catch (Exception ex)
+			{
+				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125768), ex);
+				result = false;
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static string GetParameterText(string defaultValue, ParameterArray param)
+		{
+			string result = defaultValue;
+			Parameter parameter = param.ToArray().Find((Parameter x) => x.Column == PlanEditor.LocalStatus.Name);
+			bool flag = parameter != null;
+			if (flag)
+			{
+				result = parameter.Values[0].ToString();
+			}
+			// An empty JSON array or object is turned into an empty string, so a status with no
+			// entries is stored as empty.
+			bool flag2 = result.Equals("[]") || result.Equals("{}");
+			if (flag2)
+			{
+				result = string.Empty;
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static List<SqlColumn> DistinctColumns(List<SqlColumn> Columns)
+		{
+			List<SqlColumn> list = new List<SqlColumn>();
+			list.AddRange(BPlan.defaultColumns);
+			foreach (SqlColumn item in Columns)
+			{
+				bool flag2 = list.Find((SqlColumn x) => x == item) == null;
+				if (flag2)
+				{
+					list.Add(item);
+				}
+			}
+			// Distinct is a second guard on top of the Find check; the default columns always stay
+			// at the front of the list.
+			return list.Distinct<SqlColumn>().ToList<SqlColumn>();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static string GetParameterValueOrDefault(string defaultValue, ParameterArray param)
+		{
+			string result = defaultValue;
+			Parameter parameter = param.ToArray().Find((Parameter x) => x.Column == PlanEditor.PlanName.Name);
+			bool flag = parameter != null;
+			if (flag)
+			{
+				result = parameter.Values[0].ToString();
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static List<Command> BuildCopyCommands(DBIndex index, ParameterArray para, long planid, string plannewname, string newtaggroup, long newGroupId)
+		{
+			long addID = AddMaterialID.GetAddID(index.ID, ELocalMateriayType.Plan);
+			List<Command> list = new List<Command>();
+			para.Add(PlanEditor.EditorTag, 1, false);
+			Parameter[] array;
+			Parameter[] array2;
+			// BPlanEditor.Copy returns the plan row under the new id through its return value, and
+			// the bid type and objective rows through its two out arrays. All three are inserted
+			// as rows of their own tables.
+			Parameter[] array3 = BPlanEditor.Copy(index, planid, addID, out array, out array2, BPlan.mCopyColumn.ToArray());
+			List<Parameter> list2 = para.ToArray().ToList<Parameter>();
+			foreach (Parameter item in array3)
+			{
+				// Values in para come first, so a column the caller has already set keeps that
+				// value and the copied one is dropped, as long as the two Parameter values compare
+				// equal under ==.
+				bool flag = list2.Find((Parameter x) => x == item) == null;
+				if (flag)
+				{
+					list2.Add(item);
+				}
+			}
+			list.Add(BCommandHelper.GetInsertCommand(PlanEditor, list2.ToArray()));
+			list.Add(BCommandHelper.GetInsertCommand(PlanEditorBidType, array2.ToArray<Parameter>()));
+			list.Add(BCommandHelper.GetInsertCommand(PlanEditorObjective, array.ToArray<Parameter>()));
+			list.Add(BPlanEditor.InsertTagCommand(addID, newGroupId, ETagType.Add, newtaggroup, StringResources.StringLookup.GetMessage(25322)));
+			list.Add(BCommandHelper.GetInsertCommand(PlanList, new Parameter[]
+			{
+				PlanList.PlanId == addID,
+				PlanList.GroupId == newGroupId,
+				PlanList.PlanName == plannewname
+			}));
+			return list;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void EditPrice(Prilarix.Common.Progress aProgress, long acc, List<long> list, MEditPriceItem itemPrice)
+		{
+			try
+			{
+				bool flag = aProgress != null && aProgress.IsCancel;
+				if (!flag)
+				{
+					DBIndex index = DBKeyHelper.GetDBIndex(acc);
+					// The ids are split into chunks of AppConfig.TaskCount, and up to four chunks
+					// run at once, each sending its own batch of commands. For example, 10 ids
+					// with a chunk size of 4 make three batches of 4, 4 and 2.
+					List<List<long>> list2 = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+					Parallel.ForEach<List<long>>(list2, new ParallelOptions
+					{
+						MaxDegreeOfParallelism = 4
+					}, delegate(List<long> ac)
+					{
+						List<Command> list3 = new List<Command>();
+						for (int i = 0; i < ac.Count; i++)
+						{
+							long item = ac[i];
+							decimal value = item.GetClickPrice(itemPrice.PriceColumn.Values[0]);
+							// This id is fetched for every plan but the update does not use it.
+							long addID = AddMaterialID.GetAddID(index.ID, ELocalMateriayType.Plan);
+							DateTime now = DateTime.Now;
+							int num = AppConfig.LocalToCopyToAccountStatus == 1 ? 1 : 0;
+							// When the copy-status setting is 1, position entries are removed from
+							// the local status; if that removal gives null, the status as stored
+							// is written back unchanged.
+							string text = (num.ToTType<bool>(false) ? PositionStatusHelper.Remove(LocalStatusHelper.GetLocalStatus(item, index), false) : null) ?? LocalStatusHelper.GetLocalStatus(item, index);
+							Parameter[] array = new Parameter[]
+							{
+								PlanEditor.AccountId == acc,
+								PlanEditor.PlanId == item,
+								BPlanEditor.SelectTags,
+								PlanEditor.EditorDone == true,
+								PlanEditor.EditorTag == 1,
+								itemPrice.PriceColumn.Column == value,
+								PlanEditor.ModifyTime == now,
+								PlanEditor.LocalStatus == text
+							};
+							// The row is read again so the current prices can be compared; a plan
+							// id with no row gets no update, even though its parameters were
+							// already built.
+							DataReaderItem dataReaderItem = (DataReaderItem)PlanEditor.GetFirstRow(index, GetSelectKeyHelper.GetExWhere(acc, PlanEditor.PlanId == item), null);
+							bool flag2 = dataReaderItem != null;
+							if (flag2)
+							{
+								string local = dataReaderItem.GetString(itemPrice.PriceColumn.Column.Name);
+								string @string = dataReaderItem.GetString("inputprice");
+								// The new price is compared as text with both inputprice and the
+								// chosen price column, so a value that equals either one gives no
+								// update for that row.
+								bool flag3 = @string == value.ToString();
+								bool flag4 = flag3;
+								if (flag4)
+								{
+									continue;
+								}
+								// A price column that is empty already counts as -1, so writing -1
+								// to it would change nothing and the row is skipped.
+								bool flag5 = string.IsNullOrEmpty(local) && value == -1m;
+								if (flag5)
+								{
+									continue;
+								}
+								// A row whose inputprice is empty takes no update when the new
+								// price is -1, checked even if the price column itself holds a
+								// value.
+								bool flag6 = string.IsNullOrEmpty(@string) && value == -1m;
+								if (flag6)
+								{
+									continue;
+								}
+								bool flag7 = local == value.ToString();
+								if (flag7)
+								{
+									continue;
+								}
+								list3.Add(PlanEditor.GetUpdateCommand(array, PlanEditor.PlanId == item));
+							}
+						}
+						BCommandHelper.ExCommand(index, list3, aProgress, CommandTagPrimary, null);
+					});
+				}
+			}
+			catch (Exception ex)
+			{
+				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(143590), ex);
+			}
+		}
+	}
+}

@@ -1,0 +1,756 @@
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.ExControl;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Valid;
+using QuaveNor;
+using QuaveNor.Feed.Lanmenia;
+using QuaveNor.Feed.Lanmenia.Model;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using static Prilarix.Data.V3.HuiChuan;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BPlan
+    {
+        /// <summary>
+        /// Computes the new bid for the column that matches the row's bid stage: stage 2 uses the
+        /// optimized bid, stage 3 the deep bid, and any other stage the base bid. It adds the price
+        /// and the updated local status to the two parameter arrays. It returns false when the
+        /// price is unchanged or when reading the row fails, and the caller then writes nothing for
+        /// that row.
+        /// </summary>
+        private static bool TryApplyBidPrice(DataReaderItem source, MEditPriceItem item, string strLocalStatus, ref ParameterArray parameter, ref ParameterArray extendParameter)
+        {
+            try
+            {
+                Column column = PlanEditorBidType.Bid;
+                if ((int)source[PlanEditorBidType.BidStage] == 2)
+                {
+                    column = PlanEditorBidType.OptBid;
+                }
+                if ((int)source[PlanEditorBidType.BidStage] == 3)
+                {
+                    column = PlanEditorBidType.DeepBid;
+                }
+                double num = (double)source[column];
+                double convertPrice = item.GetConvertPrice(num, 2);
+                double num2 = ResolvePriceFactor((EOptTarget?)MyConvert.ToInt((string)source[PlanEditor.OptTarget], 0), (EDeliveryMode?)MyConvert.ToInt((string)source[GroupEditor.DeliveryMode], 0));
+                double num3 = MyConvert.ToDouble((string)source[PlanEditor.Budget], 0);
+                double num4 = MyConvert.ToDouble((string)source[StringResources.StringLookup.GetMessage(181448)], 0);
+                double num5 = 999.0;
+                // A computed price of exactly 0.45 is replaced by the minimum price for this
+                // plan's target and delivery mode. This comparison is exact, so a value that only
+                // rounds to 0.45 is kept as computed.
+                if (convertPrice == 0.45)
+                {
+                    convertPrice = num2;
+                }
+                // Negative results from the price conversion are clamped to zero before the
+                // no-change check. A clamped zero still runs the range validation below, which
+                // will flag it because it is under the minimum price.
+                if (convertPrice < 0.0)
+                {
+                    convertPrice = 0.0;
+                }
+                // Returning false here means the row is skipped: nothing is written and no tag is
+                // recorded. Equality is exact on doubles, so a price that differs only by rounding
+                // noise still counts as a change.
+                if (num == convertPrice)
+                {
+                    return false;
+                }
+                List<LocalStatusModel> status = MyJson.Deserialize<List<LocalStatusModel>>(strLocalStatus);
+                ValidResult validResult = null;
+                // When the bid stage is 2, the optimized bid may not exceed an existing positive
+                // deep bid. A deep bid of zero or less disables this check.
+                if ((int)source[PlanEditorBidType.BidStage] == 2 && (double)source[PlanEditorBidType.DeepBid] > 0 && convertPrice > (double)source[PlanEditorBidType.DeepBid])
+                {
+                    validResult = ValidCommon.GetValidCommon(9020035L, column.Name);
+                }
+                // When the bid stage is 3, the deep bid may not fall below the base bid. If both
+                // checks and the range check below fail, the one assigned last wins, because
+                // validResult is overwritten rather than accumulated.
+                if ((int)source[PlanEditorBidType.BidStage] == 3 && convertPrice < (double)source[PlanEditorBidType.Bid])
+                {
+                    validResult = ValidCommon.GetValidCommon(9020034L, column.Name);
+                }
+                // The upper limit starts at 999 and is lowered to the smaller of the plan budget
+                // and the second limit. A value of zero or less counts as unset. For example,
+                // budget 300 with the other limit 500 gives an upper limit of 300. Budget 0 with
+                // the other limit 500 gives 500. If both are 0, the limit stays 999.
+                if (num3 >= 0.0 || num4 >= 0.0)
+                {
+                    if (num3 <= 0.0 && num4 < 999.0)
+                    {
+                        num5 = num4;
+                    }
+                    if (num4 <= 0.0 && num3 < 999.0)
+                    {
+                        num5 = num3;
+                    }
+                    if (num3 >= 0.0 && num4 >= 0.0 && num3 > num4)
+                    {
+                        num5 = num4;
+                    }
+                    if (num3 >= 0.0 && num4 >= 0.0 && num4 > num3)
+                    {
+                        num5 = num3;
+                    }
+                }
+                // The range check applies only to the base bid column. For a standard click plan
+                // with budget 300, a price of 0.1 or 350 is flagged, because the allowed range is
+                // 0.2 to 300. The price is still written, and the error is recorded only in the
+                // local status.
+                if (column.Name.Equals(PlanEditorBidType.Bid.Name) && (convertPrice < num2 || convertPrice > num5))
+                {
+                    validResult = new ValidResult
+                    {
+                        ErrorCode = 9020061L,
+                        ColumnName = column.Name,
+                        Message = string.Format(StringResources.StringLookup.GetMessage(4894), num2, num5)
+                    };
+                }
+                // Even when validResult is null, this call rebuilds the local status for this
+                // column, so a successful edit can clear an earlier error on the same column.
+                strLocalStatus = ValidCommon.GetLocalStatus(validResult, status, column.Name);
+                extendParameter.Add(column, convertPrice);
+                // The stage price always mirrors the value just written to the active bid column,
+                // whichever column that is.
+                extendParameter.Add(PlanEditorBidType.BidStagePrice, convertPrice);
+                parameter.Add(PlanEditor.LocalStatus, strLocalStatus);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(143622), ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Returns the minimum allowed bid. A missing target is treated as click, and a missing
+        /// mode as standard. Conversion targets get 2.0 in either mode. Otherwise standard mode
+        /// gives 0.2 and smart mode 0.45, and any other mode gives 0.45 whatever the target.
+        /// </summary>
+        private static double ResolvePriceFactor(EOptTarget? optTarget, EDeliveryMode? deliveryMode)
+        {
+            if (!optTarget.HasValue)
+            {
+                optTarget = EOptTarget.Click;
+            }
+            if (!deliveryMode.HasValue)
+            {
+                deliveryMode = EDeliveryMode.Standard;
+            }
+            switch (deliveryMode.Value)
+            {
+                case EDeliveryMode.Standard:
+                    return optTarget == EOptTarget.Conversion ? 2.0 : 0.2;
+                case EDeliveryMode.Smart:
+                    return optTarget == EOptTarget.Conversion ? 2.0 : 0.45;
+                default:
+                    return 0.45;
+            }
+        }
+
+        /// <summary>
+        /// Bulk-edits bids for the given plan ids. The ids are split into chunks of
+        /// AppConfig.TaskCount, and the chunks are processed in parallel, each with its own reader
+        /// and tag list. Each changed plan gets a local tag and an editor update. If the progress
+        /// is cancelled, rows stop being processed and the method returns 0.
+        /// </summary>
+        public static int PlanbidEdit(Progress aProgress, long acc, List<long> list, object itemPrice)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                BidType _newBid = MyJson.Deserialize<BidType>(MyJson.SerializeObject(itemPrice, string.Empty));
+                // Each chunk runs its own query, so the chunk size limits how many ids go into one
+                // IN condition.
+                List<List<long>> list2 = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                int count = 0;
+                Parallel.ForEach(list2, delegate (List<long> items)
+                {
+                    if (items != null && items.Count != 0)
+                    {
+                        Command command = ((Table)PlanEditor).Select(BaseSourceColumns.ToArray());
+                        command.WhereBuilder = (PlanEditor.PlanId == (Value)items.ToArray());
+                        List<Parameters> list3 = new List<Parameters>();
+                        command.ExecuteDataReader(_Index, delegate (DataReaderItem x)
+                        {
+                            try
+                            {
+                                if (aProgress != null && aProgress.IsCancel)
+                                {
+                                    return false;
+                                }
+                                ParameterArray extendParameter = new ParameterArray();
+                                ParameterArray parameter = new ParameterArray();
+                                if (!TryApplyBidPrice(x, new MEditPriceItem
+                                {
+                                    AllItemMealTypes = null,
+                                    CanEdit = true,
+                                    NumberType = ENumberType.Default,
+                                    CommonPItem = null,
+                                    ItemMealTypes = null,
+                                    IsEditMeal = false,
+                                    AllReplaceCommonPItems = null,
+                                    ItemMealTypesString = null,
+                                    AutoNoDis = false,
+                                    NoDis = false
+                                }, (string)x[PlanEditor.LocalStatus], ref parameter, ref extendParameter))
+                                {
+                                    return true;
+                                }
+                                // A tag is recorded only for rows whose price actually changed,
+                                // because unchanged rows return early above.
+                                list3.AddRange(MLocalSetter.SetLocalTagValue((long)x[PlanEditor.PlanId], _newBid.TagStatus, string.Empty, ELocalMateriayType.Plan, _newBid.TagId));
+                                BPlanEditor.PlanEditor(_Index, (long)x[PlanEditor.PlanId], extendParameter, parameter);
+                                return true;
+                            }
+                            catch (Exception ex)
+                            {
+                                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(103880), ex);
+                                return false;
+                            }
+                        });
+                        // Tags are inserted once per chunk, after its reader has finished, rather
+                        // than once per row.
+                        BTag.InsertTag(_Index, list3);
+                    }
+                });
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                // count is never incremented, so this method returns 0 on every path.
+                return count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120194), ex);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Deletes plans that exist only locally (EditorTag equals the Plan type). It removes their
+        /// bids, objectives, list rows, tags and child creatives. All other plans are only marked
+        /// for deletion. The return value is the number of affected rows, summed across parallel
+        /// chunks under a shared lock.
+        /// </summary>
+        public static int DeletePlan(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _Count = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> list2 = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                // The lock object is a string returned from the lookup. All callers share it only
+                // if the lookup returns the same instance each time.
+                string _Lock = StringResources.StringLookup.GetMessage(129016);
+                ConcurrentBag<long> result = new ConcurrentBag<long>();
+                Parallel.ForEach(list2, delegate (List<long> items)
+                {
+                    if (items != null && items.Count != 0)
+                    {
+                        Command command = ((Table)PlanEditor).Select((SqlColumn)PlanEditor.GroupId, (SqlColumn)PlanEditor.PlanId, (SqlColumn)PlanEditor.EditorTag, (SqlColumn)PlanEditor.RepeatTag);
+                        command.WhereBuilder = (PlanEditor.PlanId == (Value)items.ToArray());
+                        List<long> need = new List<long>();
+                        List<long> update = new List<long>();
+                        command.ExecuteDataReader(_Index, delegate (DataReaderItem x)
+                        {
+                            try
+                            {
+                                // A RepeatTag of 1 queues the parent group so that its repeat
+                                // flags are recalculated once every chunk has finished.
+                                if (x[PlanEditor.RepeatTag].ToString().Equals(1.ToString()))
+                                {
+                                    result.Add((long)x[PlanEditor.GroupId]);
+                                }
+                                if (x[PlanEditor.EditorTag].ToString().Equals(((int)ELocalMateriayType.Plan).ToString()))
+                                {
+                                    need.Add((long)x[PlanEditor.PlanId]);
+                                    return true;
+                                }
+                                update.Add((long)x[PlanEditor.PlanId]);
+                                return true;
+                            }
+                            catch (Exception ex)
+                            {
+                                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(129140), ex);
+                                return false;
+                            }
+                        });
+                        if (need != null && need.Count > 0)
+                        {
+                            int affectRow = BPlanEditor.Delete(_Index, need);
+                            // Bids and objectives are removed only when the editor delete affected
+                            // at least one row. The list rows, tags and creatives below are
+                            // removed regardless.
+                            if (affectRow > 0)
+                            {
+                                BPlanEditor.Deletebid(_Index, need);
+                            }
+                            if (affectRow > 0)
+                            {
+                                BPlanEditor.DeleteObj(_Index, need);
+                            }
+                            string text = _Lock;
+                            bool lockTaken = default(bool);
+                            try
+                            {
+                                Monitor.Enter(text, ref lockTaken);
+                                _Count += affectRow;
+                            }
+                            finally
+                            {
+                                if (lockTaken)
+                                {
+                                    Monitor.Exit(text);
+                                }
+                            }
+                            BPlanList.Delete(_Index, need);
+                            BPlanEditor.DeletePlanTags(_Index, need);
+                            foreach (long item in need)
+                            {
+                                List<long> ids = new List<long>();
+                                Command command2 = ((Table)IdeaList).Select((SqlColumn)IdeaList.IdeaId);
+                                command2.WhereBuilder = (IdeaList.PlanId == (Value)item);
+                                DataReader dataReader = command2.ExecuteDataReader(_Index);
+                                // Ideas are queried one plan at a time, so large selections cost
+                                // one query per plan.
+                                foreach (DataReaderItem item2 in from x in dataReader.Read()
+                                                                 select x)
+                                {
+                                    ids.Add((long)item2[IdeaList.IdeaId]);
+                                }
+                                ChildrenEditorDelete(_Index, ids);
+                            }
+                        }
+                        if (update != null && update.Count > 0)
+                        {
+                            int num = BPlanEditor.UpdateToDelete(_Index, update);
+                            string text = _Lock;
+                            bool lockTaken = default(bool);
+                            try
+                            {
+                                Monitor.Enter(text, ref lockTaken);
+                                _Count += num;
+                            }
+                            finally
+                            {
+                                if (lockTaken)
+                                {
+                                    Monitor.Exit(text);
+                                }
+                            }
+                            // Fewer rows marked than requested is logged, but the call continues
+                            // and does not fail.
+                            if (update != null && num < update.Count)
+                            {
+                                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120124));
+                            }
+                        }
+                    }
+                });
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                // This is skipped when cancelled. Any deletes that already ran stay applied, even
+                // though the method returns 0.
+                BPlanEditor.UpdateTagRepeat(_Index, result.ToList());
+                return _Count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(144572), ex);
+                return _Count;
+            }
+        }
+
+        /// <summary>
+        /// Does the same as the list overload, but the plans come from a selection model and are
+        /// read sequentially in a single query. Plans that are only marked for deletion also get a
+        /// blank local tag, and those tags are inserted together at the end.
+        /// </summary>
+        public static int DeletePlan(long acc, GetExSelectedModel list, Progress aProgress = null)
+        {
+            int _Count = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                Command command = ((Table)PlanEditor).Select((SqlColumn)PlanList.GroupId, (SqlColumn)PlanEditor.EditorTag, (SqlColumn)PlanEditor.PlanId, (SqlColumn)PlanEditor.LocalStatus, (SqlColumn)PlanEditor.RepeatTag);
+                command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, (SqlColumn)PlanEditor.PlanId, list);
+                string _Lock = StringResources.StringLookup.GetMessage(129016);
+                ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+                List<long> _NeedDelteIds = new List<long>();
+                List<long> _UpdateIds = new List<long>();
+                List<Parameters> _TagParameter = new List<Parameters>();
+                command.ExecuteDataReader(_Index, delegate (DataReaderItem x)
+                {
+                    try
+                    {
+                        if (x[PlanEditor.RepeatTag].ToString().Equals(1.ToString()))
+                        {
+                            _ParentIds.Add((long)x[PlanList.GroupId]);
+                        }
+                        if (x[PlanEditor.EditorTag].ToString().Equals(((int)ELocalMateriayType.Plan).ToString()))
+                        {
+                            _NeedDelteIds.Add((long)x[PlanEditor.PlanId]);
+                            return true;
+                        }
+                        _UpdateIds.Add((long)x[PlanEditor.PlanId]);
+                        _TagParameter.Add(MLocalSetter.SetLocalTagValue((long)x[PlanEditor.PlanId], string.Empty, string.Empty, ELocalMateriayType.Plan));
+                        return true;
+                    }
+                    catch (Exception ex)
+                    {
+                        AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(129172), ex);
+                        return false;
+                    }
+                }, 10000, true);
+                if (_NeedDelteIds != null && _NeedDelteIds.Count > 0)
+                {
+                    int affectRow = BPlanEditor.Delete(_Index, _NeedDelteIds);
+                    if (affectRow > 0)
+                    {
+                        BPlanEditor.Deletebid(_Index, _NeedDelteIds);
+                    }
+                    if (affectRow > 0)
+                    {
+                        BPlanEditor.DeleteObj(_Index, _NeedDelteIds);
+                    }
+                    string text = _Lock;
+                    bool lockTaken = default(bool);
+                    try
+                    {
+                        Monitor.Enter(text, ref lockTaken);
+                        _Count += affectRow;
+                    }
+                    finally
+                    {
+                        if (lockTaken)
+                        {
+                            Monitor.Exit(text);
+                        }
+                    }
+                    BPlanList.Delete(_Index, _NeedDelteIds);
+                    BPlanEditor.DeletePlanTags(_Index, _NeedDelteIds);
+                    foreach (long item in _NeedDelteIds)
+                    {
+                        List<long> ids = new List<long>();
+                        Command command2 = ((Table)IdeaList).Select((SqlColumn)IdeaList.IdeaId);
+                        command2.WhereBuilder = (IdeaList.PlanId == (Value)item);
+                        DataReader dataReader = command2.ExecuteDataReader(_Index);
+                        foreach (DataReaderItem item2 in from x in dataReader.Read()
+                                                         select x)
+                        {
+                            ids.Add((long)item2[IdeaList.IdeaId]);
+                        }
+                        ChildrenEditorDelete(_Index, ids);
+                    }
+                }
+                if (_UpdateIds != null && _UpdateIds.Count > 0)
+                {
+                    int num = BPlanEditor.UpdateToDelete(_Index, _UpdateIds);
+                    string text = _Lock;
+                    bool lockTaken = default(bool);
+                    try
+                    {
+                        Monitor.Enter(text, ref lockTaken);
+                        _Count += num;
+                    }
+                    finally
+                    {
+                        if (lockTaken)
+                        {
+                            Monitor.Exit(text);
+                        }
+                    }
+                    if (_UpdateIds != null && num < _UpdateIds.Count)
+                    {
+                        AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120124));
+                    }
+                    // For each queued tag, this reads back the plan id and EditorTag from the
+                    // parameters. MyConvert.ToInt limits the plan id to the int range. The
+                    // collected idea ids are not used afterwards.
+                    foreach (Parameters item3 in _TagParameter)
+                    {
+                        int recordID = MyConvert.ToInt(item3.Items.Find((Parameter x) => x.Field == PlanEditor.PlanId.Name).Values[0], 0);
+                        long tag = MyConvert.ToInt(item3.Items.Find((Parameter x) => x.Field == PlanEditor.EditorTag.Name).Values[0], 0);
+                        List<long> ids = new List<long>();
+                        Command command3 = ((Table)IdeaList).Select((SqlColumn)IdeaList.IdeaId);
+                        command3.WhereBuilder = (IdeaList.PlanId == (Value)tag);
+                        DataReader dataReader = command3.ExecuteDataReader(_Index);
+                        foreach (DataReaderItem item4 in from x in dataReader.Read()
+                                                         select x)
+                        {
+                            ids.Add((long)item4[IdeaList.IdeaId]);
+                        }
+                    }
+                    BTag.InsertTag(_Index, _TagParameter);
+                }
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                BPlanEditor.UpdateTagRepeat(_Index, _ParentIds.ToList());
+                return _Count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(144572), ex);
+                return _Count;
+            }
+        }
+
+        /// <summary>
+        /// Copies each selected plan's active bid into two temporary tables, sending the inserts in
+        /// batches of about 100 commands. It then deletes the plans through DeletePlan so they can
+        /// be re-created later. The return value is always 0.
+        /// </summary>
+        public static int DeleteReAddPlan(long acc, GetExSelectedModel list, Progress aProgress)
+        {
+            int _Id = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<SqlColumn> list2 = new List<SqlColumn>();
+                list2.AddRange(mAllSource);
+                list2.AddRange(BaseSourceColumns);
+                List<Command> _Commands = new List<Command>();
+                Command command = ((Table)PlanEditor).Select(list2.ToArray());
+                command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, (SqlColumn)PlanEditor.PlanId, list);
+                command.InnerJoin((Table)GroupList, new ColumnPair[] { new ColumnPair(PlanList.GroupId, GroupList.GroupId) });
+                command.InnerJoin((Table)GroupEditor, new ColumnPair[] { new ColumnPair(GroupList.GroupId, GroupEditor.GroupId) });
+                command.InnerJoin((Table)PlanEditorBidType, new ColumnPair[] { new ColumnPair(PlanEditor.PlanId, PlanEditorBidType.PlanId) });
+                command.InnerJoin((Table)PlanEditorObjective, new ColumnPair[] { new ColumnPair(PlanEditor.PlanId, PlanEditorObjective.PlanId) });
+                command.LeftJoin((Table)MaterialAdConvert, new ColumnPair[] { new ColumnPair(MaterialAdConvert.Id, PlanEditorObjective.AdConvertId) });
+                command.LeftJoin((Table)MaterialConvertMonitor, new ColumnPair[] { new ColumnPair(PlanEditorObjective.ConvertType, MaterialConvertMonitor.Id) });
+                int proGressCount = 0;
+                command.ExecuteDataReader(_Index, delegate (DataReaderItem source)
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return false;
+                    }
+                    if (_Commands == null)
+                    {
+                        _Commands = new List<Command>();
+                    }
+                    else if (_Commands.Count >= 100)
+                    {
+                        BCommandHelper.ExCommand(_Index, _Commands, aProgress, CommandLockKey, new int?(proGressCount));
+                        proGressCount += _Commands.Count;
+                        _Commands.Clear();
+                    }
+
+                    ParameterArray columnName = new ParameterArray();
+                    ParameterArray columnName2 = new ParameterArray();
+                    // BidType 1 copies the base bid. Every other type copies the optimized bid.
+                    if ((int)source[PlanEditor.BidType] == 1)
+                    {
+                        columnName.Add(PlanEditorBidType.Bid, source[PlanBidType.Bid]);
+                    }
+                    else
+                    {
+                        columnName.Add(PlanEditorBidType.OptBid, source[PlanBidType.OptBid]);
+                    }
+                    // Only the operation record gets LocalStatus. The editor temp insert carries
+                    // just the bid column.
+                    columnName2.AddRange(columnName);
+                    columnName.Add(PlanEditor.LocalStatus, source[PlanEditor.LocalStatus]);
+                    Command item = ((Table)SqlDefine._def_t_sys_operate_record_temp).Insert();
+                    item.Parameters = columnName;
+                    _Commands.Add(item);
+                    Command item2 = ((Table)SqlDefine._def_t_ad_editor_temp).Insert();
+                    item2.Parameters = columnName2;
+                    _Commands.Add(item2);
+
+                    return true;
+                }, 10000, true);
+                AddMaterialID.SetUUID(acc);
+                // The final partial batch is flushed before the delete. The delete runs without
+                // progress, so cancelling cannot stop it halfway.
+                BCommandHelper.ExCommand(_Index, _Commands, aProgress, CommandLockKey, new int?(proGressCount));
+                DeletePlan(acc, list, null);
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                return _Id;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(144258), ex);
+                return _Id;
+            }
+        }
+
+        public static DataReader SelectByParentId(long accId, long aParentId, SqlColumn[] Columns)
+        {
+            DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+            Command _Command = BPlanEditor.GetJoinCommand(Columns);
+            _Command.WhereBuilder = (PlanList.GroupId == (Value)aParentId);
+            return _Command.ExecuteDataReader(_Index);
+        }
+
+        /// <summary>
+        /// Plans with EditorTag "03" are removed entirely. Plans tagged "02", "20", "21" or "22"
+        /// are rebuilt from their stored list, plan, bid and objective rows. All other tags are
+        /// left unchanged. Local tags for both groups are then cleared.
+        /// </summary>
+        public static int RestorePlan(long acc, GetExSelectedModel list, Progress aProgress = null)
+        {
+            int SetEditTo = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return SetEditTo;
+                }
+                ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+
+                List<SqlColumn> GetPlanList = new List<SqlColumn>
+                {
+                    PlanEditor.PlanId,
+                    PlanEditor.EditorTag,
+                    PlanList.GroupId
+                };
+                Command command = ((Table)PlanEditor).Select(GetPlanList.ToArray());
+                command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, (SqlColumn)PlanEditor.PlanId, list);
+                Command command2 = ((Table)PlanList).Select(RestoreColumns.ToArray());
+                command2.InnerJoin((Table)Prilarix.Data.V3.HuiChuan.Plan, new ColumnPair[] { new ColumnPair(PlanList.PlanId, Prilarix.Data.V3.HuiChuan.Plan.PlanId) });
+                command2.InnerJoin((Table)PlanBidType, new ColumnPair[] { new ColumnPair(PlanList.PlanId, PlanBidType.PlanId) });
+                command2.InnerJoin((Table)PlanObjective, new ColumnPair[] { new ColumnPair(PlanList.PlanId, PlanObjective.PlanId) });
+                List<long> NeedDeleteIds = new List<long>();
+                List<long> NeedRestoreIds = new List<long>();
+                command.ExecuteDataReader(_Index, delegate (DataReaderItem x)
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return false;
+                    }
+                    switch (x[PlanEditor.EditorTag].ToString())
+                    {
+                        case "03":
+                            NeedDeleteIds.Add((long)x[PlanEditor.PlanId]);
+                            break;
+                        case "02":
+                        case "20":
+                        case "21":
+                        case "22":
+                            NeedRestoreIds.Add((long)x[PlanEditor.PlanId]);
+                            break;
+                    }
+                    return true;
+                }, 10000, true);
+                if (NeedDeleteIds.Count > 0)
+                {
+                    int AffectRow = BPlanEditor.Delete(_Index, NeedDeleteIds);
+                    // A delete that affects no rows is logged, and the dependent rows are still
+                    // removed.
+                    if (AffectRow <= 0)
+                    {
+                        AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(181478));
+                    }
+                    BPlanList.Delete(_Index, NeedDeleteIds);
+                    SetEditTo += AffectRow;
+                    BPlanEditor.Deletebid(_Index, NeedDeleteIds);
+                    BPlanEditor.DeleteObj(_Index, NeedDeleteIds);
+                    BPlanEditor.DeletePlanTags(_Index, NeedDeleteIds);
+                }
+                if (NeedRestoreIds.Count > 0)
+                {
+                    command2.WhereBuilder = (Prilarix.Data.V3.HuiChuan.Plan.PlanId == NeedRestoreIds.ToArray());
+                    DataReader dataReader = command2.ExecuteDataReader(_Index);
+                    List<Command> items = new List<Command>();
+                    foreach (DataReaderItem item in dataReader.Read())
+                    {
+                        List<Command> list3 = BPlanEditor.RestoreCommand(item, (long)item[Prilarix.Data.V3.HuiChuan.Plan.PlanId]);
+                        if (list3 != null)
+                        {
+                            items.AddRange(list3);
+                        }
+                    }
+                    if (items.Count > 0)
+                    {
+                        int num2 = Operation.ExecuteNonQuery(_Index, items.ToArray());
+                        SetEditTo += num2;
+                    }
+                    // The progress increment is the running total so far, which includes rows
+                    // deleted above as well as rows restored. It is applied under a shared lock.
+                    if (aProgress != null)
+                    {
+                        lock (ProgressLock)
+                        {
+                            int num3 = MyConvert.ToInt(aProgress.Value, 0);
+                            num3 += SetEditTo;
+                            aProgress.SetValue(num3);
+                        }
+                    }
+                }
+                List<long> list4 = new List<long>();
+                list4.AddRange(NeedDeleteIds);
+                list4.AddRange(NeedRestoreIds);
+                BTag.DeleteTag(_Index, list4, ELocalMateriayType.Plan, true, null);
+                // Nothing adds to _ParentIds here, so the bag is always empty at this call.
+                BPlanEditor.UpdateTagRepeat(_Index, _ParentIds.ToList());
+                return SetEditTo;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(181504), ex);
+                return SetEditTo;
+            }
+        }
+
+        /// <summary>
+        /// Returns the first plan in the group whose Repeat value matches. It returns null when
+        /// nothing matches. If no columns are given, DefaultColumns is used.
+        /// </summary>
+        internal static DataReaderItem? FindRepeatPlanRow(DBIndex Index, long ParanetId, long Repeat, List<SqlColumn> columns = null)
+        {
+            List<SqlColumn> list = columns ?? DefaultColumns;
+            Command command = ((Table)PlanEditor).Select(list.ToArray());
+            command.WhereBuilder = (PlanEditor.Repeat == (Value)Repeat);
+            command.WhereBuilder.And(PlanList.GroupId == (Value)ParanetId);
+            command.InnerJoin((Table)PlanList, new ColumnPair[] { new ColumnPair(PlanEditor.PlanId, PlanList.PlanId) });
+            command.InnerJoin((Table)GroupEditor, new ColumnPair[] { new ColumnPair(PlanList.GroupId, GroupEditor.GroupId) });
+            DataReader dataReader = command.ExecuteDataReader(Index);
+            if (dataReader == null || dataReader.Count == 0)
+            {
+                return null;
+            }
+            return dataReader.Read().First();
+        }
+    }
+}

@@ -1,0 +1,823 @@
+using Prilarix.Common;
+using Prilarix.Control;
+using Prilarix.Control.ControlWord.Bll;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Huichuan;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.HuiChuan.Valid;
+using QuaveNor;
+using QuaveNor.Common;
+using QuaveNor.Ellanix.Account;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.ExControl.Controls.Plan.BlackWord.Model;
+using Newtonsoft.Json;
+using static Prilarix.HuiChuan.Common.BCommandHelper;
+using System.Text;
+using Prilarix.Data.V3.Huichuan.Import;
+using Prilarix.Data.V3.Helper;
+using log4net;
+using Prilarix.SDKV3.Ellanix;
+using Prilarix.StaticResource.lang;
+using Prilarix.Control.SDK.Valid;
+using Prilarix.Data.V3.SdHC;
+using QuaveNor.Util;
+using QuaveNor.Aggregation.Entity;
+using QuaveNor.Tencent.Entity;
+using QuaveNor.v3;
+using DataAccess;
+using Diagnostics;
+
+
+
+namespace Prilarix.HuiChuan.Bll
+{
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
+
+   public partial class BSEMHunter
+    {
+        private static List<SqlColumn> BaseColumns;
+        private static List<SqlColumn> ExtraColumns;
+        private static List<SqlColumn> LeftJoinIdeaColumns;
+        private static List<SqlColumn> CutExtraColumns;
+        public static List<SqlColumn> mCopyColumn;
+        private static List<SqlColumn> BaseColumns2;
+        private static string AddProgressMessage;
+        private static string CopyProgressMessage;
+        private static string ReportTitle;
+        private static string AddTaskTitle;
+        private static string EditTaskTitle;
+        private static string CopyTaskTitle;
+        private static SqlColumn[] DefaultColumns;
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
+        public static List<SqlColumn> ColumnsReportDetails;
+        public static readonly Dictionary<string, SqlColumn> ExportColumn;
+
+        #region 写入数据
+
+        /// <summary>
+        /// 创建SeniorHunter和编辑器表
+        /// </summary>
+        /// <param name="AccId"></param>
+        /// <param name="aParent"></param>
+        /// <param name="aColumnDic"></param>
+        /// <param name="_Progress"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool AddNew(long AccId, Dictionary<long, List<long>> aParent, Dictionary<SqlColumn, object> aColumnDic, Prilarix.Common.Progress _Progress)
+        {
+            try
+            {
+                int _SuccessCount = 0;
+                // One validation string is computed for the whole column set and is stored as
+                // LocalStatus on every creative this call inserts.
+                string _ValidColumns = SEMHunterValid.ValidColumns(aColumnDic, AccId);
+                var _Index = Helper.DBKeyHelper.GetDBIndex(AccId);
+                int _TotalCount = 0;
+                //复制一个parameterArray 添加字段 避免多次编辑导致的 列名重复 组成作用域的问题 
+                ParameterArray _BaseParameterArray = BuildParameters(aColumnDic);
+                var _CommandList = new List<Command>();
+                foreach (var _PlanId in aParent.Keys)
+                {
+                    var PlanDetailIdList = aParent[_PlanId];
+                    foreach (var _ElementId in PlanDetailIdList)
+                    {
+                        long SeniorHunter_Id = AddMaterialID.GetAddID(AccId, ELocalMateriayType.Idea);
+                        // Each creative gets a fresh list copied from the base array, so the id,
+                        // tag, state and status added below never build up across iterations.
+                        List<Parameter> _ParameterArray = new List<Parameter>();
+                        foreach (Parameter _Tmp in _BaseParameterArray.ToArray())
+                        {
+                            _ParameterArray.Add(_Tmp);
+                        }
+                        // If no column produced a parameter, nothing is inserted and neither
+                        // counter moves, so an empty column dictionary makes the method return
+                        // true without writing a row.
+                        if (_ParameterArray.Count != 0)
+                        {
+                            // A new row is tagged as added and given a non-deleted state, so later
+                            // uploads treat it as a new creative.
+                            _ParameterArray.Add(HuiChuan.SEMSeniorHunterEditor.IdeaId == SeniorHunter_Id); _ParameterArray.Add(HuiChuan.SEMSeniorHunterEditor.EditorTag == (short)ETagType.IsAdd);
+                            _ParameterArray.Add(HuiChuan.SEMSeniorHunterEditor.State == (short)EItemStatFilter.AllButDeleted); _ParameterArray.Add(HuiChuan.SEMSeniorHunterEditor.LocalStatus == _ValidColumns);
+                            Command _Command = HuiChuan.SEMSeniorHunterEditor.Insert(_ParameterArray.ToArray());
+                            string _TitleString = "";
+                            bool _DontEmpty = false;
+                            bool _DesionNumber = false;
+                            // Picks the title value to pass to IdeaAdd, and stops scanning once
+                            // both the title and description columns have been seen.
+                            foreach (KeyValuePair<SqlColumn, object> _Pair in aColumnDic)
+                            {
+                                if (_Pair.Key.Column.Name == HuiChuan.SEMSeniorHunterEditor.Title.Name)
+                                {
+                                    _TitleString = _Pair.Value.ToString();
+                                    _DontEmpty = true;
+                                }
+
+                                if (_Pair.Key.Column.Name == HuiChuan.SEMSeniorHunterEditor.DescText.Name)
+                                {
+                                    _Pair.Value.ToString();
+                                    _DesionNumber = true;
+                                }
+                                if (_DontEmpty && _DesionNumber)
+                                {
+                                    break;
+                                }
+                            }
+                            // IdeaAdd queues its commands on the shared list, and its return value
+                            // is added to the success count.
+                            var a = IdeaAdd(_CommandList, SeniorHunter_Id, _PlanId, _ElementId, ETemplateType.SEMHunter, _TitleString, _ValidColumns, _Command, SemIdeaQueries.CreateTagInsert);
+                            // Flushes the batch once it grows past the large-task threshold, which
+                            // keeps a single execution bounded. The progress step passed is a
+                            // third of the queued command count.
+                            if (_CommandList.Count > AppConfig.LargeTaskCount)
+                            {
+
+                                BCommandHelper.ExCommand(_Index, _CommandList, _Progress, AddProgressMessage, _CommandList.Count / 3);
+                                _CommandList.Clear();
+                            }
+                            _SuccessCount += a;
+                            _TotalCount += 1;
+                        }
+                    }
+
+                }
+                // Runs whatever is left after the last flush. This can be an empty list.
+                BCommandHelper.ExCommand(_Index, _CommandList, _Progress, AddProgressMessage, _CommandList.Count / 3);
+
+                // True only when every creative handled in the loop reported success from IdeaAdd.
+                return _SuccessCount == _TotalCount;
+            }
+            catch (Exception ex) { AppLogger.Logger.Error(ReportText._78120, ex); return false; }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static ParameterArray BuildParameters(Dictionary<SqlColumn, object> _ColumnDic)
+        {
+            ParameterArray _Value = new ParameterArray();
+            foreach (KeyValuePair<SqlColumn, object> _Tmp in _ColumnDic)
+            {
+                // Each column and value pair is converted to a parameter by BTag and appended to
+                // the shared array.
+                BTag.GetParameter(_Tmp.Key.Column, _Tmp.Value, ref _Value, false);
+            }
+            return _Value;
+        }
+        #endregion
+
+        #region 查询SeniorHunter
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static DataReader SelectList(int plat, long accId, long SeniorHunterId, params SqlColumn[] columns)
+        {
+            var _Index = Helper.DBKeyHelper.GetDBIndex(accId);
+            var _Command = HuiChuan.SEMSeniorHunter.Select(columns);
+            _Command.WhereBuilder = HuiChuan.SEMSeniorHunter.IdeaId == SeniorHunterId;
+            return _Command.ExecuteDataReader(_Index);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static object GetSeniorHunter(int plat, long accId, long SeniorHunterId, SqlColumn column)
+        {
+            // An account id of zero returns null without touching the database.
+            if (accId == 0)
+            {
+                return null;
+            }
+            var _Index = Helper.DBKeyHelper.GetDBIndex(accId);
+            var _Command = HuiChuan.SEMSeniorHunter.Select(new SqlColumn[] { column });
+            _Command.WhereBuilder = HuiChuan.SEMSeniorHunter.IdeaId == SeniorHunterId;
+            var _Result = _Command.ExecuteScalar(_Index);
+            // DBNull is turned into null, so callers only need to test for null.
+            if (_Result == DBNull.Value)
+            {
+                return null;
+            }
+            else
+            {
+                return _Result;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static DataReaderItem? GetSelectedItem(long aAccId, long aSeniorHunterId)
+        {
+            var _Index = Helper.DBKeyHelper.GetDBIndex(aAccId);
+            var _Command = HuiChuan.SEMSeniorHunterEditor.Select();
+            _Command.WhereBuilder = HuiChuan.SEMSeniorHunterEditor.IdeaId == aSeniorHunterId;
+            // Only the first editor row for the id is returned. With no match the result is null.
+            var _Result = _Command.ExecuteDataReader(_Index).Read();
+            var _Items = _Result?.ToList();
+            if (_Items != null && _Items.Count > 0)
+            {
+                return _Items.First();
+            }
+            else
+            {
+                return null;
+            }
+
+        }
+
+        #endregion
+        #region 复制seniorhunter
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static StringBuilder Copy(long acc, List<long> list, Prilarix.Common.Progress aProgress)
+        {
+            StringBuilder result = new StringBuilder();
+            try
+            {
+                // Cancelling before the query returns an empty builder. Cancelling inside the row
+                // loop returns null instead, so callers must handle both.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return result;
+                }
+                var _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+
+                Command _Command = HuiChuan.SEMSeniorHunterEditor.Select(mCopyColumn.ToArray());
+                _Command.WhereBuilder = HuiChuan.SEMSeniorHunterEditor.IdeaId == list.ToArray();
+                DataReader _DataReader = _Command.ExecuteDataReader(_Index);
+
+                string acc_name = AppConfig.AccountList.Find(w => w.Id == acc)?.AName;
+                foreach (DataReaderItem _Tmp in _DataReader.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return null;
+                    }
+                    BCommandHelper.ReportProgress(aProgress, 1, CopyProgressMessage);
+                    // Every row begins with a line break, so the text starts with an empty line.
+                    // The account name comes first, then each copy column followed by a tab, which
+                    // leaves a trailing tab on each row.
+                    result.AppendLine();
+                    result.Append(acc_name);
+                    result.Append("\t");
+                    foreach (var item in mCopyColumn)
+                    {
+                        result.Append(GetColumnText(item, _Tmp));
+                        // This literal is a tab character, the same separator used after the
+                        // account name.
+                        result.Append("	");
+                    }
+                }
+                return result;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("Copy", ex);
+                // On an exception the rows built so far are still returned.
+                return result;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static string GetColumnText(SqlColumn a, DataReaderItem b)
+        {
+            // The pause column is written as its description text rather than the raw stored
+            // value. The match lowercases the column name first.
+            if (a.Name.ToLower() == HuiChuan.SEMSeniorHunterEditor.Pause.Name)
+            {
+                return CommonTypeManager.GetPauseDesc(b[a.Name]);
+            }
+            return b[a.Name].ToString();
+        }
+
+        #endregion
+        #region 删除
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int DeleteSeniorHunter(long acc, List<long> list, Prilarix.Common.Progress aProgress = null)
+        {
+            int _Count = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _Count;
+                }
+                DBIndex _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+                var _NeedColumn = new List<SqlColumn>(){
+                        HuiChuan.SEMSeniorHunterEditor.EditorTag,
+                        HuiChuan.SEMSeniorHunterEditor.IdeaId,
+                        HuiChuan.SEMSeniorHunterEditor.LocalStatus,
+                        HuiChuan.SEMSeniorHunterEditor.RepeatTag
+                    };
+                _NeedColumn.AddRange(CutExtraColumns);
+
+                // Ids are split into chunks of TaskCount, and the chunks run in parallel.
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), (_IdList) =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    int count = 0;
+
+                    // Rows are read whether or not they are already deleted, so deleting again
+                    // still writes the tag record and the state update.
+                    List<EItemStatFilter> _StatusList = new List<EItemStatFilter>() { EItemStatFilter.AllButDeleted, EItemStatFilter.Deleted };
+
+                    var _Reader = IdeaDataReader(acc, _Index, _StatusList, null, _IdList, _NeedColumn.ToArray());
+
+                    var _DataReaderRead = _Reader.Read();
+                    foreach (DataReaderItem _Tmp in _DataReaderRead)
+                    {
+
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+                        long ElementId = (long)_Tmp[HuiChuan.Idea.IdeaId];
+                        var commands = new List<Command>();
+                        // Each row gets a new local id from the generator for the delete record
+                        // that IdeaDelete writes.
+                        long Id = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
+                        BCommandHelper.IdeaDelete(commands, Id, _Tmp, (x, y) => HuiChuan.SEMSeniorHunterEditor.Delete(y), SemIdeaQueries.CreateTagInsert);
+                        // The state update is queued after the IdeaDelete commands, and both run
+                        // in one ExecuteNonQuery call for this row.
+                        long state = (long)EItemStatFilter.Deleted;
+                        Command command2 = HuiChuan.SEMSeniorHunterEditor.Update(new Parameter[]{
+                        HuiChuan.SEMSeniorHunter.State==state});
+                        command2.WhereBuilder = HuiChuan.SEMSeniorHunterEditor.IdeaId == ElementId;
+                        commands.Add(command2);
+                        var aaa = _Index.ExecuteNonQuery(commands);
+                        // A row counts only when its command batch reports success.
+                        count += aaa.Result ? 1 : 0;
+                    }
+                    _Count += count;
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                });
+                return _Count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("删除", ex);
+                return _Count;
+            }
+        }
+        #endregion
+
+        #region 关于修改 
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int DeleteReAddSeniorHunter(long acc, List<long> list, Prilarix.Common.Progress aProgress)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _SuccessCount;
+                }
+                //大任务分解为小任务
+                var _MicTaskList = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                DBIndex _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+
+                var _NeedColumns = new List<SqlColumn>();
+                _NeedColumns.AddRange(BaseColumns);
+                _NeedColumns.AddRange(CutExtraColumns);
+                Parallel.ForEach(_MicTaskList, (w) =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    int count = 0;
+                    try
+                    {
+                        // Only non-deleted creatives are read, so ones that are already deleted
+                        // are not re-added.
+                        var Reader = IdeaDataReader(acc, _Index, new List<EItemStatFilter>() { EItemStatFilter.AllButDeleted }, null, w, _NeedColumns.ToArray());
+                        Parallel.ForEach(Reader.Read(), (r) =>
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                return;
+                            }
+                            var _Commands = new List<Command>();
+                            long _SeniorHunterID = (long)r[HuiChuan.SEMSeniorHunterEditor.IdeaId];
+                            // Two ids are drawn: this one is for the delete record, and the second
+                            // is for the re-added creative.
+                            long Id = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
+                            Command _Command = HuiChuan.SEMSeniorHunterEditor.Delete();
+                            _Command.WhereBuilder = HuiChuan.SEMSeniorHunterEditor.IdeaId == _SeniorHunterID;
+                            IdeaDelete(_Commands, Id, r, (x, y) => _Command, SemIdeaQueries.CreateTagInsert);
+                            var _Id = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
+                            // The creative is re-added under its own plan and plan detail, keeping
+                            // its title. The numeric code is passed through unchanged.
+                            IdeaDeleteAddByParent(_Commands, _Id, (long)r[HuiChuan.IdeaList.PlanId], (long)r[HuiChuan.IdeaList.PlanDetailId], r,
+                                SemIdeaQueries.CreateIdeaInsert, SemIdeaQueries.CreateTagInsert,
+                                (string)r[HuiChuan.SEMSeniorHunter.Title], 10127);
+                            // This flush only applies if one row's commands pass the threshold.
+                            // The call below always runs the rest.
+                            if (_Commands.Count > AppConfig.LargeTaskCount)
+                            {
+                                ExCommandNoProgress(_Index, _Commands);
+                                _Commands.Clear();
+                            }
+                            //发起请求
+                            ExCommandNoProgress(_Index, _Commands);
+
+                            // The row is counted once its commands have been issued. The execution
+                            // result is not checked.
+                            count += 1;
+                        });
+                        _SuccessCount += count;
+                    }
+                    catch (Exception ex)
+                    {
+                        AppLogger.Logger.Error(ReportText._78130, ex);
+                    }
+                });
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(ReportText._78138, ex);
+                return _SuccessCount;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ReAddPlanIdeas(long acc, long planId, long index, long adId, Prilarix.Common.Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+                List<SqlColumn> List = new List<SqlColumn>();
+                List.AddRange(BaseColumns);
+                List.AddRange(CutExtraColumns);
+                Command _Command = HuiChuan.IdeaList.Select(List.ToArray());
+                // The inner join limits the rows to ideas in this plan that have an editor row.
+                _Command.InnerJoin(HuiChuan.SEMSeniorHunterEditor, new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorHunterEditor.IdeaId));
+                _Command.WhereBuilder = HuiChuan.IdeaList.PlanId == planId;
+                List<long> _Ids = new List<long>();
+                DataReader _DataReader = _Command.ExecuteDataReader(_Index);
+                List<Command> _Commands = new List<Command>();
+                foreach (DataReaderItem _Reader in _DataReader.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    // Original ids are collected so they can be deleted after the copies are
+                    // written.
+                    _Ids.Add((long)_Reader[HuiChuan.SEMSeniorHunterEditor.IdeaId]);
+                    long _ID = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
+                    string _TITLE = (string)_Reader[HuiChuan.SEMSeniorHunterEditor.Title];
+                    // Each creative is re-added under the given index and adId, keeping its title.
+                    IdeaDeleteAddByParent(_Commands, _ID, index, adId, _Reader, SemIdeaQueries.CreateIdeaInsert, SemIdeaQueries.CreateTagInsert, _TITLE, 10126);
+                    if (_Commands.Count > AppConfig.LargeTaskCount)
+                    {
+                        ExCommandNoProgress(_Index, _Commands);
+                        _Commands.Clear();
+                    }
+                }
+                ExCommandNoProgress(_Index, _Commands);
+                // SetUUID runs only after all insert commands have executed.
+                AddMaterialID.SetUUID(acc);
+                // If cancellation happens here, the re-added copies stay and the originals are not
+                // deleted.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                // Deletion runs without progress, so it cannot be cancelled from here.
+                DeleteSeniorHunter(acc, _Ids);
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(ReportText._78140, ex);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Prilarix.Common.Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                // Validation runs once for the single value, and the result is written to every
+                // updated row.
+                string valid = SEMHunterValid.ValidColumn(aColumn, aValue, accId);
+                var _Index = Helper.DBKeyHelper.GetDBIndex(accId);
+                //大任务分解为小任务
+                var _MicTaskList = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
+                int _SuccessCount = 0;
+                Parallel.ForEach(_MicTaskList, (w) =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    int count = 0;
+                    // A null status filter passes no state restriction for this read. Only the
+                    // edited column is requested.
+                    var _Reader = IdeaDataReader(accId, _Index, null, null, w, aColumn);
+
+                    foreach (DataReaderItem r in _Reader.Read())
+                    {
+                        //发起请求
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+                        // Sets the column, applies the BTag.Modify parameter, and stores the
+                        // validation result together in one update.
+                        Command _Command = HuiChuan.SEMSeniorHunterEditor.Update(aColumn == aValue, BTag.Modify,
+                            HuiChuan.SEMSeniorHunterEditor.LocalStatus == valid);
+                        _Command.WhereBuilder = HuiChuan.SEMSeniorHunterEditor.IdeaId == (long)r[HuiChuan.SEMSeniorHunterEditor.IdeaId];
+                        var a = _Command.Execute(_Index).Result ? 1 : 0;
+                        count += a;
+                    }
+                    _SuccessCount += count;
+                });
+                // Cancellation after the loop reports zero, even if some rows were already
+                // updated.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(ReportText._78141, ex);
+                return 0;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditCommonOld(Prilarix.Common.Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                // The as cast yields null for any other model type. The next dereference then
+                // throws, and the outer catch logs it.
+                WordCommonEditModel wordCommonEditModel = aEditMode as WordCommonEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                // The merged column list must include LocalStatus and IdeaId, because both are
+                // read from each row below.
+                List<SqlColumn> _Columns = MergeColumns(wordCommonEditModel.Columns);
+
+                var _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+                //大任务分解为小任务
+                List<List<long>> _MicTaskList = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+                // No more than four chunks run at once.
+                Parallel.ForEach(_MicTaskList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (w) =>
+                 {
+                     if (aProgress != null && aProgress.IsCancel)
+                     {
+                         return;
+                     }
+                     var _Reader = IdeaDataReader(acc, _Index, null, null, w, _Columns.ToArray());
+                     foreach (var item in _Reader.Read())
+                     {
+                         if (aProgress != null && aProgress.IsCancel)
+                         {
+                             return;
+                         }
+                         var _LocalStatus = (string)item[HuiChuan.SEMSeniorHunterEditor.LocalStatus];
+                         ParameterArray _ParameterArray = new ParameterArray();
+                         // The return value is ignored. The update below still runs and tags the
+                         // row as modified even when no field changed.
+                         ApplyWordCommonEdit(acc, _LocalStatus, item, wordCommonEditModel, ref _ParameterArray);
+                         _ParameterArray.Add(HuiChuan.SEMSeniorHunterEditor.EditorTag, ETagType.IsModified, false);
+                         _ParameterArray.Add(HuiChuan.SEMSeniorHunterEditor.State, EItemStatFilter.AllButDeleted, false);
+                         Command _Command = HuiChuan.SEMSeniorHunterEditor.Update(_ParameterArray.ToArray());
+                         _Command.WhereBuilder = HuiChuan.SEMSeniorHunterEditor.IdeaId == (long)item[HuiChuan.SEMSeniorHunterEditor.IdeaId];
+                         var a1 = _Command.Execute(_Index).Result;
+
+                     }
+                 });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(ReportText._78144, ex);
+            }
+        }
+
+
+        /// <summary>
+        /// 注：有变动内容 返回true
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="aLocalStatus"></param>
+        /// <param name="aItme"></param>
+        /// <param name="aEditMode"></param>
+        /// <param name="aParameterArray"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static bool ApplyWordCommonEdit(long acc, string aLocalStatus, DataReaderItem aItme, WordCommonEditModel aEditMode, ref ParameterArray aParameterArray)
+        {
+            // The flag is never cleared, so a single applied column marks the row as changed.
+            bool _Change = true;
+            try
+            {
+                string _LocalStatus = null;
+                // LocalStatus holds per-column validation entries as JSON. The entries for edited
+                // columns are replaced below.
+                List<LocalStatusModel> _StatusList = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+
+                bool IsModifide = false;
+                for (int i = 0; i < aEditMode.Columns.Count; i++)
+                {
+                    Column itemColumn = aEditMode.Columns[i].Column;
+                    string aColumnName = itemColumn.Name;
+                    switch (aColumnName.ToLower())
+                    {
+                        case "title":
+                            {
+
+                                // When IsSkipNull is set, null or empty cells are left unchanged.
+                                if (aEditMode.IsSkipNull && string.IsNullOrEmpty((string)aItme[aColumnName]))
+                                {
+                                }
+                                else
+                                {
+                                    // The title column uses the HTTP edit helper and writes its
+                                    // NewValue. The other columns write CommonString as given
+                                    // whenever the check succeeds.
+                                    WordEditResult _Result = WordEditHelper.WordEditCommonHttp((string)aItme[aColumnName], aEditMode.CommonString);
+                                    var _NewValue = _Result.NewValue;
+                                    if (_Result.Result)
+                                    {
+                                        aParameterArray.Add(itemColumn, _NewValue, false);
+                                        // The new validation result replaces the status entry for
+                                        // this column only.
+                                        _StatusList = ValidCommon.GetLocalStatusModel(SEMHunterValid.ValidColumn(itemColumn, _NewValue, acc), _StatusList, aColumnName);
+                                        IsModifide |= _Change;
+                                    }
+                                }
+                                break;
+                            }
+                        default:
+                            {
+                                if (aEditMode.IsSkipNull && string.IsNullOrEmpty((string)aItme[aColumnName]))
+                                {
+                                    //空单元跳过
+                                }
+                                else
+                                {
+                                    if (WordEditHelper.WordEditCommon((string)aItme[aColumnName], aEditMode.CommonString).Result)
+                                    {
+                                        aParameterArray.Add(itemColumn, aEditMode.CommonString, false);
+                                        _StatusList = ValidCommon.GetLocalStatusModel(SEMHunterValid.ValidColumn(itemColumn, aEditMode.CommonString, acc), _StatusList, aColumnName);
+                                        IsModifide |= _Change;
+                                    }
+                                }
+                                break;
+                            }
+
+                    }
+                }
+                // If nothing changed, LocalStatus is not rewritten and no status parameter is
+                // added.
+                if (!IsModifide)
+                {
+                    return IsModifide;
+                }
+                _LocalStatus = MyJson.SerializeObject(_StatusList, "");
+                aParameterArray.Add(HuiChuan.SEMSeniorHunterEditor.LocalStatus, _LocalStatus, false);
+                return IsModifide;
+            }
+            catch (Exception ex)
+            {
+                // Any parameters added before the exception remain in the array that the caller
+                // passes to Update.
+                AppLogger.Logger.Error(ReportText._78142, ex);
+                return false;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditDeleteOld(Prilarix.Common.Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+
+            try
+            {
+                // As with the replace edit, a model of another type ends in the logged exception.
+                WordDeleteEditModel wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                List<SqlColumn> _Columns = MergeColumns(wordDeleteEditModel.Columns);
+
+                var _Index = Helper.DBKeyHelper.GetDBIndex(acc);
+                //大任务分解为小任务
+                List<List<long>> _MicTaskList = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(_MicTaskList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (w) =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    var _Reader = IdeaDataReader(acc, _Index, null, null, w, _Columns.ToArray());
+                    foreach (var item in _Reader.Read())
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+                        var _LocalStatus = (string)item[HuiChuan.SEMSeniorHunterEditor.LocalStatus];
+                        ParameterArray _ParameterArray = new ParameterArray();
+                        // The update runs even when no column was cleared, so the row is still
+                        // tagged as modified.
+                        ApplyWordDeleteEdit(_LocalStatus, item, wordDeleteEditModel, ref _ParameterArray);
+                        _ParameterArray.Add(HuiChuan.SEMSeniorHunterEditor.EditorTag, ETagType.IsModified, false);
+                        _ParameterArray.Add(HuiChuan.SEMSeniorHunterEditor.State, EItemStatFilter.AllButDeleted, false);
+                        Command _Command = HuiChuan.SEMSeniorHunterEditor.Update(_ParameterArray.ToArray());
+                        _Command.WhereBuilder = HuiChuan.SEMSeniorHunterEditor.IdeaId == (long)item[HuiChuan.SEMSeniorHunterEditor.IdeaId];
+                        var a1 = _Command.Execute(_Index).Result;
+
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(ReportText._78143, ex);
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool ApplyWordDeleteEdit(string aLocalStatus, DataReaderItem aItme, WordDeleteEditModel aEditMode, ref ParameterArray aParameterArray)
+        {
+            bool _Change = true;
+            try
+            {
+                string _LocalStatus = null;
+                List<LocalStatusModel> _StatusList = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+
+                bool IsModifide = false;
+                for (int i = 0; i < aEditMode.Columns.Count; i++)
+                {
+                    Column itemColumn = aEditMode.Columns[i].Column;
+                    string aColumnName = itemColumn.Name;
+                    switch (aColumnName.ToLower())
+                    {
+                        default:
+                            {
+                                // Empty cells are always skipped here, whatever the model's
+                                // settings.
+                                if (string.IsNullOrEmpty((string)aItme[aColumnName]))
+                                {
+                                    //空单元跳过
+                                }
+                                else
+                                {
+                                    // Clearing writes an empty string. It is validated with a null
+                                    // account argument, unlike the replace edit, which passes the
+                                    // account.
+                                    aParameterArray.Add(itemColumn, "", false);
+                                    _StatusList = ValidCommon.GetLocalStatusModel(SEMHunterValid.ValidColumn(itemColumn, "", null), _StatusList, aColumnName);
+                                    IsModifide |= _Change;
+                                }
+                                break;
+                            }
+
+                    }
+                }
+                // If no column was cleared, the stored status JSON is left as it is.
+                if (!IsModifide)
+                {
+                    return IsModifide;
+                }
+                _LocalStatus = MyJson.SerializeObject(_StatusList, "");
+                aParameterArray.Add(HuiChuan.SEMSeniorHunterEditor.LocalStatus, _LocalStatus, false);
+                return IsModifide;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(ReportText._78145, ex);
+                return false;
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,716 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.HuiChuan;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Enum;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Valid;
+using QuaveNor;
+using QuaveNor.Ellanix;
+using log4net;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BSEMIdea
+    {
+        #region private
+
+        /// <summary>
+        /// 增加需要返回的Column（（Column）、其他Sql语句查询条件等）
+        /// </summary>
+        /// <param name="aColumns">原始储存返回Column的List</param>
+        /// <returns>加入原始参数，并去重后的List</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static List<SqlColumn> MergeDistinctColumns(List<SqlColumn> aColumns)
+        {
+            // The fixed base columns come first. Any caller column not already present is appended
+            // after them, and Distinct is a last guard against duplicates inside the base set.
+            List<SqlColumn> lstColumn = new();
+            lstColumn.AddRange(DgLmq7STAD);
+            foreach (var item in aColumns)
+            {
+                if (lstColumn.Find(a => a.Equals(item)) == null)
+                {
+                    lstColumn.Add(item);
+                }
+            }
+
+            return lstColumn.Distinct().ToList();
+        }
+
+        /// <summary>
+        /// 已经转义的
+        /// </summary>
+        private const string AlreadyReplace = "已经转义";
+
+        /// <summary>
+        /// Returns the first value of the parameter whose first column matches, or the given
+        /// default when no parameter sets that column.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string GetParameterValueOrDefault(string acolumn, ParameterArray para, Column aColumn)
+        {
+            string res = acolumn;
+            Parameter? p = para.ToArray().Find(a => a.Columns[0].Equals(aColumn));
+            if (p != null)
+            {
+                res = p.Values[0].ToString();
+            }
+
+            return res;
+        }
+
+        #region copy
+
+        /// <summary>
+        /// Copies one creative under a new local id. Editor row, tag and list row are written in
+        /// that order, and all of them use the same new id.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void InsertIdeaWithTag(DBIndex dbIndex, ParameterArray para, long oldeid, string oldParameter,
+            string editortag, long groupid, long AccID, string newParameter)
+        {
+            long newEId = AddMaterialID.GetAddID(dbIndex.ID, ELocalMateriayType.Idea);
+
+            //编辑器
+            var ps = BSEMIdeaEditor.Copy(dbIndex, oldeid, newEId);
+            // Caller parameters win. A copied editor parameter is added only if no equal one was
+            // already supplied, so caller overrides are not duplicated in the insert.
+            List<Parameter> listPara = para.ToArray().ToList();
+
+            foreach (var item in ps)
+            {
+                if (listPara.Find(a => a.Equals(item)) == null)
+                {
+                    listPara.Add(item);
+                }
+            }
+
+            // The editor row is inserted at once here, unlike the batched path below.
+            Table<SEMIdeaEditor>.Insert(listPara.ToArray()).ExecuteNonQuery(dbIndex);
+            //Time
+            BTag.InsertTag(dbIndex, newEId, AccID, groupid, ETagType.Add, ELocalMateriayType.SEMIdea, editortag,
+                StringResources.StringLookup.GetMessage(25322));
+            //idealist
+            BSEMIdeaList.Insert(dbIndex, newEId, AccID, groupid, oldParameter, newParameter,0);
+        }
+
+        /// <summary>
+        /// Batched form of the copy. It only queues the editor insert, tag and list commands into
+        /// the list for later execution, and nothing runs here.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void BuildInsertCommands(long AccID, List<Command> cmds, ParameterArray para, DataReaderItem item,
+            string oldParameter,
+            string newParameter, string editorTag)
+        {
+            // The new id here is drawn with the account id, while the immediate copy uses the
+            // database index id.
+            long newEid = AddMaterialID.GetAddID(AccID, ELocalMateriayType.Idea);
+            //编辑器
+            Parameter[] ps = BSEMIdeaEditor.GetEditorInsertParameter(item, newEid, null, null);
+            List<Parameter> listPara = para.ToArray().ToList();
+
+            foreach (var temp in ps)
+            {
+                if (listPara.Find(a => a.Equals(temp)) == null)
+                {
+                    listPara.Add(temp);
+                }
+            }
+
+            cmds.Add(Table<SEMIdeaEditor>.Insert(listPara.ToArray()));
+            //Time
+            cmds.Add(BSEMIdeaEditor.InsertTagCommand(newEid, item, ETagType.Add, editorTag));
+            //idealist
+            cmds.Add(BSEMIdeaList.InsertCommand(newEid, item, oldParameter));
+        }
+
+        #endregion copy
+
+        /// <summary>
+        /// 删除数据（关键词、创意）
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="list"></param>
+        /// <param name="aProgress"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int DeleteIdea(long acc, List<long> list, Progress aProgress = null)
+        {
+            // Deletes by explicit id list. The ids are split into chunks of the configured task
+            // count, and the chunks are deleted in parallel through the context.
+            DeleteIdeaByListContext context = new DeleteIdeaByListContext();
+            context.aProgress = aProgress;
+            context._Count = 0;
+            try
+            {
+                // If cancelled before starting, nothing is touched and 0 is returned.
+                if (context.aProgress != null && context.aProgress.IsCancel)
+                {
+                    return context._Count;
+                }
+
+                context._Index = DBKeyHelper.GetDBIndex(acc);
+                context._NeedColumn = new List<SqlColumn>()
+                    { SEMIdeaEditor.EditorTag, SEMIdeaEditor.IdeaId, SEMIdeaEditor.LocalStatus, SEMIdeaEditor.RepeatTag };
+                // Extra columns are appended after the four fixed ones that the delete step reads.
+                context._NeedColumn.AddRange(extraColumns);
+                List<List<long>> splitIDList = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount); //划分集合段
+
+                Parallel.ForEach(splitIDList, context.DeleteByIds);
+                //删除成功
+                return context._Count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("EMIdeaList, 删除数据异常", ex);
+                return context._Count;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int DeleteIdea(long acc, GetExSelectedModel list, Progress aProgress = null)
+        {
+            // Deletes a selection. Rows that the reader callback places in the delete list are
+            // removed for good, and rows placed in the update list are only marked for deletion
+            // and tagged.
+            DeleteIdeaContext context = new DeleteIdeaContext();
+            context.aProgress = aProgress;
+            context._Count = 0;
+            try
+            {
+                if (context.aProgress != null && context.aProgress.IsCancel)
+                {
+                    return context._Count;
+                }
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<SqlColumn> _NeedColumn = new()
+                    { SEMIdeaEditor.EditorTag, SEMIdeaEditor.IdeaId, SEMIdeaEditor.LocalStatus, SEMIdeaEditor.RepeatTag };
+                Command dtCmd = Table<SEMIdeaEditor>.Select(_NeedColumn.ToArray());
+                dtCmd.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, (SqlColumn)Table<SEMIdeaEditor>.Field.IdeaId,
+                      list);
+
+                context._NeedDelteIds = new List<long>();
+                context._UpdateIds = new List<long>();
+                context._TagParameter = new List<Parameters>();
+                // Rows are streamed in pages of 10000, and the callback fills both id lists and
+                // the tag parameters.
+                dtCmd.ExecuteDataReader(_Index, context.CollectDeleteIds, 10000, true);
+
+                // Cancelling after the read or after the hard delete returns 0, even though
+                // deletes that already ran are kept.
+                if (context.aProgress != null && context.aProgress.IsCancel)
+                {
+                    return 0;
+                }
+
+                //删除
+                if (context._NeedDelteIds != null && context._NeedDelteIds.Count > 0)
+                {
+                    // Editor rows are removed first, then list rows and tags with the same ids.
+                    // The count reflects only editor rows actually removed.
+                    var realCount = BSEMIdeaEditor.Delete(_Index, context._NeedDelteIds);
+                    lock (CountLock)
+                    {
+                        context._Count += realCount;
+                    }
+
+                    BSEMIdeaList.Delete(_Index, context._NeedDelteIds);
+                    BTag.DeleteTag(_Index, context._NeedDelteIds, ELocalMateriayType.SEMIdea);
+                }
+
+                if (context.aProgress != null && context.aProgress.IsCancel)
+                {
+                    return 0;
+                }
+
+                //标记更新
+                if (context._UpdateIds != null && context._UpdateIds.Count > 0)
+                {
+                    // Marked rows count toward the result, and a shortfall against the requested
+                    // ids is logged but does not stop the tag insert.
+                    var realCount = BSEMIdeaEditor.UpdateToDelete(_Index, context._UpdateIds);
+                    lock (CountLock)
+                    {
+                        context._Count += realCount;
+                    }
+
+                    if (context._UpdateIds != null && realCount < context._UpdateIds.Count)
+                    {
+                        AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120124));
+                    }
+
+                    BTag.InsertTag(_Index, context._TagParameter);
+                }
+
+                //删除成功
+                return context._Count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("EMIdeaList, 删除数据异常", ex);
+                return context._Count;
+            }
+        }
+
+        /// <summary>
+        /// 转移链接，如果过滤掉{}中的内容 则无论有没有都需要转移
+        /// </summary>
+        /// <param name="text"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string InjectAccountIntoUrl(string text, long adgroupid)
+        {
+            // The marker text means the link was already handled, so an empty string is returned
+            // instead of rewriting it again.
+            if (text.Equals(AlreadyReplace))
+            {
+                return "";
+            }
+
+            string msg = "";
+            // The configured format string takes the ad group id as its only argument.
+            string aUrl = DefaultValueConfig.DefaultXLPara;
+            string replaceStr = string.Empty;
+            replaceStr = string.Format(aUrl, adgroupid);
+            string oldAddUrl = text;
+            string ionlyMark = string.Empty;
+            // Anything from the marker onward is cut off here and added back unchanged at the end,
+            // so the query edits never touch that tail.
+            if (oldAddUrl.Contains(StringResources.StringLookup.GetMessage(10418)))
+            {
+                int index = oldAddUrl.IndexOf(StringResources.StringLookup.GetMessage(10418));
+                ionlyMark = oldAddUrl.Substring(index);
+                oldAddUrl = oldAddUrl.Substring(0, index);
+            }
+
+            // The first separator is searched for first and the second only as a fallback.
+            // Whichever is found, the new parameter is added after it.
+            int num1 = oldAddUrl.IndexOf(StringResources.StringLookup.GetMessage(9854));
+            if (num1 == -1)
+            {
+                num1 = oldAddUrl.IndexOf(StringResources.StringLookup.GetMessage(10280));
+            }
+
+            // With no query at all, the first separator plus the parameter is appended to the base
+            // link.
+            if (num1 == -1)
+            {
+                msg = oldAddUrl + StringResources.StringLookup.GetMessage(9854) + replaceStr;
+                if (!string.IsNullOrEmpty(ionlyMark))
+                {
+                    msg += ionlyMark;
+                }
+
+                return msg;
+            }
+
+            // Everything after the single separator character found above is the query part; the
+            // code assumes that separator is exactly one character long.
+            string temp3 = oldAddUrl.Substring(num1 + 1);
+            // A query that already begins with the tracking parameter is returned unchanged, so
+            // running this twice on the same link does not add it a second time.
+            if (temp3.StartsWith(StringResources.StringLookup.GetMessage(69354)))
+            {
+                return text;
+            }
+
+            // A link that ends right at the separator gets the parameter appended directly, with
+            // no extra joiner.
+            if (string.IsNullOrEmpty(temp3))
+            {
+                msg = oldAddUrl + replaceStr;
+                if (!string.IsNullOrEmpty(ionlyMark))
+                {
+                    msg += ionlyMark;
+                }
+
+                return msg;
+            }
+
+            string temp1 = oldAddUrl.Substring(0, num1 + 1);
+            // Each query item that starts with the tracking prefix is dropped, along with empty
+            // items from doubled or trailing '&', so an older tracking value is replaced rather
+            // than kept.
+            string[] temp2 = temp3.Split('&');
+            string temp4 = string.Empty;
+            for (int i = 0; i < temp2.Length; i++)
+            {
+                if (!temp2[i].StartsWith(StringResources.StringLookup.GetMessage(27176)) && !string.IsNullOrEmpty(temp2[i]))
+                {
+                    temp4 += temp2[i];
+                    temp4 += StringResources.StringLookup.GetMessage(27186);
+                }
+            }
+
+            // Every kept item was followed by a joiner, so the last character is cut off. For
+            // example, "a=1&b=2&" becomes "a=1&b=2".
+            if (temp4.Length > 0)
+            {
+                int index = temp4.Length - 1;
+                temp4 = temp4.Substring(0, index);
+            }
+
+            // If nothing is left after filtering, the result is prefix plus parameter. It is
+            // returned only when it differs from the input; otherwise the code falls through and
+            // builds the same prefix with a trailing joiner.
+            if (string.IsNullOrEmpty(temp4))
+            {
+                msg = temp1 + replaceStr;
+                if (!string.IsNullOrEmpty(ionlyMark))
+                {
+                    msg += ionlyMark;
+                }
+
+                if (!text.Equals(msg))
+                {
+                    return msg;
+                }
+            }
+
+            // The new tracking parameter always goes first, ahead of the items that were kept.
+            temp4 = replaceStr + StringResources.StringLookup.GetMessage(27186) + temp4;
+
+            msg = temp1 + temp4;
+            if (!string.IsNullOrEmpty(ionlyMark))
+            {
+                msg += ionlyMark;
+            }
+
+            return msg;
+        }
+
+        /// <summary>
+        /// Removes the tracking-prefixed items and empty items from the query part of a link,
+        /// keeping any tail marker. A link with no query, or an empty one, is returned without that
+        /// tail.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string StripEmptyUrlParams(string text)
+        {
+            string oldAddUrl = text;
+            string ionlyMark = string.Empty;
+            string msg = "";
+            if (oldAddUrl.Contains(StringResources.StringLookup.GetMessage(10418)))
+            {
+                int index = oldAddUrl.IndexOf(StringResources.StringLookup.GetMessage(10418));
+                ionlyMark = oldAddUrl.Substring(index);
+                oldAddUrl = oldAddUrl.Substring(0, index);
+            }
+
+            int num1 = oldAddUrl.IndexOf(StringResources.StringLookup.GetMessage(9854));
+            if (num1 == -1)
+            {
+                num1 = oldAddUrl.IndexOf(StringResources.StringLookup.GetMessage(10280));
+            }
+
+            if (num1 == -1)
+            {
+                msg = oldAddUrl;
+                return msg;
+            }
+
+            string temp3 = oldAddUrl.Substring(num1 + 1);
+            if (string.IsNullOrEmpty(temp3))
+            {
+                msg = oldAddUrl;
+                return msg;
+            }
+
+            // This prefix stops before the separator, unlike in the injection method. The
+            // separator is added again only when some items remain, so a query that ends up empty
+            // leaves a bare base link.
+            string temp1 = oldAddUrl.Substring(0, num1);
+            string[] temp2 = temp3.Split('&');
+            string temp4 = string.Empty;
+            for (int i = 0; i < temp2.Length; i++)
+            {
+                if (!temp2[i].StartsWith(StringResources.StringLookup.GetMessage(27176)) && !string.IsNullOrEmpty(temp2[i]))
+                {
+                    temp4 += temp2[i];
+                    temp4 += StringResources.StringLookup.GetMessage(27186);
+                }
+            }
+
+            if (temp4.Length > 0)
+            {
+                int index = temp4.Length - 1;
+                temp4 = temp4.Substring(0, index);
+            }
+
+            if (string.IsNullOrEmpty(temp4))
+            {
+                msg = temp1;
+            }
+            else
+            {
+                // The first separator is always used when rebuilding, even when the input used the
+                // fallback separator.
+                msg = temp1 + StringResources.StringLookup.GetMessage(9854) + temp4;
+            }
+
+            if (!string.IsNullOrEmpty(ionlyMark))
+            {
+                msg += ionlyMark;
+            }
+
+            return msg;
+        }
+
+        /// <summary>
+        /// 获取SEMIDEA
+        /// </summary>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static Command BuildIdeaJoinCommand()
+        {
+            Command cmd = Table<SEMIdeaEditor>.Select();
+            cmd.InnerJoin(Table<IdeaList>.Field, new ColumnPair(IdeaList.IdeaId, SEMIdeaEditor.IdeaId));
+            return cmd;
+        }
+
+        #endregion private
+
+        #region public
+
+        /// <summary>
+        /// 复制推广创意，参数复制
+        /// </summary>
+        /// <param name="aAccID"></param>
+        /// <param name="aIDs"></param>
+        /// <param name="urlParam"></param>
+        /// <param name="aProgress"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int AddPara(long aAccID, GetExSelectedModel aIDs, MUrlParam urlParam, Progress aProgress)
+        {
+            AddParaContext context = new AddParaContext();
+            context.aProgress = aProgress;
+            context.AccountId = aAccID;
+            context.urlParam = urlParam;
+            try
+            {
+                // Nothing runs unless the data link is open for this account on the platform.
+                if (!Per.IsOpenDataLink(EPlatform.Xiaolu, context.AccountId))
+                {
+                    return 0;
+                }
+
+                int count = 0;
+                context._Index = DBKeyHelper.GetDBIndex(context.AccountId);
+                List<SqlColumn> _NeedSelectColumn = new()
+                {
+                    SEMIdeaEditor.IdeaId, SEMIdeaEditor.LocalStatus, SEMIdeaEditor.EditorTag,
+                    SEMIdeaEditor.Title,
+                    SEMIdeaEditor.Showurl, SEMIdeaEditor.Targeturl,
+                    SEMIdeaEditor.Desctext, IdeaList.GroupId, IdeaList.PlanId,
+                };
+
+                Command dtcmd = Table<SEMIdeaEditor>.Select(_NeedSelectColumn.ToArray());
+                dtcmd.WhereBuilder =
+                    GetSelectKeyHelper.GetExWhere(context.AccountId, (SqlColumn)Table<SEMIdeaEditor>.Field.IdeaId, aIDs);
+                context._Commands = new List<Command>();
+                context.progressCount = 0;
+                // The callback only queues commands and a progress total. All writes happen in the
+                // single ExCommand call that follows.
+                dtcmd.ExecuteDataReader(context._Index, context.ProcessUrlTag, 10000, true);
+
+                BCommandHelper.ExCommand(context._Index, context._Commands, context.aProgress, ExportTemplate,
+                    context.progressCount);
+                // This returns the local count, which nothing in this method changes.
+                return count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("BSEMIdea, 复制创意异常", ex);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 清空创意参数
+        /// </summary>
+        /// <param name="aAccID"></param>
+        /// <param name="aIDs"></param>
+        /// <param name="aProgress"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int DeletePara(long aAccID, GetExSelectedModel aIDs, Progress aProgress)
+        {
+            DeleteParaContext context = new DeleteParaContext();
+            context.aProgress = aProgress;
+            try
+            {
+                if (!Per.IsOpenDataLink(EPlatform.Xiaolu, aAccID))
+                {
+                    return 0;
+                }
+
+                context._SuccessCount = 0;
+                context._Index = DBKeyHelper.GetDBIndex(aAccID);
+                // The column list is empty, so the select passes no explicit columns.
+                List<SqlColumn> _NeedSelectColumn = new();
+
+                Command dtcmd = Table<SEMIdeaEditor>.Select(_NeedSelectColumn.ToArray());
+                dtcmd.WhereBuilder =
+                    GetSelectKeyHelper.GetExWhere(aAccID, (SqlColumn)Table<SEMIdeaEditor>.Field.IdeaId, aIDs);
+
+                context._Commands = new List<Command>();
+                context.progressCount = 0;
+                dtcmd.ExecuteDataReader(context._Index, context.ProcessUrlTagSync, 10000, true);
+
+                BCommandHelper.ExCommand(context._Index, context._Commands, context.aProgress, ExportTemplate,
+                    context.progressCount);
+                // The success count is set by the reader callback during the read.
+                return context._SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("BSEMIdea, 清空创意参数异常", ex);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 获取SEMIDEA
+        /// </summary>
+        /// <param name="plat"></param>
+        /// <param name="accId"></param>
+        /// <param name="ideaId"></param>
+        /// <param name="column"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static object? GetSEMIdea(int plat, long accId, long ideaId, SqlColumn column)
+        {
+            // Account id 0 gives null without touching the database.
+            if (accId==0)
+            {
+                return null;
+            }
+            DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+            Command cmd = Table<SEMIdea>.Select(column);
+            cmd.WhereBuilder = Table<SEMIdea>.Field.IdeaId == ideaId;
+            var val= cmd.ExecuteScalar(_Index);
+            // A database null is returned as a C# null, so callers see one value for both no row
+            // and null field.
+            if (val == DBNull.Value)
+            {
+                return null;
+            }
+            return val;
+        }
+
+        /// <summary>
+        /// 获取任务Item
+        /// </summary>
+        /// <param name="aAccId">账户Id</param>
+        /// <param name="aIdeaId">Idea的Id</param>
+        /// <returns>创意的查询结果（没有则null）</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static DataReaderItem? GetSelectedItem(long aAccId, long aIdeaId)
+        {
+            DBIndex _Index = DBKeyHelper.GetDBIndex(aAccId);
+
+            Command dtCmd = Table<SEMIdeaEditor>.Select();
+            dtCmd.WhereBuilder = Table<SEMIdeaEditor>.Field.IdeaId == aIdeaId;
+            // Read() may return null, which gives null here. A non-null but empty result would
+            // make First() throw.
+            var lstDr = dtCmd.ExecuteDataReader(_Index).Read();
+            return lstDr?.ToList().First();
+        }
+
+        /// <summary>
+        /// 按计划Id查询关键词
+        /// </summary>
+        /// <param name="aAccId">账户Id</param>
+        /// <param name="aPlanID">计划Id</param>
+        /// <param name="aColumn">查询列</param>
+        /// <returns>查询结果</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static DataReader SelectByPlan(long aAccId, long aPlanID, params SqlColumn[] aColumn)
+        {
+            var _Index = DBKeyHelper.GetDBIndex(aAccId);
+            Command dtCmd = Table<SEMIdeaEditor>.Select(aColumn);
+            // The filter is on the list table's plan id, while the select is over the editor table
+            // only.
+            dtCmd.WhereBuilder = Table<IdeaList>.Field.PlanId == aPlanID;
+            return dtCmd.ExecuteDataReader(_Index);
+        }
+
+        /// <summary>
+        /// 更改数据
+        /// </summary>
+        /// <param name="accId">账户Id</param>
+        /// <param name="aId">idea的Id集合</param>
+        /// <param name="aColumn">字段</param>
+        /// <param name="aValue">值</param>
+        /// <param name="aProgress">进度</param>
+        /// <param name="aPlanIds">计划Id</param>
+        /// <param name="aGroupIds">分组Id</param>
+        /// <returns>更改的数量，以MD5和ID为区分，只要两个中存在一个可能</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int UpdataEditor(long accId, GetExSelectedModel aId, Column aColumn, object aValue,
+            Progress aProgress, out List<long> aPlanIds, out List<long> aGroupIds)
+        {
+            IdeaEditProcessor context = new IdeaEditProcessor();
+            context.aProgress = aProgress;
+            context.aColumn = aColumn;
+            context.aValue = aValue;
+            aPlanIds = new List<long>();
+            aGroupIds = new List<long>();
+            try
+            {
+                if (context.aProgress != null && context.aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                // The value is validated once for the column here, and the callback uses that
+                // result for every row.
+                context._Valid = SEMIdeaValid.ValidColumn(context.aColumn, context.aValue, accId);
+                context._Index = DBKeyHelper.GetDBIndex(accId);
+                context._SuccessCount = 0;
+                // Group, plan and status are read so the callback can collect the plan and group
+                // ids that the edit touched.
+                List<SqlColumn> _NeedSelectColumn = new() { context.aColumn, IdeaList.GroupId, IdeaList.IdeaId, IdeaList.PlanId, SEMIdeaEditor.LocalStatus, SEMIdeaEditor.EditorTag };
+                Command dtcmd = Table<SEMIdeaEditor>.Select(_NeedSelectColumn.ToArray());
+                dtcmd.WhereBuilder = GetSelectKeyHelper.GetExWhere(accId, (SqlColumn)Table<SEMIdeaEditor>.Field.IdeaId, aId);
+                context._Commands = new List<Command>();
+                context.progressCount = 0;
+                // Concurrent bags are used because the reader callback may add ids from several
+                // threads. They are copied out after all commands have run.
+                context.planids = new ConcurrentBag<long>();
+                context.groupids = new ConcurrentBag<long>();
+                dtcmd.ExecuteDataReader(context._Index, context.ProcessEdit, 10000, true);
+                BCommandHelper.ExCommand(context._Index, context._Commands, context.aProgress, ExportTemplate,
+                    context.progressCount);
+
+                aPlanIds.AddRange(context.planids);
+                aGroupIds.AddRange(context.groupids);
+                // The plan and group ids are filled in before the cancel check, so they are set
+                // even when 0 is returned.
+                if (context.aProgress != null && context.aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                return context._SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("BSEMIdea, 修改数据异常", ex);
+                return 0;
+            }
+        }
+
+        #endregion public
+    }
+}

@@ -1,0 +1,1182 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using static Prilarix.Data.V3.HuiChuan;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.ImportExport.Import;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Model.AddModel;
+using Prilarix.HuiChuan.Model.Import;
+using QuaveNor;
+using QuaveNor.Feed.Lanmenia;
+using QuaveNor.Ellanix.Account;
+using QuaveNor.Ellanix.Bctrl.V1;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BSEMIdea
+    {
+        /// <summary>
+        /// A mutable copy of all list columns, used as the select list when creatives are copied.
+        /// </summary>
+        public static List<SqlColumn> mAllColumn = new List<SqlColumn>(Prilarix.Data.V3.HuiChuan.IdeaList.AllColumns);
+
+        /// <summary>
+        /// Report columns are limited to those typed for this platform, global or other.
+        /// </summary>
+        private static List<SqlColumn> EditorColumns = (from o in ((SqlColumn[])Prilarix.Data.V3.HuiChuan.IdeaReport.AllColumns)
+                                                        where o.Type == ProjectTypeEx.HuiChuan || o.Type == ProjectTypeEx.Global || o.Type == ProjectTypeEx.Other
+                                                        select o).ToList();
+
+        /// <summary>
+        /// Editor columns, excluding those of the LongXiao type. They are added to the full list
+        /// columns for a delete and re-add.
+        /// </summary>
+        private static List<SqlColumn> extraColumns = (from o in ((SqlColumn[])Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.AllColumns)
+                                                       where o.Type != ProjectTypeEx.LongXiao
+                                                       select o).ToList();
+
+        /// <summary>
+        /// Columns written by Copy, in output order. FormatColumnValue relies on the column names.
+        /// </summary>
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>
+        {
+            Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Title,
+            Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Desctext,
+            Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Targeturl,
+            Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Showurl
+        };
+
+        /// <summary>
+        /// Statistics columns, excluding those typed Other.
+        /// </summary>
+        private static List<SqlColumn> StatisticsColumns = (from o in ((SqlColumn[])Prilarix.Data.V3.HuiChuan.IdeaStatistics.AllColumns)
+                                                            where o.Type != ProjectTypeEx.Other
+                                                            select o).ToList();
+
+        private static string ProgressLock;
+
+        private static string ExportTitle;
+
+        private static string ExportHeader;
+
+        private static string ExportSeparator;
+
+        private static string ExportFooter;
+
+        private static string CountLock;
+
+        private static string ExportTemplate;
+
+        private static SqlColumn[] ColumnArray;
+        /// <summary>
+        /// 创意列表显示列，key:列名，值，对应的sqlcolume包含了显示名称和对应的显示的列
+        /// </summary>
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
+        {
+            {
+                "IdeaId",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId
+            },
+            {
+                "UnitId",
+                Prilarix.Data.V3.HuiChuan.IdeaList.UnitId
+            },
+            {
+                "PlanId",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PlanId
+            },
+            {
+                "SSST",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag
+            },
+            {
+                "UnitName",
+                Prilarix.Data.V3.HuiChuan.UnitList.UnitName
+            },
+            {
+                "PlanName",
+                Prilarix.Data.V3.HuiChuan.PlanList.PlanName
+            },
+            {
+                "Title",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Title
+            },
+            {
+                "Desctext",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Desctext
+            },
+            {
+                "Targeturl",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Targeturl
+            },
+            {
+                "Showurl",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Showurl
+            },
+            {
+                "Desctext2",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Desctext2
+            },
+            {
+                "Step2",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Step2
+            },
+            {
+                "Step3",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Step3
+            },
+            {
+                "Step4",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Step4
+            },
+            {
+                "Step5",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Step5
+            },
+            {
+                "Mdurl",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Mdurl
+            },
+            {
+                "Mdtitle",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Mdtitle
+            },
+            {
+                "SbussinessTitle",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.SbussinessTitle
+            },
+            {
+                "AdtLp",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.AdtLp
+            },
+            {
+                "AdtPn",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.AdtPn
+            },
+            {
+                "AdtPolicyId",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.AdtPolicyId
+            },
+            {
+                "IconModeCover",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IconModeCover
+            },
+            {
+                "PauseMode",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.PauseMode
+            },
+            {
+                "ADTComponentid",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.ADTComponentid
+            },
+            {
+                "TitleType",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.TitleType
+            },
+            {
+                "TitleStatus",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.TitleStatus
+            },
+            {
+                "DecstextType",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.DecstextType
+            },
+            {
+                "DesctextStatus",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.DesctextStatus
+            },
+            {
+                "ShowurlType",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.ShowurlType
+            },
+            {
+                "ShowurlStatus",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.ShowurlStatus
+            },
+            {
+                "MarketingTitle",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.MarketingTitle
+            },
+            {
+                "MarketingDesctext",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.MarketingDesctext
+            },
+            {
+                "MarketingToast",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.MarketingToast
+            },
+            {
+                "MarketingBuild",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.MarketingBuild
+            },
+            {
+                "MarketingCtr",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.MarketingCtr
+            },
+            {
+                "MarketingActid",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.MarketingActid
+            },
+            {
+                "Ideacontentitem_Type",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Ideacontentitem_Type
+            },
+            {
+                "Ideacontentitem_Role",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Ideacontentitem_Role
+            },
+            {
+                "Ideacontentitem_Rotate",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Ideacontentitem_Rotate
+            },
+            {
+                "Ideacontentitem_Align",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Ideacontentitem_Align
+            },
+            {
+                "Ideacontentitem_Width",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Ideacontentitem_Width
+            },
+            {
+                "Ideacontentitem_Height",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Ideacontentitem_Height
+            },
+            {
+                "Ideacontentitem_Floating",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Ideacontentitem_Floating
+            },
+            {
+                "TitleCompiled",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.TitleCompiled
+            },
+            {
+                "DescCompiled",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.DescCompiled
+            },
+            {
+                "IconMode",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IconMode
+            },
+            {
+                "IconModeCover2",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IconModeCover2
+            },
+            {
+                "SocialTitle",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.SocialTitle
+            },
+            {
+                "TopVote",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.TopVote
+            },
+            {
+                "IdeaContentColorCode",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaContentColorCode
+            },
+            {
+                "IdeaContentImgWidth",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaContentImgWidth
+            },
+            {
+                "IdeaContentImgHeight",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaContentImgHeight
+            },
+            {
+                "ValueInsertion",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.ValueInsertion
+            },
+            {
+                "SelfBuildParam",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.SelfBuildParam
+            },
+            {
+                "XLATTRIBUTES",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.XLATTRIBUTES
+            },
+            {
+                "ExMessage",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.ExMessage
+            }
+        };
+        /// <summary>
+        /// 创意报告详情
+        /// </summary>
+        public static List<SqlColumn> ColumnsReportDetails;
+
+        /// <summary>
+        /// Export columns. Keys are the export names and values are the source columns, mixing list
+        /// and editor tables.
+        /// </summary>
+        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>
+        {
+            {
+                "IdeaId",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId
+            },
+            {
+                "UnitId",
+                Prilarix.Data.V3.HuiChuan.IdeaList.UnitId
+            },
+            {
+                "PlanId",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PlanId
+            },
+            {
+                "Title",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Title
+            },
+            {
+                "Desctext",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Desctext
+            },
+            {
+                "Targeturl",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Targeturl
+            },
+            {
+                "Showurl",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Showurl
+            },
+            {
+                "Desctext2",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Desctext2
+            },
+            {
+                "Step2",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Step2
+            },
+            {
+                "Step3",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Step3
+            },
+            {
+                "Mdurl",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Mdurl
+            },
+            {
+                "Mdtitle",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Mdtitle
+            },
+            {
+                "SbussinessTitle",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.SbussinessTitle
+            },
+            {
+                "AdtLp",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.AdtLp
+            },
+            {
+                "AdtPn",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.AdtPn
+            },
+            {
+                "AdtPolicyId",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.AdtPolicyId
+            },
+            {
+                "IconModeCover",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IconModeCover
+            },
+            {
+                "PauseMode",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.PauseMode
+            },
+            {
+                "ADTComponentid",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.ADTComponentid
+            },
+            {
+                "QualifiedStatus",
+                Prilarix.Data.V3.HuiChuan.IdeaList.QualifiedStatus
+            },
+            {
+                "ResourceId",
+                Prilarix.Data.V3.HuiChuan.IdeaList.ResourceId
+            },
+            {
+                "IdeaStatus",
+                Prilarix.Data.V3.HuiChuan.IdeaList.Design
+            },
+            {
+                "Design",
+                Prilarix.Data.V3.HuiChuan.IdeaList.Design
+            },
+            {
+                "ShowMode",
+                Prilarix.Data.V3.HuiChuan.IdeaList.ShowMode
+            },
+            {
+                "IdeaStyle",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IdeaStyle
+            },
+            {
+                "PcTitle",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PcTitle
+            },
+            {
+                "PcDesctext",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PcDesctext
+            },
+            {
+                "PcDesctext2",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PcDesctext2
+            },
+            {
+                "PcStep2",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PcStep2
+            },
+            {
+                "PcStep3",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PcStep3
+            },
+            {
+                "PcTargetUrl",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PcTargetUrl
+            },
+            {
+                "PcShowUrl",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PcShowUrl
+            },
+            {
+                "PcMdUrl",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PcMdUrl
+            },
+            {
+                "PcMdTitle",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PcMdTitle
+            },
+            {
+                "PcSbussinessTitle",
+                Prilarix.Data.V3.HuiChuan.IdeaList.PcSbussinessTitle
+            },
+            {
+                "IpadTitle",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IpadTitle
+            },
+            {
+                "IpadDesctext",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IpadDesctext
+            },
+            {
+                "IpadDesctext2",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IpadDesctext2
+            },
+            {
+                "IpadStep2",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IpadStep2
+            },
+            {
+                "IpadStep3",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IpadStep3
+            },
+            {
+                "IpadTargetUrl",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IpadTargetUrl
+            },
+            {
+                "IpadShowUrl",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IpadShowUrl
+            },
+            {
+                "IpadMdUrl",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IpadMdUrl
+            },
+            {
+                "IpadMdTitle",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IpadMdTitle
+            },
+            {
+                "IpadSbussinessTitle",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IpadSbussinessTitle
+            },
+            {
+                "Status",
+                Prilarix.Data.V3.HuiChuan.IdeaList.Status
+            },
+            {
+                "XLATTRIBUTES",
+                Prilarix.Data.V3.HuiChuan.IdeaList.XLATTRIBUTES
+            },
+            {
+                "CreateTime",
+                Prilarix.Data.V3.HuiChuan.IdeaList.CreateTime
+            },
+            {
+                "LastEditTime",
+                Prilarix.Data.V3.HuiChuan.IdeaList.LastEditTime
+            },
+            {
+                "DataState",
+                Prilarix.Data.V3.HuiChuan.IdeaList.DataState
+            },
+            {
+                "ADTProtectType",
+                Prilarix.Data.V3.HuiChuan.IdeaList.ADTProtectType
+            },
+            {
+                "ADTProtectPeriodDays",
+                Prilarix.Data.V3.HuiChuan.IdeaList.ADTProtectPeriodDays
+            },
+            {
+                "ADTFeedScene",
+                Prilarix.Data.V3.HuiChuan.IdeaList.ADTFeedScene
+            },
+            {
+                "ADTUserMode",
+                Prilarix.Data.V3.HuiChuan.IdeaList.ADTUserMode
+            },
+            {
+                "BizExt",
+                Prilarix.Data.V3.HuiChuan.IdeaList.BizExt
+            },
+            {
+                "SmartCreativeStyle",
+                Prilarix.Data.V3.HuiChuan.IdeaList.SmartCreativeStyle
+            },
+            {
+                "TitleType",
+                Prilarix.Data.V3.HuiChuan.IdeaList.TitleType
+            },
+            {
+                "TitleStatus",
+                Prilarix.Data.V3.HuiChuan.IdeaList.TitleStatus
+            },
+            {
+                "DecstextType",
+                Prilarix.Data.V3.HuiChuan.IdeaList.DecstextType
+            },
+            {
+                "DesctextStatus",
+                Prilarix.Data.V3.HuiChuan.IdeaList.DesctextStatus
+            },
+            {
+                "ShowurlType",
+                Prilarix.Data.V3.HuiChuan.IdeaList.ShowurlType
+            },
+            {
+                "ShowurlStatus",
+                Prilarix.Data.V3.HuiChuan.IdeaList.ShowurlStatus
+            },
+            {
+                "MarketingTitle",
+                Prilarix.Data.V3.HuiChuan.IdeaList.MarketingTitle
+            },
+            {
+                "MarketingDesctext",
+                Prilarix.Data.V3.HuiChuan.IdeaList.MarketingDesctext
+            },
+            {
+                "MarketingToast",
+                Prilarix.Data.V3.HuiChuan.IdeaList.MarketingToast
+            },
+            {
+                "MarketingBuild",
+                Prilarix.Data.V3.HuiChuan.IdeaList.MarketingBuild
+            },
+            {
+                "MarketingCtr",
+                Prilarix.Data.V3.HuiChuan.IdeaList.MarketingCtr
+            },
+            {
+                "MarketingActid",
+                Prilarix.Data.V3.HuiChuan.IdeaList.MarketingActid
+            },
+            {
+                "Ideacontentitem_Type",
+                Prilarix.Data.V3.HuiChuan.IdeaList.Ideacontentitem_Type
+            },
+            {
+                "Ideacontentitem_Role",
+                Prilarix.Data.V3.HuiChuan.IdeaList.Ideacontentitem_Role
+            },
+            {
+                "Ideacontentitem_Rotate",
+                Prilarix.Data.V3.HuiChuan.IdeaList.Ideacontentitem_Rotate
+            },
+            {
+                "Ideacontentitem_Align",
+                Prilarix.Data.V3.HuiChuan.IdeaList.Ideacontentitem_Align
+            },
+            {
+                "Ideacontentitem_Width",
+                Prilarix.Data.V3.HuiChuan.IdeaList.Ideacontentitem_Width
+            },
+            {
+                "Ideacontentitem_Height",
+                Prilarix.Data.V3.HuiChuan.IdeaList.Ideacontentitem_Height
+            },
+            {
+                "Ideacontentitem_Floating",
+                Prilarix.Data.V3.HuiChuan.IdeaList.Ideacontentitem_Floating
+            },
+            {
+                "IconMode",
+                Prilarix.Data.V3.HuiChuan.IdeaList.IconMode
+            },
+            {
+                "IconModeCover2",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IconModeCover2
+            },
+            {
+                "IdeaContentColorCode",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaContentColorCode
+            },
+            {
+                "IdeaContentImgWidth",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaContentImgWidth
+            },
+            {
+                "IdeaContentImgHeight",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaContentImgHeight
+            },
+            {
+                "ValueInsertion",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.ValueInsertion
+            },
+            {
+                "OPDataStatus",
+                Prilarix.Data.V3.HuiChuan.IdeaList.OPDataStatus
+            },
+            {
+                "SelfBuildParam",
+                Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.SelfBuildParam
+            }
+        };
+        /// <summary>
+        /// Splits the edited creatives of one plan into update and add lists and applies them. A
+        /// cancelled progress is checked before and after the read, and a null progress is allowed.
+        /// </summary>
+        internal static void SyncIdeasByPlan(long aId, long planId, Prilarix.Common.Progress e)
+        {
+            if (e != null && e.IsCancel)
+            {
+                return;
+            }
+
+            DBIndex _Index = DBKeyHelper.GetDBIndex(aId);
+            var cmd = SEMIdeaEditor.Select(SEMIdeaEditor.IdeaId, SEMIdeaEditor.EditorTag);
+            cmd.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
+            cmd.WhereBuilder = IdeaList.PlanId == planId;
+            // Only edited creatives are read. Rows whose editor tag is 0 never reach either list.
+            cmd.WhereBuilder.And(SEMIdeaEditor.EditorTag != 0);
+            List<long> _addIDs = new List<long>();
+            List<long> _updateIDs = new List<long>();
+
+            cmd.ExecuteDataReader(_Index, (r) =>
+            {
+                var ideaId = (long)r[SEMIdeaEditor.IdeaId];
+                // Editor tag 1 puts the creative on the update list and any other nonzero tag on
+                // the add list. The split decides how ApplyRestoreAndDelete treats each id.
+                if (r[SEMIdeaEditor.EditorTag].Equals(1))
+                {
+                    _updateIDs.Add(ideaId);
+
+                }
+                else
+                {
+                    _addIDs.Add(ideaId);
+                }
+
+                return true;
+            }, 10000, true);
+
+            if (e != null && e.IsCancel)
+            {
+                return;
+            }
+            // Both lists are passed by reference. With neither holding an id there is nothing to
+            // restore or delete, so the call is skipped.
+            if (_addIDs.Count > 0 || _updateIDs.Count > 0)
+            {
+                ApplyRestoreAndDelete(_Index, ref _updateIDs, ref _addIDs);
+            }
+
+        }
+
+        /// <summary>
+        /// Copies every creative of a source plan into a given plan and unit of the target account,
+        /// optionally rewriting the tracking parameter. Errors are logged and stop the copy, so
+        /// batches already executed stay in place.
+        /// </summary>
+        internal static void ImportIdeas(long aId, long sourcePlanId, long targetAId, long planId, long unitId, ParameterOperat parameter = ParameterOperat.None)
+        {
+            try
+            {
+                DBIndex targetDBIndex = DBKeyHelper.GetDBIndex(targetAId);
+                DBIndex sourceDBIndex = DBKeyHelper.GetDBIndex(aId);
+
+                var cmd = IdeaList.Select(mAllColumn.ToArray());
+                cmd.InnerJoin(SEMIdeaEditor, new ColumnPair(IdeaList.IdeaId, SEMIdeaEditor.IdeaId));
+                cmd.WhereBuilder = IdeaList.PlanId == sourcePlanId;
+                DataReader dr = cmd.ExecuteDataReader(sourceDBIndex);
+
+                List<Command> commonLst = new List<Command>();
+
+
+                foreach (DataReaderItem item in dr.Read())
+                {
+                    string targetUrl = (string)item[SEMIdeaEditor.Targeturl];
+                    // ParameterOperat.Yes adds the tracking parameter, formatted with the target
+                    // account id, to the landing URL. No removes it, and None leaves the URL
+                    // unchanged.
+                    if (parameter == ParameterOperat.Yes)
+                    {
+                        string str = string.Format(DefaultValueConfig.DefaultXLPara, targetAId);
+                        targetUrl = BTag.GetAddXlParamNewUrl(targetUrl, str);
+                    }
+                    else if (parameter == ParameterOperat.No)
+                    {
+                        targetUrl = BTag.GetDelXlParamNewUrl(targetUrl);
+                    }
+
+                    Dictionary<Column, object> dic = new Dictionary<Column, object>();
+                    dic[SEMIdeaEditor.Title] = item[SEMIdeaEditor.Title].ToString();
+                    dic[SEMIdeaEditor.Desctext] = item[SEMIdeaEditor.Desctext].ToString();
+                    dic[SEMIdeaEditor.Targeturl] = targetUrl;
+                    dic[SEMIdeaEditor.Showurl] = item[SEMIdeaEditor.Showurl].ToString();
+
+                    List<ValidResult> vrs = Prilarix.HuiChuan.Valid.SEMIdeaValid.ValidColumns(dic, targetAId);
+                    // Validation errors are stored as JSON on the editor row and on the tag. An
+                    // empty string means the copied texts passed validation for the target
+                    // account.
+                    string err = vrs == null || vrs.Count == 0 ? "" : Prilarix.Common.MyJson.SerializeObject(CsvImportHelper.GetErrorModels(vrs));
+
+                    // Each copied creative gets a fresh local id from the target account, so ids
+                    // never collide with the source rows.
+                    long localId = AddMaterialID.GetAddID(targetAId, ELocalMateriayType.Idea);
+
+                    // The editor row, list row and add tag share localId and are queued together.
+                    // They land in the same batch or in consecutive ones.
+                    commonLst.Add(SEMIdeaEditor.Insert(BSEMIdeaEditor.GetEditorInsertParameter(item, localId, err, dic)));
+                    commonLst.Add(BSEMIdeaList.InsertCommand(localId, unitId, planId, (string)item[SEMIdeaEditor.Title], (string)item[SEMIdeaEditor.Desctext]));
+                    commonLst.Add(BTag.InsertTagCommand(localId, planId, unitId, ETagType.Add, ELocalMateriayType.SEMIdea, err, (string)item[SEMIdeaEditor.RepeatTag]));
+
+                    // Commands are flushed in batches once the count passes
+                    // AppConfig.LargeTaskCount. Each creative adds three commands, so a batch can
+                    // exceed the limit by up to two.
+                    if (commonLst.Count > AppConfig.LargeTaskCount)
+                    {
+                        Operation.ExecuteNonQuery(targetDBIndex, commonLst.ToArray());
+                        commonLst.Clear();
+                    }
+                }
+
+                // The remainder under the batch limit is executed here. An empty source plan sends
+                // nothing.
+                if (commonLst.Count > 0)
+                {
+                    Operation.ExecuteNonQuery(targetDBIndex, commonLst.ToArray());
+                }
+
+            }
+            catch (Exception p)
+            {
+                Diagnostics.AppLogger.Logger.Error(@"SyncHuichuan.Tools", p);
+            }
+        }
+
+
+
+
+        /// <summary>
+        /// Copies a source plan's creatives into the target plan and unit, then removes or marks
+        /// them in the source account. The source unit id is used only for the delete tags.
+        /// </summary>
+        internal static void ReplaceIdeas(long sourceAId, long sourcePlanId, long sourceUnitId, long aId, long planId, long unitId)
+        {
+            // One MIdea instance is reused for every row. Its four fields are overwritten before
+            // each validation.
+            MIdea mIdea = new MIdea();
+            try
+            {
+                DBIndex targetDBIndex = DBKeyHelper.GetDBIndex(aId);
+                DBIndex sourceDBIndex = DBKeyHelper.GetDBIndex(sourceAId);
+
+
+                var cmd = IdeaList.Select(mAllColumn.ToArray());
+                cmd.InnerJoin(SEMIdeaEditor, new ColumnPair(IdeaList.IdeaId, SEMIdeaEditor.IdeaId));
+                cmd.WhereBuilder = IdeaList.PlanId == sourcePlanId;
+                DataReader dr = cmd.ExecuteDataReader(sourceDBIndex);
+
+                List<Parameters> commonLstSEMIdeaEditorAdds = new List<Parameters>();
+                List<Parameters> commonLstIdeaListAdds = new List<Parameters>();
+                List<Parameters> commonLstTagAdds = new List<Parameters>();
+
+                List<Parameters> commonLstTagDels = new List<Parameters>();
+                List<long> commonLstEditorDels = new List<long>();
+                List<long> commonLstEditorUpdates = new List<long>();
+
+
+                foreach (DataReaderItem item in dr.Read())
+                {
+                    string title = (string)item[SEMIdeaEditor.Title];
+                    string desc = (string)item[SEMIdeaEditor.Desctext];
+                    string targetUrl = (string)item[SEMIdeaEditor.Targeturl];
+                    string showurl = (string)item[SEMIdeaEditor.Showurl];
+
+
+                    mIdea.IdeaTitle = title;
+                    mIdea.Desc1 = desc;
+                    mIdea.VisitUrl = targetUrl;
+                    mIdea.ShowUrl = showurl;
+
+                    // Validation runs against the target account, and its error text is carried
+                    // into the new editor row.
+                    string error = ValidateIdeaWithDefaults(aId, mIdea);
+
+                    // A local id is drawn for every row, whichever branch follows, because every
+                    // source row is re-added in the target.
+                    long localId = AddMaterialID.GetAddID(aId, ELocalMateriayType.Idea);
+                    // A source row with editor tag 1 is removed outright from the source account
+                    // further down. Any other tag is marked deleted and gets a delete tag instead,
+                    // so the two lists must stay disjoint.
+                    if ((int)item[SEMIdeaEditor.EditorTag] == 1)
+                    {
+                        commonLstEditorUpdates.Add((long)item[SEMIdeaEditor.IdeaId]);
+
+                    }
+                    else
+                    {
+                        commonLstEditorDels.Add((long)item[SEMIdeaEditor.IdeaId]);
+                        commonLstTagDels.Add((Parameters)BTag.GetParameter((long)item[SEMIdeaEditor.IdeaId], sourceUnitId, sourcePlanId, ETagType.Delete, ELocalMateriayType.SEMIdea, (string)item[SEMIdeaEditor.LocalStatus], (string)item[SEMIdeaEditor.RepeatTag]));
+
+                    }
+
+                    commonLstSEMIdeaEditorAdds.Add((Parameters)BSEMIdeaEditor.GetEditorInsertParameter(item, localId, error, null));
+                    commonLstIdeaListAdds.Add((Parameters)BSEMIdeaList.GetParameter(localId, unitId, planId, (string)item[SEMIdeaEditor.Title], (string)item[SEMIdeaEditor.Desctext]));
+                    commonLstTagAdds.Add((Parameters)BTag.GetParameter(localId, unitId, planId, ETagType.Add, ELocalMateriayType.SEMIdea, (string)item[SEMIdeaEditor.LocalStatus], (string)item[SEMIdeaEditor.RepeatTag]));
+
+                }
+
+                // All inserts go to the target account before anything in the source is touched.
+                // If an insert throws, the catch below stops the run and the source rows remain as
+                // they were.
+                SEMIdeaEditor.Insert(commonLstSEMIdeaEditorAdds.ToArray()).ExecuteNonQuery(targetDBIndex);
+                IdeaList.Insert(commonLstIdeaListAdds.ToArray()).ExecuteNonQuery(targetDBIndex);
+                Tag.Insert(commonLstTagAdds.ToArray()).ExecuteNonQuery(targetDBIndex);
+
+                // The delete tags are written to the source database so its marked rows stay
+                // tracked as pending deletions. These are the rows whose editor tag is not 1.
+                if (commonLstEditorDels.Count > 0)
+                {
+                    BSEMIdeaEditor.UpdateToDelete(sourceDBIndex, commonLstEditorDels);
+                    Tag.Insert(commonLstTagDels.ToArray()).ExecuteNonQuery(sourceDBIndex);
+                }
+
+                // The editor rows, tags and list rows of tag-1 creatives are removed from the
+                // source database. The ids come from the same read as the inserts above.
+                if (commonLstEditorUpdates.Count > 0)
+                {
+                    BSEMIdeaEditor.Delete(sourceDBIndex, commonLstEditorUpdates);
+                    BTag.DeleteTag(sourceDBIndex, commonLstEditorUpdates, ELocalMateriayType.SEMIdea);
+                    BIdeaList.Delete(sourceDBIndex, commonLstEditorUpdates);
+
+                }
+
+            }
+            catch (Exception p)
+            {
+                Diagnostics.AppLogger.Logger.Error(@"SyncHuichuan.Tools", p);
+            }
+        }
+
+
+
+
+
+
+        /// <summary>
+        /// Re-creates every creative of the plan onlineCid under a new local id, under the plan
+        /// localId and the unit unitId. A cancel is checked between rows, and a cancel mid-loop
+        /// leaves earlier batches applied.
+        /// </summary>
+        internal static void MoveIdeas(long aId, long onlineCid, long localId, long unitId, Progress progress)
+        {
+            try
+            {
+                if (progress != null && progress.IsCancel)
+                {
+                    return;
+                }
+                DBIndex dBIndex = DBKeyHelper.GetDBIndex(aId);
+
+                var cmd = IdeaList.Select();
+                cmd.InnerJoin(SEMIdeaEditor, new ColumnPair(IdeaList.IdeaId, SEMIdeaEditor.IdeaId));
+                cmd.WhereBuilder = IdeaList.PlanId == onlineCid;
+                DataReader dr = cmd.ExecuteDataReader(dBIndex);
+
+                List<Command> commonLst = new List<Command>();
+
+                List<long> deleteData = new List<long>();
+
+                foreach (DataReaderItem item in dr.Read())
+                {
+                    if (progress != null && progress.IsCancel)
+                    {
+                        return;
+                    }
+                    long localIdeadId = AddMaterialID.GetAddID(aId, ELocalMateriayType.Idea);
+                    // The creative title is passed where the helper expects a name.
+                    string planName = (string)item[SEMIdeaEditor.Title];
+
+                    //创建新数据
+                    BCommandHelper.IdeaDeleteAddByParent(commonLst, localIdeadId, localId, unitId, item, BSEMIdeaEditor.InsertCommand, BSEMIdeaEditor.InsertTagCommand, planName);
+
+                    if (commonLst.Count > AppConfig.LargeTaskCount)
+                    {
+                        // Batches are executed without progress reporting, once per LargeTaskCount
+                        // overflow and once at the end.
+                        BCommandHelper.ExCommandNoProgress(dBIndex, commonLst);
+                        commonLst.Clear();
+                    }
+                }
+
+                BCommandHelper.ExCommandNoProgress(dBIndex, commonLst);
+                // Local ids drawn in the loop are committed once all inserts have run. The same
+                // step follows the re-add in DeleteReAddIdea.
+                AddMaterialID.SetUUID(aId);
+                // Cancelling after the inserts leaves the new rows in place and skips the delete.
+                if (progress != null && progress.IsCancel)
+                {
+                    return;
+                }
+
+                DeleteIdea(aId, deleteData, null);
+            }
+            catch (Exception p)
+            {
+                Diagnostics.AppLogger.Logger.Error(@"SyncHuichuan.Tools", p);
+            }
+        }
+
+        /// <summary>
+        /// Builds tab-separated clipboard text for the given creative ids: the account name
+        /// followed by the title, description, target URL and show URL.
+        /// </summary>
+        public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
+        {
+            StringBuilder sb = new StringBuilder();
+
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return sb;
+                }
+                var newDBIndex = DBKeyHelper.GetDBIndex(acc);
+                // The select list matches mCopyColumn, which FormatColumnValue reads by name in
+                // the same order.
+                var cmd = SEMIdeaEditor.Select(mCopyColumn.ToArray());
+                cmd.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
+                cmd.InnerJoin(PlanList, new ColumnPair(IdeaList.PlanId, PlanList.PlanId));
+                cmd.InnerJoin(PlanEditor, new ColumnPair(PlanList.PlanId, PlanEditor.PlanId));
+                cmd.WhereBuilder = SEMIdeaEditor.IdeaId == list.ToArray();
+                var dr = cmd.ExecuteDataReader(newDBIndex);
+                // A missing account gives a null name, and Append writes nothing for it. The row
+                // then starts with a bare tab.
+                var accountName = AppConfig.AccountList.Find(o => o.AId == acc)?.AName;
+                foreach (DataReaderItem drItem in dr.Read())
+                {
+                    // Cancelling mid-read returns null rather than the partial text. Cancelling
+                    // before the query returns an empty builder.
+                    if (aProgress != null)
+                    {
+                        if (aProgress.IsCancel)
+                        {
+                            return null;
+                        }
+                        lock (ProgressLock)
+                        {
+                            var progress = MyConvert.ToInt(aProgress.Value, 0);
+                            Interlocked.Increment(ref progress);
+                            aProgress.SetValue(progress);
+                        }
+                    }
+
+                    // Each row starts with a line break, so the text begins with an empty line.
+                    // Every column, the last one included, is followed by a tab.
+                    sb.AppendLine();
+                    sb.Append(accountName);
+                    sb.Append("\t");
+                    foreach (var col in mCopyColumn)
+                    {
+                        sb.Append(FormatColumnValue(col, drItem));
+                        sb.Append("\t");
+                    }
+                }
+                return sb;
+            }
+            catch (Exception p)
+            {
+                Diagnostics.AppLogger.Logger.Error(@"675167189", p);
+
+                return sb;
+            }
+        }
+
+        /// <summary>
+        /// Four columns are written as descriptions rather than raw values. IconMode and IdeaStyle
+        /// are cast from integers, with 0 used when the value does not convert.
+        /// </summary>
+        private static string FormatColumnValue(SqlColumn c, DataReaderItem drItem)
+        {
+            // The name checks are exact and case-sensitive.
+            if (c.Name == "PauseMode")
+            {
+                return drItem[c.Name].GetPauseDesc();
+            }
+
+            if (c.Name == "IconMode")
+            {
+                return ((EShowMode)MyConvert.ToInt(drItem[c.Name], 0)).ToDesc();
+            }
+
+            if (c.Name == "IdeaStyle")
+            {
+                return ((EIdeaStyle)MyConvert.ToInt(drItem[c.Name], 0)).ToDesc();
+            }
+
+            if (c.Name == "Tag")
+            {
+                return ((ETagType)MyConvert.ToInt(drItem[c.Name], 0)).ToDesc();
+            }
+
+            // Any other column is written as its raw value. A column missing from the row would
+            // throw here and end the copy through the caller's catch.
+            return drItem[c.Name].ToString();
+        }
+
+        /// <summary>
+        /// One title is written per line, with no account name or tabs. Cancelling mid-read returns
+        /// null, as in Copy.
+        /// </summary>
+        public static StringBuilder CopyName(long acc, List<long> list, Progress aProgress)
+        {
+            StringBuilder sb = new StringBuilder();
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return sb;
+                }
+                var newDBIndex = DBKeyHelper.GetDBIndex(acc);
+                var cmd = SEMIdeaEditor.Select(mCopyColumn.ToArray());
+                cmd.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
+                cmd.InnerJoin(PlanList, new ColumnPair(IdeaList.PlanId, PlanList.PlanId));
+                cmd.InnerJoin(PlanEditor, new ColumnPair(PlanList.PlanId, PlanEditor.PlanId));
+                cmd.WhereBuilder = SEMIdeaEditor.IdeaId == list.ToArray();
+                var dr = cmd.ExecuteDataReader(newDBIndex);
+                foreach (DataReaderItem drItem in dr.Read())
+                {
+                    if (aProgress != null)
+                    {
+                        if (aProgress.IsCancel)
+                        {
+                            return null;
+                        }
+                        lock (ProgressLock)
+                        {
+                            var progress = MyConvert.ToInt(aProgress.Value, 0);
+                            Interlocked.Increment(ref progress);
+                            aProgress.SetValue(progress);
+                        }
+                    }
+
+                    // MyConvert.ToString is used here instead of ToString on the raw value.
+                    sb.Append(MyConvert.ToString(drItem[SEMIdeaEditor.Title]));
+                    sb.AppendLine();
+                }
+                return sb;
+            }
+            catch (Exception p)
+            {
+                Diagnostics.AppLogger.Logger.Error(@"675167189", p);
+
+                return sb;
+            }
+        }
+
+        /// <summary>
+        /// Re-adds each selected creative under a new local id in the same account, then deletes
+        /// the originals. Returns 0 in every path, errors included, which are only logged.
+        /// </summary>
+        public static int DeleteReAddIdea(long acc, GetExSelectedModel list, Progress aProgress)
+        {
+            int flag = 0;
+            try
+            {
+
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return flag;
+                }
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+
+                // The editor-only columns are appended to the full list columns so the re-add has
+                // every field it copies.
+                List<SqlColumn> columns = new List<SqlColumn>();
+                columns.AddRange(mAllColumn);
+                columns.AddRange(extraColumns);
+                var cmd = Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Select(columns.ToArray());
+
+                // The where clause comes from the selection model, so it can cover the explicit
+                // ids or a filtered selection for this account.
+                cmd.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, SEMIdeaEditor.IdeaId, list);
+                List<Command> _Commands = new List<Command>();
+                int progressCount = 0;
+                // A ConcurrentBag collects the ids because they are added inside the reader
+                // callback.
+                var ideaIds = new ConcurrentBag<long>();
+                cmd.ExecuteDataReader(_Index, (r) =>
+                {
+                    long ideaId = (long)r[SEMIdeaEditor.IdeaId];
+                    ideaIds.Add(ideaId);
+                    Prilarix.HuiChuan.Common.BCommandHelper.IdeaDeleteAdd(_Commands,
+                        r,
+                        (long localideaid, DataReaderItem item) =>
+                        {
+                            return BSEMIdeaEditor.InsertCommand(localideaid, item);
+                        },
+                        (long idealocalid, long newplanLocalid, long newunitlocalid, ETagType tagType, string error) =>
+                        {
+                            return BSEMIdeaEditor.InsertTagCommand(idealocalid, newplanLocalid, newunitlocalid, tagType, error);
+                        }
+                    );
+                    return true;
+
+                }, 10000, true);
+
+                // The delete and re-add commands are executed, with progress reported through
+                // CountLock and progressCount.
+                Prilarix.HuiChuan.Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, CountLock, progressCount);
+                AddMaterialID.SetUUID(acc);
+                // Cancelling here keeps the re-added rows and returns 0 without deleting the
+                // originals.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                // The original creatives are deleted only after their replacements were inserted
+                // and the local ids committed.
+                DeleteIdea(acc, ideaIds.ToList(), null);
+                return flag;
+
+            }
+            catch (Exception er)
+            {
+                Diagnostics.AppLogger.Logger.Error(@"675167189", er);
+
+                return flag;
+            }
+        }
+    }
+}

@@ -1,0 +1,592 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading.Tasks;
+using Diagnostics;
+using HotspotSync;
+using Prilarix.Common;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using QuaveNor;
+using QuaveNor.V3.Feed.BelnoDex.SEMSeniorHotspot;
+using QuaveNor.V3.BelnoDex.SEMSeniorHotspotService;
+using QuaveNor.Ellanix;
+using QuaveNor.Ellanix.HuichuanReport;
+using Prilarix.Data.V3;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.UC;
+using Prilarix.HuiChuan.Valid;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BSEMSeniorHotspot
+    {
+        private static List<SqlColumn> HotspotColumns;
+        private static List<SqlColumn> EditorColumns;
+        private static List<SqlColumn> ExtraColumns;
+        public static List<SqlColumn> mCopyColumn;
+        private static List<SqlColumn> BaseColumns;
+        private static string ProgressTitle;
+        private static string ReportProgressText;
+        private static string DefaultText;
+        private static string CommandTag;
+        private static string NoteText;
+        private static string ExecuteTag;
+        private static SqlColumn[] SqlColumnCache;
+
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
+        public static List<SqlColumn> ColumnsReportDetails;
+        public static readonly Dictionary<string, SqlColumn> ExportColumn;
+
+        /// <summary> 如果添加成功则返回True
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool AddNew(long AccId, Dictionary<long, List<long>> aParent, Dictionary<SqlColumn, object> aColumnDic, Prilarix.Common.Progress _Progress)
+        {
+            try
+            {
+                var aGoodCount = 0;
+                // Validation runs once for the whole column set. Its result is stored as
+                // LocalStatus on every creative added in this call.
+                string aValid = SEMSeniorHotspotValid.ValidColumns(aColumnDic, (long)AccId);
+                var tIndex = DBKeyHelper.GetDBIndex(AccId);
+                int i = 0;
+                var pa = BuildParameters(aColumnDic);
+
+                List<Command> w = new List<Command>();
+                foreach (var item in aParent.Keys)
+                {
+                    foreach (var m in aParent[item])
+                    {
+                        // A fresh local id is taken for every (parent, child) pair, so duplicate
+                        // entries in aParent still produce separate creatives.
+                        var aId = AddMaterialID.GetAddID(AccId, ELocalMateriayType.Idea);
+                        
+                        // Each creative gets its own parameter list copied from the shared set, so
+                        // the per-row IdeaId and tag values added below never leak into the next
+                        // row.
+                        List<Parameter> p = new List<Parameter>();
+                        foreach (var wp in pa.ToArray())
+                        {
+                            p.Add(wp);
+                        }
+
+                        // A creative is inserted only when aColumnDic produced at least one
+                        // parameter. An empty dictionary skips every child and leaves i at 0.
+                        if (p != null && p.Count != 0)
+                        {
+                            p.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId == aId);
+                            p.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag == (short)1);
+                            p.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.State == 8);
+                            p.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.LocalStatus == aValid);
+                            var cInsert = Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.Insert(p.ToArray());
+                            string aTitle = "";
+                            bool aTag = false;
+                            bool bTag = false;
+                            // This scans for the title so it can be passed to IdeaAdd. The loop
+                            // stops early once both the title and the description columns have
+                            // been seen. If there is no title column, aTitle stays empty.
+                            foreach (var t in aColumnDic)
+                            {
+                                if (t.Key.Column.Name == Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.Title.Name)
+                                {
+                                    aTitle = t.Value.ToString();
+                                    aTag = true;
+                                }
+                                if (t.Key.Column.Name == Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.Desctext.Name)
+                                {
+                                    var aDesc = t.Value.ToString();
+                                    bTag = true;
+                                }
+
+                                if (aTag && bTag)
+                                {
+                                    break;
+                                }
+
+                            }
+
+                            // Every creative adds one insert command into w. The loop flushes w in
+                            // batches once it grows past AppConfig.LargeTaskCount, so memory stays
+                            // bounded for large parent sets.
+                            var isGood = Prilarix.HuiChuan.Common.BCommandHelper.IdeaAdd(w, aId, item, m, ETemplateType.SEMSeniorHotspot, aTitle, aValid, cInsert, HotspotDataAccess.InsertTag);
+                            if (w.Count > AppConfig.LargeTaskCount)
+                            {
+                                // The last argument, w.Count / 3, is passed to the progress as the
+                                // step count. For example, 300 queued commands give 100.
+                                Prilarix.HuiChuan.Common.BCommandHelper.ExCommand(tIndex, w, _Progress, ProgressTitle, w.Count / 3);
+                                w.Clear();
+                            }
+                            aGoodCount = aGoodCount + isGood;
+                            i++;
+                        }
+                    }
+                }
+                // This flushes whatever is left after the loops, including the case where no batch
+                // reached the threshold. It runs even when w is empty, for example when aParent
+                // has no children.
+                Prilarix.HuiChuan.Common.BCommandHelper.ExCommand(tIndex, w, _Progress, ProgressTitle, w.Count / 3);
+                // This returns true only if every attempted creative reported success. isGood is
+                // summed as a count, so one failure makes aGoodCount smaller than i. With an empty
+                // aParent, 0 == 0 gives true.
+                return (@aGoodCount == i);
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120114), ex);
+                return false;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static ParameterArray BuildParameters(Dictionary<SqlColumn, object> a)
+        {
+            var result = new ParameterArray();
+            foreach (var item in a)
+            {
+                BTag.GetParameter(item.Key.Column, item.Value, ref result, false);
+            }
+            return result;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static Object GetSEMSeniorHotspot(int plat, long accId, long SEMSeniorHotspotId, SqlColumn column)
+        {
+            if (accId == 0)
+            {
+                return null;
+            }
+            var index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(accId);
+            var s = Data.V3.HuiChuan.SEMSeniorHotspot.Select(column);
+            s.WhereBuilder = Data.V3.HuiChuan.SEMSeniorHotspot.IdeaId == SEMSeniorHotspotId;
+            var o = s.ExecuteScalar(index);
+            if (o == DBNull.Value)
+            {
+                return null;
+            }
+            return o;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static DataReaderItem? GetSelectedItem(long aAccId, long aId)
+        {
+            var index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(aAccId);
+            var s = Data.V3.HuiChuan.SEMSeniorHotspotEditor.Select();
+            s.WhereBuilder = Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId == aId;
+            var dr = s.ExecuteDataReader(index).Read();
+            if (dr != null)
+            {
+                var items = dr.ToList();
+                if (items.Count > 0)
+                {
+                    return items.First();
+                }
+            }
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static StringBuilder Copy(long acc, List<long> list, Prilarix.Common.Progress aProgress)
+        {
+            StringBuilder sb = new StringBuilder();
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return sb;
+                }
+                var dbIndex = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(acc);
+                var c = Data.V3.HuiChuan.SEMSeniorHotspotEditor.Select(mCopyColumn.ToArray());
+                c.WhereBuilder = Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId == list.ToArray();
+                var dr = c.ExecuteDataReader(dbIndex);
+                // The account name is null when the account is not in AppConfig.AccountList.
+                // Appending null adds nothing, so the row then starts with the separator.
+                var aName = AppConfig.AccountList.Find(dbr => dbr.AccId == acc)?.AName;
+                foreach (var drItem in dr.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return null;
+                    }
+
+                    Prilarix.HuiChuan.Common.BCommandHelper.ReportProgress(aProgress, 1, ReportProgressText);
+                    sb.AppendLine();
+                    sb.Append(@aName);
+                    sb.Append(StringResources.StringLookup.GetMessage(26018));
+
+                    foreach (var column in mCopyColumn)
+                    {
+                        sb.Append(GetValueToString(column, drItem));
+                        sb.Append(StringResources.StringLookup.GetMessage(26018));
+                    }
+                }
+                return sb;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(113490), ex);
+                return sb;
+            }
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string GetValueToString(SqlColumn a, DataReaderItem b)
+        {
+            // The column whose lowered name matches message 25744 is rendered through GetPauseDesc
+            // instead of its raw ToString.
+            if (a.Name.ToLower() == StringResources.StringLookup.GetMessage(25744))
+            {
+                return CommonTypeManager.GetPauseDesc(b[a.Name]);
+            }
+            return b[a.Name].ToString();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int DeleteSEMSeniorHotspot(long acc, List<long> list, Prilarix.Common.Progress aProgress = null)
+        {
+            int _Count = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _Count;
+                }
+                DBIndex _Index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(acc);
+                // These columns, together with ExtraColumns, are the ones read for each row before
+                // it is deleted.
+                List<SqlColumn> _NeedColumn = new List<SqlColumn>()
+                {                  
+                    Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag,
+                    Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId,
+                    Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.LocalStatus,
+                    Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.RepeatTag,
+                };
+                _NeedColumn.AddRange(ExtraColumns);
+                
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), ids =>
+                {
+                    BCommand.Delete<Data.V3.HuiChuan.SEMSeniorHotspotEditor>(ids, aProgress, _Index, _NeedColumn, ref _Count);
+                });
+                return _Count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(136982), ex);
+                return _Count;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int DeleteReAddSEMSeniorHotspot(long acc, List<long> list, Prilarix.Common.Progress aProgress)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _SuccessCount;
+                }
+                List<List<long>> PickIDLists = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                var _Index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(acc);
+                List<SqlColumn> _NeedColumns = new List<SqlColumn>();
+                _NeedColumns.AddRange(HotspotColumns);
+                _NeedColumns.AddRange(ExtraColumns);
+                Parallel.ForEach(PickIDLists, XId =>
+                {
+                    if ((aProgress != null && aProgress.IsCancel))
+                    {
+                        return;
+                    }
+
+                    Columns<Data.V3.HuiChuan.SEMSeniorHotspotEditor> commonColumns = new Columns<Data.V3.HuiChuan.SEMSeniorHotspotEditor>(_NeedColumns.ToArray());
+                    commonColumns.WhereBuilder = (Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId == XId);
+                    var dataCommon = commonColumns.Read(_Index);
+                    foreach (var drCommon in dataCommon)
+                    {
+
+                        // Each row is deleted one at a time with its own single-id list and
+                        // without progress, so the count adds up per row.
+                        List<long> xTempAccount = new List<long> { (long)drCommon[Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId] };
+                        string aTitle = (string)drCommon[Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.Title];
+                        switch ((int)drCommon[Data.V3.HuiChuan.SEMSeniorHotspotEditor.ApproveType])
+                        {
+                            case 1:
+                                break;
+                            case 2:
+                            case 3:
+                                {
+                                    string aError = SEMSeniorHotspotValid.SEMSeniorHotspotIsValid(acc, Convert.ToInt32(drCommon[Data.V3.HuiChuan.SEMSeniorHotspotEditor.State]), aTitle, aAutoSetValue: true);
+                                    if (!string.IsNullOrEmpty(aError))
+                                    {
+                                        break;
+                                    }
+                                }
+                                break;
+                            default:
+                                return;
+                        }
+                        var reMessage = DeleteSEMSeniorHotspot(acc, xTempAccount, null);
+                        // _SuccessCount is updated from several parallel chunks without
+                        // synchronisation.
+                        _SuccessCount = _SuccessCount + reMessage;
+                    }
+                });
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(137030), ex);
+                return _SuccessCount;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void DeleteHotspotsByPlan(long acc, long aPlanId, long aTempId, long aPlanTempId, Prilarix.Common.Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(acc);
+                var _Column = new List<SqlColumn>();
+                _Column.AddRange(HotspotColumns);
+                _Column.AddRange(ExtraColumns);
+                var c = Prilarix.Data.V3.HuiChuan.IdeaList.Select(_Column.ToArray());
+                c.InnerJoin(Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor,
+                    new ColumnPair[] { new ColumnPair(Data.V3.HuiChuan.IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId) });
+                c.WhereBuilder = Data.V3.HuiChuan.IdeaList.PlanId == aPlanId;
+                List<long> list = new List<long>();
+                var dr = c.ExecuteDataReader(index);
+                List<Command> w = new List<Command>();
+                foreach (var temp in dr.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    list.Add((long)temp[Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId]);
+                    var aNewSemSeniorHotspotId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
+                    var aTitle = (string)temp[Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.Title];
+                    Prilarix.HuiChuan.Common.BCommandHelper.IdeaDeleteAddByParent(w, aNewSemSeniorHotspotId, aTempId, aPlanTempId, temp,
+                        HotspotDataAccess.CreateInsertForIdea,
+                        HotspotDataAccess.InsertTag,
+                        aTitle, 10137);
+                    // This uses the same batch flushing as AddNew, but without progress reporting.
+                    if (w.Count > AppConfig.LargeTaskCount)
+                    {
+                        Prilarix.HuiChuan.Common.BCommandHelper.ExCommandNoProgress(index, w);
+                        w.Clear();
+                    }
+                }
+                Prilarix.HuiChuan.Common.BCommandHelper.ExCommandNoProgress(index, w);
+                // This is called after all new ids have been taken and the inserts executed.
+                AddMaterialID.SetUUID(acc);
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                DeleteSEMSeniorHotspot(acc, list, null);
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120594), ex);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int UpdataEditor(long accId, List<long> aId, Prilarix.Data.V3.Column aColumn, Object aValue, Prilarix.Common.Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                var _Valid = SEMSeniorHotspotValid.ValidColumn(aColumn, aValue, accId);
+                var _Index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(accId);
+                List<List<long>> PickIDLists = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
+                int _SuccessCount = 0;
+                Parallel.ForEach(PickIDLists, XId =>
+                {
+                    BCommand.Update<Data.V3.HuiChuan.SEMSeniorHotspotEditor>(aColumn, aValue, XId, _Valid, null, ref _SuccessCount, _Index);
+                });
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120194), ex);
+                return 0;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditCommon(Prilarix.Common.Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordCommonEditModel = aEditMode as WordCommonEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var _Columns = MergeColumns(wordCommonEditModel.Columns);
+                var _Index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> PickIDLists = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                var _ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(PickIDLists,
+                    new ParallelOptions()
+                    {
+                        MaxDegreeOfParallelism = 4
+                    },
+                    xIdc =>
+                    {
+                        BWordEdit.WordCommonEdit<Data.V3.HuiChuan.SEMSeniorHotspotEditor>(_ParentIds, xIdc, acc, wordCommonEditModel, _Columns);
+                    }
+                    );
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125558), ex);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditDelete(Prilarix.Common.Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var _Columns = MergeColumns(wordDeleteEditModel.Columns);
+                var _Index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> PickIDLists = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                var _ParentIds = new ConcurrentBag<long>();
+
+                Parallel.ForEach(PickIDLists,
+                    new ParallelOptions()
+                    {
+                        MaxDegreeOfParallelism = 4
+                    },
+                    xIdc =>
+                    {
+                        BWordEdit.WordDelete<Data.V3.HuiChuan.SEMSeniorHotspotEditor>(_ParentIds, xIdc, acc, wordDeleteEditModel, _Columns);
+                    }
+                    );
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125646), ex);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditReplace(Prilarix.Common.Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordReplaceEditModel = aEditMode as WordReplaceEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var _Columns = MergeColumns(wordReplaceEditModel.Columns);
+                // The regex is built once from FindString and ROpt, and then shared by every
+                // parallel chunk.
+                var _Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+                var _Index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> PickIDLists = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                var _ParentIds = new ConcurrentBag<long>();
+
+                Parallel.ForEach(PickIDLists,
+                    new ParallelOptions()
+                    {
+                        MaxDegreeOfParallelism = 4
+                    },
+                    xIdc =>
+                    {
+                        BWordEdit.WordReplace<Data.V3.HuiChuan.SEMSeniorHotspotEditor>(_ParentIds, xIdc, acc, wordReplaceEditModel, _Columns, _Regex);
+                    }
+                    );
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125734), ex);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditInsert(Prilarix.Common.Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordInsertEditModel = aEditMode as WordInsertEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var _Columns = MergeColumns(wordInsertEditModel.Columns);
+                var _Index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> PickIDLists = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                var _ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(PickIDLists,
+                    new ParallelOptions()
+                    {
+                        MaxDegreeOfParallelism = 4
+                    },
+                    xIdc =>
+                    {
+                        BWordEdit.WordInsert<Data.V3.HuiChuan.SEMSeniorHotspotEditor>(_ParentIds, xIdc, acc, wordInsertEditModel, _Columns);
+                    }
+                    );
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125826), ex);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void UrlEdit(Prilarix.Common.Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var _Columns = MergeColumns(aModel.Columns);
+                var _Index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> PickIDLists = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                var _ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(PickIDLists,
+                    new ParallelOptions()
+                    {
+                        MaxDegreeOfParallelism = 4
+                    },
+                    xIdc =>
+                    {
+                        BWordEdit.URLEdit<Data.V3.HuiChuan.SEMSeniorHotspotEditor>(_ParentIds, xIdc, acc, aModel, _Columns);
+                    }
+                    );
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125914), ex);
+            }
+        }
+
+    }
+}

@@ -1,0 +1,420 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Runtime.CompilerServices;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Huichuan;
+using static Prilarix.Data.V3.HuiChuan;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BSEMSeniorImgLink
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, Common.CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Prilarix.Common.Progress aProgress)
+        {
+            // Only Copy and Cut are handled; any other edit type does nothing.
+            switch (editType)
+            {
+                case Common.CopyCutPasteType.Copy:
+                    CopyPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+                case Common.CopyCutPasteType.Cut:
+                    CutPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void CopyPlans(long aTargetAcc, Dictionary<long, List<long>> targetPlans, Dictionary<long, List<long>> sourceDic, Prilarix.Common.Progress aProgress)
+        {
+            try
+            {
+                var tIndex = Helper.DBKeyHelper.GetDBIndex(aTargetAcc);
+                foreach (var sAcc in sourceDic.Keys)
+                {
+                    // Cancellation is checked per source account, per row and per target, so work
+                    // already sent to the database stays in place when the run stops.
+                    if (aProgress != null && aProgress.IsCancel) return;
+                    var sIndex = Helper.DBKeyHelper.GetDBIndex(sAcc);
+                    // Source idea ids are split into chunks of AppConfig.TaskCount, and each chunk
+                    // reads, builds and executes its own batch in parallel.
+                    Parallel.ForEach(Prilarix.Common.ListSplitHelper<long>.SplitByCount(sourceDic[sAcc], AppConfig.TaskCount), sIdeai =>
+                    {
+                        List<Command> allInsertCommands = new List<Command>();
+                        var dr = BSEMSeniorImgLinkEditor.Select(aAccountId: sAcc, aSelectIdeaIds: sIdeai);
+                        foreach (var sItem in dr.Read())
+                        {
+                            if (aProgress != null && aProgress.IsCancel) return;
+                            BuildCopyCommands(aTargetAcc, sAcc, sItem, targetPlans, allInsertCommands, aProgress);
+                        }
+                        if (allInsertCommands.Count > 0)
+                        {
+                            // Flushes what is left after BuildCopyCommands has already executed
+                            // and cleared any batch past LargeTaskCount; each parallel chunk owns
+                            // its own list, so no lock is needed here. Count / 3 is the ad count,
+                            // e.g. 12 commands report 4 ads.
+                            Common.BCommandHelper.ExCommand(
+                                aDBIndex: tIndex, aAllCmds: allInsertCommands,
+                                aProgress: aProgress, aActionDesc: TitleName,
+                                 nSkipCount: allInsertCommands.Count / 3);
+                            allInsertCommands.Clear();
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                // Errors are logged and swallowed, so a failure in one account stops the rest with
+                // no signal to the caller beyond the log.
+                Diagnostics.AppLogger.Logger.Error(nameof(BSEMSeniorImgLink) + "." + nameof(CopyPlans), ex);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void BuildCopyCommands(long aTargetAcc, long aSourceAcc, DataReaderItem sItem, Dictionary<long, List<long>> targetPlans, List<Command> allInsertCommands, Prilarix.Common.Progress aProgress)
+        {
+            string title = (string)sItem[SEMSeniorImgLinkEditor.Title], desc = (string)sItem[SEMSeniorImgLinkEditor.Desc];
+            var imagePath = (string)sItem[SEMSeniorImgLinkEditor.Image];
+            // Image paths are rewritten only when crossing accounts, because the path depends on
+            // the account that owns it.
+            if (aTargetAcc != aSourceAcc)
+                imagePath = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, (string)sItem[SEMSeniorImgLinkEditor.Image]);
+            var dicColum = new Dictionary<SqlColumn, object>();
+            dicColum.Add(SEMSeniorImgLinkEditor.Title, sItem[SEMSeniorImgLinkEditor.Title]);
+            dicColum.Add(SEMSeniorImgLinkEditor.Desc, sItem[SEMSeniorImgLinkEditor.Desc]);
+            dicColum.Add(SEMSeniorImgLinkEditor.Image, imagePath);
+            dicColum.Add(SEMSeniorImgLinkEditor.Targeturl, sItem[SEMSeniorImgLinkEditor.Targeturl]);
+            dicColum.Add(SEMSeniorImgLinkEditor.Showurl, sItem[SEMSeniorImgLinkEditor.Showurl]);
+            dicColum.Add(SEMSeniorImgLinkEditor.SubChain1, sItem[SEMSeniorImgLinkEditor.SubChain1]);
+            dicColum.Add(SEMSeniorImgLinkEditor.Targeturl1, sItem[SEMSeniorImgLinkEditor.Targeturl1]);
+            dicColum.Add(SEMSeniorImgLinkEditor.SubChain2, sItem[SEMSeniorImgLinkEditor.SubChain2]);
+            dicColum.Add(SEMSeniorImgLinkEditor.Targeturl2, sItem[SEMSeniorImgLinkEditor.Targeturl2]);
+            // Validation runs once per source ad against the target account, and its result is
+            // shared by every unit that ad is pasted into.
+            string valDicColum = Valid.SEMImgLinkValid.ValidColumns(dicColum, aTargetAcc);
+            try
+            {
+                var tIndex = Helper.DBKeyHelper.GetDBIndex(aTargetAcc);
+                foreach (var tPlanid in targetPlans.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel) return;
+                    // A plan with a null or empty unit list is skipped without error.
+                    if (targetPlans[tPlanid] == null || targetPlans[tPlanid].Count == 0) continue;
+                    foreach (var tIdea in targetPlans[tPlanid])
+                    {
+                        if (aProgress != null && aProgress.IsCancel) return;
+                        // Every target unit gets a fresh id from the target account, so pasting
+                        // one source ad into N units yields N independent ads that all share the
+                        // source's fields.
+                        var addId = Common.AddMaterialID.GetAddID(aTargetAcc, Model.ELocalMateriayType.Idea);
+                        allInsertCommands.Add(SemImgLinkEditor.ImageLinkQueries.InsertImgLinkEditor(sItem, addId, valDicColum, dicColum));
+                        allInsertCommands.Add(BSEMIdeaList.InsertCommand(aIdeaId: addId, aPlanId: tPlanid, aUnitId: tIdea, aName: title, aRemark: desc, iSubRelationText: 10012));
+                        // Three commands are queued per pasted ad (editor row, idea row, tag row),
+                        // so nSkipCount of Count / 3 gives the number of ads in the batch; keep
+                        // the three Adds together or that ratio breaks.
+                        allInsertCommands.Add(BTag.InsertTagCommand(aIdeaId: addId, aUnitId: tIdea, aPlanId: tPlanid, aOperat: ETagType.Add, aType: Model.ELocalMateriayType.SEMSeniorImgLink, aAccountCommand: valDicColum, sSeoKeywords: (string)sItem[((SEMSeniorTable)SEMSeniorImgLinkEditor).RepeatTag]));
+                        // Sends the batch once it passes LargeTaskCount and clears it, so the list
+                        // handed in by CopyPlans only ever holds the remainder. With
+                        // LargeTaskCount at 300, the flush happens at 303 commands, which is 101
+                        // ads.
+                        if (allInsertCommands.Count > AppConfig.LargeTaskCount)//每多少条SQL分一次任务
+                        {
+                            Common.BCommandHelper.ExCommand(
+                                aDBIndex: tIndex, aAllCmds: allInsertCommands,
+                                aProgress: aProgress, aActionDesc: TitleName,
+                                 nSkipCount: allInsertCommands.Count / 3);
+                            allInsertCommands.Clear();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(nameof(BSEMSeniorImgLink) + "." + nameof(BuildCopyCommands), ex);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void CutPlans(long aTargetAcc, Dictionary<long, List<long>> targetPlans, Dictionary<long, List<long>> sourceDic, Prilarix.Common.Progress aProgress)
+        {
+            try
+            {
+                var tIndex = Helper.DBKeyHelper.GetDBIndex(aTargetAcc);
+                var selectColumns = new List<SqlColumn>();
+                selectColumns.AddRange(KeyColumns);
+                selectColumns.AddRange(LinkColumns);
+                var selectCommand = SemImgLinkEditor.ImageLinkQueries.SelectWithIdeas(selectColumns);
+                foreach (var sAcc in sourceDic.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel) return;
+                    var sIndex = Helper.DBKeyHelper.GetDBIndex(sAcc);
+                    var deleteAddId = new List<long>();
+                    var updateId = new List<long>();
+                    var updateTags = new List<Parameters>();
+                    Parallel.ForEach(Prilarix.Common.ListSplitHelper<long>.SplitByCount(sourceDic[sAcc], AppConfig.TaskCount), sIdeai =>
+                    {
+                        // The same unfiltered select runs in every chunk, and rows outside the
+                        // chunk are dropped by the Contains check below, so each chunk reads the
+                        // whole table from the source database.
+                        var dr = selectCommand.ExecuteDataReader(sIndex);
+                        foreach (var sItem in dr.Read())
+                        {
+                            var aTid = (long)sItem[((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId];
+                            if (!sIdeai.Contains(aTid)) continue;
+                            if (targetPlans == null || targetPlans.Count == 0) continue;
+
+                            foreach (var tPlanid in targetPlans.Keys)
+                            {
+                                if (aProgress != null && aProgress.IsCancel) return;
+                                if (targetPlans[tPlanid] == null || targetPlans[tPlanid].Count == 0) continue;
+                                foreach (var tUnitid in targetPlans[tPlanid])
+                                {
+                                    if (aProgress != null && aProgress.IsCancel) return;
+                                    // The target and source share a database index, so the ad is
+                                    // moved in place: its unit and plan are rewritten through tag
+                                    // rows and no copy is made. When the index differs, the ad is
+                                    // inserted into the target under its old id and later deleted
+                                    // from the source.
+                                    bool isNew = tIndex.Equals(sIndex);
+                                    if (isNew)
+                                    {
+                                        // Parallel chunks append into shared lists, so both update
+                                        // lists are filled under the single lock on updateId,
+                                        // which keeps updateId and updateTags in step.
+                                        lock (updateId)
+                                        {
+                                            updateId.Add(aTid);
+                                            updateTags.Add(BTag.UpdateReplaceParameter(aTid, (long)sItem[IdeaList.UnitId], aTid, tUnitid, ETagType.UpdateUnitId));
+                                            updateTags.Add(BTag.UpdateReplaceParameter(aTid, (long)sItem[IdeaList.PlanId], aTid, tPlanid, ETagType.UpdatePlanId));
+                                        }
+                                    }
+                                    else
+                                    {
+                                        // Ids are gathered here and deleted from the source only
+                                        // after Parallel.ForEach ends, so the source rows are
+                                        // still readable while the target inserts run.
+                                        lock (deleteAddId) deleteAddId.Add(aTid);
+                                        var imagePath = BTag.ConvertImagePath(aTargetAcc, sAcc, (string)sItem[SEMSeniorImgLinkEditor.Image]);
+                                        var dicColum = new Dictionary<SqlColumn, object>();
+                                        dicColum.Add(SEMSeniorImgLinkEditor.Title, sItem[SEMSeniorImgLinkEditor.Title]);
+                                        dicColum.Add(SEMSeniorImgLinkEditor.Desc, sItem[SEMSeniorImgLinkEditor.Desc]);
+                                        dicColum.Add(SEMSeniorImgLinkEditor.Image, imagePath);
+                                        dicColum.Add(SEMSeniorImgLinkEditor.Targeturl, sItem[SEMSeniorImgLinkEditor.Targeturl]);
+                                        dicColum.Add(SEMSeniorImgLinkEditor.Showurl, sItem[SEMSeniorImgLinkEditor.Showurl]);
+                                        dicColum.Add(SEMSeniorImgLinkEditor.SubChain1, sItem[SEMSeniorImgLinkEditor.SubChain1]);
+                                        dicColum.Add(SEMSeniorImgLinkEditor.Targeturl1, sItem[SEMSeniorImgLinkEditor.Targeturl1]);
+                                        dicColum.Add(SEMSeniorImgLinkEditor.SubChain2, sItem[SEMSeniorImgLinkEditor.SubChain2]);
+                                        dicColum.Add(SEMSeniorImgLinkEditor.Targeturl2, sItem[SEMSeniorImgLinkEditor.Targeturl2]);
+                                        string valDicColum = Valid.SEMImgLinkValid.ValidColumns(dicColum, aTargetAcc);
+                                        // On this path every insert runs at once against the
+                                        // target, unlike the batched copy path. Since the old id
+                                        // is reused, more than one target unit would reuse that id
+                                        // more than once.
+                                        SemImgLinkEditor.ImageLinkQueries.InsertImgLinkEditor(sItem, aTid, valDicColum, dicColum).ExecuteNonQuery(tIndex);
+                                        BSEMIdeaList.InsertCommand(
+                                            aIdeaId: aTid,
+                                            aPlanId: tPlanid, aUnitId: tUnitid,
+                                            aName: (string)sItem[SEMSeniorImgLinkEditor.Title],
+                                            aRemark: (string)sItem[SEMSeniorImgLinkEditor.Desc],
+                                            iSubRelationText: 10012).ExecuteNonQuery(tIndex);
+                                        BTag.InsertTagCommand(
+                                           aIdeaId: aTid,
+                                             aUnitId: tUnitid,
+                                             aPlanId: tPlanid,
+                                           aOperat: ETagType.Add,
+                                           aType: Model.ELocalMateriayType.SEMSeniorImgLink,
+                                            aAccountCommand: valDicColum,
+                                           sSeoKeywords: (string)sItem[((SEMSeniorTable)SEMSeniorImgLinkEditor).RepeatTag]).ExecuteNonQuery(tIndex);
+                                    }
+                                }
+                            }
+                        }
+                    });
+                    if (updateId.Count > 0)
+                    {
+                        // Marks the moved ads with EditorTag 3 in the source database. The tag
+                        // rows built for the unit and plan changes are written right after, in the
+                        // same database.
+                        var update = SEMSeniorImgLinkEditor.Update(new Parameter[]
+                        {
+                            ((SEMSeniorEditorTable)SEMSeniorImgLinkEditor).EditorTag == 3
+                        });
+                        update.WhereBuilder = ((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId == updateId.ToArray();
+                        update.ExecuteNonQuery(sIndex);
+                        Tag.Insert(updateTags.ToArray()).ExecuteNonQuery(sIndex);
+                    }
+                    if (deleteAddId.Count > 0)
+                    {
+                        // Editor rows, then tags, then idea rows are removed from the source for
+                        // ads that were copied into another database.
+                        SemImgLinkEditor.ImageLinkQueries.DeleteByIdeaIds(sIndex, deleteAddId);
+                        BTag.DeleteTag(sIndex, deleteAddId, Model.ELocalMateriayType.SEMSeniorImgLink, true, null);
+                        BSEMIdeaList.Delete(sIndex, deleteAddId);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(nameof(BSEMSeniorImgLink) + "." + nameof(CutPlans), ex);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void DeletePlanLinks(long aAccountId, long planId, Prilarix.Common.Progress aProgress)
+        {
+            if (aProgress != null && aProgress.IsCancel) return;
+            var dBIndex = Helper.DBKeyHelper.GetDBIndex(aAccountId);
+
+            var cIdeaId = IdeaList.IdeaId;
+            var cmdIdeaId = IdeaList.Select(new SqlColumn[] { cIdeaId });
+            cmdIdeaId.WhereBuilder = IdeaList.PlanId == planId;
+            var drIdeaId = cmdIdeaId.ExecuteDataReader(dBIndex);//select IdeaId from IdeaList where planid=:planid;
+            var ideaIds = new List<long>();
+            foreach (var item in drIdeaId.Read()) ideaIds.Add((long)item[cIdeaId]);
+            // A plan with no ideas returns here, before any editor or tag query runs.
+            if (ideaIds == null || ideaIds.Count == 0) return;
+
+            var allSelectSeniorIdeaId = new List<long>();
+            var allSelectSeniorIdeaIdChild = new List<long>();
+            var cmdSelectSenior = SEMSeniorImgLinkEditor.Select(new SqlColumn[] { ((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId, ((SEMSeniorEditorTable)SEMSeniorImgLinkEditor).EditorTag });
+            cmdSelectSenior.WhereBuilder = ((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId == ideaIds.ToArray();
+            var drSelectSenior = cmdSelectSenior.ExecuteDataReader(dBIndex);
+            // The left join is built once here, but its filter is set only when there are rows to
+            // restore, so it runs only in that case.
+            var cmdSelectSeniorChild = IdeaList.Select(ReportColumns.ToArray());
+            cmdSelectSeniorChild.LeftJoin(SEMSeniorImgLink, new ColumnPair[] { new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorImgLink).IdeaId) });
+            foreach (var item in drSelectSenior.Read())
+            {
+                if (aProgress != null && aProgress.IsCancel) return;
+                // EditorTag 0 rows are skipped. Rows tagged 1 are deleted outright, and any other
+                // non-zero tag is rebuilt from the joined image-link data through
+                // CreateUpdateFromReader.
+                if ((int)item[((SEMSeniorEditorTable)SEMSeniorImgLinkEditor).EditorTag] != 0)
+                {
+                    if ((int)item[((SEMSeniorEditorTable)SEMSeniorImgLinkEditor).EditorTag] == 1)
+                        allSelectSeniorIdeaId.Add((long)item[((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId]);
+                    else
+                        allSelectSeniorIdeaIdChild.Add((long)item[((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId]);
+                }
+            }
+            if (allSelectSeniorIdeaId.Count > 0)
+            {
+                // Zero affected rows is only logged; the idea rows are deleted anyway.
+                var effectRow = SemImgLinkEditor.ImageLinkQueries.DeleteByIdeaIds(dBIndex, allSelectSeniorIdeaId);
+                if (effectRow <= 0) Diagnostics.AppLogger.Logger.Error("删除：百度反链资源  删除失败");
+                BSEMIdeaList.Delete(dBIndex, allSelectSeniorIdeaId);
+            }
+            if (allSelectSeniorIdeaIdChild.Count > 0)
+            {
+                cmdSelectSeniorChild.WhereBuilder = ((SEMSeniorTable)SEMSeniorImgLink).IdeaId == allSelectSeniorIdeaIdChild.ToArray();
+                var drSelectSeniorChild = cmdSelectSeniorChild.ExecuteDataReader(dBIndex);
+                var updateCmd = new List<Command>();
+                foreach (var item in drSelectSeniorChild.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel) return;
+                    var cmd = SemImgLinkEditor.ImageLinkQueries.CreateUpdateFromReader(item, (long)item[((SEMSeniorTable)SEMSeniorImgLink).IdeaId]);
+                    if (cmd != null)
+                    {
+                        updateCmd.Add(cmd);
+                    }
+                }
+                if (updateCmd.Count > 0)
+                {
+                    Operation.ExecuteNonQuery(dBIndex, updateCmd.ToArray());
+                }
+            }
+            // Tags are removed for every idea in the plan, not just for the image-link rows that
+            // were deleted or restored above.
+            BTag.DeleteTag(dBIndex, ideaIds, Model.ELocalMateriayType.SEMSeniorImgLink, true, null);
+        }
+        /// <summary>
+        /// 设计通投
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void CopyForDesignThrough(long sourceAccount, long sourcePlanId, long targetAccount, long targetUnitId, long targetPlanId, Model.Import.ParameterOperat parameterOperat = Model.Import.ParameterOperat.None)
+        {
+            try
+            {
+                var sourceDb = Helper.DBKeyHelper.GetDBIndex(sourceAccount);
+                var targetDb = Helper.DBKeyHelper.GetDBIndex(targetAccount);
+
+                var SelectCommand = IdeaList.Select(SecondaryColumns.ToArray());
+                // The inner join limits the copy to ideas in the source plan that have an
+                // image-link editor row.
+                SelectCommand.InnerJoin(SEMSeniorImgLinkEditor,
+                    new ColumnPair[] { new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId) });
+                SelectCommand.WhereBuilder = IdeaList.PlanId == sourcePlanId;
+
+                var insertCommands = new List<Command>();
+                var drSelect = SelectCommand.ExecuteDataReader(sourceDb);
+                foreach (var item in drSelect.Read())
+                {
+                    string title = (string)item[SEMSeniorImgLinkEditor.Title], desc = (string)item[SEMSeniorImgLinkEditor.Desc];
+                    var imagePath = (string)item[SEMSeniorImgLinkEditor.Image];
+                    if (sourceAccount != targetAccount)
+                        imagePath = BTag.ConvertImagePath(targetAccount, sourceAccount, (string)item[SEMSeniorImgLinkEditor.Image]);
+                    string targeturl = (string)item[SEMSeniorImgLinkEditor.Targeturl];
+                    string targeturl1 = (string)item[SEMSeniorImgLinkEditor.Targeturl1];
+                    string targeturl2 = (string)item[SEMSeniorImgLinkEditor.Targeturl2];
+                    // Yes adds a tracking parameter built from the target account id to all three
+                    // target URLs, No strips it, and None leaves the URLs unchanged. Show URLs and
+                    // sub-chains are never altered.
+                    if (parameterOperat == Prilarix.HuiChuan.Model.Import.ParameterOperat.Yes)
+                    {
+                        string aid = string.Format(Common.DefaultValueConfig.DefaultXLPara, targetAccount);
+                        targeturl = BTag.GetAddXlParamNewUrl(targeturl, aid);
+                        targeturl1 = BTag.GetAddXlParamNewUrl(targeturl1, aid);
+                        targeturl2 = BTag.GetAddXlParamNewUrl(targeturl2, aid);
+                    }
+                    else if (parameterOperat == Prilarix.HuiChuan.Model.Import.ParameterOperat.No)
+                    {
+                        targeturl = BTag.GetDelXlParamNewUrl(targeturl);
+                        targeturl1 = BTag.GetDelXlParamNewUrl(targeturl1);
+                        targeturl2 = BTag.GetDelXlParamNewUrl(targeturl2);
+                    }
+                    var dicColum = new Dictionary<SqlColumn, object>();
+                    dicColum.Add(SEMSeniorImgLinkEditor.Title, item[SEMSeniorImgLinkEditor.Title]);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Desc, item[SEMSeniorImgLinkEditor.Desc]);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Image, imagePath);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Targeturl, targeturl);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Showurl, item[SEMSeniorImgLinkEditor.Showurl]);
+                    dicColum.Add(SEMSeniorImgLinkEditor.SubChain1, item[SEMSeniorImgLinkEditor.SubChain1]);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Targeturl1, targeturl1);
+                    dicColum.Add(SEMSeniorImgLinkEditor.SubChain2, item[SEMSeniorImgLinkEditor.SubChain2]);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Targeturl2, targeturl2);
+                    string valDicColum = Valid.SEMImgLinkValid.ValidColumns(dicColum, targetAccount);
+                    var aAid = Common.AddMaterialID.GetAddID(targetAccount, Model.ELocalMateriayType.Idea);
+                    Common.BCommandHelper.IdeaPasteByParent(
+                      allInsertCommands: insertCommands,
+                      aAid: aAid,
+                      aPlanId: targetPlanId,
+                      aUnitId: targetUnitId,
+                      aReader: item,
+                      aAccountInfo: dicColum,
+                      aAccountCommand: valDicColum,
+                      aInsertMethod: SemImgLinkEditor.ImageLinkQueries.InsertImgLinkEditor,
+                      aInsertTagMethod: SemImgLinkEditor.ImageLinkQueries.InsertTag,
+                      aName: title,
+                      aRemark: desc,
+                      aIdeaType: 10012);
+                    // Flushes once the batch passes LargeTaskCount. The final call after the loop
+                    // sends the remainder and also runs when the list is empty.
+                    if (insertCommands.Count > AppConfig.LargeTaskCount)//每多少条SQL分一次任务
+                    {
+                        Common.BCommandHelper.ExCommandNoProgress(
+                            aDBIndex: targetDb, aAllCmds: insertCommands);
+                        insertCommands.Clear();
+                    }
+                }
+                Common.BCommandHelper.ExCommandNoProgress(
+                       aDBIndex: targetDb, aAllCmds: insertCommands);
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(nameof(BSEMSeniorImgLink) + "." + nameof(CopyForDesignThrough), ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,687 @@
+using Prilarix.ExControl;
+using QuaveNor;
+using QuaveNor.Ellanix.Account;
+using QuaveNor.Ellanix.Process;
+using Prilarix.SDKV3.CenterDB;
+using Prilarix.IdeaManager;
+using Prilarix.Data.V3;
+using Prilarix.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Common;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Collections.Concurrent;
+using QuaveNor.Feed.Lanmenia.Model;
+using Prilarix.HuiChuan.Model;
+using static Prilarix.HuiChuan.Common.BCommandHelper;
+using Prilarix.HuiChuan.Valid;
+using Diagnostics;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BSEMSeniorIosApp
+    {
+        static List<SqlColumn> ColumnAppId;
+        static List<SqlColumn> ReportColumns;
+        static List<SqlColumn> AppColumns;
+        public static List<SqlColumn> mCopyColumn;
+        static List<SqlColumn> BaseColumns;
+        static string CommandTag;
+        static string ProgressMessage;
+        static string DefaultText;
+        static string FallbackName;
+        static string SeparatorText;
+        static string SuffixText;
+        static SqlColumn[] ColumnArray;
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
+        public static List<SqlColumn> ColumnsReportDetails;
+        public static readonly Dictionary<string, SqlColumn> ExportColumn;
+
+        //添加
+        public static bool AddNew(long AccId, Dictionary<long, List<long>> aParent, Dictionary<SqlColumn, object> aColumnDic, Progress _Progress)
+        {
+            try
+            {
+                int successIdeaCount = 0;
+                string localStatus = (SEMSeniorIosAppValid.ValidColumns(aColumnDic, AccId));
+                DBIndex dbIndex = DBKeyHelper.GetDBIndex(AccId);
+                int count = 0;
+
+                List<long> listAppID = new List<long>();
+
+                // All app ids already in the local iOS app material table are loaded up front, so
+                // the else branch can check membership without a query for each plan.
+                foreach (var reader in ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.MaterialIosApp).Select().ExecuteDataReader(dbIndex).Read())
+                    listAppID.Add((long)reader[Prilarix.Data.V3.HuiChuan.MaterialIosApp.AppId]);
+
+                List<long> planIdList = new List<long>();
+
+                Dictionary<long, ModuleAppItem> dicAccAppItem = new Dictionary<long, ModuleAppItem>();
+                var cmdPlanQuery = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.PlanEditor).Select(Prilarix.Data.V3.HuiChuan.PlanEditor.Type, Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppKey, Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppLogo, Prilarix.Data.V3.HuiChuan.PlanEditorObjective.DownloadUrl, Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId, Prilarix.Data.V3.HuiChuan.MaterialIosApp.AppIcon);
+                cmdPlanQuery.InnerJoin(Prilarix.Data.V3.HuiChuan.PlanEditorObjective, new ColumnPair(Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId, Prilarix.Data.V3.HuiChuan.PlanEditorObjective.PlanId));
+                cmdPlanQuery.InnerJoin(Prilarix.Data.V3.HuiChuan.MaterialIosApp, new ColumnPair(Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppKey, Prilarix.Data.V3.HuiChuan.MaterialIosApp.AppId));
+                // The plan ids are gathered from every group so that a single query covers the
+                // whole selection instead of one query per group.
+                foreach (var planId in aParent.Keys)
+                {
+                    foreach (var acc in aParent[planId])
+                    {
+                        planIdList.Add(acc);
+                    }
+                }
+                // Only plans of the app-download type whose objective row carries an app key are
+                // matched, so other plans fall through to the else branch below and use the app
+                // taken from the submitted column values.
+                cmdPlanQuery.WhereBuilder = (Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId == planIdList.ToArray() & Prilarix.Data.V3.HuiChuan.PlanEditor.Type == PlanType.AppDownload & Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppKey != new Value(null));
+                foreach (var reader in cmdPlanQuery.ExecuteDataReader(dbIndex).Read())
+                {
+                    // If a plan id shows up in more than one joined row, the last row read wins,
+                    // so each plan maps to exactly one app item.
+                    dicAccAppItem[(long)reader[Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId]] = new ModuleAppItem() { appKey = (long)reader[Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppKey], appLogo = (string)reader[Prilarix.Data.V3.HuiChuan.MaterialIosApp.AppIcon], downloadUrl = (string)reader[Prilarix.Data.V3.HuiChuan.PlanEditorObjective.DownloadUrl] };
+                }
+
+                ModuleAppItem aMaterialLibItem = new ModuleAppItem();
+                object aAppid = new object();
+                foreach (var _Column in aColumnDic.Keys)
+                {
+                    if (_Column.Name.ToLower().Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Appid.Name.ToLower()))
+                    {
+                        aAppid = aColumnDic[_Column];
+                    }
+                }
+                // The app id column carries a JSON object rather than a number; the app logo and
+                // download URL for this account are read out of it.
+                Dictionary<string, object> aDescribe = MyJson.Deserialize<Dictionary<string, object>>(aAppid);
+                object model;
+                aDescribe.TryGetValue("multiMaterialInfoMap", out model);
+                // When a per-account map is present, the entry for this account is used; if the
+                // account has no entry, TryGetValue sets aMaterialLibItem to null.
+                if (model != null)
+                {
+                    string items = MyJson.SerializeObject(model);
+                    Dictionary<long, ModuleAppItem> dictionary = MyJson.Deserialize<Dictionary<long, ModuleAppItem>>(items);
+                    // TryGetValue replaces the default ModuleAppItem created above, so a missing
+                    // key leaves null in place of an empty item.
+                    dictionary.TryGetValue(AccId, out aMaterialLibItem);
+                }
+                else
+                {
+                    object appModuleObject;
+                    aDescribe.TryGetValue("isho@og", out appModuleObject);
+                    // The nested object is serialized and read back so its values come out as a
+                    // plain string dictionary; the indexers below throw if either key is missing,
+                    // and that lands in the catch, which returns false.
+                    Dictionary<string, string> items = MyJson.Deserialize<Dictionary<string, string>>(MyJson.SerializeObject(appModuleObject));
+                    aMaterialLibItem.appLogo = items["appicon"];
+                    aMaterialLibItem.downloadUrl = items["appdownloadurl"];
+                }
+
+                // The app id column is left out here because it gets its own value for each plan
+                // below, taken from the plan's linked app or from the JSON above.
+                ParameterArray pa = GetParameterEditor(aColumnDic);
+                List<Command> cmdList = new List<Command>();
+
+                foreach (var group in aParent.Keys)
+                {
+                    foreach (var plan in aParent[group])
+                    {
+                        // A fresh local id is reserved for every plan, so adding to N plans
+                        // creates N separate creatives.
+                        long aId = AddMaterialID.GetAddID(AccId, ELocalMateriayType.Idea);
+
+                        List<Parameter> columns = new List<Parameter>();
+                        // A plan that has a linked app takes its download URL and logo from that
+                        // app; the library relation points at the plan's app key with LibType 3
+                        // and index 1.
+                        if (dicAccAppItem.ContainsKey(plan))
+                        {
+                            dicAccAppItem.TryGetValue(plan, out var item);
+                            MaterialLibRelationVo[] targetMatLibRelObj = new MaterialLibRelationVo[1]
+                            {
+                                new MaterialLibRelationVo
+                                {
+                                    LibId = item.appKey,
+                                    LibType = 3,
+                                    IndexInMaterial = 1
+                                }
+                            };
+                            pa.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Appdownloadurl, item.downloadUrl);
+                            pa.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Apppic, item.appLogo);
+                            pa.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Appid, aMaterialLibItem.appKey);
+                            pa.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.MaterialLibRelations, MyJson.SerializeObject(targetMatLibRelObj));
+                        }
+                        else
+                        {
+                            if (listAppID.Contains(aMaterialLibItem.appKey))
+                            {
+                                MaterialLibRelationVo[] targetMatLibRelObj = new MaterialLibRelationVo[1]
+                                {
+                                    new MaterialLibRelationVo
+                                    {
+                                        LibId = aMaterialLibItem.appKey,
+                                        LibType = 3,
+                                        IndexInMaterial = 1
+                                    }
+                                };
+                                pa.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Appid, aMaterialLibItem.appKey);
+                                pa.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.MaterialLibRelations, MyJson.SerializeObject(targetMatLibRelObj));
+                            }
+                            pa.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Appid, 0);
+                            pa.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Appdownloadurl, aMaterialLibItem.downloadUrl);
+                            pa.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Apppic, aMaterialLibItem.appLogo);
+                        }
+
+                        foreach (var item in pa.ToArray())
+                        {
+                            columns.Add(item);
+                        }
+
+                        // columns always holds at least what pa supplied, so this guard only skips
+                        // plans when pa produced no parameters.
+                        if (columns != null && columns.Count > 0)
+                        {
+                            // Every added creative starts as an unaudited editor row and carries
+                            // the validation result computed once before the loop.
+                            columns.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId == aId);
+                            columns.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.EditorTag == EditorTag.Editor);
+                            columns.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.State == AuditStatus.NotAudited);
+                            columns.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.LocalStatus == localStatus);
+
+                            //添加新推广创意
+                            Command cmdAdd = Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Insert(columns.ToArray());
+                            string title = "";
+                            bool isTitle = false;
+                            bool isPrice = false;
+                            foreach (var column in aColumnDic)
+                            {
+                                if (column.Key.Column.Name == Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Title.Name)
+                                {
+                                    title = column.Value.ToString();
+                                    isTitle = true;
+                                }
+                                if (isTitle && isPrice)
+                                {
+                                    break;
+                                }
+                            }
+                            int count1 = IdeaAdd(cmdList, aId, group, plan, ETemplateType.SEMSeniorIosApp, title, localStatus, cmdAdd, SemHelpers.IosAppIdeaQueries.BuildTagCommand);
+                            // The pending commands are flushed once the list passes
+                            // LargeTaskCount, which keeps memory bounded on large selections; the
+                            // progress step is passed as one third of the command count.
+                            if (cmdList.Count > AppConfig.LargeTaskCount)
+                            {
+                                ExCommand(dbIndex, cmdList, _Progress, CommandTag, cmdList.Count / 3);
+                                cmdList.Clear();
+                            }
+                            successIdeaCount += count1;
+                            count++;
+                        }
+                    }
+                }
+                // This runs even when the list is empty, to flush whatever is left after the last
+                // batch.
+                ExCommand(dbIndex, cmdList, _Progress, CommandTag, cmdList.Count / 3);
+                // The result is true only when IdeaAdd reported success for every creative that
+                // was queued; any exception returns false.
+                return successIdeaCount == count;
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("BSEMSeniorIosApp AddNew", e);
+                return false;
+            }
+        }
+
+        static ParameterArray GetParameterEditor(Dictionary<SqlColumn, Object> aList)
+        {
+            ParameterArray pa = new ParameterArray();
+            foreach (var a in aList)
+            {
+                // The app id is skipped because AddNew writes it for each plan; copying it here
+                // would add the raw JSON value.
+                if (a.Key.Column.Name == Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Appid.Name)
+                {
+                    continue;
+                }
+                BTag.GetParameter(a.Key.Column, a.Value, ref pa);
+            }
+            return pa;
+        }
+
+        //得到选择项
+        public static Object GetSEMSeniorIosApp(int plat, long accId, long SEMSeniorIosAppId, SqlColumn column)
+        {
+            // Account id 0 has no database, so it returns null without querying.
+            if (accId == 0) return null;
+
+            //获取对应的数据库对象
+            DBIndex dbIndex = DBKeyHelper.GetDBIndex(accId);
+
+            //返回值，初始化为null
+            object value;
+
+            //根据指定的条件和要检索的列获取SEM高级IOS App的值
+            Command cmd = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIosApp).Select(column);
+            cmd.WhereBuilder = (((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosApp).IdeaId == SEMSeniorIosAppId);
+            value = cmd.ExecuteScalar(dbIndex);
+
+            //如果返回的值是DBNull，则返回null，否则返回获取的值
+            if (value == System.DBNull.Value)
+                return null;
+            else
+                return value;
+        }
+
+        //得到选中项,可能会存在没有选中的情况
+        public static DataReaderItem? GetSelectedItem(long aAccId, long aId)
+        {
+            DBIndex dbIndex = DBKeyHelper.GetDBIndex(aAccId);
+            Command cmd = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).Select();
+            cmd.WhereBuilder = (((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).IdeaId == aId);
+            DataReader reader = cmd.ExecuteDataReader(dbIndex);
+
+            var _Items = reader.Read();
+            // The result is null when no editor row has the given idea id; when there are several,
+            // the first one read is returned.
+            if (_Items != null)
+            {
+                var _ItemList = _Items.ToList();
+                if (_ItemList.Count > 0)
+                    return _ItemList.First();
+            }
+
+            return null;
+        }
+
+        //复制
+        public static System.Text.StringBuilder Copy(long acc, List<long> list, Progress aProgress)
+        {
+            System.Text.StringBuilder sb = new StringBuilder();
+            try
+            {
+                // A cancellation made before the start returns the empty builder, whereas a
+                // cancellation during the loop returns null, so callers must handle both.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return sb;
+                }
+
+                DBIndex dbIndex = DBKeyHelper.GetDBIndex(acc);
+
+                Command cmd = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).Select(mCopyColumn.ToArray());
+                cmd.WhereBuilder = (((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).IdeaId == list.ToArray());
+                DataReader reader = cmd.ExecuteDataReader(dbIndex);
+                // The account name becomes the first field of every copied line; it is null when
+                // the account is missing from the list, and Append then adds nothing.
+                string accName = AppConfig.AccountList.Find((AccItem a) => a.AccID == acc)?.AName;
+                foreach (DataReaderItem _Items in reader.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return null;
+                    }
+                    ReportProgress(aProgress, 1, ProgressMessage);
+                    // Each row starts with a line break, so the text begins with an empty line and
+                    // every field, including the last, ends with a comma.
+                    sb.AppendLine();
+                    sb.Append(accName);
+                    sb.Append(",");
+
+                    foreach (var item in mCopyColumn)
+                    {
+                        sb.Append(FormatCopyValue(item, _Items));
+                        sb.Append(",");
+                    }
+                }
+                return sb;
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("BSEMSeniorIosApp Copy", e);
+                return sb;
+            }
+        }
+
+        static string FormatCopyValue(SqlColumn a, DataReaderItem b)
+        {
+            // Pause state is turned into its display text; every other column is copied as its raw
+            // ToString value.
+            if (a.Name.ToLower() == (Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.PauseState.Name.ToLower()))
+            {
+                return CommonTypeManager.GetPauseDesc(b[a.Name]);
+            }
+            return b[a.Name].ToString();
+        }
+
+        //删除推广创意
+        public static int DeleteSEMSeniorIosApp(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _SuccessCount;
+                }
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+
+                List<SqlColumn> _NeedColumn = new List<SqlColumn>()
+                {
+                    Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.EditorTag,
+                    ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).IdeaId,
+                    Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.LocalStatus,
+                    Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.RepeatTag,
+                };
+                _NeedColumn.AddRange(AppColumns);
+
+                // The ids are split into chunks of AppConfig.TaskCount and the chunks run in
+                // parallel, one database query per chunk.
+                var _ParamParallel = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+
+                Parallel.ForEach(_ParamParallel, _Params =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    //取出数据
+                    DataReader _Data = GetList(acc, _NeedColumn, _Params, new SqlColumn[] { Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId });
+
+                    List<Command> _ChangedCommands = new List<Command>();
+                    foreach (var _Item in _Data.Read())
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+
+                        // The counter is shared by the parallel chunks, so it is only changed
+                        // through Interlocked.
+                        Interlocked.Increment(ref _SuccessCount);
+                    }
+
+                    ExCommandNoProgress(_Index, _ChangedCommands);
+
+                });
+
+                // Rows that were read before a cancellation are still counted in the result.
+                return _SuccessCount;
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("BSEMSeniorIosApp DeleteSEMSeniorIosApp", e);
+                return _SuccessCount;
+            }
+        }
+
+        /// <summary>
+        /// 删除并重加
+        /// </summary>
+        public static int DeleteReAddSEMSeniorIosApp(long acc, List<long> list, Progress aProgress)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _SuccessCount;
+                }
+
+                var _ParamParallel = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+
+                List<SqlColumn> _NeedColumns = new List<SqlColumn>();
+                // The app id columns come before the app columns, the same order CopyPlan uses
+                // when it reads source rows.
+                _NeedColumns.AddRange(ColumnAppId);
+                _NeedColumns.AddRange(AppColumns);
+
+                Parallel.ForEach(_ParamParallel, _Params =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    //取出数据
+                    DataReader _Data = GetList(acc, _NeedColumns, _Params);
+
+                    foreach (var _Item in _Data.Read())
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+
+                        Interlocked.Increment(ref _SuccessCount);
+                    }
+                });
+
+                return _SuccessCount;
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("BSEMSeniorIosApp DeleteReAddSEMSeniorIosApp", e);
+                return _SuccessCount;
+            }
+        }
+
+        //复制计划
+        internal static void CopyPlan(long accId, long aSourceClone, long aGroupIdClone, long aTargetClone, Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+
+                DBIndex dbIndex = DBKeyHelper.GetDBIndex(accId);
+
+                List<SqlColumn> _NeedColumn = new List<SqlColumn>();
+                _NeedColumn.AddRange(ColumnAppId);
+                _NeedColumn.AddRange(AppColumns);
+
+                //获取样本创意
+                Command _CommandSource = Prilarix.Data.V3.HuiChuan.IdeaList.Select(_NeedColumn.ToArray());
+                // The source creatives are found through the idea list by plan id and joined to
+                // the editor table to get their column values.
+                _CommandSource.InnerJoin(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor, new ColumnPair(Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId, ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).IdeaId));
+                _CommandSource.WhereBuilder = Prilarix.Data.V3.HuiChuan.IdeaList.PlanId == aSourceClone;
+                List<long> _SampleIdList = new List<long>();
+
+                DataReader _SourceData = _CommandSource.ExecuteDataReader(dbIndex);
+
+                //////////////////////////生成复制命令///////////////////////////
+                List<Command> _Commands = new List<Command>();
+
+                //循环查找需要的值
+                foreach (var _Item in _SourceData.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    _SampleIdList.Add((long)_Item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).IdeaId]);
+
+                    // Each source creative gets a new local id and is rebuilt under the target
+                    // group and plan.
+                    long _Id = AddMaterialID.GetAddID(accId, ELocalMateriayType.Idea);
+                    string title = (string)_Item[Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Title];
+                    //复制创意
+                    BCommandHelper.IdeaDeleteAddByParent(_Commands, _Id, aGroupIdClone, aTargetClone, _Item, SemHelpers.IosAppIdeaQueries.BuildInsertEditor, SemHelpers.IosAppIdeaQueries.BuildTagCommand, title, 10127);
+
+                    // Commands are flushed in batches larger than LargeTaskCount, the same as in
+                    // AddNew but without progress reporting.
+                    if (_Commands.Count > AppConfig.LargeTaskCount)
+                    {
+                        ExCommandNoProgress(dbIndex, _Commands);
+                        _Commands.Clear();
+                    }
+                }
+
+                ExCommandNoProgress(dbIndex, _Commands);
+
+                // The id counter is saved only after every insert has been run, so ids reserved
+                // during the copy stay taken.
+                AddMaterialID.SetUUID(accId);
+
+                // The source creatives are deleted only if the copy was not cancelled, so a
+                // cancellation after the insert keeps both sets.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+
+                // This call has no progress object, so it cannot be cancelled once it starts.
+                DeleteSEMSeniorIosApp(accId, _SampleIdList);
+
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("BSEMSeniorIosApp CopyPlan", e);
+            }
+        }
+
+        //推广创意批量编辑
+        public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+
+                //验证
+                var _Valid = SEMSeniorIosAppValid.ValidColumn(aColumn, aValue, accId);
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+
+                var _ParamParallel = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
+
+                int _SuccessCount = 0;
+
+                Parallel.ForEach(_ParamParallel, _Params =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    //查询当前有没有创意（计划计数优化）
+                    Command _CmdQueryCount = Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Select();
+                    // Matching rows are counted for each chunk, and the counts are added to form
+                    // the result.
+                    _CmdQueryCount.WhereBuilder = aColumn.Table.IdName == _Params.ToArray();
+                    long _Count = _CmdQueryCount.ExecuteCount(_Index);
+                    if (_Count > 0)
+                    {
+                        Interlocked.Add(ref _SuccessCount, (int)_Count);
+                    }
+                });
+
+                // A cancellation during the parallel loop makes the result 0 even when some chunks
+                // were already counted.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+
+                return _SuccessCount;
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("BSEMSeniorIosApp UpdataEditor", e);
+                return 0;
+            }
+        }
+
+        //编辑链接
+        public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                WordCommonEditModel wordCommonEditModel = aEditMode as WordCommonEditModel;
+
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+
+                // Duplicate columns are removed from the model before it is applied to any
+                // creative.
+                DistinctColumns(wordCommonEditModel.Columns);
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                var _ParamParallel = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+
+                //获取创意
+                Parallel.ForEach(_ParamParallel, new ParallelOptions { MaxDegreeOfParallelism = 4 }, _Params =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    DataReader _Data = GetList(acc, ColumnArray.ToList(), _Params);
+
+                    //获取需要修改的编辑器数据
+                    foreach (DataReaderItem item in _Data.Read())
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+                        //描述
+                        Dictionary<string, object> describe = item[Prilarix.Data.V3.HuiChuan.IdeaList.Describe] as Dictionary<string, object>;
+                        //存储数据
+                        GetChangeColumns(ref describe, wordCommonEditModel);
+                    }
+                });
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("BSEMSeniorIosApp WordEditCommon", e);
+            }
+        }
+
+        private static DataReader GetList(long aAccId, List<SqlColumn> aListColumns, List<long> aIdList, SqlColumn[] aWhereColumns = null)
+        {
+            DBIndex dbIndex = DBKeyHelper.GetDBIndex(aAccId);
+
+            var cmd = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).Select(aListColumns.ToArray());
+
+            // With no where columns, rows are matched on idea id; otherwise every given column
+            // must be in the id list, all joined with AND.
+            if (aWhereColumns == null || aWhereColumns.Length == 0)
+            {
+                cmd.WhereBuilder = (((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).IdeaId == aIdList.ToArray());
+            }
+            else
+            {
+                cmd.WhereBuilder = (aWhereColumns[0] == aIdList.ToArray());
+                for (int ii = 1; ii < aWhereColumns.Length; ii++)
+                {
+                    cmd.WhereBuilder = (cmd.WhereBuilder.Value & aWhereColumns[ii] == aIdList.ToArray());
+                }
+            }
+            // Rows are sorted by node type, then parent id, then idea id, so each chunk reads in a
+            // stable, grouped order.
+            cmd.OrderByBuilder = (Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.NodeType.Asc() ^ Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.ParentId.Asc() ^ Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId.Asc());
+            DataReader _Data = cmd.ExecuteDataReader(dbIndex);
+
+            return _Data;
+
+        }
+    }
+}

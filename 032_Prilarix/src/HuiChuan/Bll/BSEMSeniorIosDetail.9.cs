@@ -1,0 +1,66 @@
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Huichuan;
+using Prilarix.Data.V3.HuiChuan;
+using Prilarix.HuiChuan.Common;
+using Prilarix.SDKV3.Feed.BelnoDex;
+using Prilarix.SDKV3.BelnoDex;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BSEMSeniorIosDetail
+    {
+        private sealed partial class CopyTagsContext
+        {
+            /// <summary>
+            /// Rebuilds paste commands for the ideas in ids and runs them on the target in one
+            /// batch. Rows tagged New are queued in _DeleteAddId; all other rows are queued in
+            /// _UpdateId with a Delete tag filter.
+            /// </summary>
+            internal void ApplyIdeaChanges(List<long> ids)
+            {
+                Job._SelectCommand.WhereBuilder = SEMSeniorIosDetailEditor.IdeaId == ids.ToArray();
+                DataReader reader = Job._SelectCommand.ExecuteDataReader(_SourceIndex);
+                List<Command> _Commands = new List<Command>();
+                foreach (DataReaderItem e in reader.Read())
+                {
+                    if (null != Job._Progress && Job._Progress.IsCancel)
+                    {
+                        // Cancelling returns before ExCommand, so commands already built are never
+                        // run, while the ids queued so far stay in the lists.
+                        return;
+                    }
+                    if ((int)e[SEMSeniorIosDetailEditor.EditorTag] == (int)ETagType.New)
+                    {
+                        _DeleteAddId.Add((long)e[IdeaList.IdeaId]);
+                    }
+                    else
+                    {
+                        _UpdateId.Add((long)e[IdeaList.IdeaId]);
+                        _UpdateTags.Add((Parameters)SemSeniorIosDetails.SemIosDetailQueries.BuildTagFilter(e, ETagType.Delete));
+                    }
+                    BuildPasteCommands(Job.aTargetAcc, item, e, Job.targetPlans, _Commands, Job._Progress);
+                }
+                // The last argument is the command count divided by three, using integer division:
+                // 9 commands give 3, and 2 commands give 0.
+                BCommandHelper.ExCommand(Job._TargetIndex, _Commands, Job._Progress, AppendCommandLabel, _Commands.Count / 3);
+            }
+        }
+
+        private sealed class ColumnFilter
+        {
+            public string ValidColumn;
+
+            internal bool IsValidColumn(LocalStatusModel e)
+            {
+                return e.ColumnName == ValidColumn;
+            }
+
+            internal bool MatchesValidColumn(LocalStatusModel e)
+            {
+                return e.ColumnName == ValidColumn;
+            }
+        }
+    }
+}

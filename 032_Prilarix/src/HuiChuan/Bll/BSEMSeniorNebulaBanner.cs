@@ -1,0 +1,967 @@
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Valid;
+using QuaveNor;
+using QuaveNor.Ellanix.Account;
+using SemBannerData;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using static Prilarix.HuiChuan.Common.BCommandHelper;
+using static Prilarix.HuiChuan.Helper.ColumnHelper.ColumnBaseHelper;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
+
+    public partial class BSEMSeniorNebulaBanner
+    {
+        static List<SqlColumn> IdeaSelectColumns = new List<SqlColumn>
+        {
+            HuiChuan.SEMSeniorNebulaBanner.Title,
+            HuiChuan.SEMSeniorNebulaBanner.BackupImage,
+            HuiChuan.SEMSeniorNebulaBanner.Agentimg,
+            HuiChuan.SEMSeniorNebulaBanner.Planimg,
+            HuiChuan.SEMSeniorNebulaBanner.Image,
+            HuiChuan.SEMSeniorNebulaBanner.Convtitle,
+            HuiChuan.SEMSeniorNebulaBanner.Convdesc,
+            HuiChuan.SEMSeniorNebulaBanner.Brand,
+            HuiChuan.SEMSeniorNebulaBanner.Btn,
+            HuiChuan.SEMSeniorNebulaBanner.Showurl,
+            HuiChuan.SEMSeniorNebulaBanner.Pcurl,
+            HuiChuan.SEMSeniorNebulaBanner.Mobileurl,
+            HuiChuan.SEMSeniorNebulaBanner.Bsourl,
+            HuiChuan.SEMSeniorNebulaBanner.RemAci,
+            HuiChuan.SEMSeniorNebulaBanner.Tracking
+        };
+        static List<SqlColumn> BaseColumns = new List<SqlColumn>
+        {
+            HuiChuan.SEMSeniorNebulaBannerEditor.ParentId,
+            HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag,
+            HuiChuan.SEMSeniorNebulaBannerEditor.ReportText,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Url,
+        };
+        static List<SqlColumn> EditorColumns = new List<SqlColumn>
+        {
+            HuiChuan.SEMSeniorNebulaBanner.Title,
+            HuiChuan.SEMSeniorNebulaBanner.BackupImage,
+            HuiChuan.SEMSeniorNebulaBanner.Agentimg,
+            HuiChuan.SEMSeniorNebulaBanner.Planimg,
+            HuiChuan.SEMSeniorNebulaBanner.Image,
+            HuiChuan.SEMSeniorNebulaBanner.Convtitle,
+            HuiChuan.SEMSeniorNebulaBanner.Convdesc,
+            HuiChuan.SEMSeniorNebulaBanner.Brand,
+            HuiChuan.SEMSeniorNebulaBanner.Btn,
+            HuiChuan.SEMSeniorNebulaBanner.Showurl,
+            HuiChuan.SEMSeniorNebulaBanner.Pcurl,
+            HuiChuan.SEMSeniorNebulaBanner.Mobileurl,
+            HuiChuan.SEMSeniorNebulaBanner.Bsourl,
+            HuiChuan.SEMSeniorNebulaBanner.RemAci,
+            HuiChuan.SEMSeniorNebulaBanner.Tracking
+        };
+        static List<SqlColumn> DefaultColumns = new List<SqlColumn>
+        {
+            HuiChuan.SEMSeniorNebulaBannerEditor.Id,
+            HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId,
+            HuiChuan.SEMSeniorNebulaBannerEditor.AccountId,
+            HuiChuan.SEMSeniorNebulaBannerEditor.UnitId,
+            HuiChuan.SEMSeniorNebulaBannerEditor.PlanId,
+            HuiChuan.SEMSeniorNebulaBannerEditor.PCIndex,
+            HuiChuan.SEMSeniorNebulaBannerEditor.PCMResult,
+            HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus,
+            HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag,
+            HuiChuan.SEMSeniorNebulaBannerEditor.OnWhiteListTag,
+            HuiChuan.SEMSeniorNebulaBannerEditor.MobIndex,
+            HuiChuan.SEMSeniorNebulaBannerEditor.MobMResult,
+            HuiChuan.SEMSeniorNebulaBannerEditor.AddTag,
+            HuiChuan.SEMSeniorNebulaBannerEditor.IdeaState,
+            HuiChuan.SEMSeniorNebulaBannerEditor.ParentId,
+            HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag,
+            HuiChuan.SEMSeniorNebulaBannerEditor.ReportText,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Url,
+            HuiChuan.SEMSeniorNebulaBannerEditor.CreTime,
+            HuiChuan.SEMSeniorNebulaBannerEditor.ModTime,
+            HuiChuan.SEMSeniorNebulaBannerEditor.UUID,
+            HuiChuan.SEMSeniorNebulaBannerEditor.State,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Title,
+            HuiChuan.SEMSeniorNebulaBannerEditor.BackupImage,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Agentimg,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Planimg,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Image,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Convtitle,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Convdesc,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Brand,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Btn,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Showurl,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Pcurl,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Mobileurl,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Bsourl,
+            HuiChuan.SEMSeniorNebulaBannerEditor.RemAci,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Tracking,
+        };
+        private static string ProgressTitle = "附加属性";
+        private static string CopyProgressTitle = StringResources.StringLookup.GetMessage(120296);
+        private static string DisplayTitle;
+        private static string AuxiliaryTitle;
+        private static string LineBreakText;
+        private static string CellSeparator;
+        private static SqlColumn[] ColumnCache;
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
+        {
+            {"标题",HuiChuan.SEMSeniorNebulaBanner.Title},
+            {"备用图片",HuiChuan.SEMSeniorNebulaBanner.BackupImage},
+            {"代理商配图",HuiChuan.SEMSeniorNebulaBanner.Agentimg},
+            {"方案配图",HuiChuan.SEMSeniorNebulaBanner.Planimg},
+            {"图片地址",HuiChuan.SEMSeniorNebulaBanner.Image},
+            {"悬浮组件标题",HuiChuan.SEMSeniorNebulaBanner.Convtitle},
+            {"悬浮组件描述",HuiChuan.SEMSeniorNebulaBanner.Convdesc},
+            {"品牌",HuiChuan.SEMSeniorNebulaBanner.Brand},
+            {"按钮",HuiChuan.SEMSeniorNebulaBanner.Btn},
+            {"用户体验URL",HuiChuan.SEMSeniorNebulaBanner.Showurl},
+            {"访问URL",HuiChuan.SEMSeniorNebulaBanner.Pcurl},
+            {"移动访问URL",HuiChuan.SEMSeniorNebulaBanner.Mobileurl},
+            {"BSSURL",HuiChuan.SEMSeniorNebulaBanner.Bsourl},
+            {"悬浮按钮",HuiChuan.SEMSeniorNebulaBanner.RemAci},
+            {"跟踪串",HuiChuan.SEMSeniorNebulaBanner.Tracking}
+        };
+        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
+        {
+            HuiChuan.SEMSeniorNebulaBanner.Title,
+            HuiChuan.SEMSeniorNebulaBanner.Url,
+            HuiChuan.SEMSeniorNebulaBanner.Mobileurl,
+            HuiChuan.SEMSeniorNebulaBanner.State,
+            HuiChuan.SEMSeniorNebulaBanner.ReportText,
+            HuiChuan.SEMSeniorNebulaBanner.OnWhiteListTag,
+            HuiChuan.SEMSeniorNebulaBanner.MobMResult,
+            HuiChuan.SEMSeniorNebulaBanner.PCMResult
+        };
+        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
+        {
+            {"推广计划", HuiChuan.SEMSeniorNebulaBanner.PlanName},
+            {"推广单元", HuiChuan.SEMSeniorNebulaBanner.UnitName},
+            {"创意状态", HuiChuan.SEMSeniorNebulaBanner.State },
+            {"PC审核状态", HuiChuan.SEMSeniorNebulaBanner.PCMResult },
+            {"移动审核状态", HuiChuan.SEMSeniorNebulaBanner.MobMResult},
+            {"推广设备", HuiChuan.SEMSeniorNebulaBanner.RepeatTag },
+            {"跟踪串", HuiChuan.SEMSeniorNebulaBanner.Tracking },
+            {"PC审核析因", HuiChuan.SEMSeniorNebulaBanner.ReportText },
+            {"移动审核析因", HuiChuan.SEMSeniorNebulaBanner.ReportText },
+            {"创意重复", HuiChuan.SEMSeniorNebulaBanner.RepeatedCrt },
+            {"创意ID", HuiChuan.SEMSeniorNebulaBanner.IdeaId },
+            {"推广计划ID", HuiChuan.SEMSeniorNebulaBanner.PlanId },
+            {"推广单元ID", HuiChuan.SEMSeniorNebulaBanner.UnitId }
+        };
+        #region CreateDeleteReAdd
+        /// <summary>
+        /// Adds one paused creative per unit listed in aParent (plan id mapped to unit ids), all
+        /// sharing the field values in aColumnDic. Returns true only when every unit's insert
+        /// reports success. An empty aParent gives 0 == 0 and so returns true. Any exception is
+        /// logged and gives false.
+        /// </summary>
+        public static bool AddNew(
+            long AccId,
+            Dictionary<long, List<long>> aParent,
+            Dictionary<SqlColumn, object> aColumnDic,
+            Progress _Progress = null)
+        {
+            try
+            {
+                int aSuccessCount = 0;
+                // Validation runs once for the shared values. Every new row stores the same
+                // LocalStatus result.
+                string aValidResult = SEMSeniorNebulaBannerValid.ValidColumns(aColumnDic, AccId);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(AccId);
+                int aTotalCount = 0;
+                // These parameters are built once and copied into a fresh list for each unit. Each
+                // insert can then append its own IdeaId without touching the shared set.
+                ParameterArray ParentColumn = BuildParameters(aColumnDic);
+                List<Command> _Commands = new List<Command>();
+                foreach (var item in aParent.Keys)
+                {
+                    foreach (var _Unitid in aParent[item])
+                    {
+                        // Each unit gets its own local idea id, so one add of N units consumes N
+                        // ids.
+                        long SEMSeniorNebulaBannerId = AddMaterialID.GetAddID(AccId, ELocalMateriayType.Idea);
+                        List<Parameter> parameters = new List<Parameter>();
+                        foreach (var parameter in ParentColumn.ToArray())
+                        {
+                            parameters.Add(parameter);
+                        }
+                        // If aColumnDic produced no parameters, no row is inserted for this unit.
+                        // That unit still counts toward the total, so AddNew then returns false.
+                        if (parameters == null || parameters.Count == 0)
+                        {
+                            continue;
+                        }
+                        // New rows are tagged NewAdd and start paused, whatever State aColumnDic
+                        // carried.
+                        parameters.Add(HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == SEMSeniorNebulaBannerId);
+                        parameters.Add(HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag == EditorTagType.NewAdd);
+                        parameters.Add(HuiChuan.SEMSeniorNebulaBannerEditor.State == PromotionState.暂停);
+                        parameters.Add(HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == aValidResult);
+                        Command command = HuiChuan.SEMSeniorNebulaBannerEditor.Insert(parameters.ToArray());
+                        string Name = "";//创意名称
+                        // The scan stops early once both the title and the description column have
+                        // been seen. Only the title value is used afterwards, as the creative
+                        // name.
+                        bool isNameExist = false, isContentExist = false;
+                        foreach (var item2 in aColumnDic)
+                        {
+                            if (item2.Key.Column.Name == HuiChuan.SEMSeniorNebulaBannerEditor.Title.Name)
+                            {
+                                Name = item2.Value.ToString();
+                                isNameExist = true;
+                            }
+                            if (item2.Key.Column.Name == HuiChuan.SEMSeniorNebulaBannerEditor.Desctext.Name)
+                            {
+                                _ = item2.Value.ToString();
+                                isContentExist = true;
+                            }
+                            if (isNameExist && isContentExist)
+                            {
+                                break;
+                            }
+                        }
+                        int aSuccess = IdeaAdd(_Commands, SEMSeniorNebulaBannerId, item, _Unitid, ETemplateType.SEMSeniorNebulaBanner, Name, aValidResult, command, SemBannerRepository.InsertTag);
+                        // Queued commands are flushed once they pass LargeTaskCount, which bounds
+                        // memory on large adds. The progress step passed is one third of the
+                        // queued command count.
+                        if (_Commands.Count > AppConfig.LargeTaskCount)
+                        {
+                            ExCommand(_Index, _Commands, _Progress, ProgressTitle, _Commands.Count / 3);
+                            _Commands.Clear();
+                        }
+                        aSuccessCount += aSuccess;
+                        aTotalCount++;
+                    }
+                }
+                // Flushes whatever is left below the threshold. Without this, the last partial
+                // batch would never be written.
+                ExCommand(_Index, _Commands, _Progress, ProgressTitle, _Commands.Count / 3);
+                return aSuccessCount == aTotalCount;
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120114), e);
+                return false;
+            }
+
+        }
+        private static ParameterArray BuildParameters(Dictionary<SqlColumn, object> a)
+        {
+            ParameterArray _Parameters = new ParameterArray();
+            foreach (var item in a)
+            {
+                BTag.GetParameter(item.Key.Column, item.Value, ref _Parameters, false);
+            }
+            return _Parameters;
+        }
+        /// <summary>
+        /// Reads one column of one creative. Returns null for account id 0, for a missing row, and
+        /// for a database NULL.
+        /// </summary>
+        public static object GetSEMSeniorNebulaBanner(int plat, long accId, long SEMSeniorNebulaBannerId, SqlColumn column)
+        {
+            if (accId == 0)
+            {
+                return null;
+            }
+            DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+            Command command = HuiChuan.SEMSeniorNebulaBanner.Select(column);
+            command.WhereBuilder = HuiChuan.SEMSeniorNebulaBanner.IdeaId == SEMSeniorNebulaBannerId;
+            object obj = command.ExecuteScalar(_Index);
+            // DBNull is turned into null so callers only have to test for one empty value.
+            if (obj == DBNull.Value)
+            {
+                return null;
+            }
+            return obj;
+        }
+        /// <summary>
+        /// Returns the first editor row for the idea id, or null when there is none.
+        /// </summary>
+        public static DataReaderItem? GetSelectedItem(long aAccId, long aId)
+        {
+            DBIndex _DBIndex = DBKeyHelper.GetDBIndex(aAccId);
+            Command command = HuiChuan.SEMSeniorNebulaBannerEditor.Select();
+            command.WhereBuilder = HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == aId;
+            var reader = command.ExecuteDataReader(_DBIndex).Read();
+            var items = reader?.ToList();
+            if (items != null && items.Count > 0)
+            {
+                return items.First();
+            }
+            else
+            {
+                return null;
+            }
+        }
+        #endregion
+        #region Copy
+        /// <summary>
+        /// Builds clipboard text: one line per creative, starting with the account name, then every
+        /// mCopyColumn value in list order. Each field is followed by the separator from message
+        /// 26018. Cancellation before the query returns an empty builder. Cancellation during the
+        /// loop returns null, so callers must handle both.
+        /// </summary>
+        public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
+        {
+            StringBuilder builder = new StringBuilder();
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return builder;
+                }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                Command command = HuiChuan.SEMSeniorNebulaBannerEditor.Select(mCopyColumn.ToArray());
+                command.WhereBuilder = HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == list.ToArray();
+                DataReader reader = command.ExecuteDataReader(_Index);
+                // The account name is null if the account is not in AccountList. Append(null) then
+                // adds nothing, and the line starts with the separator.
+                string accname = AppConfig.AccountList.Find(a => a.AId == acc)?.AName;
+                foreach (var item in reader.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return null;
+                    }
+                    ReportProgress(aProgress, 1, CopyProgressTitle);
+                    // The new line comes before each record, so the text begins with an empty
+                    // line.
+                    builder.AppendLine();
+                    builder.Append(accname);
+                    builder.Append(StringResources.StringLookup.GetMessage(26018));
+                    foreach (var column in mCopyColumn)
+                    {
+                        builder.Append(FormatColumnValue(column, item));
+                        builder.Append(StringResources.StringLookup.GetMessage(26018));
+                    }
+                }
+                return builder;
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(113490), e);
+                return builder;
+            }
+        }
+        /// <summary>
+        /// The order of this list is the column order of the copied text. Reordering it changes the
+        /// output format.
+        /// </summary>
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>
+        {
+            HuiChuan.SEMSeniorNebulaBannerEditor.PlanName,
+            HuiChuan.SEMSeniorNebulaBannerEditor.UnitName,
+            HuiChuan.SEMSeniorNebulaBannerEditor.Title,//创意名称
+            HuiChuan.SEMSeniorNebulaBannerEditor.Showurl,//用户体验URL
+            HuiChuan.SEMSeniorNebulaBannerEditor.Pcurl,//访问URL
+            HuiChuan.SEMSeniorNebulaBannerEditor.Mobileurl,//移动访问URL
+            HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag,//推广设备
+            HuiChuan.SEMSeniorNebulaBannerEditor.Tracking,//跟踪串
+            HuiChuan.SEMSeniorNebulaBannerEditor.State,//创意状态
+            HuiChuan.SEMSeniorNebulaBannerEditor.PCMResult,//PC审核状态
+            HuiChuan.SEMSeniorNebulaBannerEditor.MobMResult,//移动审核状态
+            HuiChuan.SEMSeniorNebulaBannerEditor.ReportText,//PC/移动审核析因
+            HuiChuan.SEMSeniorNebulaBannerEditor.Image,//图片地址
+            HuiChuan.SEMSeniorNebulaBannerEditor.Agentimg,//代理商配图
+            HuiChuan.SEMSeniorNebulaBannerEditor.Planimg,//方案配图
+            HuiChuan.SEMSeniorNebulaBannerEditor.Height,//代理商配图高
+            HuiChuan.SEMSeniorNebulaBannerEditor.Width,//代理商配图宽
+            HuiChuan.SEMSeniorNebulaBannerEditor.Convtitle,//悬浮组件标题
+            HuiChuan.SEMSeniorNebulaBannerEditor.Convdesc,//悬浮组件描述
+            HuiChuan.SEMSeniorNebulaBannerEditor.Brand,//品牌
+            HuiChuan.SEMSeniorNebulaBannerEditor.Btn,//按钮
+            HuiChuan.SEMSeniorNebulaBannerEditor.RemAci,//悬浮按钮
+            HuiChuan.SEMSeniorNebulaBannerEditor.OnWhiteListTag,//是否出借白名单
+        };
+        /// <summary>
+        /// The column whose lowercased name equals resource 25744 is shown through GetPauseDesc
+        /// instead of its raw value. Every other column uses ToString.
+        /// </summary>
+        private static string FormatColumnValue(SqlColumn a, DataReaderItem b)
+        {
+            if (a.Name.ToLower() == StringResources.StringLookup.GetMessage(25744))
+            {
+                return CommonTypeManager.GetPauseDesc(b[a.Name]);
+            }
+            return b[a.Name].ToString();
+
+        }
+        #endregion
+        /// <summary>
+        /// 删除创意
+        /// </summary>
+        /// <param name="acc">账户id</param>
+        /// <param name="list">需要删除的id</param>
+        /// <param name="aProgress">控制删除进度信息</param>
+        /// <returns>返回删除成功数量，并报告进度和错误信息</returns>
+        public static int DeleteSEMSeniorNebulaBanner(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _Count = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _Count;
+                }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<SqlColumn> _NeedColumn = new List<SqlColumn> {
+                    HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag,
+                    HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId,
+                    HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus,
+                    HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag };
+                _NeedColumn.AddRange(EditorColumns);
+                // Ids are processed in batches of TaskCount in parallel. Each batch runs its own
+                // query against the same account database.
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), (batch) =>
+                {
+                    Command command = HuiChuan.SEMSeniorNebulaBannerEditor.Select(_NeedColumn.ToArray());
+                    command.WhereBuilder = HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == batch.ToArray();
+                    DataReader reader = command.ExecuteDataReader(_Index);
+                    foreach (var item in reader.Read())
+                    {
+                        long accountId = (long)item[HuiChuan.SEMSeniorNebulaBannerEditor.AccountId];
+                        long unitId = (long)item[HuiChuan.SEMSeniorNebulaBannerEditor.UnitId];
+                        long planId = (long)item[HuiChuan.SEMSeniorNebulaBannerEditor.PlanId];
+                        long Id = (long)item[HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId];
+                        ETagType tagType;
+                        // An EditorTag that is not an ETagType name passes a null tag to
+                        // DeleteAssert.
+                        var isFromEditor = Enum.TryParse((string)item[HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag], out tagType);
+                        string aLocalStatus = (string)item[HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus];
+                        int aRepeatTag = (int)item[HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag];
+                        // RepeatTag values below 4 are passed as true. The value 4 is the one
+                        // treated differently, here and in the re-add.
+                        _Count += SMRHelper.DeleteAssert(accountId, unitId, planId, Id, isFromEditor ? tagType : null, aLocalStatus, aRepeatTag < 4);
+                    }
+                    // The progress reports the running total so far, not the size of this batch.
+                    ReportProgress(aProgress, _Count, StringResources.StringLookup.GetMessage(120452));
+                });
+
+                return _Count;
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(139632), e);
+                return _Count;
+            }
+        }
+        /// <summary>
+        /// For every creative that passes ReAddSMRAssert, creates a copy under a new local id with
+        /// the same fields. The copy is queued as a DeleteReAdd of the original. Returns the number
+        /// of copies written.
+        /// </summary>
+        public static int DeleteReAddSEMSeniorNebulaBanner(long acc, List<long> list, Progress aProgress)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _SuccessCount;
+                }
+                var lst = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<SqlColumn> _NeedColumn = new List<SqlColumn>();
+                _NeedColumn.AddRange(BaseColumns);
+                _NeedColumn.AddRange(EditorColumns);
+                Parallel.ForEach(lst, (batch) =>
+                {
+                    Command command = HuiChuan.SEMSeniorNebulaBannerEditor.Select(_NeedColumn.ToArray());
+                    command.WhereBuilder = HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == batch.ToArray();
+                    DataReader reader = command.ExecuteDataReader(_Index);
+                    foreach (var item in reader.Read())
+                    {
+                        long accountId = (long)item[HuiChuan.SEMSeniorNebulaBannerEditor.AccountId];
+                        long unitId = (long)item[HuiChuan.SEMSeniorNebulaBannerEditor.UnitId];
+                        long planId = (long)item[HuiChuan.SEMSeniorNebulaBannerEditor.PlanId];
+                        long Id = (long)item[HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId];
+                        ETagType tagType;
+                        string aLocalStatus = (string)item[HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus];
+                        long parentId = (long)item[HuiChuan.SEMSeniorNebulaBannerEditor.ParentId];
+                        int c = (int)item[HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag];
+                        _ = (int)item[HuiChuan.SEMSeniorNebulaBannerEditor.UnitState];
+                        StateType state = (StateType)(int)item[HuiChuan.SEMSeniorNebulaBannerEditor.State];
+                        // RepeatTag 4 is passed as true here. This is the opposite test from the
+                        // delete path, which passes values below 4 as true.
+                        bool isAddCopy = MISUnit.ReAddSMRAssert(acc, parentId, planId, unitId, null, state, StateType.暂停, c == 4);
+                        if (isAddCopy)
+                        {
+                            var editorTagResult = Enum.TryParse((string)item[HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag], out tagType);
+                            var aCreateAssert = HuiChuan.SEMSeniorNebulaBanner.Create();
+                            aCreateAssert.Repeated = c;
+                            aCreateAssert.Text = "";
+                            var aAssert = new SMRColumnModel();
+                            bool IsReportRequired = false;
+                            // Every column in mAppendColumns is copied from the editor row into
+                            // the new element. Seeing Mobileurl among them is what turns on the
+                            // review-comment lookup below.
+                            foreach (var append in mAppendColumns)
+                            {
+                                object obj = item[append.SEMSeniorNebulaBannerEditor];
+                                if (append.SEMSeniorNebulaBannerEditor.Name == HuiChuan.SEMSeniorNebulaBannerEditor.Mobileurl.Name)
+                                {
+                                    IsReportRequired = true;
+                                }
+                                aCreateAssert.Element[append.SEMSeniorNebulaBanner.Name] = obj;
+                                aAssert.Columns.Add(append.SEMSeniorNebulaBannerEditor.Name);
+                                aAssert.Type = EStandeonType.SEMSeniorNebulaBanner;
+                            }
+                            // Each re-added creative gets a fresh id. The original id goes into
+                            // request.IdartId, so both are known to the command.
+                            long AddID = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
+                            aAssert.IdeaId = AddID;
+                            aAssert.Tracking = HuiChuan.SEMSeniorNebulaBannerEditor.Tracking.Read(item);
+                            aAssert.Url = HuiChuan.SEMSeniorNebulaBannerEditor.Url.Read(item);
+                            aAssert.ReportText = HuiChuan.SEMSeniorNebulaBannerEditor.ReportText.Read(item);
+                            aAssert.Mobileurl = HuiChuan.SEMSeniorNebulaBannerEditor.Mobileurl.Read(item);
+                            aAssert.Showurl = HuiChuan.SEMSeniorNebulaBannerEditor.Showurl.Read(item);
+                            aAssert.Pcurl = HuiChuan.SEMSeniorNebulaBannerEditor.Pcurl.Read(item);
+                            aAssert.Height = HuiChuan.SEMSeniorNebulaBannerEditor.Height.Read(item);
+                            aAssert.Width = HuiChuan.SEMSeniorNebulaBannerEditor.Width.Read(item);
+                            aAssert.Image = HuiChuan.SEMSeniorNebulaBannerEditor.Image.Read(item);
+                            aAssert.Title = HuiChuan.SEMSeniorNebulaBannerEditor.Title.Read(item);
+                            aAssert.Convtitle = HuiChuan.SEMSeniorNebulaBannerEditor.Convtitle.Read(item);
+                            aAssert.Convdesc = HuiChuan.SEMSeniorNebulaBannerEditor.Convdesc.Read(item);
+                            aAssert.Brand = HuiChuan.SEMSeniorNebulaBannerEditor.Brand.Read(item);
+                            aAssert.Btn = HuiChuan.SEMSeniorNebulaBannerEditor.Btn.Read(item);
+                            aAssert.RemAci = HuiChuan.SEMSeniorNebulaBannerEditor.RemAci.Read(item);
+                            aAssert.Agentimg = HuiChuan.SEMSeniorNebulaBannerEditor.Agentimg.Read(item);
+                            aAssert.Planimg = HuiChuan.SEMSeniorNebulaBannerEditor.Planimg.Read(item);
+                            // The column snapshot is stored as the Attr element, next to the flat
+                            // field values set above.
+                            aCreateAssert.Element[HuiChuan.SEMSeniorNebulaBanner.Attr.Name] = aAssert;
+                            string aValidResult = (string)item[HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus];
+                            DeleteReAddCommand request = new DeleteReAddCommand();
+                            request.IdartId = Id;
+                            try
+                            {
+                                // Template 10113 is used for the comment lookup. When a comment
+                                // comes back, it is stored and the copy is forced to paused. A
+                                // failing lookup is swallowed, so the re-add still goes ahead
+                                // without a comment.
+                                if (IsReportRequired)
+                                {
+                                    var report = MMRUnit.GetCrtComment(AddID, promTmplId: 10113);
+                                    if (report != null)
+                                    {
+                                        request.ReportText = report;
+                                        request.State = StateType.暂停;
+                                    }
+                                }
+                            }
+                            catch { }
+                            request.Elements.Add(aCreateAssert);
+                            request.AddLocalStatus = aValidResult;
+                            request.Tag = ETagType.DeleteReAdd;
+                            var cmd = DeleteReAddV1(AddID, unitId, planId, accountId, request);
+                            // Each creative's commands run immediately, not in a batch.
+                            // _SuccessCount therefore counts only rows that were actually
+                            // executed.
+                            SMRHelper.ExecuteCommands(cmd, _Index);
+                            _SuccessCount++;
+                        }
+                    }
+                    ReportProgress(aProgress, _SuccessCount, StringResources.StringLookup.GetMessage(120560));
+                });
+                return _SuccessCount;
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(139690), e);
+                return _SuccessCount;
+            }
+        }
+        #region 重审
+        /// <summary>
+        /// Re-creates every creative of planId under targetPlanId/targetUnitId, using new ids and
+        /// template 10117, then deletes the originals.
+        /// </summary>
+        internal static void DeleteIdeasByPlan(long acc, long planId, long targetPlanId, long targetUnitId, Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                var columns = new List<SqlColumn>();
+                columns.AddRange(BaseColumns);
+                columns.AddRange(EditorColumns);
+                Command command = HuiChuan.IdeaList.Select(columns.ToArray());
+                // The inner join on IdeaId keeps only plan ideas that also have an editor row for
+                // this creative type.
+                command.InnerJoin(HuiChuan.SEMSeniorNebulaBannerEditor, new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId));
+                command.WhereBuilder = HuiChuan.IdeaList.PlanId == planId;
+                List<long> _DeleteList = new List<long>();
+                DataReader reader = command.ExecuteDataReader(_Index);
+                List<Command> _Commands = new List<Command>();
+                foreach (var item in reader.Read())
+                {
+                    // Cancelling here returns before the queued inserts are flushed. No copies are
+                    // then written, and no originals are deleted.
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    _DeleteList.Add((long)item[HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId]);
+                    long SEMSeniorNebulaBannerId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
+                    string Name = (string)item[HuiChuan.SEMSeniorNebulaBannerEditor.Title];
+                    IdeaDeleteAddByParent(_Commands, SEMSeniorNebulaBannerId, targetPlanId, targetUnitId, item, SemBannerRepository.CreateBannerInsertById, SemBannerRepository.InsertTag, Name, 10117);
+                    if (_Commands.Count > AppConfig.LargeTaskCount)
+                    {
+                        ExCommandNoProgress(_Index, _Commands);
+                        _Commands.Clear();
+                    }
+                }
+                ExCommandNoProgress(_Index, _Commands);
+                // SetUUID runs only after all copies are inserted.
+                AddMaterialID.SetUUID(acc);
+                // The originals are deleted only after the copies exist. A cancel at this point
+                // leaves both the copies and the originals.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                DeleteSEMSeniorNebulaBanner(acc, _DeleteList);
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120594), e);
+            }
+        }
+        #endregion
+        #region 一键修改
+        /// <summary>
+        /// Sets one column to aValue on every listed creative. Returns the number of rows handled,
+        /// 0 when cancelled, and 0 on any exception, even if some batches were already written.
+        /// </summary>
+        public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                // The value is validated once. The same result is applied to every creative.
+                string aValid = SEMSeniorNebulaBannerValid.ValidColumn(aColumn, aValue, accId);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+                List<List<long>> lst = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
+                int _SuccessCount = 0;
+                Parallel.ForEach(lst, (batch) =>
+                {
+                    Command command = HuiChuan.SEMSeniorNebulaBannerEditor.Select(EditorColumns.ToArray());
+                    command.WhereBuilder = HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == batch.ToArray();
+                    DataReader reader = command.ExecuteDataReader(_Index);
+                    List<Command> _Command = new List<Command>();
+                    foreach (var item in reader.Read())
+                    {
+                        // Every column except Tracking goes through the review path. A
+                        // tracking-only change skips it.
+                        bool isReport = aColumn.Name != HuiChuan.SEMSeniorNebulaBanner.Tracking.Name;
+                        UpdateCommandParam param = GetCommandParam(isReport, ETemplateType.SEMSeniorNebulaBanner, aColumn, aValue, aValid, item, IdeaSelectColumns, CreateDeleteReAdd);
+                        MISUnit.UpdateMsgAndAddCommand(_Command, param);
+                        // Commands are flushed mid-batch once they pass LargeTaskCount, so a
+                        // single batch cannot grow without bound.
+                        if (_Command.Count > AppConfig.LargeTaskCount)
+                        {
+                            SMRHelper.ExecuteCommands(_Command, _Index);
+                            _Command.Clear();
+                        }
+                        _SuccessCount++;
+                    }
+                    // Runs the remainder of the batch and reports progress, with a step of one
+                    // third of the remaining command count.
+                    ExCommand(_Index, _Command, aProgress, "一键修改", _Command.Count / 3);
+                });
+                // Cancellation after the batches finish still returns 0, even though their updates
+                // have been written.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                return _SuccessCount;
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120194), e);
+                return 0;
+            }
+        }
+        #endregion
+        #region 词汇编辑
+        /// <summary>
+        /// Applies the common word edit to each chosen column of each creative. Up to 4 batches run
+        /// in parallel.
+        /// </summary>
+        public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                // A model of another type becomes null, and the access to Columns below throws.
+                // That exception is caught and logged.
+                var wordCommonEditModel = aEditMode as WordCommonEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                MergeColumns(wordCommonEditModel.Columns);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> lst = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                var _ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(lst, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (batch) =>
+                {
+                    Command command = ItemSelectCommand(batch.ToArray(), IdeaSelectColumns);
+                    DataReader reader = command.ExecuteDataReader(_Index);
+                    List<Command> _Commands = new List<Command>();
+                    foreach (var item in reader.Read())
+                    {
+                        List<long> _ParentId = new List<long>();
+                        foreach (var setting in wordCommonEditModel.Columns)
+                        {
+                            if(wordCommonEditModel.IsSplit)
+                            {
+                                // The parent list is overwritten for each column, so when IsSplit
+                                // is set only the last column's result reaches ItemUpdateUnit.
+                                _ParentId = WordEditor(setting, item, CreateDeleteReAdd);
+                            }   
+                            else
+                            {
+                                _ = WordEditor(setting, item, CreateDeleteReAdd);
+                            }
+                        }
+                        // ItemUpdateUnit runs for every item, even when no column changed. With
+                        // IsSplit off, the parent list stays empty.
+                        ItemUpdateUnit(_Commands, item, _ParentId, "编辑创意", CreateDeleteReAdd);
+                        foreach (var ParentId in _ParentId.Distinct())
+                        {
+                            _ParentIds.Add(ParentId);
+                        }
+                        if (_Commands.Count > AppConfig.LargeTaskCount)
+                        {
+                            ExCommandNoProgress(_Index, _Commands);
+                            _Commands.Clear();
+                        }
+                    }
+                    ExCommandNoProgress(_Index, _Commands);
+                });
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125558), e);
+            }
+        }
+        /// <summary>
+        /// Same flow as WordEditCommon, using the delete model.
+        /// </summary>
+        public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                MergeColumns(wordDeleteEditModel.Columns);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> lst = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                var _ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(lst, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (batch) =>
+                {
+                    Command command = ItemSelectCommand(batch.ToArray(), IdeaSelectColumns);
+                    DataReader reader = command.ExecuteDataReader(_Index);
+                    List<Command> _Commands = new List<Command>();
+                    foreach (var item in reader.Read())
+                    {
+                        List<long> _ParentId = new List<long>();
+                        foreach (var setting in wordDeleteEditModel.Columns)
+                        {
+                            if (wordDeleteEditModel.IsSplit)
+                            {
+                                _ParentId = WordEditor(setting, item, CreateDeleteReAdd);
+                            }
+                            else
+                            {
+                                _ = WordEditor(setting, item, CreateDeleteReAdd);
+                            }
+                        }
+                        ItemUpdateUnit(_Commands, item, _ParentId, "编辑创意", CreateDeleteReAdd);
+                        if (_Commands.Count > AppConfig.LargeTaskCount)
+                        {
+                            ExCommandNoProgress(_Index, _Commands);
+                            _Commands.Clear();
+                        }
+                    }
+                    ExCommandNoProgress(_Index, _Commands);
+                });
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125646), e);
+            }
+        }
+        /// <summary>
+        /// Same flow as WordEditCommon, with one regex built from FindString and ROpt. That regex
+        /// is shared by all batches.
+        /// </summary>
+        public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordReplaceEditModel = aEditMode as WordReplaceEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                MergeColumns(wordReplaceEditModel.Columns);
+                Regex _Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> lst = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                var _ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(lst, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (batch) =>
+                {
+                    Command command = ItemSelectCommand(batch.ToArray(), IdeaSelectColumns);
+                    DataReader reader = command.ExecuteDataReader(_Index);
+                    List<Command> _Commands = new List<Command>();
+                    foreach (var item in reader.Read())
+                    {
+                        List<long> _ParentId = new List<long>();
+                        foreach (SettingColumn setting in wordReplaceEditModel.Columns)
+                        {
+                            string a = (string)item[setting.SEMSeniorNebulaBanner];
+                            if (wordReplaceEditModel.IsSplit)
+                            {
+                                _ParentId = WordEditor(_Regex, wordReplaceEditModel.ReplaceString, setting, item, CreateDeleteReAdd);
+                            }
+                            else
+                            {
+                                _ = WordEditor(_Regex, wordReplaceEditModel.ReplaceString, setting, item, CreateDeleteReAdd);
+                            }
+                        }
+                        ItemUpdateUnit(_Commands, item, _ParentId, "编辑创意", CreateDeleteReAdd);
+                        if (_Commands.Count > AppConfig.LargeTaskCount)
+                        {
+                            ExCommandNoProgress(_Index, _Commands);
+                            _Commands.Clear();
+                        }
+                    }
+                    ExCommandNoProgress(_Index, _Commands);
+                });
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125734), e);
+            }
+        }
+        /// <summary>
+        /// Same flow as the other word edits, except that the parent ids from WordEditor are always
+        /// kept, whatever the split setting.
+        /// </summary>
+        public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordInsertEditModel = aEditMode as WordInsertEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                MergeColumns(wordInsertEditModel.Columns);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> lst = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                var _ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(lst, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (batch) =>
+                {
+                    Command command = ItemSelectCommand(batch.ToArray(), IdeaSelectColumns);
+                    DataReader reader = command.ExecuteDataReader(_Index);
+                    List<Command> _Commands = new List<Command>();
+                    foreach (var item in reader.Read())
+                    {
+                        List<long> _ParentId = new List<long>();
+                        foreach (var setting in wordInsertEditModel.Columns)
+                        {
+                            _ParentId = WordEditor(wordInsertEditModel.Way, wordInsertEditModel.InsertPosition, wordInsertEditModel.FindString, setting, item, CreateDeleteReAdd);
+                        }
+                        ItemUpdateUnit(_Commands, item, _ParentId, "编辑创意", CreateDeleteReAdd);
+                        if (_Commands.Count > AppConfig.LargeTaskCount)
+                        {
+                            ExCommandNoProgress(_Index, _Commands);
+                            _Commands.Clear();
+                        }
+                    }
+                    ExCommandNoProgress(_Index, _Commands);
+                });
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125826), e);
+            }
+        }
+
+        #endregion
+        #region 添加URL
+        /// <summary>
+        /// Applies URL edits to the merged columns. Up to 4 batches run in parallel.
+        /// </summary>
+        public static void UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var _Columns = MergeColumns(aModel.Columns);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> lst = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                var _ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(lst, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (batch) =>
+                {
+                    Command command = ItemSelectCommand(batch.ToArray(), IdeaSelectColumns);
+                    DataReader reader = command.ExecuteDataReader(_Index);
+                    List<Command> _Commands = new List<Command>();
+                    foreach (var item in reader.Read())
+                    {
+                        // Items for which UrlEditor reports no change are skipped, so no update
+                        // command is queued for them.
+                        if (UrlEditor(item, _Columns, aModel.IsSplit, out var _ParentIdList) == false)
+                        {
+                            continue;
+                        }
+                        ItemUpdateUnit(_Commands, item, _ParentIdList, "编辑创意", CreateDeleteReAdd);
+                        foreach (var ParentId in _ParentIdList.Distinct())
+                        {
+                            _ParentIds.Add(ParentId);
+                        }
+                        if (_Commands.Count > AppConfig.LargeTaskCount)
+                        {
+                            ExCommandNoProgress(_Index, _Commands);
+                            _Commands.Clear();
+                        }
+                    }
+                    ExCommandNoProgress(_Index, _Commands);
+                });
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125914), e);
+            }
+        }
+        #endregion
+    }
+}

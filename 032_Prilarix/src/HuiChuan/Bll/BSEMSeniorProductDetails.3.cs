@@ -1,0 +1,566 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.HuiChuan;
+using Prilarix.Data.V3.Productcenter;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Valid;
+using Prilarix.Data.V3.Ali;
+using Prilarix.HuiChuan.Model;
+using Sem.Editor.Data;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    /// <summary>
+    /// 高质量推广产品的业务类
+    /// </summary>
+    public partial class BSEMSeniorProductDetails
+    {
+        #region 浏览器右键操作
+
+        public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Progress aProgress)
+        {
+            switch (editType)
+            {
+                case CopyCutPasteType.Copy:
+                    CopyPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+                case CopyCutPasteType.Cut:
+                    CutPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+            }
+        }
+
+        /// <summary>
+        ///复制
+        /// </summary>
+        private static void CopyPlans(long aTargetAccId, Dictionary<long, List<long>> aTargetPlans, Dictionary<long, List<long>> aSourceDic, Progress aProgress)
+        {
+            var _Progress = aProgress;
+            var aTargetAcc = aTargetAccId;
+            var targetPlans = aTargetPlans;
+
+            try
+            {
+                var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+
+                //源账户进行循环
+                foreach (var item in aSourceDic.Keys)
+                {
+                    //人工终止
+                    if (_Progress != null && _Progress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    var _SourceIndex = DBKeyHelper.GetDBIndex(item);
+
+                    // The source plans are split into AppConfig.TaskCount slices that run in
+                    // parallel. Each plan builds its own command list, so these workers do not
+                    // share command lists.
+                    System.Threading.Tasks.Parallel.ForEach(ListSplitHelper<long>.SplitByCount(aSourceDic[item], AppConfig.TaskCount), plans =>
+                    {
+                        foreach (var plan in plans)
+                        {
+                            //人工终止
+                            if (_Progress != null && _Progress.IsCancel)
+                            {
+                                // This break leaves only this worker's slice of plans. Other
+                                // Parallel.ForEach partitions check the flag themselves, and the
+                                // outer account loop checks it between accounts.
+                                break;
+                            }
+                            //开始指令组装
+                            var _CommandList = new List<Command>();
+                            // PasteModel is called with the source and target accounts. The lambda
+                            // receives its own progress object, and cancelling either that one or
+                            // _Progress stops the inner loop.
+                            Prilarix.HuiChuan.Common.BCommandHelper.PasteModel(item, aTargetAcc, (sourceAcc, targetAcc, pasteProgress) =>
+                              {
+                                  //目标账户下要粘贴到的计划
+                                  var _TargetPlans = new Dictionary<long, List<long>> { { aTargetAcc, targetPlans[plan] } };
+
+                                  //主表数据
+                                  var _DataReaderIdea = DataReaderHelper.GetDataReaderSEMSeniorProductDetailsEditorThenSplit(BaseColumns, item, plan, ListSplitHelper<long>.SubsectionCount, AppConfig.ReadLimitSplit);
+
+                                  foreach (var _DataReaderIdeaA in _DataReaderIdea)
+                                  {
+                                      foreach (var item2 in _DataReaderIdeaA)
+                                      {
+                                          //人工终止
+                                          if ((_Progress != null && _Progress.IsCancel) || pasteProgress != null && pasteProgress.IsCancel)
+                                          {
+                                              break;
+                                          }
+                                          InsertCopiedIdeas(aTargetAcc, item, item2, _TargetPlans, _CommandList, pasteProgress);
+                                      }
+
+                                      //操作
+                                      BCommandHelper.ExCommand(_TargetIndex, _CommandList, pasteProgress, CommandTitle, _CommandList.Count / 3);
+                                      // The list is reused for the next slice of the reader, so it
+                                      // must be emptied here or its commands would run twice.
+                                      _CommandList.Clear();
+                                  }
+                              }, _Progress, null);
+                        }
+
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                // Any failure is logged and swallowed. Commands already executed for earlier
+                // batches or accounts stay applied.
+                AppLogger.Logger.Error(_LogCaption.ImportProductLog, ex);
+            }
+        }
+
+        /// <summary>
+        /// 把一条创意插入到目标账户的各个计划下
+        /// </summary>
+        private static void InsertCopiedIdeas(long aTargetAcc, long aSourceAcc, DataReaderItem aDataReaderItem, Dictionary<long, List<long>> aTargetPlans, List<Command> aCommandList, Progress aProgress)
+        {
+            //处理值
+            string _Title = (string)aDataReaderItem[SEMSeniorProductDetailsEditor.Title];
+            string _Desctext = (string)aDataReaderItem[SEMSeniorProductDetailsEditor.Desctext];
+            string _Picimg = (string)aDataReaderItem[SEMSeniorProductDetailsEditor.Picimg_1];
+            //图片基础路径修改
+            if (aTargetAcc != aSourceAcc)
+            {
+                _Picimg = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, _Picimg);
+            }
+
+            var _KeyValues = new Dictionary<SqlColumn, object>();
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Title, aDataReaderItem[SEMSeniorProductDetailsEditor.Title]);
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Desctext, aDataReaderItem[SEMSeniorProductDetailsEditor.Desctext]);
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Showurl, aDataReaderItem[SEMSeniorProductDetailsEditor.Showurl]);
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Targeturl, aDataReaderItem[SEMSeniorProductDetailsEditor.Targeturl]);
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_1_1, aDataReaderItem[SEMSeniorProductDetailsEditor.Subpathh1_1_1_1]);
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_1_2, aDataReaderItem[SEMSeniorProductDetailsEditor.Subpathh1_1_1_2]);
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_2_1, aDataReaderItem[SEMSeniorProductDetailsEditor.Subpathh1_1_2_1]);
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_2_2, aDataReaderItem[SEMSeniorProductDetailsEditor.Subpathh1_1_2_2]);
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_3_1, aDataReaderItem[SEMSeniorProductDetailsEditor.Subpathh1_1_3_1]);
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_3_2, aDataReaderItem[SEMSeniorProductDetailsEditor.Subpathh1_1_3_2]);
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathurl_1, aDataReaderItem[SEMSeniorProductDetailsEditor.Subpathurl_1]);
+            _KeyValues.Add(SEMSeniorProductDetailsEditor.Picimg_1, _Picimg);
+            // The column set is validated once per source idea, and the resulting SQL is reused
+            // for every target plan below.
+            var _Sql = SEMSeniorProductDetailsValid.ValidColumns(_KeyValues, aTargetAcc);
+
+            try
+            {
+                var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+
+                foreach (var accId in aTargetPlans.Keys)
+                {
+                    //人工终止
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    if (aTargetPlans[accId] != null && aTargetPlans[accId].Count != 0)
+                    {
+                        //对目标账户的每个计划进行循环
+                        foreach (var planId in aTargetPlans[accId])
+                        {
+                            //人工终止
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                return;
+                            }
+
+                            var _MaterialId = Prilarix.HuiChuan.Common.AddMaterialID.GetAddID(aTargetAcc, Prilarix.HuiChuan.Model.ELocalMateriayType.Idea);
+                            aCommandList.Add(EditorQueries.BuildEditorInsertCommand(aDataReaderItem, _MaterialId, _Sql, _KeyValues));
+                            // 10119 is passed on unchanged as the idea's type value, and
+                            // PasteIdeasToPlan uses the same value. Each plan gets a new material
+                            // id from GetAddID, so pasting one idea into N plans creates N
+                            // separate ideas.
+                            aCommandList.Add(BSEMIdeaList.InsertCommand(_MaterialId, accId, planId, _Title, _Desctext, 10119));
+                            //插入标签
+                            aCommandList.Add(BTag.InsertTagCommand(_MaterialId, planId, accId, ETagType.Add, ELocalMateriayType.SEMSeniorProductDetails, _Sql, (string)aDataReaderItem[SEMSeniorProductDetailsEditor.RepeatTag]));
+                            //单次组装过多
+                            if (aCommandList.Count > AppConfig.LargeTaskCount)
+                            {
+                                // Here the pending batch is flushed partway through once it grows
+                                // past AppConfig.LargeTaskCount. A flush can fall in the middle of
+                                // one idea's group of three commands, because the check runs after
+                                // each whole group of three is added.
+                                BCommandHelper.ExCommand(_TargetIndex, aCommandList, aProgress, CommandTitle, aCommandList.Count / 3);
+                                aCommandList.Clear();
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(_LogCaption.ImportProductLog, ex);
+            }
+        }
+
+        /// <summary>
+        ///剪切
+        /// </summary>
+        private static void CutPlans(long aTargetAccId, Dictionary<long, List<long>> aTargetPlans, Dictionary<long, List<long>> aSourceDic, Progress aProgress)
+        {
+            var _Progress = aProgress;
+            var aTargetAcc = aTargetAccId;
+            var targetPlans = aTargetPlans;
+
+            try
+            {
+                var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+
+                //依次查询核心字段和编辑字段
+                var _SelectColumns = new List<SqlColumn>();
+                _SelectColumns.AddRange(BaseColumns);
+                _SelectColumns.AddRange(DeleteColumns);
+                var _SelectCommand = EditorQueries.SelectEditorWithIdeas(_SelectColumns);
+
+                foreach (var item in aSourceDic.Keys)
+                {
+                    //人工终止
+                    if (_Progress != null && _Progress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    var _SourceIndex = DBKeyHelper.GetDBIndex(item);
+                    var _DeleteAddId = new List<long>();
+                    // _DeleteAddId, _UpdateId and _UpdateTags are shared by every Parallel.ForEach
+                    // worker for this source account. They are plain lists, and the batch update
+                    // and delete below run only after all workers for the account have finished.
+                    var _UpdateId = new List<long>();
+                    var _UpdateTags = new List<Prilarix.Data.V3.Parameters>();
+
+                    System.Threading.Tasks.Parallel.ForEach(ListSplitHelper<long>.SplitByCount(aSourceDic[item], AppConfig.TaskCount), plans =>
+                    {
+                        foreach (var plan in plans)
+                        {
+                            //人工终止
+                            if (_Progress != null && _Progress.IsCancel)
+                            {
+                                break;
+                            }
+
+                            Prilarix.HuiChuan.Common.BCommandHelper.PasteModel(item, aTargetAcc, (sourceAcc, targetAcc, pasteProgress) =>
+                            {
+                                //开始指令组装
+                                var _CommandList = new List<Command>();
+                                //目标账户下要粘贴到的计划
+                                var _TargetPlans = new Dictionary<long, List<long>> { { aTargetAcc, targetPlans[plan] } };
+
+                                var _DataReaderIdea = DataReaderHelper.GetDataReaderSEMSeniorProductDetailsEditorThenSplit(BaseColumns, item, plan, ListSplitHelper<long>.SubsectionCount, AppConfig.ReadLimitSplit);
+                                foreach (var _DataReaderIdeaA in _DataReaderIdea)
+                                {
+                                    // The edit columns are read in a second query for just this
+                                    // slice of idea ids. They are mapped by IdeaId so that the tag
+                                    // parameters of an edited idea can be taken from them.
+                                    var _DataReaderOption = DataReaderHelper.GetDataReaderSEMSeniorProductDetailsEditor(DeleteColumns, string.Join(",", _DataReaderIdeaA.Select(x => x[SEMSeniorProductDetailsEditor.IdeaId])));
+                                    var _MapDataReader = BDataReaderItemHelper.GetKeyValues(_DataReaderOption, SEMSeniorProductDetailsEditor.IdeaId);
+
+                                    //处理数据
+                                    foreach (var dataReader in _DataReaderIdeaA)
+                                    {
+                                        //人工终止
+                                        if ((_Progress != null && _Progress.IsCancel) || pasteProgress != null && pasteProgress.IsCancel)
+                                        {
+                                            break;
+                                        }
+
+                                        // Every idea is copied to the target whatever its editor
+                                        // tag. The tag only decides what happens to the source row
+                                        // afterwards: 0 is left untouched, 1 is deleted, and any
+                                        // other value is marked as edited.
+                                        InsertCopiedIdeas(aTargetAcc, item, dataReader, _TargetPlans, _CommandList, pasteProgress);
+
+                                        //未设置值的不做处理
+                                        if ((int)dataReader[SEMSeniorProductDetailsEditor.EditorTag] == 0)
+                                        {
+                                            continue;
+                                        }
+                                        //新建的
+                                        else if ((int)dataReader[SEMSeniorProductDetailsEditor.EditorTag] == 1)
+                                        {
+                                            _DeleteAddId.Add((long)dataReader[SEMSeniorProductDetailsEditor.IdeaId]);
+                                        }
+                                        //新编辑的
+                                        else
+                                        {
+                                            _UpdateId.Add((long)dataReader[SEMSeniorProductDetailsEditor.IdeaId]);
+                                            //处理标签
+                                            _UpdateTags.Add(BTag.UpdateTagParameter(_MapDataReader, dataReader, ELocalMateriayType.SEMSeniorProductDetails));
+                                        }
+                                    }
+                                }
+
+                                //操作
+                                BCommandHelper.ExCommand(_TargetIndex, _CommandList, pasteProgress, CommandTitle, _CommandList.Count / 3);
+                            }, _Progress, null);
+                        }
+
+                    });
+
+                    //批量修改
+                    if (_UpdateId.Count > 0)
+                    {
+                        // Only ideas whose editor tag was neither 0 nor 1 reach this list. The cut
+                        // leaves each such row in the source marked with editor tag 3, and their
+                        // tags are written back from the parameters gathered per idea.
+                        var _CommandToUpdate = SEMSeniorProductDetailsEditor.Update(SEMSeniorProductDetailsEditor.EditorTag == 3);
+                        _CommandToUpdate.WhereBuilder = SEMSeniorProductDetailsEditor.IdeaId == _UpdateId.ToArray();
+                        _CommandToUpdate.ExecuteNonQuery(_SourceIndex);
+                        Prilarix.Data.V3.HuiChuan.Tag.Insert(_UpdateTags.ToArray()).ExecuteNonQuery(_SourceIndex);
+
+                    }
+                    //批量删除
+                    if (_DeleteAddId.Count > 0)
+                    {
+                        // Ideas with editor tag 1 were created locally and exist only in the edit
+                        // data, so a cut removes them outright: the editor row, then the tags,
+                        // then the idea list entry.
+                        EditorQueries.DeleteByIdeaIds(_SourceIndex, _DeleteAddId);
+                        BTag.DeleteTag(_SourceIndex, _DeleteAddId, ELocalMateriayType.SEMSeniorProductDetails, isThrowError: true);
+                        BSEMIdeaList.Delete(_SourceIndex, _DeleteAddId);
+                    }
+                }
+
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(_LogCaption.ImportProductLog, ex);
+            }
+        }
+        #endregion
+
+        #region excel导入操作
+
+        internal static void PasteIdeasToPlan(long aSourceAcc, long aSourcePlanId, long aTargetAcc, long aTargetPlanId, long aTargetGroupId, Prilarix.HuiChuan.Model.Import.ParameterOperat aParameterOperat = Prilarix.HuiChuan.Model.Import.ParameterOperat.None)
+        {
+            try
+            {
+                var _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAcc);
+                var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+
+                //查询计划下的核心字段和编辑字段(不加编辑状态为3的条件，因为当数据编辑界面未选中计划时，插入的数据在计划粒度表无法查到，导致计算此计划下高端产品物料数量为0)
+                var _SelectColumns = new List<SqlColumn>();
+                _SelectColumns.AddRange(BaseColumns);
+                _SelectColumns.AddRange(DeleteColumns);
+                var _SelectCommand = IdeaList.Select(_SelectColumns.ToArray());
+                _SelectCommand.InnerJoin(SEMSeniorProductDetailsEditor, new ColumnPair(IdeaList.IdeaId, SEMSeniorProductDetailsEditor.IdeaId));
+                _SelectCommand.WhereBuilder = IdeaList.PlanId == aSourcePlanId;
+                var _DataReader = _SelectCommand.ExecuteDataReader(_SourceIndex);
+
+                //开始指令组装
+                var _CommandList = new List<Command>();
+
+                //遍历数据源
+                foreach (var dataReader in _DataReader.Read())
+                {
+                    //处理值
+                    string _Title = (string)dataReader[SEMSeniorProductDetailsEditor.Title];
+                    string _Desctext = (string)dataReader[SEMSeniorProductDetailsEditor.Desctext];
+                    string _Picimg = (string)dataReader[SEMSeniorProductDetailsEditor.Picimg_1];
+                    //图片基础路径修改
+                    if (aSourceAcc != aTargetAcc)
+                    {
+                        _Picimg = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, _Picimg);
+                    }
+                    string _Targeturl = (string)dataReader[SEMSeniorProductDetailsEditor.Targeturl];
+                    string _Subpathurl_1 = (string)dataReader[SEMSeniorProductDetailsEditor.Subpathurl_1];
+                    // With Yes, the tracking parameter formatted with the target account id is
+                    // added to both the target URL and the sub-path URL. With No it is removed
+                    // from both. With None, the default, both URLs are kept as they are.
+                    if (aParameterOperat == Model.Import.ParameterOperat.Yes)
+                    {
+                        string _xlparam = string.Format(Prilarix.HuiChuan.Common.DefaultValueConfig.DefaultXLPara, aTargetAcc);
+                        _Targeturl = BTag.GetAddXlParamNewUrl(_Targeturl, _xlparam);
+                        _Subpathurl_1 = BTag.GetAddXlParamNewUrl(_Subpathurl_1, _xlparam);
+                    }
+                    else if (aParameterOperat == Model.Import.ParameterOperat.No)
+                    {
+                        _Targeturl = BTag.GetDelXlParamNewUrl(_Targeturl);
+                        _Subpathurl_1 = BTag.GetDelXlParamNewUrl(_Subpathurl_1);
+                    }
+
+                    var _KeyValues = new Dictionary<SqlColumn, object>();
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Title, dataReader[SEMSeniorProductDetailsEditor.Title]);
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Desctext, dataReader[SEMSeniorProductDetailsEditor.Desctext]);
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Showurl, dataReader[SEMSeniorProductDetailsEditor.Showurl]);
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Targeturl, _Targeturl);
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_1_1, dataReader[SEMSeniorProductDetailsEditor.Subpathh1_1_1_1]);
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_1_2, dataReader[SEMSeniorProductDetailsEditor.Subpathh1_1_1_2]);
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_2_1, dataReader[SEMSeniorProductDetailsEditor.Subpathh1_1_2_1]);
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_2_2, dataReader[SEMSeniorProductDetailsEditor.Subpathh1_1_2_2]);
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_3_1, dataReader[SEMSeniorProductDetailsEditor.Subpathh1_1_3_1]);
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathh1_1_3_2, dataReader[SEMSeniorProductDetailsEditor.Subpathh1_1_3_2]);
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Subpathurl_1, _Subpathurl_1);
+                    _KeyValues.Add(SEMSeniorProductDetailsEditor.Picimg_1, _Picimg);
+                    var _Sql = SEMSeniorProductDetailsValid.ValidColumns(_KeyValues, aTargetAcc);
+                    var _NewAddId = Prilarix.HuiChuan.Common.AddMaterialID.GetAddID(aTargetAcc, Prilarix.HuiChuan.Model.ELocalMateriayType.Idea);
+
+                    //核心数据注入
+                    Prilarix.HuiChuan.Common.BCommandHelper.IdeaPasteByParent(_CommandList, _NewAddId, aTargetGroupId, aTargetPlanId, dataReader, _KeyValues, _Sql, EditorQueries.BuildEditorInsertCommand, EditorQueries.BuildTagInsertCommand,
+                         _Title, _Desctext, 10119);
+
+                    //单次组装过多
+                    if (_CommandList.Count > AppConfig.LargeTaskCount)
+                    {
+                        // When the batch grows past LargeTaskCount it is run without progress
+                        // reporting and cleared, so memory stays bounded on large plans.
+                        Prilarix.HuiChuan.Common.BCommandHelper.ExCommandNoProgress(_TargetIndex, _CommandList);
+                        _CommandList.Clear();
+                    }
+                }
+
+                //执行剩下的指令
+                Prilarix.HuiChuan.Common.BCommandHelper.ExCommandNoProgress(_TargetIndex, _CommandList);
+
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(_LogCaption.ImportProductLog, ex);
+            }
+        }
+        #endregion
+
+        #region 批量删除(标签也应该删除)
+
+        /// <summary>
+        /// 批量删除
+        /// </summary>
+        internal static void DeletePlanIdeas(long aAccId, long aPlanId, Progress aProgress)
+        {
+            var _Count = 0;
+            //检测终止信号
+            if (aProgress != null && aProgress.IsCancel)
+            {
+                return;
+            }
+            //获取账户DBIndex
+            var _Index = DBKeyHelper.GetDBIndex(aAccId);
+
+            //查询指定计划的所有创意id
+            var _Command1 = IdeaList.Select(IdeaList.IdeaId);
+            _Command1.WhereBuilder = IdeaList.PlanId == aPlanId;
+            var _DataReaderIdeaList = _Command1.ExecuteDataReader(_Index);
+            List<long> _IdeaList = new List<long>();
+            foreach (var item in _DataReaderIdeaList.Read())
+            {
+                _IdeaList.Add((long)item[IdeaList.IdeaId]);
+            }
+            // If the plan has no ideas, nothing is deleted, reverted or untagged.
+            if(_IdeaList==null || _IdeaList.Count==0)
+            {
+                return;
+            }
+
+            //定义要删除的新增创意的集合
+            var _ToDeleteIdeaId = new List<long>();
+            //定义要还原的编辑创意的集合
+            var _ToEditeIdeaId = new List<long>();
+
+            //创建一个编辑表的指令
+            var _Command = SEMSeniorProductDetailsEditor.Select(
+                //编辑表的IdeaId
+                SEMSeniorProductDetailsEditor.IdeaId,
+                //编辑表的状态
+                SEMSeniorProductDetailsEditor.EditorTag);
+            _Command.WhereBuilder = SEMSeniorProductDetailsEditor.IdeaId == _IdeaList.ToArray();
+            //执行指令获得结果集
+            var _DataReaderEditor = _Command.ExecuteDataReader(_Index);
+
+            //创建一个IdeaList表和核心表相连的指令
+            var _Command2 = IdeaList.Select(AllColumns.ToArray());
+            _Command2.LeftJoin(SEMSeniorProductDetails, new ColumnPair(IdeaList.IdeaId, SEMSeniorProductDetails.IdeaId));
+            //遍历全量编辑表，将状态不为0的进行分类到集合中
+            foreach (var item in _DataReaderEditor.Read())
+            {
+                //检测终止信号
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    // Cancelling here returns before any delete or revert has run. Cancelling
+                    // inside the revert loop discards the update commands collected so far.
+                    return;
+                }
+
+                //编辑表中的ideaId的状态不为0，代表这是新增的数据或者编辑数据
+                if ((int)item[SEMSeniorProductDetailsEditor.EditorTag] != 0)
+                {
+                    //如果编辑表的编辑状态为新增
+                    if ((int)item[SEMSeniorProductDetailsEditor.EditorTag] == 1)
+                    {
+                        _ToDeleteIdeaId.Add((long)item[SEMSeniorProductDetailsEditor.IdeaId]);
+                    }
+                    //属于编辑状态
+                    else
+                    {
+                        _ToEditeIdeaId.Add((long)item[SEMSeniorProductDetailsEditor.IdeaId]);
+                    }
+                }
+            }
+
+            //如果要删除的新增创意个数大于0
+            if (_ToDeleteIdeaId.Count > 0)
+            {
+
+                //删除编辑表的数据
+                int aaa = EditorQueries.DeleteByIdeaIds(_Index, _ToDeleteIdeaId);
+
+                if (aaa <= 0)
+                {
+                    AppLogger.Logger.Error(string.Format(_LogCaption.delLog0, "添加"));
+                }
+
+                //删除创意表的数据
+                BSEMIdeaList.Delete(_Index, _ToDeleteIdeaId);
+
+                //删除成功的行数
+                _Count += aaa;
+            }
+
+            //如果要编辑修改的集合内个数大于0
+            if (_ToEditeIdeaId.Count > 0)
+            {
+                //查询要还原的核心数据
+                _Command2.WhereBuilder = SEMSeniorProductDetails.IdeaId == _ToEditeIdeaId.ToArray();
+                var _DataReaderIdeaAndEditor = _Command2.ExecuteDataReader(_Index);
+
+                //遍历数据源
+                List<Prilarix.Data.V3.Command> _CommandsToEdite = new List<Prilarix.Data.V3.Command>();
+                foreach (var item in _DataReaderIdeaAndEditor.Read())
+                {
+                    //人工终止
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    //用核心数据还原编辑表
+                    var _MaterialId = (long)item[SEMSeniorProductDetails.IdeaId];
+                    var _Command3 = EditorQueries.BuildEditorUpdateCommand(item, _MaterialId);
+
+                    if (_Command3 != null)
+                    {
+                        _CommandsToEdite.Add(_Command3);
+                        // Interlocked is used here, but the loop runs on a single thread. _Count
+                        // is accumulated and never returned.
+                        System.Threading.Interlocked.Increment(ref _Count);
+                    }
+                }
+                if (_CommandsToEdite.Count > 0)
+                {
+                    Operation.ExecuteNonQuery(_Index, _CommandsToEdite.ToArray());
+                }
+            }
+
+            //删除物料标签
+            BTag.DeleteTag(_Index, _IdeaList, ELocalMateriayType.SEMSeniorProductDetails, true);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,653 @@
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Huichuan;
+using static Prilarix.Data.V3.HuiChuan;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Model.Import;
+using Prilarix.HuiChuan.Valid;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BSEMSeniorServerBook
+    {
+        #region 恢复 Restore
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static int ResotreSEMSeniorServerBook(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _SuccessCount;
+                }
+
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+
+                // The id list is split into chunks of AppConfig.TaskCount, and the chunks run in
+                // parallel.
+                var listlist = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+
+                Parallel.ForEach(listlist, new Action<List<long>>((beginList) =>
+                {
+                    var _Commands = new List<Command>();
+
+                    int _SuccessCountTask = 0;
+
+                    try
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+
+                        // Each partition selects only its own slice of idea ids within the plan,
+                        // so the parallel workers never read overlapping rows.
+                        var newwhere = IdeaList.PlanId == acc & IdeaList.IdeaId == beginList.ToArray();
+
+                        var _SelectCommand = IdeaList.Select(IdeaColumns.ToArray());
+                        _SelectCommand.InnerJoin(SEMSeniorServerBookEditor, new ColumnPair(IdeaList.IdeaId, SEMSeniorServerBookEditor.IdeaId));
+                        _SelectCommand.LeftJoin(Tag, new ColumnPair(IdeaList.IdeaId, Tag.MaterialID), new ColumnPair(Tag.Type, (int)ELocalMateriayType.SEMSeniorServerBook));
+                        _SelectCommand.WhereBuilder = newwhere;
+
+                        var _DataReader = _SelectCommand.ExecuteDataReader(_Index);
+
+                        foreach (var item in _DataReader.Read())
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                return;
+                            }
+
+                            // The ShowColor value names the column prefix used to read the current
+                            // value, its "_DefaultVaule" column and its repeat tag column.
+                            var _KeywordKey = IdeaList.ShowColor.GetOutValue(item);
+
+                            var _Keyword = item.GetOutValue(_KeywordKey);
+
+                            var _DefaultVaule = item.GetOutValue(_KeywordKey + "_DefaultVaule");
+
+                            // The creative is skipped when its current value equals its stored
+                            // default, because nothing is left to restore. A skipped row queues no
+                            // commands and adds nothing to the success count.
+                            if (_Keyword == _DefaultVaule) { continue; }
+
+                            _Commands.Add(UpdateCommand(item));
+
+                            // The old tag entry is removed before the restored tag is added.
+                            // Keeping the two commands in this order means the pair leaves a
+                            // single tag state in the batch.
+                            _Commands.Add(InsertTagCommand(item, (long)item[Tag.TagID], ETagType.Remove, (string)item[SEMSeniorServerBookEditor.RepeatTag]));
+                            _Commands.Add(InsertTagCommand(item, (long)item[Tag.TagID], ETagType.Add, (string)item[_KeywordKey + SEMSeniorServerBookEditor.RepeatTag]));
+
+
+                            // A batch is flushed only after it grows past AppConfig.TaskCount.
+                            // This caps the memory used by one partition and sends progress
+                            // updates while the loop is still running.
+                            if (_Commands.Count > AppConfig.TaskCount)
+                            {
+                                // Every restored row queues exactly three commands (one update and
+                                // two tag inserts), so Count / 3 is the number of restored
+                                // creatives. For example, 300 queued commands count as 100 items
+                                // of progress.
+                                var _Result = BCommandHelper.ExCommand(_Index, _Commands, aProgress, QUWAuptRXw, _Commands.Count / 3);
+
+                                Interlocked.Add(ref _SuccessCountTask, _Result.Result.Count(i => i.Result == true));
+
+                                _Commands.Clear();
+                            }
+                        }
+
+                        // This sends whatever is left after the last mid-loop flush. It can also
+                        // run with an empty list when every row was skipped.
+                        var _Result1 = BCommandHelper.ExCommand(_Index, _Commands, aProgress, QUWAuptRXw, _Commands.Count / 3);
+
+                        Interlocked.Add(ref _SuccessCountTask, _Result1.Result.Count(i => i.Result == true));
+                    }
+                    catch (Exception ex)
+                    {
+                        Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(142084), ex);
+                    }
+
+                    // Each partition's total is added to the shared counter once, at the end. If a
+                    // partition throws, it still adds whatever it counted before the exception.
+                    Interlocked.Add(ref _SuccessCount, _SuccessCountTask);
+                }));
+
+                // Parallel.ForEach blocks until every partition has finished, so the count
+                // returned here is final.
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(142084), ex);
+                return _SuccessCount;
+            }
+        }
+
+        #endregion
+
+        #region 粘贴 Paste
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Progress aProgress)
+        {
+            switch (editType)
+            {
+                case CopyCutPasteType.Copy:
+                    CopyPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+                case CopyCutPasteType.Cut:
+                    Cut(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+            }
+        }
+
+        #region Copy
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void CopyPlans(long aTargetAcc, Dictionary<long, List<long>> targetPlans, Dictionary<long, List<long>> sourceDic, Progress aProgress)
+        {
+            try
+            {
+                var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+
+                foreach (var item in sourceDic.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    var _SourceIndex = DBKeyHelper.GetDBIndex(item);
+
+                    var listlist = ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount);
+
+                    Parallel.ForEach(listlist, new Action<List<long>>((list1) =>
+                    {
+                        try
+                        {
+                            var newwhere = IdeaList.PlanId == item & IdeaList.IdeaId == list1.ToArray();
+
+                            var _SelectCommand = IdeaList.Select(IdeaColumns.ToArray());
+                            _SelectCommand.InnerJoin(SEMSeniorServerBookEditor, new ColumnPair(IdeaList.IdeaId, SEMSeniorServerBookEditor.IdeaId));
+                            _SelectCommand.LeftJoin(Tag, new ColumnPair(IdeaList.IdeaId, Tag.MaterialID), new ColumnPair(Tag.Type, (int)ELocalMateriayType.SEMSeniorServerBook));
+                            _SelectCommand.WhereBuilder = newwhere;
+
+                            var _DataReader = _SelectCommand.ExecuteDataReader(_SourceIndex);
+
+                            var _CommandsTask = new List<Command>();
+
+                            foreach (var item1 in _DataReader.Read())
+                            {
+                                if (aProgress != null && aProgress.IsCancel)
+                                {
+                                    return;
+                                }
+
+                                // Inserts are appended to the shared list, and
+                                // BuildIdeaInsertCommands may itself flush and clear that list
+                                // once it grows past LargeTaskCount.
+                                BuildIdeaInsertCommands(aTargetAcc, item, item1, targetPlans, _CommandsTask, aProgress);
+
+                                if (_CommandsTask.Count > AppConfig.LargeTaskCount)
+                                {
+                                    BCommandHelper.ExCommandNoProgress(_TargetIndex, _CommandsTask);
+
+                                    _CommandsTask.Clear();
+                                }
+                            }
+
+                            // This final flush writes the rows that remain after the last in-loop
+                            // flush for this partition.
+                            BCommandHelper.ExCommandNoProgress(_TargetIndex, _CommandsTask);
+                        }
+                        catch (Exception ex)
+                        {
+                            Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120464), ex);
+                        }
+                    }));
+                }
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120464), ex);
+            }
+        }
+
+        #endregion
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void BuildIdeaInsertCommands(long aTargetAcc, long sourceAcc, DataReaderItem dataRow, Dictionary<long, List<long>> targetPlans, List<Command> commandList, Progress aProgress)
+        {
+            string _Title = (string)dataRow[SEMSeniorServerBookEditor.Title];//标题
+
+            string _Desctext = (string)dataRow[SEMSeniorServerBookEditor.Desctext];//描述
+
+            string _DisplayUrlPath = (string)dataRow[SEMSeniorServerBookEditor.Picimg];//图片链接
+
+            // Image paths are converted only when copying across accounts. Within the same account
+            // the original path is kept.
+            if (aTargetAcc != sourceAcc)
+            {
+                _DisplayUrlPath = BTag.ConvertImagePath(aTargetAcc, sourceAcc, _DisplayUrlPath);
+            }
+
+            var _Columns = new Dictionary<SqlColumn, object>();
+            _Columns.Add(SEMSeniorServerBookEditor.Title, dataRow[SEMSeniorServerBookEditor.Title]);//推广标题
+            _Columns.Add(SEMSeniorServerBookEditor.Showurl, dataRow[SEMSeniorServerBookEditor.Showurl]);//推广链接
+            _Columns.Add(SEMSeniorServerBookEditor.Targeturl, dataRow[SEMSeniorServerBookEditor.Targeturl]);//目标链接
+            _Columns.Add(SEMSeniorServerBookEditor.Desctext, dataRow[SEMSeniorServerBookEditor.Desctext]);//推广描述
+            _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_1, dataRow[SEMSeniorServerBookEditor.Subpathh1_1]);//标签1
+            _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_1_1, dataRow[SEMSeniorServerBookEditor.Subpathh1_1_1]);//标签1预览
+            _Columns.Add(SEMSeniorServerBookEditor.Subpathurl_1, dataRow[SEMSeniorServerBookEditor.Subpathurl_1]);//自定义短链1
+            _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_2, dataRow[SEMSeniorServerBookEditor.Subpathh1_2]);//标签2
+            _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_2_1, dataRow[SEMSeniorServerBookEditor.Subpathh1_2_1]);//标签2预览
+            _Columns.Add(SEMSeniorServerBookEditor.Subpathurl_2, dataRow[SEMSeniorServerBookEditor.Subpathurl_2]);//自定义短链2
+            _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_3, dataRow[SEMSeniorServerBookEditor.Subpathh1_3]);//标签3
+            _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_3_1, dataRow[SEMSeniorServerBookEditor.Subpathh1_3_1]);//标签3预览
+            _Columns.Add(SEMSeniorServerBookEditor.Subpathurl_3, dataRow[SEMSeniorServerBookEditor.Subpathurl_3]);//自定义短链3
+            _Columns.Add(SEMSeniorServerBookEditor.Picimg, _DisplayUrlPath);//图片链接
+
+            // Validation runs once per source row. The resulting message is reused for every
+            // target-plan copy of that row.
+            var _ValidMessage = SEMSeniorServerBookValid.ValidColumns(_Columns, aTargetAcc);
+
+            try
+            {
+                var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+
+                foreach (var targetKey in targetPlans.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    // Target groups with a null or empty plan list are skipped, so they get no
+                    // copies.
+                    if (targetPlans[targetKey] != null && targetPlans[targetKey].Count != 0)
+                    {
+                        foreach (var targetPlanId in targetPlans[targetKey])
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                return;
+                            }
+
+                            // Every copy gets a fresh id from the target account. Copies never
+                            // share the source id.
+                            var _NewIdeaId = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
+
+                            commandList.Add(CommandFactories2.SemBookCommands.CreateIdeaInsert(dataRow, _NewIdeaId, _ValidMessage, _Columns));
+                            commandList.Add(BSEMIdeaList.InsertCommand(_NewIdeaId, targetKey, targetPlanId, _Title, _Desctext, 10118));
+                            commandList.Add(BTag.InsertTagCommand(_NewIdeaId, targetPlanId, targetKey, ETagType.Add, ELocalMateriayType.SEMSeniorServerBook, _ValidMessage, (string)dataRow[SEMSeniorServerBookEditor.RepeatTag]));
+
+                            if (commandList.Count > AppConfig.LargeTaskCount)
+                            {
+                                BCommandHelper.ExCommand(_TargetIndex, commandList, aProgress, QUWAuptRXw, commandList.Count / 3);
+
+                                commandList.Clear();
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(142140), ex);
+            }
+        }
+
+        #region Cut
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void Cut(long aTargetAcc, Dictionary<long, List<long>> targetPlans, Dictionary<long, List<long>> sourceDic, Progress aProgress)
+        {
+            try
+            {
+                var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+
+                var newSelectColumns = new List<SqlColumn>();
+                newSelectColumns.AddRange(IdeaColumns);
+                newSelectColumns.AddRange(EditorColumns);
+                // A single select command is shared by all partitions, and each partition
+                // overwrites its WhereBuilder before executing it.
+                var _SelectCommand = CommandFactories2.SemBookCommands.SelectIdeasJoinedWithList(newSelectColumns);
+
+
+                foreach (var planGroup in sourceDic.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    var _SourceIndex = DBKeyHelper.GetDBIndex(planGroup);
+
+                    var _DeleteAddId = new List<long>();
+                    var _UpdateId = new List<long>();
+                    var _UpdateTags = new List<Parameters>();
+
+                    var listlist = ListSplitHelper<long>.SplitByCount(sourceDic[planGroup], AppConfig.TaskCount);
+
+                    Parallel.ForEach(listlist, new Action<List<long>>((list1) =>
+                    {
+                        var newwhere = IdeaList.PlanId == planGroup & IdeaList.IdeaId == list1.ToArray();
+                        _SelectCommand.WhereBuilder = newwhere;
+
+                        var _DataReaderTask = _SelectCommand.ExecuteDataReader(_SourceIndex);
+
+                        foreach (var item in _DataReaderTask.Read())
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                return;
+                            }
+
+                            var _IdeaID = (long)item[IdeaList.IdeaId];
+
+                            var _TargetPlanAccount = targetPlans.Keys.ToList();
+
+                            if ((long)item[Tag.TargetID] != aTargetAcc)
+                            {
+                                // The source row is deleted and retargeted only when some target
+                                // key maps to the same database index as the target account.
+                                if (_TargetPlanAccount.Any(x => DBKeyHelper.GetDBIndex(x) == _TargetIndex))
+                                {
+                                    var _DeleteCommand = IdeaList.Delete(IdeaList.PlanId == (long)item[IdeaList.PlanId] & IdeaList.IdeaId == _IdeaID);
+                                    BCommandHelper.ExCommand(_SourceIndex, _DeleteCommand);
+
+                                    UpdateTargetId(aTargetAcc, new List<long>() { _IdeaID });
+                                }
+                            }
+                            else
+                            {
+                                // EditorTag 0 leads only to an update and 1 leads only to a
+                                // delete. Any other value leads to both.
+                                if ((int)item[SEMSeniorServerBookEditor.EditorTag] == 0)
+                                {
+                                    _UpdateId.Add(_IdeaID);
+                                }
+                                else if ((int)item[SEMSeniorServerBookEditor.EditorTag] == 1)
+                                {
+                                    _DeleteAddId.Add(_IdeaID);
+                                }
+                                else
+                                {
+                                    _DeleteAddId.Add(_IdeaID);
+                                    _UpdateId.Add(_IdeaID);
+                                }
+                            }
+                        }
+                    }));
+
+                    #region 处理
+
+                    if (_UpdateId.Count > 0)
+                    {
+                        // Rows in the update list have EditorTag set to 3.
+                        var _UpdateCommand = SEMSeniorServerBookEditor.Update(SEMSeniorServerBookEditor.EditorTag == 3);
+                        _UpdateCommand.WhereBuilder = SEMSeniorServerBookEditor.IdeaId == _UpdateId.ToArray();
+                        _UpdateCommand.ExecuteNonQuery(_SourceIndex);
+
+                        // _UpdateTags is never filled in this method, so this insert is passed an
+                        // empty array.
+                        var insertCommand = Tag.Insert(_UpdateTags.ToArray());
+                        insertCommand.ExecuteNonQuery(_SourceIndex);
+                    }
+
+                    // The deletes run in this order: editor rows first, then tags, then idea list
+                    // entries, all in the source database.
+                    if (_DeleteAddId.Count > 0)
+                    {
+                        CommandFactories2.SemBookCommands.DeleteIdeasByIds(_SourceIndex, _DeleteAddId);
+
+                        BTag.DeleteTag(_SourceIndex, _DeleteAddId, ELocalMateriayType.SEMSeniorServerBook, true, null);
+
+                        BSEMIdeaList.Delete(_SourceIndex, _DeleteAddId);
+                    }
+
+                    #endregion  
+                }
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120464), ex);
+            }
+        }
+
+        #endregion
+
+        #endregion
+
+        #region 删除 Delete
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void DeletePlanIdeas(long key, long planId, Progress aProgress)
+        {
+            int _SuccessCount = 0;
+
+            if (aProgress != null && aProgress.IsCancel)
+            {
+                return;
+            }
+
+            var _Index = DBKeyHelper.GetDBIndex(key);
+
+            var _IdeaIDSelectCommand = IdeaList.Select(IdeaList.IdeaId);
+            _IdeaIDSelectCommand.WhereBuilder = IdeaList.PlanId == planId;
+
+            var _DataReaderIdeaID = _IdeaIDSelectCommand.ExecuteDataReader(_Index);
+
+            var ListIDEAId = new List<long>();
+
+            foreach (var item2 in _DataReaderIdeaID.Read())
+            {
+                ListIDEAId.Add((long)item2[IdeaList.IdeaId]);
+            }
+
+            // A plan with no ideas returns before any editor or tag query is run.
+            if (ListIDEAId == null || ListIDEAId.Count == 0) { return; }
+
+            var _DeleteAddId = new List<long>();
+            var _UpdateId = new List<long>();
+
+            var editAddServerBookSelectCommand = SEMSeniorServerBookEditor.Select(SEMSeniorServerBookEditor.IdeaId, SEMSeniorServerBookEditor.EditorTag);
+            editAddServerBookSelectCommand.WhereBuilder = SEMSeniorServerBookEditor.IdeaId == ListIDEAId.ToArray();
+            var _DataReader = editAddServerBookSelectCommand.ExecuteDataReader(_Index);
+
+            var selectCommand = IdeaList.Select(SummaryColumns.ToArray());
+            selectCommand.LeftJoin(SEMSeniorServerBook, new ColumnPair(IdeaList.IdeaId, SEMSeniorServerBook.IdeaId));
+
+            foreach (var item in _DataReader.Read())
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+
+                if ((int)item[SEMSeniorServerBookEditor.EditorTag] != 0)
+                {
+                    if ((int)item[SEMSeniorServerBookEditor.EditorTag] == 1)
+                    {
+                        _DeleteAddId.Add((long)item[SEMSeniorServerBookEditor.IdeaId]);
+                    }
+                    else
+                    {
+                        _UpdateId.Add((long)item[SEMSeniorServerBookEditor.IdeaId]);
+                    }
+                }
+            }
+
+            if (_DeleteAddId.Count > 0)
+            {
+                var deleteCount = CommandFactories2.SemBookCommands.DeleteIdeasByIds(_Index, _DeleteAddId);
+
+                // When the delete affects zero rows, the failure is logged and processing
+                // continues.
+                if (deleteCount <= 0)
+                {
+                    Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120374));
+                }
+
+                BSEMIdeaList.Delete(_Index, _DeleteAddId);
+
+                _SuccessCount += deleteCount;
+            }
+
+            if (_UpdateId.Count > 0)
+            {
+                selectCommand.WhereBuilder = SEMSeniorServerBook.IdeaId == _UpdateId.ToArray();
+
+                var _DataReaderIdeaID1 = selectCommand.ExecuteDataReader(_Index);
+
+                var commandList = new List<Command>();
+
+                foreach (var item1 in _DataReaderIdeaID1.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+
+                    var command = CommandFactories2.SemBookCommands.CreateIdeaUpdateFromBook(item1, (long)item1[SEMSeniorServerBook.IdeaId]);
+
+                    // A null update command means that row has nothing to roll back, so it is not
+                    // counted.
+                    if (command != null)
+                    {
+                        commandList.Add(command);
+
+                        Interlocked.Increment(ref _SuccessCount);
+                    }
+                }
+
+                if (commandList.Count > 0)
+                {
+                    Operation.ExecuteNonQuery(_Index, commandList.ToArray());
+                }
+            }
+
+            // Tags are removed for every idea in the plan, including ideas whose EditorTag was 0.
+            BTag.DeleteTag(_Index, ListIDEAId, ELocalMateriayType.SEMSeniorServerBook, true, null);
+        }
+
+        #endregion
+
+        #region 添加 Add
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void PastePlanIdeas(long aSourceAcc, long planId, long aTargetAcc, long targetPlanId, long targetGroupId, ParameterOperat aParameterOperat = ParameterOperat.None)
+        {
+            try
+            {
+                var _Index = DBKeyHelper.GetDBIndex(aSourceAcc);
+
+                var _Index1 = DBKeyHelper.GetDBIndex(aTargetAcc);
+
+                var newSelectColumns = new List<SqlColumn>();
+                newSelectColumns.AddRange(IdeaColumns);
+                newSelectColumns.AddRange(EditorColumns);
+                var _SelectCommand = IdeaList.Select(newSelectColumns.ToArray());
+                _SelectCommand.InnerJoin(SEMSeniorServerBookEditor, new ColumnPair(IdeaList.IdeaId, SEMSeniorServerBookEditor.IdeaId));
+                _SelectCommand.WhereBuilder = IdeaList.PlanId == planId;
+
+                var _DataReader = _SelectCommand.ExecuteDataReader(_Index);
+                List<Command> commandList = new List<Command>();
+                foreach (var item in _DataReader.Read())
+                {
+                    var _Title = (string)item[SEMSeniorServerBookEditor.Title];//标题
+
+                    var _Desctext = (string)item[SEMSeniorServerBookEditor.Desctext];//描述
+
+                    string _DisplayUrlPath = (string)item[SEMSeniorServerBookEditor.Picimg];//图片链接
+
+                    if (aSourceAcc != aTargetAcc)
+                    {
+                        _DisplayUrlPath = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, _DisplayUrlPath);
+                    }
+
+                    var _TargetUrl = (string)item[SEMSeniorServerBookEditor.Targeturl];
+
+                    var _Subpathurl_1 = (string)item[SEMSeniorServerBookEditor.Subpathurl_1];
+
+                    var _Subpathurl_2 = (string)item[SEMSeniorServerBookEditor.Subpathurl_2];
+
+                    var _Subpathurl_3 = (string)item[SEMSeniorServerBookEditor.Subpathurl_3];
+                    if (aParameterOperat == ParameterOperat.Yes)
+                    {
+                        // The added parameter is built from DefaultValueConfig.DefaultXLPara with
+                        // the target account number formatted into it.
+                        var xlAddPara = String.Format(DefaultValueConfig.DefaultXLPara, aTargetAcc);
+                        _TargetUrl = BTag.GetAddXlParamNewUrl(_TargetUrl, xlAddPara);
+
+                        _Subpathurl_1 = BTag.GetAddXlParamNewUrl(_Subpathurl_1, xlAddPara);
+
+                        _Subpathurl_2 = BTag.GetAddXlParamNewUrl(_Subpathurl_2, xlAddPara);
+
+                        _Subpathurl_3 = BTag.GetAddXlParamNewUrl(_Subpathurl_3, xlAddPara);
+                    }
+                    else if (aParameterOperat == ParameterOperat.No)
+                    {
+                        _TargetUrl = BTag.GetDelXlParamNewUrl(_TargetUrl);
+
+                        _Subpathurl_1 = BTag.GetDelXlParamNewUrl(_Subpathurl_1);
+
+                        _Subpathurl_2 = BTag.GetDelXlParamNewUrl(_Subpathurl_2);
+
+                        _Subpathurl_3 = BTag.GetDelXlParamNewUrl(_Subpathurl_3);
+                    }
+
+                    var _Columns = new Dictionary<SqlColumn, object>();
+                    _Columns.Add(SEMSeniorServerBookEditor.Title, item[SEMSeniorServerBookEditor.Title]);//推广标题
+                    _Columns.Add(SEMSeniorServerBookEditor.Showurl, item[SEMSeniorServerBookEditor.Showurl]);//推广链接
+                    _Columns.Add(SEMSeniorServerBookEditor.Targeturl, _TargetUrl);//目标链接
+                    _Columns.Add(SEMSeniorServerBookEditor.Desctext, item[SEMSeniorServerBookEditor.Desctext]);//推广描述
+                    _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_1, item[SEMSeniorServerBookEditor.Subpathh1_1]);//标签1
+                    _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_1_1, item[SEMSeniorServerBookEditor.Subpathh1_1_1]);//标签1预览
+                    _Columns.Add(SEMSeniorServerBookEditor.Subpathurl_1, _Subpathurl_1);//自定义短链1
+                    _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_2, item[SEMSeniorServerBookEditor.Subpathh1_2]);//标签2
+                    _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_2_1, item[SEMSeniorServerBookEditor.Subpathh1_2_1]);//标签2预览
+                    _Columns.Add(SEMSeniorServerBookEditor.Subpathurl_2, _Subpathurl_2);//自定义短链2
+                    _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_3, item[SEMSeniorServerBookEditor.Subpathh1_3]);//标签3
+                    _Columns.Add(SEMSeniorServerBookEditor.Subpathh1_3_1, item[SEMSeniorServerBookEditor.Subpathh1_3_1]);//标签3预览
+                    _Columns.Add(SEMSeniorServerBookEditor.Subpathurl_3, _Subpathurl_3);//自定义短链3
+                    _Columns.Add(SEMSeniorServerBookEditor.Picimg, _DisplayUrlPath);//图片链接
+
+                    var _ValidMessage = SEMSeniorServerBookValid.ValidColumns(_Columns, aTargetAcc);
+
+                    // Despite its name, this value is the new idea id, allocated from the target
+                    // account.
+                    var newPlanID = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
+                    BCommandHelper.IdeaPasteByParent(commandList, newPlanID, targetGroupId, targetPlanId, item, _Columns, _ValidMessage, CommandFactories2.SemBookCommands.CreateIdeaInsert, CommandFactories2.SemBookCommands.CreateTagInsert, _Title, _Desctext, 10118);
+
+                    if (commandList.Count > AppConfig.LargeTaskCount)
+                    {
+                        BCommandHelper.ExCommandNoProgress(_Index1, commandList);
+
+                        commandList.Clear();
+                    }
+                }
+
+                // This flushes the remaining commands to the target database. Every earlier read
+                // used the source database.
+                BCommandHelper.ExCommandNoProgress(_Index1, commandList);
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120540), ex);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,1574 @@
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.CommonConvertor;
+using Prilarix.Control;
+using Prilarix.Data.Huichuan.Common;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Huichuan;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Valid;
+using QuaveNor;
+using QuaveNor.Enums;
+using QuaveNor.Ellanix;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
+
+    public partial class BSEMSeniorServerBook
+    {
+        #region 核心列 请修改时务必认真检查 
+        //修改创意时始终需要用到的列（两个表共有）  
+        private static List<SqlColumn> IdeaColumns = new()
+        {
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.EditorTag,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.IdeaId,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.LocalStatus,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.RepeatTag
+        };
+
+        //获取创意列表中需要用到的列（创意表独有）
+        private static List<SqlColumn> SummaryColumns = new List<SqlColumn>()
+            .Concat(BTag.ColumnsFindFewer)
+            .Concat(
+            new SqlColumn[]{
+            (SqlColumn)HuiChuan.IdeaList.Title,
+            (SqlColumn)HuiChuan.IdeaList.PauseTag
+            })
+            .ToList();
+
+        //获取可编辑字段列的依赖项（啊包日志依赖 与 SummaryColumns 组合使用）
+        private static List<SqlColumn> EditorColumns = new()
+        {
+            (SqlColumn)HuiChuan.IdeaList.PlanId,
+            (SqlColumn)HuiChuan.IdeaList.GroupId,
+            (SqlColumn)HuiChuan.IdeaList.PauseTag,
+            (SqlColumn)HuiChuan.IdeaList.ServingStatus,
+            //要判断为用于此橱窗时不能修改
+            (SqlColumn)HuiChuan.SEMSeniorTable.ForThisWindowTag,
+        };
+        #endregion
+
+        /// <summary>
+        /// The order of this list sets the column order in copied text.
+        /// </summary>
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
+        {
+            (SqlColumn)HuiChuan.IdeaList.PlanId,
+            (SqlColumn)HuiChuan.IdeaList.GroupId,
+            (SqlColumn)HuiChuan.IdeaList.PauseTag
+        };
+        private static List<SqlColumn> BaseColumns = new()
+        {
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.BrandLady,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.BuyerUid,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.LinkBuy,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEILink,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEIMInfo,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEIMProcedure,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEIMKeyWord,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEITitle,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEICategory,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEISubcategory,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEIBigcategory,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEINowPrice,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEISellnum,
+            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.Desctext,
+        };
+        private static string CommandTitle = "创意数";
+        private static string CopyProgressText = "处理中";
+        private static string FallbackText = "修改计划与组时，新计划和原计划用词相同会造成创意等待";
+        private static string CommandTag = "批量删除 完全删除特定创意";
+        private static string SharedTableTitle = "橱窗创意报告修改-公用底表";
+        private static string ReportEditTitle = "橱窗创意报告修改";
+        /// <summary>
+        /// A narrower set than IdeaColumns, without RepeatTag, used when editing one column.
+        /// </summary>
+        private static SqlColumn[] DefaultColumns = new SqlColumn[] {
+              (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.EditorTag,
+              (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.IdeaId,
+              (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.LocalStatus,
+        };
+
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new()
+        {
+            {"安包日志",(SqlColumn)HuiChuan.IdeaList.LogMessage},
+            {"品牌词",(SqlColumn)HuiChuan.SEMSeniorServerBookEditor.BrandLady},
+            {"买点词",(SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEIMKeyWord},
+            {"创建时间",(SqlColumn)HuiChuan.IdeaList.AddTime}
+        };
+
+        /// <summary>
+        /// Starts empty. Nothing in this file fills it.
+        /// </summary>
+        public static List<SqlColumn> ColumnsReportDetails = new();
+
+        public static readonly Dictionary<string, SqlColumn> ExportColumn = new()
+        {
+        };
+
+        #region  增
+        #region 新增一个创意
+        /// <summary>
+        /// 新增一个创意
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool AddNew(long AccId, Dictionary<long/*PlanId*/, List<long>/*GroupIds*/> aParent, Dictionary<SqlColumn, object> aColumnDic, Progress _Progress)
+        {
+            try
+            {
+                int
+                    _SuccessCount = 0;
+
+                // Validation runs once. Its result becomes the LocalStatus of every inserted row.
+                string
+                    _Valid = SEMSeniorServerBookValid.ValidColumns(aColumnDic, AccId);
+
+                DBIndex
+                    _Index = DBKeyHelper.GetDBIndex(AccId);
+
+                int
+                    _Count = 0;
+
+                var
+                    _Parameter = BuildParameters(aColumnDic);
+
+                List<Command>
+                    _Commands = new();
+
+                foreach (long _PId in aParent.Keys)
+                {
+                    foreach (long _GId in aParent[_PId])
+                    {
+                        // One new id is drawn per plan/group pair. The same column values are
+                        // inserted once for every pair in aParent.
+                        long
+                            _IdeaId = AddMaterialID
+                           .GetAddID(AccId, ELocalMateriayType.Idea);
+
+                        List<Parameter>
+                            _InsertParam = new();
+
+                        foreach (var _NewItem in _Parameter
+                                 .ToArray()
+                                 )
+                        {
+                            _InsertParam.Add(_NewItem);
+                        }
+
+                        // If aColumnDic yields no parameters, nothing is inserted for this pair
+                        // and _Count does not grow.
+                        if (_InsertParam != null && _InsertParam.Count > 0)
+                        {
+                            _InsertParam.Add(HuiChuan.SEMSeniorServerBookEditor.IdeaId == _IdeaId);
+                            _InsertParam.Add(HuiChuan.SEMSeniorServerBookEditor.EditorTag == (short)1);
+                            // Every new row starts with EditorTag 1 and State 8.
+                            _InsertParam.Add(HuiChuan.SEMSeniorServerBookEditor.State == 8);
+                            _InsertParam.Add(HuiChuan.SEMSeniorServerBookEditor.LocalStatus == _Valid);
+
+                            Command
+                                _InsertCommand = HuiChuan.SEMSeniorServerBookEditor.Insert(_InsertParam.ToArray());
+
+                            string _Title = "";
+                            bool bool_Title = false;
+                            bool bool_DescText = false;
+
+                            // Takes Title from the input values. If no Title column is given, an
+                            // empty title is passed to IdeaAdd.
+                            foreach (var _item in aColumnDic)
+                            {
+                                if (_item.Key.Column.Name == HuiChuan.SEMSeniorServerBookEditor.Title.Name)
+                                {
+                                    _Title = _item.Value.ToString();
+                                    bool_Title = true;
+                                }
+                                if (_item.Key.Column.Name == HuiChuan.SEMSeniorServerBookEditor.Desctext.Name)
+                                {
+                                    bool_DescText = true;
+                                    var _X = _item.Value.ToString();
+                                }
+                                if (bool_Title && bool_DescText)
+                                {
+                                    break;
+                                }
+                            }
+
+                            int
+                                Index = BCommandHelper
+                                .IdeaAdd(
+                                   _Commands,
+                                   _IdeaId,
+                                   _PId,
+                                   _GId,
+                                   ETemplateType.SEMSeniorServerBook,
+                                   _Title,
+                                   _Valid,
+                                   _InsertCommand,
+                                   CommandFactories2.SemBookCommands
+                                      .CreateTagInsert
+                                   );
+
+                            // Flushes once more than LargeTaskCount commands are queued. The
+                            // progress count passed is a third of the batch, so 300 queued
+                            // commands report 100.
+                            if (_Commands.Count > AppConfig.LargeTaskCount)
+                            {
+                                BCommandHelper
+                                  .ExCommand(
+                                     _Index,
+                                     _Commands,
+                                     _Progress,
+                                     CommandTitle,
+                                     _Commands.Count / 3
+                                     );
+                                _Commands.Clear();
+                            }
+
+                            _SuccessCount += Index;
+
+                            _Count++;
+                        }
+                    }
+
+                }
+
+                BCommandHelper
+                        .ExCommand(
+                           _Index,
+                           _Commands,
+                           _Progress,
+                           CommandTitle,
+                           _Commands.Count / 3
+                        );
+                // True only if the values returned by IdeaAdd add up to the number of rows queued.
+                // An empty aParent gives 0 == 0, which is true.
+                return _SuccessCount == _Count;
+            }
+
+            catch (Exception ex)
+            {
+                // Any exception, including one from a partial flush, is logged and reported as
+                // false. Batches already executed stay written.
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120114), ex);
+                return false;
+            }
+        }
+
+        #region 字段字典转化为列 值 键值对
+        /// <summary>
+        /// 字段字典转化为列 值 键值对
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static ParameterArray BuildParameters(Dictionary<SqlColumn, object> columnValues)
+        {
+            ParameterArray parameters = new();
+            foreach (var _Column in columnValues)
+            {
+                // Each column is turned into parameters by BTag.GetParameter, which adds to the
+                // same array by ref.
+                BTag.GetParameter(
+                   _Column.Key.Column,
+                   _Column.Value,
+                   ref parameters
+                   );
+            }
+            return parameters;
+        }
+        #endregion
+        #endregion
+        #endregion
+
+
+        #region 查 
+        #region 获取某一列信息
+        /// <summary>
+        /// 获取某一列信息
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static object GetSEMSeniorServerBook(int plat, long accId, long SEMSeniorServerBookId, SqlColumn column)
+        {
+            // An account id of 0 returns null without touching the database.
+            if (accId == 0)
+            {
+                return null;
+            }
+            DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+            Command _Command = HuiChuan.SEMSeniorServerBook.Select(column);
+
+            _Command.WhereBuilder =
+              (
+              HuiChuan.SEMSeniorServerBook.IdeaId == SEMSeniorServerBookId
+              );
+            object obj = _Command.ExecuteScalar(_Index);
+
+            // DBNull is normalised to null, so callers see null for an empty cell.
+            if (obj == DBNull.Value)
+            {
+                return null;
+            }
+
+            return obj;
+        }
+        #endregion
+
+
+        #region 获取选中创意的创意报表信息
+        /// <summary>
+        /// 获取选中创意的创意报表信息
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static DataReaderItem? GetSelectedItem(
+           long aAccId,
+           long aId)
+        {
+            DBIndex _Index = DBKeyHelper.GetDBIndex(aAccId);
+
+            Command _Command = HuiChuan
+                .SEMSeniorServerBookEditor
+                .Select();
+
+            _Command.WhereBuilder =
+            (
+               HuiChuan.SEMSeniorServerBookEditor.IdeaId == aId
+            );
+
+            IEnumerable<DataReaderItem>
+                items = _Command.ExecuteDataReader(_Index).Read();
+
+            // Only the first matching row is returned.
+            return items?.ToList().First();
+        }
+        #endregion
+
+        #region 获取选中的创意的字段信息 复制到剪贴板
+        /// <summary>
+        /// 获取选中的创意的字段信息 复制到剪贴板
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static System.Text.StringBuilder
+            Copy(long acc,
+            List<long> list,
+            Progress aProgress)
+        {
+            var stringBuilder = new System.Text.StringBuilder();
+            try
+            {
+                // A cancel before the query returns an empty builder. A cancel during the loop
+                // returns null, so callers must handle both.
+                if (aProgress?.IsCancel == true) return stringBuilder;
+
+                var dBIndex = DBKeyHelper.GetDBIndex(acc);
+                var command = HuiChuan.SEMSeniorServerBookEditor.Select(mCopyColumn.ToArray());
+                command.WhereBuilder = (HuiChuan.SEMSeniorServerBookEditor.IdeaId == list.ToArray());
+                var dataReader = command.ExecuteDataReader(dBIndex);
+                // The account name is null if the account is not in AccountList. Appending null
+                // adds nothing, and the line then starts with a tab.
+                string accName = AppConfig.AccountList.Find(_ => _.Xiao1Acc == acc)?.AName;
+
+                foreach (var dataReaderItem in dataReader.Read())
+                {
+                    if (aProgress?.IsCancel == true) return null;
+                    BCommandHelper.ReportProgress(aProgress, 1, CopyProgressText);
+                    // Each row starts with a line break, so the text begins with an empty line. A
+                    // row reads as the account name, a tab, then each copy column followed by a
+                    // tab, for example "Acc\t12\t34\t1\t".
+                    stringBuilder.AppendLine();
+                    stringBuilder.Append(accName);
+                    stringBuilder.Append("\t");
+                    foreach (var item in mCopyColumn)
+                    {
+                        stringBuilder.Append(FormatColumnValue(item, dataReaderItem));
+                        stringBuilder.Append("\t");
+                    }
+                }
+
+                return stringBuilder;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(113490), ex);
+                return stringBuilder;
+            }
+        }
+        #endregion
+
+        #region 对单条信息进行格式化
+        /// <summary>
+        /// 对单条信息进行格式化
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static String FormatColumnValue(SqlColumn column, DataReaderItem item)
+        {
+            // Matching is case-insensitive. Only a column named pausedesc is turned into its
+            // description, and every other value uses ToString.
+            if (column.Name.ToLower() == "pausedesc")
+            {
+                return CommonTypeManager.GetPauseDesc(item[column.Name]);
+            }
+            return item[column.Name].ToString();
+        }
+        #endregion
+        #endregion
+
+
+        #region DELETE
+        #region 删除一个或多个创意
+        /// <summary>
+        /// 删除一个或多个创意
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int
+            DeleteSEMSeniorServerBook(
+            long acc,
+            List<long> list,
+            Progress aProgress = null
+            )
+        {
+            int _Count = 0;
+            try
+            {
+                if (aProgress?.IsCancel == true) return _Count;
+
+                DBIndex
+                    _Index = DBKeyHelper.GetDBIndex(acc);
+
+                List<SqlColumn>
+                    _NeedColumn = new()
+                    {
+                        (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.EditorTag,
+                        (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.IdeaId,
+                        (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.LocalStatus ,
+                        (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.RepeatTag
+                    };
+                _NeedColumn.AddRange(EditorColumns);
+
+                // Ids are split into chunks of TaskCount. Each chunk reads and writes with its own
+                // command list.
+                Parallel.ForEach(
+                   ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount),
+                   _RowId =>
+                   {
+                       try
+                       {
+                           Command
+                               _Command = HuiChuan
+                              .SEMSeniorServerBookEditor
+                              .Select(_NeedColumn.ToArray());
+
+                           _Command.WhereBuilder =
+                               (HuiChuan.SEMSeniorServerBookEditor.IdeaId == _RowId.ToArray());
+
+                           DataReader
+                               DataReader = _Command.ExecuteDataReader(_Index);
+
+                           List<Command>
+                               _Commands = new();
+
+                           foreach (DataReaderItem Item in DataReader.Read())
+                           {
+                               // This return leaves only the current chunk's lambda, and other
+                               // chunks keep running. It also skips the final ExCommandNoProgress
+                               // below, so commands already queued in this chunk but not yet
+                               // flushed are dropped.
+                               if (aProgress?.IsCancel == true) return;
+                               string tag = Item[HuiChuan.SEMSeniorServerBookEditor.LocalStatus].ToString();
+
+                               var _IdeaId = (long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId];
+                               var _RepeatTag = (int)Item[HuiChuan.SEMSeniorServerBookEditor.RepeatTag];
+
+                               // Rows whose LocalStatus is one of the four upload or check error
+                               // values, or whose EditorTag is 0 with a RepeatTag other than 2,
+                               // are removed through IdeaDeleteByParent. Every other row goes
+                               // through IdeaAddByParent with code "10139". Both branches add to
+                               // the returned count.
+                               if (tag == AppConfig.UploadError || tag == AppConfig.CheckError || tag == AppConfig.CheckNoPass || tag == AppConfig.CheckNoPass2 || ((short)Item[HuiChuan.SEMSeniorServerBookEditor.EditorTag] == 0 && _RepeatTag != 2))
+                               {
+                                   BCommandHelper
+                                       .IdeaDeleteByParent(
+                                      _Commands,
+                                      _IdeaId,
+                                      Item,
+                                      BCommandHelper.IdeaDelete
+                                      );
+                                   _Count++;
+                               }
+                               else
+                               {
+                                   BCommandHelper
+                                       .IdeaAddByParent(
+                                      _Commands,
+                                      _IdeaId,
+                                      Item,
+                                      BCommandHelper.IdeaAdd,
+                                      BCommandHelper
+                                          .IdeaDelete,
+                                      ETemplateType.SEMSeniorServerBook,
+                                      "10139"
+                                      );
+
+                                   _Count++;
+                               }
+
+                               // Flushing every LargeTaskCount commands keeps each batch bounded.
+                               if (_Commands.Count > AppConfig.LargeTaskCount)
+                               {
+                                   BCommandHelper
+                                      .ExCommandNoProgress(_Index, _Commands);
+                                   _Commands.Clear();
+                               }
+                           }
+                           BCommandHelper
+                               .ExCommandNoProgress(_Index, _Commands);
+                       }
+                       catch (Exception ex)
+                       {
+                           // A failure stops only this chunk. Other chunks still run and the count
+                           // keeps the rows that were reached.
+                           AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120986) + ex);
+                       }
+                   }
+                   );
+                // Counts every row handled in either branch, not only the removed ones.
+                return _Count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(141966), ex);
+                return _Count;
+            }
+        }
+        #endregion
+
+        #region  删除
+        /// <summary>
+        /// 删除并重新添加创意
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int
+            DeleteReAddSEMSeniorServerBook(
+            long acc,
+            List<long> list,
+            Progress aProgress)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress?.IsCancel == true) return _SuccessCount;
+
+                List<List<long>>
+                    _Sids = ListSplitHelper<long>
+                    .SplitByCount(
+                       list,
+                       AppConfig.TaskCount
+                       );
+
+                DBIndex
+                    _Index = DBKeyHelper.GetDBIndex(acc);
+
+                List<SqlColumn>
+                    _NeedColumns = new();
+                _NeedColumns.AddRange(IdeaColumns);
+                _NeedColumns.AddRange(EditorColumns);
+
+                Parallel.ForEach(
+                   _Sids,
+                   _RowIds =>
+                   {
+                       try
+                       {
+                           Command
+                              _Command = HuiChuan
+                              .SEMSeniorServerBookEditor
+                              .Select(_NeedColumns.ToArray());
+
+                           _Command.WhereBuilder =
+                               (
+                                  HuiChuan
+                                 .SEMSeniorServerBookEditor
+                                 .IdeaId
+                                 == _RowIds.ToArray()
+                               );
+
+                           IEnumerable<DataReaderItem>?
+                               dataReaderItems = _Command
+                              .ExecuteDataReader(_Index)
+                              .Read();
+
+                           List<Command> _Commands = new();
+
+                           foreach (DataReaderItem Item in dataReaderItems)
+                           {
+                               // Cancelling exits only this chunk. Commands it queued since the
+                               // last flush are never executed, because the final flush below is
+                               // skipped.
+                               if (aProgress?.IsCancel == true) return;
+
+                               string tag = Item[HuiChuan.SEMSeniorServerBookEditor.LocalStatus].ToString();
+
+                               var _IdeaId = (long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId];
+                               int _Repeat = (int)Item[HuiChuan.SEMSeniorServerBookEditor.RepeatTag];
+                               // Uses the same selection rule as DeleteSEMSeniorServerBook, with
+                               // the actions reversed. Rows in an error status, or with EditorTag
+                               // 0 and a RepeatTag other than 2, are deleted and re-added with
+                               // code "10248". All other rows only get IdeaAddNoReAddLocal.
+                               if (tag == AppConfig.UploadError
+                                || tag == AppConfig.CheckError
+                                || tag == AppConfig.CheckNoPass
+                                || tag == AppConfig.CheckNoPass2
+                                || (
+                                      (short)Item[BTag.EditorTag] == 0
+                                      && _Repeat != 2
+                                    ))
+                               {
+                                   BCommandHelper
+                                       .IdeaDeleteAddByParent(
+                                      _Commands,
+                                      _IdeaId,
+                                      Item,
+                                      BCommandHelper.IdeaDelete,
+                                      BCommandHelper.IdeaAdd,
+                                      ETemplateType.SEMSeniorServerBook,
+                                      "10248"
+                                      );
+                                   _SuccessCount++;
+                               }
+                               else
+                               {
+                                   BCommandHelper
+                                      .IdeaAddNoReAddLocal(
+                                         _Commands,
+                                         _IdeaId,
+                                         Item,
+                                         BCommandHelper.IdeaAdd
+                                      );
+                                   _SuccessCount++;
+                               }
+
+                               if (_Commands.Count > AppConfig.LargeTaskCount)
+                               {
+                                   BCommandHelper
+                                      .ExCommandNoProgress(_Index, _Commands);
+                                   _Commands.Clear();
+                               }
+                           }
+
+                           BCommandHelper
+                               .ExCommandNoProgress(_Index, _Commands);
+                       }
+                       catch (Exception ex)
+                       {
+                           AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120050) + ex);
+                       }
+                   }
+                   );
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(142020), ex);
+                return _SuccessCount;
+            }
+        }
+        #endregion
+
+        #region 删除创意并且重新添加（创意删除报表层）
+        /// <summary>
+        /// 删除创意并且重新添加（创意删除报表层）
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ReAddIdeasForPlan(
+           long accId,
+           long planId,
+           long targetPlanId,
+           long targetGroupId,
+           Progress progress
+           )
+        {
+            try
+            {
+                if (progress?.IsCancel == true) return;
+                DBIndex
+                    _Index = DBKeyHelper.GetDBIndex(accId);
+
+                List<SqlColumn>
+                    _NeedColumn = new();
+                _NeedColumn.AddRange(IdeaColumns);
+                _NeedColumn.AddRange(EditorColumns);
+
+                Command
+                    _Command = HuiChuan.IdeaList
+                    .Select(_NeedColumn.ToArray());
+
+                // Joins IdeaList to the editor table on IdeaId, so only creatives that have an
+                // editor row are re-added.
+                _Command.InnerJoin(HuiChuan.SEMSeniorServerBookEditor, new ColumnPair[]
+                {
+                    new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorServerBookEditor.IdeaId )
+                });
+
+                _Command.WhereBuilder =
+                    (
+                       HuiChuan
+                         .IdeaList
+                         .PlanId
+                     == planId
+                    );
+
+                List<long> pauseIds = new();
+                DataReader Reader = _Command.ExecuteDataReader(_Index);
+
+                List<Command> _Commands = new();
+                foreach (DataReaderItem Item in Reader.Read())
+                {
+                    if (progress?.IsCancel == true) return;
+
+                    // The original ids are collected so the originals can be deleted after every
+                    // copy has been written.
+                    pauseIds.Add((long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId]);
+                    // Each copy gets a fresh local id. The original row is never reused.
+                    long _IdeaId = AddMaterialID
+                        .GetAddID(
+                           accId,
+                           ELocalMateriayType.Idea
+                           );
+                    string _Title = (string)Item[HuiChuan.SEMSeniorServerBookEditor.Title];
+                    // Recreates the creative under targetPlanId and targetGroupId, carrying over
+                    // the read row and its title, with code 10118.
+                    BCommandHelper
+                        .IdeaDeleteAddByParent(
+                       _Commands,
+                       _IdeaId,
+                       targetPlanId,
+                       targetGroupId,
+                       Item,
+                       CommandFactories2.SemBookCommands.CreateIdeaInsert,
+                       CommandFactories2.SemBookCommands.CreateTagInsert,
+                       _Title,
+                       10118
+                       );
+                    if (_Commands.Count > AppConfig.LargeTaskCount)
+                    {
+                        BCommandHelper
+                            .ExCommandNoProgress(_Index, _Commands);
+                        _Commands.Clear();
+                    }
+                }
+                BCommandHelper
+                    .ExCommandNoProgress(_Index, _Commands);
+
+                // SetUUID runs only after all copies have been executed.
+                AddMaterialID
+                    .SetUUID(accId);
+
+                // A cancel here leaves the copies in place and the originals undeleted.
+                if (progress?.IsCancel == true) return;
+
+                // The delete call gets no Progress, so once it starts it cannot be cancelled. It
+                // applies the same status rule as DeleteSEMSeniorServerBook.
+                DeleteSEMSeniorServerBook(accId, pauseIds);
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120594), ex);
+            }
+        }
+        #endregion
+        #endregion
+
+        #region  编辑方法
+        #region 局部列修改公用方法
+        /// <summary>
+        /// 局部列修改公用方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int
+            UpdataEditor(
+            long accId,
+            List<long> aId,
+            Data.V3.Column aColumn,
+            object aValue,
+            Progress aProgress)
+        {
+            try
+            {
+                if (aProgress?.IsCancel == true) return 0;
+
+                // The new value is validated once. The result is stored as LocalStatus on every
+                // edited row.
+                string _Valid = SEMSeniorServerBookValid
+                   .ValidColumn(
+                      aColumn,
+                      aValue,
+                      accId
+                      );
+                DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+                List<List<long>> _Sids = ListSplitHelper<long>
+                    .SplitByCount(
+                       aId,
+                       AppConfig.TaskCount
+                       );
+                int _SuccessCount = 0;
+
+                Parallel.ForEach(
+                   _Sids,
+                   _RowIds =>
+                   {
+                       try
+                       {
+                           Command _Command = HuiChuan.SEMSeniorServerBookEditor.Select(DefaultColumns);
+                           _Command.WhereBuilder =
+                                 (HuiChuan.SEMSeniorServerBookEditor.IdeaId == _RowIds.ToArray());
+
+                           DataReader DataReader = _Command.ExecuteDataReader(_Index);
+
+                           List<Command> _Commands = new List<Command>();
+
+                           foreach (var Item in DataReader.Read())
+                           {
+                               // LocalStatus is read here as an int for the log call. Below it is
+                               // compared as a string against the AppConfig status values.
+                               var _State = (int)Item[HuiChuan.SEMSeniorServerBookEditor.LocalStatus];
+                               long _IdeaId = (long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId];
+                               // Rows with EditorTag 2 are updated directly, with no log entry and
+                               // no status check. The continue also skips the batch-size check, so
+                               // the batch can grow past LargeTaskCount until a later row or the
+                               // final flush runs it.
+                               if ((short)Item[BTag.EditorTag] == 2)
+                               {
+                                   _Commands.Add(
+                                      HuiChuan.SEMSeniorServerBookEditor
+                                      .Update(HuiChuan.SEMSeniorServerBookEditor.IdeaId == _IdeaId, new Parameter(aColumn, aValue), new Parameter(HuiChuan.SEMSeniorServerBookEditor.LocalStatus, _Valid))
+                                      );
+                                   _SuccessCount++;
+                                   continue;
+                               }
+                               string tag = Item[BTag.LocalStatus].ToString();
+                               if (tag == AppConfig.UploadError || tag == AppConfig.CheckError || tag == AppConfig.CheckNoPass || tag == AppConfig.CheckNoPass2)
+                               {
+                                   _Commands.Add(
+                                      HuiChuan.SEMSeniorServerBookEditor
+                                      .Update(HuiChuan.SEMSeniorServerBookEditor.IdeaId == _IdeaId, new Parameter(aColumn, aValue), new Parameter(HuiChuan.SEMSeniorServerBookEditor.LocalStatus, _Valid))
+                                      );
+                                   _SuccessCount++;
+                               }
+                               else
+                               {
+                                   // For rows that are not in an error status, the update is
+                                   // wrapped in a SEMSeniorServerLog entry with code "10120". The
+                                   // entry records the current status and the edited column.
+                                   Command _InsertLogCommand = HuiChuan.SEMSeniorServerBookEditor
+                                      .Update(
+                                         HuiChuan.SEMSeniorServerBookEditor.IdeaId == _IdeaId,
+                                         new Parameter(aColumn, aValue),
+                                         new Parameter(HuiChuan.SEMSeniorServerBookEditor.LocalStatus, _Valid)
+                                         );
+
+                                   _Commands.Add(
+                                      LogUtils
+                                      .AddSEMSeniorServerLog(
+                                         accId,
+                                         _InsertLogCommand,
+                                         ESEMSeniorServerLogAction.EditSEMSeniorServer,
+                                         _State,
+                                         $"10120",
+                                         Item
+                                         .ToDictionary(
+                                            HuiChuan.SEMSeniorServerBookEditor.IdeaId,
+                                            ESEMSeniorServerChannel.EditSEMSeniorServer,
+                                            HuiChuan.SEMSeniorServerBookEditor.LocalStatus,
+                                            HuiChuan.SEMSeniorServerBookEditor.BaiduStatus,
+                                            aColumn
+                                            )
+                                      ));
+                                   _SuccessCount++;
+                               }
+
+                               if (_Commands.Count > AppConfig.LargeTaskCount)
+                               {
+                                   BCommandHelper
+                                      .ExCommandNoProgress(_Index, _Commands);
+                                   _Commands.Clear();
+                               }
+                           }
+                           BCommandHelper
+                               .ExCommandNoProgress(_Index, _Commands);
+                       }
+                       catch (Exception ex)
+                       {
+                           AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(121054) + ex);
+                       }
+                   }
+                   );
+                // Updates have already been executed at this point. A cancel raised during the run
+                // still makes the method report 0.
+                if (aProgress?.IsCancel == true) return 0;
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120194), ex);
+                return 0;
+            }
+        }
+        #endregion
+
+        #region 创意修改常规
+        /// <summary>
+        /// 创意修改常规
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditCommon(
+             Progress aProgress,
+             long acc,
+             List<long> Ids,
+             object aEditMode)
+        {
+            try
+            {
+                // With an edit model of another type, the cast gives null. The member access below
+                // then throws into the outer catch, and nothing is edited.
+                WordCommonEditModel
+                    wordCommonEditModel = aEditMode as WordCommonEditModel;
+                if (aProgress?.IsCancel == true) return;
+
+                MergeDistinctColumns(
+                   wordCommonEditModel.Columns
+                   );
+
+                DBIndex _DBIndex =
+                    DBKeyHelper.GetDBIndex(acc);
+
+                List<List<long>>
+                    _Ids = ListSplitHelper<long>
+                    .SplitByCount(
+                       Ids,
+                       AppConfig.TaskCount
+                       );
+
+                ConcurrentBag<long>
+                    _ParentIds = new();
+
+                // At most four chunks are edited at once.
+                Parallel.ForEach(
+                   _Ids,
+                   new ParallelOptions()
+                   {
+                       MaxDegreeOfParallelism = 4
+                   },
+                   _RowIds =>
+                   {
+                       try
+                       {
+                           Command _Command =
+                               HuiChuan.SEMSeniorServerBookEditor.Select(wordCommonEditModel.Columns.ToArray());
+
+                           _Command.WhereBuilder =
+                               (HuiChuan.SEMSeniorServerBookEditor.IdeaId == _RowIds.ToArray())
+                               ;
+
+                           DataReader DataReader = _Command.ExecuteDataReader(_DBIndex);
+
+                           List<Command> _Commands = new List<Command>();
+
+                           foreach (var Item in DataReader.Read())
+                           {
+                               _ParentIds.Add((long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId]);
+                               _Commands.Add(
+                                  HuiChuan.SEMSeniorServerBookEditor
+                                  .Update(
+                                     HuiChuan.SEMSeniorServerBookEditor.IdeaId == (long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId],
+                                     wordCommonEditModel
+                                     .Columns
+                                     .ToDictionary(
+                                        _ => _,
+                                        _ =>
+                                        {
+                                           // Only a single-column edit applies the new value. With
+                                           // several columns, each column is written back with the
+                                           // value it already holds.
+                                           if (wordCommonEditModel.Columns.Count == 1)
+                                           {
+                                               return wordCommonEditModel.Value;
+                                           }
+                                           else
+                                           {
+                                               return Item[_];
+                                           }
+                                        })
+                                     .ToArray()
+                                     ));
+
+                               if (_Commands.Count > AppConfig.LargeTaskCount)
+                               {
+                                   BCommandHelper
+                                      .ExCommandNoProgress(_DBIndex, _Commands);
+                                   _Commands.Clear();
+                               }
+                           }
+
+                           BCommandHelper.ExCommandNoProgress(_DBIndex, _Commands);
+                       }
+                       catch (Exception ex)
+                       {
+                           AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120838) + ex);
+                       }
+                   });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125558), ex);
+            }
+        }
+        #endregion
+
+        #region 批量删除 完全删除特定创意
+        /// <summary>
+        /// 批量删除 完全删除特定创意
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditDelete(
+             Progress aProgress,
+             long acc,
+             List<long> Ids,
+             object aEditMode)
+        {
+            try
+            {
+                WordDeleteEditModel
+                    wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+
+                if (aProgress?.IsCancel == true) return;
+
+                MergeDistinctColumns(
+                   wordDeleteEditModel.Columns
+                   );
+
+                DBIndex _Index =
+                    DBKeyHelper.GetDBIndex(acc);
+
+                List<List<long>>
+                    _Ids = ListSplitHelper<long>
+                    .SplitByCount(
+                       Ids,
+                       AppConfig.TaskCount
+                       );
+
+                ConcurrentBag<long>
+                    _ParentIds = new();
+
+                Parallel.ForEach(
+                   _Ids,
+                   new ParallelOptions()
+                   {
+                       MaxDegreeOfParallelism = 4
+                   },
+                   _RowIds =>
+                   {
+                       try
+                       {
+                           Command _Command = HuiChuan.SEMSeniorServerBookEditor.Select(wordDeleteEditModel.Columns.ToArray());
+                           _Command.WhereBuilder =
+                               (HuiChuan.SEMSeniorServerBookEditor.IdeaId == _RowIds.ToArray());
+                           DataReader DataReader = _Command.ExecuteDataReader(_Index);
+
+                           List<Command> _Commands = new List<Command>();
+
+                           foreach (var Item in DataReader.Read())
+                           {
+                               _ParentIds.Add((long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId]);
+
+                               _Commands.Add(
+                                  HuiChuan.SEMSeniorServerBookEditor
+                                  .Update(
+                                     HuiChuan.SEMSeniorServerBookEditor.IdeaId == (long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId],
+                                     wordDeleteEditModel
+                                     .Columns
+                                     .ToDictionary(
+                                        _ => _,
+                                        _ =>
+                                        {
+                                           if (wordDeleteEditModel.Columns.Count == 1)
+                                           {
+                                               // A single-column delete clears that column to an
+                                               // empty string. With several columns, the values are
+                                               // written back unchanged.
+                                               return string.Empty;
+                                           }
+                                           else
+                                           {
+                                               return Item[_];
+                                           }
+                                        })
+                                     .ToArray()
+                                     ));
+
+                               if (_Commands.Count > AppConfig.LargeTaskCount)
+                               {
+                                   BCommandHelper
+                                      .ExCommandNoProgress(_Index, _Commands);
+                                   _Commands.Clear();
+                               }
+                           }
+
+                           BCommandHelper
+                               .ExCommandNoProgress(_Index, _Commands);
+                       }
+                       catch (Exception ex)
+                       {
+                           AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120918) + ex);
+                       }
+                   });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125646), ex);
+            }
+        }
+        #endregion
+
+        #region 创意替换
+        /// <summary>
+        /// 创意替换
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditReplace(
+           Progress aProgress,
+           long acc,
+           List<long> Ids,
+           object aEditMode)
+        {
+            try
+            {
+                WordReplaceEditModel
+                    wordReplaceEditModel = aEditMode as WordReplaceEditModel;
+
+                if (aProgress?.IsCancel == true) return;
+
+                MergeDistinctColumns(
+                   wordReplaceEditModel.Columns
+                   );
+
+                // The regex is built once from FindString and ROpt and shared by all chunks.
+                Regex
+                    _Regex = WordEditHelper
+                   .GetWordEditRegex(
+                      wordReplaceEditModel.FindString,
+                      wordReplaceEditModel.ROpt
+                      );
+
+
+                DBIndex _Index =
+                    DBKeyHelper.GetDBIndex(acc);
+
+                List<List<long>>
+                    _Ids = ListSplitHelper<long>
+                    .SplitByCount(
+                       Ids,
+                       AppConfig.TaskCount
+                       );
+
+                ConcurrentBag<long>
+                    _ParentIds = new();
+
+                Parallel.ForEach(
+                   _Ids,
+                   new ParallelOptions()
+                   {
+                       MaxDegreeOfParallelism = 4
+                   },
+                   _RowIds =>
+                   {
+                       try
+                       {
+                           Command _Command = HuiChuan.SEMSeniorServerBookEditor.Select(wordReplaceEditModel.Columns.ToArray());
+                           _Command.WhereBuilder =
+                               (
+                                  HuiChuan
+                                  .SEMSeniorServerBookEditor
+                                  .IdeaId
+                                  == _RowIds.ToArray()
+                               );
+
+                           DataReader DataReader = _Command.ExecuteDataReader(_Index);
+
+                           List<Command> _Commands = new List<Command>();
+
+                           foreach (var Item in DataReader.Read())
+                           {
+                               // Only the first selected column is tested for a match. Rows
+                               // without a match are neither updated nor added to _ParentIds.
+                               MatchCollection _MC =
+                                   _Regex.Matches((Item[wordReplaceEditModel.Columns[0]].ToString()));
+
+                               if (_MC.Count > 0)
+                               {
+                                   _ParentIds.Add((long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId]);
+
+                                   // The Normal option does a literal String.Replace of
+                                   // FindString. Any other option uses the regex built from
+                                   // FindString and ROpt, so pattern syntax and substitutions
+                                   // apply only there.
+                                   if (wordReplaceEditModel.ROpt == ReplaceOption.Normal)
+                                   {
+
+                                       _Commands.Add(
+                                          HuiChuan.SEMSeniorServerBookEditor
+                                          .Update(
+                                             HuiChuan.SEMSeniorServerBookEditor.IdeaId == (long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId],
+                                             wordReplaceEditModel
+                                             .Columns
+                                             .ToDictionary(
+                                                _ => _,
+                                                _ =>
+                                                {
+                                                   if (wordReplaceEditModel.Columns.Count == 1)
+                                                   {
+                                                       // String.Replace replaces every occurrence. For
+                                                       // example, with FindString "ab" and ReplaceString
+                                                       // "x", "abcab" becomes "xcx".
+                                                       return Item[_].ToString()
+                                                                     .Replace(wordReplaceEditModel.FindString, wordReplaceEditModel.ReplaceString);
+                                                   }
+                                                   else
+                                                   {
+                                                       return Item[_];
+                                                   }
+                                                }
+                                             )
+                                             .ToArray()
+                                             ));
+                                   }
+                                   else
+                                   {
+                                       _Commands.Add(
+                                          HuiChuan.SEMSeniorServerBookEditor
+                                          .Update(
+                                             HuiChuan.SEMSeniorServerBookEditor.IdeaId == (long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId],
+                                             wordReplaceEditModel
+                                             .Columns
+                                             .ToDictionary(
+                                                _ => _,
+                                                _ =>
+                                                {
+                                                   if (wordReplaceEditModel.Columns.Count == 1)
+                                                   {
+                                                       return _Regex.Replace(Item[_].ToString(), wordReplaceEditModel.ReplaceString);
+                                                   }
+                                                   else
+                                                   {
+                                                       return Item[_];
+                                                   }
+                                                }
+                                             )
+                                             .ToArray()
+                                             ));
+                                   }
+
+                                   if (_Commands.Count > AppConfig.LargeTaskCount)
+                                   {
+                                       BCommandHelper
+                                          .ExCommandNoProgress(_Index, _Commands);
+                                       _Commands.Clear();
+                                   }
+                               }
+                           }
+
+                           BCommandHelper.ExCommandNoProgress(_Index, _Commands);
+                       }
+                       catch (Exception ex)
+                       {
+                           AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(121042) + ex);
+                       }
+                   });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125734), ex);
+            }
+        }
+        #endregion
+
+        #region 创意批量插入
+        /// <summary>
+        /// 创意批量插入
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditInsert(
+         Progress aProgress,
+         long acc,
+         List<long> Ids,
+         object aEditMode
+         )
+        {
+            try
+            {
+                WordInsertEditModel
+                    wordInsertEditModel = aEditMode as WordInsertEditModel;
+
+                if (aProgress?.IsCancel == true) return;
+
+                MergeDistinctColumns(
+                   wordInsertEditModel.Columns
+                   );
+
+                DBIndex _Index =
+                    DBKeyHelper.GetDBIndex(acc);
+
+                List<List<long>>
+                    _Ids = ListSplitHelper<long>
+                    .SplitByCount(
+                       Ids,
+                       AppConfig.TaskCount
+                       );
+
+                ConcurrentBag<long>
+                    _ParentIds = new();
+
+                Parallel.ForEach(
+                   _Ids,
+                   new ParallelOptions()
+                   {
+                       MaxDegreeOfParallelism = 4
+                   },
+                   _RowIds =>
+                   {
+                       try
+                       {
+                           Command _Command = HuiChuan
+                               .SEMSeniorServerBookEditor
+                               .Select(wordInsertEditModel.Columns.ToArray());
+
+                           _Command.WhereBuilder =
+                               (HuiChuan.SEMSeniorServerBookEditor.IdeaId == _RowIds.ToArray());
+
+                           DataReader DataReader = _Command.ExecuteDataReader(_Index);
+
+                           List<Command> _Commands = new List<Command>();
+
+                           foreach (var Item in DataReader.Read())
+                           {
+                               _ParentIds.Add((long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId]);
+
+                               // Start prepends Value and any other option appends it. For
+                               // example, with Value "A" and a stored "BC", Start gives "ABC" and
+                               // the other option gives "BCA".
+                               if (wordInsertEditModel.ROpt == InsertOption.Start)
+                               {
+                                   _Commands.Add(
+                                      HuiChuan.SEMSeniorServerBookEditor
+                                      .Update(
+                                         HuiChuan.SEMSeniorServerBookEditor.IdeaId ==
+                                            (long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId],
+                                         wordInsertEditModel
+                                         .Columns
+                                         .ToDictionary(
+                                            _ => _,
+                                            _ =>
+                                            {
+                                               if (wordInsertEditModel.Columns.Count == 1)
+                                               {
+                                                   return wordInsertEditModel.Value +
+                                                                                 Item[_].ToString();
+                                               }
+                                               else
+                                               {
+                                                   return Item[_];
+                                               }
+                                            })
+                                         .ToArray()
+                                         ));
+                               }
+                               else
+                               {
+                                   _Commands.Add(
+                                      HuiChuan.SEMSeniorServerBookEditor
+                                      .Update(
+                                         HuiChuan.SEMSeniorServerBookEditor.IdeaId ==
+                                            (long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId],
+                                         wordInsertEditModel
+                                         .Columns
+                                         .ToDictionary(
+                                            _ => _,
+                                            _ =>
+                                            {
+                                               if (wordInsertEditModel.Columns.Count == 1)
+                                               {
+                                                   return Item[_].ToString() +
+                                                       wordInsertEditModel.Value;
+                                               }
+                                               else
+                                               {
+                                                   return Item[_];
+                                               }
+                                            }
+                                         )
+                                         .ToArray()
+                                         ));
+                               }
+
+                               if (_Commands.Count > AppConfig.LargeTaskCount)
+                               {
+                                   BCommandHelper
+                                      .ExCommandNoProgress(_Index, _Commands);
+                                   _Commands.Clear();
+                               }
+                           }
+
+                           BCommandHelper.ExCommandNoProgress(_Index, _Commands);
+                       }
+                       catch (Exception ex)
+                       {
+                           AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(121016) + ex);
+                       }
+                   });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125826), ex);
+            }
+        }
+        #endregion
+
+        #region 批量修改URL
+        /// <summary>
+        /// 批量修改URL
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void UrlEdit(
+           Progress aProgress,
+           long acc,
+           List<long> Ids,
+           URLEditModel aModel)
+        {
+            try
+            {
+                if (aProgress?.IsCancel == true) return;
+
+                // The merged column list decides which columns are read and rewritten for each
+                // row.
+                List<SqlColumn>
+                     _Columns = MergeDistinctColumns(aModel.Columns);
+
+                DBIndex
+                    _Index = DBKeyHelper.GetDBIndex(acc);
+
+                List<List<long>>
+                    _Ids = ListSplitHelper<long>
+                    .SplitByCount(
+                       Ids,
+                       AppConfig.TaskCount
+                       );
+
+                ConcurrentBag<long>
+                    _ParentIds = new();
+
+                Parallel.ForEach(
+                   _Ids,
+                    new ParallelOptions()
+                    {
+                        MaxDegreeOfParallelism = 4
+                    },
+                   _RowIds =>
+                   {
+                       try
+                       {
+                           // Null URLs become empty strings. String.Replace throws on an empty old
+                           // value, so an empty old URL makes the chunk fail into the catch below.
+                           string
+                               _OldURL_PC = aModel.OldURL_PC ?? "",
+                               _NewURL_PC = aModel.NewURL_PC ?? "",
+                               _OldURL_Mobile = aModel.OldURL_Mobile ?? "",
+                               _NewURL_Mobile = aModel.NewURL_Mobile ?? "";
+
+                           Command _Command = HuiChuan.SEMSeniorServerBookEditor.Select(_Columns.ToArray());
+                           _Command.WhereBuilder =
+                               (HuiChuan.SEMSeniorServerBookEditor.IdeaId == _RowIds.ToArray());
+
+                           DataReader
+                               DataReader = _Command.ExecuteDataReader(_Index);
+
+                           List<Command> _Commands = new List<Command>();
+
+                           foreach (var Item in DataReader.Read())
+                           {
+                               _ParentIds.Add((long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId]);
+
+                               _Commands.Add(
+                                  HuiChuan.SEMSeniorServerBookEditor
+                                  .Update(
+                                     HuiChuan.SEMSeniorServerBookEditor.IdeaId == (long)Item[HuiChuan.SEMSeniorServerBookEditor.IdeaId],
+                                     _Columns
+                                     .ToDictionary(
+                                        _ => _,
+                                        _ =>
+                                        {
+                                           // URLs are rewritten only when exactly one column is
+                                           // edited and it is PreViewUrl or MPreviewUrl. In every
+                                           // other case each column keeps its current value.
+                                           if (_Columns.Count == 1)
+                                           {
+                                               // The PC pair applies to PreViewUrl and the mobile
+                                               // pair to MPreviewUrl. Every occurrence of the old
+                                               // URL text inside the value is replaced.
+                                               if (_ == (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.PreViewUrl)
+                                               {
+                                                   return
+                                                       Item[_]
+                                                       .ToString()
+                                                       .Replace(
+                                                          _OldURL_PC,
+                                                          _NewURL_PC
+                                                          );
+                                               }
+                                               if (_ == (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.MPreviewUrl)
+                                               {
+                                                   return
+                                                       Item[_]
+                                                       .ToString()
+                                                       .Replace(
+                                                          _OldURL_Mobile,
+                                                          _NewURL_Mobile
+                                                          );
+                                               }
+                                           }
+                                           return Item[_];
+                                        }
+                                        )
+                                     .ToArray()
+                                     ));
+
+                               if (_Commands.Count > AppConfig.LargeTaskCount)
+                               {
+                                   BCommandHelper
+                                      .ExCommandNoProgress(_Index, _Commands);
+                                   _Commands.Clear();
+                               }
+                           }
+                           BCommandHelper.ExCommandNoProgress(_Index, _Commands);
+                       }
+                       catch (Exception ex)
+                       {
+                           AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(121004) + ex);
+                       }
+                   });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125914), ex);
+            }
+        }
+        #endregion
+        #endregion
+    }
+}

@@ -1,0 +1,561 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Prilarix.HuiChuan;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Model.Import;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Huichuan;
+using static Prilarix.Data.V3.HuiChuan;
+using Prilarix.Common;
+using Prilarix.HuiChuan.Valid;
+using Prilarix.HuiChuan.Helper;
+using Diagnostics;
+using SemIdeaSync2;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    /// <summary>
+    /// 优选单元版 -- 数据层
+    /// </summary>
+    public partial class BSEMSeniorSupreme
+    {
+        /// <summary>
+        /// [方法说明：复制粘贴]
+        /// [功能说明：根据编辑方式，进行复制或者剪切]
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Progress aProgress)
+        {
+            // Only Copy and Cut are handled; any other edit type returns without doing anything.
+            switch (editType)
+            {
+                case CopyCutPasteType.Copy:
+                    CopyPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+                case CopyCutPasteType.Cut:
+                    CutPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+            }
+
+        }
+        /// <summary>
+        /// [方法说明：转移到复制]
+        /// [功能说明：复制单元及其下面的子项到指定计划中]
+        /// </summary>
+        /// <param name="aProgress">进度</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void CopyPlans(long aTargetAcc, Dictionary<long, List<long>> targetPlans, Dictionary<long, List<long>> sourceDic, Progress aProgress)
+        {
+            try
+            {
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                foreach (long item in sourceDic.Keys)
+                {
+                    if (null != aProgress && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(item);
+                    // Source creative ids are split into chunks of AppConfig.TaskCount, and each
+                    // chunk runs in parallel. Every chunk builds its own command list, so that
+                    // list needs no locking.
+                    System.Threading.Tasks.Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount), delegate (List<long> itemList)
+                    {
+                        List<Command> execSql = new List<Command>();
+                        List<SqlColumn> selectColumns = new List<SqlColumn>();
+                        selectColumns.AddRange(ideaColumns);
+                        selectColumns.AddRange(EditorColumns);
+                        Command selectCommand = SemIdeaQueries.SelectIdeasJoined(selectColumns);
+                        selectCommand.WhereBuilder = new Where((SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId) == itemList.ToArray();
+                        DataReader dataReader = selectCommand.ExecuteDataReader(_SourceIndex);
+                        foreach (DataReaderItem drItem in dataReader.Read())
+                        {
+                            if (null != aProgress && aProgress.IsCancel)
+                            {
+                                // This return leaves the whole delegate, so line 81 is skipped and
+                                // the commands this chunk has gathered are dropped. Other chunks
+                                // stop only when they check the flag themselves.
+                                return;
+                            }
+                            BuildInsertCommands(aTargetAcc, item, drItem, targetPlans, execSql, aProgress);
+                        }
+                        // Each pasted creative adds exactly three commands (creative insert, list
+                        // row, tag), so Count / 3 is the number of creatives reported to progress.
+                        // For example, 30 commands count as 10 creatives. Commands already flushed
+                        // inside BuildInsertCommands are not counted again.
+                        BCommandHelper.ExCommand(_TargetIndex, execSql, aProgress, SourceTextFour, execSql.Count / 3);
+                    });
+                }
+            }
+            catch (Exception aex)
+            {
+                // Errors are logged and not rethrown, so commands already executed for earlier
+                // accounts or chunks stay applied. Exceptions from the parallel workers arrive
+                // here wrapped in an AggregateException.
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120464), aex);
+            }
+        }
+        /// <summary>
+        /// Appends the insert commands for one source creative, once for every plan in targetPlans,
+        /// whose keys are target accounts. Some batches are executed here; whatever is left is
+        /// executed by the caller.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void BuildInsertCommands(long aTargetAcc, long aSourceAcc, DataReaderItem drItem, Dictionary<long, List<long>> targetPlans, List<Command> execSql, Progress aProgress)
+        {
+            string titleValue = (string)drItem[SEMSeniorSupremeEditor.Title];
+            string desctextValue = (string)drItem[SEMSeniorSupremeEditor.Desctext];
+            string Pic1imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic1img];
+            string Pic2imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic2img];
+            string Pic3imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic3img];
+            string Pic4imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic4img];
+            // Image paths are rewritten only when the creative moves to another account. Within
+            // the same account the stored paths are reused as they are.
+            if (aTargetAcc != aSourceAcc)
+            {
+                Pic1imgValue = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, Pic1imgValue);
+                Pic2imgValue = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, Pic2imgValue);
+                Pic3imgValue = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, Pic3imgValue);
+                Pic4imgValue = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, Pic4imgValue);
+            }
+            //增加单元
+            Dictionary<SqlColumn, Object> colValues = new Dictionary<SqlColumn, Object>();
+            colValues.Add(SEMSeniorSupremeEditor.Title, drItem[SEMSeniorSupremeEditor.Title]);
+            colValues.Add(SEMSeniorSupremeEditor.Desctext, drItem[SEMSeniorSupremeEditor.Desctext]);
+            colValues.Add(SEMSeniorSupremeEditor.Showurl, drItem[SEMSeniorSupremeEditor.Showurl]);
+            colValues.Add(SEMSeniorSupremeEditor.Targeturl, drItem[SEMSeniorSupremeEditor.Targeturl]);
+            colValues.Add(SEMSeniorSupremeEditor.Subtitleh1_1, drItem[SEMSeniorSupremeEditor.Subtitleh1_1]);
+            colValues.Add(SEMSeniorSupremeEditor.Subtitleh1_2, drItem[SEMSeniorSupremeEditor.Subtitleh1_2]);
+            colValues.Add(SEMSeniorSupremeEditor.Subtitleh1_3, drItem[SEMSeniorSupremeEditor.Subtitleh1_3]);
+
+            colValues.Add(SEMSeniorSupremeEditor.Producttitleh1_1, drItem[SEMSeniorSupremeEditor.Producttitleh1_1]);
+            colValues.Add(SEMSeniorSupremeEditor.Productpriceh1_1, drItem[SEMSeniorSupremeEditor.Productpriceh1_1]);
+            colValues.Add(SEMSeniorSupremeEditor.Producturl_1, drItem[SEMSeniorSupremeEditor.Producturl_1]);
+
+            colValues.Add(SEMSeniorSupremeEditor.Producttitleh1_2, drItem[SEMSeniorSupremeEditor.Producttitleh1_2]);
+            colValues.Add(SEMSeniorSupremeEditor.Productpriceh1_2, drItem[SEMSeniorSupremeEditor.Productpriceh1_2]);
+            colValues.Add(SEMSeniorSupremeEditor.Producturl_2, drItem[SEMSeniorSupremeEditor.Producturl_2]);
+
+            colValues.Add(SEMSeniorSupremeEditor.Subpathh1_3, drItem[SEMSeniorSupremeEditor.Subpathh1_3]);
+            colValues.Add(SEMSeniorSupremeEditor.Pic1img, Pic1imgValue);
+            colValues.Add(SEMSeniorSupremeEditor.Pic2img, Pic2imgValue);
+            colValues.Add(SEMSeniorSupremeEditor.Pic3img, Pic3imgValue);
+            colValues.Add(SEMSeniorSupremeEditor.Pic4img, Pic4imgValue);
+
+            // The repeat tag is worked out once per source creative and shared by every copy made
+            // into the target plans.
+            string repeattag = SEMSeniorSupremeValid.ValidColumns(colValues, aTargetAcc);
+            try
+            {
+                DBIndex dbIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                foreach (long item in targetPlans.Keys)
+                {
+                    if (null != aProgress && aProgress.IsCancel)
+                    {
+                        // This returns only to the caller, which checks cancellation again before
+                        // it reads the next row.
+                        return;
+                    }
+
+                    // A target account with a null or empty plan list is skipped.
+                    if (targetPlans[item] == null || targetPlans[item].Count == 0)
+                        continue;
+
+                    foreach (long planid in targetPlans[item])
+                    {
+                        if (null != aProgress && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+
+                        // Each target plan gets a fresh local id, so copying one creative into
+                        // three plans gives three separate creatives.
+                        long newAddId = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
+                        execSql.Add(SemIdeaQueries.BuildInsertCommand(drItem, newAddId, repeattag, colValues));
+                        execSql.Add(BSEMIdeaList.InsertCommand(newAddId, item, planid, titleValue, desctextValue, 10150));
+                        execSql.Add(BTag.InsertTagCommand(newAddId, planid, item, ETagType.Add, ELocalMateriayType.SEMSeniorSupreme, repeattag, (string)drItem[(SEMSeniorSupremeEditor as SEMSeniorTable).RepeatTag]));
+                        // Once the list grows past AppConfig.LargeTaskCount it is executed and
+                        // cleared. This keeps memory bounded and stops those commands from running
+                        // a second time at line 81.
+                        if (execSql.Count > AppConfig.LargeTaskCount)
+                        {
+                            BCommandHelper.ExCommand(dbIndex, execSql, aProgress, SourceTextFour, execSql.Count / 3);
+                            execSql.Clear();
+                        }
+                    }
+                }
+            }
+            catch (Exception aex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(142504), aex);
+            }
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void CutPlans(long aTargetAcc, Dictionary<long, List<long>> targetPlans, Dictionary<long, List<long>> sourceDic, Progress aProgress)
+        {
+            try
+            {
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                List<SqlColumn> selectColumns = new List<SqlColumn>();
+                selectColumns.AddRange(ideaColumns);
+                selectColumns.AddRange(EditorColumns);
+                Command _SelectCommand = SemIdeaQueries.SelectIdeasJoined(selectColumns);
+
+                foreach (long item in sourceDic.Keys)
+                {
+                    if (null != aProgress && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(item);
+                    List<long> _DeleteAddId = new List<long>();
+                    List<long> _UpdateId = new List<long>();
+                    List<Parameters> _UpdateTags = new List<Parameters>();
+                    System.Threading.Tasks.Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount), delegate (List<long> itemList)
+                    {
+                        foreach (long items in itemList)
+                        {
+                            // In this method targetPlans is looked up by creative id, not by
+                            // account. A creative id with no entry throws, which ends the
+                            // operation through the outer catch.
+                            foreach (long planid in targetPlans[items])
+                            {
+                                // A separate query runs for every creative and target plan pair,
+                                // so a creative listed under several plans is read and updated
+                                // once per entry.
+                                DataReader dr = new Command
+                                {
+                                    SelectBuilder = _SelectCommand.SelectBuilder,
+                                    WhereBuilder =  new Where((SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId) == items
+                                }.ExecuteDataReader(_SourceIndex);
+                                foreach (DataReaderItem dritem in dr.Read())
+                                {
+                                    string repeattag = (string)dritem[(SEMSeniorSupremeEditor as SEMSeniorTable).RepeatTag];
+                                    // Takes the first target account whose plan list contains this
+                                    // creative id, and derives a new repeat tag against that key
+                                    // in the target database.
+                                    System.Collections.IEnumerator be = targetPlans.GetEnumerator();
+                                    while (be.MoveNext())
+                                    {
+                                        if (((KeyValuePair<long, List<long>>)be.Current).Value.Contains(items))
+                                        {
+                                            long planstidStr = ((KeyValuePair<long, List<long>>)be.Current).Key;
+                                            repeattag = BIdeaList.GetNewRepeatTag(_TargetIndex, planstidStr, repeattag);
+                                            break;
+                                        }
+                                    }
+                                    string Pic1imgValue = (string)dritem[SEMSeniorSupremeEditor.Pic1img];
+                                    string Pic2imgValue = (string)dritem[SEMSeniorSupremeEditor.Pic2img];
+                                    string Pic3imgValue = (string)dritem[SEMSeniorSupremeEditor.Pic3img];
+                                    string Pic4imgValue = (string)dritem[SEMSeniorSupremeEditor.Pic4img];
+                                    // Image paths are converted only when the source account
+                                    // differs from the target.
+                                    if (item != aTargetAcc)
+                                    {
+                                        Pic1imgValue = BTag.ConvertImagePath(item, aTargetAcc, Pic1imgValue);
+                                        Pic2imgValue = BTag.ConvertImagePath(item, aTargetAcc, Pic2imgValue);
+                                        Pic3imgValue = BTag.ConvertImagePath(item, aTargetAcc, Pic3imgValue);
+                                        Pic4imgValue = BTag.ConvertImagePath(item, aTargetAcc, Pic4imgValue);
+                                    }
+                                    Dictionary<SqlColumn, Object> editUpdateArg = new Dictionary<SqlColumn, Object>();
+                                    editUpdateArg.Add((SEMSeniorSupremeEditor as SEMSeniorTable).RepeatTag, repeattag);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Title, dritem[SEMSeniorSupremeEditor.Title]);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Desctext, dritem[SEMSeniorSupremeEditor.Desctext]);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Showurl, dritem[SEMSeniorSupremeEditor.Showurl]);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Targeturl, dritem[SEMSeniorSupremeEditor.Targeturl]);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Subtitleh1_1, dritem[SEMSeniorSupremeEditor.Subtitleh1_1]);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Subtitleh1_2, dritem[SEMSeniorSupremeEditor.Subtitleh1_2]);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Subtitleh1_3, dritem[SEMSeniorSupremeEditor.Subtitleh1_3]);
+
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Producttitleh1_1, dritem[SEMSeniorSupremeEditor.Producttitleh1_1]);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Productpriceh1_1, dritem[SEMSeniorSupremeEditor.Productpriceh1_1]);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Producturl_1, dritem[SEMSeniorSupremeEditor.Producturl_1]);
+
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Producttitleh1_2, dritem[SEMSeniorSupremeEditor.Producttitleh1_2]);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Productpriceh1_2, dritem[SEMSeniorSupremeEditor.Productpriceh1_2]);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Producturl_2, dritem[SEMSeniorSupremeEditor.Producturl_2]);
+
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Subpathh1_3, dritem[SEMSeniorSupremeEditor.Subpathh1_3]);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Pic1img, Pic1imgValue);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Pic2img, Pic2imgValue);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Pic3img, Pic3imgValue);
+                                    editUpdateArg.Add(SEMSeniorSupremeEditor.Pic4img, Pic4imgValue);
+
+                                    // When EditorRevert is on, a creative that was added locally
+                                    // is queued for deletion instead of being tagged as modified.
+                                    // Every other creative is tagged as modified.
+                                    if (AppConfig.EditorRevert)
+                                    {
+                                        if ((int)dritem[(SEMSeniorSupremeEditor as SEMSeniorEditorTable).EditorTag] == (int)EditorTag.Added)
+                                        {
+                                            // One lock on _UpdateId guards all three shared lists,
+                                            // because the parallel workers append to them at the
+                                            // same time.
+                                            lock (_UpdateId)
+                                            {
+                                                _DeleteAddId.Add(items);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            lock (_UpdateId)
+                                            {
+                                                // The new Modify tag records both the target account
+                                                // and the original account, and is marked as new and
+                                                // not complete.
+                                                _UpdateTags.Add(new Parameters(Tag.ListID, BAnewEditor.AdjustNextTagListID(), Tag.UserID, UserAccValue.UserType.Value, Tag.Link, items, Tag.ListType, (int)ListType.Idea, Tag.Type, (int)ETagType.Modify, Tag.AffiliatedAccount, aTargetAcc, Tag.OriginalAccount, item, Tag.TagTime, DateTime.Now.ToString(Prilarix.Common.TimeFormatter.DATETIME_FORMAT), Tag.IsNew, (int)EBooleanType.Yes, Tag.IsComplete, (int)EBooleanType.No, Tag.Tags, "0"));
+                                                _UpdateId.Add(items);
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        lock (_UpdateId)
+                                        {
+                                            _UpdateTags.Add(new Parameters(Tag.ListID, BAnewEditor.AdjustNextTagListID(), Tag.UserID, UserAccValue.UserType.Value, Tag.Link, items, Tag.ListType, (int)ListType.Idea, Tag.Type, (int)ETagType.Modify, Tag.AffiliatedAccount, aTargetAcc, Tag.OriginalAccount, item, Tag.TagTime, DateTime.Now.ToString(Prilarix.Common.TimeFormatter.DATETIME_FORMAT), Tag.IsNew, (int)EBooleanType.Yes, Tag.IsComplete, (int)EBooleanType.No, Tag.Tags, "0"));
+                                            _UpdateId.Add(items);
+                                        }
+                                    }
+
+                                    (SEMSeniorSupremeEditor as SEMSeniorTable).UpdateCommand(editUpdateArg, new Where((SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId) == items).ExecuteNonQuery(_SourceIndex);
+                                    // The old tags of this creative are deleted here, per
+                                    // creative. The new Modify tags are inserted only after the
+                                    // parallel loop ends, so the deletion cannot remove them.
+                                    BTag.DeleteTag(_SourceIndex, items, ELocalMateriayType.SEMSeniorSupreme);
+                                }
+                            }
+                        }
+                    });
+                    // This runs once per source account, after every chunk has finished. It sets
+                    // the editor tag to Modified and inserts the queued tags in a single batch.
+                    if (_UpdateId.Count > 0)
+                    {
+                        //UPDATE ... SET EditorTag=3 WHERE IdeaId IN (...)
+                        Command g2Command = (SEMSeniorSupremeEditor as Table).Update(new Parameter[] { (SEMSeniorSupremeEditor as SEMSeniorEditorTable).EditorTag == (int)EditorTag.Modified });
+                        g2Command.WhereBuilder = new Where((SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId) == _UpdateId.ToArray();
+                        g2Command.ExecuteNonQuery(_SourceIndex);
+                        (Tag as Table).Insert(_UpdateTags.ToArray()).ExecuteNonQuery(_SourceIndex);
+                    }
+                    // Locally added creatives are removed completely: the creative rows, their
+                    // tags and their list rows.
+                    if (_DeleteAddId.Count > 0)
+                    {
+                        SemIdeaQueries.DeleteByIds(_SourceIndex, _DeleteAddId);
+                        BTag.DeleteTag(_SourceIndex, _DeleteAddId, ELocalMateriayType.SEMSeniorSupreme, true, null);
+                        BSEMIdeaList.Delete(_SourceIndex, _DeleteAddId);
+                    }
+                }
+            }
+            catch (Exception aex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120464), aex);
+            }
+        }
+
+        /// <summary>
+        /// aPlanId selects the database and aPlanid filters the plan.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void DeletePlanIdeas(long aPlanId, long aPlanid, Progress aProgress)
+        {
+            int removeCount = 0;
+            if (aProgress != null && aProgress.IsCancel) return;
+            DBIndex source = DBKeyHelper.GetDBIndex(aPlanId);
+            Command ideaCmd = (IdeaList as Table).Select(new SqlColumn[] { IdeaList.IdeaId });
+            ideaCmd.WhereBuilder = new Where(IdeaList.PlanId) == aPlanid;
+            DataReader dr0 = ideaCmd.ExecuteDataReader(source);
+            List<long> ideaids = new List<long>();
+            foreach (DataReaderItem dritem0 in dr0.Read())
+            {
+                ideaids.Add((long)dritem0[IdeaList.IdeaId]);
+            }
+            // The list is never null. An empty plan returns before any tags are touched.
+            if (ideaids == null || ideaids.Count == 0)
+            {
+                return;
+            }
+            List<long> editorAdd = new List<long>();
+            List<long> editorModify = new List<long>();
+            Command noContent = (SEMSeniorSupremeEditor as Table).Select(new SqlColumn[] { (SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId, (SEMSeniorSupremeEditor as SEMSeniorEditorTable).EditorTag });
+            noContent.WhereBuilder = new Where((SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId) == ideaids.ToArray();
+            DataReader dr = noContent.ExecuteDataReader(source);
+            Command sel = (IdeaList as Table).Select(ExtraColumns.ToArray());
+            sel.LeftJoin(SEMSeniorSupreme, new ColumnPair(IdeaList.IdeaId, (SEMSeniorSupreme as SEMSeniorTable).IdeaId));
+            foreach (DataReaderItem dritem in dr.Read())
+            {
+                if (null != aProgress && aProgress.IsCancel)
+                {
+                    return;
+                }
+
+                // Creatives whose editor tag is Normal have no local edits, so they are left
+                // unchanged.
+                if ((int)dritem[(SEMSeniorSupremeEditor as SEMSeniorEditorTable).EditorTag] == (int)EditorTag.Normal)
+                {
+                    continue;
+                }
+                if ((int)dritem[(SEMSeniorSupremeEditor as SEMSeniorEditorTable).EditorTag] == (int)EditorTag.Added)
+                {
+                    editorAdd.Add((long)dritem[(SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId]);
+                }
+                else
+                {
+                    editorModify.Add((long)dritem[(SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId]);
+                }
+            }
+            //删除新增附加账号
+            if (editorAdd.Count > 0)
+            {
+                // A delete that affects no rows is logged, but the list rows are still deleted
+                // after it.
+                int refCount = SemIdeaQueries.DeleteByIds(source, editorAdd);
+                if (refCount <= 0)
+                {
+                    AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120374));
+                }
+                BSEMIdeaList.Delete(source, editorAdd);
+                removeCount += refCount;
+            }
+            //删除修改附加账号
+            if (editorModify.Count > 0)
+            {
+                sel.WhereBuilder = new Where((SEMSeniorSupreme as SEMSeniorTable).IdeaId) == editorModify.ToArray();
+                DataReader selDr = sel.ExecuteDataReader(source);
+                List<Command> upDelSql = new List<Command>();
+                foreach (DataReaderItem drItem in selDr.Read())
+                {
+                    if (null != aProgress && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    Command delUp = SemIdeaQueries.BuildUpdateCommand(drItem, (long)drItem[(SEMSeniorSupreme as SEMSeniorTable).IdeaId]);
+                    // A creative for which no revert command can be built is skipped and does not
+                    // add to removeCount.
+                    if (null == delUp)
+                    {
+                        continue;
+                    }
+
+                    upDelSql.Add(delUp);
+                    Interlocked.Increment(ref removeCount);
+                }
+                if (upDelSql.Count > 0)
+                {
+                    // All revert commands run together in one call.
+                    Operation.ExecuteNonQuery(source, upDelSql.ToArray());
+                }
+            }
+            // Tags are removed for every creative in the plan, including the Normal ones that were
+            // skipped above.
+            BTag.DeleteTag(source, ideaids, ELocalMateriayType.SEMSeniorSupreme, true, null);
+        }
+
+        /// <summary>
+        /// Pastes every creative of plan aOperatorId from the source account under aParentId in the
+        /// target account. Tracking parameters in the three URL columns are handled according to
+        /// xlParameterOperat.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void PasteIdeas(long aSourceId, long aOperatorId, long aTargetId, long olid, long aParentId, ParameterOperat xlParameterOperat = ParameterOperat.None)
+        {
+            try
+            {
+                DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(aSourceId);
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetId);
+                List<SqlColumn> select = new List<SqlColumn>();
+                select.AddRange(ideaColumns);
+                select.AddRange(EditorColumns);
+                Command noContent = (IdeaList as Table).Select(select.ToArray());
+                // The inner join means that creatives without an editor row are not pasted.
+                noContent.InnerJoin(SEMSeniorSupremeEditor, new ColumnPair(IdeaList.IdeaId, (SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId));
+                noContent.WhereBuilder = new Where(IdeaList.PlanId) == aOperatorId;
+                var readerdata = noContent.ExecuteDataReader(_SourceIndex);
+                List<Command> execSql = new List<Command>();
+                foreach (DataReaderItem drItem in readerdata.Read())
+                {
+                    // Title and description are read from the source row unchanged. Only the URLs
+                    // and image paths are rewritten.
+                    string titleValue = (string)drItem[SEMSeniorSupremeEditor.Title];
+                    string desctextValue = (string)drItem[SEMSeniorSupremeEditor.Desctext];
+                    string Pic1imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic1img];
+                    string Pic2imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic2img];
+                    string Pic3imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic3img];
+                    string Pic4imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic4img];
+                    if (aSourceId != aTargetId)
+                    {
+                        Pic1imgValue = BTag.ConvertImagePath(aTargetId, aSourceId, Pic1imgValue);
+                        Pic2imgValue = BTag.ConvertImagePath(aTargetId, aSourceId, Pic2imgValue);
+                        Pic3imgValue = BTag.ConvertImagePath(aTargetId, aSourceId, Pic3imgValue);
+                        Pic4imgValue = BTag.ConvertImagePath(aTargetId, aSourceId, Pic4imgValue);
+                    }
+                    
+                    string url = (string)drItem[SEMSeniorSupremeEditor.Targeturl];
+                    string url2 = (string)drItem[SEMSeniorSupremeEditor.Producturl_1];
+                    string url3 = (string)drItem[SEMSeniorSupremeEditor.Producturl_2];
+                    // Yes appends the default tracking parameter built for the target account, No
+                    // strips it, and None leaves the URLs as they are.
+                    switch (xlParameterOperat)
+                    {
+                        case ParameterOperat.Yes:
+                            string urlxldefract = string.Format(DefaultValueConfig.DefaultXLPara, aTargetId);
+                            url = BTag.GetAddXlParamNewUrl(url, urlxldefract);
+                            url2 = BTag.GetAddXlParamNewUrl(url2, urlxldefract);
+                            url3 = BTag.GetAddXlParamNewUrl(url3, urlxldefract);
+                            break;
+                        case ParameterOperat.No:
+                            url = BTag.GetDelXlParamNewUrl(url);
+                            url2 = BTag.GetDelXlParamNewUrl(url2);
+                            url3 = BTag.GetDelXlParamNewUrl(url3);
+                            break;
+                        default:
+                            break;
+                    }
+                    //增加单元
+                    Dictionary<SqlColumn, Object> colValues = new Dictionary<SqlColumn, Object>();
+                    colValues.Add(SEMSeniorSupremeEditor.Title, drItem[SEMSeniorSupremeEditor.Title]);
+                    colValues.Add(SEMSeniorSupremeEditor.Desctext, drItem[SEMSeniorSupremeEditor.Desctext]);
+                    colValues.Add(SEMSeniorSupremeEditor.Showurl, drItem[SEMSeniorSupremeEditor.Showurl]);
+                    colValues.Add(SEMSeniorSupremeEditor.Targeturl, url);
+                    colValues.Add(SEMSeniorSupremeEditor.Subtitleh1_1, drItem[SEMSeniorSupremeEditor.Subtitleh1_1]);
+                    colValues.Add(SEMSeniorSupremeEditor.Subtitleh1_2, drItem[SEMSeniorSupremeEditor.Subtitleh1_2]);
+                    colValues.Add(SEMSeniorSupremeEditor.Subtitleh1_3, drItem[SEMSeniorSupremeEditor.Subtitleh1_3]);
+
+                    colValues.Add(SEMSeniorSupremeEditor.Producttitleh1_1, drItem[SEMSeniorSupremeEditor.Producttitleh1_1]);
+                    colValues.Add(SEMSeniorSupremeEditor.Productpriceh1_1, drItem[SEMSeniorSupremeEditor.Productpriceh1_1]);
+                    colValues.Add(SEMSeniorSupremeEditor.Producturl_1, url2);
+
+                    colValues.Add(SEMSeniorSupremeEditor.Producttitleh1_2, drItem[SEMSeniorSupremeEditor.Producttitleh1_2]);
+                    colValues.Add(SEMSeniorSupremeEditor.Productpriceh1_2, drItem[SEMSeniorSupremeEditor.Productpriceh1_2]);
+                    colValues.Add(SEMSeniorSupremeEditor.Producturl_2, url3);
+
+                    colValues.Add(SEMSeniorSupremeEditor.Subpathh1_3, drItem[SEMSeniorSupremeEditor.Subpathh1_3]);
+                    colValues.Add(SEMSeniorSupremeEditor.Pic1img, Pic1imgValue);
+                    colValues.Add(SEMSeniorSupremeEditor.Pic2img, Pic2imgValue);
+                    colValues.Add(SEMSeniorSupremeEditor.Pic3img, Pic3imgValue);
+                    colValues.Add(SEMSeniorSupremeEditor.Pic4img, Pic4imgValue);
+                    // The repeat tag is validated against the target account, using the URLs after
+                    // they were rewritten.
+                    string repeattag = SEMSeniorSupremeValid.ValidColumns(colValues, aTargetId);
+                    long newAddId = AddMaterialID.GetAddID(aTargetId, ELocalMateriayType.Idea);
+                    BCommandHelper.IdeaPasteByParent(execSql, newAddId, aParentId, olid, drItem, colValues, repeattag, SemIdeaQueries.BuildInsertCommand, SemIdeaQueries.BuildTagRecord, titleValue, desctextValue, 10150);
+                    // Large batches are flushed and cleared so that they are not executed again by
+                    // the final call.
+                    if (execSql.Count > AppConfig.LargeTaskCount)
+                    {
+                        BCommandHelper.ExCommandNoProgress(_TargetIndex, execSql);
+                        execSql.Clear();
+                    }
+                }
+                // This final call executes whatever remains after the last flush. The list may be
+                // empty here.
+                BCommandHelper.ExCommandNoProgress(_TargetIndex, execSql);
+            }
+            catch (Exception aex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120540), aex);
+            }
+        }
+    }
+}

@@ -1,0 +1,564 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading.Tasks;
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Huichuan;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Valid;
+using QuaveNor;
+using QuaveNor.Ellanix.Account;
+using log4net;
+
+namespace Prilarix.HuiChuan.Bll;
+
+/// <summary>
+/// Sem定向精选
+/// </summary>
+public partial class BSEMSeniorSupreme
+{
+	#region 方法
+
+	/// <summary>
+	/// Adds one new creative under every child id in the map for each parent key, all with the same
+	/// column values, and queues them as new local rows.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static bool AddNew(long AccId, Dictionary<long, List<long>> aParent, Dictionary<SqlColumn, object> aColumnDic, Progress _Progress)
+	{
+		try
+		{
+			int num = 0;
+			// Validation runs once for the whole request and its result is stamped as LocalStatus
+			// on every inserted row.
+			string aLocalStatus = SEMSeniorSupremeValid.ValidColumns(aColumnDic, AccId);
+			DBIndex dBIndex = DBKeyHelper.GetDBIndex(AccId);
+			int num2 = 0;
+			// The parameter set is built once and copied per creative, because each insert appends
+			// its own id and tag parameters to the copy.
+			ParameterArray parameterArray = BuildParameters(aColumnDic);
+			List<Command> list = new List<Command>();
+			foreach (long key in aParent.Keys)
+			{
+				foreach (long item in aParent[key])
+				{
+					// Each creative gets its own fresh local id, taken before the insert is built,
+					// so every row under every parent is distinct.
+					long addID = AddMaterialID.GetAddID(AccId, ELocalMateriayType.Idea);
+					List<Parameter> list2 = new List<Parameter>();
+					Parameter[] array = parameterArray.ToArray();
+					foreach (Parameter item2 in array)
+					{
+						list2.Add(item2);
+					}
+					// Creatives are only queued when the column dictionary produced at least one
+					// parameter; otherwise the item is skipped and neither counter moves, so it
+					// does not count as a failure.
+					if (list2 != null && list2.Count != 0)
+					{
+						list2.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.IdeaId == addID);
+						list2.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.EditorTag == (short)1);
+						list2.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.State == 8);
+						list2.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.LocalStatus == aLocalStatus);
+						Command command = Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.Insert(list2.ToArray());
+						string text = "";
+						bool flag = false;
+						bool flag2 = false;
+						foreach (KeyValuePair<SqlColumn, object> item3 in aColumnDic)
+						{
+							// Scans for the title and description entries; stops early once both
+							// are seen. Only the title text is kept and passed on, the description
+							// value is read and dropped.
+							if (item3.Key.Column.Name == Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.Title.Name)
+							{
+								text = item3.Value.ToString();
+								flag = true;
+							}
+							if (item3.Key.Column.Name == Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.Desctext.Name)
+							{
+								_ = item3.Value.ToString();
+								flag2 = true;
+							}
+							if (flag && flag2)
+							{
+								break;
+							}
+						}
+						// Appends this creative's commands to the shared batch and returns a count
+						// that is summed into num; the method reports success only when that sum
+						// equals the number of creatives attempted.
+						int num3 = BCommandHelper.IdeaAdd(list, addID, key, item, ETemplateType.SEMSeniorSupreme, text, aLocalStatus, command, SemIdeaSync2.SemIdeaQueries.BuildTagRecord);
+						// Flushes the batch once it grows past LargeTaskCount so a large parent
+						// map does not hold every command in memory; the list is cleared so
+						// commands are never executed twice.
+						if (list.Count > AppConfig.LargeTaskCount)
+						{
+							BCommandHelper.ExCommand(dBIndex, list, _Progress, CommandTitle, list.Count / 3);
+							list.Clear();
+						}
+						num += num3;
+						num2++;
+					}
+				}
+			}
+			// Runs whatever is left after the loops, including an empty list when the last flush
+			// emptied it or nothing was queued.
+			BCommandHelper.ExCommand(dBIndex, list, _Progress, CommandTitle, list.Count / 3);
+			// With an empty parent map both counters stay 0, so this returns true even though
+			// nothing was added.
+			return num == num2;
+		}
+		catch (Exception ex)
+		{
+			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120114), ex);
+			return false;
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static ParameterArray BuildParameters(Dictionary<SqlColumn, object> aColumnDic)
+	{
+		ParameterArray parameterArray = new ParameterArray();
+		foreach (KeyValuePair<SqlColumn, object> aColumnValue in aColumnDic)
+		{
+			BTag.GetParameter(aColumnValue.Key.Column, aColumnValue.Value, ref parameterArray, false);
+		}
+		return parameterArray;
+	}
+
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static object GetSEMSeniorSupreme(int plat, long accId, long SEMSeniorSupremeId, SqlColumn column)
+	{
+		// Account 0 has no database, so the lookup is skipped.
+		if (accId == 0L)
+		{
+			return null;
+		}
+		DBIndex dBIndex = DBKeyHelper.GetDBIndex(accId);
+		Command command = Prilarix.Data.V3.HuiChuan.SEMSeniorSupreme.Select(column);
+		command.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorSupreme.IdeaId == SEMSeniorSupremeId;
+		object obj = command.ExecuteScalar(dBIndex);
+		// A database null is mapped to null so callers do not have to test DBNull; a missing row
+		// also yields null.
+		if (!(obj == DBNull.Value))
+		{
+			return obj;
+		}
+		return null;
+	}
+
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static DataReaderItem? GetSelectedItem(long aAccId, long aId)
+	{
+		DBIndex index = DBKeyHelper.GetDBIndex(aAccId);
+		Command command = Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.Select();
+		command.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.IdeaId == aId;
+		// Returns null when the reader yields nothing; First throws if the sequence exists but is
+		// empty.
+		return command.ExecuteDataReader(index).Read()?.ToList().First();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
+	{
+		long a = acc;
+		StringBuilder stringBuilder = new StringBuilder();
+		try
+		{
+			if (aProgress != null && aProgress.IsCancel)
+			{
+				return stringBuilder;
+			}
+			DBIndex index = DBKeyHelper.GetDBIndex(a);
+			Command command = Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.Select(mCopyColumn.ToArray());
+			command.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.IdeaId == list.ToArray();
+			DataReader dataReader = command.ExecuteDataReader(index);
+			// Null when the account is not in the configured list, in which case the row starts
+			// with no name.
+			string text = AppConfig.AccountList.Find((AccItem x) => x.AccId == a)?.AName;
+			foreach (DataReaderItem item in dataReader.Read())
+			{
+				if (aProgress != null && aProgress.IsCancel)
+				{
+					// Cancelling mid-copy returns null rather than a partial text, while a cancel
+					// before the query returns the empty builder; callers must handle both.
+					return null;
+				}
+				BCommandHelper.ReportProgress(aProgress, 1, ProgressText);
+				// Each row starts on a new line with the account name, then every copy column
+				// followed by the same separator.
+				stringBuilder.AppendLine();
+				stringBuilder.Append(text);
+				stringBuilder.Append(StringResources.StringLookup.GetMessage(26018));
+				foreach (SqlColumn item2 in mCopyColumn)
+				{
+					stringBuilder.Append(FormatColumnValue(item2, item));
+					stringBuilder.Append(StringResources.StringLookup.GetMessage(26018));
+				}
+			}
+			return stringBuilder;
+		}
+		catch (Exception ex)
+		{
+			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(113490), ex);
+			return stringBuilder;
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static string FormatColumnValue(SqlColumn column, DataReaderItem item)
+	{
+		// The pause column is written as its readable description instead of the raw stored value.
+		if (column.Name.ToLower() == StringResources.StringLookup.GetMessage(25744))
+		{
+			return CommonTypeManager.GetPauseDesc(item[column.Name]);
+		}
+		return item[column.Name].ToString();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static int DeleteSEMSeniorSupreme(long acc, List<long> list, Progress aProgress = null)
+	{
+		long a = acc;
+		int SuccessCount = 0;
+		try
+		{
+			if (aProgress != null && aProgress.IsCancel)
+			{
+				return SuccessCount;
+			}
+			DBIndex dBIndex = DBKeyHelper.GetDBIndex(a);
+			List<SqlColumn> needColumn = new List<SqlColumn>
+			{
+				Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.EditorTag,
+				Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.IdeaId,
+				Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.LocalStatus,
+				Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.RepeatTag
+			};
+			needColumn.AddRange(EditorColumns);
+			// Batches of TaskCount ids run in parallel and share SuccessCount and the progress by
+			// reference, so the handler is what keeps the shared count consistent.
+			Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), delegate(List<long> x)
+			{
+				DeleteSEMSeniorSupremeHandle(dBIndex, a, needColumn, x, ref aProgress, ref SuccessCount);
+			});
+			return SuccessCount;
+		}
+		catch (Exception ex)
+		{
+			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(142348), ex);
+			return SuccessCount;
+		}
+	}
+
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static int DeleteReAddSEMSeniorSupreme(long acc, List<long> list, Progress aProgress)
+	{
+		long a = acc;
+		int SuccessCount = 0;
+		try
+		{
+			if (aProgress != null && aProgress.IsCancel)
+			{
+				return SuccessCount;
+			}
+			// Ids are split into batches of TaskCount; each batch is deleted and re-added
+			// independently, so a failure in one batch does not undo the others.
+			List<List<long>> CIds = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+			DBIndex dBIndex = DBKeyHelper.GetDBIndex(a);
+			List<SqlColumn> NeedColumns = new List<SqlColumn>();
+			NeedColumns.AddRange(ideaColumns);
+			NeedColumns.AddRange(EditorColumns);
+			Parallel.ForEach(CIds, delegate(List<long> x)
+			{
+				DeleteSEMSeniorSupremeReAddHandle(dBIndex, a, NeedColumns, x, ref aProgress, ref SuccessCount);
+			});
+			return SuccessCount;
+		}
+		catch (Exception ex)
+		{
+			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(142396), ex);
+			return SuccessCount;
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void ReAddIdeasInPlan(long acc, long planId, long addgroup, long parentID, Progress aProgress)
+	{
+		try
+		{
+			if (aProgress != null && aProgress.IsCancel)
+			{
+				return;
+			}
+			DBIndex dBIndex = DBKeyHelper.GetDBIndex(acc);
+			List<SqlColumn> list = new List<SqlColumn>();
+			list.AddRange(ideaColumns);
+			list.AddRange(EditorColumns);
+			Command command = Prilarix.Data.V3.HuiChuan.IdeaList.Select(list.ToArray());
+			// Only creatives that have an editor row are re-added; the inner join drops list rows
+			// without one.
+			command.InnerJoin(Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor, new ColumnPair(Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.IdeaId));
+			command.WhereBuilder = Prilarix.Data.V3.HuiChuan.IdeaList.PlanId == planId;
+			List<long> list2 = new List<long>();
+			DataReader dataReader = command.ExecuteDataReader(dBIndex);
+			List<Command> list3 = new List<Command>();
+			foreach (DataReaderItem item in dataReader.Read())
+			{
+				if (aProgress != null && aProgress.IsCancel)
+				{
+					return;
+				}
+				// Original ids are collected so that the old creatives can be deleted only after
+				// their copies under the new parent have been queued and written.
+				list2.Add((long)item[Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.IdeaId]);
+				long addID = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
+				string aTitle = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.Title];
+				BCommandHelper.IdeaDeleteAddByParent(list3, addID, addgroup, parentID, item, SemIdeaSync2.SemIdeaQueries.BuildIdeaCommand, SemIdeaSync2.SemIdeaQueries.BuildTagRecord, aTitle, 10150);
+				if (list3.Count > AppConfig.LargeTaskCount)
+				{
+					BCommandHelper.ExCommandNoProgress(dBIndex, list3);
+					list3.Clear();
+				}
+			}
+			// Writes the final partial batch before the id counter is saved and before anything is
+			// deleted, so a cancel after this point leaves the new copies and the old creatives
+			// both in place.
+			BCommandHelper.ExCommandNoProgress(dBIndex, list3);
+			AddMaterialID.SetUUID(acc);
+			if (aProgress != null && aProgress.IsCancel)
+			{
+				return;
+			}
+			// Deletion runs without a progress object, so it cannot be cancelled once started.
+			DeleteSEMSeniorSupreme(acc, list2);
+		}
+		catch (Exception ex)
+		{
+			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120594), ex);
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
+	{
+		long aaccId = accId;
+		Column aaColumn = aColumn;
+		object aaValue = aValue;
+		Progress aaProgress = aProgress;
+		try
+		{
+			if (aaProgress != null && aaProgress.IsCancel)
+			{
+				return 0;
+			}
+			// The value is validated once and the result is shared by every parallel batch.
+			object _Valid = SEMSeniorSupremeValid.ValidColumn(aaColumn, aaValue, aaccId);
+			DBIndex _Index = DBKeyHelper.GetDBIndex(aaccId);
+			List<List<long>> cIds = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
+			int _SuccessCount = 0;
+			Parallel.ForEach(cIds, delegate(List<long> x)
+			{
+				UpdataEditorHandle(_Valid, _Index, x, ref aaProgress, ref _SuccessCount, aaValue, aaColumn);
+			});
+			// A cancel during the parallel run reports 0 even if some batches already updated
+			// rows.
+			if (aaProgress != null && aaProgress.IsCancel)
+			{
+				return 0;
+			}
+			return _SuccessCount;
+		}
+		catch (Exception ex)
+		{
+			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120194), ex);
+			return 0;
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+	{
+		long aacc = acc;
+		try
+		{
+			if (aProgress != null && aProgress.IsCancel)
+			{
+				return;
+			}
+			// The edit mode must be this model type; any other object gives null and the next line
+			// throws, which is caught and logged.
+			WordCommonEditModel wordCommonEditModel = aEditMode as WordCommonEditModel;
+			MergeColumns(wordCommonEditModel.Columns);
+			DBIndex _Index = DBKeyHelper.GetDBIndex(aacc);
+			List<List<long>> cIds = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+			ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+			// Word edits cap parallelism at 4 batches; the bag collects parent ids across batches
+			// without locking.
+			Parallel.ForEach(cIds, new ParallelOptions
+			{
+				MaxDegreeOfParallelism = 4
+			}, delegate(List<long> x)
+			{
+				WordReplaceCommonHandle(_Index, aacc, wordCommonEditModel, _ParentIds, x, ref aProgress);
+			});
+		}
+		catch (Exception ex)
+		{
+			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125558), ex);
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+	{
+		long aacc = acc;
+		try
+		{
+			if (aProgress != null && aProgress.IsCancel)
+			{
+				return;
+			}
+			WordDeleteEditModel wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+			MergeColumns(wordDeleteEditModel.Columns);
+			DBIndex _Index = DBKeyHelper.GetDBIndex(aacc);
+			List<List<long>> cIds = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+			ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+			Parallel.ForEach(cIds, new ParallelOptions
+			{
+				MaxDegreeOfParallelism = 4
+			}, delegate(List<long> x)
+			{
+				WordReplaceDeleteHandle(_Index, aacc, wordDeleteEditModel, _ParentIds, x, ref aProgress);
+			});
+		}
+		catch (Exception ex)
+		{
+			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125646), ex);
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+	{
+		long aacc = acc;
+		try
+		{
+			if (aProgress != null && aProgress.IsCancel)
+			{
+				return;
+			}
+			WordReplaceEditModel wordReplaceEditModel = aEditMode as WordReplaceEditModel;
+			MergeColumns(wordReplaceEditModel.Columns);
+			System.Text.RegularExpressions.Regex _Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+			DBIndex _Index = DBKeyHelper.GetDBIndex(aacc);
+			List<List<long>> cIds = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+			ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+			Parallel.ForEach(cIds, new ParallelOptions
+			{
+				MaxDegreeOfParallelism = 4
+			}, delegate(List<long> x)
+			{
+				WordReplaceReplaceHandle(_Index, aacc, wordReplaceEditModel, _Regex, _ParentIds, x, ref aProgress);
+			});
+		}
+		catch (Exception ex)
+		{
+			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125734), ex);
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+	{
+		long aacc = acc;
+		try
+		{
+			if (aProgress != null && aProgress.IsCancel)
+			{
+				return;
+			}
+			WordInsertEditModel wordInsertEditModel = aEditMode as WordInsertEditModel;
+			MergeColumns(wordInsertEditModel.Columns);
+			DBIndex _Index = DBKeyHelper.GetDBIndex(aacc);
+			List<List<long>> cIds = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+			ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+			Parallel.ForEach(cIds, new ParallelOptions
+			{
+				MaxDegreeOfParallelism = 4
+			}, delegate(List<long> x)
+			{
+				WordReplaceInsertHandle(_Index, aacc, wordInsertEditModel, _ParentIds, x, ref aProgress);
+			});
+		}
+		catch (Exception ex)
+		{
+			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125826), ex);
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
+	{
+		long aacc = acc;
+		try
+		{
+			if (aProgress != null && aProgress.IsCancel)
+			{
+				return;
+			}
+			// The merged column list is kept here because the URL handler needs it, unlike the
+			// word edits which ignore the return.
+			List<SqlColumn> _Columns = MergeColumns(aModel.Columns);
+			DBIndex _Index = DBKeyHelper.GetDBIndex(aacc);
+			List<List<long>> cIds = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+			ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+			Parallel.ForEach(cIds, new ParallelOptions
+			{
+				MaxDegreeOfParallelism = 4
+			}, delegate(List<long> x)
+			{
+				UrlEditHandle(_Columns, _Index, aacc, aModel, _ParentIds, x, ref aProgress);
+			});
+		}
+		catch (Exception ex)
+		{
+			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125914), ex);
+		}
+	}
+
+	#endregion
+
+	#region 成员
+
+	public static readonly Dictionary<string, SqlColumn> DisplayColumn;
+
+	private static List<SqlColumn> ideaColumns;
+	private static List<SqlColumn> ExtraColumns;
+	private static List<SqlColumn> EditorColumns;
+	private static List<SqlColumn> ListColumns;
+	public static List<SqlColumn> mCopyColumn;
+	private static string CommandTitle;
+	private static string ProgressText;
+	private static string SourceTextOne;
+	private static string SourceTextTwo;
+	private static string SourceTextThree;
+	private static string SourceTextFour;
+	private static SqlColumn[] ColumnCache;
+	public static List<SqlColumn> ColumnsReportDetails;
+	public static readonly Dictionary<string, SqlColumn> ExportColumn;
+
+	#endregion
+}

@@ -1,0 +1,632 @@
+using Prilarix.Common;
+using Prilarix.Data.AliData.V3;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.DataMining;
+using Prilarix.Data.V3.Huichuan;
+using Prilarix.Data.V3.IDataMining;
+using Prilarix.Data.V3.BelnoDex;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.GenerationSql.Statement;
+using Prilarix.HuiChuan.GenerationSql.Statement.V2;
+using Prilarix.HuiChuan.Helpers;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Model.Import;
+using Prilarix.HuiChuan.Property;
+using Prilarix.HuiChuan.ViewModel;
+using Prilarix.HuiChuan.ViewModel.Batch;
+using Prilarix.HuiChuan.ViewModel.Children.MaterialChild.SEMSenitor;
+using Prilarix.HuiChuan.ViewModel.Children.VMCSiteLink;
+using Prilarix.HuiChuan.ViewModel.Children.VmExtend;
+using Prilarix.HuiChuan.ViewModel.Statistics;
+using Prilarix.HuiChuan.ViewModel.V2.Children;
+using Prilarix.HuiChuan.Window.Syn;
+using Prilarix.SDKV3.BelnoDex.BelnoDexApi.Delete.Idea;
+using Prilarix.SDKV3.BelnoDex.BelnoDexApi.Post.Idea;
+using Prilarix.SDKV3.BelnoDex.BelnoDexApi.Put.Idea;
+using Prilarix.SDKV3.BelnoDex.Util;
+using log4net;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using Prilarix.SDKV3.Huichuan;
+using Prilarix.Data.V3.Ellanix;
+using Prilarix.Data.V3.XiaoLuData;
+using Prilarix.SDKV3.Ellanix.XiaoluApi.Post.Idea;
+using Prilarix.SDKV3.Ellanix.Util;
+using System.Collections.Concurrent;
+using Diagnostics;
+using SemIdeaSync;
+using static Prilarix.Data.V3.HuiChuan;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BSEMSenitorLabeltext
+    {
+        /// <summary>
+        /// V1版本-按照Acc还原创意
+        /// 注：还原创意 只能还原 avege_position 开启&& (show_url_param>0 && target_url_param >0)  || 都不开启的情况（排除只开启一种）
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="list"></param>
+        /// <param name="aProgress"></param>
+        public static int ResotreSEMSenitorLabeltext(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                // Cancellation is checked once before any work starts; chunks already running in
+                // Parallel.ForEach are not stopped by this check.
+                if (aProgress != null && aProgress.IsCancel) { return _SuccessCount; }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+
+
+
+                // Each chunk of ids is handled on its own thread with its own command list, so the
+                // success count is shared and must only be bumped through Interlocked.
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), aItems =>
+                {
+                    List<Command> _Command = new List<Command>();
+                    #region 创意内容处理
+                    #region 判断是否开启了参数替换 -比如KeyId等
+                    var _SelectCommand = BCommandHelper.CreateColumnCommand(new List<SqlColumn>() {
+                        SHIdeaTable.AverPos,
+                        SHIdeaTable.ShowUrlParam,
+                        SHIdeaTable.TargetUrlParam });
+                    _SelectCommand.WhereBuilder = SHIdea.IdeaId == aItems.ToArray();
+                    List<long> titleUrlParamId = new List<long>();
+                    List<long> urlTitleParamId = new List<long>();
+                    List<long> AverageTitleParamId = new List<long>();
+                    using (var aDataReader = _SelectCommand.ExecuteDataReader(_Index))
+                    {
+                        foreach (var item in aDataReader.Read())
+                        {
+                            // A missing or null column reads as -2, which counts as "not enabled"
+                            // in every test below because it is not greater than zero.
+                            long aver_position = (long)RobjectHelper.GetObjecFeildValue(item[SHIdeaTable.AverPos.ColumnName], -2);
+                            long showUrlParam = (long)RobjectHelper.GetObjecFeildValue(item[SHIdeaTable.ShowUrlParam.ColumnName], -2);
+                            long targeturlParam = (long)RobjectHelper.GetObjecFeildValue(item[SHIdeaTable.TargetUrlParam.ColumnName], -2);
+                            // Only three of the four flag combinations get a put: both link params
+                            // on, show-url param only, or neither on with average position at 1.
+                            // Target-url param alone, or neither on with any other position,
+                            // matches no branch and leaves the idea unchanged.
+                            if (showUrlParam > 0 && targeturlParam > 0)
+                            {
+                                titleUrlParamId.Add((long)item[SHIdea.IdeaId]);
+                            }
+                            else if (showUrlParam > 0 && targeturlParam <= 0)
+                            {
+                                urlTitleParamId.Add((long)item[SHIdea.IdeaId]);
+                            }
+
+                            else if (showUrlParam <= 0 && targeturlParam <= 0)
+                            {
+                                // Average position is used only when both link params are off; in
+                                // the other branches it is read but ignored.
+                                if (aver_position == 1)
+                                {
+                                    AverageTitleParamId.Add((long)item[SHIdea.IdeaId]);
+                                }
+                            }
+                        }
+                    }
+                    if (titleUrlParamId.Count > 0)
+                    {
+                        // Both params on means both the title-url and url-title params are reset
+                        // to their defaults in one put.
+                        var aUpdateCommand = SHIdea.CreatePutSHIdea(new PutParameter()
+                        {
+                            SeniorLabelText = new PutSeniorLabelText()
+                            {
+                                TitleUrlParam = SeniorLabelTextDefaultSetting.DefaultTitleUrlParam,
+                                UrlTitleParam = SeniorLabelTextDefaultSetting.DefaultUrlTitleParam
+                            }
+                        }, titleUrlParamId.ToArray());
+                        _Command.Add(aUpdateCommand);
+                    }
+                    if (urlTitleParamId.Count > 0)
+                    {
+                        // Show-url param alone resets only the url-title param to its default.
+                        var aUpdateCommand = SHIdea.CreatePutSHIdea(new PutParameter()
+                        {
+                            SeniorLabelText = new PutSeniorLabelText()
+                            {
+                                UrlTitleParam = SeniorLabelTextDefaultSetting.DefaultUrlTitleParam
+                            }
+                        }, urlTitleParamId.ToArray());
+                        _Command.Add(aUpdateCommand);
+                    }
+                    if (AverageTitleParamId.Count > 0)
+                    {
+                        // Neither param on but average position at 1 resets only the title-url
+                        // param to its default.
+                        var aUpdateCommand = SHIdea.CreatePutSHIdea(new PutParameter()
+                        {
+                            SeniorLabelText = new PutSeniorLabelText()
+                            {
+                                TitleUrlParam = SeniorLabelTextDefaultSetting.DefaultTitleUrlParam
+                            }
+                        }, AverageTitleParamId.ToArray());
+                        _Command.Add(aUpdateCommand);
+                    }
+                    #endregion
+                    #endregion
+                    #region 创意修改后..数据库存储record
+                    // The editor record is written for every id in the chunk, including ideas that
+                    // matched no branch above, so they are all marked as edited.
+                    _Command.Add(SEMSenitorLabeltextEditor.CreatePutEditrs(aItems.ToArray()));
+                    #endregion
+
+                    BCommandHelper.ExCommand(_Index, _Command, aProgress, "复原创意");
+                    // The whole chunk size is added after execution, so the count is the number of
+                    // ids processed, not the number of ideas whose params changed.
+                    System.Threading.Interlocked.Add(ref _SuccessCount, aItems.Count);
+
+                });
+                // If any chunk throws, the handler below returns the count reached so far, which
+                // may already include chunks that ran on other threads.
+                return _SuccessCount;
+            }
+            catch (Exception E)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(143132), E);
+                return _SuccessCount;
+            }
+        }
+
+        /// <summary>
+        /// 创意粘贴dan
+        /// </summary>
+        /// <param name="aTargetAcc"></param>
+        /// <param name="targetPlans"></param>
+        /// <param name="editType"></param>
+        /// <param name="sourceDic"></param>
+        public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Progress aProgress)
+        {
+            // Any edit type other than Copy or Cut does nothing.
+            switch (editType)
+            {
+                case CopyCutPasteType.Copy:
+                    CopyPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+
+                case CopyCutPasteType.Cut:
+                    CutPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// 复制粘贴运行逻辑
+        /// </summary>
+        /// <param name="aTargetAcc"></param>
+        /// <param name="targetPlans"></param>
+        /// <param name="sourceDic"></param>
+        private static void CopyPlans(long aTargetAcc, Dictionary<long, List<long>> targetPlans, Dictionary<long, List<long>> sourceDic, Progress aProgress)
+        {
+            try
+            {
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                // Each key of sourceDic is a source account whose ideas may sit in a different
+                // database from the target.
+                foreach (var item in sourceDic.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel) { return; }
+                    DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(item);
+                    // Every chunk builds its own command list, so the chunks share no mutable
+                    // list.
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount), aItems =>
+                    {
+                        //条件
+                        Command WhereCommand = SEMSenitorLabeltextEditor.SelectColumn(BaseColumns.ToArray());
+
+                        // The left join keeps editor rows that have no matching row in
+                        // SEMSenitorLabeltext.
+                        WhereCommand.LeftJoin(SEMSenitorLabeltext, SEMSenitorLabeltextEditor.IdeaId == SEMSenitorLabeltext.IdeaId);
+                        WhereCommand.WhereBuilder = SEMSenitor.IdeaId == aItems.ToArray();
+                        List<Command> _Command = new List<Command>();
+                        using (DataReader aDataReader = WhereCommand.ExecuteDataReader(_SourceIndex))
+                        {
+                            foreach (var i in aDataReader.Read())
+                            {
+                                // One source idea is inserted once under every target plan, so N
+                                // ideas and M plans give N×M new ideas.
+                                AppendCopyCommands(aTargetAcc, item, i, targetPlans, _Command, aProgress);
+                            }
+                        }
+                    });
+                }
+            }
+            catch (Exception aE)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120464), aE);
+            }
+        }
+
+        /// <summary>
+        /// 复制单条创意到目标计划
+        /// </summary>
+        /// <param name="aTargetAcc"></param>
+        /// <param name="aSourceAcc"></param>
+        /// <param name="aItem"></param>
+        /// <param name="targetPlans"></param>
+        /// <param name="_Command"></param>
+        /// <param name="aProgress"></param>
+        private static void AppendCopyCommands(long aTargetAcc, long aSourceAcc, DataReaderItem aItem, Dictionary<long, List<long>> targetPlans, List<Command> _Command, Progress aProgress)
+        {
+            string Title = (string)aItem[SEMSenitorLabeltextEditor.Title];
+            string Desctext = (string)aItem[SEMSenitorLabeltextEditor.Desctext];
+            string Picimg = (string)aItem[SEMSenitorLabeltextEditor.Picimg];
+
+            if (aTargetAcc != aSourceAcc)
+            {
+                // Image paths are rewritten only when the idea moves to a different account;
+                // within one account the source path is kept.
+                Picimg = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, Picimg); //潮创图片类型
+            }
+
+            Dictionary<SqlColumn, object> colVal = new Dictionary<SqlColumn, object>();
+            colVal.Add(SEMSenitorLabeltextEditor.Title, aItem[SEMSenitorLabeltextEditor.Title]);
+            colVal.Add(SEMSenitorLabeltextEditor.Desctext, aItem[SEMSenitorLabeltextEditor.Desctext]);
+            colVal.Add(SEMSenitorLabeltextEditor.Showurl, aItem[SEMSenitorLabeltextEditor.Showurl]);
+            colVal.Add(SEMSenitorLabeltextEditor.Targeturl, aItem[SEMSenitorLabeltextEditor.Targeturl]);
+            colVal.Add(SEMSenitorLabeltextEditor.Tag1h1, aItem[SEMSenitorLabeltextEditor.Tag1h1]);
+            colVal.Add(SEMSenitorLabeltextEditor.Subpathtext_1, aItem[SEMSenitorLabeltextEditor.Subpathtext_1]);
+            colVal.Add(SEMSenitorLabeltextEditor.Subpathurl_1, aItem[SEMSenitorLabeltextEditor.Subpathurl_1]);
+            colVal.Add(SEMSenitorLabeltextEditor.Tag2h1, aItem[SEMSenitorLabeltextEditor.Tag2h1]);
+            colVal.Add(SEMSenitorLabeltextEditor.Subpathtext_2, aItem[SEMSenitorLabeltextEditor.Subpathtext_2]);
+            colVal.Add(SEMSenitorLabeltextEditor.Subpathurl_2, aItem[SEMSenitorLabeltextEditor.Subpathurl_2]);
+            colVal.Add(SEMSenitorLabeltextEditor.Tag3h1, aItem[SEMSenitorLabeltextEditor.Tag3h1]);
+            colVal.Add(SEMSenitorLabeltextEditor.Subpathtext_3, aItem[SEMSenitorLabeltextEditor.Subpathtext_3]);
+            colVal.Add(SEMSenitorLabeltextEditor.Subpathurl_3, aItem[SEMSenitorLabeltextEditor.Subpathurl_3]);
+            colVal.Add(SEMSenitorLabeltextEditor.Picimg, Picimg);
+            // Validation runs once per source idea, and the same result string is stored on every
+            // copy made below.
+            string aValidString = Prilarix.HuiChuan.Valid.SEMSenitorLabeltextValid.ValidColumns(colVal, aTargetAcc);
+
+            try
+            {
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                foreach (var aAcc in targetPlans.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel) { return; }
+                    if (targetPlans[aAcc] != null && targetPlans[aAcc].Count > 0)
+                    {
+                        foreach (var aPlanId in targetPlans[aAcc])
+                        {
+                            if (aProgress != null && aProgress.IsCancel) { return; }
+                            // A fresh local idea id is taken for each target plan, so copies of
+                            // one source never share an id.
+                            long aTargetIdeaId = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
+
+                            _Command.Add(IdeaQueryBuilder.CreateInsertIdeaCommand(aItem, aTargetIdeaId, aValidString, colVal));
+                            _Command.Add(BSEMIdeaList.InsertCommand(aTargetIdeaId, aAcc, aPlanId, Title, Desctext, 10138));
+                            // Each copy adds three commands: the idea, its idea-list row and its
+                            // add tag. That is why the count passed below is divided by 3.
+                            _Command.Add(BTag.InsertTagCommand(aTargetIdeaId, aPlanId, aAcc, ETagType.Add, ELocalMateriayType.SEMSeniorLabeltext, aValidString, (string)aItem[SEMSenitorLabeltextEditor.RepeatTag]));
+
+                            // The list is flushed once it grows past LargeTaskCount. Whatever is
+                            // left below that threshold is not executed in this method.
+                            if (_Command.Count > AppConfig.LargeTaskCount)
+                            {
+                                BCommandHelper.ExCommand(_TargetIndex, _Command, aProgress, CommandTitle, _Command.Count / 3);
+                                _Command.Clear();
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception aE)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(143188), aE);
+            }
+        }
+
+        /// <summary>
+        /// 剪贴粘贴运行逻辑
+        /// </summary>
+        /// <param name="aTargetAcc"></param>
+        /// <param name="targetPlans"></param>
+        /// <param name="sourceDic"></param>
+        private static void CutPlans(long aTargetAcc, Dictionary<long, List<long>> targetPlans, Dictionary<long, List<long>> sourceDic, Progress aProgress)
+        {
+            try
+            {
+                // Ideas are not inserted into the target here. Only source rows are marked or
+                // removed, so the target index is unused.
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+
+
+                List<SqlColumn> constographNya = new List<SqlColumn>();
+                constographNya.AddRange(BaseColumns);
+                // The editor columns are appended so the validation below can check them for empty
+                // values.
+                constographNya.AddRange(EditorColumns);  //判空字段
+
+                // One select command is shared by every chunk of every source account, and each
+                // chunk sets its WhereBuilder before running it.
+                Command _SelectCommand = IdeaQueryBuilder.SelectIdeasWithJoin(constographNya);
+                foreach (var item in sourceDic.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel) { return; }
+                    DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(item);
+                    // These lists are created per source account and filled from parallel chunks.
+                    List<long> _DeleteAddId = new List<long>();
+                    List<long> _UpdateId = new List<long>();
+                    List<Parameters> _UpdateTags = new List<Parameters>();
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount), aItems =>
+                    {
+                        _SelectCommand.WhereBuilder = SEMSenitor.IdeaId == aItems.ToArray();
+                        using (DataReader aDataReader = _SelectCommand.ExecuteDataReader(_SourceIndex))
+                        {
+                            foreach (var i in aDataReader.Read())
+                            {
+                                // Returning here only ends the current chunk's lambda. Other
+                                // chunks keep running, and the update and delete steps below still
+                                // run for this account.
+                                if (aProgress != null && aProgress.IsCancel) { return; }
+                                string aValidString = Prilarix.HuiChuan.Valid.SEMSenitorLabeltextValid.ValidColumns(i, aTargetAcc);
+                                // An empty validation result means the idea passed. It is kept and
+                                // given editor tag 3 with a tag update of 4. An idea with any
+                                // validation message is deleted from the source.
+                                if (string.IsNullOrEmpty(aValidString))
+                                {
+                                    _UpdateId.Add((long)i[SEMSenitorLabeltextEditor.IdeaId]);
+                                    _UpdateTags.Add(BTag.UpdateTag((string)i[SEMSenitorLabeltextEditor.RepeatTag], 4));
+                                }
+                                else
+                                {
+                                    _DeleteAddId.Add((long)i[SEMSenitorLabeltextEditor.IdeaId]);
+                                }
+                            }
+                        }
+                    });
+                    #region 错误数据.继续修改
+                    if (_UpdateId.Count > 0)
+                    {
+                        Command _Update = SEMSenitorLabeltextEditor.Update(SEMSenitorLabeltextEditor.EditorTag == 3);
+                        _Update.WhereBuilder = (SEMSenitorLabeltextEditor.IdeaId == _UpdateId.ToArray());
+                        _Update.ExecuteNonQuery(_SourceIndex);
+                        // The tag rows are written only after the editor tags are updated, and
+                        // against the source database.
+                        Tag.Insert(_UpdateTags.ToArray()).ExecuteNonQuery(_SourceIndex);
+                    }
+                    #endregion
+                    #region 错误数据.删除
+                    if (_DeleteAddId.Count > 0)
+                    {
+                        // A failing idea is removed from three places: the idea rows, its tags of
+                        // this material type, and its idea-list entry.
+                        IdeaQueryBuilder.DeleteIdeas(_SourceIndex, _DeleteAddId);
+                        BTag.DeleteTag(_SourceIndex, _DeleteAddId, ELocalMateriayType.SEMSeniorLabeltext);
+                        BSEMIdeaList.Delete(_SourceIndex, _DeleteAddId);
+                    }
+                    #endregion
+                }
+            }
+            catch (Exception aE)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120464), aE);
+            }
+        }
+
+
+        /// <summary>
+        /// 修改创意 编辑状态为 删除
+        /// </summary>
+        /// <param name="Acc"></param>
+        /// <param name="planId"></param>
+        internal static void UpdateIdeaIdToDelete(long Acc, long planId, Progress aProgress)
+        {
+            int _Count = 0;
+            if (aProgress != null && aProgress.IsCancel) { return; }
+            var aDBIndex = DBKeyHelper.GetDBIndex(Acc);
+
+
+            // Every idea listed under the plan is collected first, whatever its editor state.
+            Command aIdeaListCommand = IdeaList.Select(IdeaList.IdeaId);
+            aIdeaListCommand.WhereBuilder = IdeaList.PlanId == planId;
+            var aIdeaListReader = aIdeaListCommand.ExecuteDataReader(aDBIndex);
+
+            List<long> aIdeaIds = new List<long>();
+            foreach (var aIdeaListItem in aIdeaListReader.Read())
+            {
+                aIdeaIds.Add((long)aIdeaListItem[IdeaList.IdeaId]);
+            }
+            // A plan with no ideas leaves nothing to roll back, so no editor or tag work is done.
+            if (aIdeaIds == null || aIdeaIds.Count == 0)
+            {
+                return;
+            }
+
+            List<long> _Insert = new List<long>();
+            List<long> _Update = new List<long>();
+            Command aEditrCommand = SEMSenitorLabeltextEditor.Select(SEMSenitorLabeltextEditor.IdeaId, SEMSenitorLabeltextEditor.EditorTag);
+            aEditrCommand.WhereBuilder = (SEMSenitorLabeltextEditor.IdeaId == aIdeaIds.ToArray());
+            DataReader aEditorReader = aEditrCommand.ExecuteDataReader(aDBIndex);
+
+
+            // This select is built before the loop but used only if some ideas were edited rather
+            // than newly added.
+            Command Editor = IdeaList.Select(IdeaOnlyColumns.ToArray());
+            Editor.LeftJoin(SEMSenitorLabeltext, IdeaList.IdeaId == SEMSenitorLabeltext.IdeaId);
+
+            foreach (var aEditorItem in aEditorReader.Read())
+            {
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                // Editor tag 0 means no local edit, and those ideas are left alone. Tag 1 means
+                // the idea was only added locally, so it is deleted outright. Any other non-zero
+                // tag is restored from the stored values.
+                if ((int)aEditorItem[SEMSenitorLabeltextEditor.EditorTag] != 0)
+                {
+                    if ((int)aEditorItem[SEMSenitorLabeltextEditor.EditorTag] == 1)
+                    {
+                        _Insert.Add((long)aEditorItem[SEMSenitorLabeltextEditor.IdeaId]);
+                    }
+                    else
+                    {
+                        _Update.Add((long)aEditorItem[SEMSenitorLabeltextEditor.IdeaId]);
+                    }
+                }
+
+            }
+
+            if (_Insert.Count > 0)
+            {
+                // A return of zero or less is logged as an error, but the idea-list delete still
+                // runs.
+                int aDeleteRow = IdeaQueryBuilder.DeleteIdeas(aDBIndex, _Insert);
+                if (aDeleteRow <= 0)
+                {
+                    AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120374));
+                }
+                BSEMIdeaList.Delete(aDBIndex, _Insert);
+                _Count += aDeleteRow;
+            }
+
+            if (_Update.Count > 0)
+            {
+
+                // Only edited ideas are reread, joined so their stored values can rebuild an
+                // update.
+                Editor.WhereBuilder = (SEMSenitorLabeltext.IdeaId == _Update.ToArray());
+                var aUpdateReader = Editor.ExecuteDataReader(aDBIndex);
+
+                List<Command> _ExCommand = new List<Command>();
+                foreach (var aEditorItem in aUpdateReader.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel) { return; }
+                    var UpdatecCommand = IdeaQueryBuilder.CreateUpdateIdeaCommand(aEditorItem, (long)aEditorItem[SEMSenitorLabeltext.IdeaId]);
+                    // A null command means no update could be built for that idea. It is skipped
+                    // and not counted.
+                    if (UpdatecCommand != null)
+                    {
+                        _ExCommand.Add(UpdatecCommand);
+                        System.Threading.Interlocked.Increment(ref _Count);
+                    }
+
+                }
+                if (_ExCommand.Count > 0)
+                {
+                    // All restore updates run together in one call.
+                    Operation.ExecuteNonQuery(aDBIndex, _ExCommand.ToArray());
+                }
+            }
+            // Tags of this material type are deleted for every idea in the plan, including those
+            // with editor tag 0.
+            BTag.DeleteTag(aDBIndex, aIdeaIds, ELocalMateriayType.SEMSeniorLabeltext);
+        }
+
+        /// <summary>
+        /// 解决重复标签.导入创意
+        /// </summary>
+        /// <param name="aSourceAcc"></param>
+        /// <param name="aSourcePlanId">被复制计划的ID</param>
+        /// <param name="aTargetAcc"></param>
+        /// <param name="aParentId"></param>
+        /// <param name="aNewPlanID">重命名的ID</param>
+        /// <param name="parameterOperat">链接操作</param>
+        internal static void PasteIdeasByParent(long aSourceAcc, long aSourcePlanId, long aTargetAcc, long aParentId, long aNewPlanID, ParameterOperat parameterOperat = ParameterOperat.None)
+        {
+            try
+            {
+                DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAcc);
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+
+                List<SqlColumn> constographNya2 = new List<SqlColumn>();
+                constographNya2.AddRange(BaseColumns);
+                constographNya2.AddRange(EditorColumns);  //判空字段
+                // The inner join drops idea-list rows that have no editor row, so only ideas with
+                // editor data are pasted.
+                Command WhereCommand = IdeaList.Select(constographNya2.ToArray());
+                WhereCommand.InnerJoin(SEMSenitorLabeltextEditor, IdeaList.IdeaId == SEMSenitorLabeltextEditor.IdeaId);
+                // Rows are chosen by the source plan id. They are inserted under aNewPlanID and
+                // aParentId in the target.
+                WhereCommand.WhereBuilder = IdeaList.PlanId == aSourcePlanId;
+
+                var aDataReader = WhereCommand.ExecuteDataReader(_SourceIndex);
+                List<Command> _Command = new List<Command>();
+                foreach (var item in aDataReader.Read())
+                {
+                    string Title = (string)item[SEMSenitorLabeltextEditor.Title];
+                    string Desctext = (string)item[SEMSenitorLabeltextEditor.Desctext];
+                    string Picimg = (string)item[SEMSenitorLabeltextEditor.Picimg];
+                    // As in copy, the image path is converted only when the source and target
+                    // accounts differ.
+                    if (aTargetAcc != aSourceAcc)
+                    {
+                        Picimg = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, Picimg); //潮创图片类型
+                    }
+
+                    //链接处理
+                    string Targeturl = (string)item[SEMSenitorLabeltextEditor.Targeturl];
+                    string Subpathurl_1 = (string)item[SEMSenitorLabeltextEditor.Subpathurl_1];
+                    string Subpathurl_2 = (string)item[SEMSenitorLabeltextEditor.Subpathurl_2];
+                    string Subpathurl_3 = (string)item[SEMSenitorLabeltextEditor.Subpathurl_3];
+                    // Yes adds the tracking param, which is built from the target account, to the
+                    // target url and all three sub-path urls. No strips it from them. None leaves
+                    // the links unchanged.
+                    if (parameterOperat == ParameterOperat.Yes)
+                    {
+                        var XlParam = string.Format(DefaultValueConfig.DefaultXLPara, aTargetAcc);
+                        Targeturl = BTag.GetAddXlParamNewUrl(Targeturl, XlParam);
+                        Subpathurl_1 = BTag.GetAddXlParamNewUrl(Subpathurl_1, XlParam);
+                        Subpathurl_2 = BTag.GetAddXlParamNewUrl(Subpathurl_2, XlParam);
+                        Subpathurl_3 = BTag.GetAddXlParamNewUrl(Subpathurl_3, XlParam);
+                    }
+                    else if (parameterOperat == ParameterOperat.No)
+                    {
+                        Targeturl = BTag.GetDelXlParamNewUrl(Targeturl);
+                        Subpathurl_1 = BTag.GetDelXlParamNewUrl(Subpathurl_1);
+                        Subpathurl_2 = BTag.GetDelXlParamNewUrl(Subpathurl_2);
+                        Subpathurl_3 = BTag.GetDelXlParamNewUrl(Subpathurl_3);
+                    }
+                    // Validation sees the rewritten links and image path, so it checks exactly
+                    // what will be inserted.
+                    Dictionary<SqlColumn, object> colVal = new Dictionary<SqlColumn, object>();
+                    colVal.Add(SEMSenitorLabeltextEditor.Title, item[SEMSenitorLabeltextEditor.Title]);
+                    colVal.Add(SEMSenitorLabeltextEditor.Desctext, item[SEMSenitorLabeltextEditor.Desctext]);
+                    colVal.Add(SEMSenitorLabeltextEditor.Showurl, item[SEMSenitorLabeltextEditor.Showurl]);
+                    colVal.Add(SEMSenitorLabeltextEditor.Targeturl, Targeturl);
+                    colVal.Add(SEMSenitorLabeltextEditor.Tag1h1, item[SEMSenitorLabeltextEditor.Tag1h1]);
+                    colVal.Add(SEMSenitorLabeltextEditor.Subpathtext_1, item[SEMSenitorLabeltextEditor.Subpathtext_1]);
+                    colVal.Add(SEMSenitorLabeltextEditor.Subpathurl_1, Subpathurl_1);
+                    colVal.Add(SEMSenitorLabeltextEditor.Tag2h1, item[SEMSenitorLabeltextEditor.Tag2h1]);
+                    colVal.Add(SEMSenitorLabeltextEditor.Subpathtext_2, item[SEMSenitorLabeltextEditor.Subpathtext_2]);
+                    colVal.Add(SEMSenitorLabeltextEditor.Subpathurl_2, Subpathurl_2);
+                    colVal.Add(SEMSenitorLabeltextEditor.Tag3h1, item[SEMSenitorLabeltextEditor.Tag3h1]);
+                    colVal.Add(SEMSenitorLabeltextEditor.Subpathtext_3, item[SEMSenitorLabeltextEditor.Subpathtext_3]);
+                    colVal.Add(SEMSenitorLabeltextEditor.Subpathurl_3, Subpathurl_3);
+                    colVal.Add(SEMSenitorLabeltextEditor.Picimg, Picimg);
+                    string aValidString = Prilarix.HuiChuan.Valid.SEMSenitorLabeltextValid.ValidColumns(colVal, aTargetAcc);
+
+
+                    // Each pasted idea gets a new local id in the target account.
+                    long aTargetIdeaId = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
+
+                    BCommandHelper.IdeaPasteByParent(_Command, aTargetIdeaId, aNewPlanID, aParentId, item, colVal, aValidString,
+                        IdeaQueryBuilder.CreateInsertIdeaCommand, IdeaQueryBuilder.InsertTagWithValues, Title, Desctext, 10138);
+
+                    // Batches are flushed past LargeTaskCount to bound memory. The final call
+                    // below runs whatever remains, which may be an empty list.
+                    if (_Command.Count > AppConfig.LargeTaskCount)
+                    {
+                        BCommandHelper.ExCommandNoProgress(_TargetIndex, _Command);
+                        _Command.Clear();
+                    }
+
+                }
+                BCommandHelper.ExCommandNoProgress(_TargetIndex, _Command);
+            }
+            catch (Exception aE)
+            {
+                // Batches flushed before an exception stay written, so a failure can leave a
+                // partial paste.
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120540), aE);
+            }
+        }
+    }
+}

@@ -1,0 +1,796 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Prilarix.Data.V3.Huichuan;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using System.Collections.Concurrent;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Bll;
+using Prilarix.HuiChuan.Valid;
+using Diagnostics;
+using Object = System.Object;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
+
+    public partial class BSEMTagAbstract
+    {
+        #region 复制 剪切黏贴
+
+        /// <summary>
+        /// Adds one new creative under every ad group in aParent, all built from the same column
+        /// values. It returns true only when every group that got an insert reported success. An
+        /// empty aParent returns true, because both counters stay at zero.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static bool AddNew(long AccId, Dictionary<long, List<long>> aParent, Dictionary<SqlColumn, Object> aColumnDic, Progress _Progress)
+        {
+            try
+            {
+                var mSuccessCount = 0; //使用计数来判断是否添加成功
+                // Validation runs once, so every copy shares the same per-field status JSON. The
+                // whole batch is checked against AccId, the account it is written to.
+                var valids = SEMTagAbstractValid.ValidColumns(aColumnDic, AccId);
+
+                DBIndex DeIndex = DBKeyHelper.GetDBIndex(AccId);
+
+                int RowCountIndex = 0;
+
+                // Column values are converted into parameters once and reused for each ad group.
+                var pas = BuildParameters(aColumnDic);
+                var commands = new List<Command>();
+                //插入计划组数据
+                foreach (long PID in aParent.Keys)
+                {
+                    foreach (long GID in aParent[PID])
+                    {
+                        // Each group gets its own new local id, so copies never share a key.
+                        var ids = AddMaterialID.GetAddID(AccId, ELocalMateriayType.Idea);
+
+                        // The shared parameters are copied into a fresh list. The id, tag and
+                        // state added below must not build up in the shared array from one group
+                        // to the next.
+                        var ps = new List<Parameter>();
+                        foreach (var p in pas.ToArray())
+                        {
+                            ps.Add(p);
+                        }
+                        // With no column parameters there is nothing to insert. The group is
+                        // skipped before RowCountIndex is raised, so it does not count against the
+                        // success check.
+                        if (ps == null || ps.Count == 0)
+                        {
+                            continue;
+                        }
+                        // The new row is marked not uploaded and carries the status computed
+                        // above.
+                        ps.Add(HuiChuan.SEMTagAbstractEditor.IdeaId == ids);
+                        ps.Add(HuiChuan.SEMTagAbstractEditor.EditorTag == (Int16)1);
+                        ps.Add(HuiChuan.SEMTagAbstractEditor.State == (int)ELocalState.NotUpload);
+                        ps.Add(HuiChuan.SEMTagAbstractEditor.LocalStatus == valids);
+
+                        Command cmIdea = HuiChuan.SEMTagAbstractEditor.Insert(ps.ToArray());
+
+                        // Title stays empty when no title column was supplied. The loop stops as
+                        // soon as both the title and description columns have been seen.
+                        string Title = "";
+                        bool ht = false;
+                        bool hd = false;
+                        foreach (var columnp in aColumnDic)
+                        {
+                            if (columnp.Key.Column.Name == HuiChuan.SEMTagAbstractEditor.Title.Name)
+                            {
+                                Title = columnp.Value.ToString();
+                                ht = true;
+                            }
+                            if (columnp.Key.Column.Name == HuiChuan.SEMTagAbstractEditor.DescText.Name)
+                            {
+                                var des = columnp.Value.ToString();
+                                hd = true;
+                            }
+                            if (ht && hd)
+                            {
+                                break;
+                            }
+                        }
+                        mSuccessCount += BCommandHelper.IdeaAdd(commands, ids, PID, GID, ETemplateType.SEMTagAbstract, Title, valids, cmIdea, BSEMTagAbstractEditor.InsertTagCommand);
+                        // Flushes in batches so the pending command list stays bounded. Whatever
+                        // remains after the loops is written by the final ExCommand below.
+                        if (commands.Count > AppConfig.LargeTaskCount)
+                        {
+                            BCommandHelper.ExCommand(DeIndex, commands, _Progress, SecondaryText, commands.Count / 3);
+                            commands.Clear();
+                        }
+                        RowCountIndex++;
+                    }
+                }
+                // This final flush also runs when nothing was queued.
+                BCommandHelper.ExCommand(DeIndex, commands, _Progress, SecondaryText, commands.Count / 3);
+
+                return mSuccessCount == RowCountIndex;
+            }
+            catch (Exception ex)
+            {
+                // Any failure is logged and reported as false. Batches already flushed stay
+                // written.
+                AppLogger.Logger.Error("新增禅思创意记录时错误。", ex);
+                return false;
+            }
+
+        }
+
+        /// <summary>
+        /// Builds one parameter per entry in the column dictionary. An empty dictionary gives an
+        /// empty array.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static ParameterArray BuildParameters(Dictionary<SqlColumn, Object> aColumnDic)
+        {
+            var mPaa = new ParameterArray();
+            foreach (var mp in aColumnDic)
+            {
+                BTag.GetParameter(mp.Key.Column, mp.Value, ref mPaa, false);
+            }
+            return mPaa;
+        }
+
+        #region 恢复数据还原删除
+        /// <summary>
+        /// Restores deleted creatives by id and returns the count that ExecuteNonQuery reported.
+        /// Cancellation is checked only once, before any work starts.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static int RestoreSEMTagAbstract(long acc, List<long> list, Progress aProgress = null)
+        {
+            var mSuccessCount = 0; //使用计数来判断是否添加成功
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                    return mSuccessCount;
+
+                var index = DBKeyHelper.GetDBIndex(acc);
+
+                //构造异步处理
+                Parallel.ForEach(ListSplitHelper<Int64>.SplitByCount(list, AppConfig.TaskCount), p =>
+                {
+                    // Related rows for the chunk are cleared first, then the creatives are reset
+                    // to the not-uploaded state.
+                    DeleteSEMIdeaAndTag(acc, index, p);
+                    mSuccessCount += DBUndo.CommandExecute.ExecuteNonQuery(HuiChuan.SEMTagAbstractEditor.Update(
+                                            HuiChuan.Idea.Invalid == (uint)ELocalState.NotUpload
+                                            ) + HuiChuan.SEMTagAbstractEditor.IdeaId == p);
+                });
+
+                return mSuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("还原禅思创意记录时错误。", ex);
+                // On failure, the count gathered so far is still returned.
+                return mSuccessCount;
+            }
+
+        }
+        #endregion
+        #region 粘贴截切
+
+
+        /// <summary>
+        /// Only Copy and Cut do anything. Any other edit type returns without touching the
+        /// database.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType,
+            Dictionary<long, List<long>> sourceDic, Progress aProgress)
+        {
+            switch (editType)
+            {
+                case CopyCutPasteType.Copy:
+                    CopyPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+                case CopyCutPasteType.Cut:
+                    CutPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
+                    break;
+            }
+        }
+
+
+        /// <summary>
+        /// Copies every source creative into every target ad group. Sources are read from their own
+        /// account's database and written to the target account's database.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void CopyPlans(long aTargetAcc, Dictionary<long, List<long>> targetPlans,
+            Dictionary<long, List<long>> sourceDic, Progress _Progress)
+        {
+            try
+            {
+                var targetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                foreach (var sourceAcc in sourceDic.Keys)
+                {
+                    // Cancellation is checked per source account here, and per row inside
+                    // PasteIdeaFromReader.
+                    if (_Progress != null && _Progress.IsCancel)
+                        return;
+                    var sourceIndex = DBKeyHelper.GetDBIndex(sourceAcc);
+                    //构造异步处理
+                    Parallel.ForEach(ListSplitHelper<Int64>.SplitByCount(sourceDic[sourceAcc], AppConfig.TaskCount), p =>
+                    {
+                        // Each parallel chunk opens its own reader and builds its own command
+                        // list, so no command list is shared between threads.
+                        using (var reader = DBUndo.Provider.ExecuteReader(sourceIndex, BSEMTagAbstractEditor.SelectCommand(HuiChuan.SEMTagAbstractEditor.IdeaId, p)))
+                        {
+                            var commands = new List<Command>();
+                            while (reader.Read())
+                            {
+                                PasteIdeaFromReader(aTargetAcc, reader, targetPlans, commands, _Progress);
+                            };
+                            // Writes whatever this chunk queued that was not already flushed
+                            // inside PasteIdeaFromReader.
+                            BCommandHelper.ExCommand(targetIndex, commands, _Progress);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("粘贴创意报告时错误。", ex);
+            }
+        }
+
+
+        /// <summary>
+        /// Pastes creatives from each source account into the target account. Afterwards, source
+        /// rows listed in _UpdateId are re-tagged and rows in _DeleteAddId are removed.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void CutPlans(long aTargetAcc, Dictionary<long, List<long>> targetPlans,
+           Dictionary<long, List<long>> sourceDic, Progress _Progress)
+        {
+            try
+            {
+                var targetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                var coList = new List<SqlColumn>();
+                coList.AddRange(IdeaColumns);
+                coList.AddRange(EditorColumns);
+                // The join over creative and editor columns is built once, before the loop over
+                // source accounts.
+                var _SelectCommand = BSEMTagAbstractEditor.GetJoinSelectCommand(coList);
+                foreach (var sourceAcc in sourceDic.Keys)
+                {
+                    if (_Progress != null && _Progress.IsCancel)
+                        return;
+                    var sourceIndex = DBKeyHelper.GetDBIndex(sourceAcc);
+                    //构造异步处理
+                    var _DeleteAddId = new List<long>();
+                    var _UpdateId = new List<long>();
+                    var _UpdateTags = new List<Parameters>();
+                    // Each chunk reads its own ids and adds one tag per row through
+                    // CutPaste_AddOneTag.
+                    Parallel.ForEach(ListSplitHelper<Int64>.SplitByCount(sourceDic[sourceAcc], AppConfig.TaskCount), MIds =>
+                    {
+                        using (var reader = DBUndo.Provider.ExecuteReader(sourceIndex, BSEMTagAbstractEditor.SelectCommand(HuiChuan.SEMTagAbstractEditor.IdeaId, MIds)))
+                        {
+                            var commands = new List<Command>();
+                            while (reader.Read())
+                            {
+                                CutPaste_AddOneTag(aTargetAcc, reader, targetPlans, commands, _Progress);
+                            };
+                        }
+                    });
+                    // Source rows are changed only after all chunks for that account have finished
+                    // reading.
+                    if (_UpdateId.Count > 0)
+                    {
+                        // EditorTag 3 is written to every id in _UpdateId with one update
+                        // statement.
+                        var cmIdea = HuiChuan.SEMTagAbstractEditor.Update(HuiChuan.SEMTagAbstractEditor.EditorTag == (Int16)3);
+                        cmIdea.WhereBuilder = HuiChuan.SEMTagAbstractEditor.IdeaId == _UpdateId.ToArray();
+                        cmIdea.ExecuteNonQuery(sourceIndex);
+
+                        HuiChuan.Tag.Insert(_UpdateTags.ToArray()).ExecuteNonQuery(sourceIndex);
+                    }
+                    // The editor row, its tag and its idea-list entry are all removed for each id
+                    // in _DeleteAddId.
+                    if (_DeleteAddId.Count > 0)
+                    {
+                        BSEMTagAbstractEditor.Delete(sourceIndex, _DeleteAddId);
+                        BTag.DeleteTag(sourceIndex, _DeleteAddId, ELocalMateriayType.SEMTagAbstract, true);
+                        BSEMIdeaList.Delete(sourceIndex, _DeleteAddId);
+                    }
+                };
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("粘贴创意报告时错误。", ex);
+            }
+        }
+
+        /// <summary>
+        /// Queues copies of one source creative into every target group. It adds three commands per
+        /// copy: the editor row, the idea-list row and the tag row.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void PasteIdeaFromReader(long aTargetAcc, DataReaderItem reader, Dictionary<long, List<long>> targetPlans, List<Command> commands, Progress _Progress)
+        {
+            var title = (string)reader[HuiChuan.SEMTagAbstractEditor.Title];
+            var des = (string)reader[HuiChuan.SEMTagAbstractEditor.DescText];
+            // Fields are validated against the target account, so the stored status matches the
+            // destination. The status is computed once per source row and shared by all its
+            // copies.
+            var localStatus = SEMTagAbstractValid.ValidColumns(new Dictionary<SqlColumn, Object> {
+
+            { HuiChuan.SEMTagAbstractEditor.Title,reader[HuiChuan.SEMTagAbstractEditor.Title]},
+            { HuiChuan.SEMTagAbstractEditor.DescText,reader[HuiChuan.SEMTagAbstractEditor.DescText]},
+            { HuiChuan.SEMTagAbstractEditor.TargetUrl,reader[HuiChuan.SEMTagAbstractEditor.TargetUrl]},
+            { HuiChuan.SEMTagAbstractEditor.ShowUrl,reader[HuiChuan.SEMTagAbstractEditor.ShowUrl]},
+            { HuiChuan.SEMTagAbstractEditor.Tag1H1,reader[HuiChuan.SEMTagAbstractEditor.Tag1H1]},
+            { HuiChuan.SEMTagAbstractEditor.Text1,reader[HuiChuan.SEMTagAbstractEditor.Text1]},
+             { HuiChuan.SEMTagAbstractEditor.TargetUrl1,reader[HuiChuan.SEMTagAbstractEditor.TargetUrl1]},
+
+              { HuiChuan.SEMTagAbstractEditor.Tag2H1,reader[HuiChuan.SEMTagAbstractEditor.Tag2H1]},
+            { HuiChuan.SEMTagAbstractEditor.Text2,reader[HuiChuan.SEMTagAbstractEditor.Text2]},
+             { HuiChuan.SEMTagAbstractEditor.TargetUrl2,reader[HuiChuan.SEMTagAbstractEditor.TargetUrl2]},
+
+        }, aTargetAcc);
+            try
+            {
+                var TargetDBIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                foreach (var MPID in targetPlans.Keys)
+                {
+                    if (_Progress != null && _Progress.IsCancel)
+                        return;
+                    // Plans with a null or empty group list are skipped.
+                    if (targetPlans[MPID] == null || targetPlans[MPID].Count == 0) continue;
+                    foreach (var mIdea in targetPlans[MPID])
+                    {
+                        if (_Progress != null && _Progress.IsCancel)
+                            return;
+
+                        // Each copy gets a new id in the target account.
+                        var mIdeaId = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
+                        commands.Add(BSEMTagAbstractEditor.PasteCommand(reader, mIdeaId, localStatus));
+                        commands.Add(BSEMIdeaList.InsertCommand(mIdeaId, MPID, mIdea, title, des, 10139));
+                        commands.Add(BTag.InsertTagCommand(mIdeaId, mIdea, MPID, ETagType.Add, ELocalMateriayType.SEMTagAbstract, localStatus, (string)reader[HuiChuan.SEMTagAbstractEditor.RepeatTag]));
+                        // Because each copy adds three commands, commands.Count / 3 is the number
+                        // of creatives in the batch. For example, 303 queued commands means 101
+                        // creatives.
+                        if (commands.Count > AppConfig.LargeTaskCount)
+                        {
+                            BCommandHelper.ExCommand(TargetDBIndex, commands, _Progress, StatusLabel, commands.Count / 3);
+                            commands.Clear();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // Errors are logged and swallowed. Commands queued before the failure stay in the
+                // caller's list and are still executed.
+                AppLogger.Logger.Error("复制时错误。", ex);
+            }
+        }
+
+        #endregion
+        #endregion
+        #region 关键词报告词库管理  添加 编辑 删除 替换 插入
+        //字词文本替换
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, Object aEditMode)
+        {
+            // Every bulk edit below follows the same pattern. Ids are split into chunks and up to
+            // four chunks run in parallel. Each row is read, only changed rows get an update, and
+            // updates are flushed in batches.
+            try
+            {
+                var _WordCommonEditModel = aEditMode as WordCommonEditModel;
+
+                // When aEditMode is not a WordCommonEditModel, the cast gives null. The exception
+                // that follows is logged by the catch below.
+                if (aProgress != null && aProgress.IsCancel)
+                    return;
+
+                MergeColumns(_WordCommonEditModel.Columns);
+                var Index = DBKeyHelper.GetDBIndex(acc);
+                var sList = ListSplitHelper<Int64>.SplitByCount(Ids, AppConfig.TaskCount);
+                var ParentIds = new ConcurrentBag<long>();
+                // MaxDegreeOfParallelism is capped at 4, which limits how many readers and writers
+                // are open at once.
+                Parallel.ForEach(sList, new ParallelOptions { MaxDegreeOfParallelism = 4 }, p =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                        return;
+                    var cm = Table.Select(Columns);
+                    cm.WhereBuilder = HuiChuan.Idea.Id == p.ToArray();
+                    using (var reader = Provider.ExecuteReader(Index, cm))
+                    {
+                        var _Commands = new List<Command>();
+                        while (reader.Read())
+                        {
+                            // Returning here leaves only this chunk's lambda. Batches this chunk
+                            // already flushed stay written, and the rest of its queue is dropped.
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                            var parms = new ParameterArray();
+                            var localStatus = (string)reader[HuiChuan.Idea.LocalStatus];
+                            var mBool = ApplyCommonEdit(acc, localStatus, reader, _WordCommonEditModel, ref parms);
+                            // Rows the edit did not change get no update command.
+                            if (mBool)
+                            {
+                                ParentIds.Add(Convert.ToInt64(reader[HuiChuan.Idea.ParentId]));
+                                var cmd = Table.Update(parms);
+                                // Each update targets the single row it was read from.
+                                cmd.WhereBuilder = HuiChuan.Idea.Id == (long)reader[HuiChuan.Idea.Id];
+                                _Commands.Add(cmd);
+                            }
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                            if (_Commands.Count > AppConfig.LargeTaskCount)
+                            {
+                                BCommandHelper.ExCommand(Index, _Commands, aProgress, "SEM禅思-批量编辑", _Commands.Count / 3);
+                                _Commands.Clear();
+                            }
+                        }
+                        BCommandHelper.ExCommand(Index, _Commands, aProgress, "SEM禅思-批量编辑", _Commands.Count / 3);
+                        _Commands.Clear();
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("SEM禅思-批量编辑-错误。", ex);
+            }
+        }
+
+        //字词文本删除
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, Object aEditMode)
+        {
+            try
+            {
+                var _WordDeleteEditModel = aEditMode as WordDeleteEditModel;
+
+                if (aProgress != null && aProgress.IsCancel)
+                    return;
+                MergeColumns(_WordDeleteEditModel.Columns);
+
+                var Index = DBKeyHelper.GetDBIndex(acc);
+                var sList = ListSplitHelper<Int64>.SplitByCount(Ids, AppConfig.TaskCount);
+                var ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(sList, new ParallelOptions { MaxDegreeOfParallelism = 4 }, p =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                        return;
+                    var cm = Table.Select(Columns);
+                    cm.WhereBuilder = HuiChuan.Idea.Id == p.ToArray();
+                    using (var reader = Provider.ExecuteReader(Index, cm))
+                    {
+                        var _Commands = new List<Command>();
+                        while (reader.Read())
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                            var parms = new ParameterArray();
+                            var localStatus = (string)reader[HuiChuan.Idea.LocalStatus];
+                            var mBool = ApplyDeleteEdit(localStatus, reader, _WordDeleteEditModel, ref parms);
+                            if (mBool)
+                            {
+
+                                var cmd = Table.Update(parms);
+                                cmd.WhereBuilder = HuiChuan.Idea.Id == (long)reader[HuiChuan.Idea.Id];
+                                _Commands.Add(cmd);
+                            }
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                            if (_Commands.Count > AppConfig.LargeTaskCount)
+                            {
+                                BCommandHelper.ExCommand(Index, _Commands, aProgress, "SEM禅思-批量编辑", _Commands.Count / 3);
+                                _Commands.Clear();
+                            }
+                        }
+                        // Unlike the other edits, this final flush passes an empty label and no
+                        // count.
+                        BCommandHelper.ExCommand(Index, _Commands, aProgress, "");
+                        _Commands.Clear();
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("SEM禅思-批量编辑-删除-错误。", ex);
+            }
+        }
+        //字词文本查找替换
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, Object aEditMode)
+        {
+            try
+            {
+                var _WordReplaceEditModel = aEditMode as WordReplaceEditModel;
+
+                if (aProgress != null && aProgress.IsCancel)
+                    return;
+                MergeColumns(_WordReplaceEditModel.Columns);
+                // The regex is built once and shared by all parallel chunks.
+                var _Regex = WordEditHelper.GetWordEditRegex(_WordReplaceEditModel.FindString, _WordReplaceEditModel.ROpt);
+                var Index = DBKeyHelper.GetDBIndex(acc);
+                var sList = ListSplitHelper<Int64>.SplitByCount(Ids, AppConfig.TaskCount);
+                var ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(sList, new ParallelOptions { MaxDegreeOfParallelism = 4 }, p =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                        return;
+                    var cm = Table.Select(Columns);
+                    cm.WhereBuilder = HuiChuan.Idea.Id == p.ToArray();
+                    using (var reader = Provider.ExecuteReader(Index, cm))
+                    {
+                        var _Commands = new List<Command>();
+                        while (reader.Read())
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                            var parms = new ParameterArray();
+                            var localStatus = (string)reader[HuiChuan.Idea.LocalStatus];
+                            var mBool = WordEditReplace(_Regex, acc, localStatus, reader, _WordReplaceEditModel, ref parms);
+                            if (mBool)
+                            {
+                                ParentIds.Add(Convert.ToInt64(reader[HuiChuan.Idea.ParentId]));
+                                var cmd = Table.Update(parms);
+                                cmd.WhereBuilder = HuiChuan.Idea.Id == (long)reader[HuiChuan.Idea.Id];
+                                _Commands.Add(cmd);
+                            }
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                            if (_Commands.Count > AppConfig.LargeTaskCount)
+                            {
+                                BCommandHelper.ExCommand(Index, _Commands, aProgress, "SEM禅思-批量编辑", _Commands.Count / 3);
+                                _Commands.Clear();
+                            }
+                        }
+                        BCommandHelper.ExCommand(Index, _Commands, aProgress, "SEM禅思-批量编辑", _Commands.Count / 3);
+                        _Commands.Clear();
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("SEM禅思-批量编辑-替换-错误。", ex);
+            }
+        }
+        //字词文本插入
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, Object aEditMode)
+        {
+            try
+            {
+                var _WordInsertEditModel = aEditMode as WordInsertEditModel;
+
+                if (aProgress != null && aProgress.IsCancel)
+                    return;
+                MergeColumns(_WordInsertEditModel.Columns);
+                var Index = DBKeyHelper.GetDBIndex(acc);
+                var sList = ListSplitHelper<Int64>.SplitByCount(Ids, AppConfig.TaskCount);
+
+                var ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(sList, new ParallelOptions { MaxDegreeOfParallelism = 4 }, p =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                        return;
+                    var cm = Table.Select(Columns);
+                    cm.WhereBuilder = HuiChuan.Idea.Id == p.ToArray();
+                    using (var reader = Provider.ExecuteReader(Index, cm))
+                    {
+                        var _Commands = new List<Command>();
+                        while (reader.Read())
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                            var parms = new ParameterArray();
+                            var localStatus = (string)reader[HuiChuan.Idea.LocalStatus];
+                            var mBool = WordEditInsert(acc, localStatus, reader, _WordInsertEditModel, ref parms);
+                            if (mBool)
+                            {
+                                ParentIds.Add(Convert.ToInt64(reader[HuiChuan.Idea.ParentId]));
+                                var cmd = Table.Update(parms);
+                                cmd.WhereBuilder = HuiChuan.Idea.Id == (long)reader[HuiChuan.Idea.Id];
+                                _Commands.Add(cmd);
+                            }
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                            if (_Commands.Count > AppConfig.LargeTaskCount)
+                            {
+                                BCommandHelper.ExCommand(Index, _Commands, aProgress, "SEM禅思-批量编辑", _Commands.Count / 3);
+                                _Commands.Clear();
+                            }
+
+                        }
+                        BCommandHelper.ExCommand(Index, _Commands, aProgress, "SEM禅思-批量编辑", _Commands.Count / 3);
+                        _Commands.Clear();
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("SEM禅思-批量编辑-插入-错误。", ex);
+            }
+        }
+        //url url1 url2 网址替换
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                    return;
+
+                // The merged column list returned here is used for the select.
+                var _Columns = MergeColumns(aModel.Columns);
+                var Index = DBKeyHelper.GetDBIndex(acc);
+                var sList = ListSplitHelper<Int64>.SplitByCount(Ids, AppConfig.TaskCount);
+
+                var ParentIds = new ConcurrentBag<long>();
+                Parallel.ForEach(sList, new ParallelOptions { MaxDegreeOfParallelism = 4 }, p =>
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                        return;
+                    var cm = Table.Select(_Columns);
+                    cm.WhereBuilder = HuiChuan.Idea.Id == p.ToArray();
+                    using (var reader = Provider.ExecuteReader(Index, cm))
+                    {
+                        var _Commands = new List<Command>();
+                        while (reader.Read())
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                            var parms = new ParameterArray();
+                            var localStatus = (string)reader[HuiChuan.Idea.LocalStatus];
+                            var mBool = UrlEdit(acc, localStatus, reader, aModel, ref parms);
+                            if (mBool)
+                            {
+                                var cmd = Table.Update(parms);
+                                cmd.WhereBuilder = HuiChuan.Idea.Id == (long)reader[HuiChuan.Idea.Id];
+                                _Commands.Add(cmd);
+                            }
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                            if (_Commands.Count > AppConfig.LargeTaskCount)
+                            {
+                                BCommandHelper.ExCommand(Index, _Commands, aProgress, "SEM禅思-批量编辑", _Commands.Count / 3);
+                                _Commands.Clear();
+                            }
+                        }
+                        BCommandHelper.ExCommand(Index, _Commands, aProgress, "SEM禅思-批量编辑", _Commands.Count / 3);
+                        _Commands.Clear();
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("SEM禅思-批量编辑-网址修改-错误。", ex);
+            }
+        }
+
+
+        /// <summary>
+        /// Sets the common string on each chosen column. It adds the new values, plus the rebuilt
+        /// per-field status JSON, to parms. It returns false when nothing changed or when an error
+        /// occurs.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static bool ApplyCommonEdit(long acc, string localStatus, DataReaderItem reader,
+           WordCommonEditModel _WordCommonEditModel, ref ParameterArray parms)
+        {
+            // mResult is always true here, so mIsEditorClick becomes true as soon as any column is
+            // changed.
+            bool mResult = true; //是否进行批量操作
+
+            try
+            {
+                string mLocalStatus = null;
+                // The stored status JSON is updated field by field, so fields that are not edited
+                // keep their earlier status.
+                var models = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
+                var mIsEditorClick = false;
+                for (int i = 0; i < _WordCommonEditModel.Columns.Count; i++)
+                {
+                    var mc = _WordCommonEditModel.Columns[i].Column;
+                    var mColumnName = mc.Name;
+                    var mc_LowerName = mColumnName.ToLower();
+                    // Column names are compared without case. The three URL columns go through the
+                    // HTTP-aware helper and store its NewValue.
+                    if (mc_LowerName == HuiChuan.SEMTagAbstractEditor.TargetUrl.Name.ToLower() || mc_LowerName == HuiChuan.SEMTagAbstractEditor.TargetUrl1.Name.ToLower() || mc_LowerName == HuiChuan.SEMTagAbstractEditor.TargetUrl2.Name.ToLower())
+                    {
+                        // When IsSkipNull is set, empty fields are left as they are.
+                        if (_WordCommonEditModel.IsSkipNull && string.IsNullOrEmpty(( string )reader[mColumnName]))
+                            continue;
+                        WordEditResult mResult0 = WordEditHelper.WordEditCommonHttp(( string )reader[mColumnName],
+                                               _WordCommonEditModel.CommonString);
+                        var mValue0 = mResult0.NewValue;
+                        if (mResult0.Result)
+                        {
+                            parms.Add(mc, mValue0);
+                            models = ValidCommon.GetLocalStatusModel(SEMTagAbstractValid.ValidColumn(mc, mValue0, acc), models, mColumnName);
+                            mIsEditorClick |= mResult;
+                        }
+                        continue;
+                    }
+
+                    if (_WordCommonEditModel.IsSkipNull && string.IsNullOrEmpty(( string )reader[mColumnName]))
+                        continue;
+                    var mResult1 = WordEditHelper.WordEditCommon(( string )reader[mColumnName],
+                                            _WordCommonEditModel.CommonString);
+                    if (mResult1.Result)
+                    {
+                        // Non-URL columns receive the common string itself, not a value returned
+                        // by the helper.
+                        parms.Add(mc, _WordCommonEditModel.CommonString);
+                        models = ValidCommon.GetLocalStatusModel(SEMTagAbstractValid.ValidColumn(mc, _WordCommonEditModel.CommonString, acc), models, mColumnName);
+                        mIsEditorClick |= mResult;
+                    }
+
+                }
+                // When no column changed, LocalStatus is not rewritten and the caller issues no
+                // update.
+                if (!mIsEditorClick)
+                    return mIsEditorClick;
+                mLocalStatus = MyJson.SerializeObject(models, "");
+                parms.Add(HuiChuan.SEMTagAbstractEditor.LocalStatus, mLocalStatus);
+                return mIsEditorClick;
+
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("SEM禅思-批量编辑-字词文本-公共模式下，出现错误。", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Clears each chosen column that currently has a value and revalidates it as empty.
+        /// Already-empty fields are skipped, so a row whose fields are all empty gets no update.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static bool ApplyDeleteEdit(string localStatus, DataReaderItem reader,
+           WordDeleteEditModel _WordDeleteEditModel, ref ParameterArray parms)
+        {
+            bool mResult = true; //是否进行批量操作
+
+            try
+            {
+                string mLocalStatus = null;
+                var models = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
+                var mIsEditorClick = false;
+                for (int i = 0; i < _WordDeleteEditModel.Columns.Count; i++)
+                {
+                    var mc = _WordDeleteEditModel.Columns[i].Column;
+                    var mColumnName = mc.Name;
+                    var mLowerColumnName = mColumnName.ToLower();
+                    if (string.IsNullOrEmpty((string)reader[mColumnName]))
+                        continue;
+                    parms.Add(mc, "");
+                    // An empty value is validated with no account.
+                    models = ValidCommon.GetLocalStatusModel(SEMTagAbstractValid.ValidColumn(mc, "", null), models, mColumnName);
+                    mIsEditorClick |= mResult;
+                }
+                if (!mIsEditorClick)
+                    return mIsEditorClick;
+                mLocalStatus = MyJson.SerializeObject(models, "");
+                parms.Add(HuiChuan.SEMTagAbstractEditor.LocalStatus, mLocalStatus);
+                return mIsEditorClick;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("SEM禅思-批量编辑-字词文本-删除模式下，出现错误。", ex);
+                return false;
+            }
+        }
+        #endregion
+    }
+}

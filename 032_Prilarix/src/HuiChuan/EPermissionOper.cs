@@ -1,0 +1,14 @@
+#nullable disable
+namespace Prilarix.HuiChuan
+{
+  /// <summary>
+  /// Operations that require a permission check. None (0) is the default value of an unset field.
+  /// </summary>
+  public enum EPermissionOper
+  {
+    None = 0,
+    Copy = 1,
+    Editor = 2,
+    AddIntelligence = 3,
+  }
+}

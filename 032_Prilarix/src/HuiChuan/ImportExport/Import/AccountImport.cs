@@ -1,0 +1,86 @@
+using Prilarix.Common;
+using Prilarix.Data.Huichuan;
+using Prilarix.Data.Xiaolu.AccountDb;
+using Prilarix.Data.Xiaolu.AliAccountDb;
+
+namespace Prilarix.HuiChuan.ImportExport.Import
+{
+    using System;
+    using Prilarix.Common;
+    using QuaveNor.Ali.Account;
+    using QuaveNor.Ellanix.Account;
+    using System.Threading.Tasks;
+    using Diagnostics;
+
+    public class AccountImport
+    {
+        Prilarix.Common.Progress progress;
+        ImportSelectResult result;
+        Prilarix.HuiChuan.ImportExport.Import.ImportResult iResult;
+
+        public AccountImport(Prilarix.Common.Progress aProgress, ImportSelectResult aResult)
+        {
+            try
+            {
+                // The overall result starts as successful and is only turned to failure by
+                // cancellation or an exception.
+                iResult = new ImportResult();
+                iResult.Result = true;
+
+                progress = aProgress;
+                result = aResult;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("选择目标账户导致的异常！", ex);
+            }
+        }
+
+        public ImportResult Import()
+        {
+            try
+            {
+                // At most five target accounts import at once. Cancelling only skips accounts that
+                // have not started yet.
+                Parallel.ForEach(result.TargetAccs, new ParallelOptions { MaxDegreeOfParallelism = 5 }, (acc) =>
+                {
+                    if (progress != null && progress.IsCancel == true)
+                    {
+                        return;
+                    }
+
+                    // A null source is only used when the platform is HuichuanSEM, and in that
+                    // case reading AName throws.
+                    AccItem mSource = AppConfig.AccountList.Find((a) => a.Aid == acc);
+
+                    if (result.PlatformType == Common.EPlatform.HuichuanSEM)
+                    {
+                        HuiChuanAccountImport hController = new HuiChuanAccountImport(progress, acc, mSource.AName, result);
+                        // Each parallel import overwrites the shared result, so the returned value
+                        // reflects whichever account finished last.
+                        iResult = hController.Import();
+                    }  
+                }
+
+            );
+                // Cancellation overrides any per-account outcome, so the caller sees an
+                // interrupted import.
+                if (progress != null && progress.IsCancel == true)
+                {
+                    iResult.Result = false;
+                    iResult.Message = "已中断";
+                }
+                return iResult;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("账户导入的异常！", ex);
+                iResult.Result = false;
+                iResult.Message = ex.Message;
+                return iResult;
+            }
+        }
+
+       
+    }
+}

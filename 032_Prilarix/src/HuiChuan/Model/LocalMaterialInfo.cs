@@ -1,0 +1,457 @@
+using Prilarix.Common;
+using Prilarix.Data.V3.Huichuan.Model;
+
+namespace Prilarix.HuiChuan.Model
+{
+    /// <summary>
+    /// Values are not in declaration order and have gaps: the numbers for 18, 22, 37 and 51 to 53
+    /// are unused. Reports are 11 to 17 and 100, and ProceduralIdea is 101. Check for a free number
+    /// before adding a member.
+    /// </summary>
+    public enum ELocalMateriayType
+    {
+        [AttachBinderData("无效")]
+        NONE = 0,
+
+        [AttachBinderData("账户")]
+        Account = 1,
+
+        [AttachBinderData("推广组")]
+        Group = 2,
+
+        [AttachBinderData("推广计划")]
+        Plan = 3,
+
+        [AttachBinderData("创意")]
+        Idea = 4,
+
+        [AttachBinderData("关键词")]
+        Keyword = 5,
+
+        [AttachBinderData("普通创意")]
+        SEMIdea = 6,
+
+        [AttachBinderData("组件创意")]
+        ComponentIdea = 10,
+
+        [AttachBinderData("账户报告")]
+        AccountReport = 11,
+
+        [AttachBinderData("推广组报告")]
+        GroupReport = 12,
+
+        [AttachBinderData("推广计划报告")]
+        PlanReport = 13,
+
+        [AttachBinderData("创意报告")]
+        IdeaReport = 14,
+
+        [AttachBinderData("关键词报告")]
+        KeywordReport = 15,
+
+        [AttachBinderData("搜索词报告")]
+        SearchwordReport = 16,
+
+        [AttachBinderData("地域报告")]
+        RegionReport = 17,
+
+        /// <summary>
+        /// These style members use small local numbers (7, 8, 9, 19 onward) instead of the template
+        /// ids in ETemplateType, so mapping between the two is done by member, not by value.
+        /// </summary>
+        [AttachBinderData("标签摘要")]
+        SEMTagAbstract = 7,
+
+        [AttachBinderData("猎户")]
+        SEMHunter = 8,
+
+        [AttachBinderData("标签子链")]
+        SEMSubChain = 9,
+
+        [AttachBinderData("Android-App详情")]
+        SEMSeniorAndroidDetail = 19,
+
+        [AttachBinderData("Android-App强样式")]
+        SEMSeniorAndroid = 20,
+
+        [AttachBinderData("图文双子链")]
+        SEMSeniorImgLink = 21,
+
+        [AttachBinderData("TopView竖版视频")]
+        IdeaTopViewVerVideo = 23,
+
+        [AttachBinderData("IOS-App详情")]
+        SEMSeniorIosDetail = 24,
+
+        [AttachBinderData("IOS-App强样式")]
+        SEMSeniorIosApp = 25,
+
+        [AttachBinderData("小图")]
+        IdeaSmallPic = 26,
+
+        [AttachBinderData("三图")]
+        IdeaThreePic = 27,
+
+        [AttachBinderData("竖图")]
+        IdeaVerPic = 28,
+
+        [AttachBinderData("横版视频")]
+        IdeaHorVideo = 29,
+
+        [AttachBinderData("竖版视频")]
+        IdeaVerVideo = 30,
+
+        [AttachBinderData("黄金地带")]
+        SEMSeniorGoldenZone = 31,
+
+        [AttachBinderData("商品卡片")]
+        SEMSeniorCard = 32,
+
+        [AttachBinderData("星云横幅")]
+        SEMSeniorNebulaBanner = 33,
+
+        [AttachBinderData("标签图文")]
+        SEMSeniorLabeltext = 34,
+
+        [AttachBinderData("爆款展台")]
+        SEMSeniorPopularBooth = 35,
+
+        [AttachBinderData("图文混排")]
+        SEMSeniorPTMixed = 36,
+
+        [AttachBinderData("商品橱窗")]
+        SEMSeniorWindow = 38,
+
+        [AttachBinderData("行业高级样式")]
+        SEMSeniorIndustrySenior = 39,
+
+        [AttachBinderData("产品详情")]
+        SEMSeniorProductDetails = 40,
+
+        [AttachBinderData("全景大图")]
+        SEMSeniorPanorama = 41,
+
+        [AttachBinderData("商品全息图文")]
+        SEMSeniorGoodsHologram = 42,
+
+        [AttachBinderData("图集")]
+        SEMSeniorAtlas = 43,
+
+        [AttachBinderData("标题图集")]
+        SEMSeniorTitleAtlas = 44,
+
+        [AttachBinderData("导航至尊")]
+        SEMSeniorNavigationSupreme = 45,
+
+        [AttachBinderData("商品至尊")]
+        SEMSeniorSupreme = 46,
+
+        [AttachBinderData("文章详情")]
+        SEMSeniorArticleDetails = 47,
+
+        [AttachBinderData("热点优势导航")]
+        SEMSeniorHotspot = 48,
+
+        [AttachBinderData("服务预订")]
+        SEMSeniorServerBook = 49,
+
+        [AttachBinderData("商品卡片标签子链")]
+        SEMSeniorCardSubChain = 50,
+
+        [AttachBinderData("结构化描述")]
+        ComponentStructDescription = 54,
+
+        [AttachBinderData("标签长文本")]
+        ComponentLongLabel = 55,
+
+        [AttachBinderData("标签短文本")]
+        ComponentShortLabel = 56,
+
+        [AttachBinderData("亮点")]
+        ComponentHighlights = 57,
+
+        [AttachBinderData("搜索三图")]
+        ComponentSearchThreePic = 58,
+
+        [AttachBinderData("搜索大图")]
+        ComponentSearchBigPic = 59,
+
+        [AttachBinderData("单图")]
+        ComponentSinglePic = 60,
+
+        [AttachBinderData("长子链")]
+        ComponentLongChain = 61,
+
+        [AttachBinderData("短子链")]
+        ComponentShortChain = 62,
+
+        [AttachBinderData("短标签子链")]
+        ComponentShortlabelchain = 63,
+
+        [AttachBinderData("组件热点优势导航")]
+        ComponentHotGuide = 64,
+
+        [AttachBinderData("长标签子链")]
+        ComponentLongLabelChain = 65,
+
+        /// <summary>
+        /// Members 66 to 70 have no label attribute, so anything bound by label gets no text for
+        /// them.
+        /// </summary>
+        ComponentGoodsCard = 66,
+
+        ComponentGoodsContentDetails = 67,
+
+        ComponentGoodsHologram = 68,
+
+        ComponentGoodsWindow = 69,
+
+        ComponentServiceBooking = 70,
+
+        [AttachBinderData("单Android-App下载")]
+        ComponentAndroidApp = 71,
+
+        [AttachBinderData("组件Android-App详情")]
+        ComponentAndroidAppDetail = 72,
+
+        [AttachBinderData("单IOS-APP下载")]
+        ComponentIosApp = 73,
+
+        [AttachBinderData("组件IOS-App详情")]
+        ComponentIosAppDetail = 74,
+
+        [AttachBinderData("电话")]
+        ComponentPhone = 75,
+
+        [AttachBinderData("表单")]
+        ComponentForm = 76,
+
+        [AttachBinderData("素材报告")]
+        MaterialReport = 100,
+
+        [AttachBinderData("程序化创意")]
+        ProceduralIdea = 101,
+    }
+
+    /// <summary>
+    /// The values run 0 to 3 in declaration order, and zero, the default, is Video.
+    /// </summary>
+    public enum EMaterialEditType
+    {
+        [AttachBinderData("视频")]
+        Video = 0,
+
+        [AttachBinderData("单图")]
+        Pic = 1,
+
+        [AttachBinderData("三图")]
+        ThreePic = 2,
+
+        [AttachBinderData("标题")]
+        Titles = 3
+    }
+
+    /// <summary>
+    /// The search style ids repeat those in EIdeaTemplateType, so a change to one id has to be made
+    /// in both enums for values to agree.
+    /// </summary>
+    public enum ETemplateType
+    {
+        [AttachBinderData("标签摘要")]
+        SEMTagAbstract = 10139,
+
+        [AttachBinderData("猎户")]
+        SEMHunter = 10126,
+
+        [AttachBinderData("标签子链")]
+        SEMSubChain = 10144,
+
+        [AttachBinderData("图文双子链")]
+        SEMSeniorImgLink = 10012,
+
+        [AttachBinderData("黄金地带")]
+        SEMSeniorGoldenZone = 10014,
+
+        [AttachBinderData("卡片")]
+        SEMSeniorCard = 10136,
+
+        [AttachBinderData("星云横幅")]
+        SEMSeniorNebulaBanner = 10117,
+
+        [AttachBinderData("标签图文")]
+        SEMSeniorLabeltext = 10138,
+
+        [AttachBinderData("爆款展台")]
+        SEMSeniorPopularBooth = 10116,
+
+        [AttachBinderData("图文混排")]
+        SEMSeniorPTMixed = 10010,
+
+        [AttachBinderData("商品橱窗")]
+        SEMSeniorWindow = 10129,
+
+        [AttachBinderData("行业高级样式")]
+        SEMSeniorIndustrySenior = 10113,
+
+        [AttachBinderData("产品详情")]
+        SEMSeniorProductDetails = 10119,
+
+        [AttachBinderData("全景大图")]
+        SEMSeniorPanorama = 10134,
+
+        [AttachBinderData("商品全息图文")]
+        SEMSeniorGoodsHologram = 10135,
+
+        [AttachBinderData("图集")]
+        SEMSeniorAtlas = 10146,
+
+        [AttachBinderData("标题图集")]
+        SEMSeniorTitleAtlas = 10147,
+
+        [AttachBinderData("导航至尊")]
+        SEMSeniorNavigationSupreme = 10151,
+
+        [AttachBinderData("商品卡片标签子链 ")]
+        SEMSeniorCardSubChain = 10148,
+
+        [AttachBinderData("商品至尊")]
+        SEMSeniorSupreme = 10150,
+
+        [AttachBinderData("文章详情")]
+        SEMSeniorArticleDetails = 10130,
+
+        [AttachBinderData("热点优势导航 ")]
+        SEMSeniorHotspot = 10137,
+
+        [AttachBinderData("服务预订")]
+        SEMSeniorServerBook = 10118,
+
+        [AttachBinderData("Android-App强样式")]
+        SEMSeniorAndroid = 10011,
+
+        [AttachBinderData("Android-App详情")]
+        SEMSeniorAndroidDetail = 10131,
+
+        [AttachBinderData("IOSApp强样式")]
+        SEMSeniorIosApp = 10127,
+
+        [AttachBinderData("iOS-APP详情")]
+        SEMSeniorIosDetail = 10133,
+
+        /// <summary>
+        /// Component ids are six digits (100080 to 105080) and do not follow declaration order.
+        /// </summary>
+        [AttachBinderData("结构化描述")]
+        ComponentStructDescription = 105001,
+
+        [AttachBinderData("大图")]
+        ComponentBigPic = 101080,
+
+        [AttachBinderData("三图")]
+        ComponentThreePic = 105080,
+
+        [AttachBinderData("标签长文本")]
+        ComponentLableLongText = 105017,
+
+        [AttachBinderData("标签短文本")]
+        ComponentShortLabelText = 105018,
+
+        [AttachBinderData("亮点")]
+        ComponentHighLights = 101002,
+
+        [AttachBinderData("搜索大图")]
+        ComponentSearchBigPic = 101005,
+
+        [AttachBinderData("搜索三图")]
+        ComponentSearchThreePic = 105051,
+
+        [AttachBinderData("单图")]
+        ComponentSinglePic = 101050,
+
+        [AttachBinderData("标题")]
+        ComponentTitle = 100080,
+
+        [AttachBinderData("单Android-App下载")]
+        ComponentAndroidApp = 105050,
+
+        [AttachBinderData("Android-App详情")]
+        ComponentAndroidAppDetail = 105010,
+
+        [AttachBinderData("单IOS-APP下载")]
+        ComponentIosApp = 105052,
+
+        [AttachBinderData("IOS-App详情")]
+        ComponentIosAppDetail = 105033,
+
+        [AttachBinderData("电话")]
+        ComponentPhone = 103006,
+
+        [AttachBinderData("表单")]
+        ComponentForm = 105007,
+
+        [AttachBinderData("长子链")]
+        ComponentLongChain = 102001,
+
+        [AttachBinderData("长标签子链")]
+        ComponentLongLabelChain = 105019,
+
+        [AttachBinderData("短子链")]
+        ComponentShortChain = 102002,
+
+        [AttachBinderData("短标签子链")]
+        ComponentShortLabelChain = 105003,
+
+        [AttachBinderData("热点优势导航")]
+        ComponentHotGuide = 105016,
+
+        [AttachBinderData("商品卡片")]
+        ComponentGoodsCard = 105053,
+
+        [AttachBinderData("商品内容详情")]
+        ComponentGoodsContentDetails = 105009,
+
+        [AttachBinderData("商品全息图文")]
+        ComponentGoodsHologram = 105012,
+
+        [AttachBinderData("商品橱窗")]
+        ComponentGoodsWindow = 105008,
+
+        [AttachBinderData("服务预订")]
+        ComponentServiceBooking = 105020,
+    }
+
+    /// <summary>
+    /// Three members take their values from ETemplateType by cast, so changing ComponentTitle,
+    /// ComponentBigPic or ComponentThreePic there changes these values too.
+    /// </summary>
+    public enum EProceduralStyle
+    {
+        [AttachBinderData("标题")]
+        Titles = (int)ETemplateType.ComponentTitle,
+
+        [AttachBinderData("大图")]
+        BigPic = (int)ETemplateType.ComponentBigPic,
+
+        /// <summary>
+        /// Literal ids sit next to the borrowed ones; keep them distinct from every ETemplateType
+        /// value so that a cast maps to only one style.
+        /// </summary>
+        [AttachBinderData("小图")]
+        SmallePic = 101081,
+
+        [AttachBinderData("竖图")]
+        VerticPic = 101082,
+
+        [AttachBinderData("三图")]
+        ThreePic = (int)ETemplateType.ComponentThreePic,
+
+        [AttachBinderData("竖版视频")]
+        VerticVideo = 105081,
+
+        [AttachBinderData("横版视频")]
+        HorVideo = 105082,
+
+        [AttachBinderData("推广来源")]
+        CommonSource = 105084,
+    }
+}

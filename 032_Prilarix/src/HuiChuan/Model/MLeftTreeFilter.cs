@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+
+namespace Prilarix.HuiChuan.Model
+{
+    /// <summary>
+    /// Tree selection for one account on one platform.
+    /// </summary>
+    public class MLeftTreeFilter
+    {
+        /// <summary>
+        /// 平台
+        /// </summary>
+        public Int32 Platform { get; set; }
+
+        /// <summary>
+        /// 当前账户
+        /// </summary>
+        public Int64 AccountId { get; set; }
+
+        /// <summary>
+        /// 账户的第一层级的ID
+        /// </summary>
+        public List<Int64> Ids { get; set; }
+
+        /// <summary>
+        /// 账户是否勾选
+        /// </summary>
+        public Boolean IsCheckedAcc { get; set; }
+
+        /// <summary>
+        /// 账户第一层级的ID
+        /// </summary>
+        public List<Int64> FirstLevelIds { get; set; }
+
+        /// <summary>
+        /// Presumably first-level nodes only partly checked, kept apart from FirstLevelIds.
+        /// </summary>
+        public List<Int64> HalfFirstLevelIds { get; set; }
+     }
+}

@@ -1,0 +1,57 @@
+using Diagnostics;
+using System;
+using System.Threading;
+
+
+namespace Prilarix.LanmeNia
+{
+    public class ThreadPoolHelper
+    {
+        /// <summary>
+        /// Runs Fun on the thread pool and logs instead of rethrowing, since an unhandled exception
+        /// on a pool thread would end the process.
+        /// </summary>
+        public static void Work(Action Fun, string MethodName = "")
+        {
+            ThreadPool.QueueUserWorkItem(o =>
+            {
+                try
+                {
+                    Fun();
+                }
+                catch (Exception ex)
+                {
+                    // Without a method name the log entry falls back to a fixed source name.
+                    if (string.IsNullOrEmpty(MethodName))
+                        AppLogger.Logger.Error("LanmeNia.ThreadPoolHelper", ex);
+                    else
+                        AppLogger.Logger.Error(MethodName, ex);
+                }
+            }
+            );
+        }
+
+        /// <summary>
+        /// obj is captured when queued and passed to Fun later on a pool thread.
+        /// </summary>
+        public static void Work(Action<object> Fun, object obj, string MethodName = "")
+        {
+            ThreadPool.QueueUserWorkItem(o =>
+            {
+                try
+                {
+                    Fun(obj);
+                }
+                catch (Exception ex)
+                {
+                    if (string.IsNullOrEmpty(MethodName))
+                        AppLogger.Logger.Error("LanmeNia.ThreadPoolHelper", ex);
+                    else
+                        AppLogger.Logger.Error(MethodName, ex);
+                }
+            }
+            );
+        }
+
+    }
+}

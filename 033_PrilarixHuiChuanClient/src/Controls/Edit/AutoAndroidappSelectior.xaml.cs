@@ -1,0 +1,6 @@
+namespace Prilarix.HuiChuan.Client.Controls.Edit
+{
+    public partial class AutoAndroidappSelectior
+    {
+    }
+}

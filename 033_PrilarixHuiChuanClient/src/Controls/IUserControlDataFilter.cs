@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+using Prilarix.Control;
+using Prilarix.HuiChuan.Client.Controls.AdvSearch;
+
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    /// <summary>
+    /// Contract for a filter editor that reads and writes its value through GetValue and SetValue.
+    /// </summary>
+    public interface IUserControlDataFilter
+    {
+        Result Result { get; }
+
+        Control.Result GetValue();
+        void SetValue(object data);
+    }
+}

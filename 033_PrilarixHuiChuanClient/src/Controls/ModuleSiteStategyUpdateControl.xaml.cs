@@ -1,0 +1,19 @@
+using ICSharpCode.AvalonEdit.Document;
+using Prilarix.Common;
+using Prilarix.HuiChuan.Client.Utility;
+using Prilarix.HuiChuan.Client.Windows;
+using QuaveNor.Client;
+using QuaveNor.Feed.Lanmenia;
+using QuaveNor.Feed.Lanmenia.Model;
+using Prilarix.SDKV3.Ellanix;
+using Newtonsoft.Json;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    public partial class ModuleSiteStategyUpdateControl : UserControl
+    {
+
+    }
+}

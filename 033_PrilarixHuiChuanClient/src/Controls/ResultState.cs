@@ -1,0 +1,26 @@
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    /// <summary>
+    /// Success = 0 is the default value, so an IResult whose State is never set reads as
+    /// successful. PartialFail means some items failed and others succeeded.
+    /// </summary>
+    public enum ResultState
+    {
+        /// <summary>
+        /// 成功
+        /// </summary>
+        Success,
+        /// <summary>
+        /// 失败
+        /// </summary>
+        Fail,
+        /// <summary>
+        /// 部分失败
+        /// </summary>
+        PartialFail,
+        /// <summary>
+        /// 取消
+        /// </summary>
+        Cancel
+    }
+}

@@ -1,0 +1,14 @@
+using Prilarix.Data.V3;
+
+using QuaveNor.Feed.Lanmenia;
+using Prilarix.HuiChuan.Client.Methods.Helper;
+
+namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
+{
+    public class SmartCreateAppTargetModel
+    {
+        public string[] App { get; set; }
+
+        public long[] Appcategory { get; set; }
+    }
+}

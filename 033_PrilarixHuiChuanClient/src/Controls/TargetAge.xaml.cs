@@ -1,0 +1,31 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    /// <summary>
+    /// TargetAge.xaml 的交互逻辑
+    /// </summary>
+    public partial class TargetAge : UserControl, IValue
+    {
+        /// <summary>
+        /// Passes GetValue and SetValue straight through to the inner control, which holds the age
+        /// range.
+        /// </summary>
+        public TargetAge()
+        {
+            InitializeComponent();
+        }
+
+        public SDK.Result GetValue()
+        {
+            return this.MyControl.GetValue();
+        }
+
+        public void SetValue(object data)
+        {
+            this.MyControl.SetValue(data);
+        }
+
+    }
+}

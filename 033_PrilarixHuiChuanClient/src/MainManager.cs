@@ -1,0 +1,93 @@
+using CsvHelper;
+using CsvHelper.Configuration;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.HuiChuan.Client.Control;
+using Prilarix.HuiChuan.Client.Controls;
+using Prilarix.HuiChuan.Client.Controls.Manage.TimeLine;
+using Prilarix.HuiChuan.Client.Controls.My.WorkFlow;
+using Prilarix.HuiChuan.Client.Controls.Tips.Dialog;
+using Prilarix.HuiChuan.Client.Dialog;
+using Prilarix.HuiChuan.Client.Export.Linfu;
+using Prilarix.HuiChuan.Client.Export.Ixronex;
+using Prilarix.HuiChuan.Client.Export.TordaLin;
+using Prilarix.HuiChuan.Client.Helper;
+using Prilarix.HuiChuan.Client.Manager;
+using Prilarix.HuiChuan.Client.Services;
+using Prilarix.HuiChuan.Client.Services.ApiV3;
+using Prilarix.HuiChuan.Client.Services.ApiV4;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Common.Extentions;
+using Prilarix.HuiChuan.Common.ViewModel;
+using Prilarix.HuiChuan.Model;
+using Prilarix.Login.V3;
+using Prilarix.Properties;
+using QuaveNor;
+using QuaveNor.Models;
+using Prilarix.SharedData.V4.Interface;
+using Prilarix.SharedData.V4.Models;
+using Prilarix.SharedData.V4.Models.ApiV4;
+using Prilarix.SharedData.Workspace.V3;
+using Prilarix.SharedData.YMCMS;
+using Prilarix.SharedData.YMCMS.Field;
+using Prilarix.SharedData.YMCMS.V4;
+using Prilarix.ZTCloudInterface.V4;
+using Prilarix.ZTCloudInterface.V4.Models;
+
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using Workspace.V3;
+
+namespace Prilarix.HuiChuan.Client
+{
+    /// <summary>
+    /// 工作区管理
+    /// </summary>
+    public class MainManager
+    {
+        /// <summary>
+        /// Returns true only when neither pool shows a matching entry in the Tasking state. Any
+        /// exception is logged and yields false.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static bool AccountIsBusy(long aAccId)
+        {
+            try
+            {
+                if (AppConfig.DownAccountPool != null)
+                {
+                    // Only the first 20 entries of the download pool are examined, so a matching
+                    // task beyond them goes unnoticed. The match uses the progress key built for
+                    // this account id.
+                    if (AppConfig.DownAccountPool.ToArray(0, 20).ToList().Find(a => a.State == ProgressState.Tasking && a.Key.Equals(SDKTools.GetProgressKey(EPlatform.Huozhishou, EProgressKeyFlag.Account, aAccId))) != null)
+                    {
+                        return false;
+                    }
+                }
+                if (AppConfig.UploadPool != null)
+                {
+                    // The upload pool is matched on Tag rather than a key, so Tag.Equals must
+                    // compare against the boxed long account id. It is again limited to the first
+                    // 20 entries.
+                    if (AppConfig.UploadPool.ToArray(0, 20).ToList().Find(a => a.State == ProgressState.Tasking && a.Tag.Equals(aAccId)) != null)
+                    {
+                        return false;
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Prilarix.Common.Log.WriteLogAdv().Error("", ex);
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Prilarix.HuiChuan.Client.Manager
+{
+    public partial class UploadManager
+    {
+    }
+}

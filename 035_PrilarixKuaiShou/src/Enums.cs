@@ -1,0 +1,190 @@
+using Prilarix.Common;
+
+namespace Prilarix.KuaiShou
+{
+    /// <summary>
+    /// 变量本地类型
+    /// </summary>
+    public enum ELocalMateriayType
+    {
+        /// <summary>
+        /// 账户属性
+        /// </summary>
+        [AttachBinderData("账户")]
+        Account = 1,
+        /// <summary>
+        /// 推广计划属性
+        /// </summary>
+        [AttachBinderData("推广计划")]
+        Plan = 2,
+        /// <summary>
+        /// 推广组属性
+        /// </summary>
+        [AttachBinderData("推广组")]
+        Group = 3,
+        /// <summary>
+        /// 创意属性
+        /// </summary>
+        [AttachBinderData("创意")]
+        Idea = 4,
+        /// <summary>
+        /// 视频广告程序化创意属性
+        /// </summary>
+        [AttachBinderData("程序化创意")]
+        AdvProgramIdea = 5,
+
+        /// <summary>
+        /// 账户报告属性
+        /// </summary>
+        [AttachBinderData("账户报告")]
+        AccountReport = 11,
+        /// <summary>
+        /// 推广计划报告属性
+        /// </summary>
+        [AttachBinderData("推广计划报告")]
+        PlanReport = 12,
+        /// <summary>
+        /// 推广组报告属性
+        /// </summary>
+        [AttachBinderData("推广组报告")]
+        GroupReport = 13,
+        /// <summary>
+        /// 创意报告属性
+        /// </summary>
+        [AttachBinderData("创意报告")]
+        IdeaReport = 14,
+        /// <summary>
+        /// 视频广告程序化创意报告属性
+        /// </summary>
+        [AttachBinderData("程序化创意报告")]
+        AdvProgramIdeaReport = 15,
+    }
+
+    /// <summary>
+    /// 列配置组
+    /// </summary>
+    public enum ColumnConfigEnum
+    {
+        /// <summary>
+        /// 账户属性
+        /// </summary>
+        [AttachBinderData("账户属性")]
+        Account,
+
+        /// <summary>
+        /// 计划属性
+        /// </summary>
+        [AttachBinderData("计划属性")]
+        Plan,
+
+        /// <summary>
+        /// 广告组属性
+        /// </summary>
+        [AttachBinderData("广告组属性")]
+        Group,
+
+        /// <summary>
+        /// 创意属性
+        /// </summary>
+        [AttachBinderData("创意属性")]
+        Idea,
+
+        /// <summary>
+        /// 程序化创意属性
+        /// </summary>
+        [AttachBinderData("程序化创意属性")]
+        AdvProgramIdea,
+
+        /// <summary>
+        /// 展示数据
+        /// </summary>
+        [AttachBinderData("展示数据")]
+        Show,
+
+        /// <summary>
+        /// 互动数据
+        /// </summary>
+        [AttachBinderData("互动数据")]
+        Interact,
+
+        /// <summary>
+        /// 应用下载数据
+        /// </summary>
+        [AttachBinderData("应用下载数据")]
+        AppDown,
+
+        /// <summary>
+        /// 落地页数据
+        /// </summary>
+        [AttachBinderData("落地页数据")]
+        LandingPage,
+
+        /// <summary>
+        /// 账户报告属性
+        /// </summary>
+        [AttachBinderData("账户报告属性")]
+        AccountReport ,
+
+        /// <summary>
+        /// 计划报告属性
+        /// </summary>
+        [AttachBinderData("计划报告属性")]
+        PlanReport,
+
+        /// <summary>
+        /// 广告组报告属性
+        /// </summary>
+        [AttachBinderData("广告组报告属性")]
+        GroupReport,
+
+        /// <summary>
+        /// 创意报告属性
+        /// </summary>
+        [AttachBinderData("创意报告属性")]
+        IdeaReport,
+
+        /// <summary>
+        /// 程序化创意报告属性
+        /// </summary>
+        [AttachBinderData("程序化创意报告属性")]
+        AdvProgramIdeaReport,
+    }
+
+    /// <summary>
+    /// 操作埋点类型
+    /// </summary>
+    public enum ETrackCode
+    {
+        /// <summary>
+        /// Members are numbered explicitly from 1, so zero is not a member and default(ETrackCode)
+        /// matches no category. Keep these numbers fixed when adding members.
+        /// </summary>
+        快手投放助手_系统 = 1,
+        快手投放助手_操作 = 2,
+        快手投放助手_功能 = 3,
+    }
+
+    /// <summary>
+    /// 标记复制的类型
+    /// </summary>
+    public enum EPermissionOper
+    {
+        /// <summary>
+        /// 无意义
+        /// </summary>
+        None = 0 ,
+        /// <summary>
+        /// 复制标志
+        /// </summary>
+        Copy = 1 ,
+        /// <summary>
+        /// 修改标志
+        /// </summary>
+        Editor = 2 ,
+        /// <summary>
+        /// 添加智能标志
+        /// </summary>
+        AddIntelligence = 3 ,
+    }
+
+}

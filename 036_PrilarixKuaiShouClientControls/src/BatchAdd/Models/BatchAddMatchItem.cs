@@ -1,0 +1,14 @@
+using Prilarix.Control;
+using Prilarix.Data.Xiaolu.Kuaishou.Ids;
+
+namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
+{
+    /// <summary>
+    /// Pairs a plan match mode with an idea match mode.
+    /// </summary>
+    public class BatchAddMatchItem
+    {
+        public EBatchAddPlanMatch PlanMatch { get; set; }
+        public EBatchAddIdeaMatch IdeaMatch { get; set; }
+    } 
+}

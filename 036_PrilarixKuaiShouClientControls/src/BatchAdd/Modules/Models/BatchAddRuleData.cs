@@ -1,0 +1,29 @@
+using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
+using QuaveNor.Feed.Kuaishou;
+using QuaveNor.Ellanix.V4.Account;
+using System;
+using System.Collections.Generic;
+
+namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules.Models
+{
+    [Serializable]
+    public class BatchAddRuleData
+    {
+        public List<AccItem> AccList { get; set; }
+        public EBatchAddPlanType BatchAddPlanType { get; set; }
+        public EScope Scope { get; set; }
+        public EOcpxActionType OcpxActionType { get; set; }
+
+        /// <summary>
+        /// Copies the account list but shares the AccItem objects. Throws if AccList is null, which
+        /// SetValue and the manager's null assignment both allow.
+        /// </summary>
+        public BatchAddRuleData GetCopy() => new BatchAddRuleData()
+        {
+            AccList = new List<AccItem>(this.AccList),
+            BatchAddPlanType = this.BatchAddPlanType,
+            Scope = this.Scope,
+            OcpxActionType = this.OcpxActionType,
+        };
+    }
+}

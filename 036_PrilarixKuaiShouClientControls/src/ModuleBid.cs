@@ -1,0 +1,3 @@
+namespace Prilarix.KuaiShou.Client.Controls
+{
+}

@@ -1,0 +1,28 @@
+namespace Prilarix.KuaiShou.Client.Controls
+{
+	/// <summary>
+	/// 结果状态
+	/// </summary>
+	public enum ResultState
+	{
+		/// <summary>
+		/// 成功
+		/// </summary>
+		Success,
+
+		/// <summary>
+		/// 失败
+		/// </summary>
+		Fail,
+
+		/// <summary>
+		/// 部分失败
+		/// </summary>
+		PartialFail,
+
+		/// <summary>
+		/// 取消
+		/// </summary>
+		Cancel,
+	}
+}

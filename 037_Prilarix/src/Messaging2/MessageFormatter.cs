@@ -1,0 +1,24 @@
+using Strings;
+
+namespace Messaging2
+{
+	internal class MessageFormatter
+	{
+		private static string messageFormat;
+
+		/// <summary>
+		/// Template is looked up once per type, before first use.
+		/// </summary>
+		static MessageFormatter()
+		{
+			messageFormat = StringLookup.GuXYJhDvbs(15492);
+		}
+
+		internal static string FormatMessage(string c)
+		{
+			// Template slots: {0} gets 392, {1} the given text, {2} stored text; further stored
+			// text is appended after formatting.
+			return string.Format(MessageFormatter.messageFormat, (object)392L, (object) c, (object)StringLookup.GuXYJhDvbs(15258)) + StringLookup.GuXYJhDvbs(15340);
+		}
+	}
+}

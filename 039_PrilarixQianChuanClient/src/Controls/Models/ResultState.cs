@@ -1,0 +1,25 @@
+namespace Prilarix.QianChuan.Client.Controls.Models
+{
+    /// <summary>
+    /// 结果状态
+    /// </summary>
+    public enum ResultState
+    {
+        /// <summary>
+        /// 成功
+        /// </summary>
+        Success,
+        /// <summary>
+        /// 失败
+        /// </summary>
+        Fail,
+        /// <summary>
+        /// 部分成功
+        /// </summary>
+        PartialFail,
+        /// <summary>
+        /// 取消操作
+        /// </summary>
+        Cancel
+    }
+}

@@ -1,0 +1,26 @@
+using AliGateway;
+using Newtonsoft.Json.Linq;
+
+namespace QuaveNor.Ali.Feed
+{
+    public partial class Report
+    {
+        /// <summary>
+        /// Reuses GetReportModel; only the endpoint sets it apart from the other report classes.
+        /// </summary>
+        public class Ocpcpaid
+        {
+            /// <summary>
+            /// Returns a task id to poll; the report itself is fetched separately.
+            /// </summary>
+            public static Result<ReportFileType> Post(Auth auth, GetReportModel data)
+                => ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_Ad_OcpcpaidGetReport, data);
+
+            /// <summary>
+            /// AuthVelsalix variant; keep the endpoint matched to the Auth overload.
+            /// </summary>
+            public static Result<ReportFileType> Post(AuthVelsalix header, GetReportModel data)
+                => ApiClient.PostJsonCore<ReportFileType>(header, Api_Ad_OcpcpaidGetReport, data);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Net;
+using System.Runtime.CompilerServices;
+
+namespace QuaveNor.Baidu.Feed
+{
+    /// <summary>
+    /// 请求配置文件
+    /// </summary>
+    public class Config
+    {
+        /// <summary>
+        /// 请求超时时间 默认30秒
+        /// </summary>
+        public static int TimeOut = 1000 * 30;
+
+        /// <summary>
+        /// 是否使用系统代理
+        /// </summary>
+        public static bool IsSysProxy = false;
+
+        /// <summary>
+        /// 系统代理
+        /// </summary>
+        public static IWebProxy Proxy = null;
+    }
+}

@@ -1,0 +1,18 @@
+namespace QuaveNor.Kuaishou
+{
+	/// <summary>
+	/// 操作结果枚举
+	/// </summary>
+	public enum ResultStatus
+	{
+		/// <summary>
+		/// No explicit values, so Fail is 0 and any undefined default reads as Fail.
+		/// </summary>
+		Fail,
+		Success,
+		PartFail,
+		DataIsEmpty,
+		SysFail,
+		WebFail
+	}
+}

@@ -1,0 +1,9 @@
+using QuaveNor.QH360.Api.Models;
+using log4net;
+
+namespace QuaveNor.QH360.Api
+{
+    public partial class ReportService : serviceBaisc
+    {
+    }
+}

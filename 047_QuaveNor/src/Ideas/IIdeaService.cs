@@ -1,0 +1,15 @@
+using QuaveNor;
+using QuaveNor.SEM.Model;
+namespace Ideas
+{
+	/// <summary>
+	/// Every operation takes the account's Auth and returns per-item results.
+	/// </summary>
+	internal interface IIdeaService
+	{
+		ReturnArray<IdeaInfo> Add(Auth auth, IdeaEdit[] ideas);
+		ReturnArray<IdeaInfo> Edit(Auth auth, IdeaEdit[] ideas);
+		ReturnArray<IdeaInfo> List(Auth auth, IdeaList request);
+		ReturnArray<DeleteReturnItem> Delete(Auth auth, IdeaDelete request);
+	}
+}

@@ -1,0 +1,13 @@
+namespace Reporting
+{
+    /// <summary>
+    ///     查询账户报表
+    /// </summary>
+    internal interface IReportService
+    {
+        /// <summary>
+        ///     账户报告查询
+        /// </summary>
+        QuaveNor.ReturnArray<QuaveNor.SEM.Model.AccountReport> Account(QuaveNor.Auth auth, QuaveNor.SEM.Model.PostReport report);
+    }
+}

@@ -1,0 +1,6 @@
+namespace QuaveNor.Tencent
+{
+    public partial class WechatAdvertiserLocalBusiness
+    {
+    }
+}

@@ -1,0 +1,190 @@
+using Prilarix.Common;
+
+namespace QuaveNor
+{
+    /// <summary>
+    /// 素材类型
+    /// </summary>
+    public enum EMaterialType
+    {
+        /// <summary>
+        /// 无效类型
+        /// </summary>
+        [AttachBinderData("无效")]
+        NONE,
+
+        /// <summary>
+        /// 小鹿
+        /// </summary>
+        [AttachBinderData("小鹿")]
+        Xiaolu,
+
+        /// <summary>
+        /// 账户
+        /// </summary>
+        [AttachBinderData("账户")]
+        Account,
+
+        /// <summary>
+        /// 计划
+        /// </summary>
+        [AttachBinderData("推广计划")]
+        Plan,
+
+        /// <summary>
+        /// 组
+        /// </summary>
+        [AttachBinderData("推广组")]
+        Group,
+
+        /// <summary>
+        /// 创意
+        /// </summary>
+        [AttachBinderData("创意")]
+        Idea,
+
+        /// <summary>
+        /// 关键词
+        /// </summary>
+        [AttachBinderData("关键词")]
+        Keyword,
+
+        /// <summary>
+        /// 子链状态
+        /// </summary>
+        [AttachBinderData("子链状态")]
+        SubChain,
+
+        /// <summary>
+        /// SubPic
+        /// </summary>
+        [AttachBinderData("图片")]
+        SubPic,
+
+        /// <summary>
+        /// SuperCrownIdea
+        /// </summary>
+        [AttachBinderData("超级皇冠创意")]
+        SuperCrownIdea,
+
+        /// <summary>
+        /// SuperCrownKey
+        /// </summary>
+        [AttachBinderData("超级皇冠关键词")]
+        SuperCrownKey,
+
+        /// <summary>
+        /// 超级皇冠下的通用词
+        /// </summary>
+        [AttachBinderData("超级皇冠通用词")]
+        CrownCommonKey,
+
+        /// <summary>
+        /// 皇冠列表
+        /// </summary>
+        [AttachBinderData("皇冠列表")]
+        CrownList,
+
+        /// <summary>
+        /// 程序化创意 2.0
+        /// </summary>
+        [AttachBinderData("程序化创意2.0")]
+        AdvProgramIdea,
+
+        /// <summary>
+        /// 视频
+        /// </summary>
+        [AttachBinderData("视频")]
+        Video,
+
+        /// <summary>
+        /// 图片
+        /// </summary>
+        [AttachBinderData("图片")]
+        Image,
+
+        /// <summary>
+        /// Logo
+        /// </summary>
+        [AttachBinderData("Logo")]
+        Logo,
+
+        /// <summary>
+        /// 人群文件
+        /// </summary>
+        [AttachBinderData("人群文件")]
+        CrowdFile,
+
+        /// <summary>
+        /// 人群包
+        /// </summary>
+        [AttachBinderData("人群包")]
+        AudiencePackage,
+
+        /// <summary>
+        /// 定向包
+        /// </summary>
+        [AttachBinderData("定向包")]
+        TargetPackage,
+
+        /// <summary>
+        /// 意图词包
+        /// </summary>
+        [AttachBinderData("意图词包")]
+        WtpPackage,
+
+        /// <summary>
+        /// 转化
+        /// </summary>
+        [AttachBinderData("转化")]
+        AdConvert,
+
+        /// <summary>
+        /// 网址
+        /// </summary>
+        [AttachBinderData("网址")]
+        IndustryUrl,
+
+        /// <summary>
+        /// 分享
+        /// </summary>
+        [AttachBinderData("分享")]
+        Share,
+
+        /// <summary>
+        /// Ocpc
+        /// </summary>
+        [AttachBinderData("oCPC")]
+        oCPC,
+
+        /// <summary>
+        /// Ocpc
+        /// </summary>
+        [AttachBinderData("Ocpc")]
+        Ocpc,
+
+        /// <summary>
+        /// 模板创意
+        /// </summary>
+        [AttachBinderData("神马高创")]
+        TemplatIdea,
+
+        /// <summary>
+        /// 凤舞
+        /// </summary>
+        [AttachBinderData("凤舞")]
+        Fengwu,
+
+        /// <summary>
+        /// Component
+        /// </summary>
+        [AttachBinderData("组件")]
+        Component,
+
+        /// <summary>
+        /// ProceduralIdea
+        /// </summary>
+        [AttachBinderData("程序化创意")]
+        ProceduralIdea,
+    }
+}

@@ -1,0 +1,47 @@
+using Prilarix.Common;
+
+namespace QuaveNor
+{
+    /// <summary>
+    /// 操作类型
+    /// </summary>
+    public enum EOperationType
+    {
+        /// <summary>
+        /// 添加，复选(暂未使用)
+        /// </summary>
+        [AttachBinderData("添加")]
+        Add = 1,
+
+        /// <summary>
+        /// 更新(基础项，并影响算法)
+        /// 包括推广管理的基础项更新;自定义推广功能的更新
+        /// </summary>
+        [AttachBinderData("更新")]
+        Update = 2,
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        [AttachBinderData("删除")]
+        Delete = 3,
+
+        /// <summary>
+        /// 信息流广告推送
+        /// </summary>
+        [AttachBinderData("推送")]
+        Push = 4,
+
+        /// <summary>
+        /// 更新(非基础项，不影响算法，创意表、出价管理)
+        /// </summary>
+        [AttachBinderData("更新")]
+        UpdateOther = 5,
+
+        /// <summary>
+        /// 获取(素材，广泛匹配，闪投助手)
+        /// </summary>
+        [AttachBinderData("获取")]
+        Get = 6
+    }
+}

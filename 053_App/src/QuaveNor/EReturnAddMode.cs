@@ -1,0 +1,21 @@
+namespace QuaveNor
+{
+    /// <summary>
+    /// 返回插入排序模式
+    /// </summary>
+    public enum EReturnAddMode
+    {
+        /// <summary>
+        /// 默认
+        /// </summary>
+        Default = 0,
+        /// <summary>
+        /// 插入排序时，后发送创建失败的在前
+        /// </summary>
+        SortFail,
+        /// <summary>
+        /// 插入排序时，先发送创建失败的在前
+        /// </summary>
+        AppendFail
+    }
+}

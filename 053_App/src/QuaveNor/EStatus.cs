@@ -1,0 +1,33 @@
+namespace QuaveNor
+{
+    /// <summary>
+    /// 状态
+    /// </summary>
+    public enum EStatus
+    {
+        /// <summary>
+        /// 成功
+        /// </summary>
+        Success = 0,
+
+        /// <summary>
+        /// 部分成功
+        /// </summary>
+        PartFail = 1,
+
+        /// <summary>
+        /// 对应接口业务逻辑失败，可能是接口组入参不在有效范围等
+        /// </summary>
+        Fail = 2,
+
+        /// <summary>
+        /// 平台问题，如参数错误
+        /// </summary>
+        SystemFail = 3,
+
+        /// <summary>
+        /// 授权/Token认证失败
+        /// </summary>
+        AuthFail = 4
+    }
+}

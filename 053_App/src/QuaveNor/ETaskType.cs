@@ -1,0 +1,34 @@
+namespace QuaveNor
+{
+    /// <summary>
+    /// 任务类型
+    /// </summary>
+    public enum ETaskType
+    {
+        /// <summary>
+        /// 素材
+        /// </summary>
+        Material,
+
+        /// <summary>
+        /// 报表
+        /// </summary>
+        Report,
+
+        /// <summary>
+        /// 素材
+        /// </summary>
+        Upload,
+
+        /// <summary>
+        /// 自定义
+        /// </summary>
+        Custom,
+
+        /// <summary>
+        /// 附加参数任务
+        /// </summary>
+        AddParam
+
+    }
+}

@@ -1,0 +1,23 @@
+namespace QuaveNor
+{
+    /// <summary>
+    /// 视频格式
+    /// </summary>
+    public enum EVideoFormat
+    {
+        /// <summary>
+        /// 未知尺寸（未适应）
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// 16:9 尺寸（1280*720/1920*1080）
+        /// </summary>
+        Format_16_9,
+
+        /// <summary>
+        /// 9:16 尺寸（720*1280/1080*1920）
+        /// </summary>
+        Format_9_16,
+    }
+}

@@ -1,0 +1,13 @@
+namespace QuaveNor.Ellanix
+{
+    /// <summary>
+    /// Plain data holder for an account's video material.
+    /// </summary>
+    public class UploadVideoMaterial
+    {
+        public string SourceMd5 { get; set; }
+        public string TargetMd5 { get; set; }
+        public long AccountId { get; set; }
+        public int Plat { get; set; }
+    }
+}

@@ -1,0 +1,125 @@
+namespace QuaveNor.Ellanix.V4
+{
+    /// <summary>
+    /// 辅助人群组类型
+    /// </summary>
+    public enum EGroupType
+    {
+        /// <summary>
+        /// 账户
+        /// </summary>
+        Account = 1,
+        /// <summary>
+        /// 素材
+        /// </summary>
+        Material = 3,
+        /// <summary>
+        /// 物料
+        /// </summary>
+        Supplies = 2,
+        /// <summary>
+        /// 人员
+        /// </summary>
+        Personnel = 4
+    }
+    /// <summary>
+    /// 查询模式
+    /// </summary>
+    public enum BrilaViaModel
+    {
+        /// <summary>
+        /// 简单模式
+        /// </summary>
+        Simple = 0,
+        /// <summary>
+        /// 分页模式
+        /// </summary>
+        Page = 1,
+        /// <summary>
+        /// 树节点模式
+        /// </summary>
+        Tree = 2
+    }
+    /// <summary>
+    /// 查询匹配模式
+    /// </summary>
+    public enum BrilaViaMatch
+    {
+        /// <summary>
+        /// 模糊搜索（通过关键词匹配）
+        /// </summary>
+        Search = 0,
+        /// <summary>
+        /// 精确搜索（满足查询条件的节点）
+        /// </summary>
+        ExactSearch = 1
+    }
+    /// <summary>
+    /// 标签添加类型
+    /// </summary>
+    public enum ETagAddType
+    {
+        /// <summary>
+        /// 覆盖
+        /// </summary>
+        Replacement = 1,
+        /// <summary>
+        /// 新增
+        /// </summary>
+        Append = 2,
+        /// <summary>
+        /// 清空原数据更新标签
+        /// </summary>
+        Emptying = 3
+    }
+    /// <summary>
+    /// 标签类型
+    /// </summary>
+    public enum ETagType
+    {
+        /// <summary>
+        /// 账户标签（一级）
+        /// </summary>
+        Account = 1,
+        /// <summary>
+        /// 百度信息流图片（二级）
+        /// </summary>
+        BaiduFeedImage = 2,
+        /// <summary>
+        /// 百度信息流视频（二级）
+        /// </summary>
+        BaiduFeedVideo = 3,
+        /// <summary>
+        /// 百度信息流文字链（二级）
+        /// </summary>
+        BaiduFeedText = 4
+    }
+    /// <summary>
+    /// 微热点的广告位类型
+    /// </summary>
+    public enum EUniqueType
+    {
+        /// <summary>
+        /// 用户/服务商
+        /// </summary>
+        UserOrService = 1,
+        /// <summary>
+        /// 组织
+        /// </summary>
+        Organization = 2
+    }
+    /// <summary>
+    /// 标签的分组类型
+    /// </summary>
+    public enum ELabelGroup
+    {
+        /// <summary>
+        /// 标签分组
+        /// </summary>
+        LabelGroup = 1,
+        /// <summary>
+        /// 标签
+        /// </summary>
+        Label = 2
+    }
+}

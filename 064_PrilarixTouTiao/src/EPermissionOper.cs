@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+using System.Windows.Controls.Primitives;
+
+using Microsoft;
+using System.Runtime.CompilerServices;
+
+namespace Prilarix.TouTiao
+{
+    /// <summary>
+    /// None is 0, so an unset permission reads as None.
+    /// </summary>
+    public enum EPermissionOper
+    {
+        None,
+        Copy,
+        Editor,
+        AddIntelligence,
+    }
+}

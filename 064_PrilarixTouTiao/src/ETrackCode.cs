@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+using System.Windows.Controls.Primitives;
+
+using Microsoft;
+using System.Runtime.CompilerServices;
+
+namespace Prilarix.TouTiao
+{
+    /// <summary>
+    /// Numbering starts at 1, so 0 matches no named code.
+    /// </summary>
+    public enum ETrackCode
+    {
+        头条投放助手_系统 = 1,
+        头条投放助手_操作 = 2,
+        头条投放助手_功能 = 3,
+        头条投放助手_智能创建 = 4,
+    }
+}

@@ -1,0 +1,48 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+using System.Windows.Controls.Primitives;
+
+using Microsoft;
+using Prilarix.Common;
+
+namespace Prilarix.TouTiao.Model
+{
+    /// <summary>
+    /// Keyword is 5 and Searchword is pinned at 6, so Show is 7. The value 15 is skipped:
+    /// IdeaReport is 14 and KeywordReport is 16.
+    /// </summary>
+    public enum ColumnConfigEnum
+    {
+        [AttachBinderData("账户属性")]                  Account,
+        [AttachBinderData("推广组属性")]                Group,
+        [AttachBinderData("计划属性")]                  Plan,
+        [AttachBinderData("创意属性")]                  Idea,
+
+        [AttachBinderData("程序化创意属性")]            ProceduralIdea,
+
+        [AttachBinderData("关键词属性")]                Keyword,
+        /// <summary>
+        /// Here 6. In ColumnSortEnum the same name is 17, so casting an integer between the two
+        /// enums changes the meaning.
+        /// </summary>
+        [AttachBinderData("搜索词报告属性")] Searchword = 6,
+        [AttachBinderData("基础报告")]                  Show = 7,
+        [AttachBinderData("互动数据")]                  Interact,
+        [AttachBinderData("应用下载数据")]              AppDown,
+        [AttachBinderData("落地页转化数据")]            LandingPage,
+
+        [AttachBinderData("账户报告属性")]              AccountReport,
+        [AttachBinderData("推广组报告属性")]                                     GroupReport,
+        [AttachBinderData("计划报告属性")]                                       PlanReport,
+        [AttachBinderData("创意报告属性")]                                       IdeaReport,
+
+        [AttachBinderData("关键词报告属性")] KeywordReport = 16,
+        /// <summary>
+        /// 17 here, but 18 in ColumnSortEnum. LiveRoomReport is likewise 18 here and 19 there.
+        /// </summary>
+        [AttachBinderData("地域报告属性")] RegionReport = 17,
+        [AttachBinderData("直播间报告属性")] LiveRoomReport = 18,
+    }
+}

@@ -1,0 +1,25 @@
+namespace Prilarix.TouTiao.Client.Controls
+{
+    /// <summary>
+    /// None is 0, so an item that has never been published reads as None.
+    /// </summary>
+    public enum EPreviewItemStatus
+    {
+        None,
+
+        /// <summary>
+        /// 已发布
+        /// </summary>
+        Published,
+
+        /// <summary>
+        /// 本地发布错误
+        /// </summary>
+        LocalErro,
+
+        /// <summary>
+        /// 服务器发布错误
+        /// </summary>
+        PublishedErro
+    }
+}

@@ -1,0 +1,32 @@
+using Prilarix.TouTiao.Client.Controls.Models;
+
+namespace Prilarix.TouTiao.Client.Controls
+{
+    namespace Interface
+    {
+        public interface IResult
+        {
+            /// <summary>
+            /// State has a setter, so callers may overwrite the outcome, for example to Cancel.
+            /// </summary>
+            ResultState State { set; get; }
+
+            ResultFail[] Fails { get; }
+        }
+    }
+
+
+    namespace Models
+    {
+        /// <summary>
+        /// Success is 0, so a state that was never assigned reads as Success.
+        /// </summary>
+        public enum ResultState
+        {
+            Success,
+            Fail,
+            PartialFail,
+            Cancel
+        }
+    }
+}

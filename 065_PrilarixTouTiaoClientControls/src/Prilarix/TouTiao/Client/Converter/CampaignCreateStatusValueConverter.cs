@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Data;
+
+namespace Prilarix.TouTiao.Client.Converter
+{
+    /// <summary>
+    /// Hides one delete status code as "-" and shows every other code verbatim.
+    /// </summary>
+    internal class CampaignCreateStatusValueConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            // A null value throws here, as there is no null guard before ToString.
+            if (string.Compare(value.ToString(), "AD_CAMPAIGN_CREATE_STATUS_DELETE") == 0)
+            {
+                return "-";
+            }
+            return value.ToString();
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}

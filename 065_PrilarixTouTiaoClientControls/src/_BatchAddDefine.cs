@@ -1,0 +1,118 @@
+using Prilarix.Common;
+
+namespace Prilarix.TouTiao.Client.Controls
+{
+    /// <summary>
+    /// Add is 0 and is therefore the default operation.
+    /// </summary>
+    public enum EOperation
+    {
+        Add,
+        Edit,
+        Copy,
+        Delete
+    }
+
+    /// <summary>
+    /// 批量推广计划
+    /// </summary>
+    public enum EBachAddPlanMatch
+    {
+        All,
+        Strategy,
+        Target,
+    }
+
+    /// <summary>
+    /// 批量推广组
+    /// </summary>
+    public enum EBachAddGroupMatch
+    {
+        All,
+        Strategy,
+        Target,
+    }
+
+    /// <summary>
+    /// 批量创意
+    /// </summary>
+    public enum EBachAddIdeaMatch
+    {
+        All,
+        Order,
+        Material,
+        Title,
+    }
+
+    /// <summary>
+    /// 展示规则
+    /// </summary>
+    public enum EBatchAddPricing
+    {
+        /// <summary>
+        /// 转化量
+        /// </summary>
+        转化量,
+
+        /// <summary>
+        /// 点击量
+        /// </summary>
+        点击量,
+
+        /// <summary>
+        /// 展示量
+        /// </summary>
+        展示量,
+    }
+
+    /// <summary>
+    /// 批量创意：创意类型
+    /// </summary>
+    public enum EBatchAddIdeaType
+    {
+        /// <summary>
+        /// 程序化创意
+        /// </summary>
+        Program,
+
+        /// <summary>
+        /// 自定义
+        /// </summary>
+        Custom
+    }
+
+    /// <summary>
+    /// 批量创意：落地页类型
+    /// </summary>
+    public enum EBatchAddLanding
+    {
+        /// <summary>
+        /// LINK is declared first but holds 2. IOS, which holds 0, is default(EBatchAddLanding), so
+        /// an unset value reads as IOS.
+        /// </summary>
+        LINK = 2,
+
+        /// <summary>
+        /// IOS下载
+        /// </summary>
+        IOS = 0,
+
+        /// <summary>
+        /// 安卓下载
+        /// </summary>
+        Android = 1,
+
+        LIVE = 3,
+    }
+
+    /// <summary>
+    /// Same member order and values as EPreviewItemStatus. Keep both in step if either changes.
+    /// </summary>
+    public enum EBachAddState
+    {
+        None,
+        Published,
+        LocalErro,
+        PublishedErro
+    }
+}
