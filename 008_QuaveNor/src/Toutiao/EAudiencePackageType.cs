@@ -6,55 +6,55 @@ namespace QuaveNor.Toutiao {
          /// <summary>
          /// 落地页
          /// </summary>
-        [Common.AttachBinderData("落地页")]
+        [Prilarix.Common.AttachBinderData("落地页")]
          EXTERNAL = 0,
 
          /// <summary>
          /// 文章推广
          /// </summary>
-        [Common.AttachBinderData("文章推广")]
+        [Prilarix.Common.AttachBinderData("文章推广")]
          ARTICLE = 1,
 
          /// <summary>
          /// 商品推广
          /// </summary>
-        [Common.AttachBinderData("商品推广")]
+        [Prilarix.Common.AttachBinderData("商品推广")]
          GOODS = 2,
 
          /// <summary>
          /// 商品目录
          /// </summary>
-        [Common.AttachBinderData("商品目录")]
+        [Prilarix.Common.AttachBinderData("商品目录")]
          DPA = 3,
 
          /// <summary>
          /// 门店推广
          /// </summary>
-        [Common.AttachBinderData("门店推广")]
+        [Prilarix.Common.AttachBinderData("门店推广")]
          STORE = 4,
 
          /// <summary>
          /// 抖音号推广
          /// </summary>
-        [Common.AttachBinderData("抖音号推广")]
+        [Prilarix.Common.AttachBinderData("抖音号推广")]
          AWEME = 5,
 
          /// <summary>
          /// 店铺直投
          /// </summary>
-        [Common.AttachBinderData("店铺直投")]
+        [Prilarix.Common.AttachBinderData("店铺直投")]
          SHOP = 6,
 
          /// <summary>
          /// 应用下载-安卓
          /// </summary>
-        [Common.AttachBinderData("应用下载-安卓")]
+        [Prilarix.Common.AttachBinderData("应用下载-安卓")]
          APP_ANDROID = 7,
 
          /// <summary>
          /// 应用下载-IOS
          /// </summary>
-        [Common.AttachBinderData("应用下载-IOS")]
+        [Prilarix.Common.AttachBinderData("应用下载-IOS")]
          APP_IOS = 8
      }
 }

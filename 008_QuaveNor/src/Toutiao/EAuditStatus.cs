@@ -6,37 +6,37 @@ namespace QuaveNor.Toutiao {
 	 /// <summary>
 	 /// 未知中间态
 	 /// </summary>
-        [Common.AttachBinderData("未知中间态")]
+        [Prilarix.Common.AttachBinderData("未知中间态")]
 		 AUDIT_UNKNOWN = 0,
 		 
 		 /// <summary>
 		 /// 审核通过
 		 /// </summary>
-        [Common.AttachBinderData("审核通过")]
+        [Prilarix.Common.AttachBinderData("审核通过")]
 		 AUDIT_ACCEPTED = 1,
 		 
 		 /// <summary>
 		 /// 审核拒绝
 		 /// </summary>
-        [Common.AttachBinderData("审核拒绝")]
+        [Prilarix.Common.AttachBinderData("审核拒绝")]
 		 AUDIT_REJECTED = 2,
 		 
 		 /// <summary>
 		 /// 审核封禁
 		 /// </summary>
-        [Common.AttachBinderData("审核封禁")]
+        [Prilarix.Common.AttachBinderData("审核封禁")]
 		 BANNED = 3,
 		 
 		 /// <summary>
 		 /// 审核中
 		 /// </summary>
-        [Common.AttachBinderData("审核中")]
+        [Prilarix.Common.AttachBinderData("审核中")]
 		 AUDITING = 4,
 		 
 		 /// <summary>
 		 /// 待审核
 		 /// </summary>
-        [Common.AttachBinderData("待审核")]
+        [Prilarix.Common.AttachBinderData("待审核")]
 		 AWAIT_AUDIT = 5
 
 	}

@@ -6,13 +6,13 @@ namespace QuaveNor.Toutiao {
          /// <summary>
          /// 常规投放
          /// </summary>
-        [Common.AttachBinderData("常规投放")]
+        [Prilarix.Common.AttachBinderData("常规投放")]
          SMART_BID_CUSTOM = 0,
 
          /// <summary>
          /// 放量投放
          /// </summary>
-        [Common.AttachBinderData("放量投放")]
+        [Prilarix.Common.AttachBinderData("放量投放")]
          SMART_BID_CONSERVATIVE = 1
      }
 }

@@ -6,25 +6,25 @@ namespace QuaveNor.Toutiao {
 	 /// <summary>
 	 /// 未设置
 	 /// </summary>
-        [Common.AttachBinderData("未设置")]
+        [Prilarix.Common.AttachBinderData("未设置")]
 		 UNSET = 0,
 		 
 		 /// <summary>
 		 /// 审核中
 		 /// </summary>
-        [Common.AttachBinderData("审核中")]
+        [Prilarix.Common.AttachBinderData("审核中")]
 		 IN_AUDIT = 1,
 		 
 		 /// <summary>
 		 /// 审核被拒
 		 /// </summary>
-        [Common.AttachBinderData("审核被拒")]
+        [Prilarix.Common.AttachBinderData("审核被拒")]
 		 AUDIT_REJECT = 2,
 		 
 		 /// <summary>
 		 /// 审核通过
 		 /// </summary>
-        [Common.AttachBinderData("审核通过")]
+        [Prilarix.Common.AttachBinderData("审核通过")]
 		 AUDIT_PASS = 3
 
 	}

@@ -6,19 +6,19 @@ namespace QuaveNor.Toutiao {
          /// <summary>
          /// 15天
          /// </summary>
-        [Common.AttachBinderData("15天")]
+        [Prilarix.Common.AttachBinderData("15天")]
          FIFTEEN_DAYS = 0,
 
          /// <summary>
          /// 30天
          /// </summary>
-        [Common.AttachBinderData("30天")]
+        [Prilarix.Common.AttachBinderData("30天")]
          THIRTY_DAYS = 1,
 
          /// <summary>
          /// 60天
          /// </summary>
-        [Common.AttachBinderData("60天")]
+        [Prilarix.Common.AttachBinderData("60天")]
          SIXTY_DAYS = 2
      }
 }

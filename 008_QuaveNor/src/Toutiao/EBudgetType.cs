@@ -6,19 +6,19 @@ namespace QuaveNor.Toutiao {
          /// <summary>
          /// 不限
          /// </summary>
-        [Common.AttachBinderData("不限")]
+        [Prilarix.Common.AttachBinderData("不限")]
          BUDGET_MODE_INFINITE = 0,
 
          /// <summary>
          /// 日预算
          /// </summary>
-        [Common.AttachBinderData("日预算")]
+        [Prilarix.Common.AttachBinderData("日预算")]
          BUDGET_MODE_DAY = 1,
 
          /// <summary>
          /// 总预算
          /// </summary>
-        [Common.AttachBinderData("总预算")]
+        [Prilarix.Common.AttachBinderData("总预算")]
          BUDGET_MODE_TOTAL = 2
      }
 }

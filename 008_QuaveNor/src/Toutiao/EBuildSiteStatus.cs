@@ -6,55 +6,55 @@ namespace QuaveNor.Toutiao {
          /// <summary>
          /// 已发布，已生效
          /// </summary>
-        [Common.AttachBinderData("已发布，已生效")]
+        [Prilarix.Common.AttachBinderData("已发布，已生效")]
          enable = 0,
 
          /// <summary>
          /// 不可用
          /// </summary>
-        [Common.AttachBinderData("不可用")]
+        [Prilarix.Common.AttachBinderData("不可用")]
          disable = 1,
 
          /// <summary>
          /// 已删除
          /// </summary>
-        [Common.AttachBinderData("已删除")]
+        [Prilarix.Common.AttachBinderData("已删除")]
          deleted = 2,
 
          /// <summary>
          /// 未发布，未生效
          /// </summary>
-        [Common.AttachBinderData("未发布，未生效")]
+        [Prilarix.Common.AttachBinderData("未发布，未生效")]
          edit = 3,
 
          /// <summary>
          /// 惩罚广告主，站点下线
          /// </summary>
-        [Common.AttachBinderData("惩罚广告主，站点下线")]
+        [Prilarix.Common.AttachBinderData("惩罚广告主，站点下线")]
          forbidden = 4,
 
          /// <summary>
          /// 审核通过
          /// </summary>
-        [Common.AttachBinderData("审核通过")]
+        [Prilarix.Common.AttachBinderData("审核通过")]
          auditAccepted = 5,
 
          /// <summary>
          /// 审核拒绝
          /// </summary>
-        [Common.AttachBinderData("审核拒绝")]
+        [Prilarix.Common.AttachBinderData("审核拒绝")]
          auditRejected = 6,
 
          /// <summary>
          /// 审核封禁
          /// </summary>
-        [Common.AttachBinderData("审核封禁")]
+        [Prilarix.Common.AttachBinderData("审核封禁")]
          auditBanned = 7,
 
          /// <summary>
          /// 审核中
          /// </summary>
-        [Common.AttachBinderData("审核中")]
+        [Prilarix.Common.AttachBinderData("审核中")]
          auditDoing = 8
      }
 }
