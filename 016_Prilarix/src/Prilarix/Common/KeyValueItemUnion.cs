@@ -6,14 +6,14 @@ namespace Prilarix.Common
     /// <summary>
     /// 字典串数据对象（带父id）
     /// </summary>
-    public class KeyValueItemUnion : KeyValueItem
+    public class KeyValueUnionItem : KeyValueItem
     {
         /// <summary>
         /// Parameterless constructor leaves Key, Value and Parent null; it allows creation without
         /// arguments, such as by a JSON deserializer that then sets the properties.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public KeyValueItemUnion() { }
+        public KeyValueUnionItem() { }
 
         /// <summary>
         /// 构造函数
@@ -22,7 +22,7 @@ namespace Prilarix.Common
         /// <param name="value">Value</param>
         /// <param name="parent">Parent</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public KeyValueItemUnion(string key, string value, string parent)
+        public KeyValueUnionItem(string key, string value, string parent)
         {
             // Values are stored as given, with no check; a null or empty parent is kept unchanged.
             this.Key = key;

@@ -49,7 +49,7 @@ namespace Prilarix.Control
       /// 构造函数
       /// </summary>
       /// <param name="aKvItem">KeyValueItem</param>
-      public JwUnionBoxData(KeyValueItemUnion aKvItem)
+      public JwUnionBoxData(KeyValueUnionItem aKvItem)
       {
          this.isChecked = false;
          this.isSelected = false;
