@@ -9,6 +9,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Interop;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Baidu.Feed
 {

@@ -5,6 +5,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.SEM.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.BllSEM
 {

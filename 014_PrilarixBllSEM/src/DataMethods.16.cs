@@ -8,6 +8,7 @@ namespace Prilarix.BllSEM
     using QuaveNor.Model;
     using System.Linq;
     using Prilarix.Data.V3;
+    using EPlatform = Prilarix.Common.EPlatform;
 
     public partial class DataMethods
     {

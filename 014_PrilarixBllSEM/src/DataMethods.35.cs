@@ -12,6 +12,7 @@ namespace Prilarix.BllSEM
   using System.Collections.Concurrent;
   using System.Runtime.CompilerServices;
   using System.Text.RegularExpressions;
+  using EPlatform = Prilarix.Common.EPlatform;
 
   public partial class DataMethods
   {

@@ -9,6 +9,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.BllSEM
 {

@@ -7,6 +7,7 @@ using Prilarix.Data.V3.Baidufeed.DBFunc;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.Baidufeed
 {

@@ -6,6 +6,7 @@ using QuaveNor.Feed.Kuaishou.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.Kuaishou
 {

@@ -7,6 +7,7 @@ using QuaveNor.Feed.Qianchuan;
 using QuaveNor.Feed.Qianchuan.Model;
 using System.Data;
 using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.Qianchuan
 {

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using QuaveNor.Feed.Toutiao;
 using QuaveNor.Feed.Toutiao.Model;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.Toutiao
 {

@@ -5,6 +5,7 @@ using QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Permission;
 using System;
 using System.Collections.Generic;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM
 {

@@ -25,6 +25,7 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Dict = Prilarix.Data.V3.DictionaryExtendEntityV3;
 using Prilarix.TouTiao.Client.Controls.Search;
 using Prilarix.TouTiao.Client.Controls.Column;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -5,6 +5,7 @@ using QuaveNor.User;
 using QuaveNor.Ellanix;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace SdkInternal
 {

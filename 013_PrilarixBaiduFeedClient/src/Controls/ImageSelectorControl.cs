@@ -10,6 +10,7 @@ using Prilarix.SDKV3.Ellanix.Service;
 using Prilarix.Data.V3.Ellanix.Service;
 using Prilarix.Data.V3.BaiduFeed;
 using QuaveNor.v3;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

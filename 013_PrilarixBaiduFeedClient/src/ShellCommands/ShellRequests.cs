@@ -3,6 +3,7 @@ using QuaveNor;
 using Privonex.IPC.SDK.Model.Soft;
 using Logging;
 using System;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace ShellCommands
 {

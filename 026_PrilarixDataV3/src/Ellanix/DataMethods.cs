@@ -11,6 +11,7 @@ using QuaveNor.Ellanix.Material;
 using QuaveNor.Ellanix.Model;
 using QuaveNor.Ellanix.TaskRecord;
 using QuaveNor.Ellanix.V4;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.Ellanix
 {

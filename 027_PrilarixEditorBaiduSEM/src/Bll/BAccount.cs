@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Caching;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

@@ -13,6 +13,7 @@ using QuaveNor.Ellanix.V4.Account;
 using Prilarix.Data.V3.Default;
 using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor.V3;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

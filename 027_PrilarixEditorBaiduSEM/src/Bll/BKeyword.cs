@@ -16,6 +16,7 @@ using System.Windows.Threading;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Data.V3.Ellanix.Sem;
 using QuaveNor.Ellanix.V4;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

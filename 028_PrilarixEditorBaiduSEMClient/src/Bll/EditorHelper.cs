@@ -20,6 +20,7 @@ using System.Windows.Threading;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
 using GroupEdit = QuaveNor.SEM.Model.GroupEdit;
 using PlanEdit = QuaveNor.SEM.Model.PlanEdit;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Bll
 {

@@ -29,6 +29,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading.Tasks;
 using static Prilarix.Editor.SogouSEM.Valid.CrownCommonKeyValid;
+using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
     public partial class BCrownCommonKey

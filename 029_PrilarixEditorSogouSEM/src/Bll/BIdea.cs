@@ -15,6 +15,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows;
 using static Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

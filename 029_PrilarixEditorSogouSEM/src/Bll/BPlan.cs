@@ -15,6 +15,7 @@ using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix.V4;
 using System.Runtime.Caching;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -14,6 +14,7 @@ using QuaveNor.Ellanix.Soft;
 using QuaveNor.BelnoDex;
 using QuaveNor.BelnoDex.Account;
 using Diagnostics;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan
 {

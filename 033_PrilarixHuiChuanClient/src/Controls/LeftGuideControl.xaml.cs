@@ -17,6 +17,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Threading;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

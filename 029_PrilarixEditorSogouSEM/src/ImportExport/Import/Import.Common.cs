@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {

@@ -1,6 +1,7 @@
 using System;
 using Prilarix.Common;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Campaign.Account
 {

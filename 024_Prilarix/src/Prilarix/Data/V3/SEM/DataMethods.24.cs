@@ -9,6 +9,7 @@ using Prilarix.Data.V3.Base;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 
 
 namespace Prilarix.Data.V3.SEM {

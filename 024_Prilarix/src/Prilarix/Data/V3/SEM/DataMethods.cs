@@ -8,6 +8,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.SEM
 {
