@@ -2,7 +2,7 @@ using log4net;
 
 namespace Prilarix.Common
 {
-    internal partial class MyLogBase
+    partial class MyLogBase
     {
         /// <summary>
         /// Static initializers run in the order written here, MyLog first.
@@ -13,5 +13,13 @@ namespace Prilarix.Common
         internal static readonly ILog LireLog = GetILog("LireLog");
 
         public MyLogBase() { }
+
+        /// <summary>
+        /// The default log, on an appender named like its field, as SqlLog, HttpLog and LireLog are.
+        /// </summary>
+        internal static ILog GetILog()
+        {
+            return GetILog(nameof(MyLog));
+        }
     }
 }

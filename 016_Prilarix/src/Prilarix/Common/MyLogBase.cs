@@ -11,7 +11,7 @@ using log4net.Repository.Hierarchy;
 
 namespace Prilarix.Common
 {
-	public class MyLogBase
+	public partial class MyLogBase
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ILog GetILog(string appenderName, string path = "")

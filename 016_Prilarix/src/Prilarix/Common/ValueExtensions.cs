@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.Model.Info.Channel;
 
 namespace Prilarix.Common
 {
