@@ -2,7 +2,6 @@ using System.Windows;
 
 
 using Prilarix.Control;
-using QuaveNor.Control;
 using Prilarix.Data.V3;
 using Prilarix.SDKV4;
 

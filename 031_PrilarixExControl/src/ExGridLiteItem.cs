@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using Prilarix.Common;
 using Prilarix.Control;
-using QuaveNor.Control;
 using Prilarix.Data.V3;
-using UpdateGridData = QuaveNor.Control.JwUpdateGridDataType;
 namespace Prilarix.ExControl
 {
 	/// <summary>

@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using QuaveNor.Control;
 
 using Prilarix.Data.V3;
 

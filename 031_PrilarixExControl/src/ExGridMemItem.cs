@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using QuaveNor.Control;
 
 using Prilarix.Common;
 using Prilarix.Data.V3;

@@ -136,7 +136,7 @@ namespace Prilarix.ExControl
         }
     }
 
-    public class SitePageModel : JwDataGridItem
+    public class SitePageModel : Prilarix.ExControl.ExGridLiteItem
     {
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace Prilarix.KuaiShou.Client.Controls;
 /// <summary>
 /// List row for one download entry; GetKey identifies the row by platform plus ID.
 /// </summary>
-public class DownloadViewModel : JwDataGridItem
+public class DownloadViewModel : Prilarix.ExControl.ExGridLiteItem
 {
     private long _id;
 

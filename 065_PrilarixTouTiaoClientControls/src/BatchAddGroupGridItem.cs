@@ -8,7 +8,7 @@ namespace Prilarix.TouTiao.Client.Controls
     /// Serialization includes the per-instance id field, so a restored row keeps its key.
     /// </summary>
     [System.Serializable]
-    public class BatchAddGroupGridItem : JwDataGridItem
+    public class BatchAddGroupGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         private string _id;
         public string Guid { get => _id; }

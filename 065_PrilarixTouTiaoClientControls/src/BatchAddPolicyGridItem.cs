@@ -12,7 +12,7 @@ namespace Prilarix.TouTiao.Client.Controls
     /// <summary>
     /// 广告批量新建的 配置
     /// </summary>
-    public class BatchAddPolicyGridItem : JwDataGridItem
+    public class BatchAddPolicyGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// 内部对象

@@ -22,7 +22,7 @@ namespace Prilarix.TouTiao.Client.Controls
     /// <summary>
     /// 批量添加广告数据封装对象
     /// </summary>
-    public class BatchAddPreviewItemGridData : JwDataGridItem
+    public class BatchAddPreviewItemGridData : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// Raw value of EPreviewItemStatus. The Status setter raises "ImageStatus", not "Status",

@@ -7,7 +7,7 @@ namespace Prilarix.TouTiao.Client.Controls
     /// <summary>
     /// 广告批量新建的定向数据
     /// </summary>
-    public class BatchAddTargetGridItem : JwDataGridItem
+    public class BatchAddTargetGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// 获取或设置 唯一标识符

@@ -18,7 +18,7 @@ namespace Prilarix.TouTiao.Client.Controls
     /// plan, strategy, audience, creative and tag data that the Generate methods turn into platform
     /// requests.
     /// </summary>
-    public class SmartAddPublishInfo : JwDataGridItem
+    public class SmartAddPublishInfo : Prilarix.ExControl.ExGridLiteItem
     {
         #region 属性
         /// <summary>

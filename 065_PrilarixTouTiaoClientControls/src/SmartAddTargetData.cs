@@ -6,7 +6,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 namespace Prilarix.TouTiao.Client.Controls
 {
-    public class SmartAddTargetData : JwDataGridItem
+    public class SmartAddTargetData : Prilarix.ExControl.ExGridLiteItem
     {
         private string targetName;
 

@@ -7,7 +7,7 @@ namespace Prilarix.Baidu.Feed.Model
     /// Row of the download list; every setter except the row-state flags raises change notification
     /// so the grid refreshes.
     /// </summary>
-    public class DownloadViewModel : JwDataGridItem
+    public class DownloadViewModel : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// Key joins Platform and ID as text, e.g. platform 1 and ID 23 give "123", the same as

@@ -16,7 +16,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
     /// One grid row: one account's campaign, group, targeting, bidding, audience packages and
     /// creatives. GetKey returns Guid, so each row, copies included, gets its own key.
     /// </summary>
-    public class BatchAddPublishAccountItem : JwDataGridItem {
+    public class BatchAddPublishAccountItem : Prilarix.ExControl.ExGridLiteItem {
 		public String Guid { get => guid; }
 		String guid = MyGuid.NewGuid();
 		public int Status {

@@ -11,7 +11,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 	/// 编辑分组策略
 	/// </summary>
 	[Serializable]
-	public class BatchAddRuleStrategyGridItem : JwDataGridItem
+	public class BatchAddRuleStrategyGridItem : Prilarix.ExControl.ExGridLiteItem
 	{
 		/// <summary>
 		/// Assigned once in the constructor and never changed, so each row keeps one key for its

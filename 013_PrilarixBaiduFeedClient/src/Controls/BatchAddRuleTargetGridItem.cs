@@ -7,7 +7,7 @@ using System.Linq;
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
 	[Serializable]
-	public class BatchAddRuleTargetGridItem : JwDataGridItem
+	public class BatchAddRuleTargetGridItem : Prilarix.ExControl.ExGridLiteItem
 	{
 		/// <summary>
 		/// Set only in the constructor, so GetKey stays stable for the row, and a copied row gets

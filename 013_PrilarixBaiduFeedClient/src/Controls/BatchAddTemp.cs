@@ -154,7 +154,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     /// 计划匹配方式 
     /// </summary>
     [Serializable]
-    public class BatchAddPlanGridItem : Prilarix.Control.JwDataGridItem
+    public class BatchAddPlanGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// Key for the grid row. It is set only in the constructor and has no setter, so it stays

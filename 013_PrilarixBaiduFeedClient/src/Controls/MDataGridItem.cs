@@ -1,7 +1,7 @@
 using System;
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
-	public class MDataGridItem : Prilarix.Control.JwDataGridItem
+	public class MDataGridItem : Prilarix.ExControl.ExGridLiteItem
 	{
 		public long AccountId
 		{

@@ -14,7 +14,7 @@ using System.Windows.Threading;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
-    public class MFastAdd : Prilarix.Control.JwDataGridItem
+    public class MFastAdd : Prilarix.ExControl.ExGridLiteItem
     {
         #region
 

@@ -7,7 +7,7 @@ namespace Prilarix.Editor.BaiduSEM.Model
     /// <summary>
     /// 数据
     /// </summary>
-    public class DownloadViewModel : JwDataGridItem
+    public class DownloadViewModel : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// 记录的Key

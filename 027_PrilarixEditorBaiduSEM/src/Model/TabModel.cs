@@ -5,7 +5,7 @@ namespace Prilarix.Editor.BaiduSEM.Model
     /// <summary>
     /// Grid row for one tab. The row key is the numeric id as text, so id 7 gives the key "7".
     /// </summary>
-    public class TabModel : JwDataGridItem
+    public class TabModel : Prilarix.ExControl.ExGridLiteItem
     {
         public override string GetKey()
         {

@@ -7,7 +7,7 @@ namespace Prilarix.Editor.SogouSEM.Model
     /// One row of the download selection grid. Each setter raises a change notice so bound cells
     /// refresh.
     /// </summary>
-    public class DownloadViewModel : JwDataGridItem
+    public class DownloadViewModel : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// Platform and ID joined as text, so the same ID on two platforms gives two keys. Example:

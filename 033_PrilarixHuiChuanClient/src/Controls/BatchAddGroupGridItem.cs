@@ -4,7 +4,7 @@ using System;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     [Serializable]
-    public class BatchAddGroupGridItem : Prilarix.Control.JwDataGridItem
+    public class BatchAddGroupGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         private string _id;
 

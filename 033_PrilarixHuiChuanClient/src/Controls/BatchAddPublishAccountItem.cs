@@ -13,7 +13,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     /// <summary>
     /// 批量发布账户行情
     /// </summary>
-    public class BatchAddPublishAccountItem : JwDataGridItem
+    public class BatchAddPublishAccountItem : Prilarix.ExControl.ExGridLiteItem
     {
         #region 基本属性
         /// <summary>

@@ -10,7 +10,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     /// 批量添加推广计划，自定义定向
     /// </summary>
     [Serializable]
-    public class BatchAddRuleStrategyGridItem : Prilarix.Control.JwDataGridItem
+    public class BatchAddRuleStrategyGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// Assigned once per instance, and Copy never carries it over, so each row keeps its own

@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     /// 批量添加推广计划，推广组定向
     /// </summary>
     [Serializable]
-    public class BatchAddRuleTargetGridItem : Prilarix.Control.JwDataGridItem
+    public class BatchAddRuleTargetGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// Assigned once per instance and used as the grid key.

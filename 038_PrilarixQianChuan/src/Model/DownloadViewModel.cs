@@ -7,7 +7,7 @@ namespace Prilarix.QianChuan.Model
     /// One per-account row in the download grid. Each setter raises PropertyChanged even when the
     /// value is unchanged.
     /// </summary>
-    public class DownloadViewModel : JwDataGridItem
+    public class DownloadViewModel : Prilarix.ExControl.ExGridLiteItem
     {
         #region    属性
 

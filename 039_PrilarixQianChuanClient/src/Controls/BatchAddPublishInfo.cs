@@ -15,7 +15,7 @@ namespace Prilarix.QianChuan.Client.Controls
     /// <summary>
     /// 上报信息类
     /// </summary>
-    public class BatchAddPublishInfo : JwDataGridItem
+    public class BatchAddPublishInfo : Prilarix.ExControl.ExGridLiteItem
     {
         private static readonly ILog logger = LogManager.GetLogger(typeof(BatchAddPublishInfo));
         #region dataGrid属性

@@ -2,7 +2,7 @@ using Prilarix.Control;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
-    public class MDataGridItem : JwDataGridItem
+    public class MDataGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         public long AccountId { get; set; }
         public string AccountName { get; set; }

@@ -5,7 +5,7 @@ namespace Prilarix.QianChuan.Client.Controls
     /// <summary>
     /// One creative word list shown as a grid row, with its words, status and optional usage rate.
     /// </summary>
-    public class ToolsCreativeWordInfo : JwDataGridItem
+    public class ToolsCreativeWordInfo : Prilarix.ExControl.ExGridLiteItem
     {
         public long CreativeWordId { get; set; }
 

@@ -7,7 +7,7 @@ namespace Prilarix.TouTiao.Model
     /// Progress row in the download grid. Property names given to NotifyPropertyChanged must match
     /// the properties.
     /// </summary>
-    public class DownloadViewModel : JwDataGridItem
+    public class DownloadViewModel : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// Joins the numeric platform and the ID with no separator, e.g. platform 3 and ID 1001

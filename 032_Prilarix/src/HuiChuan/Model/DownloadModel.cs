@@ -40,7 +40,7 @@ namespace Prilarix.HuiChuan.Model
     /// <summary>
     /// One account row in the download grid.
     /// </summary>
-    public class DownloadViewModel : Prilarix.Control.JwDataGridItem
+    public class DownloadViewModel : Prilarix.ExControl.ExGridLiteItem
     {
         //暂停
         private bool pause;

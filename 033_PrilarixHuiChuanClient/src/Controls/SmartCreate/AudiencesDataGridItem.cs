@@ -5,7 +5,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
     /// <summary>
     /// 人群相关联的表格模型
     /// </summary>
-    public class AudiencesDataGridItem : JwDataGridItem
+    public class AudiencesDataGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// 人群包ID

@@ -6,7 +6,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate;
 /// <summary>
 /// One creative label template row, keyed by its template name.
 /// </summary>
-public class LabelImportModel : JwDataGridItem
+public class LabelImportModel : Prilarix.ExControl.ExGridLiteItem
 {
     private string _templateName;
 

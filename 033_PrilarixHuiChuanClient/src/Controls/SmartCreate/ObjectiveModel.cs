@@ -6,7 +6,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate;
 /// <summary>
 /// One grid row per account and module; its key joins the account id with the module name.
 /// </summary>
-public class ObjectiveModel : JwDataGridItem
+public class ObjectiveModel : Prilarix.ExControl.ExGridLiteItem
 {
     private object _tag;
 

@@ -6,7 +6,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate;
 /// <summary>
 /// One plan template row; delivery, budget and bid values stay as raw strings.
 /// </summary>
-public class PlanImportModel : JwDataGridItem
+public class PlanImportModel : Prilarix.ExControl.ExGridLiteItem
 {
     private string _templateName;
 

@@ -136,7 +136,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
     /// <summary>
     /// One grid row per account, holding the goal templates saved for it.
     /// </summary>
-    public class SmartCreateObjectiveAccountModel:Prilarix.Control.JwDataGridItem
+    public class SmartCreateObjectiveAccountModel:Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// 账户ID

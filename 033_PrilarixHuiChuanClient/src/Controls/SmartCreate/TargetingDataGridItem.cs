@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
     /// A row in the saved targeting template list, holding the account, template settings and
     /// display state.
     /// </summary>
-    public class TargetingDataGridItem : JwDataGridItem
+    public class TargetingDataGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// Defaults to 0 until an account is assigned.

@@ -9,7 +9,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models {
     /// 计划 明细数据类型
     /// </summary>
     [Serializable]
-    public class BatchAddPlanGridData : JwDataGridItem
+    public class BatchAddPlanGridData : Prilarix.ExControl.ExGridLiteItem
     {
         /// <summary>
         /// 账户ID

@@ -18,7 +18,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
     /// <summary>
     /// 预览界面需要的数据模型
     /// </summary>
-    public class BatchAddPreviewItemGridData:JwDataGridItem
+    public class BatchAddPreviewItemGridData:Prilarix.ExControl.ExGridLiteItem
     {
         public string Guid { get; set; }
 

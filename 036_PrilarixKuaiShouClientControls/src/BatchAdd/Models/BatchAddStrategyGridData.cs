@@ -9,7 +9,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models {
     /// 策略 明细数据类型
     /// </summary>
     [Serializable]
-    public class BatchAddStrategyGridData : JwDataGridItem
+    public class BatchAddStrategyGridData : Prilarix.ExControl.ExGridLiteItem
     {
 
         /// <summary>

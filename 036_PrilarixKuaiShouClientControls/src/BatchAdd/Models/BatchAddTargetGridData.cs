@@ -8,7 +8,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models {
     /// 定向 明细数据类型
     /// </summary>
     [Serializable]
-    public class BatchAddTargetGridData : JwDataGridItem
+    public class BatchAddTargetGridData : Prilarix.ExControl.ExGridLiteItem
     {        
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
     /// <summary>
     /// Listbox 子项
     /// </summary>
-    public class MDataGridItem : JwDataGridItem
+    public class MDataGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         public string Guid { get; set; }
 

@@ -1,6 +1,6 @@
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 {
-    public class MDataGridItems : Prilarix.Control.JwDataGridItem
+    public class MDataGridItems : Prilarix.ExControl.ExGridLiteItem
     {
         public string Guid { get; set; }
         public long AccountId { get; set; }

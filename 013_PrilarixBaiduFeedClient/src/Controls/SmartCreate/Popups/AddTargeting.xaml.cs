@@ -75,7 +75,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups
         }
     }
 
-    public class MDataGridItem : JwDataGridItem
+    public class MDataGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         public long AccountId { get; set; }
 

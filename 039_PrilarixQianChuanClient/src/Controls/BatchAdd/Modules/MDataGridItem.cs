@@ -6,7 +6,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
     /// <summary>
     /// 推广账户
     /// </summary>
-    public class MDataGridItem : JwDataGridItem
+    public class MDataGridItem : Prilarix.ExControl.ExGridLiteItem
     {
         #region 千川账户ID
 
