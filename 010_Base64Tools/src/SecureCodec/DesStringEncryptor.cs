@@ -22,17 +22,17 @@ namespace SecureCodec
 
         string[] paddingChars =
         {
-            /*00*/ StringTable.Get(0), /*01*/ StringTable.Get(6), /*02*/ StringTable.Get(12), /*03*/ StringTable.Get(18), /*04*/ StringTable.Get(24), /*05*/ StringTable.Get(30),
-            /*06*/ StringTable.Get(36), /*07*/ StringTable.Get(42), /*08*/ StringTable.Get(48), /*09*/ StringTable.Get(36), /*10*/ StringTable.Get(54), /*11*/ StringTable.Get(60),
-            /*12*/ StringTable.Get(66), /*13*/ StringTable.Get(72), /*14*/ StringTable.Get(78), /*15*/ StringTable.Get(84), /*16*/ StringTable.Get(90), /*17*/ StringTable.Get(96),
-            /*18*/ StringTable.Get(102), /*19*/ StringTable.Get(108), /*20*/ StringTable.Get(114), /*21*/ StringTable.Get(120), /*22*/ StringTable.Get(126), /*23*/ StringTable.Get(132),
-            /*24*/ StringTable.Get(138), /*25*/ StringTable.Get(144), /*26*/ StringTable.Get(150), /*27*/ StringTable.Get(156), /*28*/ StringTable.Get(162), /*29*/ StringTable.Get(168),
-            /*30*/ StringTable.Get(174), /*31*/ StringTable.Get(180), /*32*/ StringTable.Get(186), /*33*/ StringTable.Get(192), /*34*/ StringTable.Get(198), /*35*/ StringTable.Get(186),
-            /*36*/ StringTable.Get(204), /*37*/ StringTable.Get(210), /*38*/ StringTable.Get(216), /*39*/ StringTable.Get(222), /*40*/ StringTable.Get(228), /*41*/ StringTable.Get(234),
-            /*42*/ StringTable.Get(240), /*43*/ StringTable.Get(246), /*44*/ StringTable.Get(252), /*45*/ StringTable.Get(258), /*46*/ StringTable.Get(264), /*47*/ StringTable.Get(270),
-            /*48*/ StringTable.Get(276), /*49*/ StringTable.Get(282), /*50*/ StringTable.Get(288), /*51*/ StringTable.Get(294), /*52*/ StringTable.Get(300), /*53*/ StringTable.Get(306),
-            /*54*/ StringTable.Get(312), /*55*/ StringTable.Get(318), /*56*/ StringTable.Get(324), /*57*/ StringTable.Get(330), /*58*/ StringTable.Get(336), /*59*/ StringTable.Get(342),
-            /*60*/ StringTable.Get(348), /*61*/ StringTable.Get(354),
+            /*00*/ StringResources.StringTable.Get(0), /*01*/ StringResources.StringTable.Get(6), /*02*/ StringResources.StringTable.Get(12), /*03*/ StringResources.StringTable.Get(18), /*04*/ StringResources.StringTable.Get(24), /*05*/ StringResources.StringTable.Get(30),
+            /*06*/ StringResources.StringTable.Get(36), /*07*/ StringResources.StringTable.Get(42), /*08*/ StringResources.StringTable.Get(48), /*09*/ StringResources.StringTable.Get(36), /*10*/ StringResources.StringTable.Get(54), /*11*/ StringResources.StringTable.Get(60),
+            /*12*/ StringResources.StringTable.Get(66), /*13*/ StringResources.StringTable.Get(72), /*14*/ StringResources.StringTable.Get(78), /*15*/ StringResources.StringTable.Get(84), /*16*/ StringResources.StringTable.Get(90), /*17*/ StringResources.StringTable.Get(96),
+            /*18*/ StringResources.StringTable.Get(102), /*19*/ StringResources.StringTable.Get(108), /*20*/ StringResources.StringTable.Get(114), /*21*/ StringResources.StringTable.Get(120), /*22*/ StringResources.StringTable.Get(126), /*23*/ StringResources.StringTable.Get(132),
+            /*24*/ StringResources.StringTable.Get(138), /*25*/ StringResources.StringTable.Get(144), /*26*/ StringResources.StringTable.Get(150), /*27*/ StringResources.StringTable.Get(156), /*28*/ StringResources.StringTable.Get(162), /*29*/ StringResources.StringTable.Get(168),
+            /*30*/ StringResources.StringTable.Get(174), /*31*/ StringResources.StringTable.Get(180), /*32*/ StringResources.StringTable.Get(186), /*33*/ StringResources.StringTable.Get(192), /*34*/ StringResources.StringTable.Get(198), /*35*/ StringResources.StringTable.Get(186),
+            /*36*/ StringResources.StringTable.Get(204), /*37*/ StringResources.StringTable.Get(210), /*38*/ StringResources.StringTable.Get(216), /*39*/ StringResources.StringTable.Get(222), /*40*/ StringResources.StringTable.Get(228), /*41*/ StringResources.StringTable.Get(234),
+            /*42*/ StringResources.StringTable.Get(240), /*43*/ StringResources.StringTable.Get(246), /*44*/ StringResources.StringTable.Get(252), /*45*/ StringResources.StringTable.Get(258), /*46*/ StringResources.StringTable.Get(264), /*47*/ StringResources.StringTable.Get(270),
+            /*48*/ StringResources.StringTable.Get(276), /*49*/ StringResources.StringTable.Get(282), /*50*/ StringResources.StringTable.Get(288), /*51*/ StringResources.StringTable.Get(294), /*52*/ StringResources.StringTable.Get(300), /*53*/ StringResources.StringTable.Get(306),
+            /*54*/ StringResources.StringTable.Get(312), /*55*/ StringResources.StringTable.Get(318), /*56*/ StringResources.StringTable.Get(324), /*57*/ StringResources.StringTable.Get(330), /*58*/ StringResources.StringTable.Get(336), /*59*/ StringResources.StringTable.Get(342),
+            /*60*/ StringResources.StringTable.Get(348), /*61*/ StringResources.StringTable.Get(354),
         };
 
         #endregion
@@ -127,7 +127,7 @@ namespace SecureCodec
                         byte[] output = memory.ToArray();
                         foreach (byte value in output)
                         {
-                            hex.AppendFormat(StringTable.Get(360), value);
+                            hex.AppendFormat(StringResources.StringTable.Get(360), value);
                         }
                     }
                 }

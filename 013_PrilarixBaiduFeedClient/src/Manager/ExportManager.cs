@@ -273,14 +273,14 @@ namespace Prilarix.Baidu.Feed.Client.Manager
                 }
                 // These five columns are inserted at the front of the group list before the header
                 // is built, so the header and every group row use the same order.
-                columnDict[EDataType.Group].Insert(0, StringTable.Get(960));
-                columnDict[EDataType.Group].Insert(1, StringTable.Get(976));
-                columnDict[EDataType.Group].Insert(2, StringTable.Get(998));
-                columnDict[EDataType.Group].Insert(3, StringTable.Get(1108));
-                columnDict[EDataType.Group].Insert(4, StringTable.Get(1682));
+                columnDict[EDataType.Group].Insert(0, StringResources.StringTable.Get(960));
+                columnDict[EDataType.Group].Insert(1, StringResources.StringTable.Get(976));
+                columnDict[EDataType.Group].Insert(2, StringResources.StringTable.Get(998));
+                columnDict[EDataType.Group].Insert(3, StringResources.StringTable.Get(1108));
+                columnDict[EDataType.Group].Insert(4, StringResources.StringTable.Get(1682));
 
                 List<string> header = new List<string>();
-                header.Add(StringTable.Get(1702));
+                header.Add(StringResources.StringTable.Get(1702));
                 // Header order follows the enumeration order of columnDict, so rows must read
                 // their values in that same order.
                 foreach (EDataType type in columnDict.Keys)
@@ -320,7 +320,7 @@ namespace Prilarix.Baidu.Feed.Client.Manager
             }
             catch (Exception ex)
             {
-                ExportLog.ErrorLog.Error(StringTable.Get(1714), ex);
+                ExportLog.ErrorLog.Error(StringResources.StringTable.Get(1714), ex);
                 return false;
             }
         }
@@ -373,16 +373,16 @@ namespace Prilarix.Baidu.Feed.Client.Manager
                 {
                     columnDict[type] = GetColumnnList(type);
                 }
-                columnDict[EDataType.Keyword].Insert(0, StringTable.Get(960));
-                columnDict[EDataType.Keyword].Insert(1, StringTable.Get(976));
-                columnDict[EDataType.Keyword].Insert(2, StringTable.Get(998));
-                columnDict[EDataType.Keyword].Insert(3, StringTable.Get(1108));
-                columnDict[EDataType.Keyword].Insert(4, StringTable.Get(1682));
-                columnDict[EDataType.Keyword].Insert(5, StringTable.Get(1216));
-                columnDict[EDataType.Keyword].Insert(6, StringTable.Get(1234));
+                columnDict[EDataType.Keyword].Insert(0, StringResources.StringTable.Get(960));
+                columnDict[EDataType.Keyword].Insert(1, StringResources.StringTable.Get(976));
+                columnDict[EDataType.Keyword].Insert(2, StringResources.StringTable.Get(998));
+                columnDict[EDataType.Keyword].Insert(3, StringResources.StringTable.Get(1108));
+                columnDict[EDataType.Keyword].Insert(4, StringResources.StringTable.Get(1682));
+                columnDict[EDataType.Keyword].Insert(5, StringResources.StringTable.Get(1216));
+                columnDict[EDataType.Keyword].Insert(6, StringResources.StringTable.Get(1234));
 
                 List<string> header = new List<string>();
-                header.Add(StringTable.Get(1702));
+                header.Add(StringResources.StringTable.Get(1702));
                 foreach (EDataType type in columnDict.Keys)
                 {
                     header.AddRange(GetColumnnSource(type, columnDict[type]));
@@ -405,7 +405,7 @@ namespace Prilarix.Baidu.Feed.Client.Manager
             }
             catch (Exception ex)
             {
-                ExportLog.ErrorLog.Error(StringTable.Get(1770), ex);
+                ExportLog.ErrorLog.Error(StringResources.StringTable.Get(1770), ex);
                 return false;
             }
         }

@@ -35,7 +35,7 @@ namespace IpcMessaging
             }
             catch (Exception err)
             {
-                LogRegistry.SecondaryLog.Error(StringTable.Get(263100), err);
+                LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(263100), err);
                 return false;
             }
         }
@@ -71,7 +71,7 @@ namespace IpcMessaging
             }
             catch (Exception err)
             {
-                LogRegistry.SecondaryLog.Error(StringTable.Get(263124), err);
+                LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(263124), err);
                 return IpcResponseLib.Client.ResponseDataIllegal;
             }
         }

@@ -46,12 +46,12 @@ namespace PipeTransport
                 }
                 else
                 {
-                    LogRegistry.SecondaryLog.Error(StringTable.Get(261150));
+                    LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261150));
                 }
             }
             catch (Exception ex)
             {
-                LogRegistry.SecondaryLog.Error(StringTable.Get(261196), ex);
+                LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261196), ex);
             }
         }
 
@@ -76,7 +76,7 @@ namespace PipeTransport
 
                     if (numBytesRead == 0 || numBytesRead != frameSize)
                     {
-                        LogRegistry.SecondaryLog.Error(StringTable.Get(261260));
+                        LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261260));
                         return null;
                     }
 
@@ -86,7 +86,7 @@ namespace PipeTransport
 
                     if (numBytesRead == 0 || numBytesRead != bodyLength)
                     {
-                        LogRegistry.SecondaryLog.Error(StringTable.Get(261316));
+                        LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261316));
                         return null;
                     }
 
@@ -96,12 +96,12 @@ namespace PipeTransport
                 }
                 else
                 {
-                    LogRegistry.SecondaryLog.Error(StringTable.Get(261368));
+                    LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261368));
                 }
             }
             catch (Exception ex)
             {
-                LogRegistry.SecondaryLog.Error(StringTable.Get(261408), ex);
+                LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261408), ex);
             }
 
             return null;
@@ -157,12 +157,12 @@ namespace PipeTransport
                 }
                 else
                 {
-                    LogRegistry.SecondaryLog.Error(StringTable.Get(261448));
+                    LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261448));
                 }
             }
             catch (Exception ex)
             {
-                LogRegistry.SecondaryLog.Error(StringTable.Get(261486), ex);
+                LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261486), ex);
             }
         }
 
@@ -236,12 +236,12 @@ namespace PipeTransport
                 }
                 else
                 {
-                    LogRegistry.SecondaryLog.Error(StringTable.Get(261448));
+                    LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261448));
                 }
             }
             catch (Exception ex)
             {
-                LogRegistry.SecondaryLog.Error(StringTable.Get(261486), ex);
+                LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261486), ex);
             }
         }
 
@@ -278,7 +278,7 @@ namespace PipeTransport
 
                     if (numBytesRead != frameSize)
                     {
-                        LogRegistry.SecondaryLog.Error(StringTable.Get(261520));
+                        LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261520));
 
                         return null;
                     }
@@ -298,7 +298,7 @@ namespace PipeTransport
 
                     if (numBytesRead != headLength)
                     {
-                        LogRegistry.SecondaryLog.Error(StringTable.Get(261572));
+                        LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261572));
 
                         return null;
                     }
@@ -311,7 +311,7 @@ namespace PipeTransport
                     pipePackage.Head = ProtoSerializer.Deserialize<IpcMsgHead>(headBuffer);
                     if (pipePackage.Head == null)
                     {
-                        LogRegistry.SecondaryLog.Error(StringTable.Get(261620));
+                        LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261620));
 
                         return null;
                     }
@@ -330,7 +330,7 @@ namespace PipeTransport
 
                     if (numBytesRead != frameSize)
                     {
-                        LogRegistry.SecondaryLog.Error(StringTable.Get(261684));
+                        LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261684));
 
                         return null;
                     }
@@ -355,7 +355,7 @@ namespace PipeTransport
 
                                 if (numBytesRead != bodyLength)
                                 {
-                                    LogRegistry.SecondaryLog.Error(StringTable.Get(261736));
+                                    LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261736));
 
                                     return null;
                                 }
@@ -377,7 +377,7 @@ namespace PipeTransport
 
                                 if (numBytesRead != bodyLength)
                                 {
-                                    LogRegistry.SecondaryLog.Error(StringTable.Get(261736));
+                                    LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261736));
 
                                     return null;
                                 }
@@ -393,7 +393,7 @@ namespace PipeTransport
                                     else
                                     {
                                         // 超时或错误处理
-                                        LogRegistry.SecondaryLog.Error(StringTable.Get(261784));
+                                        LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261784));
 
                                         return null;
                                     }
@@ -415,12 +415,12 @@ namespace PipeTransport
                 }
                 else
                 {
-                    LogRegistry.SecondaryLog.Error(StringTable.Get(261826));
+                    LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261826));
                 }
             }
             catch (Exception ex)
             {
-                LogRegistry.SecondaryLog.Error(StringTable.Get(261862), ex);
+                LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261862), ex);
             }
 
             return null;
@@ -439,7 +439,7 @@ namespace PipeTransport
                 }
                 else
                 {
-                    LogRegistry.SecondaryLog.Error(StringTable.Get(261894));
+                    LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261894));
                 }
             }
             catch (Exception)
@@ -460,7 +460,7 @@ namespace PipeTransport
                 }
                 else
                 {
-                    LogRegistry.SecondaryLog.Error(StringTable.Get(261932));
+                    LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261932));
                 }
             }
             catch (Exception)
@@ -481,7 +481,7 @@ namespace PipeTransport
                 }
                 else
                 {
-                    LogRegistry.SecondaryLog.Error(StringTable.Get(261958));
+                    LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(261958));
                 }
             }
             catch (Exception)
@@ -501,7 +501,7 @@ namespace PipeTransport
             }
             catch (Exception ex)
             {
-                LogRegistry.SecondaryLog.Error(StringTable.Get(262006), ex);
+                LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(262006), ex);
 
                 return null;
             }
@@ -518,7 +518,7 @@ namespace PipeTransport
             }
             catch (Exception ex)
             {
-                LogRegistry.SecondaryLog.Error(StringTable.Get(262042), ex);
+                LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(262042), ex);
 
                 return -1;
             }

@@ -28,7 +28,7 @@ namespace SharedMemoryCache
             }
             catch (Exception err)
             {
-                LogRegistry.SecondaryLog.Error(StringTable.Get(263062), err);
+                LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(263062), err);
                 return null;
             }
         }
@@ -49,7 +49,7 @@ namespace SharedMemoryCache
             }
             catch (Exception err)
             {
-                LogRegistry.SecondaryLog.Error(StringTable.Get(262884), err);
+                LogRegistry.SecondaryLog.Error(Strings.StringTable.Get(262884), err);
             }
         }
 

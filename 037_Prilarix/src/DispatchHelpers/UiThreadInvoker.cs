@@ -28,7 +28,7 @@ namespace DispatchHelpers {
             if ((@object == null)) {
                 // Thrown when neither a target nor a running WPF application exists, e.g. before
                 // startup or after shutdown.
-                throw new System.Exception(StringLookup.GuXYJhDvbs(18848));
+                throw new System.Exception(Strings.StringLookup.GuXYJhDvbs(18848));
             }
             // Already on the dispatcher thread: running directly keeps ordering and avoids a
             // second queue pass; pass runInline false to always queue.
@@ -60,7 +60,7 @@ namespace DispatchHelpers {
                 @object = Application.Current;
             }
             if ((@object == null)) {
-                throw new System.Exception(StringLookup.GuXYJhDvbs(18888));
+                throw new System.Exception(Strings.StringLookup.GuXYJhDvbs(18888));
             }
             // Running inline here is also what prevents a self-wait when Invoke is called from the
             // owning thread.

@@ -22,7 +22,7 @@ namespace KuaishouLogin
         {
             // An empty response means SendRequest already logged a failure, so this returns null
             // instead of parsing.
-            string text = KuaishouLoginApi.SendRequest(StringLookup.GuXYJhDvbs(14786), request, StringLookup.GuXYJhDvbs(11854), "", 0);
+            string text = KuaishouLoginApi.SendRequest(Strings.StringLookup.GuXYJhDvbs(14786), request, Strings.StringLookup.GuXYJhDvbs(11854), "", 0);
             bool flag = string.IsNullOrEmpty(text);
             AccessTokenRsp result;
             if (flag)
@@ -40,7 +40,7 @@ namespace KuaishouLogin
         internal static string FetchFormattedGet(string value)
         {
             // Passing a null body means no request stream is written, which a GET requires.
-            return KuaishouLoginApi.SendRequest(string.Format(StringLookup.GuXYJhDvbs(14926), value), null, StringLookup.GuXYJhDvbs(1632), "", 0);
+            return KuaishouLoginApi.SendRequest(string.Format(Strings.StringLookup.GuXYJhDvbs(14926), value), null, Strings.StringLookup.GuXYJhDvbs(1632), "", 0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -60,8 +60,8 @@ namespace KuaishouLogin
                 }
                 httpWebRequest.ProtocolVersion = HttpVersion.Version11;
                 httpWebRequest.Method = method;
-                httpWebRequest.ContentType = StringLookup.GuXYJhDvbs(15020);
-                httpWebRequest.Accept = StringLookup.GuXYJhDvbs(15020);
+                httpWebRequest.ContentType = Strings.StringLookup.GuXYJhDvbs(15020);
+                httpWebRequest.Accept = Strings.StringLookup.GuXYJhDvbs(15020);
                 httpWebRequest.KeepAlive = true;
                 // A null Proxy bypasses any system proxy settings for these calls.
                 httpWebRequest.Proxy = null;
@@ -74,7 +74,7 @@ namespace KuaishouLogin
                 bool flag2 = !string.IsNullOrEmpty(headerValue);
                 if (flag2)
                 {
-                    httpWebRequest.Headers.Add(StringLookup.GuXYJhDvbs(15056), headerValue);
+                    httpWebRequest.Headers.Add(Strings.StringLookup.GuXYJhDvbs(15056), headerValue);
                 }
                 bool flag3 = body != null;
                 if (flag3)
@@ -101,12 +101,12 @@ namespace KuaishouLogin
             }
             catch (WebException ex)
             {
-                Loggers.SeptenaryLog.Error(StringLookup.GuXYJhDvbs(15084) + url, ex);
+                Loggers.SeptenaryLog.Error(Strings.StringLookup.GuXYJhDvbs(15084) + url, ex);
                 result = string.Empty;
             }
             catch (Exception ex2)
             {
-                Loggers.SeptenaryLog.Error(StringLookup.GuXYJhDvbs(15142) + url, ex2);
+                Loggers.SeptenaryLog.Error(Strings.StringLookup.GuXYJhDvbs(15142) + url, ex2);
                 result = string.Empty;
             }
             finally
@@ -133,7 +133,7 @@ namespace KuaishouLogin
                 }
                 catch (Exception ex3)
                 {
-                    Loggers.SeptenaryLog.Error(StringLookup.GuXYJhDvbs(15192) + url, ex3);
+                    Loggers.SeptenaryLog.Error(Strings.StringLookup.GuXYJhDvbs(15192) + url, ex3);
                 }
             }
             return result;

@@ -11,14 +11,14 @@ namespace Messaging2
 		/// </summary>
 		static MessageFormatter()
 		{
-			messageFormat = StringLookup.GuXYJhDvbs(15492);
+			messageFormat = Strings.StringLookup.GuXYJhDvbs(15492);
 		}
 
 		internal static string FormatMessage(string c)
 		{
 			// Template slots: {0} gets 392, {1} the given text, {2} stored text; further stored
 			// text is appended after formatting.
-			return string.Format(MessageFormatter.messageFormat, (object)392L, (object) c, (object)StringLookup.GuXYJhDvbs(15258)) + StringLookup.GuXYJhDvbs(15340);
+			return string.Format(MessageFormatter.messageFormat, (object)392L, (object) c, (object)Strings.StringLookup.GuXYJhDvbs(15258)) + Strings.StringLookup.GuXYJhDvbs(15340);
 		}
 	}
 }

@@ -21,12 +21,12 @@ namespace OAuthClient
 
         static OAuthHttpClient()
         {
-            clientId = StringLookup.GuXYJhDvbs(13916);
-            clientKey = StringLookup.GuXYJhDvbs(13984);
+            clientId = Strings.StringLookup.GuXYJhDvbs(13916);
+            clientKey = Strings.StringLookup.GuXYJhDvbs(13984);
         }
 
         internal static string BuildUrl(string parameter) =>
-            string.Format(StringLookup.GuXYJhDvbs(13044), clientId, clientKey, parameter);
+            string.Format(Strings.StringLookup.GuXYJhDvbs(13044), clientId, clientKey, parameter);
 
         internal static string FetchUrlText(string parameter, out string url)
         {
@@ -46,7 +46,7 @@ namespace OAuthClient
             // Tick count is appended to the URL so each download gets a distinct address, which
             // keeps any cache from returning an older image.
             var json = DateTime.Now.Ticks;
-            var url = StringLookup.GuXYJhDvbs(13298) + json;
+            var url = Strings.StringLookup.GuXYJhDvbs(13298) + json;
             var request = (HttpWebRequest)WebRequest.Create(url);
             // A fresh container is needed so the response's Set-Cookie headers can be captured;
             // those cookies are then merged into the caller's container for the later form posts.
@@ -79,24 +79,24 @@ namespace OAuthClient
 
         internal static string PostFormRequest(string account, string password, string verifyCode, string state, string reserved, CookieContainer cookies)
         {
-            var url2 = StringLookup.GuXYJhDvbs(13394);
-            var data2 = StringLookup.GuXYJhDvbs(13476) + clientId;
-            data2 += StringLookup.GuXYJhDvbs(13500);
-            data2 = data2 + StringLookup.GuXYJhDvbs(1966) + clientKey;
-            data2 = data2 + StringLookup.GuXYJhDvbs(13542) + state;
+            var url2 = Strings.StringLookup.GuXYJhDvbs(13394);
+            var data2 = Strings.StringLookup.GuXYJhDvbs(13476) + clientId;
+            data2 += Strings.StringLookup.GuXYJhDvbs(13500);
+            data2 = data2 + Strings.StringLookup.GuXYJhDvbs(1966) + clientKey;
+            data2 = data2 + Strings.StringLookup.GuXYJhDvbs(13542) + state;
             // Account and password are URL-encoded because they are user input and may contain
             // form delimiters such as '&' or '='.
-            data2 = data2 + StringLookup.GuXYJhDvbs(13560) + HttpUtility.UrlEncode(account);
-            data2 = data2 + StringLookup.GuXYJhDvbs(13584) + HttpUtility.UrlEncode(password);
+            data2 = data2 + Strings.StringLookup.GuXYJhDvbs(13560) + HttpUtility.UrlEncode(account);
+            data2 = data2 + Strings.StringLookup.GuXYJhDvbs(13584) + HttpUtility.UrlEncode(password);
             // The verify code and state are appended without encoding, so they must not contain
             // form delimiters.
-            data2 = data2 + StringLookup.GuXYJhDvbs(13608) + verifyCode;
-            data2 += StringLookup.GuXYJhDvbs(13630);
-            data2 += StringLookup.GuXYJhDvbs(13658);
-            data2 += StringLookup.GuXYJhDvbs(13728);
+            data2 = data2 + Strings.StringLookup.GuXYJhDvbs(13608) + verifyCode;
+            data2 += Strings.StringLookup.GuXYJhDvbs(13630);
+            data2 += Strings.StringLookup.GuXYJhDvbs(13658);
+            data2 += Strings.StringLookup.GuXYJhDvbs(13728);
             var request2 = (HttpWebRequest)WebRequest.Create(url2);
-            request2.Method = StringLookup.GuXYJhDvbs(11854);
-            request2.ContentType = StringLookup.GuXYJhDvbs(1642);
+            request2.Method = Strings.StringLookup.GuXYJhDvbs(11854);
+            request2.ContentType = Strings.StringLookup.GuXYJhDvbs(1642);
             request2.CookieContainer = new CookieContainer();
             // Only cookies matching the post URL are sent, and the caller's container is never
             // attached directly; new cookies are merged back after the response arrives.
@@ -127,17 +127,17 @@ namespace OAuthClient
 
         internal static string PostEncodedRequest(string state, CookieContainer cookies)
         {
-            var url2 = StringLookup.GuXYJhDvbs(13394);
-            var data2 = StringLookup.GuXYJhDvbs(13476) + clientId;
-            data2 += StringLookup.GuXYJhDvbs(13500);
-            data2 = data2 + StringLookup.GuXYJhDvbs(1966) + clientKey;
-            data2 = data2 + StringLookup.GuXYJhDvbs(13542) + state;
-            data2 += StringLookup.GuXYJhDvbs(13630);
-            data2 += StringLookup.GuXYJhDvbs(13658);
-            data2 += StringLookup.GuXYJhDvbs(13754);
+            var url2 = Strings.StringLookup.GuXYJhDvbs(13394);
+            var data2 = Strings.StringLookup.GuXYJhDvbs(13476) + clientId;
+            data2 += Strings.StringLookup.GuXYJhDvbs(13500);
+            data2 = data2 + Strings.StringLookup.GuXYJhDvbs(1966) + clientKey;
+            data2 = data2 + Strings.StringLookup.GuXYJhDvbs(13542) + state;
+            data2 += Strings.StringLookup.GuXYJhDvbs(13630);
+            data2 += Strings.StringLookup.GuXYJhDvbs(13658);
+            data2 += Strings.StringLookup.GuXYJhDvbs(13754);
             var request2 = (HttpWebRequest)WebRequest.Create(url2);
-            request2.Method = StringLookup.GuXYJhDvbs(11854);
-            request2.ContentType = StringLookup.GuXYJhDvbs(1642);
+            request2.Method = Strings.StringLookup.GuXYJhDvbs(11854);
+            request2.ContentType = Strings.StringLookup.GuXYJhDvbs(1642);
             request2.CookieContainer = new CookieContainer();
             var t = cookies.GetCookies(new Uri(url2));
             if (t != null) { request2.CookieContainer.Add(t); }
@@ -165,7 +165,7 @@ namespace OAuthClient
 
         internal static DjOAuthToken RequestToken(string code)
         {
-            var request3 = (HttpWebRequest)WebRequest.Create(StringLookup.GuXYJhDvbs(13816) + code);
+            var request3 = (HttpWebRequest)WebRequest.Create(Strings.StringLookup.GuXYJhDvbs(13816) + code);
             using (var response = (HttpWebResponse)request3.GetResponse())
             {
                 using (var sr = new StreamReader(response.GetResponseStream()))

@@ -33,14 +33,14 @@ namespace Qh360Login
                 {
                     // The query string is appended only when non-empty, so a bare url is sent
                     // unchanged.
-                    url = url + StringLookup.GuXYJhDvbs(1852) + query;
+                    url = url + Strings.StringLookup.GuXYJhDvbs(1852) + query;
                 }
                 string empty = string.Empty;
                 MyRequest.Get(url, Encoding.UTF8, delegate (WebRequest web)
                 {
-                    web.ContentType = StringLookup.GuXYJhDvbs(25386);
-                    web.Headers.Add(StringLookup.GuXYJhDvbs(25484), Config.Default.Key);
-                    web.Headers.Add(StringLookup.GuXYJhDvbs(25500), auth.AccessToken);
+                    web.ContentType = Strings.StringLookup.GuXYJhDvbs(25386);
+                    web.Headers.Add(Strings.StringLookup.GuXYJhDvbs(25484), Config.Default.Key);
+                    web.Headers.Add(Strings.StringLookup.GuXYJhDvbs(25500), auth.AccessToken);
                 }, out empty);
                 // The same response text is parsed twice: first as the Result envelope to read
                 // resultCode, then as T for the body.
@@ -74,13 +74,13 @@ namespace Qh360Login
             {
                 // The form body is a fixed lookup prefix followed by the encoded querys, sent as
                 // UTF-8 bytes.
-                byte[] bytes = Encoding.UTF8.GetBytes(StringLookup.GuXYJhDvbs(14758) + querys.ToQueryString());
+                byte[] bytes = Encoding.UTF8.GetBytes(Strings.StringLookup.GuXYJhDvbs(14758) + querys.ToQueryString());
                 string empty = string.Empty;
                 MyRequest.Post(url, Encoding.UTF8, bytes, delegate (WebRequest web)
                 {
-                    web.ContentType = StringLookup.GuXYJhDvbs(25386);
-                    web.Headers.Add(StringLookup.GuXYJhDvbs(25484), Config.Default.Key);
-                    web.Headers.Add(StringLookup.GuXYJhDvbs(25500), auth.AccessToken);
+                    web.ContentType = Strings.StringLookup.GuXYJhDvbs(25386);
+                    web.Headers.Add(Strings.StringLookup.GuXYJhDvbs(25484), Config.Default.Key);
+                    web.Headers.Add(Strings.StringLookup.GuXYJhDvbs(25500), auth.AccessToken);
                 }, out empty);
                 Result<T> result2 = MyJson.Deserialize<Result<T>>(empty);
                 // Lifting to long? makes a null result2 compare unequal to 0, so the body is

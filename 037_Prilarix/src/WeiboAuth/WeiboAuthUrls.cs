@@ -15,7 +15,7 @@ namespace WeiboAuth
             // Runs before the lookup below so the string table is ready when CachedValue is
             // filled.
             StartupLoader.Initialize();
-            WeiboAuthUrls.CachedValue = StringLookup.GetString(2072);
+            WeiboAuthUrls.CachedValue = Strings.StringLookup.GetString(2072);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -37,13 +37,13 @@ namespace WeiboAuth
             // Only the return address is URL-encoded; the id, caller value and permission are
             // joined as passed, so any reserved characters in them reach the link unchanged.
             // Pieces join in fixed order: id, return address, caller value, permission.
-            return StringLookup.GetString(1858)
+            return Strings.StringLookup.GetString(1858)
                         + o
-                        + StringLookup.GetString(1966)
+                        + Strings.StringLookup.GetString(1966)
                         + HttpUtility.UrlEncode(@as)
-                        + StringLookup.GetString(1998)
+                        + Strings.StringLookup.GetString(1998)
                         + c
-                        + StringLookup.GetString(2054)
+                        + Strings.StringLookup.GetString(2054)
                         + s;
         }
     }

@@ -15,7 +15,7 @@ namespace App.Dispatch
                 owner = System.Windows.Application.Current;
             }
             if (owner == null) {
-                throw new System.Exception(StringTable.Get(9166));
+                throw new System.Exception(StringLookup.StringTable.Get(9166));
             }
             if (runInline && owner.Dispatcher.CheckAccess()) {
                 holder.Callback.Invoke();
@@ -34,7 +34,7 @@ namespace App.Dispatch
                 owner = System.Windows.Application.Current;
             }
             if (owner == null) {
-                throw new System.Exception(StringTable.Get(9206));
+                throw new System.Exception(StringLookup.StringTable.Get(9206));
             }
             if (runInline && owner.Dispatcher.CheckAccess()) {
                 holder.Callback.Invoke();

@@ -14,12 +14,12 @@ namespace App.Logging
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static LogRegistry()
         {
-            PrimaryLog = Prilarix.Common.MyLogBase.GetILog(StringTable.Get(9236), StringTable.Get(9256));
-            SecondaryLog = Prilarix.Common.MyLogBase.GetILog(StringTable.Get(9236), StringTable.Get(9270));
-            TertiaryLog = Prilarix.Common.MyLogBase.GetILog(StringTable.Get(9236), StringTable.Get(9284));
-            QuaternaryLog = Prilarix.Common.MyLogBase.GetILog(StringTable.Get(9236), StringTable.Get(9300));
-            QuinaryLog = Prilarix.Common.MyLogBase.GetILog(StringTable.Get(9236), StringTable.Get(9314));
-            SenaryLog = Prilarix.Common.MyLogBase.GetILog(StringTable.Get(9236), StringTable.Get(9328));
+            PrimaryLog = Prilarix.Common.MyLogBase.GetILog(StringLookup.StringTable.Get(9236), StringLookup.StringTable.Get(9256));
+            SecondaryLog = Prilarix.Common.MyLogBase.GetILog(StringLookup.StringTable.Get(9236), StringLookup.StringTable.Get(9270));
+            TertiaryLog = Prilarix.Common.MyLogBase.GetILog(StringLookup.StringTable.Get(9236), StringLookup.StringTable.Get(9284));
+            QuaternaryLog = Prilarix.Common.MyLogBase.GetILog(StringLookup.StringTable.Get(9236), StringLookup.StringTable.Get(9300));
+            QuinaryLog = Prilarix.Common.MyLogBase.GetILog(StringLookup.StringTable.Get(9236), StringLookup.StringTable.Get(9314));
+            SenaryLog = Prilarix.Common.MyLogBase.GetILog(StringLookup.StringTable.Get(9236), StringLookup.StringTable.Get(9328));
         }
     }
 }

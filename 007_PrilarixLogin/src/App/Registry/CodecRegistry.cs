@@ -34,8 +34,8 @@ namespace App.Registry
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static CodecRegistry()
         {
-            primary = new App.Tokens.TokenCipher(StringTable.Get(9106), StringTable.Get(9126), 6, 0, 0);
-            secondary = new App.Tokens.TokenCipher(StringTable.Get(9146), StringTable.Get(9146), 6, 5, 5);
+            primary = new App.Tokens.TokenCipher(StringLookup.StringTable.Get(9106), StringLookup.StringTable.Get(9126), 6, 0, 0);
+            secondary = new App.Tokens.TokenCipher(StringLookup.StringTable.Get(9146), StringLookup.StringTable.Get(9146), 6, 5, 5);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace App.Tokens
             this.prefixLength = 6;
             this.leadingPadLength = 5;
             this.trailingPadLength = 5;
-            padChars = new string[] { StringTable.Get(8748), StringTable.Get(8754), StringTable.Get(8760), StringTable.Get(8766), StringTable.Get(8772), StringTable.Get(8778), StringTable.Get(8784), StringTable.Get(8790), StringTable.Get(8796), StringTable.Get(8784), StringTable.Get(8802), StringTable.Get(8808), StringTable.Get(8814), StringTable.Get(8820), StringTable.Get(8826), StringTable.Get(8832), StringTable.Get(8838), StringTable.Get(8844), StringTable.Get(8850), StringTable.Get(8856), StringTable.Get(8862), StringTable.Get(8868), StringTable.Get(8874), StringTable.Get(8880), StringTable.Get(8886), StringTable.Get(8892), StringTable.Get(8898), StringTable.Get(8904), StringTable.Get(8910), StringTable.Get(8916), StringTable.Get(8922), StringTable.Get(8928), StringTable.Get(8934), StringTable.Get(8940), StringTable.Get(8946), StringTable.Get(8934), StringTable.Get(8952), StringTable.Get(8958), StringTable.Get(8964), StringTable.Get(8970), StringTable.Get(8976), StringTable.Get(8982), StringTable.Get(8988), StringTable.Get(8994), StringTable.Get(9000), StringTable.Get(9006), StringTable.Get(9012), StringTable.Get(9018), StringTable.Get(9024), StringTable.Get(9030), StringTable.Get(9036), StringTable.Get(9042), StringTable.Get(3668), StringTable.Get(3674), StringTable.Get(9048), StringTable.Get(9054), StringTable.Get(9060), StringTable.Get(3680), StringTable.Get(9066), StringTable.Get(9072), StringTable.Get(9078), StringTable.Get(9084) };
+            padChars = new string[] { StringLookup.StringTable.Get(8748), StringLookup.StringTable.Get(8754), StringLookup.StringTable.Get(8760), StringLookup.StringTable.Get(8766), StringLookup.StringTable.Get(8772), StringLookup.StringTable.Get(8778), StringLookup.StringTable.Get(8784), StringLookup.StringTable.Get(8790), StringLookup.StringTable.Get(8796), StringLookup.StringTable.Get(8784), StringLookup.StringTable.Get(8802), StringLookup.StringTable.Get(8808), StringLookup.StringTable.Get(8814), StringLookup.StringTable.Get(8820), StringLookup.StringTable.Get(8826), StringLookup.StringTable.Get(8832), StringLookup.StringTable.Get(8838), StringLookup.StringTable.Get(8844), StringLookup.StringTable.Get(8850), StringLookup.StringTable.Get(8856), StringLookup.StringTable.Get(8862), StringLookup.StringTable.Get(8868), StringLookup.StringTable.Get(8874), StringLookup.StringTable.Get(8880), StringLookup.StringTable.Get(8886), StringLookup.StringTable.Get(8892), StringLookup.StringTable.Get(8898), StringLookup.StringTable.Get(8904), StringLookup.StringTable.Get(8910), StringLookup.StringTable.Get(8916), StringLookup.StringTable.Get(8922), StringLookup.StringTable.Get(8928), StringLookup.StringTable.Get(8934), StringLookup.StringTable.Get(8940), StringLookup.StringTable.Get(8946), StringLookup.StringTable.Get(8934), StringLookup.StringTable.Get(8952), StringLookup.StringTable.Get(8958), StringLookup.StringTable.Get(8964), StringLookup.StringTable.Get(8970), StringLookup.StringTable.Get(8976), StringLookup.StringTable.Get(8982), StringLookup.StringTable.Get(8988), StringLookup.StringTable.Get(8994), StringLookup.StringTable.Get(9000), StringLookup.StringTable.Get(9006), StringLookup.StringTable.Get(9012), StringLookup.StringTable.Get(9018), StringLookup.StringTable.Get(9024), StringLookup.StringTable.Get(9030), StringLookup.StringTable.Get(9036), StringLookup.StringTable.Get(9042), StringLookup.StringTable.Get(3668), StringLookup.StringTable.Get(3674), StringLookup.StringTable.Get(9048), StringLookup.StringTable.Get(9054), StringLookup.StringTable.Get(9060), StringLookup.StringTable.Get(3680), StringLookup.StringTable.Get(9066), StringLookup.StringTable.Get(9072), StringLookup.StringTable.Get(9078), StringLookup.StringTable.Get(9084) };
             this.salt = salt;
             this.key = key;
             this.prefixLength = prefixLength;
@@ -72,7 +72,7 @@ namespace App.Tokens
         public string Normalize(string text)
         {
             System.Security.Cryptography.MD5CryptoServiceProvider md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
-            return System.BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.Default.GetBytes(text))).Replace(StringTable.Get(8454), "").ToLower();
+            return System.BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.Default.GetBytes(text))).Replace(StringLookup.StringTable.Get(8454), "").ToLower();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -82,7 +82,7 @@ namespace App.Tokens
                 return string.Empty;
             }
             System.Security.Cryptography.MD5CryptoServiceProvider md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
-            return System.BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.Default.GetBytes(text)), 4, 8).Replace(StringTable.Get(8454), "").ToLower();
+            return System.BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.Default.GetBytes(text)), 4, 8).Replace(StringLookup.StringTable.Get(8454), "").ToLower();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -99,7 +99,7 @@ namespace App.Tokens
                         crypto.Write(input, 0, input.Length);
                         crypto.FlushFinalBlock();
                         foreach (byte value in memory.ToArray()) {
-                            result.AppendFormat(StringTable.Get(9090), value);
+                            result.AppendFormat(StringLookup.StringTable.Get(9090), value);
                         }
                     }
                 }

@@ -103,14 +103,14 @@ namespace Prilarix.Login.Ellanix.Controls
 			selUser.UserName = Login.ComboBox_UserName.Text.Trim();
 			if (!flag && string.IsNullOrEmpty(selUser.UserName))
 			{
-				Login.Label_Error.Content = StringTable.GetString(946);
+				Login.Label_Error.Content = StringLookup.StringTable.GetString(946);
 				Login.ComboBox_UserName.Focus();
 				return;
 			}
 			selUser.Pwd = Login.PasswordBox_Password.Password;
 			if (!flag && string.IsNullOrEmpty(selUser.Pwd))
 			{
-				Login.Label_Error.Content = StringTable.GetString(966);
+				Login.Label_Error.Content = StringLookup.StringTable.GetString(966);
 				Login.PasswordBox_Password.Focus();
 				return;
 			}
@@ -124,7 +124,7 @@ namespace Prilarix.Login.Ellanix.Controls
 			Login.CheckBox_AutoLogin.IsEnabled = false;
 			Login.Button_Register.IsEnabled = false;
 			Login.Button_FindPassword.IsEnabled = false;
-			Login.Button_Login.Content = StringTable.GetString(984);
+			Login.Button_Login.Content = StringLookup.StringTable.GetString(984);
 			ThreadPool.QueueUserWorkItem(delegate(object state)
 			{
 				try
@@ -141,7 +141,7 @@ namespace Prilarix.Login.Ellanix.Controls
 				}
 				catch (Exception ex)
 				{
-					LogRegistry.TertiaryLog.Error(StringTable.GetString(9682), ex);
+					LogRegistry.TertiaryLog.Error(StringLookup.StringTable.GetString(9682), ex);
 				}
 				finally
 				{
@@ -156,7 +156,7 @@ namespace Prilarix.Login.Ellanix.Controls
 						Login.CheckBox_AutoLogin.IsEnabled = true;
 						Login.Button_Register.IsEnabled = true;
 						Login.Button_FindPassword.IsEnabled = true;
-						Login.Button_Login.Content = StringTable.GetString(9762);
+						Login.Button_Login.Content = StringLookup.StringTable.GetString(9762);
 					}, null, true, DispatcherPriority.Normal);
 				}
 			});
@@ -174,14 +174,14 @@ namespace Prilarix.Login.Ellanix.Controls
 			string userPwd = GuideLogin.TextBox_Pwd.Password;
 			if (string.IsNullOrEmpty(userPwd))
 			{
-				GuideLogin.Label_Error.Content = StringTable.GetString(966);
+				GuideLogin.Label_Error.Content = StringLookup.StringTable.GetString(966);
 				GuideLogin.TextBox_Pwd.Focus();
 				return;
 			}
 			_isLogining = true;
 			_isCancelLogin = false;
 			GuideLogin.TextBox_Pwd.IsEnabled = false;
-			GuideLogin.Button_Submit.Content = StringTable.GetString(984);
+			GuideLogin.Button_Submit.Content = StringLookup.StringTable.GetString(984);
 			ThreadPool.QueueUserWorkItem(delegate
 			{
 				try
@@ -207,7 +207,7 @@ namespace Prilarix.Login.Ellanix.Controls
 				}
 				catch (Exception ex)
 				{
-					LogRegistry.TertiaryLog.Error(StringTable.GetString(9770), ex);
+					LogRegistry.TertiaryLog.Error(StringLookup.StringTable.GetString(9770), ex);
 				}
 				finally
 				{
@@ -215,7 +215,7 @@ namespace Prilarix.Login.Ellanix.Controls
 					DispatcherHelper.InvokeSync(delegate
 					{
 						GuideLogin.TextBox_Pwd.IsEnabled = true;
-						GuideLogin.Button_Submit.Content = StringTable.GetString(9762);
+						GuideLogin.Button_Submit.Content = StringLookup.StringTable.GetString(9762);
 					}, null, true, DispatcherPriority.Normal);
 				}
 			});
@@ -240,7 +240,7 @@ namespace Prilarix.Login.Ellanix.Controls
 			string mobile = Register.TextBox_Mobile.Text.Trim();
 			if (!ConditionHelper.IsNumericStartingWithOne(mobile))
 			{
-				Register.ShowError(StringTable.GetString(1012));
+				Register.ShowError(StringLookup.StringTable.GetString(1012));
 				return;
 			}
 			Register.Button_ToLogin.IsEnabled = false;
@@ -270,19 +270,19 @@ namespace Prilarix.Login.Ellanix.Controls
 						break;
 					case 4:
 					{
-						string str = StringTable.GetString(1042);
+						string str = StringLookup.StringTable.GetString(1042);
 						Register.ShowError(str);
 						return;
 					}
 					case 3:
 					{
-						string str = StringTable.GetString(1042);
+						string str = StringLookup.StringTable.GetString(1042);
 						Register.ShowError(str);
 						return;
 					}
 					default:
 					{
-						string str = StringTable.GetString(1028);
+						string str = StringLookup.StringTable.GetString(1028);
 						Register.ShowError(str);
 						return;
 					}
@@ -294,7 +294,7 @@ namespace Prilarix.Login.Ellanix.Controls
 				}
 				catch (Exception ex)
 				{
-					LogRegistry.PrimaryLog.Error(StringTable.GetString(1068), ex);
+					LogRegistry.PrimaryLog.Error(StringLookup.StringTable.GetString(1068), ex);
 				}
 				finally
 				{
@@ -310,26 +310,26 @@ namespace Prilarix.Login.Ellanix.Controls
 		{
 			if (string.IsNullOrEmpty(RegisterGeneral.GetSmsToken()))
 			{
-				RegisterGeneral.Label_Error.Content = StringTable.GetString(1106);
+				RegisterGeneral.Label_Error.Content = StringLookup.StringTable.GetString(1106);
 				return;
 			}
 			string code = RegisterGeneral.TextBox_SMS.Text.Trim();
 			if (string.IsNullOrEmpty(code))
 			{
-				RegisterGeneral.Label_Error.Content = StringTable.GetString(466);
+				RegisterGeneral.Label_Error.Content = StringLookup.StringTable.GetString(466);
 				return;
 			}
 			// The typed code is compared with the token on the client. The empty-token check above
 			// stops a comparison against an empty token.
 			if (!code.Equals(RegisterGeneral.GetSmsToken()))
 			{
-				RegisterGeneral.Label_Error.Content = StringTable.GetString(482);
+				RegisterGeneral.Label_Error.Content = StringLookup.StringTable.GetString(482);
 				return;
 			}
 			string uPwd = RegisterGeneral.TextBox_Password.Password;
 			if (string.IsNullOrEmpty(uPwd))
 			{
-				RegisterGeneral.Label_Error.Content = StringTable.GetString(1132);
+				RegisterGeneral.Label_Error.Content = StringLookup.StringTable.GetString(1132);
 				return;
 			}
 			ThreadPool.QueueUserWorkItem(delegate
@@ -353,13 +353,13 @@ namespace Prilarix.Login.Ellanix.Controls
 					{
 						DispatcherHelper.InvokeSync(delegate
 						{
-							RegisterGeneral.Label_Error.Content = StringTable.GetString(9964);
+							RegisterGeneral.Label_Error.Content = StringLookup.StringTable.GetString(9964);
 						}, RegisterGeneral.Label_Error, true, DispatcherPriority.Normal);
 					}
 				}
 				catch (Exception ex)
 				{
-					LogRegistry.PrimaryLog.Error(StringTable.GetString(9862), ex);
+					LogRegistry.PrimaryLog.Error(StringLookup.StringTable.GetString(9862), ex);
 				}
 			});
 		}
@@ -399,15 +399,15 @@ namespace Prilarix.Login.Ellanix.Controls
 			string confirm = FindPwdSetPwd.Textbox_Password2.Password;
 			if (string.IsNullOrEmpty(pwd))
 			{
-				FindPwdSetPwd.Label_Error.Content = StringTable.GetString(1132);
+				FindPwdSetPwd.Label_Error.Content = StringLookup.StringTable.GetString(1132);
 			}
 			else if (string.IsNullOrEmpty(confirm))
 			{
-				FindPwdSetPwd.Label_Error.Content = StringTable.GetString(1146);
+				FindPwdSetPwd.Label_Error.Content = StringLookup.StringTable.GetString(1146);
 			}
 			else if (!pwd.Equals(confirm))
 			{
-				FindPwdSetPwd.Label_Error.Content = StringTable.GetString(1164);
+				FindPwdSetPwd.Label_Error.Content = StringLookup.StringTable.GetString(1164);
 			}
 			else
 			{
@@ -436,7 +436,7 @@ namespace Prilarix.Login.Ellanix.Controls
 					}
 					catch (Exception ex)
 					{
-						LogRegistry.PrimaryLog.Error(StringTable.GetString(9988), ex);
+						LogRegistry.PrimaryLog.Error(StringLookup.StringTable.GetString(9988), ex);
 					}
 				});
 			}
@@ -472,7 +472,7 @@ namespace Prilarix.Login.Ellanix.Controls
 			// A null condition means no check is made.
 			if (ConditionHelper.GetCondition() != null && !ConditionHelper.GetCondition().Invoke())
 			{
-				error = StringTable.GetString(1188);
+				error = StringLookup.StringTable.GetString(1188);
 				return 4;
 			}
 			bool flag = false;
@@ -496,7 +496,7 @@ namespace Prilarix.Login.Ellanix.Controls
 			{
 				if (string.IsNullOrEmpty(error))
 				{
-					error = StringTable.GetString(1204);
+					error = StringLookup.StringTable.GetString(1204);
 				}
 				return 2;
 			}
@@ -505,8 +505,8 @@ namespace Prilarix.Login.Ellanix.Controls
 			// password box gets focus.
 			if (roles == null || roles.Count == 0)
 			{
-				LogRegistry.PrimaryLog.Error(StringTable.GetString(1224));
-				error = StringTable.GetString(1260);
+				LogRegistry.PrimaryLog.Error(StringLookup.StringTable.GetString(1224));
+				error = StringLookup.StringTable.GetString(1260);
 				return 2;
 			}
 			MRoleItem selItem = null;
@@ -554,7 +554,7 @@ namespace Prilarix.Login.Ellanix.Controls
 			}
 			if (!QuaveNor.User.SetRoleDefault(selItem.Uid))
 			{
-				error = StringTable.GetString(1276);
+				error = StringLookup.StringTable.GetString(1276);
 				return 3;
 			}
 			// This assumes the hosting window implements IWindow.

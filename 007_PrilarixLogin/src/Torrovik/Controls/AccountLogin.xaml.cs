@@ -93,7 +93,7 @@ namespace Prilarix.Login.Torrovik.Controls
             // The token is a fixed prefix plus a lowercase GUID and is replaced on every call, so
             // any token requested earlier stops being the one that later steps read from this
             // field.
-            this.token = StringTable.fkGpkvPKIG(2514) + MyGuid.NewGuid().ToLower();
+            this.token = StringLookup.StringTable.fkGpkvPKIG(2514) + MyGuid.NewGuid().ToLower();
             // Captcha and qcode fetches run on separate pool threads, so they may finish in either
             // order.
             if (isGetVcode) ThreadPool.QueueUserWorkItem(new WaitCallback(GetVcode));
@@ -109,14 +109,14 @@ namespace Prilarix.Login.Torrovik.Controls
             if (string.IsNullOrEmpty(this.accountLoginInfo.AccountName))
             {
                 this.TextBox_AccountName.Focus();
-                this.SetErrorMessage(StringTable.fkGpkvPKIG(2644));
+                this.SetErrorMessage(StringLookup.StringTable.fkGpkvPKIG(2644));
                 return;
             }
             this.accountLoginInfo.AccountPassword = this.TextBox_Password.Password;
             if (string.IsNullOrEmpty(this.TextBox_Password.Password))
             {
                 this.TextBox_Password.Focus();
-                this.SetErrorMessage(StringTable.fkGpkvPKIG(2662));
+                this.SetErrorMessage(StringLookup.StringTable.fkGpkvPKIG(2662));
                 return;
             }
             // The typed captcha is kept as the session token and sent as the captcha argument of
@@ -187,7 +187,7 @@ namespace Prilarix.Login.Torrovik.Controls
                     Regex ir1 = new Regex(@"input.+type=""hidden"".+name=""dj"".+value=""(?<dj>.+)"".*/>", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
                     if (ir1.Match(htmlBody).Success)
                     {
-                        this.SetErrorMessage(StringTable.fkGpkvPKIG(6496));
+                        this.SetErrorMessage(StringLookup.StringTable.fkGpkvPKIG(6496));
                         // Both failure cases fetch a new captcha so the next attempt starts with a
                         // fresh code.
                         ThreadPool.QueueUserWorkItem(new WaitCallback(GetVcode));
@@ -196,19 +196,19 @@ namespace Prilarix.Login.Torrovik.Controls
                     Regex errorMsg = new Regex(@"link3.*\n.*<dt>(?<msg>.*)</dt>", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
                     if (errorMsg.Match(htmlBody).Success)
                     {
-                        this.SetErrorMessage(StringTable.fkGpkvPKIG(6558));
+                        this.SetErrorMessage(StringLookup.StringTable.fkGpkvPKIG(6558));
                         ThreadPool.QueueUserWorkItem(new WaitCallback(GetVcode));
                         return;
                     }
                 }
 
-                this.SetErrorMessage(StringTable.fkGpkvPKIG(6578));
+                this.SetErrorMessage(StringLookup.StringTable.fkGpkvPKIG(6578));
                 return;
             }
             catch (Exception e)
             {
                 LogRegistry.QuinaryLog.Error("登陆失败：", e);
-                this.SetErrorMessage(StringTable.fkGpkvPKIG(2864));
+                this.SetErrorMessage(StringLookup.StringTable.fkGpkvPKIG(2864));
             }
             finally
             {
@@ -243,7 +243,7 @@ namespace Prilarix.Login.Torrovik.Controls
                 }
                 if (noticeInfo == null)
                 {
-                    this.SetErrorMessage(StringTable.fkGpkvPKIG(6610));
+                    this.SetErrorMessage(StringLookup.StringTable.fkGpkvPKIG(6610));
                     LogRegistry.QuinaryLog.Error("扫码登陆通知接口获取失败，未获取到数据");
                     return;
                 }
@@ -251,8 +251,8 @@ namespace Prilarix.Login.Torrovik.Controls
                 // version number is shown inside the message, which ends with ")".
                 if (noticeInfo.GetVersion() != 0 || string.IsNullOrEmpty(noticeInfo.GetToken()))
                 {
-                    this.SetErrorMessage(StringTable.fkGpkvPKIG(6696) + noticeInfo.GetVersion().ToString() + ")");
-                    LogRegistry.QuinaryLog.Error(StringTable.fkGpkvPKIG(6714) + noticeInfo.GetVersion().ToString() + ")");
+                    this.SetErrorMessage(StringLookup.StringTable.fkGpkvPKIG(6696) + noticeInfo.GetVersion().ToString() + ")");
+                    LogRegistry.QuinaryLog.Error(StringLookup.StringTable.fkGpkvPKIG(6714) + noticeInfo.GetVersion().ToString() + ")");
                     return;
                 }
                 SDK.Return<SDK.Model.AccountInfo> info = SDK.Account.Info(SDK.EPlatform.Qh360, loginName, password, noticeInfo.GetToken());
@@ -260,12 +260,12 @@ namespace Prilarix.Login.Torrovik.Controls
                 {
                     if (info.Data == null)
                     {
-                        this.SetErrorMessage(StringTable.fkGpkvPKIG(2678));
+                        this.SetErrorMessage(StringLookup.StringTable.fkGpkvPKIG(2678));
                     }
                     else
                     {
-                        this.SetErrorMessage(StringTable.fkGpkvPKIG(6772) + info.Code.ToString() + ")");
-                        LogRegistry.QuinaryLog.Error(StringTable.fkGpkvPKIG(6794) + info.Code.ToString() + ")");
+                        this.SetErrorMessage(StringLookup.StringTable.fkGpkvPKIG(6772) + info.Code.ToString() + ")");
+                        LogRegistry.QuinaryLog.Error(StringLookup.StringTable.fkGpkvPKIG(6794) + info.Code.ToString() + ")");
                     }
                 }
                 else

@@ -82,11 +82,11 @@ namespace Prilarix.Control
                     DG_Loading = null;
                 }
 
-                SetScrollViewer(GetTemplateChild(StringTable.GetText(25254)) as JwScrollViewer);
-                SetSearchBox(GetTemplateChild(StringTable.GetText(11636)) as JwTextBoxSearch);
-                SetSelectAllCheckBox(GetTemplateChild(StringTable.GetText(33768)) as JwCheckBox);
+                SetScrollViewer(GetTemplateChild(Strings.StringTable.GetText(25254)) as JwScrollViewer);
+                SetSearchBox(GetTemplateChild(Strings.StringTable.GetText(11636)) as JwTextBoxSearch);
+                SetSelectAllCheckBox(GetTemplateChild(Strings.StringTable.GetText(33768)) as JwCheckBox);
 
-                DG_Loading = GetTemplateChild(StringTable.GetText(18322)) as JwLoadingSpinner;
+                DG_Loading = GetTemplateChild(Strings.StringTable.GetText(18322)) as JwLoadingSpinner;
 
                 if (GetScrollViewer() != null)
                 {
@@ -115,7 +115,7 @@ namespace Prilarix.Control
             catch (Exception ex)
             {
                 // Template errors are logged here and do not leave this method.
-                LogRegistry.Control.Error(StringTable.GetText(18458), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(18458), ex);
             }
         }
 
@@ -136,7 +136,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(33814), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(33814), ex);
             }
         }
 
@@ -196,7 +196,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(31754), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(31754), ex);
             }
         }
 
@@ -218,16 +218,16 @@ namespace Prilarix.Control
                 }
                 if (updateCheckState)
                 {
-                    InvokeHelper.BeginInvokeOnCheck(this, RefreshItemsSource, StringTable.GetText(31780));
+                    InvokeHelper.BeginInvokeOnCheck(this, RefreshItemsSource, Strings.StringTable.GetText(31780));
                 }
                 else
                 {
-                    InvokeHelper.BeginInvokeOnCheck(this, ApplyItemsSource, StringTable.GetText(31780));
+                    InvokeHelper.BeginInvokeOnCheck(this, ApplyItemsSource, Strings.StringTable.GetText(31780));
                 }
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(31780), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(31780), ex);
             }
         }
 
@@ -289,7 +289,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(31838), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(31838), ex);
                 return new List<JwTreeViewItemV2>();
             }
         }
@@ -333,7 +333,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(31906), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(31906), ex);
                 return new List<JwTreeViewItemV2>();
             }
         }
@@ -388,7 +388,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(31978), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(31978), ex);
             }
         }
         #endregion
@@ -542,7 +542,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(32020), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(32020), ex);
             }
         }
 
@@ -676,7 +676,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(32058), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(32058), ex);
             }
         }
         #endregion
@@ -744,7 +744,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(32108), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(32108), ex);
             }
         }
 
@@ -808,7 +808,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(32240), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(32240), ex);
             }
         }
 
@@ -845,7 +845,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(32240), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(32240), ex);
             }
         }
         #endregion
@@ -871,7 +871,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(32282), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(32282), ex);
             }
         }
 
@@ -923,7 +923,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(32156), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(32156), ex);
             }
         }
 
@@ -947,7 +947,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(32192), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(32192), ex);
             }
         }
 
@@ -979,7 +979,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(32156), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(32156), ex);
             }
         }
         #endregion
@@ -1020,7 +1020,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                LogRegistry.Control.Error(StringTable.GetText(33872), ex);
+                LogRegistry.Control.Error(Strings.StringTable.GetText(33872), ex);
             }
         }
         #endregion

@@ -249,22 +249,22 @@ namespace Prilarix.Control
 		{
 			// XAML and bindings find a dependency property by its registered name, so each name
 			// looked up here must equal its CLR wrapper's name.
-			HorizontalScrollBarVisibilityProperty = DependencyProperty.Register(StringTable.GetText(25134), typeof(ScrollBarVisibility), typeof(JwTreeViewV2), new PropertyMetadata(ScrollBarVisibility.Disabled));
-			VerticalScrollBarVisibilityProperty = DependencyProperty.Register(StringTable.GetText(25196), typeof(ScrollBarVisibility), typeof(JwTreeViewV2), new PropertyMetadata(ScrollBarVisibility.Auto));
+			HorizontalScrollBarVisibilityProperty = DependencyProperty.Register(Strings.StringTable.GetText(25134), typeof(ScrollBarVisibility), typeof(JwTreeViewV2), new PropertyMetadata(ScrollBarVisibility.Disabled));
+			VerticalScrollBarVisibilityProperty = DependencyProperty.Register(Strings.StringTable.GetText(25196), typeof(ScrollBarVisibility), typeof(JwTreeViewV2), new PropertyMetadata(ScrollBarVisibility.Auto));
 			// Shared boxed defaults avoid a new box for each registration.
-			ShowSearchProperty = DependencyProperty.Register(StringTable.GetText(11584), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.False));
-			SearchUniqueProperty = DependencyProperty.Register(StringTable.GetText(15710), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
-			SearchWatermarkProperty = DependencyProperty.Register(StringTable.GetText(15738), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
-			SearchRecordProperty = DependencyProperty.Register(StringTable.GetText(15772), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.True));
-			SearchLevelProperty = DependencyProperty.Register(StringTable.GetText(15800), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata(null, new PropertyChangedCallback(OnSearchLevelChanged)));
-			DragSelectProperty = DependencyProperty.Register(StringTable.GetText(33744), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.True, new PropertyChangedCallback(OnDragSelectChanged)));
-			HeadControlProperty = DependencyProperty.Register(StringTable.GetText(15570), typeof(FrameworkElement), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
-			ShowCloseButtonProperty = DependencyProperty.Register(StringTable.GetText(31720), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.False));
-			ShowSelectAllProperty = DependencyProperty.Register(StringTable.GetText(15596), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.False));
-			SelectAllRightControlProperty = DependencyProperty.Register(StringTable.GetText(15626), typeof(FrameworkElement), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
+			ShowSearchProperty = DependencyProperty.Register(Strings.StringTable.GetText(11584), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.False));
+			SearchUniqueProperty = DependencyProperty.Register(Strings.StringTable.GetText(15710), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
+			SearchWatermarkProperty = DependencyProperty.Register(Strings.StringTable.GetText(15738), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
+			SearchRecordProperty = DependencyProperty.Register(Strings.StringTable.GetText(15772), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.True));
+			SearchLevelProperty = DependencyProperty.Register(Strings.StringTable.GetText(15800), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata(null, new PropertyChangedCallback(OnSearchLevelChanged)));
+			DragSelectProperty = DependencyProperty.Register(Strings.StringTable.GetText(33744), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.True, new PropertyChangedCallback(OnDragSelectChanged)));
+			HeadControlProperty = DependencyProperty.Register(Strings.StringTable.GetText(15570), typeof(FrameworkElement), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
+			ShowCloseButtonProperty = DependencyProperty.Register(Strings.StringTable.GetText(31720), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.False));
+			ShowSelectAllProperty = DependencyProperty.Register(Strings.StringTable.GetText(15596), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.False));
+			SelectAllRightControlProperty = DependencyProperty.Register(Strings.StringTable.GetText(15626), typeof(FrameworkElement), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
 			// The default text comes from the string table once, when the type initializes, and
 			// all instances share it until they set their own.
-			SelectAllTextProperty = DependencyProperty.Register(StringTable.GetText(15672), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata(StringTable.GetText(15702)));
+			SelectAllTextProperty = DependencyProperty.Register(Strings.StringTable.GetText(15672), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata(Strings.StringTable.GetText(15702)));
 			// Class handlers run before instance handlers on every instance of the given type.
 			// Without handledEventsToo they miss events already marked handled.
 			EventManager.RegisterClassHandler(typeof(JwTreeViewV2), UIElement.MouseDownEvent, new RoutedEventHandler(OnCheckBoxUnchecked));
@@ -444,7 +444,7 @@ namespace Prilarix.Control
 			}
 			catch (Exception value)
 			{
-				LogRegistry.Control.Error(StringTable.GetText(33706), value);
+				LogRegistry.Control.Error(Strings.StringTable.GetText(33706), value);
 			}
 		}
 	}

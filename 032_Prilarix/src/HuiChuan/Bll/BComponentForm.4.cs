@@ -113,32 +113,32 @@ namespace Prilarix.HuiChuan.Bll
         /// the type initializer fails, and every later use of the class throws
         /// TypeInitializationException.
         /// </summary>
-        private static readonly string pasteTargetTag = StringLookup.GetMessage(132586);
+        private static readonly string pasteTargetTag = StringResources.StringLookup.GetMessage(132586);
         /// <summary>
         /// Looked up once and shared by every caller for the life of the process.
         /// </summary>
-        private static readonly string progressLock = StringLookup.GetMessage(113490);
+        private static readonly string progressLock = StringResources.StringLookup.GetMessage(113490);
         /// <summary>
         /// Looked up once, like the other tags, and not refreshed if the message table changes
         /// later.
         /// </summary>
-        private static readonly string deleteLockTag = StringLookup.GetMessage(126206);
+        private static readonly string deleteLockTag = StringResources.StringLookup.GetMessage(126206);
         /// <summary>
         /// Looked up once, when the type is initialized.
         /// </summary>
-        private static readonly string restoreLockTag = StringLookup.GetMessage(126248);
+        private static readonly string restoreLockTag = StringResources.StringLookup.GetMessage(126248);
         /// <summary>
         /// Looked up once, when the type is initialized.
         /// </summary>
-        private static readonly string copyLockTag = StringLookup.GetMessage(132630);
+        private static readonly string copyLockTag = StringResources.StringLookup.GetMessage(132630);
         /// <summary>
         /// Looked up once, when the type is initialized.
         /// </summary>
-        private static readonly string cutLockTag = StringLookup.GetMessage(126342);
+        private static readonly string cutLockTag = StringResources.StringLookup.GetMessage(126342);
         /// <summary>
         /// Looked up once, when the type is initialized.
         /// </summary>
-        private static readonly string pasteLockTag = StringLookup.GetMessage(132672);
+        private static readonly string pasteLockTag = StringResources.StringLookup.GetMessage(132672);
 
         #region 组件推广效果查询
         /// <summary>

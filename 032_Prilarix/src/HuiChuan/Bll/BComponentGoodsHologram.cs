@@ -125,7 +125,7 @@ namespace Prilarix.HuiChuan.Bll
                         catch (Exception ex)
                         {
                             Log.WriteLog(_Index, acc, "", "还原组件整合推立方失败：失败id：" + string.Join(",", category.ToArray()));
-                            AppLogger.Logger.Error(StringLookup.GetMessage(128006), ex);
+                            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(128006), ex);
                         }
                     });
 
@@ -137,7 +137,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(128006), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(128006), ex);
                 return _SuccessCount;
             }
         }
@@ -207,7 +207,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(128068), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(128068), ex);
                 return false;
             }
 
@@ -312,19 +312,19 @@ namespace Prilarix.HuiChuan.Bll
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetColumnText(SqlColumn item, DataReaderItem row)
         {
-            if (item.Name == StringLookup.GetMessage(25850))
+            if (item.Name == StringResources.StringLookup.GetMessage(25850))
             {
                 string state = row[item.Name].ToString();
-                if (state == StringLookup.GetMessage(125388))
+                if (state == StringResources.StringLookup.GetMessage(125388))
                 {
-                    return StringLookup.GetMessage(248);
+                    return StringResources.StringLookup.GetMessage(248);
                 }
-                if (state == StringLookup.GetMessage(125394))
+                if (state == StringResources.StringLookup.GetMessage(125394))
                 {
-                    return StringLookup.GetMessage(262);
+                    return StringResources.StringLookup.GetMessage(262);
                 }
                 // Any state other than the two recognised ones maps to this third text.
-                return StringLookup.GetMessage(240);
+                return StringResources.StringLookup.GetMessage(240);
             }
             switch (item.Name)
             {
@@ -781,7 +781,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(128122), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(128122), ex);
                 return _SuccessCount;
             }
         }

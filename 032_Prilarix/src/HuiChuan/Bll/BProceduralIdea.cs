@@ -135,11 +135,11 @@ namespace Prilarix.HuiChuan.Bll
         /// These are static message strings used as lock objects and progress keys. Two fields
         /// resolving to the same message would share one lock.
         /// </summary>
-        static string objlock = StringLookup.GetMessage(120136);
-        static string updateAllReportKey = StringLookup.GetMessage(120632);
-        static string updateAllDelRestoeKey = StringLookup.GetMessage(120314);
-        static string pctLock = StringLookup.GetMessage(120654);
-        static string pasteReportKey = StringLookup.GetMessage(120674);
+        static string objlock = StringResources.StringLookup.GetMessage(120136);
+        static string updateAllReportKey = StringResources.StringLookup.GetMessage(120632);
+        static string updateAllDelRestoeKey = StringResources.StringLookup.GetMessage(120314);
+        static string pctLock = StringResources.StringLookup.GetMessage(120654);
+        static string pasteReportKey = StringResources.StringLookup.GetMessage(120674);
 
         public static SqlColumn[] SelectedColumn { get; set; }
 
@@ -149,27 +149,27 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
         {
-            { StringLookup.GetMessage(113752), Data.V3.HuiChuan.Account.AccountId },
-            { StringLookup.GetMessage(113774), Data.V3.HuiChuan.Account.AccountName },
-            { StringLookup.GetMessage(120696), Data.V3.HuiChuan.GroupEditor.GroupId },
-            { StringLookup.GetMessage(3866), Data.V3.HuiChuan.GroupEditor.GroupName },
-            { StringLookup.GetMessage(4594), Data.V3.HuiChuan.PlanEditor.PlanName },
-            { StringLookup.GetMessage(113800), Data.V3.HuiChuan.ProceduralIdeaEditor.PlanId },
-            { StringLookup.GetMessage(4180), Data.V3.HuiChuan.ProceduralIdeaEditor.ClickMonitorUrl },
-            { StringLookup.GetMessage(120714), Data.V3.HuiChuan.ProceduralIdeaEditor.LogoId },
-            { StringLookup.GetMessage(4152), Data.V3.HuiChuan.ProceduralIdeaEditor.CommonSource },
+            { StringResources.StringLookup.GetMessage(113752), Data.V3.HuiChuan.Account.AccountId },
+            { StringResources.StringLookup.GetMessage(113774), Data.V3.HuiChuan.Account.AccountName },
+            { StringResources.StringLookup.GetMessage(120696), Data.V3.HuiChuan.GroupEditor.GroupId },
+            { StringResources.StringLookup.GetMessage(3866), Data.V3.HuiChuan.GroupEditor.GroupName },
+            { StringResources.StringLookup.GetMessage(4594), Data.V3.HuiChuan.PlanEditor.PlanName },
+            { StringResources.StringLookup.GetMessage(113800), Data.V3.HuiChuan.ProceduralIdeaEditor.PlanId },
+            { StringResources.StringLookup.GetMessage(4180), Data.V3.HuiChuan.ProceduralIdeaEditor.ClickMonitorUrl },
+            { StringResources.StringLookup.GetMessage(120714), Data.V3.HuiChuan.ProceduralIdeaEditor.LogoId },
+            { StringResources.StringLookup.GetMessage(4152), Data.V3.HuiChuan.ProceduralIdeaEditor.CommonSource },
             { "Pause", Data.V3.HuiChuan.ProceduralIdeaEditor.Pause },
-            { StringLookup.GetMessage(25712), Data.V3.HuiChuan.ProceduralIdeaEditor.EditorTag },
-            { StringLookup.GetMessage(120730), Data.V3.HuiChuan.ProceduralIdeaEditor.PicsCount },
-            { StringLookup.GetMessage(4270), Data.V3.HuiChuan.ProceduralIdeaEditor.ThreePicsCount },
-            { StringLookup.GetMessage(4302), Data.V3.HuiChuan.ProceduralIdeaEditor.VideosCount },
-            { StringLookup.GetMessage(4022), Data.V3.HuiChuan.ProceduralIdeaEditor.Titles },
-            { StringLookup.GetMessage(120752), Data.V3.HuiChuan.ProceduralIdeaEditor.TitlesCount },
-            { StringLookup.GetMessage(4038), Data.V3.HuiChuan.ProceduralIdeaEditor.TitleContent },
-            { StringLookup.GetMessage(4066), Data.V3.HuiChuan.ProceduralIdeaEditor.PicContent },
-            { StringLookup.GetMessage(4090), Data.V3.HuiChuan.ProceduralIdeaEditor.ThreePicContent },
-            { StringLookup.GetMessage(4124), Data.V3.HuiChuan.ProceduralIdeaEditor.VideoContent },
-            { StringLookup.GetMessage(26284), Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus },
+            { StringResources.StringLookup.GetMessage(25712), Data.V3.HuiChuan.ProceduralIdeaEditor.EditorTag },
+            { StringResources.StringLookup.GetMessage(120730), Data.V3.HuiChuan.ProceduralIdeaEditor.PicsCount },
+            { StringResources.StringLookup.GetMessage(4270), Data.V3.HuiChuan.ProceduralIdeaEditor.ThreePicsCount },
+            { StringResources.StringLookup.GetMessage(4302), Data.V3.HuiChuan.ProceduralIdeaEditor.VideosCount },
+            { StringResources.StringLookup.GetMessage(4022), Data.V3.HuiChuan.ProceduralIdeaEditor.Titles },
+            { StringResources.StringLookup.GetMessage(120752), Data.V3.HuiChuan.ProceduralIdeaEditor.TitlesCount },
+            { StringResources.StringLookup.GetMessage(4038), Data.V3.HuiChuan.ProceduralIdeaEditor.TitleContent },
+            { StringResources.StringLookup.GetMessage(4066), Data.V3.HuiChuan.ProceduralIdeaEditor.PicContent },
+            { StringResources.StringLookup.GetMessage(4090), Data.V3.HuiChuan.ProceduralIdeaEditor.ThreePicContent },
+            { StringResources.StringLookup.GetMessage(4124), Data.V3.HuiChuan.ProceduralIdeaEditor.VideoContent },
+            { StringResources.StringLookup.GetMessage(26284), Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus },
         };
 
         /// <summary>
@@ -384,7 +384,7 @@ namespace Prilarix.HuiChuan.Bll
                         if (1 != (int)row[Data.V3.HuiChuan.ProceduralIdeaEditor.EditorTag])
                         {
                             commands.Add(Data.V3.HuiChuan.ProceduralIdeaEditor.Insert(BProceduralIdeaEditor.GetInsertParameter(row, (long)row[Data.V3.HuiChuan.ProceduralIdeaEditor.PlanId], (string)row[Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus], null)));
-                            commands.Add(BTag.InsertTagCommand((long)row[Data.V3.HuiChuan.PlanList.PlanId], (long)row[Data.V3.HuiChuan.PlanList.PlanId], (long)row[Data.V3.HuiChuan.PlanList.GroupId], ETagType.Add, ELocalMateriayType.ProceduralIdea, (string)row[Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus], StringLookup.GetMessage(25322)));
+                            commands.Add(BTag.InsertTagCommand((long)row[Data.V3.HuiChuan.PlanList.PlanId], (long)row[Data.V3.HuiChuan.PlanList.PlanId], (long)row[Data.V3.HuiChuan.PlanList.GroupId], ETagType.Add, ELocalMateriayType.ProceduralIdea, (string)row[Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)));
                             BTag.ExequteCommand(commands, dbIndex);
                         }
                     }
@@ -1442,7 +1442,7 @@ namespace Prilarix.HuiChuan.Bll
                                 _Logo = BIdeaPubEdit.SelectLogoId(dbIndex, target);
                             }
                             commands.Add(BProceduralIdeaEditor.PasteCommand(row, target, _Logo, localStatus, data));
-                            commands.Add(BTag.InsertTagCommand(target, target, item, ETagType.Add, ELocalMateriayType.ProceduralIdea, localStatus, StringLookup.GetMessage(25322)));
+                            commands.Add(BTag.InsertTagCommand(target, target, item, ETagType.Add, ELocalMateriayType.ProceduralIdea, localStatus, StringResources.StringLookup.GetMessage(25322)));
                             BTag.ExequteCommand(commands, index);
                         }
                     }
@@ -1793,7 +1793,7 @@ namespace Prilarix.HuiChuan.Bll
                     data.Add(Data.V3.HuiChuan.ProceduralIdeaEditor.PicContent, pics);
                     data.Add(Data.V3.HuiChuan.ProceduralIdeaEditor.ThreePicContent, threepics);
                     cmds.Add(Data.V3.HuiChuan.ProceduralIdeaEditor.Insert(BProceduralIdeaEditor.GetInsertParameter(row, targetPlanId, null, data)));
-                    cmds.Add(BTag.InsertTagCommand(targetPlanId, targetPlanId, targetGroupId, ETagType.Add, ELocalMateriayType.ProceduralIdea, (string)row[Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus], StringLookup.GetMessage(25322)));
+                    cmds.Add(BTag.InsertTagCommand(targetPlanId, targetPlanId, targetGroupId, ETagType.Add, ELocalMateriayType.ProceduralIdea, (string)row[Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)));
                     BTag.ExequteCommand(cmds, database);
                 }
                 BTag.ExequteCommand(cmds, database, 0);
@@ -1835,7 +1835,7 @@ namespace Prilarix.HuiChuan.Bll
                     else
                     {
                         updatesToDelete.Add((long)row[Data.V3.HuiChuan.ProceduralIdeaEditor.PlanId]);
-                        deletes.Add(BTag.GetParameter((long)row[Data.V3.HuiChuan.ProceduralIdeaEditor.PlanId], sourceParentId, sourcePlanId, ETagType.Delete, ELocalMateriayType.ProceduralIdea, (string)row[Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus], StringLookup.GetMessage(25322)));
+                        deletes.Add(BTag.GetParameter((long)row[Data.V3.HuiChuan.ProceduralIdeaEditor.PlanId], sourceParentId, sourcePlanId, ETagType.Delete, ELocalMateriayType.ProceduralIdea, (string)row[Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)));
                     }
                     Dictionary<SqlColumn, Object> data = new Dictionary<SqlColumn, object>();
                     var pics = row[Data.V3.HuiChuan.ProceduralIdeaEditor.PicContent].ToString();
@@ -1877,7 +1877,7 @@ namespace Prilarix.HuiChuan.Bll
                     data.Add(Data.V3.HuiChuan.ProceduralIdeaEditor.PicContent, pics);
                     data.Add(Data.V3.HuiChuan.ProceduralIdeaEditor.ThreePicContent, threepics);
                     inserts.Add(BProceduralIdeaEditor.GetInsertParameter(row, targetPlanId, null, data));
-                    updates.Add(BTag.GetParameter(targetPlanId, targetParentId, targetPlanId, ETagType.Add, ELocalMateriayType.ProceduralIdea, (string)row[Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus], StringLookup.GetMessage(25322)));
+                    updates.Add(BTag.GetParameter(targetPlanId, targetParentId, targetPlanId, ETagType.Add, ELocalMateriayType.ProceduralIdea, (string)row[Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)));
                 }
                 // All inserts go in one statement. An empty plan passes empty arrays here.
                 Data.V3.HuiChuan.ProceduralIdeaEditor.Insert(inserts.ToArray()).ExecuteNonQuery(database);

@@ -155,13 +155,13 @@ namespace Prilarix.HuiChuan.Bll
                         // vanished after the read. This is logged, but tags are still inserted for
                         // every id in the list.
                         if (xMarked < xOtherIds.Count)
-                            AppLogger.Logger.Error(StringLookup.GetMessage(120124));
+                            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120124));
                         BTag.InsertTag(_Index, xTagParameters);
                     }
                 }
                 catch (Exception ex)
                 {
-                    AppLogger.Logger.Error(StringLookup.GetMessage(183036), ex);
+                    AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(183036), ex);
                 }
             }
         }

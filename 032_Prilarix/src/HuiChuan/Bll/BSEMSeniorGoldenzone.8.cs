@@ -256,7 +256,7 @@ namespace Prilarix.HuiChuan.Bll
                     // list delete and progress still run.
                     if (x <= 0)
                     {
-                        AppLogger.Logger.Error(StringLookup.GetMessage(120374));
+                        AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120374));
                     }
 
                     BSEMIdeaList.Delete(_Index, TempAddId);

@@ -121,7 +121,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(120540), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120540), ex);
             }
         }
 

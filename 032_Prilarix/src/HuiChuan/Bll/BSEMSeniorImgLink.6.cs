@@ -151,14 +151,14 @@ namespace Prilarix.HuiChuan.Bll
                         // logged, but tags are still inserted for all collected parameters.
                         if (_UpdateIds != null && _CopyCount < _UpdateIds.Count)
                         {
-                            AppLogger.Logger.Error(StringLookup.GetMessage(120124));
+                            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120124));
                         }
                         BTag.InsertTag(_Index, _Parameters);
                     }
                 }
                 catch (Exception ex)
                 {
-                    AppLogger.Logger.Error(StringLookup.GetMessage(137322), ex);
+                    AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(137322), ex);
                 }
             }
         }

@@ -157,7 +157,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // Every failure is logged and swallowed, so callers never see an exception and
                 // cannot tell a partial copy from a complete one.
-                Diagnostics.AppLogger.Logger.Error(StringLookup.GetMessage(120540), ex);
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120540), ex);
             }
         }
 

@@ -465,7 +465,7 @@ namespace Prilarix.HuiChuan.Bll
             // it under the same new AddID.
             var cmd = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Insert(pts.ToArray());
             cmd.ExecuteNonQuery(aIndex);
-            BTag.InsertTag(aIndex, AddID, xAccID, xCampaignID, ETagType.Add, ELocalMateriayType.SEMSeniorPTMixed, Localstatus, StringLookup.GetMessage(25322));
+            BTag.InsertTag(aIndex, AddID, xAccID, xCampaignID, ETagType.Add, ELocalMateriayType.SEMSeniorPTMixed, Localstatus, StringResources.StringLookup.GetMessage(25322));
             BSEMIdeaList.Insert(aIndex, AddID, xCampaignID, xAccID, xSourceUrl, xNewUrl, 10010);
         }
 

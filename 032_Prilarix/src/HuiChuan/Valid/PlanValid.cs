@@ -30,13 +30,13 @@ namespace Prilarix.HuiChuan.Valid
         /// </summary>
         public static Dictionary<string, string> ValidColunmName = new Dictionary<string, string>()
         {
-            { "TrackMethodNum", StringLookup.GetMessage(5822) },
-            { "ConvertChainType", StringLookup.GetMessage(5848) },
-            { StringLookup.GetMessage(5884), StringLookup.GetMessage(5896) },
-            { StringLookup.GetMessage(5922), StringLookup.GetMessage(5932) },
+            { "TrackMethodNum", StringResources.StringLookup.GetMessage(5822) },
+            { "ConvertChainType", StringResources.StringLookup.GetMessage(5848) },
+            { StringResources.StringLookup.GetMessage(5884), StringResources.StringLookup.GetMessage(5896) },
+            { StringResources.StringLookup.GetMessage(5922), StringResources.StringLookup.GetMessage(5932) },
             { "ConvertChainRoiTarget", "budget" },
-            { StringLookup.GetMessage(5952), StringLookup.GetMessage(5964) },
-            { StringLookup.GetMessage(5992), StringLookup.GetMessage(6010) },
+            { StringResources.StringLookup.GetMessage(5952), StringResources.StringLookup.GetMessage(5964) },
+            { StringResources.StringLookup.GetMessage(5992), StringResources.StringLookup.GetMessage(6010) },
         };
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(2322), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(2322), ex);
                 return null;
             }
         }
@@ -204,7 +204,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(2322), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(2322), ex);
                 return null;
             }
         }
@@ -237,7 +237,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(3994), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(3994), ex);
                 return null;
             }
         }
@@ -286,7 +286,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(4776), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(4776), ex);
                 return null;
             }
         }
@@ -352,7 +352,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(4796), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(4796), ex);
                 return null;
             }
         }
@@ -444,7 +444,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(2322), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(2322), ex);
                 return null;
             }
         }
@@ -560,7 +560,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(4928), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(4928), ex);
                 return null;
             }
         }
@@ -603,7 +603,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(4928), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(4928), ex);
                 return null;
             }
         }
@@ -631,7 +631,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(4960), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(4960), ex);
                 return null;
             }
         }
@@ -696,7 +696,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(4960), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(4960), ex);
                 return null;
             }
         }
@@ -743,7 +743,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(4960), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(4960), ex);
                 return null;
             }
         }
@@ -774,7 +774,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(5026), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(5026), ex);
                 return null;
             }
         }
@@ -804,7 +804,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(2322), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(2322), ex);
                 return null;
             }
         }
@@ -852,7 +852,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(5102), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(5102), ex);
                 return EOptTarget.激活;
             }
         }
@@ -871,7 +871,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                AppLogger.Logger.Error(StringLookup.GetMessage(5126), ex);
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(5126), ex);
                 return EObjectiveType.小游戏;
             }
         }

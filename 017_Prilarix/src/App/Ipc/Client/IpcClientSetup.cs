@@ -26,7 +26,7 @@ namespace App.Ipc.Client
             InnerIpcClient.RecvEvent.Soft.StateChanged = new Action<IpcReqHead, ReqStateChanged>(OnStateChanged);
             InnerIpcClient.RecvEvent.Soft.SetWindowPos = new Action<IpcReqHead, ReqSetWindowPos>(OnSetWindowPos);
             // The last argument is 300000, which is five minutes if the unit is milliseconds.
-            return InnerIpcClient.Init(StringTable.Get(258516), true, true, 300000);
+            return InnerIpcClient.Init(Strings.StringTable.Get(258516), true, true, 300000);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -81,7 +81,7 @@ namespace App.Ipc.Client
             }
             catch (Exception ex)
             {
-                LogRegistry.TertiaryLog.Error(StringTable.Get(258556), ex);
+                LogRegistry.TertiaryLog.Error(Strings.StringTable.Get(258556), ex);
             }
         }
     }

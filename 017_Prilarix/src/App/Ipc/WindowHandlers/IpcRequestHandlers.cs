@@ -40,11 +40,11 @@ namespace App.Ipc.WindowHandlers
                     Application.Current.MainWindow.Top = Arg.Top;
                     Application.Current.MainWindow.Width = Arg.Width;
                     Application.Current.MainWindow.Height = Arg.Height;
-                }, DispatcherPriority.Send, StringTable.Get(258344));
+                }, DispatcherPriority.Send, Strings.StringTable.Get(258344));
             }
             catch (Exception ex)
             {
-                LogRegistry.TertiaryLog.Error(StringTable.Get(258344), ex);
+                LogRegistry.TertiaryLog.Error(Strings.StringTable.Get(258344), ex);
             }
         }
 
@@ -57,7 +57,7 @@ namespace App.Ipc.WindowHandlers
             }
             catch (Exception ex)
             {
-                LogRegistry.TertiaryLog.Error(StringTable.Get(258372), ex);
+                LogRegistry.TertiaryLog.Error(Strings.StringTable.Get(258372), ex);
             }
         }
 
@@ -70,7 +70,7 @@ namespace App.Ipc.WindowHandlers
             }
             catch (Exception ex)
             {
-                LogRegistry.TertiaryLog.Error(StringTable.Get(258390), ex);
+                LogRegistry.TertiaryLog.Error(Strings.StringTable.Get(258390), ex);
             }
         }
 
@@ -85,7 +85,7 @@ namespace App.Ipc.WindowHandlers
             }
             catch (Exception ex)
             {
-                LogRegistry.TertiaryLog.Error(StringTable.Get(258408), ex);
+                LogRegistry.TertiaryLog.Error(Strings.StringTable.Get(258408), ex);
             }
         }
 
@@ -105,7 +105,7 @@ namespace App.Ipc.WindowHandlers
                     {
                         _Handle = new WindowInteropHelper(Application.Current.MainWindow).Handle;
                     }
-                }, StringTable.Get(258436), 2000);
+                }, Strings.StringTable.Get(258436), 2000);
                 // Sent as the decimal string of the pointer value.
                 var resData = new ResGetHandle { Handle = _Handle.ToString() };
                 return new IpcResult<ResGetHandle>
@@ -116,12 +116,12 @@ namespace App.Ipc.WindowHandlers
             }
             catch (Exception ex)
             {
-                LogRegistry.TertiaryLog.Error(StringTable.Get(258436), ex);
+                LogRegistry.TertiaryLog.Error(Strings.StringTable.Get(258436), ex);
                 return new IpcResult<ResGetHandle>
                 {
                     Status = EIpcStatus.Failure,
                     Code = -1,
-                    Desc = StringTable.Get(258458)
+                    Desc = Strings.StringTable.Get(258458)
                 };
             }
         }
@@ -138,12 +138,12 @@ namespace App.Ipc.WindowHandlers
                     InvokeHelper.Invoke(null, delegate ()
                     {
                         PopupWindowManager.PopupClose();
-                    }, DispatcherPriority.Send, StringTable.Get(258490), 3000);
+                    }, DispatcherPriority.Send, Strings.StringTable.Get(258490), 3000);
                 }, "");
             }
             catch (Exception ex)
             {
-                LogRegistry.TertiaryLog.Error(StringTable.Get(258490), ex);
+                LogRegistry.TertiaryLog.Error(Strings.StringTable.Get(258490), ex);
             }
         }
     }

@@ -46,7 +46,7 @@ namespace Prilarix.Login.V3.SLanmenia.Controls
             this._loginInfo = req;
             if (req == null)
             {
-                this.ChangeErrInf(StringLookup.GetString(1272));
+                this.ChangeErrInf(Strings.StringLookup.GetString(1272));
                 return;
             }
             this.TextBox_AccountName.Text = this._loginInfo.LoginName;
@@ -76,7 +76,7 @@ namespace Prilarix.Login.V3.SLanmenia.Controls
         private void PasswordChanged(object sender, RoutedEventArgs e)
         {
             // Tag carries the placeholder text shown only while the box is empty.
-            this.TextBox_Password.Tag = this.TextBox_Password.SecurePassword.Length == 0 ? StringLookup.GetString(4534) : string.Empty;
+            this.TextBox_Password.Tag = this.TextBox_Password.SecurePassword.Length == 0 ? Strings.StringLookup.GetString(4534) : string.Empty;
             this.ChangeErrInf("");
         }
 
@@ -85,14 +85,14 @@ namespace Prilarix.Login.V3.SLanmenia.Controls
             this.ChangeErrInf("");
             if (this._loginInfo == null)
             {
-                this.ChangeErrInf(StringLookup.GetString(1272));
+                this.ChangeErrInf(Strings.StringLookup.GetString(1272));
                 return;
             }
             var name = this.TextBox_AccountName.Text.Trim();
             if (string.IsNullOrEmpty(name))
             {
                 this.TextBox_AccountName.Focus();
-                this.ChangeErrInf(StringLookup.GetString(7328));
+                this.ChangeErrInf(Strings.StringLookup.GetString(7328));
                 return;
             }
 
@@ -100,7 +100,7 @@ namespace Prilarix.Login.V3.SLanmenia.Controls
             if (string.IsNullOrEmpty(this.TextBox_Password.Password))
             {
                 this.TextBox_Password.Focus();
-                this.ChangeErrInf(StringLookup.GetString(7346));
+                this.ChangeErrInf(Strings.StringLookup.GetString(7346));
                 return;
             }
 
@@ -108,14 +108,14 @@ namespace Prilarix.Login.V3.SLanmenia.Controls
             if (string.IsNullOrEmpty(token))
             {
                 this.TextBox_AccountToken.Focus();
-                this.ChangeErrInf(StringLookup.GetString(17364));
+                this.ChangeErrInf(Strings.StringLookup.GetString(17364));
                 return;
             }
             // The limit applies after trimming, so " abc " counts as 3 characters.
             if (token.Length > 38)
             {
                 this.TextBox_AccountToken.Focus();
-                this.ChangeErrInf(StringLookup.GetString(17390));
+                this.ChangeErrInf(Strings.StringLookup.GetString(17390));
                 return;
             }
 
@@ -153,12 +153,12 @@ namespace Prilarix.Login.V3.SLanmenia.Controls
                 });
                 if (result == null)
                 {
-                    this.ChangeErrInf(StringLookup.GetString(14530));
+                    this.ChangeErrInf(Strings.StringLookup.GetString(14530));
                     return;
                 }
                 if (result.status != ResutStatus.Sucessed)
                 {
-                    this.ChangeErrInf(StringLookup.GetString(17420) + result.head.des + StringLookup.GetString(2818));
+                    this.ChangeErrInf(Strings.StringLookup.GetString(17420) + result.head.des + Strings.StringLookup.GetString(2818));
                     return;
                 }
                 var resAcc = new MLoginAccountResponse()
@@ -175,7 +175,7 @@ namespace Prilarix.Login.V3.SLanmenia.Controls
                 var cbResult = req.LoginedCallback?.Invoke(resAcc);
                 if (cbResult != null && cbResult.status != ELoginStatus.Sucessed)
                 {
-                    this.ChangeErrInf(string.Format(StringLookup.GetString(1490), cbResult.code, cbResult.Description));
+                    this.ChangeErrInf(string.Format(Strings.StringLookup.GetString(1490), cbResult.code, cbResult.Description));
                     return;
                 }
 
@@ -207,8 +207,8 @@ namespace Prilarix.Login.V3.SLanmenia.Controls
             }
             catch (System.Exception ex)
             {
-                Loggers.PrimaryLog.Error(StringLookup.GetString(1370), ex);
-                this.ChangeErrInf(StringLookup.GetString(1434));
+                Loggers.PrimaryLog.Error(Strings.StringLookup.GetString(1370), ex);
+                this.ChangeErrInf(Strings.StringLookup.GetString(1434));
             }
             finally
             {
