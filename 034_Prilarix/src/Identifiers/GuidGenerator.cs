@@ -8,7 +8,7 @@ namespace Identifiers
     /// <summary>
     /// Random identifiers derived from new GUIDs.
     /// </summary>
-    class GuidGenerator
+    static partial class GuidGenerator
     {
         static object _lockObject;
 

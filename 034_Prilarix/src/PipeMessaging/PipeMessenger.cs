@@ -108,7 +108,7 @@ namespace PipeMessaging
 					bool noPackage = package == null;
 					if (!noPackage)
 					{
-						bool notPipeProtocol = package.Head == null || package.Head.Protocol != 0;
+						bool notPipeProtocol = package.Head == null || package.Head.P != 0;
 						if (!notPipeProtocol)
 						{
 							List<byte> buffer = new List<byte>();
@@ -154,7 +154,7 @@ namespace PipeMessaging
 					bool noPackage = package == null;
 					if (!noPackage)
 					{
-						bool notMemoryProtocol = package.Head == null || package.Head.Protocol != EPipeProtocol.Memory;
+						bool notMemoryProtocol = package.Head == null || package.Head.P != EPipeProtocol.Memory;
 						if (!notMemoryProtocol)
 						{
 							List<byte> buffer = new List<byte>();
@@ -172,7 +172,7 @@ namespace PipeMessaging
 							}
 							else
 							{
-								string memoryName = Identifiers.GuidGenerator.Create();
+								string memoryName = Identifiers.GuidGenerator.NewStringId();
 								SharedMemoryHelper.WriteBuffer(memoryName, package.Data, -1);
 								byte[] nameBytes = Encoding.UTF8.GetBytes(memoryName);
 								buffer.AddRange(PipeMessenger.ToNetworkBytes(nameBytes.Length));
@@ -279,7 +279,7 @@ namespace PipeMessaging
 												bool hasData = dataLength > 0;
 												if (hasData)
 												{
-													switch (package.Head.Protocol)
+													switch (package.Head.P)
 													{
 														case EPipeProtocol.Pipe:
 														{

@@ -6,7 +6,7 @@ using System;
 
 namespace l4ey1Pm3d7DHVGPT02
 {
-    internal class ServiceHelper
+    internal static class ServiceHelper
     {
         #region 获取请求数据
         /// <summary>
@@ -15,7 +15,7 @@ namespace l4ey1Pm3d7DHVGPT02
         /// <typeparam name="T"></typeparam>
         /// <param name="aMsgPackage"></param>
         /// <returns></returns>
-        internal static bool TryDeserialize<T>(IpcMsgPackage aMsgPackage, out T oRequestData)
+        internal static bool TryDeserialize<T>(this IpcMsgPackage aMsgPackage, out T oRequestData)
         {
             string body = string.Empty;
             oRequestData = default(T);
@@ -55,7 +55,7 @@ namespace l4ey1Pm3d7DHVGPT02
         /// <typeparam name="T"></typeparam>
         /// <param name="aMsgPackage"></param>
         /// <returns></returns>
-        internal static IpcResponse ToIpcResponse<T>(IpcResult<T> aMsgPackage) where T : class, new()
+        internal static IpcResponse ToIpcResponse<T>(this IpcResult<T> aMsgPackage) where T : class, new()
         {
             try
             {
@@ -92,7 +92,7 @@ namespace l4ey1Pm3d7DHVGPT02
         /// <summary>
         /// Copies only Pid. A null package or Head throws here, because this method has no catch.
         /// </summary>
-        internal static IpcReqHead ToRequestHead(IpcMsgPackage aMsgPackage)
+        internal static IpcReqHead ToRequestHead(this IpcMsgPackage aMsgPackage)
         {
             var head = new IpcReqHead
             {

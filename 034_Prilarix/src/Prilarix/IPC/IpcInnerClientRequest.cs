@@ -11,7 +11,7 @@ namespace Prilarix.IPC
         /// <summary>
         /// 主应用激活通知
         /// </summary>
-        public Model.IpcResult Activated()
+        public IpcResult Activated()
         {
             try
             {
@@ -21,17 +21,17 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 // Any exception becomes a Failure result with code -1, so callers always get a
                 // result object.
-                return new Model.IpcResult() { Status = Enums.EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
+                return new IpcResult() { Status = EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
             }
         }
 
         /// <summary>
         /// 跳转窗口通知
         /// </summary>
-        public Model.IpcResult GotoWindow()
+        public IpcResult GotoWindow()
         {
             try
             {
@@ -40,8 +40,8 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
-                return new Model.IpcResult() { Status = Enums.EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                return new IpcResult() { Status = EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
             }
         }
     }

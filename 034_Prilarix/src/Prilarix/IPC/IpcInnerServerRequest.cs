@@ -22,8 +22,8 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
-                return new IpcResult() { Status = Enums.EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                return new IpcResult() { Status = EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
             }
         }
 
@@ -40,10 +40,10 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 // Failures return a typed result with code -1 and no handle data, so check Status
                 // before reading the payload.
-                return new IpcResult<ResGetHandle>() { Status =Enums.EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
+                return new IpcResult<ResGetHandle>() { Status =EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
             }
         }
 
@@ -60,8 +60,8 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
-                return new IpcResult() { Status = Enums.EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                return new IpcResult() { Status = EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
             }
         }
 
@@ -77,8 +77,8 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
-                return new IpcResult() { Status = Enums.EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                return new IpcResult() { Status = EIpcStatus.Failure, Code = -1, Desc = "系统错误", };
             }
         }
 
@@ -94,7 +94,7 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
 
@@ -109,7 +109,7 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
     }

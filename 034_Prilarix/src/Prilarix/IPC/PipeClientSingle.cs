@@ -4,6 +4,7 @@ using Prilarix.IPC.Model;
 using Logging;
 using PipeMessaging;
 using PipeUtilities;
+using PipeClients;
 
 namespace Prilarix.IPC
 {

@@ -4,6 +4,7 @@ using Prilarix.IPC.Model;
 using Logging;
 using Resources;
 using PipeUtilities;
+using PipeClients;
 using PipeMessaging;
 using DualPipeClients;
 using PipeChannels;

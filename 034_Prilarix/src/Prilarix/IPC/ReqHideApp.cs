@@ -7,13 +7,13 @@ namespace Prilarix.IPC
     {
         private DateTime time;
         /// <summary>
-        /// Time is taken from the local clock when the sender builds the request, not when it is
+        /// T is taken from the local clock when the sender builds the request, not when it is
         /// received.
         /// </summary>
         public ReqHideApp()
         {
-            Time = DateTime.Now;
+            T = DateTime.Now;
         }
-        public DateTime Time { get => time; set => time = value; }
+        public DateTime T { get => time; set => time = value; }
     }
 }

@@ -28,24 +28,24 @@ namespace Prilarix.IPC.Model
         /// IPC协议类型
         /// </summary>
         [ProtoMember(3)]
-        public EPipeProtocol Protocol { get; set; }
+        public EPipeProtocol P { get; set; }
 
         /// <summary>
         /// IPC消息类型
         /// </summary>
         [ProtoMember(4)]
-        public EIpcMsgType MsgType { get; set; }
+        public EIpcMsgType T { get; set; }
 
         /// <summary>
         /// 当处于应答模式时，远程IPC消息所使用的协议类型。
         /// </summary>
         [ProtoMember(5)]
-        public EPipeProtocol ReplyProtocol { get; set; }
+        public EPipeProtocol RP { get; set; }
 
         /// <summary>
         /// IPC应答时，请求方的类型
         /// </summary>
         [ProtoMember(6)]
-        public string ReplyTarget { get; set; }
+        public string RT { get; set; }
     }
 }

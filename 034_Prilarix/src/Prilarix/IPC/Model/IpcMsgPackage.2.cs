@@ -1,6 +1,7 @@
 using System;
 using Prilarix.IPC.Enums;
 using Newtonsoft.Json;
+using Prilarix.IPC.Helpers;
 
 namespace Prilarix.IPC.Model
 {
@@ -8,7 +9,7 @@ namespace Prilarix.IPC.Model
     /// Message envelope exchanged between client and server; every field has a default so a new
     /// package is never left with null data.
     /// </summary>
-    public class IpcMsgPackage
+    public partial class IpcMsgPackage
     {
         private UUID _UUID = null;
         [JsonConverter(typeof(UUID.Converter))]

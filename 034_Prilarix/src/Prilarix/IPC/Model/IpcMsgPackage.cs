@@ -7,7 +7,7 @@ namespace Prilarix.IPC.Model
     /// <summary>
     /// IPC消息实体包类
     /// </summary>
-    public class IpcMsgPackage
+    public partial class IpcMsgPackage
     {
         /// <summary>
         /// A new package always has a non-null Head, so callers can set header fields directly;
