@@ -48,7 +48,7 @@ namespace JsonHelpers
                 {
                     NullValueHandling = NullValueHandling.Ignore
                 };
-                return JsonConvert.SerializeObject(obj, Formatting.None, jsonSetting);
+                return JsonConvert.SerializeObject(obj, Newtonsoft.Json.Formatting.None, jsonSetting);
             }
             catch (Exception ex)
             {

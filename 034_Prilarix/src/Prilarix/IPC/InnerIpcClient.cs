@@ -73,7 +73,7 @@ namespace Prilarix.IPC
             {
                 // Any failure during creation or connect is logged and reported as false rather
                 // than thrown to the caller.
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 return false;
             }
         }
@@ -94,7 +94,7 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 return Model.IpcResponseLib.System.Error;
             }
         }
@@ -113,7 +113,7 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
     }

@@ -82,7 +82,7 @@ namespace Prilarix.IPC
             catch (Exception ex)
             {
                 // Errors from construction or Start are logged and turned into false.
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 return false;
             }
         }
@@ -103,7 +103,7 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 return Prilarix.IPC.Model.IpcResponseLib.System.Error;
             }
         }
@@ -121,7 +121,7 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
 
@@ -138,7 +138,7 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
     }

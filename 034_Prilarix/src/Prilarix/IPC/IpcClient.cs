@@ -81,7 +81,7 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 return false;
             }
         }
@@ -100,7 +100,7 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 return Model.IpcResponseLib.System.Error;
             }
         }
@@ -117,7 +117,7 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
 
@@ -133,7 +133,7 @@ namespace Prilarix.IPC
             }
             catch (Exception ex)
             {
-                Logging.Log.GetLogger().Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Logging.Log.GetLogger().GetLog().Error(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
     }

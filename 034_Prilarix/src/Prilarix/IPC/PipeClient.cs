@@ -171,7 +171,7 @@ namespace Prilarix.IPC
 
                     // ConnectedEvent is raised off the calling thread, so Connect returns without
                     // waiting for subscribers.
-                    BackgroundRunner.egexs6RITN(NotifyConnected, "");
+                    BackgroundRunner.RunOnThreadPool(NotifyConnected, "");
                 }
                 return blRet;
             }
@@ -425,7 +425,7 @@ namespace Prilarix.IPC
                 {
                     // The handler runs on a background worker, so subscriber code cannot block the
                     // disconnect callback of the transport.
-                    BackgroundRunner.egexs6RITN(NotifyDisconnected, Messages.YOgxKZExxS(348));
+                    BackgroundRunner.RunOnThreadPool(NotifyDisconnected, Messages.YOgxKZExxS(348));
                 }
             }
             catch (Exception e)

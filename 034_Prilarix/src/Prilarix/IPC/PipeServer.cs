@@ -421,7 +421,7 @@ namespace Prilarix.IPC
                     if (this.DisconnectedEvent != null)
                     {
                         //异步去通知广播客户端与服务器断开
-                        BackgroundRunner.InvokeAsyn(() =>
+                        BackgroundRunner.RunOnThreadPool(() =>
                         {
                             this.DisconnectedEvent?.Invoke(info);
                         }, "通知断开连接");

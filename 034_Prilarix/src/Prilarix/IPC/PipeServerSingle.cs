@@ -52,7 +52,7 @@ namespace Prilarix.IPC
             {
                 if (string.IsNullOrEmpty(mPipeName))
                 {
-                    Log.GetLogger().Logger.Error("管道名称不能为空");
+                    Log.GetLogger().GetLog().Error("管道名称不能为空");
                     return false;
                 }
                 // Start on a running server first stops it, then builds a new main pipe.
@@ -60,14 +60,14 @@ namespace Prilarix.IPC
                 {
                     if (!Stop())
                     {
-                        Log.GetLogger().Logger.Error("管道已经启动了.");
+                        Log.GetLogger().GetLog().Error("管道已经启动了.");
                         return false;
                     }
                 }
                 mMainPipe = PipeFactory.CreateNamedPipeServerStream(mPipeName);
                 if (mMainPipe == null)
                 {
-                    Log.GetLogger().Logger.Error("创建主通道失败.");
+                    Log.GetLogger().GetLog().Error("创建主通道失败.");
                     return false;
                 }
                 // The flags are reset before the thread starts, so the listener loop does not exit
@@ -84,7 +84,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("启动管道过程异常.", err);
+                Log.GetLogger().GetLog().Error("启动管道过程异常.", err);
                 return false;
             }
         }
@@ -110,7 +110,7 @@ namespace Prilarix.IPC
                     NamedPipeClientStream stopConn = PipeFactory.CreateClient(mPipeName, ".");
                     if (stopConn == null)
                     {
-                        Log.GetLogger().Logger.Error("关闭管道失败，客户端创建失败.");
+                        Log.GetLogger().GetLog().Error("关闭管道失败，客户端创建失败.");
                     }
                     else
                     {
@@ -125,7 +125,7 @@ namespace Prilarix.IPC
                         }
                         catch (Exception err)
                         {
-                            Log.GetLogger().Logger.Error("关闭服务管道失败，连接服务端失败。", err);
+                            Log.GetLogger().GetLog().Error("关闭服务管道失败，连接服务端失败。", err);
                             return false;
                         }
                     }
@@ -149,7 +149,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("关闭管道过程异常", err);
+                Log.GetLogger().GetLog().Error("关闭管道过程异常", err);
                 return false;
             }
         }
@@ -161,24 +161,24 @@ namespace Prilarix.IPC
                 // without sending.
                 if (!mPipeConns.TryGetValue(aConnPipeName, out PipeConnection connObj))
                 {
-                    Log.GetLogger().Logger.Error("管道还未创建，无法发送数据。");
+                    Log.GetLogger().GetLog().Error("管道还未创建，无法发送数据。");
                     return false;
                 }
                 if (!connObj.IsPipeAlive())
                 {
-                    Log.GetLogger().Logger.Error("管道已经失效，不能发送数据。");
+                    Log.GetLogger().GetLog().Error("管道已经失效，不能发送数据。");
                     return false;
                 }
                 if (aMsg == null || aMsg.Head == null)
                 {
-                    Log.GetLogger().Logger.Error("发送的数据不允许为空.");
+                    Log.GetLogger().GetLog().Error("发送的数据不允许为空.");
                     return false;
                 }
                 return connObj.SendMessageData(aMsg);
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("发送数据异常", err);
+                Log.GetLogger().GetLog().Error("发送数据异常", err);
                 return false;
             }
         }
@@ -193,7 +193,7 @@ namespace Prilarix.IPC
                 }
                 if (aMsg == null || aMsg.Head == null)
                 {
-                    Log.GetLogger().Logger.Error("广播的数据不允许为空.");
+                    Log.GetLogger().GetLog().Error("广播的数据不允许为空.");
                     return false;
                 }
                 // Connections that are not alive are skipped. The result of each send is ignored,
@@ -209,7 +209,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("服务端广播数据过程中异常", err);
+                Log.GetLogger().GetLog().Error("服务端广播数据过程中异常", err);
                 return false;
             }
         }
@@ -233,7 +233,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("关闭管道异常.", err);
+                Log.GetLogger().GetLog().Error("关闭管道异常.", err);
                 return false;
             }
         }
@@ -247,7 +247,7 @@ namespace Prilarix.IPC
                 {
                     if (mMainPipe == null)
                     {
-                        Log.GetLogger().Logger.Error("主管道为空无法继续监听.");
+                        Log.GetLogger().GetLog().Error("主管道为空无法继续监听.");
                         break;
                     }
                     //阻塞连接
@@ -279,7 +279,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("监听客户端连接过程出错.", err);
+                Log.GetLogger().GetLog().Error("监听客户端连接过程出错.", err);
                 return;
             }
             finally
@@ -308,7 +308,7 @@ namespace Prilarix.IPC
                 NamedPipeServerStream subPipe = PipeFactory.CreateNamedPipeServerStream(aSubPipeName);
                 if (subPipe == null)
                 {
-                    Log.GetLogger().Logger.Error("创建数据子通道失败.");
+                    Log.GetLogger().GetLog().Error("创建数据子通道失败.");
                     return;
                 }
                 PipeConnection connInfo = new PipeConnection(subPipe, aSubPipeName, true, true);
@@ -316,7 +316,7 @@ namespace Prilarix.IPC
                 connInfo.DisconnectEvent = OnDisconnectHandler;
                 if (!connInfo.Start())
                 {
-                    Log.GetLogger().Logger.Error("启动数据子通道失败.");
+                    Log.GetLogger().GetLog().Error("启动数据子通道失败.");
                     return;
                 }
                 // The connection is registered only after Start succeeds, so SendMsg and Broadcast
@@ -326,7 +326,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("接受客户端连接回调异常.", err);
+                Log.GetLogger().GetLog().Error("接受客户端连接回调异常.", err);
             }
         }
 
@@ -340,7 +340,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("收到客户端消息回调异常.", err);
+                Log.GetLogger().GetLog().Error("收到客户端消息回调异常.", err);
             }
         }
         private void OnDisconnectHandler(PipeConnection sender)
@@ -355,7 +355,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("客户端断开回调异常.", err);
+                Log.GetLogger().GetLog().Error("客户端断开回调异常.", err);
             }
         }
     }

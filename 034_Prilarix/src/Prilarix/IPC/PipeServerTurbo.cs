@@ -22,7 +22,7 @@ namespace Prilarix.IPC
     /// </summary>
     public class PipeServerTurbo : IPipeServer
     {
-        private static ILog MyLogger => Log.GetLogger().Logger;
+        private static ILog MyLogger => Log.GetLogger().GetLog();
 
         /// <summary>
         /// 主管道名称

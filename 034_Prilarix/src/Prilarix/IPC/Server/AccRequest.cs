@@ -18,7 +18,7 @@ namespace Prilarix.IPC.Server
             {
                 // BaseRequest already catches and logs; this outer try covers
                 // IpcServer.GetInstatnce itself throwing.
-                var lResult = BaseRequest.RequestNoResponse(IpcServer.GetInstatnce(), aPid, "/Acc/AddAcc", aPostData);
+                var lResult = BaseRequest.RequestNoResponse(IpcServer.GetInstance(), aPid, "/Acc/AddAcc", aPostData);
                 return lResult;
             }
             catch (Exception e)
@@ -32,7 +32,7 @@ namespace Prilarix.IPC.Server
         {
             try
             {
-                var lResult = BaseRequest.RequestNoResponse(IpcServer.GetInstatnce(), aPid, "/Acc/AddAgent", aPostData);
+                var lResult = BaseRequest.RequestNoResponse(IpcServer.GetInstance(), aPid, "/Acc/AddAgent", aPostData);
                 return lResult;
             }
             catch (Exception e)
@@ -46,7 +46,7 @@ namespace Prilarix.IPC.Server
         {
             try
             {
-                var lResult = BaseRequest.RequestNoResponse(IpcServer.GetInstatnce(), aPid, "/Acc/DeleteAcc",
+                var lResult = BaseRequest.RequestNoResponse(IpcServer.GetInstance(), aPid, "/Acc/DeleteAcc",
                     aPostData);
                 return lResult;
             }
@@ -64,7 +64,7 @@ namespace Prilarix.IPC.Server
         {
             try
             {
-                var lResult = BaseRequest.Request<ResAccIsBusy>(IpcServer.GetInstatnce(), aPid, "/Acc/AccIsBusy",
+                var lResult = BaseRequest.Request<ResAccIsBusy>(IpcServer.GetInstance(), aPid, "/Acc/AccIsBusy",
                     aPostData, EPipeProtocol.Pipe, aTimeout);
                 return lResult;
             }
@@ -82,7 +82,7 @@ namespace Prilarix.IPC.Server
         {
             try
             {
-                var lResult = BaseRequest.Request<ResAccIsUsing>(IpcServer.GetInstatnce(), aPid, "/Acc/AccIsUsing",
+                var lResult = BaseRequest.Request<ResAccIsUsing>(IpcServer.GetInstance(), aPid, "/Acc/AccIsUsing",
                     aPostData, EPipeProtocol.Pipe, aTimeout);
                 return lResult;
             }
@@ -99,7 +99,7 @@ namespace Prilarix.IPC.Server
         {
             try
             {
-                var lResult = BaseRequest.RequestNoResponse(IpcServer.GetInstatnce(), aPid, "/Acc/AccWrite",
+                var lResult = BaseRequest.RequestNoResponse(IpcServer.GetInstance(), aPid, "/Acc/AccWrite",
                     aPostData);
                 return lResult;
             }
