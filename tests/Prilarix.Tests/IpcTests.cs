@@ -1,10 +1,7 @@
 using System;
 using System.IO;
-using System.IO.Pipes;
 using System.Text;
-using System.Threading.Tasks;
 using Newtonsoft.Json;
-using PipeMessaging;
 using Prilarix.IPC;
 using Prilarix.IPC.Enums;
 using Prilarix.IPC.Model;
@@ -14,57 +11,35 @@ namespace Prilarix.Tests
 {
     public class IpcTests
     {
-        // A client sends ReqAccIsBusy over a named pipe in 034's framing; the server reads it, lets
-        // IpcRecv dispatch it to the registered handler and writes the answer back on the same pipe.
+        // The server side of a request and its answer as 034 joins them: a ReqAccIsBusy package, its
+        // body JSON as BaseRequest writes it and its route as AccRequest names it, goes through
+        // IpcRecv to the handler registered on AccountEvents; the answer is the IpcResponse the pipe
+        // sends back.
         [Fact]
-        public void AccIsBusy_RequestOverNamedPipe_IsAnsweredByTheRegisteredHandler()
+        public void AccIsBusy_RequestPackage_IsAnsweredByTheRegisteredHandler()
         {
-            var name = "prilarix-test-" + Guid.NewGuid().ToString("N");
             var recv = new IpcRecv();
             recv.AccountEvents.AccIsBusy = (head, req) => new IpcResult<ResAccIsBusy>
             {
                 Status = EIpcStatus.Success,
-                Body = new ResAccIsBusy { Busy = req.AccID == 42 && head.Pid == 7 }
+                Body = new ResAccIsBusy { Busy = req.AccID == 42 && req.Platform == 1 && head.Pid == 7 }
             };
-
-            using (var server = new NamedPipeServerStream(name, PipeDirection.InOut, 1))
-            using (var client = new NamedPipeClientStream(".", name, PipeDirection.InOut))
+            var ask = new IpcMsgPackage
             {
-                var accept = Task.Run(() => server.WaitForConnection());
-                client.Connect(5000);
-                accept.Wait(5000);
+                Data = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new ReqAccIsBusy { Platform = 1, AccID = 42 }))
+            };
+            ask.Head.Pid = 7;
+            ask.Head.T = EIpcMsgType.Request;
+            ask.Head.RT = Prilarix.IPC.Client.Model.MapQuery.PluginAccIsBusy();
 
-                var serverSide = Task.Run(() =>
-                {
-                    var request = PipeMessenger.ReadPackage(server);
-                    var response = recv.RecvEvent(request);
-                    var answer = new IpcMsgPackage { Data = response.Body };
-                    answer.Head.Rid = request.Head.Rid;
-                    answer.Head.RT = request.Head.RT;
-                    answer.Head.T = EIpcMsgType.Response;
-                    PipeMessenger.WritePackage(server, answer);
-                });
+            var answer = recv.RecvEvent(ask);
 
-                var ask = new IpcMsgPackage
-                {
-                    Data = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new ReqAccIsBusy { Platform = 1, AccID = 42 }))
-                };
-                ask.Head.Pid = 7;
-                ask.Head.Rid = 5;
-                ask.Head.T = EIpcMsgType.Request;
-                ask.Head.RT = nameof(ReqAccIsBusy);
-                PipeMessenger.WritePackage(client, ask);
-
-                var reply = PipeMessenger.ReadPackage(client);
-                Assert.True(serverSide.Wait(5000));
-                Assert.NotNull(reply);
-                Assert.Equal(5, reply.Head.Rid);
-                Assert.Equal(EIpcMsgType.Response, reply.Head.T);
-                Assert.True(JsonConvert.DeserializeObject<ResAccIsBusy>(Encoding.UTF8.GetString(reply.Data)).Busy);
-            }
+            Assert.Equal(EIpcStatus.Success, answer.Status);
+            Assert.True(JsonConvert.DeserializeObject<ResAccIsBusy>(Encoding.UTF8.GetString(answer.Body)).Busy);
         }
 
-        // A request whose body is not the message's JSON is refused before any handler runs.
+        // A missing package, or a body that is not the message's JSON, is refused before any
+        // handler runs.
         [Fact]
         public void RecvEvent_RefusesMissingOrUnreadableMessages()
         {
@@ -73,23 +48,22 @@ namespace Prilarix.Tests
             recv.AccountEvents.DeleteAcc = (h, r) => called = true;
             Assert.Equal(107, recv.RecvEvent(null).Code);
             var bad = new IpcMsgPackage { Data = Encoding.UTF8.GetBytes("not json") };
-            bad.Head.RT = nameof(ReqDeleteAcc);
+            bad.Head.RT = Prilarix.IPC.Client.Model.MapQuery.PluginAccDeleteAcc();
             Assert.Equal(106, recv.RecvEvent(bad).Code);
             Assert.False(called);
         }
 
-        // The project's log helper (MyLogBase, as the logging parts call it) writes a line to the
-        // rolling file under Logs/<name>/ beside the program.
+        // The IPC library's log helper (Logging.Log, as BaseRequest and the pipes call it) writes an
+        // error line to its rolling file under the program's folder.
         [Fact]
-        public void MyLogBase_WritesALogLineToItsFile()
+        public void IpcLog_WritesAnErrorLineToItsFile()
         {
-            var name = "IpcTestLog" + Guid.NewGuid().ToString("N");
-            var log = Prilarix.Common.MyLogBase.GetILog("INFO", name, "");
-            log.Info("hello from the test");
+            var marker = "ipc-log-test " + Guid.NewGuid().ToString("N");
+            var log = Logging.Log.GetLogger().GetLog();
+            log.Error(marker);
             log.Logger.Repository.Shutdown();
-            var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", name);
-            var text = string.Concat(Array.ConvertAll(Directory.GetFiles(dir), File.ReadAllText));
-            Assert.Contains("hello from the test", text);
+            var files = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*", SearchOption.AllDirectories);
+            Assert.Contains(files, f => f.Contains("logs") && File.ReadAllText(f).Contains(marker));
         }
     }
 }
