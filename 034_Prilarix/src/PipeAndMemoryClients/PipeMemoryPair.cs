@@ -75,7 +75,7 @@ namespace PipeAndMemoryClients
                     return false;
                 }
 
-                if (GetMemoryClient() != null && GetMemoryClient().IsUsable() == false)
+                if (GetMemoryClient() != null && GetMemoryClient().IsAvailable() == false)
                 {
                     return false;
                 }

@@ -75,7 +75,7 @@ namespace Prilarix.IPC
         {
             try
             {
-                var handshakeStream = PipeFactory.CreateClientStream(this.ServerPipeName, ".");
+                var handshakeStream = PipeFactory.CreateClient(this.ServerPipeName, ".");
                 if (handshakeStream == null)
                 {
                     Log.GetLogger()
@@ -110,7 +110,7 @@ namespace Prilarix.IPC
 
                 // The handshake pipe only carries the assigned name; it is closed before the
                 // per-client pipes are opened, so the server side never keeps it.
-                PipeFactory.CloseStream(handshakeStream);//切断跟对端的连接
+                PipeFactory.ClosePipe(handshakeStream);//切断跟对端的连接
                 this._ipcMessages = new PipeMemoryPair();
                 // Raised before either per-client pipe exists, so handlers must not assume SendMsg
                 // or ReceiveMsgEvent work yet; SendMsg returns false until the sending pipe is
@@ -119,10 +119,10 @@ namespace Prilarix.IPC
 
                 // Listening pipe uses the assigned name as is; the sending pipe below uses the
                 // same name with "_test" appended, so both ends must agree on that suffix.
-                this._serverStream = PipeFactory.CreateServerStream(string.Format(@"{0}", this.ClientPipeName));
+                this._serverStream = PipeFactory.CreateServer(string.Format(@"{0}", this.ClientPipeName));
                 var serverGuardThread = new PipeConnection(_serverStream, this.ClientPipeName, true, false);
-                serverGuardThread.ReceiveMessage = OnGuardThreadReceiveMessage;
-                serverGuardThread.OnDisconnect = OnDisconnect;
+                serverGuardThread.OnReceived = OnGuardThreadReceiveMessage;
+                serverGuardThread.OnDisconnected = OnDisconnect;
 
                 if (!serverGuardThread.Start())
                 {
@@ -134,7 +134,7 @@ namespace Prilarix.IPC
                 // arriving during the second connect can still be delivered.
                 _ipcMessages.SetMemoryClient(serverGuardThread);
 
-                this._clientStream = PipeFactory.CreateClientStream(string.Format(@"{0}_test", this.ClientPipeName), ".");
+                this._clientStream = PipeFactory.CreateClient(string.Format(@"{0}_test", this.ClientPipeName), ".");
                 // AutoReconnect is only applied to the sending pipe; when its reconnection gives
                 // up, OnReconnectFailed raises DisconnectEvent.
                 var testConnectionThread = new PipeClient2(_clientStream, ClientPipeName, false, true, AutoReconnect);

@@ -59,9 +59,9 @@ namespace Prilarix.IPC
         {
             try
             {
-                var serverStream = PipeFactory.CreateNamedPipeClientStream(
+                var serverStream = PipeFactory.CreateClient(
                     ServerPipeName,
-                    "");
+                    ".");
                 if (serverStream == null)
                 {
                     Log.GetLogger().GetLog().Error("连接服务器失败，无法连接serverStreamName");
@@ -91,12 +91,12 @@ namespace Prilarix.IPC
 
                 // The handshake pipe is closed only after a name was read; on the failure returns
                 // above it is left open.
-                PipeFactory.CloseNamedPipeStream(serverStream);
+                PipeFactory.ClosePipe(serverStream);
                 // Handlers receive the dedicated pipe name before the data pipe is opened, so this
                 // event fires even if the later connect fails.
                 HandshakeSuccessEvent?.Invoke(ClientPipeName);
 
-                _mClientPipeStream = PipeFactory.CreateNamedPipeClientStream(ClientPipeName, "");
+                _mClientPipeStream = PipeFactory.CreateClient(ClientPipeName, ".");
 
                 _mPipeReadWrite = new PipeClient2(_mClientPipeStream, ClientPipeName, true,
                     true, _mAutoReconnect);

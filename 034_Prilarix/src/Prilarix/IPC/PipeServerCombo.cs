@@ -385,7 +385,7 @@ namespace Prilarix.IPC
                     {
                         break;
                     }
-                    string _SubPipeName = PipeFactory.NewSubPipeName(this.ServerPipeName);
+                    string _SubPipeName = PipeFactory.CreatePipeName(this.ServerPipeName);
                     // Only one client is served on the main pipe at a time. It receives the name
                     // of its own sub-pipe and is then disconnected, so the same server stream can
                     // wait for the next client.
@@ -472,8 +472,8 @@ namespace Prilarix.IPC
                     return;
                 }
                 PipeConnection o = new PipeConnection(o_data, pipeName, true, false);
-                o.Closed = this.OnConnectionClosed;
-                o.Received = this.OnReceive;
+                o.OnDisconnected = this.OnConnectionClosed;
+                o.OnReceived = this.OnReceive;
                 if (!o.Start())
                 {
                     Log.GetLogger().GetLog().Error(Messages.Get(0xD3E));
@@ -504,7 +504,7 @@ namespace Prilarix.IPC
             try
             {
                 // 调用数据回调
-                ReceiveMsgEvent?.Invoke(sender.PipeName, data);
+                ReceiveMsgEvent?.Invoke(sender.Name, data);
             }
             catch (Exception ex)
             {
@@ -526,11 +526,11 @@ namespace Prilarix.IPC
                 // interleaving with each other.
                 lock (this.Clients)
                 {
-                    if (this.Clients.TryRemove(sender.PipeName, out PipeMemoryPair client))
+                    if (this.Clients.TryRemove(sender.Name, out PipeMemoryPair client))
                     {
                         client.CloseAll();
                         // 调用断开事件
-                        DisconnectEvent?.Invoke(sender.PipeName);
+                        DisconnectEvent?.Invoke(sender.Name);
                     }
                 }
             }

@@ -64,7 +64,7 @@ namespace Prilarix.IPC
                         return false;
                     }
                 }
-                mMainPipe = PipeFactory.CreateNamedPipeServerStream(mPipeName);
+                mMainPipe = PipeFactory.CreateServer(mPipeName);
                 if (mMainPipe == null)
                 {
                     Log.GetLogger().GetLog().Error("创建主通道失败.");
@@ -100,7 +100,7 @@ namespace Prilarix.IPC
                     // the dictionary through the disconnect handler.
                     foreach (var ac in mPipeConns.Values.ToList())
                     {
-                        ac.Stop();
+                        ac.Close();
                     }
                     mPipeConns.Clear();
                 }
@@ -164,7 +164,7 @@ namespace Prilarix.IPC
                     Log.GetLogger().GetLog().Error("管道还未创建，无法发送数据。");
                     return false;
                 }
-                if (!connObj.IsPipeAlive())
+                if (!connObj.IsAvailable())
                 {
                     Log.GetLogger().GetLog().Error("管道已经失效，不能发送数据。");
                     return false;
@@ -174,7 +174,7 @@ namespace Prilarix.IPC
                     Log.GetLogger().GetLog().Error("发送的数据不允许为空.");
                     return false;
                 }
-                return connObj.SendMessageData(aMsg);
+                return connObj.Send(aMsg);
             }
             catch (Exception err)
             {
@@ -200,9 +200,9 @@ namespace Prilarix.IPC
                 // so true only means the loop ran.
                 foreach (var ac in mPipeConns.Values.ToList())
                 {
-                    if (ac.IsPipeAlive())
+                    if (ac.IsAvailable())
                     {
-                        ac.SendMessageData(aMsg);
+                        ac.Send(aMsg);
                     }
                 }
                 return true;
@@ -224,11 +224,11 @@ namespace Prilarix.IPC
                 {
                     return true;
                 }
-                if (!connObj.IsPipeAlive())
+                if (!connObj.IsAvailable())
                 {
                     return true;
                 }
-                connObj.Stop();
+                connObj.Close();
                 return true;
             }
             catch (Exception err)
@@ -256,7 +256,7 @@ namespace Prilarix.IPC
                     {
                         break;
                     }
-                    string mSubPipeName = PipeFactory.GeneratePipeName(mPipeName);
+                    string mSubPipeName = PipeFactory.CreatePipeName(mPipeName);
                     // Stop locks the same object? No: only this block locks it, so the lock does
                     // not hold back Stop's ClosePipe.
                     lock (mMainPipe)
@@ -305,15 +305,15 @@ namespace Prilarix.IPC
                 {
                     return;
                 }
-                NamedPipeServerStream subPipe = PipeFactory.CreateNamedPipeServerStream(aSubPipeName);
+                NamedPipeServerStream subPipe = PipeFactory.CreateServer(aSubPipeName);
                 if (subPipe == null)
                 {
                     Log.GetLogger().GetLog().Error("创建数据子通道失败.");
                     return;
                 }
                 PipeConnection connInfo = new PipeConnection(subPipe, aSubPipeName, true, true);
-                connInfo.ReceiveMsgEvent = OnReceiveMsgHandler;
-                connInfo.DisconnectEvent = OnDisconnectHandler;
+                connInfo.OnReceived = OnReceiveMsgHandler;
+                connInfo.OnDisconnected = OnDisconnectHandler;
                 if (!connInfo.Start())
                 {
                     Log.GetLogger().GetLog().Error("启动数据子通道失败.");
@@ -336,7 +336,7 @@ namespace Prilarix.IPC
             {
                 // Exceptions thrown by subscribers are logged here, so they never reach the
                 // connection's read loop.
-                ReceiveMsgEvent?.Invoke(sender.PipeName, aMsg);
+                ReceiveMsgEvent?.Invoke(sender.Name, aMsg);
             }
             catch (Exception err)
             {
@@ -349,9 +349,9 @@ namespace Prilarix.IPC
             {
                 // The connection is stopped before it is removed and before subscribers are told,
                 // so nothing can send on it once DisconnectEvent fires.
-                sender.Stop();
-                mPipeConns.TryRemove(sender.PipeName, out PipeConnection temp);
-                DisconnectEvent?.Invoke(sender.PipeName);
+                sender.Close();
+                mPipeConns.TryRemove(sender.Name, out PipeConnection temp);
+                DisconnectEvent?.Invoke(sender.Name);
             }
             catch (Exception err)
             {
