@@ -1,0 +1,35 @@
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Prilarix.Data.V3
+{
+    /// <summary>
+    /// One row of parameters: the column = value pairs that an Insert or Update command writes
+    /// (Command.Parameters holds one Parameters per row). Written from its callers in Table,
+    /// Command and ParameterArray.
+    /// </summary>
+    public class Parameters : IEnumerable<Parameter>
+    {
+        private readonly Parameter[] items;
+
+        public Parameters(params Parameter[] parameters)
+        {
+            // A null list (ParameterArray passes one on) is an empty row.
+            items = parameters ?? new Parameter[0];
+        }
+
+        public int Length => items.Length;
+
+        public int Count => items.Length;
+
+        public Parameter this[int index] => items[index];
+
+        public Parameter[] ToArray() => (Parameter[])items.Clone();
+
+        public IEnumerator<Parameter> GetEnumerator() => ((IEnumerable<Parameter>)items).GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
+
+        public static implicit operator Parameters(Parameter[] parameters) => new Parameters(parameters);
+    }
+}
