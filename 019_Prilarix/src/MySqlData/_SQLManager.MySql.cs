@@ -128,7 +128,7 @@ namespace MySqlData
                 {
                     // Columns that do not belong to this database key are left out of both the
                     // create and the alter paths.
-                    if (!item.CheckDBKey(fdbkey))
+                    if (!item.AppliesTo(fdbkey))
                         continue;
 
                     if (item.Type == DataType.AutoIncrement || item.Type == DataType.AutoIncrementBig)
@@ -180,7 +180,7 @@ namespace MySqlData
             {
                 foreach (var item in p.GetColumns())
                 {
-                    if (!item.CheckDBKey(fdbkey))
+                    if (!item.AppliesTo(fdbkey))
                         continue;
 
                     bool hasc = false;
@@ -383,7 +383,7 @@ namespace MySqlData
             var style = p.GetColumnNameStyle();
             // Selects the index columns instead of the full column list, with the same joins,
             // filter, grouping, order and paging as a normal select.
-            string cols = p.BuildIndexColumnList(o, true);
+            string cols = p.GetKeyColumnsText(o, true);
             string tabs = p.BuildJoinClause(o);
             string otab = p.GetTableName();
             return "SELECT " + cols + " FROM " + otab + tabs + p.WhereBuilder?.GetText(o, style) + p.Group?.GetText(o, style) + p.Sort?.GetText(o, p) + p.Limit?.GetText(o);

@@ -5,7 +5,7 @@ using App.Logging;
 
 namespace Serialization
 {
-    internal static class JsonHelper
+    internal static partial class JsonHelper
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T DeserializeOrDefault<T>(object o)
@@ -85,7 +85,7 @@ namespace Serialization
                 }
                 JsonSerializerSettings settings = new JsonSerializerSettings();
                 settings.NullValueHandling = NullValueHandling.Ignore;
-                return JsonConvert.SerializeObject(o, Formatting.None, settings);
+                return JsonConvert.SerializeObject(o, Newtonsoft.Json.Formatting.None, settings);
             }
             catch (Exception ex)
             {

@@ -58,7 +58,7 @@ namespace SqlGeneration
             // Exactly one source for the base text is used, in this order: a real column, then a
             // Value literal, then a wrapped child column. If none is set, text stays empty and
             // only a function or chained columns can fill it.
-            if (column.Column != null)
+            if (!ReferenceEquals(column.Column, null))
             {
                 string name = column.Column.Name;
                 switch (nameStyle)

@@ -62,7 +62,7 @@ namespace SqlServerDataAccess
                 {
                     // Only columns for which this check passes on the current key are scripted,
                     // both when creating the table and when extending it.
-                    if (column.RQJChcqNPo(key))
+                    if (column.AppliesTo(key))
                     {
                         if (column.Type == DataType.AutoIncrement || column.Type == DataType.AutoIncrementBig)
                         {
@@ -129,7 +129,7 @@ namespace SqlServerDataAccess
             {
                 foreach (Column column in table.GetColumns())
                 {
-                    if (column.RQJChcqNPo(key))
+                    if (column.AppliesTo(key))
                     {
                         bool columnExists = false;
                         foreach (MColumn existingColumn in existingColumns)
@@ -355,7 +355,7 @@ namespace SqlServerDataAccess
         public string GetText_Select_Indexs(DBIndex index, Command command)
         {
             ColumnNameStyle style = command.GetColumnNameStyle();
-            string columns = command.CU9CdbVINF(index, true);
+            string columns = command.GetKeyColumnsText(index, true);
             string joins = command.BuildJoinClause(index);
             string tableName = command.GetTableName();
             string tail = string.Empty;

@@ -551,7 +551,7 @@ namespace SqliteAccess
 		public string GetText_Select_Indexs(DBIndex ky, Command cmd)
 		{
 			ColumnNameStyle cmdColumnNameStyle = cmd.GetColumnNameStyle();
-			string normalIndexText = cmd.BuildIndexColumns(ky, true);
+			string normalIndexText = cmd.GetKeyColumnsText(ky, true);
 			string commandTableText = cmd.BuildJoinClause(ky);
 			string text = cmd.GetTableName();
 			return $"{StringTable.StringTable.Get(2090)}{normalIndexText}{StringTable.StringTable.Get(2108)}{text}{commandTableText}{cmd.WhereBuilder?.GetText(ky, cmdColumnNameStyle)}{cmd.Group?.GetText(ky, cmdColumnNameStyle)}{cmd.Sort?.GetText(ky, cmd)}{cmd.Limit?.GetText(ky)}";

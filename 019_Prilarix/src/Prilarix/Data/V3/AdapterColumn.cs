@@ -15,7 +15,7 @@ namespace Prilarix.Data.V3
 
         public static implicit operator AdapterColumn(Column column)
         {
-            if (column == null)
+            if (ReferenceEquals(column, null))
             {
                 return null;
             }

@@ -44,7 +44,7 @@ namespace Prilarix.Data.V3
         {
             // Target must not be null; an unknown column makes the whole parameter null.
             var p = Target.ToColumn(db);
-            if (p == null)
+            if (ReferenceEquals(p, null))
             {
                 return null;
             }

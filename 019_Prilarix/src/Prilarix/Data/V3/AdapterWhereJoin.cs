@@ -28,7 +28,7 @@ namespace Prilarix.Data.V3
             {
                 return null;
             }
-            return new AdapterWhereJoin() { IsAnd = whereJoin.GetIsAnd(), Param = whereJoin.GetParameter(), SubBuilder = whereJoin.GetNestedBuilder() };
+            return new AdapterWhereJoin() { IsAnd = whereJoin.Join, Param = whereJoin.GetParameter(), SubBuilder = whereJoin.GetNestedBuilder() };
         }
 
         /// <summary>

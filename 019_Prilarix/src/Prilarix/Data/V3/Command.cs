@@ -86,7 +86,7 @@ namespace Prilarix.Data.V3
                 {
                     var tbs = _columns[i].GetTables();
 
-                    for (int j = 0; j < tbs.Length; j++)
+                    for (int j = 0; j < tbs.Count; j++)
                         addTable(tbs[j]);
                 }
             }
@@ -260,7 +260,7 @@ namespace Prilarix.Data.V3
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Command(CommandMethod method, Table table, SqlColumn[] columns, List<JoinTable> joinTables, WhereBuilder where, Sort sort, Limit limit)
+        public Command(CommandMethod method, Table table, SqlColumn[] columns, List<JoinTable> joinTables = null, WhereBuilder where = null, Sort sort = null, Limit limit = null)
         {
             this.tables = new List<Table>();
 
@@ -316,11 +316,11 @@ namespace Prilarix.Data.V3
             allColumns = string.Empty;
 
             if (tables.Count == 1)
-                allColumns = StringTable.Get(2076);
+                allColumns = StringTable.StringTable.Get(2076);
             else
             {
                 foreach (Table table in tables)
-                    allColumns += "," + table.GetRawAsName() + StringTable.Get(2082);
+                    allColumns += "," + table.GetRawAsName() + StringTable.StringTable.Get(2082);
 
                 allColumns = allColumns.Substring(1);
             }
@@ -573,7 +573,7 @@ namespace Prilarix.Data.V3
             groupText = this.Group?.GetText(dbIndex, asType);
 
 
-            return $"{StringTable.Get(2090)}{columns} From {asText}{tableText}{whereText}{groupText}";
+            return $"{StringTable.StringTable.Get(2090)}{columns} From {asText}{tableText}{whereText}{groupText}";
         }
 
         /// <summary>
@@ -606,7 +606,7 @@ namespace Prilarix.Data.V3
                         {
                             list.Add(j);
 
-                            if (this.Parameters[i][j].Oper == Operator.Eq)
+                            if (this.Parameters[i][j].Oper == Operator.Equal)
                             {
                                 pNameSB.Append($",{parse(this.Parameters[i][j].Column.Name)}");
                                 pSB.Append($",{pValue(this.Parameters[i][j].Column.Type, this.Parameters[i][j].Value)}");
@@ -672,7 +672,7 @@ namespace Prilarix.Data.V3
                 if (!this.Parameters[0][j].IsTestPass(dbIndex, this.GetMainTable()))
                     continue;
 
-                if (this.Parameters[0][j].Oper == Operator.Eq)
+                if (this.Parameters[0][j].Oper == Operator.Equal)
                     pNameSB.Append($",{parse(this.Parameters[0][j].Column.Name)}={pValue(this.Parameters[0][j].Column.Type, this.Parameters[0][j].Value)}");
                 else if (!isSQLKey && this.Parameters[0][j].Oper == Operator.IsNull)
                     pNameSB.Append($",{parse(this.Parameters[0][j].Column.Name)}=NULL");
@@ -727,7 +727,7 @@ namespace Prilarix.Data.V3
                     wheres.Add($"({pNameSB.ToString().Substring(4)})");
             }
 
-            return $"{StringTable.Get(2178)}{string.Join(" Or ", wheres.ToArray())}";
+            return $"{StringTable.StringTable.Get(2178)}{string.Join(" Or ", wheres.ToArray())}";
         }
 
         /// <summary>
@@ -747,7 +747,7 @@ namespace Prilarix.Data.V3
                 case CommandMethod.Insert:
                     return SqlTextBuilder.ManagerFor(dbIndex.SQLType).GetText_Insert(dbIndex, this, false);
                 case CommandMethod.InsertAutoID:
-                    return $"{SqlTextBuilder.ManagerFor(dbIndex.SQLType).GetText_Insert(dbIndex, this, false)}{SqlTextBuilder.ManagerFor(dbIndex.SQLType).GetText_LastInsertId(this.GetMainTable())}{StringTable.Get(2204)}";
+                    return $"{SqlTextBuilder.ManagerFor(dbIndex.SQLType).GetText_Insert(dbIndex, this, false)}{SqlTextBuilder.ManagerFor(dbIndex.SQLType).GetText_LastInsertId(this.GetMainTable())}{StringTable.StringTable.Get(2204)}";
                 case CommandMethod.InsertOrIgnore:
                     return SqlTextBuilder.ManagerFor(dbIndex.SQLType).GetText_InsertIgnore(dbIndex, this, false);
                 case CommandMethod.InsertOrReplace:

@@ -1,4 +1,3 @@
-using Prilarix.Helper;
 using Newtonsoft.Json;
 using Serialization;
 using System;

@@ -20,7 +20,7 @@ namespace Prilarix.Data.V3
         /// </summary>
         public string GetText(DBIndex dbIndex, ColumnNameStyle nameStyle)
         {
-            var names = Columns.Where(c => c != null).Select(c => c.GetText(dbIndex, nameStyle, false)).ToArray();
+            var names = Columns.Where(c => !ReferenceEquals(c, null)).Select(c => c.GetText(dbIndex, nameStyle, false)).ToArray();
             if (names.Length == 0) return string.Empty;
             return " group by " + string.Join(",", names);
         }

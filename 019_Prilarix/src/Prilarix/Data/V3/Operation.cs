@@ -173,7 +173,7 @@ namespace Prilarix.Data.V3
                 catch (Exception error)
                 {
                     //读取错误结束读取
-                    AppLoggers.GetPlainLogger().Error(NUMXyFvjSPqJo1YrWi.StringTable.dfCOQ7hNWU(7680), error);
+                    AppLoggers.GetPlainLogger().Error(StringTable.StringTable.dfCOQ7hNWU(7680), error);
                     yield break;
                 }
                 // A null page ends the read. An empty page does not, and the loop goes on to the
@@ -206,7 +206,7 @@ namespace Prilarix.Data.V3
                 catch (Exception error)
                 {
                     //读取错误结束读取
-                    AppLoggers.GetPlainLogger().Error(NUMXyFvjSPqJo1YrWi.StringTable.dfCOQ7hNWU(7680), error);
+                    AppLoggers.GetPlainLogger().Error(StringTable.StringTable.dfCOQ7hNWU(7680), error);
                     yield break;
                 }
                 if (items == null || items.Length == 0)

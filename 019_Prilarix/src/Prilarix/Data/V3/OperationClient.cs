@@ -4,7 +4,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
 using App.Logging;
-using NUMXyFvjSPqJo1YrWi;
 
 namespace Prilarix.Data.V3
 {
@@ -21,17 +20,17 @@ namespace Prilarix.Data.V3
             }
             catch (ArgumentException ae)
             {
-                AppLoggers.GetOtherLogger().Error(StringTable.GetString(44), ae);
+                AppLoggers.GetOtherLogger().Error(StringTable.StringTable.GetString(44), ae);
                 return defaultValue;
             }
             catch (RemotingException ex)
             {
-                AppLoggers.GetOtherLogger().Error(StringTable.GetString(104), ex);
+                AppLoggers.GetOtherLogger().Error(StringTable.StringTable.GetString(104), ex);
                 return defaultValue;
             }
             catch (Exception e)
             {
-                AppLoggers.GetOtherLogger().Error(StringTable.GetString(164), e);
+                AppLoggers.GetOtherLogger().Error(StringTable.StringTable.GetString(164), e);
                 return defaultValue;
             }
         }

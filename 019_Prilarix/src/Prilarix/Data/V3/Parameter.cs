@@ -46,6 +46,10 @@ namespace Prilarix.Data.V3
         }
         #region 属性
         internal Value FirstValue() => Values.Length > 0 ? Values[0] : Value.Null;
+        /// <summary> The value a column takes in Insert/Update: the first value. </summary>
+        internal Value Value => FirstValue();
+        /// <summary> Whether the parameter's column belongs to this database and table. </summary>
+        internal bool IsTestPass(DBIndex dbIndex, Table table) => ContainsKeyOnTable(dbIndex, table);
         public Operator Oper { get; }
         public Column Column { get; }
         public Value[] Values { get; set; }
@@ -94,7 +98,7 @@ namespace Prilarix.Data.V3
                             return colName + " NOT IN (" + SqlTextBuilder.ManagerFor(dbIndex.SQLType).GetText_Select(dbIndex, Command) + ")";
                     }
                 }
-                else if (this.Column2 != null)
+                else if (!ReferenceEquals(this.Column2, null))
                 {
                     string colName2 = string.Empty;
                     switch (columnNameStyle)

@@ -1,4 +1,3 @@
-using Prilarix.Data.V3.Utils;
 using log4net;
 using System.Data.SQLite;
 

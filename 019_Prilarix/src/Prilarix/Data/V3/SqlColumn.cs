@@ -68,19 +68,19 @@ namespace Prilarix.Data.V3
         {
             // A column with no real Column, such as a literal or a function over a child, matches
             // any database or table.
-            return this.Column == null || this.Column.ContainsDB(db);
+            return ReferenceEquals(this.Column, null) || this.Column.ContainsDB(db);
         }
 
         ///<summary> 该列Column的表是否包含表table。</summary>
         internal bool MatchesTable(Table table)
         {
-            return this.Column == null || this.Column.ContainsTable(table);
+            return ReferenceEquals(this.Column, null) || this.Column.ContainsTable(table);
         }
 
         ///<summary> 是否包含了数据库db中的表table。 </summary>
         internal bool MatchesKeyAndTable(DBKey db, Table table)
         {
-            return this.Column == null || this.Column.Contains(db, table);
+            return ReferenceEquals(this.Column, null) || this.Column.Contains(db, table);
         }
 
 
@@ -138,7 +138,7 @@ namespace Prilarix.Data.V3
 
             // Name and the first table are only set when a real column is given. Otherwise Name
             // stays null.
-            if (this.column != null)
+            if (!ReferenceEquals(this.column, null))
             {
                 name = this.column.Name;
                 tables.Add(this.column.Table);

@@ -1,5 +1,4 @@
 using App.Logging;
-using Prilarix.Common.Helper;
 using Serialization;
 using SqlGeneration;
 using System;

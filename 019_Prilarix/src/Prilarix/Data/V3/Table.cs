@@ -98,7 +98,7 @@ namespace Prilarix.Data.V3
                 return time;
             }
         }
-        public virtual SelectState OnSelect(DBIndex dbIndex) => SelectState = SelectState.Normal;
+        public virtual SelectState OnSelect(DBIndex dbIndex) => SelectState = SelectState.Success;
 
         /// <summary>
         /// The title starts empty and there are no keys, so the table matches every database.
