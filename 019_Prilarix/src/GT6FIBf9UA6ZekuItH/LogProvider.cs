@@ -23,19 +23,19 @@ namespace GT6FIBf9UA6ZekuItH
         {
             // Without locking, two threads calling at once may both create a logger; the last
             // assignment wins.
-            return defaultLogger ?? (defaultLogger = MyLogBase.GetILog(ErfLOBkoA5jhVgUgns.XN8IH2FRWkwU8916Xv.ootHnVuBRY(368), ""));
+            return defaultLogger ?? (defaultLogger = MyLogBase.GetILog(StringTable.StringTable.Get(368), ""));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static log4net.ILog GetNamedLogger()
         {
-            return namedLogger ?? (namedLogger = MyLogBase.GetILog(ErfLOBkoA5jhVgUgns.XN8IH2FRWkwU8916Xv.ootHnVuBRY(368), ErfLOBkoA5jhVgUgns.XN8IH2FRWkwU8916Xv.ootHnVuBRY(386)));
+            return namedLogger ?? (namedLogger = MyLogBase.GetILog(StringTable.StringTable.Get(368), StringTable.StringTable.Get(386)));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static log4net.ILog GetAuxLogger()
         {
-            return auxLogger ?? (auxLogger = MyLogBase.GetILog(ErfLOBkoA5jhVgUgns.XN8IH2FRWkwU8916Xv.ootHnVuBRY(368), ErfLOBkoA5jhVgUgns.XN8IH2FRWkwU8916Xv.ootHnVuBRY(398)));
+            return auxLogger ?? (auxLogger = MyLogBase.GetILog(StringTable.StringTable.Get(368), StringTable.StringTable.Get(398)));
         }
     }
 }

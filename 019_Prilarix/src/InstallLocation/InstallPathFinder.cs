@@ -22,7 +22,7 @@ namespace InstallLocation
             {
                 object registryValue = null;
                 string keyPath = string.Empty;
-                string valueName = ErfLOBkoA5jhVgUgns.XN8IH2FRWkwU8916Xv.ootHnVuBRY(5022);
+                string valueName = StringTable.StringTable.Get(5022);
                 if (Environment.Is64BitOperatingSystem)
                 {
                     keyPath = InstallLocation.InstallPathFinder.wow64RegistryBasePath + subKeyName;
@@ -64,7 +64,7 @@ namespace InstallLocation
             }
             catch (Exception ex)
             {
-                GT6FIBf9UA6ZekuItH.LogProvider.GetDefaultLogger().Error(ErfLOBkoA5jhVgUgns.XN8IH2FRWkwU8916Xv.ootHnVuBRY(5056), ex);
+                GT6FIBf9UA6ZekuItH.LogProvider.GetDefaultLogger().Error(StringTable.StringTable.Get(5056), ex);
                 result = string.Empty;
             }
             return result;
@@ -88,13 +88,13 @@ namespace InstallLocation
                 }
                 else
                 {
-                    GT6FIBf9UA6ZekuItH.LogProvider.GetDefaultLogger().Error(ErfLOBkoA5jhVgUgns.XN8IH2FRWkwU8916Xv.ootHnVuBRY(5094));
+                    GT6FIBf9UA6ZekuItH.LogProvider.GetDefaultLogger().Error(StringTable.StringTable.Get(5094));
                     result = string.Empty;
                 }
             }
             catch (Exception ex)
             {
-                GT6FIBf9UA6ZekuItH.LogProvider.GetDefaultLogger().Error(ErfLOBkoA5jhVgUgns.XN8IH2FRWkwU8916Xv.ootHnVuBRY(5056), ex);
+                GT6FIBf9UA6ZekuItH.LogProvider.GetDefaultLogger().Error(StringTable.StringTable.Get(5056), ex);
                 result = string.Empty;
             }
             return result;
@@ -110,8 +110,8 @@ namespace InstallLocation
         {
             // Both base paths are concatenated directly with subKeyName, so each must carry its
             // own trailing separator.
-            registryBasePath = ErfLOBkoA5jhVgUgns.XN8IH2FRWkwU8916Xv.ootHnVuBRY(5156);
-            wow64RegistryBasePath = ErfLOBkoA5jhVgUgns.XN8IH2FRWkwU8916Xv.ootHnVuBRY(5264);
+            registryBasePath = StringTable.StringTable.Get(5156);
+            wow64RegistryBasePath = StringTable.StringTable.Get(5264);
         }
     }
 }
