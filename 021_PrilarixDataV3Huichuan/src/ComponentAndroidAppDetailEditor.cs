@@ -13,93 +13,93 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// The component's own ID, apart from Appid.
         /// </summary>
-        private readonly global::Prilarix.Data.Column componentID;
+        private readonly global::Prilarix.Data.V3.Column componentID;
 
         /// <summary>
         /// Six picture slots numbered 1 to 6, with the numeral inside the name (pic1img).
         /// </summary>
-        private readonly global::Prilarix.Data.Column pic1img;
+        private readonly global::Prilarix.Data.V3.Column pic1img;
 
-        private readonly global::Prilarix.Data.Column pic2img;
+        private readonly global::Prilarix.Data.V3.Column pic2img;
 
-        private readonly global::Prilarix.Data.Column pic3img;
+        private readonly global::Prilarix.Data.V3.Column pic3img;
 
-        private readonly global::Prilarix.Data.Column pic4img;
+        private readonly global::Prilarix.Data.V3.Column pic4img;
 
-        private readonly global::Prilarix.Data.Column pic5img;
+        private readonly global::Prilarix.Data.V3.Column pic5img;
 
         /// <summary>
         /// The last picture slot. No column exists past 6.
         /// </summary>
-        private readonly global::Prilarix.Data.Column pic6img;
+        private readonly global::Prilarix.Data.V3.Column pic6img;
 
         /// <summary>
         /// Short description, kept apart from Longdesc below.
         /// </summary>
-        private readonly global::Prilarix.Data.Column desc;
+        private readonly global::Prilarix.Data.V3.Column desc;
 
         /// <summary>
         /// The same two tag slots as the download layout.
         /// </summary>
-        private readonly global::Prilarix.Data.Column tag1;
+        private readonly global::Prilarix.Data.V3.Column tag1;
 
-        private readonly global::Prilarix.Data.Column tag2;
+        private readonly global::Prilarix.Data.V3.Column tag2;
 
         /// <summary>
         /// Exists only on this detail layout.
         /// </summary>
-        private readonly global::Prilarix.Data.Column longdesc;
+        private readonly global::Prilarix.Data.V3.Column longdesc;
 
         /// <summary>
         /// Columns from here on match ComponentAndroidAppEditor by name, except Appdetailurl.
         /// </summary>
-        private readonly global::Prilarix.Data.Column appid;
+        private readonly global::Prilarix.Data.V3.Column appid;
 
-        private readonly global::Prilarix.Data.Column channelid;
+        private readonly global::Prilarix.Data.V3.Column channelid;
 
-        private readonly global::Prilarix.Data.Column apppackagename;
+        private readonly global::Prilarix.Data.V3.Column apppackagename;
 
-        private readonly global::Prilarix.Data.Column appname;
+        private readonly global::Prilarix.Data.V3.Column appname;
 
         /// <summary>
         /// App icon column, separate from the six picture slots.
         /// </summary>
-        private readonly global::Prilarix.Data.Column apppic;
+        private readonly global::Prilarix.Data.V3.Column apppic;
 
         /// <summary>
         /// Download link, paired with Appdetailurl below.
         /// </summary>
-        private readonly global::Prilarix.Data.Column appdownloadurl;
+        private readonly global::Prilarix.Data.V3.Column appdownloadurl;
 
         /// <summary>
         /// Detail page link, only on this layout.
         /// </summary>
-        private readonly global::Prilarix.Data.Column appdetailurl;
+        private readonly global::Prilarix.Data.V3.Column appdetailurl;
 
         /// <summary>
         /// Version name column, apart from the package name.
         /// </summary>
-        private readonly global::Prilarix.Data.Column appversionname;
+        private readonly global::Prilarix.Data.V3.Column appversionname;
 
-        private readonly global::Prilarix.Data.Column appdeveloper;
+        private readonly global::Prilarix.Data.V3.Column appdeveloper;
 
         /// <summary>
         /// Privacy, permission and developer details each have their own column, as in the download
         /// layout.
         /// </summary>
-        private readonly global::Prilarix.Data.Column appprivacy;
+        private readonly global::Prilarix.Data.V3.Column appprivacy;
 
-        private readonly global::Prilarix.Data.Column apppermission;
+        private readonly global::Prilarix.Data.V3.Column apppermission;
 
         /// <summary>
         /// Material library links, shared by name with the download layout.
         /// </summary>
-        private readonly global::Prilarix.Data.Column materialLibRelations;
+        private readonly global::Prilarix.Data.V3.Column materialLibRelations;
 
         /// <summary>
         /// Each accessor returns its backing field unchanged.
         /// </summary>
-        public global::Prilarix.Data.Column ComponentID
+        public global::Prilarix.Data.V3.Column ComponentID
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -111,7 +111,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// Pic1img to Pic6img map one to one to the six picture fields.
         /// </summary>
-        public global::Prilarix.Data.Column Pic1img
+        public global::Prilarix.Data.V3.Column Pic1img
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -120,7 +120,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Pic2img
+        public global::Prilarix.Data.V3.Column Pic2img
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -129,7 +129,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Pic3img
+        public global::Prilarix.Data.V3.Column Pic3img
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -138,7 +138,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Pic4img
+        public global::Prilarix.Data.V3.Column Pic4img
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -147,7 +147,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Pic5img
+        public global::Prilarix.Data.V3.Column Pic5img
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -156,7 +156,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Pic6img
+        public global::Prilarix.Data.V3.Column Pic6img
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -165,7 +165,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Desc
+        public global::Prilarix.Data.V3.Column Desc
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -174,7 +174,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Tag1
+        public global::Prilarix.Data.V3.Column Tag1
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -183,7 +183,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Tag2
+        public global::Prilarix.Data.V3.Column Tag2
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -195,7 +195,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// Only this layout exposes Longdesc.
         /// </summary>
-        public global::Prilarix.Data.Column Longdesc
+        public global::Prilarix.Data.V3.Column Longdesc
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -204,7 +204,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Appid
+        public global::Prilarix.Data.V3.Column Appid
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -213,7 +213,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Channelid
+        public global::Prilarix.Data.V3.Column Channelid
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -222,7 +222,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Apppackagename
+        public global::Prilarix.Data.V3.Column Apppackagename
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -231,7 +231,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Appname
+        public global::Prilarix.Data.V3.Column Appname
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -240,7 +240,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Apppic
+        public global::Prilarix.Data.V3.Column Apppic
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -249,7 +249,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Appdownloadurl
+        public global::Prilarix.Data.V3.Column Appdownloadurl
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -261,7 +261,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// Only this layout exposes Appdetailurl.
         /// </summary>
-        public global::Prilarix.Data.Column Appdetailurl
+        public global::Prilarix.Data.V3.Column Appdetailurl
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -270,7 +270,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Appversionname
+        public global::Prilarix.Data.V3.Column Appversionname
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -279,7 +279,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Appdeveloper
+        public global::Prilarix.Data.V3.Column Appdeveloper
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -288,7 +288,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Appprivacy
+        public global::Prilarix.Data.V3.Column Appprivacy
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -297,7 +297,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
 
-        public global::Prilarix.Data.Column Apppermission
+        public global::Prilarix.Data.V3.Column Apppermission
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -309,7 +309,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// Same property name as on ComponentAndroidAppEditor, so shared code can treat both alike.
         /// </summary>
-        public global::Prilarix.Data.Column MaterialLibRelations
+        public global::Prilarix.Data.V3.Column MaterialLibRelations
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get

@@ -12,71 +12,71 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// The component's own ID, separate from the app ID kept in Appid.
         /// </summary>
-        private readonly global::Prilarix.Data.Column componentID;
+        private readonly global::Prilarix.Data.V3.Column componentID;
         
         /// <summary>
         /// Short description. The detail layout adds a separate Longdesc, which this layout does
         /// not have.
         /// </summary>
-        private readonly global::Prilarix.Data.Column desc;
+        private readonly global::Prilarix.Data.V3.Column desc;
         
         /// <summary>
         /// Two tag slots, numbered 1 and 2.
         /// </summary>
-        private readonly global::Prilarix.Data.Column tag1;
+        private readonly global::Prilarix.Data.V3.Column tag1;
         
-        private readonly global::Prilarix.Data.Column tag2;
+        private readonly global::Prilarix.Data.V3.Column tag2;
         
         /// <summary>
         /// Appid and Channelid are separate columns, so the same app can be kept with different
         /// channel values.
         /// </summary>
-        private readonly global::Prilarix.Data.Column appid;
+        private readonly global::Prilarix.Data.V3.Column appid;
         
-        private readonly global::Prilarix.Data.Column channelid;
+        private readonly global::Prilarix.Data.V3.Column channelid;
         
         /// <summary>
         /// Lower-case names such as apppackagename are used as they stand. The public properties
         /// only capitalise the first letter.
         /// </summary>
-        private readonly global::Prilarix.Data.Column apppackagename;
+        private readonly global::Prilarix.Data.V3.Column apppackagename;
         
-        private readonly global::Prilarix.Data.Column appname;
+        private readonly global::Prilarix.Data.V3.Column appname;
         
         /// <summary>
         /// The app's icon or picture column, separate from any component image.
         /// </summary>
-        private readonly global::Prilarix.Data.Column apppic;
+        private readonly global::Prilarix.Data.V3.Column apppic;
         
         /// <summary>
         /// Download link. The detail layout adds Appdetailurl next to it.
         /// </summary>
-        private readonly global::Prilarix.Data.Column appdownloadurl;
+        private readonly global::Prilarix.Data.V3.Column appdownloadurl;
         
         /// <summary>
         /// Version name column, apart from the package name.
         /// </summary>
-        private readonly global::Prilarix.Data.Column appversionname;
+        private readonly global::Prilarix.Data.V3.Column appversionname;
         
-        private readonly global::Prilarix.Data.Column appdeveloper;
+        private readonly global::Prilarix.Data.V3.Column appdeveloper;
         
         /// <summary>
         /// Privacy, permission and developer details are each kept in their own column.
         /// </summary>
-        private readonly global::Prilarix.Data.Column appprivacy;
+        private readonly global::Prilarix.Data.V3.Column appprivacy;
         
-        private readonly global::Prilarix.Data.Column apppermission;
+        private readonly global::Prilarix.Data.V3.Column apppermission;
         
         /// <summary>
         /// Links to material library entries. Both app layouts have it, and the picture layouts do
         /// not.
         /// </summary>
-        private readonly global::Prilarix.Data.Column materialLibRelations;
+        private readonly global::Prilarix.Data.V3.Column materialLibRelations;
         
         /// <summary>
         /// Each accessor returns its field with no lazy creation.
         /// </summary>
-        public global::Prilarix.Data.Column ComponentID
+        public global::Prilarix.Data.V3.Column ComponentID
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -85,7 +85,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Desc
+        public global::Prilarix.Data.V3.Column Desc
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -94,7 +94,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Tag1
+        public global::Prilarix.Data.V3.Column Tag1
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -103,7 +103,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Tag2
+        public global::Prilarix.Data.V3.Column Tag2
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -115,7 +115,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// The property is named Appid, not AppId. Callers must use this exact spelling.
         /// </summary>
-        public global::Prilarix.Data.Column Appid
+        public global::Prilarix.Data.V3.Column Appid
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -124,7 +124,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Channelid
+        public global::Prilarix.Data.V3.Column Channelid
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -136,7 +136,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// The property is named Apppackagename, with three p's in a row.
         /// </summary>
-        public global::Prilarix.Data.Column Apppackagename
+        public global::Prilarix.Data.V3.Column Apppackagename
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -145,7 +145,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Appname
+        public global::Prilarix.Data.V3.Column Appname
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -154,7 +154,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Apppic
+        public global::Prilarix.Data.V3.Column Apppic
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -163,7 +163,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Appdownloadurl
+        public global::Prilarix.Data.V3.Column Appdownloadurl
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -172,7 +172,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Appversionname
+        public global::Prilarix.Data.V3.Column Appversionname
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -181,7 +181,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Appdeveloper
+        public global::Prilarix.Data.V3.Column Appdeveloper
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -190,7 +190,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Appprivacy
+        public global::Prilarix.Data.V3.Column Appprivacy
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -199,7 +199,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Apppermission
+        public global::Prilarix.Data.V3.Column Apppermission
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -211,7 +211,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// Shared by name with ComponentAndroidAppDetailEditor.
         /// </summary>
-        public global::Prilarix.Data.Column MaterialLibRelations
+        public global::Prilarix.Data.V3.Column MaterialLibRelations
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get

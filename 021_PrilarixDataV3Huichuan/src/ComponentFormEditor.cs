@@ -12,31 +12,31 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// Same ID column name as the other editors.
         /// </summary>
-        private readonly global::Prilarix.Data.Column componentID;
+        private readonly global::Prilarix.Data.V3.Column componentID;
         
         /// <summary>
         /// Tip text, kept apart from the numbered form content columns.
         /// </summary>
-        private readonly global::Prilarix.Data.Column tip;
+        private readonly global::Prilarix.Data.V3.Column tip;
         
         /// <summary>
         /// Form content slots numbered 1 to 3. No column exists for a fourth entry.
         /// </summary>
-        private readonly global::Prilarix.Data.Column formContent1;
+        private readonly global::Prilarix.Data.V3.Column formContent1;
         
-        private readonly global::Prilarix.Data.Column formContent2;
+        private readonly global::Prilarix.Data.V3.Column formContent2;
         
-        private readonly global::Prilarix.Data.Column formContent3;
+        private readonly global::Prilarix.Data.V3.Column formContent3;
         
         /// <summary>
         /// Button label, kept in its own column.
         /// </summary>
-        private readonly global::Prilarix.Data.Column buttonText;
+        private readonly global::Prilarix.Data.V3.Column buttonText;
         
         /// <summary>
         /// Each accessor only returns its field.
         /// </summary>
-        public global::Prilarix.Data.Column ComponentID
+        public global::Prilarix.Data.V3.Column ComponentID
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -45,7 +45,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Tip
+        public global::Prilarix.Data.V3.Column Tip
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -57,7 +57,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// FormContent1 to FormContent3 map one to one to the numbered fields.
         /// </summary>
-        public global::Prilarix.Data.Column FormContent1
+        public global::Prilarix.Data.V3.Column FormContent1
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -66,7 +66,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column FormContent2
+        public global::Prilarix.Data.V3.Column FormContent2
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -75,7 +75,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column FormContent3
+        public global::Prilarix.Data.V3.Column FormContent3
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -84,7 +84,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column ButtonText
+        public global::Prilarix.Data.V3.Column ButtonText
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get

@@ -12,19 +12,19 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// Same column names as the single-picture and big-picture layouts.
         /// </summary>
-        private readonly global::Prilarix.Data.Column imageUrl;
+        private readonly global::Prilarix.Data.V3.Column imageUrl;
         
-        private readonly global::Prilarix.Data.Column imageID;
+        private readonly global::Prilarix.Data.V3.Column imageID;
         
         /// <summary>
         /// Declared readonly and not assigned in this file.
         /// </summary>
-        private readonly global::Prilarix.Data.Column componentID;
+        private readonly global::Prilarix.Data.V3.Column componentID;
         
         /// <summary>
         /// Returns the backing field unchanged.
         /// </summary>
-        public global::Prilarix.Data.Column ImageUrl
+        public global::Prilarix.Data.V3.Column ImageUrl
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -33,7 +33,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column ImageID
+        public global::Prilarix.Data.V3.Column ImageID
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -42,7 +42,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column ComponentID
+        public global::Prilarix.Data.V3.Column ComponentID
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get

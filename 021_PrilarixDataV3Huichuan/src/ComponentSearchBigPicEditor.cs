@@ -13,20 +13,20 @@ namespace Prilarix.Data.V3.Huichuan
         /// This field is declared readonly but is not assigned in this file, so its value depends
         /// on code outside it.
         /// </summary>
-        private readonly global::Prilarix.Data.Column imageUrl;
+        private readonly global::Prilarix.Data.V3.Column imageUrl;
         
-        private readonly global::Prilarix.Data.Column imageID;
+        private readonly global::Prilarix.Data.V3.Column imageID;
         
         /// <summary>
         /// Same column name as the other component editors. Code that works across component kinds
         /// can read ComponentID from each type.
         /// </summary>
-        private readonly global::Prilarix.Data.Column componentID;
+        private readonly global::Prilarix.Data.V3.Column componentID;
         
         /// <summary>
         /// Returns the field as it stands and performs no lookup or creation.
         /// </summary>
-        public global::Prilarix.Data.Column ImageUrl
+        public global::Prilarix.Data.V3.Column ImageUrl
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -35,7 +35,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column ImageID
+        public global::Prilarix.Data.V3.Column ImageID
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -44,7 +44,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column ComponentID
+        public global::Prilarix.Data.V3.Column ComponentID
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get

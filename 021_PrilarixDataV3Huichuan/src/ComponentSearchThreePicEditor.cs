@@ -13,60 +13,60 @@ namespace Prilarix.Data.V3.Huichuan
         /// The suffix ties the columns together. ImageUrl1, Image1ID, Title1, Describe1 and Url1
         /// all describe the first slot.
         /// </summary>
-        private readonly global::Prilarix.Data.Column imageUrl1;
+        private readonly global::Prilarix.Data.V3.Column imageUrl1;
         
-        private readonly global::Prilarix.Data.Column imageUrl2;
+        private readonly global::Prilarix.Data.V3.Column imageUrl2;
         
-        private readonly global::Prilarix.Data.Column imageUrl3;
+        private readonly global::Prilarix.Data.V3.Column imageUrl3;
         
         /// <summary>
         /// One ID for the whole component, not one per slot.
         /// </summary>
-        private readonly global::Prilarix.Data.Column componentID;
+        private readonly global::Prilarix.Data.V3.Column componentID;
         
         /// <summary>
         /// Titles follow the same 1 to 3 numbering as the images. Keep the numbering aligned when
         /// adding or removing a slot.
         /// </summary>
-        private readonly global::Prilarix.Data.Column title1;
+        private readonly global::Prilarix.Data.V3.Column title1;
         
-        private readonly global::Prilarix.Data.Column title2;
+        private readonly global::Prilarix.Data.V3.Column title2;
         
-        private readonly global::Prilarix.Data.Column title3;
+        private readonly global::Prilarix.Data.V3.Column title3;
         
         /// <summary>
         /// The numeral sits inside the name here (Image1ID) but at the end for the URLs
         /// (ImageUrl1). Code that builds these names must follow each pattern as written.
         /// </summary>
-        private readonly global::Prilarix.Data.Column image1ID;
+        private readonly global::Prilarix.Data.V3.Column image1ID;
         
-        private readonly global::Prilarix.Data.Column image2ID;
+        private readonly global::Prilarix.Data.V3.Column image2ID;
         
-        private readonly global::Prilarix.Data.Column image3ID;
+        private readonly global::Prilarix.Data.V3.Column image3ID;
         
         /// <summary>
         /// Per-slot description, numbered like the titles and images.
         /// </summary>
-        private readonly global::Prilarix.Data.Column describe1;
+        private readonly global::Prilarix.Data.V3.Column describe1;
         
-        private readonly global::Prilarix.Data.Column describe2;
+        private readonly global::Prilarix.Data.V3.Column describe2;
         
-        private readonly global::Prilarix.Data.Column describe3;
+        private readonly global::Prilarix.Data.V3.Column describe3;
         
         /// <summary>
         /// Per-slot link, separate from the image URL of the same slot.
         /// </summary>
-        private readonly global::Prilarix.Data.Column url1;
+        private readonly global::Prilarix.Data.V3.Column url1;
         
-        private readonly global::Prilarix.Data.Column url2;
+        private readonly global::Prilarix.Data.V3.Column url2;
         
-        private readonly global::Prilarix.Data.Column url3;
+        private readonly global::Prilarix.Data.V3.Column url3;
         
         /// <summary>
         /// Each accessor only returns its backing field. The order of the properties mirrors the
         /// field declarations and does not affect the stored layout.
         /// </summary>
-        public global::Prilarix.Data.Column ImageUrl1
+        public global::Prilarix.Data.V3.Column ImageUrl1
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -75,7 +75,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column ImageUrl2
+        public global::Prilarix.Data.V3.Column ImageUrl2
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -84,7 +84,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column ImageUrl3
+        public global::Prilarix.Data.V3.Column ImageUrl3
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -96,7 +96,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// Shares its name with the ComponentID on the sibling editor tables.
         /// </summary>
-        public global::Prilarix.Data.Column ComponentID
+        public global::Prilarix.Data.V3.Column ComponentID
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -105,7 +105,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Title1
+        public global::Prilarix.Data.V3.Column Title1
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -114,7 +114,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Title2
+        public global::Prilarix.Data.V3.Column Title2
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -123,7 +123,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Title3
+        public global::Prilarix.Data.V3.Column Title3
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -135,7 +135,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// The image ID columns pair with ImageUrl1 to ImageUrl3 by their number.
         /// </summary>
-        public global::Prilarix.Data.Column Image1ID
+        public global::Prilarix.Data.V3.Column Image1ID
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -144,7 +144,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Image2ID
+        public global::Prilarix.Data.V3.Column Image2ID
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -153,7 +153,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Image3ID
+        public global::Prilarix.Data.V3.Column Image3ID
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -162,7 +162,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Describe1
+        public global::Prilarix.Data.V3.Column Describe1
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -171,7 +171,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Describe2
+        public global::Prilarix.Data.V3.Column Describe2
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -180,7 +180,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Describe3
+        public global::Prilarix.Data.V3.Column Describe3
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -193,7 +193,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// Url1 to Url3 are distinct from ImageUrl1 to ImageUrl3, and the two groups must not be
         /// swapped when mapping data.
         /// </summary>
-        public global::Prilarix.Data.Column Url1
+        public global::Prilarix.Data.V3.Column Url1
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -202,7 +202,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Url2
+        public global::Prilarix.Data.V3.Column Url2
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -211,7 +211,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Url3
+        public global::Prilarix.Data.V3.Column Url3
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get

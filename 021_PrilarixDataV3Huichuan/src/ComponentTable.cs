@@ -14,17 +14,17 @@ namespace Prilarix.Data.V3.Huichuan
         /// Each Column field is readonly and assigned once in the constructor, so a table
         /// instance's column set is fixed after construction.
         /// </summary>
-        private readonly global::Prilarix.Data.Column componentTemplateId;
+        private readonly global::Prilarix.Data.V3.Column componentTemplateId;
         
-        private readonly global::Prilarix.Data.Column pause;
+        private readonly global::Prilarix.Data.V3.Column pause;
         
-        private readonly global::Prilarix.Data.Column status;
+        private readonly global::Prilarix.Data.V3.Column status;
         
-        private readonly global::Prilarix.Data.Column componentLevel;
+        private readonly global::Prilarix.Data.V3.Column componentLevel;
         
-        private readonly global::Prilarix.Data.Column componentBindings;
+        private readonly global::Prilarix.Data.V3.Column componentBindings;
         
-        private readonly global::Prilarix.Data.Column negativeReason;
+        private readonly global::Prilarix.Data.V3.Column negativeReason;
         
         /// <summary>
         /// The name, title and keys go straight to the base Table. Which columns form the key is
@@ -58,7 +58,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// The accessors return the same Column instance every time. Callers can compare or cache
         /// them by reference.
         /// </summary>
-        public global::Prilarix.Data.Column ComponentTemplateId
+        public global::Prilarix.Data.V3.Column ComponentTemplateId
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -67,7 +67,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Pause
+        public global::Prilarix.Data.V3.Column Pause
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -76,7 +76,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column Status
+        public global::Prilarix.Data.V3.Column Status
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -85,7 +85,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column ComponentLevel
+        public global::Prilarix.Data.V3.Column ComponentLevel
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -94,7 +94,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column ComponentBindings
+        public global::Prilarix.Data.V3.Column ComponentBindings
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -103,7 +103,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
         }
         
-        public global::Prilarix.Data.Column NegativeReason
+        public global::Prilarix.Data.V3.Column NegativeReason
         {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get

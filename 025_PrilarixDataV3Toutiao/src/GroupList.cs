@@ -9,13 +9,13 @@ namespace Prilarix.Data.V3.Toutiao
         /// Lookup table of groups per account, holding IDs and names. It derives from Table rather
         /// than TableReport, so it carries no report base.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _groupId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _groupName;
+        private readonly Prilarix.Data.V3.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _groupId;
+        private readonly Prilarix.Data.V3.Column _groupName;
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -25,7 +25,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 信息流组ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column GroupId
+        public Prilarix.Data.V3.Column GroupId
         {
             get
             {
@@ -35,7 +35,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 信息流组名
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column GroupName
+        public Prilarix.Data.V3.Column GroupName
         {
             get
             {

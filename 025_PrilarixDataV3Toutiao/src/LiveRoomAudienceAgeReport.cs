@@ -9,12 +9,12 @@ namespace Prilarix.Data.V3.Toutiao
         /// Live-room audience split by age for each account. The age column is exposed as a Column
         /// like every other field.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _age;
+        private readonly Prilarix.Data.V3.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _age;
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -24,7 +24,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 年龄
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column Age
+        public Prilarix.Data.V3.Column Age
         {
             get
             {

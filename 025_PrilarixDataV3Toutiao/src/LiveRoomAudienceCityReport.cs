@@ -9,13 +9,13 @@ namespace Prilarix.Data.V3.Toutiao
         /// Live-room audience by city, with its province stored beside it. A city is identified by
         /// name only, since there is no region code.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _city;
-        private readonly Prilarix.Data.V3.Toutiao.Column _provinceName;
+        private readonly Prilarix.Data.V3.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _city;
+        private readonly Prilarix.Data.V3.Column _provinceName;
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -25,7 +25,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 城市
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column City
+        public Prilarix.Data.V3.Column City
         {
             get
             {
@@ -35,7 +35,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 所属省份
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProvinceName
+        public Prilarix.Data.V3.Column ProvinceName
         {
             get
             {

@@ -9,12 +9,12 @@ namespace Prilarix.Data.V3.Toutiao
         /// Live-room audience split by gender for each account. No statistics variant is declared
         /// in this file.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _gender;
+        private readonly Prilarix.Data.V3.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _gender;
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -24,7 +24,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 性别
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column Gender
+        public Prilarix.Data.V3.Column Gender
         {
             get
             {

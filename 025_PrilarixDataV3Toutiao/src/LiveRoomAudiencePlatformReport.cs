@@ -9,12 +9,12 @@ namespace Prilarix.Data.V3.Toutiao
         /// Live-room audience split by phone platform or operating system for each account, with no
         /// statistics variant in this file.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _platform;
+        private readonly Prilarix.Data.V3.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _platform;
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -24,7 +24,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 手机类型 操作系统
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column Platform
+        public Prilarix.Data.V3.Column Platform
         {
             get
             {

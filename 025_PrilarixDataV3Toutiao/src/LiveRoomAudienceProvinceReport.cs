@@ -9,12 +9,12 @@ namespace Prilarix.Data.V3.Toutiao
         /// Live-room audience split by province for each account. Unlike the region reports, there
         /// is no region code column here.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _provinceName;
+        private readonly Prilarix.Data.V3.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _provinceName;
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -24,7 +24,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProvinceName
+        public Prilarix.Data.V3.Column ProvinceName
         {
             get
             {

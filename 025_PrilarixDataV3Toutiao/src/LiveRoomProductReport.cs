@@ -9,20 +9,20 @@ namespace Prilarix.Data.V3.Toutiao
         /// One row per product shown in a live room for an account. The picture and landing-page
         /// addresses are kept as plain columns.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _productId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _productName;
-        private readonly Prilarix.Data.V3.Toutiao.Column _productPicture;
-        private readonly Prilarix.Data.V3.Toutiao.Column _productUrl;
+        private readonly Prilarix.Data.V3.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _productId;
+        private readonly Prilarix.Data.V3.Column _productName;
+        private readonly Prilarix.Data.V3.Column _productPicture;
+        private readonly Prilarix.Data.V3.Column _productUrl;
         /// <summary>
         /// According to its summary, ProductCategory takes 0 for a non-e-commerce category and 1
         /// for an e-commerce category.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _productCategory;
+        private readonly Prilarix.Data.V3.Column _productCategory;
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -32,7 +32,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 第三方商品id
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProductId
+        public Prilarix.Data.V3.Column ProductId
         {
             get
             {
@@ -42,7 +42,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 商品名称
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProductName
+        public Prilarix.Data.V3.Column ProductName
         {
             get
             {
@@ -52,7 +52,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 商品图片地址
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProductPicture
+        public Prilarix.Data.V3.Column ProductPicture
         {
             get
             {
@@ -62,7 +62,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 第三方商品落地页地址
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProductUrl
+        public Prilarix.Data.V3.Column ProductUrl
         {
             get
             {
@@ -72,7 +72,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 商品分类（0:非电商分类 1:电商分类）
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProductCategory
+        public Prilarix.Data.V3.Column ProductCategory
         {
             get
             {

@@ -9,14 +9,14 @@ namespace Prilarix.Data.V3.Toutiao
         /// City-level region report keyed by plan. No statistics variant is declared in this file,
         /// unlike the group and account city reports.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _planId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _regionCode;
-        private readonly Prilarix.Data.V3.Toutiao.Column _cityName;
-        private readonly Prilarix.Data.V3.Toutiao.Column _provinceName;
+        private readonly Prilarix.Data.V3.Column _planId;
+        private readonly Prilarix.Data.V3.Column _regionCode;
+        private readonly Prilarix.Data.V3.Column _cityName;
+        private readonly Prilarix.Data.V3.Column _provinceName;
         /// <summary>
         /// 计划ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column PlanId
+        public Prilarix.Data.V3.Column PlanId
         {
             get
             {
@@ -26,7 +26,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份区划ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column RegionCode
+        public Prilarix.Data.V3.Column RegionCode
         {
             get
             {
@@ -36,7 +36,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 市名
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column CityName
+        public Prilarix.Data.V3.Column CityName
         {
             get
             {
@@ -46,7 +46,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省名
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProvinceName
+        public Prilarix.Data.V3.Column ProvinceName
         {
             get
             {

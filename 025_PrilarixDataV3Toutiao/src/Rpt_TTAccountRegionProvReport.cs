@@ -9,13 +9,13 @@ namespace Prilarix.Data.V3.Toutiao
         /// Columns of the province-level account region table; the matching statistics class below
         /// groups by these three.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _regionCode;
-        private readonly Prilarix.Data.V3.Toutiao.Column _provinceName;
+        private readonly Prilarix.Data.V3.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _regionCode;
+        private readonly Prilarix.Data.V3.Column _provinceName;
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -25,7 +25,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份区划ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column RegionCode
+        public Prilarix.Data.V3.Column RegionCode
         {
             get
             {
@@ -35,7 +35,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProvinceName
+        public Prilarix.Data.V3.Column ProvinceName
         {
             get
             {
@@ -48,13 +48,13 @@ namespace Prilarix.Data.V3.Toutiao
     /// </summary>
     public class AccountRegionProvReportStatis : TableReportStatis
     {
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _regionCode;
-        private readonly Prilarix.Data.V3.Toutiao.Column _provinceName;
+        private readonly Prilarix.Data.V3.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _regionCode;
+        private readonly Prilarix.Data.V3.Column _provinceName;
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -64,7 +64,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份区划ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column RegionCode
+        public Prilarix.Data.V3.Column RegionCode
         {
             get
             {
@@ -74,7 +74,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProvinceName
+        public Prilarix.Data.V3.Column ProvinceName
         {
             get
             {

@@ -9,14 +9,14 @@ namespace Prilarix.Data.V3.Toutiao
         /// Columns of the city-level account region table. The province name is stored beside each
         /// city row.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _regionCode;
-        private readonly Prilarix.Data.V3.Toutiao.Column _cityName;
-        private readonly Prilarix.Data.V3.Toutiao.Column _provinceName;
+        private readonly Prilarix.Data.V3.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _regionCode;
+        private readonly Prilarix.Data.V3.Column _cityName;
+        private readonly Prilarix.Data.V3.Column _provinceName;
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -26,7 +26,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 市区划ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column RegionCode
+        public Prilarix.Data.V3.Column RegionCode
         {
             get
             {
@@ -36,7 +36,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 市名
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column CityName
+        public Prilarix.Data.V3.Column CityName
         {
             get
             {
@@ -46,7 +46,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 所属省名
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProvinceName
+        public Prilarix.Data.V3.Column ProvinceName
         {
             get
             {
@@ -59,14 +59,14 @@ namespace Prilarix.Data.V3.Toutiao
     /// </summary>
     public class AccountRegionReportStatis : TableReportStatis
     {
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _regionCode;
-        private readonly Prilarix.Data.V3.Toutiao.Column _cityName;
-        private readonly Prilarix.Data.V3.Toutiao.Column _provinceName;
+        private readonly Prilarix.Data.V3.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _regionCode;
+        private readonly Prilarix.Data.V3.Column _cityName;
+        private readonly Prilarix.Data.V3.Column _provinceName;
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -76,7 +76,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 市区划ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column RegionCode
+        public Prilarix.Data.V3.Column RegionCode
         {
             get
             {
@@ -86,7 +86,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 市名
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column CityName
+        public Prilarix.Data.V3.Column CityName
         {
             get
             {
@@ -96,7 +96,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 所属省名
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProvinceName
+        public Prilarix.Data.V3.Column ProvinceName
         {
             get
             {

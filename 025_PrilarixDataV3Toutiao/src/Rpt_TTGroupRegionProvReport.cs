@@ -8,13 +8,13 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// Province-level region report keyed by group ID.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _groupId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _regionCode;
-        private readonly Prilarix.Data.V3.Toutiao.Column _provinceName;
+        private readonly Prilarix.Data.V3.Column _groupId;
+        private readonly Prilarix.Data.V3.Column _regionCode;
+        private readonly Prilarix.Data.V3.Column _provinceName;
         /// <summary>
         /// 信息流组ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column GroupId
+        public Prilarix.Data.V3.Column GroupId
         {
             get
             {
@@ -24,7 +24,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份区划ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column RegionCode
+        public Prilarix.Data.V3.Column RegionCode
         {
             get
             {
@@ -34,7 +34,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProvinceName
+        public Prilarix.Data.V3.Column ProvinceName
         {
             get
             {
@@ -47,13 +47,13 @@ namespace Prilarix.Data.V3.Toutiao
     /// </summary>
     public class GroupRegionProvReportStatis : TableReportStatis
     {
-        private readonly Prilarix.Data.V3.Toutiao.Column _groupId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _regionCode;
-        private readonly Prilarix.Data.V3.Toutiao.Column _provinceName;
+        private readonly Prilarix.Data.V3.Column _groupId;
+        private readonly Prilarix.Data.V3.Column _regionCode;
+        private readonly Prilarix.Data.V3.Column _provinceName;
         /// <summary>
         /// 信息流组ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column GroupId
+        public Prilarix.Data.V3.Column GroupId
         {
             get
             {
@@ -63,7 +63,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份区划ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column RegionCode
+        public Prilarix.Data.V3.Column RegionCode
         {
             get
             {
@@ -73,7 +73,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProvinceName
+        public Prilarix.Data.V3.Column ProvinceName
         {
             get
             {

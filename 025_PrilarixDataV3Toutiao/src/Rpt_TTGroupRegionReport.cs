@@ -9,14 +9,14 @@ namespace Prilarix.Data.V3.Toutiao
         /// City-level region report keyed by group ID, with the province name stored beside each
         /// city.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _groupId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _regionCode;
-        private readonly Prilarix.Data.V3.Toutiao.Column _cityName;
-        private readonly Prilarix.Data.V3.Toutiao.Column _provinceName;
+        private readonly Prilarix.Data.V3.Column _groupId;
+        private readonly Prilarix.Data.V3.Column _regionCode;
+        private readonly Prilarix.Data.V3.Column _cityName;
+        private readonly Prilarix.Data.V3.Column _provinceName;
         /// <summary>
         /// 信息流组ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column GroupId
+        public Prilarix.Data.V3.Column GroupId
         {
             get
             {
@@ -26,7 +26,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份区划ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column RegionCode
+        public Prilarix.Data.V3.Column RegionCode
         {
             get
             {
@@ -36,7 +36,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 市名
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column CityName
+        public Prilarix.Data.V3.Column CityName
         {
             get
             {
@@ -46,7 +46,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省名
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProvinceName
+        public Prilarix.Data.V3.Column ProvinceName
         {
             get
             {
@@ -59,14 +59,14 @@ namespace Prilarix.Data.V3.Toutiao
     /// </summary>
     public class GroupRegionReportStatis : TableReportStatis
     {
-        private readonly Prilarix.Data.V3.Toutiao.Column _groupId;
-        private readonly Prilarix.Data.V3.Toutiao.Column _regionCode;
-        private readonly Prilarix.Data.V3.Toutiao.Column _cityName;
-        private readonly Prilarix.Data.V3.Toutiao.Column _provinceName;
+        private readonly Prilarix.Data.V3.Column _groupId;
+        private readonly Prilarix.Data.V3.Column _regionCode;
+        private readonly Prilarix.Data.V3.Column _cityName;
+        private readonly Prilarix.Data.V3.Column _provinceName;
         /// <summary>
         /// 信息流组ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column GroupId
+        public Prilarix.Data.V3.Column GroupId
         {
             get
             {
@@ -76,7 +76,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省份区划ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column RegionCode
+        public Prilarix.Data.V3.Column RegionCode
         {
             get
             {
@@ -86,7 +86,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 市名
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column CityName
+        public Prilarix.Data.V3.Column CityName
         {
             get
             {
@@ -96,7 +96,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 省名
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column ProvinceName
+        public Prilarix.Data.V3.Column ProvinceName
         {
             get
             {

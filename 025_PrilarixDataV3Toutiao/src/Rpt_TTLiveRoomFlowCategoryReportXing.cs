@@ -8,12 +8,12 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// Live-room traffic split by the first-level diversion type for each account.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _firstFlowCategory;
-        private readonly Prilarix.Data.V3.Toutiao.Column _accountId;
+        private readonly Prilarix.Data.V3.Column _firstFlowCategory;
+        private readonly Prilarix.Data.V3.Column _accountId;
         /// <summary>
         /// 导流类型
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column FirstFlowCategory
+        public Prilarix.Data.V3.Column FirstFlowCategory
         {
             get
             {
@@ -23,7 +23,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <summary>
         /// 账户ID
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column AccountId
+        public Prilarix.Data.V3.Column AccountId
         {
             get
             {
@@ -40,11 +40,11 @@ namespace Prilarix.Data.V3.Toutiao
         /// The statistics variant declares only the diversion type and no account column, so its
         /// totals span every account.
         /// </summary>
-        private readonly Prilarix.Data.V3.Toutiao.Column _firstFlowCategory;
+        private readonly Prilarix.Data.V3.Column _firstFlowCategory;
         /// <summary>
         /// 导流类型
         /// </summary>
-        public Prilarix.Data.V3.Toutiao.Column FirstFlowCategory
+        public Prilarix.Data.V3.Column FirstFlowCategory
         {
             get
             {

@@ -144,11 +144,11 @@ namespace Prilarix.Data.V3
         /// <returns>Where子句</returns>
         public string GetText( DBIndex dbIndex, ColumnNameStyle nameStyle )
         {
-            // No space is added after "where", so the text depends on each condition's rendering
-            // supplying its own leading space.
+            // The clause is appended straight after the table text, and the first condition has
+            // no leading connector, so "where" carries a space on both sides.
             string text = GetTextChlid( dbIndex, nameStyle );
             if ( !string.IsNullOrEmpty( text ) )
-                return "where" + text;
+                return " where " + text;
             else
                 return string.Empty;
         }
