@@ -24,19 +24,13 @@ using Prilarix.Extension;
 using Prilarix.UI;
 using System.Diagnostics;
 using _360.Jh.Model.QT;
-using Prilarix.Data.Cache;
-using Prilarix.Data.Static;
 using QuaveNor.Model.Report.Area;
 using Prilarix.Enum;
 using _360.Jh.Model.QueryParam;
-using Prilarix.Data.Static.A360;
-using Prilarix.Data.V3.Static;
 using Prilarix.Region.Static;
 using Prilarix.Data.V3.SEM;
 using QuaveNor.Model.FieldMapping;
-using Prilarix.Data.V3.Redis;
 using System.Collections.Concurrent;
-using Prilarix.Data.Cache.MultiLevelCache;
 namespace Prilarix.BllSEM
 {
     partial class DataMethods

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using Prilarix.Common.Helper;
-using Prilarix.Data.Framework;
-using Prilarix.Data.V3.Helper;
 using QuaveNor;
 
 //------------< 模块 >------------

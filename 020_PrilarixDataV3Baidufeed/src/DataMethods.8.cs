@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
-using Prilarix.Data.V3.Baidufeed.DBFunc;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Model;

@@ -1,5 +1,4 @@
 using Prilarix.Data;
-using Prilarix.Data.Subset;
 using QuaveNor;
 using QuaveNor.Data.MSSQL;
 using QuaveNor.Data.MSSQL.Command;

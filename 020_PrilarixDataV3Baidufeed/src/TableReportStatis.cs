@@ -1,4 +1,3 @@
-using Prilarix.Data.V3.Baidufeed.Master;
 using System;
 using System.Collections.Generic;
 using System.Linq;

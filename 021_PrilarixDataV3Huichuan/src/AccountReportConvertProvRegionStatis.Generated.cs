@@ -11,14 +11,11 @@ using Prilarix.Common;
 
 using QuaveNor.V3.Feed;
 
-using Prilarix.Data.V3.Member;
-using Prilarix.Data.V3.RealData;
 
 
 using Prilarix.SDKV3.Feed.Huichuan;
 using PricingReportByAccount = Prilarix.SDKV3.Feed.Huichuan.PricingReportByAccount;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.Huichuan.Convert;
 using Prilarix.Contract.V3.Feed;
 using Prilarix.SDKV3.Feed.Huichuan.Request;
 

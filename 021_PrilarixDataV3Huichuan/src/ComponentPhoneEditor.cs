@@ -1,4 +1,3 @@
-using Prilarix.Json;
 
 namespace Prilarix.Data.V3.Huichuan
 {

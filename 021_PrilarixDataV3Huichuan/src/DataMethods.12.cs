@@ -3,7 +3,6 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 using System.Collections.Generic;
 using System.Linq;
-using Prilarix.Database;
 using System.Runtime.CompilerServices;
 using System.Text;
 

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Prilarix.Data.V3.HuiChuan;
 using QuaveNor;
 
 namespace Prilarix.Data.V3.Huichuan

@@ -4,7 +4,6 @@ using QuaveNor.Feed;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Prilarix.Data.V3.Account;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 

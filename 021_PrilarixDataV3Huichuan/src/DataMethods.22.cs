@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Prilarix.Data.V3.Huichuan.Tables;
 using QuaveNor;
 using QuaveNor.Data;
 using QuaveNor.Feed.Lanmenia.Model;

@@ -1,4 +1,3 @@
-using Prilarix.Data.V3.DBT;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 using SqlDataWriter;

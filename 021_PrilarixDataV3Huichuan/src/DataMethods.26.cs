@@ -1,18 +1,11 @@
 using System.Linq;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Prilarix.Data.V3.Analysis;
-using Prilarix.Data.V3.Analysis.Methods;
-using Prilarix.Data.V3.Huichuan.Retroactives;
-using Prilarix.Data.V3.Tools;
-using Prilarix.Data.V3.Processor;
-using Prilarix.Data.V3.AccountHuichuan;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Feed.Lanmenia.Service;
 using Prilarix.Common;
 using Prilarix.Authorization;
 using static Prilarix.Data.V3.Huichuan.HuiChuan;
-using Prilarix.Data.V3.Global;
 
 
 namespace Prilarix.Data.V3.Huichuan

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
-using Prilarix.Data.V3.Huichuan.Generated;
 using QuaveNor;
 using QuaveNor.Data;
 using Prilarix.Common;

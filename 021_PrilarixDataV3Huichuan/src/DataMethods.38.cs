@@ -1,6 +1,5 @@
 using DbAccess.DbEngines;
 using Prilarix.Common;
-using Prilarix.DataAccess;
 using Prilarix.SDKV3.Feed.BelnoDex.Account;
 using System;
 using System.Runtime.CompilerServices;

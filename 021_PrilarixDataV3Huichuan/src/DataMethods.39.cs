@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
-using Prilarix.Data.SqlClient;
-using Prilarix.Data.V3.BelnoDex;
 using QuaveNor;
 using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.Utils;

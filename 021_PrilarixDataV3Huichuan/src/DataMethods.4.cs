@@ -1,4 +1,3 @@
-using Prilarix.Data.V3.Huichuan.Drawers;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 using System.Collections.Generic;

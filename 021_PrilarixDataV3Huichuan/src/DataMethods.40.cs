@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Prilarix.Data.V3.Huichuan.Model;
 using Prilarix.Data.V3;
 using System.Data;
 using Prilarix.Common;
@@ -9,7 +8,6 @@ using QuaveNor;
 using Prilarix.SDKV3.Feed.BelnoDex;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using Prilarix.Data.V3.ConvertCenter;
 using Prilarix.SDKV3.Fetcher;
 using Prilarix.Common.V3;
 using Prilarix.SDKV3.HuichuanFetcher;

@@ -1,5 +1,4 @@
 using HuiChuan;
-using Prilarix.Data.V3.Filter;
 using QuaveNor;
 using QuaveNor.v3;
 using System;

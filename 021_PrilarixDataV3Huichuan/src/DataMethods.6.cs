@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
 using QuaveNor;
-using Prilarix.Data.V3.HuiChuan.Huichuan;
 namespace Prilarix.Data.V3.Huichuan
 {
     public partial class DataMethods

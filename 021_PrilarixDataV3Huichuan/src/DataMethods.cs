@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using QuaveNor; 
 using Prilarix.Common;
-using Prilarix.Data.V3.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using System.Runtime.CompilerServices;
 using HuiChuan = Prilarix.Data.V3.Huichuan.DataList.HuiChuan;

@@ -3,7 +3,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Web;
-using Prilarix.Data.V21;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed;

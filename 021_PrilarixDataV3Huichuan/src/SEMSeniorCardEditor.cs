@@ -1,9 +1,5 @@
-using System.Query;
 using System.Linq.Expressions;
-using System.Query.Builder;
-using System.Query.Dynamic;
 using Prilarix.Data;
-using Prilarix.Data.Attribute;
 
 namespace Prilarix.Data.V3.Huichuan {
 	/// <summary>

@@ -1,5 +1,4 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Impl;
 using QuaveNor.v3.Impl;
 using System.Collections.Concurrent;
 using System.Data.SqlClient;

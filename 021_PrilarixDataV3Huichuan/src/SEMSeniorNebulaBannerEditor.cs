@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Runtime.CompilerServices;
 using Prilarix.Common.Huichuan.JsonProtocol;
-using Prilarix.Data.SQL;
 namespace Prilarix.Data.V3.Huichuan
 {
     /// <summary>

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
-using Prilarix.Data.Kuaishou;
-using Prilarix.Data.Operation;
-using Prilarix.Data.V3.Kuaishou.Operation;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
 

@@ -9,7 +9,6 @@ using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
 using KuaiShou = Prilarix.Data.V3.Table.Kuaishou;
 using Prilarix.Data.V3.Table.Checking;
-using Prilarix.Data.V3.SDK;
 
 using Enums = Prilarix.Data.V3.SDK.Enums;
 using MPlatKeyword = Prilarix.Data.V3.SDK.MPlatKeyword;

@@ -2,7 +2,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Prilarix.Data.V3.ZhiYide;
 using QuaveNor;
 using QuaveNor.V3;
 using QuaveNor.Feed.Kuaishou.Model;

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using DataModel.V3.Common;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Data.V3.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
 using KuaiShou;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Data.V3;
 using QuaveNor.V3;
-using Prilarix.Data.V3.Convention;
 using System.Linq;
 
 namespace Prilarix.Data.V3.Kuaishou

@@ -1,6 +1,4 @@
 using Prilarix.Data.V3;
-using Prilarix.Feed;
-using Prilarix.Feed.V3.Qianchuan;
 
 namespace Prilarix.Data.V3.Qianchuan
 {

@@ -2,11 +2,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Prilarix.Data;
-using Prilarix.Data.AddrCondition;
-using Prilarix.Data.Check;
-using Prilarix.Data.Condition;
-using Prilarix.Data.Select;
-using Prilarix.Data.Serialize;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Qianchuan;
 using Prilarix.Common;

@@ -1,4 +1,3 @@
-using Prilarix.Data.V3.Toutiao.Linq;
 using QuaveNor;
 using QuaveNor.Feed.Toutiao;
 using QuaveNor.Feed.Toutiao.Metadata;

@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Data.Models;
 using Prilarix.Data.V3;
 using QuaveNor.Feed.Toutiao;
 using QuaveNor.Feed.Toutiao.Models;

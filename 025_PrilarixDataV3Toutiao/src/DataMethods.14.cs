@@ -1,6 +1,3 @@
-using Prilarix.Data.V3.Collections;
-using Prilarix.Data.V3.Common;
-using Prilarix.DataV3.DBHelper;
 using QuaveNor.Feed.Toutiao.Model;
 
 namespace Prilarix.Data.V3.Toutiao

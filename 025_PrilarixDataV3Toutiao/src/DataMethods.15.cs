@@ -1,4 +1,3 @@
-using Prilarix.Data.V3.Toutiao.Model;
 using QuaveNor;
 using QuaveNor.Feed.Toutiao.Model;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.TouTiao;
 using QuaveNor;
 using QuaveNor.Feed.Toutiao.Model;
 using System.Collections.Generic;

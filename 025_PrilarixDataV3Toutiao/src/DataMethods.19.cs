@@ -5,7 +5,6 @@ using QuaveNor;
 using QuaveNor.Feed.Toutiao.Model;
 using ADModel = QuaveNor.Feed.Toutiao.AD.Model;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Toutiao.DataModel;
 
 namespace Prilarix.Data.V3.Toutiao
 {

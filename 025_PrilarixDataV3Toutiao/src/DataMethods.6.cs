@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
-using Prilarix.Data.SqlDOM;
 using QuaveNor;
 using QuaveNor.Feed.Toutiao;
 using TouTiao = Prilarix.Data.V3.Private.Sql.Toutiao;

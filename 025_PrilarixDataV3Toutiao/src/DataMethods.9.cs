@@ -1,6 +1,5 @@
 using Prilarix;
 using Prilarix.Common;
-using Prilarix.DataV3;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Toutiao

@@ -1,4 +1,3 @@
-using Prilarix.Data.V3.TDB;
 using Prilarix.Data.V3;
 
 namespace Prilarix.Data.V3.Toutiao

@@ -1,5 +1,4 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Report;
 
 namespace Prilarix.Data.V3.Toutiao
 {

@@ -1,4 +1,3 @@
-using Prilarix.Data.V3.Accounts;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 

@@ -1,4 +1,3 @@
-using Prilarix.Data.SEM;
 using QuaveNor;
 using Prilarix.Common;
 

@@ -3,7 +3,6 @@ using Prilarix.Common;
 using QuaveNor;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Common;
 
 namespace Prilarix.Data.V3.SEM
 {

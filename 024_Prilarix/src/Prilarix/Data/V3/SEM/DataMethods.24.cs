@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Prilarix.Common;
 using Prilarix.Common.Runtime;
-using Prilarix.Data.V3.Base;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM.Model;

@@ -11,9 +11,6 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.SEM.Model;
 using static Prilarix.Data.V3.SEM.Qq.DataGdtMethods;
-using Prilarix.Data.V3.SEM.Qq;
-using Prilarix.Data.V3.SEM.Ques.Models;
-using Prilarix.Data.V3.SEM.Qh360.SemModels;
 
 namespace Prilarix.Data.V3.SEM
 {
