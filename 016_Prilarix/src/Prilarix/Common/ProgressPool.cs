@@ -148,9 +148,9 @@ namespace Prilarix.Common
                 }
                 // Newest first, so ToArray lists the most recently added tasks first.
                 _ProgressList.Insert(0, progress);
-                // Only async tasks still in None are queued; others are tracked but never started
+                // Only Auto-run tasks still in None are queued; others are tracked but never started
                 // by the pool.
-                if (progress.State == ProgressState.None && progress.RunType == ProgressRunType.Async)
+                if (progress.State == ProgressState.None && progress.RunType == ProgressRun.Auto)
                 {
                     _levelProgressList[(int)progress.Level].Add(progress);
                 }

@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using Prilarix.ExControl;
+
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    /// <summary>
+    /// 带数据的返回结果: what a popup or filter of this client hands back (IResultFilter&lt;T&gt;),
+    /// in the form the other clients' Result&lt;T&gt; has (036 Prilarix.KuaiShou.Client.Controls).
+    /// </summary>
+    public class Result<T> : IResult
+    {
+        private readonly List<ResultFail> _fails = new List<ResultFail>();
+
+        public ResultState State { get; set; }
+
+        /// <summary>
+        /// A copy: callers cannot change the stored failures.
+        /// </summary>
+        public ResultFail[] Fails => this._fails.ToArray();
+
+        public T Data { get; set; }
+
+        public Result<T> Fail(string message)
+        {
+            return Fail(0, message);
+        }
+
+        public Result<T> Fail(int code, string message)
+        {
+            return Fail(new ResultFail(code, message));
+        }
+
+        /// <summary>
+        /// Replaces any earlier failures.
+        /// </summary>
+        public Result<T> Fail(params ResultFail[] fails)
+        {
+            this.State = ResultState.Fail;
+            this._fails.Clear();
+            this._fails.AddRange(fails);
+            return this;
+        }
+
+        public Result<T> Success()
+        {
+            return Success(default(T));
+        }
+
+        /// <summary>
+        /// 说明：成功
+        /// </summary>
+        public Result<T> Success(T data)
+        {
+            this.State = ResultState.Success;
+            this.Data = data;
+            return this;
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using CryptoFactory;
+using Prilarix.Common;
+using Prilarix.Common.Extensions;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    public class CommonTests
+    {
+        // The screens show an enum member by its [AttachBinderData] text; a value without a field of
+        // its own (an undefined number) shows as the number.
+        [Fact]
+        public void EnumDisplayText_ComesFromTheAttachBinderDataAttribute()
+        {
+            Assert.Equal("超级汇川", EPlatform.HuiChuan.GetAttachBinderData());
+            Assert.Equal("无限制", EPlatform.NotLimit.GetAttachBinderData());
+            Assert.Equal("55", ((EPlatform)55).GetAttachBinderData());
+        }
+
+        // Platform names: ToDesc has its own titles and falls back to the attribute text;
+        // ToPlatform reads the titles back, unknown text giving None.
+        [Fact]
+        public void PlatformTitles_MapBothWays()
+        {
+            Assert.Equal("今日头条", EPlatform.TouTiao.ToDesc());
+            Assert.Equal("飞书", EPlatform.Feishu.ToDesc());
+            Assert.Equal(EPlatform.QianChuan, "千川".ToPlatform());
+            Assert.Equal(EPlatform.HuiChuan, "广点通".ToPlatform());
+            Assert.Equal(EPlatform.None, "未知".ToPlatform());
+        }
+
+        // The account/token codec: a text sealed with a timestamp opens only with the same
+        // timestamp; any other gives the empty string.
+        [Fact]
+        public void AdvKeyCipher_OpensOnlyWithTheTimestampItWasSealedWith()
+        {
+            var codec = new DesCryptographyProvider("seed", "k8bytes!", 6, 5, 5);
+
+            string sealedText = codec.AdvKeyEncrypt("p@ss 密码", 1700000000L);
+
+            Assert.Equal("p@ss 密码", codec.AdvKeyDecryption(sealedText, 1700000000L));
+            Assert.Equal(string.Empty, codec.AdvKeyDecryption(sealedText, 1700000001L));
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", codec.MD5Encrypt("abc"));
+            Assert.Equal("3cd24fb0d6963f7d", codec.MD5Encrypt16("abc"));
+        }
+
+        // SimpleHttpClient.Request against a stand-in server: path and query values filled in, the
+        // bearer token as Authorization, the JSON body sent; an HTTP error comes back with its own
+        // status and its body as ErrorMessage.
+        [Fact]
+        public void SimpleHttpClient_SendsAuthPathQueryAndBody_AndReportsHttpErrors()
+        {
+            int port;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            try
+            {
+                var server = Task.Run(() =>
+                {
+                    for (int i = 0; i < 2; i++)
+                    {
+                        var ctx = listener.GetContext();
+                        string body;
+                        using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) { body = r.ReadToEnd(); }
+                        string answer;
+                        if (ctx.Request.Url.AbsolutePath == "/missing")
+                        {
+                            ctx.Response.StatusCode = 404;
+                            answer = "no such item";
+                        }
+                        else
+                        {
+                            answer = ctx.Request.HttpMethod + "|" + ctx.Request.Headers["Authorization"] + "|" + ctx.Request.Url.AbsolutePath
+                                + "|" + ctx.Request.QueryString["page"] + "|" + body;
+                        }
+                        var bytes = Encoding.UTF8.GetBytes(answer);
+                        ctx.Response.ContentType = "text/plain; charset=utf-8";
+                        ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        ctx.Response.Close();
+                    }
+                });
+
+                var client = new SimpleHttpClient();
+                var ok = client.Request(HttpMethod.POST, $"127.0.0.1:{port}/items/{{id}}",
+                    new Dictionary<string, string> { { "id", "7" } },
+                    new Dictionary<string, string> { { "page", "2" } },
+                    new HttpAuth.BearerToken { Token = "t0k" }, null,
+                    new HttpBody.Json { Raw = "{\"a\":1}" }, null, null, null, null);
+                var missing = client.Request(HttpMethod.GET, $"http://127.0.0.1:{port}/missing",
+                    null, null, null, null, null, null, null, null, null);
+                Assert.True(server.Wait(10000));
+
+                Assert.Equal(HttpStatusCode.OK, ok.StatusCode);
+                Assert.Equal("POST|Bearer t0k|/items/7|2|{\"a\":1}", ok.Content);
+                Assert.Equal(HttpStatusCode.NotFound, missing.StatusCode);
+                Assert.Equal("no such item", missing.ErrorMessage);
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+    }
+}
