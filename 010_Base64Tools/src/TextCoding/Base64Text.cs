@@ -23,7 +23,7 @@ namespace TextCoding
         public Base64Text()
         {
             // Static Encode and Decode never run this.
-            Protection.Bootstrap.Initialize();
+            ModuleProtection.ProtectionBootstrap.Initialize();
         }
     }
 }

@@ -20,7 +20,7 @@ namespace ClientLogging
                 {
                     // Created on first read and cached, so later reads return the same instance;
                     // this one passes an empty second argument.
-                    ilog = (ClientLoggers.dataLog = Prilarix.Common.MyLogBase.GetILog(StringTable.zOENSz6Ftra(4598), ""));
+                    ilog = (ClientLoggers.dataLog = Prilarix.Common.MyLogBase.GetILog(OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4598), ""));
                 }
                 return ilog;
             }
@@ -34,7 +34,7 @@ namespace ClientLogging
                 log4net.ILog ilog = ClientLoggers.clientOpeLog;
                 if (ilog == null)
                 {
-                    ilog = (ClientLoggers.clientOpeLog = Prilarix.Common.MyLogBase.GetILog(StringTable.zOENSz6Ftra(4598), StringTable.zOENSz6Ftra(4616)));
+                    ilog = (ClientLoggers.clientOpeLog = Prilarix.Common.MyLogBase.GetILog(OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4598), OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4616)));
                 }
                 return ilog;
             }
@@ -51,13 +51,13 @@ namespace ClientLogging
         {
             // Runs before any field is assigned here.
             Bootstrapper.iNWUHuOzZU4P0();
-            ClientLoggers.SourceName = StringTable.zOENSz6Ftra(4638);
+            ClientLoggers.SourceName = OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4638);
             // Unlike Data and ClientOpe, these loggers are created once, as soon as the type is
             // first used.
-            ClientLoggers.SessionLog = Prilarix.Common.MyLogBase.GetILog(StringTable.zOENSz6Ftra(4598), StringTable.zOENSz6Ftra(4650));
-            ClientLoggers.RequestLog = Prilarix.Common.MyLogBase.GetILog(StringTable.zOENSz6Ftra(4598), StringTable.zOENSz6Ftra(4662));
-            ClientLoggers.ReportLog = Prilarix.Common.MyLogBase.GetILog(StringTable.zOENSz6Ftra(4598), StringTable.zOENSz6Ftra(4676));
-            ClientLoggers.MetricsLog = Prilarix.Common.MyLogBase.GetILog(StringTable.zOENSz6Ftra(4598), StringTable.zOENSz6Ftra(4692));
+            ClientLoggers.SessionLog = Prilarix.Common.MyLogBase.GetILog(OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4598), OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4650));
+            ClientLoggers.RequestLog = Prilarix.Common.MyLogBase.GetILog(OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4598), OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4662));
+            ClientLoggers.ReportLog = Prilarix.Common.MyLogBase.GetILog(OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4598), OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4676));
+            ClientLoggers.MetricsLog = Prilarix.Common.MyLogBase.GetILog(OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4598), OqdUVv2cseEytBfmsG.StringTable.zOENSz6Ftra(4692));
         }
 
         private static log4net.ILog dataLog;

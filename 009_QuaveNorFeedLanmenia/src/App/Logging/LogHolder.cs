@@ -3,7 +3,7 @@ using Prilarix.Common;
 
 namespace App.Logging
 {
-    internal class LogHolder
+    internal partial class LogHolder
     {
         /// <summary>
         /// Created once when this type is first used; named App.Logging.LogHolder.

@@ -6,7 +6,7 @@ namespace App.Logging {
 	/// Holds the four shared logs, all under the same appender name, told apart only by subfolder;
 	/// the static constructor builds each one once per application domain.
 	/// </summary>
-	internal class LogHolder
+	internal partial class LogHolder
 	{
 		private static ILog generalLogCache;
 
