@@ -1,4 +1,5 @@
 using System;
+using MyFile = QuaveNor.Lanmenia.MyFile;
 
 namespace Prilarix.Common
 {
