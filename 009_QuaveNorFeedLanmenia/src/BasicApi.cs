@@ -76,7 +76,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// 1）出现过期错误：授权过期，重新获取一次，如还未过期，则再获得刷新后的Auth信息，重新执行本方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected ReturnArray<T1> ResultArray<T2, T1>(Common.AuthVelsalix authHeader, Func<Return<T2>> funcApi, Func<T2, T1[]> funcConver) where T2 : class, new() where T1 : class, new()
+        protected ReturnArray<T1> ResultArray<T2, T1>(AuthVelsalix authHeader, Func<Return<T2>> funcApi, Func<T2, T1[]> funcConver) where T2 : class, new() where T1 : class, new()
         {
             var ret = funcApi();
             // This overload receives only the header, so the stored auth is looked up by account

@@ -27,7 +27,7 @@ namespace WebApiClient
             if (string.IsNullOrEmpty(auth.Token)) {
                // Missing token: no request is made. The 8603 failure lets callers tell an auth
                // setup problem apart from a server reply.
-               return new Result<T>() { status = ResultStatus.Fail, header = new ResHeader() { failures = new ResFailure[] { new ResFailure() { code = 8603, message = ApiEndpoints.StringTable.GetMsg(2310) } } } }; //鉴权SDK异常：code=8603
+               return new Result<T>() { status = ResultStatus.Fail, header = new ResHeader() { failures = new ResFailure[] { new ResFailure() { code = 8603, message = Endpoints.StringTable.GetMsg(2310) } } } }; //鉴权SDK异常：code=8603
             }
 
             // Null data is rejected before any lock or network work and is reported as SystemFail
@@ -59,17 +59,17 @@ namespace WebApiClient
                 rootObject.status = ResultStatus.WebException;
                 //记录异常日志
                 StringBuilder rsb = new StringBuilder();
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2336));
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2336));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString(), ex);
                 // A timeout is recognised by comparing the exception message text. If it matches,
                 // the result becomes Fail with code -5 so callers see it as a business failure
                 // with a failure entry.
-                if (ex.Message == ApiEndpoints.StringTable.GetMsg(2478))
+                if (ex.Message == Endpoints.StringTable.GetMsg(2478))
                 {
                     rootObject.status = ResultStatus.Fail;
-                    rootObject.header = new ResHeader() { failures = new ResFailure[] { new ResFailure() { code = -5, message = ApiEndpoints.StringTable.GetMsg(2510) } } }; //接口访问超时：code=-5
+                    rootObject.header = new ResHeader() { failures = new ResFailure[] { new ResFailure() { code = -5, message = Endpoints.StringTable.GetMsg(2510) } } }; //接口访问超时：code=-5
                     return rootObject;
                 }
             }
@@ -77,9 +77,9 @@ namespace WebApiClient
             {
                 //记录异常日志
                 StringBuilder rsb = new StringBuilder();
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2522));
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2522));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString(), ex);
                 return rootObject;
             }
@@ -89,9 +89,9 @@ namespace WebApiClient
             if (string.IsNullOrEmpty(json)) {
                 //记录异常日志
                 StringBuilder rsb = new StringBuilder();
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2616));
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2616));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString());
 
                 //返回
@@ -116,8 +116,8 @@ namespace WebApiClient
             {
                 //记录异常日志
                 StringBuilder rsb = new StringBuilder();
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2696) + typeof(T).Name + ApiEndpoints.StringTable.GetMsg(2784));
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2696) + typeof(T).Name + Endpoints.StringTable.GetMsg(2784));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString());
 
                 //返回
@@ -148,7 +148,7 @@ namespace WebApiClient
                 // Defaults apply when the server reported failure without any failure entries.
                 // Only the first entry's code and message are kept.
                 long errorCode = -1;
-                string errorMessage = ApiEndpoints.StringTable.GetMsg(2794);
+                string errorMessage = Endpoints.StringTable.GetMsg(2794);
                 if (rootObject.header != null && rootObject.header.failures != null && rootObject.header.failures.Length != 0)
                 {
                     errorCode = rootObject.header.failures[0].code;
@@ -166,9 +166,9 @@ namespace WebApiClient
                 }
                 //记录异常日志
                 StringBuilder rsb = new StringBuilder();
-                rsb.AppendLine(string.Format(ApiEndpoints.StringTable.GetMsg(2824), errorCode, errorMessage));
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
+                rsb.AppendLine(string.Format(Endpoints.StringTable.GetMsg(2824), errorCode, errorMessage));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString());
                 return rootObject;
             }
@@ -195,7 +195,7 @@ namespace WebApiClient
 
                 httpRequest = (HttpWebRequest)WebRequest.Create(url);
 
-                httpRequest.ContentType = ApiEndpoints.StringTable.GetMsg(2942);
+                httpRequest.ContentType = Endpoints.StringTable.GetMsg(2942);
 
                 //分析发送消息
                 byte[] szJsonBuffer = null;
@@ -207,7 +207,7 @@ namespace WebApiClient
                 {
                     //包含上传文件的情形(上传消息流互发情形)
                     MUploadFileParam uploadParam = BuildUploadParam(httpUiData);
-                    httpRequest.ContentType = ApiEndpoints.StringTable.GetMsg(3006) + uploadParam.boundary;
+                    httpRequest.ContentType = Endpoints.StringTable.GetMsg(3006) + uploadParam.boundary;
                     szJsonBuffer = uploadParam.data;
                 }
                 else
@@ -224,8 +224,8 @@ namespace WebApiClient
                     }
                 }
 
-                httpRequest.Method = ApiEndpoints.StringTable.GetMsg(3070);
-                httpRequest.Headers.Set(ApiEndpoints.StringTable.GetMsg(3082), ApiEndpoints.StringTable.GetMsg(3116));
+                httpRequest.Method = Endpoints.StringTable.GetMsg(3070);
+                httpRequest.Headers.Set(Endpoints.StringTable.GetMsg(3082), Endpoints.StringTable.GetMsg(3116));
                 if (cookies != null)
                 {
                     if (httpRequest.CookieContainer == null)
@@ -298,7 +298,7 @@ namespace WebApiClient
                 }
                 catch (Exception ex)
                 {
-                    LoggerProvider.GetLogger().GetLog().Error(ApiEndpoints.StringTable.GetMsg(3128), ex);
+                    LoggerProvider.GetLogger().GetLog().Error(Endpoints.StringTable.GetMsg(3128), ex);
                 }
             }
             return jsonStr;
@@ -326,9 +326,9 @@ namespace WebApiClient
             try
             {
                 httpRequest = (HttpWebRequest)WebRequest.Create(url);
-                httpRequest.ContentType = ApiEndpoints.StringTable.GetMsg(2942);
-                httpRequest.Method = ApiEndpoints.StringTable.GetMsg(3070);
-                httpRequest.Headers.Set(ApiEndpoints.StringTable.GetMsg(3082), ApiEndpoints.StringTable.GetMsg(3116));
+                httpRequest.ContentType = Endpoints.StringTable.GetMsg(2942);
+                httpRequest.Method = Endpoints.StringTable.GetMsg(3070);
+                httpRequest.Headers.Set(Endpoints.StringTable.GetMsg(3082), Endpoints.StringTable.GetMsg(3116));
                 if (Config.TimeOut > 0)
                 {
                     httpRequest.Timeout = Config.TimeOut;
@@ -351,9 +351,9 @@ namespace WebApiClient
                     if (string.IsNullOrEmpty(json)) {
                         //记录异常日志
                         StringBuilder rsb = new StringBuilder();
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2616));
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2456) + paramString);
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2616));
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + paramString);
                         LoggerProvider.GetLogger().GetLog().Error(rsb.ToString());
 
                         rootObject.status = ResultStatus.DataIsEmpty;
@@ -365,9 +365,9 @@ namespace WebApiClient
                     {
                         //记录异常日志
                         StringBuilder rsb = new StringBuilder();
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2696) + typeof(T).Name + ApiEndpoints.StringTable.GetMsg(2784));
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2456) + paramString);
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2696) + typeof(T).Name + Endpoints.StringTable.GetMsg(2784));
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + paramString);
                         LoggerProvider.GetLogger().GetLog().Error(rsb.ToString());
 
                         rootObject = new Result<T>() { status = ResultStatus.Fail };
@@ -392,9 +392,9 @@ namespace WebApiClient
                 rootObject.status = ResultStatus.WebException;
                 //记录异常日志
                 StringBuilder rsb = new StringBuilder();
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2336));
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2456) + paramString);
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2336));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + paramString);
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString(), ex);
             }
             catch (Exception ex)
@@ -403,9 +403,9 @@ namespace WebApiClient
                 rootObject.status = ResultStatus.Fail;
                 //记录异常日志
                 StringBuilder rsb = new StringBuilder();
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2522));
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2456) + paramString);
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2522));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + paramString);
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString(), ex);
                 return rootObject;
             }
@@ -426,7 +426,7 @@ namespace WebApiClient
                 }
                 catch (Exception ex)
                 {
-                    LoggerProvider.GetLogger().GetLog().Error(ApiEndpoints.StringTable.GetMsg(3128), ex);
+                    LoggerProvider.GetLogger().GetLog().Error(Endpoints.StringTable.GetMsg(3128), ex);
                 }
             }
             return rootObject;
@@ -493,7 +493,7 @@ namespace WebApiClient
             {
                 // Any read or gzip error is logged and turned into an empty string, so callers see
                 // DataIsEmpty instead of an exception.
-                LoggerProvider.GetLogger().GetLog().Error(ApiEndpoints.StringTable.GetMsg(3150), e);
+                LoggerProvider.GetLogger().GetLog().Error(Endpoints.StringTable.GetMsg(3150), e);
                 return string.Empty;
             }
         }
@@ -526,7 +526,7 @@ namespace WebApiClient
                 // For uploads, part 0 of the item is rewritten in place with the serialized auth
                 // header, so the same item object is returned changed.
                 PostHeader postH = new PostHeader(auth);
-                httpUiData.ResetFile(0, ApiEndpoints.StringTable.GetMsg(3202), MyJson.SerializeObjectIgnoreNull(postH, String.Empty));
+                httpUiData.ResetFile(0, Endpoints.StringTable.GetMsg(3202), MyJson.SerializeObjectIgnoreNull(postH, String.Empty));
                 return httpUiData;
             }
             else
@@ -567,7 +567,7 @@ namespace WebApiClient
             //判断token
             if (string.IsNullOrEmpty(auth.Token))
             {
-                return new Result<T>() { status = ResultStatus.Fail, header = new ResHeader() { failures = new ResFailure[] { new ResFailure() { code = 8603, message = ApiEndpoints.StringTable.GetMsg(2310) } } } }; //鉴权SDK异常：code=8603
+                return new Result<T>() { status = ResultStatus.Fail, header = new ResHeader() { failures = new ResFailure[] { new ResFailure() { code = 8603, message = Endpoints.StringTable.GetMsg(2310) } } } }; //鉴权SDK异常：code=8603
             }
 
             if (data == null)
@@ -583,11 +583,11 @@ namespace WebApiClient
                 #region 基础信息
                 myRequest = WebRequest.Create(url);
 
-                myRequest.ContentType = ApiEndpoints.StringTable.GetMsg(3006) + data.Boundary;
-                myRequest.Method = ApiEndpoints.StringTable.GetMsg(3070);
-                myRequest.Headers.Set(ApiEndpoints.StringTable.GetMsg(3082), ApiEndpoints.StringTable.GetMsg(3116));
+                myRequest.ContentType = Endpoints.StringTable.GetMsg(3006) + data.Boundary;
+                myRequest.Method = Endpoints.StringTable.GetMsg(3070);
+                myRequest.Headers.Set(Endpoints.StringTable.GetMsg(3082), Endpoints.StringTable.GetMsg(3116));
                 // Each upload carries a newly generated GUID in this header.
-                myRequest.Headers.Set(ApiEndpoints.StringTable.GetMsg(3218), GuidGenerator.NewGuidString());
+                myRequest.Headers.Set(Endpoints.StringTable.GetMsg(3218), GuidGenerator.NewGuidString());
 
                 //访问超时
                 myRequest.Timeout = 60 * 60000;
@@ -611,9 +611,9 @@ namespace WebApiClient
                     {
                         //记录异常日志
                         StringBuilder rsb = new StringBuilder();
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2616));
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2456) + data?.ToString());
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2616));
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + data?.ToString());
                         LoggerProvider.GetLogger().GetLog().Error(rsb.ToString());
 
                         rootObject.status = ResultStatus.DataIsEmpty;
@@ -626,8 +626,8 @@ namespace WebApiClient
                     {
                         //记录异常日志
                         StringBuilder rsb = new StringBuilder();
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2696) + typeof(T).Name + ApiEndpoints.StringTable.GetMsg(2784));
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2696) + typeof(T).Name + Endpoints.StringTable.GetMsg(2784));
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
                         LoggerProvider.GetLogger().GetLog().Error(rsb.ToString());
 
                         rootObject = new Result<T>() { status = ResultStatus.Fail };
@@ -638,7 +638,7 @@ namespace WebApiClient
                     if (rootObject.status != ResultStatus.Success)
                     {
                         long errorCode = -1;
-                        string errorMessage = ApiEndpoints.StringTable.GetMsg(2794);
+                        string errorMessage = Endpoints.StringTable.GetMsg(2794);
                         if (rootObject.header != null && rootObject.header.failures != null && rootObject.header.failures.Length != 0)
                         {
                             errorCode = rootObject.header.failures[0].code;
@@ -646,8 +646,8 @@ namespace WebApiClient
                         }
                         //记录异常日志
                         StringBuilder rsb = new StringBuilder();
-                        rsb.AppendLine(string.Format(ApiEndpoints.StringTable.GetMsg(2824), errorCode, errorMessage));
-                        rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
+                        rsb.AppendLine(string.Format(Endpoints.StringTable.GetMsg(2824), errorCode, errorMessage));
+                        rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
                         LoggerProvider.GetLogger().GetLog().Error(rsb.ToString());
                         return rootObject;
                     }
@@ -659,13 +659,13 @@ namespace WebApiClient
                 rootObject.status = ResultStatus.WebException;
                 //记录异常日志
                 StringBuilder rsb = new StringBuilder();
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2336));
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2336));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString(), ex);
-                if (ex.Message == ApiEndpoints.StringTable.GetMsg(2478))
+                if (ex.Message == Endpoints.StringTable.GetMsg(2478))
                 {
                     rootObject.status = ResultStatus.Fail;
-                    rootObject.header = new ResHeader() { failures = new ResFailure[] { new ResFailure() { code = -5, message = ApiEndpoints.StringTable.GetMsg(2510) } } }; //接口访问超时：code=-5
+                    rootObject.header = new ResHeader() { failures = new ResFailure[] { new ResFailure() { code = -5, message = Endpoints.StringTable.GetMsg(2510) } } }; //接口访问超时：code=-5
                     return rootObject;
                 }
             }
@@ -673,8 +673,8 @@ namespace WebApiClient
             {
                 //记录异常日志
                 StringBuilder rsb = new StringBuilder();
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2522));
-                rsb.AppendLine(ApiEndpoints.StringTable.GetMsg(2436) + url);
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2522));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString(), ex);
                 return rootObject;
             }
@@ -695,7 +695,7 @@ namespace WebApiClient
                 }
                 catch (Exception ex)
                 {
-                    LoggerProvider.GetLogger().GetLog().Error(ApiEndpoints.StringTable.GetMsg(3128), ex);
+                    LoggerProvider.GetLogger().GetLog().Error(Endpoints.StringTable.GetMsg(3128), ex);
                 }
             }
             return rootObject;

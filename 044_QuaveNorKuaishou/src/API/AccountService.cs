@@ -1,4 +1,3 @@
-using QuaveNor.Kuaishou.Entity;
 using Kuaishou.Http;
 using System.Collections.Generic;
 using Resources;

@@ -1,7 +1,7 @@
 namespace QuaveNor.Kuaishou.API
 {
 	using Prilarix.Common;
-	using Kuaishou.Http;
+	using global::Kuaishou.Http;
 	using System;
 	using System.Collections.Generic;
 	using System.IO;

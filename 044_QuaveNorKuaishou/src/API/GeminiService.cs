@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Common.Authorize;
 using QuaveNor.Kuaishou.API;
 using Kuaishou.Http;
 using Resources;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Common.Helper;
 using Kuaishou.Http;
 
 namespace QuaveNor.Kuaishou.API

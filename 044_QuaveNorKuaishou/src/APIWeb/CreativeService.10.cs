@@ -5,7 +5,7 @@ namespace QuaveNor.Kuaishou.APIWeb
 {
     public partial class CreativeService : serviceBasicWeb
     {
-        public class Creativelistparam
+        public partial class Creativelistparam
         {
              
             /// <summary>
@@ -131,7 +131,7 @@ namespace QuaveNor.Kuaishou.APIWeb
              
             public object[] auditErrorCover { get; set; }
         }
-        public class UpdateCreativelistparam
+        public partial class UpdateCreativelistparam
         {
              
             public string photoId { get; set; }

@@ -11,7 +11,7 @@ namespace QuaveNor.Kuaishou.APIWeb
         /// <summary>
         /// 创意信息
         /// </summary>
-        public class creative
+        public partial class creative
         {
             /// <summary>
             /// 视频封面图高度

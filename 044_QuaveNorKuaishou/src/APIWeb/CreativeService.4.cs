@@ -1,7 +1,5 @@
 using System;
 
-using Prilarix.Log;
-using Prilarix.Common.ExtendTools;
 
 namespace QuaveNor.Kuaishou.APIWeb
 {

@@ -7,6 +7,8 @@ using System.Globalization;
 using log4net;
 using QuaveNor.Kuaishou.APIWeb;
 using LogSupport;
+using RequestResult = Prilarix.Common.HttpRequest.RequestResult;
+using EWebStatus = Prilarix.Common.HttpRequest.EWebStatus;
 
 namespace WebRequests
 {

@@ -18,7 +18,7 @@ namespace QuaveNor.Lanmenia.Api
         {
 			// The caller's ImageFilter is wrapped as imageFilter in the body. A null filter is
 			// passed through as it is.
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.getImageResponse, MaterialService.MaterialimageFilterRequset>(header, BuildUrl(ApiEndpoints.StringTable.Get(5092), ""), new PostData<MaterialService.MaterialimageFilterRequset>(header, new MaterialService.MaterialimageFilterRequset() {imageFilter = imageFilter}) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.getImageResponse, MaterialService.MaterialimageFilterRequset>(header, BuildUrl(Endpoints.StringTable.Get(5092), ""), new PostData<MaterialService.MaterialimageFilterRequset>(header, new MaterialService.MaterialimageFilterRequset() {imageFilter = imageFilter}) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -31,7 +31,7 @@ namespace QuaveNor.Lanmenia.Api
         {
 			// The URLs are sent in the body for the server to fetch. Nothing here reads a local
 			// file.
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.getImageResponse, MaterialService.MaterialInfo>(header, BuildUrl(ApiEndpoints.StringTable.Get(5112), ""), new PostData<MaterialService.MaterialInfo>(header, new MaterialService.MaterialInfo() {imageUrls = imageUrls}) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.getImageResponse, MaterialService.MaterialInfo>(header, BuildUrl(Endpoints.StringTable.Get(5112), ""), new PostData<MaterialService.MaterialInfo>(header, new MaterialService.MaterialInfo() {imageUrls = imageUrls}) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -44,7 +44,7 @@ namespace QuaveNor.Lanmenia.Api
         {
 			// The response is typed as object, so only the Result status is useful to callers. The
 			// ids come from getImage or uploadImage.
-			return WebApiClient.HuichuanApi.PostWithRetry<object, MaterialService.UploadImageDeleteRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(5138), ""), new PostData<MaterialService.UploadImageDeleteRequest>(header, new MaterialService.UploadImageDeleteRequest() {imageIds = imageIds}) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<object, MaterialService.UploadImageDeleteRequest>(header, BuildUrl(Endpoints.StringTable.Get(5138), ""), new PostData<MaterialService.UploadImageDeleteRequest>(header, new MaterialService.UploadImageDeleteRequest() {imageIds = imageIds}) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -57,7 +57,7 @@ namespace QuaveNor.Lanmenia.Api
         {
 			// Videos go through UploadFile with the multipart body from buildUploadData, not
 			// through PostWithRetry with a JSON body like the other calls.
-			return WebApiClient.HuichuanApi.UploadFile<MaterialService.MaterialResponse>(header, BuildUrl(ApiEndpoints.StringTable.Get(5164), ""), buildUploadData(header, videos));
+			return WebApiClient.HuichuanApi.UploadFile<MaterialService.MaterialResponse>(header, BuildUrl(Endpoints.StringTable.Get(5164), ""), buildUploadData(header, videos));
 		}
         
         /// <summary>
@@ -68,7 +68,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<object> deleteVideo(AuthHeader header, long[] videoIds)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<object, MaterialService.VideoDeleteRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(5190), ""), new PostData<MaterialService.VideoDeleteRequest>(header, new MaterialService.VideoDeleteRequest() {videoIds = videoIds}) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<object, MaterialService.VideoDeleteRequest>(header, BuildUrl(Endpoints.StringTable.Get(5190), ""), new PostData<MaterialService.VideoDeleteRequest>(header, new MaterialService.VideoDeleteRequest() {videoIds = videoIds}) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -110,7 +110,7 @@ namespace QuaveNor.Lanmenia.Api
         {
 			// This query sends only the header, with no paging or filter body, even though its
 			// summary calls it a paged query.
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5280), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5280), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -120,7 +120,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<MaterialService.MaterialprovincesResponse> getProvince(AuthHeader header)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialprovincesResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5300), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialprovincesResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5300), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -130,7 +130,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<MaterialService.MaterialcountyTreesResponse> getCounty(AuthHeader header)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialcountyTreesResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5326), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialcountyTreesResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5326), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -140,7 +140,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<MaterialService.MaterialinterestTypesResponse> getInterest(AuthHeader header)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialinterestTypesResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5348), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialinterestTypesResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5348), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -153,7 +153,7 @@ namespace QuaveNor.Lanmenia.Api
         {
 			// recommendFilter.type takes the strings AUTO or SPECIAL, as documented on
 			// RecommendFilter.
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialrecommendResponse, MaterialService.MaterialrecommendRequset>(header, BuildUrl(ApiEndpoints.StringTable.Get(5374), ""), new PostData<MaterialService.MaterialrecommendRequset>(header, new MaterialService.MaterialrecommendRequset() {recommendFilter = recommendFilter}) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialrecommendResponse, MaterialService.MaterialrecommendRequset>(header, BuildUrl(Endpoints.StringTable.Get(5374), ""), new PostData<MaterialService.MaterialrecommendRequset>(header, new MaterialService.MaterialrecommendRequset() {recommendFilter = recommendFilter}) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -163,7 +163,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<MaterialService.MaterialappResponse> getAppCategory(AuthHeader header)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialappResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5396), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialappResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5396), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -176,7 +176,7 @@ namespace QuaveNor.Lanmenia.Api
         {
 			// The request reuses TargetingPackageType but fills only objectiveType. Leaving it
 			// null asks for every scene, as the parameter doc says.
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialconvertInfo, MaterialService.TargetingPackageType>(header, BuildUrl(ApiEndpoints.StringTable.Get(5428), ""), new PostData<MaterialService.TargetingPackageType>(header, new MaterialService.TargetingPackageType() {objectiveType = objectiveType}) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialconvertInfo, MaterialService.TargetingPackageType>(header, BuildUrl(Endpoints.StringTable.Get(5428), ""), new PostData<MaterialService.TargetingPackageType>(header, new MaterialService.TargetingPackageType() {objectiveType = objectiveType}) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -189,7 +189,7 @@ namespace QuaveNor.Lanmenia.Api
         {
 			// convertMonitorType is a non-nullable int, so a value is always sent. Codes that
 			// appear twice in the doc, such as 30, cover more than one campaign scene.
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialadConvertsResponse, MaterialService.MaterialconvertRequset>(header, BuildUrl(ApiEndpoints.StringTable.Get(5460), ""), new PostData<MaterialService.MaterialconvertRequset>(header, new MaterialService.MaterialconvertRequset() {convertMonitorType = convertMonitorType}) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialadConvertsResponse, MaterialService.MaterialconvertRequset>(header, BuildUrl(Endpoints.StringTable.Get(5460), ""), new PostData<MaterialService.MaterialconvertRequset>(header, new MaterialService.MaterialconvertRequset() {convertMonitorType = convertMonitorType}) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -199,7 +199,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<MaterialService.MaterialwordResponse> getWordPackage(AuthHeader header)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialwordResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5488), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialwordResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5488), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -209,7 +209,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<MaterialService.MaterialandResponse> getAndroidApps(AuthHeader header)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialandResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5520), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialandResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5520), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -222,7 +222,7 @@ namespace QuaveNor.Lanmenia.Api
         {
 			// The single appId is wrapped in IosAppRequest. The response holds one IosApp object,
 			// not a list.
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialiosAppResponse, MaterialService.IosAppRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(5552), ""), new PostData<MaterialService.IosAppRequest>(header, new MaterialService.IosAppRequest() {appId = appId}) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialiosAppResponse, MaterialService.IosAppRequest>(header, BuildUrl(Endpoints.StringTable.Get(5552), ""), new PostData<MaterialService.IosAppRequest>(header, new MaterialService.IosAppRequest() {appId = appId}) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -232,7 +232,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<MaterialService.MaterialindustyResponse> getIndustry(AuthHeader header)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialindustyResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5588), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialindustyResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5588), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -242,7 +242,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<MaterialService.MaterialtargetingResponse> getAllTargetingPackage(AuthHeader header)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialtargetingResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5614), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialtargetingResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5614), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -252,7 +252,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<MaterialService.MaterialcreatResponse> getCreativeIndustry(AuthHeader header)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialcreatResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5662), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialcreatResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5662), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -262,7 +262,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<MaterialService.MaterialmcLogosResponse> getLogo(AuthHeader header)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialmcLogosResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5704), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialmcLogosResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5704), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -275,7 +275,7 @@ namespace QuaveNor.Lanmenia.Api
         {
 			// Logo upload reuses the image response shape, so the returned entries are read from
 			// uploadImages.
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.getImageResponse, MaterialService.MateriallogoUrlsRequset>(header, BuildUrl(ApiEndpoints.StringTable.Get(5722), ""), new PostData<MaterialService.MateriallogoUrlsRequset>(header, new MaterialService.MateriallogoUrlsRequset() {logoUrls = logoUrls}) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.getImageResponse, MaterialService.MateriallogoUrlsRequset>(header, BuildUrl(Endpoints.StringTable.Get(5722), ""), new PostData<MaterialService.MateriallogoUrlsRequset>(header, new MaterialService.MateriallogoUrlsRequset() {logoUrls = logoUrls}) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -287,7 +287,7 @@ namespace QuaveNor.Lanmenia.Api
 		public Result<object> deleteLogo(AuthHeader header, long[] logoIds)
         {
 			// Like the other deletes, this returns Result<object>. The ids come from getLogo.
-			return WebApiClient.HuichuanApi.PostWithRetry<object, MaterialService.LogoDeleteRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(5746), ""), new PostData<MaterialService.LogoDeleteRequest>(header, new MaterialService.LogoDeleteRequest() {logoIds = logoIds}) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<object, MaterialService.LogoDeleteRequest>(header, BuildUrl(Endpoints.StringTable.Get(5746), ""), new PostData<MaterialService.LogoDeleteRequest>(header, new MaterialService.LogoDeleteRequest() {logoIds = logoIds}) , 3, false, true, 0);
 		}
         
         /// <summary>
@@ -297,7 +297,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns></returns>
 		public Result<MaterialService.MaterialsitePagesResponse> getSite(AuthHeader header)
         {
-			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialsitePagesResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(5770), ""), new PostData<object>(header) , 3, false, true, 0);
+			return WebApiClient.HuichuanApi.PostWithRetry<MaterialService.MaterialsitePagesResponse, object>(header, BuildUrl(Endpoints.StringTable.Get(5770), ""), new PostData<object>(header) , 3, false, true, 0);
 		}
         public class UploadImageDeleteRequest
         {
