@@ -7,6 +7,7 @@ using Prilarix.Common;
 using Prilarix.Common.Helpers;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Kuaishou;
+using QuaveNor.Kuaishou.Model;
 
 namespace QuaveNor.Feed.Kuaishou
 {

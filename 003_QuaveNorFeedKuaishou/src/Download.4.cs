@@ -22,7 +22,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// so a cell stored as a different type (for example a long or double where int is
         /// expected) throws InvalidCastException instead of converting.
         /// </summary>
-        private AdvIdeaReport ComputeWord(Common.CsvItems head)
+        private AdvIdeaReport ComputeWord(Prilarix.Common.CsvItems head)
         {
             AdvIdeaReport report = new AdvIdeaReport();
             // These three identifiers are unboxed as long, so the row must hold them as boxed long

@@ -1,0 +1,56 @@
+namespace QuaveNor.Feed.Kuaishou
+{
+    /// <summary>
+    /// 广告投放状态 (the platform's put_status: 1 投放, 2 暂停, 3 删除)
+    /// </summary>
+    public enum EPutStatus
+    {
+        Enable = 1,
+        Pause = 2,
+        Delete = 3
+    }
+
+    /// <summary>
+    /// 广告组状态 (the platform's ad-unit status codes)
+    /// </summary>
+    public enum EGroupStatus
+    {
+        None = 0,
+        PlanPause = 1,
+        PlanOutOfBudget = 3,
+        BalanceInsuff = 6,
+        Delete = 10,
+        Auditing = 11,
+        DisAudit = 12,
+        Complete = 14,
+        Pause = 15,
+        GroupOutOfBudget = 17,
+        DeliveryTime = 19,
+        Enable = 20
+    }
+
+    /// <summary>
+    /// 创意状态 (the platform's creative status codes)
+    /// </summary>
+    public enum EIdeaStatus
+    {
+        None = 0,
+        PlanPause = 1,
+        PlanOutOfBudget = 3,
+        BalanceInsuff = 6,
+        GroupAuditing = 11,
+        GroupDisAudit = 12,
+        Complete = 14,
+        GroupPause = 15,
+        GroupOutOfBudget = 17,
+        DeliveryTime = 19,
+        Delete = 40,
+        Auditing = 41,
+        DisAudit = 42,
+        Pause = 46,
+        Enable = 52,
+        UnusualWorks = 53,
+        VideoAudited = 55,
+        PartMatialFail = 56
+    }
+}
