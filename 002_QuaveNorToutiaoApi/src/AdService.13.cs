@@ -1,5 +1,4 @@
 using Prilarix.Common.Http.Request;
-using QuaveNor.Toutiao.Models.Ad;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Remoting.Metadata.W3cXsd2001;

@@ -1,8 +1,5 @@
 using Prilarix.Common;
 using QuaveNor.Toutiao.Model;
-using QuaveNor.Toutiao.Model.Ad;
-using QuaveNor.Toutiao.Model.Ad.Req;
-using QuaveNor.Toutiao.Model.Ad.Rsp;
 using System.Collections.Generic;
 using static QuaveNor.Toutiao.Api.AdService;
 

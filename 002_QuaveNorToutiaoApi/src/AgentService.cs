@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using ETouTiao;
+using QuaveNor.Toutiao;
 using ApiClient;
 using System;
 using System.Collections.Generic;

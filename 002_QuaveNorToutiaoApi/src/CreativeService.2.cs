@@ -1,4 +1,3 @@
-using QuaveNor.Toutiao.util;
 using System;
 using System.Collections.Generic;
 

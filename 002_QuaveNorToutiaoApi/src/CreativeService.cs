@@ -1,5 +1,4 @@
 using ApiClient;
-using QuaveNor.Toutiao.Auth;
 using System;
 using System.Collections.Generic;
 using System.Linq;

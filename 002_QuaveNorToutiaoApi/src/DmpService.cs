@@ -1,12 +1,12 @@
 using ApiClient;
-using ETouTiao;
+using QuaveNor.Toutiao;
 using Prilarix.Common;
 using QuaveNor.Toutiao;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text;
-using static ETouTiao.Dmp;
+using static QuaveNor.Toutiao.ETouTiao.Dmp;
 namespace QuaveNor.Toutiao.Api
 {
     /// <summary>

@@ -1,6 +1,4 @@
 using Prilarix.Common.Utility;
-using QuaveNor.Toutiao.Common;
-using QuaveNor.Toutiao.Model.Order;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 using Prilarix.Common.Http;
-using QuaveNor.Toutiao.Config;
+using static QuaveNor.Toutiao.Config;
 using System;
 
 namespace QuaveNor.Toutiao.Api

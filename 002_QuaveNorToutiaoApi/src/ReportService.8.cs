@@ -1,5 +1,5 @@
 using System;
-using Config;
+using QuaveNor.Toutiao;
 using log4net;
 namespace QuaveNor.Toutiao.Api
 {

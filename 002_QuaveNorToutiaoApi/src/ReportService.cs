@@ -2,7 +2,6 @@ using Prilarix.Common;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using QuaveNor.Toutiao.Entity;
 using System.Runtime.CompilerServices;
 using ApiClient;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using QuaveNor.Toutiao.Api.Models;
 
 namespace QuaveNor.Toutiao.Api
 {

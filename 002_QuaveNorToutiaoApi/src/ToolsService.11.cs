@@ -1,7 +1,3 @@
-using QuaveNor.Toutiao.Middle.Response.Base;
-using QuaveNor.Toutiao.Middle.Response.DynamicCreative;
-using QuaveNor.Toutiao.Middle.Response.Tools;
-using QuaveNor.Toutiao.Middle.Response.Video;
 using System;
 using System.Collections.Generic;
 

@@ -5,7 +5,6 @@ using Prilarix.Common.OpenApi.Http;
 using Prilarix.Common.OpenApi.RequestModel;
 using Prilarix.Common.OpenApi.RequestParameter;
 using Prilarix.Common.OpenApi.ResponseModel;
-using QuaveNor.Toutiao.Api.Aweme;
 
 namespace QuaveNor.Toutiao.Api
 {

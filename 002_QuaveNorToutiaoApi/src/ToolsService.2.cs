@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ApiClient;
-using QuaveNor.Toutiao.Models;
 
 namespace QuaveNor.Toutiao.Api
 {

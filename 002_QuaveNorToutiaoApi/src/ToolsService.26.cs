@@ -1,4 +1,4 @@
-using QuaveNor.Toutiao.Api.AdService;
+using static QuaveNor.Toutiao.Api.AdService;
 using System.Collections.Generic;
 using static QuaveNor.Toutiao.Api.ToolsService;
 /// <summary>

@@ -1,7 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Common.HttpClient;
-using QuaveNor.Toutiao.Api.Bases;
-using QuaveNor.Toutiao.Extends;
 using log4net;
 using System;
 using System.Collections.Generic;

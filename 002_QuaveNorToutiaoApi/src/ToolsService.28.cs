@@ -1,8 +1,4 @@
 using Prilarix.Common.Extend;
-using QuaveNor.Toutiao.Api.Model;
-using QuaveNor.Toutiao.Api.Request;
-using QuaveNor.Toutiao.Api.Response;
-using QuaveNor.Toutiao.Configuration;
 using System.Collections.Generic;
 
 namespace QuaveNor.Toutiao.Api

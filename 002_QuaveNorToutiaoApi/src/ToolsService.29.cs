@@ -1,9 +1,5 @@
-using QuaveNor.Toutiao.Auth;
-using QuaveNor.Toutiao.Constants;
-using QuaveNor.Toutiao.Result;
 using System;
 using System.Collections.Generic;
-using QuaveNor.Toutiao.TokenRequest;
 
 namespace QuaveNor.Toutiao.Api
 {

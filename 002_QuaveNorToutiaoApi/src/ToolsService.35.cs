@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using QuaveNor.Toutiao.TtOauth2;
-using QuaveNor.Toutiao.Cmpp.Model;
 using Prilarix.Common.Data;
 using static QuaveNor.Toutiao.Api.CreativeService;
 

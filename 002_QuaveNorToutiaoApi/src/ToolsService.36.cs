@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using QuaveNor.Toutiao.Bases;
 using log4net;
-using QuaveNor.Toutiao.Requst;
 using static QuaveNor.Toutiao.Bases.AdvertisersData;
 using static QuaveNor.Toutiao.Bases.BasicInfo;
 

@@ -1,7 +1,3 @@
-using QuaveNor.Toutiao.Model.OMERequest;
-using QuaveNor.Toutiao.Model.OMEResponse;
-using QuaveNor.Toutiao.Request;
-using QuaveNor.Toutiao.Response;
 using System.Collections.Generic;
 using static QuaveNor.Toutiao.Api.UploadService.UploadResponse;
 

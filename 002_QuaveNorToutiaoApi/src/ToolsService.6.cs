@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using Prilarix.Common;
 using QuaveNor.Toutiao;
-using QuaveNor.Toutiao.model;
 
 namespace QuaveNor.Toutiao.Api
 {

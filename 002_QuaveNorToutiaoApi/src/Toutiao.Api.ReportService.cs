@@ -1,8 +1,5 @@
 using Prilarix.Common;
 using QuaveNor.Toutiao;
-using QuaveNor.Toutiao.Api.Base;
-using QuaveNor.Toutiao.Entity;
-using QuaveNor.Toutiao.Helpers;
 
 namespace QuaveNor.Toutiao.Api
 {

@@ -24,18 +24,18 @@ namespace ApiClient
         /// <param name="param"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Result<T> SendJsonRequest<T>(AuthHeader o, string url, object param, int retryCount = 3, bool isRetryToken = false) where T : class, new()
+        internal static QuaveNor.Toutiao.Api.Result<T> SendJsonRequest<T>(AuthHeader o, string url, object param, int retryCount = 3, bool isRetryToken = false) where T : class, new()
         {
 
             // Missing auth or parameters return SysFail without logging or sending anything.
             if (o == null || param == null)
             {
-                return new Result<T>() { status = ResultStatus.SysFail };
+                return new QuaveNor.Toutiao.Api.Result<T>() { status = ResultStatus.SysFail };
             }
 
 
             string reqUrl = url;
-            var rt_r = new Result<T>();
+            var rt_r = new QuaveNor.Toutiao.Api.Result<T>();
             WebRequest req = null;
             Stream streamWriter = null;
             try
@@ -127,10 +127,10 @@ namespace ApiClient
                     // The reply is read in two passes. First the common envelope is read with data
                     // left untyped, then data alone is converted to T. T only has to match the
                     // data part of the reply.
-                    var rt = MyJson.Deserialize<Result<object>>(dataString);
+                    var rt = MyJson.Deserialize<QuaveNor.Toutiao.Api.Result<object>>(dataString);
                     if (rt != null)
                     {
-                        rt_r = new Result<T>()
+                        rt_r = new QuaveNor.Toutiao.Api.Result<T>()
                         {
                             code = rt.code,
                             message = rt.message,
@@ -148,7 +148,7 @@ namespace ApiClient
                         msgsb1.AppendLine("url: " + url);
                         msgsb1.AppendLine("param: " + (param != null ? param.ToString() : null));
                         Log2.Logger.Error(msgsb1.ToString());
-                        rt_r = new Result<T>() { status = ResultStatus.Fail };
+                        rt_r = new QuaveNor.Toutiao.Api.Result<T>() { status = ResultStatus.Fail };
                         return rt_r;
                     }
 
@@ -262,14 +262,14 @@ namespace ApiClient
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Result<T> UploadFile<T>(AuthHeader o, string url, HttpUpload param) where T : class, new()
+        internal static QuaveNor.Toutiao.Api.Result<T> UploadFile<T>(AuthHeader o, string url, HttpUpload param) where T : class, new()
         {
             if (o == null || param == null)
             {
-                return new Result<T>() { status = ResultStatus.SysFail };
+                return new QuaveNor.Toutiao.Api.Result<T>() { status = ResultStatus.SysFail };
             }
 
-            var rt_r = new Result<T>();
+            var rt_r = new QuaveNor.Toutiao.Api.Result<T>();
             WebRequest req = null;
             Stream streamWriter = null;
             try
@@ -321,10 +321,10 @@ namespace ApiClient
                         return rt_r;
                     }
 
-                    var rt = MyJson.Deserialize<Result<object>>(dataString);
+                    var rt = MyJson.Deserialize<QuaveNor.Toutiao.Api.Result<object>>(dataString);
                     if (rt != null)
                     {
-                        rt_r = new Result<T>()
+                        rt_r = new QuaveNor.Toutiao.Api.Result<T>()
                         {
                             code = rt.code,
                             message = rt.message,
@@ -342,7 +342,7 @@ namespace ApiClient
                         msgsb1.AppendLine("url: " + url);
                         msgsb1.AppendLine("param: " + (param != null ? param.ToString() : null));
                         Log2.Logger.Error(msgsb1.ToString());
-                        rt_r = new Result<T>() { status = ResultStatus.Fail };
+                        rt_r = new QuaveNor.Toutiao.Api.Result<T>() { status = ResultStatus.Fail };
                         return rt_r;
                     }
 

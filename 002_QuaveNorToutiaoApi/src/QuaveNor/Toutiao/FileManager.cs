@@ -1,7 +1,7 @@
 using Diagnostics;
-using ETouTiao.Dmp;
+using static QuaveNor.Toutiao.ETouTiao.Dmp;
 using Prilarix.Common;
-using QuaveNor.Toutiao.Api.DmpService;
+using static QuaveNor.Toutiao.Api.DmpService;
 using System;
 using System.Collections.Generic;
 using System.IO;
