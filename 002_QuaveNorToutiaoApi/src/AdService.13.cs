@@ -1,4 +1,3 @@
-using Prilarix.Common.Http.Request;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Remoting.Metadata.W3cXsd2001;

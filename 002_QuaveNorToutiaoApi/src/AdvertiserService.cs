@@ -3,7 +3,6 @@ using System.Text;
 using System.Linq;
 using System.Collections.Generic;
 using Prilarix.Common;
-using ModHeader;
 namespace QuaveNor.Toutiao.Api
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using Prilarix.Common.Utility;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using QuaveNor.Request;
 using System;
 using System.Collections.Generic;
 

@@ -11,7 +11,7 @@ namespace QuaveNor.Toutiao.Api
         /// <summary>
         /// 核心转化数据指标
         /// </summary>
-        public class Metrics
+        public partial class Metrics
         {
             /// <summary>
             /// 视频播放-有效播放(>=3s)(次)

@@ -1,4 +1,3 @@
-using Prilarix.Common.Http;
 using static QuaveNor.Toutiao.Config;
 using System;
 

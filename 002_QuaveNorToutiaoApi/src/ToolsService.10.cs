@@ -5,7 +5,7 @@ namespace QuaveNor.Toutiao.Api
 {
     public partial class ToolsService : serviceBaisc
     {
-        public class ToolsAdvertiserGoodsListItem
+        public partial class ToolsAdvertiserGoodsListItem
         {
             public string product_id { get; set; }
             public string product_name { get; set; }

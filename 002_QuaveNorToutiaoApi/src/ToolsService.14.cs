@@ -1,10 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Common.Model;
-using Prilarix.Common.OpenApi.Http;
-using Prilarix.Common.OpenApi.RequestModel;
-using Prilarix.Common.OpenApi.RequestParameter;
-using Prilarix.Common.OpenApi.ResponseModel;
 
 namespace QuaveNor.Toutiao.Api
 {

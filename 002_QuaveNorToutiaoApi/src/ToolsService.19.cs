@@ -10,13 +10,6 @@ namespace QuaveNor.Toutiao.Api
         public partial class ToolsUnionFlowPackageGetReq
         {
             public ToolsUnionFlowPackageGetFilter filtering { get; set; }
-
-            /// <summary>
-            /// Paging is nullable so a caller can leave page and page_size unset instead of sending
-            /// zero.
-            /// </summary>
-            public int? page { get; set; }
-            public int? page_size { get; set; }
         }
         public class ToolsUnionFlowPackageGetFilter
         {

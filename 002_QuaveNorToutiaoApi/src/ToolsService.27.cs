@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Common.HttpClient;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Prilarix.Common.Http;
 using System.Collections.Generic;
 namespace QuaveNor.Toutiao.Api
 {

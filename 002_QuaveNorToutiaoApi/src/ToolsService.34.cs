@@ -1,6 +1,3 @@
-using Prilarix.Common.Framework.helper;
-using Prilarix.Common.model;
-using Prilarix.Common.Util;
 using System.Collections.Generic;
 
 namespace QuaveNor.Toutiao.Api

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Prilarix.Common.Data;
 using static QuaveNor.Toutiao.Api.CreativeService;
 
 namespace QuaveNor.Toutiao.Api

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using log4net;
-using static QuaveNor.Toutiao.Bases.AdvertisersData;
-using static QuaveNor.Toutiao.Bases.BasicInfo;
 
 namespace QuaveNor.Toutiao.Api
 {

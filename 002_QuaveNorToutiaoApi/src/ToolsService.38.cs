@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using static QuaveNor.Toutiao.Api.UploadService.UploadResponse;
 
 namespace QuaveNor.Toutiao.Api
 {

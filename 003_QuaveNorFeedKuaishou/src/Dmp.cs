@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 
 using Prilarix.Common;
-using Prilarix.Common.Helpers;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Kuaishou;
 using QuaveNor.Kuaishou.Model;

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using Prilarix.Common;
-using Prilarix.Common.Convert;
-using Prilarix.Common.Http;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Interface;
 using QuaveNor.Manager;

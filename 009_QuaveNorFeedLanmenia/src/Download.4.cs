@@ -1,7 +1,6 @@
 namespace QuaveNor.Feed.Lanmenia
 {
     using Prilarix.Common;
-    using Prilarix.Common.Api;
     using QuaveNor.Feed.Lanmenia.Model;
     using QuaveNor.Interface;
     using QuaveNor.Util;

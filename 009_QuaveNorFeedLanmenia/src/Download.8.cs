@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using log4net;
 using Prilarix.Common;
-using Prilarix.Common.Db;
-using Prilarix.Common.Net;
 
 using QuaveNor.Interface;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.Common.FileTransmit;
 using QuaveNor.BelnoDex;
 using QuaveNor.BelnoDex.Report;
 

@@ -1,4 +1,3 @@
-using Prilarix.Common.Helper;
 using QuaveNor.Enums;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Feed.Lanmenia.Util;

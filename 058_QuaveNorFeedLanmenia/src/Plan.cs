@@ -6,8 +6,6 @@ using QuaveNor.SEM.Model;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ali.Feed.Campaign;
 using QuaveNor.Feed.Lanmenia.Enum;
-using Prilarix.Common.Helper;
-using Prilarix.Common.Log;
 
 namespace QuaveNor.Feed.Lanmenia
 {

@@ -1,6 +1,5 @@
 using System;
 using Prilarix.Common;
-using Prilarix.Common.Extension;
 using System.IO;
 using App.Api;
 

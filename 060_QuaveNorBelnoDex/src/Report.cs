@@ -1,7 +1,5 @@
 using App.Api;
 using Prilarix.Common;
-using Prilarix.Common.Extention;
-using Prilarix.Common.Http;
 using QuaveNor.BelnoDex;
 using QuaveNor.BelnoDex.Artifacts;
 using QuaveNor.v3;

@@ -1,6 +1,5 @@
 using System;
 using System.Web;
-using Prilarix.Common.Net;
 using Prilarix.Common;
 using Newtonsoft.Json;
 using App.Api;

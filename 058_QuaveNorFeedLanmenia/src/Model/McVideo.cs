@@ -2,11 +2,8 @@ using Prilarix.SDKV3.Feed;
 using Newtonsoft.Json;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.SDKV3.Huichuan.Model.Material;
-using Prilarix.Common.API;
 using log4net;
 using QuaveNor.Web;
-using Prilarix.Common.Util;
-using Prilarix.Common.API.Entity;
 
 namespace QuaveNor.Feed.Lanmenia.Model
 {

@@ -1,8 +1,5 @@
 using System;
 using Prilarix.SDKV3.Huichuan.Model.Material;
-using Prilarix.Common.API;
-using Prilarix.Common.API.Entity;
-using Prilarix.Common.Util;
 
 namespace QuaveNor.Feed.Lanmenia.Model
 {

@@ -2,7 +2,6 @@ namespace QuaveNor.Ellanix.V4
 {
     using System;
     using Prilarix.Common;
-    using Prilarix.Common.ThirdPart.OAuth;
     using Prilarix.Encryptor;
     using System.Collections.Generic;
     using System.Linq;

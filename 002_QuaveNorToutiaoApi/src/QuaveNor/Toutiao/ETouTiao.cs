@@ -1,7 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.Entities;
 using System.Collections.Concurrent;
-using Prilarix.Common.Helper;
 using System.Security.Cryptography;
 using log4net;
 

@@ -5,6 +5,11 @@ namespace QuaveNor.Toutiao
     /// </summary>
     public class MUploadFileParam
     {
+        /// <summary>
+        /// The content type of a multipart upload; the boundary of the parts follows it.
+        /// </summary>
+        public const string CONTENT_TYPE = "multipart/form-data; boundary=";
+
         public MUploadFileParam(string boundary, byte[] data) 
         {
             this.boundary = boundary;

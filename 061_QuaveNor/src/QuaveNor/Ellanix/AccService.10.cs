@@ -1,5 +1,3 @@
-using Prilarix.Common.Exceptions;
-using Prilarix.Common.Services;
 using System;
 
 namespace QuaveNor.Ellanix

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Prilarix.Common.MemoryBufferExt;
-using Prilarix.Common.MemoryBufferExt.Extension;
-using Prilarix.Common.Services;
 using QuaveNor.Ellanix.BasePackage;
 
 namespace QuaveNor.Ellanix

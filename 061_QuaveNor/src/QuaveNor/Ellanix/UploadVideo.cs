@@ -2,8 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Prilarix.Common;
-using Prilarix.Common.Config;
-using Prilarix.Common.Ext;
 using QuaveNor.v3;
 using QuaveNor.v3.Access;
 using log4net;

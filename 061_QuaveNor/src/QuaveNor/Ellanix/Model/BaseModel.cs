@@ -1,6 +1,5 @@
 using System;
 using Account;
-using Prilarix.Common.util;
 using Secure.Logging;
 
 namespace QuaveNor.Ellanix.Model
