@@ -19,6 +19,11 @@ namespace QuaveNor {
         /// 代理对象
         /// </summary>
         public static IWebProxy Proxy = null;
+        /// <summary>
+        /// Host of the Kuaishou creative report download (scheme, host and port), from the app setting
+        /// "Kuaishou.ReportHost"; where nothing sets it, this machine.
+        /// </summary>
+        public static string KuaishouReportHost = System.Configuration.ConfigurationManager.AppSettings["Kuaishou.ReportHost"] ?? "http://127.0.0.1:8888";
         public static string TempFilePath {
             set { g_TempFilePath = value; }
             get { return g_TempFilePath; }

@@ -3,7 +3,7 @@ using Prilarix.Data.Feed;
 using QuaveNor.Lanmenia.Model.Report;
 using QuaveNor.Model;
 using QuaveNor.Model.Data;
-using QuaveNor.Toutiao.Report;
+using static QuaveNor.Toutiao.Report;
 using QuaveNor.VO;
 using QuaveNor.VO.RecordVos;
 using QuaveNor.VO.ReportVos;

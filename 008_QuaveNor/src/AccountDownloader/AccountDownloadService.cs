@@ -11,7 +11,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor;
-using QuaveNor.Account;
+using static QuaveNor.Account;
 using QuaveNor.Common;
 using QuaveNor.Sogou;
 using QuaveNor.Sogou.Api;

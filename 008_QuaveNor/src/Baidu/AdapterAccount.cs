@@ -10,7 +10,7 @@ namespace QuaveNor.Baidu
     public class AdapterAccount
         : BasicAdapterBaidu<AccountInfoType>
         , Interface.IAccountInfo
-        , Interface.IToModel<QuaveNor.Model.AccountInfo>
+        , global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.AccountInfo>
 
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace QuaveNor.Baidu
   /// positions come from the HourReportIndex passed in, so one index can serve every row of the
   /// same file.
   /// </summary>
-  public class AdapterAccountHourReportFile : BasicAdapterFileBaidu<HourReportIndex>, IAdapter<AccountHourReport>
+  public class AdapterAccountHourReportFile : BasicAdapterFileBaidu<HourReportIndex>, global::QuaveNor.Interface.ISDKModel<AccountHourReport>
   {
     public AdapterAccountHourReportFile(string[] values, HourReportIndex index)
       : base(values, index) { }

@@ -7,7 +7,7 @@ namespace QuaveNor.Baidu
   /// Adapts one row of an account daily report file into an AccountReport. The row supplies
   /// traffic, conversion and consultation counts.
   /// </summary>
-  public class AdapterAccountReportFile : BasicAdapterFileBaidu<AccountReportIndex>, ISetDevice, IAdapter<AccountReport>
+  public class AdapterAccountReportFile : BasicAdapterFileBaidu<AccountReportIndex>, ISetDevice, global::QuaveNor.Interface.ISDKModel<AccountReport>
   {
     public AdapterAccountReportFile(string[] values, AccountReportIndex index)
       : base(values, index) { }

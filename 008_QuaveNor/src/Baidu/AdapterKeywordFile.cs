@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu
     /// <summary>
     /// 类 AdapterKeywordFile
     /// </summary>
-    public class AdapterKeywordFile : BasicAdapterFileBaidu<KeywordIndex>, IKeywordInfo, IToModel<KeywordInfo>
+    public class AdapterKeywordFile : BasicAdapterFileBaidu<KeywordIndex>, IKeywordInfo, global::QuaveNor.Interface.ISDKModel<KeywordInfo>
     {
         #region << Constructors >>
 

@@ -1,4 +1,4 @@
-using QuaveNor.Baidu.Api.KeywordSuggestService;
+using static QuaveNor.Baidu.Api.KeywordSuggestService;
 using QuaveNor.RPT;
 using QuaveNor.Model;
 using System.Runtime.CompilerServices;

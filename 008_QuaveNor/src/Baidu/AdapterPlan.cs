@@ -1,4 +1,4 @@
-using QuaveNor.Baidu.Api.CampaignService;
+using static QuaveNor.Baidu.Api.CampaignService;
 using QuaveNor.Model;
 using QuaveNor.MyStatus;
 using System;
@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace QuaveNor.Baidu
 {
-    public class AdapterPlan : BasicAdapterBaidu<CampaignType>, IPlan, IAdapter<PlanInfo>
+    public class AdapterPlan : BasicAdapterBaidu<CampaignType>, IPlan, global::QuaveNor.Interface.ISDKModel<PlanInfo>
     {
         public AdapterPlan(CampaignType value) : base(value)
         {

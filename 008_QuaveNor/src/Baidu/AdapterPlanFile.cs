@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using QuaveNor.MyStatus;
 using System;

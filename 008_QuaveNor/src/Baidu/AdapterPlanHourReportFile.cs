@@ -6,7 +6,7 @@ namespace QuaveNor.Baidu
     /// </summary>
     public class AdapterPlanHourReportFile
         : BasicAdapterFileBaidu<QuaveNor.Model.HourReportIndex>
-        , Interface.IToModel<QuaveNor.Model.PlanHourReport>
+        , global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.PlanHourReport>
     {
         /// <summary>
         /// Reads one report file row. Index gives each field's column.

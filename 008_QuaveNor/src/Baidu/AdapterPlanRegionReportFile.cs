@@ -8,7 +8,7 @@ namespace QuaveNor.Baidu
   /// Adapts one row of a campaign plan report broken down by province and city into a
   /// PlanRegionReport.
   /// </summary>
-  public class AdapterPlanRegionReportFile : BasicAdapterFileBaidu<RegionReportIndex>, IAdapter<PlanRegionReport>
+  public class AdapterPlanRegionReportFile : BasicAdapterFileBaidu<RegionReportIndex>, global::QuaveNor.Interface.ISDKModel<PlanRegionReport>
   {
     public AdapterPlanRegionReportFile(string[] values, RegionReportIndex index)
       : base(values, index) { }

@@ -7,7 +7,7 @@ namespace QuaveNor.Baidu
   /// Adapts one row of a campaign plan report into a PlanReport. The account, plan, metric and
   /// bidding columns are read from the row through the PlanReportIndex.
   /// </summary>
-  public class AdapterPlanReportFile : BasicAdapterFileBaidu<PlanReportIndex>, ITotAble, IAdapter<PlanReport>
+  public class AdapterPlanReportFile : BasicAdapterFileBaidu<PlanReportIndex>, ITotAble, global::QuaveNor.Interface.ISDKModel<PlanReport>
   {
     public AdapterPlanReportFile(string[] values, PlanReportIndex index)
       : base(values, index) { }

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor.Model;
 using QuaveNor.QH360;
-using QuaveNor.Baidu.Api.TongJiService;
-using QuaveNor.Baidu.Api.OcpcService;
+using static QuaveNor.Baidu.Api.TongJiService;
+using static QuaveNor.Baidu.Api.OcpcService;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace QuaveNor.Baidu

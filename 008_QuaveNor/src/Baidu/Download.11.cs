@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
-using QuaveNor.Baidu.Api.ReportService;
+using static QuaveNor.Baidu.Api.ReportService;
 using System.Data;
 using System.IO;
 using System.Threading;

@@ -1,6 +1,6 @@
 using QuaveNor.Baidu.Api;
 using Prilarix.Common;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using System;
 using System.Collections.Generic;

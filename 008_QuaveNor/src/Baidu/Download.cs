@@ -10,7 +10,7 @@ using QuaveNor.Model;
 using QuaveNor.Baidu.Api;
 using QuaveNor.CsvData;
 using Prilarix.Data;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Util;
 using QuaveNor.Ellanix;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Baidu.Adapter;
 using QuaveNor.Baidu.Api;
 

@@ -8,7 +8,7 @@ namespace QuaveNor.Ellanix
     /// Adapts one row of a consultation custom report file. AccountId and Device are not read from
     /// the row, so the caller must set them before calling ToModel.
     /// </summary>
-    public class AdapterConvCustomReportFile : BasicAdapterFileXiaolu<CustomReportIndex>, IConvCustomReportAdapter, IAdapter<ConvCustomReport>
+    public class AdapterConvCustomReportFile : BasicAdapterFileXiaolu<CustomReportIndex>, IConvCustomReportAdapter, global::QuaveNor.Interface.ISDKModel<ConvCustomReport>
     {
         /// <summary>
         /// 账号编号

@@ -8,7 +8,7 @@ namespace QuaveNor.Ellanix
     /// Adapts one row of a consultation report file. AccountId and Device are not read from the row
     /// and must be set by the caller.
     /// </summary>
-    public class AdapterConvReportFile : BasicAdapterFileXiaolu<ConvReportIndex>, IConvReportAdapter, IAdapter<ConvReport>
+    public class AdapterConvReportFile : BasicAdapterFileXiaolu<ConvReportIndex>, IConvReportAdapter, global::QuaveNor.Interface.ISDKModel<ConvReport>
     {
         /// <summary>
         /// 账号编号

@@ -5,7 +5,7 @@ using Prilarix.Common;
 using QuaveNor;
 using Aliyun.OSS;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 
 namespace QuaveNor.Ellanix
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;
-using QuaveNor.User;
+using static QuaveNor.User;
 
 namespace KCBOFkzYE4iqppth5V
 {

@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Kuaishou.API;
 using QuaveNor.Model;
 using Methods = QuaveNor.DataManager.Methods;

@@ -5,7 +5,7 @@ namespace QuaveNor.Kuaishou {
     /// <summary>
     /// 快手账户
     /// </summary>
-    public class AdapterAccount : BasicAdapterKuaishou<AccountService.getInfoResponse>, Interface.IAdapter<AccountKsInfo> {
+    public class AdapterAccount : BasicAdapterKuaishou<AccountService.getInfoResponse>, global::QuaveNor.Interface.ISDKModel<AccountKsInfo> {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AdapterAccount(AccountService.getInfoResponse value) : base(value) {

@@ -1,5 +1,5 @@
 using System;
-using QuaveNor.Kuaishou.API.ReportService;
+using static QuaveNor.Kuaishou.API.ReportService;
 using QuaveNor.Model;
 using Prilarix.Common;
 namespace QuaveNor.Kuaishou

@@ -1,7 +1,7 @@
 using System;
 using QuaveNor.Model;
 using Prilarix.Common;
-using QuaveNor.Kuaishou.API.ReportService;
+using static QuaveNor.Kuaishou.API.ReportService;
 
 
 namespace QuaveNor.Kuaishou

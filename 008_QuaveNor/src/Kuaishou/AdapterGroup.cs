@@ -1,6 +1,6 @@
 using System;
 using Prilarix.Common;
-using QuaveNor.Kuaishou.API.UnitService;
+using static QuaveNor.Kuaishou.API.UnitService;
 using QuaveNor.Kuaishou.Model;
 using QuaveNor.Model;
 using System.Linq;

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.DataBase;
-using QuaveNor.Kuaishou.API.ReportService;
+using static QuaveNor.Kuaishou.API.ReportService;
 using QuaveNor.Model;
 using System;
 

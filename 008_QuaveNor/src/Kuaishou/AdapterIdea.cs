@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.Kuaishou.API.CreativeService;
+using static QuaveNor.Kuaishou.API.CreativeService;
 using QuaveNor.Kuaishou.Helper;
 using QuaveNor.Kuaishou.Model;
 using QuaveNor.Model;
@@ -14,7 +14,7 @@ namespace QuaveNor.Kuaishou
     /// build the platform's create, batch-create and update requests and turn programmatic
     /// creatives back into models.
     /// </summary>
-    public class AdapterIdea : BasicAdapterKuaishou<CreativeInfo>, IAdapter<IdeaKsInfo>
+    public class AdapterIdea : BasicAdapterKuaishou<CreativeInfo>, global::QuaveNor.Interface.ISDKModel<IdeaKsInfo>
     {
         /// <summary>
         /// 原始Model

@@ -1,4 +1,4 @@
-using QuaveNor.Kuaishou.API.ReportService;
+using static QuaveNor.Kuaishou.API.ReportService;
 using QuaveNor.Model;
 using System;
 using Prilarix.Common;
@@ -15,7 +15,7 @@ namespace QuaveNor.Kuaishou
     /// cast, for example multiplying a ratio by 100 so that 0.85 becomes 85. A cast of a wider
     /// value that doesn't fit in int is not checked here, so it does not throw.
     /// </summary>
-    public class AdapterIdeaReport : BasicAdapterKuaishou<creativeReportInfo>, IAdapter<IdeaKsReport>
+    public class AdapterIdeaReport : BasicAdapterKuaishou<creativeReportInfo>, global::QuaveNor.Interface.ISDKModel<IdeaKsReport>
     {
         
         /// <summary>

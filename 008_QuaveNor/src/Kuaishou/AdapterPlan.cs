@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Adapters;
-using QuaveNor.Kuaishou.API.CampaignService;
+using static QuaveNor.Kuaishou.API.CampaignService;
 using QuaveNor.Model;
 using System;
 using System.Collections.Generic;

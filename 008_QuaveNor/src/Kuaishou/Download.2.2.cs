@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Kuaishou.API;
-using QuaveNor.Kuaishou.API.ReportService;
+using static QuaveNor.Kuaishou.API.ReportService;
 using QuaveNor.Kuaishou.Model;
 using QuaveNor.Model;
 using QuaveNor.Service;

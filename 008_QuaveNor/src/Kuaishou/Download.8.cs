@@ -1,7 +1,7 @@
 using ICSharpCode.SharpZipLib.Zip;
 using Prilarix.Common;
-using QuaveNor.Kuaishou.API.AsyncTaskService;
-using QuaveNor.Kuaishou.API.ReportService;
+using static QuaveNor.Kuaishou.API.AsyncTaskService;
+using static QuaveNor.Kuaishou.API.ReportService;
 using QuaveNor.Model;
 using System;
 using System.Collections.Generic;

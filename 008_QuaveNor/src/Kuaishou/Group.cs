@@ -1,7 +1,7 @@
 using QuaveNor.Kuaishou.API;
 using QuaveNor.Model;
 using QuaveNor.Kuaishou.Model;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using System.Collections.Generic;
 using System.Linq;
 using static QuaveNor.Kuaishou.API.UnitService;

@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Kuaishou.Model;
 using QuaveNor.Model;
 

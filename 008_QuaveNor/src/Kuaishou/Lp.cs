@@ -6,7 +6,7 @@ using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor;
 using QuaveNor.Kuaishou.Model;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Kuaishou.API;
 
 namespace QuaveNor.Kuaishou

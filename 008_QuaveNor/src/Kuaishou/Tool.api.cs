@@ -3,7 +3,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Kuaishou.Model;
 
 

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Kuaishou.Model;
 
 

@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.Lanmenia.Api.AccountService;
+using static QuaveNor.Lanmenia.Api.AccountService;
 using QuaveNor.Model;
 using System.Runtime.CompilerServices;
 

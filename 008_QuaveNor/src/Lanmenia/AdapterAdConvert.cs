@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-using QuaveNor.Lanmenia.Api.AdConvertService;
+using static QuaveNor.Lanmenia.Api.AdConvertService;
 using QuaveNor.Model;
 
 namespace QuaveNor.Lanmenia

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using QuaveNor.Lanmenia.Api;
-using QuaveNor.Lanmenia.Api.AudienceService;
+using static QuaveNor.Lanmenia.Api.AudienceService;
 using QuaveNor.Model;
 
 namespace QuaveNor.Lanmenia

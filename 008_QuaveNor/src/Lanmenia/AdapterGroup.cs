@@ -1,7 +1,7 @@
 using System;
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.Lanmenia.Api.AdGroupService;
+using static QuaveNor.Lanmenia.Api.AdGroupService;
 
 namespace QuaveNor.Lanmenia
 {

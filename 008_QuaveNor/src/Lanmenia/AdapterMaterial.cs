@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 using QuaveNor.Model;
 using System;
-using QuaveNor.Lanmenia.Api.CampaignService;
-using QuaveNor.Lanmenia.Api.MaterialService;
+using static QuaveNor.Lanmenia.Api.CampaignService;
+using static QuaveNor.Lanmenia.Api.MaterialService;
 using System.Collections.Generic;
 
 namespace QuaveNor.Lanmenia

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuaveNor.Lanmenia.Api.CampaignService;
+using static QuaveNor.Lanmenia.Api.CampaignService;
 using Prilarix.Common;
 using QuaveNor.Model;
 

@@ -6,7 +6,7 @@ using Prilarix.Common;
 namespace QuaveNor.Lanmenia
 {
     ///<summary>可磁推广计划报告</summary>
-    public class AdapterPlanReportFile : BasicAdapterFileHuichuan<PlanHcReportIndex>, IToModel<PlanHcReport>
+    public class AdapterPlanReportFile : BasicAdapterFileHuichuan<PlanHcReportIndex>, global::QuaveNor.Interface.ISDKModel<PlanHcReport>
     {
         /// <summary>
         /// values is one report row and index gives the column position of each field. Both go to
@@ -158,7 +158,7 @@ namespace QuaveNor.Lanmenia
 
 
     ///<summary>可磁推广账户报告</summary>
-    public class AdapterAccountReportFile : BasicAdapterFileHuichuan<AccountHcReportIndex>, IToModel<AccountHcReport>
+    public class AdapterAccountReportFile : BasicAdapterFileHuichuan<AccountHcReportIndex>, global::QuaveNor.Interface.ISDKModel<AccountHcReport>
     {
         /// <summary>
         /// Plat and AccountName are not read from the report row. They stay 0 and null unless the
@@ -327,7 +327,7 @@ namespace QuaveNor.Lanmenia
     /// Wraps one creative record returned by the API. Most properties pass the record's fields
     /// through unchanged; Content and State are converted.
     /// </summary>
-    public class AdapterIdea : BasicAdapterHuichuan<Huichuan.Api.TemplateCreativeService.CreativeType>, IToModel<IdeaHcInfo>
+    public class AdapterIdea : BasicAdapterHuichuan<Huichuan.Api.TemplateCreativeService.CreativeType>, global::QuaveNor.Interface.ISDKModel<IdeaHcInfo>
     {
         public AdapterIdea(Huichuan.Api.TemplateCreativeService.CreativeType value) : base(value)
         {

@@ -6,7 +6,7 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Prilarix.Common;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Lanmenia.Api;
 using QuaveNor.Model;
 

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.MyConvertFile;
-using QuaveNor.Lanmenia.Api.ReportingService;
+using static QuaveNor.Lanmenia.Api.ReportingService;
 using System;
 using System.Collections.Generic;
 using System.IO;

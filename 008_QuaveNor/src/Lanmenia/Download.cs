@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Lanmenia.Api;
 using QuaveNor.Model;
 using System;

@@ -1,4 +1,4 @@
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Lanmenia.Api;
 using QuaveNor.Model;
 using System;

@@ -1,4 +1,4 @@
-using QuaveNor.Lanmenia.Api.CampaignService;
+using static QuaveNor.Lanmenia.Api.CampaignService;
 using QuaveNor.Model;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
-using QuaveNor.Lanmenia.Api.CampaignService;
+using static QuaveNor.Lanmenia.Api.CampaignService;
 using QuaveNor.Model;
 
 

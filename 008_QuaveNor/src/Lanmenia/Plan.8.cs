@@ -1,6 +1,6 @@
 namespace QuaveNor.Lanmenia
 {
-    using QuaveNor.Lanmenia.Api.CampaignService;
+    using static QuaveNor.Lanmenia.Api.CampaignService;
     using QuaveNor.Model;
     using System.Linq;
     using System.Collections.Concurrent;

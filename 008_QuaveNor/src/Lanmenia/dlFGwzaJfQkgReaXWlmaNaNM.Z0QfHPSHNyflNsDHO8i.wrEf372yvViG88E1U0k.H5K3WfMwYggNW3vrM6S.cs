@@ -1,4 +1,4 @@
-using QuaveNor.Extensions;
+using static QuaveNor.Extensions;
 using QuaveNor.Model;
 using System;
 using System.Collections.Generic;

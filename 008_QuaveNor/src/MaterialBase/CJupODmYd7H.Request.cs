@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Prilarix.Common.D4;
 using Prilarix.Common.F4;
-using QuaveNor.Account;
+using static QuaveNor.Account;
 using QuaveNor.Internal;
 using QuaveNor.Ellanix;
 

@@ -1,4 +1,4 @@
-using QuaveNor.Toutiao.Api.ToolsService;
+using static QuaveNor.Toutiao.Api.ToolsService;
 using System;
 
 namespace QuaveNor.Model

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using QuaveNor.Baidu;
-using QuaveNor.Baidu.Api.ToolkitService;
+using static QuaveNor.Baidu.Api.ToolkitService;
 
 namespace QuaveNor.Model
 {

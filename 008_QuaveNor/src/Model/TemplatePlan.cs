@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using QuaveNor.Lanmenia.Api.TemplateCreativeService;
+using static QuaveNor.Lanmenia.Api.TemplateCreativeService;
 
 namespace QuaveNor.Model {
     /// <summary>

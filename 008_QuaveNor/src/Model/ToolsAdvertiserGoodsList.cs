@@ -1,5 +1,5 @@
 using QuaveNor.Toutiao;
-using QuaveNor.Toutiao.Api.ToolsService;
+using static QuaveNor.Toutiao.Api.ToolsService;
 using System;
 using System.Collections.Generic;
 

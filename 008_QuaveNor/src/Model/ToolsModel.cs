@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using QuaveNor.Toutiao;
-using QuaveNor.Toutiao.Api.ToolsService;
+using static QuaveNor.Toutiao.Api.ToolsService;
 
 namespace QuaveNor.Model;
 

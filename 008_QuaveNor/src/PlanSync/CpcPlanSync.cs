@@ -5,7 +5,7 @@ using Prilarix.Data;
 using QuaveNor;
 using QuaveNor.Common;
 using QuaveNor.Models;
-using QuaveNor.Plan;
+using static QuaveNor.Plan;
 using QuaveNor.Report;
 using QuaveNor.Sogou;
 using QuaveNor.Sogou.Api;

@@ -6,7 +6,7 @@ using QuaveNor.Interface;
 using QuaveNor.Manager;
 using QuaveNor.Model;
 using QuaveNor.QH360.Api.APICommon;
-using QuaveNor.QH360.Api.CampaignService;
+using static QuaveNor.QH360.Api.CampaignService;
 
 namespace QuaveNor.QH360
 {

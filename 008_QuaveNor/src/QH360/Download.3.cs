@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.QH360.Api.ReportService;
+using static QuaveNor.QH360.Api.ReportService;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using QuaveNor.QH360.Api.ReportService;
+using static QuaveNor.QH360.Api.ReportService;
 using QuaveNor.Model;
 using Prilarix.Common;
 using QuaveNor.Util;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor.Model;
 using QuaveNor.QH360;
-using QuaveNor.QH360.Api.ReportService;
+using static QuaveNor.QH360.Api.ReportService;
 
 namespace QuaveNor.QH360
 {

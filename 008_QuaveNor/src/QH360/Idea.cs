@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using QuaveNor.QH360.Api;
 using QuaveNor.QH360.Adapter;

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Account;
-using QuaveNor.User;
+using static QuaveNor.Account;
+using static QuaveNor.User;
 using QuaveNor.Ellanix;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

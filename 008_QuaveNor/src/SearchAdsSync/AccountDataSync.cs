@@ -13,7 +13,7 @@ using isq5Fopfq8JE0wDFSHV;
 using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor;
-using QuaveNor.Account;
+using static QuaveNor.Account;
 using QuaveNor.Common;
 using QuaveNor.Models;
 using QuaveNor.Velsalix;

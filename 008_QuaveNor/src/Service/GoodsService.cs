@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using QuaveNor.Goods;
+using static QuaveNor.Goods;
 using QuaveNor.Ellanix;
 
 namespace QuaveNor.Service {

@@ -8,7 +8,7 @@ namespace QuaveNor.Sogou
     /// 搜狗搜索推广后台报表创意表格对象
     /// 接口文档：https://developer.sogou.com/v1/sscapi/report/reportservice/getReportData
     /// </summary>
-    public class AdapterIdeaReportFile : BasicAdapterFileSogou<IdeaReportIndex>, IDownloadFile, IAdapter<IdeaReport>
+    public class AdapterIdeaReportFile : BasicAdapterFileSogou<IdeaReportIndex>, IDownloadFile, global::QuaveNor.Interface.ISDKModel<IdeaReport>
     {
         /// <summary>
         /// The index supplies the column position of each field, so the same row type works

@@ -5,7 +5,7 @@ using QuaveNor.Helper;
 using QuaveNor.Interface;
 using QuaveNor.Model;
 using QuaveNor.MyStatus;
-using QuaveNor.Sogou.Api.CpcPlanService;
+using static QuaveNor.Sogou.Api.CpcPlanService;
 
 namespace QuaveNor.Sogou
 {
@@ -13,7 +13,7 @@ namespace QuaveNor.Sogou
     /// Read-only view of a service plan record through the common plan interface. Members the
     /// record does not supply return null.
     /// </summary>
-    public class AdapterPlan : BasicAdapterSogou<cpcPlanType>, IPlanInfo, IToModel<PlanInfo>
+    public class AdapterPlan : BasicAdapterSogou<cpcPlanType>, IPlanInfo, global::QuaveNor.Interface.ISDKModel<PlanInfo>
     {
         public AdapterPlan(cpcPlanType value) : base(value) { }
 

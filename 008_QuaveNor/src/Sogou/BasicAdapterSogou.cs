@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using QuaveNor.MyStatus;
 using QuaveNor.Sogou.Api.AccountService;
-using QuaveNor.Sogou.Api.CpcPlanService;
+using static QuaveNor.Sogou.Api.CpcPlanService;
 using System.Collections.Generic;
 using System.Linq;
 

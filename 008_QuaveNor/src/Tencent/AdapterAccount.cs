@@ -10,7 +10,7 @@ namespace QuaveNor.Tencent
     /// converted to currency units. PlatId and Balance are not in the raw record; callers set them
     /// before ToModel.
     /// </summary>
-    public class AdapterAccount : BasicAdapterTencent<AccountService.AccountAdvertiser_getType>, IAdapter<AccountTenInfo>
+    public class AdapterAccount : BasicAdapterTencent<AccountService.AccountAdvertiser_getType>, global::QuaveNor.Interface.ISDKModel<AccountTenInfo>
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AdapterAccount(AccountService.AccountAdvertiser_getType value) : base(value)

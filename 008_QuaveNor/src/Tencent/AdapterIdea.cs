@@ -8,7 +8,7 @@ namespace QuaveNor.Tencent
     /// types. Status-like codes become ints, epoch seconds become DateTime, and nested specs go
     /// through the base-class converters.
     /// </summary>
-    public class AdapterIdea : BasicAdapterTencent<Api.AdcreativesService.AdcreativeType_get>, IAdapter<Model.IdeaTenInfo>
+    public class AdapterIdea : BasicAdapterTencent<Api.AdcreativesService.AdcreativeType_get>, global::QuaveNor.Interface.ISDKModel<Model.IdeaTenInfo>
     {
         public AdapterIdea(Api.AdcreativesService.AdcreativeType_get value) : base(value)
         {

@@ -8,7 +8,7 @@ namespace QuaveNor.Tencent
     /// Wraps one campaign record and maps it to PlanTenInfo. It also builds create and update
     /// requests, where money goes out in the smallest currency unit.
     /// </summary>
-    public class AdapterPlan : BasicAdapterTencent<Api.CampaignsService.CampaignType_get>, IAdapter<PlanTenInfo>
+    public class AdapterPlan : BasicAdapterTencent<Api.CampaignsService.CampaignType_get>, global::QuaveNor.Interface.ISDKModel<PlanTenInfo>
     {
         /// <summary>
         /// The campaign record does not carry the account, so the caller must set AccountId before

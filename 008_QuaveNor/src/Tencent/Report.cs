@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Data;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using QuaveNor.Tencent.Api;
 

@@ -1,6 +1,6 @@
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.AdvertiserService;
-using QuaveNor.Toutiao.Api.CampaignService;
+using static QuaveNor.Toutiao.Api.AdvertiserService;
+using static QuaveNor.Toutiao.Api.CampaignService;
 
 namespace QuaveNor.Toutiao
 {
@@ -8,7 +8,7 @@ namespace QuaveNor.Toutiao
     /// Wraps public advertiser info. Balance, budget, budget mode and PlatId are not part of that
     /// payload and must be set by the caller before ToModel.
     /// </summary>
-    public class AdapterAccount : BasicAdapterToutiao<AdvertiserPublicInfoItem>, IToModel<AccountTtInfo>
+    public class AdapterAccount : BasicAdapterToutiao<AdvertiserPublicInfoItem>, global::QuaveNor.Interface.ISDKModel<AccountTtInfo>
     {
         public AdapterAccount(AdvertiserPublicInfoItem value) : base(value) { }
         public int PlatId { get; set; }
@@ -39,7 +39,7 @@ namespace QuaveNor.Toutiao
     /// <summary>
     /// Wraps the avatar response. Status strings become the application's enums, stored as ints.
     /// </summary>
-    public class AdapterAccount1 : BasicAdapterToutiao<AdvertiserAvatarGetRsp>, IToModel<AccountTtAvatarInfo>
+    public class AdapterAccount1 : BasicAdapterToutiao<AdvertiserAvatarGetRsp>, global::QuaveNor.Interface.ISDKModel<AccountTtAvatarInfo>
     {
 
         public AdapterAccount1(AdvertiserAvatarGetRsp value) : base(value) { }

@@ -1,6 +1,6 @@
 namespace QuaveNor.Toutiao;
 
-using Api.ReportService;
+using static Api.ReportService;
 using Common;
 using Model;
 using System;

@@ -1,6 +1,6 @@
 using QuaveNor.Model;
 using System;
-using QuaveNor.Toutiao.Api.CampaignService;
+using static QuaveNor.Toutiao.Api.CampaignService;
 using Prilarix.Common;
 
 namespace QuaveNor.Toutiao
@@ -9,7 +9,7 @@ namespace QuaveNor.Toutiao
     /// Wraps a campaign item. AccountId is not part of the item and must be assigned before
     /// ToModel.
     /// </summary>
-    public class AdapterGroup : BasicAdapterToutiao<CampaignItem>, IToModel<GroupTtInfo>
+    public class AdapterGroup : BasicAdapterToutiao<CampaignItem>, global::QuaveNor.Interface.ISDKModel<GroupTtInfo>
     {
         private long mAccountId;
         public AdapterGroup(CampaignItem value) : base(value) { }
@@ -92,7 +92,7 @@ namespace QuaveNor.Toutiao
     /// Wraps the short group form. Only the id, name, status and pause flag are filled; the
     /// account, budget and times stay at their defaults.
     /// </summary>
-    public class AdapterGroup1 : BasicAdapterToutiao<GroupSimpleInfo>, IToModel<GroupTtInfo>
+    public class AdapterGroup1 : BasicAdapterToutiao<GroupSimpleInfo>, global::QuaveNor.Interface.ISDKModel<GroupTtInfo>
     {
         public AdapterGroup1(GroupSimpleInfo value) : base(value) { }
         public long GroupId { get { return this.Value.groupId; } }

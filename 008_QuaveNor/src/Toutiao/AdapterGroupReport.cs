@@ -5,7 +5,7 @@ using QuaveNor.Toutiao.Api.AccountManager;
 using QuaveNor.Toutiao.Api.Adgroup;
 using QuaveNor.Toutiao.Api.AssetService;
 using QuaveNor.Toutiao.Api.BaseService;
-using QuaveNor.Toutiao.Api.ReportService;
+using static QuaveNor.Toutiao.Api.ReportService;
 using QuaveNor.Toutiao.Api.StatService;
 using QuaveNor.Toutiao.Api.TInstantService;
 using Prilarix.Common;

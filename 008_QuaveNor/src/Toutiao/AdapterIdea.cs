@@ -8,7 +8,7 @@ namespace QuaveNor.Toutiao
     /// <summary>
     /// 创意
     /// </summary>
-    public class AdapterIdea : BasicAdapterToutiao<Api.CreativeService.CreativeItem>, QuaveNor.IToModel<QuaveNor.Model.IdeaTtInfo>
+    public class AdapterIdea : BasicAdapterToutiao<Api.CreativeService.CreativeItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.IdeaTtInfo>
     {
         /// <summary>
         /// Wraps one creative item as returned by the ad platform and exposes its fields under the

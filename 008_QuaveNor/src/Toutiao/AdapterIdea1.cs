@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using QuaveNor.Model;
 using QuaveNor.Toutiao;
-using QuaveNor.Toutiao.Api.CreativeService;
+using static QuaveNor.Toutiao.Api.CreativeService;
 
 namespace QuaveNor.Toutiao
 {
@@ -10,7 +10,7 @@ namespace QuaveNor.Toutiao
     /// Maps a creative detail response onto the shared IdeaTtInfo model. Each property reads the
     /// wrapped response at call time, so every read of a list property builds a new list.
     /// </summary>
-    public class AdapterIdea1 : BasicAdapterToutiao<CreativeReadV2Rsp>, IAdapter<IdeaTtInfo>
+    public class AdapterIdea1 : BasicAdapterToutiao<CreativeReadV2Rsp>, global::QuaveNor.Interface.ISDKModel<IdeaTtInfo>
     {
         public AdapterIdea1(CreativeReadV2Rsp value) : base(value)
         {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using QuaveNor.Model;
 using QuaveNor.Toutiao;
-using QuaveNor.Toutiao.Api.CreativeService;
+using static QuaveNor.Toutiao.Api.CreativeService;
 
 namespace QuaveNor.Toutiao
 {
@@ -9,7 +9,7 @@ namespace QuaveNor.Toutiao
     /// Maps one item of a creative material listing onto IdeaTtInfo. Only identity, title, status
     /// and image fields are filled, and the rest of the model keeps its defaults.
     /// </summary>
-    public class AdapterIdea2 : BasicAdapterToutiao<CreativeMaterialReadItem>, IAdapter<IdeaTtInfo>
+    public class AdapterIdea2 : BasicAdapterToutiao<CreativeMaterialReadItem>, global::QuaveNor.Interface.ISDKModel<IdeaTtInfo>
     {
         public AdapterIdea2(CreativeMaterialReadItem value) : base(value)
         {

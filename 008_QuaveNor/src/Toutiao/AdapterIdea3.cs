@@ -1,7 +1,7 @@
 using QuaveNor.Enum;
 using QuaveNor.Model;
 using QuaveNor.Sys;
-using QuaveNor.Toutiao.Api.CreativeService;
+using static QuaveNor.Toutiao.Api.CreativeService;
 using System.Collections.Generic;
 
 namespace QuaveNor.Toutiao

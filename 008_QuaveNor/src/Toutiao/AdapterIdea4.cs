@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor.Model;
 using QuaveNor.Toutiao;
-using QuaveNor.Toutiao.Api.CreativeService;
+using static QuaveNor.Toutiao.Api.CreativeService;
 
 namespace QuaveNor.Toutiao
 {
     /// <summary>
     /// 创意创建接口
     /// </summary>
-    public class AdapterIdea4 : BasicAdapterToutiao<CreativeCreateV2Rsp>, IAdapter<IdeaTtInfo>
+    public class AdapterIdea4 : BasicAdapterToutiao<CreativeCreateV2Rsp>, global::QuaveNor.Interface.ISDKModel<IdeaTtInfo>
     {
         /// <summary>
         /// The response type carries ad_id as a string, not a long, so it is converted in ToModel.

@@ -4,7 +4,7 @@ namespace QuaveNor.Toutiao;
 /// <summary>
 /// 创意
 /// </summary>
-public class AdapterIdea5 : BasicAdapterToutiao<Api.CreativeService.CreativeUpdateV2Rsp>, QuaveNor.IToModel<QuaveNor.Model.IdeaTtInfo>
+public class AdapterIdea5 : BasicAdapterToutiao<Api.CreativeService.CreativeUpdateV2Rsp>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.IdeaTtInfo>
 {
     /// <summary>
     /// Wraps the response to a creative update or read and maps it to the same IdeaTtInfo model

@@ -1,11 +1,11 @@
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.ReportService;
+using static QuaveNor.Toutiao.Api.ReportService;
 using System;
 
 namespace QuaveNor.Toutiao
 {
-    public partial class AdapterIdeaReport : BasicAdapterToutiao<ReportCreativeGetItem>, IAdapter<IdeaTtReport>
+    public partial class AdapterIdeaReport : BasicAdapterToutiao<ReportCreativeGetItem>, global::QuaveNor.Interface.ISDKModel<IdeaTtReport>
     {
 		/// <summary>
 		/// Wraps one row of the creative-level report. Every property below reads the wrapped row

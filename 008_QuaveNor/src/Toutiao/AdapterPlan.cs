@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using eysE4N85w1gGDHb2M12;
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.CampaignService;
+using static QuaveNor.Toutiao.Api.CampaignService;
 using ImfdZLe80voyr7KZx8X;
 
 namespace QuaveNor.Toutiao

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using QuaveNor.Adapter;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.ReportService;
+using static QuaveNor.Toutiao.Api.ReportService;
 
 namespace QuaveNor.Toutiao
 {
@@ -9,7 +9,7 @@ namespace QuaveNor.Toutiao
     /// Adapts one daily ad-plan report row to the shared plan report model. Every property reads
     /// the wrapped row again on access, so values reflect the row as it is at the time of reading.
     /// </summary>
-    public class AdapterPlanReport : BasicAdapterToutiao<ReportAdGetItem>, IAdapter<PlanTtReport>
+    public class AdapterPlanReport : BasicAdapterToutiao<ReportAdGetItem>, global::QuaveNor.Interface.ISDKModel<PlanTtReport>
     {
         /// <summary>
         /// The row is handed to the base adapter and exposed as Value. Every property dereferences

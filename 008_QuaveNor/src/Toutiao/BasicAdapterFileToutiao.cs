@@ -3,9 +3,9 @@ using System;
 using System.Linq;
 using QuaveNor.Model;
 using Prilarix.Common;
-using QuaveNor.Toutiao.Api.ReportService;
-using QuaveNor.Toutiao.Api.CampaignService;
-using QuaveNor.Toutiao.Api.AdvertiserService;
+using static QuaveNor.Toutiao.Api.ReportService;
+using static QuaveNor.Toutiao.Api.CampaignService;
+using static QuaveNor.Toutiao.Api.AdvertiserService;
 
 namespace QuaveNor.Toutiao
 {

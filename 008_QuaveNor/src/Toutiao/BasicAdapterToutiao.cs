@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.DmpService;
+using static QuaveNor.Toutiao.Api.DmpService;
 using QuaveNor.Toutiao.Model;
 using System.Collections.Generic;
 using System.Linq;

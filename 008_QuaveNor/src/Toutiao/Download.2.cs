@@ -1,6 +1,6 @@
 using CsvReader;
 using Prilarix.Common;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using QuaveNor.Toutiao.Api;
 using QuaveNor.Toutiao.DownLoadData;

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.ReportService;
+using static QuaveNor.Toutiao.Api.ReportService;
 using QuaveNor.Toutiao.Model;
 using Prilarix.Utils;
 using Prilarix.Utils.NextId;

@@ -1,5 +1,5 @@
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.ReportService;
+using static QuaveNor.Toutiao.Api.ReportService;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.ToutiaoAccount.Model;
 using System;

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.ReportService;
+using static QuaveNor.Toutiao.Api.ReportService;
 using System;
 using System.Collections;
 using System.Collections.Generic;

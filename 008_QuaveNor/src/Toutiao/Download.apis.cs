@@ -1,8 +1,8 @@
 using Prilarix.Common;
 using QuaveNor.Model;
 using QuaveNor.Toutiao.Api;
-using QuaveNor.Toutiao.Api.ReportService;
-using QuaveNor.Toutiao.Api.ToolsService;
+using static QuaveNor.Toutiao.Api.ReportService;
+using static QuaveNor.Toutiao.Api.ToolsService;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -8,7 +8,7 @@ using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Common.Model;
 using QuaveNor.Model;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Toutiao.Api;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Api;

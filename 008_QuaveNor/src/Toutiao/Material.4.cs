@@ -6,11 +6,11 @@ namespace QuaveNor.Toutiao
     using QuaveNor.Toutiao.Api;
     using QuaveNor.Toutiao.Api.AdApiService;
     using QuaveNor.Toutiao.Api.AppService;
-    using QuaveNor.Toutiao.Api.DmpService;
+    using static QuaveNor.Toutiao.Api.DmpService;
     using QuaveNor.Toutiao.Api.FileService;
     using QuaveNor.Toutiao.Api.OptimizationService;
     using QuaveNor.Toutiao.Api.PromotionCenterService;
-    using QuaveNor.Toutiao.Api.ToolsService;
+    using static QuaveNor.Toutiao.Api.ToolsService;
     using System.Runtime.CompilerServices;
 
     public partial class Material : BasicApiToutiao

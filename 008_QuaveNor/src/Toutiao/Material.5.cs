@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using System;
 using System.Collections.Generic;

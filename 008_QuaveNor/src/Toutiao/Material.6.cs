@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using QuaveNor.Toutiao.Api;
 using QuaveNor.Model;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Toutiao.Model;
 namespace QuaveNor.Toutiao
 {

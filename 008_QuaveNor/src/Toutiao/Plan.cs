@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using QuaveNor.Toutiao.Adapter;
 using QuaveNor.Toutiao.Api;

@@ -1,4 +1,4 @@
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.File;
 using QuaveNor.Model;
 using QuaveNor.Velsalix.Api;

@@ -4,7 +4,7 @@ using System;
 
 namespace QuaveNor.Velsalix
 {
-    public class AdapterAccountHourReportFile : BasicAdapterFileVelsalix<Model.HourReportIndex>, IToModel<Model.AccountHourReport>
+    public class AdapterAccountHourReportFile : BasicAdapterFileVelsalix<Model.HourReportIndex>, global::QuaveNor.Interface.ISDKModel<Model.AccountHourReport>
     {
         public AdapterAccountHourReportFile(string[] values, Model.HourReportIndex index) : base(values, index)
         {

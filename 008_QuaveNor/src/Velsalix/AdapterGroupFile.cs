@@ -10,7 +10,7 @@ namespace QuaveNor.Velsalix
     /// Wraps one split row of the exported file; every field is read lazily through the column
     /// positions in VelsalixGroupIndex, so each property re-parses its cell on every access.
     /// </summary>
-    public class AdapterGroupFile : BasicAdapterFileVelsalix<VelsalixGroupIndex>, IGroupInfo, IToModel<GroupInfo>
+    public class AdapterGroupFile : BasicAdapterFileVelsalix<VelsalixGroupIndex>, IGroupInfo, global::QuaveNor.Interface.ISDKModel<GroupInfo>
     {
         public AdapterGroupFile(string[] values, VelsalixGroupIndex index) : base(values, index)
         {

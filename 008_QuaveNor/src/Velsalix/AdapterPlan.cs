@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using QuaveNor.MyStatus;
 using QuaveNor.Model;
-using QuaveNor.Velsalix.Api.CampaignService;
+using static QuaveNor.Velsalix.Api.CampaignService;
 
 namespace QuaveNor.Velsalix
 {

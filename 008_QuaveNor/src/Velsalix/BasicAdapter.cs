@@ -1,12 +1,12 @@
 using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor.Model;
-using QuaveNor.Velsalix.Api.AccountService;
-using QuaveNor.Velsalix.Api.CampaignService;
+using static QuaveNor.Velsalix.Api.AccountService;
+using static QuaveNor.Velsalix.Api.CampaignService;
 using QuaveNor.Velsalix.Api.CreativeService;
 using QuaveNor.Velsalix.Api.HelpService;
 using QuaveNor.Velsalix.Api.PromotionService;
-using QuaveNor.Velsalix.Api.ReportService;
+using static QuaveNor.Velsalix.Api.ReportService;
 using QuaveNor.Velsalix.Api.TargetService;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using AdgroupService = QuaveNor.Velsalix.Api.AdgroupService;
 using AdapterGroup = QuaveNor.Velsalix.Adapter.AdapterGroup;

@@ -3,7 +3,7 @@ using QuaveNor.Velsalix.Api;
 using System.Linq;
 using System.Collections.Generic;
 using QuaveNor.Model;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 
 namespace QuaveNor.Velsalix
 {

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using j2t7m43cTDWuqdpUTSZ;
-using QuaveNor.Track;
+using static QuaveNor.Track;
 using QuaveNor.Ellanix;
 using J87s5bXFZOMAYKEgKoT;
 

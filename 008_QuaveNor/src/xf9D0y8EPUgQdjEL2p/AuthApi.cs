@@ -1,5 +1,5 @@
 using QuaveNor.Ellanix;
-using QuaveNor.Auth;
+using static QuaveNor.Auth;
 using System.Security.Cryptography;
 using JsonSerializer = Newtonsoft.Json.JsonSerializer;
 

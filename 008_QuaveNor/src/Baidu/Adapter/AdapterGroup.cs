@@ -1,4 +1,4 @@
-using QuaveNor.Baidu.Api.AdgroupService;
+using static QuaveNor.Baidu.Api.AdgroupService;
 using QuaveNor.Interface;
 using QuaveNor.Model;
 using System;

@@ -1,4 +1,4 @@
-using QuaveNor.Baidu.Api.CreativeService;
+using static QuaveNor.Baidu.Api.CreativeService;
 using QuaveNor.Interface;
 using QuaveNor.Model;
 using System;

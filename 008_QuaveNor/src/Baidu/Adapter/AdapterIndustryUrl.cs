@@ -8,7 +8,7 @@ namespace QuaveNor.Baidu.Adapter
     /// Maps a single industry URL response from the Baidu service into the tool's IndustryUrlInfo
     /// and maps edit models back into service types.
     /// </summary>
-    public class AdapterIndustryUrl : BasicAdapterBaidu<IndustryUrlService.IndustryUrlResponse>, IAdapter<IndustryUrlInfo>
+    public class AdapterIndustryUrl : BasicAdapterBaidu<IndustryUrlService.IndustryUrlResponse>, global::QuaveNor.Interface.ISDKModel<IndustryUrlInfo>
     {
         public AdapterIndustryUrl(IndustryUrlService.IndustryUrlResponse value) : base(value)
         {
@@ -154,7 +154,7 @@ namespace QuaveNor.Baidu.Adapter
     /// IsDelete is exposed but not copied into the model, so callers filtering deleted rows must
     /// read it from the adapter before ToModel.
     /// </summary>
-    public class AdapterIndustryUrlList : BasicAdapterBaidu<IndustryUrlService.IndustryUrlTypeResponse>, IAdapter<IndustryUrlInfo>
+    public class AdapterIndustryUrlList : BasicAdapterBaidu<IndustryUrlService.IndustryUrlTypeResponse>, global::QuaveNor.Interface.ISDKModel<IndustryUrlInfo>
     {
         public AdapterIndustryUrlList(IndustryUrlService.IndustryUrlTypeResponse value) : base(value)
         {

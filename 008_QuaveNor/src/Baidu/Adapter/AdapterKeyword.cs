@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu.Adapter
     /// Wraps one search keyword record and exposes it as the program's keyword model; members the
     /// record has no field for return null or default.
     /// </summary>
-    public class AdapterKeyword : BasicAdapterBaidu<Api.KeywordService.KeywordType>, Interface.IKeywordInfo, IToModel<KeywordInfo>
+    public class AdapterKeyword : BasicAdapterBaidu<Api.KeywordService.KeywordType>, Interface.IKeywordInfo, global::QuaveNor.Interface.ISDKModel<KeywordInfo>
     {
         public AdapterKeyword(Api.KeywordService.KeywordType value) : base(value)
         {

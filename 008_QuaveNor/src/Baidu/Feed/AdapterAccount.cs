@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu.Feed
 	/// Adapts one account record, from which the account name is not filled in; every other field
 	/// comes from the response.
 	/// </summary>
-	public class AdapterAccount : BasicAdapterBaiduFeed<AccountFeedType>, IToModel<Model.AccountBfInfo>
+	public class AdapterAccount : BasicAdapterBaiduFeed<AccountFeedType>, global::QuaveNor.Interface.ISDKModel<Model.AccountBfInfo>
     {
         public AdapterAccount(AccountFeedType value) : base(value)
         {

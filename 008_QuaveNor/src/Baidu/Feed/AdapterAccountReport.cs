@@ -5,7 +5,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// 单fid账户分消耗转化日报
     /// </summary>
-    public class AdapterAccountReport : BasicAdapterBaidu<getRealTimeFeedDataResponse>, Contracts.IToModel<Model.AccountBfReport>
+    public class AdapterAccountReport : BasicAdapterBaidu<getRealTimeFeedDataResponse>, global::QuaveNor.Interface.ISDKModel<Model.AccountBfReport>
     {
         /// <summary>
         /// Wraps one real-time feed data row for a single account and date; the base class keeps

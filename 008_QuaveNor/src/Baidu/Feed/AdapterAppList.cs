@@ -1,4 +1,4 @@
-using QuaveNor.Baidu.Feed.Api.AppFeedService;
+using static QuaveNor.Baidu.Feed.Api.AppFeedService;
 using QuaveNor.Model;
 
 namespace QuaveNor.Baidu.Feed

@@ -1,6 +1,6 @@
 using Prilarix.Common;
-using QuaveNor.Baidu.Feed.Api.AdgroupFeedService;
-using QuaveNor.Baidu.Feed.Api.CreativeFeedService;
+using static QuaveNor.Baidu.Feed.Api.AdgroupFeedService;
+using static QuaveNor.Baidu.Feed.Api.CreativeFeedService;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Model;
 using System;

@@ -1,9 +1,9 @@
 using Prilarix.Common;
-using QuaveNor.Baidu.Feed.Api.CrowdFeedService;
-using QuaveNor.Baidu.Feed.Api.CustomMPService;
-using QuaveNor.Baidu.Feed.Api.ImageService;
-using QuaveNor.Baidu.Feed.Api.VideoUploadService;
-using QuaveNor.Baidu.Feed.Api.WtpFeedService;
+using static QuaveNor.Baidu.Feed.Api.CrowdFeedService;
+using static QuaveNor.Baidu.Feed.Api.CustomMPService;
+using static QuaveNor.Baidu.Feed.Api.ImageService;
+using static QuaveNor.Baidu.Feed.Api.VideoUploadService;
+using static QuaveNor.Baidu.Feed.Api.WtpFeedService;
 using QuaveNor.Baidu.Feed.Model;
 using System.Linq;
 

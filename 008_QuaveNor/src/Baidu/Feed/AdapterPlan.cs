@@ -1,5 +1,5 @@
 using System;
-using QuaveNor.Baidu.Feed.Api.CampaignFeedService;
+using static QuaveNor.Baidu.Feed.Api.CampaignFeedService;
 using QuaveNor.Model;
 using QuaveNor.Baidu.Feed.Model;
 

@@ -3,7 +3,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// Adapts one app id and name entry; values pass through without conversion.
     /// </summary>
-    public class AdapterSearchApp : BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.SearchFeedService.getAppIdNameFeedResponse>, Contracts.IToModel<Model.SearchAppInfo>
+    public class AdapterSearchApp : BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.SearchFeedService.getAppIdNameFeedResponse>, global::QuaveNor.Interface.ISDKModel<Model.SearchAppInfo>
     {
         public AdapterSearchApp(QuaveNor.Baidu.Feed.Api.SearchFeedService.getAppIdNameFeedResponse value) : base(value)
         {

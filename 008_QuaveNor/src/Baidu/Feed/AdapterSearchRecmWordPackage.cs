@@ -7,7 +7,7 @@ namespace QuaveNor.Baidu.Feed
     /// Adapts one recommended keyword package into the flat model, where keywords become a single
     /// text field.
     /// </summary>
-    public class AdapterSearchRecmWordPackage : BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.SearchFeedService.getRecmWordPackagesFeedResponse>, Contracts.IToModel<Model.RecmWordPackage>
+    public class AdapterSearchRecmWordPackage : BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.SearchFeedService.getRecmWordPackagesFeedResponse>, global::QuaveNor.Interface.ISDKModel<Model.RecmWordPackage>
     {
         public AdapterSearchRecmWordPackage(QuaveNor.Baidu.Feed.Api.SearchFeedService.getRecmWordPackagesFeedResponse value) : base(value)
         {

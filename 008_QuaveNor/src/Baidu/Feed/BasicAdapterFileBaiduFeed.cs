@@ -1,7 +1,7 @@
 using Prilarix.Common;
-using QuaveNor.Baidu.Feed.Api.AdgroupFeedService;
-using QuaveNor.Baidu.Feed.Api.CampaignFeedService;
-using QuaveNor.Baidu.Feed.Api.CreativeFeedService;
+using static QuaveNor.Baidu.Feed.Api.AdgroupFeedService;
+using static QuaveNor.Baidu.Feed.Api.CampaignFeedService;
+using static QuaveNor.Baidu.Feed.Api.CreativeFeedService;
 using QuaveNor.Model;
 using System;
 

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using QuaveNor.Baidu.Feed.Api;
 using QuaveNor.Baidu.Feed.Model;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 
 namespace QuaveNor.Baidu.Feed

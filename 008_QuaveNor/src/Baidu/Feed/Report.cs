@@ -1,5 +1,5 @@
 using QuaveNor.Baidu.Feed.Api;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 
 namespace QuaveNor.Baidu.Feed

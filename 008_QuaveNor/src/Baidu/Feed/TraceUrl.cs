@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Baidu.Feed.Api;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using System.Collections.Generic;
 

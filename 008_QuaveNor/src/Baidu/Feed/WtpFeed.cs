@@ -6,7 +6,7 @@ using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Baidu.Feed.Api;
 using QuaveNor.Baidu.Feed.Enum;
 using Prilarix.Common;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 
 namespace QuaveNor.Baidu.Feed

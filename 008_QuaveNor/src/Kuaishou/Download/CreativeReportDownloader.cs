@@ -26,7 +26,7 @@ namespace QuaveNor.Kuaishou.Download
 					Directory.CreateDirectory(fileInfo.DirectoryName);
 				}
 				StringBuilder stringBuilder = new StringBuilder();
-				stringBuilder.Append("http://203.0.113.10:8888/data/v20160101/report/creative/downloadurl");
+				stringBuilder.Append(Config.KuaishouReportHost + "/data/v20160101/report/creative/downloadurl");
 				stringBuilder.Append("?accountId=" + auth.AccountId.ToString());
 				string creativeParam = "&creativeid=";
 				long? creativeIdValue = creativeId;

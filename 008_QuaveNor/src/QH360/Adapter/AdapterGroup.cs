@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using QuaveNor.QH360.Api;
 using System.Web.Script.Serialization;
 using Prilarix.Common;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Interface;
 using QuaveNor.Model;
 

@@ -2,7 +2,7 @@ using System;
 using QuaveNor.Interface;
 using QuaveNor.Model;
 using QuaveNor.MyStatus;
-using QuaveNor.QH360.Api.CreativeService;
+using static QuaveNor.QH360.Api.CreativeService;
 using Prilarix.Common;
 
 namespace QuaveNor.QH360.Adapter
@@ -11,7 +11,7 @@ namespace QuaveNor.QH360.Adapter
     /// Wraps one platform creative record for the common idea interface; members the record has no
     /// source for return null or the default.
     /// </summary>
-    public class AdapterIdea : BasicAdapterQH360<creativeInfo>, IIdeaInfo, IToModel<IdeaInfo>
+    public class AdapterIdea : BasicAdapterQH360<creativeInfo>, IIdeaInfo, global::QuaveNor.Interface.ISDKModel<IdeaInfo>
     {
         public AdapterIdea(creativeInfo value) : base(value)
         {

@@ -2,7 +2,7 @@ using System;
 using QuaveNor.Interface;
 using QuaveNor.Model;
 using QuaveNor.MyStatus;
-using QuaveNor.QH360.Api.KeywordService;
+using static QuaveNor.QH360.Api.KeywordService;
 using Prilarix.Common;
 
 namespace QuaveNor.QH360.Adapter
@@ -11,7 +11,7 @@ namespace QuaveNor.QH360.Adapter
     /// Wraps one platform keyword record for the common keyword interface. Fields the platform
     /// lacks return null or the default.
     /// </summary>
-    public class AdapterKeyword : BasicAdapterQH360<keywordInfo>, IKeywordInfo, IToModel<KeywordInfo>
+    public class AdapterKeyword : BasicAdapterQH360<keywordInfo>, IKeywordInfo, global::QuaveNor.Interface.ISDKModel<KeywordInfo>
     {
         public AdapterKeyword(keywordInfo value) : base(value)
         {

@@ -7,7 +7,7 @@ using System.Web.Script.Serialization;
 using Prilarix.Common;
 using QuaveNor.Model;
 using Prilarix.Data;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 
 namespace QuaveNor.QH360.Internal
 {

@@ -10,7 +10,7 @@ namespace QuaveNor.Sogou.Adapter
     /// Wraps a Sogou ad group so it can be read as the tool's group model; Status is translated to
     /// the tool's code for the PC device.
     /// </summary>
-    public class AdapterGroup : BasicAdapterSogou<CpcGrpService.cpcGrpType>, IGroupInfo, IAdapter<GroupInfo>
+    public class AdapterGroup : BasicAdapterSogou<CpcGrpService.cpcGrpType>, IGroupInfo, global::QuaveNor.Interface.ISDKModel<GroupInfo>
     {
         public AdapterGroup(CpcGrpService.cpcGrpType value)
             : base(value)

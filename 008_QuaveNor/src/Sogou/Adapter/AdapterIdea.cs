@@ -1,6 +1,6 @@
 using QuaveNor.Interface;
 using QuaveNor.MyStatus;
-using QuaveNor.Sogou.Api.CpcIdeaService;
+using static QuaveNor.Sogou.Api.CpcIdeaService;
 using System;
 
 namespace QuaveNor.Sogou.Adapter
@@ -9,7 +9,7 @@ namespace QuaveNor.Sogou.Adapter
     /// Read-only view over one cpcIdeaType from the Sogou idea service, plus the conversion of
     /// edits back into that type.
     /// </summary>
-    public class AdapterIdea : BasicAdapterSogou<cpcIdeaType>, IIdeaInfo, IToModel<Model.IdeaInfo>
+    public class AdapterIdea : BasicAdapterSogou<cpcIdeaType>, IIdeaInfo, global::QuaveNor.Interface.ISDKModel<Model.IdeaInfo>
     {
         public AdapterIdea(cpcIdeaType value) : base(value)
         {

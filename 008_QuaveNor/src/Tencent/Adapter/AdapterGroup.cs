@@ -1,7 +1,7 @@
 using System;
 using QuaveNor.Tencent;
 using QuaveNor.Tencent.Api;
-using QuaveNor.Tencent.Api.AdgroupsService;
+using static QuaveNor.Tencent.Api.AdgroupsService;
 using QuaveNor.Model;
 using Prilarix.Common;
 
@@ -10,7 +10,7 @@ namespace QuaveNor.Tencent.Adapter
     /// <summary>
     /// 广告组
     /// </summary>
-    public class AdapterGroup : BasicAdapterTencent<adgroupType_get>, IAdapter<GroupTenInfo>
+    public class AdapterGroup : BasicAdapterTencent<adgroupType_get>, global::QuaveNor.Interface.ISDKModel<GroupTenInfo>
     {
         /// <summary>
         /// 广告组

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.AdService;
+using static QuaveNor.Toutiao.Api.AdService;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.AdService;
+using static QuaveNor.Toutiao.Api.AdService;
 
 namespace QuaveNor.Toutiao.Adapter
 {

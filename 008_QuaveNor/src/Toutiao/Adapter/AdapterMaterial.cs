@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuaveNor.Toutiao.Api.ToolsService;
-using QuaveNor.Toutiao.Api.DmpService;
+using static QuaveNor.Toutiao.Api.ToolsService;
+using static QuaveNor.Toutiao.Api.DmpService;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Model;
 using System.Security.Cryptography;
@@ -56,7 +56,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 图片信息
         /// </summary>
-        public class AdapterImage : BasicAdapterToutiao<Api.ToolsService.ImageInfo>, ITo<Model.ImageInfo>
+        public class AdapterImage : BasicAdapterToutiao<Api.ToolsService.ImageInfo>, global::QuaveNor.Interface.ISDKModel<Model.ImageInfo>
         {
             /// <summary>
             /// The wrapped record is handed to the base adapter and read through Value by every
@@ -200,7 +200,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 图片素材信息
         /// </summary>
-        public class AdapterImage1 : BasicAdapterToutiao<Api.ToolsService.ImageInfo>, ITo<Model.ImageInfo>
+        public class AdapterImage1 : BasicAdapterToutiao<Api.ToolsService.ImageInfo>, global::QuaveNor.Interface.ISDKModel<Model.ImageInfo>
         {
             public AdapterImage1(Api.ToolsService.ImageInfo value) : base(value) { }
 
@@ -340,7 +340,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 上传视频信息
         /// </summary>
-        public class AdapterVideo : BasicAdapterToutiao<Api.ToolsService.VideoInfo>, ITo<Model.VideoInfo>
+        public class AdapterVideo : BasicAdapterToutiao<Api.ToolsService.VideoInfo>, global::QuaveNor.Interface.ISDKModel<Model.VideoInfo>
         {
             /// <summary>
             /// Wraps a video record; Size, Duration and CreateTime are non-nullable here while
@@ -536,7 +536,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// Maps a cloud-drive video listing: the status string becomes an int via EVideoStatus and
         /// the list goes through ToToolsVideoInfo.
         /// </summary>
-        public class AdapterToolsVideo : BasicAdapterToutiao<Api.ToolsService.ToolsVideoGetRsp>, ITo<Model.ToolsVideoGetInfo>
+        public class AdapterToolsVideo : BasicAdapterToutiao<Api.ToolsService.ToolsVideoGetRsp>, global::QuaveNor.Interface.ISDKModel<Model.ToolsVideoGetInfo>
         {
             public AdapterToolsVideo(Api.ToolsService.ToolsVideoGetRsp value) : base(value) { }
 
@@ -572,7 +572,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// Maps a batch material bind result; only the failure list is carried over.
         /// </summary>
-        public class AdapterMaterialBind : BasicAdapterToutiao<Api.ToolsService.FileMaterialRsp>, ITo<Model.FileMaterial>
+        public class AdapterMaterialBind : BasicAdapterToutiao<Api.ToolsService.FileMaterialRsp>, global::QuaveNor.Interface.ISDKModel<Model.FileMaterial>
         {
             public AdapterMaterialBind(Api.ToolsService.FileMaterialRsp value) : base(value) { }
 
@@ -616,7 +616,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// Wraps an update request rather than a response, so it can turn an outgoing request back
         /// into the model.
         /// </summary>
-        public class AdapterVideoUpdate : BasicAdapterToutiao<Api.ToolsService.FileVideoUpdateReq>, ITo<Model.FileVideoUpdateInfo>
+        public class AdapterVideoUpdate : BasicAdapterToutiao<Api.ToolsService.FileVideoUpdateReq>, global::QuaveNor.Interface.ISDKModel<Model.FileVideoUpdateInfo>
         {
             public AdapterVideoUpdate(Api.ToolsService.FileVideoUpdateReq value) : base(value) { }
 
@@ -661,7 +661,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// Maps the update response; its video entries use the Videoss model, which is a different
         /// model from the request's Videos.
         /// </summary>
-        public class AdapterVideoUpdate1 : BasicAdapterToutiao<Api.ToolsService.FileVideoUpdateRsp>, ITo<Model.FileVideoUpdate>
+        public class AdapterVideoUpdate1 : BasicAdapterToutiao<Api.ToolsService.FileVideoUpdateRsp>, global::QuaveNor.Interface.ISDKModel<Model.FileVideoUpdate>
         {
             public AdapterVideoUpdate1(Api.ToolsService.FileVideoUpdateRsp value) : base(value) { }
 
@@ -688,7 +688,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 获取自定义人群覆盖人数
         /// </summary>
-        public class AdapterToolsEstimateAudience : BasicAdapterToutiao<Api.ToolsService.ToolsEstimateAudienceRsp>, ITo<QuaveNor.Model.ToolsEstimateAudienceInfo>
+        public class AdapterToolsEstimateAudience : BasicAdapterToutiao<Api.ToolsService.ToolsEstimateAudienceRsp>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsEstimateAudienceInfo>
         {
             public AdapterToolsEstimateAudience(Api.ToolsService.ToolsEstimateAudienceRsp value) : base(value) { }
 
@@ -789,7 +789,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// Maps a conversion read response to the create-info model; the enum fields are parsed
         /// from the service's strings.
         /// </summary>
-        public class AdapterAdConvert : BasicAdapterToutiao<Api.ToolsService.ToolsAdConvertReadRsp>, ITo<QuaveNor.Model.ToolsAdConvertCreateInfo>
+        public class AdapterAdConvert : BasicAdapterToutiao<Api.ToolsService.ToolsAdConvertReadRsp>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsAdConvertCreateInfo>
         {
             public AdapterAdConvert(Api.ToolsService.ToolsAdConvertReadRsp value) : base(value) { }
 
@@ -1129,7 +1129,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// Maps one item of a conversion list; only id, name, statuses, type and the action link
         /// are present, so the other model fields keep their defaults.
         /// </summary>
-        public class AdapterAdConvertList : BasicAdapterToutiao<Api.ToolsService.ActiveConvertItem>, ITo<QuaveNor.Model.ToolsAdConvertCreateInfo>
+        public class AdapterAdConvertList : BasicAdapterToutiao<Api.ToolsService.ActiveConvertItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsAdConvertCreateInfo>
         {
             public AdapterAdConvertList(Api.ToolsService.ActiveConvertItem value) : base(value) { }
 
@@ -1213,7 +1213,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// Maps a conversion query result grouped by convert type, with its external actions
         /// converted through ToActiveConvert.
         /// </summary>
-        public class AdapterAdConvertQuery : BasicAdapterToutiao<Api.ToolsService.ToolsAdConverQuery>, ITo<QuaveNor.Model.ToolsAdConvertQueryList>
+        public class AdapterAdConvertQuery : BasicAdapterToutiao<Api.ToolsService.ToolsAdConverQuery>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsAdConvertQueryList>
         {
             public AdapterAdConvertQuery(Api.ToolsService.ToolsAdConverQuery value) : base(value) { }
 
@@ -1260,7 +1260,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// Maps the optimization target lookup: a marketing purpose enum plus the nested conversion
         /// groups.
         /// </summary>
-        public class AdapterAdConvertGet : BasicAdapterToutiao<Api.ToolsService.OptimizedTargetGet>, ITo<QuaveNor.Model.ToolsAdConvertGetList>
+        public class AdapterAdConvertGet : BasicAdapterToutiao<Api.ToolsService.OptimizedTargetGet>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsAdConvertGetList>
         {
             public AdapterAdConvertGet(Api.ToolsService.OptimizedTargetGet value) : base(value) { }
 
@@ -1303,7 +1303,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 工具服务-推荐站点搜索
         /// </summary>
-        public class AdapterSite : BasicAdapterToutiao<Api.ToolsService.Site>, ITo<QuaveNor.Model.Site>
+        public class AdapterSite : BasicAdapterToutiao<Api.ToolsService.Site>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.Site>
         {
             /// <summary>
             /// Recommended-site search result; every field is passed on as the service's raw
@@ -1358,7 +1358,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 工具服务-站点列表查询
         /// </summary>
-        public class AdapterSiteList : BasicAdapterToutiao<Api.ToolsService.SiteList>, ITo<QuaveNor.Model.SiteList>
+        public class AdapterSiteList : BasicAdapterToutiao<Api.ToolsService.SiteList>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.SiteList>
         {
             /// <summary>
             /// Site list entry; unlike the search result, the site id here is a long and the audit

@@ -1,11 +1,11 @@
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.ToolsService;
+using static QuaveNor.Toutiao.Api.ToolsService;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using static QuaveNor.Toutiao.Api.ToolsService.ToolsEstimateAudienceReq;
 using QuaveNor.Toutiao.Model;
-using QuaveNor.Toutiao.Api.DmpService;
+using static QuaveNor.Toutiao.Api.DmpService;
 using Prilarix.Common;
 
 namespace QuaveNor.Toutiao.Adapter
@@ -17,7 +17,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 人群包
         /// </summary>
-        public class AdapterCustomAudience : BasicAdapterToutiao<Api.DmpService.CustomAudience>, ITo<QuaveNor.Model.CustomAudience>
+        public class AdapterCustomAudience : BasicAdapterToutiao<Api.DmpService.CustomAudience>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.CustomAudience>
         {
             public AdapterCustomAudience(Api.DmpService.CustomAudience value) : base(value) { }
 
@@ -201,7 +201,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 智客数据源读取内容
         /// </summary>
-        public class AdapterSource : BasicAdapterToutiao<Api.DmpService.DmpDataSourceReadItem>, ITo<QuaveNor.Model.DmpDataSourceReadItem>
+        public class AdapterSource : BasicAdapterToutiao<Api.DmpService.DmpDataSourceReadItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.DmpDataSourceReadItem>
         {
             public AdapterSource(Api.DmpService.DmpDataSourceReadItem value) : base(value) { }
 
@@ -357,7 +357,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 获取Id2word行为兴趣搜索栏
         /// </summary>
-        public class AdapterToolsInterest : BasicAdapterToutiao<Api.ToolsService.ToolsInterestActionCategoryRsp>, ITo<QuaveNor.Model.ToolsInterestActionCategory>
+        public class AdapterToolsInterest : BasicAdapterToutiao<Api.ToolsService.ToolsInterestActionCategoryRsp>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsInterestActionCategory>
         {
             public AdapterToolsInterest(Api.ToolsService.ToolsInterestActionCategoryRsp value) : base(value) { }
 
@@ -403,7 +403,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 获取ID2WORD行为兴趣
         /// </summary>
-        public class AdapterToolsActionId2word : BasicAdapterToutiao<Api.ToolsService.ToolsInterestActionId2wordRsp>, ITo<QuaveNor.Model.ToolsInterestActionId2wordInfo>
+        public class AdapterToolsActionId2word : BasicAdapterToutiao<Api.ToolsService.ToolsInterestActionId2wordRsp>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsInterestActionId2wordInfo>
         {
             public AdapterToolsActionId2word(Api.ToolsService.ToolsInterestActionId2wordRsp value) : base(value) { }
 
@@ -433,7 +433,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 获取ID2WORD行为兴趣（关键词）
         /// </summary>
-        public class AdapterToolsInterestKeyword : BasicAdapterToutiao<Api.ToolsService.Keywrod>, ITo<QuaveNor.Model.Keywrod>
+        public class AdapterToolsInterestKeyword : BasicAdapterToutiao<Api.ToolsService.Keywrod>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.Keywrod>
         {
             public AdapterToolsInterestKeyword(Api.ToolsService.Keywrod value) : base(value) { }
 
@@ -470,7 +470,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 查询标签树
         /// </summary>
-        public class AdapterToolsTagsSelect : BasicAdapterToutiao<Api.ToolsService.InterestTagsItem>, ITo<QuaveNor.Model.InterestTagsInfo>
+        public class AdapterToolsTagsSelect : BasicAdapterToutiao<Api.ToolsService.InterestTagsItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.InterestTagsInfo>
         {
             public AdapterToolsTagsSelect(Api.ToolsService.InterestTagsItem value) : base(value) { }
 
@@ -508,7 +508,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 抖音类目与达人搜索
         /// </summary>
-        public class AdapterAwemeInfoSearch : BasicAdapterToutiao<Api.ToolsService.ToolsAwemeInfoSearchItem>, ITo<QuaveNor.Model.ToolsAwemeInfoSearchItem>
+        public class AdapterAwemeInfoSearch : BasicAdapterToutiao<Api.ToolsService.ToolsAwemeInfoSearchItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsAwemeInfoSearchItem>
         {
             public AdapterAwemeInfoSearch(Api.ToolsService.ToolsAwemeInfoSearchItem value) : base(value) { }
 
@@ -538,7 +538,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 相似作者搜索
         /// </summary>
-        public class AdapterSimilarAuthorSearchAd : BasicAdapterToutiao<Api.ToolsService.Author>, ITo<QuaveNor.Model.Author>
+        public class AdapterSimilarAuthorSearchAd : BasicAdapterToutiao<Api.ToolsService.Author>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.Author>
         {
             public AdapterSimilarAuthorSearchAd(Api.ToolsService.Author value) : base(value) { }
 
@@ -604,7 +604,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 类目
         /// </summary>
-        public class AdapterCategories : BasicAdapterToutiao<Api.ToolsService.Categorie>, ITo<QuaveNor.Model.Categories>
+        public class AdapterCategories : BasicAdapterToutiao<Api.ToolsService.Categorie>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.Categories>
         {
             public AdapterCategories(Api.ToolsService.Categorie value) : base(value) { }
 
@@ -655,7 +655,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 作者
         /// </summary>
-        public class AdapterAuthor : BasicAdapterToutiao<Api.ToolsService.Author>, ITo<QuaveNor.Model.Author>
+        public class AdapterAuthor : BasicAdapterToutiao<Api.ToolsService.Author>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.Author>
         {
             public AdapterAuthor(Api.ToolsService.Author value) : base(value) { }
 
@@ -720,7 +720,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 聚合流量包搜索
         /// </summary>
-        public class AdapterUnionFlowPackage : BasicAdapterToutiao<Api.ToolsService.FlowPackageItem>, ITo<QuaveNor.Model.FlowPackageInfo>
+        public class AdapterUnionFlowPackage : BasicAdapterToutiao<Api.ToolsService.FlowPackageItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.FlowPackageInfo>
         {
             public AdapterUnionFlowPackage(Api.ToolsService.FlowPackageItem value) : base(value) { }
 
@@ -779,7 +779,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 聚合流量包数据
         /// </summary>
-        public class AdapterUnionFlowPackageReport : BasicAdapterToutiao<Api.ToolsService.RitItem>, ITo<QuaveNor.Model.RitItem>
+        public class AdapterUnionFlowPackageReport : BasicAdapterToutiao<Api.ToolsService.RitItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.RitItem>
         {
             public AdapterUnionFlowPackageReport(Api.ToolsService.RitItem value) : base(value) { }
 
@@ -1045,7 +1045,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 获取账户头像信息
         /// </summary>
-        public class AdapterAccountIdImage : BasicAdapterToutiao<Api.AdvertiserService.AdvertiserAvatarGetRsp>, ITo<Model.AdvertiserAvatarGet>
+        public class AdapterAccountIdImage : BasicAdapterToutiao<Api.AdvertiserService.AdvertiserAvatarGetRsp>, global::QuaveNor.Interface.ISDKModel<Model.AdvertiserAvatarGet>
         {
             public AdapterAccountIdImage(Api.AdvertiserService.AdvertiserAvatarGetRsp value) : base(value) { }
 
@@ -1138,7 +1138,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 搜索主体
         /// </summary>
-        public class AdapterIesAccountSearchItem : BasicAdapterToutiao<Api.ToolsService.ToolsIesAccountSearchItem>, ITo<QuaveNor.Model.ToolsIesAccountSearchItem>
+        public class AdapterIesAccountSearchItem : BasicAdapterToutiao<Api.ToolsService.ToolsIesAccountSearchItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsIesAccountSearchItem>
         {
             public AdapterIesAccountSearchItem(Api.ToolsService.ToolsIesAccountSearchItem value) : base(value) { }
 
@@ -1235,7 +1235,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 表
         /// </summary>
-        public class AdapterDpaMetaGetItem : BasicAdapterToutiao<Api.ToolsService.DpaMetaGetItem>, ITo<QuaveNor.Model.DpaMetaGetItem>
+        public class AdapterDpaMetaGetItem : BasicAdapterToutiao<Api.ToolsService.DpaMetaGetItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.DpaMetaGetItem>
         {
             public AdapterDpaMetaGetItem(Api.ToolsService.DpaMetaGetItem value) : base(value) { }
 
@@ -1292,7 +1292,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 类型
         /// </summary>
-        public class AdapterDpaCategoryItem : BasicAdapterToutiao<Api.ToolsService.DpaCategoryItem>, ITo<QuaveNor.Model.DpaCategoryItem>
+        public class AdapterDpaCategoryItem : BasicAdapterToutiao<Api.ToolsService.DpaCategoryItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.DpaCategoryItem>
         {
             public AdapterDpaCategoryItem(Api.ToolsService.DpaCategoryItem value) : base(value) { }
 
@@ -1340,7 +1340,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// API返回类型成员表
         /// </summary>
-        public class AdapterDpaBehaviourAvailables : BasicAdapterToutiao<Api.ToolsService.DpaCode>, ITo<QuaveNor.Model.DpaCode>
+        public class AdapterDpaBehaviourAvailables : BasicAdapterToutiao<Api.ToolsService.DpaCode>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.DpaCode>
         {
             public AdapterDpaBehaviourAvailables(Api.ToolsService.DpaCode value) : base(value) { }
 
@@ -1372,7 +1372,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 返回
         /// </summary>
-        public class AdapterDpaTemplate : BasicAdapterToutiao<Api.ToolsService.DpaTemplateItem>, ITo<QuaveNor.Model.DpaTemplateItem>
+        public class AdapterDpaTemplate : BasicAdapterToutiao<Api.ToolsService.DpaTemplateItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.DpaTemplateItem>
         {
             public AdapterDpaTemplate(Api.ToolsService.DpaTemplateItem value) : base(value) { }
 
@@ -1448,7 +1448,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// DPA字典列表
         /// </summary>
-        public class AdapterDpaDict : BasicAdapterToutiao<Api.ToolsService.DpaDict>, ITo<QuaveNor.Model.DpaDict>
+        public class AdapterDpaDict : BasicAdapterToutiao<Api.ToolsService.DpaDict>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.DpaDict>
         {
             public AdapterDpaDict(Api.ToolsService.DpaDict value) : base(value) { }
 
@@ -1492,7 +1492,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// ESC商品允许推广的平台
         /// </summary>
-        public class AdapterDpaProductItem : BasicAdapterToutiao<Api.ToolsService.ProductItem>, ITo<QuaveNor.Model.ProductItem>
+        public class AdapterDpaProductItem : BasicAdapterToutiao<Api.ToolsService.ProductItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ProductItem>
         {
             public AdapterDpaProductItem(Api.ToolsService.ProductItem value) : base(value) { }
 
@@ -1528,7 +1528,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// ESC商品详情
         /// </summary>
-        public class AdapterDpaDetail : BasicAdapterToutiao<Api.ToolsService.DpaDetail>, ITo<QuaveNor.Model.DpaDetail>
+        public class AdapterDpaDetail : BasicAdapterToutiao<Api.ToolsService.DpaDetail>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.DpaDetail>
         {
             public AdapterDpaDetail(Api.ToolsService.DpaDetail value) : base(value) { }
 
@@ -1594,7 +1594,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// ESC搜索视频
         /// </summary>
-        public class AdapterDpaDpaVideo : BasicAdapterToutiao<Api.ToolsService.DpaVideo>, ITo<QuaveNor.Model.DpaVideo>
+        public class AdapterDpaDpaVideo : BasicAdapterToutiao<Api.ToolsService.DpaVideo>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.DpaVideo>
         {
             public AdapterDpaDpaVideo(Api.ToolsService.DpaVideo value) : base(value) { }
 
@@ -1677,7 +1677,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 获取 DPA 云组件工程包
         /// </summary>
-        public class AdapterAppManagement : BasicAdapterToutiao<Api.ToolsService.AppManagementItem>, ITo<QuaveNor.Model.AppManagementInfo>
+        public class AdapterAppManagement : BasicAdapterToutiao<Api.ToolsService.AppManagementItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.AppManagementInfo>
         {
             public AdapterAppManagement(Api.ToolsService.AppManagementItem value) : base(value) { }
 
@@ -1803,7 +1803,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 获取DPA 云组件预约记录
         /// </summary>
-        public class AdapterAppManagementBookingRecords : BasicAdapterToutiao<Api.ToolsService.AppManagementBookingRecordsItem>, ITo<QuaveNor.Model.AppManagementBookingRecordsInfo>
+        public class AdapterAppManagementBookingRecords : BasicAdapterToutiao<Api.ToolsService.AppManagementBookingRecordsItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.AppManagementBookingRecordsInfo>
         {
             public AdapterAppManagementBookingRecords(Api.ToolsService.AppManagementBookingRecordsItem value) : base(value) { }
 
@@ -1880,7 +1880,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 获取强推客户端推荐审核结果
         /// </summary>
-        public class AdapterAppManagementExtendPackage : BasicAdapterToutiao<Api.ToolsService.AppManagementExtendPackageItem>, ITo<QuaveNor.Model.AppManagementExtendPackageInfo>
+        public class AdapterAppManagementExtendPackage : BasicAdapterToutiao<Api.ToolsService.AppManagementExtendPackageItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.AppManagementExtendPackageInfo>
         {
             public AdapterAppManagementExtendPackage(Api.ToolsService.AppManagementExtendPackageItem value) : base(value) { }
 

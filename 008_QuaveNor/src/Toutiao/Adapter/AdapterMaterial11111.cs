@@ -1,12 +1,12 @@
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.ToolsService;
+using static QuaveNor.Toutiao.Api.ToolsService;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using static QuaveNor.Toutiao.Api.ToolsService.ToolsEstimateAudienceReq;
 using QuaveNor.Toutiao.Model;
-using QuaveNor.Toutiao.Api.DmpService;
+using static QuaveNor.Toutiao.Api.DmpService;
 using static QuaveNor.Toutiao.Api.ToolsService.AudiencePackageCreateReq;
 using Prilarix.Common;
 
@@ -18,7 +18,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 日志查询
         /// </summary>
-        public class AdapterLogSearch : BasicAdapterToutiao<Api.ToolsService.ToolsLogSearchRsp>, ITo<QuaveNor.Model.ToolsLogSearchInfo>
+        public class AdapterLogSearch : BasicAdapterToutiao<Api.ToolsService.ToolsLogSearchRsp>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsLogSearchInfo>
         {
             public AdapterLogSearch(Api.ToolsService.ToolsLogSearchRsp value) : base(value) { }
 
@@ -48,7 +48,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 获取行政地域
         /// </summary>
-        public class AdapterRegion : BasicAdapterToutiao<Api.ToolsService.ToolsRegionGetRsp>, ITo<QuaveNor.Model.ToolsRegionInfo>
+        public class AdapterRegion : BasicAdapterToutiao<Api.ToolsService.ToolsRegionGetRsp>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsRegionInfo>
         {
             public AdapterRegion(Api.ToolsService.ToolsRegionGetRsp value) : base(value) { }
 
@@ -71,7 +71,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 查询商品列表
         /// </summary>
-        public class AdapterAdvertiserGoodsList : BasicAdapterToutiao<Api.ToolsService.ToolsAdvertiserGoodsListItem>, ITo<QuaveNor.Model.ToolsAdvertiserGoodsListItem>
+        public class AdapterAdvertiserGoodsList : BasicAdapterToutiao<Api.ToolsService.ToolsAdvertiserGoodsListItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsAdvertiserGoodsListItem>
         {
             public AdapterAdvertiserGoodsList(Api.ToolsService.ToolsAdvertiserGoodsListItem value) : base(value) { }
 
@@ -189,7 +189,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 行业
         /// </summary>
-        public class AdapterIndustry : BasicAdapterToutiao<Api.ToolsService.ToolsAdIndustryGetRsp>, ITo<QuaveNor.Model.ToolsAdIndustryGetRsp>
+        public class AdapterIndustry : BasicAdapterToutiao<Api.ToolsService.ToolsAdIndustryGetRsp>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsAdIndustryGetRsp>
         {
             public AdapterIndustry(Api.ToolsService.ToolsAdIndustryGetRsp value) : base(value) { }
 
@@ -212,7 +212,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 查询下载包
         /// </summary>
-        public class AdapterAdvertiserPackage : BasicAdapterToutiao<Api.ToolsService.ToolsAdvertiserPackageGetRsp>, ITo<QuaveNor.Model.ToolsAdvertiserPackageGetRsp>
+        public class AdapterAdvertiserPackage : BasicAdapterToutiao<Api.ToolsService.ToolsAdvertiserPackageGetRsp>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsAdvertiserPackageGetRsp>
         {
             public AdapterAdvertiserPackage(Api.ToolsService.ToolsAdvertiserPackageGetRsp value) : base(value) { }
 
@@ -242,7 +242,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// app搜索
         /// </summary>
-        public class AdapterAppSearch : BasicAdapterToutiao<Api.ToolsService.ToolsAppSearchRsp>, ITo<QuaveNor.Model.ToolsAppSearchRsp>
+        public class AdapterAppSearch : BasicAdapterToutiao<Api.ToolsService.ToolsAppSearchRsp>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsAppSearchRsp>
         {
             public AdapterAppSearch(Api.ToolsService.ToolsAppSearchRsp value) : base(value) { }
 
@@ -272,7 +272,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 调整下载广告
         /// </summary>
-        public class AdapterProceduralPackage : BasicAdapterToutiao<Api.ToolsService.ToolsProceduralPackageGetRsp>, ITo<QuaveNor.Model.ToolsProceduralPackageGetRsp>
+        public class AdapterProceduralPackage : BasicAdapterToutiao<Api.ToolsService.ToolsProceduralPackageGetRsp>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsProceduralPackageGetRsp>
         {
             public AdapterProceduralPackage(Api.ToolsService.ToolsProceduralPackageGetRsp value) : base(value) { }
 
@@ -302,7 +302,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 查询人群包
         /// </summary>
-        public class AdapterAudiencePackage : BasicAdapterToutiao<Api.ToolsService.AudiencePackageItem>, ITo<QuaveNor.Model.AudiencePInfo>
+        public class AdapterAudiencePackage : BasicAdapterToutiao<Api.ToolsService.AudiencePackageItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.AudiencePInfo>
         {
             public AdapterAudiencePackage(Api.ToolsService.AudiencePackageItem value) : base(value) { }
             public long AccountId
@@ -504,7 +504,7 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// 获得创意词包
         /// </summary>
-        public class AdapterCreativeWord : BasicAdapterToutiao<Api.ToolsService.ToolsCreativeWordSelectItem>, ITo<QuaveNor.Model.ToolsCreativeWordInfo>
+        public class AdapterCreativeWord : BasicAdapterToutiao<Api.ToolsService.ToolsCreativeWordSelectItem>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.ToolsCreativeWordInfo>
         {
             public AdapterCreativeWord(Api.ToolsService.ToolsCreativeWordSelectItem value) : base(value) { }
 

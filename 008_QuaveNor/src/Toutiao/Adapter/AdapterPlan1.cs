@@ -1,5 +1,5 @@
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.AdService;
+using static QuaveNor.Toutiao.Api.AdService;
 using System;
 using System.Collections.Generic;
 
@@ -9,7 +9,7 @@ namespace QuaveNor.Toutiao.Adapter
     /// Wraps one rejection item and exposes its ad, creative and material rejection details as the
     /// app's plan model.
     /// </summary>
-    public class AdapterPlan1 : BasicAdapterToutiao<AdRejectItem>, IAdapter<PlanTtInfo>
+    public class AdapterPlan1 : BasicAdapterToutiao<AdRejectItem>, global::QuaveNor.Interface.ISDKModel<PlanTtInfo>
     {
         public AdapterPlan1(AdRejectItem value):base(value)
         {

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.AdService;
+using static QuaveNor.Toutiao.Api.AdService;
 
 namespace QuaveNor.Toutiao.Adapter
 {
-    public class AdapterPlan2 : BasicAdapterToutiao<AdUpdateBudgetRsp>, IAdapter<PlanTtInfo>
+    public class AdapterPlan2 : BasicAdapterToutiao<AdUpdateBudgetRsp>, global::QuaveNor.Interface.ISDKModel<PlanTtInfo>
     {
         public AdapterPlan2(AdUpdateBudgetRsp value):base(value)
         {

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.AdService;
+using static QuaveNor.Toutiao.Api.AdService;
 
 namespace QuaveNor.Toutiao.Adapter
 {
-    public class AdapterPlan3 : BasicAdapterToutiao<AdUpdateBudgetRsp>, IAdapter<PlanTtInfo>
+    public class AdapterPlan3 : BasicAdapterToutiao<AdUpdateBudgetRsp>, global::QuaveNor.Interface.ISDKModel<PlanTtInfo>
     {
         public AdapterPlan3(AdUpdateBudgetRsp value):base(value)
         {

@@ -4,7 +4,7 @@ using System.Linq;
 using log4net;
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.AdService;
+using static QuaveNor.Toutiao.Api.AdService;
 
 namespace QuaveNor.Toutiao.Adapter
 {
@@ -13,7 +13,7 @@ namespace QuaveNor.Toutiao.Adapter
     /// property reads or parses the wrapped item again every time it is accessed, so repeated reads
     /// of enum or date properties repeat the parsing work.
     /// </summary>
-    public class AdapterPlanNew : BasicAdapterToutiao<AdItemNew>, IAdapter<PlanTtInfo>
+    public class AdapterPlanNew : BasicAdapterToutiao<AdItemNew>, global::QuaveNor.Interface.ISDKModel<PlanTtInfo>
     {
         public AdapterPlanNew(AdItemNew value) : base(value) { }
 

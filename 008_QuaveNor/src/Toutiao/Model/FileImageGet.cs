@@ -1,4 +1,4 @@
-using QuaveNor.Toutiao.Api.ToolsService;
+using static QuaveNor.Toutiao.Api.ToolsService;
 
 namespace QuaveNor.Toutiao.Model
 {

@@ -12,7 +12,7 @@ namespace QuaveNor.Velsalix.Adapter
     /// Wraps one platform ad group record and presents it as IGroupInfo, converting in both
     /// directions between the platform record and the program model.
     /// </summary>
-    public class AdapterGroup : BasicAdapterVelsalix<AdgroupService.AdgroupType>, IGroupInfo, IToModel<GroupInfo>
+    public class AdapterGroup : BasicAdapterVelsalix<AdgroupService.AdgroupType>, IGroupInfo, global::QuaveNor.Interface.ISDKModel<GroupInfo>
     {
         public AdapterGroup(AdgroupService.AdgroupType value) : base(value)
         {

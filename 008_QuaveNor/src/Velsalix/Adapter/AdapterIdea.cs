@@ -3,7 +3,7 @@ using Prilarix.Common;
 using QuaveNor.Model;
 using QuaveNor.Interface;
 using QuaveNor.Velsalix.Api;
-using QuaveNor.Velsalix.Api.TemplateCreativeService;
+using static QuaveNor.Velsalix.Api.TemplateCreativeService;
 using QuaveNor.Velsalix.Api.TemplateGroupService;
 using QuaveNor.Velsalix.Api.TemplateAdzoneService;
 using QuaveNor.Velsalix.Api.TemplatePlanService;
@@ -26,7 +26,7 @@ namespace QuaveNor.Velsalix.Adapter
     /// overloads convert edited creatives and their app, image and phone library links into the
     /// platform's request types.
     /// </summary>
-    public class AdapterIdea : BasicAdapterVelsalix<Creative>, IIdeaInfo, IToModel<IdeaInfo>
+    public class AdapterIdea : BasicAdapterVelsalix<Creative>, IIdeaInfo, global::QuaveNor.Interface.ISDKModel<IdeaInfo>
     {
         public AdapterIdea(Creative value)
             : base(value)
