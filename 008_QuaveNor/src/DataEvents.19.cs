@@ -4,6 +4,7 @@ using QuaveNor.Model;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
 
 namespace QuaveNor;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using QuaveNor.Model;
 using Prilarix.Common;
+using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
 
 namespace QuaveNor
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
+using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
 
 namespace QuaveNor.Internal
 {

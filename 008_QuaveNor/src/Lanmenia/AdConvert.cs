@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor.Model;
+using Huichuan = QuaveNor.Lanmenia;
 
 namespace QuaveNor.Lanmenia
 {

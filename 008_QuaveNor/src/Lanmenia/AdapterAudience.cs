@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using QuaveNor.Lanmenia.Api;
 using static QuaveNor.Lanmenia.Api.AudienceService;
 using QuaveNor.Model;
+using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
 
 namespace QuaveNor.Lanmenia
 {

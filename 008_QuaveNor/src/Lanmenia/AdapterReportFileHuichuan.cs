@@ -2,6 +2,7 @@ using System;
 using QuaveNor.Interface;
 using QuaveNor.Model;
 using Prilarix.Common;
+using Huichuan = QuaveNor.Lanmenia;
 
 namespace QuaveNor.Lanmenia
 {

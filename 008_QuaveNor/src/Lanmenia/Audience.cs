@@ -4,6 +4,7 @@ namespace QuaveNor.Lanmenia
     using QuaveNor;
     using QuaveNor.Model;
     using Prilarix.Common;
+    using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
 
     /// <summary>
     /// 受众

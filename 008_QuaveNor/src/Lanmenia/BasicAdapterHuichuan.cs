@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using QuaveNor.Model;
+using Huichuan = QuaveNor.Lanmenia;
 
 namespace QuaveNor.Lanmenia
 {

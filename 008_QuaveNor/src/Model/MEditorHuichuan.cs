@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Huichuan = QuaveNor.Lanmenia;
 
 namespace QuaveNor.Model
 {
