@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using eysE4N85w1gGDHb2M12;
+using QuaveNor.Internal;
 
 namespace QuaveNor
 {
@@ -28,7 +28,7 @@ namespace QuaveNor
 		public BasicAdapter(T value)
 			: base()
 		{
-			sH4VLV8cmVsgbx4R1TU.IDdCxmKz1qBW2();
+			ModuleInitializer.Initialize();
 			Value = value;
 		}
 

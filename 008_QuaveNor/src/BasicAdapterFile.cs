@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using eysE4N85w1gGDHb2M12;
+using QuaveNor.Internal;
 using QuaveNor.Model;
 
 namespace QuaveNor
@@ -43,7 +43,7 @@ namespace QuaveNor
 		public BasicAdapterFile(string[] values, T index)
 			: base()
 		{
-			sH4VLV8cmVsgbx4R1TU.IDdCxmKz1qBW2();
+			ModuleInitializer.Initialize();
 			Values = values;
 			Index = index;
 		}

@@ -551,6 +551,11 @@ namespace QuaveNor
     /// Package deletion takes one AudienceDelete object.
     /// </summary>
     public delegate int Package_DeleteEvent(Auth auth, AudienceDelete data);//删除包
+    /// <summary>
+    /// Huichuan targeting look-ups (DataEvents.OnGetHcTargeting...); from the other version of DataEvents.cs.
+    /// </summary>
+    public delegate dynamic GetHcTargeting_Event(string accountId);
+    public delegate dynamic GetHcTargetingRelation_Event(string accountId, string type);
     #endregion
     #endregion
 }

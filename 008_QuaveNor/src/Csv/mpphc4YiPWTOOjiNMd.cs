@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
-using eysE4N85w1gGDHb2M12;
+using QuaveNor.Internal;
 using LumenWorks.Framework.IO.Csv;
 
 using VbM9ev8koboCFmboeM4;
@@ -59,7 +59,7 @@ namespace QuaveNor.Csv
 		public CsvFileReader()
 			: base()
 		{
-			sH4VLV8cmVsgbx4R1TU.IDdCxmKz1qBW2();
+			ModuleInitializer.Initialize();
 		}
 	}
 }
@@ -237,7 +237,7 @@ namespace QuaveNor.Net
 		public FileDownloader()
 			: base()
 		{
-			sH4VLV8cmVsgbx4R1TU.IDdCxmKz1qBW2();
+			ModuleInitializer.Initialize();
 		}
 	}
 }

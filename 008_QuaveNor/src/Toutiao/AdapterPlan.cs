@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using eysE4N85w1gGDHb2M12;
+using QuaveNor.Internal;
 using Prilarix.Common;
 using QuaveNor.Model;
 using static QuaveNor.Toutiao.Api.CampaignService;
@@ -18,7 +18,7 @@ namespace QuaveNor.Toutiao
 		public AdapterPlan(CampaignItem value)
 			: base(value)
 		{
-			sH4VLV8cmVsgbx4R1TU.IDdCxmKz1qBW2();
+			ModuleInitializer.Initialize();
 		}
 		private long _accountId;
 		public long AccountId
