@@ -5,6 +5,7 @@ using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor.Model;
+using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
 using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
 
 namespace QuaveNor

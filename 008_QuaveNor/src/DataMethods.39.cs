@@ -3,6 +3,7 @@ using QuaveNor.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
 using static Prilarix.Data.FeedHuiChuan;
 
 namespace QuaveNor
@@ -99,13 +100,13 @@ namespace QuaveNor
         /// 安卓应用包 批量插入事件
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int AndroidApp_AddArrayEvent(Auth auth, QuaveNor.Model.AndroidApp[] infoArray)
+        public int AndroidApp_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.AndroidAppInfo[] infoArray)
         {
             List<Parameter[]> pParametersList = new List<Parameter[]>();
             List<Parameter[]> pParametersList_channelPackage = new List<Parameter[]>();
             // Packages from every app are pooled into a single batch, and each package row carries
             // its owning app's AppId.
-            foreach (QuaveNor.Model.AndroidApp app in infoArray)
+            foreach (QuaveNor.Feed.Lanmenia.Model.AndroidAppInfo app in infoArray)
             {
                 pParametersList.Add(BuildAndroidAppParameters(app, out var channelPackages));
                 pParametersList_channelPackage.AddRange(channelPackages);
@@ -122,14 +123,14 @@ namespace QuaveNor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Parameter[] BuildAndroidAppParameters(QuaveNor.Model.AndroidApp app, out List<Parameter[]> pParametersList_ChannelPackage)
+        private Parameter[] BuildAndroidAppParameters(QuaveNor.Feed.Lanmenia.Model.AndroidAppInfo app, out List<Parameter[]> pParametersList_ChannelPackage)
         {
             pParametersList_ChannelPackage = new List<Parameter[]>();
             // An app with null ChannelPackages still yields its app row, just with no package
             // rows.
             if (app.ChannelPackages != null)
             {
-                foreach (QuaveNor.Model.ChannelPackage package in app.ChannelPackages)
+                foreach (QuaveNor.Feed.Lanmenia.Model.ChannelPackage package in app.ChannelPackages)
                 {
                     ParameterArray packageRow = new ParameterArray();
                     packageRow.Add((Column)Material_AndroidApp_ChannelPackage.AppId, app.AppId);
@@ -192,12 +193,12 @@ namespace QuaveNor
         /// Ios应用包 批量插入事件
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int IosApp_AddArrayEvent(Auth auth, QuaveNor.Model.IosApp[] infoArray)
+        public int IosApp_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.IosAppInfo[] infoArray)
         {
             List<Parameter[]> pParametersList = new List<Parameter[]>();
             // As with the other flat inserts, a null array throws and an empty array is still sent
             // to Insert.
-            foreach (QuaveNor.Model.IosApp app in infoArray)
+            foreach (QuaveNor.Feed.Lanmenia.Model.IosAppInfo app in infoArray)
             {
                 pParametersList.Add(BuildIosAppParameters(app));
             }
@@ -205,7 +206,7 @@ namespace QuaveNor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Parameter[] BuildIosAppParameters(QuaveNor.Model.IosApp app)
+        private Parameter[] BuildIosAppParameters(QuaveNor.Feed.Lanmenia.Model.IosAppInfo app)
         {
             ParameterArray ppa = new ParameterArray();
             ppa.Add((Column)Material_IosApp.AppId, app.AppId);
@@ -244,7 +245,7 @@ namespace QuaveNor
         /// 应用分类 批量插入事件
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int AppCategory_AddArrayEvent(Auth auth, QuaveNor.Model.AppCategoryType[] infoArray)
+        public int AppCategory_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.AppCategoryType[] infoArray)
         {
             List<Parameter[]> pParametersList = this.BuildAppCategoryParameters(infoArray);
             // A tree that is empty or null builds no rows, so the call returns 0 and skips the
@@ -254,7 +255,7 @@ namespace QuaveNor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private List<Parameter[]> BuildAppCategoryParameters(QuaveNor.Model.AppCategoryType[] categories, int? parentId = default, int level = -1)
+        private List<Parameter[]> BuildAppCategoryParameters(QuaveNor.Feed.Lanmenia.Model.AppCategoryType[] categories, int? parentId = default, int level = -1)
         {
             if (categories == null || categories.Length == 0) { return new List<Parameter[]>(); }
             List<Parameter[]> pParametersList = new List<Parameter[]>();
@@ -262,7 +263,7 @@ namespace QuaveNor
             // their children level 1, and so on. Each child list is built right after its parent
             // row, so rows come out in depth-first order with parents before children.
             level++;
-            foreach (QuaveNor.Model.AppCategoryType category in categories)
+            foreach (QuaveNor.Feed.Lanmenia.Model.AppCategoryType category in categories)
             {
                 ParameterArray row = new ParameterArray();
                 row.Add((Column)Material_AppCategory.Id, category.Value);
@@ -299,7 +300,7 @@ namespace QuaveNor
         /// 定向标签 批量插入事件
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int Interest_AddArrayEvent(Auth auth, QuaveNor.Model.InterestType[] infoArray)
+        public int Interest_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.InterestType[] infoArray)
         {
             List<Parameter[]> pParametersList = this.BuildInterestParameters(infoArray);
             if (pParametersList.Count <= 0) { return 0; }
@@ -307,7 +308,7 @@ namespace QuaveNor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private List<Parameter[]> BuildInterestParameters(QuaveNor.Model.InterestType[] interests, int? parentId = default, int level = -1)
+        private List<Parameter[]> BuildInterestParameters(QuaveNor.Feed.Lanmenia.Model.InterestType[] interests, int? parentId = default, int level = -1)
         {
             if (interests == null || interests.Length == 0) { return new List<Parameter[]>(); }
             List<Parameter[]> pParametersList = new List<Parameter[]>();
@@ -315,7 +316,7 @@ namespace QuaveNor
             // nested list adds one. Parent ids are the enclosing interest's Value, or null for
             // roots.
             level++;
-            foreach (QuaveNor.Model.InterestType interest in interests)
+            foreach (QuaveNor.Feed.Lanmenia.Model.InterestType interest in interests)
             {
                 ParameterArray row = new ParameterArray();
                 row.Add((Column)Material_Interest.Id, interest.Value);
@@ -351,10 +352,10 @@ namespace QuaveNor
         /// Iso转化 批量插入事件
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int ConvertMonitorType_AddArrayEvent(Auth auth, QuaveNor.Model.ConvertMonitorType[] infoArray)
+        public int ConvertMonitorType_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType[] infoArray)
         {
             List<Parameter[]> pParametersList = new List<Parameter[]>();
-            foreach (QuaveNor.Model.ConvertMonitorType info in infoArray)
+            foreach (QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType info in infoArray)
             {
                 pParametersList.Add(BuildConvertMonitorParameters(info));
             }
@@ -362,7 +363,7 @@ namespace QuaveNor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Parameter[] BuildConvertMonitorParameters(QuaveNor.Model.ConvertMonitorType info)
+        private Parameter[] BuildConvertMonitorParameters(QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType info)
         {
             ParameterArray row = new ParameterArray();
             row.Add((Column)Material_ConvertMonitor.Id, info.Id);
@@ -395,7 +396,7 @@ namespace QuaveNor
         /// 广告行业分类 批量插入事件
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int CreativeIndustryTree_AddArrayEvent(Auth auth, QuaveNor.Model.CreativeIndustryTree[] infoArray)
+        public int CreativeIndustryTree_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree[] infoArray)
         {
             List<Parameter[]> pParametersList = this.BuildCreativeIndustryParameters(infoArray);
             if (pParametersList.Count <= 0) { return 0; }
@@ -403,13 +404,13 @@ namespace QuaveNor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private List<Parameter[]> BuildCreativeIndustryParameters(QuaveNor.Model.CreativeIndustryTree[] industries, int level = -1)
+        private List<Parameter[]> BuildCreativeIndustryParameters(QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree[] industries, int level = -1)
         {
             if (industries == null || industries.Length == 0) { return new List<Parameter[]>(); }
             List<Parameter[]> pParametersList = new List<Parameter[]>();
             // The level rises by one per nesting depth, starting at 0 for the top of the tree.
             level++;
-            foreach (QuaveNor.Model.CreativeIndustryTree industry in industries)
+            foreach (QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree industry in industries)
             {
                 ParameterArray row = new ParameterArray();
                 row.Add((Column)Material_CreativeIndustryTree.Id, industry.Value);
@@ -449,10 +450,10 @@ namespace QuaveNor
         /// 媒体LOGO 批量插入事件
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int McLogo_AddArrayEvent(Auth auth, QuaveNor.Model.McLogo[] infoArray)
+        public int McLogo_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.McLogo[] infoArray)
         {
             List<Parameter[]> pParametersList = new List<Parameter[]>();
-            foreach (QuaveNor.Model.McLogo logo in infoArray)
+            foreach (QuaveNor.Feed.Lanmenia.Model.McLogo logo in infoArray)
             {
                 pParametersList.Add(BuildMcLogoParameters(logo));
             }
@@ -460,7 +461,7 @@ namespace QuaveNor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Parameter[] BuildMcLogoParameters(QuaveNor.Model.McLogo logo)
+        private Parameter[] BuildMcLogoParameters(QuaveNor.Feed.Lanmenia.Model.McLogo logo)
         {
             ParameterArray row = new ParameterArray();
             row.Add((Column)Material_McLogo.LogoId, logo.LogoId);

@@ -8,6 +8,13 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using ImageFileInfo = QuaveNor.Feed.Lanmenia.Model.ImageFileInfo;
+using ImageMd5Info = QuaveNor.Feed.Lanmenia.Model.ImageMd5Info;
+using McVideo = QuaveNor.Feed.Lanmenia.Model.McVideo;
+using SitePage = QuaveNor.Feed.Lanmenia.Model.SitePage;
+using TargetingPackageType = QuaveNor.Feed.Lanmenia.Model.TargetingPackageType;
+using UploadImage = QuaveNor.Feed.Lanmenia.Model.UploadImage;
+using VideoMd5Info = QuaveNor.Feed.Lanmenia.Model.VideoMd5Info;
 
 namespace QuaveNor
 {

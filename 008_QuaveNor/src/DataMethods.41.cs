@@ -6,6 +6,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using ImageFileInfo = QuaveNor.Feed.Lanmenia.Model.ImageFileInfo;
+using LogoMd5Info = QuaveNor.Feed.Lanmenia.Model.LogoMd5Info;
+using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
+using VideoFileInfo = QuaveNor.Feed.Lanmenia.Model.VideoFileInfo;
+using VideoMd5Info = QuaveNor.Feed.Lanmenia.Model.VideoMd5Info;
+using WordPackageType = QuaveNor.Feed.Lanmenia.Model.WordPackageType;
 
 namespace QuaveNor
 {

@@ -2,7 +2,25 @@ using System;
 using System.Collections.Generic;
 using QuaveNor.Model;
 using Prilarix.Common;
+using AppCategoryType = QuaveNor.Feed.Lanmenia.Model.AppCategoryType;
+using ConvertMonitorType = QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType;
+using CreativeIndustryTree = QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree;
+using ImageFileInfo = QuaveNor.Feed.Lanmenia.Model.ImageFileInfo;
+using ImageMd5Info = QuaveNor.Feed.Lanmenia.Model.ImageMd5Info;
+using InterestType = QuaveNor.Feed.Lanmenia.Model.InterestType;
+using LogoMd5Info = QuaveNor.Feed.Lanmenia.Model.LogoMd5Info;
+using McLogo = QuaveNor.Feed.Lanmenia.Model.McLogo;
+using McVideo = QuaveNor.Feed.Lanmenia.Model.McVideo;
+using SitePage = QuaveNor.Feed.Lanmenia.Model.SitePage;
+using TargetingPackageType = QuaveNor.Feed.Lanmenia.Model.TargetingPackageType;
+using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
+using UploadImage = QuaveNor.Feed.Lanmenia.Model.UploadImage;
+using VideoFileInfo = QuaveNor.Feed.Lanmenia.Model.VideoFileInfo;
+using VideoMd5Info = QuaveNor.Feed.Lanmenia.Model.VideoMd5Info;
+using WordPackageType = QuaveNor.Feed.Lanmenia.Model.WordPackageType;
 using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
+using AndroidApp = QuaveNor.Feed.Lanmenia.Model.AndroidAppInfo;
+using IosApp = QuaveNor.Feed.Lanmenia.Model.IosAppInfo;
 
 namespace QuaveNor
 {

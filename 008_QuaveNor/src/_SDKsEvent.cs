@@ -2,6 +2,13 @@ using System;
 using System.Collections.Generic;
 using QuaveNor.Model;
 using Prilarix.Common.Extend;
+using ImageFileInfo = QuaveNor.Feed.Lanmenia.Model.ImageFileInfo;
+using ImageMd5Info = QuaveNor.Feed.Lanmenia.Model.ImageMd5Info;
+using LogoMd5Info = QuaveNor.Feed.Lanmenia.Model.LogoMd5Info;
+using SitePage = QuaveNor.Feed.Lanmenia.Model.SitePage;
+using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
+using VideoFileInfo = QuaveNor.Feed.Lanmenia.Model.VideoFileInfo;
+using VideoMd5Info = QuaveNor.Feed.Lanmenia.Model.VideoMd5Info;
 
 //命名规范：start 服务商_数据对象_方法(参照微软的委托命名的做法)
 
@@ -143,17 +150,17 @@ namespace QuaveNor
     /// The full namespace is spelled out here to pick the Model type rather than any same-named
     /// type from a platform namespace.
     /// </summary>
-    public delegate int UploadImage_AddArrayEvent(Auth auth, QuaveNor.Model.UploadImage[] infoArray);//批量添加委托
+    public delegate int UploadImage_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.UploadImage[] infoArray);//批量添加委托
     /// <summary>
     /// A delete with no ids reaches the handler as an empty array.
     /// </summary>
     public delegate int UploadImage_DeleteArrayEvent(Auth auth, params long[] ids);
-    public delegate int WordPackageType_AddArrayEvent(Auth auth, QuaveNor.Model.WordPackageType[] infoArray);
+    public delegate int WordPackageType_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.WordPackageType[] infoArray);
     public delegate int WordPackageType_DeleteArrayEvent(Auth auth, params long[] ids);
     /// <summary>
     /// Region rows are added as TreeItem, the same type Region_ListEvent returns.
     /// </summary>
-    public delegate int Region_AddArrayEvent(Auth auth, QuaveNor.Model.TreeItem[] infoArray);
+    public delegate int Region_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.TreeItem[] infoArray);
 
     #endregion
 
@@ -244,19 +251,19 @@ namespace QuaveNor
     /// </summary>
     public delegate int ImageBfInfo_DeleteArrayEvent(Auth auth, params string[] infoArray);
 
-    public delegate int IosApp_AddArrayEvent(Auth auth, QuaveNor.Model.IosApp[] infoArray);
+    public delegate int IosApp_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.IosAppInfo[] infoArray);
     public delegate int IosApp_DeleteArrayEvent(Auth auth, params long[] ids);
 
-    public delegate int Interest_AddArrayEvent(Auth auth, QuaveNor.Model.InterestType[] infoArray);
+    public delegate int Interest_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.InterestType[] infoArray);
     public delegate int Interest_DeleteArrayEvent(Auth auth, params long[] ids);
 
-    public delegate int McVideo_AddArrayEvent(Auth auth, QuaveNor.Model.McVideo[] infoArray);//批量添加委托
+    public delegate int McVideo_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.McVideo[] infoArray);//批量添加委托
     /// <summary>
     /// An empty call reaches the handler as an empty array.
     /// </summary>
     public delegate int McVideo_DeleteArrayEvent(Auth auth, params long[] ids);
 
-    public delegate int McLogo_AddArrayEvent(Auth auth, QuaveNor.Model.McLogo[] infoArray);//批量添加委托
+    public delegate int McLogo_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.McLogo[] infoArray);//批量添加委托
     public delegate int McLogo_DeleteArrayEvent(Auth auth, params long[] ids);
     #endregion
 
@@ -520,7 +527,7 @@ namespace QuaveNor
     /// </summary>
     public delegate int TargetKsInfo_DeleteArrayEvent(Auth auth, params long[] datas);
 
-    public delegate int TargetingPackageType_AddArrayEvent(Auth auth, QuaveNor.Model.TargetingPackageType[] infoArray);
+    public delegate int TargetingPackageType_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.TargetingPackageType[] infoArray);
     /// <summary>
     /// This deletes by md5 strings, not by numeric ids.
     /// </summary>
@@ -551,11 +558,6 @@ namespace QuaveNor
     /// Package deletion takes one AudienceDelete object.
     /// </summary>
     public delegate int Package_DeleteEvent(Auth auth, AudienceDelete data);//删除包
-    /// <summary>
-    /// Huichuan targeting look-ups (DataEvents.OnGetHcTargeting...); from the other version of DataEvents.cs.
-    /// </summary>
-    public delegate dynamic GetHcTargeting_Event(string accountId);
-    public delegate dynamic GetHcTargetingRelation_Event(string accountId, string type);
     #endregion
     #endregion
 }

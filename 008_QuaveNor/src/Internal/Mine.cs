@@ -137,9 +137,9 @@ namespace QuaveNor
 	public delegate int AdvProgramIdeaInfo_DeleteArrayEvent(Auth auth, Model.IdeaDelete data);
 	public delegate int AdvProgramIdeaInfo_UpdateArrayEvent(Auth auth, Model.ProgramIdeaKsInfo[] infoArray);
 	public delegate int AdvertiserGoodsInfo_AddArray_Event(Auth auth, Model.ToolsAdvertiserGoodsListItem[] infoArray);
-	public delegate int AndroidApp_AddArrayEvent(Auth auth, Model.AndroidApp[] infoArray);
+	public delegate int AndroidApp_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.AndroidAppInfo[] infoArray);
 	public delegate int AndroidApp_DeleteArrayEvent(Auth auth, params long[] ids);
-	public delegate int AppCategory_AddArrayEvent(Auth auth, Model.AppCategoryType[] infoArray);
+	public delegate int AppCategory_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.AppCategoryType[] infoArray);
 	public delegate int AppCategory_DeleteArrayEvent(Auth auth, params long[] ids);
 	public delegate int AppInfo_AddArrayEvent(Auth auth, Kuaishou.Model.AppInfo[] infoArray);
 	public delegate int AppInfo_UpdateArrayEvent(Auth auth, Kuaishou.Model.AppInfo[] infoArray);
@@ -156,9 +156,9 @@ namespace QuaveNor
 	public delegate int AudiencePackageInfo_AddArray_Event(Auth auth, Model.AudiencePInfo[] infoArray);
 	public delegate int AudiencePackageInfo_UpdateArray_Event(Auth auth, Model.AudiencePInfo[] infoArray);
 	public delegate int AudiencePackages_DeleteArray_Event(Auth auth, params long[] infoArray);
-	public delegate int Audience_AddArrayEvent(Auth auth, Model.AudienceInfo[] infoArray);
+	public delegate int Audience_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.AudienceInfo[] infoArray);
 	public delegate int Audience_DeleteArrayEvent(Auth auth, params long[] ids);
-	public delegate int Audience_UpdateArrayEvent(Auth auth, Model.AudienceInfo[] infoArray);
+	public delegate int Audience_UpdateArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.AudienceInfo[] infoArray);
 	public enum BaiduFeedEnum
 	{
 		AccountBalancePackage,
@@ -192,11 +192,11 @@ namespace QuaveNor
 	public delegate int ConvInfo_DeleteArrayEvent(Auth auth);
 	public delegate int ConvReport_AddArray_Event(Auth auth, Model.ConvReport[] data);
 	public delegate int ConvReport_StatisEvent(Auth auth, DateTime sDate, DateTime eDate);
-	public delegate int ConvertMonitorType_AddArrayEvent(Auth auth, Model.ConvertMonitorType[] infoArray);
+	public delegate int ConvertMonitorType_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType[] infoArray);
 	public delegate int ConvertMonitorType_DeleteArrayEvent(Auth auth, params long[] ids);
 	public delegate int CreativeCategoryInfo_AddArrayEvent(Auth auth, Kuaishou.Model.CreativeCategoryInfo[] infoArray);
 	public delegate int CreativeCategoryInfo_DeleteArrayEvent(Auth auth);
-	public delegate int CreativeIndustryTree_AddArrayEvent(Auth auth, Model.CreativeIndustryTree[] infoArray);
+	public delegate int CreativeIndustryTree_AddArrayEvent(Auth auth, QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree[] infoArray);
 	public delegate int CreativeIndustryTree_DeleteArrayEvent(Auth auth, params long[] ids);
 	public delegate int CreativeWordInfo_AddArrayEvent(Auth auth, Kuaishou.Model.CreativeWordInfo[] infoArray);
 	public delegate int CreativeWordInfo_DeleteArrayEvent(Auth auth);

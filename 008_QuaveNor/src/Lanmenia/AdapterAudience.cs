@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 using QuaveNor.Lanmenia.Api;
 using static QuaveNor.Lanmenia.Api.AudienceService;
 using QuaveNor.Model;
+using PackageEdit = QuaveNor.Feed.Lanmenia.Model.PackageEdit;
+using UploadFile = QuaveNor.Feed.Lanmenia.Model.UploadFile;
 using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
 
 namespace QuaveNor.Lanmenia

@@ -16,7 +16,7 @@ namespace QuaveNor.Lanmenia
         /// 转换广告主行业
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.TreeItem[] ToTreeItem(QuaveNor.Lanmenia.Api.MaterialService.TreeItem[] datas, int? parent = null, int level = 0)
+        public static QuaveNor.Feed.Lanmenia.Model.TreeItem[] ToTreeItem(QuaveNor.Lanmenia.Api.MaterialService.TreeItem[] datas, int? parent = null, int level = 0)
         {
             // A null input returns null rather than an empty array, so callers must check for
             // null. An empty input returns an empty array. Each element must be non-null, because
@@ -25,7 +25,7 @@ namespace QuaveNor.Lanmenia
             {
                 return null;
             }
-            Model.TreeItem[] reDatas = new Model.TreeItem[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.TreeItem[] reDatas = new QuaveNor.Feed.Lanmenia.Model.TreeItem[datas.Length];
             // Output keeps input order: element i of the result always comes from element i of the
             // input.
             for (int i = 0; i < datas.Length; i++)
@@ -34,7 +34,7 @@ namespace QuaveNor.Lanmenia
                 // sends null children, and that branch's Children is null. An empty children array
                 // gives an empty Children array. Recursion depth equals tree depth, so a very deep
                 // tree uses that many stack frames.
-                reDatas[i] = new Model.TreeItem()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.TreeItem()
                 {
                     Id = datas[i].value,
                     Name = datas[i].name,
@@ -71,18 +71,18 @@ namespace QuaveNor.Lanmenia
 
         // 获取人群资产-基础信息-兴趣数据
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.InterestType[] ToInterestType(QuaveNor.Lanmenia.Api.MaterialService.InterestType[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.InterestType[] ToInterestType(QuaveNor.Lanmenia.Api.MaterialService.InterestType[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.InterestType[] reDatas = new Model.InterestType[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.InterestType[] reDatas = new QuaveNor.Feed.Lanmenia.Model.InterestType[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
                 // Recursion stops at null children, as in ToTreeItem; an interest tree three
                 // levels deep makes three nested calls.
-                reDatas[i] = new Model.InterestType()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.InterestType()
                 {
                     Value = datas[i].value,
                     Name = datas[i].name,
@@ -94,18 +94,18 @@ namespace QuaveNor.Lanmenia
 
         // 获取app列表
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.AndroidApp[] ToAndroidApp(QuaveNor.Lanmenia.Api.MaterialService.AndroidApp[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.AndroidAppInfo[] ToAndroidApp(QuaveNor.Lanmenia.Api.MaterialService.AndroidApp[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.AndroidApp[] reDatas = new Model.AndroidApp[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.AndroidAppInfo[] reDatas = new QuaveNor.Feed.Lanmenia.Model.AndroidAppInfo[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
                 // Channel packages go through ToChannelPackage, so a null package list stays null
                 // on the model side instead of becoming empty.
-                reDatas[i] = new Model.AndroidApp()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.AndroidAppInfo()
                 {
                     AppId = datas[i].appId,
                     AppName = datas[i].appName,
@@ -123,14 +123,14 @@ namespace QuaveNor.Lanmenia
 
         // 获取Ios应用
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.IosApp ToIosApp(QuaveNor.Lanmenia.Api.MaterialService.IosApp data)
+        public static QuaveNor.Feed.Lanmenia.Model.IosAppInfo ToIosApp(QuaveNor.Lanmenia.Api.MaterialService.IosApp data)
         {
             // This handles a single app rather than an array; null in gives null out.
             if (data == null)
             {
                 return null;
             }
-            var reData = new Model.IosApp()
+            var reData = new QuaveNor.Feed.Lanmenia.Model.IosAppInfo()
             {
                 AppId = data.appId,
                 AppName = data.appName,
@@ -147,7 +147,7 @@ namespace QuaveNor.Lanmenia
 
         // 获取Ios应用
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Lanmenia.Api.MaterialService.IosApp GetIosApp(Model.IosApp data)
+        public static QuaveNor.Lanmenia.Api.MaterialService.IosApp GetIosApp(QuaveNor.Feed.Lanmenia.Model.IosAppInfo data)
         {
             // This is the reverse of ToIosApp and copies the same nine fields back, so a model
             // built by ToIosApp maps back to the same field values.
@@ -172,16 +172,16 @@ namespace QuaveNor.Lanmenia
 
         // 渠道包
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.ChannelPackage[] ToChannelPackage(QuaveNor.Lanmenia.Api.MaterialService.ChannelPackage[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.ChannelPackage[] ToChannelPackage(QuaveNor.Lanmenia.Api.MaterialService.ChannelPackage[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.ChannelPackage[] reDatas = new Model.ChannelPackage[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.ChannelPackage[] reDatas = new QuaveNor.Feed.Lanmenia.Model.ChannelPackage[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
-                reDatas[i] = new Model.ChannelPackage()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.ChannelPackage()
                 {
                     ChannelApkId = datas[i].channelApkId,
                     PackageKey = datas[i].packageKey,
@@ -200,7 +200,7 @@ namespace QuaveNor.Lanmenia
 
         // 渠道包
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Lanmenia.Api.MaterialService.ChannelPackage[] GetChannelPackage(Model.ChannelPackage[] datas)
+        public static QuaveNor.Lanmenia.Api.MaterialService.ChannelPackage[] GetChannelPackage(QuaveNor.Feed.Lanmenia.Model.ChannelPackage[] datas)
         {
             if (datas == null)
             {
@@ -230,16 +230,16 @@ namespace QuaveNor.Lanmenia
 
         // 获取应用类型
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.AppCategoryType[] ToAppCategoryType(QuaveNor.Lanmenia.Api.MaterialService.AppCategoryType[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.AppCategoryType[] ToAppCategoryType(QuaveNor.Lanmenia.Api.MaterialService.AppCategoryType[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.AppCategoryType[] reDatas = new Model.AppCategoryType[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.AppCategoryType[] reDatas = new QuaveNor.Feed.Lanmenia.Model.AppCategoryType[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
-                reDatas[i] = new Model.AppCategoryType()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.AppCategoryType()
                 {
                     Value = datas[i].value,
                     Name = datas[i].name,
@@ -251,7 +251,7 @@ namespace QuaveNor.Lanmenia
 
         // 获取应用类型
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Lanmenia.Api.MaterialService.AppCategoryType[] GetAppCategoryType(Model.AppCategoryType[] datas)
+        public static QuaveNor.Lanmenia.Api.MaterialService.AppCategoryType[] GetAppCategoryType(QuaveNor.Feed.Lanmenia.Model.AppCategoryType[] datas)
         {
             if (datas == null)
             {
@@ -274,16 +274,16 @@ namespace QuaveNor.Lanmenia
 
         // 优化目标类型
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.ConvertMonitorType[] ToConvertMonitorType(QuaveNor.Lanmenia.Api.MaterialService.ConvertMonitorType[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType[] ToConvertMonitorType(QuaveNor.Lanmenia.Api.MaterialService.ConvertMonitorType[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.ConvertMonitorType[] reDatas = new Model.ConvertMonitorType[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType[] reDatas = new QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
-                reDatas[i] = new Model.ConvertMonitorType()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType()
                 {
                     Id = datas[i].id,
                     Name = datas[i].name,
@@ -296,7 +296,7 @@ namespace QuaveNor.Lanmenia
 
         // 优化目标类型
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Lanmenia.Api.MaterialService.ConvertMonitorType[] GetConvertMonitorType(Model.ConvertMonitorType[] datas)
+        public static QuaveNor.Lanmenia.Api.MaterialService.ConvertMonitorType[] GetConvertMonitorType(QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType[] datas)
         {
             if (datas == null)
             {
@@ -318,18 +318,18 @@ namespace QuaveNor.Lanmenia
 
         // 获取创意类目
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.CreativeIndustryTree[] ToCreativeIndustryTree(QuaveNor.Lanmenia.Api.MaterialService.CreativeIndustryTree[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree[] ToCreativeIndustryTree(QuaveNor.Lanmenia.Api.MaterialService.CreativeIndustryTree[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.CreativeIndustryTree[] reDatas = new Model.CreativeIndustryTree[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree[] reDatas = new QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
                 // ParentId is copied as sent and is not derived from the nesting, so it can only
                 // be as consistent as the service data.
-                reDatas[i] = new Model.CreativeIndustryTree()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree()
                 {
                     Value = datas[i].value,
                     Name = datas[i].name,
@@ -342,7 +342,7 @@ namespace QuaveNor.Lanmenia
 
         // 获取创意类目
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Lanmenia.Api.MaterialService.CreativeIndustryTree[] GetCreativeIndustryTree(Model.CreativeIndustryTree[] datas)
+        public static QuaveNor.Lanmenia.Api.MaterialService.CreativeIndustryTree[] GetCreativeIndustryTree(QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree[] datas)
         {
             if (datas == null)
             {
@@ -364,19 +364,19 @@ namespace QuaveNor.Lanmenia
 
         // 获取创意图片
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.McLogo[] ToMcLogo(QuaveNor.Lanmenia.Api.MaterialService.McLogo[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.McLogo[] ToMcLogo(QuaveNor.Lanmenia.Api.MaterialService.McLogo[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.McLogo[] reDatas = new Model.McLogo[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.McLogo[] reDatas = new QuaveNor.Feed.Lanmenia.Model.McLogo[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
                 // The int? audit state is cast straight to EAuditStatus?. Null stays null, and a
                 // number that matches no enum member is still kept as that raw value with no
                 // check. For example, 7 becomes (EAuditStatus)7 even if no member has that value.
-                reDatas[i] = new Model.McLogo()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.McLogo()
                 {
                     LogoId = datas[i].logoId,
                     LogoName = datas[i].logoName,
@@ -389,18 +389,18 @@ namespace QuaveNor.Lanmenia
 
         // 获取创意图片
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.McLogo[] ToMcLogo(QuaveNor.Lanmenia.Api.MaterialService.UploadImage[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.McLogo[] ToMcLogo(QuaveNor.Lanmenia.Api.MaterialService.UploadImage[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.McLogo[] reDatas = new Model.McLogo[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.McLogo[] reDatas = new QuaveNor.Feed.Lanmenia.Model.McLogo[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
                 // This overload builds logos from uploaded images. LogoUrl takes hcImageUrl, not
                 // srcImageUrl. AuditState is never set, so it stays null here.
-                reDatas[i] = new Model.McLogo()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.McLogo()
                 {
                     LogoId = datas[i].id,
                     LogoName = datas[i].name,
@@ -412,7 +412,7 @@ namespace QuaveNor.Lanmenia
 
         // 获取创意图片
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Lanmenia.Api.MaterialService.McLogo[] GetMcLogo(Model.McLogo[] datas)
+        public static QuaveNor.Lanmenia.Api.MaterialService.McLogo[] GetMcLogo(QuaveNor.Feed.Lanmenia.Model.McLogo[] datas)
         {
             if (datas == null)
             {
@@ -436,16 +436,16 @@ namespace QuaveNor.Lanmenia
 
         // 获取着陆页
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.SitePage[] ToSitePage(QuaveNor.Lanmenia.Api.MaterialService.SitePage[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.SitePage[] ToSitePage(QuaveNor.Lanmenia.Api.MaterialService.SitePage[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.SitePage[] reDatas = new Model.SitePage[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.SitePage[] reDatas = new QuaveNor.Feed.Lanmenia.Model.SitePage[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
-                reDatas[i] = new Model.SitePage()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.SitePage()
                 {
                     Id = datas[i].id,
                     Name = datas[i].name,
@@ -459,7 +459,7 @@ namespace QuaveNor.Lanmenia
 
         // 获取着陆页
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Lanmenia.Api.MaterialService.SitePage[] GetSitePage(Model.SitePage[] datas)
+        public static QuaveNor.Lanmenia.Api.MaterialService.SitePage[] GetSitePage(QuaveNor.Feed.Lanmenia.Model.SitePage[] datas)
         {
             if (datas == null)
             {
@@ -482,18 +482,18 @@ namespace QuaveNor.Lanmenia
 
         // 获取视频
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.McVideo[] ToMcVideo(QuaveNor.Lanmenia.Api.MaterialService.McVideo[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.McVideo[] ToMcVideo(QuaveNor.Lanmenia.Api.MaterialService.McVideo[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.McVideo[] reDatas = new Model.McVideo[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.McVideo[] reDatas = new QuaveNor.Feed.Lanmenia.Model.McVideo[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
                 // The audit state cast works as in ToMcLogo: null stays null, and values outside
                 // the enum pass through unchecked.
-                reDatas[i] = new Model.McVideo()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.McVideo()
                 {
                     HcVideoId = datas[i].hcVideoId,
                     VideoName = datas[i].videoName,
@@ -507,7 +507,7 @@ namespace QuaveNor.Lanmenia
 
         // 获取视频
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Lanmenia.Api.MaterialService.McVideo[] GetMcVideo(Model.McVideo[] datas)
+        public static QuaveNor.Lanmenia.Api.MaterialService.McVideo[] GetMcVideo(QuaveNor.Feed.Lanmenia.Model.McVideo[] datas)
         {
             if (datas == null)
             {
@@ -532,18 +532,18 @@ namespace QuaveNor.Lanmenia
 
         // 获取定向包
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.TargetingPackageType[] ToTargetingPackageType(QuaveNor.Lanmenia.Api.MaterialService.TargetingPackageType[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.TargetingPackageType[] ToTargetingPackageType(QuaveNor.Lanmenia.Api.MaterialService.TargetingPackageType[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.TargetingPackageType[] reDatas = new Model.TargetingPackageType[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.TargetingPackageType[] reDatas = new QuaveNor.Feed.Lanmenia.Model.TargetingPackageType[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
                 // Content is converted through ToTargeting, which reads the CampaignService
                 // Targeting type. A null content gives a null Content.
-                reDatas[i] = new Model.TargetingPackageType()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.TargetingPackageType()
                 {
                     Id = datas[i].id,
                     Name = datas[i].name,
@@ -560,7 +560,7 @@ namespace QuaveNor.Lanmenia
 
         // 获取定向包
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Lanmenia.Api.MaterialService.TargetingPackageType[] GetTargetingPackageType(Model.TargetingPackageType[] datas)
+        public static QuaveNor.Lanmenia.Api.MaterialService.TargetingPackageType[] GetTargetingPackageType(QuaveNor.Feed.Lanmenia.Model.TargetingPackageType[] datas)
         {
             if (datas == null)
             {
@@ -644,18 +644,18 @@ namespace QuaveNor.Lanmenia
 
         // 获取创意图片
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.UploadImage[] ToUploadImage(QuaveNor.Lanmenia.Api.MaterialService.UploadImage[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.UploadImage[] ToUploadImage(QuaveNor.Lanmenia.Api.MaterialService.UploadImage[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.UploadImage[] reDatas = new Model.UploadImage[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.UploadImage[] reDatas = new QuaveNor.Feed.Lanmenia.Model.UploadImage[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
                 // Width, Height and Size are copied as given, with no unit conversion or
                 // recalculation.
-                reDatas[i] = new Model.UploadImage()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.UploadImage()
                 {
                     Id = datas[i].id,
                     SrcImageUrl = datas[i].srcImageUrl,
@@ -671,7 +671,7 @@ namespace QuaveNor.Lanmenia
 
         // 获取创意图片
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Lanmenia.Api.MaterialService.UploadImage[] GetUploadImage(Model.UploadImage[] datas)
+        public static QuaveNor.Lanmenia.Api.MaterialService.UploadImage[] GetUploadImage(QuaveNor.Feed.Lanmenia.Model.UploadImage[] datas)
         {
             if (datas == null)
             {
@@ -698,17 +698,17 @@ namespace QuaveNor.Lanmenia
 
         //关键词包匹配方式
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Model.WordPackageType[] ToWordPackageType(QuaveNor.Lanmenia.Api.MaterialService.WordPackageType[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.WordPackageType[] ToWordPackageType(QuaveNor.Lanmenia.Api.MaterialService.WordPackageType[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
-            Model.WordPackageType[] reDatas = new Model.WordPackageType[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.WordPackageType[] reDatas = new QuaveNor.Feed.Lanmenia.Model.WordPackageType[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
                 // DetailWords is assigned as is, with no per-element conversion.
-                reDatas[i] = new Model.WordPackageType()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.WordPackageType()
                 {
                     Id = datas[i].id,
                     PackageName = datas[i].packageName,
@@ -725,7 +725,7 @@ namespace QuaveNor.Lanmenia
 
         //关键词包匹配方式
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Lanmenia.Api.MaterialService.WordPackageType[] GetWordPackageType(Model.WordPackageType[] datas)
+        public static QuaveNor.Lanmenia.Api.MaterialService.WordPackageType[] GetWordPackageType(QuaveNor.Feed.Lanmenia.Model.WordPackageType[] datas)
         {
             if (datas == null)
             {
@@ -752,18 +752,18 @@ namespace QuaveNor.Lanmenia
 
         // 转换 去途人群类型
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static QuaveNor.Model.RecommendType[] ToRecommendType(QuaveNor.Lanmenia.Api.MaterialService.RecommendType[] datas)
+        public static QuaveNor.Feed.Lanmenia.Model.RecommendType[] ToRecommendType(QuaveNor.Lanmenia.Api.MaterialService.RecommendType[] datas)
         {
             if (datas == null)
             {
                 return null;
             }
 
-            QuaveNor.Model.RecommendType[] reDatas = new QuaveNor.Model.RecommendType[datas.Length];
+            QuaveNor.Feed.Lanmenia.Model.RecommendType[] reDatas = new QuaveNor.Feed.Lanmenia.Model.RecommendType[datas.Length];
             for (int i = 0; i < datas.Length; i++)
             {
                 // Uv and Pv are copied unchanged, with no aggregation or rounding.
-                reDatas[i] = new QuaveNor.Model.RecommendType()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.RecommendType()
                 {
                     Id = datas[i].id,
                     Name = datas[i].name,

@@ -4,6 +4,8 @@ namespace QuaveNor.Lanmenia
     using QuaveNor;
     using QuaveNor.Model;
     using Prilarix.Common;
+    using PackageEdit = QuaveNor.Feed.Lanmenia.Model.PackageEdit;
+    using UploadFile = QuaveNor.Feed.Lanmenia.Model.UploadFile;
     using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
 
     /// <summary>

@@ -8,8 +8,24 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using AppCategoryType = QuaveNor.Feed.Lanmenia.Model.AppCategoryType;
+using ConvertMonitorType = QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType;
+using CreativeIndustryTree = QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree;
+using ImageFileInfo = QuaveNor.Feed.Lanmenia.Model.ImageFileInfo;
+using InterestType = QuaveNor.Feed.Lanmenia.Model.InterestType;
+using McLogo = QuaveNor.Feed.Lanmenia.Model.McLogo;
+using McVideo = QuaveNor.Feed.Lanmenia.Model.McVideo;
+using RecommendType = QuaveNor.Feed.Lanmenia.Model.RecommendType;
+using SitePage = QuaveNor.Feed.Lanmenia.Model.SitePage;
+using TargetingPackageType = QuaveNor.Feed.Lanmenia.Model.TargetingPackageType;
+using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
+using UploadImage = QuaveNor.Feed.Lanmenia.Model.UploadImage;
+using VideoFileInfo = QuaveNor.Feed.Lanmenia.Model.VideoFileInfo;
+using WordPackageType = QuaveNor.Feed.Lanmenia.Model.WordPackageType;
 using static QuaveNor.DataManager;
 using MFileInfo = QuaveNor.Ellanix.Cloud.MFileInfo;
+using AndroidApp = QuaveNor.Feed.Lanmenia.Model.AndroidAppInfo;
+using IosApp = QuaveNor.Feed.Lanmenia.Model.IosAppInfo;
 
 namespace QuaveNor.Lanmenia
 {
