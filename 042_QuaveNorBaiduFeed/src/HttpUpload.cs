@@ -151,6 +151,13 @@ namespace QuaveNor.Baidu.Feed
         public string ContentType { get; set; }
     }
 
+}
+
+// The multipart form that every platform client in namespace QuaveNor sends (QuaveNor.HttpUpload).
+namespace QuaveNor
+{
+    using QuaveNor.Baidu.Feed;
+
     /// <summary>
     /// Http图片附件上传类
     /// </summary>

@@ -11,14 +11,14 @@ namespace QuaveNor.Ali.Feed
             /// <summary>
             /// AddAdGroupRequest - 批量新增推广组
             /// </summary>
-            public static Result<Data> Post(QuaveNor.Ali.Auth auth, AdGroupType[] datas)
+            public static Result<Data> Post(QuaveNor.Auth auth, AdGroupType[] datas)
             {
                 // The caller's array goes straight into the request with no check. A null or empty
                 // array is sent as it is, and the service's answer decides the result.
                 return ApiClient.PostJsonSourceless<Data>(auth, API.AddAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
             }
 
-            public static Result<Data> Post(QuaveNor.Ali.AuthVelsalix header, AdGroupType[] datas)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, AdGroupType[] datas)
             {
                 return ApiClient.PostJsonCore<Data>(header, API.AddAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
             }
@@ -101,12 +101,12 @@ namespace QuaveNor.Ali.Feed
             /// <summary>
             /// deleteAdGroupRequest - 批量删除推广组
             /// </summary>
-            public static Result<Data> Post(QuaveNor.Ali.Auth auth, long[] datas)
+            public static Result<Data> Post(QuaveNor.Auth auth, long[] datas)
             {
                 // Ids are sent as given, with no removal of duplicates.
                 return ApiClient.PostJsonSourceless<Data>(auth, API.DeleteAdGroup_UrlWithoutSchema, new Model { adGroupIds = datas });
             }
-            public static Result<Data> Post(QuaveNor.Ali.AuthVelsalix header, long[] datas)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, long[] datas)
             {
                 return ApiClient.PostJsonCore<Data>(header, API.DeleteAdGroup_UrlWithoutSchema, new Model { adGroupIds = datas });
             }
@@ -133,13 +133,13 @@ namespace QuaveNor.Ali.Feed
             /// <summary>
             /// getAdGroupByAdGroupIdRequest - 批量查询推广组
             /// </summary>
-            public static Result<AdGroupData> Post(QuaveNor.Ali.Auth auth, long[] datas)
+            public static Result<AdGroupData> Post(QuaveNor.Auth auth, long[] datas)
             {
                 // The answer reuses AdGroupData, so it holds full group records rather than ids
                 // alone.
                 return ApiClient.PostJsonSourceless<AdGroupData>(auth, API.GetAdGroupByAdGroupId_UrlWithoutSchema, new Model { adGroupIds = datas });
             }
-            public static Result<AdGroupData> Post(QuaveNor.Ali.AuthVelsalix header, long[] datas)
+            public static Result<AdGroupData> Post(QuaveNor.AuthVelsalix header, long[] datas)
             {
                 return ApiClient.PostJsonCore<AdGroupData>(header, API.GetAdGroupByAdGroupId_UrlWithoutSchema, new Model { adGroupIds = datas });
             }
@@ -157,13 +157,13 @@ namespace QuaveNor.Ali.Feed
             /// <summary>
             /// getAllAdGroupRequest - 查询推广计划下所有推广组
             /// </summary>
-            public static Result<AdGroupData> Post(QuaveNor.Ali.Auth auth)
+            public static Result<AdGroupData> Post(QuaveNor.Auth auth)
             {
                 // An empty object is sent as the body because this request takes no parameters.
                 // Which plan's groups come back is not set by anything in this body.
                 return ApiClient.PostJsonSourceless<AdGroupData>(auth, API.GetAllAdGroup_UrlWithoutSchema, new object());
             }
-            public static Result<AdGroupData> Post(QuaveNor.Ali.AuthVelsalix header)
+            public static Result<AdGroupData> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<AdGroupData>(header, API.GetAllAdGroup_UrlWithoutSchema, new object());
             }
@@ -174,12 +174,12 @@ namespace QuaveNor.Ali.Feed
             /// <summary>
             /// getAllAdGroupIDRequest - 查询推广计划下所有推广组ID
             /// </summary>
-            public static Result<Data> Post(QuaveNor.Ali.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 // Same empty-body pattern as GetAllAdGroup; only the ids are asked for.
                 return ApiClient.PostJsonSourceless<Data>(auth, API.GetAllAdGroupID_UrlWithoutSchema, new object());
             }
-            public static Result<Data> Post(QuaveNor.Ali.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, API.GetAllAdGroupID_UrlWithoutSchema, new object());
             }
@@ -202,11 +202,11 @@ namespace QuaveNor.Ali.Feed
             /// <summary>
             /// updateAdGroupRequest - 批量更新推广组
             /// </summary>
-            public static Result<Data> Post(QuaveNor.Ali.Auth auth, AdGroupType[] datas)
+            public static Result<Data> Post(QuaveNor.Auth auth, AdGroupType[] datas)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, API.UpdateAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
             }
-            public static Result<Data> Post(QuaveNor.Ali.AuthVelsalix header, AdGroupType[] datas)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, AdGroupType[] datas)
             {
                 return ApiClient.PostJsonCore<Data>(header, API.UpdateAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
             }
@@ -231,13 +231,13 @@ namespace QuaveNor.Ali.Feed
             /// <summary>
             /// updatePausedRequest - 批量更新推广组暂停状态
             /// </summary>
-            public static Result<Data> Post(QuaveNor.Ali.Auth auth, long[] datas, bool paused)
+            public static Result<Data> Post(QuaveNor.Auth auth, long[] datas, bool paused)
             {
                 // The same paused flag applies to every id in the batch. To pause some groups and
                 // resume others, make one call per state.
                 return ApiClient.PostJsonSourceless<Data>(auth, API.Paused_UrlWithoutSchema, new Model { adGroupIds = datas, paused = paused });
             }
-            public static Result<Data> Post(QuaveNor.Ali.AuthVelsalix header, long[] datas, bool paused)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, long[] datas, bool paused)
             {
                 return ApiClient.PostJsonCore<Data>(header, API.Paused_UrlWithoutSchema, new Model { adGroupIds = datas, paused = paused });
             }

@@ -1,6 +1,5 @@
 using AliGateway;
 using Prilarix.Common;
-using QuaveNor.Ali.Feed.Auth;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -200,12 +199,12 @@ namespace QuaveNor.Ali.Feed
             /// <summary>
             /// The ids are wrapped as {"imageIds": [...]}, which is the body the endpoint reads.
             /// </summary>
-            public static Result<object> Post(Auth.Auth auth, long[] imageIds)
+            public static Result<object> Post(QuaveNor.Auth auth, long[] imageIds)
             {
                 return ApiClient.PostJsonSourceless<object>(auth, "/api/material/deleteImage", new Model { imageIds = imageIds });
             }
 
-            public static Result<object> Post(Auth.AuthVelsalix header, long[] imageIds)
+            public static Result<object> Post(QuaveNor.AuthVelsalix header, long[] imageIds)
             {
                 return ApiClient.PostJsonCore<object>(header, "/api/material/deleteImage", new Model { imageIds = imageIds });
             }
@@ -225,12 +224,12 @@ namespace QuaveNor.Ali.Feed
         /// </summary>
         public class DeleteLogo
         {
-            public static Result<object> Post(Auth.Auth auth, long[] logoIds)
+            public static Result<object> Post(QuaveNor.Auth auth, long[] logoIds)
             {
                 return ApiClient.PostJsonSourceless<object>(auth, "/api/material/deleteLogo", new Model { logoIds = logoIds });
             }
 
-            public static Result<object> Post(Auth.AuthVelsalix header, long[] logoIds)
+            public static Result<object> Post(QuaveNor.AuthVelsalix header, long[] logoIds)
             {
                 return ApiClient.PostJsonCore<object>(header, "/api/material/deleteLogo", new Model { logoIds = logoIds });
             }
@@ -254,12 +253,12 @@ namespace QuaveNor.Ali.Feed
             /// The ids are wrapped as {"videoIds": [...]}. They are long here, while
             /// McVideo.hcVideoId is int?, so the values have to be widened before being passed in.
             /// </summary>
-            public static Result<object> Post(Auth.Auth auth, long[] videoIds)
+            public static Result<object> Post(QuaveNor.Auth auth, long[] videoIds)
             {
                 return ApiClient.PostJsonSourceless<object>(auth, "/api/material/deleteVideo", new Model { videoIds = videoIds });
             }
 
-            public static Result<object> Post(Auth.AuthVelsalix header, long[] videoIds)
+            public static Result<object> Post(QuaveNor.AuthVelsalix header, long[] videoIds)
             {
                 return ApiClient.PostJsonCore<object>(header, "/api/material/deleteVideo", new Model { videoIds = videoIds });
             }
@@ -282,12 +281,12 @@ namespace QuaveNor.Ali.Feed
             /// <summary>
             /// convertMonitorType is required. The values are listed on Model.convertMonitorType.
             /// </summary>
-            public static Result<Data> Post(Auth.Auth auth, int convertMonitorType)
+            public static Result<Data> Post(QuaveNor.Auth auth, int convertMonitorType)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAdConvert", new Model { convertMonitorType = convertMonitorType });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header, int convertMonitorType)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, int convertMonitorType)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getAdConvert", new Model { convertMonitorType = convertMonitorType });
             }
@@ -357,12 +356,12 @@ namespace QuaveNor.Ali.Feed
             /// <summary>
             /// List endpoints with no parameters still post an empty JSON object as the body.
             /// </summary>
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAllTargetingPackage", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getAllTargetingPackage", new { });
             }
@@ -418,12 +417,12 @@ namespace QuaveNor.Ali.Feed
         /// </summary>
         public class GetAndroidApps
         {
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAndroidApps", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getAndroidApps", new { });
             }
@@ -527,12 +526,12 @@ namespace QuaveNor.Ali.Feed
         /// </summary>
         public class GetAppCategory
         {
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAppCategory", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getAppCategory", new { });
             }
@@ -555,12 +554,12 @@ namespace QuaveNor.Ali.Feed
             /// <summary>
             /// When objectiveType is null, the request has no filter on marketing objective.
             /// </summary>
-            public static Result<Data> Post(Auth.Auth auth, int? objectiveType = null)
+            public static Result<Data> Post(QuaveNor.Auth auth, int? objectiveType = null)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getConvertType", new Model { objectiveType = objectiveType });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header, int? objectiveType = null)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, int? objectiveType = null)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getConvertType", new Model { objectiveType = objectiveType });
             }
@@ -608,12 +607,12 @@ namespace QuaveNor.Ali.Feed
         /// </summary>
         public class GetCounty
         {
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getCounty", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getCounty", new { });
             }
@@ -633,12 +632,12 @@ namespace QuaveNor.Ali.Feed
         /// </summary>
         public class GetCreativeIndustry
         {
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getCreativeIndustry", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getCreativeIndustry", new { });
             }
@@ -662,12 +661,12 @@ namespace QuaveNor.Ali.Feed
             /// data is posted as given. If include is unset, the response carries both the ids and
             /// the URLs.
             /// </summary>
-            public static Result<Data> Post(Auth.Auth auth, Model data)
+            public static Result<Data> Post(QuaveNor.Auth auth, Model data)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getImage", data);
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header, Model data)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, Model data)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getImage", data);
             }
@@ -723,12 +722,12 @@ namespace QuaveNor.Ali.Feed
         /// </summary>
         public class GetIndustry
         {
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getIndustry", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getIndustry", new { });
             }
@@ -757,12 +756,12 @@ namespace QuaveNor.Ali.Feed
         #region 获取兴趣定向
         public class GetInterest
         {
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getInterest", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getInterest", new { });
             }
@@ -786,12 +785,12 @@ namespace QuaveNor.Ali.Feed
             /// Looks up a single iOS app by its store app id. The result is in Data.iosApp, where
             /// state 0 means normal.
             /// </summary>
-            public static Result<Data> Post(Auth.Auth auth, long appId)
+            public static Result<Data> Post(QuaveNor.Auth auth, long appId)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getIosAppByAppId", new Model { appId = appId });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header, long appId)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, long appId)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getIosAppByAppId", new Model { appId = appId });
             }
@@ -859,12 +858,12 @@ namespace QuaveNor.Ali.Feed
         /// </summary>
         public class GetLogo
         {
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getLogo", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getLogo", new { });
             }
@@ -904,12 +903,12 @@ namespace QuaveNor.Ali.Feed
         /// </summary>
         public class GetProvince
         {
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getProvince", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getProvince", new { });
             }
@@ -929,12 +928,12 @@ namespace QuaveNor.Ali.Feed
         /// </summary>
         public class GetSite
         {
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getSite", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getSite", new { });
             }
@@ -975,12 +974,12 @@ namespace QuaveNor.Ali.Feed
         #region 获取视频
         public class GetVideo
         {
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getVideo", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getVideo", new { });
             }
@@ -1000,12 +999,12 @@ namespace QuaveNor.Ali.Feed
         /// </summary>
         public class GetWordPackage
         {
-            public static Result<Data> Post(Auth.Auth auth)
+            public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getWordPackage", new { });
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/getWordPackage", new { });
             }
@@ -1066,12 +1065,12 @@ namespace QuaveNor.Ali.Feed
             /// Returns suggested keywords. recommendFilter.seeds are the starting words, excludes
             /// are left out of the result, and maxNum caps how many come back.
             /// </summary>
-            public static Result<Data> Post(Auth.Auth auth, Model data)
+            public static Result<Data> Post(QuaveNor.Auth auth, Model data)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/recommend", data);
             }
 
-            public static Result<Data> Post(Auth.AuthVelsalix header, Model data)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, Model data)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/recommend", data);
             }
@@ -1143,11 +1142,11 @@ namespace QuaveNor.Ali.Feed
             /// Registers images on the platform from the given URLs. The files are not uploaded
             /// from disk.
             /// </summary>
-            public static Result<Data> Post(Auth.Auth auth, string[] imageUrls)
+            public static Result<Data> Post(QuaveNor.Auth auth, string[] imageUrls)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/uploadImage", new Model { imageUrls = imageUrls });
             }
-            public static Result<Data> Post(Auth.AuthVelsalix header, string[] imageUrls)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, string[] imageUrls)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/uploadImage", new Model { imageUrls = imageUrls });
             }
@@ -1184,11 +1183,11 @@ namespace QuaveNor.Ali.Feed
             /// Registers logos from the given URLs. The response reuses the image record, returned
             /// in uploadImages.
             /// </summary>
-            public static Result<Data> Post(Auth.Auth auth, string[] logoUrls)
+            public static Result<Data> Post(QuaveNor.Auth auth, string[] logoUrls)
             {
                 return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/uploadLogo", new Model { logoUrls = logoUrls });
             }
-            public static Result<Data> Post(Auth.AuthVelsalix header, string[] logoUrls)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, string[] logoUrls)
             {
                 return ApiClient.PostJsonCore<Data>(header, "/api/material/uploadLogo", new Model { logoUrls = logoUrls });
             }
@@ -1221,7 +1220,7 @@ namespace QuaveNor.Ali.Feed
             /// item needs a non-null videoName and a videoPath that exists whenever it has to be
             /// copied.
             /// </summary>
-            public static Result<Data> Post(Auth.Auth auth, Model[] videos)
+            public static Result<Data> Post(QuaveNor.Auth auth, Model[] videos)
             {
                 var waitDelPaths = new HashSet<string>();
 
@@ -1275,7 +1274,7 @@ namespace QuaveNor.Ali.Feed
             /// the name it has at videoPath and videoName has no effect. A null videos array is
             /// accepted and yields a form with no files.
             /// </summary>
-            public static Result<Data> Post(Auth.AuthVelsalix header, Model[] videos)
+            public static Result<Data> Post(QuaveNor.AuthVelsalix header, Model[] videos)
             {
                 return ApiClient.UploadFileCore<Data>(header, "/api/material/uploadVideo", CreateData(videos));
             }

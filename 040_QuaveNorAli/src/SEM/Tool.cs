@@ -23,13 +23,13 @@ namespace QuaveNor.Ali.SEM
                 /// This overload hands the auth object to the gateway's auth-aware post. The
                 /// endpoint and response type are the same as in the overload below.
                 /// </summary>
-                public static Result Post(QuaveNor.Ali.Auth auth, QuaveNor.Ali.SEM.Tool.Image.ListPics.Model reqData) =>
+                public static Result Post(QuaveNor.Auth auth, QuaveNor.Ali.SEM.Tool.Image.ListPics.Model reqData) =>
                    SdkGateway.ApiGateway.PostJsonWithAuth<QuaveNor.Ali.SEM.Tool.Image.ListPics.Data>(auth, url, reqData);
                 /// <summary>
                 /// This is the header-credential variant, with the same request model and Data
                 /// result.
                 /// </summary>
-                public static Result Post(QuaveNor.Ali.AuthVelsalix header, QuaveNor.Ali.SEM.Tool.Image.ListPics.Model reqData) =>
+                public static Result Post(QuaveNor.AuthVelsalix header, QuaveNor.Ali.SEM.Tool.Image.ListPics.Model reqData) =>
                    SdkGateway.ApiGateway.PostJson<QuaveNor.Ali.SEM.Tool.Image.ListPics.Data>(header, url, reqData);
                 /// <summary>
                 /// The filters are nullable, so a caller can leave them unset to mean "no filter".
@@ -174,13 +174,13 @@ namespace QuaveNor.Ali.SEM
                 /// <summary>
                 /// This overload passes the auth object to the gateway's auth-aware post.
                 /// </summary>
-                public static QuaveNor.Ali.Result<QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages.Data> Post(QuaveNor.Ali.Auth auth, QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages.Model reqData) =>
+                public static QuaveNor.Ali.Result<QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages.Data> Post(QuaveNor.Auth auth, QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages.Model reqData) =>
                   SdkGateway.ApiGateway.PostJsonWithAuth<QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages.Data>(auth, url, reqData);
                 /// <summary>
                 /// This overload posts with the header credentials instead. Both overloads return
                 /// the same Data shape.
                 /// </summary>
-                public static QuaveNor.Ali.Result<QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages.Data> Post(QuaveNor.Ali.AuthVelsalix header, QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages.Model reqData) =>
+                public static QuaveNor.Ali.Result<QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages.Data> Post(QuaveNor.AuthVelsalix header, QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages.Model reqData) =>
                    SdkGateway.ApiGateway.PostJson<QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages.Data>(header, url, reqData);
                 /// <summary>
                 /// Every field here is a non-nullable int or a string, so any field left unset is
@@ -300,13 +300,13 @@ namespace QuaveNor.Ali.SEM
                 /// The landing-page list takes no filters, so both overloads post an empty JSON
                 /// object as the body instead of a request model.
                 /// </summary>
-                public static QuaveNor.Ali.Result<QuaveNor.Ali.SEM.Tool.Site.Page.Data> Post(QuaveNor.Ali.Auth auth) =>
+                public static QuaveNor.Ali.Result<QuaveNor.Ali.SEM.Tool.Site.Page.Data> Post(QuaveNor.Auth auth) =>
                      SdkGateway.ApiGateway.PostJsonWithAuth<QuaveNor.Ali.SEM.Tool.Site.Page.Data>(auth, url, new { });
                 /// <summary>
                 /// This is the same call as the overload above but for the header-style
                 /// credentials.
                 /// </summary>
-                public static QuaveNor.Ali.Result<QuaveNor.Ali.SEM.Tool.Site.Page.Data> Post(QuaveNor.Ali.AuthVelsalix header) =>
+                public static QuaveNor.Ali.Result<QuaveNor.Ali.SEM.Tool.Site.Page.Data> Post(QuaveNor.AuthVelsalix header) =>
                      SdkGateway.ApiGateway.PostJson<QuaveNor.Ali.SEM.Tool.Site.Page.Data>(header, url, new { });
                 /// <summary>
                 /// Data wraps the array of landing pages.
