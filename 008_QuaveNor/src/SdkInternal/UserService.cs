@@ -1,10 +1,11 @@
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Account;
-using QuaveNor.User;
+using static QuaveNor.Account;
+using static QuaveNor.User;
 using QuaveNor.Ellanix;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace SdkInternal
 {
