@@ -8,7 +8,7 @@ namespace QuaveNor.Baidu {
     /// Wraps one split row of an account region report file; province and city ids from the file
     /// are turned into the program's region codes.
     /// </summary>
-    public class AdapterAccountRegionReportFile : BasicAdapterFileBaidu<RegionReportIndex>, IX<AccountRegionReport> {
+    public class AdapterAccountRegionReportFile : BasicAdapterFileBaidu<RegionReportIndex>, global::QuaveNor.Interface.ISDKModel<AccountRegionReport> {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AdapterAccountRegionReportFile(string[] values, RegionReportIndex index) : base(values, index) {
         }

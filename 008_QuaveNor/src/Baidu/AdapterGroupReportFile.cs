@@ -7,7 +7,7 @@ namespace QuaveNor.Baidu
     /// <summary>
     /// 单元报告文件转换类
     /// </summary>
-    public class AdapterGroupReportFile : BasicAdapterFileBaidu<GroupReportIndex>, IGroupReportAdapterFile, IModelAdapter<GroupReport>
+    public class AdapterGroupReportFile : BasicAdapterFileBaidu<GroupReportIndex>, IGroupReportAdapterFile, global::QuaveNor.Interface.ISDKModel<GroupReport>
     {
         #region ----	构造方法	----
 

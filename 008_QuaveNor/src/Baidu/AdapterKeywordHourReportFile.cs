@@ -8,7 +8,7 @@ namespace QuaveNor.Baidu {
     /// Wraps one split row of an hourly keyword report file; the index says which column holds each
     /// field, and ToModel copies the row into a KeywordHourReport.
     /// </summary>
-    public class AdapterKeywordHourReportFile : BasicAdapterFileBaidu<KeywordReportIndex>, IX<KeywordHourReport> {
+    public class AdapterKeywordHourReportFile : BasicAdapterFileBaidu<KeywordReportIndex>, global::QuaveNor.Interface.ISDKModel<KeywordHourReport> {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AdapterKeywordHourReportFile(string[] values, KeywordReportIndex index) : base(values, index) {
             // Date and Hour are read once here and stored, so a caller can overwrite them

@@ -8,7 +8,7 @@ namespace QuaveNor.Baidu {
     /// Wraps a keyword suggestion reply and maps its total count and recommended URL items into a
     /// KeywordSuggestInfo.
     /// </summary>
-    public class AdapterKeywordSuggest : BasicAdapterBaidu<getIndustryUrlRecommendResponse>, IX<KeywordSuggestInfo> {
+    public class AdapterKeywordSuggest : BasicAdapterBaidu<getIndustryUrlRecommendResponse>, global::QuaveNor.Interface.ISDKModel<KeywordSuggestInfo> {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AdapterKeywordSuggest(getIndustryUrlRecommendResponse value) : base(value) { }
 

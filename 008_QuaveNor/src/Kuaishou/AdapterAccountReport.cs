@@ -8,7 +8,7 @@ namespace QuaveNor.Kuaishou
     /// Adapts one account-level report row to an AccountKsReport. It covers the same metric set as
     /// the campaign adapter, minus the campaign identity and the product/new-user fields.
     /// </summary>
-    public class AdapterAccountReport : BasicAdapterKuaishou<accountReportInfo>, IReportModel<AccountKsReport>
+    public class AdapterAccountReport : BasicAdapterKuaishou<accountReportInfo>, global::QuaveNor.Interface.ISDKModel<AccountKsReport>
     {
         public AdapterAccountReport(accountReportInfo index) : base(index)
         {

@@ -8,7 +8,7 @@ namespace QuaveNor.Kuaishou
     /// Adapts one campaign-level report row to a PlanKsReport. Every metric property is computed
     /// from Value on each read, so ToModel reflects the row as it is at call time.
     /// </summary>
-    public class AdapterPlanReport : BasicAdapterKuaishou<campaignReportInfo>, IReportModel<PlanKsReport>
+    public class AdapterPlanReport : BasicAdapterKuaishou<campaignReportInfo>, global::QuaveNor.Interface.ISDKModel<PlanKsReport>
     {
         public AdapterPlanReport(campaignReportInfo index) : base(index)
         {

@@ -9,7 +9,7 @@ namespace QuaveNor.Lanmenia
     /// Exposes the fields of a platform AccountInfoType and maps them onto the app's AccountHcInfo
     /// model.
     /// </summary>
-    public class AdapterAccount : BasicAdapterHuichuan<AccountInfoType>, IModelAdapter<AccountHcInfo>
+    public class AdapterAccount : BasicAdapterHuichuan<AccountInfoType>, global::QuaveNor.Interface.ISDKModel<AccountHcInfo>
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AdapterAccount(AccountInfoType value) : base(value) { }

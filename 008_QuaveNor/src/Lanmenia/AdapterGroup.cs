@@ -8,7 +8,7 @@ namespace QuaveNor.Lanmenia
     /// <summary>
     /// Wraps a platform ad group for conversion to and from the program's group model.
     /// </summary>
-    public class AdapterGroup : BasicAdapterHuichuan<AdGroupType>,IModelConverter<GroupHcInfo>
+    public class AdapterGroup : BasicAdapterHuichuan<AdGroupType>,global::QuaveNor.Interface.ISDKModel<GroupHcInfo>
     {
         public AdapterGroup(AdGroupType value) : base(value)
         { }

@@ -11,7 +11,7 @@ namespace QuaveNor.Lanmenia
     /// </summary>
     public class AdapterGroupReportFile :
         BasicAdapterFileHuichuan<GroupHcReportIndex>,
-        IModelAdapter<GroupHcReport>
+        global::QuaveNor.Interface.ISDKModel<GroupHcReport>
     {
         /// <summary>
         /// NoInlining keeps the JIT from folding this constructor into its callers, so it stays a

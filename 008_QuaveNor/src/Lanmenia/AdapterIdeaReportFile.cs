@@ -11,7 +11,7 @@ namespace QuaveNor.Lanmenia
     /// </summary>
     public class AdapterIdeaReportFile :
         BasicAdapterFileHuichuan<IdeaHcReportIndex>,
-        IModelAdapter<IdeaHcReport>
+        global::QuaveNor.Interface.ISDKModel<IdeaHcReport>
     {
         /// <summary>
         /// NoInlining keeps this constructor out of its callers, so it stays a separate frame in

@@ -8,7 +8,7 @@ namespace QuaveNor.Lanmenia
 	/// Each property parses its cell through the column position in HcOcpcPaidIndex every time it
 	/// is read. Values are never cached, so ToModel pays the parsing cost once per field.
 	/// </summary>
-	public class AdapterOcpcPaidReportFile : BasicAdapterFileHuichuan<HcOcpcPaidIndex>, IAdapterFile<OcpcPaidHcReport>
+	public class AdapterOcpcPaidReportFile : BasicAdapterFileHuichuan<HcOcpcPaidIndex>, global::QuaveNor.Interface.ISDKModel<OcpcPaidHcReport>
 	{
 		public AdapterOcpcPaidReportFile(string[] values, HcOcpcPaidIndex index)
 			: base(values, index)

@@ -8,7 +8,7 @@ namespace QuaveNor.Lanmenia
 	/// Column positions come from HcOcpcPayCostIndex. Each computed property parses its cell again
 	/// on every read.
 	/// </summary>
-	public class AdapterOcpcPayCostReportFile : BasicAdapterFileHuichuan<HcOcpcPayCostIndex>, IAdapterFile<OcpcPayCostHcReport>
+	public class AdapterOcpcPayCostReportFile : BasicAdapterFileHuichuan<HcOcpcPayCostIndex>, global::QuaveNor.Interface.ISDKModel<OcpcPayCostHcReport>
 	{
 		public AdapterOcpcPayCostReportFile(string[] values, HcOcpcPayCostIndex index)
 			: base(values, index)

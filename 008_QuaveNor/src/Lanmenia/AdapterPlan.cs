@@ -11,7 +11,7 @@ namespace QuaveNor.Lanmenia
     /// Wraps a platform campaign so its fields read as the program's own types; ToModel builds the
     /// program model and GetPlanType goes the other way.
     /// </summary>
-    public class AdapterPlan : BasicAdapterHuichuan<CampaignType>, IModelConverter<PlanHcInfo>
+    public class AdapterPlan : BasicAdapterHuichuan<CampaignType>, global::QuaveNor.Interface.ISDKModel<PlanHcInfo>
     {
         public AdapterPlan(CampaignType value) : base(value)
         {

@@ -8,7 +8,7 @@ namespace QuaveNor.Sogou
     /// <summary>
     /// Adapts one row of an hourly account report file into an AccountHourReport.
     /// </summary>
-    public class AdapterAccountHourReportFile : BasicAdapterFileSogou<HourReportIndex>, IFileAdapter<AccountHourReport>
+    public class AdapterAccountHourReportFile : BasicAdapterFileSogou<HourReportIndex>, global::QuaveNor.Interface.ISDKModel<AccountHourReport>
     {
         public AdapterAccountHourReportFile(string[] values, HourReportIndex index) : base(values, index)
         {

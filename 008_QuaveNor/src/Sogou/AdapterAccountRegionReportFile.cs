@@ -9,7 +9,7 @@ namespace QuaveNor.Sogou
     /// Adapts one row of a regional account report file into an AccountRegionReport with province
     /// and city codes.
     /// </summary>
-    public class AdapterAccountRegionReportFile : BasicAdapterFileSogou<RegionReportIndex>, IFileAdapter<AccountRegionReport>
+    public class AdapterAccountRegionReportFile : BasicAdapterFileSogou<RegionReportIndex>, global::QuaveNor.Interface.ISDKModel<AccountRegionReport>
     {
         public AdapterAccountRegionReportFile(string[] values, RegionReportIndex index) : base(values, index)
         {

@@ -8,7 +8,7 @@ namespace QuaveNor.Sogou
     /// <summary>
     /// Adapts one row of an hourly campaign report file into a PlanHourReport.
     /// </summary>
-    public class AdapterPlanHourReportFile : BasicAdapterFileSogou<HourReportIndex>, IFileAdapter<PlanHourReport>
+    public class AdapterPlanHourReportFile : BasicAdapterFileSogou<HourReportIndex>, global::QuaveNor.Interface.ISDKModel<PlanHourReport>
     {
         public AdapterPlanHourReportFile(string[] values, HourReportIndex index) : base(values, index)
         {

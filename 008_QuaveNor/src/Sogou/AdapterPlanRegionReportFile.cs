@@ -9,7 +9,7 @@ namespace QuaveNor.Sogou
     /// Adapts one row of a regional campaign report file into a PlanRegionReport with province and
     /// city codes.
     /// </summary>
-    public class AdapterPlanRegionReportFile : BasicAdapterFileSogou<RegionReportIndex>, IFileAdapter<PlanRegionReport>
+    public class AdapterPlanRegionReportFile : BasicAdapterFileSogou<RegionReportIndex>, global::QuaveNor.Interface.ISDKModel<PlanRegionReport>
     {
         public AdapterPlanRegionReportFile(string[] values, RegionReportIndex index) : base(values, index)
         {

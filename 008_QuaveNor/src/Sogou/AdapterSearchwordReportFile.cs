@@ -3,7 +3,7 @@ using System;
 
 namespace QuaveNor.Sogou
 {
-    public class AdapterSearchwordReportFile : BasicAdapterFileSogou<SearchwordReportIndex>, IAdapterFile, IAdapterModel<SearchwordReport>
+    public class AdapterSearchwordReportFile : BasicAdapterFileSogou<SearchwordReportIndex>, IAdapterFile, global::QuaveNor.Interface.ISDKModel<SearchwordReport>
     {
         public AdapterSearchwordReportFile(string[] values, SearchwordReportIndex index) : base(values, index)
         {

@@ -13,7 +13,7 @@ namespace QuaveNor.Toutiao
     /// </summary>
     public class AdapterIdea3 :
         BasicAdapterToutiao<CreativeRejectReasonRspItem>,
-        IAdapterValue<IdeaTtInfo>
+        global::QuaveNor.Interface.ISDKModel<IdeaTtInfo>
     {
 
         public AdapterIdea3(CreativeRejectReasonRspItem value)

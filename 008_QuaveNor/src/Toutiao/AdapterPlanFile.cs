@@ -15,7 +15,7 @@ namespace QuaveNor.Toutiao
     public class AdapterPlanFile :
         BasicAdapterFileToutiao<PlanIndex>,
         IToPlanFile,
-        IAdapterValue<PlanInfo>
+        global::QuaveNor.Interface.ISDKModel<PlanInfo>
     {
 
         public AdapterPlanFile(string[] values, PlanIndex index) : base(values, index)

@@ -10,7 +10,7 @@ namespace QuaveNor.Velsalix
     /// Adapts one row of the region report CSV into an AccountRegionReport; Plat, Device and
     /// AccountId are not in the row and must be set by the caller before ToModel.
     /// </summary>
-    public class AdapterAccountRegionReportFile : BasicAdapterFileVelsalix<RegionReportIndex>, IAdapterFile<AccountRegionReport>
+    public class AdapterAccountRegionReportFile : BasicAdapterFileVelsalix<RegionReportIndex>, global::QuaveNor.Interface.ISDKModel<AccountRegionReport>
     {
         public AdapterAccountRegionReportFile(string[] values, RegionReportIndex index)
             : base(values, index)

@@ -10,7 +10,7 @@ namespace QuaveNor.Velsalix
     /// Adapts one row of the hourly plan report; Device and AccountId come from the caller, while
     /// Date and Hour are split out of one combined date column.
     /// </summary>
-    public class AdapterPlanHourReportFile : BasicAdapterFileVelsalix<HourReportIndex>, IAdapterFile<PlanHourReport>
+    public class AdapterPlanHourReportFile : BasicAdapterFileVelsalix<HourReportIndex>, global::QuaveNor.Interface.ISDKModel<PlanHourReport>
     {
         public AdapterPlanHourReportFile(string[] values, HourReportIndex index)
             : base(values, index)

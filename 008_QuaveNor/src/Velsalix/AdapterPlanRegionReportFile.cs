@@ -10,7 +10,7 @@ namespace QuaveNor.Velsalix
     /// Adapts one row of the region report into a plan-level record; Device and AccountId are not
     /// in the row and are set by the caller.
     /// </summary>
-    public class AdapterPlanRegionReportFile : BasicAdapterFileVelsalix<RegionReportIndex>, IAdapterFile<PlanRegionReport>
+    public class AdapterPlanRegionReportFile : BasicAdapterFileVelsalix<RegionReportIndex>, global::QuaveNor.Interface.ISDKModel<PlanRegionReport>
     {
         public AdapterPlanRegionReportFile(string[] values, RegionReportIndex index)
             : base(values, index)

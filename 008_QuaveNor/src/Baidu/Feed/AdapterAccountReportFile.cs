@@ -8,7 +8,7 @@ namespace QuaveNor.Baidu.Feed
     /// Account-level twin of the plan report adapter: the same metrics without plan id or name, one
     /// row per account and date.
     /// </summary>
-    public class AdapterAccountReportFile : BasicAdapterFileBaiduFeed<AccountBfReportIndex>, IAdapterModel<AccountBfReport>
+    public class AdapterAccountReportFile : BasicAdapterFileBaiduFeed<AccountBfReportIndex>, global::QuaveNor.Interface.ISDKModel<AccountBfReport>
     {
         /// <summary>
         /// Parsing is deferred to the property getters, so constructing this never fails on a bad

@@ -7,7 +7,7 @@ namespace QuaveNor.Baidu.Feed
     /// Wraps one promoted-app object from the app service. Only the app fields reach the plan
     /// model, so plan id, name and budget stay at their defaults.
     /// </summary>
-    public class AdapterAppList : BasicAdapterBaiduFeed<AppFeedType>, IConvertToModel<PlanBfInfo>
+    public class AdapterAppList : BasicAdapterBaiduFeed<AppFeedType>, global::QuaveNor.Interface.ISDKModel<PlanBfInfo>
     {
         public AdapterAppList(AppFeedType value) : base(value)
         {

@@ -4,7 +4,7 @@ namespace QuaveNor.Baidu.Feed
     /// Maps one ad group from the service type to the display model, and model edits back to the
     /// service type.
     /// </summary>
-    public class AdapterGroup : BasicAdapterBaiduFeed<Api.AdgroupFeedService.AdgroupFeedType>, QuaveNor.Model.IAdapterModel<QuaveNor.Model.GroupBfInfo>
+    public class AdapterGroup : BasicAdapterBaiduFeed<Api.AdgroupFeedService.AdgroupFeedType>, global::QuaveNor.Interface.ISDKModel<QuaveNor.Model.GroupBfInfo>
     {
         public AdapterGroup(Api.AdgroupFeedService.AdgroupFeedType value) : base(value) { }
 

@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu.Feed
     /// Reads one ad group row from an exported file, where every field is text and the index maps
     /// each column.
     /// </summary>
-    public class AdapterGroupFile : BasicAdapterFileBaiduFeed<BaiduFeedGroupIndex>, IConvertToModel<GroupBfInfo>
+    public class AdapterGroupFile : BasicAdapterFileBaiduFeed<BaiduFeedGroupIndex>, global::QuaveNor.Interface.ISDKModel<GroupBfInfo>
     {
         /// <summary>
         /// Marker placed between items of one list cell, for example "1{LIST_SEPARATOR}2" gives two

@@ -7,7 +7,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// 推广组数据
     /// </summary>
-    public class AdapterGroupReportFile : BasicAdapterFileBaiduFeed<GroupBfReportIndex>, IAdapterModel<GroupBfReport>
+    public class AdapterGroupReportFile : BasicAdapterFileBaiduFeed<GroupBfReportIndex>, global::QuaveNor.Interface.ISDKModel<GroupBfReport>
     {
         /// <summary>
         /// 构造适配器

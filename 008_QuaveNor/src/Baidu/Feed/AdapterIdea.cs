@@ -11,7 +11,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// Prilarix-创意
     /// </summary>
-    public class AdapterIdea : BasicAdapterBaiduFeed<CreativeFeedType>, IAdapterModel<IdeaBfInfo>
+    public class AdapterIdea : BasicAdapterBaiduFeed<CreativeFeedType>, global::QuaveNor.Interface.ISDKModel<IdeaBfInfo>
     {
         /// <summary>
         /// Wraps one platform creative and exposes its fields under the program's names; PlanId is

@@ -8,7 +8,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// Reads one creative row from an exported file.
     /// </summary>
-    public class AdapterIdeaFile : BasicAdapterFileBaiduFeed<BaiduFeedIdeaIndex>, IConvertToModel<IdeaBfInfo>
+    public class AdapterIdeaFile : BasicAdapterFileBaiduFeed<BaiduFeedIdeaIndex>, global::QuaveNor.Interface.ISDKModel<IdeaBfInfo>
     {
         public AdapterIdeaFile(string[] values, BaiduFeedIdeaIndex index) : base(values, index)
         {

@@ -7,7 +7,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// 创意数据
     /// </summary>
-    public class AdapterIdeaReportFile : BasicAdapterFileBaiduFeed<IdeaBfReportIndex>, IAdapterModel<IdeaBfReport>
+    public class AdapterIdeaReportFile : BasicAdapterFileBaiduFeed<IdeaBfReportIndex>, global::QuaveNor.Interface.ISDKModel<IdeaBfReport>
     {
         /// <summary>
         /// 构造适配器

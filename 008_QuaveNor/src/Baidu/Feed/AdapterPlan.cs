@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu.Feed
     /// Wraps one campaign object from the feed web service and exposes its fields under the
     /// program's plan names; every property reads the wrapped object at call time.
     /// </summary>
-    public class AdapterPlan : BasicAdapterBaiduFeed<CampaignFeedType>, IConvertToModel<PlanBfInfo>
+    public class AdapterPlan : BasicAdapterBaiduFeed<CampaignFeedType>, global::QuaveNor.Interface.ISDKModel<PlanBfInfo>
     {
         public AdapterPlan(CampaignFeedType value) : base(value)
         {

@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// Reads one plan row from an exported file, the file-based counterpart of AdapterPlan.
     /// </summary>
-    public class AdapterPlanFile : BasicAdapterFileBaiduFeed<BaiduFeedPlanIndex>, IConvertToModel<PlanBfInfo>
+    public class AdapterPlanFile : BasicAdapterFileBaiduFeed<BaiduFeedPlanIndex>, global::QuaveNor.Interface.ISDKModel<PlanBfInfo>
     {
         public AdapterPlanFile(string[] values, BaiduFeedPlanIndex index) : base(values, index)
         {

@@ -8,7 +8,7 @@ namespace QuaveNor.Baidu.Feed
     /// Wraps one split row of a plan report file; each column position comes from the index, so the
     /// same adapter works whatever column order the file header has.
     /// </summary>
-    public class AdapterPlanReportFile : BasicAdapterFileBaiduFeed<PlanBfReportIndex>, IAdapterModel<PlanBfReport>
+    public class AdapterPlanReportFile : BasicAdapterFileBaiduFeed<PlanBfReportIndex>, global::QuaveNor.Interface.ISDKModel<PlanBfReport>
     {
         /// <summary>
         /// The row and index are handed to the base type; nothing is parsed here, so a malformed

@@ -8,7 +8,7 @@ namespace QuaveNor.Toutiao.Adapter
     /// Wraps one rejection item from the ad service and converts its ad, creative and material
     /// rejection details into a GroupTtInfo.
     /// </summary>
-    public class AdapterGroup1 : BasicAdapterToutiao<AdRejectItem>, IModelAdapter<GroupTtInfo>
+    public class AdapterGroup1 : BasicAdapterToutiao<AdRejectItem>, global::QuaveNor.Interface.ISDKModel<GroupTtInfo>
     {
         public AdapterGroup1(AdRejectItem value) : base(value)
         { }

@@ -7,7 +7,7 @@ namespace QuaveNor.Toutiao.Adapter
     /// <summary>
     /// Wraps a budget update reply; ToModel carries only the IDs of the groups the reply lists.
     /// </summary>
-    public class AdapterGroup2 : BasicAdapterToutiao<AdUpdateBudgetRsp>, IModelAdapter<GroupTtInfo>
+    public class AdapterGroup2 : BasicAdapterToutiao<AdUpdateBudgetRsp>, global::QuaveNor.Interface.ISDKModel<GroupTtInfo>
     {
         public AdapterGroup2(AdUpdateBudgetRsp value) : base(value)
         { }

@@ -7,7 +7,7 @@ namespace QuaveNor.Toutiao.Adapter
     /// <summary>
     /// Wraps the update reply for bid changes and keeps only its group IDs.
     /// </summary>
-    public class AdapterGroup3 : BasicAdapterToutiao<AdUpdateBudgetRsp>, IModelAdapter<GroupTtInfo>
+    public class AdapterGroup3 : BasicAdapterToutiao<AdUpdateBudgetRsp>, global::QuaveNor.Interface.ISDKModel<GroupTtInfo>
     {
         public AdapterGroup3(AdUpdateBudgetRsp value) : base(value)
         { }
