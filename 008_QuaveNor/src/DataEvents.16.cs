@@ -1,6 +1,5 @@
 using Prilarix.Data;
 using Prilarix.Data.Tencent;
-using QuaveNor.Tencent.Model;
 using Prilarix.Data.Baidu;
 using Prilarix.Data.Toutiao;
 using Prilarix.Data.Sogou;

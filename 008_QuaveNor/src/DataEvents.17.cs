@@ -1,14 +1,5 @@
 namespace QuaveNor
 {
-	using QuaveNor.DLL.Geetest;
-	using QuaveNor.DLL.Tencent.Sign;
-	using QuaveNor.DLL.Sogou.Sign;
-    using QuaveNor.DLL.Toutiao.Sign;
-    using QuaveNor.DLL.Velsalix.Sign;
-	using QuaveNor.DLL.QH360.Sign;
-	using QuaveNor.DLL.Kuaishou.Sign;
-	using QuaveNor.DLL.Huichuan.Sign;
-	using QuaveNor.DLL.Baidu.Sign;
 
     using QuaveNor.Model;
 

@@ -1,11 +1,5 @@
 using System;
 using System.Threading;
-using QuaveNor.baidu.feed.adgroup.service;
-using QuaveNor.baidu.feed.advertiser.service;
-using QuaveNor.baidu.feed.creativeaux.service;
-using QuaveNor.baidu.feed.keyword.service;
-using QuaveNor.baidu.feed.report.service;
-using QuaveNor.baidu.pt.service;
 
 namespace QuaveNor
 {

@@ -1,21 +1,12 @@
 using System.Linq;
 using Prilarix.Data;
 using System.Data.Common;
-using QuaveNor.Entity;
 using QuaveNor.Model;
 using ExcelHelper;
 using System.Runtime.CompilerServices;
-using QuaveNor.Lanmenia.Model;
 using QuaveNor.Kuaishou.Model;
-using QuaveNor.QH360.Model;
-using QuaveNor.Sogou.Response;
-using QuaveNor.Velsalix.Model;
-using QuaveNor.Tencent.Response;
-using QuaveNor.Toutiao.Model.APIResponse;
-using QuaveNor.Toutiao.Response;
 using GetCommon;
 using Prilarix.Common;
-using QuaveNor.Model.Toutiao;
 
 namespace QuaveNor
 {

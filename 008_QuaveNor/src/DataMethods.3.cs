@@ -6,10 +6,8 @@ using Value = Prilarix.Data.Value;
 using Prilarix.Common;
 using System.Collections.Generic;
 using QuaveNor.Model;
-using QuaveNor.Model.FeedCallback;
 using static Prilarix.Common.ScheduleEnums;
 using Newtonsoft.Json;
-using QuaveNor.Model.FeedCallback.Baidu;
 using Prilarix.Common.Helper;
 using Newtonsoft.Json.Linq;
 

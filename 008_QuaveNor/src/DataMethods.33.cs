@@ -1,13 +1,7 @@
 using Prilarix.Data;
 using Prilarix.Data.Feed;
-using QuaveNor.Lanmenia.Model.Report;
 using QuaveNor.Model;
-using QuaveNor.Model.Data;
 using static QuaveNor.Toutiao.Report;
-using QuaveNor.VO;
-using QuaveNor.VO.RecordVos;
-using QuaveNor.VO.ReportVos;
-using QuaveNor.VO.TransferVos;
 using System.Linq;
 using System.Runtime.CompilerServices;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Prilarix.Data;
-using QuaveNor.Helpers;
 using QuaveNor.Model;
 
 namespace QuaveNor

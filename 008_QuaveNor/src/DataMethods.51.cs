@@ -1,5 +1,4 @@
 using System.Linq;
-using QuaveNor.Utility;
 
 namespace QuaveNor
 {

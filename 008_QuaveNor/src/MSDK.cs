@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using QuaveNor.Core;
 using System;
 
 

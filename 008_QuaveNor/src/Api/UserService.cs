@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using static QuaveNor.User;
-using QuaveNor.Core;
 
 namespace QuaveNor.Api {
     partial class UserService : ServiceBase {

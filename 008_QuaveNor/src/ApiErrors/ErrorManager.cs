@@ -1,7 +1,4 @@
-using QuaveNor.ApiStruct;
 
-using QuaveNor.ApiErrors.Velsalix;
-using QuaveNor.ApiErrors.Sogou;
 using QuaveNor.Enum;
 using System.Resources;
 

@@ -1,4 +1,3 @@
-using QuaveNor.RPT;
 using System;
 using QuaveNor.Model;
 using System.Runtime.CompilerServices;

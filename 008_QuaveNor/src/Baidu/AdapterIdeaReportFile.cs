@@ -2,7 +2,6 @@ using System;
 using QuaveNor.Model;
 using System.Runtime.CompilerServices;
 using QuaveNor.Baidu.Feed;
-using QuaveNor.DAL.SqlServer;
 
 namespace QuaveNor.Baidu
 {

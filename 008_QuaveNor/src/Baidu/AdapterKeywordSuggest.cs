@@ -1,5 +1,4 @@
 using static QuaveNor.Baidu.Api.KeywordSuggestService;
-using QuaveNor.RPT;
 using QuaveNor.Model;
 using System.Runtime.CompilerServices;
 

@@ -1,6 +1,5 @@
 using Prilarix.Data;
 using Prilarix.Common;
-using QuaveNor.Baidu.BaiduBCC;
 
 namespace QuaveNor.Baidu
 {

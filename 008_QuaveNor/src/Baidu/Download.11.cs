@@ -9,7 +9,6 @@ using System.Threading;
 using Newtonsoft.Json;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.Baidu.Model;
 
 namespace QuaveNor.Baidu
 {

@@ -7,9 +7,6 @@ using Prilarix.Data.BaiDu;
 using Prilarix.Data.ModelBasic.Basic;
 using Prilarix.Data.ModelWare.MELNOVIA.Snapshot;
 using QuaveNor.Model;
-using QuaveNor.ModelConfig;
-using QuaveNor.ModelV2;
-using QuaveNor.ModelV3;
 
 namespace QuaveNor.Baidu
 {

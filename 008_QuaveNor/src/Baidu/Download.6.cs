@@ -6,7 +6,6 @@ using Prilarix.Data.Static.Common;
 using Prilarix.Data.Static.SDK;
 using Prilarix.Data.Static.User.NewClient;
 using QuaveNor.Model;
-using QuaveNor.Model.Baidu;
 using System;
 using System.Collections.Generic;
 

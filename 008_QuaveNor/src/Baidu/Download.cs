@@ -5,13 +5,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
-using QuaveNor.Baidu.Model;
 using QuaveNor.Model;
 using QuaveNor.Baidu.Api;
-using QuaveNor.CsvData;
 using Prilarix.Data;
 using static QuaveNor.DataManager;
-using QuaveNor.Util;
 using QuaveNor.Ellanix;
 
 namespace QuaveNor.Baidu

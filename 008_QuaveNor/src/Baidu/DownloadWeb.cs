@@ -3,7 +3,6 @@ using Prilarix.Data.Static.SDK;
 using Prilarix.Data.Static.User.NewClient;
 using Prilarix.Data.UserInfomation;
 using QuaveNor.Model;
-using QuaveNor.Model.Baidu;
 using System;
 using System.Collections.Generic;
 using Prilarix.Data.Database.SqlServerDataAccess;

@@ -4,7 +4,6 @@ using static QuaveNor.Kuaishou.API.UnitService;
 using QuaveNor.Kuaishou.Model;
 using QuaveNor.Model;
 using System.Linq;
-using QuaveNor.Interface.INodeService;
 
 namespace QuaveNor.Kuaishou
 {

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using static QuaveNor.Kuaishou.API.CreativeService;
-using QuaveNor.Kuaishou.Helper;
 using QuaveNor.Kuaishou.Model;
 using QuaveNor.Model;
 using System;

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Adapters;
 using static QuaveNor.Kuaishou.API.CampaignService;
 using QuaveNor.Model;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor.Kuaishou.API;
-using QuaveNor.Kuaishou.Call;
 using QuaveNor.Kuaishou.Model;
 using QuaveNor.Model;
 

@@ -1,7 +1,5 @@
 using System;
 using Prilarix.Data.Adapter;
-using QuaveNor.API;
-using QuaveNor.API.Huichuan;
 using QuaveNor.Model;
 
 namespace QuaveNor.Lanmenia

@@ -6,7 +6,6 @@ using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor;
 using QuaveNor.Interface;
-using QuaveNor.Json;
 using System.Web;
 namespace QuaveNor.Lanmenia
 {

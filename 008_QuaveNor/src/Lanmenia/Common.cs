@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data;
-using QuaveNor.Json;
 using QuaveNor.Logging;
 using System;
 using System.Net;

@@ -7,8 +7,6 @@ using r62N4tbJAfOYur7v9ADZFC7oGY8HtYA8ptR;
 using QuaveNor.Model;
 using Newtonsoft.Json;
 using QuaveNor.Common;
-using QuaveNor.Model.Request;
-using QuaveNor.Model.Response;
 using System.Runtime.CompilerServices;
 
 namespace QuaveNor.Lanmenia

@@ -2,7 +2,6 @@ using Aliyun.OSS.Util;
 using Prilarix.Common;
 using Prilarix.Common.MaterialDownUp;
 using QuaveNor.Model;
-using QuaveNor.Util.Ninject;
 using QuaveNor.QH360;
 using System;
 using System.Collections.Concurrent;

@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using QuaveNor.MyConvertFile;
 using static QuaveNor.Lanmenia.Api.ReportingService;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using QuaveNor.Model;
-using QuaveNor.RedBook.Model;
 
 namespace QuaveNor.Model
 {

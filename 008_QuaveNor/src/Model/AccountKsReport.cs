@@ -1,4 +1,3 @@
-using QuaveNor.Ks.Model;
 using QuaveNor.Model;
 
 namespace QuaveNor.Model

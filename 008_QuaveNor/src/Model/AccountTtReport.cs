@@ -1,5 +1,4 @@
 using QuaveNor.Model;
-using QuaveNor.Welfare.Model;
 
 namespace QuaveNor.Model
 {

@@ -1,4 +1,3 @@
-using QuaveNor.Entity;
 using System.Runtime.CompilerServices;
 
 namespace QuaveNor.Model

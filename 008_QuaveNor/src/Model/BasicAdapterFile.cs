@@ -1,4 +1,3 @@
-using QuaveNor.Entity;
 using System;
 
 namespace QuaveNor.Model

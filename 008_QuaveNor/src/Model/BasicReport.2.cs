@@ -1,10 +1,5 @@
 using QuaveNor.Baidu.Feed.Model;
-using QuaveNor.Lanmenia.Model;
 using QuaveNor.Kuaishou.Model;
-using QuaveNor.QH360.Model;
-using QuaveNor.Velsalix.Model;
-using QuaveNor.Sogou.Model;
-using QuaveNor.Tencent.Model;
 using QuaveNor.Toutiao.Model;
 using System.Web;
 

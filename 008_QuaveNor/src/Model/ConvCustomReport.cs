@@ -1,4 +1,3 @@
-using QuaveNor.Interfaces;
 
 namespace QuaveNor.Model
 {

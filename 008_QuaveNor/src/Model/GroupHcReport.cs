@@ -1,4 +1,3 @@
-using QuaveNor.Hc.Model;
 using QuaveNor.Model;
 
 namespace QuaveNor.Model

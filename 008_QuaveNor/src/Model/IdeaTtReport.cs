@@ -1,4 +1,3 @@
-using QuaveNor.Model.Interface;
 
 namespace QuaveNor.Model;
 

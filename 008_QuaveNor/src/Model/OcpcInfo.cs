@@ -1,4 +1,3 @@
-using QuaveNor.Convert;
 using System;
 using System.Runtime.Serialization.Json;
 

@@ -1,4 +1,3 @@
-using QuaveNor.Convert;
 
 namespace QuaveNor.Model
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using QuaveNor.Interface;
-using QuaveNor.Manager;
 using QuaveNor.Model;
 using QuaveNor.QH360.Api.APICommon;
 using static QuaveNor.QH360.Api.CampaignService;

@@ -15,7 +15,6 @@ using Newtonsoft.Json.Linq;
 
 
 using QuaveNor;
-using QuaveNor.Model._360;
 
 namespace QuaveNor.QH360
 {

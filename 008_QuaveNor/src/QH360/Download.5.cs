@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using static QuaveNor.QH360.Api.ReportService;
 using QuaveNor.Model;
 using Prilarix.Common;
-using QuaveNor.Util;
 using Prilarix.Data;
 
 namespace QuaveNor.QH360

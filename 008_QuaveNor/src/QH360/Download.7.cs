@@ -7,12 +7,8 @@ using Prilarix.Common;
 using QuaveNor.Model;
 using static QuaveNor.QH360.Api.ReportService;
 using static QuaveNor.QH360.Api.KeywordService;
-using QuaveNor.QH360.Api.IdeaService;
 using static QuaveNor.QH360.Api.CreativeService;
 using static QuaveNor.QH360.Api.AccountService;
-using QuaveNor.QH360.Api.PlanService;
-using QuaveNor.QH360.Api.UnitService;
-using QuaveNor.QH360.Api.FileService;
 using log4net;
 
 namespace QuaveNor.QH360

@@ -5,8 +5,6 @@ using Prilarix.Common.SystemForm;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.QH360.Api;
-using QuaveNor.QH360.Model.Generated;
-using QuaveNor.View;
 using Newtonsoft.Json.Linq;
 using VF = Prilarix.Common.View.VisualHelper;
 using STATUS = Prilarix.Common.ProgressState;

@@ -1,4 +1,3 @@
-using QuaveNor.Organization;
 using QuaveNor.Ellanix;
 using System.Collections.Generic;
 

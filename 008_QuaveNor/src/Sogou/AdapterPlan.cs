@@ -1,7 +1,6 @@
 using System;
 using Prilarix.Common;
 using Prilarix.Common.Helper;
-using QuaveNor.Helper;
 using QuaveNor.Interface;
 using QuaveNor.Model;
 using QuaveNor.MyStatus;

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.Adapters;
 using System;
 
 namespace QuaveNor.Sogou

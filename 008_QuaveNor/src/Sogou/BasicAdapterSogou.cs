@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using QuaveNor.MyStatus;
-using QuaveNor.Sogou.Api.AccountService;
 using static QuaveNor.Sogou.Api.CpcPlanService;
 using System.Collections.Generic;
 using System.Linq;

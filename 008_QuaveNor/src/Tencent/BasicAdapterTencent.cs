@@ -9,12 +9,6 @@ using static QuaveNor.Tencent.Api.AccountService;
 using static QuaveNor.Tencent.Api.AdcreativesService;
 using static QuaveNor.Tencent.Api.AdgroupsService;
 using QuaveNor.Tencent.MyEnum;
-using QuaveNor.Tencent.MyEnum.AccountService;
-using QuaveNor.Tencent.MyEnum.AdcreativesService;
-using QuaveNor.Tencent.MyEnum.AdgroupsService;
-using QuaveNor.Tencent.MyEnum.AdsService;
-using QuaveNor.Tencent.MyEnum.CampaignsService;
-using QuaveNor.Tencent.MyEnum.MyDictionary;
 using MyConvert = Prilarix.Common.MyConvert;
 
 namespace QuaveNor.Tencent

@@ -1,17 +1,10 @@
 using System;
 
 using QuaveNor.Toutiao.Api;
-using QuaveNor.Toutiao.Api.AccountManager;
-using QuaveNor.Toutiao.Api.Adgroup;
-using QuaveNor.Toutiao.Api.AssetService;
-using QuaveNor.Toutiao.Api.BaseService;
 using static QuaveNor.Toutiao.Api.ReportService;
-using QuaveNor.Toutiao.Api.StatService;
-using QuaveNor.Toutiao.Api.TInstantService;
 using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Util;
 
 namespace QuaveNor.Toutiao
 {

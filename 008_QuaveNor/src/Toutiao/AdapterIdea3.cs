@@ -1,6 +1,5 @@
 using QuaveNor.Enum;
 using QuaveNor.Model;
-using QuaveNor.Sys;
 using static QuaveNor.Toutiao.Api.CreativeService;
 using System.Collections.Generic;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using QuaveNor.Enum;
 using QuaveNor.Model;
 using QuaveNor.Service;
-using QuaveNor.Sys;
 
 namespace QuaveNor.Toutiao
 {

@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using QuaveNor.Adapter;
 using QuaveNor.Model;
 using static QuaveNor.Toutiao.Api.ReportService;
 

@@ -3,7 +3,6 @@ using Prilarix.Common;
 using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using QuaveNor.Toutiao.Api;
-using QuaveNor.Toutiao.DownLoadData;
 using QuaveNor.Toutiao.Model;
 using System;
 using System.Collections.Concurrent;

@@ -1,7 +1,6 @@
 using QuaveNor.Model;
 using static QuaveNor.Toutiao.Api.ReportService;
 using QuaveNor.Toutiao.Model;
-using QuaveNor.ToutiaoAccount.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

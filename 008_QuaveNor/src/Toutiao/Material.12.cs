@@ -1,34 +1,10 @@
 using QuaveNor;
-using QuaveNor.Basic;
 using QuaveNor.Common;
 using QuaveNor.Toutiao.Api;
-using QuaveNor.Toutiao.Api.Model.Tools;
 using static QuaveNor.Toutiao.Api.ToolsService;
-using QuaveNor.Toutiao.Control;
-using QuaveNor.Toutiao.Control.Request.Ad;
-using QuaveNor.Toutiao.Control.Request.App;
-using QuaveNor.Toutiao.Control.Request.Package;
-using QuaveNor.Toutiao.Control.Request.Product;
-using QuaveNor.Toutiao.Control.Request.Product.Dict;
-using QuaveNor.Toutiao.Control.Request.Product.Tag;
-using QuaveNor.Toutiao.Control.Request.Product.Template;
-using QuaveNor.Toutiao.Control.Request.Product.Video;
-using QuaveNor.Toutiao.Control.Request.UnionFlowpackage;
-using QuaveNor.Toutiao.Control.Response.Package;
-using QuaveNor.Toutiao.Control.Response.Product;
-using QuaveNor.Toutiao.Control.Response.Product.Dict;
-using QuaveNor.Toutiao.Control.Response.Product.Tag;
-using QuaveNor.Toutiao.Control.Response.Product.Template;
-using QuaveNor.Toutiao.Control.Response.Product.Video;
-using QuaveNor.Toutiao.Control.Response.UnionFlowpackage;
 using QuaveNor.Model;
-using QuaveNor.Plugins;
-using QuaveNor.Toutiao.Control.Response.Ad;
-using QuaveNor.Toutiao.Control.Response.App;
 using static QuaveNor.Toutiao.Adapter.AdapterMaterial;
-using QuaveNor.Common.Enum;
 using Newtonsoft.Json;
-using QuaveNor.Toutiao.Adapter.AdapterConvert;
 
 namespace QuaveNor.Toutiao
 {

@@ -2,7 +2,6 @@ using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using QuaveNor.Toutiao.Adapter;
 using QuaveNor.Toutiao.Model;
-using QuaveNor.Toutiao.Other;
 using System.Collections.Generic;
 using System.Linq;
 

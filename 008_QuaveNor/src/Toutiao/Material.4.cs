@@ -4,12 +4,7 @@ namespace QuaveNor.Toutiao
     using System.Collections.Generic;
     using QuaveNor.Toutiao.Adapter;
     using QuaveNor.Toutiao.Api;
-    using QuaveNor.Toutiao.Api.AdApiService;
-    using QuaveNor.Toutiao.Api.AppService;
     using static QuaveNor.Toutiao.Api.DmpService;
-    using QuaveNor.Toutiao.Api.FileService;
-    using QuaveNor.Toutiao.Api.OptimizationService;
-    using QuaveNor.Toutiao.Api.PromotionCenterService;
     using static QuaveNor.Toutiao.Api.ToolsService;
     using System.Runtime.CompilerServices;
 

@@ -7,8 +7,6 @@ using static QuaveNor.Toutiao.Adapter.AdapterMaterial;
 using static QuaveNor.Toutiao.Api.DmpService;
 using static QuaveNor.Toutiao.Api.ToolsService;
 using QuaveNor.Toutiao.Model;
-using QuaveNor.Toutiao.RestClient;
-using QuaveNor.Utility;
 using ToolsAppSearchRsp = QuaveNor.Model.ToolsAppSearchRsp;
 using ToolsIesAccountSearchItem = QuaveNor.Model.ToolsIesAccountSearchItem;
 using CustomAudience = QuaveNor.Model.CustomAudience;

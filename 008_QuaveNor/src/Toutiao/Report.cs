@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using QuaveNor.Runtime;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Common;
 using Prilarix.Common.Extension;
 
 namespace QuaveNor.Toutiao

@@ -1,5 +1,4 @@
 using static QuaveNor.DataManager;
-using QuaveNor.File;
 using QuaveNor.Model;
 using QuaveNor.Velsalix.Api;
 using System;

@@ -2,7 +2,6 @@ using System;
 using Prilarix.Common;
 using QuaveNor.Model;
 using QuaveNor.Velsalix.Api;
-using QuaveNor.Velsalix.Json;
 
 namespace QuaveNor.Velsalix
 {

@@ -1,4 +1,3 @@
-using QuaveNor.File;
 using QuaveNor.Model;
 using System;
 

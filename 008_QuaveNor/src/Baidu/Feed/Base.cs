@@ -1,6 +1,5 @@
 using Prilarix.Common.Log;
 using Prilarix.Data;
-using QuaveNor.Baidu.Feed.OceanFeedService;
 
 namespace QuaveNor.Baidu.Feed
 {

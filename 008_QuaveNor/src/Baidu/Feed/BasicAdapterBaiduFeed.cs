@@ -1,6 +1,5 @@
 using QuaveNor.Model;
 using QuaveNor.Baidu.Feed;
-using QuaveNor.Baidu.Domain.Feed;
 
 namespace QuaveNor.Baidu.Feed
 {

@@ -1,4 +1,3 @@
-using QuaveNor.Baidu.Feed.Crowd.Model;
 using System.ComponentModel;
 
 namespace QuaveNor.Baidu.Feed

@@ -1,5 +1,4 @@
 using QuaveNor.Model;
-using QuaveNor.Baidu.Feed.Domain;
 
 namespace QuaveNor.Baidu.Feed
 {

@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Baidu.Feed.Api;
-using QuaveNor.Baidu.Feed.Enum;
 using Prilarix.Common;
 using static QuaveNor.DataManager;
 using QuaveNor.Model;

@@ -4,7 +4,6 @@ namespace FW_SDK.Xiaolu
     using FW_SDK.Xiaolu;
     using Prilarix.Common;
     using QuaveNor;
-    using QuaveNor.Per;
     using QuaveNor.Ellanix;
     using System;
     using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using QuaveNor.Kuaishou.Model.Base;
 using System;
 
 namespace QuaveNor.Kuaishou.Model

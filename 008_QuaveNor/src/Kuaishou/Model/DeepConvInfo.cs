@@ -1,4 +1,3 @@
-using QuaveNor.Kuaishou.Model.Base;
 
 namespace QuaveNor.Kuaishou.Model
 {

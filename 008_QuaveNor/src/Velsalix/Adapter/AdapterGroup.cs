@@ -3,7 +3,6 @@ using QuaveNor.Model;
 using QuaveNor.Velsalix.Api;
 using QuaveNor.Interface;
 using Prilarix.Common;
-using QuaveNor.Platform;
 using QuaveNor.MyStatus;
 
 namespace QuaveNor.Velsalix.Adapter

@@ -1,4 +1,3 @@
-using QuaveNor.Baidu.Feed.Enum;
 using Newtonsoft.Json;
 using System;
 
