@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using KnowledgeBase;
 using System;
 using System.IO;
 using System.Net;

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Prilarix.Common;
 using QuaveNor.Tencent;
-using Prilarix.Common.Tool;
 
 
 namespace QuaveNor.Tencent.Api

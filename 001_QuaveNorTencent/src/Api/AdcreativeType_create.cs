@@ -1,4 +1,3 @@
-using QuaveNor.Tencent.Common;
 using System;
 
 namespace QuaveNor.Tencent.Api

@@ -1,4 +1,3 @@
-using Prilarix.Common.Exceptions;
 using QuaveNor.Tencent.Api;
 using System.Collections.Generic;
 

@@ -1,9 +1,3 @@
-using Prilarix.Common.Ext;
-using Prilarix.Common.Helper;
-using Prilarix.Entity.Tencent;
-using Prilarix.Entity.Tencent.Input;
-using Prilarix.Entity.Tencent.Output;
-using QuaveNor.Tencent.Models.Response;
 using log4net;
 using Newtonsoft.Json;
 

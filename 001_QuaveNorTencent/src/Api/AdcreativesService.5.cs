@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using QuaveNor.Tencent.Com;
 using Newtonsoft.Json;
 using QuaveNor.Tencent.Api;
 using log4net;

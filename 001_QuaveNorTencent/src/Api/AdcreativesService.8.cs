@@ -1,5 +1,3 @@
-using QuaveNor.Tencent.Model;
-using QuaveNor.Tencent.Util;
 using Newtonsoft.Json;
 
 namespace QuaveNor.Tencent.Api

@@ -1,9 +1,3 @@
-using QuaveNor.Tencent.Class;
-using Prilarix.common;
-using QuaveNor.Tencent.Requests;
-using QuaveNor.Tencent.Response;
-using PL.Pop.Class;
-using PL.Pop.Logger;
 using Newtonsoft.Json;
 
 namespace QuaveNor.Tencent.Api

@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using QuaveNor.Tencent.AdsServices;
 using System.Collections.Generic;
 
 namespace QuaveNor.Tencent.Api;

@@ -1,4 +1,3 @@
-using Prilarix.Common.Api;
 using Newtonsoft.Json;
 namespace QuaveNor.Tencent.Api
 {

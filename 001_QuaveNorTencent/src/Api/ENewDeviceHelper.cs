@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.Log;
 using Newtonsoft.Json;
 
 namespace QuaveNor.Tencent.Api

@@ -1,7 +1,5 @@
 using Prilarix.Common;
 using QuaveNor.Tencent;
-using QuaveNor.Tencent.ConstValue;
-using QuaveNor.Tencent.Errors;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

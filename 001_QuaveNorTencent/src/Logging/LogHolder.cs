@@ -1,6 +1,4 @@
 using System.Runtime.CompilerServices;
-using Jn8kjoutCT7V7HAB3H;
-using RMcpywHQmC1DOOJlGA;
 
 namespace Logging
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using Jn8kjoutCT7V7HAB3H;
-using TlPqNSeM5S8wN5EKKU;
 
 namespace Runtime
 {

@@ -4,6 +4,7 @@ using QuaveNor;
 using QuaveNor.Ali;
 using System.Text;
 using Prilarix.Common;
+using QuaveNor.Velsalix.Common;
 
 namespace AliGateway
 {

@@ -1,6 +1,5 @@
 using System;
 using QuaveNor;
-using Prilarix.Extensions;
 using AliGateway;
 
 namespace QuaveNor.Ali.Feed

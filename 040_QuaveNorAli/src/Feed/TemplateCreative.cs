@@ -1,6 +1,5 @@
 using System;
 using AliGateway;
-using QuaveNor.Ali.Common;
 namespace QuaveNor.Ali.Feed
 {
     /// <summary>

@@ -1,8 +1,5 @@
 using System;
 using System.Web;
-using Prilarix.Common.Extend;
-using Prilarix.Common.Helper;
-using Prilarix.Common.JsonHelper;
 using Newtonsoft.Json;
 using SdkGateway;
 

@@ -2,8 +2,6 @@ using System;
 using QuaveNor;
 using QuaveNor.Ali.SEM;
 using Prilarix.Common;
-using Prilarix.Common.WebTools;
-using Prilarix.Common.WebTools.Http;
 using SdkGateway;
 
 namespace QuaveNor.Ali.SEM

@@ -1,5 +1,4 @@
 using System;
-using QuaveNor.ReqClient;
 using Newtonsoft.Json;
 using SdkGateway;
 

@@ -25,5 +25,14 @@ namespace QuaveNor.Baidu {
         /// The proxy
         /// </summary>
         public static IWebProxy Proxy = null;
+        /// <summary>
+        /// The API host that serviceBaisc.BuildUrl puts in front of each command when a service
+        /// is made without one.
+        /// </summary>
+        public static string Server = "api.baidu.com";
+        /// <summary>
+        /// The host (and port) of the time service that NetworkTime asks.
+        /// </summary>
+        public static string TimeServer = "127.0.0.1:57310";
     }
 }

@@ -19,6 +19,13 @@ namespace QuaveNor.Baidu
             _server = server;
         }
 
+        /// <summary>
+        /// A service made without a server sends to Config.Server, read when each url is built.
+        /// </summary>
+        internal serviceBaisc()
+        {
+        }
+
         #region 百度API
         /// <summary>
         /// Builds the url.
@@ -29,7 +36,7 @@ namespace QuaveNor.Baidu
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal string BuildUrl(string command, string uri = "")
         {
-            string str = string.IsNullOrEmpty(uri) ? _server : uri;
+            string str = string.IsNullOrEmpty(uri) ? (_server ?? Config.Server) : uri;
             return $"http://{str}/sdk/?command={command}";
         }
         #endregion

@@ -83,7 +83,7 @@ namespace QuaveNor.Timing
             {
                 lock (_objLock)
                 {
-                    request = WebRequest.Create("http://203.0.113.10:57310/api/NTPTime/GetTime");
+                    request = WebRequest.Create("http://" + QuaveNor.Baidu.Config.TimeServer + "/api/NTPTime/GetTime");
                     if (!Config.IsSysProxy)
                     {
                         request.Proxy = Config.Proxy;

@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Prilarix.Common.Api;
-using Prilarix.Common.Model;
 using static QuaveNor.Baidu.Feed.Api.ImageService;
 using static QuaveNor.Baidu.Feed.BaseUrl;
 

@@ -1,6 +1,5 @@
 using QuaveNor.Baidu.Feed.Api.Model;
 using QuaveNor.Baidu.Feed.Api;
-using QuaveNor.Baidu.Feed.Utility;
 
 
 namespace QuaveNor.Baidu.Feed.Api

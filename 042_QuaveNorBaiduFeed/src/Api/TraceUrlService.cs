@@ -1,8 +1,5 @@
 using System;
-using Prilarix.Common.EncryptUtil;
 using QuaveNor.Baidu.Feed;
-using Prilarix.Common.extOrg;
-using QuaveNor.Baidu.Feed.Data;
 
 namespace QuaveNor.Baidu.Feed.Api
 {

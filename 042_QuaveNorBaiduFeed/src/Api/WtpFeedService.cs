@@ -1,5 +1,4 @@
 using System;
-using QuaveNor.Baidu.Feed.Utility;
 
 namespace QuaveNor.Baidu.Feed.Api
 {

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Baidu;
-using QuaveNor.Fail;
+using static QuaveNor.Fail;
 
 namespace BaiduRequests
 {

@@ -1,6 +1,3 @@
-using JfReosLFqiqO7l2ZCr;
-using gUVRvOsDy9RTNX8Wox;
-using oviZCZeyqHneFOobmK;
 using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Security;
 using System;

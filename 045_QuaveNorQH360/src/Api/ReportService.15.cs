@@ -1,4 +1,3 @@
-using QuaveNor.QH360.Api.Models;
 using log4net;
 
 namespace QuaveNor.QH360.Api

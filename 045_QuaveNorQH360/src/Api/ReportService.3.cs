@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Prilarix.Common;
-using QuaveNor.QH360.ResponseModel;
 
 namespace QuaveNor.QH360.Api
 {

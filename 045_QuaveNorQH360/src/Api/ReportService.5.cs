@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using QuaveNor.QH360.Credentials;
 
 
 namespace QuaveNor.QH360.Api

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using QuaveNor.QH360.BaseData;
 using System.Xml.Serialization;
-using Prilarix.Common.TransFromXmlToObj;
-using QuaveNor.QH360.Errors;
-using QuaveNor.QH360.Tools;
 
 namespace QuaveNor.QH360.Api
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Common.ExtensionMethod;
-using QuaveNor.QH360.DataModel;
 
 namespace QuaveNor.QH360.Api
 {

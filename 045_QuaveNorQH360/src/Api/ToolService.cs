@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using QuaveNor.QH360;
-using Prilarix.Common.Http;
 using log4net;
-using Prilarix.Common.Serialization;
 using Transport;
 
 namespace QuaveNor.QH360.Api

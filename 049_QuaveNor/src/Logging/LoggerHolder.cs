@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using log4net;
-using XstvVN2raRI380mPhK;
-using yrmFGfqMWRQI5c1i1F;
 
 namespace Logging
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using kMtQtZ3DggGusK9xvM;
-using XstvVN2raRI380mPhK;
 
 namespace Reflection
 {

@@ -1,4 +1,3 @@
-using Prilarix.Common.Attributes;
 using System.Collections.Generic;
 using Prilarix.Common.Extensions;
 using QuaveNor.Tencent;

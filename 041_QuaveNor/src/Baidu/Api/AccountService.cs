@@ -131,9 +131,9 @@ namespace QuaveNor.Baidu.Api
             // so Field must hold only names the server accepts as account fields.
             if (fields == null || fields.Length == 0)
             {
-                // Enum.GetNames returns the member names in declaration order, so adding a member
+                // System.Enum.GetNames returns the member names in declaration order, so adding a member
                 // to Field adds it to every full fetch.
-                data.body.accountFields = Enum.GetNames(typeof(Field));
+                data.body.accountFields = System.Enum.GetNames(typeof(Field));
             }
             else
             {

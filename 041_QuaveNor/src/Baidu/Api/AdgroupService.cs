@@ -25,7 +25,7 @@ namespace QuaveNor.Baidu.Api
             {
                 // With no fields given, every AdgroupFields member name is requested, so adding a
                 // member to that enum widens the default GetAdGroup request too.
-                post.body.adgroupFields = Enum.GetNames(typeof(AdgroupFields));
+                post.body.adgroupFields = System.Enum.GetNames(typeof(AdgroupFields));
             }else{
                 // Duplicate fields are passed through as given, with nothing removed.
                 string[] arr = new string[adgroupFields.Length];

@@ -34,7 +34,7 @@ namespace QuaveNor.Baidu.Api
             {
                 // With no fields given, every name in CampaignFields is requested, so a new enum
                 // member is added to every default read.
-                o.body.campaignFields = Enum.GetNames(typeof(CampaignFields));
+                o.body.campaignFields = System.Enum.GetNames(typeof(CampaignFields));
             }
 
             // Every call in this service passes 3 as its last argument to PostWithRetry, one value

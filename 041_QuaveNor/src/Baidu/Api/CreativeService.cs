@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Text;
-using Prilarix.Common.Http.Base;
 
 namespace QuaveNor.Baidu.Api
 {
@@ -419,10 +418,10 @@ public Result<CreativeType> getCreative(AuthHeader header, long[] ids, GetCreati
             // fields gives an empty array, and both cases take the all-fields branch.
             if (creativeFields == null||creativeFields.Length==0)
             {
-                // Passing no fields, or null, requests every field: Enum.GetNames yields the names
+                // Passing no fields, or null, requests every field: System.Enum.GetNames yields the names
                 // of CreativeField in declaration order, so adding a member here also adds it to
                 // every unfiltered request.
-                postData.body.creativeFields = Enum.GetNames(typeof(CreativeField));
+                postData.body.creativeFields = System.Enum.GetNames(typeof(CreativeField));
             }
             else
             {

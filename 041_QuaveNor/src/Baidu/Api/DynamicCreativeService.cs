@@ -1,6 +1,4 @@
 using System.Runtime.CompilerServices;
-using QuaveNor.Baidu.Def;
-using Velrivio.JwCommon.Common;
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;
@@ -152,7 +150,7 @@ namespace QuaveNor.Baidu.Api
       {
         // Each enum member name is sent as a requested field name exactly as written, so renaming,
         // adding or removing a member changes what every default read asks for.
-        pd.body.dynCreativeFields = Enum.GetNames(typeof(dynCreativeFields));
+        pd.body.dynCreativeFields = System.Enum.GetNames(typeof(dynCreativeFields));
       }
 
       // Each call is attempted up to 3 times through PostWithRetry; a failure after that comes

@@ -19,7 +19,7 @@ namespace QuaveNor.Baidu.Api
             // With no fields given, every KeywordField name is requested, so adding a member to
             // that enum widens the default request.
             if (wordFields == null || wordFields.Length == 0)
-                post.body.wordFields = Enum.GetNames(typeof(KeywordField));
+                post.body.wordFields = System.Enum.GetNames(typeof(KeywordField));
             else
             {
                 // Each field is sent as its enum member name, so renaming a KeywordField member

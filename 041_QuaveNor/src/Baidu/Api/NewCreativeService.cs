@@ -41,7 +41,7 @@ namespace QuaveNor.Baidu.Api
             {
                 // When no fields are given, every member name of SublinkField is requested. Adding
                 // a member to that enum therefore adds it to every default request.
-                context.body.sublinkFields = Enum.GetNames(typeof(SublinkField));
+                context.body.sublinkFields = System.Enum.GetNames(typeof(SublinkField));
             }
             context.body.ids = ids;
             context.body.idType = idType;
@@ -260,7 +260,7 @@ namespace QuaveNor.Baidu.Api
             // is replaced only when it is null or empty. Otherwise it is sent as given.
             if (postData.phoneFields == null || postData.phoneFields.Length == 0)
             {
-                context.body.phoneFields = Enum.GetNames(typeof(PhoneField));
+                context.body.phoneFields = System.Enum.GetNames(typeof(PhoneField));
             }
             return HttpPoster.PostWithRetry<PhoneType>(BuildUrl("NewCreativeService/getPhone", ""), context.Data(), 3);
 
@@ -427,7 +427,7 @@ namespace QuaveNor.Baidu.Api
             // list becomes every member name of ecallField.
             if (postData.ecallFields == null || postData.ecallFields.Length == 0)
             {
-                context.body.ecallFields = Enum.GetNames(typeof(ecallField));
+                context.body.ecallFields = System.Enum.GetNames(typeof(ecallField));
             }
             return HttpPoster.PostWithRetry<getEcallResponse>(BuildUrl("NewCreativeService/getEcall", ""), context.Data(), 3);
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Common.BaiduSDK;
 using Prilarix.Common;
-using Prilarix.Common.BaiduSDK.Getway;
 namespace QuaveNor.Baidu.Api
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using QuaveNor.Baidu.Common;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages;
+using static QuaveNor.Ali.SEM.Tool.Image.ListIdeaImages;
 using QuaveNor.SEM.Velsalix.Model;
 using System;
 using System.Collections.Generic;

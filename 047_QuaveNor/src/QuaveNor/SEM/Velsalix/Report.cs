@@ -1,6 +1,4 @@
 using Prilarix.Common;
-using QuaveNor.Helper;
-using QuaveNor.SEM.Velsalix.Interface;
 using QuaveNor.SEM.Velsalix.Model;
 using System;
 using System.Collections.Generic;

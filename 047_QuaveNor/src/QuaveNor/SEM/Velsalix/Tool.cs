@@ -1,10 +1,9 @@
 using Prilarix.Common;
 using QuaveNor.SEM.Velsalix.Model;
 using System.Linq;
-using QuaveNor.Helper;
 using System;
 using System.Runtime.CompilerServices;
-using QuaveNor.Ali.SEM.Tool.Image;
+using static QuaveNor.Ali.SEM.Tool.Image;
 
 namespace QuaveNor.SEM.Velsalix
 {

@@ -1,4 +1,3 @@
-using QuaveNor.Sogou.Context;
 using System;
 // ReSharper disable InconsistentNaming
 // ReSharper disable UseObjectOrCollectionInitializer

@@ -1,5 +1,4 @@
 using System;
-using Prilarix.Common.Helper;
 using sys = global::System;
 namespace QuaveNor.Sogou.Api{
     /// <summary>

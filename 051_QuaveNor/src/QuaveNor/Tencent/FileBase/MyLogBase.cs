@@ -1,4 +1,3 @@
-using K2gm9cdO3GydlPWJj0;
 using Prilarix.Common;
 
 namespace QuaveNor.Tencent.FileBase

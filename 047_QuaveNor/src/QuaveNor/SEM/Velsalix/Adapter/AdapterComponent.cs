@@ -1,4 +1,4 @@
-using QuaveNor.Ali.SEM.Component;
+using static QuaveNor.Ali.SEM.Component;
 using QuaveNor.SEM.Velsalix.Model;
 using System;
 using System.Linq;

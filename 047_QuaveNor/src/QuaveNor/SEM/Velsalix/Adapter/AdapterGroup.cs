@@ -1,8 +1,7 @@
 using Prilarix.Common;
 using QuaveNor.Ali;
-using QuaveNor.Ali.SEM.Adgroup;
+using static QuaveNor.Ali.SEM.Adgroup;
 using QuaveNor.Interface;
-using QuaveNor.SEM.Interface;
 using QuaveNor.SEM.Model;
 using System;
 using System.Runtime.CompilerServices;

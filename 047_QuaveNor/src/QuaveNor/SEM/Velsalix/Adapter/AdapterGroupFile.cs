@@ -1,22 +1,14 @@
 using Prilarix.Common;
 using QuaveNor.Ali;
-using QuaveNor.Ali.SEM.Adgroup;
+using static QuaveNor.Ali.SEM.Adgroup;
 using QuaveNor.Interface;
 using QuaveNor.Sogou;
-using QuaveNor.Sogou.Type.SEM.Adgroup;
-using QuaveNor.SEM.Interface;
 using QuaveNor.SEM.Model;
-using QuaveNor.SEM.Sogou.File;
-using Prilarix.SDKV3.Ellanix.Type;
 using System;
 using System.Runtime.CompilerServices;
 
 namespace QuaveNor.SEM.Velsalix.Adapter
 {
-    using SDK.Sogou.Ext;
-    using SDK.Sogou.Ext.SEM;
-    using SDK.Sogou.Type.SEM.Keyword;
-    using SDK.Sogou.Type.SEM.Keyword.HistoryPrice;
     using SDW = QuaveNor.Sogou.Ext.SEM;
 
     /// <summary>

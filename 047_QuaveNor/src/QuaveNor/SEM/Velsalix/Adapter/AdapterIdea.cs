@@ -1,8 +1,7 @@
 using Prilarix.Common;
-using QuaveNor.Ali.SEM.TemplateCreative;
+using static QuaveNor.Ali.SEM.TemplateCreative;
 using QuaveNor.Interface;
 using QuaveNor.SEM;
-using QuaveNor.SEM.Interface;
 using QuaveNor.SEM.Model;
 using QuaveNor.SEM.Velsalix;
 using AliModel = QuaveNor.Ali.SEM.TemplateCreative;

@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.Ali.SEM.Campaign;
+using static QuaveNor.Ali.SEM.Campaign;
 using QuaveNor.Interface;
 using QuaveNor.Model;
 using QuaveNor.SEM.Model;

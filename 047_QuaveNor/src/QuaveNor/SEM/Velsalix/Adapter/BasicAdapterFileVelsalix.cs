@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using QuaveNor.SEM.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,0 +1,11 @@
+namespace QuaveNor.Baidu.Api
+{
+    /// <summary>
+    /// Service paths that the services put in front of a method name, in the form AccountService
+    /// writes in full ("/json/sms/service/{Service}/{method}").
+    /// </summary>
+    internal static class baiduAddress
+    {
+        internal const string CampaignService = "/json/sms/service/CampaignService";
+    }
+}
