@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
-using QuaveNor.Baidu.Api.ReportService;
+using static QuaveNor.Baidu.Api.ReportService;
 using System.Data;
 using System.IO;
 using System.Threading;
 using Newtonsoft.Json;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.Baidu.Model;
 
 namespace QuaveNor.Baidu
 {

@@ -1,5 +1,5 @@
 using System;
-using QuaveNor.Kuaishou.API.ReportService;
+using static QuaveNor.Kuaishou.API.ReportService;
 using QuaveNor.Model;
 using Prilarix.Common;
 namespace QuaveNor.Kuaishou
@@ -8,7 +8,7 @@ namespace QuaveNor.Kuaishou
     /// Adapts one campaign-level report row to a PlanKsReport. Every metric property is computed
     /// from Value on each read, so ToModel reflects the row as it is at call time.
     /// </summary>
-    public class AdapterPlanReport : BasicAdapterKuaishou<campaignReportInfo>, IReportModel<PlanKsReport>
+    public class AdapterPlanReport : BasicAdapterKuaishou<campaignReportInfo>, global::QuaveNor.Interface.ISDKModel<PlanKsReport>
     {
         public AdapterPlanReport(campaignReportInfo index) : base(index)
         {

@@ -1,7 +1,5 @@
 using System;
 using Prilarix.Data.Adapter;
-using QuaveNor.API;
-using QuaveNor.API.Huichuan;
 using QuaveNor.Model;
 
 namespace QuaveNor.Lanmenia
@@ -11,7 +9,7 @@ namespace QuaveNor.Lanmenia
     /// </summary>
     public class AdapterIdeaReportFile :
         BasicAdapterFileHuichuan<IdeaHcReportIndex>,
-        IModelAdapter<IdeaHcReport>
+        global::QuaveNor.Interface.ISDKModel<IdeaHcReport>
     {
         /// <summary>
         /// NoInlining keeps this constructor out of its callers, so it stays a separate frame in

@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using QuaveNor.Interface;
-using QuaveNor.Manager;
 using QuaveNor.Model;
 using QuaveNor.QH360.Api.APICommon;
-using QuaveNor.QH360.Api.CampaignService;
+using static QuaveNor.QH360.Api.CampaignService;
 
 namespace QuaveNor.QH360
 {

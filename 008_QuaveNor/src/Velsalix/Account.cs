@@ -1,5 +1,4 @@
-using QuaveNor.DataManager;
-using QuaveNor.File;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using QuaveNor.Velsalix.Api;
 using System;

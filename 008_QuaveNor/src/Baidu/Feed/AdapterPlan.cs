@@ -1,5 +1,5 @@
 using System;
-using QuaveNor.Baidu.Feed.Api.CampaignFeedService;
+using static QuaveNor.Baidu.Feed.Api.CampaignFeedService;
 using QuaveNor.Model;
 using QuaveNor.Baidu.Feed.Model;
 
@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu.Feed
     /// Wraps one campaign object from the feed web service and exposes its fields under the
     /// program's plan names; every property reads the wrapped object at call time.
     /// </summary>
-    public class AdapterPlan : BasicAdapterBaiduFeed<CampaignFeedType>, IConvertToModel<PlanBfInfo>
+    public class AdapterPlan : BasicAdapterBaiduFeed<CampaignFeedType>, global::QuaveNor.Interface.ISDKModel<PlanBfInfo>
     {
         public AdapterPlan(CampaignFeedType value) : base(value)
         {

@@ -3,16 +3,8 @@ using Prilarix.Common;
 using QuaveNor.Model;
 using QuaveNor.Interface;
 using QuaveNor.Velsalix.Api;
-using QuaveNor.Velsalix.Api.TemplateCreativeService;
-using QuaveNor.Velsalix.Api.TemplateGroupService;
-using QuaveNor.Velsalix.Api.TemplateAdzoneService;
-using QuaveNor.Velsalix.Api.TemplatePlanService;
-using QuaveNor.Velsalix.Api.MaterialConvert;
-using QuaveNor.Velsalix.Api.OfflineConversionService;
-using QuaveNor.Velsalix.Api.UniqueVisitorService;
-using QuaveNor.Velsalix.Api.ConfigService;
+using static QuaveNor.Velsalix.Api.TemplateCreativeService;
 using QuaveNor.MyStatus;
-using QuaveNor.MyException;
 using Prilarix.Data;
 using Prilarix.Data.Extensions;
 using Prilarix.Media;
@@ -26,7 +18,7 @@ namespace QuaveNor.Velsalix.Adapter
     /// overloads convert edited creatives and their app, image and phone library links into the
     /// platform's request types.
     /// </summary>
-    public class AdapterIdea : BasicAdapterVelsalix<Creative>, IIdeaInfo, IToModel<IdeaInfo>
+    public class AdapterIdea : BasicAdapterVelsalix<Creative>, IIdeaInfo, global::QuaveNor.Interface.ISDKModel<IdeaInfo>
     {
         public AdapterIdea(Creative value)
             : base(value)
