@@ -2,7 +2,7 @@ namespace QuaveNor.Ellanix.V4
 {
     using System;
     using Prilarix.Common;
-    using Prilarix.Encryptor;
+    using static QuaveNor.Ellanix.V4.OAuth.Token;
     using System.Collections.Generic;
     using System.Linq;
     using System.Runtime.CompilerServices;

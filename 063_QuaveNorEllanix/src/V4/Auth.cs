@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 
 using Prilarix.Common;
-using QuaveNor.Ellanix.V4.OAuth;
+using static QuaveNor.Ellanix.V4.OAuth;
 
 // 账户的管理模块
 

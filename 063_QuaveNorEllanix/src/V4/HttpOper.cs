@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Encryptor;
 using System.Net;
 
 namespace QuaveNor.Ellanix.V4

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using QuaveNor.v3;
-using QuaveNor.v3.Xiaolu;
 using System;
 using System.Collections.Generic;
 

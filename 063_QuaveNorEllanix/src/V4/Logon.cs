@@ -2,7 +2,6 @@ using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Linq;
-using static QuaveNor.V4.ServiceProviderApi;
 using CommonResponse = QuaveNor.Ellanix.V4.Logon.LogonData;
 
 namespace QuaveNor.Ellanix.V4

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Encryptor;
 
 namespace QuaveNor.Ellanix.V4
 {

@@ -1,4 +1,3 @@
-using QuaveNor.V3.Log;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

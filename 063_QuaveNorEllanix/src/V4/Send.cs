@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using OREnO8UDLObblAhEPd;
 
 namespace QuaveNor.Ellanix.V4
 {

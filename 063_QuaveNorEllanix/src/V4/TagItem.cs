@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using QuaveNor.Ellanix.V4.Admin;
+using static QuaveNor.Ellanix.V4.Admin;
 
 namespace QuaveNor.Ellanix.V4
 {

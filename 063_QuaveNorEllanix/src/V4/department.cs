@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using QuaveNor.Extensions;
-using QuaveNor.Ellanix.v3;
 
 namespace QuaveNor.Ellanix.V4
 {
