@@ -12,7 +12,7 @@ using ICSharpCode.SharpZipLib.GZip;
 
 namespace WebApiClient
 {
-    internal class LanmeniaApi
+    internal class HuichuanApi
     {
         #region 根据传输参数请求数据 + Http + Access-Token认证形式
 
@@ -61,7 +61,7 @@ namespace WebApiClient
                 StringBuilder rsb = new StringBuilder();
                 rsb.AppendLine(Endpoints.StringTable.GetMsg(2336));
                 rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
-                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + HuichuanApi.SerializeBody<V>(data));
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString(), ex);
                 // A timeout is recognised by comparing the exception message text. If it matches,
                 // the result becomes Fail with code -5 so callers see it as a business failure
@@ -79,7 +79,7 @@ namespace WebApiClient
                 StringBuilder rsb = new StringBuilder();
                 rsb.AppendLine(Endpoints.StringTable.GetMsg(2522));
                 rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
-                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + HuichuanApi.SerializeBody<V>(data));
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString(), ex);
                 return rootObject;
             }
@@ -91,7 +91,7 @@ namespace WebApiClient
                 StringBuilder rsb = new StringBuilder();
                 rsb.AppendLine(Endpoints.StringTable.GetMsg(2616));
                 rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
-                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + HuichuanApi.SerializeBody<V>(data));
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString());
 
                 //返回
@@ -138,7 +138,7 @@ namespace WebApiClient
                 {
                     // The retry count is passed on unchanged, so a token refresh does not use up
                     // one of the network or 7005 attempts.
-                    return PostWithRetry<T, V>(auth, url, LanmeniaApi.RebuildPostData<V>(auth, data, token), retry, true, true);
+                    return PostWithRetry<T, V>(auth, url, HuichuanApi.RebuildPostData<V>(auth, data, token), retry, true, true);
                 }
             }
 
@@ -168,7 +168,7 @@ namespace WebApiClient
                 StringBuilder rsb = new StringBuilder();
                 rsb.AppendLine(string.Format(Endpoints.StringTable.GetMsg(2824), errorCode, errorMessage));
                 rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
-                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + LanmeniaApi.SerializeBody<V>(data));
+                rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + HuichuanApi.SerializeBody<V>(data));
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString());
                 return rootObject;
             }

@@ -1,4 +1,5 @@
 using log4net;
+using LogLevel = LogModel.LogLevel;
 
 namespace App.Diagnostics
 {

@@ -10,6 +10,7 @@ using log4net.Config;
 using log4net.Core;
 using log4net.Layout;
 using log4net.Repository;
+using LogLevel = LogModel.LogLevel;
 
 using QuaveNor.Diagnostics;
 using QuaveNor.Logging;

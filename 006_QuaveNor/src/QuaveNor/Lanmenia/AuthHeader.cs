@@ -9,6 +9,42 @@ namespace QuaveNor.Lanmenia
     [Serializable]
     public class AuthHeader
     {
+        public AuthHeader()
+        {
+        }
+
+        /// <summary>
+        /// 令牌授权 (an agent's token acting for the account named by target)
+        /// </summary>
+        public AuthHeader(long accountId, string token, string target)
+        {
+            AccountId = accountId;
+            Token = token;
+            Target = target;
+        }
+
+        /// <summary>
+        /// 账户名密码授权 with the account's token
+        /// </summary>
+        public AuthHeader(long accountId, string username, string password, string token, string target)
+        {
+            AccountId = accountId;
+            Username = username;
+            Password = password;
+            Token = token;
+            Target = target;
+        }
+
+        /// <summary>
+        /// 账户名密码授权 before the account id is known (sign-in)
+        /// </summary>
+        public AuthHeader(string username, string password, string token)
+        {
+            Username = username;
+            Password = password;
+            Token = token;
+        }
+
         /// <summary>
         /// 账户ID
         /// </summary>

@@ -8,6 +8,7 @@ using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.GZip;
 using System.Text.RegularExpressions;
 using ICSharpCode.SharpZipLib.Zip;
+using CompressionType = Prilarix.Common.CompressionType;
 using QuaveNor.Lanmenia;
 
 namespace QuaveNor.Lanmenia
@@ -70,7 +71,7 @@ namespace QuaveNor.Lanmenia
 
 namespace Identifiers
 {
-    static class GuidGenerator
+    static partial class GuidGenerator
     {
         /// <summary>
         /// 获取guid值

@@ -1,5 +1,4 @@
 using System;
-using QuaveNor.Lanmenia.Utils;
 
 namespace QuaveNor.Lanmenia.Api
 {

@@ -1,4 +1,3 @@
-using QuaveNor.Lanmenia.Scrpits;
 using System.Runtime.CompilerServices;
 
 namespace QuaveNor.Lanmenia.Api

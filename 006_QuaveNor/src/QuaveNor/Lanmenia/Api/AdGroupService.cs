@@ -19,7 +19,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             // The same AdGroupInfo body shape serves both create and update; only the target URL
             // differs from updateAdGroup.
-            return HuichuanApi.PostWithRetry<AdGroupIdInfo, AdGroupInfo>(header, BuildUrl(AdGroupInterfaceURL, ""), new PostData<AdGroupInfo>(header, new AdGroupInfo { adGroupTypes = adgrouptypes }), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<AdGroupIdInfo, AdGroupInfo>(header, BuildUrl(AdGroupInterfaceURL, ""), new PostData<AdGroupInfo>(header, new AdGroupInfo { adGroupTypes = adgrouptypes }), 3, false, true, 0);
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             // Entries are expected to carry an id so the server can match them, though AdGroupType
             // leaves id nullable and nothing here checks it.
-            return HuichuanApi.PostWithRetry<AdGroupIdInfo, AdGroupInfo>(header, BuildUrl(AdGroupUpdateInterfaceURL, ""), new PostData<AdGroupInfo>(header, new AdGroupInfo { adGroupTypes = adgrouptypes }), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<AdGroupIdInfo, AdGroupInfo>(header, BuildUrl(AdGroupUpdateInterfaceURL, ""), new PostData<AdGroupInfo>(header, new AdGroupInfo { adGroupTypes = adgrouptypes }), 3, false, true, 0);
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace QuaveNor.Lanmenia.Api
                 adGroupIds=adGroupIds,
                 paused= paused
             };
-            return HuichuanApi.PostWithRetry<AdGroupIdInfo, AdGroupPasueInfo>(header, BuildUrl(AdGroupPausedUpdateInterfaceURL, ""), new PostData<AdGroupPasueInfo>(header, _data), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<AdGroupIdInfo, AdGroupPasueInfo>(header, BuildUrl(AdGroupPausedUpdateInterfaceURL, ""), new PostData<AdGroupPasueInfo>(header, _data), 3, false, true, 0);
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace QuaveNor.Lanmenia.Api
             {
                 adGroupIds=adGroupIds,
             };
-            return HuichuanApi.PostWithRetry<AdGroupIdInfo, AdGroupIdInfo>(header, BuildUrl(AdGroupDeleteInterfaceURL, ""), new PostData<AdGroupIdInfo>(header, _data), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<AdGroupIdInfo, AdGroupIdInfo>(header, BuildUrl(AdGroupDeleteInterfaceURL, ""), new PostData<AdGroupIdInfo>(header, _data), 3, false, true, 0);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace QuaveNor.Lanmenia.Api
             {
                 adGroupIds = adGroupIds,
             };
-            return HuichuanApi.PostWithRetry<AdGroupInfo, AdGroupIdInfo>(header, BuildUrl(getAdGroupByAdGroupIdInterfaceURL, ""), new PostData<AdGroupIdInfo>(header, _data), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<AdGroupInfo, AdGroupIdInfo>(header, BuildUrl(getAdGroupByAdGroupIdInterfaceURL, ""), new PostData<AdGroupIdInfo>(header, _data), 3, false, true, 0);
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             // PostData is built with the header only, so no body object is attached; the
             // AdGroupIdInfo type argument only fixes the generic shape.
-            return HuichuanApi.PostWithRetry<AdGroupInfo, AdGroupIdInfo>(header, BuildUrl(getAllAdGroupInterfaceURL, ""), new PostData<AdGroupIdInfo>(header), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<AdGroupInfo, AdGroupIdInfo>(header, BuildUrl(getAllAdGroupInterfaceURL, ""), new PostData<AdGroupIdInfo>(header), 3, false, true, 0);
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace QuaveNor.Lanmenia.Api
         public Result<AdGroupIdInfo> getAllAdGroupID(AuthHeader header)
         {
             // No request body is sent, so object is used as the payload type.
-            return HuichuanApi.PostWithRetry<AdGroupIdInfo, object>(header, BuildUrl(getAllAdGroupIDInterfaceURL, ""), new PostData<object>(header), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<AdGroupIdInfo, object>(header, BuildUrl(getAllAdGroupIDInterfaceURL, ""), new PostData<object>(header), 3, false, true, 0);
         }
 
         #region 创建推广计划 

@@ -35,7 +35,7 @@ namespace QuaveNor.Lanmenia.Api
             // so the upload goes out without a Source. Every method in this service follows the
             // same two steps before building its request.
             header.Source = null;
-            return HuichuanApi.UploadFile<UploadFileResponse>(header, this.BuildAlternateUrl(ApiHref.audienceUploadNumberFileUrl), BuildNumberFileUpload(header, codeType, file));
+            return WebApiClient.HuichuanApi.UploadFile<UploadFileResponse>(header, this.BuildAlternateUrl(ApiHref.audienceUploadNumberFileUrl), BuildNumberFileUpload(header, codeType, file));
         }
         /// <summary>
         /// 构建号码文件上传数据
@@ -73,7 +73,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             header = header.Copy();
             header.Source = null;
-            return HuichuanApi.UploadFile<UploadFileResponse>(header, this.BuildAlternateUrl(ApiHref.audienceUploadKeywordsFileUrl), BuildKeywordsFileUpload(header, file));
+            return WebApiClient.HuichuanApi.UploadFile<UploadFileResponse>(header, this.BuildAlternateUrl(ApiHref.audienceUploadKeywordsFileUrl), BuildKeywordsFileUpload(header, file));
         }
         /// <summary>
         /// 构建限制条件文件上传数据
@@ -111,7 +111,7 @@ namespace QuaveNor.Lanmenia.Api
             AddOrUpdatePackageRequest addPackageRequest = new AddOrUpdatePackageRequest() { audienceAddOrUpdateParameter = edit };
             // The literal arguments to PostWithRetry are the same in every call in this service.
             // Keep them in step when one changes.
-            return HuichuanApi.PostWithRetry<AddPackageRsponse, AddOrUpdatePackageRequest>(header, this.BuildAlternateUrl(ApiHref.audienceAddPackageUrl), new PostData<AddOrUpdatePackageRequest>(header, addPackageRequest), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<AddPackageRsponse, AddOrUpdatePackageRequest>(header, this.BuildAlternateUrl(ApiHref.audienceAddPackageUrl), new PostData<AddOrUpdatePackageRequest>(header, addPackageRequest), 3, false, true, 0);
         }
         /// <summary>
         /// 修改组包
@@ -126,7 +126,7 @@ namespace QuaveNor.Lanmenia.Api
             // An update uses the same wrapper as add. The packageId inside data marks which
             // package is changed.
             AddOrUpdatePackageRequest updatePackageRequest = new AddOrUpdatePackageRequest() { audienceAddOrUpdateParameter = data };
-            return HuichuanApi.PostWithRetry<OperPackageResponse, AddOrUpdatePackageRequest>(header, BuildAlternateUrl(ApiHref.audienceUpdatePackageUrl), new PostData<AddOrUpdatePackageRequest>(header, updatePackageRequest), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<OperPackageResponse, AddOrUpdatePackageRequest>(header, BuildAlternateUrl(ApiHref.audienceUpdatePackageUrl), new PostData<AddOrUpdatePackageRequest>(header, updatePackageRequest), 3, false, true, 0);
         }
         /// <summary>
         /// 删除人群组包
@@ -141,7 +141,7 @@ namespace QuaveNor.Lanmenia.Api
             // The id array goes in unwrapped except for the packageIds key. Delete, unlike get and
             // push, has no outer request object.
             PackageIdArrayParameter packageIdArrayParameter = new PackageIdArrayParameter() { packageIds = packageIds };
-            return HuichuanApi.PostWithRetry<OperPackageResponse, PackageIdArrayParameter>(header, BuildAlternateUrl(ApiHref.audienceDeletePackageUrl), new PostData<PackageIdArrayParameter>(header, packageIdArrayParameter), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<OperPackageResponse, PackageIdArrayParameter>(header, BuildAlternateUrl(ApiHref.audienceDeletePackageUrl), new PostData<PackageIdArrayParameter>(header, packageIdArrayParameter), 3, false, true, 0);
         }
         /// <summary>
         /// 根据组包id查询组包详情
@@ -156,7 +156,7 @@ namespace QuaveNor.Lanmenia.Api
             // There are two levels here: the request object holds a PackageIdArrayParameter, which
             // holds the ids.
             GetPackageByPackageIdRequest request = new GetPackageByPackageIdRequest() { packageIdArrayParameter = new PackageIdArrayParameter() { packageIds = packageIds } };
-            return HuichuanApi.PostWithRetry<GetPackageResponse, GetPackageByPackageIdRequest>(header, BuildAlternateUrl(ApiHref.audienceGetPackageByPackageIdrUrl), new PostData<GetPackageByPackageIdRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<GetPackageResponse, GetPackageByPackageIdRequest>(header, BuildAlternateUrl(ApiHref.audienceGetPackageByPackageIdrUrl), new PostData<GetPackageByPackageIdRequest>(header, request), 3, false, true, 0);
 
         }
         /// <summary>
@@ -170,7 +170,7 @@ namespace QuaveNor.Lanmenia.Api
             header.Source = null;
             // These calls take no parameters, so a null body is passed with only the header.
             // getAllPackageId and the group-list queries do the same.
-            return HuichuanApi.PostWithRetry<GetPackageResponse, object>(header, BuildAlternateUrl(ApiHref.audienceGetAllPackageUrl), new PostData<object>(header, null), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<GetPackageResponse, object>(header, BuildAlternateUrl(ApiHref.audienceGetAllPackageUrl), new PostData<object>(header, null), 3, false, true, 0);
         }
         /// <summary>
         /// 查询账户的全部组包id
@@ -181,7 +181,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             header = header.Copy();
             header.Source = null;
-            return HuichuanApi.PostWithRetry<GetAllPackageIdResponse, object>(header, this.BuildAlternateUrl(ApiHref.audienceGetAllPackageIdUrl), new PostData<object>(header, null), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<GetAllPackageIdResponse, object>(header, this.BuildAlternateUrl(ApiHref.audienceGetAllPackageIdUrl), new PostData<object>(header, null), 3, false, true, 0);
         }
         /// <summary>
         /// 查询人群列表
@@ -194,7 +194,7 @@ namespace QuaveNor.Lanmenia.Api
             header = header.Copy();
             header.Source = null;
             QueryPackageRequest queryRequest = new QueryPackageRequest() { audiencesQueryParameter = data };
-            return HuichuanApi.PostWithRetry<GetPackageResponse, QueryPackageRequest>(header, this.BuildAlternateUrl(ApiHref.audienceQueryPackageUrl), new PostData<QueryPackageRequest>(header, queryRequest), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<GetPackageResponse, QueryPackageRequest>(header, this.BuildAlternateUrl(ApiHref.audienceQueryPackageUrl), new PostData<QueryPackageRequest>(header, queryRequest), 3, false, true, 0);
         }
         /// <summary>
         /// 推送组包
@@ -208,7 +208,7 @@ namespace QuaveNor.Lanmenia.Api
             header.Source = null;
             // Push uses the same nesting as getPackageByPackageId, but in its own request type.
             PushPackageRequest request = new PushPackageRequest() { packageIdArrayParameter = new PackageIdArrayParameter() { packageIds = packageIds } };
-            return HuichuanApi.PostWithRetry<OperPackageResponse, PushPackageRequest>(header, BuildAlternateUrl(ApiHref.audiencePushPackageUrl), new PostData<PushPackageRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<OperPackageResponse, PushPackageRequest>(header, BuildAlternateUrl(ApiHref.audiencePushPackageUrl), new PostData<PushPackageRequest>(header, request), 3, false, true, 0);
         }
         /// <summary>
         /// 获取精选专项定向包二级级联数据
@@ -219,7 +219,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             header = header.Copy();
             header.Source = null;
-            return HuichuanApi.PostWithRetry<GetSelectionRecommendedCrowdGroupListResponse, object>(header, BuildAlternateUrl(ApiHref.audienceGetSelectionRecommendedCrowdGroupListUrl), new PostData<object>(header, null), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<GetSelectionRecommendedCrowdGroupListResponse, object>(header, BuildAlternateUrl(ApiHref.audienceGetSelectionRecommendedCrowdGroupListUrl), new PostData<object>(header, null), 3, false, true, 0);
         }
         /// <summary>
         /// 获取精选专项定向包列表
@@ -234,7 +234,7 @@ namespace QuaveNor.Lanmenia.Api
             // groupId is an Int64 here. The GroupLevel3 and DedicatedRecommendedCrowdGroupVO ids
             // that feed it are Int32.
             GetSelectionRecommendedCrowdListRequest request = new GetSelectionRecommendedCrowdListRequest { groupId = groupId };
-            return HuichuanApi.PostWithRetry<GetSelectionRecommendedCrowdListRsponse, GetSelectionRecommendedCrowdListRequest>(header, this.BuildAlternateUrl(ApiHref.audienceGetSelectionRecommendedCrowdListUrl), new PostData<GetSelectionRecommendedCrowdListRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<GetSelectionRecommendedCrowdListRsponse, GetSelectionRecommendedCrowdListRequest>(header, this.BuildAlternateUrl(ApiHref.audienceGetSelectionRecommendedCrowdListUrl), new PostData<GetSelectionRecommendedCrowdListRequest>(header, request), 3, false, true, 0);
         }
         /// <summary>
         /// 获取专属定向包二级级联数据
@@ -245,7 +245,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             header = header.Copy();
             header.Source = null;
-            return HuichuanApi.PostWithRetry<GetDedicatedRecommendedCrowdGroupListRsponse, object>(header, BuildAlternateUrl(ApiHref.audienceGetDedicatedRecommendedCrowdGroupListUrl), new PostData<object>(header, null), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<GetDedicatedRecommendedCrowdGroupListRsponse, object>(header, BuildAlternateUrl(ApiHref.audienceGetDedicatedRecommendedCrowdGroupListUrl), new PostData<object>(header, null), 3, false, true, 0);
         }
         /// <summary>
         /// 获取专属定向包列表
@@ -260,7 +260,7 @@ namespace QuaveNor.Lanmenia.Api
             // The selection request type is reused for the dedicated list, because both carry only
             // a groupId field.
             GetSelectionRecommendedCrowdListRequest request = new GetSelectionRecommendedCrowdListRequest() { groupId = groupId };
-            return HuichuanApi.PostWithRetry<GetDedicatedRecommendedCrowdListRsponse, GetSelectionRecommendedCrowdListRequest>(header, this.BuildAlternateUrl(ApiHref.audienceGetDedicatedRecommendedCrowdListUrl), new PostData<GetSelectionRecommendedCrowdListRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<GetDedicatedRecommendedCrowdListRsponse, GetSelectionRecommendedCrowdListRequest>(header, this.BuildAlternateUrl(ApiHref.audienceGetDedicatedRecommendedCrowdListUrl), new PostData<GetSelectionRecommendedCrowdListRequest>(header, request), 3, false, true, 0);
         }
 
 

@@ -18,7 +18,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             var reqData = new CampaignByAdGroupId() { adGroupIds = adGroupIds };
 
-            var response = HuichuanApi.PostWithRetry<getCampaignByAdGroupIdResponse, CampaignByAdGroupId>(header, Api.campaignByAdGroupId.url(), new PostData<CampaignByAdGroupId>(header: header, body: reqData), 3, false, true, 0);
+            var response = WebApiClient.HuichuanApi.PostWithRetry<getCampaignByAdGroupIdResponse, CampaignByAdGroupId>(header, Api.campaignByAdGroupId.url(), new PostData<CampaignByAdGroupId>(header: header, body: reqData), 3, false, true, 0);
 
             // The walk only runs for an ok status. Each level is null-checked because the API may
             // leave out any of these arrays.
@@ -76,7 +76,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             var reqData = new CampaignByAdGroupId() { adGroupIds = adGroupIds };
 
-            var response = HuichuanApi.PostWithRetry<getCampaignByAdGroupIdResponse, CampaignByAdGroupId>(header, Api.campaignIdByAdGroupId.url(), new PostData<CampaignByAdGroupId>(header: header, body: reqData), 3, false, true, 0);
+            var response = WebApiClient.HuichuanApi.PostWithRetry<getCampaignByAdGroupIdResponse, CampaignByAdGroupId>(header, Api.campaignIdByAdGroupId.url(), new PostData<CampaignByAdGroupId>(header: header, body: reqData), 3, false, true, 0);
 
             // This has the same response shape and the same post-processing as
             // getCampaignByAdGroupId, but it calls a different endpoint.
@@ -124,7 +124,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             var reqData = new CampaignIdRequest() { campaignIds = planIds };
 
-            var response = HuichuanApi.PostWithRetry<CampaignInfo, CampaignIdRequest>(header, Api.campaignIdByCampaignId.url(), new PostData<CampaignIdRequest>(header: header, body: reqData), 3, false, true, 0);
+            var response = WebApiClient.HuichuanApi.PostWithRetry<CampaignInfo, CampaignIdRequest>(header, Api.campaignIdByCampaignId.url(), new PostData<CampaignIdRequest>(header: header, body: reqData), 3, false, true, 0);
             // A single CampaignInfo comes back, so there is one less nesting level than the ad
             // group lookups. The same type 4 rule applies.
             if (response.status == ResponseStatus.ok && response.body.campaignTypes != null)
@@ -166,7 +166,7 @@ namespace QuaveNor.Lanmenia.Api
 
             // The given campaign types are wrapped in a CampaignInfo and sent unchanged. The
             // result carries only campaign IDs.
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, CampaignInfo>(header, Api.addCampaign.url(), new PostData<CampaignInfo>(header: header, body: new CampaignInfo() { campaignTypes = campaignTypes }), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, CampaignInfo>(header, Api.addCampaign.url(), new PostData<CampaignInfo>(header: header, body: new CampaignInfo() { campaignTypes = campaignTypes }), 3, false, true, 0);
 
         }
 
@@ -180,7 +180,7 @@ namespace QuaveNor.Lanmenia.Api
         {
 
             // The body shape is the same as in addCampaign. Only the endpoint differs.
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, CampaignInfo>(header, Api.updateCampaign.url(), new PostData<CampaignInfo>(header: header, body: new CampaignInfo() { campaignTypes = campaignTypes }), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, CampaignInfo>(header, Api.updateCampaign.url(), new PostData<CampaignInfo>(header: header, body: new CampaignInfo() { campaignTypes = campaignTypes }), 3, false, true, 0);
 
         }
 
@@ -198,7 +198,7 @@ namespace QuaveNor.Lanmenia.Api
                 bidType = bidType,
                 campaignIds = campaignIds
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateBidInfo>(header, Api.updateBid.url(), new PostData<updateBidInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateBidInfo>(header, Api.updateBid.url(), new PostData<updateBidInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -218,7 +218,7 @@ namespace QuaveNor.Lanmenia.Api
             };
             // The body shape is the same as in updateBid. Only the endpoint differs, so the fields
             // of bidType that matter depend on which method is called.
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateBidInfo>(header, Api.updateBidByPercentage.url(), new PostData<updateBidInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateBidInfo>(header, Api.updateBidByPercentage.url(), new PostData<updateBidInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -241,7 +241,7 @@ namespace QuaveNor.Lanmenia.Api
                 paused = paused
             };
             // Every listed campaign gets the same paused value.
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updatePauseInfo>(header, Api.updatePaused.url(), new PostData<updatePauseInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updatePauseInfo>(header, Api.updatePaused.url(), new PostData<updatePauseInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -264,7 +264,7 @@ namespace QuaveNor.Lanmenia.Api
                 region = region,
                 regionPeople = regionPeople
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateRegionInfo>(header, Api.updateRegion.url(), new PostData<updateRegionInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateRegionInfo>(header, Api.updateRegion.url(), new PostData<updateRegionInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -283,7 +283,7 @@ namespace QuaveNor.Lanmenia.Api
                 campaignIds = campaignIds,
                 target = target,
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetInfo>(header, Api.updateNetworkEnv.url(), new PostData<updateTargetInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetInfo>(header, Api.updateNetworkEnv.url(), new PostData<updateTargetInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -302,7 +302,7 @@ namespace QuaveNor.Lanmenia.Api
                 campaignIds = campaignIds,
                 target = target,
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetInfo>(header, Api.updateAge.url(), new PostData<updateTargetInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetInfo>(header, Api.updateAge.url(), new PostData<updateTargetInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -320,7 +320,7 @@ namespace QuaveNor.Lanmenia.Api
                 campaignIds = campaignIds,
                 target = target,
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetInfo>(header, Api.updateGender.url(), new PostData<updateTargetInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetInfo>(header, Api.updateGender.url(), new PostData<updateTargetInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -338,7 +338,7 @@ namespace QuaveNor.Lanmenia.Api
                 campaignIds = campaignIds,
                 target = target,
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetInfo>(header, Api.updatePlatform.url(), new PostData<updateTargetInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetInfo>(header, Api.updatePlatform.url(), new PostData<updateTargetInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -356,7 +356,7 @@ namespace QuaveNor.Lanmenia.Api
                 campaignIds = campaignIds,
                 target = target,
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetInfo>(header, Api.updateConvertfilter.url(), new PostData<updateTargetInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetInfo>(header, Api.updateConvertfilter.url(), new PostData<updateTargetInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -376,7 +376,7 @@ namespace QuaveNor.Lanmenia.Api
                 campaignIds = campaignIds,
                 target = target
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetIntInfo>(header, Api.updateIntelli.url(), new PostData<updateTargetIntInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetIntInfo>(header, Api.updateIntelli.url(), new PostData<updateTargetIntInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -398,7 +398,7 @@ namespace QuaveNor.Lanmenia.Api
                 target = target,
                 audiences = audiences
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetAudienceInfo>(header, Api.updateAudience.url(), new PostData<updateTargetAudienceInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateTargetAudienceInfo>(header, Api.updateAudience.url(), new PostData<updateTargetAudienceInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -420,7 +420,7 @@ namespace QuaveNor.Lanmenia.Api
                 budget = budget == -1 ? "0" : budget.ToString(),//为0表示不设预算
                 forceBudget = force
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateBudgetInfo>(header, Api.updateCampaignBudget.url(), new PostData<updateBudgetInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateBudgetInfo>(header, Api.updateCampaignBudget.url(), new PostData<updateBudgetInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
         /// <summary>
@@ -437,7 +437,7 @@ namespace QuaveNor.Lanmenia.Api
                 campaignIds = campaignIds,
                 schedule = schedule
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, updateDateAndPeriodInfo>(header, Api.updateCampaignDateAndPeriod.url(), new PostData<updateDateAndPeriodInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, updateDateAndPeriodInfo>(header, Api.updateCampaignDateAndPeriod.url(), new PostData<updateDateAndPeriodInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 
@@ -456,7 +456,7 @@ namespace QuaveNor.Lanmenia.Api
             {
                 campaignIds = campaignIds,
             };
-            return HuichuanApi.PostWithRetry<CampaignIdInfo, CampaignIdInfo>(header, Api.deleteCampaign.url(), new PostData<CampaignIdInfo>(header: header, body: reqData), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<CampaignIdInfo, CampaignIdInfo>(header, Api.deleteCampaign.url(), new PostData<CampaignIdInfo>(header: header, body: reqData), 3, false, true, 0);
 
         }
 

@@ -1,4 +1,3 @@
-using QuaveNor.Lanmenia.Api.Model;
 using WebApiClient;
 
 namespace QuaveNor.Lanmenia.Api
@@ -18,7 +17,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             // Order ids are int here, unlike the long ids used for ad groups, so larger values
             // cannot be passed.
-            return HuichuanApi.PostWithRetry<Model.GoodsOrderService.GoodsOrderInfo, Model.GoodsOrderService.GoodsOrderRequest>(header, BuildUrl(getOrderByOrderIdInterfaceURL, ""),
+            return WebApiClient.HuichuanApi.PostWithRetry<Model.GoodsOrderService.GoodsOrderInfo, Model.GoodsOrderService.GoodsOrderRequest>(header, BuildUrl(getOrderByOrderIdInterfaceURL, ""),
                 new PostData<Model.GoodsOrderService.GoodsOrderRequest>(header, new Model.GoodsOrderService.GoodsOrderRequest { orderIds = orderIds }), 3, false, true, 0);
         }
         /// <summary>
@@ -37,7 +36,7 @@ namespace QuaveNor.Lanmenia.Api
                 startDate=startDate,
                 endDate=endDate
             };
-            return HuichuanApi.PostWithRetry<Model.GoodsOrderService.GoodsOrderInfo, Model.GoodsOrderService.GoodsOrderDateInfo>(header, BuildUrl(getAllOrderInterfaceURL, ""),
+            return WebApiClient.HuichuanApi.PostWithRetry<Model.GoodsOrderService.GoodsOrderInfo, Model.GoodsOrderService.GoodsOrderDateInfo>(header, BuildUrl(getAllOrderInterfaceURL, ""),
                 new PostData<Model.GoodsOrderService.GoodsOrderDateInfo>(header, req), 3, false, true, 0);
         }
         /// <summary>
@@ -56,7 +55,7 @@ namespace QuaveNor.Lanmenia.Api
             };
             // The response reuses GoodsOrderRequest, which holds only orderIds, so the ids
             // returned can go straight into getOrderByOrderId.
-            return HuichuanApi.PostWithRetry<Model.GoodsOrderService.GoodsOrderRequest, Model.GoodsOrderService.GoodsOrderDateInfo>(header, BuildUrl(getAllOrderIdInterfaceURL, ""),
+            return WebApiClient.HuichuanApi.PostWithRetry<Model.GoodsOrderService.GoodsOrderRequest, Model.GoodsOrderService.GoodsOrderDateInfo>(header, BuildUrl(getAllOrderIdInterfaceURL, ""),
                 new PostData<Model.GoodsOrderService.GoodsOrderDateInfo>(header, req), 3, false, true, 0);
         }
     }

@@ -1,4 +1,3 @@
-using QuaveNor.Lanmenia.Api.Model.ProductService;
 using WebApiClient;
 
 namespace QuaveNor.Lanmenia.Api
@@ -16,7 +15,7 @@ namespace QuaveNor.Lanmenia.Api
             var data = new PostData<ProductInfo>(header, new ProductInfo { online = online, feedId = feedId, outerIds = outerIds });
 
             // The result is typed as object, so callers get no typed response body.
-            return HuichuanApi.PostWithRetry<object, ProductInfo>(header, url, data, 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<object, ProductInfo>(header, url, data, 3, false, true, 0);
         }
     }
 }

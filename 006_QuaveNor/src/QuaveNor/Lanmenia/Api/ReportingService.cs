@@ -20,7 +20,7 @@ namespace QuaveNor.Lanmenia.Api
             // taskId and a ready flag, and the file is fetched later through getFile and
             // downloadFile. All report methods pass the same trailing arguments, 3, false, true,
             // 0.
-            return HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/account", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/account", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             // The parameter is the base getReportRequest, so a getAdGroupReportRequest with its
             // IDs and condition can be passed here.
-            return HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/adGroup", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/adGroup", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace QuaveNor.Lanmenia.Api
         public Result<ReportFileType> campaign(AuthHeader header, getReportRequest request)
         {
             // This accepts a getCampaignReportRequest through the base type in the same way.
-            return HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/campaign", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/campaign", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace QuaveNor.Lanmenia.Api
         public Result<ReportFileType> creative(AuthHeader header, getReportRequest request)
         {
             // This accepts a getCreativeReportRequest through the base type in the same way.
-            return HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/creative", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/creative", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             // getAppReportRequest does not derive from getReportRequest, so it has no
             // performanceData field.
-            return HuichuanApi.PostWithRetry<ReportFileType, getAppReportRequest>(header, BuildUrl(this.API_ReportingService + "/app", ""), new PostData<getAppReportRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<ReportFileType, getAppReportRequest>(header, BuildUrl(this.API_ReportingService + "/app", ""), new PostData<getAppReportRequest>(header, request), 3, false, true, 0);
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace QuaveNor.Lanmenia.Api
         public Result<ReportFileType> audience(AuthHeader header, getAudienceReportRequest request)
         {
             // getAudienceReportRequest is also standalone and adds dimType and optTarget.
-            return HuichuanApi.PostWithRetry<ReportFileType, getAudienceReportRequest>(header, BuildUrl(this.API_ReportingService + "/audience", ""), new PostData<getAudienceReportRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<ReportFileType, getAudienceReportRequest>(header, BuildUrl(this.API_ReportingService + "/audience", ""), new PostData<getAudienceReportRequest>(header, request), 3, false, true, 0);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns>统一返回类型</returns>
         public Result<ReportFileType> video(AuthHeader header, getVideoReportRequest request)
         {
-            return HuichuanApi.PostWithRetry<ReportFileType, getVideoReportRequest>(header, BuildUrl(this.API_ReportingService + "/video", ""), new PostData<getVideoReportRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<ReportFileType, getVideoReportRequest>(header, BuildUrl(this.API_ReportingService + "/video", ""), new PostData<getVideoReportRequest>(header, request), 3, false, true, 0);
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             // The path is "/ocpcpay", while GetOcpcPaidReport uses "/ocpcpaid". The names differ
             // by one letter, so check the path before changing either method.
-            return HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/ocpcpay", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/ocpcpay", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace QuaveNor.Lanmenia.Api
         /// <returns>统一返回类型</returns>
         public Result<ReportFileType> GetOcpcPaidReport(AuthHeader header, getReportRequest request)
         {
-            return HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/ocpcpaid", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/ocpcpaid", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             // This posts to the same "/ocpcpay" path with the same request type as
             // GetOcpcPayReport, so the two methods return the same report.
-            return HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/ocpcpay", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<ReportFileType, getReportRequest>(header, BuildUrl(this.API_ReportingService + "/ocpcpay", ""), new PostData<getReportRequest>(header, request), 3, false, true, 0);
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace QuaveNor.Lanmenia.Api
         {
             // Takes the taskId from a ReportFileType returned by one of the report methods. Poll
             // this until ready is true before downloading.
-            return HuichuanApi.PostWithRetry<getFileResponse, getFileRequest>(header, BuildUrl(this.API_ReportingService + "/getFile", ""), new PostData<getFileRequest>(header, request), 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<getFileResponse, getFileRequest>(header, BuildUrl(this.API_ReportingService + "/getFile", ""), new PostData<getFileRequest>(header, request), 3, false, true, 0);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace QuaveNor.Lanmenia.Api
             // This differs from every other call in this class only in the sixth argument, false
             // instead of true. The result type is object because the body is the report file
             // rather than a typed model.
-            return HuichuanApi.PostWithRetry<object, getFileRequest>(header, BuildUrl(this.API_ReportingService + "/downloadFile", ""), new PostData<getFileRequest>(header, request), 3, false, false, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<object, getFileRequest>(header, BuildUrl(this.API_ReportingService + "/downloadFile", ""), new PostData<getFileRequest>(header, request), 3, false, false, 0);
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using QuaveNor.Lanmenia.Utils;
 using WebApiClient;
 
 namespace QuaveNor.Lanmenia.Api
@@ -16,7 +15,7 @@ namespace QuaveNor.Lanmenia.Api
             // Every call in this service passes the same arguments after the URL (3, false, true,
             // 0) and an empty second argument to BuildUrl. Changing them in one method makes that
             // endpoint behave differently from its siblings.
-            return HuichuanApi.PostWithRetry<campaignCreativesResponse, getCreativeByCampaignIdsRequest>(header, BuildUrl(Predefine.UrlType.getCreativeByCampaignId, ""), param, 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<campaignCreativesResponse, getCreativeByCampaignIdsRequest>(header, BuildUrl(Predefine.UrlType.getCreativeByCampaignId, ""), param, 3, false, true, 0);
         }
 
         public Result<getCreativeTemplatesResponse> getCreativeTemplates(AuthHeader header, long adgroupId)
@@ -28,7 +27,7 @@ namespace QuaveNor.Lanmenia.Api
                 adGroupId = adgroupId
             };
             var param = new PostData<getCreativeTemplatesRequest>(header, post);
-            return HuichuanApi.PostWithRetry<getCreativeTemplatesResponse, getCreativeTemplatesRequest>(header, BuildUrl(Predefine.UrlType.getCreativeTemplates, ""), param, 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<getCreativeTemplatesResponse, getCreativeTemplatesRequest>(header, BuildUrl(Predefine.UrlType.getCreativeTemplates, ""), param, 3, false, true, 0);
         }
 
         public Result<creativeTypesInfo> getCreativeById(AuthHeader header, long[] creativeIds)
@@ -39,7 +38,7 @@ namespace QuaveNor.Lanmenia.Api
             };
 
             var param = new PostData<creativeIdsInfo>(header, post);
-            return HuichuanApi.PostWithRetry<creativeTypesInfo, creativeIdsInfo>(header, BuildUrl(Predefine.UrlType.getCreativeById, ""), param, 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<creativeTypesInfo, creativeIdsInfo>(header, BuildUrl(Predefine.UrlType.getCreativeById, ""), param, 3, false, true, 0);
         }
 
         /// <summary>
@@ -56,7 +55,7 @@ namespace QuaveNor.Lanmenia.Api
             };
             var param = new PostData<creativeTypesInfo>(header, post);
 
-            return HuichuanApi.PostWithRetry<creativeIdsInfo, creativeTypesInfo>(header, BuildUrl(Predefine.UrlType.addCreative, ""), param, 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<creativeIdsInfo, creativeTypesInfo>(header, BuildUrl(Predefine.UrlType.addCreative, ""), param, 3, false, true, 0);
         }
 
         public Result<creativeIdsInfo> updateCreative(AuthHeader header, CreativeType[] creativeTypes)
@@ -66,7 +65,7 @@ namespace QuaveNor.Lanmenia.Api
                 creativeTypes = creativeTypes
             };
             var param = new PostData<creativeTypesInfo>(header, post);
-            return HuichuanApi.PostWithRetry<creativeIdsInfo, creativeTypesInfo>(header, BuildUrl(Predefine.UrlType.updateCreative, ""), param, 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<creativeIdsInfo, creativeTypesInfo>(header, BuildUrl(Predefine.UrlType.updateCreative, ""), param, 3, false, true, 0);
         }
 
         /// <summary>
@@ -81,7 +80,7 @@ namespace QuaveNor.Lanmenia.Api
                 paused = paused
             };
             var param = new PostData<updateCreativePauseRequest>(header, post);
-            return HuichuanApi.PostWithRetry<creativeIdsInfo, updateCreativePauseRequest>(header, BuildUrl(Predefine.UrlType.updateCreativePause, ""), param, 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<creativeIdsInfo, updateCreativePauseRequest>(header, BuildUrl(Predefine.UrlType.updateCreativePause, ""), param, 3, false, true, 0);
         }
 
         public Result<creativeIdsInfo> deleteCreative(AuthHeader header, long[] creativeIds)
@@ -91,7 +90,7 @@ namespace QuaveNor.Lanmenia.Api
                 creativeIds = creativeIds,
             };
             var param = new PostData<creativeIdsInfo>(header, post);
-            return HuichuanApi.PostWithRetry<creativeIdsInfo, creativeIdsInfo>(header, BuildUrl(Predefine.UrlType.deleteCreative, ""), param, 3, false, true, 0);
+            return WebApiClient.HuichuanApi.PostWithRetry<creativeIdsInfo, creativeIdsInfo>(header, BuildUrl(Predefine.UrlType.deleteCreative, ""), param, 3, false, true, 0);
         }
         
 
