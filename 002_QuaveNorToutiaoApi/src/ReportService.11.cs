@@ -1,6 +1,3 @@
-using Prilarix.Common.Utility;
-using QuaveNor.Toutiao.Common;
-using QuaveNor.Toutiao.Model.Order;
 using System;
 using System.Collections.Generic;
 

@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
-using QuaveNor.Toutiao.Api.Models;
 
 namespace QuaveNor.Toutiao.Api
 {
     public partial class ToolsService : serviceBaisc
     {
-        public class ToolsAdvertiserGoodsListItem
+        public partial class ToolsAdvertiserGoodsListItem
         {
             public string product_id { get; set; }
             public string product_name { get; set; }

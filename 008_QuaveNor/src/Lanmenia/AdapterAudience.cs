@@ -1,8 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
 using QuaveNor.Lanmenia.Api;
-using QuaveNor.Lanmenia.Api.AudienceService;
+using static QuaveNor.Lanmenia.Api.AudienceService;
 using QuaveNor.Model;
+using PackageEdit = QuaveNor.Feed.Lanmenia.Model.PackageEdit;
+using UploadFile = QuaveNor.Feed.Lanmenia.Model.UploadFile;
+using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
 
 namespace QuaveNor.Lanmenia
 {

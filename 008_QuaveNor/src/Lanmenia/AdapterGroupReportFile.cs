@@ -1,7 +1,5 @@
 using System;
 using Prilarix.Data.Adapter;
-using QuaveNor.API;
-using QuaveNor.API.Huichuan;
 using QuaveNor.Model;
 
 namespace QuaveNor.Lanmenia
@@ -11,7 +9,7 @@ namespace QuaveNor.Lanmenia
     /// </summary>
     public class AdapterGroupReportFile :
         BasicAdapterFileHuichuan<GroupHcReportIndex>,
-        IModelAdapter<GroupHcReport>
+        global::QuaveNor.Interface.ISDKModel<GroupHcReport>
     {
         /// <summary>
         /// NoInlining keeps the JIT from folding this constructor into its callers, so it stays a

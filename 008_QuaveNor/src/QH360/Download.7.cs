@@ -5,14 +5,10 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.QH360.Api.ReportService;
-using QuaveNor.QH360.Api.KeywordService;
-using QuaveNor.QH360.Api.IdeaService;
-using QuaveNor.QH360.Api.CreativeService;
-using QuaveNor.QH360.Api.AccountService;
-using QuaveNor.QH360.Api.PlanService;
-using QuaveNor.QH360.Api.UnitService;
-using QuaveNor.QH360.Api.FileService;
+using static QuaveNor.QH360.Api.ReportService;
+using static QuaveNor.QH360.Api.KeywordService;
+using static QuaveNor.QH360.Api.CreativeService;
+using static QuaveNor.QH360.Api.AccountService;
 using log4net;
 
 namespace QuaveNor.QH360

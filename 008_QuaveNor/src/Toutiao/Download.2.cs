@@ -1,9 +1,8 @@
 using CsvReader;
 using Prilarix.Common;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using QuaveNor.Toutiao.Api;
-using QuaveNor.Toutiao.DownLoadData;
 using QuaveNor.Toutiao.Model;
 using System;
 using System.Collections.Concurrent;

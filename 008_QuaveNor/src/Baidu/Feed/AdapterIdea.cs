@@ -1,6 +1,6 @@
 using Prilarix.Common;
-using QuaveNor.Baidu.Feed.Api.AdgroupFeedService;
-using QuaveNor.Baidu.Feed.Api.CreativeFeedService;
+using static QuaveNor.Baidu.Feed.Api.AdgroupFeedService;
+using static QuaveNor.Baidu.Feed.Api.CreativeFeedService;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Model;
 using System;
@@ -11,7 +11,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// Prilarix-创意
     /// </summary>
-    public class AdapterIdea : BasicAdapterBaiduFeed<CreativeFeedType>, IAdapterModel<IdeaBfInfo>
+    public class AdapterIdea : BasicAdapterBaiduFeed<CreativeFeedType>, global::QuaveNor.Interface.ISDKModel<IdeaBfInfo>
     {
         /// <summary>
         /// Wraps one platform creative and exposes its fields under the program's names; PlanId is
