@@ -50,6 +50,24 @@ namespace Prilarix.Tests
             Assert.Equal("3cd24fb0d6963f7d", codec.MD5Encrypt16("abc"));
         }
 
+        // Cell and JSON values as the data and import code read them: unreadable input gives the
+        // fallback instead of an exception.
+        [Fact]
+        public void LenientConversions_GiveTheFallbackForUnreadableInput()
+        {
+            Assert.Equal(12, MyConvert.ToInt("12.7"));
+            Assert.Equal(-1, MyConvert.ToInt(System.DBNull.Value, -1));
+            Assert.Null(MyConvert.ToNullableLong("abc"));
+            Assert.True(MyConvert.ToBool("1"));
+            Assert.Equal(0.33, MyConvert.Division(1, 3, 2));
+            Assert.Equal(0, MyConvert.Division(1, 0, 2));
+
+            Assert.Equal(new[] { 1, 2 }, MyJson.Deserialize("[1,2]", new int[0]));
+            Assert.Empty(MyJson.Deserialize("not json", new int[0]));
+            Assert.Equal("", MyJson.SerializeObject(null, ""));
+            Assert.Equal("{\"A\":1}", MyJson.SerializeObjectIgnoreNull(new { A = 1, B = (string)null }));
+        }
+
         // SimpleHttpClient.Request against a stand-in server: path and query values filled in, the
         // bearer token as Authorization, the JSON body sent; an HTTP error comes back with its own
         // status and its body as ErrorMessage.

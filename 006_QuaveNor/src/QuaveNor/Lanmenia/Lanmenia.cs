@@ -131,7 +131,7 @@ namespace ArchiveUtilities
             {
                 case CompressionType.BZip2:
                     return new BZip2OutputStream(b);
-                case CompressionType.ZLib:
+                case CompressionType.Zip:
                     // ZLib selects a Zip archive stream here, not a raw zlib stream.
                     return new ZipOutputStream(b);
                 default:
@@ -309,7 +309,7 @@ namespace ArchiveUtilities
             {
                 case CompressionType.BZip2:
                     return new BZip2InputStream(b);
-                case CompressionType.ZLib:
+                case CompressionType.Zip:
                     return new ZipInputStream(b);
                 default:
                     return new GZipInputStream(b);
@@ -956,7 +956,7 @@ namespace ArchiveUtilities
                     return new BZip2OutputStream(o);
                 case CompressionType.GZip:
                     return new GZipOutputStream(o);
-                case CompressionType.ZLib:
+                case CompressionType.Zip:
                     return new ZipOutputStream(o);
                 default:
                     // Unknown types fall back to GZip.
