@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Per;
 using QuaveNor.Ellanix.Soft;
 using System;

@@ -10,7 +10,7 @@ using Prilarix.Control.Shell;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Organization;
 using QuaveNor.Ellanix.Per;
 

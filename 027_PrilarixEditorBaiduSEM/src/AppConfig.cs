@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Permission;
 using System;
 using System.Collections.Generic;

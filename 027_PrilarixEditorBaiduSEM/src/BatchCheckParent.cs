@@ -9,7 +9,7 @@ using Prilarix.ExControl;
 using QuaveNor.v3;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 
 namespace Prilarix.Editor.BaiduSEM
 {

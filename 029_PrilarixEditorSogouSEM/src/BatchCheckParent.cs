@@ -1,6 +1,6 @@
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System.Collections.Generic;
 using static Prilarix.Common.MyConvert;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 
 namespace Prilarix.Editor.SogouSEM.Client;
 

@@ -3,7 +3,7 @@ using Prilarix.EX.Log;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using static Prilarix.KuaiShou.Client.Define.Env;
 

@@ -19,7 +19,7 @@ using Prilarix.Data.V3.Kuaishou;
 using System.Windows.Input;
 using QuaveNor.Ellanix.V4;
 using Prilarix.KuaiShou.Bll;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.ExControl;
 
 namespace Prilarix.KuaiShou.Client.Controls

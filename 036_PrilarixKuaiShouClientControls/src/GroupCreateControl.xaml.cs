@@ -7,7 +7,7 @@ using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.V4;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

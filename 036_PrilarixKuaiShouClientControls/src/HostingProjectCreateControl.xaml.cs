@@ -16,7 +16,7 @@ using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.XiaoLuEx.Client.Controls.Assets;
 
 namespace Prilarix.KuaiShou.Client.Controls

@@ -7,7 +7,7 @@ using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.KuaiShou.Bll;
 using Prilarix.KuaiShou.Client.Controls.EasyCopy.Models;
 using Prilarix.KuaiShou.Client.Common;

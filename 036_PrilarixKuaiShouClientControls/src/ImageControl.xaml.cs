@@ -7,7 +7,7 @@ using Prilarix.KuaiShou.Model;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.IO;

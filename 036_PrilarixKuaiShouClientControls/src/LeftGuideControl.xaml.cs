@@ -9,7 +9,7 @@ using Prilarix.KuaiShou.Client.Controls.Download;
 using Prilarix.KuaiShou.Model;
 using Prilarix.KuaiShou.Util;
 using Prilarix.Log;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

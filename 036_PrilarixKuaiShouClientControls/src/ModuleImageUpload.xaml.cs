@@ -9,7 +9,7 @@ using QuaveNor.Feed.Kuaishou;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Common;
 using System.Collections.ObjectModel;

@@ -1,5 +1,5 @@
 using Prilarix.Control;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Control;
 using System;
 using System.Collections.Generic;

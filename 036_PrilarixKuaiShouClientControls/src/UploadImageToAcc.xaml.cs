@@ -4,7 +4,7 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.KuaiShou.Client.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Account.Module;
 using System;
 using System.Collections.Generic;

@@ -11,7 +11,7 @@ using Prilarix.KuaiShou.Client.Common;
 using Prilarix.KuaiShou.Model;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using log4net;
 
 

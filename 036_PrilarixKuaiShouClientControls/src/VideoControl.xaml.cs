@@ -8,7 +8,7 @@ using Prilarix.KuaiShou.Model;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

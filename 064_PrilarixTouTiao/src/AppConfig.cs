@@ -2,7 +2,7 @@ using System; using System.Collections.Generic; using System.IO; using System.Ne
 using Microsoft.Win32;
 using Prilarix.Common;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix.V4.Track;
 

@@ -1,5 +1,5 @@
 using QuaveNor.Feed.Toutiao;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 

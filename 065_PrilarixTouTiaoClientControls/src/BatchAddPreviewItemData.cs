@@ -1,4 +1,4 @@
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System.Collections.Generic;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -9,7 +9,7 @@ using Prilarix.LoginNew.ExMessage;
 using QuaveNor;
 using QuaveNor.Feed.Toutiao;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Common.Helper;

@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Toutiao;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -12,7 +12,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Feed.Toutiao;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Common;
 using Prilarix.TouTiao.Client.Common;

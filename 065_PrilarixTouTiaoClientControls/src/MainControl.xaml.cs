@@ -3,7 +3,7 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Account;
 using Prilarix.TouTiao.Client.Controls.Download;

@@ -4,7 +4,7 @@ using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Toutiao;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Common.AddName;
 using Prilarix.TouTiao.Client.Controls.Interface;

@@ -11,7 +11,7 @@ using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Feed.Toutiao;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;

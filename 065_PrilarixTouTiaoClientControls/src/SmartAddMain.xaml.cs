@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3.Ellanix.DataManager;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.SmartAdd.Modules;

@@ -3,7 +3,7 @@ using Prilarix.Common.Extensions;
 using Prilarix.Data.V3.Ellanix.DataManager;
 using System;
 using System.Collections.Generic;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -6,7 +6,7 @@ using System.Threading;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using log4net;
 
 namespace Prilarix.Baidu.Feed.Bll

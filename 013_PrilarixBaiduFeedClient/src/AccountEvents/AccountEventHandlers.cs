@@ -4,7 +4,7 @@ using Prilarix.Common;
 using Prilarix.Control.JwTreeView;
 using Prilarix.Data;
 using Prilarix.Enums;
-using QuaveNor.Account;
+using static QuaveNor.Account;
 using Privonex.IPC.SDK.Model;
 using Privonex.IPC.SDK.Model.Acc;
 using Privonex.IPC.SDK.Model.Soft;

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data;
-using QuaveNor.Account;
+using static QuaveNor.Account;
 using System;
 using Privonex.ClientShell.V2;
 using Privonex.IPC.SDK.Model.Soft;

@@ -16,7 +16,7 @@ using QuaveNor.Ellanix.Creative.Request;
 using QuaveNor.Ellanix.Material.Param;
 using QuaveNor.V3;
 using QuaveNor.Ellanix.Adgroup;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

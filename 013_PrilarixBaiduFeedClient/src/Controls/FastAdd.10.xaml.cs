@@ -19,7 +19,7 @@ using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Feed.Baidu.Report.Model;
 using QuaveNor.Ellanix.Group;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;
 using CsvHelper;
 using Prilarix.Control.Window;

@@ -13,7 +13,7 @@ using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Feed.Baidu.Service;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.SDKV3.Ellanix;
 using Model = QuaveNor.Feed.Baidu.Model;
 using GroupService = QuaveNor.Feed.Baidu.Group;

@@ -11,7 +11,7 @@ using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Log.V3;
 using System;
 using System.Collections.Generic;

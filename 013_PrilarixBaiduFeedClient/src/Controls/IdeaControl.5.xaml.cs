@@ -21,7 +21,7 @@ using QuaveNor.Feed.Baidu.Report;
 using QuaveNor.Feed.Baidu.Report.Request;
 using QuaveNor.Feed.Common;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Log;
 using QuaveNor.Ellanix.PlanIdeaInfo;
 using QuaveNor.Ellanix.Unit;

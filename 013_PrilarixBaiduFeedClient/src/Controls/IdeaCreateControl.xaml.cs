@@ -11,7 +11,7 @@ using QuaveNor.v4.Common;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.ExControl;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Baidu.Feed.Client.Common;
 using System;
 using System.Collections.Generic;

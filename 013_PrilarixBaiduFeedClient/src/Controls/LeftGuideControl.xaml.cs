@@ -5,7 +5,7 @@ using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data;
-using QuaveNor.Account;
+using static QuaveNor.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

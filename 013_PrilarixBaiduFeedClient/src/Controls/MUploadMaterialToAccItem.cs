@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.ExControl;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -26,7 +26,7 @@ using Prilarix.Baidu.Feed.Model;
 using Prilarix.Baidu.Feed.Client.Controls.ColumnSet;
 using Prilarix.Baidu.Feed.Client.Controls.Materials.Conv;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Baidu.Feed.Client.Controls.Materials.Model;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix;

@@ -10,7 +10,7 @@ using System.Windows.Media.Imaging;
 using Prilarix.ExControl;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Client.Common;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Data.V3.Baidu.Constants;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common.Api;

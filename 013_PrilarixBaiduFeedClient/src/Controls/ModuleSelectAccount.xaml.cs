@@ -8,7 +8,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.SDKV3.Feed.Baidu;
 using Prilarix.SDKV3.Ellanix;
 using Prilarix.SDKV3.Ellanix.Views.Plan;

@@ -17,7 +17,7 @@ using Prilarix.Data.V3.Ellanix.MDAC;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Thumbnail;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using static QuaveNor.Ellanix.Cloud;
 using Size = QuaveNor.Thumbnail.Size;
 

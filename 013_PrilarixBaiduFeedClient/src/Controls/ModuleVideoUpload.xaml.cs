@@ -7,7 +7,7 @@ using Prilarix.Control.Interface;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Interface;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -11,7 +11,7 @@ using System.Windows.Media.Imaging;
 using Prilarix.Control;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Baidu.Feed.Client.Common;
 using QuaveNor.Ellanix.Cloud;

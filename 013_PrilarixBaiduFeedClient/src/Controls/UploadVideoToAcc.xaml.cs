@@ -6,7 +6,7 @@ using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Collections.Generic;

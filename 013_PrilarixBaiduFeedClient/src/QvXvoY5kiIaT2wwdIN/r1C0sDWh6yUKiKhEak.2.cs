@@ -5,7 +5,7 @@ using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -13,7 +13,7 @@ using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Util;
 using Prilarix.ExControl;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     public partial class BIdea

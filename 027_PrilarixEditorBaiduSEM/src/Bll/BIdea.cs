@@ -9,7 +9,7 @@ using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Data.V3.Default;
 using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor.V3;

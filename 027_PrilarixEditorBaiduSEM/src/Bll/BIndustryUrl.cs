@@ -13,7 +13,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using QuaveNor.V4.Common;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.AdwordsService;
 using QuaveNor.Ellanix.V4.Backup;
 using QuaveNor.Ellanix.V4.Report;

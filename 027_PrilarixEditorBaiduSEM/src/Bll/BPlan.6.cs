@@ -5,7 +5,7 @@ using Prilarix.Editor.BaiduSEM.Dao;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
 using Prilarix.ExControl;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Account.Log;
 using QuaveNor.Ellanix.V4.Session;
 using System;

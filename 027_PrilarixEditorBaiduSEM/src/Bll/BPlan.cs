@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 

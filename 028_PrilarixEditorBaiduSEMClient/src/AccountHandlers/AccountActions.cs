@@ -9,7 +9,7 @@ using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common.ClientShell.Actions;
 using Prilarix.Editor.BaiduSEM.Client.Manager;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 
 namespace AccountHandlers;
 

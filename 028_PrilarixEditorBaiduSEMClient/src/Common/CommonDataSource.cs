@@ -7,7 +7,7 @@ using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.ExControl;
 using QuaveNor;
 using Prilarix.Common;

@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using Prilarix.Control;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.ExControl.Models;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.Editor.BaiduSEM.Model;

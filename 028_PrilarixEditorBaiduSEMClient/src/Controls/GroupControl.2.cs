@@ -25,7 +25,7 @@ using CsvHelper;
 using Prilarix.Login.V4;
 using System.Windows.Media.Media3D;
 using LRUCache;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System.Diagnostics;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

@@ -11,7 +11,7 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.ExControl;
 using QuaveNor.Ellanix.V3.Account;
 using QuaveNor.Ellanix.V3.Logger;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.AccountApi.Response;
 using QuaveNor.Ellanix.V4.Tags;
 using Prilarix.SDKV4.Ellanix.Common;

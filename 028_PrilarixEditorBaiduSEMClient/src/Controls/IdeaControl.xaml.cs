@@ -26,7 +26,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using CsvHelper.Configuration;
 using System.Globalization;
 using System.IO;

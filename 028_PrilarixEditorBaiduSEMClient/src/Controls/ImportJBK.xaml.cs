@@ -4,7 +4,7 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.Model.Import;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Common;
 using Prilarix.Editor.BaiduSEM.Bll;
 using log4net;

@@ -15,7 +15,7 @@ using Prilarix.Editor.BaiduSEM.Client.Common.ClientShell.Actions;
 using Prilarix.Editor.BaiduSEM.Client.Controls.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.Model.Import;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -5,7 +5,7 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using QuaveNor.V3;
 using QuaveNor.V3.Baidu.Enum;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -17,7 +17,7 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Edit;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Model;
 using System.Collections.Concurrent;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.BaiduSEM.Common;
 using ICSharpCode.AvalonEdit.Document;
 using System.Windows.Input.StylusPlugIns;

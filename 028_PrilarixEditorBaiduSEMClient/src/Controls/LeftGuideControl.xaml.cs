@@ -5,7 +5,7 @@ using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Login.V4;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Plan;
 using Prilarix.Editor.BaiduSEM.Client.Wins;
 using Prilarix.ExControl;

@@ -11,7 +11,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

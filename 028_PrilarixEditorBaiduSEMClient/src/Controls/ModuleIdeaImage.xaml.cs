@@ -12,7 +12,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Model;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using log4net;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

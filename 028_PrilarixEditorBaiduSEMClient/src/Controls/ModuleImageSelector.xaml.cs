@@ -19,7 +19,7 @@ using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Microsoft.Win32;
 using Config = QuaveNor.Config;
 using Image = Prilarix.Data.V3.Sem.Image;

@@ -14,7 +14,7 @@ using Prilarix.ExControl;
 using QuaveNor.Baidu.V3.Helper;
 using Prilarix.Ex.SavedFilter;
 using Prilarix.Common;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Control.Controls;
 
 

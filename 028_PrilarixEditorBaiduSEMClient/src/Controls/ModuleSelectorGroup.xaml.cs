@@ -8,7 +8,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor.Baidu.V3;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.ApiList;
 using QuaveNor.Ellanix.V4.ApiObject;
 using log4net;

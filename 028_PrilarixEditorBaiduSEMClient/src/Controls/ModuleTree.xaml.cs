@@ -12,7 +12,7 @@ using System.Windows.Controls;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Model;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.SDKV4.Ellanix.SEM;
 using log4net;
 

@@ -3,7 +3,7 @@ using Prilarix.Control.EventBinds;
 using Prilarix.Ex.SavedFilter;
 using System.Collections.Generic;
 using System;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.BaiduSEM.Model;
 using System.Linq;
 using Prilarix.Control.Controls;

@@ -8,7 +8,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
 using Prilarix.Control;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.BaiduSEM.Client.Utils;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Common;

@@ -21,7 +21,7 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.ExControl;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Add;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Edit;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Report;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Data.V3.Ellanix;

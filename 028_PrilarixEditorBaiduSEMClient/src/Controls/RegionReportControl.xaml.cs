@@ -12,7 +12,7 @@ using Prilarix.Editor.BaiduSEM.Controls;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Keyword;
 using QuaveNor.Ellanix.V4.Plan;
 using QuaveNor.Ellanix.V4.Report;

@@ -13,7 +13,7 @@ using QuaveNor;
 using QuaveNor.Baidu.v3;
 using QuaveNor.SEM.v3;
 using QuaveNor.SEM.v3.Account;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Report;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

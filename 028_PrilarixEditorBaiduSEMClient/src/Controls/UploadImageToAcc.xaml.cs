@@ -12,7 +12,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Client.Common;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor;
 using SEM = QuaveNor.SEM;
 

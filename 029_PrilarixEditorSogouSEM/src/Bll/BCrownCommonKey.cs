@@ -19,7 +19,7 @@ using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
 using QuaveNor.SEM;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;

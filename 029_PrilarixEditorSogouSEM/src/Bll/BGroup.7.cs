@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.V4.Xiaolu.Sem;
 using Prilarix.SDKV3.Feed.Model;
 using System;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 
 public class GetExSelectedModel
 {

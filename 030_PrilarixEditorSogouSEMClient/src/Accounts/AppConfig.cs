@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Control.Shell;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Department;
 using QuaveNor.Ellanix.V4.Enums;
 

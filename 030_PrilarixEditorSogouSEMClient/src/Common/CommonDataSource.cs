@@ -6,7 +6,7 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.ExControl;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System.Collections.Generic;
 using System.Linq;
 

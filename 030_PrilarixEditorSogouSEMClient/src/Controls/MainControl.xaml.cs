@@ -21,7 +21,7 @@ using Prilarix.Editor.SogouSEM.Client.Controls.Modules;
 using Prilarix.Editor.SogouSEM.Client.Controls.Upload;
 using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.ExControl;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls

@@ -5,7 +5,7 @@ using Prilarix.Editor.SogouSEM.Client.Common;
 using Prilarix.Editor.SogouSEM.Client.Controls.ColumnSet;
 using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Report;
 using System;
 using System.Collections.Generic;

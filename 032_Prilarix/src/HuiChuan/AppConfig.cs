@@ -8,7 +8,7 @@ using System.Windows.Interop;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using QuaveNor.Ellanix.Per;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Common;
 using QuaveNor.Ellanix.Soft;
 using QuaveNor.BelnoDex;

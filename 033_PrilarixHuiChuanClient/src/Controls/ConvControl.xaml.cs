@@ -12,7 +12,7 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace Prilarix.HuiChuan.Client.Controls

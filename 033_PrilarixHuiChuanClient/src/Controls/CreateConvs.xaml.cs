@@ -17,7 +17,7 @@ using QuaveNor.Feed.Lanmenia.Interface.Service;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Feed.Request.Adconvert;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Core.Service;
 using QuaveNor.Ellanix.Sample;
 using log4net;

@@ -8,7 +8,7 @@ using QuaveNor.Feed;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.basedata;
 using System;
 using System.Collections.Generic;

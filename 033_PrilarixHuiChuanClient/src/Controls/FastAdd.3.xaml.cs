@@ -8,7 +8,7 @@ using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

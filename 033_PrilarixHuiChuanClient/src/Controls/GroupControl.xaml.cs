@@ -15,7 +15,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.HuiChuan.Common;

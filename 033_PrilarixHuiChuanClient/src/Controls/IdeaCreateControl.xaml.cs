@@ -15,7 +15,7 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan.Client.Helper;
 using Prilarix.HuiChuan.Common;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem;

@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     using Prilarix.HuiChuan.Bll;
     using QuaveNor;
     using QuaveNor.Ellanix;
-    using QuaveNor.Ellanix.Account;
+    using static QuaveNor.Ellanix.Account;
     using QuaveNor.Feed.Lanmenia;
     using QuaveNor.Feed.Lanmenia.Model;
 

@@ -9,7 +9,7 @@ using Prilarix.HuiChuan.Common.ImportExport;
 using Prilarix.HuiChuan.ImportExport.Import;
 using Prilarix.HuiChuan.ImportPackage;
 using Prilarix.Login.V3;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Microsoft.Win32;
 using System;
 using System.Collections.Concurrent;

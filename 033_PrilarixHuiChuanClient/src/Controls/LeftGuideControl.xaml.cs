@@ -8,7 +8,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.MDownload;
 using QuaveNor;
-using QuaveNor.Account;
+using static QuaveNor.Account;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

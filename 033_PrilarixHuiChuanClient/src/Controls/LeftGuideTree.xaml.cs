@@ -18,7 +18,7 @@ using Prilarix.HuiChuan.Client.Controls.Download;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

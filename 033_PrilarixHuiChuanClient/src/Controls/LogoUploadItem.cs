@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Controls;
 using Prilarix.Control;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System.Windows.Threading;
 using QuaveNor.Ellanix.Cloud;
 using Prilarix.Login;

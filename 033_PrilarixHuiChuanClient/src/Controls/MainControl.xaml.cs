@@ -20,7 +20,7 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

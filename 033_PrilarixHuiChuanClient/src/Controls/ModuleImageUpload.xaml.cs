@@ -7,7 +7,7 @@ using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Microsoft.WindowsAPICodePack.Shell;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.HuiChuan.Bll;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Request;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

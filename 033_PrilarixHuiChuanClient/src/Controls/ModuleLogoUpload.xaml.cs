@@ -2,7 +2,7 @@ using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Cloud;
 using System;
 using System.Collections.Generic;

@@ -20,7 +20,7 @@ using QuaveNor;
 using QuaveNor.Extensions;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.V4;
 using QuaveNor.Ellanix.V4.OAuth;
 using System;

@@ -9,7 +9,7 @@ using Prilarix.HuiChuan.Helper;
 using System;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.SDKV3.Ellanix.Models.GoogleModels;
 using Prilarix.SDKV3.Ellanix.GoogleApi;
 using Prilarix.HuiChuan.Client.Common;

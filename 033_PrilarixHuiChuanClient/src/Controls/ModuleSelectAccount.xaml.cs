@@ -10,7 +10,7 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Login.V3;
 using Prilarix.HuiChuan.Helper;
 

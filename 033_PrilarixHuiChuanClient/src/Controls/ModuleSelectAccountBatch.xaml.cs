@@ -8,7 +8,7 @@ using QuaveNor;
 using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.HuiChuan.Client;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -15,7 +15,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Microsoft.Win32;
 using System;
 using System.Collections.Concurrent;

@@ -11,7 +11,7 @@ using Prilarix.HuiChuan.Server.Common;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

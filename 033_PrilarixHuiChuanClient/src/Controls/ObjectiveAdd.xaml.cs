@@ -9,7 +9,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Alert;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -14,7 +14,7 @@ using Prilarix.HuiChuan.Client.Properties;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Client.Common.TrackService;
 using Prilarix.HuiChuan.Common;

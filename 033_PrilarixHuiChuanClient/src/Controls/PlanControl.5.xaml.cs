@@ -12,7 +12,7 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using log4net;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan.Client.Controls.Edit;
 using QuaveNor.Ellanix;
 using QuaveNor.Feed.Lanmenia;

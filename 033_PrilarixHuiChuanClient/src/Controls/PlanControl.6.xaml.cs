@@ -23,7 +23,7 @@ using QuaveNor.Lanmenia.Plan;
 using QuaveNor.BelnoDex.Offline;
 using QuaveNor.BelnoDex.Plan;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Windows.Configs.Columns;
 
 namespace Prilarix.HuiChuan.Client.Controls;

@@ -15,7 +15,7 @@ using Prilarix.ExControl;
 using System.IO;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Common;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Login.V3;
 using Prilarix.HuiChuan.Client.ImportExport.Export;
 using CsvHelper;

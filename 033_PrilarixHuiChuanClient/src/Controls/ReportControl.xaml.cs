@@ -15,7 +15,7 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Feed.Lanmenia.Model.Resource;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Model;
 using QuaveNor.Ellanix.Report;
 using log4net;

@@ -7,7 +7,7 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.Huichuan.Project;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Cloud;
 
 namespace Prilarix.HuiChuan.Client.Controls

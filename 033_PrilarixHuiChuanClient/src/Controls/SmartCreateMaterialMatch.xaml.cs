@@ -14,7 +14,7 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Ellanix.Project.Idea;
 using System;
 using System.Linq;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System.Text.RegularExpressions;
 using QuaveNor;
 using QuaveNor.Ellanix;

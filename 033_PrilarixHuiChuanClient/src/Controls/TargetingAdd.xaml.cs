@@ -1,4 +1,4 @@
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

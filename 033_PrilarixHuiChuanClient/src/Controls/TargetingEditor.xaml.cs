@@ -3,7 +3,7 @@ using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Controls.Search;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Common;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Cloud;
 using System;
 using System.Collections.Generic;

@@ -21,7 +21,7 @@ using QuaveNor.Extensions;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

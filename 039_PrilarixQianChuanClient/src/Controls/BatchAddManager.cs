@@ -1,7 +1,7 @@
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Common;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 

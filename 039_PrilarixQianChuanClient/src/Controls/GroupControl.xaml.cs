@@ -15,7 +15,7 @@ using Prilarix.QianChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Marketings;
 using System;
 using System.Collections.Generic;

@@ -13,7 +13,7 @@ using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Modules;
 using QuaveNor.Feed.Qianchuan;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Common;
 
 namespace Prilarix.QianChuan.Client.Controls

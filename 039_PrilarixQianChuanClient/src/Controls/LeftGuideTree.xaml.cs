@@ -4,7 +4,7 @@ using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.QianChuan.Bll;
 using Prilarix.QianChuan.Model;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

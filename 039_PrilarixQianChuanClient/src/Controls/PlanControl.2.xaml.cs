@@ -17,7 +17,7 @@ using Prilarix.QianChuan.Client.Tracking;
 using Prilarix.QianChuan.Helper;
 using Prilarix.QianChuan.Model;
 using QuaveNor.Feed.Qianchuan;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4;
 using Prilarix.SDKV3.Feed.Qianchuan;
 

@@ -11,7 +11,7 @@ using Prilarix.QianChuan.Client.Controls.Models;
 using QuaveNor.Feed.Qianchuan;
 using QuaveNor.Ellanix.Base;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Message;
 using Prilarix.SDKV4.Ellanix.Api;
 using System;

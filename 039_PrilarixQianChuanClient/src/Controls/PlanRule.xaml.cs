@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Qianchuan;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -13,7 +13,7 @@ using QuaveNor;
 using QuaveNor.Feed.V3.Collect;
 using QuaveNor.V3.Entity;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Report;
 using Prilarix.SDKV3.Feed.V3.Cache;
 using Prilarix.QianChuan.Helper;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.User;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Common;
 
 //适配用户类

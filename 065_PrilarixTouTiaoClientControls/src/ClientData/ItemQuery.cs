@@ -5,7 +5,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor.Feed.Toutiao;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao;
 using Prilarix.TouTiao.Client.Controls;
 using Prilarix.TouTiao.Client.Controls.Material;

@@ -7,7 +7,7 @@ using Prilarix.ExControl;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Windows.Tasks.OtherTasks;
 using Prilarix.Data.V3;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using Prilarix.Control;
 using Prilarix.Log;
 using QuaveNor;
 using QuaveNor.Feed.Toutiao;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Setting;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;

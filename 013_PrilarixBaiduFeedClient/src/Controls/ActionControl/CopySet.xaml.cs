@@ -5,7 +5,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.BaiduFeed;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,7 +7,7 @@ using Prilarix.Baidu.Feed.Model;
 using Prilarix.Control;
 using Prilarix.Data;
 using QuaveNor;
-using QuaveNor.Account;
+using static QuaveNor.Account;
 using Logging;
 using MessageHost;
 using System;

@@ -13,7 +13,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media.Animation;
 using QuaveNor;
-using QuaveNor.Account;
+using static QuaveNor.Account;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Download
 {

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Runtime.CompilerServices;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Baidu.Feed.Client.Controls.AccountSelector;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Control;

@@ -10,7 +10,7 @@ using Prilarix.Editor.BaiduSEM.Common.Control;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Model.Export;
 using Prilarix.Editor.BaiduSEM.Model.Import;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 
 namespace Prilarix.Editor.BaiduSEM.ImportExport.Import {
 	/// <summary>

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.ExControl.AutoControls;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;

@@ -5,7 +5,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor.SEM.Model;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using QuaveNor.SEM.Model;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

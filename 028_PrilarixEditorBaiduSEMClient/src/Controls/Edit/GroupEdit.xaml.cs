@@ -19,7 +19,7 @@ using QuaveNor;
 using QuaveNor.Baidu.V3.BaiduFengchao;
 using QuaveNor.SEM;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Kr;
 using QuaveNor.Ellanix.V4.Pc;
 using log4net;

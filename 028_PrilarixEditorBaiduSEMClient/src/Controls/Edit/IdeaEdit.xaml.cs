@@ -16,7 +16,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
     using Prilarix.Editor.BaiduSEM.Model;
     using System.Windows.Threading;
     using QuaveNor.Ellanix.V4;
-    using QuaveNor.Ellanix.V4.Account;
+    using static QuaveNor.Ellanix.V4.Account;
     using QuaveNor.SEM;
     using Prilarix.Common;
     using Prilarix.Control;

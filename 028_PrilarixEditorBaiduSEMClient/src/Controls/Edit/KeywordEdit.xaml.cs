@@ -20,7 +20,7 @@ using QuaveNor.Model;
 using QuaveNor.SEM;
 using QuaveNor.V3;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Sem;
 using log4net;
 using System;

@@ -10,7 +10,7 @@ using Prilarix.Editor.Model;
 using QuaveNor;
 using QuaveNor.SEM.v3;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using log4net;
 using log4net.Plugin;
 using System;

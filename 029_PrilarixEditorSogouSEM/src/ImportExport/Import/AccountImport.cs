@@ -5,7 +5,7 @@ using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Common.Wpf;
 using Prilarix.Data.V3;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Data.V3.Wpf.Sem;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Common;

@@ -5,7 +5,7 @@ using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.SogouSEM.Common;
 using log4net;
 using System;

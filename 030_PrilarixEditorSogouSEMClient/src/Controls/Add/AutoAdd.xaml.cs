@@ -4,7 +4,7 @@ using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.ExControl.AutoControls;
 using Prilarix.ExControl.Interface;
 using Prilarix.ExControl.Models;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,7 @@ using Prilarix.ExControl.AutoControls;
 using Prilarix.ExControl.Controls.ExSelector;
 using Prilarix.ExControl.Models;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Editor.SogouSEM.Client.Common;
 using Prilarix.ExControl.AutoControls;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System.Collections.Generic;
 using System;
 using System.Windows;

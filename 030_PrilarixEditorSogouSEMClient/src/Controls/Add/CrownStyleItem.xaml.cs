@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Common.Helpers;
 using Prilarix.ExControl.AutoControls;
 using Prilarix.Login.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.SogouSEM.Client.Common;
 using Prilarix.SDKV4.Ellanix;
 using Prilarix.SDKV4.Ellanix.Account;

@@ -7,7 +7,7 @@ using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
 using QuaveNor.SEM;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -18,7 +18,7 @@ using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Login.V4;
 using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.SogouSEM.Client.Controls.Modules;
 using Prilarix.Common.Extensions;
 

@@ -13,7 +13,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
     using Prilarix.Editor.SogouSEM.Model;
     using Prilarix.ExControl.AutoControls;
     using QuaveNor;
-    using QuaveNor.Ellanix.V4.Account;
+    using static QuaveNor.Ellanix.V4.Account;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;

@@ -14,7 +14,7 @@ using Prilarix.ExControl.AutoControls;
 using Prilarix.ExControl.Controls.ExSelector;
 using Prilarix.ExControl.Models;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.SDKV4.Ellanix;
 using Prilarix.Login.V4.Account;
 using System;

@@ -13,7 +13,7 @@ using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.Editor.SogouSEM.Common;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Control;
 using Prilarix.Data.V3;

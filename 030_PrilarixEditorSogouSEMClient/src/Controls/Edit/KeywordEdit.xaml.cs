@@ -14,7 +14,7 @@ using Prilarix.ExControl.AutoControls;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using log4net;
 using System;
 using System.Collections.Concurrent;

@@ -14,7 +14,7 @@ using Prilarix.HuiChuan.SdkMaterial.Helper;
 using Prilarix.HuiChuan.SdkMaterial.Model;
 using Prilarix.HuiChuanCore;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;

@@ -12,7 +12,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.SDKV3.Huichuan.Entity;
 using Prilarix.SDKV3.Huichuan.Entity.Param;
 using Prilarix.SDKV3.BelnoDex.Entity.StandardEntity;

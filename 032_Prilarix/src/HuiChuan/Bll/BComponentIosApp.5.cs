@@ -11,7 +11,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Sdk;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using static Prilarix.HuiChuan.Common.BCommandHelper;
 
 namespace Prilarix.HuiChuan.Bll

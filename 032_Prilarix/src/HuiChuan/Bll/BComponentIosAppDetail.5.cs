@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using QuaveNor.Feed.Lanmenia.Api;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;

@@ -15,7 +15,7 @@ using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
 using QuaveNor.Feed.HuichuanV3;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.CachingRule;
 using QuaveNor.Ellanix.CachingRule.HuichuanV3;
 using Prilarix.HuiChuan.Bll;

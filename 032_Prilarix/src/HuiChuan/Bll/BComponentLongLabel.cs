@@ -22,7 +22,7 @@ using Prilarix.HuiChuan.UiHelper;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Newtonsoft.Json;
 using StringLookup = StringResources.StringLookup;
 

@@ -7,7 +7,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Common;

@@ -21,7 +21,7 @@ using Prilarix.HuiChuan.UserControls;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Facebook.Model.SystemUser;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Interface.Combine;
 using QuaveNor.Ellanix.Interface.Order;
 using QuaveNor.Ellanix.Interface.Plan;

@@ -8,7 +8,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Model;
 using Prilarix.ExControl;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;

@@ -12,7 +12,7 @@ using Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;

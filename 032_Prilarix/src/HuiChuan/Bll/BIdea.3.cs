@@ -1,7 +1,7 @@
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Factory;

@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Bll
     using QuaveNor.Feed.Lanmenia;
     using QuaveNor.Feed.Lanmenia.Model;
     using QuaveNor.Ellanix;
-    using QuaveNor.Ellanix.Account;
+    using static QuaveNor.Ellanix.Account;
     using TableReportConvertStatis = Prilarix.Data.V3.Huichuan.TableReportConvertStatis;
 
     /// <summary>

@@ -5,7 +5,7 @@ using Prilarix.HuiChuan.Entity;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Option;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.SDKV3.Ellanix.Manage.Request.Plan;
 using Prilarix.SDKV3.Ellanix.Manage.Request.Plan.Interface;
 using log4net;

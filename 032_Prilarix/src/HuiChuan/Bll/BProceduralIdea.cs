@@ -14,7 +14,7 @@ using QuaveNor.Ali;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.BelnoDex;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.SDKV3.Ellanix;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Common;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -18,7 +18,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.SDKApi;
 using Prilarix.HuiChuan.Valid;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Ali.v3;

@@ -19,7 +19,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Common;
 using Prilarix.SDKV3.BelnoDex;
 using Prilarix.SDKV3.BelnoDex.Model;

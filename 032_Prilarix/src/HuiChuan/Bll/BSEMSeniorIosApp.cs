@@ -1,6 +1,6 @@
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Process;
 using Prilarix.SDKV3.CenterDB;
 using Prilarix.IdeaManager;

@@ -4,7 +4,7 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Ali.v3;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.File;
 using Prilarix.Common;
 using Prilarix.ExControl.Controls.ExWordEdit;

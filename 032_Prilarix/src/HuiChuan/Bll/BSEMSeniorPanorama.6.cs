@@ -18,7 +18,7 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.UI.UIControl;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Account.V3;
 using QuaveNor.Ellanix.Import;
 using QuaveNor.Ellanix.Request;

@@ -11,7 +11,7 @@ using System.Threading;
 using System.Text.RegularExpressions;
 using Prilarix.Common;
 using Prilarix.ExControl;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan.Model;
 
 namespace Prilarix.HuiChuan.Bll

@@ -14,7 +14,7 @@ using Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using SemIdeaSync2;
 
 namespace Prilarix.HuiChuan.Bll

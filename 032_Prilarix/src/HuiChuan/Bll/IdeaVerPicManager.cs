@@ -16,7 +16,7 @@ using Prilarix.HuiChuan.ImportExport.Import;
 using Prilarix.HuiChuan.Convert;
 using QuaveNor.Feed.Lanmenia;
 using Prilarix.HuiChuan.Valid;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan.Model.AddModel;
 using Diagnostics;
 

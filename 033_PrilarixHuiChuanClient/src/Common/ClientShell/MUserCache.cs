@@ -1,4 +1,4 @@
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Organization;
 using QuaveNor.Ellanix.User;
 

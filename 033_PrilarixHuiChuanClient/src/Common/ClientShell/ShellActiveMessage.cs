@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Control.IPC;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan;
 namespace Prilarix.HuiChuan.Client.Common.ClientShell
 {

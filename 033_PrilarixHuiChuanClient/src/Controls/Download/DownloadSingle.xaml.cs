@@ -9,7 +9,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Ellanix;

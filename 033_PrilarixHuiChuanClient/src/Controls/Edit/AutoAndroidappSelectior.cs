@@ -11,7 +11,7 @@ using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

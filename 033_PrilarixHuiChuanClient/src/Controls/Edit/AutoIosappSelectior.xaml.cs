@@ -10,7 +10,7 @@ using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Client.Controls.Modules;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

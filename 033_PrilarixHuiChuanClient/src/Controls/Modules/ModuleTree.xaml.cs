@@ -14,7 +14,7 @@ using Prilarix.HuiChuan.Helper;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Common.Extensions;
 using Prilarix.Xiaolu;
 namespace Prilarix.HuiChuan.Client.Controls.Modules

@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows;
 using QuaveNor.Feed.Lanmenia;
 using Prilarix.Common;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Designer;

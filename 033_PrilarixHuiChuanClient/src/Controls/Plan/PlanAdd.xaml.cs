@@ -19,7 +19,7 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Account.Model;
 using themexception = System.Exception;
 

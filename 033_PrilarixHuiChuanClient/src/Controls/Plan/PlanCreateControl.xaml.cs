@@ -20,7 +20,7 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Hc;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Gst.Model;
 using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.SDKV3.Ellanix;

@@ -8,7 +8,7 @@ using Prilarix.HuiChuan.Helper;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Materials;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 

@@ -8,7 +8,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.BelnoDex.Material;
 using QuaveNor.Thumbnail;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Response;
 using HcDb = Prilarix.Data.V3.HuiChuan;
 

@@ -2,7 +2,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
 {
     using Enums;
     using QuaveNor.Feed.Kuaishou;
-    using QuaveNor.Ellanix.V4.Account;
+    using static QuaveNor.Ellanix.V4.Account;
     using System.Collections.Generic;
 
     /// <summary>

@@ -11,7 +11,7 @@ using static QuaveNor.Feed.Kuaishou.KuaishouConsts;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.V3.Xiaolu.Common;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
 {

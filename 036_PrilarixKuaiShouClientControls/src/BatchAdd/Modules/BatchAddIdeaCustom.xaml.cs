@@ -3,7 +3,7 @@ using Prilarix.Control;
 using Prilarix.Data.Kuaishou;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -6,7 +6,7 @@ using Prilarix.Control;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
 {

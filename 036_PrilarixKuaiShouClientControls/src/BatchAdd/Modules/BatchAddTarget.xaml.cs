@@ -4,7 +4,7 @@ using Prilarix.KuaiShou.Client;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

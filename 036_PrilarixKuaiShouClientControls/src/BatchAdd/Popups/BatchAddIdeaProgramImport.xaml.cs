@@ -5,7 +5,7 @@ using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Helper;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Enums;
 using System;
 using System.Collections.Generic;

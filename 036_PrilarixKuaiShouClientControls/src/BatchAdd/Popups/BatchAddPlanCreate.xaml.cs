@@ -12,7 +12,7 @@ using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using Prilarix.KuaiShou.Client.Controls.Common;
 using Prilarix.KuaiShou.Client.Controls.Common.AddName;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {

@@ -3,7 +3,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.KuaiShou.Helper;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -20,7 +20,7 @@ using System.Windows.Markup;
 using System.Windows.Shapes;
 using Prilarix.Common;
 using Prilarix.QianChuan.Client.Controls.Material.Upload;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System.Windows.Media.Imaging;
 using System.Collections.ObjectModel;
 using System.Windows.Threading;

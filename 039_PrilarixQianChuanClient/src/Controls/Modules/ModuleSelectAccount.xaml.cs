@@ -1,7 +1,7 @@
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using System.Collections.Generic;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Runtime.CompilerServices;
 using Prilarix.QianChuan.Client.Controls.Modules;

@@ -3,7 +3,7 @@ using Prilarix.Control.IPC;
 using Prilarix.QianChuan.Bll;
 using Prilarix.QianChuan.Client.Common.ClientShell.Actions;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 
 namespace Prilarix.QianChuan.Client.CrossPlatform.ServiceCore

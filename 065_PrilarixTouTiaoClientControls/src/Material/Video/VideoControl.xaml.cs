@@ -12,7 +12,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Feed.Toutiao;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Material.Upload.Video;
 using Prilarix.TouTiao.Client.Controls.Material.Video.Models;

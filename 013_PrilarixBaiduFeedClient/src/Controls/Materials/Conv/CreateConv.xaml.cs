@@ -13,7 +13,7 @@ using QuaveNor.Baidu.Model;
 using QuaveNor.Feed.Baidu.Kit;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 {

@@ -12,7 +12,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using log4net;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv

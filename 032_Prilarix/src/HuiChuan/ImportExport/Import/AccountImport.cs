@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
     using System;
     using Prilarix.Common;
     using QuaveNor.Ali.Account;
-    using QuaveNor.Ellanix.Account;
+    using static QuaveNor.Ellanix.Account;
     using System.Threading.Tasks;
     using Diagnostics;
 

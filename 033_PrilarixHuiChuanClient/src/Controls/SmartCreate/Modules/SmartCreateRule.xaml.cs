@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan.Bll;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules

@@ -1,6 +1,6 @@
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 

@@ -15,7 +15,7 @@ using Prilarix.Control;
 using Prilarix.QianChuan.Client.Controls.BatchAdd.Modules.ViewModel;
 using Prilarix.QianChuan.Client.Controls.BatchAdd.Previews;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.QianChuan.Client.Controls.Models;
 
 namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules

@@ -8,7 +8,7 @@ using Prilarix.QianChuan.Client.Controls.Modules;
 using Prilarix.QianChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using QuaveNor;
-using QuaveNor.Account;
+using static QuaveNor.Account;
 using QuaveNor.AdConvert;
 using QuaveNor.Feed;
 using QuaveNor.Feed.Lanmenia;

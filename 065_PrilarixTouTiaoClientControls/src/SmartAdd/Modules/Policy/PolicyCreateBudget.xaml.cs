@@ -8,7 +8,7 @@ using Window = System.Windows.Window;
 using System.Windows.Controls;
 using Prilarix.Control;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Client.Controls.Behaviors;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules.Policy

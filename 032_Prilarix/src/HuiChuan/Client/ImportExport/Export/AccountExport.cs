@@ -11,7 +11,7 @@ using Prilarix.HuiChuan.ImportExport;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.Export;
 using Prilarix.HuiChuan.SDKHandler;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -12,7 +12,7 @@ using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Model;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using MessageBox = System.Windows.Forms.MessageBox;
 using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 using Prilarix.Common;

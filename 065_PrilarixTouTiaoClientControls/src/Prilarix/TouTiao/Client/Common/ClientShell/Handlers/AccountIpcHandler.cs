@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Control.IPC;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.OAuth.Token;
 using Prilarix.TouTiao;
 using Prilarix.TouTiao.Bll;
