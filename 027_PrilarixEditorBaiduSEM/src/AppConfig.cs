@@ -6,6 +6,7 @@ using QuaveNor.Ellanix.V4.Permission;
 using System;
 using System.Collections.Generic;
 using EPlatform = Prilarix.Common.EPlatform;
+using EProduct = QuaveNor.EProduct;
 
 namespace Prilarix.Editor.BaiduSEM
 {

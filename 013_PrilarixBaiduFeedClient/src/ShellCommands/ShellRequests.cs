@@ -4,6 +4,7 @@ using Privonex.IPC.SDK.Model.Soft;
 using Logging;
 using System;
 using EPlatform = Prilarix.Common.EPlatform;
+using EProduct = QuaveNor.EProduct;
 
 namespace ShellCommands
 {

@@ -12,6 +12,7 @@ using QuaveNor.Ellanix.Model;
 using QuaveNor.Ellanix.TaskRecord;
 using QuaveNor.Ellanix.V4;
 using EPlatform = Prilarix.Common.EPlatform;
+using EProduct = QuaveNor.EProduct;
 
 namespace Prilarix.Data.V3.Ellanix
 {

@@ -15,6 +15,7 @@ using QuaveNor.BelnoDex;
 using QuaveNor.BelnoDex.Account;
 using Diagnostics;
 using EPlatform = Prilarix.Common.EPlatform;
+using EProduct = QuaveNor.EProduct;
 
 namespace Prilarix.HuiChuan
 {

@@ -9,6 +9,7 @@ namespace FW_SDK.Xiaolu
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
     using EPlatform = Prilarix.Common.EPlatform;
+    using EProduct = QuaveNor.EProduct;
 
     /// <summary>
     /// Each call pairs a configuration key naming the endpoint with a request object, and all calls
