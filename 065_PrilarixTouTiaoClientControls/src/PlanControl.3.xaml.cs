@@ -148,9 +148,9 @@ namespace Prilarix.TouTiao.Client.Controls
         /// 获取选中数据
         /// </summary>
         /// <returns></returns>
-        List<SelectedIndex<long>> GetIndexList()
+        List<QuaveNor.Ellanix.V4.SelectedIndex<long>> GetIndexList()
         {
-            List<SelectedIndex<long>> res = new List<SelectedIndex<long>>();
+            List<QuaveNor.Ellanix.V4.SelectedIndex<long>> res = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
             try
             {
                 // Groups the selected keys by platform and then by database id, so the selection
@@ -161,7 +161,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     foreach (var keyValue in keyValue1.Value)
                     {
                         // The last argument is always 0 for these entries.
-                        res.Add(new SelectedIndex<long>(keyValue1.Key, keyValue.Key, keyValue.Value, 0));
+                        res.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(keyValue1.Key, keyValue.Key, keyValue.Value, 0));
                     }
                 }
             }
@@ -289,12 +289,12 @@ namespace Prilarix.TouTiao.Client.Controls
 
             IResult res = TouTiao.TableDataOperation(() =>
             {
-                List<SelectedIndex<PlanEdit>> indexs = new List<SelectedIndex<PlanEdit>>();
+                List<QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>> indexs = new List<QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>>();
                 foreach (var item in planEdits)
                 {
                     // Each new plan becomes its own entry for its account, so one failed save does
                     // not stop the plans queued for other accounts.
-                    indexs.Add(new SelectedIndex<PlanEdit>(3, item.AccountId, new List<PlanEdit>() { item }, 0));
+                    indexs.Add(new QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>(3, item.AccountId, new List<PlanEdit>() { item }, 0));
                 }
 
                 return indexs;
@@ -346,7 +346,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
 
             //复制设置
-            List<SelectedIndex<long>> sourceItems = GetIndexList();
+            List<QuaveNor.Ellanix.V4.SelectedIndex<long>> sourceItems = GetIndexList();
 
             List<AccItem> accItems = new List<AccItem>();
             AccItem acc = AppConfig.AccountList.Find((f) =>
@@ -364,7 +364,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
             // The whole plan is passed to the edit control, and the name field is filled from the
             // grid row.
-            SelectedIndex<PlanEdit> selected = new SelectedIndex<PlanEdit>(6, planIt.accountid, new List<PlanEdit>() { planEdit }, 0);
+            QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit> selected = new QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>(6, planIt.accountid, new List<PlanEdit>() { planEdit }, 0);
 
             string title = "复制计划";
             PlanEditControl v3 = new PlanEditControl();
@@ -373,7 +373,7 @@ namespace Prilarix.TouTiao.Client.Controls
             v3.ClickSubmit += V3_ClickSubmit;
             v3.Width = 1050;
             v3.MaxHeight = 700;
-            v3.SetValue(new List<SelectedIndex<PlanEdit>>() { selected });
+            v3.SetValue(new List<QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>>() { selected });
             // The cache reload and grid refresh run only when the dialog reports success.
             if (ShellWindow.PopupShowDialog(title, v3, Window.GetWindow(this)))
             {
@@ -401,10 +401,10 @@ namespace Prilarix.TouTiao.Client.Controls
 
             IResult res = TouTiao.TableDataOperation(() =>
             {
-                List<SelectedIndex<PlanEdit>> indexs = new List<SelectedIndex<PlanEdit>>();
+                List<QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>> indexs = new List<QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>>();
                 foreach (var item in planEdits)
                 {
-                    indexs.Add(new SelectedIndex<PlanEdit>(3, item.AccountId, new List<PlanEdit>() { item }, 0));
+                    indexs.Add(new QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>(3, item.AccountId, new List<PlanEdit>() { item }, 0));
                 }
 
                 return indexs;
@@ -729,7 +729,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 if (!CenterIo.Verify.EditPlan) { return; }
 
                 //选中数据
-                List<SelectedIndex<long>> indexs = GetIndexList();
+                List<QuaveNor.Ellanix.V4.SelectedIndex<long>> indexs = GetIndexList();
                 if (indexs == null || indexs.Count == 0)
                 {
                     JwMessageBox.Show("请点击选择记录");
@@ -778,7 +778,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // plans.
                     ODAVu0DJEL?.Invoke(accIds.Select((f) =>
                     {
-                        return new SelectedIndex<long>(1, f, new List<long>(), 0);
+                        return new QuaveNor.Ellanix.V4.SelectedIndex<long>(1, f, new List<long>(), 0);
                     }).ToList());
                     TrackingManager.ClickAsync(ETrackCode.ContentOperation, 1001001, "批量修改成功", "");
                 }
@@ -852,11 +852,11 @@ namespace Prilarix.TouTiao.Client.Controls
                     //进度界面显示数量
                     f.CacheData.Add(adItems.Count, "adv");
 
-                    List<SelectedIndex<PlanEdit>> indexs = new List<SelectedIndex<PlanEdit>>();
+                    List<QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>> indexs = new List<QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>>();
                     foreach (var item in adItems)
                     {
                         // Each plan is saved as its own job, so a failure stays with that plan.
-                        indexs.Add(new SelectedIndex<PlanEdit>(3, item.AccountId, new List<PlanEdit>() { item }, 0));
+                        indexs.Add(new QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>(3, item.AccountId, new List<PlanEdit>() { item }, 0));
                     }
 
                     f.SetData(TouTiao.TableDataOperation(() =>

@@ -360,8 +360,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     // A single placeholder index drives the job. The real per-account work is the
                     // list of progress units built below.
-                    return new List<SelectedIndex<long>>()
-                        {new SelectedIndex<long>(10, -1, itemAdd.tagDatas.Select(item => item.TagId).ToList())};
+                    return new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>()
+                        {new QuaveNor.Ellanix.V4.SelectedIndex<long>(10, -1, itemAdd.tagDatas.Select(item => item.TagId).ToList())};
                 }, item =>
                 {
                     var list = new List<IProgress>();
@@ -955,9 +955,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// platform and id are not in SelectTreeItems is dropped. Failures return what was
         /// collected so far.
         /// </summary>
-        List<SelectedIndex<long>> GetCurrentSelectIndexs()
+        List<QuaveNor.Ellanix.V4.SelectedIndex<long>> GetCurrentSelectIndexs()
         {
-            var res = new List<SelectedIndex<long>>();
+            var res = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
             try
             {
                 var keys = JwDataGrid_Account.GetSelectedKeys();
@@ -973,7 +973,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     long accId = item.accId;
                     if (accountIds.ContainsKey(plat) && accountIds[plat].Contains(accId))
                     {
-                        res.Add(new SelectedIndex<long>(plat, accId, new List<long>() { accId }));
+                        res.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(plat, accId, new List<long>() { accId }));
                     }
                 }
 

@@ -560,9 +560,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// 获取选中的索引
         /// </summary>
-        private List<SelectedIndex<long>> GetSelectedIndexes()
+        private List<QuaveNor.Model.SelectedIndex<long>> GetSelectedIndexes()
         {
-            List<SelectedIndex<long>> selectedIndexList = new List<SelectedIndex<long>>();
+            List<QuaveNor.Model.SelectedIndex<long>> selectedIndexList = new List<QuaveNor.Model.SelectedIndex<long>>();
             try
             {
                 Dictionary<int, Dictionary<long, List<long>>> selectedIndexDic = GroupSelectedKeys(this.JwDataGrid_Group.GetSelectedKeys());
@@ -571,7 +571,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     foreach (var item2 in item.Value)
                     {
-                        selectedIndexList.Add(new SelectedIndex<long>(item.Key, item2.Key, item2.Value));
+                        selectedIndexList.Add(new QuaveNor.Model.SelectedIndex<long>(item.Key, item2.Key, item2.Value));
                     }
                 }
             }
@@ -685,7 +685,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var result = ProgressHelper.RunBatch<GroupEdit>(() =>
                 {
                     var csvPlanData = itemAddPlans;//　添加后的计划
-                    List<SelectedIndex<GroupEdit>> groupEditIndexes = new List<SelectedIndex<GroupEdit>>();
+                    List<QuaveNor.Model.SelectedIndex<GroupEdit>> groupEditIndexes = new List<QuaveNor.Model.SelectedIndex<GroupEdit>>();
                     // The selection is read inside the batch builder, so it is the grid selection
                     // at the moment of submit.
                     foreach (var selectedIndex in this.GetSelectedIndexes())
@@ -714,7 +714,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 SourceType = ESourceType.批量
                             });
                         }
-                        groupEditIndexes.Add(new SelectedIndex<GroupEdit>(selectedIndex.Plat, selectedIndex.ID, groupEdits));
+                        groupEditIndexes.Add(new QuaveNor.Model.SelectedIndex<GroupEdit>(selectedIndex.Plat, selectedIndex.ID, groupEdits));
                     }
                     return groupEditIndexes;
 

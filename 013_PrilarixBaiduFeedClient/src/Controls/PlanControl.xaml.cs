@@ -45,7 +45,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         public event Action<KeyValueItem> ClickPlanNameEvent;
 
-        public event Action<List<SelectedIndex<long>>> ReloadTreePlanEvent;
+        public event Action<List<QuaveNor.Model.SelectedIndex<long>>> ReloadTreePlanEvent;
 
         private readonly string _pagePlanKey;
         SearchCache _cache;
@@ -982,7 +982,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 content.JwLabel_BatchItem.Content = $"共选中【{searchKeys.Count}】项";
                 if (ShellWindow.PopupShowDialog(MStaticConfig.GeneralCopy, content, Window.GetWindow(this)))
                 {
-                    List<SelectedIndex<long>> list = GetSelectesIds();
+                    List<QuaveNor.Model.SelectedIndex<long>> list = GetSelectesIds();
                     ReloadTreePlanEvent?.Invoke(list);
                     FreshControl();
                 }
@@ -1032,7 +1032,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     }
                 }
 
-                var n = SelectedIndex.Execute(() => tdic.Select(s => new SelectedIndex<KeyValueItem>((int)EPlatform.百度, s.Key, s.Value)).ToList(), (item) =>
+                var n = SelectedIndex.Execute(() => tdic.Select(s => new QuaveNor.Model.SelectedIndex<KeyValueItem>((int)EPlatform.百度, s.Key, s.Value)).ToList(), (item) =>
                 {
                     var quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Plan, EOperationType.Edit);
                     // Each account's items are split into chunks no larger than the platform's
@@ -1081,7 +1081,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return;
                 }
-                List<SelectedIndex<long>> sourceItems = GetSelectesIds();
+                List<QuaveNor.Model.SelectedIndex<long>> sourceItems = GetSelectesIds();
                 if (sourceItems == null || sourceItems.Count == 0)
                 {
                     MMessageBox.ShowInformation(BMessageBoxHlper.EmptySelectedItemMessage, MStaticConfig.GeneralMessage, false);
@@ -1178,7 +1178,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             try
             {
                 PlanCreatecontrol content = (PlanCreatecontrol)popup;
-                List<SelectedIndex<PlanEdit>> itemAdd = content.Result.Data;
+                List<QuaveNor.Model.SelectedIndex<PlanEdit>> itemAdd = content.Result.Data;
                 // The plans to create come grouped by account from the dialog. Each group is split
                 // by the platform's add limit.
                 var n = SelectedIndex.Execute(() => itemAdd, (item) =>
@@ -1211,10 +1211,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // failed. The empty id lists ask for a reload of the whole account.
                 ThreadPoolHelper.Work(() =>
                 {
-                    var selectedIndexs = new List<SelectedIndex<long>>();
+                    var selectedIndexs = new List<QuaveNor.Model.SelectedIndex<long>>();
                     foreach (var added in itemAdd)
                     {
-                        selectedIndexs.Add(new SelectedIndex<long>((int)EPlatform.百度, added.accId, new List<long>()));
+                        selectedIndexs.Add(new QuaveNor.Model.SelectedIndex<long>((int)EPlatform.百度, added.accId, new List<long>()));
                     }
                     ReloadTreePlanEvent?.Invoke(selectedIndexs);
                 });
@@ -1894,7 +1894,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return;
                 }
 
-                List<SelectedIndex<long>> sourceItems = GetSelectesIds();
+                List<QuaveNor.Model.SelectedIndex<long>> sourceItems = GetSelectesIds();
                 if (sourceItems == null || sourceItems.Count == 0)
                 {
                     MMessageBox.ShowInformation(BMessageBoxHlper.EmptySelectedItemMessage, MStaticConfig.GeneralMessage, false);
@@ -1950,8 +1950,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     ThreadPoolHelper.Work(() =>
                     {
                         ReloadTreePlanEvent?.Invoke(sourceItems);
-                        var selectedIndexs = new List<SelectedIndex<long>>();
-                        selectedIndexs.Add(new SelectedIndex<long>((int)EPlatform.百度, targetAccountId, new List<long>() { }));
+                        var selectedIndexs = new List<QuaveNor.Model.SelectedIndex<long>>();
+                        selectedIndexs.Add(new QuaveNor.Model.SelectedIndex<long>((int)EPlatform.百度, targetAccountId, new List<long>() { }));
                         ReloadTreePlanEvent?.Invoke(selectedIndexs);
                         this.RefreshData();
                     });
@@ -1977,7 +1977,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return;
                 }
 
-                List<SelectedIndex<long>> sourceItems = GetSelectesIds();
+                List<QuaveNor.Model.SelectedIndex<long>> sourceItems = GetSelectesIds();
                 if (sourceItems == null || sourceItems.Count == 0)
                 {
                     MMessageBox.ShowInformation(BMessageBoxHlper.EmptySelectedItemMessage, MStaticConfig.GeneralMessage, false);
@@ -2020,7 +2020,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             ThreadPoolHelper.Work(() =>
             {
-                ReloadTreePlanEvent?.Invoke(new List<SelectedIndex<long>>() { new SelectedIndex<long>((int)EPlatform.百度, a, new List<long>() { }) });
+                ReloadTreePlanEvent?.Invoke(new List<QuaveNor.Model.SelectedIndex<long>>() { new QuaveNor.Model.SelectedIndex<long>((int)EPlatform.百度, a, new List<long>() { }) });
             });
         }
 
@@ -2062,9 +2062,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// 批量编辑操作指标
         /// </summary>
-        private List<SelectedIndex<long>> GetSelectesIds()
+        private List<QuaveNor.Model.SelectedIndex<long>> GetSelectesIds()
         {
-            List<SelectedIndex<long>> outIds = new List<SelectedIndex<long>>();
+            List<QuaveNor.Model.SelectedIndex<long>> outIds = new List<QuaveNor.Model.SelectedIndex<long>>();
             try
             {
                 // The selected keys are grouped by platform and then by account, giving one
@@ -2074,7 +2074,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     foreach (var item in plat.Value)
                     {
-                        outIds.Add(new SelectedIndex<long>(plat.Key, item.Key, item.Value));
+                        outIds.Add(new QuaveNor.Model.SelectedIndex<long>(plat.Key, item.Key, item.Value));
                     }
                 }
             }

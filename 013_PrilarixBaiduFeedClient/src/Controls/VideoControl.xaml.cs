@@ -282,8 +282,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 accIds.Add(item.AccId);
             }
-            List<SelectedIndex<MVideoGridItem>> selectedIndices = new List<SelectedIndex<MVideoGridItem>>();
-            foreach (var index in accIds.Select(id => new SelectedIndex<MVideoGridItem>((int)EPlatform.BaiduFeed, id, ImageList.FindAll(p => p.AccId == id).ToList())).ToList())
+            List<QuaveNor.Ellanix.V4.SelectedIndex<MVideoGridItem>> selectedIndices = new List<QuaveNor.Ellanix.V4.SelectedIndex<MVideoGridItem>>();
+            foreach (var index in accIds.Select(id => new QuaveNor.Ellanix.V4.SelectedIndex<MVideoGridItem>((int)EPlatform.BaiduFeed, id, ImageList.FindAll(p => p.AccId == id).ToList())).ToList())
             {
                 selectedIndices.Add(index);
             }
@@ -488,7 +488,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         }
                     }
                 }
-                IResult shareResult = ProgressHelper.InvokeForeach(() => avCache.Select(c => new SelectedIndex<KeyValuePair<long, long>>((int)EPlatform.BaiduFeed, c.Key, c.Value)).ToList(),
+                IResult shareResult = ProgressHelper.InvokeForeach(() => avCache.Select(c => new QuaveNor.Ellanix.V4.SelectedIndex<KeyValuePair<long, long>>((int)EPlatform.BaiduFeed, c.Key, c.Value)).ToList(),
                (item) =>
                {
                    // Chunk size comes from the platform's quantity limit for asset sharing, so
@@ -713,7 +713,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 // The success tracking event is sent only when the whole run reports Success. The
                 // button is reset and the grid refreshed in either case.
-                if (ProgressHelper.InvokeForeach(() => avCache.Select(c => new SelectedIndex<long>((int)EPlatform.BaiduFeed, c.Key, c.Value)).ToList(), ProgressShowDelVideo, "删除视频").State == IResultState.Success)
+                if (ProgressHelper.InvokeForeach(() => avCache.Select(c => new QuaveNor.Ellanix.V4.SelectedIndex<long>((int)EPlatform.BaiduFeed, c.Key, c.Value)).ToList(), ProgressShowDelVideo, "删除视频").State == IResultState.Success)
                 {
                     TrackingManager.ClickAsync(ETrackCode.ClickBtn, 1008001, "素材管理：视频删除按钮", PageName.Page_Video);
                 }
@@ -730,7 +730,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// Splits one account's ids into chunks within the platform's delete limit, one progress
         /// step per chunk. Each failed id is logged with its code.
         /// </summary>
-        private List<IProgress> ProgressShowDelVideo(SelectedIndex<long> item)
+        private List<IProgress> ProgressShowDelVideo(QuaveNor.Ellanix.V4.SelectedIndex<long> item)
         {
             int limit = OperManager.GetQuantityLimit((EPlatform)item.plat, QuaveNor.EMaterialType.Video, QuaveNor.EOperationType.Del);
             var spLists = ListSplitHelper<long>.SplitByCount(item.keys, limit);

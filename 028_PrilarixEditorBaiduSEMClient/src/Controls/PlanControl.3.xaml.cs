@@ -300,9 +300,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private List<SelectedIndex<long>> GetSelectedIndexes()
+        private List<QuaveNor.Model.SelectedIndex<long>> GetSelectedIndexes()
         {
-            List<SelectedIndex<long>> result = new List<SelectedIndex<long>>();
+            List<QuaveNor.Model.SelectedIndex<long>> result = new List<QuaveNor.Model.SelectedIndex<long>>();
             try
             {
                 // If the grouping fails and returns null, the loop throws. The catch then returns
@@ -313,7 +313,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     {
                         // One entry for each platform and account pair, carrying that account's
                         // plan ids.
-                        result.Add(new SelectedIndex<long>(platform.Key, account.Key, account.Value, 0L));
+                        result.Add(new QuaveNor.Model.SelectedIndex<long>(platform.Key, account.Key, account.Value, 0L));
                     }
                 }
             }

@@ -155,16 +155,16 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             return JwDataGrid_Keyword.SelectedCount;
         }
 
-        private List<SelectedIndex<long>> GetSelected()
+        private List<QuaveNor.Model.SelectedIndex<long>> GetSelected()
         {
-            List<SelectedIndex<long>> arrItemIDs = new List<SelectedIndex<long>>();
+            List<QuaveNor.Model.SelectedIndex<long>> arrItemIDs = new List<QuaveNor.Model.SelectedIndex<long>>();
             try
             {
                 // Builds one SelectedIndex for each owner ID, each holding all the selected item
                 // IDs under that owner.
                 foreach (KeyValuePair<long, List<long>> item in GetDicItemIDs(JwDataGrid_Keyword.GetSelectedKeys()))
                 {
-                    arrItemIDs.Add(new SelectedIndex<long>(2, item.Key, item.Value, 0));
+                    arrItemIDs.Add(new QuaveNor.Model.SelectedIndex<long>(2, item.Key, item.Value, 0));
                 }
             }
             catch (Exception ex)

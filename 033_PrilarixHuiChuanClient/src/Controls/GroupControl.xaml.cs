@@ -72,7 +72,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 更新左侧树统计
         /// </summary>
-        public event Action<List<SelectedIndex<long>>> ReloadTreeGroupEvent;
+        public event Action<List<QuaveNor.Model.SelectedIndex<long>>> ReloadTreeGroupEvent;
 
         /// <summary>
         /// 双击编辑
@@ -1195,7 +1195,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 ShellWindow.PopupShowDialog("新增推广组", control, Window.GetWindow(this));
                 // The tree refresh and the grid reload run after the dialog closes, whether or not
                 // anything was added.
-                this.ReloadTreeGroupEvent?.Invoke(accItems.Select(a => new SelectedIndex<long>((int)a.Plat, a.Aid, null)).ToList());
+                this.ReloadTreeGroupEvent?.Invoke(accItems.Select(a => new QuaveNor.Model.SelectedIndex<long>((int)a.Plat, a.Aid, null)).ToList());
                 RefreshData();
                 TrackingManager.ClickAsync(ETrackCode.TA, 1003001, "新增推广组", "点击");
             }
@@ -1399,11 +1399,11 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 获取选中的key
         /// </summary>
-        private List<SelectedIndex<long>> GetSelectedIndexItem()
+        private List<QuaveNor.Model.SelectedIndex<long>> GetSelectedIndexItem()
         {
             // Groups the selected keys by platform, then by account, giving one SelectedIndex per
             // account. An exception yields the partial list built so far.
-            List<SelectedIndex<long>> keys = new List<SelectedIndex<long>>();
+            List<QuaveNor.Model.SelectedIndex<long>> keys = new List<QuaveNor.Model.SelectedIndex<long>>();
 
             try
             {
@@ -1411,7 +1411,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     foreach (KeyValuePair<long, List<long>> item2 in item1.Value)
                     {
-                        keys.Add(new SelectedIndex<long>(item1.Key, item2.Key, item2.Value));
+                        keys.Add(new QuaveNor.Model.SelectedIndex<long>(item1.Key, item2.Key, item2.Value));
                     }
                 }
             }
@@ -2099,9 +2099,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 获取选中的key
         /// </summary>
-        private List<SelectedIndex<long>> GetSelectedIndexsIsAE()
+        private List<QuaveNor.Model.SelectedIndex<long>> GetSelectedIndexsIsAE()
         {
-            List<SelectedIndex<long>> keys = new List<SelectedIndex<long>>();
+            List<QuaveNor.Model.SelectedIndex<long>> keys = new List<QuaveNor.Model.SelectedIndex<long>>();
 
             try
             {
@@ -2109,7 +2109,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     foreach (KeyValuePair<long, List<long>> item2 in item1.Value)
                     {
-                        keys.Add(new SelectedIndex<long>(item1.Key, item2.Key, item2.Value));
+                        keys.Add(new QuaveNor.Model.SelectedIndex<long>(item1.Key, item2.Key, item2.Value));
                     }
                 }
             }
@@ -2219,8 +2219,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     ThreadPoolHelper.Work(() =>
                     {
                         ReloadTreeGroupEvent?.Invoke(sourceItems);
-                        var result = new List<SelectedIndex<long>>();
-                        result.Add(new SelectedIndex<long>(8, targetAccountId, new List<long>()));
+                        var result = new List<QuaveNor.Model.SelectedIndex<long>>();
+                        result.Add(new QuaveNor.Model.SelectedIndex<long>(8, targetAccountId, new List<long>()));
                         ReloadTreeGroupEvent?.Invoke(result);
                     }, "");
                     RefreshData();
@@ -2305,8 +2305,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         ReloadTreeGroupEvent?.Invoke(sourceItems);
 
-                        var result = new List<SelectedIndex<long>>();
-                        result.Add(new SelectedIndex<long>(8, copy.TarAccountId, new List<long>()));
+                        var result = new List<QuaveNor.Model.SelectedIndex<long>>();
+                        result.Add(new QuaveNor.Model.SelectedIndex<long>(8, copy.TarAccountId, new List<long>()));
                         ReloadTreeGroupEvent?.Invoke(result);
                     }, "");
                     RefreshData();

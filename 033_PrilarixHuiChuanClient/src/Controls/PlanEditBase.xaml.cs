@@ -40,7 +40,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         public Func<SqlColumn, object, bool> SingleSame;
         public Action<Column, object> EditorMethod;
         public Func<SqlColumn, object> GetSingleValue;
-        public Func<List<SelectedIndex<long>>> GetIndex;
+        public Func<List<QuaveNor.Model.SelectedIndex<long>>> GetIndex;
         public Func<GetExSelectedModel> GetExSelectedModelEvent;
         public Func<ConcurrentDictionary<long, List<long>>> GetSelectedGroupIds;
 
@@ -507,7 +507,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     try
                     {
-                        List<SelectedIndex<long>> index = this.GetIndex?.Invoke();
+                        List<QuaveNor.Model.SelectedIndex<long>> index = this.GetIndex?.Invoke();
                         if (index == null)
                         {
                             return null;
@@ -752,7 +752,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <param name="indexs"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ModuleScheduleValue GetArealValue(List<SelectedIndex<long>> indexs)
+        private ModuleScheduleValue GetArealValue(List<QuaveNor.Model.SelectedIndex<long>> indexs)
         {
             try
             {
@@ -801,7 +801,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     try
                     {
-                        List<SelectedIndex<long>> index = this.GetIndex?.Invoke();
+                        List<QuaveNor.Model.SelectedIndex<long>> index = this.GetIndex?.Invoke();
                         if (index == null)
                         {
                             return null;
@@ -1032,7 +1032,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-                List<SelectedIndex<long>> index = this.GetIndex?.Invoke();
+                List<QuaveNor.Model.SelectedIndex<long>> index = this.GetIndex?.Invoke();
                 if (index == null)
                 {
                     return null;

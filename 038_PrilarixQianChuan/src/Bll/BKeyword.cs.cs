@@ -72,7 +72,7 @@ namespace Prilarix.QianChuan.Bll
             return tmp.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
 
-        public static DataReader GetKeywordReport(DateTime bdate, DateTime edate, SelectedIndex<long> itemKey, SqlColumn[] columns)
+        public static DataReader GetKeywordReport(DateTime bdate, DateTime edate, QuaveNor.Ellanix.V4.SelectedIndex<long> itemKey, SqlColumn[] columns)
         {
             // Returns an empty reader, with no database call, when no keyword IDs are given, so an
             // empty selection never reaches the IN filter below.

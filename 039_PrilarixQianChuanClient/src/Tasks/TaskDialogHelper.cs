@@ -42,7 +42,7 @@ static class TaskDialogHelper
     internal static readonly string SelectKeyTaskKey = Alug1yBJKNGtKrmXmb.QGMVo7htPy(294);
     internal static DispatchTask TaskQueue = new DispatchTask(10);
 
-    internal static IResult RunTasks<T>(Func<List<SelectedIndex<T>>> getSelectedKeys, Func<SelectedIndex<T>, IProgress> createTask, string title = "发布数据")
+    internal static IResult RunTasks<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, IProgress> createTask, string title = "发布数据")
 	{
 		var group = new ProgressGroup(title);
 		var selectKey = new Progress(Alug1yBJKNGtKrmXmb.QGMVo7htPy(198));
@@ -83,7 +83,7 @@ static class TaskDialogHelper
 				return ProgressState.ERROR;
 			}
 
-			var selectKeys = keys2[1] as List<SelectedIndex<T>>;
+			var selectKeys = keys2[1] as List<QuaveNor.Ellanix.V4.SelectedIndex<T>>;
 			if (keys2 == null)
 			{
 				return ProgressState.ERROR;
@@ -119,7 +119,7 @@ static class TaskDialogHelper
 		return result.Result;
 	}
 
-	internal static IResult RunQueuedTasks<T>(Func<List<SelectedIndex<T>>> getSelectedKeys, Func<SelectedIndex<T>, List<IProgress>> createTasks, string title = "发布数据")
+	internal static IResult RunQueuedTasks<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<IProgress>> createTasks, string title = "发布数据")
 	{
 		var group = new ProgressGroup(title);
 		TaskProgress itemResult = null;
@@ -154,7 +154,7 @@ static class TaskDialogHelper
 				return ProgressState.ERROR;
 			}
 
-			var selectKeys = keys2[1] as List<SelectedIndex<T>>;
+			var selectKeys = keys2[1] as List<QuaveNor.Ellanix.V4.SelectedIndex<T>>;
 			if (keys2 == null)
 			{
 				return ProgressState.ERROR;
@@ -246,7 +246,7 @@ static class TaskDialogHelper
 		return itemResult.Result;
 	}
 
-	internal static IResult RunTasksWithMessages<T>(Func<List<SelectedIndex<T>>> getSelectedKeys, Func<SelectedIndex<T>, IProgress> createTask, string title = "发布数据", List<string> messages = null, List<string> details = null)
+	internal static IResult RunTasksWithMessages<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, IProgress> createTask, string title = "发布数据", List<string> messages = null, List<string> details = null)
 	{
 		var group = new ProgressGroup(title);
 		var selectKey = new Progress(Alug1yBJKNGtKrmXmb.QGMVo7htPy(198));
@@ -280,7 +280,7 @@ static class TaskDialogHelper
 				return ProgressState.ERROR;
 			}
 
-			var selectKeys = keys2[1] as List<SelectedIndex<T>>;
+			var selectKeys = keys2[1] as List<QuaveNor.Ellanix.V4.SelectedIndex<T>>;
 			if (keys2 == null)
 			{
 				return ProgressState.ERROR;

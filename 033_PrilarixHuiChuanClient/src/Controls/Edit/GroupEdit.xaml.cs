@@ -38,8 +38,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
         public Action<bool> RefreshGrid;
         public Func<int> GetSelectedCount;
         public Func<GetExSelectedModel> GetExSelectedModel;
-        public Func<List<SelectedIndex<long>>> GetSelectedKey;
-        public Func<List<SelectedIndex<long>>> GetSearchSelectedKey;
+        public Func<List<QuaveNor.Model.SelectedIndex<long>>> GetSelectedKey;
+        public Func<List<QuaveNor.Model.SelectedIndex<long>>> GetSearchSelectedKey;
 
 
         private bool AdvancedLastCheck;

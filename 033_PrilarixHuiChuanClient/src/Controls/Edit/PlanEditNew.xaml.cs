@@ -354,11 +354,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 _selectedItem = null;
                 Dictionary<Column, object> _Dic = new Dictionary<Column, object>();
                 int? Value = null;
-                List<SelectedIndex<long>> SelectedKeys = GetSelectedKey?.Invoke();
+                List<QuaveNor.Model.SelectedIndex<long>> SelectedKeys = GetSelectedKey?.Invoke();
                 // SelectedKeys comes from GetSelectedKey, which may be unassigned. If it returns
                 // null, the foreach throws before the null check further down, and the catch only
                 // logs the exception.
-                foreach (SelectedIndex<long> item in SelectedKeys)
+                foreach (QuaveNor.Model.SelectedIndex<long> item in SelectedKeys)
                 {
                     long accId = item.accId;
                     DBKeyHelper.GetDBIndex(accId);
@@ -413,7 +413,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                     PlanEditBase.SetControlMuilty(_Dic, _planIds.Count);
                 });
                 Dictionary<string, object> _TargetingDic = new Dictionary<string, object>();
-                foreach (SelectedIndex<long> item in SelectedKeys)
+                foreach (QuaveNor.Model.SelectedIndex<long> item in SelectedKeys)
                 {
                     long targetingAccId = item.accId;
                     DBKeyHelper.GetDBIndex(targetingAccId);
@@ -580,7 +580,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
 
         public Func<int> GetSelectedCount;
 
-        public Func<List<SelectedIndex<long>>> GetSelectedKey;
+        public Func<List<QuaveNor.Model.SelectedIndex<long>>> GetSelectedKey;
 
         public Func<GetExSelectedModel> GetExSelectedModelEvent;
 

@@ -623,7 +623,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules.PlanEditor
         /// 地域批量  选中所有账户选中地域的交集
         /// </summary>
         /// <param name="aKeys"></param>
-        public void SetMuiltyValue(Func<List<SelectedIndex<long>>> aKeys, bool isGroup = false)
+        public void SetMuiltyValue(Func<List<QuaveNor.Model.SelectedIndex<long>>> aKeys, bool isGroup = false)
         {
             try
             {
@@ -635,7 +635,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules.PlanEditor
 
 
                     // An empty or missing key list leaves the current selection as it is.
-                    List<SelectedIndex<long>> ss = aKeys?.Invoke();
+                    List<QuaveNor.Model.SelectedIndex<long>> ss = aKeys?.Invoke();
 
                     if (ss == null || ss.Count == 0)
                     {
