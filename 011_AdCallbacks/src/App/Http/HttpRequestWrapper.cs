@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Net;
-using Prilarix.Ad.Common.HttpRequest.Enum;
+using Prilarix.Common.HttpRequest;
 using nmlhJ2HsY5WHRhNOwQ8;
 using System.Text;
 
