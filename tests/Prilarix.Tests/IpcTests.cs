@@ -53,17 +53,21 @@ namespace Prilarix.Tests
             Assert.False(called);
         }
 
-        // The IPC library's log helper (Logging.Log, as BaseRequest and the pipes call it) writes an
-        // error line to its rolling file under the program's folder.
+        // The logging set-up as the logging parts use it: MyLogBase.GetILog takes its level from the
+        // program's settings (Logs.Level), else MyLogSetting.Level (WARN), and writes to
+        // Logs/<name>/ beside the program; an error line is written, a debug line is not.
         [Fact]
-        public void IpcLog_WritesAnErrorLineToItsFile()
+        public void MyLogBase_WritesErrorLinesAtTheDefaultLevel()
         {
-            var marker = "ipc-log-test " + Guid.NewGuid().ToString("N");
-            var log = Logging.Log.GetLogger().GetLog();
-            log.Error(marker);
+            var name = "IpcTestLog" + Guid.NewGuid().ToString("N");
+            var log = Prilarix.Common.MyLogBase.GetILog(name, "");
+            log.Error("error line");
+            log.Debug("debug line");
             log.Logger.Repository.Shutdown();
-            var files = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*", SearchOption.AllDirectories);
-            Assert.Contains(files, f => f.Contains("logs") && File.ReadAllText(f).Contains(marker));
+            var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", name);
+            var text = string.Concat(Array.ConvertAll(Directory.GetFiles(dir), File.ReadAllText));
+            Assert.Contains("error line", text);
+            Assert.DoesNotContain("debug line", text);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Threading;
+using Prilarix.ClientShell.V3;
 
 namespace DispatcherHelpers
 {
@@ -9,7 +10,7 @@ namespace DispatcherHelpers
 
         internal static void Initialize()
         {
-            HookDispatch.Run(delegate ()
+            Prilarix.Common.ThreadHelper.Pool(delegate ()
             {
                 PumpDispatcherFrame();
             }, "");

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Threading;
 using Dispatching;
-using Hooks;
 using Prilarix.ClientShell.V3;
 using Prilarix.Common;
 using Prilarix.IPC;
@@ -126,7 +125,7 @@ namespace IpcHandlers
                 data.Handle = _Handle.ToString();
                 return new IpcResult<ResGetHandle>()
                 {
-                    Status = EIpcStatus.SUCCESS,
+                    Status = EIpcStatus.Success,
                     Body = data
                 };
             }
@@ -135,7 +134,7 @@ namespace IpcHandlers
                 Logger.Log.Error("WjZC80R1PFtl", e);
                 return new IpcResult<ResGetHandle>()
                 {
-                    Status = EIpcStatus.FAIL,
+                    Status = EIpcStatus.Failure,
                     Code = -1,
                     Desc = "MeYlrlTqfW"
                 };
@@ -151,7 +150,7 @@ namespace IpcHandlers
             {
                 // Closing popups is run through the hook dispatcher and then on the UI thread at
                 // Send priority, waiting up to 3000 ms.
-                HookDispatch.Run(() =>
+                ThreadHelper.Pool(() =>
                 {
                     DispatcherInvoker.InvokeWithPriority(null, () =>
                         {

@@ -1,4 +1,5 @@
 using DispatcherHelpers;
+using Dispatching;
 using Prilarix.ClientShell.V3;
 using Prilarix.IPC;
 using Requests;

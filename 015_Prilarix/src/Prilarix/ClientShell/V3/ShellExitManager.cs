@@ -10,7 +10,7 @@ namespace Prilarix.ClientShell.V3
         /// </summary>
         public static void ToExit(ExitCode aCode, string aDesc = "")
         {
-            if (aCode != ExitCode.ExitSuccess)
+            if (aCode != ExitCode.Success)
             {
                 if (string.IsNullOrEmpty(aDesc))
                 {
