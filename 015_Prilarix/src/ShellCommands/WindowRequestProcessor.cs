@@ -78,7 +78,7 @@ namespace ShellCommands
                         WindowNative.ShowWindow(Config.GetMainWindowHandle(), 0);
                     }
                     System.Windows.Application.Current.MainWindow.InvalidateVisual();
-                    ShutdownHandler.HandleHidden();
+                    Helpers.ToolKit.ReleaseProcessMemory();
                 }, System.Windows.Threading.DispatcherPriority.Send, "", 3000);
             }
             catch (Exception ex)
