@@ -1,4 +1,3 @@
-using CsvReader;
 using Prilarix.Common.Web;
 using System;
 using System.IO;

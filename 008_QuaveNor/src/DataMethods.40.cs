@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor.Lanmenia;
 using QuaveNor.Model;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;

@@ -1,7 +1,6 @@
 using System;
 using System.Management;
 using System.CodeDom.Compiler;
-using Microsoft.WindowsAPICodePack.Shell;
 using QuaveNor.Ellanix;
 
 namespace QuaveNor

@@ -16,8 +16,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Threading;
 
-using ICSharpCode.AvalonEdit;
-using ICSharpCode.AvalonEdit.Document;
 
 using Prilarix.Common;
 using Prilarix.Common.Extensions;

@@ -4,7 +4,6 @@ using Prilarix.Control.Xlate;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using Prilarix.Control.WpfComponent;
-using ICSharpCode.AvalonEdit.Document;
 
 namespace Prilarix.ExControl
 {

@@ -1,6 +1,5 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using ICSharpCode.AvalonEdit;
 using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
@@ -16,8 +15,6 @@ using Prilarix.SDKV4.Ellanix.Base;
 using QuaveNor.v3;
 using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.SDKV3.BelnoDex;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
 using System;
 using System.Collections.Generic;
 using System.Windows;

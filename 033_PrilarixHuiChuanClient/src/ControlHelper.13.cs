@@ -14,7 +14,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3.WebJson;
 using Prilarix.ExControl.UserControls;
 using jw_hc_client_src.Jw.HuiChuan.Client.Module;
-using ICSharpCode.AvalonEdit.Highlighting;
 using QuaveNor.V3.Xiaolu.Base;
 using QuaveNor.V4.Xiaolu.System;
 using QuaveNor.V3.Xiaolu.Account;

@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit.Document;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
@@ -22,8 +21,6 @@ using Prilarix.SDKV3.BelnoDex;
 using Prilarix.SDKV3.Ellanix;
 using log4net;
 using log4net.Repository.Hierarchy;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

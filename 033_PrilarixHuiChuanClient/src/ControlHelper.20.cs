@@ -119,7 +119,6 @@ using Prilarix.SDKV3.Ellanix;
 using Prilarix.ExControl.Network;
 using Prilarix.HuiChuan.Client.Services;
 using System.Windows.Media.Effects;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using Prilarix.ExControl.UI.CusElements.Custom;
 using Prilarix.ExControl.Views.Adds;
 using Prilarix.ExControl.Views.Adds.RailbusTasks;

@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit;
 using Prilarix.Common.JMessageBox;
 using Prilarix.Common.Models;
 using Prilarix.Data.V3.HuiChuan.DataCenter;
@@ -99,7 +98,6 @@ using Prilarix.SDKV4.Ellanix.Ocpc;
 using Prilarix.SDKV4.Ellanix.Ocpc.Models;
 using Prilarix.SDKV4.Ellanix.Plant;
 using Prilarix.SDKV4.Ellanix.Units;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit.Utils;
 using Prilarix.Common;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Kuaishou;

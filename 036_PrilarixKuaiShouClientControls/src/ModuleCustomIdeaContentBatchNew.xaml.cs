@@ -25,7 +25,6 @@ using System.Windows.Markup;
 using Prilarix.Common.TwoLists;
 using System.IO;
 using Prilarix.KuaiShou.Client.Controls;
-using MediaInfoDotNet;
 namespace Prilarix.KuaiShou.Client.Controls
 {
     /// <summary>

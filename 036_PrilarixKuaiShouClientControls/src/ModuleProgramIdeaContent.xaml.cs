@@ -1,5 +1,3 @@
-using ICSharpCode.AvalonEdit.Highlighting;
-using ICSharpCode.AvalonEdit.Highlighting.Xshd;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.Kuaishou;

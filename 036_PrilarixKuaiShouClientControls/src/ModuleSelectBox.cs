@@ -8,7 +8,6 @@ using System.Windows.Input;
 using QuaveNor.Kuaishou.V3;
 using Prilarix.Common;
 using Prilarix.Control;
-using MediaInfoDotNet;
 using Prilarix.Data.V3;
 using QuaveNor.V3.KuaiShou;
 using Prilarix.Data.V3.XiaoLu;

@@ -10,7 +10,6 @@ using QuaveNor.Feed.Kuaishou.Model;
 using Prilarix.KuaiShou.Client.Pages;
 using Prilarix.KuaiShou.Client.Controls.Common.AddName;
 using QuaveNor.Ellanix.V4.Enum;
-using ICSharpCode.AvalonEdit.Document;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -1,4 +1,3 @@
-using Aliyun.OSS.Util;
 using Prilarix.Common;
 using Prilarix.Common.MaterialDownUp;
 using QuaveNor.Model;

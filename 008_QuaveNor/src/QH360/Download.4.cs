@@ -1,4 +1,3 @@
-using Aliyun.OSS;
 using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor.Model;

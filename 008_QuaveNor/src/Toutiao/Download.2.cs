@@ -1,4 +1,3 @@
-using CsvReader;
 using Prilarix.Common;
 using QuaveNor.DataManager;
 using QuaveNor.Model;

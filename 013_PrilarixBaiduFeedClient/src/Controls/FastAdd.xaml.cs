@@ -11,7 +11,6 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using QuaveNor.v3.Console.AdgroupCreate;
-using ICSharpCode.AvalonEdit.Utils;
 using Prilarix.Baidu.Feed.Client.Controls.Station;
 using Prilarix.Baidu.Feed.Client.Common.Cache;
 using operation_center.Enums;

@@ -19,8 +19,6 @@ using Prilarix.ExControl.DataGrid;
 using System.Windows.Markup;
 using Prilarix.Common.CacheSpace;
 using CsvHelper;
-using ICSharpCode.AvalonEdit;
-using ICSharpCode.AvalonEdit.Highlighting;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 

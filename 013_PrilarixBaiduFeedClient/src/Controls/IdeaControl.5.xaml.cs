@@ -46,7 +46,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Window = System.Windows.Window;
-using ICSharpCode.AvalonEdit.Indentation.CSharp;
 using Prilarix.Control.ScrollGrid;
 using Prilarix.Baidu.Feed.Client.Controls.Create;
 using Prilarix.Common.Config;

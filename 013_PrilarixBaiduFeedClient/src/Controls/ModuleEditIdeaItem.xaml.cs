@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit.Document;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Models;
 using Prilarix.Common;

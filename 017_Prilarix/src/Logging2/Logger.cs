@@ -1,5 +1,4 @@
 using System;
-using TinyPinyin;
 using System.Runtime.CompilerServices;
 
 namespace Logging2

@@ -1,6 +1,5 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using ICSharpCode.AvalonEdit.Document;
 using log4net;
 using Microsoft.Win32;
 using System;

@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit.Document;
 using Prilarix.Control;
 using Prilarix.Control.DataGrid;
 using Prilarix.Data.V3;

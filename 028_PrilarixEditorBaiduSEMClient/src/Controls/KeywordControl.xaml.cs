@@ -19,7 +19,6 @@ using Prilarix.Editor.BaiduSEM.Model;
 using System.Collections.Concurrent;
 using QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.BaiduSEM.Common;
-using ICSharpCode.AvalonEdit.Document;
 using System.Windows.Input.StylusPlugIns;
 using log4net;
 using System.Windows.Media.TextFormatting;

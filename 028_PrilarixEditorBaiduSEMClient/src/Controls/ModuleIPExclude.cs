@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -8,7 +8,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     using System.Windows.Documents;
     using System.Windows.Input;
     using Prilarix.Editor.BaiduSEM.Model;
-    using ICSharpCode.AvalonEdit;
     using Prilarix.Control;
     using Prilarix.Common;
 

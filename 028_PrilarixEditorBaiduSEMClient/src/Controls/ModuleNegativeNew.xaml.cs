@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit.Document;
 using Prilarix.Common;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Controls;

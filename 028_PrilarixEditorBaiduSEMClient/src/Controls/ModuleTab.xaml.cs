@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
 using System.Windows.Threading;
-using ICSharpCode.AvalonEdit;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;

@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit.Editing;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Control.ScrollManage;

@@ -19,7 +19,6 @@ using QuaveNor.SEM;
 using QuaveNor.SEM.Baidu;
 using QuaveNor.SEM.Model;
 using QuaveNor.v3.Open.Baidu;
-using ICSharpCode.AvalonEdit;
 using Prilarix.Common;
 using Prilarix.Common.ComboBox;
 using Prilarix.Common.Extensions;

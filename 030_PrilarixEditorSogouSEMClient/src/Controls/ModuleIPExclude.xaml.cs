@@ -13,7 +13,6 @@ using System.Windows.Controls;
 using System.Data;
 using System.Windows.Documents;
 using System.ComponentModel;
-using ICSharpCode.AvalonEdit.Document;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

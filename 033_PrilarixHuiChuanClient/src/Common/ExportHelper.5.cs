@@ -12,7 +12,6 @@ using Prilarix.SDKV3.BelnoDex;
 using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Client.Controls.Progress;
 using CsvHelper;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model.Push;
 using Prilarix.HuiChuan.Client.Pages;

@@ -13,7 +13,6 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.Account;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -25,7 +25,6 @@ using QuaveNor.V3;
 using Prilarix.SDKV3.Ellanix;
 using log4net;
 using Microsoft.Win32;
-using Microsoft.WindowsAPICodePack.Shell;
 using System;
 using System.Collections.Generic;
 using System.Data;

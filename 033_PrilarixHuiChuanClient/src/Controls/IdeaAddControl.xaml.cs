@@ -12,7 +12,6 @@ using Prilarix.HuiChuan.Client.XUtility;
 using CsvHelper.Configuration;
 using System.Windows.Documents;
 
-using ICSharpCode.AvalonEdit.Highlighting;
 using ResultState = Prilarix.Login.Model.ResultState;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Common;

@@ -18,7 +18,6 @@ using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan.Client.Helper;
 using Prilarix.HuiChuan.Common;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -15,7 +15,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
-using ICSharpCode.AvalonEdit.Document;
 using CsvHelper;
 using Prilarix.ExControl;
 using System.Collections.Concurrent;

@@ -1,5 +1,4 @@
 using CsvHelper;
-using ICSharpCode.AvalonEdit.Utils;
 using Prilarix.AdvancedControls.Micro;
 using Prilarix.Common;
 using Prilarix.Control;

@@ -8,7 +8,6 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.Account;
-using Microsoft.WindowsAPICodePack.Shell;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

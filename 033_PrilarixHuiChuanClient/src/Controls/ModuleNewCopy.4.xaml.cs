@@ -20,8 +20,6 @@ using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Lanmenia;
 using log4net;
 using Newtonsoft.Json;
-using ICSharpCode.AvalonEdit.Rendering;
-using Microsoft.WindowsAPICodePack.Shell;
 using QuaveNor.Feed.XiaolU;
 using Prilarix.Data.V3.Ellanix;
 using System.Text.RegularExpressions;

@@ -1,7 +1,4 @@
 using CsvHelper;
-using ICSharpCode.AvalonEdit;
-using ICSharpCode.AvalonEdit.Highlighting;
-using ICSharpCode.AvalonEdit.Highlighting.Xshd;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl.Events;

@@ -26,7 +26,6 @@ using Prilarix.Data.V3.Ellanix.Extensions;
 using Prilarix.HuiChuan.Bll.Xiaolu;
 using System.Windows.Threading;
 using QuaveNor.Feed.Lanmenia;
-using Microsoft.WindowsAPICodePack.Shell;
 using Newtonsoft.Json.Linq;
 using QuaveNor.Feed.login;
 using System.Windows.Media.Animation;

@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit.Document;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Client.Utility;
 using QuaveNor.Client;

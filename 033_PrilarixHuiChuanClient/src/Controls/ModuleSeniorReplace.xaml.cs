@@ -5,7 +5,6 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Common;
-using ICSharpCode.AvalonEdit;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

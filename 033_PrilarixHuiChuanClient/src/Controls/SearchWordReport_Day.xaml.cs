@@ -10,7 +10,6 @@ using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
-using Microsoft.WindowsAPICodePack.Shell;
 using Model;
 using System;
 using System.Collections.Generic;

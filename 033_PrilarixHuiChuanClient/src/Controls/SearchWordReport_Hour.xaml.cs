@@ -22,8 +22,6 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Client.Controls.HuiChuan;
 using System.Windows.Threading;
 using static Prilarix.HuiChuan.Helper.DBKeyHelper;
-using ICSharpCode.AvalonEdit.Editing;
-using ICSharpCode.AvalonEdit.Document;
 using System.Data;
 using System.Collections.Concurrent;
 using Prilarix.HuiChuan.Client.Dialogs;
@@ -32,7 +30,6 @@ using System.Windows.Media.Animation;
 using static Prilarix.ExControl.ExHelper;
 using Prilarix.HuiChuan.Client.Common.Converter;
 using Prilarix.Login.V3;
-using Microsoft.WindowsAPICodePack.Shell;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

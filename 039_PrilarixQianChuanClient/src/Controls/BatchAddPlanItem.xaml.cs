@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.QianChuan.Client.Controls.Interface;

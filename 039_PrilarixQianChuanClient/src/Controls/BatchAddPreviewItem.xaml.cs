@@ -16,7 +16,6 @@ using QuaveNor.Feed.Qianchuan.QCObject;
 using System.Runtime.InteropServices;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using QuaveNor.Feed.Qianchuan.Param;
-using ICSharpCode.AvalonEdit.Document;
 using System.Diagnostics;
 
 namespace Prilarix.QianChuan.Client.Controls

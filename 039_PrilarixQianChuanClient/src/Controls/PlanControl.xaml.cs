@@ -25,7 +25,6 @@ using Prilarix.ExControl;
 using Prilarix.Control;
 using System.ComponentModel;
 using Newtonsoft.Json;
-using ICSharpCode.AvalonEdit.CodeCompletion;
 using Prilarix.QianChuan.Model;
 using Prilarix.QianChuan.Client.Common.Helper;
 using Prilarix.Data.V3;

@@ -21,7 +21,6 @@ using Prilarix.QianChuan.Bll;
 using Prilarix.QianChuan.Client.Controls.Target.Control.Modules;
 using QuaveNor;
 using QuaveNor.Common;
-using ICSharpCode.AvalonEdit;
 using Feed = QuaveNor.Feed.Qianchuan.File;
 
 namespace Prilarix.QianChuan.Client.Controls

@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit;
 using Prilarix.Common;
 using log4net;
 using System;

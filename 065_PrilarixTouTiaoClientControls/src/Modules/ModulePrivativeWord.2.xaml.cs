@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using ICSharpCode.AvalonEdit;
 using Avalon = ICSharpCode.AvalonEdit;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Newtonsoft.Json;
 using Prilarix.Data;
 using System.Runtime.CompilerServices;
-using Aliyun.OSS;
 using Prilarix.Common;
 using QuaveNor.Ellanix;
 using ICSharpCode.SharpZipLib.Zip;

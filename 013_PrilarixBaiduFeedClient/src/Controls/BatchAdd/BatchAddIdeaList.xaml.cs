@@ -7,7 +7,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media.Imaging;
-    using ICSharpCode.AvalonEdit;
     using QuaveNor;
     using QuaveNor.Feed.Baidu;
     using Prilarix.SDKV3.Feed.Baidu;

@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit.Document;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;

@@ -35,7 +35,6 @@ using System.Windows.Media.TextFormatting;
 using Prilarix.HttpClient.Core;
 using static Prilarix.Login.V3.Auth;
 using Prilarix.Control.DataGrid.Filters;
-using ICSharpCode.AvalonEdit.Rendering;
 using Prilarix.Data.V3.Ellanix;
 using static Prilarix.Data.V3.BaiduFeed.SourceCreative;
 using Prilarix.Data.V3.BaiduFeed;

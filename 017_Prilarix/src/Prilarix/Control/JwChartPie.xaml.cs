@@ -1,6 +1,5 @@
 using LiveCharts;
 using LiveCharts.Defaults;
-using LiveCharts.Events;
 using LiveCharts.Wpf;
 using Logging;
 using System;

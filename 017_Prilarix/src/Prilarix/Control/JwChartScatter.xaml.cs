@@ -1,7 +1,6 @@
 using LiveCharts;
 using LiveCharts.Defaults;
 using LiveCharts.Wpf;
-using LiveCharts.Wpf.Components;
 using Logging;
 using Paging;
 using System;

@@ -11,7 +11,6 @@ using Prilarix.Editor.BaiduSEM.Client.Common;
 using System.Collections.Concurrent;
 using Prilarix.Editor.BaiduSEM.Client.Logging;
 using Prilarix.Editor.BaiduSEM.Client.Helper;
-using ICSharpCode.AvalonEdit.Editing;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;

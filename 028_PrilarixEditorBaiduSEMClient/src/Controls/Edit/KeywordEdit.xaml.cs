@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit;
 using Prilarix.Bll.SEM;
 using Prilarix.Common;
 using Prilarix.Control;

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
-using LiveCharts;
-using LiveCharts.Defaults;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
 {

@@ -1,5 +1,3 @@
-using LiveCharts;
-using LiveCharts.Defaults;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -19,7 +19,6 @@ using Prilarix.HuiChuan.ModuleInt;
 using static Prilarix.ExControl.GridTem;
 using Prilarix.Data.V3.MaterialTest;
 using System.Net.NetworkInformation;
-using Aliyun.OSS.Util;
 using System.Text;
 using System.Runtime.Caching;
 using Newtonsoft.Json;

@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit.Document;
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;

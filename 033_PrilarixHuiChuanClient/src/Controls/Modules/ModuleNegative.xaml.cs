@@ -7,7 +7,6 @@ using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Client.Logging;
 using Prilarix.HuiChuan.Client.ViewModel;
 using Prilarix.HuiChuan.Model;
-using ICSharpCode.AvalonEdit;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules
 {

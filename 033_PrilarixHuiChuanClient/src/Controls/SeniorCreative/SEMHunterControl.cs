@@ -31,7 +31,6 @@ using CsvHelper.Configuration;
 using Prilarix.Common.WPFExtensions;
 using Prilarix.Common.Extensions;
 using Prilarix.HuiChuan.Client.Controls.Modules.SeniorCreative;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Windows.Input;
 using System.Windows.Threading;
 using HuiChuanDB = Prilarix.Data.V3.HuiChuan;

@@ -1,6 +1,5 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using ICSharpCode.AvalonEdit;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;

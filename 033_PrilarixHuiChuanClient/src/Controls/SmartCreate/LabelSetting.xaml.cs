@@ -8,7 +8,6 @@ using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
 using QuaveNor.Feed.Lanmenia;
 using Prilarix.Log;
-using ICSharpCode.AvalonEdit.Utils;
 using System.Windows.Input;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate

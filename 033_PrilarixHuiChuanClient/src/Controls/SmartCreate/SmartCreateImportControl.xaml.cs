@@ -10,7 +10,6 @@ using Prilarix.Control;
 using Prilarix.Common;
 using QuaveNor;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Collections.ObjectModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

@@ -1,4 +1,3 @@
-using Aliyun.OSS;
 using Prilarix.Common;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

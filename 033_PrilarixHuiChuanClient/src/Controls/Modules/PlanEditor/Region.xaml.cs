@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit.Folding;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Bll;

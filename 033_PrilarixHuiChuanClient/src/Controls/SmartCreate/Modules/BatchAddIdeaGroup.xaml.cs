@@ -4,7 +4,6 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.AppContext;
 using Prilarix.ProductCommon;
 using QuaveNor.Feed.Lanmenia;
-using Microsoft.WindowsAPICodePack.Shell;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -16,7 +16,6 @@ using System.Windows.Controls;
 using System.Linq;
 using static Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules.ModuleIdeaContentNew;
 using QuaveNor.Feed.Lanmenia.ModelFeed;
-using ICSharpCode.AvalonEdit;
 using Size = QuaveNor.Thumbnail.Size;
 using System.Collections.Generic;
 using System;

@@ -17,7 +17,6 @@ using QuaveNor.Ellanix.Model;
 using QuaveNor.Ellanix.Model.Query;
 using QuaveNor.Ellanix.Report;
 using QuaveNor.Ellanix.Token;
-using Microsoft.WindowsAPICodePack.Shell;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -13,7 +13,6 @@ using Prilarix.LanmeNia.Client.CustomControl;
 using QuaveNor;
 using QuaveNor.Model;
 using log4net;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Newtonsoft.Json.Linq;
 
 using System;

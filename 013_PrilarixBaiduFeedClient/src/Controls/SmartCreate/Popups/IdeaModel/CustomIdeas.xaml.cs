@@ -1,4 +1,3 @@
-using ICSharpCode.AvalonEdit;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Common.AddName;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum;
