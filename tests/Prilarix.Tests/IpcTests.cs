@@ -1,7 +1,10 @@
 using System;
 using System.IO;
+using System.IO.Pipes;
 using System.Text;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
+using PipeMessaging;
 using Prilarix.IPC;
 using Prilarix.IPC.Enums;
 using Prilarix.IPC.Model;
@@ -36,6 +39,52 @@ namespace Prilarix.Tests
 
             Assert.Equal(EIpcStatus.Success, answer.Status);
             Assert.True(JsonConvert.DeserializeObject<ResAccIsBusy>(Encoding.UTF8.GetString(answer.Body)).Busy);
+        }
+
+        // 034's framing over a named pipe (System.IO.Pipes; under Mono a Unix domain socket): the
+        // client writes the request package, the server reads it, lets IpcRecv answer it and writes
+        // the answer back with the request's id, as PipeServer and PipeClient pair them.
+        [Fact]
+        public void AccIsBusy_RequestAndAnswer_CrossANamedPipeInPackageFraming()
+        {
+            var name = "prilarix-ipc-test-" + Guid.NewGuid().ToString("N");
+            var recv = new IpcRecv();
+            recv.AccountEvents.AccIsBusy = (head, req) => new IpcResult<ResAccIsBusy>
+            {
+                Status = EIpcStatus.Success,
+                Body = new ResAccIsBusy { Busy = req.AccID == 42 }
+            };
+            using (var server = new NamedPipeServerStream(name, PipeDirection.InOut, 1))
+            using (var client = new NamedPipeClientStream(".", name, PipeDirection.InOut))
+            {
+                var accept = Task.Run(() => server.WaitForConnection());
+                client.Connect(5000);
+                Assert.True(accept.Wait(5000));
+                var serverSide = Task.Run(() =>
+                {
+                    var request = PipeMessenger.ReadPackage(server);
+                    var answer = new IpcMsgPackage { Data = recv.RecvEvent(request).Body };
+                    answer.Head.Rid = request.Head.Rid;
+                    answer.Head.T = EIpcMsgType.Response;
+                    PipeMessenger.WritePackage(server, answer);
+                });
+
+                var ask = new IpcMsgPackage
+                {
+                    Data = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new ReqAccIsBusy { Platform = 1, AccID = 42 }))
+                };
+                ask.Head.Pid = 7;
+                ask.Head.Rid = 5;
+                ask.Head.T = EIpcMsgType.Request;
+                ask.Head.RT = Prilarix.IPC.Client.Model.MapQuery.PluginAccIsBusy();
+                PipeMessenger.WritePackage(client, ask);
+                var reply = PipeMessenger.ReadPackage(client);
+
+                Assert.True(serverSide.Wait(5000));
+                Assert.Equal(5, reply.Head.Rid);
+                Assert.Equal(EIpcMsgType.Response, reply.Head.T);
+                Assert.True(JsonConvert.DeserializeObject<ResAccIsBusy>(Encoding.UTF8.GetString(reply.Data)).Busy);
+            }
         }
 
         // A missing package, or a body that is not the message's JSON, is refused before any

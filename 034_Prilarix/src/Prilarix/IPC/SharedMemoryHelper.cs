@@ -163,7 +163,7 @@ namespace Prilarix.IPC
             oData = string.Empty;
             try
             {
-                if (!ReadBuffer(aUnique, out var data, aReadTimeout))
+                if (!ReadBuffer(aUnique, out byte[] data, aReadTimeout))
                 {
                     return false;
                 }
