@@ -114,7 +114,7 @@ namespace Prilarix.IPC
                         return false;
                     }
                 }
-                this.MainPipeServer = PipeFactory.CreateServerPipe(this.MainPipeName);
+                this.MainPipeServer = PipeFactory.CreateServer(this.MainPipeName);
                 if (this.MainPipeServer == null)
                 {
                     MyLogger.Error("管道Server端启动失败");
@@ -155,7 +155,7 @@ namespace Prilarix.IPC
                     var pipeList = this.SubPipeDic.Values.ToList();
                     foreach (PipeConnectionPair pipe in pipeList)
                     {
-                        pipe.Shutdown();
+                        pipe.Stop();
                     }
                     this.SubPipeDic.Clear();
                 }
@@ -163,7 +163,7 @@ namespace Prilarix.IPC
                 //clientStream关闭用于终止主管道 WaitForConnection 的阻塞
                 if (!this._IsMsgRead)
                 {
-                    NamedPipeClientStream clientStream = PipeFactory.CreateClientStream(this.MainPipeName, ".");
+                    NamedPipeClientStream clientStream = PipeFactory.CreateClient(this.MainPipeName, ".");
                     if (clientStream == null)
                     {
                         MyLogger.Error("PipeServer Stop创建客户端管道失败");
@@ -233,7 +233,7 @@ namespace Prilarix.IPC
                 }
                 // Sending uses the "S" connection of the pair; if it is missing or not connected,
                 // the message is refused without being sent.
-                if (channel.GetServerChannel() == null || !channel.GetServerChannel().IsConnected())
+                if (channel.FirstConnection == null || !channel.FirstConnection.IsAvailable())
                 {
                     MyLogger.Error("SendMsg时找到的通道为null或未连接");
                     return false;
@@ -243,7 +243,7 @@ namespace Prilarix.IPC
                     MyLogger.Error("消息格式错误");
                     return false;
                 }
-                return channel.GetServerChannel().WriteMsgPackage(aMsg);
+                return channel.FirstConnection.Send(aMsg);
             }
             catch (Exception ex)
             {
@@ -275,11 +275,11 @@ namespace Prilarix.IPC
                 var dicList = this.SubPipeDic.Values.ToList();
                 foreach (PipeConnectionPair pipe in dicList)
                 {
-                    if (pipe.GetServerChannel() != null && pipe.GetServerChannel().IsConnected())
+                    if (pipe.FirstConnection != null && pipe.FirstConnection.IsAvailable())
                     {
                         // Results of single writes are ignored; true means only that the message
                         // was offered to every connected client.
-                        pipe.GetServerChannel().WriteMsgPackage(aMsg);
+                        pipe.FirstConnection.Send(aMsg);
                     }
                 }
                 return true;
@@ -305,7 +305,7 @@ namespace Prilarix.IPC
                 }
                 // The entry stays in SubPipeDic until the pair's disconnect handler removes it and
                 // raises DisconnectEvent; an unknown name also returns true.
-                channel.Shutdown();
+                channel.Stop();
                 return true;
             }
             catch (Exception ex)
@@ -346,7 +346,7 @@ namespace Prilarix.IPC
                     }
 
                     //启动子管道
-                    string subPipeName = PipeFactory.GetSubPipeName(this.MainPipeName);
+                    string subPipeName = PipeFactory.CreatePipeName(this.MainPipeName);
 
                     lock (MainPipeServer)
                     {
@@ -393,14 +393,14 @@ namespace Prilarix.IPC
                 // Each client gets two server pipes, the name plus "S" and the name plus "C". The
                 // "S" pipe is the one SendMsg and Broadcast write to; only the "C" pipe has a
                 // receive handler, so client messages arrive there.
-                NamedPipeServerStream serverPipe = PipeFactory.CreateServerPipe(string.Format("{0}S", aSubPipeName));
+                NamedPipeServerStream serverPipe = PipeFactory.CreateServer(string.Format("{0}S", aSubPipeName));
                 if (serverPipe == null)
                 {
                     MyLogger.Error("PipeServer StartNewThread时创建管道失败");
                     return;
                 }
                 PipeConnection serverChannel = new PipeConnection(serverPipe, aSubPipeName, false, true);
-                serverChannel.DisconnectEvent = new Action<PipeConnection>(myHandleDisconnect);
+                serverChannel.OnDisconnected = new Action<PipeConnection>(myHandleDisconnect);
                 if (!serverChannel.Start())
                 {
                     MyLogger.Error("PipeServer StartNewThread时ServerChannel启动失败");
@@ -409,24 +409,24 @@ namespace Prilarix.IPC
                 // If a later step fails and returns, this pair is never added to SubPipeDic, so
                 // the "S" connection already started is not reachable through SendMsg, Broadcast,
                 // Close or Stop.
-                channel.SetServerChannel(serverChannel);
+                channel.FirstConnection = serverChannel;
 
-                NamedPipeServerStream clientPipe = PipeFactory.CreateServerPipe(string.Format("{0}C", aSubPipeName));
+                NamedPipeServerStream clientPipe = PipeFactory.CreateServer(string.Format("{0}C", aSubPipeName));
                 if (clientPipe == null)
                 {
                     MyLogger.Error("PipeServer StartNewThread时创建管道失败");
                     return;
                 }
                 PipeConnection sendChannel = new PipeConnection(clientPipe, aSubPipeName, true, false);
-                sendChannel.DisconnectEvent = new Action<PipeConnection>(myHandleDisconnect);
-                sendChannel.ReceiveMsgEvent = new Action<PipeConnection, IpcMsgPackage>(myHandleReceept);
+                sendChannel.OnDisconnected = new Action<PipeConnection>(myHandleDisconnect);
+                sendChannel.OnReceived = new Action<PipeConnection, IpcMsgPackage>(myHandleReceept);
                 if (!sendChannel.Start())
                 {
                     MyLogger.Error("PipeServer StartNewThread时ClientChannel启动失败");
                     return;
                 }
 
-                channel.SetClientChannel(sendChannel);
+                channel.SecondConnection = sendChannel;
                 // The pair is stored only after both connections have started, so ConnectedEvent
                 // fires only for a client whose two pipes are both running.
                 this.SubPipeDic[aSubPipeName] = channel;
@@ -449,7 +449,7 @@ namespace Prilarix.IPC
                 //receive
                 if (this.ReceiveMsgEvent != null)
                 {
-                    this.ReceiveMsgEvent(aChannel.PipeName, aMsg);
+                    this.ReceiveMsgEvent(aChannel.Name, aMsg);
                 }
             }
             catch (Exception ex)
@@ -467,12 +467,12 @@ namespace Prilarix.IPC
                 // DisconnectEvent, so a client is reported gone once.
                 lock (this.SubPipeDic)
                 {
-                    if (this.SubPipeDic.TryRemove(aChannel.PipeName, out PipeConnectionPair pipe))
+                    if (this.SubPipeDic.TryRemove(aChannel.Name, out PipeConnectionPair pipe))
                     {
-                        pipe.Shutdown();
+                        pipe.Stop();
                         if (this.DisconnectEvent != null)
                         {
-                            this.DisconnectEvent(aChannel.PipeName);
+                            this.DisconnectEvent(aChannel.Name);
                         }
                     }
                 }
