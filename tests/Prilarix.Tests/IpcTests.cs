@@ -1,7 +1,10 @@
 using System;
 using System.IO;
+using System.IO.Pipes;
 using System.Text;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
+using PipeMessaging;
 using Prilarix.IPC;
 using Prilarix.IPC.Enums;
 using Prilarix.IPC.Model;
@@ -38,6 +41,52 @@ namespace Prilarix.Tests
             Assert.True(JsonConvert.DeserializeObject<ResAccIsBusy>(Encoding.UTF8.GetString(answer.Body)).Busy);
         }
 
+        // 034's framing over a named pipe (System.IO.Pipes; under Mono a Unix domain socket): the
+        // client writes the request package, the server reads it, lets IpcRecv answer it and writes
+        // the answer back with the request's id, as PipeServer and PipeClient pair them.
+        [Fact]
+        public void AccIsBusy_RequestAndAnswer_CrossANamedPipeInPackageFraming()
+        {
+            var name = "prilarix-ipc-test-" + Guid.NewGuid().ToString("N");
+            var recv = new IpcRecv();
+            recv.AccountEvents.AccIsBusy = (head, req) => new IpcResult<ResAccIsBusy>
+            {
+                Status = EIpcStatus.Success,
+                Body = new ResAccIsBusy { Busy = req.AccID == 42 }
+            };
+            using (var server = new NamedPipeServerStream(name, PipeDirection.InOut, 1))
+            using (var client = new NamedPipeClientStream(".", name, PipeDirection.InOut))
+            {
+                var accept = Task.Run(() => server.WaitForConnection());
+                client.Connect(5000);
+                Assert.True(accept.Wait(5000));
+                var serverSide = Task.Run(() =>
+                {
+                    var request = PipeMessenger.ReadPackage(server);
+                    var answer = new IpcMsgPackage { Data = recv.RecvEvent(request).Body };
+                    answer.Head.Rid = request.Head.Rid;
+                    answer.Head.T = EIpcMsgType.Response;
+                    PipeMessenger.WritePackage(server, answer);
+                });
+
+                var ask = new IpcMsgPackage
+                {
+                    Data = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new ReqAccIsBusy { Platform = 1, AccID = 42 }))
+                };
+                ask.Head.Pid = 7;
+                ask.Head.Rid = 5;
+                ask.Head.T = EIpcMsgType.Request;
+                ask.Head.RT = Prilarix.IPC.Client.Model.MapQuery.PluginAccIsBusy();
+                PipeMessenger.WritePackage(client, ask);
+                var reply = PipeMessenger.ReadPackage(client);
+
+                Assert.True(serverSide.Wait(5000));
+                Assert.Equal(5, reply.Head.Rid);
+                Assert.Equal(EIpcMsgType.Response, reply.Head.T);
+                Assert.True(JsonConvert.DeserializeObject<ResAccIsBusy>(Encoding.UTF8.GetString(reply.Data)).Busy);
+            }
+        }
+
         // A missing package, or a body that is not the message's JSON, is refused before any
         // handler runs.
         [Fact]
@@ -53,17 +102,21 @@ namespace Prilarix.Tests
             Assert.False(called);
         }
 
-        // The IPC library's log helper (Logging.Log, as BaseRequest and the pipes call it) writes an
-        // error line to its rolling file under the program's folder.
+        // The logging set-up as the logging parts use it: MyLogBase.GetILog takes its level from the
+        // program's settings (Logs.Level), else MyLogSetting.Level (WARN), and writes to
+        // Logs/<name>/ beside the program; an error line is written, a debug line is not.
         [Fact]
-        public void IpcLog_WritesAnErrorLineToItsFile()
+        public void MyLogBase_WritesErrorLinesAtTheDefaultLevel()
         {
-            var marker = "ipc-log-test " + Guid.NewGuid().ToString("N");
-            var log = Logging.Log.GetLogger().GetLog();
-            log.Error(marker);
+            var name = "IpcTestLog" + Guid.NewGuid().ToString("N");
+            var log = Prilarix.Common.MyLogBase.GetILog(name, "");
+            log.Error("error line");
+            log.Debug("debug line");
             log.Logger.Repository.Shutdown();
-            var files = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*", SearchOption.AllDirectories);
-            Assert.Contains(files, f => f.Contains("logs") && File.ReadAllText(f).Contains(marker));
+            var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", name);
+            var text = string.Concat(Array.ConvertAll(Directory.GetFiles(dir), File.ReadAllText));
+            Assert.Contains("error line", text);
+            Assert.DoesNotContain("debug line", text);
         }
     }
 }

@@ -1,4 +1,3 @@
-using CsvReader;
 using Prilarix.Common;
 using static QuaveNor.DataManager;
 using QuaveNor.Model;
