@@ -32,7 +32,7 @@ namespace Prilarix.Data.V3.Huichuan
             // string, then int, then bool. None of them is given a key.
             editorTag = base.Create("", "", DataType.String, System.Array.Empty<DBKey>());
             localStatus = base.Create("", "", DataType.Int, System.Array.Empty<DBKey>());
-            repeat = base.Create("", "", DataType.Bool, System.Array.Empty<DBKey>());
+            repeat = base.Create("", "", DataType.Boolean, System.Array.Empty<DBKey>());
         }
 
         /// <summary>

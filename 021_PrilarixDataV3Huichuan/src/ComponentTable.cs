@@ -8,7 +8,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// Base table layout shared by the component tables. It adds the columns every component row
     /// carries on top of whatever the base Table defines.
     /// </summary>
-    public class ComponentTable : global::Prilarix.Data.Table
+    public class ComponentTable : global::Prilarix.Data.V3.Table
     {
         /// <summary>
         /// Each Column field is readonly and assigned once in the constructor, so a table
@@ -31,27 +31,27 @@ namespace Prilarix.Data.V3.Huichuan
         /// decided by the caller through dbKeys.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public ComponentTable(string name, string title, params global::Prilarix.Data.DBKey[] dbKeys) : 
+        public ComponentTable(string name, string title, params global::Prilarix.Data.V3.DBKey[] dbKeys) : 
                 base(name, title, dbKeys)
         {
             // The first argument to Create is the stored column name and the second is the display
             // title. Renaming the first string changes the stored layout, while the title is only
             // a label.
-            this.componentTemplateId = base.Create("ComponentTemplateId", "组件样式", global::Prilarix.Data.DataType.Int32);
+            this.componentTemplateId = base.Create("ComponentTemplateId", "组件样式", global::Prilarix.Data.V3.DataType.Int32);
             // Stored as Bool, so it holds a single true/false flag rather than a count of paused
             // components.
-            this.pause = base.Create("Pause", "是否有暂停组件", global::Prilarix.Data.DataType.Bool);
+            this.pause = base.Create("Pause", "是否有暂停组件", global::Prilarix.Data.V3.DataType.Boolean);
             // Stored as a plain Int32. The title names StatusType as the meaning of the number,
             // but no mapping is applied here.
-            this.status = base.Create("Status", "Status: StatusType", global::Prilarix.Data.DataType.Int32);
+            this.status = base.Create("Status", "Status: StatusType", global::Prilarix.Data.V3.DataType.Int32);
             // Also a bare Int32. The title points to ComponentLevelType, and any conversion to and
             // from that type happens outside this table.
-            this.componentLevel = base.Create("ComponentLevel", "ComponentLevel:ComponentLevelType", global::Prilarix.Data.DataType.Int32);
+            this.componentLevel = base.Create("ComponentLevel", "ComponentLevel:ComponentLevelType", global::Prilarix.Data.V3.DataType.Int32);
             // JsonList columns hold a list serialised as JSON, so bindings are kept in one column
             // rather than in a child table.
-            this.componentBindings = base.Create("ComponentBindings", "组件绑定字段", global::Prilarix.Data.DataType.JsonList);
+            this.componentBindings = base.Create("ComponentBindings", "组件绑定字段", global::Prilarix.Data.V3.DataType.Text);
             // Kept as a JsonList like the bindings, so any number of reasons fits in one column.
-            this.negativeReason = base.Create("NegativeReason", "negativeReason", global::Prilarix.Data.DataType.JsonList);
+            this.negativeReason = base.Create("NegativeReason", "negativeReason", global::Prilarix.Data.V3.DataType.Text);
         }
         
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.Common;
 
 namespace Prilarix.Data.V3.Huichuan

@@ -1,5 +1,3 @@
-using Prilarix.Common.Helpers;
-using Prilarix.Common.V3;
 using System;
 using System.Collections.Generic;
 using System.Linq;
