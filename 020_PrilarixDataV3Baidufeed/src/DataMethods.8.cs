@@ -6,6 +6,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.Baidufeed
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;
-using QuaveNor.User;
-using QuaveNor.Core;
+using static QuaveNor.User;
 
 namespace QuaveNor.Api {
     partial class UserService : ServiceBase {

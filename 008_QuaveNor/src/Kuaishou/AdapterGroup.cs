@@ -1,10 +1,9 @@
 using System;
 using Prilarix.Common;
-using QuaveNor.Kuaishou.API.UnitService;
+using static QuaveNor.Kuaishou.API.UnitService;
 using QuaveNor.Kuaishou.Model;
 using QuaveNor.Model;
 using System.Linq;
-using QuaveNor.Interface.INodeService;
 
 namespace QuaveNor.Kuaishou
 {

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.Adapters;
 using System;
 
 namespace QuaveNor.Sogou
@@ -9,7 +8,7 @@ namespace QuaveNor.Sogou
     /// Adapts one row of a regional account report file into an AccountRegionReport with province
     /// and city codes.
     /// </summary>
-    public class AdapterAccountRegionReportFile : BasicAdapterFileSogou<RegionReportIndex>, IFileAdapter<AccountRegionReport>
+    public class AdapterAccountRegionReportFile : BasicAdapterFileSogou<RegionReportIndex>, global::QuaveNor.Interface.ISDKModel<AccountRegionReport>
     {
         public AdapterAccountRegionReportFile(string[] values, RegionReportIndex index) : base(values, index)
         {

@@ -5,16 +5,10 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using QuaveNor.Model;
 using QuaveNor.Tencent.Api;
-using QuaveNor.Tencent.Api.AccountService;
-using QuaveNor.Tencent.Api.AdcreativesService;
-using QuaveNor.Tencent.Api.AdgroupsService;
+using static QuaveNor.Tencent.Api.AccountService;
+using static QuaveNor.Tencent.Api.AdcreativesService;
+using static QuaveNor.Tencent.Api.AdgroupsService;
 using QuaveNor.Tencent.MyEnum;
-using QuaveNor.Tencent.MyEnum.AccountService;
-using QuaveNor.Tencent.MyEnum.AdcreativesService;
-using QuaveNor.Tencent.MyEnum.AdgroupsService;
-using QuaveNor.Tencent.MyEnum.AdsService;
-using QuaveNor.Tencent.MyEnum.CampaignsService;
-using QuaveNor.Tencent.MyEnum.MyDictionary;
 using MyConvert = Prilarix.Common.MyConvert;
 
 namespace QuaveNor.Tencent

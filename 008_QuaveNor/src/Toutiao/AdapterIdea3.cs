@@ -1,7 +1,6 @@
 using QuaveNor.Enum;
 using QuaveNor.Model;
-using QuaveNor.Sys;
-using QuaveNor.Toutiao.Api.CreativeService;
+using static QuaveNor.Toutiao.Api.CreativeService;
 using System.Collections.Generic;
 
 namespace QuaveNor.Toutiao
@@ -13,7 +12,7 @@ namespace QuaveNor.Toutiao
     /// </summary>
     public class AdapterIdea3 :
         BasicAdapterToutiao<CreativeRejectReasonRspItem>,
-        IAdapterValue<IdeaTtInfo>
+        global::QuaveNor.Interface.ISDKModel<IdeaTtInfo>
     {
 
         public AdapterIdea3(CreativeRejectReasonRspItem value)

@@ -4,7 +4,6 @@ using System.Linq;
 using QuaveNor.Enum;
 using QuaveNor.Model;
 using QuaveNor.Service;
-using QuaveNor.Sys;
 
 namespace QuaveNor.Toutiao
 {
@@ -15,7 +14,7 @@ namespace QuaveNor.Toutiao
     public class AdapterPlanFile :
         BasicAdapterFileToutiao<PlanIndex>,
         IToPlanFile,
-        IAdapterValue<PlanInfo>
+        global::QuaveNor.Interface.ISDKModel<PlanInfo>
     {
 
         public AdapterPlanFile(string[] values, PlanIndex index) : base(values, index)

@@ -2,7 +2,6 @@ using System;
 using Prilarix.Common;
 using QuaveNor.Model;
 using QuaveNor.Velsalix.Api;
-using QuaveNor.Velsalix.Json;
 
 namespace QuaveNor.Velsalix
 {
@@ -10,7 +9,7 @@ namespace QuaveNor.Velsalix
     /// Adapts one row of the region report CSV into an AccountRegionReport; Plat, Device and
     /// AccountId are not in the row and must be set by the caller before ToModel.
     /// </summary>
-    public class AdapterAccountRegionReportFile : BasicAdapterFileVelsalix<RegionReportIndex>, IAdapterFile<AccountRegionReport>
+    public class AdapterAccountRegionReportFile : BasicAdapterFileVelsalix<RegionReportIndex>, global::QuaveNor.Interface.ISDKModel<AccountRegionReport>
     {
         public AdapterAccountRegionReportFile(string[] values, RegionReportIndex index)
             : base(values, index)

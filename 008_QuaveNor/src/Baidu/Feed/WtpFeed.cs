@@ -4,9 +4,8 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Baidu.Feed.Api;
-using QuaveNor.Baidu.Feed.Enum;
 using Prilarix.Common;
-using QuaveNor.DataManager;
+using static QuaveNor.DataManager;
 using QuaveNor.Model;
 
 namespace QuaveNor.Baidu.Feed

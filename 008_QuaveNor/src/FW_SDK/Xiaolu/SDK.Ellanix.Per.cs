@@ -4,11 +4,11 @@ namespace FW_SDK.Xiaolu
     using FW_SDK.Xiaolu;
     using Prilarix.Common;
     using QuaveNor;
-    using QuaveNor.Per;
     using QuaveNor.Ellanix;
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
+    using EPlatform = Prilarix.Common.EPlatform;
 
     /// <summary>
     /// Each call pairs a configuration key naming the endpoint with a request object, and all calls

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using QuaveNor.Model;
-using QuaveNor.Toutiao.Api.AdService;
+using static QuaveNor.Toutiao.Api.AdService;
 
 namespace QuaveNor.Toutiao.Adapter
 {
     /// <summary>
     /// Wraps the update reply for bid changes and keeps only its group IDs.
     /// </summary>
-    public class AdapterGroup3 : BasicAdapterToutiao<AdUpdateBudgetRsp>, IModelAdapter<GroupTtInfo>
+    public class AdapterGroup3 : BasicAdapterToutiao<AdUpdateBudgetRsp>, global::QuaveNor.Interface.ISDKModel<GroupTtInfo>
     {
         public AdapterGroup3(AdUpdateBudgetRsp value) : base(value)
         { }
