@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using StringResources = global::StringTable.StringTable;
 
 namespace Prilarix.Data.V3
 {
@@ -49,15 +48,15 @@ namespace Prilarix.Data.V3
       public static string Key(string space, string name, int plat, long id, bool readOnly)
       {
          // Empty parts are dropped, so plat 0 and id 0 give the same key as no plat or id at all.
-         string spacePart = string.IsNullOrEmpty(space) ? string.Empty : space + StringResources.GetString(858);
-         string platPart = plat > 0 ? StringResources.GetString(2246) + plat.ToString() : string.Empty;
-         string readOnlyPart = readOnly ? StringResources.GetString(2252) : string.Empty;
+         string spacePart = string.IsNullOrEmpty(space) ? string.Empty : space + StringTable.StringTable.GetString(858);
+         string platPart = plat > 0 ? StringTable.StringTable.GetString(2246) + plat.ToString() : string.Empty;
+         string readOnlyPart = readOnly ? StringTable.StringTable.GetString(2252) : string.Empty;
          switch (Config.IndexKeyFormat)
          {
             case 1:
-               return spacePart + name + platPart + (id > 0L ? StringResources.GetString(2260) + id.ToString() : string.Empty) + readOnlyPart;
+               return spacePart + name + platPart + (id > 0L ? StringTable.StringTable.GetString(2260) + id.ToString() : string.Empty) + readOnlyPart;
             default:
-               return spacePart + name + platPart + (id > 0L ? StringResources.GetString(2246) + id.ToString() : string.Empty) + readOnlyPart;
+               return spacePart + name + platPart + (id > 0L ? StringTable.StringTable.GetString(2246) + id.ToString() : string.Empty) + readOnlyPart;
          }
       }
 
@@ -79,7 +78,7 @@ namespace Prilarix.Data.V3
                DBSetting setting = Operation.GetSetting(key);
                if (setting == null)
                {
-                  throw new Exception(StringResources.GetString(2266));
+                  throw new Exception(StringTable.StringTable.GetString(2266));
                }
                index = new DBIndex { SQLType = setting.SqlType, Space = space, Name = name, Plat = plat, ID = id, ReadOnly = readOnly };
                // initEvent runs while the lock is held and before the index is cached; if it
@@ -105,7 +104,7 @@ namespace Prilarix.Data.V3
                DBSetting setting = Operation.GetSetting(key);
                if (setting == null)
                {
-                  throw new Exception(StringResources.GetString(2266));
+                  throw new Exception(StringTable.StringTable.GetString(2266));
                }
                // The given SqlType is used instead of the setting's, but the setting must still
                // exist.
