@@ -193,6 +193,7 @@ namespace Prilarix.Tests
             Assert.Equal("'[1,2]'", ((Value)new[] { 1, 2 }).ToString());
             Assert.True(((Value)(int?)null).GetIsNull());
             Assert.True(((Value)(string)null).GetIsNull());
+            Assert.Equal("'a''b'", Column.ToValue("a'b").GetText(Index, ColumnNameStyle.Name, false));
         }
 
         [Fact]

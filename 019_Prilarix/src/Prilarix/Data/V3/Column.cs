@@ -97,6 +97,23 @@ namespace Prilarix.Data.V3
         public SqlColumn LENGTH() => new SqlColumn(SqlFunction.LENGTH, this);
         public SqlColumn TOTAL() => new SqlColumn(SqlFunction.TOTAL, this);
         public SqlColumn CAST(CastType castType) => new SqlColumn(SqlFunction.CAST, this, castType);
+        public SqlColumn ToRound() => new SqlColumn(SqlFunction.ROUND, this);
+        public SqlColumn To() => To(this);
+
+        /// <summary>
+        /// CASE WHEN condition THEN column ... ELSE defaultValue END, named after this column.
+        /// </summary>
+        public SqlColumn CaseWhen(SqlColumn defaultValue, params KeyValuePair<Parameter, SqlColumn>[] thens)
+            => new SqlColumn(SqlFunction.CaseWhen, this, new CaseWhen(defaultValue, thens));
+
+        /// <summary> An expression in brackets, e.g. Column.To(a / b). </summary>
+        public static SqlColumn To(SqlColumn expression) => new SqlColumn(SqlFunction.NONE, expression);
+
+        /// <summary> ROUND over a column or an expression. </summary>
+        public static SqlColumn ToRound(SqlColumn expression) => new SqlColumn(SqlFunction.ROUND, expression);
+
+        /// <summary> A literal value as a SQL column, e.g. Column.ToValue(100). </summary>
+        public static SqlColumn ToValue(Value value) => new SqlColumn(SqlFunction.Value, (Column)null, value);
         #endregion
 
         #region Parameters

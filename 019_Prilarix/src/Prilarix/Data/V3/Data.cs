@@ -233,6 +233,9 @@ namespace Prilarix.Data.V3
             return value.m_text;
         }
 
+        /// <summary> This value as a SQL column (a literal). </summary>
+        public SqlColumn ToValue() => Column.ToValue(this);
+
         public bool GetIsNull()
         {
             return m_text == null;

@@ -219,6 +219,12 @@ namespace Prilarix.Data.V3
             set { asName = value; }
         }
 
+        /// <summary> This expression in brackets. </summary>
+        public SqlColumn To() => Column.To(this);
+
+        /// <summary> ROUND over this expression. </summary>
+        public SqlColumn ToRound() => Column.ToRound(this);
+
         /// <summary>
         /// 当列为实际列时，强制重命名该列在 SQL 中的列名。
         /// </summary>
