@@ -37,6 +37,12 @@ namespace ICSharpCode.AvalonEdit
 
         public TextArea TextArea { get; }
 
+        /// <summary>The number of lines of the text (1 for an empty text), laid out or not.</summary>
+        public new int LineCount
+        {
+            get { return Document.Lines.Count; }
+        }
+
         /// <summary>Kept for the XAML that sets it; this plain text box shows no line-number margin.</summary>
         public bool ShowLineNumbers
         {
