@@ -64,7 +64,8 @@ namespace ICSharpCode.AvalonEdit
             if (layer == null) return;
             adorner = new ColorAdorner(this);
             layer.Add(adorner);
-            LayoutUpdated += (s, e) => adorner.InvalidateVisual();
+            AddHandler(ScrollViewer.ScrollChangedEvent, new ScrollChangedEventHandler((s, e) => adorner.InvalidateVisual()));
+            SizeChanged += (s, e) => adorner.InvalidateVisual();
         }
 
         /// <summary>Underlines the parts of lines that the colorizers colour.</summary>
