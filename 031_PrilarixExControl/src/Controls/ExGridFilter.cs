@@ -1,4 +1,4 @@
-using Prilarix.Control.Model;
+using Prilarix.Control;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Control.Model;
+using Prilarix.Control;
 
 namespace Prilarix.ExControl.Controls
 {

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using Prilarix.Control.Model;
+using Prilarix.Control;
 
 namespace Prilarix.ExControl.Controls
 {

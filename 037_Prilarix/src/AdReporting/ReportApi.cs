@@ -698,9 +698,9 @@ namespace AdReporting
             /// unchanged, because nothing here checks them.
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            private static UrlQuerys BuildQuery(long advertiserId, Model model)
+            private static Prilarix.Common.UrlQuerys BuildQuery(long advertiserId, Model model)
             {
-                var pms = new UrlQuerys();
+                var pms = new Prilarix.Common.UrlQuerys();
                 // When advertiserIds is null or empty, the header's advertiser id is sent as the
                 // advertiser parameter. When the list has entries, neither the list nor the header
                 // id is added to the query, so the list never reaches the request built here.

@@ -13,6 +13,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using MLocalItem = Prilarix.Login.V4.MLocalItem;
 using MLogon = QuaveNor.User.MLogon;
 using MRoleItem = QuaveNor.User.MRoleItem;
 

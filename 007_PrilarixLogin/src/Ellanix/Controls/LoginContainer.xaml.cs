@@ -12,6 +12,7 @@ using QuaveNor;
 using Microsoft.Win32;
 using static UiDispatcher;
 using Prilarix.Common;
+using MLocalItem = Prilarix.Login.V4.MLocalItem;
 using User = QuaveNor.User;
 
 namespace Prilarix.Login.Ellanix.Controls

@@ -10,6 +10,7 @@ using Prilarix.Data;
 using Accounts;
 using App.Dispatch;
 using App.Logging;
+using MLocalItem = Prilarix.Login.V4.MLocalItem;
 
 namespace Prilarix.Login.Ellanix.Controls
 {

@@ -66,7 +66,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
                 }
             };
             DateFrame_SelectRange.StartDate = DateTime.Now;
-            DateFrame_SelectRange.SelectedDateType = Prilarix.Control.Model.EReportDateType.定制;
+            DateFrame_SelectRange.SelectedDateType = Prilarix.Control.EReportDateType.定制;
             DateFrame_SelectRange.HideNoneType = true;
             DateFrame_SelectRange.SelectedStartDate = DateTime.Now.Date;
             DateFrame_SelectRange.SelectedEndDate = DateTime.Now.Date;

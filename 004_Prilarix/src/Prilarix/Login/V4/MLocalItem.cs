@@ -1,4 +1,3 @@
-using Prilarix.Login.V4.Database;
 using Prilarix.Login.V4.Xiaolu.Enum;
 using System;
 

@@ -4,8 +4,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-using Prilarix.Login.V4.Controls;
+using Prilarix.Control;
 using Prilarix.Login.V4.Interface;
+using Prilarix.Login.V4.Xiaolu.Enum;
 
 namespace Prilarix.Login.V4.Xiaolu.Controls
 {

@@ -23,7 +23,7 @@ namespace Prilarix.Login.V4.Xiaolu.Controls
         DispatcherTimer loginHotImageTimer;
         int oldIndex = 0;
         UIElement[] loginHotImages;
-        Prilarix.Login.V4.Controls.JwRadioButton[] jwRadioButtons;
+        Prilarix.Control.JwRadioButton[] jwRadioButtons;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LoginLeftContainer()
@@ -36,7 +36,7 @@ namespace Prilarix.Login.V4.Xiaolu.Controls
         void Initializer()
         {
             this.loginHotImages = new UIElement[] { Image_1, Image_2, Image_3 };
-            this.jwRadioButtons = new Prilarix.Login.V4.Controls.JwRadioButton[] { this.JwRadioButton_1, this.JwRadioButton_2, this.JwRadioButton_3 };
+            this.jwRadioButtons = new Prilarix.Control.JwRadioButton[] { this.JwRadioButton_1, this.JwRadioButton_2, this.JwRadioButton_3 };
             foreach (var item in this.jwRadioButtons)
             {
                 item.Click += ItemRadioButton_Click;
@@ -52,7 +52,7 @@ namespace Prilarix.Login.V4.Xiaolu.Controls
         {
             // A Tag that doesn't parse falls back to index 0. Passing false makes a pick of a
             // lower index slide right instead of left.
-            this.AnimationImage(MyConvert.ToInt((sender as Prilarix.Login.V4.Controls.JwRadioButton).Tag, 0), false);
+            this.AnimationImage(MyConvert.ToInt((sender as Prilarix.Control.JwRadioButton).Tag, 0), false);
             // Stop and Start restart the 5-second countdown, so a manual pick isn't followed at
             // once by an automatic one.
             this.loginHotImageTimer.Stop();

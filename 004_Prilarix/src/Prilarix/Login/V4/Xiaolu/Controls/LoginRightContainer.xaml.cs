@@ -1,8 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Login.V4.Controls;
+using Prilarix.Control;
 using Prilarix.Login.V4.Helpers;
 using Prilarix.Login.V4.Interface;
+using Prilarix.Login.V4.Xiaolu.Enum;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Collections.Generic;

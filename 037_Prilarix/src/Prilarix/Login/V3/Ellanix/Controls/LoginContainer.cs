@@ -12,6 +12,7 @@ using DispatchHelpers;
 using Prilarix.Login.V3.Ellanix.Api;
 using Prilarix.Login.V3.Ellanix.Model;
 using Prilarix.Login.V3.Windows;
+using MLocalItem = Prilarix.Login.V4.MLocalItem;
 namespace Prilarix.Login.V3.Ellanix.Controls
 {
     /// <summary>

@@ -20,7 +20,7 @@ namespace Prilarix.Login.V3.Qh360.Api {
                     AccessToken = token
                 };
                 // No query parameters are sent: the token travels only in the auth object.
-                return Qh360Login.Qh360Api.PostApiResult<Account.GetInfo.Data>(auth, Strings.StringLookup.GetString(25188), new UrlQuerys());
+                return Qh360Login.Qh360Api.PostApiResult<Account.GetInfo.Data>(auth, Strings.StringLookup.GetString(25188), new Prilarix.Common.UrlQuerys());
             }
 
             /// <summary>
@@ -113,7 +113,7 @@ namespace Prilarix.Login.V3.Qh360.Api {
                 // The password is MD5-hashed and then AES-encrypted with Config.Default.Secret. If
                 // encryption fails it comes back empty, so UQs leaves userPwd out and the request
                 // goes without a password.
-                UrlQuerys uqs = UQs(userName, APIEncrypt.MyEncryption(userPwd, Config.Default.Secret));
+                Prilarix.Common.UrlQuerys uqs = UQs(userName, APIEncrypt.MyEncryption(userPwd, Config.Default.Secret));
                 // The auth object carries no token or account ID; the credentials travel only in
                 // the query.
                 return Qh360Login.Qh360Api.PostApiResult<Account.ManagerLogin.Data>(new AuthQh360(), Strings.StringLookup.GetString(25280), uqs);
@@ -122,8 +122,8 @@ namespace Prilarix.Login.V3.Qh360.Api {
             /// c is the user name and o the encrypted password. A null or empty value is left out
             /// of the query rather than sent as an empty parameter.
             /// </summary>
-            private static UrlQuerys UQs(string c, string o) {
-                UrlQuerys uqs = new UrlQuerys();
+            private static Prilarix.Common.UrlQuerys UQs(string c, string o) {
+                Prilarix.Common.UrlQuerys uqs = new Prilarix.Common.UrlQuerys();
                 if (!string.IsNullOrEmpty(c))
                     uqs.Add("userName", c);
                 if (!string.IsNullOrEmpty(o))

@@ -29,9 +29,9 @@ namespace Prilarix.Login.V3.Tencent.Api
             /// Maps Model to the service's parameter names. account_id, page and page_size are
             /// always written. The two optional lists are written only when they have content.
             /// </summary>
-            private static Common.UrlQuerys PostData(Model c)
+            private static Prilarix.Common.UrlQuerys PostData(Model c)
             {
-                Common.UrlQuerys dict = new Common.UrlQuerys();
+                Prilarix.Common.UrlQuerys dict = new Prilarix.Common.UrlQuerys();
                 dict["account_id"] = c.AccountId;
                 dict["page"] = c.Page;
                 dict["page_size"] = c.PageSize;

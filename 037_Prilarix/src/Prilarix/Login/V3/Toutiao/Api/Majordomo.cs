@@ -32,9 +32,9 @@ namespace Prilarix.Login.V3.Toutiao.Api
                     return ToutiaoAuthHelpers.ToutiaoApi.GetResult<Data>(auth, "/open_api/oauth2/advertiser/get/", P(accountId).ToQueryString());
                 }
 
-                private static Common.UrlQuerys P(Int64 c)
+                private static Prilarix.Common.UrlQuerys P(Int64 c)
                 {
-                    Common.UrlQuerys p = new Common.UrlQuerys();
+                    Prilarix.Common.UrlQuerys p = new Prilarix.Common.UrlQuerys();
                     p.Add("access_token", c);
 
                     return p;

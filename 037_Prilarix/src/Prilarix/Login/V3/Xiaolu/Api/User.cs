@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Login.V3.Xiaolu.Model;
+using MLocalItem = Prilarix.Login.V4.MLocalItem;
 
 namespace Prilarix.Login.V3.Xiaolu.Api
 {
