@@ -1,8 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 using QuaveNor.Lanmenia.Api;
-using QuaveNor.Lanmenia.Api.AudienceService;
+using static QuaveNor.Lanmenia.Api.AudienceService;
 using QuaveNor.Model;
+using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
 
 namespace QuaveNor.Lanmenia
 {
