@@ -248,30 +248,12 @@ namespace Prilarix.Control
         private System.Nullable<bool> isSelectedAllValue;
         private int exceptCount;
         private int totalCount;
-        private TrackingHandler firstTracker;
-        private TrackingHandler secondTracker;
-        private TrackingHandler filterTracking;
-        /// <summary>
-        /// 当请求加载数据的分页变化时，会调用此委托
-        /// </summary>
-        private Action<int, int> rangeChanged;
-        private Action<int> indexChanged;
         private Action<int> searchCountChanged;
-        private Action<List<string>> keysChanged;
-        private Action<List<IJwDataGridItem>> itemsChanged;
-        private Action<JwDataGridColumnSort> columnSortChangedHandlers;
-        private Action columnHeaderIndexChangedHandlers;
         private Action pageChanged;
-        private Action afterRefresh;
         /// <summary>
         /// 当JwDataGrid需要加载数据时该委托会被请求
         /// </summary>
         public System.Func<JwDataGridCondition, IJwDataGridItem[]> LoadDataDelegate;
-        /// <summary>
-        /// 构造新行的委托
-        /// </summary>
-        private System.Func<JwDataGridCondition, List<IJwDataGridItem>, IJwDataGridItem> itemSelector;
-        private bool isBusy;
         #endregion
     }
 }

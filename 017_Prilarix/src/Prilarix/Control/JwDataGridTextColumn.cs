@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Xaml;
 using Prilarix.Data;
-using Prilarix.Extensions;
+using Prilarix.Common.Extensions;
 using Logging;
 namespace Prilarix.Control
 {

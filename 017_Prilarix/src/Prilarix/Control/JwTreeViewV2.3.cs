@@ -300,7 +300,7 @@ namespace Prilarix.Control
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal System.String GetParentKey(System.String key)
+        internal System.String FindParentKey(System.String key)
         {
             lock (syncLock)
             {
@@ -321,7 +321,7 @@ namespace Prilarix.Control
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal JwTreeViewItemV2 GetParentItem(System.String key)
+        internal JwTreeViewItemV2 FindParentItem(System.String key)
         {
             lock (syncLock)
             {
@@ -340,7 +340,7 @@ namespace Prilarix.Control
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal Prilarix.Common.KeyValueUnionItem GetParentKeyValueItem(System.String key)
+        internal Prilarix.Common.KeyValueUnionItem FindParentKeyValueItem(System.String key)
         {
             lock (syncLock)
             {

@@ -3,7 +3,6 @@ using Prilarix.Common;
 using Strings;
 using log4net.Core;
 using Microsoft.Windows.Shell;
-using MetadataResolution;
 using RelationStore;
 using Logging;
 using System;
@@ -15,7 +14,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using TinyPinyin.Core;
-using Support;
 
 namespace Prilarix.Control
 {
