@@ -15,7 +15,7 @@ namespace Prilarix.Login
     using Prilarix.Login.Kuaishou.Controls;
     using System.Windows;
     using System.Windows.Controls;
-    using QuaveNor.AccountInvalidManager;
+    using static QuaveNor.AccountInvalidManager;
 
     public class Login
     {

@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.Ellanix.User;
+using static QuaveNor.Ellanix.User;
 using QuaveNor.Ellanix.Websocket;
 using Prilarix.Control;
 using Prilarix.Control.IPC;

@@ -1,7 +1,7 @@
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 using Microsoft.Win32;
 using System;

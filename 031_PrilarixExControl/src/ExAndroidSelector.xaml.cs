@@ -2,7 +2,7 @@ namespace Prilarix.ExControl
 {
     using Prilarix.Control;
     using Prilarix.ExControl.Controls;
-    using QuaveNor.Ellanix.Account;
+    using static QuaveNor.Ellanix.Account;
     using System;
     using System.Collections.Generic;
     using System.Windows;

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using log4net;
 using System;
 using System.Collections.Concurrent;

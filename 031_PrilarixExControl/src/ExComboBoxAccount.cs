@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Linq;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System.Windows.Controls;
 using Prilarix.Data.V3;
 

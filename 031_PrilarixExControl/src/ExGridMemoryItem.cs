@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using Prilarix.Control.JwDataGrid;
+using static Prilarix.Control.JwDataGrid;
 
 namespace Prilarix.ExControl
 {

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.JwDataGrid;
+using static Prilarix.Control.JwDataGrid;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,4 +1,4 @@
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using log4net;
 using ShellView;
 using System;

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.Common;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Request.App.Model.Response;
 
 namespace Prilarix.ExControl

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.ExControl
 {

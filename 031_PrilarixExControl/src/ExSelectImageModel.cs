@@ -1,4 +1,4 @@
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.ExControl
 {

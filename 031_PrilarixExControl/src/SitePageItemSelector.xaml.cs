@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 using Prilarix.Common;
 using Prilarix.Control;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System.Windows.Markup;
 using System.Windows.Threading;
 using System.Diagnostics;

@@ -6,7 +6,7 @@ using Prilarix.Data.V3;
 using Prilarix.Control;
 using System.Windows.Controls;
 using System.Diagnostics;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System.Windows.Media.Imaging;
 
 namespace Prilarix.ExControl

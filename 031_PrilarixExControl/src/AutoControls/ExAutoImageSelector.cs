@@ -8,7 +8,7 @@ using Prilarix.ExControl.Controls.ExSelector;
 using Prilarix.ExControl.Interface;
 using Prilarix.ExControl.Models;
 using Prilarix.ExControl.Tools;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix;
 
 namespace Prilarix.ExControl.AutoControls;

@@ -9,7 +9,7 @@ using Prilarix.ExControl.Info;
 using System.IO;
 using Prilarix.ExControl.Tools;
 using Prilarix.Data.V3;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Control;
 using QuaveNor.Ellanix;
 using System.Linq;

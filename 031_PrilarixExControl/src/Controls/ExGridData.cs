@@ -10,7 +10,7 @@ using System.ComponentModel;
 using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Control;
-using Prilarix.Control;
+using Prilarix.Control.Model;
 using Prilarix.ExControl.Common;
 
 namespace Prilarix.ExControl.Controls

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Media.Animation;
 using Prilarix.Control;
 using Prilarix.Data;
-using Prilarix.Control;
+using Prilarix.Control.Model;
 using System.Runtime.CompilerServices;
 
 

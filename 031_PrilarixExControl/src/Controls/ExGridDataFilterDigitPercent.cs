@@ -1,5 +1,5 @@
 using Prilarix.Data;
-using Prilarix.Control;
+using Prilarix.Control.Model;
 using Prilarix.Control;
 
 namespace Prilarix.ExControl.Controls {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Data;
-using Prilarix.Control;
+using Prilarix.Control.Model;
 using Prilarix.Control;
 
 namespace Prilarix.ExControl.Controls {

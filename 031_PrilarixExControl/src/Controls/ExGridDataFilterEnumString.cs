@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.Data;
-using Prilarix.Control;
+using Prilarix.Control.Model;
 using Prilarix.Control;
 
 namespace Prilarix.ExControl.Controls {

@@ -1,4 +1,4 @@
-using Prilarix.Control;
+using Prilarix.Control.Model;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Control;
+using Prilarix.Control.Model;
 
 namespace Prilarix.ExControl.Controls
 {

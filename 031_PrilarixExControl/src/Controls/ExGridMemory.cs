@@ -11,7 +11,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control;
+using Prilarix.Control.Model;
 using Prilarix.ExControl.Common;
 
 namespace Prilarix.ExControl.Controls
@@ -1071,7 +1071,7 @@ namespace Prilarix.ExControl.Controls
         /// </summary>
         /// <param name="searchFilter"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FilterActionHandler(Prilarix.Control.MSearchFilter searchFilter)
+        private void FilterActionHandler(Prilarix.Control.Model.MSearchFilter searchFilter)
         {
             try
             {

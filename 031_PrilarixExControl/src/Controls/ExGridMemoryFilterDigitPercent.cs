@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using Prilarix.Control;
+using Prilarix.Control.Model;
 
 namespace Prilarix.ExControl.Controls
 {

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using Prilarix.Control;
+using Prilarix.Control.Model;
 using System.Collections.Generic;
 
 namespace Prilarix.ExControl.Controls

@@ -1,7 +1,7 @@
 #region using
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control;
+using Prilarix.Control.Model;
 using Prilarix.ExControl.Common;
 using Prilarix.ExControl.Controls;
 using Prilarix.WpfLoger;

@@ -10,7 +10,7 @@ using Prilarix.ExControl;
 using System.Diagnostics;
 using System.Threading;
 using Prilarix.ExControl.Controls.ExSelector;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using log4net;
 
 namespace Prilarix.ExControl.Controls

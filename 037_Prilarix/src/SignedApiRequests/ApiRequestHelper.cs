@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using System.Text;
 using Prilarix.Login.V3.Common;
-using Prilarix.Login.V3.Fail;
+using static Prilarix.Login.V3.Fail;
 using Prilarix.Login.V3;
 using Prilarix.Login.V3.Welvozo.Api;
 using Prilarix.Control;

@@ -5,7 +5,7 @@ namespace ToutiaoAuthHelpers
     using System.Runtime.CompilerServices;
     using System.Text;
     using Prilarix.Login.V3.Common;
-    using Prilarix.Login.V3.Fail;
+    using static Prilarix.Login.V3.Fail;
     using Prilarix.Login.V3.Toutiao.Api;
     using Prilarix.Common;
 

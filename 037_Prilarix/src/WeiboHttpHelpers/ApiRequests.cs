@@ -1,5 +1,5 @@
 using Prilarix.Login.V3.Common;
-using Prilarix.Login.V3.Fail;
+using static Prilarix.Login.V3.Fail;
 using Prilarix.Login.V3.Weibo.Api;
 using System.Net;
 using System.Text;

@@ -3,7 +3,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl.Models;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 using log4net;
 using System;

@@ -1,5 +1,5 @@
 using Prilarix.Control;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using Prilarix.ExControl.GameSDK.SitePage;

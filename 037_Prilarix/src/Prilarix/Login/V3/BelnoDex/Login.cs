@@ -1,7 +1,7 @@
 using log4net;
 using System.Web;
 using Prilarix.Control;
-using QuaveNor.Ellanix.Auth;
+using static QuaveNor.Ellanix.Auth;
 using Prilarix.SDKV3.Ellanix;
 using Prilarix.Login.V3.BelnoDex.Model;
 using System.Windows;

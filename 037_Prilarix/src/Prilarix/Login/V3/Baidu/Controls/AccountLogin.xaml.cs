@@ -9,7 +9,7 @@ using System.Windows.Threading;
 
 using Prilarix.Login.V3.Windows;
 using Prilarix.Login.V3.Baidu.Api;
-using Prilarix.Login.V3.Baidu.Api.Account;
+using static Prilarix.Login.V3.Baidu.Api.Account;
 using Prilarix.Login.V3.Common;
 using DispatchHelpers;
 

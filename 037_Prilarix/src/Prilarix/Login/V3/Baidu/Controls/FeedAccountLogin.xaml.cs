@@ -9,8 +9,8 @@ using System.Windows.Threading;
 
 using Prilarix.Login.V3.Windows;
 using Prilarix.Login.V3.Baidu.Api;
-using Prilarix.Login.V3.Baidu.Api.Account;
-using Prilarix.Login.V3.Baidu.Api.AccountFeed;
+using static Prilarix.Login.V3.Baidu.Api.Account;
+using static Prilarix.Login.V3.Baidu.Api.AccountFeed;
 using Prilarix.Login.V3.Common;
 using DispatchHelpers;
 
