@@ -3,7 +3,6 @@ using static QuaveNor.Ellanix.User;
 using QuaveNor.Ellanix.Websocket;
 using Prilarix.Control;
 using Prilarix.Control.IPC;
-using Prilarix.Control.IPC.Handle;
 using System;
 using System.Collections.Generic;
 using System.Linq;

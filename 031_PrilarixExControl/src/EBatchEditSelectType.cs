@@ -5,10 +5,6 @@ using System.Windows.Media.Animation;
 
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.MappingItem;
-using Prilarix.XL.ViewModel;
-using Prilarix.XL.ViewModel.Data;
-using Prilarix.XL.SdkModel;
 
 namespace Prilarix.ExControl
 {

@@ -25,11 +25,9 @@ using Prilarix.Data.V3;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.v3;
-using Prilarix.Common.AttachBinder;
 using QuaveNor.v3.Data;
 using Prilarix.SDKV3.Ellanix.Model;
 using Prilarix.SDKV3.Ellanix.Query;
-using Prilarix.Common.Helpers;
 using WinButton = System.Windows.Controls.Button;
 
 namespace Prilarix.ExControl

@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Control.Xlate;
 using Prilarix.Data.V3;
 using Prilarix.Common;
-using Prilarix.Control.WpfComponent;
 using ICSharpCode.AvalonEdit.Document;
 
 namespace Prilarix.ExControl

@@ -1,4 +1,3 @@
-using Prilarix.Control.Xlate;
 
 namespace Prilarix.ExControl
 {

@@ -1,4 +1,3 @@
-using MCommon;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;

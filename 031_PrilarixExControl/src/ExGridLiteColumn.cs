@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Control.Xlate;
 using Prilarix.Data.V3;
 using System.Windows;
 using System.Windows.Data;

@@ -1,6 +1,5 @@
 using static QuaveNor.Ellanix.Account;
 using log4net;
-using ShellView;
 using System;
 using System.Collections.Generic;
 using System.IO;

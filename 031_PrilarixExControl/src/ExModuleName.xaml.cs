@@ -1,4 +1,3 @@
-using ShellView;
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;

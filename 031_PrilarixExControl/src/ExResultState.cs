@@ -1,4 +1,3 @@
-using Prilarix.XL.ViewModel.Plan;
 
 namespace Prilarix.ExControl
 {

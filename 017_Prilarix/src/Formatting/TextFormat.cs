@@ -1,9 +1,11 @@
 namespace Formatting;
 
 /// <summary>
-/// Only member is Text with value 1, so zero is not a named value.
+/// Default (zero) is the value a list starts with; Text and List are the other item styles its callers set.
 /// </summary>
 internal enum TextFormat
 {
+    Default = 0,
     Text = 1,
+    List = 2,
 }

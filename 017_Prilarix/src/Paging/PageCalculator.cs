@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Common.UtilMethod;
 using Logging;
 
 namespace Paging

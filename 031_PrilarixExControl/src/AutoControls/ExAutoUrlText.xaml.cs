@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Diagnostics;
 using System.Windows.Input;
 using System.Threading;
-using Prilarix.ExControl.Info;
 using System.IO;
 using Prilarix.ExControl.Tools;
 using Prilarix.Data.V3;

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Web;
 using ICSharpCode.SharpZipLib.GZip;
 using Prilarix.Common;
-using Prilarix.Login.V3.Lanmenia.Model;
 using Prilarix.Login.V3.BelnoDex;
 using Prilarix.Login.V3.BelnoDex.Model;
 using QuaveNor.Ellanix;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using Prilarix.Login.Ellanix;
 using QuaveNor;
 using Prilarix.Data;
-using Prilarix.Common.Language;
 
 namespace Prilarix.Login.Ellanix.Controls
 {

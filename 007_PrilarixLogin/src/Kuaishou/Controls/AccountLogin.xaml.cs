@@ -11,7 +11,6 @@ using System.Web;
 using Prilarix.Common;
 using App.Dispatch;
 using App.Logging;
-using KuaishouAuth;
 
 namespace Prilarix.Login.Kuaishou.Controls
 {

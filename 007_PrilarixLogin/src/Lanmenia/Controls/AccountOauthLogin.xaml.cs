@@ -14,8 +14,6 @@ namespace Prilarix.Login.Lanmenia.Controls
     using Prilarix.Common;
     using Prilarix.Login.Interface;
     using AuthClient;
-    using Diagnostics2;
-    using UiThreading;
 
     /// <summary>
     /// AccountOauthLogin.xaml 的交互逻辑

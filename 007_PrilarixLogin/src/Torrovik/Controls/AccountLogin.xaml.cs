@@ -22,7 +22,6 @@ namespace Prilarix.Login.Torrovik.Controls
     using Prilarix.Login.Interface;
     using Prilarix.Login.Torrovik.Model;
     using Qh360Login;
-    using Qh360Models;
     using StringLookup;
 
     using SDK = QuaveNor;

@@ -1,4 +1,3 @@
-using Prilarix.Common.Cjson;
 using Prilarix.Common;
 
 namespace Prilarix.Login.Torrovik.Model

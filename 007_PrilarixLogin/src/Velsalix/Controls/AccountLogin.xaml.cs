@@ -16,7 +16,6 @@ using Prilarix.Data;
 using Prilarix.Login.Velsalix.Model;
 using App.Dispatch;
 using App.Logging;
-using LoginSession;
 
 namespace Prilarix.Login.Velsalix.Controls
 {

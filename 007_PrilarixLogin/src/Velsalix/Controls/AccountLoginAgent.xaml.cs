@@ -13,7 +13,6 @@ using QuaveNor;
 using App.Dispatch;
 using App.Logging;
 using App.Registry;
-using LoginSession;
 
 namespace Prilarix.Login.Velsalix.Controls
 {

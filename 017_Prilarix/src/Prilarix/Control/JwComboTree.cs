@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Control.Common;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using Prilarix.Common.Logs;
-using Prilarix.Common.Threads;
 using Logging;
 
 namespace Prilarix.Control;

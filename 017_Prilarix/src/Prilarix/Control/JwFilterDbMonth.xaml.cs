@@ -7,9 +7,7 @@ namespace Prilarix.Control
     using System.Windows.Input;
     using System.Xml.Serialization;
     using Prilarix.Common;
-    using Prilarix.Common.Application;
     using Prilarix.Common.Extensions;
-    using Prilarix.Model;
     using Logging;
 
     /// <summary>

@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Common.Command;
 using Prilarix.Common.Extensions;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Prilarix.Common.Extensions;
-using JwDiv2;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Documents;
-using Prilarix.Common.Extension;
+using Prilarix.Common.Extensions;
 using log4net;
 using Logging;
 

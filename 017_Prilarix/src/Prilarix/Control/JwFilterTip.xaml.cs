@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using Prilarix.Common;
-using Prilarix.Common.Classes;
 
 namespace Prilarix.Control
 {

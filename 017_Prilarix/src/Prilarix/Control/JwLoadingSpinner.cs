@@ -1,4 +1,3 @@
-using App.Media.Extensions;
 using Prilarix.Common;
 using Logging;
 using System;

@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using Prilarix.Common.Extension;
+using Prilarix.Common.Extensions;
 using Logging;
 using System;
 using System.Collections.Generic;

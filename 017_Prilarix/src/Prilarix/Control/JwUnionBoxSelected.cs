@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Prilarix.Common;
-using Logging.Diagnostics2;
 
 namespace Prilarix.Control
 {

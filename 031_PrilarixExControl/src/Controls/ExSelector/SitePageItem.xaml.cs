@@ -2,7 +2,6 @@ using Prilarix.Control;
 using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
-using Prilarix.ExControl.GameSDK.SitePage;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using static QuaveNor.Ellanix.Account;
-using Prilarix.ExControl.GameSDK.SitePage;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,4 +1,3 @@
-using Prilarix.Login.V4.Controls;
 using Prilarix.Login.V4.Xiaolu.Controls;
 using QuaveNor.Ellanix.V4;
 using System;

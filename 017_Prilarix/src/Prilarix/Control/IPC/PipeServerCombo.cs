@@ -8,12 +8,9 @@ using System.Windows;
 using Channels;
 using Ipc.Mixed;
 using Ipc.Pipes;
-using Prilarix.Common.Helper;
 using Logging;
-using MyCommonLogic;
 using Native;
 using PipeTransport;
-using Protocol.DigitalPack;
 
 namespace Prilarix.Control.IPC
 {

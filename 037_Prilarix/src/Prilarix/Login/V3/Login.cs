@@ -1,6 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Login.V3.Ellanix.Api;
-using Prilarix.Ellanix.SDK;
 using System;
 using System.Diagnostics;
 using System.Windows;
@@ -12,7 +10,6 @@ using Prilarix.Login.V3.Qh360.Controls;
 using Prilarix.Login.V3.BelnoDex.Controls;
 using Prilarix.Login.V3.Sogou.Controls;
 using Prilarix.Login.V3.Toutiao.Controls;
-using Prilarix.Login.V3.Weibo.Controls;
 using Prilarix.Login.V3.Windows;
 using Prilarix.Login.V3.Ellanix.Controls;
 using Prilarix.Login.V3.Welvozo.Controls;

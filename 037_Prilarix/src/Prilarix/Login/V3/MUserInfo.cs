@@ -5,7 +5,6 @@ namespace Prilarix.Login.V3
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
 
-    using Ellanix.Model;
 
     /// <summary>
     /// 用户基本信息Model类。

@@ -1,9 +1,6 @@
 using System;
 using System.Windows;
-using IPC.Structs;
 using Prilarix.Common;
-using Prilarix.Common.Common;
-using Prilarix.Common.Data.AppData;
 using Prilarix.Common.IPC;
 using Logging;
 

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Login.V4.Helpers;
 using Prilarix.Login.V4.Interface;
 using Prilarix.Login.V4.Xiaolu.Enum;
 using QuaveNor.Ellanix.V4;

@@ -3,7 +3,6 @@ namespace Prilarix.Login.V3.BelnoDex.Controls
     using DispatchHelpers;
     using Prilarix.Common;
     using Prilarix.Login.V3.Ali.Api;
-    using Prilarix.Login.V3.Ali.Api.Feed.Account;
     using Prilarix.Login.V3.Windows;
     using Logging;
     using System;

@@ -9,8 +9,6 @@ using QuaveNor.Ellanix;
 using Logging;
 using Validation;
 using DispatchHelpers;
-using Prilarix.Login.V3.Ellanix.Api;
-using Prilarix.Login.V3.Ellanix.Model;
 using Prilarix.Login.V3.Windows;
 using MLocalItem = Prilarix.Login.V4.MLocalItem;
 namespace Prilarix.Login.V3.Ellanix.Controls

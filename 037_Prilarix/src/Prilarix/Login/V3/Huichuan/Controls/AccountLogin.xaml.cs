@@ -1,7 +1,5 @@
 using Prilarix.Login.V3.Ali.Api;
-using Prilarix.Login.V3.Ali.Api.Feed.Account;
 using Prilarix.Login.V3.Common;
-using Prilarix.Login.V3.Common.Models;
 using System;
 using System.Threading;
 using System.Windows;

@@ -1,5 +1,4 @@
 using System;
-using Auth.Api;
 
 namespace Prilarix.Login.V3.Sogou.Api
 {

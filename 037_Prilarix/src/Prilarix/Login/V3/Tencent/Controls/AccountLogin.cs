@@ -6,7 +6,6 @@ using Prilarix.Login.V3.Tencent.Model;
 using Prilarix.Login.V3.Windows;
 using DispatchHelpers;
 using Logging;
-using TencentAuth;
 using System;
 using System.Diagnostics;
 using System.Linq;

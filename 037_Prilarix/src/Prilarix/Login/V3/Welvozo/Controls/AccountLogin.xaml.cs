@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Control;
 using Prilarix.Login.V3.Welvozo.Api;
-using Prilarix.Login.V3.Welvozo.Models;
 using System.Linq;
 using Prilarix.Login.V3.Windows;
 using System.Threading;
