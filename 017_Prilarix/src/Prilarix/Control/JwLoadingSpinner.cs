@@ -1,3 +1,4 @@
+using App.Media.Extensions;
 using Prilarix.Common;
 using Logging;
 using System;

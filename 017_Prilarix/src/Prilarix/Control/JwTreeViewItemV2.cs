@@ -17,7 +17,7 @@ namespace Prilarix.Control
         public event PropertyChangedEventHandler PropertyChanged;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected void NotifyPropertyChanged([CallerMemberName] string propertyName = "")
+        protected void NotifyPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = "")
         {
             // The handler is copied to a local first. A subscriber removed between the null check
             // and the call then cannot cause a null invocation.

@@ -162,13 +162,6 @@ namespace Prilarix.Control {
 		Label,
 	}
 
-	public enum JwScrollBoxSizeTag {
-		Default,
-		Middle,
-		Small,
-		Large,
-	}
-
 	public enum JwSelectBoxStyleTag {
 		CheckBox,
 		Text,
