@@ -911,6 +911,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
         /// <summary>
         /// LIFO queue, so that a new summary request runs before older pending ones.
         /// </summary>
-        private LIFOTaskQueue summaryQueue = new LIFOTaskQueue(null);
+        private Prilarix.ExControl.Models.ExLIFOTaskQueue summaryQueue = new Prilarix.ExControl.Models.ExLIFOTaskQueue(null);
     }
 }

@@ -34,7 +34,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 任务队列
         /// </summary>
-        private LIFOTaskQueue _taskQueue;
+        private Prilarix.ExControl.Models.ExLIFOTaskQueue _taskQueue;
 
         /// <summary>
         /// 当前平台
@@ -95,7 +95,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             try
             {
                 // Every grid reload or clear goes through this queue and ends in RunTask.
-                _taskQueue = new LIFOTaskQueue(RunTask);
+                _taskQueue = new Prilarix.ExControl.Models.ExLIFOTaskQueue(RunTask);
 
                 JwComboBox_Account.Selected += JwComboBox_Account_Selected;
 

@@ -45,7 +45,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.Logger.Control.Error("DoEventFun", ex);
+                Logging.LogRegistry.Control.Error("DoEventFun", ex);
             }
         }
         #endregion

@@ -59,7 +59,7 @@ namespace Prilarix.Control
             }
             catch( Exception ex )
             {
-                Logging.Logger.Control.Error( "调用JwButtonImage_Click发生异常：" , ex );
+                Logging.LogRegistry.Control.Error( "调用JwButtonImage_Click发生异常：" , ex );
             }
         }
 

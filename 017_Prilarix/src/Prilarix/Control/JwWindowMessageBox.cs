@@ -213,7 +213,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.Logger.Control.Error("JwMessageBox.Window_ContentRendered", ex);
+                Logging.LogRegistry.Control.Error("JwMessageBox.Window_ContentRendered", ex);
             }
         }
 
@@ -287,7 +287,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.Logger.Control.Error("JwMessageBox.ShowDialog", ex);
+                Logging.LogRegistry.Control.Error("JwMessageBox.ShowDialog", ex);
                 // On failure the error is logged and false is returned, not thrown.
                 return false;
             }

@@ -1,4 +1,5 @@
 using System;
+using PlatformPopup;
 
 namespace Prilarix.Control
 {

@@ -10,7 +10,7 @@ namespace Prilarix.Control
     /// <summary>
     /// 支持wpf主窗口关闭自动退出LIFO队列
     /// </summary>
-    public class LIFOTaskQueueAutoQuit : LIFOTaskQueue
+    public class LIFOTaskQueueAutoQuit : Prilarix.ExControl.Models.ExLIFOTaskQueue
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LIFOTaskQueueAutoQuit(Action<TaskQueueState> aDefaultTaskFun = null) : base(aDefaultTaskFun)
@@ -36,7 +36,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.Logger.Control.Error("关闭ExitAndClear异常", ex);
+                Logging.LogRegistry.Control.Error("关闭ExitAndClear异常", ex);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -48,7 +48,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.Logger.Control.Error("关闭ExitAndClear异常", ex);
+                Logging.LogRegistry.Control.Error("关闭ExitAndClear异常", ex);
             }
         }
         /// <summary>
@@ -80,7 +80,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.Logger.Control.Error("关闭ClearTask", ex);
+                Logging.LogRegistry.Control.Error("关闭ClearTask", ex);
             }
         }
     }

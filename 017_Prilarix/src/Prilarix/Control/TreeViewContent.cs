@@ -53,9 +53,9 @@ namespace Prilarix.Control
 
         public event Action<object, MouseEventArgs> ItemMouseLeave;
 
-        public event Action<JwTreeView.Item> DownLoadButtonClick;
+        public event Action<JwTreeViewItem> DownLoadButtonClick;
 
-        public event Action<JwTreeView.Item> AbnormalButtonClick;
+        public event Action<JwTreeViewItem> AbnormalButtonClick;
 
         public Style ExpandedStyle
         {
@@ -175,13 +175,13 @@ namespace Prilarix.Control
         }
 
         public static readonly DependencyProperty ItemProperty = DependencyProperty.Register("Item", 
-            typeof(JwTreeView.Item), typeof(TreeViewContent), new FrameworkPropertyMetadata(null, OnItemChanged));
+            typeof(JwTreeViewItem), typeof(TreeViewContent), new FrameworkPropertyMetadata(null, OnItemChanged));
 
-        public JwTreeView.Item Item
+        public JwTreeViewItem Item
         {
             get
             {
-                return (JwTreeView.Item)GetValue(ItemProperty);
+                return (JwTreeViewItem)GetValue(ItemProperty);
             }
             set
             {
@@ -456,7 +456,7 @@ namespace Prilarix.Control
         private static void OnItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             TreeViewContent treeViewContent = (TreeViewContent)d;
-            JwTreeView.Item item = (JwTreeView.Item)e.NewValue;
+            JwTreeViewItem item = (JwTreeViewItem)e.NewValue;
             // A null item is not forwarded, so clearing Item through a binding keeps the row's
             // displayed content.
             if (item != null)
