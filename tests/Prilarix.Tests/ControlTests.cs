@@ -45,5 +45,26 @@ namespace Prilarix.Tests
             Assert.Equal("account_id=43&filtering=%5B%7B%22field%22%3A%22a%20b%22%7D%5D&page=1&fields=", q.ToQueryString(""));
             Assert.Equal("?account_id=43", new UrlQuerys { ["account_id"] = 43L }.ToQueryString("?"));
         }
+
+        // The INI file the login settings (Login.V3/V4 Config.ReadIniValue/SaveData) are kept in.
+        [Fact]
+        public void IniFileHelper_WritesSectionsReplacesKeysAndFallsBackToDefault()
+        {
+            var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "h5-" + System.Guid.NewGuid().ToString("N"), "Config.ini");
+            var ini = new IniFileHelper(path);
+            Assert.Equal("d", ini.ReadString("Config", "UserLocalList", "d"));
+
+            ini.WriteString("Config", "UserLocalList", "a");
+            ini.WriteString("Login", "AutoLogin", "1");
+            ini.WriteString("Config", "Last", "x");
+            ini.WriteString("Config", "UserLocalList", "b");
+
+            var again = new IniFileHelper(path);
+            Assert.Equal("b", again.ReadString("config", "userlocallist", "d"));
+            Assert.Equal("x", again.ReadString("Config", "Last", "d"));
+            Assert.Equal("1", again.ReadString("Login", "AutoLogin", "d"));
+            Assert.Equal("d", again.ReadString("Login", "Last", "d"));
+            Assert.Equal(new[] { "[Config]", "UserLocalList=b", "Last=x", "[Login]", "AutoLogin=1" }, System.IO.File.ReadAllLines(path));
+        }
     }
 }

@@ -47,7 +47,7 @@ namespace LoginWebClient
             }
         }
 
-        internal static Prilarix.Login.V3.Velsalix.Model.MLoginApiAccessToken GetAccessTokenAlternate(string state)
+        internal static Prilarix.Login.Velsalix.Model.MLoginApiAccessToken GetAccessTokenAlternate(string state)
         {
             try
             {
@@ -57,14 +57,14 @@ namespace LoginWebClient
                 {
                     using (System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream()))
                     {
-                        return Prilarix.Common.MyJson.Deserialize<Prilarix.Login.V3.Velsalix.Model.MLoginApiAccessToken>(sr.ReadToEnd());
+                        return Prilarix.Common.MyJson.Deserialize<Prilarix.Login.Velsalix.Model.MLoginApiAccessToken>(sr.ReadToEnd());
                     }
                 }
             }
             catch (System.Exception ex)
             {
                 Loggers.QuaternaryLog.Error(Strings.StringLookup.GetString(0x2D84), ex);
-                return new Prilarix.Login.V3.Velsalix.Model.MLoginApiAccessToken()
+                return new Prilarix.Login.Velsalix.Model.MLoginApiAccessToken()
                 {
                     error = 4,
                     errordesc = Strings.StringLookup.GetString(0x2DB0)
@@ -72,7 +72,7 @@ namespace LoginWebClient
             }
         }
 
-        internal static Prilarix.Login.V3.Velsalix.Model.MLoginApiAccessToken GetAccessToken(string state)
+        internal static Prilarix.Login.Velsalix.Model.MLoginApiAccessToken GetAccessToken(string state)
         {
             try
             {
@@ -82,14 +82,14 @@ namespace LoginWebClient
                 {
                     using (System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream()))
                     {
-                        return Prilarix.Common.MyJson.Deserialize<Prilarix.Login.V3.Velsalix.Model.MLoginApiAccessToken>(sr.ReadToEnd());
+                        return Prilarix.Common.MyJson.Deserialize<Prilarix.Login.Velsalix.Model.MLoginApiAccessToken>(sr.ReadToEnd());
                     }
                 }
             }
             catch (System.Exception ex)
             {
                 Loggers.QuaternaryLog.Error(Strings.StringLookup.GetString(0x2D84), ex);
-                return new Prilarix.Login.V3.Velsalix.Model.MLoginApiAccessToken()
+                return new Prilarix.Login.Velsalix.Model.MLoginApiAccessToken()
                 {
                     error = 4,
                     errordesc = Strings.StringLookup.GetString(0x2DB0)
@@ -149,7 +149,7 @@ namespace LoginWebClient
             }
         }
 
-        internal static Prilarix.Login.V3.Velsalix.Model.MLoginApiAccessToken LoginWithCredentials(string state, string userName, string password, string verifyCode, System.Net.CookieContainer cookies)
+        internal static Prilarix.Login.Velsalix.Model.MLoginApiAccessToken LoginWithCredentials(string state, string userName, string password, string verifyCode, System.Net.CookieContainer cookies)
         {
             try
             {
@@ -229,7 +229,7 @@ namespace LoginWebClient
                     {
                         sr.ReadToEnd();
                     }
-                    return new Prilarix.Login.V3.Velsalix.Model.MLoginApiAccessToken()
+                    return new Prilarix.Login.Velsalix.Model.MLoginApiAccessToken()
                     {
                         error = 4,
                         errordesc = Strings.StringLookup.GetString(0x2DB0)
@@ -239,7 +239,7 @@ namespace LoginWebClient
             catch (System.Exception ex)
             {
                 Loggers.QuaternaryLog.Error(Strings.StringLookup.GetString(0x2D84), ex);
-                return new Prilarix.Login.V3.Velsalix.Model.MLoginApiAccessToken()
+                return new Prilarix.Login.Velsalix.Model.MLoginApiAccessToken()
                 {
                     error = 4,
                     errordesc = Strings.StringLookup.GetString(0x2DB0)
