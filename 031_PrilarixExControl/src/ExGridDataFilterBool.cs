@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Data.V3;
 using Prilarix.Common;
-using ICSharpCode.AvalonEdit.Document;
 
 namespace Prilarix.ExControl
 {

@@ -13,7 +13,11 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
+<<<<<<< HEAD
 using TinyPinyin.Core;
+=======
+using Support;
+>>>>>>> h-4
 
 namespace Prilarix.Control
 {
