@@ -2,7 +2,7 @@ using TreeItemCaching;
 using Prilarix.Common;
 using Strings;
 using log4net.Core;
-using Microsoft.Windows.Shell;
+using System.Windows.Shell;
 using RelationStore;
 using Logging;
 using System;
@@ -13,11 +13,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-<<<<<<< HEAD
-using TinyPinyin.Core;
-=======
-using Support;
->>>>>>> h-4
 
 namespace Prilarix.Control
 {

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Logging;
-using Microsoft.Windows.Shell;
+using System.Windows.Shell;
 
 namespace Prilarix.Control
 {

@@ -5,13 +5,13 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using System.Windows.Input;
-using Microsoft.Windows.Shell;
+using System.Windows.Shell;
 using Prilarix;
 using Brush = System.Windows.Media.Brush;
 using Image = System.Windows.Controls.Image;
 using KeyEventArgs = System.Windows.Input.KeyEventArgs;
 using MessageBox = System.Windows.MessageBox;
-using SystemCommands = Microsoft.Windows.Shell.SystemCommands;
+using SystemCommands = System.Windows.Shell.SystemCommands;
 
 namespace Prilarix.Control
 {
