@@ -11,7 +11,7 @@ using Brush = System.Windows.Media.Brush;
 using Image = System.Windows.Controls.Image;
 using KeyEventArgs = System.Windows.Input.KeyEventArgs;
 using MessageBox = System.Windows.MessageBox;
-using SystemCommands = System.Windows.Shell.SystemCommands;
+using SystemCommands = System.Windows.SystemCommands;
 
 namespace Prilarix.Control
 {

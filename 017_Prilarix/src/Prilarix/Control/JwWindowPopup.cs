@@ -342,12 +342,12 @@ namespace Prilarix.Control
 
             // These bindings let the template's caption buttons run the shell window commands.
             // Hide removes them again after close.
-            CommandBindingClose = new CommandBinding(System.Windows.Shell.SystemCommands.CloseWindowCommand, (sender, e) => System.Windows.Shell.SystemCommands.CloseWindow(this));
+            CommandBindingClose = new CommandBinding(System.Windows.SystemCommands.CloseWindowCommand, (sender, e) => System.Windows.SystemCommands.CloseWindow(this));
             // Maximize and restore are enabled only for CanResize and CanResizeWithGrip. Minimize
             // is enabled for every mode except NoResize.
-            CommandBindingMaximize = new CommandBinding(System.Windows.Shell.SystemCommands.MaximizeWindowCommand, (sender, e) => System.Windows.Shell.SystemCommands.MaximizeWindow(this), (sender, e) => e.CanExecute = ResizeMode == System.Windows.ResizeMode.CanResize || ResizeMode == System.Windows.ResizeMode.CanResizeWithGrip);
-            CommandBindingMinimze = new CommandBinding(System.Windows.Shell.SystemCommands.MinimizeWindowCommand, (sender, e) => System.Windows.Shell.SystemCommands.MinimizeWindow(this), (sender, e) => e.CanExecute = ResizeMode != System.Windows.ResizeMode.NoResize);
-            CommandBindingRestore = new CommandBinding(System.Windows.Shell.SystemCommands.RestoreWindowCommand, (sender, e) => System.Windows.Shell.SystemCommands.RestoreWindow(this), (sender, e) => e.CanExecute = ResizeMode == System.Windows.ResizeMode.CanResize || ResizeMode == System.Windows.ResizeMode.CanResizeWithGrip);
+            CommandBindingMaximize = new CommandBinding(System.Windows.SystemCommands.MaximizeWindowCommand, (sender, e) => System.Windows.SystemCommands.MaximizeWindow(this), (sender, e) => e.CanExecute = ResizeMode == System.Windows.ResizeMode.CanResize || ResizeMode == System.Windows.ResizeMode.CanResizeWithGrip);
+            CommandBindingMinimze = new CommandBinding(System.Windows.SystemCommands.MinimizeWindowCommand, (sender, e) => System.Windows.SystemCommands.MinimizeWindow(this), (sender, e) => e.CanExecute = ResizeMode != System.Windows.ResizeMode.NoResize);
+            CommandBindingRestore = new CommandBinding(System.Windows.SystemCommands.RestoreWindowCommand, (sender, e) => System.Windows.SystemCommands.RestoreWindow(this), (sender, e) => e.CanExecute = ResizeMode == System.Windows.ResizeMode.CanResize || ResizeMode == System.Windows.ResizeMode.CanResizeWithGrip);
 
             CommandBindings.Add(CommandBindingClose);
             CommandBindings.Add(CommandBindingMaximize);
@@ -557,7 +557,7 @@ namespace Prilarix.Control
         /// <param name="e"></param>
         void JwButtonCancle_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.Shell.SystemCommands.CloseWindow(this);
+            System.Windows.SystemCommands.CloseWindow(this);
         }
 
         /// <summary>
