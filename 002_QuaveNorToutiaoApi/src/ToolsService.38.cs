@@ -1,9 +1,4 @@
-using QuaveNor.Toutiao.Model.OMERequest;
-using QuaveNor.Toutiao.Model.OMEResponse;
-using QuaveNor.Toutiao.Request;
-using QuaveNor.Toutiao.Response;
 using System.Collections.Generic;
-using static QuaveNor.Toutiao.Api.UploadService.UploadResponse;
 
 namespace QuaveNor.Toutiao.Api
 {

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Common.MaterialDownUp;
 using QuaveNor.Model;
-using QuaveNor.Util.Ninject;
 using QuaveNor.QH360;
 using System;
 using System.Collections.Concurrent;

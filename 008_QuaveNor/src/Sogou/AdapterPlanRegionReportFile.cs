@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using QuaveNor.Model;
-using QuaveNor.Adapters;
 using System;
 
 namespace QuaveNor.Sogou
@@ -9,7 +8,7 @@ namespace QuaveNor.Sogou
     /// Adapts one row of a regional campaign report file into a PlanRegionReport with province and
     /// city codes.
     /// </summary>
-    public class AdapterPlanRegionReportFile : BasicAdapterFileSogou<RegionReportIndex>, IFileAdapter<PlanRegionReport>
+    public class AdapterPlanRegionReportFile : BasicAdapterFileSogou<RegionReportIndex>, global::QuaveNor.Interface.ISDKModel<PlanRegionReport>
     {
         public AdapterPlanRegionReportFile(string[] values, RegionReportIndex index) : base(values, index)
         {

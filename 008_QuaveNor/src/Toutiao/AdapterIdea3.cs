@@ -1,6 +1,5 @@
 using QuaveNor.Enum;
 using QuaveNor.Model;
-using QuaveNor.Sys;
 using static QuaveNor.Toutiao.Api.CreativeService;
 using System.Collections.Generic;
 
@@ -13,7 +12,7 @@ namespace QuaveNor.Toutiao
     /// </summary>
     public class AdapterIdea3 :
         BasicAdapterToutiao<CreativeRejectReasonRspItem>,
-        IAdapterValue<IdeaTtInfo>
+        global::QuaveNor.Interface.ISDKModel<IdeaTtInfo>
     {
 
         public AdapterIdea3(CreativeRejectReasonRspItem value)
