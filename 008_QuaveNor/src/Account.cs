@@ -7,6 +7,7 @@ using QuaveNor.Ellanix;
 using QuaveNor.Baidu;
 using QuaveNor.Sogou;
 using System.Runtime.CompilerServices;
+using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor
 {

@@ -10,6 +10,7 @@ using QuaveNor.Baidu.Api;
 using Prilarix.Data;
 using static QuaveNor.DataManager;
 using QuaveNor.Ellanix;
+using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.Baidu
 {

@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 
 using QuaveNor.Model;
 using ReportService = QuaveNor.QH360.Api.ReportService;
+using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.QH360
 {

@@ -10,6 +10,7 @@ using static QuaveNor.Sogou.Api.AccountSplitDownloadService;
 using static QuaveNor.Sogou.Api.ReportService;
 using static QuaveNor.Sogou.Api.RealTimeReportService;
 using Prilarix.Common;
+using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.Sogou
 {

@@ -6,6 +6,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.Velsalix.Api;
+using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.Velsalix
 {

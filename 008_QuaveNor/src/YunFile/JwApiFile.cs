@@ -2,6 +2,7 @@ using Prilarix.Common;
 using QuaveNor.Ellanix;
 using System;
 using System.IO;
+using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.YunFile
 {
