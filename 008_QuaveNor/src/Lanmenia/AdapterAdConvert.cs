@@ -3,6 +3,7 @@ using System.Linq;
 
 using static QuaveNor.Lanmenia.Api.AdConvertService;
 using QuaveNor.Model;
+using AdConvertType = QuaveNor.Lanmenia.Api.AdConvertService.AdConvertType;
 
 namespace QuaveNor.Lanmenia
 {

@@ -4,6 +4,8 @@ using System.Linq;
 using static QuaveNor.Lanmenia.Api.CampaignService;
 using Prilarix.Common;
 using QuaveNor.Model;
+using BidType = QuaveNor.Model.BidType;
+using Objective = QuaveNor.Model.Objective;
 
 namespace QuaveNor.Lanmenia
 {

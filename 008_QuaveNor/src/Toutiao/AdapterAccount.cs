@@ -1,6 +1,7 @@
 using QuaveNor.Model;
 using static QuaveNor.Toutiao.Api.AdvertiserService;
 using static QuaveNor.Toutiao.Api.CampaignService;
+using AvatarInfo = QuaveNor.Model.AvatarInfo;
 
 namespace QuaveNor.Toutiao
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using QuaveNor.Model;
 using QuaveNor.Toutiao;
 using static QuaveNor.Toutiao.Api.CreativeService;
+using ImageInfo1 = QuaveNor.Model.ImageInfo1;
 
 namespace QuaveNor.Toutiao
 {

@@ -7,6 +7,7 @@ using static QuaveNor.Velsalix.Api.ReportService;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ScheduleType = QuaveNor.Velsalix.Api.CampaignService.ScheduleType;
 
 namespace QuaveNor.Velsalix
 {

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using QuaveNor.Model;
 using static QuaveNor.Toutiao.Api.AdService;
+using AdReject = QuaveNor.Model.AdReject;
+using CreativeReject = QuaveNor.Model.CreativeReject;
+using MaterialReject = QuaveNor.Model.MaterialReject;
 
 namespace QuaveNor.Toutiao.Adapter
 {

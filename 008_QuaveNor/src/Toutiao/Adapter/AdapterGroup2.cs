@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using QuaveNor.Model;
 using static QuaveNor.Toutiao.Api.AdService;
+using AdUpdateBudgetItem = QuaveNor.Toutiao.Api.AdService.AdUpdateBudgetItem;
 
 namespace QuaveNor.Toutiao.Adapter
 {

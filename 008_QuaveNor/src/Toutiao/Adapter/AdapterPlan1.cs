@@ -2,6 +2,9 @@ using QuaveNor.Model;
 using static QuaveNor.Toutiao.Api.AdService;
 using System;
 using System.Collections.Generic;
+using AdReject = QuaveNor.Model.AdReject;
+using CreativeReject = QuaveNor.Model.CreativeReject;
+using MaterialReject = QuaveNor.Model.MaterialReject;
 
 namespace QuaveNor.Toutiao.Adapter
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using QuaveNor.Model;
 using static QuaveNor.Toutiao.Api.AdService;
+using AdUpdateBidItem = QuaveNor.Toutiao.Api.AdService.AdUpdateBidItem;
 
 namespace QuaveNor.Toutiao.Adapter
 {
