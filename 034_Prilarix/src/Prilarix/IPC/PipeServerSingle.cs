@@ -52,7 +52,7 @@ namespace Prilarix.IPC
             {
                 if (string.IsNullOrEmpty(mPipeName))
                 {
-                    Log.GetLogger().Logger.Error("管道名称不能为空");
+                    Log.GetLogger().GetLog().Error("管道名称不能为空");
                     return false;
                 }
                 // Start on a running server first stops it, then builds a new main pipe.
@@ -60,14 +60,14 @@ namespace Prilarix.IPC
                 {
                     if (!Stop())
                     {
-                        Log.GetLogger().Logger.Error("管道已经启动了.");
+                        Log.GetLogger().GetLog().Error("管道已经启动了.");
                         return false;
                     }
                 }
-                mMainPipe = PipeFactory.CreateNamedPipeServerStream(mPipeName);
+                mMainPipe = PipeFactory.CreateServer(mPipeName);
                 if (mMainPipe == null)
                 {
-                    Log.GetLogger().Logger.Error("创建主通道失败.");
+                    Log.GetLogger().GetLog().Error("创建主通道失败.");
                     return false;
                 }
                 // The flags are reset before the thread starts, so the listener loop does not exit
@@ -84,7 +84,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("启动管道过程异常.", err);
+                Log.GetLogger().GetLog().Error("启动管道过程异常.", err);
                 return false;
             }
         }
@@ -100,7 +100,7 @@ namespace Prilarix.IPC
                     // the dictionary through the disconnect handler.
                     foreach (var ac in mPipeConns.Values.ToList())
                     {
-                        ac.Stop();
+                        ac.Close();
                     }
                     mPipeConns.Clear();
                 }
@@ -110,7 +110,7 @@ namespace Prilarix.IPC
                     NamedPipeClientStream stopConn = PipeFactory.CreateClient(mPipeName, ".");
                     if (stopConn == null)
                     {
-                        Log.GetLogger().Logger.Error("关闭管道失败，客户端创建失败.");
+                        Log.GetLogger().GetLog().Error("关闭管道失败，客户端创建失败.");
                     }
                     else
                     {
@@ -125,7 +125,7 @@ namespace Prilarix.IPC
                         }
                         catch (Exception err)
                         {
-                            Log.GetLogger().Logger.Error("关闭服务管道失败，连接服务端失败。", err);
+                            Log.GetLogger().GetLog().Error("关闭服务管道失败，连接服务端失败。", err);
                             return false;
                         }
                     }
@@ -149,7 +149,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("关闭管道过程异常", err);
+                Log.GetLogger().GetLog().Error("关闭管道过程异常", err);
                 return false;
             }
         }
@@ -161,24 +161,24 @@ namespace Prilarix.IPC
                 // without sending.
                 if (!mPipeConns.TryGetValue(aConnPipeName, out PipeConnection connObj))
                 {
-                    Log.GetLogger().Logger.Error("管道还未创建，无法发送数据。");
+                    Log.GetLogger().GetLog().Error("管道还未创建，无法发送数据。");
                     return false;
                 }
-                if (!connObj.IsPipeAlive())
+                if (!connObj.IsAvailable())
                 {
-                    Log.GetLogger().Logger.Error("管道已经失效，不能发送数据。");
+                    Log.GetLogger().GetLog().Error("管道已经失效，不能发送数据。");
                     return false;
                 }
                 if (aMsg == null || aMsg.Head == null)
                 {
-                    Log.GetLogger().Logger.Error("发送的数据不允许为空.");
+                    Log.GetLogger().GetLog().Error("发送的数据不允许为空.");
                     return false;
                 }
-                return connObj.SendMessageData(aMsg);
+                return connObj.Send(aMsg);
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("发送数据异常", err);
+                Log.GetLogger().GetLog().Error("发送数据异常", err);
                 return false;
             }
         }
@@ -193,23 +193,23 @@ namespace Prilarix.IPC
                 }
                 if (aMsg == null || aMsg.Head == null)
                 {
-                    Log.GetLogger().Logger.Error("广播的数据不允许为空.");
+                    Log.GetLogger().GetLog().Error("广播的数据不允许为空.");
                     return false;
                 }
                 // Connections that are not alive are skipped. The result of each send is ignored,
                 // so true only means the loop ran.
                 foreach (var ac in mPipeConns.Values.ToList())
                 {
-                    if (ac.IsPipeAlive())
+                    if (ac.IsAvailable())
                     {
-                        ac.SendMessageData(aMsg);
+                        ac.Send(aMsg);
                     }
                 }
                 return true;
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("服务端广播数据过程中异常", err);
+                Log.GetLogger().GetLog().Error("服务端广播数据过程中异常", err);
                 return false;
             }
         }
@@ -224,16 +224,16 @@ namespace Prilarix.IPC
                 {
                     return true;
                 }
-                if (!connObj.IsPipeAlive())
+                if (!connObj.IsAvailable())
                 {
                     return true;
                 }
-                connObj.Stop();
+                connObj.Close();
                 return true;
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("关闭管道异常.", err);
+                Log.GetLogger().GetLog().Error("关闭管道异常.", err);
                 return false;
             }
         }
@@ -247,7 +247,7 @@ namespace Prilarix.IPC
                 {
                     if (mMainPipe == null)
                     {
-                        Log.GetLogger().Logger.Error("主管道为空无法继续监听.");
+                        Log.GetLogger().GetLog().Error("主管道为空无法继续监听.");
                         break;
                     }
                     //阻塞连接
@@ -256,7 +256,7 @@ namespace Prilarix.IPC
                     {
                         break;
                     }
-                    string mSubPipeName = PipeFactory.GeneratePipeName(mPipeName);
+                    string mSubPipeName = PipeFactory.CreatePipeName(mPipeName);
                     // Stop locks the same object? No: only this block locks it, so the lock does
                     // not hold back Stop's ClosePipe.
                     lock (mMainPipe)
@@ -279,7 +279,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("监听客户端连接过程出错.", err);
+                Log.GetLogger().GetLog().Error("监听客户端连接过程出错.", err);
                 return;
             }
             finally
@@ -305,18 +305,18 @@ namespace Prilarix.IPC
                 {
                     return;
                 }
-                NamedPipeServerStream subPipe = PipeFactory.CreateNamedPipeServerStream(aSubPipeName);
+                NamedPipeServerStream subPipe = PipeFactory.CreateServer(aSubPipeName);
                 if (subPipe == null)
                 {
-                    Log.GetLogger().Logger.Error("创建数据子通道失败.");
+                    Log.GetLogger().GetLog().Error("创建数据子通道失败.");
                     return;
                 }
                 PipeConnection connInfo = new PipeConnection(subPipe, aSubPipeName, true, true);
-                connInfo.ReceiveMsgEvent = OnReceiveMsgHandler;
-                connInfo.DisconnectEvent = OnDisconnectHandler;
+                connInfo.OnReceived = OnReceiveMsgHandler;
+                connInfo.OnDisconnected = OnDisconnectHandler;
                 if (!connInfo.Start())
                 {
-                    Log.GetLogger().Logger.Error("启动数据子通道失败.");
+                    Log.GetLogger().GetLog().Error("启动数据子通道失败.");
                     return;
                 }
                 // The connection is registered only after Start succeeds, so SendMsg and Broadcast
@@ -326,7 +326,7 @@ namespace Prilarix.IPC
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("接受客户端连接回调异常.", err);
+                Log.GetLogger().GetLog().Error("接受客户端连接回调异常.", err);
             }
         }
 
@@ -336,11 +336,11 @@ namespace Prilarix.IPC
             {
                 // Exceptions thrown by subscribers are logged here, so they never reach the
                 // connection's read loop.
-                ReceiveMsgEvent?.Invoke(sender.PipeName, aMsg);
+                ReceiveMsgEvent?.Invoke(sender.Name, aMsg);
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("收到客户端消息回调异常.", err);
+                Log.GetLogger().GetLog().Error("收到客户端消息回调异常.", err);
             }
         }
         private void OnDisconnectHandler(PipeConnection sender)
@@ -349,13 +349,13 @@ namespace Prilarix.IPC
             {
                 // The connection is stopped before it is removed and before subscribers are told,
                 // so nothing can send on it once DisconnectEvent fires.
-                sender.Stop();
-                mPipeConns.TryRemove(sender.PipeName, out PipeConnection temp);
-                DisconnectEvent?.Invoke(sender.PipeName);
+                sender.Close();
+                mPipeConns.TryRemove(sender.Name, out PipeConnection temp);
+                DisconnectEvent?.Invoke(sender.Name);
             }
             catch (Exception err)
             {
-                Log.GetLogger().Logger.Error("客户端断开回调异常.", err);
+                Log.GetLogger().GetLog().Error("客户端断开回调异常.", err);
             }
         }
     }
