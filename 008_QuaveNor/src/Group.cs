@@ -9,14 +9,14 @@ namespace QuaveNor
     /// </summary>
     public class Group
     {
-        private static readonly IConcreteGroup[] concrete;
+        private static readonly Interface.IGroup[] concrete;
 
         static Group()
         {
             // Slots 4–11 stay null. The single-account methods return null for those platforms
             // through ?., while the batch lambdas throw. An out-of-range Plat throws in either
             // case.
-            concrete = new IConcreteGroup[12];
+            concrete = new Interface.IGroup[12];
             concrete[0] = new Baidu.Group();
             concrete[1] = new QH360.Group();
             concrete[2] = new Sogou.Group();

@@ -12,7 +12,7 @@ namespace QuaveNor
         /// <summary>
         /// 创意类集合
         /// </summary>
-        static readonly IIdea[] IdeaClass = new IIdea[12]{
+        static readonly Interface.IIdea[] IdeaClass = new Interface.IIdea[12]{
             new QuaveNor.Baidu.Idea(),
             new QuaveNor.QH360.Idea(),
             new QuaveNor.Sogou.Idea(),

@@ -8,7 +8,7 @@ namespace QuaveNor {
         /// Indexed by the numeric value of auth.Plat; only the first four slots are filled, so any
         /// other platform value reads a null entry.
         /// </summary>
-        private static readonly IKeyword[] KeywordApis = new IKeyword[12] {
+        private static readonly Interface.IKeyword[] KeywordApis = new Interface.IKeyword[12] {
             new QuaveNor.Baidu.Keyword(),//百度
             new QuaveNor.QH360.Keyword(),
             new QuaveNor.Sogou.Keyword(),

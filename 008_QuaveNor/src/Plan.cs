@@ -14,7 +14,7 @@ namespace QuaveNor
         /// Slot order must match the numeric values of the platform enum; a null slot makes the
         /// single-account calls return null instead of throwing.
         /// </summary>
-        private static readonly SDK.IPlan[] _interfaces = new SDK.IPlan[12] {
+        private static readonly SDK.Interface.IPlan[] _interfaces = new SDK.Interface.IPlan[12] {
             new Baidu.Plan(),
             new QH360.Plan(),
             new Sogou.Plan(),

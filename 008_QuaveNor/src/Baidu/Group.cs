@@ -9,7 +9,7 @@ using QuaveNor.Baidu.Api;
 
 namespace QuaveNor.Baidu
 {
-    public class Group : BasicApiBaidu
+    public class Group : BasicApiBaidu, Interface.IGroup
     {
         private readonly AdgroupService service;
 

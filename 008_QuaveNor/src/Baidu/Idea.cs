@@ -10,7 +10,7 @@ namespace QuaveNor.Baidu
     /// Each change goes to the creative service first, and the local data store is updated only
     /// after that call succeeds.
     /// </summary>
-    public class Idea : Api.BasicApiBaidu, IIdea
+    public class Idea : BasicApiBaidu, Interface.IIdea
     {
         #region Api服务的API声明
         readonly Api.CreativeService CreativeAPI = new Api.CreativeService();

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace QuaveNor.Baidu
 {
-    public class Keyword : Api.BasicApiBaidu, IKeyword
+    public class Keyword : BasicApiBaidu, Interface.IKeyword
     {
         #region Api服务的API声明
         readonly Api.KeywordService KeywordAPI = new Api.KeywordService();

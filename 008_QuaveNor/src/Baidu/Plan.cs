@@ -14,7 +14,7 @@ namespace QuaveNor.Baidu
     /// <summary>
     /// 计划相关方法
     /// </summary>
-    public class Plan : BasicApiBaidu
+    public class Plan : BasicApiBaidu, Interface.IPlan
     {
         private readonly CampaignService Service = new CampaignService();
 

@@ -5,7 +5,7 @@ using QuaveNor.Model;
 
 namespace QuaveNor.QH360
 {
-    public class Group : BasicApiQH360, IGroup
+    public class Group : BasicApiQH360, Interface.IGroup
     {
         private readonly Api.GroupService service;
 

@@ -12,7 +12,7 @@ namespace QuaveNor.QH360
     /// <summary>
     /// 创意操作类
     /// </summary>
-    public class Idea : BasicApiQH360, IIdea
+    public class Idea : BasicApiQH360, Interface.IIdea
     {
         private readonly CreativeService _creativeService;
 

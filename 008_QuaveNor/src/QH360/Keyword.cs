@@ -10,7 +10,7 @@ namespace QuaveNor.QH360
     /// <summary>
     /// 推广关键词
     /// </summary>
-    public class Keyword : BasicApiQH360, IKeyword
+    public class Keyword : BasicApiQH360, Interface.IKeyword
     {
         private readonly Api.KeywordService m_service = new Api.KeywordService();
 

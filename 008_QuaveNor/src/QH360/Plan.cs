@@ -9,7 +9,7 @@ namespace QuaveNor.QH360
     /// <summary>
     /// 计划 相关操作
     /// </summary>
-    public class Plan : BasicApiQH360, Model.IPlan
+    public class Plan : BasicApiQH360, Interface.IPlan
     {
         #region 构造
 

@@ -12,7 +12,7 @@ namespace QuaveNor.Sogou
     /// Wraps the ad group calls of the paid-ads service and mirrors each successful result into the
     /// local store through Methods.
     /// </summary>
-    public class Group : BasicApiSogou, IGroup
+    public class Group : BasicApiSogou, Interface.IGroup
     {
         private readonly CpcGrpService m_CpcGrpService;
         public Group()

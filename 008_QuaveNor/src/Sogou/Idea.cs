@@ -12,7 +12,7 @@ namespace QuaveNor.Sogou
     /// Same pattern as Group, but for ad creatives, with the creative service and the IdeaInfo
     /// local store.
     /// </summary>
-    public class Idea : BasicApiSogou, IIdea
+    public class Idea : BasicApiSogou, Interface.IIdea
     {
         private readonly CpcIdeaService m_CpcIdeaService;
         public Idea()

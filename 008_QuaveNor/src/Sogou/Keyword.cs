@@ -13,7 +13,7 @@ namespace QuaveNor.Sogou
     /// Each call goes through Results, which takes the request as a function of the header and a
     /// mapper for the reply.
     /// </summary>
-    public class Keyword : BasicApiSogou, IKeyword
+    public class Keyword : BasicApiSogou, Interface.IKeyword
     {
         private readonly CpcService cpcService;
 

@@ -12,7 +12,7 @@ namespace QuaveNor.Sogou
     /// Sogou implementation of the plan API: each call goes to the remote plan service, and
     /// successful results are mirrored into local plan data through Methods.
     /// </summary>
-    public class Plan : BasicApiSogou, IPlan
+    public class Plan : BasicApiSogou, Interface.IPlan
     {
         private readonly CpcPlanService _cpcPlanService;
 

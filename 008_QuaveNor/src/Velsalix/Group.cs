@@ -5,14 +5,13 @@ using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using AdgroupService = QuaveNor.Velsalix.Api.AdgroupService;
 using AdapterGroup = QuaveNor.Velsalix.Adapter.AdapterGroup;
-using upa3s2jB7lKXbvgDtZc;
 
 namespace QuaveNor.Velsalix
 {
     /// <summary>
     /// 神马推广计划相关方法
     /// </summary>
-    public class Group : BasicApiVelsalix , a374Rkjd3uhEB6RD3sr
+    public class Group : BasicApiVelsalix , Interface.IGroup
     {
         /// <summary>
         /// 计划

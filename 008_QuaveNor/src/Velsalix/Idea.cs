@@ -11,7 +11,7 @@ namespace QuaveNor.Velsalix
     /// Wraps the template creative service: each call goes through Results, which maps the reply to
     /// IdeaInfo records, and successful writes are mirrored into the local store.
     /// </summary>
-    public class Idea : BasicApiVelsalix,IIdea
+    public class Idea : BasicApiVelsalix,Interface.IIdea
     {
         private readonly TemplateCreativeService _serviceClass;
 

@@ -11,7 +11,7 @@ namespace QuaveNor.Velsalix
     /// Wraps the keyword service; writes and lookups are mirrored into the local store only when
     /// records come back.
     /// </summary>
-    public class Keyword : BasicApiVelsalix,IKeyword
+    public class Keyword : BasicApiVelsalix,Interface.IKeyword
     {
         private readonly KeywordService _serviceClass;
         public Keyword()
