@@ -19,6 +19,13 @@ namespace QuaveNor.QH360
             this.serviceType = _servicetype;
         }
 
+        /// <summary>
+        /// Services that name their service type on each BuildUrl call start with none.
+        /// </summary>
+        internal serviceBaisc() : this(string.Empty)
+        {
+        }
+
         protected string serviceTypePre { get; set; }
 
         protected string serviceType { get; set; }

@@ -1,3 +1,5 @@
+using static QuaveNor.Tencent.Api.AdcreativesService;
+using static QuaveNor.Tencent.Api.AdsServices;
 using System;
 
 namespace QuaveNor.Tencent.Api

@@ -1,3 +1,5 @@
+using static QuaveNor.Tencent.Api.AdcreativesService;
+using static QuaveNor.Tencent.Api.AdsServices;
 using QuaveNor.Tencent.Api;
 using System.Collections.Generic;
 namespace QuaveNor.Tencent.Api

@@ -1,3 +1,4 @@
+using static QuaveNor.Tencent.Api.AdcreativesService;
 using QuaveNor.Tencent;
 using System;
 using System.Collections.Generic;

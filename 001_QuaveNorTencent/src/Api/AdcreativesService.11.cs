@@ -3,7 +3,7 @@ using Prilarix.Common;
 namespace QuaveNor.Tencent.Api
 {
     #region
-    public partial class AdcreativesService : Api.serviceBaisc
+    public partial class AdcreativesService : serviceBaisc
     {
         /* 返回结果定义 */
         public class targetingsResponse

@@ -13,7 +13,7 @@ namespace QuaveNor.Tencent.Api
         /// <summary>
         /// 广告创意类型
         /// </summary>
-        public class AdcreativeType_get
+        public partial class AdcreativeType_get
         {
             /// <summary>
             /// 转化数据类型。1：Web ；2：App；4：线下门店。

@@ -14,35 +14,6 @@ namespace QuaveNor.Tencent.Api
     public partial class AdcreativesService: serviceBaisc
     {
         /// <summary>
-        /// 定义返回自定义模块结构：Adcreative_Template_getRsp
-        /// </summary>
-        public partial class Adcreative_Template_getRsp
-        {
-            /// <summary>
-            /// 分页信息
-            /// </summary>
-            public Tencent.PageInfo page_info
-            {
-                // The page_info value lives in the pIpbBWbVxQ field, which is declared in another
-                // part of this partial class, so renaming that field means changing both parts.
-                get
-                {
-                    // Returns whatever was last assigned, which is null until the response or a
-                    // caller sets it.
-                    return pIpbBWbVxQ;
-                }
-                // The setter stores the reference as given, with no null check or copy, so a null
-                // value from the response stays null.
-                set
-                {
-                    // Assigning here replaces the paging data seen by every later read of
-                    // page_info on this object.
-                    pIpbBWbVxQ = value;
-                }
-            }
-        }
-
-        /// <summary>
         /// 定义返回自定义模块结构：Adcreative_TemplateType
         /// </summary>
         public class Adcreative_TemplateType

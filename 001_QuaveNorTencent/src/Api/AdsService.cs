@@ -1,3 +1,4 @@
+using static QuaveNor.Tencent.Api.AdsServices;
 using Prilarix.Common;
 using System.Collections.Generic;
 

@@ -4,10 +4,10 @@ using System.Collections.Generic;
 namespace QuaveNor.Tencent.Api
 {
     #region
-    public class AsyncTasksService : Api.serviceBaisc
+    public class AsyncTasksService : serviceBaisc
     {
         //添加任务
-        public Result<Async_TasksType_addRsp> async_tasks_add(Api.AuthHeader header, Async_TasksType_add addTasks)
+        public Result<Async_TasksType_addRsp> async_tasks_add(AuthHeader header, Async_TasksType_add addTasks)
         {
             // Posts the request object through TencentHelper with the arguments 3 and false, the
             // same pair every call in this service passes.
@@ -18,7 +18,7 @@ namespace QuaveNor.Tencent.Api
         /*参数：	获取过滤条件下的任务信息
                 page：页码
                 page_size：分页大小*/
-        public Result<Async_TasksType_getRsp> async_tasks_get(Api.AuthHeader header, long account_id, int page = 1, int page_size = 10, List<Filtering> filtering = null)
+        public Result<Async_TasksType_getRsp> async_tasks_get(AuthHeader header, long account_id, int page = 1, int page_size = 10, List<Filtering> filtering = null)
         {
             // The query string is built by BuildTasksGetQuery and posted as the request body, so
             // page, page_size and filtering travel together in one string.
@@ -30,7 +30,7 @@ namespace QuaveNor.Tencent.Api
             account_id：账户id
             taskId：任务id
             fileId：文件id*/
-        public Result<object> async_tasks_files_get(Api.AuthHeader header, long account_id, long taskId, long fileId)
+        public Result<object> async_tasks_files_get(AuthHeader header, long account_id, long taskId, long fileId)
         {
             // The result is typed as object, so callers get the response without it being shaped
             // into Async_Tasks_ResultType.

@@ -4,18 +4,6 @@ using Prilarix.Common.Extensions;
 namespace QuaveNor.Tencent.Api;
 
 
-/// <summary>
-/// Values run 1 to 6 with no 0 member. SHINE is 1.
-/// </summary>
-public enum EClimate
-{
-    SHINE = 1,
-    CLOUDY = 2, 
-    RAINY = 3,
-    FOGGY = 4,
-    SNOWY = 5, 
-    SANDY = 6
-}
 public class EClimateHelper : IConvertEnumHelper
 {       
     private static readonly Dictionary<string, EClimate> EClimateDictionary = new()

@@ -3,14 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api;
 
-/// <summary>
-/// HIGH is 0, so it is also the default value of this type.
-/// </summary>
-public enum EConsumptionStatus
-{
-    HIGH = 0,
-    LOW = 1
-}
 
 public class EConsumptionStatusHelper : IConvertEnumHelper
 {

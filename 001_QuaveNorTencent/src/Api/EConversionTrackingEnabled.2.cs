@@ -3,14 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api;
 
-/// <summary>
-/// DISABLED is declared first, so it is 0 and is the default for this type.
-/// </summary>
-public enum EConversionTrackingEnabled
-{
-    CONVERSION_TRACKING_DISABLED,
-    CONVERSION_TRACKING_ENABLED
-}
 
 public class EConversionTrackingEnabledHelper: IConvertEnumHelper
 {       

@@ -3,14 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api;
 
-/// <summary>
-/// DISABLED comes first, so it is 0 and is the type's default.
-/// </summary>
-public enum EDeepLinkEnabled
-{
-    DEEP_LINK_DISABLED,
-    DEEP_LINK_ENABLED
-}
 
 public class EDeepLinkEnabledHelper: IConvertEnumHelper
 {       

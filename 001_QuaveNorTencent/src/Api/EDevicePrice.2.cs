@@ -4,33 +4,6 @@ using Prilarix.Common.Extensions;
 namespace QuaveNor.Tencent.Api;
 
 
-/// <summary>
-/// Values 1 to 5 follow price order, so PRICE_1500_2500 (2) sits above PRICE_1500_LESS (1). No
-/// member is 0.
-/// </summary>
-public enum EDevicePrice
-{   
-    /// <summary>
-    /// 手机端价格: 1500元以内
-    /// </summary>
-    PRICE_1500_LESS = 1,
-    /// <summary>
-    /// 手机端价格: 1500-2500元
-    /// </summary>
-    PRICE_1500_2500 = 2,
-    /// <summary>
-    /// 手机端价格: 2500-3500元
-    /// </summary>
-    PRICE_2500_3500 = 3,
-    /// <summary>
-    /// 手机端价格: 3500-4500元
-    /// </summary>
-    PRICE_3500_4500 = 4,
-    /// <summary>
-    /// 手机端价格: 4500以上
-    /// </summary>
-    PRICE_4500_MORE = 5
-}
 public class EDevicePriceHelper : IConvertEnumHelper
 {
     private static readonly Dictionary<string, EDevicePrice> EDevicePriceDictionary = new()

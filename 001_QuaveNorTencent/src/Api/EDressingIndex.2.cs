@@ -3,21 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api;
 
-/// <summary>
-/// Values 1 to 8 run from coldest to hottest, so comparisons by number follow temperature. No
-/// member is 0.
-/// </summary>
-public enum EDressingIndex
-{
-    FREEZING = 1,
-    COLD = 2,
-    CHILLY = 3,
-    COOL = 4,
-    MILDLY_COOL = 5,
-    MILD = 6,
-    WARM = 7,
-    TORRIDITY = 8
-}
 public class EDressingIndexHelper : IConvertEnumHelper
 {
     private static readonly Dictionary<string, EDressingIndex> EDressingIndexDictionary = new()

@@ -4,20 +4,6 @@ using Prilarix.Common.Extensions;
 namespace QuaveNor.Tencent.Api;
 
 
-/// <summary>
-/// Values run 1 to 7 but are not in level order. JUNIOR_COLLEGE is 7 even though it ranks above
-/// SENIOR (4). No member is 0.
-/// </summary>
-public enum EEducationType
-{
-    DOCTOR=1,
-    MASTER=2,
-    BACHELOR=3,
-    SENIOR=4,
-    JUNIOR=5,
-    PRIMARY=6,
-    JUNIOR_COLLEGE=7
-}
 public class EEducationTypeHelper : IConvertEnumHelper
 {
     private static readonly Dictionary<string, EEducationType> EEducationTypeDictionary = new()

@@ -3,28 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api;
 
-/// <summary>
-/// Values are fixed numbers, not sequential, and declaration order does not follow them. For
-/// example, BEST_EXPRESS is 12 but is listed before YUNDA_EXPRESS at 10. Keep each number when
-/// adding members.
-/// </summary>
-public enum EExpressCompany
-{
-    UNKNOWN = 0,
-    SF_EXPRESS = 3,
-    STO = 5,
-    YTO = 6,
-    ZTO = 8,
-    BEST_EXPRESS = 12,
-    YUNDA_EXPRESS = 10,
-    TTK_EXPRESS = 11,
-    EMS = 15,
-    CHINA_POST_EXPRESS = 16,
-    JUST_IN_TIME = 23,
-    JD_EXPRESS = 9998,
-    DEPPON_EXPRESS = 14
-
-}
 public class EExpressCompanyHelper : IConvertEnumHelper
 {
     private static readonly Dictionary<string, EExpressCompany> EExpressCompanyDictionary = new()

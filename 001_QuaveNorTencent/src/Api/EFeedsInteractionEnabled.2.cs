@@ -3,14 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api;
 
-/// <summary>
-/// INTERACTION_DISABLED is first, so it is 0 and is the default of the type.
-/// </summary>
-public enum EFeedsInteractionEnabled
-{
-    INTERACTION_DISABLED,
-    INTERACTION_ENABLED
-}
 
 public class EFeedsInteractionEnabledHelper: IConvertEnumHelper
 {       

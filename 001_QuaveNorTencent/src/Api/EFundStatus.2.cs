@@ -3,27 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api;
 
-/// <summary>
-/// No values are given, so NORMAL is 0, NOT_ENOUGH is 1 and FROZEN is 2. Reordering the members
-/// changes these numbers.
-/// </summary>
-public enum EFundStatus
-{
-    /// <summary>
-    /// 账户正常
-    /// </summary>
-    FUND_STATUS_NORMAL,
-
-    /// <summary>
-    /// 账户余额不足
-    /// </summary>
-    FUND_STATUS_NOT_ENOUGH,
-
-    /// <summary>
-    /// 账户被冻结
-    /// </summary>
-    FUND_STATUS_FROZEN
-}
 
 public class EFundStatusHelper : IConvertEnumHelper
 {

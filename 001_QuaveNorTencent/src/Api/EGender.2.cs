@@ -3,14 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api;
 
-/// <summary>
-/// FEMALE is 0, so it is the default value of this type.
-/// </summary>
-public enum EGender
-{
-    FEMALE = 0,
-    MALE = 1
-}
 public class EGenderHelper : IConvertEnumHelper
 {
     private static readonly Dictionary<string, EGender> EGenderDictionary = new()

@@ -4,16 +4,6 @@ using Prilarix.Common.Extensions;
 namespace QuaveNor.Tencent.Api;
 
 
-/// <summary>
-/// Values run 1 to 4 with no 0 member.
-/// </summary>
-public enum EMakeupIndex
-{
-    PREVENT_CRACKING = 1,
-    MOISTURING = 2,
-    OIL_CONTROL = 3,
-    UV_PROTECT = 4
-}
 public class EMakeupIndexHelper : IConvertEnumHelper
 {       
     private static readonly Dictionary<string, EMakeupIndex> EMakeupIndexDictionary = new()

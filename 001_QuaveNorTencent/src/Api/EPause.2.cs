@@ -3,23 +3,6 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 广告状态
-    /// </summary>
-    public enum EPause
-    {
-        /// <summary>
-        /// 正常
-        /// </summary>
-        [AttachBinderData("AD_STATUS_NORMAL")]
-        AD_STATUS_NORMAL,
-
-        /// <summary>
-        /// 暂停
-        /// </summary>
-        [AttachBinderData("AD_STATUS_SUSPEND")]
-        AD_STATUS_SUSPEND,
-    }
 
     /// <summary>
     /// Parses the platform's ad status codes into EPause. The lookup is case-sensitive, so

@@ -3,29 +3,6 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 营销场景
-    /// </summary>
-    public enum EPlanType
-    {
-        /// <summary>
-        /// 普通
-        /// </summary>
-        [AttachBinderData("CAMPAIGN_TYPE_NORMAL")]
-        CAMPAIGN_TYPE_NORMAL = 0,
-
-        /// <summary>
-        /// 公众号
-        /// </summary>
-        [AttachBinderData("CAMPAIGN_TYPE_WECHAT_OFFICIAL_ACCOUNTS")]
-        CAMPAIGN_TYPE_WECHAT_OFFICIAL_ACCOUNTS = 1,
-
-        /// <summary>
-        /// 朋友圈
-        /// </summary>
-        [AttachBinderData("CAMPAIGN_TYPE_WECHAT_MOMENTS")]
-        CAMPAIGN_TYPE_WECHAT_MOMENTS = 2,
-    }
 
     /// <summary>
     /// Accepts either the code name or its number as text. For example, "1" and

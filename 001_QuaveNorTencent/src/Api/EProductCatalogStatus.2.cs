@@ -3,35 +3,6 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 商品目录状态
-    /// </summary>
-    public enum EProductCatalogStatus
-    {
-        /// <summary>
-        /// 准备中
-        /// </summary>
-        [AttachBinderData("PRODUCT_CATALOG_STATUS_PREPARE")]
-        PRODUCT_CATALOG_STATUS_PREPARE,
-
-        /// <summary>
-        /// 正常
-        /// </summary>
-        [AttachBinderData("PRODUCT_CATALOG_STATUS_NORMAL")]
-        PRODUCT_CATALOG_STATUS_NORMAL,
-
-        /// <summary>
-        /// 暂停
-        /// </summary>
-        [AttachBinderData("PRODUCT_CATALOG_STATUS_SUSPEND")]
-        PRODUCT_CATALOG_STATUS_SUSPEND,
-
-        /// <summary>
-        /// 删除
-        /// </summary>
-        [AttachBinderData("PRODUCT_CATALOG_STATUS_DELETED")]
-        PRODUCT_CATALOG_STATUS_DELETED,
-    }
 
     public class EProductCatalogStatusHelper : IConvertEnumHelper
     {

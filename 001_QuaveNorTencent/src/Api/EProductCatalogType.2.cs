@@ -3,17 +3,6 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 商品目录类型
-    /// </summary>
-    public enum EProductCatalogType
-    {
-        /// <summary>
-        /// 标准型
-        /// </summary>
-        [AttachBinderData("PRODUCT_CATALOG_TYPE_STANDARD")]
-        PRODUCT_CATALOG_TYPE_STANDARD,
-    }
 
     public class EProductCatalogTypeHelper : IConvertEnumHelper
     {

@@ -3,23 +3,6 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 商品条数
-    /// </summary>
-    public enum EProductItemsQuantityMode
-    {
-        /// <summary>
-        /// 单商品
-        /// </summary>
-        [AttachBinderData("PRODUCT_ITEMS_SINGLE")]
-        PRODUCT_ITEMS_SINGLE,
-
-        /// <summary>
-        /// 多商品
-        /// </summary>
-        [AttachBinderData("PRODUCT_ITEMS_MULTIPLE")]
-        PRODUCT_ITEMS_MULTIPLE,
-    }
 
     public class EProductItemsQuantityModeHelper : IConvertEnumHelper
     {

@@ -3,35 +3,6 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 版位
-    /// </summary>
-    public enum ESiteSet
-    {
-        /// <summary>
-        /// 微信渠道
-        /// </summary>
-        [AttachBinderData("SITE_SET_WECHAT")]
-        SITE_SET_WECHAT,
-
-        /// <summary>
-        /// 移动媒体渠道
-        /// </summary>
-        [AttachBinderData("SITE_SET_MOBILE_INNER")]
-        SITE_SET_MOBILE_INNER,
-
-        /// <summary>
-        /// 腾讯内容渠道
-        /// </summary>
-        [AttachBinderData("SITE_SET_TENCENT_NEWS")]
-        SITE_SET_TENCENT_NEWS,
-
-        /// <summary>
-        /// 腾讯自媒体渠道
-        /// </summary>
-        [AttachBinderData("SITE_SET_TENCENT_VIDEO")]
-        SITE_SET_TENCENT_VIDEO,
-    }
 
     /// <summary>
     /// Unlike the other helpers, this one has no default site set. A missing or unrecognised code

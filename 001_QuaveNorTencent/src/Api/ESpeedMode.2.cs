@@ -3,23 +3,6 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 投放方式
-    /// </summary>
-    public enum ESpeedMode
-    {
-        /// <summary>
-        /// 标准投放
-        /// </summary>
-        [AttachBinderData("SPEED_MODE_STANDARD")]
-        SPEED_MODE_STANDARD,
-
-        /// <summary>
-        /// 极速投放
-        /// </summary>
-        [AttachBinderData("SPEED_MODE_FAST")]
-        SPEED_MODE_FAST,
-    }
 
     public class ESpeedModeHelper : IConvertEnumHelper
     {

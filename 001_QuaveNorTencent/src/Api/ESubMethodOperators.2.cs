@@ -3,23 +3,6 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 子查询条件之间的逻辑判断
-    /// </summary>
-    public enum ESubMethodOperators
-    {
-        /// <summary>
-        /// 条件之间满足合取关系（“且”关系）
-        /// </summary>
-        [AttachBinderData("LOGISTIC_AND")]
-        LOGISTIC_AND,
-
-        /// <summary>
-        /// 条件之间满足析取关系（“或”关系）
-        /// </summary>
-        [AttachBinderData("LOGISTIC_OR")]
-        LOGISTIC_OR,
-    }
 
     public class ESubMethodOperatorsHelper : IConvertEnumHelper
     {

@@ -3,29 +3,6 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 广告类型
-    /// </summary>
-    public enum EUserActionSetsType
-    {
-        /// <summary>
-        /// 网站/H5/HTML5游戏类广告
-        /// </summary>
-        [AttachBinderData("USER_ACTION_SET_TYPE_WEB")]
-        USER_ACTION_SET_TYPE_WEB = 1,
-
-        /// <summary>
-        /// IOS应用类广告
-        /// </summary>
-        [AttachBinderData("USER_ACTION_SET_TYPE_IOS")]
-        USER_ACTION_SET_TYPE_IOS = 100,
-
-        /// <summary>
-        /// Android应用类广告
-        /// </summary>
-        [AttachBinderData("USER_ACTION_SET_TYPE_ANDROID")]
-        USER_ACTION_SET_TYPE_ANDROID = 200,
-    }
 
     /// <summary>
     /// The enum values are 1, 100 and 200. No member is 0.

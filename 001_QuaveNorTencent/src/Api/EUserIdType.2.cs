@@ -3,23 +3,6 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 网站&应用账号绑定关系类型
-    /// </summary>
-    public enum EUserIdType
-    {
-        /// <summary>
-        /// QQ开放平台UO的OpenID标识。
-        /// </summary>
-        [AttachBinderData("USER_ID_TYPE_QQ")]
-        USER_ID_TYPE_QQ = 1,
-
-        /// <summary>
-        /// 微信公众平台开发者帐号ID。Appid。
-        /// </summary>
-        [AttachBinderData("USER_ID_TYPE_WECHAT_ID")]
-        USER_ID_TYPE_WECHAT_ID = 2,
-    }
 
     /// <summary>
     /// The enum values start at 1. Only the two listed code names are recognised.

@@ -3,36 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 用户操作系统
-    /// </summary>
-    public enum EUserOS
-    {
-        /// <summary>
-        /// iOS 操作系统
-        /// </summary>
-        IOS,
-
-        /// <summary>
-        /// android 操作系统
-        /// </summary>
-        ANDROID,
-
-        /// <summary>
-        /// 微软 操作系统
-        /// </summary>
-        WINDOWS,
-
-        /// <summary>
-        /// 塞班 操作系统
-        /// </summary>
-        SYMBIAN,
-
-        /// <summary>
-        /// Java 操作系统
-        /// </summary>
-        JAVA
-    }
 
     /// <summary>
     /// Converts a text value to EUserOS and gives that value's display label.

@@ -3,17 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 紫外线指数
-    /// </summary>
-    public enum EUvIndex
-    {
-        WEAK,           // 基本无伤害
-        TEND_WEAK,      // 偏弱
-        MEDIUM,         // 中等
-        TEND_STRONG,    // 偏强
-        STRONG          // 很强
-    }
 
     /// <summary>
     /// Converts a text value to EUvIndex and gives that value's display label.

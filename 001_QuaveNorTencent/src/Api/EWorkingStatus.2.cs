@@ -3,41 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api
 {
-    /// <summary>
-    /// 职业信息
-    /// </summary>
-    public enum EWorkingStatus
-    {
-        /// <summary>
-        /// 大学生
-        /// </summary>
-        COLLEGE_STUDENT,
-
-        /// <summary>
-        /// 企事业单位
-        /// </summary>
-        BUSINESS_USER,
-
-        /// <summary>
-        /// 政府机关
-        /// </summary>
-        GOVERNMENT_OFFICER,
-
-        /// <summary>
-        /// 科研教师
-        /// </summary>
-        SCIENCE_EDUCATOR,
-
-        /// <summary>
-        /// IT人员
-        /// </summary>
-        IT_WORKER,
-
-        /// <summary>
-        /// 医疗卫生相关
-        /// </summary>
-        HEALTH_CARE_WORKER
-    }
 
     /// <summary>
     /// Converts a text value to EWorkingStatus and gives that value's display label.

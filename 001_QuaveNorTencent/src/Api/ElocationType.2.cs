@@ -3,16 +3,6 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Tencent.Api;
 
-/// <summary>
-/// Numbering starts at 1, so no member has the value 0.
-/// </summary>
-public enum ELocationType
-{
-    RECENTLY_IN = 1,
-    VISITED_IN = 2,
-    LIVE_IN = 3,
-    TRAVEL_IN = 4
-}
 public class ELocationTypeHelper: IConvertEnumHelper
 {       
     private static readonly Dictionary<string, ELocationType> ElocationTypeDictionary = new()

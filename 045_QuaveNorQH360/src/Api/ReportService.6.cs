@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;
-using QuaveNor.Api;
 
 namespace QuaveNor.QH360.Api
 {

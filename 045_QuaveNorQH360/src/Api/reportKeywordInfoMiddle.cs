@@ -56,7 +56,7 @@ namespace QuaveNor.QH360.Api
             public string mobileUrl { get; set; }
         }
 
-        public class reportKeywordResponseMiddle
+        public partial class reportKeywordResponseMiddle
         {
             public reportKeywordResponse ToActual()
             {
