@@ -121,7 +121,7 @@ namespace QuaveNor.Toutiao.Api
 			/// <summary>
 			/// 地域
 			/// </summary>
-			public int[] city{get { return itTY0FTEKK; } set { itTY0FTEKK = value; }}
+			public int[] city{get { return cityCodes; } set { cityCodes = value; }}
 			
 			/// <summary>
 			/// 商圈
@@ -191,7 +191,7 @@ namespace QuaveNor.Toutiao.Api
 			/// <summary>
 			/// 自定义达人
 			/// </summary>
-			public List<long> aweme_fan_accounts{get { return mapYl1PQKX; } set { mapYl1PQKX = value; }}
+			public List<long> aweme_fan_accounts{get { return fanAccountIds; } set { fanAccountIds = value; }}
 			
 			/// <summary>
 			/// 自定义达人互动行为

@@ -1,18 +1,82 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using Prilarix.Common;
+using QuaveNor.Toutiao.Api;
+using AuthHeader = QuaveNor.Toutiao.AuthHeader;
+using Config = QuaveNor.Toutiao.Config;
 using Xunit;
 
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Feed platforms (issue 7). The platform service classes (Toutiao, Lanmenia, BelnoDex, Kuaishou,
-    /// Ellanix account server) do not compile yet: every one of them serialises through
-    /// Prilarix.Common.MyJson, which no part holds. What runs here is the report-file reading that
-    /// the report download jobs rest on.
+    /// Feed platforms (issue 7): calls through the platforms' own service classes against a
+    /// stand-in server on 127.0.0.1 (the API host setting points at it), and the report-file
+    /// reading that the report download jobs rest on.
     /// </summary>
     public class FeedPlatformTests
     {
+        const string AdReply = "{\"code\":0,\"message\":\"OK\",\"request_id\":\"r1\",\"data\":{\"list\":[{\"id\":7,\"name\":\"ad7\",\"advertiser_id\":42}],\"page_info\":{\"page\":1,\"page_size\":10,\"total_number\":1,\"total_page\":1}}}";
+
+        [Fact]
+        public void Toutiao_AdQuery_SendsTokenAndQuery_ReadsTheAds()
+        {
+            using (var server = new StandIn(req => req.Headers["Access-Token"] == "tok" ? AdReply : "{\"code\":40100,\"message\":\"no token\"}"))
+            {
+                Config.ApiHost = server.Url;
+                var r = new AdService().get(new AuthHeader(42, "tok"), new AdService.AdGetReq { advertiser_id = 42, page = 1, page_size = 10 });
+
+                var seen = server.Requests[0];
+                Assert.Equal("GET", seen.Method);
+                Assert.Equal("/2/ad/get/?advertiser_id=42&page=1&page_size=10", seen.PathAndQuery);
+                Assert.Equal(QuaveNor.Toutiao.ResultStatus.Success, r.status);
+                Assert.Equal("r1", r.request_id);
+                Assert.Equal(7L, r.data.list[0].id);
+                Assert.Equal(1, r.data.page_info.total_number);
+            }
+        }
+
+        [Fact]
+        public void Toutiao_RefusedToken_IsRenewedOnceThroughTheHostAndTheCallResent()
+        {
+            var asked = new List<string>();
+            using (var server = new StandIn(req => req.Headers["Access-Token"] == "new" ? AdReply : "{\"code\":40102,\"message\":\"token expired\"}"))
+            {
+                Config.ApiHost = server.Url;
+                Config.VailTokenError = (plat, account, code) => { asked.Add(plat + "/" + account + "/" + code); return "new"; };
+                try
+                {
+                    var header = new AuthHeader(42, "old");
+                    var r = new AdService().get(header, new AdService.AdGetReq { advertiser_id = 42 });
+
+                    Assert.Equal(new[] { "6/42/40102" }, asked);
+                    Assert.Equal(2, server.Requests.Count);
+                    Assert.Equal("new", header.AccessToken);
+                    Assert.Equal(QuaveNor.Toutiao.ResultStatus.Success, r.status);
+                }
+                finally
+                {
+                    Config.VailTokenError = null;
+                }
+            }
+        }
+
+        [Fact]
+        public void Toutiao_CallWithoutHeader_IsNotSent()
+        {
+            using (var server = new StandIn(req => AdReply))
+            {
+                Config.ApiHost = server.Url;
+                var r = new AdService().get(null, new AdService.AdGetReq { advertiser_id = 42 });
+
+                Assert.Equal(QuaveNor.Toutiao.ResultStatus.SysFail, r.status);
+                Assert.Empty(server.Requests);
+            }
+        }
         [Fact]
         public void ReportCsv_RowsAreReadByTitle_GroupColumnsAndEmptyCells()
         {
@@ -40,6 +104,60 @@ namespace Prilarix.Tests
             Assert.Equal(0, (int)rows[1]["Stat", "Click"]);
             Assert.Null((int?)rows[1]["Stat", "Click"]);
             Assert.Equal(0, (int)r["NoSuchColumn"]);
+        }
+    }
+
+    /// <summary>
+    /// A stand-in HTTP server on 127.0.0.1: answers each request with what the given function
+    /// makes of it, and records what it received.
+    /// </summary>
+    sealed class StandIn : IDisposable
+    {
+        public sealed class Seen
+        {
+            public string Method, PathAndQuery, Body;
+            public WebHeaderCollection Headers;
+        }
+
+        readonly HttpListener listener = new HttpListener();
+        readonly Func<Seen, string> answer;
+        public readonly List<Seen> Requests = new List<Seen>();
+        public readonly string Url;
+
+        public StandIn(Func<Seen, string> answer)
+        {
+            this.answer = answer;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Url = "http://127.0.0.1:" + port + "/";
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext ctx;
+                try { ctx = listener.GetContext(); } catch { return; }
+                var seen = new Seen { Method = ctx.Request.HttpMethod, PathAndQuery = ctx.Request.Url.PathAndQuery, Headers = new WebHeaderCollection() };
+                seen.Headers.Add(ctx.Request.Headers);
+                using (var reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) seen.Body = reader.ReadToEnd();
+                lock (Requests) Requests.Add(seen);
+                var bytes = Encoding.UTF8.GetBytes(answer(seen));
+                ctx.Response.ContentType = "application/json";
+                ctx.Response.ContentLength64 = bytes.Length;
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                ctx.Response.Close();
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
         }
     }
 }

@@ -137,7 +137,7 @@ namespace ApiClient
                             request_id = rt.request_id,
                             status = rt.status,
                         };
-                        rt_r.data = MyJson.Deserialize<T>(rt.data);
+                        rt_r.data = MyJson.Deserialize<T>(MyJson.SerializeObject(rt.data));
 
                     }
 
@@ -331,7 +331,7 @@ namespace ApiClient
                             request_id = rt.request_id,
                             status = rt.status,
                         };
-                        rt_r.data = MyJson.Deserialize<T>(rt.data);
+                        rt_r.data = MyJson.Deserialize<T>(MyJson.SerializeObject(rt.data));
 
                     }
 
