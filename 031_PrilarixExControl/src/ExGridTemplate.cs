@@ -281,10 +281,10 @@ namespace Prilarix.ExControl
         private System.Windows.Controls.ContentControl ContentControl_DataGrid { get; set; }
 
         private System.Windows.Controls.ContentControl ContentControl_Spinner { get; set; }
-        private ConcurrentDictionary<string, SearchFilterColumn> FilterTagDict = new ConcurrentDictionary<string, SearchFilterColumn>();
+        private ConcurrentDictionary<string, GridColumnFilter<ExGridTemplateColumn>> FilterTagDict = new ConcurrentDictionary<string, GridColumnFilter<ExGridTemplateColumn>>();
         private JwColumnSort ColumnSort = new JwColumnSort();
         private JwColumnSort ToHandleColumnSort = new JwColumnSort();
-        private SafeTaskLoadData SafeTaskLoadData { get; set; }
+        private RefreshWorker SafeTaskLoadData { get; set; }
         /// <summary>
         /// 外层传入的列
         /// </summary>
@@ -342,7 +342,7 @@ namespace Prilarix.ExControl
             this.MyDataGrid = new JwDataGrid();
             this.MyLoading = new ExIndicatorLoading();
             this.FilterTagDict
-                = new ConcurrentDictionary<string, SearchFilterColumn>();
+                = new ConcurrentDictionary<string, GridColumnFilter<ExGridTemplateColumn>>();
             this.ColumnSort = new JwColumnSort();
             this.ToHandleColumnSort = new JwColumnSort();
         }
@@ -557,7 +557,7 @@ namespace Prilarix.ExControl
                 }
 
                 // 之前的过滤条件
-                SearchFilterColumn oldSearch;
+                GridColumnFilter<ExGridTemplateColumn> oldSearch;
                 // A filter already set for this column is loaded into the new editor, so reopening
                 // the popup shows the current condition.
                 this.FilterTagDict.TryGetValue(columnName, out oldSearch);
@@ -647,7 +647,7 @@ namespace Prilarix.ExControl
                 // The banner passes the filter tag, the column name, as the sender, and its string
                 // form is used as the key.
                 var filterTag = sender.ToString();
-                SearchFilterColumn aFilterNew;
+                GridColumnFilter<ExGridTemplateColumn> aFilterNew;
                 this.FilterTagDict.TryRemove(filterTag, out aFilterNew);
                 this.ToRefreshView();
             }
@@ -664,7 +664,7 @@ namespace Prilarix.ExControl
             // next ToRefreshView.
             try
             {
-                SearchFilterColumn aFilterNew;
+                GridColumnFilter<ExGridTemplateColumn> aFilterNew;
                 this.FilterTagDict.TryRemove(filterTag, out aFilterNew);
             }
             catch (Exception ex)
@@ -683,7 +683,7 @@ namespace Prilarix.ExControl
                 if (aSearchFilter.FilterItem == null
                     || aSearchFilter.FilterItem.ValueList.Count <= 0)
                 {
-                    SearchFilterColumn aFilterNew2;
+                    GridColumnFilter<ExGridTemplateColumn> aFilterNew2;
                     this.FilterTagDict.TryRemove(aSearchFilter.FilterTag, out aFilterNew2);
                     this.MyFilterBanner.ToCloseFilter(aSearchFilter.FilterTag);
                 }
@@ -692,7 +692,7 @@ namespace Prilarix.ExControl
                     var column = OutColumns.Find(c => c.GetColumnName() == aSearchFilter.FilterTag);
                     if (column == null) { return; }
                     // 创建过滤器
-                    var aFilterNew = new SearchFilterColumn(aSearchFilter, column);
+                    var aFilterNew = new GridColumnFilter<ExGridTemplateColumn>(aSearchFilter, column);
                     // The indexer adds a new filter or replaces the column's existing one, so each
                     // column holds at most one filter.
                     this.FilterTagDict[aSearchFilter.FilterTag] = aFilterNew;
@@ -732,7 +732,7 @@ namespace Prilarix.ExControl
         {
             // Every refresh is routed through SafeTaskLoadData, which calls ExecActionByUI with
             // the given arguments.
-            SafeTaskLoadData = new SafeTaskLoadData(ExecActionByUI);
+            SafeTaskLoadData = new RefreshWorker(ExecActionByUI);
             ResetColumn(Columns.ToArray(), aDefaultColumnSort, aFrozenColumnCount);
 
             this.MyDataGrid.SelectCountChanged += SetCountLabel;
@@ -752,8 +752,8 @@ namespace Prilarix.ExControl
         public void ToRefreshData()
         {
             // true asks ExecActionByUI to call LoadDataSource again before filtering.
-            var args = new SafeTaskArgs(new object[] { true });
-            SafeTaskLoadData.ToRefresh(args);
+            var args = new RefreshRequest(new object[] { true });
+            SafeTaskLoadData.Post(args);
         }
 
         /// <summary>
@@ -762,8 +762,8 @@ namespace Prilarix.ExControl
         private void ToRefreshView()
         {
             // false reuses AllData and only reapplies search, filters and sort.
-            var args = new SafeTaskArgs(new object[] { false });
-            SafeTaskLoadData.ToRefresh(args);
+            var args = new RefreshRequest(new object[] { false });
+            SafeTaskLoadData.Post(args);
         }
 
         /// <summary>
@@ -848,7 +848,7 @@ namespace Prilarix.ExControl
         /// <summary>
         /// 以某种方式处理后台数据并显示在控件上
         /// </summary>
-        private void ExecActionByUI(SafeTaskArgs aArgs)
+        private void ExecActionByUI(RefreshRequest aArgs)
         {
             // Declared outside the try so the finally block can tell whether to show the
             // empty-data state, even after an early return.
@@ -1191,7 +1191,7 @@ namespace Prilarix.ExControl
         }
 
         // 是否满足过滤的条件
-        private bool IsQueryed(List<SearchFilterColumn> aSearchFilterColumnList, IExGridItem aItem)
+        private bool IsQueryed(List<GridColumnFilter<ExGridTemplateColumn>> aSearchFilterColumnList, IExGridItem aItem)
         {
             try
             {
