@@ -45,7 +45,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("DoEventFun", ex);
+                Logging.LogHolder.Control.Error("DoEventFun", ex);
             }
         }
         #endregion

@@ -63,7 +63,7 @@ namespace Prilarix.Control
             }
             catch (Exception e)
             {
-                Logging.LogRegistry.Control.Error("UpdateDPI", e);
+                Logging.LogHolder.Control.Error("UpdateDPI", e);
             }
             finally
             {
@@ -106,7 +106,7 @@ namespace Prilarix.Control
                     }
                     catch (Exception e)
                     {
-                        Logging.LogRegistry.Control.Error("CheckAeroTheme", e);
+                        Logging.LogHolder.Control.Error("CheckAeroTheme", e);
                     }
                 }
                 else
@@ -118,7 +118,7 @@ namespace Prilarix.Control
             }
             catch (Exception e)
             {
-                Logging.LogRegistry.Control.Error("CheckAeroTheme", e);
+                Logging.LogHolder.Control.Error("CheckAeroTheme", e);
             }
             // This line is reached only after an exception outside the inner try, and it returns
             // true.

@@ -39,7 +39,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("关闭ExitAndClear异常", ex);
+                Logging.LogHolder.Control.Error("关闭ExitAndClear异常", ex);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -51,7 +51,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("关闭ExitAndClear异常", ex);
+                Logging.LogHolder.Control.Error("关闭ExitAndClear异常", ex);
             }
         }
 
@@ -67,7 +67,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("关闭ClearTask", ex);
+                Logging.LogHolder.Control.Error("关闭ClearTask", ex);
             }
         }
     }

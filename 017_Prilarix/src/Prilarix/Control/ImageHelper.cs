@@ -40,7 +40,7 @@ namespace Prilarix.Control
                 catch (Exception ex)
                 {
                     System.Threading.Thread.Sleep(1000);
-                    Logging.LogRegistry.Control.Error("ConvertImage2Byte", ex);
+                    Logging.LogHolder.Control.Error("ConvertImage2Byte", ex);
                 }
             }
             return null;
@@ -86,7 +86,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("ConvertByte2Image", ex);
+                Logging.LogHolder.Control.Error("ConvertByte2Image", ex);
                 return null;
             }
         }
@@ -112,7 +112,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("LoadImageFile", ex);
+                Logging.LogHolder.Control.Error("LoadImageFile", ex);
                 return null;
             }
         }
@@ -144,7 +144,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("BitmapImage1", ex);
+                Logging.LogHolder.Control.Error("BitmapImage1", ex);
                 return null;
             }
         }
@@ -178,7 +178,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("BitmapImage1", ex);
+                Logging.LogHolder.Control.Error("BitmapImage1", ex);
                 return null;
             }
         }

@@ -39,7 +39,7 @@ public class JwButtonBoxEvent : System.Windows.ResourceDictionary, System.Window
         }
         catch (Exception ex)
         {
-            Logging.LogRegistry.Control.Error("[JwButtonBoxItem.OnButtonClick]error：", ex);
+            Logging.LogHolder.Control.Error("[JwButtonBoxItem.OnButtonClick]error：", ex);
         }
     }
 
@@ -56,7 +56,7 @@ public class JwButtonBoxEvent : System.Windows.ResourceDictionary, System.Window
         }
         catch (Exception ex)
         {
-            Logging.LogRegistry.Control.Error("[OnButtonBoxItemMouseLeftButtonDown]error：", ex);
+            Logging.LogHolder.Control.Error("[OnButtonBoxItemMouseLeftButtonDown]error：", ex);
         }
     }
 
@@ -72,7 +72,7 @@ public class JwButtonBoxEvent : System.Windows.ResourceDictionary, System.Window
         }
         catch (Exception ex)
         {
-            Logging.LogRegistry.Control.Error("[OnButtonBoxItemMouseLeftButtonUp]error：", ex);
+            Logging.LogHolder.Control.Error("[OnButtonBoxItemMouseLeftButtonUp]error：", ex);
         }
     }
 

@@ -267,7 +267,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(14846), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(14846), eee);
             }
         }
 
@@ -290,7 +290,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(14886), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(14886), eee);
             }
         }
 
@@ -313,7 +313,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(14930), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(14930), eee);
             }
         }
         /// <summary>
@@ -339,7 +339,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(14990), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(14990), eee);
             }
         }
         /// <summary>
@@ -361,7 +361,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(15034), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(15034), eee);
             }
         }
         /// <summary>
@@ -383,7 +383,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(15072), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(15072), eee);
             }
         }
         /// <summary>
@@ -405,7 +405,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(15114), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(15114), eee);
             }
         }
         /// <summary>
@@ -431,7 +431,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(15162), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(15162), eee);
             }
         }
 
@@ -455,7 +455,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(15204), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(15204), eee);
             }
         }
 
@@ -485,7 +485,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(15244), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(15244), eee);
             }
         }
 
@@ -761,7 +761,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(15964), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(15964), eee);
             }
         }
 
@@ -794,7 +794,7 @@ namespace Prilarix.Control
             }
             catch (Exception eee)
             {
-                Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(15294), eee);
+                Logging.LogHolder.Control.Error(Strings.StringTable.GetText(15294), eee);
             }
         }
 
@@ -1363,7 +1363,7 @@ namespace Prilarix.Control
                 }
                 catch (Exception eee)
                 {
-                    Logging.LogRegistry.Control.Error(Strings.StringTable.GetText(16034), eee);
+                    Logging.LogHolder.Control.Error(Strings.StringTable.GetText(16034), eee);
                 }
             }), DispatcherPriority.ApplicationIdle);
         }

@@ -524,7 +524,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(20492), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(20492), ex);
                 return null;
             }
         }
@@ -562,7 +562,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(20522), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(20522), ex);
             }
         }
 
@@ -584,7 +584,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(20550), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(20550), ex);
             }
         }
 
@@ -632,7 +632,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(20574), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(20574), ex);
             }
         }
 
@@ -677,7 +677,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(20594), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(20594), ex);
             }
         }
 
@@ -736,7 +736,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(11840), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(11840), ex);
             }
         }
 
@@ -772,7 +772,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(11874), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(11874), ex);
             }
         }
 
@@ -793,7 +793,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(11906), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(11906), ex);
             }
         }
 
@@ -816,7 +816,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(11940), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(11940), ex);
             }
         }
 
@@ -835,7 +835,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(20610), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(20610), ex);
             }
         }
 
@@ -981,7 +981,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(11810), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(11810), ex);
                 return;
             }
             finally
@@ -1030,7 +1030,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(20722), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(20722), ex);
                 return;
             }
             finally
@@ -1079,7 +1079,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(20464), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(20464), ex);
             }
         }
 
@@ -1148,7 +1148,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(20680), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(20680), ex);
             }
             finally
             {
@@ -1240,7 +1240,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(20698), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(20698), ex);
             }
             finally
             {
@@ -1318,7 +1318,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(JW.GetText(20698), ex);
+                Logging.LogHolder.Control.Error(JW.GetText(20698), ex);
             }
             finally
             {

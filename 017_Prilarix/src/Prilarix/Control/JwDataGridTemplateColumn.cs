@@ -39,7 +39,7 @@ namespace Prilarix.Control
             {
                 // Errors are logged and not rethrown. The dependency property keeps its new value
                 // even if the mirror or header was not updated.
-                Logging.LogRegistry.Control.Error(nameof(OnColumnTitlePropertyChanged), ex);
+                Logging.LogHolder.Control.Error(nameof(OnColumnTitlePropertyChanged), ex);
             }
         }
         public string ColumnTitle
@@ -81,7 +81,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(OnColumnDescPropertyChanged), ex);
+                Logging.LogHolder.Control.Error(nameof(OnColumnDescPropertyChanged), ex);
             }
         }
         public string ColumnDesc
@@ -118,7 +118,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(OnColumnNamePropertyChanged), ex);
+                Logging.LogHolder.Control.Error(nameof(OnColumnNamePropertyChanged), ex);
             }
         }
         public string ColumnName
@@ -158,7 +158,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(OnCanSearchPropertyChanged), ex);
+                Logging.LogHolder.Control.Error(nameof(OnCanSearchPropertyChanged), ex);
             }
         }
         public bool CanSearch
@@ -202,7 +202,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(OnFilterTypePropertyChanged), ex);
+                Logging.LogHolder.Control.Error(nameof(OnFilterTypePropertyChanged), ex);
             }
         }
         public JwDataGridFilterType FilterType
@@ -243,7 +243,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(OnColumnIsCenterPropertyChanged), ex);
+                Logging.LogHolder.Control.Error(nameof(OnColumnIsCenterPropertyChanged), ex);
             }
         }
         public bool ColumnIsCenter
@@ -349,7 +349,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error($"{nameof(JwDataGridTemplateColumn)}_{nameof(OnSetting_HeaderStyle)}", ex);
+                Logging.LogHolder.Control.Error($"{nameof(JwDataGridTemplateColumn)}_{nameof(OnSetting_HeaderStyle)}", ex);
             }
         }
     }

@@ -80,7 +80,7 @@ namespace Prilarix.Control
             {
                 // Failures are logged and swallowed, so construction never throws, but the control
                 // may be left only partly wired.
-                Logging.LogRegistry.Control.Error("VBHN0VW7XI", ex);
+                Logging.LogHolder.Control.Error("VBHN0VW7XI", ex);
             }
         }
         /// <summary>
@@ -121,7 +121,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("Q9Y7XPFNWGL6", ex);
+                Logging.LogHolder.Control.Error("Q9Y7XPFNWGL6", ex);
             }
         }
         /// <summary>
@@ -136,7 +136,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("JCFGU87B3YRD", ex);
+                Logging.LogHolder.Control.Error("JCFGU87B3YRD", ex);
             }
         }
         /// <summary>
@@ -188,7 +188,7 @@ namespace Prilarix.Control
             {
                 // Returning null here makes a submit act as if nothing were ticked, so the filter
                 // is closed rather than submitted.
-                Logging.LogRegistry.Control.Error("XQMTEK2TOYP", ex);
+                Logging.LogHolder.Control.Error("XQMTEK2TOYP", ex);
                 //返回结果
                 return null;
             }
@@ -212,7 +212,7 @@ namespace Prilarix.Control
             catch (Exception ex)
             {
                 // On failure the description is empty, but the filter is still submitted.
-                Logging.LogRegistry.Control.Error("I8P3YGEBDA6T", ex);
+                Logging.LogHolder.Control.Error("I8P3YGEBDA6T", ex);
                 //返回结果
                 return string.Empty;
             }
@@ -256,7 +256,7 @@ namespace Prilarix.Control
             catch (Exception ex)
             {
                 // The tag logged here is the same one passed to InvokeHelper.
-                Logging.LogRegistry.Control.Error("52696A5050F0", ex);
+                Logging.LogHolder.Control.Error("52696A5050F0", ex);
             }
         }
     }

@@ -378,7 +378,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("[JwGroupBox.UpdateItemsStyle]", ex);
+                Logging.LogHolder.Control.Error("[JwGroupBox.UpdateItemsStyle]", ex);
             }
         }
         /// <summary>
@@ -443,7 +443,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("LoadItemsText", ex);
+                Logging.LogHolder.Control.Error("LoadItemsText", ex);
             }
             finally
             {
@@ -477,7 +477,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("Exception_AnyItemChangedReset", ex);
+                Logging.LogHolder.Control.Error("Exception_AnyItemChangedReset", ex);
             }
             finally
             {
@@ -518,7 +518,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("Exception_AnyItemChangedReset", ex);
+                Logging.LogHolder.Control.Error("Exception_AnyItemChangedReset", ex);
             }
             finally
             {
@@ -557,7 +557,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(ex.Message, ex);
+                Logging.LogHolder.Control.Error(ex.Message, ex);
             }
             finally
             {

@@ -142,7 +142,7 @@ namespace Prilarix.Control {
                 aItem.ContentPath = this.ModuleContentProperty;
             }
             catch (Exception ex) {
-                Logging.LogRegistry.Control.Error(@"[JwModuleContent.GetProperty]", ex);
+                Logging.LogHolder.Control.Error(@"[JwModuleContent.GetProperty]", ex);
             }
             return aItem;
         }
@@ -191,7 +191,7 @@ namespace Prilarix.Control {
                 this.ModuleContentProperty = aData.ContentPath;
             }
             catch (Exception ex) {
-                Logging.LogRegistry.Control.Error(@"[JwModuleContent.SetProperty]", ex);
+                Logging.LogHolder.Control.Error(@"[JwModuleContent.SetProperty]", ex);
             }
         }
 
@@ -212,7 +212,7 @@ namespace Prilarix.Control {
                 }
             }
             catch (Exception ex) {
-                Logging.LogRegistry.Control.Error(@"[JwModuleContent.AddChild]", ex);
+                Logging.LogHolder.Control.Error(@"[JwModuleContent.AddChild]", ex);
             }
         }
 
@@ -229,7 +229,7 @@ namespace Prilarix.Control {
                 }
             }
             catch (Exception ex) {
-                Logging.LogRegistry.Control.Error(@"[JwModuleContent.RemoveChild]", ex);
+                Logging.LogHolder.Control.Error(@"[JwModuleContent.RemoveChild]", ex);
             }
         }
 

@@ -378,7 +378,7 @@ namespace Prilarix.Control
                 {
                     // If the check throws, the error is logged and execution falls through, so the
                     // range is committed as if it had passed.
-                    Logging.LogRegistry.Control.Error("[MonthCalendarFrame_DateCheckCallback] ERROR MSG", ex);
+                    Logging.LogHolder.Control.Error("[MonthCalendarFrame_DateCheckCallback] ERROR MSG", ex);
                 }
             }
 
@@ -525,7 +525,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("[MonthCalendarFrame_SetDateRange] ERROR MSG = ", ex);
+                Logging.LogHolder.Control.Error("[MonthCalendarFrame_SetDateRange] ERROR MSG = ", ex);
             }
         }
         /// <summary>
@@ -612,7 +612,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("[MonthCalendarFrame_SetDateTypeRange] ERROR MSG = ", ex);
+                Logging.LogHolder.Control.Error("[MonthCalendarFrame_SetDateTypeRange] ERROR MSG = ", ex);
             }
         }
         #endregion

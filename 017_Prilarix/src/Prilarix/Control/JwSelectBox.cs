@@ -351,7 +351,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(JwSelectBox_Drop), ex);
+                Logging.LogHolder.Control.Error(nameof(JwSelectBox_Drop), ex);
             }
         }
 
@@ -441,7 +441,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(JwSelectBox_DragOver), ex);
+                Logging.LogHolder.Control.Error(nameof(JwSelectBox_DragOver), ex);
             }
         }
 
@@ -466,7 +466,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(JwSelectBox_PreviewMouseMove), ex);
+                Logging.LogHolder.Control.Error(nameof(JwSelectBox_PreviewMouseMove), ex);
             }
         }
 
@@ -489,7 +489,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(JwSelectBox_PreviewMouseLeftButtonUp), ex);
+                Logging.LogHolder.Control.Error(nameof(JwSelectBox_PreviewMouseLeftButtonUp), ex);
             }
         }
 
@@ -525,7 +525,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(JwSelectBox_PreviewMouseLeftButtonDown), ex);
+                Logging.LogHolder.Control.Error(nameof(JwSelectBox_PreviewMouseLeftButtonDown), ex);
             }
         }
 
@@ -582,7 +582,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(DoDrag), ex);
+                Logging.LogHolder.Control.Error(nameof(DoDrag), ex);
             }
         }
 
@@ -610,7 +610,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(FindAncestor), ex);
+                Logging.LogHolder.Control.Error(nameof(FindAncestor), ex);
                 return null;
             }
         }
@@ -759,7 +759,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(_ScrollViewer_PreviewMouseWheel), ex);
+                Logging.LogHolder.Control.Error(nameof(_ScrollViewer_PreviewMouseWheel), ex);
             }
         }
 
@@ -797,7 +797,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(ItemsSource_CollectionChanged), ex);
+                Logging.LogHolder.Control.Error(nameof(ItemsSource_CollectionChanged), ex);
             }
         }
 
@@ -912,7 +912,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(ImageMouseDown), ex);
+                Logging.LogHolder.Control.Error(nameof(ImageMouseDown), ex);
             }
         }
 
@@ -1042,7 +1042,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(BindAggregateDataListener), ex);
+                Logging.LogHolder.Control.Error(nameof(BindAggregateDataListener), ex);
             }
             finally
             {
@@ -1131,7 +1131,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(SetItemsText), ex);
+                Logging.LogHolder.Control.Error(nameof(SetItemsText), ex);
             }
             finally
             {
@@ -1181,7 +1181,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(SetDataSourceInner), ex);
+                Logging.LogHolder.Control.Error(nameof(SetDataSourceInner), ex);
             }
             finally
             {
@@ -1229,7 +1229,7 @@ namespace Prilarix.Control
                 }
                 catch (Exception ex)
                 {
-                    Logging.LogRegistry.Control.Error(nameof(Dispose), ex);
+                    Logging.LogHolder.Control.Error(nameof(Dispose), ex);
                 }
             }), System.Windows.Threading.DispatcherPriority.ApplicationIdle);
         }
@@ -1696,7 +1696,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(SetItemsSource), ex);
+                Logging.LogHolder.Control.Error(nameof(SetItemsSource), ex);
             }
             finally
             {
@@ -1748,7 +1748,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(AddData), ex);
+                Logging.LogHolder.Control.Error(nameof(AddData), ex);
             }
             finally
             {
@@ -1794,7 +1794,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(InsertData), ex);
+                Logging.LogHolder.Control.Error(nameof(InsertData), ex);
             }
             finally
             {
@@ -1831,7 +1831,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(AddData), ex);
+                Logging.LogHolder.Control.Error(nameof(AddData), ex);
             }
         }
 
@@ -1859,7 +1859,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(InsertData), ex);
+                Logging.LogHolder.Control.Error(nameof(InsertData), ex);
             }
         }
 
@@ -1913,7 +1913,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(SetDisabledKeys), ex);
+                Logging.LogHolder.Control.Error(nameof(SetDisabledKeys), ex);
             }
         }
 
@@ -1946,7 +1946,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(SetEnabledKeys), ex);
+                Logging.LogHolder.Control.Error(nameof(SetEnabledKeys), ex);
             }
         }
 
@@ -1964,7 +1964,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(SetEnabledAll), ex);
+                Logging.LogHolder.Control.Error(nameof(SetEnabledAll), ex);
             }
         }
 
@@ -1984,7 +1984,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error(nameof(SetDisabledAll), ex);
+                Logging.LogHolder.Control.Error(nameof(SetDisabledAll), ex);
             }
         }
 

@@ -55,7 +55,7 @@ namespace Prilarix.Control
             }
             catch( Exception ex )
             {
-                Logging.LogRegistry.Control.Error( "调用JwButtonImage_Click发生异常：" , ex );
+                Logging.LogHolder.Control.Error( "调用JwButtonImage_Click发生异常：" , ex );
             }
         }
 

@@ -93,7 +93,7 @@ namespace Prilarix.Control
             catch (System.Exception ex)
             {
                 // Any failure is logged and yields an empty list rather than propagating.
-                Logging.LogRegistry.Control.Error(null, ex);
+                Logging.LogHolder.Control.Error(null, ex);
                 return (new List<string>());
             }
         }

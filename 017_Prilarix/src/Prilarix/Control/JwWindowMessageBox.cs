@@ -7,6 +7,7 @@ using System.Windows.Threading;
 using System.Windows.Input;
 using System.Windows.Shell;
 using Prilarix;
+using Prilarix.Control.Commands;
 using Brush = System.Windows.Media.Brush;
 using Image = System.Windows.Controls.Image;
 using KeyEventArgs = System.Windows.Input.KeyEventArgs;
@@ -213,7 +214,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("JwMessageBox.Window_ContentRendered", ex);
+                Logging.LogHolder.Control.Error("JwMessageBox.Window_ContentRendered", ex);
             }
         }
 
@@ -287,7 +288,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("JwMessageBox.ShowDialog", ex);
+                Logging.LogHolder.Control.Error("JwMessageBox.ShowDialog", ex);
                 // On failure the error is logged and false is returned, not thrown.
                 return false;
             }

@@ -478,7 +478,7 @@ namespace Prilarix.Control
             {
                 // Template errors are logged rather than rethrown, so the window still opens with
                 // whatever parts were found.
-                Logging.LogRegistry.Control.Error("OnApplyTemplate Debug", ex);
+                Logging.LogHolder.Control.Error("OnApplyTemplate Debug", ex);
             }
         }
 
@@ -546,7 +546,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("JwWindowPopup_ContentRendered Debug", ex);
+                Logging.LogHolder.Control.Error("JwWindowPopup_ContentRendered Debug", ex);
             }
         }
 
@@ -616,7 +616,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("JwWindowPopup Show Debug", ex);
+                Logging.LogHolder.Control.Error("JwWindowPopup Show Debug", ex);
                 return false;
             }
             finally
@@ -661,7 +661,7 @@ namespace Prilarix.Control
                 }
                 catch (Exception ex)
                 {
-                    Logging.LogRegistry.Control.Error("JwWindowPopup Hide Debug", ex);
+                    Logging.LogHolder.Control.Error("JwWindowPopup Hide Debug", ex);
                 }
             }), DispatcherPriority.ApplicationIdle);
         }

@@ -36,7 +36,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("关闭ExitAndClear异常", ex);
+                Logging.LogHolder.Control.Error("关闭ExitAndClear异常", ex);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -48,7 +48,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("关闭ExitAndClear异常", ex);
+                Logging.LogHolder.Control.Error("关闭ExitAndClear异常", ex);
             }
         }
         /// <summary>
@@ -80,7 +80,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error("关闭ClearTask", ex);
+                Logging.LogHolder.Control.Error("关闭ClearTask", ex);
             }
         }
     }
