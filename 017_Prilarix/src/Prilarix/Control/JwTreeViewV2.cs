@@ -2,8 +2,7 @@ using TreeItemCaching;
 using Prilarix.Common;
 using Strings;
 using log4net.Core;
-using Microsoft.Windows.Shell;
-using MetadataResolution;
+using System.Windows.Shell;
 using RelationStore;
 using Logging;
 using System;
@@ -14,7 +13,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using Support;
 
 namespace Prilarix.Control
 {
