@@ -21,6 +21,11 @@ namespace QuaveNor.QH360
         public static int TimeOut = 60000;
 
         /// <summary>
+        /// The scheme and host that serviceBaisc.BuildUrl puts in front of every service path.
+        /// </summary>
+        public static string ApiHost { get; set; } = "https://api.e.360.cn";
+
+        /// <summary>
         /// 是否用系统代理
         /// </summary>
         public static bool IsSysProxy = false;

@@ -38,9 +38,9 @@ namespace QuaveNor.QH360
         /// <returns></returns>
         internal string BuildUrl(string _methodType, string _serviceType = "", string _serviceTypePre = "")
         {
-            // Produces "/api/{prefix}/{service}/{method}", e.g. "/api/dianjing/account/getInfo";
+            // Produces "{Config.ApiHost}/api/{prefix}/{service}/{method}", e.g. ".../api/dianjing/account/getInfo";
             // empty overrides fall back to the values given to the constructor.
-            return string.Format(@"/api/{0}/{1}/" + _methodType,
+            return Config.ApiHost + string.Format(@"/api/{0}/{1}/" + _methodType,
                 string.IsNullOrEmpty(_serviceTypePre) ? serviceTypePre : _serviceTypePre,
                 string.IsNullOrEmpty(_serviceType) ? serviceType : _serviceType);
         }

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// The platform API clients (issue 6) against a stand-in server on 127.0.0.1: each test points
+    /// the client's address setting at the stand-in, makes one call as the program makes it, and
+    /// checks the request the service builds and the result it parses.
+    /// </summary>
+    public class PlatformApiTests
+    {
+        /// <summary>What the stand-in server saw of one request.</summary>
+        private sealed class Seen
+        {
+            public string Method, Path, Body;
+            public WebHeaderCollection Headers = new WebHeaderCollection();
+        }
+
+        /// <summary>
+        /// Serves one request on a free port and answers with what <paramref name="answer"/> builds
+        /// from the request; returns the base address and the task that yields what it saw.
+        /// </summary>
+        private static string Serve(Func<Seen, (IDictionary<string, string> headers, string body)> answer, out Task<Seen> seen)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string prefix = "http://127.0.0.1:" + port + "/";
+            var listener = new HttpListener();
+            listener.Prefixes.Add(prefix);
+            listener.Start();
+            seen = Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                var s = new Seen { Method = ctx.Request.HttpMethod, Path = ctx.Request.RawUrl };
+                foreach (string k in ctx.Request.Headers.AllKeys) s.Headers[k] = ctx.Request.Headers[k];
+                using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) s.Body = r.ReadToEnd();
+                var (headers, body) = answer(s);
+                foreach (var h in headers) ctx.Response.Headers[h.Key] = h.Value;
+                var bytes = Encoding.UTF8.GetBytes(body);
+                ctx.Response.ContentLength64 = bytes.Length;
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                ctx.Response.Close();
+                listener.Stop();
+                return s;
+            });
+            return prefix.TrimEnd('/');
+        }
+
+        [Fact]
+        public void Qh360_AccountGetInfo_SendsKeyAndTokenHeaders_AndParsesTheAccount()
+        {
+            string host = QuaveNor.QH360.Config.ApiHost, key = QuaveNor.QH360.Config.ApiKey;
+            try
+            {
+                QuaveNor.QH360.Config.ApiHost = Serve(s => (
+                    new Dictionary<string, string> { { "rm_code", "10000" }, { "rm_quota_cost", "1" }, { "rm_quota_remain", "99" } },
+                    "{\"uid\":12,\"userName\":\"" + s.Headers["RequestApiToken"] + "\"}"), out var seen);
+                QuaveNor.QH360.Config.ApiKey = "key-1";
+                var header = new QuaveNor.QH360.AuthHeader { accessToken = "token-7", accountId = 7 };
+
+                var result = new QuaveNor.QH360.Api.AccountService().getInfo(header);
+
+                var req = seen.Result;
+                Assert.Equal("POST", req.Method);
+                Assert.EndsWith("/account/getInfo", req.Path);
+                Assert.StartsWith("/api/client/", req.Path);
+                Assert.Equal("key-1", req.Headers["RequestApiKey"]);
+                Assert.Equal("token-7", req.Headers["RequestApiToken"]);
+                Assert.Equal(QuaveNor.QH360.ResultStatus.Success, result.status);
+                Assert.Equal(10000, result.resultCode);
+                Assert.Equal(99, result.quotaRemain);
+                Assert.Equal(12, result.body.uid);
+                Assert.Equal("token-7", result.body.userName);
+            }
+            finally
+            {
+                QuaveNor.QH360.Config.ApiHost = host;
+                QuaveNor.QH360.Config.ApiKey = key;
+            }
+        }
+
+        [Fact]
+        public void Qh360_AnswerWithoutSuccessCode_IsFail()
+        {
+            string host = QuaveNor.QH360.Config.ApiHost;
+            try
+            {
+                QuaveNor.QH360.Config.ApiHost = Serve(s => (new Dictionary<string, string> { { "rm_code", "20001" } }, "{\"uid\":1}"), out var seen);
+                var result = new QuaveNor.QH360.Api.AccountService().getInfo(new QuaveNor.QH360.AuthHeader { accessToken = "t" });
+                seen.Wait();
+                Assert.Equal(QuaveNor.QH360.ResultStatus.Fail, result.status);
+            }
+            finally
+            {
+                QuaveNor.QH360.Config.ApiHost = host;
+            }
+        }
+    }
+}
