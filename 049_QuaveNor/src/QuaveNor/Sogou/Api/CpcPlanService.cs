@@ -1,6 +1,5 @@
 using QuaveNor.Sogou;
 using System;
-using static QuaveNor.Sogou.Enums;
 
 namespace QuaveNor.Sogou.Api
 {
