@@ -1,3 +1,4 @@
+using QuaveNor.Tencent.Api;
 using System;
 using Prilarix.Common;
 

@@ -1,3 +1,4 @@
+using QuaveNor.Tencent.Api;
 using Prilarix.Common;
 using System;
 using System.Collections.Generic;
@@ -360,7 +361,7 @@ namespace QuaveNor.Tencent
                 /// <summary>
                 /// 日期范围
                 /// </summary>
-                public DateRange date_range { get; set; }
+                public DateRangeType date_range { get; set; }
                 /// <summary>
                 /// 指获取id列表中的某级推广目标纬度信息
                 /// 包括：
