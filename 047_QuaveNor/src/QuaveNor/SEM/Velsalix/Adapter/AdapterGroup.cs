@@ -25,117 +25,96 @@ namespace QuaveNor.SEM.Velsalix.Adapter
         /// <summary>
         /// 单元Id
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public long? GroupId => this.Value.adgroupId;
         /// <summary>
         /// 计划Id
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public long? PlanId => this.Value.campaignId;
         /// <summary>
         /// 单元名称
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GroupName => this.Value.adgroupName;
         /// <summary>
         /// 最高限价
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? MaxPrice => this.Value.maxPrice;
 
         /// <summary>
         /// 否定词
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string[] NegativeWords => this.Value.negativeWords;
         /// <summary>
         /// 否定词精确匹配
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string[] ExactNegativeWords => this.Value.exactNegativeWords;
         /// <summary>
         /// 单元暂停状态，true-单元暂停，false-单元启动
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool? Pause => this.Value.pause;
         /// <summary>
         /// 单元状态
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Int32? Status => StatusManager.ToCode(EPlatform.Velsalix, EMaterialType.Group, this.Value.status);
         /// <summary>
         /// 适应平台系统
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Int32? AdPlatformOS => this.Value.adPlatformOS;
 
         /// <summary>
         /// 精确匹配溢价
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? ExactRotio => this.Value.exactRotio.ToNullableDouble();
         /// <summary>
         /// 短语匹配溢价
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? PhraseRotio => this.Value.phraseRotio.ToNullableDouble();
 
         /// <summary>
         /// 广泛匹配溢价
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? AbroadRotio => this.Value.abroadRotio.ToNullableDouble();
 
         /// <summary>
         /// 当前系统时间
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime? AddTime => null;
 
         /// <summary>
         /// 操作
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public OptType Opt => default(OptType);
         /// <summary>
         /// 修改日期
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string UpdateTime => null;
 
         /// <summary>
         /// 预算调整系数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? AccuPriceFactor => null;
 
         /// <summary>
         /// 匹配控价状态
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int? MatchPriceStatus => null;
 
         /// <summary>
         /// 移动出价系数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? PcPriceRatio => null;
 
         /// <summary>
         /// 无对应关系
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? PriceRatio => null;
 
         /// <summary>
         /// 系统广泛匹配出价系数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? WidePriceFactor => null;
         /// <summary>
         /// 系统词出价系数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? WordPriceFactor => null;
 
         /// <summary>

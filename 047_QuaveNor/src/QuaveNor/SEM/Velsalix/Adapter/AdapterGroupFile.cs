@@ -29,113 +29,92 @@ namespace QuaveNor.SEM.Velsalix.Adapter
         /// <summary>
         /// 推广计划ID
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public long? PlanId => ToNullableLong("推广计划ID");
         /// <summary>
         /// 推广单元ID
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public long? GroupId => ToNullableLong("推广单元ID");
         /// <summary>
         /// 推广单元名称
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GroupName => ToValue("推广单元名称");
         /// <summary>
         /// 最高限价
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? MaxPrice => ToNullableDouble("最高价");
         /// <summary>
         /// 精确匹配溢价比例
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? ExactRotio => ToNullableDouble("精确溢价比例");
         /// <summary>
         /// 否定词
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string[] NegativeWords => ToArray("否定词", "&&");
         /// <summary>
         /// 否定词精确匹配
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string[] ExactNegativeWords => ToArray("否定词精确匹配", "&&");
         /// <summary>
         ///是否暂停
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ? Pause => ToNullableBool("推广状态");
         /// <summary>
         /// 推广单元状态
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int? Status => StatusManager.ToCode(EPlatform.Velsalix, EMaterialType.Group, ToNullableInt("推广单元状态"));
         /// <summary>
         /// 适应平台系统
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Int32? AdPlatformOS => ToNullableInt("系统匹配类型");
         /// <summary>
         /// 广泛匹配溢价
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? AbroadRotio => ToNullableDouble("广泛溢价比例");
         /// <summary>
         /// 短语溢价
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? PhraseRotio => ToNullableDouble("短语溢价比例");
 
         /// <summary>
         /// 操作
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public OptType Opt => default(OptType);
         /// <summary>
         /// 修改日期
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string UpdateTime => null;
 
         /// <summary>
         /// 预算调整系数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? AccuPriceFactor => null;
 
         /// <summary>
         /// 匹配控价状态
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int? MatchPriceStatus => null;
 
         /// <summary>
         /// 移动出价系数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? PcPriceRatio => null;
 
         /// <summary>
         /// 无对应关系
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? PriceRatio => null;
 
         /// <summary>
         /// 系统广泛匹配出价系数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? WidePriceFactor => null;
         /// <summary>
         /// 系统词出价系数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? WordPriceFactor => null;
         /// <summary>
         /// 当前系统时间
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime? AddTime => null;
 
         /// <summary>
