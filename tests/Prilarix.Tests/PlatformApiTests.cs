@@ -104,5 +104,33 @@ namespace Prilarix.Tests
                 QuaveNor.QH360.Config.ApiHost = host;
             }
         }
+
+        [Fact]
+        public void Qh360_CampaignUpdate_PostsTheFieldsAndParsesTheUpdatedId()
+        {
+            string host = QuaveNor.QH360.Config.ApiHost;
+            try
+            {
+                QuaveNor.QH360.Config.ApiHost = Serve(s => (
+                    new Dictionary<string, string> { { "rm_code", "10000" } },
+                    "{\"id\":" + System.Text.RegularExpressions.Regex.Match(s.Body, "\"id\":\"(\\d+)").Groups[1].Value + "}"), out var seen);
+                var service = new QuaveNor.QH360.Api.CampaignService();
+
+                var result = service.update(new QuaveNor.QH360.AuthHeader { accessToken = "t" },
+                    new QuaveNor.QH360.Api.CampaignService.campaignUpdateRequest { id = 5071, name = "spring sale" });
+
+                var req = seen.Result;
+                Assert.Equal("POST", req.Method);
+                Assert.EndsWith("/campaign/update", req.Path);
+                Assert.Contains("\"id\":\"5071", req.Body);
+                Assert.Contains("\"name\":\"spring+sale", req.Body);
+                Assert.Equal(QuaveNor.QH360.ResultStatus.Success, result.status);
+                Assert.Equal(5071, result.body.id);
+            }
+            finally
+            {
+                QuaveNor.QH360.Config.ApiHost = host;
+            }
+        }
     }
 }
