@@ -14,8 +14,16 @@ namespace Prilarix.Tests
     /// the client's address setting at the stand-in, makes one call as the program makes it, and
     /// checks the request the service builds and the result it parses.
     /// </summary>
-    public class PlatformApiTests
+    public class PlatformApiTests : IDisposable
     {
+        // Stopped once the test has read its answer: stopping inside the serving task could cut the reply short.
+        private readonly List<HttpListener> listeners = new List<HttpListener>();
+
+        public void Dispose()
+        {
+            foreach (var l in listeners) l.Stop();
+        }
+
         /// <summary>What the stand-in server saw of one request.</summary>
         private sealed class Seen
         {
@@ -27,7 +35,7 @@ namespace Prilarix.Tests
         /// Serves one request on a free port and answers with what <paramref name="answer"/> builds
         /// from the request; returns the base address and the task that yields what it saw.
         /// </summary>
-        private static string Serve(Func<Seen, (IDictionary<string, string> headers, string body)> answer, out Task<Seen> seen)
+        private string Serve(Func<Seen, (IDictionary<string, string> headers, string body)> answer, out Task<Seen> seen)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -37,6 +45,7 @@ namespace Prilarix.Tests
             var listener = new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();
+            listeners.Add(listener);
             seen = Task.Run(() =>
             {
                 var ctx = listener.GetContext();
@@ -49,7 +58,6 @@ namespace Prilarix.Tests
                 ctx.Response.ContentLength64 = bytes.Length;
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 ctx.Response.Close();
-                listener.Stop();
                 return s;
             });
             return prefix.TrimEnd('/');
