@@ -44,7 +44,7 @@ namespace QuaveNor.Lanmenia
             }
             if (locker == null)
             {
-                LoggerProvider.GetLogger().maYZovREJ().Error("获取指定账户的控制器失败,AdvertiserID:" + key);
+                LoggerProvider.GetLogger().GetLog().Error("获取指定账户的控制器失败,AdvertiserID:" + key);
             }
             //等待通知
             return locker?.WaitOne(millisecondsTimeout) == true;

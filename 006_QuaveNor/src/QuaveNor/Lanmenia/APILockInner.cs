@@ -103,7 +103,7 @@ namespace QuaveNor.Lanmenia
             }
             catch (Exception ex)
             {
-                LoggerProvider.GetLogger().maYZovREJ().Error("API_WaitOne_Error", ex);
+                LoggerProvider.GetLogger().GetLog().Error("API_WaitOne_Error", ex);
                 return false;
             }
         }
@@ -143,7 +143,7 @@ namespace QuaveNor.Lanmenia
                             }
                             catch (Exception ex)
                             {
-                                LoggerProvider.GetLogger().maYZovREJ().Error("Release_API_CallCount_Error", ex);
+                                LoggerProvider.GetLogger().GetLog().Error("Release_API_CallCount_Error", ex);
                             }
                         }
                         vat = false;
@@ -159,7 +159,7 @@ namespace QuaveNor.Lanmenia
             }
             catch (Exception e)
             {
-                LoggerProvider.GetLogger().maYZovREJ().Error("CountRenderLoop_Error", e);
+                LoggerProvider.GetLogger().GetLog().Error("CountRenderLoop_Error", e);
             }
             finally
             {

@@ -68,6 +68,14 @@ namespace QuaveNor.Lanmenia
         public PostHeader header { get; private set; }
 
         public T body { get; set; }
+
+        /// <summary>
+        /// The request as the server reads it (JSON, empty values left out).
+        /// </summary>
+        public string Data()
+        {
+            return Prilarix.Common.MyJson.SerializeObjectIgnoreNull(this);
+        }
     }
 
     /// <summary>
