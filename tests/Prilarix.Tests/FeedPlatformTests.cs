@@ -78,6 +78,20 @@ namespace Prilarix.Tests
             }
         }
         [Fact]
+        public void Lanmenia_CallWithoutToken_IsRefusedWith8603_AndNotSent()
+        {
+            using (var server = new StandIn(req => "{}"))
+            {
+                QuaveNor.Lanmenia.Api.serviceBaisc.ApiHost = server.Url.TrimEnd('/');
+                var r = new QuaveNor.Lanmenia.Api.AdConvertService().listAdconvert(new QuaveNor.Lanmenia.AuthHeader(42, null, null), 1);
+
+                Assert.Equal(QuaveNor.Lanmenia.ResultStatus.Fail, r.status);
+                Assert.Equal(8603, r.header.failures[0].code);
+                Assert.Empty(server.Requests);
+            }
+        }
+
+        [Fact]
         public void ReportCsv_RowsAreReadByTitle_GroupColumnsAndEmptyCells()
         {
             // A report file as the platform sends it: UTF-8 with BOM, a quoted cell holding the

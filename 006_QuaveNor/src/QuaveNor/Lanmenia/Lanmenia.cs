@@ -8,7 +8,6 @@ using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.GZip;
 using System.Text.RegularExpressions;
 using ICSharpCode.SharpZipLib.Zip;
-using CompressionType = Prilarix.Common.CompressionType;
 using QuaveNor.Lanmenia;
 
 namespace QuaveNor.Lanmenia
