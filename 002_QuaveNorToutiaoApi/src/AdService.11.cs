@@ -72,6 +72,22 @@ namespace QuaveNor.Toutiao.Api
             /// 广告组计划优化目标ROI系数，自动出价时roi_goal值域范围为[0.01, 0.95]，手动调价时roi_goal值域范围为[roi2_min, roi2_max]，如下所示…    = start =    单个二级目标最低投放ROI  roi2_min：    巨量-应用内-小游戏：1.1       应用内-其他：1.1      巨量-非应用内：1.5    单个二级目标最高投放ROI  roi2_max：    巨量 - 应用内 - 小游戏：20倍    应用内 - 其他：10倍     巨量 - 非应用内：10倍=live=
             /// </summary>
             public double? roi_goal { get { return extraDouble6; } set { extraDouble6 = value; } }
+
+            private string adjustCpa;
+            private string extraText35;
+            private string budgetMode;
+            private double? budget4;
+            private string extraText37;
+            private string extraText38;
+            private DateTime? extraDate1;
+            private DateTime? oDuv7jdet7;
+            private double? POsve3nkkF;
+            private string extraText39;
+            private double? cpaBid;
+            private string deepBidType;
+            private double? deepCpaBid;
+            private double? extraDouble5;
+            private double? extraDouble6;
         }
 
         public partial class AudienceItemNew

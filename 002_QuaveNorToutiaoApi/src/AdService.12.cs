@@ -85,14 +85,6 @@ namespace QuaveNor.Toutiao.Api
                 get { return autoExtendTargets; }
                 set { autoExtendTargets = value; }
             }
-
-            private List<string> carrier5;
-            private List<string> articleCategory;
-            private List<string> activateType;
-            private List<string> deviceBrand;
-            private List<int> launchPrice;
-            private int? autoExtendEnabled;
-            private List<string> autoExtendTargets;
         }
 
 

@@ -53,6 +53,29 @@ namespace QuaveNor.Toutiao.Api
             public List<string> video_play_effective_track_url { get { return includedKeywords; } set { includedKeywords = value; } }
             public List<string> video_play_done_track_url { get { return excludedKeywords; } set { excludedKeywords = value; } }
             public List<string> video_play_track_url { get { return dispatchTags; } set { dispatchTags = value; } }
+
+            private int? autoExtendEnabled;
+            private List<string> autoExtendTargets;
+            private List<int> launchPrice;
+            private string adjustCpa;
+            private string flowControlMode;
+            private double? bidPrice;
+            private string campaignLabel;
+            private string creativeTitle;
+            private string landingUrl;
+            private string displayLocation;
+            private string dispatchChannel;
+            private double? bid5;
+            private double? cpaBid;
+            private string bidType;
+            private double? deepCpaBid;
+            private double? lubanRoiGoal;
+            private double? roiGoal;
+            private List<string> IcPHOSLD8F;
+            private List<string> actionTrackUrl;
+            private List<string> includedKeywords;
+            private List<string> excludedKeywords;
+            private List<string> dispatchTags;
         }
     }
 }
