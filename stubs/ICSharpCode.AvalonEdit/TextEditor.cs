@@ -37,6 +37,12 @@ namespace ICSharpCode.AvalonEdit
 
         public TextArea TextArea { get; }
 
+        /// <summary>The number of lines of the text (1 for an empty text), laid out or not.</summary>
+        public new int LineCount
+        {
+            get { return Document.Lines.Count; }
+        }
+
         /// <summary>Kept for the XAML that sets it; this plain text box shows no line-number margin.</summary>
         public bool ShowLineNumbers
         {
@@ -58,7 +64,8 @@ namespace ICSharpCode.AvalonEdit
             if (layer == null) return;
             adorner = new ColorAdorner(this);
             layer.Add(adorner);
-            LayoutUpdated += (s, e) => adorner.InvalidateVisual();
+            AddHandler(ScrollViewer.ScrollChangedEvent, new ScrollChangedEventHandler((s, e) => adorner.InvalidateVisual()));
+            SizeChanged += (s, e) => adorner.InvalidateVisual();
         }
 
         /// <summary>Underlines the parts of lines that the colorizers colour.</summary>
