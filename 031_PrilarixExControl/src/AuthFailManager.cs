@@ -1,9 +1,8 @@
 using Prilarix.Common;
-using QuaveNor.Ellanix.User;
+using static QuaveNor.Ellanix.User;
 using QuaveNor.Ellanix.Websocket;
 using Prilarix.Control;
 using Prilarix.Control.IPC;
-using Prilarix.Control.IPC.Handle;
 using System;
 using System.Collections.Generic;
 using System.Linq;

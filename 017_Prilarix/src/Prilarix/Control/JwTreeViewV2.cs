@@ -3,7 +3,6 @@ using Prilarix.Common;
 using Strings;
 using log4net.Core;
 using Microsoft.Windows.Shell;
-using MetadataResolution;
 using RelationStore;
 using Logging;
 using System;
@@ -15,6 +14,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using Support;
+using TinyPinyin.Core;
 
 namespace Prilarix.Control
 {

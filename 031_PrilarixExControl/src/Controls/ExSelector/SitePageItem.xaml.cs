@@ -1,8 +1,7 @@
 using Prilarix.Control;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
-using Prilarix.ExControl.GameSDK.SitePage;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
