@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Model;
 

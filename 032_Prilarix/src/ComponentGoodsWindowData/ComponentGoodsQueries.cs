@@ -1,11 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan;
-using Prilarix.SDKV3.Feed.BelnoDex;
-using Prilarix.SDKV3.Feed.BelnoDex.Extensions;
-using Prilarix.SDKV3.BelnoDex.Enums;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.LanmeNia;
 using Prilarix.LanmeNia;
 using System.Linq;
 using CommandX = Prilarix.Data.V3.Command;

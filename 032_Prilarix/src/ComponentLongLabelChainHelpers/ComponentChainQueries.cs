@@ -1,9 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.Huichuan.Interface;
 using Prilarix.HuiChuan;
-using Prilarix.HuiChuan.DataTable;
 using Prilarix.HuiChuan.Model;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Bll;

@@ -7,12 +7,10 @@ using System.Windows;
 using System.Windows.Interop;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
-using QuaveNor.Ellanix.Per;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Common;
-using QuaveNor.Ellanix.Soft;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Account;
+using static QuaveNor.BelnoDex.Account;
 using Diagnostics;
 using EPlatform = Prilarix.Common.EPlatform;
 

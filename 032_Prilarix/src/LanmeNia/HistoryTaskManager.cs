@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Ellanix.HistoryTask;
 using Prilarix.Data.V3.Ellanix;
 
 namespace Prilarix.LanmeNia

@@ -1,15 +1,10 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.HuiChuan.Support;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Creative.AdMaterial.Query;
-using QuaveNor.BelnoDex.Data;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.ViewModel;
-using Prilarix.HuiChuan.VM;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

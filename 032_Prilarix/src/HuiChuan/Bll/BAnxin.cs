@@ -3,34 +3,16 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Image;
-using Prilarix.HuiChuan.Support;
-using Prilarix.HuiChuan.UserControls;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Data;
-using QuaveNor.BelnoDex.Package;
 using QuaveNor.BelnoDex.Report.Commerce;
 using QuaveNor.BelnoDex.Report.Commerce.Query;
 using System.Collections.Generic;
-using Prilarix.HuiChuan.Support.Message;
 using DataColumn = System.Data.DataColumn;
 using QuaveNor.Ellanix;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.View;
 using QuaveNor.BelnoDex.Account.PackageInfo.Query;
-using QuaveNor.SAli;
-using QuaveNor.SAli.Account;
-using QuaveNor.SAli.Express;
 using QuaveNor.Common;
 using QuaveNor.Ali;
-using QuaveNor.SAli.Xiao;
-using QuaveNor.SAli.ProductOrder;
-using QuaveNor.BelnoDex.AutoRule;
-using QuaveNor.BelnoDex.AutoRule.Add;
-using QuaveNor.BelnoDex.AudienceDataset.CommercialAudience;
-using QuaveNor.BelnoDex.AudienceDataset.GetSubaccountAudiences;
-using Prilarix.HuiChuan.Delegate.AnxinPlan;
-using QuaveNor.BelnoDex.AuthorizedImageLibrary.GetImageList;
 
 namespace Prilarix.HuiChuan.Bll
 {

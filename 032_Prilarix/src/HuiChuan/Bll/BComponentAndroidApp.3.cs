@@ -3,7 +3,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.FeedModel.Model.HuiChuanFeed;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using System;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3;
 
 namespace Prilarix.HuiChuan.Bll

@@ -1,33 +1,21 @@
 using ComponentData2;
 using Diagnostics;
 using Prilarix.Common;
-using Prilarix.Common.Json;
-using Prilarix.Common.Log;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.Bll.SdkMaterial;
-using Prilarix.HuiChuan.Bll.UserBehavior;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.SdkMaterial.Common;
-using Prilarix.HuiChuan.SdkMaterial.Helper;
-using Prilarix.HuiChuan.SdkMaterial.Model;
-using Prilarix.HuiChuanCore;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.KeyValuePair;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.ExControl.Tools;
-using QuaveNor.Ali.v3.Ocpx.Model;
 using System.Threading;
 using static Prilarix.HuiChuan.Helper.ShootScreenHelper;
-using Prilarix.Data.V3.Huichuan.SdkMaterial;
-using Prilarix.Data.V3.Ext;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -12,7 +12,7 @@ namespace Prilarix.HuiChuan.Bll
     using Prilarix.HuiChuan.Valid;
     using QuaveNor;
     using QuaveNor.Feed.Lanmenia.Model;
-    using QuaveNor.Ellanix.Account;
+    using static QuaveNor.Ellanix.Account;
     using System;
     using System.Collections.Generic;
     using System.Linq;

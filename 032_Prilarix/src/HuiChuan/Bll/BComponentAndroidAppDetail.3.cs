@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.SDKV3.HuiChuan.Model;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 

@@ -1,24 +1,18 @@
 using System.Collections.Generic;
-using QuaveNor.v3.Xiaolu;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using static QuaveNor.v3.SDKConst;
 using Newtonsoft.Json;
-using QuaveNor.App.V3.Huichuan;
-using QuaveNor.App;
 using static Prilarix.Data.V3.HuiChuan.ComponentAndroidAppDetailEditor;
 using static Prilarix.Data.V3.HuiChuan.ComponentAndroidAppDetail;
 using static Prilarix.Data.V3.HuiChuan.ComponentList;
 using static Prilarix.Data.V3.HuiChuan.ComponentReport;
 using static Prilarix.Data.V3.HuiChuan.Account;
 using Prilarix.Data.V3.HuiChuan.Permission;
-using QuaveNor.HuiChuan.V3;
 using Prilarix.Common;
 using QuaveNor.V3;
-using QuaveNor.App.V3;
 using Newtonsoft.Json.Linq;
-using Prilarix.DataV3.Core;
 using System.Net.Http;
 using System.Web;
 

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Model;

@@ -7,7 +7,7 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using ComponentFormData;
 using static Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Bll

@@ -6,7 +6,7 @@ namespace Prilarix.HuiChuan.Bll
     using Prilarix.Common;
     using Prilarix.Data.V3;
     using Prilarix.HuiChuan.Common;
-    using QuaveNor.Ellanix.Account;
+    using static QuaveNor.Ellanix.Account;
     using Prilarix.ExControl;
     using Prilarix.HuiChuan.Model;
     using Prilarix.HuiChuan.Helper;

@@ -1,9 +1,6 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.SDKV3.BelnoDex;
-using Prilarix.SDKV3.BelnoDex.Models.Request;
-using Prilarix.SDKV3.BelnoDex.Utilities.Extensions;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 using System.Runtime.Caching;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Common;

@@ -5,10 +5,9 @@ using System.Text.RegularExpressions;
 using GoodsHologramEditorData;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Common.DataEditor;
 using Prilarix.HuiChuan.Model;
 
 namespace Prilarix.HuiChuan.Bll

@@ -4,11 +4,10 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
-using QuaveNor.V3.HuiChuan;
 using Prilarix.Common;
 
 namespace Prilarix.HuiChuan.Bll

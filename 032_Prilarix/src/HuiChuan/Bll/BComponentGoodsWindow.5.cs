@@ -8,7 +8,7 @@ using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.HuiChuan.Bll
 {

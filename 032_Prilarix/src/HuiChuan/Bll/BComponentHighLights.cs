@@ -13,7 +13,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;

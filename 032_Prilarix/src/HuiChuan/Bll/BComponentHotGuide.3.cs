@@ -3,7 +3,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.SDKV3.BelnoDex;
 using log4net;
 using System.Collections.Generic;
 using System.Linq;

@@ -10,18 +10,12 @@ using Prilarix.Control;
 using Prilarix.Data;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan;
-using Prilarix.HuiChuan.View;
 using System.Windows.Controls;
 using Prilarix.Data.V3;
-using QuaveNor.V3.Xiaolu;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.SDKV3.Huichuan;
-using Prilarix.SDKV3.BelnoDex;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Model.App;
-using Prilarix.SDKV3.HuiChuan;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.HuiChuan.Model;
 namespace Prilarix.HuiChuan.Bll
 {

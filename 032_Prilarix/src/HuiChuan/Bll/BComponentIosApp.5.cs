@@ -5,13 +5,11 @@ using System.Threading;
 using ComponentData;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Ellanix.Account;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Sdk;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using static Prilarix.HuiChuan.Common.BCommandHelper;
 
 namespace Prilarix.HuiChuan.Bll

@@ -11,7 +11,6 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using Prilarix.SDKV3.BelnoDex.Keyword;
 using System;
 using System.Collections.Generic;
 using System.Linq;

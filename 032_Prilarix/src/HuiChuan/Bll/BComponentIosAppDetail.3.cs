@@ -6,18 +6,14 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Prilarix.Common;
-using Prilarix.Control.VirtualTree;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Service.Plan.Creators;
-using Prilarix.HuiChuan.WorkSpace.FeedExtension;
 using QuaveNor;
-using QuaveNor.v3.HuiChuan;
 using log4net;
 
 namespace Prilarix.HuiChuan.Bll

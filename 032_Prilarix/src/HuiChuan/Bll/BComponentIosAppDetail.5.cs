@@ -1,19 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using QuaveNor.Feed.Lanmenia.Api;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.V3.HuiChuan.Api;
-using Prilarix.UI.Control.log;
-using Prilarix.UI.Control.tips;
-using Prilarix.UI.Control.WinCommon;
 namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>

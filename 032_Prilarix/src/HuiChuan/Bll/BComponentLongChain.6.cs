@@ -9,7 +9,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Dll;
 using Prilarix.HuiChuan.Model;
 
 namespace Prilarix.HuiChuan.Bll

@@ -14,15 +14,13 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using Prilarix.Huichuan.Helper;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.UiHelper;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Newtonsoft.Json;
 using StringLookup = StringResources.StringLookup;
 

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using System.Web.Caching;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;

@@ -8,32 +8,20 @@ using System.Threading.Tasks;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Layout;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.UserControls;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
-using QuaveNor.Facebook.Model.SystemUser;
-using QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Interface.Combine;
-using QuaveNor.Ellanix.Interface.Order;
-using QuaveNor.Ellanix.Interface.Plan;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Model;
-using QuaveNor.Ellanix.Model.Order;
-using QuaveNor.Ellanix.Model.Plan;
-using QuaveNor.Ellanix.Model.Update;
-using QuaveNor.Ellanix.Plan;
-using QuaveNor.Ellanix.Ref;
 using log4net.Util;
 using Newtonsoft.Json;
-using QuaveNor.V3.Xiaolu.Data.Common;
 namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentLongLabelChain

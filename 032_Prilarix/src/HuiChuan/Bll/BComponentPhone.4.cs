@@ -1,11 +1,8 @@
 #pragma warning disable 0105
 using System.Collections.Generic;
 using Prilarix.Common;
-using Prilarix.Common.Model.Huichuan;
-using JW.HuiChuan.Common.HuiChuanV3AppComponent;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using QuaveNor.v3.Huichuan.Model.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {

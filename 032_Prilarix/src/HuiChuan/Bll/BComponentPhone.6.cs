@@ -1,11 +1,10 @@
-using Prilarix.Control.Form;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using ComponentSearchData2;
-using Prilarix.Auth;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Filter;
 using Prilarix.HuiChuan.Model;
 using System;
 using System.Collections.Generic;

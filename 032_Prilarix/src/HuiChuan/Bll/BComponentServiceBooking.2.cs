@@ -1,7 +1,6 @@
 using ComponentBookingOps;
 using Diagnostics;
 using Prilarix.Common;
-using Prilarix.Common.Units;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;

@@ -10,11 +10,7 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.v3.Enum;
-using QuaveNor.Ellanix.Account;
-using Prilarix.SDKV3.ChangeModel.Model;
-using Prilarix.SDKV3.BelnoDex.Line.TaskModel;
-using Prilarix.SDKV3.BelnoDex.TaskArg.Model;
+using static QuaveNor.Ellanix.Account;
 using HuiChuanTables = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll

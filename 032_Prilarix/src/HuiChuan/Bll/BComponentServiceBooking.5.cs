@@ -4,7 +4,7 @@ using System.Threading;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Model;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using ComponentBookingOps;
 using Diagnostics;
 

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan.Common;

@@ -7,7 +7,7 @@ using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;
 using ComponentShortChainData;
 using Diagnostics;

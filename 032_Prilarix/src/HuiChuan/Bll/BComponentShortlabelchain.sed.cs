@@ -1,17 +1,11 @@
 using ComponentData3;
 using Prilarix.Common;
-using Prilarix.CrawlTask.Model;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.View;
-using QuaveNor.Ali.V3;
-using QuaveNor.Ali.V3.Model;
-using QuaveNor.Feed.BelnoDex;
 using QuaveNor.BelnoDex;
-using Prilarix.Task;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;

@@ -3,7 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Linq;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System.Text;
 using System;
 using System.Text.RegularExpressions;

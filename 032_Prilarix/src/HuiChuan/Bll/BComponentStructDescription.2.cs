@@ -17,7 +17,6 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using Prilarix.ExControl.Controls.ExGrid2;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;

@@ -17,7 +17,6 @@ using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Ellanix;
-using Prilarix.SDKV3.Feed.BelnoDex;
 
 namespace Prilarix.HuiChuan.Bll
 {

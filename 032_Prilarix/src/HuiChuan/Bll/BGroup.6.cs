@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

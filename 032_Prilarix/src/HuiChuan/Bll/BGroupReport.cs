@@ -1,16 +1,7 @@
-using JW.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.HuiChuan.Bll.Platform;
-using Prilarix.HuiChuan.Bll.Platform.Xiaolu;
 using Prilarix.HuiChuan.Helper;
-using QuaveNor.V3.Huichuan.Request.Model;
-using QuaveNor.V3.Huichuan.Request.Report;
-using QuaveNor.V3.Huichuan.Response;
-using QuaveNor.V3.Huichuan.Response.Model;
-using QuaveNor.V3.Huichuan.Response.Process;
-using Prilarix.SDKV3.Ellanix.Response.Threads;
 using System.Collections.Generic;
 
 namespace Prilarix.HuiChuan.Bll

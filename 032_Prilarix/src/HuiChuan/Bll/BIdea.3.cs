@@ -1,15 +1,12 @@
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Factory;
 using Prilarix.HuiChuan.Helper;
 using Diagnostics;
 using Prilarix.HuiChuan.Model.AddModel;
-using Prilarix.HuiChuan.Model.Table;
-using Prilarix.SDKV3.BelnoDex;
 using Prilarix.HuiChuan.Valid;
 using System;
 using System.Collections.Generic;
@@ -17,11 +14,8 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Prilarix.SDKV3.BelnoDex.Idea;
 using Prilarix.HuiChuan.Model;
-using Prilarix.Data.V3.HCCustomView;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Ellanix.Sys.Log;
 
 namespace Prilarix.HuiChuan.Bll
 {

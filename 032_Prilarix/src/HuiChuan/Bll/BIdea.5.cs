@@ -9,7 +9,6 @@ using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.UI;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Caching;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using static StringResources.StringLookup;
 namespace Prilarix.HuiChuan.Bll
 {

@@ -2,7 +2,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using Prilarix.Common;
     using Prilarix.Data.V3;
-    using Prilarix.Data.V3.HuiChuan;
+    using static Prilarix.Data.V3.HuiChuan;
     using Prilarix.HuiChuan.Helper;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;

@@ -3,7 +3,7 @@ using Prilarix.Data.V3;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {

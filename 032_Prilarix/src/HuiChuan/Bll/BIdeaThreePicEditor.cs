@@ -1,8 +1,6 @@
 using Prilarix.Common;
-using Prilarix.Common.Util;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Baidu;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using System.Collections.Generic;
 using Command = Prilarix.Data.V3.Command;
 

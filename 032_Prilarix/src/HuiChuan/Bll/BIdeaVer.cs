@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.Bll
     using System.Threading.Tasks;
     using Prilarix.Common;
     using Prilarix.Data.V3;
-    using Prilarix.Data.V3.HuiChuan;
+    using static Prilarix.Data.V3.HuiChuan;
     using Prilarix.HuiChuan.Common;
     using Prilarix.HuiChuan.Helper;
     using Prilarix.HuiChuan.ImportExport.Import;
@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Bll
     using QuaveNor.Feed.Lanmenia;
     using QuaveNor.Feed.Lanmenia.Model;
     using QuaveNor.Ellanix;
-    using QuaveNor.Ellanix.Account;
+    using static QuaveNor.Ellanix.Account;
     using TableReportConvertStatis = Prilarix.Data.V3.Huichuan.TableReportConvertStatis;
 
     /// <summary>

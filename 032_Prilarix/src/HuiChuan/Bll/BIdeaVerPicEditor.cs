@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Common;
-using QuaveNor.v3.Tag;
 
 namespace Prilarix.HuiChuan.Bll
 {

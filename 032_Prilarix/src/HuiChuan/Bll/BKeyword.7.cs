@@ -1,5 +1,5 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using System.Collections.Generic;
 
 namespace Prilarix.HuiChuan.Bll

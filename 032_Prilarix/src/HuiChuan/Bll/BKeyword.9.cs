@@ -8,8 +8,6 @@ using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Valid;
-using Prilarix.SDKV3.Ellanix.QueryReport;
-using Prilarix.SDKV3.Ellanix.Query;
 using Prilarix.SDKV3.Ellanix;
 
 namespace Prilarix.HuiChuan.Bll

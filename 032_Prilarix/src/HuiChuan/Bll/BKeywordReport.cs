@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Value = Prilarix.Data.V3.Value;
 
 namespace Prilarix.HuiChuan.Bll;

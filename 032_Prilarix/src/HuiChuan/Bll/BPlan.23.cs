@@ -14,7 +14,6 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Dal;
 using Prilarix.HuiChuan.Model;
 
 using QuaveNor.Lanmenia;

@@ -1,5 +1,3 @@
-using QuaveNor.Entity.Huichuan.PlanEditor;
-using QuaveNor.Entity.Huichuan.Plan;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
@@ -7,11 +5,6 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.SDKV3.Enum;
-using Prilarix.SDKV3.Huichuan.API.Service.Plan;
-using Prilarix.SDKV3.Huichuan.Model;
-using Prilarix.SDKV3.Request.Huichuan.Plan;
-using Prilarix.SDKV3.Ellanix.Enum;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.ALI;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
-using QuaveNor.Ali.v3;
 using QuaveNor.v3;
 using System;
 using System.Collections.Concurrent;

@@ -1,13 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.HuiChuan.Entity;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Option;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Account;
-using Prilarix.SDKV3.Ellanix.Manage.Request.Plan;
-using Prilarix.SDKV3.Ellanix.Manage.Request.Plan.Interface;
+using static QuaveNor.Ellanix.Account;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,7 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Hepler;
 using Prilarix.HuiChuan.Model;
 
 using Prilarix.Common;

@@ -17,7 +17,6 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
-using QuaveNor.Ali.v3;
 using QuaveNor.v3;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

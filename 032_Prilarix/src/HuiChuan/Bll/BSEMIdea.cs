@@ -16,8 +16,7 @@ using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.HuiChuan.Model.Import;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Bctrl.V1;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.HuiChuan.Bll
 {

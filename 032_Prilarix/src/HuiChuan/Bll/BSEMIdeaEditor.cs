@@ -1,10 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.HuiChuan.Entites;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.DBTask;
-using Prilarix.HuiChuan.DBTask.Moudle;
 using System;
 using System.Collections.Generic;
 using System.Data;

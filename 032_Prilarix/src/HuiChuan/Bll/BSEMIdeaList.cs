@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor.Feed.Lanmenia.Model;
 

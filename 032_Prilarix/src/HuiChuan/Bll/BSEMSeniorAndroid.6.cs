@@ -8,7 +8,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Prilarix.SDKV3.BelnoDex;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -4,16 +4,13 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
-using Prilarix.SDKV3.HuiChuan;
 using Prilarix.Common;
 using System.Collections.Concurrent;
 using System.Windows;
-using QuaveNor.v3.Runtime;
 using QuaveNor.v3;
 using Prilarix.ExControl;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data;
-using QuaveNor.Ali.v3.Runtime;
 using Prilarix.Control;
 using AdIdeaData;
 

@@ -8,7 +8,6 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Lanmenia.Entity;
 using QuaveNor.Feed.Lanmenia.Model;
 using SemAndroidDetailSync;
 using System;

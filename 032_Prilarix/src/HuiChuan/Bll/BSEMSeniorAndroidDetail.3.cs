@@ -10,7 +10,6 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Interface;
 using SemAndroidDetailSync;
 using System.Threading.Tasks;
 

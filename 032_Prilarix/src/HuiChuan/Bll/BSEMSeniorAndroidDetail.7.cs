@@ -4,7 +4,7 @@ using System.Linq;
 using Diagnostics;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Helper;
 
 namespace Prilarix.HuiChuan.Bll

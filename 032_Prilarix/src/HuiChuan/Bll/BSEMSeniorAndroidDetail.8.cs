@@ -1,8 +1,7 @@
 using CsvHelper;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.HuiChuan.Business;
+using static Prilarix.Data.V3.HuiChuan;
 using System.Collections.Generic;
 namespace Prilarix.HuiChuan.Bll
 {

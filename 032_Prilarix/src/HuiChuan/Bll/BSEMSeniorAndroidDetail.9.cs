@@ -8,7 +8,7 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using SemAndroidDetailSync;
 
 namespace Prilarix.HuiChuan.Bll

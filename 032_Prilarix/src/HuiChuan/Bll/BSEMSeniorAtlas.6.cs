@@ -1,13 +1,11 @@
 using Prilarix.Common;
-using Prilarix.Common.Model;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.DAL;
 using Prilarix.HuiChuan.Model;
 using SemAtlasEditing;
 using System;

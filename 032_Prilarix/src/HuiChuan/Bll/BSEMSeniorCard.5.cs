@@ -7,7 +7,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;
 using Diagnostics;
 using SemSeniorCards;

@@ -8,7 +8,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.EModel;
 using Prilarix.HuiChuan.Model;
 using SemSeniorCards;
 using static Prilarix.Data.V3.HuiChuan;

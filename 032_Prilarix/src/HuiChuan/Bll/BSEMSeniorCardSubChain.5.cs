@@ -1,14 +1,8 @@
-using cn.jw.sdk;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.HuiChuan.App_Code;
-using Prilarix.HuiChuan.App_Code.Common;
-using Prilarix.HuiChuan.App_Code.SEMCommon;
-using Prilarix.SDKV3.Feed.BelnoDex;
-using Prilarix.SDKV3.BelnoDex;
+using static Prilarix.Data.V3.HuiChuan;
 using log4net;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -3,17 +3,12 @@ using System.Linq;
 using System.Web;
 using System.Web.Caching;
 using Prilarix.ExControl;
-using Prilarix.Data.V3.Iwx;
-using Prilarix.HuiChuan.Models;
 using Prilarix.Common;
 using Huichuan = Prilarix.Data.V3.Huichuan;
-using QuaveNor.v3.Bll;
 using Prilarix.SDKV3.Huichuan;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Chinese;
-using Prilarix.Data.V3.Config;
-using Prilarix.ExControl.ReactiveParameter;
+using static Prilarix.Data.V3.Config;
 using System.Collections.Concurrent;
 
 namespace Prilarix.HuiChuan.Bll

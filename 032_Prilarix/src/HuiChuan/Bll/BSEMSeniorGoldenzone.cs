@@ -6,7 +6,6 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
-using QuaveNor.Ellanix.AddIdea.Backup.Model;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;

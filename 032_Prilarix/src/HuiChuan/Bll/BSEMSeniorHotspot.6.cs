@@ -1,13 +1,11 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Component;
-using Prilarix.HuiChuan.Interface;
 using Prilarix.HuiChuan.Model;
 using System;
 using System.Collections.Concurrent;

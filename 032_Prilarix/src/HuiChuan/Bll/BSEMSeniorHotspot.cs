@@ -11,15 +11,11 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
-using QuaveNor.V3.Feed.BelnoDex.SEMSeniorHotspot;
-using QuaveNor.V3.BelnoDex.SEMSeniorHotspotService;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.HuichuanReport;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.UC;
 using Prilarix.HuiChuan.Valid;
 
 namespace Prilarix.HuiChuan.Bll

@@ -9,7 +9,6 @@ using Prilarix.Common;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 
-using Prilarix.SDKV3.BelnoDex;
 using Prilarix.Data.V3.Huichuan;
 using SemImgLinkEditor;
 using Diagnostics;

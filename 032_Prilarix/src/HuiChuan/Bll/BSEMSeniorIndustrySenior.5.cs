@@ -1,13 +1,5 @@
-using Prilarix.Common.Tools;
-using Prilarix.Control.Common;
-using Prilarix.Control.Common.ExcModel;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuanResult;
-using Prilarix.HuiChuan.ModelView;
-using Prilarix.HuiChuan.ModelView.TabV1;
-using Prilarix.SDKV3.BelnoDex;
-using Prilarix.SDKV3.BelnoDex.Ideas;
 using log4net;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -19,12 +19,8 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Common;
-using Prilarix.SDKV3.BelnoDex;
-using Prilarix.SDKV3.BelnoDex.Model;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV3.Ellanix.Common;
 using log4net;
 
 namespace Prilarix.HuiChuan.Bll

@@ -5,20 +5,14 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Prilarix.Common;
-using Prilarix.Common.Config;
-using Prilarix.Common.Model;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Res;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.SDKV3.Feed.BelnoDex.Model.NewMaterial;
-using Prilarix.SDKV3.BelnoDex.Model.AdTarget;
-using Prilarix.SDKV3.Ellanix.Model;
 
 
 namespace Prilarix.HuiChuan.Bll

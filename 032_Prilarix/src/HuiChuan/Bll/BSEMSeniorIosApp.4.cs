@@ -5,12 +5,10 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Common.Sql;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.Import;
 using Prilarix.HuiChuan.Valid;
-using QuaveNor.v3.Huichuan;
 
 namespace Prilarix.HuiChuan.Bll
 {

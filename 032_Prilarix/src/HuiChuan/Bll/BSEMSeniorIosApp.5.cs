@@ -1,17 +1,10 @@
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Designer;
-using Prilarix.Control.ListViewData;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Group;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.Util;
 using Prilarix.ExControl;
 using QuaveNor.v3;
-using QuaveNor.v3.HuiChuan;
-using Prilarix.SDKV3.BelnoDex.ReportStatis;
-using Prilarix.SDKV3.Ellanix.Util;
 using log4net;
 using Microsoft.Win32;
 using System.Collections.Generic;

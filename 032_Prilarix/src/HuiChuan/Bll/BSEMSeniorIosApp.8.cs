@@ -8,7 +8,6 @@ using System.Threading;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.HuiChuan.Config;
 using Diagnostics;
 using static Prilarix.Data.V3.HuiChuan;
 

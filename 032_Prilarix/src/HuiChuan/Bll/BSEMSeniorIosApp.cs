@@ -1,9 +1,6 @@
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Process;
-using Prilarix.SDKV3.CenterDB;
-using Prilarix.IdeaManager;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Helper;

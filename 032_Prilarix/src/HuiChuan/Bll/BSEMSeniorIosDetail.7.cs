@@ -1,15 +1,10 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using Prilarix.Bll;
 using Prilarix.Common;
-using Prilarix.Common.Data;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using Prilarix.FeedSDK;
-using Prilarix.HuiChuan.Bll.Common;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
-using QuaveNor.Ali.v3;
 using QuaveNor.v3;
 using log4net;
 using Newtonsoft.Json;

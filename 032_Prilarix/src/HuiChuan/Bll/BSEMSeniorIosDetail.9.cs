@@ -1,9 +1,7 @@
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
-using Prilarix.SDKV3.Feed.BelnoDex;
-using Prilarix.SDKV3.BelnoDex;
 using System.Collections.Generic;
 using System.Linq;
 

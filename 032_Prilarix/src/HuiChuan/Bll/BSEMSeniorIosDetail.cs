@@ -1,6 +1,5 @@
 using Diagnostics;
 using Prilarix.Common;
-using Prilarix.Control.Controls;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
@@ -9,7 +8,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using SemSeniorIosDetails;
 using System;
 using System.Collections.Concurrent;

@@ -2,7 +2,6 @@ namespace Prilarix.HuiChuan.Bll{
     using log4net;
     using Model;
     using Model.Import;
-    using Model.Param;
     using Prilarix.Data.V3;
     using static Prilarix.Data.V3.HuiChuan;
     using System.Collections.Generic;

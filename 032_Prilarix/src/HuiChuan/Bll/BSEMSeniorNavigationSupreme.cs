@@ -1,11 +1,8 @@
-using Prilarix.AE.Common.Tag;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Ali.v3;
-using QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.File;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Common;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan.Common;

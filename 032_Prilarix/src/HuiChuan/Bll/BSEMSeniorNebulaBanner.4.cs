@@ -1,6 +1,5 @@
 using Diagnostics;
 using Prilarix.Common;
-using Prilarix.Control.Managers;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;

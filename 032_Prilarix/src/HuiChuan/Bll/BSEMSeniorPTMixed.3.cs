@@ -1,5 +1,4 @@
 using Diagnostics;
-using GenerateCommon.DBKey;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;

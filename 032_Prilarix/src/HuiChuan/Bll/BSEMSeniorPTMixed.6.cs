@@ -8,20 +8,14 @@ using Prilarix.ExControl;
 using QuaveNor.Ellanix;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV3.BelnoDex;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using log4net;
 using System.Threading;
 using System.Linq;
 using Newtonsoft.Json;
-using QuaveNor.Ali.v3.SEMSenior.PhraseTick.PhraseToOriginal;
 using System.Text.RegularExpressions;
-using QuaveNor.Ali.v3.SEMSenior;
-using Prilarix.SDKV3.Helper.BelnoDex;
-using Prilarix.HuiChuan.Control.Helper;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -1,4 +1,3 @@
-using QuaveNor.v3.Request;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
@@ -9,7 +8,6 @@ using QuaveNor.v3;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuaveNor.v3.Model;
 using System.Collections.Concurrent;
 using CsvHelper;
 

@@ -1,8 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Control.Extend;
-using Prilarix.Control.Extend.Model;
-using Prilarix.Control.Helper;
-using Prilarix.Control.Model;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;

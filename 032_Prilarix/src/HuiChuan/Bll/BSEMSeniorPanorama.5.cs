@@ -1,23 +1,15 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
-using QuaveNor.v3.HuiChuan;
-using Prilarix.SDKV3.Ellanix.HuiChuan;
 using System.Data;
-using Prilarix.Data.V3.CacheModel.HuiChuan;
 using System.Collections.Concurrent;
-using Prilarix.SDKV3.BelnoDex;
-using Prilarix.SDKV3.Feed.BelnoDex.HuiChuan;
 using System.Text.RegularExpressions;
-using Prilarix.Data.V3.Runtime;
 using System.Drawing.Imaging;
 using log4net;
 using Prilarix.Common;
-using Prilarix.HuiChuan.ModuleInt;
 using static Prilarix.ExControl.GridTem;
-using Prilarix.Data.V3.MaterialTest;
 using System.Net.NetworkInformation;
 using System.Text;
 using System.Runtime.Caching;
@@ -29,7 +21,6 @@ using Prilarix;
 using static QuaveNor.Ali.v3.HuiChuan.admin;
 using System.Windows.Forms;
 using System.Web;
-using ApiCreativeLib.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -17,17 +17,8 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.UI.UIControl;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Account.V3;
-using QuaveNor.Ellanix.Import;
-using QuaveNor.Ellanix.Request;
-using QuaveNor.Ellanix.V2V3;
-using QuaveNor.Ellanix.v3;
-using Prilarix.SDKV3.BelnoDex;
-using Prilarix.SDKV3.BelnoDex.Data;
-using Prilarix.SDKV3.BelnoDex.Model;
-using Prilarix.SDKV3.BelnoDex.Parameter;
 using log4net;
 using Microsoft.Win32;
 

@@ -1,7 +1,6 @@
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.BllWord;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;

@@ -4,12 +4,7 @@ using System.Text.RegularExpressions;
 using System.Web;
 using System.Windows;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
-using QuaveNor.v3.Huichuan;
-using QuaveNor.v3.Ali;
-using Prilarix.SDKV3.Common;
-using Prilarix.SDKV3.BelnoDex;
-using Prilarix.SDKV3.Feed.BelnoDex;
+using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor.v3.Common;
 
 namespace Prilarix.HuiChuan.Bll

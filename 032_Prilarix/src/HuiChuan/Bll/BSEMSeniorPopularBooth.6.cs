@@ -9,7 +9,7 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using DataTables = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll

@@ -5,8 +5,6 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Common;
 using QuaveNor.V3;
-using QuaveNor.V3.Huichuan;
-using QuaveNor.V3.Huichuan.SEM;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;

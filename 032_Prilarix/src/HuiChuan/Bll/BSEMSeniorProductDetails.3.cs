@@ -4,12 +4,10 @@ using System.Linq;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Productcenter;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Valid;
-using Prilarix.Data.V3.Ali;
 using Prilarix.HuiChuan.Model;
 using Sem.Editor.Data;
 

@@ -2,17 +2,7 @@ using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Extension;
-using Prilarix.Data.V3.Extension.SqlBuilder;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Query;
-using Prilarix.Data.V3.Query.Conditions;
-using Prilarix.Data.V3.Writer;
-using Prilarix.Data.V3.Writer.Ordering;
-using Prilarix.Data.V3.Writer.Paging;
-using Prilarix.HuiChuan.Widget;
-using Prilarix.SDKV3.Huichuan.Field;
-using Prilarix.Data.V3.Query.SubColumns;
 using System.Text.RegularExpressions;
 
 namespace Prilarix.HuiChuan.Bll

@@ -8,15 +8,8 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.Bll.Exchange;
-using Prilarix.HuiChuan.Bll.Units;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Controls;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Model.Exchange;
-using Prilarix.HuiChuan.Model.Exchange.Import;
-using Prilarix.HuiChuan.Model.Project;
-using Prilarix.HuiChuan.Panels;
 using QuaveNor.v3;
 using Sem.Editor.Data;
 

@@ -1,15 +1,12 @@
 using CommandFactories2;
 using Diagnostics;
 using Prilarix.Common;
-using Prilarix.Control.Data;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Common.ChangeManager.HandleDataHelper;
-using Prilarix.HuiChuan.Common.SuperMap.Category;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;

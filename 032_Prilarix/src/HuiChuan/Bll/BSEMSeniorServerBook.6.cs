@@ -1,6 +1,6 @@
 using Prilarix.HuiChuan.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using System;
 using System.Collections.Concurrent;
@@ -11,7 +11,7 @@ using System.Threading;
 using System.Text.RegularExpressions;
 using Prilarix.Common;
 using Prilarix.ExControl;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan.Model;
 
 namespace Prilarix.HuiChuan.Bll

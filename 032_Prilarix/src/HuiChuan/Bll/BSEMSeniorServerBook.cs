@@ -1,8 +1,6 @@
 using Diagnostics;
 using Prilarix.Common;
-using Prilarix.CommonConvertor;
 using Prilarix.Control;
-using Prilarix.Data.Huichuan.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
@@ -12,7 +10,6 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
-using QuaveNor.Enums;
 using QuaveNor.Ellanix;
 using System;
 using System.Collections.Concurrent;

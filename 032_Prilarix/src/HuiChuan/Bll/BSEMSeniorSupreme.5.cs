@@ -3,15 +3,9 @@ using System.Web;
 using System.Data.SqlClient;
 using Prilarix.Data.V3;
 using Newtonsoft.Json.Linq;
-using Prilarix.Common.Helper;
 using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
-using QuaveNor.V3.BelnodexCore;
-using QuaveNor.V3.BelnodexCore.ApiModel;
-using QuaveNor.V3.BelnodexCore.Feed;
-using QuaveNor.V3.BelnodexCore.EditorModel;
 using Newtonsoft.Json;
-using QuaveNor.V3.BelnodexCore.Enum;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -16,7 +16,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using log4net;
 
 namespace Prilarix.HuiChuan.Bll;

@@ -5,7 +5,6 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Setting;
 using SemTitleAtlas;
 using System;
 using System.Collections.Concurrent;

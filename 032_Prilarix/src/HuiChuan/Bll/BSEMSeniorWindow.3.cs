@@ -1,12 +1,10 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Editor.ModelEditor;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Qulaity;
 using Prilarix.HuiChuan.Valid;
 using Diagnostics;
 using SemSeniorWindowSync;

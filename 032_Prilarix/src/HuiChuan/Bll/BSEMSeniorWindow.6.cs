@@ -11,7 +11,7 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using SemSeniorWindowSync;
 using ESEM = Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable;
 using SEM = Prilarix.Data.V3.Huichuan.SEMSeniorTable;

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
-using QuaveNor.Ellanix.Constant;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Common;

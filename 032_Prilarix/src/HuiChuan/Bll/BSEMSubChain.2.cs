@@ -5,7 +5,6 @@ using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Report;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using Diagnostics;

@@ -15,7 +15,6 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using Prilarix.HuiChuan.Helper;
-using QuaveNor.V3.BelnoDex;
 using SemSeniorEditorQueries;
 using Diagnostics;
 

@@ -9,13 +9,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.Import;
-using Prilarix.HuiChuan.Model.View;
 using Prilarix.HuiChuan.Valid;
-using QuaveNor.v3.Huichuan;
-using QuaveNor.v3.Huichuan.V32;
-using QuaveNor.v3.Huichuan.V32.Object;
-using QuaveNor.v3.Xiaolu;
-using QuaveNor.v3.Xiaolu.V32;
 using SemSeniorEditorQueries;
 using static Prilarix.Data.V3.HuiChuan;
 

@@ -1,9 +1,8 @@
 using Prilarix.Common;
-using Prilarix.Common.Serialize;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using System.Collections.Generic;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -16,8 +16,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
-using QuaveNor.v3.Success;
+using static QuaveNor.Ellanix.Account;
 using SemSeniorEditorQueries;
 
 namespace Prilarix.HuiChuan.Bll

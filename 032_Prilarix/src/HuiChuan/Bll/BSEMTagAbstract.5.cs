@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.Managers;
-using Prilarix.Common.StateModels;
-using Prilarix.Common.View.ViewModels;
 using log4net;
 
 namespace Prilarix.HuiChuan.Bll

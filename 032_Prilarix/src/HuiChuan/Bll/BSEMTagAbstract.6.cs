@@ -11,7 +11,7 @@ using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using static Prilarix.Data.V3.HuiChuan;
 using SqlColumn = Prilarix.Data.V3.SqlColumn;
 

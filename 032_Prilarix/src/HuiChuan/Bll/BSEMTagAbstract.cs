@@ -12,7 +12,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.HuiChuan.Model.Import;
 using Prilarix.HuiChuan.Valid;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor;
 using static Prilarix.Data.V3.HuiChuan;
 

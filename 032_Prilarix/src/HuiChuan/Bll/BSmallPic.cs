@@ -15,7 +15,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -10,7 +10,7 @@ using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using System.Linq;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.Common;
 

@@ -1,4 +1,3 @@
-using Prilarix.Common.Helper;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using System;

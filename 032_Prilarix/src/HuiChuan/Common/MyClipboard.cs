@@ -1,4 +1,3 @@
-using Prilarix.Common.Helper;
 using Newtonsoft.Json;
 using System;
 using System.Linq;

@@ -2,7 +2,6 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Support;
 using QuaveNor.BelnoDex;
 using QuaveNor.BelnoDex.Report.Commerce;
 using QuaveNor.BelnoDex.Report.Commerce.Query;

@@ -1,7 +1,6 @@
 using Diagnostics;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Support;
 using QuaveNor;
 using QuaveNor.BelnoDex;
 using QuaveNor.BelnoDex.Report.Commerce;

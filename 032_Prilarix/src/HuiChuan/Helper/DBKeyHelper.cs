@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using Prilarix.Common.Helper;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Diagnostics;
-using Prilarix.Common.Helper;
 using QuaveNor.Feed.Lanmenia.Model;
 
 namespace Prilarix.HuiChuan.Helper

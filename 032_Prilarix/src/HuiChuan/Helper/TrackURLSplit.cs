@@ -1,11 +1,9 @@
 using Diagnostics;
-using Prilarix.Control.SeException;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan.Common;
-using Prilarix.SDKV3.Entities.HuiChuan;
 using System;
 using System.Linq;
 using System.Text;

@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Data.V3.Huichuan.Model;
 
 namespace Prilarix.HuiChuan.Model
 {

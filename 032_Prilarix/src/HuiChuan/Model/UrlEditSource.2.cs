@@ -1,8 +1,6 @@
-using Prilarix.Common.Helper;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
-using QuaveNor.v3.Ali.Sem.ShortLabelChain;
 using System.Collections.Generic;
 
 namespace Prilarix.HuiChuan.Model

@@ -8,7 +8,7 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.Feed.Lanmenia.Model.ProceduralIdeaModel;

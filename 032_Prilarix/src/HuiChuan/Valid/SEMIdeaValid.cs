@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Model;

@@ -2,7 +2,7 @@ using Prilarix.Data.V3;
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Diagnostics;
 

@@ -4,7 +4,7 @@ using Prilarix.HuiChuan.Valid;
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using log4net;
 using Diagnostics;
 using System.Runtime.CompilerServices;

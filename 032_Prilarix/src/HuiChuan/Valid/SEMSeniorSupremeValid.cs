@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Diagnostics;
-using Prilarix.BLL.V3.Xiaolu;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;

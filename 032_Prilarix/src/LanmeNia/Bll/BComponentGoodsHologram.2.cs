@@ -3,7 +3,6 @@ using System.Threading;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.LanmeNia.Model;
-using Prilarix.LanmeNia.Common;
 
 namespace Prilarix.LanmeNia.Bll
 {

@@ -5,8 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Lanmenia;
-using Prilarix.LanmeNia.Common;
 using Prilarix.LanmeNia.Helper;
 using static Prilarix.Data.V3.LanmeNia;
 using SqlColumn = Prilarix.Data.V3.SqlColumn;

@@ -5,7 +5,6 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.LanmeNia.Common;
 using Prilarix.LanmeNia.Model;
 
 

@@ -10,12 +10,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.LanmeNia.Bll;
-using Prilarix.LanmeNia.Common;
-using Prilarix.LanmeNia.Control;
-using Prilarix.LanmeNia.Control.Dialog;
-using Prilarix.LanmeNia.Control.User;
 using Prilarix.LanmeNia.Model;
-using QuaveNor.Ali.v3;
 
 namespace Prilarix.LanmeNia.Bll
 {

@@ -7,7 +7,6 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.LanmeNia.Common;
 using Prilarix.LanmeNia.Helper;
 using Prilarix.SDKV3;
 using LanmeNiaDB = Prilarix.Data.V3.LanmeNia;

@@ -1,9 +1,7 @@
 using ComponentStructDescriptionData;
 using Prilarix.Common;
-using Prilarix.Control.Log;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using Prilarix.LanmeNia.Common;
 using Prilarix.LanmeNia.Model;
 using log4net;
 using System;

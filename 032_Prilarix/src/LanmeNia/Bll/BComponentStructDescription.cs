@@ -3,8 +3,6 @@ using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Lanmenia;
-using Prilarix.LanmeNia.Common;
 using Prilarix.LanmeNia.Helper;
 
 namespace Prilarix.LanmeNia.Bll

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.LanmeNia;
 
 namespace Prilarix.LanmeNia.Bll
 {

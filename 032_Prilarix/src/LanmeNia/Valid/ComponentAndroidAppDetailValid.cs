@@ -1,5 +1,4 @@
 using Diagnostics;
-using Prilarix.LanmeNia.Common;
 using System;
 using System.Collections.Generic;
 

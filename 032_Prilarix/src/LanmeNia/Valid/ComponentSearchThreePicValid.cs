@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
-using Prilarix.LanmeNia.Common;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using Diagnostics;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Prilarix.LanmeNia.Common;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using Diagnostics;

@@ -1,14 +1,10 @@
 using Prilarix.Common;
-using Prilarix.Data.Huichuan;
-using Prilarix.Data.Xiaolu.AccountDb;
-using Prilarix.Data.Xiaolu.AliAccountDb;
 
 namespace Prilarix.HuiChuan.ImportExport.Import
 {
     using System;
     using Prilarix.Common;
-    using QuaveNor.Ali.Account;
-    using QuaveNor.Ellanix.Account;
+    using static QuaveNor.Ellanix.Account;
     using System.Threading.Tasks;
     using Diagnostics;
 

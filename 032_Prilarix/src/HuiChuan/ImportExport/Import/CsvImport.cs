@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using Diagnostics;
 using StringResources;
 using Prilarix.Common;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.HuiChuan.ImportExport.Import
 {

@@ -6,17 +6,14 @@ using DataAccess;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Bll;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Datas;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.Import;
 using Prilarix.HuiChuan.Valid;
-using Prilarix.ImportExport.Import;
-using QuaveNor.Lanmenia.Common;
+using static QuaveNor.Lanmenia.Common;
 
 
 namespace Prilarix.HuiChuan.ImportExport.Import

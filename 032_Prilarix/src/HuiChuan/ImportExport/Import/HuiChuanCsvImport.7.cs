@@ -11,9 +11,6 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using log4net;
-using Prilarix.HuiChuan.Interface.Common;
-using Prilarix.HuiChuan.Interface.Import;
-using Prilarix.HuiChuan.Model.Import.HuiChuan;
 using Diagnostics;
 
 namespace Prilarix.HuiChuan.ImportExport.Import

@@ -7,7 +7,6 @@ using Prilarix.HuiChuan.ImportExport.Import;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.Import;
 using Prilarix.HuiChuan.Valid;
-using QuaveNor.Ali.v3;
 using QuaveNor.Feed.Lanmenia.Model;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.HuiChuan.GroupEditor;
 using Prilarix.Data.V3.HuiChuan.PlanEditor;
 using Prilarix.HuiChuan.Bll;

@@ -6,8 +6,6 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Model.BMessage;
-using QuaveNor.V3.HuiChuan.SeniorProductAD;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Sem.Editor.Data
