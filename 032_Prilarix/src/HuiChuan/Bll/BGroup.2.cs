@@ -17,6 +17,7 @@ using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Ellanix;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -12,6 +12,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 
 using static Prilarix.Data.V3.HuiChuan;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -14,6 +14,7 @@ using Prilarix.HuiChuan.Valid;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 #endregion
 

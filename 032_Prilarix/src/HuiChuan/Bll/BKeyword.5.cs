@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using static Diagnostics.AppLogger;
 using static Prilarix.Data.V3.HuiChuan;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -16,6 +16,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Ellanix;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -16,6 +16,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using static Prilarix.Data.V3.HuiChuan;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {

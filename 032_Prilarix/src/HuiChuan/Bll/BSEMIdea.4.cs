@@ -15,6 +15,7 @@ using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix;
 using log4net;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -17,6 +17,7 @@ using Prilarix.HuiChuan.Model.Import;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using static QuaveNor.Ellanix.Account;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -2,6 +2,7 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using System.Collections.Generic;
+using SeniorEditModel = Prilarix.LanmeNia.Model.SeniorEditModel;
 
 namespace Prilarix.HuiChuan.Model
 {

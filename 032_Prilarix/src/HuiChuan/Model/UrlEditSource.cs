@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.HuiChuan.Common;
+using SeniorEditModel = Prilarix.LanmeNia.Model.SeniorEditModel;
 
 namespace Prilarix.HuiChuan.Model
 {

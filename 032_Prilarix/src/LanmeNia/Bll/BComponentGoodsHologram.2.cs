@@ -3,6 +3,7 @@ using System.Threading;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.LanmeNia.Model;
+using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Bll
 {

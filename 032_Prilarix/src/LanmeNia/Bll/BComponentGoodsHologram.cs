@@ -8,6 +8,7 @@ using Prilarix.Data.V3;
 using Prilarix.LanmeNia.Helper;
 using static Prilarix.Data.V3.LanmeNia;
 using SqlColumn = Prilarix.Data.V3.SqlColumn;
+using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Bll
 {

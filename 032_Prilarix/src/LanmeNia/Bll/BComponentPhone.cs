@@ -6,6 +6,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.LanmeNia.Model;
+using Prilarix.HuiChuan.Common;
 
 
 namespace Prilarix.LanmeNia.Bll

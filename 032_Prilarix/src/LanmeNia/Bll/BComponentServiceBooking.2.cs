@@ -11,6 +11,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.LanmeNia.Bll;
 using Prilarix.LanmeNia.Model;
+using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Bll
 {

@@ -10,6 +10,7 @@ using Prilarix.Data.V3;
 using Prilarix.LanmeNia.Helper;
 using Prilarix.SDKV3;
 using LanmeNiaDB = Prilarix.Data.V3.LanmeNia;
+using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Bll // 命名空间
 {

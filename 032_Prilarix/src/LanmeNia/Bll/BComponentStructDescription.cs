@@ -4,6 +4,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.LanmeNia.Helper;
+using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Bll
 {

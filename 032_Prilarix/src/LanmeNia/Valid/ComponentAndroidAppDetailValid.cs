@@ -1,6 +1,7 @@
 using Diagnostics;
 using System;
 using System.Collections.Generic;
+using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Valid
 {

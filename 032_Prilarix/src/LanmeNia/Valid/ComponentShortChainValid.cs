@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using Diagnostics;
+using Prilarix.HuiChuan.Common;
 
 
 namespace Prilarix.LanmeNia.Valid
