@@ -23,30 +23,6 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentAndroidAppDetail
     {
-        private static List<SqlColumn> SelectColumns;
-        private static List<SqlColumn> DetailColumns;
-        private static List<SqlColumn> ReportColumns;
-        /// <summary>
-        /// 复制的字段
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn;
-        /// <summary>
-        /// 显示列
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>();
-        /// <summary>
-        /// 报告列
-        /// </summary>
-        public static List<SqlColumn> ColumnsReportDetails;
-        private static List<SqlColumn> BaseColumns;
-        private static string TableNameKey;
-        private static string CopyLock;
-        private static string DeleteLock;
-        private static string LocalStatusKey;
-        private static string PasteLock;
-        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>();
-        private static string StatusKey;
-        private static string EditorKey;
         private static Prilarix.Data.V3.SqlColumn[] DefaultColumns;
 
         /// <summary>

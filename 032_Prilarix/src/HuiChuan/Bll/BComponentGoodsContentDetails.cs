@@ -23,124 +23,13 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentGoodsContentDetails
     {
-        /// <summary>
-        /// Columns read from the source account when records are pasted into another account.
-        /// </summary>
-        static List<SqlColumn> PasteColumns = new List<SqlColumn>()
-        {
-            ComponentGoodsContentDetailsEditor.Column_1,
-            ComponentGoodsContentDetailsEditor.Column_2,
-            ComponentGoodsContentDetailsEditor.Column_3,
-            ComponentGoodsContentDetailsEditor.Column_4,
-            ComponentGoodsContentDetailsEditor.Column_5,
-            ComponentGoodsContentDetailsEditor.Column_6,
-            ComponentGoodsContentDetailsEditor.Column_7,
-            ComponentGoodsContentDetailsEditor.Column_8,
-            ComponentGoodsContentDetailsEditor.Column_9,
-            ComponentGoodsContentDetailsEditor.Column_10,
-            ComponentGoodsContentDetailsEditor.Column_11,
-            ComponentGoodsContentDetailsEditor.Column_12
-        };
-        static List<SqlColumn> AuxColumns = new List<SqlColumn>()
-        {
-            ComponentGoodsContentDetailsEditor.Column_1,
-            ComponentGoodsContentDetailsEditor.Column_2,
-            ComponentGoodsContentDetailsEditor.Column_3,
-            ComponentGoodsContentDetailsEditor.Column_4,
-            ComponentGoodsContentDetailsEditor.Column_5,
-            ComponentGoodsContentDetailsEditor.Column_6,
-            ComponentGoodsContentDetailsEditor.Column_7,
-            ComponentGoodsContentDetailsEditor.Column_8,
-            ComponentGoodsContentDetailsEditor.Column_9,
-            ComponentGoodsContentDetailsEditor.Column_10,
-            ComponentGoodsContentDetailsEditor.Column_11,
-            ComponentGoodsContentDetailsEditor.Column_12
-        };
-        static List<SqlColumn> StaticColumns = new List<SqlColumn>()
-        {
-            ComponentListResultEditor.GoodsID,
-            ComponentListResultEditor.CPC_GoodsID
-        };
 
-        /// <summary>
-        /// Copy writes columns in this list's order, after a leading account-name column.
-        /// Reordering it changes the tab-separated layout the user pastes elsewhere.
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
-        {
-            ComponentListResultEditor.LocalStatusDesc,
-            ComponentGoodsContentDetailsEditor.Column_1,
-            ComponentGoodsContentDetailsEditor.Column_2,
-            ComponentGoodsContentDetailsEditor.Column_3,
-            ComponentGoodsContentDetailsEditor.Column_4,
-            ComponentGoodsContentDetailsEditor.Column_5,
-            ComponentGoodsContentDetailsEditor.Column_6,
-            ComponentGoodsContentDetailsEditor.Column_7,
-            ComponentGoodsContentDetailsEditor.Column_8,
-            ComponentGoodsContentDetailsEditor.Column_9,
-            ComponentGoodsContentDetailsEditor.Column_10,
-            ComponentGoodsContentDetailsEditor.Column_11,
-            ComponentGoodsContentDetailsEditor.Column_12
-        };
 
-        static List<SqlColumn> BaseColumns;
 
-        static string StatusText = "SYS_HuichuanComponentGoodsContentDetails_2023-09-11 13:45:09";
-        static string progressLock = "SYS_HuichuanComponentGoodsContentDetails_2023-09-15-2 16:54:03";
-        static string PendingText = "SYS_HuichuanComponentGoodsContentDetails_2023-09-15 15:40:31";
-        static string LockKey = "SYS_HuichuanComponentGoodsContentDetails_2023-09-25 13:22:49";
-        static string SourceKey = "SYS_HuichuanComponentGoodsContentDetails_2023-09-25-2 11:04:12";
-        static string TargetKey = "SYS_HuichuanComponentGoodsContentDetails_2023-10-12 19:33:49";
-        static string FilterText = "SYS_HuichuanComponentGoodsContentDetails_2023-10-17 15:43:00";
         static SqlColumn[] ColumnArray =
         {
         };
-        /// <summary>
-        /// 显示列定义
-        /// </summary>
-        public readonly static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
-        {
-            ["Document.GoodsID"] = ComponentListResultEditor.GoodsID,
-            ["Document.CPC_GoodsID"] = ComponentListResultEditor.CPC_GoodsID,
-            ["Document.TemplateType"] = ComponentGoodsContentDetailsEditor.TemplateType,
-            ["Document.GoodsTitle"] = ComponentGoodsContentDetailsEditor.GoodsTitle,
-            ["Document.GoodsDesc"] = ComponentGoodsContentDetailsEditor.GoodsDesc,
-            ["Document.ButtonText"] = ComponentGoodsContentDetailsEditor.ButtonText,
-            ["Document.ImageText1"] = ComponentGoodsContentDetailsEditor.ImageText1,
-            ["Document.ImageText2"] = ComponentGoodsContentDetailsEditor.ImageText2,
-            ["Document.ImageText3"] = ComponentGoodsContentDetailsEditor.ImageText3,
-            ["Document.ImageText4"] = ComponentGoodsContentDetailsEditor.ImageText4,
-            ["Document.ImageText5"] = ComponentGoodsContentDetailsEditor.ImageText5,
-            ["Document.ImageText6"] = ComponentGoodsContentDetailsEditor.ImageText6,
-            ["Document.LocalStatus"] = ComponentListResultEditor.LocalStatus,
-        };
 
-        //详情Sql
-        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
-        {
-            ComponentListResultEditor.LocalStatus,
-            ComponentGoodsContentDetailsEditor.TemplateType,
-            ComponentGoodsContentDetailsEditor.GoodsTitle,
-            ComponentGoodsContentDetailsEditor.GoodsDesc,
-            ComponentGoodsContentDetailsEditor.ButtonText,
-            ComponentGoodsContentDetailsEditor.ImageText1,
-            ComponentGoodsContentDetailsEditor.ImageText2,
-            ComponentGoodsContentDetailsEditor.ImageText3,
-            ComponentGoodsContentDetailsEditor.ImageText4,
-            ComponentGoodsContentDetailsEditor.ImageText5,
-            ComponentGoodsContentDetailsEditor.ImageText6,
-            ComponentGoodsContentDetailsEditor.Status,
-        };
-        /// <summary>
-        /// 导出列配置
-        /// </summary>
-        public readonly static Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>
-        {
-            ["ComponentListInCateroy.Account"] = ComponentListResultEditor.Account,
-            ["ComponentListInCateroy.CPC_GoodsID"] = ComponentListResultEditor.CPC_GoodsID,
-            ["ComponentListInCateroy.ComponentID"] = ComponentListResultEditor.ComponentID,
-
-        };
 
 
         #region 还原

@@ -23,25 +23,7 @@ namespace Prilarix.HuiChuan.Bll
     public partial class BComponentGoodsHologram
     {
         #region 复制列
-        private static List<SqlColumn> SelectColumns;
-        private static List<SqlColumn> BaseColumns;
-        private static List<SqlColumn> ExtraColumns;
-        public static List<SqlColumn> mCopyColumn;
-        private static List<SqlColumn> CachedColumns;
-        private static string reportTitle;
-        private static string progressLock;
-        private static string statusText;
-        private static string localStatusJson;
-        private static string dateFormat;
-        private static string separator;
-        private static string emptyValue;
         private static SqlColumn[] columnArray;
-        /// <summary>
-        /// 展示字段
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
-        public static List<SqlColumn> ColumnsReportDetails;
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
         #endregion
 
         #region 还原

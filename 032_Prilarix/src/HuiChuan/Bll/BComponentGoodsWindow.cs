@@ -25,62 +25,22 @@ namespace Prilarix.HuiChuan.Bll
     /// </summary>
     public partial class BComponentGoodsWindow
     {
-        private static List<SqlColumn> PasteSelectColumns;
 
-        private static List<SqlColumn> SecondarySelectColumns;
 
-        private static List<SqlColumn> ReportSelectColumns;
 
-        /// <summary>
-        /// 复制时候要复制的列
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>{
-            CommonEditorTable.Title,
-            CommonEditorTable.Description,ComponentGoodsWindowEditor.FloorDesc,
-            ComponentGoodsWindowEditor.IsDefault,ComponentGoodsWindowEditor.Floor};
 
-        private static List<SqlColumn> CutSelectColumns;
 
-        private static string ComponentIdeaText;
 
-        private static string progressLock;
 
-        private static string ExportHeaderText;
 
-        private static string ExportFooterText;
 
-        private static string ReplaceStatusText;
 
-        private static string DeleteStatusText;
 
-        private static string CopyStatusText;
 
         private static SqlColumn[] CachedColumns;
 
-        /// <summary>
-        /// 显示列
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn> {
-            { ComponentEditor.ComponentID.Name,ComponentEditor.ComponentID },
-            { ComponentEditor.OuterComponentID.Name,ComponentEditor.OuterComponentID },
-            { ComponentEditor.ComponentName.Name,ComponentEditor.ComponentName },
-            { ComponentGoodsWindowEditor.Floor.Name,ComponentGoodsWindowEditor.Floor},
-            { ComponentGoodsWindowEditor.FloorDesc.Name,ComponentGoodsWindowEditor.FloorDesc},
-            { ComponentGoodsWindowEditor.IsDefault.Name,ComponentGoodsWindowEditor.IsDefault},
-            { ComponentEditor.FinanceState.Name,ComponentEditor.FinanceState},
-            { ComponentEditor.DeliveryState.Name,ComponentEditor.DeliveryState},
-            { ComponentEditor.ImageState.Name,ComponentEditor.ImageState},
-            {CampaignEditor.Campaign.Name,CampaignEditor.Campaign },
-            {CampaignEditor.CampaignName.Name,CampaignEditor.CampaignName },
-            { ComponentEditor.BP.Name,ComponentEditor.BP},
-            {Table.CreateTime.Name,Table.CreateTime },
-            {Table.ModifiedTime.Name,Table.ModifiedTime },
-            {CommonEditorTable.AddStatus.Name,CommonEditorTable.AddStatus }
-        };
 
-        public static List<SqlColumn> ColumnsReportDetails;
 
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         /// <summary>
         /// 还原

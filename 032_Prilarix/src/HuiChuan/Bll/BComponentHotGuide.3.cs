@@ -86,40 +86,7 @@ namespace Prilarix.HuiChuan.Bll
             return (int)aItem[DataHuiChuan.ComponentHotGuideEditor.EditorTag] != 0;
         }
 
-        private static bool LacksEditorTag(DBIndex aIndex, DataReaderItem aItem)
-        {
-            return (int)aItem[DataHuiChuan.ComponentHotGuideEditor.EditorTag] == 0;
-        }
 
-        /// <summary>
-        /// Replaces or removes this column's entry in the per-column error list and returns the
-        /// list as JSON. Returns an empty string when no entries remain, so an empty list is never
-        /// stored as JSON.
-        /// </summary>
-        private static string UpdateLocalStatus(ValidResult aResult, List<LocalStatusModel> aStatusList, string aValidColumn)
-        {
-            if (aResult != null)
-            {
-                if (aStatusList == null)
-                {
-                    aStatusList = new List<LocalStatusModel>();
-                }
-                else
-                {
-                    aStatusList.RemoveAll(s => s.ColumnName == aValidColumn);
-                }
-                aStatusList.Add(new LocalStatusModel { ColumnName = aValidColumn, ErrorCode = aResult.ErrorCode });
-            }
-            else if (aStatusList != null)
-            {
-                aStatusList.RemoveAll(s => s.ColumnName == aValidColumn);
-            }
-            if (aStatusList == null || aStatusList.Count == 0)
-            {
-                return "";
-            }
-            return MyJson.SerializeObject(aStatusList, "");
-        }
 
         private static Parameters BuildParameters(Column aColumn, object aValue, int aEditorTag, string aLocalStatus = null)
         {

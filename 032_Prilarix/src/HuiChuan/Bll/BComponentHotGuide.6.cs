@@ -492,103 +492,9 @@ namespace Prilarix.HuiChuan.Bll
             });
         }
 
-        /// <summary>
-        /// Builds the local mark string that records which columns in the parameter set have
-        /// changed relative to the given status.
-        /// </summary>
-        private static string GetParameterValue(string tagStatus, ParameterArray parameters)
-        {
-            var vTagStatus = BAccount.CreateLocalMarkBuilder().GetValue(tagStatus, parameters);
-            return vTagStatus;
-        }
 
-        /// <summary>
-        /// Replaces any local status already in the parameters with the newly built mark, so the
-        /// backup entry carries exactly one status value.
-        /// </summary>
-        private static void InsertParameters(DBIndex _Index, ParameterArray parameters, long ComponentHotGuideID, string vTagStatus)
-        {
-            if (parameters.Exists(a => a.Column.Name.Equals(ComponentHotGuideEditor.LocalStatus.Name)))
-            {
-                parameters.Remove(parameters.Find(a => a.Column.Name.Equals(ComponentHotGuideEditor.LocalStatus.Name)));
-            }
-            parameters.Add(ComponentHotGuideEditor.LocalStatus, vTagStatus);
-            CreateTask(_Index, parameters, ComponentHotGuideID, vTagStatus);
-        }
 
-        /// <summary>
-        /// Returns false when nothing needs writing; name and unit name are added as a pair when
-        /// either is valid and in the chosen range, so both stay consistent in the backup.
-        /// </summary>
-        private static bool ApplyWordInsert(long acc, string tagStatus, DataReaderItem item, WordInsertEditModel wordInsertEditModel, ref ParameterArray parameters)
-        {
-            #region +++++++++++++++++++++++++++++++判断数据是否有修改
-            //根据TagStatus获取有效性模型
-            var ValidResult = BTag.CreateLocalValidResult(tagStatus);
-            var _wordInsertEditModel = GetDefault(acc);
-            // Either column qualifies the pair: a valid name with the name range, or a valid unit
-            // name with the remark range.
-            if ((ValidResult.ContainsColumn(ComponentHotGuideEditor.ComponentName.Name) && wordInsertEditModel.WorkRange.HasFlag(EWordWorkRange.DataName)) ||
-                (ValidResult.ContainsColumn(ComponentHotGuideEditor.UnitName.Name) && wordInsertEditModel.WorkRange.HasFlag(EWordWorkRange.DataRemark)))
-            {
-                //替换用户有效
-                parameters.Add(ComponentHotGuideEditor.ComponentName, item[ComponentHotGuideEditor.ComponentName], true, false);
-                parameters.Add(ComponentHotGuideEditor.UnitName, item[ComponentHotGuideEditor.UnitName], true, false);
-                _wordInsertEditModel.SetModel(ComponentHotGuideEditor.ComponentName, wordInsertEditModel);
-                _wordInsertEditModel.SetModel(ComponentHotGuideEditor.UnitName, wordInsertEditModel);
-            }
 
-            BTag.AutoUpdate(item, _wordInsertEditModel, ref parameters, false);
-
-            //判断是否有修改
-            if (parameters.Count == 0)
-            {
-                return false;
-            }
-            #endregion
-
-            return true;
-        }
-
-        /// <summary>
-        /// Removes the dealid and finalurl parts from the URL, then trims after the key marker up
-        /// to the source marker; the column is written only when the result differs from the stored
-        /// text.
-        /// </summary>
-        private static bool ApplyUrlEdit(long acc, string tagStatus, DataReaderItem item, URLEditModel aModel, ref ParameterArray parameters)
-        {
-            #region +++++++++++++++++++++++++++++++判断数据是否有修改
-
-            //根据TagStatus获取有效性模型
-            var ValidResult = BTag.CreateLocalValidResult(tagStatus);
-
-            var _WordReplaceEditModel = GetDefault(acc);
-
-            if (ValidResult.ContainsColumn(ComponentHotGuideEditor.JsonString.Name))
-            {
-                //替换用户有效
-                parameters.Add(ComponentHotGuideEditor.JsonString, item[ComponentHotGuideEditor.JsonString], true, false);
-                _WordReplaceEditModel.SetModel(ComponentHotGuideEditor.JsonString, WordInsertEditModel.GetDefalult(ComponentHotGuideEditor.JsonString));
-            }
-
-            // The removal runs first and the right-side trim works on its result, so the trim sees
-            // a URL already without those parts.
-            var vNewUrl = RightRemoveWords(RemoveWords((string)item[ComponentHotGuideEditor.JsonString], new List<string>() { "dealid=", "finalurl=" }), new List<string>() { "&key=" }, "&source=");
-            if (vNewUrl != (string)item[ComponentHotGuideEditor.JsonString])
-            {
-                parameters.Add(ComponentHotGuideEditor.JsonString, vNewUrl);
-            }
-
-            BTag.AutoUpdate(item, _WordReplaceEditModel, ref parameters, false);
-            //判断是否有修改
-            if (parameters.Count == 0)
-            {
-                return false;
-            }
-            #endregion
-
-            return true;
-        }
 
         /// <summary>
         /// Moves components to another account in blocks; a block returns false when its update
@@ -635,18 +541,6 @@ namespace Prilarix.HuiChuan.Bll
             });
         }
 
-        /// <summary>
-        /// Takes the parameter for the given column from a fresh update template and fills it with
-        /// the value, the current editor tag and the status.
-        /// </summary>
-        private static Parameter BuildParameters(Column aColumn, object aValue, int UptimizeSign, string tagStatus)
-        {
-            return ComponentHotGuideEditor.Update()
-                             .Parameters.Find(para =>
-                             {
-                                 return para.Column.Name.Equals(aColumn.Name);
-                             }).Set(aValue, UptimizeSign, tagStatus);
-        }
 
         /// <summary>
         /// Ensures the list holds exactly one entry for the column, with its validity taken from
@@ -789,41 +683,6 @@ namespace Prilarix.HuiChuan.Bll
             return true;
         }
 
-        /// <summary>
-        /// Unlike insert and delete, name and unit name are checked on their own here, so each
-        /// column is added only when it is valid itself.
-        /// </summary>
-        private static bool ApplyWordReplace(long acc, string tagStatus, DataReaderItem item, WordReplaceEditModel wordReplaceEditModel, Regex aRegex, ref ParameterArray parameters)
-        {
-            #region +++++++++++++++++++++++++++++++判断数据是否有修改
-
-            //根据TagStatus获取有效性模型
-            var ValidResult = BTag.CreateLocalValidResult(tagStatus);
-            var _wordReplaceEditModel = GetDefault(acc);
-
-            if (ValidResult.ContainsColumn(ComponentHotGuideEditor.ComponentName.Name))
-            {
-                //替换用户有效
-                parameters.Add(ComponentHotGuideEditor.ComponentName, item[ComponentHotGuideEditor.ComponentName], true,false);
-                _wordReplaceEditModel.SetModel(ComponentHotGuideEditor.ComponentName, wordReplaceEditModel);
-            }
-            if (ValidResult.ContainsColumn(ComponentHotGuideEditor.UnitName.Name))
-            {
-                //替换用户有效
-                parameters.Add(ComponentHotGuideEditor.UnitName, item[ComponentHotGuideEditor.UnitName], true,false);
-                _wordReplaceEditModel.SetModel(ComponentHotGuideEditor.UnitName, wordReplaceEditModel);
-            }
-
-            BTag.AutoUpdate(item, _wordReplaceEditModel, ref parameters, false, aRegex);
-            //判断是否有修改
-            if (parameters.Count == 0)
-            {
-                return false;
-            }
-            #endregion
-
-            return true;
-        }
 
         /// <summary>
         /// True when the component has no tag value above zero in the tag table, which means a new

@@ -532,41 +532,6 @@ namespace Prilarix.HuiChuan.Bll
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static bool ApplyDeleteEdit(string aLocalStatus, DataReaderItem item,
-			WordDeleteEditModel wordDeleteEditModel, ref ParameterArray parameterArray)
-		{
-			bool changed = true;
-			try
-			{
-				string localStatusJson = null;
-				List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
-				bool result = false;
-				for (int i = 0; i < wordDeleteEditModel.Columns.Count; i++)
-				{
-					Column column = wordDeleteEditModel.Columns[i].Column;
-					string name = column.Name;
-					if (!string.IsNullOrEmpty((string)item[name]))
-					{
-						parameterArray.Add(column, "");
-						list = ValidCommon.GetLocalStatusModel(ComponentHotGuideValid.ValidColumn(column, ""), list, name);
-						result |= changed;
-					}
-				}
-				if (!result)
-				{
-					return result;
-				}
-				localStatusJson = MyJson.SerializeObject(list);
-				parameterArray.Add(ComponentHotGuideEditor.LocalStatus, localStatusJson);
-				return result;
-			}
-			catch (Exception ex)
-			{
-				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125678), ex);
-				return false;
-			}
-		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)

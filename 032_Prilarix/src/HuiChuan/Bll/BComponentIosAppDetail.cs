@@ -101,38 +101,23 @@ namespace Prilarix.HuiChuan.Bll
         }
 
 
-        public static List<SqlColumn> mCopyColumn;
-
-        private static List<SqlColumn> PasteColumns;
 
 
-        private static List<SqlColumn> SummaryColumns;
 
-        private static List<SqlColumn> EditableColumns;
 
-        private static List<SqlColumn> BaseColumns;
+
 
         private static SqlColumn[] ExcludedReplaceColumns;
 
-        private static string ResourceKeyA;
 
-        private static string LockObject;
 
-        private static string ResourceKeyB;
 
-        private static string ResourceKeyC;
 
-        private static string ResourceKeyD;
 
-        private static string ResourceKeyE;
 
-        private static string ResourceKeyF;
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
-        public static List<SqlColumn> ColumnsReportDetails;
 
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
 
         /// <summary>

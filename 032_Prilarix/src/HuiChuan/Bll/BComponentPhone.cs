@@ -20,28 +20,9 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentPhone
     {
-        static List<SqlColumn> baseColumns2;
-        static List<SqlColumn> extraColumns;
-        static List<SqlColumn> summaryColumns;
 
-        /// <summary>
-        /// 复制
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
-        {
-            SqlColumn.ComponentPhoneEditor.CallInterval,
-            SqlColumn.ComponentPhoneEditor.Content,
-        };
 
-        static List<SqlColumn> baseColumns;
 
-        static string saveKeyName;
-        static string progressLock;
-        static string lockKeyName;
-        static string statusKeyName;
-        static string localStatusKeyName;
-        static string tagKeyName;
-        static string editKeyName;
 
         /// <summary>
         /// 恢复单位时间
@@ -78,37 +59,8 @@ namespace Prilarix.HuiChuan.Bll
             SqlColumn.Account.AccName,
         };
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
-        {
-            { ColumnsOrder.Text, SqlColumn.ComponentPhoneEditor.Content },
-            { Prilarix.ExControl.ColumnsOrder.UnitName, SqlColumn.ComponentPhoneEditor.Alias },
-            { ColumnsOrder.UnitNumber, SqlColumn.ComponentPhoneEditor.CallInterval },
-            { Prilarix.ExControl.ColumnsOrder.MobileNum, SqlColumn.ComponentPhoneEditor.PhoneNumber },
-            { ColumnsOrder.LocalPauseDate, SqlColumn.ComponentPhoneEditor.PauseTime },
-            { ColumnsOrder.MOBILEDESC, SqlColumn.ComponentPhoneEditor.PhoneType },
-        };
 
-        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
-        {
-            SqlColumn.Account.AccName,
-            SqlColumn.ComponentIdeaEditor.ComponentID,
-            SqlColumn.ComponentPhoneEditor.Landline,
-            SqlColumn.ComponentPhoneEditor.PhoneNumber,
-            SqlColumn.ComponentPhoneEditor.PhoneType,
-            SqlColumn.ComponentPhoneEditor.Contactor,
-            SqlColumn.ComponentPhoneEditor.Alias,
-            SqlColumn.ComponentPhoneEditor.Gender,            
-            SqlColumn.ComponentPhoneEditor.CallInterval,
-            SqlColumn.ComponentPhoneEditor.ServiceRate,
-            SqlColumn.ComponentPhoneEditor.Status,
-            SqlColumn.ComponentPhoneEditor.PauseTime,
-            SqlColumn.ComponentPhoneEditor.EditorTag,
-            SqlColumn.ComponentPhoneEditor.LocalStatus,
-            SqlColumn.ComponentPhoneEditor.ActivityID,
-            SqlColumn.ComponentPhoneEditor.Content,
-        };
 
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         /// <summary>
         /// 恢复
@@ -484,46 +436,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        public static int Delete(long acc, List<long> list, Progress aProgress = null)
-        {
-            var _Count = 0;
-            try
-            {
-                if (aProgress != null && aProgress.IsCancel) { return 0; };
-
-                var mIndex = DBKeyHelper.GetDBIndex(acc);
-                var groupList = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
-
-                // A local object serves as the lock for the shared deleted-row total across
-                // parallel chunks.
-                string _Lock = "";
-                Parallel.ForEach(groupList, subList =>
-                {
-                    var aReturn = ComponentPhoneEditor.Delete()
-                                    .Where(ComponentPhoneEditor.ComponentID == subList.ToArray())
-                                    .ExecuteNonQuery(mIndex);
-                    // Only positive affected-row counts are added to the total.
-                    if (aReturn > 0)
-                    {
-                        lock (_Lock)
-                        {
-                            _Count += aReturn;
-                        }
-                    }
-                });
-
-                // If cancellation was requested while deleting, 0 is returned even though chunks
-                // already deleted stay deleted.
-                if (aProgress != null && aProgress.IsCancel) { return 0; };
-
-                return _Count;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125478), ex);
-                return _Count;
-            }
-        }
 
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {

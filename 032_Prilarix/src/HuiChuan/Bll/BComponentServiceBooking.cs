@@ -23,18 +23,6 @@ namespace Prilarix.HuiChuan.Bll
     /// </summary>
     public partial class BComponentServiceBooking
     {
-        private static List<SqlColumn> selectColumns;
-        private static List<SqlColumn> detailColumns;
-        private static List<SqlColumn> summaryColumns;
-        public static List<SqlColumn> mCopyColumn = null;
-        private static List<SqlColumn> DefaultColumns;
-        private static string copyLockKey;
-        private static string progressLock;
-        private static string deleteLockKey;
-        private static string wordEditLockKey;
-        private static string replaceLockKey;
-        private static string reAddLockKey;
-        private static string restoreLockKey;
         private static SqlColumn[] cachedColumns;
 
         #region 还原数据
@@ -137,20 +125,8 @@ namespace Prilarix.HuiChuan.Bll
         #endregion
 
         #region 导出
-        /// <summary>
-        /// 导出字段及显示名称
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
-        /// <summary>
-        /// 报告列
-        /// </summary>     
-        public static List<SqlColumn> ColumnsReportDetails;
 
-        /// <summary>
-        /// 导出内容
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         #endregion
 

@@ -37,53 +37,10 @@ namespace Prilarix.HuiChuan.Bll
 	public partial class BComponentShortChain
     {
         #region Private Member
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
-        {
-            ["Finance_ComponentID"] = ComponentShortChainEditor.ComponentID,
-            ["Finance_AccountID"] = ComponentShortChainEditor.AccId,
-            ["Finance_AccountName"] = ComponentShortChainEditor.AccountName,//增加账户名称
-            ["Finance_ComponentName"] = ComponentShortChainEditor.ComponentName,
-            ["Finance_AdgroupID"] = ComponentShortChainEditor.AdgroupBindings,
-            ["Finance_CreatorID"] = ComponentShortChainEditor.CreatorID,
-            ["Finance_OptearorID"] = ComponentShortChainEditor.OperatorID,
-            ["Finance_AdgroupName"] = ComponentShortChainEditor.AdgroupName,
-            ["Finance_UpdatedTime"] = ComponentShortChainEditor.UpdatedTime,
-            ["Finance_Status"] = ComponentShortChainEditor.Status,
-            ["Finance_状态"] = ComponentShortChainEditor.ComponentStatus,
-            ["Finance_Pause"] = ComponentShortChainEditor.Pause,
-            ["Finance_暂停原因"] = ComponentShortChainEditor.PauseDesc,
-            ["Finance_RejectReason"] = ComponentShortChainEditor.RejectReason,
-            ["Finance_CreateTime"] = ComponentShortChainEditor.CreateTime,
-            ["Finance_FinanceName"] = ComponentShortChainEditor.FinanceName,
-            ["Finance_FinanceAddress"] = ComponentShortChainEditor.FinanceAddress,
-            ["Finance_FinanceShortLink"] = ComponentShortChainEditor.FinanceShortLink,
-            ["Finance_理财客服ID"] = ComponentShortChainEditor.SATag,
-            ["Finance_企业微信人工客户"] = ComponentShortChainEditor.SATag,
-            ["Finance_企业微信人工客户链接"] = ComponentShortChainEditor.SATagLink,
-            ["Finance_FinanceCopyWrite"] = ComponentShortChainEditor.FinanceCopyWrite,
-            ["Finance_FinanceExpressCopyWrite"] = ComponentShortChainEditor.FinanceExpressCopyWrite,
-            ["Finance_服务协议ID"] = ComponentShortChainEditor.ServiceProtocol,
-            ["Finance_服务协议名称"] = ComponentShortChainEditor.ServiceProtocolLink,
-            ["Finance_产品列表_跳转Id"] = ComponentShortChainEditor.ProductListJumpTo,
-            ["Finance_产品列表_跳转Url"] = ComponentShortChainEditor.ProductListJumpToLink,
-            ["Finance_产品列表_卡片样式"] = ComponentShortChainEditor.ProductListCardStyle,
-        };
 
-        public static List<SqlColumn> ColumnsReportDetails;
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
-        static List<SqlColumn> ReadColumns = null;
-        static List<SqlColumn> DefaultColumns = null;
-        static List<SqlColumn> EditColumns = null;
-        public static List<SqlColumn> mCopyColumn = null;
         static List<SqlColumn> OtherColumns = null;
 
-        static string CopyTagName;
-        static string ProgressLock;
-        static string SourceTagName;
-        static string TargetTagName;
-        static string LocalStatusName;
-        static string AccountNameField;
         static string ExtraName;
         static SqlColumn[] DefaultColumnArray;
 

@@ -29,47 +29,10 @@ namespace Prilarix.HuiChuan.Bll
     /// </summary>
     public partial class BComponentStructDescription
     {
-        //共享列
-        static List<SqlColumn> baseColumns = new List<SqlColumn>
-        {
-            ComponentStructDescriptionEditor.ComponentID_Column,
-            ComponentStructDescriptionEditor.ID_Column,
-            ComponentStructDescriptionEditor.PName_Column,
-            ComponentStructDescriptionEditor.ProjectState_Column,
-            ComponentStructDescriptionEditor.PType_Column,
-            ComponentStructDescriptionEditor.PUser_Column,
-            ComponentStructDescriptionEditor.PCounty_Column,
-            ComponentStructDescriptionEditor.PArea_Column
-        };
 
-        //复制列
-        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>(baseColumns)
-        {
-            
-        };
 
-        /// <summary>
-        /// Columns used by the report.
-        /// </summary>
-        static List<SqlColumn> reportColumnsCache;
 
-        //粘贴列
-        static List<SqlColumn> selectColumns = new List<SqlColumn>(baseColumns)
-        {
-            
-        };
 
-        /// <summary>
-        /// These shared texts and the progress lock are plain static strings assigned outside this
-        /// file.
-        /// </summary>
-        static string emptyValueText;
-        static string progressLock;
-        static string yesText;
-        static string noText;
-        static string zeroText;
-        static string lockStatusText;
-        static string deletedStatusText;
 
         //导出类
         static Column[] allColumns = new Column[]
@@ -84,97 +47,6 @@ namespace Prilarix.HuiChuan.Bll
             ComponentStructDescriptionEditor.PArea_Column //PArea
         };
 
-        /// <summary>
-        /// Maps display keys to columns for the grid. It matches the first part of ExportColumn,
-        /// which adds the extra parent, component and operation fields.
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
-        {
-            {"ColumnID",ComponentStructDescriptionEditor.ID_Column},
-            {"ColumnSequence",ComponentStructDescriptionEditor.PID_Column},
-            {"ColumnCategory",ComponentStructDescriptionEditor.PCategory_Column},
-            {"ColumnName",ComponentStructDescriptionEditor.PName_Column},
-            {"ColumnType",ComponentStructDescriptionEditor.PType_Column},
-            {"ColumnUser",ComponentStructDescriptionEditor.PUser_Column},
-            {"ColumnUpdateDate",ComponentStructDescriptionEditor.PUpdateDate_Column},
-            {"ColumnCounty",ComponentStructDescriptionEditor.PCounty_Column},
-            {"ColumnYears",ComponentStructDescriptionEditor.PDate_Column},
-            {"ColumnMeter",ComponentStructDescriptionEditor.PMeter_Column},
-            {"ColumnCity",ComponentStructDescriptionEditor.PCity_Column},
-            {"ColumnArea",ComponentStructDescriptionEditor.PArea_Column},
-            {"ColumnProjectState",ComponentStructDescriptionEditor.ProjectState_Column},
-            {"ColumnRoadOrPart",ComponentStructDescriptionEditor.PRoadOrPart_Column},
-            {"ColumnType1",ComponentStructDescriptionEditor.Type1_Column},
-            {"ColumnProjectCategory",ComponentStructDescriptionEditor.PCategory1_Column},
-            {"ColumnStartDate",ComponentStructDescriptionEditor.PStartTime_Column},
-            {"ColumnFinishDate",ComponentStructDescriptionEditor.PFinishTime_Column},
-            {"ColumnPassDate",ComponentStructDescriptionEditor.PPassTime_Column},
-            {"ColumnCompanyUnit",ComponentStructDescriptionEditor.PCompanyUnit_Column},
-            {"ColumnProjectProperty",ComponentStructDescriptionEditor.PProperty_Column}
-        };
-        /// <summary>
-        /// 清单详情报表列
-        /// </summary>
-        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>
-        {
-            { ComponentStructDescriptionEditor.PName_Column },
-            { ComponentStructDescriptionEditor.PType_Column },
-            { ComponentStructDescriptionEditor.PUser_Column },
-            { ComponentStructDescriptionEditor.PUpdateDate_Column },
-            { ComponentStructDescriptionEditor.PCounty_Column },
-            { ComponentStructDescriptionEditor.PDate_Column },
-            { ComponentStructDescriptionEditor.PMeter_Column },
-            { ComponentStructDescriptionEditor.PCity_Column },
-            { ComponentStructDescriptionEditor.PArea_Column },
-            { ComponentStructDescriptionEditor.ProjectState_Column },
-            { ComponentStructDescriptionEditor.PRoadOrPart_Column },
-            { ComponentStructDescriptionEditor.Type1_Column },
-            { ComponentStructDescriptionEditor.PCategory1_Column },
-            { ComponentStructDescriptionEditor.PStartTime_Column },
-            { ComponentStructDescriptionEditor.PFinishTime_Column },
-            { ComponentStructDescriptionEditor.PPassTime_Column },
-            { ComponentStructDescriptionEditor.PCompanyUnit_Column },
-            { ComponentStructDescriptionEditor.PProperty_Column }
-        };
-        /// <summary>
-        /// Keys are looked up by name, so renaming one breaks whichever side resolves it.
-        /// PProjectID is reachable under both ColumnParentID and PID.
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>
-        {
-            {"ColumnID",ComponentStructDescriptionEditor.ID_Column},
-            {"ColumnSequence",ComponentStructDescriptionEditor.PID_Column},
-            {"ColumnCategory",ComponentStructDescriptionEditor.PCategory_Column},
-            {"ColumnName",ComponentStructDescriptionEditor.PName_Column},
-            {"ColumnType",ComponentStructDescriptionEditor.PType_Column},
-            {"ColumnUser",ComponentStructDescriptionEditor.PUser_Column},
-            {"ColumnUpdateDate",ComponentStructDescriptionEditor.PUpdateDate_Column},
-            {"ColumnCounty",ComponentStructDescriptionEditor.PCounty_Column},
-            {"ColumnYears",ComponentStructDescriptionEditor.PDate_Column},
-            {"ColumnMeter",ComponentStructDescriptionEditor.PMeter_Column},
-            {"ColumnCity",ComponentStructDescriptionEditor.PCity_Column},
-            {"ColumnArea",ComponentStructDescriptionEditor.PArea_Column},
-            {"ColumnProjectState",ComponentStructDescriptionEditor.ProjectState_Column},
-            {"ColumnRoadOrPart",ComponentStructDescriptionEditor.PRoadOrPart_Column},
-            {"ColumnType1",ComponentStructDescriptionEditor.Type1_Column},
-            {"ColumnProjectCategory",ComponentStructDescriptionEditor.PCategory1_Column},
-            {"ColumnStartDate",ComponentStructDescriptionEditor.PStartTime_Column},
-            {"ColumnFinishDate",ComponentStructDescriptionEditor.PFinishTime_Column},
-            {"ColumnPassDate",ComponentStructDescriptionEditor.PPassTime_Column},
-            {"ColumnCompanyUnit",ComponentStructDescriptionEditor.PCompanyUnit_Column},
-            {"ColumnProjectProperty",ComponentStructDescriptionEditor.PProperty_Column},
-            {"ColumnParentID",ComponentStructDescriptionEditor.PProjectID_Column},
-            {"ColumnComponentID",ComponentStructDescriptionEditor.ComponentID_Column},
-            {"操作类型",ComponentStructDescriptionEditor.SysOperationType_Column},
-            {"处理状态",ComponentStructDescriptionEditor.GovOperationType_Column},
-            {"PID",ComponentStructDescriptionEditor.PProjectID_Column},
-            {"operationDescription",ComponentStructDescriptionEditor.OperationDescription_Column},
-            {"GovernorReply",ComponentStructDescriptionEditor.GovernorReply_Column},
-            {"DoctorOperation",ComponentStructDescriptionEditor.DoctorOperation_Column},
-            {"governorOperation",ComponentStructDescriptionEditor.GovernorOperation_Column},
-            {"imgFileID",ComponentStructDescriptionEditor.ImgFileID_Column},
-            {"audioFileID",ComponentStructDescriptionEditor.AudioFileID_Column}
-        };
 
         /// <summary>
         /// 批量还原构件要素描述

@@ -20,58 +20,11 @@ namespace Prilarix.HuiChuan.Bll
     /// </summary>
     public partial class BIdea
     {
-        private static List<SqlColumn> EditorColumns;
-        private static List<SqlColumn> exportColumnBuffer;
-        private static List<SqlColumn> ExtraColumns;
-        public static List<SqlColumn> mCopyColumn;
-        private static List<SqlColumn> detailColumnBuffer;
-        private static MemoryCache ideaCache = new MemoryCache("IdeasQueryCache");
-        private static string materialPathTemplate;
-        private static string fileNameTemplate;
-        private static string urlTemplate;
-        private static string CopyLock;
-        private static string PasteLock;
         private static SqlColumn[] cachedColumns;
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
-        {
-            ["IdeaId"] = HuiChuan.IdeaList.IdeaId,
-            ["IdeaName"] = HuiChuan.Idea.Description,
-            ["GroupName"] = HuiChuan.GroupEditor.GroupName,
-            ["ShowGroupStatus"] = HuiChuan.GroupEditor.ShowGroupStatus,
-            ["ShowStatus"] = HuiChuan.IdeaBigPicEditor.ShowStatus,
-            ["KeywordNum"] = HuiChuan.GroupEditor.KeywordNum,
-            ["IdeaNum"] = HuiChuan.GroupEditor.IdeaNum,
-            ["PlanPrice"] = HuiChuan.GroupEditor.PlanPrice,
-            ["Price"] = HuiChuan.GroupEditor.Price,
-            ["PlanId"] = HuiChuan.GroupEditor.PlanId,
-            ["PromoteId"] = HuiChuan.GroupEditor.PromoteId,
-            ["PlanState"] = HuiChuan.GroupEditor.PlanState,
-            ["DeleteStatus"] = HuiChuan.GroupEditor.DeleteStatus,
-            ["PackageStatus"] = HuiChuan.GroupEditor.PackageStatus
-        };
 
-        public static readonly Dictionary<string, SqlColumn> OnlieDisplayColumn = new Dictionary<string, SqlColumn>()
-        {
-            ["IdeaId"] = HuiChuan.IdeaList.IdeaId,
-            ["IdeaName"] = HuiChuan.Idea.Description,
-            ["GroupName"] = HuiChuan.GroupEditor.GroupName,
-            ["ShowGroupStatus"] = HuiChuan.GroupEditor.ShowGroupStatus,
-            ["ShowStatus"] = HuiChuan.IdeaBigPicEditor.ShowStatus,
-            ["KeywordNum"] = HuiChuan.GroupEditor.KeywordNum,
-            ["IdeaNum"] = HuiChuan.GroupEditor.IdeaNum,
-            ["PlanPrice"] = HuiChuan.GroupEditor.PlanPrice,
-            ["Price"] = HuiChuan.GroupEditor.Price,
-            ["PlanId"] = HuiChuan.GroupEditor.PlanId,
-            ["PromoteId"] = HuiChuan.GroupEditor.PromoteId,
-            ["PlanState"] = HuiChuan.GroupEditor.PlanState,
-            ["DeleteStatus"] = HuiChuan.GroupEditor.DeleteStatus,
-            ["PackageStatus"] = HuiChuan.GroupEditor.PackageStatus
-        };
 
-        public static List<SqlColumn> ColumnsReportDetails;
 
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         /// <summary>

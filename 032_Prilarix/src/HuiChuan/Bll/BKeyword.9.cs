@@ -174,54 +174,6 @@ namespace Prilarix.HuiChuan.Bll
             FlushChanges(Index, ref NeedRestoreIds, ref NeedDeleteIds);
         }
 
-        /// <summary>
-        /// The two lists are passed by ref because they are replaced with new empty lists here, so
-        /// the caller keeps collecting into fresh lists after a flush.
-        /// </summary>
-        private static void FlushChanges(DBIndex Index, ref List<long> NeedRestoreIds, ref List<long> NeedDeleteIds)
-        {
-            List<Command> Commands = new List<Command>();
-
-            // Both updates reset EditorTag to 0 and differ only in the IsDeleted value; an empty
-            // list adds no command, and if both are empty nothing is executed.
-            if (NeedDeleteIds.Count > 0)
-            {
-                ParameterArray Parameters =
-                    new ParameterArray()
-                        .Add(HuiChuan.KeywordEditor.EditorTag, 0)
-                        .Add(HuiChuan.KeywordEditor.IsDeleted, true);
-
-                Command needDeleteCommand =
-                    HuiChuan.KeywordEditor.Update(Parameters.ToArray());
-
-                needDeleteCommand.WhereBuilder = HuiChuan.KeywordEditor.KeywordId.In(NeedDeleteIds);
-
-                Commands.Add(needDeleteCommand);
-            }
-
-            if (NeedRestoreIds.Count > 0)
-            {
-                ParameterArray Parameters =
-                    new ParameterArray()
-                        .Add(HuiChuan.KeywordEditor.EditorTag, 0)
-                        .Add(HuiChuan.KeywordEditor.IsDeleted, false);
-
-                Command needRestoreCommand =
-                    HuiChuan.KeywordEditor.Update(Parameters.ToArray());
-
-                needRestoreCommand.WhereBuilder = HuiChuan.KeywordEditor.KeywordId.In(NeedRestoreIds);
-
-                Commands.Add(needRestoreCommand);
-            }
-
-            if (Commands.LCount() > 0)
-            {
-                BCommandHelper.ExCommand(Index, Commands, null, null);
-            }
-
-            NeedDeleteIds = new List<long>();
-            NeedRestoreIds = new List<long>();
-        }
         #endregion
     }
 }

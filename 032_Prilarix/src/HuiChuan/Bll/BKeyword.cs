@@ -26,45 +26,8 @@ namespace Prilarix.HuiChuan.Bll
     {
         #region AddKeyword
 
-        /// <summary>
-        /// These columns come from the list and editor tables joined on KeywordId. They are the
-        /// fields read when keywords are copied or moved.
-        /// </summary>
-        public static List<SqlColumn> mAllColumn = new List<SqlColumn>()
-        {
-            HuiChuan.KeywordList.PlanId, 
-            HuiChuan.KeywordList.GroupId, 
-            HuiChuan.KeywordList.ExcellentDomain, 
-            HuiChuan.KeywordEditor.KeywordId, 
-            HuiChuan.KeywordEditor.MatchType,
-            HuiChuan.KeywordEditor.Keyword,
-            HuiChuan.KeywordEditor.DestinationUrl, 
-            HuiChuan.KeywordEditor.Price, 
-            HuiChuan.KeywordEditor.EPrice, 
-            HuiChuan.KeywordEditor.MobilePrice,
-            HuiChuan.KeywordEditor.PcQualityGrade,
-            HuiChuan.KeywordEditor.MobileQualityGrade,
-            HuiChuan.KeywordEditor.MobileDestinationUrl,
-            HuiChuan.KeywordEditor.PcDestinationUrl
-        };
 
-        private static List<SqlColumn> ExportColumns;
-        private static List<SqlColumn> ExtraColumns;
-        public static List<SqlColumn> mCopyColumn;
-        private static List<SqlColumn> BaseColumns;
-        private static List<SqlColumn> DefaultColumns;
-        private static string DeleteCommandName;
-        private static string PlanStateText;
-        private static string GroupStateText;
-        private static string TagStateText;
-        private static string MatchStateText;
-        private static string PauseStateText;
-        private static string CommandTag;
-        private static string RepeatStateText;
         private static SqlColumn[] ColumnArray;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
-        public static List<SqlColumn> ColumnsReportDetails;
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void CopyKeywords(long AccountId, long PlanId, long GroupId, long OnlineGroupId, long OnlineAccountId)

@@ -561,42 +561,6 @@ namespace Prilarix.HuiChuan.Bll
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static List<Command> BuildCopyCommands(DBIndex index, ParameterArray para, long planid, string plannewname, string newtaggroup, long newGroupId)
-		{
-			long addID = AddMaterialID.GetAddID(index.ID, ELocalMateriayType.Plan);
-			List<Command> list = new List<Command>();
-			para.Add(PlanEditor.EditorTag, 1, false);
-			Parameter[] array;
-			Parameter[] array2;
-			// BPlanEditor.Copy returns the plan row under the new id through its return value, and
-			// the bid type and objective rows through its two out arrays. All three are inserted
-			// as rows of their own tables.
-			Parameter[] array3 = BPlanEditor.Copy(index, planid, addID, out array, out array2, BPlan.mCopyColumn.ToArray());
-			List<Parameter> list2 = para.ToArray().ToList<Parameter>();
-			foreach (Parameter item in array3)
-			{
-				// Values in para come first, so a column the caller has already set keeps that
-				// value and the copied one is dropped, as long as the two Parameter values compare
-				// equal under ==.
-				bool flag = list2.Find((Parameter x) => x == item) == null;
-				if (flag)
-				{
-					list2.Add(item);
-				}
-			}
-			list.Add(BCommandHelper.GetInsertCommand(PlanEditor, list2.ToArray()));
-			list.Add(BCommandHelper.GetInsertCommand(PlanEditorBidType, array2.ToArray<Parameter>()));
-			list.Add(BCommandHelper.GetInsertCommand(PlanEditorObjective, array.ToArray<Parameter>()));
-			list.Add(BPlanEditor.InsertTagCommand(addID, newGroupId, ETagType.Add, newtaggroup, StringResources.StringLookup.GetMessage(25322)));
-			list.Add(BCommandHelper.GetInsertCommand(PlanList, new Parameter[]
-			{
-				PlanList.PlanId == addID,
-				PlanList.GroupId == newGroupId,
-				PlanList.PlanName == plannewname
-			}));
-			return list;
-		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void EditPrice(Prilarix.Common.Progress aProgress, long acc, List<long> list, MEditPriceItem itemPrice)

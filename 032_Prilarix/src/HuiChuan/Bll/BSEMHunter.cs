@@ -35,22 +35,8 @@ namespace Prilarix.HuiChuan.Bll
 
    public partial class BSEMHunter
     {
-        private static List<SqlColumn> BaseColumns;
-        private static List<SqlColumn> ExtraColumns;
-        private static List<SqlColumn> LeftJoinIdeaColumns;
-        private static List<SqlColumn> CutExtraColumns;
-        public static List<SqlColumn> mCopyColumn;
-        private static List<SqlColumn> BaseColumns2;
-        private static string AddProgressMessage;
-        private static string CopyProgressMessage;
-        private static string ReportTitle;
-        private static string AddTaskTitle;
         private static string EditTaskTitle;
-        private static string CopyTaskTitle;
         private static SqlColumn[] DefaultColumns;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
-        public static List<SqlColumn> ColumnsReportDetails;
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         #region 写入数据
 

@@ -15,7 +15,6 @@ namespace Prilarix.HuiChuan.Bll
     {
         private sealed class ColumnMatchState
         {
-            public SqlColumn item;
 
             internal bool MatchesColumnName(SqlColumn column)
             {

@@ -24,111 +24,15 @@ namespace Prilarix.HuiChuan.Bll
 
     public partial class BSEMSeniorArticleDetails
     {
-        static List<SqlColumn> ArticleColumns = new List<SqlColumn>
-        {
-            HuiChuan.SEMSeniorArticleDetails.Id,
-            HuiChuan.SEMSeniorArticleDetails.IdeaId,
-            HuiChuan.SEMSeniorArticleDetails.PlanId,
-            HuiChuan.SEMSeniorArticleDetails.GoalsId,
-            HuiChuan.SEMSeniorArticleDetails.RepeatTag,
-            HuiChuan.SEMSeniorArticleDetails.State,
-            HuiChuan.SEMSeniorArticleDetails.Pause,
-            HuiChuan.SEMSeniorArticleDetails.IsDelete,
-            HuiChuan.SEMSeniorArticleDetails.GmtCreate,
-            HuiChuan.SEMSeniorArticleDetails.GmtModified,
-            HuiChuan.SEMSeniorArticleDetails.Title,
-            HuiChuan.SEMSeniorArticleDetails.Desctext,
-            HuiChuan.SEMSeniorArticleDetails.Nogoods
-        };
-        static List<SqlColumn> IdeaSelectColumns = new List<SqlColumn>
-        {
-            HuiChuan.SEMSeniorArticleDetails.Id,
-            HuiChuan.SEMSeniorArticleDetails.PlanId,
-            HuiChuan.SEMSeniorArticleDetails.GoalsId,
-            HuiChuan.SEMSeniorArticleDetails.Title,
-            HuiChuan.SEMSeniorArticleDetails.Desctext,
-            HuiChuan.SEMSeniorArticleDetails.Nogoods
-        };
-        static List<SqlColumn> ExtraSelectColumns = new List<SqlColumn>
-        {
-            //编辑器
-            HuiChuan.SEMSeniorArticleDetailsEditor.GoalsDesc,
-
-        };
-        /// <summary>
-        /// 列中显示列和导出列相同的集合
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn = null;
-        static List<SqlColumn> BaseColumns;
 
 
-        static string CommandTitle = STR.Get(58029);
-        static string ProgressMessage = STR.Get(58065);
-        static string DefaultMessage = STR.Get(57909);
         static string mDeleteProgress = STR.Get(58038);
-        static string SheetName = STR.Get(58030);
-        static string CommandLabel = STR.Get(58138);
         static SqlColumn[] ColumnArray = new SqlColumn[]
         {
            HuiChuan.SEMSeniorArticleDetails.Title,
             HuiChuan.SEMSeniorArticleDetails.GoalsId,
             HuiChuan.SEMSeniorArticleDetails.Desctext,
             HuiChuan.SEMSeniorArticleDetails.Nogoods
-        };
-        /// <summary>
-        /// 显示列
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
-        {
-            { Prilarix.Common.STR.Get(57773),HuiChuan.SEMSeniorArticleDetails.Multi_ConstantId},
-            { Prilarix.Common.STR.Get(57774),HuiChuan.SEMSeniorArticleDetails.IdeaId },
-            { Prilarix.Common.STR.Get(57775),HuiChuan.SEMSeniorArticleDetails.PlanId },
-            { Prilarix.Common.STR.Get(57776),HuiChuan.SEMSeniorArticleDetails.GoalsId },
-            { Prilarix.Common.STR.Get(57777),HuiChuan.SEMSeniorArticleDetails.RepeatTag },
-            { Prilarix.Common.STR.Get(57778),HuiChuan.SEMSeniorArticleDetails.State },
-            { Prilarix.Common.STR.Get(57779),HuiChuan.SEMSeniorArticleDetails.Pause },
-            { Prilarix.Common.STR.Get(57780),HuiChuan.SEMSeniorArticleDetails.IsDelete },
-            { Prilarix.Common.STR.Get(57781),HuiChuan.SEMSeniorArticleDetails.GmtCreate },
-            { Prilarix.Common.STR.Get(57782),HuiChuan.SEMSeniorArticleDetails.GmtModified },
-            { Prilarix.Common.STR.Get(57791),HuiChuan.SEMSeniorArticleDetails.Title },
-            { Prilarix.Common.STR.Get(57804),HuiChuan.SEMSeniorArticleDetails.Desctext },
-             { Prilarix.Common.STR.Get(57805),HuiChuan.SEMSeniorArticleDetails.Nogoods },
-        };
-        /// <summary>
-        /// 显示列
-        /// </summary>
-        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>
-        {
-            HuiChuan.SEMSeniorArticleDetails.Multi_ConstantId,
-            HuiChuan.SEMSeniorArticleDetails.IdeaId,
-            HuiChuan.SEMSeniorArticleDetails.PlanId,
-            HuiChuan.SEMSeniorArticleDetails.GoalsId,
-            HuiChuan.SEMSeniorArticleDetails.RepeatTag,
-            HuiChuan.SEMSeniorArticleDetails.State,
-            HuiChuan.SEMSeniorArticleDetails.Pause,
-            HuiChuan.SEMSeniorArticleDetails.IsDelete,
-            HuiChuan.SEMSeniorArticleDetails.GmtCreate,
-            HuiChuan.SEMSeniorArticleDetails.GmtModified,
-            HuiChuan.SEMSeniorArticleDetails.Title,
-            HuiChuan.SEMSeniorArticleDetails.Desctext,
-            HuiChuan.SEMSeniorArticleDetails.Nogoods
-        };
-        /// <summary>
-        /// 导出列
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>
-        {
-            { Prilarix.Common.STR.Get(57774),HuiChuan.SEMSeniorArticleDetails.IdeaId },
-            { Prilarix.Common.STR.Get(57775),HuiChuan.SEMSeniorArticleDetails.PlanId },
-            { Prilarix.Common.STR.Get(57776),HuiChuan.SEMSeniorArticleDetails.GoalsId },
-            { Prilarix.Common.STR.Get(57778),HuiChuan.SEMSeniorArticleDetails.State },
-            { Prilarix.Common.STR.Get(57779),HuiChuan.SEMSeniorArticleDetails.Pause },
-            { Prilarix.Common.STR.Get(57780),HuiChuan.SEMSeniorArticleDetails.IsDelete },
-            { Prilarix.Common.STR.Get(57781),HuiChuan.SEMSeniorArticleDetails.GmtCreate },
-            { Prilarix.Common.STR.Get(57782),HuiChuan.SEMSeniorArticleDetails.GmtModified },
-            { Prilarix.Common.STR.Get(57791),HuiChuan.SEMSeniorArticleDetails.Title },
-            { Prilarix.Common.STR.Get(57804),HuiChuan.SEMSeniorArticleDetails.Desctext },
-             { Prilarix.Common.STR.Get(57805),HuiChuan.SEMSeniorArticleDetails.Nogoods },
         };
         #region ///--增
         /// <summary>

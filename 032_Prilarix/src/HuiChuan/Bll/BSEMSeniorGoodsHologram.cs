@@ -23,35 +23,23 @@ namespace Prilarix.HuiChuan.Bll
 
     public partial class BSEMSeniorGoodsHologram
     {
-        private static List<SqlColumn> BaseColumns;
 
-        private static List<SqlColumn> IdeaOnlyColumns;
 
         private static List<SqlColumn> mReAddSql;
 
-        public static List<SqlColumn> mCopyColumn;
 
-        private static List<SqlColumn> PendingColumns;
 
         private static string _BeginText;
 
-        private static string ProgressText;
 
-        private static string LocalStatusValue;
 
-        private static string RepeatTagValue;
 
-        private static string EditorTagValue;
 
-        private static string CommandTitle;
 
         private static SqlColumn[] ColumnBuffer;
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
-        public static List<SqlColumn> ColumnsReportDetails;
 
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         /// <summary>
         /// Inserts one new local creative under every (parent, id) pair in aParent, all with the

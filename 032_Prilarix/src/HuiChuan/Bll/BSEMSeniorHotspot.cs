@@ -22,22 +22,8 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BSEMSeniorHotspot
     {
-        private static List<SqlColumn> HotspotColumns;
-        private static List<SqlColumn> EditorColumns;
-        private static List<SqlColumn> ExtraColumns;
-        public static List<SqlColumn> mCopyColumn;
-        private static List<SqlColumn> BaseColumns;
-        private static string ProgressTitle;
-        private static string ReportProgressText;
-        private static string DefaultText;
-        private static string CommandTag;
-        private static string NoteText;
-        private static string ExecuteTag;
         private static SqlColumn[] SqlColumnCache;
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
-        public static List<SqlColumn> ColumnsReportDetails;
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         /// <summary> 如果添加成功则返回True
         /// </summary>

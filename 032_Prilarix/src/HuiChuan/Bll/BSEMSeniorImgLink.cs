@@ -32,37 +32,22 @@ using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
 public partial class BSEMSeniorImgLink
 {
-	private static List<SqlColumn> KeyColumns;
 
-	private static List<SqlColumn> SecondaryColumns;
 
-	private static List<SqlColumn> ReportColumns;
 
-	private static List<SqlColumn> LinkColumns;
 
-	public static List<SqlColumn> mCopyColumn;
 
-	private static List<SqlColumn> BaseColumns;
 
-	private static string AddProgressTitle;
 
-	private static string CopyProgressText;
 
-	private static string PrimaryKeyName;
 
-	private static string ExecutionTag;
 
-	private static string StatusName;
 
-	private static string TitleName;
 
 	private static SqlColumn[] CachedColumns;
 
-	public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
-	public static List<SqlColumn> ColumnsReportDetails;
 
-	public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static bool AddNew(long AccId, Dictionary<long, List<long>> aParent, Dictionary<SqlColumn, object> aColumnDic, Progress _Progress)

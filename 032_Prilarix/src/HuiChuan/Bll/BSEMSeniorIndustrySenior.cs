@@ -29,40 +29,27 @@ namespace Prilarix.HuiChuan.Bll
     {
         #region Parameters
 
-        private static List<SqlColumn> BaseColumns;
 
         private static List<SqlColumn> otherColumns;
 
-        private static List<SqlColumn> ExtraColumns;
 
-        private static List<SqlColumn> baseColumns;
 
-        private static string progressTitle;
         private static string NotifyInfo;
-        private static string reportTitle;
-        private static string exCommandTag;
-        private static string exportFileName;
-        private static string CommandTitle;
 
         private static SqlColumn[] defaultColumns;
         #endregion
 
         #region 报表显示列
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
-        //取得报表列的列表
-        public static List<SqlColumn> ColumnsReportDetails;
         
         #endregion
 
         #region 导出excel初始化列
 
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
         #endregion
 
         #region 复制创意选中列
 
-        public static List<SqlColumn> mCopyColumn;
 
         #endregion
 
@@ -334,51 +321,6 @@ namespace Prilarix.HuiChuan.Bll
 
         #region 删除重推
 
-        /// <summary>
-        ///     删除创意
-        /// </summary>
-        /// <param name="acc"></param>
-        /// <param name="list"></param>
-        /// <param name="aProgress"></param>
-        /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static int DeleteSEMSeniorIndustrySenior(long acc, List<long> list, Progress aProgress = null)
-        {
-            // Shared state for the parallel batches. Progress and the running count live here so
-            // all workers update the same object.
-            DeleteState aState = new DeleteState();
-            aState.aProgress = aProgress;
-            aState._Count = 0;
-            try
-            {
-                // A cancelled progress returns 0 before any database work.
-                if (aState.aProgress != null && aState.aProgress.IsCancel)
-                {
-                    return aState._Count;
-                }
-                aState._Index = DBKeyHelper.GetDBIndex(acc);
-                // Columns each delete batch needs to decide how to treat a row, plus the
-                // template-specific extra columns.
-                aState._NeedColumn = new List<SqlColumn> {
-                    
-                    SEMSeniorIndustrySeniorEditor.EditorTag,
-                    SEMSeniorIndustrySeniorEditor.IdeaId,
-                    SEMSeniorIndustrySeniorEditor.LocalStatus,
-                    SEMSeniorIndustrySeniorEditor.RepeatTag
-
-                };
-                aState._NeedColumn.AddRange(ExtraColumns);
-                // Ids are split into chunks of the configured task size and processed in parallel.
-                // The returned count is whatever the workers added before finishing or failing.
-                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), aState.ProcessIdeaDeletes);
-                return aState._Count;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(137974), ex);
-                return aState._Count;
-            }
-        }
 
         /// <summary>
         /// 删除后会自动重推

@@ -613,47 +613,22 @@ namespace Prilarix.HuiChuan.Bll
 
         #region  临时属性
 
-        static List<SqlColumn> BaseColumns;
 
-        static List<SqlColumn> ExtraColumns;
 
-        static List<SqlColumn> DetailColumns;
 
-        public static List<SqlColumn> mCopyColumn;
 
-        static List<SqlColumn> DefaultColumns;
 
-        static string CommandTitle;
 
-        /// <summary>
-        /// 操作名称
-        /// </summary>
-        static string ProgressMessage;
 
         static string RemarkLabel;
 
-        static string ExecCommandLabel;
 
-        static string TargetTag;
 
-        static string AppendCommandLabel;
 
         static SqlColumn[] ColumnCache;
 
-        /// <summary>
-        /// 编辑器字典
-        /// </summary>
-        public readonly static Dictionary<string, SqlColumn> DisplayColumn;
 
-        /// <summary>
-        /// 详情报表列
-        /// </summary>
-        public static List<SqlColumn> ColumnsReportDetails;
 
-        /// <summary>
-        /// 下载列
-        /// </summary>
-        public readonly static Dictionary<string, SqlColumn> ExportColumn;
         #endregion
     }
 

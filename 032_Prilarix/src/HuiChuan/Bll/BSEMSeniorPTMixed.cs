@@ -29,34 +29,11 @@ namespace Prilarix.HuiChuan.Bll
 
         #region ColumnDefine
 
-        /// <summary>
-        /// Editor columns that are appended to the selected column list when ideas are deleted,
-        /// re-added or moved, so that the id, display path and tag are read along with the base
-        /// columns.
-        /// </summary>
-        private static List<SqlColumn> EditorColumns = new List<SqlColumn>() {
-            SEMSeniorPTMixedEditor.IdeaId,
-            SEMSeniorPTMixedEditor.DisplayPath,
-            SEMSeniorPTMixedEditor.EditorTag
-        };
 
-        private static List<SqlColumn> BaseColumns = new List<SqlColumn>();
 
-        private static List<SqlColumn> ExtraColumns= new List<SqlColumn>();
 
-        /// <summary>
-        /// 复制时 需要复制的列
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn;
 
-        private static List<SqlColumn> PendingColumns = new List<SqlColumn>();
 
-        private static string ProgressText;
-        private static string ProgressMessage;
-        private static string DefaultText;
-        private static string SeparatorText;
-        private static string LabelText;
-        private static string ExCommandTitle;
         
         /// <summary>
         /// Template-specific editor columns in the same order as DisplayColumn and ExportColumn,
@@ -72,39 +49,9 @@ namespace Prilarix.HuiChuan.Bll
             SEMSeniorPTMixedEditor.Description2,
         };
 
-        /// <summary>
-        /// 界面显示时的顺序与名称
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
-        {
-			{"创意ID",SEMSeniorPTMixedEditor.IdeaId},
-            {"PC推广创意投放计划",SEMSeniorPTMixedEditor.TemplatePlanId },
-            {"展现URL",SEMSeniorPTMixedEditor.ShowURL },
-            {"访问URL",SEMSeniorPTMixedEditor.ClickURL },
-            {"标题",SEMSeniorPTMixedEditor.Title },
-            {"描述",SEMSeniorPTMixedEditor.Description },
-            {"描述2",SEMSeniorPTMixedEditor.Description2 },
-        };
 
 
-        /// <summary>
-        /// 报表统计增加的列
-        /// </summary>
-        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>();
 
-        /// <summary>
-        /// 导出时的顺序与名称
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>
-        {
-			{"创意ID",SEMSeniorPTMixedEditor.IdeaId},
-            {"PC推广创意投放计划",SEMSeniorPTMixedEditor.TemplatePlanId },
-            {"展现URL",SEMSeniorPTMixedEditor.ShowURL },
-            {"访问URL",SEMSeniorPTMixedEditor.ClickURL },
-            {"标题",SEMSeniorPTMixedEditor.Title },
-            {"描述",SEMSeniorPTMixedEditor.Description },
-            {"描述2",SEMSeniorPTMixedEditor.Description2 },
-        };
 
         #endregion
 

@@ -228,78 +228,7 @@ namespace Prilarix.HuiChuan.Bll
                 return b[a.Name].ToString();
         }
 
-        private static List<SqlColumn> BaseColumns2;
-        private static List<SqlColumn> ExtraColumns;
-        private static List<SqlColumn> EditorColumns;
         private static SqlColumn[] ColumnArray;
-        private static List<SqlColumn> BaseColumns;
-        private static string LocalizedLabel;
-        private static string ExecuteTag;
-        private static string PlaceholderText;
-        private static string ExecuteLabel;
-        /// <summary>
-        /// The order of this list is the column order of copied text and is also the order used to
-        /// read each value back.
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
-        {
-            HuiChuan.SEMSeniorPanoramaEditor.ComponentID,
-            HuiChuan.SEMSeniorPanoramaEditor.Title,
-            HuiChuan.SEMSeniorPanoramaEditor.Desctext,
-            HuiChuan.SEMSeniorPanoramaEditor.State,
-            HuiChuan.SEMSeniorPanoramaEditor.MainPicUrl,
-            HuiChuan.SEMSeniorPanoramaEditor.IflagPic,
-            HuiChuan.SEMSeniorPanoramaEditor.LianMengPicUrl,
-            HuiChuan.SEMSeniorPanoramaEditor.DetailPicUrl,
-            HuiChuan.SEMSeniorPanoramaEditor.LiuChengTu,
-            HuiChuan.SEMSeniorPanoramaEditor.ZhiLiangTu,
-            HuiChuan.SEMSeniorPanoramaEditor.XiaoGuoTu,
-            HuiChuan.SEMSeniorPanoramaEditor.JiaGongTu,
-            HuiChuan.SEMSeniorPanoramaEditor.ZhengShu,
-            HuiChuan.SEMSeniorPanoramaEditor.ShuoMingShu,
-            HuiChuan.SEMSeniorPanoramaEditor.GaoQingXiangQing1,
-            HuiChuan.SEMSeniorPanoramaEditor.GaoQingXiangQing2,
-            HuiChuan.SEMSeniorPanoramaEditor.LiZi,
-            HuiChuan.SEMSeniorPanoramaEditor.RenShiTu,
-            HuiChuan.SEMSeniorPanoramaEditor.RenShiTuMs,
-            HuiChuan.SEMSeniorPanoramaEditor.ZhuTiTu,
-            HuiChuan.SEMSeniorPanoramaEditor.ShenTouPic,
-            HuiChuan.SEMSeniorPanoramaEditor.ShenTouPicMs,
-            HuiChuan.SEMSeniorPanoramaEditor.SanSuopic,
-            HuiChuan.SEMSeniorPanoramaEditor.SanSuopicMs,
-            HuiChuan.SEMSeniorPanoramaEditor.HuanSuopic,
-            HuiChuan.SEMSeniorPanoramaEditor.HuanSuopicMs,
-            HuiChuan.SEMSeniorPanoramaEditor.BiJiaoTuPic,
-            HuiChuan.SEMSeniorPanoramaEditor.BiJiaoTuPicMs,
-            HuiChuan.SEMSeniorPanoramaEditor.FengGeGuiJuTu,
-            HuiChuan.SEMSeniorPanoramaEditor.LingYangTu,
-            HuiChuan.SEMSeniorPanoramaEditor.LiCaiTu,
-            HuiChuan.SEMSeniorPanoramaEditor.FaYiMuZu,
-            HuiChuan.SEMSeniorPanoramaEditor.FengGeTu,
-            HuiChuan.SEMSeniorPanoramaEditor.ChiMaGongYiZhenDuanTu,
-            HuiChuan.SEMSeniorPanoramaEditor.ChiMaGongYiJieGouTu,
-            HuiChuan.SEMSeniorPanoramaEditor.ChiMaTongXingKeDuTu,
-            HuiChuan.SEMSeniorPanoramaEditor.ChanPinKeLianDuXing,
-            HuiChuan.SEMSeniorPanoramaEditor.ChanPinKeShiYongXing,
-            HuiChuan.SEMSeniorPanoramaEditor.ChanPinKeZuoYongXing,
-            HuiChuan.SEMSeniorPanoramaEditor.LingYangMs,
-            HuiChuan.SEMSeniorPanoramaEditor.LiCaiMs,
-            HuiChuan.SEMSeniorPanoramaEditor.FaYiMuZuMs,
-            HuiChuan.SEMSeniorPanoramaEditor.ChanPinJieGouMs,
-            HuiChuan.SEMSeniorPanoramaEditor.ZhuTiTuMs,
-            HuiChuan.SEMSeniorPanoramaEditor.ShiPinLianJie,
-            HuiChuan.SEMSeniorPanoramaEditor.ShenTouPicLink,
-            HuiChuan.SEMSeniorPanoramaEditor.SanSuoPicLink,
-            HuiChuan.SEMSeniorPanoramaEditor.HuanSuoPicLink,
-            HuiChuan.SEMSeniorPanoramaEditor.BiJiaoTuPicLink,
-            HuiChuan.SEMSeniorPanoramaEditor.FengGeGuiJuPicLink,
-            HuiChuan.SEMSeniorPanoramaEditor.DaXiaoMpicMs,
-            HuiChuan.SEMSeniorPanoramaEditor.DaXiaomqpicMs,
-            HuiChuan.SEMSeniorPanoramaEditor.JiThicclLianJie,
-        };
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
-        public static List<SqlColumn> ColumnsReportDetails;
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Int32 DeleteSEMSeniorPanorama(long acc, List<long> list, Progress aProgress = null)
@@ -429,8 +358,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        private static string CommandTitle;
-        private static string ProgressText;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int UpdataEditor(

@@ -26,12 +26,9 @@ namespace Prilarix.HuiChuan.Bll
 
     public partial class BSEMSeniorPopularBooth
     {
-        private static List<SqlColumn> BoothColumns;
-        private static List<SqlColumn> IdeaListColumns;
-        private static List<SqlColumn> CommonColumns;
         public static List<SqlColumn> mCopyColumn;
         private static List<SqlColumn> SearchColumns;
-        private static string ExCommandTitle, CopyProgressText, DefaultTitle, DefaultMessage, DefaultCaption, DefaultSeparator;
+        private static string ExCommandTitle, CopyProgressText, DefaultTitle, DefaultCaption;
         private static SqlColumn[] DefaultColumns;
 
         public static readonly Dictionary<string, Data.V3.SqlColumn> DisplayColumn;

@@ -26,42 +26,9 @@ namespace Prilarix.HuiChuan.Bll
     {
         #region 成员
 
-        private static string ProgressMessage = "创建创意";
-        private static string CopyProgressText = "正在读取数据";
-        private static string DefaultText = "正在删除投放单元";
-        private static string CommandName = "正在进行替换修改";
-        private static string HeaderText = "位置(账户,投放计划ID,创意ID,推广标题,描述);\n";
 
-        private static List<SqlColumn> BaseColumns = new List<SqlColumn>()
-        {           
-            Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.LocalStatus,
-            Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.EditorTag
-        };
-        private static List<SqlColumn> AllColumns;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
-        {
 
-            {"replaceVideoSize",
-            Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.ReplaceVideoSize },
-            {"supplementaryTextLib",
-              Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.SupplementaryTextLib },
-        };
 
-        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
-        {
-            Data.V3.HuiChuan.IdeaEditor.PlanId,
-            Data.V3.HuiChuan.UnitEditor.UnitId,
-            Data.V3.HuiChuan.IdeaEditor.IdeaId,
-            Data.V3.HuiChuan.IdeaEditor.SnapshotStatus,
-            Data.V3.HuiChuan.IdeaEditor.IOTextDesc,//AI生成内容
-            Data.V3.HuiChuan.IdeaEditor.IOVideoId,//AI视频ID
-            Data.V3.HuiChuan.IdeaEditor.IOApplyStatus,//AI文生视频状态
-
-            Data.V3.HuiChuan.IdeaEditor.VideoApplyStatus,//视频创意审核状态
-            Data.V3.HuiChuan.IdeaEditor.VideoRefuseReason,//视频创意失败原因
-        }; 
-
-        private static string CommandTitle = "替换修改成功";
 
         private static SqlColumn[] ColumnArray = new SqlColumn[]
         {
@@ -69,20 +36,9 @@ namespace Prilarix.HuiChuan.Bll
             Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.SupplementaryTextLib,//SEM_SENIOR创意优选推广标题（huichuan）
         };
 
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
-        public static List<SqlColumn> mCopyColumn;
         private static List<SqlColumn> ExtraColumns;
 
         #endregion
-        private static List<SqlColumn> DeleteColumns = new List<SqlColumn>()
-        {
-            Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Plat,
-            Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.AccountId,
-            Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.PlanId,
-            Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.UnitId,
-            Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.IdeaId,
-            Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Title,
-        };
         #region 新建投放单元（商品）
         /// <summary>
         /// 新建投放单元（商品）

@@ -26,67 +26,10 @@ namespace Prilarix.HuiChuan.Bll
     public partial class BSEMSeniorServerBook
     {
         #region 核心列 请修改时务必认真检查 
-        //修改创意时始终需要用到的列（两个表共有）  
-        private static List<SqlColumn> IdeaColumns = new()
-        {
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.EditorTag,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.IdeaId,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.LocalStatus,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.RepeatTag
-        };
 
-        //获取创意列表中需要用到的列（创意表独有）
-        private static List<SqlColumn> SummaryColumns = new List<SqlColumn>()
-            .Concat(BTag.ColumnsFindFewer)
-            .Concat(
-            new SqlColumn[]{
-            (SqlColumn)HuiChuan.IdeaList.Title,
-            (SqlColumn)HuiChuan.IdeaList.PauseTag
-            })
-            .ToList();
 
-        //获取可编辑字段列的依赖项（啊包日志依赖 与 SummaryColumns 组合使用）
-        private static List<SqlColumn> EditorColumns = new()
-        {
-            (SqlColumn)HuiChuan.IdeaList.PlanId,
-            (SqlColumn)HuiChuan.IdeaList.GroupId,
-            (SqlColumn)HuiChuan.IdeaList.PauseTag,
-            (SqlColumn)HuiChuan.IdeaList.ServingStatus,
-            //要判断为用于此橱窗时不能修改
-            (SqlColumn)HuiChuan.SEMSeniorTable.ForThisWindowTag,
-        };
         #endregion
 
-        /// <summary>
-        /// The order of this list sets the column order in copied text.
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
-        {
-            (SqlColumn)HuiChuan.IdeaList.PlanId,
-            (SqlColumn)HuiChuan.IdeaList.GroupId,
-            (SqlColumn)HuiChuan.IdeaList.PauseTag
-        };
-        private static List<SqlColumn> BaseColumns = new()
-        {
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.BrandLady,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.BuyerUid,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.LinkBuy,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEILink,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEIMInfo,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEIMProcedure,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEIMKeyWord,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEITitle,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEICategory,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEISubcategory,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEIBigcategory,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEINowPrice,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEISellnum,
-            (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.Desctext,
-        };
-        private static string CommandTitle = "创意数";
-        private static string CopyProgressText = "处理中";
-        private static string FallbackText = "修改计划与组时，新计划和原计划用词相同会造成创意等待";
-        private static string CommandTag = "批量删除 完全删除特定创意";
         private static string SharedTableTitle = "橱窗创意报告修改-公用底表";
         private static string ReportEditTitle = "橱窗创意报告修改";
         /// <summary>
@@ -98,22 +41,8 @@ namespace Prilarix.HuiChuan.Bll
               (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.LocalStatus,
         };
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new()
-        {
-            {"安包日志",(SqlColumn)HuiChuan.IdeaList.LogMessage},
-            {"品牌词",(SqlColumn)HuiChuan.SEMSeniorServerBookEditor.BrandLady},
-            {"买点词",(SqlColumn)HuiChuan.SEMSeniorServerBookEditor.WEIMKeyWord},
-            {"创建时间",(SqlColumn)HuiChuan.IdeaList.AddTime}
-        };
 
-        /// <summary>
-        /// Starts empty. Nothing in this file fills it.
-        /// </summary>
-        public static List<SqlColumn> ColumnsReportDetails = new();
 
-        public static readonly Dictionary<string, SqlColumn> ExportColumn = new()
-        {
-        };
 
         #region  增
         #region 新增一个创意

@@ -543,22 +543,9 @@ public partial class BSEMSeniorSupreme
 
 	#region 成员
 
-	public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
-	private static List<SqlColumn> ideaColumns;
-	private static List<SqlColumn> ExtraColumns;
-	private static List<SqlColumn> EditorColumns;
 	private static List<SqlColumn> ListColumns;
-	public static List<SqlColumn> mCopyColumn;
-	private static string CommandTitle;
-	private static string ProgressText;
-	private static string SourceTextOne;
-	private static string SourceTextTwo;
-	private static string SourceTextThree;
-	private static string SourceTextFour;
 	private static SqlColumn[] ColumnCache;
-	public static List<SqlColumn> ColumnsReportDetails;
-	public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
 	#endregion
 }

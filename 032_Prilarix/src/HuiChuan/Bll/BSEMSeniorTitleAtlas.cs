@@ -26,27 +26,10 @@ namespace Prilarix.HuiChuan.Bll
     /// </summary>
     public partial class BSEMSeniorTitleAtlas
     {
-        private static List<SqlColumn> BaseColumns2;
-        private static List<SqlColumn> IdeaColumns;
-        private static List<SqlColumn> AtlasColumns;
 
-        public static List<SqlColumn> mCopyColumn;
-        private static List<SqlColumn> BaseColumns;
-        private static string TaskName;
-        private static string ProgressMessage;
-        private static string CacheKeyPrefix;
-        private static string CommandTag;
-        private static string SecondaryText;
-        private static string FooterText;
 
         private static SqlColumn[] DefaultColumns;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
-        public static List<SqlColumn> ColumnsReportDetails;
 
-        /// <summary>
-        /// 导出的列
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
     /// <summary>
     /// 添加
@@ -289,85 +272,7 @@ namespace Prilarix.HuiChuan.Bll
             return b[a.Name].ToString();
         }
 
-        /// <summary>
-        /// 删除推广单位
-        /// </summary>
-        /// <param name="acc"></param>
-        /// <param name="list">推广单位Id</param>
-        /// <returns></returns>
-        public static int DeleteSEMSeniorTitleAtlas(long acc,
-            List<long> list, Progress aProgress = null)
-        {
-            DeleteState state = new DeleteState();
-            state.aProgress = aProgress;
-            state._Count = 0;
-            try
-            {
-                if (state.aProgress != null && state.aProgress.IsCancel)
-                {
-                    return state._Count;
-                }
-                // The index is resolved once and shared by every parallel chunk through the state
-                // object.
-                state._Index = DBKeyHelper.GetDBIndex(acc);
-                // 获取多本删除的需要检测的列
-                state._NeedColumn = new List<SqlColumn>
-                                    {
-                                        SEMSeniorTitleAtlasEditor.EditorTag,
-                                        SEMSeniorTitleAtlasEditor.IdeaId,
-                                        SEMSeniorTitleAtlasEditor.LocalStatus,
-                                        SEMSeniorTitleAtlasEditor.RepeatTag
-                                    };
-                // ProcessIdeas needs the tag, status and repeat columns plus the atlas columns to
-                // decide how each row is deleted.
-                state._NeedColumn.AddRange(AtlasColumns);
-                // The ids are split into chunks of AppConfig.TaskCount that run in parallel. Each
-                // chunk adds its deletions to state._Count.
-                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), state.ProcessIdeas);
-                return state._Count;
-            }
-            catch (Exception e)
-            {
-                AppLogger.Logger.Error("DeleteSEMSeniorTitleAtlas", e);
-                // On an exception, the count reached so far is returned instead of zero.
-                return state._Count;
-            }
-        }
 
-        /// <summary>
-        /// 删除后重新添加
-        /// </summary>
-        /// <returns></returns>
-        public static int DeleteReAddSEMSeniorTitleAtlas(long acc, List<long> list, Progress aProgress)
-        {
-            DeleteReAddState state = new DeleteReAddState();
-            state.aProgress = aProgress;
-            state.AccountId = acc;
-            state._SuccessCount = 0;
-            try
-            {
-                if (state.aProgress != null && state.aProgress.IsCancel)
-                {
-                    return state._SuccessCount;
-                }
-                // The ids are split into chunks of AppConfig.TaskCount, and each chunk is migrated
-                // in parallel by MigrateIdeas.
-                List<List<long>> aIds = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
-                state._Index = DBKeyHelper.GetDBIndex(state.AccountId);
-                state._NeedColumns = new List<SqlColumn>();
-                // Re-adding needs both the base columns and the atlas columns so the new rows can
-                // be rebuilt from the old ones.
-                state._NeedColumns.AddRange(BaseColumns2);
-                state._NeedColumns.AddRange(AtlasColumns);
-                Parallel.ForEach(aIds, state.MigrateIdeas);
-                return state._SuccessCount;
-            }
-            catch (Exception e)
-            {
-                AppLogger.Logger.Error("DeleteReAddSEMSeniorTitleAtlas", e);
-                return state._SuccessCount;
-            }
-        }   
 
         internal static void DeleteAndReAddByPlan(long accid, long planId, long aAdGerpuId, long aPauseStatus, Progress aProgress)
         {

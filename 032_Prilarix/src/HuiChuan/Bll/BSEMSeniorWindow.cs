@@ -22,40 +22,21 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BSEMSeniorWindow
     {
-        /// <summary>
-        /// Static column sets shared by every operation in this class. They must be filled before
-        /// any bulk call runs, because the delete, re-add and editor paths read them without a null
-        /// check.
-        /// </summary>
-        private static List<SqlColumn> BaseColumns;
 
-        private static List<SqlColumn> DetailColumns;
 
-        private static List<SqlColumn> EditorColumns;
 
-        public static List<SqlColumn> mCopyColumn;
 
-        private static List<SqlColumn> PendingColumns;
 
-        private static string ExecuteTitle;
 
-        private static string CopyProgressMessage;
 
-        private static string LocalizedLabel;
 
-        private static string DisplayFormat;
 
-        private static string TitleText;
 
-        private static string FooterText;
 
         private static SqlColumn[] SelectColumns;
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
-        public static List<SqlColumn> ColumnsReportDetails;
 
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         /// <summary>
         /// Creates one new local creative under each unit in aParent (key: plan id, values: unit

@@ -23,35 +23,23 @@ namespace Prilarix.HuiChuan.Bll
 
     public partial class BSEMSenitorLabeltext
     {
-        private static List<SqlColumn> BaseColumns;
 
-        private static List<SqlColumn> IdeaOnlyColumns;
 
-        private static List<SqlColumn> EditorColumns;
 
-        public static List<SqlColumn> mCopyColumn;
 
-        private static List<SqlColumn> DefaultColumns;
 
-        private static string TaskTitle;
 
-        private static string ProgressMessage;
 
-        private static string EmptyValueText;
 
         private static string DeleteTaskName;
 
         private static string SecondaryTaskName;
 
-        private static string CommandTitle;
 
         private static SqlColumn[] CachedColumnArray;
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
-        public static List<SqlColumn> ColumnsReportDetails;
 
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         #region 新建创意
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Prilarix.HuiChuan.Common;
-using SeniorEditModel = Prilarix.LanmeNia.Model.SeniorEditModel;
 
 namespace Prilarix.HuiChuan.Model
 {
