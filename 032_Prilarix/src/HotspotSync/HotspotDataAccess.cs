@@ -4,7 +4,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.HuiChuan.V2;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;

@@ -13,6 +13,9 @@ using QuaveNor.BelnoDex;
 using static QuaveNor.BelnoDex.Account;
 using Diagnostics;
 using EPlatform = Prilarix.Common.EPlatform;
+using EProduct = Prilarix.Common.EProduct;
+using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
+using static QuaveNor.Ellanix.PermissionService;
 
 namespace Prilarix.HuiChuan
 {
@@ -22,7 +25,7 @@ namespace Prilarix.HuiChuan
     public class AppConfig
     {
         public const EProduct ProductType = EProduct.HuiChuan;
-        public const EPlatform Plat = EPlatform.huichuan;
+        public const EPlatform Plat = EPlatform.HuiChuan;
         public const string ProductName = "星辰超级汇川助手";
 
         /// <summary>
@@ -66,7 +69,7 @@ namespace Prilarix.HuiChuan
             // be created, or an empty string if building the path itself threw.
             try
             {
-                rstr = Config.GetUserMaterialPath(EPlatform.huichuan, fType) + "recent.jwtol";
+                rstr = Config.GetUserMaterialPath(EPlatform.HuiChuan, fType) + "recent.jwtol";
                 if (!File.Exists(rstr))
                 {
                     System.IO.Directory.CreateDirectory(Path.GetDirectoryName(rstr));
@@ -285,7 +288,7 @@ namespace Prilarix.HuiChuan
 
             // The request asks about a single feature id, so the answer is read from
             // featureTypes[0].
-            var result = GetFeatureMap.Post(Auth.GetAuth(EPlatform.huichuan, accId, DataOperation.Select, 0),
+            var result = GetFeatureMap.Post(Auth.GetAuth(EPlatform.HuiChuan, accId, DataOperation.Select, 0),
                 new List<long>
                 {
                     189

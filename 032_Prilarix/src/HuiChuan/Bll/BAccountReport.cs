@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan.Where;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -4,13 +4,10 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Report.Commerce;
-using QuaveNor.BelnoDex.Report.Commerce.Query;
 using System.Collections.Generic;
 using DataColumn = System.Data.DataColumn;
 using QuaveNor.Ellanix;
 using Prilarix.HuiChuan.Common;
-using QuaveNor.BelnoDex.Account.PackageInfo.Query;
 using QuaveNor.Common;
 using QuaveNor.Ali;
 

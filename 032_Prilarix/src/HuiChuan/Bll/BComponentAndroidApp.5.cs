@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.ExControl.Tools;
 using System.Threading;
-using static Prilarix.HuiChuan.Helper.ShootScreenHelper;
 
 namespace Prilarix.HuiChuan.Bll
 {

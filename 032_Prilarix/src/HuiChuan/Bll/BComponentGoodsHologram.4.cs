@@ -8,7 +8,6 @@ using Prilarix.Data.V3;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using SH = QuaveNor.Ellanix.Components.V3;
 using Prilarix.ExControl;
 using CsvHelper;
 using Diagnostics;

@@ -6,9 +6,6 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using QuaveNor.v3;
-using Button=Prilarix.Control.Button;
-using CheckBox=Prilarix.Control.CheckBox;
-using TextBox=Prilarix.Control.TextBox;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -15,7 +15,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using static Prilarix.Data.V3.HuiChuan;
-using LicenseMethod = QuaveNor.CommonTypeManager;
+using LicenseMethod = QuaveNor.Common.CommonTypeManager;
 using MyConvert = Prilarix.Common.MyConvert;
 
 namespace Prilarix.HuiChuan.Bll

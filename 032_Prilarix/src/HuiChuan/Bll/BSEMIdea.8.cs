@@ -13,7 +13,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BSEMIdea
     {
-        private sealed class ColumnMatchState
+        private sealed partial class ColumnMatchState
         {
 
             internal bool MatchesColumnName(SqlColumn column)

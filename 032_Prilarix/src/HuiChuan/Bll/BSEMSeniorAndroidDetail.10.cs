@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using static Prilarix.Data.V3.HuiChuan;
-using static QuaveNor.Lanmenia.Util.TplUtil;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -9,7 +9,6 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using QuaveNor.Extensions.Feed;
 using System;
 using System.Collections.Generic;
 using System.Linq;

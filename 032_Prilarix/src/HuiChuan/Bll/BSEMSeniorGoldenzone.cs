@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using static Prilarix.Common.Function.Const;
 using static Prilarix.Data.V3.HuiChuan;
 
 /*

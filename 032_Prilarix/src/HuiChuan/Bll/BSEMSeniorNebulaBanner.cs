@@ -17,7 +17,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using static Prilarix.HuiChuan.Common.BCommandHelper;
-using static Prilarix.HuiChuan.Helper.ColumnHelper.ColumnBaseHelper;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using System.Drawing.Imaging;
 using log4net;
 using Prilarix.Common;
-using static Prilarix.ExControl.GridTem;
 using System.Net.NetworkInformation;
 using System.Text;
 using System.Runtime.Caching;
@@ -18,7 +17,6 @@ using CsvHelper.Configuration;
 using CsvHelper;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix;
-using static QuaveNor.Ali.v3.HuiChuan.admin;
 using System.Windows.Forms;
 using System.Web;
 

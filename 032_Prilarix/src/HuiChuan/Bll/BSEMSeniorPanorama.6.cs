@@ -18,7 +18,6 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Account.V3;
 using log4net;
 using Microsoft.Win32;
 

@@ -16,6 +16,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
+using Prilarix.Common;
 namespace Prilarix.HuiChuan.Bll
 {
   public partial class BSEMSeniorProductDetails

@@ -21,7 +21,7 @@ using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;
-using XLPer = QuaveNor.Ellanix.Per;
+using XLPer = QuaveNor.Ellanix.PermissionService;
 
 /// <summary>
 /// 创意:智能创意(SEM)

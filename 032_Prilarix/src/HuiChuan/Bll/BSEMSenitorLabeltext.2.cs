@@ -12,7 +12,6 @@ using System;
 using Prilarix.Common;
 using System.Linq;
 using Prilarix.Data.V3.Huichuan;
-using EmptyParams = Prilarix.Data.V3.EmptyParams;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor;
 using Diagnostics;

@@ -3,8 +3,6 @@ using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Report.Commerce;
-using QuaveNor.BelnoDex.Report.Commerce.Query;
 using log4net;
 using System;
 using System.Runtime.Caching;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.LanmeNia.Helper;
-using static Prilarix.Data.V3.LanmeNia;
 using SqlColumn = Prilarix.Data.V3.SqlColumn;
 using Prilarix.HuiChuan.Common;
 
@@ -24,7 +23,7 @@ namespace Prilarix.LanmeNia.Bll
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static int UpdateBindType(long accId, List<long> aId, Prilarix.LanmeNia.Common.EComponentBindLevel aBindLevel,
+        public static int UpdateBindType(long accId, List<long> aId, Prilarix.HuiChuan.Common.EComponentBindLevel aBindLevel,
             string aBindIDs, Prilarix.Common.Progress aProgress)
         {
             try
@@ -72,19 +71,19 @@ namespace Prilarix.LanmeNia.Bll
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool HasEditorTag(Prilarix.Data.V3.DBIndex dbIndex, Prilarix.Data.V3.DataReaderItem row) => (int)row[Prilarix.Data.V3.LanmeNia.ComponentGoodsHologramEditor.EditorTag] != 0;
+        private static bool HasEditorTag(Prilarix.Data.V3.DBIndex dbIndex, Prilarix.Data.V3.DataReaderItem row) => (int)row[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.EditorTag] != 0;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool HasNoEditorTag(Prilarix.Data.V3.DBIndex dbIndex, Prilarix.Data.V3.DataReaderItem row) => (int)row[Prilarix.Data.V3.LanmeNia.ComponentGoodsHologramEditor.EditorTag] == 0;
+        private static bool HasNoEditorTag(Prilarix.Data.V3.DBIndex dbIndex, Prilarix.Data.V3.DataReaderItem row) => (int)row[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.EditorTag] == 0;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static string BuildLocalStatus(Prilarix.LanmeNia.Common.ValidResult validResult, List<Prilarix.LanmeNia.Common.LocalStatusModel> statusModels, string ValidColumn)
+        private static string BuildLocalStatus(Prilarix.HuiChuan.Common.ValidResult validResult, List<Prilarix.HuiChuan.Common.LocalStatusModel> statusModels, string ValidColumn)
         {
             if (validResult != null)
             {
                 if (statusModels == null)
                 {
-                    statusModels = new List<Prilarix.LanmeNia.Common.LocalStatusModel>();
+                    statusModels = new List<Prilarix.HuiChuan.Common.LocalStatusModel>();
                 }
                 else
                 {
@@ -93,7 +92,7 @@ namespace Prilarix.LanmeNia.Bll
                     statusModels.RemoveAll(p => p.ColumnName != null && p.ColumnName == ValidColumn);
                 }
 
-                statusModels.Add(new Prilarix.LanmeNia.Common.LocalStatusModel()
+                statusModels.Add(new Prilarix.HuiChuan.Common.LocalStatusModel()
                 {
                     ColumnName = ValidColumn,
                     ErrorCode = validResult.ErrorCode

@@ -11,7 +11,7 @@ using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Bll
 {
-	using LanmeNia = Prilarix.Data.V3.LanmeNia;
+	using LanmeNia = Prilarix.Data.V3.HuiChuan;
 
 	public partial class BComponentPhone
 	{

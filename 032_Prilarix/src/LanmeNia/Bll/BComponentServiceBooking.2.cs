@@ -15,7 +15,7 @@ using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Bll
 {
-    using LanmeNia = Prilarix.Data.V3.LanmeNia;
+    using LanmeNia = Prilarix.Data.V3.HuiChuan;
 
     public partial class BComponentServiceBooking
     {
@@ -343,7 +343,7 @@ namespace Prilarix.LanmeNia.Bll
         /// Applies each validated column value from the setting to all selected records. Each entry
         /// in ValidResult makes its own full pass over the IDs.
         /// </summary>
-        public static void Valid(IEnumerable<long> aIDs, Prilarix.LanmeNia.Common.ValidSetting aSetting, Prilarix.Common.Progress aProgress)
+        public static void Valid(IEnumerable<long> aIDs, Prilarix.HuiChuan.Common.ValidSetting aSetting, Prilarix.Common.Progress aProgress)
         {
             var _Index = new DBIndex();
             Stopwatch sw = new Stopwatch();
@@ -473,7 +473,7 @@ namespace Prilarix.LanmeNia.Bll
         /// Sets the binding level and binding IDs on every selected record. Updates and tag
         /// commands are collected per batch and sent as two bulk executions.
         /// </summary>
-        public static void SetBind(IEnumerable<long> aIDs, Prilarix.LanmeNia.Common.EComponentBindLevel aBindLevel, string aBindIDs, Prilarix.Common.Progress aProgress)
+        public static void SetBind(IEnumerable<long> aIDs, Prilarix.HuiChuan.Common.EComponentBindLevel aBindLevel, string aBindIDs, Prilarix.Common.Progress aProgress)
         {
             var _Index = new DBIndex();
             Stopwatch sw = new Stopwatch();

@@ -9,7 +9,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.LanmeNia.Helper;
 using Prilarix.SDKV3;
-using LanmeNiaDB = Prilarix.Data.V3.LanmeNia;
+using LanmeNiaDB = Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Bll // 命名空间

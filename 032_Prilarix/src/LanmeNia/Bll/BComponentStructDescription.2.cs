@@ -11,7 +11,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
-using static Prilarix.Data.V3.LanmeNia;
 using Prilarix.HuiChuan.Common;
 namespace Prilarix.LanmeNia.Bll;
 public partial class BComponentStructDescription

@@ -66,19 +66,19 @@ namespace Prilarix.LanmeNia.Bll
             if (aOper == 0)
             {
                 vParameters.Add(
-                    Prilarix.Data.V3.LanmeNia.ComponentStructDescriptionEditor.EditorTag,
+                    Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.EditorTag,
                     2);
             }
             vParameters.Add(
-                        Prilarix.Data.V3.LanmeNia.ComponentStructDescriptionEditor.LocalStatus,
+                        Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.LocalStatus,
                         aLocalStatus);
             return vParameters;
         }
         public static DataReaderItem? GetSelectedItem(long aAccId, long aComponentID)
         {
             DBIndex vDBIndex = DBKeyHelper.GetDBIndex(aAccId);
-            var vCmd = Prilarix.Data.V3.LanmeNia.ComponentStructDescriptionEditor.Select();
-            vCmd.WhereBuilder = Prilarix.Data.V3.LanmeNia.ComponentStructDescriptionEditor.ComponentID == aComponentID;
+            var vCmd = Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.Select();
+            vCmd.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.ComponentID == aComponentID;
             var vResult = vCmd.ExecuteDataReader(vDBIndex).Read();
             if (vResult != null)
             {

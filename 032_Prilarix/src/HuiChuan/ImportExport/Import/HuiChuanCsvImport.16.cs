@@ -18,8 +18,6 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using log4net;
-using Monitor = Prilarix.Data.V3.Ali.Monitor;
-using SDKConverter = QuaveNor.Feed.Lanmenia.SDKConverter;
 
 namespace Prilarix.HuiChuan.ImportExport.Import;
 

@@ -2,8 +2,6 @@ using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.HuiChuan.GroupEditor;
-using Prilarix.Data.V3.HuiChuan.PlanEditor;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
