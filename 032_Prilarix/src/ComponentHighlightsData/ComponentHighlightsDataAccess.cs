@@ -4,6 +4,7 @@ using Prilarix.Data.V3;
 using Prilarix.LanmeNia;
 using System.Linq;
 using CommandX = Prilarix.Data.V3.Command;
+using Prilarix.HuiChuan;
 
 namespace ComponentHighlightsData
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor;
 using Prilarix.Data.V3.Ellanix;
+using static QuaveNor.Ellanix.V4.HistoryTask;
 
 namespace Prilarix.LanmeNia
 {

@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Caching;
 using System.Runtime.CompilerServices;
+using Prilarix.LanmeNia;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -83,7 +83,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static int Insert(Int64 aAccid, SDK.Feed.Huichuan.Model.KeywordInfo aItem)
+        public static int Insert(Int64 aAccid, SDK.Feed.Lanmenia.Model.KeywordInfo aItem)
         {
             DBIndex tIndex = DBKeyHelper.GetDBIndex(aAccid);
 
@@ -158,7 +158,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Parameter[] GetInsertParameter(SDK.Feed.Huichuan.Model.KeywordInfo aKeyword)
+        public static Parameter[] GetInsertParameter(SDK.Feed.Lanmenia.Model.KeywordInfo aKeyword)
         {
             // A keyword taken from the live account starts unedited: EditorTag is Normal and
             // RepeatTag and LocalStatus are empty. Repeat holds the tag that MyMD5.GetRepeatTag

@@ -14,6 +14,7 @@ using System.Linq;
 using System.Runtime.Caching;
 using System.Threading;
 using System.Threading.Tasks;
+using Prilarix.LanmeNia;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -38,7 +38,7 @@ namespace Prilarix.HuiChuan.Bll
                     //查询是否使用推广计划关联素材库数据
                     if (Prilarix.Common.MyConvert.ToInt(item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.EditorTag]) != 1)
                     {
-                        var planRelations = Prilarix.Common.MyJson.Deserialize<SDK.Feed.Huichuan.Model.MaterialLibRelationVo[]>(item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.MaterialLibRelations]);
+                        var planRelations = Prilarix.Common.MyJson.Deserialize<SDK.Feed.Lanmenia.Model.MaterialLibRelationVo[]>(item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.MaterialLibRelations]);
                         if (planRelations != null)
                         {
                             var useplan = planRelations.Find(u => u.LibType == 3);//使用计划关联名称
@@ -77,9 +77,9 @@ namespace Prilarix.HuiChuan.Bll
                             // below is still set to 0.
                             if (updatePlanAppKey != 0)
                             {
-                                var planRelation = new SDK.Feed.Huichuan.Model.MaterialLibRelationVo
+                                var planRelation = new SDK.Feed.Lanmenia.Model.MaterialLibRelationVo
                                 { LibId = Prilarix.Common.MyConvert.ToLong(plansData?[Data.V3.HuiChuan.PlanEditorObjective.AppKey]), LibType = 3, IndexInMaterial = 1 };
-                                parameterArray.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.MaterialLibRelations, new SDK.Feed.Huichuan.Model.MaterialLibRelationVo[] { planRelation });
+                                parameterArray.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.MaterialLibRelations, new SDK.Feed.Lanmenia.Model.MaterialLibRelationVo[] { planRelation });
                             }
                             //查询素材包数据;
                             var castAppKeySelect = Data.V3.HuiChuan.MaterialIosApp.Select();
@@ -98,7 +98,7 @@ namespace Prilarix.HuiChuan.Bll
                             // 取消IOS应用的授权列表处理的逻辑 --前台处理，后台默认赋值为APPKEY
                             if (setting.appKey != 0)
                             {
-                                parameterArray.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.MaterialLibRelations, new SDK.Feed.Huichuan.Model.MaterialLibRelationVo[] { new SDK.Feed.Huichuan.Model.MaterialLibRelationVo() { LibId = setting.appKey, LibType = 3, IndexInMaterial = 1 } });
+                                parameterArray.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.MaterialLibRelations, new SDK.Feed.Lanmenia.Model.MaterialLibRelationVo[] { new SDK.Feed.Lanmenia.Model.MaterialLibRelationVo() { LibId = setting.appKey, LibType = 3, IndexInMaterial = 1 } });
                             }
                             parameterArray.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.Appid, setting.appKey);
                             parameterArray.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.Apppic, setting.appLogo);

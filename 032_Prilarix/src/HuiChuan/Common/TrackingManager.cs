@@ -8,6 +8,7 @@ using log4net;
 using System;
 using System.IO;
 using System.Windows;
+using static QuaveNor.Track;
 
 namespace Prilarix.HuiChuan.Common
 {

@@ -27,7 +27,7 @@ namespace Prilarix.HuiChuan.Helper
                 }
                 else
                 {
-                    var re = SDK.Feed.Huichuan.Account.Info(aAccId);
+                    var re = SDK.Feed.Lanmenia.Account.Info(aAccId);
                     if (re.Data == null || string.IsNullOrEmpty(re.Data.SiteUrl))
                     {
                         return null;

@@ -23,7 +23,7 @@ namespace Prilarix.HuiChuan.Model
         /// <summary>
         /// 投放方式（定向词或程序化）
         /// </summary>
-        public SDK.Feed.Huichuan.EDeliveryMode? DeliveryMode { get; set; }
+        public SDK.Feed.Lanmenia.EDeliveryMode? DeliveryMode { get; set; }
 
         /// <summary>
         /// 单元ID
@@ -43,7 +43,7 @@ namespace Prilarix.HuiChuan.Model
         /// <summary>
         /// 标签
         /// </summary>
-        public Model.ETagType Tag { get; set; }
+        public ETagType Tag { get; set; }
 
 
         /// <summary>

@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan.Model
         /// <summary>
         /// 标签
         /// </summary>
-        public Model.ETagType Tag { get; set; }
+        public ETagType Tag { get; set; }
 
         /// <summary>
         /// 本地推12修改

@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.Model
         /// <summary>
         /// 投放目标
         /// </summary>
-        public SDK.Feed.Huichuan.EObjectiveType ObjectiveType { get; set; }
+        public SDK.Feed.Lanmenia.EObjectiveType ObjectiveType { get; set; }
 
         /// <summary>
         /// 应用url，支持http/https/ftp协议
