@@ -13,7 +13,7 @@ using QuaveNor.BelnoDex;
 using static QuaveNor.BelnoDex.Account;
 using Diagnostics;
 using EPlatform = Prilarix.Common.EPlatform;
-using EProduct = Prilarix.Common.EProduct;
+using EProduct = QuaveNor.EProduct;
 using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
 using static QuaveNor.Ellanix.PermissionService;
 
