@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.ExControl.FlexControl;
 
 namespace Prilarix.Editor.BaiduSEM
 {

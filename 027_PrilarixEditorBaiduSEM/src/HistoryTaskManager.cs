@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.HistoryTask;
+using static QuaveNor.Ellanix.V4.HistoryTask;
 using System;
 using System.Collections.Generic;
 using System.Linq;

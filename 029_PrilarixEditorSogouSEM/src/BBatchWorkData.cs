@@ -7,7 +7,6 @@ using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
-using Prilarix.SDKV3.Sem;
 using Prilarix.Editor.SogouSEM.Valid;
 
 namespace Prilarix.Editor.SogouSEM

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.SEM;
-using Prilarix.Editor.BaiduSEM.Business;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.ExControl;
 using System;

@@ -5,7 +5,6 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using Prilarix.SDKV4.SEM;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Common;
 using QuaveNor;
-using Prilarix.SDKV4.Ellanix.Model;
 using Prilarix.Data.V3.Ellanix;
 using GetExSelectedModel = Prilarix.Editor.BaiduSEM.Model.GetExSelectedModel;
 using Prilarix.Editor.BaiduSEM.Valid;

@@ -13,13 +13,9 @@ using Prilarix.Data.V3.Sem;
 using Prilarix.ExControl;
 using Prilarix.Control;
 
-using QuaveNor.SEM.v3;
-using QuaveNor.SEM.v3.Service;
 using QuaveNor.SEM.Model;
-using Prilarix.SDKV4.Ellanix.Utils;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.UI;
 using Prilarix.Editor.BaiduSEM.Valid;
 
 namespace Prilarix.Editor.BaiduSEM.Bll

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Editor.BaiduSEM.Entity;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;

@@ -3,22 +3,16 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Common;
-using Prilarix.Editor.BaiduSEM.Convert;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
-using Prilarix.Editor.JW_SEM_Editor.Help;
-using Prilarix.Editor.JW_SEM_Editor.Model;
 using Prilarix.ExControl;
-using Prilarix.ExControl.CascadeControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using Prilarix.ExControl.Extension;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Dynamic;
 using System.Linq;
-using static Prilarix.Editor.BaiduSEM.Bll.BTag;
 using Condition = Prilarix.Data.V3.Sem.Condition;
 
 namespace Prilarix.Editor.BaiduSEM.Bll

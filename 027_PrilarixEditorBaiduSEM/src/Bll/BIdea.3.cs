@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Control.Dialog;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Common;
@@ -9,10 +8,6 @@ using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
 using QuaveNor.V3;
-using QuaveNor.V3.Common;
-using QuaveNor.V3.NewRules.BaiduErrorTitle;
-using QuaveNor.V3.Result;
-using Prilarix.SDKV4.Ellanix;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +15,6 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
-using static Prilarix.Editor.BaiduSEM.Common.LogHelper;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

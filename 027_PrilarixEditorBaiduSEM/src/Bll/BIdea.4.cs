@@ -9,17 +9,12 @@ using Prilarix.Data.V3.Sem;
 using System.Data;
 using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor;
-using QuaveNor.v3.Xiaolu.Service;
 using System.Runtime.CompilerServices;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using Prilarix.Editor.BaiduSEM.Models;
-using Prilarix.Editor.BaiduSEM.Models.Component;
 using Prilarix.ExControl;
 using Prilarix.Editor.BaiduSEM.Helper;
-using Prilarix.Control.Var;
-using Prilarix.SDKV4.XiaoLu.Bean.Response;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

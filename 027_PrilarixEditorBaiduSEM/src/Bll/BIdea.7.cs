@@ -11,7 +11,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Util;
 using Prilarix.ExControl;
 using static QuaveNor.Ellanix.V4.Account;
 namespace Prilarix.Editor.BaiduSEM.Bll

@@ -1,15 +1,12 @@
 using Prilarix.Common;
 using Prilarix.Data;
-using Prilarix.Data.Entity.Sem;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
-using Prilarix.Entity.XiaoLu;
 using Prilarix.ExControl;
-using Prilarix.ExControl.Forms;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -10,7 +10,6 @@ using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using static QuaveNor.Ellanix.V4.Account;
-using Prilarix.Data.V3.Default;
 using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor.V3;
 using EPlatform = Prilarix.Common.EPlatform;

@@ -1,6 +1,4 @@
 using Prilarix.Data.V3;
-using Prilarix.Editor.BaiduSEM.HelpComonents;
-using Prilarix.SDKV4.ZhishutongSem.Model.idea;
 using System.Collections.Generic;
 
 namespace Prilarix.Editor.BaiduSEM.Bll

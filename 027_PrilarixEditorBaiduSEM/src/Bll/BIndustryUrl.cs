@@ -11,12 +11,9 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
-using QuaveNor.V4.Common;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.AdwordsService;
-using QuaveNor.Ellanix.V4.Backup;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 using Prilarix.Editor.BaiduSEM.Valid;
 using Prilarix.ExControl;
 

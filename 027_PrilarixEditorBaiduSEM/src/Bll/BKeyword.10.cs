@@ -3,7 +3,6 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Common;
-using Prilarix.Editor.BaiduSEM.IControl;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor.v3.Common;

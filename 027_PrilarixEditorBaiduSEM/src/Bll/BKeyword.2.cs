@@ -4,7 +4,6 @@ using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
 using Prilarix.ExControl;
-using Prilarix.Log;
 using QuaveNor;
 using log4net;
 using System;

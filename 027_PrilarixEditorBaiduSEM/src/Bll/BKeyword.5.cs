@@ -8,7 +8,6 @@ using QuaveNor;
 using QuaveNor.V3;
 using System;
 using System.Collections.Generic;
-using Prilarix.Editor.BaiduSEM.Dal.SqlSentence;
 using System.Linq;
 
 namespace Prilarix.Editor.BaiduSEM.Bll

@@ -1,25 +1,15 @@
-using artFontStroke.Speed;
-using artFontStroke.Timing;
-using IxKBM.ebVBF1EmrP46H0PiCr3;
-using Prilarix.Client.AsyncTask;
-using Prilarix.Client.Common;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Editor.Comm.CProgress;
 using Prilarix.Editor.BaiduSEM.Common;
-using Prilarix.Editor.BaiduSEM.Enum;
 using Prilarix.Editor.BaiduSEM.Helper;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using JwControlService;
-using SZP5FXCX24E2LcBGSx;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows;
-using UlOjjVSfmdAbRUfCQE;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
-using Prilarix.Editor.Sem.Base;
 using System;
 using System.Collections.Generic;
 using System.Linq;

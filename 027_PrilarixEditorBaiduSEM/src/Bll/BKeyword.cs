@@ -4,7 +4,6 @@ using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.SEM.Sem;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -18,7 +18,6 @@ using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor;
 using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
-using QuaveNor.SEM.SDK.v30.Service;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

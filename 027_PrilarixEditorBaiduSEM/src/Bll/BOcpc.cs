@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using QuaveNor.SEM.v3;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using QuaveNor.v3;

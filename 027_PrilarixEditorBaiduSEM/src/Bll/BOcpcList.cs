@@ -1,6 +1,5 @@
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Bll;
-using QuaveNor.SEM.v3;
 using System.Collections.Generic;
 
 

@@ -1,19 +1,9 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using Prilarix.Control.Windows;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
-using Prilarix.Data.V3.Sql;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.ExControl.WPF;
-using Prilarix.ExControl.WPF.ChartControl;
-using Prilarix.ExControl.WPF.Templates.CtrlTemp;
-using QuaveNor.V3.Sem;
-using QuaveNor.V3.Sem;
-using QuaveNor.V3.Sem.Common;
-using QuaveNor.V3.Sem.Entity;
 using log4net;
 using System;
 using System.Collections.Concurrent;
@@ -23,7 +13,6 @@ using System.Linq;
 using System.Runtime.Caching;
 using System.Windows;
 using System.Windows.Controls;
-using QuaveNor.SEM.V3;
 
 using E = Prilarix.Editor.BaiduSEM.Model;
 

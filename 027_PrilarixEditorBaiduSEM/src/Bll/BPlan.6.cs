@@ -1,13 +1,11 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Common;
-using Prilarix.Editor.BaiduSEM.Dao;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
 using Prilarix.ExControl;
 using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Account.Log;
-using QuaveNor.Ellanix.V4.Session;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.ExControl.FlexControl;
 using System.Data.Common;
 
 namespace Prilarix.Editor.BaiduSEM.Common

@@ -1,4 +1,3 @@
-using Prilarix.Data.ChartLib;
 using System;
 using System.IO;
 

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control.IPC;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.View.BaiduSEM.PublicWindow;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.CodeDom;

@@ -11,7 +11,6 @@ using System.Web;
 using System.ComponentModel;
 using Prilarix.Data.V3.Ellanix;
 using System.Linq.Expressions;
-using Prilarix.Data.V3.Ellanix.EllanixEditor;
 
 namespace Prilarix.Editor.BaiduSEM.Helper
 {

@@ -1,7 +1,6 @@
 using System.Globalization;
 using CsvHelper;
 using CsvHelper.Configuration;
-using Prilarix.Data.V3.DBModel;
 
 namespace Prilarix.Editor.BaiduSEM.ImportExport {
 	public static class CSVConfig {

@@ -1,13 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Data.V3.Schema;
-using QuaveNor.SEM.v3.Models;
-using QuaveNor.SEM.v3.Models.AccountModel;
-using QuaveNor.SEM.v3.Models.AdgroupModel;
-using QuaveNor.SEM.v3.Models.CampaignModel;
-using QuaveNor.SEM.v3.Models.CreativeModels;
-using QuaveNor.SEM.v3.Models.KeywordModel;
-using QuaveNor.SEM.v3.Models.NegativeWordModel;
-using QuaveNor.SEM.v3.Models.PromotionUrlModel;
 
 namespace Prilarix.Editor.BaiduSEM.Model
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using static QuaveNor.SEM.v3.Models.ReportModel.Report;
 
 namespace Prilarix.Editor.BaiduSEM.Model
 {

@@ -9,7 +9,6 @@ using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Log;
 using QuaveNor;
 
 namespace Prilarix.Editor.BaiduSEM.Valid

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Common;
 using QuaveNor;
-using Prilarix.SDKV4.Ellanix;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
-using Prilarix.Editor.SogouSEM.Util;
 using log4net;
 using System;
 using System.Collections.Generic;

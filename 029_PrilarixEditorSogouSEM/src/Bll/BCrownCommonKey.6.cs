@@ -5,23 +5,14 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Editor.SogouSEM.Forms;
-using Prilarix.Editor.SogouSEM.Models;
-using Prilarix.ExControl.Demo;
-using QuaveNor.SEM.v3;
 using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV3.Ellanix.BelnoDex.Data;
-using Prilarix.SDKV4.Ellanix;
-using Prilarix.SDKV4.Ellanix.BelnoDex;
-using Prilarix.SDKV4.Ellanix.BelnoDex.Data;
 using log4net;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Web;
 using System.Windows.Forms;
 using Company = Prilarix.Data.V3.Sem.Company;
-using Prilarix.Editor.SogouSEM.UICondition;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
 	public partial class BCrownCommonKey

@@ -1,15 +1,10 @@
 using Prilarix.Common;
-using Prilarix.Common.MonitorExplorer;
 using Prilarix.Control;
-using Prilarix.Control.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.SogouSEM.Common;
-using Prilarix.Editor.SogouSEM.Local;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
-using Prilarix.Editor.SogouSEM.View.Control;
-using Prilarix.Editor.SogouSEM.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
@@ -19,12 +14,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Controls;
 using Prilarix.ExControl;
 using Cmn = Prilarix.Control.Common;
-using Prilarix.Control.Component;
-using Prilarix.Editor.SogouSEM.Log;
 using System.Windows.Documents;
-using Prilarix.Editor.SogouSEM.Model.Dictionary;
-using Prilarix.Editor.SogouSEM.View.Page.Dialog;
-using Prilarix.Editor.SogouSEM.Bll.Clone;
 using static Prilarix.Data.V3.Sem;
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -4,12 +4,9 @@ using System.Linq;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Data.V3.SEM;
-using Prilarix.Framework.SDK.v3.SEM;
 using Prilarix.Common;
 using Prilarix.Editor.SogouSEM.Model;
-using Prilarix.Editor.SogouSEM.Config;
 using Prilarix.Editor.SogouSEM.Common;
-using Prilarix.Editor.SogouSEM.Xiaolu;
 using Prilarix.Editor.SogouSEM.Valid;
 
 

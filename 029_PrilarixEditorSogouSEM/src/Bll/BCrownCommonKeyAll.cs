@@ -6,16 +6,12 @@ using System.Text.RegularExpressions;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
-using Prilarix.Editor.SogouSEM.Api;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
-using Prilarix.Editor.SogouSEM.Properties;
 using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl;
-using Prilarix.ExControl.Controls.ExDataGridView;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
-using QuaveNor.SEM.v3.sogou;
 using QuaveNor.v3;
 using Prilarix.SDKV3.Feed.BelnoDex.Entity.Sogou.V1.SearchFeedPackage;
 

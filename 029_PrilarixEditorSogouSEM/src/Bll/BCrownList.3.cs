@@ -1,11 +1,7 @@
 using CsvHelper.Configuration;
 using Prilarix.Common;
-using Prilarix.Controls;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;
-using Prilarix.Editor.SogouSEM.Controls;
-using Prilarix.Editor.SogouSEM.Controls.Transaction;
-using Prilarix.Editor.SogouSEM.Excel;
 using Prilarix.Editor.SogouSEM.Helper;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;

@@ -5,8 +5,6 @@ using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Editor.SogouSEM.Control;
-using QuaveNor.SEM.v3;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -4,7 +4,6 @@ using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
-using Prilarix.Editor.SogouSEM.View;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Collections.Concurrent;

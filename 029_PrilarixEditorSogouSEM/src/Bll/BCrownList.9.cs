@@ -6,11 +6,9 @@ using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl;
-using QuaveNor.V3.SEM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Prilarix.Editor.SogouSEM.Bll.BBonusReview;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
-using Prilarix.Data.V3.SEM.Sogou;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;

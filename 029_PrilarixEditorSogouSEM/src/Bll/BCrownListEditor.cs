@@ -10,7 +10,6 @@ using System.Runtime.CompilerServices;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Common;
 using System.Linq;
-using QuaveNor.SEM.v3.Sugar.Entities.Account;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -1,10 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
-using Prilarix.Data.SEM;
-using Prilarix.Data.Xiaolu;
 using Prilarix.Editor.SogouSEM.Common;
-using Prilarix.Editor.SogouSEM.JSON;
 using System.Collections.Concurrent;
 using Prilarix.Editor.SogouSEM.Model;
 

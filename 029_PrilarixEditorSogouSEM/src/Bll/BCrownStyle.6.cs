@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Prilarix.Common;
-using QuaveNor.SEM.v3;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;

@@ -8,7 +8,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using Prilarix.ExControl;
-using QuaveNor.SEM.v3;
 using System.Collections.Concurrent;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Valid;

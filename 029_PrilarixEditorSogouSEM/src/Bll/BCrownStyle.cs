@@ -14,7 +14,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading.Tasks;
 using static Prilarix.Data.V3.Sem;
-using static QuaveNor.CommonTypeManager;
 using static QuaveNor.Ellanix.V4.Account;
 
 namespace Prilarix.Editor.SogouSEM.Bll

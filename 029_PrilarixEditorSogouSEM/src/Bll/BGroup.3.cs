@@ -8,13 +8,11 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Common;
-using Prilarix.Editor.SogouSEM.DB;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
-using QuaveNor.SEM.v3.BaseV3;
 using Bll = Prilarix.Editor.SogouSEM.Bll;
 
 namespace Prilarix.Editor.SogouSEM.Bll

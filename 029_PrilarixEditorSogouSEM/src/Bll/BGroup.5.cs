@@ -1,8 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Model;
-using QuaveNor.SEM.v3.Base;
-using QuaveNor.SEM.v3.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

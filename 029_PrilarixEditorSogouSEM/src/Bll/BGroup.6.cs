@@ -1,35 +1,7 @@
-using Prilarix.Category.BllInterface;
-using Prilarix.Category.BllInterface.Dto;
-using Prilarix.Category.BllType;
-using Prilarix.Category.Swip.AppServer.Sougou.Handlers.Item;
-using Prilarix.Category.Swip.AppServer.Sougou.Handlers.Keyword;
-using Prilarix.Category.Swip.AppServer.Sougou.Handlers.Project;
-using Prilarix.Category.Swip.AppServer.Sougou.Handlers.Unit;
-using Prilarix.Category.Swip.Definitions;
-using Prilarix.Category.Swip.ExtDefinitions;
-using Prilarix.Common.Download;
-using Prilarix.Common.Helper;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Friend;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Editor.SogouSEM.Bll.Main;
-using Prilarix.Editor.SogouSEM.Bll.SQLHelper;
-using Prilarix.Exection.FengKong.V2;
-using Prilarix.Exection.SougouSem.Bll.Constract;
-using Prilarix.Exection.SougouSem.Monitor;
-using Prilarix.Exection.SougouSem.Monitor.V2;
-using Prilarix.Ex.AppCore.Bll;
-using Prilarix.Ex.AppCore.Bll.Basic.Handlers;
-using Prilarix.Ex.AppCore.Bll.Basic.Pages;
-using Prilarix.Jss;
-using Prilarix.NewJss.NewXmlH;
-using Prilarix.SDKV_Down.DownAll;
 using Prilarix.SDKV3.Feed.BelnoDex.Driver;
-using QuaveNor.V3.Data.Basic;
-using QuaveNor.V3.Data.Tool;
-using QuaveNor.V3.IAccess.Data;
-using QuaveNor.V3.Interface.Interface;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -38,7 +10,6 @@ using System.Linq;
 using System.Runtime.Caching;
 using System.Web;
 using System.Windows;
-using static Prilarix.Ex.AppCore.Bll.ICopyTo;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

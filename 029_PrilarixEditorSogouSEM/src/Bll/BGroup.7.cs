@@ -3,8 +3,6 @@ using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.V4.Xiaolu.Sem;
-using Prilarix.SDKV3.Feed.Model;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -12,10 +12,6 @@ using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
-using QuaveNor.Ellanix.V3.Account;
-using QuaveNor.Ellanix.V3.DBKey;
-using QuaveNor.Ellanix.V4.Common;
-using QuaveNor.Ellanix.V4.Conver;
 using log4net;
 
 namespace Prilarix.Editor.SogouSEM.Bll

@@ -9,7 +9,6 @@ using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
-using QuaveNor.V4.Xiaolu;
 using Prilarix.SDKV3.Feed.BelnoDex;
 using Log = Prilarix.Editor.SogouSEM.Common.Logger;
 

@@ -1,5 +1,4 @@
 using CsvHelper;
-using Prilarix.Client;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;

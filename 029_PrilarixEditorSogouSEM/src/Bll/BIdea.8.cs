@@ -6,16 +6,12 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix.Sem;
 using Prilarix.ExControl;
-using Prilarix.ExControl.Columns.Models;
 using Prilarix.Control;
-using QuaveNor.V3.Xiaolu;
-using QuaveNor.V3.Xiaolu.FileAPI;
 using Prilarix.SDKV3.Feed.BelnoDex;
 using log4net;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
-using Prilarix.Editor.SogouSEM.DataBase;
 using Prilarix.Editor.SogouSEM.ImportExport.Import;
 
 namespace Prilarix.Editor.SogouSEM.Bll

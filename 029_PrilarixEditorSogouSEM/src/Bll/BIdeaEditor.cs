@@ -6,7 +6,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.ImportExport.Import;
 using Prilarix.Editor.SogouSEM.Model.Import;
-using Prilarix.Editor.SogouSEM.Source;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.SDKV3.Feed.BelnoDex;

@@ -1,6 +1,4 @@
-using QuaveNor.SogouSEM.v3;
 using System;
-using QuaveNor.SogouSEM.v3.Bll;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Data.V3;
 using Prilarix.Common;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
 using Prilarix.Common;
-using SogouSem11;
 
 using System.Data;
 using Prilarix.Editor.SogouSEM.Valid;

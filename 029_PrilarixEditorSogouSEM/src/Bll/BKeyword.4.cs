@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Common.FileHelper;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
@@ -8,8 +7,6 @@ using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using QuaveNor.v3.DataExport;
-using QuaveNor.v3.Sem.Resource;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,21 +6,14 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Ellanix.System;
 using Prilarix.Data.V3.Sem;
-using Prilarix.Data.V3.System;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Helper;
 using Prilarix.Editor.SogouSEM.Model;
-using Prilarix.Editor.SogouSEM.SDK;
-using Prilarix.Editor.SogouSEM.SDK.Model;
-using Prilarix.Editor.SogouSEM.SDK.Model.MKeyword;
-using Prilarix.Editor.SogouSEM.SDK.Request;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.Editor.SogouSEM.Valid;
-using Prilarix.Editor.SogouSEM.Proxy;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

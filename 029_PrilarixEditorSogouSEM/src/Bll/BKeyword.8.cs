@@ -1,16 +1,6 @@
-using Jw.Core;
-using Jw.Core.Cfg.Page;
-using Jw.Core.Common;
-using Jw.Core.Model.Jw.FeedList;
-using Jw.Core.Model.Jw.Tabs.SEM;
 using Prilarix.Data;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
-using Prilarix.Editor.SogouSEM.XiaoLu.Sdk.Service;
-using Prilarix.ExControl.SelectExControl.Models;
-using Jw.Feed.BelnoDex.Models;
-using Prilarix.SDKV3.Sem.SogouRequest.Models;
-using Prilarix.SDKV3.Sem.SogouRequest.Models.Query;
 using System.Collections.Generic;
 
 namespace Prilarix.Editor.SogouSEM.Bll

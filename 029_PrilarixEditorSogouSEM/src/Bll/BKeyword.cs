@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Model;
-using QuaveNor.V3.Json;
 using QuaveNor.Ellanix.V4;
 
 namespace Prilarix.Editor.SogouSEM.Bll

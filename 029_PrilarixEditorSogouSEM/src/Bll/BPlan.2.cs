@@ -9,18 +9,13 @@ using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Common;
-using Prilarix.Ui;
-using Prilarix.ExControl.Controls.ExDataGrid;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
 using Prilarix.Editor.SogouSEM.Valid;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
-using resin.thread;
 using QuaveNor.Model;
-using QuaveNor.Model.SEM;
-using Prilarix.Editor.SogouSEM.Manager;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -4,7 +4,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
-using Prilarix.Editor.SogouSEM.SqlValue;
 using Prilarix.Editor.SogouSEM.Valid;
 using QuaveNor.Model;
 using QuaveNor.SEM.Model;

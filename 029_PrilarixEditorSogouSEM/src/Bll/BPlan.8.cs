@@ -9,9 +9,7 @@ using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl;
-using QuaveNor.SEM.Attribute;
 using QuaveNor.SEM.Model;
-using QuaveNor.SEM.Service;
 using Plan = Prilarix.Data.V3.Sem.PlanEditor;
 using PlanEdit = QuaveNor.SEM.Model.PlanEdit;
 

@@ -6,7 +6,6 @@ using Prilarix.Data.V3;
 using QuaveNor;
 using Prilarix.Common;
 using Prilarix.Editor.SogouSEM.Common;
-using Prilarix.Data.V3.Setting;
 
 #endregion
 

@@ -8,7 +8,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Csv.SemPlan;
 using Prilarix.Editor.SogouSEM.Common;
 using System.Threading;
 using Prilarix.Editor.SogouSEM.Model;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
-using Prilarix.Editor.SogouSEM.Global;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.ImportExport.Import;

@@ -1,6 +1,5 @@
 using CsvHelper.Configuration;
 using System.Globalization;
-using Prilarix.Common.Wpf;
 namespace Prilarix.Editor.SogouSEM.ImportExport
 {
     /// <summary>

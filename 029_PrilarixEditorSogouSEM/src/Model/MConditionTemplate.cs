@@ -1,6 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Common.ModelPageParser;
-using Prilarix.Control.WpfControl.Model;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using log4net;

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.SogouSEM.Common;
 using QuaveNor;
-using QuaveNor.V3.SEM;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Helper;
 using Prilarix.Editor.BaiduSEM.Model.Export;
-using QuaveNor.Ellanix.V4.Log;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Collections.Concurrent;

@@ -5,7 +5,6 @@ using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.ImportExport.Export;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Model.Account;
 using Prilarix.Editor.BaiduSEM.Model.Import;
 using Prilarix.Editor.BaiduSEM.Valid;
 using System;

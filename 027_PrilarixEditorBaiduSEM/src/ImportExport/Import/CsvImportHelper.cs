@@ -7,7 +7,6 @@ using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor;
-using Prilarix.SDV.Data.Log;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,14 +1,7 @@
 using CsvHelper;
 using Prilarix.Common;
-using Prilarix.Control.MyDlg;
-using Prilarix.Control.Toolkit; 
-using Prilarix.ExControl.DataGridView;
-using Prilarix.ExControl.WaitWindow;
-using Prilarix.ExControl.Window.DialogWindow;
 using QuaveNor;
 using QuaveNor.Model;
-using Prilarix.SDKV4.Ellanix;
-using Prilarix.SDKV4.Ellanix.Services.RtbCampaignServices;
 using Prilarix.Editor.BaiduSEM.Common;
 using log4net;
 using SysCollections = System.Collections;

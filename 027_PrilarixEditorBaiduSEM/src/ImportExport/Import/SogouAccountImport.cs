@@ -12,8 +12,6 @@ using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Model.Import;
 using Prilarix.Editor.BaiduSEM.Valid;
-using Prilarix.Model.Ellanix;
-using Prilarix.Commond.Web;
 
 namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 {

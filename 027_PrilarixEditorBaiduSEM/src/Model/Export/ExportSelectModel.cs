@@ -2,7 +2,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Prilarix.Editor.BaiduSEM.Common;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 
 namespace Prilarix.Editor.BaiduSEM.Model.Export {
 	/// <summary>

@@ -12,7 +12,6 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Sem.Account;
-using Prilarix.Editor.Common.Business;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;

@@ -7,7 +7,6 @@ using QHOTO = Prilarix.Editor.SogouSEM.Common.QH360OperationType;
 using OTTYPE = Prilarix.Editor.SogouSEM.Common.OperationType;
 using QuaveNor.SEM;
 
-using static Prilarix.Editor.SogouSEM.Monitor.Common.LogHelper;
 using QuaveNor;
 using QuaveNor.Model;
 using Prilarix.Common;

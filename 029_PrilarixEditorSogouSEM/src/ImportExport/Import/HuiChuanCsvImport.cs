@@ -1,5 +1,4 @@
 using CsvHelper;
-using Prilarix.Auth;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Bll;

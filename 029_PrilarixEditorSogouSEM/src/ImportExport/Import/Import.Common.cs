@@ -4,7 +4,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
 using QuaveNor;
-using QuaveNor.BLL;
 using QuaveNor.Model;
 using System;
 using System.Collections.Concurrent;

@@ -1,4 +1,3 @@
-using Prilarix.Control.Controls.ImportAccount;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {

@@ -11,7 +11,6 @@ using Prilarix.Editor.SogouSEM.Model.Import;
 using Prilarix.Editor.SogouSEM.Valid;
 using QuaveNor;
 using QuaveNor.SEM;
-using QuaveNor.SEM.v3;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Collections.Concurrent;

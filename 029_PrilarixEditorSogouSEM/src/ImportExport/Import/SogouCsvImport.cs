@@ -4,7 +4,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Common;
-using Prilarix.Editor.SogouSEM.Log;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Model.Import;
 using Prilarix.Editor.SogouSEM.Valid;

@@ -1,6 +1,6 @@
 using Prilarix.Editor.SogouSEM.Common;
 using System.Collections.Concurrent;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 using System.Collections.Generic;
 namespace Prilarix.Editor.SogouSEM.Model.Export
 {
