@@ -5,6 +5,7 @@ using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using EPlatform = Prilarix.Common.EPlatform;
+using EProduct = Prilarix.Common.EProduct;
 
 namespace Prilarix.Editor.BaiduSEM
 {

@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Interop;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
 using EPlatform = Prilarix.Common.EPlatform;
+using EProduct = Prilarix.Common.EProduct;
 
 namespace Prilarix.Editor.SogouSEM
 {

@@ -11,14 +11,14 @@ namespace Prilarix.Editor.SogouSEM.Helper
     /// </summary>
     public class LIFOTaskTimer
     {
-        public Action<Common.TaskQueueState> workFun;
+        public Action<Prilarix.Common.TaskQueueState> workFun;
 
-        private ConcurrentDictionary<long, Common.TaskQueueState> TasksDic = new ConcurrentDictionary<long, Common.TaskQueueState>();
+        private ConcurrentDictionary<long, Prilarix.Common.TaskQueueState> TasksDic = new ConcurrentDictionary<long, Prilarix.Common.TaskQueueState>();
         private DispatcherTimer aInTimer = null;
         private long id = 0;
 
 
-        public LIFOTaskTimer(Action<Common.TaskQueueState> aWorkFun)
+        public LIFOTaskTimer(Action<Prilarix.Common.TaskQueueState> aWorkFun)
         {
             try
             {
@@ -55,7 +55,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
         /// 
         /// </summary>
         /// <param name="state"></param>
-        public void AddTask(Common.TaskQueueState state)
+        public void AddTask(Prilarix.Common.TaskQueueState state)
         {
             try
             {
@@ -107,7 +107,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
             {
                 lock (aInTimer)
                 {
-                    Common.TaskQueueState queueState = aInTimer.Tag as Common.TaskQueueState;
+                    Prilarix.Common.TaskQueueState queueState = aInTimer.Tag as Prilarix.Common.TaskQueueState;
                     // Sets TaskCancel on the previous run before the new id is issued; workFun has
                     // to poll TaskCancel for this to take effect.
                     if (TasksDic.ContainsKey(id))
@@ -136,7 +136,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
             long nowid = (long)param;
             try
             {
-                Common.TaskQueueState queueState = null;
+                Prilarix.Common.TaskQueueState queueState = null;
                 // queueState can be null if the entry is already gone, so workFun must accept
                 // null.
                 if (TasksDic.ContainsKey(nowid))
@@ -172,7 +172,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
                     aInTimer.Stop();
 
                 }
-                Common.TaskQueueState outState;
+                Prilarix.Common.TaskQueueState outState;
                 TasksDic.TryRemove(nowid, out outState);
             }
         }
