@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan.Bll
             /// <summary>
             /// Matches an account entry by its Aid against the account id held in this instance.
             /// </summary>
-            internal bool MatchesAccount(Account.AccItem a)
+            internal bool MatchesAccount(QuaveNor.Ellanix.Account.AccItem a)
             {
                 return a.Aid == AccountId;
             }
