@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using CsvHelper;
+using Prilarix.HuiChuan.ImportExport;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// HuiChuan Bll (part 032). The import and export of the client read and write their CSV
+    /// files through CSVConfig.GetConfig (HuiChuanCsvImport, CsvUpdate, the grids' exports);
+    /// these tests run a file through those settings as the import and export do.
+    /// </summary>
+    public class HuiChuanBllTests
+    {
+        private static string TempFile(string text)
+        {
+            var path = Path.Combine(Path.GetTempPath(), "hc-" + Path.GetRandomFileName() + ".csv");
+            File.WriteAllText(path, text, new UTF8Encoding(false));
+            return path;
+        }
+
+        [Fact]
+        public void Import_ReadsTabFile_ByHeader_ShortRowsAndStrayQuotesPass()
+        {
+            var path = TempFile("计划名称\t预算\t推广方式\nPlanA\t100\t搜索\nPlan\"B\t20\n");
+            try
+            {
+                var rows = new List<(string name, string budget, string mode)>();
+                using (var sr = new StreamReader(path, Encoding.UTF8))
+                using (var reader = new CsvReader(sr, CSVConfig.GetConfig("\t")))
+                {
+                    reader.Read();
+                    reader.ReadHeader();
+                    while (reader.Read())
+                        rows.Add((reader.GetField("计划名称"), reader.GetField("预算"), reader.GetField("推广方式")));
+                }
+
+                Assert.Equal(2, rows.Count);
+                Assert.Equal(("PlanA", "100", "搜索"), rows[0]);
+                // The second row lacks its last field and holds a stray quote: both are let through.
+                Assert.Equal("Plan\"B", rows[1].name);
+                Assert.Equal("20", rows[1].budget);
+                Assert.Null(rows[1].mode);
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
+        public void Export_WritesHeaderAndRows_ThatTheImportReadsBack()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "hc-" + Path.GetRandomFileName() + ".csv");
+            try
+            {
+                using (var writer = new StreamWriter(path, false, new UTF8Encoding(false)))
+                using (var csv = new CsvWriter(writer, CSVConfig.GetConfig()))
+                {
+                    foreach (var h in new[] { "关键词", "出价", "URL" }) csv.WriteField(h);
+                    csv.NextRecord();
+                    foreach (var f in new[] { "鲜花,速递", "1.5", "http://shop.example/a?x=1" }) csv.WriteField(f);
+                    csv.NextRecord();
+                }
+
+                using (var sr = new StreamReader(path, Encoding.UTF8))
+                using (var reader = new CsvReader(sr, CSVConfig.GetConfig()))
+                {
+                    reader.Read();
+                    reader.ReadHeader();
+                    Assert.Equal(new[] { "关键词", "出价", "URL" }, reader.HeaderRecord);
+                    Assert.True(reader.Read());
+                    // A comma inside a field is quoted on export, so the field comes back whole.
+                    Assert.Equal("鲜花,速递", reader.GetField("关键词"));
+                    Assert.Equal("1.5", reader.GetField("出价"));
+                    Assert.False(reader.Read());
+                }
+            }
+            finally { File.Delete(path); }
+        }
+    }
+}
