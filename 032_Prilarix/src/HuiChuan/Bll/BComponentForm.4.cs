@@ -70,7 +70,7 @@ namespace Prilarix.HuiChuan.Bll
         /// ComponentTemplateId added, so that a later paste through pasteColumns has the template
         /// ID to write back.
         /// </summary>
-        private static List<SqlColumn> mCopyColumn = new List<SqlColumn>() {
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>() {
             ComponentList.ComponentId,
             ComponentList.ComponentStyle,
             ComponentFormEditor.ComponentID,

@@ -43,7 +43,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 组件_组件编辑器 批量修改素材(复制ID)查询列
         /// </summary>
-        private static List<SqlColumn> mCopyColumn = new List<SqlColumn>{ ComponentList.ComponentId, ComponentList.ComponentStyle, ComponentGoodsHologramEditor.ComponentID
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>{ ComponentList.ComponentId, ComponentList.ComponentStyle, ComponentGoodsHologramEditor.ComponentID
             , ComponentGoodsHologramEditor.ComponentLevel, ComponentGoodsHologramEditor.ComponentBindings
             , ComponentGoodsHologramEditor.Image_url_picture_1, ComponentGoodsHologramEditor.Image_id_picture_1
             , ComponentGoodsHologramEditor.Text_text_1, ComponentGoodsHologramEditor.Text_text_2, ComponentGoodsHologramEditor.Text_text_3
@@ -110,7 +110,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 组件_组件编辑器 单条修改素材查询列
         /// </summary>
-        private static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
+        public static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
         {
             {nameof(ComponentGoodsHologramEditor.LocalStatus), ComponentGoodsHologramEditor.LocalStatus },
             {nameof(ComponentGoodsHologramEditor.EditorTag), ComponentGoodsHologramEditor.EditorTag},
@@ -237,7 +237,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 数据报表，细分列，导出列，指标+工业
         /// </summary>
-        private static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>() {
+        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>() {
             ComponentReport.Day,
             Account.AccountId, Account.AccountName,
             ComponentList.ComponentId, ComponentReport.Display, ComponentReport.Click, ComponentReport.Cost,
@@ -286,7 +286,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 数据报表，汇总数据，导出列
         /// </summary>
-        private static Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>
+        public static Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>
         {
             {nameof(Account.AccountId), Account.AccountId},
             {nameof(Account.AccountName), Account.AccountName},

@@ -14,7 +14,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 查询关键词列表指定列
         /// </summary>
-        static readonly List<SqlColumn> mAllColumn = new List<SqlColumn>
+        public static readonly List<SqlColumn> mAllColumn = new List<SqlColumn>
         {
             KeywordList.KeywordId,//关键词ID
             KeywordEditor.Keyword,//关键词内容
@@ -57,7 +57,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 复制到指定列
         /// </summary>
-        static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>()
+        public static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>()
         {
             PlanList.PlanId,
             PlanEditor.PlanName,

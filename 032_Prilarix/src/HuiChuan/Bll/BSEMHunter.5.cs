@@ -167,7 +167,7 @@ namespace Prilarix.HuiChuan.Bll
         /// leaves the whole class unusable. Report metrics here come from IdeaReportStatis, while
         /// ColumnsReportDetails reads them from IdeaReport.
         /// </summary>
-        static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
+        public static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
         {
             { StringResources.StringLookup.GetMessage(113752), Account.AccountId },
             { StringResources.StringLookup.GetMessage(113774), Account.AccountName },

@@ -14,7 +14,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 创意列表字段
         /// </summary>
-        static List<SqlColumn> mAllColumn = new List<SqlColumn>()
+        public static List<SqlColumn> mAllColumn = new List<SqlColumn>()
         {
             SEMIdeaEditor.IdeaId,
             SEMIdeaEditor.EditorTag,
@@ -61,7 +61,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 复制创意列表字段
         /// </summary>
-        static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
         {
             PlanList.GroupId,
             PlanEditor.PlanName,
@@ -145,7 +145,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 获取筛选条件
         /// </summary>
-        static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
+        public static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
         {
             { "repeatTag",SEMIdeaEditor.RepeatTag},
             { "localstatus" ,SEMIdeaEditor.LocalStatus },
@@ -337,7 +337,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 获取报表业务过滤条件
         /// </summary>
-        static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
+        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
         {
             IdeaReport.Day,
             Account.AccountId,
@@ -455,7 +455,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 报表导出
         /// </summary>
-        static Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
+        public static Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
         {
             { "platId" , Account.PlatId },
 			{ "accountid" , Account.AccountId },

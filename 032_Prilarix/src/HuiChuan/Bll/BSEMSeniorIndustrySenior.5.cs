@@ -66,7 +66,7 @@ namespace Prilarix.HuiChuan.Bll
 		};
 
 		//复制目标需要的列
-		private static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>
+		public static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>
 		{
 			Prilarix.Data.V3.HuiChuan.IdeaList.Title,
 			Prilarix.Data.V3.HuiChuan.GroupList.GroupId,

@@ -69,7 +69,7 @@ namespace Prilarix.HuiChuan.Bll
         /// BaseColumns: group columns come first, then the idea id, then State. Any code that reads
         /// these rows by position has to follow this order and not the edit page order.
         /// </summary>
-        static List<SqlColumn> mCopyColumn = new List<SqlColumn>
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>
         {
             IdeaList.Title,GroupList.GroupId,
             GroupEditor.GroupName,IdeaList.IdeaId ,
@@ -152,7 +152,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 报表显示用的字段
 		/// </summary>
-        static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
+        public static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
         {
             { StringResources.StringLookup.GetMessage(113752), Prilarix.Data.V3.HuiChuan.Account.AccountId },
             { StringResources.StringLookup.GetMessage(113774), Prilarix.Data.V3.HuiChuan.Account.AccountName },
@@ -189,7 +189,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 明细数据查询语句所需的字段
         /// </summary>
-        static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>
+        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>
         {
             {IdeaReport.Day},{Prilarix.Data.V3.HuiChuan.Account.AccountId},{Prilarix.Data.V3.HuiChuan.Account.AccountName},{ GroupList.GroupId },{ GroupList.GroupName },
             {PlanList.PlanId },{PlanList.PlanName },{IdeaList.IdeaId },{IdeaList.Title },
@@ -220,7 +220,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 导出字段
         /// </summary>
-        static Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
+        public static Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
         {
             { StringResources.StringLookup.GetMessage(134654) , Account.PlatId },
             { StringResources.StringLookup.GetMessage(113752) , Account.AccountId },

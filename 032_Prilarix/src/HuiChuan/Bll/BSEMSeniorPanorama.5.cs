@@ -53,7 +53,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 拷贝到选中项使用列
         /// </summary>
-        static List<SqlColumn> mCopyColumn = new List<SqlColumn>
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>
         {
             IdeaList.Title,GroupList.GroupId, GroupEditor.GroupName,
             IdeaList.IdeaId, SEMSeniorPanoramaEditor.State,

@@ -88,7 +88,7 @@ namespace Prilarix.HuiChuan.Bll
         /// GroupName. That lets a copied row keep its source group for display or remapping.
         /// RepeatTag appears twice here as well, so positional readers must account for it.
         /// </summary>
-        static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
         {
             IdeaList.Title,
             GroupList.GroupId,
@@ -164,7 +164,7 @@ namespace Prilarix.HuiChuan.Bll
         /// the type initializer, and every later use of this class then throws as well. Statistic
         /// columns come from IdeaReportStatis, the aggregated figures, not the per-day report.
         /// </summary>
-        static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
+        public static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
         {
             { "AccountId",Account.AccountId},
             { "AccountName",Account.AccountName},
@@ -301,7 +301,7 @@ namespace Prilarix.HuiChuan.Bll
         /// IdeaReportStatis. This list also holds PaidRate and PaidReason, which the display map
         /// does not have. Order here sets the report column order.
         /// </summary>
-        private static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
+        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
         {
             HuiChuan.IdeaReport.Day,
             HuiChuan.Account.AccountId,
@@ -421,7 +421,7 @@ namespace Prilarix.HuiChuan.Bll
         /// therefore pair platform status with locally edited content. PlatId is exported only
         /// here. As with the display map, a duplicate key fails type initialisation.
         /// </summary>
-        static Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
+        public static Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
         {
             { "PlatId", Account.PlatId},
             { "AccountId",Account.AccountId},

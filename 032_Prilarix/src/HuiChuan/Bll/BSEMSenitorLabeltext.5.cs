@@ -100,7 +100,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 复制的列
         /// </summary>
-        private static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>
+        public static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>
         {
             HuiChuan.IdeaList.Title,
             HuiChuan.GroupList.GroupId,
@@ -213,7 +213,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 搜索列表显示属性名
         /// </summary>
-        private static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
             {
                 { StringResources.StringLookup.GetMessage(113752), HuiChuan.Account.AccountId },
                 { StringResources.StringLookup.GetMessage(113774), HuiChuan.Account.AccountName },
@@ -352,7 +352,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 详细报告导出和选中列
         /// </summary>
-        private static readonly List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>
+        public static readonly List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>
         {
             HuiChuan.IdeaReport.Day,
             HuiChuan.Account.AccountId,
@@ -470,7 +470,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 导出列
         /// </summary>
-        private static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>
+        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>
             {
                 { StringResources.StringLookup.GetMessage(134654), HuiChuan.Account.PlatId },
                 { StringResources.StringLookup.GetMessage(113752), HuiChuan.Account.AccountId },
