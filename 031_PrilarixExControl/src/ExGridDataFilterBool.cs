@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Data.V3;
 using Prilarix.Common;
-using Prilarix.Control.WpfComponent;
-using ICSharpCode.AvalonEdit.Document;
 
 namespace Prilarix.ExControl
 {
