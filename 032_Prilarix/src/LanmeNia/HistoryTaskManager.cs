@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Ellanix.HistoryTask;
 using Prilarix.Data.V3.Ellanix;
+using static QuaveNor.Ellanix.V4.HistoryTask;
 
 namespace Prilarix.LanmeNia
 {

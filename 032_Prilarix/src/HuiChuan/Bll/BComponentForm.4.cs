@@ -1,5 +1,5 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using StringResources;
 using System.Collections.Concurrent;
@@ -70,7 +70,7 @@ namespace Prilarix.HuiChuan.Bll
         /// ComponentTemplateId added, so that a later paste through pasteColumns has the template
         /// ID to write back.
         /// </summary>
-        private static List<SqlColumn> mCopyColumn = new List<SqlColumn>() {
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>() {
             ComponentList.ComponentId,
             ComponentList.ComponentStyle,
             ComponentFormEditor.ComponentID,

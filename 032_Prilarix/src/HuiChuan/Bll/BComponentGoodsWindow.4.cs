@@ -3,19 +3,9 @@ using System.Data.SqlClient;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Control;
-using Prilarix.Data.CommonObject;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.ExControl.ExWindows;
-using Prilarix.HuiChuan.Winodws;
 using QuaveNor.v3;
-using Prilarix.BelnoDex.Http;
-using Prilarix.BelnoDex.MetaData;
-using Prilarix.BelnoDex.Type;
-using Prilarix.Utility;
-using Button=Prilarix.Control.Button;
-using CheckBox=Prilarix.Control.CheckBox;
-using TextBox=Prilarix.Control.TextBox;
 
 namespace Prilarix.HuiChuan.Bll
 {

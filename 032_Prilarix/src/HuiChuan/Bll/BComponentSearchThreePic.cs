@@ -12,7 +12,6 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using static QuaveNor.Ellanix.Account;
-using Prilarix.Win.Template;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,41 +1,24 @@
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.APIModel;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan.Models;
-using Prilarix.Data.V3.Huichuan.Models.APIModel;
-using Prilarix.Data.V3.Huichuan.Models.Report;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Ellanix.Models;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using Prilarix.HuiChuan.APICall;
-using Prilarix.HuiChuan.APIOperate;
-using Prilarix.HuiChuan.Auto;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.KeywordHistory;
-using Prilarix.HuiChuan.Log;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.AddModel;
-using Prilarix.HuiChuan.Model.APIModel;
-using Prilarix.HuiChuan.Model.EvaBack.PlanList;
-using Prilarix.HuiChuan.Model.ModelReports;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ali;
 using QuaveNor.Common;
-using QuaveNor.Lanmenia.API;
-using QuaveNor.PageDatas.v3.Huichuan;
-using QuaveNor.Request.Xiaolu;
-using QuaveNor.SqlHelper;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Common;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -1,5 +1,5 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using System.Collections.Generic;
 
 namespace Prilarix.HuiChuan.Bll
@@ -14,7 +14,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 查询关键词列表指定列
         /// </summary>
-        static readonly List<SqlColumn> mAllColumn = new List<SqlColumn>
+        public static readonly List<SqlColumn> mAllColumn = new List<SqlColumn>
         {
             KeywordList.KeywordId,//关键词ID
             KeywordEditor.Keyword,//关键词内容
@@ -57,7 +57,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 复制到指定列
         /// </summary>
-        static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>()
+        public static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>()
         {
             PlanList.PlanId,
             PlanEditor.PlanName,

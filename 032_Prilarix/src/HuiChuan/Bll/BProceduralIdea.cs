@@ -1,11 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.HuiChuan.Attribute;
-using Prilarix.HuiChuan.Bll.Download;
-using Prilarix.HuiChuan.Bll.Main;
-using Prilarix.HuiChuan.Bll.Seq;
-using Prilarix.HuiChuan.Bll.Update;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.HuiChuan.Valid;
@@ -24,15 +19,11 @@ using System.Text;
 using System.Threading;
 using System.Web;
 using System.Windows.Forms;
-using Prilarix.HuiChuan.Bll.RSA;
-using Prilarix.HuiChuan.Bll.Uploader;
-using Prilarix.HuiChuan.Bll.KeywordPackage;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Bll.Base;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.Data.V3.Huichuan.Editor;
 using Diagnostics;
 using StringResources;
 

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.ControlWord.Bll;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
@@ -19,20 +18,11 @@ using System.Threading.Tasks;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.ExControl.Controls.Plan.BlackWord.Model;
 using Newtonsoft.Json;
 using static Prilarix.HuiChuan.Common.BCommandHelper;
 using System.Text;
-using Prilarix.Data.V3.Huichuan.Import;
-using Prilarix.Data.V3.Helper;
 using log4net;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.StaticResource.lang;
-using Prilarix.Control.SDK.Valid;
-using Prilarix.Data.V3.SdHC;
-using QuaveNor.Util;
-using QuaveNor.Aggregation.Entity;
-using QuaveNor.Tencent.Entity;
 using QuaveNor.v3;
 using DataAccess;
 using Diagnostics;
@@ -45,22 +35,8 @@ namespace Prilarix.HuiChuan.Bll
 
    public partial class BSEMHunter
     {
-        private static List<SqlColumn> BaseColumns;
-        private static List<SqlColumn> ExtraColumns;
-        private static List<SqlColumn> LeftJoinIdeaColumns;
-        private static List<SqlColumn> CutExtraColumns;
-        public static List<SqlColumn> mCopyColumn;
-        private static List<SqlColumn> BaseColumns2;
-        private static string AddProgressMessage;
-        private static string CopyProgressMessage;
-        private static string ReportTitle;
-        private static string AddTaskTitle;
         private static string EditTaskTitle;
-        private static string CopyTaskTitle;
         private static SqlColumn[] DefaultColumns;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
-        public static List<SqlColumn> ColumnsReportDetails;
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         #region 写入数据
 

@@ -7,15 +7,15 @@ using System.Threading.Tasks;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Enum;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix;
 using log4net;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Bll
@@ -33,7 +33,7 @@ namespace Prilarix.HuiChuan.Bll
         /// its source group with the local group name. It leaves out EditorTag, so a copy does not
         /// carry the original's editor tag.
         /// </summary>
-        private static List<SqlColumn> mCopyColumn = new List<SqlColumn> { IdeaList.Title, GroupList.GroupId, GroupEditor.GroupName, IdeaList.IdeaId, SEMSeniorGoodsHologramEditor.State, SEMSeniorGoodsHologramEditor.Title, SEMSeniorGoodsHologramEditor.Showurl, SEMSeniorGoodsHologramEditor.Targeturl, SEMSeniorGoodsHologramEditor.Priceh1, SEMSeniorGoodsHologramEditor.Attribute2h1, SEMSeniorGoodsHologramEditor.Attribute2subpathtext, SEMSeniorGoodsHologramEditor.Attribute3h1, SEMSeniorGoodsHologramEditor.Attribute3subpathtext, SEMSeniorGoodsHologramEditor.Subpathurl_1
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn> { IdeaList.Title, GroupList.GroupId, GroupEditor.GroupName, IdeaList.IdeaId, SEMSeniorGoodsHologramEditor.State, SEMSeniorGoodsHologramEditor.Title, SEMSeniorGoodsHologramEditor.Showurl, SEMSeniorGoodsHologramEditor.Targeturl, SEMSeniorGoodsHologramEditor.Priceh1, SEMSeniorGoodsHologramEditor.Attribute2h1, SEMSeniorGoodsHologramEditor.Attribute2subpathtext, SEMSeniorGoodsHologramEditor.Attribute3h1, SEMSeniorGoodsHologramEditor.Attribute3subpathtext, SEMSeniorGoodsHologramEditor.Subpathurl_1
             , SEMSeniorGoodsHologramEditor.Picimg, SEMSeniorGoodsHologramEditor.Pause, SEMSeniorGoodsHologramEditor.ShowMode, SEMSeniorGoodsHologramEditor.UpdateTime, SEMSeniorGoodsHologramEditor.RepeatTag, SEMSeniorGoodsHologramEditor.ImageLibRelations, SEMSeniorGoodsHologramEditor.AppLibRelations, SEMSeniorGoodsHologramEditor.PhoneLibRelation, SEMSeniorGoodsHologramEditor.NegativeReason, SEMSeniorGoodsHologramEditor.LocalStatus, SEMSeniorGoodsHologramEditor.Repeat, SEMSeniorGoodsHologramEditor.RepeatTag,IdeaList.TemplateId };
         /// <summary>
         /// Returns the same static list instance on every call. A caller that adds or removes

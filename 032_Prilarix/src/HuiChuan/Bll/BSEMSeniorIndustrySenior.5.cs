@@ -1,13 +1,5 @@
-using Prilarix.Common.Tools;
-using Prilarix.Control.Common;
-using Prilarix.Control.Common.ExcModel;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuanResult;
-using Prilarix.HuiChuan.ModelView;
-using Prilarix.HuiChuan.ModelView.TabV1;
-using Prilarix.SDKV3.BelnoDex;
-using Prilarix.SDKV3.BelnoDex.Ideas;
 using log4net;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -74,7 +66,7 @@ namespace Prilarix.HuiChuan.Bll
 		};
 
 		//复制目标需要的列
-		private static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>
+		public static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>
 		{
 			Prilarix.Data.V3.HuiChuan.IdeaList.Title,
 			Prilarix.Data.V3.HuiChuan.GroupList.GroupId,

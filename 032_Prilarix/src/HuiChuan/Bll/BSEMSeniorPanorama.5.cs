@@ -1,23 +1,14 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
-using QuaveNor.v3.HuiChuan;
-using Prilarix.SDKV3.Ellanix.HuiChuan;
 using System.Data;
-using Prilarix.Data.V3.CacheModel.HuiChuan;
 using System.Collections.Concurrent;
-using Prilarix.SDKV3.BelnoDex;
-using Prilarix.SDKV3.Feed.BelnoDex.HuiChuan;
 using System.Text.RegularExpressions;
-using Prilarix.Data.V3.Runtime;
 using System.Drawing.Imaging;
 using log4net;
 using Prilarix.Common;
-using Prilarix.HuiChuan.ModuleInt;
-using static Prilarix.ExControl.GridTem;
-using Prilarix.Data.V3.MaterialTest;
 using System.Net.NetworkInformation;
 using System.Text;
 using System.Runtime.Caching;
@@ -26,10 +17,8 @@ using CsvHelper.Configuration;
 using CsvHelper;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix;
-using static QuaveNor.Ali.v3.HuiChuan.admin;
 using System.Windows.Forms;
 using System.Web;
-using ApiCreativeLib.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -64,7 +53,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 拷贝到选中项使用列
         /// </summary>
-        static List<SqlColumn> mCopyColumn = new List<SqlColumn>
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>
         {
             IdeaList.Title,GroupList.GroupId, GroupEditor.GroupName,
             IdeaList.IdeaId, SEMSeniorPanoramaEditor.State,

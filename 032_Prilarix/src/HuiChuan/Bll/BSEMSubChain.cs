@@ -17,7 +17,6 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.v3.Success;
 using SemSeniorEditorQueries;
 
 namespace Prilarix.HuiChuan.Bll
@@ -29,24 +28,8 @@ namespace Prilarix.HuiChuan.Bll
     /// </summary>
     public partial class BSEMSubChain
     {
-        private static List<SqlColumn> ideaColumns = new List<SqlColumn>() {
-            HuiChuan.IdeaList.IdeaId,
-            HuiChuan.IdeaList.PlanId,
-            HuiChuan.IdeaList.AccId,
-            HuiChuan.IdeaList.GroupId
-        };
 
-        private static List<SqlColumn> ExtraColumns = new List<SqlColumn>() {
-            HuiChuan.IdeaList.IdeaId,
-            HuiChuan.IdeaList.PlanId,
-            HuiChuan.IdeaList.AccId,
-            HuiChuan.IdeaList.GroupId,
-            HuiChuan.SEMSeniorSubChainEditor.EditorTag,
-            HuiChuan.SEMSeniorSubChainEditor.LocalStatus,
-            HuiChuan.SEMSeniorSubChainEditor.RepeatTag
-        };
 
-        private static List<SqlColumn> TagColumns = new List<SqlColumn>();
 
         /// <summary>
         /// These are the columns read alongside each component when it is deleted or re-added. They
@@ -95,99 +78,10 @@ namespace Prilarix.HuiChuan.Bll
             ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).DisplayURL,
         };
 
-        /// <summary>
-        /// The order of this list fixes the column order of the text that Copy produces. It holds
-        /// the same columns as KeyDataColumns and is public so other code can read it.
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>() {
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoPlanId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativePlanId.QianDaoPlanId,
 
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoAdGroupId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativeAdGroupId.QianDaoAdGroupId,
 
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).KeyWordId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativeKeyWordId.QianDaoKeyWordId,
 
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoChuangyiId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativeChuangyiId.QianDaoChuangyiId,
 
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoPatternId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativePatternId.QianDaoPatternId,
-
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).YidongCreativeFormat,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).GuidedWord,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).Title,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).Img,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).BackgroundImg,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IconImg,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).VideoId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).XuanTuTitle,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FilmId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).BackgroundColor,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TitleImg,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TitleShowType,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempStyleV17,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TextColor,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FGColor,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).StrokeColor,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TraceRateV17,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FeedMaterialTempLevel,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempFontSize,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempFontName,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).DescText,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IntroStyle,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).HyperlinkType,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).DisplayURL
-        };
-
-        /// <summary>
-        /// Each column is cast through SEMSeniorSubChain rather than SEMSeniorEditorTable. The list
-        /// also holds AccId, KeyWord and NoLogoWordId, which KeyDataColumns does not.
-        /// </summary>
-        private static List<SqlColumn> ExtraColumns2 = new List<SqlColumn>() {
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).AccId,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).QianDaoPlanId,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).QianDaoAdGroupId,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).KeyWordId,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).QianDaoChuangyiId,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).QianDaoPatternId,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).YidongCreativeFormat,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).GuidedWord,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).Title,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).Img,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).BackgroundImg,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).IconImg,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).VideoId,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).XuanTuTitle,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).FilmId,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).BackgroundColor,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).TitleImg,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).TitleShowType,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).TempStyleV17,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).TextColor,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).FGColor,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).StrokeColor,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).TraceRateV17,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).FeedMaterialTempLevel,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).TempFontSize,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).TempFontName,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).DescText,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).IntroStyle,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).HyperlinkType,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).KeyWord,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).NoLogoWordId,
-            ((SEMSeniorSubChain)HuiChuan.SEMSeniorSubChain).DisplayURL,
-        };
-
-        private static string ProgressTitle = HighLevelSubChainName.I;
-        private static string ProgressMessage = HighLevelSubChainName.I;
-
-        private static string PendingStatus = HighLevelSubChainName.K;
-        private static string ExecuteTag = HighLevelSubChainName.K;
-
-        private static string FailedStatus = HighLevelSubChainName.L;
-        private static string CompletedStatus = HighLevelSubChainName.L;
 
         /// <summary>
         /// These columns are read from the idea list, with Title and NoLogoWordId added to the four
@@ -202,176 +96,8 @@ namespace Prilarix.HuiChuan.Bll
             HuiChuan.IdeaList.NoLogoWordId
         };
 
-        /// <summary>
-        /// 可用字段的字段对后台字段映射  以前端的为准
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>(StringComparer.OrdinalIgnoreCase)
-        {
-            {"idea_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IdeaId},
-            {"plan_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).PlanId},
-            {"group_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).GroupId},
-            {"qiandao_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoId},
 
-            {"local_plan_relativeid", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativePlanId.QianDaoPlanId},
-            {"Standard_relativeid", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativePlanId.QianDaoPlanId},
 
-            {"local_plan_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoPlanId},
-            {"Standard_plan_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoPlanId},
-
-            {"local_adgroup_relativeid", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativePlanId.GroupFusionId},
-            {"Standard_relativeid2", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativePlanId.GroupFusionId},
-
-            {"qiandao_group_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoAdGroupId},
-            {"Standard_group_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoAdGroupId},
-
-            {"local_chuangyi_relativeid", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativeChuangyiId.GroupFusionId},
-            {"Standard_relativeid3", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativeChuangyiId.GroupFusionId},
-
-            {"qiandao_keyword_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).KeyWordId},
-            {"Standard_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).KeyWordId},
-
-            {"qiandao_chuangyi_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoChuangyiId},
-            {"Standard_creativeid", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoChuangyiId },
-
-            {"yidong_creative_format", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).YidongCreativeFormat},
-
-            {"title", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).Title},
-            {"img", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).Img},
-            {"guided_word", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).GuidedWord},
-
-            {"iconUrl", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IconImg},
-            {"icon_url", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IconImg},
-            {"backgroundColor", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).BackgroundColor},
-            {"videoId", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).VideoId},
-            {"xtTitle", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).XuanTuTitle},
-            {"videoCreativeFormat", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FilmId},
-            {"filmId", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FilmId},
-            {"titleImg", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TitleImg},
-            {"titleShowType", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TitleShowType},
-            {"templateStyle", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempStyleV17},
-            {"textColor", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TextColor},
-            {"fgColor", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FGColor},
-            {"strokeColor", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).StrokeColor},
-            {"traceRate", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TraceRateV17},
-            {"token", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FeedMaterialTempLevel},
-            {"fontSize", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempFontSize},
-            {"fontName", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempFontName},
-            {"descText", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).DescText},
-            {"item_title_style", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IntroStyle},
-            {"hyperlinkType", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).HyperlinkType},
-
-            {"source", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).Source},
-
-            {"state", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).State},
-            {"local_status", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).LocalStatus},
-
-            {"show_status", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).ShowStatus},
-            {"sysStatus", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).SysStatus}
-        };
-
-        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>() {
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).PlanId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).GroupId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoPlanId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoAdGroupId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).KeyWordId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoChuangyiId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).YidongCreativeFormat,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).GuidedWord,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).Title,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).Img,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).BackgroundImg,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IconImg,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).VideoId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).XuanTuTitle,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).BackgroundColor,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TitleImg,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TitleShowType,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempStyleV17,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TextColor,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FGColor,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).StrokeColor,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TraceRateV17,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FeedMaterialTempLevel,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempFontSize,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempFontName,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).DescText,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IntroStyle,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).HyperlinkType,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FilmId,
-            ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).DisplayURL,
-        };
-
-        /// <summary>
-        /// 可用字段的字段对后台字段映射  以前端的为准
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>(StringComparer.OrdinalIgnoreCase)
-        {
-            {"idea_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IdeaId},
-            {"plan_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).PlanId},
-            {"group_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).GroupId},
-            {"qiandao_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoId},
-
-            {"local_plan_relativeid", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativePlanId.QianDaoPlanId},
-            {"Standard_relativeid", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativePlanId.QianDaoPlanId},
-
-            {"local_plan_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoPlanId},
-            {"Standard_plan_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoPlanId},
-
-            {"local_adgroup_relativeid", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativePlanId.GroupFusionId},
-            {"Standard_relativeid2", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativePlanId.GroupFusionId},
-
-            {"qiandao_group_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoAdGroupId},
-            {"Standard_group_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoAdGroupId},
-
-            {"local_chuangyi_relativeid", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativeChuangyiId.GroupFusionId},
-            {"Standard_relativeid3", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).RelativeChuangyiId.GroupFusionId},
-
-            {"qiandao_keyword_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).KeyWordId},
-            {"Standard_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).KeyWordId},
-
-            {"qiandao_chuangyi_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoChuangyiId},
-            {"Standard_creativeid", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).QianDaoChuangyiId },
-
-            {"yidong_creative_format", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).YidongCreativeFormat},
-
-            {"title", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).Title},
-            {"img", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).Img},
-            {"guided_word", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).GuidedWord},
-
-            {"iconUrl", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IconImg},
-            {"icon_url", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IconImg},
-            {"backgroundColor", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).BackgroundColor},
-            {"videoId", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).VideoId},
-            {"xtTitle", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).XuanTuTitle},
-            {"videoCreativeFormat", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FilmId},
-            {"filmId", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FilmId},
-            {"titleImg", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TitleImg},
-            {"titleShowType", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TitleShowType},
-            {"templateStyle", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempStyleV17},
-            {"textColor", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TextColor},
-            {"fgColor", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FGColor},
-            {"strokeColor", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).StrokeColor},
-            {"traceRate", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TraceRateV17},
-            {"token", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).FeedMaterialTempLevel},
-            {"fontSize", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempFontSize},
-            {"fontName", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).TempFontName},
-            {"descText", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).DescText},
-            {"item_title_style", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).IntroStyle},
-            {"hyperlinkType", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).HyperlinkType},
-
-            {"source", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).Source},
-
-            {"state", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).State},
-            {"local_status", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).LocalStatus},
-
-            {"show_status", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).ShowStatus},
-            {"sysStatus", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).SysStatus},
-
-            {"displayUrl", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).DisplayURL},
-            {"no_logo_word_id", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).NoLogoWordId},
-            {"KeyWord", ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSubChain).KeyWord}
-        };
 
         /// <summary>
         /// Creates a new editor row for every component id under every parent key in aParent. Each

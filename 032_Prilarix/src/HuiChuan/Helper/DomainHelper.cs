@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Diagnostics;
-using Prilarix.Common.Helper;
 using QuaveNor.Feed.Lanmenia.Model;
 
 namespace Prilarix.HuiChuan.Helper
@@ -28,7 +27,7 @@ namespace Prilarix.HuiChuan.Helper
                 }
                 else
                 {
-                    var re = SDK.Feed.Huichuan.Account.Info(aAccId);
+                    var re = SDK.Feed.Lanmenia.Account.Info(aAccId);
                     if (re.Data == null || string.IsNullOrEmpty(re.Data.SiteUrl))
                     {
                         return null;

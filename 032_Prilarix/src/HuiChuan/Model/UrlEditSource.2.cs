@@ -1,9 +1,8 @@
-using Prilarix.Common.Helper;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
-using QuaveNor.v3.Ali.Sem.ShortLabelChain;
 using System.Collections.Generic;
+using SeniorEditModel = Prilarix.LanmeNia.Model.SeniorEditModel;
 
 namespace Prilarix.HuiChuan.Model
 {

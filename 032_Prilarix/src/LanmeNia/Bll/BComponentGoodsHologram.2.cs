@@ -3,7 +3,7 @@ using System.Threading;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.LanmeNia.Model;
-using Prilarix.LanmeNia.Common;
+using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Bll
 {

@@ -1,9 +1,7 @@
 using ComponentStructDescriptionData;
 using Prilarix.Common;
-using Prilarix.Control.Log;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using Prilarix.LanmeNia.Common;
 using Prilarix.LanmeNia.Model;
 using log4net;
 using System;
@@ -13,7 +11,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
-using static Prilarix.Data.V3.LanmeNia;
+using Prilarix.HuiChuan.Common;
 namespace Prilarix.LanmeNia.Bll;
 public partial class BComponentStructDescription
 {

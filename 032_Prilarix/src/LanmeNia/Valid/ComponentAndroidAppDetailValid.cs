@@ -1,7 +1,7 @@
 using Diagnostics;
-using Prilarix.LanmeNia.Common;
 using System;
 using System.Collections.Generic;
+using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Valid
 {

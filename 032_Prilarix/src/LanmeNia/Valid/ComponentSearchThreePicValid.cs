@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
-using Prilarix.LanmeNia.Common;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using Diagnostics;
+using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Valid
 {

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Prilarix.LanmeNia.Common;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using Diagnostics;
+using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.LanmeNia.Valid
 {

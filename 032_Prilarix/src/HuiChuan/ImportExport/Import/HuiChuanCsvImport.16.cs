@@ -11,22 +11,13 @@ using System.Windows.Controls;
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.Ali;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.DataModel;
-using Prilarix.DataModel.Ellanix;
 using Prilarix.ExControl;
-using Prilarix.ExControl.WinMessageBox;
-using Prilarix.ExControl.WinMessageBox.MessageHelper;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.ViewModel;
 using QuaveNor;
-using QuaveNor.Ali.v3.Feed;
 using log4net;
-using Monitor = Prilarix.Data.V3.Ali.Monitor;
-using SDKConverter = QuaveNor.Feed.Lanmenia.SDKConverter;
 
 namespace Prilarix.HuiChuan.ImportExport.Import;
 
