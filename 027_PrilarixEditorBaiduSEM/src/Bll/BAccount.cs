@@ -12,7 +12,7 @@ using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
-    public class BAccount
+    public partial class BAccount
     {
         /// <summary>
         /// One private cache instance under a random name, so it shares no entries with other

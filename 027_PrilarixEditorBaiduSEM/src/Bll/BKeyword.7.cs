@@ -8,7 +8,7 @@ using System.Text;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
-    public class BKeyword
+    public partial class BKeyword
     {
         public static void PasteFromGrid(Progress aProgress, Dictionary<long, List<long>> aDic, List<SqlColumn> sqlColumns, char spltChar
             , ref StringBuilder _Builder

@@ -9,16 +9,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     public partial class BKeyword
     {
         /// <summary>
-        /// These sets are public static fields that are neither readonly nor copied on read.
-        /// Adding, removing or reordering an entry here changes what every caller of that set
-        /// receives for the rest of the process.
-        /// </summary>
-        public static List<SqlColumn> mAllColumn = new List<SqlColumn>() { KeywordEditor.Keyword, KeywordEditor.KeywordId, KeywordEditor.KeyWordCount, KeywordEditor.Price, KeywordEditor.PriceType, KeywordEditor.MobileDestinationUrl, KeywordEditor.MatchType, KeywordEditor.Status, KeywordEditor.Pause, KeywordEditor.RepeatTag, KeywordEditor.LocalStatus, KeywordEditor.Repeat, KeywordEditor.MiniProgramUrl, KeywordEditor.PcDestinationUrl, KeywordEditor.LeftPriceGuide, KeywordEditor.MPriceGuide, KeywordEditor.MatchType, KeywordEditor.PriceType, KeywordEditor.Tag, KeywordEditor.Tabs, KeywordEditor.PcQuality, KeywordEditor.MobileQuality };//全部字段
-        /// <summary>
-        /// Holds every field of mAllColumn except KeyWordCount, in the same order.
-        /// </summary>
-        public static List<SqlColumn> ImportColumn = new List<SqlColumn>() { KeywordEditor.Keyword, KeywordEditor.KeywordId, KeywordEditor.Price, KeywordEditor.PriceType, KeywordEditor.MobileDestinationUrl, KeywordEditor.MatchType, KeywordEditor.Status, KeywordEditor.Pause, KeywordEditor.RepeatTag, KeywordEditor.LocalStatus, KeywordEditor.Repeat, KeywordEditor.MiniProgramUrl, KeywordEditor.PcDestinationUrl, KeywordEditor.LeftPriceGuide, KeywordEditor.MPriceGuide, KeywordEditor.MatchType, KeywordEditor.PriceType, KeywordEditor.Tag, KeywordEditor.Tabs, KeywordEditor.PcQuality, KeywordEditor.MobileQuality };//导入字段
-        /// <summary>
         /// Starts with PlanName and GroupName and also carries PlanId and GroupId from KeywordList,
         /// so a pasted row keeps its plan and group alongside the keyword. It has Tabs but no
         /// PriceType, PcQuality or MobileQuality.
@@ -78,12 +68,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         public static string Text8 = "";
         public static string Text9 = "";
 
-        /// <summary>
-        /// Starts empty and maps keys to Column rather than SqlColumn, unlike DisplayColumn. An
-        /// indexer lookup on a key not yet added throws KeyNotFoundException. Dictionary does not
-        /// support writes running at the same time as reads.
-        /// </summary>
-        public static Dictionary<string, Column> DisplaySelfColumn = new Dictionary<string, Column>();
 
         /// <summary>
         /// Keys are the display column names prefixed with "&amp;_". This initializer uses the

@@ -119,28 +119,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             KeywordEditor.KeywordId
         };
 
-        /// <summary>
-        /// Copy reads this list by index, so its order is part of the copy format.
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>
-        {
-            KeywordEditor.Keyword,
-            KeywordEditor.KeywordId,
-            KeywordEditor.Price,
-            KeywordEditor.PriceType,
-            KeywordEditor.MobileDestinationUrl,
-            KeywordEditor.MatchType,
-            KeywordEditor.Status,
-            KeywordEditor.Pause,
-            KeywordEditor.RepeatTag,
-            KeywordEditor.LocalStatus,
-            KeywordEditor.Repeat,
-            KeywordEditor.MiniProgramUrl,
-            KeywordEditor.PcDestinationUrl,
-            KeywordEditor.PhraseType,
-            KeywordEditor.Tag,
-            GroupEditor.MaxPrice
-        };
 
         private static List<SqlColumn> mUpdateColumn = new List<SqlColumn>
         {
@@ -191,25 +169,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             }
         };
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
-        {
-            {
-                mKeywordIdName,
-                KeywordEditor.KeywordId
-            },
-            {
-                mKeywordName,
-                KeywordEditor.Keyword
-            },
-            {
-                mPriceName,
-                KeywordEditor.Price
-            },
-            {
-                mPauseName,
-                KeywordEditor.Pause
-            }
-        };
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReader SelectList(int plat, long accId, List<long> keywordIds, params SqlColumn[] columns)

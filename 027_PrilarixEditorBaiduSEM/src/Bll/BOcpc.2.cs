@@ -25,7 +25,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 	/// Business logic for conversion-bidding target packages in the local editor store. Every write
 	/// also writes a tag row, so that pending changes can be uploaded later.
 	/// </summary>
-	public class BOcpc
+	public partial class BOcpc
 	{
 		/// <summary>
 		/// Columns read for a restore: saved package rows left-joined to the list table.

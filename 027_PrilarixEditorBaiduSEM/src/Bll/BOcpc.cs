@@ -9,7 +9,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     /// <summary>
     /// 存储ocpc表的方法类
     /// </summary>
-    internal class BOcpc
+    public partial class BOcpc
     {
         /// <summary>
         /// 由读取的计划数据生成标记表的参数

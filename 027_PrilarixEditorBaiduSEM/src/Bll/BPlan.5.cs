@@ -54,7 +54,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 		/// ShowProb, Device, Repeat, Tag, LocalStatus or RepeatTag. A field added here without also
 		/// being added to mAllSource would be copied but not part of the full editor row.
 		/// </summary>
-		static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>()
+		public static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>()
 				{
 					PlanEditor.PlanId,
 					PlanEditor.PlanName,
@@ -78,7 +78,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 		/// mOpTagColumn. It also carries the local Tag, LocalStatus and RepeatTag values next to
 		/// the plan fields.
 		/// </summary>
-		static readonly List<SqlColumn> mAllSource = new List<SqlColumn>()
+		public static readonly List<SqlColumn> mAllSource = new List<SqlColumn>()
 				{
 					PlanEditor.PlanId,
 					PlanEditor.PlanName,
@@ -148,7 +148,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 		/// The OcpcConversionsDetail entries are not paired that way: only 19, 17 and 3 have a Cost
 		/// entry, and the rest appear only as counts.
 		/// </summary>
-		static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
+		public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
 		{
 			["RepeatTag"] = PlanEditor.RepeatTag,
 			["LocalStatus"] = PlanEditor.LocalStatus,

@@ -23,16 +23,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     {
         #region 属性
         /// <summary>
-        /// The column list used by Copy and paste must be set before those methods run; it is read
-        /// with ToArray and iterated directly.
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn;//复制列
-        /// <summary>
-        /// Must be set before DeleteReAddPlan runs, and must include every column named in
-        /// mAllSourcCycle, because those are read back by name from each row.
-        /// </summary>
-        public static List<SqlColumn> mAllSource;//删除后需要添加的数据项
-        /// <summary>
         /// Columns copied back onto a plan when it is added again; each name is read from the
         /// selected row.
         /// </summary>
@@ -96,10 +86,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         };
 
         /// <summary>
-        /// One cache shared by all callers for plan names.
-        /// </summary>
-        static MemoryCache mCache = new MemoryCache("CacheObject");
-        /// <summary>
         /// These status texts also serve as lock objects and progress labels, so each must stay a
         /// distinct instance for the locks to stay separate.
         /// </summary>
@@ -109,23 +95,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         private static string _cut = "等待剪切";
         private static string _readd = "等待重新添加";
 
-        /// <summary>
-        /// 展示数据集合
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
-        {
-            { "TargeCompare", PlanEditor.RegionType },
-            { "PcLocation", PlanEditor.PcLocationFlag },
-            { "IsOuterChain", PlanEditor.IsOuterChain },
-            { "AreaType", PlanEditor.AreaType },
-            { "PeerPrice", PlanEditor.PeerPrice },
-            { "PositionType", PlanEditor.PositionType },
-            { "BiddingStrategy", PlanEditor.BiddingStrategy },
-            { "RegionType", PlanEditor.RegionType },
-            { "ShowProb", PlanEditor.ShowProb },
-            { "CpaBid", PlanEditor.CpaBid },
-            { "MarketingType",PlanEditor.MarketingType }
-        };
 
         /// <summary>
         /// Display columns of the editor table followed by the identifying columns.

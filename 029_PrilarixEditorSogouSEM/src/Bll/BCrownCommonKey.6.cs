@@ -24,7 +24,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		/// (1 + 16) = 78 columns. LocalStatus and Tag are read through the TableEditor view of
 		/// CrownCommonKeyEditor, unlike the other columns.
 		/// </summary>
-		private static List<SqlColumn> mAllColumns = new List<SqlColumn>
+		public static List<SqlColumn> mAllColumns = new List<SqlColumn>
 		{
 			(SqlColumn)CrownCommonKeyEditor.Id,
 			(SqlColumn)CrownCommonKeyEditor.Pause,
@@ -341,7 +341,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		/// It leaves out Id, EncryptId, Status, FailedReason, UpdateNotEffect and Tag, so the
 		/// copied values carry no identity, review result or tag.
 		/// </summary>
-		private static List<SqlColumn> mCopyColumns = new List<SqlColumn>
+		public static List<SqlColumn> mCopyColumns = new List<SqlColumn>
 		{
 			(SqlColumn)CrownCommonKeyEditor.Pause,
 			(SqlColumn)((TableEditor)CrownCommonKeyEditor).LocalStatus,

@@ -28,7 +28,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 {
     public partial class BCrownCommonKey
     {
-        public static List<SqlColumn> mAllColumns;
 
         private static List<SqlColumn> mStatusColumns;
 
@@ -36,7 +35,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         private static List<SqlColumn> mTagColumns;
 
-        public static List<SqlColumn> mCopyColumns;
 
         private static List<SqlColumn> mGroupCopyColumns;
 
@@ -54,7 +52,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         private static string mRepeatStatusCaption;
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReaderItem? GetSelectedItem(long aAccId, long aId)

@@ -11,7 +11,7 @@ using System.Linq;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    public class BCrownList
+    public partial class BCrownList
     {
         /// <summary>
         /// Copies the crown list items of aItem into the target account under newGroupId/newPlanId,

@@ -16,7 +16,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// 6, which gives 8 + 72 = 80 entries. Adding a cell means adding its pair here and in
         /// every other list that covers the grid.
         /// </summary>
-        static List<SqlColumn> mAllColumns = new List<SqlColumn>()              // 所有字段
+        public static List<SqlColumn> mAllColumns = new List<SqlColumn>()              // 所有字段
         {
             CrownListEditor.Id, CrownListEditor.Pause, CrownListEditor.EncryptId, CrownListEditor.Status, CrownListEditor.FailedReason, CrownListEditor.UpdateNotEffect, CrownListEditor.LocalStatus, CrownListEditor.Tag,
             CrownListEditor.Row1_1Text, CrownListEditor.Row1_1Url,
@@ -162,7 +162,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// does not carry over the source row's identity, review result or tag. Only Pause,
         /// LocalStatus and the 72 cell columns are copied, 74 in total.
         /// </summary>
-        static List<SqlColumn> mCopyColumns = new List<SqlColumn>                                  // 复制的列
+        public static List<SqlColumn> mCopyColumns = new List<SqlColumn>                                  // 复制的列
         {
             CrownListEditor.Pause, CrownListEditor.LocalStatus,
             CrownListEditor.Row1_1Text, CrownListEditor.Row1_1Url,

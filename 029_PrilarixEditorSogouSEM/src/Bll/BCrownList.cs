@@ -24,10 +24,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
     /// </summary>
     public partial class BCrownList
     {
-        /// <summary>
-        /// 所有列，为写报告提供
-        /// </summary>
-        public static List<SqlColumn> mAllColumns;
         private static List<SqlColumn> mSelectColumns;
 
         /// <summary>
@@ -40,10 +36,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// </summary>
         private static List<SqlColumn> mSpecialColumns;
 
-        /// <summary>
-        /// 内容复制时用到的列
-        /// </summary>
-        public static List<SqlColumn> mCopyColumns;
 
         /// <summary>
         /// 查询插入languageId字段
@@ -60,7 +52,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         private static string mText3;
         private static string mText4;
         private static string mText5;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
         /// <summary>
         /// 根据主键ID获取记录

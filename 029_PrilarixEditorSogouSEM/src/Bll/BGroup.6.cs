@@ -22,7 +22,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// GroupList.PlanId, so every loaded row carries its own id and its parent plan id. Unlike
         /// mTarUrlColumn, it has no plan name.
         /// </summary>
-        static List<SqlColumn> mAllSource = new List<SqlColumn> {
+        public static List<SqlColumn> mAllSource = new List<SqlColumn> {
             GroupEditor.Tag,GroupEditor.GroupName,GroupEditor.MaxPrice,GroupEditor.NegativeWords,GroupEditor.NegativeWordsCount,GroupEditor.ExactNegativeWords,GroupEditor.ExactNegativeWordsCount,GroupEditor.PriceRatio,GroupEditor.Pause,GroupEditor.RepeatTag,GroupEditor.Repeat,GroupEditor.LocalStatus,GroupEditor.PcPriceRatio,GroupList.GroupId,GroupList.PlanId,
         };
 
@@ -31,7 +31,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// two lists in step when a group field is added or removed, or one view will silently lack
         /// the field.
         /// </summary>
-        static List<SqlColumn> mTarUrlColumn = new List<SqlColumn> {
+        public static List<SqlColumn> mTarUrlColumn = new List<SqlColumn> {
             PlanEditor.PlanName,GroupEditor.Tag,GroupEditor.GroupName,GroupEditor.MaxPrice,GroupEditor.NegativeWords,GroupEditor.NegativeWordsCount,GroupEditor.ExactNegativeWords,GroupEditor.ExactNegativeWordsCount,GroupEditor.PriceRatio,GroupEditor.Pause,GroupEditor.RepeatTag,GroupEditor.Repeat,GroupEditor.LocalStatus,GroupEditor.PcPriceRatio,GroupList.GroupId,GroupList.PlanId
         };
 
@@ -41,7 +41,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// DisplayColumn, so the loaded column name equals the on-screen title. If either alias or
         /// either key is renamed alone, the two no longer match.
         /// </summary>
-        static List<SqlColumn> mImportSource = new List<SqlColumn> {
+        public static List<SqlColumn> mImportSource = new List<SqlColumn> {
             GroupEditor.Tag,GroupEditor.GroupName,GroupEditor.MaxPrice,GroupEditor.NegativeWords,GroupEditor.NegativeWordsCount,GroupEditor.ExactNegativeWords,GroupEditor.ExactNegativeWordsCount,GroupEditor.PriceRatio,GroupEditor.Pause,GroupEditor.RepeatTag,GroupEditor.Repeat,GroupEditor.LocalStatus,GroupEditor.PcPriceRatio,GroupList.GroupId,PlanEditor.PcPriceRatio.As("pc计划出价比例"),PlanEditor.PriceRatio.As("计划出价比例"),PlanEditor.BidPrefer,
         };
 
@@ -55,7 +55,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// other sets. Tag, RepeatTag, LocalStatus and Repeat are left out, so those values are not
         /// part of the copied row.
         /// </summary>
-        static List<SqlColumn> mCopyColumn = new List<SqlColumn>
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>
         {
             PlanList.PlanId,PlanEditor.PlanName,GroupList.GroupId,GroupEditor.GroupName, GroupEditor.Pause,
             GroupEditor.MaxPrice,GroupEditor.NegativeWords,GroupEditor.NegativeWordsCount,GroupEditor.ExactNegativeWords,GroupEditor.ExactNegativeWordsCount,GroupEditor.PcPriceRatio,GroupEditor.PriceRatio,
@@ -119,7 +119,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// member name. When a new report metric is added, both sides need the same member, or the
         /// title shows no data.
         /// </summary>
-        static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
+        public static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
         {
             ["组推广"] = GroupEditor.RepeatTag,
             ["所属组"] = GroupEditor.LocalStatus,

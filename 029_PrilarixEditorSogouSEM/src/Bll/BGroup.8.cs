@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    public class BGroup
+    public partial class BGroup
     {
         /// <summary>
         /// Undoes pending local changes for each group read by the source command. Rows are read in

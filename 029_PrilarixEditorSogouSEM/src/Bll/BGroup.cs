@@ -22,11 +22,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
     public partial class BGroup
     {
         private static string _GroupSuccess;
-        public static List<SqlColumn> mAllSource;
-        public static List<SqlColumn> mTarUrlColumn;
-        public static List<SqlColumn> mImportSource;
         private static List<SqlColumn> mPlanSource;
-        public static List<SqlColumn> mCopyColumn;
         private static List<SqlColumn> mCopyColumns;
         private static List<SqlColumn> mAllAppColumn;
         private static string mGroupID;
@@ -36,7 +32,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         private static string mStringSet;
         private static string mWebListPage;
         private static Column[] _GroupColumns;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
         /// <summary>
         /// 查询GroupList

@@ -12,7 +12,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
     /// initializer throws, the first touch of BIdea fails with a TypeInitializationException and
     /// every later touch fails the same way.
     /// </summary>
-    public class BIdea
+    public partial class BIdea
     {
         /// <summary>
         /// These strings are fixed once, in declaration order, when the type initializes. They come
@@ -32,7 +32,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// Key order is not guaranteed to be the order read back, so anything that needs a fixed
         /// column order should use one of the lists below.
         /// </summary>
-        static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>() {
+        public static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>() {
             { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(55980), (SqlColumn)IdeaEditor.RepeatTag },
             { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(28360), (SqlColumn)IdeaEditor.LocalStatus },
             { BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(56002), (SqlColumn)IdeaEditor.Tag },
@@ -179,29 +179,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
 
         /// <summary>
-        /// Full set of editable creative columns read from the editor table. It includes Repeat and
-        /// DevicePreference, which have no display entry in DisplayColumn, so they can be loaded
-        /// and saved without ever being shown as a grid column.
-        /// </summary>
-        static List<SqlColumn> mAllColumn = new List<SqlColumn>()
-        {
-          IdeaEditor.Title,
-          IdeaEditor.IdeaId ,
-          IdeaEditor.Description1,
-          IdeaEditor.Description2 ,
-          IdeaEditor.Pause ,
-          IdeaEditor.LocalStatus,
-          IdeaEditor.Repeat,
-          IdeaEditor.DevicePreference,
-          IdeaEditor.PcDestinationUrl,
-          IdeaEditor.PcDisplayUrl,
-          IdeaEditor.MobileDestinationUrl,
-          IdeaEditor.MobileDisplayUrl,
-          IdeaEditor.MiniProgramUrl,
-          IdeaEditor.Tag,
-          IdeaEditor.Tabs
-        };
-        /// <summary>
         /// Columns loaded before pausing or resuming creatives. They are the same identifying
         /// columns as listIdeaDel: Tag, IdeaId, the plan and group ids, LocalStatus and Title. Both
         /// destination URLs are added on top. A change to the shared identifying columns should
@@ -249,28 +226,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         static List<SqlColumn> listGroupData= new List<SqlColumn>() { IdeaList.GroupId, IdeaList.PlanId };
 
 
-        /// <summary>
-        /// Columns taken when a creative is copied. The group id and name come first, from the
-        /// group tables, so each copied row carries the group it belongs to. Only content fields
-        /// and Pause follow. Tag, LocalStatus, Status and the failure reason are left out, so a
-        /// copy does not take on the source row's local state.
-        /// </summary>
-        static List<SqlColumn> mCopyColumn = new List<SqlColumn>() {
-            GroupList.GroupId,
-            GroupEditor.GroupName,
-            IdeaList.IdeaId,
-            IdeaEditor.Title,
-            IdeaEditor.Pause,
-            IdeaEditor.Description1,
-            IdeaEditor.Description2,
-            IdeaEditor.Tabs,
-            IdeaEditor.DevicePreference,
-            IdeaEditor.PcDestinationUrl,
-            IdeaEditor.PcDisplayUrl,
-            IdeaEditor.MobileDestinationUrl,
-            IdeaEditor.MobileDisplayUrl,
-            IdeaEditor.MiniProgramUrl
-        };
 
 
         /// <summary>

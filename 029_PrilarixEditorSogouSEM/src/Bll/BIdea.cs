@@ -212,80 +212,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 Sem.IdeaEditor.IsDel,
         };
 
-        private static string mText1;
-        private static string mText2;
         private static string mProgressText;
-        private static string mText4;
-        private static string mText5;
-        private static string mText6;
 
-        /// <summary>
-        /// Keys are localized text read once when the type loads, so a later language change does
-        /// not rename them. Two texts that translate the same would make the type initializer
-        /// throw.
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
-        {
-            { Language.GetText("common_category"), ComHub.DisplayIdeaSqlColumn("Status")},
-            { Language.GetText("common_id"), ComHub.DisplayIdeaSqlColumn("IdeaId")},
-            { Language.GetText("common_creativeid"), ComHub.DisplayIdeaSqlColumn("Creativeid")},
-            { Language.GetText("bll_Planid"), ComHub.DisplayIdeaSqlColumn("PlanId")},
-            { Language.GetText("bll_Groupid"), ComHub.DisplayIdeaSqlColumn("GroupId")},
-            { Language.GetText("common_deleted"), ComHub.DisplayIdeaSqlColumn("IsDel")},
-            { Language.GetText("common_creationtime"), ComHub.DisplayIdeaSqlColumn("Addtime")},
-            { Language.GetText("common_jumpto"), ComHub.DisplayIdeaSqlColumn("EditorSrc")},
-            { Language.GetText("bll_brightshowtitle"), ComHub.DisplayIdeaSqlColumn("Title")},
-            { Language.GetText("bll_backupshowtitle"), ComHub.DisplayIdeaSqlColumn("BackupTitle")},
-            { Language.GetText("bll_backup1titleorder"), ComHub.DisplayIdeaSqlColumn("BackupTitleOrder")},
-            { Language.GetText("bll_brighttitle2"), ComHub.DisplayIdeaSqlColumn("Title2")},
-            { Language.GetText("bll_backuptitle2"), ComHub.DisplayIdeaSqlColumn("BackupTitle2")},
-            { Language.GetText("bll_backup1titleorder2"), ComHub.DisplayIdeaSqlColumn("BackupTitle2Order")},
-            { Language.GetText("bll_brighttitle3"), ComHub.DisplayIdeaSqlColumn("Title3")},
-            { Language.GetText("bll_backuptitle3"), ComHub.DisplayIdeaSqlColumn("BackupTitle3")},
-            { Language.GetText("bll_backup1titleorder3"), ComHub.DisplayIdeaSqlColumn("BackupTitle3Order")},
-            { Language.GetText("bll_Description1"), ComHub.DisplayIdeaSqlColumn("Description1")},
-            { Language.GetText("bll_Description2"), ComHub.DisplayIdeaSqlColumn("Description2")},
-            { Language.GetText("bll_Description3"), ComHub.DisplayIdeaSqlColumn("Description3")},
-            { Language.GetText("common_urlreal"), ComHub.DisplayIdeaSqlColumn("Url")},
-            { Language.GetText("bll_brightkeyword"), ComHub.DisplayIdeaSqlColumn("Positive")},
-            { Language.GetText("bll_backupkeyword"), ComHub.DisplayIdeaSqlColumn("BackupPositive")},
-            { Language.GetText("bll_backup1keyworder"), ComHub.DisplayIdeaSqlColumn("BackupPositiveOrder")},
-            { Language.GetText("bll_brightkeyword2"), ComHub.DisplayIdeaSqlColumn("Positive2") },
-            { Language.GetText("bll_backupkeyword2"), ComHub.DisplayIdeaSqlColumn("BackupPositive2") },
-            { Language.GetText("bll_backup1keyworder2"), ComHub.DisplayIdeaSqlColumn("BackupPositive2Order") },
-            { Language.GetText("bll_brightwords"), ComHub.DisplayIdeaSqlColumn("Negative")},
-            { Language.GetText("bll_backupwords"), ComHub.DisplayIdeaSqlColumn("BackupNegative")},
-            { Language.GetText("bll_backupwordsorder"), ComHub.DisplayIdeaSqlColumn("BackupNegativeOrder") },
-            { Language.GetText("bll_brightwords2"), ComHub.DisplayIdeaSqlColumn("Negative2") },
-            { Language.GetText("bll_backupwords2"), ComHub.DisplayIdeaSqlColumn("BackupNegative2")},
-            { Language.GetText("bll_backupwordsorder2"), ComHub.DisplayIdeaSqlColumn("BackupNegative2Order") },
-            { Language.GetText("bll_Brighturl"), ComHub.DisplayIdeaSqlColumn("JumpTitle")},
-            { Language.GetText("bll_Backupurl"), ComHub.DisplayIdeaSqlColumn("BackupJumpTitle")},
-            { Language.GetText("bll_backup1urlorder"), ComHub.DisplayIdeaSqlColumn("BackupJumpTitleOrder") },
-            { Language.GetText("bll_brighturl2"), ComHub.DisplayIdeaSqlColumn("JumpTitle2")},
-            { Language.GetText("bll_backupurl2"), ComHub.DisplayIdeaSqlColumn("BackupJumpTitle2")},
-            { Language.GetText("bll_backup1urlorder2"),ComHub.DisplayIdeaSqlColumn("BackupJumpTitle2Order")},
-            { Language.GetText("bll_brighturl3"), ComHub.DisplayIdeaSqlColumn("JumpTitle3")},
-            { Language.GetText("bll_backupurl3"), ComHub.DisplayIdeaSqlColumn("BackupJumpTitle3")},
-            { Language.GetText("bll_backup1urlorder3"), ComHub.DisplayIdeaSqlColumn("BackupJumpTitle3Order") },
-            { Language.GetText("bll_wapurl"), ComHub.DisplayIdeaSqlColumn("MobileUrl") },
-            { Language.GetText("common_triggerwords"), ComHub.DisplayIdeaSqlColumn("MonitorUrl") },
-            { Language.GetText("bll_diversionword"), ComHub.DisplayIdeaSqlColumn("ReferrerUrl") },
-             { Language.GetText("bll_Shuangshenmall"), ComHub.DisplayIdeaSqlColumn("Adaptation") },
-            { Language.GetText("bll_localstatus"), ComHub.DisplayIdeaSqlColumn("LocalStatus")},
-            { Language.GetText("bll_Aggregationmark"), ComHub.DisplayIdeaSqlColumn("UnionMark")},
-             { Language.GetText("bll_isUnionmark"), ComHub.DisplayIdeaSqlColumn("IsUnionMark")},
-            { Language.GetText("bll_PCpresentationaudit"), ComHub.DisplayIdeaSqlColumn("PcPreviewStatus")},
-            { Language.GetText("bll_Mobilepresentationaudit"), ComHub.DisplayIdeaSqlColumn("MobilePreviewStatus")},
-            
-
-            { Language.GetText("common_editstatus"), ComHub.DisplayIdeaSqlColumn("Editorid")},
-             { Language.GetText("bll_PCreview"), ComHub.DisplayIdeaSqlColumn("Rejection")},
-            { Language.GetText("bll_Mobilereview"), ComHub.DisplayIdeaSqlColumn("MobileRejection")},
-            { Language.GetText("bll_Platformorterminal"), ComHub.DisplayIdeaSqlColumn("MultiplePlatformIdea")},
-                { Language.GetText("bll_Keepcreative"), ComHub.DisplayIdeaSqlColumn("KeepCreativeKey")},
-                { Language.GetText("bll_duplicate"), ComHub.DisplayIdeaSqlColumn("Duplicate")},
-        };
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Command GetJoinCommand(List<SqlColumn> aColumns)

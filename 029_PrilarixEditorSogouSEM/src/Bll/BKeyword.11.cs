@@ -11,7 +11,7 @@ using System.Text;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    public class BKeyword
+    public partial class BKeyword
     {
         private static readonly SGKeyword sgKeyword = new SGKeyword();
 

@@ -10,7 +10,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <summary>
         /// 所有列
         /// </summary>
-        static List<SqlColumn> mAllColumn = new List<SqlColumn>()
+        public static List<SqlColumn> mAllColumn = new List<SqlColumn>()
         {
             KeywordEditor.Keyword,
             KeywordEditor.KeywordId,
@@ -42,7 +42,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <summary>
         /// 需要导入导出的列
         /// </summary>
-        static List<SqlColumn> ImportColumn = new List<SqlColumn>()
+        public static List<SqlColumn> ImportColumn = new List<SqlColumn>()
         {
             KeywordEditor.Keyword,
             KeywordEditor.KeywordId,
@@ -170,7 +170,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <summary>
         /// 需要拷贝的列
         /// </summary>
-        readonly static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
+        public readonly static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
         {
             GroupList.GroupId,
             GroupEditor.GroupName,
@@ -268,7 +268,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <summary>
         /// 查询的自定义列  不通用搜索词中的字段是definedKeywordReport 下面的一级节点
         /// </summary>
-        static Dictionary<string, Column> DisplaySelfColumn = new Dictionary<string, Column>();
+        public static Dictionary<string, Column> DisplaySelfColumn = new Dictionary<string, Column>();
 
         /// <summary>
         /// Maps each display caption to the field it reads, covering keyword, plan, group, account
@@ -281,7 +281,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// count is aliased the same way. If a caption or an alias changes, change both arguments
         /// together on those rows, since each uses the same value for the key and the alias.
         /// </summary>
-        static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
+        public static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
         {
             {Xb.Z(55980) , KeywordEditor.RepeatTag },
             { Xb.Z(28360), KeywordEditor.LocalStatus},

@@ -14,14 +14,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
 {
     public partial class BKeyword
     {
-        public static List<SqlColumn> mAllColumn;
-        public static List<SqlColumn> ImportColumn;
         static List<SqlColumn> ImportPC;
         static List<SqlColumn> ImportMobile;
         static List<SqlColumn> ImportAll;
         static List<SqlColumn> ImportData;
         static List<SqlColumn> ImportMobileData;
-        public static List<SqlColumn> mCopyColumn;
         static List<SqlColumn> mCopyKeyWordColumn;
         static List<Column> mDisplayColumns;
         static string mMessage1;
@@ -34,8 +31,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         static string mMessage8;
         static string mMessage9;
         static string mMessage10;
-        public static readonly Dictionary<string, Column> DisplaySelfColumn;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReader SelectList(int plat, long accId, List<long> keywordIds, params SqlColumn[] columns)
         {

@@ -22,9 +22,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
     {
         static List<SqlColumn> mPauseColumn = new List<SqlColumn>();
 
-        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>();
 
-        public static List<SqlColumn> mAllSource = new List<SqlColumn>();
         static List<SqlColumn> mSourceColumn = new List<SqlColumn>();
         static System.Runtime.Caching.MemoryCache mPlanNameCache = new MemoryCache("PlanNameCache");
         static string mCopyLock = "mCopyLock";
@@ -41,22 +39,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
             Column.Computer("RepeatTag")};
 
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
-        {
-            {"PlanId",Sem.PlanEditor.PlanId },
-            {"ProfileName",Sem.PlanEditor.ProfileName },
-            {"AccountName",Sem.PlanEditor.AccountName },
-            {"PlanName",Sem.PlanEditor.PlanName },
-            {"OriginalPlanStatus",Sem.PlanEditor.OriginalPlanStatus }, 
-            {"PlanStatus",Sem.PlanEditor.PlanStatus },
-
-            {"PlatformDesc",Sem.PlanEditor.PlatformDesc },
-            {"LocalStatus",Sem.PlanEditor.LocalStatus },
-            {"ServingStatus",Sem.PlanEditor.ServingStatus },
-            {"PlatformType",Sem.PlanEditor.PlatformType },
-            {"UserStatus",Sem.PlanEditor.UserStatus },
-            {"RepeatTag",Sem.PlanEditor.RepeatTag }
-        };
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetPlanName(int plat, long accId, long planId, bool isCache = true)
         {
