@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using EPlatform = Prilarix.Common.EPlatform;
 using EProduct = Prilarix.Common.EProduct;
+using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
+using EDataScopeLevel = QuaveNor.Ellanix.PermissionService.EDataScopeLevel;
 
 namespace Prilarix.Editor.BaiduSEM
 {

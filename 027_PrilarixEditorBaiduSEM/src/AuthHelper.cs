@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
+using Auth = QuaveNor.Auth;
 
 namespace Prilarix.Editor.BaiduSEM
 {

@@ -9,6 +9,7 @@ using System.Windows.Interop;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
 using EPlatform = Prilarix.Common.EPlatform;
 using EProduct = Prilarix.Common.EProduct;
+using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
 
 namespace Prilarix.Editor.SogouSEM
 {

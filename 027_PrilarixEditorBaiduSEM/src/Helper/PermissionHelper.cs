@@ -2,6 +2,7 @@ using Prilarix.Common;
 using Prilarix.Control.IPC;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor.Ellanix.V4;
+using Result = Prilarix.Editor.BaiduSEM.Model.Result;
 using System;
 using System.CodeDom;
 using System.Collections.Generic;
