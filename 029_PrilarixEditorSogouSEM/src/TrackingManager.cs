@@ -5,7 +5,6 @@ using System.IO;
 using System.Threading;
 using System.Windows;
 using EventName = QuaveNor.Ellanix.V4.Track.EventName;
-using Model = QuaveNor.Ellanix.V4.Track.Event.Model;
 
 namespace Prilarix.Editor.SogouSEM
 {
@@ -24,7 +23,7 @@ namespace Prilarix.Editor.SogouSEM
         /// Only the first line of that file is read: a value of 1 turns on debug mode, which hides
         /// the popups for events whose code starts with 156.
         /// </summary>
-        private static void Add(Model e)
+        private static void Add(QuaveNor.Ellanix.V4.Track.Event.Model e)
         {
             try
             {
@@ -95,7 +94,7 @@ namespace Prilarix.Editor.SogouSEM
             try
             {
                 string platId = ((int)Prilarix.Editor.SogouSEM.AppConfig.ProductType).ToString();
-                Model aEvent = new Model()
+                QuaveNor.Ellanix.V4.Track.Event.Model aEvent = new QuaveNor.Ellanix.V4.Track.Event.Model()
                 {
                     en = EventName.Click,//Page页面 Click点击 Index控件显示 Custom自定义
                     et = aEventTag,//资源关键词或文案趋势标题词
@@ -141,7 +140,7 @@ namespace Prilarix.Editor.SogouSEM
                     string str1 = "156";
                     string str2 = ((int)aModuleID).ToString("D3");
                     string str3 = aEventID.ToString("D6");
-                    Model aEvent = new Model()
+                    QuaveNor.Ellanix.V4.Track.Event.Model aEvent = new QuaveNor.Ellanix.V4.Track.Event.Model()
                     {
                         en = EventName.Index,//Page页面 Click点击 Index控件显示 Custom自定义
                         et = aEventTag,//资源关键词或文案趋势标题词
