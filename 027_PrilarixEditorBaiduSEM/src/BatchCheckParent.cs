@@ -8,7 +8,7 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.v3;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using static QuaveNor.Ellanix.V4.Account;
 
 namespace Prilarix.Editor.BaiduSEM

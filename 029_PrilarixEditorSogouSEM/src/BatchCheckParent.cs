@@ -1,5 +1,5 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using static QuaveNor.Ellanix.V4.Account;
 using System.Collections.Generic;
 using static Prilarix.Common.MyConvert;

@@ -9,7 +9,7 @@ using log4net;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.ExControl;
 using Prilarix.Control;
 

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Web;
 using Prilarix.Data.V3;
 using Prilarix.Common;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using System.Data;
 using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor;

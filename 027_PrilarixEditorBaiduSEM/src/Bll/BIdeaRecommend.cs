@@ -9,7 +9,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor;
 using Prilarix.Editor.BaiduSEM.Valid;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using System.Threading.Tasks;
 
 namespace Prilarix.Editor.BaiduSEM.Bll

@@ -1,4 +1,4 @@
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;

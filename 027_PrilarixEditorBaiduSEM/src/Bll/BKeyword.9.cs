@@ -4,7 +4,7 @@ using System.Linq;
 using Prilarix.Common;
 using System.Collections.Concurrent;
 using QuaveNor;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;

@@ -1,7 +1,7 @@
 using CsvHelper;
 using CsvHelper.Configuration;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Model;
 using log4net;

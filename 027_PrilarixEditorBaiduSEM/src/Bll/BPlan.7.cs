@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Prilarix.Editor.BaiduSEM.Valid;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using System.Windows;
 using System.Windows.Controls;
 using log4net;

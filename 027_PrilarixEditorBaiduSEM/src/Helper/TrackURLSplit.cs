@@ -5,7 +5,7 @@ using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using log4net;
 using System.Web;
 using System.ComponentModel;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 
 namespace Prilarix.Editor.BaiduSEM.Model
 {

@@ -5,7 +5,7 @@ using System.Text;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Common;
 using System.Runtime.CompilerServices;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;

@@ -5,7 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.Model;

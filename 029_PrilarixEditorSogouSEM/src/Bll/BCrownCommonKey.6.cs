@@ -2,7 +2,7 @@ using CsvHelper;
 using CsvHelper.Configuration;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.SDKV3.Feed.BelnoDex;

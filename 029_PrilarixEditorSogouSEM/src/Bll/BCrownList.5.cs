@@ -1,6 +1,6 @@
 #region Imports
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Model;
 #endregion
 namespace Prilarix.Editor.SogouSEM.Bll {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;

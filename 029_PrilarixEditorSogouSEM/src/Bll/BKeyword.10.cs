@@ -7,7 +7,7 @@ using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Helper;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

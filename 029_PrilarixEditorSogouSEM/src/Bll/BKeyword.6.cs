@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Helper;
 using Prilarix.Editor.SogouSEM.Model;

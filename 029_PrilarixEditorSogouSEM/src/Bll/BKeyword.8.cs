@@ -1,6 +1,6 @@
 using Prilarix.Data;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 
 namespace Prilarix.Editor.SogouSEM.Bll

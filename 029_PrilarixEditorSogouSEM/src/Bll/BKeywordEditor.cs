@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.ImportExport.Import;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Model.Import;

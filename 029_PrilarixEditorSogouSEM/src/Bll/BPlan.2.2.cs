@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.ExControl;
 using Plan = Prilarix.Data.V3.Sem.PlanEditor;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.ImportExport.Import;
 using Prilarix.Editor.SogouSEM.Model.Import;

@@ -1,7 +1,7 @@
 using System;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Bll;
 using QuaveNor.SEM;
 using System.Collections.Generic;

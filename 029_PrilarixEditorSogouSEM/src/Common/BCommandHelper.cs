@@ -6,7 +6,7 @@ using Prilarix.Data.V3;
 using log4net;
 using System;
 using System.Collections.Generic;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 
 namespace Prilarix.Editor.SogouSEM.Common
 {

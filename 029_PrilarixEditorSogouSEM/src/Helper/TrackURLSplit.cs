@@ -3,7 +3,7 @@ using System.Text;
 using System.Linq;
 using System.Web;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.ExControl;

@@ -1,5 +1,5 @@
 using Prilarix.Control;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 
 namespace Prilarix.Editor.SogouSEM.Model
 {

@@ -1,5 +1,5 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 
 namespace Prilarix.Editor.SogouSEM.Model

@@ -5,7 +5,7 @@ using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.ImportExport.Import;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Log = Prilarix.Editor.SogouSEM.Common.LogHelper;
 
 namespace Prilarix.Editor.SogouSEM.Valid

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.ImportExport.Import;
 using Prilarix.Editor.SogouSEM.Model;

@@ -6,7 +6,7 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using QuaveNor.Model;

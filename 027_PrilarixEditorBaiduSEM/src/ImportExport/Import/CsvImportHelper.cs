@@ -3,7 +3,7 @@ using CsvHelper.Configuration;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor;

@@ -9,7 +9,7 @@ using System.Threading;
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Bll;

@@ -5,7 +5,7 @@ using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Data.V3;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Common;
 using PlanEditor = Prilarix.Data.V3.Sem.PlanEditor;
 using GroupList = Prilarix.Data.V3.Sem.GroupList;

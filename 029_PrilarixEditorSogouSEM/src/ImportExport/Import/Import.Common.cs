@@ -2,7 +2,7 @@ using CsvHelper;
 using CsvHelper.TypeConversion;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using QuaveNor;
 using QuaveNor.Model;
 using System;
