@@ -5,7 +5,7 @@ using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;
 using EPlatform = Prilarix.Common.EPlatform;
-using EProduct = Prilarix.Common.EProduct;
+using EProduct = QuaveNor.EProduct;
 using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
 using EDataScopeLevel = QuaveNor.Ellanix.PermissionService.EDataScopeLevel;
 
