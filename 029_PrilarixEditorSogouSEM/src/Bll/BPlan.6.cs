@@ -125,10 +125,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 Prilarix.Data.V3.Sem.Account.AccountName
             },
             {
-                "RegionTarget",
-                Prilarix.Data.V3.Sem.Account.RegionTarget.As("RegionTarget")
-            },
-            {
                 "Pause",
                 Prilarix.Data.V3.Sem.PlanEditor.Pause
             },
