@@ -16,6 +16,7 @@ namespace Prilarix.Editor.BaiduSEM.Valid
     /// </summary>
     public class ValidCommon
     {
+        private static readonly ILog Log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         #region 校验通配符
         private static string mStr_UnMatchedBrackets = "UNMATCHED_BRACKETS";
         private static string mStr_UnMatchedSpecialCharacter = "UNMATCHED_SPECIAL_CHARACTER";
