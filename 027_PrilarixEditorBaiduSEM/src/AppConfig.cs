@@ -7,6 +7,8 @@ using System;
 using System.Collections.Generic;
 using EPlatform = Prilarix.Common.EPlatform;
 using EProduct = QuaveNor.EProduct;
+using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
+using EDataScopeLevel = QuaveNor.Ellanix.PermissionService.EDataScopeLevel;
 
 namespace Prilarix.Editor.BaiduSEM
 {

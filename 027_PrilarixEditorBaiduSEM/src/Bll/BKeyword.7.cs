@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +8,7 @@ using System.Text;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
-    public class BKeyword
+    public partial class BKeyword
     {
         public static void PasteFromGrid(Progress aProgress, Dictionary<long, List<long>> aDic, List<SqlColumn> sqlColumns, char spltChar
             , ref StringBuilder _Builder

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    public class BGroup
+    public partial class BGroup
     {
         /// <summary>
         /// Undoes pending local changes for each group read by the source command. Rows are read in
