@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Per;
 using QuaveNor.Ellanix.Soft;
 using System;
@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Interop;
 using EPlatform = Prilarix.Common.EPlatform;
+using EProduct = QuaveNor.EProduct;
 
 namespace Prilarix.Baidu.Feed
 {

@@ -1,11 +1,12 @@
 using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Account;
+using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4.Permission;
 using System;
 using System.Collections.Generic;
 using EPlatform = Prilarix.Common.EPlatform;
+using EProduct = QuaveNor.EProduct;
 
 namespace Prilarix.Editor.BaiduSEM
 {

@@ -8,13 +8,14 @@ using System.Windows.Interop;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using QuaveNor.Ellanix.Per;
-using QuaveNor.Ellanix.Account;
+using static QuaveNor.Ellanix.Account;
 using Prilarix.Common;
 using QuaveNor.Ellanix.Soft;
 using QuaveNor.BelnoDex;
 using QuaveNor.BelnoDex.Account;
 using Diagnostics;
 using EPlatform = Prilarix.Common.EPlatform;
+using EProduct = QuaveNor.EProduct;
 
 namespace Prilarix.HuiChuan
 {
