@@ -10,6 +10,7 @@ using log4net;
 using Prilarix.Common;
 using Prilarix.Data.V3.Kuaishou;
 using Prilarix.Data.V3.Ellanix;
+using static QuaveNor.Ellanix.PermissionService;
 using Prilarix.KuaiShou.Model;
 using QuaveNor.v3;
 
@@ -23,7 +24,7 @@ namespace Prilarix.KuaiShou
         /// <summary>
         /// 当前产品模块
         /// </summary>
-        public const EProduct ProductType = EProduct.Kuaishou;
+        public const EProduct ProductType = EProduct.XL_Edit_KuaishouFeed;
 
         /// <summary>
         /// 所属平台

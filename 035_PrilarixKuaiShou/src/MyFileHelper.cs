@@ -1,6 +1,5 @@
 using System;
 using System.Security.Cryptography;
-using Prilarix.Data.V3.Model;
 using System.IO;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;

@@ -19,7 +19,7 @@ namespace Prilarix.QianChuan
     {
         public const EProduct ProductType = (EProduct)308;
 
-        public const EPlatform Plat = EPlatform.Qianchuan;
+        public const EPlatform Plat = EPlatform.QianChuan;
 
         public const string ProductName = "garritor";
 
@@ -56,7 +56,7 @@ namespace Prilarix.QianChuan
         /// <summary>
         /// Shared mutable list with no locking of its own; callers coordinate access themselves.
         /// </summary>
-        public static List<SDK.Xiaolu.V4.Account.AccItem> AccountList = new List<SDK.Xiaolu.V4.Account.AccItem>();
+        public static List<QuaveNor.Ellanix.V4.Account.AccItem> AccountList = new List<QuaveNor.Ellanix.V4.Account.AccItem>();
 
         /// <summary>
         /// 账户过滤器,为空时表示没过滤器
@@ -67,7 +67,7 @@ namespace Prilarix.QianChuan
         /// 设定账户过滤
         /// </summary>
         /// <param name="accItems"></param>
-        public static void SetAccFilter(List<SDK.Xiaolu.V4.Account.AccItem> accItems)
+        public static void SetAccFilter(List<QuaveNor.Ellanix.V4.Account.AccItem> accItems)
         {
             // The dictionary itself is the lock, so SetAccFilter and IsFilterAcc never see a
             // half-rebuilt filter.

@@ -90,7 +90,7 @@ namespace Prilarix.QianChuan
                 if (_invokingThreads.ContainsKey(threadId))
                 {
                     string message = StringTable.StringTable.GetString(312) + aMethodName;
-                    LogHolder.Logger.Error(message);
+                    LogHolder.Log.Error(message);
                 }
                 else
                 {
@@ -99,7 +99,7 @@ namespace Prilarix.QianChuan
             }
             catch (Exception ex)
             {
-                LogHolder.Logger.Error(StringTable.StringTable.GetString(338), ex);
+                LogHolder.Log.Error(StringTable.StringTable.GetString(338), ex);
             }
         }
 
@@ -114,7 +114,7 @@ namespace Prilarix.QianChuan
             }
             catch (Exception ex)
             {
-                LogHolder.Logger.Error(StringTable.StringTable.GetString(346), ex);
+                LogHolder.Log.Error(StringTable.StringTable.GetString(346), ex);
             }
         }
 
@@ -179,11 +179,11 @@ namespace Prilarix.QianChuan
         {
             if (!string.IsNullOrEmpty(aMethodName))
             {
-                LogHolder.Logger.Error(aInvokeName + StringTable.StringTable.GetString(372) + aMethodName, aException);
+                LogHolder.Log.Error(aInvokeName + StringTable.StringTable.GetString(372) + aMethodName, aException);
             }
             else
             {
-                LogHolder.Logger.Error(aInvokeName, aException);
+                LogHolder.Log.Error(aInvokeName, aException);
             }
         }
     }

@@ -85,7 +85,7 @@ namespace Prilarix.QianChuan
             {
                 // Any failure here is only logged, so a debug popup problem never stops the event
                 // from being sent.
-                LogHolder.Logger.Error(StringTable.StringTable.GetString(82), ex);
+                LogHolder.Log.Error(StringTable.StringTable.GetString(82), ex);
             }
         }
 
@@ -121,7 +121,7 @@ namespace Prilarix.QianChuan
             }
             catch (Exception ex)
             {
-                LogHolder.Logger.Error(StringTable.StringTable.GetString(196), ex);
+                LogHolder.Log.Error(StringTable.StringTable.GetString(196), ex);
             }
         }
 
@@ -189,7 +189,7 @@ namespace Prilarix.QianChuan
                 {
                     // Exceptions are caught inside the work item because an unhandled exception on
                     // a pool thread would end the process.
-                    LogHolder.Logger.Error(StringTable.StringTable.GetString(3980), ex);
+                    LogHolder.Log.Error(StringTable.StringTable.GetString(3980), ex);
                 }
             });
         }

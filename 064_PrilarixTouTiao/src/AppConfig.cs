@@ -4,7 +4,7 @@ using Prilarix.Common;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Data.V3.Ellanix;
-using QuaveNor.Ellanix.V4.Track;
+using static QuaveNor.Ellanix.V4.Track;
 
 namespace Prilarix.TouTiao
 {
@@ -14,9 +14,9 @@ namespace Prilarix.TouTiao
     /// </summary>
     public class AppConfig
     {
-        public const EProduct ProductType = EProduct.eToutiaoFeed;
-        public static EProduct StartProductType = EProduct.eToutiaoFeed;
-        public const EPlatform Plat = EPlatform.pt_ToutiaoAdFeed;
+        public const EProduct ProductType = EProduct.XL_Edit_ToutiaoFeed;
+        public static EProduct StartProductType = EProduct.XL_Edit_ToutiaoFeed;
+        public const EPlatform Plat = EPlatform.TouTiao;
 
         public const string ProductName = "小鹿头条助手";
         public const string UpdateConfigLogHost = "https://update.product-site.example/product/update/toutiaofeed";

@@ -3,10 +3,9 @@ using System;
 using System.Windows;
 using System.Windows.Interop;
 using Prilarix.Common;
-using QuaveNor.Ellanix.V4.Track;
+using static QuaveNor.Ellanix.V4.Track;
 using System.IO;
-using QuaveNor.Ellanix.V4.Track.Event;
-using QuaveNor.Ellanix.V4.Track.Upload;
+using static QuaveNor.Ellanix.V4.Track.Event;
 using QuaveNor.Ellanix.V4;
 
 namespace Prilarix.TouTiao
@@ -32,7 +31,7 @@ namespace Prilarix.TouTiao
         /// exists under the program folder. The file is checked once per process, and the result is
         /// cached in the two flags.
         /// </summary>
-        private static void Show(Model o)
+        private static void Show(Track.Event.Model o)
         {
             try
             {
@@ -112,9 +111,9 @@ namespace Prilarix.TouTiao
         {
             try
             {
-                string sPID = ((int)EProject.eToutiaoFeed).ToString();
+                string sPID = ((int)AppConfig.ProductType).ToString();
 
-                Model mdl = new Model
+                Track.Event.Model mdl = new Track.Event.Model
                 {
                     en = EventName.Click,
                     et = aEventTag,
@@ -151,9 +150,9 @@ namespace Prilarix.TouTiao
             {
                 try
                 {
-                    string sPID = ((int)EProject.eToutiaoFeed).ToString();
+                    string sPID = ((int)AppConfig.ProductType).ToString();
 
-                    Model mdl = new Model
+                    Track.Event.Model mdl = new Track.Event.Model
                     {
                         en = EventName.Show,
                         et = aEventTag,

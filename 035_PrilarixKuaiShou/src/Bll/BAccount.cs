@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using QuaveNor.V3.KuaiShou;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Kuaishou = Prilarix.Data.V3.KuaiShou;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 
 namespace Prilarix.KuaiShou.Bll
 {

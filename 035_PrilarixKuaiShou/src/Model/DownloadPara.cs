@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Data.V3.Model;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.KuaiShou.Model
@@ -34,7 +33,7 @@ namespace Prilarix.KuaiShou.Model
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return EPlatform.KS;
+                return EPlatform.KuaiShou;
             }
         }
         public long AccID

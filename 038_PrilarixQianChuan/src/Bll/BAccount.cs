@@ -37,7 +37,7 @@ namespace Prilarix.QianChuan.Bll {
                 // same time can both pass the check and both insert.
                 Account.Insert(Account.PlatId == plat, Account.AccountId == aid, Account.AccountName == accname).ExecuteNonQuery(DBKeyHelper.GetDBIndex(aid));
             } catch(Exception e) {
-                LogHolder.Logger.Error("InsertExists", e);
+                LogHolder.Log.Error("InsertExists", e);
             }
         }
 

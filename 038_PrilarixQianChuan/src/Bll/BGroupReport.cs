@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.QianChuan;
+using static Prilarix.Data.V3.QianChuan;
 using Prilarix.Data.V3.Qianchuan;
 
 
-using Prilarix.QianChuan.Enums;
 using QuaveNor.v3;
-using Prilarix.SDKV4.Ellanix;
 using Prilarix.Common;
 
 namespace Prilarix.QianChuan.Bll

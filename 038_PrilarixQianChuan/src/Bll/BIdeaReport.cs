@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Prilarix.Data.V3.QianChuan;
+using static Prilarix.Data.V3.QianChuan;
 using Prilarix.Data.V3;
 
 /// <summary>

@@ -6,7 +6,6 @@ using Prilarix.Data.V3.Ellanix;
 using System.Data;
 using System.Data.SqlClient;
 using Prilarix.QianChuan.Helper;
-using Prilarix.Data.V3.Ellanix.Entity.Qianchuan;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.V4;
 namespace Prilarix.QianChuan.Bll

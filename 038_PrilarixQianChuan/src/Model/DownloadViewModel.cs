@@ -1,4 +1,3 @@
-using Prilarix.Data.V3.Ellanix.Model;
 using Prilarix.Control;
 
 namespace Prilarix.QianChuan.Model

@@ -6,7 +6,6 @@ namespace Prilarix.TouTiao.Helper
     using Prilarix.Data.V3.Ellanix;
     using QuaveNor;
     using QuaveNor.Ellanix.V4;
-    using QuaveNor.Ellanix.V4.Report;
 
     /// <summary>
     /// 数据库Key封装
@@ -35,7 +34,7 @@ namespace Prilarix.TouTiao.Helper
         public static DBIndex GetDBReportIndex()
         {
             DBIndex dbIndex =
-                Prilarix.Data.V3.TouTiaoReport.GetDBIndex(ConfigEvents.UserId, ConfigEvents.GroupId, 6);
+                Prilarix.Data.V3.TouTiaoReport.GetDBIndex(User.UserId, User.OrgId, 6);
             return dbIndex;
         }
         /// <summary>
