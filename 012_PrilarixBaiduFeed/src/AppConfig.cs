@@ -1,8 +1,7 @@
 using Prilarix.Common;
 using QuaveNor;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Per;
-using QuaveNor.Ellanix.Soft;
+using static QuaveNor.Ellanix.PermissionService;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,7 +18,7 @@ namespace Prilarix.Baidu.Feed
         /// <summary>
         /// 发布的产品类型
         /// </summary>
-        public const EProduct ProductType = EProduct.jwbaidufeed;
+        public const EProduct ProductType = EProduct.XL_Edit_BaiduFeed;
 
         /// <summary>
         /// 产品名称
@@ -29,7 +28,7 @@ namespace Prilarix.Baidu.Feed
         /// <summary>
         /// 启动产品类型
         /// </summary>
-        public static EProduct StartProductType = EProduct.xlclient;
+        public static EProduct StartProductType = EProduct.None;
 
         /// <summary>
         /// 当前权限
@@ -74,7 +73,7 @@ namespace Prilarix.Baidu.Feed
         /// <summary>
         /// 启动产品英文名
         /// </summary>
-        public static EProduct EProductStartType = EProduct.xlclient;
+        public static EProduct EProductStartType = EProduct.None;
 
         /// <summary>
         /// 平台启动标识
@@ -100,7 +99,7 @@ namespace Prilarix.Baidu.Feed
         /// 平台ID 百度推广接口：9
         /// 接口登录标识
         /// </summary>
-        public const EPlatform Plat = EPlatform.baidufeed;
+        public const EPlatform Plat = EPlatform.BaiduFeed;
 
         /// <summary>
         /// 素材任务下载进度池

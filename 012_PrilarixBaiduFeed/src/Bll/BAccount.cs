@@ -2,10 +2,9 @@ using System;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Common;
-using Mylog4net.Log4net;
 using Prilarix.Data.V3.Ellanix;
 using System.Collections.Generic;
-using DBKeyHelper = Prilarix.Baidu.Feed.Core.DBKeyHelper;
+using DBKeyHelper = Prilarix.Baidu.Feed.DBKeyHelper;
 namespace Prilarix.Baidu.Feed.Bll
 {
     /// <summary>
@@ -83,7 +82,7 @@ namespace Prilarix.Baidu.Feed.Bll
                 // All failures, including failures in choosing the database, end here. The method
                 // returns normally after logging, so partial work such as the description insert
                 // stays in place.
-                LogHelper.Error($"AccountInsertExists", ex);
+                LogHelper.Log.Error($"AccountInsertExists", ex);
             }
 
         }
@@ -155,7 +154,7 @@ namespace Prilarix.Baidu.Feed.Bll
             {
                 // Failures are logged and swallowed, so the caller gets no signal that the tags
                 // were not saved.
-                LogHelper.Error($"TagInsert", ex);
+                LogHelper.Log.Error($"TagInsert", ex);
             }
         }
 
@@ -426,7 +425,7 @@ namespace Prilarix.Baidu.Feed.Bll
                 // Any failure, whether in the query or in turning the value into an int, is logged
                 // and reported as null. Null therefore means "could not read", and a real status
                 // value is never null.
-                LogHelper.Error($"AccStatus", ex);
+                LogHelper.Log.Error($"AccStatus", ex);
                 return null;
             }
         }

@@ -1,5 +1,5 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using static Prilarix.Data.V3.BaiduFeed;
 using System.Collections.Generic;
 
 namespace Prilarix.Baidu.Feed.Bll

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor.Feed.Baidu.Model;
-using Prilarix.Common.APIHelper;
-using Prilarix.Common.DES;
-using Prilarix.Common.Helper;
-using Prilarix.Common.Model;
 using Prilarix.Control;
 
-using Prilarix.Data.V3.BaiduFeed;
+using static Prilarix.Data.V3.BaiduFeed;
 
 using Prilarix.Data.V3;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using static Prilarix.Data.V3.BaiduFeed;
 using QuaveNor.Feed.Baidu;
 using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Report.Selector;

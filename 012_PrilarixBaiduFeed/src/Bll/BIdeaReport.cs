@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using Prilarix.Common;
-using Prilarix.Common.Ex;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using static Prilarix.Data.V3.BaiduFeed;
 using QuaveNor.Report;
-using QuaveNor.Report.Baidu;
 
 namespace Prilarix.Baidu.Feed.Bll
 {

@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using static Prilarix.Data.V3.BaiduFeed;
 using Prilarix.Common;
-using Prilarix.Common.Form;
 using Prilarix.Data.V3.Baidufeed;
 
 namespace Prilarix.Baidu.Feed.Bll

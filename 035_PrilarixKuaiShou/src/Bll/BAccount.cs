@@ -191,7 +191,7 @@ namespace Prilarix.KuaiShou.Bll
                 // Every failure in the lookup or the insert is logged and swallowed, so callers
                 // get no signal that the account was not recorded. The method is meant as
                 // best-effort bookkeeping.
-                LogHelper.logger.Error(Resource.EAddAccount, ex);
+                AppLog.Log.Error(Resource.EAddAccount, ex);
             }
         }
 

@@ -1,12 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Toutiao.Model;
-using Prilarix.Data.V3.Toutiao.BLL;
-using Prilarix.Data.Xiaolu.Model;
-using Prilarix.Data.Xiaolu.BLL;
 using Prilarix.Common;
-using Prilarix.Data.Toutiao.BLL;
-using Prilarix.Data.Toutiao.Model;
 using log4net;
 using QuaveNor.Model;
 
