@@ -55,7 +55,7 @@ namespace Prilarix.Baidu.Feed
                         }
                         catch (Exception ex)
                         {
-                            LogHelper.Error("InvokeHelper.BeginInvoke error", ex);
+                            LogHelper.Log.Error("InvokeHelper.BeginInvoke error", ex);
                         }
                     }), aPriority);
                 }
@@ -64,7 +64,7 @@ namespace Prilarix.Baidu.Feed
             {
                 // Also catches the missing-Application exception above, so a call made with no
                 // running application is only logged.
-                LogHelper.Error("InvokeHelper.BeginInvoke error", ex);
+                LogHelper.Log.Error("InvokeHelper.BeginInvoke error", ex);
             }
         }
 
@@ -107,14 +107,14 @@ namespace Prilarix.Baidu.Feed
                         }
                         catch (Exception ex)
                         {
-                            LogHelper.Error("InvokeHelper.Invoke error", ex);
+                            LogHelper.Log.Error("InvokeHelper.Invoke error", ex);
                         }
                     }, aPriority);
                 }
             }
             catch (Exception ex)
             {
-                LogHelper.Error("InvokeHelper.Invoke error", ex);
+                LogHelper.Log.Error("InvokeHelper.Invoke error", ex);
             }
         }
 
@@ -133,7 +133,7 @@ namespace Prilarix.Baidu.Feed
                 if (_SyncMethodNameDic.ContainsKey(k))
                 {
                     string msg = "线程上下文嵌套，不起作用：" + aMethodName;
-                    LogHelper.Error(msg);
+                    LogHelper.Log.Error(msg);
                 }
                 else
                 {
@@ -142,7 +142,7 @@ namespace Prilarix.Baidu.Feed
             }
             catch (Exception ex)
             {
-                LogHelper.Error("SetSyncMethodName", ex);
+                LogHelper.Log.Error("SetSyncMethodName", ex);
             }
         }
 
@@ -159,7 +159,7 @@ namespace Prilarix.Baidu.Feed
             }
             catch (Exception ex)
             {
-                LogHelper.Error("SyncMethodNameHasValue", ex);
+                LogHelper.Log.Error("SyncMethodNameHasValue", ex);
             }
         }
 
@@ -234,11 +234,11 @@ namespace Prilarix.Baidu.Feed
         {
             if (!string.IsNullOrEmpty(aMethodName))
             {
-                LogHelper.Error($"{aInvokeName} {aMethodName}", aEx);
+                LogHelper.Log.Error($"{aInvokeName} {aMethodName}", aEx);
             }
             else
             {
-                LogHelper.Error($"{aInvokeName}", aEx);
+                LogHelper.Log.Error($"{aInvokeName}", aEx);
             }
         }
     }

@@ -102,7 +102,7 @@ namespace Prilarix.Baidu.Feed
             }
             catch (Exception ex)
             {
-                LogHelper.Error("ClearTask", ex);
+                LogHelper.Log.Error("ClearTask", ex);
             }
 
         }
@@ -117,7 +117,7 @@ namespace Prilarix.Baidu.Feed
             }
             catch (Exception ex)
             {
-                LogHelper.Error("AddTask", ex);
+                LogHelper.Log.Error("AddTask", ex);
             }
         }
 
@@ -178,7 +178,7 @@ namespace Prilarix.Baidu.Feed
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.Error("ConsumeTask", ex);
+                    LogHelper.Log.Error("ConsumeTask", ex);
                 }
             }
         }
@@ -194,7 +194,7 @@ namespace Prilarix.Baidu.Feed
             }
             catch (Exception ex)
             {
-                LogHelper.Error("AsyncInvokeWork", ex);
+                LogHelper.Log.Error("AsyncInvokeWork", ex);
                 //NOTE 本方法不会抛出异常
                 return;
             }

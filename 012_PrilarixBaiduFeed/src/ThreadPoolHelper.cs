@@ -28,11 +28,11 @@ namespace Prilarix.Baidu.Feed
                 {
                     if (string.IsNullOrEmpty(MethodName))
                     {
-                        LogHelper.Error("ThreadPoolHelper.Work", ex);
+                        LogHelper.Log.Error("ThreadPoolHelper.Work", ex);
                     }
                     else
                     {
-                        LogHelper.Error(MethodName, ex);
+                        LogHelper.Log.Error(MethodName, ex);
                     }
                 }
             });
@@ -55,11 +55,11 @@ namespace Prilarix.Baidu.Feed
                 {
                     if (string.IsNullOrEmpty(MethodName))
                     {
-                        LogHelper.Error("ThreadPoolHelper.Work", ex);
+                        LogHelper.Log.Error("ThreadPoolHelper.Work", ex);
                     }
                     else
                     {
-                        LogHelper.Error(MethodName, ex);
+                        LogHelper.Log.Error(MethodName, ex);
                     }
                 }
             });

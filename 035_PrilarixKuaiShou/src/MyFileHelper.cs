@@ -39,7 +39,7 @@ namespace Prilarix.KuaiShou
             {
                 // On any failure the name comes back without the extension, so callers must handle
                 // that shape too.
-                MLog.Error("FullfileNameAttachNum", ex);
+                AppLog.Log.Error("FullfileNameAttachNum", ex);
                 return aFileName;
             }
         }

@@ -29,11 +29,11 @@ namespace Prilarix.KuaiShou
                     // which caller failed.
                     if (string.IsNullOrEmpty(MethodName))
                     {
-                        MLog.Error("ThreadPoolHelper.Work", ex);
+                        AppLog.Log.Error("ThreadPoolHelper.Work", ex);
                     }
                     else
                     {
-                        MLog.Error(MethodName, ex);
+                        AppLog.Log.Error(MethodName, ex);
                     }
                 }
             });
@@ -54,11 +54,11 @@ namespace Prilarix.KuaiShou
                 {
                     if (string.IsNullOrEmpty(MethodName))
                     {
-                        MLog.Error("ThreadPoolHelper.Work", ex);
+                        AppLog.Log.Error("ThreadPoolHelper.Work", ex);
                     }
                     else
                     {
-                        MLog.Error(MethodName, ex);
+                        AppLog.Log.Error(MethodName, ex);
                     }
                 }
             });

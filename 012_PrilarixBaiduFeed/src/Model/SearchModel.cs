@@ -15,8 +15,8 @@ namespace Prilarix.Baidu.Feed.Model
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SearchModel()
         {
-            // The default is EPlatform.NULL, not the enum's zero value.
-            PlatformType = EPlatform.NULL;
+            // The default is EPlatform.None, not the enum's zero value.
+            PlatformType = EPlatform.None;
         }
     }
 }

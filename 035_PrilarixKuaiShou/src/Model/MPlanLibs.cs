@@ -284,15 +284,15 @@ namespace Prilarix.KuaiShou.Model
 
                 // StartDate is only honoured when EndDate is not the MyTools.EndDateTime value;
                 // otherwise the search begins from now plus the interval.
-                if (KuaiShou.Common.MyTools.GetDateTimeDaysDiff(EndDate, KuaiShou.Common.MyTools.EndDateTime) != 0)
+                if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeDaysDiff(EndDate, Prilarix.HuiChuan.Common.MyTools.EndDateTime) != 0)
                 {
-                    if (KuaiShou.Common.MyTools.GetDateTimeMinutesDiff(nowDate, StartDate) < 0)
+                    if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(nowDate, StartDate) < 0)
                     {
                         nowDate = StartDate;
                     }
                 }
 
-                if (KuaiShou.Common.MyTools.GetDateTimeDaysDiff(nowDate, EndDate) > 0)
+                if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeDaysDiff(nowDate, EndDate) > 0)
                 {
                     return null;
                 }
@@ -318,7 +318,7 @@ namespace Prilarix.KuaiShou.Model
 
                 // A StartDate that is still ahead of the found slot replaces it as is, without
                 // checking it against the grid.
-                if (StartDate >= nowDate && KuaiShou.Common.MyTools.GetDateTimeDaysDiff(EndDate, KuaiShou.Common.MyTools.EndDateTime) != 0)
+                if (StartDate >= nowDate && Prilarix.HuiChuan.Common.MyTools.GetDateTimeDaysDiff(EndDate, Prilarix.HuiChuan.Common.MyTools.EndDateTime) != 0)
                 {
                     nowDate = StartDate;
                 }
@@ -386,20 +386,20 @@ namespace Prilarix.KuaiShou.Model
 
                         // With no interval, a selected slot in nowDate's own hour is taken at its
                         // hour start.
-                        if (intervalue <= 0 && KuaiShou.Common.MyTools.GetDateTimeHoursDiff(hotime, nowDate) == 0)
+                        if (intervalue <= 0 && Prilarix.HuiChuan.Common.MyTools.GetDateTimeHoursDiff(hotime, nowDate) == 0)
                         {
                             returnDate = hotime;
                             bFlag = true;
                             break;
                         }
-                        else if (KuaiShou.Common.MyTools.GetDateTimeMinutesDiff(nowDate, hotime) > 0
-                            && KuaiShou.Common.MyTools.GetDateTimeMinutesDiff(nowDate, hotime.AddHours(1)) <= 0)
+                        else if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(nowDate, hotime) > 0
+                            && Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(nowDate, hotime.AddHours(1)) <= 0)
                         {
                             returnDate = nowDate;
                             bFlag = true;
                             break;
                         }
-                        else if (KuaiShou.Common.MyTools.GetDateTimeMinutesDiff(hotime, nowDate) > 0)
+                        else if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(hotime, nowDate) > 0)
                         {
                             returnDate = hotime;
                             bFlag = true;

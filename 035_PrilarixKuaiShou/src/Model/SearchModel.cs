@@ -13,7 +13,7 @@ namespace Prilarix.KuaiShou.Model
         {
             // Defaults mean all platforms and empty text, while IsSearchEnable stays null for not
             // yet set.
-            this.PlatformType = EPlatform.All;
+            this.PlatformType = EPlatform.NotLimit;
             this.SearchText = string.Empty;
         }
     }

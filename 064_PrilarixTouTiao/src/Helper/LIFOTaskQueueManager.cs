@@ -111,7 +111,7 @@ namespace Prilarix.TouTiao.Helper
             }
             catch (Exception ex)
             {
-                LogHelper.Error("取消任务出错", ex);
+                PubGlobal.Log.Error("取消任务出错", ex);
             }
         }
 
@@ -127,7 +127,7 @@ namespace Prilarix.TouTiao.Helper
             }
             catch (Exception ex)
             {
-                LogHelper.Error("加入任务出错", ex);
+                PubGlobal.Log.Error("加入任务出错", ex);
             }
         }
 
@@ -191,7 +191,7 @@ namespace Prilarix.TouTiao.Helper
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.Error("任务启动前的取消出现问题", ex);
+                    PubGlobal.Log.Error("任务启动前的取消出现问题", ex);
                 }
             }
         }
@@ -205,7 +205,7 @@ namespace Prilarix.TouTiao.Helper
             }
             catch (Exception ex)
             {
-                LogHelper.Error("获取任务参数出错", ex);
+                PubGlobal.Log.Error("获取任务参数出错", ex);
             }
             finally
             {

@@ -25,11 +25,11 @@ namespace Prilarix.TouTiao.Helper
                     // With no method name, a generic message is logged instead of an empty one.
                     if (string.IsNullOrEmpty(MethodName))
                     {
-                        LogHelper.Error("线程池任务调用出错", ex);
+                        PubGlobal.Log.Error("线程池任务调用出错", ex);
                     }
                     else
                     {
-                        LogHelper.Error(MethodName, ex);
+                        PubGlobal.Log.Error(MethodName, ex);
                     }
                 }
             });
@@ -54,11 +54,11 @@ namespace Prilarix.TouTiao.Helper
                 {
                     if (string.IsNullOrEmpty(MethodName))
                     {
-                        LogHelper.Error("线程池任务调用出错", ex);
+                        PubGlobal.Log.Error("线程池任务调用出错", ex);
                     }
                     else
                     {
-                        LogHelper.Error(MethodName, ex);
+                        PubGlobal.Log.Error(MethodName, ex);
                     }
                 }
             });

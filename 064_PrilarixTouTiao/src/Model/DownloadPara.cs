@@ -5,7 +5,7 @@ namespace Prilarix.TouTiao.Model
         /// <summary>
         /// Read-only and always Toutiao, so every request targets that platform.
         /// </summary>
-        public Prilarix.Common.EPlatform Platform { get { return Prilarix.Common.EPlatform.Toutiao; } }
+        public Prilarix.Common.EPlatform Platform { get { return Prilarix.Common.EPlatform.TouTiao; } }
         public long AccID { get; set; }
         public string AccName { get; set; }
         public bool FilterPlan { get; set; }

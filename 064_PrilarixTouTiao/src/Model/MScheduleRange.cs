@@ -112,11 +112,11 @@ namespace Prilarix.TouTiao.Model
                 now = now.AddMinutes((double)intervalue);
                 // A future StartDate replaces now only when EndDate differs from
                 // MyTools.EndDateTime.
-                if (Common.MyTools.GetDateTimeDaysDiff(EndDate, Common.MyTools.EndDateTime) != 0 && Common.MyTools.GetDateTimeMinutesDiff(now, StartDate) < 0)
+                if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeDaysDiff(EndDate, Prilarix.HuiChuan.Common.MyTools.EndDateTime) != 0 && Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(now, StartDate) < 0)
                 {
                     now = StartDate;
                 }
-                if (Common.MyTools.GetDateTimeDaysDiff(now, EndDate) > 0)
+                if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeDaysDiff(now, EndDate) > 0)
                 {
                     return null;
                 }
@@ -132,7 +132,7 @@ namespace Prilarix.TouTiao.Model
                     now = new DateTime(now.Year, now.Month, now.Day);
                     now = now.AddDays(1.0);
                 }
-                if (StartDate >= now && Common.MyTools.GetDateTimeDaysDiff(EndDate, Common.MyTools.EndDateTime) != 0)
+                if (StartDate >= now && Prilarix.HuiChuan.Common.MyTools.GetDateTimeDaysDiff(EndDate, Prilarix.HuiChuan.Common.MyTools.EndDateTime) != 0)
                 {
                     now = StartDate;
                 }
@@ -186,21 +186,21 @@ namespace Prilarix.TouTiao.Model
                             DateTime SchedulerTime = time.AddHours((double)j);
                             // With no interval, a slot in the same hour as testTime is taken at
                             // its exact start.
-                            if (intervalue <= 0 && Common.MyTools.GetDateTimeHoursDiff(SchedulerTime, testTime) == 0)
+                            if (intervalue <= 0 && Prilarix.HuiChuan.Common.MyTools.GetDateTimeHoursDiff(SchedulerTime, testTime) == 0)
                             {
                                 select = SchedulerTime;
                                 result = true;
                                 break;
                             }
                             // If testTime is inside the slot's hour, testTime itself is returned.
-                            if (Common.MyTools.GetDateTimeMinutesDiff(testTime, SchedulerTime) > 0 && Common.MyTools.GetDateTimeMinutesDiff(testTime, SchedulerTime.AddHours(1.0)) <= 0)
+                            if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(testTime, SchedulerTime) > 0 && Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(testTime, SchedulerTime.AddHours(1.0)) <= 0)
                             {
                                 select = testTime;
                                 result = true;
                                 break;
                             }
                             // Otherwise the first slot starting after testTime is returned.
-                            if (Common.MyTools.GetDateTimeMinutesDiff(SchedulerTime, testTime) > 0)
+                            if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(SchedulerTime, testTime) > 0)
                             {
                                 select = SchedulerTime;
                                 result = true;

@@ -10,7 +10,7 @@ namespace Prilarix.TouTiao.Model
         /// </summary>
         public SearchModel()
         {
-            PlatformType = Prilarix.Common.EPlatform.AllPlatform;
+            PlatformType = Prilarix.Common.EPlatform.NotLimit;
             SearchText = string.Empty;
         }
     }
