@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WPF = System.Windows;
-using Prilarix.Baidu.Feed.Audience;
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
@@ -13,7 +12,6 @@ using Prilarix.Data.V3.XiaoLu;
 using QuaveNor.V3.XiaoLu;
 using log4net.Util;
 using Prilarix.Control;
-using Prilarix.Baidu.FeedKeyword;
 
 namespace Prilarix.Baidu.Feed.Helper
 {
