@@ -1,6 +1,5 @@
 using System;
 using System.Security.Cryptography;
-using Prilarix.Data.V3.Model;
 using System.IO;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
@@ -40,7 +39,7 @@ namespace Prilarix.KuaiShou
             {
                 // On any failure the name comes back without the extension, so callers must handle
                 // that shape too.
-                MLog.Error("FullfileNameAttachNum", ex);
+                AppLog.Log.Error("FullfileNameAttachNum", ex);
                 return aFileName;
             }
         }
