@@ -1,5 +1,4 @@
 using Prilarix.Common.Extensions;
-using JwDiv2;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -81,7 +80,7 @@ namespace Prilarix.Control
             {
                 // Failures are logged and swallowed, so construction never throws, but the control
                 // may be left only partly wired.
-                Logging.Logger.Control.Error("VBHN0VW7XI", ex);
+                Logging.LogHolder.Control.Error("VBHN0VW7XI", ex);
             }
         }
         /// <summary>
@@ -122,7 +121,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.Logger.Control.Error("Q9Y7XPFNWGL6", ex);
+                Logging.LogHolder.Control.Error("Q9Y7XPFNWGL6", ex);
             }
         }
         /// <summary>
@@ -137,7 +136,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.Logger.Control.Error("JCFGU87B3YRD", ex);
+                Logging.LogHolder.Control.Error("JCFGU87B3YRD", ex);
             }
         }
         /// <summary>
@@ -189,7 +188,7 @@ namespace Prilarix.Control
             {
                 // Returning null here makes a submit act as if nothing were ticked, so the filter
                 // is closed rather than submitted.
-                Logging.Logger.Control.Error("XQMTEK2TOYP", ex);
+                Logging.LogHolder.Control.Error("XQMTEK2TOYP", ex);
                 //返回结果
                 return null;
             }
@@ -213,7 +212,7 @@ namespace Prilarix.Control
             catch (Exception ex)
             {
                 // On failure the description is empty, but the filter is still submitted.
-                Logging.Logger.Control.Error("I8P3YGEBDA6T", ex);
+                Logging.LogHolder.Control.Error("I8P3YGEBDA6T", ex);
                 //返回结果
                 return string.Empty;
             }
@@ -257,7 +256,7 @@ namespace Prilarix.Control
             catch (Exception ex)
             {
                 // The tag logged here is the same one passed to InvokeHelper.
-                Logging.Logger.Control.Error("52696A5050F0", ex);
+                Logging.LogHolder.Control.Error("52696A5050F0", ex);
             }
         }
     }

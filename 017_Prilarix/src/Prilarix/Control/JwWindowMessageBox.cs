@@ -5,13 +5,14 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using System.Windows.Input;
-using Microsoft.Windows.Shell;
+using System.Windows.Shell;
 using Prilarix;
+using Prilarix.Control.Commands;
 using Brush = System.Windows.Media.Brush;
 using Image = System.Windows.Controls.Image;
 using KeyEventArgs = System.Windows.Input.KeyEventArgs;
 using MessageBox = System.Windows.MessageBox;
-using SystemCommands = Microsoft.Windows.Shell.SystemCommands;
+using SystemCommands = System.Windows.SystemCommands;
 
 namespace Prilarix.Control
 {
@@ -213,7 +214,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.Logger.Control.Error("JwMessageBox.Window_ContentRendered", ex);
+                Logging.LogHolder.Control.Error("JwMessageBox.Window_ContentRendered", ex);
             }
         }
 
@@ -287,7 +288,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.Logger.Control.Error("JwMessageBox.ShowDialog", ex);
+                Logging.LogHolder.Control.Error("JwMessageBox.ShowDialog", ex);
                 // On failure the error is logged and false is returned, not thrown.
                 return false;
             }
