@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using Prilarix.Baidu.Feed;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Log;
 using QuaveNor.Ellanix;
-using static QuaveNor.Ellanix.Per;
 using ResPersResponse = QuaveNor.Ellanix.User.ResPersResponse;
 
 namespace Prilarix.Baidu.Feed.Client

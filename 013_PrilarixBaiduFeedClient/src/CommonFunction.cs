@@ -1,10 +1,6 @@
-using Prilarix.Baidu.Feed.Http;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Baidu.DependencyObject;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Feed.Baidu.Service;
-using QuaveNor.MaterialDataService;
-using QuaveNor.v4.Xiaolu.Service.Real;
+using QuaveNor.Baidu.Feed.Model;
 using System;
 using System.Collections.Generic;
 
@@ -15,9 +11,8 @@ using System.Windows;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using System.Collections;
-using Prilarix.ServiceProvider;
 using System.Linq;
 
 

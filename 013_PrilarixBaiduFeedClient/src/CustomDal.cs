@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.XiaoLu;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Controls;

@@ -9,8 +9,9 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Ellanix.Cloud;
-using QuaveNor.Ellanix.Material;
+using QuaveNor.Baidu.Feed.Model;
+using static QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Material;
 using QuaveNor.Ellanix.V4;
 
 internal partial class Helper

@@ -1,4 +1,3 @@
-using Prilarix.Baidu.Feed.Client.Tooler;
 using Prilarix.Common;
 using QuaveNor;
 using log4net;

@@ -11,8 +11,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Organization;
-using QuaveNor.Ellanix.Per;
 
 namespace Prilarix.Baidu.Feed.Client
 {

@@ -1,13 +1,9 @@
 using Prilarix.Baidu.Feed;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Common;
-using Prilarix.Control.JwTreeView;
+using static Prilarix.Control.JwTreeView;
 using Prilarix.Data;
-using Prilarix.Enums;
 using static QuaveNor.Account;
-using Privonex.IPC.SDK.Model;
-using Privonex.IPC.SDK.Model.Acc;
-using Privonex.IPC.SDK.Model.Soft;
 using Logging;
 using System;
 using System.Collections.Generic;

@@ -2,17 +2,12 @@ using Prilarix.Common;
 using Prilarix.Data;
 using static QuaveNor.Account;
 using System;
-using Privonex.ClientShell.V2;
-using Privonex.IPC.SDK.Model.Soft;
-using Privonex.ClientShell.V2.Manager;
 using Prilarix.Baidu.Feed;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common.ClientShell;
 using AccountEvents;
 using PaymentSessionEvents;
 using Logging;
-using Privonex.IPC.SDK.Model;
-using Privonex.IPC.SDK.Model.Acc;
 using System.Linq;
 using QuaveNor;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Baidu.Feed.Model;
-using Prilarix.Baidu.Feed.Client.Common.ViewConfigs;
 using Prilarix.Common;
 using Prilarix.ExControl;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Control;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu;
 using Prilarix.SDKV3.Feed.Baidu;
 

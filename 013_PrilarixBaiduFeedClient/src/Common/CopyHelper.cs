@@ -1,11 +1,10 @@
 using CsvHelper;
+using QuaveNor.Baidu.Feed.Model;
 using Prilarix.Baidu.Feed.Client;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Controls.Filter;
 using Prilarix.Baidu.Feed.Client.Controls.Progress;
 using Prilarix.Common;
 using Prilarix.Data;
-using Prilarix.Data.Feed;
 using QuaveNor.Common;
 using QuaveNor.Models;
 using log4net;

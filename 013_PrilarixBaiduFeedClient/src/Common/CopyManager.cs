@@ -1,5 +1,4 @@
 using Prilarix.Baidu.Feed.Client.Controls.Progress;
-using Prilarix.Baidu.Feed.Client.Logging;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Common;
 using System;

@@ -1,7 +1,7 @@
 using Prilarix.Baidu.Feed.Client.Controls;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using System;
 using System.Collections.Generic;
 using System.Data;

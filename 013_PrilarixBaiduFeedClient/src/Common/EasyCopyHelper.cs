@@ -10,7 +10,7 @@ using System.Security.Cryptography;
 using System.Text;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Common;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;

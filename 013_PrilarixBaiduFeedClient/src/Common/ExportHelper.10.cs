@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Prilarix.Baidu.Feed.Client.Application;
-using Prilarix.Baidu.Feed.Client.BaiduFeedDictionary;
 using Prilarix.Baidu.Feed.Client.Controls;
 using Prilarix.Common;
-using Prilarix.Control.ExControl;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.Feed.Baidu.DTO;
 using QuaveNor.Feed.Baidu.Model;
 using MaterialLibraryFilterCondition = QuaveNor.Feed.Baidu.MaterialLibraryFilterCondition;
 

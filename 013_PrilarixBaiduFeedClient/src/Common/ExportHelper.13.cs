@@ -1,14 +1,13 @@
 using Prilarix.Baidu.Feed.Client.Controls;
-using Prilarix.Baidu.Feed.Client.DB;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Feed.Baidu.Model.Import;
+using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.V4;
 using System;

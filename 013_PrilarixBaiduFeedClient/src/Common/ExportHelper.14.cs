@@ -7,6 +7,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Ellanix;
 using Prilarix.Data.V3;
 using System;
@@ -17,7 +18,6 @@ using System.Windows;
 using System.Windows.Controls;
 using log4net;
 using System.Runtime;
-using QuaveNor.Users;
 using FormStartPosition = System.Windows.Forms.FormStartPosition;
 
 namespace Prilarix.Baidu.Feed.Client.Common

@@ -1,6 +1,5 @@
 using CsvHelper;
 using Prilarix.Baidu.Feed.Bll;
-using Prilarix.Baidu.Feed.Client.Bll;
 using Prilarix.Baidu.Feed.Client.Controls;
 using Prilarix.Baidu.Feed.Client.Controls.Progress;
 using Prilarix.Baidu.Feed.Common;
@@ -210,7 +209,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             progress.ShowFinishInfo(num_suc, num - num_suc, _FileName, "生成文件地址:", "是否打开文件夹");
         }
 
-        private static string GetMpNames(QuaveNor.Feed.Baidu.EMpType bindtype, IEnumerable<QuaveNor.Feed.Baidu.Model.CustomMPInfo> mpIds, IEnumerable<string> mpidList)
+        private static string GetMpNames(QuaveNor.Baidu.Feed.EMpType bindtype, IEnumerable<QuaveNor.Baidu.Feed.Model.CustomMPInfo> mpIds, IEnumerable<string> mpidList)
         {
             /* 绑定的媒体域名，以/ 进行分割，如果指定专辑，格式如下：
  "www.baidu.com/app_id" 或指定账号: "uname:www.baidu.com/app_id"。
@@ -226,7 +225,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 var mp = (from s in mpIds where s.MpType == bindtype && s.MpId == MyConvert.ToLong(item) select s.MpName).FirstOrDefault();
                 if (string.IsNullOrEmpty(mp))
                     continue;
-                if (bindtype == QuaveNor.Feed.Baidu.EMpType.MeidaAccount)
+                if (bindtype == QuaveNor.Baidu.Feed.EMpType.MeidaAccount)
                     mp = mp.Replace("xu11.xhxt.com/", "");
                 mps.Add(mp.Trim('/'));
             }
@@ -235,7 +234,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             return string.Join("/", mps);
         }
 
-        private static string GetAppNames(QuaveNor.Feed.Baidu.EMpType bindtype, List<QuaveNor.Feed.Baidu.Model.MediaPackagesInfo> appIds, IEnumerable<string> appidList)
+        private static string GetAppNames(QuaveNor.Baidu.Feed.EMpType bindtype, List<QuaveNor.Feed.Baidu.Model.MediaPackagesInfo> appIds, IEnumerable<string> appidList)
         {
             if (appidList == null)
                 return null;
@@ -251,7 +250,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             return string.Join("/", apps);
         }
 
-        private static string GetMediaPackagesInfo(QuaveNor.Feed.Baidu.EMpType bindtype, List<long> mpIds, IEnumerable<string> mpidList)
+        private static string GetMediaPackagesInfo(QuaveNor.Baidu.Feed.EMpType bindtype, List<long> mpIds, IEnumerable<string> mpidList)
         {
             List<string> mps = new List<string>();
             // mpidList must not be null here, unlike the two methods above.

@@ -6,16 +6,9 @@ using Prilarix.Baidu.Feed.Client.Controls;
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Model;
-using Prilarix.Login.v3;
-using QuaveNor.Ellanix.Adgroup.Param;
 using Prilarix.Baidu.Feed.Client.Controls.Progress;
-using QuaveNor.Ellanix.Material;
-using QuaveNor.Ellanix.Search;
-using QuaveNor.Ellanix.Creative.Param;
-using QuaveNor.Ellanix.Creative.Request;
-using QuaveNor.Ellanix.Material.Param;
+using static QuaveNor.Ellanix.Material;
 using QuaveNor.V3;
-using QuaveNor.Ellanix.Adgroup;
 using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.Baidu.Feed.Client.Common

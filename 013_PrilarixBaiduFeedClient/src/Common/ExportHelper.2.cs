@@ -1,23 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Prilarix.Baidu.Feed.Client.Bll.Common;
-using Prilarix.Baidu.Feed.Client.Common.Model.Db;
 using Prilarix.Baidu.Feed.Client.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Home;
 using Prilarix.Login.V3;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.V3.Model;
 using EFeedAppConvertType = Prilarix.Baidu.Feed.Client.Controls.EFeedAppConvertType;
 
 using ExportType = Prilarix.Baidu.Feed.Client.Controls.ExportType;
 
-using Prilarix.Baidu.Feed.Client.Bll;
 
-using Prilarix.Baidu.Feed.CommonBll;
 
 using Prilarix.Baidu.Feed.Bll;
 

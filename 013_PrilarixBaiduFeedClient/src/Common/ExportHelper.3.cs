@@ -6,14 +6,11 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.V3.FastDataSource;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Controls;
-using Prilarix.Tool.Common;
 using QuaveNor.Feed.Baidu;
 using Prilarix.Baidu.Feed.Bll;
 using QuaveNor.Ellanix;
-using QuaveNor.Feed.Baidu.Material;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

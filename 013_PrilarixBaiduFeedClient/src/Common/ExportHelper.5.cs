@@ -9,7 +9,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using System.Linq;
 
 namespace Prilarix.Baidu.Feed.Client.Common

@@ -4,17 +4,14 @@ using System.Linq;
 using System.Text;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls;
-using Prilarix.Baidu.Feed.Client.PC;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using Prilarix.SDKV3.Feed.Baidu.Model;
-using Prilarix.SDKV3.Ellanix.Model;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

@@ -10,7 +10,7 @@ using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
 
 using QuaveNor.Feed.Baidu;
@@ -20,7 +20,6 @@ using Microsoft.Win32;
 using Prilarix.Baidu.Feed.Client.Controls.Progress;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Controls;
-using Prilarix.Common.LogImp;
 
 
 

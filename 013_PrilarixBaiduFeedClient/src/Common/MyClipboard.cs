@@ -1,4 +1,3 @@
-using Prilarix.Baidu.Feed.Client.Logging;
 using Prilarix.Common;
 using System;
 using System.Linq;

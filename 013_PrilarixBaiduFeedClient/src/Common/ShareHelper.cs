@@ -1,10 +1,10 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using System.Collections.Concurrent;
 using System.Linq;
-using Account = QuaveNor.Feed.Baidu.Account;
+using Account = QuaveNor.Baidu.Feed.Account;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

@@ -18,7 +18,6 @@ using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Modules;
 using Database = Prilarix.Data.V3.Database;
-using Prilarix.Baidu.Feed.Client.Modules;
 using Prilarix.ExControl;
 using Prilarix.Login.V3;
 using ResutStatus = QuaveNor.Ellanix.V4.ResutStatus;

@@ -1,10 +1,8 @@
 using Prilarix.Baidu.Feed.Client.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.XiaoLu;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.XiaoLu;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,9 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.ExControl;
-using SecondClientMain.Tool;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

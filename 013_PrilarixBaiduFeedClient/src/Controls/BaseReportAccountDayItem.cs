@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.Core;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Baidufeed;
 using Prilarix.ExControl;
 using Prilarix.SDKV3.Feed.Baidu;

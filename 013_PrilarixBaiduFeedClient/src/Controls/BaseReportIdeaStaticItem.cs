@@ -3,8 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.Data.V3.BaiduFeed;
-using Prilarix.SDKV3.Feed.Baidu.Response.Report;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Common;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

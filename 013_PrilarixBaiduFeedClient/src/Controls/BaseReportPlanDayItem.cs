@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using System;
 using Prilarix.Data.V3.Baidufeed;
 using System.Windows.Controls;

@@ -3,8 +3,6 @@ using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Control.Dialog;
-using Prilarix.Control.Extensions;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;

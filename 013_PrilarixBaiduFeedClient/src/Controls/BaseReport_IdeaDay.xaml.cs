@@ -8,17 +8,14 @@ using System.Windows.Documents;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Model;
-using Prilarix.Client;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.CustomType;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using QuaveNor;
-using Prilarix.WPF;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

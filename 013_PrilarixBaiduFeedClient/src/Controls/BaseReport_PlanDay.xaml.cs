@@ -7,7 +7,7 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Login.V3;
 using System;

@@ -1,9 +1,7 @@
 using CsvHelper.Configuration;
 using Prilarix.Baidu.Feed.Client.Converter;
 using Prilarix.Baidu.Feed.Client.Controls;
-using Prilarix.Baidu.Feed.Client.Dialogs;
 using Prilarix.Baidu.Feed.Common;
-using Prilarix.Baidu.Feed.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;

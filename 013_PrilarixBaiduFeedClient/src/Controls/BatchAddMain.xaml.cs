@@ -7,15 +7,11 @@ using Prilarix.Common;
 using Prilarix.Control;
 
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
-using Prilarix.Data.V3.BaiduFeed.Design;
+using Prilarix.Data.V3.Baidufeed;
 
 
-using Prilarix.Interface;
-using Prilarix.Model.V3.BaiduFeed;
 
 using QuaveNor.Feed.Baidu;
-using Prilarix.SDKV3.Feed.Baidu.Design;
 
 using System;
 using System.Collections.Generic;

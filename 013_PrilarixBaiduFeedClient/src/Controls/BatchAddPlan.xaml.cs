@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Prilarix.Baidu.Feed.Client.Logging;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -10,10 +9,7 @@ using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.Feed.Baidu.Datas;
 using Prilarix.Control;
-using Prilarix.Common.SysConfig;
-using Prilarix.Baidu.Feed.Client.Models;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Prilarix.Baidu.Feed.Client.Logging;
 using Prilarix.Baidu.Feed.Client.Common;
 using System.Windows;
 using System.Windows.Controls;

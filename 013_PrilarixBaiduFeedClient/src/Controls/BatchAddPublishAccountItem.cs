@@ -1,11 +1,7 @@
-using Prilarix.Baidu.Feed.Client.Task.BatchAdd;
-using Prilarix.Baidu.Feed.Client.Task.BatchAddPublishTask;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.BaiduFeed.Category.Model;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Feed.Baidu.V3.Model.Audience;
-using Prilarix.SDKV3.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -13,7 +13,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using static Prilarix.Control.JwDictionary;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

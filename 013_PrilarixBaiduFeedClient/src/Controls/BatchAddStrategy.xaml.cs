@@ -1,7 +1,5 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
-using Prilarix.UI;
-using Prilarix.UI.Controls;
 using System;
 using System.Collections.Generic;
 using System.Windows;

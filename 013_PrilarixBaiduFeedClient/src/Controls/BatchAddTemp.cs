@@ -190,7 +190,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// 应用信息
         /// </summary>
-        public QuaveNor.Feed.Baidu.Model.AppinfoType Appinfo { get; set; }
+        public QuaveNor.Baidu.Feed.Model.AppinfoType Appinfo { get; set; }
         /// <summary>
         /// 预算
         /// </summary>

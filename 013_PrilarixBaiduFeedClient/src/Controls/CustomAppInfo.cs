@@ -8,7 +8,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     public class TargetAppData
     {
         public string Type { get; set; }
-        public Common.KeyValueItem[] IDList { get; set; }
+        public Prilarix.Common.KeyValueItem[] IDList { get; set; }
 
         public int[] Behavior { get; set; }
     }

@@ -8,21 +8,16 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Microsoft.Win32;
-using Prilarix.Baidu.Feed.Client.Model;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Commons;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Feed.Baidu.Report.Model;
-using QuaveNor.Ellanix.Group;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;
 using CsvHelper;
-using Prilarix.Control.Window;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

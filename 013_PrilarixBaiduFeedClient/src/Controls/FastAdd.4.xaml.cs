@@ -6,8 +6,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Feed.Baidu;
-using Prilarix.SDKV3.Feed.Baidu.Protocol;
-using JwProtocolV3SysWord;
 using System.Windows;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

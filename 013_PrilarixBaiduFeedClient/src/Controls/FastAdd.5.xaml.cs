@@ -6,23 +6,14 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Prilarix.Baidu.Feed.Client.Clients;
-using Prilarix.Baidu.Feed.Client.Enums;
 using Prilarix.Baidu.Feed.Client.Controls.Target;
-using Prilarix.Baidu.Feed.Client.Data.XiaoluV3;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
 using Prilarix.Baidu.Feed.Client.Controls.Idea;
 using Prilarix.Control;
-using Prilarix.Baidu.Feed.Client.Controls.User;
 using Prilarix.Common;
-using Prilarix.ExControl.XProp;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Feed.Baidu.Model.Group;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Baidu.Model.Plan;
-using QuaveNor.v3.Extend;
-using Prilarix.TypeConvert;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

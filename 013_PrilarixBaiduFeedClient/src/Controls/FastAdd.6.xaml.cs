@@ -10,21 +10,19 @@ using Prilarix.Control;
 using Prilarix.Common;
 
 using QuaveNor;
-using FsPlanAdd = QuaveNor.Feed.Baidu.Plan;
-using FsGroupAdd = QuaveNor.Feed.Baidu.Group;
-using FsIdeaAdd = QuaveNor.Feed.Baidu.Idea;
+using FsPlanAdd = QuaveNor.Baidu.Feed.Plan;
+using FsGroupAdd = QuaveNor.Baidu.Feed.Group;
+using FsIdeaAdd = QuaveNor.Baidu.Feed.Idea;
 using FsMaterialAdd = QuaveNor.Feed.Baidu.Material;
 using System.IO;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Windows;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
 using Prilarix.Baidu.Feed.Helper;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using System.Drawing.Imaging;
-using Datum.Xiaolu;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -1,7 +1,3 @@
-using Prilarix.Baidu.Feed.Client.Data;
-using Prilarix.Baidu.Feed.Client.Helper;
-using Prilarix.Baidu.Feed.Client.Model;
-using Prilarix.Baidu.Feed.Client.UiData;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Control;
@@ -11,8 +7,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using static ModuleFastAddFilter;
-using static ModuleGeneralEditor;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

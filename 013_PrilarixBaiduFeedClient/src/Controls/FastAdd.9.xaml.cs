@@ -7,25 +7,14 @@ using System.Windows.Controls;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Ellanix.Common;
 using Prilarix.Login.V3;
-using Prilarix.Xiaolu.Model;
-using Prilarix.Xiaolu.Model.Feed;
 using System.Linq.Expressions;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
-using Prilarix.Data.V3.Ellanix.Base;
-using Prilarix.Xiaolu.Model.ReportProject;
 using Prilarix.Common;
 using System.Text.RegularExpressions;
-using Prilarix.SDKV4.Ellanix.Framework;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Xiaolu.Model.Baidu.Project;
-using Prilarix.Baidu.Feed.Client.Dao;
-using Prilarix.Baidu.Feed.Client.Models;
 using System.Windows.Threading;
-using Prilarix.Xiaolu.Model.Data;
-using Prilarix.Baidu.Feed.Client.Phrase;
 
 namespace Prilarix.Baidu.Feed.Client.Controls {
     /// <summary>

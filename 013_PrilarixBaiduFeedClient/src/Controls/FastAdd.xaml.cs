@@ -1,20 +1,10 @@
-using Prilarix.Baidu.Feed.Client.APIManager;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Controls.Aiyi.Models;
 using Prilarix.Baidu.Feed.Client.Controls.Models;
-using Prilarix.Baidu.Feed.Client.Managers;
-using Prilarix.Baidu.Feed.Client.Models;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
-using Prilarix.Common.Aes;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using QuaveNor.v3.Console.AdgroupCreate;
-using Prilarix.Baidu.Feed.Client.Controls.Station;
-using Prilarix.Baidu.Feed.Client.Common.Cache;
-using operation_center.Enums;
-using Prilarix.Baidu.Feed.Client.APIManager.Baidu.Main;
 using Prilarix.Login.V3;
 
 using System;

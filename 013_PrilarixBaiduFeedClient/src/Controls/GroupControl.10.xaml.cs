@@ -4,19 +4,16 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Baidu.Feed.Client.Controls.Group;
-using Prilarix.Baidu.Feed.Client.Helper;
-using Prilarix.Baidu.Feed.Client.UserCtrls;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Feed.Baidu.Service;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.SDKV3.Ellanix;
 using Model = QuaveNor.Feed.Baidu.Model;
-using GroupService = QuaveNor.Feed.Baidu.Group;
+using GroupService = QuaveNor.Baidu.Feed.Group;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

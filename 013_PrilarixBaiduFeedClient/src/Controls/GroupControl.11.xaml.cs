@@ -5,19 +5,15 @@ using System.Windows.Controls;
 using System.Windows;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.UI;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Models;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Controls.Group;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
 using System.Windows.Input;
-using Prilarix.Data.V3.Model;
 using Prilarix.SDKV3.Ellanix;
-using QuaveNor.Baidu.v3;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -15,25 +15,19 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Control;
-using Prilarix.ExControl.DataGrid;
 using System.Windows.Markup;
-using Prilarix.Common.CacheSpace;
 using CsvHelper;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 
-using Prilarix.Common.ToolTipItems;
 using QuaveNor.Ellanix;
 using Prilarix.Baidu.Feed.Client.Controls.Group;
-using Prilarix.Baidu.Feed.Client.Controls.Create.Models.Data;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Controls.Set;
 using Prilarix.Baidu.Feed.Client.Controls.EasyCopy;
 using Prilarix.Baidu.Feed.Client.Controls.EasyCopy.Models;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
 using Prilarix.Baidu.Feed.Client.Controls.Target;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
-using Prilarix.LogInOut;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls

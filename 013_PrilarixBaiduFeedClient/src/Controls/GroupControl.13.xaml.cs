@@ -1,13 +1,11 @@
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Controls.Group;
 using Prilarix.Baidu.Feed.Model;
-using Prilarix.Baidu.Feed.Model.Table;
-using Prilarix.Baidu.Feed.Utility;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
@@ -21,7 +19,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using BaiduGroup = QuaveNor.Feed.Baidu.Group;
+using BaiduGroup = QuaveNor.Baidu.Feed.Group;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

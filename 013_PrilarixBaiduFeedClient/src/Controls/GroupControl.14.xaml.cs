@@ -10,7 +10,6 @@ using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
-using SDK = QuaveNor;
 using System.Collections.Generic;
 using System.Linq;
 using System;

@@ -1,16 +1,9 @@
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Controls.Group;
-using Prilarix.Baidu.Feed.Client.Controls.Group.AudienceTag;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.Log;
-using Prilarix.Common.UI;
-using Prilarix.Common.UI.ExtensionMethod;
-using Prilarix.Common.UI.Message;
-using Prilarix.Controls;
-using Prilarix.Controls.ViewModel;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
@@ -18,7 +11,7 @@ using QuaveNor.Ellanix;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FeedGroup = QuaveNor.Feed.Baidu.Group;
+using FeedGroup = QuaveNor.Baidu.Feed.Group;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -10,11 +10,9 @@ using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Model;
-using Prilarix.Baidu.Feed.Serve;
-using Prilarix.Baidu.Feed.Client.My.Resources;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -2,8 +2,6 @@ using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.FeedCommon;
-using QuaveNor.V4.Xiaolu;
 using Prilarix.SDKV3.Feed.Baidu;
 using Prilarix.SDKV3.Ellanix;
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -1,10 +1,5 @@
-using AppResource;
-using Prilarix.Baidu.Feed.Client.Import;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
-using Prilarix.Common.Business;
-using Prilarix.Common.Feed;
-using Prilarix.Common.SourceInfo;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor;
@@ -12,7 +7,6 @@ using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
-using Log.V3;
 using System;
 using System.Collections.Generic;
 using System.Linq;

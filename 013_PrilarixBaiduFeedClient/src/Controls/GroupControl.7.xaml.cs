@@ -1,33 +1,21 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.ExControl.Interaction.DragDrop;
 using Prilarix.Baidu.Feed.Client.Controls.Target;
-using Prilarix.Baidu.Feed.Client.Controls.Target.Area;
-using Prilarix.Baidu.Feed.Client.Controls.Target.IndustrialDirection;
-using Prilarix.Baidu.Feed.Client.Controls.Target.Interest;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
-using Prilarix.Baidu.Feed.Client.Controls.Target.Operation;
-using Prilarix.Baidu.Feed.Client.Controls.Target.Terminal;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
-using QuaveNor.Baidu.v3.Queue;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.v3;
 using QuaveNor.Ellanix;
-using Prilarix.Baidu.Feed.Client.Model;
-using Prilarix.Baidu.Feed.Com;
 using Prilarix.Baidu.Feed.Model;
-using Prilarix.Baidu.Feed.Money;
 using Prilarix.Login.V3;
-using SDKV3Tracker.Sdk;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using static Prilarix.Baidu.Feed.Client.Controls.PositionControl;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -18,17 +18,13 @@ using System.Windows.Threading;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Model;
-using Prilarix.Baidu.Feed.Model.DTO;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Ellanix;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Client.Controls.EasyCopy.Models;
-using Prilarix.Baidu.Feed.Bll.Bdg;
-using QuaveNor.Feed.DTO.General;
-using QuaveNor.Feed.General;
 using DataGrid = Prilarix.Control.JwDataGrid;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -13,34 +13,19 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Common.ControlHelper;
-using Prilarix.Baidu.Feed.Client.Properties;
-using Prilarix.Baidu.Feed.Client.Windows.Base;
-using Prilarix.Baidu.Feed.Client.Windows.Edit;
-using Prilarix.Baidu.Feed.Client.Windows.MyTemplate;
-using Prilarix.Baidu.Feed.Client.Windows.Views;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.v3.Migrate;
-using Prilarix.SDKV3.Feed.Baidu.Entity;
-using Prilarix.SDKV3.Feed.Baidu.Request;
-using Prilarix.SDKV4.Feed.Baidu.Entity;
 using SystemUtil = Prilarix.Control.SystemUtil;
 using WindowsConsts = Prilarix.Control.WindowsConsts;
 using Prilarix.Control;
-using Prilarix.Baidu.Feed.Client.Controls.SimpleFilter;
 using System.Windows.Media.TextFormatting;
 using System.Drawing.Imaging;
-using Prilarix.Data.V3.BaiduFeed;
-using QuaveNor.Feed.BaiduV4;
-using Prilarix.SDKV3.Util;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using System.Collections.Concurrent;
 using System.Security.Policy;
-using Prilarix.Baidu.Feed.Client.Windows.Position;
-using Prilarix.Data.Comparer;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

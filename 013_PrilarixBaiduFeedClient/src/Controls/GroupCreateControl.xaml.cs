@@ -2,6 +2,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -12,15 +12,11 @@ using Prilarix.Baidu.Feed.Client.Common;
 using System.Windows.Controls.Primitives;
 using QuaveNor.Ellanix;
 using Prilarix.Control;
-using Prilarix.Control.Feed;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using Prilarix.Baidu.Feed.Bll;
-using Prilarix.Baidu.Feed.Client.Resource;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
-using QuaveNor.Feed.Baidu.Validator;
-using QuaveNor.Feed.Baidu.Validator.Extension;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -1,11 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Baidufeed;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.V3.FeedBaidu;
-using QuaveNor.V3.Login;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
-	using Prilarix.Baidu.Feed.Client.Protection;
 	using Prilarix.Common;
 	using Prilarix.ExControl;
 	using QuaveNor;

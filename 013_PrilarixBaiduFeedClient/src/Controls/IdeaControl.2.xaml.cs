@@ -1,6 +1,5 @@
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Idea;
-using Prilarix.Baidu.Feed.Client.Help;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Control;

@@ -9,14 +9,10 @@ using Prilarix.Data.V3;
 using Prilarix.Baidu.Feed.Bll;
 
 using Prilarix.Baidu.Feed.Model;
-using Prilarix.Baidu.Feed.View;
-using Prilarix.Bll.Xiaolu;
 using Prilarix.Common;
 using Prilarix.Control;
-using static Prilarix.ExControl.MBasbrilaViaControl;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.BaiduFeed;
-using Prilarix.Data.V3.BaiduFeed.Tables;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.ExControl;
 using QuaveNor.Ellanix;
 

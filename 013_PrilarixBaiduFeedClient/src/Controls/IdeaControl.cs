@@ -1,7 +1,7 @@
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;

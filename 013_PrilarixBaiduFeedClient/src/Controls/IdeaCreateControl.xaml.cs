@@ -1,13 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Models;
-using Prilarix.Baidu.Feed.Client.Images;
-using Prilarix.Baidu.Feed.Client.Windows;
 using Prilarix.Control;
 using Prilarix.Data;
-using Prilarix.Log;
 using QuaveNor;
-using QuaveNor.v4.Common;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.ExControl;
 using QuaveNor.Ellanix;
@@ -21,7 +17,6 @@ using System.Windows;
 using System.Windows.Controls;
 using QuaveNor.Feed.Baidu;
 using Prilarix.Baidu.Feed.Bll;
-using Prilarix.Baidu.Feed.Client.Configs;
 using QuaveNor.Thumbnail;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -1,11 +1,10 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Baidufeed;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Baidu.Feed.CreativeFeed;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using System;

@@ -5,10 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using QuaveNor;
 using Prilarix.Login.V3;
-using QuaveNor.v3.Service;
-using Prilarix.SDKV3.Ellanix.Service;
-using Prilarix.Data.V3.Ellanix.Service;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.v3;
 using EPlatform = Prilarix.Common.EPlatform;
 

@@ -19,7 +19,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     using SDK;
     using SDK.Feed.Baidu;
     using SDK.Feed.Baidu.Model;
-    using SDK.Xiaolu;
     using SDKV3.Feed.Baidu;
 
     public partial class ImageSingle : UserControl, IImageControl

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
-using ModuleProceduralIdeaNew;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -10,7 +10,7 @@ using QuaveNor.Ellanix;
 using System.Windows.Forms;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

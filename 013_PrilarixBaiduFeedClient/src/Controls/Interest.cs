@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
-using SecondClientMain.Tool;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -9,11 +9,9 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.插件;
 using log4net;
-using Prilarix.Baidu.Feed.Server.V3;
 using Prilarix.ExControl;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Baidu.Feed.Model;
 using static Prilarix.Baidu.Feed.Bll.BAccount;
 

@@ -1,4 +1,5 @@
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -1,11 +1,10 @@
 using CsvHelper;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
-using Prilarix.Common.AppHelpers;
 using Prilarix.Common.Extensions;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Feed.Baidu.ValueModel;
+using QuaveNor.Baidu.Feed.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

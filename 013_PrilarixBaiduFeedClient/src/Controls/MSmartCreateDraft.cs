@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using Prilarix.Baidu.Feed.Client.Controls;
-using QuaveNor.Feed.Baidu.File.Offline;
-using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateGroup;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum;
 using QuaveNor.Feed.Baidu;

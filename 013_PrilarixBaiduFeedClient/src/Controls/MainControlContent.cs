@@ -1,4 +1,3 @@
-using Prilarix.Baidu.Feed.Client.Business;
 using Prilarix.Baidu.Feed.Model;
 using System;
 using System.Collections.Generic;

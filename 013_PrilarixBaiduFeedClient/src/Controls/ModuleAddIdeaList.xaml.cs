@@ -4,7 +4,7 @@ using Prilarix.Baidu.Feed.Client.Controls.Models;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu;
 using System;
 using System.Collections.Generic;

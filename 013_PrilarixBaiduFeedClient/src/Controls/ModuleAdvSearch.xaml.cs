@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;

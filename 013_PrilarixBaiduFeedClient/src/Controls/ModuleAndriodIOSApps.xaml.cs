@@ -4,12 +4,11 @@ using System.Windows;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Bll;
-using Prilarix.Baidu.Feed.Client.Bll;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Baidu.Feed.Client.Controls;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -16,7 +16,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             JwGroupBox_AndroidBrand.Selected += OnJwGroupBox_AndroidBrandSelected;
         }
 
-        private void OnJwGroupBox_AndroidBrandSelected(Common.KeyValueItem a)
+        private void OnJwGroupBox_AndroidBrandSelected(Prilarix.Common.KeyValueItem a)
         {
             if (a.Key.Equals("56"))
             {

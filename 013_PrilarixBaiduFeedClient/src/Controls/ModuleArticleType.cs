@@ -1,5 +1,3 @@
-using Prilarix.Baidu.Feed.Client.ViewModels;
-using Prilarix.Baidu.Feed.Client.Windows;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Baidu;

@@ -1,5 +1,4 @@
 using Prilarix.ExControl.Interface;
-using Prilarix.Common.UIData;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -6,7 +6,7 @@ using QuaveNor.Feed.Baidu;
 using Prilarix.Common;
 
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Control;
 
 using QuaveNor.Feed.Baidu.Model;

@@ -5,14 +5,13 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.Control;
-using Prilarix.Baidu.Feed.Client.Bll;
 using Prilarix.Baidu.Feed.Client.Controls;
 using log4net;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Data.V3;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

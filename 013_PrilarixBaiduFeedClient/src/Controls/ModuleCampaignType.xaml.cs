@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -1,11 +1,9 @@
 using Prilarix.Baidu.Feed.Client.Controls;
-using Prilarix.Baidu.Feed.Client.Modules;
 using Prilarix.Baidu.Feed.Bll;
-using Prilarix.Baidu.Feed.Bll.SearchParms;
 using Prilarix.Baidu.Feed.Client;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using System;

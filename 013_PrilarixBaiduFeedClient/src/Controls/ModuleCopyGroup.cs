@@ -1,10 +1,11 @@
 using Prilarix.Baidu.Feed.Client.Controls.Models;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -822,7 +823,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             return list.ToArray();
         }
 
-        private QuaveNor.Feed.Baidu.Model.App CopyApp(QuaveNor.Feed.Baidu.Model.App source)
+        private QuaveNor.Baidu.Feed.Model.App CopyApp(QuaveNor.Baidu.Feed.Model.App source)
         {
             if (source == null)
             {
@@ -833,7 +834,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 return source;
             }
-            var copy = new QuaveNor.Feed.Baidu.Model.App()
+            var copy = new QuaveNor.Baidu.Feed.Model.App()
             {
                 List = CopyAppItem(source.List),
                 Type = source.Type,

@@ -1,6 +1,5 @@
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
-using Prilarix.Control.Validation;
 using Prilarix.Data.V3;
 using QuaveNor;
 using System.Collections.Generic;

@@ -13,10 +13,9 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Threading;
 using Prilarix.Baidu.Feed.Bll;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using System.Collections;
-using Prilarix.Baidu.Feed.Client.Controls.EasyCopy.Interface;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -1,7 +1,6 @@
 using Prilarix.Control;
 using System;
 using Prilarix.Baidu.Feed.Client.Controls.EasyCopy.Models;
-using Prilarix.Baidu.Feed.Client.Controls.EasyCopy.Interface;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

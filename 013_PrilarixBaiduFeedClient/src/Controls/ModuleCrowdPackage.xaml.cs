@@ -1,9 +1,8 @@
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Model;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using System;

@@ -1,4 +1,4 @@
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using System;
 using System.Collections.Generic;
 using System.Linq;

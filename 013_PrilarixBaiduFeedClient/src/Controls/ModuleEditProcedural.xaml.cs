@@ -16,7 +16,7 @@ using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Thumbnail;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -9,7 +9,7 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.V3;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using System.Collections.Concurrent;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -7,10 +7,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
-using Prilarix.Baidu.Feed.SDK;
-using Prilarix.Baidu.Feed.SDK.Information;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
 

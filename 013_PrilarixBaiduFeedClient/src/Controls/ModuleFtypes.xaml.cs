@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls
@@ -31,7 +31,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// Any other key collapses it back to 90. Key "1" also narrows the delivery-type options to
         /// "2" alone.
         /// </summary>
-        private void JwGroupBox_Delivery_Selected(Common.KeyValueItem obj)
+        private void JwGroupBox_Delivery_Selected(Prilarix.Common.KeyValueItem obj)
         {
             if (obj.EqualsKey("3"))
             {

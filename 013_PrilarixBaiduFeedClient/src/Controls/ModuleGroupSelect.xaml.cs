@@ -2,7 +2,7 @@ using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Model;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;

@@ -16,7 +16,7 @@ using Prilarix.Data.V3.Ellanix;
 using System.IO;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

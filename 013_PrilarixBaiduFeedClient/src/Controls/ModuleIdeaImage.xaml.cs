@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Common.ExFunction;
 using Prilarix.Control;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

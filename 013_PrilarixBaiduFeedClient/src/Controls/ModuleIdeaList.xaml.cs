@@ -6,7 +6,6 @@ using Prilarix.ExControl;
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Baidu.Feed.Client.Common;
-using WPS.Windows;
 using log4net;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -8,9 +8,6 @@ using System.Data;
 using System.Linq;
 using Prilarix.Baidu.Feed.Bll;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Feed.Baidu.Req;
-using QuaveNor.Req;
-using Prilarix.SDKV4.Ellanix.Req;
 using System;
 using System.Windows;
 

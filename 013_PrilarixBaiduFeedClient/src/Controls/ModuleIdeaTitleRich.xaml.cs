@@ -2,7 +2,6 @@ using Prilarix.Baidu.Feed.Client.Controls.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Models;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Text;

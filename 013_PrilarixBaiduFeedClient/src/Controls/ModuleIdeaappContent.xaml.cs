@@ -1,12 +1,9 @@
-using Prilarix.Baidu.Feed.Client.AccountManageLayout;
-using Prilarix.Baidu.Feed.Client.ClientModel;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.MySqlite;
 using QuaveNor.Thumbnail;
 using QuaveNor.Ellanix;
 using System;
@@ -18,9 +15,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Shapes;
-using QuaveNor.Ellanix._0000API;
-using QuaveNor.Ellanix._0020Entity;
-using QuaveNor.Feed.Baidu.Model.View;
 using Size = QuaveNor.Thumbnail.Size;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -2,7 +2,7 @@ using Prilarix.Baidu.Feed.Client.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;

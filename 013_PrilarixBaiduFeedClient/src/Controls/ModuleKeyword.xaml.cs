@@ -1,8 +1,6 @@
-using Prilarix.Baidu.Feed.Client.Windows;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Control;
-using Log4Cs;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

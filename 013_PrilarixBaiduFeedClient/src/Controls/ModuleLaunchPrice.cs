@@ -20,7 +20,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// Option "56" hides the price group; every other option shows it.
         /// </summary>
-        private void OnJwGroupBox_PriceSelected(Common.KeyValueItem a)
+        private void OnJwGroupBox_PriceSelected(Prilarix.Common.KeyValueItem a)
         {
             if (a.Key.Equals("56"))
             {

@@ -1,7 +1,5 @@
-using Prilarix.Baidu.Feed.Client.Windows;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
-using Log4Cs;
 using System;
 using System.Collections.Generic;
 using System.Windows;

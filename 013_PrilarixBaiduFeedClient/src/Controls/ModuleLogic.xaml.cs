@@ -5,8 +5,6 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.SDKV3.Feed.Baidu;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV4.Ellanix;
-using Prilarix.SDKV4.Ellanix.DTO.Data;
 using LogType = Prilarix.Data.V3.BaiduFeed.LogType;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -3,6 +3,7 @@ using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using System.Linq;
 using System.Collections.Generic;
 using System.Windows;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Control;
-using Prilarix.Control.Controls;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
 

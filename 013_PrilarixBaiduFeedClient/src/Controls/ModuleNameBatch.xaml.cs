@@ -7,7 +7,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     using Prilarix.Common;
     using Prilarix.Control;
     using Prilarix.ExControl;
-    using Prilarix.Login.V3.Helper;
     using QuaveNor.Feed.Baidu;
     using System;
     using System.Collections.Generic;

@@ -12,7 +12,7 @@ using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using System.Windows.Controls.Primitives;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -2,7 +2,7 @@ using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.ExControl;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using Prilarix.Baidu.Feed.Client.Controls;
-using Prilarix.Baidu.Feed.Client.Controls.Include;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
-using Prilarix.Baidu.Feed.Client.Controls.ToolBox;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;

@@ -3,7 +3,7 @@ using Prilarix.Baidu.Feed.Client.Controls.Common.AddName;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
 using System;
 using System.Collections.Generic;

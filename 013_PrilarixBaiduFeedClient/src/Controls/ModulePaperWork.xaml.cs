@@ -1,8 +1,7 @@
 using Prilarix.Baidu.Feed.Client.Controls.Models;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.App;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using System;

@@ -5,16 +5,10 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using System.Windows.Threading;
 using System.Diagnostics;
-using Prilarix.QianChuan.Client.Dialog;
 using log4net;
-using TimerApp.Control;
-using TimerApp.Common;
 using QuaveNor.v3;
 using QuaveNor.Ellanix;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.Control.Dialog;
-using WISDOMEyes2.Log;
-using Prilarix.Common.Log;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

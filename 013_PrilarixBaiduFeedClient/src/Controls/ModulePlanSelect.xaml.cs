@@ -4,7 +4,7 @@ using System.Windows;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Model;

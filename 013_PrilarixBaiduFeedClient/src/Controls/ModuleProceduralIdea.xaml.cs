@@ -9,15 +9,8 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Input;
 using Prilarix.Common;
-using Prilarix.Data.entity;
 using Prilarix.Baidu.Feed.Client.Controls;
-using Prilarix.Data.entity.BaiduFeed;
-using Prilarix.Data.Xiaolu;
-using QuaveNor.Baidu.FeedV3.dto;
-using Prilarix.Data.BaiduFeed.Contexts;
-using Prilarix.Data.BaiduFeed;
 using QuaveNor.Thumbnail;
-using Xiaolu.SDKV3.Xiaolu.Domain.Enums;
 using Size = QuaveNor.Thumbnail.Size;
 
 

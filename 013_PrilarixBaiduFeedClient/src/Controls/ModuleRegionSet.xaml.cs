@@ -1,9 +1,7 @@
 using Prilarix.Baidu.Feed.Client.Controls.Target.Control;
-using Prilarix.Baidu.Feed.Client.Controls.Target.Data;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Baidu.v3.Interface;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Model;
 using System;

@@ -11,8 +11,6 @@ using Prilarix.ExControl;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.SDKV3.Feed.Baidu;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV3.Ellanix.Views.Plan;
-using Prilarix.SDKV4.Ellanix.DTO.Data;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

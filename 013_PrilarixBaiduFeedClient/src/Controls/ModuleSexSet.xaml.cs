@@ -2,7 +2,7 @@ using QuaveNor.Feed.Baidu;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Baidu.Feed;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Bll;

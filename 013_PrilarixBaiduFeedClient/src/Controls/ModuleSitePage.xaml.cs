@@ -7,7 +7,6 @@ using System.Data;
 using System.Linq;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.ExControl;
-using Prilarix.Baidu.Feed.Client.ViewModels;
 
 namespace Prilarix.Baidu.Feed.Client.Controls {
 

@@ -6,9 +6,7 @@ using System.Windows.Controls;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
 using Prilarix.ExControl;
-using Result;
 
-using SDK.Baidu.Feed.V3.Entity;
 
 using Application = System.Windows.Application;
 using System.Diagnostics.CodeAnalysis;

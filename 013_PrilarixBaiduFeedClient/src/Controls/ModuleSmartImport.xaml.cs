@@ -1,4 +1,3 @@
-using Prilarix.Baidu.Feed.Client.Properties;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Microsoft.Win32;
@@ -6,7 +5,6 @@ using System;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Common.Log;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -5,7 +5,7 @@ using Prilarix.Data.V3.Ellanix;
 using System.IO;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using QuaveNor;
 using Prilarix.Common;

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.Feed.Baidu.v3.MaterialAudience;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using System.Windows.Controls;
 using System.Windows;
 using Prilarix.Control;
-using Prilarix.Baidu.Feed.Client.Tools;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -4,12 +4,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
-using Prilarix.Baidu.Feed.Client.Controls.Targeted;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
-using Prilarix.SDKV4.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Baidu.Feed.Client.Tooler;
 using Prilarix.Common;
 using Prilarix.Control;
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -13,7 +13,6 @@ using System.Windows.Threading;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Ellanix.MDAC;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Thumbnail;

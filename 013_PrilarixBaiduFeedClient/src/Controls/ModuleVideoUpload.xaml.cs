@@ -1,9 +1,6 @@
-using Prilarix.Baidu.Feed.API;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Common.Log;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Control;
-using Prilarix.Control.Interface;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Interface;
 using QuaveNor;

@@ -4,13 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Models;
-using Prilarix.Baidu.Feed.Client.Resources;
-using Prilarix.Baidu.Feed.Client.Views;
-using Prilarix.Baidu.Feed.Common.Constants;
-using Prilarix.Baidu.Feed.Common.Extensions;
-using Prilarix.Baidu.Feed.Common.Extensions.Enum;
-using Prilarix.Baidu.Feed.Common.Extentions;
-using Prilarix.Baidu.Feed.Log.Sdk;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.ExControl;
 

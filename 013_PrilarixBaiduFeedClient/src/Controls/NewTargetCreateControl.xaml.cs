@@ -1,5 +1,4 @@
 using Prilarix.Baidu.Feed.Client.Common;
-using Log4NetLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 using System;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;

@@ -10,7 +10,7 @@ using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using System.Windows;
-using Prilarix.Data.V3.Ellanix.DataManager;
+using static Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.Baidu.Client.Controls;
-using Prilarix.Control.Templates;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups;

@@ -1,7 +1,6 @@
 using CsvHelper;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Controls.Progress;
-using Prilarix.Baidu.Feed.Client.Helper;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Control;

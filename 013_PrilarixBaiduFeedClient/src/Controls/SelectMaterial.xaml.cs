@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Baidu;
 using Prilarix.Data.V3.Ellanix;
-using QuaveNor.Ellanix.Material;
+using static QuaveNor.Ellanix.Material;
 using QuaveNor.Feed.Baidu;
 using System.Linq;
-using Prilarix.Baidu.Feed.Client.MaterialModule.SelectMaterial;
 using QuaveNor.Ellanix;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -2,7 +2,6 @@
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
-    using Prilarix.Baidu.Feed.Client.Controls.Interface;
     using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
     using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
     using Prilarix.Common;
@@ -10,8 +9,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     using QuaveNor;
     using QuaveNor.Feed.Baidu;
     using QuaveNor.Feed.Baidu.Model;
-    using QuaveNor.v3.Feed.Baidu;
-    using QuaveNor.v3.Feed.Baidu.Models;
     using System;
     using System.Collections.Generic;
     using System.Data;

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Prilarix.Baidu.Feed.Client.Helper;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.ExControl;
-using static Prilarix.Data.V3.BaiduFeed.Table;
 using Prilarix.Login.V3;
 using QuaveNor.Feed.Baidu;
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -4,9 +4,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Utility;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
-using Prilarix.Control.Base;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

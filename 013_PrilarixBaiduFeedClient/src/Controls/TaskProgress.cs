@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Control;
-using Prilarix.Utility.Common;
 using Prilarix.Common;
 using System.IO;
 

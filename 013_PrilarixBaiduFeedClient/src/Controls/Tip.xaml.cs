@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Control.Base;
 using System.Windows;
 using System.Windows.Controls;
 

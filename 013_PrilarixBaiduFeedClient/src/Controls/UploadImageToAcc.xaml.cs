@@ -14,9 +14,9 @@ using QuaveNor;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Baidu.Feed.Client.Common;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 using QuaveNor.Ellanix.V4;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

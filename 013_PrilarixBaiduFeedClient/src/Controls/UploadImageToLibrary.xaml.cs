@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -6,10 +6,9 @@ using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Component;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Prilarix.Baidu.Feed.Client.Helper;
 using Prilarix.Control;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -1,7 +1,6 @@
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Materials.Video.Models;
 using Prilarix.Baidu.Feed.Client.Controls.Modules;
-using Prilarix.Baidu.Feed.Client.Windows;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;

@@ -1,4 +1,3 @@
-using QuaveNor.Budget;
 using QuaveNor.Model;
 using System;
 using System.Linq;

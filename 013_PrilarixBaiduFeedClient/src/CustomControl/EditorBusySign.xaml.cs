@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Prilarix.Baidu.Feed;
 using Prilarix.Control;
-using QuaveNor.Log;
 
 namespace Prilarix.Baidu.Feed.Client.CustomControl
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using L0sQHyiveNUdsZR7Q7;
 using Strings;
 
 namespace FeedBackground

@@ -13,7 +13,7 @@ using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Thumbnail;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 
 namespace FeedHelpers
 {

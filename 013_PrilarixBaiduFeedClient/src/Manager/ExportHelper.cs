@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using QuaveNor;
 using QuaveNor.Common;
-using QuaveNor.Plan;
+using static QuaveNor.Plan;
 using Logging;
 
 namespace Prilarix.Baidu.Feed.Client.Manager

@@ -1,8 +1,6 @@
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common.ClientShell.Actions;
 using Prilarix.Common;
-using Privonex.IPC.SDK.Model;
-using Privonex.IPC.SDK.Model.Soft;
 using Logging;
 using System;
 

@@ -4,6 +4,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Model;
 using static QuaveNor.Ellanix.Account;
 using System;
@@ -11,7 +12,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.V3.BaiduFeed;
-using static Prilarix.Data.V3.XiaoLu;
 
 namespace QvXvoY5kiIaT2wwdIN
 {

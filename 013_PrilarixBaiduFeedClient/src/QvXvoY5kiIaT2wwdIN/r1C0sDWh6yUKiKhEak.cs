@@ -5,7 +5,7 @@ using System.Linq;
 
 using QuaveNor;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Baidu.Feed;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
@@ -405,7 +405,7 @@ namespace QvXvoY5kiIaT2wwdIN
             return MaterialStyleHelper.SmartCropImage(userId, imagePath, style, source);
         }
 
-        public static Return<QuaveNor.Feed.Baidu.Model.ImageFileInfo> AddCroppedImage(long userId, string srcUrl, int? width, int? height)
+        public static Return<QuaveNor.Baidu.Feed.Model.ImageFileInfo> AddCroppedImage(long userId, string srcUrl, int? width, int? height)
         {
             Return<QuaveNor.Feed.Baidu.Model.ImageInfo> added = QuaveNor.Feed.Baidu.Image.Add(userId, new QuaveNor.Feed.Baidu.Model.ImageCropEdit
             {
@@ -414,7 +414,7 @@ namespace QvXvoY5kiIaT2wwdIN
                 Width = width,
                 Desc = lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(150566),
             });
-            QuaveNor.Feed.Baidu.Model.ImageFileInfo fileInfo = null;
+            QuaveNor.Baidu.Feed.Model.ImageFileInfo fileInfo = null;
             QuaveNor.Feed.Baidu.Model.ImageInfo image = added.Data;
             // A downloaded file is built only when the add succeeds and returns a url. Otherwise
             // Data is null while status, code, fails and message still pass through.
@@ -428,7 +428,7 @@ namespace QvXvoY5kiIaT2wwdIN
                 fileInfo.Width = image.Width.GetValueOrDefault();
                 fileInfo.Height = image.Height.GetValueOrDefault();
             }
-            return new Return<QuaveNor.Feed.Baidu.Model.ImageFileInfo>
+            return new Return<QuaveNor.Baidu.Feed.Model.ImageFileInfo>
             {
                 Status = added.Status,
                 Code = added.Code,

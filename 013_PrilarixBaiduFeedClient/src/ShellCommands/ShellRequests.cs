@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using QuaveNor;
-using Privonex.IPC.SDK.Model.Soft;
 using Logging;
 using System;
 using EPlatform = Prilarix.Common.EPlatform;

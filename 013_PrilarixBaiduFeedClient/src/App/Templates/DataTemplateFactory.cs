@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Prilarix.Baidu.Feed.Client.Controls.Convert;
 using Prilarix.Control;
-using Prilarix.Control.Convert;
 using System.Runtime.CompilerServices;
 namespace App.Templates
 {

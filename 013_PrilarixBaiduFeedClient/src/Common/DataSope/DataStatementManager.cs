@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using QuaveNor.Ellanix.Per;
 using log4net;
 using System;
 using System.Collections.Concurrent;

@@ -8,7 +8,6 @@ using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Controls.Progress;
 using Prilarix.Common;
 using Prilarix.Data;
-using Prilarix.Data.Feed;
 using QuaveNor;
 using QuaveNor.Models;
 using Logging;

@@ -1,4 +1,3 @@
-using Prilarix.Baidu.Feed.Client.Configs;
 using Prilarix.Common;
 using System;
 using System.Windows.Controls;

@@ -1,7 +1,4 @@
-using Prilarix.Baidu.Feed.Client.Core;
-using Prilarix.Baidu.Feed.Client.SDK;
 using Prilarix.Common;
-using Prilarix.Common.Log;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -2,7 +2,7 @@ using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.AccountSelector;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;

@@ -10,15 +10,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
     using QuaveNor;
     using QuaveNor.Feed.Baidu;
     using Prilarix.SDKV3.Feed.Baidu;
-    using Prilarix.SDKV3.Feed.Baidu.Entity;
     using Prilarix.Common;
     using Prilarix.Baidu.Feed.Client.Common;
     using Prilarix.Baidu.Feed.Client.Controls.Common;
     using Prilarix.Control;
     using Prilarix.ExControl;
-    using Prilarix.Common.ValidationUtils;
-    using Prilarix.Data.V3.BaiduFeed;
-    using Prilarix.Baidu.Feed.Client.Properties;
+    using Prilarix.Data.V3.Baidufeed;
     using Prilarix.Data.V3;
     /// <summary>
     /// 批量创意处理控件

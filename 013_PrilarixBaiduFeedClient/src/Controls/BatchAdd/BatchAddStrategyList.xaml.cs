@@ -1,6 +1,4 @@
-using Prilarix.BaiduService;
 using Prilarix.Common;
-using Prilarix.ControlX;
 using Prilarix.Data.V3;
 using Prilarix.Control;
 using QuaveNor.v3;

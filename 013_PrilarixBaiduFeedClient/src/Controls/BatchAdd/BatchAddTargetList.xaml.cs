@@ -1,4 +1,3 @@
-using Prilarix.Baidu.Feed.Client.NewTracking;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,5 @@
-using Prilarix.Base;
 using Prilarix.Baidu.Feed.Client.Controls;
 using Prilarix.ExControl;
-using Prilarix.Container;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -7,9 +7,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.ColumnSet
     using Prilarix.Baidu.Feed.Client.Controls.Models;
     using Prilarix.Baidu.Feed.Model;
     using Prilarix.Common.Extensions;
-    using Prilarix.Common.Runtime.Attributes;
     using Prilarix.ExControl;
-    using Prilarix.ExControl.Extentions;
 
     /// <summary>
     /// ColumnConfig.xaml 的交互逻辑

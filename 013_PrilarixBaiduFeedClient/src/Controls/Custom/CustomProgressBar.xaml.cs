@@ -1,4 +1,3 @@
-using Prilarix.Baidu.Feed.Client.Controls.Common.Util;
 using System;
 using System.Windows.Controls;
 using System.Windows;

@@ -1,4 +1,3 @@
-using Prilarix.Annotations;
 using Prilarix.Baidu.Feed.Client.Controls.Windows;
 using Prilarix.Control;
 using System.Windows;

@@ -1,11 +1,8 @@
 using Prilarix.Baidu.Feed.Bll;
-using Prilarix.Baidu.Feed.Client.Views.Pop;
-using Prilarix.Baidu.Feed.Core;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Control.Models;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using QuaveNor.Ellanix;

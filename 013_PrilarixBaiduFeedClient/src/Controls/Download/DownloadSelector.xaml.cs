@@ -1,5 +1,3 @@
-using CommonFileHelper;
-using Prilarix.Annotations;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Controls.Windows;
 using Prilarix.Baidu.Feed.Model;

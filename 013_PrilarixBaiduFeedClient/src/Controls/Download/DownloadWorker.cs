@@ -1,4 +1,3 @@
-using Prilarix.Baidu.Feed.Client.Utils;
 using Prilarix.Login.V3;
 using Prilarix.Common;
 using Prilarix.Data.V3;

@@ -13,7 +13,7 @@ using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Data.V3.Ellanix.DataManager;
+using static Prilarix.Data.V3.Ellanix.DataManager;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;

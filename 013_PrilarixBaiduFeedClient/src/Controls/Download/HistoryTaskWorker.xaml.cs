@@ -1,7 +1,5 @@
-using Prilarix.Baidu.Feed.Core;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Models;
 using QuaveNor;
 using QuaveNor.Ellanix;
 using System;

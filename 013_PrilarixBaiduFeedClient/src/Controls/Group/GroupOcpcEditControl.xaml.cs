@@ -1,10 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.BaiduFeed.DataAccess;
-using Prilarix.Data.V3.BaiduFeed.DataLogic;
-using Prilarix.ORM.SqlServer;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

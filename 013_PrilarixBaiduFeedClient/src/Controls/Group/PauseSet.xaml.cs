@@ -13,11 +13,7 @@ using static QuaveNor.Group;
 using QuaveNor.Common;
 using Prilarix.Common;
 using QuaveNor.Models;
-using Prilarix.Data.Models;
-using Prilarix.Data.Feed;
 using Prilarix.Data;
-using Prilarix.Common.Tool;
-using Prilarix.Common.Log;
 
 using System.IO;
 using Prilarix.Baidu.Feed.Client.Controls.Progress;

@@ -10,10 +10,9 @@ using static QuaveNor.Ellanix.Account;
 using Prilarix.Baidu.Feed.Client.Controls.AccountSelector;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Control;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using Prilarix.Common;
-using Prilarix.Baidu.Feed.Client.Windows;
 namespace Prilarix.Baidu.Feed.Client.Controls.Idea
 {
     /// <summary>

@@ -6,19 +6,15 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.Control;
-using Prilarix.Baidu.Feed.Client.Model;
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
 using Prilarix.Baidu.Feed.Client.Common;
 using QuaveNor.Ellanix;
-using Prilarix.Baidu.Feed.Client.Data.SSDB;
 using Prilarix.Baidu.Feed.Bll;
-using Prilarix.SDKV4.Ellanix;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor;
 using System.Windows.Markup;
 using Prilarix.Baidu.Feed.Client.Controls.Idea;
-using QuaveNor.Feed.Baidu.Request.CreativeModel;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Idea
 {

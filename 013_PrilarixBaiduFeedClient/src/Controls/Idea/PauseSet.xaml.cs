@@ -1,7 +1,6 @@
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Controls.Progress;
 using Prilarix.Data;
-using Prilarix.Data.Feed;
 using QuaveNor;
 using QuaveNor.Common;
 using static QuaveNor.Idea;

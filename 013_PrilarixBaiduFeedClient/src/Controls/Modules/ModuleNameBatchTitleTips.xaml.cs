@@ -4,7 +4,6 @@ using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Ext;
 using QuaveNor.Ellanix;
 using Microsoft.Win32;
 

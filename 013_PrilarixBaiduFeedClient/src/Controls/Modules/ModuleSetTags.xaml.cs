@@ -8,10 +8,6 @@ using QuaveNor;
 using Prilarix.Control;
 using QuaveNor.V3;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Ellanix.Model;
-using Prilarix.Data.V3.Ellanix.Store;
-using QuaveNor.Ellanix.V3;
-using Prilarix.Data.V3.Common.Model;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Modules
 {

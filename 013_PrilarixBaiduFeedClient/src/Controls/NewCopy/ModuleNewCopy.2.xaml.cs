@@ -12,7 +12,6 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using MyConvert = Prilarix.Common.MyConvert;
-using Prilarix.Log;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models;

@@ -6,16 +6,12 @@ using System.Windows.Controls;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models;
 using QuaveNor.Feed.Baidu;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Common;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.Feed.Baidu.Light;
 using System;
-using QuaveNor.Web;
-using QuaveNor.Image;
-using QuaveNor.Qt;
 using Prilarix.Login.V3;
 using System.Windows;
 

@@ -1,23 +1,13 @@
 using CsvHelper;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Controls.Copy;
-using Prilarix.Baidu.Feed.Client.Controls.Enum;
-using Prilarix.Baidu.Feed.Client.Controls.MaterialLibrary.Event;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Interface;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models;
-using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Workers;
-using Prilarix.Baidu.Feed.Client.Event;
-using Prilarix.Baidu.Feed.Client.Workers;
-using Prilarix.Baidu.Feed.Client.Workers.SubmitPlan;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.DataGrid;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
-using Prilarix.Login.V3.Request;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
-using QuaveNor.V3.RestAPI.Services.JingMaiYi.Model;
 using QuaveNor.Common;
 using Microsoft.Win32;
 using Newtonsoft.Json;
@@ -32,12 +22,8 @@ using QuaveNor.Feed.Baidu.Model;
 using static Prilarix.Baidu.Feed.Client.Common.MaterialStyleHelper;
 using System.Data.Common;
 using System.Windows.Media.TextFormatting;
-using Prilarix.HttpClient.Core;
-using static Prilarix.Login.V3.Auth;
-using Prilarix.Control.DataGrid.Filters;
 using Prilarix.Data.V3.Ellanix;
-using static Prilarix.Data.V3.BaiduFeed.SourceCreative;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {
@@ -69,10 +55,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         /// Returns null when the source material has no elements, and only non-empty picture or
         /// video arrays are copied, so empty ones stay null in the result.
         /// </summary>
-        SDK.Feed.Baidu.Model.Elements GetElements(SDK.Feed.Baidu.Model.Material aMaterialInfo, int materialstyle)
+        SDK.Baidu.Feed.Model.Elements GetElements(SDK.Baidu.Feed.Model.Material aMaterialInfo, int materialstyle)
         {
             if (aMaterialInfo.Elements == null) return null;
-            var Elements = new SDK.Feed.Baidu.Model.Elements();
+            var Elements = new SDK.Baidu.Feed.Model.Elements();
             if (aMaterialInfo.Elements.SinglePic != null && aMaterialInfo.Elements.SinglePic.Length >= 1)
             {
                 Elements.SinglePic = aMaterialInfo.Elements.SinglePic.Select(a => GetImage(a, materialstyle)).ToArray();
@@ -110,10 +96,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         /// Each PictureInfo is changed in place; the caller's array items get the cropped image,
         /// and the returned array holds those same objects.
         /// </summary>
-        SDK.Feed.Baidu.Model.PictureInfo[] GetPictureInfos(SDK.Feed.Baidu.Model.PictureInfo[] aMaterialInfo, int materialstyle)
+        SDK.Baidu.Feed.Model.PictureInfo[] GetPictureInfos(SDK.Baidu.Feed.Model.PictureInfo[] aMaterialInfo, int materialstyle)
         {
             if (aMaterialInfo == null) return null;
-            List<SDK.Feed.Baidu.Model.PictureInfo> lst = new List<SDK.Feed.Baidu.Model.PictureInfo> { };
+            List<SDK.Baidu.Feed.Model.PictureInfo> lst = new List<SDK.Baidu.Feed.Model.PictureInfo> { };
             foreach (var item in aMaterialInfo)
             {
                 item.Image = GetImage(item.Image, materialstyle);

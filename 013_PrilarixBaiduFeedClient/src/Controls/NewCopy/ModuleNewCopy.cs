@@ -1,19 +1,10 @@
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
-using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Helper;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Interface;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models;
-using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Parser.TargetValueParser;
 using Prilarix.Common;
-using Prilarix.ExControl.RegularExpression;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Feed.Baidu.Services;
-using QuaveNor.Feed.Baidu.Tool;
-using Prilarix.SDKV4.Ellanix;
-using Prilarix.SDKV4.Ellanix.Services;
-using Prilarix.SDKV4.Ellanix.Util;
 using Prilarix.SDKV3.Feed.Baidu;
-using KeywordExtraction;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,14 +12,10 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using static Prilarix.Common.Log;
 using JwLogger = Prilarix.Common.Log;
-using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Service;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix;
-using Prilarix.Common.Helper;
 using Prilarix.Data.V3;
-using QuaveNor.Win;
 
 #pragma warning disable CS1591
 

@@ -14,18 +14,14 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Shapes;
-using Prilarix.Baidu.Feed.Circulations.Order;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
-using Prilarix.Data.V3.Baidufeed.Entities;
-using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Entities;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models;
 using Prilarix.Data.V3.Ellanix;
 
-using Prilarix.Baidu.Feed.Client.Windows;
 using Prilarix.Login.V3;
 using Prilarix.Common;
 
@@ -35,10 +31,7 @@ using LogHelper = QuaveNor.LogHelper;
 
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Cloud;
-using QuaveNor.Feed.Baidu.Enum;
-using Prilarix.Data.V3.Baidufeed.Bases;
-using Prilarix.Data.V3.Baidufeed.Entities;
+using static QuaveNor.Ellanix.Cloud;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {

@@ -12,9 +12,7 @@ using QuaveNor.Models;
 using System.Windows.Threading;
 using System.IO;
 using Prilarix.Baidu.Feed.Client.Controls.Progress;
-using Prilarix.Data.Feed;
 using Logging;
-using IdeaUpdateHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Plan
 {

@@ -6,8 +6,6 @@ using Prilarix.Data;
 using QuaveNor;
 using QuaveNor.Common;
 using QuaveNor.Models;
-using QuaveNor.Web;
-using PlanEditing;
 using System;
 using System.Collections.Generic;
 using System.IO;

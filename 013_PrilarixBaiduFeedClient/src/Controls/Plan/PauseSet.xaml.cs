@@ -5,14 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Shapes;
-using Prilarix.Data.Feed;
 using QuaveNor;
 using QuaveNor.Models;
 using QuaveNor.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Progress;
 using Prilarix.Baidu.Feed.Bll;
 using Logging;
-using IdeaUpdateHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Plan
 {

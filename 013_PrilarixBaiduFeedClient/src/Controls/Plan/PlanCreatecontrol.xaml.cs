@@ -1,4 +1,3 @@
-using Prilarix.Baidu.Bll.Common;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Common;
@@ -6,7 +5,6 @@ using Prilarix.Baidu.Feed.Client.Controls.Common.AddName;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using QuaveNor.Baidu.V3;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;

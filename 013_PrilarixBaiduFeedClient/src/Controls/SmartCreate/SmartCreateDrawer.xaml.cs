@@ -10,7 +10,7 @@ using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
 using log4net;
 using Prilarix.Baidu.Client.Controls.SmartCreate.Model;

@@ -1,7 +1,4 @@
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
-using QuaveNor.Common.LogFactory;
-using QuaveNor.Common.LogInterface;
-using QuaveNor.Feed.Baidu.Enum;
 using QuaveNor.Feed.Baidu.Model;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Privonex.ClientShell.V2.Controls.Windows;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Prilarix.Common;
-using static Prilarix.Common.ConsoleHelperV3;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Common.AddName
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
-using static Prilarix.Common.ConsoleHelperV3;
 using static Prilarix.Control.JwSelectBox;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Common.AddName

@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
-using Prilarix.Common.API;
 using Prilarix.Common.Extensions;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Control;

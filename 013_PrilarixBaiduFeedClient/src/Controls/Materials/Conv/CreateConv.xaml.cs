@@ -9,9 +9,8 @@ using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using QuaveNor.Baidu.Model;
-using QuaveNor.Feed.Baidu.Kit;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 

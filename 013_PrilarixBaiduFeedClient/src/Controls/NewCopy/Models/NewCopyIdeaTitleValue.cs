@@ -1,4 +1,4 @@
-using Prilarix.Common.Json;
+using static Prilarix.Common.Json;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models

@@ -2,7 +2,6 @@ using Prilarix.Baidu.Feed.Client.Controls.SmartCreate;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups;
-using Prilarix.Baidu.Feed.Client.Windows;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;

@@ -1,8 +1,5 @@
-using FeedBase;
 
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
-using Prilarix.Log;
-using Prilarix.SDKV4.Ellanix;
 
 using System.Windows;
 using System.Windows.Controls;

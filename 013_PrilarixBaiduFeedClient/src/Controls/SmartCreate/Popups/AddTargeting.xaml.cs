@@ -1,12 +1,6 @@
-using FeedBase;
 
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
-using Prilarix.Common.Helpers;
 using Prilarix.Control;
-using Prilarix.Control.ViewModel;
-using QuaveNor.v3.entity.account;
-using QuaveNor.v3.entity.audience;
-using QuaveNor.v3.entity.common;
 using QuaveNor.Ellanix;
 
 using System.Collections.Generic;

@@ -1,16 +1,9 @@
-using Prilarix.Baidu.Feed.Cache;
 using Prilarix.Control;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.BaiduApi.CPC.Device;
-using QuaveNor.Common.ErroInterface;
-using QuaveNor.Feed.Baidu.Apis.Feed.Request;
-using QuaveNor.Feed.Baidu.Apis.Feed.ResponseEntityUnion;
-using QuaveNor.Feed.Baidu.Enum;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Enum;
-using QuaveNor.Common.LogFactory;
 using System;
 using System.Collections.Generic;
 using System.Windows;

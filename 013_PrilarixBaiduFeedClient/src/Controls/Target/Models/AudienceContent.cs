@@ -1,5 +1,5 @@
-using QuaveNor.Feed.Baidu.Enum;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using System.Windows;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Target.Models

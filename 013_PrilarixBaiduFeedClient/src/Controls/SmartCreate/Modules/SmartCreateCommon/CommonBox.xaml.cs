@@ -1,5 +1,4 @@
 using Prilarix.Baidu.Feed.Client.Controls.Models;
-using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreatePlan.SmartCreatePlanCom;
 using Prilarix.Control;
 using Prilarix.Common;
 using System;
@@ -8,10 +7,7 @@ using System.Linq;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Media;
-using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateTargeting.UnionTargeting.Tabs;
-using Prilarix.Control.SelectDatePopup;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel;
-using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateIdea.huaCommon;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon
 {

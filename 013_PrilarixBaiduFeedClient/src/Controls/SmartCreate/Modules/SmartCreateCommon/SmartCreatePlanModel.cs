@@ -89,7 +89,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
     //定向包模型
     public class SmartCreateTargetingModel
     {
-        public QuaveNor.Feed.Baidu.Model.AudienceType Audience { get; set; }
+        public QuaveNor.Baidu.Feed.Model.AudienceType Audience { get; set; }
         public long AudienceId { get; set; }
         public string AudienceName { get; set; }
         public long aAccid { get; set; }//客户ID

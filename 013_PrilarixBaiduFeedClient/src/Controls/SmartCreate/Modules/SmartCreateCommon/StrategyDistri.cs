@@ -17,7 +17,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
         /// </summary>
         public long? AccID { get; set; }
         public SDK.Feed.Baidu.EOptTarget OptType { get; set; }
-        public SDK.Feed.Baidu.Model.OCPCType OcpcType { get; set; }
+        public SDK.Baidu.Feed.Model.OCPCType OcpcType { get; set; }
         public ModuleSitePageItem ModuleSite { get; set; }
         public int DeliveryModeType { get; set; }
         /// <summary>
@@ -35,7 +35,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
         public string PromoteURL { get; set; }
         public string ClickMonitorURL { get; set; }
         public string ApplicationName { get; set; }
-        public SDK.Feed.Baidu.Model.AppinfoType AppinfoType { get; set; }
+        public SDK.Baidu.Feed.Model.AppinfoType AppinfoType { get; set; }
         /// <summary>
         /// 下载url
         /// </summary>

@@ -1,15 +1,11 @@
 using System.Collections.Generic;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.GridItem;
-using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Tree;
-using Prilarix.Baidu.Feed.Client.Controls.Target.UserControls.Category;
-using Prilarix.Baidu.Feed.Client.Controls.Target.UserControls.Targeting;
-using Prilarix.Baidu.Feed.Client.LocalModels;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
-using Prilarix.Data.V3.Ellanix.DataManager;
+using Prilarix.Data.V3.Baidufeed;
+using static Prilarix.Data.V3.Ellanix.DataManager;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using System;
@@ -17,8 +13,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Baidu.Feed.Client.CommonModels.CodeEnum;
-using Prilarix.Baidu.Feed.Client.CommonModels.Model;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum;
 using Prilarix.ExControl;
 

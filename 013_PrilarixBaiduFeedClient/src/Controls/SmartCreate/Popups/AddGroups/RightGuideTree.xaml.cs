@@ -6,18 +6,13 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Data.V3.BaiduFeed;
-using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Tree;
-using Prilarix.Baidu.Feed.Client.Controls.Target.UserControls.Category;
-using Prilarix.Baidu.Feed.Client.Controls.Target.UserControls.Targeting;
-using Prilarix.Baidu.Feed.Client.LocalModels;
-using Prilarix.Baidu.Feed.Client.Configs;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Ellanix.DataManager;
+using static Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Pages.V3.AdssistantPage.Strategy;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Common;

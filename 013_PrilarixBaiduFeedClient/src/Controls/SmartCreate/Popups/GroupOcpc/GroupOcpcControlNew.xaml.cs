@@ -2,12 +2,12 @@ using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
-using Prilarix.Log;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Login.V3;
 using QuaveNor.Feed.Baidu;
 
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using Prilarix.SDKV3.Feed.Baidu;
 using System;
 using System.Collections.Generic;

@@ -1,12 +1,8 @@
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Common.AddName;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum;
-using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.Choice;
-using Prilarix.Baidu.Feed.Client.Controls.Username;
-using Prilarix.Baidu.Feed.Client.Handler;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.BaiduFeed.Model.Extension;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;

@@ -1,8 +1,7 @@
 using Prilarix.Baidu.Feed.Client.Controls.Models;
-using Prilarix.Baidu.Feed.Client.Windows;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.Ellanix.DataManager;
+using static Prilarix.Data.V3.Ellanix.DataManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;

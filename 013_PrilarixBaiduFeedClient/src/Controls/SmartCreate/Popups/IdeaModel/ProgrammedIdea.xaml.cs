@@ -14,14 +14,10 @@ using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Controls.Models;
 using Prilarix.Baidu.Feed.Client.Common;
 using QuaveNor;
-using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.MyIdeaCreate;
 using log4net;
 using QuaveNor.Thumbnail;
 using Prilarix.Control;
-using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.Video;
-using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Common.Module;
 using Prilarix.Baidu.Feed.Client.Controls.Common;
-using Prilarix.Baidu.Feed.Client.Controls.Common.ImageItems;
 using QuaveNor.Ellanix;
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
 {

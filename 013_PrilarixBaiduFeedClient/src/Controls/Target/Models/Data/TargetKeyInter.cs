@@ -1,4 +1,3 @@
-using Prilarix.Data.Baidu.Feed.V3;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;

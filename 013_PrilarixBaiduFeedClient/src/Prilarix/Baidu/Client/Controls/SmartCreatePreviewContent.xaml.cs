@@ -1,17 +1,13 @@
-using Prilarix.Baidu.Client.Data.V3.Baidu;
 using Prilarix.Baidu.Feed;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls;
-using Prilarix.Baidu.Feed.Client.Controls.BatchAddPublishItem;
+using static Prilarix.Baidu.Feed.Client.Controls.BatchAddPublishItem;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups;
-using Prilarix.Baidu.Feed.Client.Data;
-using Prilarix.Baidu.Feed.Client.Data.Baidu;
-using Prilarix.Baidu.Feed.Client.SysCommon;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;

@@ -1,12 +1,10 @@
-using Prilarix.Baidu.Client.VO;
 using Prilarix.Baidu.Feed;
-using Prilarix.Baidu.Feed.Controller;
 using Prilarix.Baidu.Feed.Client.Controls;
-using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateBach;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using System.Collections.Generic;
 
 namespace Prilarix.Baidu.Client.Controls
