@@ -432,13 +432,13 @@ internal partial class Helper
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	private static App GetApp(object data)
+	private static QuaveNor.Baidu.Feed.Model.App GetApp(object data)
 	{
 		if (data == null || data == DBNull.Value)
 		{
 			return null;
 		}
-		return MyJson.Deserialize<App>(data);
+		return MyJson.Deserialize<QuaveNor.Baidu.Feed.Model.App>(data);
 	}
 
 	/// <summary>

@@ -23,6 +23,7 @@ using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
 using CommonDisplayHelper = Prilarix.Control.DisplayHelper;
 using Size = QuaveNor.Thumbnail.Size;
+using IResult = Prilarix.Baidu.Feed.Client.Controls.IResult;
 
 namespace ClientHelpers
 {

@@ -183,7 +183,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
         /// <param name="accountId"></param>
         /// <param name="app"></param>
         /// <returns></returns>
-        private static App GetApp(long accountId, string app)
+        private static QuaveNor.Baidu.Feed.Model.App GetApp(long accountId, string app)
         {
             // An empty value means no app targeting and returns null, which is distinct from the
             // None marker handled below.
@@ -192,7 +192,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 return null;
             }
 
-            App item_App = new App();
+            QuaveNor.Baidu.Feed.Model.App item_App = new QuaveNor.Baidu.Feed.Model.App();
             // Empty arrays rather than null, so callers can read Behavior and List even when
             // nothing matched.
             item_App.Behavior = new int[] { };
@@ -282,7 +282,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
         /// </summary>
         /// <param name="app"></param>
         /// <returns></returns>
-        private static string GetAppInfoString(App app)
+        private static string GetAppInfoString(QuaveNor.Baidu.Feed.Model.App app)
         {
             // A null app and type "no" both map back to the None marker.
             if (app == null || "no".Equals(app.Type))

@@ -368,7 +368,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // 2500 selected rows give units of 1000, 1000 and 500.
                     foreach (var arts in ListSplitHelper<AccountItem>.SplitByCount(ArticleList, 1000))
                     {
-                        var sp = new Progress();
+                        var sp = new Prilarix.Common.Progress();
                         sp.StartRunFunction = (p, parent) =>
                         {
                             // delList collects every tag id currently on any account in the chunk,
@@ -776,7 +776,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 IResult res = BackGroundRun.RunItems(() => { return this.GetCurrentSelectIndexs(); },
                     item =>
                     {
-                        var sp = new Progress();
+                        var sp = new Prilarix.Common.Progress();
                         sp.StartRunFunction = (p, parent) =>
                         {
                             var r = QuaveNor.Ellanix.Account.AccNote(EPlatform.BaiduFeed, item.accId, desc);
@@ -1101,7 +1101,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 IResult res = BackGroundRun.RunItems(() => { return this.GetCurrentSelectIndexs(); },
                     item =>
                     {
-                        var sp = new Progress();
+                        var sp = new Prilarix.Common.Progress();
                         sp.StartRunFunction = (p, parent) =>
                         {
                             // A budget under 50 stops the unit, unless the type is PlusPrice,

@@ -299,8 +299,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // failed chunk does not stop the rest.
                     foreach (var list in Prilarix.Common.ListSplitHelper<long>.SplitByCount(item.keys, 1000))
                     {
-                        var sp = new Progress();
-                        sp.StartRunFunction = delegate (Progress task, IProgress parent)
+                        var sp = new Prilarix.Common.Progress();
+                        sp.StartRunFunction = delegate (Prilarix.Common.Progress task, IProgress parent)
                         {
                             var delResult = QuaveNor.Ellanix.Material.DelText(list);
                             // Status 901214 is not logged as an error. Every other failed status
@@ -392,8 +392,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // text.
                         foreach (var i in Prilarix.Common.ListSplitHelper<Prilarix.Common.KeyValueItem>.SplitByCount(item.keys, 20))
                         {
-                            var progress = new Progress();
-                            progress.StartRunFunction = delegate (Progress task, IProgress parent)
+                            var progress = new Prilarix.Common.Progress();
+                            progress.StartRunFunction = delegate (Prilarix.Common.Progress task, IProgress parent)
                             {
                                 var list = i.Select(kv => new QuaveNor.Ellanix.Material.TextEditItem { Id = kv.Key.ToLong(), Text = kv.Value }).ToList();
                                 var result = QuaveNor.Ellanix.Material.EditText(list);
@@ -478,8 +478,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // only for its own articles.
                     foreach (var i in Prilarix.Common.ListSplitHelper<MArticleGridItem>.SplitByCount(ArticleList, 1000))
                     {
-                        var sp = new Progress();
-                        sp.StartRunFunction = delegate (Progress p, IProgress parent)
+                        var sp = new Prilarix.Common.Progress();
+                        sp.StartRunFunction = delegate (Prilarix.Common.Progress p, IProgress parent)
                         {
                             // list1 collects every tag found on any article in the chunk, and
                             // list2 collects the article ids. With Cover, each tag in list1 is
@@ -594,8 +594,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         new QuaveNor.Ellanix.SelectedIndex<string>(10, -1L, itemAdd.Texts)};
                 }, item =>
                 {
-                    var sp = new Progress();
-                    sp.StartRunFunction = delegate (Progress p, IProgress parent)
+                    var sp = new Prilarix.Common.Progress();
+                    sp.StartRunFunction = delegate (Prilarix.Common.Progress p, IProgress parent)
                     {
                         // Existing texts are read inside the progress run, so texts added by
                         // earlier work are already counted.

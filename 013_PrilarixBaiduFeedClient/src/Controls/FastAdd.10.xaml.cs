@@ -180,7 +180,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 selectedIndex =>
                 {
                     var progresses = new List<IProgress>();
-                    var progress = new Progress();
+                    var progress = new Prilarix.Common.Progress();
                     progress.StartRunFunction = (p, parent) =>
                     {
                         foreach (var info in _data)

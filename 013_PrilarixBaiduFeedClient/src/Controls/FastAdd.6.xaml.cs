@@ -348,7 +348,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                                     // is used even if the download does not report Done.
                                                     if ((item.Width == 720 && item.Height == 1280) || (item.Width == 1080 && item.Height == 1920))
                                                     {
-                                                        if (MyRequest.GetDown(new Progress("下载文件" + item.Url), item.Url, Encoding.UTF8, downFileVertical) == ProgressState.Done || File.Exists(downFileVertical))
+                                                        if (MyRequest.GetDown(new Prilarix.Common.Progress("下载文件" + item.Url), item.Url, Encoding.UTF8, downFileVertical) == ProgressState.Done || File.Exists(downFileVertical))
                                                         {
                                                             // The scaled frame is saved as a JPEG in the temp
                                                             // folder and uploaded. On success, the cached entry
@@ -371,7 +371,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                                         }
                                                     }
                                                     else if ((item.Width == 1280 && item.Height == 720) || (item.Width == 1920 && item.Height == 1080))
-                                                        if (MyRequest.GetDown(new Progress("下载文件" + item.Url), item.Url, Encoding.UTF8, downFileVertical) == ProgressState.Done || File.Exists(downFileVertical))
+                                                        if (MyRequest.GetDown(new Prilarix.Common.Progress("下载文件" + item.Url), item.Url, Encoding.UTF8, downFileVertical) == ProgressState.Done || File.Exists(downFileVertical))
                                                         {
                                                             var img = ImageScale(new System.Drawing.Bitmap(downFileVertical), 1140, 640);
 

@@ -55,7 +55,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> plist = new List<IProgress>();
                 foreach (var subitem in sublist)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
@@ -120,7 +120,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> plist = new List<IProgress>();
                 foreach (var subitem in sublist)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
@@ -179,7 +179,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> plist = new List<IProgress>();
                 foreach (var subitem in sublist)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
@@ -237,7 +237,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> plist = new List<IProgress>();
                 foreach (var subitem in sublist)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
@@ -341,7 +341,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> plist = new List<IProgress>();
                 foreach (var subitem in sublist)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,

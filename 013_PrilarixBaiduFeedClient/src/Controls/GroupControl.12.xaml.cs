@@ -540,7 +540,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // not from the UI thread.
                     ThreadPool.QueueUserWorkItem(m =>
                     {
-                        OTaskProgress otask = new OTaskProgress(delegate (Progress p)
+                        OTaskProgress otask = new OTaskProgress(delegate (Prilarix.Common.Progress p)
                         {
                             try
                             {

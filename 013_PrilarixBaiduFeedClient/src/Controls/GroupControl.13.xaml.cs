@@ -218,7 +218,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (var idList in list)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         List<GroupEdit> itemList = new List<GroupEdit>();
@@ -355,7 +355,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (var idList in list)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         // Each edit carries only Pause and GroupId, so no other group field is
@@ -399,7 +399,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (var idList in list)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         var value = BaiduGroup.Edit(item.accId, idList.Select(a =>

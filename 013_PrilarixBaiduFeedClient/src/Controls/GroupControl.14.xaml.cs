@@ -42,7 +42,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (var idList in requestedLists)
                 {
-                    var sp = new Progress();
+                    var sp = new Prilarix.Common.Progress();
                     // The request is deferred: nothing is sent until the progress runner starts
                     // this function, and each batch is sent as one Edit call.
                     sp.StartRunFunction += (p, parent) =>
@@ -108,7 +108,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (var idList in requestedLists)
                 {
-                    var sp = new Progress();
+                    var sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction += (p, parent) =>
                     {
                         var result = QuaveNor.Feed.Baidu.Group.Edit(item.accId, idList.Select(a =>
@@ -153,7 +153,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (var idList in requestedLists)
                 {
-                    var sp = new Progress();
+                    var sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction += (p, parent) =>
                     {
                         // ToArray runs the conversion for every id in the batch before the single
@@ -203,7 +203,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (var idList in requestedLists)
                 {
-                    var sp = new Progress();
+                    var sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction += (p, parent) =>
                     {
                         var result = QuaveNor.Feed.Baidu.Group.Edit(item.accId, idList.Select(a =>
@@ -247,7 +247,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (var idList in requestedLists)
                 {
-                    var sp = new Progress();
+                    var sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction += (p, parent) =>
                     {
                         var result = QuaveNor.Feed.Baidu.Group.Edit(item.accId, idList.Select(a =>
@@ -291,7 +291,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (var idList in requestedLists)
                 {
-                    var sp = new Progress();
+                    var sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction += (p, parent) =>
                     {
                         var result = QuaveNor.Feed.Baidu.Group.Edit(item.accId, idList.Select(a =>

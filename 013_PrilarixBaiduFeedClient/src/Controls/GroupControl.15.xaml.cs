@@ -29,7 +29,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             var pList = new List<IProgress>();
             foreach (var idList in nc)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     var ret = FeedGroup.Edit(item.accId, idList.Select(x =>

@@ -94,11 +94,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Progress UpdateGroupApp(SelectedIndex<long> item, List<long> idList, TargetAppData value)
+        private Prilarix.Common.Progress UpdateGroupApp(SelectedIndex<long> item, List<long> idList, TargetAppData value)
         {
             // The update call is deferred. BGroup.UpdateApp runs only when the progress runner
             // invokes StartRunFunction, once per account batch.
-            var sp = new Progress { StartRunFunction = (p1, p2, p3) => BGroup.UpdateApp(item.AccountId, item.Values, value.Type, value.Behavior, idList) };
+            var sp = new Prilarix.Common.Progress { StartRunFunction = (p1, p2, p3) => BGroup.UpdateApp(item.AccountId, item.Values, value.Type, value.Behavior, idList) };
 
             return sp;
         }
@@ -169,10 +169,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Progress UpdateGroupKw(int optIndex, long accId, List<long> idList, string[] value)
+        private Prilarix.Common.Progress UpdateGroupKw(int optIndex, long accId, List<long> idList, string[] value)
         {
             // BGroup.UpdateKeyword runs only when the progress runner starts this item.
-            var sp = new Progress { StartRunFunction = (p1, p2, p3) => BGroup.UpdateKeyword(accId, value, idList) };
+            var sp = new Prilarix.Common.Progress { StartRunFunction = (p1, p2, p3) => BGroup.UpdateKeyword(accId, value, idList) };
 
             return sp;
         }

@@ -46,7 +46,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         private IProgress Event_AddIds(SelectedIndex<long> a)
         {
-            var p = new Progress();
+            var p = new Prilarix.Common.Progress();
             // The progress start callback only reports Running; the actual refresh happens
             // synchronously below, before the progress object is returned.
             p.StartRunFunction = (sp, parent) =>

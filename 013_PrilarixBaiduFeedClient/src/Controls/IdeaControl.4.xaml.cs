@@ -205,7 +205,7 @@ public partial class IdeaControl : MainControlContent
     /// </summary>
     private IProgress UpdateValue(SelectedIndex<IdeaEdit> item)
     {
-        var sp = new Progress()
+        var sp = new Prilarix.Common.Progress()
         {
             StartRunFunction = (progress, setProgress) =>
             {

@@ -63,7 +63,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ideaInfo = QuaveNor.Feed.Baidu.Idea.Add(item.accId, idList.ToArray());
@@ -105,7 +105,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     // Only IdeaId and Pause are set; every other field of the edit keeps its
@@ -143,7 +143,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ret = QuaveNor.Feed.Baidu.Idea.Delete(leftFilter.accId, idList.ToArray());
@@ -187,7 +187,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ideaInfo = QuaveNor.Feed.Baidu.Idea.Edit(item.accId, idList.Select(it =>
@@ -231,7 +231,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var ideaId in ideas)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     // Failures are written to sp by the helper, not by this step.
@@ -253,7 +253,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ret = QuaveNor.Feed.Baidu.Idea.Delete(item.accId, idList.ToArray());
@@ -289,7 +289,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ideaInfo = QuaveNor.Feed.Baidu.Idea.Edit(item.accId, idList.Select(it => new SDK.Feed.Baidu.Model.IdeaEdit()
@@ -320,7 +320,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ret = QuaveNor.Feed.Baidu.Idea.Delete(item.accId, idList.ToArray());

@@ -263,7 +263,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                     return new List<IProgress>
                     {
-                       new Progress(selectedIndex.Data.Tag,new Prilarix.Control.OutItem
+                       new Prilarix.Common.Progress(selectedIndex.Data.Tag,new Prilarix.Control.OutItem
                        {
                            IsSuccess=rest.IsFull,
                            ErrorMessage=rest.Errors.Length > 0?rest.Errors[0].Item3:""
@@ -365,7 +365,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 return new List<IProgress>
                 {
-                    new Progress(selectedIndex.Data.Tag, new Prilarix.Control.OutItem
+                    new Prilarix.Common.Progress(selectedIndex.Data.Tag, new Prilarix.Control.OutItem
                     {
                         IsSuccess=rest.IsFull,
                         ErrorMessage=rest.Errors.Length > 0?rest.Errors[0].Item3:""
@@ -608,7 +608,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                     return new List<IProgress>
                     {
-                        new Progress(selectedIndex.Data.Tag,new Prilarix.Control.OutItem
+                        new Prilarix.Common.Progress(selectedIndex.Data.Tag,new Prilarix.Control.OutItem
                         {
                             IsSuccess=rest.IsFull,
                             ErrorMessage=rest.Errors.Length > 0?rest.Errors[0].Item3:""

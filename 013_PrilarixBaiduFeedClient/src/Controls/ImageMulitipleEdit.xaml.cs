@@ -133,7 +133,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return selectedList;
                 }, item =>
                 {
-                    return new Progress()
+                    return new Prilarix.Common.Progress()
                     {
                         StartRunFunction = (p, parent) =>
                         {
@@ -214,7 +214,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             if (reasult.Fails == null)
             {
                 fullName = Path.Combine(Config.GetDownMaterialFilePath("picture"), newName + "." + suffix);
-                ProgressState up = MyRequest.GetDown(new Progress("downloading" + reasult.Data.Url, null), reasult.Data.Url, Encoding.UTF8, fullName, null);
+                ProgressState up = MyRequest.GetDown(new Prilarix.Common.Progress("downloading" + reasult.Data.Url, null), reasult.Data.Url, Encoding.UTF8, fullName, null);
                 // A file already at the target path is treated as a successful download, even if
                 // the state says otherwise.
                 if (up == ProgressState.Success || File.Exists(fullName))

@@ -345,7 +345,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 path = System.IO.Path.Combine(Config.GetDownMaterialFilePath(SDKV3.Feed.Baidu.Image.BGuid), $"{desc}.{names}");
                 // A file already at the path also counts as success, even if the download itself
                 // failed.
-                if (MyRequest.GetDown(new Progress("百度-图片【" + info.Data.Url, null), info.Data.Url, Encoding.UTF8, path, null) == ProgressState.Success
+                if (MyRequest.GetDown(new Prilarix.Common.Progress("百度-图片【" + info.Data.Url, null), info.Data.Url, Encoding.UTF8, path, null) == ProgressState.Success
                     || System.IO.File.Exists(path))
                 {
                     res = new ImageSelectorItem

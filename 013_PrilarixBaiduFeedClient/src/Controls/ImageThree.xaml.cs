@@ -234,7 +234,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                          };
             }, selectedIndex =>
             {
-                return new Progress()
+                return new Prilarix.Common.Progress()
                 {
                     StartRunFunction = (p, parent) =>
                     {
@@ -295,7 +295,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                     if (imageReult.State != ResultState.Success)
                     {
-                        var progress = new Progress();
+                        var progress = new Prilarix.Common.Progress();
                                 progress.WriteLog(null, accountId.ToString(), null, imageReult.Fails[0].Code.ToString(), imageReult.Fails[0].Message);
                     }
                 }
@@ -360,7 +360,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             if (result.Fails == null)
             {
                 imagePath = System.IO.Path.Combine(QuaveNor.Config.GetDownMaterialFilePath("image"), newDesc + "." + arr[arr.Length - 1]);
-                var stateResult = QuaveNor.MyRequest.GetDown(new Progress("获取图片" + result.Data.Url, null), result.Data.Url, Encoding.UTF8, imagePath);
+                var stateResult = QuaveNor.MyRequest.GetDown(new Prilarix.Common.Progress("获取图片" + result.Data.Url, null), result.Data.Url, Encoding.UTF8, imagePath);
 
                 // A file already present at the path counts as success even if the download step
                 // reported failure.

@@ -256,7 +256,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
             IProgress update(SelectedIndex<ImageSelectorItem> item)
             {
-                return new Progress()
+                return new Prilarix.Common.Progress()
                 {
                     StartRunFunction = (p, parent) =>
                     {
@@ -328,7 +328,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             if (result.Fails == null)
             {
                 picimagePath = Path.Combine(SDK.Config.GetDownMaterialFilePath(@"\Image"), desc + "." + oldSuffix);
-                var state = SDK.MyRequest.GetDown(new Progress($"正在下载图片：{result.Data.Url}"), result.Data.Url, System.Text.Encoding.UTF8, picimagePath);
+                var state = SDK.MyRequest.GetDown(new Prilarix.Common.Progress($"正在下载图片：{result.Data.Url}"), result.Data.Url, System.Text.Encoding.UTF8, picimagePath);
                 // A file already on disk counts as success even if the download reported
                 // otherwise.
                 if (state == ProgressState.Success || File.Exists(picimagePath) == true)

@@ -124,7 +124,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // nothing is queued for that image.
                     foreach (var item in this.SelectTreeItems)
                     {
-                        Progress progress = new Progress("上传图片", (task, parent) =>
+                        Prilarix.Common.Progress progress = new Prilarix.Common.Progress("上传图片", (task, parent) =>
                         {
                             DBIndex dbIndex = DBKeyHelper.GetTableIndex(9, item.accId);
 

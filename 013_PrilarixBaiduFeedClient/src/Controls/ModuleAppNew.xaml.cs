@@ -306,7 +306,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 // This runs on a worker thread. All changes to TalentData and the loading icon go
                 // through InvokeHelper back to the UI thread.
-                var vValueInfo = SDK.Feed.Baidu.Search.GetAppInfo(AccId, aValue, OsType);
+                var vValueInfo = SDK.Baidu.Feed.Search.GetAppInfo(AccId, aValue, OsType);
                 // When no apps come back, this returns before the loading icon is hidden and
                 // before the old results are cleared.
                 if (vValueInfo.Datas == null || vValueInfo.Datas.Length == 0)

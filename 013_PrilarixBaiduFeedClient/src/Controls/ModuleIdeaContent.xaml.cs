@@ -366,7 +366,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
             filePath = Path.Combine(Config.GetDownMaterialFilePath("xiaoluMaterialManager"), myGuid + "." + extension);
             ProgressState progressState = MyRequest.GetDown(
-                new Progress("摘取素材" + addResult.Data.Url), addResult.Data.Url,
+                new Prilarix.Common.Progress("摘取素材" + addResult.Data.Url), addResult.Data.Url,
                 System.Text.Encoding.UTF8, filePath);
             // A download that reports failure still counts as success if the target file exists.
             if (progressState == ProgressState.Success || File.Exists(filePath))

@@ -1031,7 +1031,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 return rtlist;
             }, c =>
             {
-                Progress progress = new Progress
+                Prilarix.Common.Progress progress = new Progress
                 {
                     StartRunFunction = (p, parent) =>
                     {
@@ -1177,7 +1177,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             if (cutResult.Fails == null)
             {
                 var path = Path.Combine(Config.GetDownMaterialFilePath("img"), $"{name}.{exName}");//远程地址下载到本地、返回文件名
-                var err = MyRequest.GetDown(new Progress($"下载裁剪图片：{cutResult.Data.Url}", null), cutResult.Data.Url, Encoding.UTF8, path, null);//裁剪后的图片下载到本地素材路径
+                var err = MyRequest.GetDown(new Prilarix.Common.Progress($"下载裁剪图片：{cutResult.Data.Url}", null), cutResult.Data.Url, Encoding.UTF8, path, null);//裁剪后的图片下载到本地素材路径
                 // A file already present at the path counts as a successful download even if
                 // GetDown reports failure.
                 if (err == ProgressState.Success || File.Exists(path))

@@ -209,7 +209,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // unchanged.
             SelectedIndex.ForEach(() => { return new List<SelectedIndex<ImageSelectorItem>> { new SelectedIndex<ImageSelectorItem>(9, accid, imageItem.FindAll(c => c.Width > sizes[0].Width || c.Height > sizes[0].Height)) }; }, item =>
                          {
-                             var ImgProg = new Progress()
+                             var ImgProg = new Prilarix.Common.Progress()
                              {
                                  StartRunFunction = (pr, parent) =>
                                  {
@@ -324,7 +324,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             if (getPic.Fails == null)
             {
                 getImagepath = System.IO.Path.Combine(Config.GetDownMaterialFilePath(), NewGuid + '.' + Ext);
-                var getimg_Download = MyRequest.GetDown(new Progress("正在下载图片 :" + getPic.Data.Url), getPic.Data.Url, Encoding.UTF8, getImagepath, null);
+                var getimg_Download = MyRequest.GetDown(new Prilarix.Common.Progress("正在下载图片 :" + getPic.Data.Url), getPic.Data.Url, Encoding.UTF8, getImagepath, null);
                 // A file already sitting at the target path counts as success even when the
                 // download state does not.
                 if (getimg_Download == ProgressState.Success || File.Exists(getImagepath))

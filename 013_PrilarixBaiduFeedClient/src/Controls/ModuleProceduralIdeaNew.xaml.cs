@@ -737,7 +737,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 new SelectedIndex<ImageSelectorItem>(9, account, tlist)
             }, item =>
             {
-                Progress tprogress = new Progress
+                Prilarix.Common.Progress tprogress = new Progress
                 {
                     StartRunFunction = (p, parent) =>
                     {
@@ -910,7 +910,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 saveFilePath = System.IO.Path.Combine(QuaveNor.Config.GetDownMaterialFilePath("Image"), imgmd5 + "." + urlLast);
                 // An already present file at the target path also counts as downloaded.
-                if (MyRequest.GetDown(new Progress("下载信息流素材:" + ret.Data.Url, null), ret.Data.Url, System.Text.Encoding.UTF8, saveFilePath) == ProgressState.Success || File.Exists(saveFilePath))
+                if (MyRequest.GetDown(new Prilarix.Common.Progress("下载信息流素材:" + ret.Data.Url, null), ret.Data.Url, System.Text.Encoding.UTF8, saveFilePath) == ProgressState.Success || File.Exists(saveFilePath))
                 {
                     imageItem = new ImageItem
                     {

@@ -292,7 +292,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
               List<IProgress> list = new List<IProgress>();
               foreach (var videoList in ListSplitHelper<MVideoGridItem>.SplitByCount(item.keys, 1000))
               {
-                  var sp = new Progress();
+                  var sp = new Prilarix.Common.Progress();
                   sp.StartRunFunction = (p, parent) =>
                   {
                       // These are the tags currently shown on the chunk's videos. In replace mode
@@ -497,7 +497,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                    List<IProgress> list = new List<IProgress>();
                    foreach (var idList in spLists)
                    {
-                       var sp = new Progress();
+                       var sp = new Prilarix.Common.Progress();
                        sp.StartRunFunction = (p, parent) =>
                        {
                            var outList = idList.Select(c => new QuaveNor.Feed.Baidu.Model.AssetShareFeedItem()
@@ -736,7 +736,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> list = new List<IProgress>();
             foreach (var idList in spLists)
             {
-                var sp = new Progress();
+                var sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     var result = QuaveNor.Feed.Baidu.Video.Delete(item.accId, idList.ToArray());

@@ -1,4 +1,5 @@
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum;
+using Prilarix.Baidu.Feed.Client.SmartCreate.Modules;
 using Prilarix.Common;
 using System;
 using System.Windows;

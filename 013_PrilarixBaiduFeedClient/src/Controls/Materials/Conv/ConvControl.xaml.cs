@@ -304,7 +304,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                     List<SelectedIndex<OcpcTransFeedEdit>> itemAdd = module.Result.Data;
                     return OperateHelper.OperateList(() => itemAdd, (item) =>
                      {
-                         Progress sp = new Progress();
+                         Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                          sp.StartRunFunction = (p, parent) =>
                          {
                              Auth auth = Auth.GetAuth(EPlatform.WuJiFeed, item.accId, DataOperation.Update);
@@ -379,7 +379,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                     List<SelectedIndex<OcpcTransFeedEdit>> itemAdd = module.Result.Data;
                     return OperateHelper.OperateList(() => itemAdd, (item) =>
                     {
-                        Progress sp = new Progress();
+                        Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                         sp.StartRunFunction = (p, parent) =>
                         {
                             // The edit dialog's results go through the same Add-then-write path as
@@ -518,7 +518,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                             var sps = new List<IProgress>();
                             foreach (var idList in idGroups)
                             {
-                                var sp = new Progress();
+                                var sp = new Prilarix.Common.Progress();
                                 sp.StartRunFunction = (p, parent) =>
                                 {
                                     // Type is fixed at 3 for every item. Each pair supplies the

@@ -768,7 +768,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
             long accountId = m_AccountIds.FirstOrDefault();
             ProgressHelper.ShowProgress<ImageSelectorItem>(
                 () => new List<SelectedIndex<ImageSelectorItem>>() { new SelectedIndex<ImageSelectorItem>(9, accountId, tooLarge) },
-                index => new Progress()
+                index => new Prilarix.Common.Progress()
                 {
                     StartRunFunction = (p, parent) =>
                     {
@@ -898,7 +898,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
                 string path = Path.Combine(Config.GetDownMaterialFilePath("Image"), desc + "." + ext);
                 // A file that already exists at the path counts as success even when the download
                 // fails.
-                if (MyRequest.GetDown(new Progress("下载图片：" + ret.Data.Url, null), ret.Data.Url, Encoding.UTF8, path, null) == ProgressState.Success || File.Exists(path))
+                if (MyRequest.GetDown(new Prilarix.Common.Progress("下载图片：" + ret.Data.Url, null), ret.Data.Url, Encoding.UTF8, path, null) == ProgressState.Success || File.Exists(path))
                 {
                     var image = new ImageItem()
                     {

@@ -710,7 +710,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
             // call blocking until every item in tlist has been handled.
             EnumTypeManage.RequestConcurrencyManagers(() => new List<SelectedIndex<ImageSelectorItem>>{new SelectedIndex<ImageSelectorItem>(9,accountId,tlist)} , (item) =>
             {
-                Progress item_p = new Progress();
+                Prilarix.Common.Progress item_p = new Prilarix.Common.Progress();
                 item_p.StartRunFunction = (p, parent) =>
                 {
                     int iTemp = 0;
