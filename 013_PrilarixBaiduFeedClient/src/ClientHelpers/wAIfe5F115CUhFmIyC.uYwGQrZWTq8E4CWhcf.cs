@@ -31,7 +31,7 @@ namespace ClientHelpers
     {
         public ClientHelper()
         {
-            summaryQueue = new LIFOTaskQueue(null);
+            summaryQueue = new Prilarix.ExControl.Models.ExLIFOTaskQueue(null);
         }
 
         static ClientHelper()
@@ -907,6 +907,6 @@ namespace ClientHelpers
         /// There is one queue per helper instance, so summary fills from different instances are
         /// not ordered against each other.
         /// </summary>
-        private LIFOTaskQueue summaryQueue;
+        private Prilarix.ExControl.Models.ExLIFOTaskQueue summaryQueue;
     }
 }

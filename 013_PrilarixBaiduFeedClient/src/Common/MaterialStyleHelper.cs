@@ -20,39 +20,39 @@ namespace Prilarix.Baidu.Feed.Client.Common
         /// <summary>
         /// 得到计划创意标题字数限制
         /// </summary>
-        public static IntLimit ProgramIdeaTitleCountLimit { get; } = new IntLimit(0, 6);
+        public static LimitInt ProgramIdeaTitleCountLimit { get; } = new LimitInt(0, 6);
 
         /// <summary>
         /// 得到计划创意小图限制个数
         /// </summary>
-        public static IntLimit ProgramIdeaSmallImageCountLimit { get; } = new IntLimit(0, 0 + 6);
+        public static LimitInt ProgramIdeaSmallImageCountLimit { get; } = new LimitInt(0, 0 + 6);
 
         /// <summary>
         /// 得到计划创意大图限制个数
         /// </summary>
-        public static IntLimit ProgramIdeaBigImageCountLimit { get; } = new IntLimit(0, 12);
+        public static LimitInt ProgramIdeaBigImageCountLimit { get; } = new LimitInt(0, 12);
 
         /// <summary>
         /// 得到计划创意三图限制个数
         /// </summary>
-        public static IntLimit ProgramIdeaThreeImageCountLimit { get; } = new IntLimit(0, 6);
+        public static LimitInt ProgramIdeaThreeImageCountLimit { get; } = new LimitInt(0, 6);
 
         /// <summary>
         /// 得到计划创意视频限制个数
         /// </summary>
-        public static IntLimit ProgramIdeaVideoCountLimit { get; } = new IntLimit(0, 12);
+        public static LimitInt ProgramIdeaVideoCountLimit { get; } = new LimitInt(0, 12);
 
         /// <summary>
         /// 得到计划创意图片限制个数
         /// </summary>
-        public static IntLimit ProgramIdeaAllImageCountLimit { get; } = new IntLimit(0, 12);
+        public static LimitInt ProgramIdeaAllImageCountLimit { get; } = new LimitInt(0, 12);
 
         /// <summary>
         /// 根据样式得到计划创意图片数量限制
         /// </summary>
         /// <param name="style"></param>
         /// <returns></returns>
-        public static IntLimit GetProgramIdeaCountLimitByStyle(int style)
+        public static LimitInt GetProgramIdeaCountLimitByStyle(int style)
         {
             // The checks run in this order, so a style found in more than one set gets the first
             // match; for example 108 and 109 are videos with a limit of 12. Any style in no set
@@ -75,7 +75,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             }
             else
             {
-                return new IntLimit(0, 6);
+                return new LimitInt(0, 6);
             }
         }
 
@@ -83,11 +83,11 @@ namespace Prilarix.Baidu.Feed.Client.Common
         /// 得到样式说明字数限制
         /// </summary>
         /// <returns></returns>
-        public static IntLimit GetDescLenLimit(int style)
+        public static LimitInt GetDescLenLimit(int style)
         {
             if (style == 110)
             {
-                return new IntLimit(1, 14);
+                return new LimitInt(1, 14);
             }
             return null;
         }
@@ -96,11 +96,11 @@ namespace Prilarix.Baidu.Feed.Client.Common
         /// 得到样式半标题字数限制
         /// </summary>
         /// <returns></returns>
-        public static IntLimit GetHalfTitleLenLimit(int style)
+        public static LimitInt GetHalfTitleLenLimit(int style)
         {
             if (style == 113 || style == 106 || style == 0 || style == 2 || style == 1 || style == 104 || style == 105 || style == 109)
             {
-                return new IntLimit(1, 24);
+                return new LimitInt(1, 24);
             }
             return null;
         }
@@ -109,14 +109,14 @@ namespace Prilarix.Baidu.Feed.Client.Common
         /// 得到样式推广名字字数限制
         /// </summary>
         /// <returns></returns>
-        public static IntLimit GetNameLenLimit(int style)
+        public static LimitInt GetNameLenLimit(int style)
         {
             // Styles 401 to 404 are included by range, so adding a style in that range changes its
             // name limit without any edit here.
             if (style == 101 || style == 102 || style == 104 || style == 105 || style == 106 || style == 107 || style == 108
                 || style == 109 || style == 110 || style == 111 || style == 112 || (401 <= style && style <= 404))
             {
-                return new IntLimit(1, 100);
+                return new LimitInt(1, 100);
             }
             return null;
         }
@@ -126,16 +126,16 @@ namespace Prilarix.Baidu.Feed.Client.Common
         /// </summary>
         /// <param name="style"></param>
         /// <returns></returns>
-        public static IntLimit GetTitleLenLimit(int style)
+        public static LimitInt GetTitleLenLimit(int style)
         {
             if (style == 101 || style == 105)
             {
-                return new IntLimit(1, 36);
+                return new LimitInt(1, 36);
             }
             else if (style == 102 || style == 110 || style == 111 || style == 112 || style == 107 || style == 0 || style == 2 || style == 1
                 || style == 104 || style == 106 || style == 108 || style == 109 || style == 113 || style == 114 || style == 115)
             {
-                return new IntLimit(1, 60);
+                return new LimitInt(1, 60);
             }
             return null;
         }

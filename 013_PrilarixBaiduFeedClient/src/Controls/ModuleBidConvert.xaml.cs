@@ -439,7 +439,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 _transName.Clear();
                 // The conversion list depends on both account and subject; _Subject is cast
                 // straight to the SDK enum, so -1 passes through when SetValue was never called.
-                var col = Prilarix.Baidu.Feed.Bll.BGroup.GetConvDataSource(_AccountId,(Prilarix.SDKV3.Feed.Baidu.ESubjectType)_Subject);
+                var col = Prilarix.Baidu.Feed.Bll.BGroup.GetConvDataSource(_AccountId,(Prilarix.SDKV3.Feed.Baidu.Enum.ESubjectType)_Subject);
 
                 var reader = col.Read();
                 foreach (var item in reader)

@@ -12,6 +12,7 @@ using System.Linq;
 using System.Windows.Controls;
 using QuaveNor.Feed.Baidu;
 using Prilarix.SDKV3.Feed.Baidu;
+using Prilarix.SDKV3.Feed.Baidu.Enum;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -453,7 +453,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             // Each row becomes Key = AppTransId and Value = TransName. Tag carries the JSON lists
             // of conversion types (Key) and deep types (Value).
-            Prilarix.Data.V3.DataReader dserGroup = Bll.BGroup.GetConvDataSource(_cusId, (SDKV3.Feed.Baidu.ESubjectType)_type);
+            Prilarix.Data.V3.DataReader dserGroup = Bll.BGroup.GetConvDataSource(_cusId, (SDKV3.Feed.Baidu.Enum.ESubjectType)_type);
             List<KeyValueItem> trans = new List<KeyValueItem>();
             foreach (var item2 in dserGroup.Read())
             {

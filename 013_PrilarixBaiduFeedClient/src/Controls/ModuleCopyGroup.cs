@@ -377,7 +377,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 var ucLink = new ModuleConvert();
                 ucLink.Height = 250;
-                ucLink.SetValue(this.TarAccountId, (Prilarix.SDKV3.Feed.Baidu.ESubjectType)this.tarObjectiveType);
+                ucLink.SetValue(this.TarAccountId, (Prilarix.SDKV3.Feed.Baidu.Enum.ESubjectType)this.tarObjectiveType);
                 // The dialog is preset only when a target conversion is already known; 0 means
                 // nothing has been matched yet.
                 if (this.tarAppTransId != 0)

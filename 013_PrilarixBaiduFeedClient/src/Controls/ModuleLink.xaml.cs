@@ -5,6 +5,7 @@ using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.SDKV3.Feed.Baidu;
+using Prilarix.SDKV3.Feed.Baidu.Enum;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -9,7 +9,7 @@ using Prilarix.Baidu.Client.Controls;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups;
-using static Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
+using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using static Prilarix.Baidu.Feed.Client.Controls.SmartCreate;
+using Prilarix.Baidu.Feed.Client.Controls.SmartCreate;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -203,7 +203,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         {
             var oldValue = dataItem.TargetValue.Value as ModuleSitePageItem;
             var linkModule = new ModuleLink();
-            linkModule.SetESubjectType((Prilarix.SDKV3.Feed.Baidu.ESubjectType)GetPlanSusject(dataItem));
+            linkModule.SetESubjectType((Prilarix.SDKV3.Feed.Baidu.Enum.ESubjectType)GetPlanSusject(dataItem));
             linkModule.SetValue(A8dHmwG9c2y, oldValue.OnlineUrl, 1024, "落地页");
             if (ShellWindow.PopupShowDialog("调整链接", linkModule, Window.GetWindow(this)))
             {

@@ -155,7 +155,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 OcpcConver ocpcTransFeed = (a.TargetValue.Value) as OcpcConver;
                 const double wWith = 250;
                 ModuleConvert planConvert = new ModuleConvert { Height = wWith };
-                planConvert.SetValue(AccountIdXiaolu, (Prilarix.SDKV3.Feed.Baidu.ESubjectType)SubjectPlan);
+                planConvert.SetValue(AccountIdXiaolu, (Prilarix.SDKV3.Feed.Baidu.Enum.ESubjectType)SubjectPlan);
                 // A zero AppTransId means no conversion is set yet, so the dialog opens empty.
                 // Otherwise the current conversion is preselected, with its nullable fields
                 // defaulted (false for OptimizeDeepTrans, 0 for DeepOcpcBid).
@@ -251,7 +251,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                     int itemPL = GetPlanSusject(item);
                                     ///判断修改的资源资源ID是否存在
                                     DataReaderItem data = BGroup.GetConvDataSource(
-                                        accountId: AccountIdXiaolu, subjectType: (Prilarix.SDKV3.Feed.Baidu.ESubjectType)itemPL).Read().
+                                        accountId: AccountIdXiaolu, subjectType: (Prilarix.SDKV3.Feed.Baidu.Enum.ESubjectType)itemPL).Read().
                                         Find(r =>
                                                      Convert.ToString(r["AppSubObjId"]) ==
                                                      Convert.ToString(ocpcTransFeed.oCPC.AppTransId));
