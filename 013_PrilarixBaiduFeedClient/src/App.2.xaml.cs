@@ -4,6 +4,7 @@ using Prilarix.Baidu.Feed;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Ellanix;
+using static QuaveNor.Ellanix.PermissionService;
 using ResPersResponse = QuaveNor.Ellanix.User.ResPersResponse;
 
 namespace Prilarix.Baidu.Feed.Client
@@ -122,7 +123,7 @@ namespace Prilarix.Baidu.Feed.Client
 						DataStatementManager.InitStatement(EProduct.百度信息流, dataPer);
 					}
 
-					List<PlanPerItemResponse> PlanItems = QuaveNor.Ellanix.Per.PlanWhiteList(EPlatform.ALL)?.body;
+					List<PlanPerItemResponse> PlanItems = QuaveNor.Ellanix.PermissionService.PlanWhiteList(EPlatform.ALL)?.body;
 
 					// The plan whitelist is added after the scope statement is initialised, on top
 					// of it.

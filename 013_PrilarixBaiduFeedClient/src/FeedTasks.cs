@@ -14,6 +14,8 @@ using MyConvert = Prilarix.Common.MyConvert;
 using ProgressGroup = Prilarix.Common.ProgressGroup;
 using ProgressState = Prilarix.Common.ProgressState;
 using TaskProgress = Prilarix.Baidu.Feed.Client.Controls.TaskProgress;
+using Material = QuaveNor.Baidu.Feed.Model.Material;
+using IdeaContent = Prilarix.Baidu.Feed.Client.Controls.IdeaContent;
 
 //
 //素材管理

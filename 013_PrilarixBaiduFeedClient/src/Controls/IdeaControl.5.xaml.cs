@@ -97,7 +97,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// Builds the steps but does not start a dialog; the caller has to run the returned list.
         /// Pause = value, so true pauses the ideas and false resumes them.
         /// </summary>
-        private List<IProgress> SetStatus(SelectedIndex<long> item, LeftTreeFilter leftFilter, bool value, string textDesc)
+        private List<IProgress> SetStatus(SelectedIndex<long> item, MLeftTreeFilter leftFilter, bool value, string textDesc)
         {
             int quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Feed, EOperationType.Edit);
             var splitItem = ListSplitHelper<long>.SplitByCount(item.keys, quantityLimit);
@@ -135,7 +135,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// Unlike SetStatus, this starts its own progress dialog over the steps and also returns
         /// the same list.
         /// </summary>
-        private List<IProgress> IdeaDel(SelectedIndex<long> item, LeftTreeFilter leftFilter)
+        private List<IProgress> IdeaDel(SelectedIndex<long> item, MLeftTreeFilter leftFilter)
         {
             int quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Feed, EOperationType.Del);
             var splitItem = ListSplitHelper<long>.SplitByCount(item.keys, quantityLimit);
@@ -218,7 +218,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         #endregion
 
         #region 删除附加创意
-        List<IProgress> SubIdeaDel(SelectedIndex<long> item, LeftTreeFilter leftFilter)
+        List<IProgress> SubIdeaDel(SelectedIndex<long> item, MLeftTreeFilter leftFilter)
         {
 
             // The HashSet drops duplicate keys, so each idea gets exactly one delete step. Steps
@@ -245,7 +245,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         #endregion
 
         #region 修改附加创意
-        List<IProgress> AddIdeaEdit(SelectedIndex<long> item, LeftTreeFilter leftFilter)
+        List<IProgress> AddIdeaEdit(SelectedIndex<long> item, MLeftTreeFilter leftFilter)
         {
             int quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Feed, EOperationType.Del);
             var splitItem = ListSplitHelper<long>.SplitByCount(item.keys, quantityLimit);
@@ -312,7 +312,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         #endregion
 
         #region 删除批量编辑
-        List<IProgress> IdeaNameDel(SelectedIndex<long> item, LeftTreeFilter leftFilter)
+        List<IProgress> IdeaNameDel(SelectedIndex<long> item, MLeftTreeFilter leftFilter)
         {
             int quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Feed, EOperationType.Del);
             var splitItem = ListSplitHelper<long>.SplitByCount(item.keys, quantityLimit);
@@ -588,7 +588,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 this.ExBatchEdit("UpdateTimeFilter", it);
             });
         }
-        public override void ExUpdateTimeFilter(object key, LeftTreeFilter leftFilter, string createId, string createName)
+        public override void ExUpdateTimeFilter(object key, MLeftTreeFilter leftFilter, string createId, string createName)
         {
             var item = key as ItemSetTime;
             TimeFilterEx.SynSetViewTimeFilter(leftFilter, this.dgData.SelectedItems, item, createId, createName);
@@ -675,7 +675,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
         #endregion
         #region 修改队列定时器
-        public override void ExUpdateSchedule(object key, LeftTreeFilter leftFilter, string createId, string createName)
+        public override void ExUpdateSchedule(object key, MLeftTreeFilter leftFilter, string createId, string createName)
         {
             TimeFilterEx.UpdateSchedule(leftFilter, this.dgData.DatagridSrcV3, (EPlatform)this.LeftTree.SelectedItem.plat, this.VGridMain.VGridColumn, this.theVG.TheVG, PageFunction, key, createId, createName);
         }

@@ -6,13 +6,13 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
 	/// </summary>
 	public class MStatementAction
 	{
-		private QuaveNor.Ellanix.Per.DataPermission_Effect _read;
+		private QuaveNor.Ellanix.PermissionService.DataPermission_Effect _read;
 
-		private QuaveNor.Ellanix.Per.DataPermission_Effect _write;
+		private QuaveNor.Ellanix.PermissionService.DataPermission_Effect _write;
 
-		private QuaveNor.Ellanix.Per.DataPermission_Effect _add;
+		private QuaveNor.Ellanix.PermissionService.DataPermission_Effect _add;
 
-		public QuaveNor.Ellanix.Per.DataPermission_Effect Read
+		public QuaveNor.Ellanix.PermissionService.DataPermission_Effect Read
 		{
 			get
 			{
@@ -24,7 +24,7 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
 			}
 		}
 
-		public QuaveNor.Ellanix.Per.DataPermission_Effect Write
+		public QuaveNor.Ellanix.PermissionService.DataPermission_Effect Write
 		{
 			get
 			{
@@ -36,7 +36,7 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
 			}
 		}
 
-		public QuaveNor.Ellanix.Per.DataPermission_Effect Add
+		public QuaveNor.Ellanix.PermissionService.DataPermission_Effect Add
 		{
 			get
 			{
@@ -62,7 +62,7 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
 		/// <summary>
 		/// Gives read, write and add the same effect.
 		/// </summary>
-		public MStatementAction(QuaveNor.Ellanix.Per.DataPermission_Effect aEffect)
+		public MStatementAction(QuaveNor.Ellanix.PermissionService.DataPermission_Effect aEffect)
 		{
 			Read = aEffect;
 			Write = aEffect;

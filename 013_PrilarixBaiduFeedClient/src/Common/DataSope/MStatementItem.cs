@@ -43,7 +43,7 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
 			Scope = new MStatementScope();
 		}
 
-		public MStatementItem(QuaveNor.Ellanix.Per.DataPermission_Effect aEffect)
+		public MStatementItem(QuaveNor.Ellanix.PermissionService.DataPermission_Effect aEffect)
 		{
 			Action = new MStatementAction(aEffect);
 			Scope = new MStatementScope();
