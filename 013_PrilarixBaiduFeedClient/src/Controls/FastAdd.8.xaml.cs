@@ -155,12 +155,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
         }
 
-        public class ImagesType
-        {
-            public string imageUrl { get; set; }
-            public int imageType { get; set; }
-        }
-
         private class IdeaGridItemComparer : IEqualityComparer<BatchAddRuleIdeaGridItem>
         {
             public bool Equals(BatchAddRuleIdeaGridItem x, BatchAddRuleIdeaGridItem y)
