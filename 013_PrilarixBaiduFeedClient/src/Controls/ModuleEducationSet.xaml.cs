@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp;
+using static LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp;
 using System;
 using System.Collections.Generic;
 using System.Windows;

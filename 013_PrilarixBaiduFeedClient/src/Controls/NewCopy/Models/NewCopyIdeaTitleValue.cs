@@ -1,4 +1,3 @@
-using static Prilarix.Common.Json;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models
