@@ -19,7 +19,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 		public AppCategory(long aAccId)
 			: base()
 		{
-			Result = new Prilarix.Common.Result<List<Prilarix.Common.KeyValueUnionItem>>();
+			Result = new Prilarix.Baidu.Feed.Client.Controls.Result<List<Prilarix.Common.KeyValueUnionItem>>();
 			AccId = aAccId;
 			InitializeComponent();
 			initAppCategory();

@@ -26,7 +26,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         public AppName(long aAccId, int osType)
             : base()
         {
-            Result = new Prilarix.Common.Result<List<CustomAppInfo>>();
+            Result = new Prilarix.Baidu.Feed.Client.Controls.Result<List<CustomAppInfo>>();
             AccId = aAccId;
             this.osType = osType;
             InitializeComponent();

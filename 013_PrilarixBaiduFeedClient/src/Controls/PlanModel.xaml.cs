@@ -132,7 +132,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             return Result.Success(returnData);
         }
 
-        public override Prilarix.Common.IResult ResultFilter()
+        public override Prilarix.Baidu.Feed.Client.Controls.IResult ResultFilter()
         {
             var data = GetValue();
             return data;

@@ -28,7 +28,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
 
         public ELabelGroup LabelGroup;
 
-        public Common.Result<TagEditType> Result
+        public Prilarix.Baidu.Feed.Client.Controls.Result<TagEditType> Result
         {
             get;
             private set;
@@ -48,7 +48,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
         /// </summary>
         public ModuleTagEdit()
         {
-            Result = new Common.Result<TagEditType>();
+            Result = new Prilarix.Baidu.Feed.Client.Controls.Result<TagEditType>();
             InitializeComponent();
             InitPageHander();
         }

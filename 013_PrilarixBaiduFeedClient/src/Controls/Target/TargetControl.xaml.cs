@@ -82,12 +82,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Target
         /// <summary>
         /// 属性差距回数据
         /// </summary>
-        public Prilarix.Common.Result<AudienceContent> Result { get; private set; } = new Prilarix.Common.Result<AudienceContent>();
+        public Prilarix.Baidu.Feed.Client.Controls.Result<AudienceContent> Result { get; private set; } = new Prilarix.Baidu.Feed.Client.Controls.Result<AudienceContent>();
         /// <summary>
         /// base类覆盖打印
         /// </summary>
         /// <returns></returns>
-        public override Prilarix.Common.IResult ResultFilter()
+        public override Prilarix.Baidu.Feed.Client.Controls.IResult ResultFilter()
         {
             return GetValue();
         }
@@ -95,7 +95,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Target
         /// 获取返回值
         /// </summary>
         /// <returns></returns>
-        public Prilarix.Common.Result<AudienceContent> GetValue()
+        public Prilarix.Baidu.Feed.Client.Controls.Result<AudienceContent> GetValue()
         {
             // Reads only the panel on the visible tab and stores its result. If CurrentControl
             // matches neither constant, the last stored Result is returned unchanged.
