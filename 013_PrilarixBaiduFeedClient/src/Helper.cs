@@ -9,8 +9,9 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Ellanix.Cloud;
-using QuaveNor.Ellanix.Material;
+using QuaveNor.Baidu.Feed.Model;
+using static QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Material;
 using QuaveNor.Ellanix.V4;
 
 internal partial class Helper
@@ -431,13 +432,13 @@ internal partial class Helper
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	private static App GetApp(object data)
+	private static QuaveNor.Baidu.Feed.Model.App GetApp(object data)
 	{
 		if (data == null || data == DBNull.Value)
 		{
 			return null;
 		}
-		return MyJson.Deserialize<App>(data);
+		return MyJson.Deserialize<QuaveNor.Baidu.Feed.Model.App>(data);
 	}
 
 	/// <summary>

@@ -23,6 +23,7 @@ using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
 using CommonDisplayHelper = Prilarix.Control.DisplayHelper;
 using Size = QuaveNor.Thumbnail.Size;
+using IResult = Prilarix.Baidu.Feed.Client.Controls.IResult;
 
 namespace ClientHelpers
 {
@@ -30,7 +31,7 @@ namespace ClientHelpers
     {
         public ClientHelper()
         {
-            summaryQueue = new LIFOTaskQueue(null);
+            summaryQueue = new Prilarix.ExControl.Models.ExLIFOTaskQueue(null);
         }
 
         static ClientHelper()
@@ -906,6 +907,6 @@ namespace ClientHelpers
         /// There is one queue per helper instance, so summary fills from different instances are
         /// not ordered against each other.
         /// </summary>
-        private LIFOTaskQueue summaryQueue;
+        private Prilarix.ExControl.Models.ExLIFOTaskQueue summaryQueue;
     }
 }

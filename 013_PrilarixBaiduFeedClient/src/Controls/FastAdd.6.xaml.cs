@@ -10,21 +10,19 @@ using Prilarix.Control;
 using Prilarix.Common;
 
 using QuaveNor;
-using FsPlanAdd = QuaveNor.Feed.Baidu.Plan;
-using FsGroupAdd = QuaveNor.Feed.Baidu.Group;
-using FsIdeaAdd = QuaveNor.Feed.Baidu.Idea;
+using FsPlanAdd = QuaveNor.Baidu.Feed.Plan;
+using FsGroupAdd = QuaveNor.Baidu.Feed.Group;
+using FsIdeaAdd = QuaveNor.Baidu.Feed.Idea;
 using FsMaterialAdd = QuaveNor.Feed.Baidu.Material;
 using System.IO;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Windows;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
 using Prilarix.Baidu.Feed.Helper;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using System.Drawing.Imaging;
-using Datum.Xiaolu;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -350,7 +348,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                                     // is used even if the download does not report Done.
                                                     if ((item.Width == 720 && item.Height == 1280) || (item.Width == 1080 && item.Height == 1920))
                                                     {
-                                                        if (MyRequest.GetDown(new Progress("下载文件" + item.Url), item.Url, Encoding.UTF8, downFileVertical) == ProgressState.Done || File.Exists(downFileVertical))
+                                                        if (MyRequest.GetDown(new Prilarix.Common.Progress("下载文件" + item.Url), item.Url, Encoding.UTF8, downFileVertical) == ProgressState.Done || File.Exists(downFileVertical))
                                                         {
                                                             // The scaled frame is saved as a JPEG in the temp
                                                             // folder and uploaded. On success, the cached entry
@@ -373,7 +371,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                                         }
                                                     }
                                                     else if ((item.Width == 1280 && item.Height == 720) || (item.Width == 1920 && item.Height == 1080))
-                                                        if (MyRequest.GetDown(new Progress("下载文件" + item.Url), item.Url, Encoding.UTF8, downFileVertical) == ProgressState.Done || File.Exists(downFileVertical))
+                                                        if (MyRequest.GetDown(new Prilarix.Common.Progress("下载文件" + item.Url), item.Url, Encoding.UTF8, downFileVertical) == ProgressState.Done || File.Exists(downFileVertical))
                                                         {
                                                             var img = ImageScale(new System.Drawing.Bitmap(downFileVertical), 1140, 640);
 

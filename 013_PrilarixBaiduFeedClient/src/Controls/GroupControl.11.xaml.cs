@@ -5,19 +5,15 @@ using System.Windows.Controls;
 using System.Windows;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.UI;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Models;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Controls.Group;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
 using System.Windows.Input;
-using Prilarix.Data.V3.Model;
 using Prilarix.SDKV3.Ellanix;
-using QuaveNor.Baidu.v3;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls
@@ -59,7 +55,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> plist = new List<IProgress>();
                 foreach (var subitem in sublist)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
@@ -124,7 +120,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> plist = new List<IProgress>();
                 foreach (var subitem in sublist)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
@@ -183,7 +179,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> plist = new List<IProgress>();
                 foreach (var subitem in sublist)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
@@ -241,7 +237,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> plist = new List<IProgress>();
                 foreach (var subitem in sublist)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
@@ -345,7 +341,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<IProgress> plist = new List<IProgress>();
                 foreach (var subitem in sublist)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,

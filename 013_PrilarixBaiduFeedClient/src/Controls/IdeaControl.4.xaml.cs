@@ -1,19 +1,13 @@
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Dialog.Common;
-using Prilarix.Baidu.Feed.Client.Dialog.Idea;
-using Prilarix.Baidu.Feed.Logic;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.SqlColumns;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.Feed.Baidu.Entities;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -211,7 +205,7 @@ public partial class IdeaControl : MainControlContent
     /// </summary>
     private IProgress UpdateValue(SelectedIndex<IdeaEdit> item)
     {
-        var sp = new Progress()
+        var sp = new Prilarix.Common.Progress()
         {
             StartRunFunction = (progress, setProgress) =>
             {

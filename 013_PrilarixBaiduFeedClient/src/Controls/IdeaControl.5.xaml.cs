@@ -1,35 +1,22 @@
 using CsvHelper;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Forms;
 using Prilarix.Baidu.Feed.Common;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Control.Controls;
-using Prilarix.Control.Extensions;
-using Prilarix.Control.ScrollGrid.Model;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Baidu.v3;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Feed.Baidu.Report;
-using QuaveNor.Feed.Baidu.Report.Request;
-using QuaveNor.Feed.Common;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Log;
-using QuaveNor.Ellanix.PlanIdeaInfo;
-using QuaveNor.Ellanix.Unit;
 using Prilarix.SDKV3.Feed.Baidu;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV4.Ellanix;
 using log4net;
-using Microsoft.Alerter;
 using Microsoft.Win32;
 using System;
 using System.Collections.Concurrent;
@@ -46,20 +33,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Window = System.Windows.Window;
-using Prilarix.Control.ScrollGrid;
-using Prilarix.Baidu.Feed.Client.Controls.Create;
-using Prilarix.Common.Config;
-using Prilarix.Data.V3.Common;
-using QuaveNor.Ellanix.Account.Estimate;
-using Prilarix.Control.Controls.EasyAlert;
-using Prilarix.Control.ScrollGrid.AddPlan;
 using Prilarix.Login.V3;
-using Prilarix.Baidu.Feed.Client.Controls.ControlItem;
 using System.CodeDom;
-using Prilarix.Baidu.Feed.Client.Controls.Design;
-using Prilarix.Baidu.Feed.Client.Controls.DialogNmae.Design;
-using static Prilarix.Data.V3.Ellanix.IMethodDataV3.PlanTargetHelper;
-using Prilarix.Control.ScrollGrid.SetValue;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -88,7 +63,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ideaInfo = QuaveNor.Feed.Baidu.Idea.Add(item.accId, idList.ToArray());
@@ -122,7 +97,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// Builds the steps but does not start a dialog; the caller has to run the returned list.
         /// Pause = value, so true pauses the ideas and false resumes them.
         /// </summary>
-        private List<IProgress> SetStatus(SelectedIndex<long> item, LeftTreeFilter leftFilter, bool value, string textDesc)
+        private List<IProgress> SetStatus(SelectedIndex<long> item, MLeftTreeFilter leftFilter, bool value, string textDesc)
         {
             int quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Feed, EOperationType.Edit);
             var splitItem = ListSplitHelper<long>.SplitByCount(item.keys, quantityLimit);
@@ -130,7 +105,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     // Only IdeaId and Pause are set; every other field of the edit keeps its
@@ -160,7 +135,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// Unlike SetStatus, this starts its own progress dialog over the steps and also returns
         /// the same list.
         /// </summary>
-        private List<IProgress> IdeaDel(SelectedIndex<long> item, LeftTreeFilter leftFilter)
+        private List<IProgress> IdeaDel(SelectedIndex<long> item, MLeftTreeFilter leftFilter)
         {
             int quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Feed, EOperationType.Del);
             var splitItem = ListSplitHelper<long>.SplitByCount(item.keys, quantityLimit);
@@ -168,7 +143,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ret = QuaveNor.Feed.Baidu.Idea.Delete(leftFilter.accId, idList.ToArray());
@@ -212,7 +187,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ideaInfo = QuaveNor.Feed.Baidu.Idea.Edit(item.accId, idList.Select(it =>
@@ -243,7 +218,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         #endregion
 
         #region 删除附加创意
-        List<IProgress> SubIdeaDel(SelectedIndex<long> item, LeftTreeFilter leftFilter)
+        List<IProgress> SubIdeaDel(SelectedIndex<long> item, MLeftTreeFilter leftFilter)
         {
 
             // The HashSet drops duplicate keys, so each idea gets exactly one delete step. Steps
@@ -256,7 +231,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var ideaId in ideas)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     // Failures are written to sp by the helper, not by this step.
@@ -270,7 +245,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         #endregion
 
         #region 修改附加创意
-        List<IProgress> AddIdeaEdit(SelectedIndex<long> item, LeftTreeFilter leftFilter)
+        List<IProgress> AddIdeaEdit(SelectedIndex<long> item, MLeftTreeFilter leftFilter)
         {
             int quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Feed, EOperationType.Del);
             var splitItem = ListSplitHelper<long>.SplitByCount(item.keys, quantityLimit);
@@ -278,7 +253,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ret = QuaveNor.Feed.Baidu.Idea.Delete(item.accId, idList.ToArray());
@@ -314,7 +289,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ideaInfo = QuaveNor.Feed.Baidu.Idea.Edit(item.accId, idList.Select(it => new SDK.Feed.Baidu.Model.IdeaEdit()
@@ -337,7 +312,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         #endregion
 
         #region 删除批量编辑
-        List<IProgress> IdeaNameDel(SelectedIndex<long> item, LeftTreeFilter leftFilter)
+        List<IProgress> IdeaNameDel(SelectedIndex<long> item, MLeftTreeFilter leftFilter)
         {
             int quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Feed, EOperationType.Del);
             var splitItem = ListSplitHelper<long>.SplitByCount(item.keys, quantityLimit);
@@ -345,7 +320,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ret = QuaveNor.Feed.Baidu.Idea.Delete(item.accId, idList.ToArray());
@@ -613,7 +588,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 this.ExBatchEdit("UpdateTimeFilter", it);
             });
         }
-        public override void ExUpdateTimeFilter(object key, LeftTreeFilter leftFilter, string createId, string createName)
+        public override void ExUpdateTimeFilter(object key, MLeftTreeFilter leftFilter, string createId, string createName)
         {
             var item = key as ItemSetTime;
             TimeFilterEx.SynSetViewTimeFilter(leftFilter, this.dgData.SelectedItems, item, createId, createName);
@@ -700,7 +675,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
         #endregion
         #region 修改队列定时器
-        public override void ExUpdateSchedule(object key, LeftTreeFilter leftFilter, string createId, string createName)
+        public override void ExUpdateSchedule(object key, MLeftTreeFilter leftFilter, string createId, string createName)
         {
             TimeFilterEx.UpdateSchedule(leftFilter, this.dgData.DatagridSrcV3, (EPlatform)this.LeftTree.SelectedItem.plat, this.VGridMain.VGridColumn, this.theVG.TheVG, PageFunction, key, createId, createName);
         }

@@ -1,7 +1,7 @@
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
@@ -263,7 +263,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                     return new List<IProgress>
                     {
-                       new Progress(selectedIndex.Data.Tag,new Prilarix.Control.OutItem
+                       new Prilarix.Common.Progress(selectedIndex.Data.Tag,new Prilarix.Control.OutItem
                        {
                            IsSuccess=rest.IsFull,
                            ErrorMessage=rest.Errors.Length > 0?rest.Errors[0].Item3:""
@@ -365,7 +365,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 return new List<IProgress>
                 {
-                    new Progress(selectedIndex.Data.Tag, new Prilarix.Control.OutItem
+                    new Prilarix.Common.Progress(selectedIndex.Data.Tag, new Prilarix.Control.OutItem
                     {
                         IsSuccess=rest.IsFull,
                         ErrorMessage=rest.Errors.Length > 0?rest.Errors[0].Item3:""
@@ -608,7 +608,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                     return new List<IProgress>
                     {
-                        new Progress(selectedIndex.Data.Tag,new Prilarix.Control.OutItem
+                        new Prilarix.Common.Progress(selectedIndex.Data.Tag,new Prilarix.Control.OutItem
                         {
                             IsSuccess=rest.IsFull,
                             ErrorMessage=rest.Errors.Length > 0?rest.Errors[0].Item3:""

@@ -10,7 +10,7 @@ using QuaveNor.Ellanix;
 using System.Windows.Forms;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.BaiduFeed;
+using Prilarix.Data.V3.Baidufeed;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -124,7 +124,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // nothing is queued for that image.
                     foreach (var item in this.SelectTreeItems)
                     {
-                        Progress progress = new Progress("上传图片", (task, parent) =>
+                        Prilarix.Common.Progress progress = new Prilarix.Common.Progress("上传图片", (task, parent) =>
                         {
                             DBIndex dbIndex = DBKeyHelper.GetTableIndex(9, item.accId);
 

@@ -1,12 +1,9 @@
-using Prilarix.Baidu.Feed.Client.AccountManageLayout;
-using Prilarix.Baidu.Feed.Client.ClientModel;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.MySqlite;
 using QuaveNor.Thumbnail;
 using QuaveNor.Ellanix;
 using System;
@@ -18,9 +15,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Shapes;
-using QuaveNor.Ellanix._0000API;
-using QuaveNor.Ellanix._0020Entity;
-using QuaveNor.Feed.Baidu.Model.View;
 using Size = QuaveNor.Thumbnail.Size;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
@@ -215,7 +209,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // unchanged.
             SelectedIndex.ForEach(() => { return new List<SelectedIndex<ImageSelectorItem>> { new SelectedIndex<ImageSelectorItem>(9, accid, imageItem.FindAll(c => c.Width > sizes[0].Width || c.Height > sizes[0].Height)) }; }, item =>
                          {
-                             var ImgProg = new Progress()
+                             var ImgProg = new Prilarix.Common.Progress()
                              {
                                  StartRunFunction = (pr, parent) =>
                                  {
@@ -330,7 +324,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             if (getPic.Fails == null)
             {
                 getImagepath = System.IO.Path.Combine(Config.GetDownMaterialFilePath(), NewGuid + '.' + Ext);
-                var getimg_Download = MyRequest.GetDown(new Progress("正在下载图片 :" + getPic.Data.Url), getPic.Data.Url, Encoding.UTF8, getImagepath, null);
+                var getimg_Download = MyRequest.GetDown(new Prilarix.Common.Progress("正在下载图片 :" + getPic.Data.Url), getPic.Data.Url, Encoding.UTF8, getImagepath, null);
                 // A file already sitting at the target path counts as success even when the
                 // download state does not.
                 if (getimg_Download == ProgressState.Success || File.Exists(getImagepath))

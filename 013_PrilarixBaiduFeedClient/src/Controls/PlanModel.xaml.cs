@@ -10,7 +10,7 @@ using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using System.Windows;
-using Prilarix.Data.V3.Ellanix.DataManager;
+using static Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -132,7 +132,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             return Result.Success(returnData);
         }
 
-        public override Prilarix.Common.IResult ResultFilter()
+        public override Prilarix.Baidu.Feed.Client.Controls.IResult ResultFilter()
         {
             var data = GetValue();
             return data;

@@ -6,11 +6,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.Baidu.Client.Controls;
-using Prilarix.Control.Templates;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups;
-using static Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
+using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -14,18 +14,14 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Shapes;
-using Prilarix.Baidu.Feed.Circulations.Order;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
-using Prilarix.Data.V3.Baidufeed.Entities;
-using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Entities;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models;
 using Prilarix.Data.V3.Ellanix;
 
-using Prilarix.Baidu.Feed.Client.Windows;
 using Prilarix.Login.V3;
 using Prilarix.Common;
 
@@ -35,10 +31,7 @@ using LogHelper = QuaveNor.LogHelper;
 
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Cloud;
-using QuaveNor.Feed.Baidu.Enum;
-using Prilarix.Data.V3.Baidufeed.Bases;
-using Prilarix.Data.V3.Baidufeed.Entities;
+using static QuaveNor.Ellanix.Cloud;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {
@@ -162,7 +155,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 OcpcConver ocpcTransFeed = (a.TargetValue.Value) as OcpcConver;
                 const double wWith = 250;
                 ModuleConvert planConvert = new ModuleConvert { Height = wWith };
-                planConvert.SetValue(AccountIdXiaolu, (Prilarix.SDKV3.Feed.Baidu.ESubjectType)SubjectPlan);
+                planConvert.SetValue(AccountIdXiaolu, (Prilarix.SDKV3.Feed.Baidu.Enum.ESubjectType)SubjectPlan);
                 // A zero AppTransId means no conversion is set yet, so the dialog opens empty.
                 // Otherwise the current conversion is preselected, with its nullable fields
                 // defaulted (false for OptimizeDeepTrans, 0 for DeepOcpcBid).
@@ -258,7 +251,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                     int itemPL = GetPlanSusject(item);
                                     ///判断修改的资源资源ID是否存在
                                     DataReaderItem data = BGroup.GetConvDataSource(
-                                        accountId: AccountIdXiaolu, subjectType: (Prilarix.SDKV3.Feed.Baidu.ESubjectType)itemPL).Read().
+                                        accountId: AccountIdXiaolu, subjectType: (Prilarix.SDKV3.Feed.Baidu.Enum.ESubjectType)itemPL).Read().
                                         Find(r =>
                                                      Convert.ToString(r["AppSubObjId"]) ==
                                                      Convert.ToString(ocpcTransFeed.oCPC.AppTransId));

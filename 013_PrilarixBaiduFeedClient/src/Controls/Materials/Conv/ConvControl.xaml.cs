@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
-using Prilarix.Common.API;
 using Prilarix.Common.Extensions;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Control;
@@ -305,7 +304,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                     List<SelectedIndex<OcpcTransFeedEdit>> itemAdd = module.Result.Data;
                     return OperateHelper.OperateList(() => itemAdd, (item) =>
                      {
-                         Progress sp = new Progress();
+                         Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                          sp.StartRunFunction = (p, parent) =>
                          {
                              Auth auth = Auth.GetAuth(EPlatform.WuJiFeed, item.accId, DataOperation.Update);
@@ -380,7 +379,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                     List<SelectedIndex<OcpcTransFeedEdit>> itemAdd = module.Result.Data;
                     return OperateHelper.OperateList(() => itemAdd, (item) =>
                     {
-                        Progress sp = new Progress();
+                        Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                         sp.StartRunFunction = (p, parent) =>
                         {
                             // The edit dialog's results go through the same Add-then-write path as
@@ -519,7 +518,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                             var sps = new List<IProgress>();
                             foreach (var idList in idGroups)
                             {
-                                var sp = new Progress();
+                                var sp = new Prilarix.Common.Progress();
                                 sp.StartRunFunction = (p, parent) =>
                                 {
                                     // Type is fixed at 3 for every item. Each pair supplies the

@@ -1,12 +1,8 @@
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Common.AddName;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum;
-using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.Choice;
-using Prilarix.Baidu.Feed.Client.Controls.Username;
-using Prilarix.Baidu.Feed.Client.Handler;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.BaiduFeed.Model.Extension;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
@@ -772,7 +768,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
             long accountId = m_AccountIds.FirstOrDefault();
             ProgressHelper.ShowProgress<ImageSelectorItem>(
                 () => new List<SelectedIndex<ImageSelectorItem>>() { new SelectedIndex<ImageSelectorItem>(9, accountId, tooLarge) },
-                index => new Progress()
+                index => new Prilarix.Common.Progress()
                 {
                     StartRunFunction = (p, parent) =>
                     {
@@ -902,7 +898,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
                 string path = Path.Combine(Config.GetDownMaterialFilePath("Image"), desc + "." + ext);
                 // A file that already exists at the path counts as success even when the download
                 // fails.
-                if (MyRequest.GetDown(new Progress("下载图片：" + ret.Data.Url, null), ret.Data.Url, Encoding.UTF8, path, null) == ProgressState.Success || File.Exists(path))
+                if (MyRequest.GetDown(new Prilarix.Common.Progress("下载图片：" + ret.Data.Url, null), ret.Data.Url, Encoding.UTF8, path, null) == ProgressState.Success || File.Exists(path))
                 {
                     var image = new ImageItem()
                     {
