@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
@@ -8,7 +8,6 @@ using QuaveNor;
 using QuaveNor.V3;
 using System;
 using System.Collections.Generic;
-using Prilarix.Editor.BaiduSEM.Dal.SqlSentence;
 using System.Linq;
 
 namespace Prilarix.Editor.BaiduSEM.Bll

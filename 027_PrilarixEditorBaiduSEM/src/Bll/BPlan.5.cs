@@ -1,19 +1,9 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using Prilarix.Control.Windows;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
-using Prilarix.Data.V3.Sql;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.ExControl.WPF;
-using Prilarix.ExControl.WPF.ChartControl;
-using Prilarix.ExControl.WPF.Templates.CtrlTemp;
-using QuaveNor.V3.Sem;
-using QuaveNor.V3.Sem;
-using QuaveNor.V3.Sem.Common;
-using QuaveNor.V3.Sem.Entity;
 using log4net;
 using System;
 using System.Collections.Concurrent;
@@ -23,7 +13,6 @@ using System.Linq;
 using System.Runtime.Caching;
 using System.Windows;
 using System.Windows.Controls;
-using QuaveNor.SEM.V3;
 
 using E = Prilarix.Editor.BaiduSEM.Model;
 
@@ -65,7 +54,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 		/// ShowProb, Device, Repeat, Tag, LocalStatus or RepeatTag. A field added here without also
 		/// being added to mAllSource would be copied but not part of the full editor row.
 		/// </summary>
-		static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>()
+		public static readonly List<SqlColumn> mCopyColumn = new List<SqlColumn>()
 				{
 					PlanEditor.PlanId,
 					PlanEditor.PlanName,
@@ -89,7 +78,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 		/// mOpTagColumn. It also carries the local Tag, LocalStatus and RepeatTag values next to
 		/// the plan fields.
 		/// </summary>
-		static readonly List<SqlColumn> mAllSource = new List<SqlColumn>()
+		public static readonly List<SqlColumn> mAllSource = new List<SqlColumn>()
 				{
 					PlanEditor.PlanId,
 					PlanEditor.PlanName,
@@ -159,7 +148,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 		/// The OcpcConversionsDetail entries are not paired that way: only 19, 17 and 3 have a Cost
 		/// entry, and the rest appear only as counts.
 		/// </summary>
-		static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
+		public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
 		{
 			["RepeatTag"] = PlanEditor.RepeatTag,
 			["LocalStatus"] = PlanEditor.LocalStatus,

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
@@ -11,7 +11,7 @@ using System.Linq;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    public class BCrownList
+    public partial class BCrownList
     {
         /// <summary>
         /// Copies the crown list items of aItem into the target account under newGroupId/newPlanId,

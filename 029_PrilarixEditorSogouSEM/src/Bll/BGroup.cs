@@ -12,10 +12,6 @@ using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
-using QuaveNor.Ellanix.V3.Account;
-using QuaveNor.Ellanix.V3.DBKey;
-using QuaveNor.Ellanix.V4.Common;
-using QuaveNor.Ellanix.V4.Conver;
 using log4net;
 
 namespace Prilarix.Editor.SogouSEM.Bll
@@ -26,11 +22,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
     public partial class BGroup
     {
         private static string _GroupSuccess;
-        public static List<SqlColumn> mAllSource;
-        public static List<SqlColumn> mTarUrlColumn;
-        public static List<SqlColumn> mImportSource;
         private static List<SqlColumn> mPlanSource;
-        public static List<SqlColumn> mCopyColumn;
         private static List<SqlColumn> mCopyColumns;
         private static List<SqlColumn> mAllAppColumn;
         private static string mGroupID;
@@ -40,7 +32,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         private static string mStringSet;
         private static string mWebListPage;
         private static Column[] _GroupColumns;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
         /// <summary>
         /// 查询GroupList

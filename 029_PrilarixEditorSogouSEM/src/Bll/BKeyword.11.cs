@@ -1,6 +1,4 @@
-using QuaveNor.SogouSEM.v3;
 using System;
-using QuaveNor.SogouSEM.v3.Bll;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Data.V3;
 using Prilarix.Common;
@@ -13,7 +11,7 @@ using System.Text;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    public class BKeyword
+    public partial class BKeyword
     {
         private static readonly SGKeyword sgKeyword = new SGKeyword();
 

@@ -5,15 +5,13 @@ using System.Linq;
 using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Model.Import;
 using Prilarix.Editor.BaiduSEM.Valid;
-using Prilarix.Model.Ellanix;
-using Prilarix.Commond.Web;
 
 namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 {
