@@ -1,13 +1,12 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 using System.Windows.Controls;
 
-using Prilarix.Common.Container;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl.Models;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 
 namespace Prilarix.Editor.BaiduSEM.Client {

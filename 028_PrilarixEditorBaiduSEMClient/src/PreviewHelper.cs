@@ -1,7 +1,6 @@
 namespace Prilarix.Editor.BaiduSEM.Client
 {
     using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
-    using Prilarix.Logging;
     using System;
     using System.Diagnostics;
     using System.Runtime.CompilerServices;

@@ -3,7 +3,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Login.V4.Model.User;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,25 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Prilarix.Arithmetic;
 using QuaveNor.SEM.Model;
-using QuaveNor.SEM.Model.Resopnse;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Data.V3;
 using System.Windows;
 using Prilarix.Control;
-using Prilarix.Editor.SogouSEM.Client.Service;
-using Prilarix.Common.Pop;
 using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
-using QuaveNor.Sogou.AdgroupService;
-using QuaveNor.Sogou.CpcPlan;
-using QuaveNor.Sogou.KeywordService;
-using QuaveNor.Sogou.IdeaServices;
-using QuaveNor.Sogou.CrownList;
-using QuaveNor.Sogou.CrownCommonKey;
 using QuaveNor.Sogou;
-using QuaveNor.Sogou.CpcExtraIdea;
 namespace Prilarix.Editor.SogouSEM.Client
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using Prilarix.Common;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Client.Controls;
@@ -9,7 +9,6 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor;
-using Log4Tech;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,11 +1,11 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Control;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.ExControl;

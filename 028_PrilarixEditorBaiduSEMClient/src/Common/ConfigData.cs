@@ -1,4 +1,3 @@
-using Prilarix.ExControl.Excel;
 using Prilarix.Common;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Common

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using QuaveNor.SEM.v3.Common;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Common
 {

@@ -1,15 +1,12 @@
 using System;
-using Prilarix.Common.ext;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Common;
 using Prilarix.Data.V3.SEM;
 using Prilarix.ExControl;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.Baidu.v3.SEM;
 using Prilarix.Data.V3.Ellanix;
-using QuaveNor.SEM.v3;
 using QuaveNor.Ellanix;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

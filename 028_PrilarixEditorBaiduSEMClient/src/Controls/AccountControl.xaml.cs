@@ -16,7 +16,6 @@ using Prilarix.Editor.BaiduSEM.Model;
 using System.Linq;
 using System.Threading;
 using System.Globalization;
-using Prilarix.Editor.BaiduSEM.Client.Converter;
 using CsvHelper;
 using CsvHelper.Configuration;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;

@@ -1,6 +1,6 @@
 using Prilarix.Common;
-using Prilarix.Control;
 using Prilarix.Data.V3.Sem;
+using Prilarix.Control;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.ExControl;

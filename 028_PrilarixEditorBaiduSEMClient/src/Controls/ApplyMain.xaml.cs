@@ -1,7 +1,7 @@
+using System;
 using onqGaH5fyXK3ED2GmH;
 using PysCD2ned5p5o9KX8a;
 using rbfIxrGmYStpA1KjPD;
-using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Windows;

@@ -1,6 +1,6 @@
+using System;
 using onqGaH5fyXK3ED2GmH;
 using PysCD2ned5p5o9KX8a;
-using System;
 using System.Runtime.CompilerServices;
 using System.Timers;
 using System.Windows;

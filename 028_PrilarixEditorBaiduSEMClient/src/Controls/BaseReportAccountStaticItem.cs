@@ -1,6 +1,6 @@
 using Prilarix.Common;
-using Prilarix.Control;
 using Prilarix.Data.V3.Sem;
+using Prilarix.Control;
 using Prilarix.ExControl;
 using System;
 using System.Collections.Concurrent;

@@ -1,4 +1,4 @@
-using Prilarix.BllSEM.DataManager;
+using static Prilarix.BllSEM.DataManager;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;

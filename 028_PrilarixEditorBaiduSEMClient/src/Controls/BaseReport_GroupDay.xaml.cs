@@ -8,7 +8,6 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Linq;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using QuaveNor;

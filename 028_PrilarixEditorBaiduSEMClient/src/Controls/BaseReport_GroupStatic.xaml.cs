@@ -9,7 +9,6 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
-using Prilarix.SDKV4.Ellanix;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.SEM;
 using Prilarix.ExControl;
-using QuaveNor.Baidu.v3;
 using QuaveNor.v3;
 using System;
 using System.Windows;

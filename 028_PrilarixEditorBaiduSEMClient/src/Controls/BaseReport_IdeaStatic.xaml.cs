@@ -19,7 +19,6 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.Data.V3.SEM;
 using QuaveNor;
 using QuaveNor.Baidu;
-using Prilarix.Bll.SEM;
 using Prilarix.Login.V4;
 using QuaveNor.Ellanix.V4;
 

@@ -1,8 +1,6 @@
-using Prilarix.Bll.SEM;
-using Prilarix.Bll.Ellanix;
 using Prilarix.Control;
-using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
+using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Login.V4;

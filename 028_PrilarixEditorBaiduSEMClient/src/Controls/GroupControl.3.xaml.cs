@@ -1,4 +1,5 @@
 using CsvHelper;
+using Prilarix.Data.V3.Sem;
 using CsvHelper.Configuration;
 using log4net;
 using Microsoft.Win32;
@@ -15,24 +16,15 @@ using System.Windows.Input;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
-using Prilarix.Editor.BaiduSEM.Client.Connections;
-using Prilarix.Editor.BaiduSEM.Client.Connections.Http;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Edit;
-using Prilarix.Editor.BaiduSEM.Client.Controls.GridData;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Popup;
 using Prilarix.Editor.BaiduSEM.Client.Controls.SeniorEditor;
-using Prilarix.Editor.BaiduSEM.Client.Local.File;
-using Prilarix.Editor.BaiduSEM.Client.Local.Save;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Objects;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM;
-using QuaveNor.v3.Data;
 using QuaveNor.Ellanix.V4;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

@@ -4,21 +4,10 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.Data;
 using Prilarix.Data.V3;
-using Prilarix.Editor.BaiduSEM.Branch.Core.LogOper;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.ExControl;
-using QuaveNor.Ellanix.V3.Account;
-using QuaveNor.Ellanix.V3.Logger;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.AccountApi.Response;
-using QuaveNor.Ellanix.V4.Tags;
-using Prilarix.SDKV4.Ellanix.Common;
-using Prilarix.SDKV4.Ellanix.LogOper;
-using Prilarix.Editor.Common.Controls.Modules;
-using Prilarix.SDKV4.Ellanix.TaskOper.Request;
-using Prilarix.Editor.Common.Controls;
 using LogOperater = Prilarix.SDKV4.Ellanix.LogOper.LogOperater;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

@@ -15,7 +15,6 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
-using Prilarix.Editor.BaiduSEM.Client.Helper;
 using Prilarix.Editor.BaiduSEM.ImportExport.Export;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;

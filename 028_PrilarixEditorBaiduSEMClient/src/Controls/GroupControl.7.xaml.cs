@@ -1,10 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data;
-using Prilarix.Data.SEM;
-using Prilarix.Editor.BaiduSEM.Bll.BAccount;
+using static Prilarix.Editor.BaiduSEM.Bll.BAccount;
 using Prilarix.Editor.BaiduSEM.Bll;
-using Prilarix.Editor.BaiduSEM.Bll.BUnit;
-using Prilarix.Editor.BaiduSEM.Bll.BLog;
 using Prilarix.Editor.BaiduSEM.Model;
 using System;
 using System.Collections.Generic;
@@ -15,13 +12,11 @@ using System.Windows.Controls;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using Prilarix.Common.Interface;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
 using Custom = Prilarix.Editor.BaiduSEM.Client.Controls.CustomerManager;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Client.Common;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Common;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

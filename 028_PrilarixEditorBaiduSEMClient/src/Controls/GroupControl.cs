@@ -1,4 +1,5 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Windows;
@@ -8,17 +9,11 @@ using Prilarix.Control;
 
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Dialog;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Edit;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
-using Prilarix.Log.V3;
-using QuaveNor.Ellanix.Client.V3.SDK;
-using QuaveNor.Ellanix.V4.Keyword;
-using Prilarix.SDKV4.Ellanix.Model;
 
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

@@ -1,4 +1,7 @@
 using System;
+using Prilarix.Data.V3.Sem;
+using PysCD2ned5p5o9KX8a;
+using rbfIxrGmYStpA1KjPD;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -7,13 +10,9 @@ using System.Windows.Threading;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Client.Common;
-using Prilarix.Editor.BaiduSEM.Client.Converter;
 using Prilarix.ExControl;
 using QuaveNor;
-using PysCD2ned5p5o9KX8a;
-using rbfIxrGmYStpA1KjPD;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

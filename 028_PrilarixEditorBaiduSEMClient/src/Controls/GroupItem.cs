@@ -8,21 +8,15 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using QuaveNor;
 using Prilarix.Common;
-using QuaveNor.Model.Base;
 using QuaveNor.Model;
 using QuaveNor.SEM.Model;
-using Prilarix.Common.Data;
-using QuaveNor.Model.SEM;
 using QuaveNor.SEM;
-using QuaveNor.Model.Request;
 using Prilarix.Common.Extensions;
 using QuaveNor.Enum;
-using QuaveNor.OptHelper.SEM;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.SEM;
 using static Prilarix.Data.V3.Sem;
-using QuaveNor.SEM.v3.Model;
 using System.Diagnostics;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

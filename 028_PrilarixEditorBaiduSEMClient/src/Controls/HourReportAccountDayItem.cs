@@ -1,6 +1,6 @@
 using Prilarix.Common;
-using Prilarix.Control;
 using Prilarix.Data.V3.Sem;
+using Prilarix.Control;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

@@ -1,14 +1,11 @@
-using Prilarix.BllSEM.Block;
-using Prilarix.BllSEM.DataManager;
+using static Prilarix.BllSEM.DataManager;
 using Prilarix.Common;
-using Prilarix.Common.ConstString;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Ellanix.Report;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Auth;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Auth;
+using static QuaveNor.Ellanix.V4.Report;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,8 +15,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Controls;
-using Prilarix.Editor.BaiduSEM.Controls.Report;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -1,4 +1,5 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Runtime.CompilerServices;
 using System.Diagnostics;
 using System.Windows;
@@ -6,8 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.Common;
 using Prilarix.ExControl;
-using Prilarix.Bll.SEM;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Control;

@@ -33,13 +33,9 @@ using System.IO;
 using CsvHelper;
 using System.Text;
 using Prilarix.Data.V3.SEM;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Modules.BatchCopy;
 using QuaveNor;
 using SEM = Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Add;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Modules.BatchAdvCopy;
-using QuaveNor.Ellanix.V4.ParaSEM;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Upload.BatchUpload;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

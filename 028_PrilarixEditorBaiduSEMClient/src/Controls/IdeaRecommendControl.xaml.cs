@@ -17,7 +17,6 @@ using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.SEM.Baidu;
 using QuaveNor.SEM.Model;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Add;
 using Prilarix.Data.V3;

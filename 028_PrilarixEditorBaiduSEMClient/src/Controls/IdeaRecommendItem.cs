@@ -1,9 +1,9 @@
 using System.Dynamic;
+using Prilarix.Data.V3.Sem;
 using System.Runtime.CompilerServices;
 
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.ExControl;
 using Prilarix.Editor.BaiduSEM.Bll;
 

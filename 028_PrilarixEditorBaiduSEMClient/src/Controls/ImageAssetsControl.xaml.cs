@@ -1,4 +1,3 @@
-using Prilarix.Bll.SEM;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Bll;
@@ -6,7 +5,6 @@ using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.SEM.Baidu;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

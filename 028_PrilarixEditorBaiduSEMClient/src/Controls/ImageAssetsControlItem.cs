@@ -1,7 +1,7 @@
 using System.Dynamic;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.ExControl;
 

@@ -1,7 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Attribute;
-using Prilarix.ExControl.Base;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;

@@ -10,12 +10,10 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
-using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager.CopyCutPaste;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
-using Prilarix.ExControl.PageControl;
 using ChoiceType = Prilarix.Editor.BaiduSEM.Model.ChoiceType;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

@@ -4,20 +4,14 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.Control;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Control.Src.Common.Extensions;
 using Prilarix.Common.Extensions;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Modules.LoadingForm;
-using Prilarix.Editor.BaiduSEM.Client.Controls.ParaExportForm;
 using Prilarix.Editor.BaiduSEM.Common;
-using Prilarix.Editor.BaiduSEM.Common.Extensions;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using KeywordExportParam = Prilarix.Editor.BaiduSEM.Common.KeywordExportParam;
 using DeviceExtensions = Prilarix.Editor.BaiduSEM.Common.DeviceExtensions;
-using Prilarix.Editor.BaiduSEM.Client.Controls.ParaModule;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Modules.ParaEdit;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

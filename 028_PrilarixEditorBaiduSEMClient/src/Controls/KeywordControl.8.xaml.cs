@@ -4,7 +4,6 @@ using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using QuaveNor.V3;
-using QuaveNor.V3.Baidu.Enum;
 using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;

@@ -19,13 +19,11 @@ using Prilarix.Login.V4;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.SDK;
 using MdWindow = Prilarix.Control.MdWindow;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Edit;
 using Prilarix.Editor.BaiduSEM.ImportExport.Export;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
-using Prilarix.Editor.BaiduSEM.Client.Base;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

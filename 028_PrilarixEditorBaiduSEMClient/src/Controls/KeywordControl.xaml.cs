@@ -1,4 +1,5 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -14,7 +15,6 @@ using QuaveNor.v3;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Edit;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Model;
 using System.Collections.Concurrent;
 using static QuaveNor.Ellanix.V4.Account;

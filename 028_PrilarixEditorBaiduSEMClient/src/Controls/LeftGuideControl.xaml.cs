@@ -1,13 +1,11 @@
 using Prilarix.Control;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Login.V4;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Plan;
-using Prilarix.Editor.BaiduSEM.Client.Wins;
 using Prilarix.ExControl;
 using System;
 using System.Collections.Concurrent;
@@ -18,15 +16,9 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Prilarix.Editor.BaiduSEM.Models;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Download;
-using Prilarix.ExControl.wins;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Main;
 using Application = System.Windows.Application;
-using Prilarix.Editor.BaiduSEM.Clent.Models;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Widget;
-using Prilarix.Editor.BaiduSem.Client.Controls.Widget;
 using System.Text.RegularExpressions;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

@@ -1,9 +1,8 @@
 using Prilarix.Common;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Client.Common;
-using Prilarix.Editor.BaiduSEM.Client.Controls.ColumnSet;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Download;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Upload;

@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Editor.BaiduSEM.Client.Controls.ColumnSet;
 using Prilarix.Editor.BaiduSEM.Model;
 using System.Collections.Generic;
 using System.Windows;

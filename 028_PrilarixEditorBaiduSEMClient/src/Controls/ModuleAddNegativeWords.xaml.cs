@@ -2,18 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor.Ellanix.V4;
-using Prilarix.Data.V3.Ellanix.CallParameter;
 using System.Windows.Controls;
-using Prilarix.BaiduSemBll.V5;
 using System.Windows;
 using System.Windows.Documents;
 using Prilarix.Data.V3;
 using System.Windows.Threading;
 using Prilarix.Common;
 using log4net;
-using Prilarix.BaiduSemBll.V5.Manage;
 using Prilarix.Data.V3.Ellanix;
-using QuaveNor.Ellanix.V4.Text;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
-using Prilarix.Log;
-using Prilarix.Editor.BaiduSEM.Client.UCNoKeyWord;
 using Prilarix.ExControl;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

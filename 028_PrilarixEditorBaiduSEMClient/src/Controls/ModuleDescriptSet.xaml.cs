@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
-using Prilarix.Log;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -1,4 +1,5 @@
 using System;
+using PysCD2ned5p5o9KX8a;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
@@ -7,8 +8,6 @@ using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Editor.BaiduSEM.Model;
-using QuaveNor.SEM.v3;
-using PysCD2ned5p5o9KX8a;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -1,4 +1,5 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Diagnostics;
 using System.IO;
 using System.Windows;
@@ -9,7 +10,6 @@ using System.Windows.Media.Imaging;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Model;
 using static QuaveNor.Ellanix.V4.Account;

@@ -1,12 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Controls;
-using Prilarix.Editor.BaiduSEM.Client.Form;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Login.V4;
-using QuaveNor.SEM.v3.AdGroupService;
-using QuaveNor.SEM.v3.PlanService;
-using QuaveNor.SEM.v3.SourceService;
 using log4net;
 using System;
 using System.Collections.Generic;

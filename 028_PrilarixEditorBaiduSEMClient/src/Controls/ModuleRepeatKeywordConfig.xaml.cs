@@ -6,7 +6,6 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using QuaveNor;
-using Prilarix.SDKV4.Ellanix;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

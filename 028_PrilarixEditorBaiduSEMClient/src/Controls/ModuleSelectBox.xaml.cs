@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.ExControl.Base;
 using Prilarix.Login.V4;
 using System;
 using System.Collections.Generic;

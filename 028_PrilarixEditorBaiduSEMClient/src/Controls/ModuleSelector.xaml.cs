@@ -6,16 +6,10 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.Control;
-using Prilarix.Control.Base;
-using Prilarix.Control.EventBinds;
-using Prilarix.Control.Popup;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using QuaveNor.Baidu.V3.Helper;
-using Prilarix.Ex.SavedFilter;
 using Prilarix.Common;
 using static QuaveNor.Ellanix.V4.Account;
-using Prilarix.Control.Controls;
 
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

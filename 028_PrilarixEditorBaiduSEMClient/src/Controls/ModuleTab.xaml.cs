@@ -1,4 +1,5 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -11,9 +12,7 @@ using System.Windows.Threading;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Bll;
-using Prilarix.Editor.BaiduSEM.Client.Utils;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;

@@ -12,7 +12,6 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Model;
 using static QuaveNor.Ellanix.V4.Account;
-using Prilarix.SDKV4.Ellanix.SEM;
 using log4net;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls;

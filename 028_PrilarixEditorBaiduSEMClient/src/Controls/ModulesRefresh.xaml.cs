@@ -1,12 +1,9 @@
 using Prilarix.Control;
-using Prilarix.Control.EventBinds;
-using Prilarix.Ex.SavedFilter;
 using System.Collections.Generic;
 using System;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.BaiduSEM.Model;
 using System.Linq;
-using Prilarix.Control.Controls;
 using Prilarix.Common;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

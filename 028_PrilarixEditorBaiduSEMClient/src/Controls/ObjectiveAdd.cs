@@ -1,4 +1,5 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -9,12 +10,10 @@ using System.Windows.Input;
 using System.Collections.ObjectModel;
 using Prilarix.Control;
 using static QuaveNor.Ellanix.V4.Account;
-using Prilarix.Editor.BaiduSEM.Client.Utils;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Common;
 using System.Windows.Threading;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

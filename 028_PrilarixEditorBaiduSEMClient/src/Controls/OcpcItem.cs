@@ -1,6 +1,6 @@
 using Prilarix.Common;
-using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
+using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Common;

@@ -1,11 +1,10 @@
 using Prilarix.Common;
-using Prilarix.Control;
 using Prilarix.Data.V3.Sem;
+using Prilarix.Control;
 using Prilarix.Data.V3.SEM;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Model;
-using StringEncryption;
 using System;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

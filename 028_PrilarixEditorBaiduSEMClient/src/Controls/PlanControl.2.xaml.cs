@@ -14,24 +14,9 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
 using QuaveNor.Ellanix.V4;
-using Prilarix.Editor.BaiduSEM.Client.Methods.Account;
-using QuaveNor.Ellanix.V4.BaiduSEM180;
-using QuaveNor.Ellanix.SEM180;
-using Prilarix.Editor.BaiduSEM.Client.Methods.Event;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Bll.Entities;
-using Prilarix.Editor.BaiduSEM.Model.Entities;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Advanced;
-using Prilarix.Editor.BaiduSEM.Client.Controls.CopyCutPaste;
-using Prilarix.Editor.BaiduSEM.Editor;
-using Prilarix.Editor.BaiduSEM.Client.Methods.Structure;
-using Prilarix.Editor.BaiduSEM.Client.Methods.Log;
 using Prilarix.Editor.BaiduSEM.Bll;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Record;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
-using Prilarix.Editor.BaiduSEM.Client.Methods;
-using Prilarix.Editor.BaiduSEM.Editor.Entities;
-using Prilarix.Editor.BaiduSEM.Editor.ConvertEditor;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

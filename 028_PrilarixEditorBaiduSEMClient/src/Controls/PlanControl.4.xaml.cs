@@ -13,15 +13,11 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Upload;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Data.V3;
 using QuaveNor.Ellanix.V4;
-using Prilarix.Bll.SEM;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Data.V3.Ellanix;
 using System.Linq;
-using Prilarix.Editor.BaiduSEM.Common.OpLog;
 using System.Windows.Controls;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
-using Prilarix.Login.V4.Model;
-using Prilarix.Common.Models;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -9,11 +9,9 @@ using Prilarix.Data.V3;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Baidu.v3.Bean;
 using QuaveNor.Model;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
-using Prilarix.Editor.BaiduSEM.Client.Controls.UserControls;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

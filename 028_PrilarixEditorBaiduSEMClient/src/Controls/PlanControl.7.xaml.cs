@@ -7,14 +7,8 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Prilarix.Common;
-using Prilarix.Common.Middle;
-using Prilarix.DataGrids;
-using Prilarix.DataGrids.DataSet.Grids;
-using Prilarix.Editor.BaiduSEM.Client.Service;
 using Prilarix.Editor.BaiduSEM.Model;
-using QuaveNor.SEM.v3;
 using Prilarix.Data.V3;
-using Prilarix.Bll.SEM;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

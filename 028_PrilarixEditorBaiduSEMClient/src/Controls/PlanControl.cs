@@ -1,4 +1,5 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -9,23 +10,15 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Markup;
-using Prilarix.Bll.SEM;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Client.Common;
-using Prilarix.Editor.BaiduSEM.Client.Dialogs;
-using Prilarix.Editor.BaiduSEM.Client.PlanEditors;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.Model.Sem;
-using QuaveNor.V4;
-using QuaveNor.Ellanix.v3.Sem;
 using Logging;
-using StringProtection;
 using Sem = Prilarix.Data.V3.Sem;
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -1,10 +1,10 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Windows;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.Common;
-using Prilarix.Data.V3.Sem;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -1,12 +1,8 @@
 using Prilarix.Common;
-using Prilarix.Control;
-using Prilarix.Control.ScrollManage;
-using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
+using Prilarix.Control;
+using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Bll;
-using Prilarix.Editor.BaiduSEM.Client.Model;
-using Prilarix.Editor.BaiduSEM.Client.Model.Sol;
-using Prilarix.Editor.BaiduSEM.Control.Solution;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Login.V4;
 using log4net;

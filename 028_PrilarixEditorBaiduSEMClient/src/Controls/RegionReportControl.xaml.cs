@@ -1,21 +1,14 @@
 #region using
 
-using Prilarix.BllSEM.DataManager;
+using static Prilarix.BllSEM.DataManager;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.SEM;
-using Prilarix.Editor.BaiduSEM.Client.Controls.RegionReport;
-using Prilarix.Editor.BaiduSEM.Client.Controls.User;
-using Prilarix.Editor.BaiduSEM.Client.Dialogs;
-using Prilarix.Editor.BaiduSEM.Client.LoginConfigs;
-using Prilarix.Editor.BaiduSEM.Controls;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Keyword;
-using QuaveNor.Ellanix.V4.Plan;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -13,12 +13,10 @@ using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
-using QuaveNor.Ellanix.V4.Model;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Model.Excel;
 using QuaveNor.Model;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

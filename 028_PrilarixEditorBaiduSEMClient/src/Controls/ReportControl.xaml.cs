@@ -6,15 +6,10 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Client.Common;
-using Prilarix.Editor.BaiduSEM.Client.Controls.AdzoneSet;
-using Prilarix.Editor.BaiduSEM.Client.Controls.ColumnSet;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
-using QuaveNor.Baidu.v3;
-using QuaveNor.SEM.v3;
-using QuaveNor.SEM.v3.Account;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

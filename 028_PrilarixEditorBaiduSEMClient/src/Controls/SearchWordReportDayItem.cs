@@ -1,7 +1,7 @@
 using Prilarix.Common;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Control;
 using Prilarix.Data.V3.SEM;
-using Prilarix.Data.V3.Sem;
 using Prilarix.ExControl;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls;

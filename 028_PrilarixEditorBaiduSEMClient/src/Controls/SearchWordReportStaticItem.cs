@@ -5,7 +5,6 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.Data.V3.Sqlite;
 using Prilarix.Data.V3.SEM;
-using Prilarix.Bll.SEM;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -11,7 +11,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
-using Prilarix.UI;
 using Prilarix.Editor.BaiduSEM;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;

@@ -1,5 +1,4 @@
 using Prilarix.Editor.BaiduSEM.Client.Common;
-using Prilarix.Util;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -6,9 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.Common;
-using Prilarix.Bll.SEM.Client;
 using Prilarix.Control;
-using Prilarix.Data.Model;
 using Prilarix.Data;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

@@ -1,5 +1,5 @@
-using onqGaH5fyXK3ED2GmH;
 using System.Runtime.CompilerServices;
+using onqGaH5fyXK3ED2GmH;
 using System.Windows;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

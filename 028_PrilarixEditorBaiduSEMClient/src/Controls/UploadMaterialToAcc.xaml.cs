@@ -1,6 +1,5 @@
 using Prilarix.Control;
 using Prilarix.ExControl;
-using QuaveNor.SEM.Data;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -14,14 +14,6 @@ using System.Threading;
 using QuaveNor;
 using QuaveNor.SEM;
 using static QuaveNor.Entity;
-using QuaveNor.Baidu.SEM;
-using QuaveNor.Baidu.SEM.AccountInfo;
-using QuaveNor.Baidu.SEM.AccountFile;
-using QuaveNor.Baidu.SEM.AccountReal;
-using QuaveNor.SEM.Baidu;
-using QuaveNor.Baidu.SEM.General;
-using QuaveNor.Baidu.SEM.Teriary;
-using QuaveNor.Baidu.SEM.Plan;
 using QuaveNor.SEM.Model;
 using System.Xaml;
 namespace Prilarix.Editor.BaiduSEM.Client.Manager

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.SEM.Baidu;
 using QuaveNor.SEM.Model;
 using Prilarix.Login.V4;
 using System.Collections.Generic;

@@ -4,20 +4,10 @@ using System.ComponentModel;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Global;
 using Prilarix.Login.V4;
-using Prilarix.Login.V4.Global;
-using Prilarix.Login.V4.Global.Splash;
 using QuaveNor.Model;
 using QuaveNor.SEM.Model;
-using Prilarix.Global.Log;
 using QuaveNor;
-using QuaveNor.SEM.V4.DataPull;
-using QuaveNor.SEM.V4;
-using QuaveNor.SEM.V3;
-using Prilarix.Editor.BaiduSEM.Client.SEM;
-using Prilarix.Editor.BaiduSEM.Client.Global;
-using Prilarix.Global.Extend;
 
 
 namespace Prilarix.Editor.BaiduSEM.Client.Manager

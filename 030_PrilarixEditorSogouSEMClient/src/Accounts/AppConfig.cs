@@ -5,8 +5,7 @@ using Prilarix.Common;
 using Prilarix.Control.Shell;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Department;
-using QuaveNor.Ellanix.V4.Enums;
+using static QuaveNor.Ellanix.V4.Department;
 
 namespace Prilarix.Editor.SogouSEM.Client.Accounts;
 

@@ -1,4 +1,3 @@
-using Prilarix.Cloud.Model;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;

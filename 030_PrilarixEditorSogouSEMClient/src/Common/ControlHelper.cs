@@ -1,7 +1,7 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.ExControl.Models;
 using Prilarix.Data;
 using Prilarix.Common;

@@ -1,9 +1,4 @@
 using Prilarix.Editor.SogouSEM.Client.Controls;
-using Prilarix.ExControl.Controls.ExActButton;
-using Prilarix.ExControl.Controls.ExAllBoard;
-using Prilarix.ExControl.Controls.ExBaseDisplay;
-using Prilarix.ExControl.Controls.ExSearchBox;
-using Prilarix.ExControl.Controls.ExTreeSelector;
 using System.Windows;
 using System.Windows.Controls;
 

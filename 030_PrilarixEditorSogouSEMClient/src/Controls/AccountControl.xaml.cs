@@ -15,7 +15,6 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Client.Common;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.Editor.SogouSEM.Client.Controls.Target.Control;
 using Prilarix.Editor.SogouSEM.Client.Converter;
 using Prilarix.Editor.SogouSEM.Model;

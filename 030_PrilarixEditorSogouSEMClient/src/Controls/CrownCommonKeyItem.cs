@@ -1,9 +1,9 @@
 using Prilarix.Common;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Common;
 using QuaveNor;
 using System;

@@ -10,8 +10,6 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 	using Prilarix.Editor.SogouSEM.Client.Common;
 	using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 	using Prilarix.Editor.SogouSEM.Client.Controls.Modules;
-	using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
-	using Prilarix.Editor.SogouSEM.Client.Controls.Upload;
 	using Prilarix.Editor.SogouSEM.Client.Converter;
 	using Prilarix.Editor.SogouSEM.Common;
 	using Prilarix.Editor.SogouSEM.ImportExport.Export;

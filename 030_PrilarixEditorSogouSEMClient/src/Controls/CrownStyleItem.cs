@@ -1,9 +1,8 @@
 using Prilarix.Common;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Extensions;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.ExControl;

@@ -1,10 +1,10 @@
 using Prilarix.Common;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.SEM;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.SogouSEM.Common;
 

@@ -1,7 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Data.V3.Sogou.Sem.Enums;
-using Prilarix.Editor.SogouSEM.Client.Controls.Campaign;
-using Prilarix.Editor.SogouSEM.Client.Controls.Keyword;
 using Prilarix.Editor.SogouSEM.Model;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Editor.SogouSEM.Client.Controls.Keyword;
 using System.Runtime.Remoting.Channels;
 using System.Windows.Media.TextFormatting;
 

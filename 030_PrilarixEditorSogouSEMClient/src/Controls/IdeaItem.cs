@@ -1,9 +1,9 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Prilarix.Control;
-using Prilarix.Data.V3.Sem;
 using QuaveNor;
 using Prilarix.Common;
 using Prilarix.Editor.SogouSEM.Common;

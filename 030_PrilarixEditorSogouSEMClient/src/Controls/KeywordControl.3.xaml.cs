@@ -1,7 +1,6 @@
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {
     using Prilarix.Common;
-    using Prilarix.CommonModel.Model;
     using Prilarix.Control;
     using Prilarix.Data.V3;
     using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;

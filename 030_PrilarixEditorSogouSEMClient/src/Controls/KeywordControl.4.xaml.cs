@@ -1,4 +1,7 @@
 using System;
+using FloiIq8FKMFc6DEuZB;
+using puTnbee9a9KWkFtmbF;
+using SddgIi0c6XpxN7suH0;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -10,20 +13,14 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Client.Controls.Add;
 using Prilarix.Editor.SogouSEM.Client.Controls.Modules;
-using Prilarix.Editor.SogouSEM.Client.Controls.Upload;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor;
 using static puTnbee9a9KWkFtmbF.rfeWg67BMn8jntMLi3;
 using static SddgIi0c6XpxN7suH0.eF1gNkfIgrDGqMmU0u;
-using FloiIq8FKMFc6DEuZB;
-using puTnbee9a9KWkFtmbF;
 using Prilarix.Editor.SogouSEM.Client.Common;
-using SddgIi0c6XpxN7suH0;
-using Prilarix.Editor.SogouSEM.Client.Controls.Setting;
 using CsvHelper.Configuration;
-using UMBbfa34GJyzB9Ekww7;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

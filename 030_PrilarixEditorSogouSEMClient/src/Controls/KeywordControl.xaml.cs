@@ -1,4 +1,5 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -6,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Control;
 using Prilarix.Editor.SogouSEM.Client.Common;
 using Prilarix.Common;

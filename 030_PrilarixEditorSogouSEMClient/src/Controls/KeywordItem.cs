@@ -1,4 +1,5 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
@@ -13,7 +14,6 @@ using System.Windows.Forms;
 using QuaveNor;
 using System.ComponentModel;
 using Prilarix.Editor.SogouSEM.Common;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Common.Extensions;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls

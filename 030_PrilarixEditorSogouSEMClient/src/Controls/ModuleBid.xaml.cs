@@ -1,8 +1,5 @@
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.Const;
-using Prilarix.Extend;
-using Prilarix.Control.Aop;
 
 using System;
 using System.Windows;

@@ -1,15 +1,10 @@
 using Prilarix.Control;
-using Prilarix.Const;
-using Prilarix.Extend;
-using Prilarix.Model;
-using Prilarix.Control.Aop;
 
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Data;
 using System.ComponentModel;
-using Prilarix.Bll.SEM.Model;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

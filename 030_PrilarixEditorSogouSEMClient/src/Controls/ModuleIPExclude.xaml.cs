@@ -1,7 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Const;
-using Prilarix.Extend;
-using Prilarix.Control.Aop;
 using Prilarix.Editor.SogouSEM.Model;
 
 using System;

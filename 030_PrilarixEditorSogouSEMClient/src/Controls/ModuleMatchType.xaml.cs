@@ -1,13 +1,9 @@
 using Prilarix.Control;
-using Prilarix.Const;
-using Prilarix.Extend;
-using Prilarix.Control.Aop;
 
 using System.Windows;
 using System.Windows.Controls;
 using System.Data;
 using System.ComponentModel;
-using Prilarix.Bll.SEM.Model;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {        

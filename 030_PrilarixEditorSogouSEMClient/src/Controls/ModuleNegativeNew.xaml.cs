@@ -1,11 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Model;
-using Prilarix.Editor.SogouSEM.Model.TypeThree;
-using Prilarix.Editor.SogouSEM.SDK.Bll.TypeThree;
 using QuaveNor;
-using QuaveNor.Sogou.Ex;
-using QuaveNor.Ellanix.Cache;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Collections.Generic;

@@ -27,20 +27,14 @@ using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Client.Common;
 using Prilarix.Editor.SogouSEM.Client.Controls.Add;
 using Prilarix.Editor.SogouSEM.Client.Controls.Modules;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
-using Prilarix.Editor.SogouSEM.Client.Controls.Upload;
 using Prilarix.Editor.SogouSEM.Client.Converter;
-using Prilarix.Editor.SogouSEM.Client.Common.Extensions;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 using Prilarix.Editor.SogouSEM.Common;
-using Prilarix.Editor.SogouSEM.Common.Extensions;
 using Prilarix.Editor.SogouSEM.ImportExport.Export;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using System.Windows.Media.Effects;
-using Prilarix.Editor.SogouSEM.Client.Controls.Message;
-using Prilarix.Editor.SogouSEM.Client.Controls.PPCAccount;
 using System.Windows.Threading;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
+using Prilarix.Data.V3.Sem;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.ExControl;
 using Prilarix.Common;
-using Prilarix.Data.V3.Sem;
 using log4net;
 using System;
 using Prilarix.Editor.SogouSEM.Common;

@@ -6,7 +6,7 @@ using Prilarix.Editor.SogouSEM.Client.Controls.ColumnSet;
 using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -5,7 +5,6 @@ using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
 using QuaveNor.SEM.Model;
-using QuaveNor.Sogou.CpcExtraIdea;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

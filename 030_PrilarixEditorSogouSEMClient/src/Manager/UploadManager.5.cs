@@ -13,7 +13,6 @@ using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
 using QuaveNor.SEM.Model;
-using QuaveNor.Sogou.CrownCommonKey;
 using log4net;
 
 namespace Prilarix.Editor.SogouSEM.Client.Manager

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Prilarix.Common;
-using QuaveNor.Ellanix.Per;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Common.DataSope
 {

@@ -1,6 +1,6 @@
 using Prilarix.Control;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Ellanix.Sem.Enum;
 using Prilarix.Editor.BaiduSEM.Helper;
 using Prilarix.Editor.BaiduSEM.Valid;
 using System;
@@ -12,8 +12,6 @@ using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor.Ellanix.V4;
 using System.Windows.Threading;
-using Prilarix.Data.V3.Sem;
-using QuaveNor.Ellanix.v3;
 using Prilarix.Editor.BaiduSEM.Client.Config;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add;

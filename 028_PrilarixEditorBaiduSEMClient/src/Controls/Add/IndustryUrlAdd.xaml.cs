@@ -5,7 +5,6 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Client.Logging;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
 using System.Linq;
 using System.Windows.Controls;

@@ -8,12 +8,10 @@ using System.Windows;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Sem;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.ImportExport.Export;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Model.Export;
-using Prilarix.ExControl.MessageBoxExpand;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
 {

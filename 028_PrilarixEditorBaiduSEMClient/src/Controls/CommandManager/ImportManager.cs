@@ -9,7 +9,6 @@ using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Model.Import;
-using Prilarix.ExControl.MessageBoxExpand;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
 {

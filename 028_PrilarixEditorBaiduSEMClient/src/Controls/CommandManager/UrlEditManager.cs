@@ -3,7 +3,6 @@ using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Common;
 using Prilarix.ExControl;
-using Prilarix.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;

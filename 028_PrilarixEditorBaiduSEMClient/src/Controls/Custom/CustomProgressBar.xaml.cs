@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Prilarix.Common;
-using Prilarix.Editor.BaiduSEM.Client.Helpers;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Custom
 {

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Client.Common;
-using Prilarix.Editor.BaiduSEM.Client.Data;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using QuaveNor.SEM.Model;

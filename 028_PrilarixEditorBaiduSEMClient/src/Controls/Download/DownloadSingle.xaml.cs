@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.ExControl.Enums;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Model;

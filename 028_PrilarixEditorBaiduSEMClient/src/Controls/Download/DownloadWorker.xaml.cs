@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Editor.BaiduSEM.Client.Helpers;
 using QuaveNor;
 using System;
 using System.Collections.Generic;

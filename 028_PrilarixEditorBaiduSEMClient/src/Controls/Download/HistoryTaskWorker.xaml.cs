@@ -5,10 +5,9 @@ using System.Windows;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Upload;
-using Prilarix.Editor.BaiduSEM.Client.Helpers;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.HistoryTask;
+using static QuaveNor.Ellanix.V4.HistoryTask;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 {

@@ -1,8 +1,7 @@
 using Prilarix.Common;
-using Prilarix.Common.Models.SEM;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common;

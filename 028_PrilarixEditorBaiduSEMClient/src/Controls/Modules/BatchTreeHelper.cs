@@ -1,8 +1,5 @@
 using Prilarix;
 using Prilarix.Data.V3;
-using Prilarix.Editor.BaiduSEM.Client.Controls.CommonView;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Managements.Nodes;
-using Prilarix.Editor.BaiduSEM.Client.Logging;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;

@@ -1,5 +1,4 @@
 using Prilarix.Editor.BaiduSEM.Client.Config;
-using Prilarix.Editor.BaiduSEM.Client.Logging;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows;

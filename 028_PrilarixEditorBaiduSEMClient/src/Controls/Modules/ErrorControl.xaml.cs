@@ -1,7 +1,4 @@
-using Prilarix.Editor.BaiduSEM.Client.Controls.Modules.ModelsManager;
-using Prilarix.Editor.BaiduSEM.ELM;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Model.Template;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows;

@@ -5,7 +5,6 @@ using Prilarix.ExControl;
 using Prilarix.Data.V3;
 
 using QuaveNor.Ellanix.V4;
-using QuaveNor.V3.SEM.Data;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
 {

@@ -1,13 +1,12 @@
 using Prilarix.Control;
-using Prilarix.Data.V3;
 using Prilarix.Data.V3.Sem;
+using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
 using Prilarix.Editor.BaiduSEM.ImportExport.Export;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Model.Base;
 using Prilarix.ExControl;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
@@ -21,12 +20,9 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Controls;
-using Prilarix.Model.Business.Data.SEM.BaiduV3;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model.Import;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Modules.ImportProcess;
 using System.Linq;
-using Prilarix.Editor.BaiduSEM.Client.Common.EditorColumn;
 using Prilarix.Editor.BaiduSEM.ImportExport;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules

@@ -1,5 +1,4 @@
 using Prilarix.Data.V3;
-using Prilarix.Editor.BaiduSEM.Client.Log;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,5 +1,3 @@
-using Prilarix.Editor.BaiduSEM.Client.Editors.NewPlanEditors;
-using Prilarix.Editor.BaiduSEM.Client.Win;
 using System;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report

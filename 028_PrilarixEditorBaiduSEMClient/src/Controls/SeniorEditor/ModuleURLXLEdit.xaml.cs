@@ -1,12 +1,9 @@
-using Prilarix.Bll.SEM;
 using Prilarix.Common;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
-using Prilarix.Editor.BaiduSEM.Client.ViewModel;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
-using QuaveNor.Baidu.v3;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using QuaveNor.SEM.v3;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using XLogSys.Base;
 using Prilarix.Common;
 using Prilarix.Control;
 

@@ -1,14 +1,9 @@
-using Prilarix.Bll.SEM;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Binding;
 using Prilarix.Data.V3.SEM;
-using Prilarix.Data.V3.Ellanix.SEM;
 using Prilarix.Editor.BaiduSEM.Client.Manager;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.Model;
 using QuaveNor;
-using QuaveNor.SEM.v3;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using log4net;

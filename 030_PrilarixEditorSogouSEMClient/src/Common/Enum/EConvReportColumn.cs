@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Controls.MessageBox;
 using System;
 using System.Media;
 using System.Windows.Interop;

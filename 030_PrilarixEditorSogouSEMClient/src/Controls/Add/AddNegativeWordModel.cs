@@ -1,7 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Common.Helpers;
-using Prilarix.SDKV4.Ellanix;
-using Prilarix.SDKV4.Ellanix.Words;
 using System.Collections.Generic;
 using System.ComponentModel;
 

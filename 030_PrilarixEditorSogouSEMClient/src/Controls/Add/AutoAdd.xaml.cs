@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Editor.SogouSEM.Client.Common;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.ExControl.AutoControls;
 using Prilarix.ExControl.Interface;
 using Prilarix.ExControl.Models;

@@ -13,10 +13,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
     using Prilarix.Editor.SogouSEM.Model;
     using Prilarix.Editor.SogouSEM.Common;
     using Prilarix.Editor.SogouSEM.Bll;
-    using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
     using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
-    using Prilarix.Editor.SogouSEM.Client.Controls.Helpers;
-    using Prilarix.Editor.SogouSEM.Client.Controls.Helpers.Work;
     using Prilarix.Editor.SogouSEM.Valid;
 
     /// <summary>

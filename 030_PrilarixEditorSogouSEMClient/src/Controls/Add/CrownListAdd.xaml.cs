@@ -12,7 +12,6 @@ using Prilarix.Control;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Client.Controls;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.Editor.SogouSEM.Client.Controls.Modules;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.ExControl.AutoControls;
 using static QuaveNor.Ellanix.V4.Account;
-using Prilarix.Editor.SogouSEM.Client.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;

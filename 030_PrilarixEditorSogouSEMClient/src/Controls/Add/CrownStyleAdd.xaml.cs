@@ -1,8 +1,6 @@
 using Prilarix.Common.Extensions;
-using Prilarix.Editor.SogouBaiduSEM.Client.Common;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using System;

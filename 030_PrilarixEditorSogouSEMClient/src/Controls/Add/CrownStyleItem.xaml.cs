@@ -1,11 +1,8 @@
 using Prilarix.Common;
-using Prilarix.Common.Helpers;
 using Prilarix.ExControl.AutoControls;
 using Prilarix.Login.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.SogouSEM.Client.Common;
-using Prilarix.SDKV4.Ellanix;
-using Prilarix.SDKV4.Ellanix.Account;
 using Prilarix.ExControl;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using Prilarix.Control;
 using Prilarix.Editor.SogouSEM.Client.Common;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
-using Prilarix.Editor.V4.Sogou.Controls.Modules;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using Prilarix.Editor.SogouSEM.Client.Common;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Editor.SogouSEM.Model;
-using Prilarix.ExControl.Model;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.ColumnSet
 {

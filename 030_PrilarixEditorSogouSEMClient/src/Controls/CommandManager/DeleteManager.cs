@@ -5,17 +5,11 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows;
-using Prilarix.Bll.SEM;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.Helpers;
-using Prilarix.Common.Log;
-using Prilarix.Control.Helpers.Extensions;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.SogouSEM.Bll;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
-using Prilarix.Editor.SogouSEM.Client.ViewModels.ECommand.Extensions;
 using Prilarix.Editor.SogouSEM.Model;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager

@@ -6,9 +6,6 @@ using System.Windows;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
-using Prilarix.Editor.SogouSEM.Client.Controls.Msg;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
-using Prilarix.Editor.SogouSEM.Log.SystemEx;
 using Prilarix.Editor.SogouSEM.Model;
 using static Prilarix.Editor.SogouSEM.Client.Controls.CommandManager.DeleteManager;
 

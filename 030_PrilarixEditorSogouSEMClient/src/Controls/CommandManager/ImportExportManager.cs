@@ -6,10 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Editor.SogouSEM.Client.Controls.Msg;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.Editor.SogouSEM.ImportExport.Export;
-using Prilarix.Editor.SogouSEM.Log.SystemEx;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Model.Export;
 

@@ -7,10 +7,7 @@ using System.Windows.Threading;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Bll;
-using Prilarix.Editor.SogouSEM.Client.Controls.Msg;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.Editor.SogouSEM.ImportExport.Import;
-using Prilarix.Editor.SogouSEM.Log.SystemEx;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Model.Import;
 

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Bll;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.Editor.SogouSEM.Model;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager

@@ -1,4 +1,3 @@
-using Prilarix.Bll.SEM;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Bll;

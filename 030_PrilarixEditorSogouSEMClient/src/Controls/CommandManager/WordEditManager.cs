@@ -2,11 +2,8 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Bll;
-using Prilarix.Editor.SogouSEM.Client.Controls.TreeTool;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.ExControl;
-using QuaveNor.SEM.v3;
-using QuaveNor.Sogou.v3.Bll;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -13,7 +13,6 @@ using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Data.V3;
-using Prilarix.Bll.SEM;
 using Prilarix.Editor.SogouSEM.Client.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.ExControl;

@@ -7,7 +7,6 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
     using Prilarix.Data.V3.Sem;
     using Prilarix.Editor.SogouSEM.Bll;
     using Prilarix.Editor.SogouSEM.Client.Common;
-    using Prilarix.Editor.SogouSEM.Client.Controls.Base;
     using Prilarix.Editor.SogouSEM.Common;
     using Prilarix.Editor.SogouSEM.Helper;
     using Prilarix.Editor.SogouSEM.Model;

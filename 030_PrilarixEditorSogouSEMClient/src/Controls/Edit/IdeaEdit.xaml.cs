@@ -1,4 +1,5 @@
 using System;
+using Prilarix.Data.V3.Sem;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -6,11 +7,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.Common;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Client.Common;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.Editor.SogouSEM.Common;
 using QuaveNor;
 using static QuaveNor.Ellanix.V4.Account;

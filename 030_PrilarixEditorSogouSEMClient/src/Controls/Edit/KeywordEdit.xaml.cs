@@ -1,12 +1,11 @@
 using Prilarix.Common;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Client.Common;
 using Prilarix.Editor.SogouSEM.Client.Controls;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Helper;
 using Prilarix.Editor.SogouSEM.Model;

@@ -1,12 +1,10 @@
 using Prilarix.Common;
+using Prilarix.Data.V3.Sem;
 using Prilarix.Control;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Client.Common;
-using Prilarix.Editor.SogouSEM.Client.Common.File;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
-using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager.Plan;
 using Prilarix.Editor.SogouSEM.Client.Controls.Modules;
-using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 using Prilarix.Editor.SogouSEM.Client.Controls.Target.Control;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Helper;
@@ -22,8 +20,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
-using Prilarix.Editor.SogouSEM.Client.Windows;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
 {

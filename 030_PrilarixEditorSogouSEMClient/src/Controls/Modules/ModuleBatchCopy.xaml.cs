@@ -1,12 +1,8 @@
 using Prilarix.Common;
-using Prilarix.Common.Attributes;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
-using Prilarix.Editor.Model;
-using Prilarix.Editor.SogouSEM.Client.Helper;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.ExControl;
-using Prilarix.ExControl.Tree;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Common.Attributes;
 using Prilarix.Common.Extensions;
 using QuaveNor.Model;
 using System;

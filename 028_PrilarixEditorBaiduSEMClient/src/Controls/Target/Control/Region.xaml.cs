@@ -1,4 +1,3 @@
-using Prilarix.Bll.SEM;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;

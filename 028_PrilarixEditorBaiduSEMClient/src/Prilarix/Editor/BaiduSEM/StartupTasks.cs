@@ -4,7 +4,6 @@ using System.Windows;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Baidu.V3;
 using QuaveNor.v3;
 using Prilarix.Editor.BaiduSEM.Client;
 

@@ -1,8 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Editor.BaiduSEM.Entity;
-using QuaveNor.Ellanix.V4.Department;
-using Prilarix.Utility;
+using static QuaveNor.Ellanix.V4.Department;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -2,6 +2,8 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.SogouSEM.Client.Controls;
 using Prilarix.ExControl;
+using IResult = Prilarix.Editor.SogouSEM.Client.Controls.IResult;
+using UserControlPopup = Prilarix.Editor.SogouSEM.Client.Controls.UserControlPopup;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -10,7 +12,7 @@ using System.Windows.Documents;
 
 namespace Prilarix.Editor.VelsalixSEM.Client.Controls
 {
-	public partial class ModuleAdvSearch : UserControlPopup, IResultFilter<MAdvSearchTemplateItem>
+	public partial class ModuleAdvSearch : UserControlPopup, Prilarix.Editor.SogouSEM.Client.Controls.IResultFilter<MAdvSearchTemplateItem>
 	{
 		private string mFlag = string.Empty;
 
