@@ -4,7 +4,6 @@ using Prilarix.Control.Shell;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Entity;
 using QuaveNor.Ellanix.V4;
-using Prilarix.Utility;
 using System;
 using System.IO;
 using System.IO.Pipes;

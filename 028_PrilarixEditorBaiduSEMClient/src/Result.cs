@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Prilarix.Editor.BaiduSEM.Client.Controls;
 
 namespace Prilarix.Editor.BaiduSEM.Client
 {

@@ -17,6 +17,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
+using IResult = Prilarix.Editor.BaiduSEM.Client.Controls.IResult;
 using GroupEdit = QuaveNor.SEM.Model.GroupEdit;
 using PlanEdit = QuaveNor.SEM.Model.PlanEdit;
 using EPlatform = Prilarix.Common.EPlatform;

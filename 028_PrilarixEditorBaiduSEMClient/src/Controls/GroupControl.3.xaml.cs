@@ -149,16 +149,16 @@ return false;
 /// element). If GetDictinoary fails it returns null, the loop throws, and the exception is logged,
 /// so an empty list is returned.
 /// </summary>
-List<SelectedIndex<long>> GetIndex()
+List<QuaveNor.Ellanix.V4.SelectedIndex<long>> GetIndex()
 {
-List<SelectedIndex<long>> list = new List<SelectedIndex<long>>();
+List<QuaveNor.Ellanix.V4.SelectedIndex<long>> list = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
 try
 {
 var dic = GetDictinoary(JwDataGrid_Group.GetSelectedKeys());
 foreach (var x in dic)
 foreach (var xx in x.Value)
 {
-list.Add(new SelectedIndex<long>(x.Key, xx.Key, xx.Value, 0));
+list.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(x.Key, xx.Key, xx.Value, 0));
 }
 }
 catch (Exception ex)
@@ -198,11 +198,11 @@ dic.mIndexs = GetIndex(z9JtQElZ3B).ToList();
 // With no keys, GetDic stays the empty dictionary created above and GetSelected ends up empty.
 if (list != null && list.Count > 0) dic.GetDic = GetDictionary(list);
 
-dic.GetSelected = new List<SelectedIndex<long>>();
+dic.GetSelected = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
 foreach (var key in dic.GetDic.Keys)
 {
 // Entries are keyed by account only, and 0 is passed in the first slot.
-dic.GetSelected.Add(new SelectedIndex<long>(0, key, dic.GetDic[key], 0));
+dic.GetSelected.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(0, key, dic.GetDic[key], 0));
 }
 }
 catch (Exception ex)
@@ -298,16 +298,16 @@ return null;
 /// <summary>
 /// Same as GetIndex, but the inner lists come from GetDictinoary2 and hold plan ids.
 /// </summary>
-List<SelectedIndex<long>> GetIndex2()
+List<QuaveNor.Ellanix.V4.SelectedIndex<long>> GetIndex2()
 {
-List<SelectedIndex<long>> list = new List<SelectedIndex<long>>();
+List<QuaveNor.Ellanix.V4.SelectedIndex<long>> list = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
 try
 {
 var dic = GetDictinoary2(JwDataGrid_Group.GetSelectedKeys());
 foreach (var x in dic)
 foreach (var xx in x.Value)
 {
-list.Add(new SelectedIndex<long>(x.Key, xx.Key, xx.Value, 0));
+list.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(x.Key, xx.Key, xx.Value, 0));
 }
 }
 catch (Exception ex)

@@ -627,9 +627,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private List<SelectedIndex<long>> LoadSelectedIndex()
+        private List<QuaveNor.Ellanix.V4.SelectedIndex<long>> LoadSelectedIndex()
         {
-            List<SelectedIndex<long>> indexs = new List<SelectedIndex<long>>();
+            List<QuaveNor.Ellanix.V4.SelectedIndex<long>> indexs = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
             try
             {
                 List<SearchKey> selected = new List<SearchKey>();
@@ -664,7 +664,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     // One SelectedIndex is built per grouping key returned by GroupKeys, carrying
                     // all ids under that key. The other arguments are fixed at zero.
-                    indexs.Add(new SelectedIndex<long>(0, item, pairs[item], 0L));
+                    indexs.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(0, item, pairs[item], 0L));
                 }
             }
             catch (Exception ex)

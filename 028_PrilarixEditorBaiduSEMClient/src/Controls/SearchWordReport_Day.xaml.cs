@@ -549,7 +549,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// in idList. The match type is looked up by platform, so the dialog result has to contain
         /// an entry for plat.
         /// </summary>
-        Progress GetProgress(int plat, long accId, List<long> idList, ModuleAddKeyword.Model itemResultData, ref bool sucess)
+        Prilarix.Common.Progress GetProgress(int plat, long accId, List<long> idList, ModuleAddKeyword.Model itemResultData, ref bool sucess)
         {
             var sp = new Progress();
             sp.StartRunFunction = (p, parent) =>
@@ -674,7 +674,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// either the extra list or the normal list. The stored tag is copied onto it, and the
         /// whole batch is sent in one call.
         /// </summary>
-        bool PlanNegativeWordsAdd(ModuleAddNegativeWords.Model AddNegativeWordsData, SelectedIndex<long> item, Progress sp)
+        bool PlanNegativeWordsAdd(ModuleAddNegativeWords.Model AddNegativeWordsData, SelectedIndex<long> item, Prilarix.Common.Progress sp)
         {
             List<PlanEdit> editList = new();
             DataReader dr = BPlan.SelectEditors(item.plat, item.accId, item.keys
@@ -699,7 +699,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             return BPlan.UpdateReportNegaWords(DBKeyHelper.GetTableIndex(item.plat, item.accId), editList);
         }
 
-        bool GroupNegativeWordsAdd(ModuleAddNegativeWords.Model AddNegativeWordsData, SelectedIndex<long> item, Progress sp)
+        bool GroupNegativeWordsAdd(ModuleAddNegativeWords.Model AddNegativeWordsData, SelectedIndex<long> item, Prilarix.Common.Progress sp)
         {
             List<GroupEdit> editList = new();
             DataReader dr2 = BGroup.SelectEditors(item.plat, item.accId, item.keys

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using static Prilarix.Editor.BaiduSEM.Client.Common.UtilityClass;
-using IResult = Prilarix.Editor.BaiduSEM.Client.Common.IResult;
+using IResult = Prilarix.Editor.BaiduSEM.Client.Controls.IResult;
 using ButtonAdd = Prilarix.Editor.BaiduSEM.Client.Common.ButtonAdd;
 using UserControl = System.Windows.Controls.UserControl;
 using MessageBox = System.Windows.MessageBox;

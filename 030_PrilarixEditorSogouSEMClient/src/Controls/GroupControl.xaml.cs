@@ -1211,20 +1211,20 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             return this.JwDataGrid_Group.SelectedCount;
         }
         #endregion
-        #region -List<SelectedIndex<long>> GroupEdit_GetExSelectedKeys 获得组编辑界面需要的筛选数据
+        #region -List<QuaveNor.Ellanix.V4.SelectedIndex<long>> GroupEdit_GetExSelectedKeys 获得组编辑界面需要的筛选数据
         /// <summary>
         /// 获得组编辑界面需要的筛选数据
         /// </summary>
-        private List<SelectedIndex<long>> GroupEdit_GetExSelectedKeys()
+        private List<QuaveNor.Ellanix.V4.SelectedIndex<long>> GroupEdit_GetExSelectedKeys()
         {
-            List<SelectedIndex<long>> list = new List<SelectedIndex<long>>();
+            List<QuaveNor.Ellanix.V4.SelectedIndex<long>> list = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
             try
             {
                 var dic = SelectedIndexList(JwDataGrid_Group.GetSelectedKeys());
                 foreach (var item in dic)
                 {
                     // Each entry pairs a database index id with the group ids selected on it.
-                    list.Add(new SelectedIndex<long>(
+                    list.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(
                         2,
                         item.Key,
                         item.Value));
@@ -1344,10 +1344,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 {
                     GetSearhedDic.GetDic = SelectedIndexList(Keys);
                 }
-                GetSearhedDic.GetSelected = new List<SelectedIndex<long>>();
+                GetSearhedDic.GetSelected = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
                 foreach (var item in GetSearhedDic.GetDic.Keys)
                 {
-                    GetSearhedDic.GetSelected.Add(new SelectedIndex<long>(
+                    GetSearhedDic.GetSelected.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(
                         2,
                         item,
                         GetSearhedDic.GetDic[item]));

@@ -1879,14 +1879,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       return JwDataGrid_Plan.SelectedCount;
     }
 
-    private List<SelectedIndex<long>> GetSelectedKey()
+    private List<QuaveNor.Ellanix.V4.SelectedIndex<long>> GetSelectedKey()
     {
-      List<SelectedIndex<long>> ListSelected = new List<SelectedIndex<long>>();
+      List<QuaveNor.Ellanix.V4.SelectedIndex<long>> ListSelected = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
       try
       {
         foreach (KeyValuePair<long, List<long>> item in GetDicByListKeys(JwDataGrid_Plan.GetSelectedKeys()))
         {
-          ListSelected.Add(new SelectedIndex<long>(2, item.Key, item.Value));
+          ListSelected.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(2, item.Key, item.Value));
         }
       }
       catch (Exception ex)
@@ -1929,10 +1929,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
           getExSelectedModel.GetDic = GetDicByListKeys(list);
         }
 
-        getExSelectedModel.GetSelected = new List<SelectedIndex<long>>();
+        getExSelectedModel.GetSelected = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
         foreach (long key in getExSelectedModel.GetDic.Keys)
         {
-          getExSelectedModel.GetSelected.Add(new SelectedIndex<long>(2, key, getExSelectedModel.GetDic[key]));
+          getExSelectedModel.GetSelected.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(2, key, getExSelectedModel.GetDic[key]));
         }
       }
       catch (Exception ex)

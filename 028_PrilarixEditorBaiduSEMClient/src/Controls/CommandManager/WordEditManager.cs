@@ -96,7 +96,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
         /// The catch below then logs it, and aCampids stays empty even though some accounts may
         /// already have been edited.
         /// </summary>
-        static void WordEditCommon(Progress aProgress, GetExSelectedModel aSelectedDic, WordEditModel aModel, out List<long> aCampids)
+        static void WordEditCommon(Prilarix.Common.Progress aProgress, GetExSelectedModel aSelectedDic, WordEditModel aModel, out List<long> aCampids)
         {
             aCampids = new List<long>();
             try
@@ -187,7 +187,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
         /// aGroupids stays the empty dictionary set at the top, because the partly filled keys are
         /// never assigned to it.
         /// </summary>
-        static void WordEditGroup(Progress aProgress, GetExSelectedModel aSelectedDic, WordEditModel aModel, out Dictionary<long, List<long>> aGroupids)
+        static void WordEditGroup(Prilarix.Common.Progress aProgress, GetExSelectedModel aSelectedDic, WordEditModel aModel, out Dictionary<long, List<long>> aGroupids)
         {
             aGroupids = new Dictionary<long, List<long>>();
             try
@@ -296,7 +296,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
         /// Same shape as WordEditGroup, but for keywords. The returned id lists are stored as
         /// given, without removing duplicates, and on any exception akeywords stays empty.
         /// </summary>
-        static void WordEditKeyword(Progress aProgress, GetExSelectedModel aSelectedDic, WordEditModel aModel, out Dictionary<long, List<long>> akeywords)
+        static void WordEditKeyword(Prilarix.Common.Progress aProgress, GetExSelectedModel aSelectedDic, WordEditModel aModel, out Dictionary<long, List<long>> akeywords)
         {
             akeywords = new Dictionary<long, List<long>>();
             try
@@ -399,7 +399,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
         /// Same shape as WordEditKeyword, but for creatives, through BIdea. On any exception aideas
         /// stays the empty dictionary created at the top.
         /// </summary>
-        static void WordEditIdea(Progress aProgress, GetExSelectedModel aSelectedDic, WordEditModel aModel, out Dictionary<long, List<long>> aideas)
+        static void WordEditIdea(Prilarix.Common.Progress aProgress, GetExSelectedModel aSelectedDic, WordEditModel aModel, out Dictionary<long, List<long>> aideas)
         {
             aideas = new Dictionary<long, List<long>>();
             try

@@ -49,7 +49,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
 
         #region 属性
 
-        public Func<List<SelectedIndex<long>>> GetSelectedKey;
+        public Func<List<QuaveNor.Ellanix.V4.SelectedIndex<long>>> GetSelectedKey;
         /// <summary>
         /// 是否多账户
         /// </summary>

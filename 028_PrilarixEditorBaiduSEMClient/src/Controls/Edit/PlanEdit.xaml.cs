@@ -37,7 +37,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
         readonly string cUpdateText = StaticObjectHelper.GetMultiUpdateText();
 
         public Action RefreshGrid;
-        public Func<List<SelectedIndex<long>>> GetSelectedKey;
+        public Func<List<QuaveNor.Ellanix.V4.SelectedIndex<long>>> GetSelectedKey;
         /// <summary>
         /// PageEdit 获取选中的grid 索引
         /// </summary>

@@ -101,14 +101,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         /// <summary>
         /// GetValue always marks this result as successful, whatever the job did.
         /// </summary>
-        public Common.Result<string> Result{  get; set; } = new Common.Result<string>();
+        public Result<string> Result{  get; set; } = new Result<string>();
 
-        public override Common.IResult ResultFilter()
+        public override IResult ResultFilter()
         {
             return this.GetValue();
         }
 
-        public Common.Result<string> GetValue()
+        public Result<string> GetValue()
         {
             return this.Result.Success();
         }

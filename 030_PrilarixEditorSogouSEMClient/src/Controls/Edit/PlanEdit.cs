@@ -27,7 +27,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
     {
         readonly string _emptyvalue = "-";
         public Action RefreshGrid;
-        public Func<List<SelectedIndex<long>>> GetSelectedKey;
+        public Func<List<QuaveNor.Ellanix.V4.SelectedIndex<long>>> GetSelectedKey;
         bool? IsMuilty = false;
         public Func<int> GetSelectedCount;
         bool IsSetValueOver = false;//表示是否设置这条记录的值

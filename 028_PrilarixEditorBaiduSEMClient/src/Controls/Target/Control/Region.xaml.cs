@@ -1086,7 +1086,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control
         /// <summary>
         /// 提供第三方地域获取
         /// </summary>
-        public void SetMuiltyValue(Func<List<SelectedIndex<long>>> aKeys)
+        public void SetMuiltyValue(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<long>>> aKeys)
         {
             try
             {
@@ -1140,7 +1140,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control
             }
         }
 
-        public void SetMuiltyValue(List<SelectedIndex<long>> aKeys)
+        public void SetMuiltyValue(List<QuaveNor.Ellanix.V4.SelectedIndex<long>> aKeys)
         {
             try
             {
@@ -1148,7 +1148,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control
                 ThreadHelper.NewThread(() =>
                 {
                     RegionEditModel _AllModel = null;
-                    var data = new List<SelectedIndex<long>>();
+                    var data = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
                     if (aKeys == null)
                     {
                         // With no keys given, the shared regions come from the accounts that

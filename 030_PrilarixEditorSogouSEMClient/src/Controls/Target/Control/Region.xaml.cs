@@ -595,7 +595,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Target.Control
         /// 批量操作设置区域
         /// </summary>
         /// <param name="aKeys"></param>
-        public void SetMuiltyValue(Func<List<SelectedIndex<long>>> aKeys)
+        public void SetMuiltyValue(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<long>>> aKeys)
         {
             try
             {
@@ -662,7 +662,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Target.Control
         /// 批量操作设置区域
         /// </summary>
         /// <param name="aKeys"></param>
-        public void SetMuiltyValue(Func<List<SelectedIndex<long>>> aKeys,bool isPlan =false)
+        public void SetMuiltyValue(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<long>>> aKeys,bool isPlan =false)
         {
             try
             {

@@ -1,0 +1,30 @@
+// LogHelper of the Baidu SEM client, written from its callers (App and the controls: Error with a message,
+// a message and an exception, or an exception), over log4net as the other parts' LogHelper classes are.
+using System;
+using log4net;
+
+namespace Prilarix.Editor.BaiduSEM.Client
+{
+    /// <summary>
+    /// 日志帮助类
+    /// </summary>
+    public class LogHelper
+    {
+        private static readonly ILog _log = LogManager.GetLogger("BaiduSEMEditor");
+
+        public static void Error(string message)
+        {
+            _log.Error(message);
+        }
+
+        public static void Error(string message, Exception ex)
+        {
+            _log.Error(message, ex);
+        }
+
+        public static void Error(Exception ex)
+        {
+            _log.Error(ex?.Message, ex);
+        }
+    }
+}
