@@ -65,17 +65,17 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       this.JwCalendarFrame_SelectRange.SelectedEndDate = DateTime.Now.AddDays( -1 );
     }
 
-    private void JwGroupBox_TimeType_Selected( Common.KeyValueItem obj )
+    private void JwGroupBox_TimeType_Selected( Prilarix.Common.KeyValueItem obj )
     {
       RefreshData( );
     }
 
-    private void JwGroupBox_ReportType_Selected( Common.KeyValueItem obj )
+    private void JwGroupBox_ReportType_Selected( Prilarix.Common.KeyValueItem obj )
     {
       RefreshData( );
     }
 
-    private void JwGroupBox_Device_Selected( Common.KeyValueItem obj )
+    private void JwGroupBox_Device_Selected( Prilarix.Common.KeyValueItem obj )
     {
       RefreshData( );
     }

@@ -154,7 +154,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             else AppConfig.Method.SetDownDataClearFlagEvent(false);
         }
 
-        private void DownloadSingle_CompletedEvent(ButtonType result, UserControlPopup sender)
+        private void DownloadSingle_CompletedEvent(UserControlPopup.ButtonType result, UserControlPopup sender)
         {
             // Data is null when GetValue failed, so nothing is queued.
             if (this.Result.Data == null) return;

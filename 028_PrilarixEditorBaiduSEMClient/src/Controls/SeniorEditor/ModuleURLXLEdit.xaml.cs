@@ -85,7 +85,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.SeniorEditor
                 }
             }
         }
-        private IResult ButtonExportSubmit_Click(ButtonType a, UserControlPopup b)
+        private IResult ButtonExportSubmit_Click(UserControlPopup.ButtonType a, UserControlPopup b)
         {
             try
             {

@@ -72,7 +72,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.SeniorEditor
             WordEdit.InitControl(CommonDataSource.WDataSource(_MaterialType), isCombine, isDesc, _wordEditModel);
             ClickSubmit += ButtonExportSubmit_Click;
         }
-        private IResult ButtonExportSubmit_Click(ButtonType a, UserControlPopup b)
+        private IResult ButtonExportSubmit_Click(UserControlPopup.ButtonType a, UserControlPopup b)
         {
             try
             {
