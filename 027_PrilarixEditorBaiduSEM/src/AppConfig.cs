@@ -2,11 +2,12 @@ using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Permission;
 using System;
 using System.Collections.Generic;
 using EPlatform = Prilarix.Common.EPlatform;
 using EProduct = QuaveNor.EProduct;
+using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
+using EDataScopeLevel = QuaveNor.Ellanix.PermissionService.EDataScopeLevel;
 
 namespace Prilarix.Editor.BaiduSEM
 {

@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
-using Prilarix.SDKV3.Sem;
 using Prilarix.Editor.SogouSEM.Valid;
 
 namespace Prilarix.Editor.SogouSEM

@@ -2,6 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Data.V3;
 using Prilarix.Common;
+using Prilarix.Control.WpfComponent;
+using ICSharpCode.AvalonEdit.Document;
 
 namespace Prilarix.ExControl
 {

@@ -8,10 +8,9 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Util;
 using Prilarix.ExControl;
 using static QuaveNor.Ellanix.V4.Account;
 namespace Prilarix.Editor.BaiduSEM.Bll

@@ -1,8 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control.IPC;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.View.BaiduSEM.PublicWindow;
 using QuaveNor.Ellanix.V4;
+using Result = Prilarix.Editor.BaiduSEM.Model.Result;
 using System;
 using System.CodeDom;
 using System.Collections.Generic;

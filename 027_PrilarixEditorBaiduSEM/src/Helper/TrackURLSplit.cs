@@ -5,13 +5,12 @@ using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using log4net;
 using System.Web;
 using System.ComponentModel;
 using Prilarix.Data.V3.Ellanix;
 using System.Linq.Expressions;
-using Prilarix.Data.V3.Ellanix.EllanixEditor;
 
 namespace Prilarix.Editor.BaiduSEM.Helper
 {

@@ -2,26 +2,17 @@ using CsvHelper;
 using CsvHelper.Configuration;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Editor.SogouSEM.Forms;
-using Prilarix.Editor.SogouSEM.Models;
-using Prilarix.ExControl.Demo;
-using QuaveNor.SEM.v3;
 using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV3.Ellanix.BelnoDex.Data;
-using Prilarix.SDKV4.Ellanix;
-using Prilarix.SDKV4.Ellanix.BelnoDex;
-using Prilarix.SDKV4.Ellanix.BelnoDex.Data;
 using log4net;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Web;
 using System.Windows.Forms;
 using Company = Prilarix.Data.V3.Sem.Company;
-using Prilarix.Editor.SogouSEM.UICondition;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
 	public partial class BCrownCommonKey
@@ -33,7 +24,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		/// (1 + 16) = 78 columns. LocalStatus and Tag are read through the TableEditor view of
 		/// CrownCommonKeyEditor, unlike the other columns.
 		/// </summary>
-		private static List<SqlColumn> mAllColumns = new List<SqlColumn>
+		public static List<SqlColumn> mAllColumns = new List<SqlColumn>
 		{
 			(SqlColumn)CrownCommonKeyEditor.Id,
 			(SqlColumn)CrownCommonKeyEditor.Pause,
@@ -350,7 +341,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		/// It leaves out Id, EncryptId, Status, FailedReason, UpdateNotEffect and Tag, so the
 		/// copied values carry no identity, review result or tag.
 		/// </summary>
-		private static List<SqlColumn> mCopyColumns = new List<SqlColumn>
+		public static List<SqlColumn> mCopyColumns = new List<SqlColumn>
 		{
 			(SqlColumn)CrownCommonKeyEditor.Pause,
 			(SqlColumn)((TableEditor)CrownCommonKeyEditor).LocalStatus,

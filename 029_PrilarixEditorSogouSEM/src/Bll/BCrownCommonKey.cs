@@ -3,16 +3,10 @@ using CsvHelper;
 using CsvHelper.Configuration.Attributes;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Controls;
-using Prilarix.Control.Model;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.SogouSEM.Common;
-using Prilarix.Editor.SogouSEM.Common.ImportUnit;
-using Prilarix.Editor.SogouSEM.Jobs;
 using Prilarix.Editor.SogouSEM.Model;
-using Prilarix.Editor.SogouSEM.Model.ImportUnit;
-using Prilarix.Editor.SogouSEM.Model.ReportFile;
 using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
@@ -34,7 +28,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 {
     public partial class BCrownCommonKey
     {
-        public static List<SqlColumn> mAllColumns;
 
         private static List<SqlColumn> mStatusColumns;
 
@@ -42,7 +35,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         private static List<SqlColumn> mTagColumns;
 
-        public static List<SqlColumn> mCopyColumns;
 
         private static List<SqlColumn> mGroupCopyColumns;
 
@@ -60,7 +52,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         private static string mRepeatStatusCaption;
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReaderItem? GetSelectedItem(long aAccId, long aId)

@@ -1,35 +1,7 @@
-using Prilarix.Category.BllInterface;
-using Prilarix.Category.BllInterface.Dto;
-using Prilarix.Category.BllType;
-using Prilarix.Category.Swip.AppServer.Sougou.Handlers.Item;
-using Prilarix.Category.Swip.AppServer.Sougou.Handlers.Keyword;
-using Prilarix.Category.Swip.AppServer.Sougou.Handlers.Project;
-using Prilarix.Category.Swip.AppServer.Sougou.Handlers.Unit;
-using Prilarix.Category.Swip.Definitions;
-using Prilarix.Category.Swip.ExtDefinitions;
-using Prilarix.Common.Download;
-using Prilarix.Common.Helper;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Friend;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Editor.SogouSEM.Bll.Main;
-using Prilarix.Editor.SogouSEM.Bll.SQLHelper;
-using Prilarix.Exection.FengKong.V2;
-using Prilarix.Exection.SougouSem.Bll.Constract;
-using Prilarix.Exection.SougouSem.Monitor;
-using Prilarix.Exection.SougouSem.Monitor.V2;
-using Prilarix.Ex.AppCore.Bll;
-using Prilarix.Ex.AppCore.Bll.Basic.Handlers;
-using Prilarix.Ex.AppCore.Bll.Basic.Pages;
-using Prilarix.Jss;
-using Prilarix.NewJss.NewXmlH;
-using Prilarix.SDKV_Down.DownAll;
 using Prilarix.SDKV3.Feed.BelnoDex.Driver;
-using QuaveNor.V3.Data.Basic;
-using QuaveNor.V3.Data.Tool;
-using QuaveNor.V3.IAccess.Data;
-using QuaveNor.V3.Interface.Interface;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -38,7 +10,6 @@ using System.Linq;
 using System.Runtime.Caching;
 using System.Web;
 using System.Windows;
-using static Prilarix.Ex.AppCore.Bll.ICopyTo;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
@@ -51,7 +22,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// GroupList.PlanId, so every loaded row carries its own id and its parent plan id. Unlike
         /// mTarUrlColumn, it has no plan name.
         /// </summary>
-        static List<SqlColumn> mAllSource = new List<SqlColumn> {
+        public static List<SqlColumn> mAllSource = new List<SqlColumn> {
             GroupEditor.Tag,GroupEditor.GroupName,GroupEditor.MaxPrice,GroupEditor.NegativeWords,GroupEditor.NegativeWordsCount,GroupEditor.ExactNegativeWords,GroupEditor.ExactNegativeWordsCount,GroupEditor.PriceRatio,GroupEditor.Pause,GroupEditor.RepeatTag,GroupEditor.Repeat,GroupEditor.LocalStatus,GroupEditor.PcPriceRatio,GroupList.GroupId,GroupList.PlanId,
         };
 
@@ -60,7 +31,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// two lists in step when a group field is added or removed, or one view will silently lack
         /// the field.
         /// </summary>
-        static List<SqlColumn> mTarUrlColumn = new List<SqlColumn> {
+        public static List<SqlColumn> mTarUrlColumn = new List<SqlColumn> {
             PlanEditor.PlanName,GroupEditor.Tag,GroupEditor.GroupName,GroupEditor.MaxPrice,GroupEditor.NegativeWords,GroupEditor.NegativeWordsCount,GroupEditor.ExactNegativeWords,GroupEditor.ExactNegativeWordsCount,GroupEditor.PriceRatio,GroupEditor.Pause,GroupEditor.RepeatTag,GroupEditor.Repeat,GroupEditor.LocalStatus,GroupEditor.PcPriceRatio,GroupList.GroupId,GroupList.PlanId
         };
 
@@ -70,7 +41,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// DisplayColumn, so the loaded column name equals the on-screen title. If either alias or
         /// either key is renamed alone, the two no longer match.
         /// </summary>
-        static List<SqlColumn> mImportSource = new List<SqlColumn> {
+        public static List<SqlColumn> mImportSource = new List<SqlColumn> {
             GroupEditor.Tag,GroupEditor.GroupName,GroupEditor.MaxPrice,GroupEditor.NegativeWords,GroupEditor.NegativeWordsCount,GroupEditor.ExactNegativeWords,GroupEditor.ExactNegativeWordsCount,GroupEditor.PriceRatio,GroupEditor.Pause,GroupEditor.RepeatTag,GroupEditor.Repeat,GroupEditor.LocalStatus,GroupEditor.PcPriceRatio,GroupList.GroupId,PlanEditor.PcPriceRatio.As("pc计划出价比例"),PlanEditor.PriceRatio.As("计划出价比例"),PlanEditor.BidPrefer,
         };
 
@@ -84,7 +55,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// other sets. Tag, RepeatTag, LocalStatus and Repeat are left out, so those values are not
         /// part of the copied row.
         /// </summary>
-        static List<SqlColumn> mCopyColumn = new List<SqlColumn>
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>
         {
             PlanList.PlanId,PlanEditor.PlanName,GroupList.GroupId,GroupEditor.GroupName, GroupEditor.Pause,
             GroupEditor.MaxPrice,GroupEditor.NegativeWords,GroupEditor.NegativeWordsCount,GroupEditor.ExactNegativeWords,GroupEditor.ExactNegativeWordsCount,GroupEditor.PcPriceRatio,GroupEditor.PriceRatio,
@@ -148,7 +119,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// member name. When a new report metric is added, both sides need the same member, or the
         /// title shows no data.
         /// </summary>
-        static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
+        public static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
         {
             ["组推广"] = GroupEditor.RepeatTag,
             ["所属组"] = GroupEditor.LocalStatus,

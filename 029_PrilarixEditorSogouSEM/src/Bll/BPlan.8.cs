@@ -3,15 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl;
-using QuaveNor.SEM.Attribute;
 using QuaveNor.SEM.Model;
-using QuaveNor.SEM.Service;
 using Plan = Prilarix.Data.V3.Sem.PlanEditor;
 using PlanEdit = QuaveNor.SEM.Model.PlanEdit;
 

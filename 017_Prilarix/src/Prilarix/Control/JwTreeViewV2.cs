@@ -13,6 +13,8 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
+using Support;
+using TinyPinyin.Core;
 
 namespace Prilarix.Control
 {
