@@ -2,6 +2,7 @@ using Prilarix.Common;
 
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
+using Auth = QuaveNor.Auth;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Common

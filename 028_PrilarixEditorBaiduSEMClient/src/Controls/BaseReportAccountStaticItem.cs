@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using System;

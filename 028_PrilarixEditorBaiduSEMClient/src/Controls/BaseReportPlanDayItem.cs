@@ -1,5 +1,5 @@
 using System;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Control;
 using Prilarix.Common;

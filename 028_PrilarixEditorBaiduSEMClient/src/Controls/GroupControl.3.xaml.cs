@@ -1,5 +1,5 @@
 using CsvHelper;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using CsvHelper.Configuration;
 using log4net;
 using Microsoft.Win32;

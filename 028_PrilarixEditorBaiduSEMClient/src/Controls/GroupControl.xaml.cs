@@ -1,5 +1,5 @@
 using System;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using PysCD2ned5p5o9KX8a;
 using rbfIxrGmYStpA1KjPD;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using System.Dynamic;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using System.Runtime.CompilerServices;
 
 using Prilarix.Common;

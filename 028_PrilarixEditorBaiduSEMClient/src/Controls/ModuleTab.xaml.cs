@@ -1,5 +1,5 @@
 using System;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -1,5 +1,5 @@
 using CsvHelper;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;

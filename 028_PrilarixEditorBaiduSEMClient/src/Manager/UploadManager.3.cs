@@ -1,6 +1,6 @@
 using Prilarix.Common;
-using Prilarix.Data.V3.Sem;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;

@@ -1,5 +1,6 @@
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
+using Auth = QuaveNor.Auth;
 
 namespace Prilarix.Editor.SogouSEM.Client.Common
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,5 @@
 using Prilarix.Common.Extensions;
-using Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using System;
 using System.Collections.Generic;
 using System.Linq;
