@@ -234,7 +234,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// </summary>
         /// <param name="prog">进度</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ProgressState RunProgress(Common.Progress prog, Common.IProgress progress, ELocalMateriayType eLocal, Dictionary<ETagType, List<long>> dicSendId)
+        private ProgressState RunProgress(Prilarix.Common.Progress prog, Prilarix.Common.IProgress progress, ELocalMateriayType eLocal, Dictionary<ETagType, List<long>> dicSendId)
         {
             try
             {
@@ -281,7 +281,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// </summary>
         /// <param name="prog">进度</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ProgressState RunProgressKeyword(Common.Progress prog, Common.IProgress progress, Dictionary<ETagType, List<long>> dicSendId)
+        private ProgressState RunProgressKeyword(Prilarix.Common.Progress prog, Prilarix.Common.IProgress progress, Dictionary<ETagType, List<long>> dicSendId)
         {
             try
             {
@@ -342,7 +342,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// 修改ID写入方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void progressEdit(Common.Progress prog, List<long> keywordIds)
+        private void progressEdit(Prilarix.Common.Progress prog, List<long> keywordIds)
         {
             try
             {
@@ -437,7 +437,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// 新增ID写入方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void progressAdd(Common.Progress prog, List<long> keywordIds)
+        private void progressAdd(Prilarix.Common.Progress prog, List<long> keywordIds)
         {
             try
             {
@@ -545,7 +545,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// 删除写入方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void progressDelete(Common.Progress prog, List<long> keywordIds)
+        private void progressDelete(Prilarix.Common.Progress prog, List<long> keywordIds)
         {
             try
             {

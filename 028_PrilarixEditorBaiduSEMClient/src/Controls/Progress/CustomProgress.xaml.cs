@@ -45,7 +45,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         /// aProgress must not be null, because its callback is subscribed at once. Its notices
         /// drive the bar. The count panel stays hidden until a finish report passes aShow.
         /// </summary>
-        public CustomProgress(Common.Progress aProgress,string successTip)
+        public CustomProgress(Prilarix.Common.Progress aProgress,string successTip)
         {
             InitializeComponent();
 
