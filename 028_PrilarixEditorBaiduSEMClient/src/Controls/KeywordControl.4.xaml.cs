@@ -1,8 +1,6 @@
 using CsvHelper;
-using Prilarix.Bll.SEM.DataColumns;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Message;
 using Prilarix.ExControl;
 using Prilarix.Login.V4;
 using Prilarix.Data.V3;
@@ -10,14 +8,10 @@ using QuaveNor.Ellanix.V4;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Edit;
-using Prilarix.Editor.BaiduSEM.Client.Controls.Filter;
-using Prilarix.Editor.BaiduSEM.Client.Controls.DisPlayColumns;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
-using Prilarix.Editor.BaiduSEM.Client.Extends;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
 using Prilarix.Editor.BaiduSEM.Model;
-using QuaveNor.Ellanix.V3.SEM.Model;
-using QuaveNor.Extensions;
+using static QuaveNor.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -28,7 +22,6 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Prilarix.Data.V3.Model;
 using QuaveNor.Model;
 using QuaveNor.SEM;
 using System.Windows.Input;
@@ -634,9 +627,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private List<SelectedIndex<long>> LoadSelectedIndex()
+        private List<QuaveNor.Ellanix.V4.SelectedIndex<long>> LoadSelectedIndex()
         {
-            List<SelectedIndex<long>> indexs = new List<SelectedIndex<long>>();
+            List<QuaveNor.Ellanix.V4.SelectedIndex<long>> indexs = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
             try
             {
                 List<SearchKey> selected = new List<SearchKey>();
@@ -671,7 +664,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     // One SelectedIndex is built per grouping key returned by GroupKeys, carrying
                     // all ids under that key. The other arguments are fixed at zero.
-                    indexs.Add(new SelectedIndex<long>(0, item, pairs[item], 0L));
+                    indexs.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(0, item, pairs[item], 0L));
                 }
             }
             catch (Exception ex)

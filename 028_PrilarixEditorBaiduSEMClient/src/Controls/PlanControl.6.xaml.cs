@@ -1,17 +1,12 @@
 using CsvHelper;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Baidu;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Bll;
-using Prilarix.Editor.BaiduSEM.Bll.Common;
-using Prilarix.Editor.BaiduSEM.Bll.Validation;
 using Prilarix.Editor.BaiduSEM.Client.Controls;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Edit;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
-using Prilarix.Editor.BaiduSEM.Client.ImportExport;
-using Prilarix.Editor.BaiduSEM.Client.Verification;
 using Prilarix.Editor.BaiduSEM.ImportExport.Export;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.Model;

@@ -1,12 +1,11 @@
 using Prilarix.Editor.BaiduSEM.Client.Common;
-using Prilarix.Util;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using static Prilarix.Editor.BaiduSEM.Client.Common.UtilityClass;
-using IResult = Prilarix.Editor.BaiduSEM.Client.Common.IResult;
+using IResult = Prilarix.Editor.BaiduSEM.Client.Controls.IResult;
 using ButtonAdd = Prilarix.Editor.BaiduSEM.Client.Common.ButtonAdd;
 using UserControl = System.Windows.Controls.UserControl;
 using MessageBox = System.Windows.MessageBox;

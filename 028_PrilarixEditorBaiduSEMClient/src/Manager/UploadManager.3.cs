@@ -1,45 +1,23 @@
-using Prilarix.Bll.SEM;
 using Prilarix.Common;
-using Prilarix.Common.ComboBox;
+using static Prilarix.Data.V3.Sem;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.Json;
-using Prilarix.Common.Utility;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
-using Prilarix.Data.V3.SelectCommond;
-using Prilarix.Data.V3.Utility;
-using Prilarix.Data.V3.VerJoinEntity;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Editor.BaiduSEM.Client.Manager.Entity;
-using Prilarix.Editor.BaiduSEM.Client.Manager.Utility;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Login.V4;
 using QuaveNor;
 using QuaveNor.SEM;
-using QuaveNor.SEM.Baidu;
 using QuaveNor.SEM.Model;
-using QuaveNor.v3.Open.Baidu;
 using Prilarix.Common;
-using Prilarix.Common.ComboBox;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.Json;
-using Prilarix.Common.Utility;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
-using Prilarix.Data.V3.Utility;
-using Prilarix.Data.V3.VerJoinEntity;
 using Prilarix.Editor.BaiduSEM.Client.Manager;
-using Prilarix.Editor.BaiduSEM.Client.Manager.DataCopy.Entity;
-using Prilarix.Editor.BaiduSEM.Client.Manager.DataCopy.Utility;
-using Prilarix.Editor.BaiduSEM.Client.Manager.Entity;
-using Prilarix.Editor.BaiduSEM.Client.Manager.Utility;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using Prilarix.Login.V4;
 using QuaveNor;
-using QuaveNor.Baidu.v3.Entity.Common;
 using QuaveNor.SEM;
-using QuaveNor.SEM.Baidu;
 using QuaveNor.SEM.Model;
 using log4net.Core;
 using System;
@@ -256,7 +234,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// </summary>
         /// <param name="prog">进度</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ProgressState RunProgress(Common.Progress prog, Common.IProgress progress, ELocalMateriayType eLocal, Dictionary<ETagType, List<long>> dicSendId)
+        private ProgressState RunProgress(Prilarix.Common.Progress prog, Prilarix.Common.IProgress progress, ELocalMateriayType eLocal, Dictionary<ETagType, List<long>> dicSendId)
         {
             try
             {
@@ -303,7 +281,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// </summary>
         /// <param name="prog">进度</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ProgressState RunProgressKeyword(Common.Progress prog, Common.IProgress progress, Dictionary<ETagType, List<long>> dicSendId)
+        private ProgressState RunProgressKeyword(Prilarix.Common.Progress prog, Prilarix.Common.IProgress progress, Dictionary<ETagType, List<long>> dicSendId)
         {
             try
             {
@@ -364,7 +342,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// 修改ID写入方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void progressEdit(Common.Progress prog, List<long> keywordIds)
+        private void progressEdit(Prilarix.Common.Progress prog, List<long> keywordIds)
         {
             try
             {
@@ -459,7 +437,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// 新增ID写入方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void progressAdd(Common.Progress prog, List<long> keywordIds)
+        private void progressAdd(Prilarix.Common.Progress prog, List<long> keywordIds)
         {
             try
             {
@@ -567,7 +545,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// 删除写入方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void progressDelete(Common.Progress prog, List<long> keywordIds)
+        private void progressDelete(Prilarix.Common.Progress prog, List<long> keywordIds)
         {
             try
             {

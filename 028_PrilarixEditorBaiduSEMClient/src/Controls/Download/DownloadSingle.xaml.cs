@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.ExControl.Enums;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Model;
@@ -155,7 +154,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             else AppConfig.Method.SetDownDataClearFlagEvent(false);
         }
 
-        private void DownloadSingle_CompletedEvent(ButtonType result, UserControlPopup sender)
+        private void DownloadSingle_CompletedEvent(UserControlPopup.ButtonType result, UserControlPopup sender)
         {
             // Data is null when GetValue failed, so nothing is queued.
             if (this.Result.Data == null) return;

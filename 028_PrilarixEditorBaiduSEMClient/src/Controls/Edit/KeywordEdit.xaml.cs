@@ -1,16 +1,13 @@
-using Prilarix.Bll.SEM;
 using Prilarix.Common;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
-using Prilarix.Editor.BaiduSEM.Client.Resources.Url;
 using Prilarix.Editor.BaiduSEM.Common;
-using Prilarix.Editor.BaiduSEM.DB;
 using Prilarix.Editor.BaiduSEM.Helper;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl.AutoControls;
@@ -20,7 +17,6 @@ using QuaveNor.SEM;
 using QuaveNor.V3;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Sem;
 using log4net;
 using System;
 using System.Collections.Concurrent;
@@ -53,7 +49,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
 
         #region 属性
 
-        public Func<List<SelectedIndex<long>>> GetSelectedKey;
+        public Func<List<QuaveNor.Ellanix.V4.SelectedIndex<long>>> GetSelectedKey;
         /// <summary>
         /// 是否多账户
         /// </summary>

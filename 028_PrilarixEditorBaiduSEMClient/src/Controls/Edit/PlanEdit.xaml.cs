@@ -1,4 +1,5 @@
 using Prilarix.Common.Extensions;
+using static Prilarix.Data.V3.Sem;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +12,6 @@ using System.Windows.Threading;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
@@ -21,10 +21,8 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Helper;
 using Prilarix.Editor.BaiduSEM.Model;
-using Prilarix.Editor.BaiduSEM.Service;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.Model.Request;
 using QuaveNor.SEM;
 using QuaveNor.Ellanix.V4;
 using log4net;
@@ -39,7 +37,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
         readonly string cUpdateText = StaticObjectHelper.GetMultiUpdateText();
 
         public Action RefreshGrid;
-        public Func<List<SelectedIndex<long>>> GetSelectedKey;
+        public Func<List<QuaveNor.Ellanix.V4.SelectedIndex<long>>> GetSelectedKey;
         /// <summary>
         /// PageEdit 获取选中的grid 索引
         /// </summary>

@@ -45,7 +45,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         /// aProgress must not be null, because its callback is subscribed at once. Its notices
         /// drive the bar. The count panel stays hidden until a finish report passes aShow.
         /// </summary>
-        public CustomProgress(Common.Progress aProgress,string successTip)
+        public CustomProgress(Prilarix.Common.Progress aProgress,string successTip)
         {
             InitializeComponent();
 
@@ -101,14 +101,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         /// <summary>
         /// GetValue always marks this result as successful, whatever the job did.
         /// </summary>
-        public Common.Result<string> Result{  get; set; } = new Common.Result<string>();
+        public Result<string> Result{  get; set; } = new Result<string>();
 
-        public override Common.IResult ResultFilter()
+        public override IResult ResultFilter()
         {
             return this.GetValue();
         }
 
-        public Common.Result<string> GetValue()
+        public Result<string> GetValue()
         {
             return this.Result.Success();
         }

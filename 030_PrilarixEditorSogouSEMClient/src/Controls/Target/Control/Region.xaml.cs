@@ -6,12 +6,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.Ellanix.V3.BaiduEAccount;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.BaiduEAccount;
 using System.Collections.Concurrent;
-using QuaveNor.Sogou.V3;
-using QuaveNor.Sogou.SEM;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Data.V3;
@@ -599,7 +595,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Target.Control
         /// 批量操作设置区域
         /// </summary>
         /// <param name="aKeys"></param>
-        public void SetMuiltyValue(Func<List<SelectedIndex<long>>> aKeys)
+        public void SetMuiltyValue(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<long>>> aKeys)
         {
             try
             {
@@ -666,7 +662,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Target.Control
         /// 批量操作设置区域
         /// </summary>
         /// <param name="aKeys"></param>
-        public void SetMuiltyValue(Func<List<SelectedIndex<long>>> aKeys,bool isPlan =false)
+        public void SetMuiltyValue(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<long>>> aKeys,bool isPlan =false)
         {
             try
             {
