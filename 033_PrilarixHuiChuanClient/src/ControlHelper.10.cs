@@ -2,8 +2,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
-using Prilarix.HuiChuan.Client.CustomControl;
-using Prilarix.HuiChuan.Client.HuiChuan.DataContrainer;
 using Prilarix.Login.V3;
 using System;
 using System.Collections.Generic;

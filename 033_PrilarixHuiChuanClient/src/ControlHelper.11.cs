@@ -4,17 +4,10 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
 using Prilarix.Control;
-using Prilarix.Control.ViewModels;
-using Prilarix.Control.Windows;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Models;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV4.Ellanix;
-using Prilarix.SDKV4.Ellanix.Base;
 using QuaveNor.v3;
-using Prilarix.SDKV3.Feed.BelnoDex;
-using Prilarix.SDKV3.BelnoDex;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -22,7 +15,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Window = System.Windows.Window;
 using HuiChuanSDK = Prilarix.Data.V3.HuiChuan;
-using Prilarix.Control.Extension;
 
 namespace Prilarix.HuiChuan.Client
 {

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Const;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.Login.V3;
@@ -12,8 +11,7 @@ using System.Windows.Forms;
 using Window = System.Windows.Window;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.Control.FlexGridCtrl;
+using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client
 {

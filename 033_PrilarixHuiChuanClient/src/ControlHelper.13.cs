@@ -1,22 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Common;
-using QuaveNor.V3.HuiChuan;
-using QuaveNor.V3.HuiChuan.Info;
-using QuaveNor.V3.HuiChuan.System;
 using System.Windows;
 using System.Linq.Expressions;
-using Prilarix.HuiChuan.Client.DataService;
 using Prilarix.Common;
-using Prilarix.Data.V3.WebJson;
-using Prilarix.ExControl.UserControls;
-using jw_hc_client_src.Jw.HuiChuan.Client.Module;
-using QuaveNor.V3.Xiaolu.Base;
-using QuaveNor.V4.Xiaolu.System;
-using QuaveNor.V3.Xiaolu.Account;
 using CsvHelper.Configuration.Attributes;
 using CsvHelper;
 

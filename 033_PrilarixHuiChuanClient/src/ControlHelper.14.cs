@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Common;
 using System;

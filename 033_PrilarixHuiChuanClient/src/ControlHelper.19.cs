@@ -1,4 +1,3 @@
-using Prilarix.Control.Widget;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl.Models;

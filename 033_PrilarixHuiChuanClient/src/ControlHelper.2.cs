@@ -1,17 +1,7 @@
 using Prilarix.Common;
-using Prilarix.Common.Consts;
-using Prilarix.Common.Helper;
-using Prilarix.Common.Models.EventModel;
-using Prilarix.Control.Helper;
-using Prilarix.Control.Models;
-using Prilarix.Control.Select_Control;
 using Prilarix.ExControl;
-using Prilarix.ExControl.Infrastructure.ConfigModels;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Common;
-using QuaveNor.V3.Helper;
-using QuaveNor.V3.Huichuan.Model.Dto.DetailContrastDto;
-using QuaveNor.V3.Infrastructure.Huichuan.Constant;
 
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl.Models;
 using System;
 using System.Collections.Generic;

@@ -1,17 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Common.BaseClass;
 using Prilarix.ExControl.Models;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.ExControl.UcForm;
-using Prilarix.Common.Tools;
+using static Prilarix.Data.V3.HuiChuan;
 using System.IO.Compression;
-using Prilarix.SDKV3.Common;
 using Prilarix.Data.V3.Huichuan;
-using QuaveNor.v3.DataModel.SEMSenior;
-using QuaveNor.v3.DataModel;
-using Prilarix.Data.V3.Huichuan.BelnoDex;
 
 namespace Prilarix.HuiChuan.Client
 {

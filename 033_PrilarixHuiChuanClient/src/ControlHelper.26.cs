@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Common.Helpers;
 using Prilarix.ExControl.Models;
 using HcTables = Prilarix.Data.V3.HuiChuan;
 

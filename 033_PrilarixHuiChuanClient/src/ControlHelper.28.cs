@@ -6,15 +6,10 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Ellanix.WebModel;
 using Prilarix.Control;
 using System.Windows.Threading;
 using System.Windows.Documents;
-using Prilarix.SDKV3.BelnoDex;
-using Prilarix.HuiChuan.Client.模板编辑.模板解析;
-using Prilarix.Data.V3.Ellanix.WebModel.SeniorSEMEditor;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.HuiChuan.Client.模板编辑.拓展组件;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client;
 

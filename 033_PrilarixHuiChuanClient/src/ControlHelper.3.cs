@@ -1,36 +1,16 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.ExControl.CustControl.ContentInput;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.SDKV3.Ellanix.Service;
 using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.SDKV3.Ellanix.Models.SystemManage;
 using Prilarix.Login.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.SDKV3.Huichuan.Models.UserCenter;
-using Prilarix.SDKV3.Huichuan.Models.KeywordManage;
 using Token = QuaveNor.v3.Entities.Token;
 using System.Windows;
-using Prilarix.SDKV3.Huichuan.Models.Model;
-using Prilarix.ExControl.CustControl.OneClickLanding.ContentPlan;
-using Prilarix.ExControl.CustControl.InfoFlow.ContentPlan;
-using Prilarix.SDKV3.Huichuan.Service;
 using Prilarix.Data.V3;
 using System.Windows.Controls;
-using Prilarix.SDKV3.Huichuan.Service.Tool;
-using Prilarix.SDKV3.Huichuan.Models.KeywordManage.Request;
-using Prilarix.HuiChuan.Client.Huichuan.Custom.OneClickLanding.ContentPlan.KnowledgeIndex;
-using Prilarix.SDKV3.Huichuan.Models.KeywordManage.Respon;
-using Prilarix.ExControl.CustControl.Public.ImageLibrary;
-using Prilarix.ExControl.CustControl.Public.ImageLibrary.ImageCheck;
-using QuaveNor.v3.Entities;
-using Prilarix.SDKV3.Huichuan.Service.IPlan;
-using Prilarix.SDKV3.Huichuan.Models.SmartCampaign.Request;
-using Prilarix.SDKV3.Huichuan.Models.SmartCampaign.Respon;
 using HK = Prilarix.SDKV3.BelnoDex.Models.SmartCampaign;
-using Prilarix.HuiChuan.Client.Ccl.FindAbroad.MerchantExchangePlanB.FollowPlan.SemSenior;
 using System.Runtime.CompilerServices;
 namespace Prilarix.HuiChuan.Client
 {

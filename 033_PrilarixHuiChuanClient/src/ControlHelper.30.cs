@@ -4,9 +4,8 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl.Models;
-using Prilarix.HuiChuan.Client.HuiChuanServices.Ellanix;
 
 namespace Prilarix.HuiChuan.Client;
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System;
 using System.Reflection;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using static Prilarix.Data.V3.HuiChuan.ComponentIosAppDetailEditor;
 using Prilarix.ExControl.Models;
 using log4net;

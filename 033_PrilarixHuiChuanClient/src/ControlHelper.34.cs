@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl.Models;
 
 namespace Prilarix.HuiChuan.Client

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Prilarix.ExControl.Models;
 using Prilarix.Common;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Client.Common;

@@ -8,7 +8,7 @@ using Prilarix.Common;
 using System.Windows.Resources;
 using System.Windows;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client
 {

@@ -1,5 +1,4 @@
 using System;
-using Prilarix.CommonTool;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 

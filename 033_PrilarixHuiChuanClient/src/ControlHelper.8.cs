@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.ExControl.Models;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Client.Common;
 
 namespace Prilarix.HuiChuan.Client;

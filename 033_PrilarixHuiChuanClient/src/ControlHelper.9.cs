@@ -1,6 +1,6 @@
 using EAKnHDoFpCx18i0gdb;
 using Prilarix.Common;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Common;
 using System;

@@ -4,35 +4,12 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Client.Control;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Controls.Manage.TimeLine;
-using Prilarix.HuiChuan.Client.Controls.My.WorkFlow;
-using Prilarix.HuiChuan.Client.Controls.Tips.Dialog;
-using Prilarix.HuiChuan.Client.Dialog;
-using Prilarix.HuiChuan.Client.Export.Linfu;
-using Prilarix.HuiChuan.Client.Export.Ixronex;
-using Prilarix.HuiChuan.Client.Export.TordaLin;
-using Prilarix.HuiChuan.Client.Helper;
 using Prilarix.HuiChuan.Client.Manager;
-using Prilarix.HuiChuan.Client.Services;
-using Prilarix.HuiChuan.Client.Services.ApiV3;
-using Prilarix.HuiChuan.Client.Services.ApiV4;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Common.Extentions;
-using Prilarix.HuiChuan.Common.ViewModel;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Login.V3;
-using Prilarix.Properties;
 using QuaveNor;
 using QuaveNor.Models;
-using Prilarix.SharedData.V4.Interface;
-using Prilarix.SharedData.V4.Models;
-using Prilarix.SharedData.V4.Models.ApiV4;
-using Prilarix.SharedData.Workspace.V3;
-using Prilarix.SharedData.YMCMS;
-using Prilarix.SharedData.YMCMS.Field;
-using Prilarix.SharedData.YMCMS.V4;
-using Prilarix.ZTCloudInterface.V4;
-using Prilarix.ZTCloudInterface.V4.Models;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -43,7 +20,6 @@ using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Workspace.V3;
 
 namespace Prilarix.HuiChuan.Client
 {

@@ -4,13 +4,10 @@ using System.Runtime.CompilerServices;
 
 using Prilarix.Common;
 using Prilarix.ExControl.Models;
-using Prilarix.Data.V3.Request;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Other.Custom;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.ExControl.Common;
+using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client
 {

@@ -12,7 +12,6 @@ using Prilarix.Login.V3;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using log4net;
 using Prilarix.HuiChuan.Model;
 

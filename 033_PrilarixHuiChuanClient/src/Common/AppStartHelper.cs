@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.Client.Common.TipNotify;
-using Prilarix.HuiChuan.Client.View.Common;
 using log4net;
 using System;
 using System.Collections.Generic;

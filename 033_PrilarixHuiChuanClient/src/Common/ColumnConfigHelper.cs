@@ -8,7 +8,6 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client;
 using Prilarix.Data.V3.Ellanix;
 using System.IO;
-using Prilarix.SDKV3.Feed.BelnoDex;
 
 #pragma warning disable  CS8625, CS8618, CS8601, CS8602, CS8600, CS8604, CS0067
 

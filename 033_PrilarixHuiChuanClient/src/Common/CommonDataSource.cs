@@ -1,14 +1,13 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan.Model;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.BelnoDex.Material;
+using static QuaveNor.BelnoDex.Material;
 using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Concurrent;

@@ -2,19 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Model;
-using Prilarix.SDKV3.BelnoDex;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Controls.Progress;
 using CsvHelper;
 using Prilarix.Common;
-using QuaveNor.Feed.Lanmenia.Model.Push;
-using Prilarix.HuiChuan.Client.Pages;
 
 namespace Prilarix.HuiChuan.Client.Common
 {

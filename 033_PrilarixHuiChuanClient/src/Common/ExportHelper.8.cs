@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.ImportExport;
 using Prilarix.HuiChuan.Model;

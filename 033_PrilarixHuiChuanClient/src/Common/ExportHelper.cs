@@ -14,14 +14,12 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Pages.SEMIdea;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Reports;
 using QuaveNor.Ellanix;
 
 using Microsoft.Win32;

@@ -5,11 +5,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor;
-using Prilarix.HuiChuan.Client.Properties;
 using CsvHelper;
 using CsvHelper.Configuration;
 using CsvHelper.TypeConversion;
-using QuaveNor.BelnoDex.Material;
+using static QuaveNor.BelnoDex.Material;
 
 namespace Prilarix.HuiChuan.Client.Common
 {

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.HuiChuan.Client.Controls;
 using QuaveNor;
-using QuaveNor.BelnoDex.Dict;
+using static QuaveNor.BelnoDex.Dict;
 using System;
 
 namespace Prilarix.HuiChuan.Client.Common

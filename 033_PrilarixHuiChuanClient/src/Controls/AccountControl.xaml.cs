@@ -8,9 +8,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     using Prilarix.HuiChuan.Bll;
     using Prilarix.HuiChuan.Client.Common;
     using Prilarix.HuiChuan.Client.Controls.CommandManager;
-    using Prilarix.HuiChuan.Client.Modules;
     using Prilarix.HuiChuan.Common;
-    using Prilarix.HuiChuan.Client.Controls.Edits.NumberEdit;
     using Prilarix.HuiChuan.Helper;
     using Prilarix.HuiChuan.Model;
     using QuaveNor.Feed.Lanmenia;

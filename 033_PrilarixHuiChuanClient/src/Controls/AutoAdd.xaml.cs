@@ -11,7 +11,6 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using static QuaveNor.Ellanix.Account;
-using Log4;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

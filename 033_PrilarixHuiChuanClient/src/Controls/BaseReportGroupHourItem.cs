@@ -3,7 +3,7 @@ using Prilarix.ExControl;
 using Prilarix.Common;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Control;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -1,5 +1,5 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using System;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Control;

@@ -1,4 +1,3 @@
-using HuiChuanPlat;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;

@@ -3,7 +3,7 @@ using System;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 
 /// <summary>
 /// 关键词数据明细Item

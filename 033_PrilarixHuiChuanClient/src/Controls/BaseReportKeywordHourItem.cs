@@ -3,7 +3,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     using System;
     using Prilarix.Data.V3.Huichuan;
     using Prilarix.Common;
-    using Prilarix.Data.V3.HuiChuan;
+    using static Prilarix.Data.V3.HuiChuan;
     using Prilarix.ExControl;
     using Prilarix.Control;
     using Prilarix.HuiChuan.Client.Controls;

@@ -1,5 +1,5 @@
 using Prilarix.Control;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor.Feed.Lanmenia;
 using System;
 using Prilarix.Common;

@@ -6,12 +6,10 @@ using Prilarix.Control;
 using Prilarix.Data;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Lanmenia;
 using Prilarix.SDKV3.Feed;
-using Prilarix.SDKV3.Feed.BelnoDex;
-using Prilarix.SDKV3.BelnoDex;
 using QuaveNor.Feed;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -9,7 +9,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Common.Log;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.Data.V3.Huichuan;

@@ -13,10 +13,8 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Entities.Other;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.Huichuan.Query.V3.Model;
 using QuaveNor;
 using Prilarix.Login.V3;
 

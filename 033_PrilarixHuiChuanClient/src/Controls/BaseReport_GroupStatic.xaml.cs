@@ -15,8 +15,6 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Client.Dialog;
-using Prilarix.HuiChuan.Bll.Group;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

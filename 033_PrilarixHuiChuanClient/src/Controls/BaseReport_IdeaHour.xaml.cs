@@ -11,12 +11,10 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Controls.HC.ExtendControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
-using QuaveNor.Ellanix.Client.Common;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls

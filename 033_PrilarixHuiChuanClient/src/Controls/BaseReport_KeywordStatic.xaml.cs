@@ -15,7 +15,6 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.Login;
 using QuaveNor;
 using Prilarix.Control;
-using Prilarix.HuiChuan.SDK;
 using HuiChuanDb = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls;

@@ -10,9 +10,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan;
-using Prilarix.HuiChuan.Client.Util;
 using Prilarix.HuiChuan.Common;
-using Prilarix.Model;
 using QuaveNor.Feed.Lanmenia;
 
 namespace Prilarix.HuiChuan.Client.Controls

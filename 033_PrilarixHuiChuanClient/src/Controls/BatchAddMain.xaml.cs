@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Control.MyCommand;
-using Prilarix.ExControl.Controls.JwGrid;
 using Prilarix.HuiChuan.Client.Controls.BatchAdd;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.v3;
-using PostalCode.MyApp;
-using PostalCode.MyResult;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

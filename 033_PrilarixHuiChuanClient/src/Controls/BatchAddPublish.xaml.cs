@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.HuiChuan.Client.Controls.Common.AddName;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed.Lanmenia;
 using log4net;

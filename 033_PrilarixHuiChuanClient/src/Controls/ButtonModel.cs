@@ -1,4 +1,3 @@
-using Prilarix.HuiChuan.Client.GHNq0XPexM8iHBgsEQ;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 

@@ -10,7 +10,6 @@ using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using Prilarix.HuiChuan.Client.Controls;
-using QuaveNor.V3.Feed.Xiaolu.Feed;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     /// <summary>

@@ -6,10 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Collections.ObjectModel;
 using Prilarix.Control;
-using static Prilarix.HuiChuan.Client.Common.UserConfigManager;
-using static Prilarix.HuiChuan.Client.Controls.ColumnManager;
 using Prilarix.Common;
-using Prilarix.HuiChuan.Client.Win;
 using Prilarix.HuiChuan.Client.Common;
 
 namespace Prilarix.HuiChuan.Client.Controls

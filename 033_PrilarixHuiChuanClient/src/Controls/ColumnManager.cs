@@ -1,11 +1,7 @@
 using Prilarix.Common;
-using Prilarix.HuiChuan.Client.Win;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using static Prilarix.HuiChuan.Client.Common.UserConfigManager;
-using static Prilarix.HuiChuan.Client.Controls.ColumnManager;
-using static Prilarix.HuiChuan.Client.Controls.SelfColumnConfigWindow;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

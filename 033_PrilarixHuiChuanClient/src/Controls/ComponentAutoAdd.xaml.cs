@@ -1,10 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.UI;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.ExControl.AutoControls;
-using Prilarix.ExControl.Controls.ExLimitControl;
 using Prilarix.ExControl.Controls.ExSelector;
 using Prilarix.ExControl.Interface;
 using Prilarix.ExControl.Models;

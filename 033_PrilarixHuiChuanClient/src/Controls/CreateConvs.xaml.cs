@@ -11,15 +11,10 @@ using Prilarix.Control;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Module;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Lanmenia.Interface.Service;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Feed.Request.Adconvert;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Core.Service;
-using QuaveNor.Ellanix.Sample;
 using log4net;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -3,13 +3,11 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Data;
 using QuaveNor.Feed;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.basedata;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -6,7 +6,6 @@ using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.Export;
-using Prilarix.HuiChuan.Window;
 using Microsoft.Win32;
 using System;
 using System.Collections.Concurrent;
@@ -14,7 +13,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using static Prilarix.Control.UserControlPopup;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -5,8 +5,6 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.SDKV3.Feed.BelnoDex;
-using Prilarix.SDKV3.Feed.BelnoDex.Model;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,6 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Control.MessageBox;
-using Prilarix.Control.SmallModules;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +10,7 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Lanmenia.Idea;
+using static QuaveNor.Feed.Lanmenia.Idea;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.Data.V3.Huichuan;
 using QuaveNor.Model;

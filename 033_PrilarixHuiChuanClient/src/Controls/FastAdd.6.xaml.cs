@@ -8,13 +8,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Client.Bll;
-using Prilarix.HuiChuan.Client.LinqDb;
-using Prilarix.HuiChuan.Client.SDK;
-using Prilarix.HuiChuan.Enums;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Open;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

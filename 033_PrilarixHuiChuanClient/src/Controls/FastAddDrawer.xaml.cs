@@ -6,11 +6,9 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.SDK.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Common;
-using QuaveNor.V3.BelnoDex;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

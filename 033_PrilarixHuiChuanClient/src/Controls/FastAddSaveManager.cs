@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.SDKV4.HuiChuan;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,18 +5,13 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.HuiChuan.Kits;
+using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor.Feed.Lanmenia;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Prilarix.HuiChuan.Client.Pages;
-using Prilarix.HuiChuan.Client.Windows.EnumFilter;
-using Prilarix.HuiChuan.Client.Windows.Filter;
-using Prilarix.Common.Data;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

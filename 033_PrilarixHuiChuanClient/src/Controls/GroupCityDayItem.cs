@@ -7,7 +7,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor;
-using Prilarix.ExControl.Data;
 using QuaveNor.Model;
 using System.Windows.Resources;
 

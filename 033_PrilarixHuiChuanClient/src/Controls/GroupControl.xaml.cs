@@ -25,8 +25,6 @@ using Prilarix.HuiChuan.Client.Controls.Modules;
 using QuaveNor.Ellanix;
 using Prilarix.HuiChuan.Client.Controls.Edit;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
-using Prilarix.HuiChuan.Model.Modules;
-using QuaveNor.v3.Models.Huichuan;
 using Prilarix.HuiChuan.Client.Controls.Upload;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;

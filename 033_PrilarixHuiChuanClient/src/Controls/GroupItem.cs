@@ -5,7 +5,6 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
-using QuaveNor.DataBase;
 using QuaveNor.Feed.Lanmenia;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,3 @@
-using Prilarix.HuiChuan.Client.Controls.Modules.IdeaControlPickers;
-using ModuleIdeaContentNew;
 using Newtonsoft.Json;
 
 namespace Prilarix.HuiChuan.Client.Controls

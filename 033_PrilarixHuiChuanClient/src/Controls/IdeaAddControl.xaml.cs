@@ -8,7 +8,6 @@ using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Client.XUtility;
 using CsvHelper.Configuration;
 using System.Windows.Documents;
 
@@ -19,7 +18,6 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using Prilarix.HuiChuan.Client.Controls.Modules;
-using Prilarix.HuiChuan.CommonBLL;
 using QuaveNor.Feed.Lanmenia.Model;
 
 namespace Prilarix.HuiChuan.Client.Controls

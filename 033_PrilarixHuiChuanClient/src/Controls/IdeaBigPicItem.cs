@@ -1,7 +1,7 @@
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;

@@ -10,13 +10,8 @@ using System.Windows.Input;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Lanmenia;
-using QuaveNor.Lanmenia.Payment;
 using QuaveNor.Model;
 using QuaveNor.Service;
-using QuaveNor.Service.Campaign;
-using QuaveNor.Service.Huichuan;
-using QuaveNor.Service.Huichuan.Payment;
-using QuaveNor.Service.Huichuan.Targeting;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

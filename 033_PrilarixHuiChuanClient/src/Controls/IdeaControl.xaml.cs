@@ -20,7 +20,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.HuiChuan.Client.Controls.EasyCopy.Models;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Model.MessageManager;
 using log4net;
 using HcData = Prilarix.Data.V3.HuiChuan;
 

@@ -16,7 +16,6 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
-using Prilarix.HuiChuan.Client.Helper;
 using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -3,27 +3,16 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.Control;
-using Prilarix.Control.Options;
-using Prilarix.Common.Options;
 using Prilarix.ExControl;
-using Prilarix.Controls.V3.Huichuan;
 using Prilarix.Data.V3.Huichuan;
 
 using Prilarix.Common;
 using System.Windows.Media.Effects;
 using System.Windows.Media.Animation;
 using QuaveNor.Feed.Lanmenia;
-using Prilarix.HuiChuan.Client.DataCaches;
-using QuaveNor.V3.Huichuan;
 using QuaveNor;
-using QuaveNor.Feed.Lanmenia.Options;
-using Prilarix.Common.Extension;
-using Prilarix.HuiChuan.Client.Adapters;
-using QuaveNor.V3.Xiaolu;
-using Prilarix.Common.ImageProvider;
 using System.Windows.Markup;
 using Prilarix.HuiChuan.Client;
-using Prilarix.Common.Meta;
 using Prilarix.HuiChuan.Bll;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Common;
 using Prilarix.Control;
 

@@ -18,7 +18,6 @@ using System.Windows.Threading;
 using CsvHelper;
 using Prilarix.ExControl;
 using System.Collections.Concurrent;
-using Prilarix.IWindow;
 using QuaveNor.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;
 

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.Navigation;
 using QuaveNor;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.ExControl.Image;
 using Prilarix.HuiChuan.Client.Converter;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Thumbnail;

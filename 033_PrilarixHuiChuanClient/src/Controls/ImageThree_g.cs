@@ -7,7 +7,6 @@ using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Client.Converter;
 using QuaveNor.Thumbnail;
 using log4net;
-using ModuleIdeaContentNew;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

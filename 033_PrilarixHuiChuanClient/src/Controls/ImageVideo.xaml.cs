@@ -3,7 +3,6 @@ using Prilarix.HuiChuan.Client.Converter;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Thumbnail;
-using ModuleIdeaContentNew;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

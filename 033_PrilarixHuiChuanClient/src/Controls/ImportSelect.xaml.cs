@@ -3,7 +3,6 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.ImportExport.Import;
-using InvokeCode.Mgr;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +10,6 @@ using Prilarix.Common;
 using System.Windows.Controls;
 using Prilarix.HuiChuan.Model.Import;
 using System.Windows.Threading;
-using Prilarix.Chg28.Models;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

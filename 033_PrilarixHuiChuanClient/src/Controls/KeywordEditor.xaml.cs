@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.HuiChuan.Client.Bindings;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia.Model;

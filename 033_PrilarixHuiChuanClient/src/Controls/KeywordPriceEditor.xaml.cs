@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.HuiChuan.Client.Bindings;
 using QuaveNor.Feed.Lanmenia.Model;
 using System.Windows;
 using System.Windows.Controls;

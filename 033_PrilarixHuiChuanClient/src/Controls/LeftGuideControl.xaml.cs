@@ -1,12 +1,10 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Common;
 using Prilarix.Data;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Controls.Download;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Model.MDownload;
 using QuaveNor;
 using static QuaveNor.Account;
 using System;

@@ -11,7 +11,7 @@ using System.Windows.Input;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Controls.Download;

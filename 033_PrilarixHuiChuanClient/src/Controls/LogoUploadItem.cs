@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using Prilarix.Control;
 using static QuaveNor.Ellanix.Account;
 using System.Windows.Threading;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 using Prilarix.Login;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.Common;

@@ -1,6 +1,5 @@
 using CsvHelper;
 using Prilarix.Common;
-using Prilarix.HuiChuan.Client.Utils;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
@@ -10,7 +9,7 @@ using System.Collections.Generic;
 using System.Text;
 using Prilarix.HuiChuan.Valid;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.ExControl;
 using System.Windows.Threading;

@@ -12,7 +12,6 @@ using Prilarix.HuiChuan.Client.Controls.SmartCreate;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
 using Prilarix.HuiChuan.Client.Controls.Template;
 using Prilarix.HuiChuan.Client.Controls.Upload;
-using Prilarix.HuiChuan.Client.Model;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;

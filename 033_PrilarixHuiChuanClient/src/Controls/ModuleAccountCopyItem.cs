@@ -1,8 +1,6 @@
 using Prilarix.Common;
 using Prilarix.ExControl;
 using QuaveNor.Service;
-using Prilarix.SDKV3.Data;
-using Prilarix.SDKV3.Feed.Belnodex.Model;
 using Prilarix.SDKV3.Ellanix;
 using System.Collections.Generic;
 using System.Data.SqlTypes;

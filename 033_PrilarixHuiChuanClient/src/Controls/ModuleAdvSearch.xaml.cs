@@ -13,7 +13,6 @@ using Prilarix.Data.V3.HuiChuan.Model;
 using Prilarix.ExControl;
 using MDBGroupList = Prilarix.Data.V3.HuiChuan.Model.GroupList;
 using System.ComponentModel;
-using Prilarix.Data.Model;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -8,7 +8,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Helper;
 
 namespace Prilarix.HuiChuan.Client.Controls

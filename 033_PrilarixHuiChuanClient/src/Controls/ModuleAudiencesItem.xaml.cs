@@ -10,7 +10,6 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.Data.V3;
-using Prilarix.HuiChuan.Client.DataEngine;
 using Prilarix.Common;
 using Prilarix.Control;
 

@@ -1,13 +1,11 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.ExControl.WKE;
+using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Helper;
 using Prilarix.HuiChuan.Helper;
 using System;
 using System.Collections.Generic;

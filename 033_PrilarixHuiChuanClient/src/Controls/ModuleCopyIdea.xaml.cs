@@ -11,7 +11,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Prilarix.HuiChuan.Bll;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Login;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia.Model;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Control.PopupSingle;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Controls.EasyCopy.Models;
 

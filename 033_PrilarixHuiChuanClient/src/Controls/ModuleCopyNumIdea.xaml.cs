@@ -7,20 +7,15 @@ using System.Windows.Data;
 using System.Windows.Input;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.HuiChuan.Client.Adorners;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Client.Controls.EasyCopy.Models;
 using System.Collections.Generic;
-using Prilarix.Control.PopupSingle;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Model;
 using System.Threading;
 using System.Windows.Threading;
-using Prilarix.HuiChuan.Client.API;
-using Prilarix.HuiChuan.Client.Trans;
 using System.Threading.Tasks;
-using Prilarix.HuiChuan.Client.API.Huichuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

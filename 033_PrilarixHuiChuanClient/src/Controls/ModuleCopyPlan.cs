@@ -4,7 +4,7 @@ using Prilarix.Control;
 using QuaveNor.Feed.Lanmenia;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -13,7 +13,6 @@ using System.Windows.Threading;
 using Prilarix.HuiChuan.Client.Controls.Models;
 using Prilarix.HuiChuan.Client.Common;
 using Result = QuaveNor.Result;
-using Prilarix.HuiChuan.Client.Logic;
 using log4net;
 using Prilarix.Data.V3;
 

@@ -12,10 +12,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Common.Extensions;
 using Prilarix.Common;
-using static Prilarix.HuiChuan.Client.Controls.Modules.ModuleCopy;
 using System.Windows.Threading;
 
 namespace Prilarix.HuiChuan.Client.Controls

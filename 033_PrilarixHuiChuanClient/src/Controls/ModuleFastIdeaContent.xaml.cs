@@ -1,17 +1,11 @@
 using CsvHelper;
-using Prilarix.AdvancedControls.Micro;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client;
-using Prilarix.HuiChuan.Client.Controls.Items;
-using Prilarix.HuiChuan.Client.Files;
-using Prilarix.HuiChuan.Client.Net;
-using Prilarix.IO;
 using QuaveNor.Feed.Lanmenia;
 using Prilarix.SDKV3.Huichuan;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV3.Ellanix.Service;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

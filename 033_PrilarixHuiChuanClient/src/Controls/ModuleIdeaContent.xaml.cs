@@ -9,7 +9,6 @@ using Prilarix.Common;
 using Prilarix.HuiChuan.Client.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
-using Prilarix.Control.Common;
 using Prilarix.Control;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -10,7 +10,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Handlers;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Thumbnail;
@@ -20,7 +19,6 @@ using Image = System.Windows.Controls.Image;
 using Size = QuaveNor.Thumbnail.Size;
 using System.Text;
 using System.ComponentModel.DataAnnotations;
-using Prilarix.SDKV3.Feed.BelnoDex.Bean;
 using System.Windows.Threading;
 
 namespace Prilarix.HuiChuan.Client.Controls

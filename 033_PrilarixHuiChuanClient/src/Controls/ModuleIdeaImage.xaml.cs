@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Prilarix.Control;
-using Prilarix.Data.V3.Huichuan.Feed;
 using QuaveNor.Feed.Lanmenia;
 using static Prilarix.HuiChuan.Client.Controls.ModuleIdeaContentNew;
 

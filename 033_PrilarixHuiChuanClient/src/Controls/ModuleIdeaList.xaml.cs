@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;

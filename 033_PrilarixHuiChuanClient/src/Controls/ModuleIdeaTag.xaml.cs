@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Data;
 using QuaveNor.Feed.Lanmenia;
 using System;
 using System.Linq;

@@ -9,9 +9,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Client;
-using Prilarix.HuiChuan.Data;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.logger;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

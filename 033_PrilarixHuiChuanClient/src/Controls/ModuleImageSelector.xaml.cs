@@ -7,7 +7,6 @@ using Prilarix.HuiChuan.Helper;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Helpers;
 using QuaveNor.Thumbnail;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,5 @@
-using EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8;
-using GHNq0XPexM8iHBgsEQ;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Utility;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Controls.Popup;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor.Feed.Lanmenia;
 using static Prilarix.Data.V3.HuiChuan;

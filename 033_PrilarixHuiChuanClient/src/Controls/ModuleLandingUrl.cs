@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.HuiChuan.Bll;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Lanmenia.Request;
 using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;

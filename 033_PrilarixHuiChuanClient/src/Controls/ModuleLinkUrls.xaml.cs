@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.ViewModels;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

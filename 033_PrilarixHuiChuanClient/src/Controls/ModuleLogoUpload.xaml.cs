@@ -3,7 +3,7 @@ using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 using System;
 using System.Collections.Generic;
 using System.Windows;

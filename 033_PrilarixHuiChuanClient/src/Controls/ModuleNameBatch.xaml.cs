@@ -1,4 +1,3 @@
-using Prilarix.HuiChuan.Client.Controls.Common.AddName;
 using log4net;
 using System;
 using System.Collections.Generic;

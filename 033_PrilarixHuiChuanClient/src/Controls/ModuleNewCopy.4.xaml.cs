@@ -10,20 +10,15 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Miad;
-using Prilarix.HuiChuan.XiaolU;
 using Prilarix.Login;
 using QuaveNor;
-using QuaveNor.Base;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Lanmenia;
 using log4net;
 using Newtonsoft.Json;
-using QuaveNor.Feed.XiaolU;
 using Prilarix.Data.V3.Ellanix;
 using System.Text.RegularExpressions;
-using QuaveNor.Feed.Xiaolu.Model;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -7,27 +7,16 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Shuichan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Client.Api;
 using Prilarix.HuiChuan.Client.Controls.Modules.PlanEditor;
-using Prilarix.HuiChuan.Client.Controls.Windows;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Xiaolu;
-using Prilarix.HuiChuan.Xiaolu.Modules.MatetialMarketModule;
-using Prilarix.Log;
 using QuaveNor;
-using QuaveNor.Backup;
-using QuaveNor.Extend;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Helper;
-using QuaveNor.Thumbnail.New;
 using QuaveNor.V3;
-using QuaveNor.V3.Model;
 using Newtonsoft.Json;
 
 namespace Prilarix.HuiChuan.Client.Controls

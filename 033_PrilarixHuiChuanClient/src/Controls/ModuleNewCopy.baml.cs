@@ -6,18 +6,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Markup;
-using Prilarix.Login.V3.Feed;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.V3.Huichuan;
-using QuaveNor.V3.Feed.Huichuan.Model;
 using QuaveNor.Common;
 using Prilarix.Common;
-using Prilarix.HuiChuan.Client.Component;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using QuaveNor.Feed.Xiaolu.Model;
 using System.Runtime.CompilerServices;
-using Prilarix.HuiChuan.Client.ViewModel.Component;
 
 namespace Prilarix.HuiChuan.Client.Controls {
     /// <summary>

@@ -1,4 +1,3 @@
-using Prilarix.HuiChuan.Client.Models;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

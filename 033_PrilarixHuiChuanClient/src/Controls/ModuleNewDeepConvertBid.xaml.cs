@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.Models;
-using Prilarix.HuiChuan.Client.Models;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using System.Windows;

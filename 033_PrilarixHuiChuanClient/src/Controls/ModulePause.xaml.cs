@@ -2,9 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Control;
-using Prilarix.Control.ViewModel.UI;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.Ellanix.Model.Unit;
 using log4net;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -1,8 +1,6 @@
 using Prilarix.Common;
-using QuaveNor.Client;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Webb;
 using Prilarix.SDKV3.Ellanix;
 using System.Net.Http;
 

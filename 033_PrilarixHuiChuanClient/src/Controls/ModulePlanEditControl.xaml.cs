@@ -1,6 +1,4 @@
 using Prilarix.Common;
-using Prilarix.HuiChuan.Client.Utility;
-using QuaveNor.Client;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.SDKV3.Ellanix;

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Model;
-using QuaveNor.Qk;
 using System;
 using System.Collections.Generic;
 using System.Linq;

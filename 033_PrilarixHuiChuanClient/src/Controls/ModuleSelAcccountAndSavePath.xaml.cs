@@ -3,15 +3,11 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.HuiChuan.Client.Controls.Jw;
-using Prilarix.HuiChuan.Client.Controls.Modules.Customer;
 using Prilarix.HuiChuan.Helper;
 using System;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using static QuaveNor.Ellanix.Account;
-using Prilarix.SDKV3.Ellanix.Models.GoogleModels;
-using Prilarix.SDKV3.Ellanix.GoogleApi;
 using Prilarix.HuiChuan.Client.Common;
 using System.Windows.Controls.Primitives;
 using System.Windows;
@@ -22,7 +18,6 @@ using CsvHelper;
 using CsvHelper.Configuration;
 using System.Collections.Generic;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.SDKV4.Ellanix.Models;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -1,8 +1,6 @@
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Controls.Dialog;
-using Prilarix.HuiChuan.Dialogs.PlanSetting;
 using Prilarix.HuiChuan.Model.AddModel;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
@@ -13,7 +11,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using static Prilarix.HuiChuan.Controls.PlanTargetSelect;
 using static Prilarix.Common.Extensions.EnumExtensions;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -1,7 +1,5 @@
 using Prilarix.Common;
-using Prilarix.HuiChuan.Client.Utility;
 using Prilarix.HuiChuan.Client.Windows;
-using QuaveNor.Client;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.SDKV3.Ellanix;

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.HuiChuan.Client.Controls.Popup;
 using QuaveNor.Feed.Lanmenia;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -1,16 +1,13 @@
 using Prilarix.Common;
-using Prilarix.Common.Log;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Controls.SelectorModel;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.SDKHelper;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

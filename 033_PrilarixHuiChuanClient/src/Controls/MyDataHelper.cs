@@ -5,7 +5,6 @@ using log4net;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Prilarix.HuiChuan.Client.Common.StringTable;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;

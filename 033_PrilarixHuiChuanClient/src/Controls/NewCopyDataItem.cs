@@ -1,7 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Common.Huichuan;
-using Prilarix.HuiChuan.Client.Utils;
-using Prilarix.HuiChuan.Client.ViewModels;
 using Prilarix.Login.V3;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.v3;

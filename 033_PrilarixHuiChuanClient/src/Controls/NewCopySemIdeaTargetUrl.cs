@@ -1,4 +1,3 @@
-using Prilarix.HuiChuan.SDK.v3.Service;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

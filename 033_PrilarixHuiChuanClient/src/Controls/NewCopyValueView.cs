@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Model.AddModel;
-using Prilarix.HuiChuan.Model.Dto;
 using QuaveNor.Feed.Lanmenia;
 using System.Collections.Generic;
 using System.Linq;

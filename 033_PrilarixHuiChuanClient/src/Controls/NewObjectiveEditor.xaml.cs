@@ -1,9 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.ExControl.Common;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.EAKnHDoFpCx18i0gdb;
-using Prilarix.HuiChuan.Client.GHNq0XPexM8iHBgsEQ;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;

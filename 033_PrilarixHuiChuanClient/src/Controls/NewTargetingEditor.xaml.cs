@@ -1,13 +1,9 @@
 using Prilarix.Control;
-using Prilarix.Control.Model;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Client.Controls.Plan;
 using Prilarix.HuiChuan.Client.Controls.Target;
-using Prilarix.HuiChuan.Client.Controls.TargetCreate;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Dialogs;
-using Prilarix.HuiChuan.Server.Common;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.HuiChuan.Client.Alert;
 using QuaveNor.Feed.Lanmenia;
 using static QuaveNor.Ellanix.Account;
 

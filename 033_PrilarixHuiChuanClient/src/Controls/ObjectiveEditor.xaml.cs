@@ -8,20 +8,16 @@ using System.Windows.Documents;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Controls.Args;
 using Prilarix.HuiChuan.Client.Controls.Models;
-using Prilarix.HuiChuan.Client.Properties;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.Data.V3;
-using Prilarix.HuiChuan.Client.Common.TrackService;
 using Prilarix.HuiChuan.Common;
 using System.Windows.Controls.Primitives;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.Common.Extension;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

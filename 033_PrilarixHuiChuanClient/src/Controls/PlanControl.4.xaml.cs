@@ -12,10 +12,8 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Client.Controls.Modules;
-using Prilarix.HuiChuan.Client.Controls.Modules.Common;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using Prilarix.HuiChuan.Client.Controls.Upload;
-using Prilarix.HuiChuan.Client.Models;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 

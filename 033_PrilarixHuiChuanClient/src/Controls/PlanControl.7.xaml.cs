@@ -21,7 +21,6 @@ using Prilarix.HuiChuan.Client.ImportExport.Export;
 using CsvHelper;
 using QuaveNor.Ellanix;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.HuiChuan.Client.ImportExport.Import;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -5,22 +5,19 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor;
-using Prilarix.Data.V3.Database;
-using Prilarix.HuiChuan.Client.ViewModels;
+using static Prilarix.Data.V3.Database;
 using System.Windows.Controls;
 using Prilarix.HuiChuan.Client.Common;
 using System.Windows.Threading;
 using log4net;
 using Prilarix.HuiChuan;
 
-using Prilarix.SDKV3.HuiChuan;
 using Prilarix.Data.V3.HuiChuan.PlanManager;
 using Prilarix.Data.V3.HuiChuan.AllPlanManager;
 using Prilarix.HuiChuan.Client.Windows;
 
-using Prilarix.HuiChuan.Client.ClassEntities;
 using System.Windows;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -6,7 +6,7 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;

@@ -1,11 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Common.Cache;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Model.Enum;
-using QuaveNor.Feed.Model.Login;
-using QuaveNor.Feed.Model.Params;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

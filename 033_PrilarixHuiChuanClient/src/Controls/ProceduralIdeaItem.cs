@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using Prilarix.Common;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 

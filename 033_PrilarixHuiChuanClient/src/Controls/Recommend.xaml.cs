@@ -1,13 +1,8 @@
 using Prilarix.Control;
-using Prilarix.HuiChuan.Client.Controls.UnitEdit;
-using Prilarix.HuiChuan.Client.Data;
-using Prilarix.HuiChuan.Client.Data.Records;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Lanmenia.Ctr;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Feed.Lanmenia.Model.Resource;
 using log4net;
 using Newtonsoft.Json;
 using System.Windows;

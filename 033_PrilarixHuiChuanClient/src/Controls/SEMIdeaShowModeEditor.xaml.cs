@@ -1,6 +1,5 @@
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.HuiChuan.Client.Bindings;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia.Model;

@@ -7,12 +7,8 @@ using System.Windows.Documents;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Client.BLL;
 using Prilarix.HuiChuan.Client.Controls.Modules;
-using Prilarix.HuiChuan.Client.Models;
-using Prilarix.HuiChuan.Exception;
 using Prilarix.HuiChuan.Model;
-using Prilarix.Log111;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 

@@ -6,7 +6,7 @@ using Prilarix.ExControl;
 using System.IO;
 
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Client.Controls

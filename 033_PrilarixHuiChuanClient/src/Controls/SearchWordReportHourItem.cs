@@ -1,7 +1,7 @@
 using System;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 
 namespace Prilarix.HuiChuan.Client.Controls

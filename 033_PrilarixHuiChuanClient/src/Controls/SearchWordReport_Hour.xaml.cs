@@ -19,16 +19,11 @@ using chrExp = Prilarix.Data.V3.HuiChuan;
 using hcExp = Prilarix.Data.V3.Huichuan;
 using xlExp = Prilarix.Data.V3.Ellanix;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Client.Controls.HuiChuan;
 using System.Windows.Threading;
 using static Prilarix.HuiChuan.Helper.DBKeyHelper;
 using System.Data;
 using System.Collections.Concurrent;
-using Prilarix.HuiChuan.Client.Dialogs;
-using Prilarix.HuiChuan.Client.Controls.ToolBanner;
 using System.Windows.Media.Animation;
-using static Prilarix.ExControl.ExHelper;
-using Prilarix.HuiChuan.Client.Common.Converter;
 using Prilarix.Login.V3;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -5,10 +5,9 @@ using System.Windows;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.Huichuan.Project;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.HuiChuan.Client.Controls.Common.AddName;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Models;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
 using System;

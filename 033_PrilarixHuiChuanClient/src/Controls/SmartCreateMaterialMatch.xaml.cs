@@ -5,29 +5,18 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using Prilarix.Control;
-using Prilarix.Control.DrawerControl;
-using Prilarix.Data.V3.Huichuan.Ideamgr;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Ellanix.Project.Idea;
 using System;
 using System.Linq;
 using static QuaveNor.Ellanix.Account;
 using System.Text.RegularExpressions;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Huichuan;
-using QuaveNor.Ellanix.Huichuan.Ideamgr;
-using QuaveNor.Ellanix.Project;
-using QuaveNor.Ellanix.Project.Material;
 using System.Windows.Media.Imaging;
-using QuaveNor.Feed.Lanmenia.Result;
-using QuaveNor.Ellanix.Tools;
-using Prilarix.Common.Video;
 using Prilarix.Data.V3.Huichuan;
-using QuaveNor.Ellanix.Huichuan.License;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

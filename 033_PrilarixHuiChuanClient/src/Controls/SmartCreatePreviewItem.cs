@@ -5,8 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
-using Prilarix.HuiChuan.Client.Modules;
-using QuaveNor.v3.Xiaolu.Common.Modules;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data;
-using Prilarix.HuiChuan.Client.Editors;
 using Prilarix.HuiChuan.Helper;
 using System.Collections.Generic;
 using System.Linq;

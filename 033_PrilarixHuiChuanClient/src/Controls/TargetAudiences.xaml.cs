@@ -1,9 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.Client.Config;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.Model;
 using QuaveNor.Lanmenia;
 using QuaveNor.Model;
 using System;

@@ -1,7 +1,6 @@
 using Prilarix.Data;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor.Lanmenia;
-using Prilarix.HuiChuan.Client.Editors;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,5 +1,4 @@
 using QuaveNor.Lanmenia;
-using Prilarix.HuiChuan.Client.Editors;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -4,16 +4,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using QuaveNor;
-using Prilarix.HuiChuan.DataFormat;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.Data;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Login;
-using QuaveNor.Helper;
-using Prilarix.HuiChuan.Controls;
 using QuaveNor.Lanmenia;
-using QuaveNor.Lanmenia.TargetData;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -4,14 +4,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using QuaveNor;
-using Prilarix.HuiChuan.DataFormat;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.Data;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Login;
-using QuaveNor.Helper;
-using Prilarix.HuiChuan.Controls;
 using QuaveNor.Lanmenia;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -1,4 +1,3 @@
-using Prilarix.HuiChuan.Client.Editors;
 using System.Windows.Controls;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -1,4 +1,4 @@
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia;

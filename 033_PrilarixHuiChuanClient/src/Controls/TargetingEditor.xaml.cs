@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.HuiChuan.Client.Controls.Search;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
@@ -9,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using static Prilarix.HuiChuan.Common.FonxsProxy.Fend.HCFonxsProxy;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

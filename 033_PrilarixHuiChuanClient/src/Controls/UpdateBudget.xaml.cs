@@ -13,9 +13,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     using log4net;
     using System.Linq;
     using Prilarix.HuiChuan.Model;
-    using Prilarix.HuiChuan.Client.Utils;
     using QuaveNor.Models;
-    using Prilarix.Data.TU;
     using System.Windows.Threading;
 
     /// <summary>

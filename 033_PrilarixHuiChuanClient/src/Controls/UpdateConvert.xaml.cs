@@ -1,9 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data;
-using Prilarix.HuiChuan.Client.Controls.Common.QuickSelectWindow;
-using Prilarix.HuiChuan.Client.Controls.Service;
-using Prilarix.HuiChuan.Controls;
 using Prilarix.HuiChuan.Helper;
 using System;
 using System.Collections.Generic;
@@ -12,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using static Prilarix.HuiChuan.Client.Controls.Common.QuickSelectWindow.QuickSelectWindowList;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

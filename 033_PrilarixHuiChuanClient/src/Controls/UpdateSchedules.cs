@@ -2,7 +2,6 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     using Prilarix.Common;
     using Prilarix.Control;
-    using Prilarix.HuiChuan.Client.Controls.PopupDataFilter;
     using Prilarix.HuiChuan.Model;
     using log4net;
     using System;

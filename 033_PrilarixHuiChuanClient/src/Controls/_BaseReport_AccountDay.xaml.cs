@@ -6,24 +6,17 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Data.V3;
 using System;
-using Prilarix.Data.V3.Entities;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.Entities.Huichuan;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
-using Prilarix.SDKV3.Lib;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Client.Translations;
 using System.Linq;
 using System.Windows.Threading;
-using Prilarix.HuiChuan.Common.Caches;
-using Prilarix.HuiChuan.Configs;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Common.Config;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls

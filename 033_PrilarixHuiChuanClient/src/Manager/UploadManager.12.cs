@@ -1,10 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Control.Models;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Code;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;

@@ -8,12 +8,8 @@ using System.Windows;
 using QuaveNor;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using QuaveNor.Feed.Lanmenia.ApiService.CreativeService.UnitCreativeImageLink;
 using Prilarix.HuiChuan.Bll;
-using QuaveNor.Feed.Lanmenia.ApiService.OpenService;
-using QuaveNor.Feed.Lanmenia.Model.CreativeModel.Template;
 using Newtonsoft.Json.Linq;
-using Prilarix.SDKV3.Feed.BelnoDex.ApiService.CreativeService;
 
 namespace Prilarix.HuiChuan.Client.Manager
 {

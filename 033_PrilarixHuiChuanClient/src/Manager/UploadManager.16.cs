@@ -14,7 +14,6 @@ namespace Prilarix.HuiChuan.Client.Manager
     using Prilarix.Login.V3;
     using QuaveNor;
     using QuaveNor.Feed.Lanmenia.Model;
-    using QuaveNor.Feed.Lanmenia.V3;
     using Prilarix.HuiChuan.Bll;
     using Prilarix.HuiChuan.Client.Manager;
 

@@ -1,11 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.View;
+using static Prilarix.Data.V3.View;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Client.Config;
 using Prilarix.HuiChuan.Client.Control;
-using Prilarix.HuiChuan.Client.Services;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Login.V3;
 using QuaveNor;

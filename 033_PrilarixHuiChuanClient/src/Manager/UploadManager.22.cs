@@ -1,12 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Client.Properties;
-using Prilarix.HuiChuan.Logic;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.Tools.Exceptions;
-using Prilarix.Tools.Messages;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,20 +6,16 @@ using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client;
 using Prilarix.HuiChuan.Client.Control;
-using Prilarix.HuiChuan.Client.Page;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Lanmenia.Filter;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.Sem;
-using Prilarix.Data.V3.Sem.Tencent;
 namespace Prilarix.HuiChuan.Client.Manager
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;

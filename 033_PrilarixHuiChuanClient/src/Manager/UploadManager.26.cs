@@ -4,12 +4,10 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Client;
-using Prilarix.HuiChuan.Client.Model;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.SDKV3.BelnoDex;
 using Newtonsoft.Json;
 
 namespace Prilarix.HuiChuan.Client.Manager

@@ -1,17 +1,10 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.HuiChuan.Client.Clients;
-using Prilarix.HuiChuan.Client.TemplateEditor;
-using Prilarix.HuiChuan.Component;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.SDKV3;
 using Prilarix.SDKV3.Feed;
-using Prilarix.SDKV3.BelnoDex.Feed;
-using Prilarix.SDKV3.BelnoDex.Image.GetSites;
-using Prilarix.SDKV4;
-using Prilarix.SDKV4.Ellanix.Component.Response.ResponseV3;
 using System;
 using System.Collections.Generic;
 using ClientM = Prilarix.HuiChuan.Client.Model;

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Data;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;

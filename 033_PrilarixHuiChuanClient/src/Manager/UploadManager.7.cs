@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.HuiChuan.Client.Model;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia.Model;
 using HuiChuanDataContext = Prilarix.Data.V3.HuiChuan;

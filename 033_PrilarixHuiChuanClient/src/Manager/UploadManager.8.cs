@@ -9,7 +9,6 @@ using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.HuiChuan.Client.Properties;
 namespace Prilarix.HuiChuan.Client.Manager
 {
     public partial class UploadManager

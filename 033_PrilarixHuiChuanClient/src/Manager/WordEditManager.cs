@@ -1,24 +1,13 @@
 using CsvHelper.Configuration;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan.Models;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.Client.CAController;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Login.V3;
 using QuaveNor;
 using QuaveNor.Models;
-using Prilarix.SDKV3.Feed.BelnoDex;
-using Prilarix.SDKV4.Metric;
-using Prilarix.SharedData.ModelV4;
-using Prilarix.SharedData.ModelV4.ApiV4;
-using Prilarix.SharedData.V4.Interface;
-using Prilarix.SharedData.V4.Models;
-using Prilarix.SharedData.V4.Models.ApiV4;
-using Prilarix.SharedData.V4.Models.BingSi;
-using Prilarix.SharedData.Workspace.V3;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -26,7 +15,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
-using Workspace.V3;
 
 namespace Prilarix.HuiChuan.Client.Manager
 {

@@ -1,6 +1,5 @@
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Organization;
-using QuaveNor.Ellanix.User;
+using static QuaveNor.Ellanix.User;
 
 using System;
 using System.Collections.Generic;

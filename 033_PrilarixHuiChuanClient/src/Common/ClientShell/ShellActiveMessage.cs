@@ -1,7 +1,7 @@
 using QuaveNor.Ellanix.Model;
-using QuaveNor.Ellanix.User;
+using static QuaveNor.Ellanix.User;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.OAuth.Token;
+using static QuaveNor.Ellanix.V4.OAuth.Token;
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;

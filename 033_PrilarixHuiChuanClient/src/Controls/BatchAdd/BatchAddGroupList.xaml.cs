@@ -6,7 +6,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed.Lanmenia;
-using Prilarix.Data.V3.Huichuan.Entity.Order;
 using System.Windows;
 using log4net;
 

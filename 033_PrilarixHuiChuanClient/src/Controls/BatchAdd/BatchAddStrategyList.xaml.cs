@@ -1,8 +1,5 @@
 using Prilarix.Control;
-using JW.Core;
-using Prilarix.ExControl.Converter;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Controls.Editor;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed;
 using QuaveNor.Feed.Lanmenia;

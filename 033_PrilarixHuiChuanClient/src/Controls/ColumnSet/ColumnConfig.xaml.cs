@@ -1,6 +1,5 @@
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.Log;
 using QuaveNor;
 using System;
 using System.Collections.Generic;

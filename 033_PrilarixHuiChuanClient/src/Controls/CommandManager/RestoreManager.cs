@@ -1,10 +1,7 @@
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
-using Prilarix.HuiChuan.Client.Controls.ImportAndExport;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.SDKV3.Preposition;
-using Prilarix.SDKV3.Ellanix.Files;
 using System;
 using System.Collections.Concurrent;
 using Prilarix.Common;
@@ -12,13 +9,7 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
 using System.Collections.Generic;
 using System.Linq;
-using Prilarix.SDKV3.BelnoDex.APermission;
 using System.Threading.Tasks;
-using Prilarix.SDKV4.Ellanix;
-using Prilarix.SDKV4.Ellanix.V3;
-using Prilarix.HuiChuan.Bll.Enums;
-using Prilarix.HuiChuan.Client.Pages.EquipmentSystem;
-using Prilarix.HuiChuan.Client.SDK;
 
 namespace Prilarix.HuiChuan.Client.Controls.CommandManager
 {

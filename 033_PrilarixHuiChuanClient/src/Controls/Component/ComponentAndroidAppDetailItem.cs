@@ -4,12 +4,10 @@ using System.Text;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using static Prilarix.HuiChuan.Common.CommonEnumExtensions;
-using Prilarix.SDKV4.Ellanix;
-using static QuaveNor.CommonTypeManager;
 using QuaveNor;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component

@@ -5,7 +5,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
-using Prilarix.ExControl.Html;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;

@@ -6,8 +6,6 @@ using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Client.Controls.Component;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Common.Center;
-using Prilarix.HuiChuan.Common.Center.Http;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.Login.V3;

@@ -5,7 +5,7 @@ using System.Text;
 using Prilarix.ExControl;
 using Prilarix.Login.V3;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;

@@ -20,7 +20,6 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Client.Controls.Modules;
-using Prilarix.HuiChuan.Client.Controls.MaterialsEdit;
 using Prilarix.HuiChuan.Client.ImportExport.Export;
 using static Prilarix.Data.V3.HuiChuan;
 

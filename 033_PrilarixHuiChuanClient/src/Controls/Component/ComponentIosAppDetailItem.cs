@@ -5,7 +5,7 @@ using System.Text;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;

@@ -7,12 +7,11 @@ using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
 using QuaveNor;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Common.Util;
 using Prilarix.Control;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

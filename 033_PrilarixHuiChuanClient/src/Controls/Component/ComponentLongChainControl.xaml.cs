@@ -14,7 +14,6 @@ using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Client.ImportExport.Export;
-using Prilarix.HuiChuan.Client.Managers;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;

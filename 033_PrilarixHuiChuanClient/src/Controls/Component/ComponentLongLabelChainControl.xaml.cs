@@ -26,7 +26,6 @@ using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls;
 
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Common.UploadMethod;
 using Prilarix.HuiChuan.Helper;
 using Microsoft.Win32;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
@@ -36,7 +35,6 @@ using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Client.ImportExport.Export;
 
-using Prilarix.HuiChuan.Client.Base.Login;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

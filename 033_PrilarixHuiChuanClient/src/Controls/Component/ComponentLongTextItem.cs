@@ -1,4 +1,3 @@
-using GHNq0XPexM8iHBgsEQ;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;

@@ -9,7 +9,6 @@ using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
-using Prilarix.HuiChuan.Client.Controls.Common;
 using Prilarix.HuiChuan.Client.ImportExport.Export;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;

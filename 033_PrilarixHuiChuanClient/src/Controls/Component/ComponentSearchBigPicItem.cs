@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using QuaveNor;
 using Prilarix.ExControl;

@@ -15,14 +15,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
     using Prilarix.ExControl;
     using Prilarix.ExControl.Models;
     using Prilarix.HuiChuan.Helper;
-    using Prilarix.HuiChuan.ValueConverter;
     using CsvHelper;
     using Prilarix.HuiChuan.Common;
     using System.Windows;
     using Prilarix.Data.V3.Huichuan;
-    using Prilarix.HuiChuan.Client.ExControl;
     using QuaveNor.Ellanix;
-    using Prilarix.ExControl.WordEdit;
     using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
     using Prilarix.Common;
     using Prilarix.Common.Extensions;

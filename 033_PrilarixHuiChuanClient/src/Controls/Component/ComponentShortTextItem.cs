@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Prilarix.HuiChuan.Client.Resources.I18n;
 using Prilarix.Control;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component

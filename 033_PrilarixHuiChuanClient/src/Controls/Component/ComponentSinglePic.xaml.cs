@@ -11,11 +11,7 @@ using System.Text;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Client.Bll;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.ExControl.Common;
-using Prilarix.ExControl.QueryManager;
-using Prilarix.HuiChuan.Client.Login;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Client.Controls.Upload;
@@ -25,22 +21,14 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Ellanix;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV4.Ellanix;
 using Prilarix.Control;
 using Prilarix.Common;
-using Prilarix.Common.Log;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
-using QuaveNor.V3.BelnoDex;
 using CsvHelper;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using Microsoft.Win32;
-using Prilarix.Data.V3.SqlOperator;
-using Prilarix.HuiChuan.Client.Controls.Wizard;
-using Prilarix.HuiChuan.Bll.Helper;
-using Prilarix.HuiChuan.Client.Controls.TooManagementBll;
-using Prilarix.HuiChuan.Client.Controls.CommonEnum;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

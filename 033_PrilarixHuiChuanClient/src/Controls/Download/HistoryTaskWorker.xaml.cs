@@ -11,8 +11,6 @@ using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
-using QuaveNor.Ellanix.HistoryTask;
-using static Prilarix.HuiChuan.Client.Controls.MainPage;
 namespace Prilarix.HuiChuan.Client.Controls.Download
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using Prilarix.HuiChuan.Client.Views;
 using Prilarix.Common;
 using static Prilarix.Data.V3.HuiChuan;
 using System.Collections.Generic;

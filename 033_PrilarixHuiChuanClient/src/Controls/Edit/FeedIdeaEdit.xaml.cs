@@ -1,25 +1,16 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.ExControl.Windows.Core.Diagnostics;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Controls.Common;
-using Prilarix.HuiChuan.Client.Controls.Edit.Common;
-using Prilarix.HuiChuan.Client.Controls.Popup;
-using Prilarix.HuiChuan.Client.Controls.Popup.Common;
-using Prilarix.HuiChuan.Client.Controls.Process;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Entity;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Process;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Thumbnail;
 using QuaveNor.V3;
 using QuaveNor.Ellanix;
-using Prilarix.SDKV3.V3;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -30,7 +21,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.Data.V3;
-using static Prilarix.HuiChuan.Client.Controls.Edit.Common.IdeaTagInterest;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {

@@ -11,7 +11,7 @@ using System.Windows.Threading;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
@@ -20,12 +20,10 @@ using Prilarix.HuiChuan.Client.Controls.Modules.PlanEditor;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.UIModels;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Model;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Models;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {

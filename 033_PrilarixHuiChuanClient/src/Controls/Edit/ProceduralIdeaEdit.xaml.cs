@@ -1,8 +1,7 @@
 using Prilarix.Control;
-using Prilarix.Control.DataGridEx;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
@@ -11,17 +10,8 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Lanmenia.DataSource;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Feed.Lanmenia.Model.MResponse;
-using QuaveNor.Feed.Lanmenia.Model.ModResponse;
-using QuaveNor.Feed.Lanmenia.Request;
-using QuaveNor.Response;
-using QuaveNor.Ellanix.V420;
-using QuaveNor.Ellanix.V420.Request;
-using QuaveNor.Ellanix.V420.Request.report;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Ellanix.report;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -32,7 +22,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using QuaveNor.Ellanix.V4;
-using Prilarix.Common.Forms;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {

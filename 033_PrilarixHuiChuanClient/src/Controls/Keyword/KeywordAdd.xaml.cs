@@ -11,7 +11,6 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Client.Controls.Models;
 using Prilarix.HuiChuan.Client.Controls.Modules;
-using Prilarix.HuiChuan.Model.Ids;
 using Prilarix.HuiChuan.Valid;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;

@@ -8,7 +8,6 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.LogRecord;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules

@@ -7,13 +7,7 @@ using System.Windows.Threading;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Client.Controls.Models;
-using Prilarix.HuiChuan.Client.Domain;
-using Prilarix.HuiChuan.Client.Domain.Huichuan;
-using Prilarix.HuiChuan.Client.Logging;
-using Prilarix.HuiChuan.Client.Mapper;
-using Prilarix.HuiChuan.Client.ViewModel;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Util;
 using QuaveNor.v3;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules

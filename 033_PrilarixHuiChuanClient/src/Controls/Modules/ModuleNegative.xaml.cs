@@ -4,8 +4,6 @@ using System.Linq;
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.HuiChuan.Client.Logging;
-using Prilarix.HuiChuan.Client.ViewModel;
 using Prilarix.HuiChuan.Model;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules

@@ -1,10 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.Interfaces;
-using Prilarix.Data.V3.Huichuan.PlanList;
-using Prilarix.HuiChuan.Assets;
-using Prilarix.HuiChuan.Client.Controls.DataTemplates;
+using static Prilarix.Data.V3.Huichuan.PlanList;
 using Prilarix.HuiChuan.Client.Controls.Models;
 using Prilarix.Control;
 

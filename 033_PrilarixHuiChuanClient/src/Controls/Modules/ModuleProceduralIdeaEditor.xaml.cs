@@ -9,7 +9,7 @@ using Prilarix.Common.Extensions;
 using Prilarix.HuiChuan.Model.AddModel;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Lanmenia.Model.ProceduralIdeaModel;
+using static QuaveNor.Feed.Lanmenia.Model.ProceduralIdeaModel;
 using log4net;
 using MessageBox = Prilarix.ExControl.Controls.MessageBox;
 

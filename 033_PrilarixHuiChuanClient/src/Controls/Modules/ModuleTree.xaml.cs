@@ -16,7 +16,6 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.Common.Extensions;
-using Prilarix.Xiaolu;
 namespace Prilarix.HuiChuan.Client.Controls.Modules
 {
     /// <summary>

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Common.V3.Extend;
-using Prilarix.Data.V3.Ellanix.Models;
 using Prilarix.HuiChuan.Helper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules

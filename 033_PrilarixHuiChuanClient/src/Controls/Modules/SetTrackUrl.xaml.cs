@@ -6,8 +6,6 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.LogManager;
-using Prilarix.SDKV3.BelnoDex;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Fastlink;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules
 {

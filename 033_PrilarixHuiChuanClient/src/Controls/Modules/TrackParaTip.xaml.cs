@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Util;
 using System.Diagnostics;
 using System.Windows.Controls;
 

@@ -5,7 +5,6 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.Models;
 using Prilarix.HuiChuan.Client.Controls.Target;
-using Prilarix.HuiChuan.Client.Provider;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;

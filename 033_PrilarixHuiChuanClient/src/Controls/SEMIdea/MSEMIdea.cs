@@ -1,4 +1,3 @@
-using QuaveNor.Common.Huichuan;
 using QuaveNor.Feed.Lanmenia;
 
 

@@ -5,7 +5,6 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.HuiChuan.Valid;
-using Prilarix.Launcher.V3.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;

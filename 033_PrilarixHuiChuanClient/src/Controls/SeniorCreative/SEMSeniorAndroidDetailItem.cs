@@ -1,9 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.Client.Windows.Editor;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Control.Helper;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
@@ -11,10 +10,7 @@ using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
-using Prilarix.HuiChuan.Client.Controls.SeniorEditorV3.BasicControl;
-using Prilarix.HuiChuan.Client.Controls.SeniorEditorV3.EditControl;
 using Prilarix.HuiChuan.Client.Controls.Upload;
-using Prilarix.HuiChuan.Client.Helper;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;

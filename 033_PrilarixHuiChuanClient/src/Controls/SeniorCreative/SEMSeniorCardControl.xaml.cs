@@ -25,8 +25,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Prilarix.ExControl.CommonExConvert;
-using Prilarix.HuiChuan.Client.Controls.NetworkData;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

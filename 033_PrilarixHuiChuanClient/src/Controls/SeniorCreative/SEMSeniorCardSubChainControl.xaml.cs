@@ -1,14 +1,10 @@
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Client.Controls.Modules;
-using Prilarix.HuiChuan.Client.Controls.ModulesDictionary;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using Prilarix.HuiChuan.Client.Controls.Upload;
-using Prilarix.HuiChuan.Client.ServiceProxy;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Properties;
 using Prilarix.Control;
 using System;
 using System.Windows;
@@ -23,11 +19,8 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.Data.V3.Ellanix;
 using System.Linq;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Common.HotKey;
 using Prilarix.ExControl.Models;
 using System.Collections.Generic;
-using Prilarix.HuiChuan.Common.AutoEdit;
-using Prilarix.HuiChuan.Common.RightMouseMenu;
 using QuaveNor;
 using QuaveNor.Ellanix;
 

@@ -16,8 +16,6 @@ using Prilarix.SDKV3;
 using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Login.V3;
-using Prilarix.HuiChuan.Client.TLogin;
-using Prilarix.HuiChuan.Client.Operation;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Data.V3;
 

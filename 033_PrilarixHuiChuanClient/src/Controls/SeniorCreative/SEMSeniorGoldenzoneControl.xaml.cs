@@ -12,19 +12,14 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.Control.Dialog;
 using Prilarix.Control;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.HuiChuan.History;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.ExControl.HistoryPopupPreview;
 using Prilarix.Data.V3;
-using Prilarix.ExControl.AutoEditor;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
-using Prilarix.HuiChuan.Client.Controls.Advanced;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative

@@ -28,19 +28,11 @@ using Prilarix.HuiChuan.Common;
 
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Controls.FeecPause;
 using Prilarix.HuiChuan.Client.Controls.Modules;
-using Prilarix.HuiChuan.Client.Controls.AskSeo;
-using Prilarix.HuiChuan.Client.Controls.HistoryRecovery;
 
-using Prilarix.HuiChuan.Client.Controls.AdverDialog;
 using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
-using Prilarix.HuiChuan.Client.Controls.PlanCopy;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
-using Prilarix.HuiChuan.Client.Controls.Solve;
-using Prilarix.HuiChuan.Client.Controls.OperationDeleteDialog;
-using Prilarix.HuiChuan.Client.Controls.Search;
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
     /// <summary>

@@ -5,10 +5,8 @@ using Prilarix.ExControl;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
-using Prilarix.ExControl.QueryConditionControl;
-using Prilarix.ExControl.QueryConditionControl.DataSource;
 using Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Client.Common;
-using Prilarix.Client.Environment.HuiChuan;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;

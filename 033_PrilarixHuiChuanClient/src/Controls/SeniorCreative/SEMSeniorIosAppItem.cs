@@ -4,7 +4,7 @@ using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using System.Text;
 using System;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.Data.V3.Huichuan;

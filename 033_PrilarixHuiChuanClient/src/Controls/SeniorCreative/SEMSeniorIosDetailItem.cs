@@ -1,6 +1,6 @@
 using Prilarix.Control;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Common;
 using QuaveNor;
 using System;

@@ -5,11 +5,9 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.Huichuan.Static;
 using QuaveNor;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Static;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Control;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;

@@ -4,14 +4,12 @@ using System.Text;
 using System.Windows;
 
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.BizLogic;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor;
 using QuaveNor.V3;
-using Prilarix.SDKV3.BelnoDex;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Control;
 

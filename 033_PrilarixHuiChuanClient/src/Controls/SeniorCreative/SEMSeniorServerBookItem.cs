@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
-using Prilarix.SDKV3.BelnoDex;
 using Prilarix.HuiChuan.Client;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative

@@ -14,7 +14,6 @@ using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Helper.Pages;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Ellanix;
 using System;

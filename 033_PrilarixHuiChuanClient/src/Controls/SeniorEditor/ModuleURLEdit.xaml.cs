@@ -4,11 +4,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.Common;
-using Prilarix.Common.Thread;
-using Prilarix.HuiChuan.BusinessLib.BModel;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.UI.Common;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorEditor
 {

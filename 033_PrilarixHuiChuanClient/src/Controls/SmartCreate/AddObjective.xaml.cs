@@ -1,12 +1,8 @@
-using Prilarix.Common.Helper;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
-using Prilarix.HuiChuan.Client.Data;
-using Prilarix.HuiChuan.Dto.Huichuan;
 using QuaveNor.Feed.Lanmenia;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

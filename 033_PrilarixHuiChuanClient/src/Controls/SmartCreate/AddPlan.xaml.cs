@@ -1,15 +1,11 @@
 using Prilarix.Common;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.Client.Controls.Common.AlertExplanation;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
-using Prilarix.HuiChuan.Client.Controls.SmartCreate.Smart;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Valid;
-using Prilarix.HuiChuan.WinV3.Models;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Model;
-using Prilarix.XiaoLu.WinV5.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,6 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
     using Prilarix.HuiChuan.Client.Controls;
     using Prilarix.HuiChuan.Client.Controls.SmartCreate;
     using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
-    using Prilarix.HuiChuan.Client.Utils;
     using Prilarix.HuiChuan.Common;
     using Prilarix.HuiChuan.Model;
     using QuaveNor.Feed.Lanmenia;

@@ -13,15 +13,13 @@ using System.Windows.Input;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Windows;
-using Prilarix.HuiChuan.Constants;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using static Prilarix.HuiChuan.Client.Controls.SmartCreate.ActiveTarget;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {

@@ -1,12 +1,8 @@
-using Prilarix.Common.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using static Prilarix.Common.Helpers.StaticVariables;
-using static Prilarix.HuiChuan.Client.Controls.SmartCreate.ChooseLocalImage;
 using Prilarix.HuiChuan;
-using Prilarix.Control.ViewModels;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
 using QuaveNor.Feed.Lanmenia;
-using Prilarix.Log;
 using System.Windows.Input;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate

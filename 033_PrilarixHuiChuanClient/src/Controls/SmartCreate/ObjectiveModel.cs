@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Data.V3.Huichuan.V4.SmartCreate;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate;
 

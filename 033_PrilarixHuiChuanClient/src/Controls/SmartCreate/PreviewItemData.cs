@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Models;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
-using Prilarix.HuiChuan.Client.Controllers;
 using Prilarix.HuiChuan.Model.AddModel;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;

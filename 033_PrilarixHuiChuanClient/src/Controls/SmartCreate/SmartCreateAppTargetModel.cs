@@ -1,7 +1,6 @@
 using Prilarix.Data.V3;
 
 using QuaveNor.Feed.Lanmenia;
-using Prilarix.HuiChuan.Client.Methods.Helper;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {

@@ -1,13 +1,8 @@
 using Prilarix.Common;
-using Prilarix.Common.Http;
 using Prilarix.Control;
-using Prilarix.HuiChuan.Client.Controls.FastCreate;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Models;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
-using Prilarix.HuiChuan.Client.SDK.Logic.Interface;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Common.Enums;
-using Prilarix.Huichuan.Models.Drawers;
 using QuaveNor.v3;
 using System;
 using System.Collections.Generic;

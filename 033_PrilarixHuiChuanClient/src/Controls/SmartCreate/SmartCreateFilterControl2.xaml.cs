@@ -5,16 +5,12 @@ using System.Windows.Controls;
 using QuaveNor.Feed.Lanmenia;
 
 using Prilarix.Common;
-using Prilarix.SDKV3.BelnoDex;
 using Prilarix.Control;
-using Prilarix.HuiChuan.Client.Methods.Helper;
 using Prilarix.Data.V3;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Input;
-using Prilarix.HuiChuan.Client.Views;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Client.Methods.UtilsV3;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {

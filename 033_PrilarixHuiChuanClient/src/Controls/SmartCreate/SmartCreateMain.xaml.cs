@@ -5,14 +5,12 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Prilarix.HuiChuan.Client.Controls.SmartCreate.CTL;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Models;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
 using QuaveNor.Feed.Lanmenia;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {
-    using static MM_EgoLoss.EgoLossHelper;
     /// <summary>
     /// SmartCreateMain.xaml 的交互逻辑
     /// </summary>

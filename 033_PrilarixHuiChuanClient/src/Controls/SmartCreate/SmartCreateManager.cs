@@ -1,12 +1,11 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
 using Prilarix.HuiChuan.Client.Controls.Template;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Lanmenia.Materials;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.Ellanix.Account;
 using System;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {
-    using static MM_EgoLoss.EgoLossHelper;
     /// <summary>
     /// SmartCreateWindow.xaml 的交互逻辑
     /// </summary>

@@ -1,8 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.HuiChuanManager.Common;
-using Prilarix.HuiChuanManager.Common.SmartCreateManager.DataModel;
-using Prilarix.XiaoluManager.Common.SmartCreateManager.DataModel;
 using QuaveNor.Feed.Lanmenia;
 using System;
 using System.Collections.Generic;

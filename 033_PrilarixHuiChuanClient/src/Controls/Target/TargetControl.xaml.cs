@@ -3,11 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.UI.Controls.SelectPopup;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Common.SeniorEditor;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.UI.Common;
 using log4net;
 using Prilarix.ExControl;
 namespace Prilarix.HuiChuan.Client.Controls.Target

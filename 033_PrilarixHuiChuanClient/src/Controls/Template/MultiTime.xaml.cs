@@ -5,8 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Control;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.Huichuan.Input;
-using Prilarix.HuiChuan.Client.Common.Resource;
 using QuaveNor.Feed.Lanmenia;
 
 namespace Prilarix.HuiChuan.Client.Controls.Template;

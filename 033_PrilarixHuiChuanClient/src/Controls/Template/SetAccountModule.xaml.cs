@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using static Prilarix.Control.UserControlPopup;
 
 namespace Prilarix.HuiChuan.Client.Controls.Template
 {

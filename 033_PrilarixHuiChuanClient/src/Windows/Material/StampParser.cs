@@ -6,10 +6,9 @@ using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using QuaveNor.BelnoDex.Material;
+using static QuaveNor.BelnoDex.Material;
 using QuaveNor.Thumbnail;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Response;
 using HcDb = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Windows.Material

@@ -7,7 +7,6 @@ using Prilarix.Control;
 using Prilarix.HuiChuan.Common;
 using System.Windows.Threading;
 using Prilarix.Common;
-using Component.Ellanix.Model;
 using Prilarix.HuiChuan.Client.Common;
 
 namespace Prilarix.HuiChuan.Client.Controls.ImportExport.Import

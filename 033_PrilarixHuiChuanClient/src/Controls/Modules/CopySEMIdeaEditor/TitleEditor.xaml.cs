@@ -9,7 +9,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.Log;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Valid;
 

@@ -1,8 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.ModelView;
-using Prilarix.SDKV3.BelnoDex;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.ModelView;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -2,8 +2,6 @@ using Prilarix.Common.Extensions;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Controls.Common.AddName;
-using Prilarix.Log;
 using QuaveNor.Feed.Lanmenia.Model;
 using System;
 using System.Collections.Generic;

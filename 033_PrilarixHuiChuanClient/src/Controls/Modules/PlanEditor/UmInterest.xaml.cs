@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Model;
-using Prilarix.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +10,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Input;
-using WpfHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules.PlanEditor
 {

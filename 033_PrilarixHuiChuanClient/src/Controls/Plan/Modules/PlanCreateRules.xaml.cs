@@ -1,8 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data;
-using Prilarix.HuiChuan.Client.Controls.Common.QuickSelectWindow;
-using Prilarix.HuiChuan.Client.Controls.Common.AddName;
 using Prilarix.HuiChuan.Helper;
 using System;
 using System.Collections.Generic;
@@ -11,8 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using static Prilarix.HuiChuan.Client.Controls.Common.QuickSelectWindow.QuickSelectWindowList;
-using Prilarix.HuiChuan.Controls;
 
 namespace Prilarix.HuiChuan.Client.Controls.Plan.Modules
 {

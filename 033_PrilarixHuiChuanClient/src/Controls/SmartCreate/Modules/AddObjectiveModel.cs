@@ -1,4 +1,3 @@
-using QuaveNor.Ellanix.Feed;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
 {

@@ -1,8 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.Client.AppContext;
-using Prilarix.ProductCommon;
 using QuaveNor.Feed.Lanmenia;
 using System;
 using System.Collections.Generic;

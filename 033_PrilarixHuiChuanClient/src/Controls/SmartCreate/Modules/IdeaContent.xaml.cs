@@ -1,8 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.OriginalCreative;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Valid;
@@ -14,8 +13,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
-using static Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules.ModuleIdeaContentNew;
-using QuaveNor.Feed.Lanmenia.ModelFeed;
 using Size = QuaveNor.Thumbnail.Size;
 using System.Collections.Generic;
 using System;

@@ -1,11 +1,7 @@
 using Prilarix.Common;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Controls.ModuleImageSelectorModel;
-using Prilarix.HuiChuan.Client.Controls.ModuleVideoSelectorModel;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Resource;
 using QuaveNor.Feed.Lanmenia;
-using Prilarix.SDKV3.Huichuan.EntityV3;
 using System;
 using System.Collections.Generic;
 using System.Linq;

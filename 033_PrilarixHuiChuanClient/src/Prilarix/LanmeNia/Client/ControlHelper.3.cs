@@ -1,11 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.LanmeNia;
-using Prilarix.Data.V3.Lanmenia;
 using Prilarix.ExControl.Models;
-using Prilarix.LanmeNia.Client.EComponent;
-using Prilarix.LanmeNia.Client.Models;
-using Prilarix.LanmeNia.Client.Works;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -1,15 +1,9 @@
-using Prilarix.Data.V3.LanmeNia;
-using Prilarix.Data.V3.Lanmenia;
 
 using Prilarix.Data.V3;
-using Prilarix.Control.Templates;
-using Prilarix.Control.ViewModel;
 using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
 using Prilarix.LanmeNia.Client.Common;
-using Prilarix.LanmeNia.Client.ContainerEditor;
-using Prilarix.LanmeNia.Client.CustomControl;
 using QuaveNor;
 using QuaveNor.Model;
 using log4net;
@@ -30,7 +24,6 @@ using Point = System.Windows.Point;
 using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 using System.Drawing.Printing;
 using System.Drawing;
-using Prilarix.Common.Ex;
 
 namespace Prilarix.LanmeNia.Client
 {

@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Prilarix.Common.Helpers;
 using Prilarix.ExControl;
-using Prilarix.LanmeNia.Client.Filter.Conversion.ColumnConfig;
-using Prilarix.LanmeNia.Client.Filter.Conversion.ColumnConfig.Entity;
-using Prilarix.LanmeNia.Client.Filter.Json;
-using Prilarix.LanmeNia.Client.Filter.Json.ColumnConfig;
 
 namespace Prilarix.LanmeNia.Client.Common;
 

@@ -7,20 +7,11 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using Prilarix.Control;
 using Prilarix.LanmeNia.Client.Common;
-using QuaveNor.v3.Model;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV3.Ellanix.Model;
-using Prilarix.LanmeNia.Client.Still;
 using Prilarix.Login.V3;
-using Prilarix.Data.V3.Ellanix.Model;
-using Prilarix.SDKV4.Ellanix.Model;
-using Prilarix.Data.V3.Lanmenia.Model;
 using Prilarix.Common;
-using Prilarix.Data.V3.Lanmenia;
-using Prilarix.LanmeNia.Client.Windows;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
-using QuaveNor.v3.Application.Lanmenia.V3;
 
 namespace Prilarix.LanmeNia.Client.Controls
 {

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.LanmeNia.Client.Common;
-using Prilarix.SDKV3.Login;
 using System;
 using System.Collections.Generic;
 using System.Linq;

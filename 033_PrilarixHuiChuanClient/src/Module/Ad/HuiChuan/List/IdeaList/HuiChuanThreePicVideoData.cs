@@ -1,4 +1,3 @@
-using static GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;

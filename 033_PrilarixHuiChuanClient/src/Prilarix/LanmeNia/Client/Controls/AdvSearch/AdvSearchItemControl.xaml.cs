@@ -16,7 +16,6 @@ namespace Prilarix.LanmeNia.Client.Controls.AdvSearch
     using Prilarix.Common;
     using Prilarix.Common.Extensions;
     using Prilarix.Login;
-    using Prilarix.Client.Views.Sys;
     
     /// <summary>
     /// AdvSearchItemControl.xaml 的交互逻辑

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using Prilarix.Control;
-using Prilarix.SDKLanmeNia.ClientShell;
 
 namespace Prilarix.LanmeNia.Client.Controls.AdvSearch
 {

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows;
 using Prilarix.Common;
-using Prilarix.LanmeNia.Common;
 using Prilarix.LanmeNia.Model;
 using Log = Prilarix.Common.Log;
 

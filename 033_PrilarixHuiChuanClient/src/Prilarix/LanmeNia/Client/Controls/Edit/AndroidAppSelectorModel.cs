@@ -1,4 +1,3 @@
-using Prilarix.LanmeNia.Client.Model.AdPopup;
 using System.Collections.Generic;
 
 namespace Prilarix.LanmeNia.Client.Controls.Edit

@@ -3,9 +3,7 @@ using System.Windows;
 using Prilarix.LanmeNia.Model;
 using System.Windows.Controls;
 using Prilarix.Common;
-using MyLog;
 using Prilarix.Control;
-using Prilarix.LanmeNia.ImportExport.Import;
 using System.IO;
 using System.Text;
 

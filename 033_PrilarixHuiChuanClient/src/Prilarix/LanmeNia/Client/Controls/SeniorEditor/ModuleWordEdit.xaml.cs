@@ -4,7 +4,6 @@ using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.LanmeNia.Client.Common;
 using Prilarix.LanmeNia.Client.Manager;
-using Prilarix.LanmeNia.Common;
 using Prilarix.LanmeNia.Model;
 using System;
 using System.Collections.Generic;
