@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using SH = QuaveNor.Ellanix.Components.V3;
 using Prilarix.ExControl;
 using CsvHelper;
 using Diagnostics;
@@ -196,125 +195,6 @@ namespace Prilarix.HuiChuan.Bll
 
 		#region 清空回收站
 
-		/// <summary>
-		/// 删除吊牌或放入回收站 同时还要删除-排序Component_List
-		/// Tag 标签
-		/// </summary>
-		/// <param name="aProgress"></param>
-		/// <param name="ids"></param>
-		public static void Delete(long acc, List<long> ids, Progress aProgress)
-		{
-			int _Count = 0;
-			object _Lock = new object();
-			try
-			{
-
-				if (aProgress != null && aProgress.IsCancel)
-				{
-					return;
-				}
-
-				DBIndex index = DBKeyHelper.GetDBIndex(acc);
-
-				Command command = ComponentGoodsHologramEditor.Select(ComponentGoodsHologramEditor.EditorTag, ComponentGoodsHologramEditor.ComponentID, ComponentGoodsHologramEditor.LocalStatus);
-				command.WhereBuilder = ComponentGoodsHologramEditor.ComponentID == ids.ToArray();
-				DataReader dataReader = command.ExecuteDataReader(index);
-				List<long> Status_Delete_ids = new List<long>();
-				List<long> Status_TagUpdateSome_ids = new List<long>();
-				List<Parameters> lTag_Delete = new List<Parameters>();
-
-				foreach (var item in dataReader.Read())
-				{
-					if (aProgress != null)
-					{
-						if (aProgress.IsCancel)
-						{
-							return;
-						}
-
-						// The progress value is read, incremented and written back under a shared
-						// lock. This stops two concurrent workers from losing each other's
-						// increments.
-						lock (dateFormat)
-						{
-							int count = MyConvert.ToInt(aProgress.Value, 0);
-							Interlocked.Increment(ref count);
-							aProgress.SetValue(count);
-						}
-					}
-
-					// Rows fall into three groups. Rows already tagged Delete are only counted.
-					// Rows tagged Add never reached the server, so they are purged together with
-					// their order row and tag. Every other row is marked removed, and a Delete tag
-					// is written for it.
-					var tag = (ETagType)MyConvert.ToInt(item[ComponentGoodsHologramEditor.EditorTag], 0);
-
-					if (tag == ETagType.Delete)
-					{
-						Interlocked.Increment(ref _Count);
-					}
-					else if (tag == ETagType.Add)
-					{
-
-
-						Status_Delete_ids.Add((long)item[ComponentGoodsHologramEditor.ComponentID]);
-					}
-					else
-					{
-						Status_TagUpdateSome_ids.Add((long)item[ComponentGoodsHologramEditor.ComponentID]);
-						lTag_Delete.Add(ComponentEditorQueries.GetTagParameters((long)item[ComponentGoodsHologramEditor.ComponentID], ETagType.Delete, (string)item[ComponentGoodsHologramEditor.LocalStatus]));
-					}
-
-				}
-
-
-				if (Status_Delete_ids != null && Status_Delete_ids.Count > 0)
-				{
-					int count = ComponentEditorQueries.DeleteEditorsByIds(index, Status_Delete_ids);
-					lock (_Lock)
-					{
-						_Count += count;
-					}
-
-					
-					BComponentList.Delete(index, Status_Delete_ids);
-					// The final filter limits the tag removal to tags whose Id is in the purged
-					// component ids.
-					BTag.DeleteTag(index, Status_Delete_ids, ELocalMateriayType.ComponentGoodsHologram, false, Tag.Id == Status_Delete_ids.ToArray());
-				}
-
-
-
-				if (Status_TagUpdateSome_ids != null && Status_TagUpdateSome_ids.Count > 0)
-				{
-					int count = ComponentEditorQueries.MarkEditorsRemovedByIds(index, Status_TagUpdateSome_ids);
-					lock (_Lock)
-					{
-						_Count += count;
-					}
-						// Fewer updated rows than requested means some ids were not marked
-						// removed. This is logged, but the Delete tags are still inserted for all
-						// of them.
-						if (Status_TagUpdateSome_ids != null && count < Status_TagUpdateSome_ids.Count)
-						{
-							AppLogger.Logger.Error(V3_Client_Res_Lan.MsgError_6_5);
-						}
-
-						BTag.InsertTag(index, lTag_Delete);
-					
-
-
-				}
-
-
-
-			}
-			catch (Exception e)
-			{
-				// All failures are logged and swallowed, so callers get no error signal.
-				AppLogger.Logger.Error(V3_Client_Res_Lan.MateriaLibraryManagementDeleteError, e);
-			}
-		}
 
 		#endregion
 

@@ -5,12 +5,10 @@ using System.Threading;
 using ComponentData;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Ellanix.Account;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Sdk;
 using static QuaveNor.Ellanix.Account;
 using static Prilarix.HuiChuan.Common.BCommandHelper;
 
@@ -208,89 +206,6 @@ namespace Prilarix.HuiChuan.Bll
         #endregion
 
         #region Delete
-        /// <summary>
-        /// 如果为本地状态删除，如果为新增删除creativeidea，如果为同步状态则标记为delete
-        /// </summary>
-        public static int Delete(long aAccount, List<long> ids, Prilarix.Common.Progress aProgress)
-        {
-            int _Count = 0;
-            try
-            {
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return _Count;
-                }
-                DBIndex _Index = DBKeyHelper.GetDBIndex(aAccount);
-                var vSelectCommand = Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor
-                        .Select(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.EditorTag, Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID, Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.LocalStatus
-                );
-                vSelectCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == ids.ToArray();
-                var vReader = vSelectCommand.ExecuteDataReader(_Index);
-                List<long> vAddIds = new List<long>();
-                List<long> vUpdateIds = new List<long>();
-                List<Parameters> vUpdateDelete = new List<Parameters>();
-                foreach (var item in vReader.Read())
-                {
-                    if (aProgress != null)
-                    {
-                        if (aProgress.IsCancel)
-                        {
-                            return _Count;
-                        }
-                        // The lock makes the read-increment-write on the shared progress value
-                        // atomic; Interlocked on a local copy adds nothing to that.
-                        lock (DefaultStatus)
-                        {
-                            var vValue = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
-                            Interlocked.Increment(ref vValue);
-                            aProgress.SetValue(vValue);
-                        }
-                    }
-                    // Rows already tagged Delete are counted as done without a write, so deleting
-                    // the same ids again still reports them.
-                    if ((ETagType)Prilarix.Common.MyConvert.ToInt(item[Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.EditorTag], 0) == ETagType.Delete)
-                    {
-                        Interlocked.Increment(ref _Count);
-                        continue;
-                    }
-                    else if ((ETagType)Prilarix.Common.MyConvert.ToInt(item[Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.EditorTag], 0) == ETagType.Add)
-                    {
-                        vAddIds.Add((long)item[Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID]);
-                        continue;
-                    }
-                    // Any other tag value means the component is synced, so it is marked and given
-                    // a Delete tag instead of being removed.
-                    vUpdateIds.Add((long)item[Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID]);
-                    vUpdateDelete.Add((Parameters)ComponentQueries.BuildTagParameters((long)item[Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID],
-                        ETagType.Delete, (string)item[Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.LocalStatus]));
-                }
-                if (vAddIds != null && vAddIds.Count > 0)
-                {
-                    _Count += ComponentQueries.DeleteByIds(_Index, vAddIds);
-                    BComponentList.Delete(_Index, vAddIds);
-                    BTag.DeleteTag(_Index, vAddIds, ELocalMateriayType.ComponentIosApp, false, Prilarix.Data.V3.HuiChuan.Tag.Id == vAddIds.ToArray());
-                }
-                if (vUpdateIds != null && vUpdateIds.Count > 0)
-                {
-                    var vAddCount = ComponentQueries.MarkEditorTagByIdList(_Index, vUpdateIds);
-                    _Count += vAddCount;
-                    // A mark count below the number of requested ids is only logged; the Delete
-                    // tags are still inserted for every id.
-                    if (vUpdateIds != null && vAddCount < vUpdateIds.Count)
-                    {
-                        Diagnostics.AppLogger.Logger.Error("--UpdateComponentIosAppTagStatus2--");
-                    }
-                    BTag.InsertTag(_Index, vUpdateDelete);
-                }
-            }
-            catch (Exception ex)
-            {
-                // Exceptions are logged and swallowed, so the caller gets the partial count
-                // reached so far.
-                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(132950), ex);
-            }
-            return _Count;
-        }
         #endregion
 
         #region CrudNoTag 无标签操作

@@ -13,11 +13,8 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl.Controls;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
-using QuaveNor.Feed.HuichuanV3;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.CachingRule;
-using QuaveNor.Ellanix.CachingRule.HuichuanV3;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
@@ -104,38 +101,23 @@ namespace Prilarix.HuiChuan.Bll
         }
 
 
-        public static List<SqlColumn> mCopyColumn;
-
-        private static List<SqlColumn> PasteColumns;
 
 
-        private static List<SqlColumn> SummaryColumns;
 
-        private static List<SqlColumn> EditableColumns;
 
-        private static List<SqlColumn> BaseColumns;
+
 
         private static SqlColumn[] ExcludedReplaceColumns;
 
-        private static string ResourceKeyA;
 
-        private static string LockObject;
 
-        private static string ResourceKeyB;
 
-        private static string ResourceKeyC;
 
-        private static string ResourceKeyD;
 
-        private static string ResourceKeyE;
 
-        private static string ResourceKeyF;
 
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
-        public static List<SqlColumn> ColumnsReportDetails;
 
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
 
         /// <summary>

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Data;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;

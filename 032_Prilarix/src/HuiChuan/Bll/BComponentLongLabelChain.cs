@@ -8,66 +8,24 @@ using System.Threading.Tasks;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Layout;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.UserControls;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
-using QuaveNor.Facebook.Model.SystemUser;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Interface.Combine;
-using QuaveNor.Ellanix.Interface.Order;
-using QuaveNor.Ellanix.Interface.Plan;
 using QuaveNor.Ellanix.Model;
-using QuaveNor.Ellanix.Model.Order;
-using QuaveNor.Ellanix.Model.Plan;
-using QuaveNor.Ellanix.Model.Update;
-using QuaveNor.Ellanix.Plan;
-using QuaveNor.Ellanix.Ref;
 using log4net.Util;
 using Newtonsoft.Json;
-using QuaveNor.V3.Xiaolu.Data.Common;
 namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentLongLabelChain
     {
-        /// <summary>
-        /// Columns read before pasting components into another account.
-        /// </summary>
-        static List<SqlColumn> PasteSelectColumns = new List<SqlColumn>()
-        {
-            ComponentLongLabelChainEditor.ComponentID,
-            ComponentLongLabelChainEditor.DomesticStatus,
-            ComponentLongLabelChainEditor.StatusRemark,
-        };
-        /// <summary>
-        /// Columns read before moving (cutting) components between accounts.
-        /// </summary>
-        static List<SqlColumn> CutSelectColumns = new List<SqlColumn>()
-        {
-            ComponentLongLabelChainEditor.ComponentID,
-            ComponentLongLabelChainEditor.DomesticStatus,
-        };
-        static List<SqlColumn> DeleteSelectColumns = new List<SqlColumn>()
-        {
-        };
-        /// <summary>
-        /// These string fields serve as lock objects. Their contents are only identifiers.
-        /// </summary>
-        static string CopyHeaderText = "CopyHeaderText";
-        static string ProgressLock = "ProgressLock";
-        static string ReplaceLockName = "ReplaceLockName";
-        static string DeleteLockName = "DeleteLockName";
-        static string WordEditLockName = "WordEditLockName";
-        static string WordDeleteLockName = "WordDeleteLockName";
-        static string WordReplaceLockName = "WordReplaceLockName";
         static SqlColumn[] ColumnArray;
         /// <summary>
         /// 查询组件海外分类，然后通过并行库获取详细信息
@@ -200,150 +158,6 @@ namespace Prilarix.HuiChuan.Bll
             return aParameterArray;
         }
         #endregion
-        /// <summary>
-        /// 复制功能=================>copy功能字段调整
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
-        {
-            ComponentLongLabelChainEditor.EachOther,
-            ComponentLongLabelChainEditor.DmQuality,
-            ComponentLongLabelChainEditor.MarketAccount,
-            ComponentLongLabelChainEditor.Attach,
-            ComponentLongLabelChainEditor.AttachLink,
-            ComponentLongLabelChainEditor.SaleProduct,
-            ComponentLongLabelChainEditor.SaleBrand,
-            ComponentLongLabelChainEditor.Asin,
-            ComponentLongLabelChainEditor.ProductTitle,
-            ComponentLongLabelChainEditor.BulletPoints,
-            ComponentLongLabelChainEditor.BpLength,
-            ComponentLongLabelChainEditor.ProductDescription,
-            ComponentLongLabelChainEditor.PdLength,
-            ComponentLongLabelChainEditor.SearchTerms,
-            ComponentLongLabelChainEditor.StLength,
-            ComponentLongLabelChainEditor.HighLights,
-            ComponentLongLabelChainEditor.HlLength,
-            ComponentLongLabelChainEditor.Packaging,
-            ComponentLongLabelChainEditor.Package1,
-            ComponentLongLabelChainEditor.Package2,
-            ComponentLongLabelChainEditor.RedactionTag,
-            ComponentLongLabelChainEditor.LayoutTag,
-            ComponentLongLabelChainEditor.PackageTag,
-            ComponentLongLabelChainEditor.WzTag,
-            ComponentLongLabelChainEditor.RsTag,
-            ComponentLongLabelChainEditor.Comemnt,
-            ComponentLongLabelChainEditor.CreatedUser,
-            ComponentLongLabelChainEditor.CreatedDT,//=====>新增海外组件明细表创建时间字段导出功能DM-8918
-            ComponentLongLabelChainEditor.UpdatedUser,
-            ComponentLongLabelChainEditor.UpdatedTS,
-        };
-        /// <summary>
-        /// 显示的key是因为一个列在不同表会有冲突
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
-        {
-            { nameof(ComponentLongLabelChainEditor.ComponentID), ComponentLongLabelChainEditor.ComponentID } ,
-            { nameof(ComponentLongLabelChainEditor.DomesticStatus), ComponentLongLabelChainEditor.DomesticStatus },
-            { nameof(ComponentLongLabelChainEditor.EachOther), ComponentLongLabelChainEditor.EachOther },
-            { nameof(ComponentLongLabelChainEditor.DmQuality), ComponentLongLabelChainEditor.DmQuality },
-        };
-        /// <summary>
-        /// 组件明细表导出功能
-        /// </summary>
-        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
-        {
-            ComponentLongLabelChainEditor.StatusRemark,
-            ComponentLongLabelChainEditor.EachOther,
-            ComponentLongLabelChainEditor.DmQuality,
-            ComponentLongLabelChainEditor.MarketAccount,
-            ComponentLongLabelChainEditor.Attach,
-            ComponentLongLabelChainEditor.AttachLink,
-            ComponentLongLabelChainEditor.SaleProduct,
-            ComponentLongLabelChainEditor.SaleBrand,
-            ComponentLongLabelChainEditor.Asin,
-            ComponentLongLabelChainEditor.ProductTitle,
-            ComponentLongLabelChainEditor.BulletPoints,
-            ComponentLongLabelChainEditor.BpLength,
-            ComponentLongLabelChainEditor.ProductDescription,
-            ComponentLongLabelChainEditor.PdLength,
-            ComponentLongLabelChainEditor.SearchTerms,
-            ComponentLongLabelChainEditor.StLength,
-            ComponentLongLabelChainEditor.HighLights,
-            ComponentLongLabelChainEditor.HlLength,
-            ComponentLongLabelChainEditor.Packaging,
-            ComponentLongLabelChainEditor.Package1,
-            ComponentLongLabelChainEditor.Package2,
-            ComponentLongLabelChainEditor.RedactionTag,
-            ComponentLongLabelChainEditor.LayoutTag,
-            ComponentLongLabelChainEditor.PackageTag,
-            ComponentLongLabelChainEditor.WzTag,
-            ComponentLongLabelChainEditor.RsTag,
-            ComponentLongLabelChainEditor.Comemnt,
-            ComponentLongLabelChainEditor.CreatedUser,
-            ComponentLongLabelChainEditor.CreatedDT,//=====>新增海外组件明细表创建时间字段导出功能DM-8918
-            ComponentLongLabelChainEditor.UpdatedUser,
-            ComponentLongLabelChainEditor.UpdatedTS,
-        };
-        /// <summary>
-        /// Columns that the replace operations may select.
-        /// </summary>
-        static List<SqlColumn> ReplaceSelectColumns = new List<SqlColumn>()
-        {
-            ComponentLongLabelChainEditor.EachOther,
-            ComponentLongLabelChainEditor.DmQuality,
-            ComponentLongLabelChainEditor.StatusRemark,
-            ComponentLongLabelChainEditor.MarketAccount,
-            ComponentLongLabelChainEditor.Attach,
-            ComponentLongLabelChainEditor.AttachLink,
-            ComponentLongLabelChainEditor.SaleProduct,
-            ComponentLongLabelChainEditor.SaleBrand,
-            ComponentLongLabelChainEditor.Asin,
-            ComponentLongLabelChainEditor.ProductTitle,
-            ComponentLongLabelChainEditor.BulletPoints,
-            ComponentLongLabelChainEditor.ProductDescription,
-            ComponentLongLabelChainEditor.SearchTerms,
-            ComponentLongLabelChainEditor.HighLights,
-            ComponentLongLabelChainEditor.RedactionTag,
-            ComponentLongLabelChainEditor.LayoutTag,
-            ComponentLongLabelChainEditor.PackageTag,
-            ComponentLongLabelChainEditor.WzTag,
-            ComponentLongLabelChainEditor.RsTag,
-            ComponentLongLabelChainEditor.Comemnt,
-        };
-        /// <summary>
-        /// 导出功能列前台显示key
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
-        {
-            { nameof(ComponentLongLabelChainEditor.EachOther), ComponentLongLabelChainEditor.EachOther } ,
-            { nameof(ComponentLongLabelChainEditor.DmQuality), ComponentLongLabelChainEditor.DmQuality },
-            { nameof(ComponentLongLabelChainEditor.StatusRemark), ComponentLongLabelChainEditor.StatusRemark },
-            { nameof(ComponentLongLabelChainEditor.MarketAccount), ComponentLongLabelChainEditor.MarketAccount },
-            { nameof(ComponentLongLabelChainEditor.Attach), ComponentLongLabelChainEditor.Attach },
-            { nameof(ComponentLongLabelChainEditor.AttachLink), ComponentLongLabelChainEditor.AttachLink },
-            { nameof(ComponentLongLabelChainEditor.SaleProduct), ComponentLongLabelChainEditor.SaleProduct },
-            { nameof(ComponentLongLabelChainEditor.SaleBrand), ComponentLongLabelChainEditor.SaleBrand },
-            { nameof(ComponentLongLabelChainEditor.Asin), ComponentLongLabelChainEditor.Asin },
-            { nameof(ComponentLongLabelChainEditor.ProductTitle), ComponentLongLabelChainEditor.ProductTitle },
-            { nameof(ComponentLongLabelChainEditor.BulletPoints), ComponentLongLabelChainEditor.BulletPoints },
-            { nameof(ComponentLongLabelChainEditor.ProductDescription), ComponentLongLabelChainEditor.ProductDescription },
-            { nameof(ComponentLongLabelChainEditor.SearchTerms), ComponentLongLabelChainEditor.SearchTerms },
-            { nameof(ComponentLongLabelChainEditor.HighLights), ComponentLongLabelChainEditor.HighLights },
-            { nameof(ComponentLongLabelChainEditor.Packaging), ComponentLongLabelChainEditor.Packaging },
-            { nameof(ComponentLongLabelChainEditor.Package1), ComponentLongLabelChainEditor.Package1 },
-            { nameof(ComponentLongLabelChainEditor.Package2), ComponentLongLabelChainEditor.Package2 },
-            { nameof(ComponentLongLabelChainEditor.RedactionTag), ComponentLongLabelChainEditor.RedactionTag },
-            { nameof(ComponentLongLabelChainEditor.LayoutTag), ComponentLongLabelChainEditor.LayoutTag },
-            { nameof(ComponentLongLabelChainEditor.PackageTag), ComponentLongLabelChainEditor.PackageTag },
-            { nameof(ComponentLongLabelChainEditor.WzTag), ComponentLongLabelChainEditor.WzTag },
-            { nameof(ComponentLongLabelChainEditor.RsTag), ComponentLongLabelChainEditor.RsTag },
-            { nameof(ComponentLongLabelChainEditor.Comemnt), ComponentLongLabelChainEditor.Comemnt },
-            { nameof(ComponentLongLabelChainEditor.CreatedUser), ComponentLongLabelChainEditor.CreatedUser },
-            { nameof(ComponentLongLabelChainEditor.CreatedDT), ComponentLongLabelChainEditor.CreatedDT },//=====>新增海外组件明细表创建时间字段导出功能DM-8918
-            { nameof(ComponentLongLabelChainEditor.CreatedDTOffset), ComponentLongLabelChainEditor.CreatedDTOffset },
-            { nameof(ComponentLongLabelChainEditor.UpdatedUser), ComponentLongLabelChainEditor.UpdatedUser },
-            { nameof(ComponentLongLabelChainEditor.UpdatedTS), ComponentLongLabelChainEditor.UpdatedTS },
-            { nameof(ComponentLongLabelChainEditor.UpdatedDTOffset), ComponentLongLabelChainEditor.UpdatedDTOffset },
-        };
 
         /// <summary>
         /// 复制组件的指定字段

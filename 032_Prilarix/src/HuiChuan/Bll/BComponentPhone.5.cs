@@ -6,7 +6,6 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.Model;
 using Prilarix.ExControl;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan.Common;

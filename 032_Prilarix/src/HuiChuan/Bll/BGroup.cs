@@ -1,6 +1,5 @@
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.HuiChuan.App;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
@@ -17,6 +16,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows;
 using Prilarix.Common;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.Bll
     using System.Threading.Tasks;
     using Prilarix.Common;
     using Prilarix.Data.V3;
-    using Prilarix.Data.V3.HuiChuan;
+    using static Prilarix.Data.V3.HuiChuan;
     using Prilarix.HuiChuan.Common;
     using Prilarix.HuiChuan.Helper;
     using Prilarix.HuiChuan.ImportExport.Import;

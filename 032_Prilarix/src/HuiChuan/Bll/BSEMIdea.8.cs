@@ -13,9 +13,8 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BSEMIdea
     {
-        private sealed class ColumnMatchState
+        private sealed partial class ColumnMatchState
         {
-            public SqlColumn item;
 
             internal bool MatchesColumnName(SqlColumn column)
             {

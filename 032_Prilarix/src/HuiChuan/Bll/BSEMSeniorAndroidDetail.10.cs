@@ -4,12 +4,8 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
-using QuaveNor.Extensions;
-using QuaveNor.Feed.Lanmenia.Enum;
+using static QuaveNor.Extensions;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Lanmenia.Model;
-using QuaveNor.Lanmenia.Request.Idea;
-using QuaveNor.Lanmenia.Request.Idea.Senior;
 using SemAndroidDetailSync;
 using System;
 using System.Collections.Concurrent;
@@ -17,7 +13,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using static Prilarix.Data.V3.HuiChuan;
-using static QuaveNor.Lanmenia.Util.TplUtil;
 
 namespace Prilarix.HuiChuan.Bll
 {

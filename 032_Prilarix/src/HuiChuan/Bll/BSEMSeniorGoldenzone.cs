@@ -6,14 +6,12 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
-using QuaveNor.Ellanix.AddIdea.Backup.Model;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using static Prilarix.Common.Function.Const;
 using static Prilarix.Data.V3.HuiChuan;
 
 /*

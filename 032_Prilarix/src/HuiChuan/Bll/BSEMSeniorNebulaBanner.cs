@@ -17,7 +17,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using static Prilarix.HuiChuan.Common.BCommandHelper;
-using static Prilarix.HuiChuan.Helper.ColumnHelper.ColumnBaseHelper;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -25,141 +24,9 @@ namespace Prilarix.HuiChuan.Bll
 
     public partial class BSEMSeniorNebulaBanner
     {
-        static List<SqlColumn> IdeaSelectColumns = new List<SqlColumn>
-        {
-            HuiChuan.SEMSeniorNebulaBanner.Title,
-            HuiChuan.SEMSeniorNebulaBanner.BackupImage,
-            HuiChuan.SEMSeniorNebulaBanner.Agentimg,
-            HuiChuan.SEMSeniorNebulaBanner.Planimg,
-            HuiChuan.SEMSeniorNebulaBanner.Image,
-            HuiChuan.SEMSeniorNebulaBanner.Convtitle,
-            HuiChuan.SEMSeniorNebulaBanner.Convdesc,
-            HuiChuan.SEMSeniorNebulaBanner.Brand,
-            HuiChuan.SEMSeniorNebulaBanner.Btn,
-            HuiChuan.SEMSeniorNebulaBanner.Showurl,
-            HuiChuan.SEMSeniorNebulaBanner.Pcurl,
-            HuiChuan.SEMSeniorNebulaBanner.Mobileurl,
-            HuiChuan.SEMSeniorNebulaBanner.Bsourl,
-            HuiChuan.SEMSeniorNebulaBanner.RemAci,
-            HuiChuan.SEMSeniorNebulaBanner.Tracking
-        };
-        static List<SqlColumn> BaseColumns = new List<SqlColumn>
-        {
-            HuiChuan.SEMSeniorNebulaBannerEditor.ParentId,
-            HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag,
-            HuiChuan.SEMSeniorNebulaBannerEditor.ReportText,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Url,
-        };
-        static List<SqlColumn> EditorColumns = new List<SqlColumn>
-        {
-            HuiChuan.SEMSeniorNebulaBanner.Title,
-            HuiChuan.SEMSeniorNebulaBanner.BackupImage,
-            HuiChuan.SEMSeniorNebulaBanner.Agentimg,
-            HuiChuan.SEMSeniorNebulaBanner.Planimg,
-            HuiChuan.SEMSeniorNebulaBanner.Image,
-            HuiChuan.SEMSeniorNebulaBanner.Convtitle,
-            HuiChuan.SEMSeniorNebulaBanner.Convdesc,
-            HuiChuan.SEMSeniorNebulaBanner.Brand,
-            HuiChuan.SEMSeniorNebulaBanner.Btn,
-            HuiChuan.SEMSeniorNebulaBanner.Showurl,
-            HuiChuan.SEMSeniorNebulaBanner.Pcurl,
-            HuiChuan.SEMSeniorNebulaBanner.Mobileurl,
-            HuiChuan.SEMSeniorNebulaBanner.Bsourl,
-            HuiChuan.SEMSeniorNebulaBanner.RemAci,
-            HuiChuan.SEMSeniorNebulaBanner.Tracking
-        };
-        static List<SqlColumn> DefaultColumns = new List<SqlColumn>
-        {
-            HuiChuan.SEMSeniorNebulaBannerEditor.Id,
-            HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId,
-            HuiChuan.SEMSeniorNebulaBannerEditor.AccountId,
-            HuiChuan.SEMSeniorNebulaBannerEditor.UnitId,
-            HuiChuan.SEMSeniorNebulaBannerEditor.PlanId,
-            HuiChuan.SEMSeniorNebulaBannerEditor.PCIndex,
-            HuiChuan.SEMSeniorNebulaBannerEditor.PCMResult,
-            HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus,
-            HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag,
-            HuiChuan.SEMSeniorNebulaBannerEditor.OnWhiteListTag,
-            HuiChuan.SEMSeniorNebulaBannerEditor.MobIndex,
-            HuiChuan.SEMSeniorNebulaBannerEditor.MobMResult,
-            HuiChuan.SEMSeniorNebulaBannerEditor.AddTag,
-            HuiChuan.SEMSeniorNebulaBannerEditor.IdeaState,
-            HuiChuan.SEMSeniorNebulaBannerEditor.ParentId,
-            HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag,
-            HuiChuan.SEMSeniorNebulaBannerEditor.ReportText,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Url,
-            HuiChuan.SEMSeniorNebulaBannerEditor.CreTime,
-            HuiChuan.SEMSeniorNebulaBannerEditor.ModTime,
-            HuiChuan.SEMSeniorNebulaBannerEditor.UUID,
-            HuiChuan.SEMSeniorNebulaBannerEditor.State,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Title,
-            HuiChuan.SEMSeniorNebulaBannerEditor.BackupImage,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Agentimg,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Planimg,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Image,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Convtitle,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Convdesc,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Brand,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Btn,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Showurl,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Pcurl,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Mobileurl,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Bsourl,
-            HuiChuan.SEMSeniorNebulaBannerEditor.RemAci,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Tracking,
-        };
-        private static string ProgressTitle = "附加属性";
         private static string CopyProgressTitle = StringResources.StringLookup.GetMessage(120296);
-        private static string DisplayTitle;
         private static string AuxiliaryTitle;
-        private static string LineBreakText;
-        private static string CellSeparator;
         private static SqlColumn[] ColumnCache;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
-        {
-            {"标题",HuiChuan.SEMSeniorNebulaBanner.Title},
-            {"备用图片",HuiChuan.SEMSeniorNebulaBanner.BackupImage},
-            {"代理商配图",HuiChuan.SEMSeniorNebulaBanner.Agentimg},
-            {"方案配图",HuiChuan.SEMSeniorNebulaBanner.Planimg},
-            {"图片地址",HuiChuan.SEMSeniorNebulaBanner.Image},
-            {"悬浮组件标题",HuiChuan.SEMSeniorNebulaBanner.Convtitle},
-            {"悬浮组件描述",HuiChuan.SEMSeniorNebulaBanner.Convdesc},
-            {"品牌",HuiChuan.SEMSeniorNebulaBanner.Brand},
-            {"按钮",HuiChuan.SEMSeniorNebulaBanner.Btn},
-            {"用户体验URL",HuiChuan.SEMSeniorNebulaBanner.Showurl},
-            {"访问URL",HuiChuan.SEMSeniorNebulaBanner.Pcurl},
-            {"移动访问URL",HuiChuan.SEMSeniorNebulaBanner.Mobileurl},
-            {"BSSURL",HuiChuan.SEMSeniorNebulaBanner.Bsourl},
-            {"悬浮按钮",HuiChuan.SEMSeniorNebulaBanner.RemAci},
-            {"跟踪串",HuiChuan.SEMSeniorNebulaBanner.Tracking}
-        };
-        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
-        {
-            HuiChuan.SEMSeniorNebulaBanner.Title,
-            HuiChuan.SEMSeniorNebulaBanner.Url,
-            HuiChuan.SEMSeniorNebulaBanner.Mobileurl,
-            HuiChuan.SEMSeniorNebulaBanner.State,
-            HuiChuan.SEMSeniorNebulaBanner.ReportText,
-            HuiChuan.SEMSeniorNebulaBanner.OnWhiteListTag,
-            HuiChuan.SEMSeniorNebulaBanner.MobMResult,
-            HuiChuan.SEMSeniorNebulaBanner.PCMResult
-        };
-        public static readonly Dictionary<string, SqlColumn> ExportColumn = new Dictionary<string, SqlColumn>()
-        {
-            {"推广计划", HuiChuan.SEMSeniorNebulaBanner.PlanName},
-            {"推广单元", HuiChuan.SEMSeniorNebulaBanner.UnitName},
-            {"创意状态", HuiChuan.SEMSeniorNebulaBanner.State },
-            {"PC审核状态", HuiChuan.SEMSeniorNebulaBanner.PCMResult },
-            {"移动审核状态", HuiChuan.SEMSeniorNebulaBanner.MobMResult},
-            {"推广设备", HuiChuan.SEMSeniorNebulaBanner.RepeatTag },
-            {"跟踪串", HuiChuan.SEMSeniorNebulaBanner.Tracking },
-            {"PC审核析因", HuiChuan.SEMSeniorNebulaBanner.ReportText },
-            {"移动审核析因", HuiChuan.SEMSeniorNebulaBanner.ReportText },
-            {"创意重复", HuiChuan.SEMSeniorNebulaBanner.RepeatedCrt },
-            {"创意ID", HuiChuan.SEMSeniorNebulaBanner.IdeaId },
-            {"推广计划ID", HuiChuan.SEMSeniorNebulaBanner.PlanId },
-            {"推广单元ID", HuiChuan.SEMSeniorNebulaBanner.UnitId }
-        };
         #region CreateDeleteReAdd
         /// <summary>
         /// Adds one paused creative per unit listed in aParent (plan id mapped to unit ids), all
@@ -356,36 +223,6 @@ namespace Prilarix.HuiChuan.Bll
                 return builder;
             }
         }
-        /// <summary>
-        /// The order of this list is the column order of the copied text. Reordering it changes the
-        /// output format.
-        /// </summary>
-        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>
-        {
-            HuiChuan.SEMSeniorNebulaBannerEditor.PlanName,
-            HuiChuan.SEMSeniorNebulaBannerEditor.UnitName,
-            HuiChuan.SEMSeniorNebulaBannerEditor.Title,//创意名称
-            HuiChuan.SEMSeniorNebulaBannerEditor.Showurl,//用户体验URL
-            HuiChuan.SEMSeniorNebulaBannerEditor.Pcurl,//访问URL
-            HuiChuan.SEMSeniorNebulaBannerEditor.Mobileurl,//移动访问URL
-            HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag,//推广设备
-            HuiChuan.SEMSeniorNebulaBannerEditor.Tracking,//跟踪串
-            HuiChuan.SEMSeniorNebulaBannerEditor.State,//创意状态
-            HuiChuan.SEMSeniorNebulaBannerEditor.PCMResult,//PC审核状态
-            HuiChuan.SEMSeniorNebulaBannerEditor.MobMResult,//移动审核状态
-            HuiChuan.SEMSeniorNebulaBannerEditor.ReportText,//PC/移动审核析因
-            HuiChuan.SEMSeniorNebulaBannerEditor.Image,//图片地址
-            HuiChuan.SEMSeniorNebulaBannerEditor.Agentimg,//代理商配图
-            HuiChuan.SEMSeniorNebulaBannerEditor.Planimg,//方案配图
-            HuiChuan.SEMSeniorNebulaBannerEditor.Height,//代理商配图高
-            HuiChuan.SEMSeniorNebulaBannerEditor.Width,//代理商配图宽
-            HuiChuan.SEMSeniorNebulaBannerEditor.Convtitle,//悬浮组件标题
-            HuiChuan.SEMSeniorNebulaBannerEditor.Convdesc,//悬浮组件描述
-            HuiChuan.SEMSeniorNebulaBannerEditor.Brand,//品牌
-            HuiChuan.SEMSeniorNebulaBannerEditor.Btn,//按钮
-            HuiChuan.SEMSeniorNebulaBannerEditor.RemAci,//悬浮按钮
-            HuiChuan.SEMSeniorNebulaBannerEditor.OnWhiteListTag,//是否出借白名单
-        };
         /// <summary>
         /// The column whose lowercased name equals resource 25744 is shown through GetPauseDesc
         /// instead of its raw value. Every other column uses ToString.

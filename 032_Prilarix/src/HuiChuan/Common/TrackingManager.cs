@@ -2,16 +2,13 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Support;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Report.Commerce;
-using QuaveNor.BelnoDex.Report.Commerce.Query;
 using QuaveNor.Ellanix;
-using static QuaveNor.Ellanix.Track;
 using log4net;
 using System;
 using System.IO;
 using System.Windows;
+using static QuaveNor.Track;
 
 namespace Prilarix.HuiChuan.Common
 {

@@ -1,11 +1,8 @@
 using Diagnostics;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Support;
 using QuaveNor;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Report.Commerce;
-using QuaveNor.BelnoDex.Report.Commerce.Query;
 using log4net;
 using System;
 using System.Runtime.Caching;

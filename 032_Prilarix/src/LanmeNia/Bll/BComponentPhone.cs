@@ -5,13 +5,13 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.LanmeNia.Common;
 using Prilarix.LanmeNia.Model;
+using Prilarix.HuiChuan.Common;
 
 
 namespace Prilarix.LanmeNia.Bll
 {
-	using LanmeNia = Prilarix.Data.V3.LanmeNia;
+	using LanmeNia = Prilarix.Data.V3.HuiChuan;
 
 	public partial class BComponentPhone
 	{
