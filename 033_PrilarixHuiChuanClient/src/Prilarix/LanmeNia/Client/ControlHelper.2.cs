@@ -49,7 +49,7 @@ namespace Prilarix.LanmeNia.Client
                 // Callers must treat a null return as "no description": any exception from
                 // building the models or from serialization is logged under this method's name and
                 // swallowed here, so nothing propagates.
-                MainWindow.logger.Error(nameof(GetJsonTable_HCAndroidApp), ex);
+                Prilarix.HuiChuan.Client.MainWindow.logger.Error(nameof(GetJsonTable_HCAndroidApp), ex);
                 return null;
             }
         }
@@ -99,7 +99,7 @@ namespace Prilarix.LanmeNia.Client
             {
                 // Failures are logged under this method's own name, so a log entry points to the
                 // detail editor rather than the plain Android app editor.
-                MainWindow.logger.Error(nameof(GetJsonTable_HCAndroidAppDetail), ex);
+                Prilarix.HuiChuan.Client.MainWindow.logger.Error(nameof(GetJsonTable_HCAndroidAppDetail), ex);
                 return null;
             }
         }
@@ -143,7 +143,7 @@ namespace Prilarix.LanmeNia.Client
             {
                 // Failures are logged under this method's own name. Null is returned instead of
                 // throwing, as with the other record types.
-                MainWindow.logger.Error(nameof(GetJsonTable_HCIosApp), ex);
+                Prilarix.HuiChuan.Client.MainWindow.logger.Error(nameof(GetJsonTable_HCIosApp), ex);
                 return null;
             }
         }
