@@ -31,6 +31,7 @@ using QuaveNor.Feed.Lanmenia;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -1,6 +1,7 @@
 using System.Windows.Controls;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Controls.AdvSearch;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -11,7 +12,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     {
         Result Result { get; }
 
-        Control.Result GetValue();
+        Result GetValue();
         void SetValue(object data);
     }
 }

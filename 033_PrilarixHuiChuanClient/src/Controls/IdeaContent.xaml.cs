@@ -12,6 +12,7 @@ using Prilarix.Control;
 using QuaveNor.Lanmenia;
 using QuaveNor.Model;
 using QuaveNor.Service;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

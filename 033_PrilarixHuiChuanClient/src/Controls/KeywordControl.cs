@@ -1,3 +1,4 @@
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 #pragma warning disable CS8600
 #pragma warning disable CS8602
 namespace Prilarix.HuiChuan.Client.Controls

@@ -14,6 +14,7 @@ using static Prilarix.Common.Extensions.EnumExtensions;
 using Prilarix.HuiChuan.Model;
 using System.Windows.Input;
 using System.Windows.Controls;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -31,6 +31,7 @@ using Microsoft.Win32;
 using CsvHelper;
 using System.Linq;
 using static Prilarix.Data.V3.HuiChuan;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

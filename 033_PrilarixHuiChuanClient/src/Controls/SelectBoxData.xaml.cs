@@ -6,6 +6,7 @@ using System.Windows.Controls.Primitives;
 using Prilarix.Common;
 using Prilarix.Control;
 using System.Runtime.CompilerServices;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

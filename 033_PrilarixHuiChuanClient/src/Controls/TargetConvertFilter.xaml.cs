@@ -3,6 +3,7 @@ using Prilarix.HuiChuan.Helper;
 using QuaveNor.Lanmenia;
 using System.Windows;
 using System.Windows.Controls;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

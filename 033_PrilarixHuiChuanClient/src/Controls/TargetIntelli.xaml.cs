@@ -1,6 +1,7 @@
 using QuaveNor.Lanmenia;
 using System.Windows;
 using System.Windows.Controls;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

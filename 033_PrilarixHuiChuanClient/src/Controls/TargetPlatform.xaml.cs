@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using Prilarix.HuiChuan.Client.Controls;
 using QuaveNor.Lanmenia;
 using Prilarix.Control;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -2,6 +2,7 @@ using Prilarix.Data;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -1,3 +1,4 @@
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     using Prilarix.Common;

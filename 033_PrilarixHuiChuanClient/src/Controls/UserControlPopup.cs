@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Threading;
 using System.ComponentModel;
 using Prilarix.Control;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -57,9 +58,32 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         /// <summary>
         /// Called on every submit-type click before any handler runs. A null result or a
-        /// non-Success state stops the click and shows an error.
+        /// non-Success state stops the click and shows an error. The older popups of this client
+        /// (UpdateBid, UpdateGender, ColumnConfig, ...) override GetValue instead, which this
+        /// default hands on.
         /// </summary>
-        public abstract IResult ResultFilter();
+        public virtual IResult ResultFilter()
+        {
+            return GetValue();
+        }
+
+        /// <summary>
+        /// The popup's value, in the form the older popups of this client give it.
+        /// </summary>
+        public virtual Result GetValue()
+        {
+            return ResultSuccess();
+        }
+
+        protected Result ResultSuccess(object data = null)
+        {
+            return new Result() { State = ResultState.Success, Data = data };
+        }
+
+        protected Result ResultFail(string message)
+        {
+            return Result.Fail(message);
+        }
 
         private JwWindowPopup _popup = null;
 

@@ -12,6 +12,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using XControls=Prilarix.Control;
 using System.ComponentModel;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 namespace Prilarix.HuiChuan.Client.Controls.ColumnSet
 {
     /// <summary>

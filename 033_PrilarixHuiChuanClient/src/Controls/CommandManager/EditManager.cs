@@ -18,6 +18,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.V3.HuiChuan;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Client.Controls.CommandManager
 {

@@ -10,6 +10,7 @@ using Prilarix.HuiChuan.Bll;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Client.Controls.CommandManager
 {

@@ -19,6 +19,7 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.Ellanix;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {

@@ -18,6 +18,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Ellanix;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {

@@ -30,12 +30,12 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorEditor
         /// <summary>
         /// 委托执行（本土化新委托类）
         /// </summary>
-        private Action<Prilarix.Common.Progress, Int64, Prilarix.HuiChuan.Common.GetExSelectedModel, Prilarix.ExControl.URLEditModel> ExEditAction = null;
+        private Action<Prilarix.Common.Progress, Int64, Prilarix.Editor.SogouSEM.Model.GetExSelectedModel, Prilarix.ExControl.URLEditModel> ExEditAction = null;
 
         /// <summary>
         /// 获取选中的数据（本土化新委托类）
         /// </summary>
-        public Func<Prilarix.ExControl.ExGridData, Prilarix.Data.V3.SearchIndex[], Prilarix.HuiChuan.Common.GetExSelectedModel> GetExSelectedModel = null;
+        public Func<Prilarix.ExControl.ExGridData, Prilarix.Data.V3.SearchIndex[], Prilarix.Editor.SogouSEM.Model.GetExSelectedModel> GetExSelectedModel = null;
         private Prilarix.ExControl.ExGridData exGridData;
         private Prilarix.Data.V3.SearchIndex[] searchIndices;
         private int MaxCount = 0;
@@ -61,7 +61,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorEditor
         /// <summary>
         ///本土新三十机型构造
         /// </summary>
-        public ModuleURLEdit(Prilarix.HuiChuan.Model.ELocalMateriayType aType, int aMaxCount, Func<Prilarix.ExControl.ExGridData, Prilarix.Data.V3.SearchIndex[], Prilarix.HuiChuan.Common.GetExSelectedModel> aGetSelectedKey, Prilarix.ExControl.ExGridData exGridData, Prilarix.Data.V3.SearchIndex[] searchIndices, Action<Prilarix.Common.Progress, Int64, Prilarix.HuiChuan.Common.GetExSelectedModel, Prilarix.ExControl.URLEditModel> aEditAction, Action aRefrsh, Prilarix.ExControl.URLEditModel aURLEditModel = null)
+        public ModuleURLEdit(Prilarix.HuiChuan.Model.ELocalMateriayType aType, int aMaxCount, Func<Prilarix.ExControl.ExGridData, Prilarix.Data.V3.SearchIndex[], Prilarix.Editor.SogouSEM.Model.GetExSelectedModel> aGetSelectedKey, Prilarix.ExControl.ExGridData exGridData, Prilarix.Data.V3.SearchIndex[] searchIndices, Action<Prilarix.Common.Progress, Int64, Prilarix.Editor.SogouSEM.Model.GetExSelectedModel, Prilarix.ExControl.URLEditModel> aEditAction, Action aRefrsh, Prilarix.ExControl.URLEditModel aURLEditModel = null)
         {
             InitializeComponent();
 

@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using ResultFail = Prilarix.ExControl.ResultFail;
+using ResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.LanmeNia.Client.Controls
 {
-    public class Result
+    public class Result : Prilarix.HuiChuan.Client.Controls.IResult
     {
         /// <summary>
         /// Readonly and created in the constructor, so Fails is never null.
@@ -31,6 +33,11 @@ namespace Prilarix.LanmeNia.Client.Controls
 
         public object Data
         { get; set; }
+
+        /// <summary>
+        /// The failures as the popup base reads them (a copy).
+        /// </summary>
+        ResultFail[] Prilarix.HuiChuan.Client.Controls.IResult.Fails => this.fails.ToArray();
 
         public static Result Fail(string message)
         {

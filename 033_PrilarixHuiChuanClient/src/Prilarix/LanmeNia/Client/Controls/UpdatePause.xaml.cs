@@ -4,6 +4,7 @@ namespace Prilarix.LanmeNia.Client.Controls
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media.Animation;
+    using UserControlPopup = Prilarix.HuiChuan.Client.Controls.UserControlPopup;
 
     public partial class UpdatePause : UserControlPopup
     {

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using Prilarix.Control;
+using UserControlPopup = Prilarix.HuiChuan.Client.Controls.UserControlPopup;
 
 namespace Prilarix.LanmeNia.Client.Controls.AdvSearch
 {

@@ -8,6 +8,7 @@ using Prilarix.LanmeNia.Model;
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.LanmeNia.Client.Controls.SeniorEditor
 {
