@@ -37,7 +37,7 @@ namespace Prilarix.HuiChuan.Client.Common
                 DeliveryMode = (EDeliveryMode)(int)dataReader2[PlanEditor.DeliveryMode],
                 OptTarget = (EOptTarget)(int)dataReader2[PlanEditor.OptTarget],
                 Delivery = (EDelivery)(int)dataReader2[PlanEditor.Delivery],
-                groupTargetUrl = Prilarix.Common.MyJson.Deserialize<List<SDK.Feed.Huichuan.Model.UrlType>>((string)dataReader2[PlanEditorObjective.GroupTargetUrl]),
+                groupTargetUrl = Prilarix.Common.MyJson.Deserialize<List<SDK.Feed.Lanmenia.Model.UrlType>>((string)dataReader2[PlanEditorObjective.GroupTargetUrl]),
                 Bids = new[]{new BidType
                 {
                     // Bid is taken as is, with no zero-to-null mapping, unlike the optional bids

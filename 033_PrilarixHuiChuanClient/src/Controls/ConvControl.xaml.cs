@@ -241,7 +241,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         }
                         foreach (var trackMode in ETrackModeList)
                         {
-                            var oldConvert = SDK.Feed.Huichuan.AdConvert.List(aAccIdList[i], trackMode);
+                            var oldConvert = SDK.Feed.Lanmenia.AdConvert.List(aAccIdList[i], trackMode);
                             if (oldConvert.Datas != null)
                             {
                                 for (int j = 0; j < oldConvert.Datas.Length; j++)
@@ -268,7 +268,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 // keys is declared once per account and never cleared, so each
                                 // call resends the items of earlier modes as well as the new ones.
                                 // The call's result is not checked.
-                                var convertAdd = SDK.Feed.Huichuan.AdConvert.List(auth, keys.ToArray());
+                                var convertAdd = SDK.Feed.Lanmenia.AdConvert.List(auth, keys.ToArray());
                             }
                         }
                     }
@@ -326,7 +326,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                  DataOperation.Modify);
                              // Datas[i] is read by index, so this relies on Add returning one
                              // result per key, in the same order as item.keys.
-                             var _ReturnArray = SDK.Feed.Huichuan.AdConvert.Add(item.accId, item.keys.ToArray());
+                             var _ReturnArray = SDK.Feed.Lanmenia.AdConvert.Add(item.accId, item.keys.ToArray());
                              if (_ReturnArray.Status == EStatus.Success)
                              {
                                  AdConvertInfo re = new AdConvertInfo();
@@ -337,7 +337,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                      // New trackings are stored locally with ConnectState 0, the
                                      // value the status filter shows as online.
                                      re.ConnectState = 0;
-                                     SDK.Feed.Huichuan.AdConvert.List(auth, new AdConvertInfo[] { re });
+                                     SDK.Feed.Lanmenia.AdConvert.List(auth, new AdConvertInfo[] { re });
                                  }
                              }
 
@@ -404,7 +404,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                          {
                              // Editing also goes through Add, not through an update call, and each
                              // result gets a new Id from the platform.
-                             var _ReturnArray = SDK.Feed.Huichuan.AdConvert.Add(item.accId, item.keys.ToArray());
+                             var _ReturnArray = SDK.Feed.Lanmenia.AdConvert.Add(item.accId, item.keys.ToArray());
                              if (_ReturnArray.Status == EStatus.Success)
                              {
                                  var auth = Auth.GetAuth(EPlatform.HuiChuan, item.accId,
@@ -418,7 +418,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                      // ConnectState 1, the value the status filter shows as
                                      // offline.
                                      re.ConnectState = 1;
-                                     SDK.Feed.Huichuan.AdConvert.List(auth, new AdConvertInfo[] { re });
+                                     SDK.Feed.Lanmenia.AdConvert.List(auth, new AdConvertInfo[] { re });
                                  }
                              }
 
@@ -545,7 +545,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                                  // All trackings for one target account are sent in a single Add
                                  // call.
-                                 var _ReturnArray = SDK.Feed.Huichuan.AdConvert.Add(item.accId, values.ToArray());
+                                 var _ReturnArray = SDK.Feed.Lanmenia.AdConvert.Add(item.accId, values.ToArray());
 
                                  if (_ReturnArray.Status != EStatus.Success)
                                  {

@@ -229,7 +229,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <param name="wildcard"></param>
         /// <param name="idea2"></param>
         /// <returns></returns>
-        private string CreateIdea(IdeaGridItem idea, MFastAdd fastAdd, int index, long accountId, List<Common.KeyValueItem> wildcard, ref IdeaEdit idea2)
+        private string CreateIdea(IdeaGridItem idea, MFastAdd fastAdd, int index, long accountId, List<Prilarix.Common.KeyValueItem> wildcard, ref IdeaEdit idea2)
         {
             string message = "";
             try

@@ -148,7 +148,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 if (rUploadToHCYun.status == ResutStatus.Success)
                                 {
                                     Cloud.ResultFileInfo model = rUploadToHCYun.body;
-                                    SDK.ReturnArray<UploadImage> rUploadImage = SDK.Feed.Huichuan.Material.UploadImage(_item.accId, new String[] { model.FileUrl });
+                                    SDK.ReturnArray<UploadImage> rUploadImage = SDK.Feed.Lanmenia.Material.UploadImage(_item.accId, new String[] { model.FileUrl });
 
                                     if (rUploadImage.Status == SDK.EStatus.Success)
                                     {

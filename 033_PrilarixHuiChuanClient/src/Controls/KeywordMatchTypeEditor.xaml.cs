@@ -9,7 +9,7 @@ using System.Collections.Generic;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
-    public partial class KeywordMatchTypeEditor : UserControlPopup, IResultFilter<SDK.Feed.Huichuan.Model.KeywordEdit>
+    public partial class KeywordMatchTypeEditor : UserControlPopup, IResultFilter<SDK.Feed.Lanmenia.Model.KeywordEdit>
     {
         /// <summary>
         /// This editor gives only a match type; the pause and CTR fields are not used by GetValue.
@@ -21,19 +21,19 @@ namespace Prilarix.HuiChuan.Client.Controls
             this.InitializeComponent();
             this.ComboBox_MatchType.SetDataSource(this.GetKeywordMatchTypeItems());
         }
-        public Result<SDK.Feed.Huichuan.Model.KeywordEdit> Result { get; private set; } = new Result<SDK.Feed.Huichuan.Model.KeywordEdit>();
+        public Result<SDK.Feed.Lanmenia.Model.KeywordEdit> Result { get; private set; } = new Result<SDK.Feed.Lanmenia.Model.KeywordEdit>();
         /// <summary>
         /// A value is always returned as success; with no selection, the match type is whatever
         /// GetSelectedKey returns for an empty choice.
         /// </summary>
-        public Result<SDK.Feed.Huichuan.Model.KeywordEdit> GetValue()
+        public Result<SDK.Feed.Lanmenia.Model.KeywordEdit> GetValue()
         {
-            return this.Result.Success(new SDK.Feed.Huichuan.Model.KeywordEdit
+            return this.Result.Success(new SDK.Feed.Lanmenia.Model.KeywordEdit
             {
                 MatchType = this.ComboBox_MatchType.GetSelectedKey<int>(),
             });
         }
-        public void SetValue(SDK.Feed.Huichuan.Model.KeywordEdit data)
+        public void SetValue(SDK.Feed.Lanmenia.Model.KeywordEdit data)
         {
             // A null MatchType passes a null key, so no specific item is picked.
             this.ComboBox_MatchType.SetSelectedByKey(data.MatchType?.ToString());

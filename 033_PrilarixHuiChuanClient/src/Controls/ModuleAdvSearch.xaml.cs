@@ -285,7 +285,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             bool isChecked = apply_All.IsChecked.Value;
             // LBidType and DeepBid stay null unless the chosen conversion has a positive deep
             // conversion type. Bid values left in hidden controls are then not returned.
-            if (convResult.Data.Tag is SDK.Feed.Huichuan.Model.AdConvertInfo conv && conv.DeepConvertType is not null && conv.DeepConvertType > 0)
+            if (convResult.Data.Tag is SDK.Feed.Lanmenia.Model.AdConvertInfo conv && conv.DeepConvertType is not null && conv.DeepConvertType > 0)
             {
                 LBidType = JwGroupBox_LBid.GetSelectedKey<int>();
                 DeepBid = Prilarix.Common.MyConvert.ToDouble(JwTextBoxNumberDecimal_DeepConvBidOpt.Value);

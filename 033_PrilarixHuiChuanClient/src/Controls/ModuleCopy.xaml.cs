@@ -233,7 +233,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             string erroMsg1 = string.Empty;
                             try
                             {
-                                var returnGroupAdd = SDK.Feed.Huichuan.Group.Add(this.TarAccountId, new SDK.Feed.Huichuan.Model.GroupEdit[] { resultGroup.Data });
+                                var returnGroupAdd = SDK.Feed.Lanmenia.Group.Add(this.TarAccountId, new SDK.Feed.Lanmenia.Model.GroupEdit[] { resultGroup.Data });
                                 if (returnGroupAdd.Status != (EStatus)0)
                                 {
                                     erroMsg1 = "新增单元失败";
@@ -301,7 +301,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         // reused for its children.
                         if (!itemPlanControl.IsPublish)
                         {
-                            Result<SDK.Feed.Huichuan.Model.PlanEdit> result1 = null;
+                            Result<SDK.Feed.Lanmenia.Model.PlanEdit> result1 = null;
                             InvokeHelper.Invoke(() =>
                             {
                                 result1 = itemPlanControl.GetValue();
@@ -325,7 +325,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 // target account.
                                 planEdit.GroupId = groupId1;
                                 //新增计划实体API
-                                var returnInfoPlanAdd = SDK.Feed.Huichuan.Plan.Add(this.TarAccountId, new SDK.Feed.Huichuan.Model.PlanEdit[] { planEdit });
+                                var returnInfoPlanAdd = SDK.Feed.Lanmenia.Plan.Add(this.TarAccountId, new SDK.Feed.Lanmenia.Model.PlanEdit[] { planEdit });
                                 if (returnInfoPlanAdd.Status != (EStatus)0)
                                 {
                                     var erroMsg1 = "新增计划失败";
@@ -408,7 +408,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 ideaEdit.Industry = null;
                                 ideaEdit.Label = null;
                             }
-                            var returnDataIdeaAdd = SDK.Feed.Huichuan.Idea.Add(this.TarAccountId, new SDK.Feed.Huichuan.Model.IdeaEdit[] { ideaEdit });
+                            var returnDataIdeaAdd = SDK.Feed.Lanmenia.Idea.Add(this.TarAccountId, new SDK.Feed.Lanmenia.Model.IdeaEdit[] { ideaEdit });
                             if (returnDataIdeaAdd.Status != (EStatus)0)
                             {
                                 var erroMsg = "新增创意失败";
@@ -479,7 +479,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             System.Threading.Thread.Sleep(100);
 
                             //创建创意
-                            Result<SDK.Feed.Huichuan.Model.IdeaEdit> resultIdea = null;
+                            Result<SDK.Feed.Lanmenia.Model.IdeaEdit> resultIdea = null;
                             // These GetValue calls read control state, so they run through the UI
                             // dispatcher.
                             InvokeHelper.Invoke(() =>
@@ -513,7 +513,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 ideaEdit.Industry = null;
                                 ideaEdit.Label = null;
                             }
-                            var returnDataIdeaAdd = SDK.Feed.Huichuan.Idea.Add(this.TarAccountId, new SDK.Feed.Huichuan.Model.IdeaEdit[] { ideaEdit });
+                            var returnDataIdeaAdd = SDK.Feed.Lanmenia.Idea.Add(this.TarAccountId, new SDK.Feed.Lanmenia.Model.IdeaEdit[] { ideaEdit });
                             if (returnDataIdeaAdd.Status != (EStatus)0)
                             {
                                 string erroMsg;
@@ -568,7 +568,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 continue;
                             }
                             //创建关键词
-                            Result<SDK.Feed.Huichuan.Model.KeywordEdit> resultKeyword = null;
+                            Result<SDK.Feed.Lanmenia.Model.KeywordEdit> resultKeyword = null;
                             InvokeHelper.Invoke(() =>
                             {
                                 resultKeyword = itemKeywordControl.GetValue();
@@ -588,7 +588,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             var keyEdit = resultKeyword.Data;
                             keyEdit.GroupId = groupId1;
                             keyEdit.PlanId = planId1;
-                            var returnDataIdeaAdd = SDK.Feed.Huichuan.Keyword.Add(this.TarAccountId, new SDK.Feed.Huichuan.Model.KeywordEdit[] { keyEdit });
+                            var returnDataIdeaAdd = SDK.Feed.Lanmenia.Keyword.Add(this.TarAccountId, new SDK.Feed.Lanmenia.Model.KeywordEdit[] { keyEdit });
                             if (returnDataIdeaAdd.Status != (EStatus)0)
                             {
                                 string erroMsg;

@@ -129,7 +129,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             var t_ModuleIdeaTitle = new ModuleIdeaTitle();
             t_ModuleIdeaTitle.Width = 400;
             t_ModuleIdeaTitle.SetAccount(TarAccountId, "");
-            t_ModuleIdeaTitle.SetValue(new Common.KeyValueItem() { Value = this.JwTextBlock_Target_IdeaTitle.Text });
+            t_ModuleIdeaTitle.SetValue(new Prilarix.Common.KeyValueItem() { Value = this.JwTextBlock_Target_IdeaTitle.Text });
             // Only a confirmed dialog changes the title. `Key` goes into the `Tag` and becomes the
             // wildcard id in `GetValue`.
             if (ShellWindow.PopupShowDialog("", t_ModuleIdeaTitle, Window.GetWindow(this)))

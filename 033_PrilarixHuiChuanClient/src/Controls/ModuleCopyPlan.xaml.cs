@@ -1221,8 +1221,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     DockPanel_TargetPackage.Visibility = Visibility.Collapsed;
                     if (targeting.Audiences != null && targeting.Audiences.Length > 0)
                     {
-                        List<SDK.Feed.Huichuan.Model.AudienceType> audiencesList = new List<SDK.Feed.Huichuan.Model.AudienceType>();
-                        List<SDK.Feed.Huichuan.Model.AudienceType> audiencesExceptList = new List<SDK.Feed.Huichuan.Model.AudienceType>();
+                        List<SDK.Feed.Lanmenia.Model.AudienceType> audiencesList = new List<SDK.Feed.Lanmenia.Model.AudienceType>();
+                        List<SDK.Feed.Lanmenia.Model.AudienceType> audiencesExceptList = new List<SDK.Feed.Lanmenia.Model.AudienceType>();
                         foreach (QuaveNor.Feed.Lanmenia.Model.AudienceType item in targeting.Audiences)
                         {
                             // Only INCLUDE and EXCLUDE modes are kept. Audiences with any other
@@ -1575,7 +1575,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 List<long> arg_audiences = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.X2iDokI5qn(this.TarAccountId, this.SourceAudiences);
                 List<long> arg_audiences_Except = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.X2iDokI5qn(this.TarAccountId, this.SourceAudiencesExcept);
-                SDK.Feed.Huichuan.Model.ImageFileInfo imageFileInfo = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.u0LDLrXRJ5(this.TarAccountId, this.SourceIdeaLogoMd5);
+                SDK.Feed.Lanmenia.Model.ImageFileInfo imageFileInfo = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.u0LDLrXRJ5(this.TarAccountId, this.SourceIdeaLogoMd5);
                 Int64 logoId = imageFileInfo == null ? 0 : imageFileInfo.Id;
                 String logoName = imageFileInfo == null ? string.Empty : imageFileInfo.Name;
                 BitmapImage bitmapImage = imageFileInfo == null ? null : dy5Hcmasin1tLe9nxU.ahl7GsQYSvWTqT8MFK.KZt7RLG9g9(imageFileInfo.FullFile);

@@ -52,7 +52,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
                     // The chosen pages replace whatever the select box held, including pages
                     // prefilled from a copied plan.
-                    List<Common.KeyValueItem> sitePages = win.Result.Data.Select(a => new Common.KeyValueItem(a.Id, a.Name, a)).ToList();
+                    List<Prilarix.Common.KeyValueItem> sitePages = win.Result.Data.Select(a => new Prilarix.Common.KeyValueItem(a.Id, a.Name, a)).ToList();
                     JwSelectBox_SitePages.SetDataSource(sitePages);
                 }
             }
@@ -98,7 +98,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 编辑方式
         /// </summary>
-        private void JwGroupBox_ChangeType_Selected(Common.KeyValueItem a)
+        private void JwGroupBox_ChangeType_Selected(Prilarix.Common.KeyValueItem a)
         {
             try
             {
@@ -125,7 +125,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 选中变化
         /// </summary>
-        private void JwGroupBox_ObjectLink_Selected(Common.KeyValueItem a)
+        private void JwGroupBox_ObjectLink_Selected(Prilarix.Common.KeyValueItem a)
         {
             try
             {
@@ -307,7 +307,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 return;
             }
             long acc = MyConvert.ToLong(a.AccountId);
-            List<Common.KeyValueItem> jfs = new List<Common.KeyValueItem>();
+            List<Prilarix.Common.KeyValueItem> jfs = new List<Prilarix.Common.KeyValueItem>();
             List<string> urls = new List<string>();
 
             if (obj.GroupTargetUrl != null && obj.GroupTargetUrl.Length > 0)
@@ -320,7 +320,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         string name = WebFilter.GetSitePage(acc, g.siteId.Value);
                         var item = new ModuleSitePageItem() { Id = g.siteId.Value, Name = name, PublicUrl = g.targetUrl };
-                        jfs.Add(new Common.KeyValueItem() { Key = g.siteId.Value.ToString(), Value = name, Tag = item });
+                        jfs.Add(new Prilarix.Common.KeyValueItem() { Key = g.siteId.Value.ToString(), Value = name, Tag = item });
                     }
                 }
                 // Entries can fill both lists; if any site page was found it wins and the typed
@@ -350,7 +350,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // A single site id with a URL is shown as one selected site page instead.
                 string name = WebFilter.GetSitePage(acc, MyConvert.ToLong(obj.SiteId));
                 var item = new ModuleSitePageItem() { Id = MyConvert.ToLong(obj.SiteId), Name = name, PublicUrl = obj.TargetUrl };
-                jfs.Add(new Common.KeyValueItem() { Key = (MyConvert.ToLong(obj.SiteId)).ToString(), Value = name, Tag = item });
+                jfs.Add(new Prilarix.Common.KeyValueItem() { Key = (MyConvert.ToLong(obj.SiteId)).ToString(), Value = name, Tag = item });
                 if (jfs.Count > 0)//已选站点
                 {
                     JwGroupBox_ObjectLink.SetSelectedByKey("1");

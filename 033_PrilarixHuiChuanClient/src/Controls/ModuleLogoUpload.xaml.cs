@@ -213,7 +213,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         item.Message = string.Empty;
                     }), null, true, DispatcherPriority.Normal);
 
-                    Return<MFileInfo> _Result = SDK.Feed.Huichuan.Material.UploadLogo(aSelItem.Aid, item.FilePath);
+                    Return<MFileInfo> _Result = SDK.Feed.Lanmenia.Material.UploadLogo(aSelItem.Aid, item.FilePath);
                     // Any status other than none is a failure. The SDK message is kept for display
                     // and the loop goes on with the next file, so one failure does not stop the
                     // rest.

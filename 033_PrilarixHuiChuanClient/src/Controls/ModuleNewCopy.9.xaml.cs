@@ -126,7 +126,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             tIdea = Task.Run(() =>
             {
                 IndexLog.Info(GetType(), "begin Get IdeaBll.Instance.RealData");
-                var list = Idea.Get(sourceContextToken, new SDK.Feed.Huichuan.Model.IdeaFilter
+                var list = Idea.Get(sourceContextToken, new SDK.Feed.Lanmenia.Model.IdeaFilter
                 {
                     Filter = new IdeaFilterFilter{  PlanId =new[]{WorkcopyRow.SourcePlanId.GetValueOrDefault()}},
                     Field = new[]
@@ -139,7 +139,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 IndexLog.Info(GetType(), "end Get IdeaBll.Instance.RealData");
                 return list.Datas;
             });
-            Task<List<SDK.Feed.Huichuan.Model.KeywordInfo>> tKeyword = null;
+            Task<List<SDK.Feed.Lanmenia.Model.KeywordInfo>> tKeyword = null;
             tKeyword = Task.Run(() =>
             {
                 // Unlike the other reads, keywords are compared on the nullable SourcePlanId
@@ -411,7 +411,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     a.Filed == ENewCopyField.Keyword && a.IsSelected == true &&
                     a.PublishStatus != ENewCopyPublishStatus.Success &&
                     planItems.Any(p => p.Key == a.ParentKey)&& a.IsFilter == false)
-                    .Select(a => a.TargetValue as SDK.Feed.Huichuan.Model.KeywordEdit).ToList();
+                    .Select(a => a.TargetValue as SDK.Feed.Lanmenia.Model.KeywordEdit).ToList();
 
                 MConsole.Info($"关键词 -> 开始创建关键词");
 
@@ -707,7 +707,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 // reset PlanId to the source plan whatever the outcome.
                                 keyword.GroupId = groupId;
                                 keyword.PlanId = planId;
-                                var ret = Keyword.Add(sourceContextToken, new SDK.Feed.Huichuan.Model.KeywordEdit[] { keyword });
+                                var ret = Keyword.Add(sourceContextToken, new SDK.Feed.Lanmenia.Model.KeywordEdit[] { keyword });
                                 if (ret.Status != EStatus.Success)
                                 {
                                     string errorMessage = "关键词创建失败";

@@ -7,7 +7,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object GetValueView()
         {
-            SDK.Feed.Huichuan.Model.UmInterestModel data = Value as SDK.Feed.Huichuan.Model.UmInterestModel;
+            SDK.Feed.Lanmenia.Model.UmInterestModel data = Value as SDK.Feed.Lanmenia.Model.UmInterestModel;
             // Both a missing model and an empty interest array show "无".
             if (data != null && data.UmInterest != null)
             {

@@ -314,8 +314,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // The package editor is built from the first selected plan's account, optimisation
                 // target and objective type. A plan that cannot be loaded opens no editor.
                 var module = new ModuleTargetPackage(tempindex[0].accId,
-                                                  (SDK.Feed.Huichuan.EOptTarget)MyConvert.ToInt((string)plan.Value[PlanEditor.OptTarget]),
-                                                  (SDK.Feed.Huichuan.EObjectiveType)MyConvert.ToInt((string)plan.Value[PlanEditor.Type]));
+                                                  (SDK.Feed.Lanmenia.EOptTarget)MyConvert.ToInt((string)plan.Value[PlanEditor.OptTarget]),
+                                                  (SDK.Feed.Lanmenia.EObjectiveType)MyConvert.ToInt((string)plan.Value[PlanEditor.Type]));
                 if (mSelectedCount == 1)
                 {
                     module.SetValue(ModuleTargetPackageId());
@@ -1404,8 +1404,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 tempValue.Region = targetings[0].region;
                 // allRegion and regionPeople are cast straight from their int values onto the
                 // enums.
-                tempValue.AllRegion = (SDK.Feed.Huichuan.ERegionType)MyConvert.ToInt(targetings[0].allRegion);
-                tempValue.RegionPeople = (SDK.Feed.Huichuan.ERegionPeople)MyConvert.ToInt(targetings[0].regionPeople);
+                tempValue.AllRegion = (SDK.Feed.Lanmenia.ERegionType)MyConvert.ToInt(targetings[0].allRegion);
+                tempValue.RegionPeople = (SDK.Feed.Lanmenia.ERegionPeople)MyConvert.ToInt(targetings[0].regionPeople);
                 return tempValue;
             }
             catch (Exception ex)

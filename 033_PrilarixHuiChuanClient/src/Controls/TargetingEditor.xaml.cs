@@ -14,13 +14,13 @@ namespace Prilarix.HuiChuan.Client.Controls
     /// <summary>
     /// TargetingEditor.xaml 的交互逻辑
     /// </summary>
-    public partial class TargetingEditor : UserControlPopup, IResultFilter<List<SelectedIndex<SDK.Feed.Huichuan.Model.PlanEdit>>>
+    public partial class TargetingEditor : UserControlPopup, IResultFilter<List<SelectedIndex<SDK.Feed.Lanmenia.Model.PlanEdit>>>
     {
         List<KeyValueItem> items = new List<KeyValueItem>();
         long lastAccount = 0;
-        SDK.Feed.Huichuan.EObjectiveType huichuanObjective = SDK.Feed.Huichuan.EObjectiveType.Web;
-        SDK.Feed.Huichuan.EOptTarget huichuanOptTarget = SDK.Feed.Huichuan.EOptTarget.showORclick;
-        SDK.Feed.Huichuan.Model.BidType hcBid = new SDK.Feed.Huichuan.Model.BidType();
+        SDK.Feed.Lanmenia.EObjectiveType huichuanObjective = SDK.Feed.Lanmenia.EObjectiveType.Web;
+        SDK.Feed.Lanmenia.EOptTarget huichuanOptTarget = SDK.Feed.Lanmenia.EOptTarget.showORclick;
+        SDK.Feed.Lanmenia.Model.BidType hcBid = new SDK.Feed.Lanmenia.Model.BidType();
         private int? AddgroupType;
         private long? fools;
         private long? planId;
@@ -120,7 +120,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
             }
         }
-        public Result<List<SelectedIndex<SDK.Feed.Huichuan.Model.PlanEdit>>> Result { get; private set; } = new Result<List<SelectedIndex<SDK.Feed.Huichuan.Model.PlanEdit>>>();
+        public Result<List<SelectedIndex<SDK.Feed.Lanmenia.Model.PlanEdit>>> Result { get; private set; } = new Result<List<SelectedIndex<SDK.Feed.Lanmenia.Model.PlanEdit>>>();
         /// <summary>
         /// The popup's result is whatever GetValue builds; failures come back as a failed Result
         /// and are not thrown.
@@ -129,11 +129,11 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             return GetValue();
         }
-        public Result<List<SelectedIndex<SDK.Feed.Huichuan.Model.PlanEdit>>> GetValue()
+        public Result<List<SelectedIndex<SDK.Feed.Lanmenia.Model.PlanEdit>>> GetValue()
         {
             //追踪代码
             TrackingManager.ClickAsync(ETrackCode.PlanOptProgramCreateType, 1014001, "操作", "完成");
-            Result<List<SelectedIndex<SDK.Feed.Huichuan.Model.PlanEdit>>> result;
+            Result<List<SelectedIndex<SDK.Feed.Lanmenia.Model.PlanEdit>>> result;
             try
             {
                 // Without an account there is no lastAccount to attach the edit to, so the result
@@ -173,18 +173,18 @@ namespace Prilarix.HuiChuan.Client.Controls
                 List<string> mENWords = TargetControl_SearTarget.mNegativeWord?.ExactNegativeWords?.words;
 
                 var target = result1.Data;
-                item.Targetings = new List<SDK.Feed.Huichuan.Model.Targeting> { target };
+                item.Targetings = new List<SDK.Feed.Lanmenia.Model.Targeting> { target };
 
                 // The bid, budget, schedule and other fields come from a freshly constructed
                 // ModulePlanEditItem, so only the targeting, delivery mode and negative words
                 // carry values entered here.
-                var modulePlanEditItem = new SDK.Feed.Huichuan.Model.PlanEdit()
+                var modulePlanEditItem = new SDK.Feed.Lanmenia.Model.PlanEdit()
                 {
                     Bids = new[] { item.BidType },
                     Budget = item.Budget,
                     ChargeType = item.ChargeType,
                     Delivery = item.Delivery,
-                    DeliveryMode = (SDK.Feed.Huichuan.EDeliveryMode)(varDeliveryMode.ToInt()),
+                    DeliveryMode = (SDK.Feed.Lanmenia.EDeliveryMode)(varDeliveryMode.ToInt()),
                     EnableAnxt = item.enableAnxt,
                     Index = 0,
                     OptTarget = item.OptTarget,
@@ -199,8 +199,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 };
                 // The edit is tied to lastAccount, the account most recently chosen, rather than
                 // being read from the combo again.
-                var value = new SelectedIndex<SDK.Feed.Huichuan.Model.PlanEdit>(8, this.lastAccount, new List<SDK.Feed.Huichuan.Model.PlanEdit> { modulePlanEditItem });
-                result = this.Result.Success(new List<SelectedIndex<SDK.Feed.Huichuan.Model.PlanEdit>> { value });
+                var value = new SelectedIndex<SDK.Feed.Lanmenia.Model.PlanEdit>(8, this.lastAccount, new List<SDK.Feed.Lanmenia.Model.PlanEdit> { modulePlanEditItem });
+                result = this.Result.Success(new List<SelectedIndex<SDK.Feed.Lanmenia.Model.PlanEdit>> { value });
             }
             catch (Exception ex)
             {
@@ -214,17 +214,17 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// Only data[0].keys[0] is used; empty lists raise an exception that the catch below logs,
         /// leaving the popup partly set.
         /// </summary>
-        public void SetValue(List<SelectedIndex<SDK.Feed.Huichuan.Model.PlanEdit>> data)
+        public void SetValue(List<SelectedIndex<SDK.Feed.Lanmenia.Model.PlanEdit>> data)
         {
             try
             {
                 // Search selects index 1 and Smart index 0; any other mode keeps the current
                 // selection, and the panel visibility follows that index.
-                if (data[0].keys[0].DeliveryMode == SDK.Feed.Huichuan.EDeliveryMode.Search)
+                if (data[0].keys[0].DeliveryMode == SDK.Feed.Lanmenia.EDeliveryMode.Search)
                 {
                     JwGroupBox_DeliveryMode.SelectedIndex = 1;
                 }
-                else if (data[0].keys[0].DeliveryMode == SDK.Feed.Huichuan.EDeliveryMode.Smart)
+                else if (data[0].keys[0].DeliveryMode == SDK.Feed.Lanmenia.EDeliveryMode.Smart)
                 {
                     JwGroupBox_DeliveryMode.SelectedIndex = 0;
                 }
@@ -255,13 +255,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // ConditionChanged is raised before the targeting is loaded, so the controls are
                 // already set up for the account when they receive the value.
                 TargetEvent.ConditionChanged(lastAccount, huichuanOptTarget, huichuanObjective);
-                if (dataItem.DeliveryMode == SDK.Feed.Huichuan.EDeliveryMode.Smart)
+                if (dataItem.DeliveryMode == SDK.Feed.Lanmenia.EDeliveryMode.Smart)
                 {
                     // Only the first targeting is loaded, into the control that matches the stored
                     // delivery mode.
                     TargetControl_Target.SetValue(dataItem.Targetings[0]);
                 }
-                else if (dataItem.DeliveryMode == SDK.Feed.Huichuan.EDeliveryMode.Search)
+                else if (dataItem.DeliveryMode == SDK.Feed.Lanmenia.EDeliveryMode.Search)
                 {
                     TargetControl_SearTarget.SetValue(dataItem.Targetings[0]);
                 }

@@ -88,7 +88,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                                 if (!data.Content.Pic1Img.Contains(COnQgr0X2W.ToString().Trim()))
                                 {
                                     MFileItem fileItem = BIdea.GetImageFileItem(COnQgr0X2W, data.Content.Pic1Img);
-                                    ReturnArray<QuaveNor.Feed.Lanmenia.Model.UploadImage> returnObj = SDK.Feed.Huichuan.Material.UploadImageInfo(COnQgr0X2W, new string[1] { data.Content.Pic1Img }, new string[1] { fileItem.FileMd5 }, new string[1] { fileItem.Extension });
+                                    ReturnArray<QuaveNor.Feed.Lanmenia.Model.UploadImage> returnObj = SDK.Feed.Lanmenia.Material.UploadImageInfo(COnQgr0X2W, new string[1] { data.Content.Pic1Img }, new string[1] { fileItem.FileMd5 }, new string[1] { fileItem.Extension });
                                     // If the image upload fails, the local address is left in
                                     // place and the creative is still sent with it.
                                     if (returnObj.Datas != null && returnObj.Status == EStatus.成功)
@@ -107,7 +107,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                                 if (!data.Content.Pic1Img.Contains(COnQgr0X2W.ToString().Trim()))
                                 {
                                     MFileItem fileItem = BIdea.GetImageFileItem(COnQgr0X2W, data.Content.Pic1Img);
-                                    ReturnArray<QuaveNor.Feed.Lanmenia.Model.UploadImage> returnObj = SDK.Feed.Huichuan.Material.UploadImageInfo(COnQgr0X2W, new string[1] { data.Content.Pic1Img }, new string[1] { fileItem.FileMd5 }, new string[1] { fileItem.Extension });
+                                    ReturnArray<QuaveNor.Feed.Lanmenia.Model.UploadImage> returnObj = SDK.Feed.Lanmenia.Material.UploadImageInfo(COnQgr0X2W, new string[1] { data.Content.Pic1Img }, new string[1] { fileItem.FileMd5 }, new string[1] { fileItem.Extension });
                                     if (returnObj.Datas != null && returnObj.Status == EStatus.成功)
                                     {
                                         data.Content.Pic1Img = returnObj.Datas[0].HcImageUrl;
@@ -116,7 +116,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                                 if (!data.Content.Pic2Img.Contains(COnQgr0X2W.ToString().Trim()))
                                 {
                                     MFileItem fileItem = BIdea.GetImageFileItem(COnQgr0X2W, data.Content.Pic2Img);
-                                    ReturnArray<QuaveNor.Feed.Lanmenia.Model.UploadImage> returnObj = SDK.Feed.Huichuan.Material.UploadImageInfo(COnQgr0X2W, new string[1] { data.Content.Pic2Img }, new string[1] { fileItem.FileMd5 }, new string[1] { fileItem.Extension });
+                                    ReturnArray<QuaveNor.Feed.Lanmenia.Model.UploadImage> returnObj = SDK.Feed.Lanmenia.Material.UploadImageInfo(COnQgr0X2W, new string[1] { data.Content.Pic2Img }, new string[1] { fileItem.FileMd5 }, new string[1] { fileItem.Extension });
                                     if (returnObj.Datas != null && returnObj.Status == EStatus.成功)
                                     {
                                         data.Content.Pic2Img = returnObj.Datas[0].HcImageUrl;

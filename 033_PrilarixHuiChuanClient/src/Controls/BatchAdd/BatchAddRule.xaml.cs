@@ -19,16 +19,16 @@ namespace Prilarix.HuiChuan.Client.Controls.BatchAdd
     /// </summary>
     public partial class BatchAddRule : UserControlPopup, IResultFilter<ModuleBatchAddRule>
     {
-        private SDK.Feed.Huichuan.EObjectiveType _objectiveType = SDK.Feed.Huichuan.EObjectiveType.MarketProducts;
-        private SDK.Feed.Huichuan.EObjectiveType ObjectiveType
+        private SDK.Feed.Lanmenia.EObjectiveType _objectiveType = SDK.Feed.Lanmenia.EObjectiveType.MarketProducts;
+        private SDK.Feed.Lanmenia.EObjectiveType ObjectiveType
         {
             get { return _objectiveType; }
             set { _objectiveType = value; }
         }
-        public event Action<SDK.Feed.Huichuan.EObjectiveType> ObjectiveTypeChangedEvent;
+        public event Action<SDK.Feed.Lanmenia.EObjectiveType> ObjectiveTypeChangedEvent;
 
-        private SDK.Feed.Huichuan.EOptTarget _optTarget = SDK.Feed.Huichuan.EOptTarget.CreateAndOldAd;
-        private SDK.Feed.Huichuan.EOptTarget OptTarget
+        private SDK.Feed.Lanmenia.EOptTarget _optTarget = SDK.Feed.Lanmenia.EOptTarget.CreateAndOldAd;
+        private SDK.Feed.Lanmenia.EOptTarget OptTarget
         {
             get { return _optTarget; }
             set { _optTarget = value; }
@@ -57,7 +57,7 @@ namespace Prilarix.HuiChuan.Client.Controls.BatchAdd
                         return false;
                     // Only the first selected item's key is used, read as the numeric value of
                     // EOptTarget.
-                    var key = (SDK.Feed.Huichuan.EOptTarget)a[0].Key.ToInt();
+                    var key = (SDK.Feed.Lanmenia.EOptTarget)a[0].Key.ToInt();
 
                     // Listeners are told before the field changes, so during the call they still
                     // see the old target through this control.
@@ -75,7 +75,7 @@ namespace Prilarix.HuiChuan.Client.Controls.BatchAdd
             // prompt, for example when SetValue sets it.
             this.JwGroupBox_TargetType.Selected += (a) =>
             {
-                this.OptTarget = (SDK.Feed.Huichuan.EOptTarget)JwGroupBox_TargetType.GetSelectedKey().ToInt();
+                this.OptTarget = (SDK.Feed.Lanmenia.EOptTarget)JwGroupBox_TargetType.GetSelectedKey().ToInt();
             };
 
             // Same gate as the conversion target: no prompt while restoring, empty is refused, and
@@ -89,7 +89,7 @@ namespace Prilarix.HuiChuan.Client.Controls.BatchAdd
                     if (JwMessageBox.Show("请确认是否要修改成，建议先保存现有草稿", "操作确认", JwMessageBoxButton.OKCancel) != System.Windows.MessageBoxResult.Yes)
                         return false;
                     // The key is the numeric value of EObjectiveType, as written by SetValue.
-                    var key = (SDK.Feed.Huichuan.EObjectiveType)a[0].Key.ToInt();
+                    var key = (SDK.Feed.Lanmenia.EObjectiveType)a[0].Key.ToInt();
 
                     this.ObjectiveTypeChangedEvent?.Invoke(key);
                     this.ObjectiveType = key;
@@ -103,7 +103,7 @@ namespace Prilarix.HuiChuan.Client.Controls.BatchAdd
             };
             this.JwGroupBox_ObjectType.Selected += (a) =>
             {
-                this.ObjectiveType = (SDK.Feed.Huichuan.EObjectiveType)JwGroupBox_ObjectType.GetSelectedKey().ToInt();
+                this.ObjectiveType = (SDK.Feed.Lanmenia.EObjectiveType)JwGroupBox_ObjectType.GetSelectedKey().ToInt();
             };
         }
 

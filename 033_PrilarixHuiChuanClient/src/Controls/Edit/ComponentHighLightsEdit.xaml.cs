@@ -17,6 +17,7 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Ellanix;
 using QuaveNor.Feed.Lanmenia;
+using LIFOTaskTimer = Prilarix.Editor.SogouSEM.Helper.LIFOTaskTimer;
 
 namespace  Prilarix.HuiChuan.Client.Controls.Edit
 {

@@ -20,6 +20,7 @@ using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.Ellanix;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using LIFOTaskTimer = Prilarix.Editor.SogouSEM.Helper.LIFOTaskTimer;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {

@@ -22,6 +22,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using QuaveNor.Ellanix.V4;
+using LIFOTaskTimer = Prilarix.Editor.SogouSEM.Helper.LIFOTaskTimer;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {

@@ -32,7 +32,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Keyword
     /// <summary>
     /// 是否暂停
     /// </summary>
-    public SDK.Feed.Huichuan.EPaused Pause { get; set; }
+    public SDK.Feed.Lanmenia.EPaused Pause { get; set; }
 
     /// <summary>
     /// planid

@@ -10,7 +10,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
     /// <summary>
     /// KeywordEditor.xaml 的交互逻辑
     /// </summary>
-    public partial class KeywordEditor : UserControlPopup, IResultFilter<SDK.Feed.Huichuan.Model.KeywordEdit>
+    public partial class KeywordEditor : UserControlPopup, IResultFilter<SDK.Feed.Lanmenia.Model.KeywordEdit>
     {
         /// <summary>
         /// Bid threshold of the plan, passed unchanged to the keyword validator in GetValue.
@@ -24,11 +24,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             _priceThreshold = planprice;
             ComboBox_MatchType.SetDataSource(GetMatchTypeSource());
         }
-        public Prilarix.Common.Result<SDK.Feed.Huichuan.Model.KeywordEdit> Result { get; private set; } = new Prilarix.Common.Result<SDK.Feed.Huichuan.Model.KeywordEdit>();
+        public Prilarix.Common.Result<SDK.Feed.Lanmenia.Model.KeywordEdit> Result { get; private set; } = new Prilarix.Common.Result<SDK.Feed.Lanmenia.Model.KeywordEdit>();
 
-        public Prilarix.Common.Result<SDK.Feed.Huichuan.Model.KeywordEdit> GetValue()
+        public Prilarix.Common.Result<SDK.Feed.Lanmenia.Model.KeywordEdit> GetValue()
         {
-            var model = new SDK.Feed.Huichuan.Model.KeywordEdit();
+            var model = new SDK.Feed.Lanmenia.Model.KeywordEdit();
             // More than one line is stored as a JSON array of the lines; a single line is stored
             // as plain text.
             if (TextBox_Word.GetLinesText(true).Count > 1)
@@ -61,7 +61,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             return Result.Success(model);
         }
 
-        public void SetValue(SDK.Feed.Huichuan.Model.KeywordEdit data)
+        public void SetValue(SDK.Feed.Lanmenia.Model.KeywordEdit data)
         {
             TextBox_Word.Text = data.Keyword;
             // A keyword that parses as a JSON list of strings is shown joined by commas; plain

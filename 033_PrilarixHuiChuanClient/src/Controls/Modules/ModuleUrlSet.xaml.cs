@@ -66,7 +66,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             }
         }
 
-        private void JwGroupBox_Method_Selected(Common.KeyValueItem item)
+        private void JwGroupBox_Method_Selected(Prilarix.Common.KeyValueItem item)
         {
             // Method keys: "0" shows the whole-text editor, "2" the append-parameter panel, and
             // any other key the keyword-replace panel.

@@ -710,7 +710,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                     var target = result.Data;
                     target.ObjectiveType = objType;
                     target.OptTarget = item.OptTarget;
-                    item.Targetings = new List<SDK.Feed.Huichuan.Model.Targeting> { target };
+                    item.Targetings = new List<SDK.Feed.Lanmenia.Model.Targeting> { target };
                 }
                 else if (createType == HuichuanConst.OneClickCreate)
                 {
@@ -722,7 +722,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                     var target = result.Data;
                     target.ObjectiveType = objType;
                     target.OptTarget = item.OptTarget;
-                    item.Targetings = new List<SDK.Feed.Huichuan.Model.Targeting> { target };
+                    item.Targetings = new List<SDK.Feed.Lanmenia.Model.Targeting> { target };
                 }
 
                 var planEdits = new List<PlanEdit>();

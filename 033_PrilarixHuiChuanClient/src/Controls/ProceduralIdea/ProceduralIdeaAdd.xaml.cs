@@ -256,7 +256,7 @@ namespace Prilarix.HuiChuan.Client.Controls.ProceduralIdea
         #endregion
 
         #region 添加各种创意对象
-        private void JwButton_Type_Selected(Common.KeyValueItem a)
+        private void JwButton_Type_Selected(Prilarix.Common.KeyValueItem a)
         {
             try
             {

@@ -73,7 +73,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         /// <summary>
         /// 展示方式
         /// </summary>
-        public SDK.Feed.Huichuan.EShowMode ShowMode { get; set; }
+        public SDK.Feed.Lanmenia.EShowMode ShowMode { get; set; }
         /// <summary>
         /// 创意标签
         /// </summary>

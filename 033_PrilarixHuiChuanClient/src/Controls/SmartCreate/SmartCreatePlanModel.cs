@@ -31,7 +31,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         /// <summary>
         /// 投放速度
         /// </summary>
-        public SDK.Feed.Huichuan.EDelivery EDelivery { get; set; }
+        public SDK.Feed.Lanmenia.EDelivery EDelivery { get; set; }
 
         /// <summary>
         /// 为空使用通投
@@ -101,7 +101,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         /// <param name="aPlanEdit"></param>
         /// <param name="aOptTarget"></param>
         /// <returns></returns>
-        public SDK.Feed.Huichuan.Model.PlanEdit SetPlanEdit(SDK.Feed.Huichuan.Model.PlanEdit aPlanEdit, SDK.Feed.Huichuan.EOptTarget aOptTarget)
+        public SDK.Feed.Lanmenia.Model.PlanEdit SetPlanEdit(SDK.Feed.Lanmenia.Model.PlanEdit aPlanEdit, SDK.Feed.Lanmenia.EOptTarget aOptTarget)
         {
             // If aPlanEdit is null, a new request is created and filled; the caller must use the
             // return value to see it.
@@ -109,7 +109,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             {
                 if (aPlanEdit == null)
                 {
-                    aPlanEdit = new SDK.Feed.Huichuan.Model.PlanEdit();
+                    aPlanEdit = new SDK.Feed.Lanmenia.Model.PlanEdit();
                 }
 
                 //推广目标
@@ -159,9 +159,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 // 初始化赋值。
                 if (aPlanEdit.Bids == null)
                 {
-                    aPlanEdit.Bids = new SDK.Feed.Huichuan.Model.BidType[]
+                    aPlanEdit.Bids = new SDK.Feed.Lanmenia.Model.BidType[]
                     {
-                        new SDK.Feed.Huichuan.Model.BidType()
+                        new SDK.Feed.Lanmenia.Model.BidType()
                     };
 
                     // The default bid and SkipFirstStage are set only when the request arrived
@@ -169,12 +169,12 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                     // from the fields overwritten below.
                     aPlanEdit.Bids[0].Bid = BPlanEditorBidType.DefaultBid(aOptTarget);
                     // SkipFirstStage is 1 only for AcquireDeepConvert and 0 for every other goal.
-                    aPlanEdit.Bids[0].SkipFirstStage = aOptTarget== SDK.Feed.Huichuan.EOptTarget.AcquireDeepConvert ? 1 : 0;
+                    aPlanEdit.Bids[0].SkipFirstStage = aOptTarget== SDK.Feed.Lanmenia.EOptTarget.AcquireDeepConvert ? 1 : 0;
                 }
                 
 
                 // 初始化流量获取价格
-                if (aOptTarget == SDK.Feed.Huichuan.EOptTarget.AcquisitionTraffic)
+                if (aOptTarget == SDK.Feed.Lanmenia.EOptTarget.AcquisitionTraffic)
                 {
                     // The saved keyword bid replaces the default only for AcquisitionTraffic;
                     // other goals keep the bid from DefaultBid or from the incoming request.
@@ -182,7 +182,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 }
 
                 // 设置 OptBid 参数
-                if (aOptTarget == SDK.Feed.Huichuan.EOptTarget.AcquireDeepConvert)
+                if (aOptTarget == SDK.Feed.Lanmenia.EOptTarget.AcquireDeepConvert)
                 {
                     // The conversion bid, deep strategy and deep bid are copied only for
                     // AcquireDeepConvert, and nulls here overwrite any earlier values.

@@ -61,7 +61,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
         /// 素材类型组选中事件
         /// </summary>
         /// <param name="a"></param>
-        private void JwGroupBox_ProceduralIdea_Selected(Common.KeyValueItem a)
+        private void JwGroupBox_ProceduralIdea_Selected(Prilarix.Common.KeyValueItem a)
         {
             try
             {

@@ -7,10 +7,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using Prilarix.HuiChuan.Client.Controls;
+using UserControlPopup = Prilarix.HuiChuan.Client.Controls.UserControlPopup;
+using IResult = Prilarix.HuiChuan.Client.Controls.IResult;
 
 namespace Prilarix.LanmeNia.Client.Controls
 {
-    public partial class ModuleScheduleNew : UserControlPopup, IResultFilter<ModuleScheduleValue>
+    public partial class ModuleScheduleNew : UserControlPopup, Prilarix.HuiChuan.Client.Controls.IResultFilter<ModuleScheduleValue>
     {
         #region 属性
 
