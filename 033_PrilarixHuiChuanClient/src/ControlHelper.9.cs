@@ -381,7 +381,7 @@ namespace Prilarix.HuiChuan.Client
             {
                 // The failure is logged at error level with the exception attached, so the stack
                 // trace survives even though the caller receives only null.
-                WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(2198), ex);
+                ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(2198), ex);
                 // Null is the sole sign of failure here, because the exception is not rethrown.
                 return null;
             }

@@ -8,6 +8,7 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Model;
 using static Prilarix.Data.V3.HuiChuan;
+using PlanEdit = QuaveNor.Feed.Lanmenia.Model.PlanEdit;
 
 namespace Prilarix.HuiChuan.Client
 {

@@ -14,6 +14,7 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.HuiChuan.Client.Controls;
 using Newtonsoft.Json;
+using ELocalMateriayType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
 namespace Prilarix.HuiChuan.Client.Common
 {

@@ -20,6 +20,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using static Prilarix.Data.V3.HuiChuan;
+using ELocalMateriayType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
 namespace Prilarix.HuiChuan.Client.Common
 {

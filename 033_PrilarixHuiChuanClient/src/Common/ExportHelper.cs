@@ -23,6 +23,7 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor.Ellanix;
 
 using Microsoft.Win32;
+using ELocalMateriayType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
 namespace Prilarix.HuiChuan.Client.Common
 {

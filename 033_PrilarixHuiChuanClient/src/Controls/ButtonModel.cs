@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using GHNq0XPexM8iHBgsEQ;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -18,6 +18,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading;
 using static Prilarix.Data.V3.HuiChuan;
+using Account = QuaveNor.Ellanix.Account;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

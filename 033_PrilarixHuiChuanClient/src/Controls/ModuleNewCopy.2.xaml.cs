@@ -31,6 +31,7 @@ using Canvas = System.Windows.Controls.Canvas;
 using System.Windows.Documents.DocumentStructures;
 using Prilarix.Data.V3.HuiChuan.Exts;
 using HcPlatformEntity = QuaveNor.Feed.Lanmenia.Model.V3.PlatformsType;
+using GroupEdit = QuaveNor.Feed.Lanmenia.Model.GroupEdit;
 
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -15,6 +15,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using IdeaEdit = QuaveNor.Feed.Lanmenia.Model.IdeaEdit;
+using PlanEdit = QuaveNor.Feed.Lanmenia.Model.PlanEdit;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -15,6 +15,8 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using MessageBox = MetroWindow.MessageBox;
+using EAKnHDoFpCx18i0gdb;
+using GHNq0XPexM8iHBgsEQ;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -124,7 +126,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(74764), ex);
+                ClientLog.Logger.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(74764), ex);
             }
         }
 
@@ -220,7 +222,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(74818), ex);
+                ClientLog.Logger.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(74818), ex);
             }
         }
 
@@ -240,7 +242,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(74846), ex);
+                ClientLog.Logger.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(74846), ex);
                 return ObjectiveModel.DefaultModel();
             }
         }
@@ -257,7 +259,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(74876), ex);
+                ClientLog.Logger.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(74876), ex);
             }
         }
 
@@ -280,7 +282,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(72274), ex);
+                ClientLog.Logger.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(72274), ex);
                 return Result.Fail(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(35514));
             }
         }
@@ -328,7 +330,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(72328), ex);
+                ClientLog.Logger.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(72328), ex);
             }
         }
 
@@ -351,7 +353,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(74902), ex);
+                ClientLog.Logger.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(74902), ex);
             }
         }
     }

@@ -25,6 +25,7 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Ellanix;
 using HcData = Prilarix.Data.V3.HuiChuan;
 using MLog = Prilarix.Common.MLog;
+using IResult = Prilarix.HuiChuan.Client.Controls.IResult;
 
 namespace Prilarix.HuiChuan.Client.Helpers
 {

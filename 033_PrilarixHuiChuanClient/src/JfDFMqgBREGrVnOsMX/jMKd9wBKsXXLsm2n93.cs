@@ -12,6 +12,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using GroupEdit = QuaveNor.Feed.Lanmenia.Model.GroupEdit;
+using Objective = QuaveNor.Feed.Lanmenia.Model.Objective;
 
 namespace JfDFMqgBREGrVnOsMX
 {
@@ -66,7 +68,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8306), ex);
+				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8306), ex);
 			}
 			return apps;
 		}
@@ -113,7 +115,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8350), ex);
+				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8350), ex);
 			}
 			return packages;
 		}
@@ -139,7 +141,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8350), ex);
+				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8350), ex);
 			}
 			return result;
 		}
@@ -180,7 +182,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8402), ex);
+				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8402), ex);
 				return null;
 			}
 		}
@@ -221,7 +223,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8448), ex);
+				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8448), ex);
 			}
 			return apps;
 		}
@@ -244,7 +246,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8484), ex);
+				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8484), ex);
 				return null;
 			}
 		}
@@ -285,7 +287,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8484), ex);
+				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8484), ex);
 				return null;
 			}
 		}
@@ -384,7 +386,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8.Vxj7KMKo8n.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8522), ex);
+				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8522), ex);
 				return null;
 			}
 		}

@@ -9,6 +9,7 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using EAKnHDoFpCx18i0gdb;
+using GHNq0XPexM8iHBgsEQ;
 
 namespace JfDFMqgBREGrVnOsMX
 {

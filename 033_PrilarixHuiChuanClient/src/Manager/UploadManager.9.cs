@@ -11,7 +11,7 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 using ExtendStart = Prilarix.Data.V3.HuiChuan;
-using Log = EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8;
+using Log = EAKnHDoFpCx18i0gdb.ClientLog;
 namespace Prilarix.HuiChuan.Client.Manager
 {
     public partial class UploadManager
@@ -168,7 +168,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                             var videoId = videoIdCmd.ExecuteScalar(IlYQNUbRNj);
                             if (videoId == null)
                             {
-                                Log.Info.Error($"上传视频地址：{v.VideoOnlineUrl}失败，请重新上传。");
+                                Log.Logger.Error($"上传视频地址：{v.VideoOnlineUrl}失败，请重新上传。");
                                 return null;
                             }
                             pv.c_video_id_video_1 = videoId.ToString();
@@ -197,14 +197,14 @@ namespace Prilarix.HuiChuan.Client.Manager
                             var videoUrl = videoUrlCmd.ExecuteScalar(IlYQNUbRNj);
                             if (videoUrl == null)
                             {
-                                Log.Info.Error($"上传视频地址：{pv.c_video_id_video_1}失败，请重新上传。");
+                                Log.Logger.Error($"上传视频地址：{pv.c_video_id_video_1}失败，请重新上传。");
                                 return null;
                             }
                             pv.c_video_video_1 = videoUrl.ToString();
                         }
                         else
                         {
-                            Log.Info.Error($"素材上传失败{COnQgr0X2W}:{MyJson.SerializeObject(v)}");
+                            Log.Logger.Error($"素材上传失败{COnQgr0X2W}:{MyJson.SerializeObject(v)}");
                             return null;
                         }
                         // A VideoStyle that cannot be converted becomes style 0.
@@ -321,7 +321,7 @@ namespace Prilarix.HuiChuan.Client.Manager
             catch (Exception ex)
             {
                 // An exception is logged and reported as Fail.
-                Log.Info.Error("搜索想法任务上传出现错误", ex);
+                Log.Logger.Error("搜索想法任务上传出现错误", ex);
             }
             return ProgressState.Fail;
         }
@@ -404,7 +404,7 @@ namespace Prilarix.HuiChuan.Client.Manager
             {
                 // Exceptions are logged and swallowed, so the caller sees only the counts already
                 // written to the logger.
-                Log.Info.Error("修改搜索想法出现异常", ex);
+                Log.Logger.Error("修改搜索想法出现异常", ex);
             }
         }
     }

@@ -29,6 +29,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
+using GHNq0XPexM8iHBgsEQ;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -33,6 +33,7 @@ using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
     /// <summary>

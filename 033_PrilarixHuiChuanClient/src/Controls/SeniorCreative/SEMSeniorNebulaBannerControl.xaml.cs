@@ -27,7 +27,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using ClientSettings = dy5Hcmasin1tLe9nxU.ahl7GsQYSvWTqT8MFK;
-using LogSource = EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8;
+using LogSource = EAKnHDoFpCx18i0gdb.ClientLog;
 using MessagePrompt = rwh8FDL5h30Rh3Pfjk.htoK3vM2GpGB97r5bR;
 using TextResources = GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI;
 
@@ -81,7 +81,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(19634), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(19634), exception);
 			}
 		}
 
@@ -272,7 +272,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			{
 				column = null;
 				filter = null;
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(19872), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(19872), exception);
 			}
 		}
 
@@ -317,7 +317,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(24202), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(24202), exception);
 				return val;
 			}
 		}
@@ -479,7 +479,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(20046), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(20046), exception);
 			}
 		}
 
@@ -495,7 +495,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(exception);
+				LogSource.Logger.Error(exception);
 			}
 		}
 
@@ -507,7 +507,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(exception);
+				LogSource.Logger.Error(exception);
 			}
 		}
 
@@ -519,7 +519,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(exception);
+				LogSource.Logger.Error(exception);
 			}
 		}
 
@@ -531,7 +531,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(exception);
+				LogSource.Logger.Error(exception);
 			}
 		}
 
@@ -543,7 +543,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(exception);
+				LogSource.Logger.Error(exception);
 			}
 		}
 
@@ -555,7 +555,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(exception);
+				LogSource.Logger.Error(exception);
 			}
 		}
 
@@ -567,7 +567,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(exception);
+				LogSource.Logger.Error(exception);
 			}
 		}
 
@@ -579,7 +579,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(exception);
+				LogSource.Logger.Error(exception);
 			}
 		}
 
@@ -591,7 +591,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(exception);
+				LogSource.Logger.Error(exception);
 			}
 		}
 
@@ -630,7 +630,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(66942), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(66942), exception);
 			}
 		}
 
@@ -651,7 +651,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(24506), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(24506), exception);
 			}
 		}
 
@@ -670,7 +670,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(24932), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(24932), exception);
 			}
 		}
 
@@ -692,7 +692,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(71220), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(71220), exception);
 				return null;
 			}
 		}
@@ -711,7 +711,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				Column val2 = list.Find((Column a) => a.Name.Equals(propertyName));
 				if (val2 == null)
 				{
-					LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(138460) + propertyName + TextResources.RCI7UiLdhuU(138478));
+					LogSource.Logger.Error(TextResources.RCI7UiLdhuU(138460) + propertyName + TextResources.RCI7UiLdhuU(138478));
 				}
 				else
 				{
@@ -729,7 +729,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(24878), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(24878), exception);
 			}
 		}
 
@@ -813,7 +813,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(110220), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(110220), exception);
 				return 0;
 			}
 		}
@@ -833,7 +833,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(24730), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(24730), exception);
 			}
 		}
 
@@ -852,7 +852,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(24372), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(24372), exception);
 			}
 		}
 
@@ -889,7 +889,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(24664), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(24664), exception);
 			}
 		}
 
@@ -916,7 +916,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(24592), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(24592), exception);
 			}
 		}
 
@@ -988,7 +988,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(66654), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(66654), exception);
 			}
 		}
 
@@ -1012,7 +1012,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(110030), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(110030), exception);
 			}
 		}
 
@@ -1036,7 +1036,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(66552), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(66552), exception);
 			}
 		}
 
@@ -1114,7 +1114,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(20370), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(20370), exception);
 				return null;
 			}
 		}
@@ -1139,7 +1139,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(20434), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(20434), exception);
 			}
 			return list;
 		}
@@ -1231,7 +1231,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(25180), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(25180), exception);
 			}
 		}
 
@@ -1318,7 +1318,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(SearchUnique + TextResources.RCI7UiLdhuU(21236), exception);
+				LogSource.Logger.Error(SearchUnique + TextResources.RCI7UiLdhuU(21236), exception);
 			}
 		}
 
@@ -1355,7 +1355,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(SearchUnique + TextResources.RCI7UiLdhuU(21362), exception);
+				LogSource.Logger.Error(SearchUnique + TextResources.RCI7UiLdhuU(21362), exception);
 			}
 		}
 
@@ -1369,7 +1369,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(SearchUnique + TextResources.RCI7UiLdhuU(21466), exception);
+				LogSource.Logger.Error(SearchUnique + TextResources.RCI7UiLdhuU(21466), exception);
 			}
 		}
 
@@ -1418,7 +1418,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(25240), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(25240), exception);
 			}
 		}
 
@@ -1476,7 +1476,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(138642), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(138642), exception);
 			}
 		}
 
@@ -1491,14 +1491,14 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				string name2 = ControlHelper.GetName(name);
 				if (!mColumnName.TryGetValue(name2, out SqlColumn value))
 				{
-					LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(138670) + name2 + TextResources.RCI7UiLdhuU(138478));
+					LogSource.Logger.Error(TextResources.RCI7UiLdhuU(138670) + name2 + TextResources.RCI7UiLdhuU(138478));
 					return;
 				}
 				Prilarix.HuiChuan.Client.Controls.CommandManager.EditManager.EditBatchMethod(value.Column, data, GetSelectedCount, GetSelectedIndexes, RefreshAndReloadEdit, BSEMSeniorNebulaBanner.UpdataEditor, JwDataGrid_SEMSeniorNebulaBanner.GetSelectedKeys);
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(138700), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(138700), exception);
 			}
 		}
 
@@ -1523,14 +1523,14 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				string name2 = ControlHelper.GetName(name);
 				if (!mColumnName.TryGetValue(name2, out SqlColumn value))
 				{
-					LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(138670) + name2 + TextResources.RCI7UiLdhuU(138478));
+					LogSource.Logger.Error(TextResources.RCI7UiLdhuU(138670) + name2 + TextResources.RCI7UiLdhuU(138478));
 					return;
 				}
 				Prilarix.HuiChuan.Client.Controls.CommandManager.EditManager.EditorMethod(value.Column, data.Value, GetSelectedCount, GetSelectedIndexes, RefreshAndReloadEdit, BSEMSeniorNebulaBanner.UpdataEditor, JwDataGrid_SEMSeniorNebulaBanner.GetSelectedKeys);
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(22006), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(22006), exception);
 			}
 		}
 
@@ -1557,7 +1557,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 			catch (Exception exception)
 			{
-				LogSource.Vxj7KMKo8n.Error(TextResources.RCI7UiLdhuU(138734), exception);
+				LogSource.Logger.Error(TextResources.RCI7UiLdhuU(138734), exception);
 			}
 		}
 

@@ -28,6 +28,7 @@ using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.ExControl.Models;
 using Prilarix.Common.Extensions;
 using static Prilarix.Data.V3.HuiChuan;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 #endregion
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative

@@ -1,0 +1,36 @@
+using System.Linq;
+using Prilarix.HuiChuan.Client.Controls.Template;
+using Xunit;
+using HcIResult = Prilarix.HuiChuan.Client.Controls.IResult;
+using HcResult = Prilarix.LanmeNia.Client.Controls.Result;
+using HcResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
+
+namespace Prilarix.Tests
+{
+    public class HuiChuanClientTests
+    {
+        // The template lists drop repeated rows by key: the first row of each key stays, in order.
+        [Fact]
+        public void DistinctBy_KeepsTheFirstRowOfEachKeyInOrder()
+        {
+            var rows = new[] { "a1", "b1", "a2", "c1", "b2" };
+
+            var kept = DistinctHelper.DistinctBy(rows, r => r[0]).ToArray();
+
+            Assert.Equal(new[] { "a1", "b1", "c1" }, kept);
+        }
+
+        // A popup that fails hands its message to the popup base through IResult (State and Fails),
+        // which shows it and keeps the popup open; code 0 when none is given.
+        [Fact]
+        public void PopupResultFail_ReachesThePopupBaseAsAFailedIResult()
+        {
+            HcIResult result = HcResult.Fail("操作失败");
+
+            Assert.Equal(HcResultState.Fail, result.State);
+            var fail = Assert.Single(result.Fails);
+            Assert.Equal("操作失败", fail.Message);
+            Assert.Equal(0, fail.Code);
+        }
+    }
+}
