@@ -13,7 +13,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     /// <summary>
     /// 着陆页
     /// </summary>
-    public partial class ModuleLandingUrl : Prilarix.Control.UserControlPopup, IResultFilter<MuiltyLandingUrl>
+    public partial class ModuleLandingUrl : Prilarix.HuiChuan.Client.Controls.UserControlPopup, IResultFilter<MuiltyLandingUrl>
     {
         public ModuleLandingUrl()
         {

@@ -61,7 +61,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// 实现IResultFilter接口
         /// </summary>
         /// <returns></returns>
-        public override Common.IResult ResultFilter()
+        public override IResult ResultFilter()
         {
             return GetValue();
         }

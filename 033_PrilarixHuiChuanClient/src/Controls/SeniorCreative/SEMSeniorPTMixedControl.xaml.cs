@@ -905,7 +905,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 		}
 
-		private IResult BatchCopy_ClickSubmit(global::Prilarix.Control.UserControlPopup.ButtonType buttonType, global::Prilarix.Control.UserControlPopup popup)
+		private IResult BatchCopy_ClickSubmit(Prilarix.HuiChuan.Client.Controls.UserControlPopup.ButtonType buttonType, Prilarix.HuiChuan.Client.Controls.UserControlPopup popup)
 		{
 			ModuleBatchCopy moduleBatchCopy = (ModuleBatchCopy)(object)popup;
 			Dictionary<long, Dictionary<long, List<long>>> data = moduleBatchCopy.Result.Data;

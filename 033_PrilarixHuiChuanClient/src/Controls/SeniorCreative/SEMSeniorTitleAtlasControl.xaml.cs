@@ -1001,7 +1001,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 Prilarix.HuiChuan.Client.Controls.Modules.ModuleBatchCopy module = new Prilarix.HuiChuan.Client.Controls.Modules.ModuleBatchCopy();
                 module.setmdeliveryMode(1);
                 module.SetType(Prilarix.HuiChuan.Model.ELocalMateriayType.SEM推广创意标题图集, Prilarix.HuiChuan.Model.ELocalMateriayType.SEM推广创意);
-                module.ClickSubmit += new Prilarix.Control.UserControlPopup.ButtonClickEventHandler(this.PasteSubmit);
+                module.ClickSubmit += new Prilarix.HuiChuan.Client.Controls.UserControlPopup.ButtonClickEventHandler(this.PasteSubmit);
                 if (ShellWindow.PopupShowDialog(StringTable.Get(146172), module, System.Windows.Window.GetWindow(this)))
                 {
                     if (module.Result.State == Prilarix.Control.ModuleState.OK)
@@ -1021,7 +1021,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// <summary>
         /// 粘贴action
         /// </summary>
-        private Prilarix.Control.IResult PasteSubmit(Prilarix.Control.UserControlPopup.ButtonType arg1, Prilarix.Control.UserControlPopup arg2)
+        private Prilarix.HuiChuan.Client.Controls.IResult PasteSubmit(Prilarix.HuiChuan.Client.Controls.UserControlPopup.ButtonType arg1, Prilarix.HuiChuan.Client.Controls.UserControlPopup arg2)
         {
             Prilarix.HuiChuan.Client.Controls.Modules.ModuleBatchCopy module = (Prilarix.HuiChuan.Client.Controls.Modules.ModuleBatchCopy)arg2;
             System.Collections.Generic.Dictionary<long, System.Collections.Generic.Dictionary<long, System.Collections.Generic.List<long>>> finalGIds = module.Result.Data;

@@ -14,7 +14,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
     /// <summary>
     /// 标签设置
     /// </summary>
-    public partial class LabelSetting : SmartCreateControlPopup, Prilarix.Common.IResultFilter<SmartCreateIdeaCommonModel>
+    public partial class LabelSetting : SmartCreateControlPopup, Prilarix.HuiChuan.Client.Controls.IResultFilter<SmartCreateIdeaCommonModel>
     {
         /// <summary>
         /// 属性数据

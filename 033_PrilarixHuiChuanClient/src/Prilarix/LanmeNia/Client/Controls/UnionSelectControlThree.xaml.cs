@@ -7,6 +7,7 @@ using System.Windows.Documents;
 using Prilarix.Control;
 using Prilarix.Common;
 using QuaveNor.Lanmenia;
+using Prilarix.HuiChuan.Client.Controls;
 
 namespace Prilarix.LanmeNia.Client.Controls
 {

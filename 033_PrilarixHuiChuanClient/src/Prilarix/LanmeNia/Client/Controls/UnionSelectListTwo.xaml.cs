@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.Common;
+using Prilarix.HuiChuan.Client.Controls;
 
 namespace Prilarix.LanmeNia.Client.Controls
 {

@@ -1,3 +1,4 @@
+using Prilarix.HuiChuan.Client.Controls.AdvSearch;
 #pragma warning disable 1591
 
 namespace Prilarix.LanmeNia.Client.Controls.AdvSearch

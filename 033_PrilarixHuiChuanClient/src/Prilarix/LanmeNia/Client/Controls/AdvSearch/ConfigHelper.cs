@@ -5,6 +5,7 @@ using System.Linq;
 using Prilarix.Control;
 using Prilarix.LanmeNia.Client.Controls;
 using Prilarix.LanmeNia.Client.Controls.AdvSearch;
+using Prilarix.HuiChuan.Client.Controls.AdvSearch;
 
 namespace Prilarix.LanmeNia.Client.Controls.AdvSearch
 {

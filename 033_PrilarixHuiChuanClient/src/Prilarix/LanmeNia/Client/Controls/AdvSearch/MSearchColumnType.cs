@@ -1,6 +1,7 @@
 using Prilarix.Control;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using System.Collections.Generic;
+using Prilarix.HuiChuan.Client.Controls.AdvSearch;
 
 
 namespace Prilarix.LanmeNia.Client.Controls.AdvSearch

@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using Prilarix.HuiChuan.Client.Controls;
 
 namespace Prilarix.LanmeNia.Client.Controls.Modules;
 
