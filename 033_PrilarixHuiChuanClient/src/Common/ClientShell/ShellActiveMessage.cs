@@ -8,6 +8,7 @@ using Prilarix.Common;
 using Prilarix.Control.IPC;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan;
+using Prilarix.IPC;
 namespace Prilarix.HuiChuan.Client.Common.ClientShell
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using Prilarix.Control.IPC;
+using Prilarix.IPC;
 namespace Prilarix.HuiChuan.Client.Common.ClientShell
 {
     /// <summary>
