@@ -10,14 +10,11 @@ using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.SDKV3;
-using Prilarix.SDKV3.Feed.Huichuan.Mapping;
-using Prilarix.SDKV3.Feed.Model;
-using Prilarix.SDKV3.Ellanix.Mapping;
-using Prilarix.SDKV4.Feed.Model;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.HuiChuan.Client.Controls;
 using Newtonsoft.Json;
+using ELocalMateriayType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
 namespace Prilarix.HuiChuan.Client.Common
 {

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Model;
@@ -13,6 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Path = System.IO.Path;
+using ELocalMateriayType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
 namespace Prilarix.HuiChuan.Client.Common
 {
@@ -37,7 +38,7 @@ namespace Prilarix.HuiChuan.Client.Common
                 DeliveryMode = (EDeliveryMode)(int)dataReader2[PlanEditor.DeliveryMode],
                 OptTarget = (EOptTarget)(int)dataReader2[PlanEditor.OptTarget],
                 Delivery = (EDelivery)(int)dataReader2[PlanEditor.Delivery],
-                groupTargetUrl = Prilarix.Common.MyJson.Deserialize<List<SDK.Feed.Huichuan.Model.UrlType>>((string)dataReader2[PlanEditorObjective.GroupTargetUrl]),
+                groupTargetUrl = Prilarix.Common.MyJson.Deserialize<List<SDK.Feed.Lanmenia.Model.UrlType>>((string)dataReader2[PlanEditorObjective.GroupTargetUrl]),
                 Bids = new[]{new BidType
                 {
                     // Bid is taken as is, with no zero-to-null mapping, unlike the optional bids

@@ -1,6 +1,6 @@
-using Prilarix.HuiChuan.Client.GHNq0XPexM8iHBgsEQ;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using GHNq0XPexM8iHBgsEQ;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -7,8 +7,8 @@ using System.Windows;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.BelnoDex.Account.GetFeatureMap;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.BelnoDex.Account.GetFeatureMap;
+using static QuaveNor.Ellanix.Cloud;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Bll;
@@ -229,7 +229,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <param name="wildcard"></param>
         /// <param name="idea2"></param>
         /// <returns></returns>
-        private string CreateIdea(IdeaGridItem idea, MFastAdd fastAdd, int index, long accountId, List<Common.KeyValueItem> wildcard, ref IdeaEdit idea2)
+        private string CreateIdea(IdeaGridItem idea, MFastAdd fastAdd, int index, long accountId, List<Prilarix.Common.KeyValueItem> wildcard, ref IdeaEdit idea2)
         {
             string message = "";
             try

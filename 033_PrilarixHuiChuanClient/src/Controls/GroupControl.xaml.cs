@@ -25,14 +25,13 @@ using Prilarix.HuiChuan.Client.Controls.Modules;
 using QuaveNor.Ellanix;
 using Prilarix.HuiChuan.Client.Controls.Edit;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
-using Prilarix.HuiChuan.Model.Modules;
-using QuaveNor.v3.Models.Huichuan;
 using Prilarix.HuiChuan.Client.Controls.Upload;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -1,8 +1,5 @@
-using EAKnHDoFpCx18i0gdb.WSgT59EyW7XSQa0XU8;
-using GHNq0XPexM8iHBgsEQ;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Utility;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
@@ -16,6 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using Forms = System.Windows.Forms;
+using GHNq0XPexM8iHBgsEQ;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

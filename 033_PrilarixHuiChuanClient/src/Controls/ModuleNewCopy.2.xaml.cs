@@ -1,16 +1,12 @@
 using Prilarix.Control;
-using Prilarix.Control.UC;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.HuiChuan.Client.Logic;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Model;
-using QuaveNor.Model.Huichuan.V3.Copy;
-using Prilarix.SDKV3.BelnoDex;
 using log4net;
 using System;
 using System.Linq;
@@ -18,9 +14,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Serialization;
-using QuaveNor.Feed.Lanmenia.Model.V3;
 using System.Windows.Documents;
-using QuaveNor.V3.Feed.Huichuan.Model;
 using Window = System.Windows.Window;
 using Application = System.Windows.Application;
 using UserControl = System.Windows.Controls.UserControl;
@@ -34,13 +28,10 @@ using MenuItem = System.Windows.Controls.MenuItem;
 using SDKHelper = QuaveNor.Feed.Lanmenia.Helper.SDKHelper;
 using CheckBox = System.Windows.Controls.CheckBox;
 using Canvas = System.Windows.Controls.Canvas;
-using Prilarix.HuiChuan.Client.Controls.NewCopy;
-using QuaveNor.V3.Model.Huichuan.Strategy;
-using QuaveNor.Feed.Lanmenia.V3.Model;
 using System.Windows.Documents.DocumentStructures;
-using Prilarix.HuiChuan.Client.Logic.Schedule;
 using Prilarix.Data.V3.HuiChuan.Exts;
 using HcPlatformEntity = QuaveNor.Feed.Lanmenia.Model.V3.PlatformsType;
+using GroupEdit = QuaveNor.Feed.Lanmenia.Model.GroupEdit;
 
 
 namespace Prilarix.HuiChuan.Client.Controls

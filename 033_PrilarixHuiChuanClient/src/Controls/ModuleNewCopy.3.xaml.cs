@@ -1,12 +1,7 @@
 using Prilarix.Common;
-using Prilarix.Data.UControl;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Utilities;
-using Prilarix.HuiChuan.Client.Functions;
-using Prilarix.HuiChuan.Client.Ico;
-using Prilarix.HuiChuan.Client.Models;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Client.Windows;
 using Prilarix.HuiChuan.Model.AddModel;
 using QuaveNor;
@@ -14,12 +9,14 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Lanmenia;
 using QuaveNor.Model;
-using QuaveNor.Ellanix.Cloud;
+using static QuaveNor.Ellanix.Cloud;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using IdeaEdit = QuaveNor.Feed.Lanmenia.Model.IdeaEdit;
+using PlanEdit = QuaveNor.Feed.Lanmenia.Model.PlanEdit;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

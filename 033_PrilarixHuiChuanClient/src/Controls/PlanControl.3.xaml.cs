@@ -2,10 +2,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.Client.BLL;
 using Prilarix.HuiChuan.Client.Controls.Edit;
 using Prilarix.HuiChuan.Client.Controls.EasyCopy.Models;
-using Prilarix.HuiChuan.Client.Controls.ExportExcel;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
@@ -21,6 +19,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -1,9 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.Client.Config;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.Model;
 using QuaveNor.Lanmenia;
 using QuaveNor.Model;
 using System;
@@ -11,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -1,9 +1,9 @@
 using Prilarix.Data;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor.Lanmenia;
-using Prilarix.HuiChuan.Client.Editors;
 using System.Windows;
 using System.Windows.Controls;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -1,5 +1,5 @@
-using Prilarix.HuiChuan.Client.Editors;
 using System.Windows.Controls;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

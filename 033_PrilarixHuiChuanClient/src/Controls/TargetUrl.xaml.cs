@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data;
-using Prilarix.HuiChuan.Client.Editors;
 using Prilarix.HuiChuan.Helper;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,6 +8,7 @@ using System.Windows.Controls;
 using Prilarix.HuiChuan.Client.Controls;
 using QuaveNor.Lanmenia;
 using Prilarix.Control;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -1,8 +1,8 @@
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     using Prilarix.Common;
     using Prilarix.Control;
-    using Prilarix.HuiChuan.Client.Controls.PopupDataFilter;
     using Prilarix.HuiChuan.Model;
     using log4net;
     using System;

@@ -1,13 +1,14 @@
 using QuaveNor.Ellanix.Model;
-using QuaveNor.Ellanix.User;
+using static QuaveNor.Ellanix.User;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.OAuth.Token;
+using static QuaveNor.Ellanix.V4.OAuth.Token;
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Control.IPC;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan;
+using Prilarix.IPC;
 namespace Prilarix.HuiChuan.Client.Common.ClientShell
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.Log;
 using QuaveNor;
 using System;
 using System.Collections.Generic;
@@ -13,6 +12,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using XControls=Prilarix.Control;
 using System.ComponentModel;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 namespace Prilarix.HuiChuan.Client.Controls.ColumnSet
 {
     /// <summary>

@@ -9,7 +9,6 @@ using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
-using Prilarix.HuiChuan.Client.Controls.Common;
 using Prilarix.HuiChuan.Client.ImportExport.Export;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
@@ -30,6 +29,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
+using GHNq0XPexM8iHBgsEQ;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -6,9 +6,7 @@ using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Controls.Annotation;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
-using Prilarix.HuiChuan.Client.Controls.Common;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Ellanix;
@@ -24,6 +22,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
+using GHNq0XPexM8iHBgsEQ;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

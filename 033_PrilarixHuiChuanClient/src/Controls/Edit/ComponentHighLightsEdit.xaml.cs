@@ -11,14 +11,13 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Components;
-using Prilarix.HuiChuan.Client.Controls.MessageBoxs;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Ellanix;
 using QuaveNor.Feed.Lanmenia;
+using LIFOTaskTimer = Prilarix.Editor.SogouSEM.Helper.LIFOTaskTimer;
 
 namespace  Prilarix.HuiChuan.Client.Controls.Edit
 {

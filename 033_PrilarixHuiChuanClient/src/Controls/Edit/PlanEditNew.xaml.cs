@@ -10,7 +10,7 @@ using System.Windows.Threading;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Common;
@@ -19,6 +19,8 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.Ellanix;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using LIFOTaskTimer = Prilarix.Editor.SogouSEM.Helper.LIFOTaskTimer;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {

@@ -9,16 +9,17 @@ using System.Windows.Threading;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
-using Prilarix.HuiChuan.Client.Helper;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Ellanix;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using LIFOTaskTimer = Prilarix.Editor.SogouSEM.Helper.LIFOTaskTimer;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {

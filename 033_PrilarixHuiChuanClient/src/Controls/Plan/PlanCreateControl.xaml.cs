@@ -1,30 +1,18 @@
 using CsvHelper;
 using Prilarix.Common;
-using Prilarix.ConstHelper.Feed.Huichuan;
 using Prilarix.Control;
-using Prilarix.Control.Style;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
-using Prilarix.HuiChuan.Client.Components;
-using Prilarix.HuiChuan.Client.Controls.Common;
-using Prilarix.HuiChuan.Client.Controls.Common.AddName;
-using Prilarix.HuiChuan.Client.Controls.Common.Delivery;
-using Prilarix.HuiChuan.Client.Controls.Common.SpreadAd;
 using Prilarix.HuiChuan.Client.Controls.Models;
-using Prilarix.HuiChuan.Client.Controls.Schedule;
 using Prilarix.HuiChuan.Client.Controls.Target;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Hc;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Gst.Model;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.SDKV3.Ellanix;
-using Prilarix.SDKV3.Ellanix.Gst;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -722,7 +710,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                     var target = result.Data;
                     target.ObjectiveType = objType;
                     target.OptTarget = item.OptTarget;
-                    item.Targetings = new List<SDK.Feed.Huichuan.Model.Targeting> { target };
+                    item.Targetings = new List<SDK.Feed.Lanmenia.Model.Targeting> { target };
                 }
                 else if (createType == HuichuanConst.OneClickCreate)
                 {
@@ -734,7 +722,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                     var target = result.Data;
                     target.ObjectiveType = objType;
                     target.OptTarget = item.OptTarget;
-                    item.Targetings = new List<SDK.Feed.Huichuan.Model.Targeting> { target };
+                    item.Targetings = new List<SDK.Feed.Lanmenia.Model.Targeting> { target };
                 }
 
                 var planEdits = new List<PlanEdit>();

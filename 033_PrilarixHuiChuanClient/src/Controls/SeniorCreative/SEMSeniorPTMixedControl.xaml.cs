@@ -24,7 +24,6 @@ using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Common;
-using Prilarix.HuiChuan.Common.FilterEnums;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Ellanix;
@@ -906,7 +905,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			}
 		}
 
-		private IResult BatchCopy_ClickSubmit(global::Prilarix.Control.UserControlPopup.ButtonType buttonType, global::Prilarix.Control.UserControlPopup popup)
+		private IResult BatchCopy_ClickSubmit(Prilarix.HuiChuan.Client.Controls.UserControlPopup.ButtonType buttonType, Prilarix.HuiChuan.Client.Controls.UserControlPopup popup)
 		{
 			ModuleBatchCopy moduleBatchCopy = (ModuleBatchCopy)(object)popup;
 			Dictionary<long, Dictionary<long, List<long>>> data = moduleBatchCopy.Result.Data;

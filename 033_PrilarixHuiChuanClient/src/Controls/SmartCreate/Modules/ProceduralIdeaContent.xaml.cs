@@ -1,11 +1,7 @@
 using Prilarix.Common;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Controls.ModuleImageSelectorModel;
-using Prilarix.HuiChuan.Client.Controls.ModuleVideoSelectorModel;
 using Prilarix.HuiChuan.Model;
-using Prilarix.HuiChuan.Resource;
 using QuaveNor.Feed.Lanmenia;
-using Prilarix.SDKV3.Huichuan.EntityV3;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -65,7 +61,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
         /// 素材类型组选中事件
         /// </summary>
         /// <param name="a"></param>
-        private void JwGroupBox_ProceduralIdea_Selected(Common.KeyValueItem a)
+        private void JwGroupBox_ProceduralIdea_Selected(Prilarix.Common.KeyValueItem a)
         {
             try
             {

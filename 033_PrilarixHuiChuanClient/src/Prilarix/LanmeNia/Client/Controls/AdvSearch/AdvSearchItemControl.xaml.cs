@@ -1,3 +1,4 @@
+using Prilarix.HuiChuan.Client.Controls.AdvSearch;
 #pragma warning disable 1591
 
 namespace Prilarix.LanmeNia.Client.Controls.AdvSearch
@@ -16,7 +17,6 @@ namespace Prilarix.LanmeNia.Client.Controls.AdvSearch
     using Prilarix.Common;
     using Prilarix.Common.Extensions;
     using Prilarix.Login;
-    using Prilarix.Client.Views.Sys;
     
     /// <summary>
     /// AdvSearchItemControl.xaml 的交互逻辑

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using Prilarix.Control;
-using Prilarix.SDKLanmeNia.ClientShell;
+using UserControlPopup = Prilarix.HuiChuan.Client.Controls.UserControlPopup;
 
 namespace Prilarix.LanmeNia.Client.Controls.AdvSearch
 {

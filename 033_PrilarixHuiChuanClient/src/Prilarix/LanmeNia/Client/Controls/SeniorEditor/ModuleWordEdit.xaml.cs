@@ -4,11 +4,11 @@ using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.LanmeNia.Client.Common;
 using Prilarix.LanmeNia.Client.Manager;
-using Prilarix.LanmeNia.Common;
 using Prilarix.LanmeNia.Model;
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.LanmeNia.Client.Controls.SeniorEditor
 {
