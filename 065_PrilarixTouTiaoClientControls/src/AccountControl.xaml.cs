@@ -4,7 +4,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using Prilarix.Login.V4;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Common;
@@ -24,6 +24,7 @@ using static Prilarix.TouTiao.Client.Common.LogHelper;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// AccountControl.xaml 的交互逻辑
     /// </summary>
@@ -514,7 +515,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // calls have returned without throwing.
                 tTask.StartRunFunction = (task2, pare2) =>
                 {
-                    QuaveNor.Feed.Toutiao.Account.Info(key);
+                    QuaveNor.Toutiao.Account.Info(key);
                     _RefreshedCount++;
                     return ProgressState.Runed;
                 };
@@ -654,8 +655,8 @@ namespace Prilarix.TouTiao.Client.Controls
                 Progress sp = new Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
-                    QuaveNor.Return<AccountInfo> task1 = QuaveNor.Feed.Toutiao.Account.UpdateBudget(item.accId,
-                        new QuaveNor.Feed.Toutiao.AccountEdit()
+                    QuaveNor.Return<AccountInfo> task1 = QuaveNor.Toutiao.Account.UpdateBudget(item.accId,
+                        new QuaveNor.Toutiao.AccountEdit()
                         {
                             AccountId = item.accId,
                             Budget = itemPrice.Value,

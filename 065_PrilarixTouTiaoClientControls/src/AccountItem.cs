@@ -4,7 +4,7 @@ using Prilarix.Common;
 using System.Runtime.ExceptionServices;
 using Prilarix.Control;
 using Prilarix.Data.V3.Toutiao;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.Common.Extensions;
 
 namespace Prilarix.TouTiao.Client.Controls

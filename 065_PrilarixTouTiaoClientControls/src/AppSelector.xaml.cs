@@ -1,7 +1,7 @@
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models.GridItem;
@@ -11,6 +11,7 @@ using System.Linq;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// 应用选择
     /// </summary>

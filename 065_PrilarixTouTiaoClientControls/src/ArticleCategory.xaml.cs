@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 

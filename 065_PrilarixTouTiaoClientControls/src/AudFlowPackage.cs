@@ -1,7 +1,7 @@
 #pragma warning disable
 namespace Prilarix.TouTiao.Client.Controls
 {
-    using QuaveNor.Feed.Toutiao;
+    using QuaveNor.Toutiao;
     using Prilarix.Control;
     using Prilarix.Common;
     using System;
@@ -17,7 +17,7 @@ namespace Prilarix.TouTiao.Client.Controls
     /// <summary>
     /// AudFlowPackage.xaml 的交互逻辑
     /// </summary>
-    public partial class AudFlowPackage : UserControlPopup, IResultFilter<List<KeyValueItem>>
+    public partial class AudFlowPackage : UserControlPopup, Prilarix.TouTiao.Client.Controls.Interface.IResultFilter<List<KeyValueItem>>
     {
         /// <summary>
         /// Holds the current search text. An empty value means no filter, so the grid shows every
@@ -129,7 +129,7 @@ namespace Prilarix.TouTiao.Client.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override IResult ResultFilter()
+        public override Prilarix.TouTiao.Client.Controls.Interface.IResult ResultFilter()
         {
             return GetValue();
         }

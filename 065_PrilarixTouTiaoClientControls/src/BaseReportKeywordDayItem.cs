@@ -2,7 +2,7 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using System;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -5,7 +5,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using System;
 
 namespace Prilarix.TouTiao.Client.Controls

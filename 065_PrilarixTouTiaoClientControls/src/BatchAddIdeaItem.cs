@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
 using System.Collections.Generic;
 

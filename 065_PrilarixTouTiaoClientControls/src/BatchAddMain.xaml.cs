@@ -5,7 +5,7 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.SmartAdd;
 using Prilarix.TouTiao.Client.Controls.SmartAdd.Modules;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using log4net;
 using System;
 using System.Collections.Generic;

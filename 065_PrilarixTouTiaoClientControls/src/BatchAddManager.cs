@@ -1,4 +1,4 @@
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;

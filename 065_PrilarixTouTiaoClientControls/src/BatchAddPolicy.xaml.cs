@@ -17,8 +17,8 @@ using Prilarix.TouTiao.Client.Operation;
 using Prilarix.TouTiao.Client.SDK.Feed.Toutiao2;
 using Prilarix.TouTiao.Client.SDK.V3.Common;
 using Prilarix.TouTiao.Client.Windows;
-using SDKFToutiao = QuaveNor.Feed.Toutiao;
-using SdkFToutiao = QuaveNor.Feed.Toutiao;
+using SDKFToutiao = QuaveNor.Toutiao;
+using SdkFToutiao = QuaveNor.Toutiao;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,7 +27,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using static Prilarix.TouTiao.Client.Common.Appreciation202308;
-using QuaveNor.Feed.Toutiao.V3;
+using QuaveNor.Toutiao.V3;
 
 
 namespace Prilarix.TouTiao.Client.Controls

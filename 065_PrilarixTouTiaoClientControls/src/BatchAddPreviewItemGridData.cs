@@ -3,7 +3,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Models;
@@ -13,12 +13,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Threading;
-using File = QuaveNor.Feed.Toutiao.File;
+using File = QuaveNor.Toutiao.File;
 
 #endregion
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// 批量添加广告数据封装对象
     /// </summary>

@@ -7,7 +7,7 @@ using Prilarix.ExControl.Controls;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.LoginNew.ExMessage;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Bll;
@@ -32,7 +32,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using ColumnConfigEnum = Prilarix.TouTiao.Model.ColumnConfigEnum;
 using ExportHelper = Prilarix.TouTiao.Client.Common.ExportHelper;
-using Group = QuaveNor.Feed.Toutiao.Group;
+using Group = QuaveNor.Toutiao.Group;
 using TouTiaoDb = Prilarix.Data.V3.TouTiao;
 
 #pragma warning disable CS1591
@@ -53,6 +53,7 @@ using TouTiaoDb = Prilarix.Data.V3.TouTiao;
 #pragma warning disable CS8604
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// GroupControl.xaml 的交互逻辑
     /// </summary>

@@ -9,9 +9,9 @@ namespace Prilarix.TouTiao.Client.Controls
     /// <summary>
     /// GroupCreateControl.xaml 的交互逻辑
     /// </summary>
-    public partial class GroupCreateControl : Prilarix.TouTiao.Client.Controls.UserControlPopup, Prilarix.TouTiao.Client.Controls.Interface.IResultFilter<System.Collections.Generic.List<QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Feed.Toutiao.GroupEdit>>>
+    public partial class GroupCreateControl : Prilarix.TouTiao.Client.Controls.UserControlPopup, Prilarix.TouTiao.Client.Controls.Interface.IResultFilter<System.Collections.Generic.List<QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Toutiao.GroupEdit>>>
     {
-        public Prilarix.TouTiao.Client.Controls.Models.Result<System.Collections.Generic.List<QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Feed.Toutiao.GroupEdit>>> Result { get; private set; }
+        public Prilarix.TouTiao.Client.Controls.Models.Result<System.Collections.Generic.List<QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Toutiao.GroupEdit>>> Result { get; private set; }
 
         private int curCount = 1;
 

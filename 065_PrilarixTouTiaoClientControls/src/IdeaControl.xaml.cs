@@ -12,7 +12,7 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Bll;
@@ -886,14 +886,14 @@ namespace Prilarix.TouTiao.Client.Controls
 					item.Add(acc);
 				}
 				// 获取广告infos
-				if (!GetInfoById(itemIdIt.accountid, itemIdIt.ideaid, out QuaveNor.Feed.Toutiao.IdeaEdit ideaEdit))
+				if (!GetInfoById(itemIdIt.accountid, itemIdIt.ideaid, out QuaveNor.Toutiao.IdeaEdit ideaEdit))
 				{
 					JwMessageBox.Show("获取广告失败，广告不存在、已删除或您无权限访问");
 					return;
 				}
 				// The SelectedIndex is built with a fixed plat value of 6 for the single idea
 				// being edited.
-				QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Feed.Toutiao.IdeaEdit> selIndex = new(6, itemIdIt.accountid, new List<QuaveNor.Feed.Toutiao.IdeaEdit>() { ideaEdit });
+				QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Toutiao.IdeaEdit> selIndex = new(6, itemIdIt.accountid, new List<QuaveNor.Toutiao.IdeaEdit>() { ideaEdit });
 				value v = GetCampaigns(itemIdIt.accountid, itemIdIt.ideaid);
 				IdeaEditControl u = new IdeaEditControl
 				{
@@ -996,7 +996,7 @@ namespace Prilarix.TouTiao.Client.Controls
 						List<long> ideaids = new List<long>();
 						if (1 == idx.ToInt())
 						{
-							resultSDK = QuaveNor.Feed.Toutiao.Idea.EditCustom(item.accId, item.keys.ToArray());
+							resultSDK = QuaveNor.Toutiao.Idea.EditCustom(item.accId, item.keys.ToArray());
 							// A success status with per-item Errors is turned into a failure so
 							// those errors are logged below.
 							if (resultSDK.Datas != null
@@ -1009,13 +1009,13 @@ namespace Prilarix.TouTiao.Client.Controls
 							{
 								foreach (var idea in resultSDK.Datas)
 								{
-									resultIdeaList = QuaveNor.Feed.Toutiao.Idea.ListReadV2(item.accId, new IdeaList() { PlanId = item.keys[0].PlanId });
+									resultIdeaList = QuaveNor.Toutiao.Idea.ListReadV2(item.accId, new IdeaList() { PlanId = item.keys[0].PlanId });
 									ideaids.AddRange(idea.CreativeIds?.ToList());
 								}
 								// Fixed two-second pause before re-reading the new creatives by
 								// id, so the list reflects the edit.
 								Thread.Sleep(2000);
-								var resultIdeaNews = QuaveNor.Feed.Toutiao.Idea.List(item.accId, new IdeaList() { Ids = ideaids != null ? ideaids.ToArray().Select(a => a).ToArray() : null });
+								var resultIdeaNews = QuaveNor.Toutiao.Idea.List(item.accId, new IdeaList() { Ids = ideaids != null ? ideaids.ToArray().Select(a => a).ToArray() : null });
 								if (resultIdeaNews.Datas != null)
 								{
 									if (resultIdeaList.Data?.Creatives != null)
@@ -1033,7 +1033,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
 										// Status from the fresh creative list is merged into the
 										// plan's creatives before they are stored locally.
-										QuaveNor.Feed.Toutiao.Idea.AddIdea(QuaveNor.Auth.GetAuth(EPlatform.Toutiao, item.accId), new PlanIdeaInfo[] { resultIdeaList.Data });
+										QuaveNor.Toutiao.Idea.AddIdea(QuaveNor.Auth.GetAuth(EPlatform.Toutiao, item.accId), new PlanIdeaInfo[] { resultIdeaList.Data });
 									}
 								}
 
@@ -1041,7 +1041,7 @@ namespace Prilarix.TouTiao.Client.Controls
 								{
 									if (delIdea.DeleteIdeaIds != null && delIdea.DeleteIdeaIds.Count > 0)
 									{
-										QuaveNor.Feed.Toutiao.Idea.DeleteIdea(QuaveNor.Auth.GetAuth(EPlatform.Toutiao, item.accId), delIdea.DeleteIdeaIds.ToArray());
+										QuaveNor.Toutiao.Idea.DeleteIdea(QuaveNor.Auth.GetAuth(EPlatform.Toutiao, item.accId), delIdea.DeleteIdeaIds.ToArray());
 									}
 								}
 							}
@@ -1084,7 +1084,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// <summary>
 		/// 获取广告信息
 		/// </summary>
-		private bool GetInfoById(long accountId, long ideaId, out QuaveNor.Feed.Toutiao.IdeaEdit ideaEdit)
+		private bool GetInfoById(long accountId, long ideaId, out QuaveNor.Toutiao.IdeaEdit ideaEdit)
 		{
 			ideaEdit = null;
 			try
@@ -1095,16 +1095,16 @@ namespace Prilarix.TouTiao.Client.Controls
 				var command = TouTiao.IdeaList.Select(TouTiao.IdeaList.PlanId);
 				command.WhereBuilder = where;
 				long planId = ((string)command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accountId)).Read().First()[TouTiao.IdeaList.PlanId]).ToLong();
-				var result = QuaveNor.Feed.Toutiao.Idea.ListReadV2(accountId, new IdeaList() { PlanId = planId });
+				var result = QuaveNor.Toutiao.Idea.ListReadV2(accountId, new IdeaList() { PlanId = planId });
 				if (result.Status != EStatus.Success || result.Data == null)
 				{
 					Logger.Error("获取广告失败，广告不存在、已删除或您无权限访问" + ideaId.ToString() + " " + MyJson.SerializeObject(result));
 					return false;
 				}
 				// This refreshes the plan's idea list; its result is ignored.
-				QuaveNor.Feed.Toutiao.Idea.List(accountId, new IdeaList() { PlanId = planId });
+				QuaveNor.Toutiao.Idea.List(accountId, new IdeaList() { PlanId = planId });
 				var info = result.Data;
-				ideaEdit = new QuaveNor.Feed.Toutiao.IdeaEdit
+				ideaEdit = new QuaveNor.Toutiao.IdeaEdit
 				{
 					AccountId = info.AccountId,
 					ModifyTime = info.ModifyTime,
@@ -1161,26 +1161,26 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// </summary>
 		/// <param name="ideaEdits"></param>
 		/// <returns></returns>
-		private List<QuaveNor.Feed.Toutiao.IdeaEdit> SetIdeasConfig(List<QuaveNor.Feed.Toutiao.IdeaEdit> ideaEdits)
+		private List<QuaveNor.Toutiao.IdeaEdit> SetIdeasConfig(List<QuaveNor.Toutiao.IdeaEdit> ideaEdits)
 		{
 			if (ideaEdits == null)
 				return null;
-			var ideas = new List<QuaveNor.Feed.Toutiao.IdeaEdit>();
+			var ideas = new List<QuaveNor.Toutiao.IdeaEdit>();
 			foreach (var idea in ideaEdits)
 			{
-				var imageItems = new List<QuaveNor.Feed.Toutiao.CustomCreativeList>();
+				var imageItems = new List<QuaveNor.Toutiao.CustomCreativeList>();
 				foreach (var ideaInfo in idea.Creatives)
 				{
-					var imageItem = new QuaveNor.Feed.Toutiao.CustomCreativeList();
+					var imageItem = new QuaveNor.Toutiao.CustomCreativeList();
 					imageItem.CreativeId = ideaInfo.CreativeId;
 					imageItem.ImageMode = ideaInfo.ImageMode;
-					var ids = new List<QuaveNor.Feed.Toutiao.AbstractMaterials>();
+					var ids = new List<QuaveNor.Toutiao.AbstractMaterials>();
 					// 文案融合
 					if (ideaInfo.StructAbstractInfo != null && ideaInfo.StructAbstractInfo.Length > 0)
 					{
 						foreach (var ideaStructAbstractInfo in ideaInfo.StructAbstractInfo)
 						{
-							ids.Add(new QuaveNor.Feed.Toutiao.AbstractMaterials()
+							ids.Add(new QuaveNor.Toutiao.AbstractMaterials()
 							{
 								StructAbstractInfo = ideaStructAbstractInfo
 							});
@@ -1188,29 +1188,29 @@ namespace Prilarix.TouTiao.Client.Controls
 					}
 					if (ideaInfo.TextAbstractInfo != null)
 					{
-						ids.Add(new QuaveNor.Feed.Toutiao.AbstractMaterials()
+						ids.Add(new QuaveNor.Toutiao.AbstractMaterials()
 						{
 							TextAbstractInfo = ideaInfo.TextAbstractInfo
 						});
 					}
 					imageItem.AbstractMaterials = ids?.ToArray();
 
-					imageItem.TitleMaterial = new QuaveNor.Feed.Toutiao.TitleMaterial()
+					imageItem.TitleMaterial = new QuaveNor.Toutiao.TitleMaterial()
 					{
 						Title = ideaInfo.Title,
-						WordList = ideaInfo.CreativeWordIds?.Select(a => new QuaveNor.Feed.Toutiao.WordList()
+						WordList = ideaInfo.CreativeWordIds?.Select(a => new QuaveNor.Toutiao.WordList()
 						{
 							WordId = a
 						}).ToList()
 					};
-					imageItem.ComponentMaterials = idea.ComponentInfo == null || idea.ComponentInfo.Count == 0 ? null : new QuaveNor.Feed.Toutiao.ComponentMaterials[]
+					imageItem.ComponentMaterials = idea.ComponentInfo == null || idea.ComponentInfo.Count == 0 ? null : new QuaveNor.Toutiao.ComponentMaterials[]
 					{
-						new QuaveNor.Feed.Toutiao.ComponentMaterials()
+						new QuaveNor.Toutiao.ComponentMaterials()
 						{
 							ComponentId = idea.ComponentInfo[0].ComponentId
 						}
 					};
-					imageItem.SubTitleMaterial = idea.SubTitle != null ? new QuaveNor.Feed.Toutiao.SubTitleMaterial()
+					imageItem.SubTitleMaterial = idea.SubTitle != null ? new QuaveNor.Toutiao.SubTitleMaterial()
 					{
 						SubTitle = idea.SubTitle
 					} : null;
@@ -1220,13 +1220,13 @@ namespace Prilarix.TouTiao.Client.Controls
 					// other mode sends its image IDs.
 					if (ideaInfo.ImageMode == EMaterialType1.视频 || ideaInfo.ImageMode == EMaterialType1.视频优先)
 					{
-						imageItem.VideoMaterial = !string.IsNullOrEmpty(ideaInfo.VideoId) ? new QuaveNor.Feed.Toutiao.VideoMaterial()
+						imageItem.VideoMaterial = !string.IsNullOrEmpty(ideaInfo.VideoId) ? new QuaveNor.Toutiao.VideoMaterial()
 						{
-							ImageInfo = new QuaveNor.Feed.Toutiao.ImageInfo2()
+							ImageInfo = new QuaveNor.Toutiao.ImageInfo2()
 							{
 								ImageId = ideaInfo.ImageId
 							},
-							VideoInfo = new QuaveNor.Feed.Toutiao.VideoInfo
+							VideoInfo = new QuaveNor.Toutiao.VideoInfo
 							{
 								VideoId = ideaInfo.VideoId
 							}
@@ -1234,9 +1234,9 @@ namespace Prilarix.TouTiao.Client.Controls
 					}
 					else
 					{
-						imageItem.ImageMaterials = ideaInfo.ImageIds?.ToList().Select(a => new QuaveNor.Feed.Toutiao.ImageMaterials()
+						imageItem.ImageMaterials = ideaInfo.ImageIds?.ToList().Select(a => new QuaveNor.Toutiao.ImageMaterials()
 						{
-							ImageInfo = new QuaveNor.Feed.Toutiao.ImageInfo2()
+							ImageInfo = new QuaveNor.Toutiao.ImageInfo2()
 							{
 								ImageId = a
 							}
@@ -1244,12 +1244,12 @@ namespace Prilarix.TouTiao.Client.Controls
 					}
 					imageItems.Add(imageItem);
 				}
-				ideas.Add(new QuaveNor.Feed.Toutiao.IdeaEdit
+				ideas.Add(new QuaveNor.Toutiao.IdeaEdit
 				{
 					AccountId = idea.AccountId,
 					PlanId = idea.PlanId,
 					CreativeList = imageItems?.ToArray(),
-					AdData = new QuaveNor.Feed.Toutiao.AdData()
+					AdData = new QuaveNor.Toutiao.AdData()
 					{
 						ThirdIndustryId = idea.ThirdIndustryId,
 						AdKeywords = idea.AdKeywords != null ? idea.AdKeywords : null,
@@ -1342,12 +1342,12 @@ namespace Prilarix.TouTiao.Client.Controls
 					sp.StartRunFunction = (p, parent) =>
 					{
 						List<long> ideaids = new List<long>();
-						var resultSDK = QuaveNor.Feed.Toutiao.Idea.AddCustom(item.accId, item.keys.ToArray());
+						var resultSDK = QuaveNor.Toutiao.Idea.AddCustom(item.accId, item.keys.ToArray());
 						if (resultSDK.Status == EStatus.Success)
 						{
 							foreach (var idea in resultSDK.Datas)
 							{
-								QuaveNor.Feed.Toutiao.Idea.ListReadV2(item.accId, new IdeaList() { PlanId = idea.PlanId }, DataOperation.Update);
+								QuaveNor.Toutiao.Idea.ListReadV2(item.accId, new IdeaList() { PlanId = idea.PlanId }, DataOperation.Update);
 								if (idea.CreativeIds != null)
 									ideaids.AddRange(idea.CreativeIds);
 							}
@@ -1356,7 +1356,7 @@ namespace Prilarix.TouTiao.Client.Controls
 							// data reflects them.
 							Thread.Sleep(2000);
 							if (ideaids.Count > 0)
-								QuaveNor.Feed.Toutiao.Idea.List(item.accId, new IdeaList() { Ids = ideaids.ToArray() }, DataOperation.Update);
+								QuaveNor.Toutiao.Idea.List(item.accId, new IdeaList() { Ids = ideaids.ToArray() }, DataOperation.Update);
 						}
 						if (resultSDK.Status != EStatus.Success)
 						{
@@ -1537,12 +1537,12 @@ namespace Prilarix.TouTiao.Client.Controls
 					Progress sp = new Progress();
 					sp.StartRunFunction = (p, parent) =>
 					{
-						var resultSDK = QuaveNor.Feed.Toutiao.Idea.UpdateStatus(item.accId, its.ToArray(), status);
+						var resultSDK = QuaveNor.Toutiao.Idea.UpdateStatus(item.accId, its.ToArray(), status);
 						if (resultSDK.Status == EStatus.Success && resultSDK.Datas.Length > 0)
 						{
 							var Ids = resultSDK.Datas?.Select(idea => idea.IdeaId.Value).ToArray();
 							if (Ids.Length > 0)
-								QuaveNor.Feed.Toutiao.Idea.List(item.accId, new IdeaList() { Ids = Ids }, DataOperation.Update);
+								QuaveNor.Toutiao.Idea.List(item.accId, new IdeaList() { Ids = Ids }, DataOperation.Update);
 						}
 						// 错误提示
 						if (resultSDK.Status != EStatus.Success)
@@ -1630,14 +1630,14 @@ namespace Prilarix.TouTiao.Client.Controls
 		private Prilarix.Common.IProgress DeleteCreatives(SelectedIndex<long> item)
 		{
 			var sp = new Progress();
-			var ideaEditor = new List<QuaveNor.Feed.Toutiao.IdeaEdit>();
+			var ideaEditor = new List<QuaveNor.Toutiao.IdeaEdit>();
 			long? planid = 0;
-			var keyValues = new Dictionary<long, QuaveNor.Feed.Toutiao.IdeaEdit>();
+			var keyValues = new Dictionary<long, QuaveNor.Toutiao.IdeaEdit>();
 			sp.StartRunFunction = (p, parent) =>
 			{
 				foreach (var key in item.keys)
 				{
-					if (!GetInfoById(item.accId, key, out QuaveNor.Feed.Toutiao.IdeaEdit ideaEdit))
+					if (!GetInfoById(item.accId, key, out QuaveNor.Toutiao.IdeaEdit ideaEdit))
 						continue;
 					planid = ideaEdit.PlanId;
 					var creatives = ideaEdit.Creatives;
@@ -1667,12 +1667,12 @@ namespace Prilarix.TouTiao.Client.Controls
 				}
 
 				var ideas = SetIdeasConfig(ideaEditor)?.ToArray();
-				var resultSDK = QuaveNor.Feed.Toutiao.Idea.EditCustom(item.accId, ideas);
+				var resultSDK = QuaveNor.Toutiao.Idea.EditCustom(item.accId, ideas);
 				if (resultSDK.Status == EStatus.Success && resultSDK.Datas.Count() > 0)
 				{
 					if (item.keys != null || item.keys.Count > 0)
 					{
-						QuaveNor.Feed.Toutiao.Idea.DeleteIdea(QuaveNor.Auth.GetAuth(EPlatform.Toutiao, item.accId), item.keys?.ToArray());
+						QuaveNor.Toutiao.Idea.DeleteIdea(QuaveNor.Auth.GetAuth(EPlatform.Toutiao, item.accId), item.keys?.ToArray());
 					}
 					foreach (var data in resultSDK.Datas)
 					{
@@ -1680,7 +1680,7 @@ namespace Prilarix.TouTiao.Client.Controls
 						// each returned data entry.
 						if (planid > 0)
 						{
-							QuaveNor.Feed.Toutiao.Idea.ListReadV2(item.accId, new IdeaList() { PlanId = planid }, DataOperation.Update);
+							QuaveNor.Toutiao.Idea.ListReadV2(item.accId, new IdeaList() { PlanId = planid }, DataOperation.Update);
 						}
 					}
 				}

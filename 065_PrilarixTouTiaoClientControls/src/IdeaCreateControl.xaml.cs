@@ -10,7 +10,7 @@ using System.Windows.Shapes;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Target.Control.IdeaType;
 using Prilarix.Common;
 using Prilarix.Control;
@@ -24,6 +24,7 @@ using Prilarix.TouTiao.Client.Common;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// IdeaCreateControl.xaml 的交互逻辑
     /// </summary>

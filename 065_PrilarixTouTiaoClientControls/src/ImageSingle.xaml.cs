@@ -1,5 +1,5 @@
 using Prilarix.Login.V4;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.V3.Material.Requests;
 using QuaveNor.V3.Material.Responses;
 using QuaveNor.V4.Material;

@@ -9,7 +9,7 @@ using System.Windows.Input;
 using System.Windows.Shapes;
 using Prilarix.TouTiao.Client.Controls.Models;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.Control;
 
@@ -134,7 +134,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                     // The md5 lookup only yields a video id. The playable address comes from the
                     // ListVideo call below.
-                    List<VideoFileInfo> fileinfos =QuaveNor.Feed.Toutiao.File.GetVideoMd5Detail(SDK.Auth.GetAuth(Common.EPlatform.toutiao,(img2.Tag as MyUriEx).AccountId.Value),BrilaViaKeyType.md5,new object[] { (img2.Tag as MyUriEx).Uri});
+                    List<VideoFileInfo> fileinfos =QuaveNor.Toutiao.File.GetVideoMd5Detail(SDK.Auth.GetAuth(Common.EPlatform.toutiao,(img2.Tag as MyUriEx).AccountId.Value),BrilaViaKeyType.md5,new object[] { (img2.Tag as MyUriEx).Uri});
                         if (fileinfos!=null&&fileinfos.Count>0)
                         {
                             var accountid = (img2.Tag as MyUriEx).AccountId.Value;
@@ -234,7 +234,7 @@ namespace Prilarix.TouTiao.Client.Controls
             ModuleImageSelector ctrl = new ModuleImageSelector() { Width = 600, Height = 500 };
             // Images are filtered to a single size: 640x360 for the meldafenvideo style and 720x1280
             // otherwise.
-            ctrl.SetAccounts(_accountIds, new List<Size>() { item._style == QuaveNor.Feed.Toutiao.EMaterialType1.meldafenvideo?new Size(640, 360):new Size(720,1280) });
+            ctrl.SetAccounts(_accountIds, new List<Size>() { item._style == QuaveNor.Toutiao.EMaterialType1.meldafenvideo?new Size(640, 360):new Size(720,1280) });
             ctrl.ListView_ImageList.SelectionMode = SelectionMode.Single;
             var f = ShellWindow.PopupShowDialog("选择图片", ctrl, Window.GetWindow(this));
                 if (!f) return;

@@ -8,7 +8,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
 using Prilarix.TouTiao.Client.Converter;

@@ -10,7 +10,7 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Bll;
@@ -26,6 +26,7 @@ using static Prilarix.Data.V3.TouTiao;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     public partial class KeywordControl : MainControlContent
     {
         /// <summary>
@@ -1102,7 +1103,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     Progress sp = new Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
-                        ReturnArray<KeywordInfo> c = QuaveNor.Feed.Toutiao.KeyWord.Add(item.accId, fitem.ToArray());
+                        ReturnArray<KeywordInfo> c = QuaveNor.Toutiao.KeyWord.Add(item.accId, fitem.ToArray());
 
                         // A request can succeed as a whole while single words are rejected; those
                         // per-word errors are logged here.
@@ -1170,7 +1171,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         keyWord.Keywords[0].IsPause = value;
 
-                        ReturnArray<KeywordInfo> c = QuaveNor.Feed.Toutiao.KeyWord.Edit(item.accId, new KeyWordEdit[] { keyWord });
+                        ReturnArray<KeywordInfo> c = QuaveNor.Toutiao.KeyWord.Edit(item.accId, new KeyWordEdit[] { keyWord });
 
                         if (c.Status != EStatus.Success)
                         {
@@ -1288,7 +1289,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             keyWord.Keywords[0].BidType = EKeywordBidType.Price;
                         }
 
-                        ReturnArray<KeywordInfo> c = QuaveNor.Feed.Toutiao.KeyWord.Edit(item.accId, new KeyWordEdit[] { keyWord });
+                        ReturnArray<KeywordInfo> c = QuaveNor.Toutiao.KeyWord.Edit(item.accId, new KeyWordEdit[] { keyWord });
                         if (c.Status == EStatus.Success && c.Datas != null && c.Datas.Length > 0)
                         {
                             foreach (var x in c.Datas)
@@ -1371,7 +1372,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     int tryCount = 1;
                     while (tryCount >= 0)
                     {
-                        c = QuaveNor.Feed.Toutiao.KeyWord.Delete(item.accId, delItem);
+                        c = QuaveNor.Toutiao.KeyWord.Delete(item.accId, delItem);
                         if (c.Status == EStatus.Success || c.Code != 40100)
                         {
                             break;

@@ -1,6 +1,6 @@
 using System;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.Data.V3.TouTiao;
 using Prilarix.Data.V3;
 using Prilarix.Control;

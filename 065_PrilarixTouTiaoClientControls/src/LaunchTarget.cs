@@ -3,7 +3,7 @@ namespace Prilarix.TouTiao.Client.Controls
 {
 
     using Prilarix.Control;
-    using QuaveNor.Feed.Toutiao;
+    using QuaveNor.Toutiao;
     using Prilarix.TouTiao.Client.Controls.Interface;
     using Prilarix.TouTiao.Client.Controls.Models;
     using System;

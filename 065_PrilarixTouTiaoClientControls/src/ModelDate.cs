@@ -1,4 +1,4 @@
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using System;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -12,6 +12,8 @@ using Prilarix.TouTiao.Client.Model;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
+    using Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// ModuleAdvSearch.xaml 的交互逻辑
     /// </summary>

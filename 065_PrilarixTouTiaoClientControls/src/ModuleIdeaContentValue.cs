@@ -1,4 +1,4 @@
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Newtonsoft.Json;
 using System.Collections.Generic;
@@ -16,10 +16,10 @@ namespace Prilarix.TouTiao.Client.Controls
             this.CreativeWordIds = new List<long>();
             this.DpaDictIds = new List<long>();
             this.DpaVideoTaskIds = new List<string>();
-            this.AbstractMaterials = new List<QuaveNor.Feed.Toutiao.AbstractMaterials>();
+            this.AbstractMaterials = new List<QuaveNor.Toutiao.AbstractMaterials>();
         }
 
-        public List<QuaveNor.Feed.Toutiao.AbstractMaterials> AbstractMaterials;
+        public List<QuaveNor.Toutiao.AbstractMaterials> AbstractMaterials;
 
         public string Guid { get; }
         public string pguid { get; }

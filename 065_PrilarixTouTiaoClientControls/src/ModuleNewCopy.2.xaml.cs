@@ -12,7 +12,7 @@ using Prilarix.ExControl.Controls;
 using Prilarix.Login.V4;
 using QuaveNor;
 using QuaveNor.Extensions;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.SDKV3.Feed.Toutiao;
 using Prilarix.TouTiao.Client.AOP;
 using Prilarix.TouTiao.Client.Controls.Interface;
@@ -833,7 +833,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                         };
 
                                         var c_AdOwner = this.m_SourceAdvertiserId;
-                                        var component_reader = new QuaveNor.Feed.Toutiao.AssetsList()
+                                        var component_reader = new QuaveNor.Toutiao.AssetsList()
                                         {
                                             Id = ComponentInfo?.First()?.ComponentId
                                         };
@@ -841,7 +841,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                         // The component name comes from a live source-account
                                         // query made for each title. An empty result leaves the
                                         // name null.
-                                        var componentCopys = QuaveNor.Feed.Toutiao.Assets.List(c_AdOwner, component_reader);
+                                        var componentCopys = QuaveNor.Toutiao.Assets.List(c_AdOwner, component_reader);
                                         if (componentCopys.Datas != null && componentCopys.Datas.Length > 0)
                                         {
                                             component.Name = componentCopys.Datas[0].ComponentName;
@@ -955,11 +955,11 @@ namespace Prilarix.TouTiao.Client.Controls
                                     };
 
                                     var c_AdOwner = this.m_SourceAdvertiserId;
-                                    var component_reader = new QuaveNor.Feed.Toutiao.AssetsList()
+                                    var component_reader = new QuaveNor.Toutiao.AssetsList()
                                     {
                                         Id = ComponentInfo?.First()?.ComponentId
                                     };
-                                    var componentCopys = QuaveNor.Feed.Toutiao.Assets.List(c_AdOwner, component_reader);
+                                    var componentCopys = QuaveNor.Toutiao.Assets.List(c_AdOwner, component_reader);
                                     if (componentCopys.Datas != null && componentCopys.Datas.Length > 0)
                                     {
                                         component.Name = componentCopys.Datas[0].ComponentName;

@@ -14,7 +14,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Login.V4;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.Api;
 using Prilarix.SDKV3.Feed.Toutiao;

@@ -8,7 +8,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Enums;
@@ -149,7 +149,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             string msg = string.Empty;
                             try
                             {
-                                var res = QuaveNor.Feed.Toutiao.Group.Add(this.owner.t72wQhITxS, new GroupEdit[] {group});
+                                var res = QuaveNor.Toutiao.Group.Add(this.owner.t72wQhITxS, new GroupEdit[] {group});
                                 if (res.Status != EStatus.Normal)
                                 {
                                     msg = "平台响应错误,详细请查看日志";
@@ -179,7 +179,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     // of GroupChangeId so the new group has been read back from
                                     // the platform first.
                                     Thread.Sleep(1000);
-                                    QuaveNor.Feed.Toutiao.Group.List(this.owner.t72wQhITxS,
+                                    QuaveNor.Toutiao.Group.List(this.owner.t72wQhITxS,
                                         new GroupList {Ids = list.ToArray()});
                                     OldCopyDataManager.GroupChangeId(this.owner.O5ewrvDQ75, groupMatch.oldGroupId, this.owner.t72wQhITxS, list.First(), true);
                                     dataItem.PublishStatus = ENewCopyPublishStatus.Success;
@@ -236,7 +236,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     plan.AdjustCpa = 1;
                                 }
 
-                                var res2 = QuaveNor.Feed.Toutiao.Plan.Add(this.owner.t72wQhITxS, new PlanEdit[] {plan});
+                                var res2 = QuaveNor.Toutiao.Plan.Add(this.owner.t72wQhITxS, new PlanEdit[] {plan});
                                 if (res2.Status != EStatus.Normal)
                                 {
                                     var msg = "平台响应错误,详细请查看日志";
@@ -265,7 +265,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     // plan, before GroupChangeId and PlanChangeId remap the old
                                     // plan id to the new one.
                                     Thread.Sleep(2000);
-                                    QuaveNor.Feed.Toutiao.Plan.List(this.owner.t72wQhITxS,
+                                    QuaveNor.Toutiao.Plan.List(this.owner.t72wQhITxS,
                                         new PlanList {Ids = list2.ToArray()});
                                     // GroupChangeId is called here with the plan ids and false as
                                     // its last argument. The group-level call above passes true.
@@ -313,7 +313,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             planMatch.ideasThisPlan.GroupId = gId;
                             planMatch.ideasThisPlan.PlanId = pId;
                             planMatch.ideasThisPlan.AccountId = this.owner.t72wQhITxS;
-                            var res4 = QuaveNor.Feed.Toutiao.Idea.AddCustom(this.owner.t72wQhITxS,
+                            var res4 = QuaveNor.Toutiao.Idea.AddCustom(this.owner.t72wQhITxS,
                                 new IdeaEdit[] {planMatch.ideasThisPlan});
                             if (res4.Status != EStatus.Normal)
                             {
@@ -343,9 +343,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // Waits, then reads the plan's creatives and lists the new
                                 // creative ids, which come only from the first response entry.
                                 Thread.Sleep(2000);
-                                QuaveNor.Feed.Toutiao.Idea.ListReadV2(this.owner.t72wQhITxS,
+                                QuaveNor.Toutiao.Idea.ListReadV2(this.owner.t72wQhITxS,
                                     new IdeaList {PlanId = pId});
-                                QuaveNor.Feed.Toutiao.Idea.List(this.owner.t72wQhITxS,
+                                QuaveNor.Toutiao.Idea.List(this.owner.t72wQhITxS,
                                     new IdeaList {Ids = res4.Datas[0].CreativeIds});
                                 planMatch.ideasThisPlan.PlanId = planMatch.oldPlanId.Value;
                                 // Every custom creative in this batch counts as one success. For
@@ -376,7 +376,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 planMatch.ideasThisPlan.GroupId = gId;
                                 planMatch.ideasThisPlan.PlanId = pId;
                                 planMatch.ideasThisPlan.AccountId = this.owner.t72wQhITxS;
-                                var res5 = QuaveNor.Feed.Toutiao.Idea.AddProcedural(this.owner.t72wQhITxS,
+                                var res5 = QuaveNor.Toutiao.Idea.AddProcedural(this.owner.t72wQhITxS,
                                     new IdeaEdit[] {planMatch.ideasThisPlan});
                                 if (res5.Status != EStatus.Normal)
                                 {
@@ -394,7 +394,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 else
                                 {
                                     Thread.Sleep(1000);
-                                    QuaveNor.Feed.Toutiao.Idea.ListReadV2(this.owner.t72wQhITxS,
+                                    QuaveNor.Toutiao.Idea.ListReadV2(this.owner.t72wQhITxS,
                                         new IdeaList {PlanId = pId});
                                     planMatch.ideasThisPlan.PlanId = planMatch.oldPlanId.Value;
                                     ideaCreatedCount++;

@@ -4,7 +4,7 @@ namespace Prilarix.TouTiao.Client.Controls
     using Prilarix.Control;
     using Prilarix.ExControl;
     using QuaveNor;
-    using QuaveNor.Feed.Toutiao;
+    using QuaveNor.Toutiao;
     using Prilarix.TouTiao.Client;
     using Prilarix.TouTiao.Client.Controls.Interface;
     using Prilarix.TouTiao.Client.Controls.Models;
@@ -20,7 +20,7 @@ namespace Prilarix.TouTiao.Client.Controls
     using System.Windows.Controls.Primitives;
     using System.Windows.Input;
 
-    public partial class ModuleNewCopy : UserControlPopup, IResultFilter<HashSet<NewCopyDataItem>>
+    public partial class ModuleNewCopy : UserControlPopup, Prilarix.TouTiao.Client.Controls.Interface.IResultFilter<HashSet<NewCopyDataItem>>
     {
         long mSourceAccountId = 0;
 
@@ -133,7 +133,7 @@ namespace Prilarix.TouTiao.Client.Controls
             return Result.Success();
         }
 
-        public override IResult ResultFilter()
+        public override Prilarix.TouTiao.Client.Controls.Interface.IResult ResultFilter()
         {
             return GetValue();
         }

@@ -14,6 +14,7 @@ using System.Windows;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// ModuleSystemSet.xaml 的交互逻辑
     /// </summary>

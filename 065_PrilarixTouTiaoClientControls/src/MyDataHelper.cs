@@ -1,5 +1,5 @@
 using Prilarix.Data.V3;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Helper;
 using Prilarix.Common;
 using System.Collections.Generic;

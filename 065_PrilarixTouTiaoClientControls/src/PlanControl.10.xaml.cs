@@ -8,7 +8,7 @@ using Prilarix.Common.Platforms;
 using Prilarix.Control;
 using Prilarix.Login.V4;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Forms;
 using Prilarix.TouTiao.Client.ViewModels;
@@ -30,6 +30,7 @@ using JwExtensions = Prilarix.Common.Extensions;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// PlanControl.xaml 的交互逻辑
     /// </summary>

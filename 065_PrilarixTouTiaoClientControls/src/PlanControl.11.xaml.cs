@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.UI.WpfFramework;
 using QuaveNor.Ellanix.V4;
 using Prilarix.SDKV3.Feed.Toutiao.SDK.Report;
@@ -58,7 +58,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             // RegionType.Value throws if RegionType is null, so the caller must
                             // always supply a region type.
-                            planEdit.District = new QuaveNor.Feed.Toutiao.EDistrict?(value.RegionType.Value);
+                            planEdit.District = new QuaveNor.Toutiao.EDistrict?(value.RegionType.Value);
                             planEdit.City = value.Region;
                             planEdit.LocationType = value.LocationType;
                             planEditor.Add(planEdit);

@@ -9,7 +9,7 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.Login.V4;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Common.Dialog;
 using System.Windows.Controls.Primitives;
@@ -29,6 +29,8 @@ using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
+    using QuaveNor.Toutiao;
     public partial class PlanControl : MainControlContent
     {
         #region 云图复制

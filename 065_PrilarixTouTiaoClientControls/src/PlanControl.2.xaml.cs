@@ -4,7 +4,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.BaseControl;
 using Prilarix.TouTiao.Client.Common;

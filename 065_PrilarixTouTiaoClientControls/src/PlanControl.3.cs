@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.SDKV3.Feed.Toutiao;
 using Prilarix.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Controls.Modules;

@@ -12,7 +12,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
@@ -25,6 +25,7 @@ using Prilarix.TouTiao.Model;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// PlanControl.xaml 的交互逻辑
     /// </summary>

@@ -37,10 +37,11 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Path = System.IO.Path;
 using Prilarix.TouTiao.Client.Helper;
 using Prilarix.Control.Shell;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Face.Client;
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// PlanControl.xaml 的交互逻辑
     /// </summary>
@@ -119,7 +120,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // PlanDetail is re-read for every advertiser in the filtered list once the updates
                 // above are queued.
                 il.Add(RePlan(vil, vil.Select(d => d.advertiserid).ToList(),
-                        QuaveNor.Feed.Toutiao.EPlanFieldList.PlanDetail, "正在刷新计划设置详情"));
+                        QuaveNor.Toutiao.EPlanFieldList.PlanDetail, "正在刷新计划设置详情"));
 
                 return il;
             }, "修改成功！");

@@ -7,8 +7,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.ExControl.UserControl;
-using QuaveNor.Feed.Toutiao;
-using QuaveNor.Feed.Toutiao.EOperationResult;
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.EOperationResult;
 using QuaveNor.V3;
 using QuaveNor.Ellanix.V4;
 using Prilarix.SDKV3.Feed.Toutiao;
@@ -24,6 +24,7 @@ using Prilarix.Login.V4;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+	using Prilarix.TouTiao.Client.Controls.Interface;
 	/// <summary>
 	/// PlanControl.xaml 的交互逻辑
 	/// </summary>

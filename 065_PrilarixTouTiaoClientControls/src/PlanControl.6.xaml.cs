@@ -9,7 +9,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Bll;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Controls.Interface;

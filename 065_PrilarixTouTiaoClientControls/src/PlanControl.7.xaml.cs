@@ -4,7 +4,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Bll.Schedules;
@@ -243,7 +243,7 @@ namespace Prilarix.TouTiao.Client.Controls
             sp.StartRunFunction = delegate
             {
                 //数据添加
-                ReturnArray<PlanInfo> result = QuaveNor.Feed.Toutiao.Plan.Add(item.accId, item.keys.ToArray());
+                ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Add(item.accId, item.keys.ToArray());
                 if (result.Status == EStatus.Succeed)
                 {
                     //获取添加后的方案信息
@@ -253,7 +253,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         // Assumes every returned plan carries an id; a missing id throws.
                         planIds.Add(planInfo.PlanId.Value);
                     }
-                    ReturnArray<PlanInfo> result1 = QuaveNor.Feed.Toutiao.Plan.List(item.accId, new PlanList()
+                    ReturnArray<PlanInfo> result1 = QuaveNor.Toutiao.Plan.List(item.accId, new PlanList()
                     {
                         Ids = planIds.ToArray()
                     });
@@ -262,7 +262,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     if (result1.Datas == null || result1.Datas.Length == 0)
                     {
                         Thread.Sleep(2000);
-                        QuaveNor.Feed.Toutiao.Plan.List(item.accId, new PlanList()
+                        QuaveNor.Toutiao.Plan.List(item.accId, new PlanList()
                         {
                             Ids = planIds.ToArray()
                         });
@@ -293,7 +293,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             });
                         }
 
-                        QuaveNor.Feed.Toutiao.KeyWord.Add(item.accId, editors.ToArray());
+                        QuaveNor.Toutiao.KeyWord.Add(item.accId, editors.ToArray());
                     }
                 }
                 //写入日志
@@ -323,7 +323,7 @@ namespace Prilarix.TouTiao.Client.Controls
             sp.StartRunFunction = delegate
             {
                 //数据添加
-                ReturnArray<PlanInfo> result = QuaveNor.Feed.Toutiao.Plan.Edit(item.accId, item.keys.ToArray(), DataOperation.Add);
+                ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Edit(item.accId, item.keys.ToArray(), DataOperation.Add);
                 if (result.Status == EStatus.Succeed)
                 {
                     //获取添加后的方案信息
@@ -334,7 +334,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // The read-back is skipped when no ids came back; its result is not used.
                     if (planIds.Count > 0)
                     {
-                        QuaveNor.Feed.Toutiao.Plan.List(item.accId, new PlanList()
+                        QuaveNor.Toutiao.Plan.List(item.accId, new PlanList()
                         {
                             Ids = planIds.ToArray()
                         });
@@ -364,7 +364,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             });
                         }
 
-                        QuaveNor.Feed.Toutiao.KeyWord.Add(item.accId, editors.ToArray());
+                        QuaveNor.Toutiao.KeyWord.Add(item.accId, editors.ToArray());
                     }
                 }
                 //写入日志

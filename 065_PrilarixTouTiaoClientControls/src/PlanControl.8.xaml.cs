@@ -3,7 +3,7 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 
 namespace Prilarix.TouTiao.Client.Controls
@@ -26,7 +26,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     batchScope.sp = new Progress();
                     batchScope.planEditor = new List<PlanEdit>();
                     batchScope.errPlanEditor = new List<PlanEdit>();
-                    ReturnArray<PlanInfo> plans = QuaveNor.Feed.Toutiao.Plan.List(scope.item.accId, new PlanList()
+                    ReturnArray<PlanInfo> plans = QuaveNor.Toutiao.Plan.List(scope.item.accId, new PlanList()
                     {
                         Ids = batch.ToArray()
                     });
@@ -157,7 +157,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
             internal ProgressState RunEdit(Progress p, IProgress parent)
             {
-                ReturnArray<PlanInfo> result = QuaveNor.Feed.Toutiao.Plan.Edit(scope.item.accId, planEditor.ToArray(), DataOperation.Bid);
+                ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Edit(scope.item.accId, planEditor.ToArray(), DataOperation.Bid);
                 if (result.Status != EStatus.Success)
                 {
                     foreach (Fail fail in result.Fails)

@@ -5,7 +5,7 @@ using Prilarix.Data.V3.Toutiao;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Extensions;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using QuaveNor.Ellanix.V4.Extensions;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
@@ -18,6 +18,7 @@ using System.Windows.Controls.Primitives;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using QuaveNor.Toutiao;
     public partial class PlanControl : MainControlContent
     {
         #region private

@@ -19,7 +19,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Controls.Interface;
@@ -32,6 +32,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     public partial class PlanControl
     {
         #region BtnSetAge_Click 批量设置年龄

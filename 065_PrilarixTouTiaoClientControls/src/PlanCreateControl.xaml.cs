@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Client.Common;
@@ -23,6 +23,7 @@ using DbTouTiao = Prilarix.Data.V3.TouTiao;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+	using QuaveNor.Toutiao;
 	public partial class PlanCreateControl : UserControlPopup, IResultFilter<List<SelectedIndex<PlanEdit>>>
 	{
 		/// <summary>

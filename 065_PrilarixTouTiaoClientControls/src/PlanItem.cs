@@ -12,12 +12,13 @@ using Newtonsoft.Json;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao;
 using Prilarix.ExControl.Entities;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// One row of the campaign-plan grid. Every value is read through the row indexer by column
     /// key. Plain-named properties return display text. The "v"-prefixed ones return typed values,

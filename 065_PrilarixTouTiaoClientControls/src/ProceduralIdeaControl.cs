@@ -5,7 +5,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Bll;
@@ -29,6 +29,7 @@ using System.Windows.Threading;
 namespace Prilarix.TouTiao.Client.Controls
 {
 	using TouTiao = Prilarix.Data.V3.TouTiao;
+	using Prilarix.TouTiao.Client.Controls.Interface;
 
 	/// <summary>
 	/// ProceduralIdeaControl.xaml 的交互逻辑
@@ -959,13 +960,13 @@ namespace Prilarix.TouTiao.Client.Controls
 				}
 				// The plan is read remotely and converted into an editable copy. The following
 				// List call refreshes the plan's idea list.
-				var item = QuaveNor.Feed.Toutiao.Idea.ListReadV2(accid, new IdeaList { PlanId = planid });
+				var item = QuaveNor.Toutiao.Idea.ListReadV2(accid, new IdeaList { PlanId = planid });
 				if (item.Status != EStatus.Success || item.Data == null)
 				{
 					Logger.Error($"加载计划资料失败，无法进行编辑！{ideaid}, {MyJson.SerializeObject(item)}");
 					return false;
 				}
-				QuaveNor.Feed.Toutiao.Idea.List(accid, new IdeaList { PlanId = planid });
+				QuaveNor.Toutiao.Idea.List(accid, new IdeaList { PlanId = planid });
 				PlanIdeaInfo info = item.Data;
 				value = new IdeaEdit()
 				{
@@ -1149,13 +1150,13 @@ namespace Prilarix.TouTiao.Client.Controls
 				if (1 == _ideaCreateSource)
 				{
 					//修改创意
-					resultSDK = QuaveNor.Feed.Toutiao.Idea.EditCustom(item.accId, item.keys.ToArray());
+					resultSDK = QuaveNor.Toutiao.Idea.EditCustom(item.accId, item.keys.ToArray());
 					if (resultSDK.Status == EStatus.Success)
 					{
 						foreach (var info in resultSDK.Datas)
 						{
 							//刷新Planitem,确保数据更新生效
-							QuaveNor.Feed.Toutiao.Idea.ListReadV2(item.accId, new IdeaList()
+							QuaveNor.Toutiao.Idea.ListReadV2(item.accId, new IdeaList()
 							{
 								PlanId = index.PlanId,
 							});
@@ -1165,7 +1166,7 @@ namespace Prilarix.TouTiao.Client.Controls
 						//系统速度
 						System.Threading.Thread.Sleep(2000);
 						//刷新创意
-						QuaveNor.Feed.Toutiao.Idea.List(item.accId, new IdeaList
+						QuaveNor.Toutiao.Idea.List(item.accId, new IdeaList
 						{
 							Ids = _refreshid.ToArray(),
 						});
@@ -1176,7 +1177,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				else
 				{
 					//修改创意
-					resultSDK = QuaveNor.Feed.Toutiao.Idea.EditProcedural(item.accId, item.keys.ToArray());
+					resultSDK = QuaveNor.Toutiao.Idea.EditProcedural(item.accId, item.keys.ToArray());
 					if (resultSDK.Status == EStatus.Success)
 					{
 						foreach (var info in resultSDK.Datas)
@@ -1191,7 +1192,7 @@ namespace Prilarix.TouTiao.Client.Controls
 								TouTiao.PlanIdeaTitleList.Delete(TouTiao.PlanIdeaTitleList.PlanId == info.PlanId).ExecuteNonQuery(DBKeyHelper.GetDBIndex(item.accId));
 							}
 							//刷新Planitem,确保数据更新生效
-							QuaveNor.Feed.Toutiao.Idea.ListReadV2(item.accId, new IdeaList()
+							QuaveNor.Toutiao.Idea.ListReadV2(item.accId, new IdeaList()
 							{
 								PlanId = info.PlanId,
 							});
@@ -1234,7 +1235,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					foreach (var info in resultSDK.Datas)
 					{
 						//刷新Planitem,确保数据更新生效
-						QuaveNor.Feed.Toutiao.Idea.ListReadV2(item.accId, new IdeaList()
+						QuaveNor.Toutiao.Idea.ListReadV2(item.accId, new IdeaList()
 						{
 							PlanId = info.PlanId,
 						});
@@ -1479,16 +1480,16 @@ namespace Prilarix.TouTiao.Client.Controls
 				}
 				// All surviving plans for the account are sent in one custom edit, so one failure
 				// status covers the whole account.
-				var resultSDK = QuaveNor.Feed.Toutiao.Idea.EditCustom(item.accId, ToCustomIdeaEdits(ideaEditor).ToArray());
+				var resultSDK = QuaveNor.Toutiao.Idea.EditCustom(item.accId, ToCustomIdeaEdits(ideaEditor).ToArray());
 				if (resultSDK.Status == EStatus.Success && resultSDK.Datas.Count() > 0)
 				{
 					// The creatives are deleted only after the edit that drops them from their
 					// plans succeeds.
-					QuaveNor.Feed.Toutiao.Idea.DeleteIdea(Auth.GetAuth(EPlatform.TouTiao, item.accId, DataOperation.Write, 0), ideaID.ToArray());
+					QuaveNor.Toutiao.Idea.DeleteIdea(Auth.GetAuth(EPlatform.TouTiao, item.accId, DataOperation.Write, 0), ideaID.ToArray());
 					foreach (var info in resultSDK.Datas)
 					{
 						//刷新Planitem,确保数据更新生效
-						QuaveNor.Feed.Toutiao.Idea.ListReadV2(item.accId, new IdeaList()
+						QuaveNor.Toutiao.Idea.ListReadV2(item.accId, new IdeaList()
 						{
 							PlanId = info.PlanId,
 						});
@@ -1663,11 +1664,11 @@ namespace Prilarix.TouTiao.Client.Controls
 				var sp = new Progress();
 				sp.StartRunFunction = (p, parent) =>
 				{
-					var resultSDK = QuaveNor.Feed.Toutiao.Idea.UpdateStatus(item.accId, item.keys.ToArray(), status);
+					var resultSDK = QuaveNor.Toutiao.Idea.UpdateStatus(item.accId, item.keys.ToArray(), status);
 					if (resultSDK.Status == EStatus.Success)
 					{
 						//实时获取列表，刷新数据
-						QuaveNor.Feed.Toutiao.Idea.List(item.accId, new IdeaList() { Ids = resultSDK.Datas.Select(p2 => p2.IdeaId.Value).ToArray() });
+						QuaveNor.Toutiao.Idea.List(item.accId, new IdeaList() { Ids = resultSDK.Datas.Select(p2 => p2.IdeaId.Value).ToArray() });
 					}
 					//记录错误日志
 					if (resultSDK.Status != EStatus.Success)

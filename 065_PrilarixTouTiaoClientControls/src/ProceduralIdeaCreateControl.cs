@@ -9,7 +9,7 @@ using System.Windows.Input;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Bll;
@@ -35,6 +35,8 @@ using Prilarix.TouTiao.Client.Controls.Pro;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
+    using QuaveNor.Toutiao;
     /// <summary>
     /// ProceduralIdeaCreateControl.xaml 的交互逻辑
     /// </summary>
@@ -663,7 +665,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     };
 
 
-                    _value._PromotionCard = new QuaveNor.Feed.Toutiao.PromotionCard()
+                    _value._PromotionCard = new QuaveNor.Toutiao.PromotionCard()
                     {
                         ProductSellingPoints = card.ProductSellingPoints.ToArray(),
                         ProductDescription = card.ProductDescription,
@@ -869,7 +871,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 AssetsList search = new AssetsList();
                 search.ComponentTypes = new string[] { "" };
                 search.Status = new string[] { "", "" };
-                return QuaveNor.Feed.Toutiao.Assets.List(_value.AccoundId, search);
+                return QuaveNor.Toutiao.Assets.List(_value.AccoundId, search);
             }, 40);
             ModuleIdeaComonent moduleIdeaComonent = new ModuleIdeaComonent();
             foreach (AssetsInfo asset in assets.Datas)
@@ -1331,7 +1333,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // An uploaded id is written back onto the grid item. The next plan
                                 // in the outer loop then sees Image1Id filled and does not upload
                                 // again. Image2Id and Image3Id below work the same way.
-                                var fileResultImg1 = QuaveNor.Feed.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ideaGridItem.Image1Id = fileResultImg1.Data.Id;
@@ -1340,7 +1342,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ids.Add(ideaGridItem.Image1Id);
                             if (string.IsNullOrEmpty(ideaGridItem.Image2Id))
                             {
-                                var fileResultImg2 = QuaveNor.Feed.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
+                                var fileResultImg2 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
                                 if (fileResultImg2.Status == QuaveNor.EStatus.Ok && fileResultImg2.Data != null)
                                 {
                                     ideaGridItem.Image2Id = fileResultImg2.Data.Id;
@@ -1349,7 +1351,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ids.Add(ideaGridItem.Image2Id);
                             if (string.IsNullOrEmpty(ideaGridItem.Image3Id))
                             {
-                                var fileResultImg3 = QuaveNor.Feed.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image3Path);
+                                var fileResultImg3 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image3Path);
                                 if (fileResultImg3.Status == QuaveNor.EStatus.Ok && fileResultImg3.Data != null)
                                 {
                                     ideaGridItem.Image3Id = fileResultImg3.Data.Id;
@@ -1361,7 +1363,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             if (string.IsNullOrEmpty(ideaGridItem.Image1Id) && (!string.IsNullOrEmpty(ideaGridItem.Image1Path)))
                             {
-                                var fileResultImg1 = QuaveNor.Feed.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ideaGridItem.Image1Id = fileResultImg1.Data.Id;
@@ -1382,7 +1384,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ImageId = ideaGridItem.Image2Id;
                             if (string.IsNullOrEmpty(ideaGridItem.Image2Id))
                             {
-                                var fileResultImg1 = QuaveNor.Feed.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ImageId = fileResultImg1.Data.Id;
@@ -1451,8 +1453,8 @@ namespace Prilarix.TouTiao.Client.Controls
                     #region 程序化创意
                     CreativePro temp_CreativePro = new CreativePro();
                     temp_CreativePro.ImageMaterials = new List<ImageMaterials>();
-                    temp_CreativePro.VideoMaterials = new List<QuaveNor.Feed.Toutiao.VideoMaterial>();
-                    temp_CreativePro.ProceduralPackage = new QuaveNor.Feed.Toutiao.ProceduralPackage()
+                    temp_CreativePro.VideoMaterials = new List<QuaveNor.Toutiao.VideoMaterial>();
+                    temp_CreativePro.ProceduralPackage = new QuaveNor.Toutiao.ProceduralPackage()
                     {
                        
                     };
@@ -1461,8 +1463,8 @@ namespace Prilarix.TouTiao.Client.Controls
 
 
                         List<ImageInfo2> imageInfo2s = new List<ImageInfo2>();
-                        QuaveNor.Feed.Toutiao.ImageMaterials imageMaterials = new QuaveNor.Feed.Toutiao.ImageMaterials();
-                        QuaveNor.Feed.Toutiao.VideoMaterial videoMaterial = new QuaveNor.Feed.Toutiao.VideoMaterial();
+                        QuaveNor.Toutiao.ImageMaterials imageMaterials = new QuaveNor.Toutiao.ImageMaterials();
+                        QuaveNor.Toutiao.VideoMaterial videoMaterial = new QuaveNor.Toutiao.VideoMaterial();
                         videoMaterial.ImageInfo = new ImageInfo2();
                         videoMaterial.VideoInfo = new VideoInfo();
                         List<string> ids = new List<string>();
@@ -1478,7 +1480,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // The error shows the file name without its extension plus the
                                 // platform's message. The regular branch above instead carries on
                                 // with an empty id.
-                                var fileResultImg1 = QuaveNor.Feed.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ideaGridItem.Image1Id = fileResultImg1.Data.Id;
@@ -1493,7 +1495,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ids.Add(ideaGridItem.Image1Id);
                             if (string.IsNullOrEmpty(ideaGridItem.Image2Id))
                             {
-                                var fileResultImg2 = QuaveNor.Feed.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
+                                var fileResultImg2 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
                                 if (fileResultImg2.Status == QuaveNor.EStatus.Ok && fileResultImg2.Data != null)
                                 {
                                     ideaGridItem.Image2Id = fileResultImg2.Data.Id;
@@ -1508,7 +1510,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ids.Add(ideaGridItem.Image2Id);
                             if (string.IsNullOrEmpty(ideaGridItem.Image3Id))
                             {
-                                var fileResultImg3 = QuaveNor.Feed.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image3Path);
+                                var fileResultImg3 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image3Path);
                                 if (fileResultImg3.Status == QuaveNor.EStatus.Ok && fileResultImg3.Data != null)
                                 {
                                     ideaGridItem.Image3Id = fileResultImg3.Data.Id;
@@ -1525,7 +1527,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             if (string.IsNullOrEmpty(ideaGridItem.Image1Id) && (!string.IsNullOrEmpty(ideaGridItem.Image1Path)))
                             {
-                                var fileResultImg1 = QuaveNor.Feed.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ideaGridItem.Image1Id = fileResultImg1.Data.Id;
@@ -1557,7 +1559,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                         {
                                             return Result.Fail("大于15秒的视频");
                                         }
-                                        var uploadVideoV4 = QuaveNor.Feed.Toutiao.File.UploadVideo(_value.AccoundId, ideaGridItem.VideoUri.Uri);
+                                        var uploadVideoV4 = QuaveNor.Toutiao.File.UploadVideo(_value.AccoundId, ideaGridItem.VideoUri.Uri);
 
                                         if (uploadVideoV4.Status == QuaveNor.EStatus.Ok && uploadVideoV4.Data != null)
                                         {
@@ -1567,7 +1569,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                             // by that MD5 and taking the first hit. If the search
                                             // returns nothing, VideoId stays empty and the check
                                             // below fails.
-                                            var retAuditFile = QuaveNor.Feed.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(Prilarix.Common.EPlatform.抖音头条, _value.AccoundId), QuaveNor.Feed.Toutiao.BrilaViaKeyType.视频MD5, uploadVideoV4.Data.MD5);
+                                            var retAuditFile = QuaveNor.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(Prilarix.Common.EPlatform.抖音头条, _value.AccoundId), QuaveNor.Toutiao.BrilaViaKeyType.视频MD5, uploadVideoV4.Data.MD5);
                                             VideoId = retAuditFile?.FirstOrDefault()?.Id;
                                         }
                                     }
@@ -1576,7 +1578,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ImageId = ideaGridItem.Image2Id;
                             if (string.IsNullOrEmpty(ideaGridItem.Image2Id))
                             {
-                                var fileResultImg1 = QuaveNor.Feed.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ImageId = fileResultImg1.Data.Id;
@@ -1654,7 +1656,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                     }
                     #endregion
-                    temp_CreativePro.TitleMaterials = titleMaterials.Select(a => new QuaveNor.Feed.Toutiao.TitleMaterial() { Title = a.Title, WordList = a.WordList }).ToList();
+                    temp_CreativePro.TitleMaterials = titleMaterials.Select(a => new QuaveNor.Toutiao.TitleMaterial() { Title = a.Title, WordList = a.WordList }).ToList();
 
                     if (!string.IsNullOrEmpty(AppHalfTitle))
                     {
@@ -1753,7 +1755,7 @@ namespace Prilarix.TouTiao.Client.Controls
             /// </summary>
             public string awemeId { get; set; }
 
-            public QuaveNor.Feed.Toutiao.PromotionCard _PromotionCard { get; set; }
+            public QuaveNor.Toutiao.PromotionCard _PromotionCard { get; set; }
 
             public int _IdeaType { get; set; } = 1;
         }

@@ -4,7 +4,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using System;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;

@@ -8,7 +8,7 @@ using System.Windows.Input;
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.TouTiao.Client.Controls.Target.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using log4net;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
@@ -26,6 +26,7 @@ using Prilarix.TouTiao.Client.Controls.Target;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// SmartAddIdeaTag.xaml 的交互逻辑
     /// </summary>

@@ -9,7 +9,7 @@ using System.Windows.Input;
 using Prilarix.Control;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Interface;
@@ -294,7 +294,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                         // After creation it waits one second, then reads the new
                                         // group back by id before the id is cached.
                                         Thread.Sleep(1000);
-                                        QuaveNor.Feed.Toutiao.Group.List(item.AccId, new GroupList() { Ids = new long[] { groupid } });
+                                        QuaveNor.Toutiao.Group.List(item.AccId, new GroupList() { Ids = new long[] { groupid } });
                                         GroupIdDic[accAndGroupKey] = groupid;
                                     }
                                 }
@@ -313,7 +313,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     // data. Any other failure goes straight to the error branch.
                                     if (v2.Status != EStatus.Success && v2.Code == 40100)//当遇到40100错误时重新请求一次
                                     {
-                                        v2 = QuaveNor.Feed.Toutiao.Plan.Add(item.AccId, planData);
+                                        v2 = QuaveNor.Toutiao.Plan.Add(item.AccId, planData);
                                     }
                                     if (v2.Status != EStatus.Success)
                                     {
@@ -328,21 +328,21 @@ namespace Prilarix.TouTiao.Client.Controls
                                         // As with groups, it waits one second and reads the new
                                         // plan back by id.
                                         Thread.Sleep(1000);
-                                        QuaveNor.Feed.Toutiao.Plan.List(item.AccId, new PlanList() { Ids = new long[] { planid } });
+                                        QuaveNor.Toutiao.Plan.List(item.AccId, new PlanList() { Ids = new long[] { planid } });
                                         //如果存在搜索词
                                         if (item.mSmartAddStrategyData.SearchWord != null && item.mSmartAddStrategyData.SearchWord.KeyWords != null && item.mSmartAddStrategyData.SearchWord.KeyWords.Count > 0)
                                         {
-                                            List<QuaveNor.Feed.Toutiao.KeyWords> keywords = new List<QuaveNor.Feed.Toutiao.KeyWords>();
+                                            List<QuaveNor.Toutiao.KeyWords> keywords = new List<QuaveNor.Toutiao.KeyWords>();
                                             foreach (var word in item.mSmartAddStrategyData.SearchWord.KeyWords)
                                             {
-                                                keywords.Add(new QuaveNor.Feed.Toutiao.KeyWords()
+                                                keywords.Add(new QuaveNor.Toutiao.KeyWords()
                                                 {
                                                     MatchType = item.mSmartAddStrategyData.SearchWord.MatchType,
                                                     Word = word,
-                                                    BidType = QuaveNor.Feed.Toutiao.EKeywordBidType.Plan
+                                                    BidType = QuaveNor.Toutiao.EKeywordBidType.Plan
                                                 });
                                             }
-                                            var v3 = QuaveNor.Feed.Toutiao.KeyWord.Add(item.AccId, new QuaveNor.Feed.Toutiao.KeyWordEdit[] { new QuaveNor.Feed.Toutiao.KeyWordEdit()
+                                            var v3 = QuaveNor.Toutiao.KeyWord.Add(item.AccId, new QuaveNor.Toutiao.KeyWordEdit[] { new QuaveNor.Toutiao.KeyWordEdit()
                                             { AccountId = item.AccId, PlanId = planid, Keywords = keywords} });
                                             // A keyword failure is only logged. The plan is still
                                             // cached and the row continues to the creative step.
@@ -418,7 +418,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     {
                                         if (newPlanIdeas.Count > 0)
                                         {
-                                            QuaveNor.Feed.Toutiao.Idea.List(item.AccId, new IdeaList() { Ids = newPlanIdeas.ToArray() }, DataOperation.None);
+                                            QuaveNor.Toutiao.Idea.List(item.AccId, new IdeaList() { Ids = newPlanIdeas.ToArray() }, DataOperation.None);
                                         }
                                     }
                                 }

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Common;
@@ -214,13 +214,13 @@ namespace Prilarix.TouTiao.Client.Controls
         /// </summary>
         /// <param name="aAccountId"></param>
         /// <returns></returns>
-        internal global::QuaveNor.Feed.Toutiao.GroupEdit[] GenerateGroupEdit(long aAccountId)
+        internal global::QuaveNor.Toutiao.GroupEdit[] GenerateGroupEdit(long aAccountId)
         {
             // The campaign group always uses a daily budget mode, whatever the plan data says.
-            var mReturn = new global::QuaveNor.Feed.Toutiao.GroupEdit();
+            var mReturn = new global::QuaveNor.Toutiao.GroupEdit();
             mReturn.AccountId = aAccountId;
             mReturn.GroupName = this.GroupName;
-            mReturn.BudgetMode = global::QuaveNor.Feed.Toutiao.EBudgetType.DAY;
+            mReturn.BudgetMode = global::QuaveNor.Toutiao.EBudgetType.DAY;
             // This method reads the rule from the static SmartAddPreviewItemData, not from this
             // row's mModuleSmartAddRule, so every row gets the currently loaded rule.
             mReturn.CampaignType = SmartAddPreviewItemData.ModuleSmartAddRule.GroupType;
@@ -229,19 +229,19 @@ namespace Prilarix.TouTiao.Client.Controls
             // its default.
             if (SmartAddPreviewItemData.ModuleSmartAddRule.SmartAddLanding == ESmartddLanding.IOS || SmartAddPreviewItemData.ModuleSmartAddRule.SmartAddLanding == ESmartddLanding.Android)
             {
-                mReturn.LandingType = global::QuaveNor.Feed.Toutiao.ELandingType.APP;
+                mReturn.LandingType = global::QuaveNor.Toutiao.ELandingType.APP;
             }
             else if (SmartAddPreviewItemData.ModuleSmartAddRule.SmartAddLanding == ESmartddLanding.XiaoChengXu)
             {
-                mReturn.LandingType = global::QuaveNor.Feed.Toutiao.ELandingType.MICRO_GAME;
+                mReturn.LandingType = global::QuaveNor.Toutiao.ELandingType.MICRO_GAME;
             }
             else if (SmartAddPreviewItemData.ModuleSmartAddRule.SmartAddLanding == ESmartddLanding.LIVE)
             {
-                mReturn.LandingType = global::QuaveNor.Feed.Toutiao.ELandingType.LIVE;
+                mReturn.LandingType = global::QuaveNor.Toutiao.ELandingType.LIVE;
             }
-            mReturn.Pause = (global::QuaveNor.Feed.Toutiao.EOptStatus)this.GroupStatus;
+            mReturn.Pause = (global::QuaveNor.Toutiao.EOptStatus)this.GroupStatus;
             // The request API takes an array, so the single group is wrapped.
-            return new global::QuaveNor.Feed.Toutiao.GroupEdit[]{ mReturn };
+            return new global::QuaveNor.Toutiao.GroupEdit[]{ mReturn };
         }
         #endregion
 
@@ -252,23 +252,23 @@ namespace Prilarix.TouTiao.Client.Controls
         /// <param name="aAccountId"></param>
         /// <param name="aGroupId"></param>
         /// <returns></returns>
-        internal global::QuaveNor.Feed.Toutiao.PlanEdit[] GeneratePlanEdit(long aAccountId, long aGroupId)
+        internal global::QuaveNor.Toutiao.PlanEdit[] GeneratePlanEdit(long aAccountId, long aGroupId)
         {
-            var mReturn = new global::QuaveNor.Feed.Toutiao.PlanEdit();
+            var mReturn = new global::QuaveNor.Toutiao.PlanEdit();
             mReturn.AccountId = aAccountId;
             mReturn.GroupId = aGroupId;
             mReturn.PlanName = this.PlanName;
-            mReturn.Operation = (global::QuaveNor.Feed.Toutiao.EOptStatus)this.PlanStatus;
+            mReturn.Operation = (global::QuaveNor.Toutiao.EOptStatus)this.PlanStatus;
             // IsIntelligent 0 maps to "OFF" and 1 maps to "ON". Any other value sends null.
             mReturn.IntelligentFlowSwitch = mSmartAddPlanData.IsIntelligent == 0 ? "OFF" : mSmartAddPlanData.IsIntelligent == 1 ? "ON" : null; ;
             //如果为空 说明不是新版平台
-            mReturn.InventoryCatalog = (mModuleSmartAddRule.SmartAddInventoryType != null && mModuleSmartAddRule.SmartAddInventoryType.Count > 0) ? global::QuaveNor.Feed.Toutiao.EInventoryCatalog.ANY : global::QuaveNor.Feed.Toutiao.EInventoryCatalog.ALL;
+            mReturn.InventoryCatalog = (mModuleSmartAddRule.SmartAddInventoryType != null && mModuleSmartAddRule.SmartAddInventoryType.Count > 0) ? global::QuaveNor.Toutiao.EInventoryCatalog.ANY : global::QuaveNor.Toutiao.EInventoryCatalog.ALL;
             //指定则不传
-            if (mReturn.InventoryCatalog == global::QuaveNor.Feed.Toutiao.EInventoryCatalog.ALL)
+            if (mReturn.InventoryCatalog == global::QuaveNor.Toutiao.EInventoryCatalog.ALL)
             {
                 // With ALL, the universal smart inventory is sent and the explicit placement list
                 // is cleared.
-                mReturn.SmartInventory = global::QuaveNor.Feed.Toutiao.ESmartInventory.UNIVERSAL.ToString();
+                mReturn.SmartInventory = global::QuaveNor.Toutiao.ESmartInventory.UNIVERSAL.ToString();
                 mReturn.InventoryType = null;
             }
             else
@@ -277,28 +277,28 @@ namespace Prilarix.TouTiao.Client.Controls
                 mReturn.UnionVideoType = mModuleSmartAddRule.SmartAddUnionVideoType;
                 // Union channel-feed video replaces whatever placements were chosen with the
                 // single UNION_SLOT placement.
-                if (mReturn.UnionVideoType == global::QuaveNor.Feed.Toutiao.EFlowVideoIdeaType.CHANNEL_FEEDS)
+                if (mReturn.UnionVideoType == global::QuaveNor.Toutiao.EFlowVideoIdeaType.CHANNEL_FEEDS)
                 {
-                    mReturn.InventoryType = new global::QuaveNor.Feed.Toutiao.EInventoryType[]{ global::QuaveNor.Feed.Toutiao.EInventoryType.UNION_SLOT };
+                    mReturn.InventoryType = new global::QuaveNor.Toutiao.EInventoryType[]{ global::QuaveNor.Toutiao.EInventoryType.UNION_SLOT };
                 }
             }
 
             // This runs after the inventory branch and overrides it. Micro-promotion groups always
             // get ANY with the two game placements, whatever the rule lists.
-            if (mModuleSmartAddRule.GroupType == global::QuaveNor.Feed.Toutiao.ECampaignType.SMART_MICRO_PROMOTION)
+            if (mModuleSmartAddRule.GroupType == global::QuaveNor.Toutiao.ECampaignType.SMART_MICRO_PROMOTION)
             {
                 mReturn.SmartInventory = null;
-                mReturn.InventoryCatalog = global::QuaveNor.Feed.Toutiao.EInventoryCatalog.ANY;
-                mReturn.InventoryType = new global::QuaveNor.Feed.Toutiao.EInventoryType[] { global::QuaveNor.Feed.Toutiao.EInventoryType.INSTANT_GAME, global::QuaveNor.Feed.Toutiao.EInventoryType.GOOD_GAME };
+                mReturn.InventoryCatalog = global::QuaveNor.Toutiao.EInventoryCatalog.ANY;
+                mReturn.InventoryType = new global::QuaveNor.Toutiao.EInventoryType[] { global::QuaveNor.Toutiao.EInventoryType.INSTANT_GAME, global::QuaveNor.Toutiao.EInventoryType.GOOD_GAME };
             }
 
             // This is evaluated after the micro-promotion override, so micro-promotion plans take
             // the else branch. They get UNION only when a union video type was set, and EXTENSION
             // otherwise.
-            if (mReturn.InventoryCatalog == global::QuaveNor.Feed.Toutiao.EInventoryCatalog.ALL)
+            if (mReturn.InventoryCatalog == global::QuaveNor.Toutiao.EInventoryCatalog.ALL)
             {
                 //集约传全部，投放范围传 SOURCES
-                mReturn.DeliveryRange = global::QuaveNor.Feed.Toutiao.ELaunchRange.SOURCES;
+                mReturn.DeliveryRange = global::QuaveNor.Toutiao.ELaunchRange.SOURCES;
             }
             else
             {
@@ -306,11 +306,11 @@ namespace Prilarix.TouTiao.Client.Controls
                 // here means union placements were requested.
                 if (mReturn.UnionVideoType != null)
                 {
-                    mReturn.DeliveryRange = global::QuaveNor.Feed.Toutiao.ELaunchRange.UNION;
+                    mReturn.DeliveryRange = global::QuaveNor.Toutiao.ELaunchRange.UNION;
                 }
                 else
                 {
-                    mReturn.DeliveryRange = global::QuaveNor.Feed.Toutiao.ELaunchRange.EXTENSION;
+                    mReturn.DeliveryRange = global::QuaveNor.Toutiao.ELaunchRange.EXTENSION;
                 }
             }
             //视频ID
@@ -324,11 +324,11 @@ namespace Prilarix.TouTiao.Client.Controls
             //应用下载平台
             if (mModuleSmartAddRule.SmartAddLanding == ESmartddLanding.IOS)
             {
-                mReturn.AppType = global::QuaveNor.Feed.Toutiao.EGroupAppDownloadType.IOS;
+                mReturn.AppType = global::QuaveNor.Toutiao.EGroupAppDownloadType.IOS;
             }
             else if (mModuleSmartAddRule.SmartAddLanding == ESmartddLanding.Android)
             {
-                mReturn.AppType = global::QuaveNor.Feed.Toutiao.EGroupAppDownloadType.ANDROID;
+                mReturn.AppType = global::QuaveNor.Toutiao.EGroupAppDownloadType.ANDROID;
             }
             else
             {
@@ -384,7 +384,7 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.AwemeFanAccounts = mSmartAddAudienceData.AwemeFanAccounts;
 
             // 优质流量
-            mReturn.SuperiorPopularityType = mSmartAddAudienceData.SuperiorPopularityType != null ? mSmartAddAudienceData.SuperiorPopularityType : default(global::QuaveNor.Feed.Toutiao.EMediaAudience?);
+            mReturn.SuperiorPopularityType = mSmartAddAudienceData.SuperiorPopularityType != null ? mSmartAddAudienceData.SuperiorPopularityType : default(global::QuaveNor.Toutiao.EMediaAudience?);
             // 流量包（选填）
             mReturn.FlowPackage = mSmartAddAudienceData.FlowPackage;
 
@@ -430,7 +430,7 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.FlowControlMode = mSmartAddPlanData.FlowControlMode;
             // Balance bidding sets AdjustCpa to 1. The deep-bid remapping below depends on this,
             // so this step must stay before it.
-            if (mReturn.SmartBidType == global::QuaveNor.Feed.Toutiao.EAutoBidType.Balance)
+            if (mReturn.SmartBidType == global::QuaveNor.Toutiao.EAutoBidType.Balance)
             {
                 mReturn.AdjustCpa = 1;
             }
@@ -451,18 +451,18 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.DeepCpabid = mSmartAddStrategyData.DeepCpaBid;
             // With AdjustCpa set, the default high-quality deep bid is sent as HIGH_QUALITY and
             // light deep conversion is sent as CAN_REACH. Other deep bid types pass through.
-            if (mReturn.AdjustCpa == 1 && mSmartAddStrategyData.DeepBidType == global::QuaveNor.Feed.Toutiao.EDeepOpt.DEFAULT_HIGH_QUALITY)
+            if (mReturn.AdjustCpa == 1 && mSmartAddStrategyData.DeepBidType == global::QuaveNor.Toutiao.EDeepOpt.DEFAULT_HIGH_QUALITY)
             {
-                mReturn.DeepBidType = global::QuaveNor.Feed.Toutiao.EDeepOpt.HIGH_QUALITY;
+                mReturn.DeepBidType = global::QuaveNor.Toutiao.EDeepOpt.HIGH_QUALITY;
             }
-            else if (mReturn.AdjustCpa == 1 && mSmartAddStrategyData.DeepBidType == global::QuaveNor.Feed.Toutiao.EDeepOpt.LIGHT_DEEP_EXTERNAL_ACTION)
+            else if (mReturn.AdjustCpa == 1 && mSmartAddStrategyData.DeepBidType == global::QuaveNor.Toutiao.EDeepOpt.LIGHT_DEEP_EXTERNAL_ACTION)
             {
-                mReturn.DeepBidType = global::QuaveNor.Feed.Toutiao.EDeepOpt.CAN_REACH;
+                mReturn.DeepBidType = global::QuaveNor.Toutiao.EDeepOpt.CAN_REACH;
             }
             //聚合这块选择按链接就是默认价值最大化
             if (string.IsNullOrEmpty(mReturn.DeepExternalAction))
             {
-                mReturn.DeepBidType = global::QuaveNor.Feed.Toutiao.EDeepOpt.NO_DEEP_BID;
+                mReturn.DeepBidType = global::QuaveNor.Toutiao.EDeepOpt.NO_DEEP_BID;
             }
 
 
@@ -470,7 +470,7 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.DownloadType = mSmartAddStrategyData.DownloadType;
             // Download URL, mode and package are only sent for API and window downloads. Other
             // download types leave them unset.
-            if (mSmartAddStrategyData.DownloadType == global::QuaveNor.Feed.Toutiao.EDownloadType.API_DOWNLOAD)
+            if (mSmartAddStrategyData.DownloadType == global::QuaveNor.Toutiao.EDownloadType.API_DOWNLOAD)
             {
                 mReturn.DownloadUrl = mSmartAddStrategyData.DownloadUrl;
                 mReturn.DownloadMode = mSmartAddStrategyData.DownloadMode;
@@ -478,10 +478,10 @@ namespace Prilarix.TouTiao.Client.Controls
                 // For iOS landings the download mode is always API, whatever the strategy chose.
                 if (mModuleSmartAddRule.SmartAddLanding == ESmartddLanding.IOS)
                 {
-                    mReturn.DownloadMode = global::QuaveNor.Feed.Toutiao.EDownloadMode.API;
+                    mReturn.DownloadMode = global::QuaveNor.Toutiao.EDownloadMode.API;
                 }
             }
-            else if (mSmartAddStrategyData.DownloadType == global::QuaveNor.Feed.Toutiao.EDownloadType.WINDOW_DOWNLOAD)
+            else if (mSmartAddStrategyData.DownloadType == global::QuaveNor.Toutiao.EDownloadType.WINDOW_DOWNLOAD)
             {
                 mReturn.DownloadUrl = mSmartAddStrategyData.DownloadUrl;
                 mReturn.DownloadMode = mSmartAddStrategyData.DownloadMode;
@@ -506,7 +506,7 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.FeedDeliverySearch = mSmartAddStrategyData.FeedDeliverySearch;
 
             // The request API takes an array, so the single plan is wrapped.
-            return new global::QuaveNor.Feed.Toutiao.PlanEdit[] { mReturn };
+            return new global::QuaveNor.Toutiao.PlanEdit[] { mReturn };
         }
         #endregion
 
@@ -515,20 +515,20 @@ namespace Prilarix.TouTiao.Client.Controls
         /// 创建创意
         /// </summary>
         /// <returns></returns>
-        internal global::QuaveNor.Feed.Toutiao.IdeaEdit[] GenerateIdeaEdit(long aAccountId, long aPlanId)
+        internal global::QuaveNor.Toutiao.IdeaEdit[] GenerateIdeaEdit(long aAccountId, long aPlanId)
         {
             // Any exception while building creatives is logged and turned into an empty array.
             // Callers must treat zero edits as failure, not as nothing to publish.
             try
             {
-                List<global::QuaveNor.Feed.Toutiao.CustomCreativeList> creativeList = new List<global::QuaveNor.Feed.Toutiao.CustomCreativeList>();
-                global::QuaveNor.Feed.Toutiao.CreativePro mCreative = new global::QuaveNor.Feed.Toutiao.CreativePro();
+                List<global::QuaveNor.Toutiao.CustomCreativeList> creativeList = new List<global::QuaveNor.Toutiao.CustomCreativeList>();
+                global::QuaveNor.Toutiao.CreativePro mCreative = new global::QuaveNor.Toutiao.CreativePro();
 
                 //循环创意数据 看下具体是什么素材类型
-                global::QuaveNor.Feed.Toutiao.AdData aData = new global::QuaveNor.Feed.Toutiao.AdData();
+                global::QuaveNor.Toutiao.AdData aData = new global::QuaveNor.Toutiao.AdData();
 
                 //图片类型
-                if (mSmartCreateIdeaModel.CreativeMaterialMode != global::QuaveNor.Feed.Toutiao.ECreativeMaterialMode.STATIC_ASSEMBLE)
+                if (mSmartCreateIdeaModel.CreativeMaterialMode != global::QuaveNor.Toutiao.ECreativeMaterialMode.STATIC_ASSEMBLE)
                 {
                     // This index walks TitleMaterialList in step with IdeaDataList. If there are
                     // fewer titles than data items, the indexer throws, the catch above handles
@@ -536,10 +536,10 @@ namespace Prilarix.TouTiao.Client.Controls
                     int _wordid_index = 0;
                     foreach (var item in mSmartCreateIdeaModel.IdeaDataList)
                     {
-                        global::QuaveNor.Feed.Toutiao.CustomCreativeList mAnyIdea = new global::QuaveNor.Feed.Toutiao.CustomCreativeList();
+                        global::QuaveNor.Toutiao.CustomCreativeList mAnyIdea = new global::QuaveNor.Toutiao.CustomCreativeList();
                         //标题始终要上传
-                        mAnyIdea.TitleMaterial = new global::QuaveNor.Feed.Toutiao.TitleMaterial();
-                        mAnyIdea.TitleMaterial.WordList = new List<global::QuaveNor.Feed.Toutiao.WordList>();
+                        mAnyIdea.TitleMaterial = new global::QuaveNor.Toutiao.TitleMaterial();
+                        mAnyIdea.TitleMaterial.WordList = new List<global::QuaveNor.Toutiao.WordList>();
                         List<string> _images = new List<string>();
                         string _videoid = string.Empty;
                         string _cover = string.Empty;
@@ -551,7 +551,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             if (string.IsNullOrEmpty(item.ImageItem.image1id))
                             {
-                                var _fileupload = QuaveNor.Feed.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
+                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -563,7 +563,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image2id))
                             {
-                                var _fileupload = QuaveNor.Feed.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
+                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -575,7 +575,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image3id))
                             {
-                                var _fileupload = QuaveNor.Feed.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image3, "");
+                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image3, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -592,7 +592,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             // Single-image modes use image 1 only.
                             if (string.IsNullOrEmpty(item.ImageItem.image1id))
                             {
-                                var _fileupload = QuaveNor.Feed.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
+                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -622,7 +622,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image2id))
                             {
-                                var _fileupload = QuaveNor.Feed.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
+                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _cover = _fileupload.Data.Id;
@@ -642,17 +642,17 @@ namespace Prilarix.TouTiao.Client.Controls
                             // Titles are optional here. With no title list, the creative keeps the
                             // empty word list created above.
                             mAnyIdea.TitleMaterial.Title = mSmartCreateIdeaModel.TitleMaterialList[_wordid_index].title;
-                            mAnyIdea.TitleMaterial.WordList = mSmartCreateIdeaModel.TitleMaterialList[_wordid_index].creativeWordIds?.Select(wordid => new QuaveNor.Feed.Toutiao.WordList() { WordId = wordid}).ToList();
+                            mAnyIdea.TitleMaterial.WordList = mSmartCreateIdeaModel.TitleMaterialList[_wordid_index].creativeWordIds?.Select(wordid => new QuaveNor.Toutiao.WordList() { WordId = wordid}).ToList();
                             _wordid_index++;
                         }
                         // This check and the next are exact complements. Video modes get a video
                         // material, and all other modes get the image list, which may be empty.
-                        if (item.ImageMode != QuaveNor.Feed.Toutiao.EMaterialType1.Vertical && item.ImageMode != QuaveNor.Feed.Toutiao.EMaterialType1.pairs_video)
+                        if (item.ImageMode != QuaveNor.Toutiao.EMaterialType1.Vertical && item.ImageMode != QuaveNor.Toutiao.EMaterialType1.pairs_video)
                         {
-                            mAnyIdea.ImageMaterials = new List<QuaveNor.Feed.Toutiao.ImageMaterials>();
-                            mAnyIdea.ImageMaterials = _images.Select(imageid => new global::QuaveNor.Feed.Toutiao.ImageMaterials() { ImageInfo = new global::QuaveNor.Feed.Toutiao.ImageInfo2() { ImageId = imageid } }).ToList();
+                            mAnyIdea.ImageMaterials = new List<QuaveNor.Toutiao.ImageMaterials>();
+                            mAnyIdea.ImageMaterials = _images.Select(imageid => new global::QuaveNor.Toutiao.ImageMaterials() { ImageInfo = new global::QuaveNor.Toutiao.ImageInfo2() { ImageId = imageid } }).ToList();
                         }
-                        if (item.ImageMode == QuaveNor.Feed.Toutiao.EMaterialType1.Vertical || item.ImageMode == QuaveNor.Feed.Toutiao.EMaterialType1.pairs_video)
+                        if (item.ImageMode == QuaveNor.Toutiao.EMaterialType1.Vertical || item.ImageMode == QuaveNor.Toutiao.EMaterialType1.pairs_video)
                         {
                             mAnyIdea.VideoMaterial = new VideoMaterial()
                             {
@@ -662,7 +662,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
 
                         //组件
-                        if (item.ImageMode == QuaveNor.Feed.Toutiao.EMaterialType1.pairs_video || item.ImageMode == QuaveNor.Feed.Toutiao.EMaterialType1.Vertical)
+                        if (item.ImageMode == QuaveNor.Toutiao.EMaterialType1.pairs_video || item.ImageMode == QuaveNor.Toutiao.EMaterialType1.Vertical)
                         {
                             if (mSmartAddStrategyData.ModelIdeaComponent != null)
                             {
@@ -685,14 +685,14 @@ namespace Prilarix.TouTiao.Client.Controls
                 {
                     // Procedural mode gathers every item's material into shared lists on one
                     // creative.
-                    mCreative.ImageMaterials = new List<global::QuaveNor.Feed.Toutiao.ImageMaterials>();
+                    mCreative.ImageMaterials = new List<global::QuaveNor.Toutiao.ImageMaterials>();
                     mCreative.VideoMaterials = new List<VideoMaterial>();
-                    mCreative.ProceduralPackage = new QuaveNor.Feed.Toutiao.ProceduralPackage();
+                    mCreative.ProceduralPackage = new QuaveNor.Toutiao.ProceduralPackage();
                     foreach (var item in mSmartCreateIdeaModel.IdeaDataList)
                     {
-                        List<global::QuaveNor.Feed.Toutiao.ImageInfo2> _imageinfos = new List<global::QuaveNor.Feed.Toutiao.ImageInfo2>();
-                        global::QuaveNor.Feed.Toutiao.ImageMaterials _imagematerial = new global::QuaveNor.Feed.Toutiao.ImageMaterials();
-                        global::QuaveNor.Feed.Toutiao.VideoMaterial _videomaterial = new global::QuaveNor.Feed.Toutiao.VideoMaterial();
+                        List<global::QuaveNor.Toutiao.ImageInfo2> _imageinfos = new List<global::QuaveNor.Toutiao.ImageInfo2>();
+                        global::QuaveNor.Toutiao.ImageMaterials _imagematerial = new global::QuaveNor.Toutiao.ImageMaterials();
+                        global::QuaveNor.Toutiao.VideoMaterial _videomaterial = new global::QuaveNor.Toutiao.VideoMaterial();
                         List<string> _images = new List<string>();
                         string _videoid = string.Empty;
                         string _cover = string.Empty;
@@ -700,7 +700,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             if (string.IsNullOrEmpty(item.ImageItem.image1id))
                             {
-                                var _fileupload = QuaveNor.Feed.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
+                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -712,7 +712,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image2id))
                             {
-                                var _fileupload = QuaveNor.Feed.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
+                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -724,7 +724,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image3id))
                             {
-                                var _fileupload = QuaveNor.Feed.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image3, "");
+                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image3, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -740,7 +740,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             if (string.IsNullOrEmpty(item.ImageItem.image1id))
                             {
-                                var _fileupload = QuaveNor.Feed.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
+                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -767,7 +767,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image2id))
                             {
-                                var _fileupload = QuaveNor.Feed.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
+                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _cover = _fileupload.Data.Id;
@@ -781,9 +781,9 @@ namespace Prilarix.TouTiao.Client.Controls
                         // An item with no image ids goes to the video list with its cover and
                         // video id as they stand, which may be empty. This includes an image-mode
                         // item whose uploads all failed.
-                        if (_images.Count > 0 && item.ImageMode != QuaveNor.Feed.Toutiao.EMaterialType1.pairs_video && item.ImageMode != QuaveNor.Feed.Toutiao.EMaterialType1.Vertical)
+                        if (_images.Count > 0 && item.ImageMode != QuaveNor.Toutiao.EMaterialType1.pairs_video && item.ImageMode != QuaveNor.Toutiao.EMaterialType1.Vertical)
                         {
-                            _imageinfos = _images.Select(p => new global::QuaveNor.Feed.Toutiao.ImageInfo2 { ImageId = p }).ToList();
+                            _imageinfos = _images.Select(p => new global::QuaveNor.Toutiao.ImageInfo2 { ImageId = p }).ToList();
                             _imagematerial.ImageMode = item.ImageMode;
                             _imagematerial.ImageInfos = _imageinfos;
                             mCreative.ImageMaterials.Add(_imagematerial);
@@ -791,8 +791,8 @@ namespace Prilarix.TouTiao.Client.Controls
                         else
                         {
                             _videomaterial.ImageMode = item.ImageMode;
-                            _videomaterial.ImageInfo = new global::QuaveNor.Feed.Toutiao.ImageInfo2 { ImageId = _cover };
-                            _videomaterial.VideoInfo = new QuaveNor.Feed.Toutiao.VideoInfo() { VideoId = _videoid };
+                            _videomaterial.ImageInfo = new global::QuaveNor.Toutiao.ImageInfo2 { ImageId = _cover };
+                            _videomaterial.VideoInfo = new QuaveNor.Toutiao.VideoInfo() { VideoId = _videoid };
                             mCreative.VideoMaterials.Add(_videomaterial);
                         }
                     }
@@ -809,10 +809,10 @@ namespace Prilarix.TouTiao.Client.Controls
                     // In this mode every title applies to the whole creative, so titles are not
                     // matched to items. A null TitleMaterialList throws here and produces the
                     // empty result.
-                    mCreative.TitleMaterials = mSmartCreateIdeaModel.TitleMaterialList.Select(p => new global::QuaveNor.Feed.Toutiao.TitleMaterial()
+                    mCreative.TitleMaterials = mSmartCreateIdeaModel.TitleMaterialList.Select(p => new global::QuaveNor.Toutiao.TitleMaterial()
                     {
                         Title = p.title,
-                        WordList = p.creativeWordIds?.Select(wordid => new QuaveNor.Feed.Toutiao.WordList() { WordId = wordid }).ToList()
+                        WordList = p.creativeWordIds?.Select(wordid => new QuaveNor.Toutiao.WordList() { WordId = wordid }).ToList()
                     }).ToList();
 
                     mCreative.AbstractMaterials = mSmartCreateIdeaModel.AbstractMaterials?.ToArray();
@@ -845,20 +845,20 @@ namespace Prilarix.TouTiao.Client.Controls
 
                 // Micro-promotion groups always send a dynamic-creative switch array. A null value
                 // becomes an empty array.
-                if (mModuleSmartAddRule.GroupType == global::QuaveNor.Feed.Toutiao.ECampaignType.SMART_MICRO_PROMOTION)
+                if (mModuleSmartAddRule.GroupType == global::QuaveNor.Toutiao.ECampaignType.SMART_MICRO_PROMOTION)
                 {
-                    aData.DynamicCreativeSwitch = mSmartAddIdeaTagData.DynamicCreativeSwitch == null ? new global::QuaveNor.Feed.Toutiao.EDynamicCreativeSwitch[] { } : mSmartAddIdeaTagData.DynamicCreativeSwitch;
+                    aData.DynamicCreativeSwitch = mSmartAddIdeaTagData.DynamicCreativeSwitch == null ? new global::QuaveNor.Toutiao.EDynamicCreativeSwitch[] { } : mSmartAddIdeaTagData.DynamicCreativeSwitch;
                 }
 
                 //数组形式
-                return new global::QuaveNor.Feed.Toutiao.IdeaEdit[] {
-                 new global::QuaveNor.Feed.Toutiao.IdeaEdit(){ AccountId=aAccountId,PlanId=aPlanId, Creative = mCreative, CreativeList = creativeList?.ToArray(),AdData=aData }
+                return new global::QuaveNor.Toutiao.IdeaEdit[] {
+                 new global::QuaveNor.Toutiao.IdeaEdit(){ AccountId=aAccountId,PlanId=aPlanId, Creative = mCreative, CreativeList = creativeList?.ToArray(),AdData=aData }
                  };
             }
             catch (Exception ex)
             {
                 Log.Instance.Error("生成素材数据出错", ex);
-                return new global::QuaveNor.Feed.Toutiao.IdeaEdit[] { };
+                return new global::QuaveNor.Toutiao.IdeaEdit[] { };
             }
         }
         #endregion

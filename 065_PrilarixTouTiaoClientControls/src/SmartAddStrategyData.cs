@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Models;
 
 namespace Prilarix.TouTiao.Client.Controls

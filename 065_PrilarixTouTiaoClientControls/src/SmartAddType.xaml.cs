@@ -1,17 +1,17 @@
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Entitys.Feed.Toutiao.Data;
 using Prilarix.TouTiao.Entitys.Feed.Toutiao.Models;
 using Newtonsoft.Json;
-using ECampaignType = QuaveNor.Feed.Toutiao.ECampaignType;
-using EFlowVideoIdeaType = QuaveNor.Feed.Toutiao.EFlowVideoIdeaType;
-using EGoodsType = QuaveNor.Feed.Toutiao.EGoodsType;
-using EInventoryCatalog = QuaveNor.Feed.Toutiao.EInventoryCatalog;
-using EInventoryType = QuaveNor.Feed.Toutiao.EInventoryType;
+using ECampaignType = QuaveNor.Toutiao.ECampaignType;
+using EFlowVideoIdeaType = QuaveNor.Toutiao.EFlowVideoIdeaType;
+using EGoodsType = QuaveNor.Toutiao.EGoodsType;
+using EInventoryCatalog = QuaveNor.Toutiao.EInventoryCatalog;
+using EInventoryType = QuaveNor.Toutiao.EInventoryType;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -1,5 +1,5 @@
 using Prilarix.Data.V3.Toutiao;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using System;
 using System.Collections.Generic;

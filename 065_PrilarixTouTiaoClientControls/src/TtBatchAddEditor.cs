@@ -1,5 +1,5 @@
 using Prilarix.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Toutiao;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using log4net;
 using System;
 using System.Collections.Generic;

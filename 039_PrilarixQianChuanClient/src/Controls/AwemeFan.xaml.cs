@@ -17,6 +17,7 @@ using System.Windows.Controls;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// AwemeFan.xaml 的交互逻辑
     /// </summary>

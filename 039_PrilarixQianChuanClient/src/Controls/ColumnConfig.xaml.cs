@@ -13,6 +13,7 @@ using Prilarix.Common.Helper;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// ColumnConfig.xaml 的交互逻辑
     /// </summary>

@@ -20,6 +20,7 @@ using System.Windows.Data;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Models;
     /// <summary>
     /// 下载账户和推广计划选择器
     /// </summary>

@@ -28,6 +28,7 @@ using System.Windows.Threading;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     public partial class GroupControl : MainControlContent
     {
         #region 变量

@@ -18,6 +18,7 @@ using Prilarix.Common;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Models;
     /// <summary>
     /// GroupCreateControl.xaml 的交互逻辑
     /// </summary>

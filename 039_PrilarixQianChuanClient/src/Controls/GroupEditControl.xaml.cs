@@ -9,6 +9,7 @@ using System.Windows;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Models;
     /// <summary>
     /// GroupEditControl.xaml 的交互逻辑
     /// </summary>

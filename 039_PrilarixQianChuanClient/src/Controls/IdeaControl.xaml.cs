@@ -727,7 +727,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
         }
 
-        private IResult Button_Confirm_ClickPause(UserControlPopup.ButtonType button, object item)
+        private Prilarix.QianChuan.Client.Controls.Interface.IResult Button_Confirm_ClickPause(UserControlPopup.ButtonType button, object item)
         {
             TrackingManager.ClickAsync(ETrackCode.JwQianChuan, 1003001L, "提交暂停/开启", JwQCAppHelper.TrackModuleName);
             var plan = (ModulePause)item;

@@ -24,6 +24,7 @@ using Prilarix.QianChuan.Client.Controls.Target.Models.Katmai;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// 关键词组选择
     /// </summary>

@@ -8,6 +8,8 @@ using System.Collections.Generic;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
+    using Prilarix.QianChuan.Client.Controls.Models;
     /// <summary>
     /// ModuleAdvSearch.xaml 的交互逻辑
     /// </summary>

@@ -19,6 +19,7 @@ using System.Windows.Threading;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Models;
     /// <summary>
     /// ModuleVideoSelector.xaml 的交互逻辑
     /// </summary>

@@ -25,6 +25,7 @@ using Prilarix.SDKV3.Feed.Qianchuan;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+	using Prilarix.QianChuan.Client.Controls.Interface;
 	public partial class PlanControl : MainControlContent
 	{
 		private void JwMenuItemCreate_OnClick(object sender, RoutedEventArgs e)

@@ -92,7 +92,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
         }
 
-        private IResult OnClickChangeAudienceDimensionPopupClickSubmit(UserControlPopup.ButtonType obj, object arg)
+        private Prilarix.QianChuan.Client.Controls.Interface.IResult OnClickChangeAudienceDimensionPopupClickSubmit(UserControlPopup.ButtonType obj, object arg)
         {
             // Logs the submit click before the update runs, so it is recorded whether or not the
             // update succeeds.
@@ -177,7 +177,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
         }
 
-        private IResult OnClickChangeAudienceAreaPopupClickSubmit(UserControlPopup.ButtonType obj, object arg)
+        private Prilarix.QianChuan.Client.Controls.Interface.IResult OnClickChangeAudienceAreaPopupClickSubmit(UserControlPopup.ButtonType obj, object arg)
         {
             TrackingManager.ClickAsync(ETrackCode.DspViewListPage,
                 1011001,
@@ -254,7 +254,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
         }
 
-        private IResult OnClickChangeAudienceAutoExtendPopupClickSubmit(UserControlPopup.ButtonType obj, object arg)
+        private Prilarix.QianChuan.Client.Controls.Interface.IResult OnClickChangeAudienceAutoExtendPopupClickSubmit(UserControlPopup.ButtonType obj, object arg)
         {
             TrackingManager.ClickAsync(ETrackCode.DspViewListPage,
                 1011001,
@@ -353,7 +353,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
         }
 
-        private IResult OnClickChangeActionInterestPopupClickSubmit(UserControlPopup.ButtonType obj, object arg)
+        private Prilarix.QianChuan.Client.Controls.Interface.IResult OnClickChangeActionInterestPopupClickSubmit(UserControlPopup.ButtonType obj, object arg)
         {
             TrackingManager.ClickAsync(ETrackCode.DspViewListPage,
                 1011001,

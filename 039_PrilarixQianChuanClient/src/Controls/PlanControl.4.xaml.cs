@@ -20,6 +20,7 @@ using System.Windows.Threading;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// 计划管理
     /// </summary>

@@ -22,6 +22,7 @@ using System.Windows.Controls;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Models;
     /// <summary>
     /// 秒级千川-自定义定向-计划编辑
     /// </summary>

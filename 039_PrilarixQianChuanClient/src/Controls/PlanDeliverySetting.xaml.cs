@@ -14,6 +14,7 @@ using System.Windows.Input;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// PlanDeliverySetting.xaml 的交互逻辑
     /// </summary>

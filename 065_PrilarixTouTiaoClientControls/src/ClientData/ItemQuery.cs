@@ -4,7 +4,7 @@ using System.Windows;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao;
 using Prilarix.TouTiao.Client.Controls;

@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using System;
 using System.Data;

@@ -6,7 +6,7 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
@@ -19,6 +19,7 @@ using Prilarix.Common.SystemBox;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// 创意复制
     /// </summary>

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.TouTiao;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Models;
 using System;
 using System.Collections.Generic;

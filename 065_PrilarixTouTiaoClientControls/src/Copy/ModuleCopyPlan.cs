@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.TouTiao;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
@@ -16,6 +16,7 @@ using System.Windows.Controls;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {
+    using QuaveNor.Toutiao;
     public partial class ModuleCopyPlan : Interface.IResultFilter<PlanEdit>
     {
         #region 同步操作

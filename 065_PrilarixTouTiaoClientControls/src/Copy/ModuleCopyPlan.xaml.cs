@@ -4,7 +4,7 @@ using Prilarix.Control.Models;
 using Prilarix.Control.Models.MessageBoxs;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.TouTiao;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;

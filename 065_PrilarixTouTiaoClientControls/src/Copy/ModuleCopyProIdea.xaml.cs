@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
@@ -18,6 +18,7 @@ using System.Windows.Media.Imaging;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {
+    using QuaveNor.Toutiao;
     public partial class ModuleCopyProIdea : UserControlPopup, IResultFilter<CreativePro>
     {
         #region constructed method

@@ -9,7 +9,7 @@ using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Customs;
@@ -21,10 +21,11 @@ using Prilarix.TouTiao.Client.Controls.Target.Control.IdeaType;
 using Result = Prilarix.TouTiao.Client.Controls.Models.Result<object>;
 using Prilarix.TouTiao.Bll;
 using System.Text.RegularExpressions;
-using File = QuaveNor.Feed.Toutiao.File;
+using File = QuaveNor.Toutiao.File;
 
 namespace Prilarix.TouTiao.Client.Controls.Idea
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// 过程导流创意编辑及详细
     /// </summary>

@@ -1,6 +1,6 @@
 using Prilarix.Control;
 using Prilarix.Common;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
@@ -13,6 +13,7 @@ using System.Windows.Controls;
 
 namespace Prilarix.TouTiao.Client.Controls.Keyword
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     public partial class KeywordAdd : UserControlPopup, IResultFilter<Value>
     {
         public System.Func<List<SelectedIndex<long>>> GetSelectedKey;

@@ -1,4 +1,4 @@
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Newtonsoft.Json;
 using System;
 

@@ -1,7 +1,7 @@
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using System;
@@ -11,6 +11,7 @@ using System.Windows.Controls;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// ModulbrilaViaWord.xaml 的交互逻辑
     /// </summary>

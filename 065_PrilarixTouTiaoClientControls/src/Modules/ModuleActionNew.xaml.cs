@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Enum;
@@ -18,6 +18,7 @@ using System.Windows.Threading;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// ModuleActionNew.xaml 的交互逻辑
     /// </summary>
@@ -43,7 +44,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         /// Cache for the category tree. An empty array means it has not been loaded yet. Once
         /// filled, it is never fetched again for this instance, even if the scenes or days change.
         /// </summary>
-        private QuaveNor.Feed.Toutiao.ToolsInterestActionCategory[] CategoryItemsTree = new ToolsInterestActionCategory[0];
+        private QuaveNor.Toutiao.ToolsInterestActionCategory[] CategoryItemsTree = new ToolsInterestActionCategory[0];
 
         private string QueryWords = string.Empty;
 
@@ -329,7 +330,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 			{
 				return null;
 			}
-			ReturnArray<global::QuaveNor.Feed.Toutiao.Keyword> array = Tools.ListInterestActionActionKeyword(this._accountId, new ToolsInterestActionActionKeyword
+			ReturnArray<global::QuaveNor.Toutiao.Keyword> array = Tools.ListInterestActionActionKeyword(this._accountId, new ToolsInterestActionActionKeyword
 			{
 				AccountId = this._accountId,
 				ActionDays = this.JwComboBox_Day.GetSelectedKey<int>(),

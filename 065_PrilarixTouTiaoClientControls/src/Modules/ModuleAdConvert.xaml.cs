@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
@@ -15,6 +15,7 @@ using System.Windows.Controls.Primitives;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// ModuleAdConvert.xaml 的交互逻辑
     /// </summary>

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Enums;
@@ -14,6 +14,7 @@ using System.Windows.Controls;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// ModuleConvert.xaml 的交互逻辑
     /// </summary>

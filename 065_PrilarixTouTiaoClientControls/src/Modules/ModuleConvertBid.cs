@@ -9,7 +9,7 @@ using System.Windows.Input;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Helper;
 

@@ -10,13 +10,14 @@ using Prilarix.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Helper;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// 转化出价
     /// </summary>
@@ -129,7 +130,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     JwGroupBox_Promotion.Visibility = Visibility.Visible;
                     // _PromotionData is still the empty instance created with the field, so
                     // AppType comes from that instance here, not from a chosen promotion.
-                    QuaveNor.Feed.Toutiao.ToolsEventConvertOptimizedGoalList toolsEventConvertOptimizedGoalList = new ToolsEventConvertOptimizedGoalList
+                    QuaveNor.Toutiao.ToolsEventConvertOptimizedGoalList toolsEventConvertOptimizedGoalList = new ToolsEventConvertOptimizedGoalList
                     {
                         AdvertiserId = _Accid,
                         LandingType = ELandingType.RESOURCE_URL,
@@ -141,7 +142,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         CampaignType = GroupType == ECampaignType.REGULAR ? "SEARCH" : "CATALOG"
                     };
 
-                    ToolsEventConvertOptimizedGoalInfo[] times = QuaveNor.Feed.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, toolsEventConvertOptimizedGoalList).Datas;
+                    ToolsEventConvertOptimizedGoalInfo[] times = QuaveNor.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, toolsEventConvertOptimizedGoalList).Datas;
                     // Both caches are rebuilt from scratch, so goals from an earlier request never
                     // mix with the new ones.
                     _childs = new List<JwComboBoxItem>();
@@ -365,7 +366,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 // reloaded.
                 if (PromotionData.ExternalId != null)
                 {
-                    QuaveNor.Feed.Toutiao.ToolsEventConvertOptimizedGoalList toolsEventConvertOptimizedGoalList = new ToolsEventConvertOptimizedGoalList
+                    QuaveNor.Toutiao.ToolsEventConvertOptimizedGoalList toolsEventConvertOptimizedGoalList = new ToolsEventConvertOptimizedGoalList
                     {
                         AdvertiserId = _Accid,
                         LandingType = ELandingType.RESOURCE_URL,
@@ -376,7 +377,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         AppType = _PromotionData.AppType,
                         CampaignType = GroupType == ECampaignType.REGULAR ? "SEARCH" : "CATALOG"
                     };
-                    ToolsEventConvertOptimizedGoalInfo[] times = QuaveNor.Feed.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, toolsEventConvertOptimizedGoalList).Datas;
+                    ToolsEventConvertOptimizedGoalInfo[] times = QuaveNor.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, toolsEventConvertOptimizedGoalList).Datas;
                     _childs = new List<JwComboBoxItem>();
                     _deepChilds = new Dictionary<string, List<JwComboBoxItem>>();
                     if (times != null && times.Length > 0)
@@ -752,7 +753,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 CampaignType = (GroupType == ECampaignType.REGULAR ? "SEARCH" : "CPC")
             };
 
-            ToolsEventConvertOptimizedGoalInfo[] times = QuaveNor.Feed.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, toolsEventConvertOptimizedGoalList).Datas;
+            ToolsEventConvertOptimizedGoalInfo[] times = QuaveNor.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, toolsEventConvertOptimizedGoalList).Datas;
             _childs = new List<JwComboBoxItem>();
             _deepChilds = new Dictionary<string, List<JwComboBoxItem>>();
             if (times != null && times.Length > 0)

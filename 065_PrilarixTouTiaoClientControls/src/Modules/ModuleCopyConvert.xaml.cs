@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Helper;
@@ -135,7 +135,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     this.JwTextBox_AssetName.Text = assetName;
                     this.JwGroupBox_Promotion.Visibility = System.Windows.Visibility.Visible;
                     //帐户转化目标列表
-                    var accountConv = QuaveNor.Feed.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, new ToolsEventConvertOptimizedGoalList()
+                    var accountConv = QuaveNor.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, new ToolsEventConvertOptimizedGoalList()
                     {
                         AdvertiserId = _Accid,
                         LandingType = ELandingType.PromotionWebsite,
@@ -391,7 +391,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 {
                     // MarketingPurpose.Value needs a value. The constructor always sets one,
                     // because its parameter is non-nullable.
-                    var accountConv = QuaveNor.Feed.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, new ToolsEventConvertOptimizedGoalList()
+                    var accountConv = QuaveNor.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, new ToolsEventConvertOptimizedGoalList()
                     {
                         AdvertiserId = _Accid,
                         LandingType = ELandingType.PromotionWebsite,
@@ -676,7 +676,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 return;
 
             //帐户转化目标列表
-            var accountConv = QuaveNor.Feed.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, new ToolsEventConvertOptimizedGoalList()
+            var accountConv = QuaveNor.Toutiao.Tools.EventConvertOptimizedGoal(_Accid, new ToolsEventConvertOptimizedGoalList()
             {
                 AdvertiserId = _Accid,
                 LandingType = ELandingType.Native,

@@ -57,7 +57,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             // pickers.
             if (this.JwGroupBox_ScheduleType.GetSelectedKey<int>() == 0)
             {
-                data.scheduletype = QuaveNor.Feed.Toutiao.EGroupPutInTimeType.Consistent;
+                data.scheduletype = QuaveNor.Toutiao.EGroupPutInTimeType.Consistent;
                 data.StartDate = null;
                 data.EndDate = null;
                 return Result.Success(data);
@@ -73,7 +73,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 return Result.Fail("开始投放时间，不能晚于结束投放时间");
             }
 
-            data.scheduletype = QuaveNor.Feed.Toutiao.EGroupPutInTimeType.Custom;
+            data.scheduletype = QuaveNor.Toutiao.EGroupPutInTimeType.Custom;
             data.StartDate = sDate;
             data.EndDate = eDate;
 
@@ -100,7 +100,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             }
             // The pickers are filled in both branches so switching to a date range later shows the
             // stored dates.
-            if (data.scheduletype == QuaveNor.Feed.Toutiao.EGroupPutInTimeType.Consistent)
+            if (data.scheduletype == QuaveNor.Toutiao.EGroupPutInTimeType.Consistent)
             {
                 JwGroupBox_ScheduleType.SetSelectedByKey(QuaveNor.V3.Feed.Toutiao.ScheduleTypeHelper.EScheduleType.TODAY_REVIVAL_TIME.Value);
                 this.DatePicker_StartDate.SelectedDate = startDate;

@@ -7,17 +7,17 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
     /// <summary>
     /// ModuleDeliveryMode.xaml 的交互逻辑
     /// </summary>
-    public partial class ModuleDeliveryMode : UserControlPopup, IResultFilter<QuaveNor.Feed.Toutiao.EGroupPutInSpeedType>
+    public partial class ModuleDeliveryMode : UserControlPopup, IResultFilter<QuaveNor.Toutiao.EGroupPutInSpeedType>
     {
         /// <summary>
         /// Unlike the other editors, this setter is public, so callers can replace the result
         /// holder.
         /// </summary>
-        public Controls.Models.Result<QuaveNor.Feed.Toutiao.EGroupPutInSpeedType> Result { get; set; }
+        public Controls.Models.Result<QuaveNor.Toutiao.EGroupPutInSpeedType> Result { get; set; }
 
         public ModuleDeliveryMode()
         {
-            Result= new Models.Result<QuaveNor.Feed.Toutiao.EGroupPutInSpeedType>();
+            Result= new Models.Result<QuaveNor.Toutiao.EGroupPutInSpeedType>();
             InitializeComponent();
         }
 
@@ -26,14 +26,14 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             return GetValue();
         }
 
-        public Controls.Models.Result<QuaveNor.Feed.Toutiao.EGroupPutInSpeedType> GetValue()
+        public Controls.Models.Result<QuaveNor.Toutiao.EGroupPutInSpeedType> GetValue()
         {
             try
             {
                 // The selected key is cast straight to the enum, so group box keys must equal the
                 // EGroupPutInSpeedType values; an undefined number still casts without error.
                 int k = this.JwGroup_DeliveryMode.GetSelectedKey<int>();
-                return Result.Success((QuaveNor.Feed.Toutiao.EGroupPutInSpeedType)k);
+                return Result.Success((QuaveNor.Toutiao.EGroupPutInSpeedType)k);
             }
             catch (Exception ex)
             {
@@ -42,7 +42,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             }
         }
 
-        public void SetValue(QuaveNor.Feed.Toutiao.EGroupPutInSpeedType data)
+        public void SetValue(QuaveNor.Toutiao.EGroupPutInSpeedType data)
         {
             this.JwGroup_DeliveryMode.SetSelectedByKey((int)data);
         }

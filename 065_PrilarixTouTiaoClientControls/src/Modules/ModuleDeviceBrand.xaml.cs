@@ -3,7 +3,7 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.Plugin;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.Toutiao.MiniSvc.Protobuf;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
@@ -18,6 +18,7 @@ using System.Windows.Media.Animation;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// ModuleDeviceBrand.xaml 的交互逻辑
     /// </summary>

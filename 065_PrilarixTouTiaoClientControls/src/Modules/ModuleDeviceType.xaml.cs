@@ -3,7 +3,7 @@ using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

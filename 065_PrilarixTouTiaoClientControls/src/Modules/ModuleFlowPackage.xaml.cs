@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using Prilarix.Common;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.TouTiao;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;

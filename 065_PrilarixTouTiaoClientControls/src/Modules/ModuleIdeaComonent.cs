@@ -1,5 +1,5 @@
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using System;
 using System.Collections.Generic;
 using System.Linq;

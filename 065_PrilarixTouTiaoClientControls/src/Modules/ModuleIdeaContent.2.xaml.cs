@@ -10,14 +10,15 @@ using System.Text.RegularExpressions;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
-using File = QuaveNor.Feed.Toutiao.File;
+using QuaveNor.Toutiao;
+using File = QuaveNor.Toutiao.File;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Common;
 using System.IO;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
+using QuaveNor.Toutiao;
 
 public partial class ModuleIdeaContent : UserControlPopup, IResultFilter<ModuleIdeaContentValue>
 {

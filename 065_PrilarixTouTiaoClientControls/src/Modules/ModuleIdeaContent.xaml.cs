@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
@@ -20,6 +20,7 @@ using System.Windows.Input;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// ModuleIdeaContent.xaml 的交互逻辑
     /// </summary>
@@ -630,7 +631,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 assetsList.ComponentTypes = new string[] { "商品商家" };
                 // 只获取制作成功的组件
                 assetsList.Status = new string[] { "制作完成", "制作成功" };
-                return QuaveNor.Feed.Toutiao.Assets.List(accountId, assetsList);
+                return QuaveNor.Toutiao.Assets.List(accountId, assetsList);
             }, 40);
             ModuleIdeaComonent moduleIdeaComonent = new ModuleIdeaComonent();
             foreach (var asset in Items.Datas)

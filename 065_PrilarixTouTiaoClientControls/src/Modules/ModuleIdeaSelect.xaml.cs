@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Newtonsoft.Json.Linq;
 using System;

@@ -11,7 +11,7 @@ using Prilarix.Control.Tools;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Thumbnail;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
@@ -25,6 +25,7 @@ using Size = System.Windows.Size;
 using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
+using QuaveNor.Toutiao;
 
 /// <summary>
 ///     ModuleImageSelector.xaml 的交互逻辑
@@ -248,7 +249,7 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
 
                 // The library lookup uses only the first account, so at least one account must be
                 // set before this task runs.
-                var d = QuaveNor.Feed.Toutiao.File.ImageList(_accIds[0], new List<string> { fileName });
+                var d = QuaveNor.Toutiao.File.ImageList(_accIds[0], new List<string> { fileName });
 
                 var r = new ImageSelectorItem
                 {
@@ -283,7 +284,7 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
                 }
 
                 // A null id list asks for the account's whole image library.
-                var images = QuaveNor.Feed.Toutiao.File.ImageList(acc, (List<long>)null);
+                var images = QuaveNor.Toutiao.File.ImageList(acc, (List<long>)null);
 
                 if (images.Status == EStatus.Success && images.Datas != null)
                 {

@@ -4,7 +4,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Converters;
@@ -26,6 +26,7 @@ using MessageBox = Prilarix.Control.MessageBox;
 #endregion
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
+using Prilarix.TouTiao.Client.Controls.Interface;
 
 /// <summary>
 ///     兴趣行为控件

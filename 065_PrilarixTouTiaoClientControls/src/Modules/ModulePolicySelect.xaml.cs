@@ -3,7 +3,7 @@ using Prilarix.Control;
 using Prilarix.Data;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.V4;
 using QuaveNor.V4.Xiaolu;
 using log4net;

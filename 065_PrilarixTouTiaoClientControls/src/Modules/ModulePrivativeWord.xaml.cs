@@ -25,7 +25,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
     {
         private long _AccountId;
         private PrivativeWordItem _PrivativeWordItem;
-        public Result<PrivativeWordItem> Result { get; private set; }
+        public Prilarix.TouTiao.Client.Controls.Models.Result<PrivativeWordItem> Result { get; private set; }
 
         public ModulePrivativeWord()
         {

@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Base;
 using Prilarix.TouTiao.Client.Controls.Interface;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.ExWindow;
 using System.Windows.Controls;
 using Prilarix.TouTiao.Client.Controls.Interface;
@@ -13,6 +13,7 @@ using Prilarix.Control;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     public partial class ModuleSchedule : UserControlPopup, IResultFilter<ModuleScheduleValue>
     {
         internal static readonly DateTime LastRun = DateTime.Now;

@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Target.Control;
 using Prilarix.TouTiao.Client.Controls.Target.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Common;

@@ -7,7 +7,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
     using Prilarix.Data.V3.TouTiao;
     using Prilarix.ExControl;
     using Prilarix.Login.V4;
-    using QuaveNor.Feed.Toutiao;
+    using QuaveNor.Toutiao;
     using Prilarix.TouTiao.Client.Controls;
     using Prilarix.TouTiao.Client.Controls.Interface;
     using Prilarix.TouTiao.Client.Controls.Models;
@@ -19,7 +19,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
     using System.Windows;
     using System.Windows.Controls;
 
-    public partial class ModuleTargetSelect : UserControlPopup, IResultFilter<List<BatchAddTargetGridItem>>
+    public partial class ModuleTargetSelect : Prilarix.TouTiao.Client.Controls.UserControlPopup, Prilarix.TouTiao.Client.Controls.Interface.IResultFilter<List<BatchAddTargetGridItem>>
     {
         private List<BatchAddTargetGridItem> targets = new List<BatchAddTargetGridItem>();
         private List<KeyValueUnionItem> items = new List<KeyValueUnionItem>();

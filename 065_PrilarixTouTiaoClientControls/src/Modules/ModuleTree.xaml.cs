@@ -19,7 +19,7 @@ using System.Windows.Controls;
 using Prilarix.TouTiao.Client.Helper;
 using Prilarix.TouTiao.Helper;
 using Prilarix.Data.V3.RequestType;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

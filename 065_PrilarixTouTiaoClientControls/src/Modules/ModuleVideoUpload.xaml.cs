@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Log;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Setting;
 using Prilarix.TouTiao.Client.Common;
@@ -352,7 +352,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     }), null, true, DispatcherPriority.Normal);
                     // Each upload blocks until done. A failure marks only that row and the loop
                     // moves on to the next video.
-                    var _Result = QuaveNor.Feed.Toutiao.File.UploadVideo(MyConvert.ToLong(_AccItem.Aid), item.FilePath);
+                    var _Result = QuaveNor.Toutiao.File.UploadVideo(MyConvert.ToLong(_AccItem.Aid), item.FilePath);
                     if (_Result.Status != EStatus.SUCCEED)
                     {
                         InvokeHelper.Invoke(new Action(() =>

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Windows;

@@ -10,7 +10,7 @@ using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Bll;

@@ -9,7 +9,7 @@ using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.SmartAdd.Popups;
 using Prilarix.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd
 {

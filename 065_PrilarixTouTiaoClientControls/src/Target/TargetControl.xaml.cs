@@ -6,7 +6,7 @@ using log4net;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.Data.V3.Toutiao.Enum;
 
 namespace Prilarix.TouTiao.Client.Controls.Target

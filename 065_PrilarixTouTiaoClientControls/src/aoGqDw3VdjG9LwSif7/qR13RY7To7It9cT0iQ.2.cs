@@ -4,7 +4,7 @@ using System.Linq;
 using Prilarix.Data.V3;
 using Prilarix.TouTiao;
 using Prilarix.TouTiao.Helper;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.Common;
 using Data = Prilarix.Data;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using SVitW2o8gjWqS8IfJx.d1iYVQmcmEWBJ7eDhN;
 using Prilarix.Common;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Helper;
 

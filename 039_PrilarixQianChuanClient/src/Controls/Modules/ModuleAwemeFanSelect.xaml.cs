@@ -13,6 +13,7 @@ using System.Windows.Controls;
 
 namespace Prilarix.QianChuan.Client.Controls.Modules
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// ModuleAwemeFanSelect.xaml 的交互逻辑
     /// </summary>

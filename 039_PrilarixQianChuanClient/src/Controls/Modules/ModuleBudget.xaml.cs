@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Prilarix.QianChuan.Client.Controls.Modules
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// DialogModuleBudget.xaml 的交互逻辑
     /// </summary>

@@ -10,7 +10,7 @@ using System.Windows.Input;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Business.API;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
@@ -19,6 +19,7 @@ using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// BatchAddIdeaList.xaml 的交互逻辑
     /// </summary>

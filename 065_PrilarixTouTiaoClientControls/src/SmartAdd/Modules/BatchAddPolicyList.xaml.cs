@@ -1,5 +1,5 @@
 using Prilarix.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;

@@ -12,12 +12,13 @@ using Prilarix.Control;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Utils;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Controls;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// 批量添加规则.xaml 的交互逻辑
     /// </summary>

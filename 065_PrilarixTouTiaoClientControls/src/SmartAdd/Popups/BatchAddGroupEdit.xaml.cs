@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.Login.V4;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.SDKV3.Feed.Toutiao;
 using Prilarix.TouTiao.Client.BLL.ESV3;
 using Prilarix.TouTiao.Client.Common;
@@ -23,6 +23,7 @@ using System.Data;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// BatchAddGroupEdit.xaml 的交互逻辑
     /// </summary>

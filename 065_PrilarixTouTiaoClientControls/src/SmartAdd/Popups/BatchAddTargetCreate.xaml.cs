@@ -1,6 +1,6 @@
 using Prilarix.Control;
 using Prilarix.Login.Client.Models;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;

@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.Common;
 using Prilarix.Control.Input;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;

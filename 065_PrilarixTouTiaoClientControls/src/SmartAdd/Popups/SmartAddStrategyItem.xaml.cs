@@ -5,8 +5,8 @@ using Prilarix.Control.Windows;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
-using QuaveNor.Feed.Toutiao.Reports;
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Reports;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
@@ -107,7 +107,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                     AppType = data.AppType,
                     CampaignType = ((this.ModuleSmartAddRule.GroupType == ECampaignType.REGULAR) ? "MANUAL" : "PROGRAMMATIC")
                 };
-                ReturnArray<ToolsEventConvertOptimizedGoalInfo> resuls = QuaveNor.Feed.Toutiao.Tools.EventConvertOptimizedGoal(accountId, toolsEventConvertOptimizedGoalList);
+                ReturnArray<ToolsEventConvertOptimizedGoalInfo> resuls = QuaveNor.Toutiao.Tools.EventConvertOptimizedGoal(accountId, toolsEventConvertOptimizedGoalList);
                 // Both caches are rebuilt from scratch, so choices from an earlier promotion never
                 // mix with the new one, even when the query returns nothing.
                 this.comboBoxItems = new List<JwComboBoxItem>();
@@ -117,7 +117,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                     foreach (ToolsEventConvertOptimizedGoalInfo toolsEventConvertOptimizedGoalInfo in datas) {
                         // With several result entries, only the last entry's asset ids are kept.
                         this.AssetIds = toolsEventConvertOptimizedGoalInfo.AssetIds.ToList();
-                        foreach (QuaveNor.Feed.Toutiao.Goals goals2 in toolsEventConvertOptimizedGoalInfo.Goals) {
+                        foreach (QuaveNor.Toutiao.Goals goals2 in toolsEventConvertOptimizedGoalInfo.Goals) {
                             this.comboBoxItems.Add(new JwComboBoxItem {
                                 Content = goals2.OptimizationName,
                                 Value = goals2.OptimizationName,
@@ -127,7 +127,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                             // convert handler looks up this dictionary by the selected key to fill
                             // the deep-conversion box.
                             if (goals2.DeepGoals != null) {
-                                foreach (QuaveNor.Feed.Toutiao.DeepGoals deepGoals in goals2.DeepGoals) {
+                                foreach (QuaveNor.Toutiao.DeepGoals deepGoals in goals2.DeepGoals) {
                                     if (this.comboBoxItemsDic.TryGetValue(goals2.ExternalAction, out List<JwComboBoxItem> mb)) {
                                         mb.Add(new JwComboBoxItem {
                                             Content = deepGoals.OptimizationName,
@@ -344,16 +344,16 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
             List<ModelIdeaComponent> assetsInfos = new List<ModelIdeaComponent>(); 
             // Fetches all idea components page by page, 40 per page, including both active and
             // disabled ones.
-            ReturnArray<QuaveNor.Feed.Toutiao.AssetsInfo> returnArray = OperManager.GetByPage((page, pageSize) => {
+            ReturnArray<QuaveNor.Toutiao.AssetsInfo> returnArray = OperManager.GetByPage((page, pageSize) => {
                 long accountId = this.ModuleSmartAddRule.AccountId;
                 AssetsList assetsList = new AssetsList();
                 assetsList.ComponentTypes = new string[] { "IDEA_COMPONENT" };
                 assetsList.Status = new string[] { "ACTIVATED", "DISABLE" };
-                return QuaveNor.Feed.Toutiao.Assets.List(accountId, assetsList); 
+                return QuaveNor.Toutiao.Assets.List(accountId, assetsList); 
             }, 40);
             ModuleIdeaComonent moduleIdeaComonent = new ModuleIdeaComonent();
 
-            foreach (QuaveNor.Feed.Toutiao.AssetsInfo item in returnArray.Datas)
+            foreach (QuaveNor.Toutiao.AssetsInfo item in returnArray.Datas)
             {
                 assetsInfos.Add(new ModelIdeaComponent()
                 {
@@ -803,20 +803,20 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                     AppType = ((this.ModuleSmartAddRule.SmartAddLanding == ESmartddLanding.IOS) ? "APP_IOS" : ((this.ModuleSmartAddRule.SmartAddLanding == ESmartddLanding.Android) ? "APP_ANDROID" : null)),
                     CampaignType = this.ModuleSmartAddRule.GroupType.ToString()
                 };
-                ReturnArray<ToolsEventConvertOptimizedGoalInfo> resuls = QuaveNor.Feed.Toutiao.Tools.EventConvertOptimizedGoal(accountId, toolsEventConvertOptimizedGoalList);
+                ReturnArray<ToolsEventConvertOptimizedGoalInfo> resuls = QuaveNor.Toutiao.Tools.EventConvertOptimizedGoal(accountId, toolsEventConvertOptimizedGoalList);
                 this.comboBoxItems = new List<JwComboBoxItem>();
                 this.comboBoxItemsDic = new Dictionary<string, List<JwComboBoxItem>>();
                 if (resuls.Datas != null && resuls.Datas.Length != 0) {
                     ToolsEventConvertOptimizedGoalInfo[] datas = resuls.Datas;
                     foreach (ToolsEventConvertOptimizedGoalInfo toolsEventConvertOptimizedGoalInfo in datas) {
-                        foreach (QuaveNor.Feed.Toutiao.Goals goals in toolsEventConvertOptimizedGoalInfo.Goals) {
+                        foreach (QuaveNor.Toutiao.Goals goals in toolsEventConvertOptimizedGoalInfo.Goals) {
                             this.comboBoxItems.Add(new JwComboBoxItem {
                                 Content = goals.OptimizationName,
                                 Value = goals.OptimizationName,
                                 Key = goals.ExternalAction
                             });
                             if (goals.DeepGoals != null) {
-                                foreach (QuaveNor.Feed.Toutiao.DeepGoals deepGoals in goals.DeepGoals) {
+                                foreach (QuaveNor.Toutiao.DeepGoals deepGoals in goals.DeepGoals) {
                                     if (this.comboBoxItemsDic.TryGetValue(goals.ExternalAction, out List<JwComboBoxItem> mb)) {
                                         mb.Add(new JwComboBoxItem {
                                             Content = deepGoals.OptimizationName,
@@ -991,7 +991,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                 StackPanel_Aweme.Visibility = Visibility.Visible;
                 this.JwGroupBox_IsUseAweme.Visibility = Visibility.Collapsed;
                 this.JwGroupBox_AuthType.Visibility = Visibility.Collapsed;
-                ReturnArray<ToolsIesAccountSearchItem> resultAccount = QuaveNor.Feed.Toutiao.Tools.ListToolsAccountSearch(this.ModuleSmartAddRule.AccountId, new ToolsIesAccountSearch() { AccountId = this.ModuleSmartAddRule.AccountId });
+                ReturnArray<ToolsIesAccountSearchItem> resultAccount = QuaveNor.Toutiao.Tools.ListToolsAccountSearch(this.ModuleSmartAddRule.AccountId, new ToolsIesAccountSearch() { AccountId = this.ModuleSmartAddRule.AccountId });
                 // A non-zero code or non-success status leaves the account list empty, and submit
                 // then stops with the account-required error.
                 if (resultAccount.Code == 0 && resultAccount.Status == EStatus.Success) {
@@ -1139,7 +1139,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
             if (string.IsNullOrEmpty(JwTextBox_AppPackageName.Text)) {
                 return;
             }
-            ReturnArray<ToolsEventConvertOptimizedGoalInfo> resuls = QuaveNor.Feed.Toutiao.Tools.EventConvertOptimizedGoal(this.ModuleSmartAddRule.AccountId, new ToolsEventConvertOptimizedGoalList() {
+            ReturnArray<ToolsEventConvertOptimizedGoalInfo> resuls = QuaveNor.Toutiao.Tools.EventConvertOptimizedGoal(this.ModuleSmartAddRule.AccountId, new ToolsEventConvertOptimizedGoalList() {
                 AdvertiserId = this.ModuleSmartAddRule.AccountId,
                 LandingType = ELandingType.LANDING_PAGE_APP_IOS,
                 MarketingPurpose = this.ModuleSmartAddRule.SmartAddMarketingPurpose,
@@ -1158,14 +1158,14 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                     // With several result entries, the asset ids of the last entry win. A null id
                     // array sets AssetIds to null, which submit then stores as is.
                     this.AssetIds = toolsEventConvertOptimizedGoalInfo.AssetIds?.ToList();
-                    foreach (QuaveNor.Feed.Toutiao.Goals goals2 in toolsEventConvertOptimizedGoalInfo.Goals) {
+                    foreach (QuaveNor.Toutiao.Goals goals2 in toolsEventConvertOptimizedGoalInfo.Goals) {
                         this.comboBoxItems.Add(new JwComboBoxItem {
                             Content = goals2.OptimizationName,
                             Value = goals2.OptimizationName,
                             Key = goals2.ExternalAction
                         });
                         if (goals2.DeepGoals != null) {
-                            foreach (QuaveNor.Feed.Toutiao.DeepGoals deepGoals in goals2.DeepGoals) {
+                            foreach (QuaveNor.Toutiao.DeepGoals deepGoals in goals2.DeepGoals) {
                                 if (this.comboBoxItemsDic.TryGetValue(goals2.ExternalAction, out List<JwComboBoxItem> mb)) {
                                     mb.Add(new JwComboBoxItem {
                                         Content = deepGoals.OptimizationName,

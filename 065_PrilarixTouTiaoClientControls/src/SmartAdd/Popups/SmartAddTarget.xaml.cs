@@ -7,7 +7,7 @@ using System.Windows.Input;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.Control;
 using Prilarix.TouTiao.Client.Controls.SmartAdd;
 using Prilarix.TouTiao.Client.Controls.Interface;

@@ -5,7 +5,7 @@ using System.Windows;
 using Prilarix.Control;
 using Prilarix.Data.V3.ToutiaoExtension;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models.GridItem;
@@ -13,6 +13,7 @@ using SqlColumn = Prilarix.Data.V3.SqlColumn;
 using MaterialCustomAudience = Prilarix.Data.V3.TouTiao.MaterialCustomAudience;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control;
+using Prilarix.TouTiao.Client.Controls.Interface;
 
 public partial class Audiences
     : UserControlPopup, IResultFilter<List<GridAudienceItem>>

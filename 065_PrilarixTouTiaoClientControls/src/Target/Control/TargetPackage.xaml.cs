@@ -6,7 +6,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.ToutiaoExtension;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models;
@@ -15,6 +15,7 @@ using SqlColumn = Prilarix.Data.V3.SqlColumn;
 using MaterialTargetingPackage = Prilarix.Data.V3.TouTiao.MaterialTargetingPackage;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control;
+using Prilarix.TouTiao.Client.Controls.Interface;
 
 public partial class TargetPackage
     : UserControlPopup, IResultFilter<GridTargetPackageItem>

@@ -24,7 +24,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 	using Prilarix.SDKV4.Ellanix;
 	using Log4Xiaolu;
 
-	public partial class BatchAddAudienceItem : UserControlPopup, IResultFilter<string>
+	public partial class BatchAddAudienceItem : UserControlPopup, Prilarix.QianChuan.Client.Controls.Interface.IResultFilter<string>
 	{
 
 		/// <summary>
@@ -489,7 +489,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 
 		public Result<string> GetValue() => Result.Success();
 
-		public override IResult ResultFilter() => this.GetValue();
+		public override Prilarix.QianChuan.Client.Controls.Interface.IResult ResultFilter() => this.GetValue();
 
 		public void SetValue(string data)
 		{

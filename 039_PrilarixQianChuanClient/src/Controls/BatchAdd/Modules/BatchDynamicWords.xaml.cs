@@ -11,6 +11,7 @@ using Prilarix.QianChuan.Client.Controls.Models;
 
 namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// 选择 动态词包 窗口
     /// </summary>

@@ -10,6 +10,7 @@ using System.Linq;
 
 namespace Prilarix.QianChuan.Client.Controls.Target.Control
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// Audiences.xaml 的交互逻辑
     /// </summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.TouTiao;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 
 namespace Prilarix.TouTiao.Client

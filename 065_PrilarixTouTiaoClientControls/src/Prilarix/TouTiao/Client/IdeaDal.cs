@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.TouTiao;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Helper;
 
 namespace Prilarix.TouTiao.Client
@@ -223,7 +223,7 @@ namespace Prilarix.TouTiao.Client
                                 videoMaterials.Add(new VideoMaterial
                                 {
                                     ImageMode = imageItem.ImageMode,
-                                    ImageInfo = new QuaveNor.Feed.Toutiao.ImageInfo2
+                                    ImageInfo = new QuaveNor.Toutiao.ImageInfo2
                                     {
                                         ImageId = imageItem.ImageId
                                     },
@@ -238,7 +238,7 @@ namespace Prilarix.TouTiao.Client
                                 imageMaterials.Add(new ImageMaterials
                                 {
                                     ImageMode = imageItem.ImageMode,
-                                    ImageInfos = imageItem.ImageIds?.Select(r => new QuaveNor.Feed.Toutiao.ImageInfo2 { ImageId = r })?.ToList()
+                                    ImageInfos = imageItem.ImageIds?.Select(r => new QuaveNor.Toutiao.ImageInfo2 { ImageId = r })?.ToList()
                                 });
                             }
                         }

@@ -1,4 +1,4 @@
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Core.SmartAdd;
@@ -64,7 +64,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups.Preview
         public string GetTiktokId()
         {
             // The advertiser id is passed both as the call argument and inside the search request.
-            var aSdkReturn = Tools.ListToolsAccountSearch(mAccId, new QuaveNor.Feed.Toutiao.ToolsIesAccountSearch { AccountId = mAccId });
+            var aSdkReturn = Tools.ListToolsAccountSearch(mAccId, new QuaveNor.Toutiao.ToolsIesAccountSearch { AccountId = mAccId });
             if(aSdkReturn.Code == 0 && aSdkReturn.Status == QuaveNor.EStatus.Success && aSdkReturn.Datas.Length > 0)
             {
                 List<Control.JwComboBoxItem> items = new List<Control.JwComboBoxItem>();

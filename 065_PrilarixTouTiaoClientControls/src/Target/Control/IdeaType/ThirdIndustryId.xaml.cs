@@ -3,7 +3,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.TouTiao;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Helper;

@@ -1,4 +1,4 @@
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Models.Common
 {

@@ -1,5 +1,5 @@
 using Prilarix.ExControl;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Target.Enum;
 using System;
 using System.Collections.Generic;

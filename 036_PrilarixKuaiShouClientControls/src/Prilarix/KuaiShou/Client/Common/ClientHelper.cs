@@ -38,7 +38,7 @@ namespace Prilarix.KuaiShou.Client.Common
         static ClientHelper() { SelectKey = "selectkey"; TaskDispatcher = new DispatchTask(10); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static IResult RunPerAccount<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
+        internal static Prilarix.KuaiShou.Client.Controls.IResult RunPerAccount<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
         {
             var group = new ProgressGroup(title);
             var selectKey = new Progress("选择账户计划");
@@ -100,7 +100,7 @@ namespace Prilarix.KuaiShou.Client.Common
             return result.Result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static IResult RunPerKey<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<long, T, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
+        internal static Prilarix.KuaiShou.Client.Controls.IResult RunPerKey<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<long, T, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
         {
             var group = new ProgressGroup(title);
             var selectKey = new Progress("选择账户计划");
@@ -155,7 +155,7 @@ namespace Prilarix.KuaiShou.Client.Common
             return result.Result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static IResult RunQueued<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, List<Prilarix.Common.IProgress>> action, string title = "发布数据")
+        internal static Prilarix.KuaiShou.Client.Controls.IResult RunQueued<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, List<Prilarix.Common.IProgress>> action, string title = "发布数据")
         {
             var group = new ProgressGroup(title);
             TaskProgress itemResult = null;

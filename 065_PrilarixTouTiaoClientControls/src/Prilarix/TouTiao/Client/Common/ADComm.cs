@@ -7,13 +7,14 @@ using System.Text;
 
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 
-using File = QuaveNor.Feed.Toutiao.File;
+using File = QuaveNor.Toutiao.File;
 
 namespace Prilarix.TouTiao.Client.Common
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// 素材样式辅助
     /// </summary>
@@ -51,19 +52,19 @@ namespace Prilarix.TouTiao.Client.Common
             // Stays null unless a local copy of the source image is found or downloaded. An empty
             // path means nothing can be uploaded.
             string sFile = null;
-            QuaveNor.Feed.Toutiao.ImageFileInfo imageFileInfo = null;
+            QuaveNor.Toutiao.ImageFileInfo imageFileInfo = null;
             // Without an id there is nothing to look up, so the result is null rather than an
             // exception.
             if (string.IsNullOrEmpty(imageId)) { return null; }
 
             //先看TAccountId下有没有
-            var targetFile =QuaveNor.Feed.Toutiao.File.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault();
+            var targetFile =QuaveNor.Toutiao.File.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault();
             // If the target account already holds a file with this id, its id is returned as is
             // and nothing is uploaded.
             if (targetFile == null)
             {
                 // The source account's record gives the local full path used for the re-upload.
-                imageFileInfo = QuaveNor.Feed.Toutiao.File.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault();
+                imageFileInfo = QuaveNor.Toutiao.File.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault();
                 if (imageFileInfo != null)
                 {
                     sFile = imageFileInfo.FullFile;
@@ -73,7 +74,7 @@ namespace Prilarix.TouTiao.Client.Common
                     // No local record in the source account, so fetch the image first and then
                     // query again to get the path the download produced.
                     File.DownloadImage(sAccountId, imageId);
-                    sFile = QuaveNor.Feed.Toutiao.File.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault()?.FullFile;
+                    sFile = QuaveNor.Toutiao.File.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault()?.FullFile;
                 }
             }
             else
@@ -86,7 +87,7 @@ namespace Prilarix.TouTiao.Client.Common
                 return null;
             }
             // rName is passed through as the name of the new upload in the target account.
-            var ret = QuaveNor.Feed.Toutiao.File.UploadImage(tAccountId, sFile, rName);
+            var ret = QuaveNor.Toutiao.File.UploadImage(tAccountId, sFile, rName);
             // Any failed or empty upload response becomes null, so callers only have to check for
             // null.
             if (ret == null || ret.Status != QuaveNor.EStatus.OK || ret.Data == null)
@@ -144,7 +145,7 @@ namespace Prilarix.TouTiao.Client.Common
         public static VideoSimpleInfo SmartCropVideo1(long sAccountId, long tAccountId, string videoId, string rName = null)
         {
             string sFile = null;
-            QuaveNor.Feed.Toutiao.VideoFileInfo videoFileInfo = null;
+            QuaveNor.Toutiao.VideoFileInfo videoFileInfo = null;
 
             // Failure is signalled by a VideoSimpleInfo whose fields are all null, never by a null
             // return.
@@ -153,10 +154,10 @@ namespace Prilarix.TouTiao.Client.Common
                 return new VideoSimpleInfo();
             }
             //先看TAccountId下有没有
-            var targetFile = QuaveNor.Feed.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
+            var targetFile = QuaveNor.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
             if (targetFile == null)
             {
-                videoFileInfo = QuaveNor.Feed.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
+                videoFileInfo = QuaveNor.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
                 if (videoFileInfo != null)
                 {
                     // Within the same account the existing video record is reused directly.
@@ -197,7 +198,7 @@ namespace Prilarix.TouTiao.Client.Common
                                 // account's video list, so this local lookup can see the newly
                                 // bound video. If it still finds nothing, the info is taken from
                                 // the interface instead.
-                                targetFile = QuaveNor.Feed.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
+                                targetFile = QuaveNor.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
                                 if (targetFile == null)
                                 {
                                     //从接口获取
@@ -252,7 +253,7 @@ namespace Prilarix.TouTiao.Client.Common
             {
                 return new VideoSimpleInfo();
             }
-            var ret = QuaveNor.Feed.Toutiao.File.UploadVideo(tAccountId, sFile, rName);
+            var ret = QuaveNor.Toutiao.File.UploadVideo(tAccountId, sFile, rName);
             if (ret == null || ret.Status != QuaveNor.EStatus.OK || ret.Data == null)
             {
                 return new VideoSimpleInfo();
@@ -324,11 +325,11 @@ namespace Prilarix.TouTiao.Client.Common
             var tCompanyName = BAccount.GetAccount(tAccountId, Prilarix.Data.V3.TouTiao.Account.CompanyName)?.ToString();
             if (string.IsNullOrEmpty(sCompanyName) && string.IsNullOrEmpty(sCompanyName))
             {
-                sCompanyName = QuaveNor.Feed.Toutiao.Account.Info(sAccountId)?.Data?.Company;
+                sCompanyName = QuaveNor.Toutiao.Account.Info(sAccountId)?.Data?.Company;
             }
             if (string.IsNullOrEmpty(tCompanyName) && string.IsNullOrEmpty(tCompanyName))
             {
-                tCompanyName = QuaveNor.Feed.Toutiao.Account.Info(tAccountId)?.Data?.Company;
+                tCompanyName = QuaveNor.Toutiao.Account.Info(tAccountId)?.Data?.Company;
             }
 
             // Plain string equality, so the comparison is case-sensitive. Two null names also

@@ -533,7 +533,7 @@ namespace Prilarix.TouTiao.Client.Common
             // find it.
             group.Over = Prilarix.Common.ProgressOver.Stay;
 
-            QuaveNor.Feed.Toutiao.Download.DownloadImage(fans, group);
+            QuaveNor.Toutiao.Download.DownloadImage(fans, group);
 
             Prilarix.TouTiao.AppConfig.DownMaterialImagePool.Add(group);
         }
@@ -558,7 +558,7 @@ namespace Prilarix.TouTiao.Client.Common
 
             group.Over = Prilarix.Common.ProgressOver.Stay;
 
-            QuaveNor.Feed.Toutiao.Download.DownloadVideoIncludeSourceFiles(fans, group);
+            QuaveNor.Toutiao.Download.DownloadVideoIncludeSourceFiles(fans, group);
 
             Prilarix.TouTiao.AppConfig.DownMaterialVideoPool.Add(group);
 

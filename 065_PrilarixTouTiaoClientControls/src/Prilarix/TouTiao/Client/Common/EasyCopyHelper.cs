@@ -4,7 +4,7 @@ using System.Linq;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 
 namespace Prilarix.TouTiao.Client.Common
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Model;
 
 namespace Prilarix.TouTiao.Client.Common

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Helper;
 
 namespace Prilarix.TouTiao.Client.SQL
