@@ -93,5 +93,20 @@ namespace Prilarix.Common
     /// </summary>
     XL_Edit_Tencent_Enterprise = 1001, // 0x000003E9
     XL_Edit_Velsalix_Component = 1001, // 0x000003E9
+    /// <summary>
+    /// Names the clients use for their own products (036/035 Kuaishou, 039 千川, 065 Toutiao, SdkManager's
+    /// default): the same products as the XL_ codes above.
+    /// </summary>
+    Kuaishou = XL_Edit_KuaishouFeed,
+    Toutiao = XL_Edit_ToutiaoFeed,
+    千川 = XL_Edit_QianChuanFeed,
+    AY_SDK_PRODUCT_TYPE_XIAOLU = XL_Platform,
+    /// <summary>
+    /// Start modes the clients set in AppConfig.StartProductType and compare locally (036 live tool,
+    /// 039 hosted start, 065 login link); no product code is known for them, so they take the numbers after 1001.
+    /// </summary>
+    薯店 = 1002,
+    巨量引擎 = 1003,
+    BaseLogin = 1004,
   }
 }

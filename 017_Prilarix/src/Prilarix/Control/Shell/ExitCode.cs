@@ -8,5 +8,15 @@ namespace Prilarix.Control.Shell {
 		InitFail = 2,//客户端UI连接外壳失败
 		IpcDisconnected = 3,//客户端IPC异常(断开)
 		LauncherNotExists = 4,//启动程序不存在
+		// Names the clients' Apps and main windows use for the codes above: closing the window (036 WindowClose,
+		// 039 Rest), a normal end (Normal, Sucess), and a failed hosted start (036 RestartShell, 039
+		// Error_传递参数执行错误, 065 StartError), which is the client failing to connect to its shell.
+		Normal = Success,
+		Sucess = Success,
+		WindowClose = Closed,
+		Rest = Closed,
+		RestartShell = InitFail,
+		Error_传递参数执行错误 = InitFail,
+		StartError = InitFail,
 	}
 }

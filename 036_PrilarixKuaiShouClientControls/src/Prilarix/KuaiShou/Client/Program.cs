@@ -8,6 +8,6 @@ namespace Prilarix.KuaiShou.Client
 		    /// <summary>
 		    /// This is the shared log4net logger for the whole client assembly.
 		    /// </summary>
-		    internal static ILog logger = MyLogBase.GetILog(typeof(Program), "Prilarix.KuaiShou.Client");
+		    internal static ILog logger = MyLogBase.GetILog(typeof(Program).ToString(), "Prilarix.KuaiShou.Client");
 	  }
 }

@@ -1,0 +1,18 @@
+// Written for App.OnStartup ("runasadmin:" start: ClientServer._IpcSeverStart, false = exit): that start is
+// the part's IPC start-up, Startup.IpcBootstrapper.Init (shell window, IPC client, start parameters),
+// which answers false when the client must exit.
+namespace Prilarix.QianChuan.Client.Common.IPC
+{
+    public static class ClientServer
+    {
+        public static bool _IpcSeverStart()
+        {
+            return Prilarix.QianChuan.Client.Startup.IpcBootstrapper.Init();
+        }
+    }
+}
+
+// The App imports this namespace too; none of its names are used yet.
+namespace Prilarix.QianChuan.Client.Common.ClientShell.IPC
+{
+}
