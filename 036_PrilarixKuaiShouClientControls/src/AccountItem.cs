@@ -1,11 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using Prilarix.Login.V4;
-using Prilarix.SDKV4.Ellanix;
-using Prilarix.SDKV4.Ellanix.Reports;
 using log4net;
 using System;
 using System.Windows;

@@ -1,7 +1,5 @@
 using Prilarix.Control;
-using Prilarix.Helper;
 using Prilarix.KuaiShou.Bll;
-using Prilarix.KuaiShou.Client.Controls.Common.AddName;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;

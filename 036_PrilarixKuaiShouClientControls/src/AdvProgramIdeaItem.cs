@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3.Kuaishou;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.Kuaishou;

@@ -3,7 +3,7 @@ using Prilarix.ExControl;
 using System;
 using Prilarix.Data.V3.Kuaishou;
 using Prilarix.Control;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.Data.V3;
 
 namespace Prilarix.KuaiShou.Client.Controls

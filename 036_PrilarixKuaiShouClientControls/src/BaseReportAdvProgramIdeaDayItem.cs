@@ -1,7 +1,7 @@
 using System;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.Control;
 using Prilarix.Common;
 

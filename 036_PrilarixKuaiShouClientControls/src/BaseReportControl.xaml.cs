@@ -8,7 +8,6 @@ using Prilarix.Data.V3;
 using Prilarix.Common;
 using log4net;
 using Prilarix.KuaiShou.Model;
-using Prilarix.Common.EX;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 

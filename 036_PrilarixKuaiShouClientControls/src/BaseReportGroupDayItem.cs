@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Kuaishou;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.ExControl;
 
 namespace Prilarix.KuaiShou.Client.Controls

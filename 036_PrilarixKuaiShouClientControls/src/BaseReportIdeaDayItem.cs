@@ -1,5 +1,5 @@
 using System;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.Data.V3.Kuaishou;
 using Prilarix.Common;
 using System.Runtime.CompilerServices;

@@ -2,7 +2,7 @@ using System;
 using Prilarix.Control;
 using Prilarix.Common;
 using System.Windows;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 namespace Prilarix.KuaiShou.Client.Controls
 {
     /// <summary>

@@ -2,10 +2,8 @@ using System;
 using Prilarix.ExControl;
 using Prilarix.Control;
 
-using Prilarix.Data.V3.KuaiShou;
-using Prilarix.KuaiShou.Client.Config;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.Login.V4;
-using Prilarix.Control.MsgBox;
 using Prilarix.Data.V3;
 
 namespace Prilarix.KuaiShou.Client.Controls

@@ -8,12 +8,10 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Prilarix.Common;
-using Prilarix.CSV.Data;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Control;
-using Prilarix.KuaiShou.DAO;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Prilarix.Common.Extend;
 using Prilarix.Control;
-using Prilarix.Control.Window;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules.Models;
-using Prilarix.KuaiShou.Client.Modules.Share;
 using QuaveNor.Feed.Kuaishou;
 
 namespace Prilarix.KuaiShou.Client.Controls

@@ -1,5 +1,3 @@
-using Prilarix.Control.Enum;
-using Prilarix.EX.Log;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using QuaveNor.Feed.Kuaishou;

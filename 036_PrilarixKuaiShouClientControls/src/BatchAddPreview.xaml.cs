@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.EX.Log;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using static Prilarix.KuaiShou.Client.Define.Env;
 

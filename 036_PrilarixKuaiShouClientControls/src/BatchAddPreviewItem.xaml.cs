@@ -11,7 +11,6 @@ using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.KuaiShou.Client.Common;
-using Prilarix.KuaiShou.Client.Extensions;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Feed.Kuaishou;

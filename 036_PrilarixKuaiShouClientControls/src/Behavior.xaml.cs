@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.KuaiShou.Controls;
 using QuaveNor.Feed.Kuaishou;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
-using QuaveNor.Ellanix.ApiV2;
 using Microsoft.Win32;
 using MFileInfo = QuaveNor.MFileInfo;
 

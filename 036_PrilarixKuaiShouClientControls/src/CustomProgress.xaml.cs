@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.KuaiShou.Client.Helpers;
 using System;
 using System.Diagnostics;
 using System.IO;

@@ -2,12 +2,10 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Kuaishou;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Xref;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.KuaiShou.Bll;
 using Prilarix.KuaiShou.Client.Common;
-using Prilarix.KuaiShou.Helper;
 using Prilarix.KuaiShou.Model;
 using System;
 using System.Collections.Generic;
@@ -17,7 +15,6 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Prilarix.Common.SqlBuilder;
 using Column = Prilarix.Data.V3.Column;
 
 namespace Prilarix.KuaiShou.Client.Controls

@@ -1,20 +1,15 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
-using Prilarix.KuaiShou.Helper;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using Prilarix.KuaiShou.Client.Views;
-using QuaveNor.V3.Kuaishou.Ks;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Prilarix.KuaiShou.Helper.Forms;
-using Prilarix.SDKV4.Ellanix.Forms;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
-using Prilarix.Control.Controls;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;

@@ -4,10 +4,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     using Prilarix.ExControl;
     using Prilarix.KuaiShou.Client.Common;
     using Prilarix.KuaiShou.Client.Controls.EasyCopy.Models;
-    using Prilarix.KuaiShou.Client.Controls.EditControl.V4;
-    using Prilarix.KuaiShou.V4.Client.Controls.Source;
     using QuaveNor.Feed.Kuaishou.Model;
-    using QuaveNor.Feed.Kuaishou.V4.Common;
     using QuaveNor.Ellanix.V4;
     using System;
     using System.Collections.Generic;

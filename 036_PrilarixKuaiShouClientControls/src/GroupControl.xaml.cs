@@ -9,16 +9,12 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.ExControl;
 using Prilarix.KuaiShou.Bll;
 using Prilarix.KuaiShou.Client.Common;
-using QuaveNor.Kuaishou.v3;
 using QuaveNor.v3;
-using Prilarix.KuaiShou.Client.MainControl;
-using Prilarix.Control.Validation;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.KuaiShou.Client.Dialog;
 using Prilarix.SDKV3.Feed.Kuaishou;
 
 namespace Prilarix.KuaiShou.Client.Controls

@@ -1,11 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.KuaiShou.Client.Controls.Common.AddName;
 using Prilarix.Login.V4;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using QuaveNor.V4;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using System;

@@ -8,7 +8,7 @@ namespace Prilarix.KuaiShou.Client.Controls
   using Prilarix.Control;
   using Prilarix.ExControl;
   using Prilarix.Data.V3;
-  using Prilarix.Data.V3.KuaiShou;
+  using static Prilarix.Data.V3.KuaiShou;
   using QuaveNor.Kuaishou;
   using QuaveNor.Model;
   using Kuaishou = Prilarix.Data.V3.Kuaishou;

@@ -11,13 +11,11 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data;
 using Prilarix.KuaiShou.Bll;
-using Prilarix.LogV3;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using Prilarix.XiaoLuEx.Client.Controls.Assets;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -3,8 +3,6 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.KuaiShou.Bll;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
-using Prilarix.KuaiShou.Client.Controls.Common.AddName;
-using Prilarix.KuaiShou.Client.Managers;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;

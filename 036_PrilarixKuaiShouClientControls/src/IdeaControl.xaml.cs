@@ -11,7 +11,6 @@ using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.KuaiShou.Bll;
 using Prilarix.KuaiShou.Client.Controls.EasyCopy.Models;
 using Prilarix.KuaiShou.Client.Common;
-using Prilarix.KuaiShou.Helper;
 using Prilarix.KuaiShou.Model;
 using System;
 using System.Collections.Generic;

@@ -1,14 +1,11 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.ExControl;
 using Prilarix.KuaiShou.Bll;
-using Prilarix.KuaiShou.Client.Controls.Account;
 using Prilarix.KuaiShou.Client.Controls.Download;
 using Prilarix.KuaiShou.Model;
-using Prilarix.KuaiShou.Util;
-using Prilarix.Log;
 using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;

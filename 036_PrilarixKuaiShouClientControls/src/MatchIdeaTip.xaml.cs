@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.KuaiShou;
-using QuaveNor.v3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using log4net;
 using System.Windows;
 using System.Windows.Controls;

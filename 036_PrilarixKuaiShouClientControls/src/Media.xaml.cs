@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.ExControl;
-using Prilarix.KuaiShou.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;

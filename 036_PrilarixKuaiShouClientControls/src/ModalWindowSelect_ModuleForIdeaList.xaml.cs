@@ -1,11 +1,9 @@
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.ExControl;
-using Prilarix.KuaiShou.Client.Windows;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using QuaveNor.Operate.Kuaishou.Request;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,12 +5,8 @@ using System.Windows;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
-using Prilarix.KuaiShou.Common;
-using Prilarix.KuaiShou.Helper;
+using static Prilarix.Data.V3.KuaiShou;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Kuaishou.Feed.v3;
-using QuaveNor.Kuaishou.Feed.v3.Entities;
 #pragma warning disable CS0436
 #pragma warning disable CS0618
 #pragma warning disable CS0619

@@ -4,8 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.KuaiShou;
-using Prilarix.KuaiShou.Helper;
+using static Prilarix.Data.V3.KuaiShou;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 

@@ -1,7 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.ExControl.Base;
-using Prilarix.KuaiShou.Helper;
 using QuaveNor.Feed.Kuaishou;
 using Prilarix.Data.V3;
 using System;

@@ -4,7 +4,6 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.Login.V4;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Kuaishou.v3.Module;
 
 
 namespace Prilarix.KuaiShou.Client.Controls

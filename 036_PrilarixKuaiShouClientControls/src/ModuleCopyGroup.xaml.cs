@@ -1,7 +1,7 @@
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using Prilarix.SDKV3.Feed.Kuaishou;

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.KuaiShou.Bll;
 using Prilarix.KuaiShou.Client.Controls.EasyCopy.Models;
 using Prilarix.KuaiShou.Model;

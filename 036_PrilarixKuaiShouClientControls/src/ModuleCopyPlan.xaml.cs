@@ -9,7 +9,7 @@ using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Feed.Kuaishou;
 
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 
 
 namespace Prilarix.KuaiShou.Client.Controls

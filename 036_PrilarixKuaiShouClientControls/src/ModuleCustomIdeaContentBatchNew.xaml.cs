@@ -1,17 +1,10 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.ListView.Cell;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Kuaishou;
 using Prilarix.Login.V4;
-using Prilarix.Server.DataAccess.V3.Common;
-using Prilarix.Server.Web.V3.Common;
-using Prilarix.KuaiShou.Client.Controls.Common.AddName;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Kuaishou.v3;
-using Prilarix.SDV4.Kuaishou.OneKey.KuaishouSdk;
 using Prilarix.SDKV3.Feed.Kuaishou;
-using Prilarix.SDKV4.Ellanix;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -22,7 +15,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Shapes;
 using System.Windows.Markup;
-using Prilarix.Common.TwoLists;
 using System.IO;
 using Prilarix.KuaiShou.Client.Controls;
 namespace Prilarix.KuaiShou.Client.Controls

@@ -1,7 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Common.Extension;
-using Prilarix.KuaiShou.Client.Models;
-using Prilarix.KuaiShou.Client.Rta;
 using QuaveNor.Feed.Kuaishou;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ namespace Prilarix.KuaiShou.Client.Controls
     using System;
     using System.Windows;
     using Prilarix.Common;
-    using Prilarix.Common.Model;
 
     /// <summary>
     /// 性别

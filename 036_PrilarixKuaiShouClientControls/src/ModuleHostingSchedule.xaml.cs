@@ -1,4 +1,3 @@
-using Prilarix.Common.Result;
 
 using System;
 using System.Collections.Generic;

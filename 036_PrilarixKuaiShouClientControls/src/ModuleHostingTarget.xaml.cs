@@ -1,10 +1,6 @@
 using System;
 
 using Prilarix.Common;
-using Prilarix.Common.Result;
-using Prilarix.Data.Kuaishou;
-using Prilarix.KuaiShou.Client.Helpers;
-using Prilarix.KuaiShou.Client.Pages;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Kuaishou;
-using QuaveNor.V3.KuaiShou;
 using System;
 using System.Collections.Generic;
 using System.Windows;

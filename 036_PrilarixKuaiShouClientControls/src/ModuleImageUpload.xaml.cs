@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Input;
 using QuaveNor;
-using QuaveNor.Ellanix.V4.Enums;
 using Prilarix.KuaiShou.Client.Common;
 using System.Windows.Media.Imaging;
-using QuaveNor.V4;
 using QuaveNor.Feed.Kuaishou;
 using System.Collections.Generic;
 using System.Windows.Forms;

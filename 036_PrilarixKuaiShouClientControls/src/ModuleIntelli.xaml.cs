@@ -1,7 +1,5 @@
-using Prilarix.Control.V4;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using Prilarix.KuaiShou.AppEvents;
 using System;
 using System.Windows;
 using System.Windows.Controls;

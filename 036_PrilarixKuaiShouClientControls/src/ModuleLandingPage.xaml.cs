@@ -1,10 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.V4;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.ExControl;
-using Prilarix.Win.Tools;
 using System;
 using System.Collections.Generic;
 using System.Linq;

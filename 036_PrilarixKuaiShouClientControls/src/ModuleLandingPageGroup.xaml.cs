@@ -1,9 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.ExControl;
-using Prilarix.KuaiShou.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Prilarix.Common;
-using Prilarix.KuaiShou.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;

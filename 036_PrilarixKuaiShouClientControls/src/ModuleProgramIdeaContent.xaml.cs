@@ -1,15 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.Kuaishou;
-using Prilarix.Data.Kuaishou.Entity;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using Prilarix.Kuaishou.Bll.Model;
 using Prilarix.KuaiShou.Bll;
-using Prilarix.KuaiShou.BLL;
-using Prilarix.KuaiShou.Client.DataButtons;
-using Prilarix.KuaiShou.Core;
-using Prilarix.KuaiShou.Core.Enum;
 using QuaveNor.Feed.Kuaishou;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Media;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.KuaiShou.Bll;
 using Prilarix.KuaiShou.Client;
@@ -8,8 +7,6 @@ using Prilarix.KuaiShou.Client.Controls;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Icon;
-using QuaveNor.Ellanix.V4.Idea;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.V4;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using System;

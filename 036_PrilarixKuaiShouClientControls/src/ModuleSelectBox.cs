@@ -5,14 +5,10 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Input;
-using QuaveNor.Kuaishou.V3;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using QuaveNor.V3.KuaiShou;
-using Prilarix.Data.V3.XiaoLu;
 using System.Windows.Media.Animation;
-using Prilarix.ExControl.XyLabel;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

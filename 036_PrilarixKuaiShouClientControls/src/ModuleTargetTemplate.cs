@@ -9,11 +9,8 @@ using System.Windows.Markup;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
-using Prilarix.KuaiShou.Client.Entity;
-using Prilarix.KuaiShou.Helper;
+using static Prilarix.Data.V3.KuaiShou;
 using QuaveNor.Feed.Kuaishou;
-using Prilarix.SDKV4.Ellanix.Kuaishou;
 
 namespace Prilarix.KuaiShou.Client.Controls;
 

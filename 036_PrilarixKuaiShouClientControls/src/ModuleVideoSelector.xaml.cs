@@ -1,8 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.DataEntity;
-using Prilarix.Data.V3.Kuaishou.Manager;
-using Prilarix.Login.V4.Delegate;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
@@ -22,7 +19,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.DPA;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

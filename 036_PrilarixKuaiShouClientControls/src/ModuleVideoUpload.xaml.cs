@@ -17,7 +17,6 @@ using Prilarix.Control;
 using Prilarix.KuaiShou.Client.Common;
 using System.IO;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.V4.Version;
 using WinForms = System.Windows.Forms;
 using QuaveNor.Feed.Kuaishou;
 using Prilarix.Data.V3.Ellanix;

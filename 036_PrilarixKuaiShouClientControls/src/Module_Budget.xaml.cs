@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V4;
 using QuaveNor.Feed.Kuaishou;
 using System.Collections.Generic;
 using System.Windows;

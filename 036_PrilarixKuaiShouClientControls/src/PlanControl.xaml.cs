@@ -17,7 +17,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using Prilarix.KuaiShou.Bll;
 using Prilarix.KuaiShou.Client.Controls.EasyCopy.Models;
-using Prilarix.KuaiShou.Helper;
 using Prilarix.KuaiShou.Model;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Kuaishou;

@@ -7,9 +7,6 @@ using System.Collections.Generic;
 using System.Windows;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using Prilarix.KuaiShou.Client.Pages;
-using Prilarix.KuaiShou.Client.Controls.Common.AddName;
-using QuaveNor.Ellanix.V4.Enum;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

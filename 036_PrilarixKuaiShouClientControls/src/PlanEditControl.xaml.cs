@@ -1,9 +1,7 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Feed.Kuaishou.Enum;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Enum;
 using static QuaveNor.Ellanix.V4.Account;
 using System;
 using System.Collections.Generic;

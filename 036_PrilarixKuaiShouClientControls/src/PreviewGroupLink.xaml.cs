@@ -5,7 +5,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
-using Prilarix.KuaiShou.Client.Controls.BatchAdd.Windows;
 using StringHelper = Prilarix.Common.StringHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls

@@ -3,7 +3,6 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.KuaiShou.Bll;
 using Prilarix.Login.V4;
-using QuaveNor.Kuaishou.v3;
 using System;
 using System.Collections.Generic;
 using System.Linq;

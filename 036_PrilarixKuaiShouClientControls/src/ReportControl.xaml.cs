@@ -9,7 +9,7 @@ using Prilarix.KuaiShou.Client.Common;
 using QuaveNor;
 using Prilarix.KuaiShou.Client.Controls.ColumnSet;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 using Prilarix.Data.V3.Ellanix;
 
 namespace Prilarix.KuaiShou.Client.Controls

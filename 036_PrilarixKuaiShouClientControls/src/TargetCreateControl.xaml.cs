@@ -1,7 +1,5 @@
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.KuaiShou.Data.V3;
-using Prilarix.KuaiShou.Data.V3.Model;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using System;

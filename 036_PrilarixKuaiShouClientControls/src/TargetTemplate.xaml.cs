@@ -5,10 +5,9 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.ExControl;
 using Prilarix.KuaiShou.Client.Common;
-using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

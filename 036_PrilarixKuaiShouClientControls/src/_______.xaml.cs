@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.KuaiShou.Client.Utils;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.v3;
 using System;

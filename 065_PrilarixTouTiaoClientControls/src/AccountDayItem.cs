@@ -4,7 +4,6 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
-using Prilarix.SDKV4.Ellanix;
 using Prilarix.TouTiao;
 using TouTiaoData = Prilarix.Data.V3.TouTiao;
 using TableReport = Prilarix.Data.V3.Toutiao.TableReport;

@@ -1,5 +1,5 @@
 using System;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.Common;
 using System.Runtime.ExceptionServices;
 using Prilarix.Control;

@@ -1,6 +1,6 @@
 using Prilarix.Control;
 using Prilarix.Data.V3.Toutiao;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using System;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -4,7 +4,7 @@ using Prilarix.ExControl;
 using Prilarix.Data.V3;
 using static Prilarix.TouTiao.Client.RegionReport_AccountStatic;
 using System.Reflection.Emit;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Account = Prilarix.Data.V3.TouTiao.Account;
 
 namespace Prilarix.TouTiao.Client.Controls

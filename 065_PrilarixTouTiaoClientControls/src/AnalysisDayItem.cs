@@ -7,7 +7,7 @@ using Prilarix.ExControl;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.v3;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

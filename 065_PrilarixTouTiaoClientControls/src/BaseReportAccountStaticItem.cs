@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using Prilarix.ExControl;
 using Prilarix.Control;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.Data.V3.Toutiao;
 
 namespace Prilarix.TouTiao.Client.Controls

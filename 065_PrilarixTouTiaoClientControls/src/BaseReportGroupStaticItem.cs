@@ -3,13 +3,8 @@ using Prilarix.Control;
 using Prilarix.Data;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.TouTiao;
-using Prilarix.TouTiao.API;
-using Prilarix.TouTiao.API.Report;
 using System.Windows.Controls;
-using Prilarix.TouTiao.Controls;
 using Prilarix.ExControl;
-using Prilarix.TouTiao.Client.Properties;
-using Prilarix.TouTiao.Client.FreeWindow;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 

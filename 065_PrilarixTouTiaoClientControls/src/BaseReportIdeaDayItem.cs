@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Toutiao;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 
 namespace Prilarix.TouTiao.Client.Controls

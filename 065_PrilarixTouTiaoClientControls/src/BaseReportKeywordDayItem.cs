@@ -1,6 +1,6 @@
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 using QuaveNor.Toutiao;
 using System;

@@ -3,7 +3,7 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Toutiao;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 using QuaveNor.Toutiao;
 using System;

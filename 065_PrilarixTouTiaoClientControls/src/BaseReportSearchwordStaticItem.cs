@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.ExControl;
 

@@ -1,11 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.TouTiao.Client.Config;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Properties;
-using Prilarix.TouTiao.Client.ViewModel;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
 using Prilarix.Control;
-using Prilarix.TouTiao.Client.Controls.Converters;
-using Prilarix.TouTiao.Client.Controls.Editors;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.SmartAdd;

@@ -1,22 +1,12 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.TouTiao.Client.Common;
-using Prilarix.TouTiao.Client.Controls.Common.AddName;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Controls.Policy;
 using Prilarix.TouTiao.Client.Controls.SmartAdd.Modules.Policy;
 using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
 using Prilarix.TouTiao.Client.Controls.Target.Control.IdeaType;
-using Prilarix.TouTiao.Client.Controls.Toutiao2.AddPlan;
-using Prilarix.TouTiao.Client.Controls.Toutiao2.DynamicCreative;
-using Prilarix.TouTiao.Client.Controls.Toutiao2.SmartAdd.Modules;
-using Prilarix.TouTiao.Client.Controls.Toutiao2.SmartAdd.Modules.SmartCreate;
-using Prilarix.TouTiao.Client.Operation;
-using Prilarix.TouTiao.Client.SDK.Feed.Toutiao2;
-using Prilarix.TouTiao.Client.SDK.V3.Common;
-using Prilarix.TouTiao.Client.Windows;
 using SDKFToutiao = QuaveNor.Toutiao;
 using SdkFToutiao = QuaveNor.Toutiao;
 using System;
@@ -27,7 +17,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using static Prilarix.TouTiao.Client.Common.Appreciation202308;
-using QuaveNor.Toutiao.V3;
 
 
 namespace Prilarix.TouTiao.Client.Controls

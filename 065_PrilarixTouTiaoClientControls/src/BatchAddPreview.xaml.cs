@@ -1,6 +1,4 @@
 using Prilarix.Control;
-using Prilarix.TouTiao.Client.Controls.Common.AddName;
-using Prilarix.TouTiao.Client.Controls.Extend;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using System;

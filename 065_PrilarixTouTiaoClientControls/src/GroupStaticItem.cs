@@ -1,5 +1,5 @@
 using Prilarix.Control;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 using System;
 

@@ -9,9 +9,8 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
+using static Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
 using Prilarix.TouTiao.Client.Converter;
-using Prilarix.TouTiao.Client.WindowGn;
 using Prilarix.TouTiao.Client.Controls.Interface;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -1,8 +1,7 @@
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
-using Prilarix.TouTiao.Client.WindowGn;
+using static Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,16 +1,8 @@
 using Prilarix.Login.V4;
 using QuaveNor.Toutiao;
-using QuaveNor.V3.Material.Requests;
-using QuaveNor.V3.Material.Responses;
-using QuaveNor.V4.Material;
-using QuaveNor.V4.Material.Responses;
-using Prilarix.Toutiao.Services;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Controls.Modules.ModuleAdStyleSettingNew;
-using Prilarix.TouTiao.Client.Controls.Modules.ModuleAdStyleSettingNew.WindowProxies;
-using Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
-using Prilarix.TouTiao.Client.Model;
+using static Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

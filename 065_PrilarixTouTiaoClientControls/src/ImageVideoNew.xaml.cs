@@ -10,7 +10,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
+using static Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
 using Prilarix.TouTiao.Client.Converter;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -1,7 +1,7 @@
 using System;
 using Prilarix.ExControl;
 using QuaveNor.Toutiao;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.Data.V3;
 using Prilarix.Control;
 using Prilarix.Common;

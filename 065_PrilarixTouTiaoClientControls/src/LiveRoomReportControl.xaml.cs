@@ -9,12 +9,11 @@ using Prilarix.TouTiao.Model;
 using Prilarix.Data.V3;
 using QuaveNor;
 using Prilarix.Common;
-using Prilarix.Data.V3.Ellanix.DataManager;
+using static Prilarix.Data.V3.Ellanix.DataManager;
 using QuaveNor.Ellanix.V4;
 using QuaveNor.Ellanix;
-using Prilarix.SDKV4.Ellanix;
 using Prilarix.Control;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -8,7 +8,6 @@ using QuaveNor.Ellanix;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Model;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -1,6 +1,5 @@
 using System;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 
 namespace Prilarix.TouTiao.Client.Controls

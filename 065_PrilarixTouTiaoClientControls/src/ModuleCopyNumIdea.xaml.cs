@@ -1,11 +1,8 @@
-using Prilarix.Client.V3;
-using Prilarix.Client.V3.Toutiao;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Bll;
-using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Model;

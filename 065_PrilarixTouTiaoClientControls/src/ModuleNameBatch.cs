@@ -7,8 +7,6 @@ using System.Windows.Documents;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Framework.MyLogger;
-using Prilarix.TouTiao.Client.Log;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

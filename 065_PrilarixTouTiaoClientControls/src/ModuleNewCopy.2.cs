@@ -7,7 +7,6 @@ using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
-using Prilarix.TouTiao.Client.Common.Manager;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Helper;
 

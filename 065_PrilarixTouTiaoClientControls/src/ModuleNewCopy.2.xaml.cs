@@ -5,18 +5,15 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using Prilarix.Common;
-using Prilarix.Control.Controls;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl.Controls;
 using Prilarix.Login.V4;
 using QuaveNor;
-using QuaveNor.Extensions;
+using static QuaveNor.Extensions;
 using QuaveNor.Toutiao;
 using Prilarix.SDKV3.Feed.Toutiao;
-using Prilarix.TouTiao.Client.AOP;
 using Prilarix.TouTiao.Client.Controls.Interface;
-using Prilarix.TouTiao.Client.Managers;
 using Prilarix.TouTiao.Helper;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.CsvConvert;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Login.V4;
@@ -23,10 +22,6 @@ using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Helper;
 using Newtonsoft.Json;
-using Prilarix.TouTiao.Client.Models;
-using Prilarix.TouTiao.Client.Invokes;
-using Prilarix.TouTiao.Client.Helper;
-using Prilarix.TouTiao.Client.Controls.Modules.SwitchItem;
 using Prilarix.TouTiao.Client.Controls;
 using Prilarix.TouTiao.Client;
 

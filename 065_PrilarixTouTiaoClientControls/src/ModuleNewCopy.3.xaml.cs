@@ -11,8 +11,6 @@ using QuaveNor;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Enums;
-using Prilarix.TouTiao.Client.Helper;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

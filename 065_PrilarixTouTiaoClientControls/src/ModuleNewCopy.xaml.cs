@@ -1,6 +1,5 @@
 using QuaveNor;
 using QuaveNor.Toutiao;
-using Prilarix.TouTiao.Client.Controls.ExControl.Manager;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Target.Control;

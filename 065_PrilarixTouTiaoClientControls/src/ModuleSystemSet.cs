@@ -1,4 +1,3 @@
-using Prilarix.Common.V4;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;

@@ -1,5 +1,3 @@
-using Prilarix.Xiaolu.Data;
-using Prilarix.Xiaolu.Model;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,6 +1,3 @@
-using Prilarix.Toutiao.Model;
-using Prilarix.TT;
-using Prilarix.WPF;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -1,7 +1,3 @@
-using Prilarix.Toutiao.Model;
-using Prilarix.Toutiao.Model.FeedAdModels;
-using Prilarix.TT;
-using Prilarix.WPF;
 using System;
 using System.ComponentModel;
 using System.Windows;

@@ -1,5 +1,3 @@
-using Prilarix.Toutiao.Model;
-using Prilarix.TT;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -3,7 +3,6 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Toutiao;
-using QuaveNor.UI.WpfFramework;
 using QuaveNor.Ellanix.V4;
 using Prilarix.SDKV3.Feed.Toutiao.SDK.Report;
 using Prilarix.TouTiao.Client.Controls.Target;

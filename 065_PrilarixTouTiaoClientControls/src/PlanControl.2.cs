@@ -11,20 +11,14 @@ using Prilarix.Login.V4;
 using QuaveNor;
 using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
-using Prilarix.Common.Dialog;
 using System.Windows.Controls.Primitives;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Data.V3;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.Common.Popup;
-using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
 using Prilarix.TouTiao.Client.Common;
-using Prilarix.TouTiao.Client.Controls.EasyCopy;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Dict = Prilarix.Data.V3.DictionaryExtendEntityV3;
-using Prilarix.TouTiao.Client.Controls.Search;
-using Prilarix.TouTiao.Client.Controls.Column;
 using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -16,7 +16,6 @@ using QuaveNor.Toutiao;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Plan;

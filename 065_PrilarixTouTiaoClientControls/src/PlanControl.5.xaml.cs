@@ -6,20 +6,16 @@ using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.ExControl.UserControl;
 using QuaveNor.Toutiao;
-using QuaveNor.Toutiao.EOperationResult;
 using QuaveNor.V3;
 using QuaveNor.Ellanix.V4;
 using Prilarix.SDKV3.Feed.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Controls.Modules.CreateActionInterest;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
-using Prilarix.TouTiao.Client.Controls.Target.Models.Data.Column;
 using Prilarix.Login.V4;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -7,16 +7,13 @@ using System.Windows.Documents;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Bll;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Controls.Interface;
-using Prilarix.TouTiao.Client.Controls.NavGates;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
-using Prilarix.TouTiao.Client.Controls.Target.Models.Items;
-using Prilarix.TouTiao.Client.Controls.Target.ModuleTarget;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

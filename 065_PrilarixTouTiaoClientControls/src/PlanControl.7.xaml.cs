@@ -7,7 +7,6 @@ using QuaveNor;
 using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Bll;
-using Prilarix.TouTiao.Bll.Schedules;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Model;
 using System;

@@ -5,18 +5,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.Common;
-using Prilarix.Common.Fields.Xiaolu;
-using Prilarix.Common.Values;
 using Prilarix.Control;
-using Prilarix.Control.Managers;
-using Prilarix.Control.Messages;
-using Prilarix.Control.Messages.AsIndividuals;
-using Prilarix.Control.Messages.AsList;
-using Prilarix.Control.Notifier;
-using Prilarix.ControlBll;
-using Prilarix.ControlBll.Managers;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor.Toutiao;
@@ -27,7 +18,6 @@ using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Target;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
 using Prilarix.TouTiao.Helper;
-using Prilarix.TouTiao.Xiaolu.Bll;
 using Newtonsoft.Json.Linq;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -1,19 +1,14 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.EnumRelationIds;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 using Prilarix.Login.V4;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Entities.Request.Group.Update;
-using QuaveNor.Ellanix.V4.Entities.Request.Plan;
 using Prilarix.TouTiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Common;
-using Prilarix.TouTiao.Client.FormView;
 using Prilarix.TouTiao.Common;
-using Prilarix.TouTiao.Framework.Config;
 using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Model;
 using Microsoft.Win32;
@@ -26,7 +21,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Markup;
 using System.Windows.Threading;
-using QuaveNor.Ellanix.V4.Entities.Response.Plan;
 using static Prilarix.TouTiao.Client.Controls.DeleteItemsSelectControl;
 
 namespace Prilarix.TouTiao.Client.Controls

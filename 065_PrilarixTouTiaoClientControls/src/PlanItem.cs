@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Prilarix.Data.V3;
-using Prilarix.TouTiao.Client.ViewModels;
 using Prilarix.TouTiao.Bll;
 using Prilarix.Control;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 using Newtonsoft.Json;
 using Prilarix.Common;
@@ -14,7 +13,6 @@ using Prilarix.Common.Extensions;
 using QuaveNor;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao;
-using Prilarix.ExControl.Entities;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -20,8 +20,6 @@ using Prilarix.TouTiao.Client.Controls.Target.Control;
 using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
 using Prilarix.TouTiao.Client.Controls.Target.Control.IdeaType;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.HelpControl;
-using Prilarix.TouTiao.Client.HelpFunctions;
 using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Model;
 using Prilarix.Login.V4;
@@ -29,9 +27,6 @@ using log4net;
 using System.Text.RegularExpressions;
 using Prilarix.Data.V3.Ellanix;
 using System.IO;
-using Prilarix.Common.Control.WindowPopup;
-using Prilarix.TouTiao.Client.Controls.Common;
-using Prilarix.TouTiao.Client.Controls.Pro;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -14,7 +14,7 @@ using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Model;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

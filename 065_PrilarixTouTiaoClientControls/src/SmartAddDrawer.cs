@@ -1,12 +1,8 @@
 #pragma warning disable
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.Models;
-using QuaveNor.v3.Toutiao;
-using Prilarix.SDKV3.Toutiao.AwemeItem;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Controls.Pages;
 using Prilarix.TouTiao.Client.Controls.SmartAdd;
 using Prilarix.TouTiao.Client.Controls.SmartAdd.Modules;
 using Prilarix.TouTiao.Client.Controls.SmartAdd.Popups;

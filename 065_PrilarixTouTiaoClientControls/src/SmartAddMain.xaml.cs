@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Data.V3.Ellanix.DataManager;
+using static Prilarix.Data.V3.Ellanix.DataManager;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;

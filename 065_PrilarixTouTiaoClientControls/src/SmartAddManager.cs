@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Data.V3.Ellanix.DataManager;
+using static Prilarix.Data.V3.Ellanix.DataManager;
 using System;
 using System.Collections.Generic;
 using static QuaveNor.Ellanix.V4.Account;

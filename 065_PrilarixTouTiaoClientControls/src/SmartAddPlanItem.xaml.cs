@@ -6,11 +6,9 @@ using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using QuaveNor.Toutiao;
-using Prilarix.TouTiao.Client.Controls.Common.AddName;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Entities.Controls;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -13,7 +13,6 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Interface;
-using Prilarix.BL.Toutiaos;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 

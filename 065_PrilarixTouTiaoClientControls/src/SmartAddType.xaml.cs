@@ -4,8 +4,6 @@ using Prilarix.Control;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Entitys.Feed.Toutiao.Data;
-using Prilarix.TouTiao.Entitys.Feed.Toutiao.Models;
 using Newtonsoft.Json;
 using ECampaignType = QuaveNor.Toutiao.ECampaignType;
 using EFlowVideoIdeaType = QuaveNor.Toutiao.EFlowVideoIdeaType;

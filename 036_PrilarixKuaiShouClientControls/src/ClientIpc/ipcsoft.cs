@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control.IPC;
-using Prilarix.Control.Log;
 using System;
 
 namespace ClientIpc

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.KuaiShou;
-using Prilarix.KuaiShou.Client.Common.ClientShell;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Windows;

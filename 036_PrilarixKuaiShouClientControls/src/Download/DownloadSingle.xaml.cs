@@ -1,12 +1,9 @@
 using Prilarix.Common;
-using Prilarix.Common.Extend;
 using Prilarix.Control;
-using Prilarix.Data.V3.Ellanix.DataManager;
-using Prilarix.KuaiShou.Client.ViewModels;
+using static Prilarix.Data.V3.Ellanix.DataManager;
 using Prilarix.KuaiShou.Model;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
-using QuaveNor.Feed.Kuaishou.AccountManage;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix.V4;
 using log4net;

@@ -1,7 +1,6 @@
 using Prilarix.QianChuan.Client.Controls;
 using Prilarix.QianChuan.Client.Controls.Material.Image;
 using Prilarix.QianChuan.Client.Controls.Material.Video;
-using Prilarix.QianChuan.Client.Windows.Controls.Material;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,7 +3,6 @@ using CsvHelper.Configuration;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Qianchuan.DataBase;
 using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 using Prilarix.ExControl;
 using Prilarix.QianChuan.Bll;

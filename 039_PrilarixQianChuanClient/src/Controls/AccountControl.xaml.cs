@@ -1,6 +1,5 @@
 using QuaveNor.V3;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Qianchuan;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using Prilarix.Control;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.Helper;
 using QuaveNor.Ellanix.V4;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,5 +1,4 @@
 using Prilarix.ExControl;
-using Prilarix.Common.Helper;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -7,11 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.Data.V3.Qianchuan;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.QianChuan.Client.Controls.Report;
-using Prilarix.QianChuan.Client.Controls.Report.Plan;
-using Prilarix.QianChuan.Client.Controls.Report.Quan;
-using Prilarix.QianChuan.Client.Controls.Report.SeachWord;
-using Prilarix.QianChuan.Client.Controls.Report.Total;
 using Prilarix.QianChuan.Model;
 using QuaveNor;
 

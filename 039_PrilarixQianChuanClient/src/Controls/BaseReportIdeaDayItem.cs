@@ -3,7 +3,7 @@ using Prilarix.ExControl;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.QianChuan;
+using static Prilarix.Data.V3.QianChuan;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

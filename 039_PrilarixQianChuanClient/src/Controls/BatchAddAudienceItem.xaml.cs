@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.Control;
 using Prilarix.Common;
-using Prilarix.Log;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 

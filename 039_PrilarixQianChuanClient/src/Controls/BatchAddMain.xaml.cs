@@ -4,27 +4,14 @@ using Newtonsoft.Json.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Prilarix.Control.MessageTooltips;
 using Prilarix.QianChuan.Client.Controls.Common;
-using Prilarix.QianChuan.Client.Controls.Handles;
-using Prilarix.QianChuan.Client.Controls.VideoWithCover;
 using Prilarix.QianChuan.Client.Controls.BatchAdd.Modules;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
-using Prilarix.QianChuan.Client.Dictionary;
-using Prilarix.QianChuan.Client.Modelss;
-using Prilarix.QianChuan.Client.SDK;
 using QuaveNor.Feed.Qianchuan;
 using QuaveNor.Feed.Qianchuan.Services;
-using QuaveNor.Feed.Xiaolu;
-using QuaveNor.Feed.Xiaolu.Services.Batch.General;
-using QuaveNor.Feed.Xiaolu.Services.Unified.Carousel;
-using QuaveNor.Feed.Xiaolu.Services.Unified.Delivery.Module;
-using QuaveNor.Feed.Xiaolu.Services.Unified.Program;
-using QuaveNor.Feed.Xiaolu.Services.Unified.Traffic;
 using static QuaveNor.Feed.Qianchuan.QianchuanServices;
 using static QuaveNor.Feed.Xiaolu.XiaoluServices;
-using Prilarix.QianChuan.Client.Controls.Domain;
 using log4net;
 
 namespace Prilarix.QianChuan.Client.Controls

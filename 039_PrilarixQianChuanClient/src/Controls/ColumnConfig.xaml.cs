@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Common.Helper;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

@@ -1,14 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.Feed.API;
-using Prilarix.Feed.Dal;
 using Prilarix.Qianchuan;
-using Prilarix.Win;
-using Prilarix.Win.Controls;
-using Prilarix.Win.Helper;
-using Prilarix.Win.Helper.ExcelHelper;
-using Prilarix.Xiaolu;
 using System;
 using System.Collections.Concurrent;
 using System.Windows;

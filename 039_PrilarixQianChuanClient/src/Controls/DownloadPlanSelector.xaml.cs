@@ -13,8 +13,6 @@ using Newtonsoft.Json.Linq;
 using Prilarix.QianChuan.Model;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
-using Prilarix.QianChuan.Business;
-using QuaveNor.Feed.Xiaolu;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using log4net;

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Control.Theme;
 using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 using Prilarix.QianChuan.Bll;
 using Prilarix.QianChuan.Client.Controls.Interface;

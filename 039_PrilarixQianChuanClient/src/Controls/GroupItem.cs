@@ -3,7 +3,7 @@ using System.Windows;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Data.V3.QianChuan;
+using static Prilarix.Data.V3.QianChuan;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Qianchuan;
 

@@ -12,10 +12,8 @@ namespace Prilarix.QianChuan.Client.Controls
     using Prilarix.QianChuan.Client.Common;
     using Prilarix.QianChuan.Client.Controls.Interface;
     using Prilarix.QianChuan.Client.Controls.Modules;
-    using Prilarix.QianChuan.Common;
     using Prilarix.QianChuan.Helper;
     using Prilarix.QianChuan.Model;
-    using Prilarix.QianChuan.Report.Helper;
     using QuaveNor;
     using QuaveNor.Feed.Qianchuan;
     using QuaveNor.Ellanix.V4;

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Data.V3.QianChuan;
+using static Prilarix.Data.V3.QianChuan;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Qianchuan;
 using System.Windows.Media.Imaging;

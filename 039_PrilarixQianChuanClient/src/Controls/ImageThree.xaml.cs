@@ -1,4 +1,3 @@
-using Prilarix.Common.Log;
 using Prilarix.Control;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Modules;

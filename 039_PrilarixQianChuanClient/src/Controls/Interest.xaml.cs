@@ -9,18 +9,14 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Target.Models.GridItem;
-using Prilarix.QianChuan.Client.Controls.Target.Models.ShowItem;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
 using System.Data;
 using System.Windows.Interop;
-using Prilarix.Common.Extend;
-using Prilarix.Common.Models;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
 using Prilarix.QianChuan.Client.Controls.Target.Enum;
 using Prilarix.QainChuan.Client.Controls.Target.Models.Data;
-using Prilarix.QianChuan.Client.Controls.Target.Models.Katmai;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

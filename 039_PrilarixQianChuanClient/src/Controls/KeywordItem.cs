@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Qianchuan;
-using Prilarix.Data.V3.QianChuan;
+using static Prilarix.Data.V3.QianChuan;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

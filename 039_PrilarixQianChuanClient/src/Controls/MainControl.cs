@@ -16,7 +16,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 using System.Linq;
-using Prilarix.QianChuan.Client.Controls.Resources;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
 namespace Prilarix.QianChuan.Client.Controls
 {

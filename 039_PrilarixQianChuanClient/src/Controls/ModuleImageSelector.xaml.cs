@@ -15,7 +15,6 @@ using Prilarix.QianChuan.Client.Controls.Models;
 using System.Linq;
 using Prilarix.QianChuan.Client.Controls.Modules;
 using Prilarix.QianChuan.Client.Controls.Interface;
-using Prilarix.QianChuan.Client.Controls.Windows;
 using Prilarix.Data.V3.Ellanix;
 
 namespace Prilarix.QianChuan.Client.Controls

@@ -4,8 +4,6 @@ using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Helper;
 using QuaveNor;
-using QuaveNor.Logic;
-using QuaveNor.Logic.Qianchuan;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
-using Prilarix.SDKV4.Ellanix;
 using System;
 using System.Collections.Generic;
 using System.Linq;

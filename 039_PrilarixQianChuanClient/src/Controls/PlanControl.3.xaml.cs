@@ -13,7 +13,6 @@ namespace Prilarix.QianChuan.Client.Controls
     using Prilarix.QianChuan.Client.Controls.Interface;
     using Prilarix.QianChuan.Client.Controls.Modules;
     using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
-    using Prilarix.QianChuan.Client.Models;
     using QuaveNor.Feed.Qianchuan;
     using QuaveNor.Ellanix.V4;
 

@@ -4,7 +4,6 @@ using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Modules;
-using Prilarix.QianChuan.DAO.Table;
 using Prilarix.QianChuan.Helper;
 using Prilarix.QianChuan.Model;
 using QuaveNor;

@@ -4,17 +4,13 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using QuaveNor.Ellanix.V4;
-using Prilarix.QianChuan.Client.Models;
-using Prilarix.Data.V3.Qianchuan.Plan;
+using static Prilarix.Data.V3.Qianchuan.Plan;
 using Prilarix.Common.Extensions;
-using Prilarix.QianChuan.Client.Contructors;
 using Prilarix.Control;
 using QuaveNor.Feed.Qianchuan;
-using Prilarix.QianChuan.Client.Columns;
 using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.QianChuan.Client.Controls.Modules;
-using Prilarix.QianChuan.Client.Filters;
 using EStatus = QuaveNor.EStatus;
 using ESystemError = QuaveNor.ESystemError;
 

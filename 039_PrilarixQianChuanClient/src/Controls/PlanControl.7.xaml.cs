@@ -1,13 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.HttpApi;
-using Prilarix.Common.Models;
-using Prilarix.Common.Services;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Extensions;
-using Prilarix.Qianchuan.Client.Controls.Popup;
-using Prilarix.Qianchuan.Client.DB.Local;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
 using QuaveNor.Ellanix.V4;

@@ -10,14 +10,9 @@ using Prilarix.QianChuan.Bll;
 using QuaveNor.Feed.Qianchuan;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Login.V4;
-using Prilarix.Layer.V4.Qianchuan;
 using Prilarix.QianChuan.Client.Controls.Modules;
-using Prilarix.Layer.V4.Xiaolu;
 using Prilarix.Login.V4.Xiaolu;
-using Prilarix.QianChuan.Client.Utility;
-using Prilarix.QianChuan.Client.Controls.Utility;
 using System.Windows.Controls;
-using Prilarix.Login.V4.Qianchuan;
 using Prilarix.QianChuan.Helper;
 
 namespace Prilarix.QianChuan.Client.Controls

@@ -9,7 +9,7 @@ using QuaveNor.Feed.Qianchuan;
 using Prilarix.Control;
 using Prilarix.Login;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.QianChuan;
+using static Prilarix.Data.V3.QianChuan;
 using Prilarix.Data.V3.Qianchuan;
 using _frs = Prilarix.Data.V3.QianChuan.AccountReportStatis;
 using frs_idea = Prilarix.Data.V3.QianChuan.IdeaReportStatis;

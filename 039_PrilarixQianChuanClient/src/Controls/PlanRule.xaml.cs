@@ -12,7 +12,6 @@ using Prilarix.QianChuan.Client.Common;
 using Prilarix.QianChuan.Client.Controls;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Modules;
-using Prilarix.Common.Utility.Data;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

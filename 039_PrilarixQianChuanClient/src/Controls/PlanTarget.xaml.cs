@@ -1,6 +1,4 @@
 using Prilarix.Common;
-using Prilarix.ExControl.Pages;
-using Prilarix.QianChuan.Client.Common.Switcher.Result;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Modules;

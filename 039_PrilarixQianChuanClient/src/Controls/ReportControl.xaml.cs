@@ -10,18 +10,14 @@ using Prilarix.Common;
 using Prilarix.QianChuan.Client.Common;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using QuaveNor;
-using QuaveNor.Feed.V3.Collect;
-using QuaveNor.V3.Entity;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 using Prilarix.SDKV3.Feed.V3.Cache;
 using Prilarix.QianChuan.Helper;
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
-using QuaveNor.Log;
-using QuaveNor.MaterialUpload;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

@@ -5,7 +5,6 @@ using Prilarix.QianChuan.Client.Controls.Interface;
 using System.Windows.Threading;
 using QuaveNor;
 using Prilarix.Control;
-using Prilarix.QianChuan.Client.Views;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

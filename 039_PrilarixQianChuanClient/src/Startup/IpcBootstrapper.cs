@@ -3,10 +3,8 @@ using Prilarix.Common;
 using Prilarix.Control.IPC;
 using Prilarix.Control.Shell;
 using Prilarix.QianChuan;
-using Prilarix.QianChuan.Client.Account;
 using Prilarix.QianChuan.Client.Common;
 using Prilarix.QianChuan.Client.Common.ClientShell;
-using Prilarix.QianChuan.Client.Pay;
 using QuaveNor.Ellanix.V4;
 
 namespace Prilarix.QianChuan.Client.Startup

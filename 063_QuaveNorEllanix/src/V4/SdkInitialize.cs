@@ -22,7 +22,7 @@ namespace QuaveNor.Ellanix.V4
 		/// <param name="_proid">产品代码</param>
 		/// <param name="_version">版本号</param>
 		/// <returns></returns>
-		public static bool Initialize(EProduct _proid, string _version)
+		public static bool Initialize(Prilarix.Common.EProduct _proid, string _version)
 		{
             try
             {

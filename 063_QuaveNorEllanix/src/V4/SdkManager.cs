@@ -12,7 +12,7 @@ namespace QuaveNor.Ellanix.V4
         /// </summary>
         /// <param name="_product"></param>
         /// <param name="_pversion"></param>
-        public static bool Init(EProduct _product = EProduct.AY_SDK_PRODUCT_TYPE_XIAOLU, string _pversion = "1.0.0.0")
+        public static bool Init(Prilarix.Common.EProduct _product = Prilarix.Common.EProduct.AY_SDK_PRODUCT_TYPE_XIAOLU, string _pversion = "1.0.0.0")
         {
             // The version call runs before initialization, and its result is ignored.
             Auth.GetVersion();

@@ -1,5 +1,4 @@
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Entity;
 using System;
 using System.Windows;
 using System.Windows.Controls;

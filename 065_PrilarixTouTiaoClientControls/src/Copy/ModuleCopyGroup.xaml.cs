@@ -5,13 +5,12 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using Prilarix.Common;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Helper;
-using Prilarix.TouTiao.Sdk;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {

@@ -12,10 +12,7 @@ using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Helper;
-using Prilarix.TouTiao.Logger;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.Control.Interface;
-using Prilarix.Common.SystemBox;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {

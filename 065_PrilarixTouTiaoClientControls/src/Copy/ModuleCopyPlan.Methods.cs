@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Models;
 using System;

@@ -1,14 +1,11 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Models;
-using Prilarix.Control.Models.MessageBoxs;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Controls.Popup;
 using Prilarix.TouTiao.Client.Controls.Target.Control;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
 using Prilarix.TouTiao.Client.Controls.Target.Models.GridItem;

@@ -12,7 +12,6 @@ using QuaveNor;
 using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Common;
-using Prilarix.TouTiao.Client.Controls.Customs;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;

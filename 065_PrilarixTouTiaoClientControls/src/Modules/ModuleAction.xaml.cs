@@ -3,7 +3,6 @@ using QuaveNor;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Controls.Modules.Popup.TargetOptions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

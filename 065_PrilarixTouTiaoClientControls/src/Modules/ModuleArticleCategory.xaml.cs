@@ -6,8 +6,6 @@ using Prilarix.Common;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Utils;
-using Prilarix.TouTiao.Client.Views;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

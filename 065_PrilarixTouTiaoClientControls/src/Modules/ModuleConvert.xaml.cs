@@ -4,7 +4,6 @@ using QuaveNor;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

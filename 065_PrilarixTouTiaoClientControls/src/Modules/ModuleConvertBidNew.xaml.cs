@@ -12,7 +12,7 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using QuaveNor;
 using QuaveNor.Toutiao;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Helper;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules

@@ -1,10 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.Plugin;
 using QuaveNor;
 using QuaveNor.Toutiao;
-using Prilarix.Toutiao.MiniSvc.Protobuf;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using System;

@@ -5,7 +5,6 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Controls.Widget;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

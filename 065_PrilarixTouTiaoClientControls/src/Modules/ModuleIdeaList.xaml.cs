@@ -4,7 +4,6 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Data.Cache;
 using System;
 using System.Collections.Generic;
 using System.Windows;

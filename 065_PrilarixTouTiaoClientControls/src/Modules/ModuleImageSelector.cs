@@ -15,7 +15,6 @@ using QuaveNor.Toutiao;
 using QuaveNor.Thumbnail;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Properties;
 using Prilarix.TouTiao.Helper;
 using log4net;
 using Path = System.IO.Path;

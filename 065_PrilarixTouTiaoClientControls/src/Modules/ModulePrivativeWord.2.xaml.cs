@@ -1,6 +1,4 @@
 using Prilarix.Control;
-using Prilarix.TouTiao.Client.Avalon;
-using Prilarix.TouTiao.Client.Controls.Dialog;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using System.Collections.Generic;
 using System.Windows;

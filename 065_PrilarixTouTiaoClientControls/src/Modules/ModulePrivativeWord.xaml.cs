@@ -1,10 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Feed.Toutiao;
-using Prilarix.Login.Helper;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.SDK.SearchwordPackage;
 using Prilarix.TouTiao.Client;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;

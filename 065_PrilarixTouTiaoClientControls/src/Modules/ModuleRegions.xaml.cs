@@ -9,7 +9,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
-using Prilarix.TouTiao.Client.Controls.Base;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;

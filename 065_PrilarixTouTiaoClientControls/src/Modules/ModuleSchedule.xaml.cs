@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.ExControl;
 using QuaveNor.Toutiao;
-using Prilarix.TouTiao.Client.Controls.ExWindow;
 using System.Windows.Controls;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;

@@ -4,7 +4,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
     using Prilarix.Common;
     using Prilarix.Control;
     using Prilarix.Data.V3;
-    using Prilarix.Data.V3.TouTiao;
+    using static Prilarix.Data.V3.TouTiao;
     using Prilarix.ExControl;
     using Prilarix.Login.V4;
     using QuaveNor.Toutiao;

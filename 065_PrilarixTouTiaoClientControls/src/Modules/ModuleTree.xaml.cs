@@ -1,11 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Control.Windows.Others;
 using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Windows.Tasks.OtherTasks;
 using Prilarix.Data.V3;
 using static QuaveNor.Ellanix.V4.Account;
 using System;
@@ -16,9 +14,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 
-using Prilarix.TouTiao.Client.Helper;
 using Prilarix.TouTiao.Helper;
-using Prilarix.Data.V3.RequestType;
 using QuaveNor.Toutiao;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules

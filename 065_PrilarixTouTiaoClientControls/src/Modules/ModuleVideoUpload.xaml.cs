@@ -1,10 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Log;
 using QuaveNor;
 using QuaveNor.Toutiao;
 using static QuaveNor.Ellanix.V4.Account;
-using Prilarix.Setting;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;

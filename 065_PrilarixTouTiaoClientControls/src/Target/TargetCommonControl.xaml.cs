@@ -3,7 +3,6 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Controls.Target.Interface;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Common;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
 using System;

@@ -1,13 +1,10 @@
-using Prilarix.TouTiao.Client.Assistants;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Enums;
 using log4net;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using QuaveNor.Toutiao;
-using Prilarix.Data.V3.Toutiao.Enum;
 
 namespace Prilarix.TouTiao.Client.Controls.Target
 {

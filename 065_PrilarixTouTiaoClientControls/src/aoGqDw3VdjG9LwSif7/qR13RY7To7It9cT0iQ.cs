@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using SVitW2o8gjWqS8IfJx.d1iYVQmcmEWBJ7eDhN;
 using Prilarix.Common;
 using QuaveNor.Toutiao;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Helper;
 
 namespace aoGqDw3VdjG9LwSif7

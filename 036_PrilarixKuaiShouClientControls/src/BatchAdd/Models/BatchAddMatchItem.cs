@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Data.Xiaolu.Kuaishou.Ids;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
 {

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using QuaveNor.Feed.Xiaolu.Model;
 using System;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models

@@ -9,7 +9,6 @@ using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using static QuaveNor.Feed.Kuaishou.KuaishouConsts;
 using QuaveNor.Feed.Kuaishou.Model;
-using QuaveNor.V3.Xiaolu.Common;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.V4.Account;
 

@@ -1,8 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using QuaveNor.Feed.Xiaolu.Model;
-using QuaveNor.Login;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
 {

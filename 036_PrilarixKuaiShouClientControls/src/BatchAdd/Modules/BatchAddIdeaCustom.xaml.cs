@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.Kuaishou;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using static QuaveNor.Ellanix.V4.Account;

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.Xiaolu.Logs;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules.Models;
 using QuaveNor.Feed.Kuaishou;

@@ -1,4 +1,3 @@
-using Prilarix.Common.LogHelper;
 using Prilarix.Control;
 using Prilarix.KuaiShou.Client;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;

@@ -2,13 +2,10 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {
     using Prilarix.Common;
     using Prilarix.Data.V3;
-    using Prilarix.Data.V3.KuaiShou;
+    using static Prilarix.Data.V3.KuaiShou;
     using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
-    using Prilarix.KuaiShou.Helper;
-    using Prilarix.KuaiShou.SqlDb.Data.V3.Context.KuaiShouAccount;
     using QuaveNor.Feed.Kuaishou;
     using QuaveNor.Feed.Kuaishou.Model;
-    using Prilarix.WPF.Resources.Colors;
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Controls;

@@ -9,8 +9,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
-using Prilarix.KuaiShou.Client.Controls.Common;
-using Prilarix.KuaiShou.Client.Controls.Common.AddName;
 using QuaveNor.Feed.Kuaishou;
 using static QuaveNor.Ellanix.V4.Account;
 

@@ -1,7 +1,6 @@
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.KuaiShou.Helper;
 using QuaveNor.Feed.Kuaishou;
 using static QuaveNor.Ellanix.V4.Account;
 using System;

@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.CommonView.Interface;
 using Prilarix.Control;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;

@@ -1,7 +1,6 @@
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.KuaiShou.Helper;
 using QuaveNor.Feed.Kuaishou;
 using static QuaveNor.Ellanix.V4.Account;
 using System;
@@ -9,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
-using Prilarix.KuaiShou.Client.Model.Kuaishou.Gift;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {

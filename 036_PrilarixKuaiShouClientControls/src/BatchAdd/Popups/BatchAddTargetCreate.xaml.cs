@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.DataSource;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;

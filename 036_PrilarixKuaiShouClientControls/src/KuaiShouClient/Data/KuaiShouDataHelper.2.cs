@@ -7,7 +7,6 @@ using Prilarix.Data.V3;
 using Prilarix.KuaiShou;
 using Prilarix.KuaiShou.Bll;
 using Prilarix.KuaiShou.Client.Controls;
-using Prilarix.KuaiShou.Helper;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 

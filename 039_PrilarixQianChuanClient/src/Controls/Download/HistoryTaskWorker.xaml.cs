@@ -5,35 +5,14 @@ using System.Windows.Threading;
 using System;
 using System.Linq;
 using System.Windows.Media.Animation;
-using Prilarix.Configuration.File;
 using Prilarix.Control;
-using Prilarix.Model.Multi_UnityInfo;
 using Prilarix.QianChuan.Client.Controls.Interface;
-using Prilarix.QianChuan.Client.Controls.Multi_UnitInfo.Modules.Models;
-using Prilarix.QianChuan.Client.Controls.Report;
-using Prilarix.QianChuan.Client.Pools;
-using Prilarix.QianChuan.Client.Utils.TimeUtils;
-using Prilarix.QianChuan.Client.Windows.Ellanix.Drawer;
-using Prilarix.QianChuan.Client.Windows.Ellanix.Model;
-using Prilarix.QianChuan.Client.Windows.Ellanix.Modules;
-using Prilarix.QianChuan.Client.Windows.Ellanix.Tooltip.Model;
-using Prilarix.QianChuan.Common.Interface;
-using Prilarix.QianChuan.Extensions.Threads;
 using Prilarix.QianChuan.Helper;
-using Prilarix.QianChuan.Logic;
-using Prilarix.QianChuan.Models;
-using Prilarix.QianChuan.Models.Multi_UnityInfo;
-using Prilarix.QianChuan.Utils;
-using Prilarix.QianChuan.Utils.Excels;
 using CsvHelper;
-using Prilarix.QianChuan.Common;
-using Prilarix.QianChuan.Model.Material.Image.Models;
 using Prilarix.QianChuan.Model;
 using QuaveNor.Model;
 using Prilarix.ExControl;
-using Prilarix.Client.Controls.Util;
-using QuaveNor.Ellanix.V4.HistoryTask;
-using Prilarix.Control.Model.APIs;
+using static QuaveNor.Ellanix.V4.HistoryTask;
 
 namespace Prilarix.QianChuan.Client.Controls.Download
 {

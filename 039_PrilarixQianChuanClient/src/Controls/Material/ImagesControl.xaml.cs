@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.QianChuan.Helper;
-using Prilarix.QianChuan.Helper.Core;
 using Prilarix.QianChuan.Model;
 using QuaveNor;
 using System;

@@ -7,7 +7,6 @@ using QuaveNor.Feed.Qianchuan;
 using Prilarix.QianChuan.Client.Common;
 using Prilarix.QianChuan.Client.Controls.BatchAdd.Modules;
 using Prilarix.QianChuan.Client.Controls.Interface;
-using Prilarix.QianChuan.Client.Controls.ModelAdd;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Newtonsoft.Json.Linq;
 using System;

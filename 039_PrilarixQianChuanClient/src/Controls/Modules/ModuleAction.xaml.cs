@@ -1,10 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.QainChuan.Client.Controls.Target.Enum;
 using Prilarix.QainChuan.Client.Controls.Target.Models.Data;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
-using Prilarix.QianChuan.Client.Controls.Target.Dialog;
 using Prilarix.QianChuan.Client.Controls.Target.Enum;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;

@@ -8,7 +8,7 @@ using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.QianChuan.Helper;
 using Prilarix.QianChuan.Client.Controls.Target.Control;
-using Prilarix.Data.V3.QianChuan;
+using static Prilarix.Data.V3.QianChuan;
 using Prilarix.Data.V3;
 using Prilarix.QianChuan.Client.Controls.Target.Models.GridItem;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.QianChuan.Client.Controls.Interface;
-using Prilarix.QianChuan.Client.Controls.Items;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Target.Enum;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;

@@ -6,7 +6,6 @@ using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
 using Prilarix.Qianchuan.Client;
 using Prilarix.SDKV3.Feed.Qianchuan;
-using Prilarix.SDKV4.Ellanix;
 using System;
 using System.Windows;
 using System.Windows.Controls;

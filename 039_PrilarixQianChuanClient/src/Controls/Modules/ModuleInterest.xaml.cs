@@ -1,8 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.QianChuan.Client.Controls.Features;
 using Prilarix.QianChuan.Client.Controls.Interface;
-using Prilarix.QianChuan.Client.Controls.Local.Data;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Target.Enum;
 using Prilarix.QainChuan.Client.Controls.Target.Models.Data;

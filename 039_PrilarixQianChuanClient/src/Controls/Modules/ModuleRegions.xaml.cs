@@ -10,7 +10,6 @@ using Prilarix.Control;
 using Prilarix.QianChuan.Client.Common;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
-using Prilarix.QianChuan.Client.Controls.Target.Control.Audience;
 using Prilarix.QianChuan.Client.Controls.Target.Control.Regions;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
 using QuaveNor.Feed.Qianchuan;

@@ -9,7 +9,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
-using Prilarix.QianChuan.Client.Utils;
 
 namespace Prilarix.QianChuan.Client.Controls.Progress
 {

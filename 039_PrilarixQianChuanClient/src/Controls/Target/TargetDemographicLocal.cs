@@ -1,7 +1,5 @@
 using Prilarix.Common;
-using Prilarix.Common.MVVM;
 using Prilarix.Control;
-using Prilarix.Control.Helper;
 using Prilarix.Data.V3.Qianchuan;
 using Prilarix.Login.V4;
 using Prilarix.QainChuan.Client.Controls.Target.Models.Data;
@@ -11,7 +9,7 @@ using QuaveNor.Feed.Qianchuan;
 using QuaveNor.Feed.Qianchuan.V1.AudienceTag;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Department;
+using static QuaveNor.Ellanix.V4.Department;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -14,10 +14,7 @@ using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Client.Common;
-using Prilarix.TouTiao.Client.Controls.Material.Upload.Video;
-using Prilarix.TouTiao.Client.Controls.Material.Video.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Models;
 using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Model;
 

@@ -5,8 +5,6 @@ using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.SmartAdd.Popups;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Common;
-using Prilarix.TouTiao.Client.Controls.Target.Models.TargetSelect;
-using Prilarix.XiaoLu.UI.Popup;
 using System;
 using System.Collections.Generic;
 using System.Linq;

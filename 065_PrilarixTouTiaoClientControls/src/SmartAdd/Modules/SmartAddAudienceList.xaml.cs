@@ -1,10 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.Toutiao.Entity;
-using Prilarix.SDKV4.Ellanix;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Controls.SmartAdd.Entity;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using Prilarix.Control;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
+using static Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
 using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
 using Prilarix.TouTiao.Client.Controls.Models;
 using System;

@@ -2,8 +2,6 @@ using Prilarix.Control;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Controls.SmartAdd.Rule;
-using Prilarix.TouTiao.Client.Statistics;
 using log4net;
 using System;
 using System.Collections.Generic;

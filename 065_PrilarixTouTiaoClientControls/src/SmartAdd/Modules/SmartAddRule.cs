@@ -4,7 +4,6 @@ using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Models;
 using log4net;
 using System;
 using System.Collections.Generic;

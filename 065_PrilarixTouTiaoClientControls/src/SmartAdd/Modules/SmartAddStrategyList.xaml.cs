@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.TouTiao.Client.Controls.Tools;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using static Prilarix.TouTiao.Client.Controls.Tools.RealTimeData;

@@ -11,7 +11,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Controls.Utils;
+using static Prilarix.TouTiao.Client.Controls.Utils;
 using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Controls;

@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Login.Client.Models;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;

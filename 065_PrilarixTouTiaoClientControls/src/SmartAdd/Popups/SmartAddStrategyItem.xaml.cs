@@ -1,12 +1,9 @@
 using Prilarix.Common;
-using Prilarix.Common.Tracking;
 using Prilarix.Control;
-using Prilarix.Control.Windows;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using QuaveNor.Toutiao;
-using QuaveNor.Toutiao.Reports;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using Prilarix.Control;
-using Prilarix.Data.V3.ToutiaoExtension;
 using Prilarix.ExControl;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.ToutiaoExtension;
 using Prilarix.ExControl;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;

@@ -1,10 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Helper;
-using TouTiaoClient.Logging;
-using TouTiaoClient.Text;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,7 @@ using System;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Control;
-using Prilarix.Data.V3.KuaiShou;
+using static Prilarix.Data.V3.KuaiShou;
 
 namespace Prilarix.KuaiShou.Client
 {

@@ -9,19 +9,15 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 	using System.Windows.Input;
 	using System.Windows.Threading;
 	using Prilarix.Control;
-	using Prilarix.Control.Theme;
 	using Prilarix.ExControl;
-	using Prilarix.ExControl.Marketing.Audience;
 	using Prilarix.QianChuan.Client.Controls.Interface;
 	using Prilarix.QianChuan.Client.Controls.Models;
-	using Prilarix.QianChuan.Client.Modules;
 	using Prilarix.Common;
 	using Prilarix.Data.V3.Ellanix;
 	using Prilarix.Qianchuan;
 	using QuaveNor.Feed.Qianchuan;
 	using QuaveNor.Feed.Qianchuan.Entity;
 	using QuaveNor.Feed.Qianchuan.Parameter;
-	using Prilarix.SDKV4.Ellanix;
 	using Log4Xiaolu;
 
 	public partial class BatchAddAudienceItem : UserControlPopup, Prilarix.QianChuan.Client.Controls.Interface.IResultFilter<string>

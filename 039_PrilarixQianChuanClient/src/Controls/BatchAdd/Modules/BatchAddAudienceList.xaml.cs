@@ -7,22 +7,13 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 
-using Prilarix.Feed.Qianchuan;
 using Prilarix.Data.V3;
-using Prilarix.QianChuan.SDK.APIServices;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.QianChuan.Client.Controls;
-using Prilarix.QianChuan.Client.Controls.Controls;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
-using Prilarix.QianChuan.Client.Controls.Views.Qianchuan.Models;
-using Prilarix.QianChuan.SDK.APIServices.Models;
-using Prilarix.QianChuan.Client.Controls.AccountManage.AccountListSelect;
-using Prilarix.QianChuan.Client.Controls.AccountManage.Views;
 using static Prilarix.QianChuan.Client.Controls.BatchAdd.Modules.BatchAddAdGroupList;
-using Prilarix.QianChuan.Client.Controls.AccountManage.Models;
-using Prilarix.Sdkv3.Qianchuan;
 
 namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 {

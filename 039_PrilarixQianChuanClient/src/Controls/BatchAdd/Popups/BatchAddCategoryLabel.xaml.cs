@@ -1,14 +1,11 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.QianChuan;
-using Prilarix.DraftSpace;
-using Prilarix.Holder;
+using static Prilarix.Data.V3.QianChuan;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Target.Control.Custom;
 using Prilarix.QianChuan.Helper;
-using Prilarix.QianChuan.PPRight.MyAdSearch;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
 using System;

@@ -4,8 +4,6 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using QuaveNor.Feed.Qianchuan;
-using Prilarix.QianChuan.Client.Controls.Interface.Defaults;
-using Prilarix.SDKV4.Ellanix;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,8 +9,6 @@ using Prilarix.ExControl;
 using Prilarix.QianChuan.Client.Common;
 using Prilarix.QianChuan.Client.Controls.Material.Image.Models;
 using Prilarix.QianChuan.Client.Controls.Modules;
-using Prilarix.QianChuan.Client.Controls.Multi_Files.Image.Models;
-using Prilarix.QianChuan.Client.SDKHandler;
 using Prilarix.QianChuan.Helper;
 using Prilarix.QianChuan.Model;
 using QuaveNor;

@@ -3,7 +3,6 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.QianChuan.Client.Common;
 using Prilarix.QianChuan.Client.Controls.Material.Upload.Video;
-using Prilarix.QianChuan.Client.Controls.Material.Video.Models;
 using Prilarix.QianChuan.Client.Controls.Modules;
 using Prilarix.QianChuan.Model;
 using QuaveNor;

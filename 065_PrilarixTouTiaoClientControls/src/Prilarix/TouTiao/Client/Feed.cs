@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 

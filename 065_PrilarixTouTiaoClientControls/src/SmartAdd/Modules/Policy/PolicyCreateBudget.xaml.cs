@@ -1,15 +1,11 @@
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Models;
 using Prilarix.Common;
-using Prilarix.TouTiao.Client.Clients;
-using Prilarix.TouTiao.Client.Controls.StateButtons;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Window = System.Windows.Window;
 using System.Windows.Controls;
 using Prilarix.Control;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using Prilarix.TouTiao.Client.Controls.Behaviors;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules.Policy
 {

@@ -1,7 +1,6 @@
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Core.SmartAdd;
 using System.Collections.Generic;
 using System.Windows;
 

@@ -3,12 +3,7 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Controls.Popups.Windows.Popup;
-using Prilarix.TouTiao.Client.Controls.SmartAdd.Popups.SelectApp;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Models;
-using Prilarix.TouTiao.Client.Tools;
-using Prilarix.TouTiao.Client.V4;
 using System.Windows;
 using System.Windows.Controls;
 

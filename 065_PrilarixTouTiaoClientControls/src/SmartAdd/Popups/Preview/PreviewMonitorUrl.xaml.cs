@@ -1,8 +1,6 @@
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
-using Prilarix.TouTiao.Client.Controls.Material.Base;
-using Prilarix.TouTiao.Client.Controls.Material.Image;
 using Prilarix.TouTiao.Client.Controls.Models;
 using System.Windows;
 

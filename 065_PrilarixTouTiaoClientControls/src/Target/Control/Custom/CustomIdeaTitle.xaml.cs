@@ -11,7 +11,6 @@ using Prilarix.Control;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Properties;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control.Custom
 {

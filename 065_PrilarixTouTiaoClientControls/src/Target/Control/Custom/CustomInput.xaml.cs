@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
-using Prilarix.TouTiao.Client.Properties;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control.Custom
 {

@@ -1,6 +1,5 @@
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
-using Prilarix.TouTiao.Client.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;

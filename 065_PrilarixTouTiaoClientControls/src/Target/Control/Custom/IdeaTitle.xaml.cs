@@ -8,8 +8,6 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Database;
-using Prilarix.TouTiao.Client.Models;
 using Prilarix.TouTiao.Helper;
 using log4net;
 using ModuleSelectBox = Prilarix.TouTiao.Client.Controls.Modules.ModuleSelectBox;

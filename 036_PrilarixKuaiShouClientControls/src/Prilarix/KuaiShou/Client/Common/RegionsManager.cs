@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using QuaveNor.Kuaishou.Region.List;
 using System;
 using System.Collections.Generic;
 using System.Linq;

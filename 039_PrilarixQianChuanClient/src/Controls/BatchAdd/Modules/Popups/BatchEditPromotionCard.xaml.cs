@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.QianChuan.Client.Common;
-using Prilarix.QianChuan.Client.Controls.Channel;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using log4net;

@@ -9,20 +9,13 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.Config;
+using static Prilarix.Data.V3.Config;
 using Prilarix.Data.V3.Qianchuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
-using Prilarix.QianChuan.Client.Modules;
-using Prilarix.QianChuan.Client.Modules.Pulisher;
 using QuaveNor;
 using Prilarix.SDKV3;
-using Prilarix.SDKV3.PublishTask;
-using Prilarix.SDKV3.TrackLog;
-using Prilarix.SDKV4.FileSystem.Object;
-using Prilarix.SDKV4.Ellanix.FileSystem.Enum;
-using Prilarix.SDKV4.Ellanix.MaterialLibrary;
 
 namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
 {

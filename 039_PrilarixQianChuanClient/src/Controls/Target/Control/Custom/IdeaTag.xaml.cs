@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.QianChuan.Client.Common;
-using Prilarix.QianChuan.Client.Controls.Basic.Control;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 

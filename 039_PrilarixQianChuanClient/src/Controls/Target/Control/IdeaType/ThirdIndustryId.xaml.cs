@@ -7,13 +7,12 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.Control;
 using Prilarix.QianChuan.Client.Controls.Interface;
-using Prilarix.QianChuan.Client.Controls.InputData;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Helper;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
 using Prilarix.Common;
-using Prilarix.Data.V3.QianChuan;
+using static Prilarix.Data.V3.QianChuan;
 using Prilarix.SDKV3.Feed.Qianchuan;
 using Prilarix.Data.V3;
 

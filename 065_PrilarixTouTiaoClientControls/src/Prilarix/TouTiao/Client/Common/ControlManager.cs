@@ -1,5 +1,4 @@
 using Prilarix.TouTiao.Client.Controls;
-using Prilarix.TouTiao.Client.Controls.Material.Image;
 using Prilarix.TouTiao.Client.Controls.Material.Video;
 using System;
 using System.Windows;

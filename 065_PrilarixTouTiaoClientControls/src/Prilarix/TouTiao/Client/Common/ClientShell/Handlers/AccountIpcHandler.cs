@@ -4,7 +4,7 @@ using Prilarix.Common;
 using Prilarix.Control.IPC;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.OAuth.Token;
+using static QuaveNor.Ellanix.V4.OAuth.Token;
 using Prilarix.TouTiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Common.ClientShell.Actions;
