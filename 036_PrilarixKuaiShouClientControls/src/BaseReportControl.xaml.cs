@@ -52,7 +52,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             JwCalendarFrame_SelectRange.EndDate = DateTime.Now.Date;
         }
 
-        private void JwGroupBox_TimeType_Selected(Common.KeyValueItem obj)
+        private void JwGroupBox_TimeType_Selected(Prilarix.Common.KeyValueItem obj)
         {
             this.RefreshData();
         }

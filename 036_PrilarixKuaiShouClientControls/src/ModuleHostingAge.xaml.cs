@@ -38,7 +38,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// 选中回调
         /// </summary>
         /// <param name="data">数据</param>
-        private void JwGroupBox_AgeType_Selected(Common.KeyValueItem data)
+        private void JwGroupBox_AgeType_Selected(Prilarix.Common.KeyValueItem data)
         {
             // Key "0" means unlimited, so neither the bracket list nor the min/max inputs apply.
             if (data.EqualsKey("0"))

@@ -17,7 +17,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// </summary>
         List<long> _AAccIds { get; set; }
 
-        List<Common.KeyValueItem> _Plans;
+        List<Prilarix.Common.KeyValueItem> _Plans;
 
         List<int> _CampaignTypes;
         List<int> _MarketingPurposes;
@@ -81,7 +81,7 @@ namespace Prilarix.TouTiao.Client.Controls
             JwSelectBox_Plan.SetButton("+", ChooseData , false);
         }
 
-        private void JwGroupBox_Type_Selected(Common.KeyValueItem a)
+        private void JwGroupBox_Type_Selected(Prilarix.Common.KeyValueItem a)
         {
             // Key "0" hides the campaign picker; any other key shows it, though GetValue reads the
             // picked campaigns only for key "2".
@@ -92,7 +92,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             JwGroupBox_Plan.Visibility = System.Windows.Visibility.Visible;
         }
-        private List<Common.KeyValueItem> ChooseData()
+        private List<Prilarix.Common.KeyValueItem> ChooseData()
         {
             List<Common.KeyValueItem> result = new List<Common.KeyValueItem>();
             // With no accounts there is nothing to query, so the list comes back empty without

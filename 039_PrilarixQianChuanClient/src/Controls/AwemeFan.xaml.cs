@@ -257,7 +257,7 @@ namespace Prilarix.QianChuan.Client.Controls
 
         //精选达人-创作达人选择切换
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void JwGroupBox_AwemeFan_Option_Selected(Common.KeyValueItem jwItem)
+        private void JwGroupBox_AwemeFan_Option_Selected(Prilarix.Common.KeyValueItem jwItem)
         {
             var key = jwItem.Key;
             // Switching only shows one panel and hides the other; the selections in the hidden

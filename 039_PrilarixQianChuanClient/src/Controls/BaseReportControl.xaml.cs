@@ -57,7 +57,7 @@ namespace Prilarix.QianChuan.Client.Controls
         /// Changing the level or the time view only switches and refreshes the view; it downloads
         /// nothing.
         /// </summary>
-        void OnReportSelected(Common.KeyValueItem msm)
+        void OnReportSelected(Prilarix.Common.KeyValueItem msm)
         {
             RefreshData();
         }

@@ -250,7 +250,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             FileHelper.ProcessStart("https://adqq.yesky.com/281/100325381.shtml#app");
         }
 
-        private void JwGroupBox_ModuleConvert_Type_Selected(Common.KeyValueItem obj)
+        private void JwGroupBox_ModuleConvert_Type_Selected(Prilarix.Common.KeyValueItem obj)
         {
             if (!int.TryParse(obj.Key, out int parse)) return;
             if (_DictConvert.TryGetValue((EConvToolSource)parse, out List<ActiveConvert> conv))

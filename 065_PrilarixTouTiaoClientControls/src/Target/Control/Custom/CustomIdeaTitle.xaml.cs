@@ -14,6 +14,7 @@ using Prilarix.TouTiao.Client.Controls.Modules;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control.Custom
 {
+    using Models = Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// CustomIdeaTitle.xaml 的交互逻辑
     /// </summary>

@@ -9,6 +9,7 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control.Custom
 {
+    using Models = Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// CustomInput.xaml 的交互逻辑
     /// </summary>

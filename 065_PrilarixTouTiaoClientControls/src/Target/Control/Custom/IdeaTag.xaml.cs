@@ -10,6 +10,7 @@ using System.Windows.Documents;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control.Custom
 {
+    using Models = Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// IdeaTag.xaml 的交互逻辑
     /// </summary>
