@@ -10,7 +10,6 @@ using Prilarix.Control.IPC;
 using Prilarix.Control.Shell;
 using Prilarix.QianChuan;
 using Prilarix.QianChuan.Client.Common;
-using Prilarix.QianChuan.Client.Common.ClientShell.IPC;
 using Prilarix.QianChuan.Client.Common.IPC;
 using Prilarix.QianChuan.Helper;
 using Prilarix.QianChuan.Log;

@@ -1,6 +1,7 @@
 using System;
 using Prilarix.Common;
 using Prilarix.Control.IPC;
+using Prilarix.IPC;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Qianchuan;
 using Prilarix.Data.V3.Ellanix;

@@ -11,8 +11,3 @@ namespace Prilarix.QianChuan.Client.Common.IPC
         }
     }
 }
-
-// The App imports this namespace too; none of its names are used yet.
-namespace Prilarix.QianChuan.Client.Common.ClientShell.IPC
-{
-}

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
 using Prilarix.Common;
-using Prilarix.Common.Export.TouTiao;
 using Prilarix.Control.Shell;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Logging;

@@ -12,8 +12,3 @@ namespace Prilarix.TouTiao.Login
         }
     }
 }
-
-// The App imports this namespace; none of its names are used.
-namespace Prilarix.Common.Export.TouTiao
-{
-}
