@@ -8,7 +8,6 @@ using Prilarix.Data.V3;
 using Prilarix.Common;
 using log4net;
 using Prilarix.KuaiShou.Model;
-using Prilarix.Common.EX;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 
@@ -53,7 +52,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             JwCalendarFrame_SelectRange.EndDate = DateTime.Now.Date;
         }
 
-        private void JwGroupBox_TimeType_Selected(Common.KeyValueItem obj)
+        private void JwGroupBox_TimeType_Selected(Prilarix.Common.KeyValueItem obj)
         {
             this.RefreshData();
         }

@@ -1,10 +1,10 @@
 using System;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.Common;
 using System.Runtime.ExceptionServices;
 using Prilarix.Control;
 using Prilarix.Data.V3.Toutiao;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.Common.Extensions;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -1,10 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
-using Prilarix.TouTiao.Client.Business;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
-using Prilarix.TouTiao.Client.Controls.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;

@@ -5,22 +5,17 @@ using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using Prilarix.LoginNew.ExMessage;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Common;
-using Prilarix.TouTiao.Client.Common.Helper;
 using Prilarix.TouTiao.Client.Controls.Copy;
-using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.ExControl;
 using Prilarix.TouTiao.Common;
 using Prilarix.TouTiao.Helper;
-using Prilarix.TouTiao.Helper.Tracking;
 using Prilarix.TouTiao.Model;
 using System;
 using System.Collections.Generic;
@@ -32,7 +27,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using ColumnConfigEnum = Prilarix.TouTiao.Model.ColumnConfigEnum;
 using ExportHelper = Prilarix.TouTiao.Client.Common.ExportHelper;
-using Group = QuaveNor.Feed.Toutiao.Group;
+using Group = QuaveNor.Toutiao.Group;
 using TouTiaoDb = Prilarix.Data.V3.TouTiao;
 
 #pragma warning disable CS1591
@@ -53,6 +48,7 @@ using TouTiaoDb = Prilarix.Data.V3.TouTiao;
 #pragma warning disable CS8604
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// GroupControl.xaml 的交互逻辑
     /// </summary>

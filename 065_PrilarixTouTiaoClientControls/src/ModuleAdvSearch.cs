@@ -8,10 +8,11 @@ using QuaveNor.Ellanix;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Model;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
+    using Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// ModuleAdvSearch.xaml 的交互逻辑
     /// </summary>

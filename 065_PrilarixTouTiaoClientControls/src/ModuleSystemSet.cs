@@ -1,4 +1,3 @@
-using Prilarix.Common.V4;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
@@ -14,6 +13,7 @@ using System.Windows;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// ModuleSystemSet.xaml 的交互逻辑
     /// </summary>

@@ -1,26 +1,10 @@
 using Prilarix.Common;
-using Prilarix.Common.Controls;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.Helper;
-using Prilarix.Common.Logic;
-using Prilarix.Common.Models;
-using Prilarix.Common.Platforms;
 using Prilarix.Control;
 using Prilarix.Login.V4;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
-using Prilarix.TouTiao.Client.Forms;
-using Prilarix.TouTiao.Client.ViewModels;
-using Prilarix.TouTiao.Client.ViewModels.Plan;
-using Prilarix.TouTiao.Client.Windows;
-using Prilarix.TouTiao.Extensions;
-using Prilarix.TouTiao.V4.Common;
-using Prilarix.TouTiao.V4.Config;
-using Prilarix.TouTiao.V4.Config.Setting;
-using Prilarix.TouTiao.V4.Logics;
-using Prilarix.TouTiao.V4.Models;
-using Prilarix.TouTiao.V4.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +14,7 @@ using JwExtensions = Prilarix.Common.Extensions;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// PlanControl.xaml 的交互逻辑
     /// </summary>

@@ -2,8 +2,7 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
-using QuaveNor.UI.WpfFramework;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.SDKV3.Feed.Toutiao.SDK.Report;
 using Prilarix.TouTiao.Client.Controls.Target;
@@ -58,7 +57,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             // RegionType.Value throws if RegionType is null, so the caller must
                             // always supply a region type.
-                            planEdit.District = new QuaveNor.Feed.Toutiao.EDistrict?(value.RegionType.Value);
+                            planEdit.District = new QuaveNor.Toutiao.EDistrict?(value.RegionType.Value);
                             planEdit.City = value.Region;
                             planEdit.LocationType = value.LocationType;
                             planEditor.Add(planEdit);

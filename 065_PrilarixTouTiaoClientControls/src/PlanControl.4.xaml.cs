@@ -13,21 +13,12 @@ using Prilarix.TouTiao.Bll;
 using Prilarix.Data;
 using Prilarix.ExControl.Models;
 using Prilarix.ExControl;
-using Prilarix.ExControl.ColumValue;
 using Prilarix.Data.V3;
-using Prilarix.TouTiao.Client.Cache;
-using Prilarix.Data.V3.TouTiao;
-using Prilarix.Control.Shell.Models;
-using Prilarix.Control.Event;
+using static Prilarix.Data.V3.TouTiao;
 using log4net;
 using Prilarix.SDKV3.Feed.Toutiao;
 using QuaveNor.Ellanix.V4;
-using Prilarix.Control.Shell.Event;
-using Prilarix.Control.Models;
-using Prilarix.Common.Event;
 using Prilarix.SDKV3.Feed.Toutiao.V2;
-using QuaveNor.Ellanix.V4.Client;
-using QuaveNor.Ellanix.V4.Caches;
 using Prilarix.SDKV3.Feed.Toutiao.Models.AdsGet;
 using Prilarix.SDKV3.Feed.Toutiao.V3;
 using Prilarix.TouTiao.Helper;
@@ -35,12 +26,11 @@ using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Path = System.IO.Path;
-using Prilarix.TouTiao.Client.Helper;
 using Prilarix.Control.Shell;
-using QuaveNor.Feed.Toutiao;
-using Prilarix.TouTiao.Face.Client;
+using QuaveNor.Toutiao;
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// PlanControl.xaml 的交互逻辑
     /// </summary>
@@ -119,7 +109,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // PlanDetail is re-read for every advertiser in the filtered list once the updates
                 // above are queued.
                 il.Add(RePlan(vil, vil.Select(d => d.advertiserid).ToList(),
-                        QuaveNor.Feed.Toutiao.EPlanFieldList.PlanDetail, "正在刷新计划设置详情"));
+                        QuaveNor.Toutiao.EPlanFieldList.PlanDetail, "正在刷新计划设置详情"));
 
                 return il;
             }, "修改成功！");

@@ -4,12 +4,10 @@ using Prilarix.Control;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Extensions;
-using QuaveNor.Feed.Toutiao;
+using static QuaveNor.Extensions;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
-using QuaveNor.Ellanix.V4.Extensions;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
-using Prilarix.TouTiao.Client.Controls.Target.Models.Operation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +16,7 @@ using System.Windows.Controls.Primitives;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using QuaveNor.Toutiao;
     public partial class PlanControl : MainControlContent
     {
         #region private

@@ -2,11 +2,10 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Client.Common;
-using Prilarix.TouTiao.Client.Controls.Common.AddName;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
@@ -23,6 +22,7 @@ using DbTouTiao = Prilarix.Data.V3.TouTiao;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+	using QuaveNor.Toutiao;
 	public partial class PlanCreateControl : UserControlPopup, IResultFilter<List<SelectedIndex<PlanEdit>>>
 	{
 		/// <summary>

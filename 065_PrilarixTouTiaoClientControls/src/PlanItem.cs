@@ -3,21 +3,20 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Prilarix.Data.V3;
-using Prilarix.TouTiao.Client.ViewModels;
 using Prilarix.TouTiao.Bll;
 using Prilarix.Control;
-using Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 using Newtonsoft.Json;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao;
-using Prilarix.ExControl.Entities;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// One row of the campaign-plan grid. Every value is read through the row indexer by column
     /// key. Plain-named properties return display text. The "v"-prefixed ones return typed values,

@@ -8,24 +8,22 @@ using System.Windows.Input;
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.TouTiao.Client.Controls.Target.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using log4net;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using System.Windows.Controls.Primitives;
 using Prilarix.Data.V3.Toutiao;
-using Prilarix.Feed.API.Toutiao.AdSmartV4;
 using Prilarix.SDKV3.Feed.Toutiao.Enum;
 using Prilarix.SDKV3.Feed.Toutiao;
-using Prilarix.TouTiao.Client.Pages.Cooperation;
 using Prilarix.ExControl;
-using Prilarix.Feed.API.Toutiao.AdSmartV3;
 using Prilarix.SDKV3.Feed.Toutiao.Automation;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.TouTiao.Client.Controls.Target;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// SmartAddIdeaTag.xaml 的交互逻辑
     /// </summary>

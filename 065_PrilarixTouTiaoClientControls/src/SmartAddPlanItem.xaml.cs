@@ -5,12 +5,10 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using QuaveNor.Feed.Toutiao;
-using Prilarix.TouTiao.Client.Controls.Common.AddName;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Entities.Controls;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

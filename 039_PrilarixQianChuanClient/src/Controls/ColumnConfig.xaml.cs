@@ -9,10 +9,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Common.Helper;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// ColumnConfig.xaml 的交互逻辑
     /// </summary>

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Control.Theme;
 using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 using Prilarix.QianChuan.Bll;
 using Prilarix.QianChuan.Client.Controls.Interface;
@@ -20,6 +19,7 @@ using System.Windows.Data;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Models;
     /// <summary>
     /// 下载账户和推广计划选择器
     /// </summary>

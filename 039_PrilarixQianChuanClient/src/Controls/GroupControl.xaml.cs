@@ -8,15 +8,12 @@ using Prilarix.QianChuan.Bll;
 using Prilarix.QianChuan.Client.Common;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Modules;
-using Prilarix.QianChuan.Common;
-using Prilarix.QianChuan.Component.Common;
 using Prilarix.QianChuan.Helper;
 using Prilarix.QianChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Marketings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,6 +25,7 @@ using System.Windows.Threading;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     public partial class GroupControl : MainControlContent
     {
         #region 变量

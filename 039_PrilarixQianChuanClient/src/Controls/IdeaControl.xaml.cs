@@ -12,10 +12,8 @@ namespace Prilarix.QianChuan.Client.Controls
     using Prilarix.QianChuan.Client.Common;
     using Prilarix.QianChuan.Client.Controls.Interface;
     using Prilarix.QianChuan.Client.Controls.Modules;
-    using Prilarix.QianChuan.Common;
     using Prilarix.QianChuan.Helper;
     using Prilarix.QianChuan.Model;
-    using Prilarix.QianChuan.Report.Helper;
     using QuaveNor;
     using QuaveNor.Feed.Qianchuan;
     using QuaveNor.Ellanix.V4;
@@ -727,7 +725,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
         }
 
-        private IResult Button_Confirm_ClickPause(UserControlPopup.ButtonType button, object item)
+        private Prilarix.QianChuan.Client.Controls.Interface.IResult Button_Confirm_ClickPause(UserControlPopup.ButtonType button, object item)
         {
             TrackingManager.ClickAsync(ETrackCode.JwQianChuan, 1003001L, "提交暂停/开启", JwQCAppHelper.TrackModuleName);
             var plan = (ModulePause)item;

@@ -7,13 +7,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Prilarix.Control;
-using Prilarix.Control.JwLog;
 using Prilarix.ExControl;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Modules;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
-using Prilarix.QianChuan.Client.Models;
-using Prilarix.QianChuan.Client.Tracking;
 using Prilarix.QianChuan.Helper;
 using Prilarix.QianChuan.Model;
 using QuaveNor.Feed.Qianchuan;
@@ -25,6 +22,7 @@ using Prilarix.SDKV3.Feed.Qianchuan;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+	using Prilarix.QianChuan.Client.Controls.Interface;
 	public partial class PlanControl : MainControlContent
 	{
 		private void JwMenuItemCreate_OnClick(object sender, RoutedEventArgs e)

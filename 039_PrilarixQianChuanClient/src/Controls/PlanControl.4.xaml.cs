@@ -4,7 +4,6 @@ using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Modules;
-using Prilarix.QianChuan.DAO.Table;
 using Prilarix.QianChuan.Helper;
 using Prilarix.QianChuan.Model;
 using QuaveNor;
@@ -20,6 +19,7 @@ using System.Windows.Threading;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// 计划管理
     /// </summary>

@@ -1,19 +1,14 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.Other;
-using Prilarix.Control.UserControl.PopupBoxResult;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.QianChuan;
+using static Prilarix.Data.V3.QianChuan;
 using Prilarix.Login.V4;
 using Prilarix.QianChuan.Bll;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using QuaveNor.Feed.Qianchuan;
-using QuaveNor.Ellanix.Base;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Message;
-using Prilarix.SDKV4.Ellanix.Api;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,6 +17,7 @@ using System.Windows.Controls;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using Prilarix.QianChuan.Client.Controls.Models;
     /// <summary>
     /// 秒级千川-自定义定向-计划编辑
     /// </summary>

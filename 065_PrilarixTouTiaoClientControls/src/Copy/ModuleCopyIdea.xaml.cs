@@ -6,19 +6,17 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Helper;
-using Prilarix.TouTiao.Logger;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.Control.Interface;
-using Prilarix.Common.SystemBox;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// 创意复制
     /// </summary>

@@ -1,10 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +13,7 @@ using System.Windows.Controls;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// ModuleConvert.xaml 的交互逻辑
     /// </summary>
@@ -250,7 +250,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             FileHelper.ProcessStart("https://adqq.yesky.com/281/100325381.shtml#app");
         }
 
-        private void JwGroupBox_ModuleConvert_Type_Selected(Common.KeyValueItem obj)
+        private void JwGroupBox_ModuleConvert_Type_Selected(Prilarix.Common.KeyValueItem obj)
         {
             if (!int.TryParse(obj.Key, out int parse)) return;
             if (_DictConvert.TryGetValue((EConvToolSource)parse, out List<ActiveConvert> conv))

@@ -1,10 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.Plugin;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
-using Prilarix.Toutiao.MiniSvc.Protobuf;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using System;
@@ -18,6 +16,7 @@ using System.Windows.Media.Animation;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// ModuleDeviceBrand.xaml 的交互逻辑
     /// </summary>

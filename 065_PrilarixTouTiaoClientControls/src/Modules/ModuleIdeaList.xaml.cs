@@ -1,10 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Data.Cache;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -4,12 +4,10 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Controls.Target.Converters;
 using Prilarix.TouTiao.Client.Controls.Target.Enum;
-using Prilarix.TouTiao.Client.Controls.Target.Extensions;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
 using Prilarix.TouTiao.Client.Controls.Target.Models.GridItem;
 using Prilarix.TouTiao.Helper;
@@ -26,6 +24,7 @@ using MessageBox = Prilarix.Control.MessageBox;
 #endregion
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
+using Prilarix.TouTiao.Client.Controls.Interface;
 
 /// <summary>
 ///     兴趣行为控件

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Toutiao;
-using Prilarix.TouTiao.Client.Controls.ExWindow;
+using QuaveNor.Toutiao;
 using System.Windows.Controls;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
@@ -13,6 +12,7 @@ using Prilarix.Control;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     public partial class ModuleSchedule : UserControlPopup, IResultFilter<ModuleScheduleValue>
     {
         internal static readonly DateTime LastRun = DateTime.Now;

@@ -1,19 +1,12 @@
 using Prilarix.Common;
-using Prilarix.Common.JwGo;
-using Prilarix.Common.Json;
 using Prilarix.Control;
-using Prilarix.TouTiao.Client.Controls.Dialog;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Controls.Pickers.Interface;
-using Prilarix.TouTiao.Client.Controls.Pickers.Methods;
-using Prilarix.TouTiao.Client.Controls.Pickers.Views;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.TouTiao.Client.Helper;
 using static Prilarix.Data.V3.TouTiao;
 using Prilarix.Data.V3;
 using Prilarix.TouTiao.Helper;
@@ -21,6 +14,7 @@ using Prilarix.ExControl;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// ModuleSelectPromotion.xaml 的交互逻辑
     /// </summary>

@@ -7,20 +7,16 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using Prilarix.Control;
 using Prilarix.TouTiao.Client.Controls.Interface;
-using Prilarix.TouTiao.Client.Controls.Material.Upload;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Helper;
-using Prilarix.TouTiao.Props;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
-using Prilarix.TouTiao.Client.Controls.Excute.Singles.Interface;
+using QuaveNor.Toutiao;
 
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Toutiao.Models;
 using Prilarix.Data.V3.Ellanix;
 using log4net;
 using File = System.IO.File;
@@ -130,7 +126,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 
                         // Accounts that fail or return no data are skipped, and the rest are still
                         // loaded.
-                        var rt = QuaveNor.Feed.Toutiao.File.VideoList(accId);
+                        var rt = QuaveNor.Toutiao.File.VideoList(accId);
                         if (rt.Status != EStatus.Success)
                             continue;
 
@@ -452,7 +448,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             // This needs at least one account from SetAccounts. The MD5 lookup against the first
             // account fills Id when that video is already in its library, and leaves it null
             // otherwise.
-            var returnArray = QuaveNor.Feed.Toutiao.File.VideoList(this._mAccIds[0], new List<string> { fileInfo.MD5 });
+            var returnArray = QuaveNor.Toutiao.File.VideoList(this._mAccIds[0], new List<string> { fileInfo.MD5 });
             var rt = new VideoSelectorItem
             {
                 Id            = returnArray.Datas.Length != 0 ? returnArray.Datas[0].Id : null,

@@ -10,15 +10,13 @@ using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Controls.Modules.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Controls.Shared;
 using Prilarix.TouTiao.Client.Controls.Target;
 using Prilarix.TouTiao.Helper;
 

@@ -4,8 +4,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using SVitW2o8gjWqS8IfJx.d1iYVQmcmEWBJ7eDhN;
 using Prilarix.Common;
-using QuaveNor.Feed.Toutiao;
-using Prilarix.Data.V3.TouTiao;
+using QuaveNor.Toutiao;
+using static Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Helper;
 
 namespace aoGqDw3VdjG9LwSif7

@@ -6,13 +6,13 @@ using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
 using Prilarix.Qianchuan.Client;
 using Prilarix.SDKV3.Feed.Qianchuan;
-using Prilarix.SDKV4.Ellanix;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 
 namespace Prilarix.QianChuan.Client.Controls.Modules
 {
+    using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// ModuleAwemeFanSelect.xaml 的交互逻辑
     /// </summary>

@@ -10,8 +10,7 @@ using System.Windows.Input;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
-using Prilarix.TouTiao.Client.Controls.Business.API;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
@@ -19,6 +18,7 @@ using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 {
+    using QuaveNor.Toutiao;
     /// <summary>
     /// BatchAddIdeaList.xaml 的交互逻辑
     /// </summary>

@@ -1,9 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
+using static Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
 using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
 using Prilarix.TouTiao.Client.Controls.Models;
 using System;

@@ -1,28 +1,17 @@
 using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.Login.V4;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
 using Prilarix.SDKV3.Feed.Toutiao;
-using Prilarix.TouTiao.Client.BLL.ESV3;
 using Prilarix.TouTiao.Client.Common;
-using Prilarix.TouTiao.Client.Common.Jw;
-using Prilarix.TouTiao.Client.Common.ListValidate;
-using Prilarix.TouTiao.Client.Common.SDK.Order;
-using Prilarix.TouTiao.Client.Controls.Common;
-using Prilarix.TouTiao.Client.Controls.Common.Mark;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Prilarix.TouTiao.Client.Data.ESV3;
-using Prilarix.TouTiao.Client.Model;
-using Prilarix.TouTiao.Client.Model.Context;
-using Prilarix.TouTiao.Client.Model.ESV3;
-using Prilarix.TouTiao.Client.Model.Output.ESV3;
-using Prilarix.TouTiao.Client.Model.Toutiao;
 using System;
 using System.Data;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 {
+    using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// BatchAddGroupEdit.xaml 的交互逻辑
     /// </summary>

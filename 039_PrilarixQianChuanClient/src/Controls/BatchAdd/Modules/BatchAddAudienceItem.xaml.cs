@@ -9,22 +9,18 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 	using System.Windows.Input;
 	using System.Windows.Threading;
 	using Prilarix.Control;
-	using Prilarix.Control.Theme;
 	using Prilarix.ExControl;
-	using Prilarix.ExControl.Marketing.Audience;
 	using Prilarix.QianChuan.Client.Controls.Interface;
 	using Prilarix.QianChuan.Client.Controls.Models;
-	using Prilarix.QianChuan.Client.Modules;
 	using Prilarix.Common;
 	using Prilarix.Data.V3.Ellanix;
 	using Prilarix.Qianchuan;
 	using QuaveNor.Feed.Qianchuan;
 	using QuaveNor.Feed.Qianchuan.Entity;
 	using QuaveNor.Feed.Qianchuan.Parameter;
-	using Prilarix.SDKV4.Ellanix;
 	using Log4Xiaolu;
 
-	public partial class BatchAddAudienceItem : UserControlPopup, IResultFilter<string>
+	public partial class BatchAddAudienceItem : UserControlPopup, Prilarix.QianChuan.Client.Controls.Interface.IResultFilter<string>
 	{
 
 		/// <summary>
@@ -489,7 +485,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 
 		public Result<string> GetValue() => Result.Success();
 
-		public override IResult ResultFilter() => this.GetValue();
+		public override Prilarix.QianChuan.Client.Controls.Interface.IResult ResultFilter() => this.GetValue();
 
 		public void SetValue(string data)
 		{

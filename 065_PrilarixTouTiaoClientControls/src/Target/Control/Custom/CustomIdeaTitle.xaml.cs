@@ -11,10 +11,10 @@ using Prilarix.Control;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
-using Prilarix.TouTiao.Client.Properties;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control.Custom
 {
+    using Models = Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// CustomIdeaTitle.xaml 的交互逻辑
     /// </summary>

@@ -6,10 +6,10 @@ using System.Windows.Documents;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
-using Prilarix.TouTiao.Client.Properties;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control.Custom
 {
+    using Models = Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// CustomInput.xaml 的交互逻辑
     /// </summary>
