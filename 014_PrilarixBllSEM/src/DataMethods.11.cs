@@ -2,8 +2,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using ReportTables;
-using QuaveNor.SEM.Qh360;
 
 namespace Prilarix.BllSEM
 {

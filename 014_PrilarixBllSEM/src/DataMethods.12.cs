@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using QuaveNor.SEM.Qh360;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.BllSEM

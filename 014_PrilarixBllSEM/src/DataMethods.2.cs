@@ -7,7 +7,6 @@ using QuaveNor.SEM;
 using System.Collections.Generic;
 
 using QuaveNor.SEM.Model;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using System.Linq;
 
 namespace Prilarix.BllSEM {

@@ -10,7 +10,6 @@ using DataSetReportGroupType = QuaveNor.DataSetReportGroupType;
 
 using DataSetType = QuaveNor.DataSetType;
 using WhereBuilder = QuaveNor.WhereBuilder;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.BllSEM {

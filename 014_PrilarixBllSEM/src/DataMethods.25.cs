@@ -8,9 +8,6 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.ReportTables;
 using QuaveNor;
 using QuaveNor.v3;
-using Prilarix.Common.BelnoDex;
-using QuaveNor.v3.BelnoDex;
-using Prilarix.SDKV3.Feed.BelnoDex;
 
 namespace Prilarix.BllSEM
 {

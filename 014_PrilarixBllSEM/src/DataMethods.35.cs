@@ -2,8 +2,6 @@ namespace Prilarix.BllSEM
 {
   using global::Prilarix.Common;
   using global::Prilarix.Data.V3;
-  using global::Prilarix.Data.V3.Authorizations;
-  using global::Prilarix.Data.V3.Feed.Search;
   using global::Prilarix.Data.V3.SEM;
   using global::QuaveNor;
   using global::QuaveNor.Model;

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.SEM.Model;
-using QuaveNor.SEM.Qh360;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,7 +8,6 @@ using QuaveNor;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.ReportTables;
 using QuaveNor.SEM.Velsalix.Model;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.Common;
 
 namespace Prilarix.BllSEM

@@ -1,7 +1,4 @@
-using Prilarix.Data.V3.Table.Enums;
-using Prilarix.Data.V3.Table.Interface;
-using Prilarix.Data.V3.Table;
-using static Prilarix.Data.V3.Table.Enums.DataType;
+using static Prilarix.Data.V3.DataType;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Baidufeed

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using Prilarix.Common.Helper;
 using QuaveNor;
 
 //------------< 模块 >------------

@@ -7,7 +7,6 @@ using Prilarix.Data;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using static Prilarix.Data.V3.Baidufeed.BaiduFeed;
 
 namespace Prilarix.Data.V3.Baidufeed
 {

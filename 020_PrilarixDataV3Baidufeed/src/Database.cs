@@ -1,7 +1,5 @@
 using Prilarix.Data;
 using QuaveNor;
-using QuaveNor.Data.MSSQL;
-using QuaveNor.Data.MSSQL.Command;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Thumbnail;

@@ -9,15 +9,11 @@ using System.Linq.Expressions;
 
 using Prilarix.Common;
 
-using QuaveNor.V3.Feed;
 
 
 
-using Prilarix.SDKV3.Feed.Huichuan;
 using PricingReportByAccount = Prilarix.SDKV3.Feed.Huichuan.PricingReportByAccount;
 using Prilarix.Data.V3.Huichuan;
-using Prilarix.Contract.V3.Feed;
-using Prilarix.SDKV3.Feed.Huichuan.Request;
 
 namespace Prilarix.Data.V3.Huichuan
 {

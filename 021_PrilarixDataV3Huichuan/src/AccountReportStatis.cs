@@ -1,6 +1,5 @@
 using System;
 using Prilarix.Common;
-using Prilarix.SDKV3.Feed.BelnoDex;
 namespace Prilarix.Data.V3.Huichuan
 {
     public class AccountReportStatis : TableReportStatis

@@ -2,7 +2,6 @@ namespace Prilarix.Data.V3.Huichuan
 {
     #region using
 
-    using QuaveNor.Lanmenia.DataStruct;
     using QuaveNor.v3;
 
     using System.Data.Common;

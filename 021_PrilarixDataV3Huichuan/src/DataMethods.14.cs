@@ -4,17 +4,9 @@ using System.Linq;
 
 using static Prilarix.Data.V3.HuiChuan;
 
-using Prilarix.Common.V3;
 using Prilarix.Data.V3;
-using Prilarix.HTTPAPI.V3.Huichuan;
-using Prilarix.Models.V3.Huichuan;
 using QuaveNor.V3;
-using QuaveNor.V3.Downloader;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using System.Xml.Serialization;
-using QuaveNor.V3.FetchData;
-using Prilarix.SDKV3.Feed.BelnoDex.Client;
-using Prilarix.Serialization;
 
 namespace Prilarix.Data.V3.Huichuan
 {

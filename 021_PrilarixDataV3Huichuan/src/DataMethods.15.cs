@@ -1,8 +1,6 @@
-using Cyreren.Domain.Code;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.SDKV3.Feed.BelnoDex.Data.HuiChuan;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Huichuan

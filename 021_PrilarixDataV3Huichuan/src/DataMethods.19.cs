@@ -1,4 +1,3 @@
-using HuiChuan;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;

@@ -2,12 +2,10 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.SQL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using static Prilarix.Data.V3.SystemPara_Methods;
 
 namespace Prilarix.Data.V3.Huichuan
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Prilarix.Common.Helper;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 namespace Prilarix.Data.V3.Huichuan

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using QuaveNor;
-using QuaveNor.Data;
 using QuaveNor.Feed.Lanmenia.Model;
 
 namespace Prilarix.Data.V3.Huichuan

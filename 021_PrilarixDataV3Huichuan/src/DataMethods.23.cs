@@ -2,7 +2,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
-using Prilarix.Common.Db;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 

@@ -1,7 +1,5 @@
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
-using SqlDataWriter;
-using SqlDataWriter.Agent;
 using System;
 using System.Collections.Generic;
 using System.Linq;

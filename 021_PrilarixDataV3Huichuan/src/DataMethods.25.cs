@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using QuaveNor;
-using QuaveNor.Feed.Lanmenia.Tools;
-using QuaveNor.Feed.Lanmenia.QueryParameters;
 using QuaveNor.Feed.Lanmenia.Model;
 
 namespace Prilarix.Data.V3.Huichuan

@@ -2,10 +2,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Feed.Lanmenia.Service;
 using Prilarix.Common;
-using Prilarix.Authorization;
-using static Prilarix.Data.V3.Huichuan.HuiChuan;
 
 
 namespace Prilarix.Data.V3.Huichuan

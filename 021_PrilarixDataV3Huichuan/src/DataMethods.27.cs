@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Common.Data;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;

@@ -2,7 +2,6 @@ using Prilarix.Data;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.SDKV3;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using System.Collections.Generic;
 
 namespace Prilarix.Data.V3.Huichuan

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.Common;
 
 namespace Prilarix.Data.V3.Huichuan

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Prilarix.Common;
 using QuaveNor;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.Data.V3;
 
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using QuaveNor;
-using QuaveNor.Data;
 using Prilarix.Common;
 
 

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor;
 using Prilarix.SDKV3.Feed;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using System.Diagnostics;
 using System.Linq;
 

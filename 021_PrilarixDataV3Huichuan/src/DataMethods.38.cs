@@ -1,6 +1,4 @@
-using DbAccess.DbEngines;
 using Prilarix.Common;
-using Prilarix.SDKV3.Feed.BelnoDex.Account;
 using System;
 using System.Runtime.CompilerServices;
 using QuaveNor;

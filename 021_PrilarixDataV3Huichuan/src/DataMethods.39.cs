@@ -2,8 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor;
-using Prilarix.SDKV3.Feed.BelnoDex;
-using Prilarix.Utils;
 
 namespace Prilarix.Data.V3.Huichuan
 {

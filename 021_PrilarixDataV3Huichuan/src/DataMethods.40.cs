@@ -3,14 +3,9 @@ using System.Linq;
 using Prilarix.Data.V3;
 using System.Data;
 using Prilarix.Common;
-using Prilarix.Huichuan.SDK.V3;
 using QuaveNor;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using Prilarix.SDKV3.Fetcher;
-using Prilarix.Common.V3;
-using Prilarix.SDKV3.HuichuanFetcher;
 
 namespace Prilarix.Data.V3.Huichuan
 {

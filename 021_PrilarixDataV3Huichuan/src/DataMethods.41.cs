@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using QuaveNor;
 using Prilarix.Data.V3;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.Common;
 using System.Linq;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using Prilarix.Common;
-using Prilarix.Common.Util;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Util;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Model;

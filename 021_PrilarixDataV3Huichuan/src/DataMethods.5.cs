@@ -1,4 +1,3 @@
-using HuiChuan;
 using QuaveNor;
 using QuaveNor.v3;
 using System;

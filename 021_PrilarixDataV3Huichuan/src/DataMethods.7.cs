@@ -1,7 +1,6 @@
 namespace Prilarix.Data.V3.Huichuan
 {
    using System.Runtime.CompilerServices;
-   using HuiChuan;
    using Prilarix.Common;
    using Prilarix.Data;
    using QuaveNor;

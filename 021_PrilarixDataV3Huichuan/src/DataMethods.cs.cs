@@ -5,7 +5,6 @@ using QuaveNor.Feed.Lanmenia.Model;
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Plugins;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Huichuan

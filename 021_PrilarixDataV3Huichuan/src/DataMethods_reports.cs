@@ -8,7 +8,6 @@ using QuaveNor;
 using QuaveNor.Feed;
 using QuaveNor.Feed.Lanmenia.Model;
 using Right = QuaveNor.Right;
-using Prilarix.Common.Net;
 using Prilarix.Common;
 
 namespace Prilarix.Data.V3.Huichuan

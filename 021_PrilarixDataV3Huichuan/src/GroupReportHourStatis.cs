@@ -2,8 +2,6 @@ using System;
 using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
-using JW.SDK.Model;
-using static QuaveNor.Share.UnitReportModel;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Huichuan

@@ -1,6 +1,4 @@
 using Prilarix.Common;
-using Prilarix.SDKV3.Feed.BelnoDex;
-using Prilarix.SDKV3.Transform;
 using System;
 
 namespace Prilarix.Data.V3.Huichuan

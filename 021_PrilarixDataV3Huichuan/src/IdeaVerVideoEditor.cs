@@ -1,5 +1,4 @@
 #pragma warning disable IDE1006 // 命名样式
-using JwData;
 using System.Runtime.CompilerServices;
 using System.Data.Common;
 using System.Runtime;

@@ -1,4 +1,3 @@
-using Prilarix.Common.Extension;
 using Prilarix.Data.V3;
 using System.Runtime.CompilerServices;
 namespace Prilarix.Data.V3.Huichuan

@@ -1,5 +1,3 @@
-using QuaveNor.V3.OfficialWebsite.Origin.ResponsiveAds.WebAds;
-using QuaveNor.V3.OfficialWebsite.Origin.ResponsiveAds.WebAds.PicAds;
 
 namespace Prilarix.Data.V3.Huichuan
 {

@@ -1,4 +1,3 @@
-using Prilarix.Common.Data;
 
 namespace Prilarix.Data.V3.Huichuan
 {

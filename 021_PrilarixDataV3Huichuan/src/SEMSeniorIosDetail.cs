@@ -1,10 +1,8 @@
 using Prilarix.Data.V3;
-using QuaveNor.v3.Impl;
 using System.Collections.Concurrent;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
 using QuaveNor.v3;
-using QuaveNor.v3.Sql;
 
 namespace Prilarix.Data.V3.Huichuan
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Runtime.CompilerServices;
-using Prilarix.Common.Huichuan.JsonProtocol;
 namespace Prilarix.Data.V3.Huichuan
 {
     /// <summary>

@@ -2,9 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using QuaveNor.v3;
 using static System.String;
-using static Prilarix.Data.V3.Util;
-using static Prilarix.Data.V3.Util.Validator;
-using static QuaveNor.v3.ApiExecute.Execution;
 
 namespace Prilarix.Data.V3.Huichuan
 {

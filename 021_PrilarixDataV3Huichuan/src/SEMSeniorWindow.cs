@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using QuaveNor.V3;
-using QuaveNor.V3.QueryBuilder;
 
 namespace Prilarix.Data.V3.Huichuan
 {

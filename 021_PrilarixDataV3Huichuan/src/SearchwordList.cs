@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
-using JW.SDK.Model;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Huichuan

@@ -1,4 +1,3 @@
-using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.Common;
 
 namespace Prilarix.Data.V3.Huichuan

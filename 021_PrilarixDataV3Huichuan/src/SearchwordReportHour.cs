@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
-using JW.SDK.Model;
 using Column = Prilarix.Data.V3.Column;
 using LinkTable = Prilarix.Data.V3.LinkTable;
 using System.Runtime.CompilerServices;

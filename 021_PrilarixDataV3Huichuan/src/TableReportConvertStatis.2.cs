@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Prilarix.Data.V3;
-using Prilarix.Common.Xml;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Huichuan

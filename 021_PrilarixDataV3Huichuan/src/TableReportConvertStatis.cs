@@ -1,5 +1,4 @@
 using Prilarix.Data.V3;
-using Prilarix.AttributeSet;
 
 namespace Prilarix.Data.V3.Huichuan
 {

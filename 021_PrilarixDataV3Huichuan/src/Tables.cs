@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.SDKV3.Feed.BelnoDex.Define;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
 

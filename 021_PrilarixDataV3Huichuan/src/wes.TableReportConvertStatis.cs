@@ -1,6 +1,5 @@
 namespace Prilarix.Data.V3.Huichuan
 {
-    using Feed.BelnoDex;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -1,7 +1,7 @@
+using QuaveNor.Kuaishou.Model;
 using System.Data.SqlClient;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.SDKV3.Feed.Kuaishou;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Kuaishou

@@ -1,5 +1,5 @@
+using QuaveNor.Kuaishou.Model;
 using Prilarix.Common;
-using Prilarix.SDKV3.Feed.KuaiShou;
 using System;
 
 /// <summary>

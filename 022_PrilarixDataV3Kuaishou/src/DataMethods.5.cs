@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
 using KuaiShou = Prilarix.Data.V3.Table.Kuaishou;
-using Prilarix.Data.V3.Table.Checking;
 
 using Enums = Prilarix.Data.V3.SDK.Enums;
 using MPlatKeyword = Prilarix.Data.V3.SDK.MPlatKeyword;

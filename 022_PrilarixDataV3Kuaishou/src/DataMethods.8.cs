@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Common.Log;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.Feed.Kuaishou.Model;

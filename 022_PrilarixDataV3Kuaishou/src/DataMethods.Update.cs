@@ -1,7 +1,6 @@
 using QuaveNor;
 using System.Linq;
 using System.Collections.Generic;
-using static Prilarix.Data.V3.Kuaishou.KuaiShou;
 using QuaveNor.Feed.Kuaishou.Model;
 using System.Runtime.CompilerServices;
 using local = Prilarix.Data.V3.Kuaishou.KuaiShou;

@@ -2,13 +2,10 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using DataModel.V3.Common;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
-using KuaiShou;
-using static KuaiShou.Account;
 
 using QuaveNor.Feed.Kuaishou;
 using KuaishouModel = QuaveNor.Feed.Kuaishou.Model;

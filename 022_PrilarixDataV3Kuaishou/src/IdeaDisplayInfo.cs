@@ -1,5 +1,5 @@
+using QuaveNor.Kuaishou.Model;
 using System.Runtime.CompilerServices;
-using Prilarix.SDKV3.Feed.Kuaishou;
 
 namespace Prilarix.Data.V3.Kuaishou;
 

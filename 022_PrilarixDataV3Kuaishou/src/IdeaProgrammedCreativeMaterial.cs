@@ -1,4 +1,4 @@
-using Prilarix.SDKV3.Feed.Kuaishou.Endpoints;
+using QuaveNor.Kuaishou.Model;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Kuaishou

@@ -1,5 +1,5 @@
+using QuaveNor.Kuaishou.Model;
 using Prilarix.Common;
-using Prilarix.SDKV3.Feed.Kuaishou.Enums;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Kuaishou

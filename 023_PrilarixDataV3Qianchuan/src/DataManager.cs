@@ -1,5 +1,4 @@
-using QuaveNor.Feed.Qianchuan;
-using QuaveNor.Feed.Qianchuan.Model;
+using QuaveNor.Toutiao.Model;
 using QuaveNor;
 
 namespace Prilarix.Data.V3.Qianchuan

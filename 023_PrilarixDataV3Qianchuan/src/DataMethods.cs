@@ -1,10 +1,9 @@
+using QuaveNor.Toutiao.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Qianchuan;
-using QuaveNor.Feed.Qianchuan.Model;
 using System.Data;
 using QuaveNor.Model;
 using EPlatform = Prilarix.Common.EPlatform;

@@ -1,6 +1,5 @@
 namespace Prilarix.Data.V3.Toutiao
 {
-	using static LYcvguVG1s3mMRMEjq.EpMTJtmJVtSy8WlHNs;
 	using System.Runtime.CompilerServices;
 
 	///<inheritdoc/>

@@ -1,9 +1,9 @@
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using QuaveNor;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using QuaveNor.Feed.Toutiao;
-using QuaveNor.Feed.Toutiao.Model;
 using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
 

@@ -1,9 +1,6 @@
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
-using QuaveNor.Feed.Toutiao.Metadata;
-using QuaveNor.Feed.Toutiao.Model;
-using QuaveNor.Fetcher;
-using QuaveNor.V3.Service.Feed;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime;

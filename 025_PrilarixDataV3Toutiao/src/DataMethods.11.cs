@@ -1,4 +1,4 @@
-using QuaveNor.Feed.Toutiao.Model;
+using QuaveNor.Toutiao.Model;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Toutiao

@@ -1,11 +1,9 @@
+using QuaveNor.Toutiao.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
-using QuaveNor.Feed.Toutiao.Model;
-using QuaveNor.Feed.Toutiao.Entity;
-using QuaveNor.Feed.Toutiao.Exceptions;
 
 using QuaveNor;
 

@@ -1,11 +1,7 @@
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using QuaveNor.Feed.Toutiao;
-using QuaveNor.Feed.Toutiao.Models;
-using QuaveNor.Feed.Toutiao.Models.Feeds;
-using QuaveNor.Feed.Toutiao.Models.Feeds.Asset;
-using QuaveNor.Feed.Toutiao.Model;
-using QuaveNor.v3.Model.Toutiao;
 using System.Runtime.CompilerServices;
 namespace Prilarix.Data.V3.Toutiao
 {

@@ -1,5 +1,5 @@
+using QuaveNor.Toutiao.Model;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,3 @@
-using Prilarix.Common.Collections.Generic;
 using System.Runtime.CompilerServices;
 using TouTiaoModel = QuaveNor.Feed.Toutiao.Model;
 using TouTiaoTools = QuaveNor.Feed.Toutiao.Tools;

@@ -1,6 +1,6 @@
+using QuaveNor.Toutiao.Model;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;

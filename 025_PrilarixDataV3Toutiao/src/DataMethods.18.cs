@@ -1,5 +1,5 @@
+using QuaveNor.Toutiao.Model;
 using Prilarix.Common;
-using QuaveNor.Feed.Toutiao.Model;
 using System;
 using System.Runtime.CompilerServices;
  

@@ -1,8 +1,8 @@
+using QuaveNor.Toutiao.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao.Model;
 using ADModel = QuaveNor.Feed.Toutiao.AD.Model;
 using Prilarix.Data.V3;
 

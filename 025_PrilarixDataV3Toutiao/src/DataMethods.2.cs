@@ -1,8 +1,8 @@
+using QuaveNor.Toutiao;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
-using QuaveNor.Feed.Toutiao;
 using Prilarix.Data.V3.Toutiao;
 using System.Runtime.CompilerServices;
 

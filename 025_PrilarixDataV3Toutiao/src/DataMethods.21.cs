@@ -1,7 +1,7 @@
+using QuaveNor.Toutiao.Model;
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao.Model;
 
 namespace Prilarix.Data.V3.Toutiao
 {

@@ -1,6 +1,5 @@
-using Prilarix.Extension.Defind;
-using QuaveNor.Feed.Toutiao;
-using QuaveNor.Feed.Toutiao.Model;
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Toutiao

@@ -1,5 +1,5 @@
-using QuaveNor.Feed.Toutiao;
-using QuaveNor.Feed.Toutiao.Model;
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 
 namespace Prilarix.Data.V3.Toutiao
 {

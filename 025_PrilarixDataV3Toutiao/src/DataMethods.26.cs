@@ -1,10 +1,10 @@
+using QuaveNor.Toutiao.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao.Model;
 
 namespace Prilarix.Data.V3.Toutiao
 {

@@ -1,8 +1,7 @@
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using System.Runtime.CompilerServices;
-using Prilarix.Common.ObjectQuery;
 using Prilarix.Common;
-using QuaveNor.Feed.Toutiao;
-using QuaveNor.Feed.Toutiao.Model;
 
 namespace Prilarix.Data.V3.Toutiao
 {

@@ -1,12 +1,6 @@
+using QuaveNor.Toutiao.Model;
 using Prilarix.Common;
-using Prilarix.Common.Rival.ExHandle.Interfaces;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao.Model;
-using QuaveNor.Feed.Toutiao.Type;
-using Prilarix.SDKV3.Constants;
-using Prilarix.SDKV3.Enums;
-using Prilarix.SDKV3.Feed.Toutiao.Model;
-using PRM.Auth.RemoteAuthorize;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;

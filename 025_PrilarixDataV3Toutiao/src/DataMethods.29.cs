@@ -1,10 +1,10 @@
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
-using QuaveNor.Feed.Toutiao.Model;
 using QuaveNor.Model;
 
 namespace Prilarix.Data.V3.Toutiao {

@@ -1,9 +1,9 @@
+using QuaveNor.Toutiao;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
 
 namespace Prilarix.Data.V3.Toutiao
 {

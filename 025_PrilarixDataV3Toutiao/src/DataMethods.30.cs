@@ -1,6 +1,6 @@
+using QuaveNor.Toutiao;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Toutiao

@@ -1,6 +1,6 @@
+using QuaveNor.Toutiao;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
 using System;
 using System.Collections.Generic;
 using System.Linq;

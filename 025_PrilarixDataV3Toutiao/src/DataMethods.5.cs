@@ -1,3 +1,4 @@
+using QuaveNor.Toutiao;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,7 +7,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
 
 namespace Prilarix.Data.V3.Toutiao
 {

@@ -1,10 +1,10 @@
+using QuaveNor.Toutiao;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
 using TouTiao = Prilarix.Data.V3.Private.Sql.Toutiao;
 
 namespace Prilarix.Data.V3.Toutiao

@@ -1,6 +1,5 @@
-using QuaveNor.Feed.Toutiao.Model;
+using QuaveNor.Toutiao.Model;
 using QuaveNor.V3;
-using DRAVAVO.Common.Helpers;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Toutiao

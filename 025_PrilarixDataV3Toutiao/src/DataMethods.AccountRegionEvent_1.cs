@@ -1,7 +1,6 @@
+using QuaveNor.Toutiao.Model;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao.Model;
 using System.Collections.Generic;
-using TouTiao;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Toutiao

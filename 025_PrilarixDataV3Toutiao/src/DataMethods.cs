@@ -1,14 +1,13 @@
 #pragma warning disable 8618
 #pragma warning disable 8632
 
+using QuaveNor.Toutiao;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using QuaveNor;
-using QuaveNor.Dao;
 using Prilarix.Data.V3;
 using Prilarix.Common;
-using QuaveNor.Feed.Toutiao;
 
 namespace Prilarix.Data.V3.Toutiao
 {

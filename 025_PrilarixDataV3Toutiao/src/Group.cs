@@ -1,4 +1,3 @@
-using QuaveNor.v3.Table;
 
 namespace Prilarix.Data.V3.Toutiao
 {

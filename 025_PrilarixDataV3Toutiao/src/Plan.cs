@@ -1,4 +1,3 @@
-using Prilarix.SDKV3.Feed.Toutiao;
 using Prilarix.Common;
 
 namespace Prilarix.Data.V3.Toutiao

@@ -1,5 +1,3 @@
-using Prilarix.SDKV3.Feed.Toutiao.V3.Models;
-using Prilarix.SDKV3.Feed.Toutiao.V3.Network;
 using System;
 
 namespace Prilarix.Data.V3.Toutiao

@@ -1,4 +1,3 @@
-using CWP.Model;
 using System;
 
 namespace Prilarix.Data.V3.Toutiao

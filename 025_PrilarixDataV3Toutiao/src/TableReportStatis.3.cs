@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Data;
-using Prilarix.SDKV3.Feed.Toutiao;
 
 namespace Prilarix.Data.V3.Toutiao
 {

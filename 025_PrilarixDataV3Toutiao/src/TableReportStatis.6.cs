@@ -1,12 +1,6 @@
 using System.Data.Common;
 
-using QuaveNor.v3.Table;
-using QuaveNor.v3.Config;
 using QuaveNor.v3;
-using QuaveNor.v3.Sql;
-using QuaveNor.v3.Session;
-using QuaveNor.v3.Engine;
-using QuaveNor.v3.Factory;
 using QuaveNor.v3.Common;
 
 namespace Prilarix.Data.V3.Toutiao

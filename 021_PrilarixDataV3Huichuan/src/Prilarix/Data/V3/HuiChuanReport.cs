@@ -1,7 +1,6 @@
 namespace Prilarix.Data.V3
 {
     using Prilarix.Common;
-    using Prilarix.Common.Configuration;
     using Prilarix.Data.V3.Huichuan;
     using System.Collections.Generic;
 

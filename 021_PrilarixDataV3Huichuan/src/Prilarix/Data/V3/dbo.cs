@@ -1,6 +1,5 @@
 namespace Prilarix.Data.V3
 {
-    using Prilarix.Common.Configuration;
 
     public class dbo
     {

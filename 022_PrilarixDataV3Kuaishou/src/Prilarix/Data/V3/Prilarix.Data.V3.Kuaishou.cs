@@ -1,8 +1,8 @@
+using QuaveNor.Kuaishou.Model;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.SDKV3.Feed.Kuaishou.Models;
 using System.Collections;
 
 namespace Prilarix.Data.V3

@@ -3,12 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using QuaveNor;
-using QuaveNor.SEM.Plan.V3;
-using QuaveNor.SEM.SearchWord.V3;
-using QuaveNor.SEM.Conv.V3;
-using QuaveNor.SEM.Report.V3;
 using Prilarix.Common;
-using Prilarix.Common.SemHelper;
 
 namespace Prilarix.Data.V3.SEM
 {

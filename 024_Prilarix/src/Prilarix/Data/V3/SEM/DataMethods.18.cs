@@ -4,10 +4,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.API.SEM;
-using QuaveNor.Extensions;
 using QuaveNor.SEM;
-using QuaveNor.SEM.Table;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.SEM

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Db;
-using QuaveNor.Db.SqlKata;
 
 namespace Prilarix.Data.V3.SEM
 {

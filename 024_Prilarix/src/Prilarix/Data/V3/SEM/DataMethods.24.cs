@@ -4,7 +4,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Prilarix.Common;
-using Prilarix.Common.Runtime;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM.Model;

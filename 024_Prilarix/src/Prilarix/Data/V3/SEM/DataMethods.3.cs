@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using QuaveNor.SEM.Qh360;
-using QuaveNor.SEM.BD;
-using static QuaveNor.SEM.Qq.GdtModels;
 
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.SEM.Model;
-using static Prilarix.Data.V3.SEM.Qq.DataGdtMethods;
 
 namespace Prilarix.Data.V3.SEM
 {

@@ -1,6 +1,5 @@
 using QuaveNor;
 using QuaveNor.v3;
-using QuaveNor.v3.ObjectOrient;
 using System.Collections.Generic;
 using System.Web;
 using System.Linq;

@@ -1,12 +1,9 @@
 using QuaveNor;
 using QuaveNor.v3;
-using QuaveNor.v3.ObjectOrient;
 using QuaveNor.SEM;
 using System.Collections.Generic;
 using System.Web;
 using System.Linq;
-using QuaveNor.SEM.Baidu;
-using QuaveNor.SEM.Baidu.Model;
 
 namespace Prilarix.Data.V3.SEM
 {

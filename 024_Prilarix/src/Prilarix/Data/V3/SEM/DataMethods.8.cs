@@ -1,6 +1,5 @@
 using QuaveNor;
 using QuaveNor.v3;
-using QuaveNor.v3.ObjectOrient;
 using QuaveNor.SEM;
 using System;
 using System.Web;

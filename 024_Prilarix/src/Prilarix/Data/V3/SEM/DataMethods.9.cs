@@ -5,9 +5,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3.SEM;
 using QuaveNor;
 using QuaveNor.SEM;
-using QuaveNor.SEM.Baidu;
 using QuaveNor.SEM.Model;
-using QuaveNor.SEM.Qh360;
 
 namespace Prilarix.Data.V3.SEM
 {

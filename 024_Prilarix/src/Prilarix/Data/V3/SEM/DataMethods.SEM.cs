@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Data;
 
-using QuaveNor.SEM.Data;
 
 namespace Prilarix.Data.V3.SEM
 {

@@ -1,5 +1,4 @@
 using QuaveNor;
-using QuaveNor.Data;
 using QuaveNor.Model;
 using System.Collections.Generic;
 using QuaveNor.SEM.Model;
