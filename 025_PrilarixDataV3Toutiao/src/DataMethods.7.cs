@@ -7,7 +7,7 @@ namespace Prilarix.Data.V3.Toutiao
     /// <summary>
     /// 头条数据组装数据类
     /// </summary>
-    public class DataMethods
+    public partial class DataMethods
     {
         /// <summary>
         /// 账户报表 组装sql 需要的参数

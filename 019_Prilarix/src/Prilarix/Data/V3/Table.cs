@@ -128,6 +128,28 @@ namespace Prilarix.Data.V3
             SetRelations(new List<TableRelation> { });
         }
 
+        /// <summary>
+        /// The form the platform table classes call (they declare no constructor and leave their
+        /// read-only Column fields unassigned): the table takes its class's name and matches every
+        /// database, and each Column field still null, in the class and its bases below Table, is
+        /// created under its property's name (the field name without '_', first letter upper-case;
+        /// an auto-property's own name).
+        /// </summary>
+        protected Table() : this(null)
+        {
+            SetBaseName(GetType().Name);
+            SetRawTableName(GetType().Name);
+            for (var type = GetType(); type != typeof(Table); type = type.BaseType)
+            {
+                foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    if (field.FieldType != typeof(Column) || field.GetValue(this) != null) continue;
+                    var name = field.Name.StartsWith("<") ? field.Name.Substring(1, field.Name.IndexOf('>') - 1) : field.Name.TrimStart('_');
+                    field.SetValue(this, Create(char.ToUpperInvariant(name[0]) + name.Substring(1), string.Empty, DataType.None));
+                }
+            }
+        }
+
         internal bool IsDeferred() => mDeferred;
         internal void SetDeferred(bool value) => mDeferred = value;
         internal Database GetDatabase() => mDatabase;
