@@ -102,6 +102,7 @@ namespace Prilarix.Data.V3.Baidufeed
 		private Column _avgPlayTime;
 		private Column _completePlayCost;
 
+		protected TableReport() : this(null, string.Empty) { }
 		/// <summary>
 		/// Builds the five dimension columns in the order device, day, week, month, year. The name,
 		/// title and key arguments go to the base Table before any column exists.

@@ -26,6 +26,7 @@ namespace Prilarix.Data.V3.Baidufeed
         private Column convRatio;
         private Column convCost;
 
+        protected TableReportConvert() : this(null, string.Empty) { }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TableReportConvert(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys)
         {

@@ -81,6 +81,7 @@ namespace Prilarix.Data.V3.Baidufeed
             return UpdateKey == key ? SelectState.Successed : SelectState.None;
         }
 
+        protected TableReportStatis() : this(null, string.Empty) { }
         /// <summary>
         /// Initialize the Table instance with the specified name, title and dbKeys.
         /// </summary>

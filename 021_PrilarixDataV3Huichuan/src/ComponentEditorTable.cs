@@ -20,6 +20,7 @@ namespace Prilarix.Data.V3.Huichuan
 
         private readonly Prilarix.Data.V3.Column repeat;
 
+        protected ComponentEditorTable() : this(null, string.Empty) { }
         /// <summary>
         /// The base constructor runs first with the caller's name, title and keys. Only after it
         /// returns are the three extra columns created through base.Create, so the base table's own

@@ -26,6 +26,7 @@ namespace Prilarix.Data.V3.Huichuan
         
         private readonly global::Prilarix.Data.V3.Column negativeReason;
         
+        protected ComponentTable() : this(null, string.Empty) { }
         /// <summary>
         /// The name, title and keys go straight to the base Table. Which columns form the key is
         /// decided by the caller through dbKeys.

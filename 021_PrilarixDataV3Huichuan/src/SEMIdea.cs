@@ -103,6 +103,7 @@ namespace Prilarix.Data.V3.Huichuan
         private readonly Column editorTag;
         private readonly Column localStatus;
         private readonly Column repeat;
+        protected SEMSeniorEditorTable() : this(null, string.Empty) { }
         public SEMSeniorEditorTable(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys)
         {
             // base.Create and Create reach the same method here, because this class declares no
@@ -136,6 +137,7 @@ namespace Prilarix.Data.V3.Huichuan
         private readonly Column negativeReason;
         private readonly Column style;
         private readonly Column styleType;
+        protected SEMSeniorTable() : this(null, string.Empty) { }
         /// <summary>
         /// The name, title and dbKeys arguments are passed straight to Table. Columns are created
         /// before the primary key because SetPrimaryKey refers to IdeaId.

@@ -549,6 +549,7 @@ namespace Prilarix.Data.V3.Huichuan
 
         #endregion
 
+        protected TableReport() : this(null, string.Empty) { }
         /// <summary>
         /// 初始化
         /// </summary>

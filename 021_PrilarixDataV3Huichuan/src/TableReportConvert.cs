@@ -80,6 +80,7 @@ namespace Prilarix.Data.V3.Huichuan
         public Column TConv1Cost { get; private set; }
         public Column TConv2Cost { get; private set; }
         public Column TConv3Cost { get; private set; }
+        protected TableReportConvert() : this(null, string.Empty) { }
         /// <summary>
         /// Only the time breakdown columns are built here, so every table of this type has them
         /// whether or not the metric columns are ever initialized. The name, title and database

@@ -357,6 +357,7 @@ namespace Prilarix.Data.V3.Huichuan
 
 		private Column column167;
 
+		protected TableReportConvertStatis() : this(null, string.Empty) { }
 		/// <summary>
 		/// NoInlining stops the JIT from inlining this constructor into its callers, so it always
 		/// runs as its own call. The constructor adds no logic of its own. The name, title and keys

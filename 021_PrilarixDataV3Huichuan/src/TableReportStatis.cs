@@ -12,6 +12,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class TableReportStatis : Table
     {
+        protected TableReportStatis() : this(null, string.Empty) { }
         public TableReportStatis(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys) { }
         /// <summary>
         /// Creates every column of the summary table. The names passed to Create double as the

@@ -110,6 +110,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// </summary> 
         public Column EventNewUserCreditGrantPageRoi { get; private set; }
 
+         protected TableReport() : this(null, string.Empty) { }
          /// <summary>
          /// The name, title and key columns are passed straight to the base table. Every property
          /// stays null until InitializeAttribute has run.

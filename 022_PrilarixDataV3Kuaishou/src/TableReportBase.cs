@@ -4,6 +4,7 @@ namespace Prilarix.Data.V3.Kuaishou
 {
     public class TableReportBase : Table
     {
+        protected TableReportBase() : this(null, string.Empty) { }
         /// <summary>
         /// Only the breakdown columns are created here. The metric properties stay null until a
         /// derived table calls InitializeAttribute, so any code that reads Display, Cost and the

@@ -75,6 +75,7 @@ namespace Prilarix.Data.V3.Kuaishou
         public Column EventNewUserCreditGrantPageCost { get; private set; }
         public Column EventNewUserCreditGrantPageRoi { get; private set; }
 
+        protected TableReportStatis() : this(null, string.Empty) { }
         public TableReportStatis(string name, string title, params DBKey[] dbKeys)
             : base(name, title, dbKeys)
         {

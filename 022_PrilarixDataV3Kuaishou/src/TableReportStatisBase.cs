@@ -6,6 +6,7 @@ namespace Prilarix.Data.V3.Kuaishou
     public class TableReportStatisBase : TableReportBase
     {
         protected string UpdateKey;
+        protected TableReportStatisBase() : this(null, string.Empty) { }
         public TableReportStatisBase(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys)
         {
         }

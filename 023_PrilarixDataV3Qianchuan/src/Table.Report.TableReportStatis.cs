@@ -43,6 +43,7 @@ namespace Prilarix.Data.V3.Qianchuan
         protected String UpdateKey;
         private readonly Dictionary<String, String>    _SelectDatesCache;
 
+        protected TableReportStatis() : this(null, string.Empty) { }
         /// <summary>
         /// The cache starts empty, so the first OnSelect for any dbIndex always rebuilds.
         /// </summary>

@@ -54,6 +54,7 @@ namespace Prilarix.Data.V3.Qianchuan
         Column play75FeedBreak;
         Column playOver;
         Column playOverRatio;
+        protected TableReport() : this(null, string.Empty) { }
         /// <summary>
         /// Only Device, Day, Week, Month and Year are created here, all as Int32, so the date parts
         /// are stored as integers rather than as a date value. The base constructor runs first with

@@ -126,6 +126,7 @@ namespace Prilarix.Data.V3.Toutiao
         public Column LiveFormSubmitCount { get; private set; }
         #endregion
         // Creators
+        protected TableLiveRoomReport() : this(null, string.Empty) { }
         public TableLiveRoomReport(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys)
         {
             // 公共维度

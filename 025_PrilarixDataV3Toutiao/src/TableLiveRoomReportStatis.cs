@@ -53,6 +53,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// </summary>
         readonly Dictionary<string, string> m_Keys = new Dictionary<string, string>();
 
+        protected TableLiveRoomReportStatis() : this(null, string.Empty) { }
         public TableLiveRoomReportStatis(string name, string title, params DBKey[] dbKeys)
             : base(name, title, dbKeys)
         {

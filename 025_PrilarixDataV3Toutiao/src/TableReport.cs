@@ -176,6 +176,7 @@ namespace Prilarix.Data.V3.Toutiao
 		public Column FirstOrderCount { get; private set; }
 		public Column SubmitCertificationCount { get; private set; }
 
+        protected TableReport() : this(null, string.Empty) { }
         /// <summary>
         /// Inlining is disabled here and on InitializeAttribute, so each method keeps its own frame
         /// rather than being folded into its caller.

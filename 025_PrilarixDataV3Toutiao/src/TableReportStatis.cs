@@ -198,6 +198,7 @@ namespace Prilarix.Data.V3.Toutiao
         private Column ExtraColumn40;
 
 
+        protected TableReportStatis() : this(null, string.Empty) { }
         /// <summary>
         /// NoInlining keeps this constructor as its own stack frame instead of being folded into
         /// callers; removing the attribute changes what shows up in stack traces and profiling for

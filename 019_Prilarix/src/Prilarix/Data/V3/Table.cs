@@ -126,22 +126,31 @@ namespace Prilarix.Data.V3
             SetKeys(dbKeys);
             SetIndexes(new TableIndex[] { });
             SetRelations(new List<TableRelation> { });
+            if (name == null) CreateUnassignedColumns();
         }
 
         /// <summary>
         /// The form the platform table classes call (they declare no constructor and leave their
-        /// read-only Column fields unassigned): the table takes its class's name and matches every
-        /// database, and each Column field still null, in the class and its bases below Table, is
-        /// created under its property's name (the field name without '_', first letter upper-case;
-        /// an auto-property's own name).
+        /// read-only Column fields unassigned): see <see cref="Table(string, string, DBKey[])"/> with no name.
         /// </summary>
-        protected Table() : this(null)
+        protected Table() : this(null, string.Empty) { }
+
+        /// <summary>
+        /// With no name (the platform table classes, which declare no constructor), the table takes
+        /// its class's name, and each Column field still null in a class that declares no
+        /// constructor of its own is created under its property's name (the field name without
+        /// '_', first letter upper-case; an auto-property's own name). A base table that creates
+        /// its columns in its constructor keeps doing so.
+        /// </summary>
+        private void CreateUnassignedColumns()
         {
             SetBaseName(GetType().Name);
             SetRawTableName(GetType().Name);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
             for (var type = GetType(); type != typeof(Table); type = type.BaseType)
             {
-                foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                if (Array.Exists(type.GetConstructors(flags), c => c.GetParameters().Length > 0)) continue;
+                foreach (var field in type.GetFields(flags))
                 {
                     if (field.FieldType != typeof(Column) || field.GetValue(this) != null) continue;
                     var name = field.Name.StartsWith("<") ? field.Name.Substring(1, field.Name.IndexOf('>') - 1) : field.Name.TrimStart('_');
