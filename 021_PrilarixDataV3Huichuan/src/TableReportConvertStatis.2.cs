@@ -8,7 +8,7 @@ namespace Prilarix.Data.V3.Huichuan
 	/// <summary>
 	///	转化对象统计报表
 	/// </summary>
-	public class TableReportConvertStatis : Table
+	public partial class TableReportConvertStatis : Table
 	{
 
 		#region ====属性初始化函数====

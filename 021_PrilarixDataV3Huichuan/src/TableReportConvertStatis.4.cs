@@ -9,7 +9,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// separately per group, left-joined, turned into rates and costs, and then written into this
     /// table in place of its current rows.
     /// </summary>
-    public class TableReportConvertStatis : Table
+    public partial class TableReportConvertStatis : Table
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SelectState OnSelectHour(TableReport tableMain, TableReportConvert tableConv, ColumnPair[] join,
