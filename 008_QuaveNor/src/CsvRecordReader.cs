@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using CsvReader;
-using CsvReader.Events;
+using CsvReader = LumenWorks.Framework.IO.Csv;
+using LumenWorks.Framework.IO.Csv;
 
 namespace QuaveNor
 {

@@ -1,3 +1,4 @@
+using CsvReader = LumenWorks.Framework.IO.Csv;
 namespace QuaveNor.CsvFiles
 {
     internal class CsvFileReader

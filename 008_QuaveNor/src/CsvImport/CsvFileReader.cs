@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using CsvReader;
+using CsvReader = LumenWorks.Framework.IO.Csv;
 using j2t7m43cTDWuqdpUTSZ;
 
 namespace CsvImport

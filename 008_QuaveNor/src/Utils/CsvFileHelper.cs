@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using CsvReader = LumenWorks.Framework.IO.Csv;
 
 namespace QuaveNor.Utils {
     internal class CsvFileHelper

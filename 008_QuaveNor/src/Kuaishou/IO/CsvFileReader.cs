@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using CsvReader = LumenWorks.Framework.IO.Csv;
 
 namespace QuaveNor.Kuaishou.IO
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
+using CsvReader = LumenWorks.Framework.IO.Csv;
 
 namespace Prilarix.Common
 {
