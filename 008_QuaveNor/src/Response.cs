@@ -95,26 +95,7 @@ namespace QuaveNor
         }
     }
 
-    /// <summary>
-    /// 失败信息
-    /// </summary>
-    public class Fail
-    {
-        /// <summary>
-        /// 错误码
-        /// </summary>
-        public long Code { get; set; }
-
-        /// <summary>
-        /// 错误信息
-        /// </summary>
-        public string Message { get; set; }
-
-        /// <summary>
-        /// 失败的对象
-        /// </summary>
-        public int Postion { get; set; }
-    }
+    // Fail: the fuller copy (with Id and GetItem) is built in Config.cs.
 
     /// <summary>
     /// Batch result holding successful items in Datas and per-item failures in Fails; Status is

@@ -224,7 +224,11 @@ namespace QuaveNor
 	public enum EAuthStatus
 	{
 		Normal,
-		Cancel
+		Cancel,
+		// Read by Auth.ResetAuth (ReLogin, Error) and Toutiao ApiManager (Update).
+		Update,
+		ReLogin,
+		Error
 	}
 	public enum EDataType
 	{
@@ -487,7 +491,7 @@ namespace QuaveNor
 	/// <summary>
 	/// tokenType defaults to 0 when the caller omits it.
 	/// </summary>
-	public delegate Auth GetAuth_Event(Common.EPlatform plat, long account, EDataType dataType, int tokenType = 0);
+	public delegate Auth GetAuth_Event(EPlatform plat, long account, EDataType dataType, int tokenType = 0);
 	/// <summary>
 	/// Maps each requested plan id to a list of long ids. The params array allows a call with no
 	/// ids.
@@ -498,7 +502,7 @@ namespace QuaveNor
 	/// </summary>
 	public delegate Dictionary<long, List<Model.TargetingHc>> GetHcTargeting_Event(Auth auth, params long[] planIds);
 	public delegate AccountInvalidManager.LoginInfo GetLoginInfo_Event(Auth auth);
-	public delegate string GetUserMaterialPath_Event(Common.EPlatform plat, EForderType fType);
+	public delegate string GetUserMaterialPath_Event(EPlatform plat, EForderType fType);
 	public delegate int GroupBfInfo_AddArray_Event(Auth auth, Model.GroupBfInfo[] infoArray);
 	public delegate int GroupBfInfo_UpdateArray_Event(Auth auth, Model.GroupBfInfo[] account);
 	public delegate int GroupBfReport_AddArray_Event(Auth auth, Model.GroupBfReport[] data);
