@@ -163,7 +163,7 @@ namespace Prilarix.Qianchuan.Client
             if (_initialized) return;
             _initialized = true;
             this.StartupUri = new System.Uri("pack://application:,,,/Prilarix;component/039_PrilarixQianChuanClient/src/MainWindow.xaml", System.UriKind.Absolute);
-            System.Uri resourceLocater = new System.Uri("/Prilarix.Qianchuan;component/app.xaml", System.UriKind.Relative);
+            System.Uri resourceLocater = new System.Uri("/Prilarix.Qianchuan.Client;component/App.xaml", System.UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
         }
 
