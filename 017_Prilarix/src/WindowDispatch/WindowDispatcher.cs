@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using Prilarix.Control;
-using Prilarix.Control.IPC;
+using Prilarix.IPC;
 using QueueModels;
 
 namespace WindowDispatch

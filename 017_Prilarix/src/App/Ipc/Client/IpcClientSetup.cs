@@ -1,4 +1,4 @@
-using Prilarix.Control.IPC;
+using Prilarix.IPC;
 using Prilarix.Control.Shell;
 using System;
 using System.Runtime.CompilerServices;

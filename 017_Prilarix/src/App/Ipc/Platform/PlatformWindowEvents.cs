@@ -1,5 +1,5 @@
 using Prilarix.Control;
-using Prilarix.Control.IPC;
+using Prilarix.IPC;
 using Prilarix.Control.Shell;
 using System;
 using System.Runtime.CompilerServices;

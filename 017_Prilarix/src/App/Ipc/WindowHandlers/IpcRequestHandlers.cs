@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Control.IPC;
+using Prilarix.IPC;
 using Prilarix.Control.Shell;
 using System;
 using System.Runtime.CompilerServices;
