@@ -54,14 +54,14 @@ namespace WindowDispatch
                 DoEventHelper.DoEvent();
                 // Runs on the UI thread at Send priority with a 3000 ms limit; the window handle
                 // and main window are only touched there.
-                InvokeHelper.Invoke(null, () =>
+                Dispatching.DispatcherInvoker.Invoke(null, () =>
                 {
-                    Prilarix.Control.Shell.PopupWindowManager.GDTdip4iNK3();
+                    Prilarix.ClientShell.V3.PopupWindowManager.RaiseActivated();
                     // A zero handle means no native window yet, so only the popup call and redraw
                     // run.
-                    if (Config.SelfHandle != System.IntPtr.Zero)
+                    if (Prilarix.ClientShell.V3.Config.GetMainWindowHandle() != System.IntPtr.Zero)
                     {
-                        InteropMethods.ShowWindow(Config.SelfHandle, 5); // SW_SHOW
+                        Prilarix.ClientShell.V3.WindowNative.ShowWindow(Prilarix.ClientShell.V3.Config.GetMainWindowHandle(), 5); // SW_SHOW
                     }
                     System.Windows.Application.Current.MainWindow.InvalidateVisual();
                 }, System.Windows.Threading.DispatcherPriority.Send, Strings.StringTable.oAjdP294dhP(258182), 3000);
@@ -77,15 +77,15 @@ namespace WindowDispatch
             try
             {
                 DoEventHelper.DoEvent();
-                InvokeHelper.Invoke(null, () =>
+                Dispatching.DispatcherInvoker.Invoke(null, () =>
                 {
                     // Popups are closed before the window is hidden, and memory is reduced last,
                     // after the window is hidden and redrawn.
-                    Prilarix.Control.Shell.PopupWindowManager.PAYdi3xtv4w();
-                    Prilarix.Control.Shell.PopupWindowManager.PopupClose();
-                    if (Prilarix.Control.Config.SelfHandle != System.IntPtr.Zero)
+                    Prilarix.ClientShell.V3.PopupWindowManager.RaiseHideEvent();
+                    Prilarix.ClientShell.V3.PopupWindowManager.PopupClose();
+                    if (Prilarix.ClientShell.V3.Config.GetMainWindowHandle() != System.IntPtr.Zero)
                     {
-                        Prilarix.Control.InteropMethods.ShowWindow(Prilarix.Control.Config.SelfHandle, 0); // SW_HIDE
+                        Prilarix.ClientShell.V3.WindowNative.ShowWindow(Prilarix.ClientShell.V3.Config.GetMainWindowHandle(), 0); // SW_HIDE
                     }
                     System.Windows.Application.Current.MainWindow.InvalidateVisual();
                     Prilarix.Control.MemoryHelper.ReduceMemory();

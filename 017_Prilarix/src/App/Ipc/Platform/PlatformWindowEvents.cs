@@ -1,4 +1,5 @@
 using Prilarix.Control;
+using PopupWindowManager = Prilarix.ClientShell.V3.PopupWindowManager;
 using Prilarix.IPC;
 using Prilarix.Control.Shell;
 using System;
@@ -19,7 +20,7 @@ namespace App.Ipc.Platform
             {
                 return;
             }
-            PopupWindowManager.Activate();
+            PopupWindowManager.NotifyIpcActivated();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -29,7 +30,7 @@ namespace App.Ipc.Platform
             {
                 return;
             }
-            PopupWindowManager.AddShowHandler(A_0);
+            PopupWindowManager.AddActivatedHandler(A_0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -51,7 +52,7 @@ namespace App.Ipc.Platform
             {
                 return;
             }
-            PopupWindowManager.RemoveShowHandler(A_0);
+            PopupWindowManager.RemoveActivatedHandler(A_0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -94,7 +95,7 @@ namespace App.Ipc.Platform
             {
                 return true;
             }
-            return PopupWindowManager.IsHidden();
+            return PopupWindowManager.GetIsClosing();
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
+using Prilarix.ClientShell.V3;
 using Prilarix.IPC;
 using Prilarix.Control.Shell;
 using System;
@@ -10,6 +11,7 @@ using System.Windows.Threading;
 using Logging;
 using Strings;
 using WindowDispatch;
+using Dispatching;
 
 namespace App.Ipc.WindowHandlers
 {
@@ -31,7 +33,7 @@ namespace App.Ipc.WindowHandlers
                 }
                 // Queued with BeginInvoke at Send priority, so the messaging thread never waits on
                 // the UI and the move runs ahead of other queued UI work.
-                InvokeHelper.BeginInvoke(null, delegate ()
+                DispatcherInvoker.BeginInvoke(null, delegate ()
                 {
                     // Left and Top are set before Width and Height, so a move plus resize ends at
                     // the requested bounds; there is no range check, so out-of-screen or zero
@@ -81,7 +83,7 @@ namespace App.Ipc.WindowHandlers
             {
                 // The int state is cast straight to WindowState with no range check; an undefined
                 // value is passed through as is.
-                PlatformWinManager.ChangeState((WindowState)Arg.State);
+                PlatformWinManager.SetWindowState((WindowState)Arg.State);
             }
             catch (Exception ex)
             {
@@ -99,7 +101,7 @@ namespace App.Ipc.WindowHandlers
                 IntPtr _Handle = IntPtr.Zero;
                 // Synchronous Invoke with a 2000 ms limit, because the handle has to be read on
                 // the UI thread before the reply is built.
-                InvokeHelper.Invoke(null, delegate ()
+                DispatcherInvoker.Invoke(null, delegate ()
                 {
                     if (Application.Current != null && Application.Current.MainWindow != null)
                     {
@@ -135,7 +137,7 @@ namespace App.Ipc.WindowHandlers
                 // while the popup closes on the UI thread within 3000 ms.
                 ThreadHelper.Pool(delegate ()
                 {
-                    InvokeHelper.Invoke(null, delegate ()
+                    DispatcherInvoker.Invoke(null, delegate ()
                     {
                         PopupWindowManager.PopupClose();
                     }, DispatcherPriority.Send, Strings.StringTable.Get(258490), 3000);

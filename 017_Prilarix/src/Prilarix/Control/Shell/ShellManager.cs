@@ -36,7 +36,7 @@ namespace Prilarix.Control.Shell
             {
                 // Any exception from registering or connecting is logged and turned into false,
                 // not rethrown.
-                Logging.LogRegistry.TertiaryLog.Error(Strings.StringTable.GetText(258666), e);
+                global::Logging.LogRegistry.TertiaryLog.Error(Strings.StringTable.GetText(258666), e);
                 return false;
             }
         }
@@ -51,11 +51,11 @@ namespace Prilarix.Control.Shell
             {
                 if (string.IsNullOrEmpty(aDesc))
                 {
-                    Logging.LogRegistry.TertiaryLog.Error(Strings.StringTable.GetText(258678) + aCode.ToString());
+                    global::Logging.LogRegistry.TertiaryLog.Error(Strings.StringTable.GetText(258678) + aCode.ToString());
                 }
                 else
                 {
-                    Logging.LogRegistry.TertiaryLog.Error(string.Format(Strings.StringTable.GetText(258706), aCode.ToString(), aDesc));
+                    global::Logging.LogRegistry.TertiaryLog.Error(string.Format(Strings.StringTable.GetText(258706), aCode.ToString(), aDesc));
                 }
             }
             
