@@ -1,3 +1,4 @@
+using EGroupStatus = QuaveNor.Feed.Kuaishou.EGroupStatus;
 using System;
 using Prilarix.Common;
 using static QuaveNor.Kuaishou.API.UnitService;

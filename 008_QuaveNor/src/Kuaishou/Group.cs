@@ -1,3 +1,4 @@
+using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
 using QuaveNor.Kuaishou.API;
 using QuaveNor.Model;
 using QuaveNor.Kuaishou.Model;

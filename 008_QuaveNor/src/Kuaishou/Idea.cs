@@ -1,3 +1,4 @@
+using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;

@@ -1,3 +1,5 @@
+using EGroupStatus = QuaveNor.Feed.Kuaishou.EGroupStatus;
+using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
 namespace QuaveNor.Kuaishou
 {
     /// <summary>

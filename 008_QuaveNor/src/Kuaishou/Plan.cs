@@ -1,3 +1,4 @@
+using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;

@@ -1,3 +1,4 @@
+using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
 using QuaveNor.Kuaishou;
 using QuaveNor.Kuaishou.Model;
 using System;

@@ -1,3 +1,4 @@
+using EGroupStatus = QuaveNor.Feed.Kuaishou.EGroupStatus;
 namespace QuaveNor.Model
 {
     using System;

@@ -1,3 +1,4 @@
+using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
 using System;
 using QuaveNor.Kuaishou;
 using QuaveNor.Model;

@@ -1,0 +1,13 @@
+namespace QuaveNor.Kuaishou
+{
+    /// <summary>
+    /// Written from its callers (KuaishouEnumExtensions and the Kuaishou models): only the members they use, in their order.
+    /// </summary>
+    public enum EVideoSource
+    {
+        SelfUpload,
+        OpenEye,
+        SuZao,
+        GatheringStarsVideo,
+    }
+}
