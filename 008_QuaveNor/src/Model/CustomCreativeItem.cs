@@ -1,3 +1,4 @@
+using QuaveNor.Toutiao;
 using System.Collections.Generic;
 
 namespace QuaveNor.Model

@@ -1,3 +1,4 @@
+using EAppPlatform = QuaveNor.Lanmenia.EAppPlatform;
 using QuaveNor.Toutiao;
 using System;
 using System.Collections.Generic;

@@ -1,0 +1,9 @@
+namespace QuaveNor.Toutiao
+{
+    /// <summary>
+    /// Written from its callers (the enum extensions and the models): only the members they use, in the order the extensions list them.
+    /// </summary>
+    public enum EAdOptStatus
+    {
+    }
+}
