@@ -1,3 +1,4 @@
+using DataType = QuaveNor.Toutiao.ETouTiao.Dmp.DataType;
 using System.Collections.Generic;
 using QuaveNor.Toutiao;
 

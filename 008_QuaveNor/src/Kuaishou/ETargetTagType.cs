@@ -1,0 +1,13 @@
+namespace QuaveNor.Kuaishou
+{
+    /// <summary>
+    /// Written from its callers (the enum extensions and the models): only the members they use, in the order the extensions list them.
+    /// </summary>
+    public enum ETargetTagType
+    {
+        APP_INTEREST,
+        BUSINESS_INTEREST,
+        FANS_STAR,
+        INTEREST_VIDEO,
+    }
+}
