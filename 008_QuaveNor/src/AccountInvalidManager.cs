@@ -12,7 +12,7 @@ namespace QuaveNor
         /// </summary>
         private static System.Collections.Concurrent.ConcurrentDictionary<int , System.Collections.Concurrent.ConcurrentDictionary<long , bool>> _accountPlatStatusCache = new System.Collections.Concurrent.ConcurrentDictionary<int, System.Collections.Concurrent.ConcurrentDictionary<long, bool>>();
 
-        private static readonly QuaveNor.Ellanix.XiaoluClient _xiaulu = new QuaveNor.Ellanix.XiaoluClient();
+        private static readonly QuaveNor.Ellanix.AccService _xiaulu = new QuaveNor.Ellanix.AccService();
 
 
 
@@ -463,18 +463,18 @@ namespace QuaveNor
         /// <param name="a"></param>
         internal static bool tryFreshQH360Token(LoginInfo a)
         {
-            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.XiaoluClient.AccTokenDJResponse> fr;
+            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.AccService.AccTokenDJResponse> fr;
             // Role 1 uses the manager token request; every other role uses the per-account
             // request.
             if (a.AccRole == 1)
-                fr = _xiaulu.GetQH360ManagerToken(a.AccountId);
+                fr = _xiaulu.GetTokenDianjingAgent(a.AccountId);
             else
-                fr = _xiaulu.GetQH360Token(a.AccountId);
+                fr = _xiaulu.GetTokenDianjing(a.AccountId);
             // The refresh succeeds only when status is 0 and the body is not null. Otherwise the
             // stored token is left unchanged.
-            if (fr.status == 0 && fr.body != null)
+            if (fr.status == 0 && fr.Body != null)
             {
-                a.Token = fr.body.at;
+                a.Token = fr.Body.AccessToken;
                 DataManager.Methods.ResetAccountToken(a);
                 return true;
             }
@@ -487,19 +487,19 @@ namespace QuaveNor
             // made.
             if (string.IsNullOrEmpty(lInfo.AppKey))
                 lInfo.AppKey = QuaveNor.Velsalix.Config.DefaultClient.ClientTag;
-            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.XiaoluClient.AccTokenSMResponse> fr;
+            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.AccService.AccTokenSMResponse> fr;
             // With a parent id, the token is requested for the agent by app key and a hashed
             // parent name. Without one, it is requested per account.
             if (lInfo.ParId > 0)
-                fr = _xiaulu.GetVelsalixAgentToken(lInfo.AppKey, Prilarix.Common.MyMD5.Encrypt16(lInfo.ParName));
+                fr = _xiaulu.GetTokenVelsalixAgent(lInfo.AppKey, Prilarix.Common.MyMD5.Encrypt16(lInfo.ParName));
             else
-                fr = _xiaulu.GetVelsalixToken(lInfo.AccountId, lInfo.AppKey);
-            if (fr.status == 0 && fr.body != null)
+                fr = _xiaulu.GetTokenVelsalix(lInfo.AccountId, lInfo.AppKey);
+            if (fr.status == 0 && fr.Body != null)
             {
-                lInfo.Token = fr.body.at;
+                lInfo.Token = fr.Body.AccessToken;
                 // The service also returns an app key, and it replaces the local one before
                 // saving.
-                lInfo.AppKey = fr.body.ak;
+                lInfo.AppKey = fr.Body.AccessKey;
                 DataManager.Methods.ResetAccountToken(lInfo);
                 return true;
             }
@@ -509,10 +509,10 @@ namespace QuaveNor
         internal static bool tryFreshKuaishouToken(LoginInfo lInfo)
         {
             // The second argument is passed as 0, as in the Toutiao and Tencent requests.
-            var fr = _xiaulu.GetKuaishouToken(lInfo.AccountId, 0);
-            if (fr.status == 0 && fr.body != null)
+            var fr = _xiaulu.GetTokenKuaiShou(lInfo.AccountId, 0);
+            if (fr.status == 0 && fr.Body != null)
             {
-                lInfo.Token = fr.body.at;
+                lInfo.Token = fr.Body.AccessToken;
                 DataManager.Methods.ResetAccountToken(lInfo);
                 return true;
             }
@@ -521,16 +521,16 @@ namespace QuaveNor
 
         internal static bool tryFreshToutiaoToken(LoginInfo a)
         {
-            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.XiaoluClient.TouTiaoTokenRsp> fr;
+            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.AccService.AccTokenTouTiaoResponse> fr;
             // A positive ParId requests the agent token for the parent. Otherwise the token is
             // requested for the account itself.
             if (a.ParId > 0)
-                fr = _xiaulu.GetToutiaoAgentToken(a.ParId, 0);
+                fr = _xiaulu.GetTokenTouTiaoAgent(a.ParId, 0);
             else
-                fr = _xiaulu.GetToutiaoToken(a.AccountId, 0);
-            if (fr.status == 0 && fr.body != null)
+                fr = _xiaulu.GetTokenTouTiao(a.AccountId, 0);
+            if (fr.status == 0 && fr.Body != null)
             {
-                a.Token = fr.body.at;
+                a.Token = fr.Body.AccessToken;
                 DataManager.Methods.ResetAccountToken(a);
                 return true;
             }
@@ -539,14 +539,14 @@ namespace QuaveNor
 
         internal static bool tryFreshTencentToken(LoginInfo a)
         {
-            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.XiaoluClient.TencentTokenRsp> fr;
+            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.AccService.AccTokenTencentResponse> fr;
             if (a.ParId > 0)
-                fr = _xiaulu.GetTencentAgentToken(a.ParId, 0);
+                fr = _xiaulu.GetTokenTencentAgent(a.ParId, 0);
             else
-                fr = _xiaulu.GetTencentToken(a.AccountId, 0);
-            if (fr.status == 0 && fr.body != null)
+                fr = _xiaulu.GetTokenTencent(a.AccountId, 0);
+            if (fr.status == 0 && fr.Body != null)
             {
-                a.Token = fr.body.at;
+                a.Token = fr.Body.AccessToken;
                 DataManager.Methods.ResetAccountToken(a);
                 return true;
             }
@@ -559,17 +559,17 @@ namespace QuaveNor
             // shown sends AppKey, but the fallback value is still saved along with the token.
             if (string.IsNullOrEmpty(lInfo.AppKey))
                 lInfo.AppKey = QuaveNor.Velsalix.Config.DefaultClient.ClientTag;
-            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.XiaoluClient.AccTokenHC> fr;
+            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.AccService.AccTokenHCResponse> fr;
             // A positive ParId requests the agent token for the parent. Otherwise the token is
             // requested for the account itself.
             if (lInfo.ParId > 0)
-                fr = _xiaulu.GetHuichuanAgentToken(new QuaveNor.Ellanix.XiaoluClient.GetTokenHCA { Parid = lInfo.ParId });
+                fr = _xiaulu.GetTokenHuiChuanAgent(new QuaveNor.Ellanix.AccService.GetTokenHCA { Parid = lInfo.ParId });
             else
-                fr = _xiaulu.GetHuichuanToken(new QuaveNor.Ellanix.XiaoluClient.GetTokenHC { accid = lInfo.AccountId });
-            if (fr.status == 0 && fr.body != null)
+                fr = _xiaulu.GetTokenHuiChuan(new QuaveNor.Ellanix.AccService.GetTokenHC { accid = lInfo.AccountId });
+            if (fr.status == 0 && fr.Body != null)
             {
                 // The login info passed in is updated in place before it is saved.
-                lInfo.Token = fr.body.at;
+                lInfo.Token = fr.Body.AccessToken;
                 DataManager.Methods.ResetAccountToken(lInfo);
                 return true;
             }
