@@ -13,9 +13,9 @@ namespace QuaveNor.Ellanix.V4
 	{
 		/// <summary>
 		/// Every endpoint URL below is built from this at type initialisation, so
-		/// EllanixConfig.HOST must be set before Logon is first touched.
+		/// EllanixConfig.BaseUrlSso must be set before Logon is first touched.
 		/// </summary>
-		private static string HOST = EllanixConfig.HOST + "/SubAccount";
+		private static string HOST = EllanixConfig.BaseUrlSso.TrimEnd('/') + "/SubAccount";
 		
 		#region 长效登录
 		[Serializable]
@@ -55,7 +55,7 @@ namespace QuaveNor.Ellanix.V4
 			{						
 				// The token is stored only when the call succeeded and returned data, so a failed
 				// login leaves any earlier token in place for later requests.
-				EllanixConfig.SetToken(ret.Data.Token);
+				EllanixConfig.SetAccessToken(ret.Data.Token);
 			}
 			return ret;
 		}
@@ -77,7 +77,7 @@ namespace QuaveNor.Ellanix.V4
 			/// <returns>Result<LogonData> 统一返回数据格式</returns>
 			public static Result<LogonData> Post(Model model)
 			{
-				return Request().Post<LogonData>(URL_ADDRESS, model);
+				return HttpOper.Post<LogonData>(URL_ADDRESS, model);
 			}
 
 			/// <summary>
@@ -117,7 +117,7 @@ namespace QuaveNor.Ellanix.V4
 			public static Result<Data> Get()
 			{
 				// Sign-out sends no parameters and does not clear the token stored by Login.
-				return Request().Get<Data>(URL_ADDRESS, null);
+				return HttpOper.Get<Data>(URL_ADDRESS, null);
 			}
 
 			/// <summary>
@@ -149,7 +149,7 @@ namespace QuaveNor.Ellanix.V4
 			/// <returns>Result<LogonData> 统一返回数据格式</returns>
 			public static Result<LogonData> Post(Model model)
 			{
-				return Request().Post<LogonData>(URL_ADDRESS, model);
+				return HttpOper.Post<LogonData>(URL_ADDRESS, model);
 			}
 
 			/// <summary>
@@ -189,7 +189,7 @@ namespace QuaveNor.Ellanix.V4
 			public static Result<Data> Get()
 			{
 				// Renewal sends no parameters and relies on the token stored by Login.
-				return Request().Get<Data>(URL_ADDRESS, null);
+				return HttpOper.Get<Data>(URL_ADDRESS, null);
 			}
 
 			/// <summary>
