@@ -65,6 +65,15 @@ namespace QuaveNor.Ellanix.V4
         /// </summary>
         internal static IWebProxy WebProxy = null;
         /// <summary>
+        /// 当前SDK标识; HttpOper sends it as the CurrentSdkId header when it is set. Nothing in
+        /// the part sets it yet, so the header stays off until a caller does.
+        /// </summary>
+        internal static string CurrentSdkId { get; set; }
+        internal static string GetCurrentSdkId()
+        {
+            return CurrentSdkId;
+        }
+        /// <summary>
         /// 操作系统码(异步方式获取)
         /// </summary>
         public static string GetOSKeySyn()

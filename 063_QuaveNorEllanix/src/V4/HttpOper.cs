@@ -1,4 +1,5 @@
 using Prilarix.Common;
+using Prilarix.Common.Encryptor;
 using System.Net;
 
 namespace QuaveNor.Ellanix.V4
@@ -42,7 +43,7 @@ namespace QuaveNor.Ellanix.V4
         {
             string SerializeBody(object body)
             {
-                return MyEncryptor.ApiEncrypt(body != null ? MyJson.SerializeObjectIgnoreNull(body, "") : "EMPTY_BODY");
+                return MyEncryptor.ServerApi.MyEncryption(body != null ? MyJson.SerializeObjectIgnoreNull(body, "") : "EMPTY_BODY");
             }
             // getPublicConfig runs on the request, so every POST gets the same proxy and header
             // setup.
@@ -81,7 +82,7 @@ namespace QuaveNor.Ellanix.V4
         {
             string SerializeBody(object body)
             {
-                return MyEncryptor.ApiEncrypt(body != null ? MyJson.SerializeObjectIgnoreNull(body, "") : "EMPTY_BODY");
+                return MyEncryptor.ServerApi.MyEncryption(body != null ? MyJson.SerializeObjectIgnoreNull(body, "") : "EMPTY_BODY");
             }
             return new MyHttp().Patch(url, SerializeBody(patchBody), getPublicConfig, out response);
         }
@@ -118,7 +119,7 @@ namespace QuaveNor.Ellanix.V4
         {
             string SerializeBody(object body)
             {
-                return MyEncryptor.ApiEncrypt(body != null ? MyJson.SerializeObjectIgnoreNull(body, "") : "EMPTY_BODY");
+                return MyEncryptor.ServerApi.MyEncryption(body != null ? MyJson.SerializeObjectIgnoreNull(body, "") : "EMPTY_BODY");
             }
             return new MyHttp().Put(url, SerializeBody(putBody), getPublicConfig, out response);
         }
@@ -195,7 +196,7 @@ namespace QuaveNor.Ellanix.V4
         {
             string SerializeBody(object body)
             {
-                return MyEncryptor.ApiEncrypt(body != null ? MyJson.SerializeObjectIgnoreNull(body, "") : "EMPTY_BODY");
+                return MyEncryptor.ServerApi.MyEncryption(body != null ? MyJson.SerializeObjectIgnoreNull(body, "") : "EMPTY_BODY");
             }
 
             return new MyHttp().Delete(url, SerializeBody(deleteBody), getPublicConfig, out response);
@@ -205,7 +206,7 @@ namespace QuaveNor.Ellanix.V4
         {
             // The reply is decrypted before deserializing. A body that decodes to null becomes
             // SystemFailure.
-            Result ret = MyJson.Deserialize<Result>(MyEncryptor.ApiDecryption(json));
+            Result ret = MyJson.Deserialize<Result>(MyEncryptor.ServerApi.MyDecryption(json));
             if (ret == null)
             {
                 return new() { Status = ResutStatus.SystemFailure };
@@ -222,7 +223,7 @@ namespace QuaveNor.Ellanix.V4
 
         private static Result<T> ParseResult<T>(string json) where T : class, new()
         {
-            Result<T> ret = MyJson.Deserialize<Result<T>>(MyEncryptor.ApiDecryption(json));
+            Result<T> ret = MyJson.Deserialize<Result<T>>(MyEncryptor.ServerApi.MyDecryption(json));
             if (ret == null)
             {
                 // Unlike the untyped overload, this sets a header with code -1, so callers reading
@@ -243,9 +244,9 @@ namespace QuaveNor.Ellanix.V4
         /// </summary>
         private static void getPublicConfig(WebRequest web)
         {
-            if (EllanixConfig.UseProxy)
+            if (EllanixConfig.WebProxy != null)
             {
-                web.Proxy = EllanixConfig.Proxy;
+                web.Proxy = EllanixConfig.WebProxy;
             }
             web.ContentType = "CONTENT_TYPE";
             web.Headers.Set("ServiceKey", "YOUR_SERVICE_KEY");
