@@ -5,66 +5,9 @@ using System.Runtime.CompilerServices;
 
 namespace QuaveNor
 {
-    public static class Extensions
+    public static partial class Extensions
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string Reverse(this string data)
-        {
-            // A null or empty string comes back unchanged rather than as an empty string.
-            // Otherwise the UTF-16 chars are reversed one by one, so "abc" becomes "cba".
-            if (string.IsNullOrEmpty(data))
-                return data;
-            else
-                return string.Join("", Enumerable.Reverse(data));
-        }
-
-        /// <summary>
-        /// Lazily concatenates the two sequences. A null on either side counts as empty, and
-        /// neither sequence is read until the result is enumerated.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static IEnumerable<TI> Merge<TI>(this IEnumerable<TI> datas, IEnumerable<TI> adatas)
-        {
-            if (datas != null)
-                foreach (TI data in datas)
-                    yield return data;
-            if (adatas != null)
-                foreach (TI data in adatas)
-                    yield return data;
-        }
-
-        /// <summary>
-        /// Deferred projection that passes a zero-based position with each item: the first item
-        /// gets 0 and the third gets 2. A null source yields nothing.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static IEnumerable<TR> Select<TI, TR>(this IEnumerable<TI> datas, Func<int, TI, TR> func)
-        {
-            if (datas != null)
-            {
-                // The counter lives in the iterator, so each new enumeration of the result starts
-                // again at 0.
-                int i = 0;
-                foreach (TI data in datas)
-                {
-                    yield return func(i++, data);
-                }
-            }
-        }
-
-        /// <summary>
-        /// Returns the first match. With no match or a null source it returns default(TI), which
-        /// can't be told apart from a matching element that equals the default.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static TI Find<TI>(this IEnumerable<TI> datas, Func<TI, bool> func)
-        {
-            if (datas != null)
-                foreach (TI data in datas)
-                    if (func(data))
-                        return data;
-            return default(TI);
-        }
+        // Reverse, Merge, Select<TI, TR> and Find stand in the other piece of this class, 008 Extensions.cs.
 
         /// <summary>
         /// Deferred filter, so the predicate runs only when the result is enumerated. A null source

@@ -15,9 +15,8 @@ namespace UtHml5yCOn7V4y3Qur {
         /// loaded. NoInlining stops the JIT from folding a getter into its callers, so each
         /// property stays a separate call.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string ActiveCompanyIdMustBeSet {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // RvdtFkO0GlJ is passed as the CultureInfo argument of GetString. When it is null,
                 // ResourceManager uses the current UI culture of the calling thread, so two
                 // threads with different cultures can get different text from the same property.
@@ -28,9 +27,8 @@ namespace UtHml5yCOn7V4y3Qur {
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string ActiveCompanyMustBeSet {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // The integer is the only thing that tells one entry from another. If a getter is
                 // copied as a new property and the integer is left unchanged, both properties end
                 // up reading the key that number produces.
@@ -38,25 +36,22 @@ namespace UtHml5yCOn7V4y3Qur {
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string ActiveCompanyRequired {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // ActiveCompanyIdMustBeSet, ActiveCompanyMustBeSet and ActiveCompanyRequired use
                 // three different integers. Their texts are kept apart in every culture.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89762), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string AddRequest {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89778), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string AllValueLOwerThanOrEqual100 {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // The limits 100, 0 and 15 in these names appear only in the property names and,
                 // at most, in the message text. This class tests no value against them. Changing a
                 // limit elsewhere means changing the matching text too.
@@ -64,30 +59,26 @@ namespace UtHml5yCOn7V4y3Qur {
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string AllValueLOwerThanOrEqual0 {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89810), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string AllValueGreaterThanOrEqual0 {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89826), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string AllValueLOwerThanOrEqual15 {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89842), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string AllValueGreaterThanOrEqualMinimum {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // The text is returned exactly as read. If it holds a placeholder for the minimum,
                 // nothing here fills it in; that is left to the caller. No value is compared with
                 // any minimum in this class.
@@ -95,62 +86,54 @@ namespace UtHml5yCOn7V4y3Qur {
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string AllValueLOwerThanOrEqualMaximum {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // As with the minimum entry, no maximum is applied or checked here. Any
                 // placeholder in the text stays unfilled until the caller formats it.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89874), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string AllValuesMustBeSet {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89890), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string ApiKeyNotMatch {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // ApiKeyNotMatch and ApiKeyRequired return message text only. No key value is read
                 // or compared in this class.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89906), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string ApiKeyRequired {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89922), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string ArgumentCannotBeNull {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89938), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string BoxIdAlreadyExists {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89954), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string BoxIdCannotBeNullOrEmpty {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(89970), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string BoxIdCannotExceedMaximumLength {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // No maximum length is defined or enforced here. The same holds for the DealId,
                 // JobNumber, MaterialId, MaterialPriceCode and MaterialProductionVolume length
                 // entries, which only return text.
@@ -158,41 +141,36 @@ namespace UtHml5yCOn7V4y3Qur {
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string DealIdAlreadyExists {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // DealIdAlreadyExists and JobNumberAlreadyUsed only return text. Whether an
                 // identifier is already taken is not checked in this class.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90002), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string DealIdCannotBeNullOrEmpty {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90018), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string DealIdCannotExceedMaximumLength {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90034), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string DuplicateBoxIdForDeal {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // DuplicateBoxIdForDeal and BoxIdAlreadyExists read separate keys. Callers pick
                 // the wording; nothing here decides which condition applies.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90050), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string EmailCannotBeNillOrEmpty {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // The resource key comes only from the integer handed to EnumHelper.m3rt5wNHPKb,
                 // not from the property name. Renaming EmailCannotBeNillOrEmpty, or any other
                 // property here, changes its callers but leaves the resource entry it reads
@@ -201,372 +179,322 @@ namespace UtHml5yCOn7V4y3Qur {
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string EmailMustBeFiveOrMoreCharacterLong {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90082), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string EmailMustBeValidAsPerRegex {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // No regular expression is held or applied here. This entry returns only the
                 // message text.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90098), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string EmailRequired {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90114), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string FletBoxingJsonRequired {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90130), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string CannotUpdateDifferentDeal {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90146), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string FletBoxingJsonRequired1 {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // FletBoxingJsonRequired1 reads a different key from FletBoxingJsonRequired. The
                 // two texts are separate entries, and editing one does not change the other.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90162), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string Fletbxing_IdRequired {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90178), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string FletBoxingJsonIdMustBeSet {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90194), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string FletCannotBeNull {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90210), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string FletCannotBeExceed7KBInSize {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // The 7KB figure exists only in the property name. No size is measured in this
                 // class.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90226), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string I3dvFileRequired {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90242), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string I3mvFileRequired {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90258), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string I3xzFileRequired {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90274), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string IdRequired {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90290), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string InvalidEmailOrPassword {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // InvalidEmailOrPassword returns text only. No credentials are handled or compared
                 // here.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90306), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string JobNumberAlreadyUsed {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90322), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string JobNumberCannotBeNullOrEmpty {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90338), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string JobNumberCannotExceedMaximumLength {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90354), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string QuaveNorWikiUrl {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // QuaveNorWikiUrl is read through the same culture argument as the messages, so a
                 // localized resource set can return a different value for it.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90370), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string LengthRequired {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90386), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string LengthMoreThanZero {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90402), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string LOrWArrayLengthMustBeSet {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90418), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MaterialIdCannotBeNullOrEmpty {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90434), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MaterialIdCannotExceedMaximumLength {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90450), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MaterialNotDefinedInCurrentCompany {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // MaterialNotDefinedInCurrentCompany does not look up any company or material. It
                 // only returns the localized text for that case.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90466), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MaterialPriceCodeCannotBeNullOrEmpty {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90482), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MaterialPriceCodeCannotExceedMaximumLength {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90498), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MaterialProductionVolumeCannotBeNullOrEmpty {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90514), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MaterialProductionVolumeCannotExceedMaximumLength {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90530), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MaterialProductionVolumeDefinedValue {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90546), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MaterialProductionVolumeLength {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90562), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MaterialRequired {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90578), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MoreThanZero {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90594), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MoreThanZeroOrNull {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90610), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MoreThanZeroCharacter {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90626), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MoreThanZeroOrNull1 {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // MoreThanZeroOrNull1 is a separate entry from MoreThanZeroOrNull, with its own
                 // integer and its own text in each culture.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90642), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MustBePositive {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90658), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MustBeAlphaOrNumeric {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90674), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MustBePositiveOrNull {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90690), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MustBeAlphaOrNumericOrNull {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90706), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MustBeAlphaOrNumericOrEmpty {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // The OrNull and OrEmpty variants differ only in the key they read. No null or
                 // empty input is tested in this class.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90722), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MustBeAFloatMoreThanZeroCharacter {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90738), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MustBeAFloatWithZeroCharacter {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90754), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MustBeAStringWithZeroCharacter {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90770), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MustBeAWholeNumber {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90786), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MustBeANumber {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90802), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string MustBeInteger {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // MustBeAWholeNumber, MustBeANumber and MustBeInteger are three separate entries.
                 // No parsing or number check happens here.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90818), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string NameCannotBeNullOrEmpty {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90834), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string NameCannotBeNullOrEmpty1 {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // NameCannotBeNullOrEmpty1 and NameCannotBeNullOrEmpty are distinct entries. A
                 // caller that needs a given wording must pick the matching property.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90850), RvdtFkO0GlJ);
             }
         }
         
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string NameCannotBeMoreThanPmax_name_cch {
-            get {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
                 // The limit named in NameCannotBeMoreThanPmax_name_cch is not supplied here. Any
                 // placeholder in the text is returned unfilled.
                 return ResourceManager.GetString(EnumHelper.m3rt5wNHPKb(90866), RvdtFkO0GlJ);

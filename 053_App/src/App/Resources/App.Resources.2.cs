@@ -8,7 +8,7 @@ namespace App.Resources {
     // avec l'option /str ou régénérez votre projet VS.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class LocalizedStrings {
+    internal partial class LocalizedStrings {
         
         /// <summary>
         /// This is created on the first read of Manager and then kept for the life of the process.

@@ -3,8 +3,6 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 namespace App.Resources
 {
-	[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
-	[DebuggerNonUserCode]
 	internal partial class LocalizedStrings
 	{
 		[SpecialName]
