@@ -1,4 +1,3 @@
-using Privonex.MainSDK.V2.Api;
 using LoggingCore;
 using LoggingSetup;
 using Newtonsoft.Json;

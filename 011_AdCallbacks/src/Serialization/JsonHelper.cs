@@ -9,7 +9,7 @@ namespace Serialization
     /// Converts objects to and from JSON; every failure is logged and turned into an empty string
     /// or default(T), so callers never see an exception.
     /// </summary>
-    internal class JsonHelper
+    internal static partial class JsonHelper
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string SerializeToJson(object obj)

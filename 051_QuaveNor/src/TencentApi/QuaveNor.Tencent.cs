@@ -153,14 +153,4 @@ namespace TencentApi
 	}
 }
 
-namespace Logging
-{
-	class LogHolder
-    {
-		static log4net.ILog cachedLog;
-		/// <summary>
-		/// The logger is fetched once when the class is first used and kept for later calls.
-		/// </summary>
-		internal static log4net.ILog Log = cachedLog ?? (cachedLog = Prilarix.Common.MyLogBase.GetILog(KeyLookup.i6TLIpmaFq(86), System.String.Empty));
-    }
-}
+// Logging.LogHolder of these calls: built from 001_QuaveNorTencent/src/Logging/LogHolder.cs (same Log member).

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Net;
 using Prilarix.Common.HttpRequest;
-using nmlhJ2HsY5WHRhNOwQ8;
 using System.Text;
 
 namespace App.Http
@@ -25,7 +24,7 @@ namespace App.Http
 
 		internal bool KeepAlive { get; set; }
 
-		internal RequestBody Body { get; set; }
+		internal RequestHead Body { get; set; }
 
 		internal WebHeaderCollection Headers { get; set; }
 
@@ -56,11 +55,11 @@ namespace App.Http
 		{
 			this.SecurityProtocol = SecurityProtocolType.Tls;
 			// Without a cookie argument, Init gets null and Cookies stays an empty collection.
-			this.Init(url, null, method, RequestBody.zrwoRPaRQP(), string.Empty);
+			this.Init(url, null, method, RequestHead.PCHeader, string.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal HttpRequestWrapper(string url, RequestMethod method, RequestBody body)
+		internal HttpRequestWrapper(string url, RequestMethod method, RequestHead body)
 		{
 			this.SecurityProtocol = SecurityProtocolType.Tls;
 			this.Init(url, null, method, body, string.Empty);
@@ -70,32 +69,32 @@ namespace App.Http
 		internal HttpRequestWrapper(string url, RequestMethod method, string bodyText)
 		{
 			this.SecurityProtocol = SecurityProtocolType.Tls;
-			this.Init(url, null, method, RequestBody.zrwoRPaRQP(), bodyText);
+			this.Init(url, null, method, RequestHead.PCHeader, bodyText);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal HttpRequestWrapper(string url, CookieCollection cookies, RequestMethod method)
 		{
 			this.SecurityProtocol = SecurityProtocolType.Tls;
-			this.Init(url, cookies, method, RequestBody.zrwoRPaRQP(), string.Empty);
+			this.Init(url, cookies, method, RequestHead.PCHeader, string.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal HttpRequestWrapper(string url, CookieCollection cookies, RequestMethod method, string bodyText)
 		{
 			this.SecurityProtocol = SecurityProtocolType.Tls;
-			this.Init(url, cookies, method, RequestBody.zrwoRPaRQP(), bodyText);
+			this.Init(url, cookies, method, RequestHead.PCHeader, bodyText);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal HttpRequestWrapper(string url, CookieCollection cookies, RequestMethod method, RequestBody body)
+		internal HttpRequestWrapper(string url, CookieCollection cookies, RequestMethod method, RequestHead body)
 		{
 			this.SecurityProtocol = SecurityProtocolType.Tls;
 			this.Init(url, cookies, method, body, string.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal HttpRequestWrapper(string url, CookieCollection cookies, RequestMethod method, RequestBody body, string bodyText)
+		internal HttpRequestWrapper(string url, CookieCollection cookies, RequestMethod method, RequestHead body, string bodyText)
 		{
 			this.SecurityProtocol = SecurityProtocolType.Tls;
 			this.Init(url, cookies, method, body, bodyText);
@@ -105,7 +104,7 @@ namespace App.Http
 		internal HttpRequestWrapper(string url, CookieCollection cookies, RequestMethod method, byte[] bodyBytes)
 		{
 			this.SecurityProtocol = SecurityProtocolType.Tls;
-			this.Init(url, cookies, method, RequestBody.zrwoRPaRQP(), string.Empty);
+			this.Init(url, cookies, method, RequestHead.PCHeader, string.Empty);
 			// Assigned after Init because Init does not touch BodyBytes. Constructors without a
 			// byte array leave it null.
 			this.BodyBytes = bodyBytes;
@@ -115,7 +114,7 @@ namespace App.Http
 		internal HttpRequestWrapper(string url, CookieCollection cookies, RequestMethod method, byte[] bodyBytes, string bodyText)
 		{
 			this.SecurityProtocol = SecurityProtocolType.Tls;
-			this.Init(url, cookies, method, RequestBody.zrwoRPaRQP(), bodyText);
+			this.Init(url, cookies, method, RequestHead.PCHeader, bodyText);
 			this.BodyBytes = bodyBytes;
 		}
 
@@ -127,12 +126,12 @@ namespace App.Http
 		internal HttpRequestWrapper(string url, CookieCollection cookies, RequestMethod method, string bodyText, byte[] bodyBytes)
 		{
 			this.SecurityProtocol = SecurityProtocolType.Tls;
-			this.Init(url, cookies, method, RequestBody.zrwoRPaRQP(), bodyText);
+			this.Init(url, cookies, method, RequestHead.PCHeader, bodyText);
 			this.BodyBytes = bodyBytes;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void Init(string url, CookieCollection cookies, RequestMethod method, RequestBody body, string bodyText)
+		private void Init(string url, CookieCollection cookies, RequestMethod method, RequestHead body, string bodyText)
 		{
 			// Requests default to HTTP 1.0 until a caller sets ProtocolVersion.
 			this.ProtocolVersion = HttpVersion.Version10;
