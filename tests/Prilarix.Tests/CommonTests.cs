@@ -130,5 +130,22 @@ namespace Prilarix.Tests
                 listener.Close();
             }
         }
+
+        // Keyed lists as the import and material code builds them (QuaveNor.Extensions): a repeated
+        // key keeps the last item (Replace, also passed as 覆盖), the first (Ignore) or fails (Throw);
+        // Exist answers whether any item matches, a null list giving false.
+        [Fact]
+        public void KeyedDictionaries_FollowTheReplaceMode()
+        {
+            var rows = new[] { new KeyValuePair<string, int>("a", 1), new KeyValuePair<string, int>("b", 2), new KeyValuePair<string, int>("a", 3) };
+
+            Assert.Equal(3, QuaveNor.Extensions.ToDictionary(rows, r => r.Key, QuaveNor.EReppaceMode.Replace)["a"].Value);
+            Assert.Equal(3, QuaveNor.Extensions.ToDictionary(rows, r => r.Key, QuaveNor.EReppaceMode.覆盖)["a"].Value);
+            Assert.Equal(1, QuaveNor.Extensions.ToDictionary(rows, r => r.Key, QuaveNor.EReppaceMode.Ignore)["a"].Value);
+            Assert.Throws<System.Exception>(() => QuaveNor.Extensions.ToDictionary(rows, r => r.Key, QuaveNor.EReppaceMode.Throw));
+
+            Assert.True(QuaveNor.Extensions.Exist(new List<int> { 5, 10009999 }, x => x == 10009999));
+            Assert.False(QuaveNor.Extensions.Exist((List<int>)null, x => x == 10009999));
+        }
     }
 }

@@ -103,7 +103,7 @@ namespace Prilarix.Tests
         }
 
         // The logging set-up as the logging parts use it: MyLogBase.GetILog takes its level from the
-        // program's settings (Logs.Level), else MyLogSetting.Level (WARN), and writes to
+        // program's settings (UserSetting.Level), else MyLogSetting.Level (INFO), and writes to
         // Logs/<name>/ beside the program; an error line is written, a debug line is not.
         [Fact]
         public void MyLogBase_WritesErrorLinesAtTheDefaultLevel()

@@ -3,7 +3,7 @@ namespace Logging
     using log4net;
     using Prilarix.Common;
 
-    internal class LogProvider
+    internal partial class LogProvider
     {
         // Fields
         internal static ILog ryat4FfLx;

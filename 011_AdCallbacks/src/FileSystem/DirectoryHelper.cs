@@ -92,7 +92,7 @@ namespace FileSystem
             {
                 // An error in any folder makes that folder, including everything below it, count
                 // as 0, so the total can be too low without any sign of it.
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("获取文件大小知道异常", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("获取文件大小知道异常", e);
                 return 0;
             }
         }

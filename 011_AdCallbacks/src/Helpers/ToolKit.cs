@@ -479,8 +479,8 @@ namespace Helpers
             {
                 second = "";
             }
-            string[] firstItems = ArrayHelpers.ArrayConverter.Qkg6IEj56<string[]>(first);
-            string[] secondItems = ArrayHelpers.ArrayConverter.Qkg6IEj56<string[]>(second);
+            string[] firstItems = Serialization.JsonHelper.DeserializeFromJson<string[]>(first);
+            string[] secondItems = Serialization.JsonHelper.DeserializeFromJson<string[]>(second);
             if ((firstItems == null) && (secondItems == null))
             {
                 return true;

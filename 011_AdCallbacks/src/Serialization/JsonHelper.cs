@@ -28,7 +28,7 @@ namespace Serialization
             {
                 // The log message calls obj.ToString() again; if that call threw in the first
                 // place, this throws again, outside the try.
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("序列化异常_源对象为==>" + (obj != null ? obj.ToString() : null) + "<===", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("序列化异常_源对象为==>" + (obj != null ? obj.ToString() : null) + "<===", e);
                 return string.Empty;
             }
 
@@ -52,11 +52,11 @@ namespace Serialization
 
                 // Properties whose value is null are left out of the output entirely instead of
                 // being written as "prop":null.
-                return JsonConvert.SerializeObject(obj, Formatting.None, setting);
+                return JsonConvert.SerializeObject(obj, Newtonsoft.Json.Formatting.None, setting);
             }
             catch (Exception e)
             {
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("序列化异常_源对象为==>" + (obj != null ? obj.ToString() : null) + "<===", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("序列化异常_源对象为==>" + (obj != null ? obj.ToString() : null) + "<===", e);
                 return string.Empty;
             }
         }
@@ -78,7 +78,7 @@ namespace Serialization
             }
             catch (Exception e)
             {
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("反序列化异常_源对象为==>" + json + "<===", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("反序列化异常_源对象为==>" + json + "<===", e);
                 return default(T);
             }
         }
@@ -108,7 +108,7 @@ namespace Serialization
             }
             catch (Exception e)
             {
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("序列化异常_源对象为==>" + (obj != null ? obj.ToString() : null) + "<===", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("序列化异常_源对象为==>" + (obj != null ? obj.ToString() : null) + "<===", e);
                 return string.Empty;
             }
         }

@@ -43,7 +43,7 @@ namespace WJV0gVIvSISsp8294E
             }
             catch (Exception e)
             {
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("将字符串转换为Int异常", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("将字符串转换为Int异常", e);
                 return 0;
             }
             return result;
@@ -79,7 +79,7 @@ namespace WJV0gVIvSISsp8294E
             }
             catch (Exception e)
             {
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("将字符串转换为Int异常", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("将字符串转换为Int异常", e);
                 return 0;
             }
             return result;
@@ -141,7 +141,7 @@ namespace WJV0gVIvSISsp8294E
             }
             catch (Exception e)
             {
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("将字符串转换为double异常", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("将字符串转换为double异常", e);
                 return 0;
             }
             return result;
@@ -179,7 +179,7 @@ namespace WJV0gVIvSISsp8294E
             }
             catch (Exception e)
             {
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("将字符串转换为double异常", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("将字符串转换为double异常", e);
                 return 0;
             }
             return result;
@@ -204,7 +204,7 @@ namespace WJV0gVIvSISsp8294E
             }
             catch (Exception e)
             {
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("将字符串转换为Bool异常", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("将字符串转换为Bool异常", e);
                 return 0;
             }
             return result;
@@ -332,7 +332,7 @@ namespace WJV0gVIvSISsp8294E
             }
             catch (Exception e)
             {
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("将字符串转换为float异常", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("将字符串转换为float异常", e);
                 return 0;
             }
             return result;
@@ -399,7 +399,7 @@ namespace WJV0gVIvSISsp8294E
             }
             catch (Exception e)
             {
-                XWbog71oUU0qekPVK2.t070h2Sc66Fm0gacCy.AtLVmAf67A().omZVUwJMD7().Error("获取时间时异常", e);
+                AppLogging.AppLog.GetLogger().GetLog().Error("获取时间时异常", e);
                 return new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
             }
         }

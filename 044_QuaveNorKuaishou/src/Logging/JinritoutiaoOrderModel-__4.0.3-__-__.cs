@@ -3,7 +3,7 @@ using log4net;
 
 namespace Logging
 {
-    class LogProvider
+    partial class LogProvider
     {
         private static ILog cachedLog;
         /// <summary>

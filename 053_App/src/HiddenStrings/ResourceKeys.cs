@@ -41,6 +41,8 @@ namespace ResourceIds
         internal static string Resolve(int aId) => GetKey(aId);
 
         internal static string iZ3h5YqUORG(int aId) => GetKey(aId);
+
+        internal static string Convert(int aId) => GetKey(aId);
     }
 }
 

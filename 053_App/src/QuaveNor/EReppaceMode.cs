@@ -16,6 +16,10 @@ namespace QuaveNor
         /// <summary>
         /// 抛出异常
         /// </summary>
-        Throw = 2
+        Throw = 2,
+        /// <summary>
+        /// Replace under the name 013's MaterialStyleHelper passes (覆盖, "overwrite").
+        /// </summary>
+        覆盖 = Replace
     }
 }

@@ -6,6 +6,7 @@ using App.NetworkTime;
 namespace App.ApiClient
 {
     using Prilarix.SDKV3.WelvoZo;
+    using Auth = QuaveNor.Auth; // the namespace App.Auth (061) would hide the type here
 
     /// <summary>
     /// 内部工具方法
