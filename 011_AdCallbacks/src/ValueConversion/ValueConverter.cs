@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace ValueConversion
 {
+    using LocalizedStrings = StringTable.LocalizedStrings; // the namespace LocalizedStrings (008) would hide the imported class
     /// <summary>
     /// Lenient conversions: bad or missing input yields a default value (0, false, default date or
     /// null) instead of throwing, except ParseExactDate and ToShortFlag.
