@@ -1,5 +1,5 @@
 using System.Linq;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using System.Data.Common;
 using QuaveNor.Model;
 using ExcelHelper;

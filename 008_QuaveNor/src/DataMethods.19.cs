@@ -1,4 +1,4 @@
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using System.Data.Common;
 using System.Linq;
 using System.Linq.Expressions;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Data;
 using System.Data.Common;
 using Prilarix.Common;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using Prilarix.Data.Extension;
 using QuaveNor.Model;
 using System.Runtime;

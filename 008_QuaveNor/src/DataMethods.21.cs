@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 
 namespace QuaveNor
 {

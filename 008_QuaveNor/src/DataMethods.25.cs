@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using QuaveNor.Model;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,9 +17,9 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int PlanInfo_V2_UpdateArrayEvent(Auth auth, PlanTtInfo[] plans)
         {
-            var targeting2Items = new List<Prilarix.Data.Parameter[]>();
-            var materialTargetingItems = new List<Prilarix.Data.Parameter>();
-            var geolocationItems = new List<Prilarix.Data.Parameter[]>();
+            var targeting2Items = new List<Prilarix.Data.V3.Parameter[]>();
+            var materialTargetingItems = new List<Prilarix.Data.V3.Parameter>();
+            var geolocationItems = new List<Prilarix.Data.V3.Parameter[]>();
             var deleteDpaPlanIds = new List<long>();
             var deleteGeolocationMd5s = new List<string>();
             var commands = new List<Prilarix.Data.Command>();
@@ -98,7 +98,7 @@ namespace QuaveNor
 
                 // PlanUpdate only builds parameters, while the plan and plan-list updates are
                 // queued in commands and run together at the end.
-                var v01 = PlanUpdate(auth, plan, out Prilarix.Data.Parameter[] v02, out List<Prilarix.Data.Parameter[]> v06, out Prilarix.Data.Parameter[] v07, out List<Prilarix.Data.Parameter[]> v09, true);
+                var v01 = PlanUpdate(auth, plan, out Prilarix.Data.V3.Parameter[] v02, out List<Prilarix.Data.V3.Parameter[]> v06, out Prilarix.Data.V3.Parameter[] v07, out List<Prilarix.Data.V3.Parameter[]> v09, true);
                 // An update is queued only when PlanUpdate returns more than one parameter.
                 if (v01.Length > 1)
                     commands.Add(Prilarix.Data.FeedToutiao.Plan.Update(GetOdbcProxy(auth), v01, Prilarix.Data.FeedToutiao.Plan.PlanId == plan.PlanId));

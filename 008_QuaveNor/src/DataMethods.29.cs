@@ -1,4 +1,4 @@
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using Prilarix.Data.Feed;
 using QuaveNor.Model;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using Value = Prilarix.Data.Value;
 using Prilarix.Common;
 using System.Collections.Generic;
@@ -22,7 +22,7 @@ namespace QuaveNor
         /// values and every conversion and consult counter from the request.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Parameter[] GetKeywordReportParameters(QuaveNor.Model.KeywordReport request, out Prilarix.Data.Parameter[] list)
+        Parameter[] GetKeywordReportParameters(QuaveNor.Model.KeywordReport request, out Prilarix.Data.V3.Parameter[] list)
         {
             // These four KeywordList values are returned through the out parameter so the caller
             // can store the keyword's identity alongside its report row.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Lanmenia;
 using QuaveNor.Model;

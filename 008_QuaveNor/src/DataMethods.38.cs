@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Prilarix.Common;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using QuaveNor.Model;
 using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
 using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using QuaveNor.Model;
 
 namespace QuaveNor

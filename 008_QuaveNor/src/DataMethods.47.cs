@@ -1,7 +1,7 @@
 using ICSharpCode.SharpZipLib.Zip;
 using Prilarix.Common;
 using Prilarix.Common.Helper;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using QuaveNor.Baidu.Feed.Model;
 using log4net;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using static QuaveNor.DataMethodsFuncs;
 
 namespace QuaveNor

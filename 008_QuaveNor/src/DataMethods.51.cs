@@ -9,11 +9,11 @@ namespace QuaveNor
         /// arrive, and the derived rates are computed here from those same counts.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Prilarix.Data.Parameter[] GetIdeaReportParameters(QuaveNor.Model.IdeaKsReport report, out Prilarix.Data.Parameter[] whereParameters)
+        private Prilarix.Data.V3.Parameter[] GetIdeaReportParameters(QuaveNor.Model.IdeaKsReport report, out Prilarix.Data.V3.Parameter[] whereParameters)
         {
             // These conditions identify the creative row by group, plan, creative id and name
             // together, and are handed back to the caller through the out parameter.
-            whereParameters = new Prilarix.Data.Parameter[] {
+            whereParameters = new Prilarix.Data.V3.Parameter[] {
 				Prilarix.Data.FeedKuaiShou.IdeaList.GroupId == report.GroupId,
 				Prilarix.Data.FeedKuaiShou.IdeaList.PlanId == report.PlanId,
 				Prilarix.Data.FeedKuaiShou.IdeaList.IdeaId == report.IdeaId,
@@ -148,7 +148,7 @@ namespace QuaveNor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int AdvIdeaReport_AddArrayEvent(Auth auth, QuaveNor.Model.AdvIdeaKsReport[] infoArray)
         {
-            System.Collections.Generic.List<Prilarix.Data.Parameter[]> parasList = new System.Collections.Generic.List<Prilarix.Data.Parameter[]>();
+            System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> parasList = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
             // Each record becomes its own parameter set, in the same order as the input array.
             foreach (QuaveNor.Model.AdvIdeaKsReport info in infoArray)
             {

@@ -1,9 +1,9 @@
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using QuaveNor.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using Db = Prilarix.Data.SEM;
 
 namespace QuaveNor

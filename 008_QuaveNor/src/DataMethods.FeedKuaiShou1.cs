@@ -1,4 +1,4 @@
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using QuaveNor.Kuaishou.Model;
 using QuaveNor.Model;
 using System.Collections.Generic;

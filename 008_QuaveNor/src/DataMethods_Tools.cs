@@ -1,10 +1,10 @@
 using Prilarix.Common;
-using Prilarix.Data;
+using Prilarix.Data.V3;
 using QuaveNor.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Parameter = Prilarix.Data.Parameter;
+using Parameter = Prilarix.Data.V3.Parameter;
 
 namespace QuaveNor
 {

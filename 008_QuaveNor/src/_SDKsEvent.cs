@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuaveNor.Model;
-using Prilarix.Common.Extend;
 using ImageFileInfo = QuaveNor.Feed.Lanmenia.Model.ImageFileInfo;
 using ImageMd5Info = QuaveNor.Feed.Lanmenia.Model.ImageMd5Info;
 using LogoMd5Info = QuaveNor.Feed.Lanmenia.Model.LogoMd5Info;

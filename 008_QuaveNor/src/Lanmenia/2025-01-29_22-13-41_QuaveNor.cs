@@ -81,7 +81,7 @@ namespace QuaveNor.Lanmenia
     }
 
 }
-namespace QuaveNor.Report
+namespace QuaveNor.Lanmenia
 {
     /// <summary>
     /// Device takes 0 for all devices, 1 for iOS only and 2 for Android only, as its summary

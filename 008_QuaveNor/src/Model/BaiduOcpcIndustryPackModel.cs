@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Prilarix.Common.Tools;
 
 namespace QuaveNor.Model
 {

@@ -1,4 +1,3 @@
-using Prilarix.Common.Db;
 
 namespace QuaveNor.Model
 {

@@ -195,7 +195,7 @@ namespace QuaveNor.Model
 
     private string name;
 
-    private System.Nullable<QuaveNor.Toutiao.DataType> customType;
+    private System.Nullable<QuaveNor.Toutiao.ETouTiao.Dmp.DataType> customType;
 
     private System.Nullable<QuaveNor.Toutiao.ESource> source;
 
@@ -248,7 +248,7 @@ namespace QuaveNor.Model
 
     public string Name{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{return name;}[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{ name = value;}}
 
-    public System.Nullable<QuaveNor.Toutiao.DataType> CustomType{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{return customType;}[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{ customType = value;}}
+    public System.Nullable<QuaveNor.Toutiao.ETouTiao.Dmp.DataType> CustomType{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{return customType;}[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{ customType = value;}}
 
     public System.Nullable<QuaveNor.Toutiao.ESource> Source{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{return source;}[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{ source = value;}}
 

@@ -1,8 +1,6 @@
 using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
 using System;
 using System.Collections.Generic;
-using Prilarix.Common.Utils;
-using Prilarix.Data.Model;
 using QuaveNor.Kuaishou;
 using QuaveNor.Model;
 

@@ -1,4 +1,3 @@
-using Prilarix.Common.Tools;
 
 namespace QuaveNor.Model
 {

@@ -1,0 +1,17 @@
+namespace QuaveNor.Common
+{
+    /// <summary>
+    /// 地域类型 of MConvertRegion: which regions an account or plan targets. Written from its callers
+    /// (the account sync code), which name these three members and show no values: numbered in the
+    /// order the callers test them.
+    /// </summary>
+    public enum ERegionType
+    {
+        /// <summary> 使用账户地域 </summary>
+        AccountRegion = 0,
+        /// <summary> 全部地域 </summary>
+        AllRegion = 1,
+        /// <summary> 指定地域 </summary>
+        AppointRegion = 2
+    }
+}
