@@ -9,13 +9,13 @@ namespace QuaveNor
 {
     public class MyDownload
     {
-        private static readonly Download[] PlatDownloads;
+        private static readonly IDownload[] PlatDownloads;
 
         static MyDownload()
         {
             // The array is indexed by the EPlatform value, so every platform used must have a
             // value below 12. Slots never assigned below stay null.
-            PlatDownloads = new Download[12];
+            PlatDownloads = new IDownload[12];
             PlatDownloads[(int) EPlatform.Baidu] = new Baidu.Download();
             PlatDownloads[(int) EPlatform.QH360] = new QH360.Download();
             PlatDownloads[(int) EPlatform.Velsalix] = new Velsalix.Download();

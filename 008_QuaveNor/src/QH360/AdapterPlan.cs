@@ -12,7 +12,7 @@ namespace QuaveNor.QH360
     #region AdapterPlan
 
     /// <summary>360推广计划适配</summary>
-    public class AdapterPlan : BasicAdapterQH360<campaignGetInfoByIdListItem>, IPlan, IAdapterPlanQH360<PlanInfo>
+    public class AdapterPlan : BasicAdapterQH360<campaignGetInfoByIdListItem>, Model.IPlan, IAdapterPlanQH360<PlanInfo>
     {
         #region 构造函数
 
