@@ -1,5 +1,6 @@
 using QuaveNor.Toutiao;
 using static QuaveNor.Toutiao.Api.ToolsService;
+using ToolsAdvertiserGoodsListFilter = QuaveNor.Toutiao.Api.ToolsAdvertiserGoodsListFilter;
 using System;
 using System.Collections.Generic;
 
