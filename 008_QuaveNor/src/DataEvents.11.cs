@@ -10,19 +10,19 @@ namespace QuaveNor
         /// unsubscribe are thread-safe without locking the instance. Each event needs its own
         /// backing field.
         /// </summary>
-        internal event LogoMd5_DetailListArrayEvent LogoMd5_DetailListArray
+        internal event LogoMd5_DetailListArrayEvent OnLogoMd5_DetailListArray
         {
             add { AddHandler(ref s38u5qcq8v, value); }
             remove { RemoveHandler(ref s38u5qcq8v, value); }
         }
 
-        internal event OcpcPaidReport_AddArrayEvent OcpcPaidReport_AddArray
+        internal event OcpcPaidReport_AddArrayEvent OnOcpcPaidReport_AddArray
         {
             add { AddHandler(ref WFKucYf0k8, value); }
             remove { RemoveHandler(ref WFKucYf0k8, value); }
         }
 
-        internal event OcpcPayCostReport_AddArrayEvent OcpcPayCostReport_AddArray
+        internal event OcpcPayCostReport_AddArrayEvent OnOcpcPayCostReport_AddArray
         {
             add { AddHandler(ref RiVuGif58T, value); }
             remove { RemoveHandler(ref RiVuGif58T, value); }
@@ -122,48 +122,6 @@ namespace QuaveNor
         {
             add { AddHandler(ref iRYumCJFkQ, value); }
             remove { RemoveHandler(ref iRYumCJFkQ, value); }
-        }
-
-        /// <summary>
-        /// Adds a handler without a lock: take the current delegate, build a new combined one, and
-        /// publish it only if the field still holds the value that was read. If another thread
-        /// swapped the field in between, retry with the newer value, so no concurrent subscription
-        /// is lost.
-        /// </summary>
-        private static void AddHandler<T>(ref T field, T value) where T : class
-        {
-            T current = field;
-            T previous;
-            do
-            {
-                previous = current;
-                // Delegate.Combine returns a new instance and never mutates the old list, so
-                // readers holding the previous delegate keep a consistent invocation list. A null
-                // field yields just the new handler; a null value leaves the list unchanged.
-                T combined = Delegate.Combine(previous as Delegate, value as Delegate) as T;
-                // CompareExchange returns what the field held before the call. If that equals the
-                // snapshot, the swap happened and the loop ends.
-                current = Interlocked.CompareExchange(ref field, combined, previous);
-            } while (!ReferenceEquals(current, previous));
-        }
-
-        /// <summary>
-        /// Lock-free removal, built like AddHandler. Removing a handler that was never added leaves
-        /// the list as it is.
-        /// </summary>
-        private static void RemoveHandler<T>(ref T field, T value) where T : class
-        {
-            T current = field;
-            T previous;
-            do
-            {
-                previous = current;
-                // Delegate.Remove drops the last matching occurrence only, so a handler added
-                // twice must be removed twice. Removing the only handler leaves the field null, so
-                // callers have to null-check before invoking.
-                T reduced = Delegate.Remove(previous as Delegate, value as Delegate) as T;
-                current = Interlocked.CompareExchange(ref field, reduced, previous);
-            } while (!ReferenceEquals(current, previous));
         }
     }
 }

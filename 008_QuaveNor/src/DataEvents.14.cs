@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data;
-using Prilarix.Data.Table;
 using System;
 using System.Threading;
 

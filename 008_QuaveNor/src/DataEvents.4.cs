@@ -5,7 +5,6 @@ using System.Windows;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Prilarix.Common;
-using Prilarix.Data.Model;
 using QuaveNor.Baidu;
 using QuaveNor.Baidu.Feed;
 using QuaveNor.Baidu.Feed.Model;
@@ -51,7 +50,7 @@ namespace QuaveNor
             remove { DetachHandler(ref bEKqfdLFKG, value); }
         }
 
-        internal event GroupInfo_AddArray_Event GroupInfo_AddArray
+        internal event GroupInfo_AddArray_Event OnGroupInfo_AddArray
         {
             add { AttachHandler(ref twEqFtyBJ1, value); }
             remove { DetachHandler(ref twEqFtyBJ1, value); }
@@ -87,7 +86,7 @@ namespace QuaveNor
             remove { DetachHandler(ref tWAqNWZVbb, value); }
         }
 
-        internal event GroupInfo_UpdateArray_Event GroupInfo_UpdateArray
+        internal event GroupInfo_UpdateArray_Event OnGroupInfo_UpdateArray
         {
             add { AttachHandler(ref G0Pq5SgOZ1, value); }
             remove { DetachHandler(ref G0Pq5SgOZ1, value); }
@@ -129,7 +128,7 @@ namespace QuaveNor
             remove { DetachHandler(ref GcQqMMmytj, value); }
         }
 
-        internal event GroupReport_AddArray_Event GroupReport_AddArray
+        internal event GroupReport_AddArray_Event OnGroupReport_AddArray
         {
             add { AttachHandler(ref bXxq8myKxe, value); }
             remove { DetachHandler(ref bXxq8myKxe, value); }

@@ -11,7 +11,7 @@ namespace QuaveNor
         /// handler list in a private delegate field, so callers never touch the field directly and
         /// can only subscribe or unsubscribe.
         /// </summary>
-        public event AdvProgramIdeaInfo_UpdateArrayEvent AdvProgramIdeaInfo_UpdateArray
+        public event AdvProgramIdeaInfo_UpdateArrayEvent OnAdvProgramIdeaInfo_UpdateArray
         {
             // Synchronized locks on this DataEvents instance for the whole accessor, so two
             // threads subscribing at once cannot both read the old list and lose one handler. Any
@@ -71,7 +71,7 @@ namespace QuaveNor
             }
         }
 
-        public event AdvProgramIdeaInfo_DeleteArrayEvent AdvProgramIdeaInfo_DeleteArray
+        public event AdvProgramIdeaInfo_DeleteArrayEvent OnAdvProgramIdeaInfo_DeleteArray
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
@@ -91,7 +91,7 @@ namespace QuaveNor
         /// own field and delegate type, so a handler subscribed to one report kind never receives
         /// another kind.
         /// </summary>
-        public event IdeaReport_AddArray_Event IdeaReport_AddArray
+        public event IdeaReport_AddArray_Event OnIdeaReport_AddArray
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
@@ -166,7 +166,7 @@ namespace QuaveNor
             }
         }
 
-        public event AdvIdeaReport_AddArrayEvent AdvIdeaReport_AddArray
+        public event AdvIdeaReport_AddArrayEvent OnAdvIdeaReport_AddArray
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
@@ -185,7 +185,7 @@ namespace QuaveNor
         /// The keyword add, update and delete events are three separate lists. A subscriber that
         /// keeps a local copy in sync needs to attach to all three to see every change.
         /// </summary>
-        public event KeywordInfo_AddArray_Event KeywordInfo_AddArray
+        public event KeywordInfo_AddArray_Event OnKeywordInfo_AddArray
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
@@ -200,7 +200,7 @@ namespace QuaveNor
             }
         }
 
-        public event KeywordInfo_UpdateArray_Event KeywordInfo_UpdateArray
+        public event KeywordInfo_UpdateArray_Event OnKeywordInfo_UpdateArray
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
@@ -230,7 +230,7 @@ namespace QuaveNor
             }
         }
 
-        public event KeywordReport_AddArray_Event KeywordReport_AddArray
+        public event KeywordReport_AddArray_Event OnKeywordReport_AddArray
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
@@ -249,7 +249,7 @@ namespace QuaveNor
         /// The hourly keyword report has its own event, separate from KeywordReport_AddArray. A
         /// handler on the daily report event does not receive hourly rows.
         /// </summary>
-        public event KeywordHourReport_AddArrayEvent KeywordHourReport_AddArray
+        public event KeywordHourReport_AddArrayEvent OnKeywordHourReport_AddArray
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
@@ -268,7 +268,7 @@ namespace QuaveNor
         /// The industry URL add, update and delete events follow the same split as the keyword
         /// events, one list for each kind of change.
         /// </summary>
-        public event IndustryUrlInfo_AddArray_Event IndustryUrlInfo_AddArray
+        public event IndustryUrlInfo_AddArray_Event OnIndustryUrlInfo_AddArray
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
@@ -283,7 +283,7 @@ namespace QuaveNor
             }
         }
 
-        public event IndustryUrlInfo_UpdateArray_Event IndustryUrlInfo_UpdateArray
+        public event IndustryUrlInfo_UpdateArray_Event OnIndustryUrlInfo_UpdateArray
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
@@ -318,7 +318,7 @@ namespace QuaveNor
         /// locks this DataEvents object for a long time will stall subscriptions to all of these
         /// events.
         /// </summary>
-        public event SearchwordReport_AddArray_Event SearchwordReport_AddArray
+        public event SearchwordReport_AddArray_Event OnSearchwordReport_AddArray
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add

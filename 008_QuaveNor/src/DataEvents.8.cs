@@ -132,45 +132,5 @@ namespace QuaveNor
             add { AddHandler(ref mqTglYtEG7, value); }
             remove { RemoveHandler(ref mqTglYtEG7, value); }
         }
-
-        /// <summary>
-        /// Lock-free add: retries until no other thread swapped the field between the read and the
-        /// write, so a concurrent add or remove is never lost. Combining with a null field yields
-        /// just the new handler.
-        /// </summary>
-        private static void AddHandler<T>(ref T field, T value) where T : class
-        {
-            T current = field;
-            T previous;
-            do
-            {
-                previous = current;
-                // Delegate.Combine builds a new invocation list rather than mutating the old one,
-                // so a raiser already holding the previous delegate keeps a stable list.
-                T combined = Delegate.Combine(previous as Delegate, value as Delegate) as T;
-                // CompareExchange writes only if the field still equals the snapshot; it returns
-                // the actual value, which becomes the next snapshot when another thread won the
-                // race.
-                current = Interlocked.CompareExchange(ref field, combined, previous);
-            } while (current != previous);
-        }
-
-        /// <summary>
-        /// Lock-free remove with the same retry rule as AddHandler. Removing a handler that is not
-        /// subscribed leaves the list unchanged, and removing the last one sets the field to null.
-        /// </summary>
-        private static void RemoveHandler<T>(ref T field, T value) where T : class
-        {
-            T current = field;
-            T previous;
-            do
-            {
-                previous = current;
-                // Delegate.Remove drops only the last occurrence of the handler, so a handler
-                // added twice must be removed twice before it stops firing.
-                T reduced = Delegate.Remove(previous as Delegate, value as Delegate) as T;
-                current = Interlocked.CompareExchange(ref field, reduced, previous);
-            } while (current != previous);
-        }
     }
 }
