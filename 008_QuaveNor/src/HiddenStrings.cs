@@ -8,3 +8,18 @@ namespace j2t7m43cTDWuqdpUTSZ
         internal static string jQN5T3xqjFP(int aId) => "#" + aId;
     }
 }
+
+// The resource-key lookup the LocalizedStrings2 classes of 008 (Localization, Localization2,
+// Localization3, LocalizedStrings) ask for the name of each entry, written from them in the same
+// form: it answers "#" and the number it was given; nothing is decoded here.
+namespace ResourceKeys
+{
+    internal static class KeyIndex
+    {
+        internal static string GetKey(int aId) => "#" + aId;
+
+        internal static string jQN5T3xqjFP(int aId) => GetKey(aId);
+
+        internal static string Lookup(int aId) => GetKey(aId);
+    }
+}

@@ -38,7 +38,7 @@ namespace Localization
             return ResourceAccessor.GetString(ResourceKeys.KeyIndex.jQN5T3xqjFP(234732), Y4wYj7bevlI);
         }
 
-        internal static string LocalizedText03()
+        internal static string LocalizedText034()
         {
             return ResourceAccessor.GetString(ResourceKeys.KeyIndex.jQN5T3xqjFP(234748), Y4wYj7bevlI);
         }
@@ -118,7 +118,7 @@ namespace Localization
             return ResourceAccessor.GetString(ResourceKeys.KeyIndex.jQN5T3xqjFP(234988), Y4wYj7bevlI);
         }
 
-        internal static string LocalizedText19()
+        internal static string LocalizedText192()
         {
             return ResourceAccessor.GetString(ResourceKeys.KeyIndex.jQN5T3xqjFP(235004), Y4wYj7bevlI);
         }
@@ -325,7 +325,7 @@ namespace Localization
             return ResourceAccessor.GetString(ResourceKeys.KeyIndex.jQN5T3xqjFP(235644), Y4wYj7bevlI);
         }
 
-        internal static string LocalizedText60()
+        internal static string LocalizedText602()
         {
             return ResourceAccessor.GetString(ResourceKeys.KeyIndex.jQN5T3xqjFP(235660), Y4wYj7bevlI);
         }
@@ -340,12 +340,12 @@ namespace Localization
             return ResourceAccessor.GetString(ResourceKeys.KeyIndex.jQN5T3xqjFP(235692), Y4wYj7bevlI);
         }
 
-        internal static string LocalizedText63()
+        internal static string LocalizedText632()
         {
             return ResourceAccessor.GetString(ResourceKeys.KeyIndex.jQN5T3xqjFP(235708), Y4wYj7bevlI);
         }
 
-        internal static string LocalizedText64()
+        internal static string LocalizedText642()
         {
             return ResourceAccessor.GetString(ResourceKeys.KeyIndex.jQN5T3xqjFP(235724), Y4wYj7bevlI);
         }

@@ -132,7 +132,7 @@ internal partial class LocalizedStrings2 {
     
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::System.Runtime.CompilerServices.SpecialName()]
-    internal static string LocalizedText18() {
+    internal static string LocalizedText182() {
             return ResourceManager.GetString(ResourceKeys.KeyIndex.GetKey(284724), resourceCulture);
         }
     

@@ -1,0 +1,24 @@
+// Resource core of Localization.LocalizedStrings2 (the ResourceManager and culture its accessors read), written
+// from those accessors in the form of a generated resource class. The .resources it names is not part
+// of these sources.
+namespace Localization
+{
+    internal partial class LocalizedStrings2
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        internal static global::System.Globalization.CultureInfo Y4wYj7bevlI;
+
+        internal static global::System.Resources.ResourceManager ResourceAccessor
+        {
+            get
+            {
+                if (ReferenceEquals(resourceMan, null))
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("Localization.LocalizedStrings2", typeof(LocalizedStrings2).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+    }
+}
