@@ -14,6 +14,7 @@ using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.Baidu
 {
+    using ReportService = QuaveNor.Baidu.Api.ReportService;
     public class Download : BasicApiBaidu, IDownload
     {
         static readonly BulkJobService bulkJobApi = new BulkJobService();

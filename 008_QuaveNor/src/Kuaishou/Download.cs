@@ -8,6 +8,7 @@ using QuaveNor.Model;
 
 namespace QuaveNor.Kuaishou
 {
+    using ReportService = QuaveNor.Kuaishou.API.ReportService;
     /// <summary>
     /// 下载
     /// </summary>

@@ -10,6 +10,7 @@ using QuaveNor.Model;
 
 namespace QuaveNor.Kuaishou
 {
+    using ReportService = QuaveNor.Kuaishou.API.ReportService;
     /// <summary>
     /// 快手报表服务类
     /// </summary>

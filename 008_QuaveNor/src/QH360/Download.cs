@@ -9,11 +9,11 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 
 using QuaveNor.Model;
-using ReportService = QuaveNor.QH360.Api.ReportService;
 using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.QH360
 {
+    using ReportService = QuaveNor.QH360.Api.ReportService;
     public partial class Download : BasicApiQH360, IPlatformDownload
     {
         /// <summary>

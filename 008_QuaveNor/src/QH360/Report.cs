@@ -5,6 +5,7 @@ using QuaveNor.QH360.Api;
 
 namespace QuaveNor.QH360
 {
+    using ReportService = QuaveNor.QH360.Api.ReportService;
     /// <summary>
     /// 360推广-报表
     /// http://open.qihu.com/docs/show/1154

@@ -14,6 +14,7 @@ using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.Sogou
 {
+    using ReportService = QuaveNor.Sogou.Api.ReportService;
     public class Download : BasicApiSogou, IDownload
     {
         private static readonly AccountSplitDownloadService accountSplitDownloadService = new AccountSplitDownloadService();

@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace QuaveNor.Tencent
 {
+    using ReportService = QuaveNor.Tencent.Api.ReportService;
     /// <summary>
     /// Fetches an account's structure and its daily reports from the Tencent Marketing API, and
     /// registers each step as a Progress so the caller can show how far it got.

@@ -7,6 +7,7 @@ using QuaveNor.Model;
 using QuaveNor.Tencent.Api;
 
 namespace QuaveNor.Tencent;
+using ReportService = QuaveNor.Tencent.Api.ReportService;
 
 /// <summary>
 /// Pulls daily advertiser-level reports and shapes each row into an AccountTenReport.

@@ -19,7 +19,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         /// <param name="accountId"></param>
         /// <returns></returns>
-        public static Return<Model.AccountTtInfo> Info(long accountId)
+        public static Return<SDK.Model.AccountTtInfo> Info(long accountId)
         {
             return instance.Info(Auth.GetAuth(Prilarix.Common.EPlatform.Toutiao, accountId, 0));
         }
@@ -30,7 +30,7 @@ namespace QuaveNor.Toutiao
         /// <param name="accountId"></param>
         /// <param name="data"></param>
         /// <returns></returns>
-        public static Return<Model.AccountTtInfo> UpdateBudget(long accountId,Model.AccountTtEdit data)
+        public static Return<SDK.Model.AccountTtInfo> UpdateBudget(long accountId,SDK.Model.AccountTtEdit data)
         {
             return instance.Update(Auth.GetAuth(Prilarix.Common.EPlatform.Toutiao, accountId, 0), data);
         }
@@ -41,7 +41,7 @@ namespace QuaveNor.Toutiao
         /// <param name="agentId"></param>
         /// <param name="accountIds"></param>
         /// <returns></returns>
-        public static ReturnArray<Model.AccountTtInfo> Info(long agentId,params long[] accountIds)
+        public static ReturnArray<SDK.Model.AccountTtInfo> Info(long agentId,params long[] accountIds)
         {
             return instance.Result(agentId, accountIds);
         }
@@ -51,7 +51,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         /// <param name="accountId"></param>
         /// <returns></returns>
-        public static ReturnArray<Model.AccountTtAvatarInfo> List(long accountId)
+        public static ReturnArray<SDK.Model.AccountTtAvatarInfo> List(long accountId)
         {
             return instance.List(Auth.GetAuth(Prilarix.Common.EPlatform.Toutiao, accountId, 0));
         } 
@@ -62,7 +62,7 @@ namespace QuaveNor.Toutiao
         /// 读取账户预算
         /// </summary>
         /// <returns></returns>
-        private Return<Model.AccountTtInfo> Info(Auth auth)
+        private Return<SDK.Model.AccountTtInfo> Info(Auth auth)
         {
             var result = Result(auth, (_auth) =>
             { 
@@ -81,7 +81,7 @@ namespace QuaveNor.Toutiao
             });
             // If the budget read fails, this carries its Code and Status with no Data. Nothing is
             // then passed to the data store.
-            Return<Model.AccountTtInfo> ret = new Return<Model.AccountTtInfo>()
+            Return<SDK.Model.AccountTtInfo> ret = new Return<SDK.Model.AccountTtInfo>()
             {
                 Code = result.Code,
                 Status = result.Status
@@ -103,7 +103,7 @@ namespace QuaveNor.Toutiao
                         {
                             Budget = result.Data == null || result.Data.Count <= 0 ? 0 : result.Data[0].budget,
                             Balance = result1.Data == null ? 0 : result1.Data.balance,
-                            BudgetMode = QuaveNor.EnumHelper.Parse<Model.EBudgetType>(result.Data[0].budget_mode)
+                            BudgetMode = QuaveNor.EnumHelper.Parse<EBudgetType>(result.Data[0].budget_mode)
                         }.ToModel();
                     }
                     return null;
@@ -122,7 +122,7 @@ namespace QuaveNor.Toutiao
         /// 批量读取账户信息
         /// </summary>
         /// <returns></returns>
-        private ReturnArray<Model.AccountTtInfo> Result(long agentId, params long[] accountIds)
+        private ReturnArray<SDK.Model.AccountTtInfo> Result(long agentId, params long[] accountIds)
         {
             // One agent-level auth queries every listed account. An empty accountIds sends an
             // empty list.
@@ -134,7 +134,7 @@ namespace QuaveNor.Toutiao
             {
                 if (data != null && data.Count > 0)
                 {
-                    Model.AccountTtInfo[] temps = new Model.AccountTtInfo[data.Count];
+                    SDK.Model.AccountTtInfo[] temps = new SDK.Model.AccountTtInfo[data.Count];
                     for (int i = 0; i < data.Count; i++)
                     {
                         // Batch entries carry public details only, with no budget, mode or
@@ -153,7 +153,7 @@ namespace QuaveNor.Toutiao
         /// 修改预算
         /// </summary>
         /// <returns></returns>
-        private Return<Model.AccountTtInfo> Update(Auth auth, Model.AccountTtEdit editinfo)
+        private Return<SDK.Model.AccountTtInfo> Update(Auth auth, SDK.Model.AccountTtEdit editinfo)
         {
             var ret = this.Result(auth, (_auth) =>
             {
@@ -187,7 +187,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         /// <param name="auth"></param>
         /// <returns></returns>
-        private ReturnArray<Model.AccountTtAvatarInfo> List(Auth auth)
+        private ReturnArray<SDK.Model.AccountTtAvatarInfo> List(Auth auth)
         {
             var ret = Results(auth, (_auth) =>
             {
@@ -198,7 +198,7 @@ namespace QuaveNor.Toutiao
                 {
                     // The avatar answer is one object, wrapped as a one-element array to fit the
                     // array result.
-                    return new List<Model.AccountTtAvatarInfo>() {
+                    return new List<SDK.Model.AccountTtAvatarInfo>() {
                         new AdapterAccount1(data).ToModel()
                     }.ToArray();
                 }

@@ -70,7 +70,7 @@ namespace QuaveNor.Toutiao
         /// <summary>
         /// 素材相关扩展字段
         /// </summary>
-        public List<Model.Metarial> Metarials => ToMetarial(Value.metarials);
+        public List<SDK.Model.Metarial> Metarials => ToMetarial(Value.metarials);
 
         /// <summary>
         /// 创意创建时间
@@ -87,7 +87,7 @@ namespace QuaveNor.Toutiao
         /// and ImageIds are assigned by reference, so the model shares those lists with the wrapped
         /// API item.
         /// </summary>
-        public Model.IdeaTtInfo ToModel() => new()
+        public SDK.Model.IdeaTtInfo ToModel() => new()
         {
             AccountId = AccountId,
             IdeaId = IdeaId,

@@ -99,7 +99,7 @@ public class AdapterIdea5 : BasicAdapterToutiao<Api.CreativeService.CreativeUpda
     /// calling ToModel twice gives two separately built sets of lists. AdKeywords is assigned by
     /// reference, so the model shares that list with the response object.
     /// </summary>
-    public Model.IdeaTtInfo ToModel() => new Model.IdeaTtInfo()
+    public SDK.Model.IdeaTtInfo ToModel() => new SDK.Model.IdeaTtInfo()
     {
         AccountId = AdvertiserId,
         PlanId = AdId,

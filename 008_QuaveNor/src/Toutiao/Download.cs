@@ -18,6 +18,7 @@ using SogouAPI.Util;
 
 namespace QuaveNor.Toutiao
 {
+    using ReportService = QuaveNor.Toutiao.Api.ReportService;
     public partial class Download : BasicApiToutiao, IDownload
     {
         private static Download s_this;

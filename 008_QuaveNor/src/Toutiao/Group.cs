@@ -34,7 +34,7 @@ namespace QuaveNor.Toutiao
         /// <param name="groupIds">计划ID</param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<Model.GroupTtInfo> Delete(long accountId, EOptStatus status, long[] groupIds)
+        public static ReturnArray<SDK.Model.GroupTtInfo> Delete(long accountId, EOptStatus status, long[] groupIds)
         {
             // The caller's status goes straight to update_status. Only EOptStatus.delete makes
             // UpdateStatus remove the rows from the local store; any other value updates them
@@ -49,7 +49,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         /// <returns></returns>        
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<Model.GroupTtInfo> List(long accountId, Model.GroupList ddata)
+        public static ReturnArray<SDK.Model.GroupTtInfo> List(long accountId, SDK.Model.GroupList ddata)
         {
             // ListData decides from the auth's data type whether the returned rows are written to
             // the local store.
@@ -62,7 +62,7 @@ namespace QuaveNor.Toutiao
         /// <param name="datas">编辑对象</param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<Model.GroupTtInfo> Add(long accountId, Model.GroupTtEdit[] datas)
+        public static ReturnArray<SDK.Model.GroupTtInfo> Add(long accountId, SDK.Model.GroupTtEdit[] datas)
         {
             return OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, (auth, edits) =>
             {
@@ -76,7 +76,7 @@ namespace QuaveNor.Toutiao
         /// <param name="datas">编辑对象</param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<Model.GroupTtInfo> Edit(long accountId, Model.GroupTtEdit[] datas)
+        public static ReturnArray<SDK.Model.GroupTtInfo> Edit(long accountId, SDK.Model.GroupTtEdit[] datas)
         {
             return OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, (auth, edits) =>
             {
@@ -91,7 +91,7 @@ namespace QuaveNor.Toutiao
         /// <param name="datas">编辑对象</param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<Model.GroupTtInfo> EditPaused(long accountId, EOptStatus status, long[] datas)
+        public static ReturnArray<SDK.Model.GroupTtInfo> EditPaused(long accountId, EOptStatus status, long[] datas)
         {
             return OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, (auth, edits) =>
             {
@@ -105,12 +105,12 @@ namespace QuaveNor.Toutiao
         /// <param name="ddata">搜索条件</param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<Model.GroupSimpleInfo> SimpleList(long accountId, Model.GroupList ddata)
+        public static ReturnArray<SDK.Model.GroupSimpleInfo> SimpleList(long accountId, SDK.Model.GroupList ddata)
         {
             // Collects the ids actually returned by the per-id lookups. Nothing in this method
             // reads it.
             List<long> ids = new List<long>();
-            var rs = new ReturnArray<Model.GroupSimpleInfo>();
+            var rs = new ReturnArray<SDK.Model.GroupSimpleInfo>();
             if (ddata.Ids == null) //获取所有计划列表，在内存获取数据，再生成实体
             {
                 // Fetches every campaign from the platform, 1000 per page. A Note auth is not
@@ -118,7 +118,7 @@ namespace QuaveNor.Toutiao
                 var list = OperManager.GetByPage(
                         (page, pageSize) =>
                         {
-                            return api.ListData(Auth.GetAuth(EPlatform.Toutiao, accountId, EDataType.Note), new Model.GroupList
+                            return api.ListData(Auth.GetAuth(EPlatform.Toutiao, accountId, EDataType.Note), new SDK.Model.GroupList
                             {
                                 Page = page,
                                 PageSize = pageSize
@@ -130,7 +130,7 @@ namespace QuaveNor.Toutiao
                 // both.
                 if (list.Status == EStatus.Success && list.Datas != null)
                 {
-                    rs.Datas = list.Datas.Select(a => new Model.GroupSimpleInfo()
+                    rs.Datas = list.Datas.Select(a => new SDK.Model.GroupSimpleInfo()
                     {
                         groupId = a.GroupId.Value,
                         groupName = a.GroupName,
@@ -153,7 +153,7 @@ namespace QuaveNor.Toutiao
                 rs.Datas = OperManager.GetByPage(
                     (_ids) =>
                     {
-                        var res = api.ListData(Auth.GetAuth(EPlatform.Toutiao, accountId, EDataType.Note), new Model.GroupList
+                        var res = api.ListData(Auth.GetAuth(EPlatform.Toutiao, accountId, EDataType.Note), new SDK.Model.GroupList
                         {
                             Ids = _ids
                         });
@@ -176,7 +176,7 @@ namespace QuaveNor.Toutiao
 
                         return res.Datas;
                     },
-                    ddata.Ids, 100).Select(a => new Model.GroupSimpleInfo()
+                    ddata.Ids, 100).Select(a => new SDK.Model.GroupSimpleInfo()
                     {
                         groupId = a.GroupId.Value,
                         groupName = a.GroupName,
@@ -203,11 +203,11 @@ namespace QuaveNor.Toutiao
         /// <param name="datas"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnArray<Model.GroupTtInfo> AddData(Auth auth, Model.GroupTtEdit[] datas)
+        internal ReturnArray<SDK.Model.GroupTtInfo> AddData(Auth auth, SDK.Model.GroupTtEdit[] datas)
         {
-            var rs = new ReturnArray<Model.GroupTtInfo>();
+            var rs = new ReturnArray<SDK.Model.GroupTtInfo>();
             var fails = new List<Fail>();
-            var list = new List<Model.GroupTtInfo>();
+            var list = new List<SDK.Model.GroupTtInfo>();
             // Campaigns are created one request at a time, so one failure does not stop the rest
             // of the batch.
             for (var i = 0; i < datas.Length; i++)
@@ -218,7 +218,7 @@ namespace QuaveNor.Toutiao
                     return _campaign.create(head, planEdit);
                 }, a =>
                 {
-                    return new Model.GroupTtInfo
+                    return new SDK.Model.GroupTtInfo
                     {
                         GroupId = a.campaign_id
                     };
@@ -269,11 +269,11 @@ namespace QuaveNor.Toutiao
         /// <param name="datas"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnArray<Model.GroupTtInfo> UpdateData(Auth auth, Model.GroupTtEdit[] datas)
+        internal ReturnArray<SDK.Model.GroupTtInfo> UpdateData(Auth auth, SDK.Model.GroupTtEdit[] datas)
         {
-            var rs = new ReturnArray<Model.GroupTtInfo>();
+            var rs = new ReturnArray<SDK.Model.GroupTtInfo>();
             var fails = new List<Fail>();
-            var list = new List<Model.GroupTtInfo>();
+            var list = new List<SDK.Model.GroupTtInfo>();
             for (var i = 0; i < datas.Length; i++)
             {
                 var planEdit = AdapterGroup.ConvertUpdate(datas[i]);
@@ -325,7 +325,7 @@ namespace QuaveNor.Toutiao
         /// <param name="ddata"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnArray<Model.GroupTtInfo> DeleteData(Auth auth, Model.GroupDelete ddata)
+        internal ReturnArray<SDK.Model.GroupTtInfo> DeleteData(Auth auth, SDK.Model.GroupDelete ddata)
         {
             return UpdateStatus(auth, EOptStatus.delete, ddata.GroupIds);
         }
@@ -335,7 +335,7 @@ namespace QuaveNor.Toutiao
         /// <param name="datas"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnArray<Model.GroupTtInfo> UpdateStatus(Auth auth, EOptStatus status, long[] datas)
+        internal ReturnArray<SDK.Model.GroupTtInfo> UpdateStatus(Auth auth, EOptStatus status, long[] datas)
         {
 
             // All ids go in one request with a single opt_status, so they succeed or fail
@@ -350,11 +350,11 @@ namespace QuaveNor.Toutiao
                 });
             }, data =>
             {
-                if (data == null || data.campaign_ids == null) return new Model.GroupTtInfo[] { };
+                if (data == null || data.campaign_ids == null) return new SDK.Model.GroupTtInfo[] { };
                 // Any status other than disable maps to enabled and not paused. Delete never
                 // reaches the local store through this mapping, because the delete branch removes
                 // the rows instead.
-                return data.campaign_ids.Select(a => new Model.GroupTtInfo
+                return data.campaign_ids.Select(a => new SDK.Model.GroupTtInfo
                 {
                     GroupId = a,
                     Pause = status == EOptStatus.disable,
@@ -367,10 +367,10 @@ namespace QuaveNor.Toutiao
                 // to the whole request. The local update uses the requested ids, not the ids the
                 // platform returned.
                 if (status == EOptStatus.delete) //如果是开启或暂停可以直接在更新对象上赋值
-                    DataManager.Methods.GroupInfo_Delete(auth, new Model.GroupDelete { GroupIds = datas });
+                    DataManager.Methods.GroupInfo_Delete(auth, new SDK.Model.GroupDelete { GroupIds = datas });
                 else
                     DataManager.Methods.GroupInfo_UpdateArray(auth,
-                        datas.Select(a => new Model.GroupTtInfo
+                        datas.Select(a => new SDK.Model.GroupTtInfo
                         {
                             AccountId = auth.AccountId,
                             GroupId = a,
@@ -386,7 +386,7 @@ namespace QuaveNor.Toutiao
         /// </summary>        
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnArray<Model.GroupTtInfo> ListData(Auth auth, Model.GroupList ddata)
+        internal ReturnArray<SDK.Model.GroupTtInfo> ListData(Auth auth, SDK.Model.GroupList ddata)
         {
             CampaignService.CampaignGetFilterItem filtering = null;
             // A null or empty Ids array sends no filter, so the request covers every campaign of
@@ -398,7 +398,7 @@ namespace QuaveNor.Toutiao
                     ids = new List<long>(ddata.Ids)
                 };
             }
-            ReturnArray<Model.GroupTtInfo> rs = Results(auth, head =>
+            ReturnArray<SDK.Model.GroupTtInfo> rs = Results(auth, head =>
             {
                 return _campaign.get(head, new CampaignService.CampaignGetReq
                 {
@@ -412,7 +412,7 @@ namespace QuaveNor.Toutiao
             {
                 // A response without a list yields null Datas, and nothing is stored.
                 if (data == null || data.list == null) return null;
-                List<Model.GroupTtInfo> list = new List<Model.GroupTtInfo>(data.list.Count);
+                List<SDK.Model.GroupTtInfo> list = new List<SDK.Model.GroupTtInfo>(data.list.Count);
                 foreach (var plan in data.list)
                 {
                     list.Add(new AdapterGroup(plan)

@@ -440,7 +440,7 @@ namespace QuaveNor.Toutiao
                 // The retry request carries only AccountId and the filtered Words. Any other field
                 // set on the original ddata is not passed on. If every word was reported, Words is
                 // empty and the call is still made.
-                return ListInterestTagsWord2id(accountId, new Model.ToolsInterestTagsWord2id() { 
+                return ListInterestTagsWord2id(accountId, new SDK.Model.ToolsInterestTagsWord2id() { 
                     AccountId = accountId,
                     Words = words
                 }, tryTime = tryTime -1 );

@@ -126,12 +126,12 @@ namespace QuaveNor.Toutiao
                 interest_tag = ddata.InterestTag,
                 keywords = ddata.Keywords,
             })
-, r => new Model.InterestTagsInfo(r));
+, r => new SDK.Model.InterestTagsInfo(r));
             // Data is null when the call fails or the mapping gives nothing, and then nothing is
             // stored locally.
             if (result.Data != null)
             {
-                Methods.InterestTagsInfo_AddArray(auth, new Model.InterestTagsInfo[] { result.Data });
+                Methods.InterestTagsInfo_AddArray(auth, new SDK.Model.InterestTagsInfo[] { result.Data });
             }
             return result;
         }
@@ -147,12 +147,12 @@ namespace QuaveNor.Toutiao
                 interest_tag = ddata.InterestTag,
                 keywords = ddata.Keywords,
             })
-, r => new Model.InterestTagsInfo(r));
+, r => new SDK.Model.InterestTagsInfo(r));
             // The store is updated only when a tag came back, so a failed update leaves the cached
             // copy as it was.
             if (result.Data != null)
             {
-                Methods.InterestTagsInfo_UpdateArray(auth, new Model.InterestTagsInfo[] { result.Data });
+                Methods.InterestTagsInfo_UpdateArray(auth, new SDK.Model.InterestTagsInfo[] { result.Data });
             }
             return result;
         }
@@ -255,7 +255,7 @@ namespace QuaveNor.Toutiao
                 filtering = new Api.ToolsService.ToolsUnionFlowPackageGetFilter()
                 {
                     flow_package_ids = ddata.Filtering.flow_package_ids == null ? null : new List<long>(ddata.Filtering.flow_package_ids),
-                    flow_package_type = ddata.Filtering.flow_package_type == null ? null : QuaveNor.EnumHelper.Parse<Model.EFlowPackageType>(ddata.Filtering.flow_package_type).ToString()
+                    flow_package_type = ddata.Filtering.flow_package_type == null ? null : QuaveNor.EnumHelper.Parse<EFlowPackageType>(ddata.Filtering.flow_package_type).ToString()
                 };
             }
 
@@ -282,12 +282,12 @@ namespace QuaveNor.Toutiao
                 flow_package_name = datas.FlowPackageName,
                 flow_package_url = datas.FlowPackageUrl,
             })
-, r => new Model.FlowPackageInfo(r));
+, r => new SDK.Model.FlowPackageInfo(r));
             // The created package is cached as a single-item array, because the store methods take
             // arrays.
             if (result.Data != null)
             {
-                Methods.FlowPackageInfo_AddArray(auth, new Model.FlowPackageInfo[] { result.Data });
+                Methods.FlowPackageInfo_AddArray(auth, new SDK.Model.FlowPackageInfo[] { result.Data });
             }
             return result;
         }
@@ -301,12 +301,12 @@ namespace QuaveNor.Toutiao
                 flow_package_name = datas.FlowPackageName,
                 flow_package_url = datas.FlowPackageUrl,
             })
-, r => new Model.FlowPackageInfo(r));
+, r => new SDK.Model.FlowPackageInfo(r));
             // Only a returned package is written back, and it replaces the cached entry with the
             // same id.
             if (result.Data != null)
             {
-                Methods.FlowPackageInfo_UpdateArray(auth, new Model.FlowPackageInfo[] { result.Data });
+                Methods.FlowPackageInfo_UpdateArray(auth, new SDK.Model.FlowPackageInfo[] { result.Data });
             }
             return result;
         }
@@ -318,7 +318,7 @@ namespace QuaveNor.Toutiao
                 advertiser_id = long.Parse(h.advertiser_id),
                 flow_package_id = datas.FlowPackageId
             })
-, r => new Model.FlowPackageInfo(r));
+, r => new SDK.Model.FlowPackageInfo(r));
             // The local store is cleared by the id carried in the response, not by
             // datas.FlowPackageId, so nothing is removed when the platform returns no data.
             if (result.Data != null)

@@ -10,6 +10,7 @@ using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.Velsalix
 {
+    using ReportService = QuaveNor.Velsalix.Api.ReportService;
     /// <summary>
     /// Velsalix implementation of IDownload. Each public method builds a chain of Progress steps on
     /// the given ProgressGroup. Each step reads the previous step's Tag and leaves its own result

@@ -10,6 +10,7 @@ using QuaveNor.Velsalix.Api;
 
 namespace QuaveNor.Velsalix
 {
+    using ReportService = QuaveNor.Velsalix.Api.ReportService;
     /// <summary>
     /// Report downloads run as an asynchronous task: request the report, poll the task until it
     /// finishes, then download and parse the CSV.

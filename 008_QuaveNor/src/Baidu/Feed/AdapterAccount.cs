@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu.Feed
 	/// Adapts one account record, from which the account name is not filled in; every other field
 	/// comes from the response.
 	/// </summary>
-	public class AdapterAccount : BasicAdapterBaiduFeed<AccountFeedType>, global::QuaveNor.Interface.ISDKModel<Model.AccountBfInfo>
+	public class AdapterAccount : BasicAdapterBaiduFeed<AccountFeedType>, global::QuaveNor.Interface.ISDKModel<SDK.Model.AccountBfInfo>
     {
         public AdapterAccount(AccountFeedType value) : base(value)
         {
@@ -43,9 +43,9 @@ namespace QuaveNor.Baidu.Feed
         public int[] ValidFlows { get { return this.Value.validFlows; } }
         
 
-        public Model.AccountBfInfo ToModel()
+        public SDK.Model.AccountBfInfo ToModel()
         {
-            return new Model.AccountBfInfo()
+            return new SDK.Model.AccountBfInfo()
             {
                 AccountId = this.AccountId,
                 AccountName = this.AccountName,

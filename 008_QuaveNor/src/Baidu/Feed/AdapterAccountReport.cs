@@ -5,7 +5,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// 单fid账户分消耗转化日报
     /// </summary>
-    public class AdapterAccountReport : BasicAdapterBaidu<getRealTimeFeedDataResponse>, global::QuaveNor.Interface.ISDKModel<Model.AccountBfReport>
+    public class AdapterAccountReport : BasicAdapterBaidu<getRealTimeFeedDataResponse>, global::QuaveNor.Interface.ISDKModel<SDK.Model.AccountBfReport>
     {
         /// <summary>
         /// Wraps one real-time feed data row for a single account and date; the base class keeps
@@ -182,11 +182,11 @@ namespace QuaveNor.Baidu.Feed
         /// Reads every property once, so any short kpis array or missing date fails here rather
         /// than at construction.
         /// </summary>
-        public Model.AccountBfReport ToModel()
+        public SDK.Model.AccountBfReport ToModel()
         {
             // AccountId comes from the setter, not from the response; every other field is derived
             // from Value.
-            Model.AccountBfReport Result = new Model.AccountBfReport()
+            SDK.Model.AccountBfReport Result = new SDK.Model.AccountBfReport()
             {
                 AccountId =this. AccountId,
                 AccountName = this.AccountName,

@@ -3,7 +3,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// Adapts one app id and name entry; values pass through without conversion.
     /// </summary>
-    public class AdapterSearchApp : BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.SearchFeedService.getAppIdNameFeedResponse>, global::QuaveNor.Interface.ISDKModel<Model.SearchAppInfo>
+    public class AdapterSearchApp : BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.SearchFeedService.getAppIdNameFeedResponse>, global::QuaveNor.Interface.ISDKModel<SDK.Model.SearchAppInfo>
     {
         public AdapterSearchApp(QuaveNor.Baidu.Feed.Api.SearchFeedService.getAppIdNameFeedResponse value) : base(value)
         {
@@ -16,9 +16,9 @@ namespace QuaveNor.Baidu.Feed
         /// </summary>
         public int OSType { get { return this.Value.osType; } }
 
-        public Model.SearchAppInfo ToModel()
+        public SDK.Model.SearchAppInfo ToModel()
         {
-            Model.SearchAppInfo Result = new Model.SearchAppInfo()
+            SDK.Model.SearchAppInfo Result = new SDK.Model.SearchAppInfo()
             {
                 id = this.Id,
                 name = this.Name,

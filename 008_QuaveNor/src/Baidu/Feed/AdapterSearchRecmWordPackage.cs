@@ -7,7 +7,7 @@ namespace QuaveNor.Baidu.Feed
     /// Adapts one recommended keyword package into the flat model, where keywords become a single
     /// text field.
     /// </summary>
-    public class AdapterSearchRecmWordPackage : BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.SearchFeedService.getRecmWordPackagesFeedResponse>, global::QuaveNor.Interface.ISDKModel<Model.RecmWordPackage>
+    public class AdapterSearchRecmWordPackage : BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.SearchFeedService.getRecmWordPackagesFeedResponse>, global::QuaveNor.Interface.ISDKModel<SDK.Model.RecmWordPackage>
     {
         public AdapterSearchRecmWordPackage(QuaveNor.Baidu.Feed.Api.SearchFeedService.getRecmWordPackagesFeedResponse value) : base(value)
         {
@@ -21,9 +21,9 @@ namespace QuaveNor.Baidu.Feed
         public string[] KeyWords { get { return this.Value.keyWords; } }
         public double Estimate { get { return this.Value.estimate; } }
 
-        public Model.RecmWordPackage ToModel()
+        public SDK.Model.RecmWordPackage ToModel()
         {
-            Model.RecmWordPackage Result = new Model.RecmWordPackage()
+            SDK.Model.RecmWordPackage Result = new SDK.Model.RecmWordPackage()
             {
                 packageName = this.PackageName,
                 keyWords = this.KeyWords == null ? "" : String.Join(",", this.KeyWords),
