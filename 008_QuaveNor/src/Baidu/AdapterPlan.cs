@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace QuaveNor.Baidu
 {
+    using ScheduleType = QuaveNor.Baidu.Api.CampaignService.ScheduleType;
     public class AdapterPlan : BasicAdapterBaidu<CampaignType>, IPlan, global::QuaveNor.Interface.ISDKModel<PlanInfo>
     {
         public AdapterPlan(CampaignType value) : base(value)

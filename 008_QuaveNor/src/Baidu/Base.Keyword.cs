@@ -10,7 +10,6 @@ using System.IO;
 using System.ServiceModel;
 using Prilarix.Common;
 using System.Windows;
-using Prilarix.Data.Keyword;
 using QuaveNor.Baidu.Api;
 
 namespace QuaveNor.Baidu

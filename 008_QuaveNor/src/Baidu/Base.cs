@@ -3,7 +3,7 @@ using Prilarix.Common;
 
 namespace QuaveNor.Baidu
 {
-    public class Base
+    public partial class Base
     {
         /// <summary>
         /// Returns null when no token is stored for the account, so callers must check for null

@@ -1,4 +1,3 @@
-using Prilarix.Common.Net;
 
 using Prilarix.Data;
 using System.IO;

@@ -1,10 +1,3 @@
-using Prilarix.Common.CacheHelper;
-using Prilarix.Data.Model;
-using Prilarix.Data.Provider;
-using Prilarix.Data.Service;
-using Prilarix.Data.Static.Common;
-using Prilarix.Data.Static.SDK;
-using Prilarix.Data.Static.User.NewClient;
 using QuaveNor.Model;
 using System;
 using System.Collections.Generic;
@@ -17,7 +10,7 @@ namespace QuaveNor.Baidu
     /// 另设置如果推广计划和报表的天数不一致则取报表的天数  2013-11-15
     /// 添加取百度移动指标的通用方法  2014-06-08
     /// </summary>
-    public class Download : BasicApiBaidu, IBasicApiBaidu
+    public partial class Download : BasicApiBaidu, IBasicApiBaidu
     {
         /// <summary>
         /// 取搜索报表的基础指标 可设置参数查询 返回对象集合 百度SDK专用

@@ -15,7 +15,7 @@ using Xiaolu = QuaveNor.Ellanix;
 namespace QuaveNor.Baidu
 {
     using ReportService = QuaveNor.Baidu.Api.ReportService;
-    public class Download : BasicApiBaidu, IDownload
+    public partial class Download : BasicApiBaidu, IDownload
     {
         static readonly BulkJobService bulkJobApi = new BulkJobService();
         static readonly TongJiService tongJiApi = new TongJiService();

@@ -1,12 +1,6 @@
-using Prilarix.Data.Model;
-using Prilarix.Data.Static.SDK;
-using Prilarix.Data.Static.User.NewClient;
-using Prilarix.Data.UserInfomation;
 using QuaveNor.Model;
 using System;
 using System.Collections.Generic;
-using Prilarix.Data.Database.SqlServerDataAccess;
-using Prilarix.Data.Service;
 
 namespace QuaveNor.Baidu
 {

@@ -1,12 +1,4 @@
-using Prilarix.Data.Service;
-using Prilarix.Plan.SDK.Extension;
-using Prilarix.Plan.SDK.DropDown;
-using Prilarix.Data.Model;
-using Prilarix.Data.Static.User.NewClient;
-using Prilarix.Data.UserInfomation;
-using Prilarix.Data.Static.SDK;
 using System;
-using Prilarix.Data.Database.SqlServerDataAccess;
 
 namespace QuaveNor.Baidu
 {

@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.DataBase;
 using static QuaveNor.Kuaishou.API.ReportService;
 using QuaveNor.Model;
 using System;

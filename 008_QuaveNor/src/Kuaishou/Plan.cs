@@ -2,7 +2,6 @@ using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
-using Prilarix.Common.Helpers;
 using QuaveNor.Model;
 using static QuaveNor.Kuaishou.API.CampaignService;
 using kuaishou = QuaveNor.Kuaishou.API;

@@ -1,5 +1,4 @@
 using System;
-using Prilarix.Data.Adapter;
 using QuaveNor.Model;
 
 namespace QuaveNor.Lanmenia

@@ -1,8 +1,6 @@
 using QuaveNor.Model;
 using QuaveNor.Utils;
-using Prilarix.Common.Credentials;
 using Prilarix.Common.Extensions;
-using Prilarix.Common.Helpers;
 
 namespace QuaveNor.Lanmenia
 {

@@ -1,4 +1,3 @@
-using Prilarix.Model.Common;
 using System;
 using System.IO;
 using System.Linq;

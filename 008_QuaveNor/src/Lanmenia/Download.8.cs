@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Common.MaterialDownUp;
 using QuaveNor.Model;
 using QuaveNor.QH360;
 using System;

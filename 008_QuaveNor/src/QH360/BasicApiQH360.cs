@@ -5,8 +5,6 @@ using GT = Prilarix.Common.GlobalText.ApiQh360;
 using ST = Prilarix.Common.GlobalText.SysAdmin;
 using CT = Prilarix.Common.GlobalText;
 using MT = QuaveNor.QH360.Messages.Messages;
-using Prilarix.Common.SystemForm;
-using Prilarix.Data.MySql;
 using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor.Model;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;
-using Prilarix.Common.SystemForm;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.QH360.Api;

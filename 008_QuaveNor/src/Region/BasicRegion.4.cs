@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Prilarix.Data.Region;
 using QuaveNor.Model;
 using QuaveNor.Toutiao.Model;
 

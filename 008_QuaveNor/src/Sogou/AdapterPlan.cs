@@ -1,6 +1,5 @@
 using System;
 using Prilarix.Common;
-using Prilarix.Common.Helper;
 using QuaveNor.Interface;
 using QuaveNor.Model;
 using QuaveNor.MyStatus;

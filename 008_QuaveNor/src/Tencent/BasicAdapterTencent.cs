@@ -13,6 +13,15 @@ using MyConvert = Prilarix.Common.MyConvert;
 
 namespace QuaveNor.Tencent
 {
+    using Adcreative_TemplateType = QuaveNor.Tencent.Api.AdcreativesService.Adcreative_TemplateType;
+    using Adcreative_ElementsType = QuaveNor.Tencent.Api.AdcreativesService.Adcreative_ElementsType;
+    using Enum_PropertyType = QuaveNor.Tencent.Api.AdcreativesService.Enum_PropertyType;
+    using Array_PropertyType = QuaveNor.Tencent.Api.AdcreativesService.Array_PropertyType;
+    using Struct_PropertyType = QuaveNor.Tencent.Api.AdcreativesService.Struct_PropertyType;
+    using Text_RestrictionType = QuaveNor.Tencent.Api.AdcreativesService.Text_RestrictionType;
+    using Image_RestrictionType = QuaveNor.Tencent.Api.AdcreativesService.Image_RestrictionType;
+    using Url_RestrictionType = QuaveNor.Tencent.Api.AdcreativesService.Url_RestrictionType;
+    using corporate = QuaveNor.Tencent.Api.AdcreativesService.corporate;
     /// <summary>
     /// Shared conversion layer between the tool's model types and the Tencent API types. Get*
     /// methods build API objects from model objects, and To* methods build model objects from API

@@ -6,6 +6,12 @@ using static QuaveNor.Toutiao.Api.CreativeService;
 
 namespace QuaveNor.Toutiao
 {
+    using TitleItem = QuaveNor.Model.TitleItem;
+    using ImageItem = QuaveNor.Model.ImageItem;
+    using CreativeItem = QuaveNor.Model.CreativeItem;
+    using CommerceCards = QuaveNor.Model.CommerceCards;
+    using PromotionCard = QuaveNor.Model.PromotionCard;
+    using ComponentInfo = QuaveNor.Model.ComponentInfo;
     /// <summary>
     /// Maps a creative detail response onto the shared IdeaTtInfo model. Each property reads the
     /// wrapped response at call time, so every read of a list property builds a new list.

@@ -7,6 +7,12 @@ using static QuaveNor.Toutiao.Api.CreativeService;
 
 namespace QuaveNor.Toutiao
 {
+    using TitleItem = QuaveNor.Model.TitleItem;
+    using ImageItem = QuaveNor.Model.ImageItem;
+    using CreativeItem = QuaveNor.Model.CreativeItem;
+    using CommerceCards = QuaveNor.Model.CommerceCards;
+    using PromotionCard = QuaveNor.Model.PromotionCard;
+    using ComponentInfo = QuaveNor.Model.ComponentInfo;
     /// <summary>
     /// 创意创建接口
     /// </summary>

@@ -2,8 +2,6 @@ using Prilarix.Common;
 using QuaveNor.Model;
 using static QuaveNor.Toutiao.Api.ReportService;
 using QuaveNor.Toutiao.Model;
-using Prilarix.Utils;
-using Prilarix.Utils.NextId;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -17,7 +15,7 @@ namespace QuaveNor.Toutiao
     /// </summary>
     [SuppressMessage("ReSharper", "RedundantIfElseBlock")]
     [SuppressMessage("ReSharper", "RedundantEmptyFinallyBlock")]
-    public class Download : BasicApiToutiao, IDownload
+    public partial class Download : BasicApiToutiao, IDownload
     {
         #region Report
 

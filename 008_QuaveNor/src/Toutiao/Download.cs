@@ -6,15 +6,11 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Prilarix.Common;
 using Prilarix.Data;
-using Prilarix.Common.Model;
 using QuaveNor.Model;
 using static QuaveNor.DataManager;
 using QuaveNor.Toutiao.Api;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Api;
-using SogouAPI;
-using SogouAPI.Domain;
-using SogouAPI.Util;
 
 namespace QuaveNor.Toutiao
 {

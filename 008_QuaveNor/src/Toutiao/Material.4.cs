@@ -1,5 +1,9 @@
 namespace QuaveNor.Toutiao
 {
+    using CustomAudience = QuaveNor.Model.CustomAudience;
+    using DownloadItem = QuaveNor.Model.DownloadItem;
+    using PackageItem = QuaveNor.Model.PackageItem;
+    using ToolsAdIndustryGetItem = QuaveNor.Model.ToolsAdIndustryGetItem;
     using QuaveNor.Model;
     using System.Collections.Generic;
     using QuaveNor.Toutiao.Adapter;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Maticsoft.Common;
 using QuaveNor.Model;
 using QuaveNor.Toutiao.Model;
 using static QuaveNor.Toutiao.Api.AdvertiserService;

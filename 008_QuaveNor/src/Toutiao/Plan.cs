@@ -13,7 +13,6 @@ using Models=QuaveNor.Model;
 #if PLATFORMJINRITOUTIAO
 using QuaveNor.Toutiao;
 #elif PLATFORMDOUYIN
-using QuaveNor.DouYin;
 #endif
 namespace QuaveNor.Toutiao
 {

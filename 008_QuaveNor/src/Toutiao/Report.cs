@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using QuaveNor.Model;
-using Prilarix.Common.Extension;
 
 namespace QuaveNor.Toutiao
 {

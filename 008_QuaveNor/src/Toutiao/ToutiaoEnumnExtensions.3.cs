@@ -6,7 +6,7 @@ namespace QuaveNor.Toutiao
     /// A value boxed as object or Enum gets none of these. Labels are for display only: their
     /// language and format differ between enums, and nothing here parses them back.
     /// </summary>
-    public static class ToutiaoEnumnExtensions
+    public static partial class ToutiaoEnumnExtensions
     {
         /// <summary>
         /// NoInlining keeps each ToDesc as its own call frame, so it still appears in stack traces

@@ -8,7 +8,7 @@ namespace QuaveNor.Toutiao
 	/// enum member yields "" rather than throwing; callers that need a value must check for empty
 	/// text themselves.
 	/// </summary>
-	public static class ToutiaoEnumnExtensions
+	public static partial class ToutiaoEnumnExtensions
 	{
 		/// <summary>
 		/// 分组维度

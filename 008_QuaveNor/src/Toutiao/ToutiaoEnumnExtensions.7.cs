@@ -8,7 +8,7 @@ namespace QuaveNor.Toutiao
     /// callers can bind the result straight into the UI without a null check but cannot tell an
     /// unmapped value from a blank label.
     /// </summary>
-    public static class ToutiaoEnumnExtensions
+    public static partial class ToutiaoEnumnExtensions
     {
         /// <summary>
         /// 获取转化类型标签

@@ -7,7 +7,7 @@ namespace QuaveNor.Toutiao
     /// returns an empty string, never null, for a value it has no case for. That covers integers
     /// cast to the enum that match no named member, so callers can show the result directly.
     /// </summary>
-    public static class ToutiaoEnumnExtensions
+    public static partial class ToutiaoEnumnExtensions
     {
         //https://developers.oceanengine.com/union-media/docs/62264bbb895c5e019425acdf?snapshot=1
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -5,6 +5,7 @@ using static QuaveNor.Velsalix.Api.CampaignService;
 
 namespace QuaveNor.Velsalix
 {
+    using ScheduleType = QuaveNor.Velsalix.Api.CampaignService.ScheduleType;
     public class AdapterPlan : BasicAdapterVelsalix<CampaignType>, IAdapterPlan, IConvert<PlanInfo>
     {
         public AdapterPlan(CampaignType value)

@@ -1,6 +1,5 @@
 using QuaveNor.Baidu.Api;
 using QuaveNor.Model;
-using Prilarix.Common.Extension;
 
 namespace QuaveNor.Baidu.Adapter
 {

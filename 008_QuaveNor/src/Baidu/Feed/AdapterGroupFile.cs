@@ -1,5 +1,4 @@
 using System;
-using Prilarix.Common.Helper;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Model;
 

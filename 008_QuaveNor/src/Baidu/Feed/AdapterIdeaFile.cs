@@ -1,10 +1,10 @@
 using System;
-using Prilarix.Common.Helper;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Model;
 
 namespace QuaveNor.Baidu.Feed
 {
+    using Material = QuaveNor.Baidu.Feed.Model.Material;
     /// <summary>
     /// Reads one creative row from an exported file.
     /// </summary>

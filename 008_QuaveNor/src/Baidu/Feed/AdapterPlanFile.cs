@@ -1,11 +1,11 @@
 using System;
-using Prilarix.Common.Helper;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Model;
 
 
 namespace QuaveNor.Baidu.Feed
 {
+    using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
     /// <summary>
     /// Reads one plan row from an exported file, the file-based counterpart of AdapterPlan.
     /// </summary>

@@ -1,4 +1,3 @@
-using Prilarix.Common.Log;
 using Prilarix.Data;
 
 namespace QuaveNor.Baidu.Feed

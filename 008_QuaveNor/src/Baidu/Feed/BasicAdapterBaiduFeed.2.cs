@@ -9,6 +9,13 @@ using QuaveNor.Baidu.Feed.Model;
 
 namespace QuaveNor.Baidu.Feed
 {
+    using Material = QuaveNor.Baidu.Feed.Model.Material;
+    using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
+    using Elements = QuaveNor.Baidu.Feed.Model.Elements;
+    using App = QuaveNor.Baidu.Feed.Model.App;
+    using AppItem = QuaveNor.Baidu.Feed.Model.AppItem;
+    using IntentTag = QuaveNor.Baidu.Feed.Model.IntentTag;
+    using CustomArea = QuaveNor.Baidu.Feed.Model.CustomArea;
     public class BasicAdapterBaiduFeed<T> : BasicAdapter<T>
     {
         public BasicAdapterBaiduFeed(T value)

@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace QuaveNor.Toutiao.Adapter
 {
+    using AudienceItem = QuaveNor.Model.AudienceItem;
     /// <summary>
     /// 头条广告组
     /// </summary>

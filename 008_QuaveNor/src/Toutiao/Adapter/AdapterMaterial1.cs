@@ -10,6 +10,7 @@ using Prilarix.Common;
 
 namespace QuaveNor.Toutiao.Adapter
 {
+    using InterestTagsWord = QuaveNor.Model.InterestTagsWord;
     public partial class AdapterMaterial
     {
         #region 人群包

@@ -6,6 +6,7 @@ using QuaveNor.Model;
 using static QuaveNor.Toutiao.Api.AdService;
 
 namespace QuaveNor.Toutiao.Adapter;
+using AudienceItem = QuaveNor.Model.AudienceItem;
 
 /// <summary>
 /// Wraps one plan item from the platform. Every enum and date property parses its raw field each

@@ -8,6 +8,9 @@ using static QuaveNor.Toutiao.Api.AdService;
 
 namespace QuaveNor.Toutiao.Adapter
 {
+    using AudienceItem = QuaveNor.Model.AudienceItem;
+    using DpaProductTarget = QuaveNor.Model.DpaProductTarget;
+    using IncludeCustomActionsItem = QuaveNor.Model.IncludeCustomActionsItem;
     /// <summary>
     /// Wraps one plan item in the platform's format and exposes it as typed properties. Each
     /// property reads or parses the wrapped item again every time it is accessed, so repeated reads

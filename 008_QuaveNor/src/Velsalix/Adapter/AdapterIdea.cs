@@ -6,9 +6,6 @@ using QuaveNor.Velsalix.Api;
 using static QuaveNor.Velsalix.Api.TemplateCreativeService;
 using QuaveNor.MyStatus;
 using Prilarix.Data;
-using Prilarix.Data.Extensions;
-using Prilarix.Media;
-using Prilarix.Data.Infrastructure;
 
 
 namespace QuaveNor.Velsalix.Adapter

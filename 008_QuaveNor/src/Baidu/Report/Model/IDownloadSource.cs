@@ -1,4 +1,4 @@
-namespace QuaveNor.Baidu.Report.Model
+namespace QuaveNor.Baidu
 {
     /// <summary>
     /// Report downloads for one Auth. Each method reports through the shared ProgressGroup and

@@ -1,0 +1,9 @@
+namespace pDi89mjCLOnFV97TAqq
+{
+    /// <summary>
+    /// Written from its implementers: no caller reads a member through it, so it declares none.
+    /// </summary>
+    public interface MhLvrJj7ZPGXbpswgiw<T>
+    {
+    }
+}
