@@ -1,0 +1,14 @@
+namespace QuaveNor.Kuaishou
+{
+    /// <summary>
+    /// Written from its callers: the members are the ones the code names; the code shows no values, so they are numbered in order.
+    /// </summary>
+    public enum EConvTargetType
+    {
+        None,
+        JSClothCode,
+        XPath,
+        AppSDK,
+        AppAPI
+    }
+}

@@ -1,0 +1,18 @@
+namespace QuaveNor.Toutiao
+{
+    /// <summary>
+    /// Written from its callers: the members are the ones the code names; the code shows no values, so they are numbered in order.
+    /// </summary>
+    public enum EAudienceExtensionType
+    {
+        EXTERNAL,
+        ARTICLE,
+        GOODS,
+        DPA,
+        STORE,
+        AWEME,
+        SHOP,
+        APP_ANDROID,
+        APP_IOS
+    }
+}
