@@ -9,6 +9,10 @@ using static QuaveNor.Toutiao.Api.ToolsService;
 
 namespace QuaveNor.Toutiao
 {
+    using ImageInfo = QuaveNor.Toutiao.Api.ToolsService.ImageInfo;
+    using VideoInfo = QuaveNor.Toutiao.Api.ToolsService.VideoInfo;
+    using ToolsAdvertiserGoodsListRsp = QuaveNor.Toutiao.Api.ToolsService.ToolsAdvertiserGoodsListRsp;
+    using ToolsAdIndustryGetRsp = QuaveNor.Toutiao.Api.ToolsService.ToolsAdIndustryGetRsp;
     /// <summary>
     /// 素材管理接口
     /// 素材管理接口适用于在以日(day)、广告计划(project)为投放模式的账户下，管理组件素材（图片、视频和日历），并将其与广告样式个性化绑定。详细介绍，请猛击可跳转至官方说明

@@ -7,7 +7,7 @@ using System.Text;
 using QuaveNor;
 using QuaveNor.Kuaishou;
 
-namespace QuaveNor.Kuaishou.Download
+namespace QuaveNor.Kuaishou
 {
 	internal class CreativeReportDownloader
 	{
