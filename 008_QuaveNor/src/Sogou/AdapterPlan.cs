@@ -7,6 +7,7 @@ using static QuaveNor.Sogou.Api.CpcPlanService;
 
 namespace QuaveNor.Sogou
 {
+    using IPlanInfo = QuaveNor.Contracts.IPlanInfo;
     /// <summary>
     /// Read-only view of a service plan record through the common plan interface. Members the
     /// record does not supply return null.

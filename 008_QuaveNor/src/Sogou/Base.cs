@@ -13,7 +13,7 @@ namespace QuaveNor.Sogou
         /// </summary>
         /// <param name="accountId">账户id</param>
         /// <param name="tokenType"></param>
-        internal static AuthHeader GetAuthHeader(long accountId, QuaveNor.ETokenType tokenType = default(QuaveNor.ETokenType))
+        internal static AuthHeader GetAuthHeader(long accountId, ETokenType tokenType = default(ETokenType))
         {
             // Returns null when there is no stored token for this Sogou account, so callers must
             // handle a missing header.

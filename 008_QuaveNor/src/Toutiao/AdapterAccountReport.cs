@@ -3,6 +3,7 @@ namespace QuaveNor.Toutiao;
 using static Api.ReportService;
 using Common;
 using Model;
+using QuaveNor.Model;
 using System;
 
 /// <summary>

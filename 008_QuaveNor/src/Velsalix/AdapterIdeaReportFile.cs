@@ -5,7 +5,7 @@ namespace QuaveNor.Velsalix {
 	/// <summary>
 	/// 神马创意报表适配器
 	/// </summary>
-	public class AdapterIdeaReportFile : BasicAdapterFileVelsalix<Model.IdeaReportIndex>, Model.IIdeaReport, global::QuaveNor.Interface.ISDKModel<Model.IdeaReport> {
+	public class AdapterIdeaReportFile : BasicAdapterFileVelsalix<Model.IdeaReportIndex>, QuaveNor.Contracts.IIdeaReport, global::QuaveNor.Interface.ISDKModel<Model.IdeaReport> {
 		private string titl;
 		private string desc;
 		private string desx;

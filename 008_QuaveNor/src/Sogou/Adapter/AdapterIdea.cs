@@ -5,6 +5,9 @@ using System;
 
 namespace QuaveNor.Sogou.Adapter
 {
+    using PhoneLibRelation = QuaveNor.Model.PhoneLibRelation;
+    using AppLibRelation = QuaveNor.Model.AppLibRelation;
+    using ImageLibRelation = QuaveNor.Model.ImageLibRelation;
     /// <summary>
     /// Read-only view over one cpcIdeaType from the Sogou idea service, plus the conversion of
     /// edits back into that type.
