@@ -1,6 +1,5 @@
 using QuaveNor.Baidu.Feed.Api;
 using System;
-using static QuaveNor.Baidu.Feed.Contracts;
 
 namespace QuaveNor.Baidu.Feed
 {

@@ -4,7 +4,6 @@ using static QuaveNor.Baidu.Feed.Api.CreativeFeedService;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Model;
 using System;
-using static QuaveNor.Baidu.Feed.Api.CreativeFeedService.Service;
 
 namespace QuaveNor.Baidu.Feed
 {

@@ -1,5 +1,4 @@
 using System;
-using baidu_feed;
 using Prilarix.Common;
 using QuaveNor.Baidu.Feed.Api;
 using QuaveNor.Model;

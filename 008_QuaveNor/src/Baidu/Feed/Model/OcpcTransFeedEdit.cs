@@ -1,4 +1,3 @@
-using baidu_feed;
 
 namespace QuaveNor.Baidu.Feed.Model
 {
