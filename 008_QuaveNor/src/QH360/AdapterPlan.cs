@@ -9,7 +9,6 @@ using static QuaveNor.QH360.Api.CampaignService;
 
 namespace QuaveNor.QH360
 {
-    using IPlan = QuaveNor.Interface.IPlan;
     #region AdapterPlan
 
     /// <summary>360推广计划适配</summary>
