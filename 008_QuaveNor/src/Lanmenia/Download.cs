@@ -974,5 +974,37 @@ DELETE From Account WHERE AccountId=@accountId;",
                 return list;
             });
         }
+
+        // Report kinds this platform does not offer: MyDownload calls every IDownload member for each
+        // platform, and, as with the other empty Download*Report methods, such a kind downloads nothing.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadKeywordHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadAccountRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadGroupRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadAccountHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
     }
 }

@@ -1755,5 +1755,17 @@ namespace QuaveNor.Sogou
                 DataManager.Methods.PlanHourReport_AddArray);
         }
         #endregion
+
+        // Report kinds this platform does not offer: MyDownload calls every IDownload member for each
+        // platform, and, as with the other empty Download*Report methods, such a kind downloads nothing.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void DownloadKeywordHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void DownloadGroupRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
     }
 }

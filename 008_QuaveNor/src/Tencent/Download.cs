@@ -14,7 +14,7 @@ namespace QuaveNor.Tencent
     /// registers each step as a Progress so the caller can show how far it got.
     /// </summary>
     public class Download :
-        BasicApiTencent
+        BasicApiTencent, IDownload
     {
         private Account _api_Acc = new Account();
         private Plan _api_Pla = new Plan();
@@ -453,5 +453,37 @@ namespace QuaveNor.Tencent
             }, 1000);
         }
         #endregion
+
+        // Report kinds this platform does not offer: MyDownload calls every IDownload member for each
+        // platform, and, as with the other empty Download*Report methods, such a kind downloads nothing.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadKeywordHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadAccountRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadGroupRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadAccountHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
     }
 }

@@ -1423,5 +1423,62 @@ namespace QuaveNor.Toutiao
                 }
             }
         }
+
+        // Report kinds this platform does not offer: MyDownload calls every IDownload member for each
+        // platform, and, as with the other empty Download*Report methods, such a kind downloads nothing.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadKeywordReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadSearchwordReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadConvReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadConvCustomReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadBribevikReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadKeywordHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadAccountRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadGroupRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadAccountHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
     }
 }
