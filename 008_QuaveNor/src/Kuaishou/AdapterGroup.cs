@@ -8,6 +8,8 @@ using System.Linq;
 
 namespace QuaveNor.Kuaishou
 {
+    using DiverseData = QuaveNor.Model.DiverseData;
+    using GiftData = QuaveNor.Model.GiftData;
     /// <summary>
     /// Adapts a platform UnitInfo to the internal GroupKsInfo model, reading each field from Value
     /// on every access.

@@ -52,6 +52,9 @@ namespace QuaveNor.Baidu.Feed
             return string.Empty;
         }
 
+        // The base declares the one-argument form; it reads with the default separator.
+        protected override string[] ToArray(int index) => ToArray(index, ",");
+
         /// <summary>
         /// 转换为数组
         /// </summary>
@@ -74,6 +77,8 @@ namespace QuaveNor.Baidu.Feed
         {
             return MyConvert.ToNullableInt(TotValue(index));
         }
+
+        protected override int[] ToIntArray(int len) => ToIntArray(len, ",");
 
         /// <summary>
         /// 转换整数数组
