@@ -1,0 +1,9 @@
+namespace QuaveNor.Velsalix
+{
+    /// <summary>
+    /// Written from its implementers: no caller reads a member through it, so it declares none.
+    /// </summary>
+    public interface IAdapterPlan
+    {
+    }
+}
