@@ -1,4 +1,4 @@
-namespace QuaveNor.Toutiao
+namespace ImfdZLe80voyr7KZx8X
 {
     /// <summary>
     /// Written from its implementers: no caller reads a member through it, so it declares none.
