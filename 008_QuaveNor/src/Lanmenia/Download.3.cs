@@ -14,7 +14,7 @@ namespace QuaveNor.Lanmenia
         /// </summary>
         /// <param name="auth"></param>
         /// <param name="progress"></param>
-        public void Del(Auth auth, Common.IProgress progress = null)
+        public void Del(Auth auth, Prilarix.Common.IProgress progress = null)
         {
             progress?.SetConfimLog(auth, EDataType.Clear);
             var delLocal = new Common.Progress("删除");
