@@ -38,7 +38,7 @@ namespace QuaveNor.Sogou
         /// material type and the PC device.
         /// </summary>
         public int? Status => StatusManager.ToCode(EPlatform.sogou, EMaterialType.Plan, Value.status, EDevice.PC);
-        public OptType Opt => ToOpt(Value.opt);
+        public Model.OptType Opt => OptToOptType(Value.opt);
 
 
         /// <summary>
