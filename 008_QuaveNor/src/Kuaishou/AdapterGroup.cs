@@ -106,11 +106,11 @@ namespace QuaveNor.Kuaishou
 
         public string AppIconUrl => Value.app_icon_url;
 
-        public DiverseData DiverseData => UnitService_diverseData(Value.diverse_data);
+        public DiverseData DiverseData => ToDiverseData(Value.diverse_data);
 
-        public Target Target => UnitService_target(Value.target);
+        public Target Target => ToTarget(Value.target);
 
-        public GiftData GiftData => UnitService_giftData(Value.gift_data);
+        public GiftData GiftData => ToGiftData(Value.gift_data);
 
         public int? SmartBid => Value.smart_bid;
 
@@ -237,13 +237,13 @@ namespace QuaveNor.Kuaishou
                 show_mode = para.ShowMode ?? 0,
                 speed = para.Speed ?? 0,
                 site_type = para.SiteType,
-                gift_data = UnitService_giftData(para.GiftData),
+                gift_data = ToApiGiftData(para.GiftData),
                 video_landing_page = para.VideoLandingPage,
                 auto_target = para.AutoTarget,
                 auto_create_photo = para.AutoCreatePhoto,
                 smart_cover = para.SmartCover,
                 asset_mining = para.AssetMining,
-                target = UnitService_target(para.Target),
+                target = ToApiTarget(para.Target),
             };
         }
 
@@ -277,7 +277,7 @@ namespace QuaveNor.Kuaishou
                 show_mode = para.ShowMode,
                 speed = para.Speed,
                 template_id = para.TemplateId,
-                target = UnitService_target(para.Target),
+                target = ToApiTarget(para.Target),
             };
         }
     }
