@@ -210,7 +210,7 @@ namespace QuaveNor.Baidu
         /// </summary>
         /// <param name="reportItem"></param>
         /// <returns></returns>
-        internal static bool AnalyseReport(Report.DownLoadReportItem reportItem)
+        internal static bool AnalyseReport(QuaveNor.Report.DownLoadReportItem reportItem)
         {
             // Progress state is set before the file check, so the item shows as analysing even if
             // the file turns out to be missing.
@@ -230,7 +230,7 @@ namespace QuaveNor.Baidu
 
         }
 
-        private static bool analyseFile(Report.DownLoadReportItem reportItem)
+        private static bool analyseFile(QuaveNor.Report.DownLoadReportItem reportItem)
         {
             int rowCnt = 0;
             try

@@ -1,10 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using GT = Prilarix.Common.GlobalText.ApiQh360;
-using ST = Prilarix.Common.GlobalText.SysAdmin;
-using CT = Prilarix.Common.GlobalText;
-using MT = QuaveNor.QH360.Messages.Messages;
 using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor.Model;

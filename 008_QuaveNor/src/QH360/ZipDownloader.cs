@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using Prilarix.Common;
-using GT = Prilarix.Common.GlobalText;
 using STATUS = Prilarix.Common.ProgressState;
 using ICSharpCode.SharpZipLib.Zip;
 namespace QuaveNor.QH360
