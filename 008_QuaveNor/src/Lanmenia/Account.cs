@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace QuaveNor.Lanmenia
 {
+    using AccountService = QuaveNor.Lanmenia.Api.AccountService;
     /// <summary>
     /// 
     /// 账户管理器
