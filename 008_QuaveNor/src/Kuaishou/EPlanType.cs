@@ -10,5 +10,6 @@ namespace QuaveNor.Kuaishou
         BrandPromotionActive,
         CollectSalesClues,
         ShopGoodsPromotion,
+        LiveStreamPromotion,
     }
 }

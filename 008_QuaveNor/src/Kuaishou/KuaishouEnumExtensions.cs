@@ -1,5 +1,6 @@
 using EGroupStatus = QuaveNor.Feed.Kuaishou.EGroupStatus;
 using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
+using EIdeaStatus = QuaveNor.Feed.Kuaishou.EIdeaStatus;
 namespace QuaveNor.Kuaishou
 {
     /// <summary>
