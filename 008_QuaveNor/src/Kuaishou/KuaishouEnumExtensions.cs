@@ -1,8 +1,8 @@
 using EGroupStatus = QuaveNor.Feed.Kuaishou.EGroupStatus;
 using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
-using EIdeaStatus = QuaveNor.Feed.Kuaishou.EIdeaStatus;
 namespace QuaveNor.Kuaishou
 {
+    using EIdeaStatus = QuaveNor.Feed.Kuaishou.EIdeaStatus;
     /// <summary>
     /// Extension methods that map each enum value to a short Chinese display label. Every method
     /// returns string.Empty, never null, for any value without a case, including undefined integers

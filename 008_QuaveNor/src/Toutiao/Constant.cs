@@ -13,6 +13,9 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("搜索广告")]
         SEARCH = 0,
+
+        [AttachBinderData("转化链路")]
+        CAMPAIGN_TRANSFER_LINK = 1,
     }
 
     /// <summary>

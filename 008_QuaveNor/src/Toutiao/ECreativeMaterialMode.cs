@@ -12,5 +12,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("程序化创意")]
         STATIC_ASSEMBLE = 0,
+
+        [AttachBinderData("自定义")]
+        CUSTOM = 1,
     }
 }

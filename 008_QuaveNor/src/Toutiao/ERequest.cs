@@ -568,7 +568,9 @@ namespace QuaveNor.Toutiao
     public enum EInventoryMajorMode
     {
         [AttachBinderData("项目填写目标成本")]
-        BID = 0
+        BID = 0,
+        [AttachBinderData("正常")]
+        NORMAL = 1
     }
     /// <summary>
     /// DELETED is 0, so an uninitialised value of this type reads as deleted, not as disabled or
