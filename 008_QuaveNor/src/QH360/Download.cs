@@ -9,11 +9,11 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 
 using QuaveNor.Model;
-using ReportService = QuaveNor.QH360.Api.ReportService;
 using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.QH360
 {
+    using ReportService = QuaveNor.QH360.Api.ReportService;
     public partial class Download : BasicApiQH360, IPlatformDownload
     {
         /// <summary>
@@ -722,6 +722,13 @@ namespace QuaveNor.QH360
                 IdeaTitle = info.creativeName,
                 MatchType = info.triggerType
             };
+        }
+
+        // Report kinds this platform does not offer: MyDownload calls every IDownload member for each
+        // platform, and, as with the other empty Download*Report methods, such a kind downloads nothing.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadKeywordHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
         }
     }
 }

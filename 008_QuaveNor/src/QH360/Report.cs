@@ -5,11 +5,12 @@ using QuaveNor.QH360.Api;
 
 namespace QuaveNor.QH360
 {
+    using ReportService = QuaveNor.QH360.Api.ReportService;
     /// <summary>
     /// 360推广-报表
     /// http://open.qihu.com/docs/show/1154
     /// </summary>
-    public class Report : BasicApiQH360, Interface.IReport
+    public class Report : BasicApiQH360, QuaveNor.Model.IReport
     {
         private ReportService service;
         /// <summary>

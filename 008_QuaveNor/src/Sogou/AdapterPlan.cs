@@ -1,6 +1,5 @@
 using System;
 using Prilarix.Common;
-using Prilarix.Common.Helper;
 using QuaveNor.Interface;
 using QuaveNor.Model;
 using QuaveNor.MyStatus;
@@ -8,6 +7,7 @@ using static QuaveNor.Sogou.Api.CpcPlanService;
 
 namespace QuaveNor.Sogou
 {
+    using IPlanInfo = QuaveNor.Contracts.IPlanInfo;
     /// <summary>
     /// Read-only view of a service plan record through the common plan interface. Members the
     /// record does not supply return null.
@@ -38,7 +38,7 @@ namespace QuaveNor.Sogou
         /// material type and the PC device.
         /// </summary>
         public int? Status => StatusManager.ToCode(EPlatform.sogou, EMaterialType.Plan, Value.status, EDevice.PC);
-        public OptType Opt => ToOpt(Value.opt);
+        public Model.OptType Opt => OptToOptType(Value.opt);
 
 
         /// <summary>

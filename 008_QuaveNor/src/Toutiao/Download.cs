@@ -6,18 +6,15 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Prilarix.Common;
 using Prilarix.Data;
-using Prilarix.Common.Model;
 using QuaveNor.Model;
 using static QuaveNor.DataManager;
 using QuaveNor.Toutiao.Api;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Api;
-using SogouAPI;
-using SogouAPI.Domain;
-using SogouAPI.Util;
 
 namespace QuaveNor.Toutiao
 {
+    using ReportService = QuaveNor.Toutiao.Api.ReportService;
     public partial class Download : BasicApiToutiao, IDownload
     {
         private static Download s_this;
@@ -1425,6 +1422,63 @@ namespace QuaveNor.Toutiao
                     prg.TotalRateText = page.ToString();
                 }
             }
+        }
+
+        // Report kinds this platform does not offer: MyDownload calls every IDownload member for each
+        // platform, and, as with the other empty Download*Report methods, such a kind downloads nothing.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadKeywordReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadSearchwordReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadConvReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadConvCustomReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadBribevikReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadKeywordHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadAccountRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadGroupRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadAccountHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
         }
     }
 }

@@ -10,6 +10,7 @@ using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.Velsalix
 {
+    using ReportService = QuaveNor.Velsalix.Api.ReportService;
     /// <summary>
     /// Velsalix implementation of IDownload. Each public method builds a chain of Progress steps on
     /// the given ProgressGroup. Each step reads the previous step's Tag and leaves its own result
@@ -1472,6 +1473,18 @@ namespace QuaveNor.Velsalix
             }
 
             return result;
+        }
+
+        // Report kinds this platform does not offer: MyDownload calls every IDownload member for each
+        // platform, and, as with the other empty Download*Report methods, such a kind downloads nothing.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void DownloadKeywordHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void DownloadGroupRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
         }
     }
 }
