@@ -1,6 +1,5 @@
 using System;
 using QuaveNor.v3;
-using Authorize;
 using App.Api;
 
 namespace QuaveNor.BelnoDex

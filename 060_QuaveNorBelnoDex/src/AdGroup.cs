@@ -1,7 +1,6 @@
 using App.Api;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Config;
 using System;
 
 namespace QuaveNor.BelnoDex

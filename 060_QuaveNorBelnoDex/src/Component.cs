@@ -1,5 +1,4 @@
 using App.Api;
-using QuaveNor.BaiduApi;
 using System;
 
 namespace QuaveNor.BelnoDex

@@ -25,6 +25,9 @@ namespace Endpoints
         public static string Get(int id) => Table.Lookup(id);
         public static string GetString(int id) => Table.Lookup(id);
         public static string kvjhppfFZF(int id) => Table.Lookup(id);
+        public static string Resolve(int id) => Table.Lookup(id);
+        public static string GetPath(int id) => Table.Lookup(id);
+        public static string GetUrl(int id) => Table.Lookup(id);
     }
 
     /// <summary>Method names.</summary>

@@ -1,6 +1,5 @@
 using System;
 using QuaveNor.v3;
-using QuaveNor.v3.Struct;
 using App.Api;
 using Endpoints;
 namespace QuaveNor.BelnoDex

@@ -1,7 +1,6 @@
 using App.Api;
 using Prilarix.Common;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Artifacts;
 using QuaveNor.v3;
 using System;
 

@@ -8,6 +8,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
+using HttpUploadItem = QuaveNor.Baidu.Feed.HttpUploadItem;
 
 namespace QuaveNor.Toutiao
 {

@@ -10,6 +10,8 @@ using QuaveNor;
 namespace App.Api
 {
     using QuaveNor.BelnoDex;
+    using Auth = QuaveNor.Auth;
+    using MySemaphores = QuaveNor.Velsalix.Common.MySemaphores;
 
     internal class ApiClient
     {
