@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.SDKV3.BelnoDex;
+using QuaveNor.BelnoDex;
 using System;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;

@@ -288,6 +288,15 @@ namespace QuaveNor.Ellanix.V4
         }
 
         /// <summary>
+        /// SDK版本: the version this SDK reports to the account service (HttpOper sends the same
+        /// value in its SdkVersion header). SdkManager.Init reads it before initializing.
+        /// </summary>
+        public static string GetVersion()
+        {
+            return "4.47.1124.1138";
+        }
+
+        /// <summary>
         /// 选择了账户且授权重新授权成功后用户跳转到的页面Url地址
         /// </summary>
         public static string DefaultWebLoginSkipUrl => $"{EllanixConfig.MgrUrl}#/open-authorized-account?appKey={EllanixConfig.AppKey}&tenantType={(User.OrgId > 0 ? 4 : 5)}";

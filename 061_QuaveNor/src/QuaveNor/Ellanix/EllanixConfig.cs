@@ -1,4 +1,3 @@
-using Common;
 using Prilarix.Common;
 using System;
 

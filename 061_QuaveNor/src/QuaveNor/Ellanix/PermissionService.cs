@@ -4,6 +4,7 @@ using System.Text;
 using QuaveNor;
 using Prilarix.Common;
 using User = QuaveNor.User;
+using QuaveNor.Ellanix.Permissions;
 
 namespace QuaveNor.Ellanix
 {

@@ -1,4 +1,3 @@
-using Common;
 using Prilarix.Common;
 using log4net;
 using System;

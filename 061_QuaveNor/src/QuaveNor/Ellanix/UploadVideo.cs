@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor.v3;
-using QuaveNor.v3.Access;
 using log4net;
 using Newtonsoft.Json;
 

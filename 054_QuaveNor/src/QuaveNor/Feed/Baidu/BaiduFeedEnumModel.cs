@@ -1,5 +1,4 @@
 using Prilarix.SDKV3.Feed.Baidu.Enum;
-using Prilarix.SDKV3.Ellanix.Enum;
 using System;
 
 namespace QuaveNor.Feed.Baidu

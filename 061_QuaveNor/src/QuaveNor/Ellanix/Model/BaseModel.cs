@@ -1,5 +1,4 @@
 using System;
-using Account;
 using Secure.Logging;
 
 namespace QuaveNor.Ellanix.Model

@@ -1,5 +1,6 @@
 using QuaveNor.Feed;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 
 namespace QuaveNor.Feed.Baidu.Model
 {
