@@ -14,6 +14,23 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("优选模式")]
 		Preference = 4,
 		[AttachBinderData("混合模式")]
-		Mixture = 8
+		Mixture = 8,
+		// The members below are used by the HuiChuan Bll (032) and declared nowhere else. The
+		// code shows no values for them, so they go on with the powers of two; the spellings that
+		// differ only in case name the same mode.
+		Standard = 16,
+		STANDARD = Standard,
+		standard = Standard,
+		Smart = 32,
+		smart = Smart,
+		Normal = 64,
+		标准投放 = 128,
+		ACCELERATED = 256,
+		FLASH = 512,
+		OCPA = 1024,
+		OCPC = 2048,
+		A2OTransformOTO = 4096,
+		SearchContain = 8192,
+		Manual = 16384
 	}
 }

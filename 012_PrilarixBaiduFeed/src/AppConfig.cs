@@ -2,6 +2,7 @@ using Prilarix.Common;
 using QuaveNor;
 using static QuaveNor.Ellanix.Account;
 using static QuaveNor.Ellanix.PermissionService;
+using static QuaveNor.Soft;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -16,6 +16,7 @@ using EPlatform = Prilarix.Common.EPlatform;
 using EProduct = QuaveNor.EProduct;
 using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
 using static QuaveNor.Ellanix.PermissionService;
+using static QuaveNor.Soft;
 
 namespace Prilarix.HuiChuan
 {
@@ -24,7 +25,7 @@ namespace Prilarix.HuiChuan
     /// </summary>
     public class AppConfig
     {
-        public const EProduct ProductType = EProduct.HuiChuan;
+        public const EProduct ProductType = EProduct.XL_Edit_AliHuiChuanFeed;
         public const EPlatform Plat = EPlatform.HuiChuan;
         public const string ProductName = "星辰超级汇川助手";
 

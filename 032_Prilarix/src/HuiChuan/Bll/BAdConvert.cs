@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using SdkInfo = QuaveNor.Feed.Lanmenia.Model.SdkInfo;
-using SdkInfoTable = Prilarix.Data.V3.HuiChuan.SdkInfo;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -296,6 +295,7 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
            List<SdkInfo> _Sdklist = new List<SdkInfo>();
+            var SdkInfoTable = Data.V3.HuiChuan.SdkInfo;
             var command = SdkInfoTable.Select(new SqlColumn[] { SdkInfoTable.Id, SdkInfoTable.AppName, SdkInfoTable.AppNameCn, SdkInfoTable.ConnectState, SdkInfoTable.PackageName, SdkInfoTable.Owner, SdkInfoTable.AccountId});
             // The rows are also filtered by account, on top of the shard choice from the same id.
             command.WhereBuilder = SdkInfoTable.AccountId == accid;

@@ -7,7 +7,7 @@ namespace Prilarix.HuiChuan.Bll{
     using System.Collections.Generic;
     using System;
     using Common;
-    using ETag = Model.ETag;
+    using ETag = Prilarix.HuiChuan.ETagType;
     using Valid;
     using System.Runtime.CompilerServices;
     using System.Linq;
@@ -280,7 +280,7 @@ namespace Prilarix.HuiChuan.Bll{
         static bool IsActiveEditor(DBIndex dbIndex, DataReaderItem item)
         {
 
-            if ((int)item[SEMSeniorNavigationSupremeEditor.EditorTag] == (int)ETag.None)
+            if ((int)item[SEMSeniorNavigationSupremeEditor.EditorTag] == (int)ETag.Default)
                 return true;
             return false;
         }
@@ -353,7 +353,7 @@ namespace Prilarix.HuiChuan.Bll{
             BTag.GetParameter(column, value, ref par);
             // Only a record with no pending change is marked Update. Records already tagged, such
             // as Add, keep their tag, so a new record is not turned into an update.
-            if (setData == (int)ETag.None)
+            if (setData == (int)ETag.Default)
                 par.Add(SEMSeniorNavigationSupremeEditor.EditorTag, (int)ETag.Update);
             // Image relations are written only when given, so a null leaves the stored value as it
             // is.
