@@ -18,11 +18,11 @@ namespace Prilarix.Editor.BaiduSEM
         /// Fixed product identity for this editor; TrackingManager.Click builds the tracking
         /// product number from this value.
         /// </summary>
-        public const EProduct ProductType = EProduct.百度SEM编辑器V3;
+        public const EProduct ProductType = EProduct.XL_Edit_Baidu;
 
         public const string ProductName = "小鹿百度编辑器V3";
 
-        public static EProduct StartProductType = EProduct.小鹿优化工具v3;
+        public static EProduct StartProductType = EProduct.None;
 
         /// <summary>
         /// Filled on first read of ProgramVersion and cached; concurrent first reads may each
@@ -54,7 +54,7 @@ namespace Prilarix.Editor.BaiduSEM
 
         public static List<AccItem> AllAccountList = new List<AccItem>();
 
-        public static EProduct EProductStartType = EProduct.小鹿优化工具v3;
+        public static EProduct EProductStartType = EProduct.None;
 
         public static IntPtr HostHandle { get; set; }
 

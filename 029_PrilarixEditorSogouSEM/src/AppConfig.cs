@@ -19,9 +19,9 @@ namespace Prilarix.Editor.SogouSEM
     /// </summary>
     public class AppConfig
     {
-        public const EProduct ProductType = EProduct.EllanixEditor_SEM;
+        public const EProduct ProductType = EProduct.XL_Edit_Sogou;
         public const string ProductName = "星河搜狗编辑器V3";
-        public static EProduct StartProductType = EProduct.Unknow;
+        public static EProduct StartProductType = EProduct.None;
         /// <summary>
         /// Filled lazily by ProgramVersion on first read; stays null until then.
         /// </summary>
@@ -29,7 +29,7 @@ namespace Prilarix.Editor.SogouSEM
         public const string MutexCode = "52E096BD-7163-456F-83F6-973BEF0030B8";
         public static List<AccItem> AccountList = new List<AccItem>();
         public static List<AccItem> AllAccountList = new List<AccItem>();
-        public static EProduct EProductStartType = EProduct.Unknow;
+        public static EProduct EProductStartType = EProduct.None;
 
         /// <summary>
         /// Defaults to zero until a caller assigns it; the getter never derives it from any window.

@@ -349,7 +349,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         updateCommand.WhereBuilder = Sem.GroupEditor.GroupId == Convert.ToInt64(ids);
                         var List = new List<Command>();
                         List.Add(updateCommand);
-                        var index1 = DBKeyHelper.GetTableIndex(EPlatform.UnKnown, acc);
+                        var index1 = DBKeyHelper.GetTableIndex((int)EPlatform.Baidu, acc);
                         BTag.ExequteCommand(List, index1, 0, "");
                         // True keeps the reader going. A failing row is logged at the catch below
                         // and also returns true, so one bad row does not stop the copy.
@@ -704,7 +704,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static DataReader SelectByPlanId(long accId, long materialId, SqlColumn[] groupColumn, EPlatform aPlat = EPlatform.UnKnown)
+        public static DataReader SelectByPlanId(long accId, long materialId, SqlColumn[] groupColumn, EPlatform aPlat = EPlatform.Baidu)
         {
             var index = DBKeyHelper.GetTableIndex((int)aPlat, accId);
             var command = BGroupEditor.GetJoinCommand(groupColumn);
@@ -714,7 +714,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static DataReader SelectByPlanIdImport(long accId, long materialId, SqlColumn[] groupColumn, EPlatform aPlat = EPlatform.UnKnown)
+        public static DataReader SelectByPlanIdImport(long accId, long materialId, SqlColumn[] groupColumn, EPlatform aPlat = EPlatform.Baidu)
         {
             var index = DBKeyHelper.GetTableIndex((int)aPlat, accId);
             var command = BGroupEditor.GetJoinCommand(groupColumn);

@@ -423,7 +423,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int SelectByIdeaId(long accId, long materialId, SqlColumn[] IdeaColumn,
-            EPlatform aPlat = EPlatform.Pc)
+            EPlatform aPlat = EPlatform.Baidu)
         {
             WhereBuilder whereBuilder = new WhereBuilder();
             whereBuilder.And(Prilarix.Data.V3.Sem.IdeaList.GroupId == materialId);

@@ -291,7 +291,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         public static DataReaderItem? GetSelectedItem(long aAccId, long aPlanId)
         {
             // The table index is always taken for BaiduPC, whatever platform the plan belongs to.
-            var index = DBKeyHelper.GetTableIndex((int)EPlatform.BaiduPC, aAccId);
+            var index = DBKeyHelper.GetTableIndex((int)EPlatform.Baidu, aAccId);
             var cmd = Sem.PlanEditor.Select();
             cmd.WhereBuilder = Sem.PlanEditor.PlanId == aPlanId;
             DataReader dataReader = cmd.ExecuteDataReader(index);
@@ -306,7 +306,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             return null;
         }
 
-        public static DataReaderItem? SelectSingePlan(long accId, long aPlanId, List<SqlColumn> Columns, EPlatform aType = EPlatform.BaiduPC)
+        public static DataReaderItem? SelectSingePlan(long accId, long aPlanId, List<SqlColumn> Columns, EPlatform aType = EPlatform.Baidu)
         {
             var index = DBKeyHelper.GetTableIndex((int)aType, accId);
             // Works on a copy, so the caller's column list is not changed by adding PlanId.

@@ -191,7 +191,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// 添加备注
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void InsertExistsDesc(Dictionary<Common.EPlatform, List<long>> platAccount, string desc)
+        public static void InsertExistsDesc(Dictionary<Prilarix.Common.EPlatform, List<long>> platAccount, string desc)
         {
             foreach (var p in platAccount)
             {

@@ -69,7 +69,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectByGroup(long key, long group, List<SqlColumn> sqlColumns, EPlatform aType = EPlatform.SogouSEM)
+        public static DataReader SelectByGroup(long key, long group, List<SqlColumn> sqlColumns, EPlatform aType = EPlatform.Sogou)
         {
             DBIndex tableIndex = DBKeyHelper.GetTableIndex((int)aType, key);
             List<SqlColumn> list = new List<SqlColumn>();

@@ -586,7 +586,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// 根据计划id查询推广组列表(物料页面调用)
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectByPlanId(long accId, long materialId, SqlColumn[] groupColumn, Prilarix.Common.EPlatform aPlat = Prilarix.Common.EPlatform.PlatForm_PC)
+        public static DataReader SelectByPlanId(long accId, long materialId, SqlColumn[] groupColumn, Prilarix.Common.EPlatform aPlat = Prilarix.Common.EPlatform.Sogou)
         {
             // This table index uses the platform as well as the account, unlike the
             // single-argument lookups above.
@@ -600,7 +600,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// 根据计划id查询推广组列表(导入的时候调用)
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectByPlanIdImport(long accId, long materialId, SqlColumn[] groupColumn, Prilarix.Common.EPlatform aPlat = Prilarix.Common.EPlatform.PlatForm_PC)
+        public static DataReader SelectByPlanIdImport(long accId, long materialId, SqlColumn[] groupColumn, Prilarix.Common.EPlatform aPlat = Prilarix.Common.EPlatform.Sogou)
         {
             DBIndex aIndex = DBKeyHelper.GetTableIndex((int)aPlat, accId);
             Command command = BGroupEditor.GetJoinCommand(groupColumn);

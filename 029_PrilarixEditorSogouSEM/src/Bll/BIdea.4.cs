@@ -10,7 +10,7 @@ using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
 using Prilarix.SDKV3.Feed.BelnoDex;
-using Log = Prilarix.Editor.SogouSEM.Common.Logger;
+using Log = Prilarix.Editor.SogouSEM.LogHelper;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

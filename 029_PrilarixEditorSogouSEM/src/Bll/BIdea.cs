@@ -371,7 +371,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             return Command.ExecuteDataReader(index);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectByGroup(long key, long group, List<SqlColumn> sqlColumns, EPlatform aType = EPlatform.Pc)
+        public static DataReader SelectByGroup(long key, long group, List<SqlColumn> sqlColumns, EPlatform aType = EPlatform.Sogou)
         {
             // This overload picks the table by platform as well as account, so Pc and other
             // platforms read separate tables.

@@ -87,7 +87,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <param name="sqlColumns"></param>
         /// <param name="aType"></param>
         /// <returns></returns>
-        public static DataReader SelectByGroup(long key, long group, List<SqlColumn> sqlColumns, EPlatform aType = EPlatform.etPC)
+        public static DataReader SelectByGroup(long key, long group, List<SqlColumn> sqlColumns, EPlatform aType = EPlatform.Sogou)
         {
             // The table index depends on the platform as well as the key.
             var index = DBKeyHelper.GetTableIndex((int)aType, key);

@@ -6,6 +6,7 @@ using Prilarix.Editor.SogouSEM.ImportExport.Import;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Model.Import;
 using QuaveNor.Ellanix.V4;
+using QuaveNor.SEM;
 using System;
 using System.Collections.Generic;
 using System.Linq;

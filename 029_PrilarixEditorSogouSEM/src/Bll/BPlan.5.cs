@@ -172,7 +172,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			return result;
 		}
 
-		public static DataReaderItem? SelectSingePlan(long accId, long aPlanId, List<SqlColumn> Columns, EPlatform aType = EPlatform.sogou)
+		public static DataReaderItem? SelectSingePlan(long accId, long aPlanId, List<SqlColumn> Columns, EPlatform aType = EPlatform.Sogou)
 		{
 			DBIndex tableIndex = DBKeyHelper.GetTableIndex((int)aType, accId);
 			List<SqlColumn> list = new List<SqlColumn>();

@@ -181,7 +181,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             return _SelectCommand.ExecuteDataReader(_Index).Read();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader Select(long accId, List<long> planId, EPlatform aplat = EPlatform.Pc, params SqlColumn[] planColumns)
+        public static DataReader Select(long accId, List<long> planId, EPlatform aplat = EPlatform.Sogou, params SqlColumn[] planColumns)
         {
 
 

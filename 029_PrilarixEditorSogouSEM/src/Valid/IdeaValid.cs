@@ -6,7 +6,7 @@ using Prilarix.Editor.SogouSEM.ImportExport.Import;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
-using Log = Prilarix.Editor.SogouSEM.Common.LogHelper;
+using Log = Prilarix.Editor.SogouSEM.LogHelper;
 
 namespace Prilarix.Editor.SogouSEM.Valid
 {

@@ -3,8 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using QHOTO = Prilarix.Editor.SogouSEM.Common.QH360OperationType;
-using OTTYPE = Prilarix.Editor.SogouSEM.Common.OperationType;
 using QuaveNor.SEM;
 
 using QuaveNor;
