@@ -1,5 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control.IPC;
+using IpcReqHead = Prilarix.IPC.IpcReqHead;
 using Logging;
 using Strings;
 using System;

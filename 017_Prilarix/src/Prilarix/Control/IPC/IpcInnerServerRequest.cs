@@ -1,3 +1,4 @@
+using Prilarix.IPC;
 using System;
 using Logging;
 

@@ -1,8 +1,5 @@
+using Prilarix.IPC;
 using System;
-using IpcResponseLib.Acc;
-using IpcResponseLib.APP;
-using IpcResponseLib.Edit;
-using IpcResponseLib.FC;
 using Prilarix.Control.IPC;
 
 namespace Prilarix.Control.IPC

@@ -1,3 +1,4 @@
+using Prilarix.IPC;
 using Prilarix.Common;
 using Prilarix.Control.IPC;
 using Prilarix.Control.IPC.Server;

@@ -1,5 +1,5 @@
 using Prilarix.Common;
-using Prilarix.Common.IPC;
+using Prilarix.IPC;
 
 namespace Prilarix.Control.IPC.Client
 {

@@ -1,3 +1,4 @@
+using Prilarix.IPC;
 using System;
 using static Logging.LogRegistry;
 

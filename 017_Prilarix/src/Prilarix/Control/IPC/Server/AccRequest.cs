@@ -1,3 +1,4 @@
+using Prilarix.IPC;
 using System;
 using System.Runtime.CompilerServices;
 using Logging;

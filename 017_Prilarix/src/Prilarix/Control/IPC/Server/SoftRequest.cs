@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using Prilarix.Common;
-using Prilarix.Common.IPC;
+using Prilarix.IPC;
 using Logging;
 
 namespace Prilarix.Control.IPC.Server
