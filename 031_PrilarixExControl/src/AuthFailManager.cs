@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using static QuaveNor.Ellanix.User;
-using QuaveNor.Ellanix.Websocket;
 using Prilarix.Control;
 using Prilarix.Control.IPC;
 using System;

@@ -9,7 +9,6 @@ using Prilarix.Common.Extensions;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.SDKV4.Ellanix.Plan;
 
 namespace Prilarix.ExControl
 {

@@ -23,9 +23,6 @@ using Prilarix.Data.V3;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.v3;
-using QuaveNor.v3.Data;
-using Prilarix.SDKV3.Ellanix.Model;
-using Prilarix.SDKV3.Ellanix.Query;
 using WinButton = System.Windows.Controls.Button;
 
 namespace Prilarix.ExControl

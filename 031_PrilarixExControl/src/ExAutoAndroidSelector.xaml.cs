@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.Control;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Request.App.Model.Response;
 
 namespace Prilarix.ExControl
 {

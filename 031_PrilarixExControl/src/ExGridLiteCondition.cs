@@ -3,7 +3,6 @@ using System.Windows;
 
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.SDKV4;
 
 namespace Prilarix.ExControl
 {

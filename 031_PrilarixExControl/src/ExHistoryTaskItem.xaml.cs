@@ -6,8 +6,7 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using QuaveNor;
-using QuaveNor.Ellanix.HistoryTask;
-using HistoryTaskItem = QuaveNor.Ellanix.HistoryTask.HistoryTaskItem;
+using HistoryTaskItem = QuaveNor.Ellanix.V4.HistoryTask.HistoryTaskItem;
 
 namespace Prilarix.ExControl
 {

@@ -3,8 +3,6 @@ using Prilarix.Control;
 using System.Windows.Controls;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using QuaveNor.v3.Ellanix.UT;
-using Prilarix.SDKV3.Ellanix.SDK2XM;
 using System.Windows;
 
 namespace Prilarix.ExControl

@@ -17,7 +17,7 @@ namespace Prilarix.ExControl
     public class WebLoginManager
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool ConfirmAuthShow(string webLoginSkipUrl, EPlatform plat = EPlatform.百度, Window window = null)
+        public static bool ConfirmAuthShow(string webLoginSkipUrl, EPlatform plat = EPlatform.Baidu, Window window = null)
         {
             // ShowDialog below blocks this thread, so the browser launch is queued before it.
             System.Threading.ThreadPool.QueueUserWorkItem((obj) =>
@@ -61,17 +61,17 @@ namespace Prilarix.ExControl
     public partial class ConfirmAuth : UserControl
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public ConfirmAuth(EPlatform plat = EPlatform.百度)
+        public ConfirmAuth(EPlatform plat = EPlatform.Baidu)
         {
             InitializeComponent();
-            // An unknown platform gets the 神马 artwork and layout.
-            if (plat == EPlatform.未知)
+            // An unknown platform (None) gets the 神马 (Velsalix) artwork and layout.
+            if (plat == EPlatform.None)
             {
-                plat = EPlatform.神马;
+                plat = EPlatform.Velsalix;
             }
-            // For platforms other than 百度, the image comes from a resource named "Bitmap" plus the
+            // For platforms other than 百度 (Baidu), the image comes from a resource named "Bitmap" plus the
             // lowercased enum name. FindResource throws if that key is absent.
-            if (plat != EPlatform.百度)
+            if (plat != EPlatform.Baidu)
             {
                 this.Image_ShouQuan.Source = this.FindResource("Bitmap" + plat.ToString().ToLower()) as BitmapImage;
                 this.Grid_Default.Margin = new Thickness(0, 45, 0, 0);

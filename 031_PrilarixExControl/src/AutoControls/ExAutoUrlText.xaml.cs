@@ -12,8 +12,6 @@ using static QuaveNor.Ellanix.Account;
 using Prilarix.Control;
 using QuaveNor.Ellanix;
 using System.Linq;
-using QuaveNor.v3.Account;
-using QuaveNor.v3.Log4Helper;
 using log4net;
 using Prilarix.ExControl.Controls;
 using Prilarix.ExControl.Controls.ExSelector;

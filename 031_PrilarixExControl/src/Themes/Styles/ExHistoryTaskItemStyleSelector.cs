@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using QuaveNor.Ellanix.HistoryTask;
+using HistoryTaskItem = QuaveNor.Ellanix.V4.HistoryTask.HistoryTaskItem;
 
 namespace Prilarix.ExControl.Themes.Styles
 {
