@@ -83,7 +83,7 @@ namespace AuthClient
 		/// never null.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Prilarix.Login.Lanmenia.Model.ConfirmAuthorizationResponse ConfirmAuthorization(Prilarix.Login.Lanmenia.Model.ConfirmAuthorizationRequest request)
+		internal static Prilarix.Login.V3.BelnoDex.Model.ConfirmAuthorizationResponse ConfirmAuthorization(Prilarix.Login.V3.BelnoDex.Model.ConfirmAuthorizationRequest request)
 		{
 			string text = string.Empty;
 			text = text + StringLookup.StringTable.Get(9356) + HttpUtility.UrlEncode(request.username, Encoding.UTF8);
@@ -105,22 +105,22 @@ namespace AuthClient
 			Regex regex = new Regex(StringLookup.StringTable.Get(9622), RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
 			if (regex.Match(requestResult.Html).Success)
 			{
-				return new Prilarix.Login.Lanmenia.Model.ConfirmAuthorizationResponse
+				return new Prilarix.Login.V3.BelnoDex.Model.ConfirmAuthorizationResponse
 				{
 					ret = true
 				};
 			}
 			// Stays null when the body is empty or when deserialization yields nothing. Both cases
 			// become the logged ret = false response below.
-			Prilarix.Login.Lanmenia.Model.ConfirmAuthorizationResponse confirmAuthorizationResponse = null;
+			Prilarix.Login.V3.BelnoDex.Model.ConfirmAuthorizationResponse confirmAuthorizationResponse = null;
 			if (!string.IsNullOrEmpty(requestResult.Html))
 			{
-				confirmAuthorizationResponse = MyJson.Deserialize<Prilarix.Login.Lanmenia.Model.ConfirmAuthorizationResponse>(requestResult.Html);
+				confirmAuthorizationResponse = MyJson.Deserialize<Prilarix.Login.V3.BelnoDex.Model.ConfirmAuthorizationResponse>(requestResult.Html);
 			}
 			if (confirmAuthorizationResponse == null)
 			{
 				Diagnostics2.AppLog.Logger.Error(StringLookup.StringTable.Get(9668) + ((requestResult != null) ? requestResult.ToString() : null));
-				confirmAuthorizationResponse = new Prilarix.Login.Lanmenia.Model.ConfirmAuthorizationResponse
+				confirmAuthorizationResponse = new Prilarix.Login.V3.BelnoDex.Model.ConfirmAuthorizationResponse
 				{
 					ret = false,
 					error_description = StringLookup.StringTable.Get(9692),
@@ -425,5 +425,11 @@ namespace AuthClient
 		private static IWebProxy proxy = null;
 
 		internal static string clientIdentifier = StringLookup.StringTable.Get(10268);
+
+		/// <summary>
+		/// Prefix of the OAuth state that AccountOauthLogin sends with ConfirmAuthorization and the
+		/// token request; the same prefix the V3 Huichuan login builds its state key from.
+		/// </summary>
+		internal const string C_HUI_CHUAN_BLOCK_LEGAL_STRING = "HCH_LogonButton_Click";
 	}
 }

@@ -14,6 +14,7 @@ namespace Prilarix.Login.Lanmenia.Controls
     using Prilarix.Common;
     using Prilarix.Login.Interface;
     using AuthClient;
+    using ConfirmAuthorizationRequest = Prilarix.Login.V3.BelnoDex.Model.ConfirmAuthorizationRequest;
 
     /// <summary>
     /// AccountOauthLogin.xaml 的交互逻辑
@@ -233,7 +234,7 @@ namespace Prilarix.Login.Lanmenia.Controls
             // The state is a fixed prefix, a colon and 32 hex characters, and it is new on every
             // click, so the key below is never already present. The token request and the confirm
             // request both use this same value.
-            this.state = $"{LanmeniaAuthClient.C_HUI_CHUAN_BLOCK_LEGAL_STRING}:{NewStateNonce()}";
+            this.state = $"{HuichuanAuthClient.C_HUI_CHUAN_BLOCK_LEGAL_STRING}:{NewStateNonce()}";
             if (!this.handle.ContainsKey(this.state))
             {
                 // The token request thread starts first. BgLoginVerify then waits one second
@@ -264,13 +265,13 @@ namespace Prilarix.Login.Lanmenia.Controls
             {
                 Thread.Sleep(1000);
                 var param = c as MAccountLoginInfo;
-                var rsp = LanmeniaAuthClient.ConfirmAuthorization(new ConfirmAuthorizationRequest()
+                var rsp = HuichuanAuthClient.ConfirmAuthorization(new ConfirmAuthorizationRequest()
                 {
                     captchakey = param.imageCodeKey,
                     checkCode = param.imageCode,
                     password = param.AccountPassword,
                     client_id = "lanmeniadoc_client",
-                    redirect_uri = LanmeniaAuthClient.clientIdentifier,
+                    redirect_uri = HuichuanAuthClient.clientIdentifier,
                     state = state,
                     username = param.AccountName,
                 });
@@ -326,7 +327,7 @@ namespace Prilarix.Login.Lanmenia.Controls
         {
             try
             {
-                MLanmeNiaTokenOauthRsp rsp = LanmeniaAuthClient.RequestAccessToken(this.state);
+                MLanmeNiaTokenOauthRsp rsp = HuichuanAuthClient.RequestAccessToken(this.state);
                 // A null or empty token returns without any message, and the window stays open.
                 if (rsp == null || rsp.AccessToken == null || string.IsNullOrEmpty(rsp.AccessToken))
                 {
@@ -366,7 +367,7 @@ namespace Prilarix.Login.Lanmenia.Controls
                     this.Button_Refresh.IsEnabled = false;
                 }));
 
-                var rsp = LanmeniaAuthClient.GetCaptchaImage();
+                var rsp = HuichuanAuthClient.GetCaptchaImage();
                 // With no response, both the image and the key are cleared, so login stops at the
                 // Tag check until the user refreshes.
                 if (rsp == null)
