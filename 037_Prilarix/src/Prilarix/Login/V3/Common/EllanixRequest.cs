@@ -5,6 +5,7 @@ using System.IO.Compression;
 using System.Net;
 using System.Text;
 using Logging;
+using ResponseMode = Prilarix.Common.ResponseMode;
 
 namespace Prilarix.Login.V3.Common
 {
@@ -83,7 +84,7 @@ namespace Prilarix.Login.V3.Common
                                     }
                                     break;
                                 }
-                            case ResponseMode.Gzip:
+                            case ResponseMode.GzipText:
                                 {
                                     using (GZipStream gzipStream = new GZipStream(stream, CompressionMode.Decompress))
                                     {
@@ -189,7 +190,7 @@ namespace Prilarix.Login.V3.Common
 
         public static Fail GetGzip(string url, Encoding encoding, Action<WebRequest> action, out string content)
         {
-            return Execute("GET", ResponseMode.Gzip, url, null, encoding, action, null, out content);
+            return Execute("GET", ResponseMode.GzipText, url, null, encoding, action, null, out content);
         }
 
         public static Fail Post(string url, Encoding encoding, byte[] postData, Action<WebRequest> action, out string content)
@@ -199,7 +200,7 @@ namespace Prilarix.Login.V3.Common
 
         public static Fail PostGzip(string url, Encoding encoding, byte[] postData, Action<WebRequest> action, out string content)
         {
-            return Execute("POST", ResponseMode.Gzip, url, postData, encoding, action, null, out content);
+            return Execute("POST", ResponseMode.GzipText, url, postData, encoding, action, null, out content);
         }
     }
 

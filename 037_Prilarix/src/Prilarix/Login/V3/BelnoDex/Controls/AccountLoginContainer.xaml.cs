@@ -1,5 +1,4 @@
 using Prilarix.Login.V3.Common;
-using Prilarix.SDKV3.HttpLogin;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -13,7 +13,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using TokenAccess;
-using MessageBox = Prilarix.Login.V3.Windows.MyMessageBox;
 
 namespace Prilarix.Login.V3.Huichuan.Controls
 {
