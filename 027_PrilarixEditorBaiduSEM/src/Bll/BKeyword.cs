@@ -13,7 +13,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Threading;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Ellanix.Sem;
 using QuaveNor.Ellanix.V4;
 using EPlatform = Prilarix.Common.EPlatform;
 

@@ -5,7 +5,6 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.SDKV3.Ellanix;
 using log4net;
 using System.Collections.Generic;

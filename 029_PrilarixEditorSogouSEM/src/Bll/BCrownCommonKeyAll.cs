@@ -13,7 +13,6 @@ using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
 using QuaveNor.v3;
-using Prilarix.SDKV3.Feed.BelnoDex.Entity.Sogou.V1.SearchFeedPackage;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -8,7 +8,6 @@ using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
-using Prilarix.SDKV3.Feed.BelnoDex.SEM._009_crownList.V41;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

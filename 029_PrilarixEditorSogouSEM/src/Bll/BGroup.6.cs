@@ -1,7 +1,6 @@
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.SDKV3.Feed.BelnoDex.Driver;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using Log = Prilarix.Editor.SogouSEM.LogHelper;
 
 namespace Prilarix.Editor.SogouSEM.Bll

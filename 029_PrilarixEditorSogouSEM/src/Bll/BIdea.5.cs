@@ -5,7 +5,6 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -8,9 +8,6 @@ using Prilarix.Editor.SogouSEM.ImportExport.Import;
 using Prilarix.Editor.SogouSEM.Model.Import;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
-using Prilarix.SDKV3.Feed.BelnoDex;
-using Prilarix.SDKV3.Feed.BelnoDex.Common;
-using Prilarix.SDKV3.Feed.BelnoDex.Info;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

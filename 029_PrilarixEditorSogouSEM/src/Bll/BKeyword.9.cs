@@ -4,7 +4,6 @@ using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.ExControl;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

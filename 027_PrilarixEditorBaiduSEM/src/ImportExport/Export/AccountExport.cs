@@ -13,7 +13,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
     using Prilarix.Common.Extensions;
     using Prilarix.Control;
     using Prilarix.Data.V3;
-    using Prilarix.Data.V3.Sem;
+    using static Prilarix.Data.V3.Sem;
     using Prilarix.Data.V3.Ellanix;
     using Prilarix.Editor.BaiduSEM.Bll;
     using Prilarix.Editor.BaiduSEM.Common;

@@ -11,7 +11,6 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
-using static Prilarix.Data.V3.Sem.Account;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Model;
@@ -209,7 +208,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
         stringList1.Add("类型");
         if (this._selectModel.NeedID)
           stringList1.Add("推广计划ID");
-        stringList1.Add(AccountName.Title);
+        stringList1.Add(Sem.Account.AccountName.Title);
         foreach (ELocalMateriayType current in this._selectModel.DataTypes)
         {
           foreach (SqlColumn current1 in dictionary[current])

@@ -8,7 +8,6 @@ using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -7,11 +7,6 @@ using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Common;
-using PlanEditor = Prilarix.Data.V3.Sem.PlanEditor;
-using GroupList = Prilarix.Data.V3.Sem.GroupList;
-using GroupEditor = Prilarix.Data.V3.Sem.GroupEditor;
-using KeywordEditor = Prilarix.Data.V3.Sem.KeywordEditor;
-using IdeaEditor = Prilarix.Data.V3.Sem.IdeaEditor;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {

@@ -7,7 +7,7 @@ using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Model.Import;
 using Prilarix.Editor.SogouSEM.Valid;
 using QuaveNor;
-using QuaveNor.Report;
+using static QuaveNor.Report;
 using QuaveNor.SEM;
 using QuaveNor.Ellanix.V4;
 using System;
