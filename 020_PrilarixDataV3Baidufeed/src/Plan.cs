@@ -16,49 +16,49 @@ namespace Prilarix.Data.V3.Baidufeed
         /// PlanId is the only primary key in the attribute schema, so plans from different accounts
         /// share one key space; account pairing lives in Baidu_PlanList instead.
         /// </summary>
-        private readonly Column _planId = new Column("PlanId", ColumnType.Int);
+        private readonly Column _planId = new Column("PlanId", DataType.Int32);
         /// <summary>
         /// RepeatTag is declared xStatus4 in the schema but is built here as an Int column, so the
         /// schema's 1 or 0 name-clash flag is stored as a number.
         /// </summary>
-        private readonly Column _repeatTag = new Column("RepeatTag", ColumnType.Int);
+        private readonly Column _repeatTag = new Column("RepeatTag", DataType.Int32);
         /// <summary>
         /// Subject, AppName, ApkName, AppUrl and Openurl are capped at 256 characters to match the
         /// xName256 and xUrl256 types in the attribute JSON; the two must change together.
         /// </summary>
-        private readonly Column _subject = new Column("Subject", ColumnType.String, 256);
-        private readonly Column _eshopType = new Column("EshopType", ColumnType.Int);
-        private readonly Column _budget = new Column("Budget", ColumnType.Int);
+        private readonly Column _subject = new Column("Subject", DataType.String, 256);
+        private readonly Column _eshopType = new Column("EshopType", DataType.Int32);
+        private readonly Column _budget = new Column("Budget", DataType.Int32);
         /// <summary>
         /// Starttime and Endtime are plain Int columns, not DateTime, so any date arithmetic on
         /// them has to convert first.
         /// </summary>
-        private readonly Column _starttime = new Column("Starttime", ColumnType.Int);
-        private readonly Column _endtime = new Column("Endtime", ColumnType.Int);
-        private readonly Column _schedule = new Column("Schedule", ColumnType.Int);
+        private readonly Column _starttime = new Column("Starttime", DataType.Int32);
+        private readonly Column _endtime = new Column("Endtime", DataType.Int32);
+        private readonly Column _schedule = new Column("Schedule", DataType.Int32);
         /// <summary>
         /// Per the schema, Bgtctltype 0 means remind only and 1 means stop delivery when the budget
         /// is reached.
         /// </summary>
-        private readonly Column _bgtctltype = new Column("Bgtctltype", ColumnType.Int);
-        private readonly Column _pause = new Column("Pause", ColumnType.Int);
-        private readonly Column _status = new Column("Status", ColumnType.Int);
-        private readonly Column _bstype = new Column("Bstype", ColumnType.Int);
+        private readonly Column _bgtctltype = new Column("Bgtctltype", DataType.Int32);
+        private readonly Column _pause = new Column("Pause", DataType.Int32);
+        private readonly Column _status = new Column("Status", DataType.Int32);
+        private readonly Column _bstype = new Column("Bstype", DataType.Int32);
         /// <summary>
         /// Per the schema, CampaignType 0 is news feed and 1 is search.
         /// </summary>
-        private readonly Column _campaignType = new Column("CampaignType", ColumnType.Int);
-        private readonly Column _objective = new Column("Objective", ColumnType.Int);
-        private readonly Column _appName = new Column("AppName", ColumnType.String, 256);
-        private readonly Column _apkName = new Column("ApkName", ColumnType.String, 256);
-        private readonly Column _appUrl = new Column("AppUrl", ColumnType.String, 256);
-        private readonly Column _docId = new Column("DocId", ColumnType.Int);
-        private readonly Column _channelId = new Column("ChannelId", ColumnType.Int);
-        private readonly Column _openurl = new Column("Openurl", ColumnType.String, 256);
+        private readonly Column _campaignType = new Column("CampaignType", DataType.Int32);
+        private readonly Column _objective = new Column("Objective", DataType.Int32);
+        private readonly Column _appName = new Column("AppName", DataType.String, 256);
+        private readonly Column _apkName = new Column("ApkName", DataType.String, 256);
+        private readonly Column _appUrl = new Column("AppUrl", DataType.String, 256);
+        private readonly Column _docId = new Column("DocId", DataType.Int32);
+        private readonly Column _channelId = new Column("ChannelId", DataType.Int32);
+        private readonly Column _openurl = new Column("Openurl", DataType.String, 256);
         /// <summary>
         /// UpdateTime is the only column not described in the schema JSON; it carries no desc.
         /// </summary>
-        private readonly Column _updateTime = new Column("UpdateTime", ColumnType.DateTime);
+        private readonly Column _updateTime = new Column("UpdateTime", DataType.Datetime);
 
         /// <summary>
         /// Each getter returns the same Column instance for the life of the table object, so

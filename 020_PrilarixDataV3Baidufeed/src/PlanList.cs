@@ -16,13 +16,13 @@ namespace Prilarix.Data.V3.Baidufeed
         /// AccountId and PlanId together form the primary key, so the same PlanId may appear once
         /// per account.
         /// </summary>
-        private readonly Column _accountId = new Column("AccountId", ColumnType.Int);
-        private readonly Column _planId = new Column("PlanId", ColumnType.Int);
+        private readonly Column _accountId = new Column("AccountId", DataType.Int32);
+        private readonly Column _planId = new Column("PlanId", DataType.Int32);
         /// <summary>
         /// PlanName uses the same 256-character limit as Subject in Baidu_Plan, so names copied
         /// between the tables fit.
         /// </summary>
-        private readonly Column _planName = new Column("PlanName", ColumnType.String, 256);
+        private readonly Column _planName = new Column("PlanName", DataType.String, 256);
 
         public Column AccountId { [MethodImpl(MethodImplOptions.NoInlining)] get { return _accountId; } }
         public Column PlanId { [MethodImpl(MethodImplOptions.NoInlining)] get { return _planId; } }

@@ -17,7 +17,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// Only PlanId is declared here; Day and HourSplit from the schema come from the
         /// TableReport base, and PlanReportConvertStatis joins on PlanReport.Day.
         /// </summary>
-        private readonly Column _planId = new Column("PlanId", ColumnType.Int);
+        private readonly Column _planId = new Column("PlanId", DataType.Int32);
 
         /// <summary>
         /// The V3Report attribute joins this table to Baidu_PlanReportConvert on Day and PlanId as

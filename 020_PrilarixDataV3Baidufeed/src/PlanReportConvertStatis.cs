@@ -16,7 +16,7 @@ namespace Prilarix.Data.V3.Baidufeed
     public class PlanReportConvertStatis : TableReportStatis
     {
         // PlanId is the statistics primary key; the report rows are grouped per plan, not per day.
-        private readonly Column _planId = new Column("PlanId", ColumnType.Int);
+        private readonly Column _planId = new Column("PlanId", DataType.Int32);
 
         public Column PlanId { [MethodImpl(MethodImplOptions.NoInlining)] get { return _planId; } }
 

@@ -113,13 +113,13 @@ namespace Prilarix.Data.V3.Baidufeed
 			// Each Create call takes two pooled strings, a DataType and the feed source. The two
 			// pool ids must stay paired with the same column, because swapping them changes what
 			// the column is registered as.
-			_device = Create(StringPool.Default.Get(874), StringPool.Default.Get(890), DataType.Dimension, BaiduFeed.Baidufeed);
-			_day = Create(StringPool.Default.Get(898), StringPool.Default.Get(908), DataType.Dimension, BaiduFeed.Baidufeed);
+			_device = Create(StringTable.StringTable.Get(874), StringTable.StringTable.Get(890), DataType.Int32, BaiduFeed.Baidufeed);
+			_day = Create(StringTable.StringTable.Get(898), StringTable.StringTable.Get(908), DataType.Int32, BaiduFeed.Baidufeed);
 			// These go through the property setters rather than the fields. The result is the
 			// same, but it means these three columns are not readonly.
-			Week = Create(StringPool.Default.Get(914), StringPool.Default.Get(926), DataType.Dimension, BaiduFeed.Baidufeed);
-			Month = Create(StringPool.Default.Get(932), StringPool.Default.Get(946), DataType.Dimension, BaiduFeed.Baidufeed);
-			Year = Create(StringPool.Default.Get(952), StringPool.Default.Get(964), DataType.Dimension, BaiduFeed.Baidufeed);
+			Week = Create(StringTable.StringTable.Get(914), StringTable.StringTable.Get(926), DataType.Int32, BaiduFeed.Baidufeed);
+			Month = Create(StringTable.StringTable.Get(932), StringTable.StringTable.Get(946), DataType.Int32, BaiduFeed.Baidufeed);
+			Year = Create(StringTable.StringTable.Get(952), StringTable.StringTable.Get(964), DataType.Int32, BaiduFeed.Baidufeed);
 		}
 
 		/// <summary>
@@ -130,105 +130,105 @@ namespace Prilarix.Data.V3.Baidufeed
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void InitializeAttribute()
 		{
-			// Counts such as impressions, clicks and conversions use DataType.Integer. Spend,
+			// Counts such as impressions, clicks and conversions use DataType.Int32. Spend,
 			// rates and per-unit costs use DataType.Decimal. Keep that split when adding a metric
 			// so that its aggregation type matches its siblings.
-			Display = Create(StringPool.Default.Get(2952), StringPool.Default.Get(2970), DataType.Integer, BaiduFeed.Baidufeed);
-			Click = Create(StringPool.Default.Get(2980), StringPool.Default.Get(2994), DataType.Integer, BaiduFeed.Baidufeed);
+			Display = Create(StringTable.StringTable.Get(2952), StringTable.StringTable.Get(2970), DataType.Int32, BaiduFeed.Baidufeed);
+			Click = Create(StringTable.StringTable.Get(2980), StringTable.StringTable.Get(2994), DataType.Int32, BaiduFeed.Baidufeed);
 			// Cost, CTR, CPC and CPM are Decimal because they are money amounts or ratios that
 			// carry fractions.
-			Cost = Create(StringPool.Default.Get(3004), StringPool.Default.Get(3016), DataType.Decimal, BaiduFeed.Baidufeed);
-			CTR = Create(StringPool.Default.Get(3024), StringPool.Default.Get(3034), DataType.Decimal, BaiduFeed.Baidufeed);
-			CPC = Create(StringPool.Default.Get(3044), StringPool.Default.Get(3054), DataType.Decimal, BaiduFeed.Baidufeed);
-			CPM = Create(StringPool.Default.Get(3070), StringPool.Default.Get(3080), DataType.Decimal, BaiduFeed.Baidufeed);
+			Cost = Create(StringTable.StringTable.Get(3004), StringTable.StringTable.Get(3016), DataType.Decimal, BaiduFeed.Baidufeed);
+			CTR = Create(StringTable.StringTable.Get(3024), StringTable.StringTable.Get(3034), DataType.Decimal, BaiduFeed.Baidufeed);
+			CPC = Create(StringTable.StringTable.Get(3044), StringTable.StringTable.Get(3054), DataType.Decimal, BaiduFeed.Baidufeed);
+			CPM = Create(StringTable.StringTable.Get(3070), StringTable.StringTable.Get(3080), DataType.Decimal, BaiduFeed.Baidufeed);
 			// OcpcTransType is the only Text column among the metrics, so it holds a label rather
 			// than a number.
-			OcpcTransType = Create(StringPool.Default.Get(3096), StringPool.Default.Get(3126), DataType.Text, BaiduFeed.Baidufeed);
+			OcpcTransType = Create(StringTable.StringTable.Get(3096), StringTable.StringTable.Get(3126), DataType.Text, BaiduFeed.Baidufeed);
 			// Most conversion metrics come as a pair: an Integer count followed by its Decimal
 			// cost column. Adding one half of a pair without the other breaks that pattern for
 			// report consumers.
-			AggrFormSubmitSuccess = Create(StringPool.Default.Get(3138), StringPool.Default.Get(3184), DataType.Integer, BaiduFeed.Baidufeed);
-			FormSubmitCost = Create(StringPool.Default.Get(3214), StringPool.Default.Get(3246), DataType.Decimal, BaiduFeed.Baidufeed);
-			AggrOrderSubmitSuccess = Create(StringPool.Default.Get(3278), StringPool.Default.Get(3326), DataType.Integer, BaiduFeed.Baidufeed);
-			OrderSubmitCost = Create(StringPool.Default.Get(3356), StringPool.Default.Get(3390), DataType.Decimal, BaiduFeed.Baidufeed);
-			AggrEffectiveConsults = Create(StringPool.Default.Get(3422), StringPool.Default.Get(3468), DataType.Integer, BaiduFeed.Baidufeed);
-			EffectiveConsultCost = Create(StringPool.Default.Get(3496), StringPool.Default.Get(3540), DataType.Decimal, BaiduFeed.Baidufeed);
-			HighqualityConsults = Create(StringPool.Default.Get(3570), StringPool.Default.Get(3612), DataType.Integer, BaiduFeed.Baidufeed);
-			HighqualityConsultsCost = Create(StringPool.Default.Get(3640), StringPool.Default.Get(3690), DataType.Decimal, BaiduFeed.Baidufeed);
-			AggrFormClickSuccess = Create(StringPool.Default.Get(3720), StringPool.Default.Get(3764), DataType.Integer, BaiduFeed.Baidufeed);
-			AggrReverseClicks = Create(StringPool.Default.Get(3794), StringPool.Default.Get(3832), DataType.Integer, BaiduFeed.Baidufeed);
-			AggrConcultClicks = Create(StringPool.Default.Get(3866), StringPool.Default.Get(3904), DataType.Integer, BaiduFeed.Baidufeed);
-			AggrPhoneClicks = Create(StringPool.Default.Get(3934), StringPool.Default.Get(3968), DataType.Integer, BaiduFeed.Baidufeed);
-			ActiveConversions = Create(StringPool.Default.Get(3998), StringPool.Default.Get(4036), DataType.Integer, BaiduFeed.Baidufeed);
-			ActiveCost = Create(StringPool.Default.Get(4064), StringPool.Default.Get(4088), DataType.Decimal, BaiduFeed.Baidufeed);
-			AppRegisterConversions = Create(StringPool.Default.Get(4118), StringPool.Default.Get(4166), DataType.Integer, BaiduFeed.Baidufeed);
-			AppRegisterCost = Create(StringPool.Default.Get(4194), StringPool.Default.Get(4228), DataType.Decimal, BaiduFeed.Baidufeed);
-			AppPayConversions = Create(StringPool.Default.Get(4252), StringPool.Default.Get(4290), DataType.Integer, BaiduFeed.Baidufeed);
-			AppPayCost = Create(StringPool.Default.Get(4312), StringPool.Default.Get(4336), DataType.Decimal, BaiduFeed.Baidufeed);
-			AggrPageViews = Create(StringPool.Default.Get(4360), StringPool.Default.Get(4390), DataType.Integer, BaiduFeed.Baidufeed);
-			AggrTongJiConversions = Create(StringPool.Default.Get(4418), StringPool.Default.Get(4464), DataType.Integer, BaiduFeed.Baidufeed);
-			EffectiveClient = Create(StringPool.Default.Get(4494), StringPool.Default.Get(4528), DataType.Integer, BaiduFeed.Baidufeed);
-			EffectiveClientCost = Create(StringPool.Default.Get(4560), StringPool.Default.Get(4602), DataType.Decimal, BaiduFeed.Baidufeed);
-			WeiXinCopyConversions = Create(StringPool.Default.Get(4636), StringPool.Default.Get(4682), DataType.Integer, BaiduFeed.Baidufeed);
-			WeiXinCopyConversionsCost = Create(StringPool.Default.Get(4716), StringPool.Default.Get(4770), DataType.Decimal, BaiduFeed.Baidufeed);
-			EcBuy = Create(StringPool.Default.Get(4806), StringPool.Default.Get(4820), DataType.Integer, BaiduFeed.Baidufeed);
-			EcBuyCost = Create(StringPool.Default.Get(4850), StringPool.Default.Get(4872), DataType.Decimal, BaiduFeed.Baidufeed);
-			EcShoppingCart = Create(StringPool.Default.Get(4904), StringPool.Default.Get(4936), DataType.Integer, BaiduFeed.Baidufeed);
-			EcShoppingCartCost = Create(StringPool.Default.Get(4964), StringPool.Default.Get(5004), DataType.Decimal, BaiduFeed.Baidufeed);
-			EcFavorite = Create(StringPool.Default.Get(5034), StringPool.Default.Get(5058), DataType.Integer, BaiduFeed.Baidufeed);
-			EcFavoriteCost = Create(StringPool.Default.Get(5084), StringPool.Default.Get(5116), DataType.Decimal, BaiduFeed.Baidufeed);
-			EcPageArrival = Create(StringPool.Default.Get(5144), StringPool.Default.Get(5174), DataType.Integer, BaiduFeed.Baidufeed);
-			EcPageArrivalCost = Create(StringPool.Default.Get(5206), StringPool.Default.Get(5244), DataType.Decimal, BaiduFeed.Baidufeed);
+			AggrFormSubmitSuccess = Create(StringTable.StringTable.Get(3138), StringTable.StringTable.Get(3184), DataType.Int32, BaiduFeed.Baidufeed);
+			FormSubmitCost = Create(StringTable.StringTable.Get(3214), StringTable.StringTable.Get(3246), DataType.Decimal, BaiduFeed.Baidufeed);
+			AggrOrderSubmitSuccess = Create(StringTable.StringTable.Get(3278), StringTable.StringTable.Get(3326), DataType.Int32, BaiduFeed.Baidufeed);
+			OrderSubmitCost = Create(StringTable.StringTable.Get(3356), StringTable.StringTable.Get(3390), DataType.Decimal, BaiduFeed.Baidufeed);
+			AggrEffectiveConsults = Create(StringTable.StringTable.Get(3422), StringTable.StringTable.Get(3468), DataType.Int32, BaiduFeed.Baidufeed);
+			EffectiveConsultCost = Create(StringTable.StringTable.Get(3496), StringTable.StringTable.Get(3540), DataType.Decimal, BaiduFeed.Baidufeed);
+			HighqualityConsults = Create(StringTable.StringTable.Get(3570), StringTable.StringTable.Get(3612), DataType.Int32, BaiduFeed.Baidufeed);
+			HighqualityConsultsCost = Create(StringTable.StringTable.Get(3640), StringTable.StringTable.Get(3690), DataType.Decimal, BaiduFeed.Baidufeed);
+			AggrFormClickSuccess = Create(StringTable.StringTable.Get(3720), StringTable.StringTable.Get(3764), DataType.Int32, BaiduFeed.Baidufeed);
+			AggrReverseClicks = Create(StringTable.StringTable.Get(3794), StringTable.StringTable.Get(3832), DataType.Int32, BaiduFeed.Baidufeed);
+			AggrConcultClicks = Create(StringTable.StringTable.Get(3866), StringTable.StringTable.Get(3904), DataType.Int32, BaiduFeed.Baidufeed);
+			AggrPhoneClicks = Create(StringTable.StringTable.Get(3934), StringTable.StringTable.Get(3968), DataType.Int32, BaiduFeed.Baidufeed);
+			ActiveConversions = Create(StringTable.StringTable.Get(3998), StringTable.StringTable.Get(4036), DataType.Int32, BaiduFeed.Baidufeed);
+			ActiveCost = Create(StringTable.StringTable.Get(4064), StringTable.StringTable.Get(4088), DataType.Decimal, BaiduFeed.Baidufeed);
+			AppRegisterConversions = Create(StringTable.StringTable.Get(4118), StringTable.StringTable.Get(4166), DataType.Int32, BaiduFeed.Baidufeed);
+			AppRegisterCost = Create(StringTable.StringTable.Get(4194), StringTable.StringTable.Get(4228), DataType.Decimal, BaiduFeed.Baidufeed);
+			AppPayConversions = Create(StringTable.StringTable.Get(4252), StringTable.StringTable.Get(4290), DataType.Int32, BaiduFeed.Baidufeed);
+			AppPayCost = Create(StringTable.StringTable.Get(4312), StringTable.StringTable.Get(4336), DataType.Decimal, BaiduFeed.Baidufeed);
+			AggrPageViews = Create(StringTable.StringTable.Get(4360), StringTable.StringTable.Get(4390), DataType.Int32, BaiduFeed.Baidufeed);
+			AggrTongJiConversions = Create(StringTable.StringTable.Get(4418), StringTable.StringTable.Get(4464), DataType.Int32, BaiduFeed.Baidufeed);
+			EffectiveClient = Create(StringTable.StringTable.Get(4494), StringTable.StringTable.Get(4528), DataType.Int32, BaiduFeed.Baidufeed);
+			EffectiveClientCost = Create(StringTable.StringTable.Get(4560), StringTable.StringTable.Get(4602), DataType.Decimal, BaiduFeed.Baidufeed);
+			WeiXinCopyConversions = Create(StringTable.StringTable.Get(4636), StringTable.StringTable.Get(4682), DataType.Int32, BaiduFeed.Baidufeed);
+			WeiXinCopyConversionsCost = Create(StringTable.StringTable.Get(4716), StringTable.StringTable.Get(4770), DataType.Decimal, BaiduFeed.Baidufeed);
+			EcBuy = Create(StringTable.StringTable.Get(4806), StringTable.StringTable.Get(4820), DataType.Int32, BaiduFeed.Baidufeed);
+			EcBuyCost = Create(StringTable.StringTable.Get(4850), StringTable.StringTable.Get(4872), DataType.Decimal, BaiduFeed.Baidufeed);
+			EcShoppingCart = Create(StringTable.StringTable.Get(4904), StringTable.StringTable.Get(4936), DataType.Int32, BaiduFeed.Baidufeed);
+			EcShoppingCartCost = Create(StringTable.StringTable.Get(4964), StringTable.StringTable.Get(5004), DataType.Decimal, BaiduFeed.Baidufeed);
+			EcFavorite = Create(StringTable.StringTable.Get(5034), StringTable.StringTable.Get(5058), DataType.Int32, BaiduFeed.Baidufeed);
+			EcFavoriteCost = Create(StringTable.StringTable.Get(5084), StringTable.StringTable.Get(5116), DataType.Decimal, BaiduFeed.Baidufeed);
+			EcPageArrival = Create(StringTable.StringTable.Get(5144), StringTable.StringTable.Get(5174), DataType.Int32, BaiduFeed.Baidufeed);
+			EcPageArrivalCost = Create(StringTable.StringTable.Get(5206), StringTable.StringTable.Get(5244), DataType.Decimal, BaiduFeed.Baidufeed);
 			// ReserveDownloadConversions has no matching cost column in this table.
-			ReserveDownloadConversions = Create(StringPool.Default.Get(5278), StringPool.Default.Get(5334), DataType.Integer, BaiduFeed.Baidufeed);
-			EcPaidSuccess = Create(StringPool.Default.Get(5372), StringPool.Default.Get(5402), DataType.Integer, BaiduFeed.Baidufeed);
-			EcPaidSuccessCost = Create(StringPool.Default.Get(5428), StringPool.Default.Get(5466), DataType.Decimal, BaiduFeed.Baidufeed);
-			PhoneDialUpConversions = Create(StringPool.Default.Get(5494), StringPool.Default.Get(5542), DataType.Integer, BaiduFeed.Baidufeed);
-			PhoneDialUpConversionsCost = Create(StringPool.Default.Get(5568), StringPool.Default.Get(5624), DataType.Decimal, BaiduFeed.Baidufeed);
-			Retentions = Create(StringPool.Default.Get(5652), StringPool.Default.Get(5676), DataType.Integer, BaiduFeed.Baidufeed);
-			RetentionsCost = Create(StringPool.Default.Get(5702), StringPool.Default.Get(5734), DataType.Decimal, BaiduFeed.Baidufeed);
-			KeyBehavior = Create(StringPool.Default.Get(5762), StringPool.Default.Get(5788), DataType.Integer, BaiduFeed.Baidufeed);
-			KeyBehaviorCost = Create(StringPool.Default.Get(5816), StringPool.Default.Get(5850), DataType.Decimal, BaiduFeed.Baidufeed);
+			ReserveDownloadConversions = Create(StringTable.StringTable.Get(5278), StringTable.StringTable.Get(5334), DataType.Int32, BaiduFeed.Baidufeed);
+			EcPaidSuccess = Create(StringTable.StringTable.Get(5372), StringTable.StringTable.Get(5402), DataType.Int32, BaiduFeed.Baidufeed);
+			EcPaidSuccessCost = Create(StringTable.StringTable.Get(5428), StringTable.StringTable.Get(5466), DataType.Decimal, BaiduFeed.Baidufeed);
+			PhoneDialUpConversions = Create(StringTable.StringTable.Get(5494), StringTable.StringTable.Get(5542), DataType.Int32, BaiduFeed.Baidufeed);
+			PhoneDialUpConversionsCost = Create(StringTable.StringTable.Get(5568), StringTable.StringTable.Get(5624), DataType.Decimal, BaiduFeed.Baidufeed);
+			Retentions = Create(StringTable.StringTable.Get(5652), StringTable.StringTable.Get(5676), DataType.Int32, BaiduFeed.Baidufeed);
+			RetentionsCost = Create(StringTable.StringTable.Get(5702), StringTable.StringTable.Get(5734), DataType.Decimal, BaiduFeed.Baidufeed);
+			KeyBehavior = Create(StringTable.StringTable.Get(5762), StringTable.StringTable.Get(5788), DataType.Int32, BaiduFeed.Baidufeed);
+			KeyBehaviorCost = Create(StringTable.StringTable.Get(5816), StringTable.StringTable.Get(5850), DataType.Decimal, BaiduFeed.Baidufeed);
 			// OrderSubmit is paired with DeepOrderSubmitCost, not with an OrderSubmitCost column.
 			// That name is already used by the cost that pairs with AggrOrderSubmitSuccess.
-			OrderSubmit = Create(StringPool.Default.Get(5880), StringPool.Default.Get(5906), DataType.Integer, BaiduFeed.Baidufeed);
-			DeepOrderSubmitCost = Create(StringPool.Default.Get(5936), StringPool.Default.Get(5978), DataType.Decimal, BaiduFeed.Baidufeed);
-			AggrMiniProgramFormSubmit = Create(StringPool.Default.Get(6010), StringPool.Default.Get(6064), DataType.Integer, BaiduFeed.Baidufeed);
-			AggrMiniProgramFormSubmitCost = Create(StringPool.Default.Get(6094), StringPool.Default.Get(6156), DataType.Decimal, BaiduFeed.Baidufeed);
-			MpOrderSuccess = Create(StringPool.Default.Get(6188), StringPool.Default.Get(6220), DataType.Integer, BaiduFeed.Baidufeed);
-			MpOrderSuccessCost = Create(StringPool.Default.Get(6250), StringPool.Default.Get(6290), DataType.Decimal, BaiduFeed.Baidufeed);
-			MpCallButtonClicks = Create(StringPool.Default.Get(6322), StringPool.Default.Get(6362), DataType.Integer, BaiduFeed.Baidufeed);
-			MpCallButtonClicksCost = Create(StringPool.Default.Get(6392), StringPool.Default.Get(6440), DataType.Decimal, BaiduFeed.Baidufeed);
-			MpEffectiveConsults = Create(StringPool.Default.Get(6472), StringPool.Default.Get(6514), DataType.Integer, BaiduFeed.Baidufeed);
-			MpEffectiveConsultsCost = Create(StringPool.Default.Get(6542), StringPool.Default.Get(6592), DataType.Decimal, BaiduFeed.Baidufeed);
-			MpThreeConsults = Create(StringPool.Default.Get(6622), StringPool.Default.Get(6656), DataType.Integer, BaiduFeed.Baidufeed);
-			MpThreeConsultsCost = Create(StringPool.Default.Get(6684), StringPool.Default.Get(6726), DataType.Decimal, BaiduFeed.Baidufeed);
-			AdvisoryClueCount = Create(StringPool.Default.Get(6756), StringPool.Default.Get(6794), DataType.Integer, BaiduFeed.Baidufeed);
-			AdvisoryClueCountCost = Create(StringPool.Default.Get(6818), StringPool.Default.Get(6864), DataType.Decimal, BaiduFeed.Baidufeed);
-			DeepPageVisitConversions = Create(StringPool.Default.Get(6890), StringPool.Default.Get(6942), DataType.Integer, BaiduFeed.Baidufeed);
-			DeepPageVisitConversionsCost = Create(StringPool.Default.Get(6960), StringPool.Default.Get(7020), DataType.Decimal, BaiduFeed.Baidufeed);
+			OrderSubmit = Create(StringTable.StringTable.Get(5880), StringTable.StringTable.Get(5906), DataType.Int32, BaiduFeed.Baidufeed);
+			DeepOrderSubmitCost = Create(StringTable.StringTable.Get(5936), StringTable.StringTable.Get(5978), DataType.Decimal, BaiduFeed.Baidufeed);
+			AggrMiniProgramFormSubmit = Create(StringTable.StringTable.Get(6010), StringTable.StringTable.Get(6064), DataType.Int32, BaiduFeed.Baidufeed);
+			AggrMiniProgramFormSubmitCost = Create(StringTable.StringTable.Get(6094), StringTable.StringTable.Get(6156), DataType.Decimal, BaiduFeed.Baidufeed);
+			MpOrderSuccess = Create(StringTable.StringTable.Get(6188), StringTable.StringTable.Get(6220), DataType.Int32, BaiduFeed.Baidufeed);
+			MpOrderSuccessCost = Create(StringTable.StringTable.Get(6250), StringTable.StringTable.Get(6290), DataType.Decimal, BaiduFeed.Baidufeed);
+			MpCallButtonClicks = Create(StringTable.StringTable.Get(6322), StringTable.StringTable.Get(6362), DataType.Int32, BaiduFeed.Baidufeed);
+			MpCallButtonClicksCost = Create(StringTable.StringTable.Get(6392), StringTable.StringTable.Get(6440), DataType.Decimal, BaiduFeed.Baidufeed);
+			MpEffectiveConsults = Create(StringTable.StringTable.Get(6472), StringTable.StringTable.Get(6514), DataType.Int32, BaiduFeed.Baidufeed);
+			MpEffectiveConsultsCost = Create(StringTable.StringTable.Get(6542), StringTable.StringTable.Get(6592), DataType.Decimal, BaiduFeed.Baidufeed);
+			MpThreeConsults = Create(StringTable.StringTable.Get(6622), StringTable.StringTable.Get(6656), DataType.Int32, BaiduFeed.Baidufeed);
+			MpThreeConsultsCost = Create(StringTable.StringTable.Get(6684), StringTable.StringTable.Get(6726), DataType.Decimal, BaiduFeed.Baidufeed);
+			AdvisoryClueCount = Create(StringTable.StringTable.Get(6756), StringTable.StringTable.Get(6794), DataType.Int32, BaiduFeed.Baidufeed);
+			AdvisoryClueCountCost = Create(StringTable.StringTable.Get(6818), StringTable.StringTable.Get(6864), DataType.Decimal, BaiduFeed.Baidufeed);
+			DeepPageVisitConversions = Create(StringTable.StringTable.Get(6890), StringTable.StringTable.Get(6942), DataType.Int32, BaiduFeed.Baidufeed);
+			DeepPageVisitConversionsCost = Create(StringTable.StringTable.Get(6960), StringTable.StringTable.Get(7020), DataType.Decimal, BaiduFeed.Baidufeed);
 			// UpdateTime is the only DateTime column. It is created in InitializeAttribute
 			// alongside the metrics, not with the dimensions in the constructor.
-			UpdateTime = Create(StringPool.Default.Get(7040), StringPool.Default.Get(7064), DataType.DateTime, BaiduFeed.Baidufeed);
+			UpdateTime = Create(StringTable.StringTable.Get(7040), StringTable.StringTable.Get(7064), DataType.Datetime, BaiduFeed.Baidufeed);
 			// FormRatio and RegisterRatio are Decimal ratios and have no count column of their own
 			// in this table.
-			FormRatio = Create(StringPool.Default.Get(7076), StringPool.Default.Get(7098), DataType.Decimal, BaiduFeed.Baidufeed);
-			RegisterRatio = Create(StringPool.Default.Get(7112), StringPool.Default.Get(7142), DataType.Decimal, BaiduFeed.Baidufeed);
+			FormRatio = Create(StringTable.StringTable.Get(7076), StringTable.StringTable.Get(7098), DataType.Decimal, BaiduFeed.Baidufeed);
+			RegisterRatio = Create(StringTable.StringTable.Get(7112), StringTable.StringTable.Get(7142), DataType.Decimal, BaiduFeed.Baidufeed);
 			// The video-play group runs from here to CompletePlayCost. All of it is Integer except
 			// CompletePlayCost, which is Decimal.
-			CompletePlayCount = Create(StringPool.Default.Get(7152), StringPool.Default.Get(7190), DataType.Integer, BaiduFeed.Baidufeed);
-			// CompletePlayRatio is created as DataType.Integer, unlike FormRatio and
+			CompletePlayCount = Create(StringTable.StringTable.Get(7152), StringTable.StringTable.Get(7190), DataType.Int32, BaiduFeed.Baidufeed);
+			// CompletePlayRatio is created as DataType.Int32, unlike FormRatio and
 			// RegisterRatio.
-			CompletePlayRatio = Create(StringPool.Default.Get(7204), StringPool.Default.Get(7242), DataType.Integer, BaiduFeed.Baidufeed);
+			CompletePlayRatio = Create(StringTable.StringTable.Get(7204), StringTable.StringTable.Get(7242), DataType.Int32, BaiduFeed.Baidufeed);
 			// PlayCount1 through PlayCount4 are four separate Integer columns created in sequence.
 			// Each has its own pair of pool ids.
-			PlayCount1 = Create(StringPool.Default.Get(7256), StringPool.Default.Get(7280), DataType.Integer, BaiduFeed.Baidufeed);
-			PlayCount2 = Create(StringPool.Default.Get(7300), StringPool.Default.Get(7324), DataType.Integer, BaiduFeed.Baidufeed);
-			PlayCount3 = Create(StringPool.Default.Get(7344), StringPool.Default.Get(7368), DataType.Integer, BaiduFeed.Baidufeed);
-			PlayCount4 = Create(StringPool.Default.Get(7388), StringPool.Default.Get(7412), DataType.Integer, BaiduFeed.Baidufeed);
-			// AvgPlayTime is stored as DataType.Integer.
-			AvgPlayTime = Create(StringPool.Default.Get(7434), StringPool.Default.Get(7460), DataType.Integer, BaiduFeed.Baidufeed);
-			CompletePlayCost = Create(StringPool.Default.Get(7476), StringPool.Default.Get(7512), DataType.Decimal, BaiduFeed.Baidufeed);
+			PlayCount1 = Create(StringTable.StringTable.Get(7256), StringTable.StringTable.Get(7280), DataType.Int32, BaiduFeed.Baidufeed);
+			PlayCount2 = Create(StringTable.StringTable.Get(7300), StringTable.StringTable.Get(7324), DataType.Int32, BaiduFeed.Baidufeed);
+			PlayCount3 = Create(StringTable.StringTable.Get(7344), StringTable.StringTable.Get(7368), DataType.Int32, BaiduFeed.Baidufeed);
+			PlayCount4 = Create(StringTable.StringTable.Get(7388), StringTable.StringTable.Get(7412), DataType.Int32, BaiduFeed.Baidufeed);
+			// AvgPlayTime is stored as DataType.Int32.
+			AvgPlayTime = Create(StringTable.StringTable.Get(7434), StringTable.StringTable.Get(7460), DataType.Int32, BaiduFeed.Baidufeed);
+			CompletePlayCost = Create(StringTable.StringTable.Get(7476), StringTable.StringTable.Get(7512), DataType.Decimal, BaiduFeed.Baidufeed);
 		}
 
 		/// <summary>
@@ -1269,7 +1269,7 @@ namespace Prilarix.Data.V3.Baidufeed
 		}
 		
 		/// <summary>
-		/// This column is created with DataType.Integer.
+		/// This column is created with DataType.Int32.
 		/// </summary>
 		public Column CompletePlayRatio
 		{
@@ -1342,7 +1342,7 @@ namespace Prilarix.Data.V3.Baidufeed
 		}
 		
 		/// <summary>
-		/// This column is created with DataType.Integer.
+		/// This column is created with DataType.Int32.
 		/// </summary>
 		public Column AvgPlayTime
 		{

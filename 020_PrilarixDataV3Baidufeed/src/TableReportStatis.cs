@@ -217,103 +217,103 @@ namespace Prilarix.Data.V3.Baidufeed
         {
             // Each column's name is also its title. The names must match the aliases used in
             // OnSelect, because the inserted rows are matched by position to these columns.
-            Display = Create("展示量", "展示量", DataType.Int, BaiduFeed.Baidufeed);
-            Click = Create("点击量", "点击量", DataType.Int, BaiduFeed.Baidufeed);
+            Display = Create("展示量", "展示量", DataType.Int32, BaiduFeed.Baidufeed);
+            Click = Create("点击量", "点击量", DataType.Int32, BaiduFeed.Baidufeed);
             Cost = Create("消费", "消费", DataType.Decimal, BaiduFeed.Baidufeed);
 
             CTR = Create("点击率", "点击率", DataType.Decimal, BaiduFeed.Baidufeed);
             CPC = Create("平均点击价格", "平均点击价格", DataType.Decimal, BaiduFeed.Baidufeed);
             CPM = Create("平均千次展现价格", "平均千次展现价格", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            AggrFormSubmitSuccess = Create("表单提交成功量", "表单提交成功量", DataType.Int, BaiduFeed.Baidufeed);
+            AggrFormSubmitSuccess = Create("表单提交成功量", "表单提交成功量", DataType.Int32, BaiduFeed.Baidufeed);
             FormSubmitCost = Create("表单提交成功成本", "表单提交成功成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            AggrOrderSubmitSuccess = Create("下单成功量", "下单成功量", DataType.Int, BaiduFeed.Baidufeed);
+            AggrOrderSubmitSuccess = Create("下单成功量", "下单成功量", DataType.Int32, BaiduFeed.Baidufeed);
             OrderSubmitCost = Create("下单成功成本", "下单成功成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            AggrEffectiveConsults = Create("有效咨询量", "有效咨询量", DataType.Int, BaiduFeed.Baidufeed);
+            AggrEffectiveConsults = Create("有效咨询量", "有效咨询量", DataType.Int32, BaiduFeed.Baidufeed);
             EffectiveConsultCost = Create("有效咨询成本", "有效咨询成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            HighqualityConsults = Create("优质咨询量", "优质咨询量", DataType.Int, BaiduFeed.Baidufeed);
+            HighqualityConsults = Create("优质咨询量", "优质咨询量", DataType.Int32, BaiduFeed.Baidufeed);
             HighqualityConsultsCost = Create("优质咨询成本", "优质咨询成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            AggrFormClickSuccess = Create("表单提交按钮点击量", "表单提交按钮点击量", DataType.Int, BaiduFeed.Baidufeed);
-            AggrReverseClicks = Create("回拨电话点击量", "回拨电话点击量", DataType.Int, BaiduFeed.Baidufeed);
-            AggrConcultClicks = Create("商桥客服点击量", "商桥客服点击量", DataType.Int, BaiduFeed.Baidufeed);
-            AggrPhoneClicks = Create("电话拨打按钮点击量", "电话拨打按钮点击量", DataType.Int, BaiduFeed.Baidufeed);
+            AggrFormClickSuccess = Create("表单提交按钮点击量", "表单提交按钮点击量", DataType.Int32, BaiduFeed.Baidufeed);
+            AggrReverseClicks = Create("回拨电话点击量", "回拨电话点击量", DataType.Int32, BaiduFeed.Baidufeed);
+            AggrConcultClicks = Create("商桥客服点击量", "商桥客服点击量", DataType.Int32, BaiduFeed.Baidufeed);
+            AggrPhoneClicks = Create("电话拨打按钮点击量", "电话拨打按钮点击量", DataType.Int32, BaiduFeed.Baidufeed);
 
-            ActiveConversions = Create("激活量", "激活量", DataType.Int, BaiduFeed.Baidufeed);
+            ActiveConversions = Create("激活量", "激活量", DataType.Int32, BaiduFeed.Baidufeed);
             ActiveCost = Create("激活成本", "激活成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            AppRegisterConversions = Create("APP注册量", "APP注册量", DataType.Int, BaiduFeed.Baidufeed);
+            AppRegisterConversions = Create("APP注册量", "APP注册量", DataType.Int32, BaiduFeed.Baidufeed);
             AppRegisterCost = Create("APP注册成本", "APP注册成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            AppPayConversions = Create("APP付费量", "APP付费量", DataType.Int, BaiduFeed.Baidufeed);
+            AppPayConversions = Create("APP付费量", "APP付费量", DataType.Int32, BaiduFeed.Baidufeed);
             AppPayCost = Create("APP付费成本", "APP付费成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            AggrPageViews = Create("网页浏览量", "网页浏览量", DataType.Int, BaiduFeed.Baidufeed);
-            AggrTongJiConversions = Create("统计代码触发量", "统计代码触发量", DataType.Int, BaiduFeed.Baidufeed);
+            AggrPageViews = Create("网页浏览量", "网页浏览量", DataType.Int32, BaiduFeed.Baidufeed);
+            AggrTongJiConversions = Create("统计代码触发量", "统计代码触发量", DataType.Int32, BaiduFeed.Baidufeed);
 
-            EffectiveClient = Create("有效客资量", "有效客资量", DataType.Int, BaiduFeed.Baidufeed);
+            EffectiveClient = Create("有效客资量", "有效客资量", DataType.Int32, BaiduFeed.Baidufeed);
             EffectiveClientCost = Create("有效客资成本", "有效客资成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            WeiXinCopyConversions = Create("复制微信量", "复制微信量", DataType.Int, BaiduFeed.Baidufeed);
+            WeiXinCopyConversions = Create("复制微信量", "复制微信量", DataType.Int32, BaiduFeed.Baidufeed);
             WeiXinCopyConversionsCost = Create("复制微信成本", "复制微信成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            EcBuy = Create("购买（电商）量", "购买（电商）量", DataType.Int, BaiduFeed.Baidufeed);
+            EcBuy = Create("购买（电商）量", "购买（电商）量", DataType.Int32, BaiduFeed.Baidufeed);
             EcBuyCost = Create("购买（电商）成本", "购买（电商）成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            EcShoppingCart = Create("加入购物车（电商）量", "加入购物车（电商）量", DataType.Int, BaiduFeed.Baidufeed);
+            EcShoppingCart = Create("加入购物车（电商）量", "加入购物车（电商）量", DataType.Int32, BaiduFeed.Baidufeed);
             EcShoppingCartCost = Create("加入购物车（电商）成本", "加入购物车（电商）成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            EcFavorite = Create("收藏商品（电商）量", "收藏商品（电商）量", DataType.Int, BaiduFeed.Baidufeed);
+            EcFavorite = Create("收藏商品（电商）量", "收藏商品（电商）量", DataType.Int32, BaiduFeed.Baidufeed);
             EcFavoriteCost = Create("收藏商品（电商）成本", "收藏商品（电商）成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            EcPageArrival = Create("到达页面（电商）量", "到达页面（电商）量", DataType.Int, BaiduFeed.Baidufeed);
+            EcPageArrival = Create("到达页面（电商）量", "到达页面（电商）量", DataType.Int32, BaiduFeed.Baidufeed);
             EcPageArrivalCost = Create("到达页面（电商）成本", "到达页面（电商）成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            ReserveDownloadConversions = Create("预约/下载量", "预约/下载量", DataType.Int, BaiduFeed.Baidufeed);
-            EcPaidSuccess = Create("付款成功量", "付款成功量", DataType.Int, BaiduFeed.Baidufeed);
+            ReserveDownloadConversions = Create("预约/下载量", "预约/下载量", DataType.Int32, BaiduFeed.Baidufeed);
+            EcPaidSuccess = Create("付款成功量", "付款成功量", DataType.Int32, BaiduFeed.Baidufeed);
             EcPaidSuccessCost = Create("付款成功成本", "付款成功成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            PhoneDialUpConversions = Create("电话拨通量", "电话拨通量", DataType.Int, BaiduFeed.Baidufeed);
+            PhoneDialUpConversions = Create("电话拨通量", "电话拨通量", DataType.Int32, BaiduFeed.Baidufeed);
             PhoneDialUpConversionsCost = Create("电话拨通成本", "电话拨通成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            Retentions = Create("留资量", "留资量", DataType.Int, BaiduFeed.Baidufeed);
+            Retentions = Create("留资量", "留资量", DataType.Int32, BaiduFeed.Baidufeed);
             RetentionsCost = Create("留资成本", "留资成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            KeyBehavior = Create("关键行为量", "关键行为量", DataType.Int, BaiduFeed.Baidufeed);
+            KeyBehavior = Create("关键行为量", "关键行为量", DataType.Int32, BaiduFeed.Baidufeed);
             KeyBehaviorCost = Create("关键行为成本", "关键行为成本", DataType.Decimal, BaiduFeed.Baidufeed);
-            OrderSubmit = Create("下单量", "下单量", DataType.Int, BaiduFeed.Baidufeed);
+            OrderSubmit = Create("下单量", "下单量", DataType.Int32, BaiduFeed.Baidufeed);
             DeepOrderSubmitCost = Create("下单成本", "下单成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            AggrMiniProgramFormSubmit = Create("小程序表单提交成功量", "小程序表单提交成功量", DataType.Int, BaiduFeed.Baidufeed);
+            AggrMiniProgramFormSubmit = Create("小程序表单提交成功量", "小程序表单提交成功量", DataType.Int32, BaiduFeed.Baidufeed);
             AggrMiniProgramFormSubmitCost = Create("小程序表单提交成功成本", "小程序表单提交成功成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            MpOrderSuccess = Create("小程序下单量", "小程序下单量", DataType.Int, BaiduFeed.Baidufeed);
+            MpOrderSuccess = Create("小程序下单量", "小程序下单量", DataType.Int32, BaiduFeed.Baidufeed);
             MpOrderSuccessCost = Create("小程序下单成本", "小程序下单成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            MpCallButtonClicks = Create("小程序拨打电话按钮点击量", "小程序拨打电话按钮点击量", DataType.Int, BaiduFeed.Baidufeed);
+            MpCallButtonClicks = Create("小程序拨打电话按钮点击量", "小程序拨打电话按钮点击量", DataType.Int32, BaiduFeed.Baidufeed);
             MpCallButtonClicksCost = Create("小程序拨打电话按钮点击成本", "小程序拨打电话按钮点击成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            MpEffectiveConsults = Create("小程序有效咨询量", "小程序有效咨询量", DataType.Int, BaiduFeed.Baidufeed);
+            MpEffectiveConsults = Create("小程序有效咨询量", "小程序有效咨询量", DataType.Int32, BaiduFeed.Baidufeed);
             MpEffectiveConsultsCost = Create("小程序有效咨询成本", "小程序有效咨询成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            MpThreeConsults = Create("14天三次无效咨询量", "14天三次无效咨询量", DataType.Int, BaiduFeed.Baidufeed);
+            MpThreeConsults = Create("14天三次无效咨询量", "14天三次无效咨询量", DataType.Int32, BaiduFeed.Baidufeed);
             MpThreeConsultsCost = Create("14天三次无效咨询成本", "14天三次无效咨询成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            AdvisoryClueCount = Create("咨询线索量", "咨询线索量", DataType.Int, BaiduFeed.Baidufeed);
+            AdvisoryClueCount = Create("咨询线索量", "咨询线索量", DataType.Int32, BaiduFeed.Baidufeed);
             AdvisoryClueCountCost = Create("咨询线索成本", "咨询线索成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            DeepPageVisitConversions = Create("深度页面访问量", "深度页面访问量", DataType.Int, BaiduFeed.Baidufeed);
+            DeepPageVisitConversions = Create("深度页面访问量", "深度页面访问量", DataType.Int32, BaiduFeed.Baidufeed);
             DeepPageVisitConversionsCost = Create("深度页面访问成本", "深度页面访问成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            UpdateTime = Create("上次工具同步时间", "上次工具同步时间", DataType.DateTime, BaiduFeed.Baidufeed);
-            FormRatio = Create("转化率（表单）", "转化率（表单）", DataType.DateTime, BaiduFeed.Baidufeed);
-            RegisterRatio = Create("转化率（注册）", "转化率（注册）", DataType.DateTime, BaiduFeed.Baidufeed);
+            UpdateTime = Create("上次工具同步时间", "上次工具同步时间", DataType.Datetime, BaiduFeed.Baidufeed);
+            FormRatio = Create("转化率（表单）", "转化率（表单）", DataType.Datetime, BaiduFeed.Baidufeed);
+            RegisterRatio = Create("转化率（注册）", "转化率（注册）", DataType.Datetime, BaiduFeed.Baidufeed);
 
             OcpcTransType = Create("回传事件类型", "回传事件类型", DataType.String, BaiduFeed.Baidufeed);
 
-            Conv = Create("转化量", "转化量", DataType.Int, BaiduFeed.Baidufeed);
+            Conv = Create("转化量", "转化量", DataType.Int32, BaiduFeed.Baidufeed);
             ConvRatio = Create("转化率", "转化率", DataType.Decimal, BaiduFeed.Baidufeed);
             ConvCost = Create("转化成本", "转化成本", DataType.Decimal, BaiduFeed.Baidufeed);
 
-            CompletePlayCount = Create("视频完播数", "视频完播数", DataType.Int, BaiduFeed.Baidufeed);
-            CompletePlayRatio = Create("视频完播率", "视频完播率", DataType.Int, BaiduFeed.Baidufeed);
-            PlayCount1 = Create("视频播放数1", "视频播放数1", DataType.Int, BaiduFeed.Baidufeed);
-            PlayCount2 = Create("视频播放数2", "视频播放数2", DataType.Int, BaiduFeed.Baidufeed);
-            PlayCount3 = Create("视频播放数3", "视频播放数3", DataType.Int, BaiduFeed.Baidufeed);
-            PlayCount4 = Create("视频播放数4", "视频播放数4", DataType.Int, BaiduFeed.Baidufeed);
-            AvgPlayTime = Create("视频平均播放时长", "视频平均播放时长", DataType.Int, BaiduFeed.Baidufeed);
+            CompletePlayCount = Create("视频完播数", "视频完播数", DataType.Int32, BaiduFeed.Baidufeed);
+            CompletePlayRatio = Create("视频完播率", "视频完播率", DataType.Int32, BaiduFeed.Baidufeed);
+            PlayCount1 = Create("视频播放数1", "视频播放数1", DataType.Int32, BaiduFeed.Baidufeed);
+            PlayCount2 = Create("视频播放数2", "视频播放数2", DataType.Int32, BaiduFeed.Baidufeed);
+            PlayCount3 = Create("视频播放数3", "视频播放数3", DataType.Int32, BaiduFeed.Baidufeed);
+            PlayCount4 = Create("视频播放数4", "视频播放数4", DataType.Int32, BaiduFeed.Baidufeed);
+            AvgPlayTime = Create("视频平均播放时长", "视频平均播放时长", DataType.Int32, BaiduFeed.Baidufeed);
             CompletePlayCost = Create("视频完播成本", "视频完播成本", DataType.Decimal, BaiduFeed.Baidufeed);
         }
 

@@ -16,28 +16,28 @@ namespace Prilarix.Data.V3.Baidufeed
         /// Id is an 8-byte integer, matching xInt8 in the schema, so video ids above the 32-bit
         /// range fit.
         /// </summary>
-        private readonly Column _id = new Column("Id", ColumnType.Int, 8);
-        private readonly Column _url = new Column("Url", ColumnType.String);
+        private readonly Column _id = new Column("Id", DataType.Int32, 8);
+        private readonly Column _url = new Column("Url", DataType.String);
         /// <summary>
         /// Capacity is stored as text, not as a number, so sizes cannot be summed or compared in
         /// SQL without conversion.
         /// </summary>
-        private readonly Column _capacity = new Column("Capacity", ColumnType.String);
+        private readonly Column _capacity = new Column("Capacity", DataType.String);
         /// <summary>
         /// Format, TransferStatus and TranscodeType are limited to 16 characters, matching xName16
         /// in the schema.
         /// </summary>
-        private readonly Column _format = new Column("Format", ColumnType.String, 16);
-        private readonly Column _width = new Column("Width", ColumnType.Int);
-        private readonly Column _height = new Column("Height", ColumnType.Int);
-        private readonly Column _bitRate = new Column("BitRate", ColumnType.Int);
-        private readonly Column _frameRate = new Column("FrameRate", ColumnType.Int);
-        private readonly Column _transferStatus = new Column("TransferStatus", ColumnType.String, 16);
+        private readonly Column _format = new Column("Format", DataType.String, 16);
+        private readonly Column _width = new Column("Width", DataType.Int32);
+        private readonly Column _height = new Column("Height", DataType.Int32);
+        private readonly Column _bitRate = new Column("BitRate", DataType.Int32);
+        private readonly Column _frameRate = new Column("FrameRate", DataType.Int32);
+        private readonly Column _transferStatus = new Column("TransferStatus", DataType.String, 16);
         /// <summary>
         /// TransferMd5 uses the Md5 column type that the schema calls xMd5.
         /// </summary>
-        private readonly Column _transferMd5 = new Column("TransferMd5", ColumnType.Md5);
-        private readonly Column _transcodeType = new Column("TranscodeType", ColumnType.String, 16);
+        private readonly Column _transferMd5 = new Column("TransferMd5", DataType.String);
+        private readonly Column _transcodeType = new Column("TranscodeType", DataType.String, 16);
 
         /// <summary>
         /// Id is the sole primary key, so each video id holds one transcode record and a second

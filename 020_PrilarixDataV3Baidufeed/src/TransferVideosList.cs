@@ -16,12 +16,12 @@ namespace Prilarix.Data.V3.Baidufeed
         /// Id is an 8-byte key, the same width as TransferVideos.Id, so the two tables can be
         /// joined on it.
         /// </summary>
-        private readonly Column _id = new Column("Id", ColumnType.Int, 8);
+        private readonly Column _id = new Column("Id", DataType.Int32, 8);
         /// <summary>
         /// VideoId is an unbounded string (xText), unlike the 8-byte integer VideoId in
         /// Baidu_Video.
         /// </summary>
-        private readonly Column _videoId = new Column("VideoId", ColumnType.String);
+        private readonly Column _videoId = new Column("VideoId", DataType.String);
 
         public Column Id { [MethodImpl(MethodImplOptions.NoInlining)] get { return _id; } }
         public Column VideoId { [MethodImpl(MethodImplOptions.NoInlining)] get { return _videoId; } }

@@ -16,25 +16,25 @@ namespace Prilarix.Data.V3.Baidufeed
         /// The key is PlatId, AccountId, Rtype and ReportStart, so one report type for an account
         /// keeps one row for each start day.
         /// </summary>
-        private readonly Column _platId = new Column("PlatId", ColumnType.Int);
-        private readonly Column _accountId = new Column("AccountId", ColumnType.Int);
+        private readonly Column _platId = new Column("PlatId", DataType.Int32);
+        private readonly Column _accountId = new Column("AccountId", DataType.Int32);
         /// <summary>
         /// Rtype is a 4-character string matching xStatus, so report type codes must be 4
         /// characters or fewer.
         /// </summary>
-        private readonly Column _rtype = new Column("Rtype", ColumnType.String, 4);
+        private readonly Column _rtype = new Column("Rtype", DataType.String, 4);
         /// <summary>
         /// ReportStart and ReportEnd are day numbers (xDay) held as Int, the same form
         /// DateTimeHelper.GetDay yields in PlanReportConvertStatis.
         /// </summary>
-        private readonly Column _reportStart = new Column("ReportStart", ColumnType.Int);
+        private readonly Column _reportStart = new Column("ReportStart", DataType.Int32);
         /// <summary>
         /// ReportEnd is not part of the key, so writing a new end for the same start replaces the
         /// old range.
         /// </summary>
-        private readonly Column _reportEnd = new Column("ReportEnd", ColumnType.Int);
-        private readonly Column _updateTime = new Column("UpdateTime", ColumnType.DateTime);
-        private readonly Column _createTime = new Column("CreateTime", ColumnType.DateTime);
+        private readonly Column _reportEnd = new Column("ReportEnd", DataType.Int32);
+        private readonly Column _updateTime = new Column("UpdateTime", DataType.Datetime);
+        private readonly Column _createTime = new Column("CreateTime", DataType.Datetime);
 
         public Column PlatId { [MethodImpl(MethodImplOptions.NoInlining)] get { return _platId; } }
         public Column AccountId { [MethodImpl(MethodImplOptions.NoInlining)] get { return _accountId; } }

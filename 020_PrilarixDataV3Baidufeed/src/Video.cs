@@ -14,54 +14,54 @@ namespace Prilarix.Data.V3.Baidufeed
     {
         // Columns follow the schema's alphabetical order, except the last six, so new fields
         // belong at the end to keep both lists aligned.
-        private readonly Column _addTime = new Column("AddTime", ColumnType.DateTime);
-        private readonly Column _audioRate = new Column("AudioRate", ColumnType.Int);
-        private readonly Column _auditContent = new Column("AuditContent", ColumnType.String);
-        private readonly Column _bitRate = new Column("BitRate", ColumnType.Int);
-        private readonly Column _capacity = new Column("Capacity", ColumnType.String);
-        private readonly Column _content = new Column("Content", ColumnType.String);
+        private readonly Column _addTime = new Column("AddTime", DataType.Datetime);
+        private readonly Column _audioRate = new Column("AudioRate", DataType.Int32);
+        private readonly Column _auditContent = new Column("AuditContent", DataType.String);
+        private readonly Column _bitRate = new Column("BitRate", DataType.Int32);
+        private readonly Column _capacity = new Column("Capacity", DataType.String);
+        private readonly Column _content = new Column("Content", DataType.String);
         // Duration is in milliseconds per the schema, so 90000 means 90 seconds.
-        private readonly Column _duration = new Column("Duration", ColumnType.Int);
-        private readonly Column _format = new Column("Format", ColumnType.String, 64);
-        private readonly Column _frameRate = new Column("FrameRate", ColumnType.Int);
-        private readonly Column _height = new Column("Height", ColumnType.Int);
-        private readonly Column _modTime = new Column("ModTime", ColumnType.DateTime);
-        private readonly Column _source = new Column("Source", ColumnType.String);
-        private readonly Column _thumbnail = new Column("Thumbnail", ColumnType.String);
+        private readonly Column _duration = new Column("Duration", DataType.Int32);
+        private readonly Column _format = new Column("Format", DataType.String, 64);
+        private readonly Column _frameRate = new Column("FrameRate", DataType.Int32);
+        private readonly Column _height = new Column("Height", DataType.Int32);
+        private readonly Column _modTime = new Column("ModTime", DataType.Datetime);
+        private readonly Column _source = new Column("Source", DataType.String);
+        private readonly Column _thumbnail = new Column("Thumbnail", DataType.String);
         // Uploaded is stored as an 8-character string, not an Int; per the schema, 1 means success
         // and -1 means failure.
-        private readonly Column _uploaded = new Column("Uploaded", ColumnType.String, 8);
-        private readonly Column _url = new Column("Url", ColumnType.String);
-        private readonly Column _userId = new Column("UserId", ColumnType.Int);
-        private readonly Column _videoCodec = new Column("VideoCodec", ColumnType.String, 64);
+        private readonly Column _uploaded = new Column("Uploaded", DataType.String, 8);
+        private readonly Column _url = new Column("Url", DataType.String);
+        private readonly Column _userId = new Column("UserId", DataType.Int32);
+        private readonly Column _videoCodec = new Column("VideoCodec", DataType.String, 64);
         // VideoContentMd5 and VideoMd5 are separate columns; per the schema, VideoMd5 keeps the
         // file hash from creation and is not changed afterwards.
-        private readonly Column _videoContentMd5 = new Column("VideoContentMd5", ColumnType.Md5);
+        private readonly Column _videoContentMd5 = new Column("VideoContentMd5", DataType.String);
         // VideoId is the primary key and is 8 bytes wide (xInt8).
-        private readonly Column _videoId = new Column("VideoId", ColumnType.Int, 8);
-        private readonly Column _videoMd5 = new Column("VideoMd5", ColumnType.Md5);
-        private readonly Column _videoName = new Column("VideoName", ColumnType.String, 256);
-        private readonly Column _videoRate = new Column("VideoRate", ColumnType.Int);
-        private readonly Column _width = new Column("Width", ColumnType.Int);
+        private readonly Column _videoId = new Column("VideoId", DataType.Int32, 8);
+        private readonly Column _videoMd5 = new Column("VideoMd5", DataType.String);
+        private readonly Column _videoName = new Column("VideoName", DataType.String, 256);
+        private readonly Column _videoRate = new Column("VideoRate", DataType.Int32);
+        private readonly Column _width = new Column("Width", DataType.Int32);
         // UploadStatus is the review state per the schema, 0 under review, 1 approved and -1
         // rejected, and it is stored as text. The name suggests upload progress, but that is what
         // Uploaded holds.
-        private readonly Column _uploadStatus = new Column("UploadStatus", ColumnType.String, 8);
-        private readonly Column _audioCodec = new Column("AudioCodec", ColumnType.String, 64);
-        private readonly Column _previewUrl = new Column("PreviewUrl", ColumnType.String);
+        private readonly Column _uploadStatus = new Column("UploadStatus", DataType.String, 8);
+        private readonly Column _audioCodec = new Column("AudioCodec", DataType.String, 64);
+        private readonly Column _previewUrl = new Column("PreviewUrl", DataType.String);
         // DeliverStatus is stored as text; per the schema, 1 is delivered, 0 is delivering and -1
         // is rejected.
-        private readonly Column _deliverStatus = new Column("DeliverStatus", ColumnType.String, 8);
+        private readonly Column _deliverStatus = new Column("DeliverStatus", DataType.String, 8);
         // Istranscode is schema type xIslosed but is stored as an 8-character string; per the
         // schema, 0 means not transcoded and 1 means transcoded.
-        private readonly Column _istranscode = new Column("Istranscode", ColumnType.String, 8);
+        private readonly Column _istranscode = new Column("Istranscode", DataType.String, 8);
         // Per the schema, FromUserId 0 marks a video the service generated and any other value a
         // user-uploaded one. This differs from UserId, which is the account that created the
         // video.
-        private readonly Column _fromUserId = new Column("FromUserId", ColumnType.Int);
+        private readonly Column _fromUserId = new Column("FromUserId", DataType.Int32);
         // Per the schema, VideoFormat takes the value source or mp4, separate from Format, which
         // lists the container of the file.
-        private readonly Column _videoFormat = new Column("VideoFormat", ColumnType.String, 64);
+        private readonly Column _videoFormat = new Column("VideoFormat", DataType.String, 64);
 
         public Column AddTime { [MethodImpl(MethodImplOptions.NoInlining)] get { return _addTime; } }
         public Column AudioRate { [MethodImpl(MethodImplOptions.NoInlining)] get { return _audioRate; } }

@@ -12,7 +12,6 @@ using Prilarix.Common;
 
 
 
-using PricingReportByAccount = Prilarix.SDKV3.Feed.Huichuan.PricingReportByAccount;
 using Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.Data.V3.Huichuan

@@ -32,7 +32,7 @@ namespace Prilarix.Data.V3.Huichuan
             // The order of these calls is the order in which the extra columns are created:
             // string, then int, then bool. None of them is given a key.
             editorTag = base.Create("", "", DataType.String, System.Array.Empty<DBKey>());
-            localStatus = base.Create("", "", DataType.Int, System.Array.Empty<DBKey>());
+            localStatus = base.Create("", "", DataType.Int32, System.Array.Empty<DBKey>());
             repeat = base.Create("", "", DataType.Boolean, System.Array.Empty<DBKey>());
         }
 

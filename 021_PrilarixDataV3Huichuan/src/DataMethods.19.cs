@@ -2,6 +2,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
+using DbParam = Prilarix.Data.V3;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;

@@ -23,7 +23,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <param name="data">数据</param>
         /// <param name="keyword">关键词</param>
         /// <returns></returns>
-        [METHOD(OPTIONS.NoInlining)] private Parameters GetKeywordHourParameters(KeywordHourReport data, out ParameterArray keyword) {
+        [METHOD(OPTIONS.NoInlining)] private Parameters GetKeywordHourParameters(QuaveNor.Feed.Lanmenia.Model.KeywordHourReport data, out ParameterArray keyword) {
             // The keyword list row goes out through the out parameter so the caller can insert
             // lookup rows before the report rows that refer to them.
             keyword = new ParameterArray();

@@ -314,13 +314,13 @@ namespace Prilarix.Data.V3.Huichuan
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private Parameters GetAccountParameters(AccountInfo account)
+		private Parameters GetAccountParameters(QuaveNor.Feed.Lanmenia.Model.AccountInfo account)
 		{
 			return XNnOEYXG3S(account);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private Command GetAccountUpdateCommand(AccountInfo account)
+		private Command GetAccountUpdateCommand(QuaveNor.Feed.Lanmenia.Model.AccountInfo account)
 		{
 			// UpdateIgnoreNull leaves columns whose value is null unchanged. No where clause is
 			// passed here, so the row to change is set by the parameters themselves.

@@ -6,7 +6,7 @@ using QuaveNor;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using System.Runtime.CompilerServices;
-using HuiChuan = Prilarix.Data.V3.Huichuan.DataList.HuiChuan;
+using HuiChuan = Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.Data.V3.Huichuan
 {
     public partial class DataMethods

@@ -7,7 +7,6 @@ using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed;
 using QuaveNor.Feed.Lanmenia.Model;
-using Right = QuaveNor.Right;
 using Prilarix.Common;
 
 namespace Prilarix.Data.V3.Huichuan

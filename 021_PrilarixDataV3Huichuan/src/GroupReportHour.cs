@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
 using Column = Prilarix.Data.V3.Column;
-using LinkTable = Prilarix.Data.V3.LinkTable;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Huichuan

@@ -109,7 +109,7 @@ namespace Prilarix.Data.V3.Huichuan
             // base.Create and Create reach the same method here, because this class declares no
             // Create of its own.
             editorTag = base.Create("EditorTag", "编辑器标签", DataType.String);
-            localStatus = Create("LocalStatus", "本地状态", DataType.Integer);
+            localStatus = Create("LocalStatus", "本地状态", DataType.Int32);
             repeat = Create("Repeat", "重复", DataType.Boolean);
         }
 
@@ -145,20 +145,20 @@ namespace Prilarix.Data.V3.Huichuan
         public SEMSeniorTable(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys)
         {
             ideaId = Create("IdeaId", "创意ID", DataType.String);
-            showMode = Create("ShowMode", "创意样式类型", DataType.Integer);
+            showMode = Create("ShowMode", "创意样式类型", DataType.Int32);
             pause = Create("Pause", "暂停推广标识", DataType.Boolean);
-            state = Create("State", "创意推广状态", DataType.Integer);
-            updateTime = Create("UpdateTime", "创意最近修改时间", DataType.DateTime);
+            state = Create("State", "创意推广状态", DataType.Int32);
+            updateTime = Create("UpdateTime", "创意最近修改时间", DataType.Datetime);
             // This is the only column created with DBKey.Repeat. Columns from derived tables are
             // created without it.
             repeatTag = Create("RepeatTag", "重复标识", DataType.String, DBKey.Repeat);
-            imageLibRelations = Create("ImageLibRelations", "用到的图片", DataType.Json);
-            appLibRelations = Create("AppLibRelations", "用到的应用推广", DataType.Json);
-            phoneLibRelation = Create("PhoneLibRelation", "用到的电话", DataType.Json);
-            negativeReason = Create("NegativeReason", "新建且不能修改的原因", DataType.Json);
+            imageLibRelations = Create("ImageLibRelations", "用到的图片", DataType.Text);
+            appLibRelations = Create("AppLibRelations", "用到的应用推广", DataType.Text);
+            phoneLibRelation = Create("PhoneLibRelation", "用到的电话", DataType.Text);
+            negativeReason = Create("NegativeReason", "新建且不能修改的原因", DataType.Text);
             // Per their titles, Style and StyleType are meant to hold default values.
-            style = Create("Style", "创意样式，给个默认值", DataType.Integer);
-            styleType = Create("StyleType", "创意样式ID，给个默认值", DataType.Integer);
+            style = Create("Style", "创意样式，给个默认值", DataType.Int32);
+            styleType = Create("StyleType", "创意样式ID，给个默认值", DataType.Int32);
 
             // The clustered primary key is IdeaId alone, with false passed as the ColumnSort flag,
             // so each creative ID can appear at most once per table.

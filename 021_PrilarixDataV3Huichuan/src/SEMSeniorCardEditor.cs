@@ -1,4 +1,5 @@
 using System.Linq.Expressions;
+using System.Data;
 using Prilarix.Data;
 
 namespace Prilarix.Data.V3.Huichuan {

@@ -558,15 +558,15 @@ namespace Prilarix.Data.V3.Huichuan
             // Device, Hour and Day are get-only, so they can be assigned only here in the
             // constructor. Every TableReport therefore carries these dimension columns no matter
             // which metrics are added later.
-            Device = Create("pd", "设备类型", DataType.Int);
-            Hour = Create("lc", "小时", DataType.Int);
-            Day = Create("tf", "日期", DataType.Int);
+            Device = Create("pd", "设备类型", DataType.Int32);
+            Hour = Create("lc", "小时", DataType.Int32);
+            Day = Create("tf", "日期", DataType.Int32);
 
             // Week, Month and Year have private setters, unlike the three above. The class could
             // reassign them after construction, but the code shown sets them only here.
-            Week = Create("aK", "星期", DataType.Int);
-            Month = Create("mt", "月份", DataType.Int);
-            Year = Create("cP", "年份", DataType.Int);
+            Week = Create("aK", "星期", DataType.Int32);
+            Month = Create("mt", "月份", DataType.Int32);
+            Year = Create("cP", "年份", DataType.Int32);
         }
 
         /// <summary>
@@ -579,8 +579,8 @@ namespace Prilarix.Data.V3.Huichuan
             // Because the method is protected, only this class or a subclass can make that call. A
             // second call runs Create again for every metric and replaces each property with the
             // new Column.
-            Display = Create("BA", "广告展现量", DataType.List);
-            Click = Create("yF", "广告点击量", DataType.List);
+            Display = Create("BA", "广告展现量", DataType.Text);
+            Click = Create("yF", "广告点击量", DataType.Text);
             // Cost, CPC and CPM are titled in yuan. CTR is titled as a percentage. Code that reads
             // or formats these columns should follow those units.
             Cost = Create("PY", "广告消费(元)", DataType.Double);
@@ -588,64 +588,64 @@ namespace Prilarix.Data.V3.Huichuan
             CPC = Create("ug", "平均点击花费(元)", DataType.Double);
             CPM = Create("vV", "平均千次展现花费(元)", DataType.Double);
 
-            DeepBindingConversion = Create("kid", "购物车数", DataType.List);
-            BindingConversion = Create("YG", "加粉量", DataType.List);
-            DownloadCreate_conversion = Create("lB", "应用下载量(下载完成后回传)", DataType.List);
+            DeepBindingConversion = Create("kid", "购物车数", DataType.Text);
+            BindingConversion = Create("YG", "加粉量", DataType.Text);
+            DownloadCreate_conversion = Create("lB", "应用下载量(下载完成后回传)", DataType.Text);
             // This title is the same as the title of Downloaded_cvr further down. Titles are not
             // unique in this table, so use the property or the short code, not the title, to find
             // a column.
-            Downloaded_conversion = Create("Ax", "应用激活量", DataType.List);
-            Activate_conversion = Create("ud", "授权量", DataType.List);
-            CompleteRegistrationApi_conversion = Create("S2", "完成注册量(API回传)", DataType.List);
-            AddToCartApi_conversion = Create("Yp", "加入购物车量(API回传)", DataType.List);
-            PurchaseApi_conversion = Create("um", "购买量(API回传)", DataType.List);
+            Downloaded_conversion = Create("Ax", "应用激活量", DataType.Text);
+            Activate_conversion = Create("ud", "授权量", DataType.Text);
+            CompleteRegistrationApi_conversion = Create("S2", "完成注册量(API回传)", DataType.Text);
+            AddToCartApi_conversion = Create("Yp", "加入购物车量(API回传)", DataType.Text);
+            PurchaseApi_conversion = Create("um", "购买量(API回传)", DataType.Text);
             // The retention count and its cvr and cpa columns note in their titles that they
             // update daily at 11:30. Values read before that time may not yet include the latest
             // day.
-            Retained_conversion = Create("eV", "次日留存量(每日11.30更新)", DataType.List);
-            ViewContent_conversion = Create("US", "查看详情量(API回传)", DataType.List);
-            Search_conversion = Create("FL", "搜索量(API回传)", DataType.List);
-            FormSubmit_conversion = Create("wB", "表单提交量(API回传)", DataType.List);
-            Phone_conversion = Create("Cb", "电话拨打量(API回传)", DataType.List);
-            Download_conversion = Create("hg", "应用下载量(API回传)", DataType.List);
+            Retained_conversion = Create("eV", "次日留存量(每日11.30更新)", DataType.Text);
+            ViewContent_conversion = Create("US", "查看详情量(API回传)", DataType.Text);
+            Search_conversion = Create("FL", "搜索量(API回传)", DataType.Text);
+            FormSubmit_conversion = Create("wB", "表单提交量(API回传)", DataType.Text);
+            Phone_conversion = Create("Cb", "电话拨打量(API回传)", DataType.Text);
+            Download_conversion = Create("hg", "应用下载量(API回传)", DataType.Text);
             // Several conversions come in two forms, one titled "(API回传)" and one with a "2.0"
             // suffix. Examples are AddToCart, Purchase and CompleteRegistration. Each form has its
             // own short code, so the two are separate columns and are not merged.
-            AddToCart_conversion = Create("SO", "加入购物车量(API回传)2.0", DataType.List);
-            AddToWishlist_conversion = Create("Y5", "加入收藏量(API回传)", DataType.List);
-            InitiateCheckout_conversion = Create("ns", "发起订单量(API回传)", DataType.List);
-            Purchase_conversion = Create("Ug", "购买量(API回传)2.0", DataType.List);
-            CompleteRegistration_conversion = Create("ufE", "完成注册量(API回传)2.0", DataType.List);
-            Consult_conversion = Create("FW", "在线支付量(API回传)", DataType.List);
-            Other_conversion = Create("J02", "其他(API回传)", DataType.List);
-            Scheme_schemeNum = Create("UC", "微转化组件引导量", DataType.List);
-            AttachCreative_phoneClick = Create("IwwI", "组件网电量", DataType.List);
-            AttachCreative_formSubmit = Create("y0YI", "组件表单量", DataType.List);
-            // The four SevenDay columns here are DataType.List. The SevenDayCvr, SevenDayCpa and
+            AddToCart_conversion = Create("SO", "加入购物车量(API回传)2.0", DataType.Text);
+            AddToWishlist_conversion = Create("Y5", "加入收藏量(API回传)", DataType.Text);
+            InitiateCheckout_conversion = Create("ns", "发起订单量(API回传)", DataType.Text);
+            Purchase_conversion = Create("Ug", "购买量(API回传)2.0", DataType.Text);
+            CompleteRegistration_conversion = Create("ufE", "完成注册量(API回传)2.0", DataType.Text);
+            Consult_conversion = Create("FW", "在线支付量(API回传)", DataType.Text);
+            Other_conversion = Create("J02", "其他(API回传)", DataType.Text);
+            Scheme_schemeNum = Create("UC", "微转化组件引导量", DataType.Text);
+            AttachCreative_phoneClick = Create("IwwI", "组件网电量", DataType.Text);
+            AttachCreative_formSubmit = Create("y0YI", "组件表单量", DataType.Text);
+            // The four SevenDay columns here are DataType.Text. The SevenDayCvr, SevenDayCpa and
             // deep pair created below are Double. The same seven-day figures are therefore kept in
             // two differently typed forms.
-            SevenDayConsume = Create("Kh5I", "点击后7日花费", DataType.List);
-            SevenDayConversion = Create("sQjI", "点击后7日转化", DataType.List);
-            SevenDayCostState = Create("d3PI", "点击后7日花费转化状态", DataType.List);
-            SevenDayDeepConversion = Create("oFkI", "点击后7日深度转化目标量", DataType.List);
+            SevenDayConsume = Create("Kh5I", "点击后7日花费", DataType.Text);
+            SevenDayConversion = Create("sQjI", "点击后7日转化", DataType.Text);
+            SevenDayCostState = Create("d3PI", "点击后7日花费转化状态", DataType.Text);
+            SevenDayDeepConversion = Create("oFkI", "点击后7日深度转化目标量", DataType.Text);
             // DayCostState and PaidState carry the identical title "应付状态" under different short
             // codes. Anything that builds a lookup keyed by title would collide on these two.
-            DayCostState = Create("TtDI", "应付状态", DataType.List);
+            DayCostState = Create("TtDI", "应付状态", DataType.Text);
             // AcceptAmount, Amount and PaidRate are the only payment columns stored as Double. The
             // two state columns beside them are List.
             AcceptAmount = Create("Eac", "应收金额", DataType.Double);
-            PaidState = Create("OTv", "应付状态", DataType.List);
+            PaidState = Create("OTv", "应付状态", DataType.Text);
             Amount = Create("eWk", "应付金额", DataType.Double);
             PaidRate = Create("HFi", "应付比例", DataType.Double);
-            Video_playNum = Create("PM0", "视频播放数", DataType.List);
-            Video_effectPlayNum = Create("daG", "视频有效播放量", DataType.List);
+            Video_playNum = Create("PM0", "视频播放数", DataType.Text);
+            Video_effectPlayNum = Create("daG", "视频有效播放量", DataType.Text);
             // The progress columns run 25, 50, 75, 90 and 100 percent. Each one counts the plays
             // that reached at least that point in the video.
-            Video_p25PlayNum = Create("Rs4", "视频25%进度播放数", DataType.List);
-            Video_p50PlayNum = Create("A3H", "视频50%进度播放数", DataType.List);
-            Video_p75PlayNum = Create("jOc", "视频75%进度播放数", DataType.List);
-            Video_p90PlayNum = Create("YxW", "视频90%进度播放数", DataType.List);
-            Video_p100PlayNum = Create("X9w", "视频100%进度播放数", DataType.List);
+            Video_p25PlayNum = Create("Rs4", "视频25%进度播放数", DataType.Text);
+            Video_p50PlayNum = Create("A3H", "视频50%进度播放数", DataType.Text);
+            Video_p75PlayNum = Create("jOc", "视频75%进度播放数", DataType.Text);
+            Video_p90PlayNum = Create("YxW", "视频90%进度播放数", DataType.Text);
+            Video_p100PlayNum = Create("X9w", "视频100%进度播放数", DataType.Text);
             // Video_viewTime is the only column created as DataType.Float. Video_viewTimeCvr below
             // has the same title but is Double, so the two columns cannot stand in for each other.
             Video_viewTime = Create("Be4", "平均播放时长(s)", DataType.Float);

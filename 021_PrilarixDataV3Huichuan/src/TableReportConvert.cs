@@ -114,100 +114,100 @@ namespace Prilarix.Data.V3.Huichuan
             // Each count column has a matching Currency cost column further down (ConvCost,
             // ClickWxCost, TConv1Cost and so on). When adding a count, add its cost column too to
             // keep the pairs aligned.
-            Conv = Create("Conv", "Conv", DataType.Int);
-            Guest = Create("Guest", "Guest", DataType.Int);
-            Fleave = Create("Fleave", "Fleave", DataType.Int);
+            Conv = Create("Conv", "Conv", DataType.Int32);
+            Guest = Create("Guest", "Guest", DataType.Int32);
+            Fleave = Create("Fleave", "Fleave", DataType.Int32);
 
             // Ratio columns (ConvRatio, ITR, CAR, WSR) are created with the same Currency type as
             // the cost columns.
-            ConvCost = Create("ConvCost", "ConvCost", DataType.Currency);
-            ConvRatio = Create("ConvRatio", "ConvRatio", DataType.Currency);
-            DialogueCost = Create("DialogueCost", "DialogueCost", DataType.Currency);
-            GuestCost = Create("GuestCost", "GuestCost", DataType.Currency);
-            FleaveCost = Create("FleaveCost", "FleaveCost", DataType.Currency);
-            ITR = Create("ITR", "ITR", DataType.Currency);
-            CAR = Create("CAR", "CAR", DataType.Currency);
-            WSR = Create("WSR", "WSR", DataType.Currency);
+            ConvCost = Create("ConvCost", "ConvCost", DataType.Decimal);
+            ConvRatio = Create("ConvRatio", "ConvRatio", DataType.Decimal);
+            DialogueCost = Create("DialogueCost", "DialogueCost", DataType.Decimal);
+            GuestCost = Create("GuestCost", "GuestCost", DataType.Decimal);
+            FleaveCost = Create("FleaveCost", "FleaveCost", DataType.Decimal);
+            ITR = Create("ITR", "ITR", DataType.Decimal);
+            CAR = Create("CAR", "CAR", DataType.Decimal);
+            WSR = Create("WSR", "WSR", DataType.Decimal);
 
             // Dialogue is created after its cost column DialogueCost. The grouping here does not
             // follow the order the properties are declared in.
-            Dialogue = Create("Dialogue", "Dialogue", DataType.Int);
+            Dialogue = Create("Dialogue", "Dialogue", DataType.Int32);
 
-            ClickWx = Create("ClickWx", "ClickWx", DataType.Int);
-            ClickBtnWx = Create("ClickBtnWx", "ClickBtnWx", DataType.Int);
-            CopyWx = Create("CopyWx", "CopyWx", DataType.Int);
-            OpenWx = Create("OpenWx", "OpenWx", DataType.Int);
-            ScanWx = Create("ScanWx", "ScanWx", DataType.Int);
+            ClickWx = Create("ClickWx", "ClickWx", DataType.Int32);
+            ClickBtnWx = Create("ClickBtnWx", "ClickBtnWx", DataType.Int32);
+            CopyWx = Create("CopyWx", "CopyWx", DataType.Int32);
+            OpenWx = Create("OpenWx", "OpenWx", DataType.Int32);
+            ScanWx = Create("ScanWx", "ScanWx", DataType.Int32);
 
-            Submit = Create("Submit", "Submit", DataType.Int);
-            Phone = Create("Phone", "Phone", DataType.Int);
-            Download = Create("Download", "Download", DataType.Int);
+            Submit = Create("Submit", "Submit", DataType.Int32);
+            Phone = Create("Phone", "Phone", DataType.Int32);
+            Download = Create("Download", "Download", DataType.Int32);
 
-            Register = Create("Register", "Register", DataType.Int);
+            Register = Create("Register", "Register", DataType.Int32);
 
-            Login = Create("Login", "Login", DataType.Int);
+            Login = Create("Login", "Login", DataType.Int32);
 
-            DialogueZx = Create("DialogueZx", "DialogueZx", DataType.Int);
-            Cart = Create("Cart", "Cart", DataType.Int);
-            Order = Create("Order", "Order", DataType.Int);
-            Payment = Create("Payment", "Payment", DataType.Int);
+            DialogueZx = Create("DialogueZx", "DialogueZx", DataType.Int32);
+            Cart = Create("Cart", "Cart", DataType.Int32);
+            Order = Create("Order", "Order", DataType.Int32);
+            Payment = Create("Payment", "Payment", DataType.Int32);
 
-            Signup = Create("Signup", "Signup", DataType.Int);
+            Signup = Create("Signup", "Signup", DataType.Int32);
 
-            Activity = Create("Activity", "Activity", DataType.Int);
+            Activity = Create("Activity", "Activity", DataType.Int32);
 
             // The TConv columns are numbered 1 to 3, with one cost column each in TConv1Cost to
             // TConv3Cost.
-            TConv1 = Create("TConv1", "TConv1", DataType.Int);
-            TConv2 = Create("TConv2", "TConv2", DataType.Int);
-            TConv3 = Create("TConv3", "TConv3", DataType.Int);
+            TConv1 = Create("TConv1", "TConv1", DataType.Int32);
+            TConv2 = Create("TConv2", "TConv2", DataType.Int32);
+            TConv3 = Create("TConv3", "TConv3", DataType.Int32);
 
-            ClickWxCost = Create("ClickWxCost", "ClickWxCost", DataType.Currency);
-            ClickBtnWxCost = Create("ClickBtnWxCost", "ClickBtnWxCost", DataType.Currency);
-            CopyWxCost = Create("CopyWxCost", "CopyWxCost", DataType.Currency);
-            OpenWxCost = Create("OpenWxCost", "OpenWxCost", DataType.Currency);
-            ScanWxCost = Create("ScanWxCost", "ScanWxCost", DataType.Currency);
+            ClickWxCost = Create("ClickWxCost", "ClickWxCost", DataType.Decimal);
+            ClickBtnWxCost = Create("ClickBtnWxCost", "ClickBtnWxCost", DataType.Decimal);
+            CopyWxCost = Create("CopyWxCost", "CopyWxCost", DataType.Decimal);
+            OpenWxCost = Create("OpenWxCost", "OpenWxCost", DataType.Decimal);
+            ScanWxCost = Create("ScanWxCost", "ScanWxCost", DataType.Decimal);
 
-            SubmitCost = Create("SubmitCost", "SubmitCost", DataType.Currency);
-            PhoneCost = Create("PhoneCost", "PhoneCost", DataType.Currency);
-            DownloadCost = Create("DownloadCost", "DownloadCost", DataType.Currency);
+            SubmitCost = Create("SubmitCost", "SubmitCost", DataType.Decimal);
+            PhoneCost = Create("PhoneCost", "PhoneCost", DataType.Decimal);
+            DownloadCost = Create("DownloadCost", "DownloadCost", DataType.Decimal);
 
-            RegisterCost = Create("RegisterCost", "RegisterCost", DataType.Currency);
+            RegisterCost = Create("RegisterCost", "RegisterCost", DataType.Decimal);
 
-            LoginCost = Create("LoginCost", "LoginCost", DataType.Currency);
-            DialogueZxCost = Create("DialogueZxCost", "DialogueZxCost", DataType.Currency);
-            CartCost = Create("CartCost", "CartCost", DataType.Currency);
-            OrderCost = Create("OrderCost", "OrderCost", DataType.Currency);
-            PaymentCost = Create("PaymentCost", "PaymentCost", DataType.Currency);
+            LoginCost = Create("LoginCost", "LoginCost", DataType.Decimal);
+            DialogueZxCost = Create("DialogueZxCost", "DialogueZxCost", DataType.Decimal);
+            CartCost = Create("CartCost", "CartCost", DataType.Decimal);
+            OrderCost = Create("OrderCost", "OrderCost", DataType.Decimal);
+            PaymentCost = Create("PaymentCost", "PaymentCost", DataType.Decimal);
 
-            SignupCost = Create("SignupCost", "SignupCost", DataType.Currency);
+            SignupCost = Create("SignupCost", "SignupCost", DataType.Decimal);
 
-            ActivityCost = Create("ActivityCost", "ActivityCost", DataType.Currency);
+            ActivityCost = Create("ActivityCost", "ActivityCost", DataType.Decimal);
 
-            TConv1Cost = Create("TConv1Cost", "TConv1Cost", DataType.Currency);
-            TConv2Cost = Create("TConv2Cost", "TConv2Cost", DataType.Currency);
-            TConv3Cost = Create("TConv3Cost", "TConv3Cost", DataType.Currency);
+            TConv1Cost = Create("TConv1Cost", "TConv1Cost", DataType.Decimal);
+            TConv2Cost = Create("TConv2Cost", "TConv2Cost", DataType.Decimal);
+            TConv3Cost = Create("TConv3Cost", "TConv3Cost", DataType.Decimal);
             // DeepConv and InvalidConv are counts, but only DeepConv has a cost column.
-            DeepConv = Create("DeepConv", "DeepConv", DataType.Int);
-            InvalidConv = Create("InvalidConv", "InvalidConv", DataType.Int);
-            DeepConvCost = Create("DeepConvCost", "DeepConvCost", DataType.Currency);
+            DeepConv = Create("DeepConv", "DeepConv", DataType.Int32);
+            InvalidConv = Create("InvalidConv", "InvalidConv", DataType.Int32);
+            DeepConvCost = Create("DeepConvCost", "DeepConvCost", DataType.Decimal);
            
             // The KfConv columns are numbered 1 to 6, each with a matching KfConvNCost column
             // below. Extending the series means adding both a property and a Create call for the
             // count and for its cost.
-            KfConv1 = Create("KfConv1", "KfConv1", DataType.Int);
-            KfConv2 = Create("KfConv2", "KfConv2", DataType.Int);
-            KfConv3 = Create("KfConv3", "KfConv3", DataType.Int);
-            KfConv4 = Create("KfConv4", "KfConv4", DataType.Int);
-            KfConv5 = Create("KfConv5", "KfConv5", DataType.Int);
-            KfConv6 = Create("KfConv6", "KfConv6", DataType.Int);
+            KfConv1 = Create("KfConv1", "KfConv1", DataType.Int32);
+            KfConv2 = Create("KfConv2", "KfConv2", DataType.Int32);
+            KfConv3 = Create("KfConv3", "KfConv3", DataType.Int32);
+            KfConv4 = Create("KfConv4", "KfConv4", DataType.Int32);
+            KfConv5 = Create("KfConv5", "KfConv5", DataType.Int32);
+            KfConv6 = Create("KfConv6", "KfConv6", DataType.Int32);
 
-            KfConv1Cost = Create("KfConv1Cost", "KfConv1Cost", DataType.Currency);
-            KfConv2Cost = Create("KfConv2Cost", "KfConv2Cost", DataType.Currency);
-            KfConv3Cost = Create("KfConv3Cost", "KfConv3Cost", DataType.Currency);
-            KfConv4Cost = Create("KfConv4Cost", "KfConv4Cost", DataType.Currency);
-            KfConv5Cost = Create("KfConv5Cost", "KfConv5Cost", DataType.Currency);
-            KfConv6Cost = Create("KfConv6Cost", "KfConv6Cost", DataType.Currency);
+            KfConv1Cost = Create("KfConv1Cost", "KfConv1Cost", DataType.Decimal);
+            KfConv2Cost = Create("KfConv2Cost", "KfConv2Cost", DataType.Decimal);
+            KfConv3Cost = Create("KfConv3Cost", "KfConv3Cost", DataType.Decimal);
+            KfConv4Cost = Create("KfConv4Cost", "KfConv4Cost", DataType.Decimal);
+            KfConv5Cost = Create("KfConv5Cost", "KfConv5Cost", DataType.Decimal);
+            KfConv6Cost = Create("KfConv6Cost", "KfConv6Cost", DataType.Decimal);
 
         }
 

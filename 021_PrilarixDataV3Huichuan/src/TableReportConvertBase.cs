@@ -49,11 +49,11 @@ namespace Prilarix.Data.V3.Huichuan {
         public TableReportConvertBase(string name,string title,params DBKey[] dbKeys):base(name,title,dbKeys) {
             // Dates are stored as strings, so the day, week, month and year columns sort and
             // compare as text, not as dates.
-            this.device = base.Create("device","设备",DataType.STRING);
-            this.day = base.Create("day","日期",DataType.STRING);
-            this.Week = base.Create("week","周",DataType.STRING);
-            this.Month = base.Create("month","月份",DataType.STRING);
-            this.Year = base.Create("year","年份",DataType.STRING);
+            this.device = base.Create("device","设备",DataType.String);
+            this.day = base.Create("day","日期",DataType.String);
+            this.Week = base.Create("week","周",DataType.String);
+            this.Month = base.Create("month","月份",DataType.String);
+            this.Year = base.Create("year","年份",DataType.String);
         }
 
         /// <summary>
@@ -64,45 +64,45 @@ namespace Prilarix.Data.V3.Huichuan {
             // Every counter property is null until this method runs; the constructor never calls
             // it, so a derived table must invoke it before any code reads Conv, Dialogue or the
             // other count columns.
-            this.Conv = base.Create("conv","有效聊天",DataType.BIG_INT);
-            this.Dialogue = base.Create("dialogue","对话量",DataType.BIG_INT);
-            this.Guest = base.Create("guest","访客",DataType.BIG_INT);
-            this.Fleave = base.Create("fleave","访客流失数",DataType.BIG_INT);
-            this.DeepConv = base.Create("deep_conv","深度聊天",DataType.BIG_INT);
-            this.InvalidConv = base.Create("invalid_conv","无效聊天",DataType.BIG_INT);
-            this.ClickWx = base.Create("click_wx","点击微信",DataType.BIG_INT);
-            this.ClickBtnWx = base.Create("click_btn_wx","点击转化微信",DataType.BIG_INT);
-            this.CopyWx = base.Create("copy_wx","复制微信",DataType.BIG_INT);
-            this.OpenWx = base.Create("open_wx","打开微信粉丝数",DataType.BIG_INT);
-            this.ScanWx = base.Create("scan_wx","扫码转化量",DataType.BIG_INT);
-            this.Submit = base.Create("submit","提交表单",DataType.BIG_INT);
-            this.Phone = base.Create("phone","电话咨询",DataType.BIG_INT);
-            this.Download = base.Create("download","下载app",DataType.BIG_INT);
-            this.Register = base.Create("register","注册",DataType.BIG_INT);
-            this.Login = base.Create("login","登录",DataType.BIG_INT);
-            this.DialogueZx = base.Create("dialogue_zx","咨询对话量",DataType.BIG_INT);
-            this.Cart = base.Create("cart","加购物车",DataType.BIG_INT);
-            this.Order = base.Create("order","提交订单",DataType.BIG_INT);
-            this.Payment = base.Create("payment","支付",DataType.BIG_INT);
-            this.Signup = base.Create("signup","报名",DataType.BIG_INT);
-            this.Activity = base.Create("activity","活动",DataType.BIG_INT);
+            this.Conv = base.Create("conv","有效聊天",DataType.Int64);
+            this.Dialogue = base.Create("dialogue","对话量",DataType.Int64);
+            this.Guest = base.Create("guest","访客",DataType.Int64);
+            this.Fleave = base.Create("fleave","访客流失数",DataType.Int64);
+            this.DeepConv = base.Create("deep_conv","深度聊天",DataType.Int64);
+            this.InvalidConv = base.Create("invalid_conv","无效聊天",DataType.Int64);
+            this.ClickWx = base.Create("click_wx","点击微信",DataType.Int64);
+            this.ClickBtnWx = base.Create("click_btn_wx","点击转化微信",DataType.Int64);
+            this.CopyWx = base.Create("copy_wx","复制微信",DataType.Int64);
+            this.OpenWx = base.Create("open_wx","打开微信粉丝数",DataType.Int64);
+            this.ScanWx = base.Create("scan_wx","扫码转化量",DataType.Int64);
+            this.Submit = base.Create("submit","提交表单",DataType.Int64);
+            this.Phone = base.Create("phone","电话咨询",DataType.Int64);
+            this.Download = base.Create("download","下载app",DataType.Int64);
+            this.Register = base.Create("register","注册",DataType.Int64);
+            this.Login = base.Create("login","登录",DataType.Int64);
+            this.DialogueZx = base.Create("dialogue_zx","咨询对话量",DataType.Int64);
+            this.Cart = base.Create("cart","加购物车",DataType.Int64);
+            this.Order = base.Create("order","提交订单",DataType.Int64);
+            this.Payment = base.Create("payment","支付",DataType.Int64);
+            this.Signup = base.Create("signup","报名",DataType.Int64);
+            this.Activity = base.Create("activity","活动",DataType.Int64);
             // The t_conv columns use overlapping thresholds: a chat with three messages counts
             // toward t_conv1, t_conv2 and t_conv3 at once, so these three columns must not be
             // summed.
-            this.TConv1 = base.Create("t_conv1","对话量>=1",DataType.BIG_INT);
-            this.TConv2 = base.Create("t_conv2","对话量>=2",DataType.BIG_INT);
-            this.TConv3 = base.Create("t_conv3","对话量>=3",DataType.BIG_INT);
+            this.TConv1 = base.Create("t_conv1","对话量>=1",DataType.Int64);
+            this.TConv2 = base.Create("t_conv2","对话量>=2",DataType.Int64);
+            this.TConv3 = base.Create("t_conv3","对话量>=3",DataType.Int64);
             // The kf_conv columns are meant to be disjoint buckets, each chat falling into exactly
             // one range (<1, 1-2, 3-5, 6-10, 11-15, 15+). If these buckets change, the titles must
             // change with them, because the title text is the only place the ranges are stated.
-            this.KfConv1 = base.Create("kf_conv1","对话数<1",DataType.BIG_INT);
-            this.KfConv2 = base.Create("kf_conv2","对话数1-2",DataType.BIG_INT);
-            this.KfConv3 = base.Create("kf_conv3","对话数3-5",DataType.BIG_INT);
-            this.KfConv4 = base.Create("kf_conv4","对话数6-10",DataType.BIG_INT);
-            this.KfConv5 = base.Create("kf_conv5","对话数11-15",DataType.BIG_INT);
+            this.KfConv1 = base.Create("kf_conv1","对话数<1",DataType.Int64);
+            this.KfConv2 = base.Create("kf_conv2","对话数1-2",DataType.Int64);
+            this.KfConv3 = base.Create("kf_conv3","对话数3-5",DataType.Int64);
+            this.KfConv4 = base.Create("kf_conv4","对话数6-10",DataType.Int64);
+            this.KfConv5 = base.Create("kf_conv5","对话数11-15",DataType.Int64);
             // The title "15+" overlaps the top of the 11-15 bucket on its face; the shown code
             // only records the title and does not apply the range itself.
-            this.KfConv6 = base.Create("kf_conv6","对话数15+",DataType.BIG_INT);
+            this.KfConv6 = base.Create("kf_conv6","对话数15+",DataType.Int64);
         }
 
         public Column Device{get{ return this.device; } }

@@ -20,21 +20,21 @@ namespace Prilarix.Data.V3.Huichuan
 		protected void InitializeAttribute()
 		{
 			// Count columns such as impressions, clicks and conversions by kind use
-			// DataType.Float64. Spend, cost-per-conversion and rate columns use DataType.Float, so
+			// DataType.Double. Spend, cost-per-conversion and rate columns use DataType.Float, so
 			// keep that split when adding a column of either kind.
-			Device = base.Create("WTe2Ur", "l1ge", DataType.Float64);
-			Display = base.Create("SLvyBm", "1_8z9", DataType.Float64);
-			Click = base.Create("EthasME", "1939", DataType.Float64);
+			Device = base.Create("WTe2Ur", "l1ge", DataType.Double);
+			Display = base.Create("SLvyBm", "1_8z9", DataType.Double);
+			Click = base.Create("EthasME", "1939", DataType.Double);
 			// The ratio columns that follow (CTR, CPC, CPM) are Float like Cost rather than
 			// Float64 like the counts above them.
 			Cost = base.Create("ksNsKb", "1M8_z", DataType.Float);
 			CTR = base.Create("rqbHda", "1xsjK", DataType.Float);
 			CPC = base.Create("krvDYM", "y5vg7", DataType.Float);
 			CPM = base.Create("J77mEa", "1fYt8", DataType.Float);
-			Conv = base.Create("BNBhsV", "wWsw9p", DataType.Float64);
-			Dialogue = base.Create("H5OTOX", "1Nznor", DataType.Float64);
-			Guest = base.Create("azDH2T", "1DBL8z", DataType.Float64);
-			Fleave = base.Create("f9p9NZ", "6q7L7a", DataType.Float64);
+			Conv = base.Create("BNBhsV", "wWsw9p", DataType.Double);
+			Dialogue = base.Create("H5OTOX", "1Nznor", DataType.Double);
+			Guest = base.Create("azDH2T", "1DBL8z", DataType.Double);
+			Fleave = base.Create("f9p9NZ", "6q7L7a", DataType.Double);
 			ConvCost = base.Create("gxhkTr", "rPLph0", DataType.Float);
 			DialogueCost = base.Create("HOrZyA", "11x9Wm", DataType.Float);
 			GuestCost = base.Create("AS32Qq", "pde4Zu", DataType.Float);
@@ -42,27 +42,27 @@ namespace Prilarix.Data.V3.Huichuan
 			ITR = base.Create("cIF942", "6IYElV", DataType.Float);
 			CAR = base.Create("YkVEQP", "1L8d7p", DataType.Float);
 			WSR = base.Create("uVAx5g", "j99l7p", DataType.Float);
-			ClickWx = base.Create("VgQtNm", "1rQ65x", DataType.Float64);
-			ClickBtnWx = base.Create("T5PVS8", "kAzi6c", DataType.Float64);
-			CopyWx = base.Create("og5RTf", "bIIsW2", DataType.Float64);
-			OpenWx = base.Create("T60vXs", "7b9Z7x", DataType.Float64);
-			ScanWx = base.Create("YlFlqM", "zXOAkf", DataType.Float64);
-			Submit = base.Create("SidPrY", "tGdqFt", DataType.Float64);
-			Phone = base.Create("xc0JSW", "1eixWZ", DataType.Float64);
-			Download = base.Create("vB4cpI", "1XdA4i", DataType.Float64);
-			Register = base.Create("WbXyvO", "1gf9p0", DataType.Float64);
-			Login = base.Create("IMBdzm", "vlpkWh", DataType.Float64);
-			DialogueZx = base.Create("csL5Rc", "8twgid", DataType.Float64);
-			Cart = base.Create("t3nJ7H", "16Yelq", DataType.Float64);
-			Order = base.Create("ZOecIw", "1x59U", DataType.Float64);
-			Payment = base.Create("SdLNux", "uY3DIc", DataType.Float64);
-			Signup = base.Create("GH9fb6", "1eTIYr", DataType.Float64);
-			Activity = base.Create("TmOPSE", "1R_RiY", DataType.Float64);
+			ClickWx = base.Create("VgQtNm", "1rQ65x", DataType.Double);
+			ClickBtnWx = base.Create("T5PVS8", "kAzi6c", DataType.Double);
+			CopyWx = base.Create("og5RTf", "bIIsW2", DataType.Double);
+			OpenWx = base.Create("T60vXs", "7b9Z7x", DataType.Double);
+			ScanWx = base.Create("YlFlqM", "zXOAkf", DataType.Double);
+			Submit = base.Create("SidPrY", "tGdqFt", DataType.Double);
+			Phone = base.Create("xc0JSW", "1eixWZ", DataType.Double);
+			Download = base.Create("vB4cpI", "1XdA4i", DataType.Double);
+			Register = base.Create("WbXyvO", "1gf9p0", DataType.Double);
+			Login = base.Create("IMBdzm", "vlpkWh", DataType.Double);
+			DialogueZx = base.Create("csL5Rc", "8twgid", DataType.Double);
+			Cart = base.Create("t3nJ7H", "16Yelq", DataType.Double);
+			Order = base.Create("ZOecIw", "1x59U", DataType.Double);
+			Payment = base.Create("SdLNux", "uY3DIc", DataType.Double);
+			Signup = base.Create("GH9fb6", "1eTIYr", DataType.Double);
+			Activity = base.Create("TmOPSE", "1R_RiY", DataType.Double);
 			// TConv1 to TConv3 each pair with a TConvNCost column further down. Keep those pairs
 			// in step when adding or removing a numbered slot.
-			TConv1 = base.Create("I12xxj", "1yuD7u", DataType.Float64);
-			TConv2 = base.Create("rZgH6D", "17QGa7", DataType.Float64);
-			TConv3 = base.Create("T8rIfd", "Kirejn", DataType.Float64);
+			TConv1 = base.Create("I12xxj", "1yuD7u", DataType.Double);
+			TConv2 = base.Create("rZgH6D", "17QGa7", DataType.Double);
+			TConv3 = base.Create("T8rIfd", "Kirejn", DataType.Double);
 			ClickWxCost = base.Create("O8wkIN", "1t4Kpc", DataType.Float);
 			ClickBtnWxCost = base.Create("cWOpFy", "IgaDTc", DataType.Float);
 			CopyWxCost = base.Create("wOrfeW", "1yDrni", DataType.Float);
@@ -88,18 +88,18 @@ namespace Prilarix.Data.V3.Huichuan
 			TConv2Cost = base.Create("bdnRTX", "16_ERX", DataType.Float);
 			TConv3Cost = base.Create("Bxpxhx", "2O_HaV", DataType.Float);
 			// DeepConv has the same second identifier as DeepBindingConversion.
-			DeepConv = base.Create("BW1hlm", "1DLGP9", DataType.Float64);
-			InvalidConv = base.Create("u8J8ls", "HdiV0", DataType.Float64);
+			DeepConv = base.Create("BW1hlm", "1DLGP9", DataType.Double);
+			InvalidConv = base.Create("u8J8ls", "HdiV0", DataType.Double);
 			// DeepConvCost has the same second identifier as DeepBindingCpa.
 			DeepConvCost = base.Create("w9XQ13", "1rk1JX", DataType.Float);
 			// KfConv1 to KfConv6 each pair with the KfConvNCost column of the same number six
 			// lines below.
-			KfConv1 = base.Create("UtLFC2", "tmUOl9", DataType.Float64);
-			KfConv2 = base.Create("oYLOsM", "1eQ1tJ", DataType.Float64);
-			KfConv3 = base.Create("VCEItl", "1hPPIe", DataType.Float64);
-			KfConv4 = base.Create("VULMkq", "1f9Zok", DataType.Float64);
-			KfConv5 = base.Create("t0oBla", "N3IHI9", DataType.Float64);
-			KfConv6 = base.Create("u6jsk4", "tlseX9", DataType.Float64);
+			KfConv1 = base.Create("UtLFC2", "tmUOl9", DataType.Double);
+			KfConv2 = base.Create("oYLOsM", "1eQ1tJ", DataType.Double);
+			KfConv3 = base.Create("VCEItl", "1hPPIe", DataType.Double);
+			KfConv4 = base.Create("VULMkq", "1f9Zok", DataType.Double);
+			KfConv5 = base.Create("t0oBla", "N3IHI9", DataType.Double);
+			KfConv6 = base.Create("u6jsk4", "tlseX9", DataType.Double);
 			KfConv1Cost = base.Create("F0Cwd5", "nYJmHg", DataType.Float);
 			KfConv2Cost = base.Create("oFUgfX", "f8Hi8x", DataType.Float);
 			KfConv3Cost = base.Create("Y4tEZs", "9ml37r", DataType.Float);
@@ -107,52 +107,52 @@ namespace Prilarix.Data.V3.Huichuan
 			KfConv5Cost = base.Create("aJuJq6", "CSrYJo", DataType.Float);
 			KfConv6Cost = base.Create("yImVtX", "1BdZT2", DataType.Float);
 			// Its second identifier repeats the one passed for DeepConv above.
-			DeepBindingConversion = base.Create("laQU9W", "1DLGP9", DataType.Float64);
-			BindingConversion = base.Create("C2m3Zs", "OFE3B", DataType.Float64);
+			DeepBindingConversion = base.Create("laQU9W", "1DLGP9", DataType.Double);
+			BindingConversion = base.Create("C2m3Zs", "OFE3B", DataType.Double);
 			// Each "_conversion" column from here down to Other_conversion has matching "_cvr" and
 			// "_cpa" columns later in this method. A new conversion kind needs all three.
-			DownloadCreate_conversion = base.Create("PUFfVI", "1WJAV9", DataType.Float64);
-			Downloaded_conversion = base.Create("daueOb", "1pKPkc", DataType.Float64);
-			Activate_conversion = base.Create("hGqTOx", "TKWwtq", DataType.Float64);
-			CompleteRegistrationApi_conversion = base.Create("CpqlG7", "1zK_NI", DataType.Float64);
-			AddToCartApi_conversion = base.Create("AF0RN4", "1Rpayx", DataType.Float64);
-			PurchaseApi_conversion = base.Create("vdYAZ4", "4Rv0Qe", DataType.Float64);
-			Retained_conversion = base.Create("enMoub", "18hqYA", DataType.Float64);
-			ViewContent_conversion = base.Create("hW8M2w", "1hUCj9", DataType.Float64);
-			Search_conversion = base.Create("XLGET1", "sXFgE", DataType.Float64);
-			FormSubmit_conversion = base.Create("x__GxN", "ldRyr3", DataType.Float64);
-			Phone_conversion = base.Create("hYDZnY", "1idWMq", DataType.Float64);
-			Download_conversion = base.Create("eGvpv6", "rQxvxI", DataType.Float64);
-			AddToCart_conversion = base.Create("wCU6x1", "1mG4j5", DataType.Float64);
-			AddToWishlist_conversion = base.Create("MfkO8_", "1BgvFt", DataType.Float64);
-			InitiateCheckout_conversion = base.Create("MOX1Ax", "14M3Tf", DataType.Float64);
-			Purchase_conversion = base.Create("DIkpbO", "1LAyel", DataType.Float64);
-			CompleteRegistration_conversion = base.Create("aQFyyf", "1B5ff9", DataType.Float64);
-			Consult_conversion = base.Create("kOytST", "18J7Qq", DataType.Float64);
-			Other_conversion = base.Create("plu_H9", "1dcN67", DataType.Float64);
-			Scheme_schemeNum = base.Create("kiMuvc", "1DlQut", DataType.Float64);
-			AttachCreative_phoneClick = base.Create("Ioq4S1", "1CRrPu", DataType.Float64);
-			AttachCreative_formSubmit = base.Create("WmcBtZ", "1hPuPt", DataType.Float64);
+			DownloadCreate_conversion = base.Create("PUFfVI", "1WJAV9", DataType.Double);
+			Downloaded_conversion = base.Create("daueOb", "1pKPkc", DataType.Double);
+			Activate_conversion = base.Create("hGqTOx", "TKWwtq", DataType.Double);
+			CompleteRegistrationApi_conversion = base.Create("CpqlG7", "1zK_NI", DataType.Double);
+			AddToCartApi_conversion = base.Create("AF0RN4", "1Rpayx", DataType.Double);
+			PurchaseApi_conversion = base.Create("vdYAZ4", "4Rv0Qe", DataType.Double);
+			Retained_conversion = base.Create("enMoub", "18hqYA", DataType.Double);
+			ViewContent_conversion = base.Create("hW8M2w", "1hUCj9", DataType.Double);
+			Search_conversion = base.Create("XLGET1", "sXFgE", DataType.Double);
+			FormSubmit_conversion = base.Create("x__GxN", "ldRyr3", DataType.Double);
+			Phone_conversion = base.Create("hYDZnY", "1idWMq", DataType.Double);
+			Download_conversion = base.Create("eGvpv6", "rQxvxI", DataType.Double);
+			AddToCart_conversion = base.Create("wCU6x1", "1mG4j5", DataType.Double);
+			AddToWishlist_conversion = base.Create("MfkO8_", "1BgvFt", DataType.Double);
+			InitiateCheckout_conversion = base.Create("MOX1Ax", "14M3Tf", DataType.Double);
+			Purchase_conversion = base.Create("DIkpbO", "1LAyel", DataType.Double);
+			CompleteRegistration_conversion = base.Create("aQFyyf", "1B5ff9", DataType.Double);
+			Consult_conversion = base.Create("kOytST", "18J7Qq", DataType.Double);
+			Other_conversion = base.Create("plu_H9", "1dcN67", DataType.Double);
+			Scheme_schemeNum = base.Create("kiMuvc", "1DlQut", DataType.Double);
+			AttachCreative_phoneClick = base.Create("Ioq4S1", "1CRrPu", DataType.Double);
+			AttachCreative_formSubmit = base.Create("WmcBtZ", "1hPuPt", DataType.Double);
 			// The seven-day figures, DayCostState and PaidState are counts or states and are
 			// stored as Float64. AcceptAmount, Amount and PaidRate are stored as Float.
-			SevenDayConsume = base.Create("Yr_TI_", "wopfV9", DataType.Float64);
-			SevenDayConversion = base.Create("HMJv2J", "1DLx9j", DataType.Float64);
-			SevenDayCostState = base.Create("KYc1n5", "WKuyz", DataType.Float64);
-			SevenDayDeepConversion = base.Create("M_5qiU", "f5f4zg", DataType.Float64);
-			DayCostState = base.Create("VajItO", "1Wwsr4", DataType.Float64);
+			SevenDayConsume = base.Create("Yr_TI_", "wopfV9", DataType.Double);
+			SevenDayConversion = base.Create("HMJv2J", "1DLx9j", DataType.Double);
+			SevenDayCostState = base.Create("KYc1n5", "WKuyz", DataType.Double);
+			SevenDayDeepConversion = base.Create("M_5qiU", "f5f4zg", DataType.Double);
+			DayCostState = base.Create("VajItO", "1Wwsr4", DataType.Double);
 			AcceptAmount = base.Create("PB5Sat", "Qsmln", DataType.Float);
-			PaidState = base.Create("CO8z_L", "1PIt9Y", DataType.Float64);
+			PaidState = base.Create("CO8z_L", "1PIt9Y", DataType.Double);
 			Amount = base.Create("WtT9SG", "g95GyG", DataType.Float);
 			PaidRate = base.Create("tbJAuJ", "gkarkg", DataType.Float);
 			// The play-depth columns run p25, p50, p75, p90 and p100. They count plays reaching
 			// each share of the video and are all Float64.
-			Video_playNum = base.Create("ZkJ_2M", "1H7Inf", DataType.Float64);
-			Video_effectPlayNum = base.Create("F_RErh", "ZabGzY", DataType.Float64);
-			Video_p25PlayNum = base.Create("gucZqM", "yhih9w", DataType.Float64);
-			Video_p50PlayNum = base.Create("JqQXj6", "1OjfSZ", DataType.Float64);
-			Video_p75PlayNum = base.Create("uL8EOq", "beEoj6", DataType.Float64);
-			Video_p90PlayNum = base.Create("fJbO9e", "1twEhR", DataType.Float64);
-			Video_p100PlayNum = base.Create("XUo6Cp", "4GLnPg", DataType.Float64);
+			Video_playNum = base.Create("ZkJ_2M", "1H7Inf", DataType.Double);
+			Video_effectPlayNum = base.Create("F_RErh", "ZabGzY", DataType.Double);
+			Video_p25PlayNum = base.Create("gucZqM", "yhih9w", DataType.Double);
+			Video_p50PlayNum = base.Create("JqQXj6", "1OjfSZ", DataType.Double);
+			Video_p75PlayNum = base.Create("uL8EOq", "beEoj6", DataType.Double);
+			Video_p90PlayNum = base.Create("fJbO9e", "1twEhR", DataType.Double);
+			Video_p100PlayNum = base.Create("XUo6Cp", "4GLnPg", DataType.Double);
 			// Video_viewTime is the only column here created with DataType.Double. Every other
 			// column uses Float64 or Float.
 			Video_viewTime = base.Create("TvMMnn", "1l5hh7", DataType.Double);

@@ -24,137 +24,137 @@ namespace Prilarix.Data.V3.Huichuan
         {
             // Only these first six columns pass HuiChuan.Huichuan to Create. The remaining columns
             // use the shorter overload.
-            Display = this.Create("show", "下单次数", DataType.INT, HuiChuan.Huichuan);
-            Click = this.Create("click", "下单账户数", DataType.INT, HuiChuan.Huichuan);
-            Cost = this.Create("cost", "花费", DataType.DOUBLE, HuiChuan.Huichuan);
-            CTR = this.Create("ctr", "点击率", DataType.DOUBLE, HuiChuan.Huichuan);
-            CPC = this.Create("cpc", "平均每次点击花费", DataType.DOUBLE, HuiChuan.Huichuan);
-            CPM = this.Create("cpm", "平均每千次展示花费", DataType.DOUBLE, HuiChuan.Huichuan);
-            DeepBindingConversion = this.Create("deepBindingConversion", "下单金额", DataType.INT);
-            BindingConversion = this.Create("bindingConversion", "下单用户数", DataType.INT);
-            DownloadCreate_conversion = this.Create("downloadCreate_conversion", "新增下载数", DataType.INT);
-            Downloaded_conversion = this.Create("downloaded_conversion", "App下载完成数", DataType.INT);
-            Activate_conversion = this.Create("activate_conversion", "App激活数", DataType.INT);
-            CompleteRegistrationApi_conversion = this.Create("completeRegistrationApi_conversion", "App-注册完成数", DataType.INT);
-            AddToCartApi_conversion = this.Create("AddToCartApi_conversion", "App-加入购物车数", DataType.INT);
-            PurchaseApi_conversion = this.Create("purchaseApi_conversion", "App-购买数", DataType.INT);
-            Retained_conversion = this.Create("retained_conversion", "App-次日留存数", DataType.INT);
-            ViewContent_conversion = this.Create("viewcontent_conversion", "App-查看细节页数", DataType.INT);
-            Search_conversion = this.Create("search_conversion", "App-搜索数", DataType.INT);
-            FormSubmit_conversion = this.Create("formSubmit_conversion", "表单提交数", DataType.INT);
-            Phone_conversion = this.Create("phone_conversion", "电话拨打数", DataType.INT);
-            Download_conversion = this.Create("download_conversion", "下载数", DataType.INT);
-            AddToCart_conversion = this.Create("AddToCart_conversion", "加入购物车", DataType.INT);
-            AddToWishlist_conversion = this.Create("AddToWishlist_conversion", "加入收藏", DataType.INT);
-            InitiateCheckout_conversion = this.Create("InitiateCheckout_conversion", "开始结算", DataType.INT);
-            Purchase_conversion = this.Create("purchase_conversion", "购买", DataType.INT);
-            CompleteRegistration_conversion = this.Create("CompleteRegistration_conversion", "完成注册", DataType.INT);
-            Consult_conversion = this.Create("Consult_conversion", "咨询", DataType.INT);
-            Other_conversion = this.Create("other_conversion", "其他", DataType.INT);
-            Scheme_schemeNum = this.Create("deepInteraction_conversion", "方案数", DataType.INT);
-            AttachCreative_phoneClick = this.Create("attachCreative_phoneClick", "组件电话点击数", DataType.INT);
-            AttachCreative_formSubmit = this.Create("attachCreative_formSubmit", "组件表单提交数", DataType.INT);
+            Display = this.Create("show", "下单次数", DataType.Int32, HuiChuan.Huichuan);
+            Click = this.Create("click", "下单账户数", DataType.Int32, HuiChuan.Huichuan);
+            Cost = this.Create("cost", "花费", DataType.Double, HuiChuan.Huichuan);
+            CTR = this.Create("ctr", "点击率", DataType.Double, HuiChuan.Huichuan);
+            CPC = this.Create("cpc", "平均每次点击花费", DataType.Double, HuiChuan.Huichuan);
+            CPM = this.Create("cpm", "平均每千次展示花费", DataType.Double, HuiChuan.Huichuan);
+            DeepBindingConversion = this.Create("deepBindingConversion", "下单金额", DataType.Int32);
+            BindingConversion = this.Create("bindingConversion", "下单用户数", DataType.Int32);
+            DownloadCreate_conversion = this.Create("downloadCreate_conversion", "新增下载数", DataType.Int32);
+            Downloaded_conversion = this.Create("downloaded_conversion", "App下载完成数", DataType.Int32);
+            Activate_conversion = this.Create("activate_conversion", "App激活数", DataType.Int32);
+            CompleteRegistrationApi_conversion = this.Create("completeRegistrationApi_conversion", "App-注册完成数", DataType.Int32);
+            AddToCartApi_conversion = this.Create("AddToCartApi_conversion", "App-加入购物车数", DataType.Int32);
+            PurchaseApi_conversion = this.Create("purchaseApi_conversion", "App-购买数", DataType.Int32);
+            Retained_conversion = this.Create("retained_conversion", "App-次日留存数", DataType.Int32);
+            ViewContent_conversion = this.Create("viewcontent_conversion", "App-查看细节页数", DataType.Int32);
+            Search_conversion = this.Create("search_conversion", "App-搜索数", DataType.Int32);
+            FormSubmit_conversion = this.Create("formSubmit_conversion", "表单提交数", DataType.Int32);
+            Phone_conversion = this.Create("phone_conversion", "电话拨打数", DataType.Int32);
+            Download_conversion = this.Create("download_conversion", "下载数", DataType.Int32);
+            AddToCart_conversion = this.Create("AddToCart_conversion", "加入购物车", DataType.Int32);
+            AddToWishlist_conversion = this.Create("AddToWishlist_conversion", "加入收藏", DataType.Int32);
+            InitiateCheckout_conversion = this.Create("InitiateCheckout_conversion", "开始结算", DataType.Int32);
+            Purchase_conversion = this.Create("purchase_conversion", "购买", DataType.Int32);
+            CompleteRegistration_conversion = this.Create("CompleteRegistration_conversion", "完成注册", DataType.Int32);
+            Consult_conversion = this.Create("Consult_conversion", "咨询", DataType.Int32);
+            Other_conversion = this.Create("other_conversion", "其他", DataType.Int32);
+            Scheme_schemeNum = this.Create("deepInteraction_conversion", "方案数", DataType.Int32);
+            AttachCreative_phoneClick = this.Create("attachCreative_phoneClick", "组件电话点击数", DataType.Int32);
+            AttachCreative_formSubmit = this.Create("attachCreative_formSubmit", "组件表单提交数", DataType.Int32);
 
-            SevenDayConsume = this.Create("sevenDayConsume", "7日花费", DataType.INT);
-            SevenDayConversion = this.Create("sevenDayConversion", "7日转化", DataType.INT);
-            SevenDayCostState = this.Create("sevenDayCostState", "当天是否满足无金额转化策略", DataType.INT);
-            SevenDayDeepConversion = this.Create("sevenDayDeepConversion", "7日深度转化", DataType.INT);
-            DayCostState = this.Create("dayCostState", "当天是否满足无金额转化策略", DataType.INT);
+            SevenDayConsume = this.Create("sevenDayConsume", "7日花费", DataType.Int32);
+            SevenDayConversion = this.Create("sevenDayConversion", "7日转化", DataType.Int32);
+            SevenDayCostState = this.Create("sevenDayCostState", "当天是否满足无金额转化策略", DataType.Int32);
+            SevenDayDeepConversion = this.Create("sevenDayDeepConversion", "7日深度转化", DataType.Int32);
+            DayCostState = this.Create("dayCostState", "当天是否满足无金额转化策略", DataType.Int32);
 
-            AcceptAmount = this.Create("acceptAmount", "应收金额", DataType.DOUBLE);
-            PaidState = this.Create("paidState", "已收回款", DataType.INT);
-            Amount = this.Create("amount", "消耗", DataType.DOUBLE);
-            PaidRate = this.Create("paidRate", "回款率", DataType.DOUBLE);
+            AcceptAmount = this.Create("acceptAmount", "应收金额", DataType.Double);
+            PaidState = this.Create("paidState", "已收回款", DataType.Int32);
+            Amount = this.Create("amount", "消耗", DataType.Double);
+            PaidRate = this.Create("paidRate", "回款率", DataType.Double);
 
-            Video_playNum = this.Create("video_playNum", "视频开始播放数", DataType.INT);
-            Video_effectPlayNum = this.Create("video_effectPlayNum", "视频有效播放数", DataType.INT);
-            Video_p25PlayNum = this.Create("video_p25PlayNum", "视频播放25%数量", DataType.INT);
-            Video_p50PlayNum = this.Create("video_p50PlayNum", "视频播放50%数量", DataType.INT);
-            Video_p75PlayNum = this.Create("video_p75PlayNum", "视频播放75%数量", DataType.INT);
-            Video_p90PlayNum = this.Create("video_p90PlayNum", "视频播放90%数量", DataType.INT);
-            Video_p100PlayNum = this.Create("video_p100PlayNum", "视频播放90%数量", DataType.INT);
-            Video_viewTime = this.Create("video_viewTime", "视频播放比例", DataType.LONG);
+            Video_playNum = this.Create("video_playNum", "视频开始播放数", DataType.Int32);
+            Video_effectPlayNum = this.Create("video_effectPlayNum", "视频有效播放数", DataType.Int32);
+            Video_p25PlayNum = this.Create("video_p25PlayNum", "视频播放25%数量", DataType.Int32);
+            Video_p50PlayNum = this.Create("video_p50PlayNum", "视频播放50%数量", DataType.Int32);
+            Video_p75PlayNum = this.Create("video_p75PlayNum", "视频播放75%数量", DataType.Int32);
+            Video_p90PlayNum = this.Create("video_p90PlayNum", "视频播放90%数量", DataType.Int32);
+            Video_p100PlayNum = this.Create("video_p100PlayNum", "视频播放90%数量", DataType.Int32);
+            Video_viewTime = this.Create("video_viewTime", "视频播放比例", DataType.Int64);
 
-            BindingCvr = this.Create("bindingCvr", "下单转化率", DataType.DOUBLE);
-            BindingCpa = this.Create("bindingCpa", "下单的单笔成本", DataType.DOUBLE);
-            DeepBindingCvr = this.Create("deepBindingCvr", "下单转化转化成本", DataType.DOUBLE);
-            DeepBindingCpa = this.Create("deepBindingCpa", "下单的单笔成本", DataType.DOUBLE);
+            BindingCvr = this.Create("bindingCvr", "下单转化率", DataType.Double);
+            BindingCpa = this.Create("bindingCpa", "下单的单笔成本", DataType.Double);
+            DeepBindingCvr = this.Create("deepBindingCvr", "下单转化转化成本", DataType.Double);
+            DeepBindingCpa = this.Create("deepBindingCpa", "下单的单笔成本", DataType.Double);
 
-            DownloadCreate_cvr = this.Create("downloadCreateCvr", "新增下载转化率", DataType.DOUBLE);
-            DownloadCreate_cpa = this.Create("downloadCreateCpa", "新增下载单笔成本", DataType.DOUBLE);
+            DownloadCreate_cvr = this.Create("downloadCreateCvr", "新增下载转化率", DataType.Double);
+            DownloadCreate_cpa = this.Create("downloadCreateCpa", "新增下载单笔成本", DataType.Double);
 
-            Downloaded_cvr = this.Create("downloadedCvr", "App下载完成转化率", DataType.DOUBLE);
-            Downloaded_cpa = this.Create("downloadedCpa", "App下载完成单笔成本", DataType.DOUBLE);
+            Downloaded_cvr = this.Create("downloadedCvr", "App下载完成转化率", DataType.Double);
+            Downloaded_cpa = this.Create("downloadedCpa", "App下载完成单笔成本", DataType.Double);
 
-            Activate_cvr = this.Create("activateCvr", "App激活转化率", DataType.DOUBLE);
-            Activate_cpa = this.Create("activateCpa", "App激活单笔成本", DataType.DOUBLE);
+            Activate_cvr = this.Create("activateCvr", "App激活转化率", DataType.Double);
+            Activate_cpa = this.Create("activateCpa", "App激活单笔成本", DataType.Double);
 
-            CompleteRegistrationApi_cvr = this.Create("completeRegistrationApiCvr", "App-注册完成转化率", DataType.DOUBLE);
-            CompleteRegistrationApi_cpa = this.Create("completeRegistrationApiCpa", "App-注册完成单笔成本", DataType.DOUBLE);
+            CompleteRegistrationApi_cvr = this.Create("completeRegistrationApiCvr", "App-注册完成转化率", DataType.Double);
+            CompleteRegistrationApi_cpa = this.Create("completeRegistrationApiCpa", "App-注册完成单笔成本", DataType.Double);
 
-            AddToCartApi_cvr = this.Create("AddToCartApiCvr", "App-加入购物车转化率", DataType.DOUBLE);
-            AddToCartApi_cpa = this.Create("AddToCartApiCpa", "App-加入购物车单笔成本", DataType.DOUBLE);
+            AddToCartApi_cvr = this.Create("AddToCartApiCvr", "App-加入购物车转化率", DataType.Double);
+            AddToCartApi_cpa = this.Create("AddToCartApiCpa", "App-加入购物车单笔成本", DataType.Double);
 
-            PurchaseApi_cvr = this.Create("purchaseApiCvr", "App-购买转化率", DataType.DOUBLE);
-            PurchaseApi_cpa = this.Create("purchaseApiCpa", "App-购买单笔成本", DataType.DOUBLE);
+            PurchaseApi_cvr = this.Create("purchaseApiCvr", "App-购买转化率", DataType.Double);
+            PurchaseApi_cpa = this.Create("purchaseApiCpa", "App-购买单笔成本", DataType.Double);
 
-            Retained_cvr = this.Create("retainedCvr", "App-次日留存转化率", DataType.DOUBLE);
-            Retained_cpa = this.Create("retainedCpa", "App-次日留存单笔成本", DataType.DOUBLE);
+            Retained_cvr = this.Create("retainedCvr", "App-次日留存转化率", DataType.Double);
+            Retained_cpa = this.Create("retainedCpa", "App-次日留存单笔成本", DataType.Double);
 
-            ViewContent_cvr = this.Create("viewContentCvr", "App-查看细节页转化率", DataType.DOUBLE);
-            ViewContent_cpa = this.Create("viewContentCpa", "App-查看细节页单笔成本", DataType.DOUBLE);
-            Search_cvr = this.Create("searchCvr", "App-搜索转化率", DataType.DOUBLE);
-            Search_cpa = this.Create("searchCpa", "App-搜索单笔成本", DataType.DOUBLE);
+            ViewContent_cvr = this.Create("viewContentCvr", "App-查看细节页转化率", DataType.Double);
+            ViewContent_cpa = this.Create("viewContentCpa", "App-查看细节页单笔成本", DataType.Double);
+            Search_cvr = this.Create("searchCvr", "App-搜索转化率", DataType.Double);
+            Search_cpa = this.Create("searchCpa", "App-搜索单笔成本", DataType.Double);
 
-            FormSubmit_cvr = this.Create("formSubmitCvr", "表单提交转化率", DataType.DOUBLE);
-            FormSubmit_cpa = this.Create("formSubmitCpa", "表单提交单笔成本", DataType.DOUBLE);
+            FormSubmit_cvr = this.Create("formSubmitCvr", "表单提交转化率", DataType.Double);
+            FormSubmit_cpa = this.Create("formSubmitCpa", "表单提交单笔成本", DataType.Double);
 
-            Phone_cvr = this.Create("phoneCvr", "电话拨打转化率", DataType.DOUBLE);
-            Phone_cpa = this.Create("phoneCpa", "电话拨打单笔成本", DataType.DOUBLE);
+            Phone_cvr = this.Create("phoneCvr", "电话拨打转化率", DataType.Double);
+            Phone_cpa = this.Create("phoneCpa", "电话拨打单笔成本", DataType.Double);
 
-            Download_cvr = this.Create("downloadCvr", "下载转化率", DataType.DOUBLE);
-            Download_cpa = this.Create("downloadCpa", "下载单笔成本", DataType.DOUBLE);
+            Download_cvr = this.Create("downloadCvr", "下载转化率", DataType.Double);
+            Download_cpa = this.Create("downloadCpa", "下载单笔成本", DataType.Double);
 
-            AddToCart_cvr = this.Create("AddToCartCvr", "加入购物车转化率", DataType.DOUBLE);
-            AddToCart_cpa = this.Create("AddToCartCpa", "加入购物车单笔成本", DataType.DOUBLE);
+            AddToCart_cvr = this.Create("AddToCartCvr", "加入购物车转化率", DataType.Double);
+            AddToCart_cpa = this.Create("AddToCartCpa", "加入购物车单笔成本", DataType.Double);
 
-            AddToWishlist_cvr = this.Create("AddToWishlistCvr", "加入收藏转化率", DataType.DOUBLE);
-            AddToWishlist_cpa = this.Create("AddToWishlistCpa", "加入收藏单笔成本", DataType.DOUBLE);
+            AddToWishlist_cvr = this.Create("AddToWishlistCvr", "加入收藏转化率", DataType.Double);
+            AddToWishlist_cpa = this.Create("AddToWishlistCpa", "加入收藏单笔成本", DataType.Double);
 
-            InitiateCheckout_cvr = this.Create("InitiateCheckoutCvr", "开始结算转化率", DataType.DOUBLE);
-            InitiateCheckout_cpa = this.Create("InitiateCheckoutCpa", "开始结算单笔成本", DataType.DOUBLE);
+            InitiateCheckout_cvr = this.Create("InitiateCheckoutCvr", "开始结算转化率", DataType.Double);
+            InitiateCheckout_cpa = this.Create("InitiateCheckoutCpa", "开始结算单笔成本", DataType.Double);
 
-            Purchase_cvr = this.Create("purchaseCvr", "购买转化率", DataType.DOUBLE);
-            Purchase_cpa = this.Create("purchaseCpa", "购买单笔成本", DataType.DOUBLE);
+            Purchase_cvr = this.Create("purchaseCvr", "购买转化率", DataType.Double);
+            Purchase_cpa = this.Create("purchaseCpa", "购买单笔成本", DataType.Double);
 
-            CompleteRegistration_cvr = this.Create("CompleteRegistrationCvr", "完成注册转化率", DataType.DOUBLE);
-            CompleteRegistration_cpa = this.Create("CompleteRegistrationCpa", "完成注册单笔成本", DataType.DOUBLE);
+            CompleteRegistration_cvr = this.Create("CompleteRegistrationCvr", "完成注册转化率", DataType.Double);
+            CompleteRegistration_cpa = this.Create("CompleteRegistrationCpa", "完成注册单笔成本", DataType.Double);
 
-            Consult_cvr = this.Create("ConsultCvr", "咨询转化率", DataType.DOUBLE);
-            Consult_cpa = this.Create("ConsultCpa", "咨询单笔成本", DataType.DOUBLE);
+            Consult_cvr = this.Create("ConsultCvr", "咨询转化率", DataType.Double);
+            Consult_cpa = this.Create("ConsultCpa", "咨询单笔成本", DataType.Double);
 
-            Other_cvr = this.Create("otherCvr", "其他转化率", DataType.DOUBLE);
-            Other_cpa = this.Create("otherCpa", "其他单笔成本", DataType.DOUBLE);
+            Other_cvr = this.Create("otherCvr", "其他转化率", DataType.Double);
+            Other_cpa = this.Create("otherCpa", "其他单笔成本", DataType.Double);
 
-            Scheme_cvr = this.Create("deepInteractionCvr", "方案数转化率", DataType.DOUBLE);
-            Scheme_cpa = this.Create("deepInteractionCpa", "方案数单笔成本", DataType.DOUBLE);
+            Scheme_cvr = this.Create("deepInteractionCvr", "方案数转化率", DataType.Double);
+            Scheme_cpa = this.Create("deepInteractionCpa", "方案数单笔成本", DataType.Double);
 
-            SevenDayCvr = this.Create("sevenDayCvr", "7日转化率", DataType.DOUBLE);
-            SevenDayCpa = this.Create("sevenDayCpa", "7日转化的单笔成本", DataType.DOUBLE);
+            SevenDayCvr = this.Create("sevenDayCvr", "7日转化率", DataType.Double);
+            SevenDayCpa = this.Create("sevenDayCpa", "7日转化的单笔成本", DataType.Double);
 
-            SevenDayDeepCvr = this.Create("sevenDayDeepCvr", "7日深度转化率", DataType.DOUBLE);
-            SevenDayDeepCpa = this.Create("sevenDayDeepCpa", "7日深度转化单笔成本", DataType.DOUBLE);
+            SevenDayDeepCvr = this.Create("sevenDayDeepCvr", "7日深度转化率", DataType.Double);
+            SevenDayDeepCpa = this.Create("sevenDayDeepCpa", "7日深度转化单笔成本", DataType.Double);
 
-            Video_effectPlayCvr = this.Create("video_effectPlayCvr", "视频有效播放率", DataType.DOUBLE);
-            Video_effectPlayCpa = this.Create("video_effectPlayCpa", "视频有效播放成本", DataType.DOUBLE);
+            Video_effectPlayCvr = this.Create("video_effectPlayCvr", "视频有效播放率", DataType.Double);
+            Video_effectPlayCpa = this.Create("video_effectPlayCpa", "视频有效播放成本", DataType.Double);
 
-            Video_finishPlayCvr = this.Create("video_finishPlayCvr", "视频完成播放率", DataType.DOUBLE);
-            Video_finishPlayCpa = this.Create("video_finishPlayCpa", "视频完成播放成本", DataType.DOUBLE);
+            Video_finishPlayCvr = this.Create("video_finishPlayCvr", "视频完成播放率", DataType.Double);
+            Video_finishPlayCpa = this.Create("video_finishPlayCpa", "视频完成播放成本", DataType.Double);
 
-            Video_viewTimeCvr = this.Create("video_viewTimeCvr", "视频播放比例(%)", DataType.DOUBLE);
+            Video_viewTimeCvr = this.Create("video_viewTimeCvr", "视频播放比例(%)", DataType.Double);
 
-            AttachCreative_phoneCtr = this.Create("attachCreative_phoneCtr", "组件电话点击数的点击率", DataType.DOUBLE);
-            AttachCreative_formCtr = this.Create("attachCreative_formCtr", "组件表单提交数的点击率", DataType.DOUBLE);
+            AttachCreative_phoneCtr = this.Create("attachCreative_phoneCtr", "组件电话点击数的点击率", DataType.Double);
+            AttachCreative_formCtr = this.Create("attachCreative_formCtr", "组件表单提交数的点击率", DataType.Double);
         }
         /// <summary>
         /// Date window for the next OnSelect. While it is null, GetDate reports Default and no

@@ -16,19 +16,19 @@ namespace Prilarix.Data.V3.Huichuan
 	/// The fields are instance readonly fields, so every ComponentGoodsHologram object builds its
 	/// own Column objects once, at construction, and never replaces them afterwards.
 	/// </summary>
-	private readonly Column _imageUrlPicture1 = new Column("feed_construction_component_json_goods_hologram_json_image_url_picture_1", EDataType.SmallText);
+	private readonly Column _imageUrlPicture1 = new Column("feed_construction_component_json_goods_hologram_json_image_url_picture_1", DataType.String);
 	/// <summary>
 	/// The picture ID is typed BigInt while its URL is SmallText. An ID value that is not an
 	/// integer therefore cannot be held in this column the way text columns hold any string.
 	/// </summary>
-	private readonly Column _imageIdPicture1 = new Column("feed_construction_component_json_goods_hologram_json_image_id_picture_1", EDataType.BigInt);
-	private readonly Column _componentId = new Column("feed_construction_component_json_goods_hologram_json_ComponentID", EDataType.SmallText);
-	private readonly Column _textText1 = new Column("feed_construction_component_json_goods_hologram_json_text_text_1", EDataType.SmallText);
-	private readonly Column _textText2 = new Column("feed_construction_component_json_goods_hologram_json_text_text_2", EDataType.SmallText);
-	private readonly Column _textText3 = new Column("feed_construction_component_json_goods_hologram_json_text_text_3", EDataType.SmallText);
-	private readonly Column _textText4 = new Column("feed_construction_component_json_goods_hologram_json_text_text_4", EDataType.SmallText);
-	private readonly Column _textText5 = new Column("feed_construction_component_json_goods_hologram_json_text_text_5", EDataType.SmallText);
-	private readonly Column _urlLink1 = new Column("feed_construction_component_json_goods_hologram_json_url_link_1", EDataType.SmallText);
+	private readonly Column _imageIdPicture1 = new Column("feed_construction_component_json_goods_hologram_json_image_id_picture_1", DataType.Int64);
+	private readonly Column _componentId = new Column("feed_construction_component_json_goods_hologram_json_ComponentID", DataType.String);
+	private readonly Column _textText1 = new Column("feed_construction_component_json_goods_hologram_json_text_text_1", DataType.String);
+	private readonly Column _textText2 = new Column("feed_construction_component_json_goods_hologram_json_text_text_2", DataType.String);
+	private readonly Column _textText3 = new Column("feed_construction_component_json_goods_hologram_json_text_text_3", DataType.String);
+	private readonly Column _textText4 = new Column("feed_construction_component_json_goods_hologram_json_text_text_4", DataType.String);
+	private readonly Column _textText5 = new Column("feed_construction_component_json_goods_hologram_json_text_text_5", DataType.String);
+	private readonly Column _urlLink1 = new Column("feed_construction_component_json_goods_hologram_json_url_link_1", DataType.String);
 	
 	/// <summary>
 	/// Every getter carries NoInlining, so the JIT keeps each one as a real method call instead of
@@ -55,10 +55,10 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class ComponentServiceBooking : ComponentTable
     {
-	private readonly Column _componentId = new Column("feed_construction_component_json_service_booking_json_ComponentID", EDataType.SmallText);
-	private readonly Column _textText1 = new Column("feed_construction_component_json_service_booking_json_text_text_1", EDataType.SmallText);
-	private readonly Column _textText2 = new Column("feed_construction_component_json_service_booking_json_text_text_2", EDataType.SmallText);
-	private readonly Column _urlLink1 = new Column("feed_construction_component_json_service_booking_json_url_link_1", EDataType.SmallText);
+	private readonly Column _componentId = new Column("feed_construction_component_json_service_booking_json_ComponentID", DataType.String);
+	private readonly Column _textText1 = new Column("feed_construction_component_json_service_booking_json_text_text_1", DataType.String);
+	private readonly Column _textText2 = new Column("feed_construction_component_json_service_booking_json_text_text_2", DataType.String);
+	private readonly Column _urlLink1 = new Column("feed_construction_component_json_service_booking_json_url_link_1", DataType.String);
 	
 	public Column ComponentID { [MethodImpl(MethodImplOptions.NoInlining)] get => _componentId; }
 	public Column Text_text_1 { [MethodImpl(MethodImplOptions.NoInlining)] get => _textText1; }
@@ -72,13 +72,13 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class ComponentSinglePic : ComponentTable
     {
-	private readonly Column _imageUrl = new Column("feed_construction_component_json_single_pic_json_ImageUrl", EDataType.SmallText);
+	private readonly Column _imageUrl = new Column("feed_construction_component_json_single_pic_json_ImageUrl", DataType.String);
 	/// <summary>
 	/// Unlike the goods blocks, this picture ID is SmallText, not BigInt. Code that moves image IDs
 	/// between blocks must convert between the two types.
 	/// </summary>
-	private readonly Column _imageId = new Column("feed_construction_component_json_single_pic_json_ImageID", EDataType.SmallText);
-	private readonly Column _componentId = new Column("feed_construction_component_json_single_pic_json_ComponentID", EDataType.SmallText);
+	private readonly Column _imageId = new Column("feed_construction_component_json_single_pic_json_ImageID", DataType.String);
+	private readonly Column _componentId = new Column("feed_construction_component_json_single_pic_json_ComponentID", DataType.String);
 	
 	public Column ImageUrl { [MethodImpl(MethodImplOptions.NoInlining)] get => _imageUrl; }
 	public Column ImageID { [MethodImpl(MethodImplOptions.NoInlining)] get => _imageId; }
@@ -92,8 +92,8 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class ComponentTitle : ComponentTable
     {
-	private readonly Column _componentId = new Column("feed_construction_component_json_title_ComponentID", EDataType.SmallText);
-	private readonly Column _title = new Column("feed_construction_component_json_title_title", EDataType.SmallText);
+	private readonly Column _componentId = new Column("feed_construction_component_json_title_ComponentID", DataType.String);
+	private readonly Column _title = new Column("feed_construction_component_json_title_title", DataType.String);
 	
 	public Column ComponentID { [MethodImpl(MethodImplOptions.NoInlining)] get => _componentId; }
 	public Column Title { [MethodImpl(MethodImplOptions.NoInlining)] get => _title; }
@@ -106,10 +106,10 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class ComponentLongLabelEditor : ComponentEditorTable
     {
-	private readonly Column _componentId = new Column("feed_construction_component_json_long_label_editor_json_ComponentID", EDataType.SmallText);
-	private readonly Column _label1 = new Column("feed_construction_component_json_long_label_editor_json_label1", EDataType.SmallText);
-	private readonly Column _text1 = new Column("feed_construction_component_json_long_label_editor_json_text1", EDataType.SmallText);
-	private readonly Column _targetUrl1 = new Column("feed_construction_component_json_long_label_editor_json_target_url1", EDataType.SmallText);
+	private readonly Column _componentId = new Column("feed_construction_component_json_long_label_editor_json_ComponentID", DataType.String);
+	private readonly Column _label1 = new Column("feed_construction_component_json_long_label_editor_json_label1", DataType.String);
+	private readonly Column _text1 = new Column("feed_construction_component_json_long_label_editor_json_text1", DataType.String);
+	private readonly Column _targetUrl1 = new Column("feed_construction_component_json_long_label_editor_json_target_url1", DataType.String);
 	
 	public Column ComponentID { [MethodImpl(MethodImplOptions.NoInlining)] get => _componentId; }
 	public Column Label1 { [MethodImpl(MethodImplOptions.NoInlining)] get => _label1; }
@@ -123,14 +123,14 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class ComponentShortlabelchainEditor : ComponentEditorTable
     {
-	private readonly Column _componentId = new Column("feed_construction_component_json_shortlabelchain_editor_json_ComponentID", EDataType.SmallText);
-	private readonly Column _textText1 = new Column("feed_construction_component_json_shortlabelchain_editor_json_text_text_1", EDataType.SmallText);
-	private readonly Column _textLink1 = new Column("feed_construction_component_json_shortlabelchain_editor_json_text_link_1", EDataType.SmallText);
-	private readonly Column _urlLink1 = new Column("feed_construction_component_json_shortlabelchain_editor_json_url_link_1", EDataType.SmallText);
-	private readonly Column _textLink2 = new Column("feed_construction_component_json_shortlabelchain_editor_json_text_link_2", EDataType.SmallText);
-	private readonly Column _urlLink2 = new Column("feed_construction_component_json_shortlabelchain_editor_json_url_link_2", EDataType.SmallText);
-	private readonly Column _textLink3 = new Column("feed_construction_component_json_shortlabelchain_editor_json_text_link_3", EDataType.SmallText);
-	private readonly Column _urlLink3 = new Column("feed_construction_component_json_shortlabelchain_editor_json_url_link_3", EDataType.SmallText);
+	private readonly Column _componentId = new Column("feed_construction_component_json_shortlabelchain_editor_json_ComponentID", DataType.String);
+	private readonly Column _textText1 = new Column("feed_construction_component_json_shortlabelchain_editor_json_text_text_1", DataType.String);
+	private readonly Column _textLink1 = new Column("feed_construction_component_json_shortlabelchain_editor_json_text_link_1", DataType.String);
+	private readonly Column _urlLink1 = new Column("feed_construction_component_json_shortlabelchain_editor_json_url_link_1", DataType.String);
+	private readonly Column _textLink2 = new Column("feed_construction_component_json_shortlabelchain_editor_json_text_link_2", DataType.String);
+	private readonly Column _urlLink2 = new Column("feed_construction_component_json_shortlabelchain_editor_json_url_link_2", DataType.String);
+	private readonly Column _textLink3 = new Column("feed_construction_component_json_shortlabelchain_editor_json_text_link_3", DataType.String);
+	private readonly Column _urlLink3 = new Column("feed_construction_component_json_shortlabelchain_editor_json_url_link_3", DataType.String);
 	
 	public Column ComponentID { [MethodImpl(MethodImplOptions.NoInlining)] get => _componentId; }
 	public Column Text_text_1 { [MethodImpl(MethodImplOptions.NoInlining)] get => _textText1; }
@@ -148,13 +148,13 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class ComponentLongChainEditor : ComponentEditorTable
     {
-	private readonly Column _componentId = new Column("feed_construction_component_json_long_chain_editor_json_ComponentID", EDataType.SmallText);
+	private readonly Column _componentId = new Column("feed_construction_component_json_long_chain_editor_json_ComponentID", DataType.String);
 	/// <summary>
 	/// The field key here is "title_text", not "text". The Text property reads a nested title
 	/// value, and Click_url reads "title_click_url".
 	/// </summary>
-	private readonly Column _text = new Column("feed_construction_component_json_long_chain_editor_json_title_text", EDataType.SmallText);
-	private readonly Column _clickUrl = new Column("feed_construction_component_json_long_chain_editor_json_title_click_url", EDataType.SmallText);
+	private readonly Column _text = new Column("feed_construction_component_json_long_chain_editor_json_title_text", DataType.String);
+	private readonly Column _clickUrl = new Column("feed_construction_component_json_long_chain_editor_json_title_click_url", DataType.String);
 	
 	public Column ComponentID { [MethodImpl(MethodImplOptions.NoInlining)] get => _componentId; }
 	public Column Text { [MethodImpl(MethodImplOptions.NoInlining)] get => _text; }
@@ -163,9 +163,9 @@ namespace Prilarix.Data.V3.Huichuan
 
     public class ComponentShortChainEditor : ComponentEditorTable
     {
-	private readonly Column _componentId = new Column("feed_construction_component_json_short_chain_editor_json_ComponentID", EDataType.SmallText);
-	private readonly Column _text = new Column("feed_construction_component_json_short_chain_editor_json_title_text", EDataType.SmallText);
-	private readonly Column _clickUrl = new Column("feed_construction_component_json_short_chain_editor_json_title_click_url", EDataType.SmallText);
+	private readonly Column _componentId = new Column("feed_construction_component_json_short_chain_editor_json_ComponentID", DataType.String);
+	private readonly Column _text = new Column("feed_construction_component_json_short_chain_editor_json_title_text", DataType.String);
+	private readonly Column _clickUrl = new Column("feed_construction_component_json_short_chain_editor_json_title_click_url", DataType.String);
 	
 	public Column ComponentID { [MethodImpl(MethodImplOptions.NoInlining)] get => _componentId; }
 	public Column Text { [MethodImpl(MethodImplOptions.NoInlining)] get => _text; }
@@ -179,22 +179,22 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class ComponentHotGuideEditor : ComponentEditorTable
     {
-	private readonly Column _componentId = new Column("feed_construction_component_json_hot_guide_editor_json_ComponentID", EDataType.SmallText);
-	private readonly Column _textText1 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_1", EDataType.SmallText);
-	private readonly Column _textText2 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_2", EDataType.SmallText);
-	private readonly Column _textText3 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_3", EDataType.SmallText);
-	private readonly Column _textText4 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_4", EDataType.SmallText);
-	private readonly Column _textText5 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_5", EDataType.SmallText);
-	private readonly Column _textText6 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_6", EDataType.SmallText);
-	private readonly Column _urlLink1 = new Column("feed_construction_component_json_hot_guide_editor_json_url_link_1", EDataType.SmallText);
-	private readonly Column _textText7 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_7", EDataType.SmallText);
-	private readonly Column _textText8 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_8", EDataType.SmallText);
-	private readonly Column _textText9 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_9", EDataType.SmallText);
-	private readonly Column _urlLink2 = new Column("feed_construction_component_json_hot_guide_editor_json_url_link_2", EDataType.SmallText);
-	private readonly Column _textText10 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_10", EDataType.SmallText);
-	private readonly Column _textText11 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_11", EDataType.SmallText);
-	private readonly Column _textText12 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_12", EDataType.SmallText);
-	private readonly Column _urlLink3 = new Column("feed_construction_component_json_hot_guide_editor_json_url_link_3", EDataType.SmallText);
+	private readonly Column _componentId = new Column("feed_construction_component_json_hot_guide_editor_json_ComponentID", DataType.String);
+	private readonly Column _textText1 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_1", DataType.String);
+	private readonly Column _textText2 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_2", DataType.String);
+	private readonly Column _textText3 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_3", DataType.String);
+	private readonly Column _textText4 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_4", DataType.String);
+	private readonly Column _textText5 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_5", DataType.String);
+	private readonly Column _textText6 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_6", DataType.String);
+	private readonly Column _urlLink1 = new Column("feed_construction_component_json_hot_guide_editor_json_url_link_1", DataType.String);
+	private readonly Column _textText7 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_7", DataType.String);
+	private readonly Column _textText8 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_8", DataType.String);
+	private readonly Column _textText9 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_9", DataType.String);
+	private readonly Column _urlLink2 = new Column("feed_construction_component_json_hot_guide_editor_json_url_link_2", DataType.String);
+	private readonly Column _textText10 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_10", DataType.String);
+	private readonly Column _textText11 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_11", DataType.String);
+	private readonly Column _textText12 = new Column("feed_construction_component_json_hot_guide_editor_json_text_text_12", DataType.String);
+	private readonly Column _urlLink3 = new Column("feed_construction_component_json_hot_guide_editor_json_url_link_3", DataType.String);
 	
 	/// <summary>
 	/// The property order mirrors the field order above, including the links set between the text
@@ -224,10 +224,10 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class ComponentLongLabelChainEditor : ComponentEditorTable
     {
-	private readonly Column _componentId = new Column("feed_construction_component_json_long_label_chain_editor_json_ComponentID", EDataType.SmallText);
-	private readonly Column _textText1 = new Column("feed_construction_component_json_long_label_chain_editor_json_text_text_1", EDataType.SmallText);
-	private readonly Column _textText2 = new Column("feed_construction_component_json_long_label_chain_editor_json_text_text_2", EDataType.SmallText);
-	private readonly Column _urlLink1 = new Column("feed_construction_component_json_long_label_chain_editor_json_url_link_1", EDataType.SmallText);
+	private readonly Column _componentId = new Column("feed_construction_component_json_long_label_chain_editor_json_ComponentID", DataType.String);
+	private readonly Column _textText1 = new Column("feed_construction_component_json_long_label_chain_editor_json_text_text_1", DataType.String);
+	private readonly Column _textText2 = new Column("feed_construction_component_json_long_label_chain_editor_json_text_text_2", DataType.String);
+	private readonly Column _urlLink1 = new Column("feed_construction_component_json_long_label_chain_editor_json_url_link_1", DataType.String);
 	
 	public Column ComponentID { [MethodImpl(MethodImplOptions.NoInlining)] get => _componentId; }
 	public Column Text_text_1 { [MethodImpl(MethodImplOptions.NoInlining)] get => _textText1; }
@@ -241,19 +241,19 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class ComponentGoodsCardEditor : ComponentEditorTable
     {
-	private readonly Column _imageUrlPicture1 = new Column("feed_construction_component_json_goods_card_editor_json_image_url_picture_1", EDataType.SmallText);
-	private readonly Column _imageIdPicture1 = new Column("feed_construction_component_json_goods_card_editor_json_image_id_picture_1", EDataType.BigInt);
-	private readonly Column _componentId = new Column("feed_construction_component_json_goods_card_editor_json_ComponentID", EDataType.SmallText);
-	private readonly Column _textText1 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_1", EDataType.SmallText);
-	private readonly Column _textText2 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_2", EDataType.SmallText);
-	private readonly Column _textText3 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_3", EDataType.SmallText);
-	private readonly Column _textText4 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_4", EDataType.SmallText);
-	private readonly Column _textText5 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_5", EDataType.SmallText);
-	private readonly Column _textText6 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_6", EDataType.SmallText);
-	private readonly Column _textText7 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_7", EDataType.SmallText);
-	private readonly Column _textText8 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_8", EDataType.SmallText);
-	private readonly Column _textText9 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_9", EDataType.SmallText);
-	private readonly Column _urlLink1 = new Column("feed_construction_component_json_goods_card_editor_json_url_link_1", EDataType.SmallText);
+	private readonly Column _imageUrlPicture1 = new Column("feed_construction_component_json_goods_card_editor_json_image_url_picture_1", DataType.String);
+	private readonly Column _imageIdPicture1 = new Column("feed_construction_component_json_goods_card_editor_json_image_id_picture_1", DataType.Int64);
+	private readonly Column _componentId = new Column("feed_construction_component_json_goods_card_editor_json_ComponentID", DataType.String);
+	private readonly Column _textText1 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_1", DataType.String);
+	private readonly Column _textText2 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_2", DataType.String);
+	private readonly Column _textText3 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_3", DataType.String);
+	private readonly Column _textText4 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_4", DataType.String);
+	private readonly Column _textText5 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_5", DataType.String);
+	private readonly Column _textText6 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_6", DataType.String);
+	private readonly Column _textText7 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_7", DataType.String);
+	private readonly Column _textText8 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_8", DataType.String);
+	private readonly Column _textText9 = new Column("feed_construction_component_json_goods_card_editor_json_text_text_9", DataType.String);
+	private readonly Column _urlLink1 = new Column("feed_construction_component_json_goods_card_editor_json_url_link_1", DataType.String);
 	
 	public Column Image_url_picture_1 { [MethodImpl(MethodImplOptions.NoInlining)] get => _imageUrlPicture1; }
 	public Column Image_id_picture_1 { [MethodImpl(MethodImplOptions.NoInlining)] get => _imageIdPicture1; }
@@ -276,21 +276,21 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class ComponentGoodsContentDetailsEditor : ComponentEditorTable
     {
-	private readonly Column _imageUrlPicture1 = new Column("feed_construction_component_json_goods_content_details_editor_json_image_url_picture_1", EDataType.SmallText);
-	private readonly Column _imageIdPicture1 = new Column("feed_construction_component_json_goods_content_details_editor_json_image_id_picture_1", EDataType.BigInt);
+	private readonly Column _imageUrlPicture1 = new Column("feed_construction_component_json_goods_content_details_editor_json_image_url_picture_1", DataType.String);
+	private readonly Column _imageIdPicture1 = new Column("feed_construction_component_json_goods_content_details_editor_json_image_id_picture_1", DataType.Int64);
 	/// <summary>
 	/// The picture number is the last segment of the name, so picture 2's URL and ID columns differ
 	/// from picture 1's only in that suffix.
 	/// </summary>
-	private readonly Column _imageUrlPicture2 = new Column("feed_construction_component_json_goods_content_details_editor_json_image_url_picture_2", EDataType.SmallText);
-	private readonly Column _imageIdPicture2 = new Column("feed_construction_component_json_goods_content_details_editor_json_image_id_picture_2", EDataType.BigInt);
-	private readonly Column _componentId = new Column("feed_construction_component_json_goods_content_details_editor_json_ComponentID", EDataType.SmallText);
-	private readonly Column _textText1 = new Column("feed_construction_component_json_goods_content_details_editor_json_text_text_1", EDataType.SmallText);
-	private readonly Column _textText2 = new Column("feed_construction_component_json_goods_content_details_editor_json_text_text_2", EDataType.SmallText);
-	private readonly Column _urlLink1 = new Column("feed_construction_component_json_goods_content_details_editor_json_url_link_1", EDataType.SmallText);
-	private readonly Column _textText3 = new Column("feed_construction_component_json_goods_content_details_editor_json_text_text_3", EDataType.SmallText);
-	private readonly Column _textText4 = new Column("feed_construction_component_json_goods_content_details_editor_json_text_text_4", EDataType.SmallText);
-	private readonly Column _urlLink2 = new Column("feed_construction_component_json_goods_content_details_editor_json_url_link_2", EDataType.SmallText);
+	private readonly Column _imageUrlPicture2 = new Column("feed_construction_component_json_goods_content_details_editor_json_image_url_picture_2", DataType.String);
+	private readonly Column _imageIdPicture2 = new Column("feed_construction_component_json_goods_content_details_editor_json_image_id_picture_2", DataType.Int64);
+	private readonly Column _componentId = new Column("feed_construction_component_json_goods_content_details_editor_json_ComponentID", DataType.String);
+	private readonly Column _textText1 = new Column("feed_construction_component_json_goods_content_details_editor_json_text_text_1", DataType.String);
+	private readonly Column _textText2 = new Column("feed_construction_component_json_goods_content_details_editor_json_text_text_2", DataType.String);
+	private readonly Column _urlLink1 = new Column("feed_construction_component_json_goods_content_details_editor_json_url_link_1", DataType.String);
+	private readonly Column _textText3 = new Column("feed_construction_component_json_goods_content_details_editor_json_text_text_3", DataType.String);
+	private readonly Column _textText4 = new Column("feed_construction_component_json_goods_content_details_editor_json_text_text_4", DataType.String);
+	private readonly Column _urlLink2 = new Column("feed_construction_component_json_goods_content_details_editor_json_url_link_2", DataType.String);
 	
 	public Column Image_url_picture_1 { [MethodImpl(MethodImplOptions.NoInlining)] get => _imageUrlPicture1; }
 	public Column Image_id_picture_1 { [MethodImpl(MethodImplOptions.NoInlining)] get => _imageIdPicture1; }

@@ -17,7 +17,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// The id for the group column here differs from the one AdvProgramIdeaReport uses for its
         /// own GroupId, so the two tables need not share a column name even for the same value.
         /// </summary>
-        private readonly Column groupId = new Column(StringResource.Get(1109));
+        private readonly Column groupId = new Column(StringTable.StringTable.Get(1109));
 
         public Column GroupId
         {
@@ -34,7 +34,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// Creative id column; the report table carries a matching IdeaId under its own resource
         /// id.
         /// </summary>
-        private readonly Column ideaId = new Column(StringResource.Get(1167));
+        private readonly Column ideaId = new Column(StringTable.StringTable.Get(1167));
 
         public Column IdeaId
         {
@@ -45,7 +45,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column packageName = new Column(StringResource.Get(2700));
+        private readonly Column packageName = new Column(StringTable.StringTable.Get(2700));
 
         public Column PackageName
         {
@@ -60,7 +60,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// Horizontal and vertical photo ids are separate columns, so a creative can hold media for
         /// both orientations at once.
         /// </summary>
-        private readonly Column horizontalPhotoIds = new Column(StringResource.Get(2727));
+        private readonly Column horizontalPhotoIds = new Column(StringTable.StringTable.Get(2727));
 
         public Column HorizontalPhotoIds
         {
@@ -71,7 +71,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column verticalPhotoIds = new Column(StringResource.Get(2765));
+        private readonly Column verticalPhotoIds = new Column(StringTable.StringTable.Get(2765));
 
         public Column VerticalPhotoIds
         {
@@ -86,7 +86,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// Cover image tokens and cover image urls are two columns; a change to one is not mirrored
         /// into the other by this class.
         /// </summary>
-        private readonly Column coverImageTokens = new Column(StringResource.Get(2785));
+        private readonly Column coverImageTokens = new Column(StringTable.StringTable.Get(2785));
 
         public Column CoverImageTokens
         {
@@ -97,7 +97,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column coverImageUrls = new Column(StringResource.Get(2846));
+        private readonly Column coverImageUrls = new Column(StringTable.StringTable.Get(2846));
 
         public Column CoverImageUrls
         {
@@ -108,7 +108,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column siteId = new Column(StringResource.Get(2033));
+        private readonly Column siteId = new Column(StringTable.StringTable.Get(2033));
 
         public Column SiteId
         {
@@ -119,7 +119,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column stickerStyles = new Column(StringResource.Get(2907));
+        private readonly Column stickerStyles = new Column(StringTable.StringTable.Get(2907));
 
         public Column StickerStyles
         {
@@ -130,7 +130,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column coverSlogans = new Column(StringResource.Get(2934));
+        private readonly Column coverSlogans = new Column(StringTable.StringTable.Get(2934));
 
         public Column CoverSlogans
         {
@@ -141,7 +141,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column actionBar = new Column(StringResource.Get(2669));
+        private readonly Column actionBar = new Column(StringTable.StringTable.Get(2669));
 
         public Column ActionBar
         {
@@ -152,7 +152,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column captions = new Column(StringResource.Get(2957));
+        private readonly Column captions = new Column(StringTable.StringTable.Get(2957));
 
         public Column Captions
         {
@@ -163,7 +163,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column clickUrl = new Column(StringResource.Get(2972));
+        private readonly Column clickUrl = new Column(StringTable.StringTable.Get(2972));
 
         public Column ClickUrl
         {
@@ -174,7 +174,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column actionbarClickUrl = new Column(StringResource.Get(2991));
+        private readonly Column actionbarClickUrl = new Column(StringTable.StringTable.Get(2991));
 
         public Column ActionbarClickUrl
         {
@@ -189,7 +189,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// Pause and Status are distinct columns, so a paused flag and a status value are stored
         /// independently.
         /// </summary>
-        private readonly Column pause = new Column(StringResource.Get(3018));
+        private readonly Column pause = new Column(StringTable.StringTable.Get(3018));
 
         public Column Pause
         {
@@ -200,7 +200,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column status = new Column(StringResource.Get(3033));
+        private readonly Column status = new Column(StringTable.StringTable.Get(3033));
 
         public Column Status
         {
@@ -214,7 +214,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// <summary>
         /// Holds the reason text that goes with the status column.
         /// </summary>
-        private readonly Column viewStatusReason = new Column(StringResource.Get(3217));
+        private readonly Column viewStatusReason = new Column(StringTable.StringTable.Get(3217));
 
         public Column ViewStatusReason
         {
@@ -228,7 +228,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// <summary>
         /// Creation and update times are plain columns; nothing in this class fills them in.
         /// </summary>
-        private readonly Column createTime = new Column(StringResource.Get(3040));
+        private readonly Column createTime = new Column(StringTable.StringTable.Get(3040));
 
         public Column CreateTime
         {
@@ -239,7 +239,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column updateTime = new Column(StringResource.Get(3052));
+        private readonly Column updateTime = new Column(StringTable.StringTable.Get(3052));
 
         public Column UpdateTime
         {
@@ -250,7 +250,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column creativeCategory = new Column(StringResource.Get(1228));
+        private readonly Column creativeCategory = new Column(StringTable.StringTable.Get(1228));
 
         public Column CreativeCategory
         {
@@ -261,7 +261,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column creativeTag = new Column(StringResource.Get(1288));
+        private readonly Column creativeTag = new Column(StringTable.StringTable.Get(1288));
 
         public Column CreativeTag
         {
@@ -275,7 +275,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// <summary>
         /// Photo list column, kept apart from the horizontal and vertical photo id columns.
         /// </summary>
-        private readonly Column photoList = new Column(StringResource.Get(3064));
+        private readonly Column photoList = new Column(StringTable.StringTable.Get(3064));
 
         public Column PhotoList
         {

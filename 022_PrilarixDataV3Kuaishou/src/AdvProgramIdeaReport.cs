@@ -16,7 +16,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// Its resource id differs from the group column in AdvProgramIdea, so a join between the
         /// two must map the columns by name and not assume they match.
         /// </summary>
-        private readonly Column groupId = new Column(StringResource.Get(1072));
+        private readonly Column groupId = new Column(StringTable.StringTable.Get(1072));
 
         public Column GroupId
         {
@@ -27,7 +27,7 @@ namespace Prilarix.Data.V3.Kuaishou
             }
         }
 
-        private readonly Column ideaId = new Column(StringResource.Get(1049));
+        private readonly Column ideaId = new Column(StringTable.StringTable.Get(1049));
 
         public Column IdeaId
         {

@@ -64,7 +64,7 @@ namespace Prilarix.Data.V3.Kuaishou
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return this.DayLastStart.ToString() + StringResource.Get(3762) + this.DayLastEnd.ToString() + StringResource.Get(3762) + this.DayStart.ToString() + StringResource.Get(3762) + this.DayEnd.ToString() + StringResource.Get(3762) + this.Device.ToString();
+            return this.DayLastStart.ToString() + StringTable.StringTable.Get(3762) + this.DayLastEnd.ToString() + StringTable.StringTable.Get(3762) + this.DayStart.ToString() + StringTable.StringTable.Get(3762) + this.DayEnd.ToString() + StringTable.StringTable.Get(3762) + this.Device.ToString();
         }
     }
 }

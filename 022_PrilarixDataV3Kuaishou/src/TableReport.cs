@@ -128,20 +128,20 @@ namespace Prilarix.Data.V3.Kuaishou
 
             // Each column is created with an empty key array, so none of them is part of a key.
             // The table's keys come only from the dbKeys passed to the constructor.
-            this.AdProductCnt = base.Create(nameof(AdProductCnt), "广告任务数", DataType.Int, new DBKey[] {});
-            this.EventGoodsView = base.Create(nameof(EventGoodsView), "商品浏览量", DataType.Int, new DBKey[] {});
-            this.MerchantRecoFans = base.Create(nameof(MerchantRecoFans), "主页关注量", DataType.Int, new DBKey[] {});
+            this.AdProductCnt = base.Create(nameof(AdProductCnt), "广告任务数", DataType.Int32, new DBKey[] {});
+            this.EventGoodsView = base.Create(nameof(EventGoodsView), "商品浏览量", DataType.Int32, new DBKey[] {});
+            this.MerchantRecoFans = base.Create(nameof(MerchantRecoFans), "主页关注量", DataType.Int32, new DBKey[] {});
             this.EventNewUserPay = base.Create(nameof(EventNewUserPay), "新客下单量", DataType.Decimal, new DBKey[] {});
-            this.EventButtonClick = base.Create(nameof(EventButtonClick), "组件点击量", DataType.Int, new DBKey[] {});
+            this.EventButtonClick = base.Create(nameof(EventButtonClick), "组件点击量", DataType.Int32, new DBKey[] {});
             // The two play ratios are created here, in the middle of the count columns, which is
             // not the order in which the properties are declared. Keep this order in mind if the
             // order of Create calls decides the column order.
             this.Play5sRatio = base.Create(nameof(Play5sRatio), "5连播放占比", DataType.Decimal, new DBKey[] {});
             this.PlayEndRatio = base.Create(nameof(PlayEndRatio), "5连完播率", DataType.Decimal, new DBKey[] {});
-            this.EventNewUserJinjianApp = base.Create(nameof(EventNewUserJinjianApp), "引导加粉授权量", DataType.Int, new DBKey[] {});
-            this.EventNewUserCreditGrantApp = base.Create(nameof(EventNewUserCreditGrantApp), "授权量", DataType.Int, new DBKey[] {});
-            this.EventNewUserJinjianPage = base.Create(nameof(EventNewUserJinjianPage), "点击引导加关注组件访问量", DataType.Int, new DBKey[] {});
-            this.EventNewUserCreditGrantPage = base.Create(nameof(EventNewUserCreditGrantPage), "授权组件访问量", DataType.Int, new DBKey[] {});
+            this.EventNewUserJinjianApp = base.Create(nameof(EventNewUserJinjianApp), "引导加粉授权量", DataType.Int32, new DBKey[] {});
+            this.EventNewUserCreditGrantApp = base.Create(nameof(EventNewUserCreditGrantApp), "授权量", DataType.Int32, new DBKey[] {});
+            this.EventNewUserJinjianPage = base.Create(nameof(EventNewUserJinjianPage), "点击引导加关注组件访问量", DataType.Int32, new DBKey[] {});
+            this.EventNewUserCreditGrantPage = base.Create(nameof(EventNewUserCreditGrantPage), "授权组件访问量", DataType.Int32, new DBKey[] {});
             // From here on every column is a decimal cost, rate or return value. Counts use Int
             // and ratios and money use Decimal, so a fractional value stored in an Int column
             // would lose its fraction.

@@ -31,11 +31,11 @@ namespace Prilarix.Data.V3.Kuaishou
         /// </summary>
         protected void InitializeAttribute()
         {
-            // Counts use DataType.Long and money or derived values use DataType.Double. A new
+            // Counts use DataType.Int64 and money or derived values use DataType.Double. A new
             // metric should follow the same split so that aggregation keeps whole numbers whole.
-            this.Display = this.Create("impression", "展现数", DataType.Long);
+            this.Display = this.Create("impression", "展现数", DataType.Int64);
 
-            this.Click = this.Create("click", "点击数", DataType.Long);
+            this.Click = this.Create("click", "点击数", DataType.Int64);
 
             this.Cost = this.Create("cost", "消费", DataType.Double);
 
@@ -49,67 +49,67 @@ namespace Prilarix.Data.V3.Kuaishou
             // example, 50.0 over 20000 impressions gives 2.5.
             this.CPM = this.Create("cpm", "千次展现价格", DataType.Double);
 
-            this.Aclick = this.Create("action_1", "行动数", DataType.Long);
+            this.Aclick = this.Create("action_1", "行动数", DataType.Int64);
 
-            this.Conv = this.Create("action_1_convert_rate", "行动转化率", DataType.Long);
+            this.Conv = this.Create("action_1_convert_rate", "行动转化率", DataType.Int64);
 
             this.Play3sRatio = this.Create("effective_play_ratio", "3秒播放比率", DataType.Double);
 
-            this.Share = this.Create("share", "转发", DataType.Long);
+            this.Share = this.Create("share", "转发", DataType.Int64);
 
-            this.Comment = this.Create("comment", "评论", DataType.Long);
+            this.Comment = this.Create("comment", "评论", DataType.Int64);
 
-            this.Like = this.Create("like", "点赞", DataType.Long);
+            this.Like = this.Create("like", "点赞", DataType.Int64);
 
-            this.Follow = this.Create("follow", "关注", DataType.Long);
+            this.Follow = this.Create("follow", "关注", DataType.Int64);
 
-            this.CancelFollow = this.Create("follow_cancel", "取消关注", DataType.Long);
+            this.CancelFollow = this.Create("follow_cancel", "取消关注", DataType.Int64);
 
-            this.Report = this.Create("report", "举报", DataType.Long);
+            this.Report = this.Create("report", "举报", DataType.Int64);
 
-            this.Block = this.Create("block", "屏蔽", DataType.Long);
+            this.Block = this.Create("block", "屏蔽", DataType.Int64);
 
-            this.Negative = this.Create("negative", "减少相似内容", DataType.Long);
+            this.Negative = this.Create("negative", "减少相似内容", DataType.Int64);
 
-            this.Submit = this.Create("lp_submit", "表单提交", DataType.Long);
+            this.Submit = this.Create("lp_submit", "表单提交", DataType.Int64);
 
-            this.DownloadStarted = this.Create("down_start", "APP下载", DataType.Long);
+            this.DownloadStarted = this.Create("down_start", "APP下载", DataType.Int64);
 
-            this.DownloadCompleted = this.Create("down_finish", "APP激活", DataType.Long);
+            this.DownloadCompleted = this.Create("down_finish", "APP激活", DataType.Int64);
 
-            this.Activation = this.Create("down_activation", "应用激活", DataType.Long);
+            this.Activation = this.Create("down_activation", "应用激活", DataType.Int64);
 
-            this.EventPayFirstDay = this.Create("content_pay_num", "次留_首日付费", DataType.Long);
+            this.EventPayFirstDay = this.Create("content_pay_num", "次留_首日付费", DataType.Int64);
 
             this.EventPayPurchaseAmountFirstDay = this.Create("content_pay_goal_value_new", "次留_首日总内容资源价值", DataType.Double);
 
-            this.EventPay = this.Create("cumulate_pay_num", "付费", DataType.Long);
+            this.EventPay = this.Create("cumulate_pay_num", "付费", DataType.Int64);
 
             this.EventPayPurchaseAmount = this.Create("cumulate_pay_goal_value_new", "总内容资源价值", DataType.Double);
 
-            this.EventRegister = this.Create("reg_success", "注册", DataType.Long);
+            this.EventRegister = this.Create("reg_success", "注册", DataType.Int64);
 
-            this.EventJinJianApp = this.Create("install_jump_ocpc_launch", "进件_APP", DataType.Long);
+            this.EventJinJianApp = this.Create("install_jump_ocpc_launch", "进件_APP", DataType.Int64);
 
-            this.EventCreditGrantApp = this.Create("install_applets_shown", "授信_APP", DataType.Long);
+            this.EventCreditGrantApp = this.Create("install_applets_shown", "授信_APP", DataType.Int64);
 
-            this.EventOrderPaid = this.Create("install_applets_shown_ocpc_launch", "订单成交", DataType.Long);
+            this.EventOrderPaid = this.Create("install_applets_shown_ocpc_launch", "订单成交", DataType.Int64);
 
             this.EventOrderPaidPurchaseAmount = this.Create("iaa_goal_value", "总内容资源价值_订单成交", DataType.Double);
 
-            this.EventNextDayStay = this.Create("custom_next_day_stay", "次留", DataType.Long);
+            this.EventNextDayStay = this.Create("custom_next_day_stay", "次留", DataType.Int64);
 
-            this.EventJinJianLandingPage = this.Create("install_applets_ocpc_launch", "进件_落地页", DataType.Long);
+            this.EventJinJianLandingPage = this.Create("install_applets_ocpc_launch", "进件_落地页", DataType.Int64);
 
-            this.EventCreditGrantLandingPage = this.Create("credit_grant_success", "授信_落地页", DataType.Long);
+            this.EventCreditGrantLandingPage = this.Create("credit_grant_success", "授信_落地页", DataType.Int64);
 
-            this.EventValidClues = this.Create("valid_clues", "有效线索", DataType.Long);
+            this.EventValidClues = this.Create("valid_clues", "有效线索", DataType.Int64);
 
-            this.EventAddWechat = this.Create("wx_exchange", "加微", DataType.Long);
+            this.EventAddWechat = this.Create("wx_exchange", "加微", DataType.Int64);
 
-            this.EventGetThrough = this.Create("through_the_train", "过件", DataType.Long);
+            this.EventGetThrough = this.Create("through_the_train", "过件", DataType.Int64);
 
-            this.FormCount = this.Create("lp_click", "表单提交量", DataType.Long);
+            this.FormCount = this.Create("lp_click", "表单提交量", DataType.Int64);
 
             this.ConvCost = this.Create("avg_action_price", "行动转化成本", DataType.Double);
 

@@ -91,18 +91,18 @@ namespace Prilarix.Data.V3.Kuaishou
             // statistics exist before the columns added here.
             base.InitializeAttribute();
 
-            this.AdProductCnt = Create("AdProductCnt", "广告数", DataType.Int);
-            this.EventGoodsView = this.Create("EventGoodsView", "闺蜜组队支付", DataType.Int);
-            this.MerchantRecoFans = this.Create("MerchantRecoFans", "闺蜜组队关注", DataType.Int);
+            this.AdProductCnt = Create("AdProductCnt", "广告数", DataType.Int32);
+            this.EventGoodsView = this.Create("EventGoodsView", "闺蜜组队支付", DataType.Int32);
+            this.MerchantRecoFans = this.Create("MerchantRecoFans", "闺蜜组队关注", DataType.Int32);
             this.EventNewUserPay = this.Create("EventNewUserPay", "新客资金支持", DataType.Double);
-            this.EventButtonClick = this.Create("EventButtonClick", "公测首周末抽奖", DataType.Int);
+            this.EventButtonClick = this.Create("EventButtonClick", "公测首周末抽奖", DataType.Int32);
             this.Play5sRatio = this.Create("Play5sRatio", "完整播放5s率", DataType.Double);
             this.PlayEndRatio = this.Create("PlayEndRatio", "播放完成率", DataType.Double);
 
-            this.EventNewUserJinjianApp = this.Create("EventNewUserJinjianApp", "新客极简应用激活", DataType.Int);
-            this.EventNewUserCreditGrantApp = this.Create("EventNewUserCreditGrantApp", "新客授信开店应用激活", DataType.Int);
-            this.EventNewUserJinjianPage = this.Create("EventNewUserJinjianPage", "新客极简页激活", DataType.Int);
-            this.EventNewUserCreditGrantPage = this.Create("EventNewUserCreditGrantPage", "新客授信页激活", DataType.Int);
+            this.EventNewUserJinjianApp = this.Create("EventNewUserJinjianApp", "新客极简应用激活", DataType.Int32);
+            this.EventNewUserCreditGrantApp = this.Create("EventNewUserCreditGrantApp", "新客授信开店应用激活", DataType.Int32);
+            this.EventNewUserJinjianPage = this.Create("EventNewUserJinjianPage", "新客极简页激活", DataType.Int32);
+            this.EventNewUserCreditGrantPage = this.Create("EventNewUserCreditGrantPage", "新客授信页激活", DataType.Int32);
             this.EventGoodsViewCost = this.Create("EventGoodsViewCost", "闺蜜组队支付成本", DataType.Double);
             this.MerchantRecoFansCost = this.Create("MerchantRecoFansCost", "闺蜜组队关注成本", DataType.Double);
             this.EventNewUserPayCost = this.Create("EventNewUserPayCost", "新客资金支持成本", DataType.Double);

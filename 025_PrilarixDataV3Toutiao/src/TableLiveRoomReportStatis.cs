@@ -66,32 +66,32 @@ namespace Prilarix.Data.V3.Toutiao
         /// </summary>
         protected void InitializeAttribute()
         {
-            this.LiveWatchCount = base.Create("LiveWatchCount", "LiveWatchCount", DataType.Int);
-            this.LiveWatchUcount = base.Create("LiveWatchUcount", "LiveWatchUcount", DataType.Int);
+            this.LiveWatchCount = base.Create("LiveWatchCount", "LiveWatchCount", DataType.Int32);
+            this.LiveWatchUcount = base.Create("LiveWatchUcount", "LiveWatchUcount", DataType.Int32);
             this.LiveWatchDuration = base.Create("LiveWatchDuration", "LiveWatchDuration", DataType.Decimal, 7, false);
             this.PayOrderGmv = base.Create("PayOrderGmv", "PayOrderGmv", DataType.Decimal, 7, false);
-            this.LiveCount = base.Create("LiveCount", "LiveCount", DataType.Int);
-            this.LiveAvgWatchCount = base.Create("LiveAvgWatchCount", "LiveAvgWatchCount", DataType.Int);
+            this.LiveCount = base.Create("LiveCount", "LiveCount", DataType.Int32);
+            this.LiveAvgWatchCount = base.Create("LiveAvgWatchCount", "LiveAvgWatchCount", DataType.Int32);
             this.LiveAvgWatchDuration = base.Create("LiveAvgWatchDuration", "LiveAvgWatchDuration", DataType.Decimal, 7, false);
             this.LivePayAvgOrderGmv = base.Create("LivePayAvgOrderGmv", "LivePayAvgOrderGmv", DataType.Decimal, 7, false);
-            this.LiveDuration60sCount = base.Create("LiveDuration60sCount", "LiveDuration60sCount", DataType.Int);
-            this.LiveDuration60sUcount = base.Create("LiveDuration60sUcount", "LiveDuration60sUcount", DataType.Int);
-            this.LiveOnlineUcount = base.Create("LiveOnlineUcount", "LiveOnlineUcount", DataType.Int);
-            this.ClickProductCount = base.Create("ClickProductCount", "ClickProductCount", DataType.Int);
-            this.ClickProductUcount = base.Create("ClickProductUcount", "ClickProductUcount", DataType.Int);
-            this.LiveOrdersCount = base.Create("LiveOrdersCount", "LiveOrdersCount", DataType.Int);
-            this.OrderUcount = base.Create("OrderUcount", "OrderUcount", DataType.Int);
-            this.PayOrderCount = base.Create("PayOrderCount", "PayOrderCount", DataType.Int);
-            this.PayOrderUcount = base.Create("PayOrderUcount", "PayOrderUcount", DataType.Int);
+            this.LiveDuration60sCount = base.Create("LiveDuration60sCount", "LiveDuration60sCount", DataType.Int32);
+            this.LiveDuration60sUcount = base.Create("LiveDuration60sUcount", "LiveDuration60sUcount", DataType.Int32);
+            this.LiveOnlineUcount = base.Create("LiveOnlineUcount", "LiveOnlineUcount", DataType.Int32);
+            this.ClickProductCount = base.Create("ClickProductCount", "ClickProductCount", DataType.Int32);
+            this.ClickProductUcount = base.Create("ClickProductUcount", "ClickProductUcount", DataType.Int32);
+            this.LiveOrdersCount = base.Create("LiveOrdersCount", "LiveOrdersCount", DataType.Int32);
+            this.OrderUcount = base.Create("OrderUcount", "OrderUcount", DataType.Int32);
+            this.PayOrderCount = base.Create("PayOrderCount", "PayOrderCount", DataType.Int32);
+            this.PayOrderUcount = base.Create("PayOrderUcount", "PayOrderUcount", DataType.Int32);
             this.OrderConvertRate = base.Create("OrderConvertRate", "OrderConvertRate", DataType.Decimal, 7, false);
             this.PerCustomerTransaction = base.Create("PerCustomerTransaction", "PerCustomerTransaction", DataType.Decimal, 7, false);
-            this.LiveFollowCount = base.Create("LiveFollowCount", "LiveFollowCount", DataType.Int);
-            this.LiveFansCount = base.Create("LiveFansCount", "LiveFansCount", DataType.Int);
-            this.LiveCommentCount = base.Create("LiveCommentCount", "LiveCommentCount", DataType.Int);
-            this.LiveShareCount = base.Create("LiveShareCount", "LiveShareCount", DataType.Int);
-            this.LiveGiftCount = base.Create("LiveGiftCount", "LiveGiftCount", DataType.Int);
-            this.LiveGiftMoney = base.Create("LiveGiftMoney", "LiveGiftMoney", DataType.Int);
-            this.ClickCartCount = base.Create("ClickCartCount", "ClickCartCount", DataType.Int);
+            this.LiveFollowCount = base.Create("LiveFollowCount", "LiveFollowCount", DataType.Int32);
+            this.LiveFansCount = base.Create("LiveFansCount", "LiveFansCount", DataType.Int32);
+            this.LiveCommentCount = base.Create("LiveCommentCount", "LiveCommentCount", DataType.Int32);
+            this.LiveShareCount = base.Create("LiveShareCount", "LiveShareCount", DataType.Int32);
+            this.LiveGiftCount = base.Create("LiveGiftCount", "LiveGiftCount", DataType.Int32);
+            this.LiveGiftMoney = base.Create("LiveGiftMoney", "LiveGiftMoney", DataType.Int32);
+            this.ClickCartCount = base.Create("ClickCartCount", "ClickCartCount", DataType.Int32);
             this.LiveDuration60sCountToLiveWatchCountRate = base.Create("LiveDuration60sCountToLiveWatchCountRate", "LiveDuration60sCountToLiveWatchCountRate", DataType.Decimal, 7, false);
             this.ClickProductCountToLiveDuration60sCountRate = base.Create("ClickProductCountToLiveDuration60sCountRate", "ClickProductCountToLiveDuration60sCountRate", DataType.Decimal, 7, false);
             this.LiveOrdersCountToClickProductCountRate = base.Create("LiveOrdersCountToClickProductCountRate", "LiveOrdersCountToClickProductCountRate", DataType.Decimal, 7, false);
@@ -100,21 +100,21 @@ namespace Prilarix.Data.V3.Toutiao
             this.ClickProductUcountToLiveDuration60sUcountRate = base.Create("ClickProductUcountToLiveDuration60sUcountRate", "ClickProductUcountToLiveDuration60sUcountRate", DataType.Decimal, 7, false);
             this.OrderUcountToClickProductUcountRate = base.Create("OrderUcountToClickProductUcountRate", "OrderUcountToClickProductUcountRate", DataType.Decimal, 7, false);
             this.PayOrderUcountToOrderUcountRate = base.Create("PayOrderUcountToOrderUcountRate", "PayOrderUcountToOrderUcountRate", DataType.Decimal, 7, false);
-            this.LiveCardIconComponentClickCount = base.Create("LiveCardIconComponentClickCount", "LiveCardIconComponentClickCount", DataType.Int);
-            this.LiveCardIconComponentShowCount = base.Create("LiveCardIconComponentShowCount", "LiveCardIconComponentShowCount", DataType.Int);
+            this.LiveCardIconComponentClickCount = base.Create("LiveCardIconComponentClickCount", "LiveCardIconComponentClickCount", DataType.Int32);
+            this.LiveCardIconComponentShowCount = base.Create("LiveCardIconComponentShowCount", "LiveCardIconComponentShowCount", DataType.Int32);
             this.LiveComponentCtr = base.Create("LiveComponentCtr", "LiveComponentCtr", DataType.Decimal, 7, false);
-            this.LiveAppDownloadStartCount = base.Create("LiveAppDownloadStartCount", "LiveAppDownloadStartCount", DataType.Int);
-            this.LiveAppDownloadFinishCount = base.Create("LiveAppDownloadFinishCount", "LiveAppDownloadFinishCount", DataType.Int);
-            this.LiveAppInstallFinishCount = base.Create("LiveAppInstallFinishCount", "LiveAppInstallFinishCount", DataType.Int);
-            this.LiveAppActiveCount = base.Create("LiveAppActiveCount", "LiveAppActiveCount", DataType.Int);
-            this.LiveAppActiveRegisterCount = base.Create("LiveAppActiveRegisterCount", "LiveAppActiveRegisterCount", DataType.Int);
-            this.LiveAppGamePayCount = base.Create("LiveAppGamePayCount", "LiveAppGamePayCount", DataType.Int);
-            this.LiveAppActivePayCount = base.Create("LiveAppActivePayCount", "LiveAppActivePayCount", DataType.Int);
-            this.LiveAppAttributionNextDayOpenCount = base.Create("LiveAppAttributionNextDayOpenCount", "LiveAppAttributionNextDayOpenCount", DataType.Int);
+            this.LiveAppDownloadStartCount = base.Create("LiveAppDownloadStartCount", "LiveAppDownloadStartCount", DataType.Int32);
+            this.LiveAppDownloadFinishCount = base.Create("LiveAppDownloadFinishCount", "LiveAppDownloadFinishCount", DataType.Int32);
+            this.LiveAppInstallFinishCount = base.Create("LiveAppInstallFinishCount", "LiveAppInstallFinishCount", DataType.Int32);
+            this.LiveAppActiveCount = base.Create("LiveAppActiveCount", "LiveAppActiveCount", DataType.Int32);
+            this.LiveAppActiveRegisterCount = base.Create("LiveAppActiveRegisterCount", "LiveAppActiveRegisterCount", DataType.Int32);
+            this.LiveAppGamePayCount = base.Create("LiveAppGamePayCount", "LiveAppGamePayCount", DataType.Int32);
+            this.LiveAppActivePayCount = base.Create("LiveAppActivePayCount", "LiveAppActivePayCount", DataType.Int32);
+            this.LiveAppAttributionNextDayOpenCount = base.Create("LiveAppAttributionNextDayOpenCount", "LiveAppAttributionNextDayOpenCount", DataType.Int32);
             this.LiveAppAttributionNextDayOpenRate = base.Create("LiveAppAttributionNextDayOpenRate", "LiveAppAttributionNextDayOpenRate", DataType.Decimal, 7, false);
-            this.LiveGroupbuyOrderCount = base.Create("LiveGroupbuyOrderCount", "LiveGroupbuyOrderCount", DataType.Int);
+            this.LiveGroupbuyOrderCount = base.Create("LiveGroupbuyOrderCount", "LiveGroupbuyOrderCount", DataType.Int32);
             this.StatLiveGroupbuyOrderGmv = base.Create("StatLiveGroupbuyOrderGmv", "StatLiveGroupbuyOrderGmv", DataType.Decimal, 7, false);
-            this.LiveFormSubmitCount = base.Create("LiveFormSubmitCount", "LiveFormSubmitCount", DataType.Int);
+            this.LiveFormSubmitCount = base.Create("LiveFormSubmitCount", "LiveFormSubmitCount", DataType.Int32);
         }
 
         /// <summary>

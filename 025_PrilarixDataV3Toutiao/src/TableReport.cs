@@ -188,11 +188,11 @@ namespace Prilarix.Data.V3.Toutiao
 			// here. Device, Day, Week, Month and Year run in this order, and each pair of A.B
 			// arguments gives the column's name and title in the same form that the metric columns
 			// use.
-			Device = Create(A.B(842), A.B(858), DataType.Object);
-			Day = Create(A.B(866), A.B(876), DataType.Object);
-			Week = Create(A.B(882), A.B(894), DataType.Object);
-			Month = Create(A.B(900), A.B(914), DataType.Object);
-			Year = Create(A.B(920), A.B(932), DataType.Object);
+			Device = Create(StringTable.StringTable.Get(842), StringTable.StringTable.Get(858), DataType.Int32);
+			Day = Create(StringTable.StringTable.Get(866), StringTable.StringTable.Get(876), DataType.Int32);
+			Week = Create(StringTable.StringTable.Get(882), StringTable.StringTable.Get(894), DataType.Int32);
+			Month = Create(StringTable.StringTable.Get(900), StringTable.StringTable.Get(914), DataType.Int32);
+			Year = Create(StringTable.StringTable.Get(920), StringTable.StringTable.Get(932), DataType.Int32);
         }
 
 		/// <summary>
@@ -203,193 +203,193 @@ namespace Prilarix.Data.V3.Toutiao
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void InitializeAttribute()
 		{
-			// Raw counts such as impressions and clicks use DataType.Number. Money, averages,
+			// Raw counts such as impressions and clicks use DataType.Int64. Money, averages,
 			// rates and ratios use DataType.Float with a final argument of 7, and that argument is
 			// applied the same way to every Float column in this table.
-			Display = Create(A.B(4084), A.B(4102), DataType.Number);
-			Click = Create(A.B(4112), A.B(4126), DataType.Number);
+			Display = Create(StringTable.StringTable.Get(4084), StringTable.StringTable.Get(4102), DataType.Int64);
+			Click = Create(StringTable.StringTable.Get(4112), StringTable.StringTable.Get(4126), DataType.Int64);
 			// Cost is the base amount for the Float cost-per-action columns created further down.
 			// For example, a Cost of 120.5 with a Conv of 10 corresponds to a ConvCost of 12.05.
 			// These values are read from the source data and are not computed in this class.
-			Cost = Create(A.B(4136), A.B(4148), DataType.Float, 7);
+			Cost = Create(StringTable.StringTable.Get(4136), StringTable.StringTable.Get(4148), DataType.Float, 7);
 			// CTR, CPC and CPM are also Float with the same final argument of 7. With 1000
 			// impressions, 25 clicks and a cost of 50, CTR is 0.025 (or 2.5 if it is expressed as
 			// a percentage), CPC is 2 and CPM is 50.
-			CTR = Create(A.B(4156), A.B(4166), DataType.Float, 7);
-			CPC = Create(A.B(4176), A.B(4186), DataType.Float, 7);
-			CPM = Create(A.B(4202), A.B(4212), DataType.Float, 7);
-			DownloadFinish = Create(A.B(4228), A.B(4260), DataType.Number);
-			Active = Create(A.B(4274), A.B(4290), DataType.Number);
-			Form = Create(A.B(4318), A.B(4330), DataType.Number);
-			Install = Create(A.B(4358), A.B(4376), DataType.Number);
-			Register = Create(A.B(4386), A.B(4406), DataType.Number);
-			Conv = Create(A.B(4434), A.B(4446), DataType.Number);
-			DeepConv = Create(A.B(4456), A.B(4476), DataType.Number);
+			CTR = Create(StringTable.StringTable.Get(4156), StringTable.StringTable.Get(4166), DataType.Float, 7);
+			CPC = Create(StringTable.StringTable.Get(4176), StringTable.StringTable.Get(4186), DataType.Float, 7);
+			CPM = Create(StringTable.StringTable.Get(4202), StringTable.StringTable.Get(4212), DataType.Float, 7);
+			DownloadFinish = Create(StringTable.StringTable.Get(4228), StringTable.StringTable.Get(4260), DataType.Int64);
+			Active = Create(StringTable.StringTable.Get(4274), StringTable.StringTable.Get(4290), DataType.Int64);
+			Form = Create(StringTable.StringTable.Get(4318), StringTable.StringTable.Get(4330), DataType.Int64);
+			Install = Create(StringTable.StringTable.Get(4358), StringTable.StringTable.Get(4376), DataType.Int64);
+			Register = Create(StringTable.StringTable.Get(4386), StringTable.StringTable.Get(4406), DataType.Int64);
+			Conv = Create(StringTable.StringTable.Get(4434), StringTable.StringTable.Get(4446), DataType.Int64);
+			DeepConv = Create(StringTable.StringTable.Get(4456), StringTable.StringTable.Get(4476), DataType.Int64);
 			// UpdateTime is the only Date-typed column. It sits in the middle of the metric list,
 			// so when columns are listed in creation order it appears between DeepConv and Share.
-			UpdateTime = Create(A.B(372), A.B(396), DataType.Date);
-			Share = Create(A.B(4490), A.B(4504), DataType.Number);
-			Comment = Create(A.B(4524), A.B(4542), DataType.Number);
-			Like = Create(A.B(4562), A.B(4574), DataType.Number);
-			Follow = Create(A.B(4594), A.B(4610), DataType.Number);
-			DownloadStart = Create(A.B(4634), A.B(4664), DataType.Number);
-			ClickInstall = Create(A.B(4700), A.B(4728), DataType.Number);
+			UpdateTime = Create(StringTable.StringTable.Get(372), StringTable.StringTable.Get(396), DataType.Date);
+			Share = Create(StringTable.StringTable.Get(4490), StringTable.StringTable.Get(4504), DataType.Int64);
+			Comment = Create(StringTable.StringTable.Get(4524), StringTable.StringTable.Get(4542), DataType.Int64);
+			Like = Create(StringTable.StringTable.Get(4562), StringTable.StringTable.Get(4574), DataType.Int64);
+			Follow = Create(StringTable.StringTable.Get(4594), StringTable.StringTable.Get(4610), DataType.Int64);
+			DownloadStart = Create(StringTable.StringTable.Get(4634), StringTable.StringTable.Get(4664), DataType.Int64);
+			ClickInstall = Create(StringTable.StringTable.Get(4700), StringTable.StringTable.Get(4728), DataType.Int64);
 			// Attribution-prefixed columns are kept separate from the similarly named
 			// non-attribution ones, such as AttributionConvert next to Conv. Each one gets its own
 			// Create call and its own name.
-			AttributionNextDayOpenCnt = Create(A.B(4760), A.B(4814), DataType.Number);
-			GameAddiction = Create(A.B(4842), A.B(4872), DataType.Number);
-			PayCount = Create(A.B(4904), A.B(4924), DataType.Number);
-			LoanCompletion = Create(A.B(4952), A.B(4984), DataType.Number);
-			PreLoanCredit = Create(A.B(5012), A.B(5042), DataType.Number);
-			LoanCredit = Create(A.B(5072), A.B(5096), DataType.Number);
-			InAppUv = Create(A.B(5124), A.B(5142), DataType.Number);
-			InAppDetailUv = Create(A.B(5176), A.B(5206), DataType.Number);
-			InAppCart = Create(A.B(5246), A.B(5268), DataType.Number);
-			InAppPay = Create(A.B(5308), A.B(5328), DataType.Number);
-			InAppOrder = Create(A.B(5362), A.B(5386), DataType.Number);
-			Phone = Create(A.B(5420), A.B(5434), DataType.Number);
-			MapSearch = Create(A.B(5466), A.B(5488), DataType.Number);
-			Button = Create(A.B(5516), A.B(5532), DataType.Number);
-			View = Create(A.B(5568), A.B(5580), DataType.Number);
-			Download = Create(A.B(5612), A.B(5632), DataType.Number);
-			Qq = Create(A.B(5660), A.B(5668), DataType.Number);
-			Lottery = Create(A.B(5696), A.B(5714), DataType.Number);
-			Vote = Create(A.B(5738), A.B(5750), DataType.Number);
-			Message = Create(A.B(5774), A.B(5792), DataType.Number);
-			Redirect = Create(A.B(5820), A.B(5840), DataType.Number);
-			Consult = Create(A.B(5868), A.B(5886), DataType.Number);
-			Wechat = Create(A.B(5914), A.B(5930), DataType.Number);
-			PhoneConfirm = Create(A.B(5958), A.B(5986), DataType.Number);
-			PhoneConnect = Create(A.B(6024), A.B(6052), DataType.Number);
-			ConsultEffective = Create(A.B(6090), A.B(6126), DataType.Number);
-			Coupon = Create(A.B(6154), A.B(6170), DataType.Number);
-			CouponSinglePage = Create(A.B(6202), A.B(6238), DataType.Number);
-			TotalPlay = Create(A.B(6268), A.B(6290), DataType.Number);
-			ValidPlay = Create(A.B(6310), A.B(6332), DataType.Number);
-			Play25FeedBreak = Create(A.B(6356), A.B(6390), DataType.Number);
-			Play50FeedBreak = Create(A.B(6420), A.B(6454), DataType.Number);
-			Play75FeedBreak = Create(A.B(6484), A.B(6518), DataType.Number);
-			Play100FeedBreak = Create(A.B(6548), A.B(6584), DataType.Number);
+			AttributionNextDayOpenCnt = Create(StringTable.StringTable.Get(4760), StringTable.StringTable.Get(4814), DataType.Int64);
+			GameAddiction = Create(StringTable.StringTable.Get(4842), StringTable.StringTable.Get(4872), DataType.Int64);
+			PayCount = Create(StringTable.StringTable.Get(4904), StringTable.StringTable.Get(4924), DataType.Int64);
+			LoanCompletion = Create(StringTable.StringTable.Get(4952), StringTable.StringTable.Get(4984), DataType.Int64);
+			PreLoanCredit = Create(StringTable.StringTable.Get(5012), StringTable.StringTable.Get(5042), DataType.Int64);
+			LoanCredit = Create(StringTable.StringTable.Get(5072), StringTable.StringTable.Get(5096), DataType.Int64);
+			InAppUv = Create(StringTable.StringTable.Get(5124), StringTable.StringTable.Get(5142), DataType.Int64);
+			InAppDetailUv = Create(StringTable.StringTable.Get(5176), StringTable.StringTable.Get(5206), DataType.Int64);
+			InAppCart = Create(StringTable.StringTable.Get(5246), StringTable.StringTable.Get(5268), DataType.Int64);
+			InAppPay = Create(StringTable.StringTable.Get(5308), StringTable.StringTable.Get(5328), DataType.Int64);
+			InAppOrder = Create(StringTable.StringTable.Get(5362), StringTable.StringTable.Get(5386), DataType.Int64);
+			Phone = Create(StringTable.StringTable.Get(5420), StringTable.StringTable.Get(5434), DataType.Int64);
+			MapSearch = Create(StringTable.StringTable.Get(5466), StringTable.StringTable.Get(5488), DataType.Int64);
+			Button = Create(StringTable.StringTable.Get(5516), StringTable.StringTable.Get(5532), DataType.Int64);
+			View = Create(StringTable.StringTable.Get(5568), StringTable.StringTable.Get(5580), DataType.Int64);
+			Download = Create(StringTable.StringTable.Get(5612), StringTable.StringTable.Get(5632), DataType.Int64);
+			Qq = Create(StringTable.StringTable.Get(5660), StringTable.StringTable.Get(5668), DataType.Int64);
+			Lottery = Create(StringTable.StringTable.Get(5696), StringTable.StringTable.Get(5714), DataType.Int64);
+			Vote = Create(StringTable.StringTable.Get(5738), StringTable.StringTable.Get(5750), DataType.Int64);
+			Message = Create(StringTable.StringTable.Get(5774), StringTable.StringTable.Get(5792), DataType.Int64);
+			Redirect = Create(StringTable.StringTable.Get(5820), StringTable.StringTable.Get(5840), DataType.Int64);
+			Consult = Create(StringTable.StringTable.Get(5868), StringTable.StringTable.Get(5886), DataType.Int64);
+			Wechat = Create(StringTable.StringTable.Get(5914), StringTable.StringTable.Get(5930), DataType.Int64);
+			PhoneConfirm = Create(StringTable.StringTable.Get(5958), StringTable.StringTable.Get(5986), DataType.Int64);
+			PhoneConnect = Create(StringTable.StringTable.Get(6024), StringTable.StringTable.Get(6052), DataType.Int64);
+			ConsultEffective = Create(StringTable.StringTable.Get(6090), StringTable.StringTable.Get(6126), DataType.Int64);
+			Coupon = Create(StringTable.StringTable.Get(6154), StringTable.StringTable.Get(6170), DataType.Int64);
+			CouponSinglePage = Create(StringTable.StringTable.Get(6202), StringTable.StringTable.Get(6238), DataType.Int64);
+			TotalPlay = Create(StringTable.StringTable.Get(6268), StringTable.StringTable.Get(6290), DataType.Int64);
+			ValidPlay = Create(StringTable.StringTable.Get(6310), StringTable.StringTable.Get(6332), DataType.Int64);
+			Play25FeedBreak = Create(StringTable.StringTable.Get(6356), StringTable.StringTable.Get(6390), DataType.Int64);
+			Play50FeedBreak = Create(StringTable.StringTable.Get(6420), StringTable.StringTable.Get(6454), DataType.Int64);
+			Play75FeedBreak = Create(StringTable.StringTable.Get(6484), StringTable.StringTable.Get(6518), DataType.Int64);
+			Play100FeedBreak = Create(StringTable.StringTable.Get(6548), StringTable.StringTable.Get(6584), DataType.Int64);
 			// AveragePlayTimePerPlay is Float, but PlayDurationSum is Number. Dividing
 			// PlayDurationSum by TotalPlay gives a comparable figure: 900 divided by 300 plays is
 			// 3.
-			AveragePlayTimePerPlay = Create(A.B(6614), A.B(6662), DataType.Float, 7);
-			WifiPlay = Create(A.B(6692), A.B(6712), DataType.Number);
-			PlayDurationSum = Create(A.B(6740), A.B(6774), DataType.Number);
-			AdvancedCreativePhoneClick = Create(A.B(6806), A.B(6862), DataType.Number);
-			AdvancedCreativeCounselClick = Create(A.B(6896), A.B(6956), DataType.Number);
-			AdvancedCreativeFormClick = Create(A.B(6990), A.B(7044), DataType.Number);
-			AdvancedCreativeCouponAddition = Create(A.B(7078), A.B(7142), DataType.Number);
-			HomeVisited = Create(A.B(7172), A.B(7198), DataType.Number);
-			IesChallengeClick = Create(A.B(7222), A.B(7260), DataType.Number);
-			IesMusicClick = Create(A.B(7286), A.B(7316), DataType.Number);
-			LocationClick = Create(A.B(7340), A.B(7370), DataType.Number);
-			Shopping = Create(A.B(7396), A.B(7416), DataType.Number);
+			AveragePlayTimePerPlay = Create(StringTable.StringTable.Get(6614), StringTable.StringTable.Get(6662), DataType.Float, 7);
+			WifiPlay = Create(StringTable.StringTable.Get(6692), StringTable.StringTable.Get(6712), DataType.Int64);
+			PlayDurationSum = Create(StringTable.StringTable.Get(6740), StringTable.StringTable.Get(6774), DataType.Int64);
+			AdvancedCreativePhoneClick = Create(StringTable.StringTable.Get(6806), StringTable.StringTable.Get(6862), DataType.Int64);
+			AdvancedCreativeCounselClick = Create(StringTable.StringTable.Get(6896), StringTable.StringTable.Get(6956), DataType.Int64);
+			AdvancedCreativeFormClick = Create(StringTable.StringTable.Get(6990), StringTable.StringTable.Get(7044), DataType.Int64);
+			AdvancedCreativeCouponAddition = Create(StringTable.StringTable.Get(7078), StringTable.StringTable.Get(7142), DataType.Int64);
+			HomeVisited = Create(StringTable.StringTable.Get(7172), StringTable.StringTable.Get(7198), DataType.Int64);
+			IesChallengeClick = Create(StringTable.StringTable.Get(7222), StringTable.StringTable.Get(7260), DataType.Int64);
+			IesMusicClick = Create(StringTable.StringTable.Get(7286), StringTable.StringTable.Get(7316), DataType.Int64);
+			LocationClick = Create(StringTable.StringTable.Get(7340), StringTable.StringTable.Get(7370), DataType.Int64);
+			Shopping = Create(StringTable.StringTable.Get(7396), StringTable.StringTable.Get(7416), DataType.Int64);
 			// From here on, the Cost and Ratio columns are created as Float right after the counts
 			// they relate to, or in small groups. Keep this pairing in mind when adding a metric
 			// so that its type and the final argument of 7 match its neighbours.
-			ConvCost = Create(A.B(7444), A.B(7464), DataType.Float, 7);
-			ConvRatio = Create(A.B(7476), A.B(7498), DataType.Float, 7);
-			ActiveCost = Create(A.B(7508), A.B(7532), DataType.Float, 7);
-			RegisterCost = Create(A.B(7562), A.B(7590), DataType.Float, 7);
-			RegisterRatio = Create(A.B(7602), A.B(7632), DataType.Float, 7);
-			ShoppingCost = Create(A.B(7642), A.B(7670), DataType.Float, 7);
-			ShoppingRatio = Create(A.B(7682), A.B(7712), DataType.Float, 7);
-			DeepConvRatio = Create(A.B(7722), A.B(7752), DataType.Float, 7);
-			DeepConvCost = Create(A.B(7766), A.B(7794), DataType.Float, 7);
-			DownloadStartRatio = Create(A.B(7810), A.B(7850), DataType.Float, 7);
-			DownloadStartCost = Create(A.B(7868), A.B(7906), DataType.Float, 7);
-			DownloadRatio = Create(A.B(7926), A.B(7956), DataType.Float, 7);
-			DownloadCost = Create(A.B(7974), A.B(8002), DataType.Float, 7);
-			InstallCost = Create(A.B(8022), A.B(8048), DataType.Float, 7);
-			InstallRatio = Create(A.B(8068), A.B(8096), DataType.Float, 7);
-			ActiveRatio = Create(A.B(8114), A.B(8140), DataType.Float, 7);
-			AttributionConvert = Create(A.B(8150), A.B(8190), DataType.Number);
-			AttributionDeepConvert = Create(A.B(8236), A.B(8284), DataType.Number);
-			AttributionConvertCost = Create(A.B(8334), A.B(8382), DataType.Float, 7);
-			AttributionDeepConvertCost = Create(A.B(8428), A.B(8484), DataType.Float, 7);
-			AttributionNextDayOpenCost = Create(A.B(8534), A.B(8590), DataType.Float, 7);
-			AttributionNextDayOpenRatio = Create(A.B(8620), A.B(8678), DataType.Float, 7);
-			AttributionWechatLogin30dCount = Create(A.B(8706), A.B(8770), DataType.Number);
-			WechatLoginCount = Create(A.B(8816), A.B(8852), DataType.Number);
+			ConvCost = Create(StringTable.StringTable.Get(7444), StringTable.StringTable.Get(7464), DataType.Float, 7);
+			ConvRatio = Create(StringTable.StringTable.Get(7476), StringTable.StringTable.Get(7498), DataType.Float, 7);
+			ActiveCost = Create(StringTable.StringTable.Get(7508), StringTable.StringTable.Get(7532), DataType.Float, 7);
+			RegisterCost = Create(StringTable.StringTable.Get(7562), StringTable.StringTable.Get(7590), DataType.Float, 7);
+			RegisterRatio = Create(StringTable.StringTable.Get(7602), StringTable.StringTable.Get(7632), DataType.Float, 7);
+			ShoppingCost = Create(StringTable.StringTable.Get(7642), StringTable.StringTable.Get(7670), DataType.Float, 7);
+			ShoppingRatio = Create(StringTable.StringTable.Get(7682), StringTable.StringTable.Get(7712), DataType.Float, 7);
+			DeepConvRatio = Create(StringTable.StringTable.Get(7722), StringTable.StringTable.Get(7752), DataType.Float, 7);
+			DeepConvCost = Create(StringTable.StringTable.Get(7766), StringTable.StringTable.Get(7794), DataType.Float, 7);
+			DownloadStartRatio = Create(StringTable.StringTable.Get(7810), StringTable.StringTable.Get(7850), DataType.Float, 7);
+			DownloadStartCost = Create(StringTable.StringTable.Get(7868), StringTable.StringTable.Get(7906), DataType.Float, 7);
+			DownloadRatio = Create(StringTable.StringTable.Get(7926), StringTable.StringTable.Get(7956), DataType.Float, 7);
+			DownloadCost = Create(StringTable.StringTable.Get(7974), StringTable.StringTable.Get(8002), DataType.Float, 7);
+			InstallCost = Create(StringTable.StringTable.Get(8022), StringTable.StringTable.Get(8048), DataType.Float, 7);
+			InstallRatio = Create(StringTable.StringTable.Get(8068), StringTable.StringTable.Get(8096), DataType.Float, 7);
+			ActiveRatio = Create(StringTable.StringTable.Get(8114), StringTable.StringTable.Get(8140), DataType.Float, 7);
+			AttributionConvert = Create(StringTable.StringTable.Get(8150), StringTable.StringTable.Get(8190), DataType.Int64);
+			AttributionDeepConvert = Create(StringTable.StringTable.Get(8236), StringTable.StringTable.Get(8284), DataType.Int64);
+			AttributionConvertCost = Create(StringTable.StringTable.Get(8334), StringTable.StringTable.Get(8382), DataType.Float, 7);
+			AttributionDeepConvertCost = Create(StringTable.StringTable.Get(8428), StringTable.StringTable.Get(8484), DataType.Float, 7);
+			AttributionNextDayOpenCost = Create(StringTable.StringTable.Get(8534), StringTable.StringTable.Get(8590), DataType.Float, 7);
+			AttributionNextDayOpenRatio = Create(StringTable.StringTable.Get(8620), StringTable.StringTable.Get(8678), DataType.Float, 7);
+			AttributionWechatLogin30dCount = Create(StringTable.StringTable.Get(8706), StringTable.StringTable.Get(8770), DataType.Int64);
+			WechatLoginCount = Create(StringTable.StringTable.Get(8816), StringTable.StringTable.Get(8852), DataType.Int64);
 			// LubanLivePayOrderStatCost, LubanLiveGiftAmount, LubanOrderRoi and
 			// LubanOrderStatAmount are money or ratio values and are therefore Float. The other
 			// Luban columns are whole counts.
-			LubanLivePayOrderStatCost = Create(A.B(8886), A.B(8940), DataType.Float, 7);
-			LubanLivePayOrderCount = Create(A.B(8976), A.B(9024), DataType.Number);
-			LubanLiveClickProductCnt = Create(A.B(9058), A.B(9110), DataType.Number);
-			LubanLiveSlidecartClickCnt = Create(A.B(9148), A.B(9204), DataType.Number);
-			LubanLiveGiftAmount = Create(A.B(9244), A.B(9286), DataType.Float, 7);
-			LubanLiveGiftCnt = Create(A.B(9324), A.B(9360), DataType.Number);
-			LubanLiveShareCnt = Create(A.B(9396), A.B(9434), DataType.Number);
-			LubanLiveCommentCnt = Create(A.B(9468), A.B(9510), DataType.Number);
-			LiveFansClubJoinCnt = Create(A.B(9544), A.B(9586), DataType.Number);
-			LubanLiveFollowCnt = Create(A.B(9624), A.B(9664), DataType.Number);
-			LiveWatchOneMinuteCount = Create(A.B(9698), A.B(9748), DataType.Number);
-			LubanLiveEnterCnt = Create(A.B(9792), A.B(9830), DataType.Number);
+			LubanLivePayOrderStatCost = Create(StringTable.StringTable.Get(8886), StringTable.StringTable.Get(8940), DataType.Float, 7);
+			LubanLivePayOrderCount = Create(StringTable.StringTable.Get(8976), StringTable.StringTable.Get(9024), DataType.Int64);
+			LubanLiveClickProductCnt = Create(StringTable.StringTable.Get(9058), StringTable.StringTable.Get(9110), DataType.Int64);
+			LubanLiveSlidecartClickCnt = Create(StringTable.StringTable.Get(9148), StringTable.StringTable.Get(9204), DataType.Int64);
+			LubanLiveGiftAmount = Create(StringTable.StringTable.Get(9244), StringTable.StringTable.Get(9286), DataType.Float, 7);
+			LubanLiveGiftCnt = Create(StringTable.StringTable.Get(9324), StringTable.StringTable.Get(9360), DataType.Int64);
+			LubanLiveShareCnt = Create(StringTable.StringTable.Get(9396), StringTable.StringTable.Get(9434), DataType.Int64);
+			LubanLiveCommentCnt = Create(StringTable.StringTable.Get(9468), StringTable.StringTable.Get(9510), DataType.Int64);
+			LiveFansClubJoinCnt = Create(StringTable.StringTable.Get(9544), StringTable.StringTable.Get(9586), DataType.Int64);
+			LubanLiveFollowCnt = Create(StringTable.StringTable.Get(9624), StringTable.StringTable.Get(9664), DataType.Int64);
+			LiveWatchOneMinuteCount = Create(StringTable.StringTable.Get(9698), StringTable.StringTable.Get(9748), DataType.Int64);
+			LubanLiveEnterCnt = Create(StringTable.StringTable.Get(9792), StringTable.StringTable.Get(9830), DataType.Int64);
 			// An ROI column is a ratio of amount to cost. For example, an LubanOrderStatAmount of
 			// 300 against a cost of 100 gives 3.
-			LubanOrderRoi = Create(A.B(9864), A.B(9894), DataType.Float, 7);
-			LubanOrderStatAmount = Create(A.B(9926), A.B(9970), DataType.Float, 7);
-			LubanOrderCnt = Create(A.B(10004), A.B(10034), DataType.Number);
-			PoiAddressClick = Create(A.B(10066), A.B(10100), DataType.Number);
-			PoiCollect = Create(A.B(10134), A.B(10158), DataType.Number);
-			RedirectToShop = Create(A.B(10188), A.B(10220), DataType.Number);
-			AttributionGamePay7dCount = Create(A.B(10250), A.B(10304), DataType.Number);
-			AttributionGamePay7dCost = Create(A.B(10350), A.B(10402), DataType.Float, 7);
-			AttributionActivePay7dPerCount = Create(A.B(10448), A.B(10512), DataType.Number);
-			GameAddictionCost = Create(A.B(10562), A.B(10600), DataType.Float, 7);
+			LubanOrderRoi = Create(StringTable.StringTable.Get(9864), StringTable.StringTable.Get(9894), DataType.Float, 7);
+			LubanOrderStatAmount = Create(StringTable.StringTable.Get(9926), StringTable.StringTable.Get(9970), DataType.Float, 7);
+			LubanOrderCnt = Create(StringTable.StringTable.Get(10004), StringTable.StringTable.Get(10034), DataType.Int64);
+			PoiAddressClick = Create(StringTable.StringTable.Get(10066), StringTable.StringTable.Get(10100), DataType.Int64);
+			PoiCollect = Create(StringTable.StringTable.Get(10134), StringTable.StringTable.Get(10158), DataType.Int64);
+			RedirectToShop = Create(StringTable.StringTable.Get(10188), StringTable.StringTable.Get(10220), DataType.Int64);
+			AttributionGamePay7dCount = Create(StringTable.StringTable.Get(10250), StringTable.StringTable.Get(10304), DataType.Int64);
+			AttributionGamePay7dCost = Create(StringTable.StringTable.Get(10350), StringTable.StringTable.Get(10402), DataType.Float, 7);
+			AttributionActivePay7dPerCount = Create(StringTable.StringTable.Get(10448), StringTable.StringTable.Get(10512), DataType.Int64);
+			GameAddictionCost = Create(StringTable.StringTable.Get(10562), StringTable.StringTable.Get(10600), DataType.Float, 7);
 			// The property is named GameAddictionRation, and that name is what callers reference.
 			// Renaming it changes the public member.
-			GameAddictionRation = Create(A.B(10634), A.B(10676), DataType.Float, 7);
-			ActivePayCost = Create(A.B(10708), A.B(10738), DataType.Float, 7);
-			ActivePayRatio = Create(A.B(10772), A.B(10804), DataType.Float, 7);
-			LoanCompletionCost = Create(A.B(10836), A.B(10876), DataType.Float, 7);
-			LoanCompletionRatio = Create(A.B(10906), A.B(10948), DataType.Float, 7);
-			PreLoanCreditCost = Create(A.B(10976), A.B(11014), DataType.Float, 7);
-			LoanCreditCost = Create(A.B(11046), A.B(11078), DataType.Float, 7);
-			LoanCreditRatio = Create(A.B(11108), A.B(11142), DataType.Float, 7);
-			GamePayCost = Create(A.B(11170), A.B(11196), DataType.Float, 7);
-			GamePayCount = Create(A.B(11226), A.B(11254), DataType.Number);
-			WechatLoginCost = Create(A.B(11284), A.B(11318), DataType.Float, 7);
-			AttributionWechatLogin30dCost = Create(A.B(11354), A.B(11416), DataType.Float, 7);
-			WechatFirstPayCount = Create(A.B(11464), A.B(11506), DataType.Number);
-			AttributionWechatFirstPay30dCount = Create(A.B(11544), A.B(11614), DataType.Number);
-			WechatFirstPayCost = Create(A.B(11664), A.B(11704), DataType.Float, 7);
-			AttributionWechatFirstPay30dCost = Create(A.B(11744), A.B(11812), DataType.Float, 7);
-			WechatFirstPayRatio = Create(A.B(11864), A.B(11906), DataType.Float, 7);
-			AttributionWechatFirstPay30dRatio = Create(A.B(11944), A.B(12014), DataType.Float, 7);
+			GameAddictionRation = Create(StringTable.StringTable.Get(10634), StringTable.StringTable.Get(10676), DataType.Float, 7);
+			ActivePayCost = Create(StringTable.StringTable.Get(10708), StringTable.StringTable.Get(10738), DataType.Float, 7);
+			ActivePayRatio = Create(StringTable.StringTable.Get(10772), StringTable.StringTable.Get(10804), DataType.Float, 7);
+			LoanCompletionCost = Create(StringTable.StringTable.Get(10836), StringTable.StringTable.Get(10876), DataType.Float, 7);
+			LoanCompletionRatio = Create(StringTable.StringTable.Get(10906), StringTable.StringTable.Get(10948), DataType.Float, 7);
+			PreLoanCreditCost = Create(StringTable.StringTable.Get(10976), StringTable.StringTable.Get(11014), DataType.Float, 7);
+			LoanCreditCost = Create(StringTable.StringTable.Get(11046), StringTable.StringTable.Get(11078), DataType.Float, 7);
+			LoanCreditRatio = Create(StringTable.StringTable.Get(11108), StringTable.StringTable.Get(11142), DataType.Float, 7);
+			GamePayCost = Create(StringTable.StringTable.Get(11170), StringTable.StringTable.Get(11196), DataType.Float, 7);
+			GamePayCount = Create(StringTable.StringTable.Get(11226), StringTable.StringTable.Get(11254), DataType.Int64);
+			WechatLoginCost = Create(StringTable.StringTable.Get(11284), StringTable.StringTable.Get(11318), DataType.Float, 7);
+			AttributionWechatLogin30dCost = Create(StringTable.StringTable.Get(11354), StringTable.StringTable.Get(11416), DataType.Float, 7);
+			WechatFirstPayCount = Create(StringTable.StringTable.Get(11464), StringTable.StringTable.Get(11506), DataType.Int64);
+			AttributionWechatFirstPay30dCount = Create(StringTable.StringTable.Get(11544), StringTable.StringTable.Get(11614), DataType.Int64);
+			WechatFirstPayCost = Create(StringTable.StringTable.Get(11664), StringTable.StringTable.Get(11704), DataType.Float, 7);
+			AttributionWechatFirstPay30dCost = Create(StringTable.StringTable.Get(11744), StringTable.StringTable.Get(11812), DataType.Float, 7);
+			WechatFirstPayRatio = Create(StringTable.StringTable.Get(11864), StringTable.StringTable.Get(11906), DataType.Float, 7);
+			AttributionWechatFirstPay30dRatio = Create(StringTable.StringTable.Get(11944), StringTable.StringTable.Get(12014), DataType.Float, 7);
 			// WechatPayAmount and AttributionWechatPay30dAmount are Float because they hold money
 			// amounts. AttributionWechatPay30dRoi divides the 30-day amount by cost: 500 over 250
 			// gives 2.
-			WechatPayAmount = Create(A.B(12064), A.B(12098), DataType.Float, 7);
-			AttributionWechatPay30dAmount = Create(A.B(12138), A.B(12200), DataType.Float, 7);
-			AttributionWechatPay30dRoi = Create(A.B(12252), A.B(12308), DataType.Float, 7);
-			PhoneEffective = Create(A.B(12350), A.B(12382), DataType.Number);
-			ValidPlayCost = Create(A.B(12422), A.B(12452), DataType.Float, 7);
-			ValidPlayRatio = Create(A.B(12478), A.B(12510), DataType.Float, 7);
-			WifiPlayRatio = Create(A.B(12534), A.B(12564), DataType.Float, 7);
-			PlayOverRatio = Create(A.B(12594), A.B(12624), DataType.Float, 7);
-			AdvancedCreativeFormSubmit = Create(A.B(12644), A.B(12700), DataType.Number);
-			CardShow = Create(A.B(12730), A.B(12750), DataType.Number);
-			MessageAction = Create(A.B(12774), A.B(12804), DataType.Number);
-			ClickLandingPage = Create(A.B(12824), A.B(12860), DataType.Number);
-			ClickShopwindow = Create(A.B(12886), A.B(12920), DataType.Number);
-			ClickWebsite = Create(A.B(12952), A.B(12980), DataType.Number);
-			ClickDownload = Create(A.B(13030), A.B(13060), DataType.Number);
-			ClickCallDy = Create(A.B(13092), A.B(13118), DataType.Number);
-			LiveComponentClickCount = Create(A.B(13152), A.B(13202), DataType.Number);
-			LiveComponentClickCost = Create(A.B(13240), A.B(13288), DataType.Float, 7);
-			LiveComponentClickRate = Create(A.B(13328), A.B(13376), DataType.Float, 7);
-			ApprovalCount = Create(A.B(13414), A.B(13444), DataType.Number);
-			FirstRentalOrderCount = Create(A.B(13462), A.B(13508), DataType.Number);
+			WechatPayAmount = Create(StringTable.StringTable.Get(12064), StringTable.StringTable.Get(12098), DataType.Float, 7);
+			AttributionWechatPay30dAmount = Create(StringTable.StringTable.Get(12138), StringTable.StringTable.Get(12200), DataType.Float, 7);
+			AttributionWechatPay30dRoi = Create(StringTable.StringTable.Get(12252), StringTable.StringTable.Get(12308), DataType.Float, 7);
+			PhoneEffective = Create(StringTable.StringTable.Get(12350), StringTable.StringTable.Get(12382), DataType.Int64);
+			ValidPlayCost = Create(StringTable.StringTable.Get(12422), StringTable.StringTable.Get(12452), DataType.Float, 7);
+			ValidPlayRatio = Create(StringTable.StringTable.Get(12478), StringTable.StringTable.Get(12510), DataType.Float, 7);
+			WifiPlayRatio = Create(StringTable.StringTable.Get(12534), StringTable.StringTable.Get(12564), DataType.Float, 7);
+			PlayOverRatio = Create(StringTable.StringTable.Get(12594), StringTable.StringTable.Get(12624), DataType.Float, 7);
+			AdvancedCreativeFormSubmit = Create(StringTable.StringTable.Get(12644), StringTable.StringTable.Get(12700), DataType.Int64);
+			CardShow = Create(StringTable.StringTable.Get(12730), StringTable.StringTable.Get(12750), DataType.Int64);
+			MessageAction = Create(StringTable.StringTable.Get(12774), StringTable.StringTable.Get(12804), DataType.Int64);
+			ClickLandingPage = Create(StringTable.StringTable.Get(12824), StringTable.StringTable.Get(12860), DataType.Int64);
+			ClickShopwindow = Create(StringTable.StringTable.Get(12886), StringTable.StringTable.Get(12920), DataType.Int64);
+			ClickWebsite = Create(StringTable.StringTable.Get(12952), StringTable.StringTable.Get(12980), DataType.Int64);
+			ClickDownload = Create(StringTable.StringTable.Get(13030), StringTable.StringTable.Get(13060), DataType.Int64);
+			ClickCallDy = Create(StringTable.StringTable.Get(13092), StringTable.StringTable.Get(13118), DataType.Int64);
+			LiveComponentClickCount = Create(StringTable.StringTable.Get(13152), StringTable.StringTable.Get(13202), DataType.Int64);
+			LiveComponentClickCost = Create(StringTable.StringTable.Get(13240), StringTable.StringTable.Get(13288), DataType.Float, 7);
+			LiveComponentClickRate = Create(StringTable.StringTable.Get(13328), StringTable.StringTable.Get(13376), DataType.Float, 7);
+			ApprovalCount = Create(StringTable.StringTable.Get(13414), StringTable.StringTable.Get(13444), DataType.Int64);
+			FirstRentalOrderCount = Create(StringTable.StringTable.Get(13462), StringTable.StringTable.Get(13508), DataType.Int64);
 			// FirstOrderCount is created before CommuteFirstPayCount, even though the properties
 			// are declared in the reverse order. Any logic that relies on creation order follows
 			// these Create calls, not the property declarations.
-			FirstOrderCount = Create(A.B(13526), A.B(13560), DataType.Number);
-			CommuteFirstPayCount = Create(A.B(13578), A.B(13622), DataType.Number);
-			SubmitCertificationCount = Create(A.B(13640), A.B(13692), DataType.Number);
+			FirstOrderCount = Create(StringTable.StringTable.Get(13526), StringTable.StringTable.Get(13560), DataType.Int64);
+			CommuteFirstPayCount = Create(StringTable.StringTable.Get(13578), StringTable.StringTable.Get(13622), DataType.Int64);
+			SubmitCertificationCount = Create(StringTable.StringTable.Get(13640), StringTable.StringTable.Get(13692), DataType.Int64);
 		}
     }
 }

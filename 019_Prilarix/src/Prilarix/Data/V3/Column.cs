@@ -32,10 +32,10 @@ namespace Prilarix.Data.V3
         }
 
         /// <summary>表</summary>
-        public Table Table { get; }
+        public Table Table { get; internal set; }
 
         /// <summary>列名</summary>
-        public string Name { get; }
+        public string Name { get; private set; }
 
         /// <summary>简要说明</summary>
         public string Title { get; set; }
@@ -43,7 +43,7 @@ namespace Prilarix.Data.V3
         /// <summary>类型</summary>
         public DataType Type { get; }
 
-        public bool NotNull { get; }
+        public bool NotNull { get; private set; }
 
         /// <summary>长度，-1 为不指定</summary>
         public int Size { get; }
@@ -145,6 +145,125 @@ namespace Prilarix.Data.V3
         public static Parameter operator <(Column column, Value value) => new Parameter(column, Operator.Lesser, new[] { value });
         public static Parameter operator >=(Column column, Value value) => new Parameter(column, Operator.GreaterEqual, new[] { value });
         public static Parameter operator <=(Column column, Value value) => new Parameter(column, Operator.LesserEqual, new[] { value });
+        #endregion
+
+        #region Columns declared in a field or constructor of a table class
+        // The platform table classes also write a column as "new Column(...)" (in a field
+        // initializer, where their table is not yet at hand, or with the table as first argument),
+        // in the forms below: a name with its type as a .NET type, DbType, SqlDbType, TypeCode or
+        // a platform column type, and a title. A column made without its table is created in the
+        // table under its name, title and type when the table is built (Table(), AddColumn).
+
+        public Column() : this(null, string.Empty, string.Empty, DataType.None, false, -1, -1) { }
+
+        public Column(string name) : this(null, name, string.Empty, DataType.None, false, -1, -1) { }
+
+        public Column(string name, DataType type, int size = -1) : this(null, name, string.Empty, type, false, size, -1) { }
+
+        public Column(string name, Type type) : this(null, name, string.Empty, ToDataType(type), false, -1, -1) { }
+
+        public Column(string name, Type type, int size, bool isNullable = true) : this(null, name, string.Empty, ToDataType(type), !isNullable, size > 0 ? size : -1, -1) { }
+
+        public Column(string name, TypeCode type) : this(null, name, string.Empty, ToDataType(type), false, -1, -1) { }
+
+        /// <summary> define: the column's SQL attributes as written (e.g. "PRIMARY KEY CLUSTERED", an index). </summary>
+        public Column(string name, System.Data.DbType type, string define = null, object defaultValue = null) : this(null, name, define ?? string.Empty, ToDataType(type), false, -1, -1) { }
+
+        public Column(string name, System.Data.DbType type, bool isNullable, object defaultValue) : this(null, name, string.Empty, ToDataType(type), !isNullable, -1, -1) { }
+
+        public Column(string name, System.Data.DbType type, int size, bool isNullable, object defaultValue) : this(null, name, string.Empty, ToDataType(type), !isNullable, size, -1) { }
+
+        public Column(string name, System.Data.SqlDbType type, ColumnAttr attributes) : this(null, name, string.Empty, ToDataType(type), false, -1, -1) { }
+
+        public Column(string name, string title, string literal, string multiValueSeparate = null) : this(null, name, title, DataType.None, false, -1, -1) { }
+
+        public Column(Type type, string name, string title, bool readOnly = false, int primaryIndex = -1) : this(null, name, title, ToDataType(type), primaryIndex >= 0, -1, -1) { }
+
+        /// <summary> A column of the given table (asName is the name it is selected under). </summary>
+        public Column(Table table, string name, string title, string asName, Type type, int size, bool notNull)
+            : this(null, name, title, ToDataType(type), notNull, -1, -1)
+        {
+            table?.AddColumn(this);
+        }
+
+        /// <summary> A column of the table class tableType, named name. </summary>
+        public static Column Define(Type tableType, string name) => new Column(name);
+
+        /// <summary>列名 (the name a column written with a .NET type is stored under)</summary>
+        public string ColumnName { get => Name; set => Name = value; }
+
+        public string Caption { get => Title; set => Title = value; }
+
+        public string Comment { get => Title; set => Title = value; }
+
+        public bool AllowDBNull { get => !NotNull; set => NotNull = !value; }
+
+        public bool IsPrimaryKey { get; set; }
+
+        public SqlColumn Round() => ToRound();
+
+        internal static DataType ToDataType(Type type) => type == null ? DataType.None : ToDataType(System.Type.GetTypeCode(Nullable.GetUnderlyingType(type) ?? type));
+
+        internal static DataType ToDataType(TypeCode type)
+        {
+            switch (type)
+            {
+                case TypeCode.Boolean: return DataType.Boolean;
+                case TypeCode.Byte: case TypeCode.SByte: return DataType.Byte;
+                case TypeCode.Int16: case TypeCode.UInt16: return DataType.Int16;
+                case TypeCode.Int32: case TypeCode.UInt32: return DataType.Int32;
+                case TypeCode.Int64: case TypeCode.UInt64: return DataType.Int64;
+                case TypeCode.Single: return DataType.Float;
+                case TypeCode.Double: return DataType.Double;
+                case TypeCode.Decimal: return DataType.Decimal;
+                case TypeCode.DateTime: return DataType.Datetime;
+                case TypeCode.Char: return DataType.Char;
+                case TypeCode.String: return DataType.String;
+                default: return DataType.None;
+            }
+        }
+
+        internal static DataType ToDataType(System.Data.DbType type)
+        {
+            switch (type)
+            {
+                case System.Data.DbType.Boolean: return DataType.Boolean;
+                case System.Data.DbType.Byte: case System.Data.DbType.SByte: return DataType.Byte;
+                case System.Data.DbType.Int16: case System.Data.DbType.UInt16: return DataType.Int16;
+                case System.Data.DbType.Int32: case System.Data.DbType.UInt32: return DataType.Int32;
+                case System.Data.DbType.Int64: case System.Data.DbType.UInt64: return DataType.Int64;
+                case System.Data.DbType.Single: return DataType.Float;
+                case System.Data.DbType.Double: return DataType.Double;
+                case System.Data.DbType.Decimal: case System.Data.DbType.Currency: case System.Data.DbType.VarNumeric: return DataType.Decimal;
+                case System.Data.DbType.Date: return DataType.Date;
+                case System.Data.DbType.DateTime: case System.Data.DbType.DateTime2: case System.Data.DbType.DateTimeOffset: case System.Data.DbType.Time: return DataType.Datetime;
+                case System.Data.DbType.Binary: return DataType.Blob;
+                case System.Data.DbType.String: case System.Data.DbType.AnsiString: case System.Data.DbType.StringFixedLength: case System.Data.DbType.AnsiStringFixedLength: case System.Data.DbType.Guid: return DataType.String;
+                case System.Data.DbType.Xml: return DataType.Text;
+                default: return DataType.None;
+            }
+        }
+
+        internal static DataType ToDataType(System.Data.SqlDbType type)
+        {
+            switch (type)
+            {
+                case System.Data.SqlDbType.Bit: return DataType.Boolean;
+                case System.Data.SqlDbType.TinyInt: return DataType.Byte;
+                case System.Data.SqlDbType.SmallInt: return DataType.Int16;
+                case System.Data.SqlDbType.Int: return DataType.Int32;
+                case System.Data.SqlDbType.BigInt: return DataType.Int64;
+                case System.Data.SqlDbType.Real: return DataType.Float;
+                case System.Data.SqlDbType.Float: return DataType.Double;
+                case System.Data.SqlDbType.Decimal: case System.Data.SqlDbType.Money: case System.Data.SqlDbType.SmallMoney: return DataType.Decimal;
+                case System.Data.SqlDbType.Date: return DataType.Date;
+                case System.Data.SqlDbType.DateTime: case System.Data.SqlDbType.DateTime2: case System.Data.SqlDbType.SmallDateTime: case System.Data.SqlDbType.DateTimeOffset: case System.Data.SqlDbType.Time: return DataType.Datetime;
+                case System.Data.SqlDbType.Char: case System.Data.SqlDbType.NChar: return DataType.Char;
+                case System.Data.SqlDbType.Text: case System.Data.SqlDbType.NText: case System.Data.SqlDbType.Xml: return DataType.Text;
+                case System.Data.SqlDbType.Binary: case System.Data.SqlDbType.VarBinary: case System.Data.SqlDbType.Image: return DataType.Blob;
+                default: return DataType.String;
+            }
+        }
         #endregion
 
         public override bool Equals(object obj) => ReferenceEquals(this, obj);

@@ -112,6 +112,7 @@ namespace Prilarix.Data.V3
             SetKeys(new DBKey[] { });
             SetIndexes(new TableIndex[] { });
             SetRelations(new List<TableRelation> { });
+            CreateUnassignedColumns(name == null);
         }
         /// <summary>
         /// The table is not deferred and starts with no indexes and no relations. The given keys
@@ -126,7 +127,7 @@ namespace Prilarix.Data.V3
             SetKeys(dbKeys);
             SetIndexes(new TableIndex[] { });
             SetRelations(new List<TableRelation> { });
-            if (name == null) CreateUnassignedColumns();
+            CreateUnassignedColumns(name == null);
         }
 
         /// <summary>
@@ -142,22 +143,54 @@ namespace Prilarix.Data.V3
         /// '_', first letter upper-case; an auto-property's own name). A base table that creates
         /// its columns in its constructor keeps doing so.
         /// </summary>
-        private void CreateUnassignedColumns()
+        private void CreateUnassignedColumns(bool unnamed)
         {
-            SetBaseName(GetType().Name);
-            SetRawTableName(GetType().Name);
+            if (unnamed)
+            {
+                SetBaseName(GetType().Name);
+                SetRawTableName(GetType().Name);
+            }
             var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
             for (var type = GetType(); type != typeof(Table); type = type.BaseType)
             {
-                if (Array.Exists(type.GetConstructors(flags), c => c.GetParameters().Length > 0)) continue;
+                var hasConstructor = Array.Exists(type.GetConstructors(flags), c => c.GetParameters().Length > 0);
                 foreach (var field in type.GetFields(flags))
                 {
-                    if (field.FieldType != typeof(Column) || field.GetValue(this) != null) continue;
+                    if (field.FieldType != typeof(Column)) continue;
+                    var column = (Column)field.GetValue(this);
+                    if (column is null && (!unnamed || hasConstructor)) continue;
+                    if (!(column is null) && !(column.Table is null)) continue;
                     var name = field.Name.StartsWith("<") ? field.Name.Substring(1, field.Name.IndexOf('>') - 1) : field.Name.TrimStart('_');
-                    field.SetValue(this, Create(char.ToUpperInvariant(name[0]) + name.Substring(1), string.Empty, DataType.None));
+                    name = char.ToUpperInvariant(name[0]) + name.Substring(1);
+                    if (column is null) { field.SetValue(this, Create(name, string.Empty, DataType.None)); continue; }
+                    // A column written in a field initializer ("new Column(...)", Column.Define):
+                    // it joins the table under its own name, or its property's name when it has none.
+                    if (string.IsNullOrEmpty(column.Name)) column.ColumnName = name;
+                    AddColumn(column);
                 }
             }
         }
+
+        /// <summary>
+        /// Adds a column made outside <see cref="Create(string, string, DataType, DBKey[])"/> (a
+        /// "new Column(...)" of the table class) to this table. A name already present keeps its
+        /// first column.
+        /// </summary>
+        protected internal Column AddColumn(Column column)
+        {
+            lock (mColumns)
+            {
+                if (column.Table is null) column.Table = this;
+                var key = column.Name.ToLower();
+                if (!mColumns.ContainsKey(key)) mColumns[key] = column;
+                return column;
+            }
+        }
+
+        /// <summary>
+        /// Appends a column of no declared type; allowNull false marks it NOT NULL.
+        /// </summary>
+        protected Column AppendItem(string columnName, bool allowNull = true) => Create(columnName, string.Empty, DataType.None, !allowNull);
 
         internal bool IsDeferred() => mDeferred;
         internal void SetDeferred(bool value) => mDeferred = value;
