@@ -14,7 +14,8 @@ using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor.Baidu
 {
-    public class Download : BasicApiBaidu, IDownload
+    using ReportService = QuaveNor.Baidu.Api.ReportService;
+    public partial class Download : BasicApiBaidu, IDownload
     {
         static readonly BulkJobService bulkJobApi = new BulkJobService();
         static readonly TongJiService tongJiApi = new TongJiService();
