@@ -15,7 +15,7 @@ namespace QuaveNor.Ellanix.LogManagement
                 {
                     // Created on first access and then reused; DeclaringType here is
                     // CMyLogBankDelete, so entries are named after this class.
-                    _ilog = MyLogBase.GetILog(MethodBase.GetCurrentMethod().DeclaringType, "");
+                    _ilog = MyLogBase.GetILog(MethodBase.GetCurrentMethod().DeclaringType.FullName, "");
                 }
                 return _ilog;
             }

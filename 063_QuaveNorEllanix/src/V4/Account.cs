@@ -30,7 +30,7 @@ namespace QuaveNor.Ellanix.V4
         public static List<AccItem> GetAccList()
         {
             // Paging.GetAll fetches pages of 100 accounts each and joins them into one list.
-            var ret = Paging.GetAll<GetAccountData>((page, pageSize) => Get(new GetAccountModel { Page = page, PageSize = pageSize }), 100);
+            var ret = Paging.PageCollector.FetchAllPages<GetAccountData>((page, pageSize) => Get(new GetAccountModel { Page = page, PageSize = pageSize }), 100);
             // A failed request and an empty account list both give an empty list, so callers
             // cannot tell them apart. On failure no tokens are stored.
             if (ret.Status != EResultStatus.Succeed || ret.Data == null)
@@ -57,7 +57,7 @@ namespace QuaveNor.Ellanix.V4
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Result<List<GetAccountData>> GetAccListResult()
         {
-            var ret = Paging.GetAll<GetAccountData>((page, pageSize) => Get(new GetAccountModel { Page = page, PageSize = pageSize }), 100);
+            var ret = Paging.PageCollector.FetchAllPages<GetAccountData>((page, pageSize) => Get(new GetAccountModel { Page = page, PageSize = pageSize }), 100);
             if (ret.Status != EResultStatus.Succeed || ret.Data == null)
             {
                 // A failure is passed back untouched and stores no tokens. Unlike GetAccList, this

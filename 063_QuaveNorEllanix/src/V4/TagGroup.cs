@@ -28,7 +28,7 @@ namespace QuaveNor.Ellanix.V4
         {
             // Each callback call requests one page of groups filtered by the given types in Simple
             // mode. PageHelper.Get merges the pages.
-            return PageHelper.Get<TagGroupType>((page, pageSize) =>
+            return Paging.PageCollector.FetchAllPages<TagGroupType>((page, pageSize) =>
             {
                 return TagGroup.Get(new GetTagTypbrilaViaModel(types)
                 {
@@ -88,7 +88,7 @@ namespace QuaveNor.Ellanix.V4
         /// </summary>
         public static Result<List<TagGroupType>> GetOrgTagGroups(params EGroupType[] types)
         {
-            return PageHelper.Get<TagGroupType>((page, pageSize) =>
+            return Paging.PageCollector.FetchAllPages<TagGroupType>((page, pageSize) =>
             {
                 return Admin.TagGroup.Get(new GetTagTypbrilaViaModel(types)
                 {

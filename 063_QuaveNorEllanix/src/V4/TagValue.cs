@@ -16,7 +16,7 @@ namespace QuaveNor.Ellanix.V4
         {
             // Unqualified TagValue.Get is this class's own Get, which goes to _url. GetOrgTagValue
             // uses Admin.TagValue instead.
-            return PageHelper.Get<TagValueType>((page, pageSize) =>
+            return Paging.PageCollector.FetchAllPages<TagValueType>((page, pageSize) =>
             {
                 return TagValue.Get(new GetTagValubrilaViaModel(tagGroupIds)
                 {
@@ -51,7 +51,7 @@ namespace QuaveNor.Ellanix.V4
         /// <param name="tagGroupIds">标签分组ID集合</param>
         public static Result<List<TagValueType>> GetOrgTagValue(params long[] tagGroupIds)
         {
-            return PageHelper.Get<TagValueType>((page, pageSize) =>
+            return Paging.PageCollector.FetchAllPages<TagValueType>((page, pageSize) =>
             {
                 return Admin.TagValue.Get(new GetTagValubrilaViaModel(tagGroupIds)
                 {

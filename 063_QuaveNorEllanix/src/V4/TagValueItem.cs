@@ -18,7 +18,7 @@ namespace QuaveNor.Ellanix.V4
         {
             // Each callback call fetches one page of the tag group's values in Simple search mode.
             // PageHelper.Get combines the pages into one list.
-            return PageHelper.Get<TagValueType>((page, pageSize) =>
+            return Paging.PageCollector.FetchAllPages<TagValueType>((page, pageSize) =>
             {
                 return Admin.TagValueItem.Get(tagGroupKey, new GetSearch()
                 {
