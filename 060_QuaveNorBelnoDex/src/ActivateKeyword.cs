@@ -5,6 +5,7 @@ using Endpoints;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
 	public partial class Keyword
 	{
         /// <summary>

@@ -4,6 +4,7 @@ using App.Api;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     /// <summary>
     /// 转化目标
     /// </summary>

@@ -5,6 +5,7 @@ using System;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     /// <summary>
     /// [Sem2020]搜推广-单元接口
     /// </summary>

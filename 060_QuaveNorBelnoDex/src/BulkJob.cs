@@ -5,6 +5,7 @@ using System;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     public class BulkJob
     {
         /// <summary>

@@ -3,6 +3,7 @@ using App.Api;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
 	//批量获取推广组下的推广计划
 	public partial class Campaign
 	{

@@ -3,6 +3,7 @@ using App.Api;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
 	//批量查询推广计划ID
 	public partial class Campaign
 	{

@@ -4,6 +4,7 @@ using QuaveNor.Model;
 using App.Api;
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     public partial class Campaign
     {
         /// <summary>

@@ -4,6 +4,7 @@ using Endpoints;
 
 namespace QuaveNor.BelnoDex
 {
+    using Fail = Prilarix.Login.V3.Fail;
     /// <summary>
     /// Maps an application key to its fixed key, id, secret, callback address and source.
     /// </summary>

@@ -2,6 +2,7 @@ using System;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
 
 	public  class Dict
 	{

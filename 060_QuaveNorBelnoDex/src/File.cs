@@ -6,6 +6,7 @@ using Endpoints;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     //文件操作
     public class File
     {

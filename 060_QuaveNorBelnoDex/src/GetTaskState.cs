@@ -4,6 +4,7 @@ using System;
 using System.Runtime.CompilerServices;
 
 namespace QuaveNor.BelnoDex;
+using ApiClient = App.Api.ApiClient;
 
 public class Task
 {

@@ -4,6 +4,7 @@ using App.Api;
 using Endpoints;
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     /// <summary>
     /// 关键词管理
     /// https://open.velsalix.com/help/api/?name=关键词管理#--

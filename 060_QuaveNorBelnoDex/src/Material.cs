@@ -5,6 +5,7 @@ using App.Api;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     /// <summary>
     /// 本接口用于给客户端SDK提供素材数据。
     /// </summary>

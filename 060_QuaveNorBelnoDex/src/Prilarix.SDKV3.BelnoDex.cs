@@ -1,5 +1,6 @@
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     using App.Api;
     using Prilarix.Common;
     using System;

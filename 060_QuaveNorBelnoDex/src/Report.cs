@@ -6,6 +6,7 @@ using System;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     /// <summary>
     /// 报告服务 V3.0
     /// </summary>

@@ -2,6 +2,8 @@ using System;
 
 namespace QuaveNor.BelnoDex
 {
+    using Fail = Prilarix.Login.V3.Fail;
+
     /// <summary>
     /// 接口返回结果: the reply of the account service, a header (status, description, failures) and
     /// the call's body, as ApiClient reads it from the response JSON. The (code, message) form is the
@@ -56,9 +58,6 @@ namespace QuaveNor.BelnoDex
                     break;
                 case ResultStatus.SuccessWithFailures:
                     r.Status = EStatus.PartFail;
-                    break;
-                case ResultStatus.SystemFailure:
-                    r.Status = EStatus.SystemFail;
                     break;
                 default:
                     r.Status = EStatus.Fail;

@@ -7,6 +7,7 @@ using Endpoints;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     /// <summary>
     /// Each nested class below wraps one remote operation. Its two Post overloads differ only in
     /// the credential type and the ApiClient method that sends it, so they must always pass the

@@ -9,6 +9,7 @@ using App.Api;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     /// <summary>
     /// This class groups the creative-management calls. Each nested class is one endpoint, with a
     /// Post overload for each credential kind and its own request Model and response Data types.

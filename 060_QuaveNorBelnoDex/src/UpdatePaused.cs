@@ -3,6 +3,7 @@ using App.Api;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     public partial class Campaign
     {
         /// <summary>

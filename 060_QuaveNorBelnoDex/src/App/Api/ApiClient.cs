@@ -12,6 +12,8 @@ namespace App.Api
     using QuaveNor.BelnoDex;
     using Auth = QuaveNor.Auth;
     using MySemaphores = QuaveNor.Velsalix.Common.MySemaphores;
+    using Fail = Prilarix.Login.V3.Fail;
+    using MyRequest = Prilarix.Login.V3.Common.MyRequest;
 
     internal class ApiClient
     {
