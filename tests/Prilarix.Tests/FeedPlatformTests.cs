@@ -92,6 +92,33 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void Ellanix_VideoBatch_GoesToTheRegisteredStore_AnEmptyBatchNever()
+        {
+            // The data layer registers its store as VideoEvent; the export jobs hand their video
+            // batches to UploadVideo.List.
+            var batches = new List<QuaveNor.Ellanix.VideoMaterial[]>();
+            QuaveNor.Ellanix.UploadVideo.VideoEvent = d => { batches.Add(d); return d.Length; };
+            try
+            {
+                var saved = QuaveNor.Ellanix.UploadVideo.List(
+                    new QuaveNor.Ellanix.VideoMaterial { AccountId = 42, Plat = 9, SUrl = "s.mp4", TUrl = "t.mp4" },
+                    new QuaveNor.Ellanix.VideoMaterial { AccountId = 42, Plat = 9, SUrl = "s2.mp4" });
+
+                Assert.Equal(2, saved);
+                Assert.Single(batches);
+                Assert.Equal("t.mp4", batches[0][0].TUrl);
+                Assert.Equal(0, QuaveNor.Ellanix.UploadVideo.List(new QuaveNor.Ellanix.VideoMaterial[0]));
+                Assert.Single(batches);
+            }
+            finally
+            {
+                QuaveNor.Ellanix.UploadVideo.VideoEvent = null;
+            }
+            // With no store registered nothing is saved.
+            Assert.Equal(0, QuaveNor.Ellanix.UploadVideo.List(new QuaveNor.Ellanix.VideoMaterial()));
+        }
+
+        [Fact]
         public void ReportCsv_RowsAreReadByTitle_GroupColumnsAndEmptyCells()
         {
             // A report file as the platform sends it: UTF-8 with BOM, a quoted cell holding the
