@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
-using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Model;
 
 namespace QuaveNor.Feed.Lanmenia
 {
+    using QuaveNor.Feed.Lanmenia.Model;
+
     internal class Mapper
     {
         internal static int[] ToCodeArray(int[] a)

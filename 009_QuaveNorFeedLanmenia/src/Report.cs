@@ -1,11 +1,12 @@
 using QuaveNor.Feed.Lanmenia.Config;
-using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Feed.Xiaohongshu;
 using QuaveNor.Model;
 using System;
 
 namespace QuaveNor.Feed.Lanmenia
 {
+    using QuaveNor.Feed.Lanmenia.Model;
+
     /// <summary>
     /// Every event here is static, so a subscription applies to the whole process rather than to
     /// one Report instance. A handler stays attached, and keeps its target object reachable, until
