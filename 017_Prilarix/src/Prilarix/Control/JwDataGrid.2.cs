@@ -27,13 +27,13 @@ namespace Prilarix.Control
 			filters = new ConcurrentDictionary<string, JwDataGridFilter>();
 			filterAttachments = new ConcurrentDictionary<string, object>();
 			itemsByKey = new Dictionary<string, IJwDataGridItem>();
-			leepGPODSv = new Dictionary<string, bool>();
+			selectedKeys = new Dictionary<string, bool>();
 			deselectedKeys = new Dictionary<string, bool>();
 			dataSource = new ObservableCollectionHelper<IJwDataGridItem>();
-			BMZpAbrnok = new Dictionary<string, bool>();
+			visibleKeys = new Dictionary<string, bool>();
 			columnSort = new JwDataGridColumnSort();
 			// Created signaled, so a Wait on it returns at once until something resets it.
-			BaxpOcja9v = new ManualResetEventSlim(initialState: true);
+			loadWaitHandle = new ManualResetEventSlim(initialState: true);
 			base.LoadingRow += new EventHandler<DataGridRowEventArgs>(HandleRowLoading);
 			base.UnloadingRow += new EventHandler<DataGridRowEventArgs>(HandleRowUnloading);
 			((INotifyCollectionChanged)base.Items).CollectionChanged += new NotifyCollectionChangedEventHandler(HandleItemsChanged);
@@ -672,7 +672,7 @@ namespace Prilarix.Control
 				return;
 			}
 			string key = jwDataGridItem.GetKey();
-			BMZpAbrnok.Remove(key);
+			visibleKeys.Remove(key);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -685,7 +685,7 @@ namespace Prilarix.Control
 			string key = jwDataGridItem.GetKey();
 			// Rows load and unload as they scroll in and out of view. Items that share a key share
 			// one entry, so unloading either removes it.
-			BMZpAbrnok[key] = true;
+			visibleKeys[key] = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -73,13 +73,13 @@ namespace Prilarix.Control
                 else
                 {
                     // 清空选择列表数据
-                    foreach (var item in leepGPODSv)
+                    foreach (var item in selectedKeys)
                     {
                         // Each previous selection is cleared on its row by key before the map is
                         // emptied. Otherwise those rows would keep ProSelected set.
                         SetItemSelected(item.Key, false);
                     }
-                    leepGPODSv.Clear();
+                    selectedKeys.Clear();
                     // A plain click also forgets explicit deselections, so counting starts fresh.
                     deselectedKeys.Clear();
 
@@ -152,11 +152,11 @@ namespace Prilarix.Control
                 if (SelectionMode == DataGridSelectionMode.Single)
                 {
                     // 清空选择列表数据
-                    foreach (var item in leepGPODSv)
+                    foreach (var item in selectedKeys)
                     {
                         SetItemSelected(item.Key, false);
                     }
-                    leepGPODSv.Clear();
+                    selectedKeys.Clear();
                 }
 
                 // Unchecked here means this click selects the row; checked means it deselects it.
@@ -188,7 +188,7 @@ namespace Prilarix.Control
                 }
 
                 // 清空选择列表数据
-                leepGPODSv.Clear();
+                selectedKeys.Clear();
                 deselectedKeys.Clear();
 
                 // 全部设为未选择
@@ -225,7 +225,7 @@ namespace Prilarix.Control
                 // Set before the loop; rows skipped by SelectItem do not change it.
                 IsSelectedAll = true;
                 // 清空选择列表数据
-                leepGPODSv.Clear();
+                selectedKeys.Clear();
                 deselectedKeys.Clear();
                 // 全部设为选择
                 foreach (var item in itemsByKey)
@@ -532,7 +532,7 @@ namespace Prilarix.Control
         {
             try
             {
-                // Disabled rows are never selected, so after SelectAll leepGPODSv can hold fewer
+                // Disabled rows are never selected, so after SelectAll selectedKeys can hold fewer
                 // keys than itemsByKey.
                 if (a == null || a.RowIsDisabled)
                 {
@@ -543,7 +543,7 @@ namespace Prilarix.Control
                 a.ProSelected = true;
 
                 // Only the key matters; the value is always true.
-                leepGPODSv[key] = true;
+                selectedKeys[key] = true;
 
                 deselectedKeys.Remove(key);
             }
@@ -580,7 +580,7 @@ namespace Prilarix.Control
                 // these calls a key is in at most one of the two maps.
                 deselectedKeys[key] = true;
 
-                leepGPODSv.Remove(key);
+                selectedKeys.Remove(key);
             }
             catch (Exception ex)
             {
@@ -808,7 +808,7 @@ namespace Prilarix.Control
         private void StartLoadThread()
         {
             // Reset comes before the thread starts, so RefreshTotalCount never runs ahead of it.
-            BaxpOcja9v.Reset();
+            loadWaitHandle.Reset();
             ThreadHelper.NewThread(RefreshTotalCount, "");
         }
 
@@ -939,11 +939,11 @@ namespace Prilarix.Control
                 if (SelectionMode == DataGridSelectionMode.Single)
                 {
                     // 清空选择列表数据
-                    foreach (var item in leepGPODSv)
+                    foreach (var item in selectedKeys)
                     {
                         SetItemSelected(item.Key, false);
                     }
-                    leepGPODSv.Clear();
+                    selectedKeys.Clear();
                 }
 
                 foreach (var key in aKeyList)
@@ -987,7 +987,7 @@ namespace Prilarix.Control
             // in dataSource are not returned. Nothing runs until the result is enumerated.
             foreach (IJwDataGridItem item in dataSource)
             {
-                if (leepGPODSv.ContainsKey(item.GetKey()))
+                if (selectedKeys.ContainsKey(item.GetKey()))
                 {
                     yield return item.GetKey();
                 }
@@ -1004,7 +1004,7 @@ namespace Prilarix.Control
             {
                 return result;
             }
-            if (leepGPODSv == null || leepGPODSv.Count == 0)
+            if (selectedKeys == null || selectedKeys.Count == 0)
             {
                 return result;
             }
@@ -1012,7 +1012,7 @@ namespace Prilarix.Control
             // Same order and rules as GetSelectedKeysFlow, but built at once into a new list.
             foreach (var item in dataSource)
             {
-                if (leepGPODSv.ContainsKey(item.GetKey()))
+                if (selectedKeys.ContainsKey(item.GetKey()))
                 {
                     result.Add(item.GetKey());
                 }
@@ -1062,7 +1062,7 @@ namespace Prilarix.Control
 
             foreach (IJwDataGridItem item in dataSource)
             {
-                if (leepGPODSv.ContainsKey(item.GetKey()))
+                if (selectedKeys.ContainsKey(item.GetKey()))
                 {
                     // Throws InvalidCastException for a selected row that is not a T.
                     yield return (T)item;

@@ -40,13 +40,13 @@ namespace Prilarix.Control
         /// <summary>
         /// 是否已经有选择的
         /// </summary>
-        public bool HasSelected => leepGPODSv.Count > 0;
+        public bool HasSelected => selectedKeys.Count > 0;
 
 
         /// <summary>
         /// 是否只选择了一个
         /// </summary>
-        public bool SelectedOne => leepGPODSv.Count == 1;
+        public bool SelectedOne => selectedKeys.Count == 1;
 
         /// <summary>
         /// 选择的数量
@@ -59,16 +59,16 @@ namespace Prilarix.Control
             {
                 int result = 0;
 
-                if (leepGPODSv == null)
+                if (selectedKeys == null)
                 {
                     result = 0;
                 }
                 else
                 {
-                    result = leepGPODSv.Count;
+                    result = selectedKeys.Count;
                 }
 
-                // Past the display cap, only the loaded rows sit in leepGPODSv, so a select-all is
+                // Past the display cap, only the loaded rows sit in selectedKeys, so a select-all is
                 // counted from the whole set instead. For example, TotalCount 500, MaxDisplay 100
                 // and 3 exclusions gives 497. A null IsSelectedAll counts the same way, but only
                 // once something is excluded. With MaxDisplay at 0, any TotalCount above zero
@@ -105,9 +105,9 @@ namespace Prilarix.Control
         {
             get
             {
-                // The getter waits on BaxpOcja9v before reading, so it can block. SelectedCount
+                // The getter waits on loadWaitHandle before reading, so it can block. SelectedCount
                 // calls it on every read.
-                BaxpOcja9v.Wait();
+                loadWaitHandle.Wait();
                 return totalCount;
             }
             private set
@@ -126,7 +126,7 @@ namespace Prilarix.Control
         {
             var result = new List<T>();
 
-            if (this.leepGPODSv == null || this.leepGPODSv.Count == 0)
+            if (this.selectedKeys == null || this.selectedKeys.Count == 0)
             {
                 return result;
             }
@@ -140,7 +140,7 @@ namespace Prilarix.Control
             // results come in display order.
             foreach (var item in this.dataSource)
             {
-                if (this.leepGPODSv.ContainsKey(item.GetKey()))
+                if (this.selectedKeys.ContainsKey(item.GetKey()))
                 {
                     if (item is T)
                     {
@@ -540,7 +540,7 @@ namespace Prilarix.Control
         public List<IJwDataGridItem> GetLoadingRow()
         {
             // ToList takes a copy of the keys before j7tMIvMayc runs.
-            return j7tMIvMayc(this.BMZpAbrnok.Keys.ToList());
+            return j7tMIvMayc(this.visibleKeys.Keys.ToList());
         }
 
 
@@ -873,13 +873,13 @@ namespace Prilarix.Control
                 this.itemsByKey.Clear();
 
                 // Only a non-Reset load drops select-all and both key sets. Under Reset, keys from
-                // the previous load stay in leepGPODSv and deselectedKeys.
+                // the previous load stay in selectedKeys and deselectedKeys.
                 if (aConditionType != JwDataGridConditionType.Reset)
                 {
                     // Setting select-all to false before clearing the sets keeps a later Reset
                     // load from re-selecting everything.
                     this.IsSelectedAll = false;
-                    this.leepGPODSv.Clear();
+                    this.selectedKeys.Clear();
                     this.deselectedKeys.Clear();
                 }
 
@@ -915,18 +915,18 @@ namespace Prilarix.Control
                         this.itemsByKey[key] = item;
 
                         // Under select-all, every new key that is not excluded is added to
-                        // leepGPODSv, hidden rows past the cap included.
+                        // selectedKeys, hidden rows past the cap included.
                         if (this.IsSelectedAll == true)
                         {
                             if (!this.deselectedKeys.ContainsKey(key))
                             {
-                                this.leepGPODSv[key] = true;
+                                this.selectedKeys[key] = true;
                             }
 
                         }
 
                         // Reset sets ProSelected from the kept selection. When select-all is off,
-                        // an item whose key is not in leepGPODSv keeps whatever ProSelected it
+                        // an item whose key is not in selectedKeys keeps whatever ProSelected it
                         // already had.
                         if (aConditionType == JwDataGridConditionType.Reset)
                         {
@@ -943,7 +943,7 @@ namespace Prilarix.Control
                             }
                             else
                             {
-                                if (this.leepGPODSv.ContainsKey(key))
+                                if (this.selectedKeys.ContainsKey(key))
                                 {
                                     item.ProSelected = true;
                                 }
@@ -1020,7 +1020,7 @@ namespace Prilarix.Control
                 // IsSelectedAll is left as it was. Only SetDataSource with a non-Reset condition
                 // clears it.
                 this.itemsByKey.Clear();
-                this.leepGPODSv.Clear();
+                this.selectedKeys.Clear();
                 this.deselectedKeys.Clear();
 
                 // 跨线程
@@ -1069,7 +1069,7 @@ namespace Prilarix.Control
 
                         this.dataSource.Remove(item);
 
-                        this.leepGPODSv.Remove(key);
+                        this.selectedKeys.Remove(key);
                         this.deselectedKeys.Remove(key);
                     }
                 }

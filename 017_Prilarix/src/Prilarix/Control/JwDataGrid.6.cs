@@ -102,9 +102,9 @@ public partial class JwDataGrid : DataGrid
     /// </summary>
     private void UpdateHeaderCheckState()
     {
-        // When leepGPODSv is empty, the header box is cleared and IsSelectedAll becomes false,
+        // When selectedKeys is empty, the header box is cleared and IsSelectedAll becomes false,
         // whatever itemsByKey holds.
-        if (leepGPODSv.Count <= 0)
+        if (selectedKeys.Count <= 0)
         {
             if (Header_CheckBox != null)
                 Header_CheckBox.IsChecked = false;
@@ -113,7 +113,7 @@ public partial class JwDataGrid : DataGrid
         }
 
         // 当选取的渲染比规定数量多或和数据相等的时候 执行拆分验证
-        if (leepGPODSv.Count >= itemsByKey.Count)
+        if (selectedKeys.Count >= itemsByKey.Count)
         {
             // 状态为null或没有存在排除
             if (deselectedKeys == null || deselectedKeys.Count == 0)
@@ -158,7 +158,7 @@ public partial class JwDataGrid : DataGrid
     {
         TotalCount = GetTotalCount();
         // 放开允许统计的状态
-        BaxpOcja9v.Set();
+        loadWaitHandle.Set();
     }
 
     /// <summary>
@@ -241,9 +241,9 @@ public partial class JwDataGrid : DataGrid
         // Listeners are raised in a fixed order: counts first, then keys, then the matching
         // objects.
         rangeChanged?.Invoke(_SelectedCount, _TotalCount);
-        // ToList takes a snapshot, so handlers get a fixed list even if leepGPODSv changes
+        // ToList takes a snapshot, so handlers get a fixed list even if selectedKeys changes
         // afterwards.
-        var _SelectedIds = leepGPODSv.Keys.ToList();
+        var _SelectedIds = selectedKeys.Keys.ToList();
         keysChanged?.Invoke(_SelectedIds);
         var _SelectedObjects = GetDataIdCollection(_SelectedIds);
         itemsChanged?.Invoke(_SelectedObjects);

@@ -209,6 +209,10 @@ namespace Prilarix.Control
         /// 存储当前呈现给用户的数据
         /// </summary>
         private Dictionary<string, bool> visibleKeys;
+        /// <summary>
+        /// Keys of the rows checked by the user or by select-all.
+        /// </summary>
+        private Dictionary<string, bool> selectedKeys;
         private Dictionary<string, bool> deselectedKeys;
         /// <summary>
         /// 原始绑定数据
@@ -223,6 +227,11 @@ namespace Prilarix.Control
         private bool flagThree;
         private bool GetFlagOne() { return flagOne; }
         private void SetFlagOne(bool value) { flagOne = value; }
+        /// <summary>
+        /// Set while the header checkbox is brought in line with the rows, so that its checked and
+        /// unchecked handlers (SelectAll, ClearSelection) skip the change.
+        /// </summary>
+        private void SetUpdating(bool value) { SetFlagOne(value); }
         private bool GetFlagTwo() { return flagTwo; }
         private void SetFlagTwo(bool value) { flagTwo = value; }
         private bool GetFlagThree() { return flagThree; }

@@ -1,0 +1,76 @@
+using System;
+using System.Windows;
+using System.Windows.Threading;
+
+namespace Prilarix.Control
+{
+    /// <summary>
+    /// Runs an action on the dispatcher of a control (called as InvokeHelper.X(control, action) or
+    /// control.X(action)). A null control means the application's dispatcher; with no running
+    /// application the call is only logged. Errors of the action are logged, never passed on.
+    /// The OnCheck forms run the action at once when already on the control's thread.
+    /// </summary>
+    public static class InvokeHelper
+    {
+        public static void InvokeOnCheck(this DispatcherObject aControl, Action aAction, string aMethodName = "")
+        {
+            Run(aControl, aAction, true, true, aMethodName);
+        }
+
+        public static void BeginInvokeOnCheck(this DispatcherObject aControl, Action aAction, string aMethodName = "")
+        {
+            Run(aControl, aAction, true, false, aMethodName);
+        }
+
+        public static void Invoke(this DispatcherObject aControl, Action aAction, string aMethodName = "")
+        {
+            Run(aControl, aAction, false, true, aMethodName);
+        }
+
+        public static void BeginInvoke(this DispatcherObject aControl, Action aAction, string aMethodName = "")
+        {
+            Run(aControl, aAction, false, false, aMethodName);
+        }
+
+        private static void Run(DispatcherObject aControl, Action aAction, bool checkAccess, bool blocking, string aMethodName)
+        {
+            try
+            {
+                Dispatcher dispatcher = (aControl ?? Application.Current)?.Dispatcher;
+                if (dispatcher == null)
+                {
+                    throw new InvalidOperationException("InvokeHelper: no control and no Application.Current");
+                }
+
+                Action guarded = () =>
+                {
+                    try
+                    {
+                        aAction();
+                    }
+                    catch (Exception ex)
+                    {
+                        global::Logging.LogRegistry.SecondaryLog.Error("InvokeHelper action error " + aMethodName, ex);
+                    }
+                };
+
+                if (checkAccess && dispatcher.CheckAccess())
+                {
+                    guarded();
+                }
+                else if (blocking)
+                {
+                    dispatcher.Invoke(guarded);
+                }
+                else
+                {
+                    dispatcher.BeginInvoke(guarded);
+                }
+            }
+            catch (Exception ex)
+            {
+                global::Logging.LogRegistry.SecondaryLog.Error("InvokeHelper error " + aMethodName, ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Prilarix.Control
+{
+    /// <summary>
+    /// Texts of the controls. Get(id) is the lookup of the library's hidden text table, which is
+    /// not part of this build: it returns an empty text. Server is the server name of a pipe on
+    /// this machine.
+    /// </summary>
+    internal static class Lang
+    {
+        internal const string Server = ".";
+
+        internal static string Get(int id)
+        {
+            return string.Empty;
+        }
+    }
+}

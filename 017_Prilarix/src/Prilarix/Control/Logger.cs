@@ -1,0 +1,11 @@
+namespace Prilarix.Control
+{
+    /// <summary>
+    /// The control library's logger as the controls name it (Logger.Control): the library's
+    /// Logging.LogRegistry.Control.
+    /// </summary>
+    internal class Logger
+    {
+        internal static log4net.ILog Control => global::Logging.LogRegistry.Control;
+    }
+}

@@ -1,0 +1,15 @@
+namespace Prilarix.Control.Logging
+{
+    /// <summary>
+    /// What the Prilarix.Control code names as Logging.LogRegistry (inside Prilarix.Control that
+    /// name binds here): the same loggers as the library's global Logging.LogRegistry.
+    /// </summary>
+    internal class LogRegistry
+    {
+        internal static log4net.ILog Control => global::Logging.LogRegistry.Control;
+
+        internal static log4net.ILog SecondaryLog => global::Logging.LogRegistry.SecondaryLog;
+
+        internal static log4net.ILog TertiaryLog => global::Logging.LogRegistry.TertiaryLog;
+    }
+}

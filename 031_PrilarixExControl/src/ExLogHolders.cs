@@ -1,0 +1,83 @@
+using System;
+using log4net;
+
+// The loggers and text lookups the ExControl code names, each under the name its callers use.
+// The loggers are the ExControl logger (one log4net category); Cult and GetLogMessage are lookups
+// of the hidden text table, which is not part of this build, and return an empty text.
+namespace Prilarix.ExControl
+{
+    internal static class ExLogger
+    {
+        internal static readonly ILog Log = LogManager.GetLogger("Prilarix.ExControl");
+    }
+
+    internal static class Library
+    {
+        internal static ILog ExLogging => ExLogger.Log;
+    }
+
+    internal static class LogHelper
+    {
+        internal static ILog Log => ExLogger.Log;
+    }
+
+    internal static class Log
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            ExLogger.Log.Error(message, ex);
+        }
+
+        /// <summary>
+        /// Logs with the tag (an error code such as "HC5301") and the place it came from.
+        /// </summary>
+        internal static void ErrorTag(string tag, string where, Exception ex)
+        {
+            ExLogger.Log.Error(tag + " " + where, ex);
+        }
+    }
+
+    internal static class Cult
+    {
+        internal static string GetSetting(string key)
+        {
+            return string.Empty;
+        }
+    }
+
+    internal static class GetLogMessage
+    {
+        internal static string Get()
+        {
+            return string.Empty;
+        }
+    }
+}
+
+namespace Prilarix.ExControl.Models
+{
+    internal static class Logger
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            ExLogger.Log.Error(message, ex);
+        }
+
+        internal static void Error(Exception ex)
+        {
+            ExLogger.Log.Error(ex);
+        }
+    }
+}
+
+namespace Prilarix.ExControl.Controls
+{
+    /// <summary>
+    /// The URL scheme prefixes the image and word editors test a link against.
+    /// </summary>
+    internal static class Final
+    {
+        internal const string HTTPS高安全 = "https://";
+        internal const string HTTP普通 = "http://";
+    }
+}
