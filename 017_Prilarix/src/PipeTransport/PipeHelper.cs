@@ -127,7 +127,7 @@ namespace PipeTransport
                         return;
                     }
 
-                    if (pipePackage.Head.Protocol != EPipeProtocol.Pipe)
+                    if (pipePackage.Head.P != EPipeProtocol.Pipe)
                     {
                         return;
                     }
@@ -186,7 +186,7 @@ namespace PipeTransport
                         return;
                     }
 
-                    if (pipePackage.Head.Protocol != EPipeProtocol.Memory)
+                    if (pipePackage.Head.P != EPipeProtocol.Memory)
                     {
                         return;
                     }
@@ -340,7 +340,7 @@ namespace PipeTransport
                     /*************************************************/
                     if (bodyLength > 0)
                     {
-                        switch (pipePackage.Head.Protocol)
+                        switch (pipePackage.Head.P)
                         {
                             case EPipeProtocol.Pipe:
                                 var bodyPipeBuffer = new byte[bodyLength];

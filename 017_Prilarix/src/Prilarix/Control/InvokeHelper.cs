@@ -8,26 +8,27 @@ namespace Prilarix.Control
     /// Runs an action on the dispatcher of a control (called as InvokeHelper.X(control, action) or
     /// control.X(action)). A null control means the application's dispatcher; with no running
     /// application the call is only logged. Errors of the action are logged, never passed on.
-    /// The OnCheck forms run the action at once when already on the control's thread.
+    /// The OnCheck forms run the action at once when already on the control's thread. Every caller
+    /// passes 0 for ignoreDispatcherObjectNullNotOk, the null-control rule above.
     /// </summary>
     public static class InvokeHelper
     {
-        public static void InvokeOnCheck(this DispatcherObject aControl, Action aAction, string aMethodName = "")
+        public static void InvokeOnCheck(this DispatcherObject aControl, Action aAction, string aMethodName = "", int ignoreDispatcherObjectNullNotOk = 0)
         {
             Run(aControl, aAction, true, true, aMethodName);
         }
 
-        public static void BeginInvokeOnCheck(this DispatcherObject aControl, Action aAction, string aMethodName = "")
+        public static void BeginInvokeOnCheck(this DispatcherObject aControl, Action aAction, string aMethodName = "", int ignoreDispatcherObjectNullNotOk = 0)
         {
             Run(aControl, aAction, true, false, aMethodName);
         }
 
-        public static void Invoke(this DispatcherObject aControl, Action aAction, string aMethodName = "")
+        public static void Invoke(this DispatcherObject aControl, Action aAction, string aMethodName = "", int ignoreDispatcherObjectNullNotOk = 0)
         {
             Run(aControl, aAction, false, true, aMethodName);
         }
 
-        public static void BeginInvoke(this DispatcherObject aControl, Action aAction, string aMethodName = "")
+        public static void BeginInvoke(this DispatcherObject aControl, Action aAction, string aMethodName = "", int ignoreDispatcherObjectNullNotOk = 0)
         {
             Run(aControl, aAction, false, false, aMethodName);
         }

@@ -62,7 +62,7 @@ namespace Prilarix.Control.IPC
         /// 消息标识
         /// </summary>
         [ProtoMember(3)]
-        public EPipeProtocol Protocol
+        public EPipeProtocol P
         {
             get
             {
@@ -80,7 +80,7 @@ namespace Prilarix.Control.IPC
         /// IPC消息类型
         /// </summary>
         [ProtoMember(4)]
-        public EIpcMsgType MessageType
+        public EIpcMsgType T
         {
             get
             {
@@ -93,7 +93,7 @@ namespace Prilarix.Control.IPC
         }
 
         /// <summary>
-        /// Together with ReplyTo this tells the receiver how to answer the request.
+        /// Together with RT (reply to) this tells the receiver how to answer the request.
         /// </summary>
         private EPipeProtocol replyProtocol;
 
@@ -101,7 +101,7 @@ namespace Prilarix.Control.IPC
         /// 反馈消息标识
         /// </summary>
         [ProtoMember(5)]
-        public EPipeProtocol ReplyProtocol
+        public EPipeProtocol RP
         {
             get
             {
@@ -118,7 +118,7 @@ namespace Prilarix.Control.IPC
         /// 反馈命令
         /// </summary>
         [ProtoMember(6)]
-        public string ReplyTo
+        public string RT
         {
             get
             {
