@@ -293,7 +293,7 @@ namespace Prilarix.Control
             {
                 // Both callbacks share one try block, so if the first throws, afterRefresh is
                 // skipped.
-                PuapnIZRCc?.Invoke();
+                pageChanged?.Invoke();
                 afterRefresh?.Invoke();
             }
             catch (Exception ex)
@@ -412,7 +412,7 @@ namespace Prilarix.Control
 
                 // The label update waits for the UI thread; the selection notification is queued
                 // and does not wait.
-                InvokeHelper.BeginInvoke(this, RaiseSelectionChanged, "JwDataGrid 开始刷新列表");
+                InvokeHelper.BeginInvoke(this, () => RaiseSelectionChanged(selectedCount, totalCount), "JwDataGrid 开始刷新列表");
             }
             catch (Exception ex)
             {
@@ -470,7 +470,7 @@ namespace Prilarix.Control
             {
                 UpdateSummaryRow(dataSource);
                 indexChanged?.Invoke(TotalCount);
-                Arsp36bt2x?.Invoke(dataSource.Count);
+                searchCountChanged?.Invoke(dataSource.Count);
             }
             catch (Exception ex)
             {

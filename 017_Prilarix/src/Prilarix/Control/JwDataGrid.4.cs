@@ -539,8 +539,8 @@ namespace Prilarix.Control
         /// <returns></returns>
         public List<IJwDataGridItem> GetLoadingRow()
         {
-            // ToList takes a copy of the keys before j7tMIvMayc runs.
-            return j7tMIvMayc(this.visibleKeys.Keys.ToList());
+            // ToList takes a copy of the keys before GetItemsByKeys runs.
+            return GetItemsByKeys(this.visibleKeys.Keys.ToList());
         }
 
 
@@ -973,7 +973,7 @@ namespace Prilarix.Control
                 // 跨线程
                 InvokeHelper.InvokeOnCheck(this, () =>
                 {
-                    this.dataSource.ClearRange();
+                    this.dataSource.Clear();
                     this.dataSource.AddRange(_DataSource);
                 }, JW.GetText(11810), 0);
 
@@ -1140,7 +1140,7 @@ namespace Prilarix.Control
 
                 InvokeHelper.InvokeOnCheck(this, () =>
                 {
-                    this.dataSource.AddRangeSupport(_DataSource);
+                    this.dataSource.AddRange(_DataSource);
                 }, JW.GetText(20680), 0);
 
                 this.UpdateSelectionState();

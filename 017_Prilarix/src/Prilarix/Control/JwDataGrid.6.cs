@@ -245,7 +245,7 @@ public partial class JwDataGrid : DataGrid
         // afterwards.
         var _SelectedIds = selectedKeys.Keys.ToList();
         keysChanged?.Invoke(_SelectedIds);
-        var _SelectedObjects = GetDataIdCollection(_SelectedIds);
+        var _SelectedObjects = GetItemsByKeys(_SelectedIds);
         itemsChanged?.Invoke(_SelectedObjects);
     }
 

@@ -1,3 +1,5 @@
+using Logging;
+
 namespace Prilarix.Control
 {
    using System;

@@ -13,3 +13,14 @@ namespace Prilarix.Control.Logging
         internal static log4net.ILog TertiaryLog => global::Logging.LogRegistry.TertiaryLog;
     }
 }
+
+namespace Prilarix.Control.Logging
+{
+    /// <summary>
+    /// What the Prilarix.Control code names as Logging.Diagnostics2: the global one.
+    /// </summary>
+    internal static class Diagnostics2
+    {
+        internal static log4net.ILog AppLog => global::Logging.Diagnostics2.AppLog;
+    }
+}

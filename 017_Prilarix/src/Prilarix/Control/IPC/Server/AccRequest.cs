@@ -21,9 +21,9 @@ namespace Prilarix.Control.IPC.Server
         {
             try
             {
-                // GetAccessPipe is called inside the try, so a throw from it also becomes a
+                // GetPipeServer is called inside the try, so a throw from it also becomes a
                 // Failure result.
-                return BaseRequest.RequestNoResponse(IpcServer.GetAccessPipe(), aPid, "/api/soft/acc/Add", aPostData);
+                return BaseRequest.RequestNoResponse(IpcServer.GetPipeServer(), aPid, "/api/soft/acc/Add", aPostData);
             }
             catch (Exception ex)
             {
@@ -46,7 +46,7 @@ namespace Prilarix.Control.IPC.Server
             {
                 // Sends to the Adds route with the same ReqAddAcc type; this is still
                 // fire-and-forget.
-                return BaseRequest.RequestNoResponse(IpcServer.GetAccessPipe(), aPid, "/api/soft/acc/Adds", aPostData);
+                return BaseRequest.RequestNoResponse(IpcServer.GetPipeServer(), aPid, "/api/soft/acc/Adds", aPostData);
             }
             catch (Exception ex)
             {
@@ -68,7 +68,7 @@ namespace Prilarix.Control.IPC.Server
             try
             {
                 // Fire-and-forget; a Success result does not confirm that the group exists.
-                return BaseRequest.RequestNoResponse(IpcServer.GetAccessPipe(), aPid, "/api/soft/agent/Add", aPostData);
+                return BaseRequest.RequestNoResponse(IpcServer.GetPipeServer(), aPid, "/api/soft/agent/Add", aPostData);
             }
             catch (Exception ex)
             {
@@ -91,7 +91,7 @@ namespace Prilarix.Control.IPC.Server
             try
             {
                 // Fire-and-forget delete; to confirm it, the caller has to query separately.
-                return BaseRequest.RequestNoResponse(IpcServer.GetAccessPipe(), aPid, "/api/soft/acc/Delete", aPostData);
+                return BaseRequest.RequestNoResponse(IpcServer.GetPipeServer(), aPid, "/api/soft/acc/Delete", aPostData);
             }
             catch (Exception ex)
             {
@@ -114,7 +114,7 @@ namespace Prilarix.Control.IPC.Server
             try
             {
                 // Waits for a reply; aTimeout 0 is passed through to SendMsg as given.
-                return BaseRequest.Request<ResAccIsBusy>(IpcServer.GetAccessPipe(), aPid, "/api/soft/acc/IsBusy", aPostData, EPipeProtocol.Pipe, aTimeout);
+                return BaseRequest.Request<ResAccIsBusy>(IpcServer.GetPipeServer(), aPid, "/api/soft/acc/IsBusy", aPostData, EPipeProtocol.Pipe, aTimeout);
             }
             catch (Exception ex)
             {
@@ -138,7 +138,7 @@ namespace Prilarix.Control.IPC.Server
             try
             {
                 // Waits for a reply, so the Body is parsed as ResAccIsUsing.
-                return BaseRequest.Request<ResAccIsUsing>(IpcServer.GetAccessPipe(), aPid, "/api/soft/acc/IsUsing", aPostData, EPipeProtocol.Pipe, aTimeout);
+                return BaseRequest.Request<ResAccIsUsing>(IpcServer.GetPipeServer(), aPid, "/api/soft/acc/IsUsing", aPostData, EPipeProtocol.Pipe, aTimeout);
             }
             catch (Exception ex)
             {
@@ -161,7 +161,7 @@ namespace Prilarix.Control.IPC.Server
             try
             {
                 // Fire-and-forget; log lines are not confirmed by the peer.
-                return BaseRequest.RequestNoResponse(IpcServer.GetAccessPipe(), aPid, "/api/soft/acc/Write", aPostData);
+                return BaseRequest.RequestNoResponse(IpcServer.GetPipeServer(), aPid, "/api/soft/acc/Write", aPostData);
             }
             catch (Exception ex)
             {

@@ -23,7 +23,7 @@ namespace Prilarix.Control.IPC.Server
             {
                 // Fire-and-forget: no reply is awaited, so the returned result reflects only the
                 // send, not how the target handled it.
-                return BaseRequest.RequestNoResponse(IpcServer.Instance, aPid, ProcessKey.PayComplete, aPostData, EPipeProtocol.Pipe, 0);
+                return BaseRequest.RequestNoResponse(IpcServer.GetPipeServer(), aPid, ProcessKey.PayComplete, aPostData, EPipeProtocol.Pipe, 0);
             }
             catch (Exception ex)
             {
@@ -41,7 +41,7 @@ namespace Prilarix.Control.IPC.Server
         {
             try
             {
-                return BaseRequest.RequestNoResponse(IpcServer.Instance, aPid, ProcessKey.ShowPaymentWindow, aPostData, EPipeProtocol.Pipe, 0);
+                return BaseRequest.RequestNoResponse(IpcServer.GetPipeServer(), aPid, ProcessKey.ShowPaymentWindow, aPostData, EPipeProtocol.Pipe, 0);
             }
             catch (Exception ex)
             {
@@ -57,7 +57,7 @@ namespace Prilarix.Control.IPC.Server
         {
             try
             {
-                return BaseRequest.RequestNoResponse(IpcServer.Instance, aPid, ProcessKey.UpdateSession, aPostData, EPipeProtocol.Pipe, 0);
+                return BaseRequest.RequestNoResponse(IpcServer.GetPipeServer(), aPid, ProcessKey.UpdateSession, aPostData, EPipeProtocol.Pipe, 0);
             }
             catch (Exception ex)
             {
