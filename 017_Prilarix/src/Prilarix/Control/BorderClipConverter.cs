@@ -33,7 +33,7 @@ namespace Prilarix.Control
 							// path with inverted points.
 							if (w < double.Epsilon || h < double.Epsilon)
 							{
-								return Geometry.Empty;
+								return System.Windows.Media.Geometry.Empty;
 							}
 
 							// 绘制边框形状

@@ -524,7 +524,7 @@ namespace Prilarix.Control
             string text = string.Empty;
             // In Single mode the formatter result is used first, then Value, then the "未选中"
             // placeholder. Without a formatter, Value is shown as is, even if it is empty.
-            if (LastLevelSelectionMode == LastLevelSelectionEnum.Single)
+            if (LastLevelSelectionMode == SelectionMode.Single)
             {
                 if (kvList != null && kvList.Count > 0)
                 {

@@ -279,6 +279,12 @@ namespace Prilarix.Control
         #endregion
         #endregion
 
+        /// <summary>
+        /// How the typed text is parsed (FormatText of the decimal and integer boxes): digits, sign,
+        /// decimal point and group separators of the current culture.
+        /// </summary>
+        protected System.Globalization.NumberStyles NumberStyle { get; set; } = System.Globalization.NumberStyles.Number;
+
         #region 初始化
 
         [MethodImpl(MethodImplOptions.NoInlining)]

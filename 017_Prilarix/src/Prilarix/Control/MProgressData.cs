@@ -140,7 +140,7 @@ public class MProgressData : INotifyPropertyChanged
         Children = null;
         // Each sub-progress becomes a child node built by this same constructor, so the whole tree
         // is built recursively.
-        Prilarix.Common.IProgress[] array = aProgress.ToArray();
+        Prilarix.Common.IProgress[] array = System.Linq.Enumerable.ToArray(aProgress.ToArray());
         foreach (Prilarix.Common.IProgress aProgress2 in array)
         {
             if (Children == null)

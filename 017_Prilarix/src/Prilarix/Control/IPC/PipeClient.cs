@@ -241,11 +241,11 @@ namespace Prilarix.Control.IPC
                 // Zero and negative timeouts both reach the table as 0.
                 if (aTimeout <= 0)
                 {
-                    result = _pipeResponseTable.RegistWait(CurrentProcessId, msgPackage.Head.Rid, 0);
+                    result = _pipeResponseTable.WaitResponse(CurrentProcessId, msgPackage.Head.Rid, 0);
                 }
                 else
                 {
-                    result = _pipeResponseTable.RegistWait(CurrentProcessId, msgPackage.Head.Rid, aTimeout);
+                    result = _pipeResponseTable.WaitResponse(CurrentProcessId, msgPackage.Head.Rid, aTimeout);
                 }
 
                 if (!result)

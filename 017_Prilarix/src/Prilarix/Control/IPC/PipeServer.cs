@@ -216,15 +216,15 @@ namespace Prilarix.Control.IPC
                     return IpcResponseLib.Server.NoResponse;
 
                 bool lResponse = false;
-                // Zero and negative timeouts both reach WaitOne as 0; a negative value is never
+                // Zero and negative timeouts both reach WaitResponse as 0; a negative value is never
                 // passed on.
                 if (aTimeout <= 0)
                 {
-                    lResponse = mResponses.WaitOne(aClientInfo.Pid, lMsg.Head.Rid, 0);
+                    lResponse = mResponses.WaitResponse(aClientInfo.Pid, lMsg.Head.Rid, 0);
                 }
                 else
                 {
-                    lResponse = mResponses.WaitOne(aClientInfo.Pid, lMsg.Head.Rid, aTimeout);
+                    lResponse = mResponses.WaitResponse(aClientInfo.Pid, lMsg.Head.Rid, aTimeout);
                 }
 
                 if (lResponse == false)

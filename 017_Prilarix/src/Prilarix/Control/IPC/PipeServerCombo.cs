@@ -310,7 +310,7 @@ namespace Prilarix.Control.IPC
 
                     lock (_serverPipe)
                     {
-                        PipeHelper.SendStringMessageToClient(_serverPipe, subPipeName);
+                        PipeHelper.WriteString(_serverPipe, subPipeName);
                         _serverPipe.Disconnect();
                     }
 

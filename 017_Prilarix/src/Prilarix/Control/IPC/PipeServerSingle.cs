@@ -288,7 +288,7 @@ namespace Prilarix.Control.IPC
                     string subPipeName = PipeFactory.MakeUniqueName(mServerPipeName);
                     lock (mServerPipe)
                     {
-                        PipeHelper.WritePipeName(mServerPipe, subPipeName);      //告知客户端子管道名，创建新子管道用的。此时客户端中止等待，一直等新管道创建
+                        PipeHelper.WriteString(mServerPipe, subPipeName);      //告知客户端子管道名，创建新子管道用的。此时客户端中止等待，一直等新管道创建
                         mServerPipe.Disconnect();                       //由mServerPipe释放连接，和客户端相连的是另一个子管道
                     }
                     // The sub-pipe is created off this thread, so the loop returns to
