@@ -66,5 +66,73 @@ namespace Prilarix.Tests
             Assert.Equal("d", again.ReadString("Login", "Last", "d"));
             Assert.Equal(new[] { "[Config]", "UserLocalList=b", "Last=x", "[Login]", "AutoLogin=1" }, System.IO.File.ReadAllLines(path));
         }
+
+        // The V3 login's account hashes (TokenCodecs, e.g. the Huichuan OAuth state key): MD5 as
+        // lowercase hex, the short form the middle eight bytes of it, an empty text gives empty.
+        [Fact]
+        public void TokenCodecs_HashesAsLowercaseMd5Hex()
+        {
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", TokenAccess.TokenCodecs.Md5Hex("abc"));
+            Assert.Equal("3cd24fb0d6963f7d", TokenAccess.TokenCodecs.ShortHash("abc"));
+            Assert.Equal("", TokenAccess.TokenCodecs.ShortHash(""));
+        }
+
+        // The IPC receive path of the control library (IpcRecv): a request body is JSON in the
+        // package, a reply is the callback's result re-encoded; missing or bad data gives the
+        // fixed client responses.
+        [Fact]
+        public void IpcMessageConverter_ReadsRequestBodiesAndBuildsReplies()
+        {
+            var package = new Prilarix.Control.IPC.IpcMsgPackage
+            {
+                Head = new Prilarix.Control.IPC.IpcMsgHead { Pid = 77 },
+                Data = System.Text.Encoding.UTF8.GetBytes("{\"Acc\":\"[1,2]\"}"),
+            };
+            Assert.True(IpcMessaging.IpcMessageConverter.TryDeserialize<Prilarix.IPC.ReqAddAcc>(package, out var req));
+            Assert.Equal("[1,2]", req.Acc);
+            Assert.Equal(77, IpcMessaging.IpcMessageConverter.GetRequestHead(package).Pid);
+
+            package.Data = new byte[0];
+            Assert.False(IpcMessaging.IpcMessageConverter.TryDeserialize<Prilarix.IPC.ReqAddAcc>(package, out _));
+
+            var reply = IpcMessaging.IpcMessageConverter.ToIpcResponse(new Prilarix.Control.IPC.IpcResult<Prilarix.IPC.ReqAddAcc>
+            {
+                Status = Prilarix.Control.IPC.EIpcStatus.Success,
+                Code = 5,
+                Body = new Prilarix.IPC.ReqAddAcc { Acc = "x" },
+            });
+            Assert.Equal(5, reply.Code);
+            Assert.Equal(Prilarix.Control.IPC.EIpcStatus.Success, reply.Status);
+            Assert.Contains("\"Acc\":\"x\"", System.Text.Encoding.UTF8.GetString(reply.Body));
+
+            var empty = IpcMessaging.IpcMessageConverter.ToIpcResponse<Prilarix.IPC.ReqAddAcc>(null);
+            Assert.Equal(Prilarix.Control.IPC.EIpcStatus.Failure, empty.Status);
+            Assert.Equal(104, empty.Code);
+        }
+
+        // The search boxes' history (JwTextBoxSearch, JwTextBoxRecordPanel): a list per key in the
+        // controls' settings file, the given default when nothing is stored.
+        [Fact]
+        public void ConfigFileStore_KeepsAStringListPerKey()
+        {
+            var old = Prilarix.Control.Config.ConfigFileDirectory;
+            Prilarix.Control.Config.ConfigFileDirectory = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "w5-" + System.Guid.NewGuid().ToString("N"));
+            try
+            {
+                var none = new List<string> { "none" };
+                Assert.Same(none, ConfigStorage.ConfigFileStore.ReadStringList("plan", none));
+
+                ConfigStorage.ConfigFileStore.WriteStringList("plan", new List<string> { "b", "a" });
+                ConfigStorage.ConfigFileStore.WriteStringList("group", new List<string> { "c" });
+
+                Assert.Equal(new[] { "b", "a" }, ConfigStorage.ConfigFileStore.ReadStringList("plan"));
+                Assert.Equal(new[] { "c" }, ConfigStorage.ConfigFileStore.ReadStringList("group"));
+            }
+            finally
+            {
+                Prilarix.Control.Config.ConfigFileDirectory = old;
+            }
+        }
     }
 }
+

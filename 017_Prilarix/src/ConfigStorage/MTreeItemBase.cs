@@ -34,7 +34,7 @@ namespace ConfigStorage
                 string filePath = ConfigFileStore.GetConfigFilePath();
                 if (string.IsNullOrEmpty(filePath)) return defaultValue;
 
-                Prilarix.Common.MyIniFile iniFile = new Prilarix.Common.MyIniFile(filePath);
+                Prilarix.Common.IniFileHelper iniFile = new Prilarix.Common.IniFileHelper(filePath);
                 if (iniFile == null) return defaultValue;
 
                 string json = iniFile.ReadString("Control", key, string.Empty);
@@ -61,7 +61,7 @@ namespace ConfigStorage
                 string filePath = ConfigFileStore.GetConfigFilePath();
                 if (string.IsNullOrEmpty(filePath)) return;
 
-                Prilarix.Common.MyIniFile iniFile = new Prilarix.Common.MyIniFile(filePath);
+                Prilarix.Common.IniFileHelper iniFile = new Prilarix.Common.IniFileHelper(filePath);
                 if (iniFile == null) return;
 
                 // Each key holds the whole list as one JSON string on a single INI line.

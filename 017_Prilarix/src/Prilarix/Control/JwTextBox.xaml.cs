@@ -46,11 +46,11 @@ namespace Prilarix.Control
                 // Any other name does nothing.
                 if( button.Name == "btnDelete" )
                 {
-                    thisControl.RaiseEditEvent( itemInfo );
+                    thisControl.OnAutoMatchItemDeleteEvent( itemInfo );
                 }
                 else if( button.Name == "btnEdit" )
                 {
-                    thisControl.OnItemEdit( itemInfo );
+                    thisControl.RaiseEditEvent( itemInfo );
                 }
             }
             catch( Exception ex )

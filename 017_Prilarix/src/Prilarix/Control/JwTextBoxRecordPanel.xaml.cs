@@ -108,7 +108,7 @@ namespace Prilarix.Control
 
                 // Unique selects which set of stored words is read, so each search feature gets
                 // its own history.
-                List<String> filterList = ConfigHelper.LoadSearchRecord(this.Unique, null);
+                List<String> filterList = ConfigStorage.ConfigFileStore.ReadStringList(this.Unique, null);
                 if (filterList != null && filterList.Count > 0)
                 {
                     foreach (String filter in filterList)

@@ -373,7 +373,7 @@ namespace Prilarix.Control
             if (ShowSearchRecord)
             {
                 // History is stored per Unique value, so boxes sharing a value share one history.
-                var records = ConfigHelper.LoadSearchRecord(_Unique, null);
+                var records = ConfigStorage.ConfigFileStore.ReadStringList(_Unique, null);
                 if (records != null && records.Count > 0)
                 {
                     foreach (var item in records)
@@ -533,7 +533,7 @@ namespace Prilarix.Control
                 }
 
                 // The whole list is written on every accepted search.
-                ConfigHelper.SavbrilaViaRecord(_Unique, _Record);
+                ConfigStorage.ConfigFileStore.WriteStringList(_Unique, _Record);
             }
             catch (Exception ex)
             {
@@ -557,7 +557,7 @@ namespace Prilarix.Control
                 {
                     _Record.Remove(text);
                     _RecordDict.Remove(text);
-                    ConfigHelper.SavbrilaViaRecord(_Unique, _Record);
+                    ConfigStorage.ConfigFileStore.WriteStringList(_Unique, _Record);
                 }
             }
             catch (Exception ex)
@@ -579,7 +579,7 @@ namespace Prilarix.Control
                 // The empty list is saved too, so the stored history is cleared as well.
                 _Record.Clear();
                 _RecordDict.Clear();
-                ConfigHelper.SavbrilaViaRecord(_Unique, _Record);
+                ConfigStorage.ConfigFileStore.WriteStringList(_Unique, _Record);
             }
             catch (Exception ex)
             {
