@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Dynamic;
 using System.Linq;
-using Condition = Prilarix.Data.V3.Sem.Condition;
+using TabEditModel = Prilarix.Editor.SogouSEM.Model.TabEditModel;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

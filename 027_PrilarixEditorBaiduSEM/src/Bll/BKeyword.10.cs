@@ -6,6 +6,7 @@ using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor.v3.Common;
+using TabEditModel = Prilarix.Editor.SogouSEM.Model.TabEditModel;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

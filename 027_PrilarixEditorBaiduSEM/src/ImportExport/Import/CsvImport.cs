@@ -12,6 +12,7 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.ImportExport.Export;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 {
@@ -64,11 +65,11 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                            var bdi = new BaiduCsvImport(mProgress, acc, account.AName, mSelectResult);
                            mResult = bdi.Import();
                            break;
-                       case EPlatform.QH360:
+                       case EPlatform.Qh360:
                            var qhi = new QH360CsvImport(mProgress, acc, account.AName, mSelectResult);
                            mResult = qhi.Import();
                            break;
-                       case EPlatform.HuichuanTencent:
+                       case EPlatform.HuiChuan:
                            var htc = new HuichuanCsvImport(mProgress, acc, account.AName, mSelectResult);
                            mResult = htc.Import();
                            break;
