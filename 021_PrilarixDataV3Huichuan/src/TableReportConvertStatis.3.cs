@@ -6,8 +6,8 @@ namespace Prilarix.Data.V3.Huichuan
     {
         protected MDateInfo SelectDate
         {
-            get { return isWqqBMgZc; }
-            set { isWqqBMgZc = value; }
+            get { return dateInfo; }
+            set { dateInfo = value; }
         }
         /// <summary>
         /// Builds a change key from the table's insert, update and delete timestamps plus

@@ -7,88 +7,88 @@ public partial class TableReportConvertStatis : Table
 	/// means only code inside this partial class can assign a column, so callers get stable column
 	/// references they can read and query but cannot replace.
 	/// </summary>
-	public Column BindingCpa { get { return xx8jKH4JS6; } private set { xx8jKH4JS6 = value; } }
-	public Column DeepBindingCvr { get { return jpdjqphhfI; } private set { jpdjqphhfI = value; } }
-	public Column DeepBindingCpa { get { return rXwjj8mG6Y; } private set { rXwjj8mG6Y = value; } }
+	public Column BindingCpa { get { return column61; } private set { column61 = value; } }
+	public Column DeepBindingCvr { get { return column62; } private set { column62 = value; } }
+	public Column DeepBindingCpa { get { return column63; } private set { column63 = value; } }
 	/// <summary>
 	/// Most event kinds come as a pair: the _cvr column holds the conversion rate and the _cpa
 	/// column the cost per conversion for the same event. When adding an event, add both columns so
 	/// the pattern stays complete.
 	/// </summary>
-	public Column DownloadCreate_cvr { get { return sLejX64JtC; } private set { sLejX64JtC = value; } }
-	public Column DownloadCreate_cpa { get { return V2gju50iVQ; } private set { V2gju50iVQ = value; } }
-	public Column Downloaded_cvr { get { return RYKjMN0gDZ; } private set { RYKjMN0gDZ = value; } }
-	public Column Downloaded_cpa { get { return ekyjB42oKb; } private set { ekyjB42oKb = value; } }
-	public Column Activate_cvr { get { return sWsjTap4Ke; } private set { sWsjTap4Ke = value; } }
-	public Column Activate_cpa { get { return NeqjJDRFlV; } private set { NeqjJDRFlV = value; } }
+	public Column DownloadCreate_cvr { get { return column64; } private set { column64 = value; } }
+	public Column DownloadCreate_cpa { get { return column65; } private set { column65 = value; } }
+	public Column Downloaded_cvr { get { return column66; } private set { column66 = value; } }
+	public Column Downloaded_cpa { get { return column67; } private set { column67 = value; } }
+	public Column Activate_cvr { get { return column68; } private set { column68 = value; } }
+	public Column Activate_cpa { get { return column69; } private set { column69 = value; } }
 	/// <summary>
 	/// The Api-suffixed events are separate columns from the plain ones further down
 	/// (CompleteRegistration, AddToCart, Purchase). They are kept apart and not merged, so queries
 	/// must choose the one they need.
 	/// </summary>
-	public Column CompleteRegistrationApi_cvr { get { return skKjlgRLec; } private set { skKjlgRLec = value; } }
-	public Column CompleteRegistrationApi_cpa { get { return C8jj6DjjSt; } private set { C8jj6DjjSt = value; } }
-	public Column AddToCartApi_cvr { get { return iAHjRb3nXR; } private set { iAHjRb3nXR = value; } }
-	public Column AddToCartApi_cpa { get { return AErjrgaxgp; } private set { AErjrgaxgp = value; } }
-	public Column PurchaseApi_cvr { get { return JhijwVEKOI; } private set { JhijwVEKOI = value; } }
-	public Column PurchaseApi_cpa { get { return bKpjnhcQNR; } private set { bKpjnhcQNR = value; } }
-	public Column Retained_cvr { get { return e19jPRgVsE; } private set { e19jPRgVsE = value; } }
-	public Column Retained_cpa { get { return fayjdvnidQ; } private set { fayjdvnidQ = value; } }
-	public Column ViewContent_cvr { get { return VGsjCJOybv; } private set { VGsjCJOybv = value; } }
-	public Column ViewContent_cpa { get { return t5LjgqBfHJ; } private set { t5LjgqBfHJ = value; } }
-	public Column Search_cvr { get { return RM5jFkLvaA; } private set { RM5jFkLvaA = value; } }
-	public Column Search_cpa { get { return E2njtWuNV2; } private set { E2njtWuNV2 = value; } }
-	public Column FormSubmit_cvr { get { return tVrjI4lmNf; } private set { tVrjI4lmNf = value; } }
-	public Column FormSubmit_cpa { get { return wmuj8Ofq5t; } private set { wmuj8Ofq5t = value; } }
-	public Column Phone_cvr { get { return FBoj3ADUtS; } private set { FBoj3ADUtS = value; } }
-	public Column Phone_cpa { get { return lUOjDKcrx9; } private set { lUOjDKcrx9 = value; } }
-	public Column Download_cvr { get { return TLUjhHRclV; } private set { TLUjhHRclV = value; } }
-	public Column Download_cpa { get { return c3Rjp7pl6e; } private set { c3Rjp7pl6e = value; } }
-	public Column AddToCart_cvr { get { return AsZjvcfj0X; } private set { AsZjvcfj0X = value; } }
-	public Column AddToCart_cpa { get { return roojc1CJjb; } private set { roojc1CJjb = value; } }
-	public Column AddToWishlist_cvr { get { return FqsjkDcq27; } private set { FqsjkDcq27 = value; } }
-	public Column AddToWishlist_cpa { get { return P0Hj1HGyRr; } private set { P0Hj1HGyRr = value; } }
-	public Column InitiateCheckout_cvr { get { return CYHjNRF4pe; } private set { CYHjNRF4pe = value; } }
-	public Column InitiateCheckout_cpa { get { return jMejbKUidp; } private set { jMejbKUidp = value; } }
-	public Column Purchase_cvr { get { return amaj5LWAwp; } private set { amaj5LWAwp = value; } }
-	public Column Purchase_cpa { get { return Vr3j9BV78e; } private set { Vr3j9BV78e = value; } }
-	public Column CompleteRegistration_cvr { get { return j1mjSWVXrr; } private set { j1mjSWVXrr = value; } }
-	public Column CompleteRegistration_cpa { get { return LlgjZl87im; } private set { LlgjZl87im = value; } }
-	public Column Consult_cvr { get { return zlyjQACUy3; } private set { zlyjQACUy3 = value; } }
-	public Column Consult_cpa { get { return QiojapoEOL; } private set { QiojapoEOL = value; } }
-	public Column Other_cvr { get { return oldjUPr1Nf; } private set { oldjUPr1Nf = value; } }
-	public Column Other_cpa { get { return CZajL9RV2f; } private set { CZajL9RV2f = value; } }
-	public Column Scheme_cvr { get { return VEkjoOMRV2; } private set { VEkjoOMRV2 = value; } }
-	public Column Scheme_cpa { get { return XL8j0H8HYg; } private set { XL8j0H8HYg = value; } }
+	public Column CompleteRegistrationApi_cvr { get { return column70; } private set { column70 = value; } }
+	public Column CompleteRegistrationApi_cpa { get { return column71; } private set { column71 = value; } }
+	public Column AddToCartApi_cvr { get { return column72; } private set { column72 = value; } }
+	public Column AddToCartApi_cpa { get { return column73; } private set { column73 = value; } }
+	public Column PurchaseApi_cvr { get { return column74; } private set { column74 = value; } }
+	public Column PurchaseApi_cpa { get { return column75; } private set { column75 = value; } }
+	public Column Retained_cvr { get { return column76; } private set { column76 = value; } }
+	public Column Retained_cpa { get { return column77; } private set { column77 = value; } }
+	public Column ViewContent_cvr { get { return column78; } private set { column78 = value; } }
+	public Column ViewContent_cpa { get { return column79; } private set { column79 = value; } }
+	public Column Search_cvr { get { return column80; } private set { column80 = value; } }
+	public Column Search_cpa { get { return column81; } private set { column81 = value; } }
+	public Column FormSubmit_cvr { get { return column82; } private set { column82 = value; } }
+	public Column FormSubmit_cpa { get { return column83; } private set { column83 = value; } }
+	public Column Phone_cvr { get { return column84; } private set { column84 = value; } }
+	public Column Phone_cpa { get { return column85; } private set { column85 = value; } }
+	public Column Download_cvr { get { return column86; } private set { column86 = value; } }
+	public Column Download_cpa { get { return column87; } private set { column87 = value; } }
+	public Column AddToCart_cvr { get { return column88; } private set { column88 = value; } }
+	public Column AddToCart_cpa { get { return column89; } private set { column89 = value; } }
+	public Column AddToWishlist_cvr { get { return column90; } private set { column90 = value; } }
+	public Column AddToWishlist_cpa { get { return column91; } private set { column91 = value; } }
+	public Column InitiateCheckout_cvr { get { return column92; } private set { column92 = value; } }
+	public Column InitiateCheckout_cpa { get { return column93; } private set { column93 = value; } }
+	public Column Purchase_cvr { get { return column94; } private set { column94 = value; } }
+	public Column Purchase_cpa { get { return column95; } private set { column95 = value; } }
+	public Column CompleteRegistration_cvr { get { return column96; } private set { column96 = value; } }
+	public Column CompleteRegistration_cpa { get { return column97; } private set { column97 = value; } }
+	public Column Consult_cvr { get { return column98; } private set { column98 = value; } }
+	public Column Consult_cpa { get { return column99; } private set { column99 = value; } }
+	public Column Other_cvr { get { return column100; } private set { column100 = value; } }
+	public Column Other_cpa { get { return column101; } private set { column101 = value; } }
+	public Column Scheme_cvr { get { return column102; } private set { column102 = value; } }
+	public Column Scheme_cpa { get { return column103; } private set { column103 = value; } }
 	/// <summary>
 	/// The seven-day columns use a different casing style (Cvr and Cpa with no underscore). Code
 	/// that builds column names from the _cvr and _cpa pattern will not find them.
 	/// </summary>
-	public Column SevenDayCvr { get { return zl8jYRTqn0; } private set { zl8jYRTqn0 = value; } }
-	public Column SevenDayCpa { get { return IKqjVgtqhY; } private set { IKqjVgtqhY = value; } }
-	public Column SevenDayDeepCvr { get { return YwBjmBkpCr; } private set { YwBjmBkpCr = value; } }
-	public Column SevenDayDeepCpa { get { return IFkj2Ud6W3; } private set { IFkj2Ud6W3 = value; } }
-	public Column Video_effectPlayCvr { get { return UEij4pgVLQ; } private set { UEij4pgVLQ = value; } }
-	public Column Video_effectPlayCpa { get { return U0VjE013Ss; } private set { U0VjE013Ss = value; } }
-	public Column Video_finishPlayCvr { get { return ouDjzFEaYf; } private set { ouDjzFEaYf = value; } }
-	public Column Video_finishPlayCpa { get { return WxYXxduDWQ; } private set { WxYXxduDWQ = value; } }
+	public Column SevenDayCvr { get { return column104; } private set { column104 = value; } }
+	public Column SevenDayCpa { get { return column105; } private set { column105 = value; } }
+	public Column SevenDayDeepCvr { get { return column106; } private set { column106 = value; } }
+	public Column SevenDayDeepCpa { get { return column107; } private set { column107 = value; } }
+	public Column Video_effectPlayCvr { get { return column108; } private set { column108 = value; } }
+	public Column Video_effectPlayCpa { get { return column109; } private set { column109 = value; } }
+	public Column Video_finishPlayCvr { get { return column110; } private set { column110 = value; } }
+	public Column Video_finishPlayCpa { get { return column111; } private set { column111 = value; } }
 	/// <summary>
 	/// Video view time has only a rate column and no cost column, unlike the other video metrics.
 	/// </summary>
-	public Column Video_viewTimeCvr { get { return vP2XsRV7PL; } private set { vP2XsRV7PL = value; } }
+	public Column Video_viewTimeCvr { get { return column112; } private set { column112 = value; } }
 	/// <summary>
 	/// These two are click-through rates, not conversion rates, despite being grouped with the
 	/// conversion columns.
 	/// </summary>
-	public Column AttachCreative_phoneCtr { get { return v6ZXfDaWuW; } private set { v6ZXfDaWuW = value; } }
-	public Column AttachCreative_formCtr { get { return q4UXOErp6U; } private set { q4UXOErp6U = value; } }
+	public Column AttachCreative_phoneCtr { get { return column113; } private set { column113 = value; } }
+	public Column AttachCreative_formCtr { get { return column114; } private set { column114 = value; } }
 	/// <summary>
 	/// From here on the columns hold conversion counts and costs, not rates. DeepConvCost goes with
 	/// DeepConv, and InvalidConv sits between them in declaration order.
 	/// </summary>
-	public Column DeepConv { get { return KlRXHBgFZU; } private set { KlRXHBgFZU = value; } }
-	public Column InvalidConv { get { return lqHXWZa12P; } private set { lqHXWZa12P = value; } }
-	public Column DeepConvCost { get { return ORxXeYbCBc; } private set { ORxXeYbCBc = value; } }
-	public Column KfConv1 { get { return SVkXy3HYJ1; } private set { SVkXy3HYJ1 = value; } }
-	public Column KfConv2 { get { return PmiX7Rh5c6; } private set { PmiX7Rh5c6 = value; } }}
+	public Column DeepConv { get { return column115; } private set { column115 = value; } }
+	public Column InvalidConv { get { return column116; } private set { column116 = value; } }
+	public Column DeepConvCost { get { return column117; } private set { column117 = value; } }
+	public Column KfConv1 { get { return column118; } private set { column118 = value; } }
+	public Column KfConv2 { get { return column119; } private set { column119 = value; } }}
 }

@@ -23,7 +23,7 @@ namespace Prilarix.Data.V3.Huichuan
                 // The getter returns the stored Column reference as it is, with no copy and no
                 // null check. Callers share one instance per table object, so anything a caller
                 // changes on that Column is seen by every other user of this table.
-                return rK9XG2ORgq;
+                return column120;
             }
             // The setter is private, so only code inside this partial class, in any of its files,
             // can assign the column. Consumers can only read it. Changing the column set means
@@ -31,7 +31,7 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                rK9XG2ORgq = value;
+                column120 = value;
             }
         }
 
@@ -44,12 +44,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return spVXicd7M7;
+                return column121;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                spVXicd7M7 = value;
+                column121 = value;
             }
         }
 
@@ -58,12 +58,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return oqrXAhIsAc;
+                return column122;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                oqrXAhIsAc = value;
+                column122 = value;
             }
         }
 
@@ -72,12 +72,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return RvMXKQc4LH;
+                return column123;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                RvMXKQc4LH = value;
+                column123 = value;
             }
         }
 
@@ -91,12 +91,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return fFWXqxWwOj;
+                return column124;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                fFWXqxWwOj = value;
+                column124 = value;
             }
         }
 
@@ -105,12 +105,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return FArXjQAOZB;
+                return column125;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                FArXjQAOZB = value;
+                column125 = value;
             }
         }
 
@@ -119,12 +119,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return CEeXXFEyaK;
+                return column126;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                CEeXXFEyaK = value;
+                column126 = value;
             }
         }
 
@@ -133,12 +133,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return qjtXuyAjMK;
+                return column127;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                qjtXuyAjMK = value;
+                column127 = value;
             }
         }
 
@@ -147,12 +147,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return w44XMIrK0t;
+                return column128;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                w44XMIrK0t = value;
+                column128 = value;
             }
         }
 
@@ -161,12 +161,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return hdPXBPZlWJ;
+                return column129;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                hdPXBPZlWJ = value;
+                column129 = value;
             }
         }
 
@@ -179,12 +179,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return pLOXTyP7PC;
+                return column130;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                pLOXTyP7PC = value;
+                column130 = value;
             }
         }
 
@@ -193,12 +193,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return AEJXJ778Qy;
+                return column131;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                AEJXJ778Qy = value;
+                column131 = value;
             }
         }
 
@@ -207,12 +207,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return pxSXlKs01g;
+                return column132;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                pxSXlKs01g = value;
+                column132 = value;
             }
         }
 
@@ -221,12 +221,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return ddMX68GZLB;
+                return column133;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                ddMX68GZLB = value;
+                column133 = value;
             }
         }
 
@@ -235,12 +235,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Tl8XR7cowJ;
+                return column134;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                Tl8XR7cowJ = value;
+                column134 = value;
             }
         }
 
@@ -253,12 +253,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return L9HXrc3AGH;
+                return column135;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                L9HXrc3AGH = value;
+                column135 = value;
             }
         }
 
@@ -267,12 +267,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return wHyXw6uhni;
+                return column136;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                wHyXw6uhni = value;
+                column136 = value;
             }
         }
 
@@ -281,12 +281,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return MMKXncb5il;
+                return column137;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                MMKXncb5il = value;
+                column137 = value;
             }
         }
 
@@ -295,12 +295,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return MTnXPVWDtV;
+                return column138;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                MTnXPVWDtV = value;
+                column138 = value;
             }
         }
 
@@ -309,12 +309,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return CTpXdO9nyS;
+                return column139;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                CTpXdO9nyS = value;
+                column139 = value;
             }
         }
 
@@ -323,12 +323,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return GGuXCVvPqI;
+                return column140;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                GGuXCVvPqI = value;
+                column140 = value;
             }
         }
 
@@ -341,12 +341,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return MABXgp7eIG;
+                return column141;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                MABXgp7eIG = value;
+                column141 = value;
             }
         }
 
@@ -355,12 +355,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Gp6XF3X8N1;
+                return column142;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                Gp6XF3X8N1 = value;
+                column142 = value;
             }
         }
 
@@ -369,12 +369,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return yjeXtnFUbJ;
+                return column143;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                yjeXtnFUbJ = value;
+                column143 = value;
             }
         }
 
@@ -383,12 +383,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return e8kXITC3Q9;
+                return column144;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                e8kXITC3Q9 = value;
+                column144 = value;
             }
         }
 
@@ -397,12 +397,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return t0MX8Hby3S;
+                return column145;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                t0MX8Hby3S = value;
+                column145 = value;
             }
         }
 
@@ -415,12 +415,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return hqKX3A6gux;
+                return column146;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                hqKX3A6gux = value;
+                column146 = value;
             }
         }
 
@@ -429,12 +429,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return ewxXDgJ9qL;
+                return column147;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                ewxXDgJ9qL = value;
+                column147 = value;
             }
         }
 
@@ -443,12 +443,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return XMZXh9PxEj;
+                return column148;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                XMZXh9PxEj = value;
+                column148 = value;
             }
         }
 
@@ -463,12 +463,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return q3LXpkuPd8;
+                return column149;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                q3LXpkuPd8 = value;
+                column149 = value;
             }
         }
 
@@ -477,12 +477,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return wGZXvmLYor;
+                return column150;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                wGZXvmLYor = value;
+                column150 = value;
             }
         }
 
@@ -491,12 +491,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return a0uXcOK5MK;
+                return column151;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                a0uXcOK5MK = value;
+                column151 = value;
             }
         }
 
@@ -505,12 +505,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return hZbXkAM3KC;
+                return column152;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                hZbXkAM3KC = value;
+                column152 = value;
             }
         }
 
@@ -519,12 +519,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return yW5X1ILRSF;
+                return column153;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                yW5X1ILRSF = value;
+                column153 = value;
             }
         }
 
@@ -533,12 +533,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Pj4XNADoqh;
+                return column154;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                Pj4XNADoqh = value;
+                column154 = value;
             }
         }
 
@@ -547,12 +547,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return qEoXbJf7yb;
+                return column155;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                qEoXbJf7yb = value;
+                column155 = value;
             }
         }
 
@@ -561,12 +561,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return V34X5XgnX2;
+                return column156;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                V34X5XgnX2 = value;
+                column156 = value;
             }
         }
 
@@ -575,12 +575,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Jg7X9XBxTI;
+                return column157;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                Jg7X9XBxTI = value;
+                column157 = value;
             }
         }
 
@@ -589,12 +589,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return ajUXShLUYb;
+                return column158;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                ajUXShLUYb = value;
+                column158 = value;
             }
         }
 
@@ -603,12 +603,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return mWsXZOMNnj;
+                return column159;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                mWsXZOMNnj = value;
+                column159 = value;
             }
         }
 
@@ -617,12 +617,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return n0ZXQAhWxO;
+                return column160;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                n0ZXQAhWxO = value;
+                column160 = value;
             }
         }
 
@@ -631,12 +631,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return itIXa6aw9u;
+                return column161;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                itIXa6aw9u = value;
+                column161 = value;
             }
         }
 
@@ -645,12 +645,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return BlYXUopSJ5;
+                return column162;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                BlYXUopSJ5 = value;
+                column162 = value;
             }
         }
 
@@ -659,12 +659,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return IWKXLXUqJE;
+                return column163;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                IWKXLXUqJE = value;
+                column163 = value;
             }
         }
 
@@ -673,12 +673,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return MBOXotM9iA;
+                return column164;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                MBOXotM9iA = value;
+                column164 = value;
             }
         }
 
@@ -691,12 +691,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return zKYX0H8Loo;
+                return column165;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                zKYX0H8Loo = value;
+                column165 = value;
             }
         }
 
@@ -705,12 +705,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return eo4XY3rn3b;
+                return column166;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                eo4XY3rn3b = value;
+                column166 = value;
             }
         }
 
@@ -719,12 +719,12 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return il5XVDQlYk;
+                return column167;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                il5XVDQlYk = value;
+                column167 = value;
             }
         }
 

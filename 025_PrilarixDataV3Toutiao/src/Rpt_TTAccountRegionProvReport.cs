@@ -96,7 +96,7 @@ namespace Prilarix.Data.V3.Toutiao
             // Rows are grouped by account, region code and province name. Because the province
             // name is a grouping column, one region code with two spellings of its name yields two
             // rows.
-            return this.OnSelect(Prilarix.Data.V3.Toutiao.TouTiao.AccountRegionProvReport,new Prilarix.Data.V3.Toutiao.SqlColumn[]{ Prilarix.Data.V3.Toutiao.TouTiao.AccountRegionProvReport.AccountId,Prilarix.Data.V3.Toutiao.TouTiao.AccountRegionProvReport.RegionCode,Prilarix.Data.V3.Toutiao.TouTiao.AccountRegionProvReport.ProvinceName},dBIndex);
+            return this.OnSelect(Prilarix.Data.V3.TouTiao.AccountRegionProvReport,new Prilarix.Data.V3.SqlColumn[]{ Prilarix.Data.V3.TouTiao.AccountRegionProvReport.AccountId,Prilarix.Data.V3.TouTiao.AccountRegionProvReport.RegionCode,Prilarix.Data.V3.TouTiao.AccountRegionProvReport.ProvinceName},dBIndex);
         }
     }
 }

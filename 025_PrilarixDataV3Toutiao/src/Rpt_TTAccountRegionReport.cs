@@ -118,7 +118,7 @@ namespace Prilarix.Data.V3.Toutiao
             // Rows are grouped by region code, province, account and city. Listing all four keeps
             // one row per account per city, and the province name is carried along as a grouping
             // column.
-            return this.OnSelect(Prilarix.Data.V3.Toutiao.TouTiao.AccountRegionReport,new Prilarix.Data.V3.Toutiao.SqlColumn[]{ Prilarix.Data.V3.Toutiao.TouTiao.AccountRegionReport.RegionCode,Prilarix.Data.V3.Toutiao.TouTiao.AccountRegionReport.ProvinceName,Prilarix.Data.V3.Toutiao.TouTiao.AccountRegionReport.AccountId,Prilarix.Data.V3.Toutiao.TouTiao.AccountRegionReport.CityName},dBIndex);
+            return this.OnSelect(Prilarix.Data.V3.TouTiao.AccountRegionReport,new Prilarix.Data.V3.SqlColumn[]{ Prilarix.Data.V3.TouTiao.AccountRegionReport.RegionCode,Prilarix.Data.V3.TouTiao.AccountRegionReport.ProvinceName,Prilarix.Data.V3.TouTiao.AccountRegionReport.AccountId,Prilarix.Data.V3.TouTiao.AccountRegionReport.CityName},dBIndex);
         }
     }
 }

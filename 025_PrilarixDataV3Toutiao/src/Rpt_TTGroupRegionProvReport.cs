@@ -92,7 +92,7 @@ namespace Prilarix.Data.V3.Toutiao
             this.SelectDate=new Prilarix.Data.V3.Toutiao.TableReportStatis.MDateInfo{ Device=device,DayStart=dayStart,DayEnd=dayEnd,DayLastStart=dayStart,DayLastEnd=dayEnd};
             // Rows are grouped by region code, group and province name, which gives one row per
             // group per province code and name pair.
-            return this.OnSelect(Prilarix.Data.V3.Toutiao.TouTiao.GroupRegionProvReport,new Prilarix.Data.V3.Toutiao.SqlColumn[]{ Prilarix.Data.V3.Toutiao.TouTiao.GroupRegionProvReport.RegionCode,Prilarix.Data.V3.Toutiao.TouTiao.GroupRegionProvReport.GroupId,Prilarix.Data.V3.Toutiao.TouTiao.GroupRegionProvReport.ProvinceName},dBIndex);
+            return this.OnSelect(Prilarix.Data.V3.TouTiao.GroupRegionProvReport,new Prilarix.Data.V3.SqlColumn[]{ Prilarix.Data.V3.TouTiao.GroupRegionProvReport.RegionCode,Prilarix.Data.V3.TouTiao.GroupRegionProvReport.GroupId,Prilarix.Data.V3.TouTiao.GroupRegionProvReport.ProvinceName},dBIndex);
         }
     }
 }

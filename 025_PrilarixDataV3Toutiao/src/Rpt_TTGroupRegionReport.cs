@@ -117,7 +117,7 @@ namespace Prilarix.Data.V3.Toutiao
             this.SelectDate=new Prilarix.Data.V3.Toutiao.TableReportStatis.MDateInfo{ Device=device,DayStart=dayStart,DayEnd=dayEnd,DayLastStart=dayStart,DayLastEnd=dayEnd};
             // Rows are grouped by region code, group, province and city. Dropping the city column
             // would merge every city sharing a region code and province into one row per group.
-            return this.OnSelect(Prilarix.Data.V3.Toutiao.TouTiao.GroupRegionReport,new Prilarix.Data.V3.Toutiao.SqlColumn[]{ Prilarix.Data.V3.Toutiao.TouTiao.GroupRegionReport.RegionCode,Prilarix.Data.V3.Toutiao.TouTiao.GroupRegionReport.GroupId,Prilarix.Data.V3.Toutiao.TouTiao.GroupRegionReport.ProvinceName,Prilarix.Data.V3.Toutiao.TouTiao.GroupRegionReport.CityName},dBIndex);
+            return this.OnSelect(Prilarix.Data.V3.TouTiao.GroupRegionReport,new Prilarix.Data.V3.SqlColumn[]{ Prilarix.Data.V3.TouTiao.GroupRegionReport.RegionCode,Prilarix.Data.V3.TouTiao.GroupRegionReport.GroupId,Prilarix.Data.V3.TouTiao.GroupRegionReport.ProvinceName,Prilarix.Data.V3.TouTiao.GroupRegionReport.CityName},dBIndex);
         }
     }
 }

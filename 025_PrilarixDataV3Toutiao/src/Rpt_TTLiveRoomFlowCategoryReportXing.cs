@@ -65,7 +65,7 @@ namespace Prilarix.Data.V3.Toutiao
             this.SelectDate=new Prilarix.Data.V3.Toutiao.TableLiveRoomReportStatis.MDateInfo{ Device=device,DayStart=dayStart,DayEnd=dayEnd,DayLastStart=dayStart,DayLastEnd=dayEnd};
             // Rows are grouped by diversion type alone, which gives one row per type across all
             // accounts.
-            return this.OnSelect(Prilarix.Data.V3.Toutiao.TouTiao.LiveRoomFlowCategoryReport,new Prilarix.Data.V3.Toutiao.SqlColumn[]{ Prilarix.Data.V3.Toutiao.TouTiao.LiveRoomFlowCategoryReport.FirstFlowCategory},dBIndex);
+            return this.OnSelect(Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport,new Prilarix.Data.V3.SqlColumn[]{ Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport.FirstFlowCategory},dBIndex);
         }
     }
 }

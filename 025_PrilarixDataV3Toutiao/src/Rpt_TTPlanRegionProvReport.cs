@@ -93,7 +93,7 @@ namespace Prilarix.Data.V3.Toutiao
             this.SelectDate=new Prilarix.Data.V3.Toutiao.TableReportStatis.MDateInfo{ Device=device,DayStart=dayStart,DayEnd=dayEnd,DayLastStart=dayStart,DayLastEnd=dayEnd};
             // Rows are grouped by region code, plan and province name. Region code comes first in
             // this list, whereas the account version lists the account first.
-            return this.OnSelect(Prilarix.Data.V3.Toutiao.TouTiao.PlanRegionProvReport,new Prilarix.Data.V3.Toutiao.SqlColumn[]{ Prilarix.Data.V3.Toutiao.TouTiao.PlanRegionProvReport.RegionCode,Prilarix.Data.V3.Toutiao.TouTiao.PlanRegionProvReport.PlanId,Prilarix.Data.V3.Toutiao.TouTiao.PlanRegionProvReport.ProvinceName},dBIndex);
+            return this.OnSelect(Prilarix.Data.V3.TouTiao.PlanRegionProvReport,new Prilarix.Data.V3.SqlColumn[]{ Prilarix.Data.V3.TouTiao.PlanRegionProvReport.RegionCode,Prilarix.Data.V3.TouTiao.PlanRegionProvReport.PlanId,Prilarix.Data.V3.TouTiao.PlanRegionProvReport.ProvinceName},dBIndex);
         }
     }
 }

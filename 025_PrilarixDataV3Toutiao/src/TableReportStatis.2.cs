@@ -13,8 +13,8 @@ namespace Prilarix.Data.V3.Toutiao
         /// </summary>
         protected MDateInfo SelectDate
         {
-            get { return vfAvaxAQGv; }
-            set { vfAvaxAQGv = value; }
+            get { return MDate; }
+            set { MDate = value; }
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace Prilarix.Data.V3.Toutiao
                 ;
             // Keys are stored per database index; a missing entry counts as a mismatch and also
             // returns 需要添加.
-            if(MvHvUsjctp.TryGetValue(dbIndex.ToString(), out string value))
+            if(_nameMap.TryGetValue(dbIndex.ToString(), out string value))
             {
                 if(value == key)
                 {

@@ -9,6 +9,18 @@ namespace Prilarix.Data.V3.Toutiao
 	/// </summary>
 	public partial class TableReportStatis : Table
 	{
+		// The fields behind the column properties of this piece (declared nowhere else).
+		private Column MdnvpdrrnB, PKZvF45n3l, LeBvtsYdsp, DxEvHewwyS, QIrvV15vDQ, K6nv9kGSfT,
+		    vEAvR0oOq3, DAGvD34s5C, jQ6vwPcoSt, bSaveIpxFh, UdYvPYoqL8, AlBv2cA17y,
+		    Gb7vlO1o6A, l18vi3Le6A, FlVvEZsVYL, nIBvqBnmPw, FixvdmSgW3, yssv13kwpW,
+		    dkQvSqLOIP, TaTvmgUCuu, b0DvX5aM1V, NcPv5RhG8m, DMhvc46KDC, A0Pv4sBhgy,
+		    XnSvfop2bV, UhKvxnVgPE, kGKvzl3oQT, zchQKYw153, W8VQNlknQj, hpKQZ5E4t8,
+		    RrYQuoah0k, CkTQsZVUwv, sqQQ7tXdYi, USpQYubTdN, DOZQJL4iwV, FjuQMiEhl1,
+		    gOjQGBx2Lh, TqPQ3PrYnj, mfRQn0gvRl, NaDQO5q5GS, iPtQvnsA3k, gjVQQO70U3,
+		    u4mQ8hL2nl, pvVQ063LEm, mYWQCNq6eR, umeQWtclg7, CMFQkhMri8, zkyQL0mlTW,
+		    wm8QoCjmjP, JeyQTbPxsT, yEQQg4KPKR, P57Qb9ekb2, FkBQAMht9L, k1hQjoB08v,
+		    LeQQhXGyfa, qqkQBorsAe, fFcQ6NZUx8, r0aQyNhdYr, aPVQIVu2OM, BVnQrJyBxQ;
+
 		#region 广告投放报告字段定义
 		/// <summary>
 		/// 显示数

@@ -65,6 +65,18 @@ namespace Prilarix.Data.V3.Toutiao
 	*/
 	public partial class TableReportStatis : Table
 	{
+		// The fields behind the column properties of this piece (declared nowhere else).
+		private Column PDLQaPO5Lu, s4IQU3hGM8, J6rQpiVlYa, VoaQFVoJUZ, SZXQtkpMWT, Bw5QH50vT9,
+		    wfhQV8ofXw, i5XQ9BFduT, U0aQR8jnJE, Y8EQDthgqG, AMaQwPYBwP, mqxQeTXf6n,
+		    BKHQPQXQdp, E3XQ2vAxA8, gtNQlwuv5h, gtGQiJK93L, FsHQEFSYHg, OISQqFe1Zy,
+		    W7QQdowFnZ, eyLQ1Sssu0, MPBQSqIgYp, dVnQmAtPvk, MIBQXCU29x, v6FQ5tAmEu,
+		    jp3QcLjhj1, yY7Q4lqSUK, Cg5QfXQ8io, OmjQxVtkfQ, EWeQz9Ne8K, Vq58KlI1KO,
+		    xMw8NkBqEd, wrV8ZaqYWn, yMj8uNcx5W, Fbq8sIMaKD, INP87hpfpx, kmC8YsIAQm,
+		    jYe8Ji0iId, DTd8MGWf7w, dUX8Gb5xFJ, wK983NrvIB, fdO8nEvDlc, uuO8OpsaaY,
+		    kXL8v42QBB, asi8QibXW4, MrV88reIWG, An880NNrlr, vsl8CBd3BC, WFl8W8uwVW,
+		    MPN8kMDmPu, h4g8LtR1in, cZ38oRGlLA, ESy8TujMQU, eGe8gHS6E6, oy18bnn3AM,
+		    cDe8AiWfKy, CSD8jGhdwh, r5o8hNd84D, yYC8Bxgy7N, XKI86vlbRR;
+
 		/// <summary>
 		/// 福利铺<br/>
 		/// Type: UInt

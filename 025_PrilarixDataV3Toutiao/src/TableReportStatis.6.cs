@@ -7,6 +7,14 @@ namespace Prilarix.Data.V3.Toutiao
 {
     public partial class TableReportStatis : Table
     {
+        // The fields behind the column properties of this piece (declared nowhere else).
+        private Column dZH8yQPwpV, hB88IEI4wJ, R1T8ronjF4, VLE8aM1XE4, Gxp8U8BafV, NfV8pFBH63,
+            hTB8F2IIwI, onO8tStn4P, fg08H2PWvr, lU98V9F2yF, AbF892HxuQ, xdM8R2AVvM,
+            JkA8DvarGB, luX8wyXdb2, WJT8eAYqAY, Ien8PvLYyR, WkF82UOOQk, TPJ8lK65Xg,
+            LY38iqx7qm, sVE8EJOm5K, zBc8q3u99E, snO8dwTl6l, wJw81t9U20, XUR8SPxA6V,
+            nlt8mWHIjR, dvM8XMrUAH, orx851pOPQ, zEf8cU94wI, w9H84LvT8m, lng8fA0HBu,
+            hv58xT9wQ2, rMU8zlFSm9, Qmk0KKnt4d, Xnj0NVOOp7, AoR0ZIj2N5;
+
         /// <summary>
         /// The setters are private, so these columns can be assigned only from inside
         /// TableReportStatis, including its other partial parts. Callers read them to build queries

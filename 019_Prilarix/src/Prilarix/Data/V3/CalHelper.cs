@@ -12,7 +12,7 @@ namespace Prilarix.Data.V3
         /// <param name="div">除数</param>
         /// <param name="round">保留的位数</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static double GetExcept(double? bdiv, double? div, int round)
+        public static double GetExcept(double? bdiv, double? div, int round = 4)
         {
             if ((div == null) || (div == 0) || (bdiv == null) || (bdiv == 0))
             {
@@ -29,7 +29,7 @@ namespace Prilarix.Data.V3
         /// <param name="div">除数</param>
         /// <param name="round">保留的位数</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static double GetExcepts(double bdiv, double div, int round)
+        public static double GetExcepts(double bdiv, double div, int round = 4)
         {
             if (div == 0)
             {

@@ -106,6 +106,13 @@ namespace Prilarix.Data.V3
         public SqlColumn CaseWhen(SqlColumn defaultValue, params KeyValuePair<Parameter, SqlColumn>[] thens)
             => new SqlColumn(SqlFunction.CaseWhen, this, new CaseWhen(defaultValue, thens));
 
+        /// <summary> The same CASE WHEN, in the generic form some callers write (CaseWhen&lt;SqlColumn&gt;). </summary>
+        public SqlColumn CaseWhen<T>(SqlColumn defaultValue, params KeyValuePair<Parameter, SqlColumn>[] thens) => CaseWhen(defaultValue, thens);
+
+        /// <summary> column * value and column + column, as SQL columns (the operators of SqlColumn). </summary>
+        public static SqlColumn operator *(Column column, Value value) => (SqlColumn)column * value;
+        public static SqlColumn operator +(Column column, Column value) => (SqlColumn)column + (SqlColumn)value;
+
         /// <summary> An expression in brackets, e.g. Column.To(a / b). </summary>
         public static SqlColumn To(SqlColumn expression) => new SqlColumn(SqlFunction.NONE, expression);
 

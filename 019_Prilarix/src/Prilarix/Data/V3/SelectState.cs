@@ -19,6 +19,33 @@ namespace Prilarix.Data.V3
         /// 尚未查询
         /// </summary>
         None,
+        // The states the report-statis tables use (each table its own set, compared only among
+        // themselves); the code shows no values, so they are numbered after None.
+        Already,
+        Update,
+        Error,
+        Cancel,
+        Cover,
+        Scce,
+        Default,
+        Finish,
+        Successed,
+        Succeed,
+        Succeeded,
+        Same,
+        Failed,
+        NeedUpdate,
+        Completed,
+        Completion,
+        ChageDate,
+        Executing,
+        GoExecute,
+        Select,
+        NoReady,
+        Initialized,
+        不需要,
+        未设置,
+        需要添加,
 
     }
 }

@@ -314,6 +314,11 @@ namespace Prilarix.Data.V3
         ///</summary>
         public static SqlColumn operator *(SqlColumn column, SqlColumn value) => column.Opertion(Calculate.Multiply, value);
 
+        ///<summary>
+        /// 右侧运算，列 * 值 (e.g. a ratio in percent: column * 100).
+        ///</summary>
+        public static SqlColumn operator *(SqlColumn column, Value value) => column.Opertion(Calculate.Multiply, Column.ToValue(value));
+
 
         ///<summary>
         /// 右侧运算，列 / 列。

@@ -315,6 +315,7 @@ namespace Prilarix.Data.V3
         /// <param name="dbKeys">DB 인덱스</param>
         public Column Create(string columnName, string columnTitle, DataType columnType, params DBKey[] dbKeys) => Create(columnName, columnTitle, columnType, -1, -1, false, dbKeys);
         public Column Create(string columnName, string columnTitle, DataType columnType, bool notNull, params DBKey[] dbKeys) => Create(columnName, columnTitle, columnType, -1, -1, notNull, dbKeys);
+        public Column Create(string columnName, string columnTitle, DataType columnType, int size, params DBKey[] dbKeys) => Create(columnName, columnTitle, columnType, size, -1, false, dbKeys);
         public Column Create(string columnName, string columnTitle, DataType columnType, int size, bool notNull, params DBKey[] dbKeys) => Create(columnName, columnTitle, columnType, size, -1, notNull, dbKeys);
         public Column Create(string columnName, string columnTitle, DataType columnType, int size, int precision, bool notNull, params DBKey[] dbKeys)
         {
