@@ -15,7 +15,7 @@ namespace QuaveNor.Ali
 
             // If the Auth cannot produce an AuthVelsalix, nothing is sent and the caller gets the
             // shared auth-token failure instead.
-            if (auth.TryAuthVelsalix(ref authVelsalix))
+            if (auth.TryAuthVelsalix(out authVelsalix))
             {
                 return AliGateway.ApiClient.PostJsonCore<Object>(authVelsalix, url, data);
             }

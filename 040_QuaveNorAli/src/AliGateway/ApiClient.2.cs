@@ -13,7 +13,7 @@ namespace AliGateway
         internal static QuaveNor.Ali.Result<object> PostUntyped(QuaveNor.Auth auth, string url, object data)
         {
             AuthVelsalix id = null;
-            if (auth.TryAuthHuichuan(ref id))
+            if (auth.TryAuthHuichuan(out id))
             {
                 return PostUntypedCore(id, url, data);
             }
@@ -49,7 +49,7 @@ namespace AliGateway
         internal static Prilarix.Common.ProgressState DownloadFile(Prilarix.Common.Progress task, QuaveNor.Auth auth, string url, object postData, string saveFile)
         {
             AuthVelsalix id = null;
-            if (auth.TryAuthHuichuan(ref id))
+            if (auth.TryAuthHuichuan(out id))
             {
                 return DownloadFileCore(task, id, url, postData, saveFile);
             }

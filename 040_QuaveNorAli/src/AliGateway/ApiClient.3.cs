@@ -13,7 +13,7 @@ namespace AliGateway
         {
             //授权
             AuthVelsalix id = null;
-            if (auth.TryAuthHuichuan(ref id))
+            if (auth.TryAuthHuichuan(out id))
             {
                 // This calls PostJsonCore, which keeps the header source; PostJsonGzipCore is the
                 // variant that clears it.
@@ -32,7 +32,7 @@ namespace AliGateway
         {
             //授权
             AuthVelsalix id = null;
-            if (auth.TryAuthHuichuan(ref id))
+            if (auth.TryAuthHuichuan(out id))
             {
                 return PostJsonGzipCore<T>(id, url, data);
             }

@@ -30,7 +30,7 @@ namespace AliGateway
         {
             AuthVelsalix id = null;
             // A failed authorization returns the auth-failure result and never reaches the gate.
-            if (auth.TryAuthHuichuan(ref id))
+            if (auth.TryAuthHuichuan(out id))
             {
                 return UploadFileSourcelessCore<T>(id, url, postData);
             }
@@ -46,7 +46,7 @@ namespace AliGateway
         internal static QuaveNor.Ali.Result<T> UploadFile<T>(QuaveNor.Auth auth, string url, QuaveNor.HttpUpload postData) where T : class, new()
         {
             AuthVelsalix id = null;
-            if (auth.TryAuthHuichuan(ref id))
+            if (auth.TryAuthHuichuan(out id))
             {
                 return UploadFileCore<T>(id, url, postData);
             }

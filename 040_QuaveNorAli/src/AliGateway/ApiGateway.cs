@@ -12,7 +12,7 @@ namespace SdkGateway
         internal static QuaveNor.Ali.Result<T> PostJsonWithAuth<T>(Auth auth, string url, object data) where T : class, new()
         {
             AuthVelsalix header = null;
-            if (auth.TryAuthVelsalix(ref header))
+            if (auth.TryAuthVelsalix(out header))
             {
                 return PostJson<T>(header, url, data);
             }
@@ -27,7 +27,7 @@ namespace SdkGateway
         internal static QuaveNor.Ali.Result<object> PostRawWithAuth(Auth auth, string url, object data)
         {
             AuthVelsalix header = null;
-            if (auth.TryAuthVelsalix(ref header))
+            if (auth.TryAuthVelsalix(out header))
             {
                 return PostRaw(header, url, data);
             }
@@ -42,7 +42,7 @@ namespace SdkGateway
         internal static ProgressState PostDownloadWithAuth(Progress task, Auth auth, string url, object data, string saveFile)
         {
             AuthVelsalix header = null;
-            if (auth.TryAuthVelsalix(ref header))
+            if (auth.TryAuthVelsalix(out header))
             {
                 return PostDownload(task, header, url, data, saveFile);
             }

@@ -6,6 +6,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Baidu;
 using static QuaveNor.Fail;
+using AuthBaidu = QuaveNor.AuthBaidu;
 
 namespace BaiduRequests
 {
@@ -97,7 +98,7 @@ namespace BaiduRequests
             AuthBaidu authBaidu = null;
             // If no Baidu credentials can be taken from auth, nothing is sent and the token
             // failure result is returned.
-            if (auth.TryAuthBaidu(ref authBaidu))
+            if (auth.TryAuthBaidu(out authBaidu))
             {
                 return PostJson<T>(authBaidu, url, data);
             }
@@ -133,7 +134,7 @@ namespace BaiduRequests
         internal static Result<T> UploadWithAuth<T>(Auth auth, string url, HttpUpload upload) where T : class, new()
         {
             AuthBaidu authBaidu = null;
-            if (auth.TryAuthBaidu(ref authBaidu))
+            if (auth.TryAuthBaidu(out authBaidu))
             {
                 return Upload<T>(authBaidu, url, upload);
             }

@@ -17,7 +17,7 @@ namespace BaiduSdk
             // Resolves this account's auth; if that fails the caller gets the token-failure result
             // and nothing is sent.
             QuaveNor.AuthBaidu obj = null;
-            if (auth.TryAuthBaidu(ref obj))
+            if (auth.TryAuthBaidu(out obj))
             {
                 return PostJsonWithToken<T>(obj, url, data);
             }
@@ -70,7 +70,7 @@ namespace BaiduSdk
             // Resolves this account's auth; if that fails the caller gets the token-failure result
             // and nothing is sent.
             QuaveNor.AuthBaidu obj = null;
-            if (auth.TryAuthBaidu(ref obj))
+            if (auth.TryAuthBaidu(out obj))
             {
                 return PostUploadWithToken<T>(obj, url, postData);
             }

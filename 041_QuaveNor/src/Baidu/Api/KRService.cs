@@ -11,6 +11,26 @@ namespace QuaveNor.Baidu.Api
     /// </summary>
     public class KRService : serviceBaisc
     {
+        /// <summary>
+        /// Route of this service; each call's command is this route and the method name (as
+        /// ToolkitService sends "CommonService/getOperationRecord").
+        /// </summary>
+        private const string apiKRService = "KRService/";
+
+        /// <summary>
+        /// The method names of this service, as the platform spells them.
+        /// </summary>
+        private static class SR
+        {
+            internal const string getKRCustom = "getKRCustom";
+            internal const string getKRByQuery = "getKRByQuery";
+            internal const string getEstimatedDataByBid = "getEstimatedDataByBid";
+            internal const string getEstimatedData = "getEstimatedData";
+            internal const string getKRFileIdByWords = "getKRFileIdByWords";
+            internal const string getFileStatus = "getFileStatus";
+            internal const string getFilePath = "getFilePath";
+        }
+
         #region 方法函数相关
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace QuaveNor.Tencent {
                 AuthTencent header = default(AuthTencent);
                 // When the Auth cannot supply a header, no request is sent at all; the call
                 // returns the failure result from Config.AuthTokenFail instead.
-                if (auth.TryAuthTencent(ref header)) {
+                if (auth.TryAuthTencent(out header)) {
                     return Post(header, model);
                 }
                 // This failure result has the same Result<Data> type as a real response, so
