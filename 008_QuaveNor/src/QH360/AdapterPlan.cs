@@ -9,10 +9,11 @@ using static QuaveNor.QH360.Api.CampaignService;
 
 namespace QuaveNor.QH360
 {
+    using IPlan = QuaveNor.Interface.IPlan;
     #region AdapterPlan
 
     /// <summary>360推广计划适配</summary>
-    public class AdapterPlan : BasicAdapterQH360<campaignGetInfoByIdListItem>, IPlan, IAdapterPlanQH360<PlanInfo>
+    public class AdapterPlan : BasicAdapterQH360<campaignGetInfoByIdListItem>, Model.IPlan, IAdapterPlanQH360<PlanInfo>
     {
         #region 构造函数
 
