@@ -1,5 +1,6 @@
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Ellanix.Soft;
 
 namespace Prilarix.Baidu.Feed

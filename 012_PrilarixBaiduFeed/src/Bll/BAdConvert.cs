@@ -4,6 +4,7 @@ using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using static Prilarix.Data.V3.BaiduFeed;
 namespace Prilarix.Baidu.Feed.Bll
 {

@@ -6,6 +6,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.BaiduFeed;
 using QuaveNor.Feed.Baidu;
+using Prilarix.SDKV3.Feed.Baidu.Enum;
 using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Report.Selector;
 using Prilarix.SDKV3.Feed.Baidu;

@@ -6,6 +6,7 @@ using System.Threading;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using static QuaveNor.Ellanix.Account;
 using log4net;
 

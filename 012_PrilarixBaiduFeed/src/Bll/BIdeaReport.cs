@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.BaiduFeed;
-using QuaveNor.Report;
+using static QuaveNor.Report;
 
 namespace Prilarix.Baidu.Feed.Bll
 {

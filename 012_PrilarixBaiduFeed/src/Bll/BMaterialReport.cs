@@ -8,6 +8,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Model;
 
 namespace Prilarix.Baidu.Feed.Bll
 {

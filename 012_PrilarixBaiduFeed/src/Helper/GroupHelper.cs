@@ -5,11 +5,8 @@ using WPF = System.Windows;
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using Prilarix.Data.Baidu.Feed;
+using QuaveNor.Baidu.Feed.Model;
 using QuaveNor;
-using QuaveNor.Feed.Baidu.Types;
-using Prilarix.Data.V3.XiaoLu;
-using QuaveNor.V3.XiaoLu;
 using log4net.Util;
 using Prilarix.Control;
 

@@ -3,9 +3,6 @@ using Prilarix.Control;
 using WPF = System.Windows;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Feed.Baidu.Types;
-using QuaveNor.V3.XiaoLu;
-using Prilarix.Data.V3.XiaoLu;
 using Prilarix.Data.V3;
 
 namespace Prilarix.Baidu.Feed.Helper

@@ -1,9 +1,6 @@
 using Prilarix.Baidu.Feed.Common;
 using Prilarix.Common;
-using Prilarix.Data.Baidu.Feed;
-using Prilarix.Data.V3.XiaoLu;
 using QuaveNor;
-using QuaveNor.V3.XiaoLu;
 using Prilarix.SDKV3.Ellanix;
 using QuaveNor.Feed.Baidu;
 using System;

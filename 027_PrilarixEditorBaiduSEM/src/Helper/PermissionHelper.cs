@@ -1,5 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control.IPC;
+using Prilarix.IPC;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor.Ellanix.V4;
 using Result = Prilarix.Editor.BaiduSEM.Model.Result;

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Web;
 using System.Windows.Forms;
-using Company = Prilarix.Data.V3.Sem.Company;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
 	public partial class BCrownCommonKey

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Control.IPC;
+using Prilarix.IPC;
 
 namespace Prilarix.Editor.SogouSEM.Helper
 {

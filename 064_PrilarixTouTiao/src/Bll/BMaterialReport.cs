@@ -6,7 +6,8 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Toutiao;
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Model;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WX = QuaveNor.Ellanix.V4;
-using TT = QuaveNor.Feed.Toutiao;
+using TT = QuaveNor.Toutiao;
 using System.Runtime.Caching;
 using TDBV3 = Prilarix.Data.V3.TouTiao;
 using DBV3 = Prilarix.Data.V3;
@@ -444,12 +444,12 @@ namespace Prilarix.TouTiao.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static TT.VideoFileInfo GetVideoFileIt(long accId, string videoId)
+        public static TT.Model.VideoFileInfo GetVideoFileIt(long accId, string videoId)
         {
             // Only the single requested id is sent, and only the first returned item is used. A
             // failed call, a null data array and an empty data array all return null, so callers
             // cannot tell a missing file from a request error.
-            var http = TT.File.VideoListByVideoId(accId, new List<string>() { videoId });
+            var http = TT.Material.VideoListByVideoId(accId, new List<string>() { videoId });
             if (http.Status == QuaveNor.EStatus.Success && http.Datas != null && http.Datas.Length > 0)
             {
                 return http.Datas[0];
@@ -458,11 +458,11 @@ namespace Prilarix.TouTiao.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static TT.ImageFileInfo GetImageFileIt(long tarAccountId, string imageId)
+        public static TT.Model.ImageFileInfo GetImageFileIt(long tarAccountId, string imageId)
         {
             // The same rules as the video lookup apply here: one id is sent, the first item is
             // returned, and any failure or empty result returns null.
-            var http = TT.File.ImageListByImageId(tarAccountId, new List<string>() { imageId });
+            var http = TT.Material.ImageListByImageId(tarAccountId, new List<string>() { imageId });
             if (http.Status == QuaveNor.EStatus.Success && http.Datas != null && http.Datas.Length > 0)
             {
                 return http.Datas[0];
@@ -472,13 +472,13 @@ namespace Prilarix.TouTiao.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static TT.VideoInfo GetVideoFileItem(long m_AccountId, string videoId)
+        public static TT.Model.VideoInfo GetVideoFileItem(long m_AccountId, string videoId)
         {
             var lscVideoItem = new List<string>() { videoId };
             // The account id is given both as the call argument and inside the request object.
             // Both take the same value, so the request never names a different account from the
             // one the call is made for.
-            var http = TT.File.ListVideos(m_AccountId, new TT.FileVideoAdGet()
+            var http = TT.Material.ListVideos(m_AccountId, new TT.Model.FileVideoAdGet()
             {
                 AccountId = m_AccountId,
                 VideoIds = lscVideoItem

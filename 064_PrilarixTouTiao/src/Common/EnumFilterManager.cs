@@ -1,5 +1,6 @@
 using Prilarix.Control;
-using QuaveNor.Feed.Toutiao;
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using System.Collections.Generic;
 using Prilarix.Common.Extensions;
 
