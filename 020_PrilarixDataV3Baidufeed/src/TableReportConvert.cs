@@ -30,15 +30,15 @@ namespace Prilarix.Data.V3.Baidufeed
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TableReportConvert(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys)
         {
-            // The period and device columns are created as int_ and take BaiduFeed.Baidufeed as an
+            // The period and device columns are created as Int32 and take BaiduFeed.Baidufeed as an
             // extra argument, which the conversion metrics do not.
-            device = Create("Device", "プラットフォーム", int_, BaiduFeed.Baidufeed);
-            day = Create("Day", "日付", int_, BaiduFeed.Baidufeed);
+            device = Create("Device", "プラットフォーム", DataType.Int32, BaiduFeed.Baidufeed);
+            day = Create("Day", "日付", DataType.Int32, BaiduFeed.Baidufeed);
             // Week, Month and Year are assigned through their private setters, not their fields,
             // unlike Device and Day just above.
-            Week = Create("Week", "週", int_, BaiduFeed.Baidufeed);
-            Month = Create("Month", "月", int_, BaiduFeed.Baidufeed);
-            Year = Create("Year", "年", int_, BaiduFeed.Baidufeed);
+            Week = Create("Week", "週", DataType.Int32, BaiduFeed.Baidufeed);
+            Month = Create("Month", "月", DataType.Int32, BaiduFeed.Baidufeed);
+            Year = Create("Year", "年", DataType.Int32, BaiduFeed.Baidufeed);
         }
 
         /// <summary>
@@ -48,10 +48,10 @@ namespace Prilarix.Data.V3.Baidufeed
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void InitializeAttribute()
         {
-            // Conversion counts are stored as long_; cost and ratio are stored as double_.
-            Conv = Create("Conv", "コンバージョン数", long_);
-            ConvCost = Create("ConvCost", "コンバージョンの費用", double_);
-            ConvRatio = Create("ConvRatio", "コンバージョン率", double_);
+            // Conversion counts are stored as Int64; cost and ratio are stored as Double.
+            Conv = Create("Conv", "コンバージョン数", DataType.Int64);
+            ConvCost = Create("ConvCost", "コンバージョンの費用", DataType.Double);
+            ConvRatio = Create("ConvRatio", "コンバージョン率", DataType.Double);
         }
 
         public Column Device

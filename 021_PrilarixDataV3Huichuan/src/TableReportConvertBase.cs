@@ -46,6 +46,7 @@ namespace Prilarix.Data.V3.Huichuan {
         /// constructor has just these five columns. The order of the Create calls may set the
         /// column order of the table, so keep new calls in step with it.
         /// </summary>
+        protected TableReportConvertBase() : this(null, string.Empty) { }
         public TableReportConvertBase(string name,string title,params DBKey[] dbKeys):base(name,title,dbKeys) {
             // Dates are stored as strings, so the day, week, month and year columns sort and
             // compare as text, not as dates.

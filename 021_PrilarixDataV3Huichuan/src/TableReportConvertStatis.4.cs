@@ -15,7 +15,7 @@ namespace Prilarix.Data.V3.Huichuan
         public SelectState OnSelectHour(TableReport tableMain, TableReportConvert tableConv, ColumnPair[] join,
             ColumnPair[] groupColumns, DBIndex dbIndex, int shour, int ehour)
         {
-            // Filled by GetDate and only copied to base.UpdateKey after the delete and insert have
+            // Filled by GetDate and only copied to this.UpdateKey after the delete and insert have
             // run.
             string UpdateKey;
             SelectState = GetDate(tableMain, dbIndex, out UpdateKey);
@@ -572,7 +572,7 @@ namespace Prilarix.Data.V3.Huichuan
             Command cmdDelete = Delete();
             Operation.ExecuteNonQuery(dbIndex, cmdDelete, cmdInsert);
             // UpdateKey is recorded only once both statements have been executed.
-            base.UpdateKey = UpdateKey;
+            this.UpdateKey = UpdateKey;
             // The state is reset to None after a completed run.
             return SelectState = SelectState.None;
         }

@@ -13,6 +13,7 @@ namespace Prilarix.Data.V3.Huichuan
     public class TableReportStatis : Table
     {
         protected TableReportStatis() : this(null, string.Empty) { }
+        protected TableReportStatis(string middlePath) : this(null, middlePath) { }
         public TableReportStatis(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys) { }
         /// <summary>
         /// Creates every column of the summary table. The names passed to Create double as the
@@ -286,7 +287,7 @@ namespace Prilarix.Data.V3.Huichuan
             // Only group columns that also exist in this table by name are carried through. The
             // insert column list applies the same filter, so both lists gain the same leading
             // entries in the same order.
-            columnsRpt.AddRange(groupColumns.Select(c => this[c.Name]).Where(gc => gc != null).Select(c => (SqlColumn)tableRpt[c.Name]));
+            columnsRpt.AddRange(groupColumns.Select(c => this[c.Name]).Where(gc => !(gc is null)).Select(c => (SqlColumn)tableRpt[c.Name]));
             // The INSERT ... SELECT maps columns by position, not by name. Every entry added to
             // columnsRpt from here on must sit at the same index as its target in columnsDay, so
             // any addition, removal or reordering has to be made in both lists.
@@ -554,7 +555,7 @@ namespace Prilarix.Data.V3.Huichuan
             };
             // The group columns go in front, matching where columnsRpt placed them, and use the
             // same name lookup and null filter. This keeps the positional mapping intact.
-            columnsDay.InsertRange(0, groupColumns.Select(c => this[c.Name]).Where(gc => gc != null).Select(gc => (SqlColumn)gc).ToArray());
+            columnsDay.InsertRange(0, groupColumns.Select(c => this[c.Name]).Where(gc => !(gc is null)).Select(gc => (SqlColumn)gc).ToArray());
             // Inserts the outer query's rows straight into this table, so the computation happens
             // in the database.
             var insert = this.InsertSelect(columnsDay.ToArray(), selectRpt);

@@ -598,7 +598,7 @@ namespace Prilarix.Data.V3.Huichuan
             Operation.ExecuteNonQuery(dbIndex, commandDelete, commandInsert);
 
             // Reached only when the call above returns without throwing.
-            base.UpdateKey = _updateKey_;
+            this.UpdateKey = _updateKey_;
 
             // Resets the state so the next call to GetDate starts from None rather than Selecting.
             return base.SelectState = SelectState.None;

@@ -206,7 +206,7 @@ namespace Prilarix.Data.V3.Qianchuan
             // applied to the insert targets, so the positions stay in step.
             var columns = new List<SqlColumn>();
             //Grouping Category
-            columns.AddRange(groupColumns.Select(c => this[c.Name]).Where(gc => gc != null).Select(c => (SqlColumn)tableRpt[c.Name]));
+            columns.AddRange(groupColumns.Select(c => this[c.Name]).Where(gc => !(gc is null)).Select(c => (SqlColumn)tableRpt[c.Name]));
 
             columns.Add( (SqlColumn)tableRpt["display"] );//展示量(SUM)
             columns.Add( (SqlColumn)tableRpt["click"] );  //点击数(SUM)
@@ -264,7 +264,7 @@ namespace Prilarix.Data.V3.Qianchuan
             // above. Both lists skip group columns with no matching column on this table. The
             // order after them must match the select list one for one, ending with ctr, cpc, cpm,
             // conv_ratio, conv_cost and play_over_ratio.
-            insertSqlColumns.InsertRange(0,groupColumns.Select(c=> this[ c.Name ]).Where(gc => gc != null).Select(c=>(SqlColumn)c));
+            insertSqlColumns.InsertRange(0,groupColumns.Select(c=> this[ c.Name ]).Where(gc => !(gc is null)).Select(c=>(SqlColumn)c));
             Command commandInsertSelect = InsertSelect(insertSqlColumns.ToArray(), commandInsert);
 
             //Delete

@@ -130,24 +130,18 @@ namespace Prilarix.Data.V3.Toutiao
         public TableLiveRoomReport(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys)
         {
             // 公共维度
-            Device = Create("device", "设备")
-                .Add<总报表平台>();
+            Device = Create("device", "设备", DataType.Int32);
 
             // Day and Device are get-only, so they can be assigned only inside this constructor;
             // moving their creation into InitializeAttribute would not compile.
-            Day = Create("day", "日期")
-                .Add<总报表日期>();
+            Day = Create("day", "日期", DataType.Int32);
 
-            // Week, Month and Year share the same attribute as each other, unlike Day, so the
-            // three roll-up periods are grouped together while the daily date keeps its own tag.
-            Week = Create("week", "周")
-                .Add<总报表时间>();
+            // Week, Month and Year are the three roll-up periods of the daily date.
+            Week = Create("week", "周", DataType.Int32);
 
-            Month = Create("month", "月")
-                .Add<总报表时间>();
+            Month = Create("month", "月", DataType.Int32);
 
-            Year = Create("year", "年")
-                .Add<总报表时间>();
+            Year = Create("year", "年", DataType.Int32);
 
             // The metrics are created only after all five dimension columns exist.
             // InitializeAttribute is called from this constructor, so it runs once per table

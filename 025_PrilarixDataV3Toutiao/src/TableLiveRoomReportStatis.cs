@@ -245,7 +245,7 @@ namespace Prilarix.Data.V3.Toutiao
             // list below applies the same filter, so both lists keep the same length and order.
             columns.AddRange(groupColumns
                 .Select(c => this[c.Name])
-                .Where(gc => gc != null)
+                .Where(gc => !(gc is null))
                 .Select(c => tableRpt[c.Name])
             );
             // From here on, the order must match the insert list position by position, because
@@ -416,7 +416,7 @@ namespace Prilarix.Data.V3.Toutiao
             // them. Casting gc to SqlColumn keeps the element type of the list.
             insert.InsertRange(0, (from c in groupColumns
                                    let gc = this[c.Name]
-                                   where gc != null
+                                   where !(gc is null)
                                    select (SqlColumn)gc).ToArray());
 
             var rptResult = this.InsertSelect(

@@ -7,6 +7,12 @@ namespace Prilarix.Data.V3
    {
       private readonly int key;
 
+      /// <summary>
+      /// The key of the columns kept for repeat checks (SEMSeniorTable.RepeatTag). The code shows no
+      /// number for it, so it takes -1, which no platform database uses.
+      /// </summary>
+      public static readonly DBKey Repeat = new DBKey(-1);
+
       public DBKey(int key)
       {
          this.key = key;

@@ -15,5 +15,7 @@ namespace Prilarix.Data.V3
         Rollback,
         Abort,
         Replace,
+        // Used by SEMSeniorTable; the code shows no value, so it is numbered after Replace.
+        Clustered,
     }
 }

@@ -1881,19 +1881,19 @@ namespace Prilarix.Data.V3
 
         /// <summary>
         /// This finds the shard index for a user, group and account. The shard key string is
-        /// userId, then Strings.Separator, then groupId. For example, userId 1001 and groupId 7
-        /// give "1001" + Separator + "7". accId is passed on separately and is not part of the
+        /// userId, then "_", then groupId. For example, userId 1001 and groupId 7
+        /// give "1001_7". accId is passed on separately and is not part of the
         /// string.
         /// </summary>
         public static DBIndex GetDBIndex(long userId, long groupId, long accId)
         {
             // This call uses the same key string and the same 8 as the lookup below, with -1L in
             // place of accId. Its return value is not used, and it always runs before the lookup.
-            DataBase.GetDBTemplateIndex(userId.ToString() + Strings.Separator + groupId, 8, -1L, false);
+            DataBase.GetDBTemplateIndex(userId.ToString() + "_" + groupId, 8, -1L, false);
 
             // Only this result is returned. The key must be built exactly as in the line above, so
             // both calls resolve the same user and group string.
-            return DataBase.GetDBIndex(userId.ToString() + Strings.Separator + groupId, 8, accId, false);
+            return DataBase.GetDBIndex(userId.ToString() + "_" + groupId, 8, accId, false);
         }
 
         /// <summary>
