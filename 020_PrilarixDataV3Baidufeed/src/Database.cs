@@ -1,7 +1,6 @@
 using Prilarix.Data;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Thumbnail;
 
 namespace Prilarix.Data.V3.Baidufeed {

@@ -18,6 +18,18 @@ namespace JW
     }
 
     /// <summary>
+    /// The report a report table is joined with: its table (Type) and the join as JSON (the two
+    /// tables, their key columns and the relation).
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, Inherited = false)]
+    public class V3ReportAttribute : Attribute
+    {
+        public string Type { get; set; }
+
+        public string Sql { get; set; }
+    }
+
+    /// <summary>
     /// Describes a report statistics table: its schema as JSON, the two report tables it joins and
     /// how (see <see cref="V3TableAttribute"/>).
     /// </summary>

@@ -246,7 +246,7 @@ namespace Prilarix.Data.V3.Toutiao
             columns.AddRange(groupColumns
                 .Select(c => this[c.Name])
                 .Where(gc => !(gc is null))
-                .Select(c => tableRpt[c.Name])
+                .Select(c => (SqlColumn)tableRpt[c.Name])
             );
             // From here on, the order must match the insert list position by position, because
             // INSERT ... SELECT pairs columns by position, not by name. The rate columns come last

@@ -9,7 +9,7 @@ namespace Prilarix.Data.V3.Toutiao
     {
         /// <summary>
         /// Rebuilds the whole statistics table from the report rows of the selected day range. It
-        /// only does the work when GetDate reports ChageDate. Any other state is stored and
+        /// only does the work when GetDate reports that the range changed. Any other state is stored and
         /// returned unchanged, so an unchanged range leaves the table as it is. On success it
         /// records the range for this dbIndex and returns Completion.
         /// </summary>
@@ -18,18 +18,18 @@ namespace Prilarix.Data.V3.Toutiao
         {
             string strSelect;
             // GetDate both sets the state and supplies strSelect. strSelect is written to
-            // historySelectDate only after the statements have run.
+            // the key map (_nameMap) only after the statements have run.
             this.SelectState = this.GetDate(tableMain, dbIndex, out strSelect);
             // Nothing is read, deleted or written unless the date state says the range changed.
-            if (this.SelectState != SelectState.ChageDate)
+            if (this.SelectState != SelectState.需要添加)
             {
                 return this.SelectState;
             }
             var columns = new List<SqlColumn>();
-            // Each group column is aliased with RowAsName when present, else Name. The outer
+            // Each group column is aliased with AsName when present, else Name. The outer
             // select at line 142 looks the columns up again by that same alias, so the two
             // expressions must stay in step.
-            columns.AddRange(groupColumns.Select(c => c.As(c.RowAsName ?? c.Name)));
+            columns.AddRange(groupColumns.Select(c => c.As(c.AsName ?? c.Name)));
             // Every counter is summed under its own name as alias. The outer query reads these
             // back through tableRpt["..."], so renaming an alias here breaks the lookup below.
             columns.Add(tableMain.Display.SUM().As("Display"));
@@ -143,7 +143,7 @@ namespace Prilarix.Data.V3.Toutiao
             // yields one summed row per group within the range.
             Command cmdMain = tableMain.Select(columns.ToArray());
             cmdMain.Group = new GroupBy(
-                groupColumns.Select(c => c).ToArray());
+                groupColumns.Select(c => c.Column).ToArray());
             // Only report rows whose Day lies between SelectDate.DayStart and DayEnd are
             // aggregated.
             cmdMain.WhereBuilder =
@@ -151,13 +151,13 @@ namespace Prilarix.Data.V3.Toutiao
 
             // The grouped query becomes the derived table "_rpt". The ratios below are then
             // computed from the summed totals, not averaged from per-day ratios.
-            TableReport tableRpt = cmdMain.AsTable("_rpt");
+            Table tableRpt = cmdMain.AsTable("_rpt");
             var cmdRpt = Command.From(tableRpt);
             var cmdRptColumns = new List<SqlColumn>();
             // Day is dropped from the outer columns. If Day was a group column, the outer query
             // still returns one row per inner group, but without its day.
-            cmdRptColumns.AddRange(groupColumns.Select(c => c).Where(c => c != tableMain.Day)
-                .Select(c => new Column(c.RowAsName ?? c.Name)));
+            cmdRptColumns.AddRange(groupColumns.Select(c => c).Where(c => !ReferenceEquals(c.Column, tableMain.Day))
+                .Select(c => new Column(c.AsName ?? c.Name)));
             // These pass-through columns must keep the same order as the target columns in
             // saveColumns. InsertSelect pairs them with the target columns by position in the two
             // arrays.
@@ -590,8 +590,8 @@ namespace Prilarix.Data.V3.Toutiao
                 };
             // The group columns are put first to line up with the outer select, which also starts
             // with them. Day is excluded here for the same reason as at line 142. The target uses
-            // RowName ?? Name, whereas the select side uses RowAsName ?? Name.
-            saveColumns.InsertRange(0, groupColumns.Where(c => c != tableMain.Day).Select(c => new Column(c.RowName ?? c.Name)).ToArray());
+            // Name, whereas the select side uses AsName ?? Name.
+            saveColumns.InsertRange(0, groupColumns.Where(c => !ReferenceEquals(c.Column, tableMain.Day)).Select(c => new Column(c.Name)).ToArray());
 
             // This builds the statement that inserts the outer query's rows into this table.
             Command cmdInsertSelect = this.InsertSelect(saveColumns.ToArray(), cmdRpt);
@@ -605,7 +605,7 @@ namespace Prilarix.Data.V3.Toutiao
             Operation.ExecuteNonQuery(dbIndex, command, cmdInsertSelect);
             // The range is recorded only after the execute returns. If the statements throw, the
             // range stays unrecorded.
-            historySelectDate[dbIndex + ""] = strSelect;
+            _nameMap[dbIndex + ""] = strSelect;
             return this.SelectState = SelectState.Completion;
         }
     }

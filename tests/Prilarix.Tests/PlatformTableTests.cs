@@ -82,5 +82,65 @@ namespace Prilarix.Tests
             Assert.Equal(new[] { "Spring" },
                 Query(source, $"SELECT PlanList.PlanName FROM {select.GetTableName()}{select.BuildJoinClause(Index)}{running.GetText(Index, ColumnNameStyle.TableName)}"));
         }
+
+        [Fact]
+        public void ComponentColumnsWrittenInFieldInitializers_JoinTheirTableUnderTheirNamesAndTypes_AndHoldRows()
+        {
+            var hologram = new Prilarix.Data.V3.Huichuan.ComponentGoodsHologram();
+            Column url = hologram.Image_url_picture_1;
+            Assert.Same(hologram, url.Table);
+            Assert.Equal("feed_construction_component_json_goods_hologram_json_image_url_picture_1", url.Name);
+            Assert.Equal(DataType.String, url.Type);
+            Assert.Equal(DataType.Int64, hologram.Image_id_picture_1.Type);
+            Assert.Same(url, hologram[url.Name]);
+            // The base component table still creates its own columns in its constructor.
+            Assert.Equal(DataType.Int32, hologram.ComponentTemplateId.Type);
+            Assert.Equal(9 + 6, hologram.GetColumns().Length);
+
+            var source = new SqliteConnectionSource(Index, "Data Source=:memory:");
+            Create(source, hologram);
+            Insert(source, hologram.Insert(
+                new Parameters(hologram.ComponentID == "c1", hologram.Text_text_1 == "Sale", hologram.Image_id_picture_1 == 42L),
+                new Parameters(hologram.ComponentID == "c2", hologram.Text_text_1 == "Other", hologram.Image_id_picture_1 == 7L)));
+            WhereBuilder big = hologram.Image_id_picture_1 > 10L;
+            Assert.Equal(new[] { "c1|Sale" },
+                Query(source, $"SELECT {hologram.ComponentID.Name}, {hologram.Text_text_1.Name} FROM {hologram.GetTableName()}{big.GetText(Index, ColumnNameStyle.Name)}"));
+        }
+
+        [Fact]
+        public void ColumnsWrittenInTheOtherForms_TakeTheirNameTitleTypeAndTable()
+        {
+            // A .NET type with DataColumn-style settings (021 SEMSenior tables).
+            var supreme = new Prilarix.Data.V3.Huichuan.SEMSeniorSupreme();
+            Assert.Equal("Title", supreme.Title.Name);
+            Assert.Equal("\u6807\u9898", supreme.Title.Title);
+            Assert.Equal(DataType.String, supreme.Title.Type);
+            Assert.False(supreme.Title.NotNull);
+            Assert.Same(supreme.Title, supreme["title"]);
+
+            // The table as first argument, in the constructor (025 material tables).
+            var image = new Prilarix.Data.V3.Toutiao.MaterialImage();
+            Assert.Same(image, image.Id.Table);
+            Assert.Equal("SIZE", image.Size.Name);
+            Assert.Equal(DataType.Int32, image.Size.Type);
+            Assert.Same(image.Filename, image["filename"]);
+
+            // The column types of the other forms map to the layer's own.
+            Assert.Equal(DataType.Int64, new Column("a", System.Data.DbType.Int64).Type);
+            Assert.Equal(DataType.Datetime, new Column("a", TypeCode.DateTime).Type);
+            Assert.Equal(DataType.Decimal, new Column("a", System.Data.SqlDbType.Money, ColumnAttr.None).Type);
+            Assert.True(new Column("a", typeof(string), 0, isNullable: false).NotNull);
+            Assert.Null(new Column("a", typeof(int)).Table);
+        }
+
+        [Fact]
+        public void ReportRatios_RoundToFourPlacesUnlessTold_AndZeroWithoutADivisor()
+        {
+            Assert.Equal(0.3333, CalHelper.GetExcept(1, 3));
+            Assert.Equal(0.33, CalHelper.GetExcept(1, 3, 2));
+            Assert.Equal(0, CalHelper.GetExcept(5, 0));
+            Assert.Equal(0, CalHelper.GetExcept(null, 4));
+            Assert.Equal(33.3333, CalHelper.GetExcepts(1, 3));
+        }
     }
 }

@@ -159,9 +159,9 @@ namespace Prilarix.Data.V3
         public static DBIndex GetDBIndex(long userId, long groupId, long accId)
         {
             // The 7 passed here is the same number used for the Kuaishou DBKey, so change both
-            // together. mainIndex is false, so this index is always a secondary one; accId is
+            // together. The last argument (readOnly) is false, as on the other platforms; accId is
             // passed through unchanged.
-            return DataBase.GetDBIndex($"{userId.ToString() + "_"}{groupId.ToString()}", 7, accId, mainIndex: false);
+            return DataBase.GetDBIndex($"{userId.ToString() + "_"}{groupId.ToString()}", 7, accId, false);
         }
 
         /// <summary>
