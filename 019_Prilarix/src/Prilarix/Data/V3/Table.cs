@@ -7,6 +7,9 @@ namespace Prilarix.Data.V3
     public class Table
     {
         private readonly Dictionary<string, Column> mColumns = new Dictionary<string, Column>();
+        // Columns made for Column fields still null when Table() runs, with their field: a
+        // constructor of the class may assign the field afterwards, which drops the stand-in.
+        private readonly Dictionary<Column, System.Reflection.FieldInfo> mPlaceholders = new Dictionary<Column, System.Reflection.FieldInfo>();
 
         private readonly Dictionary<string, long> objInsertedTimeStamp = new Dictionary<string, long>();
         private readonly Dictionary<string, long> objUpdatedTimeStamp = new Dictionary<string, long>();
@@ -162,7 +165,13 @@ namespace Prilarix.Data.V3
                     if (!(column is null) && !(column.Table is null)) continue;
                     var name = field.Name.StartsWith("<") ? field.Name.Substring(1, field.Name.IndexOf('>') - 1) : field.Name.TrimStart('_');
                     name = char.ToUpperInvariant(name[0]) + name.Substring(1);
-                    if (column is null) { field.SetValue(this, Create(name, string.Empty, DataType.None)); continue; }
+                    if (column is null)
+                    {
+                        column = Create(name, string.Empty, DataType.None);
+                        field.SetValue(this, column);
+                        lock (mColumns) mPlaceholders[column] = field;
+                        continue;
+                    }
                     // A column written in a field initializer ("new Column(...)", Column.Define):
                     // it joins the table under its own name, or its property's name when it has none.
                     if (string.IsNullOrEmpty(column.Name)) column.ColumnName = name;
@@ -182,8 +191,27 @@ namespace Prilarix.Data.V3
             {
                 if (column.Table is null) column.Table = this;
                 var key = column.Name.ToLower();
-                if (!mColumns.ContainsKey(key)) mColumns[key] = column;
+                if (!mColumns.TryGetValue(key, out var present) || mPlaceholders.ContainsKey(present)) mColumns[key] = column;
                 return column;
+            }
+        }
+
+        /// <summary>
+        /// Drops the columns made for null Column fields (see CreateUnassignedColumns) whose field
+        /// the class's constructor has since given a column of its own.
+        /// </summary>
+        private void DropReplacedPlaceholders()
+        {
+            if (mPlaceholders.Count == 0) return;
+            lock (mColumns)
+            {
+                foreach (var item in new List<KeyValuePair<Column, System.Reflection.FieldInfo>>(mPlaceholders))
+                {
+                    if (ReferenceEquals(item.Value.GetValue(this), item.Key)) continue;
+                    mPlaceholders.Remove(item.Key);
+                    var key = item.Key.Name.ToLower();
+                    if (mColumns.TryGetValue(key, out var present) && ReferenceEquals(present, item.Key)) mColumns.Remove(key);
+                }
             }
         }
 
@@ -299,6 +327,7 @@ namespace Prilarix.Data.V3
             get
             {
                 // Column names are stored lower-cased, so lookups ignore case.
+                DropReplacedPlaceholders();
                 if (mColumns.TryGetValue(columnName.ToLower(), out var column)) return column;
                 // When a command template is set, an unknown name is not rejected. A column with
                 // an empty title and DataType.None is created and kept in the table from then on.
@@ -335,6 +364,7 @@ namespace Prilarix.Data.V3
         public Column[] GetColumns()
         {
             // The order follows the dictionary's enumeration, not any column position.
+            DropReplacedPlaceholders();
             var result = new Column[mColumns.Values.Count];
             int i = 0;
             foreach (var o in mColumns.Values)
@@ -346,6 +376,7 @@ namespace Prilarix.Data.V3
         }
         public SqlColumn[] GetSqlColumns()
         {
+            DropReplacedPlaceholders();
             var result = new SqlColumn[mColumns.Values.Count];
             int i = 0;
             foreach (var o in mColumns.Values)
