@@ -157,7 +157,7 @@ namespace Prilarix.Data.V3.Toutiao
             // Day is dropped from the outer columns. If Day was a group column, the outer query
             // still returns one row per inner group, but without its day.
             cmdRptColumns.AddRange(groupColumns.Select(c => c).Where(c => !ReferenceEquals(c.Column, tableMain.Day))
-                .Select(c => new Column(c.AsName ?? c.Name)));
+                .Select(c => (SqlColumn)new Column(c.AsName ?? c.Name)));
             // These pass-through columns must keep the same order as the target columns in
             // saveColumns. InsertSelect pairs them with the target columns by position in the two
             // arrays.
@@ -591,7 +591,7 @@ namespace Prilarix.Data.V3.Toutiao
             // The group columns are put first to line up with the outer select, which also starts
             // with them. Day is excluded here for the same reason as at line 142. The target uses
             // Name, whereas the select side uses AsName ?? Name.
-            saveColumns.InsertRange(0, groupColumns.Where(c => !ReferenceEquals(c.Column, tableMain.Day)).Select(c => new Column(c.Name)).ToArray());
+            saveColumns.InsertRange(0, groupColumns.Where(c => !ReferenceEquals(c.Column, tableMain.Day)).Select(c => (SqlColumn)new Column(c.Name)).ToArray());
 
             // This builds the statement that inserts the outer query's rows into this table.
             Command cmdInsertSelect = this.InsertSelect(saveColumns.ToArray(), cmdRpt);

@@ -1,7 +1,7 @@
 namespace Prilarix.Data.V3
 {
 
-    public class dbo
+    public partial class dbo
     {
         /// <summary>
         /// Exposes the shared HuiChuan database instance, so callers need no instance of this

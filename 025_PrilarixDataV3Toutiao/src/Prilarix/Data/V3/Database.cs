@@ -3,13 +3,9 @@ using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3
 {
-    public class dbo
+    public partial class dbo
     {
         public static TouTiao Toutiao => TouTiao.DataBase;
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public dbo()
-        {
-        }
     }
 
     public class TouTiaoReport : Database

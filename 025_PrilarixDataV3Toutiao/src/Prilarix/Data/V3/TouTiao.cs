@@ -1,5 +1,10 @@
 using Prilarix.Data.V3.Toutiao;
 using QuaveNor;
+using Account = Prilarix.Data.V3.Toutiao.Account;
+using Group = Prilarix.Data.V3.Toutiao.Group;
+using Idea = Prilarix.Data.V3.Toutiao.Idea;
+using Keyword = Prilarix.Data.V3.Toutiao.Keyword;
+using Plan = Prilarix.Data.V3.Toutiao.Plan;
 
 namespace Prilarix.Data.V3
 {
