@@ -179,8 +179,8 @@ namespace Prilarix.Data.V3.Huichuan
             // GetDate decides whether this run may rebuild. The key it returns is stored in
             // UpdateKey only after the write succeeds.
             this.SelectState = base.GetDate(tableMain, dbIndex, out key);
-            // Any state other than Cover is returned unchanged, and nothing is queried or written.
-            if (this.SelectState != SelectState.Cover)
+            // Any state other than Update (the changed key GetDate reports) is returned unchanged, and nothing is queried or written.
+            if (this.SelectState != SelectState.Update)
             {
                 return this.SelectState;
             }

@@ -17,9 +17,9 @@ namespace Prilarix.Data.V3.Huichuan
             base.SelectState = this.GetDate(tableMain, dbIndex, out _updateKey_);
 
             // GetDate fills the device and day range in SelectDate and the update key. Any state
-            // other than Selecting ends the call here, so nothing is deleted or inserted and
+            // other than Update (the changed key GetDate reports) ends the call here, so nothing is deleted or inserted and
             // UpdateKey stays unchanged.
-            if (base.SelectState != SelectState.Selecting)
+            if (base.SelectState != SelectState.Update)
                 return base.SelectState;
 
             // Select list of the aggregated main-table subquery. It starts with the group columns

@@ -41,10 +41,10 @@ namespace Prilarix.Data.V3.Kuaishou
             DBIndex dbIndex)
         {
             string dateKey;
-            // GetDate decides whether stored results are stale. Any state other than NeedUpdate
+            // GetDate decides whether stored results are stale. Any state other than Succeed (a changed key)
             // returns at once, before any query is built.
             base.SelectState = this.GetDate(tableMain, dbIndex, out dateKey);
-            if (base.SelectState != SelectState.NeedUpdate)
+            if (base.SelectState != SelectState.Succeed)
             {
                 return base.SelectState;
             }

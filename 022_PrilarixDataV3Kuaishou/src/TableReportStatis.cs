@@ -129,12 +129,12 @@ namespace Prilarix.Data.V3.Kuaishou
         public SelectState OnSelect(TableReport tableMain, Column[] join, Column[] groupColumns, DBIndex dbIndex)
         {
             string oUpdateKey;
-            // GetDate fills SelectDate and returns the update key for this run. Only GoExecute
+            // GetDate fills SelectDate and returns the update key for this run. Only Succeed (a changed key)
             // goes on to the queries, and any other state is returned unchanged. The key is
             // written to UpdateKey only after the delete and insert have run.
             this.SelectState = this.GetDate(tableMain, dbIndex, out oUpdateKey);
 
-            if (this.SelectState != SelectState.GoExecute)
+            if (this.SelectState != SelectState.Succeed)
                 return this.SelectState;
 
             // grpList holds the source group columns for the inner select. grpList2 holds the
