@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using log4net;
+using Reflection;
 
 namespace Logging
 {
@@ -21,5 +22,14 @@ namespace Logging
 		}
 
 		internal static ILog Logger;
+
+		/// <summary>
+		/// The hidden string table this class reads its log name from is not part of these sources:
+		/// each lookup answers "#" and the number it was given; nothing is decoded here.
+		/// </summary>
+		private static class StringTable
+		{
+			internal static string CrernHcPeg(int aId) => "#" + aId;
+		}
 	}
 }

@@ -49,7 +49,7 @@ namespace QuaveNor.Sogou
                     }
                     else
                     {
-                        Logging.AppLogger.Log.Error("错误关键词序号解析失败：position:" + position + "\r\ncontent:" + content + @"^\d+\.(?<pos>\d+)$");
+                        global::Logging.AppLogger.Log.Error("错误关键词序号解析失败：position:" + position + "\r\ncontent:" + content + @"^\d+\.(?<pos>\d+)$");
                         return -1;
                     }
                 }

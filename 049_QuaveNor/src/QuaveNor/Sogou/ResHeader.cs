@@ -75,7 +75,7 @@ namespace QuaveNor.Sogou
                         }
                         else
                         {
-                            Logging.AppLogger.Log.Error(string.Format("错误关键词序号解析失败：error.failures[{0}]:{1}\r\nMatch:", i, failures[i].ToString()) + @"^\d+\.(?<pos>\d+)$");
+                            global::Logging.AppLogger.Log.Error(string.Format("错误关键词序号解析失败：error.failures[{0}]:{1}\r\nMatch:", i, failures[i].ToString()) + @"^\d+\.(?<pos>\d+)$");
                         }
                     }
                 }

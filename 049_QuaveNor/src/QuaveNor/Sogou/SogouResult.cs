@@ -213,7 +213,7 @@ namespace QuaveNor.Sogou
 					}
 					// Logs the raw position and message so an unparseable failure can still be
 					// traced, then reports -1.
-					Logging.AppLogger.Log.Error(ApiRoutes.EndpointTable.NAaj9tk2il(3494)
+					global::Logging.AppLogger.Log.Error(ApiRoutes.EndpointTable.NAaj9tk2il(3494)
 						 + position
 						+ ApiRoutes.EndpointTable.NAaj9tk2il(3570)
 						 + message

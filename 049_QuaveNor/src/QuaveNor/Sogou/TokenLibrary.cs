@@ -96,6 +96,15 @@ namespace QuaveNor.Sogou
             serverName = server;
         }
 
+        /// <summary>
+        /// The services are made with no argument (new CpcService()); the service's own class name
+        /// is its server name.
+        /// </summary>
+        internal serviceBaisc()
+        {
+            serverName = GetType().Name;
+        }
+
         internal string BuildUrl(string method)
         {
             // Result layout: base URL, separator, service name, separator, method.

@@ -164,7 +164,7 @@ namespace QuaveNor.Sogou.Api
             // Nothing here checks the 30-item limit on extraIdeas, so a longer array goes to the
             // server as it is. The 3 is the retry argument given to PostWithRetry, and the same
             // value is used by every call in this class.
-            return SogouRequestClient.PostWithRetry<List<cpcExtraIdeaType>>(BuildUrl(JwSiteConfig.Instance.updateExtraIdea), pd.Data(), 3);
+            return SogouRequestClient.PostWithRetry<List<cpcExtraIdeaType>>(BuildUrl("updateExtraIdea"), pd.Data(), 3);
         }
         #endregion
 
@@ -214,7 +214,7 @@ namespace QuaveNor.Sogou.Api
             // exIdeaIds allows at most 50 IDs, and this method does not enforce that limit.
             // Results come back as a flat list of cpcExtraIdeaType, in the same shape as update
             // and add.
-            return SogouRequestClient.PostWithRetry<List<cpcExtraIdeaType>>(BuildUrl(JwSiteConfig.Instance.queryById), pd.Data(), 3);
+            return SogouRequestClient.PostWithRetry<List<cpcExtraIdeaType>>(BuildUrl("queryById"), pd.Data(), 3);
         }
         #endregion
 
@@ -265,7 +265,7 @@ namespace QuaveNor.Sogou.Api
             // Unlike queryById, this returns one queryByGrpIdItem per ad group, and each item
             // holds that group's styles in cpcExIdeaTypes. At most 50 groupIds are allowed per
             // call, and that limit is not checked here.
-            return SogouRequestClient.PostWithRetry<List<queryByGrpIdItem>>(BuildUrl(JwSiteConfig.Instance.queryByGrpId), pd.Data(), 3);
+            return SogouRequestClient.PostWithRetry<List<queryByGrpIdItem>>(BuildUrl("queryByGrpId"), pd.Data(), 3);
         }
         #endregion
 
@@ -297,7 +297,7 @@ namespace QuaveNor.Sogou.Api
             // The response is typed as object, so callers get no per-item data back from a delete.
             // They can only inspect the Result itself. Up to 50 IDs are allowed per call, and the
             // same retry argument of 3 applies to this call.
-            return SogouRequestClient.PostWithRetry<object>(BuildUrl(JwSiteConfig.Instance.deleteExtraIdea), pd.Data(), 3);
+            return SogouRequestClient.PostWithRetry<object>(BuildUrl("deleteExtraIdea"), pd.Data(), 3);
         }
         #endregion
 
@@ -341,7 +341,7 @@ namespace QuaveNor.Sogou.Api
             // At most 30 items are allowed per call, as with update, and this method does not
             // enforce the limit. The returned list carries the server's view of the new styles.
             // Read new IDs such as cpcExtraIdeaId from that list, not from the request objects.
-            return SogouRequestClient.PostWithRetry<List<cpcExtraIdeaType>>(BuildUrl(JwSiteConfig.Instance.addExtraIdea), pd.Data(), 3);
+            return SogouRequestClient.PostWithRetry<List<cpcExtraIdeaType>>(BuildUrl("addExtraIdea"), pd.Data(), 3);
         }
         #endregion
         #endregion

@@ -217,7 +217,7 @@ namespace QuaveNor.Sogou.Api {
       postData.body = dataReq;
       // The last argument 3 is passed to PostWithRetry as its retry setting; every method here
       // uses the same value, so change them together if the retry policy should differ per call.
-      return global::ApiGateway.SogouRequestClient.PostWithRetry<updateCrownListResponse>(BuildUrl(ApiRoutes.EndpointTable.NAaj9tk2il(7006)), postData.Data(), 3);
+      return global::HttpHelpers.SogouRequestClient.PostWithRetry<updateCrownListResponse>(BuildUrl(ApiRoutes.EndpointTable.NAaj9tk2il(7006)), postData.Data(), 3);
     }
 
     /// <param name="header">验证头</param>
@@ -226,7 +226,7 @@ namespace QuaveNor.Sogou.Api {
     public Result<CrownListService.getCrownListByIdResponse> getCrownListById(AuthHeader header, CrownListService.getCrownListByIdRequest dataReq) {
       var postData = new PostData<getCrownListByIdRequest>(header);
       postData.body = dataReq;
-      return global::ApiGateway.SogouRequestClient.PostWithRetry<getCrownListByIdResponse>(BuildUrl(ApiRoutes.EndpointTable.NAaj9tk2il(7040)), postData.Data(), 3);
+      return global::HttpHelpers.SogouRequestClient.PostWithRetry<getCrownListByIdResponse>(BuildUrl(ApiRoutes.EndpointTable.NAaj9tk2il(7040)), postData.Data(), 3);
     }
 
     /// <param name="header">验证头</param>
@@ -235,7 +235,7 @@ namespace QuaveNor.Sogou.Api {
     public Result<CrownListService.getCrownListByGrpIdResponse> getCrownListByGrpId(AuthHeader header, CrownListService.getCrownListByGrpIdRequest dataReq) {
       var postData = new PostData<getCrownListByGrpIdRequest>(header);
       postData.body = dataReq;
-      return global::ApiGateway.SogouRequestClient.PostWithRetry<getCrownListByGrpIdResponse>(BuildUrl(ApiRoutes.EndpointTable.NAaj9tk2il(7076)), postData.Data(), 3);
+      return global::HttpHelpers.SogouRequestClient.PostWithRetry<getCrownListByGrpIdResponse>(BuildUrl(ApiRoutes.EndpointTable.NAaj9tk2il(7076)), postData.Data(), 3);
     }
 
     /// <param name="header">验证头</param>
@@ -246,7 +246,7 @@ namespace QuaveNor.Sogou.Api {
       postData.body = dataReq;
       // Delete returns Result<Object> because no response type is declared for it; callers get no
       // typed content back and should rely on the result wrapper alone.
-      return global::ApiGateway.SogouRequestClient.PostWithRetry<Object>(BuildUrl(ApiRoutes.EndpointTable.NAaj9tk2il(7118)), postData.Data(), 3);
+      return global::HttpHelpers.SogouRequestClient.PostWithRetry<Object>(BuildUrl(ApiRoutes.EndpointTable.NAaj9tk2il(7118)), postData.Data(), 3);
     }
 
     /// <param name="header">验证头</param>
@@ -255,7 +255,7 @@ namespace QuaveNor.Sogou.Api {
     public Result<CrownListService.addCrownListResponse> addCrownList(AuthHeader header, CrownListService.addCrownListRequest dataReq) {
       var postData = new PostData<addCrownListRequest>(header);
       postData.body = dataReq;
-      return global::ApiGateway.SogouRequestClient.PostWithRetry<addCrownListResponse>(BuildUrl(ApiRoutes.EndpointTable.NAaj9tk2il(7152)), postData.Data(), 3);
+      return global::HttpHelpers.SogouRequestClient.PostWithRetry<addCrownListResponse>(BuildUrl(ApiRoutes.EndpointTable.NAaj9tk2il(7152)), postData.Data(), 3);
     }
   }
 }

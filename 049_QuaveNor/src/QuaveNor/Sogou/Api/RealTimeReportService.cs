@@ -4,8 +4,7 @@ using System.Collections.Generic;
 namespace QuaveNor.Sogou.Api
 {
     /// <summary>
-    /// Every method posts to the same URL built from API_URL, so the operation is told apart only
-    /// by the method's request and response types.
+    /// Every method posts to the URL built from its own method name, as the other services do.
     /// </summary>
     public class RealTimeReportService:serviceBaisc
     {
@@ -21,7 +20,7 @@ namespace QuaveNor.Sogou.Api
             map.body=dataReq;
             // The whole post is attempted at most three times; the Result returned reports the
             // outcome, so callers should inspect it rather than expect an exception.
-            return HttpHelpers.SogouRequestClient.PostWithRetry<List<CpcPlanSummaryDataType>>(BuildUrl(API_URL),map.Data(), 3);
+            return HttpHelpers.SogouRequestClient.PostWithRetry<List<CpcPlanSummaryDataType>>(BuildUrl("getCpcPlanSummaryData"),map.Data(), 3);
         }
         
         
@@ -32,7 +31,7 @@ namespace QuaveNor.Sogou.Api
         {
             var map = new PostData<SummaryDataReqType>(header);
             map.body=dataReq;
-            return HttpHelpers.SogouRequestClient.PostWithRetry<AccountSummaryDataType>(BuildUrl(API_URL),map.Data(), 3);
+            return HttpHelpers.SogouRequestClient.PostWithRetry<AccountSummaryDataType>(BuildUrl("getAccountSummaryData"),map.Data(), 3);
         }
         
         
@@ -43,7 +42,7 @@ namespace QuaveNor.Sogou.Api
         {
             var map = new PostData<realTimeReportRequest>(header);
             map.body=dataReq;
-            return HttpHelpers.SogouRequestClient.PostWithRetry<realTimeReportResponse>(BuildUrl(API_URL),map.Data(), 3);
+            return HttpHelpers.SogouRequestClient.PostWithRetry<realTimeReportResponse>(BuildUrl("getAccountReport"),map.Data(), 3);
         }
         
         

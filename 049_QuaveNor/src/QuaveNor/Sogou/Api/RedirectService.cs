@@ -16,7 +16,7 @@ namespace QuaveNor.Sogou.Api
         {
             var map = new PostData<getUserRedirectInfoRequest>(header);
             map.body=dataReq;
-            return HttpHelpers.SogouRequestClient.PostWithRetry<getUserRedirectInfoResponse>(BuildUrl(API_URL),map.Data(), 3);
+            return HttpHelpers.SogouRequestClient.PostWithRetry<getUserRedirectInfoResponse>(BuildUrl("getUserRedirectInfo"),map.Data(), 3);
         }
         
         
@@ -29,7 +29,7 @@ namespace QuaveNor.Sogou.Api
             // service.
             var map = new PostData<getAgentRedirectInfoRequest>(header);
             map.body=dataReq;
-            return HttpHelpers.SogouRequestClient.PostWithRetry<getAgentRedirectInfoResponse>(BuildUrl(API_URL),map.Data(), 3);
+            return HttpHelpers.SogouRequestClient.PostWithRetry<getAgentRedirectInfoResponse>(BuildUrl("getAgentRedirectInfo"),map.Data(), 3);
         }
         
         

@@ -96,11 +96,11 @@ namespace QuaveNor.Sogou.Api
 			/// <summary>
 			/// Only the string forms startDate and endDate can be read from outside, because the
 			/// DateTime setters have private getters; the dates reach a serializer only as text in
-			/// DateTimeFormat.Default.
+			/// "yyyy-MM-dd", as the other services send dates.
 			/// </summary>
-			public string startDate { get { return this.StartDate.ToString(DateTimeFormat.Default); } }
+			public string startDate { get { return this.StartDate.ToString("yyyy-MM-dd"); } }
 			public DateTime EndDate { private get; set; }
-			public string endDate { get { return this.EndDate.ToString(DateTimeFormat.Default); } }
+			public string endDate { get { return this.EndDate.ToString("yyyy-MM-dd"); } }
 			public bool idOnly { get; set; }
 			public OptType opt { get; set; }
 		}
