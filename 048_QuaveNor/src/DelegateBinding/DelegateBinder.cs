@@ -12,6 +12,7 @@ namespace DelegateBinding
     using System.Security.Cryptography.X509Certificates;
     using System.Web;
     using System.Web.Routing;
+    using Prilarix.ExControl.Internal;
 
     internal class DelegateBinder
     {
@@ -25,7 +26,7 @@ namespace DelegateBinding
         static DelegateBinder()
         {
             RuntimeInitializer.Initialize();
-            ManifestModule = Type.GetTypeFromHandle(RuntimeHandles.GetTypeHandle(33554557)).Assembly.ManifestModule;
+            ManifestModule = Type.GetTypeFromHandle(RuntimeHandles.MetadataTokenResolver.ResolveTypeHandle(33554557)).Assembly.ManifestModule;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,6 +6,11 @@ namespace QuaveNor.Velsalix
     public class Config
     {
         /// <summary>
+        /// The API host that serviceBaisc.BuildUrl puts in front of every path.
+        /// </summary>
+        public static string ApiHost = "https://api.service.example/";
+
+        /// <summary>
         /// One login identity per channel; ClientID and ClientSecret are sent as username and
         /// password in every request header.
         /// </summary>

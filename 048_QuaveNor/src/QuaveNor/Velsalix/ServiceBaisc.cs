@@ -7,10 +7,17 @@ namespace QuaveNor.Velsalix
         {
             Server = server;
         }
+        /// <summary>
+        /// The services are made with no argument (new AccountService()): their paths are then
+        /// taken straight under Config.ApiHost.
+        /// </summary>
+        internal serviceBaisc()
+        {
+        }
         internal string BuildUrl(string path, string datatype = "")
         {
             if (string.IsNullOrEmpty(datatype))
-                return "https://api.service.example/" + Server + "/" + path;
+                return Config.ApiHost + (string.IsNullOrEmpty(Server) ? "" : Server + "/") + path.TrimStart('/');
             else
                 return datatype + "/" + path;
         }

@@ -58,21 +58,21 @@ namespace QuaveNor.Velsalix.Api
             PostData<getAccountInfoRequest> postData = new PostData<getAccountInfoRequest>(header1,getAccrountInfoRequest1);
             // Sends through the shared request helper with the header both as session and inside
             // the body; the 3 and false are passed unchanged to that helper.
-            return ApiClient.VelsalixRequest.Post<AccountService.accountInfo, AccountService.getAccountInfoRequest>(session, apiname, postData, 3, false);
+            return ApiClient.VelsalixRequest.Request<AccountService.accountInfo, AccountService.getAccountInfoRequest>(session, apiname, postData, 3, false);
         }
         //更新账户信息
         public Result<accountInfo> updateAccount(AuthHeader header,AccountInfoType accountInfo)
         {
             // The settings are wrapped in the same accountInfo shape the read call returns, so a
             // fetched value can be edited and sent back.
-            return ApiClient.VelsalixRequest.Post<accountInfo,accountInfo>(header,BuildUrl("account/updateAccount", ""),new PostData<accountInfo>(header,new accountInfo() { accountInfoType = accountInfo}), 3, false);
+            return ApiClient.VelsalixRequest.Request<accountInfo,accountInfo>(header,BuildUrl("account/updateAccount", ""),new PostData<accountInfo>(header,new accountInfo() { accountInfoType = accountInfo}), 3, false);
         }
 
         //根据账户ID获取开户子账户
         public Result<ChildrenAccountInfo> getChildrenAccountbyAccountId(AuthHeader header)
         {
             // This call has no request fields; the body carries only the header.
-            return ApiClient.VelsalixRequest.Post<ChildrenAccountInfo,object>(header,BuildUrl("account/getChildrenAccountbyAccountId", ""), new PostData<object>(header), 3, false);
+            return ApiClient.VelsalixRequest.Request<ChildrenAccountInfo,object>(header,BuildUrl("account/getChildrenAccountbyAccountId", ""), new PostData<object>(header), 3, false);
         }
 
         public class ChildrenAccountInfo

@@ -20,11 +20,9 @@ namespace QuaveNor.Velsalix.Api
         {
             // The request and response share the adgroupInfo shape, so the ad groups go out
             // wrapped in adgroupTypes.
-            var post = new PostData<AdgroupService.adgroupInfo> { };
-            post.header = header;
-            post.request = new adgroupInfo { adgroupTypes = adgroups };
+            var post = new PostData<AdgroupService.adgroupInfo>(header, new adgroupInfo { adgroupTypes = adgroups });
 
-            return VelsalixRequest.httpPost<AdgroupService.adgroupInfo, AdgroupService.adgroupInfo>(header,
+            return VelsalixRequest.Request<AdgroupService.adgroupInfo, AdgroupService.adgroupInfo>(header,
                 BuildUrl(Constants.API_ADGROUP_ADD_ADGROUP, ""), post, 3, false);
         }
 
@@ -36,11 +34,9 @@ namespace QuaveNor.Velsalix.Api
         /// <returns></returns>
         public Result<AdgroupService.adgroupInfo> updateAdgroup(AuthHeader header, AdgroupType[] adgroups)
         {
-            var post = new PostData<AdgroupService.adgroupInfo> { };
-            post.header = header;
-            post.request = new adgroupInfo { adgroupTypes = adgroups };
+            var post = new PostData<AdgroupService.adgroupInfo>(header, new adgroupInfo { adgroupTypes = adgroups });
 
-            return VelsalixRequest.httpPost<AdgroupService.adgroupInfo, AdgroupService.adgroupInfo>(header,
+            return VelsalixRequest.Request<AdgroupService.adgroupInfo, AdgroupService.adgroupInfo>(header,
                 BuildUrl(Constants.API_ADGROUP_update, ""), post, 3, false);
         }
 
@@ -54,11 +50,9 @@ namespace QuaveNor.Velsalix.Api
         {
             // Deletion sends the same body shape as lookup by ad group id, only to a different
             // endpoint.
-            var post = new PostData<AdgroupService.getByIdRequest> { };
-            post.header = header;
-            post.request = new getByIdRequest { adgroupIds = adGroupIds };
+            var post = new PostData<AdgroupService.getByIdRequest>(header, new getByIdRequest { adgroupIds = adGroupIds });
 
-            return VelsalixRequest.httpPost<AdgroupService.adGroupDeleteResponse, AdgroupService.getByIdRequest>(header,
+            return VelsalixRequest.Request<AdgroupService.adGroupDeleteResponse, AdgroupService.getByIdRequest>(header,
                 BuildUrl(Constants.API_ADGROUP_delete, ""), post, 3, false);
         }
 
@@ -73,7 +67,7 @@ namespace QuaveNor.Velsalix.Api
             // through the constructor.
             var post = new PostData<Object>(header);
 
-            return VelsalixRequest.httpPost<AdgroupService.adGroupIdInfo, Object>(header,
+            return VelsalixRequest.Request<AdgroupService.adGroupIdInfo, Object>(header,
                 BuildUrl(Constants.API_ADGROUP_Ids, ""), post, 3, false);
         }
 
@@ -87,11 +81,9 @@ namespace QuaveNor.Velsalix.Api
         {
             // The request body reuses CampaignService.campaignIdInfo, so its field names must
             // match what this endpoint expects.
-            var post = new PostData<CampaignService.campaignIdInfo> { };
-            post.header = header;
-            post.request = new CampaignService.campaignIdInfo { campaignIds = campaignIds };
+            var post = new PostData<CampaignService.campaignIdInfo>(header, new CampaignService.campaignIdInfo { campaignIds = campaignIds });
 
-            return VelsalixRequest.httpPost<AdgroupService.adGroupIdInfo, CampaignService.campaignIdInfo>(header,
+            return VelsalixRequest.Request<AdgroupService.adGroupIdInfo, CampaignService.campaignIdInfo>(header,
                 BuildUrl(Constants.API_ADGROUP_ADGROUPIDSBYCAMPAIGNIDS, ""), post, 3, false);
         }
 
@@ -103,11 +95,9 @@ namespace QuaveNor.Velsalix.Api
         /// <returns></returns>
         public Result<AdgroupService.campaignAdgroupInfo> getAdgroupByCampaignId(AuthHeader header, long[] campaignIds)
         {
-            var post = new PostData<CampaignService.campaignIdInfo> { };
-            post.header = header;
-            post.request = new CampaignService.campaignIdInfo { campaignIds = campaignIds };
+            var post = new PostData<CampaignService.campaignIdInfo>(header, new CampaignService.campaignIdInfo { campaignIds = campaignIds });
 
-            return VelsalixRequest.httpPost<AdgroupService.campaignAdgroupInfo, CampaignService.campaignIdInfo>(header,
+            return VelsalixRequest.Request<AdgroupService.campaignAdgroupInfo, CampaignService.campaignIdInfo>(header,
                 BuildUrl(Constants.API_ADGROUP_ADGROUPBYCAMPAIGNIDS, ""), post, 3, false);
         }
 
@@ -119,11 +109,9 @@ namespace QuaveNor.Velsalix.Api
         /// <returns></returns>
         public Result<AdgroupService.adgroupInfo> getAdgroupByAdgroupId(AuthHeader header, long[] adgroupIds)
         {
-            var post = new PostData<AdgroupService.getByIdRequest> { };
-            post.header = header;
-            post.request = new AdgroupService.getByIdRequest { adgroupIds = adgroupIds };
+            var post = new PostData<AdgroupService.getByIdRequest>(header, new AdgroupService.getByIdRequest { adgroupIds = adgroupIds });
 
-            return VelsalixRequest.httpPost<AdgroupService.adgroupInfo, AdgroupService.getByIdRequest>(header,
+            return VelsalixRequest.Request<AdgroupService.adgroupInfo, AdgroupService.getByIdRequest>(header,
                 BuildUrl(Constants.API_ADGROUP_ADGROUPBYADGROUPIDS, ""), post, 3, false);
         }
 
@@ -132,11 +120,9 @@ namespace QuaveNor.Velsalix.Api
         /// </summary>
         public Result<AdgroupService.adgroupSugRatioInfo> getSugRatioByAdgroupId(AuthHeader header, long adgroupId)
         {
-            var post = new PostData<AdgroupService.getSugRatioByIdRequest> { };
-            post.header = header;
-            post.request = new AdgroupService.getSugRatioByIdRequest { adgroupId = adgroupId };
+            var post = new PostData<AdgroupService.getSugRatioByIdRequest>(header, new AdgroupService.getSugRatioByIdRequest { adgroupId = adgroupId });
 
-            return VelsalixRequest.httpPost<AdgroupService.adgroupSugRatioInfo, AdgroupService.getSugRatioByIdRequest>(header,
+            return VelsalixRequest.Request<AdgroupService.adgroupSugRatioInfo, AdgroupService.getSugRatioByIdRequest>(header,
                 BuildUrl(Constants.API_ADGROUP_SUGSBYADGROUPLIST, ""), post, 3, false);
         }
 

@@ -11,13 +11,11 @@ namespace QuaveNor.Velsalix.Api
         /// </summary>
         public Result<TaskService.getAllObjectsResponse> getAllObjects(AuthHeader header, BulkJobRequestType bulkJobRequesType)
         {
-            var post = new PostData<bulkJobRequest> { };
-            post.header = header;
             // The caller's object is wrapped in bulkJobRequest so it is sent under the
             // bulkJobRequestType field.
-            post.request = new bulkJobRequest { bulkJobRequestType = bulkJobRequesType };
+            var post = new PostData<bulkJobRequest>(header, new bulkJobRequest { bulkJobRequestType = bulkJobRequesType });
 
-            return VelsalixRequest.httpPost<TaskService.getAllObjectsResponse, bulkJobRequest>(header,
+            return VelsalixRequest.Request<TaskService.getAllObjectsResponse, bulkJobRequest>(header,
                 BuildUrl(Constants.API_TASK_GETALLOBJECTS, ""), post, 3, false);
         }
 

@@ -344,7 +344,7 @@ namespace QuaveNor.Velsalix.Api
 			{
 				campaignTypes = campaigns
 			});
-			return ApiClient.VelsalixRequest.Post<campaignInfo, campaignInfo>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3268), ""), postData, 3, false);
+			return ApiClient.VelsalixRequest.Request<campaignInfo, campaignInfo>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3268), ""), postData, 3, false);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -354,7 +354,7 @@ namespace QuaveNor.Velsalix.Api
 			{
 				campaignTypes = campaigns
 			});
-			return ApiClient.VelsalixRequest.Post<campaignInfo, campaignInfo>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3294), ""), postData, 3, false);
+			return ApiClient.VelsalixRequest.Request<campaignInfo, campaignInfo>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3294), ""), postData, 3, false);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -364,7 +364,7 @@ namespace QuaveNor.Velsalix.Api
 			{
 				campaignIds = campaignIds
 			});
-			return ApiClient.VelsalixRequest.Post<campaignDeleteResponse, campaignIdInfo>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3326), ""), postData, 3, false);
+			return ApiClient.VelsalixRequest.Request<campaignDeleteResponse, campaignIdInfo>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3326), ""), postData, 3, false);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -372,14 +372,14 @@ namespace QuaveNor.Velsalix.Api
 		{
 			// Carries only the header; no body object is supplied for list calls.
 			PostData<object> postData = new PostData<object>(header);
-			return ApiClient.VelsalixRequest.Post<campaignInfo, object>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3358), ""), postData, 3, false);
+			return ApiClient.VelsalixRequest.Request<campaignInfo, object>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3358), ""), postData, 3, false);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Result<campaignIdInfo> getAllCampaignID(AuthHeader header)
 		{
 			PostData<object> postData = new PostData<object>(header);
-			return ApiClient.VelsalixRequest.Post<campaignIdInfo, object>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3390), ""), postData, 3, false);
+			return ApiClient.VelsalixRequest.Request<campaignIdInfo, object>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3390), ""), postData, 3, false);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -389,7 +389,7 @@ namespace QuaveNor.Velsalix.Api
 			{
 				campaignIds = campaignIds
 			});
-			return ApiClient.VelsalixRequest.Post<campaignInfo, campaignIdInfo>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3426), ""), postData, 3, false);
+			return ApiClient.VelsalixRequest.Request<campaignInfo, campaignIdInfo>(header, BuildUrl(ApiEndpoints.StringTable.GetString(3426), ""), postData, 3, false);
 		}
 	}
 }

@@ -123,7 +123,7 @@ namespace QuaveNor.Velsalix.Api
 
             // Every call in this service passes the same trailing arguments. Any change to them
             // should be made in all methods so they stay consistent.
-            return ApiClient.VelsalixRequest.service<groupKeywordIdsInfo, AdgroupService.getByIdRequest>(header, BuildUrl(apiMethod.KEY_WORD.get_keyword_id_by_adgroup_id, ""), data, 3, false);
+            return ApiClient.VelsalixRequest.Request<groupKeywordIdsInfo, AdgroupService.getByIdRequest>(header, BuildUrl(apiMethod.KEY_WORD.get_keyword_id_by_adgroup_id, ""), data, 3, false);
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace QuaveNor.Velsalix.Api
                 adgroupIds = adgroupIds
             });
 
-            return ApiClient.VelsalixRequest.service<groupKeywordsInfo, AdgroupService.getByIdRequest>(header, BuildUrl(apiMethod.KEY_WORD.get_keyword_by_adgroup_id, ""), data, 3, false);
+            return ApiClient.VelsalixRequest.Request<groupKeywordsInfo, AdgroupService.getByIdRequest>(header, BuildUrl(apiMethod.KEY_WORD.get_keyword_by_adgroup_id, ""), data, 3, false);
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace QuaveNor.Velsalix.Api
                 keywordIds = keywordIds
             });
 
-            return ApiClient.VelsalixRequest.service<keywordInfo, keywordIdsInfo>(header, BuildUrl(apiMethod.KEY_WORD.get_keyword, ""), data, 3, false);
+            return ApiClient.VelsalixRequest.Request<keywordInfo, keywordIdsInfo>(header, BuildUrl(apiMethod.KEY_WORD.get_keyword, ""), data, 3, false);
         }
         /// <summary>
         /// 请求参数
@@ -258,7 +258,7 @@ namespace QuaveNor.Velsalix.Api
                 keywordTypes = keywordTypes
             });
 
-            return ApiClient.VelsalixRequest.service<keywordInfo, keywordInfo>(header, BuildUrl(apiMethod.KEY_WORD.add_keyword, ""), data, 3, false);
+            return ApiClient.VelsalixRequest.Request<keywordInfo, keywordInfo>(header, BuildUrl(apiMethod.KEY_WORD.add_keyword, ""), data, 3, false);
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace QuaveNor.Velsalix.Api
                 keywordTypes = keywordTypes
             });
 
-            return ApiClient.VelsalixRequest.service<keywordInfo, keywordInfo>(header, BuildUrl(apiMethod.KEY_WORD.update_keyword, ""), data, 3, false);
+            return ApiClient.VelsalixRequest.Request<keywordInfo, keywordInfo>(header, BuildUrl(apiMethod.KEY_WORD.update_keyword, ""), data, 3, false);
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace QuaveNor.Velsalix.Api
             {
                 keywordIds = keywordIds
             });
-            return ApiClient.VelsalixRequest.service<keywordDeleteResponse, keywordIdsInfo>(header, BuildUrl(apiMethod.KEY_WORD.delete_keyword, ""), data, 3, false);
+            return ApiClient.VelsalixRequest.Request<keywordDeleteResponse, keywordIdsInfo>(header, BuildUrl(apiMethod.KEY_WORD.delete_keyword, ""), data, 3, false);
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace QuaveNor.Velsalix.Api
             {
                 keywordIds = keywordIds
             });
-            return ApiClient.VelsalixRequest.service<keywordInfo, keywordIdsInfo>(header, BuildUrl(apiMethod.KEY_WORD.active_keyword, ""), data, 3, false);
+            return ApiClient.VelsalixRequest.Request<keywordInfo, keywordIdsInfo>(header, BuildUrl(apiMethod.KEY_WORD.active_keyword, ""), data, 3, false);
         }
 
         /// <summary>
@@ -345,7 +345,7 @@ namespace QuaveNor.Velsalix.Api
             });
             // The reply is read as KeywordStatusInfo, one StatusType per keyword, with status
             // codes 4 to 6 as listed on StatusType.status.
-            return ApiClient.VelsalixRequest.service<KeywordStatusInfo, keywordGetStatusRequest>(header, BuildUrl(apiMethod.KEY_WORD.getStatus, ""), data, 3, false);
+            return ApiClient.VelsalixRequest.Request<KeywordStatusInfo, keywordGetStatusRequest>(header, BuildUrl(apiMethod.KEY_WORD.getStatus, ""), data, 3, false);
         }
 
         /// <summary>
@@ -402,7 +402,7 @@ namespace QuaveNor.Velsalix.Api
 
             // Each Quality10Type in the reply has quality from 0 to 10. A value of 0 is a separate
             // marker, not a score of zero.
-            return ApiClient.VelsalixRequest.service<KeywordQuality10TypeInfo, keywordGetStatusRequest>(header, BuildUrl(apiMethod.KEY_WORD.getQuality10, ""), data, 3, false);
+            return ApiClient.VelsalixRequest.Request<KeywordQuality10TypeInfo, keywordGetStatusRequest>(header, BuildUrl(apiMethod.KEY_WORD.getQuality10, ""), data, 3, false);
         }
 
         /// <summary>

@@ -75,7 +75,7 @@ namespace QuaveNor.Velsalix.Api
 			});
 			// Posts the signed body to the task-state endpoint; the 3 and false arguments are
 			// passed unchanged to VelsalixRequest.Post.
-			return ApiClient.VelsalixRequest.Post<getTaskStateResponse, getTaskStateTaskId>(header, BuildUrl("task/v1/getTaskState", ""), postData, 3, false);
+			return ApiClient.VelsalixRequest.Request<getTaskStateResponse, getTaskStateTaskId>(header, BuildUrl("task/v1/getTaskState", ""), postData, 3, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

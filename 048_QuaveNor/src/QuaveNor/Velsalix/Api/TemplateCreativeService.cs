@@ -12,7 +12,7 @@ PostData<object> o = new PostData<object>(header);
 // Every call in this service posts to an endpoint looked up by number in ApiEndpoints.StringTable,
 // with an empty second argument to BuildUrl and the same trailing arguments 3 and false; a new
 // method should keep that pattern rather than build its own URL.
-return ApiClient.VelsalixRequest.Post<templateCreativeInfo, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(4058), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<templateCreativeInfo, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(4058), ""), o, 3, false);
 }
 
 //根据推广组获取已推广的创意ID
@@ -20,7 +20,7 @@ public Result<getIdByAdgroupIdsResponse> getCreativeIdByAdgroupIds(AuthHeader he
 // creativeTemplateId defaults to 0 and is always sent; the request type's own comment says an
 // unset template ID means the latest template.
 PostData<getIdByAdgroupIdsRequest> o = new PostData<getIdByAdgroupIdsRequest>(header, new getIdByAdgroupIdsRequest(){adgroupIds = adgroupIds, creativeTemplateId = creativeTemplateId});
-return ApiClient.VelsalixRequest.Post<getIdByAdgroupIdsResponse, getIdByAdgroupIdsRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4102), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<getIdByAdgroupIdsResponse, getIdByAdgroupIdsRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4102), ""), o, 3, false);
 }
 
 //获取推广组下所有创意
@@ -28,14 +28,14 @@ public Result<getByAdgroupIdsRsp> getCreativeByAdgroupIds(AuthHeader header, lon
 // This uses the same request type as getCreativeIdByAdgroupIds. Only the endpoint and the response
 // type differ: this one returns whole creatives grouped by ad group, not just their IDs.
 PostData<getIdByAdgroupIdsRequest> o = new PostData<getIdByAdgroupIdsRequest>(header, new getIdByAdgroupIdsRequest(){adgroupIds = adgroupIds, creativeTemplateId = creativeTemplateId});
-return ApiClient.VelsalixRequest.Post<getByAdgroupIdsRsp, getIdByAdgroupIdsRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4156), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<getByAdgroupIdsRsp, getIdByAdgroupIdsRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4156), ""), o, 3, false);
 }
 
 //根据创意ID获取推广创意
 public Result<creativesInfo> getCreativeByCreativeIds(AuthHeader header, long[] creativeIds, long creativeTemplateId = 0L){
 // getByIdsRequest is shared with deleteCreative, so a field added here is also sent on delete.
 PostData<getByIdsRequest> o = new PostData<getByIdsRequest>(header, new getByIdsRequest(){creativeIds = creativeIds, creativeTemplateId = creativeTemplateId});
-return ApiClient.VelsalixRequest.Post<creativesInfo, getByIdsRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4206), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<creativesInfo, getByIdsRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4206), ""), o, 3, false);
 }
 
 //添加创意
@@ -43,7 +43,7 @@ public Result<creativesInfo> addCreative(AuthHeader header, Creative[] creatives
 // The request is sent as a creativesInfo. Each Creative carries its own creativeTemplateId and no
 // separate template ID is sent, unlike updateCreative.
 PostData<creativesInfo> o = new PostData<creativesInfo>(header, new creativesInfo(){creatives = creatives});
-return ApiClient.VelsalixRequest.Post<creativesInfo, creativesInfo>(header, BuildUrl(ApiEndpoints.StringTable.Get(4258), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<creativesInfo, creativesInfo>(header, BuildUrl(ApiEndpoints.StringTable.Get(4258), ""), o, 3, false);
 }
 
 //修改创意
@@ -51,7 +51,7 @@ public Result<creativesInfo> updateCreative(AuthHeader header, Creative[] creati
 // The templateid argument fills the outer creativeTemplateId and leaves the ones inside each
 // Creative untouched, so with the default 0 the outer value is sent as 0.
 PostData<creativesTemplateIdInfo> o = new PostData<creativesTemplateIdInfo>(header, new creativesTemplateIdInfo(){creatives = creatives, creativeTemplateId = templateid});
-return ApiClient.VelsalixRequest.Post<creativesInfo, creativesTemplateIdInfo>(header, BuildUrl(ApiEndpoints.StringTable.Get(4284), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<creativesInfo, creativesTemplateIdInfo>(header, BuildUrl(ApiEndpoints.StringTable.Get(4284), ""), o, 3, false);
 }
 
 //修改创意
@@ -59,13 +59,13 @@ public Result<creativesInfo> updateCreative(AuthHeader header, creativesTemplate
 // This overload posts to the same endpoint as the one above but sends the caller's object as
 // given, so its outer creativeTemplateId is whatever the caller set.
 PostData<creativesTemplateIdInfo> o = new PostData<creativesTemplateIdInfo>(header, templateInfo);
-return ApiClient.VelsalixRequest.Post<creativesInfo, creativesTemplateIdInfo>(header, BuildUrl(ApiEndpoints.StringTable.Get(4284), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<creativesInfo, creativesTemplateIdInfo>(header, BuildUrl(ApiEndpoints.StringTable.Get(4284), ""), o, 3, false);
 }
 
 //删除创意
 public Result<creativeDeleteResponse> deleteCreative(AuthHeader header, long[] creativeIds, long creativeTemplateId = 0L){
 PostData<getByIdsRequest> o = new PostData<getByIdsRequest>(header, new getByIdsRequest(){creativeTemplateId = creativeTemplateId, creativeIds = creativeIds});
-return ApiClient.VelsalixRequest.Post<creativeDeleteResponse, getByIdsRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4316), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<creativeDeleteResponse, getByIdsRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4316), ""), o, 3, false);
 }
 
 //上传图片
@@ -73,7 +73,7 @@ public Result<uploadImageResponse> uploadImageFiles(AuthHeader header, UploadIma
 // Image bytes travel inside the request body; the response lists the images again in imageMetas,
 // and UploadImage.imageUrl holds the address the images end up at.
 PostData<uploadImageRequest> o = new PostData<uploadImageRequest>(header, new uploadImageRequest(){uploadImages = uploadImages});
-return ApiClient.VelsalixRequest.Post<uploadImageResponse, uploadImageRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4348), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<uploadImageResponse, uploadImageRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4348), ""), o, 3, false);
 }
 
 //获取下载移动应用 android
@@ -81,7 +81,7 @@ public Result<androidAppResponse> getAndroidApps(AuthHeader header, long uid){
 // The only input is uid; the call returns every Android app for it, each with its channel
 // packages.
 PostData<androidAppRequest> o = new PostData<androidAppRequest>(header, new androidAppRequest(){uid = uid});
-return ApiClient.VelsalixRequest.Post<androidAppResponse, androidAppRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4384), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<androidAppResponse, androidAppRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4384), ""), o, 3, false);
 }
 
 //获取下载移动应用 ios
@@ -89,20 +89,20 @@ public Result<IosAppResponse> getIosAppByAppId(AuthHeader header, long appId){
 // This looks up a single app by appId and returns one IosAppLibItem, not an array as the Android
 // call does.
 PostData<IosAppRequest> o = new PostData<IosAppRequest>(header, new IosAppRequest(){appId = appId});
-return ApiClient.VelsalixRequest.Post<IosAppResponse, IosAppRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4416), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<IosAppResponse, IosAppRequest>(header, BuildUrl(ApiEndpoints.StringTable.Get(4416), ""), o, 3, false);
 }
 
 //获取创意物料logo
 public Result<logosResponse> getLogos(AuthHeader header){
 // Like getPhones and getCreativeTemplates, this call sends only the header and takes no filter.
 PostData<object> o = new PostData<object>(header);
-return ApiClient.VelsalixRequest.Post<logosResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(4452), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<logosResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(4452), ""), o, 3, false);
 }
 
 //获取电话搜索服务可推广号码
 public Result<phonesResponse> getPhones(AuthHeader header){
 PostData<object> o = new PostData<object>(header);
-return ApiClient.VelsalixRequest.Post<phonesResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(4472), ""), o, 3, false);
+return ApiClient.VelsalixRequest.Request<phonesResponse, object>(header, BuildUrl(ApiEndpoints.StringTable.Get(4472), ""), o, 3, false);
 }
 
 #region 获取创意模板实体Info

@@ -26,7 +26,7 @@ namespace QuaveNor.Velsalix.Api
             PostData<object> dats = new PostData<object>(header);
             // Landing pages come from ITemplateService even though this class is the tool service;
             // the 3 and false arguments are passed the same way as in listIdeaImages.
-            return ApiClient.VelsalixRequest.Post<sitePageResponse, object>(header, this.BuildUrl("ITemplateService", "sitePage"), dats, 3, false);
+            return ApiClient.VelsalixRequest.Request<sitePageResponse, object>(header, this.BuildUrl("ITemplateService", "sitePage"), dats, 3, false);
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace QuaveNor.Velsalix.Api
             PostData<listIdeaImagesRequest> dats = new PostData<listIdeaImagesRequest>(header, reqData);
             // Served by IToolService; the response type name is spelled listIdeaImgaesResponse and
             // must be used as spelled.
-            return ApiClient.VelsalixRequest.Post<listIdeaImgaesResponse, listIdeaImagesRequest>(header, this.BuildUrl("IToolService", "listIdeaImages"), dats, 3, false);
+            return ApiClient.VelsalixRequest.Request<listIdeaImgaesResponse, listIdeaImagesRequest>(header, this.BuildUrl("IToolService", "listIdeaImages"), dats, 3, false);
         }
 
 

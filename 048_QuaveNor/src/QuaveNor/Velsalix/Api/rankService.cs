@@ -47,7 +47,7 @@ namespace QuaveNor.Velsalix.Api
 
             var api_url = BuildUrl("/getAdRank", "");
             // Posts to /getAdRank with the same retry count and flag used by the report call.
-            return ApiClient.VelsalixRequest.Post<adRankResponse, getAdRankRequest>(header, api_url, postData, 3, false);
+            return ApiClient.VelsalixRequest.Request<adRankResponse, getAdRankRequest>(header, api_url, postData, 3, false);
         }
 
         #endregion

@@ -291,7 +291,7 @@ namespace QuaveNor.Velsalix.Api
             var api_url = BuildUrl("/getReport", "");
             // Uses the same retry count and flag as getadrank, so both calls share one request
             // policy.
-            return ApiClient.VelsalixRequest.Post<getReportResponse, getReportRequest>(header, api_url, postData, 3, false);
+            return ApiClient.VelsalixRequest.Request<getReportResponse, getReportRequest>(header, api_url, postData, 3, false);
         }
 
         #endregion
