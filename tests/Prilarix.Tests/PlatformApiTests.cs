@@ -35,7 +35,7 @@ namespace Prilarix.Tests
         /// Serves one request on a free port and answers with what <paramref name="answer"/> builds
         /// from the request; returns the base address and the task that yields what it saw.
         /// </summary>
-        private string Serve(Func<Seen, (IDictionary<string, string> headers, string body)> answer, out Task<Seen> seen)
+        private string Serve(Func<Seen, (IDictionary<string, string> headers, string body)> answer, out Task<Seen> seen, Func<string, byte[]> encode = null)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -54,7 +54,7 @@ namespace Prilarix.Tests
                 using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) s.Body = r.ReadToEnd();
                 var (headers, body) = answer(s);
                 foreach (var h in headers) ctx.Response.Headers[h.Key] = h.Value;
-                var bytes = Encoding.UTF8.GetBytes(body);
+                var bytes = (encode ?? Encoding.UTF8.GetBytes)(body);
                 ctx.Response.ContentLength64 = bytes.Length;
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 ctx.Response.Close();
@@ -138,6 +138,79 @@ namespace Prilarix.Tests
             finally
             {
                 QuaveNor.QH360.Config.ApiHost = host;
+            }
+        }
+
+        /// <summary>The Velsalix API answers gzip-compressed JSON.</summary>
+        private static byte[] Gzip(string text)
+        {
+            using (var ms = new MemoryStream())
+            {
+                using (var gz = new System.IO.Compression.GZipStream(ms, System.IO.Compression.CompressionMode.Compress))
+                {
+                    var b = Encoding.UTF8.GetBytes(text);
+                    gz.Write(b, 0, b.Length);
+                }
+                return ms.ToArray();
+            }
+        }
+
+        [Fact]
+        public void Velsalix_GetAccountInfo_PostsTheSignedHeader_AndParsesTheAccount()
+        {
+            string host = QuaveNor.Velsalix.Config.ApiHost;
+            try
+            {
+                QuaveNor.Velsalix.Config.ApiHost = Serve(s => (new Dictionary<string, string>(),
+                    "{\"header\":{\"status\":0},\"body\":{\"accountInfoType\":{\"userId\":42,\"userName\":\"" +
+                    System.Text.RegularExpressions.Regex.Match(s.Body, "\"token\":\"([^\"]*)").Groups[1].Value + "\",\"balance\":12.5}}}"),
+                    out var seen, Gzip) + "/";
+                var header = new QuaveNor.Velsalix.AuthHeader { AccountId = 9001, Token = "tok-9", Target = "acc-1" };
+
+                var result = new QuaveNor.Velsalix.Api.AccountService().getAccountInfo(header);
+
+                var req = seen.Result;
+                Assert.Equal("POST", req.Method);
+                Assert.Equal("/account/getAccountInfo", req.Path);
+                Assert.Equal("msm-api/v1.0", req.Headers["X-Transport"]);
+                Assert.Contains("\"target\":\"acc-1\"", req.Body);
+                Assert.Contains("\"username\":\"" + QuaveNor.Velsalix.Config.DefaultClient.ClientID + "\"", req.Body);
+                Assert.Contains("\"requestData\":[\"ACCOUNT_INFO_TYPE\"]", req.Body);
+                Assert.Equal(QuaveNor.Velsalix.ResultStatus.Success, result.status);
+                Assert.Equal(42, result.body.accountInfoType.userId);
+                Assert.Equal("tok-9", result.body.accountInfoType.userName);
+                Assert.Equal(12.5, result.body.accountInfoType.balance);
+            }
+            finally
+            {
+                QuaveNor.Velsalix.Config.ApiHost = host;
+            }
+        }
+
+        [Fact]
+        public void Velsalix_AddKeyword_PostsTheKeywordsToItsRoute_AndAFailureKeepsTheServersCode()
+        {
+            string host = QuaveNor.Velsalix.Config.ApiHost;
+            try
+            {
+                QuaveNor.Velsalix.Config.ApiHost = Serve(s => (new Dictionary<string, string>(),
+                    "{\"header\":{\"status\":2,\"failures\":[{\"code\":8001,\"content\":\"bad word\"}]}}"),
+                    out var seen, Gzip) + "/";
+                var header = new QuaveNor.Velsalix.AuthHeader { AccountId = 9002, Token = "tok-2" };
+
+                var result = new QuaveNor.Velsalix.Api.KeywordService().addKeyword(header,
+                    new[] { new QuaveNor.Velsalix.Api.KeywordService.KeywordType { adgroupId = 77, keyword = "spring sale" } });
+
+                var req = seen.Result;
+                Assert.Equal("/keyword/addKeyword", req.Path);
+                Assert.Contains("\"adgroupId\":77", req.Body);
+                Assert.Contains("spring sale", req.Body);
+                Assert.Equal(QuaveNor.Velsalix.ResultStatus.Fail, result.status);
+                Assert.Equal(8001, result.header.failures[0].code);
+            }
+            finally
+            {
+                QuaveNor.Velsalix.Config.ApiHost = host;
             }
         }
     }
