@@ -41,7 +41,7 @@ namespace QuaveNor.QH360.Api
 
             // The endpoint path must match the platform's method name exactly; BuildUrl is given
             // two empty strings for its other parts.
-            Result<creativeAddResponse> Response = ApiClient.SendRequest<creativeAddResponse>(header, base.BuildUrl("creative/add", "", ""), v.Data(), 3, false);
+            Result<creativeAddResponse> Response = Transport.ApiClient.SendRequest<creativeAddResponse>(header, base.BuildUrl("creative/add", "", ""), v.Data(), 3, false);
 
             return Response;
 
@@ -64,7 +64,7 @@ namespace QuaveNor.QH360.Api
             o.creatives = postData;
             PostData<creativeUpdateRequest> v = new PostData<creativeUpdateRequest>(o, BuildHttpParameters(o));
 
-            Result<creativeUpdateResponse> Response = ApiClient.SendRequest<creativeUpdateResponse>(header, base.BuildUrl("creative/update", "", ""), v.Data(), 3, false);
+            Result<creativeUpdateResponse> Response = Transport.ApiClient.SendRequest<creativeUpdateResponse>(header, base.BuildUrl("creative/update", "", ""), v.Data(), 3, false);
 
             return Response;
 
@@ -87,7 +87,7 @@ namespace QuaveNor.QH360.Api
             o.idList = ideaIds;
             PostData<creativeDeleteByIdListRequest> v = new PostData<creativeDeleteByIdListRequest>(o, BuildHttpParameters(o));
 
-            Result<creativeDeleteByIdListResponse> Response = ApiClient.SendRequest<creativeDeleteByIdListResponse>(header, base.BuildUrl("creative/deleteByIdList", "", ""), v.Data(), 3, false);
+            Result<creativeDeleteByIdListResponse> Response = Transport.ApiClient.SendRequest<creativeDeleteByIdListResponse>(header, base.BuildUrl("creative/deleteByIdList", "", ""), v.Data(), 3, false);
 
             return Response;
 
@@ -107,7 +107,7 @@ namespace QuaveNor.QH360.Api
             // straight from postData.
             PostData<creativeGetIdListByGroupIdRequest> v = new PostData<creativeGetIdListByGroupIdRequest>(postData, BuildHttpParameters(postData));
 
-            Result<creativeGetIdListByGroupIdResponse> Response = ApiClient.SendRequest<creativeGetIdListByGroupIdResponse>(header, base.BuildUrl("creative/getIdListByGroupId", "", ""), v.Data(), 3, false);
+            Result<creativeGetIdListByGroupIdResponse> Response = Transport.ApiClient.SendRequest<creativeGetIdListByGroupIdResponse>(header, base.BuildUrl("creative/getIdListByGroupId", "", ""), v.Data(), 3, false);
 
             return Response;
 
@@ -129,7 +129,7 @@ namespace QuaveNor.QH360.Api
             o.idList = idList;
             PostData<creativeGetInfoByIdListRequest> v = new PostData<creativeGetInfoByIdListRequest>(o, BuildHttpParameters(o));
 
-            Result<creativeGetInfoByIdListResponse> Response = ApiClient.SendRequest<creativeGetInfoByIdListResponse>(header, base.BuildUrl("creative/getInfoByIdList", "", ""), v.Data(), 3, false);
+            Result<creativeGetInfoByIdListResponse> Response = Transport.ApiClient.SendRequest<creativeGetInfoByIdListResponse>(header, base.BuildUrl("creative/getInfoByIdList", "", ""), v.Data(), 3, false);
 
             return Response;
 
@@ -147,7 +147,7 @@ namespace QuaveNor.QH360.Api
             // reads fromTime.
             PostData<creativeGetChangedIdListRequest> v = new PostData<creativeGetChangedIdListRequest>(postData, BuildHttpParameters(postData));
 
-            Result<creativeGetChangedIdListResponse> Response = ApiClient.SendRequest<creativeGetChangedIdListResponse>(header, base.BuildUrl("creative/getChangedIdList", "", ""), v.Data(), 3, false);
+            Result<creativeGetChangedIdListResponse> Response = Transport.ApiClient.SendRequest<creativeGetChangedIdListResponse>(header, base.BuildUrl("creative/getChangedIdList", "", ""), v.Data(), 3, false);
 
             return Response;
 
@@ -167,7 +167,7 @@ namespace QuaveNor.QH360.Api
             // sends no IDs.
             PostData<creativeGetStatusByIdListRequest> v = new PostData<creativeGetStatusByIdListRequest>(postData, BuildHttpParameters(postData));
 
-            Result<creativeGetStatusByIdListResponse> Response = ApiClient.SendRequest<creativeGetStatusByIdListResponse>(header, base.BuildUrl("creative/getStatusByIdList", "", ""), v.Data(), 3, false);
+            Result<creativeGetStatusByIdListResponse> Response = Transport.ApiClient.SendRequest<creativeGetStatusByIdListResponse>(header, base.BuildUrl("creative/getStatusByIdList", "", ""), v.Data(), 3, false);
 
             return Response;
 

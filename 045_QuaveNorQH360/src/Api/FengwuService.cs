@@ -25,7 +25,7 @@ namespace QuaveNor.QH360.Api
             PostData<fengwuAddRequest> data = new PostData<fengwuAddRequest>(postData, GetAddParameters(postData));
             // The trailing arguments 3 and false are passed identically by every method in this
             // class. Any change to them should be made in all five calls together.
-            return ApiClient.SendRequest<fengwuAddResponse>(header, BuildUrl(StringTable.LookupStrings.Get(1796), "", ""), data.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<fengwuAddResponse>(header, BuildUrl(StringTable.LookupStrings.Get(1796), "", ""), data.Data(), 3, false);
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace QuaveNor.QH360.Api
         public Result<fengwuUpdateResponse> update(AuthHeader header, fengwuUpdateRequest postData)
         {
             PostData<fengwuUpdateRequest> data = new PostData<fengwuUpdateRequest>(postData, GetUpdateParameters(postData));
-            return ApiClient.SendRequest<fengwuUpdateResponse>(header, BuildUrl(StringTable.LookupStrings.Get(1806), "", ""), data.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<fengwuUpdateResponse>(header, BuildUrl(StringTable.LookupStrings.Get(1806), "", ""), data.Data(), 3, false);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace QuaveNor.QH360.Api
         public Result<fengwuUpdateStatusByIdListResponse> updateStatusByIdList(AuthHeader header, fengwuUpdateStatusByIdListRequest postData)
         {
             PostData<fengwuUpdateStatusByIdListRequest> data = new PostData<fengwuUpdateStatusByIdListRequest>(postData, GetUpdateStatusParameters(postData));
-            return ApiClient.SendRequest<fengwuUpdateStatusByIdListResponse>(header, BuildUrl(StringTable.LookupStrings.Get(3358), "", ""), data.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<fengwuUpdateStatusByIdListResponse>(header, BuildUrl(StringTable.LookupStrings.Get(3358), "", ""), data.Data(), 3, false);
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace QuaveNor.QH360.Api
         public Result<fengwuGetInfoByIdListResponse> getInfoByIdList(AuthHeader header, fengwuGetInfoByIdListRequest postData)
         {
             PostData<fengwuGetInfoByIdListRequest> data = new PostData<fengwuGetInfoByIdListRequest>(postData, GetIdListParameters(postData));
-            return ApiClient.SendRequest<fengwuGetInfoByIdListResponse>(header, BuildUrl(StringTable.LookupStrings.Get(1848), "", ""), data.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<fengwuGetInfoByIdListResponse>(header, BuildUrl(StringTable.LookupStrings.Get(1848), "", ""), data.Data(), 3, false);
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace QuaveNor.QH360.Api
         public Result<fengwuGetInfoByConditionResponse> getInfoByCondition(AuthHeader header, fengwuGetInfoByConditionRequest postData)
         {
             PostData<fengwuGetInfoByConditionRequest> data = new PostData<fengwuGetInfoByConditionRequest>(postData, GetConditionParameters(postData));
-            return ApiClient.SendRequest<fengwuGetInfoByConditionResponse>(header, BuildUrl(StringTable.LookupStrings.Get(3402), "", ""), data.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<fengwuGetInfoByConditionResponse>(header, BuildUrl(StringTable.LookupStrings.Get(3402), "", ""), data.Data(), 3, false);
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace QuaveNor.QH360.Api
             PostData<picHouseUploadRequest> ps = new PostData<picHouseUploadRequest>(postData, BuildUploadParameters(postData));
             // Every call in this class passes the same trailing arguments, 3 and false, to
             // SendRequest; keep them matched across the four methods when changing one.
-            return ApiClientHub.ApiClient.SendRequest<picHouseUploadResponse>(header, BuildUrl(StringTable.LookupStrings.CQVhcl3Syv(4302), "", ""), ps.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<picHouseUploadResponse>(header, BuildUrl(StringTable.LookupStrings.CQVhcl3Syv(4302), "", ""), ps.Data(), 3, false);
         }
         #endregion
 
@@ -44,7 +44,7 @@ namespace QuaveNor.QH360.Api
         [MethodImpl(MethodImplOptions.NoInlining)] public Result<picHouseUpdateTagsResponse> updateTags(AuthHeader header, picHouseUpdateTagsRequest postData)
         {
             PostData<picHouseUpdateTagsRequest> ps = new PostData<picHouseUpdateTagsRequest>(postData, BuildUpdateTagsParameters(postData));
-            return ApiClientHub.ApiClient.SendRequest<picHouseUpdateTagsResponse>(header, BuildUrl(StringTable.LookupStrings.CQVhcl3Syv(4318), "", ""), ps.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<picHouseUpdateTagsResponse>(header, BuildUrl(StringTable.LookupStrings.CQVhcl3Syv(4318), "", ""), ps.Data(), 3, false);
         }
         #endregion
 
@@ -58,7 +58,7 @@ namespace QuaveNor.QH360.Api
         [MethodImpl(MethodImplOptions.NoInlining)] public Result<picHouseDeleteByIdListResponse> deleteByIdList(AuthHeader header, picHouseDeleteByIdListRequest postData)
         {
             PostData<picHouseDeleteByIdListRequest> ps = new PostData<picHouseDeleteByIdListRequest>(postData, BuildDeleteByIdListParameters(postData));
-            return ApiClientHub.ApiClient.SendRequest<picHouseDeleteByIdListResponse>(header, BuildUrl(StringTable.LookupStrings.CQVhcl3Syv(3152), "", ""), ps.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<picHouseDeleteByIdListResponse>(header, BuildUrl(StringTable.LookupStrings.CQVhcl3Syv(3152), "", ""), ps.Data(), 3, false);
         }
         #endregion
 
@@ -72,7 +72,7 @@ namespace QuaveNor.QH360.Api
         [MethodImpl(MethodImplOptions.NoInlining)] public Result<picHouseGetPictureListResponse> getPictureList(AuthHeader header, picHouseGetPictureListRequest postData)
         {
             PostData<picHouseGetPictureListRequest> ps = new PostData<picHouseGetPictureListRequest>(postData, BuildGetPictureListParameters(postData));
-            return ApiClientHub.ApiClient.SendRequest<picHouseGetPictureListResponse>(header, BuildUrl(StringTable.LookupStrings.CQVhcl3Syv(4342), "", ""), ps.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<picHouseGetPictureListResponse>(header, BuildUrl(StringTable.LookupStrings.CQVhcl3Syv(4342), "", ""), ps.Data(), 3, false);
         }
         #endregion
 

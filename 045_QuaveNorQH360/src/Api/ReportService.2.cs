@@ -9,7 +9,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
          // straight into the shared count type, with no intermediate conversion.
          var postDataMain = new PostData<ReportService.reportCityNowCountRequest>(postData, BuildCityNowCountParameters(postData));
                     
-            var res = ApiClient.SendRequest<ReportService.reportCountResponse>(header, BuildUrl("/report/city-now/count", "", ""), postDataMain.Data(), 3, false); 
+            var res = Transport.ApiClient.SendRequest<ReportService.reportCountResponse>(header, BuildUrl("/report/city-now/count", "", ""), postDataMain.Data(), 3, false); 
                     
             return res;
         }
@@ -17,7 +17,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportCityNowResponse> cityNow(AuthHeader header, ReportService.reportCityNowRequest postData){
          var postDataMain = new PostData<ReportService.reportCityNowRequest>(postData, BuildCityNowParameters(postData));
                     
-            var middle = ApiClient.SendRequest<ReportService.reportCityNowResponseMiddle>(header, BuildUrl("/report/city-now", "", ""), postDataMain.Data(), 3, false); 
+            var middle = Transport.ApiClient.SendRequest<ReportService.reportCityNowResponseMiddle>(header, BuildUrl("/report/city-now", "", ""), postDataMain.Data(), 3, false); 
             // The reply is read into the intermediate type and converted with ToActual. Quota,
             // status, result code and failures are copied across unchanged. When the reply has no
             // body, the null-conditional leaves body null instead of throwing, so callers must
@@ -30,7 +30,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportCountResponse> invalidClickCount(AuthHeader header, ReportService.reportInvalidClickCountRequest postData){
          var postDataMain = new PostData<ReportService.reportInvalidClickCountRequest>(postData, BuildInvalidClickCountParameters(postData));
                     
-            var res = ApiClient.SendRequest<ReportService.reportCountResponse>(header, BuildUrl("/report/invalid-click/count", "", ""), postDataMain.Data(), 3, false); 
+            var res = Transport.ApiClient.SendRequest<ReportService.reportCountResponse>(header, BuildUrl("/report/invalid-click/count", "", ""), postDataMain.Data(), 3, false); 
                     
             return res;
         }
@@ -38,7 +38,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportInvalidClickResponse> invalidClick(AuthHeader header, ReportService.reportInvalidClickRequest postData){
          var postDataMain = new PostData<ReportService.reportInvalidClickRequest>(postData, BuildInvalidClickParameters(postData));
                     
-            var middle = ApiClient.SendRequest<ReportService.reportInvalidClickResponseMiddle>(header, BuildUrl("/report/invalid-click", "", ""), postDataMain.Data(), 3, false); 
+            var middle = Transport.ApiClient.SendRequest<ReportService.reportInvalidClickResponseMiddle>(header, BuildUrl("/report/invalid-click", "", ""), postDataMain.Data(), 3, false); 
             // Same conversion as cityNow. A missing body gives a null body while the failures and
             // quota fields are kept.
             var res = new Result<ReportService.reportInvalidClickResponse>(){ body = middle.body?.ToActual(), failures = middle.failures, quotaCost = middle.quotaCost, quotaRemain = middle.quotaRemain, resultCode = middle.resultCode, status = middle.status };
@@ -49,7 +49,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportCountResponse> invalidClickNowCount(AuthHeader header, ReportService.reportInvalidClickNowCountRequest postData){
          var postDataMain = new PostData<ReportService.reportInvalidClickNowCountRequest>(postData, BuildInvalidClickNowCountParameters(postData));
                     
-            var res = ApiClient.SendRequest<ReportService.reportCountResponse>(header, BuildUrl("/report/invalid-click-now/count", "", ""), postDataMain.Data(), 3, false); 
+            var res = Transport.ApiClient.SendRequest<ReportService.reportCountResponse>(header, BuildUrl("/report/invalid-click-now/count", "", ""), postDataMain.Data(), 3, false); 
                     
             return res;
         }
@@ -57,7 +57,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportInvalidClickResponse> invalidClickNow(AuthHeader header, ReportService.reportInvalidClickNowRequest postData){
          var postDataMain = new PostData<ReportService.reportInvalidClickNowRequest>(postData, BuildInvalidClickNowParameters(postData));
                     
-            var middle = ApiClient.SendRequest<ReportService.reportInvalidClickResponseMiddle>(header, BuildUrl("/report/invalid-click-now", "", ""), postDataMain.Data(), 3, false); 
+            var middle = Transport.ApiClient.SendRequest<ReportService.reportInvalidClickResponseMiddle>(header, BuildUrl("/report/invalid-click-now", "", ""), postDataMain.Data(), 3, false); 
             // The live and historical invalid-click calls share one response shape. Only the path
             // differs, so a change to the intermediate type affects both.
             var res = new Result<ReportService.reportInvalidClickResponse>(){ body = middle.body?.ToActual(), failures = middle.failures, quotaCost = middle.quotaCost, quotaRemain = middle.quotaRemain, resultCode = middle.resultCode, status = middle.status };
@@ -68,7 +68,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportCountResponse> fengwuCount(AuthHeader header, ReportService.reportFengwuCountRequest postData){
          var postDataMain = new PostData<ReportService.reportFengwuCountRequest>(postData, BuildFengwuCountParameters(postData));
                     
-            var res = ApiClient.SendRequest<ReportService.reportCountResponse>(header, BuildUrl("/report/fengwu/count", "", ""), postDataMain.Data(), 3, false); 
+            var res = Transport.ApiClient.SendRequest<ReportService.reportCountResponse>(header, BuildUrl("/report/fengwu/count", "", ""), postDataMain.Data(), 3, false); 
                     
             return res;
         }
@@ -76,7 +76,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportFengwuResponse> fengwu(AuthHeader header, ReportService.reportFengwuRequest postData){
          var postDataMain = new PostData<ReportService.reportFengwuRequest>(postData, BuildFengwuParameters(postData));
                     
-            var middle = ApiClient.SendRequest<ReportService.reportFengwuResponseMiddle>(header, BuildUrl("/report/fengwu", "", ""), postDataMain.Data(), 3, false); 
+            var middle = Transport.ApiClient.SendRequest<ReportService.reportFengwuResponseMiddle>(header, BuildUrl("/report/fengwu", "", ""), postDataMain.Data(), 3, false); 
             // A null body stays null. Every other field of the result is copied from the
             // intermediate reply as it is.
             var res = new Result<ReportService.reportFengwuResponse>(){ body = middle.body?.ToActual(), failures = middle.failures, quotaCost = middle.quotaCost, quotaRemain = middle.quotaRemain, resultCode = middle.resultCode, status = middle.status };
@@ -87,7 +87,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportCountResponse> fengwuNowCount(AuthHeader header, ReportService.reportFengwuNowCountRequest postData){
          var postDataMain = new PostData<ReportService.reportFengwuNowCountRequest>(postData, BuildFengwuNowCountParameters(postData));
                     
-            var res = ApiClient.SendRequest<ReportService.reportCountResponse>(header, BuildUrl("/report/fengwu-now/count", "", ""), postDataMain.Data(), 3, false); 
+            var res = Transport.ApiClient.SendRequest<ReportService.reportCountResponse>(header, BuildUrl("/report/fengwu-now/count", "", ""), postDataMain.Data(), 3, false); 
                     
             return res;
         }
@@ -95,7 +95,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportFengwuResponse> fengwuNow(AuthHeader header, ReportService.reportFengwuNowRequest postData){
          var postDataMain = new PostData<ReportService.reportFengwuNowRequest>(postData, BuildFengwuNowParameters(postData));
                     
-            var middle = ApiClient.SendRequest<ReportService.reportFengwuResponseMiddle>(header, BuildUrl("/report/fengwu-now", "", ""), postDataMain.Data(), 3, false); 
+            var middle = Transport.ApiClient.SendRequest<ReportService.reportFengwuResponseMiddle>(header, BuildUrl("/report/fengwu-now", "", ""), postDataMain.Data(), 3, false); 
             // Shares the intermediate and final types with fengwu. Only the path separates the
             // live query from the historical one.
             var res = new Result<ReportService.reportFengwuResponse>(){ body = middle.body?.ToActual(), failures = middle.failures, quotaCost = middle.quotaCost, quotaRemain = middle.quotaRemain, resultCode = middle.resultCode, status = middle.status };
@@ -108,7 +108,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
                     
             // This endpoint has its own count response type rather than the shared
             // reportCountResponse used by the city, invalid-click and fengwu counts.
-            var res = ApiClient.SendRequest<ReportService.reportOcpcCountResponse>(header, BuildUrl("/report/ocpc/count", "", ""), postDataMain.Data(), 3, false); 
+            var res = Transport.ApiClient.SendRequest<ReportService.reportOcpcCountResponse>(header, BuildUrl("/report/ocpc/count", "", ""), postDataMain.Data(), 3, false); 
                     
             return res;
         }
@@ -116,7 +116,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportOcpcResponse> Ocpc(AuthHeader header, ReportService.reportOcpcRequest postData){
          var postDataMain = new PostData<ReportService.reportOcpcRequest>(postData, BuildOcpcParameters(postData));
                     
-            var middle = ApiClient.SendRequest<ReportService.reportOcpcResponseMiddle>(header, BuildUrl("/report/ocpc", "", ""), postDataMain.Data(), 3, false); 
+            var middle = Transport.ApiClient.SendRequest<ReportService.reportOcpcResponseMiddle>(header, BuildUrl("/report/ocpc", "", ""), postDataMain.Data(), 3, false); 
             // Converted through the intermediate type like the other list calls. A null body gives
             // a null body, with status and quota still filled.
             var res = new Result<ReportService.reportOcpcResponse>(){ body = middle.body?.ToActual(), failures = middle.failures, quotaCost = middle.quotaCost, quotaRemain = middle.quotaRemain, resultCode = middle.resultCode, status = middle.status };
@@ -127,7 +127,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportOcpcCountResponse> OcpcNowCount(AuthHeader header, ReportService.reportOcpcNowCountRequest postData){
          var postDataMain = new PostData<ReportService.reportOcpcNowCountRequest>(postData, BuildOcpcNowCountParameters(postData));
                     
-            var res = ApiClient.SendRequest<ReportService.reportOcpcCountResponse>(header, BuildUrl("/report/ocpc-now/count", "", ""), postDataMain.Data(), 3, false); 
+            var res = Transport.ApiClient.SendRequest<ReportService.reportOcpcCountResponse>(header, BuildUrl("/report/ocpc-now/count", "", ""), postDataMain.Data(), 3, false); 
                     
             return res;
         }
@@ -135,7 +135,7 @@ public Result<ReportService.reportCountResponse> cityNowCount(AuthHeader header,
         public Result<ReportService.reportOcpcResponse> OcpcNow(AuthHeader header, ReportService.reportOcpcNowRequest postData){
          var postDataMain = new PostData<ReportService.reportOcpcNowRequest>(postData, BuildOcpcNowParameters(postData));
                     
-            var middle = ApiClient.SendRequest<ReportService.reportOcpcResponseMiddle>(header, BuildUrl("/report/ocpc-now", "", ""), postDataMain.Data(), 3, false); 
+            var middle = Transport.ApiClient.SendRequest<ReportService.reportOcpcResponseMiddle>(header, BuildUrl("/report/ocpc-now", "", ""), postDataMain.Data(), 3, false); 
             // Shares the response types with Ocpc. Only the path differs.
             var res = new Result<ReportService.reportOcpcResponse>(){ body = middle.body?.ToActual(), failures = middle.failures, quotaCost = middle.quotaCost, quotaRemain = middle.quotaRemain, resultCode = middle.resultCode, status = middle.status };
                     

@@ -22,24 +22,24 @@ namespace QuaveNor.QH360.Api
             /// </summary>
             public long groupId
             {
-                get { return Ctgoy6bG8R; }
-                set { Ctgoy6bG8R = value; }
+                get { return groupIdValue; }
+                set { groupIdValue = value; }
             }
             /// <summary>
             /// 关键词ID
             /// </summary>
             public long keywordId
             {
-                get { return iOdoo5WcEh; }
-                set { iOdoo5WcEh = value; }
+                get { return keywordIdValue; }
+                set { keywordIdValue = value; }
             }
             /// <summary>
             /// 关键词
             /// </summary>
             public string keyword
             {
-                get { return AdyoAmdD3Q; }
-                set { AdyoAmdD3Q = value; }
+                get { return keywordValue; }
+                set { keywordValue = value; }
             }
             /// <summary>
             /// 展现

@@ -54,7 +54,7 @@ namespace QuaveNor.QH360.Api
             PostData<object> pd = new PostData<object>();
             // Every endpoint in this service calls SendRequest with the same trailing 3 and false,
             // so changing them in one place makes that call behave differently from its siblings.
-            return ApiClient.SendRequest<tagGetListResponse>(header, BuildUrl("tagGetList", "", ""), pd.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<tagGetListResponse>(header, BuildUrl("tagGetList", "", ""), pd.Data(), 3, false);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace QuaveNor.QH360.Api
             // matching helper in the region below; the two must stay in step when a field is
             // added.
             PostData<getidlistbytagidRequest> pd = new PostData<getidlistbytagidRequest>(postData, getidlistbytagGetParam(postData));
-            return ApiClient.SendRequest<getidlistbytagidResponse>(header, BuildUrl("tagGetKeyIdListByTagId", "", ""), pd.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<getidlistbytagidResponse>(header, BuildUrl("tagGetKeyIdListByTagId", "", ""), pd.Data(), 3, false);
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace QuaveNor.QH360.Api
         public Result<tagAddResponse> add(AuthHeader header, tagAddRequest postData)
         {
             PostData<tagAddRequest> pd = new PostData<tagAddRequest>(postData, AddGetParameter(postData));
-            return ApiClient.SendRequest<tagAddResponse>(header, BuildUrl("tagAdd", "", ""), pd.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<tagAddResponse>(header, BuildUrl("tagAdd", "", ""), pd.Data(), 3, false);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace QuaveNor.QH360.Api
         public Result<tagBatchUpdateResponse> batchupdate(AuthHeader header, tagBatchUpdateRequest postData)
         {
             PostData<tagBatchUpdateRequest> pd = new PostData<tagBatchUpdateRequest>(postData, batchUpdateGetParameter(postData));
-            return ApiClient.SendRequest<tagBatchUpdateResponse>(header, BuildUrl("tagBatchUpdate", "", ""), pd.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<tagBatchUpdateResponse>(header, BuildUrl("tagBatchUpdate", "", ""), pd.Data(), 3, false);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace QuaveNor.QH360.Api
         public Result<tagBatchDeleteResponse> batchdelete(AuthHeader header, tagBatchDeleteRequest postData)
         {
             PostData<tagBatchDeleteRequest> pd = new PostData<tagBatchDeleteRequest>(postData, batchDeletGetParameter(postData));
-            return ApiClient.SendRequest<tagBatchDeleteResponse>(header, BuildUrl("tagBatchDelete", "", ""), pd.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<tagBatchDeleteResponse>(header, BuildUrl("tagBatchDelete", "", ""), pd.Data(), 3, false);
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace QuaveNor.QH360.Api
         public Result<bindKeywordResponse> bindkeyword(AuthHeader header, bindKeywordRequest postData)
         {
             PostData<bindKeywordRequest> pd = new PostData<bindKeywordRequest>(postData, bindKeywordGetParameter(postData));
-            return ApiClient.SendRequest<bindKeywordResponse>(header, BuildUrl("bindTagForKeyword", "", ""), pd.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<bindKeywordResponse>(header, BuildUrl("bindTagForKeyword", "", ""), pd.Data(), 3, false);
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace QuaveNor.QH360.Api
         public Result<bindTagResponse> bindtag(AuthHeader header, bindTagRequest postData)
         {
             PostData<bindTagRequest> pd = new PostData<bindTagRequest>(postData, bindTagGetParameter(postData));
-            return ApiClient.SendRequest<bindTagResponse>(header, BuildUrl("tagBindKeywordForTag", "", ""), pd.Data(), 3, false);
+            return Transport.ApiClient.SendRequest<bindTagResponse>(header, BuildUrl("tagBindKeywordForTag", "", ""), pd.Data(), 3, false);
         }
 
         #endregion

@@ -23,7 +23,7 @@ namespace QuaveNor.QH360.Api
 				// Every call in this service uses the same trailing arguments (3 and false) to
 				// SendRequest, so changing them for one endpoint makes it behave differently from
 				// the rest.
-				Result<List<toolKeywordRecommendInfo>> result = ApiClient.SendRequest<List<toolKeywordRecommendInfo>>(header, BuildUrl("MManage-secure/tool/keyword/keywordRecommendTool", "", ""), data.Data(), 3, false);
+				Result<List<toolKeywordRecommendInfo>> result = Transport.ApiClient.SendRequest<List<toolKeywordRecommendInfo>>(header, BuildUrl("MManage-secure/tool/keyword/keywordRecommendTool", "", ""), data.Data(), 3, false);
 				return result;
 		}
 		        /// <summary>
@@ -31,7 +31,7 @@ namespace QuaveNor.QH360.Api
 		/// </summary>
 		public Result<toolRealTimeQueryResultResponse> realTimeQueryResult(AuthHeader header,toolRealTimeQueryResultRequest postData){
 		        PostData<toolRealTimeQueryResultRequest> data = new PostData<toolRealTimeQueryResultRequest>(postData, GetParameterrealTimeQueryResult(postData));
-				Result<toolRealTimeQueryResultResponse> result = ApiClient.SendRequest<toolRealTimeQueryResultResponse>(header, BuildUrl("MManage-secure/tool/keyword/realTimeQueryResult", "", ""), data.Data(), 3, false);
+				Result<toolRealTimeQueryResultResponse> result = Transport.ApiClient.SendRequest<toolRealTimeQueryResultResponse>(header, BuildUrl("MManage-secure/tool/keyword/realTimeQueryResult", "", ""), data.Data(), 3, false);
 				return result;
 		}
 		        /// <summary>
@@ -41,7 +41,7 @@ namespace QuaveNor.QH360.Api
 		        // area takes no request fields, so an empty PostData is sent with only the auth
 		        // header.
 		        PostData<object> data = new PostData<object>();
-				Result<toolAreaResponse> result = ApiClient.SendRequest<toolAreaResponse>(header, BuildUrl("MManage-secure/tool/keyword/area", "", ""), data.Data(), 3, false);
+				Result<toolAreaResponse> result = Transport.ApiClient.SendRequest<toolAreaResponse>(header, BuildUrl("MManage-secure/tool/keyword/area", "", ""), data.Data(), 3, false);
 				return result;
 		}
 		        /// <summary>
@@ -51,7 +51,7 @@ namespace QuaveNor.QH360.Api
 		        // resetQuota also sends an empty body; the remaining counts come back in
 		        // toolResetQuotaResponse.
 		        PostData<object> data = new PostData<object>();
-				Result<toolResetQuotaResponse> result = ApiClient.SendRequest<toolResetQuotaResponse>(header, BuildUrl("MManage-secure/tool/keyword/resetQuota", "", ""), data.Data(), 3, false);
+				Result<toolResetQuotaResponse> result = Transport.ApiClient.SendRequest<toolResetQuotaResponse>(header, BuildUrl("MManage-secure/tool/keyword/resetQuota", "", ""), data.Data(), 3, false);
 				return result;
 		}
 		        /// <summary>
@@ -62,7 +62,7 @@ namespace QuaveNor.QH360.Api
 		        // toolPlatformHitlineResponse type; only the URL and the request parameters
 		        // differ.
 		        PostData<toolPlatformHitlineRealtimeRequest> data = new PostData<toolPlatformHitlineRealtimeRequest>(postData, GetParameterplatformHitlineRealtime(postData));
-				Result<toolPlatformHitlineResponse> result = ApiClient.SendRequest<toolPlatformHitlineResponse>(header, BuildUrl("MManage-secure/tool/bid/platform/realtime", "", ""), data.Data(), 3, false);
+				Result<toolPlatformHitlineResponse> result = Transport.ApiClient.SendRequest<toolPlatformHitlineResponse>(header, BuildUrl("MManage-secure/tool/bid/platform/realtime", "", ""), data.Data(), 3, false);
 				return result;
 		}
 		        /// <summary>
@@ -70,7 +70,7 @@ namespace QuaveNor.QH360.Api
 		/// </summary>
 		public Result<toolPlatformHitlineResponse> platformHitline(AuthHeader header,toolPlatformHitlineRequest postData){
 		        PostData<toolPlatformHitlineRequest> data = new PostData<toolPlatformHitlineRequest>(postData, GetParameterplatformHitline(postData));
-				Result<toolPlatformHitlineResponse> result = ApiClient.SendRequest<toolPlatformHitlineResponse>(header, BuildUrl("MManage-secure/tool/bid/platform", "", ""), data.Data(), 3, false);
+				Result<toolPlatformHitlineResponse> result = Transport.ApiClient.SendRequest<toolPlatformHitlineResponse>(header, BuildUrl("MManage-secure/tool/bid/platform", "", ""), data.Data(), 3, false);
 				return result;
 		}
 		        /// <summary>
@@ -80,7 +80,7 @@ namespace QuaveNor.QH360.Api
 		        // Both campaign endpoints share toolCampaignHitlineResponse, and the realtime one
 		        // differs from the dated one by having no startDate or endDate.
 		        PostData<toolCampaignHitlineRealtimeRequest> data = new PostData<toolCampaignHitlineRealtimeRequest>(postData, GetParametercampaignHitlineRealtime(postData));
-				Result<toolCampaignHitlineResponse> result = ApiClient.SendRequest<toolCampaignHitlineResponse>(header, BuildUrl("MManage-secure/tool/bid/realtime", "", ""), data.Data(), 3, false);
+				Result<toolCampaignHitlineResponse> result = Transport.ApiClient.SendRequest<toolCampaignHitlineResponse>(header, BuildUrl("MManage-secure/tool/bid/realtime", "", ""), data.Data(), 3, false);
 				return result;
 		}
 		        /// <summary>
@@ -88,7 +88,7 @@ namespace QuaveNor.QH360.Api
 		/// </summary>
 		public Result<toolCampaignHitlineResponse> campaignHitline(AuthHeader header,toolCampaignHitlineRequest postData){
 		        PostData<toolCampaignHitlineRequest> data = new PostData<toolCampaignHitlineRequest>(postData, GetParametercampaignHitline(postData));
-				Result<toolCampaignHitlineResponse> result = ApiClient.SendRequest<toolCampaignHitlineResponse>(header, BuildUrl("MManage-secure/tool/bid", "", ""), data.Data(), 3, false);
+				Result<toolCampaignHitlineResponse> result = Transport.ApiClient.SendRequest<toolCampaignHitlineResponse>(header, BuildUrl("MManage-secure/tool/bid", "", ""), data.Data(), 3, false);
 				return result;
 		}
 		

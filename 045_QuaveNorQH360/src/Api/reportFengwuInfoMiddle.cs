@@ -20,7 +20,7 @@ namespace QuaveNor.QH360.Api
             /// <summary>
             /// 点击量
             /// </summary>
-            public int? clicks { get => SITU02BqnY; set => SITU02BqnY = value; }
+            public int? clicks { get => extraClickValue; set => extraClickValue = value; }
 
             /// <summary>
             /// 总消费
