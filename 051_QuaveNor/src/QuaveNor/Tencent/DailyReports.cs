@@ -160,7 +160,7 @@ namespace QuaveNor.Tencent {
                 /// 在 fields 里添加了要监控的字段后，
                 /// 可把这些字段放在 sort 里来排序。
                 /// </summary>
-                public OrderBy[] OrderBy { get; set; }
+                public OrderByType[] OrderBy { get; set; }
             }
 
             /// <summary>
