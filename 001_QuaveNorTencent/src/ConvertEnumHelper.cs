@@ -88,7 +88,7 @@ namespace QuaveNor.Tencent
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType).Error("ConvertEnumHelper异常", ex);
+                MLog.MyiLog.Error("ConvertEnumHelper异常", ex);
                 // On failure this returns the parameter name, not "", so callers cannot tell an
                 // error from converted text by emptiness alone.
                 return aParam;

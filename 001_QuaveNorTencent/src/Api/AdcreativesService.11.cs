@@ -40,6 +40,8 @@ namespace QuaveNor.Tencent.Api
         /* 定向对象结构 */
         public partial class targeting_Add
         {
+            private behavior_or_interest Bm4szmnvGH;
+
             /* 通过用户行为标签和用户兴趣标签来指定定向用户，详情请参考「基于用户历史行为的定向说明」 */
             public behavior_or_interest behavior_or_interest
             {

@@ -10,7 +10,7 @@ namespace Privonex.TencentAPI.Common.Convert
     /// </summary>
     public class ConvertMessageHelper
     {
-        private static readonly ILog log = QuaveNor.Tencent.LogHelper.GetInstance(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType);
+        private static readonly ILog log = QuaveNor.Tencent.MLog.MyiLog;
 
         /// <summary>
         /// Lookups use exact, case-sensitive keys, so "Account_ID" is not found and is returned
