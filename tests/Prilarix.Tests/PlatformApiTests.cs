@@ -141,6 +141,32 @@ namespace Prilarix.Tests
             }
         }
 
+        [Fact]
+        public void Qh360_KeywordAdd_PostsTheKeywordsToTheKeywordRoute_AndParsesTheNewIds()
+        {
+            string host = QuaveNor.QH360.Config.ApiHost;
+            try
+            {
+                QuaveNor.QH360.Config.ApiHost = Serve(s => (new Dictionary<string, string> { { "rm_code", "10000" } },
+                    "{\"keywordIdList\":[901]}"), out var seen);
+
+                var result = new QuaveNor.QH360.Api.KeywordService().add(new QuaveNor.QH360.AuthHeader { accessToken = "t" },
+                    new[] { new QuaveNor.QH360.Api.KeywordService.keywordAddInfo { groupId = 3301, word = "spring sale", price = 1.5 } });
+
+                var req = seen.Result;
+                Assert.Equal("POST", req.Method);
+                Assert.EndsWith("/keyword/add", req.Path);
+                Assert.Contains("3301", req.Body);
+                Assert.Contains("spring", req.Body);
+                Assert.Equal(QuaveNor.QH360.ResultStatus.Success, result.status);
+                Assert.Equal(901, result.body.keywordIdList[0]);
+            }
+            finally
+            {
+                QuaveNor.QH360.Config.ApiHost = host;
+            }
+        }
+
         /// <summary>The Velsalix API answers gzip-compressed JSON.</summary>
         private static byte[] Gzip(string text)
         {
