@@ -6,6 +6,22 @@ namespace QuaveNor.Tencent.Api
     {
         public partial class dynamicCreativeElements
         {
+            // The fields the properties below keep their values in.
+            private string ji5xGHJucj;
+            private string YQFxL6APG1;
+            private string uETxYhZn04;
+            private string EZIxk8tgJ5;
+            private string SEpxyRRvIB;
+            private string CCSxVfdTDl;
+            private string ik2x3X2Jvh;
+            private string tWFxXoZuq3;
+            private string WZvxh4PwFw;
+            private labelledImg y83xq715g0;
+            private string wELx8FaFA7;
+            private longVideoStruct MDFxvh0RXE;
+            private bannerContent IPjxwoBFLL;
+            private card_Content Dvoxu79SfG;
+
             /// <summary>
             /// Each property name is written in snake_case so that Newtonsoft.Json, without
             /// attributes, uses it as the JSON key as written. Renaming a property changes the key
