@@ -23,6 +23,12 @@ namespace QuaveNor.Ali
         /// <summary>
         /// 系统异常
         /// </summary>
-        SystemFailure
+        SystemFailure,
+
+        /// <summary>
+        /// The call gave no result; Return maps it to Fail. The code names no value for it: it is
+        /// numbered after the last member.
+        /// </summary>
+        NoResult = 4
     }
 }

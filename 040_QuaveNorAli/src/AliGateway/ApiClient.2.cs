@@ -40,7 +40,7 @@ namespace AliGateway
             requestSemaphores.WaitOne(auth.AccountId, () => { MyRequest.Post(url, Encoding.Default, rPostData, web => { web.ContentType = "application/x-www-form-urlencoded;charset=utf-8"; }, ref content); });
             // An empty response maps to DataIsEmpty; any other text, including an error payload,
             // is returned as success-shaped body content.
-            return string.IsNullOrEmpty(content) ? new QuaveNor.Ali.Result<object>(QuaveNor.Fail.DataIsEmpty.Code, QuaveNor.Fail.DataIsEmpty.Message) : new Result<object>() { body = content };
+            return string.IsNullOrEmpty(content) ? new QuaveNor.Ali.Result<object>(QuaveNor.Fail.DataIsEmpty.Code, QuaveNor.Fail.DataIsEmpty.Message) : new Result<object>() { Body = content };
         }
 
         /// <summary>

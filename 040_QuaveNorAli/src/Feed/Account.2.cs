@@ -10,11 +10,11 @@ namespace QuaveNor.Ali.Feed
         {
             ///<summary>提交</summary>
             public static Result<ReportFileType> Post(Auth auth, GetReportModel model)
-               => ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_OpenApi_Ali_Feed_Report_Account, model);
+               => AliGateway.ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_OpenApi_Ali_Feed_Report_Account, model);
 
             ///<summary>提交</summary>
             public static Result<ReportFileType> Post(AuthVelsalix header, GetReportModel model)
-                => ApiClient.PostJsonCore<ReportFileType>(header, Api_OpenApi_Ali_Feed_Report_Account, model);
+                => AliGateway.ApiClient.PostJsonCore<ReportFileType>(header, Api_OpenApi_Ali_Feed_Report_Account, model);
         }
     }
 }

@@ -78,7 +78,7 @@ namespace QuaveNor.Ali.Feed
                 // Auth overload uses PostJsonSourceless while the AuthVelsalix overload uses
                 // PostJsonCore. Both use the same endpoint string, so a change to one must be
                 // mirrored in the other.
-                return ApiClient.PostJsonSourceless<Account.GetAccountInfo.Data>(auth, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG06XPLIBDAYWQQ9QRK2Y", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Account.GetAccountInfo.Data>(auth, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG06XPLIBDAYWQQ9QRK2Y", new { });
             }
             /// <summary>
             /// 请求
@@ -88,7 +88,7 @@ namespace QuaveNor.Ali.Feed
             {
                 // Same endpoint and empty body as the Auth overload; only the credential type and
                 // the ApiClient method differ.
-                return ApiClient.PostJsonCore<Account.GetAccountInfo.Data>(header, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG06XPLIBDAYWQQ9QRK2Y", new { });
+                return AliGateway.ApiClient.PostJsonCore<Account.GetAccountInfo.Data>(header, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG06XPLIBDAYWQQ9QRK2Y", new { });
             }
 
             /// <summary>
@@ -118,7 +118,7 @@ namespace QuaveNor.Ali.Feed
                 // not used by either overload, so no field list reaches the request. This endpoint
                 // string differs from the account-info one only in a few characters, so it should
                 // be copied exactly.
-                return ApiClient.PostJsonSourceless<Account.GetChildrenAccountByAccountId.Data>(auth, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG08XPLIBDAYWQQ9QRK2Y", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Account.GetChildrenAccountByAccountId.Data>(auth, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG08XPLIBDAYWQQ9QRK2Y", new { });
             }
             /// <summary>
             /// 请求
@@ -128,7 +128,7 @@ namespace QuaveNor.Ali.Feed
             {
                 // Must stay identical in endpoint and body to the Auth overload above; only the
                 // header type and the PostJsonCore route differ.
-                return ApiClient.PostJsonCore<Account.GetChildrenAccountByAccountId.Data>(header, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG08XPLIBDAYWQQ9QRK2Y", new { });
+                return AliGateway.ApiClient.PostJsonCore<Account.GetChildrenAccountByAccountId.Data>(header, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG08XPLIBDAYWQQ9QRK2Y", new { });
             }
 
             /// <summary>
@@ -197,7 +197,7 @@ namespace QuaveNor.Ali.Feed
                 // current thread culture. The request carries only budget inside accountInfoType;
                 // the other account fields are left null. force defaults to true, and a null
                 // passed by the caller is sent through as null.
-                return ApiClient.PostJsonSourceless<Account.UpdateBudget.Data>(auth, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG0AXPLIBDAYWQQ9QRK2Y", new Account.UpdateBudget.Model()
+                return AliGateway.ApiClient.PostJsonSourceless<Account.UpdateBudget.Data>(auth, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG0AXPLIBDAYWQQ9QRK2Y", new Account.UpdateBudget.Model()
                 {
                     accountInfoType = new AccountInfoType()
                     {
@@ -217,7 +217,7 @@ namespace QuaveNor.Ali.Feed
                 // overload goes through PostJsonCore with the AuthVelsalix header instead of
                 // PostJsonSourceless, so both overloads must keep the same endpoint string and
                 // body shape.
-                return ApiClient.PostJsonCore<Account.UpdateBudget.Data>(header, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG0AXPLIBDAYWQQ9QRK2Y", new Account.UpdateBudget.Model()
+                return AliGateway.ApiClient.PostJsonCore<Account.UpdateBudget.Data>(header, "HhGOGAAQG3GASGQEOCBEGO5CQK5BUHA5BILJRGRLULL46F7BHBEEI3KSAZAB4HSTHPLZHDAW3JGXIHTA70IF08KHZUJQJEKC0O91FTK111BPTKSC85CHPYC194XG5SPKIWZKQ90EJ0O4Z5054JNBG5YIFHG0AXPLIBDAYWQQ9QRK2Y", new Account.UpdateBudget.Model()
                 {
                     accountInfoType = new AccountInfoType()
                     {

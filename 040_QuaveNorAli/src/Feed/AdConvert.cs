@@ -25,7 +25,7 @@ namespace QuaveNor.Ali.Feed
                 // The method name is looked up from AliApi.MethodNames by enum key, so the
                 // addAdconvert entry must exist there or this call fails before any request is
                 // built.
-                return ApiClient.PostJsonSourceless<Data>(auth, AliApi.MethodNames[_Aliv3MethodNames.addAdconvert]
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliApi.MethodNames[_Aliv3MethodNames.addAdconvert]
                                                              , new Model() { adConvertTypes = datas }
                                                        );
             }
@@ -37,7 +37,7 @@ namespace QuaveNor.Ali.Feed
             /// <returns></returns>
             public static Result<Data> Post(AuthVelsalix header, AdConvertType[] datas)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliApi.MethodNames[_Aliv3MethodNames.addAdconvert]
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliApi.MethodNames[_Aliv3MethodNames.addAdconvert]
                                                              , new Model() { adConvertTypes = datas }
                                                        );
             }
@@ -81,13 +81,13 @@ namespace QuaveNor.Ali.Feed
             {
                 // Same request shape as AddAdconvert, but it takes a single SdkType rather than an
                 // array, so register one app per call.
-                return ApiClient.PostJsonSourceless<Data>(auth, AliApi.MethodNames[_Aliv3MethodNames.addSdk]
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliApi.MethodNames[_Aliv3MethodNames.addSdk]
                                                              , new Model() { sdkType = data }
                                                        );
             }
             public static Result<Data> Post(AuthVelsalix header, SdkType data)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliApi.MethodNames[_Aliv3MethodNames.addSdk]
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliApi.MethodNames[_Aliv3MethodNames.addSdk]
                                                              , new Model() { sdkType = data }
                                                        );
             }
@@ -224,7 +224,7 @@ namespace QuaveNor.Ali.Feed
             {
                 // This list call takes no parameters, but an empty object is still posted, so the
                 // body serializes as {}.
-                return ApiClient.PostJsonSourceless<Data>(auth, AliApi.MethodNames[_Aliv3MethodNames.listSdk]
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliApi.MethodNames[_Aliv3MethodNames.listSdk]
                                                              , new Object()
                                                        );
             }
@@ -236,7 +236,7 @@ namespace QuaveNor.Ali.Feed
             public static Result<Data> Post(AuthVelsalix header)
             {
                 // Same empty {} body as the Auth overload.
-                return ApiClient.PostJsonCore<Data>(header, AliApi.MethodNames[_Aliv3MethodNames.listSdk]
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliApi.MethodNames[_Aliv3MethodNames.listSdk]
                                                              , new Object()
                                                        );
             }
@@ -268,7 +268,7 @@ namespace QuaveNor.Ali.Feed
             {
                 // trackMode is a plain int, so it is always sent, and 0 is sent when a caller
                 // passes 0. The values the server accepts follow AdConvertType.trackMode.
-                return ApiClient.PostJsonSourceless<Data>(auth, AliApi.MethodNames[_Aliv3MethodNames.listAdconvert]
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliApi.MethodNames[_Aliv3MethodNames.listAdconvert]
                                                              , new Model() { trackMode = data }
                                                        );
             }
@@ -281,7 +281,7 @@ namespace QuaveNor.Ali.Feed
             public static Result<Data> Post(AuthVelsalix header, int data)
             {
                 // Same body as the Auth overload; only the credential path differs.
-                return ApiClient.PostJsonCore<Data>(header, AliApi.MethodNames[_Aliv3MethodNames.listAdconvert]
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliApi.MethodNames[_Aliv3MethodNames.listAdconvert]
                                                              , new Model() { trackMode = data }
                                                        );
             }

@@ -15,14 +15,14 @@ namespace QuaveNor.Ali.Feed
             /// an AuthVelsalix header, so both must name the same endpoint.
             /// </summary>
             public static Result<ReportFileType> Post(Auth auth, GetReportModel data)
-                => ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_Ad_AdGroupGetReport, data);
+                => AliGateway.ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_Ad_AdGroupGetReport, data);
 
             /// <summary>
             /// AuthVelsalix variant of the call above; keep the endpoint in step with the Auth
             /// overload.
             /// </summary>
             public static Result<ReportFileType> Post(AuthVelsalix header, GetReportModel data)
-                => ApiClient.PostJsonCore<ReportFileType>(header, Api_Ad_AdGroupGetReport, data);
+                => AliGateway.ApiClient.PostJsonCore<ReportFileType>(header, Api_Ad_AdGroupGetReport, data);
         }
     }
 }

@@ -15,12 +15,12 @@ namespace QuaveNor.Ali.Feed
             {
                 // The caller's array goes straight into the request with no check. A null or empty
                 // array is sent as it is, and the service's answer decides the result.
-                return ApiClient.PostJsonSourceless<Data>(auth, API.AddAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, API.AddAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, AdGroupType[] datas)
             {
-                return ApiClient.PostJsonCore<Data>(header, API.AddAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, API.AddAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
             }
 
             [Serializable]
@@ -104,11 +104,11 @@ namespace QuaveNor.Ali.Feed
             public static Result<Data> Post(QuaveNor.Auth auth, long[] datas)
             {
                 // Ids are sent as given, with no removal of duplicates.
-                return ApiClient.PostJsonSourceless<Data>(auth, API.DeleteAdGroup_UrlWithoutSchema, new Model { adGroupIds = datas });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, API.DeleteAdGroup_UrlWithoutSchema, new Model { adGroupIds = datas });
             }
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, long[] datas)
             {
-                return ApiClient.PostJsonCore<Data>(header, API.DeleteAdGroup_UrlWithoutSchema, new Model { adGroupIds = datas });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, API.DeleteAdGroup_UrlWithoutSchema, new Model { adGroupIds = datas });
             }
 
             [Serializable]
@@ -137,11 +137,11 @@ namespace QuaveNor.Ali.Feed
             {
                 // The answer reuses AdGroupData, so it holds full group records rather than ids
                 // alone.
-                return ApiClient.PostJsonSourceless<AdGroupData>(auth, API.GetAdGroupByAdGroupId_UrlWithoutSchema, new Model { adGroupIds = datas });
+                return AliGateway.ApiClient.PostJsonSourceless<AdGroupData>(auth, API.GetAdGroupByAdGroupId_UrlWithoutSchema, new Model { adGroupIds = datas });
             }
             public static Result<AdGroupData> Post(QuaveNor.AuthVelsalix header, long[] datas)
             {
-                return ApiClient.PostJsonCore<AdGroupData>(header, API.GetAdGroupByAdGroupId_UrlWithoutSchema, new Model { adGroupIds = datas });
+                return AliGateway.ApiClient.PostJsonCore<AdGroupData>(header, API.GetAdGroupByAdGroupId_UrlWithoutSchema, new Model { adGroupIds = datas });
             }
 
             [Serializable]
@@ -161,11 +161,11 @@ namespace QuaveNor.Ali.Feed
             {
                 // An empty object is sent as the body because this request takes no parameters.
                 // Which plan's groups come back is not set by anything in this body.
-                return ApiClient.PostJsonSourceless<AdGroupData>(auth, API.GetAllAdGroup_UrlWithoutSchema, new object());
+                return AliGateway.ApiClient.PostJsonSourceless<AdGroupData>(auth, API.GetAllAdGroup_UrlWithoutSchema, new object());
             }
             public static Result<AdGroupData> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<AdGroupData>(header, API.GetAllAdGroup_UrlWithoutSchema, new object());
+                return AliGateway.ApiClient.PostJsonCore<AdGroupData>(header, API.GetAllAdGroup_UrlWithoutSchema, new object());
             }
         }
 
@@ -177,11 +177,11 @@ namespace QuaveNor.Ali.Feed
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
                 // Same empty-body pattern as GetAllAdGroup; only the ids are asked for.
-                return ApiClient.PostJsonSourceless<Data>(auth, API.GetAllAdGroupID_UrlWithoutSchema, new object());
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, API.GetAllAdGroupID_UrlWithoutSchema, new object());
             }
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, API.GetAllAdGroupID_UrlWithoutSchema, new object());
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, API.GetAllAdGroupID_UrlWithoutSchema, new object());
             }
 
             [Serializable]
@@ -204,11 +204,11 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(QuaveNor.Auth auth, AdGroupType[] datas)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, API.UpdateAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, API.UpdateAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
             }
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, AdGroupType[] datas)
             {
-                return ApiClient.PostJsonCore<Data>(header, API.UpdateAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, API.UpdateAdGroup_UrlWithoutSchema, new Model { adGroupTypes = datas });
             }
 
             [Serializable]
@@ -235,11 +235,11 @@ namespace QuaveNor.Ali.Feed
             {
                 // The same paused flag applies to every id in the batch. To pause some groups and
                 // resume others, make one call per state.
-                return ApiClient.PostJsonSourceless<Data>(auth, API.Paused_UrlWithoutSchema, new Model { adGroupIds = datas, paused = paused });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, API.Paused_UrlWithoutSchema, new Model { adGroupIds = datas, paused = paused });
             }
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, long[] datas, bool paused)
             {
-                return ApiClient.PostJsonCore<Data>(header, API.Paused_UrlWithoutSchema, new Model { adGroupIds = datas, paused = paused });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, API.Paused_UrlWithoutSchema, new Model { adGroupIds = datas, paused = paused });
             }
 
             [Serializable]

@@ -18,14 +18,14 @@ namespace QuaveNor.Ali.Feed
             /// the report can be downloaded.
             /// </summary>
             public static Result<ReportFileType> Post(Auth auth, Model data)
-                => ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_Ad_AppGetReport, data);
+                => AliGateway.ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_Ad_AppGetReport, data);
 
             /// <summary>
             /// Same request sent with an AuthVelsalix header instead of Auth; both overloads share
             /// one endpoint.
             /// </summary>
             public static Result<ReportFileType> Post(AuthVelsalix header, Model data)
-                => ApiClient.PostJsonCore<ReportFileType>(header, Api_Ad_AppGetReport, data);
+                => AliGateway.ApiClient.PostJsonCore<ReportFileType>(header, Api_Ad_AppGetReport, data);
 
             /// <summary>
             /// Unlike GetReportModel this carries no performanceData but adds platform; a null

@@ -15,13 +15,13 @@ namespace QuaveNor.Ali.Feed
             /// itself.
             /// </summary>
             public static Result<ReportFileType> Post(Auth auth, Model data)
-                => ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_Ad_AudienceGetReport, data);
+                => AliGateway.ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_Ad_AudienceGetReport, data);
 
             /// <summary>
             /// AuthVelsalix variant; keep the endpoint identical to the Auth overload.
             /// </summary>
             public static Result<ReportFileType> Post(AuthVelsalix header, Model data)
-                => ApiClient.PostJsonCore<ReportFileType>(header, Api_Ad_AudienceGetReport, data);
+                => AliGateway.ApiClient.PostJsonCore<ReportFileType>(header, Api_Ad_AudienceGetReport, data);
 
             /// <summary>
             /// dimType picks the grouping (1 by date, 3 by plan id) and optTarget may stay null.

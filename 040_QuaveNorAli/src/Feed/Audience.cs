@@ -28,7 +28,7 @@ namespace QuaveNor.Ali.Feed
 			{
 				// Every request body is wrapped in a named member matching the parameter name, so
 				// renaming the Model property changes the JSON the server receives.
-				return ApiClient.PostJsonGzip<Data>(auth, API.Feed_AddPackage, new Model()
+				return AliGateway.ApiClient.PostJsonGzip<Data>(auth, API.Feed_AddPackage, new Model()
 				{
 					audienceAddOrUpdateParameter = audienceAddOrUpdateParameter				});
 			}
@@ -43,7 +43,7 @@ namespace QuaveNor.Ali.Feed
 			{
 				// The AuthVelsalix overload goes through the Core variant of the client with the
 				// same endpoint and body; only the authentication differs.
-				return ApiClient.PostJsonGzipCore<Data>(header, API.Feed_AddPackage, new Model()
+				return AliGateway.ApiClient.PostJsonGzipCore<Data>(header, API.Feed_AddPackage, new Model()
 				{
 					audienceAddOrUpdateParameter = audienceAddOrUpdateParameter				});
 			}
@@ -521,7 +521,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(Auth auth, long[] packageIds)
 			{
-				return ApiClient.PostJsonGzip<Data>(auth, API.Feed_DeletePackage, new Model()
+				return AliGateway.ApiClient.PostJsonGzip<Data>(auth, API.Feed_DeletePackage, new Model()
 				{
 					packageIdArrayParameter = new PackageIdArrayParameter() { packageIds = packageIds }
 				});
@@ -535,7 +535,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(AuthVelsalix header, long[] packageIds)
 			{
-				return ApiClient.PostJsonGzipCore<Data>(header, API.Feed_DeletePackage, new Model()
+				return AliGateway.ApiClient.PostJsonGzipCore<Data>(header, API.Feed_DeletePackage, new Model()
 				{
 					packageIdArrayParameter = new PackageIdArrayParameter() { packageIds = packageIds }
 				});
@@ -584,7 +584,7 @@ namespace QuaveNor.Ali.Feed
 			{
 				// This endpoint takes no parameters, so an empty anonymous object is posted as the
 				// body.
-				return ApiClient.PostJsonGzip<AudienceData>(auth, API.Feed_GetAllPackage, new { });
+				return AliGateway.ApiClient.PostJsonGzip<AudienceData>(auth, API.Feed_GetAllPackage, new { });
 			}
 
 			/// <summary>
@@ -594,7 +594,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<AudienceData> Post(AuthVelsalix header)
 			{
-				return ApiClient.PostJsonGzipCore<AudienceData>(header, API.Feed_GetAllPackage, new { });
+				return AliGateway.ApiClient.PostJsonGzipCore<AudienceData>(header, API.Feed_GetAllPackage, new { });
 			}
 		}
 
@@ -614,7 +614,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(Auth auth)
 			{
-				return ApiClient.PostJsonGzip<Data>(auth, API.Feed_GetAllPackageId, new { });
+				return AliGateway.ApiClient.PostJsonGzip<Data>(auth, API.Feed_GetAllPackageId, new { });
 			}
 
 			/// <summary>
@@ -624,7 +624,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(AuthVelsalix header)
 			{
-				return ApiClient.PostJsonGzipCore<Data>(header, API.Feed_GetAllPackageId, new { });
+				return AliGateway.ApiClient.PostJsonGzipCore<Data>(header, API.Feed_GetAllPackageId, new { });
 			}
 
 			[Serializable]
@@ -654,7 +654,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(Auth auth)
 			{
-				return ApiClient.PostJsonGzip<Data>(auth, API.Feed_GetDedicatedRecommendedCrowdGroupList, new { });
+				return AliGateway.ApiClient.PostJsonGzip<Data>(auth, API.Feed_GetDedicatedRecommendedCrowdGroupList, new { });
 			}
 
 			/// <summary>
@@ -664,7 +664,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(AuthVelsalix header)
 			{
-				return ApiClient.PostJsonGzipCore<Data>(header, API.Feed_GetDedicatedRecommendedCrowdGroupList, new { });
+				return AliGateway.ApiClient.PostJsonGzipCore<Data>(header, API.Feed_GetDedicatedRecommendedCrowdGroupList, new { });
 			}
 
 			[Serializable]
@@ -708,7 +708,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(Auth auth, long groupId)
 			{
-				return ApiClient.PostJsonGzip<Data>(auth, API.Feed_GetDedicatedRecommendedCrowdList, new Model() { groupId = groupId });
+				return AliGateway.ApiClient.PostJsonGzip<Data>(auth, API.Feed_GetDedicatedRecommendedCrowdList, new Model() { groupId = groupId });
 			}
 
 			/// <summary>
@@ -719,7 +719,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(AuthVelsalix header, long groupId)
 			{
-				return ApiClient.PostJsonGzipCore<Data>(header, API.Feed_GetDedicatedRecommendedCrowdList, new Model() { groupId = groupId });
+				return AliGateway.ApiClient.PostJsonGzipCore<Data>(header, API.Feed_GetDedicatedRecommendedCrowdList, new Model() { groupId = groupId });
 			}
 
 			[Serializable]
@@ -758,7 +758,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<AudienceData> Post(Auth auth, long[] packageIds)
 			{
-				return ApiClient.PostJsonGzip<AudienceData>(auth, API.Feed_GetPackageByPackageId, new Model()
+				return AliGateway.ApiClient.PostJsonGzip<AudienceData>(auth, API.Feed_GetPackageByPackageId, new Model()
 				{
 					packageIdArrayParameter = new PackageIdArrayParameter() { packageIds = packageIds }
 				});
@@ -772,7 +772,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<AudienceData> Post(AuthVelsalix header, long[] packageIds)
 			{
-				return ApiClient.PostJsonGzipCore<AudienceData>(header, API.Feed_GetPackageByPackageId, new Model()
+				return AliGateway.ApiClient.PostJsonGzipCore<AudienceData>(header, API.Feed_GetPackageByPackageId, new Model()
 				{
 					packageIdArrayParameter = new PackageIdArrayParameter() { packageIds = packageIds }
 				});
@@ -814,7 +814,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(Auth auth)
 			{
-				return ApiClient.PostJsonGzip<Data>(auth, API.Feed_GetSelectionRecommendedCrowdGroupList, new { });
+				return AliGateway.ApiClient.PostJsonGzip<Data>(auth, API.Feed_GetSelectionRecommendedCrowdGroupList, new { });
 			}
 
 			/// <summary>
@@ -824,7 +824,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(AuthVelsalix header)
 			{
-				return ApiClient.PostJsonGzipCore<Data>(header, API.Feed_GetSelectionRecommendedCrowdGroupList, new { });
+				return AliGateway.ApiClient.PostJsonGzipCore<Data>(header, API.Feed_GetSelectionRecommendedCrowdGroupList, new { });
 			}
 
 			[Serializable]
@@ -893,7 +893,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(Auth auth, long groupId)
 			{
-				return ApiClient.PostJsonGzip<Data>(auth, API.Feed_GetSelectionRecommendedCrowdList, new Model() { groupId = groupId });
+				return AliGateway.ApiClient.PostJsonGzip<Data>(auth, API.Feed_GetSelectionRecommendedCrowdList, new Model() { groupId = groupId });
 			}
 
 			/// <summary>
@@ -904,7 +904,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(AuthVelsalix header, long groupId)
 			{
-				return ApiClient.PostJsonGzipCore<Data>(header, API.Feed_GetSelectionRecommendedCrowdList, new Model() { groupId = groupId });
+				return AliGateway.ApiClient.PostJsonGzipCore<Data>(header, API.Feed_GetSelectionRecommendedCrowdList, new Model() { groupId = groupId });
 			}
 
 			[Serializable]
@@ -944,7 +944,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(Auth auth, long[] packageIds)
 			{
-				return ApiClient.PostJsonGzip<Data>(auth, API.Feed_PushPackage, new Model() { 
+				return AliGateway.ApiClient.PostJsonGzip<Data>(auth, API.Feed_PushPackage, new Model() { 
 					packageIdArrayParameter = new PackageIdArrayParameter() { packageIds = packageIds }
 				});
 			}
@@ -957,7 +957,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(AuthVelsalix header, long[] packageIds)
 			{
-				return ApiClient.PostJsonGzipCore<Data>(header, API.Feed_PushPackage, new Model()
+				return AliGateway.ApiClient.PostJsonGzipCore<Data>(header, API.Feed_PushPackage, new Model()
 				{
 					packageIdArrayParameter = new PackageIdArrayParameter() { packageIds = packageIds }
 				});
@@ -1009,7 +1009,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<AudienceData> Post(Auth auth, Model data)
 			{
-				return ApiClient.PostJsonGzip<AudienceData>(auth, API.Feed_QueryPackage, data);
+				return AliGateway.ApiClient.PostJsonGzip<AudienceData>(auth, API.Feed_QueryPackage, data);
 			}
 
 			/// <summary>
@@ -1020,7 +1020,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<AudienceData> Post(AuthVelsalix header, Model data)
 			{
-				return ApiClient.PostJsonGzipCore<AudienceData>(header, API.Feed_QueryPackage, data);
+				return AliGateway.ApiClient.PostJsonGzipCore<AudienceData>(header, API.Feed_QueryPackage, data);
 			}
 
 			[Serializable]
@@ -1134,7 +1134,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(Auth auth, AudienceAddOrUpdateParameter audienceAddOrUpdateParameter)
 			{
-				return ApiClient.PostJsonGzip<Data>(auth, API.Feed_UpdatePackage, new Model() {
+				return AliGateway.ApiClient.PostJsonGzip<Data>(auth, API.Feed_UpdatePackage, new Model() {
 					audienceAddOrUpdateParameter = audienceAddOrUpdateParameter
 				});
 			}
@@ -1147,7 +1147,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(AuthVelsalix header, AudienceAddOrUpdateParameter audienceAddOrUpdateParameter)
 			{
-				return ApiClient.PostJsonGzipCore<Data>(header, API.Feed_UpdatePackage, new Model()
+				return AliGateway.ApiClient.PostJsonGzipCore<Data>(header, API.Feed_UpdatePackage, new Model()
 				{
 					audienceAddOrUpdateParameter = audienceAddOrUpdateParameter
 				});
@@ -1190,7 +1190,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(Auth auth, string file)
 			{
-				return ApiClient.UploadFileSourceless<Data>(auth, API.Feed_UploadKeywordsFile, CreateUpload(file));
+				return AliGateway.ApiClient.UploadFileSourceless<Data>(auth, API.Feed_UploadKeywordsFile, CreateUpload(file));
 			}
 
 			/// <summary>
@@ -1201,7 +1201,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(AuthVelsalix header, string file)
 			{
-				return ApiClient.UploadFileSourcelessCore<Data>(header, API.Feed_UploadKeywordsFile, CreateUpload(file));
+				return AliGateway.ApiClient.UploadFileSourcelessCore<Data>(header, API.Feed_UploadKeywordsFile, CreateUpload(file));
 			}
 
 			/// <summary>
@@ -1248,7 +1248,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(Auth auth, int codeType, string file)
 			{
-				return ApiClient.UploadFileSourceless<Data>(auth, API.Feed_UploadNumberFile, CreateUpload(codeType, file));
+				return AliGateway.ApiClient.UploadFileSourceless<Data>(auth, API.Feed_UploadNumberFile, CreateUpload(codeType, file));
 			}
 
 			/// <summary>
@@ -1260,7 +1260,7 @@ namespace QuaveNor.Ali.Feed
 			/// <returns></returns>
 			public static Result<Data> Post(AuthVelsalix header, int codeType, string file)
 			{
-				return ApiClient.UploadFileSourcelessCore<Data>(header, API.Feed_UploadNumberFile, CreateUpload(codeType, file));
+				return AliGateway.ApiClient.UploadFileSourcelessCore<Data>(header, API.Feed_UploadNumberFile, CreateUpload(codeType, file));
 			}
 
 			/// <summary>

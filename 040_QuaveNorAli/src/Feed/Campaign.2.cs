@@ -15,13 +15,13 @@ namespace QuaveNor.Ali.Feed
             /// DownloadFile.
             /// </summary>
             public static Result<ReportFileType> Post(Auth auth, GetReportModel data)
-                => ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_Ad_CampaignGetReport, data);
+                => AliGateway.ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_Ad_CampaignGetReport, data);
 
             /// <summary>
             /// AuthVelsalix variant of the campaign request, same endpoint as above.
             /// </summary>
             public static Result<ReportFileType> Post(AuthVelsalix header, GetReportModel data)
-                => ApiClient.PostJsonCore<ReportFileType>(header, Api_Ad_CampaignGetReport, data);
+                => AliGateway.ApiClient.PostJsonCore<ReportFileType>(header, Api_Ad_CampaignGetReport, data);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace QuaveNor.Ali.Feed
             {
                 // The body is an object with a single campaignTypes property wrapping the array,
                 // not the bare array.
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.AddCampaign, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.AddCampaign, new Model
                 {
                     campaignTypes = campaignTypes
                 });
@@ -35,7 +35,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(AuthVelsalix header, CampaignType[] campaignTypes)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.AddCampaign, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.AddCampaign, new Model
                 {
                     campaignTypes = campaignTypes
                 });
@@ -317,7 +317,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.DeleteCampaign, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.DeleteCampaign, new Model
                 {
                     campaignIds = campaignIds
                 });
@@ -328,7 +328,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.DeleteCampaign, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.DeleteCampaign, new Model
                 {
                     campaignIds = campaignIds
                 });
@@ -358,7 +358,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] adGroupIds)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.GetCampaignByAdGroupId, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.GetCampaignByAdGroupId, new Model
                 {
                     adGroupIds = adGroupIds
                 });
@@ -369,7 +369,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(AuthVelsalix header, long[] adGroupIds)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.GetCampaignByAdGroupId, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.GetCampaignByAdGroupId, new Model
                 {
                     adGroupIds = adGroupIds
                 });
@@ -398,7 +398,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.GetCampaignByCampaignId, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.GetCampaignByCampaignId, new Model
                 {
                     campaignIds = campaignIds
                 });
@@ -409,7 +409,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.GetCampaignByCampaignId, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.GetCampaignByCampaignId, new Model
                 {
                     campaignIds = campaignIds
                 });
@@ -439,7 +439,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] adGroupIds)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.GetCampaignIdByAdGroupId, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.GetCampaignIdByAdGroupId, new Model
                 {
                     adGroupIds = adGroupIds
                 });
@@ -450,7 +450,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(AuthVelsalix header, long[] adGroupIds)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.GetCampaignIdByAdGroupId, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.GetCampaignIdByAdGroupId, new Model
                 {
                     adGroupIds = adGroupIds
                 });
@@ -480,7 +480,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, string target)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateAge, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateAge, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -489,7 +489,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, string target)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateAge, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateAge, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -521,7 +521,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, string target, AudienceType[] audiences)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateAudience, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateAudience, new Model
                 {
                     campaignIds = campaignIds,
                     target = target,
@@ -531,7 +531,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, string target, AudienceType[] audiences)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateAudience, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateAudience, new Model
                 {
                     campaignIds = campaignIds,
                     target = target,
@@ -564,7 +564,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, BidType bidType)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateBid, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateBid, new Model
                 {
                     campaignIds = campaignIds,
                     bidType = bidType
@@ -573,7 +573,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, BidType bidType)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateBid, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateBid, new Model
                 {
                     campaignIds = campaignIds,
                     bidType = bidType
@@ -605,7 +605,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, BidType bidType)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateBidByPercentage, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateBidByPercentage, new Model
                 {
                     campaignIds = campaignIds,
                     bidType = bidType
@@ -614,7 +614,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, BidType bidType)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateBidByPercentage, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateBidByPercentage, new Model
                 {
                     campaignIds = campaignIds,
                     bidType = bidType
@@ -647,7 +647,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, double budget, bool force = true)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateBudget, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateBudget, new Model
                 {
                     campaignIds = campaignIds,
                     budget = budget == -1 ? "MIN" : budget.ToString(),
@@ -662,7 +662,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, double budget, bool force = true)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateBudget, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateBudget, new Model
                 {
                     campaignIds = campaignIds,
                     budget = budget == -1 ? "MIN" : budget.ToString(),
@@ -696,7 +696,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, CampaignType[] campaignTypes)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateCampaign, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateCampaign, new Model
                 {
                     campaignTypes = campaignTypes
                 });
@@ -704,7 +704,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, CampaignType[] campaignTypes)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateCampaign, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateCampaign, new Model
                 {
                     campaignTypes = campaignTypes
                 });
@@ -734,7 +734,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, int target)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateConvertfilter, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateConvertfilter, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -743,7 +743,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, int target)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateConvertfilter, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateConvertfilter, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -774,7 +774,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, ScheduleType schedule)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateDateAndPeriod, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateDateAndPeriod, new Model
                 {
                     campaignIds = campaignIds,
                     schedule = schedule
@@ -783,7 +783,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, ScheduleType schedule)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateDateAndPeriod, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateDateAndPeriod, new Model
                 {
                     campaignIds = campaignIds,
                     schedule = schedule
@@ -815,7 +815,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, string target)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateGender, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateGender, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -824,7 +824,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, string target)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateGender, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateGender, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -855,7 +855,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, int target)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateIntelli, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateIntelli, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -864,7 +864,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, int target)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateIntelli, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateIntelli, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -895,7 +895,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, string target)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateNetworkEnv, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateNetworkEnv, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -904,7 +904,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, string target)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateNetworkEnv, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateNetworkEnv, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -935,7 +935,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, bool paused)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdatePaused, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdatePaused, new Model
                 {
                     campaignIds = campaignIds,
                     paused = paused
@@ -944,7 +944,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, bool paused)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdatePaused, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdatePaused, new Model
                 {
                     campaignIds = campaignIds,
                     paused = paused
@@ -975,7 +975,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, string target)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdatePlatform, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdatePlatform, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -984,7 +984,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, string target)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdatePlatform, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdatePlatform, new Model
                 {
                     campaignIds = campaignIds,
                     target = target
@@ -1016,7 +1016,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, long[] campaignIds, int allRegion, int[] region, string regionPeople)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateRegion, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, AliConst.UpdateRegion, new Model
                 {
                     campaignIds = campaignIds,
                     allRegion = allRegion,
@@ -1027,7 +1027,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, long[] campaignIds, int allRegion, int[] region, string regionPeople)
             {
-                return ApiClient.PostJsonCore<Data>(header, AliConst.UpdateRegion, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, AliConst.UpdateRegion, new Model
                 {
                     campaignIds = campaignIds,
                     allRegion = allRegion,

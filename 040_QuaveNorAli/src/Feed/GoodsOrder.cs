@@ -53,7 +53,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, string startDate, string endDate)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, Api.GetAllOrder, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, Api.GetAllOrder, new Model
                 {
                     startDate = startDate,
                     endDate = endDate,
@@ -62,7 +62,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, string startDate, string endDate)
             {
-                return ApiClient.PostJsonCore<Data>(header, Api.GetAllOrder, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, Api.GetAllOrder, new Model
                 {
                     startDate = startDate,
                     endDate = endDate,
@@ -91,7 +91,7 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(Auth auth, string startDate, string endDate)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, Api.GetAllOrderId, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, Api.GetAllOrderId, new Model
                 {
                     startDate = startDate,
                     endDate = endDate,
@@ -100,7 +100,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, string startDate, string endDate)
             {
-                return ApiClient.PostJsonCore<Data>(header, Api.GetAllOrderId, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, Api.GetAllOrderId, new Model
                 {
                     startDate = startDate,
                     endDate = endDate,
@@ -132,7 +132,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(Auth auth, int[] orderIds)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, Api.GetOrderByOrderId, new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, Api.GetOrderByOrderId, new Model
                 {
                     orderIds = orderIds,
                 });
@@ -140,7 +140,7 @@ namespace QuaveNor.Ali.Feed
 
             public static Result<Data> Post(AuthVelsalix header, int[] orderIds)
             {
-                return ApiClient.PostJsonCore<Data>(header, Api.GetOrderByOrderId, new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, Api.GetOrderByOrderId, new Model
                 {
                     orderIds = orderIds,
                 });

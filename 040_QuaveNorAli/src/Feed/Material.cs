@@ -201,12 +201,12 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<object> Post(QuaveNor.Auth auth, long[] imageIds)
             {
-                return ApiClient.PostJsonSourceless<object>(auth, "/api/material/deleteImage", new Model { imageIds = imageIds });
+                return AliGateway.ApiClient.PostJsonSourceless<object>(auth, "/api/material/deleteImage", new Model { imageIds = imageIds });
             }
 
             public static Result<object> Post(QuaveNor.AuthVelsalix header, long[] imageIds)
             {
-                return ApiClient.PostJsonCore<object>(header, "/api/material/deleteImage", new Model { imageIds = imageIds });
+                return AliGateway.ApiClient.PostJsonCore<object>(header, "/api/material/deleteImage", new Model { imageIds = imageIds });
             }
             [Serializable]
             public class Model
@@ -226,12 +226,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<object> Post(QuaveNor.Auth auth, long[] logoIds)
             {
-                return ApiClient.PostJsonSourceless<object>(auth, "/api/material/deleteLogo", new Model { logoIds = logoIds });
+                return AliGateway.ApiClient.PostJsonSourceless<object>(auth, "/api/material/deleteLogo", new Model { logoIds = logoIds });
             }
 
             public static Result<object> Post(QuaveNor.AuthVelsalix header, long[] logoIds)
             {
-                return ApiClient.PostJsonCore<object>(header, "/api/material/deleteLogo", new Model { logoIds = logoIds });
+                return AliGateway.ApiClient.PostJsonCore<object>(header, "/api/material/deleteLogo", new Model { logoIds = logoIds });
             }
             [Serializable]
             public class Model
@@ -255,12 +255,12 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<object> Post(QuaveNor.Auth auth, long[] videoIds)
             {
-                return ApiClient.PostJsonSourceless<object>(auth, "/api/material/deleteVideo", new Model { videoIds = videoIds });
+                return AliGateway.ApiClient.PostJsonSourceless<object>(auth, "/api/material/deleteVideo", new Model { videoIds = videoIds });
             }
 
             public static Result<object> Post(QuaveNor.AuthVelsalix header, long[] videoIds)
             {
-                return ApiClient.PostJsonCore<object>(header, "/api/material/deleteVideo", new Model { videoIds = videoIds });
+                return AliGateway.ApiClient.PostJsonCore<object>(header, "/api/material/deleteVideo", new Model { videoIds = videoIds });
             }
             [Serializable]
             public class Model
@@ -283,12 +283,12 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(QuaveNor.Auth auth, int convertMonitorType)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAdConvert", new Model { convertMonitorType = convertMonitorType });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAdConvert", new Model { convertMonitorType = convertMonitorType });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, int convertMonitorType)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getAdConvert", new Model { convertMonitorType = convertMonitorType });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getAdConvert", new Model { convertMonitorType = convertMonitorType });
             }
             [Serializable]
             public class Model
@@ -358,12 +358,12 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAllTargetingPackage", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAllTargetingPackage", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getAllTargetingPackage", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getAllTargetingPackage", new { });
             }
             [Serializable]
             public class Data
@@ -419,12 +419,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAndroidApps", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAndroidApps", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getAndroidApps", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getAndroidApps", new { });
             }
             [Serializable]
             public class Data
@@ -528,12 +528,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAppCategory", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getAppCategory", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getAppCategory", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getAppCategory", new { });
             }
             [Serializable]
             public class Data
@@ -556,12 +556,12 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(QuaveNor.Auth auth, int? objectiveType = null)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getConvertType", new Model { objectiveType = objectiveType });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getConvertType", new Model { objectiveType = objectiveType });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, int? objectiveType = null)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getConvertType", new Model { objectiveType = objectiveType });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getConvertType", new Model { objectiveType = objectiveType });
             }
             [Serializable]
             public class Model
@@ -609,12 +609,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getCounty", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getCounty", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getCounty", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getCounty", new { });
             }
             [Serializable]
             public class Data
@@ -634,12 +634,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getCreativeIndustry", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getCreativeIndustry", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getCreativeIndustry", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getCreativeIndustry", new { });
             }
             [Serializable]
             public class Data
@@ -663,12 +663,12 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(QuaveNor.Auth auth, Model data)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getImage", data);
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getImage", data);
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, Model data)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getImage", data);
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getImage", data);
             }
             [Serializable]
             public class Model
@@ -724,12 +724,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getIndustry", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getIndustry", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getIndustry", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getIndustry", new { });
             }
             [Serializable]
             public class Data
@@ -758,12 +758,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getInterest", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getInterest", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getInterest", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getInterest", new { });
             }
             [Serializable]
             public class Data
@@ -787,12 +787,12 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(QuaveNor.Auth auth, long appId)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getIosAppByAppId", new Model { appId = appId });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getIosAppByAppId", new Model { appId = appId });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, long appId)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getIosAppByAppId", new Model { appId = appId });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getIosAppByAppId", new Model { appId = appId });
             }
             [Serializable]
             public class Model
@@ -860,12 +860,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getLogo", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getLogo", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getLogo", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getLogo", new { });
             }
             [Serializable]
             public class Data
@@ -905,12 +905,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getProvince", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getProvince", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getProvince", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getProvince", new { });
             }
             [Serializable]
             public class Data
@@ -930,12 +930,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getSite", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getSite", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getSite", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getSite", new { });
             }
             [Serializable]
             public class Data
@@ -976,12 +976,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getVideo", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getVideo", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getVideo", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getVideo", new { });
             }
             [Serializable]
             public class Data
@@ -1001,12 +1001,12 @@ namespace QuaveNor.Ali.Feed
         {
             public static Result<Data> Post(QuaveNor.Auth auth)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getWordPackage", new { });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/getWordPackage", new { });
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/getWordPackage", new { });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/getWordPackage", new { });
             }
             [Serializable]
             public class Data
@@ -1067,12 +1067,12 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(QuaveNor.Auth auth, Model data)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/recommend", data);
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/recommend", data);
             }
 
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, Model data)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/recommend", data);
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/recommend", data);
             }
             /// <summary>
             /// Unlike the other request models, this one has no [Serializable] attribute, so it
@@ -1144,11 +1144,11 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(QuaveNor.Auth auth, string[] imageUrls)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/uploadImage", new Model { imageUrls = imageUrls });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/uploadImage", new Model { imageUrls = imageUrls });
             }
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, string[] imageUrls)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/uploadImage", new Model { imageUrls = imageUrls });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/uploadImage", new Model { imageUrls = imageUrls });
             }
 
             [Serializable]
@@ -1185,11 +1185,11 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(QuaveNor.Auth auth, string[] logoUrls)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, "/api/material/uploadLogo", new Model { logoUrls = logoUrls });
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, "/api/material/uploadLogo", new Model { logoUrls = logoUrls });
             }
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, string[] logoUrls)
             {
-                return ApiClient.PostJsonCore<Data>(header, "/api/material/uploadLogo", new Model { logoUrls = logoUrls });
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, "/api/material/uploadLogo", new Model { logoUrls = logoUrls });
             }
 
             [Serializable]
@@ -1259,7 +1259,7 @@ namespace QuaveNor.Ali.Feed
 
                 // The request is sent only after every copy is in place, because ToArray above
                 // runs all the copies at once.
-                var ret = ApiClient.UploadFile<Data>(auth, "/api/material/uploadVideo", CreateData(_videos));
+                var ret = AliGateway.ApiClient.UploadFile<Data>(auth, "/api/material/uploadVideo", CreateData(_videos));
                 // Only the copies made above are removed here. The caller's original files at
                 // videoPath are never deleted.
                 foreach (var file in waitDelPaths)
@@ -1276,7 +1276,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(QuaveNor.AuthVelsalix header, Model[] videos)
             {
-                return ApiClient.UploadFileCore<Data>(header, "/api/material/uploadVideo", CreateData(videos));
+                return AliGateway.ApiClient.UploadFileCore<Data>(header, "/api/material/uploadVideo", CreateData(videos));
             }
 
 

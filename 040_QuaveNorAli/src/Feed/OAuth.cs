@@ -50,7 +50,7 @@ namespace QuaveNor.Ali.Feed
                 // empty tokens.
                 if (data == null || !data.ret || string.IsNullOrEmpty(data.access_token) || string.IsNullOrEmpty(data.refresh_token))
                 {
-                    result = new Result<Data>() { header = new ResultHeader() { status = ResultStatus.Failure }, body = null };
+                    result = new Result<Data>() { header = new ResultHeader() { status = ResultStatus.Failure }, Body = null };
 
                     // When the response parses, the server's error type and reason come first,
                     // followed by the raw response. If it does not parse, only the raw response
@@ -67,7 +67,7 @@ namespace QuaveNor.Ali.Feed
                     return result;
                 }
 
-                result = new Result<Data>() { header = new ResultHeader() { status = ResultStatus.Success }, body = data };
+                result = new Result<Data>() { header = new ResultHeader() { status = ResultStatus.Success }, Body = data };
 
                 return result;
             }
@@ -260,7 +260,7 @@ namespace QuaveNor.Ali.Feed
                 // token, the access token could not be renewed later through AccessTokenRefresh.
                 if (data == null || !data.ret || string.IsNullOrEmpty(data.access_token) || string.IsNullOrEmpty(data.refresh_token))
                 {
-                    result = new Result<Data>() { header = new ResultHeader() { status = ResultStatus.Failure }, body = null };
+                    result = new Result<Data>() { header = new ResultHeader() { status = ResultStatus.Failure }, Body = null };
 
                     if (data != null)
                     {
@@ -276,7 +276,7 @@ namespace QuaveNor.Ali.Feed
                     return result;
                 }
 
-                result = new Result<Data>() { header = new ResultHeader() { status = ResultStatus.Success }, body = data };
+                result = new Result<Data>() { header = new ResultHeader() { status = ResultStatus.Success }, Body = data };
 
                 return result;
             }

@@ -14,13 +14,13 @@ namespace QuaveNor.Ali.Feed
             /// Returns a task id to poll; the report itself is fetched separately.
             /// </summary>
             public static Result<ReportFileType> Post(Auth auth, GetReportModel data)
-                => ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_Ad_OcpcpaidGetReport, data);
+                => AliGateway.ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_Ad_OcpcpaidGetReport, data);
 
             /// <summary>
             /// AuthVelsalix variant; keep the endpoint matched to the Auth overload.
             /// </summary>
             public static Result<ReportFileType> Post(AuthVelsalix header, GetReportModel data)
-                => ApiClient.PostJsonCore<ReportFileType>(header, Api_Ad_OcpcpaidGetReport, data);
+                => AliGateway.ApiClient.PostJsonCore<ReportFileType>(header, Api_Ad_OcpcpaidGetReport, data);
         }
     }
 }

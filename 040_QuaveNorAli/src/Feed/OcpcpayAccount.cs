@@ -14,13 +14,13 @@ namespace QuaveNor.Ali.Feed
             /// Uses its own account-level endpoint, separate from the Account class.
             /// </summary>
             public static Result<ReportFileType> Post(Auth auth, GetReportModel data)
-                => ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_OcpcpayAccount_GetReport, data);
+                => AliGateway.ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_OcpcpayAccount_GetReport, data);
 
             /// <summary>
             /// AuthVelsalix variant of the same call; both overloads must share the endpoint.
             /// </summary>
             public static Result<ReportFileType> Post(AuthVelsalix header, GetReportModel data)
-                => ApiClient.PostJsonCore<ReportFileType>(header, Api_OcpcpayAccount_GetReport, data);
+                => AliGateway.ApiClient.PostJsonCore<ReportFileType>(header, Api_OcpcpayAccount_GetReport, data);
         }
     }
 }

@@ -65,19 +65,19 @@ namespace QuaveNor.Ali.Feed
         {
             ///<summary>下载报表</summary>
             public static Result<object> Post(Auth auth, FileRequest request)
-              => ApiClient.PostUntyped(auth, Api_OpenApi_Ali_Feed_Report_DownloadFile, request);
+              => AliGateway.ApiClient.PostUntyped(auth, Api_OpenApi_Ali_Feed_Report_DownloadFile, request);
 
             ///<summary>下载报表</summary>
             public static Result<object> Post(AuthVelsalix header, FileRequest request)
-                => ApiClient.PostUntypedCore(header, Api_OpenApi_Ali_Feed_Report_DownloadFile, request);
+                => AliGateway.ApiClient.PostUntypedCore(header, Api_OpenApi_Ali_Feed_Report_DownloadFile, request);
 
             ///<summary>下载到文件</summary>
             public static ProgressState DownFile(Progress task, Auth auth, FileRequest model, string saveFile)
-                => ApiClient.DownloadFile(task, auth, Api_OpenApi_Ali_Feed_Report_DownloadFile, model, saveFile);
+                => AliGateway.ApiClient.DownloadFile(task, auth, Api_OpenApi_Ali_Feed_Report_DownloadFile, model, saveFile);
 
             ///<summary>下载到文件</summary>
             public static ProgressState DownFile(Progress task, AuthVelsalix header, FileRequest model, string saveFile)
-                => ApiClient.DownloadFileCore(task, header, Api_OpenApi_Ali_Feed_Report_DownloadFile, model, saveFile);
+                => AliGateway.ApiClient.DownloadFileCore(task, header, Api_OpenApi_Ali_Feed_Report_DownloadFile, model, saveFile);
         }
 
          /// <summary>获取文件</summary>
@@ -99,11 +99,11 @@ namespace QuaveNor.Ali.Feed
 
             ///<summary>是否已生成，根据task_id</summary>
             public static Result<Data> Post(Auth auth, FileRequest request)
-                => ApiClient.PostJsonSourceless<Data>(auth, Api_OpenApi_Ali_Feed_Report_GetFile, request);
+                => AliGateway.ApiClient.PostJsonSourceless<Data>(auth, Api_OpenApi_Ali_Feed_Report_GetFile, request);
 
             ///<summary>是否已生成，根据task_id</summary>
             public static Result<Data> Post(AuthVelsalix header, FileRequest request)
-                => ApiClient.PostJsonCore<Data>(header, Api_OpenApi_Ali_Feed_Report_GetFile, request);
+                => AliGateway.ApiClient.PostJsonCore<Data>(header, Api_OpenApi_Ali_Feed_Report_GetFile, request);
         }
     }
 }

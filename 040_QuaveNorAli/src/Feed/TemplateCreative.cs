@@ -20,7 +20,7 @@ namespace QuaveNor.Ali.Feed
                 // the ApiClient method differs. The Auth overload uses PostJsonSourceless and the
                 // AuthVelsalix overload uses PostJsonCore, so a change to one path string must be
                 // made in both overloads.
-                return ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/add", new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/add", new Model
                 {
                     creativeTypes = creativeTypes
                 });
@@ -32,7 +32,7 @@ namespace QuaveNor.Ali.Feed
             /// </summary>
             public static Result<Data> Post(AuthVelsalix header, CreativeType[] creativeTypes)
             {
-                return ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/add", new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/add", new Model
                 {
                     creativeTypes = creativeTypes
                 });
@@ -327,7 +327,7 @@ namespace QuaveNor.Ali.Feed
 
              Post(Auth auth, CreativeType[] creativeTypes)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/update", new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/update", new Model
                 {
                     creativeTypes = creativeTypes
                 });
@@ -336,7 +336,7 @@ namespace QuaveNor.Ali.Feed
 
              Post(AuthVelsalix header, CreativeType[] creativeTypes)
             {
-                return ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/update", new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/update", new Model
                 {
                     creativeTypes = creativeTypes
                 });
@@ -371,7 +371,7 @@ namespace QuaveNor.Ali.Feed
 
              Post(Auth auth, long[] creativeIds)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/delete", new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/delete", new Model
                 {
                     creativeIds = creativeIds
                 });
@@ -381,7 +381,7 @@ namespace QuaveNor.Ali.Feed
 
              Post(AuthVelsalix header, long[] creativeIds)
             {
-                return ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/delete", new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/delete", new Model
                 {
                     creativeIds = creativeIds
                 });
@@ -418,7 +418,7 @@ namespace QuaveNor.Ali.Feed
 
             Post(Auth auth, long[] campaignIds)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/getByCampaignIds", new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/getByCampaignIds", new Model
                 {
                     campaignIds = campaignIds
                 });
@@ -429,7 +429,7 @@ namespace QuaveNor.Ali.Feed
 
             Post(AuthVelsalix header, long[] campaignIds)
             {
-                return ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/getByCampaignIds", new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/getByCampaignIds", new Model
                 {
                     campaignIds = campaignIds
                 });
@@ -479,7 +479,7 @@ namespace QuaveNor.Ali.Feed
 
              Post(Auth auth, long[] creativeIds)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/getById", new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/getById", new Model
                 {
                     creativeIds = creativeIds
                 });
@@ -489,7 +489,7 @@ namespace QuaveNor.Ali.Feed
 
              Post(AuthVelsalix header, long[] creativeIds)
             {
-                return ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/getById", new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/getById", new Model
                 {
                     creativeIds = creativeIds
                 });
@@ -529,7 +529,7 @@ namespace QuaveNor.Ali.Feed
 
              Post(Auth auth, long adGroupId)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creativeTemplate/get", new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creativeTemplate/get", new Model
                 {
                     adGroupId = adGroupId
                 });
@@ -538,7 +538,7 @@ namespace QuaveNor.Ali.Feed
 
              Post(AuthVelsalix header, long adGroupId)
             {
-                return ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creativeTemplate/get", new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creativeTemplate/get", new Model
                 {
                     adGroupId = adGroupId
                 });
@@ -585,7 +585,7 @@ namespace QuaveNor.Ali.Feed
 
              Post(Auth auth, long[] creativeIds, bool paused)
             {
-                return ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/updatePause", new Model
+                return AliGateway.ApiClient.PostJsonSourceless<Data>(auth, GlobalVariable.AliApi + "/feed/creative/updatePause", new Model
                 {
                     creativeIds = creativeIds,
                     paused = paused
@@ -596,7 +596,7 @@ namespace QuaveNor.Ali.Feed
 
              Post(AuthVelsalix header, long[] creativeIds, bool paused)
             {
-                return ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/updatePause", new Model
+                return AliGateway.ApiClient.PostJsonCore<Data>(header, GlobalVariable.AliApi + "/feed/creative/updatePause", new Model
                 {
                     creativeIds = creativeIds,
                     paused = paused

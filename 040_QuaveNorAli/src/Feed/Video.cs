@@ -16,13 +16,13 @@ namespace QuaveNor.Ali.Feed
             /// report rows.
             /// </summary>
             public static Result<ReportFileType> Post(Auth auth, Model data)
-                => ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_OpenApi_Vympc_GetReport, data);
+                => AliGateway.ApiClient.PostJsonSourceless<ReportFileType>(auth, Api_OpenApi_Vympc_GetReport, data);
 
             /// <summary>
             /// AuthVelsalix variant; keep the endpoint identical to the Auth overload.
             /// </summary>
             public static Result<ReportFileType> Post(AuthVelsalix header, Model data)
-               => ApiClient.PostJsonCore<ReportFileType>(header, Api_OpenApi_Vympc_GetReport, data);
+               => AliGateway.ApiClient.PostJsonCore<ReportFileType>(header, Api_OpenApi_Vympc_GetReport, data);
 
             /// <summary>
             /// platform, style and networkEnv are nullable so they can be omitted for non-daily
