@@ -1,10 +1,10 @@
 using System;
 using QuaveNor.v3;
-using Authorize;
 using App.Api;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     /// <summary>
     /// 转化目标
     /// </summary>

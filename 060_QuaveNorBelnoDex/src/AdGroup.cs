@@ -1,11 +1,11 @@
 using App.Api;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.Config;
 using System;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     /// <summary>
     /// [Sem2020]搜推广-单元接口
     /// </summary>

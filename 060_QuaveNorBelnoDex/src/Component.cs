@@ -1,9 +1,9 @@
 using App.Api;
-using QuaveNor.BaiduApi;
 using System;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     public partial class Component
     {
         /// <summary>

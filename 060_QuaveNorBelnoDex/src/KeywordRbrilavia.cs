@@ -1,10 +1,10 @@
 using System;
 using QuaveNor.v3;
-using QuaveNor.v3.Struct;
 using App.Api;
 using Endpoints;
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     /// <summary>
     /// 关键词管理
     /// https://open.velsalix.com/help/api/?name=关键词管理#--

@@ -1,12 +1,12 @@
 using App.Api;
 using Prilarix.Common;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Artifacts;
 using QuaveNor.v3;
 using System;
 
 namespace QuaveNor.BelnoDex
 {
+    using ApiClient = App.Api.ApiClient;
     /// <summary>
     /// 报告服务 V3.0
     /// </summary>

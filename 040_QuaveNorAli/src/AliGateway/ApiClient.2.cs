@@ -13,7 +13,7 @@ namespace AliGateway
         internal static QuaveNor.Ali.Result<object> PostUntyped(QuaveNor.Auth auth, string url, object data)
         {
             AuthVelsalix id = null;
-            if (auth.TryAuthHuichuan(ref id))
+            if (auth.TryAuthHuichuan(out id))
             {
                 return PostUntypedCore(id, url, data);
             }
@@ -40,7 +40,7 @@ namespace AliGateway
             requestSemaphores.WaitOne(auth.AccountId, () => { MyRequest.Post(url, Encoding.Default, rPostData, web => { web.ContentType = "application/x-www-form-urlencoded;charset=utf-8"; }, ref content); });
             // An empty response maps to DataIsEmpty; any other text, including an error payload,
             // is returned as success-shaped body content.
-            return string.IsNullOrEmpty(content) ? new QuaveNor.Ali.Result<object>(QuaveNor.Fail.DataIsEmpty.Code, QuaveNor.Fail.DataIsEmpty.Message) : new Result<object>() { body = content };
+            return string.IsNullOrEmpty(content) ? new QuaveNor.Ali.Result<object>(QuaveNor.Fail.DataIsEmpty.Code, QuaveNor.Fail.DataIsEmpty.Message) : new Result<object>() { Body = content };
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace AliGateway
         internal static Prilarix.Common.ProgressState DownloadFile(Prilarix.Common.Progress task, QuaveNor.Auth auth, string url, object postData, string saveFile)
         {
             AuthVelsalix id = null;
-            if (auth.TryAuthHuichuan(ref id))
+            if (auth.TryAuthHuichuan(out id))
             {
                 return DownloadFileCore(task, id, url, postData, saveFile);
             }

@@ -7,6 +7,9 @@ namespace Prilarix.Data.V3
     public class Table
     {
         private readonly Dictionary<string, Column> mColumns = new Dictionary<string, Column>();
+        // Columns made for Column fields still null when Table() runs, with their field: a
+        // constructor of the class may assign the field afterwards, which drops the stand-in.
+        private readonly Dictionary<Column, System.Reflection.FieldInfo> mPlaceholders = new Dictionary<Column, System.Reflection.FieldInfo>();
 
         private readonly Dictionary<string, long> objInsertedTimeStamp = new Dictionary<string, long>();
         private readonly Dictionary<string, long> objUpdatedTimeStamp = new Dictionary<string, long>();
@@ -112,6 +115,7 @@ namespace Prilarix.Data.V3
             SetKeys(new DBKey[] { });
             SetIndexes(new TableIndex[] { });
             SetRelations(new List<TableRelation> { });
+            CreateUnassignedColumns(name == null);
         }
         /// <summary>
         /// The table is not deferred and starts with no indexes and no relations. The given keys
@@ -126,7 +130,7 @@ namespace Prilarix.Data.V3
             SetKeys(dbKeys);
             SetIndexes(new TableIndex[] { });
             SetRelations(new List<TableRelation> { });
-            if (name == null) CreateUnassignedColumns();
+            CreateUnassignedColumns(name == null);
         }
 
         /// <summary>
@@ -142,22 +146,79 @@ namespace Prilarix.Data.V3
         /// '_', first letter upper-case; an auto-property's own name). A base table that creates
         /// its columns in its constructor keeps doing so.
         /// </summary>
-        private void CreateUnassignedColumns()
+        private void CreateUnassignedColumns(bool unnamed)
         {
-            SetBaseName(GetType().Name);
-            SetRawTableName(GetType().Name);
+            if (unnamed)
+            {
+                SetBaseName(GetType().Name);
+                SetRawTableName(GetType().Name);
+            }
             var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
             for (var type = GetType(); type != typeof(Table); type = type.BaseType)
             {
-                if (Array.Exists(type.GetConstructors(flags), c => c.GetParameters().Length > 0)) continue;
+                var hasConstructor = Array.Exists(type.GetConstructors(flags), c => c.GetParameters().Length > 0);
                 foreach (var field in type.GetFields(flags))
                 {
-                    if (field.FieldType != typeof(Column) || field.GetValue(this) != null) continue;
+                    if (field.FieldType != typeof(Column)) continue;
+                    var column = (Column)field.GetValue(this);
+                    if (column is null && (!unnamed || hasConstructor)) continue;
+                    if (!(column is null) && !(column.Table is null)) continue;
                     var name = field.Name.StartsWith("<") ? field.Name.Substring(1, field.Name.IndexOf('>') - 1) : field.Name.TrimStart('_');
-                    field.SetValue(this, Create(char.ToUpperInvariant(name[0]) + name.Substring(1), string.Empty, DataType.None));
+                    name = char.ToUpperInvariant(name[0]) + name.Substring(1);
+                    if (column is null)
+                    {
+                        column = Create(name, string.Empty, DataType.None);
+                        field.SetValue(this, column);
+                        lock (mColumns) mPlaceholders[column] = field;
+                        continue;
+                    }
+                    // A column written in a field initializer ("new Column(...)", Column.Define):
+                    // it joins the table under its own name, or its property's name when it has none.
+                    if (string.IsNullOrEmpty(column.Name)) column.ColumnName = name;
+                    AddColumn(column);
                 }
             }
         }
+
+        /// <summary>
+        /// Adds a column made outside <see cref="Create(string, string, DataType, DBKey[])"/> (a
+        /// "new Column(...)" of the table class) to this table. A name already present keeps its
+        /// first column.
+        /// </summary>
+        protected internal Column AddColumn(Column column)
+        {
+            lock (mColumns)
+            {
+                if (column.Table is null) column.Table = this;
+                var key = column.Name.ToLower();
+                if (!mColumns.TryGetValue(key, out var present) || mPlaceholders.ContainsKey(present)) mColumns[key] = column;
+                return column;
+            }
+        }
+
+        /// <summary>
+        /// Drops the columns made for null Column fields (see CreateUnassignedColumns) whose field
+        /// the class's constructor has since given a column of its own.
+        /// </summary>
+        private void DropReplacedPlaceholders()
+        {
+            if (mPlaceholders.Count == 0) return;
+            lock (mColumns)
+            {
+                foreach (var item in new List<KeyValuePair<Column, System.Reflection.FieldInfo>>(mPlaceholders))
+                {
+                    if (ReferenceEquals(item.Value.GetValue(this), item.Key)) continue;
+                    mPlaceholders.Remove(item.Key);
+                    var key = item.Key.Name.ToLower();
+                    if (mColumns.TryGetValue(key, out var present) && ReferenceEquals(present, item.Key)) mColumns.Remove(key);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Appends a column of no declared type; allowNull false marks it NOT NULL.
+        /// </summary>
+        protected Column AppendItem(string columnName, bool allowNull = true) => Create(columnName, string.Empty, DataType.None, !allowNull);
 
         internal bool IsDeferred() => mDeferred;
         internal void SetDeferred(bool value) => mDeferred = value;
@@ -266,6 +327,7 @@ namespace Prilarix.Data.V3
             get
             {
                 // Column names are stored lower-cased, so lookups ignore case.
+                DropReplacedPlaceholders();
                 if (mColumns.TryGetValue(columnName.ToLower(), out var column)) return column;
                 // When a command template is set, an unknown name is not rejected. A column with
                 // an empty title and DataType.None is created and kept in the table from then on.
@@ -282,6 +344,7 @@ namespace Prilarix.Data.V3
         /// <param name="dbKeys">DB 인덱스</param>
         public Column Create(string columnName, string columnTitle, DataType columnType, params DBKey[] dbKeys) => Create(columnName, columnTitle, columnType, -1, -1, false, dbKeys);
         public Column Create(string columnName, string columnTitle, DataType columnType, bool notNull, params DBKey[] dbKeys) => Create(columnName, columnTitle, columnType, -1, -1, notNull, dbKeys);
+        public Column Create(string columnName, string columnTitle, DataType columnType, int size, params DBKey[] dbKeys) => Create(columnName, columnTitle, columnType, size, -1, false, dbKeys);
         public Column Create(string columnName, string columnTitle, DataType columnType, int size, bool notNull, params DBKey[] dbKeys) => Create(columnName, columnTitle, columnType, size, -1, notNull, dbKeys);
         public Column Create(string columnName, string columnTitle, DataType columnType, int size, int precision, bool notNull, params DBKey[] dbKeys)
         {
@@ -301,6 +364,7 @@ namespace Prilarix.Data.V3
         public Column[] GetColumns()
         {
             // The order follows the dictionary's enumeration, not any column position.
+            DropReplacedPlaceholders();
             var result = new Column[mColumns.Values.Count];
             int i = 0;
             foreach (var o in mColumns.Values)
@@ -312,6 +376,7 @@ namespace Prilarix.Data.V3
         }
         public SqlColumn[] GetSqlColumns()
         {
+            DropReplacedPlaceholders();
             var result = new SqlColumn[mColumns.Values.Count];
             int i = 0;
             foreach (var o in mColumns.Values)
