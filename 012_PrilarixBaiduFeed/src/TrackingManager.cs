@@ -2,7 +2,7 @@ using log4net;
 using System;
 using System.IO;
 using System.Windows;
-using static QuaveNor.Ellanix.Track;
+using static QuaveNor.Track;
 
 namespace Prilarix.Baidu.Feed
 {
@@ -111,7 +111,7 @@ namespace Prilarix.Baidu.Feed
                 // The prompt runs before sending, so while a test prompt is open the event is held
                 // back.
                 ShowTestPrompt(aEvent);
-                QuaveNor.Ellanix.Track.EventSyn(aEvent);
+                QuaveNor.Track.EventSyn(aEvent);
             }
             catch (Exception ex)
             {
@@ -151,7 +151,7 @@ namespace Prilarix.Baidu.Feed
                     };
                     aEvent.pnum = string.Format(Properties.Resources.pnum_Product_Module_event, aProductType, ((int)aModuleID).ToString(Properties.Resources.D2), aEventID.ToString(Properties.Resources.D2));
                     ShowTestPrompt(aEvent);
-                    QuaveNor.Ellanix.Track.EventSyn(aEvent);
+                    QuaveNor.Track.EventSyn(aEvent);
                 }
                 catch (Exception ex)
                 {
