@@ -7,7 +7,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.Ellanix.HistoryTask;
+using static QuaveNor.Ellanix.V4.HistoryTask;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix;
 using System.Runtime.CompilerServices;
