@@ -84,6 +84,34 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void ToutiaoPlans_ThroughTheirDatabase_InsertedQueriedUpdatedAndDeleted()
+        {
+            var index = new DBIndex { SQLType = SqlType.Sqlite, Name = "toutiao", Plat = 6 };
+            Prilarix.Data.V3.Toutiao.Plan plan = Prilarix.Data.V3.TouTiao.Plan;
+            Prilarix.Data.V3.Toutiao.PlanList list = Prilarix.Data.V3.TouTiao.PlanList;
+            Assert.Same(plan, Prilarix.Data.V3.TouTiao.Plan);
+            Assert.Equal("Plan", plan.GetTableName());
+
+            var source = new SqliteConnectionSource(index, "Data Source=:memory:");
+            Create(source, plan);
+            Create(source, list);
+            Insert(source, plan.Insert(new Parameters(plan.PlanId == 1L, plan.Budget == 300.0, plan.Pause == 0), new Parameters(plan.PlanId == 2L, plan.Budget == 50.0, plan.Pause == 0)));
+            Insert(source, list.Insert(new Parameters(list.PlanId == 1L, list.GroupId == 9L, list.PlanName == "Launch"), new Parameters(list.PlanId == 2L, list.GroupId == 9L, list.PlanName == "Retarget")));
+
+            // Tables of a database carry an alias made from the hidden strings (absent here), so
+            // the join text is left to the HuiChuan test above; the where-builder is the layer's.
+            WhereBuilder big = (plan.Budget >= 100.0) & (plan.Pause == 0);
+            Assert.Equal(new[] { "1" }, Query(source, $"SELECT PlanId FROM Plan{big.GetText(index, ColumnNameStyle.Name)}"));
+
+            Command update = plan.Update(new Parameters(plan.Pause == 1), plan.PlanId == 2L);
+            Assert.True(update.TryBuildFirstWhereClause(index, false, n => n, (t, v) => v.ToString(), out string set));
+            Exec(source, $"UPDATE Plan SET {set}{update.WhereBuilder.GetText(index, ColumnNameStyle.Name)}");
+            Command delete = plan.Delete(plan.PlanId == 1L);
+            Exec(source, $"DELETE FROM Plan{delete.WhereBuilder.GetText(index, ColumnNameStyle.Name)}");
+            Assert.Equal(new[] { "2|1" }, Query(source, "SELECT PlanId, Pause FROM Plan"));
+        }
+
+        [Fact]
         public void ComponentColumnsWrittenInFieldInitializers_JoinTheirTableUnderTheirNamesAndTypes_AndHoldRows()
         {
             var hologram = new Prilarix.Data.V3.Huichuan.ComponentGoodsHologram();

@@ -22,6 +22,7 @@ namespace Prilarix.Data.V3
       {
          TablesDictionary = new Dictionary<string, Table>();
          _tableRelation = new Dictionary<string, TableRelation[]>();
+         CreateTableFields();
       }
 
       public Database(string name, params DBKey[] dbKeys) : this(name, name, dbKeys)
@@ -35,6 +36,28 @@ namespace Prilarix.Data.V3
          Name = name;
          Title = title;
          DBKeys = dbKeys;
+         CreateTableFields();
+      }
+
+      /// <summary>
+      /// The platform databases (HuiChuan, TouTiao, ...) declare one field per table class and read
+      /// it through their static properties, but assign none of them: each such field still null
+      /// is given an instance of its table class, added to this database.
+      /// </summary>
+      private void CreateTableFields()
+      {
+         var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
+         for (var type = GetType(); type != null && type != typeof(Database); type = type.BaseType)
+         {
+            foreach (var field in type.GetFields(flags))
+            {
+               if (!typeof(Table).IsAssignableFrom(field.FieldType) || field.FieldType.IsAbstract || field.GetValue(this) != null) continue;
+               if (field.FieldType.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null) == null) continue;
+               var table = (Table)System.Activator.CreateInstance(field.FieldType, true);
+               field.SetValue(this, table);
+               Add(table);
+            }
+         }
       }
  
       #endregion
