@@ -167,6 +167,57 @@ namespace Prilarix.Tests
             }
         }
 
+        [Fact]
+        public void Baidu_AddWord_PostsTheKeywordsToItsCommand_AndParsesTheAddedKeyword()
+        {
+            string server = QuaveNor.Baidu.Config.Server;
+            try
+            {
+                QuaveNor.Baidu.Config.Server = Serve(s => (new Dictionary<string, string>(),
+                    "{\"header\":{\"desc\":\"success\",\"status\":0},\"body\":{\"data\":[{\"keywordId\":555,\"adgroupId\":77,\"keyword\":\"spring sale\"}]}}"),
+                    out var seen).Substring("http://".Length);
+                var header = new QuaveNor.Baidu.AuthHeader { Username = "user-1", Password = "pw", Token = "tok" };
+
+                var result = new QuaveNor.Baidu.Api.KeywordService().addWord(header,
+                    new[] { new QuaveNor.Baidu.Api.KeywordService.KeywordType { adgroupId = 77, keyword = "spring sale", price = 1.2 } });
+
+                var req = seen.Result;
+                Assert.Equal("POST", req.Method);
+                Assert.Equal("/sdk/?command=addWord", req.Path);
+                Assert.Contains("\"username\":\"user-1\"", req.Body);
+                Assert.Contains("\"keyword\":\"spring sale\"", req.Body);
+                Assert.Equal(QuaveNor.Baidu.ResultStatus.Success, result.status);
+                Assert.Equal(555, result.FirstData().keywordId);
+            }
+            finally
+            {
+                QuaveNor.Baidu.Config.Server = server;
+            }
+        }
+
+        [Fact]
+        public void Baidu_KRCustom_PostsToTheKRServiceRoute_AndAFailedAnswerIsFail()
+        {
+            string server = QuaveNor.Baidu.Config.Server;
+            try
+            {
+                QuaveNor.Baidu.Config.Server = Serve(s => (new Dictionary<string, string>(),
+                    "{\"header\":{\"desc\":\"failed\",\"failures\":[{\"code\":901,\"message\":\"no words\"}]}}"),
+                    out var seen).Substring("http://".Length);
+
+                var result = new QuaveNor.Baidu.Api.KRService().getKRCustom(new QuaveNor.Baidu.AuthHeader { Username = "u", Token = "t" },
+                    new QuaveNor.Baidu.Api.KRService.getKRCustomRequest { id = 12 });
+
+                Assert.Equal("/sdk/?command=KRService/getKRCustom", seen.Result.Path);
+                Assert.Equal(QuaveNor.Baidu.ResultStatus.Fail, result.status);
+                Assert.Equal(901, result.header.failures[0].code);
+            }
+            finally
+            {
+                QuaveNor.Baidu.Config.Server = server;
+            }
+        }
+
         /// <summary>The Velsalix API answers gzip-compressed JSON.</summary>
         private static byte[] Gzip(string text)
         {
