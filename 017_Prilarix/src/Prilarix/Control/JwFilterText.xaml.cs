@@ -5,14 +5,10 @@ using Prilarix.Common;
 using System.Windows.Input;
 using System.Windows;
 using System.Text;
-using Prilarix.Common.Classes;
 using System.Windows.Documents;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives;
-using Prilarix.Common.Controls.SecsGemData;
 using System.Linq;
-using Prilarix.Common.Controls.RecipeFileModelFolder;
-using static Prilarix.Common.Classes.Helper.IHelper;
 
 namespace Prilarix.Control
 {
