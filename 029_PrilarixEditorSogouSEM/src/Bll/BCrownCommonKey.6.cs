@@ -5,14 +5,12 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.SDKV3.Feed.BelnoDex;
 using Prilarix.SDKV3.Ellanix;
 using log4net;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Web;
 using System.Windows.Forms;
-using Company = Prilarix.Data.V3.Sem.Company;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
 	public partial class BCrownCommonKey
