@@ -18,7 +18,7 @@ namespace QuaveNor
     /// Holds one account's sign-in context and, through static delegates, maps each platform to its
     /// auth header and its recovery routine after a token is rejected.
     /// </summary>
-    public class Auth
+    public partial class Auth
     {
         [Serializable]
         public class AuthSgRequest
@@ -48,21 +48,21 @@ namespace QuaveNor
         public delegate EAuthStatus ResetAuthBaiduFeedEvent(Auth auth, long code);
 
 
-        public delegate AuthBaidu AuthBaiduEvent(Auth auth);
+        public delegate Baidu.AuthBaidu AuthBaiduEvent(Auth auth);
 
         public delegate AuthQH360 AuthQH360Event(Auth auth);
 
-        public delegate AuthSogou AuthSogouEvent(Auth auth);
+        public delegate Sogou.AuthSogou AuthSogouEvent(Auth auth);
 
-        public delegate AuthVelsalix AuthVelsalixEvent(Auth auth);
+        public delegate Velsalix.AuthVelsalix AuthVelsalixEvent(Auth auth);
 
-        public delegate AuthTencent AuthTencentEvent(Auth auth);
+        public delegate Tencent.AuthTencent AuthTencentEvent(Auth auth);
 
-        public delegate AuthToutiao AuthToutiaoEvent(Auth auth);
+        public delegate Toutiao.AuthToutiao AuthToutiaoEvent(Auth auth);
 
         public delegate AuthHuichuan AuthHuichuanEvent(Auth auth);
 
-        public delegate AuthKuaishou AuthKuaishouEvent(Auth auth);
+        public delegate Kuaishou.AuthKuaishou AuthKuaishouEvent(Auth auth);
 
         public delegate AuthBaiduFeed AuthBaiduFeedEvent(Auth auth);
 
@@ -99,14 +99,6 @@ namespace QuaveNor
             set { _type = value; }
         }
 
-        private EPlatform _plat;
-
-        public EPlatform Plat
-        {
-            get { return _plat; }
-            set { _plat = value; }
-        }
-
         private long _uid;
 
         public long UMainid
@@ -123,27 +115,7 @@ namespace QuaveNor
             set { _userid = value; }
         }
 
-        private long _account;
-
-        public long AccountId
-        {
-            get { return _account; }
-            set { _account = value; }
-        }
-
-        private int _tokenType;
-
-        /// <summary>
-        /// An int token type that is passed through to DataManager when the Auth is fetched. Zero
-        /// is the default.
-        /// </summary>
-        public int ETokenType
-        {
-            get { return _tokenType; }
-            set { _tokenType = value; }
-        }
-
-        internal IAuth GetAuthSDK()
+        internal IAuth GetAuth()
         {
             return GetAuthSDK(Plat);
         }
@@ -192,33 +164,20 @@ namespace QuaveNor
         }
 
         /// <summary>
-        /// Uses EDataType.Insert by default. The other overload lets the caller pick the data type.
-        /// </summary>
-        public static Auth GetAuth(EPlatform plat, long account, int tokenType = 0)
-        {
-            return DataManager.Methods.GetAuth(plat, account, EDataType.Insert, tokenType);
-        }
-
-        public static Auth GetAuth(EPlatform plat, long account, EDataType dataType, int tokenType = 0)
-        {
-            return DataManager.Methods.GetAuth(plat, account, dataType, tokenType);
-        }
-
-        /// <summary>
         /// Must run before GetAuthSDK or any ResetAuth delegate is used, because until then every
         /// delegate is null. All platforms share the same ResetAuth and differ only in the header
         /// type cast.
         /// </summary>
         internal static void InitSDK()
         {
-            AuthBaidu = a => GetAuthHeader<AuthBaidu>(a);
+            AuthBaidu = a => GetAuthHeader<Baidu.AuthBaidu>(a);
             AuthQH360 = a => GetAuthHeader<AuthQH360>(a);
-            AuthSogou = a => GetAuthHeader<AuthSogou>(a);
-            AuthVelsalix = a => GetAuthHeader<AuthVelsalix>(a);
-            AuthTencent = a => GetAuthHeader<AuthTencent>(a);
-            AuthToutiao = a => GetAuthHeader<AuthToutiao>(a);
+            AuthSogou = a => GetAuthHeader<Sogou.AuthSogou>(a);
+            AuthVelsalix = a => GetAuthHeader<Velsalix.AuthVelsalix>(a);
+            AuthTencent = a => GetAuthHeader<Tencent.AuthTencent>(a);
+            AuthToutiao = a => GetAuthHeader<Toutiao.AuthToutiao>(a);
             AuthHuichuan = a => GetAuthHeader<AuthHuichuan>(a);
-            AuthKuaishou = a => GetAuthHeader<AuthKuaishou>(a);
+            AuthKuaishou = a => GetAuthHeader<Kuaishou.AuthKuaishou>(a);
             AuthBaiduFeed = a => GetAuthHeader<AuthBaiduFeed>(a);
 
             ResetAuthBaidu = ResetAuth;

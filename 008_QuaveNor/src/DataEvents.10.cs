@@ -3,7 +3,7 @@ namespace QuaveNor;
 public partial class DataEvents
 {
     /// <summary>
-    /// Unsubscribes value from the list kept in rghgTmx1l9 without taking a lock. Many threads may
+    /// Unsubscribes value from the list kept in ConvertMonitorType_DeleteArrayEvent without taking a lock. Many threads may
     /// call this together, and each removal is applied exactly once to the latest list.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(
@@ -13,7 +13,7 @@ public partial class DataEvents
     {
         // Reads the field once as a starting guess. It may already be stale when the loop begins,
         // but the exchange below detects that and the loop retries.
-        ConvertMonitorType_DeleteArrayEvent current = rghgTmx1l9;
+        ConvertMonitorType_DeleteArrayEvent current = ConvertMonitorType_DeleteArrayEvent;
         ConvertMonitorType_DeleteArrayEvent arg;
         do
         {
@@ -28,7 +28,7 @@ public partial class DataEvents
             // field after the snapshot was taken, nothing is written, current receives that newer
             // list, and the loop runs again on it.
             current = System.Threading.Interlocked.CompareExchange(
-                ref rghgTmx1l9,
+                ref ConvertMonitorType_DeleteArrayEvent,
                 updated,
                 arg
             );
@@ -134,7 +134,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Page deletion subscribers live in b57gWs3H3j and are changed only through this
+    /// Page deletion subscribers live in SitePage_DeleteArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event SitePage_DeleteArrayEvent SitePageDeleteArray
@@ -144,7 +144,7 @@ public partial class DataEvents
         )]
         add
         {
-            SitePage_DeleteArrayEvent current = b57gWs3H3j;
+            SitePage_DeleteArrayEvent current = SitePage_DeleteArrayEvent;
             SitePage_DeleteArrayEvent arg;
             do
             {
@@ -152,7 +152,7 @@ public partial class DataEvents
                 SitePage_DeleteArrayEvent updated =
                     (SitePage_DeleteArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref b57gWs3H3j,
+                    ref SitePage_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -163,7 +163,7 @@ public partial class DataEvents
         )]
         remove
         {
-            SitePage_DeleteArrayEvent current = b57gWs3H3j;
+            SitePage_DeleteArrayEvent current = SitePage_DeleteArrayEvent;
             SitePage_DeleteArrayEvent arg;
             do
             {
@@ -171,7 +171,7 @@ public partial class DataEvents
                 SitePage_DeleteArrayEvent updated =
                     (SitePage_DeleteArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref b57gWs3H3j,
+                    ref SitePage_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -180,7 +180,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Video deletion subscribers live in xs7geLJe8Z and are changed only through this
+    /// Video deletion subscribers live in McVideo_DeleteArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event McVideo_DeleteArrayEvent McVideoDeleteArray
@@ -190,7 +190,7 @@ public partial class DataEvents
         )]
         add
         {
-            McVideo_DeleteArrayEvent current = xs7geLJe8Z;
+            McVideo_DeleteArrayEvent current = McVideo_DeleteArrayEvent;
             McVideo_DeleteArrayEvent arg;
             do
             {
@@ -198,7 +198,7 @@ public partial class DataEvents
                 McVideo_DeleteArrayEvent updated =
                     (McVideo_DeleteArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref xs7geLJe8Z,
+                    ref McVideo_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -209,7 +209,7 @@ public partial class DataEvents
         )]
         remove
         {
-            McVideo_DeleteArrayEvent current = xs7geLJe8Z;
+            McVideo_DeleteArrayEvent current = McVideo_DeleteArrayEvent;
             McVideo_DeleteArrayEvent arg;
             do
             {
@@ -217,7 +217,7 @@ public partial class DataEvents
                 McVideo_DeleteArrayEvent updated =
                     (McVideo_DeleteArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref xs7geLJe8Z,
+                    ref McVideo_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -226,7 +226,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Targeting package deletion subscribers live in ewTgagh8cX and are changed only through this
+    /// Targeting package deletion subscribers live in TargetingPackageType_DeleteArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event TargetingPackageType_DeleteArrayEvent TargetingPackageTypeDeleteArray
@@ -236,7 +236,7 @@ public partial class DataEvents
         )]
         add
         {
-            TargetingPackageType_DeleteArrayEvent current = ewTgagh8cX;
+            TargetingPackageType_DeleteArrayEvent current = TargetingPackageType_DeleteArrayEvent;
             TargetingPackageType_DeleteArrayEvent arg;
             do
             {
@@ -244,7 +244,7 @@ public partial class DataEvents
                 TargetingPackageType_DeleteArrayEvent updated =
                     (TargetingPackageType_DeleteArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref ewTgagh8cX,
+                    ref TargetingPackageType_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -255,7 +255,7 @@ public partial class DataEvents
         )]
         remove
         {
-            TargetingPackageType_DeleteArrayEvent current = ewTgagh8cX;
+            TargetingPackageType_DeleteArrayEvent current = TargetingPackageType_DeleteArrayEvent;
             TargetingPackageType_DeleteArrayEvent arg;
             do
             {
@@ -263,7 +263,7 @@ public partial class DataEvents
                 TargetingPackageType_DeleteArrayEvent updated =
                     (TargetingPackageType_DeleteArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref ewTgagh8cX,
+                    ref TargetingPackageType_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -318,7 +318,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Keyword package deletion subscribers live in qw3gEYjj9H and are changed only through this
+    /// Keyword package deletion subscribers live in WordPackageType_DeleteArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event WordPackageType_DeleteArrayEvent WordPackageTypeDeleteArray
@@ -328,7 +328,7 @@ public partial class DataEvents
         )]
         add
         {
-            WordPackageType_DeleteArrayEvent current = qw3gEYjj9H;
+            WordPackageType_DeleteArrayEvent current = WordPackageType_DeleteArrayEvent;
             WordPackageType_DeleteArrayEvent arg;
             do
             {
@@ -336,7 +336,7 @@ public partial class DataEvents
                 WordPackageType_DeleteArrayEvent updated =
                     (WordPackageType_DeleteArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref qw3gEYjj9H,
+                    ref WordPackageType_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -347,7 +347,7 @@ public partial class DataEvents
         )]
         remove
         {
-            WordPackageType_DeleteArrayEvent current = qw3gEYjj9H;
+            WordPackageType_DeleteArrayEvent current = WordPackageType_DeleteArrayEvent;
             WordPackageType_DeleteArrayEvent arg;
             do
             {
@@ -355,7 +355,7 @@ public partial class DataEvents
                 WordPackageType_DeleteArrayEvent updated =
                     (WordPackageType_DeleteArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref qw3gEYjj9H,
+                    ref WordPackageType_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -364,7 +364,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Image fingerprint add subscribers live in knogz7IPWJ. This list is separate from the delete,
+    /// Image fingerprint add subscribers live in ImageMd5_AddArrayEvent. This list is separate from the delete,
     /// list and detail lists, so a handler must be removed from the same event it was added to.
     /// </summary>
     internal event ImageMd5_AddArrayEvent ImageMd5AddArray
@@ -374,7 +374,7 @@ public partial class DataEvents
         )]
         add
         {
-            ImageMd5_AddArrayEvent current = knogz7IPWJ;
+            ImageMd5_AddArrayEvent current = ImageMd5_AddArrayEvent;
             ImageMd5_AddArrayEvent arg;
             do
             {
@@ -382,7 +382,7 @@ public partial class DataEvents
                 ImageMd5_AddArrayEvent updated =
                     (ImageMd5_AddArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref knogz7IPWJ,
+                    ref ImageMd5_AddArrayEvent,
                     updated,
                     arg
                 );
@@ -393,7 +393,7 @@ public partial class DataEvents
         )]
         remove
         {
-            ImageMd5_AddArrayEvent current = knogz7IPWJ;
+            ImageMd5_AddArrayEvent current = ImageMd5_AddArrayEvent;
             ImageMd5_AddArrayEvent arg;
             do
             {
@@ -401,7 +401,7 @@ public partial class DataEvents
                 ImageMd5_AddArrayEvent updated =
                     (ImageMd5_AddArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref knogz7IPWJ,
+                    ref ImageMd5_AddArrayEvent,
                     updated,
                     arg
                 );
@@ -410,7 +410,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Image fingerprint delete subscribers live in odwu0kUoLQ and are changed only through this
+    /// Image fingerprint delete subscribers live in ImageMd5_DeleteArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event ImageMd5_DeleteArrayEvent ImageMd5DeleteArray
@@ -420,7 +420,7 @@ public partial class DataEvents
         )]
         add
         {
-            ImageMd5_DeleteArrayEvent current = odwu0kUoLQ;
+            ImageMd5_DeleteArrayEvent current = ImageMd5_DeleteArrayEvent;
             ImageMd5_DeleteArrayEvent arg;
             do
             {
@@ -428,7 +428,7 @@ public partial class DataEvents
                 ImageMd5_DeleteArrayEvent updated =
                     (ImageMd5_DeleteArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref odwu0kUoLQ,
+                    ref ImageMd5_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -439,7 +439,7 @@ public partial class DataEvents
         )]
         remove
         {
-            ImageMd5_DeleteArrayEvent current = odwu0kUoLQ;
+            ImageMd5_DeleteArrayEvent current = ImageMd5_DeleteArrayEvent;
             ImageMd5_DeleteArrayEvent arg;
             do
             {
@@ -447,7 +447,7 @@ public partial class DataEvents
                 ImageMd5_DeleteArrayEvent updated =
                     (ImageMd5_DeleteArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref odwu0kUoLQ,
+                    ref ImageMd5_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -456,7 +456,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Image fingerprint list subscribers live in IThu1h4Uyq and are changed only through this
+    /// Image fingerprint list subscribers live in ImageMd5_ListArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event ImageMd5_ListArrayEvent ImageMd5ListArray
@@ -466,7 +466,7 @@ public partial class DataEvents
         )]
         add
         {
-            ImageMd5_ListArrayEvent current = IThu1h4Uyq;
+            ImageMd5_ListArrayEvent current = ImageMd5_ListArrayEvent;
             ImageMd5_ListArrayEvent arg;
             do
             {
@@ -474,7 +474,7 @@ public partial class DataEvents
                 ImageMd5_ListArrayEvent updated =
                     (ImageMd5_ListArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref IThu1h4Uyq,
+                    ref ImageMd5_ListArrayEvent,
                     updated,
                     arg
                 );
@@ -485,7 +485,7 @@ public partial class DataEvents
         )]
         remove
         {
-            ImageMd5_ListArrayEvent current = IThu1h4Uyq;
+            ImageMd5_ListArrayEvent current = ImageMd5_ListArrayEvent;
             ImageMd5_ListArrayEvent arg;
             do
             {
@@ -493,7 +493,7 @@ public partial class DataEvents
                 ImageMd5_ListArrayEvent updated =
                     (ImageMd5_ListArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref IThu1h4Uyq,
+                    ref ImageMd5_ListArrayEvent,
                     updated,
                     arg
                 );
@@ -594,7 +594,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Video fingerprint list subscribers live in V1yuFWajaB and are changed only through this
+    /// Video fingerprint list subscribers live in VideoMd5_ListArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event VideoMd5_ListArrayEvent VideoMd5ListArray
@@ -604,7 +604,7 @@ public partial class DataEvents
         )]
         add
         {
-            VideoMd5_ListArrayEvent current = V1yuFWajaB;
+            VideoMd5_ListArrayEvent current = VideoMd5_ListArrayEvent;
             VideoMd5_ListArrayEvent arg;
             do
             {
@@ -612,7 +612,7 @@ public partial class DataEvents
                 VideoMd5_ListArrayEvent updated =
                     (VideoMd5_ListArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref V1yuFWajaB,
+                    ref VideoMd5_ListArrayEvent,
                     updated,
                     arg
                 );
@@ -623,7 +623,7 @@ public partial class DataEvents
         )]
         remove
         {
-            VideoMd5_ListArrayEvent current = V1yuFWajaB;
+            VideoMd5_ListArrayEvent current = VideoMd5_ListArrayEvent;
             VideoMd5_ListArrayEvent arg;
             do
             {
@@ -631,7 +631,7 @@ public partial class DataEvents
                 VideoMd5_ListArrayEvent updated =
                     (VideoMd5_ListArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref V1yuFWajaB,
+                    ref VideoMd5_ListArrayEvent,
                     updated,
                     arg
                 );
@@ -686,7 +686,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Logo fingerprint delete subscribers live in VC9u9Vpq5b and are changed only through this
+    /// Logo fingerprint delete subscribers live in LogoMd5_DeleteArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event LogoMd5_DeleteArrayEvent LogoMd5DeleteArray
@@ -696,7 +696,7 @@ public partial class DataEvents
         )]
         add
         {
-            LogoMd5_DeleteArrayEvent current = VC9u9Vpq5b;
+            LogoMd5_DeleteArrayEvent current = LogoMd5_DeleteArrayEvent;
             LogoMd5_DeleteArrayEvent arg;
             do
             {
@@ -704,7 +704,7 @@ public partial class DataEvents
                 LogoMd5_DeleteArrayEvent updated =
                     (LogoMd5_DeleteArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref VC9u9Vpq5b,
+                    ref LogoMd5_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -715,7 +715,7 @@ public partial class DataEvents
         )]
         remove
         {
-            LogoMd5_DeleteArrayEvent current = VC9u9Vpq5b;
+            LogoMd5_DeleteArrayEvent current = LogoMd5_DeleteArrayEvent;
             LogoMd5_DeleteArrayEvent arg;
             do
             {
@@ -723,7 +723,7 @@ public partial class DataEvents
                 LogoMd5_DeleteArrayEvent updated =
                     (LogoMd5_DeleteArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref VC9u9Vpq5b,
+                    ref LogoMd5_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -778,7 +778,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Image fingerprint detail list subscribers live in x7RubUycAa and are changed only through
+    /// Image fingerprint detail list subscribers live in ImageMd5_DetailListArrayEvent and are changed only through
     /// this compare-and-retry loop.
     /// </summary>
     internal event ImageMd5_DetailListArrayEvent ImageMd5DetailListArray
@@ -788,7 +788,7 @@ public partial class DataEvents
         )]
         add
         {
-            ImageMd5_DetailListArrayEvent current = x7RubUycAa;
+            ImageMd5_DetailListArrayEvent current = ImageMd5_DetailListArrayEvent;
             ImageMd5_DetailListArrayEvent arg;
             do
             {
@@ -796,7 +796,7 @@ public partial class DataEvents
                 ImageMd5_DetailListArrayEvent updated =
                     (ImageMd5_DetailListArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref x7RubUycAa,
+                    ref ImageMd5_DetailListArrayEvent,
                     updated,
                     arg
                 );
@@ -807,7 +807,7 @@ public partial class DataEvents
         )]
         remove
         {
-            ImageMd5_DetailListArrayEvent current = x7RubUycAa;
+            ImageMd5_DetailListArrayEvent current = ImageMd5_DetailListArrayEvent;
             ImageMd5_DetailListArrayEvent arg;
             do
             {
@@ -815,7 +815,7 @@ public partial class DataEvents
                 ImageMd5_DetailListArrayEvent updated =
                     (ImageMd5_DetailListArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref x7RubUycAa,
+                    ref ImageMd5_DetailListArrayEvent,
                     updated,
                     arg
                 );
@@ -824,7 +824,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Video fingerprint detail list subscribers live in xOAuNW4LS1 and are changed only through
+    /// Video fingerprint detail list subscribers live in VideoMd5_DetailListArrayEvent and are changed only through
     /// this compare-and-retry loop.
     /// </summary>
     internal event VideoMd5_DetailListArrayEvent VideoMd5DetailListArray
@@ -834,7 +834,7 @@ public partial class DataEvents
         )]
         add
         {
-            VideoMd5_DetailListArrayEvent current = xOAuNW4LS1;
+            VideoMd5_DetailListArrayEvent current = VideoMd5_DetailListArrayEvent;
             VideoMd5_DetailListArrayEvent arg;
             do
             {
@@ -842,7 +842,7 @@ public partial class DataEvents
                 VideoMd5_DetailListArrayEvent updated =
                     (VideoMd5_DetailListArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref xOAuNW4LS1,
+                    ref VideoMd5_DetailListArrayEvent,
                     updated,
                     arg
                 );
@@ -853,7 +853,7 @@ public partial class DataEvents
         )]
         remove
         {
-            VideoMd5_DetailListArrayEvent current = xOAuNW4LS1;
+            VideoMd5_DetailListArrayEvent current = VideoMd5_DetailListArrayEvent;
             VideoMd5_DetailListArrayEvent arg;
             do
             {
@@ -861,7 +861,7 @@ public partial class DataEvents
                 VideoMd5_DetailListArrayEvent updated =
                     (VideoMd5_DetailListArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref xOAuNW4LS1,
+                    ref VideoMd5_DetailListArrayEvent,
                     updated,
                     arg
                 );
@@ -870,7 +870,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Adds a logo fingerprint detail list subscriber to s38u5qcq8v. This is a plain method, not an
+    /// Adds a logo fingerprint detail list subscriber to LogoMd5_DetailListArrayEvent. This is a plain method, not an
     /// event accessor, but it uses the same lock-free combine so it can run at the same time as
     /// other changes to that field.
     /// </summary>
@@ -879,17 +879,17 @@ public partial class DataEvents
     )]
     internal void AddLogoMd5DetailListArray(LogoMd5_DetailListArrayEvent value)
     {
-        LogoMd5_DetailListArrayEvent current = s38u5qcq8v;
+        LogoMd5_DetailListArrayEvent current = LogoMd5_DetailListArrayEvent;
         LogoMd5_DetailListArrayEvent arg;
         do
         {
             arg = current;
             LogoMd5_DetailListArrayEvent updated =
                 (LogoMd5_DetailListArrayEvent)System.Delegate.Combine(arg, value);
-            // If another thread changed s38u5qcq8v after the snapshot, this attempt is dropped and
+            // If another thread changed LogoMd5_DetailListArrayEvent after the snapshot, this attempt is dropped and
             // the combine is rebuilt on the newer list, so no concurrent subscriber is lost.
             current = System.Threading.Interlocked.CompareExchange(
-                ref s38u5qcq8v,
+                ref LogoMd5_DetailListArrayEvent,
                 updated,
                 arg
             );

@@ -12,20 +12,20 @@ namespace QuaveNor
         /// </summary>
         internal event LogoMd5_DetailListArrayEvent OnLogoMd5_DetailListArray
         {
-            add { AddHandler(ref s38u5qcq8v, value); }
-            remove { RemoveHandler(ref s38u5qcq8v, value); }
+            add { AddHandler(ref LogoMd5_DetailListArrayEvent, value); }
+            remove { RemoveHandler(ref LogoMd5_DetailListArrayEvent, value); }
         }
 
         internal event OcpcPaidReport_AddArrayEvent OnOcpcPaidReport_AddArray
         {
-            add { AddHandler(ref WFKucYf0k8, value); }
-            remove { RemoveHandler(ref WFKucYf0k8, value); }
+            add { AddHandler(ref OcpcPaidReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref OcpcPaidReport_AddArrayEvent, value); }
         }
 
         internal event OcpcPayCostReport_AddArrayEvent OnOcpcPayCostReport_AddArray
         {
-            add { AddHandler(ref RiVuGif58T, value); }
-            remove { RemoveHandler(ref RiVuGif58T, value); }
+            add { AddHandler(ref OcpcPayCostReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref OcpcPayCostReport_AddArrayEvent, value); }
         }
 
         internal event ImageInfo_AddArray_Event ImageInfo_AddArray_Event
@@ -42,32 +42,32 @@ namespace QuaveNor
 
         internal event VideoInfo_AddArray_Event VideoInfo_AddArray_Event
         {
-            add { AddHandler(ref m9euDBYpdd, value); }
-            remove { RemoveHandler(ref m9euDBYpdd, value); }
+            add { AddHandler(ref VideoInfo_AddArray_Event, value); }
+            remove { RemoveHandler(ref VideoInfo_AddArray_Event, value); }
         }
 
         internal event VideosInfo_AddArray_Event VideosInfo_AddArray_Event
         {
-            add { AddHandler(ref k88uM7tZ50, value); }
-            remove { RemoveHandler(ref k88uM7tZ50, value); }
+            add { AddHandler(ref VideosInfo_AddArray_Ex, value); }
+            remove { RemoveHandler(ref VideosInfo_AddArray_Ex, value); }
         }
 
         internal event ToolsLogSearchInfo_AddArray_Event ToolsLogSearchInfo_AddArray_Event
         {
-            add { AddHandler(ref UrZu87hewV, value); }
-            remove { RemoveHandler(ref UrZu87hewV, value); }
+            add { AddHandler(ref ToolsLogSearchInfo_AddArray_Ex, value); }
+            remove { RemoveHandler(ref ToolsLogSearchInfo_AddArray_Ex, value); }
         }
 
         internal event ToolsRegionInfo_AddArray_Event ToolsRegionInfo_AddArray_Event
         {
-            add { AddHandler(ref vh1uqtDwFg, value); }
-            remove { RemoveHandler(ref vh1uqtDwFg, value); }
+            add { AddHandler(ref ToolsRegionInfo_AddArray_Ex, value); }
+            remove { RemoveHandler(ref ToolsRegionInfo_AddArray_Ex, value); }
         }
 
         internal event AdvertiserGoodsInfo_AddArray_Event AdvertiserGoodsInfo_AddArray_Event
         {
-            add { AddHandler(ref demugA2msE, value); }
-            remove { RemoveHandler(ref demugA2msE, value); }
+            add { AddHandler(ref AdvertiserGoodsInfo_AddArray_Ex, value); }
+            remove { RemoveHandler(ref AdvertiserGoodsInfo_AddArray_Ex, value); }
         }
 
         internal event ToolsIndustryInfo_AddArray_Event ToolsIndustryInfo_AddArray_Event
@@ -78,32 +78,32 @@ namespace QuaveNor
 
         internal event CustomAudienceInfo_AddArray_Event CustomAudienceInfo_AddArray_Event
         {
-            add { AddHandler(ref yVau7SutAH, value); }
-            remove { RemoveHandler(ref yVau7SutAH, value); }
+            add { AddHandler(ref CustomAudienceInfo_AddArrayEvent, value); }
+            remove { RemoveHandler(ref CustomAudienceInfo_AddArrayEvent, value); }
         }
 
         internal event DataSourceInfo_AddArray_Event DataSourceInfo_AddArray_Event
         {
-            add { AddHandler(ref EsbuC4eIBu, value); }
-            remove { RemoveHandler(ref EsbuC4eIBu, value); }
+            add { AddHandler(ref DataSourceInfo_AddArrayEvent, value); }
+            remove { RemoveHandler(ref DataSourceInfo_AddArrayEvent, value); }
         }
 
         internal event AudiencePackageInfo_AddArray_Event AudiencePackageInfo_AddArray_Event
         {
-            add { AddHandler(ref KGCu3Jjbdd, value); }
-            remove { RemoveHandler(ref KGCu3Jjbdd, value); }
+            add { AddHandler(ref AudiencePackageInfo_AddArrayEvent, value); }
+            remove { RemoveHandler(ref AudiencePackageInfo_AddArrayEvent, value); }
         }
 
         internal event AudiencePackageInfo_UpdateArray_Event AudiencePackageInfo_UpdateArray_Event
         {
-            add { AddHandler(ref gmauSMhX91, value); }
-            remove { RemoveHandler(ref gmauSMhX91, value); }
+            add { AddHandler(ref AudiencePackageInfo_UpdateArrayEvent, value); }
+            remove { RemoveHandler(ref AudiencePackageInfo_UpdateArrayEvent, value); }
         }
 
         internal event CreativeWordsInfo_UpdateArray_Event CreativeWordsInfo_UpdateArray_Event
         {
-            add { AddHandler(ref WPpu62ZDH3, value); }
-            remove { RemoveHandler(ref WPpu62ZDH3, value); }
+            add { AddHandler(ref CreativeWordsInfo_UpdateArrayEvent, value); }
+            remove { RemoveHandler(ref CreativeWordsInfo_UpdateArrayEvent, value); }
         }
 
         internal event CreativeWordsInfo_DeleteArray_Event CreativeWordsInfo_DeleteArray_Event
@@ -114,8 +114,8 @@ namespace QuaveNor
 
         internal event AudiencePackages_DeleteArray_Event AudiencePackages_DeleteArray_Event
         {
-            add { AddHandler(ref QsOuxMHP7Y, value); }
-            remove { RemoveHandler(ref QsOuxMHP7Y, value); }
+            add { AddHandler(ref AudiencePackages_DeleteArrayEvent, value); }
+            remove { RemoveHandler(ref AudiencePackages_DeleteArrayEvent, value); }
         }
 
         internal event CreativeWordsInfo_AddArray_Event CreativeWordsInfo_AddArray_Event

@@ -20,14 +20,14 @@ namespace QuaveNor
         /// </summary>
         internal event InterestTagsInfo_AddArray_Event InterestTagsInfoAddArrayEvent
         {
-            add { AddEventHandler(ref YNUureQ1FQ, value); }
-            remove { RemoveEventHandler(ref YNUureQ1FQ, value); }
+            add { AddEventHandler(ref InterestTagsInfo_AddArrayEvent, value); }
+            remove { RemoveEventHandler(ref InterestTagsInfo_AddArrayEvent, value); }
         }
 
         internal event InterestTagsInfo_UpdateArray_Event InterestTagsInfoUpdateArrayEvent
         {
-            add { AddEventHandler(ref vIruj6yRpf, value); }
-            remove { RemoveEventHandler(ref vIruj6yRpf, value); }
+            add { AddEventHandler(ref InterestTagsInfo_UpdateArrayEvent, value); }
+            remove { RemoveEventHandler(ref InterestTagsInfo_UpdateArrayEvent, value); }
         }
 
         internal event InterestTagsInfo_DeleteArray_Event InterestTagsInfoDeleteArrayEvent
@@ -50,26 +50,26 @@ namespace QuaveNor
 
         internal event FlowPackageInfo_UpdateArray_Event FlowPackageInfoUpdateArrayEvent
         {
-            add { AddEventHandler(ref jwuuLK7uHf, value); }
-            remove { RemoveEventHandler(ref jwuuLK7uHf, value); }
+            add { AddEventHandler(ref FlowPackageInfo_UpdateArrayEvent, value); }
+            remove { RemoveEventHandler(ref FlowPackageInfo_UpdateArrayEvent, value); }
         }
 
         internal event AdConvertInfo_AddArray_Event AdConvertInfoAddArrayEvent
         {
-            add { AddEventHandler(ref S5MuyPMgPF, value); }
-            remove { RemoveEventHandler(ref S5MuyPMgPF, value); }
+            add { AddEventHandler(ref AdConvertInfo_AddArrayEvent, value); }
+            remove { RemoveEventHandler(ref AdConvertInfo_AddArrayEvent, value); }
         }
 
         internal event AdConvertInfo_UpdateArray_Event AdConvertInfoUpdateArrayEvent
         {
-            add { AddEventHandler(ref ze4u2cQlNE, value); }
-            remove { RemoveEventHandler(ref ze4u2cQlNE, value); }
+            add { AddEventHandler(ref AdConvertInfo_UpdateArrayEvent, value); }
+            remove { RemoveEventHandler(ref AdConvertInfo_UpdateArrayEvent, value); }
         }
 
         internal event AdConvertInfo_DeleteArray_Event AdConvertInfoDeleteArrayEvent
         {
-            add { AddEventHandler(ref po7uvNhIY2, value); }
-            remove { RemoveEventHandler(ref po7uvNhIY2, value); }
+            add { AddEventHandler(ref AdConvertInfo_DeleteArrayEvent, value); }
+            remove { RemoveEventHandler(ref AdConvertInfo_DeleteArrayEvent, value); }
         }
 
         internal event AppManagementInfo_AddArray_Event AppManagementInfoAddArrayEvent
@@ -80,14 +80,14 @@ namespace QuaveNor
 
         internal event AppManagementInfo_DeleteArray_Event AppManagementInfoDeleteArrayEvent
         {
-            add { AddEventHandler(ref r6Tui3kIcV, value); }
-            remove { RemoveEventHandler(ref r6Tui3kIcV, value); }
+            add { AddEventHandler(ref AppManagementInfo_DeleteArrayEvent, value); }
+            remove { RemoveEventHandler(ref AppManagementInfo_DeleteArrayEvent, value); }
         }
 
         internal event ImageInfo_DeleteArray_Event ImageInfoDeleteArrayEvent
         {
-            add { AddEventHandler(ref oSUuR4tk0L, value); }
-            remove { RemoveEventHandler(ref oSUuR4tk0L, value); }
+            add { AddEventHandler(ref ImageInfo_DeleteArrayEvent, value); }
+            remove { RemoveEventHandler(ref ImageInfo_DeleteArrayEvent, value); }
         }
 
         internal event VideosInfo_DeleteArray_Event VideosInfoDeleteArrayEvent
@@ -98,38 +98,38 @@ namespace QuaveNor
 
         internal event SiteList_AddArray_Event SiteListAddArrayEvent
         {
-            add { AddEventHandler(ref df7uJUCcel, value); }
-            remove { RemoveEventHandler(ref df7uJUCcel, value); }
+            add { AddEventHandler(ref SiteList_AddArrayEvent, value); }
+            remove { RemoveEventHandler(ref SiteList_AddArrayEvent, value); }
         }
 
         internal event DmpDataCustomAudience_DeleteArray_Event DmpDataCustomAudienceDeleteArrayEvent
         {
-            add { AddEventHandler(ref lL3uK9UsCP, value); }
-            remove { RemoveEventHandler(ref lL3uK9UsCP, value); }
+            add { AddEventHandler(ref DmpDataCustomAudience_DeleteArrayEvent, value); }
+            remove { RemoveEventHandler(ref DmpDataCustomAudience_DeleteArrayEvent, value); }
         }
 
         internal event DataSourceInfo_DeleteArray_Event DataSourceInfoDeleteArrayEvent
         {
-            add { AddEventHandler(ref LiYuVP12BP, value); }
-            remove { RemoveEventHandler(ref LiYuVP12BP, value); }
+            add { AddEventHandler(ref DataSourceInfo_DeleteArrayEvent, value); }
+            remove { RemoveEventHandler(ref DataSourceInfo_DeleteArrayEvent, value); }
         }
 
         internal event ImageTtMd5_AddArrayEvent ImageTtMd5AddArrayEvent
         {
-            add { AddEventHandler(ref rrTukU4uF2, value); }
-            remove { RemoveEventHandler(ref rrTukU4uF2, value); }
+            add { AddEventHandler(ref ImageTtMd5_AddArrayEvent, value); }
+            remove { RemoveEventHandler(ref ImageTtMd5_AddArrayEvent, value); }
         }
 
         internal event ImageTtMd5_DeleteArrayEvent ImageTtMd5DeleteArrayEvent
         {
-            add { AddEventHandler(ref auNu4DiS7G, value); }
-            remove { RemoveEventHandler(ref auNu4DiS7G, value); }
+            add { AddEventHandler(ref ImageTtMd5_DeleteArrayEvent, value); }
+            remove { RemoveEventHandler(ref ImageTtMd5_DeleteArrayEvent, value); }
         }
 
         internal event ImageTtMd5_ListArrayEvent ImageTtMd5ListArrayEvent
         {
-            add { AddEventHandler(ref h0yuXJl63Z, value); }
-            remove { RemoveEventHandler(ref h0yuXJl63Z, value); }
+            add { AddEventHandler(ref ImageTtMd5_ListArrayEvent, value); }
+            remove { RemoveEventHandler(ref ImageTtMd5_ListArrayEvent, value); }
         }
 
         /// <summary>

@@ -12,11 +12,11 @@ namespace QuaveNor
             // Delegate combination is immutable, so += builds a new invocation list and replaces
             // the field. Adding the same handler twice means it runs twice when the event is
             // raised.
-            add { h0yuXJl63Z += value; }
+            add { ImageTtMd5_ListArrayEvent += value; }
             // Removes only the last matching handler from the list, and removing one that was
             // never added leaves the field unchanged. When the last handler goes, the field
             // becomes null again.
-            remove { h0yuXJl63Z -= value; }
+            remove { ImageTtMd5_ListArrayEvent -= value; }
         }
 
         /// <summary>
@@ -25,8 +25,8 @@ namespace QuaveNor
         /// </summary>
         internal event VideoTtMd5_AddArrayEvent VideoTtMd5_AddArrayEvent
         {
-            add { P3yusJmii4 += value; }
-            remove { P3yusJmii4 -= value; }
+            add { VideoTtMd5_AddArrayEvent += value; }
+            remove { VideoTtMd5_AddArrayEvent -= value; }
         }
 
         internal event VideoTtMd5_DeleteArrayEvent VideoTtMd5_DeleteArrayEvent
@@ -49,8 +49,8 @@ namespace QuaveNor
 
         internal event VideoTtMd5_DetailListArrayEvent VideoTtMd5_DetailListArrayEvent
         {
-            add { tdUuZGey5i += value; }
-            remove { tdUuZGey5i -= value; }
+            add { VideoTtMd5_DetailListArrayEvent += value; }
+            remove { VideoTtMd5_DetailListArrayEvent -= value; }
         }
 
         internal event CrowdFeedInfo_AddArrayEvent CrowdFeedInfo_AddArrayEvent
@@ -61,32 +61,32 @@ namespace QuaveNor
 
         internal event AuFeedInfo_AddArrayEvent AuFeedInfo_AddArrayEvent
         {
-            add { fOdupiVa1e += value; }
-            remove { fOdupiVa1e -= value; }
+            add { AuFeedInfo_AddArrayEvent += value; }
+            remove { AuFeedInfo_AddArrayEvent -= value; }
         }
 
         internal event CrowdFeedInfo_UpdateArrayEvent CrowdFeedInfo_UpdateArrayEvent
         {
-            add { QSluoLWWb3 += value; }
-            remove { QSluoLWWb3 -= value; }
+            add { CrowdFeedInfo_UpdateArrayEvent += value; }
+            remove { CrowdFeedInfo_UpdateArrayEvent -= value; }
         }
 
         internal event AtpFeedInfo_AddArrayEvent AtpFeedInfo_AddArrayEvent
         {
-            add { MNZuWMsBO0 += value; }
-            remove { MNZuWMsBO0 -= value; }
+            add { AtpFeedInfo_AddArrayEvent += value; }
+            remove { AtpFeedInfo_AddArrayEvent -= value; }
         }
 
         internal event AtpFeedInfo_UpdateArrayEvent AtpFeedInfo_UpdateArrayEvent
         {
-            add { nFDueUeM7i += value; }
-            remove { nFDueUeM7i -= value; }
+            add { AtpFeedInfo_UpdateArrayEvent += value; }
+            remove { AtpFeedInfo_UpdateArrayEvent -= value; }
         }
 
         internal event WtpFeedInfo_AddArrayEvent WtpFeedInfo_AddArrayEvent
         {
-            add { HdVua8UwPy += value; }
-            remove { HdVua8UwPy -= value; }
+            add { WtpFeedInfo_AddArrayEvent += value; }
+            remove { WtpFeedInfo_AddArrayEvent -= value; }
         }
 
         internal event WtpFeedInfo_UpdateArrayEvent WtpFeedInfo_UpdateArrayEvent
@@ -97,38 +97,38 @@ namespace QuaveNor
 
         internal event CustomMPInfo_AddArrayEvent CustomMPInfo_AddArrayEvent
         {
-            add { bxUuEbf91k += value; }
-            remove { bxUuEbf91k -= value; }
+            add { CustomMPInfo_AddArrayEvent += value; }
+            remove { CustomMPInfo_AddArrayEvent -= value; }
         }
 
         internal event CustomMPInfo_UpdateArrayEvent CustomMPInfo_UpdateArrayEvent
         {
-            add { i1quzFXqQi += value; }
-            remove { i1quzFXqQi -= value; }
+            add { CustomMPInfo_UpdateArrayEvent += value; }
+            remove { CustomMPInfo_UpdateArrayEvent -= value; }
         }
 
         internal event OcpcTransFeedInfo_AddArrayEvent OcpcTransFeedInfo_AddArrayEvent
         {
-            add { Txu70v0bun += value; }
-            remove { Txu70v0bun -= value; }
+            add { OcpcTransFeedInfo_AddArrayEvent += value; }
+            remove { OcpcTransFeedInfo_AddArrayEvent -= value; }
         }
 
         internal event OcpcTransFeedInfo_UpdateArrayEvent OcpcTransFeedInfo_UpdateArrayEvent
         {
-            add { uta71sSV7f += value; }
-            remove { uta71sSV7f -= value; }
+            add { OcpcTransFeedInfo_UpdateArrayEvent += value; }
+            remove { OcpcTransFeedInfo_UpdateArrayEvent -= value; }
         }
 
         internal event VideoBfInfo_AddArrayEvent VideoBfInfo_AddArrayEvent
         {
-            add { Fvt7HMhJi1 += value; }
-            remove { Fvt7HMhJi1 -= value; }
+            add { VideoBfInfo_AddArrayEvent += value; }
+            remove { VideoBfInfo_AddArrayEvent -= value; }
         }
 
         internal event VideoBfInfo_UpdateArrayEvent VideoBfInfo_UpdateArrayEvent
         {
-            add { eJ07fgm6mA += value; }
-            remove { eJ07fgm6mA -= value; }
+            add { VideoBfInfo_UpdateArrayEvent += value; }
+            remove { VideoBfInfo_UpdateArrayEvent -= value; }
         }
     }
 }

@@ -5,123 +5,6 @@ namespace QuaveNor
 
 	public partial class DataEvents
 	{
-		#region 删除
-
-		public delegate int BehaviorInfo_DeleteArrayEvent(Auth auth, string[] uniques);
-		/// <summary>
-		/// The event is internal, so only code in this assembly can hook or unhook a handler. The
-		/// delegate type is public, so outside code can still build matching methods.
-		/// </summary>
-		internal event BehaviorInfo_DeleteArrayEvent OnBehaviorInfo_DeleteArray
-		{
-			add { fpa7angrYp += value; }
-			remove { fpa7angrYp -= value; }
-		}
-		#endregion
-
-
-		#region 查询
-		/// <summary>
-		/// This event returns records rather than a count. With several handlers attached only the
-		/// last handler's array comes back.
-		/// </summary>
-		public delegate Model.InterestInfo[] InterestInfo_AddArrayEvent(Auth auth, string[] uniques);
-		internal event InterestInfo_AddArrayEvent OnInterestInfo_AddArray
-		{
-			add { E6U7hP3VYQ += value; }
-			remove { E6U7hP3VYQ -= value; }
-		}
-		#endregion
-
-		#region 删除
-		public delegate int InterestInfo_DeleteArrayEvent(Auth auth, string[] uniques);
-		internal event InterestInfo_DeleteArrayEvent OnInterestInfo_DeleteArray
-		{
-			add { xSX7ESxyAX += value; }
-			remove { xSX7ESxyAX -= value; }
-		}
-		#endregion
-
-		#region 增加
-		public delegate int ImageKsMd5_AddArrayEvent(Auth auth, DLL.Kuaishou.Model.ImageMd5_Item[] datas);
-		internal event ImageKsMd5_AddArrayEvent OnImageKsMd5_AddArray
-		{
-			add { Jsg7z4a6E2 += value; }
-			remove { Jsg7z4a6E2 -= value; }
-		}
-		#endregion
-
-		#region 删除
-		/// <summary>
-		/// Deletion is keyed by integer ids here, unlike the behaviour and interest deletes, which
-		/// take string uniques.
-		/// </summary>
-		public delegate int ImageKsMd5_DeleteArrayEvent(Auth auth, int[] ids);
-		internal event ImageKsMd5_DeleteArrayEvent OnImageKsMd5_DeleteArray
-		{
-			add { lOtC0RvKOG += value; }
-			remove { lOtC0RvKOG -= value; }
-		}
-		#endregion
-
-		#region 查询
-		/// <summary>
-		/// Listing handlers take only auth, so any filtering has to come from what auth carries.
-		/// </summary>
-		public delegate DLL.Kuaishou.Model.ImageMd5_Item[] ImageKsMd5_ListArrayEvent(Auth auth);
-		internal event ImageKsMd5_ListArrayEvent OnImageKsMd5_ListArray
-		{
-			add { PTSC1jh8WB += value; }
-			remove { PTSC1jh8WB -= value; }
-		}
-		#endregion
-
-
-		#region 增加
-		public delegate int VideoKsMd5_AddArrayEvent(Auth auth, DLL.Kuaishou.Model.VideoMd5_Item[] datas);
-		internal event VideoKsMd5_AddArrayEvent OnVideoKsMd5_AddArray
-		{
-			add { BabCHKdODq += value; }
-			remove { BabCHKdODq -= value; }
-		}
-		#endregion
-
-		#region 删除
-		public delegate int VideoKsMd5_DeleteArrayEvent(Auth auth, int[] ids);
-		internal event VideoKsMd5_DeleteArrayEvent OnVideoKsMd5_DeleteArray
-		{
-			add { ay4CftmcEM += value; }
-			remove { ay4CftmcEM -= value; }
-		}
-		#endregion
-
-		#region 查询
-		public delegate DLL.Kuaishou.Model.VideoMd5_Item[] VideoKsMd5_ListArrayEvent(Auth auth);
-		internal event VideoKsMd5_ListArrayEvent OnVideoKsMd5_ListArray
-		{
-			add { YMJCF6GSJb += value; }
-			remove { YMJCF6GSJb -= value; }
-		}
-		#endregion
-
-
-		#region 查询
-		public delegate DLL.Kuaishou.Model.ImageMd5BaseInfo[] ImageKsMd5_DetailListArrayEvent(Auth auth);
-		internal event ImageKsMd5_DetailListArrayEvent OnImageKsMd5_DetailListArray
-		{
-			add { gT6CnuqmgG += value; }
-			remove { gT6CnuqmgG -= value; }
-		}
-		#endregion
-
-		#region 查询
-		public delegate DLL.Kuaishou.Model.VideoMd5BaseInfo[] VideoKsMd5_DetailListArrayEvent(Auth auth);
-		internal event VideoKsMd5_DetailListArrayEvent OnVideoKsMd5_DetailListArray
-		{
-			add { qcmC99aW6E += value; }
-			remove { qcmC99aW6E -= value; }
-		}
-		#endregion
 
 
 		#region 机构器材
@@ -151,7 +34,7 @@ namespace QuaveNor
             // When no handler is hooked the null-conditional call yields null and the method
             // returns 0, the same value as a handler that saved nothing. A caller cannot tell
             // "unhooked" from "nothing saved".
-            return E7s8SdISkw?.Invoke(auth, datas) ?? 0;
+            return BribevikSiteInfo_AddEvent?.Invoke(auth, datas) ?? 0;
 		}
 
 		/// <summary>
@@ -166,7 +49,7 @@ namespace QuaveNor
             if (datas == null) { return 0; }
             // Same rule as BribevikSiteInfo_Add, but sent to its own handler, so the two site lists can
             // be stored separately even though they share one data type.
-            return Fbo86O9lKV?.Invoke(auth, datas) ?? 0; 
+            return BribevikSiteBfInfo_AddEvent?.Invoke(auth, datas) ?? 0; 
 		}
 		#endregion 
 		
@@ -223,23 +106,23 @@ namespace QuaveNor
 			switch (auth.DataType)
 			{
 				case EDataType.Insert:
-					result = iTY8ImKbxx?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Update:
-					result = JPP8dRsb2c?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				// Auto means update first, insert second: a row that already exists is changed in
 				// place, and the insert handler runs only when the update handler is unhooked or
 				// reports fewer than 1 saved record. With an update result of 0 and an insert
 				// result of 1, the call returns true.
 				case EDataType.Auto:
-					result = JPP8dRsb2c?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 					// A negative count from the update handler is treated like 0, so the insert
 					// still runs. Any result of 1 or more skips the insert, so a record is never
 					// written twice in one call.
 					if (result < 1)
 					{
-						result = iTY8ImKbxx?.Invoke(auth, resData.Data) ?? 0;
+						result = AccountInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 					}
 				break;
 			}
@@ -255,7 +138,7 @@ namespace QuaveNor
 			switch (auth.DataType)
 			{
 				case EDataType.Insert:
-					result = CnC8xsktmH?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountTenInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Update:
 					result = Fbs8lTt1Ue?.Invoke(auth, resData.Data) ?? 0;
@@ -264,7 +147,7 @@ namespace QuaveNor
 					result = Fbs8lTt1Ue?.Invoke(auth, resData.Data) ?? 0;
 					if (result < 1)
 					{
-						result = CnC8xsktmH?.Invoke(auth, resData.Data) ?? 0;
+						result = AccountTenInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 					}
 				break;
 			}
@@ -279,16 +162,16 @@ namespace QuaveNor
 			switch (auth.DataType)
 			{
 				case EDataType.Insert:
-					result = QU48mvbRke?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountTtInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Update:
-					result = B2x8LXuvf2?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountTtInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Auto:
-					result = B2x8LXuvf2?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountTtInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 					if (result < 1)
 					{
-						result = QU48mvbRke?.Invoke(auth, resData.Data) ?? 0;
+						result = AccountTtInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 					}
 				break;
 			}
@@ -303,16 +186,16 @@ namespace QuaveNor
 			switch (auth.DataType)
 			{
 				case EDataType.Insert:
-					result = i968rvEjbn?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountHcInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Update:
-					result = APv8ycDwkf?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountHcInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Auto:
-					result = APv8ycDwkf?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountHcInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 					if (result < 1)
 					{
-						result = i968rvEjbn?.Invoke(auth, resData.Data) ?? 0;
+						result = AccountHcInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 					}
 				break;
 			}
@@ -327,16 +210,16 @@ namespace QuaveNor
 			switch (auth.DataType)
 			{
 				case EDataType.Insert:
-					result = eZS8jRDhdv?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountBfInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Update:
-					result = Hk0827J0KY?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountBfInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Auto:
-					result = Hk0827J0KY?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountBfInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 					if (result < 1)
 					{
-						result = eZS8jRDhdv?.Invoke(auth, resData.Data) ?? 0;
+						result = AccountBfInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 					}
 				break;
 			}
@@ -351,16 +234,16 @@ namespace QuaveNor
 			switch (auth.DataType)
 			{
 				case EDataType.Insert:
-					result = QjL8Oo6efr?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountKsInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Update:
-					result = GZ38vfhIeG?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountKsInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Auto:
-					result = GZ38vfhIeG?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountKsInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 					if (result < 1)
 					{
-						result = QjL8Oo6efr?.Invoke(auth, resData.Data) ?? 0;
+						result = AccountKsInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 					}
 				break;
 			}
@@ -400,7 +283,7 @@ namespace QuaveNor
             if (infoArray == null) { return 0; }
 			// If several handlers are chained on one event, Invoke returns only the last handler's
 			// count, so the returned number reflects just that handler.
-			return gil8tRoqov?.Invoke(auth, infoArray) ?? 0;
+			return AccountReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
 		}
 
 		/// <summary>
@@ -413,7 +296,7 @@ namespace QuaveNor
 		public int AccountReport_AddArray(Auth auth, Model.AccountKsReport[] infoArray)
 		{ 
             if (infoArray == null) { return 0; }
-			return iEx8iE8VQF?.Invoke(auth, infoArray) ?? 0;
+			return AccountKsReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
 		}
 
 		/// <summary>
@@ -426,7 +309,7 @@ namespace QuaveNor
 		public int AccountReport_AddArray(Auth auth, Model.AccountTenReport[] infoArray)
 		{
             if (infoArray == null) { return 0; }
-			return jX28RVeYOe?.Invoke(auth, infoArray) ?? 0; 
+			return AccountTenReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0; 
 		}
 
 		/// <summary>
@@ -439,7 +322,7 @@ namespace QuaveNor
 		public int AccountReport_AddArray(Auth auth, Model.AccountTtReport[] infoArray)
 		{
             if (infoArray == null) { return 0; }
-			return anh8QcV1OH?.Invoke(auth, infoArray) ?? 0;
+			return AccountTtReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
 		}
 
 		/// <summary>
@@ -452,7 +335,7 @@ namespace QuaveNor
         public int AccountReport_AddArray(Auth auth, Model.AccountHcReport[] infoArray)
 		{
             if (infoArray == null) { return 0; }
-			return cHr8JDM2sb?.Invoke(auth, infoArray) ?? 0; 
+			return AccountHcReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0; 
 		}
 
 		/// <summary>
@@ -465,7 +348,7 @@ namespace QuaveNor
         public int AccountReport_AddArray(Auth auth, Model.AccountBfReport[] infoArray)
 		{
             if (infoArray == null) { return 0; }
-			return tJf8KOJk3d?.Invoke(auth, infoArray) ?? 0;
+			return AccountBfReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
 		}
 
 		#region AccountInfo
@@ -494,7 +377,7 @@ namespace QuaveNor
 		/// </summary>
 		public bool AccountInfo_Update(Auth auth, Model.AccountInfo data)
 		{
-			return (JPP8dRsb2c?.Invoke(auth, data) ?? 0) > 0; 
+			return (AccountInfo_UpdateEvent?.Invoke(auth, data) ?? 0) > 0; 
 		}
 
 		/// <summary>
@@ -508,7 +391,7 @@ namespace QuaveNor
 			switch (auth.DataType)
 			{
 				case EDataType.Insert:
-					result = CnC8xsktmH?.Invoke(auth, data) ?? 0;
+					result = AccountTenInfo_AddEvent?.Invoke(auth, data) ?? 0;
 				break;
 				case EDataType.Update:
 					result = Fbs8lTt1Ue?.Invoke(auth, data) ?? 0;
@@ -517,7 +400,7 @@ namespace QuaveNor
 					result = Fbs8lTt1Ue?.Invoke(auth, data) ?? 0;
 					if (result < 1)
 					{
-						result = CnC8xsktmH?.Invoke(auth, data) ?? 0;
+						result = AccountTenInfo_AddEvent?.Invoke(auth, data) ?? 0;
 					}
 				break;
 			}
@@ -530,22 +413,22 @@ namespace QuaveNor
 		/// </summary>
 		public bool AccountInfo_Update(Auth auth, Model.AccountTtInfo data)
 		{
-			return (B2x8LXuvf2?.Invoke(auth, data) ?? 0) > 0; 
+			return (AccountTtInfo_UpdateEvent?.Invoke(auth, data) ?? 0) > 0; 
 		}
 
 		public bool AccountInfo_Update(Auth auth, Model.AccountHcInfo data)
 		{
-			return (APv8ycDwkf?.Invoke(auth, data) ?? 0) > 0; 
+			return (AccountHcInfo_UpdateEvent?.Invoke(auth, data) ?? 0) > 0; 
 		}
 
 		public bool AccountInfo_Update(Auth auth, Model.AccountBfInfo data)
 		{
-			return (Hk0827J0KY?.Invoke(auth, data) ?? 0) > 0; 
+			return (AccountBfInfo_UpdateEvent?.Invoke(auth, data) ?? 0) > 0; 
 		}
 
 		public bool AccountInfo_Update(Auth auth, Model.AccountKsInfo data)
 		{
-			return (GZ38vfhIeG?.Invoke(auth, data) ?? 0) > 0; 
+			return (AccountKsInfo_UpdateEvent?.Invoke(auth, data) ?? 0) > 0; 
 		}
 		#endregion
 		#endregion
@@ -580,7 +463,7 @@ namespace QuaveNor
         public int PlanInfo_AddArray(Auth auth, Model.PlanInfo[] infoArray)
 		{
             if (infoArray == null) { return 0; }
-			return a2t8kcQQMf?.Invoke(auth, infoArray) ?? 0; 
+			return PlanInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0; 
 		}
 
 		/// <summary>
@@ -593,7 +476,7 @@ namespace QuaveNor
         public int PlanInfo_AddArray(Auth auth, Model.PlanTenInfo[] infoArray)
 		{
             if (infoArray == null) { return 0; }
-			return CRE842yB8j?.Invoke(auth, infoArray) ?? 0; 
+			return PlanTenInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0; 
 		}
 
 		/// <summary>
@@ -606,7 +489,7 @@ namespace QuaveNor
         public int PlanInfo_AddArray(Auth auth, Model.PlanTtInfo[] infoArray)
 		{
             if (infoArray == null) { return 0; }
-			return jCP8XHBDOA?.Invoke(auth, infoArray) ?? 0; 
+			return PlanTtInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0; 
 		}
 
 		/// <summary>
@@ -635,7 +518,7 @@ namespace QuaveNor
         public int PlanInfo_AddArray(Auth auth, Model.PlanHcInfo[] infoArray)
 		{
             if (infoArray == null) { return 0; }
-			return IGM8Ue3nJk?.Invoke(auth, infoArray) ?? 0;
+			return PlanHcInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
 		}
 		#endregion
 		#endregion

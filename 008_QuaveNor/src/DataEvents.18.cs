@@ -26,7 +26,7 @@ namespace QuaveNor
             // A result of 0 can mean three things: the input was null, no handler is registered,
             // or the handler saved nothing. Callers cannot tell these apart. If several handlers
             // are combined into this delegate, only the count from the last one comes back.
-            return PlanInfo_AddArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return PlanBfInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace QuaveNor
             // other.
             if (infoArray == null) return 0;
 
-            return PlanInfo_AddArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return PlanKsInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace QuaveNor
             // if its elements are a more specific type.
             if (infoArray == null) return 0;
 
-            return PlanInfo_UpdateArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return PlanInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -66,7 +66,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return PlanInfo_UpdateArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return PlanKsInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -82,7 +82,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return PlanInfo_UpdateArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return PlanTtInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return PlanInfo_V2_UpdateArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return PlanTtInfo_V2_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,14 +103,14 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return PlanInfo_UpdateArray_Hc?.Invoke(auth, infoArray) ?? 0;
+            return PlanHcInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int PlanInfo_UpdateArray(Auth auth, PlanBfInfo[] infoArray)
         {
             if (infoArray == null) return 0;
 
-            return PlanInfo_UpdateArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return PlanBfInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         /// <summary>
         /// A delete takes one request object, not an array. Null still returns 0 without calling
@@ -123,7 +123,7 @@ namespace QuaveNor
             // handler.
             if (data == null) return 0;
 
-            return PlanInfo_Delete_Jd?.Invoke(auth, data) ?? 0;
+            return PlanInfo_DeleteArrayEvent?.Invoke(auth, data) ?? 0;
         }
 
         #endregion
@@ -138,7 +138,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return PlanReport_AddArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return PlanReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -146,7 +146,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return PlanReport_AddArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return PlanKsReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -154,7 +154,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return PlanReport_AddArray_Ten?.Invoke(auth, infoArray) ?? 0;
+            return PlanTenReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -162,7 +162,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return PlanReport_AddArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return PlanTtReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -170,14 +170,14 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return PlanReport_AddArray_Hc?.Invoke(auth, infoArray) ?? 0;
+            return PlanHcReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int PlanReport_AddArray(Auth auth, PlanBfReport[] infoArray)
         {
             if (infoArray == null) return 0;
 
-            return PlanReport_AddArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return PlanBfReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         #endregion
 
@@ -194,7 +194,7 @@ namespace QuaveNor
             // Add and update share the IndustryUrlInfo type but use separate handlers. Registering
             // only the add handler makes updates return 0.
             if (infoArray == null) return 0;
-            return IndustryUrlInfo_AddArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return IndustryUrlInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -202,7 +202,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IndustryUrlInfo_UpdateArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return IndustryUrlInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -210,7 +210,7 @@ namespace QuaveNor
         {
             if (data == null) return 0;
 
-            return IndustryUrlInfo_Delete_Jd?.Invoke(auth, data) ?? 0;
+            return IndustryUrlInfo_DeleteArrayEvent?.Invoke(auth, data) ?? 0;
         }
         #endregion
 
@@ -220,7 +220,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupInfo_AddArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return GroupInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -228,7 +228,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupInfo_AddArray_Ten?.Invoke(auth, infoArray) ?? 0;
+            return GroupTenInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -236,7 +236,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupInfo_AddArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return GroupTtInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -244,14 +244,14 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupInfo_AddArray_Hc?.Invoke(auth, infoArray) ?? 0;
+            return GroupHcInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GroupInfo_AddArray(Auth auth, GroupBfInfo[] infoArray)
         {
             if (infoArray == null) return 0;
 
-            return GroupInfo_AddArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return GroupBfInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -259,7 +259,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupInfo_AddArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return GroupKsInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
 
@@ -273,7 +273,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupInfo_UpdateArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return GroupInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -289,7 +289,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupInfo_UpdateArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return GroupTtInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -297,14 +297,14 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupInfo_UpdateArray_Hc?.Invoke(auth, infoArray) ?? 0;
+            return GroupHcInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GroupInfo_UpdateArray(Auth auth, GroupBfInfo[] infoArray)
         {
             if (infoArray == null) return 0;
 
-            return GroupInfo_UpdateArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return GroupBfInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -312,7 +312,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupInfo_UpdateArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return GroupKsInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -320,7 +320,7 @@ namespace QuaveNor
         {
             if (data == null) return 0;
 
-            return GroupInfo_Delete_Jd?.Invoke(auth, data) ?? 0;
+            return GroupInfo_DeleteArrayEvent?.Invoke(auth, data) ?? 0;
         }
 
         #endregion
@@ -331,7 +331,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupReport_AddArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return GroupReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -339,7 +339,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupReport_AddArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return GroupKsReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -347,7 +347,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupReport_AddArray_Ten?.Invoke(auth, infoArray) ?? 0;
+            return GroupTenReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -355,7 +355,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupReport_AddArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return GroupTtReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -363,14 +363,14 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return GroupReport_AddArray_Hc?.Invoke(auth, infoArray) ?? 0;
+            return GroupHcReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GroupReport_AddArray(Auth auth, GroupBfReport[] infoArray)
         {
             if (infoArray == null) return 0;
 
-            return GroupReport_AddArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return GroupBfReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         #endregion
 
@@ -380,7 +380,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaInfo_AddArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return IdeaInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -388,7 +388,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaInfo_AddArray_Ten?.Invoke(auth, infoArray) ?? 0;
+            return IdeaTenInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -396,7 +396,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaInfo_AddArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return IdeaTtInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -408,7 +408,7 @@ namespace QuaveNor
         public int Plan_IdeaInfo_AddArray(Auth auth, IdeaTtInfo[] infoArray)
         {
             if (infoArray == null) return 0;
-            return Plan_IdeaInfo_AddArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return Plan_IdeaTtInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -416,14 +416,14 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaInfo_AddArray_Hc?.Invoke(auth, infoArray) ?? 0;
+            return IdeaHcInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int IdeaInfo_AddArray(Auth auth, IdeaBfInfo[] infoArray)
         {
             if (infoArray == null) return 0;
 
-            return IdeaInfo_AddArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return IdeaBfInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -431,7 +431,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaInfo_AddArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return IdeaKsInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -439,7 +439,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return AdvProgramIdeaInfo_AddArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return AdvProgramIdeaInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -447,7 +447,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaInfo_UpdateArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return IdeaInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -466,7 +466,7 @@ namespace QuaveNor
         public int Plan_IdeaInfo_UpdateArray(Auth auth, IdeaTtInfo[] infoArray)
         {
             if (infoArray == null) return 0;
-            return Plan_IdeaInfo_UpdateArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return Plan_IdeaTtInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -474,7 +474,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaInfo_UpdateArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return IdeaTtInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -482,14 +482,14 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaInfo_UpdateArray_Hc?.Invoke(auth, infoArray) ?? 0;
+            return IdeaHcInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int IdeaInfo_UpdateArray(Auth auth, IdeaBfInfo[] infoArray)
         {
             if (infoArray == null) return 0;
 
-            return IdeaInfo_UpdateArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return IdeaBfInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -497,14 +497,14 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return AdvProgramIdeaInfo_UpdateArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return AdvProgramIdeaInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int IdeaInfo_UpdateArray(Auth auth, IdeaKsInfo[] infoArray)
         {
             if (infoArray == null) return 0;
 
-            return IdeaInfo_UpdateArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return IdeaKsInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -512,7 +512,7 @@ namespace QuaveNor
         {
             if (data == null) return 0;
 
-            return IdeaInfo_Delete_Jd?.Invoke(auth, data) ?? 0;
+            return IdeaInfo_DeleteArrayEvent?.Invoke(auth, data) ?? 0;
         }
 
         /// <summary>
@@ -524,7 +524,7 @@ namespace QuaveNor
         {
             if (data == null) return 0;
 
-            return AdvProgramIdeaInfo_DeleteArray_Ks?.Invoke(auth, data) ?? 0;
+            return AdvProgramIdeaInfo_DeleteArrayEvent?.Invoke(auth, data) ?? 0;
         }
 
         #endregion
@@ -536,7 +536,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaReport_AddArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return IdeaReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -544,7 +544,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaReport_AddArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return IdeaKsReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -552,7 +552,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaReport_AddArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return IdeaTtReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -560,14 +560,14 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return IdeaReport_AddArray_Hc?.Invoke(auth, infoArray) ?? 0;
+            return IdeaHcReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int IdeaReport_AddArray(Auth auth, IdeaBfReport[] infoArray)
         {
             if (infoArray == null) return 0;
 
-            return IdeaReport_AddArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return IdeaBfReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -575,7 +575,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return AdvIdeaReport_AddArray_Ks?.Invoke(auth, infoArray) ?? 0;
+            return AdvIdeaReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         #endregion
 
@@ -585,7 +585,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return KeywordInfo_AddArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return KeywordInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -593,7 +593,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return KeywordInfo_UpdateArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return KeywordInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -601,7 +601,7 @@ namespace QuaveNor
         {
             if (data == null) return 0;
 
-            return KeywordInfo_Delete_Jd?.Invoke(auth, data) ?? 0;
+            return KeywordInfo_DeleteArrayEvent?.Invoke(auth, data) ?? 0;
         }
         #endregion
 
@@ -612,7 +612,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return KeywordReport_AddArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return KeywordReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -624,7 +624,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return KeywordHourReport_AddArray_Tt?.Invoke(auth, infoArray) ?? 0;
+            return KeywordHourReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -636,7 +636,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return AccountRegionReport_AddArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return AccountRegionReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -644,14 +644,14 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return PlanRegionReport_AddArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return PlanRegionReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GroupRegionReport_AddArray(Auth auth, GroupRegionReport[] infoArray)
         {
             if (infoArray == null) return 0;
 
-            return GroupRegionReport_AddArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return GroupRegionReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
 
@@ -663,7 +663,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return AccountHourReport_AddArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return AccountHourReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -671,7 +671,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return PlanHourReport_AddArray_Bf?.Invoke(auth, infoArray) ?? 0;
+            return PlanHourReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -683,7 +683,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return KeywordHourReport_AddArrayDefault_Baidu?.Invoke(auth, infoArray) ?? 0;
+            return KeywordHourReport_AddArrayEventDefault?.Invoke(auth, infoArray) ?? 0;
         }
 
         #endregion
@@ -695,7 +695,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return SearchwordReport_AddArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return SearchwordReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
         #endregion
 
@@ -706,7 +706,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return ConvReport_AddArray_Jd?.Invoke(auth, infoArray) ?? 0;
+            return ConvReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
 
@@ -719,7 +719,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return ConvCustomReport_AddArray_Ten?.Invoke(auth, infoArray) ?? 0;
+            return ConvCustomReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -727,7 +727,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return BribevikReport_AddArray_Ten?.Invoke(auth, infoArray) ?? 0;
+            return BribevikReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
 
@@ -736,7 +736,7 @@ namespace QuaveNor
         {
             if (infoArray == null) return 0;
 
-            return OcpcReport_AddArray_Ten?.Invoke(auth, infoArray) ?? 0;
+            return OcpcReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         #endregion
@@ -748,7 +748,7 @@ namespace QuaveNor
             // A single index record is added, and null returns 0.
             if (data == null) return 0;
 
-            return ReportIndex_Add_Jd?.Invoke(auth, data) ?? 0;
+            return ReportIndex_AddEvent?.Invoke(auth, data) ?? 0;
         }
 
         /// <summary>
@@ -760,7 +760,7 @@ namespace QuaveNor
         {
             // rType is passed through unchecked, and there is no guard because an int cannot be
             // null.
-            return ReportIndex_Get_Jd?.Invoke(auth, rType);
+            return ReportIndex_GetEvent?.Invoke(auth, rType);
         }
         #endregion
 
@@ -774,19 +774,19 @@ namespace QuaveNor
         {
             // A result of 0 is also what an unregistered handler yields, so it does not prove the
             // statistics ran.
-            return AccountReport_Statis_Jd?.Invoke(auth, sDate, eDate) ?? 0;
+            return AccountReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int PlanReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
         {
-            return PlanReport_Statis_Jd?.Invoke(auth, sDate, eDate) ?? 0;
+            return PlanReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GroupReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
         {
-            return GroupReport_Statis_Jd?.Invoke(auth, sDate, eDate) ?? 0;
+            return GroupReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
         }
         #endregion
     }

@@ -42,7 +42,7 @@ public partial class DataEvents
         // A start date later than the end date is not checked here, and neither is a null auth.
         // Both go to the handler unchanged. With no handler the result is 0, so a caller cannot
         // tell "no handler" apart from "handler counted nothing".
-        return OnIdeaReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return IdeaReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -51,7 +51,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int KeywordReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
     {
-        return OnKeywordReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return KeywordReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -60,7 +60,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int SearchwordReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
     {
-        return OnSearchwordReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return SearchwordReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -69,7 +69,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int ConvReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
     {
-        return OnConvReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return ConvReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -78,7 +78,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int BribevikReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
     {
-        return OnBribevikReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return BribevikReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -87,7 +87,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int IdeaBfReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
     {
-        return OnIdeaBfReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return IdeaBfReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -96,7 +96,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int AccountRegionReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
     {
-        return OnAccountRegionReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return AccountRegionReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -105,7 +105,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int PlanRegionReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
     {
-        return OnPlanRegionReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return PlanRegionReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -114,7 +114,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int GroupRegionReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
     {
-        return OnGroupRegionReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return GroupRegionReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -123,7 +123,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int AccountHourReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
     {
-        return OnAccountHourReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return AccountHourReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -132,7 +132,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int PlanHourReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
     {
-        return OnPlanHourReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return PlanHourReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -141,7 +141,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int KeywordHourReport_Statis(Auth auth, DateTime sDate, DateTime eDate)
     {
-        return OnKeywordHourReportStatis?.Invoke(auth, sDate, eDate) ?? 0;
+        return KeywordHourReport_StatisEvent?.Invoke(auth, sDate, eDate) ?? 0;
     }
 
     #endregion
@@ -155,7 +155,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void ResetAccountToken(params AccountInvalidManager.LoginInfo[] lInfos)
     {
-        OnResetAccountToken?.Invoke(lInfos);
+        ResetAccountToken_Event?.Invoke(lInfos);
     }
 
     #endregion
@@ -168,7 +168,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void SetAccountToken(List<User.ResAccListResponse> accItems)
     {
-        OnSetAccountToken?.Invoke(accItems);
+        SetAccountToken_Event?.Invoke(accItems);
     }
 
     #endregion
@@ -181,7 +181,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public AccountInvalidManager.LoginInfo GetLoginInfo(Auth auth)
     {
-        return OnGetLoginInfo?.Invoke(auth);
+        return GetLoginInfo_Event?.Invoke(auth);
     }
 
     #endregion
@@ -194,7 +194,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public object GetAuthHeader(Auth auth)
     {
-        return OnGetAuthHeader?.Invoke(auth);
+        return GetAuthHeader_Event?.Invoke(auth);
     }
 
     #endregion
@@ -207,7 +207,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Auth GetAuth(EPlatform plat, long account, EDataType dataType, int tokenType = 0)
     {
-        return OnGetAuth?.Invoke(plat, account, dataType, tokenType);
+        return GetAuth_Event?.Invoke(plat, account, dataType, tokenType);
     }
 
     #endregion
@@ -220,7 +220,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string GetUserMaterialPath(EPlatform plat, EForderType fType)
     {
-        return OnGetUserMaterialPath?.Invoke(plat, fType);
+        return GetUserMaterialPath_Event?.Invoke(plat, fType);
     }
 
     #endregion
@@ -233,7 +233,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAudienceAddArray?.Invoke(auth, infoArray) ?? 0;
+        return Audience_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -251,7 +251,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAudienceAddArray?.Invoke(auth, infoArray) ?? 0;
+        return Audience_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -264,7 +264,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAdConvertTypeAddArray?.Invoke(auth, infoArray) ?? 0;
+        return AdConvertType_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -277,7 +277,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAndroidAppAddArray?.Invoke(auth, infoArray) ?? 0;
+        return AndroidApp_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -290,7 +290,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnIosAppAddArray?.Invoke(auth, infoArray) ?? 0;
+        return IosApp_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -303,7 +303,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAppCategoryAddArray?.Invoke(auth, infoArray) ?? 0;
+        return AppCategory_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -316,7 +316,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnInterestAddArray?.Invoke(auth, infoArray) ?? 0;
+        return Interest_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -329,7 +329,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnConvertMonitorTypeAddArray?.Invoke(auth, infoArray) ?? 0;
+        return ConvertMonitorType_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -342,7 +342,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnCreativeIndustryTreeAddArray?.Invoke(auth, infoArray) ?? 0;
+        return CreativeIndustryTree_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -355,7 +355,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnMcLogoAddArray?.Invoke(auth, infoArray) ?? 0;
+        return McLogo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -368,7 +368,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnSitePageAddArray?.Invoke(auth, infoArray) ?? 0;
+        return SitePage_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -381,7 +381,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnMcVideoAddArray?.Invoke(auth, infoArray) ?? 0;
+        return McVideo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -394,7 +394,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnTargetingPackageTypeAddArray?.Invoke(auth, infoArray) ?? 0;
+        return TargetingPackageType_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -407,7 +407,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnUploadImageAddArray?.Invoke(auth, infoArray) ?? 0;
+        return UploadImage_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -420,7 +420,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnWordPackageTypeAddArray?.Invoke(auth, infoArray) ?? 0;
+        return WordPackageType_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -437,7 +437,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnRegionAddArray?.Invoke(auth, infoArray) ?? 0;
+        return Region_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -450,7 +450,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public TreeItem[] Region_List(Auth auth)
     {
-        return OnRegionList?.Invoke(auth) ?? new TreeItem[0];
+        return Region_ListEvent?.Invoke(auth) ?? new TreeItem[0];
     }
 
     #endregion
@@ -493,7 +493,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnPackageDelete?.Invoke(auth, data) ?? 0;
+        return Package_DeleteEvent?.Invoke(auth, data) ?? 0;
     }
 
     #endregion
@@ -510,7 +510,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAudienceDeleteArray?.Invoke(auth, ids) ?? 0;
+        return Audience_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -523,7 +523,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAdConvertTypeDeleteArray?.Invoke(auth, ids) ?? 0;
+        return AdConvertType_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -536,7 +536,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAndroidAppDeleteArray?.Invoke(auth, ids) ?? 0;
+        return AndroidApp_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -549,7 +549,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnIosAppDeleteArray?.Invoke(auth, ids) ?? 0;
+        return IosApp_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -562,7 +562,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAppCategoryDeleteArray?.Invoke(auth, ids) ?? 0;
+        return AppCategory_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -575,7 +575,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnInterestDeleteArray?.Invoke(auth, ids) ?? 0;
+        return Interest_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -588,7 +588,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnConvertMonitorTypeDeleteArray?.Invoke(auth, ids) ?? 0;
+        return ConvertMonitorType_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -601,7 +601,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnCreativeIndustryTreeDeleteArray?.Invoke(auth, ids) ?? 0;
+        return CreativeIndustryTree_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -614,7 +614,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnMcLogoDeleteArray?.Invoke(auth, ids) ?? 0;
+        return McLogo_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -627,7 +627,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnSitePageDeleteArray?.Invoke(auth, ids) ?? 0;
+        return SitePage_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -640,7 +640,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnMcVideoDeleteArray?.Invoke(auth, ids) ?? 0;
+        return McVideo_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -657,7 +657,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnTargetingPackageTypeDeleteArray?.Invoke(auth, md5s) ?? 0;
+        return TargetingPackageType_DeleteArrayEvent?.Invoke(auth, md5s) ?? 0;
     }
 
     #endregion
@@ -670,7 +670,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnUploadImageDeleteArray?.Invoke(auth, ids) ?? 0;
+        return UploadImage_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -683,7 +683,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnWordPackageTypeDeleteArray?.Invoke(auth, ids) ?? 0;
+        return WordPackageType_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -696,7 +696,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnImageMd5AddArray?.Invoke(auth, infoArray) ?? 0;
+        return ImageMd5_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -713,7 +713,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnImageMd5DeleteArray?.Invoke(auth, infoArray, isEqual) ?? 0;
+        return ImageMd5_DeleteArrayEvent?.Invoke(auth, infoArray, isEqual) ?? 0;
     }
 
     #endregion
@@ -730,7 +730,7 @@ public partial class DataEvents
         {
             return new List<ImageMd5Info>();
         }
-        return OnImageMd5ListArray?.Invoke(auth, infoArray) ?? new List<ImageMd5Info>();
+        return ImageMd5_ListArrayEvent?.Invoke(auth, infoArray) ?? new List<ImageMd5Info>();
     }
 
     #endregion
@@ -748,7 +748,7 @@ public partial class DataEvents
         {
             return new List<ImageFileInfo>();
         }
-        return OnImageMd5DetailListArray?.Invoke(auth, infoArray) ?? new List<ImageFileInfo>();
+        return ImageMd5_DetailListArrayEvent?.Invoke(auth, infoArray) ?? new List<ImageFileInfo>();
     }
 
     #endregion
@@ -761,7 +761,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnVideoMd5AddArray?.Invoke(auth, infoArray) ?? 0;
+        return VideoMd5_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -778,7 +778,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnVideoMd5DeleteArray?.Invoke(auth, infoArray, isEqual) ?? 0;
+        return VideoMd5_DeleteArrayEvent?.Invoke(auth, infoArray, isEqual) ?? 0;
     }
 
     #endregion
@@ -791,7 +791,7 @@ public partial class DataEvents
         {
             return new List<VideoMd5Info>();
         }
-        return OnVideoMd5ListArray?.Invoke(auth, infoArray) ?? new List<VideoMd5Info>();
+        return VideoMd5_ListArrayEvent?.Invoke(auth, infoArray) ?? new List<VideoMd5Info>();
     }
 
     #endregion
@@ -808,7 +808,7 @@ public partial class DataEvents
         {
             return new List<VideoFileInfo>();
         }
-        return OnVideoMd5DetailListArray?.Invoke(auth, infoArray) ?? new List<VideoFileInfo>();
+        return VideoMd5_DetailListArrayEvent?.Invoke(auth, infoArray) ?? new List<VideoFileInfo>();
     }
 
     #endregion
@@ -821,7 +821,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnLogoMd5AddArray?.Invoke(auth, infoArray) ?? 0;
+        return LogoMd5_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -850,7 +850,7 @@ public partial class DataEvents
         {
             return new List<LogoMd5Info>();
         }
-        return OnLogoMd5ListArray?.Invoke(auth, infoArray) ?? new List<LogoMd5Info>();
+        return LogoMd5_ListArrayEvent?.Invoke(auth, infoArray) ?? new List<LogoMd5Info>();
     }
 
     #endregion
@@ -867,7 +867,7 @@ public partial class DataEvents
         {
             return new List<ImageFileInfo>();
         }
-        return OnLogoMd5DetailListArray?.Invoke(auth, infoArray) ?? new List<ImageFileInfo>();
+        return LogoMd5_DetailListArrayEvent?.Invoke(auth, infoArray) ?? new List<ImageFileInfo>();
     }
 
     #endregion
@@ -883,7 +883,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnOcpcPaidReportAddArray?.Invoke(auth, infoArray) ?? 0;
+        return OcpcPaidReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -899,7 +899,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnOcpcPayCostReportAddArray?.Invoke(auth, infoArray) ?? 0;
+        return OcpcPayCostReport_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -917,7 +917,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnImageKsMd5AddArray?.Invoke(auth, infoArray) ?? 0;
+        return ImageKsMd5_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -934,7 +934,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnImageKsMd5DeleteArray?.Invoke(auth, infoArray, isEqual) ?? 0;
+        return ImageKsMd5_DeleteArrayEvent?.Invoke(auth, infoArray, isEqual) ?? 0;
     }
 
     #endregion
@@ -947,7 +947,7 @@ public partial class DataEvents
         {
             return new List<Kuaishou.Model.ImageMd5Info>();
         }
-        return OnImageKsMd5ListArray?.Invoke(auth, infoArray) ?? new List<Kuaishou.Model.ImageMd5Info>();
+        return ImageKsMd5_ListArrayEvent?.Invoke(auth, infoArray) ?? new List<Kuaishou.Model.ImageMd5Info>();
     }
 
     #endregion
@@ -964,7 +964,7 @@ public partial class DataEvents
         {
             return new List<Kuaishou.Model.ImageFileInfo>();
         }
-        return OnImageKsMd5DetailListArray?.Invoke(auth, isMd5, infoArray) ?? new List<Kuaishou.Model.ImageFileInfo>();
+        return ImageKsMd5_DetailListArrayEvent?.Invoke(auth, isMd5, infoArray) ?? new List<Kuaishou.Model.ImageFileInfo>();
     }
 
     #endregion
@@ -977,7 +977,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnVideoKsMd5AddArray?.Invoke(auth, infoArray) ?? 0;
+        return VideoKsMd5_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -994,7 +994,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnVideoKsMd5DeleteArray?.Invoke(auth, infoArray, isEqual) ?? 0;
+        return VideoKsMd5_DeleteArrayEvent?.Invoke(auth, infoArray, isEqual) ?? 0;
     }
 
     #endregion
@@ -1007,7 +1007,7 @@ public partial class DataEvents
         {
             return new List<Kuaishou.Model.VideoMd5Info>();
         }
-        return OnVideoKsMd5ListArray?.Invoke(auth, infoArray) ?? new List<Kuaishou.Model.VideoMd5Info>();
+        return VideoKsMd5_ListArrayEvent?.Invoke(auth, infoArray) ?? new List<Kuaishou.Model.VideoMd5Info>();
     }
 
     #endregion
@@ -1024,7 +1024,7 @@ public partial class DataEvents
         {
             return new List<Kuaishou.Model.VideoFileInfo>();
         }
-        return OnVideoKsMd5DetailListArray?.Invoke(auth, isMd5, infoArray) ?? new List<Kuaishou.Model.VideoFileInfo>();
+        return VideoKsMd5_DetailListArrayEvent?.Invoke(auth, isMd5, infoArray) ?? new List<Kuaishou.Model.VideoFileInfo>();
     }
 
     #endregion
@@ -1040,7 +1040,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAudiencePackagesDeleteArray?.Invoke(auth, ids) ?? 0;
+        return AudiencePackages_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion
@@ -1057,7 +1057,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnCreativeWordsInfoUpdateArray?.Invoke(auth, infoArray) ?? 0;
+        return CreativeWordsInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -1074,7 +1074,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnCreativeWordsInfoDeleteArray?.Invoke(auth, infoArray) ?? 0;
+        return CreativeWordsInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -1087,7 +1087,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAudiencePackageInfoUpdateArray?.Invoke(auth, infoArray) ?? 0;
+        return AudiencePackageInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -1104,7 +1104,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnAudiencePackageInfoAddArray?.Invoke(auth, infoArray) ?? 0;
+        return AudiencePackageInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -1117,7 +1117,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnInterestTagsInfoAddArray?.Invoke(auth, infoArray) ?? 0;
+        return InterestTagsInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -1130,7 +1130,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnInterestTagsInfoUpdateArray?.Invoke(auth, infoArray) ?? 0;
+        return InterestTagsInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion
@@ -1143,7 +1143,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnInterestTagsInfoDeleteArray?.Invoke(auth, ids) ?? 0;
+        return InterestTagsInfo_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
     }
 
     #endregion

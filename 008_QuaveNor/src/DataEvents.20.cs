@@ -25,7 +25,7 @@ namespace QuaveNor
             }
             // The ?. reads the handler once, so a handler cleared at the same moment returns 0
             // instead of throwing. Any exception the handler throws passes straight to the caller.
-            return FlowPackageInfo_DeleteArray_Ex?.Invoke(auth, ids) ?? 0;
+            return FlowPackageInfo_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return FlowPackageInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return FlowPackageInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -49,7 +49,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AppManagementInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return AppManagementInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AppManagementInfo_DeleteArray_Ex?.Invoke(auth, ids) ?? 0;
+            return AppManagementInfo_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -73,7 +73,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AdConvertInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return AdConvertInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -83,7 +83,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return SiteList_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return SiteList_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -93,7 +93,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AdConvertInfo_DeleteArray_Ex?.Invoke(auth, ids) ?? 0;
+            return AdConvertInfo_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,7 +103,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AdConvertInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return AdConvertInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -113,7 +113,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return FlowPackageInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return FlowPackageInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -123,7 +123,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ImageInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImagesInfo_DeleteArray_Ex?.Invoke(auth, ids) ?? 0;
+            return ImageInfo_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -147,7 +147,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return CreativeWordInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return CreativeWordsInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -157,7 +157,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return DmpDataCustomAudience_DeleteArray_Ex?.Invoke(auth, ids) ?? 0;
+            return DmpDataCustomAudience_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -167,7 +167,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return DataSourceInfo_DeleteArray_Ex?.Invoke(auth, ids) ?? 0;
+            return DataSourceInfo_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -177,7 +177,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImagesInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ImagesInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -187,7 +187,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return DataSourceInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return DataSourceInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -197,7 +197,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return CustomAudienceInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return CustomAudienceInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -207,7 +207,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return VideoInfo_AddArray_Event?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -217,7 +217,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideosInfo_DeleteArray_Ex?.Invoke(auth, ids) ?? 0;
+            return VideosInfo_DeleteArrayEvent?.Invoke(auth, ids) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -267,7 +267,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ToolsIndustryInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ToolsIndustryInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -277,7 +277,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageTtMd5_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ImageTtMd5_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageTtMd5_DeleteArray_Ex?.Invoke(auth, infoArray, isEqual) ?? 0;
+            return ImageTtMd5_DeleteArrayEvent?.Invoke(auth, infoArray, isEqual) ?? 0;
         }
 
         /// <summary>
@@ -306,7 +306,7 @@ namespace QuaveNor
             {
                 return new List<Toutiao.Model.ImageMd5Info>();
             }
-            return ImageTtMd5_ListArray_Ex?.Invoke(auth, infoArray) ?? new List<Toutiao.Model.ImageMd5Info>();
+            return ImageTtMd5_ListArrayEvent?.Invoke(auth, infoArray) ?? new List<Toutiao.Model.ImageMd5Info>();
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ namespace QuaveNor
             {
                 return new List<Toutiao.Model.ImageFileInfo>();
             }
-            return ImageTtMd5_DetailListArray_Ex?.Invoke(auth, sKeyType, infoArray) ?? new List<Toutiao.Model.ImageFileInfo>();
+            return ImageTtMd5_DetailListArrayEvent?.Invoke(auth, sKeyType, infoArray) ?? new List<Toutiao.Model.ImageFileInfo>();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -330,7 +330,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoTtMd5_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return VideoTtMd5_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoTtMd5_DeleteArray_Ex?.Invoke(auth, infoArray, isEqual) ?? 0;
+            return VideoTtMd5_DeleteArrayEvent?.Invoke(auth, infoArray, isEqual) ?? 0;
         }
 
         /// <summary>
@@ -358,7 +358,7 @@ namespace QuaveNor
             {
                 return new List<Toutiao.Model.VideoMd5Info>();
             }
-            return VideoTtMd5_ListArray_Ex?.Invoke(auth, infoArray) ?? new List<Toutiao.Model.VideoMd5Info>();
+            return VideoTtMd5_ListArrayEvent?.Invoke(auth, infoArray) ?? new List<Toutiao.Model.VideoMd5Info>();
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace QuaveNor
             {
                 return new List<Toutiao.Model.VideoFileInfo>();
             }
-            return VideoTtMd5_DetailListArray_Ex?.Invoke(auth, sKeyType, infoArray) ?? new List<Toutiao.Model.VideoFileInfo>();
+            return VideoTtMd5_DetailListArrayEvent?.Invoke(auth, sKeyType, infoArray) ?? new List<Toutiao.Model.VideoFileInfo>();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -381,7 +381,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return CrowdFeedInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return CrowdFeedInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -391,7 +391,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AuCrowdFeedInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return AuFeedInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -401,7 +401,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return CrowdFeedInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return CrowdFeedInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -411,7 +411,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AtpFeedInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return AtpFeedInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -421,7 +421,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AtpFeedInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return AtpFeedInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -431,7 +431,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return WtpFeedInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return WtpFeedInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -441,7 +441,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return WtpFeedInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return WtpFeedInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -451,7 +451,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return CustomMPInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return CustomMPInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -461,7 +461,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return CustomMPInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return CustomMPInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -471,7 +471,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return OcpcTransFeedInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return OcpcTransFeedInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -481,7 +481,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return OcpcTransFeedInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return OcpcTransFeedInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -496,7 +496,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return VideoInfo_AddArray_Event?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -506,7 +506,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return VideoInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -520,7 +520,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ImageInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -530,7 +530,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ImageInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -540,7 +540,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoCoverImage_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return VideoCoverImage_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -554,7 +554,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return CrowdFeedInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return CrowdFeedInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -564,7 +564,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AtpFeedInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return AtpFeedInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -574,7 +574,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return WtpFeedInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return WtpFeedInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -584,7 +584,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return CustomMPInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return CustomMPInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -594,7 +594,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return OcpcTransFeedInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return OcpcTransFeedInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -617,7 +617,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ImageBfInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -627,7 +627,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoCoverImage_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return VideoCoverImage_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -641,7 +641,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ImageInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -651,7 +651,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ImageInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -665,7 +665,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageKsInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ImageKsInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -675,7 +675,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return VideoInfo_AddArray_Event?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -685,7 +685,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return VideoInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -698,7 +698,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoKsInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return VideoKsInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -708,7 +708,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AppInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return AppInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -718,7 +718,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AppInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return AppInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -732,7 +732,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return AppKsInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return AppKsInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -742,7 +742,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return DmpInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return DmpInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -752,7 +752,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return DmpInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return DmpInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -762,7 +762,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return DmpKsInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return DmpKsInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -772,7 +772,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return TargetInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return TargetInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -782,7 +782,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return TargetInfo_UpdateArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return TargetInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -796,7 +796,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return TargetKsInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return TargetKsInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -806,7 +806,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return TargetingKsInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return TargetingKsInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -816,7 +816,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ActionBarTextInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ActionBarTextInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -826,7 +826,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int ActionBarTextInfo_DeleteArray(Auth auth)
         {
-            return ActionBarTextInfo_DeleteArray_Ex?.Invoke(auth) ?? 0;
+            return ActionBarTextInfo_DeleteArrayEvent?.Invoke(auth) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -836,7 +836,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return DeepConvInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return DeepConvInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -846,7 +846,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int DeepConvInfo_DeleteArray(Auth auth)
         {
-            return DeepConvInfo_DeleteArray_Ex?.Invoke(auth) ?? 0;
+            return DeepConvInfo_DeleteArrayEvent?.Invoke(auth) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -856,7 +856,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ConvInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return ConvInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -865,7 +865,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int ConvInfo_DeleteArray(Auth auth)
         {
-            return ConvInfo_DeleteArray_Ex?.Invoke(auth) ?? 0;
+            return ConvInfo_DeleteArrayEvent?.Invoke(auth) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -875,7 +875,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return CreativeCategoryInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return CreativeCategoryInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -884,7 +884,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int CreativeCategoryInfo_DeleteArray(Auth auth)
         {
-            return CreativeCategoryInfo_DeleteArray_Ex?.Invoke(auth) ?? 0;
+            return CreativeCategoryInfo_DeleteArrayEvent?.Invoke(auth) ?? 0;
         }
     }
 }

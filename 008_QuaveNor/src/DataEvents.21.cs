@@ -145,7 +145,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int BehaviorInfo_DeleteArray(Auth auth)
         {
-            BehaviorInfo_DeleteArrayEvent handler = this.fpa7angrYp;
+            BehaviorInfo_DeleteArrayEvent handler = this.BehaviorInfo_DeleteArrayEvent;
             return handler == null ? 0 : handler(auth);
         }
 
@@ -156,7 +156,7 @@ namespace QuaveNor
         public int InterestInfo_AddArray(Auth auth, BehaviorInterestItem[] infoArray)
         {
             if (infoArray == null) return 0;
-            InterestInfo_AddArrayEvent handler = this.E6U7hP3VYQ;
+            InterestInfo_AddArrayEvent handler = this.InterestInfo_AddArrayEvent;
             return handler == null ? 0 : handler(auth, infoArray);
         }
 
@@ -166,7 +166,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int InterestInfo_DeleteArray(Auth auth)
         {
-            InterestInfo_DeleteArrayEvent handler = this.xSX7ESxyAX;
+            InterestInfo_DeleteArrayEvent handler = this.InterestInfo_DeleteArrayEvent;
             return handler == null ? 0 : handler(auth);
         }
         #endregion
@@ -179,7 +179,7 @@ namespace QuaveNor
         public int ImageBfMd5_AddArray(Auth auth, QuaveNor.Baidu.Feed.Model.ImageMd5Info[] infoArray)
         {
             if (infoArray == null) return 0;
-            ImageBfMd5_AddArrayEvent handler = this.HLw7DFS03e;
+            ImageBfMd5_AddArrayEvent handler = this.ImageBfMd5_AddArrayEvent;
             return handler == null ? 0 : handler(auth, infoArray);
         }
 
@@ -192,7 +192,7 @@ namespace QuaveNor
             // isEqual is passed through unchanged and defaults to true; how it affects matching is
             // decided by the handler.
             if (infoArray == null) return 0;
-            ImageBfMd5_DeleteArrayEvent handler = this.ulp7MZ9RZ6;
+            ImageBfMd5_DeleteArrayEvent handler = this.ImageBfMd5_DeleteArrayEvent;
             return handler == null ? 0 : handler(auth, infoArray, isEqual);
         }
 
@@ -205,7 +205,7 @@ namespace QuaveNor
             // Because of params, a call with no MD5 strings passes an empty array, which still
             // reaches the handler; only an explicit null array short-circuits here.
             if (infoArray == null) return new List<Baidu.Feed.Model.ImageMd5Info>();
-            ImageBfMd5_ListArrayEvent handler = this.QFJ78C6Pd7;
+            ImageBfMd5_ListArrayEvent handler = this.ImageBfMd5_ListArrayEvent;
             // Each fallback builds a new list, so callers may modify the result without affecting
             // later calls.
             return handler == null ? new List<Baidu.Feed.Model.ImageMd5Info>() : handler(auth, infoArray);
@@ -220,7 +220,7 @@ namespace QuaveNor
             // isMd5 is forwarded as is; the objects in infoArray are handed to the handler
             // unchecked, so their expected type is up to the handler.
             if (infoArray == null) return new List<Baidu.Feed.Model.ImageFileInfo>();
-            ImageBfMd5_DetailListArrayEvent handler = this.M6m77wvRoj;
+            ImageBfMd5_DetailListArrayEvent handler = this.ImageBfMd5_DetailListArrayEvent;
             // An empty list is returned when no handler is attached, never null; whatever the
             // handler returns, null included, is passed on unchanged.
             return handler == null ? new List<Baidu.Feed.Model.ImageFileInfo>() : handler(auth, isMd5, infoArray);
@@ -233,7 +233,7 @@ namespace QuaveNor
         public int VideoBfMd5_AddArray(Auth auth, QuaveNor.Baidu.Feed.Model.VideoMd5Info[] infoArray)
         {
             if (infoArray == null) return 0;
-            VideoBfMd5_AddArrayEvent handler = this.MNy7q1l5Z9;
+            VideoBfMd5_AddArrayEvent handler = this.VideoBfMd5_AddArrayEvent;
             return handler == null ? 0 : handler(auth, infoArray);
         }
 
@@ -245,7 +245,7 @@ namespace QuaveNor
         {
             // Video deletes take long keys, unlike the string keys used for image deletes.
             if (infoArray == null) return 0;
-            VideoBfMd5_DeleteArrayEvent handler = this.k5U7g85dbO;
+            VideoBfMd5_DeleteArrayEvent handler = this.VideoBfMd5_DeleteArrayEvent;
             return handler == null ? 0 : handler(auth, infoArray, isEqual);
         }
 
@@ -258,7 +258,7 @@ namespace QuaveNor
             // As with images, a params call with no arguments still reaches the handler with an
             // empty array.
             if (infoArray == null) return new List<Baidu.Feed.Model.VideoMd5Info>();
-            VideoBfMd5_ListArrayEvent handler = this.nfs7unxl9E;
+            VideoBfMd5_ListArrayEvent handler = this.VideoBfMd5_ListArrayEvent;
             return handler == null ? new List<Baidu.Feed.Model.VideoMd5Info>() : handler(auth, infoArray);
         }
 

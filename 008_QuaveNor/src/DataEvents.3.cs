@@ -4,42 +4,42 @@ namespace QuaveNor
     public partial class DataEvents
     {
         /// <summary>用户报表添加数据事件</summary>
-        internal event AccountBfReport_AddArray_Event OnAccountBfReport_AddArray { add => tJf8KOJk3d = (AccountBfReport_AddArray_Event)System.Delegate.Combine(tJf8KOJk3d, value); remove => tJf8KOJk3d = (AccountBfReport_AddArray_Event)System.Delegate.Remove(tJf8KOJk3d, value); }
+        internal event AccountBfReport_AddArray_Event OnAccountBfReport_AddArray { add => AccountBfReport_AddArrayEvent = (AccountBfReport_AddArray_Event)System.Delegate.Combine(AccountBfReport_AddArrayEvent, value); remove => AccountBfReport_AddArrayEvent = (AccountBfReport_AddArray_Event)System.Delegate.Remove(AccountBfReport_AddArrayEvent, value); }
         /// <summary>用户头条广告头像信息添加数据事件</summary>
         internal event AccountTtAvatarInfo_AddArray_Event OnAccountTtAvatarInfo_AddArray { add => fTB8VbvtOJ = (AccountTtAvatarInfo_AddArray_Event)System.Delegate.Combine(fTB8VbvtOJ, value); remove => fTB8VbvtOJ = (AccountTtAvatarInfo_AddArray_Event)System.Delegate.Remove(fTB8VbvtOJ, value); }
         /// <summary>广告计划添加数据事件</summary>
-        internal event PlanInfo_AddArray_Event OnPlanInfo_AddArray { add => a2t8kcQQMf = (PlanInfo_AddArray_Event)System.Delegate.Combine(a2t8kcQQMf, value); remove => a2t8kcQQMf = (PlanInfo_AddArray_Event)System.Delegate.Remove(a2t8kcQQMf, value); }
+        internal event PlanInfo_AddArray_Event OnPlanInfo_AddArray { add => PlanInfo_AddArrayEvent = (PlanInfo_AddArray_Event)System.Delegate.Combine(PlanInfo_AddArrayEvent, value); remove => PlanInfo_AddArrayEvent = (PlanInfo_AddArray_Event)System.Delegate.Remove(PlanInfo_AddArrayEvent, value); }
         /// <summary>腾讯广告计划添加数据事件</summary>
-        internal event PlanTenInfo_AddArray_Event OnPlanTenInfo_AddArray { add => CRE842yB8j = (PlanTenInfo_AddArray_Event)System.Delegate.Combine(CRE842yB8j, value); remove => CRE842yB8j = (PlanTenInfo_AddArray_Event)System.Delegate.Remove(CRE842yB8j, value); }
+        internal event PlanTenInfo_AddArray_Event OnPlanTenInfo_AddArray { add => PlanTenInfo_AddArrayEvent = (PlanTenInfo_AddArray_Event)System.Delegate.Combine(PlanTenInfo_AddArrayEvent, value); remove => PlanTenInfo_AddArrayEvent = (PlanTenInfo_AddArray_Event)System.Delegate.Remove(PlanTenInfo_AddArrayEvent, value); }
         /// <summary>广告计划添加数据事件</summary>
-        internal event PlanTtInfo_AddArray_Event OnPlanTtInfo_AddArray { add => jCP8XHBDOA = (PlanTtInfo_AddArray_Event)System.Delegate.Combine(jCP8XHBDOA, value); remove => jCP8XHBDOA = (PlanTtInfo_AddArray_Event)System.Delegate.Remove(jCP8XHBDOA, value); }
+        internal event PlanTtInfo_AddArray_Event OnPlanTtInfo_AddArray { add => PlanTtInfo_AddArrayEvent = (PlanTtInfo_AddArray_Event)System.Delegate.Combine(PlanTtInfo_AddArrayEvent, value); remove => PlanTtInfo_AddArrayEvent = (PlanTtInfo_AddArray_Event)System.Delegate.Remove(PlanTtInfo_AddArrayEvent, value); }
         /// <summary>广告计划添加数据事件</summary>
         internal event PlanTtInfo_V2_AddArray_Event OnPlanTtInfo_V2_AddArray { add => fqq8sqmhmk = (PlanTtInfo_V2_AddArray_Event)System.Delegate.Combine(fqq8sqmhmk, value); remove => fqq8sqmhmk = (PlanTtInfo_V2_AddArray_Event)System.Delegate.Remove(fqq8sqmhmk, value); }
         /// <summary>广告计划添加数据事件</summary>
-        internal event PlanHcInfo_AddArray_Event OnPlanHcInfo_AddArray { add => IGM8Ue3nJk = (PlanHcInfo_AddArray_Event)System.Delegate.Combine(IGM8Ue3nJk, value); remove => IGM8Ue3nJk = (PlanHcInfo_AddArray_Event)System.Delegate.Remove(IGM8Ue3nJk, value); }
+        internal event PlanHcInfo_AddArray_Event OnPlanHcInfo_AddArray { add => PlanHcInfo_AddArrayEvent = (PlanHcInfo_AddArray_Event)System.Delegate.Combine(PlanHcInfo_AddArrayEvent, value); remove => PlanHcInfo_AddArrayEvent = (PlanHcInfo_AddArray_Event)System.Delegate.Remove(PlanHcInfo_AddArrayEvent, value); }
         /// <summary>百度广告计划添加数据事件</summary>
-        internal event PlanBfInfo_AddArray_Event OnPlanBfInfo_AddArray { add => BlR8wdHHsE = (PlanBfInfo_AddArray_Event)System.Delegate.Combine(BlR8wdHHsE, value); remove => BlR8wdHHsE = (PlanBfInfo_AddArray_Event)System.Delegate.Remove(BlR8wdHHsE, value); }
+        internal event PlanBfInfo_AddArray_Event OnPlanBfInfo_AddArray { add => PlanBfInfo_AddArrayEvent = (PlanBfInfo_AddArray_Event)System.Delegate.Combine(PlanBfInfo_AddArrayEvent, value); remove => PlanBfInfo_AddArrayEvent = (PlanBfInfo_AddArray_Event)System.Delegate.Remove(PlanBfInfo_AddArrayEvent, value); }
         /// <summary>广告计划添加数据事件</summary>
-        internal event PlanKsInfo_AddArray_Event OnPlanKsInfo_AddArray { add => Klk8P6yg4X = (PlanKsInfo_AddArray_Event)System.Delegate.Combine(Klk8P6yg4X, value); remove => Klk8P6yg4X = (PlanKsInfo_AddArray_Event)System.Delegate.Remove(Klk8P6yg4X, value); }
+        internal event PlanKsInfo_AddArray_Event OnPlanKsInfo_AddArray { add => PlanKsInfo_AddArrayEvent = (PlanKsInfo_AddArray_Event)System.Delegate.Combine(PlanKsInfo_AddArrayEvent, value); remove => PlanKsInfo_AddArrayEvent = (PlanKsInfo_AddArray_Event)System.Delegate.Remove(PlanKsInfo_AddArrayEvent, value); }
         /// <summary>广告计划更新数据事件</summary>
-        internal event PlanInfo_UpdateArray_Event OnPlanInfo_UpdateArray { add => fhJ8ZwNvIc = (PlanInfo_UpdateArray_Event)System.Delegate.Combine(fhJ8ZwNvIc, value); remove => fhJ8ZwNvIc = (PlanInfo_UpdateArray_Event)System.Delegate.Remove(fhJ8ZwNvIc, value); }
+        internal event PlanInfo_UpdateArray_Event OnPlanInfo_UpdateArray { add => PlanInfo_UpdateArrayEvent = (PlanInfo_UpdateArray_Event)System.Delegate.Combine(PlanInfo_UpdateArrayEvent, value); remove => PlanInfo_UpdateArrayEvent = (PlanInfo_UpdateArray_Event)System.Delegate.Remove(PlanInfo_UpdateArrayEvent, value); }
         /// <summary>腾讯广告计划更新数据事件</summary>
-        internal event PlanTenInfo_UpdateArray_Event OnPlanTenInfo_UpdateArray { add => S3D8TxmGUd = (PlanTenInfo_UpdateArray_Event)System.Delegate.Combine(S3D8TxmGUd, value); remove => S3D8TxmGUd = (PlanTenInfo_UpdateArray_Event)System.Delegate.Remove(S3D8TxmGUd, value); }
+        internal event PlanTenInfo_UpdateArray_Event OnPlanTenInfo_UpdateArray { add => PlanInfo_UpdateArray_Ten = (PlanTenInfo_UpdateArray_Event)System.Delegate.Combine(PlanInfo_UpdateArray_Ten, value); remove => PlanInfo_UpdateArray_Ten = (PlanTenInfo_UpdateArray_Event)System.Delegate.Remove(PlanInfo_UpdateArray_Ten, value); }
         /// <summary>广告计划更新数据事件</summary>
-        internal event PlanTtInfo_UpdateArray_Event OnPlanTtInfo_UpdateArray { add => PUy8p9Y089 = (PlanTtInfo_UpdateArray_Event)System.Delegate.Combine(PUy8p9Y089, value); remove => PUy8p9Y089 = (PlanTtInfo_UpdateArray_Event)System.Delegate.Remove(PUy8p9Y089, value); }
+        internal event PlanTtInfo_UpdateArray_Event OnPlanTtInfo_UpdateArray { add => PlanTtInfo_UpdateArrayEvent = (PlanTtInfo_UpdateArray_Event)System.Delegate.Combine(PlanTtInfo_UpdateArrayEvent, value); remove => PlanTtInfo_UpdateArrayEvent = (PlanTtInfo_UpdateArray_Event)System.Delegate.Remove(PlanTtInfo_UpdateArrayEvent, value); }
         /// <summary>广告计划更新数据事件</summary>
-        internal event PlanTtInfo_V2_UpdateArray_Event OnPlanTtInfo_V2_UpdateArray { add => nKZ8oseFYa = (PlanTtInfo_V2_UpdateArray_Event)System.Delegate.Combine(nKZ8oseFYa, value); remove => nKZ8oseFYa = (PlanTtInfo_V2_UpdateArray_Event)System.Delegate.Remove(nKZ8oseFYa, value); }
+        internal event PlanTtInfo_V2_UpdateArray_Event OnPlanTtInfo_V2_UpdateArray { add => PlanTtInfo_V2_UpdateArrayEvent = (PlanTtInfo_V2_UpdateArray_Event)System.Delegate.Combine(PlanTtInfo_V2_UpdateArrayEvent, value); remove => PlanTtInfo_V2_UpdateArrayEvent = (PlanTtInfo_V2_UpdateArray_Event)System.Delegate.Remove(PlanTtInfo_V2_UpdateArrayEvent, value); }
         /// <summary>广告计划更新数据事件</summary>
-        internal event PlanHcInfo_UpdateArray_Event OnPlanHcInfo_UpdateArray { add => E5I8WatH6V = (PlanHcInfo_UpdateArray_Event)System.Delegate.Combine(E5I8WatH6V, value); remove => E5I8WatH6V = (PlanHcInfo_UpdateArray_Event)System.Delegate.Remove(E5I8WatH6V, value); }
+        internal event PlanHcInfo_UpdateArray_Event OnPlanHcInfo_UpdateArray { add => PlanHcInfo_UpdateArrayEvent = (PlanHcInfo_UpdateArray_Event)System.Delegate.Combine(PlanHcInfo_UpdateArrayEvent, value); remove => PlanHcInfo_UpdateArrayEvent = (PlanHcInfo_UpdateArray_Event)System.Delegate.Remove(PlanHcInfo_UpdateArrayEvent, value); }
         /// <summary>百度广告计划更新数据事件</summary>
-        internal event PlanBfInfo_UpdateArray_Event OnPlanBfInfo_UpdateArray { add => jGu8eLI4uD = (PlanBfInfo_UpdateArray_Event)System.Delegate.Combine(jGu8eLI4uD, value); remove => jGu8eLI4uD = (PlanBfInfo_UpdateArray_Event)System.Delegate.Remove(jGu8eLI4uD, value); }
+        internal event PlanBfInfo_UpdateArray_Event OnPlanBfInfo_UpdateArray { add => PlanBfInfo_UpdateArrayEvent = (PlanBfInfo_UpdateArray_Event)System.Delegate.Combine(PlanBfInfo_UpdateArrayEvent, value); remove => PlanBfInfo_UpdateArrayEvent = (PlanBfInfo_UpdateArray_Event)System.Delegate.Remove(PlanBfInfo_UpdateArrayEvent, value); }
         /// <summary>广告计划更新数据事件</summary>
-        internal event PlanKsInfo_UpdateArray_Event OnPlanKsInfo_UpdateArray { add => JF68aG7vM4 = (PlanKsInfo_UpdateArray_Event)System.Delegate.Combine(JF68aG7vM4, value); remove => JF68aG7vM4 = (PlanKsInfo_UpdateArray_Event)System.Delegate.Remove(JF68aG7vM4, value); }
+        internal event PlanKsInfo_UpdateArray_Event OnPlanKsInfo_UpdateArray { add => PlanKsInfo_UpdateArrayEvent = (PlanKsInfo_UpdateArray_Event)System.Delegate.Combine(PlanKsInfo_UpdateArrayEvent, value); remove => PlanKsInfo_UpdateArrayEvent = (PlanKsInfo_UpdateArray_Event)System.Delegate.Remove(PlanKsInfo_UpdateArrayEvent, value); }
         /// <summary>广告计划删除数据事件</summary>
-        internal event PlanInfo_DeleteArray_Event OnPlanInfo_DeleteArray { add => qYk8hOWQMa = (PlanInfo_DeleteArray_Event)System.Delegate.Combine(qYk8hOWQMa, value); remove => qYk8hOWQMa = (PlanInfo_DeleteArray_Event)System.Delegate.Remove(qYk8hOWQMa, value); }
+        internal event PlanInfo_DeleteArray_Event OnPlanInfo_DeleteArray { add => PlanInfo_DeleteArrayEvent = (PlanInfo_DeleteArray_Event)System.Delegate.Combine(PlanInfo_DeleteArrayEvent, value); remove => PlanInfo_DeleteArrayEvent = (PlanInfo_DeleteArray_Event)System.Delegate.Remove(PlanInfo_DeleteArrayEvent, value); }
         /// <summary>计划报表添加数据事件</summary>
-        internal event PlanReport_AddArray_Event OnPlanReport_AddArray { add => QMq8ES5jWm = (PlanReport_AddArray_Event)System.Delegate.Combine(QMq8ES5jWm, value); remove => QMq8ES5jWm = (PlanReport_AddArray_Event)System.Delegate.Remove(QMq8ES5jWm, value); }
+        internal event PlanReport_AddArray_Event OnPlanReport_AddArray { add => PlanReport_AddArrayEvent = (PlanReport_AddArray_Event)System.Delegate.Combine(PlanReport_AddArrayEvent, value); remove => PlanReport_AddArrayEvent = (PlanReport_AddArray_Event)System.Delegate.Remove(PlanReport_AddArrayEvent, value); }
         /// <summary>快手计划报表添加数据事件</summary>
-        internal event PlanKsReport_AddArray_Event OnPlanKsReport_AddArray { add => c9U8zg96xM = (PlanKsReport_AddArray_Event)System.Delegate.Combine(c9U8zg96xM, value); remove => c9U8zg96xM = (PlanKsReport_AddArray_Event)System.Delegate.Remove(c9U8zg96xM, value); }
+        internal event PlanKsReport_AddArray_Event OnPlanKsReport_AddArray { add => PlanKsReport_AddArrayEvent = (PlanKsReport_AddArray_Event)System.Delegate.Combine(PlanKsReport_AddArrayEvent, value); remove => PlanKsReport_AddArrayEvent = (PlanKsReport_AddArray_Event)System.Delegate.Remove(PlanKsReport_AddArrayEvent, value); }
     } // class
 } // namespace

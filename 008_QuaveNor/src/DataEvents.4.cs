@@ -28,20 +28,20 @@ namespace QuaveNor
         /// </summary>
         internal event PlanTenReport_AddArray_Event PlanTenReport_AddArray
         {
-            add { AttachHandler(ref tO9q0NUnKn, value); }
-            remove { DetachHandler(ref tO9q0NUnKn, value); }
+            add { AttachHandler(ref PlanTenReport_AddArrayEvent, value); }
+            remove { DetachHandler(ref PlanTenReport_AddArrayEvent, value); }
         }
 
         internal event PlanTtReport_AddArray_Event PlanTtReport_AddArray
         {
-            add { AttachHandler(ref DYIq1nWiTn, value); }
-            remove { DetachHandler(ref DYIq1nWiTn, value); }
+            add { AttachHandler(ref PlanTtReport_AddArrayEvent, value); }
+            remove { DetachHandler(ref PlanTtReport_AddArrayEvent, value); }
         }
 
         internal event PlanHcReport_AddArray_Event PlanHcReport_AddArray
         {
-            add { AttachHandler(ref FabqHVS5Wk, value); }
-            remove { DetachHandler(ref FabqHVS5Wk, value); }
+            add { AttachHandler(ref PlanHcReport_AddArrayEvent, value); }
+            remove { DetachHandler(ref PlanHcReport_AddArrayEvent, value); }
         }
 
         internal event PlanBfReport_AddArray_Event PlanBfReport_AddArray
@@ -52,20 +52,20 @@ namespace QuaveNor
 
         internal event GroupInfo_AddArray_Event OnGroupInfo_AddArray
         {
-            add { AttachHandler(ref twEqFtyBJ1, value); }
-            remove { DetachHandler(ref twEqFtyBJ1, value); }
+            add { AttachHandler(ref GroupInfo_AddArrayEvent, value); }
+            remove { DetachHandler(ref GroupInfo_AddArrayEvent, value); }
         }
 
         internal event GroupTenInfo_AddArray_Event GroupTenInfo_AddArray
         {
-            add { AttachHandler(ref a80qnJH60X, value); }
-            remove { DetachHandler(ref a80qnJH60X, value); }
+            add { AttachHandler(ref GroupTenInfo_AddArrayEvent, value); }
+            remove { DetachHandler(ref GroupTenInfo_AddArrayEvent, value); }
         }
 
         internal event GroupTtInfo_AddArray_Event GroupTtInfo_AddArray
         {
-            add { AttachHandler(ref jMFq9mOx0c, value); }
-            remove { DetachHandler(ref jMFq9mOx0c, value); }
+            add { AttachHandler(ref GroupTtInfo_AddArrayEvent, value); }
+            remove { DetachHandler(ref GroupTtInfo_AddArrayEvent, value); }
         }
 
         internal event GroupHcInfo_AddArray_Event GroupHcInfo_AddArray
@@ -88,38 +88,38 @@ namespace QuaveNor
 
         internal event GroupInfo_UpdateArray_Event OnGroupInfo_UpdateArray
         {
-            add { AttachHandler(ref G0Pq5SgOZ1, value); }
-            remove { DetachHandler(ref G0Pq5SgOZ1, value); }
+            add { AttachHandler(ref GroupInfo_UpdateArrayEvent, value); }
+            remove { DetachHandler(ref GroupInfo_UpdateArrayEvent, value); }
         }
 
         internal event GroupTenInfo_UpdateArray_Event GroupTenInfo_UpdateArray
         {
-            add { AttachHandler(ref yrlqcXSFe4, value); }
-            remove { DetachHandler(ref yrlqcXSFe4, value); }
+            add { AttachHandler(ref GroupInfo_UpdateArray_Ten, value); }
+            remove { DetachHandler(ref GroupInfo_UpdateArray_Ten, value); }
         }
 
         internal event GroupTtInfo_UpdateArray_Event GroupTtInfo_UpdateArray
         {
-            add { AttachHandler(ref Gk4qGQxpZN, value); }
-            remove { DetachHandler(ref Gk4qGQxpZN, value); }
+            add { AttachHandler(ref GroupTtInfo_UpdateArrayEvent, value); }
+            remove { DetachHandler(ref GroupTtInfo_UpdateArrayEvent, value); }
         }
 
         internal event GroupHcInfo_UpdateArray_Event GroupHcInfo_UpdateArray
         {
-            add { AttachHandler(ref JqhqBV8T9S, value); }
-            remove { DetachHandler(ref JqhqBV8T9S, value); }
+            add { AttachHandler(ref GroupHcInfo_UpdateArrayEvent, value); }
+            remove { DetachHandler(ref GroupHcInfo_UpdateArrayEvent, value); }
         }
 
         internal event GroupBfInfo_UpdateArray_Event GroupBfInfo_UpdateArray
         {
-            add { AttachHandler(ref wk9qAV20i8, value); }
-            remove { DetachHandler(ref wk9qAV20i8, value); }
+            add { AttachHandler(ref GroupBfInfo_UpdateArrayEvent, value); }
+            remove { DetachHandler(ref GroupBfInfo_UpdateArrayEvent, value); }
         }
 
         internal event GroupKsInfo_UpdateArray_Event GroupKsInfo_UpdateArray
         {
-            add { AttachHandler(ref tUwqDSVXj5, value); }
-            remove { DetachHandler(ref tUwqDSVXj5, value); }
+            add { AttachHandler(ref GroupKsInfo_UpdateArrayEvent, value); }
+            remove { DetachHandler(ref GroupKsInfo_UpdateArrayEvent, value); }
         }
 
         internal event GroupInfo_DeleteArray_Event GroupInfo_DeleteArray
@@ -130,14 +130,14 @@ namespace QuaveNor
 
         internal event GroupReport_AddArray_Event OnGroupReport_AddArray
         {
-            add { AttachHandler(ref bXxq8myKxe, value); }
-            remove { DetachHandler(ref bXxq8myKxe, value); }
+            add { AttachHandler(ref GroupReport_AddArrayEvent, value); }
+            remove { DetachHandler(ref GroupReport_AddArrayEvent, value); }
         }
 
         internal event GroupTenReport_AddArray_Event GroupTenReport_AddArray
         {
-            add { AttachHandler(ref TNhqq0px8N, value); }
-            remove { DetachHandler(ref TNhqq0px8N, value); }
+            add { AttachHandler(ref GroupTenReport_AddArrayEvent, value); }
+            remove { DetachHandler(ref GroupTenReport_AddArrayEvent, value); }
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace QuaveNor
             // snapshot of the field and publishes it only if the field still holds that same
             // snapshot. Otherwise it retries with the newer value, so a concurrent add or remove
             // is never lost.
-            GroupKsReport_AddArray_Event current = TN4qg0NnXt;
+            GroupKsReport_AddArray_Event current = GroupKsReport_AddArrayEvent;
             GroupKsReport_AddArray_Event previous;
 
 
@@ -32,7 +32,7 @@ namespace QuaveNor
                 // previous, the swap happened and the loop ends. When it differs, that newer value
                 // becomes current for the next pass.
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref TN4qg0NnXt, updated,
+                    System.Threading.Interlocked.CompareExchange(ref GroupKsReport_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -42,7 +42,7 @@ namespace QuaveNor
         {
             // This mirrors the add loop, using Delegate.Remove. The same retry rule keeps a
             // concurrent add from being overwritten by a stale list minus one handler.
-            GroupKsReport_AddArray_Event current = TN4qg0NnXt;
+            GroupKsReport_AddArray_Event current = GroupKsReport_AddArrayEvent;
             GroupKsReport_AddArray_Event previous;
 
 
@@ -59,7 +59,7 @@ namespace QuaveNor
                 // equality. Two distinct lists with the same targets would compare equal by value,
                 // yet the swap only succeeded if this exact instance was still stored.
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref TN4qg0NnXt, updated,
+                    System.Threading.Interlocked.CompareExchange(ref GroupKsReport_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -109,7 +109,7 @@ namespace QuaveNor
         {
             // This is the same lock-free add loop on its own field. Duplicates are kept, so adding
             // the same handler twice invokes it twice.
-            GroupHcReport_AddArray_Event current = Cffq79WSj1;
+            GroupHcReport_AddArray_Event current = GroupHcReport_AddArrayEvent;
             GroupHcReport_AddArray_Event previous;
 
 
@@ -119,7 +119,7 @@ namespace QuaveNor
                 GroupHcReport_AddArray_Event updated =
                     (GroupHcReport_AddArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref Cffq79WSj1, updated,
+                    System.Threading.Interlocked.CompareExchange(ref GroupHcReport_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -128,7 +128,7 @@ namespace QuaveNor
         internal void RemoveGroupHcReportAddArrayHandler(GroupHcReport_AddArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            GroupHcReport_AddArray_Event current = Cffq79WSj1;
+            GroupHcReport_AddArray_Event current = GroupHcReport_AddArrayEvent;
             GroupHcReport_AddArray_Event previous;
 
 
@@ -138,7 +138,7 @@ namespace QuaveNor
                 GroupHcReport_AddArray_Event updated =
                     (GroupHcReport_AddArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref Cffq79WSj1, updated,
+                    System.Threading.Interlocked.CompareExchange(ref GroupHcReport_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -147,7 +147,7 @@ namespace QuaveNor
         internal void AddGroupBfReportAddArrayHandler(GroupBfReport_AddArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            GroupBfReport_AddArray_Event current = bOQqCjq4vl;
+            GroupBfReport_AddArray_Event current = GroupBfReport_AddArrayEvent;
             GroupBfReport_AddArray_Event previous;
 
 
@@ -159,7 +159,7 @@ namespace QuaveNor
                     (GroupBfReport_AddArray_Event)System.Delegate.Combine(previous, value);
 
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref bOQqCjq4vl, updated,
+                    System.Threading.Interlocked.CompareExchange(ref GroupBfReport_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -169,7 +169,7 @@ namespace QuaveNor
         {
             // This is the same lock-free remove loop; it removes the last matching occurrence
             // only.
-            GroupBfReport_AddArray_Event current = bOQqCjq4vl;
+            GroupBfReport_AddArray_Event current = GroupBfReport_AddArrayEvent;
             GroupBfReport_AddArray_Event previous;
 
 
@@ -179,7 +179,7 @@ namespace QuaveNor
                 GroupBfReport_AddArray_Event updated =
                     (GroupBfReport_AddArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref bOQqCjq4vl, updated,
+                    System.Threading.Interlocked.CompareExchange(ref GroupBfReport_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -189,7 +189,7 @@ namespace QuaveNor
         {
             // This is the same lock-free add loop on its own field. A null value leaves the list
             // as it was.
-            IdeaInfo_AddArray_Event current = t47q3M8nao;
+            IdeaInfo_AddArray_Event current = IdeaInfo_AddArrayEvent;
             IdeaInfo_AddArray_Event previous;
 
 
@@ -199,7 +199,7 @@ namespace QuaveNor
                 IdeaInfo_AddArray_Event updated =
                     (IdeaInfo_AddArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref t47q3M8nao, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -209,7 +209,7 @@ namespace QuaveNor
         {
             // This is the same lock-free remove loop. Removing a handler that was never added
             // leaves the list unchanged.
-            IdeaInfo_AddArray_Event current = t47q3M8nao;
+            IdeaInfo_AddArray_Event current = IdeaInfo_AddArrayEvent;
             IdeaInfo_AddArray_Event previous;
 
 
@@ -219,7 +219,7 @@ namespace QuaveNor
                 IdeaInfo_AddArray_Event updated =
                     (IdeaInfo_AddArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref t47q3M8nao, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -266,7 +266,7 @@ namespace QuaveNor
         internal void AddIdeaTtInfoAddArrayHandler(IdeaTtInfo_AddArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            IdeaTtInfo_AddArray_Event current = mfcq6vpZi9;
+            IdeaTtInfo_AddArray_Event current = IdeaTtInfo_AddArrayEvent;
             IdeaTtInfo_AddArray_Event previous;
 
 
@@ -276,7 +276,7 @@ namespace QuaveNor
                 IdeaTtInfo_AddArray_Event updated =
                     (IdeaTtInfo_AddArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref mfcq6vpZi9, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaTtInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -285,7 +285,7 @@ namespace QuaveNor
         internal void RemoveIdeaTtInfoAddArrayHandler(IdeaTtInfo_AddArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            IdeaTtInfo_AddArray_Event current = mfcq6vpZi9;
+            IdeaTtInfo_AddArray_Event current = IdeaTtInfo_AddArrayEvent;
             IdeaTtInfo_AddArray_Event previous;
 
 
@@ -295,7 +295,7 @@ namespace QuaveNor
                 IdeaTtInfo_AddArray_Event updated =
                     (IdeaTtInfo_AddArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref mfcq6vpZi9, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaTtInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -304,7 +304,7 @@ namespace QuaveNor
         internal void AddPlanIdeaTtInfoAddArrayHandler(Plan_IdeaTtInfo_AddArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            Plan_IdeaTtInfo_AddArray_Event current = ChJqIMo2Go;
+            Plan_IdeaTtInfo_AddArray_Event current = Plan_IdeaTtInfo_AddArrayEvent;
             Plan_IdeaTtInfo_AddArray_Event previous;
 
 
@@ -314,7 +314,7 @@ namespace QuaveNor
                 Plan_IdeaTtInfo_AddArray_Event updated =
                     (Plan_IdeaTtInfo_AddArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref ChJqIMo2Go, updated,
+                    System.Threading.Interlocked.CompareExchange(ref Plan_IdeaTtInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -323,7 +323,7 @@ namespace QuaveNor
         internal void RemovePlanIdeaTtInfoAddArrayHandler(Plan_IdeaTtInfo_AddArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            Plan_IdeaTtInfo_AddArray_Event current = ChJqIMo2Go;
+            Plan_IdeaTtInfo_AddArray_Event current = Plan_IdeaTtInfo_AddArrayEvent;
             Plan_IdeaTtInfo_AddArray_Event previous;
 
 
@@ -333,7 +333,7 @@ namespace QuaveNor
                 Plan_IdeaTtInfo_AddArray_Event updated =
                     (Plan_IdeaTtInfo_AddArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref ChJqIMo2Go, updated,
+                    System.Threading.Interlocked.CompareExchange(ref Plan_IdeaTtInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -342,7 +342,7 @@ namespace QuaveNor
         internal void AddIdeaHcInfoAddArrayHandler(IdeaHcInfo_AddArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            IdeaHcInfo_AddArray_Event current = TdhqxrZA7Z;
+            IdeaHcInfo_AddArray_Event current = IdeaHcInfo_AddArrayEvent;
             IdeaHcInfo_AddArray_Event previous;
 
 
@@ -352,7 +352,7 @@ namespace QuaveNor
                 IdeaHcInfo_AddArray_Event updated =
                     (IdeaHcInfo_AddArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref TdhqxrZA7Z, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaHcInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -361,7 +361,7 @@ namespace QuaveNor
         internal void RemoveIdeaHcInfoAddArrayHandler(IdeaHcInfo_AddArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            IdeaHcInfo_AddArray_Event current = TdhqxrZA7Z;
+            IdeaHcInfo_AddArray_Event current = IdeaHcInfo_AddArrayEvent;
             IdeaHcInfo_AddArray_Event previous;
 
 
@@ -371,7 +371,7 @@ namespace QuaveNor
                 IdeaHcInfo_AddArray_Event updated =
                     (IdeaHcInfo_AddArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref TdhqxrZA7Z, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaHcInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -380,7 +380,7 @@ namespace QuaveNor
         internal void AddIdeaBfInfoAddArrayHandler(IdeaBfInfo_AddArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            IdeaBfInfo_AddArray_Event current = c1hqmFQ8cv;
+            IdeaBfInfo_AddArray_Event current = IdeaBfInfo_AddArrayEvent;
             IdeaBfInfo_AddArray_Event previous;
 
 
@@ -390,7 +390,7 @@ namespace QuaveNor
                 IdeaBfInfo_AddArray_Event updated =
                     (IdeaBfInfo_AddArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref c1hqmFQ8cv, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaBfInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -399,7 +399,7 @@ namespace QuaveNor
         internal void RemoveIdeaBfInfoAddArrayHandler(IdeaBfInfo_AddArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            IdeaBfInfo_AddArray_Event current = c1hqmFQ8cv;
+            IdeaBfInfo_AddArray_Event current = IdeaBfInfo_AddArrayEvent;
             IdeaBfInfo_AddArray_Event previous;
 
 
@@ -409,7 +409,7 @@ namespace QuaveNor
                 IdeaBfInfo_AddArray_Event updated =
                     (IdeaBfInfo_AddArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref c1hqmFQ8cv, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaBfInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -418,7 +418,7 @@ namespace QuaveNor
         internal void AddIdeaKsInfoAddArrayHandler(IdeaKsInfo_AddArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            IdeaKsInfo_AddArray_Event current = kIFqrq0sDp;
+            IdeaKsInfo_AddArray_Event current = IdeaKsInfo_AddArrayEvent;
             IdeaKsInfo_AddArray_Event previous;
 
 
@@ -428,7 +428,7 @@ namespace QuaveNor
                 IdeaKsInfo_AddArray_Event updated =
                     (IdeaKsInfo_AddArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref kIFqrq0sDp, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaKsInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -437,7 +437,7 @@ namespace QuaveNor
         internal void RemoveIdeaKsInfoAddArrayHandler(IdeaKsInfo_AddArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            IdeaKsInfo_AddArray_Event current = kIFqrq0sDp;
+            IdeaKsInfo_AddArray_Event current = IdeaKsInfo_AddArrayEvent;
             IdeaKsInfo_AddArray_Event previous;
 
 
@@ -447,7 +447,7 @@ namespace QuaveNor
                 IdeaKsInfo_AddArray_Event updated =
                     (IdeaKsInfo_AddArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref kIFqrq0sDp, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaKsInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -456,7 +456,7 @@ namespace QuaveNor
         internal void AddAdvProgramIdeaInfoAddArrayHandler(AdvProgramIdeaInfo_AddArrayEvent value)
         {
             // This is the same lock-free add loop on its own field.
-            AdvProgramIdeaInfo_AddArrayEvent current = XPrqjfw41G;
+            AdvProgramIdeaInfo_AddArrayEvent current = AdvProgramIdeaInfo_AddArrayEvent;
             AdvProgramIdeaInfo_AddArrayEvent previous;
 
 
@@ -466,7 +466,7 @@ namespace QuaveNor
                 AdvProgramIdeaInfo_AddArrayEvent updated =
                     (AdvProgramIdeaInfo_AddArrayEvent)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref XPrqjfw41G, updated,
+                    System.Threading.Interlocked.CompareExchange(ref AdvProgramIdeaInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -475,7 +475,7 @@ namespace QuaveNor
         internal void RemoveAdvProgramIdeaInfoAddArrayHandler(AdvProgramIdeaInfo_AddArrayEvent value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            AdvProgramIdeaInfo_AddArrayEvent current = XPrqjfw41G;
+            AdvProgramIdeaInfo_AddArrayEvent current = AdvProgramIdeaInfo_AddArrayEvent;
             AdvProgramIdeaInfo_AddArrayEvent previous;
 
 
@@ -485,7 +485,7 @@ namespace QuaveNor
                 AdvProgramIdeaInfo_AddArrayEvent updated =
                     (AdvProgramIdeaInfo_AddArrayEvent)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref XPrqjfw41G, updated,
+                    System.Threading.Interlocked.CompareExchange(ref AdvProgramIdeaInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -495,7 +495,7 @@ namespace QuaveNor
         {
             // This is the same lock-free add loop for the update-batch handlers, on a field
             // separate from the add-batch ones.
-            IdeaInfo_UpdateArray_Event current = q5TqO38E9H;
+            IdeaInfo_UpdateArray_Event current = IdeaInfo_UpdateArrayEvent;
             IdeaInfo_UpdateArray_Event previous;
 
 
@@ -505,7 +505,7 @@ namespace QuaveNor
                 IdeaInfo_UpdateArray_Event updated =
                     (IdeaInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref q5TqO38E9H, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaInfo_UpdateArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -514,7 +514,7 @@ namespace QuaveNor
         internal void RemoveIdeaInfoUpdateArrayHandler(IdeaInfo_UpdateArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            IdeaInfo_UpdateArray_Event current = q5TqO38E9H;
+            IdeaInfo_UpdateArray_Event current = IdeaInfo_UpdateArrayEvent;
             IdeaInfo_UpdateArray_Event previous;
 
 
@@ -524,7 +524,7 @@ namespace QuaveNor
                 IdeaInfo_UpdateArray_Event updated =
                     (IdeaInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref q5TqO38E9H, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaInfo_UpdateArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -571,7 +571,7 @@ namespace QuaveNor
         internal void AddPlanIdeaTtInfoUpdateArrayHandler(Plan_IdeaTtInfo_UpdateArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            Plan_IdeaTtInfo_UpdateArray_Event current = J7lqlVXxTT;
+            Plan_IdeaTtInfo_UpdateArray_Event current = Plan_IdeaTtInfo_UpdateArrayEvent;
             Plan_IdeaTtInfo_UpdateArray_Event previous;
 
 
@@ -581,7 +581,7 @@ namespace QuaveNor
                 Plan_IdeaTtInfo_UpdateArray_Event updated =
                     (Plan_IdeaTtInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref J7lqlVXxTT, updated,
+                    System.Threading.Interlocked.CompareExchange(ref Plan_IdeaTtInfo_UpdateArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -590,7 +590,7 @@ namespace QuaveNor
         internal void RemovePlanIdeaTtInfoUpdateArrayHandler(Plan_IdeaTtInfo_UpdateArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            Plan_IdeaTtInfo_UpdateArray_Event current = J7lqlVXxTT;
+            Plan_IdeaTtInfo_UpdateArray_Event current = Plan_IdeaTtInfo_UpdateArrayEvent;
             Plan_IdeaTtInfo_UpdateArray_Event previous;
 
 
@@ -600,7 +600,7 @@ namespace QuaveNor
                 Plan_IdeaTtInfo_UpdateArray_Event updated =
                     (Plan_IdeaTtInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref J7lqlVXxTT, updated,
+                    System.Threading.Interlocked.CompareExchange(ref Plan_IdeaTtInfo_UpdateArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -647,7 +647,7 @@ namespace QuaveNor
         internal void AddIdeaHcInfoUpdateArrayHandler(IdeaHcInfo_UpdateArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            IdeaHcInfo_UpdateArray_Event current = dfaqylx3MN;
+            IdeaHcInfo_UpdateArray_Event current = IdeaHcInfo_UpdateArrayEvent;
             IdeaHcInfo_UpdateArray_Event previous;
 
 
@@ -657,7 +657,7 @@ namespace QuaveNor
                 IdeaHcInfo_UpdateArray_Event updated =
                     (IdeaHcInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref dfaqylx3MN, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaHcInfo_UpdateArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -666,7 +666,7 @@ namespace QuaveNor
         internal void RemoveIdeaHcInfoUpdateArrayHandler(IdeaHcInfo_UpdateArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            IdeaHcInfo_UpdateArray_Event current = dfaqylx3MN;
+            IdeaHcInfo_UpdateArray_Event current = IdeaHcInfo_UpdateArrayEvent;
             IdeaHcInfo_UpdateArray_Event previous;
 
 
@@ -676,7 +676,7 @@ namespace QuaveNor
                 IdeaHcInfo_UpdateArray_Event updated =
                     (IdeaHcInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref dfaqylx3MN, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaHcInfo_UpdateArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -685,7 +685,7 @@ namespace QuaveNor
         internal void AddIdeaBfInfoUpdateArrayHandler(IdeaBfInfo_UpdateArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            IdeaBfInfo_UpdateArray_Event current = jhDq25RuDZ;
+            IdeaBfInfo_UpdateArray_Event current = IdeaBfInfo_UpdateArrayEvent;
             IdeaBfInfo_UpdateArray_Event previous;
 
 
@@ -695,7 +695,7 @@ namespace QuaveNor
                 IdeaBfInfo_UpdateArray_Event updated =
                     (IdeaBfInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref jhDq25RuDZ, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaBfInfo_UpdateArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -704,7 +704,7 @@ namespace QuaveNor
         internal void RemoveIdeaBfInfoUpdateArrayHandler(IdeaBfInfo_UpdateArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            IdeaBfInfo_UpdateArray_Event current = jhDq25RuDZ;
+            IdeaBfInfo_UpdateArray_Event current = IdeaBfInfo_UpdateArrayEvent;
             IdeaBfInfo_UpdateArray_Event previous;
 
 
@@ -714,7 +714,7 @@ namespace QuaveNor
                 IdeaBfInfo_UpdateArray_Event updated =
                     (IdeaBfInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref jhDq25RuDZ, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaBfInfo_UpdateArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -723,7 +723,7 @@ namespace QuaveNor
         internal void AddAdvProgramIdeaInfoUpdateArrayHandler(AdvProgramIdeaInfo_UpdateArrayEvent value)
         {
             // This is the same lock-free add loop on its own field.
-            AdvProgramIdeaInfo_UpdateArrayEvent current = G0tqvBdtUX;
+            AdvProgramIdeaInfo_UpdateArrayEvent current = AdvProgramIdeaInfo_UpdateArrayEvent;
             AdvProgramIdeaInfo_UpdateArrayEvent previous;
 
 
@@ -733,7 +733,7 @@ namespace QuaveNor
                 AdvProgramIdeaInfo_UpdateArrayEvent updated =
                     (AdvProgramIdeaInfo_UpdateArrayEvent)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref G0tqvBdtUX, updated,
+                    System.Threading.Interlocked.CompareExchange(ref AdvProgramIdeaInfo_UpdateArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }

@@ -22,7 +22,7 @@ namespace QuaveNor
                 // Delegate.Combine returns a new invocation list and leaves the old one unchanged,
                 // so a raiser that has already read the field keeps calling the list it read. A
                 // null field counts as empty, so the first subscriber needs no special case.
-                this.G0tqvBdtUX = (AdvProgramIdeaInfo_UpdateArrayEvent)Delegate.Combine(G0tqvBdtUX, value);
+                this.AdvProgramIdeaInfo_UpdateArrayEvent = (AdvProgramIdeaInfo_UpdateArrayEvent)Delegate.Combine(AdvProgramIdeaInfo_UpdateArrayEvent, value);
             }
 
             // Remove must take the same lock as add. Otherwise a removal running alongside an add
@@ -33,7 +33,7 @@ namespace QuaveNor
                 // Delegate.Remove drops only the last matching occurrence, so a handler added
                 // twice has to be removed twice. Removing a handler that was never added leaves
                 // the list as it was, and removing the last one sets the field back to null.
-                this.G0tqvBdtUX = (AdvProgramIdeaInfo_UpdateArrayEvent)Delegate.Remove(G0tqvBdtUX, value);
+                this.AdvProgramIdeaInfo_UpdateArrayEvent = (AdvProgramIdeaInfo_UpdateArrayEvent)Delegate.Remove(AdvProgramIdeaInfo_UpdateArrayEvent, value);
             }
         }
 
@@ -42,13 +42,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.tiPqtFgF6v = (IdeaKsInfo_UpdateArray_Event)Delegate.Combine(tiPqtFgF6v, value);
+                this.IdeaKsInfo_UpdateArrayEvent = (IdeaKsInfo_UpdateArray_Event)Delegate.Combine(IdeaKsInfo_UpdateArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.tiPqtFgF6v = (IdeaKsInfo_UpdateArray_Event)Delegate.Remove(tiPqtFgF6v, value);
+                this.IdeaKsInfo_UpdateArrayEvent = (IdeaKsInfo_UpdateArray_Event)Delegate.Remove(IdeaKsInfo_UpdateArrayEvent, value);
             }
         }
 
@@ -61,13 +61,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.SJcqiXgm3r = (IdeaInfo_DeleteArray_Event)Delegate.Combine(SJcqiXgm3r, value);
+                this.IdeaInfo_DeleteArrayEvent = (IdeaInfo_DeleteArray_Event)Delegate.Combine(IdeaInfo_DeleteArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.SJcqiXgm3r = (IdeaInfo_DeleteArray_Event)Delegate.Remove(SJcqiXgm3r, value);
+                this.IdeaInfo_DeleteArrayEvent = (IdeaInfo_DeleteArray_Event)Delegate.Remove(IdeaInfo_DeleteArrayEvent, value);
             }
         }
 
@@ -96,13 +96,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.XCdqQjfW9f = (IdeaReport_AddArray_Event)Delegate.Combine(XCdqQjfW9f, value);
+                this.IdeaReport_AddArrayEvent = (IdeaReport_AddArray_Event)Delegate.Combine(IdeaReport_AddArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.XCdqQjfW9f = (IdeaReport_AddArray_Event)Delegate.Remove(XCdqQjfW9f, value);
+                this.IdeaReport_AddArrayEvent = (IdeaReport_AddArray_Event)Delegate.Remove(IdeaReport_AddArrayEvent, value);
             }
         }
 
@@ -111,13 +111,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.FyDqJOO9kt = (IdeaTtReport_AddArray_Event)Delegate.Combine(FyDqJOO9kt, value);
+                this.IdeaTtReport_AddArrayEvent = (IdeaTtReport_AddArray_Event)Delegate.Combine(IdeaTtReport_AddArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.FyDqJOO9kt = (IdeaTtReport_AddArray_Event)Delegate.Remove(FyDqJOO9kt, value);
+                this.IdeaTtReport_AddArrayEvent = (IdeaTtReport_AddArray_Event)Delegate.Remove(IdeaTtReport_AddArrayEvent, value);
             }
         }
 
@@ -126,13 +126,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.RgrqK3bnkC = (IdeaKsReport_AddArray_Event)Delegate.Combine(RgrqK3bnkC, value);
+                this.IdeaKsReport_AddArrayEvent = (IdeaKsReport_AddArray_Event)Delegate.Combine(IdeaKsReport_AddArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.RgrqK3bnkC = (IdeaKsReport_AddArray_Event)Delegate.Remove(RgrqK3bnkC, value);
+                this.IdeaKsReport_AddArrayEvent = (IdeaKsReport_AddArray_Event)Delegate.Remove(IdeaKsReport_AddArrayEvent, value);
             }
         }
 
@@ -141,13 +141,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.XC9qVTWoOa = (IdeaHcReport_AddArray_Event)Delegate.Combine(XC9qVTWoOa, value);
+                this.IdeaHcReport_AddArrayEvent = (IdeaHcReport_AddArray_Event)Delegate.Combine(IdeaHcReport_AddArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.XC9qVTWoOa = (IdeaHcReport_AddArray_Event)Delegate.Remove(XC9qVTWoOa, value);
+                this.IdeaHcReport_AddArrayEvent = (IdeaHcReport_AddArray_Event)Delegate.Remove(IdeaHcReport_AddArrayEvent, value);
             }
         }
 
@@ -156,13 +156,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.lJYqktM6yS = (IdeaBfReport_AddArray_Event)Delegate.Combine(lJYqktM6yS, value);
+                this.IdeaBfReport_AddArrayEvent = (IdeaBfReport_AddArray_Event)Delegate.Combine(IdeaBfReport_AddArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.lJYqktM6yS = (IdeaBfReport_AddArray_Event)Delegate.Remove(lJYqktM6yS, value);
+                this.IdeaBfReport_AddArrayEvent = (IdeaBfReport_AddArray_Event)Delegate.Remove(IdeaBfReport_AddArrayEvent, value);
             }
         }
 
@@ -171,13 +171,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.fXwq49a8M3 = (AdvIdeaReport_AddArrayEvent)Delegate.Combine(fXwq49a8M3, value);
+                this.AdvIdeaReport_AddArrayEvent = (AdvIdeaReport_AddArrayEvent)Delegate.Combine(AdvIdeaReport_AddArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.fXwq49a8M3 = (AdvIdeaReport_AddArrayEvent)Delegate.Remove(fXwq49a8M3, value);
+                this.AdvIdeaReport_AddArrayEvent = (AdvIdeaReport_AddArrayEvent)Delegate.Remove(AdvIdeaReport_AddArrayEvent, value);
             }
         }
 
@@ -190,13 +190,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.s1eqXpVhWw = (KeywordInfo_AddArray_Event)Delegate.Combine(s1eqXpVhWw, value);
+                this.KeywordInfo_AddArrayEvent = (KeywordInfo_AddArray_Event)Delegate.Combine(KeywordInfo_AddArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.s1eqXpVhWw = (KeywordInfo_AddArray_Event)Delegate.Remove(s1eqXpVhWw, value);
+                this.KeywordInfo_AddArrayEvent = (KeywordInfo_AddArray_Event)Delegate.Remove(KeywordInfo_AddArrayEvent, value);
             }
         }
 
@@ -205,13 +205,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.WEGqsChn8K = (KeywordInfo_UpdateArray_Event)Delegate.Combine(WEGqsChn8K, value);
+                this.KeywordInfo_UpdateArrayEvent = (KeywordInfo_UpdateArray_Event)Delegate.Combine(KeywordInfo_UpdateArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.WEGqsChn8K = (KeywordInfo_UpdateArray_Event)Delegate.Remove(WEGqsChn8K, value);
+                this.KeywordInfo_UpdateArrayEvent = (KeywordInfo_UpdateArray_Event)Delegate.Remove(KeywordInfo_UpdateArrayEvent, value);
             }
         }
 
@@ -220,13 +220,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.gmGqUoWA57 = (KeywordInfo_DeleteArray_Event)Delegate.Combine(gmGqUoWA57, value);
+                this.KeywordInfo_DeleteArrayEvent = (KeywordInfo_DeleteArray_Event)Delegate.Combine(KeywordInfo_DeleteArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.gmGqUoWA57 = (KeywordInfo_DeleteArray_Event)Delegate.Remove(gmGqUoWA57, value);
+                this.KeywordInfo_DeleteArrayEvent = (KeywordInfo_DeleteArray_Event)Delegate.Remove(KeywordInfo_DeleteArrayEvent, value);
             }
         }
 
@@ -235,13 +235,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.cq6qwEhPZc = (KeywordReport_AddArray_Event)Delegate.Combine(cq6qwEhPZc, value);
+                this.KeywordReport_AddArrayEvent = (KeywordReport_AddArray_Event)Delegate.Combine(KeywordReport_AddArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.cq6qwEhPZc = (KeywordReport_AddArray_Event)Delegate.Remove(cq6qwEhPZc, value);
+                this.KeywordReport_AddArrayEvent = (KeywordReport_AddArray_Event)Delegate.Remove(KeywordReport_AddArrayEvent, value);
             }
         }
 
@@ -254,13 +254,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.RKJqPtR5Wf = (KeywordHourReport_AddArrayEvent)Delegate.Combine(RKJqPtR5Wf, value);
+                this.KeywordHourReport_AddArrayEvent = (KeywordHourReport_AddArrayEvent)Delegate.Combine(KeywordHourReport_AddArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.RKJqPtR5Wf = (KeywordHourReport_AddArrayEvent)Delegate.Remove(RKJqPtR5Wf, value);
+                this.KeywordHourReport_AddArrayEvent = (KeywordHourReport_AddArrayEvent)Delegate.Remove(KeywordHourReport_AddArrayEvent, value);
             }
         }
 
@@ -273,13 +273,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.Sr7qZx5irh = (IndustryUrlInfo_AddArray_Event)Delegate.Combine(Sr7qZx5irh, value);
+                this.IndustryUrlInfo_AddArrayEvent = (IndustryUrlInfo_AddArray_Event)Delegate.Combine(IndustryUrlInfo_AddArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.Sr7qZx5irh = (IndustryUrlInfo_AddArray_Event)Delegate.Remove(Sr7qZx5irh, value);
+                this.IndustryUrlInfo_AddArrayEvent = (IndustryUrlInfo_AddArray_Event)Delegate.Remove(IndustryUrlInfo_AddArrayEvent, value);
             }
         }
 
@@ -288,13 +288,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.QsVqTjCy5W = (IndustryUrlInfo_UpdateArray_Event)Delegate.Combine(QsVqTjCy5W, value);
+                this.IndustryUrlInfo_UpdateArrayEvent = (IndustryUrlInfo_UpdateArray_Event)Delegate.Combine(IndustryUrlInfo_UpdateArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.QsVqTjCy5W = (IndustryUrlInfo_UpdateArray_Event)Delegate.Remove(QsVqTjCy5W, value);
+                this.IndustryUrlInfo_UpdateArrayEvent = (IndustryUrlInfo_UpdateArray_Event)Delegate.Remove(IndustryUrlInfo_UpdateArrayEvent, value);
             }
         }
 
@@ -303,13 +303,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.kOIqpA5QdP = (IndustryUrlInfo_DeleteArray_Event)Delegate.Combine(kOIqpA5QdP, value);
+                this.IndustryUrlInfo_DeleteArrayEvent = (IndustryUrlInfo_DeleteArray_Event)Delegate.Combine(IndustryUrlInfo_DeleteArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.kOIqpA5QdP = (IndustryUrlInfo_DeleteArray_Event)Delegate.Remove(kOIqpA5QdP, value);
+                this.IndustryUrlInfo_DeleteArrayEvent = (IndustryUrlInfo_DeleteArray_Event)Delegate.Remove(IndustryUrlInfo_DeleteArrayEvent, value);
             }
         }
 
@@ -323,13 +323,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.UnOqoiMH7g = (SearchwordReport_AddArray_Event)Delegate.Combine(UnOqoiMH7g, value);
+                this.SearchwordReport_AddArrayEvent = (SearchwordReport_AddArray_Event)Delegate.Combine(SearchwordReport_AddArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.UnOqoiMH7g = (SearchwordReport_AddArray_Event)Delegate.Remove(UnOqoiMH7g, value);
+                this.SearchwordReport_AddArrayEvent = (SearchwordReport_AddArray_Event)Delegate.Remove(SearchwordReport_AddArrayEvent, value);
             }
         }
 

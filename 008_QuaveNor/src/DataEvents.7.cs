@@ -56,8 +56,8 @@ namespace QuaveNor
         /// </summary>
         internal event QuaveNor.AccountRegionReport_AddArray_Event AccountRegionReport_AddArray_Event
         {
-            add { AddHandler(ref UXuqWJZo85, value); }
-            remove { RemoveHandler(ref UXuqWJZo85, value); }
+            add { AddHandler(ref AccountRegionReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref AccountRegionReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -86,8 +86,8 @@ namespace QuaveNor
 
         internal event QuaveNor.AccountHourReport_AddArray_Event AccountHourReport_AddArray_Event
         {
-            add { AddHandler(ref UVDqhOryg8, value); }
-            remove { RemoveHandler(ref UVDqhOryg8, value); }
+            add { AddHandler(ref AccountHourReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref AccountHourReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -96,8 +96,8 @@ namespace QuaveNor
 
         internal event QuaveNor.PlanHourReport_AddArray_Event PlanHourReport_AddArray_Event
         {
-            add { AddHandler(ref V2rqEgQOwK, value); }
-            remove { RemoveHandler(ref V2rqEgQOwK, value); }
+            add { AddHandler(ref PlanHourReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref PlanHourReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -110,8 +110,8 @@ namespace QuaveNor
         /// </summary>
         internal event QuaveNor.KeywordHourReport_AddArray_EventDefault KeywordHourReport_AddArray_Event
         {
-            add { AddHandler(ref sG4qzBs51w, value); }
-            remove { RemoveHandler(ref sG4qzBs51w, value); }
+            add { AddHandler(ref KeywordHourReport_AddArrayEventDefault, value); }
+            remove { RemoveHandler(ref KeywordHourReport_AddArrayEventDefault, value); }
         }
 
         #endregion
@@ -120,8 +120,8 @@ namespace QuaveNor
 
         internal event QuaveNor.ConvReport_AddArray_Event ConvReport_AddArray_Event
         {
-            add { AddHandler(ref ciMg0t3hcB, value); }
-            remove { RemoveHandler(ref ciMg0t3hcB, value); }
+            add { AddHandler(ref ConvReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref ConvReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -130,8 +130,8 @@ namespace QuaveNor
 
         internal event QuaveNor.ConvCustomReport_AddArray_Event ConvCustomReport_AddArray_Event
         {
-            add { AddHandler(ref zArg1e5Wy1, value); }
-            remove { RemoveHandler(ref zArg1e5Wy1, value); }
+            add { AddHandler(ref ConvCustomReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref ConvCustomReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -140,8 +140,8 @@ namespace QuaveNor
 
         internal event QuaveNor.BribevikReport_AddArray_Event BribevikReport_AddArray_Event
         {
-            add { AddHandler(ref tmEgHVLq9W, value); }
-            remove { RemoveHandler(ref tmEgHVLq9W, value); }
+            add { AddHandler(ref BribevikReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref BribevikReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -170,8 +170,8 @@ namespace QuaveNor
 
         internal event QuaveNor.ReportIndex_Get_Event ReportIndex_Get_Event
         {
-            add { AddHandler(ref Y57gnWL1id, value); }
-            remove { RemoveHandler(ref Y57gnWL1id, value); }
+            add { AddHandler(ref ReportIndex_GetEvent, value); }
+            remove { RemoveHandler(ref ReportIndex_GetEvent, value); }
         }
 
         #endregion
@@ -184,8 +184,8 @@ namespace QuaveNor
         /// </summary>
         internal event AccountReport_StatisEvent AccountReport_StatisEvent
         {
-            add { AddHandler(ref GIog9BFI1Z, value); }
-            remove { RemoveHandler(ref GIog9BFI1Z, value); }
+            add { AddHandler(ref AccountReport_StatisEvent, value); }
+            remove { RemoveHandler(ref AccountReport_StatisEvent, value); }
         }
 
         #endregion
@@ -204,8 +204,8 @@ namespace QuaveNor
 
         internal event GroupReport_StatisEvent GroupReport_StatisEvent
         {
-            add { AddHandler(ref OGZgb1brjT, value); }
-            remove { RemoveHandler(ref OGZgb1brjT, value); }
+            add { AddHandler(ref GroupReport_StatisEvent, value); }
+            remove { RemoveHandler(ref GroupReport_StatisEvent, value); }
         }
 
         #endregion
@@ -214,8 +214,8 @@ namespace QuaveNor
 
         internal event IdeaReport_StatisEvent IdeaReport_StatisEvent
         {
-            add { AddHandler(ref TfngNlu7mD, value); }
-            remove { RemoveHandler(ref TfngNlu7mD, value); }
+            add { AddHandler(ref IdeaReport_StatisEvent, value); }
+            remove { RemoveHandler(ref IdeaReport_StatisEvent, value); }
         }
 
         #endregion
@@ -224,8 +224,8 @@ namespace QuaveNor
 
         internal event KeywordReport_StatisEvent KeywordReport_StatisEvent
         {
-            add { AddHandler(ref ol9g5hRTfb, value); }
-            remove { RemoveHandler(ref ol9g5hRTfb, value); }
+            add { AddHandler(ref KeywordReport_StatisEvent, value); }
+            remove { RemoveHandler(ref KeywordReport_StatisEvent, value); }
         }
 
         #endregion
@@ -234,8 +234,8 @@ namespace QuaveNor
 
         internal event SearchwordReport_StatisEvent SearchwordReport_StatisEvent
         {
-            add { AddHandler(ref XTEgci03UZ, value); }
-            remove { RemoveHandler(ref XTEgci03UZ, value); }
+            add { AddHandler(ref SearchwordReport_StatisEvent, value); }
+            remove { RemoveHandler(ref SearchwordReport_StatisEvent, value); }
         }
 
         #endregion

@@ -15,26 +15,26 @@ namespace QuaveNor
         /// </summary>
         internal event IdeaBfReport_StatisEvent IdeaBfReport_StatisNotify
         {
-            add { AddHandler(ref ytVgAjo7wo, value); }
-            remove { RemoveHandler(ref ytVgAjo7wo, value); }
+            add { AddHandler(ref IdeaBfReport_StatisEvent, value); }
+            remove { RemoveHandler(ref IdeaBfReport_StatisEvent, value); }
         }
 
         internal event AccountRegionReport_StatisEvent AccountRegionReport_StatisNotify
         {
-            add { AddHandler(ref pkJgD3DNle, value); }
-            remove { RemoveHandler(ref pkJgD3DNle, value); }
+            add { AddHandler(ref AccountRegionReport_StatisEvent, value); }
+            remove { RemoveHandler(ref AccountRegionReport_StatisEvent, value); }
         }
 
         internal event PlanRegionReport_StatisEvent PlanRegionReport_StatisNotify
         {
-            add { AddHandler(ref PwdgMF5BDD, value); }
-            remove { RemoveHandler(ref PwdgMF5BDD, value); }
+            add { AddHandler(ref PlanRegionReport_StatisEvent, value); }
+            remove { RemoveHandler(ref PlanRegionReport_StatisEvent, value); }
         }
 
         internal event GroupRegionReport_StatisEvent GroupRegionReport_StatisNotify
         {
-            add { AddHandler(ref cbKg8IcQQx, value); }
-            remove { RemoveHandler(ref cbKg8IcQQx, value); }
+            add { AddHandler(ref GroupRegionReport_StatisEvent, value); }
+            remove { RemoveHandler(ref GroupRegionReport_StatisEvent, value); }
         }
 
         internal event AccountHourReport_StatisEvent AccountHourReport_StatisNotify
@@ -51,74 +51,74 @@ namespace QuaveNor
 
         internal event KeywordHourReport_StatisEvent KeywordHourReport_StatisNotify
         {
-            add { AddHandler(ref khtgulQX35, value); }
-            remove { RemoveHandler(ref khtgulQX35, value); }
+            add { AddHandler(ref KeywordHourReport_StatisEvent, value); }
+            remove { RemoveHandler(ref KeywordHourReport_StatisEvent, value); }
         }
 
         internal event ResetAccountToken_Event ResetAccountToken_EventNotify
         {
-            add { AddHandler(ref ti9g7xayAB, value); }
-            remove { RemoveHandler(ref ti9g7xayAB, value); }
+            add { AddHandler(ref ResetAccountToken_Event, value); }
+            remove { RemoveHandler(ref ResetAccountToken_Event, value); }
         }
 
         internal event SetAccountToken_Event SetAccountToken_EventNotify
         {
-            add { AddHandler(ref XtugCGfnt3, value); }
-            remove { RemoveHandler(ref XtugCGfnt3, value); }
+            add { AddHandler(ref SetAccountToken_Event, value); }
+            remove { RemoveHandler(ref SetAccountToken_Event, value); }
         }
 
         internal event GetLoginInfo_Event GetLoginInfo_EventNotify
         {
-            add { AddHandler(ref oI3g3LxThP, value); }
-            remove { RemoveHandler(ref oI3g3LxThP, value); }
+            add { AddHandler(ref GetLoginInfo_Event, value); }
+            remove { RemoveHandler(ref GetLoginInfo_Event, value); }
         }
 
         internal event GetAuthHeader_Event GetAuthHeader_EventNotify
         {
-            add { AddHandler(ref ze0gSwFgBF, value); }
-            remove { RemoveHandler(ref ze0gSwFgBF, value); }
+            add { AddHandler(ref GetAuthHeader_Event, value); }
+            remove { RemoveHandler(ref GetAuthHeader_Event, value); }
         }
 
         internal event GetAuth_Event GetAuth_EventNotify
         {
-            add { AddHandler(ref k9eg6hKM3R, value); }
-            remove { RemoveHandler(ref k9eg6hKM3R, value); }
+            add { AddHandler(ref GetAuth_Event, value); }
+            remove { RemoveHandler(ref GetAuth_Event, value); }
         }
 
         internal event GetUserMaterialPath_Event GetUserMaterialPath_EventNotify
         {
-            add { AddHandler(ref RJogI5oPf0, value); }
-            remove { RemoveHandler(ref RJogI5oPf0, value); }
+            add { AddHandler(ref GetUserMaterialPath_Event, value); }
+            remove { RemoveHandler(ref GetUserMaterialPath_Event, value); }
         }
 
         internal event Audience_AddArrayEvent Audience_AddArrayNotify
         {
-            add { AddHandler(ref RlngxkhSy8, value); }
-            remove { RemoveHandler(ref RlngxkhSy8, value); }
+            add { AddHandler(ref Audience_AddArrayEvent, value); }
+            remove { RemoveHandler(ref Audience_AddArrayEvent, value); }
         }
 
         internal event Audience_UpdateArrayEvent Audience_UpdateArrayNotify
         {
-            add { AddHandler(ref QkKgmIguC3, value); }
-            remove { RemoveHandler(ref QkKgmIguC3, value); }
+            add { AddHandler(ref Audience_UpdateArrayEvent, value); }
+            remove { RemoveHandler(ref Audience_UpdateArrayEvent, value); }
         }
 
         internal event AdConvertType_AddArrayEvent AdConvertType_AddArrayNotify
         {
-            add { AddHandler(ref VLwgru7bWH, value); }
-            remove { RemoveHandler(ref VLwgru7bWH, value); }
+            add { AddHandler(ref AdConvertType_AddArrayEvent, value); }
+            remove { RemoveHandler(ref AdConvertType_AddArrayEvent, value); }
         }
 
         internal event AndroidApp_AddArrayEvent AndroidApp_AddArrayNotify
         {
-            add { AddHandler(ref Jw8gjcZWvO, value); }
-            remove { RemoveHandler(ref Jw8gjcZWvO, value); }
+            add { AddHandler(ref AndroidApp_AddArrayEvent, value); }
+            remove { RemoveHandler(ref AndroidApp_AddArrayEvent, value); }
         }
 
         internal event IosApp_AddArrayEvent IosApp_AddArrayNotify
         {
-            add { AddHandler(ref pm2gOaK3HN, value); }
-            remove { RemoveHandler(ref pm2gOaK3HN, value); }
+            add { AddHandler(ref IosApp_AddArrayEvent, value); }
+            remove { RemoveHandler(ref IosApp_AddArrayEvent, value); }
         }
 
         internal event AppCategory_AddArrayEvent AppCategory_AddArrayNotify
@@ -129,8 +129,8 @@ namespace QuaveNor
 
         internal event Interest_AddArrayEvent Interest_AddArrayNotify
         {
-            add { AddHandler(ref mqTglYtEG7, value); }
-            remove { RemoveHandler(ref mqTglYtEG7, value); }
+            add { AddHandler(ref Interest_AddArrayEvent, value); }
+            remove { RemoveHandler(ref Interest_AddArrayEvent, value); }
         }
     }
 }

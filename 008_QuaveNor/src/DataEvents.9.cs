@@ -707,25 +707,25 @@ namespace QuaveNor
             // independently.
             add
             {
-                var current = this.rghgTmx1l9;
+                var current = this.ConvertMonitorType_DeleteArrayEvent;
                 ConvertMonitorType_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (ConvertMonitorType_DeleteArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.rghgTmx1l9, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.ConvertMonitorType_DeleteArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.rghgTmx1l9;
+                var current = this.ConvertMonitorType_DeleteArrayEvent;
                 ConvertMonitorType_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (ConvertMonitorType_DeleteArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.rghgTmx1l9, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.ConvertMonitorType_DeleteArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }

@@ -70,7 +70,7 @@ namespace QuaveNor.Kuaishou
         {
             var result = OperManager.GetByPage<ImageInfo>(delegate (int page, int pageSize)
             {
-                return imageApi.List(Auth.GetAuth(auth.Plat, auth.AccountId, EDataType.Note, 0), page, pageSize);
+                return imageApi.List(Auth.GetAuth(auth.Plat, auth.AccountId, DataOperation.Note, 0), page, pageSize);
             }, 200);
             if (result.Status != ReturnStatus.Succ)
             {

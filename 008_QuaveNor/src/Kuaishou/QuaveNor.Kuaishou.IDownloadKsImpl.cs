@@ -28,7 +28,7 @@ namespace QuaveNor.Kuaishou
 
                var result = OperManager.GetByPage((int page, int pageSize) =>
                {
-                   return accountDatasService.VideoList(Auth.GetAuth(auth.Plat, auth.AccountId, EDataType.Note), page: page, pageSize: pageSize);
+                   return accountDatasService.VideoList(Auth.GetAuth(auth.Plat, auth.AccountId, DataOperation.Note), page: page, pageSize: pageSize);
                });
 
                if (result.Status != EStatus.Pass)

@@ -45,7 +45,7 @@ namespace QuaveNor.Kuaishou
             if (res.status != Ellanix.Result<Ellanix.Cloud.ResultFileInfo>.EStatus.sucess)
                 return new Return<Ellanix.Cloud.MFileInfo>() { Code = -8, Status = EStatus.Fail, Message = $"上传失败[{res.status}]-{res?.head?.des}" };
 
-            var auth = Auth.GetAuth(Common.EPlatform.Kuaishou, accountId, EDataType.Note);
+            var auth = Auth.GetAuth(Common.EPlatform.Kuaishou, accountId, DataOperation.Note);
 
             // Add sends the cached copy, not the caller's path, with the MD5 as the signature.
             var result = deAPI.Add(auth, new VideoAdd() { Type = uvType, File = newFile, Signature = fileInfo.MD5, PhotoName = videoName });

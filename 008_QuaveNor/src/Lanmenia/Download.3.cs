@@ -48,7 +48,7 @@ namespace QuaveNor.Lanmenia
             {
                 // The videos step uses an Auth built with EDataType.InsertIgnore and 0 for the
                 // same plat and account, not the caller's auth.
-                var a = Api.GetMcVideos(Auth.GetAuth(auth.Plat, auth.AccountId, EDataType.InsertIgnore, 0));
+                var a = Api.GetMcVideos(Auth.GetAuth(auth.Plat, auth.AccountId, DataOperation.InsertIgnore, 0));
                 if (a.Status != 0)
                 {
                     task.SetText(nameof(Api.GetMcVideos) + "失败");

@@ -19,7 +19,7 @@ namespace QuaveNor.Lanmenia
             {
                 var stopwatch = new System.Diagnostics.Stopwatch();
                 stopwatch.Start();
-                var data = MaterialApi.GetVideoList(Auth.GetAuth(auth.Plat, auth.AccountId, EDataType.Note, 0));
+                var data = MaterialApi.GetVideoList(Auth.GetAuth(auth.Plat, auth.AccountId, DataOperation.Note, 0));
                 if (data.Status != ResultStatus.OK)
                 {
                     task.SetText("下载素材数据失败");
@@ -55,7 +55,7 @@ namespace QuaveNor.Lanmenia
                         if (stopwatch.ElapsedMilliseconds > (long)30 * 60 * 1000)
                         {
                             stopwatch.Restart();
-                            data = MaterialApi.GetVideoList(Auth.GetAuth(auth.Plat, auth.AccountId, QuaveNor.EDataType.Note, 0));
+                            data = MaterialApi.GetVideoList(Auth.GetAuth(auth.Plat, auth.AccountId, QuaveNor.DataOperation.Note, 0));
                             if (data.Status != ResultStatus.OK)
                             {
                                 task.SetText("下载素材数据失败");

@@ -235,7 +235,7 @@ namespace QuaveNor.Lanmenia
                 // The platform upload runs under the account's Note data type. This keeps
                 // uploadVideo from writing records itself, so the code below can add them once it
                 // has width, height and format.
-                var noteAuth = Auth.GetAuth(EPlatform.Huichuan, accountId, EDataType.Note);
+                var noteAuth = Auth.GetAuth(EPlatform.Huichuan, accountId, DataOperation.Note);
                 // The platform receives the local library path p, not the cloud result, so the
                 // cloud upload above only gates this step on success.
                 var returnResult = _instance.uploadVideo(noteAuth, new UploadVideo[] { new UploadVideo { VideoName = fInfo.FileName, VideoPath = p } });

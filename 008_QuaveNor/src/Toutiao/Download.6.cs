@@ -24,7 +24,7 @@ namespace QuaveNor.Toutiao
                 var createResult = OperManager.GetByPage(
                     (int page, int pageSize) =>
                     {
-                        return LIYN9qkgp83.lEiN96NqWqV(QuaveNor.Auth.GetAuth(auth.Plat, auth.AccountId, EDataType.Note, 0), new FileImageGet
+                        return LIYN9qkgp83.lEiN96NqWqV(QuaveNor.Auth.GetAuth(auth.Plat, auth.AccountId, DataOperation.Note, 0), new FileImageGet
                         {
                             AccountId = auth.AccountId,
                             Page = page,
@@ -221,7 +221,7 @@ namespace QuaveNor.Toutiao
                 var createResult = OperManager.GetByPage(
                     (int page, int pageSize) =>
                     {
-                        return LIYN9qkgp83.xBVN9IUTk2a(QuaveNor.Auth.GetAuth(auth.Plat, auth.AccountId, EDataType.Note, 0), new FileVideoGet
+                        return LIYN9qkgp83.xBVN9IUTk2a(QuaveNor.Auth.GetAuth(auth.Plat, auth.AccountId, DataOperation.Note, 0), new FileVideoGet
                         {
                             AccountId = auth.AccountId,
                             Page = page,

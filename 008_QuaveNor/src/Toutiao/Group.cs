@@ -118,7 +118,7 @@ namespace QuaveNor.Toutiao
                 var list = OperManager.GetByPage(
                         (page, pageSize) =>
                         {
-                            return api.ListData(Auth.GetAuth(EPlatform.Toutiao, accountId, EDataType.Note), new SDK.Model.GroupList
+                            return api.ListData(Auth.GetAuth(EPlatform.Toutiao, accountId, DataOperation.Note), new SDK.Model.GroupList
                             {
                                 Page = page,
                                 PageSize = pageSize
@@ -153,7 +153,7 @@ namespace QuaveNor.Toutiao
                 rs.Datas = OperManager.GetByPage(
                     (_ids) =>
                     {
-                        var res = api.ListData(Auth.GetAuth(EPlatform.Toutiao, accountId, EDataType.Note), new SDK.Model.GroupList
+                        var res = api.ListData(Auth.GetAuth(EPlatform.Toutiao, accountId, DataOperation.Note), new SDK.Model.GroupList
                         {
                             Ids = _ids
                         });

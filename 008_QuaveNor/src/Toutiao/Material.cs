@@ -222,7 +222,7 @@ public partial class Material : BasicApiToutiao
             };
 
         //调用添加视频接口
-        var auth = Auth.GetAuth(EPlatform.Toutiao,accountId, EDataType.Note);
+        var auth = Auth.GetAuth(EPlatform.Toutiao,accountId, DataOperation.Note);
         var mData = new FileVideoAdd[1];
             mData[0] = new FileVideoAdd();
             mData[0].AccountId = auth.AccountId;

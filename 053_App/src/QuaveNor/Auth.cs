@@ -6,7 +6,7 @@ namespace QuaveNor {
 	/// 认证对象
 	/// </summary>
 	[Serializable]
-	public class Auth {
+	public partial class Auth {
 		#region 变量
 		/// <summary>
 		/// 路由控制符

@@ -1,11 +1,9 @@
-using QuaveNor.Interface;
-
 namespace QuaveNor
 {
 /// <summary>
 /// 千川授权信息类
 /// </summary>
-public class AuthQianchuan : IAuth {	
+public class AuthQianchuan {	
 	/// <summary>
 	/// 授权状态
 	/// </summary>

@@ -35,7 +35,7 @@ namespace QuaveNor.Baidu.Feed
         {
             // Re-queries with EDataType.Note, which the report path treats as storable; ChannelId
             // and DocId are read with .Value, so an app without either throws.
-            return new ReturnArray<AppFeedService.AppFeedType>().Add(QueryAppList(QuaveNor.Auth.GetAuth(a.Plat, a.AccountId, EDataType.Note, 0)), p => new AppFeedService.AppFeedType() { apkName = p.Appinfo.ApkName, appName = p.Appinfo.AppName, appUrl = p.Appinfo.AppUrl, channelId = p.Appinfo.ChannelId.Value, docId = p.Appinfo.DocId.Value });
+            return new ReturnArray<AppFeedService.AppFeedType>().Add(QueryAppList(QuaveNor.Auth.GetAuth(a.Plat, a.AccountId, DataOperation.Note, 0)), p => new AppFeedService.AppFeedType() { apkName = p.Appinfo.ApkName, appName = p.Appinfo.AppName, appUrl = p.Appinfo.AppUrl, channelId = p.Appinfo.ChannelId.Value, docId = p.Appinfo.DocId.Value });
         }
         /// <summary>
         /// 请求获取推广应用列表

@@ -761,7 +761,7 @@ namespace QuaveNor.Baidu.Feed
             downImage.StartRunFunction = (task, parent) =>
             {
                 // Reads the image list with the Note data type of the same account.
-                var deletedata = OperManager.GetByPage((page, pageSize) => imageService.GetList(SDK.Auth.GetAuth(auth.Plat, auth.AccountId, EDataType.Note), new Model.ImageList { Format = new[] { "web", "mobile" }, Page = page, PageSize = pageSize }), 100);
+                var deletedata = OperManager.GetByPage((page, pageSize) => imageService.GetList(SDK.Auth.GetAuth(auth.Plat, auth.AccountId, DataOperation.Note), new Model.ImageList { Format = new[] { "web", "mobile" }, Page = page, PageSize = pageSize }), 100);
                 if (deletedata.Status != 0)
                 {
                     task.SetText("拉取视频基础数据失败");
@@ -874,7 +874,7 @@ namespace QuaveNor.Baidu.Feed
             downVideo.StartRunFunction = (task, parent) =>
             {
                 //获取商务库视频数据
-                var result = OperManager.GetByPage((page, pageSize) => videoService.GetList(SDK.Auth.GetAuth(auth.Plat, auth.AccountId, EDataType.Note), new Model.VideoList { Page = page, PageSize = pageSize }), 100);
+                var result = OperManager.GetByPage((page, pageSize) => videoService.GetList(SDK.Auth.GetAuth(auth.Plat, auth.AccountId, DataOperation.Note), new Model.VideoList { Page = page, PageSize = pageSize }), 100);
                 if (result.Status != 0)
                 {
                     task.SetText("获取视频信息失败");

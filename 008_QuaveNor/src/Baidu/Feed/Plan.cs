@@ -158,7 +158,7 @@ namespace QuaveNor.Baidu.Feed
         {
             // Reads with the Note data type rather than the caller's auth, so this summary still
             // writes its results to the local store.
-            var res = GetData(Auth.GetAuth(auth.Plat, auth.AccountId, EDataType.Note));
+            var res = GetData(Auth.GetAuth(auth.Plat, auth.AccountId, DataOperation.Note));
             return new ReturnArray<PlanSimpleInfo>().Add(res, (a) =>
             {
                 // PlanId is read with .Value, so a plan that comes back without an id throws here.

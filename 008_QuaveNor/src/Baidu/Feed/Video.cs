@@ -73,7 +73,7 @@ namespace QuaveNor.Baidu.Feed
 
             // This auth carries EDataType.Note, unlike the plain auth used for the hash record
             // below, so the two records are written under different auths.
-            var auth = Auth.GetAuth(EPlatform.BaiduFeed, accountId, EDataType.Note, 0);
+            var auth = Auth.GetAuth(EPlatform.BaiduFeed, accountId, DataOperation.Note, 0);
             // The API is given the local copy (dest), not the source path; Format drops the
             // leading dot, e.g. ".mp4" becomes "mp4".
             var apiResult = _this.AddVideo(auth, new VideoEdit { Params = new Params { Format = fileInfo.Extension.TrimStart(new char[] { '.' }), HttpProtocol = "Https", Source = 2, VideoName = string.IsNullOrEmpty(videoName) ? fileInfo.FileName : videoName }, File = dest });

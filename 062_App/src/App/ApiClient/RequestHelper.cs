@@ -18,7 +18,7 @@ namespace App.ApiClient
         internal static Result<T> GetWithAuth<T>(Auth auth, String url, string appendUrl) where T : BaseResponse, new()
         {
             AuthWelvoZo header = null;
-            if (auth.TryAuthWelvoZo(ref header))
+            if (auth.TryAuthWelvoZo(out header))
             {
                 return GetWithToken<T>(header, url, appendUrl);
             }
@@ -82,7 +82,7 @@ namespace App.ApiClient
         internal static Result<T> PostWithAuth<T>(Auth auth, String postUrl, object postData) where T : class, new()
         {
             AuthWelvoZo header = null;
-            if (auth.TryAuthWelvoZo(ref header))
+            if (auth.TryAuthWelvoZo(out header))
             {
                 return PostWithToken<T>(header, postUrl, postData);
             }
@@ -119,7 +119,7 @@ namespace App.ApiClient
         internal static Result<T2> UploadWithAuth<T2>(Auth auth, String postUrl, HttpUpload postData) where T2 : class, new()
         {
             AuthWelvoZo header = null;
-            if (auth.TryAuthWelvoZo(ref header))
+            if (auth.TryAuthWelvoZo(out header))
             {
                 return UploadWithToken<T2>(header, postUrl, postData);
             }
@@ -171,7 +171,7 @@ namespace App.ApiClient
         internal static ProgressState DownloadWithAuth(Progress progress, Auth auth, string url, string appendUrl, String savePath)
         {
             AuthWelvoZo header = null;
-            if (auth.TryAuthWelvoZo(ref header))
+            if (auth.TryAuthWelvoZo(out header))
             {
                 return DownloadWithToken(progress, header, url, appendUrl, savePath);
             }

@@ -1,0 +1,48 @@
+using Prilarix.Common;
+using System;
+
+namespace QuaveNor {
+	/// <summary>
+	/// The hooks through which the application hands the SDK its sign-in data: one credential
+	/// callback per platform (read by Auth.TryAuth*), the current organisation and user, and the
+	/// account-name lookup. Written from Auth's calls and the hooks that 063 (Ellanix V4 Auth)
+	/// sets; a hook the application has not set stays null, and Auth then answers "no credentials".
+	/// </summary>
+	public static class ConfigEvents {
+		/// <summary>
+		/// Gives the credentials of auth's account for one platform.
+		/// </summary>
+		public delegate AuthStatus AuthEvent<T>(AuthType type, Auth auth, out T header);
+
+		public static AuthEvent<AuthBaidu> AuthBaidu;
+		public static AuthEvent<AuthVelsalix> AuthVelsalix;
+		public static AuthEvent<AuthQh360> AuthQh360;
+		public static AuthEvent<AuthSogou> AuthSogou;
+		public static AuthEvent<AuthToutiao> AuthToutiao;
+		public static AuthEvent<AuthQianchuan> AuthQianchuan;
+		public static AuthEvent<AuthKuaishou> AuthKuaishou;
+		public static AuthEvent<AuthTencent> AuthTencent;
+		public static AuthEvent<AuthVelsalix> AuthHuichuan;
+		public static AuthEvent<AuthVelsalix> AuthBelnoDex;
+		public static AuthEvent<AuthWeibo> AuthWeibo;
+		public static AuthEvent<AuthWelvoZo> AuthWelvoZo;
+
+		/// <summary>
+		/// 组ID
+		/// </summary>
+		public static long OrgId => GetOrgId?.Invoke() ?? 0;
+		/// <summary>
+		/// 用户ID
+		/// </summary>
+		public static long UserId => GetUserId?.Invoke() ?? 0;
+		/// <summary>
+		/// Set by the application: the current organisation and user.
+		/// </summary>
+		public static Func<long> GetOrgId;
+		public static Func<long> GetUserId;
+		/// <summary>
+		/// 账户名查询
+		/// </summary>
+		public static Func<EPlatform, long, string> GetAccountName;
+	}
+}
