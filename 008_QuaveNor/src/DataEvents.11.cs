@@ -40,7 +40,7 @@ namespace QuaveNor
             remove { RemoveHandler(ref JdiuAuSPss, value); }
         }
 
-        internal event VideoInfo_AddArray_Event VideoInfo_AddArray_Event
+        internal event VideoInfo_AddArray_Event OnVideoInfo_AddArray
         {
             add { AddHandler(ref VideoInfo_AddArray_Event, value); }
             remove { RemoveHandler(ref VideoInfo_AddArray_Event, value); }

@@ -7,7 +7,7 @@ namespace QuaveNor
         /// elsewhere in this partial class, so raising it means invoking that field. Until a
         /// handler is added the field is null and must be null-checked before the call.
         /// </summary>
-        internal event ImageTtMd5_ListArrayEvent ImageTtMd5_ListArrayEvent
+        internal event ImageTtMd5_ListArrayEvent OnImageTtMd5_ListArray
         {
             // Delegate combination is immutable, so += builds a new invocation list and replaces
             // the field. Adding the same handler twice means it runs twice when the event is
@@ -23,109 +23,109 @@ namespace QuaveNor
         /// Each event has its own backing field, so handlers added to one event never run for
         /// another, even for the paired add and update events.
         /// </summary>
-        internal event VideoTtMd5_AddArrayEvent VideoTtMd5_AddArrayEvent
+        internal event VideoTtMd5_AddArrayEvent OnVideoTtMd5_AddArray
         {
             add { VideoTtMd5_AddArrayEvent += value; }
             remove { VideoTtMd5_AddArrayEvent -= value; }
         }
 
-        internal event VideoTtMd5_DeleteArrayEvent VideoTtMd5_DeleteArrayEvent
+        internal event VideoTtMd5_DeleteArrayEvent OnVideoTtMd5_DeleteArray
         {
             add { wiCuUKhbNH += value; }
             remove { wiCuUKhbNH -= value; }
         }
 
-        internal event VideoTtMd5_ListArrayEvent VideoTtMd5_ListArrayEvent
+        internal event VideoTtMd5_ListArrayEvent OnVideoTtMd5_ListArray
         {
             add { OamuwQmRfG += value; }
             remove { OamuwQmRfG -= value; }
         }
 
-        internal event ImageTtMd5_DetailListArrayEvent ImageTtMd5_DetailListArrayEvent
+        internal event ImageTtMd5_DetailListArrayEvent OnImageTtMd5_DetailListArray
         {
             add { gRguPooLvy += value; }
             remove { gRguPooLvy -= value; }
         }
 
-        internal event VideoTtMd5_DetailListArrayEvent VideoTtMd5_DetailListArrayEvent
+        internal event VideoTtMd5_DetailListArrayEvent OnVideoTtMd5_DetailListArray
         {
             add { VideoTtMd5_DetailListArrayEvent += value; }
             remove { VideoTtMd5_DetailListArrayEvent -= value; }
         }
 
-        internal event CrowdFeedInfo_AddArrayEvent CrowdFeedInfo_AddArrayEvent
+        internal event CrowdFeedInfo_AddArrayEvent OnCrowdFeedInfo_AddArray
         {
             add { pIsuTZOkOP += value; }
             remove { pIsuTZOkOP -= value; }
         }
 
-        internal event AuFeedInfo_AddArrayEvent AuFeedInfo_AddArrayEvent
+        internal event AuFeedInfo_AddArrayEvent OnAuFeedInfo_AddArray
         {
             add { AuFeedInfo_AddArrayEvent += value; }
             remove { AuFeedInfo_AddArrayEvent -= value; }
         }
 
-        internal event CrowdFeedInfo_UpdateArrayEvent CrowdFeedInfo_UpdateArrayEvent
+        internal event CrowdFeedInfo_UpdateArrayEvent OnCrowdFeedInfo_UpdateArray
         {
             add { CrowdFeedInfo_UpdateArrayEvent += value; }
             remove { CrowdFeedInfo_UpdateArrayEvent -= value; }
         }
 
-        internal event AtpFeedInfo_AddArrayEvent AtpFeedInfo_AddArrayEvent
+        internal event AtpFeedInfo_AddArrayEvent OnAtpFeedInfo_AddArray
         {
             add { AtpFeedInfo_AddArrayEvent += value; }
             remove { AtpFeedInfo_AddArrayEvent -= value; }
         }
 
-        internal event AtpFeedInfo_UpdateArrayEvent AtpFeedInfo_UpdateArrayEvent
+        internal event AtpFeedInfo_UpdateArrayEvent OnAtpFeedInfo_UpdateArray
         {
             add { AtpFeedInfo_UpdateArrayEvent += value; }
             remove { AtpFeedInfo_UpdateArrayEvent -= value; }
         }
 
-        internal event WtpFeedInfo_AddArrayEvent WtpFeedInfo_AddArrayEvent
+        internal event WtpFeedInfo_AddArrayEvent OnWtpFeedInfo_AddArray
         {
             add { WtpFeedInfo_AddArrayEvent += value; }
             remove { WtpFeedInfo_AddArrayEvent -= value; }
         }
 
-        internal event WtpFeedInfo_UpdateArrayEvent WtpFeedInfo_UpdateArrayEvent
+        internal event WtpFeedInfo_UpdateArrayEvent OnWtpFeedInfo_UpdateArray
         {
             add { OxNuhYjLPh += value; }
             remove { OxNuhYjLPh -= value; }
         }
 
-        internal event CustomMPInfo_AddArrayEvent CustomMPInfo_AddArrayEvent
+        internal event CustomMPInfo_AddArrayEvent OnCustomMPInfo_AddArray
         {
             add { CustomMPInfo_AddArrayEvent += value; }
             remove { CustomMPInfo_AddArrayEvent -= value; }
         }
 
-        internal event CustomMPInfo_UpdateArrayEvent CustomMPInfo_UpdateArrayEvent
+        internal event CustomMPInfo_UpdateArrayEvent OnCustomMPInfo_UpdateArray
         {
             add { CustomMPInfo_UpdateArrayEvent += value; }
             remove { CustomMPInfo_UpdateArrayEvent -= value; }
         }
 
-        internal event OcpcTransFeedInfo_AddArrayEvent OcpcTransFeedInfo_AddArrayEvent
+        internal event OcpcTransFeedInfo_AddArrayEvent OnOcpcTransFeedInfo_AddArray
         {
             add { OcpcTransFeedInfo_AddArrayEvent += value; }
             remove { OcpcTransFeedInfo_AddArrayEvent -= value; }
         }
 
-        internal event OcpcTransFeedInfo_UpdateArrayEvent OcpcTransFeedInfo_UpdateArrayEvent
+        internal event OcpcTransFeedInfo_UpdateArrayEvent OnOcpcTransFeedInfo_UpdateArray
         {
             add { OcpcTransFeedInfo_UpdateArrayEvent += value; }
             remove { OcpcTransFeedInfo_UpdateArrayEvent -= value; }
         }
 
-        internal event VideoBfInfo_AddArrayEvent VideoBfInfo_AddArrayEvent
+        internal event VideoBfInfo_AddArrayEvent OnVideoBfInfo_AddArray
         {
             add { VideoBfInfo_AddArrayEvent += value; }
             remove { VideoBfInfo_AddArrayEvent -= value; }
         }
 
-        internal event VideoBfInfo_UpdateArrayEvent VideoBfInfo_UpdateArrayEvent
+        internal event VideoBfInfo_UpdateArrayEvent OnVideoBfInfo_UpdateArray
         {
             add { VideoBfInfo_UpdateArrayEvent += value; }
             remove { VideoBfInfo_UpdateArrayEvent -= value; }

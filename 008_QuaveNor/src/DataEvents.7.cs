@@ -182,7 +182,7 @@ namespace QuaveNor
         /// Statistics events use unqualified delegate types that resolve through the namespaces
         /// imported above rather than the QuaveNor-qualified names used earlier.
         /// </summary>
-        internal event AccountReport_StatisEvent AccountReport_StatisEvent
+        internal event AccountReport_StatisEvent OnAccountReport_Statis
         {
             add { AddHandler(ref AccountReport_StatisEvent, value); }
             remove { RemoveHandler(ref AccountReport_StatisEvent, value); }
@@ -192,7 +192,7 @@ namespace QuaveNor
 
         #region PlanReport_StatisEvent
 
-        internal event PlanReport_StatisEvent PlanReport_StatisEvent
+        internal event PlanReport_StatisEvent OnPlanReport_Statis
         {
             add { AddHandler(ref kdfgYKnWQZ, value); }
             remove { RemoveHandler(ref kdfgYKnWQZ, value); }
@@ -202,7 +202,7 @@ namespace QuaveNor
 
         #region GroupReport_StatisEvent
 
-        internal event GroupReport_StatisEvent GroupReport_StatisEvent
+        internal event GroupReport_StatisEvent OnGroupReport_Statis
         {
             add { AddHandler(ref GroupReport_StatisEvent, value); }
             remove { RemoveHandler(ref GroupReport_StatisEvent, value); }
@@ -212,7 +212,7 @@ namespace QuaveNor
 
         #region IdeaReport_StatisEvent
 
-        internal event IdeaReport_StatisEvent IdeaReport_StatisEvent
+        internal event IdeaReport_StatisEvent OnIdeaReport_Statis
         {
             add { AddHandler(ref IdeaReport_StatisEvent, value); }
             remove { RemoveHandler(ref IdeaReport_StatisEvent, value); }
@@ -222,7 +222,7 @@ namespace QuaveNor
 
         #region KeywordReport_StatisEvent
 
-        internal event KeywordReport_StatisEvent KeywordReport_StatisEvent
+        internal event KeywordReport_StatisEvent OnKeywordReport_Statis
         {
             add { AddHandler(ref KeywordReport_StatisEvent, value); }
             remove { RemoveHandler(ref KeywordReport_StatisEvent, value); }
@@ -232,7 +232,7 @@ namespace QuaveNor
 
         #region SearchwordReport_StatisEvent
 
-        internal event SearchwordReport_StatisEvent SearchwordReport_StatisEvent
+        internal event SearchwordReport_StatisEvent OnSearchwordReport_Statis
         {
             add { AddHandler(ref SearchwordReport_StatisEvent, value); }
             remove { RemoveHandler(ref SearchwordReport_StatisEvent, value); }
@@ -242,7 +242,7 @@ namespace QuaveNor
 
         #region ConvReport_StatisEvent
 
-        internal event ConvReport_StatisEvent ConvReport_StatisEvent
+        internal event ConvReport_StatisEvent OnConvReport_Statis
         {
             add { AddHandler(ref McegGDruJc, value); }
             remove { RemoveHandler(ref McegGDruJc, value); }
@@ -252,7 +252,7 @@ namespace QuaveNor
 
         #region BribevikReport_StatisEvent
 
-        internal event BribevikReport_StatisEvent BribevikReport_StatisEvent
+        internal event BribevikReport_StatisEvent OnBribevikReport_Statis
         {
             add { AddHandler(ref XqAgBVJshN, value); }
             remove { RemoveHandler(ref XqAgBVJshN, value); }
