@@ -36,7 +36,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Subscribing and unsubscribing share the field NMtgpjYIWL. Both accessors follow the same
+    /// Subscribing and unsubscribing share the field CreativeIndustryTree_DeleteArrayEvent. Both accessors follow the same
     /// snapshot, build and compare-exchange steps, so adds and removes racing on different threads
     /// never drop one another.
     /// </summary>
@@ -49,7 +49,7 @@ public partial class DataEvents
         {
             // A fresh read each pass is not needed. After a failed exchange, current already holds
             // the newer list returned by CompareExchange.
-            CreativeIndustryTree_DeleteArrayEvent current = NMtgpjYIWL;
+            CreativeIndustryTree_DeleteArrayEvent current = CreativeIndustryTree_DeleteArrayEvent;
             CreativeIndustryTree_DeleteArrayEvent arg;
             do
             {
@@ -60,7 +60,7 @@ public partial class DataEvents
                 // compute its combined list several times, but only one attempt per call is ever
                 // stored.
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref NMtgpjYIWL,
+                    ref CreativeIndustryTree_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -71,7 +71,7 @@ public partial class DataEvents
         )]
         remove
         {
-            CreativeIndustryTree_DeleteArrayEvent current = NMtgpjYIWL;
+            CreativeIndustryTree_DeleteArrayEvent current = CreativeIndustryTree_DeleteArrayEvent;
             CreativeIndustryTree_DeleteArrayEvent arg;
             do
             {
@@ -79,7 +79,7 @@ public partial class DataEvents
                 CreativeIndustryTree_DeleteArrayEvent updated =
                     (CreativeIndustryTree_DeleteArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref NMtgpjYIWL,
+                    ref CreativeIndustryTree_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -88,7 +88,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Logo deletion subscribers live in bxogoUesxk. The accessors use the same lock-free retry as
+    /// Logo deletion subscribers live in McLogo_DeleteArrayEvent. The accessors use the same lock-free retry as
     /// the other events in this class.
     /// </summary>
     internal event McLogo_DeleteArrayEvent McLogoDeleteArray
@@ -98,7 +98,7 @@ public partial class DataEvents
         )]
         add
         {
-            McLogo_DeleteArrayEvent current = bxogoUesxk;
+            McLogo_DeleteArrayEvent current = McLogo_DeleteArrayEvent;
             McLogo_DeleteArrayEvent arg;
             do
             {
@@ -106,7 +106,7 @@ public partial class DataEvents
                 McLogo_DeleteArrayEvent updated =
                     (McLogo_DeleteArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref bxogoUesxk,
+                    ref McLogo_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -117,7 +117,7 @@ public partial class DataEvents
         )]
         remove
         {
-            McLogo_DeleteArrayEvent current = bxogoUesxk;
+            McLogo_DeleteArrayEvent current = McLogo_DeleteArrayEvent;
             McLogo_DeleteArrayEvent arg;
             do
             {
@@ -125,7 +125,7 @@ public partial class DataEvents
                 McLogo_DeleteArrayEvent updated =
                     (McLogo_DeleteArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref bxogoUesxk,
+                    ref McLogo_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -272,7 +272,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Uploaded image deletion subscribers live in mFOghaIjPR and are changed only through this
+    /// Uploaded image deletion subscribers live in UploadImage_DeleteArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event UploadImage_DeleteArrayEvent UploadImageDeleteArray
@@ -282,7 +282,7 @@ public partial class DataEvents
         )]
         add
         {
-            UploadImage_DeleteArrayEvent current = mFOghaIjPR;
+            UploadImage_DeleteArrayEvent current = UploadImage_DeleteArrayEvent;
             UploadImage_DeleteArrayEvent arg;
             do
             {
@@ -290,7 +290,7 @@ public partial class DataEvents
                 UploadImage_DeleteArrayEvent updated =
                     (UploadImage_DeleteArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref mFOghaIjPR,
+                    ref UploadImage_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -301,7 +301,7 @@ public partial class DataEvents
         )]
         remove
         {
-            UploadImage_DeleteArrayEvent current = mFOghaIjPR;
+            UploadImage_DeleteArrayEvent current = UploadImage_DeleteArrayEvent;
             UploadImage_DeleteArrayEvent arg;
             do
             {
@@ -309,7 +309,7 @@ public partial class DataEvents
                 UploadImage_DeleteArrayEvent updated =
                     (UploadImage_DeleteArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref mFOghaIjPR,
+                    ref UploadImage_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -502,7 +502,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Video fingerprint add subscribers live in JfJuHeRWZp. Removing a handler here has no effect
+    /// Video fingerprint add subscribers live in VideoMd5_AddArrayEvent. Removing a handler here has no effect
     /// on the video delete or list events.
     /// </summary>
     internal event VideoMd5_AddArrayEvent VideoMd5AddArray
@@ -512,7 +512,7 @@ public partial class DataEvents
         )]
         add
         {
-            VideoMd5_AddArrayEvent current = JfJuHeRWZp;
+            VideoMd5_AddArrayEvent current = VideoMd5_AddArrayEvent;
             VideoMd5_AddArrayEvent arg;
             do
             {
@@ -520,7 +520,7 @@ public partial class DataEvents
                 VideoMd5_AddArrayEvent updated =
                     (VideoMd5_AddArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref JfJuHeRWZp,
+                    ref VideoMd5_AddArrayEvent,
                     updated,
                     arg
                 );
@@ -531,7 +531,7 @@ public partial class DataEvents
         )]
         remove
         {
-            VideoMd5_AddArrayEvent current = JfJuHeRWZp;
+            VideoMd5_AddArrayEvent current = VideoMd5_AddArrayEvent;
             VideoMd5_AddArrayEvent arg;
             do
             {
@@ -539,7 +539,7 @@ public partial class DataEvents
                 VideoMd5_AddArrayEvent updated =
                     (VideoMd5_AddArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref JfJuHeRWZp,
+                    ref VideoMd5_AddArrayEvent,
                     updated,
                     arg
                 );
@@ -548,7 +548,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Video fingerprint delete subscribers live in skPufJiVBQ and are changed only through this
+    /// Video fingerprint delete subscribers live in VideoMd5_DeleteArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event VideoMd5_DeleteArrayEvent VideoMd5DeleteArray
@@ -558,7 +558,7 @@ public partial class DataEvents
         )]
         add
         {
-            VideoMd5_DeleteArrayEvent current = skPufJiVBQ;
+            VideoMd5_DeleteArrayEvent current = VideoMd5_DeleteArrayEvent;
             VideoMd5_DeleteArrayEvent arg;
             do
             {
@@ -566,7 +566,7 @@ public partial class DataEvents
                 VideoMd5_DeleteArrayEvent updated =
                     (VideoMd5_DeleteArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref skPufJiVBQ,
+                    ref VideoMd5_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -577,7 +577,7 @@ public partial class DataEvents
         )]
         remove
         {
-            VideoMd5_DeleteArrayEvent current = skPufJiVBQ;
+            VideoMd5_DeleteArrayEvent current = VideoMd5_DeleteArrayEvent;
             VideoMd5_DeleteArrayEvent arg;
             do
             {
@@ -585,7 +585,7 @@ public partial class DataEvents
                 VideoMd5_DeleteArrayEvent updated =
                     (VideoMd5_DeleteArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref skPufJiVBQ,
+                    ref VideoMd5_DeleteArrayEvent,
                     updated,
                     arg
                 );
@@ -640,7 +640,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Logo fingerprint add subscribers live in rxnunNfuVw and are changed only through this
+    /// Logo fingerprint add subscribers live in LogoMd5_AddArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event LogoMd5_AddArrayEvent LogoMd5AddArray
@@ -650,7 +650,7 @@ public partial class DataEvents
         )]
         add
         {
-            LogoMd5_AddArrayEvent current = rxnunNfuVw;
+            LogoMd5_AddArrayEvent current = LogoMd5_AddArrayEvent;
             LogoMd5_AddArrayEvent arg;
             do
             {
@@ -658,7 +658,7 @@ public partial class DataEvents
                 LogoMd5_AddArrayEvent updated =
                     (LogoMd5_AddArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref rxnunNfuVw,
+                    ref LogoMd5_AddArrayEvent,
                     updated,
                     arg
                 );
@@ -669,7 +669,7 @@ public partial class DataEvents
         )]
         remove
         {
-            LogoMd5_AddArrayEvent current = rxnunNfuVw;
+            LogoMd5_AddArrayEvent current = LogoMd5_AddArrayEvent;
             LogoMd5_AddArrayEvent arg;
             do
             {
@@ -677,7 +677,7 @@ public partial class DataEvents
                 LogoMd5_AddArrayEvent updated =
                     (LogoMd5_AddArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref rxnunNfuVw,
+                    ref LogoMd5_AddArrayEvent,
                     updated,
                     arg
                 );
@@ -732,7 +732,7 @@ public partial class DataEvents
     }
 
     /// <summary>
-    /// Logo fingerprint list subscribers live in haTuYlACxP and are changed only through this
+    /// Logo fingerprint list subscribers live in LogoMd5_ListArrayEvent and are changed only through this
     /// compare-and-retry loop.
     /// </summary>
     internal event LogoMd5_ListArrayEvent LogoMd5ListArray
@@ -742,7 +742,7 @@ public partial class DataEvents
         )]
         add
         {
-            LogoMd5_ListArrayEvent current = haTuYlACxP;
+            LogoMd5_ListArrayEvent current = LogoMd5_ListArrayEvent;
             LogoMd5_ListArrayEvent arg;
             do
             {
@@ -750,7 +750,7 @@ public partial class DataEvents
                 LogoMd5_ListArrayEvent updated =
                     (LogoMd5_ListArrayEvent)System.Delegate.Combine(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref haTuYlACxP,
+                    ref LogoMd5_ListArrayEvent,
                     updated,
                     arg
                 );
@@ -761,7 +761,7 @@ public partial class DataEvents
         )]
         remove
         {
-            LogoMd5_ListArrayEvent current = haTuYlACxP;
+            LogoMd5_ListArrayEvent current = LogoMd5_ListArrayEvent;
             LogoMd5_ListArrayEvent arg;
             do
             {
@@ -769,7 +769,7 @@ public partial class DataEvents
                 LogoMd5_ListArrayEvent updated =
                     (LogoMd5_ListArrayEvent)System.Delegate.Remove(arg, value);
                 current = System.Threading.Interlocked.CompareExchange(
-                    ref haTuYlACxP,
+                    ref LogoMd5_ListArrayEvent,
                     updated,
                     arg
                 );

@@ -30,14 +30,14 @@ namespace QuaveNor
 
         internal event ImageInfo_AddArray_Event ImageInfo_AddArray_Event
         {
-            add { AddHandler(ref koxuBlBFqV, value); }
-            remove { RemoveHandler(ref koxuBlBFqV, value); }
+            add { AddHandler(ref ImageInfo_AddArray_Ex, value); }
+            remove { RemoveHandler(ref ImageInfo_AddArray_Ex, value); }
         }
 
         internal event ImagesInfo_AddArray_Event ImagesInfo_AddArray_Event
         {
-            add { AddHandler(ref JdiuAuSPss, value); }
-            remove { RemoveHandler(ref JdiuAuSPss, value); }
+            add { AddHandler(ref ImagesInfo_AddArrayEvent, value); }
+            remove { RemoveHandler(ref ImagesInfo_AddArrayEvent, value); }
         }
 
         internal event VideoInfo_AddArray_Event OnVideoInfo_AddArray
@@ -72,8 +72,8 @@ namespace QuaveNor
 
         internal event ToolsIndustryInfo_AddArray_Event ToolsIndustryInfo_AddArray_Event
         {
-            add { AddHandler(ref TivuuLrHve, value); }
-            remove { RemoveHandler(ref TivuuLrHve, value); }
+            add { AddHandler(ref ToolsIndustryInfo_AddArrayEvent, value); }
+            remove { RemoveHandler(ref ToolsIndustryInfo_AddArrayEvent, value); }
         }
 
         internal event CustomAudienceInfo_AddArray_Event CustomAudienceInfo_AddArray_Event
@@ -108,8 +108,8 @@ namespace QuaveNor
 
         internal event CreativeWordsInfo_DeleteArray_Event CreativeWordsInfo_DeleteArray_Event
         {
-            add { AddHandler(ref QlRuINtTpP, value); }
-            remove { RemoveHandler(ref QlRuINtTpP, value); }
+            add { AddHandler(ref CreativeWordsInfo_DeleteArrayEvent, value); }
+            remove { RemoveHandler(ref CreativeWordsInfo_DeleteArrayEvent, value); }
         }
 
         internal event AudiencePackages_DeleteArray_Event AudiencePackages_DeleteArray_Event
@@ -120,8 +120,8 @@ namespace QuaveNor
 
         internal event CreativeWordsInfo_AddArray_Event CreativeWordsInfo_AddArray_Event
         {
-            add { AddHandler(ref iRYumCJFkQ, value); }
-            remove { RemoveHandler(ref iRYumCJFkQ, value); }
+            add { AddHandler(ref CreativeWordsInfo_AddArrayEvent, value); }
+            remove { RemoveHandler(ref CreativeWordsInfo_AddArrayEvent, value); }
         }
     }
 }

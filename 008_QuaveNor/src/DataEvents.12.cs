@@ -32,20 +32,20 @@ namespace QuaveNor
 
         internal event InterestTagsInfo_DeleteArray_Event InterestTagsInfoDeleteArrayEvent
         {
-            add { AddEventHandler(ref nWuuOxKwPf, value); }
-            remove { RemoveEventHandler(ref nWuuOxKwPf, value); }
+            add { AddEventHandler(ref InterestTagsInfo_DeleteArrayEvent, value); }
+            remove { RemoveEventHandler(ref InterestTagsInfo_DeleteArrayEvent, value); }
         }
 
         internal event FlowPackageInfo_DeleteArray_Event FlowPackageInfoDeleteArrayEvent
         {
-            add { AddEventHandler(ref LZJudLXHhe, value); }
-            remove { RemoveEventHandler(ref LZJudLXHhe, value); }
+            add { AddEventHandler(ref FlowPackageInfo_DeleteArrayEvent, value); }
+            remove { RemoveEventHandler(ref FlowPackageInfo_DeleteArrayEvent, value); }
         }
 
         internal event FlowPackageInfo_AddArray_Event FlowPackageInfoAddArrayEvent
         {
-            add { AddEventHandler(ref fvOuloKOZr, value); }
-            remove { RemoveEventHandler(ref fvOuloKOZr, value); }
+            add { AddEventHandler(ref FlowPackageInfo_AddArrayEvent, value); }
+            remove { RemoveEventHandler(ref FlowPackageInfo_AddArrayEvent, value); }
         }
 
         internal event FlowPackageInfo_UpdateArray_Event FlowPackageInfoUpdateArrayEvent
@@ -74,8 +74,8 @@ namespace QuaveNor
 
         internal event AppManagementInfo_AddArray_Event AppManagementInfoAddArrayEvent
         {
-            add { AddEventHandler(ref xoTutLUTkx, value); }
-            remove { RemoveEventHandler(ref xoTutLUTkx, value); }
+            add { AddEventHandler(ref AppManagementInfo_AddArrayEvent, value); }
+            remove { RemoveEventHandler(ref AppManagementInfo_AddArrayEvent, value); }
         }
 
         internal event AppManagementInfo_DeleteArray_Event AppManagementInfoDeleteArrayEvent
@@ -92,8 +92,8 @@ namespace QuaveNor
 
         internal event VideosInfo_DeleteArray_Event VideosInfoDeleteArrayEvent
         {
-            add { AddEventHandler(ref DbGuQesNyA, value); }
-            remove { RemoveEventHandler(ref DbGuQesNyA, value); }
+            add { AddEventHandler(ref VideosInfo_DeleteArrayEvent, value); }
+            remove { RemoveEventHandler(ref VideosInfo_DeleteArrayEvent, value); }
         }
 
         internal event SiteList_AddArray_Event SiteListAddArrayEvent

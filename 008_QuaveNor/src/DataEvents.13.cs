@@ -31,20 +31,20 @@ namespace QuaveNor
 
         internal event VideoTtMd5_DeleteArrayEvent OnVideoTtMd5_DeleteArray
         {
-            add { wiCuUKhbNH += value; }
-            remove { wiCuUKhbNH -= value; }
+            add { VideoTtMd5_DeleteArrayEvent += value; }
+            remove { VideoTtMd5_DeleteArrayEvent -= value; }
         }
 
         internal event VideoTtMd5_ListArrayEvent OnVideoTtMd5_ListArray
         {
-            add { OamuwQmRfG += value; }
-            remove { OamuwQmRfG -= value; }
+            add { VideoTtMd5_ListArrayEvent += value; }
+            remove { VideoTtMd5_ListArrayEvent -= value; }
         }
 
         internal event ImageTtMd5_DetailListArrayEvent OnImageTtMd5_DetailListArray
         {
-            add { gRguPooLvy += value; }
-            remove { gRguPooLvy -= value; }
+            add { ImageTtMd5_DetailListArrayEvent += value; }
+            remove { ImageTtMd5_DetailListArrayEvent -= value; }
         }
 
         internal event VideoTtMd5_DetailListArrayEvent OnVideoTtMd5_DetailListArray
@@ -55,8 +55,8 @@ namespace QuaveNor
 
         internal event CrowdFeedInfo_AddArrayEvent OnCrowdFeedInfo_AddArray
         {
-            add { pIsuTZOkOP += value; }
-            remove { pIsuTZOkOP -= value; }
+            add { CrowdFeedInfo_AddArrayEvent += value; }
+            remove { CrowdFeedInfo_AddArrayEvent -= value; }
         }
 
         internal event AuFeedInfo_AddArrayEvent OnAuFeedInfo_AddArray
@@ -91,8 +91,8 @@ namespace QuaveNor
 
         internal event WtpFeedInfo_UpdateArrayEvent OnWtpFeedInfo_UpdateArray
         {
-            add { OxNuhYjLPh += value; }
-            remove { OxNuhYjLPh -= value; }
+            add { WtpFeedInfo_UpdateArrayEvent += value; }
+            remove { WtpFeedInfo_UpdateArrayEvent -= value; }
         }
 
         internal event CustomMPInfo_AddArrayEvent OnCustomMPInfo_AddArray

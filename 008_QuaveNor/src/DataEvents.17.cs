@@ -505,7 +505,7 @@ namespace QuaveNor
             // goes to a separate handler. Hooking only one of the two leaves the other call
             // returning 0.
             if (infoArray == null) { return 0; }
-			return fqq8sqmhmk?.Invoke(auth, infoArray) ?? 0;
+			return PlanTtInfo_V2_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
 		}
 
 		/// <summary>

@@ -464,7 +464,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Dictionary<long, List<TargetingHc>> GetHcTargeting(Auth auth, params long[] planIds)
     {
-        return OnGetHcTargeting?.Invoke(auth, planIds) ?? new Dictionary<long, List<TargetingHc>>();
+        return GetHcTargeting_Event?.Invoke(auth, planIds) ?? new Dictionary<long, List<TargetingHc>>();
     }
 
     #endregion
@@ -477,7 +477,7 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Dictionary<long, List<long>> GetHcTargetingRelation(Auth auth, params long[] planIds)
     {
-        return OnGetHcTargetingRelation?.Invoke(auth, planIds) ?? new Dictionary<long, List<long>>();
+        return GetHcTargetingRelation_Event?.Invoke(auth, planIds) ?? new Dictionary<long, List<long>>();
     }
 
     #endregion
@@ -837,7 +837,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return OnLogoMd5DeleteArray?.Invoke(auth, infoArray, isEqual) ?? 0;
+        return LogoMd5_DeleteArrayEvent?.Invoke(auth, infoArray, isEqual) ?? 0;
     }
 
     #endregion

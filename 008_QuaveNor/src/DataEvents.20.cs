@@ -123,7 +123,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
+            return ImageInfo_AddArray_Ex?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -520,7 +520,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
+            return ImageBfInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

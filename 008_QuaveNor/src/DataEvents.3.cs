@@ -14,7 +14,7 @@ namespace QuaveNor
         /// <summary>广告计划添加数据事件</summary>
         internal event PlanTtInfo_AddArray_Event OnPlanTtInfo_AddArray { add => PlanTtInfo_AddArrayEvent = (PlanTtInfo_AddArray_Event)System.Delegate.Combine(PlanTtInfo_AddArrayEvent, value); remove => PlanTtInfo_AddArrayEvent = (PlanTtInfo_AddArray_Event)System.Delegate.Remove(PlanTtInfo_AddArrayEvent, value); }
         /// <summary>广告计划添加数据事件</summary>
-        internal event PlanTtInfo_V2_AddArray_Event OnPlanTtInfo_V2_AddArray { add => fqq8sqmhmk = (PlanTtInfo_V2_AddArray_Event)System.Delegate.Combine(fqq8sqmhmk, value); remove => fqq8sqmhmk = (PlanTtInfo_V2_AddArray_Event)System.Delegate.Remove(fqq8sqmhmk, value); }
+        internal event PlanTtInfo_V2_AddArray_Event OnPlanTtInfo_V2_AddArray { add => PlanTtInfo_V2_AddArrayEvent = (PlanTtInfo_V2_AddArray_Event)System.Delegate.Combine(PlanTtInfo_V2_AddArrayEvent, value); remove => PlanTtInfo_V2_AddArrayEvent = (PlanTtInfo_V2_AddArray_Event)System.Delegate.Remove(PlanTtInfo_V2_AddArrayEvent, value); }
         /// <summary>广告计划添加数据事件</summary>
         internal event PlanHcInfo_AddArray_Event OnPlanHcInfo_AddArray { add => PlanHcInfo_AddArrayEvent = (PlanHcInfo_AddArray_Event)System.Delegate.Combine(PlanHcInfo_AddArrayEvent, value); remove => PlanHcInfo_AddArrayEvent = (PlanHcInfo_AddArray_Event)System.Delegate.Remove(PlanHcInfo_AddArrayEvent, value); }
         /// <summary>百度广告计划添加数据事件</summary>

@@ -46,8 +46,8 @@ namespace QuaveNor
 
         internal event PlanBfReport_AddArray_Event PlanBfReport_AddArray
         {
-            add { AttachHandler(ref bEKqfdLFKG, value); }
-            remove { DetachHandler(ref bEKqfdLFKG, value); }
+            add { AttachHandler(ref PlanBfReport_AddArrayEvent, value); }
+            remove { DetachHandler(ref PlanBfReport_AddArrayEvent, value); }
         }
 
         internal event GroupInfo_AddArray_Event OnGroupInfo_AddArray
@@ -70,20 +70,20 @@ namespace QuaveNor
 
         internal event GroupHcInfo_AddArray_Event GroupHcInfo_AddArray
         {
-            add { AttachHandler(ref tvRqYoGDMQ, value); }
-            remove { DetachHandler(ref tvRqYoGDMQ, value); }
+            add { AttachHandler(ref GroupHcInfo_AddArrayEvent, value); }
+            remove { DetachHandler(ref GroupHcInfo_AddArrayEvent, value); }
         }
 
         internal event GroupBfInfo_AddArray_Event GroupBfInfo_AddArray
         {
-            add { AttachHandler(ref POYqbMihrs, value); }
-            remove { DetachHandler(ref POYqbMihrs, value); }
+            add { AttachHandler(ref GroupBfInfo_AddArrayEvent, value); }
+            remove { DetachHandler(ref GroupBfInfo_AddArrayEvent, value); }
         }
 
         internal event GroupKsInfo_AddArray_Event GroupKsInfo_AddArray
         {
-            add { AttachHandler(ref tWAqNWZVbb, value); }
-            remove { DetachHandler(ref tWAqNWZVbb, value); }
+            add { AttachHandler(ref GroupKsInfo_AddArrayEvent, value); }
+            remove { DetachHandler(ref GroupKsInfo_AddArrayEvent, value); }
         }
 
         internal event GroupInfo_UpdateArray_Event OnGroupInfo_UpdateArray
@@ -124,8 +124,8 @@ namespace QuaveNor
 
         internal event GroupInfo_DeleteArray_Event GroupInfo_DeleteArray
         {
-            add { AttachHandler(ref GcQqMMmytj, value); }
-            remove { DetachHandler(ref GcQqMMmytj, value); }
+            add { AttachHandler(ref GroupInfo_DeleteArrayEvent, value); }
+            remove { DetachHandler(ref GroupInfo_DeleteArrayEvent, value); }
         }
 
         internal event GroupReport_AddArray_Event OnGroupReport_AddArray

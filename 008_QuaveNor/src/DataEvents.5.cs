@@ -69,7 +69,7 @@ namespace QuaveNor
         {
             // This is the same lock-free add loop as above, applied to its own field. Each handler
             // list is independent, and a race on one never causes a retry on another.
-            GroupTtReport_AddArray_Event current = gwVqufbYYk;
+            GroupTtReport_AddArray_Event current = GroupTtReport_AddArrayEvent;
             GroupTtReport_AddArray_Event previous;
 
 
@@ -79,7 +79,7 @@ namespace QuaveNor
                 GroupTtReport_AddArray_Event updated =
                     (GroupTtReport_AddArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref gwVqufbYYk, updated,
+                    System.Threading.Interlocked.CompareExchange(ref GroupTtReport_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -89,7 +89,7 @@ namespace QuaveNor
         {
             // This is the same lock-free remove loop, applied to the same field as the matching
             // add method.
-            GroupTtReport_AddArray_Event current = gwVqufbYYk;
+            GroupTtReport_AddArray_Event current = GroupTtReport_AddArrayEvent;
             GroupTtReport_AddArray_Event previous;
 
 
@@ -99,7 +99,7 @@ namespace QuaveNor
                 GroupTtReport_AddArray_Event updated =
                     (GroupTtReport_AddArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref gwVqufbYYk, updated,
+                    System.Threading.Interlocked.CompareExchange(ref GroupTtReport_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -228,7 +228,7 @@ namespace QuaveNor
         internal void AddIdeaTenInfoAddArrayHandler(IdeaTenInfo_AddArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            IdeaTenInfo_AddArray_Event current = xpeqSKWmYd;
+            IdeaTenInfo_AddArray_Event current = IdeaTenInfo_AddArrayEvent;
             IdeaTenInfo_AddArray_Event previous;
 
 
@@ -238,7 +238,7 @@ namespace QuaveNor
                 IdeaTenInfo_AddArray_Event updated =
                     (IdeaTenInfo_AddArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref xpeqSKWmYd, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaTenInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -247,7 +247,7 @@ namespace QuaveNor
         internal void RemoveIdeaTenInfoAddArrayHandler(IdeaTenInfo_AddArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            IdeaTenInfo_AddArray_Event current = xpeqSKWmYd;
+            IdeaTenInfo_AddArray_Event current = IdeaTenInfo_AddArrayEvent;
             IdeaTenInfo_AddArray_Event previous;
 
 
@@ -257,7 +257,7 @@ namespace QuaveNor
                 IdeaTenInfo_AddArray_Event updated =
                     (IdeaTenInfo_AddArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref xpeqSKWmYd, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaTenInfo_AddArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -533,7 +533,7 @@ namespace QuaveNor
         internal void AddIdeaTenInfoUpdateArrayHandler(IdeaTenInfo_UpdateArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            IdeaTenInfo_UpdateArray_Event current = UTJqdWhrhw;
+            IdeaTenInfo_UpdateArray_Event current = IdeaInfo_UpdateArray_Ten;
             IdeaTenInfo_UpdateArray_Event previous;
 
 
@@ -543,7 +543,7 @@ namespace QuaveNor
                 IdeaTenInfo_UpdateArray_Event updated =
                     (IdeaTenInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref UTJqdWhrhw, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaInfo_UpdateArray_Ten, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -552,7 +552,7 @@ namespace QuaveNor
         internal void RemoveIdeaTenInfoUpdateArrayHandler(IdeaTenInfo_UpdateArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            IdeaTenInfo_UpdateArray_Event current = UTJqdWhrhw;
+            IdeaTenInfo_UpdateArray_Event current = IdeaInfo_UpdateArray_Ten;
             IdeaTenInfo_UpdateArray_Event previous;
 
 
@@ -562,7 +562,7 @@ namespace QuaveNor
                 IdeaTenInfo_UpdateArray_Event updated =
                     (IdeaTenInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref UTJqdWhrhw, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaInfo_UpdateArray_Ten, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -609,7 +609,7 @@ namespace QuaveNor
         internal void AddIdeaTtInfoUpdateArrayHandler(IdeaTtInfo_UpdateArray_Event value)
         {
             // This is the same lock-free add loop on its own field.
-            IdeaTtInfo_UpdateArray_Event current = UAlqLNbYAx;
+            IdeaTtInfo_UpdateArray_Event current = IdeaTtInfo_UpdateArrayEvent;
             IdeaTtInfo_UpdateArray_Event previous;
 
 
@@ -619,7 +619,7 @@ namespace QuaveNor
                 IdeaTtInfo_UpdateArray_Event updated =
                     (IdeaTtInfo_UpdateArray_Event)System.Delegate.Combine(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref UAlqLNbYAx, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaTtInfo_UpdateArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }
@@ -628,7 +628,7 @@ namespace QuaveNor
         internal void RemoveIdeaTtInfoUpdateArrayHandler(IdeaTtInfo_UpdateArray_Event value)
         {
             // This is the same lock-free remove loop on the field used by the matching add method.
-            IdeaTtInfo_UpdateArray_Event current = UAlqLNbYAx;
+            IdeaTtInfo_UpdateArray_Event current = IdeaTtInfo_UpdateArrayEvent;
             IdeaTtInfo_UpdateArray_Event previous;
 
 
@@ -638,7 +638,7 @@ namespace QuaveNor
                 IdeaTtInfo_UpdateArray_Event updated =
                     (IdeaTtInfo_UpdateArray_Event)System.Delegate.Remove(previous, value);
                 current =
-                    System.Threading.Interlocked.CompareExchange(ref UAlqLNbYAx, updated,
+                    System.Threading.Interlocked.CompareExchange(ref IdeaTtInfo_UpdateArrayEvent, updated,
                         previous);
             } while ((object)current != (object)previous);
         }

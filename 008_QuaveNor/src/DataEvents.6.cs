@@ -76,13 +76,13 @@ namespace QuaveNor
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.QXdqRVqHsP = (AdvProgramIdeaInfo_DeleteArrayEvent)Delegate.Combine(QXdqRVqHsP, value);
+                this.AdvProgramIdeaInfo_DeleteArrayEvent = (AdvProgramIdeaInfo_DeleteArrayEvent)Delegate.Combine(AdvProgramIdeaInfo_DeleteArrayEvent, value);
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.QXdqRVqHsP = (AdvProgramIdeaInfo_DeleteArrayEvent)Delegate.Remove(QXdqRVqHsP, value);
+                this.AdvProgramIdeaInfo_DeleteArrayEvent = (AdvProgramIdeaInfo_DeleteArrayEvent)Delegate.Remove(AdvProgramIdeaInfo_DeleteArrayEvent, value);
             }
         }
 

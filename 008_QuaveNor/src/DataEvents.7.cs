@@ -66,8 +66,8 @@ namespace QuaveNor
 
         internal event QuaveNor.PlanRegionReport_AddArray_Event PlanRegionReport_AddArray_Event
         {
-            add { AddHandler(ref RXTqefxuNC, value); }
-            remove { RemoveHandler(ref RXTqefxuNC, value); }
+            add { AddHandler(ref PlanRegionReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref PlanRegionReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -76,8 +76,8 @@ namespace QuaveNor
 
         internal event QuaveNor.GroupRegionReport_AddArray_Event GroupRegionReport_AddArray_Event
         {
-            add { AddHandler(ref oIgqahwgRg, value); }
-            remove { RemoveHandler(ref oIgqahwgRg, value); }
+            add { AddHandler(ref GroupRegionReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref GroupRegionReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -150,8 +150,8 @@ namespace QuaveNor
 
         internal event QuaveNor.OcpcReport_AddArray_Event OcpcReport_AddArray_Event
         {
-            add { AddHandler(ref OFCgfwrdCn, value); }
-            remove { RemoveHandler(ref OFCgfwrdCn, value); }
+            add { AddHandler(ref OcpcReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref OcpcReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -160,8 +160,8 @@ namespace QuaveNor
 
         internal event QuaveNor.ReportIndex_Add_Event ReportIndex_Add_Event
         {
-            add { AddHandler(ref SxfgFGLWIe, value); }
-            remove { RemoveHandler(ref SxfgFGLWIe, value); }
+            add { AddHandler(ref ReportIndex_AddEvent, value); }
+            remove { RemoveHandler(ref ReportIndex_AddEvent, value); }
         }
 
         #endregion
@@ -194,8 +194,8 @@ namespace QuaveNor
 
         internal event PlanReport_StatisEvent OnPlanReport_Statis
         {
-            add { AddHandler(ref kdfgYKnWQZ, value); }
-            remove { RemoveHandler(ref kdfgYKnWQZ, value); }
+            add { AddHandler(ref PlanReport_StatisEvent, value); }
+            remove { RemoveHandler(ref PlanReport_StatisEvent, value); }
         }
 
         #endregion
@@ -244,8 +244,8 @@ namespace QuaveNor
 
         internal event ConvReport_StatisEvent OnConvReport_Statis
         {
-            add { AddHandler(ref McegGDruJc, value); }
-            remove { RemoveHandler(ref McegGDruJc, value); }
+            add { AddHandler(ref ConvReport_StatisEvent, value); }
+            remove { RemoveHandler(ref ConvReport_StatisEvent, value); }
         }
 
         #endregion
@@ -254,8 +254,8 @@ namespace QuaveNor
 
         internal event BribevikReport_StatisEvent OnBribevikReport_Statis
         {
-            add { AddHandler(ref XqAgBVJshN, value); }
-            remove { RemoveHandler(ref XqAgBVJshN, value); }
+            add { AddHandler(ref BribevikReport_StatisEvent, value); }
+            remove { RemoveHandler(ref BribevikReport_StatisEvent, value); }
         }
 
         #endregion

@@ -39,14 +39,14 @@ namespace QuaveNor
 
         internal event AccountHourReport_StatisEvent AccountHourReport_StatisNotify
         {
-            add { AddHandler(ref CfngqkKXkp, value); }
-            remove { RemoveHandler(ref CfngqkKXkp, value); }
+            add { AddHandler(ref AccountHourReport_StatisEvent, value); }
+            remove { RemoveHandler(ref AccountHourReport_StatisEvent, value); }
         }
 
         internal event PlanHourReport_StatisEvent PlanHourReport_StatisNotify
         {
-            add { AddHandler(ref yjLggcLTFg, value); }
-            remove { RemoveHandler(ref yjLggcLTFg, value); }
+            add { AddHandler(ref PlanHourReport_StatisEvent, value); }
+            remove { RemoveHandler(ref PlanHourReport_StatisEvent, value); }
         }
 
         internal event KeywordHourReport_StatisEvent KeywordHourReport_StatisNotify
@@ -123,8 +123,8 @@ namespace QuaveNor
 
         internal event AppCategory_AddArrayEvent AppCategory_AddArrayNotify
         {
-            add { AddHandler(ref BprgdyhIJN, value); }
-            remove { RemoveHandler(ref BprgdyhIJN, value); }
+            add { AddHandler(ref AppCategory_AddArrayEvent, value); }
+            remove { RemoveHandler(ref AppCategory_AddArrayEvent, value); }
         }
 
         internal event Interest_AddArrayEvent Interest_AddArrayNotify

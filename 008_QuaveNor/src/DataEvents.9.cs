@@ -20,7 +20,7 @@ namespace QuaveNor
             {
                 // This is read once before the loop. Later passes reuse the value that
                 // CompareExchange returned instead of reading the field again.
-                var current = this.ADigL2ZWbR;
+                var current = this.ConvertMonitorType_DeleteArrayEvent;
                 ConvertMonitorType_AddArrayEvent previous;
                 do
                 {
@@ -33,7 +33,7 @@ namespace QuaveNor
                     // CompareExchange always returns what the field held before the call. If that
                     // is previous, combined was stored. Otherwise another thread got in first, and
                     // the returned value becomes the new snapshot for the retry.
-                    current = Interlocked.CompareExchange(ref this.ADigL2ZWbR, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.ConvertMonitorType_DeleteArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -41,7 +41,7 @@ namespace QuaveNor
             // overwritten.
             remove
             {
-                var current = this.ADigL2ZWbR;
+                var current = this.ConvertMonitorType_DeleteArrayEvent;
                 ConvertMonitorType_AddArrayEvent previous;
                 do
                 {
@@ -52,7 +52,7 @@ namespace QuaveNor
                     var reduced = (ConvertMonitorType_AddArrayEvent)Delegate.Remove(previous, value);
                     // On a lost race the loop rebuilds reduced from the fresh snapshot. This keeps
                     // the removal from undoing a handler that was just added by another thread.
-                    current = Interlocked.CompareExchange(ref this.ADigL2ZWbR, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.ConvertMonitorType_DeleteArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -66,11 +66,11 @@ namespace QuaveNor
         internal event CreativeIndustryTree_AddArrayEvent OnCreativeIndustryTreeAddArray
         {
             // This accessor and the remove accessor below follow the same compare-and-swap retry
-            // as OnConvertMonitorTypeAddArray. The loop ends only when this.oWwgyhSt1J still held
+            // as OnConvertMonitorTypeAddArray. The loop ends only when this.CreativeIndustryTree_AddArrayEvent still held
             // the snapshot at the moment of the swap.
             add
             {
-                var current = this.oWwgyhSt1J;
+                var current = this.CreativeIndustryTree_AddArrayEvent;
                 CreativeIndustryTree_AddArrayEvent previous;
                 do
                 {
@@ -79,19 +79,19 @@ namespace QuaveNor
                     // fail here because both operands are CreativeIndustryTree_AddArrayEvent or
                     // null.
                     var combined = (CreativeIndustryTree_AddArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.oWwgyhSt1J, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.CreativeIndustryTree_AddArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.oWwgyhSt1J;
+                var current = this.CreativeIndustryTree_AddArrayEvent;
                 CreativeIndustryTree_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (CreativeIndustryTree_AddArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.oWwgyhSt1J, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.CreativeIndustryTree_AddArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -108,13 +108,13 @@ namespace QuaveNor
             // raise. Subscribers that may attach repeatedly should remove first.
             add
             {
-                var current = this.TOFg2i7N9s;
+                var current = this.McLogo_AddArrayEvent;
                 McLogo_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (McLogo_AddArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.TOFg2i7N9s, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.McLogo_AddArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -122,13 +122,13 @@ namespace QuaveNor
             // unchanged reference and the loop exits on the first pass.
             remove
             {
-                var current = this.TOFg2i7N9s;
+                var current = this.McLogo_AddArrayEvent;
                 McLogo_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (McLogo_AddArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.TOFg2i7N9s, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.McLogo_AddArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -141,30 +141,30 @@ namespace QuaveNor
         /// </summary>
         internal event SitePage_AddArrayEvent OnSitePageAddArray
         {
-            // The field this.OJMgvKOMOa is only ever replaced as a whole through CompareExchange.
+            // The field this.SitePage_AddArrayEvent is only ever replaced as a whole through CompareExchange.
             // Readers therefore always see either the old list or the new one, never a partial
             // list.
             add
             {
-                var current = this.OJMgvKOMOa;
+                var current = this.SitePage_AddArrayEvent;
                 SitePage_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (SitePage_AddArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.OJMgvKOMOa, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.SitePage_AddArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.OJMgvKOMOa;
+                var current = this.SitePage_AddArrayEvent;
                 SitePage_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (SitePage_AddArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.OJMgvKOMOa, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.SitePage_AddArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -182,25 +182,25 @@ namespace QuaveNor
             // the loop without the swap having happened.
             add
             {
-                var current = this.yU1gtWm4ZU;
+                var current = this.McVideo_AddArrayEvent;
                 McVideo_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (McVideo_AddArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.yU1gtWm4ZU, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.McVideo_AddArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.yU1gtWm4ZU;
+                var current = this.McVideo_AddArrayEvent;
                 McVideo_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (McVideo_AddArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.yU1gtWm4ZU, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.McVideo_AddArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -217,25 +217,25 @@ namespace QuaveNor
             // passes, but each failed pass means some other thread's change succeeded.
             add
             {
-                var current = this.k2vgi79k2i;
+                var current = this.TargetingPackageType_AddArrayEvent;
                 TargetingPackageType_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (TargetingPackageType_AddArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.k2vgi79k2i, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.TargetingPackageType_AddArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.k2vgi79k2i;
+                var current = this.TargetingPackageType_AddArrayEvent;
                 TargetingPackageType_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (TargetingPackageType_AddArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.k2vgi79k2i, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.TargetingPackageType_AddArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -252,25 +252,25 @@ namespace QuaveNor
             // per attempt, and a failed attempt's delegate is simply discarded.
             add
             {
-                var current = this.kU7gR3YNvj;
+                var current = this.UploadImage_AddArrayEvent;
                 UploadImage_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (UploadImage_AddArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.kU7gR3YNvj, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.UploadImage_AddArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.kU7gR3YNvj;
+                var current = this.UploadImage_AddArrayEvent;
                 UploadImage_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (UploadImage_AddArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.kU7gR3YNvj, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.UploadImage_AddArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -287,25 +287,25 @@ namespace QuaveNor
             // already registered.
             add
             {
-                var current = this.DKkgQtPcKZ;
+                var current = this.WordPackageType_AddArrayEvent;
                 WordPackageType_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (WordPackageType_AddArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.DKkgQtPcKZ, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.WordPackageType_AddArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.DKkgQtPcKZ;
+                var current = this.WordPackageType_AddArrayEvent;
                 WordPackageType_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (WordPackageType_AddArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.DKkgQtPcKZ, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.WordPackageType_AddArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -318,28 +318,28 @@ namespace QuaveNor
         /// </summary>
         internal event Region_AddArrayEvent OnRegionAddArray
         {
-            // A null value leaves this.Hv3gJtbXaK unchanged in both accessors.
+            // A null value leaves this.Region_AddArrayEvent unchanged in both accessors.
             add
             {
-                var current = this.Hv3gJtbXaK;
+                var current = this.Region_AddArrayEvent;
                 Region_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (Region_AddArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.Hv3gJtbXaK, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.Region_AddArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.Hv3gJtbXaK;
+                var current = this.Region_AddArrayEvent;
                 Region_AddArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (Region_AddArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.Hv3gJtbXaK, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.Region_AddArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -357,25 +357,25 @@ namespace QuaveNor
             // value.
             add
             {
-                var current = this.cwxgKN8qaJ;
+                var current = this.Region_ListEvent;
                 Region_ListEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (Region_ListEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.cwxgKN8qaJ, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.Region_ListEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.cwxgKN8qaJ;
+                var current = this.Region_ListEvent;
                 Region_ListEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (Region_ListEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.cwxgKN8qaJ, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.Region_ListEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -392,25 +392,25 @@ namespace QuaveNor
             // the caller, as with OnRegionList.
             add
             {
-                var current = this.kxpgVVOYsu;
+                var current = this.GetHcTargeting_Event;
                 GetHcTargeting_Event previous;
                 do
                 {
                     previous = current;
                     var combined = (GetHcTargeting_Event)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.kxpgVVOYsu, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.GetHcTargeting_Event, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.kxpgVVOYsu;
+                var current = this.GetHcTargeting_Event;
                 GetHcTargeting_Event previous;
                 do
                 {
                     previous = current;
                     var reduced = (GetHcTargeting_Event)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.kxpgVVOYsu, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.GetHcTargeting_Event, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -427,25 +427,25 @@ namespace QuaveNor
             // should be applied to every event in this class so they stay consistent.
             add
             {
-                var current = this.nU7gkSbAWh;
+                var current = this.GetHcTargetingRelation_Event;
                 GetHcTargetingRelation_Event previous;
                 do
                 {
                     previous = current;
                     var combined = (GetHcTargetingRelation_Event)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.nU7gkSbAWh, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.GetHcTargetingRelation_Event, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.nU7gkSbAWh;
+                var current = this.GetHcTargetingRelation_Event;
                 GetHcTargetingRelation_Event previous;
                 do
                 {
                     previous = current;
                     var reduced = (GetHcTargetingRelation_Event)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.nU7gkSbAWh, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.GetHcTargetingRelation_Event, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -462,25 +462,25 @@ namespace QuaveNor
             // order of adds that won their compare-and-swap.
             add
             {
-                var current = this.suFg4Z76IJ;
+                var current = this.Package_DeleteEvent;
                 Package_DeleteEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (Package_DeleteEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.suFg4Z76IJ, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.Package_DeleteEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.suFg4Z76IJ;
+                var current = this.Package_DeleteEvent;
                 Package_DeleteEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (Package_DeleteEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.suFg4Z76IJ, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.Package_DeleteEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -493,29 +493,29 @@ namespace QuaveNor
         /// </summary>
         internal event Audience_DeleteArrayEvent OnAudienceDeleteArray
         {
-            // When the last handler is removed, this.lMJgX6yoSq becomes null. Code raising the
+            // When the last handler is removed, this.Audience_DeleteArrayEvent becomes null. Code raising the
             // event has to copy the field and check it for null before invoking.
             add
             {
-                var current = this.lMJgX6yoSq;
+                var current = this.Audience_DeleteArrayEvent;
                 Audience_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (Audience_DeleteArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.lMJgX6yoSq, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.Audience_DeleteArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.lMJgX6yoSq;
+                var current = this.Audience_DeleteArrayEvent;
                 Audience_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (Audience_DeleteArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.lMJgX6yoSq, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.Audience_DeleteArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -532,25 +532,25 @@ namespace QuaveNor
             // so subscribing to one never affects the other.
             add
             {
-                var current = this.blBgsH80c5;
+                var current = this.AdConvertType_DeleteArrayEvent;
                 AdConvertType_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (AdConvertType_DeleteArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.blBgsH80c5, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.AdConvertType_DeleteArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.blBgsH80c5;
+                var current = this.AdConvertType_DeleteArrayEvent;
                 AdConvertType_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (AdConvertType_DeleteArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.blBgsH80c5, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.AdConvertType_DeleteArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -567,25 +567,25 @@ namespace QuaveNor
             // the raising code holds the older list.
             add
             {
-                var current = this.kIZgU5goAn;
+                var current = this.AndroidApp_DeleteArrayEvent;
                 AndroidApp_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (AndroidApp_DeleteArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.kIZgU5goAn, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.AndroidApp_DeleteArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.kIZgU5goAn;
+                var current = this.AndroidApp_DeleteArrayEvent;
                 AndroidApp_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (AndroidApp_DeleteArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.kIZgU5goAn, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.AndroidApp_DeleteArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -601,25 +601,25 @@ namespace QuaveNor
             // The same as the other delete events: duplicate adds need matching removes.
             add
             {
-                var current = this.HKWgwdTecv;
+                var current = this.IosApp_DeleteArrayEvent;
                 IosApp_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (IosApp_DeleteArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.HKWgwdTecv, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.IosApp_DeleteArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.HKWgwdTecv;
+                var current = this.IosApp_DeleteArrayEvent;
                 IosApp_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (IosApp_DeleteArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.HKWgwdTecv, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.IosApp_DeleteArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -636,25 +636,25 @@ namespace QuaveNor
             // are added or removed.
             add
             {
-                var current = this.upOgPhKGSa;
+                var current = this.AppCategory_DeleteArrayEvent;
                 AppCategory_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (AppCategory_DeleteArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.upOgPhKGSa, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.AppCategory_DeleteArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.upOgPhKGSa;
+                var current = this.AppCategory_DeleteArrayEvent;
                 AppCategory_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (AppCategory_DeleteArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.upOgPhKGSa, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.AppCategory_DeleteArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -667,29 +667,29 @@ namespace QuaveNor
         /// </summary>
         internal event Interest_DeleteArrayEvent OnInterestDeleteArray
         {
-            // Handlers are stored by reference in this.kaEgZUiC5B. A subscribed instance method
+            // Handlers are stored by reference in this.Interest_DeleteArrayEvent. A subscribed instance method
             // keeps its target object reachable until it is removed.
             add
             {
-                var current = this.kaEgZUiC5B;
+                var current = this.Interest_DeleteArrayEvent;
                 Interest_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var combined = (Interest_DeleteArrayEvent)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref this.kaEgZUiC5B, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.Interest_DeleteArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                var current = this.kaEgZUiC5B;
+                var current = this.Interest_DeleteArrayEvent;
                 Interest_DeleteArrayEvent previous;
                 do
                 {
                     previous = current;
                     var reduced = (Interest_DeleteArrayEvent)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref this.kaEgZUiC5B, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.Interest_DeleteArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -703,7 +703,7 @@ namespace QuaveNor
         internal event ConvertMonitorType_DeleteArrayEvent OnConvertMonitorTypeDeleteArray
         {
             // This event is distinct from OnConvertMonitorTypeAddArray, which uses
-            // this.ADigL2ZWbR. Add and delete subscribers for the same data are tracked
+            // this.ConvertMonitorType_DeleteArrayEvent. Add and delete subscribers for the same data are tracked
             // independently.
             add
             {

@@ -304,5 +304,6 @@ namespace QuaveNor
         internal ToolsLogSearchInfo_AddArray_Event ToolsLogSearchInfo_AddArray_Ex;
         internal ToolsRegionInfo_AddArray_Event ToolsRegionInfo_AddArray_Ex;
         internal AdvertiserGoodsInfo_AddArray_Event AdvertiserGoodsInfo_AddArray_Ex;
+        internal ImageInfo_AddArray_Event ImageInfo_AddArray_Ex;
     }
 }
