@@ -56,8 +56,8 @@ namespace QuaveNor
         /// </summary>
         internal event QuaveNor.AccountRegionReport_AddArray_Event AccountRegionReport_AddArray_Event
         {
-            add { AddHandler(ref UXuqWJZo85, value); }
-            remove { RemoveHandler(ref UXuqWJZo85, value); }
+            add { AddHandler(ref AccountRegionReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref AccountRegionReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -66,8 +66,8 @@ namespace QuaveNor
 
         internal event QuaveNor.PlanRegionReport_AddArray_Event PlanRegionReport_AddArray_Event
         {
-            add { AddHandler(ref RXTqefxuNC, value); }
-            remove { RemoveHandler(ref RXTqefxuNC, value); }
+            add { AddHandler(ref PlanRegionReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref PlanRegionReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -76,8 +76,8 @@ namespace QuaveNor
 
         internal event QuaveNor.GroupRegionReport_AddArray_Event GroupRegionReport_AddArray_Event
         {
-            add { AddHandler(ref oIgqahwgRg, value); }
-            remove { RemoveHandler(ref oIgqahwgRg, value); }
+            add { AddHandler(ref GroupRegionReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref GroupRegionReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -86,8 +86,8 @@ namespace QuaveNor
 
         internal event QuaveNor.AccountHourReport_AddArray_Event AccountHourReport_AddArray_Event
         {
-            add { AddHandler(ref UVDqhOryg8, value); }
-            remove { RemoveHandler(ref UVDqhOryg8, value); }
+            add { AddHandler(ref AccountHourReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref AccountHourReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -96,8 +96,8 @@ namespace QuaveNor
 
         internal event QuaveNor.PlanHourReport_AddArray_Event PlanHourReport_AddArray_Event
         {
-            add { AddHandler(ref V2rqEgQOwK, value); }
-            remove { RemoveHandler(ref V2rqEgQOwK, value); }
+            add { AddHandler(ref PlanHourReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref PlanHourReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -110,8 +110,8 @@ namespace QuaveNor
         /// </summary>
         internal event QuaveNor.KeywordHourReport_AddArray_EventDefault KeywordHourReport_AddArray_Event
         {
-            add { AddHandler(ref sG4qzBs51w, value); }
-            remove { RemoveHandler(ref sG4qzBs51w, value); }
+            add { AddHandler(ref KeywordHourReport_AddArrayEventDefault, value); }
+            remove { RemoveHandler(ref KeywordHourReport_AddArrayEventDefault, value); }
         }
 
         #endregion
@@ -120,8 +120,8 @@ namespace QuaveNor
 
         internal event QuaveNor.ConvReport_AddArray_Event ConvReport_AddArray_Event
         {
-            add { AddHandler(ref ciMg0t3hcB, value); }
-            remove { RemoveHandler(ref ciMg0t3hcB, value); }
+            add { AddHandler(ref ConvReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref ConvReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -130,8 +130,8 @@ namespace QuaveNor
 
         internal event QuaveNor.ConvCustomReport_AddArray_Event ConvCustomReport_AddArray_Event
         {
-            add { AddHandler(ref zArg1e5Wy1, value); }
-            remove { RemoveHandler(ref zArg1e5Wy1, value); }
+            add { AddHandler(ref ConvCustomReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref ConvCustomReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -140,8 +140,8 @@ namespace QuaveNor
 
         internal event QuaveNor.BribevikReport_AddArray_Event BribevikReport_AddArray_Event
         {
-            add { AddHandler(ref tmEgHVLq9W, value); }
-            remove { RemoveHandler(ref tmEgHVLq9W, value); }
+            add { AddHandler(ref BribevikReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref BribevikReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -150,8 +150,8 @@ namespace QuaveNor
 
         internal event QuaveNor.OcpcReport_AddArray_Event OcpcReport_AddArray_Event
         {
-            add { AddHandler(ref OFCgfwrdCn, value); }
-            remove { RemoveHandler(ref OFCgfwrdCn, value); }
+            add { AddHandler(ref OcpcReport_AddArrayEvent, value); }
+            remove { RemoveHandler(ref OcpcReport_AddArrayEvent, value); }
         }
 
         #endregion
@@ -160,8 +160,8 @@ namespace QuaveNor
 
         internal event QuaveNor.ReportIndex_Add_Event ReportIndex_Add_Event
         {
-            add { AddHandler(ref SxfgFGLWIe, value); }
-            remove { RemoveHandler(ref SxfgFGLWIe, value); }
+            add { AddHandler(ref ReportIndex_AddEvent, value); }
+            remove { RemoveHandler(ref ReportIndex_AddEvent, value); }
         }
 
         #endregion
@@ -170,8 +170,8 @@ namespace QuaveNor
 
         internal event QuaveNor.ReportIndex_Get_Event ReportIndex_Get_Event
         {
-            add { AddHandler(ref Y57gnWL1id, value); }
-            remove { RemoveHandler(ref Y57gnWL1id, value); }
+            add { AddHandler(ref ReportIndex_GetEvent, value); }
+            remove { RemoveHandler(ref ReportIndex_GetEvent, value); }
         }
 
         #endregion
@@ -182,80 +182,80 @@ namespace QuaveNor
         /// Statistics events use unqualified delegate types that resolve through the namespaces
         /// imported above rather than the QuaveNor-qualified names used earlier.
         /// </summary>
-        internal event AccountReport_StatisEvent AccountReport_StatisEvent
+        internal event AccountReport_StatisEvent OnAccountReport_Statis
         {
-            add { AddHandler(ref GIog9BFI1Z, value); }
-            remove { RemoveHandler(ref GIog9BFI1Z, value); }
+            add { AddHandler(ref AccountReport_StatisEvent, value); }
+            remove { RemoveHandler(ref AccountReport_StatisEvent, value); }
         }
 
         #endregion
 
         #region PlanReport_StatisEvent
 
-        internal event PlanReport_StatisEvent PlanReport_StatisEvent
+        internal event PlanReport_StatisEvent OnPlanReport_Statis
         {
-            add { AddHandler(ref kdfgYKnWQZ, value); }
-            remove { RemoveHandler(ref kdfgYKnWQZ, value); }
+            add { AddHandler(ref PlanReport_StatisEvent, value); }
+            remove { RemoveHandler(ref PlanReport_StatisEvent, value); }
         }
 
         #endregion
 
         #region GroupReport_StatisEvent
 
-        internal event GroupReport_StatisEvent GroupReport_StatisEvent
+        internal event GroupReport_StatisEvent OnGroupReport_Statis
         {
-            add { AddHandler(ref OGZgb1brjT, value); }
-            remove { RemoveHandler(ref OGZgb1brjT, value); }
+            add { AddHandler(ref GroupReport_StatisEvent, value); }
+            remove { RemoveHandler(ref GroupReport_StatisEvent, value); }
         }
 
         #endregion
 
         #region IdeaReport_StatisEvent
 
-        internal event IdeaReport_StatisEvent IdeaReport_StatisEvent
+        internal event IdeaReport_StatisEvent OnIdeaReport_Statis
         {
-            add { AddHandler(ref TfngNlu7mD, value); }
-            remove { RemoveHandler(ref TfngNlu7mD, value); }
+            add { AddHandler(ref IdeaReport_StatisEvent, value); }
+            remove { RemoveHandler(ref IdeaReport_StatisEvent, value); }
         }
 
         #endregion
 
         #region KeywordReport_StatisEvent
 
-        internal event KeywordReport_StatisEvent KeywordReport_StatisEvent
+        internal event KeywordReport_StatisEvent OnKeywordReport_Statis
         {
-            add { AddHandler(ref ol9g5hRTfb, value); }
-            remove { RemoveHandler(ref ol9g5hRTfb, value); }
+            add { AddHandler(ref KeywordReport_StatisEvent, value); }
+            remove { RemoveHandler(ref KeywordReport_StatisEvent, value); }
         }
 
         #endregion
 
         #region SearchwordReport_StatisEvent
 
-        internal event SearchwordReport_StatisEvent SearchwordReport_StatisEvent
+        internal event SearchwordReport_StatisEvent OnSearchwordReport_Statis
         {
-            add { AddHandler(ref XTEgci03UZ, value); }
-            remove { RemoveHandler(ref XTEgci03UZ, value); }
+            add { AddHandler(ref SearchwordReport_StatisEvent, value); }
+            remove { RemoveHandler(ref SearchwordReport_StatisEvent, value); }
         }
 
         #endregion
 
         #region ConvReport_StatisEvent
 
-        internal event ConvReport_StatisEvent ConvReport_StatisEvent
+        internal event ConvReport_StatisEvent OnConvReport_Statis
         {
-            add { AddHandler(ref McegGDruJc, value); }
-            remove { RemoveHandler(ref McegGDruJc, value); }
+            add { AddHandler(ref ConvReport_StatisEvent, value); }
+            remove { RemoveHandler(ref ConvReport_StatisEvent, value); }
         }
 
         #endregion
 
         #region BribevikReport_StatisEvent
 
-        internal event BribevikReport_StatisEvent BribevikReport_StatisEvent
+        internal event BribevikReport_StatisEvent OnBribevikReport_Statis
         {
-            add { AddHandler(ref XqAgBVJshN, value); }
-            remove { RemoveHandler(ref XqAgBVJshN, value); }
+            add { AddHandler(ref BribevikReport_StatisEvent, value); }
+            remove { RemoveHandler(ref BribevikReport_StatisEvent, value); }
         }
 
         #endregion
