@@ -14,7 +14,7 @@ namespace QuaveNor
     /// <summary>
     /// 报表
     /// </summary>
-    public class Report
+    public partial class Report
     {
         /// <summary>
         /// 数据缓冲秒

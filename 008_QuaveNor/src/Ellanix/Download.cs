@@ -9,7 +9,7 @@ namespace QuaveNor.Ellanix
     /// <summary>
     /// 报告下载
     /// </summary>
-    public class Download
+    public partial class Download
     {
         static readonly ReportAPI reportApi = new ReportAPI();
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Auth;
+using static QuaveNor.Ellanix.Auth;
 
 namespace Clc03ekAHaGcxri0Ay
 {

@@ -12,12 +12,12 @@ namespace ReportService
         /// keeps its own stack frame in traces and profiles.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Result<QuaveNor.Ellanix.Report.BuildReportResponse> BuildReport(QuaveNor.Ellanix.Report.BuildReportRequest request)
+        public Result<QuaveNor.Report.BuildReportResponse> BuildReport(QuaveNor.Report.BuildReportRequest request)
         {
             // The endpoint name comes from a resource lookup by numeric key. The third argument is
             // the wait limit in milliseconds: 30000 ms is 30 seconds. Each method here passes its
             // own literal, so changing the limit means editing all three calls.
-            return base.TrackReportRequest<QuaveNor.Ellanix.Report.BuildReportResponse>(Resources.StringLookup.Get(10010), request, 30000);
+            return base.TrackReportRequest<QuaveNor.Report.BuildReportResponse>(Resources.StringLookup.Get(10010), request, 30000);
         }
 
         /// <summary>
@@ -25,19 +25,19 @@ namespace ReportService
         /// namespace, not the nested classes of the same names below.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Result<QuaveNor.Ellanix.Report.GenerateReportResponse> GenerateReport(QuaveNor.Ellanix.Report.GenerateReportRequest request)
+        public Result<QuaveNor.Report.GenerateReportResponse> GenerateReport(QuaveNor.Report.GenerateReportRequest request)
         {
             // Takes the reportId returned by BuildReport and resolves the report file's location.
             // The response's reportFilePath carries that location.
-            return base.TrackReportRequest<QuaveNor.Ellanix.Report.GenerateReportResponse>(Resources.StringLookup.Get(10082), request, 30000);
+            return base.TrackReportRequest<QuaveNor.Report.GenerateReportResponse>(Resources.StringLookup.Get(10082), request, 30000);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Result<List<QuaveNor.Ellanix.Report.RealTimeReportResponse>> GetRealTimeReports(QuaveNor.Ellanix.Report.RealTimeReportRequest request)
+        public Result<List<QuaveNor.Report.RealTimeReportResponse>> GetRealTimeReports(QuaveNor.Report.RealTimeReportRequest request)
         {
             // Same wait limit as the other calls. The result is a list, so a request can return
             // zero or more rows.
-            return base.TrackReportRequest<List<QuaveNor.Ellanix.Report.RealTimeReportResponse>>(Resources.StringLookup.Get(10160), request, 30000);
+            return base.TrackReportRequest<List<QuaveNor.Report.RealTimeReportResponse>>(Resources.StringLookup.Get(10160), request, 30000);
         }
 
         /// <summary>

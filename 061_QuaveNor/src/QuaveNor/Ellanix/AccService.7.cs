@@ -5,10 +5,7 @@ using System.Xml.Serialization;
 using System.Data.OleDb;
 using log4net;
 using Prilarix;
-using Prilarix.CBO;
-using Prilarix.Utility;
 
-using Prilarix.Admin;
 
 
 

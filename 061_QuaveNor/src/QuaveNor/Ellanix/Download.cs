@@ -13,7 +13,7 @@ namespace QuaveNor.Ellanix
     /// <summary>
     ///小鹿推广 meth : xiaolu
     /// </summary>
-    public class Download
+    public partial class Download
     {
         /// <summary>
         /// One client instance is shared by every report group, including the three groups that run

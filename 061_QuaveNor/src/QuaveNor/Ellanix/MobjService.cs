@@ -44,7 +44,7 @@ namespace QuaveNor.Ellanix
         /// 获取产品/应用的分类
         /// </summary>
         /// <returns></returns>
-        internal Prilarix.Common.Result<List<TargetItemResponse>> QueryTargetsByTag(
+        internal Result<List<TargetItemResponse>> QueryTargetsByTag(
             ModTargetByTagRequest request)
         {
             // This call uses the logged-on access token, so it is meant to run after logon.

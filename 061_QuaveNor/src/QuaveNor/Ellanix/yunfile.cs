@@ -15,7 +15,7 @@ namespace QuaveNor.Ellanix
         /// 获取任务批次的设置结果
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Prilarix.Common.Result<TaskInstanceResponse> GetTaskInst(string tfn, string tvs)
+        public static Result<TaskInstanceResponse> GetTaskInst(string tfn, string tvs)
         {
             // Only tfn and tvs are sent; the returned Result wraps the saved settings of that task
             // batch.

@@ -248,5 +248,13 @@ namespace Secure.Tokens
         private int ivLen2;
 
         private string[] safeCodes;
+
+        string Secure.Contracts.IValueTransformer.Encrypt(string data) => this.Normalize(data);
+
+        string Secure.Contracts.IValueTransformer.Decrypt(string data) => this.Format(data);
+
+        string Secure.Contracts.IValueTransformer.Encrypt(string data, long timestamp) => this.Compute(data, timestamp);
+
+        string Secure.Contracts.IValueTransformer.Decrypt(string data, long timestamp) => this.Derive(data, timestamp);
     }
 }
