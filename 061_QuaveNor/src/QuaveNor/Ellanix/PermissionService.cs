@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using QuaveNor;
 using Prilarix.Common;
-using User = QuaveNor.User;
+using User = QuaveNor.Ellanix.User;
 using QuaveNor.Ellanix.Permissions;
 
 namespace QuaveNor.Ellanix
