@@ -13,10 +13,10 @@ namespace QuaveNor.Ellanix
     public static class Cloud
     {
         /// <summary>
-        /// One shared CloudManage serves every call on this static class, so any state it keeps is
+        /// One shared CloudService serves every call on this static class, so any state it keeps is
         /// shared across callers and threads.
         /// </summary>
-        static readonly CloudManage Manage = new CloudManage();
+        static readonly CloudService Manage = new CloudService();
 
         #region 数据结构
 
@@ -383,7 +383,7 @@ namespace QuaveNor.Ellanix
         {
             // Always uploads to the Personal cloud type; MFileInfo carries no CloudType, so this
             // entry point cannot reach Enterprise storage.
-            return Manage.UploadFile(data, CloudType.Personal);
+            return Manage.UploadImage(data, CloudType.Personal);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

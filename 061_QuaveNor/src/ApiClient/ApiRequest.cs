@@ -10,6 +10,7 @@ using ApiClient;
 
 namespace ApiClient
 {
+    using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
     /// <summary>
     /// 请求类
     /// </summary>

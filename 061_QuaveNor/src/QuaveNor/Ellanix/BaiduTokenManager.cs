@@ -6,6 +6,7 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Ellanix
 {
+    using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
     /// <summary>
     /// Holds one shared token pair for the whole process in static fields; a timer re-fetches it
     /// every ten minutes and UpdateToken swaps out a rejected key.

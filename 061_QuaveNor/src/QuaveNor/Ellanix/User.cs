@@ -11,6 +11,7 @@ using Secure.Services;
 
 namespace QuaveNor.Ellanix
 {
+    using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
     public class User
     {
         private static UserService userService = new UserService();

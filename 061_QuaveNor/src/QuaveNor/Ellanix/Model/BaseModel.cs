@@ -3,6 +3,7 @@ using Secure.Logging;
 
 namespace QuaveNor.Ellanix.Model
 {
+    using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
     [Serializable]
     public class MAccountTokenItem
     {
