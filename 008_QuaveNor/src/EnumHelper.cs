@@ -306,6 +306,23 @@ namespace QuaveNor
         /// </summary>
         [AttachBinderData("巨量搜索")]
         TouTiaoSEM = 11,
+
+        // Other spellings the callers use; the values follow Prilarix.Common.EPlatform, which
+        // callers cast to and from by number.
+        Qihu = Qh360,
+        Dianjing = Qh360,
+        Toutiao = TouTiao,
+        Kuaishou = KuaiShou,
+        Qianchuan = 11,
+        [AttachBinderData("神马移动")]
+        Velsalix2 = 22,
+        [AttachBinderData("全部")]
+        All = 999,
+        /// <summary>
+        /// Slot of the reference status table in StatusManager (arrays of 12, so below 12; no
+        /// platform of its own): shares 5 with Weixin, which has no status table there.
+        /// </summary>
+        Targeting = Weixin,
     }
 
     public enum ERecharge

@@ -4,38 +4,9 @@ using System.Linq;
 
 namespace QuaveNor
 {
-    public class Return
+    // Status, Code, Message, Fails and [Serializable]: the other piece, 053_App/src/QuaveNor/Return.cs.
+    public partial class Return
     {
-        private EStatus _status;
-        /// <summary>
-        /// 执行状态
-        /// </summary>
-        public EStatus Status
-        {
-            get { return _status; }
-            set { _status = value; }
-        }
-
-        private long _code;
-        /// <summary>
-        /// 错误码
-        /// </summary>
-        public long Code
-        {
-            get { return _code; }
-            set { _code = value; }
-        }
-
-        private string _message;
-        /// <summary>
-        /// 错误信息
-        /// </summary>
-        public string Message
-        {
-            get { return _message; }
-            set { _message = value; }
-        }
-
         /// <summary>
         /// 缺省状态
         /// </summary>
@@ -52,38 +23,9 @@ namespace QuaveNor
     /// Typed wrapper around Return for one result item; converts to and from Return&lt;object&gt;
     /// so differently typed results can share one path.
     /// </summary>
-    public class Return<T> : Return where T : class, new()
+    // Data and the constructors: the other piece, 053_App/src/QuaveNor/Return.cs.
+    public partial class Return<T> : Return where T : class, new()
     {
-        /// <summary>
-        /// 描述信息
-        /// </summary>
-        private T _data;
-
-        /// <summary>
-        /// A null source leaves Code 0 and Status at its default. Message is not copied, and the
-        /// cast throws if Data is not a T.
-        /// </summary>
-        public Return(Return<object> data)
-        {
-            if (data != null)
-            {
-                Code = data.Code;
-                Status = data.Status;
-                Data = (T)data.Data;
-            }
-        }
-
-        public Return()
-        {
-
-        }
-
-        public T Data
-        {
-            get { return _data; }
-            set { _data = value; }
-        }
-
         public Return<object> ToObjectReturn()
         {
             return new Return<object>
@@ -103,8 +45,6 @@ namespace QuaveNor
     /// </summary>
     public class ReturnArray<T> : Return where T : class, new()
     {
-        private Fail[] _fails;
-
         private T[] _datas;
 
         public ReturnArray(ReturnArray<object> data)
@@ -159,12 +99,6 @@ namespace QuaveNor
         public ReturnArray()
         {
             Fails = new Fail[] { };
-        }
-
-        public Fail[] Fails
-        {
-            get { return _fails; }
-            set { _fails = value; }
         }
 
         public T[] Datas

@@ -297,53 +297,6 @@ namespace QuaveNor
 		Idea,
 		Keyword
 	}
-	public enum EMaterialType
-	{
-		[AttachBinderData("无效")]
-		NONE = 0,
-		[AttachBinderData("小鹿")]
-		Xiaolu = 1,
-		[AttachBinderData("账户")]
-		Account = 2,
-		[AttachBinderData("推广计划")]
-		Plan = 3,
-		[AttachBinderData("推广组")]
-		Group = 4,
-		[AttachBinderData("创意")]
-		Idea = 5,
-		[AttachBinderData("关键词")]
-		Keyword = 6,
-		[AttachBinderData("子链状态")]
-		SubChain = 7,
-		[AttachBinderData("图片")]
-		SubPic = 8,
-		[AttachBinderData("超级皇冠创意")]
-		SuperCrownIdea = 9,
-		[AttachBinderData("超级皇冠关键词")]
-		SuperCrownKey = 10,
-		[AttachBinderData("超级皇冠通用词")]
-		CrownCommonKey = 11,
-		[AttachBinderData("皇冠列表")]
-		CrownList = 12,
-		[AttachBinderData("程序化创意2.0")]
-		AdvProgramIdea = 13,
-		[AttachBinderData("视频")]
-		Video = 14,
-		[AttachBinderData("图片")]
-		Image = 15,
-		[AttachBinderData("Logo")]
-		Logo = 16,
-		[AttachBinderData("人群文件")]
-		CrowdFile = 17,
-		[AttachBinderData("人群包")]
-		AudiencePackage = 18,
-		[AttachBinderData("定向包")]
-		TargetPackage = 19,
-		[AttachBinderData("意图词包")]
-		WtpPackage = 20,
-		[AttachBinderData("转化")]
-		AdConvert = 21
-	}
 	public enum EOperationType
 	{
 		[AttachBinderData("添加")]
@@ -362,31 +315,6 @@ namespace QuaveNor
 		UpdateOther,
 		[AttachBinderData("获取")]
 		Get
-	}
-	public enum EProgressKeyFlag
-	{
-		DownLoadAccount = 1,
-		DownReport_Account,
-		DownReport_Plan,
-		DownReport_Group,
-		DownReport_Keyword,
-		DownReport_Idea,
-		DownReport_Searchword,
-		DownReport_Conv,
-		DownReport_ConvCustom,
-		DownReport_Datalink,
-		DownReport_Bribevik,
-		DownReport_OcpcPaid,
-		DownReport_OcpcPay,
-		DownReport_OcpcPayCost,
-		DownMaterial_Image,
-		DownMaterial_Video,
-		DownReport_AdvIdea,
-		DownReport_AccountRegion,
-		DownReport_PlanRegion,
-		DownReport_GroupRegion,
-		DownReport_AccountHour,
-		DownReport_PlanHour
 	}
 	public enum ERegionLevel
 	{
@@ -443,7 +371,121 @@ namespace QuaveNor
 		[AttachBinderData("账户小时报告")]
 		AccountHour,
 		[AttachBinderData("计划小时报告")]
-		PlanHour
+		PlanHour,
+		[AttachBinderData("关键词小时")]
+		KeywordHour = 22,
+		[AttachBinderData("Ocpc")]
+		Ocpc = 23,
+		[AttachBinderData("Ocpc")]
+		Ocpcs = 24,
+		[AttachBinderData("数据通计划小时")]
+		DatalinkPlanHour = 25,
+		[AttachBinderData("数据通计划城市")]
+		DatalinkPlanCity = 26,
+		[AttachBinderData("Ocpc")]
+		Fengwu = 27,
+		[AttachBinderData("组小时")]
+		GroupHour = 28,
+		[AttachBinderData("创意小时")]
+		IdeaHour = 29,
+		[AttachBinderData("搜索词小时")]
+		SearchwordHour = 30,
+		[AttachBinderData("账户省级地域")]
+		AccountProvRegion = 31,
+		[AttachBinderData("推广组省级地域")]
+		GroupProvRegion = 32,
+		[AttachBinderData("推广计划省级地域")]
+		PlanProvRegion = 33,
+		[AttachBinderData("直播间分析")]
+		LiveRoomAnalysis = 34,
+		[AttachBinderData("直播间流量来源")]
+		LiveRoomFlowCategory = 35,
+		[AttachBinderData("直播间商品分析")]
+		LiveRoomProduct = 36,
+		[AttachBinderData("直播间受众年龄分析")]
+		LiveRoomAudienceAge = 37,
+		[AttachBinderData("直播间受众城市分析")]
+		LiveRoomAudienceCity = 38,
+		[AttachBinderData("直播间受众性别分析")]
+		LiveRoomAudienceGender = 39,
+		[AttachBinderData("直播间受众用户设备分析")]
+		LiveRoomAudiencePlatform = 40,
+		[AttachBinderData("直播间受众省份分析")]
+		LiveRoomAudienceProvince = 41,
+		[AttachBinderData("创意-神马高创Android推广App")]
+		SmIdeaAndroid = 300001001,
+		[AttachBinderData("创意-神马高创IOS推广App")]
+		SmIdeaIos = 300001005,
+		[AttachBinderData("创意-神马高创推广电话")]
+		SmIdeaPhone = 300001002,
+		[AttachBinderData("创意-神马高创推广子链")]
+		SmIdeaSublink = 300001003,
+		[AttachBinderData("创意-神马高创亮点")]
+		SmIdeaHighlight = 300001000,
+		[AttachBinderData("创意-神马高创图文混排")]
+		SmIdeaSeniorCss = 300000010,
+		[AttachBinderData("创意-神马高创Android-App强样式")]
+		SmIdeaSeniorAndroid = 300000011,
+		[AttachBinderData("创意-神马高创图文双子链")]
+		SmIdeaSeniorImgLink = 300000012,
+		[AttachBinderData("创意-神马高创黄金地带")]
+		SmIdeaSeniorGolden = 300000014,
+		[AttachBinderData("创意-神马高创Android多APP")]
+		SmIdeaSeniorAndroidMulti = 300000112,
+		[AttachBinderData("创意-神马高创行业高级样式")]
+		SmIdeaSeniorIndustryAdvancedStyle = 300000113,
+		[AttachBinderData("创意-神马高创爆款展台")]
+		SmIdeaSeniorBooth = 300000116,
+		[AttachBinderData("创意-神马高创星云横幅")]
+		SmIdeaSeniorBanner = 300000117,
+		[AttachBinderData("创意-神马高创服务预订")]
+		SmIdeaSeniorBooking = 300000118,
+		[AttachBinderData("创意-神马高创产品详情")]
+		SmIdeaSeniorDetail = 300000119,
+		[AttachBinderData("创意-神马高创猎户")]
+		SmIdeaSeniorHunter = 300000126,
+		[AttachBinderData("创意-神马高创IOS-App强样式")]
+		SmIdeaSeniorIos = 300000127,
+		[AttachBinderData("创意-神马高创IOS多APP")]
+		SmIdeaSeniorIosMulti = 300000128,
+		[AttachBinderData("创意-神马高创商品橱窗")]
+		SmIdeaSeniorGoodsWindow = 300000129,
+		[AttachBinderData("创意-神马高创文章详情")]
+		SmIdeaSeniorArticleDetail = 300000130,
+		[AttachBinderData("创意-神马高创Android-App详情")]
+		SmIdeaSeniorAndroidDetail = 300000131,
+		[AttachBinderData("创意-神马高创Ios-App详情")]
+		SmIdeaSeniorIosDetail = 300000133,
+		[AttachBinderData("创意-神马高创全景大图")]
+		SmIdeaSeniorPanorama = 300000134,
+		[AttachBinderData("创意-神马高创商品全息图文")]
+		SmIdeaSeniorHolography = 300000135,
+		[AttachBinderData("创意-神马高创商品卡片")]
+		SmIdeaSeniorCard = 300000136,
+		[AttachBinderData("创意-神马高创热点优势导航")]
+		SmIdeaSeniorHotspotGuide = 300000137,
+		[AttachBinderData("创意-神马高创标签图文")]
+		SmIdeaSeniorTagText = 300000138,
+		[AttachBinderData("创意-神马高创标签摘要")]
+		SmIdeaSeniorTagAbstract = 300000139,
+		[AttachBinderData("创意-神马高创标签子链")]
+		SmIdeaSeniorSubChain = 300000144,
+		[AttachBinderData("创意-神马高创图集")]
+		SmIdeaSeniorAtlas = 300000146,
+		[AttachBinderData("创意-神马高创标题图集")]
+		SmIdeaSeniorHeaderAtlas = 300000147,
+		[AttachBinderData("创意-神马高创商品卡片标签子链")]
+		SmIdeaSeniorGoodsCardSubChain = 300000148,
+		[AttachBinderData("创意-神马高创商品卡片商品标语")]
+		SmIdeaSeniorGoodsCardSlogan = 300000149,
+		[AttachBinderData("创意-神马高创商品至尊")]
+		SmIdeaSeniorSupremeGoods = 300000150,
+		[AttachBinderData("创意-神马高创导航至尊")]
+		SmIdeaSeniorNavigationSupremacy = 300000151,
+		[AttachBinderData("创意-神马高创多App至尊Ios")]
+		SmIdeaSeniorIosMultiSupremacy = 300000152,
+		[AttachBinderData("创意-神马高创多App至尊Android")]
+		SmIdeaSeniorAndroidMultiSupremacy = 300000153
 	}
 	/// <summary>
 	/// Default is 0, which is the value of an unset field.
@@ -461,19 +503,6 @@ namespace QuaveNor
 		Fail,
 		AuthFail,
 		WebFail
-	}
-	public enum ESystemError
-	{
-		NoOperPlanError = -2,
-		QH360NoAccountRegionError = -3,
-		SystemError = -4,
-		WebError = -5,
-		EditIgnore = -6,
-		ImageWHValFail = -7,
-		UploadXlFail = -8,
-		DataIsEmpty = -9,
-		SetPriceBeyondLimit = -10,
-		AddLocalResourcesFail = -11
 	}
 	public enum EVideoFormat
 	{

@@ -15,7 +15,27 @@ namespace QuaveNor
         /// <summary>
         /// 取消
         /// </summary>
-        Cancel = 1
+        Cancel = 1,
+
+        /// <summary>
+        /// 成功（与 Normal 同值）
+        /// </summary>
+        Success = Normal,
+
+        /// <summary>
+        /// 无可用的授权令牌
+        /// </summary>
+        NoAccessToken = 2,
+
+        /// <summary>
+        /// 授权失败
+        /// </summary>
+        Failure = 3,
+
+        /// <summary>
+        /// 未开通
+        /// </summary>
+        NotOpen = 4
     }
 
     /// <summary>
@@ -37,5 +57,15 @@ namespace QuaveNor
         /// 重置授权，删除计划时，给出删除警示
         /// </summary>
         ResetWarn = 2,
+
+        /// <summary>
+        /// 超时重试（刷新令牌后再取一次）
+        /// </summary>
+        Next = 3,
+
+        /// <summary>
+        /// 登录后取授权
+        /// </summary>
+        Login = 4,
     }
 }

@@ -6,7 +6,7 @@ namespace QuaveNor
     /// 响应数据
     /// </summary>
 	[Serializable]
-	public class Return
+	public partial class Return
 	{
         /// <summary>
         /// 调用状态
@@ -29,7 +29,7 @@ namespace QuaveNor
     /// 响应数据
     /// </summary>
     [Serializable]
-    public class Return<T> : Return where T: class,new()
+    public partial class Return<T> : Return where T: class,new()
     {
         /// <summary>
         /// 返回数据体

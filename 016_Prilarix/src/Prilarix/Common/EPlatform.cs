@@ -41,5 +41,14 @@ namespace Prilarix.Common
     /// exclude it explicitly.
     /// </summary>
     [AttachBinderData("无限制")] NotLimit = 999, // 0x000003E7
+    // Other spellings the callers use, each the same value as the member it names.
+    Qihu = Qh360,
+    Dianjing = Qh360,
+    Toutiao = TouTiao,
+    Kuaishou = KuaiShou,
+    Qianchuan = QianChuan,
+    All = NotLimit,
+    /// <summary>神马移动: the free value 22.</summary>
+    [AttachBinderData("神马移动")] Velsalix2 = 22,
   }
 }

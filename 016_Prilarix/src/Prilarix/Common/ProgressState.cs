@@ -25,5 +25,17 @@ namespace Prilarix.Common
 
     /// <summary>用户操作被暂停</summary>
     Pause,
+
+    /// <summary>完成（与 Success 同值）</summary>
+    Complete = Success,
+
+    /// <summary>完成（与 Success 同值）</summary>
+    Completed = Success,
+
+    /// <summary>失败（与 Fail 同值）</summary>
+    Failed = Fail,
+
+    /// <summary>结束且失败（与 Fail 同值）</summary>
+    CompleteFail = Fail,
   }
 }
