@@ -307,12 +307,18 @@ namespace QuaveNor
         [AttachBinderData("巨量搜索")]
         TouTiaoSEM = 11,
 
-        // Other spellings the callers use; the values follow Prilarix.Common.EPlatform, which
-        // callers cast to and from by number.
+        // Other spellings the callers use, with the text of the member they share a value with;
+        // the values follow Prilarix.Common.EPlatform, which callers cast to and from by number
+        // (Qianchuan 11, shared with TouTiaoSEM, which no caller names).
+        [AttachBinderData("360搜索")]
         Qihu = Qh360,
+        [AttachBinderData("360搜索")]
         Dianjing = Qh360,
+        [AttachBinderData("巨量信息流")]
         Toutiao = TouTiao,
+        [AttachBinderData("快手广告")]
         Kuaishou = KuaiShou,
+        [AttachBinderData("巨量千川")]
         Qianchuan = 11,
         [AttachBinderData("神马移动")]
         Velsalix2 = 22,
@@ -322,6 +328,7 @@ namespace QuaveNor
         /// Slot of the reference status table in StatusManager (arrays of 12, so below 12; no
         /// platform of its own): shares 5 with Weixin, which has no status table there.
         /// </summary>
+        [AttachBinderData("微信广告")]
         Targeting = Weixin,
     }
 

@@ -41,13 +41,13 @@ namespace Prilarix.Common
     /// exclude it explicitly.
     /// </summary>
     [AttachBinderData("无限制")] NotLimit = 999, // 0x000003E7
-    // Other spellings the callers use, each the same value as the member it names.
-    Qihu = Qh360,
-    Dianjing = Qh360,
-    Toutiao = TouTiao,
-    Kuaishou = KuaiShou,
-    Qianchuan = QianChuan,
-    All = NotLimit,
+    // Other spellings the callers use, each the same value (and text) as the member it names.
+    [AttachBinderData("点睛搜索")] Qihu = Qh360,
+    [AttachBinderData("点睛搜索")] Dianjing = Qh360,
+    [AttachBinderData("巨量信息流")] Toutiao = TouTiao,
+    [AttachBinderData("快手广告")] Kuaishou = KuaiShou,
+    [AttachBinderData("巨量千川")] Qianchuan = QianChuan,
+    [AttachBinderData("无限制")] All = NotLimit,
     /// <summary>神马移动: the free value 22.</summary>
     [AttachBinderData("神马移动")] Velsalix2 = 22,
   }
