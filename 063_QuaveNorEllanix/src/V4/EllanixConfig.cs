@@ -19,6 +19,10 @@ namespace QuaveNor.Ellanix.V4
         internal static string BaseUrlOff = "https://off.service.example/";
         /// <summary>授权中心二维码</summary>
         internal static string BaseUrlOffQrcode = "https://off.service.example/";
+        /// <summary>管理后台（授权账户页），按设置 Ellanix.MgrUrl</summary>
+        internal static string MgrUrl = System.Configuration.ConfigurationManager.AppSettings["Ellanix.MgrUrl"] ?? "https://mgr.service.example/";
+        /// <summary>应用标识，按设置 Ellanix.AppKey；未设置时为空</summary>
+        internal static string AppKey = System.Configuration.ConfigurationManager.AppSettings["Ellanix.AppKey"] ?? "";
 
         #endregion
 
