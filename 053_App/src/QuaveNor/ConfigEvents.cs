@@ -44,5 +44,34 @@ namespace QuaveNor {
 		/// 账户名查询
 		/// </summary>
 		public static Func<EPlatform, long, string> GetAccountName;
+
+		/// <summary>
+		/// Asks the platform's credential hook for the next token (AuthType.Next) after a call failed on the old one.
+		/// </summary>
+		public static AuthStatus ResetAuthStatus(Auth auth)
+		{
+			if (auth == null) return AuthStatus.NoAccessToken;
+			switch (auth.Plat)
+			{
+				case EPlatform.All:
+				case EPlatform.Baidu: return Reset(AuthBaidu, auth);
+				case EPlatform.Qh360: return Reset(AuthQh360, auth);
+				case EPlatform.Sogou: return Reset(AuthSogou, auth);
+				case EPlatform.Velsalix:
+				case EPlatform.Velsalix2: return Reset(AuthVelsalix, auth);
+				case EPlatform.Tencent: return Reset(AuthTencent, auth);
+				case EPlatform.TouTiao: return Reset(AuthToutiao, auth);
+				case EPlatform.KuaiShou: return Reset(AuthKuaishou, auth);
+				case EPlatform.HuiChuan: return Reset(AuthHuichuan, auth);
+				case EPlatform.Qianchuan: return Reset(AuthQianchuan, auth);
+				default: return AuthStatus.NoAccessToken;
+			}
+		}
+
+		static AuthStatus Reset<T>(AuthEvent<T> getToken, Auth auth)
+		{
+			if (getToken == null) return AuthStatus.NoAccessToken;
+			return getToken(AuthType.Next, auth, out _);
+		}
 	}
 }

@@ -10,9 +10,9 @@ namespace Prilarix.Common
     public static class ValueExtensions
     {
         /// <summary>
-        /// 字符串转长整数，不能转换时返回缺省值
+        /// 值转长整数，不能转换时返回缺省值
         /// </summary>
-        public static long ToLong(this string value, long defaultValue = 0) => MyConvert.ToLong(value, defaultValue);
+        public static long ToLong(this object value, long defaultValue = 0) => MyConvert.ToLong(value, defaultValue);
 
         /// <summary>
         /// 将object类型的数据格式化为指定的显示样式
