@@ -1,7 +1,6 @@
 using System;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.Extend;
 
 namespace QuaveNor
 {

@@ -2,10 +2,8 @@ using System.Linq;
 using Prilarix.Data.V3;
 using System.Data.Common;
 using QuaveNor.Model;
-using ExcelHelper;
 using System.Runtime.CompilerServices;
 using QuaveNor.Kuaishou.Model;
-using GetCommon;
 using Prilarix.Common;
 
 namespace QuaveNor

@@ -1,5 +1,4 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.Feed;
 using QuaveNor.Model;
 
 namespace QuaveNor

@@ -2,13 +2,12 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
-using Value = Prilarix.Data.Value;
+using Value = Prilarix.Data.V3.Value;
 using Prilarix.Common;
 using System.Collections.Generic;
 using QuaveNor.Model;
 using static Prilarix.Common.ScheduleEnums;
 using Newtonsoft.Json;
-using Prilarix.Common.Helper;
 using Newtonsoft.Json.Linq;
 
 namespace QuaveNor

@@ -1,5 +1,4 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.Feed;
 using QuaveNor.Model;
 using static QuaveNor.Toutiao.Report;
 using System.Linq;

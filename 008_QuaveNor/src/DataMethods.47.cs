@@ -1,6 +1,5 @@
 using ICSharpCode.SharpZipLib.Zip;
 using Prilarix.Common;
-using Prilarix.Common.Helper;
 using Prilarix.Data.V3;
 using QuaveNor.Baidu.Feed.Model;
 using log4net;

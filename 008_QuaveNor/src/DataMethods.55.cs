@@ -1,6 +1,5 @@
 using Prilarix.Data.V3;
 using QuaveNor.Model;
-using Log;
 
 namespace QuaveNor
 {

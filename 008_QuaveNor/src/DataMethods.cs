@@ -5,13 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Prilarix.CommandType;
 using QuaveNor;
 using QuaveNor.Common;
-using Prilarix.Common.Http;
-using Prilarix.Common.Json;
-using Prilarix.Common.Input;
-using Prilarix.Common.Config;
 
 namespace QuaveNor
 {

@@ -812,6 +812,16 @@ namespace Prilarix.Data.V3
         }
 
         /// <summary>
+        /// The index that the older call shape (Table.Insert(dbIndex, ...)) gave the command; the
+        /// methods below without an index run on it.
+        /// </summary>
+        private DBIndex _boundIndex;
+        internal Command On(DBIndex dbIndex) { _boundIndex = dbIndex; return this; }
+        public int ExecuteNonQuery() => ExecuteNonQuery(_boundIndex);
+        public List<DataReaderItem> ExecuteDataRows() => new List<DataReaderItem>(ExecuteDataReader(_boundIndex)?.Read() ?? new DataReaderItem[0]);
+        public List<DataReaderItem> ExecuteReader() => ExecuteDataRows();
+
+        /// <summary>
         /// 异步执行命令
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

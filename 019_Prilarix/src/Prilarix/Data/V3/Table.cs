@@ -440,6 +440,14 @@ namespace Prilarix.Data.V3
         /// Has no where clause, so it targets every row of the table.
         /// </summary>
         public Command Delete() => new Command(CommandMethod.Delete, this);
+        // The older call shape (QuaveNor.DataMethods): the database index first, the command then runs
+        // on it with no argument. An index of another database (the caller's platform database) is
+        // taken over with its space, platform and account for this table's database.
+        private DBIndex OwnIndex(DBIndex dbIndex) => dbIndex == null || GetDatabase() == null || dbIndex.Name == GetDatabase().Name ? dbIndex : GetDatabase().GetDBIndex(dbIndex.Space, dbIndex.Plat, dbIndex.ID, dbIndex.ReadOnly);
+        public Command Insert(DBIndex dbIndex, params Parameter[][] rows) => Insert(Array.ConvertAll(rows, r => new Parameters(r))).On(OwnIndex(dbIndex));
+        public Command Update(DBIndex dbIndex, Parameter[] parameters, WhereBuilder where) => Update(new Parameters(parameters), where).On(OwnIndex(dbIndex));
+        public Command Delete(DBIndex dbIndex, WhereBuilder where) => Delete(where).On(OwnIndex(dbIndex));
+        public Command Select(DBIndex dbIndex, SqlColumn[] columns, WhereBuilder where = null, Sort sort = null, Limit limit = null) => new Command(CommandMethod.Select, this, columns, null, where, sort, limit).On(OwnIndex(dbIndex));
         public Command SelectUnion(SqlColumn[] columns, params Command[] selectCommand) 
         { 
             var com = new Command(CommandMethod.SelectUnion, this, columns);
