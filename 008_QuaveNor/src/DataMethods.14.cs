@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Prilarix.Data.SEM;
+using static Prilarix.Data.V3.Sem;
 
 namespace QuaveNor
 {

@@ -5,6 +5,7 @@ namespace QuaveNor
     using System.Runtime.CompilerServices;
     using Prilarix.Common;
     using Prilarix.Data;
+    using Prilarix.Data.V3;
     using QuaveNor.Model;
 
     public partial class DataMethods : IDataMethods

@@ -1,19 +1,21 @@
 using System.Linq;
+using Prilarix.Data.V3;
 using System.Runtime.CompilerServices;
+using Data = Prilarix.Data;
 namespace QuaveNor
 {
 	public partial class DataMethods : IDataMethods
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private Data.Parameter[] BuildPlanIdeaParameters(Model.IdeaTtInfo info, out System.Collections.Generic.List<Data.Parameter[]> ideaListRows, out System.Collections.Generic.List<Data.Parameter[]> imageListRows, out System.Collections.Generic.List<Data.Parameter[]> titleListRows, out System.Collections.Generic.List<Data.Parameter[]> commerceCardRows, out System.Collections.Generic.List<Data.Parameter[]> promotionCardRows, out System.Collections.Generic.List<Data.Parameter[]> ideaRows, bool isUpdate = false)
+		private Prilarix.Data.V3.Parameter[] BuildPlanIdeaParameters(Model.IdeaTtInfo info, out System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> ideaListRows, out System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> imageListRows, out System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> titleListRows, out System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> commerceCardRows, out System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> promotionCardRows, out System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> ideaRows, bool isUpdate = false)
 		{
-			imageListRows = new System.Collections.Generic.List<Data.Parameter[]>();
+			imageListRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
 			// A null or empty image list produces no image rows.
 			if (info.ImageList != null && info.ImageList.Count > 0)
 			{
 				for (int index = 0; index < info.ImageList.Count; index++)
 				{
-					Data.ParameterArray imageRow = new Data.ParameterArray();
+					Prilarix.Data.V3.ParameterArray imageRow = new Prilarix.Data.V3.ParameterArray();
 					imageRow.Add(Data.FeedToutiao.Plan_Idea_ImageList.PlanId, info.PlanId, isUpdate);
 					imageRow.Add(Data.FeedToutiao.Plan_Idea_ImageList.ArrIndex, index, isUpdate);
 					imageRow.Add(Data.FeedToutiao.Plan_Idea_ImageList.ImageId, info.ImageList[index].ImageId, isUpdate);
@@ -24,14 +26,14 @@ namespace QuaveNor
 					imageListRows.Add(imageRow.ToArray());
 				}
 			}
-			titleListRows = new System.Collections.Generic.List<Data.Parameter[]>();
+			titleListRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
 			// TitleList is read without a null check, so every caller must supply a list, even if
 			// it is empty.
 			if (info.TitleList.Count > 0)
 			{
 				for (int index = 0; index < info.TitleList.Count; index++)
 				{
-					Data.ParameterArray titleRow = new Data.ParameterArray();
+					Prilarix.Data.V3.ParameterArray titleRow = new Prilarix.Data.V3.ParameterArray();
 					titleRow.Add(Data.FeedToutiao.Plan_Idea_TitleList.PlanId, info.PlanId, isUpdate);
 					titleRow.Add(Data.FeedToutiao.Plan_Idea_TitleList.ArrIndex, index, isUpdate);
 					titleRow.Add(Data.FeedToutiao.Plan_Idea_TitleList.Title, info.TitleList[index].Title, isUpdate);
@@ -40,14 +42,14 @@ namespace QuaveNor
 					titleListRows.Add(titleRow.ToArray());
 				}
 			}
-			commerceCardRows = new System.Collections.Generic.List<Data.Parameter[]>();
+			commerceCardRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
 			// Each commerce card's width, height and web URI are read from its ImageInfo, so a
 			// card without ImageInfo cannot be turned into a row.
 			if (info.CommerceCards != null)
 			{
 				for (int index = 0; index < info.CommerceCards.Count; index++)
 				{
-					Data.ParameterArray cardRow = new Data.ParameterArray();
+					Prilarix.Data.V3.ParameterArray cardRow = new Prilarix.Data.V3.ParameterArray();
 					cardRow.Add(Data.FeedToutiao.Plan_Idea_CommerceCards.PlanId, info.PlanId, isUpdate);
 					cardRow.Add(Data.FeedToutiao.Plan_Idea_CommerceCards.ArrIndex, index, isUpdate);
 					cardRow.Add(Data.FeedToutiao.Plan_Idea_CommerceCards.Title, info.CommerceCards[index].Title, isUpdate);
@@ -59,11 +61,11 @@ namespace QuaveNor
 					commerceCardRows.Add(cardRow.ToArray());
 				}
 			}
-			promotionCardRows = new System.Collections.Generic.List<Data.Parameter[]>();
+			promotionCardRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
 			// At most one promotion card row exists per plan, and it has no ArrIndex.
 			if (info.PromotionCard != null)
 			{
-				Data.ParameterArray promotionRow = new Data.ParameterArray();
+				Prilarix.Data.V3.ParameterArray promotionRow = new Prilarix.Data.V3.ParameterArray();
 				promotionRow.Add(Data.FeedToutiao.Plan_Idea_PromotionCard.PlanId, info.PlanId, isUpdate);
 				promotionRow.Add(Data.FeedToutiao.Plan_Idea_PromotionCard.EnableStorePack, info.PromotionCard.EnableStorePack, isUpdate);
 				promotionRow.Add(Data.FeedToutiao.Plan_Idea_PromotionCard.ProductSellingPoints, info.PromotionCard.ProductSellingPoints, isUpdate);
@@ -73,8 +75,8 @@ namespace QuaveNor
 				promotionRow.Add(Data.FeedToutiao.Plan_Idea_PromotionCard.ProductImageId, info.PromotionCard.ProductImageId, isUpdate);
 				promotionCardRows.Add(promotionRow.ToArray());
 			}
-			ideaListRows = new System.Collections.Generic.List<Data.Parameter[]>();
-			ideaRows = new System.Collections.Generic.List<Data.Parameter[]>();
+			ideaListRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
+			ideaRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
 			// Each creative yields two rows that share CreativeId as IdeaId: a short IdeaList row
 			// that links it to the group and plan, and a full Idea row. The Creatives list must
 			// not be null.
@@ -82,13 +84,13 @@ namespace QuaveNor
 			{
 				for (int index = 0; index < info.Creatives.Count; index++)
 				{
-					Data.ParameterArray ideaListRow = new Data.ParameterArray();
+					Prilarix.Data.V3.ParameterArray ideaListRow = new Prilarix.Data.V3.ParameterArray();
 					ideaListRow.Add(Data.FeedToutiao.IdeaList.IdeaId, info.Creatives[index].CreativeId, isUpdate);
 					ideaListRow.Add(Data.FeedToutiao.IdeaList.GroupId, info.GroupId, isUpdate);
 					ideaListRow.Add(Data.FeedToutiao.IdeaList.PlanId, info.PlanId, isUpdate);
 					ideaListRow.Add(Data.FeedToutiao.IdeaList.Title, info.Creatives[index].Title, isUpdate);
 					ideaListRows.Add(ideaListRow.ToArray());
-					Data.ParameterArray ideaRow = new Data.ParameterArray();
+					Prilarix.Data.V3.ParameterArray ideaRow = new Prilarix.Data.V3.ParameterArray();
 					ideaRow.Add(Data.FeedToutiao.Idea.IdeaId, info.Creatives[index].CreativeId, isUpdate);
 					ideaRow.Add(Data.FeedToutiao.Idea.Title, info.Creatives[index].Title, isUpdate);
 					ideaRow.Add(Data.FeedToutiao.Idea.CreativeWordIds, info.Creatives[index].CreativeWordIds, isUpdate);
@@ -115,7 +117,7 @@ namespace QuaveNor
 					ideaRows.Add(ideaRow.ToArray());
 				}
 			}
-			Data.ParameterArray planIdeaRow = new Data.ParameterArray();
+			Prilarix.Data.V3.ParameterArray planIdeaRow = new Prilarix.Data.V3.ParameterArray();
 			planIdeaRow.Add(Data.FeedToutiao.Plan_Idea.PlanId, info.PlanId, isUpdate);
 			planIdeaRow.Add(Data.FeedToutiao.Plan_Idea.ModifyTime, info.ModifyTime, isUpdate);
 			planIdeaRow.Add(Data.FeedToutiao.Plan_Idea.CreativeWordIds, info.CreativeWordIds, isUpdate);
@@ -174,9 +176,9 @@ namespace QuaveNor
 			// The three lists are filled in the same pass, so ideaRows and ideaListRows stay
 			// index-aligned with infoArray, while material rows from all ideas are flattened into
 			// one list.
-			System.Collections.Generic.List<Data.Parameter[]> ideaRows = new System.Collections.Generic.List<Data.Parameter[]>();
-			System.Collections.Generic.List<Data.Parameter[]> ideaListRows = new System.Collections.Generic.List<Data.Parameter[]>();
-			System.Collections.Generic.List<Data.Parameter[]> metarialRows = new System.Collections.Generic.List<Data.Parameter[]>();
+			System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> ideaRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
+			System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> ideaListRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
+			System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> metarialRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
 			Model.IdeaTtInfo[] array = infoArray;
 			for (int i = 0; i < array.Length; i++)
 			{
@@ -211,8 +213,8 @@ namespace QuaveNor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int IdeaInfo_UpdateArrayEvent(Auth auth, Model.IdeaTtInfo[] ideas)
 		{
-			System.Collections.Generic.List<Data.Command> commands = new System.Collections.Generic.List<Data.Command>();
-			System.Collections.Generic.List<Data.Parameter[]> metarialRows = new System.Collections.Generic.List<Data.Parameter[]>();
+			System.Collections.Generic.List<Prilarix.Data.V3.Command> commands = new System.Collections.Generic.List<Prilarix.Data.V3.Command>();
+			System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> metarialRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
 			foreach (Model.IdeaTtInfo ideaTtInfo in ideas)
 			{
 				// The same info object supplies both the new column values and the WHERE key. The
@@ -231,28 +233,28 @@ namespace QuaveNor
 				// brought materials, and the new rows are inserted only when the delete reported
 				// at least one affected row. If none of these ideas had stored materials yet,
 				// nothing is inserted and the method returns -1 without running the idea updates.
-				succeeded = ((Data.FeedToutiao.Idea_Metarials.Delete(rHuSOe9fgi(auth), Data.FeedToutiao.Idea_Metarials.IdeaId == ideas.Select((Model.IdeaTtInfo idea) => (Data.Value)idea.IdeaId).ToArray()).ExecuteNonQuery() > 0) && Data.FeedToutiao.Idea_Metarials.Insert(rHuSOe9fgi(auth), metarialRows.ToArray()).ExecuteNonQuery() > 0);
+				succeeded = ((Data.FeedToutiao.Idea_Metarials.Delete(rHuSOe9fgi(auth), Data.FeedToutiao.Idea_Metarials.IdeaId == ideas.Select((Model.IdeaTtInfo idea) => (Prilarix.Data.V3.Value)idea.IdeaId).ToArray()).ExecuteNonQuery() > 0) && Data.FeedToutiao.Idea_Metarials.Insert(rHuSOe9fgi(auth), metarialRows.ToArray()).ExecuteNonQuery() > 0);
 			}
 			// The Idea and IdeaList updates are collected first and sent together in one call,
 			// after the materials have been replaced. An empty idea array therefore returns -1
 			// rather than 0.
 			if (succeeded && commands.Count > 0)
 			{
-				return Data.Operation.ExecuteNonQuery(commands.ToArray());
+				return Prilarix.Data.V3.Operation.ExecuteNonQuery(commands.ToArray());
 			}
 			return -1;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private Data.Parameter[] BuildIdeaParameters(Model.IdeaTtInfo info, out Data.Parameter[] ideaListRow, out System.Collections.Generic.List<Data.Parameter[]> metarialRows, bool isUpdate = false)
+		private Prilarix.Data.V3.Parameter[] BuildIdeaParameters(Model.IdeaTtInfo info, out Prilarix.Data.V3.Parameter[] ideaListRow, out System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> metarialRows, bool isUpdate = false)
 		{
-			Data.ParameterArray ideaListArray = new Data.ParameterArray();
+			Prilarix.Data.V3.ParameterArray ideaListArray = new Prilarix.Data.V3.ParameterArray();
 			ideaListArray.Add(Data.FeedToutiao.IdeaList.IdeaId, info.IdeaId, isUpdate);
 			ideaListArray.Add(Data.FeedToutiao.IdeaList.GroupId, info.GroupId, isUpdate);
 			ideaListArray.Add(Data.FeedToutiao.IdeaList.PlanId, info.PlanId, isUpdate);
 			ideaListArray.Add(Data.FeedToutiao.IdeaList.Title, info.Title, isUpdate);
 			ideaListRow = ideaListArray.ToArray();
-			metarialRows = new System.Collections.Generic.List<Data.Parameter[]>();
+			metarialRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
 			// On insert, a null material list is replaced with an empty one, and this writes back
 			// into the caller's model object. On update, a null list is left as null, and it
 			// produces no material rows just like an empty list does.
@@ -264,7 +266,7 @@ namespace QuaveNor
 			{
 				for (int index = 0; index < info.Metarials.Count; index++)
 				{
-					Data.ParameterArray metarialRow = new Data.ParameterArray();
+					Prilarix.Data.V3.ParameterArray metarialRow = new Prilarix.Data.V3.ParameterArray();
 					// Material rows are keyed by IdeaId and ArrIndex, which is how the update path
 					// can delete them all by IdeaId and reinsert them in order.
 					metarialRow.Add(Data.FeedToutiao.Idea_Metarials.IdeaId, info.IdeaId, isUpdate);
@@ -275,7 +277,7 @@ namespace QuaveNor
 					metarialRows.Add(metarialRow.ToArray());
 				}
 			}
-			Data.ParameterArray ideaArray = new Data.ParameterArray();
+			Prilarix.Data.V3.ParameterArray ideaArray = new Prilarix.Data.V3.ParameterArray();
 			ideaArray.Add(Data.FeedToutiao.Idea.IdeaId, info.IdeaId, isUpdate);
 			ideaArray.Add(Data.FeedToutiao.Idea.Status, info.Status, isUpdate);
 			ideaArray.Add(Data.FeedToutiao.Idea.Pause, info.OptStatus, isUpdate);
@@ -295,18 +297,18 @@ namespace QuaveNor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int PlanInfo_V2_AddArrayEvent(Auth auth, Model.PlanTtInfo[] infoArray)
 		{
-			System.Collections.Generic.List<Data.Parameter[]> planRows = new System.Collections.Generic.List<Data.Parameter[]>();
-			System.Collections.Generic.List<Data.Parameter[]> dpaProductTargetRows = new System.Collections.Generic.List<Data.Parameter[]>();
-			System.Collections.Generic.List<Data.Parameter[]> materialTargetingRows = new System.Collections.Generic.List<Data.Parameter[]>();
-			System.Collections.Generic.List<Data.Parameter[]> geolocationRows = new System.Collections.Generic.List<Data.Parameter[]>();
-			System.Collections.Generic.List<Data.Parameter[]> planListRows = new System.Collections.Generic.List<Data.Parameter[]>();
+			System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> planRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
+			System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> dpaProductTargetRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
+			System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> materialTargetingRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
+			System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> geolocationRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
+			System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]> planListRows = new System.Collections.Generic.List<Prilarix.Data.V3.Parameter[]>();
 			Model.PlanTtInfo[] array = infoArray;
 			foreach (Model.PlanTtInfo info in array)
 			{
 				// Plans with no DPA product targets or geolocations contribute empty lists, so
 				// AddRange adds nothing for them. Only the PlanList and PlanV2 row counts are
 				// guaranteed to match infoArray.
-				planRows.Add(C7JCKQNt6W(auth, info, out var planListRow, out var planDpaProductTargetRows, out var materialTargetingRow, out var planGeolocationRows, false));
+				planRows.Add(BuildPlanV2Parameters(auth, info, out var planListRow, out var planDpaProductTargetRows, out var materialTargetingRow, out var planGeolocationRows, false));
 				dpaProductTargetRows.AddRange(planDpaProductTargetRows);
 				// A plan may yield no material-targeting row, and a null entry here would break
 				// the batch insert.

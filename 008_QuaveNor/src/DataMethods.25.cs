@@ -22,14 +22,14 @@ namespace QuaveNor
             var geolocationItems = new List<Prilarix.Data.V3.Parameter[]>();
             var deleteDpaPlanIds = new List<long>();
             var deleteGeolocationMd5s = new List<string>();
-            var commands = new List<Prilarix.Data.Command>();
+            var commands = new List<Prilarix.Data.V3.Command>();
 
-            var pb = new Prilarix.Data.ParameterBuilder();
+            var pb = new Prilarix.Data.V3.ParameterBuilder();
             // Reads the stored bid type for every plan being saved, so the per-plan loop needs no
             // further lookups.
-            pb.And(Prilarix.Data.FeedToutiao.Plan.PlanId == plans.Select(t => new Prilarix.Data.Value(t.PlanId)).ToArray());
+            pb.And(Prilarix.Data.FeedToutiao.Plan.PlanId == plans.Select(t => new Prilarix.Data.V3.Value(t.PlanId)).ToArray());
 
-            var planList = Prilarix.Data.FeedToutiao.Plan.Select(GetOdbcProxy(auth), new Prilarix.Data.Column[] { Prilarix.Data.FeedToutiao.Plan.PlanId, Prilarix.Data.FeedToutiao.Plan.BidType }, pb).ExecuteDataRows();
+            var planList = Prilarix.Data.FeedToutiao.Plan.Select(GetOdbcProxy(auth), new Prilarix.Data.V3.Column[] { Prilarix.Data.FeedToutiao.Plan.PlanId, Prilarix.Data.FeedToutiao.Plan.BidType }, pb).ExecuteDataRows();
             var planBidTypeDic = new Dictionary<long, int?[]>();
             // A repeated plan id keeps the last row read. Plans not found in the table get no
             // entry and keep their bid as sent.
@@ -98,7 +98,7 @@ namespace QuaveNor
 
                 // PlanUpdate only builds parameters, while the plan and plan-list updates are
                 // queued in commands and run together at the end.
-                var v01 = PlanUpdate(auth, plan, out Prilarix.Data.V3.Parameter[] v02, out List<Prilarix.Data.V3.Parameter[]> v06, out Prilarix.Data.V3.Parameter[] v07, out List<Prilarix.Data.V3.Parameter[]> v09, true);
+                var v01 = BuildPlanV2Parameters(auth, plan, out Prilarix.Data.V3.Parameter[] v02, out List<Prilarix.Data.V3.Parameter[]> v06, out Prilarix.Data.V3.Parameter[] v07, out List<Prilarix.Data.V3.Parameter[]> v09, true);
                 // An update is queued only when PlanUpdate returns more than one parameter.
                 if (v01.Length > 1)
                     commands.Add(Prilarix.Data.FeedToutiao.Plan.Update(GetOdbcProxy(auth), v01, Prilarix.Data.FeedToutiao.Plan.PlanId == plan.PlanId));
@@ -118,10 +118,10 @@ namespace QuaveNor
             // For each table, the delete must affect at least one row before the insert runs. If
             // it affects none, the insert is skipped and success becomes false.
             if (success && targeting2Items.Count > 0)
-                success = Prilarix.Data.FeedToutiao.Plan_DpaProductTarget.Delete(GetOdbcProxy(auth), Prilarix.Data.FeedToutiao.Plan_DpaProductTarget.PlanId == deleteDpaPlanIds.Select(t => new Prilarix.Data.Value(t)).ToArray()).ExecuteNonQuery() > 0 &&
+                success = Prilarix.Data.FeedToutiao.Plan_DpaProductTarget.Delete(GetOdbcProxy(auth), Prilarix.Data.FeedToutiao.Plan_DpaProductTarget.PlanId == deleteDpaPlanIds.Select(t => new Prilarix.Data.V3.Value(t)).ToArray()).ExecuteNonQuery() > 0 &&
                     Prilarix.Data.FeedToutiao.Plan_DpaProductTarget.Insert(GetOdbcProxy(auth), targeting2Items.ToArray()).ExecuteNonQuery() > 0;
             if (success && geolocationItems.Count > 0)
-                success = Prilarix.Data.FeedToutiao.Plan_Geolocation.Delete(GetOdbcProxy(auth), Prilarix.Data.FeedToutiao.Plan_Geolocation.TargetMd5 == deleteGeolocationMd5s.Select(t => new Prilarix.Data.Value(t)).ToArray()).ExecuteNonQuery() > 0 &&
+                success = Prilarix.Data.FeedToutiao.Plan_Geolocation.Delete(GetOdbcProxy(auth), Prilarix.Data.FeedToutiao.Plan_Geolocation.TargetMd5 == deleteGeolocationMd5s.Select(t => new Prilarix.Data.V3.Value(t)).ToArray()).ExecuteNonQuery() > 0 &&
                           Prilarix.Data.FeedToutiao.Plan_Geolocation.Insert(GetOdbcProxy(auth), geolocationItems.ToArray()).ExecuteNonQuery() > 0;
             // Material targeting rows are only inserted, with no delete first.
             if (success && materialTargetingItems.Count > 0)

@@ -12,7 +12,7 @@ namespace QuaveNor
         #region 计划
         //增加计划
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Parameter[] BuildPlanParameters(Auth auth, PlanTtInfo plan, out Parameter[] planListParams, out List<Parameter[]> dpaTargetParams, out Parameter[] targetingParams, out List<Parameter[]> geolocationParams, bool ignoreNull = false)
+        private Parameter[] BuildPlanV2Parameters(Auth auth, PlanTtInfo plan, out Parameter[] planListParams, out List<Parameter[]> dpaTargetParams, out Parameter[] targetingParams, out List<Parameter[]> geolocationParams, bool ignoreNull = false)
         {
             // Fills four row sets for one plan and returns the PlanV2 row. If the plan has no
             // Audience, targetingParams stays null and geolocationParams stays an empty list. When

@@ -583,7 +583,7 @@ namespace QuaveNor
             {
                 // This branch runs only when at least one command was built. If no package had
                 // columns to update, the method returns -1 even when the inserts above succeeded.
-                return Prilarix.Data.Operation.ExecuteNonQuery(command.ToArray());//批量执行命令并获取影响行数
+                return Prilarix.Data.V3.Operation.ExecuteNonQuery(command.ToArray());//批量执行命令并获取影响行数
             }
             return -1;
         }

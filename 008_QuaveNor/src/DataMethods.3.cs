@@ -6,10 +6,10 @@ using Value = Prilarix.Data.V3.Value;
 using Prilarix.Common;
 using System.Collections.Generic;
 using QuaveNor.Model;
-using static Prilarix.Common.ScheduleEnums;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
+using Data = Prilarix.Data;
 namespace QuaveNor
 {
     public partial class DataMethods : IDataMethods

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.FeedHuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 
 namespace QuaveNor
 {

@@ -9,7 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using FBF = Prilarix.Data.FeedBaiduFeed;
-using FB = Prilarix.Data.FileBase;
 namespace QuaveNor
 {
 	public partial class DataMethods : IDataMethods

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using VideoFileInfo = QuaveNor.Baidu.Feed.Model.VideoFileInfo;
 
 namespace QuaveNor
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static QuaveNor.DataMethodsFuncs;
 
 namespace QuaveNor
 {

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
+using Prilarix.Data.V3;
 using System.Runtime.CompilerServices;
 
+using Data = Prilarix.Data;
 namespace QuaveNor
 {
     public partial class DataMethods : IDataMethods
@@ -11,7 +13,7 @@ namespace QuaveNor
         /// listParameters, the identity values used to register the group in the group list table.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Data.Parameter[] BuildGroupReportParameters(SDK.Model.GroupKsReport report, out Data.Parameter[] listParameters)
+        private Prilarix.Data.V3.Parameter[] BuildGroupReportParameters(SDK.Model.GroupKsReport report, out Prilarix.Data.V3.Parameter[] listParameters)
         {
             // The group list row holds only the group's identity: group, plan and name.
             listParameters = new[]
@@ -24,8 +26,8 @@ namespace QuaveNor
             var _g = listParameters.ToArray();
             // The report date is split into separate Year, Month, Day and Week columns instead of
             // being stored as one value.
-            var _v = Data.Tools.GetDate(report.Date);
-            var _h = new Data.ParameterArray();
+            var _v = Prilarix.Data.V3.Tools.GetDate(report.Date);
+            var _h = new Prilarix.Data.V3.ParameterArray();
 
             _h.Add (Data.FeedKuaiShou.GroupReport.GroupId, report.GroupId);
             _h.Add (Data.FeedKuaiShou.GroupReport.Year, _v.Year);
@@ -146,11 +148,11 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int IdeaReport_AddArrayEvent(Auth auth, SDK.Model.IdeaKsReport[] infoArray)
         {
-            var _b = new List<Data.Parameter[]>();
-            var _a = new Dictionary<long, Data.Parameter[]>();
+            var _b = new List<Prilarix.Data.V3.Parameter[]>();
+            var _a = new Dictionary<long, Prilarix.Data.V3.Parameter[]>();
             foreach (var _p in infoArray)
             {
-                Data.Parameter[] v;
+                Prilarix.Data.V3.Parameter[] v;
                 _b.Add(BuildIdeaReportParameters(_p, out v));
                 // Keyed by GroupId, so each GroupId contributes one list row. A later report with
                 // the same GroupId replaces the earlier one's list values. Every report still gets

@@ -22,8 +22,8 @@ namespace QuaveNor
             whereParameters.ToArray();
             // The report date is split into year, month, day and week so that each part is stored
             // in its own column.
-            Prilarix.Data.MDate date = Prilarix.Data.Tools.GetDate(report.Date);
-            Prilarix.Data.ParameterArray paraArray = new Prilarix.Data.ParameterArray();
+            Prilarix.Data.MDate date = Prilarix.Data.V3.Tools.GetDate(report.Date);
+            Prilarix.Data.V3.ParameterArray paraArray = new Prilarix.Data.V3.ParameterArray();
 			// Values are added in column order. Every Add passes false as its third argument.
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.IdeaId, report.IdeaId, false);
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.Year, date.Year, false);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
 
+using Data = Prilarix.Data;
 namespace QuaveNor
 {
     /// <summary>
@@ -26,22 +27,22 @@ namespace QuaveNor
             }
             // Both bounds are turned into the same day key that is stored in the Day column, so
             // the range compares like with like.
-            int start = Data.Tools.GetDay(startDate);
-            int end = Data.Tools.GetDay(endDate);
+            int start = Prilarix.Data.V3.Tools.GetDay(startDate);
+            int end = Prilarix.Data.V3.Tools.GetDay(endDate);
             var dbIndex = Index(auth);
-            var group = new Data.ParameterBuilder();
+            var group = new Prilarix.Data.V3.ParameterBuilder();
             group.And(Data.SEM.AccountReport.Day >= start);
             group.And(Data.SEM.AccountReport.Day <= end);
             // Only PC and mobile rows are summed. Existing All rows are left out, so they are not
             // counted twice into the new total. Rerunning over the same range still inserts a
             // second All row per day, since nothing here removes earlier ones.
-            group.And(Data.SEM.AccountReport.Device == new Data.Value[] { Constant.Device.PC, Constant.Device.Mobile });
+            group.And(Data.SEM.AccountReport.Device == new Prilarix.Data.V3.Value[] { Constant.Device.PC, Constant.Device.Mobile });
 
             // Builds the all-device rollup. Device, PlatId and AccountId are written as constants
             // (Device becomes All), so every output row is tagged as this account's combined PC
             // plus mobile figures. This column list must stay in the same order and count as the
             // InsertSelect target list below, because values map by position.
-            var select = Data.SEM.AccountReport.Select(dbIndex, new Data.Column[]{
+            var select = Data.SEM.AccountReport.Select(dbIndex, new Prilarix.Data.V3.Column[]{
                 Data.SEM.AccountReport.Device.Value( Constant.Device.All),
                 Data.SEM.AccountReport.PlatId.Value( (int)auth.Plat),
                 Data.SEM.AccountReport.AccountId.Value(auth.AccountId),
@@ -113,10 +114,10 @@ namespace QuaveNor
             // only because the selected platform and account values are constants and
             // Year/Month/Week are fixed for a given day. Any non-aggregated column added to the
             // select must also be added here.
-            select.Group(new Data.Column[] { Data.SEM.AccountReport.Day });
+            select.Group(new Prilarix.Data.V3.Column[] { Data.SEM.AccountReport.Day });
 
             //插入新数据，统计信息
-            return Data.SEM.AccountReport.InsertSelect(dbIndex, new Data.Column[]{
+            return Data.SEM.AccountReport.InsertSelect(dbIndex, new Prilarix.Data.V3.Column[]{
                 Data.SEM.AccountReport.Device,
                 Data.SEM.AccountReport.PlatId,
                 Data.SEM.AccountReport.AccountId,
@@ -201,7 +202,7 @@ namespace QuaveNor
 
         public int IndustryUrlInfo_UpdateArrayEvent(Auth auth, Model.IndustryUrlInfo[] infoArray)
         {
-            var command = new System.Collections.Generic.List<Prilarix.Data.Command>();
+            var command = new System.Collections.Generic.List<Prilarix.Data.V3.Command>();
             foreach (var info in infoArray)
             {
                 // Each record becomes its own update, keyed by UrlInfoId, and all of them run
@@ -210,7 +211,7 @@ namespace QuaveNor
                 // that are set get overwritten.
                 command.Add(Prilarix.Data.SEM.IndustryUrl.Update(Index(auth), GetParameters_IndustryUrlInfo(info, true), Data.SEM.IndustryUrl.UrlInfoId == info.UrlInfoId.Value));
             }
-            return Prilarix.Data.Operation.ExecuteNonQuery(command.ToArray());
+            return Prilarix.Data.V3.Operation.ExecuteNonQuery(command.ToArray());
         }
 
         /// <summary>
@@ -220,7 +221,7 @@ namespace QuaveNor
         /// </summary>
         Parameter[] GetParameters_IndustryUrlInfo(Model.IndustryUrlInfo info, bool onlyNonNull = false)
         {
-            var array = new Prilarix.Data.ParameterArray();
+            var array = new Prilarix.Data.V3.ParameterArray();
             array.Add(Data.SEM.IndustryUrl.UrlInfoId, info.UrlInfoId, onlyNonNull);
             array.Add(Data.SEM.IndustryUrl.AccountId, info.AccountId, onlyNonNull);
             array.Add(Data.SEM.IndustryUrl.PlanName, info.PlanName, onlyNonNull);
@@ -257,12 +258,12 @@ namespace QuaveNor
             {
                 return -1;
             }
-            var group = new Prilarix.Data.ParameterBuilder();
+            var group = new Prilarix.Data.V3.ParameterBuilder();
             if (data.UrlInfoIds != null && data.UrlInfoIds.Length > 0)
             {
                 // Comparing against an array matches any of the listed ids, so a single statement
                 // deletes them all. Duplicate ids do no harm.
-                group.And(Data.SEM.IndustryUrl.UrlInfoId == data.UrlInfoIds.Select(v => (Prilarix.Data.Value)v).ToArray());
+                group.And(Data.SEM.IndustryUrl.UrlInfoId == data.UrlInfoIds.Select(v => (Prilarix.Data.V3.Value)v).ToArray());
             }
 
             return Data.SEM.IndustryUrl.Delete(Index(auth), group).ExecuteNonQuery();
@@ -278,8 +279,8 @@ namespace QuaveNor
         /// </summary>
         private Parameter[] GetBribevikReportParameter(Model.BribevikReport info)
         {
-            var date = Data.Tools.GetDate(info.Date);
-            var parameters = new Prilarix.Data.ParameterArray();
+            var date = Prilarix.Data.V3.Tools.GetDate(info.Date);
+            var parameters = new Prilarix.Data.V3.ParameterArray();
             parameters.Add(Data.SEM.BribevikReport.Year,           date.Year);
             parameters.Add(Data.SEM.BribevikReport.Month,          date.Month);
             parameters.Add(Data.SEM.BribevikReport.Day,            date.Day);

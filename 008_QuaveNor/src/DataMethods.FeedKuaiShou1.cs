@@ -125,7 +125,7 @@ namespace QuaveNor
             // Builds one Update command per item, matched on GroupId, and runs them together in
             // one ExecuteNonQuery. If two items share a GroupId, both write to the same rows, and
             // the later command runs over the earlier one.
-            List<Prilarix.Data.Command> Commands = new List<Prilarix.Data.Command>();
+            List<Prilarix.Data.V3.Command> Commands = new List<Prilarix.Data.V3.Command>();
             foreach (var item in infoArray)
             {
                 Commands.Add(FeedKuaiShou.AdvProgramIdea.Update(this.Auth(auth), ProgramIdeaKsInfo2Parameters(item, true), FeedKuaiShou.AdvProgramIdea.GroupId == item.GroupId));

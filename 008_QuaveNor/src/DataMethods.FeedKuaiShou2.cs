@@ -38,7 +38,7 @@ namespace QuaveNor
         {
             // Each image is updated by matching on ImageToken, so the token works as the key. The
             // token is also written among the updated columns.
-            List<Prilarix.Data.Command> Commands = new List<Prilarix.Data.Command>();
+            List<Prilarix.Data.V3.Command> Commands = new List<Prilarix.Data.V3.Command>();
             foreach (var item in infoArray)
             {
                 Commands.Add(FeedKuaiShou.Material_Image.Update(this.Auth(auth), ImageInfo2Parameters(item, true), FeedKuaiShou.Material_Image.ImageToken == item.ImageToken));
@@ -141,7 +141,7 @@ namespace QuaveNor
         {
             // Apps are updated by matching on AppId, with one command per app, all run in one
             // batch.
-            List<Prilarix.Data.Command> Commands = new List<Prilarix.Data.Command>();
+            List<Prilarix.Data.V3.Command> Commands = new List<Prilarix.Data.V3.Command>();
             foreach (var item in infoArray)
             {
                 Commands.Add(FeedKuaiShou.Material_App.Update(this.Auth(auth), AppInfo2Parameters(item, true), FeedKuaiShou.Material_App.AppId == item.AppId));

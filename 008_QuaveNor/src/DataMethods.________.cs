@@ -3,8 +3,7 @@ using System.Runtime.CompilerServices;
 
 using Prilarix.Data.V3;
 using QuaveNor.Model;
-using static Prilarix.Data.Tools;
-using static QuaveNor.DataHelper;
+using static Prilarix.Data.V3.Tools;
 using Prilarix.Common;
 
 namespace QuaveNor
@@ -40,7 +39,7 @@ namespace QuaveNor
 
             // The date string is split once here into year, month, day and week. All four columns
             // below are filled from it so they always agree with each other.
-            var date = Prilarix.Data.Tools.GetDate(report.Date);
+            var date = Prilarix.Data.V3.Tools.GetDate(report.Date);
             // Each rate is multiplied by 100 before dividing, so it is stored as a percentage. For
             // example, 5 clicks on 200 displays gives a CTR of 2.5. CPC is cost per click, so a
             // cost of 30 over 5 clicks gives 6. CPM is cost per thousand displays, so a cost of 30
@@ -377,7 +376,7 @@ namespace QuaveNor
 
                 // The date is split once so that year, month, day and week in the report row
                 // always agree.
-                var date = Prilarix.Data.Tools.GetDate(report.Date);
+                var date = Prilarix.Data.V3.Tools.GetDate(report.Date);
                 // The numbered markers show each value's position in this array. RealClick sits
                 // between CTR and CPC, but keeps the marker 12. Rates are percentages based on
                 // clicks, and costs are cost divided by each count. For example, a cost of 30 over

@@ -8,6 +8,7 @@ using System.Linq;
 using QuaveNor;
 using QuaveNor.Common;
 
+using Data = Prilarix.Data;
 namespace QuaveNor
 {
     public partial class DataMethods : IDataMethods

@@ -148,7 +148,7 @@ namespace QuaveNor
             {
 			    if (commands_plan_idea.Count > 0)
 			    {
-					return Prilarix.Data.Operation.ExecuteNonQuery(commands_plan_idea.ToArray());
+					return Prilarix.Data.V3.Operation.ExecuteNonQuery(commands_plan_idea.ToArray());
 				}
 
                 return ideas.Length;
