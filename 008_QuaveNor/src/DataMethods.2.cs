@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.Extension;
 using QuaveNor.Model;
 using System.Runtime;
 using System.Runtime.CompilerServices;

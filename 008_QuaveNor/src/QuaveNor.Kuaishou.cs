@@ -3,17 +3,18 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Collections.Concurrent;
 
+using Data = Prilarix.Data;
 namespace QuaveNor
 {
     public partial class DataMethods : IDataMethods
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Data.Parameter[] KuaishouAdvProgramIdeaReportGetValue(SDK.Model.AdvIdeaKsReport model)
+        private Prilarix.Data.V3.Parameter[] KuaishouAdvProgramIdeaReportGetValue(SDK.Model.AdvIdeaKsReport model)
         {
             // Year, Month, Day and Week all come from one GetDate result, so they always describe
             // the same report date.
-            var date = Data.Tools.GetDate(model.Date);
-            var temp = new Data.ParameterArray();
+            var date = Prilarix.Data.V3.Tools.GetDate(model.Date);
+            var temp = new Prilarix.Data.V3.ParameterArray();
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.GroupId, model.GroupId);
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.IdeaId, model.IdeaId);
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.Year, date.Year);
@@ -146,9 +147,9 @@ namespace QuaveNor
         /// PlatId.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Data.Parameter[] AccountKuaishouGetValue(SDK.Model.AccountKsInfo account, bool isNull = false)
+        private Prilarix.Data.V3.Parameter[] AccountKuaishouGetValue(SDK.Model.AccountKsInfo account, bool isNull = false)
         {
-            var temp = new Data.ParameterArray();
+            var temp = new Prilarix.Data.V3.ParameterArray();
             // PlatId is always written as 7 for every account row from this method, on add and
             // update alike.
             temp.Add(Data.FeedKuaiShou.Account.PlatId, 7);
@@ -179,8 +180,8 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int PlanInfo_AddArrayEvent(Auth auth, SDK.Model.PlanKsInfo[] infoArray)
         {
-            List<Data.Parameter[]> tempList = new List<Data.Parameter[]>();
-            List<Data.Parameter[]> tempListTag = new List<Data.Parameter[]>();
+            List<Prilarix.Data.V3.Parameter[]> tempList = new List<Prilarix.Data.V3.Parameter[]>();
+            List<Prilarix.Data.V3.Parameter[]> tempListTag = new List<Prilarix.Data.V3.Parameter[]>();
 
             // Both lists grow in the same loop, one entry per plan, so index i in tempList and
             // tempListTag describes the same plan. A null infoArray throws here.
@@ -206,7 +207,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int PlanInfo_UpdateArrayEvent(Auth auth, SDK.Model.PlanKsInfo[] infoArray)
         {
-            List<Data.Command> list = new List<Data.Command>();
+            List<Prilarix.Data.V3.Command> list = new List<Prilarix.Data.V3.Command>();
             foreach (var info in infoArray)
             {
                 // Each plan adds two commands, Plan then PlanList, both matched on the same
@@ -221,7 +222,7 @@ namespace QuaveNor
                     Data.FeedKuaiShou.PlanList.PlanId == info.PlanId));
             }
 
-            return Data.Operation.ExecuteNonQuery(list.ToArray());
+            return Prilarix.Data.V3.Operation.ExecuteNonQuery(list.ToArray());
         }
 
         /// <summary>
@@ -230,9 +231,9 @@ namespace QuaveNor
         /// Add.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Data.Parameter[] PlanInfoGetValue(SDK.Model.PlanKsInfo info, out Data.Parameter[] tags, bool isNull = false)
+        private Prilarix.Data.V3.Parameter[] PlanInfoGetValue(SDK.Model.PlanKsInfo info, out Prilarix.Data.V3.Parameter[] tags, bool isNull = false)
         {
-            var temp = new Data.ParameterArray();
+            var temp = new Prilarix.Data.V3.ParameterArray();
             temp.Add(Data.FeedKuaiShou.PlanList.AccountId, info.AccountId, isNull);
             temp.Add(Data.FeedKuaiShou.PlanList.PlanId, info.PlanId, isNull);
             temp.Add(Data.FeedKuaiShou.PlanList.PlanName, info.PlanName, isNull);
@@ -242,7 +243,7 @@ namespace QuaveNor
 
             // A fresh array holds the Plan columns. PlanId appears in both sets so each table can
             // be matched on it.
-            temp = new Data.ParameterArray();
+            temp = new Prilarix.Data.V3.ParameterArray();
             temp.Add(Data.FeedKuaiShou.Plan.PlanId, info.PlanId, isNull);
             temp.Add(Data.FeedKuaiShou.Plan.PlanType, info.PlanType, isNull);
             int? pause = null;

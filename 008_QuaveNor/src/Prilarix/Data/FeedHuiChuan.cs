@@ -1,0 +1,26 @@
+namespace Prilarix.Data
+{
+    // The platform databases under the names that QuaveNor.DataMethods writes through (the older data API):
+    // each is the Data.V3 database class of the same tables, with the tables that the callers name with
+    // an underscore ("Material_Targeting") answering under that name as well.
+
+    /// <summary> The HuiChuan database: <see cref="V3.HuiChuan"/>. </summary>
+    public class FeedHuiChuan : V3.HuiChuan
+    {
+        public static Prilarix.Data.V3.Huichuan.MaterialAdConvert Material_AdConvert => MaterialAdConvert;
+        public static Prilarix.Data.V3.Huichuan.MaterialAppCategory Material_AppCategory => MaterialAppCategory;
+        public static Prilarix.Data.V3.Huichuan.MaterialAudience Material_Audience => MaterialAudience;
+        public static Prilarix.Data.V3.Huichuan.MaterialInterest Material_Interest => MaterialInterest;
+        public static Prilarix.Data.V3.Huichuan.MaterialMcLogo Material_McLogo => MaterialMcLogo;
+        public static Prilarix.Data.V3.Huichuan.MaterialMcVideo Material_McVideo => MaterialMcVideo;
+        public static Prilarix.Data.V3.Huichuan.MaterialRegion Material_Region => MaterialRegion;
+        public static Prilarix.Data.V3.Huichuan.MaterialSitePage Material_SitePage => MaterialSitePage;
+        public static Prilarix.Data.V3.Huichuan.MaterialTargeting Material_Targeting => MaterialTargeting;
+        public static Prilarix.Data.V3.Huichuan.MaterialTargetingPackage Material_TargetingPackage => MaterialTargetingPackage;
+        public static Prilarix.Data.V3.Huichuan.MaterialUploadImage Material_UploadImage => MaterialUploadImage;
+        public static Prilarix.Data.V3.Huichuan.MaterialWordPackage Material_WordPackage => MaterialWordPackage;
+        public static Prilarix.Data.V3.Huichuan.PlanBidType Plan_BidType => PlanBidType;
+        public static Prilarix.Data.V3.Huichuan.PlanObjective Plan_Objective => PlanObjective;
+        public static Prilarix.Data.V3.Huichuan.PlanTargeting Plan_Targeting => PlanTargeting;
+    }
+}
