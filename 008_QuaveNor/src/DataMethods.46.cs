@@ -55,7 +55,7 @@ namespace QuaveNor
             }
             // Returns the affected row count reported by the insert; an empty infoArray still
             // reaches Insert with no rows.
-            return FeedBaiduFeed.MaterialBfCrowdPackage.Insert(Db(auth), commands.ToArray()).ExecuteNonQuery();
+            return FeedBaiduFeed.MaterialBfCrowdPackage.Insert(GetDBIndex(auth), commands.ToArray()).ExecuteNonQuery();
         }
 
         /// <summary>
@@ -102,9 +102,9 @@ namespace QuaveNor
             // Audience rows are inserted before packages so each package's TargetMd5 has a
             // matching audience row; if that insert affects no rows the packages are not inserted
             // and -1 is returned.
-            if (FeedBaiduFeed.MaterialAudience.Insert(Db(auth), target.ToArray()).ExecuteNonQuery() > 0)
+            if (FeedBaiduFeed.MaterialAudience.Insert(GetDBIndex(auth), target.ToArray()).ExecuteNonQuery() > 0)
             {
-                return FeedBaiduFeed.MaterialAudiencePackage.Insert(Db(auth), commands.ToArray()).ExecuteNonQuery();
+                return FeedBaiduFeed.MaterialAudiencePackage.Insert(GetDBIndex(auth), commands.ToArray()).ExecuteNonQuery();
             }
             return -1;
         }
@@ -128,7 +128,7 @@ namespace QuaveNor
                 // isNull is passed as true for updates, so null fields are still written as
                 // parameters; an update can overwrite stored values with null. Each row is matched
                 // by AtpFeedId.
-                commands.Add(FeedBaiduFeed.MaterialAudiencePackage.Update(Db(auth), AtpFeedInfo_Parameter(info, out var target2, true), FeedBaiduFeed.MaterialAudiencePackage.AtpFeedId == info.AtpFeedId));
+                commands.Add(FeedBaiduFeed.MaterialAudiencePackage.Update(GetDBIndex(auth), AtpFeedInfo_Parameter(info, out var target2, true), FeedBaiduFeed.MaterialAudiencePackage.AtpFeedId == info.AtpFeedId));
                 // Only packages that carry an Audience contribute an audience row to insert.
                 if (target2 != null)
                 {
@@ -142,7 +142,7 @@ namespace QuaveNor
             {
                 // The package updates run only if this insert reports at least one affected row;
                 // otherwise nothing is updated and -1 is returned.
-                boolean = FeedBaiduFeed.MaterialAudience.Insert(Db(auth), target.ToArray()).ExecuteNonQuery() > 0;
+                boolean = FeedBaiduFeed.MaterialAudience.Insert(GetDBIndex(auth), target.ToArray()).ExecuteNonQuery() > 0;
             }
             if (boolean)
             {
@@ -171,7 +171,7 @@ namespace QuaveNor
             {
                 where.And(FeedBaiduFeed.MaterialAudiencePackage.AtpFeedId == datas.Select(t => new Value(t)).ToArray());
             }
-            return FeedBaiduFeed.MaterialAudiencePackage.Delete(Db(auth), where).ExecuteNonQuery();
+            return FeedBaiduFeed.MaterialAudiencePackage.Delete(GetDBIndex(auth), where).ExecuteNonQuery();
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace QuaveNor
                 commands.Add(WtpFeedInfo_Parameter(info));
             }
             // Returns the affected count of the single insert.
-            return FeedBaiduFeed.Wtp.Insert(Db(auth), commands.ToArray()).ExecuteNonQuery();
+            return FeedBaiduFeed.Wtp.Insert(GetDBIndex(auth), commands.ToArray()).ExecuteNonQuery();
         }
 
         /// <summary>
@@ -287,7 +287,7 @@ namespace QuaveNor
             {
                 // Each update is matched by WtpId, and with isNull true null fields are written
                 // too.
-                commands.Add(FeedBaiduFeed.Wtp.Update(Db(auth), WtpFeedInfo_Parameter(info, true), FeedBaiduFeed.Wtp.WtpId == info.WtpId));
+                commands.Add(FeedBaiduFeed.Wtp.Update(GetDBIndex(auth), WtpFeedInfo_Parameter(info, true), FeedBaiduFeed.Wtp.WtpId == info.WtpId));
             }
             return Operation.ExecuteNonQuery(commands.ToArray());
         }
@@ -308,7 +308,7 @@ namespace QuaveNor
             {
                 where.And(FeedBaiduFeed.Wtp.WtpId == datas.Select(t => new Value(t)).ToArray());
             }
-            return FeedBaiduFeed.Wtp.Delete(Db(auth), where).ExecuteNonQuery();
+            return FeedBaiduFeed.Wtp.Delete(GetDBIndex(auth), where).ExecuteNonQuery();
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace QuaveNor
                 commands.Add(CustomMPInfo_Parameter(info));
             }
             // Returns the affected count of the single insert.
-            return FeedBaiduFeed.Mp.Insert(Db(auth), commands.ToArray()).ExecuteNonQuery();
+            return FeedBaiduFeed.Mp.Insert(GetDBIndex(auth), commands.ToArray()).ExecuteNonQuery();
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace QuaveNor
             {
                 // Each update is matched by MpId; the MpId itself is also in the set list with its
                 // current value.
-                commands.Add(FeedBaiduFeed.Mp.Update(Db(auth), CustomMPInfo_Parameter(info, true), FeedBaiduFeed.Mp.MpId == info.MpId));
+                commands.Add(FeedBaiduFeed.Mp.Update(GetDBIndex(auth), CustomMPInfo_Parameter(info, true), FeedBaiduFeed.Mp.MpId == info.MpId));
             }
             return Operation.ExecuteNonQuery(commands.ToArray());
         }
@@ -385,7 +385,7 @@ namespace QuaveNor
             {
                 where.And(FeedBaiduFeed.Mp.MpId == datas.Select(t => new Value(t)).ToArray());
             }
-            return FeedBaiduFeed.Mp.Delete(Db(auth), where).ExecuteNonQuery();
+            return FeedBaiduFeed.Mp.Delete(GetDBIndex(auth), where).ExecuteNonQuery();
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace QuaveNor
                 commands.Add(OcpcTransFeedInfo_Parameter(info));
             }
             // Returns the affected count of the single insert.
-            return FeedBaiduFeed.GroupOcpcPackage.Insert(Db(auth), commands.ToArray()).ExecuteNonQuery();
+            return FeedBaiduFeed.GroupOcpcPackage.Insert(GetDBIndex(auth), commands.ToArray()).ExecuteNonQuery();
         }
 
         /// <summary>
@@ -442,7 +442,7 @@ namespace QuaveNor
             foreach (var info in infoArray)
             {
                 // Rows are matched by AppTransId; null fields are written because isNull is true.
-                commands.Add(FeedBaiduFeed.GroupOcpcPackage.Update(Db(auth), OcpcTransFeedInfo_Parameter(info, true), FeedBaiduFeed.GroupOcpcPackage.AppTransId == info.AppTransId));
+                commands.Add(FeedBaiduFeed.GroupOcpcPackage.Update(GetDBIndex(auth), OcpcTransFeedInfo_Parameter(info, true), FeedBaiduFeed.GroupOcpcPackage.AppTransId == info.AppTransId));
             }
             return Operation.ExecuteNonQuery(commands.ToArray());
         }
@@ -464,7 +464,7 @@ namespace QuaveNor
             {
                 where.And(FeedBaiduFeed.GroupOcpcPackage.AppTransId == datas.Select(t => new Value(t)).ToArray());
             }
-            return FeedBaiduFeed.GroupOcpcPackage.Delete(Db(auth), where).ExecuteNonQuery();
+            return FeedBaiduFeed.GroupOcpcPackage.Delete(GetDBIndex(auth), where).ExecuteNonQuery();
         }
 
         /// <summary>
@@ -515,7 +515,7 @@ namespace QuaveNor
                 commands.Add(VideoInfo_Parameter(info));
             }
             // Returns the affected count of the single insert.
-            return FeedBaiduFeed.Video.Insert(Db(auth), commands.ToArray()).ExecuteNonQuery();
+            return FeedBaiduFeed.Video.Insert(GetDBIndex(auth), commands.ToArray()).ExecuteNonQuery();
         }
 
         /// <summary>
@@ -531,7 +531,7 @@ namespace QuaveNor
             foreach (var info in infoArray)
             {
                 // Rows are matched by VideoId; all fields including nulls are written.
-                commands.Add(FeedBaiduFeed.Video.Update(Db(auth), VideoInfo_Parameter(info, true), FeedBaiduFeed.Video.VideoId == info.VideoId));
+                commands.Add(FeedBaiduFeed.Video.Update(GetDBIndex(auth), VideoInfo_Parameter(info, true), FeedBaiduFeed.Video.VideoId == info.VideoId));
             }
             return Operation.ExecuteNonQuery(commands.ToArray());
         }

@@ -139,7 +139,7 @@ namespace QuaveNor
 			// instead of being created.
 			foreach (AccountInvalidManager.LoginInfo item in lInfos)
 			{
-				MAccountTokenItem accountToken = Prilarix.Data.User.GetAccountToken(item.Plat, item.AccountId);
+				MAccountTokenItem accountToken = QuaveNor.Ellanix.User.GetAccountToken(item.Plat, item.AccountId);
 				if (accountToken != null)
 				{
 					// Only the access token changes; the other stored fields are written back as
@@ -149,7 +149,7 @@ namespace QuaveNor
 				}
 			}
 			// The save runs even when the list is empty.
-			Prilarix.Data.User.SetAccountToken(setItem);
+			QuaveNor.Ellanix.User.SetAccountToken(setItem);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -174,13 +174,13 @@ namespace QuaveNor
 			}
 			// Every response item becomes a full token record, including the login password, with
 			// the platform enum stored as its integer value.
-			Prilarix.Data.User.SetAccountToken(list);
+			QuaveNor.Ellanix.User.SetAccountToken(list);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AccountInvalidManager.LoginInfo GetLoginInfo_Event(Auth auth)
 		{
-			MAccountTokenItem model = Prilarix.Data.User.GetAccountToken((int)auth.Plat, auth.AccountId);
+			MAccountTokenItem model = QuaveNor.Ellanix.User.GetAccountToken((int)auth.Plat, auth.AccountId);
 			if (model == null)
 			{
 				return null;
@@ -213,7 +213,7 @@ namespace QuaveNor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object GetAuthHeader_Event(Auth auth)
 		{
-			MAccountTokenItem model = Prilarix.Data.User.GetAccountToken((int)auth.Plat, auth.AccountId);
+			MAccountTokenItem model = QuaveNor.Ellanix.User.GetAccountToken((int)auth.Plat, auth.AccountId);
 			if (model == null)
 			{
 				return null;
@@ -326,8 +326,8 @@ namespace QuaveNor
 				AccountId = account,
 				DataType = dataType,
 				ETokenType = tokenType,
-				UMainid = Prilarix.Data.User.UmainId,
-				Userid = Prilarix.Data.User.UserId
+				UMainid = QuaveNor.Ellanix.User.UserId,
+				Userid = QuaveNor.Ellanix.User.TempUserId
 			};
 		}
 
