@@ -50,43 +50,43 @@ namespace QuaveNor
                 { FeedToutiao.PlanReport.Click, m.Click },
                 { FeedToutiao.PlanReport.Cost, m.Cost },
 
-                { FeedToutiao.PlanReport.CTR, NumberHelper.Accuracy(m.Click, m.Display, 4) },
-                { FeedToutiao.PlanReport.CPC, NumberHelper.Accuracy(m.Cost, m.Click, 4) },
-                { FeedToutiao.PlanReport.CPM, NumberHelper.Accuracy(m.Cost * 1000, m.Display, 4) },
+                { FeedToutiao.PlanReport.CTR, MyConvert.Division(m.Click, m.Display, 4) },
+                { FeedToutiao.PlanReport.CPC, MyConvert.Division(m.Cost, m.Click, 4) },
+                { FeedToutiao.PlanReport.CPM, MyConvert.Division(m.Cost * 1000, m.Display, 4) },
 
                 { FeedToutiao.PlanReport.Conv, m.Conv },
-                { FeedToutiao.PlanReport.ConvCost, NumberHelper.Accuracy(m.Cost, m.Conv, 4) },
-                { FeedToutiao.PlanReport.ConvRatio, NumberHelper.Ratio(m.Conv, m.Click, 4) },
+                { FeedToutiao.PlanReport.ConvCost, MyConvert.Division(m.Cost, m.Conv, 4) },
+                { FeedToutiao.PlanReport.ConvRatio, MyConvert.Division(m.Conv, m.Click, 4) },
 
                 #region -- Add 今日头条转化数据
 
                 { FeedToutiao.PlanReport.DeepConv, m.DeepConv },
-                { FeedToutiao.PlanReport.DeepConvCost, NumberHelper.Accuracy(m.Cost, m.DeepConv, 4) },
-                { FeedToutiao.PlanReport.DeepConvRatio, NumberHelper.Ratio(m.DeepConv, m.Click, 4) },
+                { FeedToutiao.PlanReport.DeepConvCost, MyConvert.Division(m.Cost, m.DeepConv, 4) },
+                { FeedToutiao.PlanReport.DeepConvRatio, MyConvert.Division(m.DeepConv, m.Click, 4) },
 
                 { FeedToutiao.PlanReport.AttributionConvert, m.AttributionConvert },
                 { FeedToutiao.PlanReport.AttributionDeepConvert, m.AttributionDeepConvert },
 
                 { FeedToutiao.PlanReport.DownloadStart, m.DownloadStart },
-                { FeedToutiao.PlanReport.DownloadStartCost, NumberHelper.Accuracy(m.Cost, m.DownloadStart, 4) },
-                { FeedToutiao.PlanReport.DownloadStartRatio, NumberHelper.Ratio(m.DownloadStart, m.Click, 4) },
+                { FeedToutiao.PlanReport.DownloadStartCost, MyConvert.Division(m.Cost, m.DownloadStart, 4) },
+                { FeedToutiao.PlanReport.DownloadStartRatio, MyConvert.Division(m.DownloadStart, m.Click, 4) },
 
                 { FeedToutiao.PlanReport.DownloadFinish, m.DownloadFinish },
-                { FeedToutiao.PlanReport.DownloadCost, NumberHelper.Accuracy(m.Cost, m.DownloadFinish, 4) },
-                { FeedToutiao.PlanReport.DownloadRatio, NumberHelper.Ratio(m.DownloadFinish, m.Click, 4) },
+                { FeedToutiao.PlanReport.DownloadCost, MyConvert.Division(m.Cost, m.DownloadFinish, 4) },
+                { FeedToutiao.PlanReport.DownloadRatio, MyConvert.Division(m.DownloadFinish, m.Click, 4) },
 
                 { FeedToutiao.PlanReport.ClickInstall, m.ClickInstall },
                 { FeedToutiao.PlanReport.Install, m.InstallFinish },
-                { FeedToutiao.PlanReport.InstallCost, NumberHelper.Accuracy(m.Cost, m.InstallFinish, 4) },
-                { FeedToutiao.PlanReport.InstallRatio, NumberHelper.Ratio(m.InstallFinish, m.Click, 4) },
+                { FeedToutiao.PlanReport.InstallCost, MyConvert.Division(m.Cost, m.InstallFinish, 4) },
+                { FeedToutiao.PlanReport.InstallRatio, MyConvert.Division(m.InstallFinish, m.Click, 4) },
 
                 { FeedToutiao.PlanReport.Active, m.Active },
-                { FeedToutiao.PlanReport.ActiveCost, NumberHelper.Accuracy(m.Cost, m.Active, 4) },
-                { FeedToutiao.PlanReport.ActiveRatio, NumberHelper.Ratio(m.Active, m.Click, 4) },
+                { FeedToutiao.PlanReport.ActiveCost, MyConvert.Division(m.Cost, m.Active, 4) },
+                { FeedToutiao.PlanReport.ActiveRatio, MyConvert.Division(m.Active, m.Click, 4) },
 
                 { FeedToutiao.PlanReport.Register, m.Register },
-                { FeedToutiao.PlanReport.RegisterCost, NumberHelper.Accuracy(m.Cost, m.Register, 4) },
-                { FeedToutiao.PlanReport.RegisterRatio, NumberHelper.Ratio(m.Register, m.Click, 4) },
+                { FeedToutiao.PlanReport.RegisterCost, MyConvert.Division(m.Cost, m.Register, 4) },
+                { FeedToutiao.PlanReport.RegisterRatio, MyConvert.Division(m.Register, m.Click, 4) },
 
                 { FeedToutiao.PlanReport.AttributionNextDayOpenCnt, m.AttributionNextDayOpenCnt },
 
@@ -140,12 +140,12 @@ namespace QuaveNor
                 { FeedToutiao.PlanReport.IesMusicClick, m.IesMusicClick },
                 { FeedToutiao.PlanReport.LocationClick, m.LocationClick },
                 { FeedToutiao.PlanReport.Shopping, m.Shopping },
-                { FeedToutiao.PlanReport.ShoppingCost, NumberHelper.Accuracy(m.Cost, m.Shopping, 4) },
-                { FeedToutiao.PlanReport.ShoppingRatio, NumberHelper.Accuracy(m.Shopping * 100, m.Click, 4) },
-                { FeedToutiao.PlanReport.AttributionConvertCost, NumberHelper.Accuracy(m.Cost, m.AttributionConvert, 4) },
-                { FeedToutiao.PlanReport.AttributionDeepConvertCost, NumberHelper.Accuracy(m.Cost, m.AttributionDeepConvert, 4) },
-                { FeedToutiao.PlanReport.AttributionNextDayOpenCost, NumberHelper.Accuracy(m.Cost, m.AttributionNextDayOpenCnt, 4) },
-                { FeedToutiao.PlanReport.AttributionNextDayOpenRatio, NumberHelper.Accuracy(m.AttributionNextDayOpenCnt * 100, m.Active, 4) },
+                { FeedToutiao.PlanReport.ShoppingCost, MyConvert.Division(m.Cost, m.Shopping, 4) },
+                { FeedToutiao.PlanReport.ShoppingRatio, MyConvert.Division(m.Shopping * 100, m.Click, 4) },
+                { FeedToutiao.PlanReport.AttributionConvertCost, MyConvert.Division(m.Cost, m.AttributionConvert, 4) },
+                { FeedToutiao.PlanReport.AttributionDeepConvertCost, MyConvert.Division(m.Cost, m.AttributionDeepConvert, 4) },
+                { FeedToutiao.PlanReport.AttributionNextDayOpenCost, MyConvert.Division(m.Cost, m.AttributionNextDayOpenCnt, 4) },
+                { FeedToutiao.PlanReport.AttributionNextDayOpenRatio, MyConvert.Division(m.AttributionNextDayOpenCnt * 100, m.Active, 4) },
 
                 { FeedToutiao.PlanReport.AttributionWechatLogin30dCount, m.AttributionWechatLogin30dCount },
                 { FeedToutiao.PlanReport.WechatLoginCount, m.WechatLoginCount },
@@ -168,50 +168,50 @@ namespace QuaveNor
                 { FeedToutiao.PlanReport.PoiCollect, m.PoiCollect },
                 { FeedToutiao.PlanReport.RedirectToShop, m.RedirectToShop },
                 { FeedToutiao.PlanReport.AttributionGamePay7dCount, m.AttributionGamePay7dCount },
-                { FeedToutiao.PlanReport.AttributionGamePay7dCost, NumberHelper.Accuracy(m.Cost, m.AttributionGamePay7dCount, 4) },
+                { FeedToutiao.PlanReport.AttributionGamePay7dCost, MyConvert.Division(m.Cost, m.AttributionGamePay7dCount, 4) },
 
                 { FeedToutiao.PlanReport.AttributionActivePay7dPerCount, m.AttributionActivePay7dPerCount },
 
-                { FeedToutiao.PlanReport.GameAddictionCost, NumberHelper.Accuracy(m.Cost, m.GameAddiction, 4) },
-                { FeedToutiao.PlanReport.GameAddictionRation, NumberHelper.Ratio(m.GameAddiction, m.Active, 4) },
+                { FeedToutiao.PlanReport.GameAddictionCost, MyConvert.Division(m.Cost, m.GameAddiction, 4) },
+                { FeedToutiao.PlanReport.GameAddictionRation, MyConvert.Division(m.GameAddiction, m.Active, 4) },
 
-                { FeedToutiao.PlanReport.ActivePayCost, NumberHelper.Accuracy(m.Cost, m.PayCount, 4) },
-                { FeedToutiao.PlanReport.ActivePayRatio, NumberHelper.Ratio(m.PayCount, m.Active, 4) },
+                { FeedToutiao.PlanReport.ActivePayCost, MyConvert.Division(m.Cost, m.PayCount, 4) },
+                { FeedToutiao.PlanReport.ActivePayRatio, MyConvert.Division(m.PayCount, m.Active, 4) },
 
-                { FeedToutiao.PlanReport.LoanCompletionCost, NumberHelper.Accuracy(m.Cost, m.LoanCompletion, 4) },
-                { FeedToutiao.PlanReport.LoanCompletionRatio, NumberHelper.Ratio(m.LoanCompletion, m.Register, 4) },
+                { FeedToutiao.PlanReport.LoanCompletionCost, MyConvert.Division(m.Cost, m.LoanCompletion, 4) },
+                { FeedToutiao.PlanReport.LoanCompletionRatio, MyConvert.Division(m.LoanCompletion, m.Register, 4) },
 
-                { FeedToutiao.PlanReport.PreLoanCreditCost, NumberHelper.Accuracy(m.Cost, m.PreLoanCredit, 4) },
+                { FeedToutiao.PlanReport.PreLoanCreditCost, MyConvert.Division(m.Cost, m.PreLoanCredit, 4) },
 
-                { FeedToutiao.PlanReport.LoanCreditCost, NumberHelper.Accuracy(m.Cost, m.LoanCredit, 4) },
-                { FeedToutiao.PlanReport.LoanCreditRatio, NumberHelper.Ratio(m.LoanCredit, m.LoanCompletion, 4) },
+                { FeedToutiao.PlanReport.LoanCreditCost, MyConvert.Division(m.Cost, m.LoanCredit, 4) },
+                { FeedToutiao.PlanReport.LoanCreditRatio, MyConvert.Division(m.LoanCredit, m.LoanCompletion, 4) },
 
-                { FeedToutiao.PlanReport.GamePayCost, NumberHelper.Accuracy(m.Cost, m.GamePayCount, 4) },
+                { FeedToutiao.PlanReport.GamePayCost, MyConvert.Division(m.Cost, m.GamePayCount, 4) },
                 { FeedToutiao.PlanReport.GamePayCount, m.GamePayCount },
 
-                { FeedToutiao.PlanReport.WechatLoginCost, NumberHelper.Accuracy(m.Cost, m.WechatLoginCount, 4) },
-                { FeedToutiao.PlanReport.AttributionWechatLogin30dCost, NumberHelper.Accuracy(m.Cost, m.AttributionWechatLogin30dCount, 4) },
+                { FeedToutiao.PlanReport.WechatLoginCost, MyConvert.Division(m.Cost, m.WechatLoginCount, 4) },
+                { FeedToutiao.PlanReport.AttributionWechatLogin30dCost, MyConvert.Division(m.Cost, m.AttributionWechatLogin30dCount, 4) },
 
                 { FeedToutiao.PlanReport.WechatFirstPayCount, m.WechatFirstPayCount },
                 { FeedToutiao.PlanReport.AttributionWechatFirstPay30dCount, m.AttributionWechatFirstPay30dCount },
 
-                { FeedToutiao.PlanReport.WechatFirstPayCost, NumberHelper.Accuracy(m.Cost, m.WechatFirstPayCount, 4) },
-                { FeedToutiao.PlanReport.AttributionWechatFirstPay30dCost, NumberHelper.Accuracy(m.Cost, m.AttributionWechatFirstPay30dCount, 4) },
+                { FeedToutiao.PlanReport.WechatFirstPayCost, MyConvert.Division(m.Cost, m.WechatFirstPayCount, 4) },
+                { FeedToutiao.PlanReport.AttributionWechatFirstPay30dCost, MyConvert.Division(m.Cost, m.AttributionWechatFirstPay30dCount, 4) },
 
-                { FeedToutiao.PlanReport.WechatFirstPayRatio, NumberHelper.Ratio(m.WechatFirstPayCount, m.WechatLoginCount, 4) },
-                { FeedToutiao.PlanReport.AttributionWechatFirstPay30dRatio, NumberHelper.Ratio(m.AttributionWechatFirstPay30dCount, m.AttributionWechatLogin30dCount, 4) },
+                { FeedToutiao.PlanReport.WechatFirstPayRatio, MyConvert.Division(m.WechatFirstPayCount, m.WechatLoginCount, 4) },
+                { FeedToutiao.PlanReport.AttributionWechatFirstPay30dRatio, MyConvert.Division(m.AttributionWechatFirstPay30dCount, m.AttributionWechatLogin30dCount, 4) },
 
                 { FeedToutiao.PlanReport.WechatPayAmount, m.WechatPayAmount },
                 { FeedToutiao.PlanReport.AttributionWechatPay30dAmount, m.AttributionWechatPay30dAmount },
 
-                { FeedToutiao.PlanReport.AttributionWechatPay30dRoi, NumberHelper.Accuracy(m.AttributionWechatPay30dAmount, m.Cost, 4) },
+                { FeedToutiao.PlanReport.AttributionWechatPay30dRoi, MyConvert.Division(m.AttributionWechatPay30dAmount, m.Cost, 4) },
 
                 { FeedToutiao.PlanReport.PhoneEffective, m.PhoneEffective },
 
-                { FeedToutiao.PlanReport.ValidPlayCost, NumberHelper.Accuracy(m.Cost, m.ValidPlay, 4) },
-                { FeedToutiao.PlanReport.ValidPlayRatio, NumberHelper.Ratio(m.ValidPlay, m.Display, 4) },
-                { FeedToutiao.PlanReport.WifiPlayRatio, NumberHelper.Ratio(m.WifiPlay, m.TotalPlay, 4) },
-                { FeedToutiao.PlanReport.PlayOverRatio, NumberHelper.Ratio(m.ValidPlay, m.TotalPlay, 4) },
+                { FeedToutiao.PlanReport.ValidPlayCost, MyConvert.Division(m.Cost, m.ValidPlay, 4) },
+                { FeedToutiao.PlanReport.ValidPlayRatio, MyConvert.Division(m.ValidPlay, m.Display, 4) },
+                { FeedToutiao.PlanReport.WifiPlayRatio, MyConvert.Division(m.WifiPlay, m.TotalPlay, 4) },
+                { FeedToutiao.PlanReport.PlayOverRatio, MyConvert.Division(m.ValidPlay, m.TotalPlay, 4) },
 
                 { FeedToutiao.PlanReport.AdvancedCreativeFormSubmit, m.AdvancedCreativeFormSubmit },
 

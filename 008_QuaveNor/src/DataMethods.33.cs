@@ -1,3 +1,4 @@
+using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 using static QuaveNor.Toutiao.Report;
@@ -32,28 +33,28 @@ namespace QuaveNor
             // CTR is a percentage because clicks are scaled by 100 before dividing by views. For
             // example, 25 clicks on 1,000 views gives 2.5000, not 0.0250. Other ratios in this
             // method are not scaled, so keep that in mind before comparing them.
-            pa.Add(GroupReport.CTR, NumberHelper.Divide(report.BasicInfo.Click * 100,  report.BasicInfo.Display, 4));
+            pa.Add(GroupReport.CTR, MyConvert.Division(report.BasicInfo.Click * 100,  report.BasicInfo.Display, 4));
             // CPC is the cost spent per click. For example, a cost of 12.5 over 50 clicks gives
             // 0.2500. Every derived figure here is rounded to four decimals by the last Divide
             // argument. Change that argument everywhere together so the stored columns keep the
             // same precision.
-            pa.Add(GroupReport.CPC, NumberHelper.Divide(report.BasicInfo.Cost,  report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.CPC, MyConvert.Division(report.BasicInfo.Cost,  report.BasicInfo.Click, 4));
             // CPM is the cost per thousand views, so cost is scaled by 1000 before dividing. For
             // example, a cost of 50 over 20,000 views gives 50 * 1000 / 20000 = 2.5000.
-            pa.Add(GroupReport.CPM, NumberHelper.Divide(report.BasicInfo.Cost * 1000,  report.BasicInfo.Display, 4));
+            pa.Add(GroupReport.CPM, MyConvert.Division(report.BasicInfo.Cost * 1000,  report.BasicInfo.Display, 4));
             pa.Add(GroupReport.Conv, report.BasicInfo.Conv);
             // ConvCost is the cost per conversion. For example, a cost of 100 over 8 conversions
             // gives 12.5000. Any day with no conversions, clicks or views depends on how
-            // NumberHelper.Divide treats a zero divisor. The same applies to every derived figure
+            // MyConvert.Division treats a zero divisor. The same applies to every derived figure
             // in this method.
-            pa.Add(GroupReport.ConvCost, NumberHelper.Divide(report.BasicInfo.Cost,  report.BasicInfo.Conv, 4));
+            pa.Add(GroupReport.ConvCost, MyConvert.Division(report.BasicInfo.Cost,  report.BasicInfo.Conv, 4));
             // ConvRatio is a plain fraction of clicks, not a percentage. For example, 5
             // conversions on 200 clicks gives 0.0250. The other ratios over Click below follow the
             // same unscaled form.
-            pa.Add(GroupReport.ConvRatio, NumberHelper.Divide(report.BasicInfo.Conv,  report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.ConvRatio, MyConvert.Division(report.BasicInfo.Conv,  report.BasicInfo.Click, 4));
             pa.Add(GroupReport.DeepConv, report.BasicInfo.DeepConv);
-            pa.Add(GroupReport.DeepConvCost, NumberHelper.Divide(report.BasicInfo.Cost,  report.BasicInfo.DeepConv, 4));
-            pa.Add(GroupReport.DeepConvRatio, NumberHelper.Divide(report.BasicInfo.DeepConv,  report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.DeepConvCost, MyConvert.Division(report.BasicInfo.Cost,  report.BasicInfo.DeepConv, 4));
+            pa.Add(GroupReport.DeepConvRatio, MyConvert.Division(report.BasicInfo.DeepConv,  report.BasicInfo.Click, 4));
 
             pa.Add(GroupReport.CouponClickCount, report.BasicInfo.CouponClickCount);
             pa.Add(GroupReport.CouponIssueCount, report.BasicInfo.CouponIssueCount);
@@ -62,16 +63,16 @@ namespace QuaveNor
             pa.Add(GroupReport.PlatformPageViewCount, report.BasicInfo.PlatformPageViewCount);
             // PlatformPageViewRatio is divided by views (Display), not by clicks, and is not
             // scaled. For example, 30 page views on 1,000 views gives 0.0300.
-            pa.Add(GroupReport.PlatformPageViewRatio, NumberHelper.Divide(report.BasicInfo.PlatformPageViewCount,  report.BasicInfo.Display, 4));
+            pa.Add(GroupReport.PlatformPageViewRatio, MyConvert.Division(report.BasicInfo.PlatformPageViewCount,  report.BasicInfo.Display, 4));
             pa.Add(GroupReport.WebCommodityPageViewCount, report.BasicInfo.WebCommodityPageViewCount);
             pa.Add(GroupReport.WebRegisterCount, report.BasicInfo.WebRegisterCount);
             pa.Add(GroupReport.PageConsultCount, report.BasicInfo.PageConsultCount);
             pa.Add(GroupReport.PagePhoneCallDirectCount, report.BasicInfo.PagePhoneCallDirectCount);
-            pa.Add(GroupReport.PagePhoneCallDirectCost, NumberHelper.Divide(report.BasicInfo.Cost,  report.BasicInfo.PagePhoneCallDirectCount, 4));
+            pa.Add(GroupReport.PagePhoneCallDirectCost, MyConvert.Division(report.BasicInfo.Cost,  report.BasicInfo.PagePhoneCallDirectCount, 4));
             pa.Add(GroupReport.PagePhoneCallBackCount, report.BasicInfo.PagePhoneCallBackCount);
-            pa.Add(GroupReport.PagePhoneCallBackCost, NumberHelper.Divide(report.BasicInfo.Cost,  report.BasicInfo.PagePhoneCallBackCount, 4));
+            pa.Add(GroupReport.PagePhoneCallBackCost, MyConvert.Division(report.BasicInfo.Cost,  report.BasicInfo.PagePhoneCallBackCount, 4));
             pa.Add(GroupReport.OwnPageNavigationCount, report.BasicInfo.OwnPageNavigationCount);
-            pa.Add(GroupReport.OwnPageNavigationCost, NumberHelper.Divide(report.BasicInfo.Cost,  report.BasicInfo.OwnPageNavigationCount, 4));
+            pa.Add(GroupReport.OwnPageNavigationCost, MyConvert.Division(report.BasicInfo.Cost,  report.BasicInfo.OwnPageNavigationCount, 4));
             pa.Add(GroupReport.PlatformPageNavigationCount, report.BasicInfo.PlatformPageNavigationCount);
             pa.Add(GroupReport.PlatformShopNavigationCount, report.BasicInfo.PlatformShopNavigationCount);
             pa.Add(GroupReport.WebApplicationCount, report.BasicInfo.WebApplicationCount);
@@ -235,80 +236,80 @@ namespace QuaveNor
             // Each cost column divides the total day Cost by its matching count. For example, a
             // cost of 90 over 3 registrations gives 30.0000. A new action count needs its own line
             // here if a cost per action is wanted; storing the count alone does not produce one.
-            pa.Add(GroupReport.WebCommodityPageViewCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.WebCommodityPageViewCount, 4));
-            pa.Add(GroupReport.WebRegisterCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.WebRegisterCount, 4));
-            pa.Add(GroupReport.PageConsultCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.PageConsultCount, 4));
-            pa.Add(GroupReport.PagePhoneCallDirectCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.PagePhoneCallDirectCount, 4));
-            pa.Add(GroupReport.PagePhoneCallBackCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.PagePhoneCallBackCount, 4));
-            pa.Add(GroupReport.PlatformPageNavigationCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.PlatformPageNavigationCount, 4));
-            pa.Add(GroupReport.PlatformShopNavigationCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.PlatformShopNavigationCount, 4));
-            pa.Add(GroupReport.WebApplicationCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.WebApplicationCount, 4));
-            pa.Add(GroupReport.WebAddToCartCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.WebAddToCartCount, 4));
-            pa.Add(GroupReport.OwnPageCouponGetCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.OwnPageCouponGetCount, 4));
-            pa.Add(GroupReport.PlatformCouponGetCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.PlatformCouponGetCount, 4));
+            pa.Add(GroupReport.WebCommodityPageViewCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.WebCommodityPageViewCount, 4));
+            pa.Add(GroupReport.WebRegisterCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.WebRegisterCount, 4));
+            pa.Add(GroupReport.PageConsultCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PageConsultCount, 4));
+            pa.Add(GroupReport.PagePhoneCallDirectCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PagePhoneCallDirectCount, 4));
+            pa.Add(GroupReport.PagePhoneCallBackCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PagePhoneCallBackCount, 4));
+            pa.Add(GroupReport.PlatformPageNavigationCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PlatformPageNavigationCount, 4));
+            pa.Add(GroupReport.PlatformShopNavigationCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PlatformShopNavigationCount, 4));
+            pa.Add(GroupReport.WebApplicationCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.WebApplicationCount, 4));
+            pa.Add(GroupReport.WebAddToCartCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.WebAddToCartCount, 4));
+            pa.Add(GroupReport.OwnPageCouponGetCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.OwnPageCouponGetCount, 4));
+            pa.Add(GroupReport.PlatformCouponGetCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PlatformCouponGetCount, 4));
             // The divisor is Shopping, the same value stored in the Shopping column above.
-            pa.Add(GroupReport.ShoppingCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.Shopping, 4));
-            pa.Add(GroupReport.WebCheckoutCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.WebCheckoutCount, 4));
-            pa.Add(GroupReport.DeliverCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.DeliverCount, 4));
-            pa.Add(GroupReport.SignInCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.SignInCount, 4));
-            pa.Add(GroupReport.InstallCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.InstallCount, 4));
-            pa.Add(GroupReport.RetentionCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.RetentionCount, 4));
-            pa.Add(GroupReport.AppCommodityPageViewCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.AppCommodityPageViewCount, 4));
+            pa.Add(GroupReport.ShoppingCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.Shopping, 4));
+            pa.Add(GroupReport.WebCheckoutCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.WebCheckoutCount, 4));
+            pa.Add(GroupReport.DeliverCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.DeliverCount, 4));
+            pa.Add(GroupReport.SignInCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.SignInCount, 4));
+            pa.Add(GroupReport.InstallCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.InstallCount, 4));
+            pa.Add(GroupReport.RetentionCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.RetentionCount, 4));
+            pa.Add(GroupReport.AppCommodityPageViewCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.AppCommodityPageViewCount, 4));
             // The divisor is Register, the same value stored in the Register column above.
-            pa.Add(GroupReport.RegisterCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.Register, 4));
-            pa.Add(GroupReport.AppApplicationCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.AppApplicationCount, 4));
-            pa.Add(GroupReport.AppAddToCartCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.AppAddToCartCount, 4));
-            pa.Add(GroupReport.AppOrderCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.AppOrderCount, 4));
-            pa.Add(GroupReport.AppCheckoutCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.AppCheckoutCount, 4));
+            pa.Add(GroupReport.RegisterCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.Register, 4));
+            pa.Add(GroupReport.AppApplicationCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.AppApplicationCount, 4));
+            pa.Add(GroupReport.AppAddToCartCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.AppAddToCartCount, 4));
+            pa.Add(GroupReport.AppOrderCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.AppOrderCount, 4));
+            pa.Add(GroupReport.AppCheckoutCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.AppCheckoutCount, 4));
 
-            pa.Add(GroupReport.FollowCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.FollowCount, 4));
-            pa.Add(GroupReport.ForwardCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.ForwardCount, 4));
-            pa.Add(GroupReport.ReadCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.ReadCount, 4));
-            pa.Add(GroupReport.PraiseCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.PraiseCount, 4));
-            pa.Add(GroupReport.CommentCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.CommentCount, 4));
+            pa.Add(GroupReport.FollowCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.FollowCount, 4));
+            pa.Add(GroupReport.ForwardCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.ForwardCount, 4));
+            pa.Add(GroupReport.ReadCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.ReadCount, 4));
+            pa.Add(GroupReport.PraiseCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PraiseCount, 4));
+            pa.Add(GroupReport.CommentCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.CommentCount, 4));
 
-            pa.Add(GroupReport.FirstPayCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.FirstPayCount, 4));
+            pa.Add(GroupReport.FirstPayCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.FirstPayCount, 4));
 
-            pa.Add(GroupReport.LotteryLeadsCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.LotteryLeadsCount, 4));
+            pa.Add(GroupReport.LotteryLeadsCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.LotteryLeadsCount, 4));
 
-            pa.Add(GroupReport.FirstMemcardWebCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.FirstMemcardWebCount, 4));
-            pa.Add(GroupReport.FirstMemcardAppCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.FirstMemcardAppCount, 4));
-            pa.Add(GroupReport.ValuableClickCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.ValuableClickCount, 4));
+            pa.Add(GroupReport.FirstMemcardWebCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.FirstMemcardWebCount, 4));
+            pa.Add(GroupReport.FirstMemcardAppCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.FirstMemcardAppCount, 4));
+            pa.Add(GroupReport.ValuableClickCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.ValuableClickCount, 4));
         
-            pa.Add(GroupReport.LanButtonClickCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.LanButtonClickCount, 4));
-            pa.Add(GroupReport.EffectLeadsPurchaseCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.EffectLeadsPurchaseCount, 4));
+            pa.Add(GroupReport.LanButtonClickCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.LanButtonClickCount, 4));
+            pa.Add(GroupReport.EffectLeadsPurchaseCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.EffectLeadsPurchaseCount, 4));
 
-            pa.Add(GroupReport.LeadsPurchaseCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.LeadsPurchaseCount, 4));
+            pa.Add(GroupReport.LeadsPurchaseCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.LeadsPurchaseCount, 4));
 
-            pa.Add(GroupReport.VideoOuterPlayCost, NumberHelper.Divide(report.BasicInfo.Cost, report.BasicInfo.VideoOuterPlayCount, 4));
+            pa.Add(GroupReport.VideoOuterPlayCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.VideoOuterPlayCount, 4));
 
 
             // Each ratio in this block is an unscaled fraction of clicks. For example, 4 installs
             // on 160 clicks gives 0.0250. Use Click as the divisor for any new per-click ratio to
             // keep the columns comparable.
-            pa.Add(GroupReport.WebCommodityPageViewRatio, NumberHelper.Divide(report.BasicInfo.WebCommodityPageViewCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.PageConsultRatio, NumberHelper.Divide(report.BasicInfo.PageConsultCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.PagePhoneCallDirectRatio, NumberHelper.Divide(report.BasicInfo.PagePhoneCallDirectCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.PagePhoneCallBackRatio, NumberHelper.Divide(report.BasicInfo.PagePhoneCallBackCount, report.BasicInfo.Click, 4));
-            pa.Add(PlanReport.PlatformCouponGetRatio, NumberHelper.Divide(report.BasicInfo.PlatformCouponGetCount * 100, report.BasicInfo.PlatformCouponClickCount, 4));
+            pa.Add(GroupReport.WebCommodityPageViewRatio, MyConvert.Division(report.BasicInfo.WebCommodityPageViewCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.PageConsultRatio, MyConvert.Division(report.BasicInfo.PageConsultCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.PagePhoneCallDirectRatio, MyConvert.Division(report.BasicInfo.PagePhoneCallDirectCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.PagePhoneCallBackRatio, MyConvert.Division(report.BasicInfo.PagePhoneCallBackCount, report.BasicInfo.Click, 4));
+            pa.Add(PlanReport.PlatformCouponGetRatio, MyConvert.Division(report.BasicInfo.PlatformCouponGetCount * 100, report.BasicInfo.PlatformCouponClickCount, 4));
             // WebOrderRatio takes Shopping as its numerator, not a field named after web orders.
-            pa.Add(GroupReport.WebOrderRatio, NumberHelper.Divide(report.BasicInfo.Shopping, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.WebCheckoutRatio, NumberHelper.Divide(report.BasicInfo.WebCheckoutCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.DeliverRatio, NumberHelper.Divide(report.BasicInfo.DeliverCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.InstallRatio, NumberHelper.Divide(report.BasicInfo.InstallCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.RetentionRatio, NumberHelper.Divide(report.BasicInfo.RetentionCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.AppCommodityPageViewRatio, NumberHelper.Divide(report.BasicInfo.AppCommodityPageViewCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.RegisterRatio, NumberHelper.Divide(report.BasicInfo.Register, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.AppOrderRatio, NumberHelper.Divide(report.BasicInfo.AppOrderCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.AppCheckoutRatio, NumberHelper.Divide(report.BasicInfo.AppCheckoutCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.FirstPayRatio, NumberHelper.Divide(report.BasicInfo.FirstPayCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.FirstMemcardWebRatio, NumberHelper.Divide(report.BasicInfo.FirstMemcardWebCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.FirstMemcardAppRatio, NumberHelper.Divide(report.BasicInfo.FirstMemcardAppCount, report.BasicInfo.Click, 4));
-            pa.Add(GroupReport.ValuableClickRatio, NumberHelper.Divide(report.BasicInfo.ValuableClickCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.WebOrderRatio, MyConvert.Division(report.BasicInfo.Shopping, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.WebCheckoutRatio, MyConvert.Division(report.BasicInfo.WebCheckoutCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.DeliverRatio, MyConvert.Division(report.BasicInfo.DeliverCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.InstallRatio, MyConvert.Division(report.BasicInfo.InstallCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.RetentionRatio, MyConvert.Division(report.BasicInfo.RetentionCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.AppCommodityPageViewRatio, MyConvert.Division(report.BasicInfo.AppCommodityPageViewCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.RegisterRatio, MyConvert.Division(report.BasicInfo.Register, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.AppOrderRatio, MyConvert.Division(report.BasicInfo.AppOrderCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.AppCheckoutRatio, MyConvert.Division(report.BasicInfo.AppCheckoutCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.FirstPayRatio, MyConvert.Division(report.BasicInfo.FirstPayCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.FirstMemcardWebRatio, MyConvert.Division(report.BasicInfo.FirstMemcardWebCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.FirstMemcardAppRatio, MyConvert.Division(report.BasicInfo.FirstMemcardAppCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.ValuableClickRatio, MyConvert.Division(report.BasicInfo.ValuableClickCount, report.BasicInfo.Click, 4));
 
-            pa.Add(GroupReport.LeadsPurchaseRatio, NumberHelper.Divide(report.BasicInfo.LeadsPurchaseCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.LeadsPurchaseRatio, MyConvert.Division(report.BasicInfo.LeadsPurchaseCount, report.BasicInfo.Click, 4));
 
-            pa.Add(GroupReport.VideoOuterPlayRatio, NumberHelper.Divide(report.BasicInfo.VideoOuterPlayCount, report.BasicInfo.Click, 4));
+            pa.Add(GroupReport.VideoOuterPlayRatio, MyConvert.Division(report.BasicInfo.VideoOuterPlayCount, report.BasicInfo.Click, 4));
             // Parameters are returned in the order they were added.
             return pa.ToArray();
         }

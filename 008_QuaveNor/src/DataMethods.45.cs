@@ -200,28 +200,28 @@ namespace QuaveNor
 			pa2.Add(FeedBaiduFeed.GroupReport.Cost, a.Cost, false);
 			// Derived rates use four decimals. For example 25 clicks over 1000 displays gives a
 			// CTR of 0.025, and a cost of 50 over 25 clicks gives a CPC of 2.
-			pa2.Add(FeedBaiduFeed.GroupReport.CTR, Tools.Div(a.Click, a.Display, 4), false);
-			pa2.Add(FeedBaiduFeed.GroupReport.CPC, Tools.Div(a.Cost, a.Click, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.CTR, MyConvert.Division(a.Click, a.Display, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.CPC, MyConvert.Division(a.Cost, a.Click, 4), false);
 			// CPM is cost per thousand displays: a cost of 50 over 2000 displays gives 50 * 1000 /
 			// 2000 = 25.
-			pa2.Add(FeedBaiduFeed.GroupReport.CPM, Tools.Div(a.Cost * 1000, a.Display, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.CPM, MyConvert.Division(a.Cost * 1000, a.Display, 4), false);
 
 			//表单提交成功数
 			pa2.Add(FeedBaiduFeed.GroupReport.AggrFormSubmitSuccess, a.AggrFormSubmitSuccess, false);
 			//表单提交成功数成本
-			pa2.Add(FeedBaiduFeed.GroupReport.FormSubmitCost, Tools.Div(a.Cost, a.AggrFormSubmitSuccess, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.FormSubmitCost, MyConvert.Division(a.Cost, a.AggrFormSubmitSuccess, 4), false);
 			//订单提交成功数
 			pa2.Add(FeedBaiduFeed.GroupReport.AggrOrderSubmitSuccess, a.AggrOrderSubmitSuccess, false);
 			//订单提交成功数成本
-			pa2.Add(FeedBaiduFeed.GroupReport.OrderSubmitCost, Tools.Div(a.Cost, a.AggrOrderSubmitSuccess, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.OrderSubmitCost, MyConvert.Division(a.Cost, a.AggrOrderSubmitSuccess, 4), false);
 			//有效咨询数
 			pa2.Add(FeedBaiduFeed.GroupReport.AggrEffectiveConsults, a.AggrEffectiveConsults, false);
 			//有效咨询数成本
-			pa2.Add(FeedBaiduFeed.GroupReport.EffectiveConsultCost, Tools.Div(a.Cost, a.AggrEffectiveConsults, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.EffectiveConsultCost, MyConvert.Division(a.Cost, a.AggrEffectiveConsults, 4), false);
 			//高质量咨询数
 			pa2.Add(FeedBaiduFeed.GroupReport.HighqualityConsults, a.HighQualityConsults, false);
 			//高质量咨询数成本
-			pa2.Add(FeedBaiduFeed.GroupReport.HighqualityConsultsCost, Tools.Div(a.Cost, a.HighQualityConsults, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.HighqualityConsultsCost, MyConvert.Division(a.Cost, a.HighQualityConsults, 4), false);
 			//表单点击成功数
 			pa2.Add(FeedBaiduFeed.GroupReport.AggrFormClickSuccess, a.AggrFormClickSuccess, false);
 			//反链点击数
@@ -233,15 +233,15 @@ namespace QuaveNor
 			//激活数
 			pa2.Add(FeedBaiduFeed.GroupReport.ActiveConversions, a.ActiveConversions, false);
 			//激活成本
-			pa2.Add(FeedBaiduFeed.GroupReport.ActiveCost, Tools.Div(a.Cost, a.ActiveConversions, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.ActiveCost, MyConvert.Division(a.Cost, a.ActiveConversions, 4), false);
 			//应用注册数
 			pa2.Add(FeedBaiduFeed.GroupReport.AppRegisterConversions, a.AppRegisterConversions, false);
 			//应用注册成本
-			pa2.Add(FeedBaiduFeed.GroupReport.AppRegisterCost, Tools.Div(a.Cost, a.AppRegisterConversions, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.AppRegisterCost, MyConvert.Division(a.Cost, a.AppRegisterConversions, 4), false);
 			//应用付费数
 			pa2.Add(FeedBaiduFeed.GroupReport.AppPayConversions, a.AppPayConversions, false);
 			//应用付费成本
-			pa2.Add(FeedBaiduFeed.GroupReport.AppPayCost, Tools.Div(a.Cost, a.AppPayConversions, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.AppPayCost, MyConvert.Division(a.Cost, a.AppPayConversions, 4), false);
 			//统计代码页面访问数
 			pa2.Add(FeedBaiduFeed.GroupReport.AggrPageViews, a.AggrPageViews, false);
 			//统计代码转化数
@@ -249,77 +249,77 @@ namespace QuaveNor
 			//有效客户数
 			pa2.Add(FeedBaiduFeed.GroupReport.EffectiveClient, a.EffectiveClient, false);
 			//有效客户数成本
-			pa2.Add(FeedBaiduFeed.GroupReport.EffectiveClientCost, Tools.Div(a.Cost, a.EffectiveClient, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.EffectiveClientCost, MyConvert.Division(a.Cost, a.EffectiveClient, 4), false);
 			//微信参与数
 			pa2.Add(FeedBaiduFeed.GroupReport.WeiXinCopyConversions, a.WeixinCopyConversions, false);
 			//微信参与数成本
-			pa2.Add(FeedBaiduFeed.GroupReport.WeiXinCopyConversionsCost, Tools.Div(a.Cost, a.WeixinCopyConversions, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.WeiXinCopyConversionsCost, MyConvert.Division(a.Cost, a.WeixinCopyConversions, 4), false);
 			//电商_购买
 			pa2.Add(FeedBaiduFeed.GroupReport.EcBuy, a.EcBuy, false);
 			//电商_购买_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.EcBuyCost, Tools.Div(a.Cost, a.EcBuy, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.EcBuyCost, MyConvert.Division(a.Cost, a.EcBuy, 4), false);
 			//电商_加入购物车
 			pa2.Add(FeedBaiduFeed.GroupReport.EcShoppingCart, a.EcShoppingCart, false);
 			//电商_加入购物车_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.EcShoppingCartCost, Tools.Div(a.Cost, a.EcShoppingCart, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.EcShoppingCartCost, MyConvert.Division(a.Cost, a.EcShoppingCart, 4), false);
 			//电商_添加心愿单
 			pa2.Add(FeedBaiduFeed.GroupReport.EcFavorite, a.EcFavorite, false);
 			//电商_添加心愿单_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.EcFavoriteCost, Tools.Div(a.Cost, a.EcFavorite, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.EcFavoriteCost, MyConvert.Division(a.Cost, a.EcFavorite, 4), false);
 			//电商_目标页到达
 			pa2.Add(FeedBaiduFeed.GroupReport.EcPageArrival, a.EcPageArrival, false);
 			//电商_目标页到达_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.EcPageArrivalCost, Tools.Div(a.Cost, a.EcPageArrival, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.EcPageArrivalCost, MyConvert.Division(a.Cost, a.EcPageArrival, 4), false);
 			//应用_下载开始
 			pa2.Add(FeedBaiduFeed.GroupReport.ReserveDownloadConversions, a.ReserveDownloadConversions, false);
 			//电商_付款成功数
 			pa2.Add(FeedBaiduFeed.GroupReport.EcPaidSuccess, a.EcPaidSuccess, false);
 			//电商_付款成功数_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.EcPaidSuccessCost, Tools.Div(a.Cost, a.EcPaidSuccess, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.EcPaidSuccessCost, MyConvert.Division(a.Cost, a.EcPaidSuccess, 4), false);
 			//拨打_一拨
 			pa2.Add(FeedBaiduFeed.GroupReport.PhoneDialUpConversions, a.PhoneDialupConversions, false);
 			//拨打_一拨_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.PhoneDialUpConversionsCost, Tools.Div(a.Cost, a.PhoneDialupConversions, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.PhoneDialUpConversionsCost, MyConvert.Division(a.Cost, a.PhoneDialupConversions, 4), false);
 			//留资
 			pa2.Add(FeedBaiduFeed.GroupReport.Retentions, a.Retentions, false);
 			//留资_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.RetentionsCost, Tools.Div(a.Cost, a.Retentions, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.RetentionsCost, MyConvert.Division(a.Cost, a.Retentions, 4), false);
 			//关键行为
 			pa2.Add(FeedBaiduFeed.GroupReport.KeyBehavior, a.Keybehavior, false);
 			//关键行为_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.KeyBehaviorCost, Tools.Div(a.Cost, a.Keybehavior, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.KeyBehaviorCost, MyConvert.Division(a.Cost, a.Keybehavior, 4), false);
 			//电商+服务销售_购买
 			pa2.Add(FeedBaiduFeed.GroupReport.OrderSubmit, a.OrderSubmit, false);
 			//电商+服务销售_购买_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.DeepOrderSubmitCost, Tools.Div(a.Cost, a.OrderSubmit, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.DeepOrderSubmitCost, MyConvert.Division(a.Cost, a.OrderSubmit, 4), false);
 			//小程序表单提交成功数
 			pa2.Add(FeedBaiduFeed.GroupReport.AggrMiniProgramFormSubmit, a.AggrMiniProgramFormSubmit, false);
 			//小程序表单提交成功数成本
-			pa2.Add(FeedBaiduFeed.GroupReport.AggrMiniProgramFormSubmitCost, Tools.Div(a.Cost, a.AggrMiniProgramFormSubmit, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.AggrMiniProgramFormSubmitCost, MyConvert.Division(a.Cost, a.AggrMiniProgramFormSubmit, 4), false);
 			//小程序_提单成功数
 			pa2.Add(FeedBaiduFeed.GroupReport.MpOrderSuccess, a.MpOrderSuccess, false);
 			//小程序_提单成功数_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.MpOrderSuccessCost, Tools.Div(a.Cost, a.MpOrderSuccess, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.MpOrderSuccessCost, MyConvert.Division(a.Cost, a.MpOrderSuccess, 4), false);
 			//小程序_拨打电话按钮点击数
 			pa2.Add(FeedBaiduFeed.GroupReport.MpCallButtonClicks, a.MpCallButtonClicks, false);
 			//小程序_拨打电话按钮点击数_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.MpCallButtonClicksCost, Tools.Div(a.Cost, a.MpCallButtonClicks, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.MpCallButtonClicksCost, MyConvert.Division(a.Cost, a.MpCallButtonClicks, 4), false);
 			//小程序_有效对话量
 			pa2.Add(FeedBaiduFeed.GroupReport.MpEffectiveConsults, a.MpEffectiveConsults, false);
 			//小程序_有效对话量_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.MpEffectiveConsultsCost, Tools.Div(a.Cost, a.MpEffectiveConsults, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.MpEffectiveConsultsCost, MyConvert.Division(a.Cost, a.MpEffectiveConsults, 4), false);
 			//小程序_对话中3轮及以上对话数
 			pa2.Add(FeedBaiduFeed.GroupReport.MpThreeConsults, a.MpThreeConsults, false);
 			//小程序_对话中3轮及以上对话数_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.MpThreeConsultsCost, Tools.Div(a.Cost, a.MpThreeConsults, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.MpThreeConsultsCost, MyConvert.Division(a.Cost, a.MpThreeConsults, 4), false);
 			//资讯行业线索通路成交数
 			pa2.Add(FeedBaiduFeed.GroupReport.AdvisoryClueCount, a.AdvisoryClueCount, false);
 			//资讯行业线索通路成交数_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.AdvisoryClueCountCost, Tools.Div(a.Cost, a.AdvisoryClueCount, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.AdvisoryClueCountCost, MyConvert.Division(a.Cost, a.AdvisoryClueCount, 4), false);
 			//落地页访问数
 			pa2.Add(FeedBaiduFeed.GroupReport.DeepPageVisitConversions, a.DeepPageVisitConversions, false);
 			//落地页访问数_成本
-			pa2.Add(FeedBaiduFeed.GroupReport.DeepPageVisitConversionsCost, Tools.Div(a.Cost, a.DeepPageVisitConversions, 4), false);
+			pa2.Add(FeedBaiduFeed.GroupReport.DeepPageVisitConversionsCost, MyConvert.Division(a.Cost, a.DeepPageVisitConversions, 4), false);
 
 			return pa2.ToArray();
 		}

@@ -1,3 +1,4 @@
+using Prilarix.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

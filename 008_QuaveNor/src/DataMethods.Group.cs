@@ -1,3 +1,4 @@
+using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 using QuaveNor.Kuaishou.Model;

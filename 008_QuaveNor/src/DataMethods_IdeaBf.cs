@@ -1,3 +1,4 @@
+using Prilarix.Common;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
@@ -147,72 +148,72 @@ namespace QuaveNor
             reportPm.Add(FeedBaiduFeed.IdeaReport.Click, reportInfo.Click);
             reportPm.Add(FeedBaiduFeed.IdeaReport.Cost, reportInfo.Cost);
             // CTR is a fraction, not a percent: 25 clicks over 1000 displays stores 0.025.
-            reportPm.Add(FeedBaiduFeed.IdeaReport.CTR, NumberTool.Divide(reportInfo.Click, reportInfo.Display, 4));
-            reportPm.Add(FeedBaiduFeed.IdeaReport.CPC, NumberTool.Divide(reportInfo.Cost, reportInfo.Click, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.CTR, MyConvert.Division(reportInfo.Click, reportInfo.Display, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.CPC, MyConvert.Division(reportInfo.Cost, reportInfo.Click, 4));
             // CPM is the cost per thousand displays: cost 12.5 over 5000 displays gives 12500 /
             // 5000 = 2.5.
-            reportPm.Add(FeedBaiduFeed.IdeaReport.CPM, NumberTool.Divide(reportInfo.Cost * 1000, reportInfo.Display, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.CPM, MyConvert.Division(reportInfo.Cost * 1000, reportInfo.Display, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.AggrFormSubmitSuccess, reportInfo.AggrFormSubmitSuccess);
             // Each derived cost below divides Cost by the count on its own line; a zero count goes
-            // to NumberTool.Divide as the divisor.
-            reportPm.Add(FeedBaiduFeed.IdeaReport.FormSubmitCost, NumberTool.Divide(reportInfo.Cost, reportInfo.AggrFormSubmitSuccess, 4));
+            // to MyConvert.Division as the divisor.
+            reportPm.Add(FeedBaiduFeed.IdeaReport.FormSubmitCost, MyConvert.Division(reportInfo.Cost, reportInfo.AggrFormSubmitSuccess, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.AggrOrderSubmitSuccess, reportInfo.AggrOrderSubmitSuccess);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.OrderSubmitCost, NumberTool.Divide(reportInfo.Cost, reportInfo.AggrOrderSubmitSuccess, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.OrderSubmitCost, MyConvert.Division(reportInfo.Cost, reportInfo.AggrOrderSubmitSuccess, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.AggrEffectiveConsults, reportInfo.AggrEffectiveConsults);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.EffectiveConsultCost, NumberTool.Divide(reportInfo.Cost, reportInfo.AggrEffectiveConsults, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.EffectiveConsultCost, MyConvert.Division(reportInfo.Cost, reportInfo.AggrEffectiveConsults, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.HighqualityConsults, reportInfo.HighQualityConsults);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.HighqualityConsultsCost, NumberTool.Divide(reportInfo.Cost, reportInfo.HighQualityConsults, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.HighqualityConsultsCost, MyConvert.Division(reportInfo.Cost, reportInfo.HighQualityConsults, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.AggrFormClickSuccess, reportInfo.AggrFormClickSuccess);
             reportPm.Add(FeedBaiduFeed.IdeaReport.AggrReverseClicks, reportInfo.AggrReverseClicks);
             reportPm.Add(FeedBaiduFeed.IdeaReport.AggrConcultClicks, reportInfo.AggrConcultClicks);
             reportPm.Add(FeedBaiduFeed.IdeaReport.AggrPhoneClicks, reportInfo.AggrPhoneClicks);
             reportPm.Add(FeedBaiduFeed.IdeaReport.ActiveConversions, reportInfo.ActiveConversions);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.ActiveCost, NumberTool.Divide(reportInfo.Cost, reportInfo.ActiveConversions, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.ActiveCost, MyConvert.Division(reportInfo.Cost, reportInfo.ActiveConversions, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.AppRegisterConversions, reportInfo.AppRegisterConversions);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.AppRegisterCost, NumberTool.Divide(reportInfo.Cost, reportInfo.AppRegisterConversions, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.AppRegisterCost, MyConvert.Division(reportInfo.Cost, reportInfo.AppRegisterConversions, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.AppPayConversions, reportInfo.AppPayConversions);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.AppPayCost, NumberTool.Divide(reportInfo.Cost, reportInfo.AppPayConversions, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.AppPayCost, MyConvert.Division(reportInfo.Cost, reportInfo.AppPayConversions, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.AggrPageViews, reportInfo.AggrPageViews);
             reportPm.Add(FeedBaiduFeed.IdeaReport.AggrTongJiConversions, reportInfo.AggrTongJiConversions);
             reportPm.Add(FeedBaiduFeed.IdeaReport.EffectiveClient, reportInfo.EffectiveClient);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.EffectiveClientCost, NumberTool.Divide(reportInfo.Cost, reportInfo.EffectiveClient, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.EffectiveClientCost, MyConvert.Division(reportInfo.Cost, reportInfo.EffectiveClient, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.WeiXinCopyConversions, reportInfo.WeixinCopyConversions);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.WeiXinCopyConversionsCost, NumberTool.Divide(reportInfo.Cost, reportInfo.WeixinCopyConversions, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.WeiXinCopyConversionsCost, MyConvert.Division(reportInfo.Cost, reportInfo.WeixinCopyConversions, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.EcBuy, reportInfo.EcBuy);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.EcBuyCost, NumberTool.Divide(reportInfo.Cost, reportInfo.EcBuy, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.EcBuyCost, MyConvert.Division(reportInfo.Cost, reportInfo.EcBuy, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.EcShoppingCart, reportInfo.EcShoppingCart);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.EcShoppingCartCost, NumberTool.Divide(reportInfo.Cost, reportInfo.EcShoppingCart, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.EcShoppingCartCost, MyConvert.Division(reportInfo.Cost, reportInfo.EcShoppingCart, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.EcFavorite, reportInfo.EcFavorite);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.EcFavoriteCost, NumberTool.Divide(reportInfo.Cost, reportInfo.EcFavorite, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.EcFavoriteCost, MyConvert.Division(reportInfo.Cost, reportInfo.EcFavorite, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.EcPageArrival, reportInfo.EcPageArrival);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.EcPageArrivalCost, NumberTool.Divide(reportInfo.Cost, reportInfo.EcPageArrival, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.EcPageArrivalCost, MyConvert.Division(reportInfo.Cost, reportInfo.EcPageArrival, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.ReserveDownloadConversions, reportInfo.ReserveDownloadConversions);
             reportPm.Add(FeedBaiduFeed.IdeaReport.EcPaidSuccess, reportInfo.EcPaidSuccess);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.EcPaidSuccessCost, NumberTool.Divide(reportInfo.Cost, reportInfo.EcPaidSuccess, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.EcPaidSuccessCost, MyConvert.Division(reportInfo.Cost, reportInfo.EcPaidSuccess, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.PhoneDialUpConversions, reportInfo.PhoneDialupConversions);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.PhoneDialUpConversionsCost, NumberTool.Divide(reportInfo.Cost, reportInfo.PhoneDialupConversions, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.PhoneDialUpConversionsCost, MyConvert.Division(reportInfo.Cost, reportInfo.PhoneDialupConversions, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.Retentions, reportInfo.Retentions);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.RetentionsCost, NumberTool.Divide(reportInfo.Cost, reportInfo.Retentions, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.RetentionsCost, MyConvert.Division(reportInfo.Cost, reportInfo.Retentions, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.KeyBehavior, reportInfo.Keybehavior);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.KeyBehaviorCost, NumberTool.Divide(reportInfo.Cost, reportInfo.Keybehavior, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.KeyBehaviorCost, MyConvert.Division(reportInfo.Cost, reportInfo.Keybehavior, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.OrderSubmit, reportInfo.OrderSubmit);
             // The count comes from OrderSubmit, but the cost goes to the column named
             // DeepOrderSubmitCost.
-            reportPm.Add(FeedBaiduFeed.IdeaReport.DeepOrderSubmitCost, NumberTool.Divide(reportInfo.Cost, reportInfo.OrderSubmit, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.DeepOrderSubmitCost, MyConvert.Division(reportInfo.Cost, reportInfo.OrderSubmit, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.AggrMiniProgramFormSubmit, reportInfo.AggrMiniProgramFormSubmit);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.AggrMiniProgramFormSubmitCost, NumberTool.Divide(reportInfo.Cost, reportInfo.AggrMiniProgramFormSubmit, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.AggrMiniProgramFormSubmitCost, MyConvert.Division(reportInfo.Cost, reportInfo.AggrMiniProgramFormSubmit, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.MpOrderSuccess, reportInfo.MpOrderSuccess);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.MpOrderSuccessCost, NumberTool.Divide(reportInfo.Cost, reportInfo.MpOrderSuccess, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.MpOrderSuccessCost, MyConvert.Division(reportInfo.Cost, reportInfo.MpOrderSuccess, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.MpCallButtonClicks, reportInfo.MpCallButtonClicks);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.MpCallButtonClicksCost, NumberTool.Divide(reportInfo.Cost, reportInfo.MpCallButtonClicks, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.MpCallButtonClicksCost, MyConvert.Division(reportInfo.Cost, reportInfo.MpCallButtonClicks, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.MpEffectiveConsults, reportInfo.MpEffectiveConsults);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.MpEffectiveConsultsCost, NumberTool.Divide(reportInfo.Cost, reportInfo.MpEffectiveConsults, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.MpEffectiveConsultsCost, MyConvert.Division(reportInfo.Cost, reportInfo.MpEffectiveConsults, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.MpThreeConsults, reportInfo.MpThreeConsults);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.MpThreeConsultsCost, NumberTool.Divide(reportInfo.Cost, reportInfo.MpThreeConsults, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.MpThreeConsultsCost, MyConvert.Division(reportInfo.Cost, reportInfo.MpThreeConsults, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.AdvisoryClueCount, reportInfo.AdvisoryClueCount);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.AdvisoryClueCountCost, NumberTool.Divide(reportInfo.Cost, reportInfo.AdvisoryClueCount, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.AdvisoryClueCountCost, MyConvert.Division(reportInfo.Cost, reportInfo.AdvisoryClueCount, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.DeepPageVisitConversions, reportInfo.DeepPageVisitConversions);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.DeepPageVisitConversionsCost, NumberTool.Divide(reportInfo.Cost, reportInfo.DeepPageVisitConversions, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.DeepPageVisitConversionsCost, MyConvert.Division(reportInfo.Cost, reportInfo.DeepPageVisitConversions, 4));
             reportPm.Add(FeedBaiduFeed.IdeaReport.OcpcTransType, reportInfo.OcpcTransType);
             reportPm.Add(FeedBaiduFeed.IdeaReport.PlayCount1, reportInfo.PlayCount1);
             reportPm.Add(FeedBaiduFeed.IdeaReport.PlayCount2, reportInfo.PlayCount2);
@@ -220,13 +221,13 @@ namespace QuaveNor
             reportPm.Add(FeedBaiduFeed.IdeaReport.PlayCount4, reportInfo.PlayCount4);
             reportPm.Add(FeedBaiduFeed.IdeaReport.AvgPlayTime, reportInfo.AvgPlayTime);
             reportPm.Add(FeedBaiduFeed.IdeaReport.CompletePlayCount, reportInfo.CompletePlayCount);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.CompletePlayCost, NumberTool.Divide(reportInfo.Cost, reportInfo.CompletePlayCount, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.CompletePlayCost, MyConvert.Division(reportInfo.Cost, reportInfo.CompletePlayCount, 4));
             // The Conv column takes its value from OcpcTrans, and ConvCost and ConvRatio divide by
             // OcpcTrans and by Click.
             reportPm.Add(FeedBaiduFeed.IdeaReport.Conv, reportInfo.OcpcTrans);
-            reportPm.Add(FeedBaiduFeed.IdeaReport.ConvCost, NumberTool.Divide(reportInfo.Cost, reportInfo.OcpcTrans, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.ConvCost, MyConvert.Division(reportInfo.Cost, reportInfo.OcpcTrans, 4));
             // ConvRatio is a percent: 3 conversions over 60 clicks gives 300 / 60 = 5.
-            reportPm.Add(FeedBaiduFeed.IdeaReport.ConvRatio, NumberTool.Divide(reportInfo.OcpcTrans * 100, reportInfo.Click, 4));
+            reportPm.Add(FeedBaiduFeed.IdeaReport.ConvRatio, MyConvert.Division(reportInfo.OcpcTrans * 100, reportInfo.Click, 4));
             return reportPm.ToArray();
         }
         #endregion

@@ -1,0 +1,37 @@
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace Prilarix.Common
+{
+    /// <summary>
+    /// MD5 digests as lower-case hex: of a text (the keys DataMethods gives targeting and material rows,
+    /// from their JSON) and of a file (the signatures that uploads send).
+    /// </summary>
+    public static class MyMD5
+    {
+        public static string Encrypt(string text)
+        {
+            using (var md5 = MD5.Create())
+            {
+                return ToHex(md5.ComputeHash(Encoding.UTF8.GetBytes(text ?? string.Empty)));
+            }
+        }
+
+        public static string GetFileMD5(string fileName)
+        {
+            using (var md5 = MD5.Create())
+            using (var stream = File.OpenRead(fileName))
+            {
+                return ToHex(md5.ComputeHash(stream));
+            }
+        }
+
+        private static string ToHex(byte[] hash)
+        {
+            var sb = new StringBuilder(hash.Length * 2);
+            foreach (var b in hash) { sb.Append(b.ToString("x2")); }
+            return sb.ToString();
+        }
+    }
+}
