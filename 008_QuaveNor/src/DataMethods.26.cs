@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ImageInfo = QuaveNor.Toutiao.Model.ImageInfo;
+using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
 {
     public partial class DataMethods : IDataMethods

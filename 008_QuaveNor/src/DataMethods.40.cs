@@ -15,6 +15,7 @@ using TargetingPackageType = QuaveNor.Feed.Lanmenia.Model.TargetingPackageType;
 using UploadImage = QuaveNor.Feed.Lanmenia.Model.UploadImage;
 using VideoMd5Info = QuaveNor.Feed.Lanmenia.Model.VideoMd5Info;
 
+using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
 {
   public partial class DataMethods : IDataMethods

@@ -13,6 +13,7 @@ using VideoFileInfo = QuaveNor.Feed.Lanmenia.Model.VideoFileInfo;
 using VideoMd5Info = QuaveNor.Feed.Lanmenia.Model.VideoMd5Info;
 using WordPackageType = QuaveNor.Feed.Lanmenia.Model.WordPackageType;
 
+using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
 {
     public partial class DataMethods : IDataMethods

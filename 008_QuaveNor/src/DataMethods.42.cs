@@ -9,6 +9,7 @@ using System.Runtime.CompilerServices;
 using static Prilarix.Data.FeedHuiChuan;
 using static Prilarix.Data.V3.HuiChuan;
 
+using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
 {
     public partial class DataMethods : IDataMethods

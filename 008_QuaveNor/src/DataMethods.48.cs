@@ -11,6 +11,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using VideoFileInfo = QuaveNor.Baidu.Feed.Model.VideoFileInfo;
 
+using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
 {
     /// <summary>

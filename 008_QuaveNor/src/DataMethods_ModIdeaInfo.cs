@@ -6,6 +6,7 @@ using Prilarix.Data.V3;
 using QuaveNor.Model;
 using QuaveNor.Toutiao;
 
+using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
 {
     public partial class DataMethods : IDataMethods

@@ -817,6 +817,7 @@ namespace Prilarix.Data.V3
         /// </summary>
         private DBIndex _boundIndex;
         internal Command On(DBIndex dbIndex) { _boundIndex = dbIndex; return this; }
+        internal DBIndex BoundIndex => _boundIndex;
         public int ExecuteNonQuery() => ExecuteNonQuery(_boundIndex);
         public List<DataReaderItem> ExecuteDataRows() => new List<DataReaderItem>(ExecuteDataReader(_boundIndex)?.Read() ?? new DataReaderItem[0]);
         public List<DataReaderItem> ExecuteReader() => ExecuteDataRows();

@@ -39,6 +39,12 @@ namespace Prilarix.Data.V3
             }
             return ExecuteNonQuery(index, sl.ToArray());
         }
+        /// <summary>
+        /// The older call shape (QuaveNor.DataMethods): commands that their table call gave an index
+        /// (Table.Insert(dbIndex, ...)) run together on the first one's index.
+        /// </summary>
+        public static int ExecuteNonQuery(params Command[] commands) => ExecuteNonQuery(Array.Find(commands ?? new Command[0], c => c != null)?.BoundIndex, commands);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ExecuteNonQuery(DBIndex index, params string[] sqlTexts)
         {

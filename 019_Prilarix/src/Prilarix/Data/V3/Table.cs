@@ -448,6 +448,8 @@ namespace Prilarix.Data.V3
         public Command Update(DBIndex dbIndex, Parameter[] parameters, WhereBuilder where) => Update(new Parameters(parameters), where).On(OwnIndex(dbIndex));
         public Command Delete(DBIndex dbIndex, WhereBuilder where) => Delete(where).On(OwnIndex(dbIndex));
         public Command Select(DBIndex dbIndex, SqlColumn[] columns, WhereBuilder where = null, Sort sort = null, Limit limit = null) => new Command(CommandMethod.Select, this, columns, null, where, sort, limit).On(OwnIndex(dbIndex));
+        public Command Select(DBIndex dbIndex, Column[] columns, WhereBuilder where = null, Sort sort = null, Limit limit = null) => Select(dbIndex, Array.ConvertAll(columns, c => (SqlColumn)c), where, sort, limit);
+        public Command Select(DBIndex dbIndex, Column[] columns, JoinTable[] joins, WhereBuilder where, Sort sort = null, Limit limit = null) => new Command(CommandMethod.Select, this, Array.ConvertAll(columns, c => (SqlColumn)c), new List<JoinTable>(joins ?? new JoinTable[0]), where, sort, limit).On(OwnIndex(dbIndex));
         public Command SelectUnion(SqlColumn[] columns, params Command[] selectCommand) 
         { 
             var com = new Command(CommandMethod.SelectUnion, this, columns);
