@@ -1,0 +1,32 @@
+namespace Prilarix.Data
+{
+    /// <summary>
+    /// The outcome of a platform operation (account sync, plan sync, keyword and batch operations):
+    /// its status and one entry per item that came back, written in the form of the editors' Result
+    /// (027/029 Model.Result) with the members QuaveNor's callers use.
+    /// </summary>
+    public class Result
+    {
+        public Status status { get; set; }
+
+        /// <summary> Null until filled. </summary>
+        public Data[] data { get; set; }
+
+        public class Data
+        {
+            public long? id { get; set; }
+
+            public long code { get; set; }
+
+            public int postion { get; set; }
+        }
+    }
+
+    /// <summary> fail is 0, so a result that was never set reads as failed. </summary>
+    public enum Status
+    {
+        fail = 0,
+        success = 1,
+        部分成功 = 2,
+    }
+}
