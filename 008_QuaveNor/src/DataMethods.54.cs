@@ -350,25 +350,25 @@ namespace QuaveNor
 		{
 			switch (a.Plat)
 			{
-			case EPlatform.Default_Baidu:
+			case EPlatform.Baidu:
 				return SEM.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_360:
+			case EPlatform.Qh360:
 				return SEM.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_Sogou:
+			case EPlatform.Sogou:
 				return SEM.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_Velsalix:
+			case EPlatform.Velsalix:
 				return SEM.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_ToutiaoWeb:
+			case EPlatform.TouTiao:
 				return FeedToutiao.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_KuaiShou:
+			case EPlatform.KuaiShou:
 				return FeedKuaiShou.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_HuiChuan:
+			case EPlatform.HuiChuan:
 				// HuiChuan is the only platform that names the database explicitly, here the Data
 				// one.
 				return FeedHuiChuan.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId, EDataBase.Data);
-			case EPlatform.Default_Baidu_Feed:
+			case EPlatform.BaiduFeed:
 				return FeedBaiduFeed.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_Xiaolu:
+			case EPlatform.XiaoLu:
 				return Xiaolu.GetUserIndex(a.UMainid, a.Userid);
 			}
 			// Any platform not listed above falls back to the generic feed database; only Xiaolu

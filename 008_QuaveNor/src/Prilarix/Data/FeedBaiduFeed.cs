@@ -7,5 +7,8 @@ namespace Prilarix.Data
     /// <summary> The Baidu feed database: <see cref="V3.BaiduFeed"/>. </summary>
     public class FeedBaiduFeed : V3.BaiduFeed
     {
+        /// <summary> The account's index (the platform is the database's own). </summary>
+        public static V3.DBIndex GetIndex(long userId, long groupId, int plat, long accId) => GetDBIndex(userId, groupId, accId);
+
     }
 }

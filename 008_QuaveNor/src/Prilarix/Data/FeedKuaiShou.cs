@@ -7,6 +7,9 @@ namespace Prilarix.Data
     /// <summary> The Kuaishou database: <see cref="V3.KuaiShou"/>. </summary>
     public class FeedKuaiShou : V3.KuaiShou
     {
+        /// <summary> The account's index (the platform is the database's own). </summary>
+        public static V3.DBIndex GetIndex(long userId, long groupId, int plat, long accId) => GetDBIndex(userId, groupId, accId);
+
         public static Prilarix.Data.V3.Kuaishou.GroupDiverseData Group_DiverseData => GroupDiverseData;
         public static Prilarix.Data.V3.Kuaishou.GroupGiftData Group_GiftData => GroupGiftData;
         public static Prilarix.Data.V3.Kuaishou.GroupTarget Group_Target => GroupTarget;

@@ -7,6 +7,9 @@ namespace Prilarix.Data
     /// <summary> The Toutiao database: <see cref="V3.TouTiao"/>. </summary>
     public class FeedToutiao : V3.TouTiao
     {
+        /// <summary> The account's index (the platform is the database's own). </summary>
+        public static V3.DBIndex GetIndex(long userId, long groupId, int plat, long accId) => GetDBIndex(userId, groupId, accId);
+
         public static Prilarix.Data.V3.Toutiao.IdeaMetarials Idea_Metarials => IdeaMetarials;
         public static Prilarix.Data.V3.Toutiao.MaterialAppManagement Material_AppManagement => MaterialAppManagement;
         public static Prilarix.Data.V3.Toutiao.MaterialCreativeWords Material_CreativeWords => MaterialCreativeWords;
@@ -32,5 +35,22 @@ namespace Prilarix.Data
         public static Prilarix.Data.V3.Toutiao.PlanIdeaImageList Plan_Idea_ImageList => PlanIdeaImageList;
         public static Prilarix.Data.V3.Toutiao.PlanIdeaPromotionCard Plan_Idea_PromotionCard => PlanIdeaPromotionCard;
         public static Prilarix.Data.V3.Toutiao.PlanIdeaTitleList Plan_Idea_TitleList => PlanIdeaTitleList;
+
+        // The tables that the Toutiao pieces write and no Data.V3 class holds: the plan in its second
+        // form (the Plan columns and its own add and update times) and the video tool's status row.
+        public static ToutiaoTables.PlanV2 PlanV2 { get; } = (ToutiaoTables.PlanV2)DataBase.Add(new ToutiaoTables.PlanV2());
+        public static ToutiaoTables.MaterialToolsVideo Material_ToolsVideo { get; } = (ToutiaoTables.MaterialToolsVideo)DataBase.Add(new ToutiaoTables.MaterialToolsVideo());
+
+        public static class ToutiaoTables
+        {
+            public class PlanV2 : V3.Toutiao.Plan
+            {
+                public V3.Column PlanAddTime { get; } public V3.Column PlanUpdateTime { get; }
+            }
+            public class MaterialToolsVideo : V3.Table
+            {
+                public V3.Column Status { get; }
+            }
+        }
     }
 }
