@@ -24,7 +24,7 @@ namespace QuaveNor
             var deleteGeolocationMd5s = new List<string>();
             var commands = new List<Prilarix.Data.V3.Command>();
 
-            var pb = new Prilarix.Data.V3.ParameterBuilder();
+            var pb = new ParameterBuilder();
             // Reads the stored bid type for every plan being saved, so the per-plan loop needs no
             // further lookups.
             pb.And(Prilarix.Data.FeedToutiao.Plan.PlanId == plans.Select(t => new Prilarix.Data.V3.Value(t.PlanId)).ToArray());

@@ -30,7 +30,7 @@ namespace QuaveNor
             int start = Prilarix.Data.V3.Tools.GetDay(startDate);
             int end = Prilarix.Data.V3.Tools.GetDay(endDate);
             var dbIndex = Index(auth);
-            var group = new Prilarix.Data.V3.ParameterBuilder();
+            var group = new ParameterBuilder();
             group.And(Data.SEM.AccountReport.Day >= start);
             group.And(Data.SEM.AccountReport.Day <= end);
             // Only PC and mobile rows are summed. Existing All rows are left out, so they are not
@@ -258,7 +258,7 @@ namespace QuaveNor
             {
                 return -1;
             }
-            var group = new Prilarix.Data.V3.ParameterBuilder();
+            var group = new ParameterBuilder();
             if (data.UrlInfoIds != null && data.UrlInfoIds.Length > 0)
             {
                 // Comparing against an array matches any of the listed ids, so a single statement

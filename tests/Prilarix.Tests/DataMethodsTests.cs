@@ -22,7 +22,7 @@ namespace Prilarix.Tests
             Assert.Same(index, insert.BoundIndex);
             Assert.Equal(2, insert.Parameters.Length);
 
-            var where = new ParameterBuilder();
+            var where = new QuaveNor.ParameterBuilder();
             where.And(plan.PlanId == 2L);
             Command update = plan.Update(index, new Parameter[] { plan.Pause == 1 }, where);
             Assert.Same(index, update.BoundIndex);
