@@ -1,6 +1,5 @@
 using ICSharpCode.SharpZipLib.Zip;
 using Prilarix.Common;
-using Prilarix.Common.Helper;
 using Prilarix.Data.V3;
 using QuaveNor.Baidu.Feed.Model;
 using log4net;
@@ -10,7 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using FBF = Prilarix.Data.FeedBaiduFeed;
-using FB = Prilarix.Data.FileBase;
 namespace QuaveNor
 {
 	public partial class DataMethods : IDataMethods

@@ -9,7 +9,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using VideoFileInfo = QuaveNor.Baidu.Feed.Model.VideoFileInfo;
 
+using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
 {
     /// <summary>

@@ -6,6 +6,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 
+using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
 {
 	public partial class DataMethods : IDataMethods
@@ -139,7 +140,7 @@ namespace QuaveNor
 			// instead of being created.
 			foreach (AccountInvalidManager.LoginInfo item in lInfos)
 			{
-				MAccountTokenItem accountToken = Prilarix.Data.User.GetAccountToken(item.Plat, item.AccountId);
+				MAccountTokenItem accountToken = QuaveNor.Ellanix.User.GetAccountToken(item.Plat, item.AccountId);
 				if (accountToken != null)
 				{
 					// Only the access token changes; the other stored fields are written back as
@@ -149,7 +150,7 @@ namespace QuaveNor
 				}
 			}
 			// The save runs even when the list is empty.
-			Prilarix.Data.User.SetAccountToken(setItem);
+			QuaveNor.Ellanix.User.SetAccountToken(setItem);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -174,13 +175,13 @@ namespace QuaveNor
 			}
 			// Every response item becomes a full token record, including the login password, with
 			// the platform enum stored as its integer value.
-			Prilarix.Data.User.SetAccountToken(list);
+			QuaveNor.Ellanix.User.SetAccountToken(list);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AccountInvalidManager.LoginInfo GetLoginInfo_Event(Auth auth)
 		{
-			MAccountTokenItem model = Prilarix.Data.User.GetAccountToken((int)auth.Plat, auth.AccountId);
+			MAccountTokenItem model = QuaveNor.Ellanix.User.GetAccountToken((int)auth.Plat, auth.AccountId);
 			if (model == null)
 			{
 				return null;
@@ -213,7 +214,7 @@ namespace QuaveNor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object GetAuthHeader_Event(Auth auth)
 		{
-			MAccountTokenItem model = Prilarix.Data.User.GetAccountToken((int)auth.Plat, auth.AccountId);
+			MAccountTokenItem model = QuaveNor.Ellanix.User.GetAccountToken((int)auth.Plat, auth.AccountId);
 			if (model == null)
 			{
 				return null;
@@ -326,8 +327,8 @@ namespace QuaveNor
 				AccountId = account,
 				DataType = dataType,
 				ETokenType = tokenType,
-				UMainid = Prilarix.Data.User.UmainId,
-				Userid = Prilarix.Data.User.UserId
+				UMainid = QuaveNor.Ellanix.User.UserId,
+				Userid = QuaveNor.Ellanix.User.TempUserId
 			};
 		}
 
@@ -349,25 +350,25 @@ namespace QuaveNor
 		{
 			switch (a.Plat)
 			{
-			case EPlatform.Default_Baidu:
+			case EPlatform.Baidu:
 				return SEM.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_360:
+			case EPlatform.Qh360:
 				return SEM.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_Sogou:
+			case EPlatform.Sogou:
 				return SEM.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_Velsalix:
+			case EPlatform.Velsalix:
 				return SEM.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_ToutiaoWeb:
+			case EPlatform.TouTiao:
 				return FeedToutiao.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_KuaiShou:
+			case EPlatform.KuaiShou:
 				return FeedKuaiShou.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_HuiChuan:
+			case EPlatform.HuiChuan:
 				// HuiChuan is the only platform that names the database explicitly, here the Data
 				// one.
 				return FeedHuiChuan.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId, EDataBase.Data);
-			case EPlatform.Default_Baidu_Feed:
+			case EPlatform.BaiduFeed:
 				return FeedBaiduFeed.GetIndex(a.UMainid, a.Userid, (int)a.Plat, a.AccountId);
-			case EPlatform.Default_Xiaolu:
+			case EPlatform.XiaoLu:
 				return Xiaolu.GetUserIndex(a.UMainid, a.Userid);
 			}
 			// Any platform not listed above falls back to the generic feed database; only Xiaolu

@@ -6,6 +6,7 @@ using Prilarix.Data.V3;
 using QuaveNor.Model;
 using QuaveNor.Toutiao;
 
+using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
 {
     public partial class DataMethods : IDataMethods
@@ -148,7 +149,7 @@ namespace QuaveNor
             {
 			    if (commands_plan_idea.Count > 0)
 			    {
-					return Prilarix.Data.Operation.ExecuteNonQuery(commands_plan_idea.ToArray());
+					return Prilarix.Data.V3.Operation.ExecuteNonQuery(commands_plan_idea.ToArray());
 				}
 
                 return ideas.Length;
