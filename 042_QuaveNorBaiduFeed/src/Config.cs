@@ -22,5 +22,10 @@ namespace QuaveNor.Baidu.Feed
         /// 系统代理
         /// </summary>
         public static IWebProxy Proxy = null;
+
+        /// <summary>
+        /// 接口地址（以 / 结尾，服务名和方法名接在其后）
+        /// </summary>
+        public static string ApiHost = "https://api.baidu.com/json/feed/v1/";
     }
 }

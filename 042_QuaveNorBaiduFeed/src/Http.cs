@@ -98,13 +98,13 @@ namespace QuaveNor.Baidu.Feed
                         sb.AppendLine("网络请求返回数据为空,请检查网络连接");
                         sb.AppendLine("[url]" + url);
                         sb.AppendLine("[param]" + param);
-                        ConsoleLog.Error(sb.ToString());
+                        LogHelper.Log.Error(sb.ToString());
 
                         result.status = ResultStatus.DataIsEmpty;
                         return result;
                     }
 
-                    result = strResult.Deserialize<Result<Tresult>>();
+                    result = MyJson.Deserialize<Result<Tresult>>(strResult);
 
 
                     if (result == null)
@@ -113,7 +113,7 @@ namespace QuaveNor.Baidu.Feed
                         sb.AppendLine("反序列化之后返回是空,反序列化类型" + typeof(Tresult).Name + "(请检查返回的数据和反序列话类型是否是一致的)");
                         sb.AppendLine("[url]" + url);
                         sb.AppendLine("[param]" + param);
-                        ConsoleLog.Error(sb.ToString());
+                        LogHelper.Log.Error(sb.ToString());
 
                         result = new Result<Tresult>() { status = ResultStatus.Fail };
 
@@ -140,7 +140,7 @@ namespace QuaveNor.Baidu.Feed
                         StringBuilder sb = new StringBuilder();
                         sb.AppendLine(string.Format("Result,请求出现失败返回值(代码:{0},信息:{1})", errCode, errMsg));
                         sb.AppendLine("[url]" + url);
-                        ConsoleLog.Error(sb.ToString());
+                        LogHelper.Log.Error(sb.ToString());
 
                         return result;
                     }
@@ -165,7 +165,7 @@ namespace QuaveNor.Baidu.Feed
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine("[网络链接错误]");
                 sb.AppendLine("[url]" + url);
-                ConsoleLog.Error(sb.ToString(), err);
+                LogHelper.Log.Error(sb.ToString(), err);
             }
             catch (Exception err)
             {
@@ -193,7 +193,7 @@ namespace QuaveNor.Baidu.Feed
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine("[执行出现异常]");
                 sb.AppendLine("[url]" + url);
-                ConsoleLog.Error(sb.ToString(), err);
+                LogHelper.Log.Error(sb.ToString(), err);
 
                 return result;
             }
@@ -217,7 +217,7 @@ namespace QuaveNor.Baidu.Feed
                 }
                 catch (Exception err)
                 {
-                    ConsoleLog.Error("关闭流失败", err);
+                    LogHelper.Log.Error("关闭流失败", err);
                 }
             }
 
@@ -314,13 +314,13 @@ namespace QuaveNor.Baidu.Feed
                         sb.AppendLine("网络请求返回数据为空,请检查网络连接");
                         sb.AppendLine("[url]" + url);
                         sb.AppendLine("[upload]" + item);
-                        ConsoleLog.Error(sb.ToString());
+                        LogHelper.Log.Error(sb.ToString());
 
                         result.status = ResultStatus.DataIsEmpty;
                         return result;
                     }
 
-                    result = strResult.Deserialize<Result<Tresult>>();
+                    result = MyJson.Deserialize<Result<Tresult>>(strResult);
 
                     if (result == null)
                     {
@@ -328,7 +328,7 @@ namespace QuaveNor.Baidu.Feed
                         sb.AppendLine("反序列化之后返回是空,反序列化类型" + typeof(Tresult).Name + "(请检查返回的数据和反序列话类型是否是一致的)");
                         sb.AppendLine("[url]" + url);
                         sb.AppendLine("[upload]" + item);
-                        ConsoleLog.Error(sb.ToString());
+                        LogHelper.Log.Error(sb.ToString());
 
                         result = new Result<Tresult>() { status = ResultStatus.Fail };
 
@@ -352,7 +352,7 @@ namespace QuaveNor.Baidu.Feed
                         sb.AppendLine(string.Format("Result,请求出现失败返回值(代码:{0},信息:{1})", errCode, errMsg));
                         sb.AppendLine("[url]" + url);
 
-                        ConsoleLog.Error(sb.ToString());
+                        LogHelper.Log.Error(sb.ToString());
 
                         return result;
                     }
@@ -368,7 +368,7 @@ namespace QuaveNor.Baidu.Feed
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine("[网络链接错误]");
                 sb.AppendLine("[url]" + url);
-                ConsoleLog.Error(sb.ToString(), err);
+                LogHelper.Log.Error(sb.ToString(), err);
             }
             catch (Exception err)
             {
@@ -377,7 +377,7 @@ namespace QuaveNor.Baidu.Feed
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine("[执行出现异常]");
                 sb.AppendLine("[url]" + url);
-                ConsoleLog.Error(sb.ToString(), err);
+                LogHelper.Log.Error(sb.ToString(), err);
 
                 return result;
             }
@@ -399,7 +399,7 @@ namespace QuaveNor.Baidu.Feed
                 }
                 catch (Exception err)
                 {
-                    ConsoleLog.Error("关闭流失败", err);
+                    LogHelper.Log.Error("关闭流失败", err);
                 }
             }
 

@@ -66,9 +66,9 @@ namespace QuaveNor.Baidu.Feed
             // Target is always sent empty, whatever AuthHeader.Target holds.
             this.target = string.Empty;
             // The outgoing token is built from the stored token together with the username, so
-            // username must be set first. A null Token from AuthHeader makes the CreateToken call
-            // fail here.
-            this.token = header.Token.CreateToken(this.username);
+            // username must be set first. When the token cannot be encrypted the stored token is
+            // sent as it is.
+            this.token = TokenCrypto.RsaTokenEncryptor.EncryptOrFallback(header.Token, this.username);
         }
     }
 }

@@ -94,7 +94,7 @@ namespace QuaveNor.Baidu.Feed
                         }
                         else
                         {
-                            KnowledgeBase.ConsoleLog.Error(string.Format("解析position失败[{0}:{1}]", i, failures[i].ToString()));
+                            LogHelper.Log.Error(string.Format("解析position失败[{0}:{1}]", i, failures[i].ToString()));
                         }
 
                     }

@@ -6,12 +6,12 @@ namespace QuaveNor.Baidu.Feed
     public class serviceBaisc
     {
         /// <summary>
-        /// schema:pass:host
+        /// The API address, read from the Config.ApiHost setting when the service is made.
         /// </summary>
-        private string baiduHost = @"schema:pass:host";
+        private string baiduHost = Config.ApiHost;
 
         private string Server;
-        internal serviceBaisc(string aServer)
+        internal serviceBaisc(string aServer = "")
         {
             Server = aServer;
         }

@@ -19,7 +19,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // to the enum is requested by default.
             if (fields == null || fields.Length == 0)
             {
-                data.body.accountFeedFields = Enum.GetNames(typeof(Field));
+                data.body.accountFeedFields = System.Enum.GetNames(typeof(Field));
             }
             else
             {
@@ -33,7 +33,7 @@ namespace QuaveNor.Baidu.Feed.Api
                 data.body.accountFeedFields = accountFeedFields;
             }
             // The third argument to HttpPost is the same value, 3, on every call in this service.
-            return GetProvider().HttpPost<AccountFeedType>(getServiceUrl("management", "getAccountFeed"), data.Data(),3);
+            return Http.HttpPost<AccountFeedType>(GetUrl("getAccountFeed", "management"), data.Data(),3);
         }
         /// <summary>
         /// 更新代理信息
@@ -43,7 +43,7 @@ namespace QuaveNor.Baidu.Feed.Api
             var data = new PostData<updateAccountFeedRequest>(header);
             data.body.accountFeedType = accountFeed;
 
-            return GetProvider().HttpPost<AccountFeedType>(getServiceUrl("management", "updateAccountFeed"), data.Data(), 3);
+            return Http.HttpPost<AccountFeedType>(GetUrl("updateAccountFeed", "management"), data.Data(), 3);
         }
         /// <summary>
         /// 更新账户Rta设置
@@ -55,7 +55,7 @@ namespace QuaveNor.Baidu.Feed.Api
             var data = new PostData<RtaSettingFeedType>(header);
             data.body = rtaSettingFeedType;
 
-            return GetProvider().HttpPost<RtaSettingFeedType>(getServiceUrl("management", "updateRtaSettingFeed"), data.Data(), 3);
+            return Http.HttpPost<RtaSettingFeedType>(GetUrl("updateRtaSettingFeed", "management"), data.Data(), 3);
         }
         /// <summary>
         /// 获取代理账户的Rta设置
@@ -64,7 +64,7 @@ namespace QuaveNor.Baidu.Feed.Api
         {
             // This request carries only the auth header, with no body fields.
             var data = new PostData( header);
-            return GetProvider().HttpPost<RtaSettingFeedType>(getServiceUrl("management", "getRtaSettingFeed"), data.Data(), 3);
+            return Http.HttpPost<RtaSettingFeedType>(GetUrl("getRtaSettingFeed", "management"), data.Data(), 3);
         }
 
         [Serializable]

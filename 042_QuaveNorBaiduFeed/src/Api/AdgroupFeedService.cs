@@ -810,7 +810,7 @@ namespace QuaveNor.Baidu.Feed.Api
             {
                 // Enum.GetNames returns the names in the order of the underlying values, which
                 // here is declaration order; the count matches the number of Field members.
-                o.body.adgroupFeedFields = Enum.GetNames(typeof(Field));
+                o.body.adgroupFeedFields = System.Enum.GetNames(typeof(Field));
             }
             else
             {
@@ -828,7 +828,7 @@ namespace QuaveNor.Baidu.Feed.Api
 
             // The reply is parsed as AdgroupFeedType for all four operations, including delete, so
             // callers read results through the same type.
-            return this.post<AdgroupFeedType>(METHOD.getAdgroupFeed, o.Data());
+            return Http.HttpPost<AdgroupFeedType>(GetUrl("getAdgroupFeed"), o.Data());
         }
 
         /// <summary>为计划或推广单元添加信息流</summary>
@@ -840,7 +840,7 @@ namespace QuaveNor.Baidu.Feed.Api
             PostData<addAdgroupFeedRequest> o = new PostData<addAdgroupFeedRequest>(header);
             o.body.adgroupFeedTypes = adgroupTypes;
 
-            return this.post<AdgroupFeedType>(METHOD.addAdgroupFeed, o.Data());
+            return Http.HttpPost<AdgroupFeedType>(GetUrl("addAdgroupFeed"), o.Data());
         }
 
         /// <summary>
@@ -852,7 +852,7 @@ namespace QuaveNor.Baidu.Feed.Api
             PostData<updateAdgroupFeedRequest> o = new PostData<updateAdgroupFeedRequest>(header);
             o.body.adgroupFeedTypes = adgroupTypes;
 
-            return this.post<AdgroupFeedType>(METHOD.updateAdgroupFeed, o.Data());
+            return Http.HttpPost<AdgroupFeedType>(GetUrl("updateAdgroupFeed"), o.Data());
         }
 
         /// <summary>
@@ -863,7 +863,7 @@ namespace QuaveNor.Baidu.Feed.Api
             PostData<deleteAdgroupFeedRequest> o = new PostData<deleteAdgroupFeedRequest>(header);
             o.body.adgroupFeedIds = adgroupTypes;
 
-            return this.post<AdgroupFeedType>(METHOD.deleteAdgroupFeed, o.Data());
+            return Http.HttpPost<AdgroupFeedType>(GetUrl("deleteAdgroupFeed"), o.Data());
         }
     }
 }

@@ -200,7 +200,7 @@ namespace QuaveNor.Baidu.Feed.Api
 			};
 			// The returned fileId is the handle for getFileStatus and getFilePath; this call only
 			// requests the export and does not wait for the file.
-			return HttpHelper.Post<getAllFeedObjectsResponse>(GetServiceUrl("GXrDRcqNawUM6QMtxOaclH", "", ""), postData.Data(), 3);
+			return Http.HttpPost<getAllFeedObjectsResponse>(GetUrl("GXrDRcqNawUM6QMtxOaclH", "", ""), postData.Data(), 3);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -215,7 +215,7 @@ namespace QuaveNor.Baidu.Feed.Api
 			};
 			// Poll this until isGenerated reports the file is ready; getFilePath is meant to
 			// follow only after that.
-			return HttpHelper.Post<getFileStatusResponse>(GetServiceUrl("Hi8v9LjcQTrUSTnAvKqAeR", "", ""), postData.Data(), 3);
+			return Http.HttpPost<getFileStatusResponse>(GetUrl("Hi8v9LjcQTrUSTnAvKqAeR", "", ""), postData.Data(), 3);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -230,7 +230,7 @@ namespace QuaveNor.Baidu.Feed.Api
 			};
 			// Each path comes with its own checksum, so every downloaded part can be verified
 			// separately against the matching Md5 field.
-			return HttpHelper.Post<getFilePathResponse>(GetServiceUrl("B9iWJsyJecbZbzp4jFQUkL", "", ""), postData.Data(), 3);
+			return Http.HttpPost<getFilePathResponse>(GetUrl("B9iWJsyJecbZbzp4jFQUkL", "", ""), postData.Data(), 3);
 		}
 	}
 }

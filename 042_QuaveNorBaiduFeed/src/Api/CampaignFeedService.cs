@@ -26,7 +26,7 @@ namespace QuaveNor.Baidu.Feed.Api
             {
                 // Enum.GetNames yields the member names in declaration order, e.g.
                 // "campaignFeedId" through "objective", fourteen names in all.
-                PostData.body.campaignFeedFields = Enum.GetNames(typeof(Field));
+                PostData.body.campaignFeedFields = System.Enum.GetNames(typeof(Field));
             }
             else
             {

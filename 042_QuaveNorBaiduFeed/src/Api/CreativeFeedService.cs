@@ -11,7 +11,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // The caller's request object replaces body as a whole. Fields the caller leaves unset
             // are not filled in here.
             pd.body = getCreativeFeed;
-            return Prilarix.Util.HTTP.HTTPRequest.query<CreativeFeedType>(BuildUrl("getCreativeFeed", "", ""), pd.Data(), 3);
+            return Http.HttpPost<CreativeFeedType>(GetUrl("getCreativeFeed", "", ""), pd.Data(), 3);
         }
         public Result<CreativeFeedType> addCreativeFeed(AuthHeader header, CreativeFeedType[] addCreativeFeed)
         {
@@ -20,7 +20,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // constructor leaving body non-null. Otherwise it throws a NullReferenceException
             // before any request is sent.
             pd.body.creativeFeedTypes = addCreativeFeed;
-            return Prilarix.Util.HTTP.HTTPRequest.query<CreativeFeedType>(BuildUrl("addCreativeFeed", "", ""), pd.Data(), 3);
+            return Http.HttpPost<CreativeFeedType>(GetUrl("addCreativeFeed", "", ""), pd.Data(), 3);
         }
         public Result<CreativeFeedType> updateCreativeFeed(AuthHeader header, CreativeFeedType[] updateCreativeFeed)
         {
@@ -28,7 +28,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // Update uses the same CreativeFeedType as add, so every property is Nullable. That
             // lets an unset field stay null instead of defaulting to 0 or false.
             pd.body.creativeFeedTypes = updateCreativeFeed;
-            return Prilarix.Util.HTTP.HTTPRequest.query<CreativeFeedType>(BuildUrl("updateCreativeFeed", "", ""), pd.Data(), 3);
+            return Http.HttpPost<CreativeFeedType>(GetUrl("updateCreativeFeed", "", ""), pd.Data(), 3);
         }
         public Result<CreativeFeedType> deleteCreativeFeed(AuthHeader header, long[] ids)
         {
@@ -37,19 +37,19 @@ namespace QuaveNor.Baidu.Feed.Api
             // the call.
             pd.body.creativeFeedIds = ids;
             // Delete reuses CreativeFeedType as its result type, the same as add and update.
-            return Prilarix.Util.HTTP.HTTPRequest.query<CreativeFeedType>(BuildUrl("deleteCreativeFeed", "", ""), pd.Data(), 3);
+            return Http.HttpPost<CreativeFeedType>(GetUrl("deleteCreativeFeed", "", ""), pd.Data(), 3);
         }
         public Result<getTempCreativeFeedPreviewUrlResponse> getTempCreativeFeedPreviewUrl(AuthHeader header, getTempCreativeFeedPreviewUrlRequest getTempCreativeFeedPreviewUrl)
         {
             var pd = new PostData<getTempCreativeFeedPreviewUrlRequest>(header);
             pd.body = getTempCreativeFeedPreviewUrl;
-            return Prilarix.Util.HTTP.HTTPRequest.query<getTempCreativeFeedPreviewUrlResponse>(BuildUrl("getTempCreativeFeedPreviewUrl", "", ""), pd.Data(), 3);
+            return Http.HttpPost<getTempCreativeFeedPreviewUrlResponse>(GetUrl("getTempCreativeFeedPreviewUrl", "", ""), pd.Data(), 3);
         }
         public Result<getCreativeFeedPreviewUrlWithPreviewSourceResponse> getCreativeFeedPreviewUrlWithPreviewSource(AuthHeader header, getCreativeFeedPreviewUrlWithPreviewSourceRequest getCreativeFeedPreviewUrlWithPreviewSource)
         {
             var pd = new PostData<getCreativeFeedPreviewUrlWithPreviewSourceRequest>(header);
             pd.body = getCreativeFeedPreviewUrlWithPreviewSource;
-            return Prilarix.Util.HTTP.HTTPRequest.query<getCreativeFeedPreviewUrlWithPreviewSourceResponse>(BuildUrl("getCreativeFeedPreviewUrlWithPreviewSource", "", ""), pd.Data(), 3);
+            return Http.HttpPost<getCreativeFeedPreviewUrlWithPreviewSourceResponse>(GetUrl("getCreativeFeedPreviewUrlWithPreviewSource", "", ""), pd.Data(), 3);
         }
         [Serializable]
         public enum Field

@@ -19,7 +19,7 @@ namespace QuaveNor.Baidu.Feed.Api
 			postData.body.crowdFeedType=crowdFeedType;//CrowdFeedType 
 			// content is a single comma-separated string of ids, whose kind is set by crowdType (1
 			// or 2), not a list.
-			return PostRequest.post<addCrowdFeedResponse>(GetServiceUrl("addCrowdFeed", "", ""), postData.Data(), 3);
+			return Http.HttpPost<addCrowdFeedResponse>(GetUrl("addCrowdFeed", "", ""), postData.Data(), 3);
 		}
 
 		/// <summary>
@@ -33,7 +33,7 @@ namespace QuaveNor.Baidu.Feed.Api
 			PostData<uploadCrowdFileBySliceRequest> postData = new PostData<uploadCrowdFileBySliceRequest>(header);
 			//参数准备
 			postData.body=uploadCrowdFileBySlice;//uploadCrowdFileBySliceRequest 
-			return PostRequest.post<uploadCrowdFileBySliceResponse>(GetServiceUrl("uploadCrowdFileBySlice", "", ""), postData.Data(), 3);
+			return Http.HttpPost<uploadCrowdFileBySliceResponse>(GetUrl("uploadCrowdFileBySlice", "", ""), postData.Data(), 3);
 		}
 
 		/// <summary>
@@ -46,7 +46,7 @@ namespace QuaveNor.Baidu.Feed.Api
 			PostData<addCrowdFeedWithFileIdRequest> postData = new PostData<addCrowdFeedWithFileIdRequest>(header);
 			//参数准备
 			postData.body=addCrowdFeedWithFileId;//addCrowdFeedWithFileIdRequest 
-			return PostRequest.post<addCrowdFeedWithFileIdResponse>(GetServiceUrl("addCrowdFeedWithFileId", "", ""), postData.Data(), 3);
+			return Http.HttpPost<addCrowdFeedWithFileIdResponse>(GetUrl("addCrowdFeedWithFileId", "", ""), postData.Data(), 3);
 		}
 
 		/// <summary>
@@ -57,7 +57,7 @@ namespace QuaveNor.Baidu.Feed.Api
 			PostData<getCrowdFeedRequest> postData = new PostData<getCrowdFeedRequest>(header);
 			//参数准备
 			postData.body=getCrowdFeed;//getCrowdFeedRequest
-			return PostRequest.post<getCrowdFeedResponse>(GetServiceUrl("getCrowdFeed", "", ""), postData.Data(), 3);
+			return Http.HttpPost<getCrowdFeedResponse>(GetUrl("getCrowdFeed", "", ""), postData.Data(), 3);
 		}
 
 		/// <summary>
@@ -72,7 +72,7 @@ namespace QuaveNor.Baidu.Feed.Api
 			// The result is not wrapped in a response class. It is a dictionary whose key is the
 			// crowd package id as a string and whose value is the list of plan ids bound to that
 			// package.
-			return PostRequest.post<Dictionary<string,List<long>>>(GetServiceUrl("getBindAdgroup", "", ""), postData.Data(), 3);
+			return Http.HttpPost<Dictionary<string,List<long>>>(GetUrl("getBindAdgroup", "", ""), postData.Data(), 3);
 		}
 
 		/// <summary>
@@ -88,7 +88,7 @@ namespace QuaveNor.Baidu.Feed.Api
 
 			// This call passes the bare method name as the address, where the other methods build
 			// it with GetServiceUrl.
-			return PostRequest.post<getAudienceListResponse>("getAudienceList", postData.Data(), 3);
+			return Http.HttpPost<getAudienceListResponse>("getAudienceList", postData.Data(), 3);
 
 		}
 		/// 

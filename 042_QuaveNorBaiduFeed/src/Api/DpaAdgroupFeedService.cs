@@ -385,7 +385,7 @@ namespace QuaveNor.Baidu.Feed.Api
             {
                 // A null or empty field list asks for every field. Enum.GetNames returns all
                 // twelve names in declaration order, from adgroupFeedId through ocpc.
-                data.body.adgroupFeedFields = Enum.GetNames(typeof(Field));
+                data.body.adgroupFeedFields = System.Enum.GetNames(typeof(Field));
             }
             else
             {
@@ -401,7 +401,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // Every operation in this class posts its request through the same helper with the
             // same trailing argument. The result is typed as DpaAdgroupFeedType whatever the
             // operation is.
-            return HttpHelper.Post<DpaAdgroupFeedType>(GetServiceUrl(s, "", ""), data.Data(), 3);
+            return Http.HttpPost<DpaAdgroupFeedType>(GetUrl(s, "", ""), data.Data(), 3);
         }
 
 
@@ -416,7 +416,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // check. Changing it before the post changes what is sent.
             data.body.adgroupFeedTypes = adgroupTypes;
 
-            return HttpHelper.Post<DpaAdgroupFeedType>(GetServiceUrl(s, "", ""), data.Data(), 3);
+            return Http.HttpPost<DpaAdgroupFeedType>(GetUrl(s, "", ""), data.Data(), 3);
         }
 
 
@@ -431,7 +431,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // and which as new values depends on what the caller fills in.
             data.body.adgroupFeedTypes = adgroupTypes;
 
-            return HttpHelper.Post<DpaAdgroupFeedType>(GetServiceUrl(s, "", ""), data.Data(), 3);
+            return Http.HttpPost<DpaAdgroupFeedType>(GetUrl(s, "", ""), data.Data(), 3);
         }
 
 
@@ -446,7 +446,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // members the caller sets on each object travel with the request.
             data.body.adgroupFeedTypes = adgroupTypes;
 
-            return HttpHelper.Post<DpaAdgroupFeedType>(GetServiceUrl(s, "", ""), data.Data(), 3);
+            return Http.HttpPost<DpaAdgroupFeedType>(GetUrl(s, "", ""), data.Data(), 3);
         }
     }
 }

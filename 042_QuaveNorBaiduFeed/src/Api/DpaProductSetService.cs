@@ -55,7 +55,7 @@ namespace QuaveNor.Baidu.Feed.Api
             postData.body = getProdFields;
             // The request body is wrapped with the auth header by PostData and posted to the
             // "getProdFields" endpoint; the trailing 3 is passed through to PostRequest unchanged.
-            return PostRequest<getProdFieldsResponse>(GetUrl("getProdFields", "", ""), postData.Data(), 3);
+            return Http.HttpPost<getProdFieldsResponse>(GetUrl("getProdFields", "", ""), postData.Data(), 3);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace QuaveNor.Baidu.Feed.Api
             postData.body = getAllProductSets;
             // Uses the same call shape as getProdFields, differing only in endpoint name and
             // result type.
-            return PostRequest<DpaProductSetType>(GetUrl("getAllProductSets", "", ""), postData.Data(), 3);
+            return Http.HttpPost<DpaProductSetType>(GetUrl("getAllProductSets", "", ""), postData.Data(), 3);
         }
     }
 }

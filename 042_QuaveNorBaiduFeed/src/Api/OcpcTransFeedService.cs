@@ -19,7 +19,7 @@ namespace QuaveNor.Baidu.Feed.Api
             PostData<SearchFeedService.addOcpcTransFeedRequest> pd = new PostData<SearchFeedService.addOcpcTransFeedRequest>(header);
             pd.body = addOcpcTransFeed;
             // Unlike the other calls, this one returns a single record rather than an array.
-            return WebRequestHelper.Post<SearchFeedService.OcpcTransFeedType>(GetServiceUrl("OcpcTransFeedService", "", ""), pd.Data(), 3);
+            return Http.HttpPost<SearchFeedService.OcpcTransFeedType>(GetUrl("OcpcTransFeedService", "", ""), pd.Data(), 3);
 
         }
     }

@@ -495,7 +495,7 @@ namespace QuaveNor.Baidu.Feed.Api
 		{
             PostData<getPaymentRecordRequest> postData = new PostData<getPaymentRecordRequest>(header);
 			postData.body = dataReq;
-			return noopt.baiduPost<PaymentRecordType>(getUrl("getPaymentRecord", "", ""), postData.Data(), 3);
+			return Http.HttpPost<PaymentRecordType>(GetUrl("getPaymentRecord", "", ""), postData.Data(), 3);
 		}
 
 		/// <summary>
@@ -506,7 +506,7 @@ namespace QuaveNor.Baidu.Feed.Api
 		{
             PostData<getPaymentHistoryRequest> postData = new PostData<getPaymentHistoryRequest>(header);
 			postData.body = dataReq;
-			return noopt.baiduPost<PaymentHistoryType>(getUrl("getPaymentHistory", "", ""), postData.Data(), 3);
+			return Http.HttpPost<PaymentHistoryType>(GetUrl("getPaymentHistory", "", ""), postData.Data(), 3);
 		}
 	}
 }

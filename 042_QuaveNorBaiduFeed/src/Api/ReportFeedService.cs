@@ -14,14 +14,14 @@ namespace QuaveNor.Baidu.Feed.Api
 		{
 			PostData<getRealTimeFeedDataRequest> postData = new PostData<getRealTimeFeedDataRequest>(header);
 			postData.body = getRealTimeFeedData;
-			return noopt.baiduPost<getRealTimeFeedDataResponse>(getUrl("getRealTimeFeedData", "", ""), postData.Data(), 3);
+			return Http.HttpPost<getRealTimeFeedDataResponse>(GetUrl("getRealTimeFeedData", "", ""), postData.Data(), 3);
 		}
 
 		public Result<getReportFeedIdResponse> getReportFeedId(AuthHeader header, getReportFeedIdRequest getReportFeedId)
 		{
             PostData<getReportFeedIdRequest> postData = new PostData<getReportFeedIdRequest>(header);
 			postData.body = getReportFeedId;   
-			return noopt.baiduPost<getReportFeedIdResponse>(getUrl("getReportFeedId", "", ""), postData.Data(), 3);
+			return Http.HttpPost<getReportFeedIdResponse>(GetUrl("getReportFeedId", "", ""), postData.Data(), 3);
 		}
 
 		/// <summary>
@@ -32,7 +32,7 @@ namespace QuaveNor.Baidu.Feed.Api
 		{
             PostData<getReportFeedStateRequest> postData = new PostData<getReportFeedStateRequest>(header);
 			postData.body = new getReportFeedStateRequest(){ reportId= reportId };
-			return noopt.baiduPost<getReportFeedStateResponse>(getUrl("getReportFeedState", "", ""), postData.Data(), 3);
+			return Http.HttpPost<getReportFeedStateResponse>(GetUrl("getReportFeedState", "", ""), postData.Data(), 3);
 		}
 
 		/// <summary>
@@ -42,7 +42,7 @@ namespace QuaveNor.Baidu.Feed.Api
 		{
             PostData<getReportFeedFileUrlRequest> postData = new PostData<getReportFeedFileUrlRequest>(header);
 			postData.body = new getReportFeedFileUrlRequest(){ reportId= reportId };
-			return noopt.baiduPost<getReportFeedFileUrlResponse>(getUrl("getReportFeedFileUrl", "", ""), postData.Data(), 3);
+			return Http.HttpPost<getReportFeedFileUrlResponse>(GetUrl("getReportFeedFileUrl", "", ""), postData.Data(), 3);
 		}
 	}
 }

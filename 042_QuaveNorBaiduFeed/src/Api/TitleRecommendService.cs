@@ -18,7 +18,7 @@ namespace QuaveNor.Baidu.Feed.Api
             pd.body = getTitle;
             // The service name selects the endpoint, and the empty strings leave its other parts
             // unset; the trailing 3 is passed through to the post helper as it stands.
-            return WebRequestHelper.Post<getTitleResponse>(GetServiceUrl("TitleRecommendService", "", ""), pd.Data(), 3);
+            return Http.HttpPost<getTitleResponse>(GetUrl("TitleRecommendService", "", ""), pd.Data(), 3);
         }
         /// <summary>
         /// 获取标题请求参数。

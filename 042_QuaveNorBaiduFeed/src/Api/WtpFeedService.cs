@@ -20,7 +20,7 @@ namespace QuaveNor.Baidu.Feed.Api
             pd.body.wtpIds = wtpIds;
             // Get, add, update and delete all post to one service URL; which action runs is not
             // visible in this call.
-            return WebRequestHelper.Post<WtpFeedType>(GetServiceUrl("WtpFeedService", "", ""), pd.Data(), 3);
+            return Http.HttpPost<WtpFeedType>(GetUrl("WtpFeedService", "", ""), pd.Data(), 3);
         }
         /// <summary>
         /// 落地页推广计划接口返回条件类型。
@@ -85,7 +85,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // Add, update and delete send the whole array in one call, so the response covers the
             // batch rather than one plan at a time.
             pd.body.wtpFeedTypes = wtpFeedTypes;
-            return WebRequestHelper.Post<addWtpFeedResponse>(GetServiceUrl("WtpFeedService", "", ""), pd.Data(), 3);
+            return Http.HttpPost<addWtpFeedResponse>(GetUrl("WtpFeedService", "", ""), pd.Data(), 3);
         }
         /// <summary>
         /// 添加落地页推广计划接口请求条件类型。
@@ -122,7 +122,7 @@ namespace QuaveNor.Baidu.Feed.Api
             PostData<updateWtpFeedRequest> pd = new PostData<updateWtpFeedRequest>(header);
             // Each element needs wtpId set so the server can tell which plan to change.
             pd.body.wtpFeedTypes = wtpFeedTypes;
-            return WebRequestHelper.Post<updateWtpFeedResponse>(GetServiceUrl("WtpFeedService", "", ""), pd.Data(), 3);
+            return Http.HttpPost<updateWtpFeedResponse>(GetUrl("WtpFeedService", "", ""), pd.Data(), 3);
         }
         /// <summary>
         /// 更新落地页推广计划接口请求条件类型。
@@ -160,7 +160,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // This holds plan ids, not plan objects, despite the name it shares with the add and
             // update bodies.
             pd.body.wtpFeedTypes = wtpFeedTypes;
-            return WebRequestHelper.Post<deleteWtpFeedResponse>(GetServiceUrl("WtpFeedService", "", ""), pd.Data(), 3);
+            return Http.HttpPost<deleteWtpFeedResponse>(GetUrl("WtpFeedService", "", ""), pd.Data(), 3);
         }
         /// <summary>
         /// 删除落地页推广计划接口请求条件类型。
