@@ -25,6 +25,11 @@ namespace QuaveNor.Tencent
         public static IWebProxy Proxy = null;
 
         /// <summary>
+        /// 接口地址（serviceBaisc.GetUrl 把接口路径接在其后）
+        /// </summary>
+        public static string ApiHost = "https://api.e.qq.com";
+
+        /// <summary>
         /// 验证Token委托， 返回的就是改变后的token
         /// </summary>
         public static Func<int, long, long, string> VailTokenError { get; set; }

@@ -7,6 +7,16 @@ namespace QuaveNor.Tencent
 
     public class serviceBaisc
     {
+        /// <summary>
+        /// The URL template that ApiUtil.MyDoService fills: the path goes after the Config.ApiHost
+        /// setting, then {0} takes the token, {1} the timestamp and {2} the nonce. It ends in "&amp;"
+        /// so that a query string param such as "account_id=1" follows it directly.
+        /// </summary>
+        internal static string GetUrl(string path)
+        {
+            return Config.ApiHost.TrimEnd('/') + "/" + path.TrimStart('/') + "?access_token={0}&timestamp={1}&nonce={2}&";
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal string BuildPagedQuery(string accessToken, string startDate)
         {

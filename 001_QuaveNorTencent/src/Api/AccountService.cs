@@ -21,7 +21,7 @@ namespace QuaveNor.Tencent.Api
         {
             // Opening an account returns the same response shape as an update, which carries only
             // the account ID.
-            return SendHttp<AccountAdvertiser_updateRsp>(header, ServiceTypeEnum.子升级服务, "/v3.0/advertiser/add", addAdvertiser);
+            return ApiUtil.MyDoService<AccountAdvertiser_updateRsp>(header, GetUrl("/v3.0/advertiser/add"), addAdvertiser);
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace QuaveNor.Tencent.Api
         /// <returns></returns>
         public Result<AccountAdvertiser_updateRsp> Advertiser_update(AuthHeader header, AccountAdvertiser_update updateAdvertiser)
         {
-            return SendHttp<AccountAdvertiser_updateRsp>(header, ServiceTypeEnum.子升级服务, "/v3.0/advertiser/update", updateAdvertiser);
+            return ApiUtil.MyDoService<AccountAdvertiser_updateRsp>(header, GetUrl("/v3.0/advertiser/update"), updateAdvertiser);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace QuaveNor.Tencent.Api
         {
             // The paging and filter arguments only shape the request body built below. The
             // accountId value is written into that body only when it is not null.
-            return SendHttp<AccountAdvertiser_getRsp>(header, ServiceTypeEnum.子升级服务, "/v3.0/advertiser/get", AccountAdvertiser_getPara(accountId,page, page_size,filtering));
+            return ApiUtil.MyDoService<AccountAdvertiser_getRsp>(header, GetUrl("/v3.0/advertiser/get"), AccountAdvertiser_getPara(accountId,page, page_size,filtering));
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace QuaveNor.Tencent.Api
         /// <returns></returns>
         public Result<QualificationsAddResponse> Qualifications_add(AuthHeader header, AccountAdvertiser_Qualifications_Add addQualifications)
         {
-            return SendHttp<QualificationsAddResponse>(header, ServiceTypeEnum.子升级服务, "/v3.0/advertiser/qualifications/add", addQualifications);
+            return ApiUtil.MyDoService<QualificationsAddResponse>(header, GetUrl("/v3.0/advertiser/qualifications/add"), addQualifications);
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace QuaveNor.Tencent.Api
         {
             // Qualifications_getPara is not shown in this class part. The three arguments are
             // handed straight to it.
-            return SendHttp<AccountAdvertiser_Qualifications_getType>(header, ServiceTypeEnum.子升级服务, "/v3.0/advertiser/qualifications/get", Qualifications_getPara(account_id,qualification_type,filtering));
+            return ApiUtil.MyDoService<AccountAdvertiser_Qualifications_getType>(header, GetUrl("/v3.0/advertiser/qualifications/get"), Qualifications_getPara(account_id,qualification_type,filtering));
         }
 
 
@@ -121,7 +121,7 @@ namespace QuaveNor.Tencent.Api
         {
             // The delete result is typed as object, so the caller gets no typed fields back from
             // it.
-            return SendHttp<object>(header, ServiceTypeEnum.子升级服务, "/v3.0/advertiser/qualifications/delete", deleteQualifications);
+            return ApiUtil.MyDoService<object>(header, GetUrl("/v3.0/advertiser/qualifications/delete"), deleteQualifications);
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace QuaveNor.Tencent.Api
             // Moves funds on the fund service. The amount is in fen (one hundredth of a yuan). An
             // amount of 0 only runs the checks and moves no money, according to the field comment
             // on AccountFundTransfer_add.
-            return SendHttp<AccountFundTransfer_addRsp>(header, ServiceTypeEnum.资金服务, "/v3.0/fund/transfer/add", addFundTransfer);
+            return ApiUtil.MyDoService<AccountFundTransfer_addRsp>(header, GetUrl("/v3.0/fund/transfer/add"), addFundTransfer);
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace QuaveNor.Tencent.Api
         {
             // The accountId value is a non-null long here, but the builder takes a long? and so
             // accepts null as well.
-            return SendHttp<AccountFundTransfer_getRsp>(header, ServiceTypeEnum.资金服务, "/v3.0/funds/get", funds_getPara(accountId));
+            return ApiUtil.MyDoService<AccountFundTransfer_getRsp>(header, GetUrl("/v3.0/funds/get"), funds_getPara(accountId));
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace QuaveNor.Tencent.Api
         {
             // The response is read as AccountFundTransfer_getRsp, the same type used for the
             // balance query.
-            return SendHttp<AccountFundTransfer_getRsp>(header, ServiceTypeEnum.资金服务, "/v3.0/fund_statements/daily/get", Fund_Statements_Daily_getPara(accountId,fund_type,daterange,trade_type));
+            return ApiUtil.MyDoService<AccountFundTransfer_getRsp>(header, GetUrl("/v3.0/fund_statements/daily/get"), Fund_Statements_Daily_getPara(accountId,fund_type,daterange,trade_type));
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace QuaveNor.Tencent.Api
         public Result<AccountFundTransfer_FundStatementsDetailed_getRsp> Fund_Statements_Detailed_get(AuthHeader header, long accountId, EFundType fund_type, Date_RangeType daterange, int page = 1, int page_size=10)
         {
             // Returns one page of transaction records together with its paging information.
-            return SendHttp<AccountFundTransfer_FundStatementsDetailed_getRsp>(header, ServiceTypeEnum.资金服务, "/v3.0/fund_statements/detailed/get", Fund_Statements_Detailed_getPara(accountId, fund_type, daterange,page,page_size));
+            return ApiUtil.MyDoService<AccountFundTransfer_FundStatementsDetailed_getRsp>(header, GetUrl("/v3.0/fund_statements/detailed/get"), Fund_Statements_Detailed_getPara(accountId, fund_type, daterange,page,page_size));
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace QuaveNor.Tencent.Api
         public Result<AccountRealtimeCost_getRsp> Realtime_Cost_get(AuthHeader header, long accountId, ECostLevelType level, string date, List<Filtering> filtering = null, int page = 1, int page_size=10)
         {
             // The page and filters are carried into the body. The level is sent as its enum name.
-            return SendHttp<AccountRealtimeCost_getRsp>(header, ServiceTypeEnum.资金服务, "/v3.0/realtime_cost/get", Realtime_Cost_getPara(accountId,level,date,filtering,page,page_size));
+            return ApiUtil.MyDoService<AccountRealtimeCost_getRsp>(header, GetUrl("/v3.0/realtime_cost/get"), Realtime_Cost_getPara(accountId,level,date,filtering,page,page_size));
         }
 
         /// <summary>

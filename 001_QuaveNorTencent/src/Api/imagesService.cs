@@ -13,8 +13,8 @@ namespace QuaveNor.Tencent.Api
         {
             // Values are joined into the string unescaped, so filtering JSON goes out as the
             // serializer wrote it.
-            return httpRequest<ImagesType_getRsp>
-                (header, host, "images/get",
+            return ApiUtil.MyDoService<ImagesType_getRsp>
+                (header, GetUrl("images/get"),
                 getPars(imagesType_Get), 3, false);
         }
         /// <summary>
@@ -33,10 +33,10 @@ namespace QuaveNor.Tencent.Api
             // An empty or null list sends no filtering key at all, so the platform applies no
             // filter.
             if (o.filtering != null && o.filtering.Count > 0)
-                pars += "&filtering=" + (Common.MyJson.SerializeObject(o.filtering));
+                pars += "&filtering=" + (Prilarix.Common.MyJson.SerializeObject(o.filtering));
             // The field list is always sent, so every response carries these columns whatever the
             // caller sets; adding a column here is the only way to get it back.
-            pars += "&fields=" + Common.MyJson.SerializeObject(new List<string>() {
+            pars += "&fields=" + Prilarix.Common.MyJson.SerializeObject(new List<string>() {
                 "account_id","campaign_id","adgroup_id","adcreative_id","image_id",
                 "signature","preview_url","file_size","width","height","description",
                 "profile_image_url","created_time","width_height_rate"

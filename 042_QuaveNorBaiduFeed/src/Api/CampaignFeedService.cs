@@ -39,9 +39,9 @@ namespace QuaveNor.Baidu.Feed.Api
                 }
                 PostData.body.campaignFeedFields = data;
             }
-            // Each call posts to the SOLUTION_NOVEL_URL_PREFIX base with the method name appended,
-            // e.g. the prefix followed by "getCampaignFeed".
-            return JsonV4_Send<CampaignFeedType>(config.Product.SOLUTION_NOVEL_URL_PREFIX + "getCampaignFeed", PostData.Data());
+            // Each call posts to the service address with the method name appended, e.g.
+            // "getCampaignFeed".
+            return Http.HttpPost<CampaignFeedType>(GetUrl("getCampaignFeed"), PostData.Data());
         }
         /// <summary>
         /// 推广计划增加。
@@ -55,7 +55,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // The array is passed as given; a null or empty array is not checked here and goes to
             // the platform unchanged.
             PostData.body.campaignFeedTypes = campaignTypes;
-            return JsonV4_Send<CampaignFeedType>(config.Product.SOLUTION_NOVEL_URL_PREFIX + "addCampaignFeed", PostData.Data());
+            return Http.HttpPost<CampaignFeedType>(GetUrl("addCampaignFeed"), PostData.Data());
         }
         /// <summary>
         /// 推广计划修改。
@@ -69,7 +69,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // Only non-null nullable properties carry a value, so an update can leave unset fields
             // as null rather than as zero or false.
             PostData.body.campaignFeedTypes = campaignTypes;
-            return JsonV4_Send<CampaignFeedType>(config.Product.SOLUTION_NOVEL_URL_PREFIX + "updateCampaignFeed", PostData.Data());
+            return Http.HttpPost<CampaignFeedType>(GetUrl("updateCampaignFeed"), PostData.Data());
         }
         /// <summary>
         /// 推广计划删除。
@@ -83,7 +83,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // The request property is named campaignFeedIds even though the parameter is
             // campaignIds; the wire name is the property name.
             PostData.body.campaignFeedIds = campaignIds;
-            return JsonV4_Send<CampaignFeedType>(config.Product.SOLUTION_NOVEL_URL_PREFIX + "deleteCampaignFeed", PostData.Data());
+            return Http.HttpPost<CampaignFeedType>(GetUrl("deleteCampaignFeed"), PostData.Data());
         }
        
         [Serializable]

@@ -26,7 +26,7 @@ namespace QuaveNor.Baidu.Feed.Api
             api.body = addImage;
             // The trailing 3 is passed the same way on every call in this class, so if one call
             // changes it the others should be checked too.
-            return base.ApiPost<ImageType>(BaseUrlInterfaceFengche, api.Data(), 3);
+            return Http.HttpPost<ImageType>(BaseUrlInterfaceFengche, api.Data(), 3);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace QuaveNor.Baidu.Feed.Api
         {
             var api = new PostData<getImageRequest>(header);
             api.body = getImage;
-            return base.ApiPost<getImageResponse>(BaseUrlInterfaceFengche, api.Data(), 3);
+            return Http.HttpPost<getImageResponse>(BaseUrlInterfaceFengche, api.Data(), 3);
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace QuaveNor.Baidu.Feed.Api
             api.body = updateImage;
 
             // The result is typed as a single ImageType, though the request can carry many images.
-            return base.ApiPost<ImageType>(BaseUrlInterfaceFengche, api.Data(), 3);
+            return Http.HttpPost<ImageType>(BaseUrlInterfaceFengche, api.Data(), 3);
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // repeated ids.
             api.body = new deleteImageRequest() { imageIds = imageIds };
 
-            return base.ApiPost<ImageType>(BaseUrlInterfaceFengche, api.Data(), 3);
+            return Http.HttpPost<ImageType>(BaseUrlInterfaceFengche, api.Data(), 3);
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace QuaveNor.Baidu.Feed.Api
             // reaches a different endpoint.
             var api = new PostData<addCropImageRequest>(header);
             api.body = addCropImage;
-            return base.ApiPost<ImageType>(BaseUrlMaterial, api.Data(), 3);
+            return Http.HttpPost<ImageType>(BaseUrlMaterial, api.Data(), 3);
 
         }
 
@@ -110,7 +110,7 @@ namespace QuaveNor.Baidu.Feed.Api
             api.body = new getDefaultVideoCoverFeedRequest() { videoId = videoId };
             // Same base URL as addCropImage; the response only tells you which cover crops fit
             // this video, and nothing is written to the server.
-            return base.ApiPost<getDefaultVideoCoverFeedResponse>(BaseUrlMaterial, api.Data(), 3);
+            return Http.HttpPost<getDefaultVideoCoverFeedResponse>(BaseUrlMaterial, api.Data(), 3);
         }
         #region 结构体 
         /// <summary>

@@ -20,7 +20,7 @@ public class SearchFeedService : serviceBaisc
         };
         // The string passed to URI must match the service method name exactly, because it selects
         // the endpoint; renaming the C# method does not change it.
-        return Result.Post<getRecmWordPackagesFeedResponse>(URI("getRecmWordPackagesFeed"), postData.Data()); ;
+        return Http.HttpPost<getRecmWordPackagesFeedResponse>(GetUrl("getRecmWordPackagesFeed"), postData.Data()); ;
     }
 
     /// <summary>
@@ -33,7 +33,7 @@ public class SearchFeedService : serviceBaisc
         // The non-generic PostData carries only the header; this call sends no request fields.
         var postData = new PostData(header);
 
-        return Result.Post<getIntentTagFilterFeedResponse>(URI("getIntentTagFilterFeed"), postData.Data()); ;
+        return Http.HttpPost<getIntentTagFilterFeedResponse>(GetUrl("getIntentTagFilterFeed"), postData.Data()); ;
     }
 
     /// <summary>
@@ -48,7 +48,7 @@ public class SearchFeedService : serviceBaisc
         {
             body = getIntentTagFeed
         };
-        return Result.Post<getIntentTagFeedResponse>(URI("getIntentTagFeed"), postData.Data()); ;
+        return Http.HttpPost<getIntentTagFeedResponse>(GetUrl("getIntentTagFeed"), postData.Data()); ;
     }
 
     /// <summary>
@@ -68,7 +68,7 @@ public class SearchFeedService : serviceBaisc
         // sends an explicit 0 rather than leaving the field out.
         postData.body.osType = osType;
 
-        return Result.Post<getAppIdNameFeedResponse>(URI("getAppIdNameFeed"), postData.Data()); ;
+        return Http.HttpPost<getAppIdNameFeedResponse>(GetUrl("getAppIdNameFeed"), postData.Data()); ;
     }
 
     /// <summary>
@@ -83,7 +83,7 @@ public class SearchFeedService : serviceBaisc
         // The address string is sent exactly as given, with no trimming or null check, so any
         // normalising must happen before this call.
         postData.body.address = address;
-        return Result.Post<getCoordinateFeedResponse>(URI("getCoordinateFeed"), postData.Data()); ;
+        return Http.HttpPost<getCoordinateFeedResponse>(GetUrl("getCoordinateFeed"), postData.Data()); ;
     }
 
     /// <summary>
@@ -97,7 +97,7 @@ public class SearchFeedService : serviceBaisc
         var postData = new PostData<getBizAreaFeedRequest>(header);
         // cid is a long and is sent even when it is 0; no range check happens before the post.
         postData.body.cid = cid;
-        return Result.Post<BizAreaFeedType>(URI("getBizAreaFeed"), postData.Data()); ;
+        return Http.HttpPost<BizAreaFeedType>(GetUrl("getBizAreaFeed"), postData.Data()); ;
     }
 
     /// <summary>
@@ -112,7 +112,7 @@ public class SearchFeedService : serviceBaisc
         // transFrom is sent as a plain int, so 0 is posted as a real value rather than treated as
         // unset.
         postData.body.transFrom = transFrom;
-        return Result.Post<OcpcTransFeedType>(URI("getOcpcTransFeed"), postData.Data()); ;
+        return Http.HttpPost<OcpcTransFeedType>(GetUrl("getOcpcTransFeed"), postData.Data()); ;
     }
 
     /// <summary>
@@ -129,7 +129,7 @@ public class SearchFeedService : serviceBaisc
         {
             body = addOcpcTransFeed
         };
-        return Result.Post<OcpcTransFeedType>(URI("addOcpcTransFeed"), postData.Data()); ;
+        return Http.HttpPost<OcpcTransFeedType>(GetUrl("addOcpcTransFeed"), postData.Data()); ;
     }
 
     /// <summary>
@@ -144,7 +144,7 @@ public class SearchFeedService : serviceBaisc
         // The array reference is placed in the body as given; a null or empty array is sent
         // without any check here.
         postData.body.newMediaids = newMediaids;
-        return Result.Post<getMediasResponse>(URI("getMedias"), postData.Data()); ;
+        return Http.HttpPost<getMediasResponse>(GetUrl("getMedias"), postData.Data()); ;
     }
 
     /// <summary>
@@ -159,7 +159,7 @@ public class SearchFeedService : serviceBaisc
         // The flag is always sent, so false is an explicit request value rather than an omitted
         // one.
         postData.body.includeUnavailable = includeUnavailable;
-        return Result.Post<getMediaPackagesResponse>(URI("getMediaPackages"), postData.Data()); ;
+        return Http.HttpPost<getMediaPackagesResponse>(GetUrl("getMediaPackages"), postData.Data()); ;
     }
 
     /// <summary>
