@@ -1,0 +1,60 @@
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// The Tencent API client (001) against a stand-in server on 127.0.0.1: the address setting
+    /// (QuaveNor.Tencent.Config.ApiHost) points at the stand-in, which answers from what it receives.
+    /// </summary>
+    public class TencentBaiduFeedApiTests
+    {
+        [Fact]
+        public void Tencent_ImagesGet_SendsTokenAndQueryByGet_AndParsesTheList()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            try
+            {
+                var seen = Task.Run(() =>
+                {
+                    var ctx = listener.GetContext();
+                    string method = ctx.Request.HttpMethod, path = ctx.Request.Url.AbsolutePath;
+                    string token = ctx.Request.QueryString["access_token"], account = ctx.Request.QueryString["account_id"];
+                    var bytes = Encoding.UTF8.GetBytes("{\"code\":0,\"data\":{\"list\":[{\"image_id\":\"img-" + account + "\"}]}}");
+                    ctx.Response.ContentLength64 = bytes.Length;
+                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    ctx.Response.Close();
+                    return (method, path, token, ctx.Request.QueryString["nonce"]);
+                });
+                QuaveNor.Tencent.Config.ApiHost = "http://127.0.0.1:" + port;
+
+                var result = new QuaveNor.Tencent.Api.imagesService().Images_get(
+                    new QuaveNor.Tencent.AuthHeader(9, "tok-1"), new QuaveNor.Tencent.Api.ImagesType_get { account_id = 9, page = 2 });
+
+                var req = seen.Result;
+                Assert.Equal("GET", req.method);
+                Assert.Equal("/images/get", req.path);
+                Assert.Equal("tok-1", req.token);
+                Assert.False(string.IsNullOrEmpty(req.Item4));
+                Assert.Equal(QuaveNor.Tencent.ResultStatus.Success, result.status);
+                Assert.Equal("img-9", result.data.list[0].image_id);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener.Stop();
+            }
+        }
+    }
+}
