@@ -105,9 +105,23 @@ namespace QuaveNor.Tencent.Api
         /// <returns></returns>
         public Result<AccountAdvertiser_Qualifications_getType> Qualifications_get(AuthHeader header, long account_id, EQualificationType qualification_type, string[] filtering)
         {
-            // Qualifications_getPara is not shown in this class part. The three arguments are
-            // handed straight to it.
+            // The three arguments are handed straight to Qualifications_getPara.
             return ApiUtil.MyDoService<AccountAdvertiser_Qualifications_getType>(header, GetUrl("/v3.0/advertiser/qualifications/get"), Qualifications_getPara(account_id,qualification_type,filtering));
+        }
+
+        /// <summary>
+        /// Builds the body for the qualification query in the form of the other builders here: JSON
+        /// members with no enclosing braces. A null or empty filtering list adds nothing.
+        /// </summary>
+        private string Qualifications_getPara(long o, EQualificationType qualification_type, string[] filtering)
+        {
+            string req = "\"account_id\":" + o.ToString();
+            req += ",\"qualification_type\":\"" + qualification_type.ToString() + "\"";
+            if (filtering != null && filtering.Length > 0)
+            {
+                req += ",\"filtering\":" + Prilarix.Common.MyJson.SerializeObject(filtering);
+            }
+            return req;
         }
 
 

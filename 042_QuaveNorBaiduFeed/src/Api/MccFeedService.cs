@@ -7,18 +7,15 @@ namespace QuaveNor.Baidu.Feed.Api
         public Result<UserListItemType> getUserListByMccid(AuthHeader header)
         {
             PostData pdata = new PostData(header);
-            // The endpoint is built from the constant named for the sandbox plus the service name,
-            // so calls go wherever that constant points. Changing the service-name suffix changes
-            // the request path.
-            string posturl = URL.MCCFEED_API_URL_SANDBOX + "MccFeedService";
+            // The endpoint is the service address plus the service name. Changing the service-name
+            // suffix changes the request path.
+            string posturl = GetUrl("MccFeedService");
 
-            // The 3 is passed as the last argument of post. Its meaning is set by serviceBaisc, so
-            // check there before changing it.
-            string json = this.post(posturl, pdata.Data(), 3);
+            // The 3 is the retry count of Http.HttpPost.
             // The response is read as a Result wrapping UserListItemType. The property names of
             // that type must keep matching the keys in the returned JSON, or those values stay at
             // their defaults.
-            Result<UserListItemType> list = JsonSuport.DeserializeObject<Result<UserListItemType>>(json);
+            Result<UserListItemType> list = Http.HttpPost<UserListItemType>(posturl, pdata.Data(), 3);
             return list;
         }
 
