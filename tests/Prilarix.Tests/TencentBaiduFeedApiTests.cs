@@ -8,8 +8,9 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// The Tencent API client (001) against a stand-in server on 127.0.0.1: the address setting
-    /// (QuaveNor.Tencent.Config.ApiHost) points at the stand-in, which answers from what it receives.
+    /// The Tencent API client (001) and the Baidu feed API client (042) against a stand-in server on
+    /// 127.0.0.1: the address setting (QuaveNor.Tencent.Config.ApiHost, QuaveNor.Baidu.Feed.Config.ApiHost)
+    /// points at the stand-in, which answers from what it receives.
     /// </summary>
     public class TencentBaiduFeedApiTests
     {
@@ -53,6 +54,52 @@ namespace Prilarix.Tests
             finally
             {
                 QuaveNor.Tencent.Config.ApiHost = host;
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void BaiduFeed_GetAccountFeed_PostsHeaderAndFieldNames_AndParsesTheAccount()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            string host = QuaveNor.Baidu.Feed.Config.ApiHost;
+            try
+            {
+                var seen = Task.Run(() =>
+                {
+                    var ctx = listener.GetContext();
+                    string body;
+                    using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) body = r.ReadToEnd();
+                    bool named = body.Contains("\"username\":\"u-1\"");
+                    var bytes = Encoding.UTF8.GetBytes("{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"userId\":" + (named ? 42 : 0) + ",\"balance\":1.5}]}}");
+                    ctx.Response.ContentLength64 = bytes.Length;
+                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    ctx.Response.Close();
+                    return (ctx.Request.HttpMethod, ctx.Request.Url.AbsolutePath, body);
+                });
+                QuaveNor.Baidu.Feed.Config.ApiHost = "http://127.0.0.1:" + port + "/";
+
+                var result = new QuaveNor.Baidu.Feed.Api.AccountFeedService().getAccountFeed(
+                    new QuaveNor.Baidu.Feed.AuthHeader { Username = "u-1", Password = "p", Token = "t" },
+                    QuaveNor.Baidu.Feed.Api.AccountFeedService.Field.balance);
+
+                var req = seen.Result;
+                Assert.Equal("POST", req.HttpMethod);
+                Assert.Equal("/management/getAccountFeed", req.AbsolutePath);
+                Assert.Contains("\"accountFeedFields\":[\"balance\"]", req.body);
+                Assert.Equal(QuaveNor.Baidu.Feed.ResultStatus.Success, result.status);
+                Assert.Equal(42, result.FirstData().userId);
+                Assert.Equal(1.5, result.FirstData().balance);
+            }
+            finally
+            {
+                QuaveNor.Baidu.Feed.Config.ApiHost = host;
                 listener.Stop();
             }
         }
