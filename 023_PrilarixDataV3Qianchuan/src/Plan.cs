@@ -92,7 +92,7 @@ namespace Prilarix.Data.V3.Qianchuan
 		/// Columns are appended in the order written here; if AppendItem records position,
 		/// reordering these lines changes the column order of the table definition.
 		/// </summary>
-		public Plan() : base("Plan", QianChuan.DBIndex)
+		public Plan() : base("Plan", string.Empty, QianChuan.Qianchuan)
 		{
 			// PlanId is the only column in Plan appended with false as its second argument; every
 			// other column uses the default, so PlanId is treated differently from the rest of the
@@ -1052,7 +1052,7 @@ namespace Prilarix.Data.V3.Qianchuan
 		/// Plan and PlanList are both opened on QianChuan.DBIndex, so a plan and its list entry
 		/// live in the same database.
 		/// </summary>
-		public PlanList() : base("PlanList", QianChuan.DBIndex)
+		public PlanList() : base("PlanList", string.Empty, QianChuan.Qianchuan)
 		{
 			// PlanId and GroupId are both appended with false, while PlanName uses the default, so
 			// the two identifiers are declared alike and the name apart from them.
@@ -1115,7 +1115,7 @@ namespace Prilarix.Data.V3.Qianchuan
 		/// The numeric argument goes to TableReport unchanged and matches the one PlanReportStatis
 		/// passes; keep the two in step.
 		/// </summary>
-		public PlanReport() : base("PlanReport", 2)
+		public PlanReport() : base("PlanReport", string.Empty)
 		{
 			// Unlike Plan.PlanId, this column is appended with the single-argument overload, so it
 			// takes whatever default TableReport gives to the second AppendItem argument.
@@ -1157,7 +1157,7 @@ namespace Prilarix.Data.V3.Qianchuan
 		/// the value PlanReport passes to TableReport, so changing one without the other may make
 		/// the statistics and report tables disagree.
 		/// </summary>
-		public PlanReportStatis() : base("PlanReportStatis", 2, 2)
+		public PlanReportStatis() : base("PlanReportStatis", string.Empty)
 		{
 			// Appended with the single-argument overload as in PlanReport, so PlanId here is
 			// declared the same way as the column it is grouped by in ExecuteSelect.
@@ -1223,7 +1223,7 @@ namespace Prilarix.Data.V3.Qianchuan
         /// <summary>
         /// Like Plan and PlanList, this index table is opened on QianChuan.DBIndex.
         /// </summary>
-        public UserAccountReportIndex() : base("UserAccountReportIndex", QianChuan.DBIndex)
+        public UserAccountReportIndex() : base("UserAccountReportIndex", string.Empty, QianChuan.Qianchuan)
         {
             // The first five columns, from platform and account through report type and the start
             // and end of the report period, are appended with false; only the update and create

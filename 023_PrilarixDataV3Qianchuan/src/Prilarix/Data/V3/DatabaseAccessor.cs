@@ -111,7 +111,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.accountField == null)
                 {
-                    DataBase.accountField = new Account(DataBase);
+                    DataBase.accountField = new Account();
                 }
                 return DataBase.accountField;
             }
@@ -125,7 +125,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.accountReportField == null)
                 {
-                    DataBase.accountReportField = new AccountReport(DataBase);
+                    DataBase.accountReportField = new AccountReport();
                 }
                 return DataBase.accountReportField;
             }
@@ -141,7 +141,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.accountReportStatisField == null)
                 {
-                    DataBase.accountReportStatisField = new AccountReportStatis(DataBase);
+                    DataBase.accountReportStatisField = new AccountReportStatis();
                 }
                 return DataBase.accountReportStatisField;
             }
@@ -154,7 +154,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.groupField == null)
                 {
-                    DataBase.groupField = new Group(DataBase);
+                    DataBase.groupField = new Group();
                 }
                 return DataBase.groupField;
             }
@@ -167,7 +167,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.groupListField == null)
                 {
-                    DataBase.groupListField = new GroupList(DataBase);
+                    DataBase.groupListField = new GroupList();
                 }
                 return DataBase.groupListField;
             }
@@ -180,7 +180,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.groupReportField == null)
                 {
-                    DataBase.groupReportField = new GroupReport(DataBase);
+                    DataBase.groupReportField = new GroupReport();
                 }
                 return DataBase.groupReportField;
             }
@@ -193,7 +193,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.groupReportStatisField == null)
                 {
-                    DataBase.groupReportStatisField = new GroupReportStatis(DataBase);
+                    DataBase.groupReportStatisField = new GroupReportStatis();
                 }
                 return DataBase.groupReportStatisField;
             }
@@ -206,7 +206,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.ideaField == null)
                 {
-                    DataBase.ideaField = new Idea(DataBase);
+                    DataBase.ideaField = new Idea();
                 }
                 return DataBase.ideaField;
             }
@@ -222,7 +222,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.ideaMetarialsField == null)
                 {
-                    DataBase.ideaMetarialsField = new IdeaMetarials(DataBase);
+                    DataBase.ideaMetarialsField = new IdeaMetarials();
                 }
                 return DataBase.ideaMetarialsField;
             }
@@ -235,7 +235,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.ideaListField == null)
                 {
-                    DataBase.ideaListField = new IdeaList(DataBase);
+                    DataBase.ideaListField = new IdeaList();
                 }
                 return DataBase.ideaListField;
             }
@@ -248,7 +248,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.ideaReportField == null)
                 {
-                    DataBase.ideaReportField = new IdeaReport(DataBase);
+                    DataBase.ideaReportField = new IdeaReport();
                 }
                 return DataBase.ideaReportField;
             }
@@ -261,7 +261,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.ideaReportStatisField == null)
                 {
-                    DataBase.ideaReportStatisField = new IdeaReportStatis(DataBase);
+                    DataBase.ideaReportStatisField = new IdeaReportStatis();
                 }
                 return DataBase.ideaReportStatisField;
             }
@@ -278,7 +278,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.keywordField == null)
                 {
-                    DataBase.keywordField = new Keyword(DataBase);
+                    DataBase.keywordField = new Keyword();
                 }
                 return DataBase.keywordField;
             }
@@ -294,7 +294,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.keywordListField == null)
                 {
-                    DataBase.keywordListField = new KeywordList(DataBase);
+                    DataBase.keywordListField = new KeywordList();
                 }
                 return DataBase.keywordListField;
             }
@@ -307,7 +307,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.imagesMd5Field == null)
                 {
-                    DataBase.imagesMd5Field = new ImagesMd5(DataBase);
+                    DataBase.imagesMd5Field = new ImagesMd5();
                 }
                 return DataBase.imagesMd5Field;
             }
@@ -323,7 +323,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.materialCreativeWordsField == null)
                 {
-                    DataBase.materialCreativeWordsField = new MaterialCreativeWords(DataBase);
+                    DataBase.materialCreativeWordsField = new MaterialCreativeWords();
                 }
                 return DataBase.materialCreativeWordsField;
             }
@@ -341,7 +341,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.materialCustomAudienceField == null)
                 {
-                    DataBase.materialCustomAudienceField = new MaterialCustomAudience(DataBase);
+                    DataBase.materialCustomAudienceField = new MaterialCustomAudience();
                 }
                 return DataBase.materialCustomAudienceField;
             }
@@ -357,7 +357,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.materialImageField == null)
                 {
-                    DataBase.materialImageField = new MaterialImage(DataBase);
+                    DataBase.materialImageField = new MaterialImage();
                 }
                 return DataBase.materialImageField;
             }
@@ -373,7 +373,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.materialToolsIndustryField == null)
                 {
-                    DataBase.materialToolsIndustryField = new MaterialToolsIndustry(DataBase);
+                    DataBase.materialToolsIndustryField = new MaterialToolsIndustry();
                 }
                 return DataBase.materialToolsIndustryField;
             }
@@ -389,7 +389,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.materialVideoField == null)
                 {
-                    DataBase.materialVideoField = new MaterialVideo(DataBase);
+                    DataBase.materialVideoField = new MaterialVideo();
                 }
                 return DataBase.materialVideoField;
             }
@@ -406,7 +406,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.planField == null)
                 {
-                    DataBase.planField = new Plan(DataBase);
+                    DataBase.planField = new Plan();
                 }
                 return DataBase.planField;
             }
@@ -422,7 +422,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.planListField == null)
                 {
-                    DataBase.planListField = new PlanList(DataBase);
+                    DataBase.planListField = new PlanList();
                 }
                 return DataBase.planListField;
             }
@@ -435,7 +435,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.planReportField == null)
                 {
-                    DataBase.planReportField = new PlanReport(DataBase);
+                    DataBase.planReportField = new PlanReport();
                 }
                 return DataBase.planReportField;
             }
@@ -448,7 +448,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.planReportStatisField == null)
                 {
-                    DataBase.planReportStatisField = new PlanReportStatis(DataBase);
+                    DataBase.planReportStatisField = new PlanReportStatis();
                 }
                 return DataBase.planReportStatisField;
             }
@@ -461,7 +461,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.userAccountReportIndexField == null)
                 {
-                    DataBase.userAccountReportIndexField = new UserAccountReportIndex(DataBase);
+                    DataBase.userAccountReportIndexField = new UserAccountReportIndex();
                 }
                 return DataBase.userAccountReportIndexField;
             }
@@ -474,7 +474,7 @@ namespace Prilarix.Data.V3
             {
                 if (DataBase.videosMd5Field == null)
                 {
-                    DataBase.videosMd5Field = new VideosMd5(DataBase);
+                    DataBase.videosMd5Field = new VideosMd5();
                 }
                 return DataBase.videosMd5Field;
             }
