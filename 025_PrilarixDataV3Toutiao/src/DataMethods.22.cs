@@ -11,7 +11,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// parameter, so the caller gets both sets from a single pass over the row.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ParameterArray BuildRegionProvReportParameters(QuaveNor.Feed.Toutiao.Model.RegionReport c, out ParameterArray o)
+        private ParameterArray BuildRegionProvReportParameters(QuaveNor.Toutiao.Model.RegionReport c, out ParameterArray o)
         {
             // The plan identity set holds only the group id, plan id and plan name. No date or
             // metrics go here, so every province row of the same plan yields the same three

@@ -4,7 +4,6 @@ using QuaveNor;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using TouTiao = Prilarix.Data.V3.Deploy.DataDeploy_LZ_Report_TouTiao_Merge;
 
 namespace Prilarix.Data.V3.Toutiao
 {
@@ -397,24 +396,7 @@ namespace Prilarix.Data.V3.Toutiao
         #endregion
 
         #region 分直播间性别数据
-
-        /// <summary>
-        /// 分直播间性别数据
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public int LiveRoomAudienceGenderEvent(Auth auth, LiveRoomReport[] infoArray)
-        {
-            // One parameter set per record, in input order, as in the other audience tables.
-            var parameters = new List<Parameters>();
-            foreach (var info in infoArray)
-            {
-                parameters.Add(GetParameters4(info));
-            }
-            // One insert for all gender rows for the batch, built by GetParameters4 in the same
-            // way as the other breakdowns.
-            var result = TouTiao.LiveRoomAudienceGenderReport.Insert(parameters.ToArray()).ExecuteNonQuery(GetAuth(auth));
-            return result;
-        }
+        // LiveRoomAudienceGenderEvent is written in DataMethods.29.cs.
         #endregion
         #endregion
     }

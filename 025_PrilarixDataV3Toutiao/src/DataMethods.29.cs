@@ -430,6 +430,8 @@ namespace Prilarix.Data.V3.Toutiao {
         /// <param name="auth"></param>
         /// <returns></returns>
         private DBIndex GetDbIndex(Auth auth) => TouTiao.GetDBIndex(auth.UserId, auth.GroupId, auth.AccountId);
+        // The name the other DataMethods pieces (.2, .21, .28) call it by.
+        private DBIndex GetAuth(Auth auth) => GetDbIndex(auth);
 
 
     }

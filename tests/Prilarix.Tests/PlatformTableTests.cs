@@ -112,6 +112,37 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void QianchuanAccountsAndPlans_ThroughTheirDatabase_InsertedJoinedUpdatedAndDeleted()
+        {
+            var index = new DBIndex { SQLType = SqlType.Sqlite, Name = "qianchuan", Plat = 11 };
+            Prilarix.Data.V3.Qianchuan.Account account = QianChuan.Account;
+            Prilarix.Data.V3.Qianchuan.Plan plan = QianChuan.Plan;
+            Assert.Same(QianChuan.DataBase, DatabaseAccessor.Qianchuan);
+            Assert.Same(account, QianChuan.Account);
+            Assert.Equal("Account", account.GetTableName());
+            Assert.Same(account.AccountName, account["accountname"]);
+            Assert.True(QianChuan.TableArray().Contains(QianChuan.MaterialVideo));
+
+            var source = new SqliteConnectionSource(index, "Data Source=:memory:");
+            Create(source, account);
+            Create(source, plan);
+            Insert(source, account.Insert(new Parameters(account.AccountId == 7L, account.AccountName == "Shop", account.Balance == 120.5),
+                new Parameters(account.AccountId == 8L, account.AccountName == "Other", account.Balance == 0.0)));
+            Insert(source, plan.Insert(new Parameters(plan.PlanId == 1L, plan.Name == "Live", plan.Budget == 300.0, plan.Status == "ENABLE"),
+                new Parameters(plan.PlanId == 2L, plan.Name == "Video", plan.Budget == 50.0, plan.Status == "ENABLE")));
+
+            WhereBuilder funded = account.Balance > 0.0;
+            Assert.Equal(new[] { "7|Shop" }, Query(source, $"SELECT AccountId, AccountName FROM Account{funded.GetText(index, ColumnNameStyle.Name)}"));
+
+            Command update = plan.Update(new Parameters(plan.Status == "DISABLE"), plan.PlanId == 2L);
+            Assert.True(update.TryBuildFirstWhereClause(index, false, n => n, (t, v) => v.ToString(), out string set));
+            Exec(source, $"UPDATE Plan SET {set}{update.WhereBuilder.GetText(index, ColumnNameStyle.Name)}");
+            Command delete = plan.Delete(plan.Budget < 100.0 & plan.Status == "ENABLE");
+            Exec(source, $"DELETE FROM Plan{delete.WhereBuilder.GetText(index, ColumnNameStyle.Name)}");
+            Assert.Equal(new[] { "1|Live|ENABLE", "2|Video|DISABLE" }, Query(source, "SELECT PlanId, Name, Status FROM Plan ORDER BY PlanId"));
+        }
+
+        [Fact]
         public void ComponentColumnsWrittenInFieldInitializers_JoinTheirTableUnderTheirNamesAndTypes_AndHoldRows()
         {
             var hologram = new Prilarix.Data.V3.Huichuan.ComponentGoodsHologram();

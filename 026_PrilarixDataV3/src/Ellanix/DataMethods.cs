@@ -10,6 +10,15 @@ using QuaveNor.Ellanix.Model;
 using QuaveNor.Ellanix.V4;
 using EPlatform = Prilarix.Common.EPlatform;
 using EProduct = QuaveNor.EProduct;
+using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
+using MaterialReportItem = QuaveNor.Ellanix.V4.MaterialReportItem;
+using AnxinReportItem = QuaveNor.Ellanix.V4.AnxinReportItem;
+using HistoryTaskItem = QuaveNor.Ellanix.V4.HistoryTask.HistoryTaskItem;
+using TaskRecordItem = QuaveNor.Ellanix.TaskRecord.TaskRecordItem;
+using TextItemRsp = QuaveNor.Ellanix.Material.TextItemRsp;
+using TagEditItem = QuaveNor.Ellanix.Material.TagEditItem;
+using TextSetTextTagItem = QuaveNor.Ellanix.Material.TextSetTextTagItem;
+using TextSetTextTagRsp = QuaveNor.Ellanix.Material.TextSetTextTagRsp;
 
 namespace Prilarix.Data.V3.Ellanix
 {
@@ -1145,12 +1154,12 @@ namespace Prilarix.Data.V3.Ellanix
             return command.ExecuteNonQuery(GetDBIndex());
         }
 
-        public int TagValueDeleteEvent(params TagValue.DeleteModel[] datas)
+        public int TagValueDeleteEvent(params QuaveNor.Ellanix.V4.TagValue.DeleteModel[] datas)
         {
             var total = 0;
             // Deletes in chunks of 500 so each OR'd where clause stays bounded. Example: 1,234
             // items run as 3 deletes (500, 500, 234) and the counts are summed.
-            foreach (var data in ListSplitHelper<TagValue.DeleteModel>.SplitByCount(new List<TagValue.DeleteModel>(datas), 500))
+            foreach (var data in ListSplitHelper<QuaveNor.Ellanix.V4.TagValue.DeleteModel>.SplitByCount(new List<QuaveNor.Ellanix.V4.TagValue.DeleteModel>(datas), 500))
             {
                 var where = new WhereBuilder();
                 foreach (var item in data)

@@ -137,7 +137,39 @@ namespace Prilarix.Data.V3
         /// The form the platform table classes call (they declare no constructor and leave their
         /// read-only Column fields unassigned): see <see cref="Table(string, string, DBKey[])"/> with no name.
         /// </summary>
-        protected Table() : this(null, string.Empty) { }
+        protected Table() : this((string)null, string.Empty) { }
+
+        /// <summary>
+        /// The form of the tables that name their store and table first (022 Tables_Group.cs:
+        /// base(KuaiShou.DataCenter, "kwai_group")): the store's key limits the table to that database.
+        /// </summary>
+        protected Table(DBKey dbKey, string name) : this(name, string.Empty, dbKey) { }
+
+        /// <summary>
+        /// End time given to a row with no end date (SQL Server's largest date), so it sorts as never ending.
+        /// </summary>
+        protected static readonly DateTime dtMax = System.Data.SqlTypes.SqlDateTime.MaxValue.Value;
+
+        /// <summary>
+        /// Most rows one insert command of this table takes, as its table class sets it; 0 is no limit.
+        /// </summary>
+        public int InsertMax { get; protected set; }
+
+        /// <summary>
+        /// The columns holding when a row was inserted, updated and deleted, and whether it is deleted
+        /// (022 Tables_Group.cs); the table's own change times stay those of FunExecuted.
+        /// </summary>
+        protected Column AddInsertedTimeStamp(string columnName) => Create(columnName, string.Empty, DataType.Datetime);
+        protected Column AddUpdatedTimeStamp(string columnName) => Create(columnName, string.Empty, DataType.Datetime);
+        protected Column AddDeletedTimeStamp(string columnName) => Create(columnName, string.Empty, DataType.Datetime);
+        protected Column AddDeletedFlag(string columnName) => Create(columnName, string.Empty, DataType.Int32);
+        /// <summary>
+        /// Those columns, where the table class adds them (022 Tables_Group.cs), and its remark.
+        /// </summary>
+        public Column InsertTime { get; protected set; }
+        public Column DeleteTime { get; protected set; }
+        public Column Deleted { get; protected set; }
+        public Column Remark { get; protected set; }
 
         /// <summary>
         /// With no name (the platform table classes, which declare no constructor), the table takes

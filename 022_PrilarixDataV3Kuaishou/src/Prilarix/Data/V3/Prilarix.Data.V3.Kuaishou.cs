@@ -19,6 +19,12 @@ namespace Prilarix.Data.V3
         /// </summary>
         public static DBKey Kuaishou = new DBKey(7);
         /// <summary>
+        /// The stores that the group tables name (Tables_Group.cs): the data center (settings) and the
+        /// library (name lists) both stand in this one kuaishou database, so both are its key.
+        /// </summary>
+        public static DBKey DataCenter = Kuaishou;
+        public static DBKey Library = Kuaishou;
+        /// <summary>
         /// Store name for this schema. Changing it points the code at a different store name.
         /// </summary>
         public const string db_name = "kuaishou";
