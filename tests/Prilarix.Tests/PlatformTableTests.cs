@@ -48,9 +48,9 @@ namespace Prilarix.Tests
         private static void Create(SqliteConnectionSource source, Table table)
             => Exec(source, $"CREATE TABLE {table.GetTableName()} ({string.Join(", ", table.GetColumns().Select(c => c.Name))})");
 
-        private static void Insert(SqliteConnectionSource source, Command insert)
+        private static void Insert(SqliteConnectionSource source, Command insert, DBIndex index = null)
         {
-            Assert.True(insert.TryBuildWhereClause(Index, false, n => n, (t, v) => v.ToString(), out string names, out string rows));
+            Assert.True(insert.TryBuildWhereClause(index ?? Index, false, n => n, (t, v) => v.ToString(), out string names, out string rows));
             Exec(source, $"INSERT INTO {insert.GetMainTable().GetTableName()} ({names}) VALUES {rows}");
         }
 
@@ -112,24 +112,25 @@ namespace Prilarix.Tests
         }
 
         [Fact]
-        public void QianchuanAccountsAndPlans_ThroughTheirDatabase_InsertedJoinedUpdatedAndDeleted()
+        public void QianchuanAccountsAndPlans_ThroughTheirDatabase_InsertedQueriedUpdatedAndDeleted()
         {
             var index = new DBIndex { SQLType = SqlType.Sqlite, Name = "qianchuan", Plat = 11 };
-            Prilarix.Data.V3.Qianchuan.Account account = QianChuan.Account;
-            Prilarix.Data.V3.Qianchuan.Plan plan = QianChuan.Plan;
-            Assert.Same(QianChuan.DataBase, DatabaseAccessor.Qianchuan);
-            Assert.Same(account, QianChuan.Account);
+            Prilarix.Data.V3.Qianchuan.Account account = Prilarix.Data.V3.QianChuan.Account;
+            Prilarix.Data.V3.Qianchuan.Plan plan = Prilarix.Data.V3.QianChuan.Plan;
+            Assert.Same(Prilarix.Data.V3.QianChuan.DataBase, DatabaseAccessor.Qianchuan);
+            Assert.Same(account, Prilarix.Data.V3.QianChuan.Account);
             Assert.Equal("Account", account.GetTableName());
             Assert.Same(account.AccountName, account["accountname"]);
-            Assert.True(QianChuan.TableArray().Contains(QianChuan.MaterialVideo));
+            Assert.True(Prilarix.Data.V3.QianChuan.TableArray().Contains(Prilarix.Data.V3.QianChuan.MaterialVideo));
 
             var source = new SqliteConnectionSource(index, "Data Source=:memory:");
             Create(source, account);
             Create(source, plan);
             Insert(source, account.Insert(new Parameters(account.AccountId == 7L, account.AccountName == "Shop", account.Balance == 120.5),
                 new Parameters(account.AccountId == 8L, account.AccountName == "Other", account.Balance == 0.0)));
+            // Plan names the QianChuan key (11): its columns are written only for that database.
             Insert(source, plan.Insert(new Parameters(plan.PlanId == 1L, plan.Name == "Live", plan.Budget == 300.0, plan.Status == "ENABLE"),
-                new Parameters(plan.PlanId == 2L, plan.Name == "Video", plan.Budget == 50.0, plan.Status == "ENABLE")));
+                new Parameters(plan.PlanId == 2L, plan.Name == "Video", plan.Budget == 50.0, plan.Status == "ENABLE")), index);
 
             WhereBuilder funded = account.Balance > 0.0;
             Assert.Equal(new[] { "7|Shop" }, Query(source, $"SELECT AccountId, AccountName FROM Account{funded.GetText(index, ColumnNameStyle.Name)}"));
