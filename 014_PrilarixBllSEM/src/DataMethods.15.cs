@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.BllSEM

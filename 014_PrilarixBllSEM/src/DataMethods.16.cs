@@ -3,7 +3,7 @@ namespace Prilarix.BllSEM
     using System;
     using System.Collections.Generic;
     using QuaveNor;
-    using QuaveNor.SEM.Model;
+    using QuaveNor.Model;
     using Prilarix.Common;
     using QuaveNor.Model;
     using System.Linq;

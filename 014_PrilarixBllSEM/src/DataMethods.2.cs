@@ -6,7 +6,7 @@ using QuaveNor;
 using QuaveNor.SEM;
 using System.Collections.Generic;
 
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using System.Linq;
 
 namespace Prilarix.BllSEM {

@@ -2,7 +2,7 @@
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using System.Collections.Generic;

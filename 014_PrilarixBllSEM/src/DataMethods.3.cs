@@ -7,7 +7,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.SEM;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 namespace Prilarix.BllSEM
 {

@@ -5,7 +5,7 @@ namespace Prilarix.BllSEM
   using global::Prilarix.Data.V3.SEM;
   using global::QuaveNor;
   using global::QuaveNor.Model;
-  using global::QuaveNor.SEM.Model;
+  using global::QuaveNor.Model;
   using System;
   using System.Collections.Concurrent;
   using System.Runtime.CompilerServices;

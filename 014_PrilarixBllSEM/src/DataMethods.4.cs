@@ -6,7 +6,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.V3.ReportTables;
 using Prilarix.Data.V3;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 namespace Prilarix.BllSEM
 {

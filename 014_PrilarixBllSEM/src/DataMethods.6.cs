@@ -6,7 +6,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.ReportTables;
 using QuaveNor;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 namespace Prilarix.BllSEM
 {

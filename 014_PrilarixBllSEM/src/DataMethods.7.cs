@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

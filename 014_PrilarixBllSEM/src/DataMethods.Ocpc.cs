@@ -5,7 +5,7 @@ namespace Prilarix.BllSEM
     using Prilarix.Common;
     using Prilarix.Data.V3;
     using QuaveNor;
-    using QuaveNor.SEM.Model;
+    using QuaveNor.Model;
     using static Prilarix.Data.V3.ReportTables;
 
     public partial class DataMethods

@@ -3,7 +3,7 @@ using System.IO;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 namespace Prilarix.BllSEM
 {
@@ -64,12 +64,12 @@ namespace Prilarix.BllSEM
             /// extension as strings.
             /// </summary>
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal global::QuaveNor.SEM.Model.ImageMd5Info ToImageMd5Info(global::Prilarix.Data.V3.DataReaderItem o)
+            internal global::QuaveNor.Model.ImageMd5Info ToImageMd5Info(global::Prilarix.Data.V3.DataReaderItem o)
             {
                 // Each column is unboxed with a direct cast, so a DBNull or a value of another
                 // type in Id, MD5 or Extension throws InvalidCastException instead of giving a
                 // default.
-                return new global::QuaveNor.SEM.Model.ImageMd5Info
+                return new global::QuaveNor.Model.ImageMd5Info
                 {
                     ImageId = (long)o[global::Prilarix.Data.V3.ReportTables.ImagesMd5.Id],
                     Md5 = (string)o[global::Prilarix.Data.V3.ReportTables.ImagesMd5.MD5],
@@ -204,7 +204,7 @@ namespace Prilarix.BllSEM
             /// Wraps the plan id of the report row, so o must not be null.
             /// </summary>
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal global::Prilarix.Data.V3.Value WrapPlanId(global::QuaveNor.SEM.Model.SearchwordReport o)
+            internal global::Prilarix.Data.V3.Value WrapPlanId(global::QuaveNor.Model.SearchwordReport o)
             {
                 return new global::Prilarix.Data.V3.Value(o.PlanId);
             }
@@ -213,7 +213,7 @@ namespace Prilarix.BllSEM
             /// Wraps the group id of the report row; o must not be null.
             /// </summary>
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal global::Prilarix.Data.V3.Value WrapGroupId(global::QuaveNor.SEM.Model.SearchwordReport o)
+            internal global::Prilarix.Data.V3.Value WrapGroupId(global::QuaveNor.Model.SearchwordReport o)
             {
                 return new global::Prilarix.Data.V3.Value(o.GroupId);
             }
@@ -223,7 +223,7 @@ namespace Prilarix.BllSEM
             /// is handed to Value as it stands.
             /// </summary>
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal global::Prilarix.Data.V3.Value WrapKeyword(global::QuaveNor.SEM.Model.SearchwordReport o)
+            internal global::Prilarix.Data.V3.Value WrapKeyword(global::QuaveNor.Model.SearchwordReport o)
             {
                 return new global::Prilarix.Data.V3.Value(o.Keyword);
             }
@@ -257,13 +257,13 @@ namespace Prilarix.BllSEM
             public string materialPath;
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal global::QuaveNor.SEM.Model.ImageFileInfo MapImageFileInfo(global::Prilarix.Data.V3.DataReaderItem o)
+            internal global::QuaveNor.Model.ImageFileInfo MapImageFileInfo(global::Prilarix.Data.V3.DataReaderItem o)
             {
                 // MD5 and extension are read once into locals because both feed two members, the
                 // plain fields and FullFile, which keeps them the same.
                 string val = (string)o[global::Prilarix.Data.V3.ReportTables.ImagesMd5.MD5];
                 string val2 = (string)o[global::Prilarix.Data.V3.ReportTables.ImagesMd5.Extension];
-                return new global::QuaveNor.SEM.Model.ImageFileInfo
+                return new global::QuaveNor.Model.ImageFileInfo
                 {
                     // The picture id is cast to string, while ToImageMd5Info casts the id of the
                     // ImagesMd5 table to long; the two mappers read different columns and are not

@@ -1,5 +1,5 @@
 using QuaveNor;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 /// <summary>
 /// Account report lookup: each call sends one PostReport and gets back an array of AccountReport

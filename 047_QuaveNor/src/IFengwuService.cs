@@ -1,6 +1,6 @@
 using QuaveNor;
 using QuaveNor.Qh360.Fengwu.Update;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using QuaveNor.SEM.Qh360;
 
 /// <summary>

@@ -29,7 +29,7 @@ namespace AdUnitManagement
         /// Delete takes the same update model type as Edit and returns delete result items rather
         /// than models.
         /// </summary>
-        QuaveNor.ReturnArray<QuaveNor.SEM.Model.DeleteReturnItem> Delete
+        QuaveNor.ReturnArray<QuaveNor.Model.DeleteReturnItem> Delete
         (
             QuaveNor.Auth auth
             , QuaveNor.Qh360.Fengwu.Update.Model model

@@ -2,7 +2,7 @@ namespace GroupManagement
 {
     using QuaveNor;
     using QuaveNor.SEM;
-    using QuaveNor.SEM.Model;
+    using QuaveNor.Model;
     /// <summary>
     /// Internal, so only this assembly can see it. Every call takes the caller's Auth first.
     /// </summary>

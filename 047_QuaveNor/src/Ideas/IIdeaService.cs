@@ -1,5 +1,5 @@
 using QuaveNor;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 namespace Ideas
 {
 	/// <summary>

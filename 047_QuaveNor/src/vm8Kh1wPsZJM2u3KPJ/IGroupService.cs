@@ -8,21 +8,21 @@ namespace vm8Kh1wPsZJM2u3KPJ
         /// <summary>
         ///     新增推广组
         /// </summary>
-        QuaveNor.ReturnArray<QuaveNor.SEM.Model.GroupInfo> Add(QuaveNor.Auth auth, QuaveNor.SEM.Model.GroupEdit[] groups);
+        QuaveNor.ReturnArray<QuaveNor.Model.GroupInfo> Add(QuaveNor.Auth auth, QuaveNor.Model.GroupEdit[] groups);
 
         /// <summary>
         ///     编辑推广组
         /// </summary>
-        QuaveNor.ReturnArray<QuaveNor.SEM.Model.GroupInfo> Edit(QuaveNor.Auth auth, QuaveNor.SEM.Model.GroupEdit[] groups);
+        QuaveNor.ReturnArray<QuaveNor.Model.GroupInfo> Edit(QuaveNor.Auth auth, QuaveNor.Model.GroupEdit[] groups);
 
         /// <summary>
         ///     查询推广组
         /// </summary>
-        QuaveNor.ReturnArray<QuaveNor.SEM.Model.GroupInfo> List(QuaveNor.Auth auth, QuaveNor.SEM.Model.GroupList query);
+        QuaveNor.ReturnArray<QuaveNor.Model.GroupInfo> List(QuaveNor.Auth auth, QuaveNor.Model.GroupList query);
 
         /// <summary>
         ///     删除推广组
         /// </summary>
-        QuaveNor.ReturnArray<QuaveNor.SEM.Model.DeleteReturnItem> Delete(QuaveNor.Auth auth, QuaveNor.SEM.Model.GroupDelete request);
+        QuaveNor.ReturnArray<QuaveNor.Model.DeleteReturnItem> Delete(QuaveNor.Auth auth, QuaveNor.Model.GroupDelete request);
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 namespace Billing.Plans
 {
 	/// <summary>

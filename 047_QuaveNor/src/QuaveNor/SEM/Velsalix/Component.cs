@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor.Ali.SEM;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using QuaveNor.SEM.Velsalix.Adapter;
 using QuaveNor.SEM.Velsalix.Model;
 

@@ -5,7 +5,7 @@ using GetReport = QuaveNor.Ali.SEM.Report.GetReport;
 using GetTaskState = QuaveNor.Ali.SEM.Task.GetTaskState;
 using QuaveNor.Interface;
 using QuaveNor.SEM;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using QuaveNor.SEM.Velsalix.Adapter;
 using QuaveNor.SEM.Velsalix.Model;
 using QuaveNor.Ellanix;

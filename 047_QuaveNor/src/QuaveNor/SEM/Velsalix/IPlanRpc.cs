@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using QuaveNor;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 namespace QuaveNor.SEM.Velsalix
 {

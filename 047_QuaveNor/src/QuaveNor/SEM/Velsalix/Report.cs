@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 namespace QuaveNor.SEM.Velsalix
 {

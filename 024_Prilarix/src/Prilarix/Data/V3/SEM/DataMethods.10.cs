@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 using QuaveNor.Service;
 using QuaveNor.Model;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.SEM

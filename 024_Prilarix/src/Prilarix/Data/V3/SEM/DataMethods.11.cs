@@ -2,13 +2,13 @@ using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using Sem = Prilarix.Data.V3.SEM.SEM;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
-using KeywordReport = QuaveNor.SEM.Model.KeywordReport;
-using SearchwordReport = QuaveNor.SEM.Model.SearchwordReport;
-using KeywordHourReport = QuaveNor.SEM.Model.KeywordHourReport;
+using KeywordReport = QuaveNor.Model.KeywordReport;
+using SearchwordReport = QuaveNor.Model.SearchwordReport;
+using KeywordHourReport = QuaveNor.Model.KeywordHourReport;
 using ConvCustomReport = QuaveNor.Model.ConvCustomReport;
 using ConvReport = QuaveNor.Model.ConvReport;
 namespace Prilarix.Data.V3.SEM

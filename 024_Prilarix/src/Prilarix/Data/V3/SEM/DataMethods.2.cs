@@ -17,7 +17,7 @@ namespace Prilarix.Data.V3.SEM
         /// instead.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Parameters BuildGroupParameters(QuaveNor.SEM.Model.GroupInfo o, out ParameterArray Parameters_Group,
+        private Parameters BuildGroupParameters(QuaveNor.Model.GroupInfo o, out ParameterArray Parameters_Group,
             bool notreplacezero=true)
         {
             Parameters_Group = new ParameterArray();
@@ -129,7 +129,7 @@ namespace Prilarix.Data.V3.SEM
         /// always filled.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Parameters BuildTemplateIdeaParameters(QuaveNor.SEM.Model.IdeaInfo o, out ParameterArray Parameters_IdeaList,
+        private Parameters BuildTemplateIdeaParameters(QuaveNor.Model.IdeaInfo o, out ParameterArray Parameters_IdeaList,
             out ParameterArray Parameters_Android,
             out ParameterArray Parameters_Ios, out ParameterArray Parameters_Phone, out ParameterArray Parameters_Sublink,
             out ParameterArray Parameters_Highlight, out ParameterArray Parameters_SeniorCss)
@@ -342,7 +342,7 @@ namespace Prilarix.Data.V3.SEM
         /// ignore-null update keeps the stored tag.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Parameters BuildIdeaParameters(QuaveNor.SEM.Model.IdeaInfo o, out ParameterArray Parameters_IdeaList,
+        private Parameters BuildIdeaParameters(QuaveNor.Model.IdeaInfo o, out ParameterArray Parameters_IdeaList,
             bool notreplacezero=true)
         {
             Parameters_IdeaList = new ParameterArray();
@@ -391,7 +391,7 @@ namespace Prilarix.Data.V3.SEM
         /// affected no rows.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int ListEvent(Auth auth, params QuaveNor.SEM.Model.IdeaInfo[] datas)
+        public int ListEvent(Auth auth, params QuaveNor.Model.IdeaInfo[] datas)
         {
             var Parameters_List = new List<Parameters>();
             var Parameters_IdeaList = new List<Parameters>();
@@ -505,7 +505,7 @@ namespace Prilarix.Data.V3.SEM
         /// its result is returned.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int EditEvent(Auth auth, params QuaveNor.SEM.Model.IdeaInfo[] datas)
+        public int EditEvent(Auth auth, params QuaveNor.Model.IdeaInfo[] datas)
         {
             var commands = new List<Command>();
 

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using EPlatform = Prilarix.Common.EPlatform;
 
 
@@ -434,7 +434,7 @@ namespace Prilarix.Data.V3.SEM {
         /// 更新账户
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Parameters ToParameters(QuaveNor.SEM.Model.AccountInfo args) {
+        private Parameters ToParameters(QuaveNor.Model.AccountInfo args) {
             return ToAccountParameters(args);
         }
 
@@ -442,7 +442,7 @@ namespace Prilarix.Data.V3.SEM {
         /// 更新账户
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Command BuildAccountUpdate(QuaveNor.SEM.Model.AccountInfo args) {
+        private Command BuildAccountUpdate(QuaveNor.Model.AccountInfo args) {
             // Null fields in the parameters are left out of the update, so their stored values are
             // kept.
             return Sem.Account.UpdateIgnoreNull(ToAccountParameters(args));

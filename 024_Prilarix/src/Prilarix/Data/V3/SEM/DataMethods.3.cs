@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using QuaveNor;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 namespace Prilarix.Data.V3.SEM
 {

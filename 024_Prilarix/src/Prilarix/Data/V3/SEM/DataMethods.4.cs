@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Web;
 using System.Linq;
 using whereLibrary = Prilarix;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 namespace Prilarix.Data.V3.SEM
 {

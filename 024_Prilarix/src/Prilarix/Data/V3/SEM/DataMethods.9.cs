@@ -5,7 +5,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3.SEM;
 using QuaveNor;
 using QuaveNor.SEM;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 namespace Prilarix.Data.V3.SEM
 {

@@ -15,7 +15,7 @@ namespace Prilarix.Data.V3.SEM
 		/// <!--Event_GUID:{74F9177D-F49C-4F61-AF7E-73BA13BCFFED}-->
 		/// <!--Event_MUID:{0FE31365-A674-477B-9829-9DC319CE34F9}-->
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private Prilarix.Data.V3.Parameters BuildIdeaParameters(Prilarix.Common.EPlatform o,QuaveNor.SEM.Model.IdeaInfo r)
+		private Prilarix.Data.V3.Parameters BuildIdeaParameters(Prilarix.Common.EPlatform o,QuaveNor.Model.IdeaInfo r)
 		{
       
 			// Builds the TitleDesc row for one idea. IdeaId is always added first, but the whole
@@ -491,7 +491,7 @@ namespace Prilarix.Data.V3.SEM
 		/// <!--Event_GUID:{58B30E0B-7916-44FE-8EDC-93867D7BD325}-->
 		/// <!--Event_MUID:{0B015E16-0691-4FC9-B7B7-80BC0E32C569}-->
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public int ListEvent(QuaveNor.Auth auth,params QuaveNor.SEM.Model.KeywordInfo[] datas)
+		public int ListEvent(QuaveNor.Auth auth,params QuaveNor.Model.KeywordInfo[] datas)
 		{
             // keyParas, paras and urlParas grow together, one entry per keyword, so index i in
             // each list refers to the same keyword.
@@ -535,7 +535,7 @@ namespace Prilarix.Data.V3.SEM
 		/// <!--Event_GUID:{3EC5360C-B675-45C5-9FC9-E1709661B04D}-->
 		/// <!--Event_MUID:{24E671BC-B008-47A8-BE9B-4E588E2A6D69}-->
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public int EditEvent(QuaveNor.Auth auth,params QuaveNor.SEM.Model.KeywordInfo[] datas)
+		public int EditEvent(QuaveNor.Auth auth,params QuaveNor.Model.KeywordInfo[] datas)
 		{
 			// Each keyword adds two commands, or three when de-weighting is on. All of them are
 			// run by one Operation call.
@@ -582,7 +582,7 @@ namespace Prilarix.Data.V3.SEM
         /// 关键词的参数
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Prilarix.Data.V3.Parameters BuildKeywordParameters(QuaveNor.SEM.Model.KeywordInfo o, out ParameterArray parameters2)
+        private Prilarix.Data.V3.Parameters BuildKeywordParameters(QuaveNor.Model.KeywordInfo o, out ParameterArray parameters2)
         {
             // The out set holds the KeywordList columns: plan, group, id and text. The returned
             // set holds the Keyword columns.
@@ -646,7 +646,7 @@ namespace Prilarix.Data.V3.SEM
         /// on.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Prilarix.Data.V3.Parameters BuildKeywordUrlParameters(QuaveNor.SEM.Model.KeywordInfo o)
+        private Prilarix.Data.V3.Parameters BuildKeywordUrlParameters(QuaveNor.Model.KeywordInfo o)
         {
             // Only the id and the two destination URLs are stored here, each with its query string
             // removed by StripQueryString.

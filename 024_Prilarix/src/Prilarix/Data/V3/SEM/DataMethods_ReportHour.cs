@@ -1,7 +1,7 @@
 using QuaveNor;
 using QuaveNor.Model;
 using System.Collections.Generic;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using System.Linq;
 using QuaveNor.SEM;
 using System.Runtime.CompilerServices;

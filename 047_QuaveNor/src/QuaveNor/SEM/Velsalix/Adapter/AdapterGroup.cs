@@ -2,7 +2,7 @@ using Prilarix.Common;
 using QuaveNor.Ali;
 using static QuaveNor.Ali.SEM.Adgroup;
 using QuaveNor.Interface;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using System;
 using System.Runtime.CompilerServices;
 

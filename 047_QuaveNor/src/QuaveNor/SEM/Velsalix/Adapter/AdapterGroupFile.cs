@@ -3,7 +3,7 @@ using QuaveNor.Ali;
 using static QuaveNor.Ali.SEM.Adgroup;
 using QuaveNor.Interface;
 using QuaveNor.Sogou;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using System;
 using System.Runtime.CompilerServices;
 

@@ -2,10 +2,10 @@ using Prilarix.Common;
 using static QuaveNor.Ali.SEM.TemplateCreative;
 using QuaveNor.Interface;
 using QuaveNor.SEM;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using QuaveNor.SEM.Velsalix;
 using AliModel = QuaveNor.Ali.SEM.TemplateCreative;
-using SemModel = QuaveNor.SEM.Model;
+using SemModel = QuaveNor.Model;
 
 namespace QuaveNor.SEM.Velsalix.Adapter
 {

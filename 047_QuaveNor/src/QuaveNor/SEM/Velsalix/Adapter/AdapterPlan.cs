@@ -2,7 +2,7 @@ using Prilarix.Common;
 using static QuaveNor.Ali.SEM.Campaign;
 using QuaveNor.Interface;
 using QuaveNor.Model;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
