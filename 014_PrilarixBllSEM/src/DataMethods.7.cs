@@ -16,7 +16,7 @@ namespace Prilarix.BllSEM
         /// 易搜他站点数据字典转化参数
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Parameters BuildIndustryUrlParameters(SDK.SEM.Model.IndustryUrlInfo o, out ParameterArray r, out ParameterArray item, bool reviseRepeat = true)
+        Parameters BuildIndustryUrlParameters(SDK.Model.IndustryUrlInfo o, out ParameterArray r, out ParameterArray item, bool reviseRepeat = true)
         {
             // Three parameter sets come from one record. item holds the list-table link (info,
             // plan and group ids), r holds the stage-table row, and the return value holds the

@@ -8,6 +8,6 @@ namespace Reporting
         /// <summary>
         ///     账户报告查询
         /// </summary>
-        QuaveNor.ReturnArray<QuaveNor.Model.AccountReport> Account(QuaveNor.Auth auth, QuaveNor.Model.PostReport report);
+        QuaveNor.ReturnArray<QuaveNor.Model.AccountReport> Account(QuaveNor.Auth auth, QuaveNor.DownReport report);
     }
 }

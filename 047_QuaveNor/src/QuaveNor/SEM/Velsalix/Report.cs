@@ -23,7 +23,7 @@ namespace QuaveNor.SEM.Velsalix
         /// <param name="post">请求条件</param>
         /// <returns>接口返回值</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ReturnArray<AccountReport> Account(Auth auth, PostReport post) => AccountReport(auth, 2, 2, post);
+        public ReturnArray<AccountReport> Account(Auth auth, DownReport post) => AccountReport(auth, 2, 2, post);
 
         /// <summary>
         /// 获取账户报表
@@ -34,7 +34,7 @@ namespace QuaveNor.SEM.Velsalix
         /// <param name="post">请求条件</param>
         /// <returns>接口返回值</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ReturnArray<AccountReport> AccountReport(Auth auth, int reportType, int levelOfDetails, PostReport post)
+        private ReturnArray<AccountReport> AccountReport(Auth auth, int reportType, int levelOfDetails, DownReport post)
         {
             // An account with no usable Velsalix authorization fails with AuthTokenFail before any
             // request is sent, so no report task gets created.

@@ -15,7 +15,7 @@ namespace Prilarix.Data.V3.SEM
         /// <param name="auth"></param>
         /// <param name="datas"></param>
         /// <returns></returns>
-        public int ListEvent(Auth auth, params SDK.SEM.Model.TargetPackageInfo[] datas)
+        public int ListEvent(Auth auth, params SDK.Model.TargetPackageInfo[] datas)
         {
             // Each item produces two rows: one for the list table and one for the detail table.
             var prL = new List<Parameters>();
@@ -42,7 +42,7 @@ namespace Prilarix.Data.V3.SEM
         /// <param name="auth"></param>
         /// <param name="datas"></param>
         /// <returns></returns>
-        public int EditEvent(Auth auth, params SDK.SEM.Model.TargetPackageInfo[] datas)
+        public int EditEvent(Auth auth, params SDK.Model.TargetPackageInfo[] datas)
         {
             var pL = new List<Command>();
             foreach (var item in datas)
@@ -79,7 +79,7 @@ namespace Prilarix.Data.V3.SEM
         /// Returns the detail-table parameters and hands back the list-table parameters through
         /// prNoDomain, so callers can write both rows of one package.
         /// </summary>
-        Parameters BuildOcpcParameters(SDK.SEM.Model.TargetPackageInfo o, out ParameterArray prNoDomain)
+        Parameters BuildOcpcParameters(SDK.Model.TargetPackageInfo o, out ParameterArray prNoDomain)
         {
             prNoDomain = new ParameterArray();
             prNoDomain.Add(Sem.OcpcList.AccountId, o.AccountId);

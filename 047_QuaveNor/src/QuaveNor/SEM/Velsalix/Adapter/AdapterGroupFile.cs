@@ -4,6 +4,7 @@ using static QuaveNor.Ali.SEM.Adgroup;
 using QuaveNor.Interface;
 using QuaveNor.Sogou;
 using QuaveNor.Model;
+using OptType = QuaveNor.Model.OptType;
 using System;
 using System.Runtime.CompilerServices;
 

@@ -2,7 +2,7 @@ using Prilarix.Common;
 using static QuaveNor.Ali.SEM.Campaign;
 using QuaveNor.Interface;
 using QuaveNor.Model;
-using QuaveNor.Model;
+using ScheduleType = QuaveNor.Ali.SEM.Campaign.ScheduleType;
 using System;
 using System.Collections.Generic;
 using System.Linq;
