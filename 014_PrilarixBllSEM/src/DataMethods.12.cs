@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using System.Runtime.CompilerServices;
+using QuaveNor.SEM.Qh360;
 
 namespace Prilarix.BllSEM
 {

@@ -2,7 +2,6 @@
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM;
-using QuaveNor.Model;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Linq;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.Model;
 
 namespace Prilarix.BllSEM
 {

@@ -3,7 +3,6 @@ using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Model;
-using QuaveNor.Model;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

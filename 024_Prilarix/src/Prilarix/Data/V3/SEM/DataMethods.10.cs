@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 
 using QuaveNor.Service;
 using QuaveNor.Model;
-using QuaveNor.Model;
 using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.SEM

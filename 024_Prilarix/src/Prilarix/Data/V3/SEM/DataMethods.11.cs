@@ -2,7 +2,6 @@ using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.Model;
 using Sem = Prilarix.Data.V3.SEM.SEM;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;

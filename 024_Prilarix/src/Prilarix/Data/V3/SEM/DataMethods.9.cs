@@ -6,6 +6,7 @@ using Prilarix.Data.V3.SEM;
 using QuaveNor;
 using QuaveNor.SEM;
 using QuaveNor.Model;
+using QuaveNor.SEM.Qh360;
 
 namespace Prilarix.Data.V3.SEM
 {

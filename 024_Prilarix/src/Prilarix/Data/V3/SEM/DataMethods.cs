@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.Model;
 using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.SEM

@@ -1,7 +1,6 @@
 using QuaveNor;
 using QuaveNor.Model;
 using System.Collections.Generic;
-using QuaveNor.Model;
 using System.Linq;
 using QuaveNor.SEM;
 using System.Runtime.CompilerServices;

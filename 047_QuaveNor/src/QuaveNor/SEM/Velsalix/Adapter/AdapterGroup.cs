@@ -6,6 +6,8 @@ using QuaveNor.Model;
 using System;
 using System.Runtime.CompilerServices;
 
+using QuaveNor.Velsalix;
+
 namespace QuaveNor.SEM.Velsalix.Adapter
 {
     /// <summary>

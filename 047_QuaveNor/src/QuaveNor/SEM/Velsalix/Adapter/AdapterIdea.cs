@@ -7,6 +7,8 @@ using QuaveNor.SEM.Velsalix;
 using AliModel = QuaveNor.Ali.SEM.TemplateCreative;
 using SemModel = QuaveNor.Model;
 
+using QuaveNor.Velsalix;
+
 namespace QuaveNor.SEM.Velsalix.Adapter
 {
     /// <summary>

@@ -7,6 +7,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using QuaveNor.Velsalix;
+
 namespace QuaveNor.SEM.Velsalix.Adapter
 {
     /// <summary>
