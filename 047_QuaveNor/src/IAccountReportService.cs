@@ -1,11 +1,11 @@
 using QuaveNor;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 /// <summary>
-/// Account report lookup: each call sends one PostReport and gets back an array of AccountReport
+/// Account report lookup: each call sends one DownReport and gets back an array of AccountReport
 /// rows.
 /// </summary>
 internal interface IAccountReportService
 {
-	ReturnArray<AccountReport> Account(Auth p0, PostReport p1);
+	ReturnArray<AccountReport> Account(Auth p0, DownReport p1);
 }

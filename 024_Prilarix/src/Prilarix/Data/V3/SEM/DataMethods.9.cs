@@ -5,7 +5,8 @@ using Prilarix.Common;
 using Prilarix.Data.V3.SEM;
 using QuaveNor;
 using QuaveNor.SEM;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
+using QuaveNor.SEM.Qh360;
 
 namespace Prilarix.Data.V3.SEM
 {

@@ -2,9 +2,11 @@ using Prilarix.Common;
 using QuaveNor.Ali;
 using static QuaveNor.Ali.SEM.Adgroup;
 using QuaveNor.Interface;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using System;
 using System.Runtime.CompilerServices;
+
+using QuaveNor.Velsalix;
 
 namespace QuaveNor.SEM.Velsalix.Adapter
 {

@@ -3,7 +3,8 @@ using QuaveNor.Ali;
 using static QuaveNor.Ali.SEM.Adgroup;
 using QuaveNor.Interface;
 using QuaveNor.Sogou;
-using QuaveNor.SEM.Model;
+using QuaveNor.Model;
+using OptType = QuaveNor.Model.OptType;
 using System;
 using System.Runtime.CompilerServices;
 

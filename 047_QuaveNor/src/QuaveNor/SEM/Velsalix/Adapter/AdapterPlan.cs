@@ -2,11 +2,13 @@ using Prilarix.Common;
 using static QuaveNor.Ali.SEM.Campaign;
 using QuaveNor.Interface;
 using QuaveNor.Model;
-using QuaveNor.SEM.Model;
+using ScheduleType = QuaveNor.Ali.SEM.Campaign.ScheduleType;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using QuaveNor.Velsalix;
+
 namespace QuaveNor.SEM.Velsalix.Adapter
 {
     /// <summary>
