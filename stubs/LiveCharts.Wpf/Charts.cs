@@ -121,7 +121,7 @@ namespace LiveCharts.Wpf
                     }
                     continue;
                 }
-                var pen = new Pen(brush, 2);
+                var pen = new Pen(brush, s.StrokeThickness);
                 for (int i = 0; i < numbers.Count; i++)
                 {
                     var p = new Point(area.Left + i * step + step / 2, toY(numbers[i]));
@@ -170,7 +170,7 @@ namespace LiveCharts.Wpf
                     g.LineTo(At(center, radius, angle), true, false);
                     g.ArcTo(At(center, radius, angle + sweep), new Size(radius, radius), 0, sweep > Math.PI, SweepDirection.Clockwise, true, false);
                 }
-                dc.DrawGeometry(all[i].Fill ?? PaletteBrush(i), new Pen(Brushes.White, 1), geometry);
+                dc.DrawGeometry(all[i].Fill ?? PaletteBrush(i), all[i].StrokeThickness > 0 ? new Pen(Brushes.White, all[i].StrokeThickness) : null, geometry);
                 angle += sweep;
             }
             if (InnerRadiusRatio > 0) dc.DrawEllipse(Background ?? Brushes.White, null, center, radius * InnerRadiusRatio, radius * InnerRadiusRatio);
@@ -211,6 +211,8 @@ namespace LiveCharts.Wpf
         public Func<ChartPoint, string> LabelPoint { get; set; }
         public Brush Fill { get; set; }
         public Brush Stroke { get; set; }
+        /// <summary>The width of the series' line (of a slice's border on a pie chart).</summary>
+        public double StrokeThickness { get; set; } = 2;
         public int ScalesYAt { get; set; }
         public Geometry PointGeometry { get; set; }
         public DataTemplate DataLabelsTemplate { get; set; }
@@ -244,7 +246,11 @@ namespace LiveCharts.Wpf
 
     public class LineSeries : Series { }
     public class ColumnSeries : Series { }
-    public class StackedAreaSeries : Series { }
+    public class StackedAreaSeries : Series
+    {
+        /// <summary>0 draws straight segments between points, 1 the fullest curve.</summary>
+        public double LineSmoothness { get; set; }
+    }
     public class StepLineSeries : Series { }
 
     public class ScatterSeries : Series
@@ -255,6 +261,21 @@ namespace LiveCharts.Wpf
     public class PieSeries : Series
     {
         public PieLabelPosition LabelPosition { get; set; }
+    }
+
+    /// <summary>Builds the default templates the series use.</summary>
+    public static class DefaultXamlReader
+    {
+        /// <summary>A data label: the point's formatted text, centred, with the given margin.</summary>
+        public static DataTemplate DataLabelTemplate(Thickness margin)
+        {
+            var text = new FrameworkElementFactory(typeof(TextBlock));
+            text.SetBinding(TextBlock.TextProperty, new System.Windows.Data.Binding("FormattedText"));
+            text.SetValue(FrameworkElement.HorizontalAlignmentProperty, HorizontalAlignment.Center);
+            text.SetValue(FrameworkElement.VerticalAlignmentProperty, VerticalAlignment.Center);
+            text.SetValue(FrameworkElement.MarginProperty, margin);
+            return new DataTemplate { VisualTree = text };
+        }
     }
 
     public class AxesCollection : ObservableCollection<Axis>

@@ -1043,6 +1043,45 @@ namespace Prilarix.Control
         }
 
         /// <summary>
+        /// 取消选中多项：each known key is unchecked as SetItemChecked(key, false) does.
+        /// </summary>
+        internal void UncheckItems(List<string> keyList)
+        {
+            if (keyList == null)
+            {
+                return;
+            }
+            foreach (string key in keyList)
+            {
+                SetItemChecked(key, false);
+            }
+        }
+
+        /// <summary>
+        /// 边框是否显示
+        /// </summary>
+        internal void SetBorderVisible(bool visible)
+        {
+            BorderThickness = visible ? new Thickness(1) : new Thickness(0);
+        }
+
+        /// <summary>
+        /// 选中样式：true applies the item style of the list's format (UpdateItemStyle), false
+        /// leaves the items plain.
+        /// </summary>
+        internal void SelectedStyle(bool value)
+        {
+            if (value)
+            {
+                UpdateItemStyle();
+            }
+            else
+            {
+                ItemContainerStyle = null;
+            }
+        }
+
+        /// <summary>
         /// 更新属性：IsSelected
         /// </summary>
         /// <param name="key">Key</param>

@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Prilarix.Common;
+using Logging;
 
 namespace Prilarix.Control
 {
@@ -181,7 +182,7 @@ namespace Prilarix.Control
             }
             catch (Exception e)
             {
-                AppLog.Error(nameof(DataSum_CollectionChanged), e);
+                LogRegistry.Control.Error(nameof(DataSum_CollectionChanged), e);
             }
         }
 
@@ -205,7 +206,7 @@ namespace Prilarix.Control
             }
             catch (Exception e)
             {
-                AppLog.Error(nameof(Remove_OnMouseDown), e);
+                LogRegistry.Control.Error(nameof(Remove_OnMouseDown), e);
             }
         }
 
@@ -278,7 +279,7 @@ namespace Prilarix.Control
             }
             catch (Exception e)
             {
-                AppLog.Error(nameof(ChangedTotalCount), e);
+                LogRegistry.Control.Error(nameof(ChangedTotalCount), e);
             }
         }
 
