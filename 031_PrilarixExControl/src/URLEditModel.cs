@@ -8,7 +8,7 @@ namespace Prilarix.ExControl
     public class URLEditModel
     {
         public string Str { get; set; }
-        public EURLEditOpt URLOpt { get; set; } = EURLEditOpt.Text;
+        public EURLEditOpt URLOpt { get; set; } = EURLEditOpt.URL;
         public bool IsSkipNull { get; set; } = false;
         /// <summary>
         /// Starts empty rather than null; IsSkipNull is off by default.

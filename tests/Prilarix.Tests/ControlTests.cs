@@ -133,6 +133,21 @@ namespace Prilarix.Tests
                 Prilarix.Control.Config.ConfigFileDirectory = old;
             }
         }
+
+        // The plan schedule (031 MScheduleRange): the first run time is the start date when that lies
+        // ahead inside the window; a window that has already ended gives no run time.
+        [Fact]
+        public void ScheduleRange_BeginsAtAFutureStartAndRefusesAnEndedWindow()
+        {
+            var range = new Prilarix.ExControl.MScheduleRange();
+            var start = System.DateTime.Today.AddDays(10).AddHours(9);
+            Assert.Equal(start, range.GetBeginTime(start, start.AddDays(10), 0));
+            Assert.Null(range.GetBeginTime(System.DateTime.Now.AddDays(-3), System.DateTime.Now.AddHours(-2), 0));
+
+            range.SetscheduleRangeByDef(true);
+            Assert.False(range.IsSelectedAll());
+            Assert.False(range.IsUnSelectedAll());
+        }
     }
 }
 

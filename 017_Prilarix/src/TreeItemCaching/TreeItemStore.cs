@@ -39,7 +39,7 @@ namespace TreeItemCaching
 
         /// <summary>
         /// Takes a snapshot of all stored items, registered or not. When sorted, the order is by
-        /// Level, and by jQSXuYfcri within the same Level. Errors are logged and give an empty list
+        /// Level, and by GetOrder within the same Level. Errors are logged and give an empty list
         /// instead of throwing.
         /// </summary>
         internal List<JwTreeViewItemV2> GetSortedItems(bool sort)
@@ -67,7 +67,7 @@ namespace TreeItemCaching
                     {
                         if (x.Level == y.Level)
                         {
-                            return x.jQSXuYfcri().CompareTo(y.jQSXuYfcri());
+                            return x.GetOrder().CompareTo(y.GetOrder());
                         }
                         return x.Level.CompareTo(y.Level);
                     });
@@ -109,7 +109,7 @@ namespace TreeItemCaching
                     {
                         if (x.Level == y.Level)
                         {
-                            return x.jQSXuYfcri().CompareTo(y.jQSXuYfcri());
+                            return x.GetOrder().CompareTo(y.GetOrder());
                         }
                         return x.Level.CompareTo(y.Level);
                     });
@@ -154,7 +154,7 @@ namespace TreeItemCaching
                     {
                         if (x.Level == y.Level)
                         {
-                            return x.jQSXuYfcri().CompareTo(y.jQSXuYfcri());
+                            return x.GetOrder().CompareTo(y.GetOrder());
                         }
                         return x.Level.CompareTo(y.Level);
                     });
@@ -192,7 +192,7 @@ namespace TreeItemCaching
                     {
                         if (x.Level == y.Level)
                         {
-                            return x.jQSXuYfcri().CompareTo(y.jQSXuYfcri());
+                            return x.GetOrder().CompareTo(y.GetOrder());
                         }
                         return x.Level.CompareTo(y.Level);
                     });
@@ -248,7 +248,7 @@ namespace TreeItemCaching
 
 
         /// <summary>
-        /// Copies the items before clearing so the background task can run dIlXM3RIlq on each one
+        /// Copies the items before clearing so the background task can run ClearReferences on each one
         /// after the dictionary is emptied. The method returns before that work finishes, and the
         /// task ends with a forced GC.Collect.
         /// </summary>
@@ -264,7 +264,7 @@ namespace TreeItemCaching
             {
                 foreach (JwTreeViewItemV2 item in _ClearList)
                 {
-                    item.dIlXM3RIlq();
+                    item.ClearReferences();
                 }
                 _ClearList.Clear();
                 GC.Collect();

@@ -73,6 +73,18 @@ namespace Prilarix.Control {
         }
         #endregion
 
+        #region BdVerticaAlignment,边框的垂直对齐，依赖属性
+        /// <summary>
+        /// 边框的垂直对齐 (the date filter sets it in its XAML), 依赖属性
+        /// </summary>
+        public static readonly DependencyProperty BdVerticaAlignmentProperty = DependencyProperty.Register(nameof(BdVerticaAlignment), typeof(VerticalAlignment), typeof(JwComboBox), new FrameworkPropertyMetadata(VerticalAlignment.Stretch, FrameworkPropertyMetadataOptions.AffectsArrange));
+
+        public VerticalAlignment BdVerticaAlignment {
+            get { return (VerticalAlignment)GetValue(BdVerticaAlignmentProperty); }
+            set { SetValue(BdVerticaAlignmentProperty, value); }
+        }
+        #endregion
+
         #region SetStyle,设置style，依赖属性
         /// <summary>
         /// 设置Syle，依赖属性
