@@ -238,12 +238,6 @@ namespace QuaveNor
 		Update,
 		InsertIgnore
 	}
-	public enum EDevice
-	{
-		All,
-		PC,
-		Mobile
-	}
 	public enum EDownState
 	{
 		Success = 1,
@@ -283,44 +277,6 @@ namespace QuaveNor
 		DownConvReportFile,
 		DownConvCustomReportFile,
 		DownReport
-	}
-	public enum EForderType
-	{
-		None,
-		Image,
-		Video
-	}
-	public enum EIdType
-	{
-		Plan = 1,
-		Group,
-		Idea,
-		Keyword
-	}
-	public enum EOperationType
-	{
-		[AttachBinderData("添加")]
-		Add = 1,
-		[AttachBinderData("更新")]
-		Update,
-		[AttachBinderData("删除")]
-		Delete,
-		[AttachBinderData("推送")]
-		Push,
-		/// <summary>
-		/// UpdateOther carries the same attribute text as Update. Code that maps that text back to
-		/// a member cannot tell the two apart.
-		/// </summary>
-		[AttachBinderData("更新")]
-		UpdateOther,
-		[AttachBinderData("获取")]
-		Get
-	}
-	public enum ERegionLevel
-	{
-		Province,
-		City,
-		County
 	}
 	public enum EReportType
 	{
@@ -486,29 +442,6 @@ namespace QuaveNor
 		SmIdeaSeniorIosMultiSupremacy = 300000152,
 		[AttachBinderData("创意-神马高创多App至尊Android")]
 		SmIdeaSeniorAndroidMultiSupremacy = 300000153
-	}
-	/// <summary>
-	/// Default is 0, which is the value of an unset field.
-	/// </summary>
-	public enum EReturnAddMode
-	{
-		Default,
-		SortFail,
-		AppendFail
-	}
-	public enum EStatus
-	{
-		Success,
-		PartFail,
-		Fail,
-		AuthFail,
-		WebFail
-	}
-	public enum EVideoFormat
-	{
-		None,
-		Format_16_9,
-		Format_9_16
 	}
 	public delegate int FlowPackageInfo_AddArray_Event(Auth auth, Model.FlowPackageInfo[] infoArray);
 	public delegate int FlowPackageInfo_DeleteArray_Event(Auth auth, params long[] infoArray);

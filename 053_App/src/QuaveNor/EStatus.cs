@@ -28,6 +28,11 @@ namespace QuaveNor
         /// <summary>
         /// 授权/Token认证失败
         /// </summary>
-        AuthFail = 4
+        AuthFail = 4,
+
+        /// <summary>
+        /// 网络请求失败
+        /// </summary>
+        WebFail = 5
     }
 }
