@@ -166,7 +166,7 @@ public partial class DataEvents
     /// contents, the caller sees it.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void SetAccountToken(List<User.ResAccListResponse> accItems)
+    public void SetAccountToken(List<QuaveNor.Ellanix.User.ResAccListResponse> accItems)
     {
         SetAccountToken_Event?.Invoke(accItems);
     }

@@ -154,10 +154,10 @@ namespace QuaveNor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetAccountToken_Event(List<User.ResAccListResponse> accItems)
+		public void SetAccountToken_Event(List<QuaveNor.Ellanix.User.ResAccListResponse> accItems)
 		{
 			List<MAccountTokenItem> list = new List<MAccountTokenItem>();
-			foreach (User.ResAccListResponse resAccListResponse in accItems)
+			foreach (QuaveNor.Ellanix.User.ResAccListResponse resAccListResponse in accItems)
 			{
 				list.Add(new MAccountTokenItem
 				{

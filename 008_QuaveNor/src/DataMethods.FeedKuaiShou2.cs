@@ -4,6 +4,7 @@ using QuaveNor.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ImageInfo = QuaveNor.Kuaishou.Model.ImageInfo;
 
 namespace QuaveNor
 {

@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor.Toutiao.Model;
+using ImageMd5Info = QuaveNor.Toutiao.Model.ImageMd5Info;
+using ImageFileInfo = QuaveNor.Toutiao.Model.ImageFileInfo;
 
 namespace QuaveNor
 {

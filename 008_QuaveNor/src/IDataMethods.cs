@@ -806,7 +806,7 @@ namespace QuaveNor
         /// <summary>
         /// 设置账户Token
         /// </summary>
-        void SetAccountToken_Event(List<User.ResAccListResponse> accItems);
+        void SetAccountToken_Event(List<QuaveNor.Ellanix.User.ResAccListResponse> accItems);
         /// <summary>
         /// This returns the LoginInfo for one Auth. It has the same nested type that
         /// ResetAccountToken_Event accepts, so a value obtained here can be passed straight into

@@ -50,7 +50,7 @@ namespace QuaveNor
     public delegate TreeItem[] Region_ListEvent(Auth auth);
 
     //快取数据事件
-    public delegate void SetAccountToken_Event(List<User.ResAccListResponse> accItems);
+    public delegate void SetAccountToken_Event(List<QuaveNor.Ellanix.User.ResAccListResponse> accItems);
 
     //自动重载token
     public delegate void ResetAccountToken_Event(params AccountInvalidManager.LoginInfo[] datas);
