@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 
 namespace QuaveNor

@@ -1,5 +1,6 @@
 using System;
 using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 
 namespace QuaveNor

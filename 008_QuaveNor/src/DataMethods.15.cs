@@ -1,4 +1,5 @@
 using System.Linq;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using System.Data.Common;
 using QuaveNor.Model;
@@ -35,49 +36,49 @@ namespace QuaveNor
             para.Add(FeedToutiao.AccountReport.Cost, dit.Cost);
             // CTR is a plain fraction, not scaled by 100, unlike the other ratios below. For
             // example, 50 clicks over 2000 displays gives 0.025.
-            para.Add(FeedToutiao.AccountReport.CTR, StaticMethods.SafeDivide(dit.Click, dit.Display, 4));
+            para.Add(FeedToutiao.AccountReport.CTR, MyConvert.Division(dit.Click, dit.Display, 4));
             // Every cost-per-action figure divides the same total cost by one action count. The
             // third argument, 4, is passed for every derived figure in this method.
-            para.Add(FeedToutiao.AccountReport.CPC, StaticMethods.SafeDivide(dit.Cost, dit.Click, 4));
+            para.Add(FeedToutiao.AccountReport.CPC, MyConvert.Division(dit.Cost, dit.Click, 4));
             // Cost per mille scales cost by 1000 before dividing by displays. For example, a cost
             // of 12.5 over 5000 displays gives 2.5.
-            para.Add(FeedToutiao.AccountReport.CPM, StaticMethods.SafeDivide((dit.Cost*1000), dit.Display, 4));
+            para.Add(FeedToutiao.AccountReport.CPM, MyConvert.Division((dit.Cost*1000), dit.Display, 4));
             para.Add(FeedToutiao.AccountReport.Conv, dit.Conv);
-            para.Add(FeedToutiao.AccountReport.ConvCost, StaticMethods.SafeDivide(dit.Cost, dit.Conv, 4));
+            para.Add(FeedToutiao.AccountReport.ConvCost, MyConvert.Division(dit.Cost, dit.Conv, 4));
             // The conversion ratio is a percentage of clicks. For example, 3 conversions over 60
             // clicks gives 5. The deep conversion, download, install, activation, register and
             // shopping ratios below follow the same pattern against clicks.
-            para.Add(FeedToutiao.AccountReport.ConvRatio, StaticMethods.SafeDivide((dit.Conv*100), dit.Click, 4));
+            para.Add(FeedToutiao.AccountReport.ConvRatio, MyConvert.Division((dit.Conv*100), dit.Click, 4));
 
             para.Add(FeedToutiao.AccountReport.DeepConv, dit.DeepConv);
-            para.Add(FeedToutiao.AccountReport.DeepConvCost, StaticMethods.SafeDivide(dit.Cost, dit.DeepConv, 4));
-            para.Add(FeedToutiao.AccountReport.DeepConvRatio, StaticMethods.SafeDivide((dit.DeepConv*100), dit.Click, 4));
+            para.Add(FeedToutiao.AccountReport.DeepConvCost, MyConvert.Division(dit.Cost, dit.DeepConv, 4));
+            para.Add(FeedToutiao.AccountReport.DeepConvRatio, MyConvert.Division((dit.DeepConv*100), dit.Click, 4));
 
             para.Add(FeedToutiao.AccountReport.AttributionConvert, dit.AttributionConvert);
             para.Add(FeedToutiao.AccountReport.AttributionDeepConvert, dit.AttributionDeepConvert);
 
             para.Add(FeedToutiao.AccountReport.DownloadStart, dit.DownloadStart);
-            para.Add(FeedToutiao.AccountReport.DownloadStartCost, StaticMethods.SafeDivide(dit.Cost, dit.DownloadStart, 4));
-            para.Add(FeedToutiao.AccountReport.DownloadStartRatio, StaticMethods.SafeDivide((dit.DownloadStart*100), dit.Click, 4));
+            para.Add(FeedToutiao.AccountReport.DownloadStartCost, MyConvert.Division(dit.Cost, dit.DownloadStart, 4));
+            para.Add(FeedToutiao.AccountReport.DownloadStartRatio, MyConvert.Division((dit.DownloadStart*100), dit.Click, 4));
 
             para.Add(FeedToutiao.AccountReport.DownloadFinish, dit.DownloadFinish);
-            para.Add(FeedToutiao.AccountReport.DownloadCost, StaticMethods.SafeDivide(dit.Cost, dit.DownloadFinish, 4));
-            para.Add(FeedToutiao.AccountReport.DownloadRatio, StaticMethods.SafeDivide((dit.DownloadFinish*100), dit.Click, 4));
+            para.Add(FeedToutiao.AccountReport.DownloadCost, MyConvert.Division(dit.Cost, dit.DownloadFinish, 4));
+            para.Add(FeedToutiao.AccountReport.DownloadRatio, MyConvert.Division((dit.DownloadFinish*100), dit.Click, 4));
 
             para.Add(FeedToutiao.AccountReport.ClickInstall, dit.ClickInstall);
             // The report's Install column takes the finished-install count. ClickInstall is stored
             // separately and is not used in any derived figure.
             para.Add(FeedToutiao.AccountReport.Install, dit.InstallFinish);
-            para.Add(FeedToutiao.AccountReport.InstallCost, StaticMethods.SafeDivide(dit.Cost, dit.InstallFinish, 4));
-            para.Add(FeedToutiao.AccountReport.InstallRatio, StaticMethods.SafeDivide((dit.InstallFinish*100), dit.Click, 4));
+            para.Add(FeedToutiao.AccountReport.InstallCost, MyConvert.Division(dit.Cost, dit.InstallFinish, 4));
+            para.Add(FeedToutiao.AccountReport.InstallRatio, MyConvert.Division((dit.InstallFinish*100), dit.Click, 4));
 
             para.Add(FeedToutiao.AccountReport.Active, dit.Active);
-            para.Add(FeedToutiao.AccountReport.ActiveCost, StaticMethods.SafeDivide(dit.Cost, dit.Active, 4));
-            para.Add(FeedToutiao.AccountReport.ActiveRatio, StaticMethods.SafeDivide((dit.Active*100), dit.Click, 4));
+            para.Add(FeedToutiao.AccountReport.ActiveCost, MyConvert.Division(dit.Cost, dit.Active, 4));
+            para.Add(FeedToutiao.AccountReport.ActiveRatio, MyConvert.Division((dit.Active*100), dit.Click, 4));
 
             para.Add(FeedToutiao.AccountReport.Register, dit.Register);
-            para.Add(FeedToutiao.AccountReport.RegisterCost, StaticMethods.SafeDivide(dit.Cost, dit.Register, 4));
-            para.Add(FeedToutiao.AccountReport.RegisterRatio, StaticMethods.SafeDivide((dit.Register*100), dit.Click, 4));
+            para.Add(FeedToutiao.AccountReport.RegisterCost, MyConvert.Division(dit.Cost, dit.Register, 4));
+            para.Add(FeedToutiao.AccountReport.RegisterRatio, MyConvert.Division((dit.Register*100), dit.Click, 4));
 
             para.Add(FeedToutiao.AccountReport.AttributionNextDayOpenCnt, dit.AttributionNextDayOpenCnt);
 
@@ -131,14 +132,14 @@ namespace QuaveNor
             para.Add(FeedToutiao.AccountReport.IesChallengeClick, dit.IesChallengeClick);
             para.Add(FeedToutiao.AccountReport.IesMusicClick, dit.IesMusicClick);
             para.Add(FeedToutiao.AccountReport.LocationClick, dit.LocationClick);
-            para.Add(FeedToutiao.AccountReport.ShoppingCost, StaticMethods.SafeDivide(dit.Cost, dit.Shopping, 4));
-            para.Add(FeedToutiao.AccountReport.ShoppingRatio, StaticMethods.SafeDivide((dit.Shopping * 100), dit.Click, 4));
-            para.Add(FeedToutiao.AccountReport.AttributionConvertCost, StaticMethods.SafeDivide(dit.Cost, dit.AttributionConvert, 4));
-            para.Add(FeedToutiao.AccountReport.AttributionDeepConvertCost, StaticMethods.SafeDivide(dit.Cost, dit.AttributionDeepConvert, 4));
-            para.Add(FeedToutiao.AccountReport.AttributionNextDayOpenCost, StaticMethods.SafeDivide(dit.Cost, dit.AttributionNextDayOpenCnt, 4));
+            para.Add(FeedToutiao.AccountReport.ShoppingCost, MyConvert.Division(dit.Cost, dit.Shopping, 4));
+            para.Add(FeedToutiao.AccountReport.ShoppingRatio, MyConvert.Division((dit.Shopping * 100), dit.Click, 4));
+            para.Add(FeedToutiao.AccountReport.AttributionConvertCost, MyConvert.Division(dit.Cost, dit.AttributionConvert, 4));
+            para.Add(FeedToutiao.AccountReport.AttributionDeepConvertCost, MyConvert.Division(dit.Cost, dit.AttributionDeepConvert, 4));
+            para.Add(FeedToutiao.AccountReport.AttributionNextDayOpenCost, MyConvert.Division(dit.Cost, dit.AttributionNextDayOpenCnt, 4));
             // The next-day open ratio uses activations as its denominator, not clicks. For
             // example, 30 opens over 120 activations gives 25.
-            para.Add(FeedToutiao.AccountReport.AttributionNextDayOpenRatio, StaticMethods.SafeDivide((dit.AttributionNextDayOpenCnt*100), dit.Active, 4));
+            para.Add(FeedToutiao.AccountReport.AttributionNextDayOpenRatio, MyConvert.Division((dit.AttributionNextDayOpenCnt*100), dit.Active, 4));
             para.Add(FeedToutiao.AccountReport.AttributionWechatLogin30dCount, dit.AttributionWechatLogin30dCount);
             para.Add(FeedToutiao.AccountReport.WechatLoginCount, dit.WechatLoginCount);
 
@@ -164,35 +165,35 @@ namespace QuaveNor
             para.Add(FeedToutiao.AccountReport.RedirectToShop, dit.RedirectToShop);
 
             para.Add(FeedToutiao.AccountReport.AttributionGamePay7dCount, dit.AttributionGamePay7dCount);
-            para.Add(FeedToutiao.AccountReport.AttributionGamePay7dCost, StaticMethods.SafeDivide(dit.Cost ,dit.AttributionGamePay7dCount, 4));
+            para.Add(FeedToutiao.AccountReport.AttributionGamePay7dCost, MyConvert.Division(dit.Cost ,dit.AttributionGamePay7dCount, 4));
             para.Add(FeedToutiao.AccountReport.AttributionActivePay7dPerCount, dit.AttributionActivePay7dPerCount);
 
-            para.Add(FeedToutiao.AccountReport.GameAddictionCost, StaticMethods.SafeDivide(dit.Cost, dit.GameAddiction, 4));
+            para.Add(FeedToutiao.AccountReport.GameAddictionCost, MyConvert.Division(dit.Cost, dit.GameAddiction, 4));
             // Where a ratio relates one funnel step to an earlier step, the Percentage helper is
             // used with that earlier step as the base. Game addiction and payment use activations
             // as the base.
             para.Add(FeedToutiao.AccountReport.GameAddictionRation, dit.GameAddiction.Percentage(dit.Active, 4));
-            para.Add(FeedToutiao.AccountReport.ActivePayCost, StaticMethods.SafeDivide(dit.Cost, dit.PayCount, 4));
+            para.Add(FeedToutiao.AccountReport.ActivePayCost, MyConvert.Division(dit.Cost, dit.PayCount, 4));
             para.Add(FeedToutiao.AccountReport.ActivePayRatio, dit.PayCount.Percentage(dit.Active, 4));
-            para.Add(FeedToutiao.AccountReport.LoanCompletionCost, StaticMethods.SafeDivide(dit.Cost, dit.LoanCompletion, 4));
+            para.Add(FeedToutiao.AccountReport.LoanCompletionCost, MyConvert.Division(dit.Cost, dit.LoanCompletion, 4));
             // Loan completion is measured against registrations, and loan credit (line 171)
             // against loan completions. Each loan ratio therefore depends on the step before it in
             // this chain.
             para.Add(FeedToutiao.AccountReport.LoanCompletionRatio, dit.LoanCompletion.Percentage(dit.Register, 4));
-            para.Add(FeedToutiao.AccountReport.PreLoanCreditCost, StaticMethods.SafeDivide(dit.Cost, dit.PreLoanCredit, 4));
-            para.Add(FeedToutiao.AccountReport.LoanCreditCost, StaticMethods.SafeDivide(dit.Cost, dit.LoanCredit, 4));
+            para.Add(FeedToutiao.AccountReport.PreLoanCreditCost, MyConvert.Division(dit.Cost, dit.PreLoanCredit, 4));
+            para.Add(FeedToutiao.AccountReport.LoanCreditCost, MyConvert.Division(dit.Cost, dit.LoanCredit, 4));
             para.Add(FeedToutiao.AccountReport.LoanCreditRatio, dit.LoanCredit.Percentage(dit.LoanCompletion, 4));
             // GamePayCount has its own cost column. It is a different count from
             // AttributionGamePay7dCount, whose cost is computed earlier.
-            para.Add(FeedToutiao.AccountReport.GamePayCost, StaticMethods.SafeDivide(dit.Cost, dit.GamePayCount, 4));
+            para.Add(FeedToutiao.AccountReport.GamePayCost, MyConvert.Division(dit.Cost, dit.GamePayCount, 4));
             para.Add(FeedToutiao.AccountReport.GamePayCount, dit.GamePayCount);
-            para.Add(FeedToutiao.AccountReport.WechatLoginCost, StaticMethods.SafeDivide(dit.Cost, dit.WechatLoginCount, 4));
-            para.Add(FeedToutiao.AccountReport.AttributionWechatLogin30dCost, StaticMethods.SafeDivide(dit.Cost, dit.AttributionWechatLogin30dCount, 4));
+            para.Add(FeedToutiao.AccountReport.WechatLoginCost, MyConvert.Division(dit.Cost, dit.WechatLoginCount, 4));
+            para.Add(FeedToutiao.AccountReport.AttributionWechatLogin30dCost, MyConvert.Division(dit.Cost, dit.AttributionWechatLogin30dCount, 4));
 
             para.Add(FeedToutiao.AccountReport.WechatFirstPayCount, dit.WechatFirstPayCount);
             para.Add(FeedToutiao.AccountReport.AttributionWechatFirstPay30dCount, dit.AttributionWechatFirstPay30dCount);
-            para.Add(FeedToutiao.AccountReport.WechatFirstPayCost, StaticMethods.SafeDivide(dit.Cost, dit.WechatFirstPayCount, 4));
-            para.Add(FeedToutiao.AccountReport.AttributionWechatFirstPay30dCost, StaticMethods.SafeDivide(dit.Cost, dit.AttributionWechatFirstPay30dCount, 4));
+            para.Add(FeedToutiao.AccountReport.WechatFirstPayCost, MyConvert.Division(dit.Cost, dit.WechatFirstPayCount, 4));
+            para.Add(FeedToutiao.AccountReport.AttributionWechatFirstPay30dCost, MyConvert.Division(dit.Cost, dit.AttributionWechatFirstPay30dCount, 4));
             // Both first-pay ratios pair counts from the same window. The direct first-pay count
             // is based on direct logins, and the 30-day attributed count is based on 30-day
             // attributed logins.
@@ -203,10 +204,10 @@ namespace QuaveNor
             para.Add(FeedToutiao.AccountReport.AttributionWechatPay30dAmount, dit.AttributionWechatPay30dAmount);
             // This return figure reverses the usual order, dividing the 30-day attributed pay
             // amount by cost. For example, an amount of 300 against a cost of 100 gives 3.
-            para.Add(FeedToutiao.AccountReport.AttributionWechatPay30dRoi, StaticMethods.SafeDivide(dit.AttributionWechatPay30dAmount,dit.Cost, 4));
+            para.Add(FeedToutiao.AccountReport.AttributionWechatPay30dRoi, MyConvert.Division(dit.AttributionWechatPay30dAmount,dit.Cost, 4));
             para.Add(FeedToutiao.AccountReport.PhoneEffective, dit.PhoneEffective);
 
-            para.Add(FeedToutiao.AccountReport.ValidPlayCost, StaticMethods.SafeDivide(dit.Cost, dit.ValidPlay, 4));
+            para.Add(FeedToutiao.AccountReport.ValidPlayCost, MyConvert.Division(dit.Cost, dit.ValidPlay, 4));
             // The valid-play ratio is based on displays. The Wi-Fi play and play-over ratios below
             // are based on total plays instead, so these three percentages do not share a
             // denominator.

@@ -3,6 +3,7 @@ using System.Web;
 using System.Runtime.CompilerServices;
 
 using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 using QuaveNor.Common;

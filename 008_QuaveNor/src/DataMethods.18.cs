@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data;
 using System.Data.Common;
 using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 using System.Runtime;
@@ -152,9 +153,9 @@ namespace QuaveNor
             p1.Add(SEM.PlanReport.Click, info.Click);
             p1.Add(SEM.PlanReport.Cost, info.Cost);
             //重新计算
-            p1.Add(SEM.PlanReport.CTR, (info.Click * 100).Divide(info.Display, 4));
-            p1.Add(SEM.PlanReport.CPC, (info.Cost).Divide(info.Click, 4));
-            p1.Add(SEM.PlanReport.CPM, (1000 * info.Cost).Divide(info.Display, 4));
+            p1.Add(SEM.PlanReport.CTR, MyConvert.Division(info.Click * 100, info.Display, 4));
+            p1.Add(SEM.PlanReport.CPC, MyConvert.Division(info.Cost, info.Click, 4));
+            p1.Add(SEM.PlanReport.CPM, MyConvert.Division(1000 * info.Cost, info.Display, 4));
 
 
             p1.Add(SEM.PlanReport.OcpcConversionsDetail1, info.OcpcConversionsDetail1);
@@ -249,14 +250,14 @@ namespace QuaveNor
             p1.Add(SEM.OcpcReport.Click, info.Click);
             p1.Add(SEM.OcpcReport.Cost, info.Cost);
             //重新计算
-            p1.Add(SEM.OcpcReport.CTR, (info.Click * 100).Divide(info.Display, 4));
-            p1.Add(SEM.OcpcReport.CPC, (info.Cost).Divide(info.Click, 4));
-            p1.Add(SEM.OcpcReport.CPM, (1000 * info.Cost).Divide(info.Display, 4));
+            p1.Add(SEM.OcpcReport.CTR, MyConvert.Division(info.Click * 100, info.Display, 4));
+            p1.Add(SEM.OcpcReport.CPC, MyConvert.Division(info.Cost, info.Click, 4));
+            p1.Add(SEM.OcpcReport.CPM, MyConvert.Division(1000 * info.Cost, info.Display, 4));
             // ConvCost is cost per conversion and ConvRatio is conversions per 100 clicks. For
             // example, a cost of 30 with 3 conversions gives 10, and 3 conversions from 60 clicks
             // gives 5.
-            p1.Add(SEM.OcpcReport.ConvCost, info.Cost.Divide(info.Conv, 4));
-            p1.Add(SEM.OcpcReport.ConvRatio, (info.Conv * 100).Divide(info.Click, 4));
+            p1.Add(SEM.OcpcReport.ConvCost, MyConvert.Division(info.Cost, info.Conv, 4));
+            p1.Add(SEM.OcpcReport.ConvRatio, MyConvert.Division(info.Conv * 100, info.Click, 4));
             return p1.ToArray();
         }
 

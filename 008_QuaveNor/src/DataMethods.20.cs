@@ -1,3 +1,4 @@
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 using System.Collections.Generic;

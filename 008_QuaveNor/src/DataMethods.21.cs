@@ -1,5 +1,7 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 
 namespace QuaveNor
@@ -50,43 +52,43 @@ namespace QuaveNor
             PsReport.Add(FeedToutiao.IdeaReport.Cost, report.Cost);
             // Every derived figure passes 4 as the last argument to Op.limitDivide or
             // Op.limitRatio, so all computed columns use the same precision setting.
-            PsReport.Add(FeedToutiao.IdeaReport.CTR, Op.limitDivide(report.Click, report.Display, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.CPC, Op.limitDivide(report.Cost, report.Click, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.CTR, MyConvert.Division(report.Click, report.Display, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.CPC, MyConvert.Division(report.Cost, report.Click, 4));
             // Cost is multiplied by 1000 before dividing, giving cost per thousand displays. For
             // example, a cost of 50 over 20000 displays gives 50 * 1000 / 20000 = 2.5.
-            PsReport.Add(FeedToutiao.IdeaReport.CPM, Op.limitDivide(report.Cost * 1000, report.Display, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.CPM, MyConvert.Division(report.Cost * 1000, report.Display, 4));
             PsReport.Add(FeedToutiao.IdeaReport.Conv, report.Conv);
             // Each cost-per figure divides Cost by its own count. The count is the denominator, so
             // a day with cost but no conversions relies on Op.limitDivide to handle a zero
             // divisor.
-            PsReport.Add(FeedToutiao.IdeaReport.ConvCost, Op.limitDivide(report.Cost, report.Conv, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.ConvCost, MyConvert.Division(report.Cost, report.Conv, 4));
             // Conversion-style ratios use Op.limitRatio with Click as the base, while the
             // per-count costs above use Op.limitDivide; the two helpers are not interchangeable
             // here.
-            PsReport.Add(FeedToutiao.IdeaReport.ConvRatio, Op.limitRatio(report.Conv, report.Click, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.ConvRatio, MyConvert.Division(report.Conv, report.Click, 4));
             PsReport.Add(FeedToutiao.IdeaReport.DeepConv, report.DeepConv);
-            PsReport.Add(FeedToutiao.IdeaReport.DeepConvCost, Op.limitDivide(report.Cost, report.DeepConv, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.DeepConvRatio, Op.limitRatio(report.DeepConv, report.Click, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.DeepConvCost, MyConvert.Division(report.Cost, report.DeepConv, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.DeepConvRatio, MyConvert.Division(report.DeepConv, report.Click, 4));
             PsReport.Add(FeedToutiao.IdeaReport.AttributionConvert, report.AttributionConvert);
             PsReport.Add(FeedToutiao.IdeaReport.AttributionDeepConvert, report.AttributionDeepConvert);
             PsReport.Add(FeedToutiao.IdeaReport.DownloadStart, report.DownloadStart);
-            PsReport.Add(FeedToutiao.IdeaReport.DownloadStartCost, Op.limitDivide(report.Cost, report.DownloadStart, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.DownloadStartRatio, Op.limitRatio(report.DownloadStart, report.Click, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.DownloadStartCost, MyConvert.Division(report.Cost, report.DownloadStart, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.DownloadStartRatio, MyConvert.Division(report.DownloadStart, report.Click, 4));
             PsReport.Add(FeedToutiao.IdeaReport.DownloadFinish, report.DownloadFinish);
-            PsReport.Add(FeedToutiao.IdeaReport.DownloadCost, Op.limitDivide(report.Cost, report.DownloadFinish, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.DownloadRatio, Op.limitRatio(report.DownloadFinish, report.Click, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.DownloadCost, MyConvert.Division(report.Cost, report.DownloadFinish, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.DownloadRatio, MyConvert.Division(report.DownloadFinish, report.Click, 4));
             PsReport.Add(FeedToutiao.IdeaReport.ClickInstall, report.ClickInstall);
             // The report's Install column is filled from InstallFinish, and InstallCost and
             // InstallRatio below use that same field.
             PsReport.Add(FeedToutiao.IdeaReport.Install, report.InstallFinish);
-            PsReport.Add(FeedToutiao.IdeaReport.InstallCost, Op.limitDivide(report.Cost, report.InstallFinish, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.InstallRatio, Op.limitRatio(report.InstallFinish, report.Click, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.InstallCost, MyConvert.Division(report.Cost, report.InstallFinish, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.InstallRatio, MyConvert.Division(report.InstallFinish, report.Click, 4));
             PsReport.Add(FeedToutiao.IdeaReport.Active, report.Active);
-            PsReport.Add(FeedToutiao.IdeaReport.ActiveCost, Op.limitDivide(report.Cost, report.Active, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.ActiveRatio, Op.limitRatio(report.Active, report.Click, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.ActiveCost, MyConvert.Division(report.Cost, report.Active, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.ActiveRatio, MyConvert.Division(report.Active, report.Click, 4));
             PsReport.Add(FeedToutiao.IdeaReport.Register, report.Register);
-            PsReport.Add(FeedToutiao.IdeaReport.RegisterCost, Op.limitDivide(report.Cost, report.Register, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.RegisterRatio, Op.limitRatio(report.Register, report.Click, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.RegisterCost, MyConvert.Division(report.Cost, report.Register, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.RegisterRatio, MyConvert.Division(report.Register, report.Click, 4));
             PsReport.Add(FeedToutiao.IdeaReport.AttributionNextDayOpenCnt, report.AttributionNextDayOpenCnt);
             PsReport.Add(FeedToutiao.IdeaReport.GameAddiction, report.GameAddiction);
             PsReport.Add(FeedToutiao.IdeaReport.PayCount, report.PayCount);
@@ -138,18 +140,18 @@ namespace QuaveNor
             PsReport.Add(FeedToutiao.IdeaReport.IesMusicClick, report.IesMusicClick);
             PsReport.Add(FeedToutiao.IdeaReport.LocationClick, report.LocationClick);
             PsReport.Add(FeedToutiao.IdeaReport.Shopping, report.Shopping);
-            PsReport.Add(FeedToutiao.IdeaReport.ShoppingCost, Op.limitDivide(report.Cost, report.Shopping, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.ShoppingCost, MyConvert.Division(report.Cost, report.Shopping, 4));
             // This ratio does its own scaling by 100 and uses Op.limitDivide, unlike the
             // Click-based ratios above that go through Op.limitRatio. Keep that in mind before
             // switching helpers, or the stored scale will change. For example, 3 purchases over
             // 200 clicks gives 3 * 100 / 200 = 1.5.
-            PsReport.Add(FeedToutiao.IdeaReport.ShoppingRatio, Op.limitDivide(report.Shopping * 100, report.Click, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.AttributionConvertCost, Op.limitDivide(report.Cost, report.AttributionConvert, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.AttributionDeepConvertCost, Op.limitDivide(report.Cost, report.AttributionDeepConvert, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.AttributionNextDayOpenCost, Op.limitDivide(report.Cost, report.AttributionNextDayOpenCnt, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.ShoppingRatio, MyConvert.Division(report.Shopping * 100, report.Click, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.AttributionConvertCost, MyConvert.Division(report.Cost, report.AttributionConvert, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.AttributionDeepConvertCost, MyConvert.Division(report.Cost, report.AttributionDeepConvert, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.AttributionNextDayOpenCost, MyConvert.Division(report.Cost, report.AttributionNextDayOpenCnt, 4));
             // The next-day open ratio is based on Active, not Click, and is scaled by 100 before
             // Op.limitDivide in the same way as ShoppingRatio.
-            PsReport.Add(FeedToutiao.IdeaReport.AttributionNextDayOpenRatio, Op.limitDivide(report.AttributionNextDayOpenCnt* 100, report.Active, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.AttributionNextDayOpenRatio, MyConvert.Division(report.AttributionNextDayOpenCnt* 100, report.Active, 4));
             PsReport.Add(FeedToutiao.IdeaReport.AttributionWechatLogin30dCount, report.AttributionWechatLogin30dCount);
             PsReport.Add(FeedToutiao.IdeaReport.WechatLoginCount, report.WechatLoginCount);
             PsReport.Add(FeedToutiao.IdeaReport.LubanLivePayOrderStatCost, report.LubanLivePayOrderStatCost);
@@ -171,48 +173,48 @@ namespace QuaveNor
             PsReport.Add(FeedToutiao.IdeaReport.PoiCollect, report.PoiCollect);
             PsReport.Add(FeedToutiao.IdeaReport.RedirectToShop, report.RedirectToShop);
             PsReport.Add(FeedToutiao.IdeaReport.AttributionGamePay7dCount, report.AttributionGamePay7dCount);
-            PsReport.Add(FeedToutiao.IdeaReport.AttributionGamePay7dCost, Op.limitDivide(report.Cost, report.AttributionGamePay7dCount, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.AttributionGamePay7dCost, MyConvert.Division(report.Cost, report.AttributionGamePay7dCount, 4));
             PsReport.Add(FeedToutiao.IdeaReport.AttributionActivePay7dPerCount, report.AttributionActivePay7dPerCount);
-            PsReport.Add(FeedToutiao.IdeaReport.GameAddictionCost, Op.limitDivide(report.Cost, report.GameAddiction, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.GameAddictionCost, MyConvert.Division(report.Cost, report.GameAddiction, 4));
             // Game addiction and pay ratios are measured against Active users rather than clicks,
             // so they describe how many activated users went on to act.
-            PsReport.Add(FeedToutiao.IdeaReport.GameAddictionRation, Op.limitRatio(report.GameAddiction, report.Active, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.ActivePayCost, Op.limitDivide(report.Cost, report.PayCount, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.ActivePayRatio, Op.limitRatio(report.PayCount, report.Active, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.LoanCompletionCost, Op.limitDivide(report.Cost, report.LoanCompletion, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.GameAddictionRation, MyConvert.Division(report.GameAddiction, report.Active, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.ActivePayCost, MyConvert.Division(report.Cost, report.PayCount, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.ActivePayRatio, MyConvert.Division(report.PayCount, report.Active, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.LoanCompletionCost, MyConvert.Division(report.Cost, report.LoanCompletion, 4));
             // Loan ratios form a chain: completions over registrations, then credit over
             // completions. Each step's base is the step before it.
-            PsReport.Add(FeedToutiao.IdeaReport.LoanCompletionRatio, Op.limitRatio(report.LoanCompletion, report.Register, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.PreLoanCreditCost, Op.limitDivide(report.Cost, report.PreLoanCredit, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.LoanCreditCost, Op.limitDivide(report.Cost, report.LoanCredit, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.LoanCreditRatio, Op.limitRatio(report.LoanCredit, report.LoanCompletion, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.LoanCompletionRatio, MyConvert.Division(report.LoanCompletion, report.Register, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.PreLoanCreditCost, MyConvert.Division(report.Cost, report.PreLoanCredit, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.LoanCreditCost, MyConvert.Division(report.Cost, report.LoanCredit, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.LoanCreditRatio, MyConvert.Division(report.LoanCredit, report.LoanCompletion, 4));
             // GamePayCost is added before its count column; this order within the set has no
             // effect on the computed value.
-            PsReport.Add(FeedToutiao.IdeaReport.GamePayCost, Op.limitDivide(report.Cost, report.GamePayCount, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.GamePayCost, MyConvert.Division(report.Cost, report.GamePayCount, 4));
             PsReport.Add(FeedToutiao.IdeaReport.GamePayCount, report.GamePayCount);
-            PsReport.Add(FeedToutiao.IdeaReport.WechatLoginCost, Op.limitDivide(report.Cost, report.WechatLoginCount, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.AttributionWechatLogin30dCost, Op.limitDivide(report.Cost, report.AttributionWechatLogin30dCount, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.WechatLoginCost, MyConvert.Division(report.Cost, report.WechatLoginCount, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.AttributionWechatLogin30dCost, MyConvert.Division(report.Cost, report.AttributionWechatLogin30dCount, 4));
             PsReport.Add(FeedToutiao.IdeaReport.WechatFirstPayCount, report.WechatFirstPayCount);
             PsReport.Add(FeedToutiao.IdeaReport.AttributionWechatFirstPay30dCount, report.AttributionWechatFirstPay30dCount);
-            PsReport.Add(FeedToutiao.IdeaReport.WechatFirstPayCost, Op.limitDivide(report.Cost, report.WechatFirstPayCount, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.AttributionWechatFirstPay30dCost, Op.limitDivide(report.Cost, report.AttributionWechatFirstPay30dCount, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.WechatFirstPayCost, MyConvert.Division(report.Cost, report.WechatFirstPayCount, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.AttributionWechatFirstPay30dCost, MyConvert.Division(report.Cost, report.AttributionWechatFirstPay30dCount, 4));
             // Both first-pay ratios use the matching login count as their base, the plain ones
             // with the plain login count and the 30-day attributed ones with the 30-day attributed
             // login count.
-            PsReport.Add(FeedToutiao.IdeaReport.WechatFirstPayRatio, Op.limitRatio(report.WechatFirstPayCount, report.WechatLoginCount, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.AttributionWechatFirstPay30dRatio, Op.limitRatio(report.AttributionWechatFirstPay30dCount, report.AttributionWechatLogin30dCount, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.WechatFirstPayRatio, MyConvert.Division(report.WechatFirstPayCount, report.WechatLoginCount, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.AttributionWechatFirstPay30dRatio, MyConvert.Division(report.AttributionWechatFirstPay30dCount, report.AttributionWechatLogin30dCount, 4));
             PsReport.Add(FeedToutiao.IdeaReport.WechatPayAmount, report.WechatPayAmount);
             PsReport.Add(FeedToutiao.IdeaReport.AttributionWechatPay30dAmount, report.AttributionWechatPay30dAmount);
             // This figure divides amount by Cost, the reverse of the cost-per figures, so here
             // Cost is the divisor. For example, 300 of attributed pay over a cost of 100 gives 3.
-            PsReport.Add(FeedToutiao.IdeaReport.AttributionWechatPay30dRoi, Op.limitDivide(report.AttributionWechatPay30dAmount, report.Cost, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.AttributionWechatPay30dRoi, MyConvert.Division(report.AttributionWechatPay30dAmount, report.Cost, 4));
             PsReport.Add(FeedToutiao.IdeaReport.PhoneEffective, report.PhoneEffective);
-            PsReport.Add(FeedToutiao.IdeaReport.ValidPlayCost, Op.limitDivide(report.Cost, report.ValidPlay, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.ValidPlayCost, MyConvert.Division(report.Cost, report.ValidPlay, 4));
             // Valid play is measured against displays here, while PlayOverRatio below measures the
             // same ValidPlay against TotalPlay.
-            PsReport.Add(FeedToutiao.IdeaReport.ValidPlayRatio, Op.limitRatio(report.ValidPlay, report.Display, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.WifiPlayRatio, Op.limitRatio(report.WifiPlay, report.TotalPlay, 4));
-            PsReport.Add(FeedToutiao.IdeaReport.PlayOverRatio, Op.limitRatio(report.ValidPlay, report.TotalPlay, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.ValidPlayRatio, MyConvert.Division(report.ValidPlay, report.Display, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.WifiPlayRatio, MyConvert.Division(report.WifiPlay, report.TotalPlay, 4));
+            PsReport.Add(FeedToutiao.IdeaReport.PlayOverRatio, MyConvert.Division(report.ValidPlay, report.TotalPlay, 4));
             PsReport.Add(FeedToutiao.IdeaReport.AdvancedCreativeFormSubmit, report.AdvancedCreativeFormSubmit);
             PsReport.Add(FeedToutiao.IdeaReport.CardShow, report.CardShow);
             PsReport.Add(FeedToutiao.IdeaReport.MessageAction, report.MessageAction);

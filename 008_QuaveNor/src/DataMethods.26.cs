@@ -1,3 +1,4 @@
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using QuaveNor.Model;

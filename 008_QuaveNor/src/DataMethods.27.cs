@@ -1,4 +1,5 @@
 using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Baidu;
 using QuaveNor.Kuaishou;

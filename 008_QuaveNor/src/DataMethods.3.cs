@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using Value = Prilarix.Data.V3.Value;
 using Prilarix.Common;
@@ -50,14 +51,14 @@ namespace QuaveNor
 
             // CTR is a percentage: clicks × 100 divided by displays. For example, 3 clicks on 200
             // displays gives 300 / 200 = 1.5. The 4 is passed to Divide along with the divisor.
-            pa.Add(Data.SEM.KeywordReport.CTR, (request.Click * 100).Divide(request.Display, 4));
+            pa.Add(Data.SEM.KeywordReport.CTR, MyConvert.Division(request.Click * 100, request.Display, 4));
 
             // CPC is cost divided by clicks. For example, a cost of 12.5 over 5 clicks gives 2.5.
-            pa.Add(Data.SEM.KeywordReport.CPC, request.Cost.Divide(request.Click, 4));
+            pa.Add(Data.SEM.KeywordReport.CPC, MyConvert.Division(request.Cost, request.Click, 4));
 
             // CPM is the cost per thousand displays: cost × 1000 divided by displays. For example,
             // a cost of 3 over 1500 displays gives 3000 / 1500 = 2.
-            pa.Add(Data.SEM.KeywordReport.CPM, (request.Cost * 1000).Divide(request.Display, 4));
+            pa.Add(Data.SEM.KeywordReport.CPM, MyConvert.Division(request.Cost * 1000, request.Display, 4));
 
             pa.Add(Data.SEM.KeywordReport.OcpcConversionsDetail1, request.OcpcConversionsDetail1);
             pa.Add(Data.SEM.KeywordReport.OcpcConversionsDetail19, request.OcpcConversionsDetail19);
@@ -360,13 +361,13 @@ namespace QuaveNor
 
             // CTR is clicks × 100 / displays, the same formula as the keyword report. For example,
             // 3 clicks on 200 displays gives 1.5.
-            pa.Add(Data.SEM.IdeaReport.CTR, (request.Click * 100).Divide(request.Display, 4));
+            pa.Add(Data.SEM.IdeaReport.CTR, MyConvert.Division(request.Click * 100, request.Display, 4));
 
             // CPC is cost / clicks. For example, 12.5 over 5 clicks gives 2.5.
-            pa.Add(Data.SEM.IdeaReport.CPC, request.Cost.Divide(request.Click, 4));
+            pa.Add(Data.SEM.IdeaReport.CPC, MyConvert.Division(request.Cost, request.Click, 4));
 
             // CPM is cost × 1000 / displays. For example, 3 over 1500 displays gives 2.
-            pa.Add(Data.SEM.IdeaReport.CPM, (request.Cost * 1000).Divide(request.Display, 4));
+            pa.Add(Data.SEM.IdeaReport.CPM, MyConvert.Division(request.Cost * 1000, request.Display, 4));
 
             return pa.ToArray();
         }

@@ -1,4 +1,7 @@
+using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
+using TableReport = Prilarix.Data.Feed.TableReport;
 using QuaveNor.Model;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -45,44 +48,44 @@ namespace QuaveNor
             // by impressions. For example, 25 clicks over 1,000 impressions gives 2,500 / 1,000 =
             // 2.5. The other click-based ratios further down are not scaled this way, so CTR and
             // those ratios use different units.
-            parameters.Add(Feed.PlanReport.CTR, (report.BasicInfo.Click * 100).DivideRateEx(report.BasicInfo.Display, 4), false);
+            parameters.Add(Feed.PlanReport.CTR, MyConvert.Division(report.BasicInfo.Click * 100, report.BasicInfo.Display, 4), false);
             // CPC divides cost by clicks with no scaling. For example, a cost of 90 over 30 clicks
             // gives 3.
-            parameters.Add(Feed.PlanReport.CPC, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.CPC, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.Click, 4), false);
             // CPM is cost per thousand impressions, so cost is multiplied by 1000 before dividing.
             // For example, a cost of 50 over 20,000 impressions gives 50,000 / 20,000 = 2.5. Drop
             // the factor and the stored value becomes cost per single impression.
-            parameters.Add(Feed.PlanReport.CPM, (report.BasicInfo.Cost * 1000).DivideRateEx(report.BasicInfo.Display, 4), false);
+            parameters.Add(Feed.PlanReport.CPM, MyConvert.Division(report.BasicInfo.Cost * 1000, report.BasicInfo.Display, 4), false);
             parameters.Add(Feed.PlanReport.Conv, report.BasicInfo.Conv, false);
             // Every derived value goes through DivideRateEx with 4 as its last argument. Any
             // handling of a zero denominator comes from that helper alone; this method adds no
             // check of its own. For example, a cost of 120 over 8 conversions gives 15.
-            parameters.Add(Feed.PlanReport.ConvCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.Conv, 4), false);
+            parameters.Add(Feed.PlanReport.ConvCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.Conv, 4), false);
             // Conversion ratio is a plain fraction of clicks with no percentage scaling. For
             // example, 5 conversions over 200 clicks gives 0.025, not 2.5. Every other "Ratio"
             // column over Click below follows the same unscaled rule.
-            parameters.Add(Feed.PlanReport.ConvRatio, report.BasicInfo.Conv.DivideRateEx(report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.ConvRatio, MyConvert.Division(report.BasicInfo.Conv, report.BasicInfo.Click, 4), false);
             parameters.Add(Feed.PlanReport.DeepConv, report.BasicInfo.DeepConv, false);
             // Deep conversion cost and ratio mirror lines 35 and 36, using DeepConv in place of
             // Conv as the denominator and numerator.
-            parameters.Add(Feed.PlanReport.DeepConvCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.DeepConv, 4), false);
-            parameters.Add(Feed.PlanReport.DeepConvRatio, report.BasicInfo.DeepConv.DivideRateEx(report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.DeepConvCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.DeepConv, 4), false);
+            parameters.Add(Feed.PlanReport.DeepConvRatio, MyConvert.Division(report.BasicInfo.DeepConv, report.BasicInfo.Click, 4), false);
             parameters.Add(Feed.PlanReport.CouponClickCount, report.BasicInfo.CouponClickCount, false);
             parameters.Add(Feed.PlanReport.CouponIssueCount, report.BasicInfo.CouponIssueCount, false);
             parameters.Add(Feed.PlanReport.CouponGetCount, report.BasicInfo.CouponGetCount, false);
             parameters.Add(Feed.PlanReport.PlatformPageViewCount, report.BasicInfo.PlatformPageViewCount, false);
             // The page-view ratio divides by impressions rather than clicks and has no ×100
             // factor. For example, 40 page views over 10,000 impressions gives 0.004.
-            parameters.Add(Feed.PlanReport.PlatformPageViewRatio, report.BasicInfo.PlatformPageViewCount.DivideRateEx(report.BasicInfo.Display, 4), false);
+            parameters.Add(Feed.PlanReport.PlatformPageViewRatio, MyConvert.Division(report.BasicInfo.PlatformPageViewCount, report.BasicInfo.Display, 4), false);
             parameters.Add(Feed.PlanReport.WebCommodityPageViewCount, report.BasicInfo.WebCommodityPageViewCount, false);
             parameters.Add(Feed.PlanReport.WebRegisterCount, report.BasicInfo.WebRegisterCount, false);
             parameters.Add(Feed.PlanReport.PageConsultCount, report.BasicInfo.PageConsultCount, false);
             parameters.Add(Feed.PlanReport.PagePhoneCallDirectCount, report.BasicInfo.PagePhoneCallDirectCount, false);
-            parameters.Add(Feed.PlanReport.PagePhoneCallDirectCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.PagePhoneCallDirectCount, 4), false);
+            parameters.Add(Feed.PlanReport.PagePhoneCallDirectCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PagePhoneCallDirectCount, 4), false);
             parameters.Add(Feed.PlanReport.PagePhoneCallBackCount, report.BasicInfo.PagePhoneCallBackCount, false);
-            parameters.Add(Feed.PlanReport.PagePhoneCallBackCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.PagePhoneCallBackCount, 4), false);
+            parameters.Add(Feed.PlanReport.PagePhoneCallBackCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PagePhoneCallBackCount, 4), false);
             parameters.Add(Feed.PlanReport.OwnPageNavigationCount, report.BasicInfo.OwnPageNavigationCount, false);
-            parameters.Add(Feed.PlanReport.OwnPageNavigationCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.OwnPageNavigationCount, 4), false);
+            parameters.Add(Feed.PlanReport.OwnPageNavigationCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.OwnPageNavigationCount, 4), false);
             parameters.Add(Feed.PlanReport.PlatformPageNavigationCount, report.BasicInfo.PlatformPageNavigationCount, false);
             parameters.Add(Feed.PlanReport.PlatformShopNavigationCount, report.BasicInfo.PlatformShopNavigationCount, false);
             parameters.Add(Feed.PlanReport.WebApplicationCount, report.BasicInfo.WebApplicationCount, false);
@@ -225,68 +228,68 @@ namespace QuaveNor
             // From here down to the ratio block, every cost column is total cost divided by one
             // action count. For example, a cost of 200 over 50 registrations gives 4. A new action
             // metric needs its raw count added above and its cost added here.
-            parameters.Add(Feed.PlanReport.WebCommodityPageViewCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.WebCommodityPageViewCount, 4), false);
-            parameters.Add(Feed.PlanReport.WebRegisterCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.WebRegisterCount, 4), false);
-            parameters.Add(Feed.PlanReport.PageConsultCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.PageConsultCount, 4), false);
-            parameters.Add(Feed.PlanReport.PagePhoneCallDirectCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.PagePhoneCallDirectCount, 4), false);
-            parameters.Add(Feed.PlanReport.PagePhoneCallBackCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.PagePhoneCallBackCount, 4), false);
-            parameters.Add(Feed.PlanReport.PlatformPageNavigationCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.PlatformPageNavigationCount, 4), false);
-            parameters.Add(Feed.PlanReport.PlatformShopNavigationCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.PlatformShopNavigationCount, 4), false);
-            parameters.Add(Feed.PlanReport.WebApplicationCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.WebApplicationCount, 4), false);
-            parameters.Add(Feed.PlanReport.WebAddToCartCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.WebAddToCartCount, 4), false);
-            parameters.Add(Feed.PlanReport.OwnPageCouponGetCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.OwnPageCouponGetCount, 4), false);
-            parameters.Add(Feed.PlanReport.PlatformCouponGetCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.PlatformCouponGetCount, 4), false);
-            parameters.Add(Feed.PlanReport.ShoppingCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.Shopping, 4), false);
-            parameters.Add(Feed.PlanReport.WebCheckoutCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.WebCheckoutCount, 4), false);
-            parameters.Add(Feed.PlanReport.DeliverCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.DeliverCount, 4), false);
-            parameters.Add(Feed.PlanReport.SignInCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.SignInCount, 4), false);
-            parameters.Add(Feed.PlanReport.InstallCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.InstallCount, 4), false);
-            parameters.Add(Feed.PlanReport.RetentionCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.RetentionCount, 4), false);
-            parameters.Add(Feed.PlanReport.AppCommodityPageViewCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.AppCommodityPageViewCount, 4), false);
-            parameters.Add(Feed.PlanReport.RegisterCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.Register, 4), false);
-            parameters.Add(Feed.PlanReport.AppApplicationCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.AppApplicationCount, 4), false);
-            parameters.Add(Feed.PlanReport.AppAddToCartCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.AppAddToCartCount, 4), false);
-            parameters.Add(Feed.PlanReport.AppOrderCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.AppOrderCount, 4), false);
-            parameters.Add(Feed.PlanReport.AppCheckoutCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.AppCheckoutCount, 4), false);
-            parameters.Add(Feed.PlanReport.FollowCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.FollowCount, 4), false);
-            parameters.Add(Feed.PlanReport.ForwardCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.ForwardCount, 4), false);
-            parameters.Add(Feed.PlanReport.ReadCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.ReadCount, 4), false);
-            parameters.Add(Feed.PlanReport.PraiseCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.PraiseCount, 4), false);
-            parameters.Add(Feed.PlanReport.CommentCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.CommentCount, 4), false);
-            parameters.Add(Feed.PlanReport.FirstPayCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.FirstPayCount, 4), false);
-            parameters.Add(Feed.PlanReport.LotteryLeadsCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.LotteryLeadsCount, 4), false);
-            parameters.Add(Feed.PlanReport.FirstMemcardWebCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.FirstMemcardWebCount, 4), false);
-            parameters.Add(Feed.PlanReport.FirstMemcardAppCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.FirstMemcardAppCount, 4), false);
-            parameters.Add(Feed.PlanReport.ValuableClickCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.ValuableClickCount, 4), false);
-            parameters.Add(Feed.PlanReport.LanButtonClickCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.LanButtonClickCount, 4), false);
-            parameters.Add(Feed.PlanReport.EffectLeadsPurchaseCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.EffectLeadsPurchaseCount, 4), false);
-            parameters.Add(Feed.PlanReport.LeadsPurchaseCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.LeadsPurchaseCount, 4), false);
-            parameters.Add(Feed.PlanReport.VideoOuterPlayCost, report.BasicInfo.Cost.DivideRateEx(report.BasicInfo.VideoOuterPlayCount, 4), false);
+            parameters.Add(Feed.PlanReport.WebCommodityPageViewCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.WebCommodityPageViewCount, 4), false);
+            parameters.Add(Feed.PlanReport.WebRegisterCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.WebRegisterCount, 4), false);
+            parameters.Add(Feed.PlanReport.PageConsultCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PageConsultCount, 4), false);
+            parameters.Add(Feed.PlanReport.PagePhoneCallDirectCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PagePhoneCallDirectCount, 4), false);
+            parameters.Add(Feed.PlanReport.PagePhoneCallBackCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PagePhoneCallBackCount, 4), false);
+            parameters.Add(Feed.PlanReport.PlatformPageNavigationCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PlatformPageNavigationCount, 4), false);
+            parameters.Add(Feed.PlanReport.PlatformShopNavigationCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PlatformShopNavigationCount, 4), false);
+            parameters.Add(Feed.PlanReport.WebApplicationCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.WebApplicationCount, 4), false);
+            parameters.Add(Feed.PlanReport.WebAddToCartCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.WebAddToCartCount, 4), false);
+            parameters.Add(Feed.PlanReport.OwnPageCouponGetCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.OwnPageCouponGetCount, 4), false);
+            parameters.Add(Feed.PlanReport.PlatformCouponGetCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PlatformCouponGetCount, 4), false);
+            parameters.Add(Feed.PlanReport.ShoppingCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.Shopping, 4), false);
+            parameters.Add(Feed.PlanReport.WebCheckoutCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.WebCheckoutCount, 4), false);
+            parameters.Add(Feed.PlanReport.DeliverCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.DeliverCount, 4), false);
+            parameters.Add(Feed.PlanReport.SignInCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.SignInCount, 4), false);
+            parameters.Add(Feed.PlanReport.InstallCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.InstallCount, 4), false);
+            parameters.Add(Feed.PlanReport.RetentionCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.RetentionCount, 4), false);
+            parameters.Add(Feed.PlanReport.AppCommodityPageViewCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.AppCommodityPageViewCount, 4), false);
+            parameters.Add(Feed.PlanReport.RegisterCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.Register, 4), false);
+            parameters.Add(Feed.PlanReport.AppApplicationCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.AppApplicationCount, 4), false);
+            parameters.Add(Feed.PlanReport.AppAddToCartCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.AppAddToCartCount, 4), false);
+            parameters.Add(Feed.PlanReport.AppOrderCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.AppOrderCount, 4), false);
+            parameters.Add(Feed.PlanReport.AppCheckoutCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.AppCheckoutCount, 4), false);
+            parameters.Add(Feed.PlanReport.FollowCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.FollowCount, 4), false);
+            parameters.Add(Feed.PlanReport.ForwardCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.ForwardCount, 4), false);
+            parameters.Add(Feed.PlanReport.ReadCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.ReadCount, 4), false);
+            parameters.Add(Feed.PlanReport.PraiseCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.PraiseCount, 4), false);
+            parameters.Add(Feed.PlanReport.CommentCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.CommentCount, 4), false);
+            parameters.Add(Feed.PlanReport.FirstPayCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.FirstPayCount, 4), false);
+            parameters.Add(Feed.PlanReport.LotteryLeadsCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.LotteryLeadsCount, 4), false);
+            parameters.Add(Feed.PlanReport.FirstMemcardWebCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.FirstMemcardWebCount, 4), false);
+            parameters.Add(Feed.PlanReport.FirstMemcardAppCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.FirstMemcardAppCount, 4), false);
+            parameters.Add(Feed.PlanReport.ValuableClickCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.ValuableClickCount, 4), false);
+            parameters.Add(Feed.PlanReport.LanButtonClickCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.LanButtonClickCount, 4), false);
+            parameters.Add(Feed.PlanReport.EffectLeadsPurchaseCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.EffectLeadsPurchaseCount, 4), false);
+            parameters.Add(Feed.PlanReport.LeadsPurchaseCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.LeadsPurchaseCount, 4), false);
+            parameters.Add(Feed.PlanReport.VideoOuterPlayCost, MyConvert.Division(report.BasicInfo.Cost, report.BasicInfo.VideoOuterPlayCount, 4), false);
             // From here to the end, ratio columns divide an action count by ad clicks with no
             // percentage scaling. Line 227 is the only exception.
-            parameters.Add(Feed.PlanReport.WebCommodityPageViewRatio, report.BasicInfo.WebCommodityPageViewCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.PageConsultRatio, report.BasicInfo.PageConsultCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.PagePhoneCallDirectRatio, report.BasicInfo.PagePhoneCallDirectCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.PagePhoneCallBackRatio, report.BasicInfo.PagePhoneCallBackCount.DivideRateEx(report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.WebCommodityPageViewRatio, MyConvert.Division(report.BasicInfo.WebCommodityPageViewCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.PageConsultRatio, MyConvert.Division(report.BasicInfo.PageConsultCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.PagePhoneCallDirectRatio, MyConvert.Division(report.BasicInfo.PagePhoneCallDirectCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.PagePhoneCallBackRatio, MyConvert.Division(report.BasicInfo.PagePhoneCallBackCount, report.BasicInfo.Click, 4), false);
             // This ratio differs from its neighbours in two ways. It is scaled by 100, so it is a
             // percentage, and its denominator is coupon clicks rather than ad clicks. For example,
             // 30 coupons received over 120 coupon clicks gives 3,000 / 120 = 25. The 100L literal
             // makes the product a long, so the multiplication is not done in int arithmetic.
-            parameters.Add(Feed.PlanReport.PlatformCouponGetRatio, (report.BasicInfo.PlatformCouponGetCount * 100L).DivideRateEx(report.BasicInfo.PlatformCouponClickCount, 4), false);
-            parameters.Add(Feed.PlanReport.WebCheckoutRatio, report.BasicInfo.WebCheckoutCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.DeliverRatio, report.BasicInfo.DeliverCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.InstallRatio, report.BasicInfo.InstallCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.RetentionRatio, report.BasicInfo.RetentionCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.AppCommodityPageViewRatio, report.BasicInfo.AppCommodityPageViewCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.RegisterRatio, report.BasicInfo.Register.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.AppOrderRatio, report.BasicInfo.AppOrderCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.AppCheckoutRatio, report.BasicInfo.AppCheckoutCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.FirstPayRatio, report.BasicInfo.FirstPayCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.FirstMemcardWebRatio, report.BasicInfo.FirstMemcardWebCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.FirstMemcardAppRatio, report.BasicInfo.FirstMemcardAppCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.ValuableClickRatio, report.BasicInfo.ValuableClickCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.LeadsPurchaseRatio, report.BasicInfo.LeadsPurchaseCount.DivideRateEx(report.BasicInfo.Click, 4), false);
-            parameters.Add(Feed.PlanReport.VideoOuterPlayRatio, report.BasicInfo.VideoOuterPlayCount.DivideRateEx(report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.PlatformCouponGetRatio, MyConvert.Division(report.BasicInfo.PlatformCouponGetCount * 100L, report.BasicInfo.PlatformCouponClickCount, 4), false);
+            parameters.Add(Feed.PlanReport.WebCheckoutRatio, MyConvert.Division(report.BasicInfo.WebCheckoutCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.DeliverRatio, MyConvert.Division(report.BasicInfo.DeliverCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.InstallRatio, MyConvert.Division(report.BasicInfo.InstallCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.RetentionRatio, MyConvert.Division(report.BasicInfo.RetentionCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.AppCommodityPageViewRatio, MyConvert.Division(report.BasicInfo.AppCommodityPageViewCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.RegisterRatio, MyConvert.Division(report.BasicInfo.Register, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.AppOrderRatio, MyConvert.Division(report.BasicInfo.AppOrderCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.AppCheckoutRatio, MyConvert.Division(report.BasicInfo.AppCheckoutCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.FirstPayRatio, MyConvert.Division(report.BasicInfo.FirstPayCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.FirstMemcardWebRatio, MyConvert.Division(report.BasicInfo.FirstMemcardWebCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.FirstMemcardAppRatio, MyConvert.Division(report.BasicInfo.FirstMemcardAppCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.ValuableClickRatio, MyConvert.Division(report.BasicInfo.ValuableClickCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.LeadsPurchaseRatio, MyConvert.Division(report.BasicInfo.LeadsPurchaseCount, report.BasicInfo.Click, 4), false);
+            parameters.Add(Feed.PlanReport.VideoOuterPlayRatio, MyConvert.Division(report.BasicInfo.VideoOuterPlayCount, report.BasicInfo.Click, 4), false);
             // The array is returned in insertion order. A consumer that maps values by position
             // depends on this order, which follows the sequence of the Add calls.
             return parameters.ToArray();

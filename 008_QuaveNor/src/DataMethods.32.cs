@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 

@@ -1,4 +1,5 @@
 using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 using System;
@@ -30,116 +31,116 @@ namespace QuaveNor
 					FeedHuiChuan.AccountReport.Display == report.Display,
 					FeedHuiChuan.AccountReport.Click == report.Click,
 
-					FeedHuiChuan.AccountReport.CTR == MathHelper.Divide(report.Click * 100, report.Display, 4),
-					FeedHuiChuan.AccountReport.CPC == MathHelper.Divide(report.Cost,report.Click, 4),
-					FeedHuiChuan.AccountReport.CPM == MathHelper.Divide(report.Cost * 1000.0, report.Display, 4),
+					FeedHuiChuan.AccountReport.CTR == MyConvert.Division(report.Click * 100, report.Display, 4),
+					FeedHuiChuan.AccountReport.CPC == MyConvert.Division(report.Cost,report.Click, 4),
+					FeedHuiChuan.AccountReport.CPM == MyConvert.Division(report.Cost * 1000.0, report.Display, 4),
 
 
 					FeedHuiChuan.AccountReport.BindingConversion == report.Conv,
-					FeedHuiChuan.AccountReport.BindingCpa == MathHelper.Divide(report.Cost, report.Conv, 4),
-					FeedHuiChuan.AccountReport.BindingCvr == MathHelper.Divide(report.Conv * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.BindingCpa == MyConvert.Division(report.Cost, report.Conv, 4),
+					FeedHuiChuan.AccountReport.BindingCvr == MyConvert.Division(report.Conv * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.DeepBindingConversion == report.DeepConv,
-					FeedHuiChuan.AccountReport.DeepBindingCpa == MathHelper.Divide(report.Cost, report.DeepConv, 4),
-					FeedHuiChuan.AccountReport.DeepBindingCvr == MathHelper.Divide(report.DeepConv * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.DeepBindingCpa == MyConvert.Division(report.Cost, report.DeepConv, 4),
+					FeedHuiChuan.AccountReport.DeepBindingCvr == MyConvert.Division(report.DeepConv * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.DownloadCreate_conversion == report.DownloadStarted,
-					FeedHuiChuan.AccountReport.DownloadCreate_cpa == MathHelper.Divide(report.Cost, report.DownloadStarted, 4),
-					FeedHuiChuan.AccountReport.DownloadCreate_cvr == MathHelper.Divide(report.DownloadStarted * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.DownloadCreate_cpa == MyConvert.Division(report.Cost, report.DownloadStarted, 4),
+					FeedHuiChuan.AccountReport.DownloadCreate_cvr == MyConvert.Division(report.DownloadStarted * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.Downloaded_conversion == report.DownloadFinish,
-					FeedHuiChuan.AccountReport.Downloaded_cpa == MathHelper.Divide(report.Cost, report.DownloadFinish, 4),
-					FeedHuiChuan.AccountReport.Downloaded_cvr == MathHelper.Divide(report.DownloadFinish  * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Downloaded_cpa == MyConvert.Division(report.Cost, report.DownloadFinish, 4),
+					FeedHuiChuan.AccountReport.Downloaded_cvr == MyConvert.Division(report.DownloadFinish  * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.Activate_conversion == report.Active,
-					FeedHuiChuan.AccountReport.Activate_cpa == MathHelper.Divide(report.Cost, report.Active, 4),
-					FeedHuiChuan.AccountReport.Activate_cvr == MathHelper.Divide(report.Active * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Activate_cpa == MyConvert.Division(report.Cost, report.Active, 4),
+					FeedHuiChuan.AccountReport.Activate_cvr == MyConvert.Division(report.Active * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.CompleteRegistration_conversion == report.Register,
-					FeedHuiChuan.AccountReport.CompleteRegistration_cpa == MathHelper.Divide(report.Cost, report.Register, 4),
-					FeedHuiChuan.AccountReport.CompleteRegistration_cvr == MathHelper.Divide(report.Register * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.CompleteRegistration_cpa == MyConvert.Division(report.Cost, report.Register, 4),
+					FeedHuiChuan.AccountReport.CompleteRegistration_cvr == MyConvert.Division(report.Register * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.PurchaseApi_conversion == report.AppBuy,
-					FeedHuiChuan.AccountReport.PurchaseApi_cpa == MathHelper.Divide(report.Cost, report.AppBuy, 4),
-					FeedHuiChuan.AccountReport.PurchaseApi_cvr == MathHelper.Divide(report.AppBuy * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.PurchaseApi_cpa == MyConvert.Division(report.Cost, report.AppBuy, 4),
+					FeedHuiChuan.AccountReport.PurchaseApi_cvr == MyConvert.Division(report.AppBuy * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.Retained_conversion == report.EventNextDayStay,
-					FeedHuiChuan.AccountReport.Retained_cpa == MathHelper.Divide(report.Cost, report.EventNextDayStay, 4),
-					FeedHuiChuan.AccountReport.Retained_cvr == MathHelper.Divide(report.EventNextDayStay * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Retained_cpa == MyConvert.Division(report.Cost, report.EventNextDayStay, 4),
+					FeedHuiChuan.AccountReport.Retained_cvr == MyConvert.Division(report.EventNextDayStay * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.ViewContent_conversion == report.View,
-					FeedHuiChuan.AccountReport.ViewContent_cpa == MathHelper.Divide(report.Cost, report.View, 4),
-					FeedHuiChuan.AccountReport.ViewContent_cvr == MathHelper.Divide(report.View * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.ViewContent_cpa == MyConvert.Division(report.Cost, report.View, 4),
+					FeedHuiChuan.AccountReport.ViewContent_cvr == MyConvert.Division(report.View * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.Search_conversion == report.Search,
-					FeedHuiChuan.AccountReport.Search_cpa == MathHelper.Divide(report.Cost, report.Search, 4),
-					FeedHuiChuan.AccountReport.Search_cvr == MathHelper.Divide(report.Search * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Search_cpa == MyConvert.Division(report.Cost, report.Search, 4),
+					FeedHuiChuan.AccountReport.Search_cvr == MyConvert.Division(report.Search * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.FormSubmit_conversion == report.Form,
-					FeedHuiChuan.AccountReport.FormSubmit_cpa == MathHelper.Divide(report.Cost, report.Form, 4),
-					FeedHuiChuan.AccountReport.FormSubmit_cvr == MathHelper.Divide(report.Form * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.FormSubmit_cpa == MyConvert.Division(report.Cost, report.Form, 4),
+					FeedHuiChuan.AccountReport.FormSubmit_cvr == MyConvert.Division(report.Form * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.Phone_conversion == report.PhoneCallCount,
-					FeedHuiChuan.AccountReport.Phone_cpa == MathHelper.Divide(report.Cost, report.PhoneCallCount, 4),
-					FeedHuiChuan.AccountReport.Phone_cvr == MathHelper.Divide(report.PhoneCallCount * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Phone_cpa == MyConvert.Division(report.Cost, report.PhoneCallCount, 4),
+					FeedHuiChuan.AccountReport.Phone_cvr == MyConvert.Division(report.PhoneCallCount * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.Downloaded_conversion == report.DownloadClick,
-					FeedHuiChuan.AccountReport.Downloaded_cpa == MathHelper.Divide(report.Cost, report.DownloadClick, 4),
-					FeedHuiChuan.AccountReport.Downloaded_cvr == MathHelper.Divide(report.DownloadClick * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Downloaded_cpa == MyConvert.Division(report.Cost, report.DownloadClick, 4),
+					FeedHuiChuan.AccountReport.Downloaded_cvr == MyConvert.Division(report.DownloadClick * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.AddToCartApi_conversion == report.WebAddToCartCount,
-					FeedHuiChuan.AccountReport.AddToCartApi_cpa == MathHelper.Divide(report.Cost, report.WebAddToCartCount, 4),
-					FeedHuiChuan.AccountReport.AddToCartApi_cvr == MathHelper.Divide(report.WebAddToCartCount * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.AddToCartApi_cpa == MyConvert.Division(report.Cost, report.WebAddToCartCount, 4),
+					FeedHuiChuan.AccountReport.AddToCartApi_cvr == MyConvert.Division(report.WebAddToCartCount * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.AddToWishlist_conversion == report.AddToWishListCount,
-					FeedHuiChuan.AccountReport.AddToWishlist_cpa == MathHelper.Divide(report.Cost, report.AddToWishListCount, 4),
-					FeedHuiChuan.AccountReport.AddToWishlist_cvr == MathHelper.Divide(report.AddToWishListCount * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.AddToWishlist_cpa == MyConvert.Division(report.Cost, report.AddToWishListCount, 4),
+					FeedHuiChuan.AccountReport.AddToWishlist_cvr == MyConvert.Division(report.AddToWishListCount * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.InitiateCheckout_conversion == report.GoToCheckCount,
-					FeedHuiChuan.AccountReport.InitiateCheckout_cpa == MathHelper.Divide(report.Cost, report.GoToCheckCount, 4),
-					FeedHuiChuan.AccountReport.InitiateCheckout_cvr == MathHelper.Divide(report.GoToCheckCount * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.InitiateCheckout_cpa == MyConvert.Division(report.Cost, report.GoToCheckCount, 4),
+					FeedHuiChuan.AccountReport.InitiateCheckout_cvr == MyConvert.Division(report.GoToCheckCount * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.Purchase_conversion == report.WebBuy,
-					FeedHuiChuan.AccountReport.Purchase_cpa == MathHelper.Divide(report.Cost, report.WebBuy, 4),
-					FeedHuiChuan.AccountReport.Purchase_cvr == MathHelper.Divide(report.WebBuy * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Purchase_cpa == MyConvert.Division(report.Cost, report.WebBuy, 4),
+					FeedHuiChuan.AccountReport.Purchase_cvr == MyConvert.Division(report.WebBuy * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.CompleteRegistration_conversion == report.WebRegisterCount,
-					FeedHuiChuan.AccountReport.CompleteRegistrationApi_cpa == MathHelper.Divide(report.Cost, report.WebRegisterCount, 4),
-					FeedHuiChuan.AccountReport.CompleteRegistrationApi_cvr == MathHelper.Divide(report.WebRegisterCount * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.CompleteRegistrationApi_cpa == MyConvert.Division(report.Cost, report.WebRegisterCount, 4),
+					FeedHuiChuan.AccountReport.CompleteRegistrationApi_cvr == MyConvert.Division(report.WebRegisterCount * 100, report.Click, 4),
 
 
 					FeedHuiChuan.AccountReport.Consult_conversion == report.Consult,
-					FeedHuiChuan.AccountReport.Consult_cpa == MathHelper.Divide(report.Cost, report.Consult, 4),
-					FeedHuiChuan.AccountReport.Consult_cvr == MathHelper.Divide(report.Consult * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Consult_cpa == MyConvert.Division(report.Cost, report.Consult, 4),
+					FeedHuiChuan.AccountReport.Consult_cvr == MyConvert.Division(report.Consult * 100, report.Click, 4),
 
 
 					FeedHuiChuan.AccountReport.Other_conversion == report.OtherConv,
-					FeedHuiChuan.AccountReport.Other_cpa == MathHelper.Divide(report.Cost, report.OtherConv, 4),
-					FeedHuiChuan.AccountReport.Other_cvr == MathHelper.Divide(report.OtherConv * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Other_cpa == MyConvert.Division(report.Cost, report.OtherConv, 4),
+					FeedHuiChuan.AccountReport.Other_cvr == MyConvert.Division(report.OtherConv * 100, report.Click, 4),
 
 
 					FeedHuiChuan.AccountReport.Scheme_schemeNum == report.AppCallSuccess,
-					FeedHuiChuan.AccountReport.Scheme_cpa == MathHelper.Divide(report.Cost, report.AppCallSuccess, 4),
-					FeedHuiChuan.AccountReport.Scheme_cvr == MathHelper.Divide(report.AppCallSuccess * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Scheme_cpa == MyConvert.Division(report.Cost, report.AppCallSuccess, 4),
+					FeedHuiChuan.AccountReport.Scheme_cvr == MyConvert.Division(report.AppCallSuccess * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.AttachCreative_phoneClick == report.PhoneCallCount,
-					FeedHuiChuan.AccountReport.AttachCreative_phoneCtr == MathHelper.Divide(report.PhoneCallCount * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.AttachCreative_phoneCtr == MyConvert.Division(report.PhoneCallCount * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.AttachCreative_formSubmit == report.FormClick,
-					FeedHuiChuan.AccountReport.AttachCreative_formCtr == MathHelper.Divide(report.FormClick * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.AttachCreative_formCtr == MyConvert.Division(report.FormClick * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.Video_playNum == report.TotalPlay,
 					FeedHuiChuan.AccountReport.Video_effectPlayNum == report.ValidPlay,
-					FeedHuiChuan.AccountReport.Video_effectPlayCpa == MathHelper.Divide(report.Cost, report.ValidPlay, 4),
-					FeedHuiChuan.AccountReport.Video_effectPlayCvr == MathHelper.Divide(report.ValidPlay * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Video_effectPlayCpa == MyConvert.Division(report.Cost, report.ValidPlay, 4),
+					FeedHuiChuan.AccountReport.Video_effectPlayCvr == MyConvert.Division(report.ValidPlay * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.Video_p25PlayNum == report.Play25FeedBreak,
 					FeedHuiChuan.AccountReport.Video_p50PlayNum == report.Play50FeedBreak,
 					FeedHuiChuan.AccountReport.Video_p75PlayNum == report.Play75FeedBreak,
 					FeedHuiChuan.AccountReport.Video_p90PlayNum == report.Play90FeedBreak,
 					FeedHuiChuan.AccountReport.Video_p100PlayNum == report.Play100FeedBreak,
-					FeedHuiChuan.AccountReport.Video_finishPlayCpa == MathHelper.Divide(report.Cost, report.Play100FeedBreak, 4),
-					FeedHuiChuan.AccountReport.Video_finishPlayCvr == MathHelper.Divide(report.Play100FeedBreak * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Video_finishPlayCpa == MyConvert.Division(report.Cost, report.Play100FeedBreak, 4),
+					FeedHuiChuan.AccountReport.Video_finishPlayCvr == MyConvert.Division(report.Play100FeedBreak * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.Video_viewTimeCvr == report.AveragePlayTime,
 				};

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Lanmenia;

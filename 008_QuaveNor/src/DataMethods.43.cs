@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
+using TableReport = Prilarix.Data.V3.Baidufeed.TableReport;
 using QuaveNor.Model;
 
 namespace QuaveNor
@@ -30,21 +33,21 @@ namespace QuaveNor
             // zero denominator, such as no displays, clicks or conversions, goes through
             // SafeDivide instead of a plain division. Example: 37 clicks on 1200 displays gives a
             // CTR of about 0.0308.
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.CTR, MathHelper.SafeDivide(report.Click, report.Display, 4), false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.CPC, MathHelper.SafeDivide(report.Cost, report.Click, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.CTR, MyConvert.Division(report.Click, report.Display, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.CPC, MyConvert.Division(report.Cost, report.Click, 4), false);
             // CPM is the cost per thousand displays, computed as cost × 1000 / displays. Example:
             // a cost of 56.4 over 1200 displays gives 47.
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.CPM, MathHelper.SafeDivide(report.Cost * 1000.0, report.Display, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.CPM, MyConvert.Division(report.Cost * 1000.0, report.Display, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AggrFormSubmitSuccess, report.AggrFormSubmitSuccess, false);
             // Every *Cost column from here on is the total cost divided by the matching count.
             // Example: a cost of 56.4 with 3 successful form submits gives 18.8.
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.FormSubmitCost, MathHelper.SafeDivide(report.Cost, report.AggrFormSubmitSuccess, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.FormSubmitCost, MyConvert.Division(report.Cost, report.AggrFormSubmitSuccess, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AggrOrderSubmitSuccess, report.AggrOrderSubmitSuccess, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.OrderSubmitCost, MathHelper.SafeDivide(report.Cost, report.AggrOrderSubmitSuccess, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.OrderSubmitCost, MyConvert.Division(report.Cost, report.AggrOrderSubmitSuccess, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AggrEffectiveConsults, report.AggrEffectiveConsults, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EffectiveConsultCost, MathHelper.SafeDivide(report.Cost, report.AggrEffectiveConsults, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EffectiveConsultCost, MyConvert.Division(report.Cost, report.AggrEffectiveConsults, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.HighqualityConsults, report.HighQualityConsults, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.HighqualityConsultsCost, MathHelper.SafeDivide(report.Cost, report.HighQualityConsults, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.HighqualityConsultsCost, MyConvert.Division(report.Cost, report.HighQualityConsults, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AggrFormClickSuccess, report.AggrFormClickSuccess, false);
             // Reverse clicks, consult clicks, phone clicks, page views, statistics conversions and
             // reserve downloads are stored as counts with no derived cost.
@@ -52,52 +55,52 @@ namespace QuaveNor
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AggrConcultClicks, report.AggrConcultClicks, false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AggrPhoneClicks, report.AggrPhoneClicks, false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.ActiveConversions, report.ActiveConversions, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.ActiveCost, MathHelper.SafeDivide(report.Cost, report.ActiveConversions, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.ActiveCost, MyConvert.Division(report.Cost, report.ActiveConversions, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AppRegisterConversions, report.AppRegisterConversions, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AppRegisterCost, MathHelper.SafeDivide(report.Cost, report.AppRegisterConversions, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AppRegisterCost, MyConvert.Division(report.Cost, report.AppRegisterConversions, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AppPayConversions, report.AppPayConversions, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AppPayCost, MathHelper.SafeDivide(report.Cost, report.AppPayConversions, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AppPayCost, MyConvert.Division(report.Cost, report.AppPayConversions, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AggrPageViews, report.AggrPageViews, false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AggrTongJiConversions, report.AggrTongJiConversions, false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EffectiveClient, report.EffectiveClient, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EffectiveClientCost, MathHelper.SafeDivide(report.Cost, report.EffectiveClient, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EffectiveClientCost, MyConvert.Division(report.Cost, report.EffectiveClient, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.WeiXinCopyConversions, report.WeixinCopyConversions, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.WeiXinCopyConversionsCost, MathHelper.SafeDivide(report.Cost, report.WeixinCopyConversions, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.WeiXinCopyConversionsCost, MyConvert.Division(report.Cost, report.WeixinCopyConversions, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcBuy, report.EcBuy, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcBuyCost, MathHelper.SafeDivide(report.Cost, report.EcBuy, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcBuyCost, MyConvert.Division(report.Cost, report.EcBuy, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcShoppingCart, report.EcShoppingCart, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcShoppingCartCost, MathHelper.SafeDivide(report.Cost, report.EcShoppingCart, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcShoppingCartCost, MyConvert.Division(report.Cost, report.EcShoppingCart, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcFavorite, report.EcFavorite, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcFavoriteCost, MathHelper.SafeDivide(report.Cost, report.EcFavorite, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcFavoriteCost, MyConvert.Division(report.Cost, report.EcFavorite, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcPageArrival, report.EcPageArrival, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcPageArrivalCost, MathHelper.SafeDivide(report.Cost, report.EcPageArrival, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcPageArrivalCost, MyConvert.Division(report.Cost, report.EcPageArrival, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.ReserveDownloadConversions, report.ReserveDownloadConversions, false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcPaidSuccess, report.EcPaidSuccess, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcPaidSuccessCost, MathHelper.SafeDivide(report.Cost, report.EcPaidSuccess, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.EcPaidSuccessCost, MyConvert.Division(report.Cost, report.EcPaidSuccess, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.PhoneDialUpConversions, report.PhoneDialupConversions, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.PhoneDialUpConversionsCost, MathHelper.SafeDivide(report.Cost, report.PhoneDialupConversions, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.PhoneDialUpConversionsCost, MyConvert.Division(report.Cost, report.PhoneDialupConversions, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.Retentions, report.Retentions, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.RetentionsCost, MathHelper.SafeDivide(report.Cost, report.Retentions, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.RetentionsCost, MyConvert.Division(report.Cost, report.Retentions, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.KeyBehavior, report.Keybehavior, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.KeyBehaviorCost, MathHelper.SafeDivide(report.Cost, report.Keybehavior, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.KeyBehaviorCost, MyConvert.Division(report.Cost, report.Keybehavior, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.OrderSubmit, report.OrderSubmit, false);
             // The deep order cost divides by OrderSubmit, not by AggrOrderSubmitSuccess, which
             // already feeds OrderSubmitCost above.
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.DeepOrderSubmitCost, MathHelper.SafeDivide(report.Cost, report.OrderSubmit, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.DeepOrderSubmitCost, MyConvert.Division(report.Cost, report.OrderSubmit, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AggrMiniProgramFormSubmit, report.AggrMiniProgramFormSubmit, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AggrMiniProgramFormSubmitCost, MathHelper.SafeDivide(report.Cost, report.AggrMiniProgramFormSubmit, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AggrMiniProgramFormSubmitCost, MyConvert.Division(report.Cost, report.AggrMiniProgramFormSubmit, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpOrderSuccess, report.MpOrderSuccess, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpOrderSuccessCost, MathHelper.SafeDivide(report.Cost, report.MpOrderSuccess, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpOrderSuccessCost, MyConvert.Division(report.Cost, report.MpOrderSuccess, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpCallButtonClicks, report.MpCallButtonClicks, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpCallButtonClicksCost, MathHelper.SafeDivide(report.Cost, report.MpCallButtonClicks, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpCallButtonClicksCost, MyConvert.Division(report.Cost, report.MpCallButtonClicks, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpEffectiveConsults, report.MpEffectiveConsults, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpEffectiveConsultsCost, MathHelper.SafeDivide(report.Cost, report.MpEffectiveConsults, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpEffectiveConsultsCost, MyConvert.Division(report.Cost, report.MpEffectiveConsults, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpThreeConsults, report.MpThreeConsults, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpThreeConsultsCost, MathHelper.SafeDivide(report.Cost, report.MpThreeConsults, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.MpThreeConsultsCost, MyConvert.Division(report.Cost, report.MpThreeConsults, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AdvisoryClueCount, report.AdvisoryClueCount, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AdvisoryClueCountCost, MathHelper.SafeDivide(report.Cost, report.AdvisoryClueCount, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AdvisoryClueCountCost, MyConvert.Division(report.Cost, report.AdvisoryClueCount, 4), false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.DeepPageVisitConversions, report.DeepPageVisitConversions, false);
-            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.DeepPageVisitConversionsCost, MathHelper.SafeDivide(report.Cost, report.DeepPageVisitConversions, 4), false);
+            parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.DeepPageVisitConversionsCost, MyConvert.Division(report.Cost, report.DeepPageVisitConversions, 4), false);
             return parameters.ToArray();
         }
 

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 using QuaveNor.Sogou;
@@ -45,25 +47,25 @@ namespace QuaveNor
             // Every ratio passes 4 as the third argument to MathHelper.Divide. CTR is clicks over
             // displays, so 25 clicks on 1000 displays gives 0.025. How a zero denominator is
             // handled is left to MathHelper.Divide.
-            array1.Add(FeedBaiduFeed.PlanReport.CTR, MathHelper.Divide(info.Click, info.Display, 4));
-            array1.Add(FeedBaiduFeed.PlanReport.CPC, MathHelper.Divide(info.Cost, info.Click, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.CTR, MyConvert.Division(info.Click, info.Display, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.CPC, MyConvert.Division(info.Cost, info.Click, 4));
             // Cost is scaled by 1000 before dividing, giving cost per thousand displays. A cost of
             // 50 over 20000 displays gives 2.5.
-            array1.Add(FeedBaiduFeed.PlanReport.CPM, MathHelper.Divide(info.Cost * 1000, info.Display, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.CPM, MyConvert.Division(info.Cost * 1000, info.Display, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.AggrFormSubmitSuccess, info.AggrFormSubmitSuccess);
             // Each conversion count is stored next to its cost per conversion, which is cost
             // divided by that count. A cost of 300 for 12 form submissions gives 25.
-            array1.Add(FeedBaiduFeed.PlanReport.FormSubmitCost, MathHelper.Divide(info.Cost, info.AggrFormSubmitSuccess, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.FormSubmitCost, MyConvert.Division(info.Cost, info.AggrFormSubmitSuccess, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.AggrOrderSubmitSuccess, info.AggrOrderSubmitSuccess);
-            array1.Add(FeedBaiduFeed.PlanReport.OrderSubmitCost, MathHelper.Divide(info.Cost, info.AggrOrderSubmitSuccess, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.OrderSubmitCost, MyConvert.Division(info.Cost, info.AggrOrderSubmitSuccess, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.AggrEffectiveConsults, info.AggrEffectiveConsults);
-            array1.Add(FeedBaiduFeed.PlanReport.EffectiveConsultCost, MathHelper.Divide(info.Cost, info.AggrEffectiveConsults, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.EffectiveConsultCost, MyConvert.Division(info.Cost, info.AggrEffectiveConsults, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.HighqualityConsults, info.HighQualityConsults);
-            array1.Add(FeedBaiduFeed.PlanReport.HighqualityConsultsCost, MathHelper.Divide(info.Cost, info.HighQualityConsults, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.HighqualityConsultsCost, MyConvert.Division(info.Cost, info.HighQualityConsults, 4));
 
             // These click, page view and statistics counts, along with ReserveDownloadConversions,
             // are stored without a matching cost column.
@@ -72,74 +74,74 @@ namespace QuaveNor
             array1.Add(FeedBaiduFeed.PlanReport.AggrConcultClicks, info.AggrConcultClicks);
             array1.Add(FeedBaiduFeed.PlanReport.AggrPhoneClicks, info.AggrPhoneClicks);
             array1.Add(FeedBaiduFeed.PlanReport.ActiveConversions, info.ActiveConversions);
-            array1.Add(FeedBaiduFeed.PlanReport.ActiveCost, MathHelper.Divide(info.Cost, info.ActiveConversions, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.ActiveCost, MyConvert.Division(info.Cost, info.ActiveConversions, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.AppRegisterConversions, info.AppRegisterConversions);
-            array1.Add(FeedBaiduFeed.PlanReport.AppRegisterCost, MathHelper.Divide(info.Cost, info.AppRegisterConversions, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.AppRegisterCost, MyConvert.Division(info.Cost, info.AppRegisterConversions, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.AppPayConversions, info.AppPayConversions);
-            array1.Add(FeedBaiduFeed.PlanReport.AppPayCost, MathHelper.Divide(info.Cost, info.AppPayConversions, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.AppPayCost, MyConvert.Division(info.Cost, info.AppPayConversions, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.AggrPageViews, info.AggrPageViews);
             array1.Add(FeedBaiduFeed.PlanReport.AggrTongJiConversions, info.AggrTongJiConversions);
 
             array1.Add(FeedBaiduFeed.PlanReport.EffectiveClient, info.EffectiveClient);
-            array1.Add(FeedBaiduFeed.PlanReport.EffectiveClientCost, MathHelper.Divide(info.Cost, info.EffectiveClient, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.EffectiveClientCost, MyConvert.Division(info.Cost, info.EffectiveClient, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.WeiXinCopyConversions, info.WeixinCopyConversions);
-            array1.Add(FeedBaiduFeed.PlanReport.WeiXinCopyConversionsCost, MathHelper.Divide(info.Cost, info.WeixinCopyConversions, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.WeiXinCopyConversionsCost, MyConvert.Division(info.Cost, info.WeixinCopyConversions, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.EcBuy, info.EcBuy);
-            array1.Add(FeedBaiduFeed.PlanReport.EcBuyCost, MathHelper.Divide(info.Cost, info.EcBuy, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.EcBuyCost, MyConvert.Division(info.Cost, info.EcBuy, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.EcShoppingCart, info.EcShoppingCart);
-            array1.Add(FeedBaiduFeed.PlanReport.EcShoppingCartCost, MathHelper.Divide(info.Cost, info.EcShoppingCart, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.EcShoppingCartCost, MyConvert.Division(info.Cost, info.EcShoppingCart, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.EcFavorite, info.EcFavorite);
-            array1.Add(FeedBaiduFeed.PlanReport.EcFavoriteCost, MathHelper.Divide(info.Cost, info.EcFavorite, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.EcFavoriteCost, MyConvert.Division(info.Cost, info.EcFavorite, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.EcPageArrival, info.EcPageArrival);
-            array1.Add(FeedBaiduFeed.PlanReport.EcPageArrivalCost, MathHelper.Divide(info.Cost, info.EcPageArrival, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.EcPageArrivalCost, MyConvert.Division(info.Cost, info.EcPageArrival, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.ReserveDownloadConversions, info.ReserveDownloadConversions);
 
             array1.Add(FeedBaiduFeed.PlanReport.EcPaidSuccess, info.EcPaidSuccess);
-            array1.Add(FeedBaiduFeed.PlanReport.EcPaidSuccessCost, MathHelper.Divide(info.Cost, info.EcPaidSuccess, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.EcPaidSuccessCost, MyConvert.Division(info.Cost, info.EcPaidSuccess, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.PhoneDialUpConversions, info.PhoneDialupConversions);
-            array1.Add(FeedBaiduFeed.PlanReport.PhoneDialUpConversionsCost, MathHelper.Divide(info.Cost, info.PhoneDialupConversions, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.PhoneDialUpConversionsCost, MyConvert.Division(info.Cost, info.PhoneDialupConversions, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.Retentions, info.Retentions);
-            array1.Add(FeedBaiduFeed.PlanReport.RetentionsCost, MathHelper.Divide(info.Cost, info.Retentions, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.RetentionsCost, MyConvert.Division(info.Cost, info.Retentions, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.KeyBehavior, info.Keybehavior);
-            array1.Add(FeedBaiduFeed.PlanReport.KeyBehaviorCost, MathHelper.Divide(info.Cost, info.Keybehavior, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.KeyBehaviorCost, MyConvert.Division(info.Cost, info.Keybehavior, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.OrderSubmit, info.OrderSubmit);
             // The cost here is taken over info.OrderSubmit and stored in DeepOrderSubmitCost,
             // which is separate from OrderSubmitCost, the cost over AggrOrderSubmitSuccess.
-            array1.Add(FeedBaiduFeed.PlanReport.DeepOrderSubmitCost, MathHelper.Divide(info.Cost, info.OrderSubmit, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.DeepOrderSubmitCost, MyConvert.Division(info.Cost, info.OrderSubmit, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.AggrMiniProgramFormSubmit, info.AggrMiniProgramFormSubmit);
-            array1.Add(FeedBaiduFeed.PlanReport.AggrMiniProgramFormSubmitCost, MathHelper.Divide(info.Cost, info.AggrMiniProgramFormSubmit, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.AggrMiniProgramFormSubmitCost, MyConvert.Division(info.Cost, info.AggrMiniProgramFormSubmit, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.MpOrderSuccess, info.MpOrderSuccess);
-            array1.Add(FeedBaiduFeed.PlanReport.MpOrderSuccessCost, MathHelper.Divide(info.Cost, info.MpOrderSuccess, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.MpOrderSuccessCost, MyConvert.Division(info.Cost, info.MpOrderSuccess, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.MpCallButtonClicks, info.MpCallButtonClicks);
-            array1.Add(FeedBaiduFeed.PlanReport.MpCallButtonClicksCost, MathHelper.Divide(info.Cost, info.MpCallButtonClicks, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.MpCallButtonClicksCost, MyConvert.Division(info.Cost, info.MpCallButtonClicks, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.MpEffectiveConsults, info.MpEffectiveConsults);
-            array1.Add(FeedBaiduFeed.PlanReport.MpEffectiveConsultsCost, MathHelper.Divide(info.Cost, info.MpEffectiveConsults, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.MpEffectiveConsultsCost, MyConvert.Division(info.Cost, info.MpEffectiveConsults, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.MpThreeConsults, info.MpThreeConsults);
-            array1.Add(FeedBaiduFeed.PlanReport.MpThreeConsultsCost, MathHelper.Divide(info.Cost, info.MpThreeConsults, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.MpThreeConsultsCost, MyConvert.Division(info.Cost, info.MpThreeConsults, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.AdvisoryClueCount, info.AdvisoryClueCount);
-            array1.Add(FeedBaiduFeed.PlanReport.AdvisoryClueCountCost, MathHelper.Divide(info.Cost, info.AdvisoryClueCount, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.AdvisoryClueCountCost, MyConvert.Division(info.Cost, info.AdvisoryClueCount, 4));
 
             array1.Add(FeedBaiduFeed.PlanReport.DeepPageVisitConversions, info.DeepPageVisitConversions);
-            array1.Add(FeedBaiduFeed.PlanReport.DeepPageVisitConversionsCost, MathHelper.Divide(info.Cost, info.DeepPageVisitConversions, 4));
+            array1.Add(FeedBaiduFeed.PlanReport.DeepPageVisitConversionsCost, MyConvert.Division(info.Cost, info.DeepPageVisitConversions, 4));
 
             return array1.ToArray();
         }

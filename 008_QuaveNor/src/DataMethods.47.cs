@@ -1,5 +1,6 @@
 using ICSharpCode.SharpZipLib.Zip;
 using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Baidu.Feed.Model;
 using log4net;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 
 namespace QuaveNor
@@ -39,14 +40,14 @@ namespace QuaveNor
             // Cost-style metrics pass the total first and the count second. For example, ConvCost
             // is cost over conversions, and the same pattern repeats for every "...Cost" column
             // below.
-            param.Add(FeedKuaiShou.PlanReport.ConvCost, GetValue_Cost(info.Cost, info.Conv));
-            param.Add(FeedKuaiShou.PlanReport.ConvRatio, GetValue_Cost(info.Conv, info.Display));
-            param.Add(FeedKuaiShou.PlanReport.CTR, GetValue_Cost(info.Click, info.Display));
-            param.Add(FeedKuaiShou.PlanReport.CPC, GetValue_Cost(info.Cost, info.Click));
+            param.Add(FeedKuaiShou.PlanReport.ConvCost, MyConvert.Division(info.Cost, info.Conv, 4));
+            param.Add(FeedKuaiShou.PlanReport.ConvRatio, MyConvert.Division(info.Conv, info.Display, 4));
+            param.Add(FeedKuaiShou.PlanReport.CTR, MyConvert.Division(info.Click, info.Display, 4));
+            param.Add(FeedKuaiShou.PlanReport.CPC, MyConvert.Division(info.Cost, info.Click, 4));
             // Cost is scaled by 1000 before being set against displays, so the figure is per
             // thousand displays. For example, a cost of 50 over 20000 displays gives 50000 / 20000
             // = 2.5.
-            param.Add(FeedKuaiShou.PlanReport.CPM, GetValue_Cost(info.Cost * 1000, info.Display));
+            param.Add(FeedKuaiShou.PlanReport.CPM, MyConvert.Division(info.Cost * 1000, info.Display, 4));
             param.Add(FeedKuaiShou.PlanReport.Play3sRatio, info.Play3sRatio);
             param.Add(FeedKuaiShou.PlanReport.Share, info.Share);
             param.Add(FeedKuaiShou.PlanReport.Comment, info.Comment);
@@ -64,66 +65,66 @@ namespace QuaveNor
             param.Add(FeedKuaiShou.PlanReport.EventPayPurchaseAmountFirstDay, info.EventPayPurchaseAmountFirstDay);
             // ROI columns reverse the argument order: purchase amount comes first and cost second.
             // Swapping them would store the inverse of the return.
-            param.Add(FeedKuaiShou.PlanReport.EventPayFirstDayRoi, GetValue_Cost(info.EventPayPurchaseAmountFirstDay, info.Cost));
+            param.Add(FeedKuaiShou.PlanReport.EventPayFirstDayRoi, MyConvert.Division(info.EventPayPurchaseAmountFirstDay, info.Cost, 4));
             param.Add(FeedKuaiShou.PlanReport.EventPay, info.EventPay);
             param.Add(FeedKuaiShou.PlanReport.EventPayPurchaseAmount, info.EventPayPurchaseAmount);
-            param.Add(FeedKuaiShou.PlanReport.EventPayRoi, GetValue_Cost(info.EventPayPurchaseAmount, info.Cost));
+            param.Add(FeedKuaiShou.PlanReport.EventPayRoi, MyConvert.Division(info.EventPayPurchaseAmount, info.Cost, 4));
             param.Add(FeedKuaiShou.PlanReport.EventRegister, info.Register);
-            param.Add(FeedKuaiShou.PlanReport.EventRegisterCost, GetValue_Cost(info.Cost, info.Register));
+            param.Add(FeedKuaiShou.PlanReport.EventRegisterCost, MyConvert.Division(info.Cost, info.Register, 4));
             // Rate-style metrics go through GetValue_Rate instead of GetValue_Cost. Here
             // registrations are taken against activations, not against displays or conversions.
-            param.Add(FeedKuaiShou.PlanReport.EventRegisterRatio, GetValue_Rate(info.Register, info.Active));
+            param.Add(FeedKuaiShou.PlanReport.EventRegisterRatio, MyConvert.Division(info.Register, info.Active, 4));
             param.Add(FeedKuaiShou.PlanReport.EventJinJianApp, info.EventJinJianApp);
-            param.Add(FeedKuaiShou.PlanReport.EventJinJianAppCost, GetValue_Cost(info.Cost, info.EventJinJianApp));
+            param.Add(FeedKuaiShou.PlanReport.EventJinJianAppCost, MyConvert.Division(info.Cost, info.EventJinJianApp, 4));
             param.Add(FeedKuaiShou.PlanReport.EventCreditGrantApp, info.EventCreditGrantApp);
-            param.Add(FeedKuaiShou.PlanReport.EventCreditGrantAppCost, GetValue_Cost(info.Cost, info.EventCreditGrantApp));
-            param.Add(FeedKuaiShou.PlanReport.EventCreditGrantAppRatio, GetValue_Rate(info.EventCreditGrantApp, info.EventJinJianApp));
+            param.Add(FeedKuaiShou.PlanReport.EventCreditGrantAppCost, MyConvert.Division(info.Cost, info.EventCreditGrantApp, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventCreditGrantAppRatio, MyConvert.Division(info.EventCreditGrantApp, info.EventJinJianApp, 4));
             param.Add(FeedKuaiShou.PlanReport.EventOrderPaid, info.EventOrderPaid);
             param.Add(FeedKuaiShou.PlanReport.EventOrderPaidPurchaseAmount, info.EventOrderPaidPurchaseAmount);
-            param.Add(FeedKuaiShou.PlanReport.EventOrderPaidCost, GetValue_Cost(info.Cost, info.EventOrderPaid));
+            param.Add(FeedKuaiShou.PlanReport.EventOrderPaidCost, MyConvert.Division(info.Cost, info.EventOrderPaid, 4));
             param.Add(FeedKuaiShou.PlanReport.EventNextDayStay, info.EventNextDayStay);
-            param.Add(FeedKuaiShou.PlanReport.EventNextDayStayCost, GetValue_Cost(info.Cost, info.EventNextDayStay));
-            param.Add(FeedKuaiShou.PlanReport.EventNextDayStayRatio, GetValue_Rate(info.EventNextDayStay, info.Active));
+            param.Add(FeedKuaiShou.PlanReport.EventNextDayStayCost, MyConvert.Division(info.Cost, info.EventNextDayStay, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventNextDayStayRatio, MyConvert.Division(info.EventNextDayStay, info.Active, 4));
             param.Add(FeedKuaiShou.PlanReport.FormCount, info.Form);
-            param.Add(FeedKuaiShou.PlanReport.FormCost, GetValue_Cost(info.Cost, info.Form));
-            param.Add(FeedKuaiShou.PlanReport.FormActionRatio, GetValue_Rate(info.Form, info.Conv));
+            param.Add(FeedKuaiShou.PlanReport.FormCost, MyConvert.Division(info.Cost, info.Form, 4));
+            param.Add(FeedKuaiShou.PlanReport.FormActionRatio, MyConvert.Division(info.Form, info.Conv, 4));
             param.Add(FeedKuaiShou.PlanReport.EventJinJianLandingPage, info.EventJinJianLandingPage);
-            param.Add(FeedKuaiShou.PlanReport.EventJinJianLandingPageCost, GetValue_Cost(info.Cost, info.EventJinJianLandingPage));
+            param.Add(FeedKuaiShou.PlanReport.EventJinJianLandingPageCost, MyConvert.Division(info.Cost, info.EventJinJianLandingPage, 4));
             param.Add(FeedKuaiShou.PlanReport.EventCreditGrantLandingPage, info.EventCreditGrantLandingPage);
-            param.Add(FeedKuaiShou.PlanReport.EventCreditGrantLandingPageCost, GetValue_Cost(info.Cost, info.EventCreditGrantLandingPage));
-            param.Add(FeedKuaiShou.PlanReport.EventCreditGrantLandingPageRatio, GetValue_Rate(info.EventCreditGrantLandingPage, info.EventJinJianLandingPage));
+            param.Add(FeedKuaiShou.PlanReport.EventCreditGrantLandingPageCost, MyConvert.Division(info.Cost, info.EventCreditGrantLandingPage, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventCreditGrantLandingPageRatio, MyConvert.Division(info.EventCreditGrantLandingPage, info.EventJinJianLandingPage, 4));
             param.Add(FeedKuaiShou.PlanReport.EventValidClues, info.EventValidClues);
-            param.Add(FeedKuaiShou.PlanReport.EventValidCluesCost, GetValue_Cost(info.Cost, info.EventValidClues));
+            param.Add(FeedKuaiShou.PlanReport.EventValidCluesCost, MyConvert.Division(info.Cost, info.EventValidClues, 4));
             param.Add(FeedKuaiShou.PlanReport.EventAddWechat, info.EventAddWechat);
-            param.Add(FeedKuaiShou.PlanReport.EventAddWechatCost, GetValue_Cost(info.Cost, info.EventAddWechat));
-            param.Add(FeedKuaiShou.PlanReport.EventAddWechatRatio, GetValue_Rate(info.EventAddWechat, info.Conv));
+            param.Add(FeedKuaiShou.PlanReport.EventAddWechatCost, MyConvert.Division(info.Cost, info.EventAddWechat, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventAddWechatRatio, MyConvert.Division(info.EventAddWechat, info.Conv, 4));
             param.Add(FeedKuaiShou.PlanReport.EventGetThrough, info.EventGetThrough);
-            param.Add(FeedKuaiShou.PlanReport.EventGetThroughCost, GetValue_Cost(info.Cost, info.EventGetThrough));
-            param.Add(FeedKuaiShou.PlanReport.EventGetThroughRatio, GetValue_Rate(info.EventGetThrough, info.Conv));
+            param.Add(FeedKuaiShou.PlanReport.EventGetThroughCost, MyConvert.Division(info.Cost, info.EventGetThrough, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventGetThroughRatio, MyConvert.Division(info.EventGetThrough, info.Conv, 4));
             param.Add(FeedKuaiShou.PlanReport.AdProductCnt, info.AdProductCnt);
             param.Add(FeedKuaiShou.PlanReport.EventGoodsView, info.EventGoodsView);
-            param.Add(FeedKuaiShou.PlanReport.EventGoodsViewCost, GetValue_Cost(info.Cost, info.EventGoodsView));
+            param.Add(FeedKuaiShou.PlanReport.EventGoodsViewCost, MyConvert.Division(info.Cost, info.EventGoodsView, 4));
             param.Add(FeedKuaiShou.PlanReport.MerchantRecoFans, info.MerchantRecoFans);
-            param.Add(FeedKuaiShou.PlanReport.MerchantRecoFansCost, GetValue_Cost(info.Cost, info.MerchantRecoFans));
+            param.Add(FeedKuaiShou.PlanReport.MerchantRecoFansCost, MyConvert.Division(info.Cost, info.MerchantRecoFans, 4));
             param.Add(FeedKuaiShou.PlanReport.EventNewUserPay, info.EventNewUserPay);
-            param.Add(FeedKuaiShou.PlanReport.EventNewUserPayCost, GetValue_Cost(info.Cost, info.EventNewUserPay));
-            param.Add(FeedKuaiShou.PlanReport.EventNewUserPayRatio, GetValue_Rate(info.EventNewUserPay, info.Conv));
+            param.Add(FeedKuaiShou.PlanReport.EventNewUserPayCost, MyConvert.Division(info.Cost, info.EventNewUserPay, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventNewUserPayRatio, MyConvert.Division(info.EventNewUserPay, info.Conv, 4));
             param.Add(FeedKuaiShou.PlanReport.EventButtonClick, info.EventButtonClick);
-            param.Add(FeedKuaiShou.PlanReport.EventButtonClickCost, GetValue_Cost(info.Cost, info.EventButtonClick));
-            param.Add(FeedKuaiShou.PlanReport.EventButtonClickRatio, GetValue_Rate(info.EventButtonClick, info.Conv));
+            param.Add(FeedKuaiShou.PlanReport.EventButtonClickCost, MyConvert.Division(info.Cost, info.EventButtonClick, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventButtonClickRatio, MyConvert.Division(info.EventButtonClick, info.Conv, 4));
             param.Add(FeedKuaiShou.PlanReport.EventNewUserCreditGrantPage, info.EventNewUserCreditGrantPage);
-            param.Add(FeedKuaiShou.PlanReport.EventNewUserCreditGrantPageCost, GetValue_Cost(info.Cost, info.EventNewUserCreditGrantPage));
-            param.Add(FeedKuaiShou.PlanReport.EventButtonClickRatio, GetValue_Rate(info.EventNewUserCreditGrantPage, info.Conv));
+            param.Add(FeedKuaiShou.PlanReport.EventNewUserCreditGrantPageCost, MyConvert.Division(info.Cost, info.EventNewUserCreditGrantPage, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventButtonClickRatio, MyConvert.Division(info.EventNewUserCreditGrantPage, info.Conv, 4));
             param.Add(FeedKuaiShou.PlanReport.EventNewUserCreditGrantApp, info.EventNewUserCreditGrantApp);
-            param.Add(FeedKuaiShou.PlanReport.EventNewUserCreditGrantAppCost, GetValue_Cost(info.Cost, info.EventNewUserCreditGrantApp));
-            param.Add(FeedKuaiShou.PlanReport.EventNewUserCreditGrantAppRoi, GetValue_Rate(info.EventNewUserCreditGrantApp, info.Conv));
+            param.Add(FeedKuaiShou.PlanReport.EventNewUserCreditGrantAppCost, MyConvert.Division(info.Cost, info.EventNewUserCreditGrantApp, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventNewUserCreditGrantAppRoi, MyConvert.Division(info.EventNewUserCreditGrantApp, info.Conv, 4));
             param.Add(FeedKuaiShou.PlanReport.EventNewUserJinjianApp, info.EventNewUserJinjianApp);
-            param.Add(FeedKuaiShou.PlanReport.EventNewUserJinjianAppCost, GetValue_Cost(info.Cost, info.EventNewUserJinjianApp));
-            param.Add(FeedKuaiShou.PlanReport.EventNewUserJinjianAppRoi, GetValue_Rate(info.EventNewUserJinjianApp, info.Conv));
+            param.Add(FeedKuaiShou.PlanReport.EventNewUserJinjianAppCost, MyConvert.Division(info.Cost, info.EventNewUserJinjianApp, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventNewUserJinjianAppRoi, MyConvert.Division(info.EventNewUserJinjianApp, info.Conv, 4));
             param.Add(FeedKuaiShou.PlanReport.EventNewUserJinjianPage, info.EventNewUserJinjianPage);
-            param.Add(FeedKuaiShou.PlanReport.EventNewUserJinjianPageCost, GetValue_Cost(info.Cost, info.EventNewUserJinjianPage));
-            param.Add(FeedKuaiShou.PlanReport.EventNewUserJinjianPageRoi, GetValue_Rate(info.EventNewUserJinjianPage, info.Conv));
-            param.Add(FeedKuaiShou.PlanReport.EventNewUserCreditGrantPageRoi, GetValue_Rate(info.EventNewUserCreditGrantPage, info.Conv));
+            param.Add(FeedKuaiShou.PlanReport.EventNewUserJinjianPageCost, MyConvert.Division(info.Cost, info.EventNewUserJinjianPage, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventNewUserJinjianPageRoi, MyConvert.Division(info.EventNewUserJinjianPage, info.Conv, 4));
+            param.Add(FeedKuaiShou.PlanReport.EventNewUserCreditGrantPageRoi, MyConvert.Division(info.EventNewUserCreditGrantPage, info.Conv, 4));
             // Columns are added one by one, so the order and count follow the Add calls above.
             return param.ToArray();
         }

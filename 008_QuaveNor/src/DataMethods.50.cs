@@ -1,3 +1,4 @@
+using Prilarix.Common;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
@@ -42,16 +43,16 @@ namespace QuaveNor
             _h.Add (Data.FeedKuaiShou.GroupReport.Conv, report.Conv);
             // Every derived figure in this method uses 4 as the last argument. Cost per
             // conversion, e.g. cost 120 over 8 conversions gives 15.
-            _h.Add (Data.FeedKuaiShou.GroupReport.ConvCost, ReportMath.Divide (report.Cost, report.Conv, 4));
-            _h.Add (Data.FeedKuaiShou.GroupReport.ConvRatio, ReportMath.Divide (report.Conv, report.Display, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.ConvCost, MyConvert.Division(report.Cost, report.Conv, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.ConvRatio, MyConvert.Division(report.Conv, report.Display, 4));
             // Click-through rate, computed as clicks over displays, e.g. 30 clicks over 1500
             // displays gives 0.02.
-            _h.Add (Data.FeedKuaiShou.GroupReport.CTR, ReportMath.Divide (report.Click, report.Display, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.CTR, MyConvert.Division(report.Click, report.Display, 4));
             // Cost per click, e.g. cost 60 over 30 clicks gives 2.
-            _h.Add (Data.FeedKuaiShou.GroupReport.CPC, ReportMath.Divide (report.Cost, report.Click, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.CPC, MyConvert.Division(report.Cost, report.Click, 4));
             // Cost per thousand impressions. Cost is scaled by 1000 before dividing by Display,
             // e.g. cost 50 over 20000 displays gives 50000 / 20000 = 2.5.
-            _h.Add (Data.FeedKuaiShou.GroupReport.CPM, ReportMath.Divide ((report.Cost * 1000), report.Display, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.CPM, MyConvert.Division((report.Cost * 1000), report.Display, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.Play3sRatio, report.Play3sRatio);
             _h.Add (Data.FeedKuaiShou.GroupReport.Share, report.Share);
             _h.Add (Data.FeedKuaiShou.GroupReport.Comment, report.Comment);
@@ -72,72 +73,72 @@ namespace QuaveNor
             _h.Add (Data.FeedKuaiShou.GroupReport.EventPayPurchaseAmountFirstDay, report.EventPayPurchaseAmountFirstDay);
             // Return on spend, computed as purchase amount over cost, so it is the reverse of the
             // cost-per-action figures. E.g. first-day amount 300 over cost 150 gives 2.
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventPayFirstDayRoi, ReportMath.Divide (report.EventPayPurchaseAmountFirstDay, report.Cost, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventPayFirstDayRoi, MyConvert.Division(report.EventPayPurchaseAmountFirstDay, report.Cost, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventPay, report.EventPay);
             _h.Add (Data.FeedKuaiShou.GroupReport.EventPayPurchaseAmount, report.EventPayPurchaseAmount);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventPayRoi, ReportMath.Divide (report.EventPayPurchaseAmount, report.Cost, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventPayRoi, MyConvert.Division(report.EventPayPurchaseAmount, report.Cost, 4));
             // Register is stored in the EventRegister column, and it is also the count behind the
             // registration cost and ratio.
             _h.Add (Data.FeedKuaiShou.GroupReport.EventRegister, report.Register);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventRegisterCost, ReportMath.Divide (report.Cost, report.Register, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventRegisterCost, MyConvert.Division(report.Cost, report.Register, 4));
             // Registrations relative to activations. This ratio uses Rate, while the
             // cost-per-action figures use Divide.
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventRegisterRatio, ReportMath.Rate (report.Register, report.Active, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventRegisterRatio, MyConvert.Division(report.Register, report.Active, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventJinJianApp, report.EventJinJianApp);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventJinJianAppCost, ReportMath.Divide (report.Cost, report.EventJinJianApp, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventJinJianAppCost, MyConvert.Division(report.Cost, report.EventJinJianApp, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventCreditGrantApp, report.EventCreditGrantApp);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventCreditGrantAppCost, ReportMath.Divide (report.Cost, report.EventCreditGrantApp, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventCreditGrantAppCost, MyConvert.Division(report.Cost, report.EventCreditGrantApp, 4));
             // Credit grants relative to app JinJian events, the app step that precedes them here.
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventCreditGrantAppRatio, ReportMath.Rate (report.EventCreditGrantApp, report.EventJinJianApp, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventCreditGrantAppRatio, MyConvert.Division(report.EventCreditGrantApp, report.EventJinJianApp, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventOrderPaid, report.EventOrderPaid);
             _h.Add(Data.FeedKuaiShou.GroupReport.EventOrderPaidPurchaseAmount, report.EventOrderPaidPurchaseAmount);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventOrderPaidCost, ReportMath.Divide (report.Cost, report.EventOrderPaid, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventOrderPaidCost, MyConvert.Division(report.Cost, report.EventOrderPaid, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventNextDayStay, report.EventNextDayStay);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNextDayStayCost, ReportMath.Divide (report.Cost, report.EventNextDayStay, 4));
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNextDayStayRatio, ReportMath.Rate (report.EventNextDayStay, report.Active, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNextDayStayCost, MyConvert.Division(report.Cost, report.EventNextDayStay, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNextDayStayRatio, MyConvert.Division(report.EventNextDayStay, report.Active, 4));
             // Form is stored in the FormCount column.
             _h.Add (Data.FeedKuaiShou.GroupReport.FormCount, report.Form);
-            _h.Add (Data.FeedKuaiShou.GroupReport.FormCost, ReportMath.Divide (report.Cost, report.Form, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.FormCost, MyConvert.Division(report.Cost, report.Form, 4));
             // Form submissions relative to conversions. The ratios below that also use Conv as the
             // base follow the same pattern.
-            _h.Add (Data.FeedKuaiShou.GroupReport.FormActionRatio, ReportMath.Rate (report.Form, report.Conv, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.FormActionRatio, MyConvert.Division(report.Form, report.Conv, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventJinJianLandingPage, report.EventJinJianLandingPage);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventJinJianLandingPageCost, ReportMath.Divide (report.Cost, report.EventJinJianLandingPage, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventJinJianLandingPageCost, MyConvert.Division(report.Cost, report.EventJinJianLandingPage, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventCreditGrantLandingPage, report.EventCreditGrantLandingPage);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventCreditGrantLandingPageCost, ReportMath.Divide (report.Cost, report.EventCreditGrantLandingPage, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventCreditGrantLandingPageCost, MyConvert.Division(report.Cost, report.EventCreditGrantLandingPage, 4));
             // Same pairing as the app ratio above, applied to the landing-page events.
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventCreditGrantLandingPageRatio, ReportMath.Rate (report.EventCreditGrantLandingPage, report.EventJinJianLandingPage, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventCreditGrantLandingPageRatio, MyConvert.Division(report.EventCreditGrantLandingPage, report.EventJinJianLandingPage, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventValidClues, report.EventValidClues);
-            _h.Add(Data.FeedKuaiShou.GroupReport.EventValidCluesCost, ReportMath.Divide (report.Cost, report.EventValidClues, 4));
+            _h.Add(Data.FeedKuaiShou.GroupReport.EventValidCluesCost, MyConvert.Division(report.Cost, report.EventValidClues, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventAddWechat, report.EventAddWechat);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventAddWechatCost, ReportMath.Divide (report.Cost, report.EventAddWechat, 4));
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventAddWechatRatio, ReportMath.Rate (report.EventAddWechat, report.Conv, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventAddWechatCost, MyConvert.Division(report.Cost, report.EventAddWechat, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventAddWechatRatio, MyConvert.Division(report.EventAddWechat, report.Conv, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventGetThrough, report.EventGetThrough);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventGetThroughCost, ReportMath.Divide (report.Cost, report.EventGetThrough, 4));
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventGetThroughRatio, ReportMath.Rate (report.EventGetThrough, report.Conv, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventGetThroughCost, MyConvert.Division(report.Cost, report.EventGetThrough, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventGetThroughRatio, MyConvert.Division(report.EventGetThrough, report.Conv, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.AdProductCnt, report.AdProductCnt);
             _h.Add (Data.FeedKuaiShou.GroupReport.EventGoodsView, report.EventGoodsView);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventGoodsViewCost, ReportMath.Divide (report.Cost, report.EventGoodsView, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventGoodsViewCost, MyConvert.Division(report.Cost, report.EventGoodsView, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.MerchantRecoFans, report.MerchantRecoFans);
-            _h.Add (Data.FeedKuaiShou.GroupReport.MerchantRecoFansCost, ReportMath.Divide (report.Cost, report.MerchantRecoFans, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.MerchantRecoFansCost, MyConvert.Division(report.Cost, report.MerchantRecoFans, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserPay, report.EventNewUserPay);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserPayCost, ReportMath.Divide (report.Cost, report.EventNewUserPay, 4));
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserPayRatio, ReportMath.Rate (report.EventNewUserPay, report.Conv, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserPayCost, MyConvert.Division(report.Cost, report.EventNewUserPay, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserPayRatio, MyConvert.Division(report.EventNewUserPay, report.Conv, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventButtonClick, report.EventButtonClick);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventButtonClickCost, ReportMath.Divide (report.Cost, report.EventButtonClick, 4));
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventButtonClickRatio, ReportMath.Rate (report.EventButtonClick, report.Conv, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventButtonClickCost, MyConvert.Division(report.Cost, report.EventButtonClick, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventButtonClickRatio, MyConvert.Division(report.EventButtonClick, report.Conv, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserCreditGrantPage, report.EventNewUserCreditGrantPage);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserCreditGrantPageCost, ReportMath.Divide (report.Cost, report.EventNewUserCreditGrantPage, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserCreditGrantPageCost, MyConvert.Division(report.Cost, report.EventNewUserCreditGrantPage, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserCreditGrantApp, report.EventNewUserCreditGrantApp);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserCreditGrantAppCost, ReportMath.Divide (report.Cost, report.EventNewUserCreditGrantApp, 4));
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserCreditGrantAppRoi, ReportMath.Rate (report.EventNewUserCreditGrantApp, report.Conv, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserCreditGrantAppCost, MyConvert.Division(report.Cost, report.EventNewUserCreditGrantApp, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserCreditGrantAppRoi, MyConvert.Division(report.EventNewUserCreditGrantApp, report.Conv, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserJinjianApp, report.EventNewUserJinjianApp);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserJinjianAppCost, ReportMath.Divide (report.Cost, report.EventNewUserJinjianApp, 4));
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserJinjianAppRoi, ReportMath.Rate (report.EventNewUserJinjianApp, report.Conv, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserJinjianAppCost, MyConvert.Division(report.Cost, report.EventNewUserJinjianApp, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserJinjianAppRoi, MyConvert.Division(report.EventNewUserJinjianApp, report.Conv, 4));
             _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserJinjianPage, report.EventNewUserJinjianPage);
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserJinjianPageCost, ReportMath.Divide (report.Cost, report.EventNewUserJinjianPage, 4));
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserJinjianPageRoi, ReportMath.Rate (report.EventNewUserJinjianPage, report.Conv, 4));
-            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserCreditGrantPageRoi, ReportMath.Rate (report.EventNewUserCreditGrantPage, report.Conv, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserJinjianPageCost, MyConvert.Division(report.Cost, report.EventNewUserJinjianPage, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserJinjianPageRoi, MyConvert.Division(report.EventNewUserJinjianPage, report.Conv, 4));
+            _h.Add (Data.FeedKuaiShou.GroupReport.EventNewUserCreditGrantPageRoi, MyConvert.Division(report.EventNewUserCreditGrantPage, report.Conv, 4));
             return _h.ToArray();
         }
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 
 namespace QuaveNor

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 

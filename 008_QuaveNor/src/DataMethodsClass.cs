@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 

@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Baidu;
 using QuaveNor.Baidu.Feed.Model;

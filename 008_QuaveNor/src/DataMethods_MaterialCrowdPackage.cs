@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
+using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Baidu;
 using QuaveNor.Baidu.Feed.Model;
