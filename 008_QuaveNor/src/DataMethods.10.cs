@@ -115,7 +115,7 @@ namespace QuaveNor
             );
 
             //根据计划id group by,把所有数据统计到一起
-            command.Group
+            command.Group = new GroupBy
             (
                 SEM.PlanReport.Day,
                 SEM.PlanReport.PlanId
@@ -237,7 +237,7 @@ namespace QuaveNor
                     );
 
                     //按天和设备 group by,把所有数据统计到一起
-                    command.Group
+                    command.Group = new GroupBy
                     (
                         SEM.PlanReport.Day,
                         SEM.PlanReport.Device
@@ -378,7 +378,7 @@ namespace QuaveNor
             );
 
             //根据单元id group by,把所有数据统计到一起
-            command.Group
+            command.Group = new GroupBy
             (
                 SEM.GroupReport.Day,
                 SEM.GroupReport.GroupId
@@ -509,7 +509,7 @@ namespace QuaveNor
             );
 
             //根据创意id group by,把所有数据统计到一起
-            command.Group
+            command.Group = new GroupBy
             (
                 SEM.IdeaReport.Day,
                 SEM.IdeaReport.IdeaId

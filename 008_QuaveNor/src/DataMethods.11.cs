@@ -50,7 +50,7 @@ namespace QuaveNor
             }, parameters);
             // Grouping by day and keyword alone is what merges device 1 and 2 rows; Year, Month
             // and Week are selected without grouping, so they must depend on Day alone.
-            command.Group(new Column[] { SEM.KeywordReport.Day, SEM.KeywordReport.KeywordId });
+            command.Group = new GroupBy(new Column[] { SEM.KeywordReport.Day, SEM.KeywordReport.KeywordId });
 
             // The insert column list must match the select list one for one in order, since values
             // are placed by position; adding a metric means adding it to both lists in the same
@@ -92,7 +92,7 @@ namespace QuaveNor
             // Grouping by day, search word, idea, keyword and match type folds rows that differ
             // only in device into one row, so each device-0 row sums every device for that
             // combination.
-            command.Group(new Column[] { SEM.SearchwordReport.Day, SEM.SearchwordReport.SearchWord, SEM.SearchwordReport.IdeaId,SEM.SearchwordReport.KeywordId,SEM.SearchwordReport.MatchType});
+            command.Group = new GroupBy(new Column[] { SEM.SearchwordReport.Day, SEM.SearchwordReport.SearchWord, SEM.SearchwordReport.IdeaId,SEM.SearchwordReport.KeywordId,SEM.SearchwordReport.MatchType});
 
             // Column order here must mirror the select above exactly, because the insert maps
             // values by position.

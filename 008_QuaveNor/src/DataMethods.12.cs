@@ -52,7 +52,7 @@ namespace QuaveNor
             }, pb);
             // The grouping key is day, idea, keyword and search word. A search word seen on both
             // devices for the same idea and keyword on one day gives one device-0 row.
-            cmd.Group(SEM.SearchwordList.Day, SEM.SearchwordList.IdeaId, SEM.SearchwordList.KeywordId, SEM.SearchwordList.SearchWord);
+            cmd.Group = new GroupBy(SEM.SearchwordList.Day, SEM.SearchwordList.IdeaId, SEM.SearchwordList.KeywordId, SEM.SearchwordList.SearchWord);
             // The returned count adds the rows inserted by every step, including these device-0
             // rows.
             result += SEM.SearchwordList.InsertSelect(db, new Column[] {
@@ -77,7 +77,7 @@ namespace QuaveNor
             }, pb);
             // This must use the same key as the search-term list step so the joins below find
             // matching device-0 rows on both sides.
-            cmd.Group(SEM.ConvertReport.Day, SEM.ConvertReport.IdeaId, SEM.ConvertReport.KeywordId, SEM.ConvertReport.SearchWord);
+            cmd.Group = new GroupBy(SEM.ConvertReport.Day, SEM.ConvertReport.IdeaId, SEM.ConvertReport.KeywordId, SEM.ConvertReport.SearchWord);
             result += SEM.ConvertReport.InsertSelect(db, new Column[] {
                 SEM.ConvertReport.Device, SEM.ConvertReport.IdeaId, SEM.ConvertReport.KeywordId, SEM.ConvertReport.SearchWord, SEM.ConvertReport.Day,
                 SEM.ConvertReport.Conv.Sum()
@@ -103,7 +103,7 @@ namespace QuaveNor
             }, pb);
             // The total columns are selected without an aggregate, so their values come from the
             // rows of each group.
-            cmd.Group(SEM.ConvertCustomReport.Day, SEM.ConvertCustomReport.IdeaId, SEM.ConvertCustomReport.KeywordId, SEM.ConvertCustomReport.SearchWord);
+            cmd.Group = new GroupBy(SEM.ConvertCustomReport.Day, SEM.ConvertCustomReport.IdeaId, SEM.ConvertCustomReport.KeywordId, SEM.ConvertCustomReport.SearchWord);
             result += SEM.ConvertCustomReport.InsertSelect(db, new Column[] {
                 SEM.ConvertCustomReport.Device, SEM.ConvertCustomReport.IdeaId, SEM.ConvertCustomReport.KeywordId, SEM.ConvertCustomReport.SearchWord, SEM.ConvertCustomReport.Day,
                 SEM.ConvertCustomReport.Dialogue, SEM.ConvertCustomReport.Fleave, SEM.ConvertCustomReport.Guest, SEM.ConvertCustomReport.TotalDialogue, SEM.ConvertCustomReport.TotalLeave, SEM.ConvertCustomReport.TotalGuest
@@ -144,7 +144,7 @@ namespace QuaveNor
             }, joinTables, pb);
             // Grouping by device as well keeps the device-0 totals separate from the per-device
             // rows.
-            cmd.Group(SEM.SearchwordList.Device, SEM.SearchwordList.Day, SEM.SearchwordList.IdeaId, SEM.SearchwordList.KeywordId, SEM.SearchwordList.SearchWord);
+            cmd.Group = new GroupBy(SEM.SearchwordList.Device, SEM.SearchwordList.Day, SEM.SearchwordList.IdeaId, SEM.SearchwordList.KeywordId, SEM.SearchwordList.SearchWord);
             // The insert columns line up by position with the select list above, from device
             // through WSR.
             result += SEM.SearchwordReportConvert.InsertSelect(db, new Column[] {
@@ -189,7 +189,7 @@ namespace QuaveNor
             }, joinTables, pb);
             // Rows are grouped by device, keyword and day, so every search word under a keyword on
             // that day adds into one keyword row.
-            cmd.Group(SEM.KeywordReport.Device, SEM.KeywordReport.KeywordId, SEM.KeywordReport.Day);
+            cmd.Group = new GroupBy(SEM.KeywordReport.Device, SEM.KeywordReport.KeywordId, SEM.KeywordReport.Day);
             result += SEM.KeywordReportConvert.InsertSelect(db, new Column[] {
                 SEM.KeywordReportConvert.Device, SEM.KeywordReportConvert.KeywordId, SEM.KeywordReportConvert.Year, SEM.KeywordReportConvert.Month,
                 SEM.KeywordReportConvert.Day, SEM.KeywordReportConvert.Week, SEM.KeywordReportConvert.Conv, SEM.KeywordReportConvert.ConvCost,
@@ -226,7 +226,7 @@ namespace QuaveNor
                 SEM.ConvertCustomReport.CAR.CustomFormat(),
                 SEM.ConvertCustomReport.WSR.CustomFormat(),
             }, joinTables, pb);
-            cmd.Group(SEM.IdeaReport.Device, SEM.IdeaReport.IdeaId, SEM.IdeaReport.Day);
+            cmd.Group = new GroupBy(SEM.IdeaReport.Device, SEM.IdeaReport.IdeaId, SEM.IdeaReport.Day);
             result += SEM.IdeaReportConvert.InsertSelect(db, new Column[] {
                 SEM.IdeaReportConvert.Device, SEM.IdeaReportConvert.IdeaId, SEM.IdeaReportConvert.Year, SEM.IdeaReportConvert.Month,
                 SEM.IdeaReportConvert.Day, SEM.IdeaReportConvert.Week, SEM.IdeaReportConvert.Conv, SEM.IdeaReportConvert.ConvCost,
@@ -263,7 +263,7 @@ namespace QuaveNor
                 SEM.ConvertCustomReport.CAR.CustomFormat(),
                 SEM.ConvertCustomReport.WSR.CustomFormat(),
             }, joinTables, pb);
-            cmd.Group(SEM.GroupReport.Device, SEM.GroupReport.GroupId, SEM.GroupReport.Day);
+            cmd.Group = new GroupBy(SEM.GroupReport.Device, SEM.GroupReport.GroupId, SEM.GroupReport.Day);
             result += SEM.GroupReportConvert.InsertSelect(db, new Column[] {
                 SEM.GroupReportConvert.Device, SEM.GroupReportConvert.GroupId, SEM.GroupReportConvert.Year, SEM.GroupReportConvert.Month,
                 SEM.GroupReportConvert.Day, SEM.GroupReportConvert.Week, SEM.GroupReportConvert.Conv, SEM.GroupReportConvert.ConvCost,
@@ -299,7 +299,7 @@ namespace QuaveNor
                 SEM.ConvertCustomReport.CAR.CustomFormat(),
                 SEM.ConvertCustomReport.WSR.CustomFormat(),
             }, joinTables, pb);
-            cmd.Group(SEM.PlanReport.Device, SEM.PlanReport.PlanId, SEM.PlanReport.Day);
+            cmd.Group = new GroupBy(SEM.PlanReport.Device, SEM.PlanReport.PlanId, SEM.PlanReport.Day);
             result += SEM.PlanReportConvert.InsertSelect(db, new Column[] {
                 SEM.PlanReportConvert.Device, SEM.PlanReportConvert.PlanId, SEM.PlanReportConvert.Year, SEM.PlanReportConvert.Month,
                 SEM.PlanReportConvert.Day, SEM.PlanReportConvert.Week, SEM.PlanReportConvert.Conv, SEM.PlanReportConvert.ConvCost,
@@ -347,7 +347,7 @@ namespace QuaveNor
                 SEM.ConvertCustomReport.TotalGuest,
                 SEM.ConvertCustomReport.TotalGuestCost,
             }, joinTables, pb);
-            cmd.Group(SEM.SearchwordList.Device, SEM.SearchwordList.Day);
+            cmd.Group = new GroupBy(SEM.SearchwordList.Device, SEM.SearchwordList.Day);
             result += SEM.AccountReportConvert.InsertSelect(db, new Column[] {
                 SEM.AccountReportConvert.Device, SEM.AccountReportConvert.PlatId, SEM.AccountReportConvert.AccountId, SEM.AccountReportConvert.Year, SEM.AccountReportConvert.Month,
                 SEM.AccountReportConvert.Day, SEM.AccountReportConvert.Week, SEM.AccountReportConvert.Conv, SEM.AccountReportConvert.ConvCost,

@@ -76,7 +76,7 @@ namespace QuaveNor
             }, pBuilder);
             // The all-device total is one row per day, group and city. Year, Month, Week and Prov
             // are not grouped, so they are expected to be the same within each day and city.
-            selectCmd.Group(new Column[]
+            selectCmd.Group = new GroupBy(new Column[]
             {
                 SEM.GroupReportRegion.Day,
                 SEM.GroupReportRegion.GroupId,
@@ -127,7 +127,7 @@ namespace QuaveNor
             }, pBuilder);
             // Grouping by Prov instead of City folds all cities of a province into one row per
             // device, day and group.
-            selectCmd.Group(new Column[]
+            selectCmd.Group = new GroupBy(new Column[]
             {
                 SEM.GroupReportRegion.Device,
                 SEM.GroupReportRegion.Day,
@@ -178,7 +178,7 @@ namespace QuaveNor
                 }, pBuilder);
                 // Rows are summed across all groups of a campaign, giving one row per campaign,
                 // device, day and city.
-                selectCmd.Group(new Column[]
+                selectCmd.Group = new GroupBy(new Column[]
                 {
                     SEM.GroupList.PlanId,
                     SEM.GroupReportRegion.Device,
@@ -227,7 +227,7 @@ namespace QuaveNor
                 }, pBuilder);
                 // There is no group or campaign key here, so all groups of the account sum into
                 // one row per device, day and city.
-                selectCmd.Group(new Column[]
+                selectCmd.Group = new GroupBy(new Column[]
                 {
                     SEM.GroupReportRegion.Device,
                     SEM.GroupReportRegion.Day,
@@ -275,7 +275,7 @@ namespace QuaveNor
                     SEM.PlanReportRegion.CTR.CustomFormat(),
                     SEM.PlanReportRegion.CPM.CustomFormat()
                 }, pBuilder);
-                selectCmd.Group(new Column[]
+                selectCmd.Group = new GroupBy(new Column[]
                 {
                     SEM.PlanReportRegion.Device,
                     SEM.PlanReportRegion.Day,
@@ -321,7 +321,7 @@ namespace QuaveNor
                     SEM.AccountReportRegion.CTR.CustomFormat(),
                     SEM.AccountReportRegion.CPM.CustomFormat()
                 }, pBuilder);
-                selectCmd.Group(new Column[]
+                selectCmd.Group = new GroupBy(new Column[]
                 {
                     SEM.AccountReportRegion.Device,
                     SEM.AccountReportRegion.Day,
@@ -400,7 +400,7 @@ namespace QuaveNor
             }, pBuilder);
             // This gives one all-device row per account, day and hour. PlatId, Year, Month and
             // Week are not grouped, so they are expected to be the same for each account and day.
-            selectCmd.Group(new Column[]
+            selectCmd.Group = new GroupBy(new Column[]
             {
                 SEM.AccountReportHour.Day,
                 SEM.AccountReportHour.AccountId,
@@ -474,7 +474,7 @@ namespace QuaveNor
             }, pBuilder);
             // This gives one all-device row per campaign, day and hour. Columns that are not
             // grouped are expected to be the same within each group.
-            selectCmd.Group(new Column[]
+            selectCmd.Group = new GroupBy(new Column[]
             {
                 SEM.PlanReportHour.Day,
                 SEM.PlanReportHour.PlanId,

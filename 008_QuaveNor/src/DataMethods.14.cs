@@ -54,7 +54,7 @@ namespace QuaveNor
             // Device is left out of the grouping, so the device 1 and device 2 rows for the same
             // keyword, day and hour merge into one row. For example, 30 clicks on device 1 and 12
             // on device 2 give one row with 42.
-            cmd.Group(KeywordReportHour.Day, KeywordReportHour.KeywordId, KeywordReportHour.Hour);
+            cmd.Group = new GroupBy(KeywordReportHour.Day, KeywordReportHour.KeywordId, KeywordReportHour.Hour);
             // The insert columns are matched to the select columns by position, so both lists must
             // keep the same order and length. The constant device value takes the Device slot.
             int count = KeywordReportHour.InsertSelect(dbIndex, new Column[] {
@@ -98,7 +98,7 @@ namespace QuaveNor
                     KeywordReportHour.CPM.CustomFormat(),
                 }, parameter);
                 // Each plan gets one row per device, day and hour.
-                cmd.Group(PlanList.PlanId, KeywordReportHour.Device, KeywordReportHour.Day, KeywordReportHour.Hour);
+                cmd.Group = new GroupBy(PlanList.PlanId, KeywordReportHour.Device, KeywordReportHour.Day, KeywordReportHour.Hour);
                 count += PlanReportHour.InsertSelect(dbIndex, new Column[] {
                     PlanReportHour.PlanId,
                     PlanReportHour.Device,
@@ -133,7 +133,7 @@ namespace QuaveNor
                 }, parameter);
                 // Grouping without keyword or plan gives one row per device, day and hour for the
                 // whole account.
-                cmd.Group(KeywordReportHour.Device, KeywordReportHour.Day, KeywordReportHour.Hour);
+                cmd.Group = new GroupBy(KeywordReportHour.Device, KeywordReportHour.Day, KeywordReportHour.Hour);
                 // The first two selected values are constants, the platform number and
                 // auth.AccountId. They fill PlatId and AccountId in that order.
                 count += Prilarix.Data.SEM.AccountReportHour.InsertSelect(dbIndex, new Column[] {

@@ -115,7 +115,7 @@ namespace QuaveNor
             // only because the selected platform and account values are constants and
             // Year/Month/Week are fixed for a given day. Any non-aggregated column added to the
             // select must also be added here.
-            select.Group(new Prilarix.Data.V3.Column[] { Data.SEM.AccountReport.Day });
+            select.Group = new GroupBy(new Prilarix.Data.V3.Column[] { Data.SEM.AccountReport.Day });
 
             //插入新数据，统计信息
             return Data.SEM.AccountReport.InsertSelect(dbIndex, new Prilarix.Data.V3.Column[]{

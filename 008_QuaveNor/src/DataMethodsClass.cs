@@ -102,7 +102,7 @@ namespace QuaveNor
             // The grouping key includes SearchWord, so one total row is made per day, plan, group,
             // keyword and search word. Year, Month and Week are selected without being grouped, so
             // they are taken as stored for that day.
-            command.Group(SEM.BribevikReport.Day, SEM.BribevikReport.PlanName, SEM.BribevikReport.GroupName, SEM.BribevikReport.Keyword, SEM.BribevikReport.SearchWord);
+            command.Group = new GroupBy(SEM.BribevikReport.Day, SEM.BribevikReport.PlanName, SEM.BribevikReport.GroupName, SEM.BribevikReport.Keyword, SEM.BribevikReport.SearchWord);
             // The 58 target columns must stay in the same order and count as the 58 selected
             // columns above, because the insert maps them by position. Adding a metric means
             // adding it to both lists at the same index.
@@ -237,7 +237,7 @@ namespace QuaveNor
             // are not grouped, so each city is taken to belong to one province. CPC, CTR and CPM
             // are not summed; they go through CustomFormat instead, since a ratio cannot simply be
             // added up.
-            command.Group(SEM.AccountReportRegion.Day, SEM.AccountReportRegion.AccountId, SEM.AccountReportRegion.City);
+            command.Group = new GroupBy(SEM.AccountReportRegion.Day, SEM.AccountReportRegion.AccountId, SEM.AccountReportRegion.City);
             int num = SEM.AccountReportRegion.InsertSelect(dBIndex, new Column[]
             {
                 SEM.AccountReportRegion.Device,
@@ -283,7 +283,7 @@ namespace QuaveNor
             // row per day and account. For example, device 1 and device 2 city rows for one
             // province become one row for device 1 and one for device 2, and the device 0 city
             // rows become the total row.
-            command.Group(SEM.AccountReportRegion.Device, SEM.AccountReportRegion.Day, SEM.AccountReportRegion.AccountId, SEM.AccountReportRegion.Prov);
+            command.Group = new GroupBy(SEM.AccountReportRegion.Device, SEM.AccountReportRegion.Day, SEM.AccountReportRegion.AccountId, SEM.AccountReportRegion.Prov);
             // The province rows go into the separate AccountReportRegionProv table. Its columns
             // are matched by position with the select above, which has no City column.
             num += SEM.AccountReportRegionProv.InsertSelect(dBIndex, new Column[]
@@ -342,7 +342,7 @@ namespace QuaveNor
                 SEM.PlanReportRegion.CPM.CustomFormat()
             }, parameterBuilder);
             // One device 0 row is made per day, plan and city, read only from device 1 and 2 rows.
-            command.Group(SEM.PlanReportRegion.Day, SEM.PlanReportRegion.PlanId, SEM.PlanReportRegion.City);
+            command.Group = new GroupBy(SEM.PlanReportRegion.Day, SEM.PlanReportRegion.PlanId, SEM.PlanReportRegion.City);
             int num = SEM.PlanReportRegion.InsertSelect(dBIndex, new Column[]
             {
                 SEM.PlanReportRegion.Device,
@@ -383,7 +383,7 @@ namespace QuaveNor
             }, parameterBuilder);
             // Device is kept in the grouping so that per-device province rows and total province
             // rows stay apart.
-            command.Group(SEM.PlanReportRegion.Device, SEM.PlanReportRegion.Day, SEM.PlanReportRegion.PlanId, SEM.PlanReportRegion.Prov);
+            command.Group = new GroupBy(SEM.PlanReportRegion.Device, SEM.PlanReportRegion.Day, SEM.PlanReportRegion.PlanId, SEM.PlanReportRegion.Prov);
             num += SEM.PlanReportRegionProv.InsertSelect(dBIndex, new Column[]
             {
                 SEM.PlanReportRegionProv.Device,

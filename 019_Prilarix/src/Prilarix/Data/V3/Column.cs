@@ -121,6 +121,20 @@ namespace Prilarix.Data.V3
 
         /// <summary> A literal value as a SQL column, e.g. Column.ToValue(100). </summary>
         public static SqlColumn ToValue(Value value) => new SqlColumn(SqlFunction.Value, (Column)null, value);
+
+        // The select-list forms of the older data API (QuaveNor.DataMethods' rollups, insert ... select ...
+        // group by), written as Column[]: the column summed, a constant in its place, or the column as it
+        // stands. Each is a copy of this column carrying its SQL form, which it turns into as a SqlColumn.
+        internal SqlColumn SelectForm { get; private set; }
+        public Column Sum() => WithSelectForm(SUM());
+        public Column Value(Value value) => WithSelectForm(ToValue(value));
+        public Column CustomFormat() => this;
+        private Column WithSelectForm(SqlColumn form)
+        {
+            var copy = (Column)MemberwiseClone();
+            copy.SelectForm = form;
+            return copy;
+        }
         #endregion
 
         #region Parameters
@@ -130,8 +144,8 @@ namespace Prilarix.Data.V3
         public Parameter NotIn(Command command) => new Parameter(this, Operator.NotIn, command);
         public Parameter Like(params Value[] values) => new Parameter(this, Operator.Like, values);
         public Parameter NotLike(params Value[] values) => new Parameter(this, Operator.NotLike, values);
-        public Parameter IsNull() => new Parameter(this, Operator.IsNull, new[] { Value.Null });
-        public Parameter IsNotNull() => new Parameter(this, Operator.IsNotNull, new[] { Value.Null });
+        public Parameter IsNull() => new Parameter(this, Operator.IsNull, new[] { V3.Value.Null });
+        public Parameter IsNotNull() => new Parameter(this, Operator.IsNotNull, new[] { V3.Value.Null });
         public Parameter Between(Value start, Value end) => this == new Between(start, end);
         public Parameter UnBetween(Value start, Value end) => this != new Between(start, end);
 

@@ -267,7 +267,7 @@ namespace Prilarix.Data.V3
         ///<returns><see cref="SqlColumn"/>。</returns>
         public static implicit operator SqlColumn(Column column)
         {
-            return new SqlColumn(SqlFunction.NONE, column);
+            return column?.SelectForm ?? new SqlColumn(SqlFunction.NONE, column);
         }
 
 

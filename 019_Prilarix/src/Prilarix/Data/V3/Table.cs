@@ -451,6 +451,7 @@ namespace Prilarix.Data.V3
         public Command InsertOrReplace(params Parameters[] parameters) => new Command(CommandMethod.InsertOrReplace, this) { Parameters = parameters };
         public Command InsertOrUpdate(params Parameter[] parameter) => InsertOrUpdate(new[] { new Parameters(parameter) });
         public Command InsertOrUpdate(params Parameters[] parameters) => new Command(CommandMethod.InsertOrUpdate, this) { Parameters = parameters };
+        public Command InsertSelect(DBIndex dbIndex, Column[] columns, Command selectCommand) => InsertSelect(Array.ConvertAll(columns, c => (SqlColumn)c), selectCommand).On(OwnIndex(dbIndex));
         public Command InsertSelect(SqlColumn[] columns, Command selectCommand)
         {
             // The select becomes the only union command, and it supplies the rows to insert into
