@@ -1,9 +1,11 @@
 namespace QuaveNor.Model
 {
     /// <summary>
-    /// Base class written from its subclasses; members are added only where a caller reads them through it.
+    /// The HuiChuan report row that the account, plan, group and idea reports share: the HuiChuan
+    /// (Lanmenia) report row of QuaveNor.Feed.Lanmenia.Model, whose date, figures and conversion
+    /// counters the HuiChuan adapters fill and the DataMethods pieces store.
     /// </summary>
-    public class BasicHcReport
+    public class BasicHcReport : QuaveNor.Feed.Lanmenia.Model.BaseReport
     {
     }
 }
