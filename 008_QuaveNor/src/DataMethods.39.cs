@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
 using static Prilarix.Data.FeedHuiChuan;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace QuaveNor
 {

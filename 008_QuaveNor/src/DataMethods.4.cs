@@ -7,7 +7,6 @@ using System.Linq;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.SEM;
-using static Prilarix.Data.V3.Sem;
 
 namespace QuaveNor
 {

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.FeedHuiChuan;
-using static Prilarix.Data.V3.HuiChuan;
 
 using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
