@@ -197,7 +197,7 @@ namespace QuaveNor
             // The account-level rollup runs only for this one platform and only after the
             // all-device insert did not report a negative count; its affected-row count is added
             // to the result, so the return value mixes rows from two tables.
-            if (result >= 0 && auth.Plat == EPlatform.今日头条)
+            if (result >= 0 && auth.Plat == EPlatform.TouTiao)
             {
                 // Account totals are rebuilt only when the range ends today by local clock; a
                 // range ending yesterday or earlier skips this step entirely, so past days are

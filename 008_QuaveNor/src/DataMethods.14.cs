@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.SEM;
+using static Prilarix.Data.V3.Sem;
 
 namespace QuaveNor
 {
@@ -81,8 +82,8 @@ namespace QuaveNor
                 parameter = new ParameterBuilder();
                 parameter.And(GroupReportRegion.Day >= day1);
                 parameter.And(GroupReportRegion.Day <= day2);
-                cmd = KeywordList.Select(dbIndex, new Column[] {
-                    KeywordList.PlanId,
+                cmd = SEM.KeywordList.Select(dbIndex, new Column[] {
+                    SEM.KeywordList.PlanId,
                     KeywordReportHour.Device,
                     KeywordReportHour.Year,
                     KeywordReportHour.Month,
@@ -97,7 +98,7 @@ namespace QuaveNor
                     KeywordReportHour.CPM.CustomFormat(),
                 }, parameter);
                 // Each plan gets one row per device, day and hour.
-                cmd.Group = new GroupBy(PlanList.PlanId, KeywordReportHour.Device, KeywordReportHour.Day, KeywordReportHour.Hour);
+                cmd.Group = new GroupBy(SEM.PlanList.PlanId, KeywordReportHour.Device, KeywordReportHour.Day, KeywordReportHour.Hour);
                 count += PlanReportHour.InsertSelect(dbIndex, new Column[] {
                     PlanReportHour.PlanId,
                     PlanReportHour.Device,
@@ -115,7 +116,7 @@ namespace QuaveNor
                 }, cmd).ExecuteNonQuery();
                 //账户
                 cmd = Prilarix.Data.SEM.KeywordReportHour.Select(dbIndex, new Column[] {
-                    KeywordReport.Device.Value((int)auth.Plat),
+                    SEM.KeywordReport.Device.Value((int)auth.Plat),
                     KeywordReportHour.KeywordId.Value(auth.AccountId),
                     KeywordReportHour.Device,
                     KeywordReportHour.Year,
@@ -170,7 +171,7 @@ namespace QuaveNor
             {
                 case EPlatform.Baidu:
                 case EPlatform.Sogou:
-                case EPlatform.Sm:
+                case EPlatform.Velsalix:
                 case EPlatform.Qh360:
                     // The column values are chosen from data.PlatId, while the target table is
                     // chosen from auth.Plat. Both should name the same platform group so the
@@ -180,7 +181,7 @@ namespace QuaveNor
                     return Prilarix.Data.FeedToutiao.UserAccountReportIndex.Insert(ToDBIndex(auth), AddEvent_DBValue(data)).ExecuteNonQuery();
                 case EPlatform.KuaiShou:
                     return Prilarix.Data.FeedKuaiShou.UserAccountReportIndex.Insert(ToDBIndex(auth), AddEvent_DBValue(data)).ExecuteNonQuery();
-                case EPlatform.Huichuan:
+                case EPlatform.HuiChuan:
                     return Prilarix.Data.FeedHuiChuan.UserAccountReportIndex.Insert(ToDBIndex(auth), AddEvent_DBValue(data)).ExecuteNonQuery();
                 case EPlatform.BaiduFeed:
                     return Prilarix.Data.FeedBaiduFeed.UserAccountReportIndex.Insert(ToDBIndex(auth), AddEvent_DBValue(data)).ExecuteNonQuery();
@@ -204,7 +205,7 @@ namespace QuaveNor
                 #region 百度搜索|搜狗|UC|360
                 case EPlatform.Baidu:
                 case EPlatform.Sogou:
-                case EPlatform.Sm:
+                case EPlatform.Velsalix:
                 case EPlatform.Qh360:
                     // Search platforms share one table, so PlatId is what tells Baidu, Sogou, Sm
                     // and Qh360 rows apart.
@@ -246,7 +247,7 @@ namespace QuaveNor
                     break;
                 #endregion
                 #region 惠川
-                case EPlatform.Huichuan:
+                case EPlatform.HuiChuan:
                     param.And(Prilarix.Data.FeedHuiChuan.UserAccountReportIndex.AccountId == auth.AccountId);
                     param.And(Prilarix.Data.FeedHuiChuan.UserAccountReportIndex.PlatId == (int)auth.Plat);
                     param.And(Prilarix.Data.FeedHuiChuan.UserAccountReportIndex.Rtype == rType);
@@ -301,7 +302,7 @@ namespace QuaveNor
             {
                 case EPlatform.Baidu:
                 case EPlatform.Sogou:
-                case EPlatform.Sm:
+                case EPlatform.Velsalix:
                 case EPlatform.Qh360:
                     // The columns are added in the same order in every case, so all platform
                     // tables receive the same set of fields.
@@ -331,7 +332,7 @@ namespace QuaveNor
                     pas.Add(Prilarix.Data.FeedKuaiShou.UserAccountReportIndex.UpdateTime, data.UpdateTime);
                     pas.Add(Prilarix.Data.FeedKuaiShou.UserAccountReportIndex.CreateTime, data.CreateTime);
                     break;
-                case EPlatform.Huichuan:
+                case EPlatform.HuiChuan:
                     pas.Add(Prilarix.Data.FeedHuiChuan.UserAccountReportIndex.PlatId, data.PlatId);
                     pas.Add(Prilarix.Data.FeedHuiChuan.UserAccountReportIndex.AccountId, data.AccountId);
                     pas.Add(Prilarix.Data.FeedHuiChuan.UserAccountReportIndex.Rtype, data.RType);

@@ -341,7 +341,7 @@ namespace QuaveNor
                     }
                     return SEM.Group.Delete(dbindex(auth), pos).ExecuteNonQuery();
                 }
-                else if (auth.Plat == EPlatform.Huichuan)
+                else if (auth.Plat == EPlatform.HuiChuan)
                 {
                     ParameterBuilder pos = new ParameterBuilder();
                     if (data.GroupIds != null && data.GroupIds.Length > 0)

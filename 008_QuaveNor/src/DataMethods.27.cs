@@ -46,7 +46,7 @@ namespace QuaveNor
         {
             // Only the 今日头条 platform keeps these tables; every other platform returns 0 and
             // nothing is deleted.
-            if (auth.Plat != EPlatform.今日头条)
+            if (auth.Plat != EPlatform.TouTiao)
                 return 0;
 
 
@@ -375,7 +375,7 @@ namespace QuaveNor
         {
             // Only the 今日头条 platform is handled; any other platform returns 0 without touching the
             // database.
-            if (auth.Plat != EPlatform.今日头条)
+            if (auth.Plat != EPlatform.TouTiao)
                 return 0;
 
 
@@ -444,7 +444,7 @@ namespace QuaveNor
         public int DataSourceInfo_DeleteArrayEvent(Auth auth, params string[] ids)
         {
             // Only the 今日头条 platform is handled; any other platform returns 0.
-            if (auth.Plat != EPlatform.今日头条)
+            if (auth.Plat != EPlatform.TouTiao)
                 return 0;
 
 
@@ -600,7 +600,7 @@ namespace QuaveNor
         {
             // Returning 0 here means a different platform, not a failed delete; failures are
             // negative.
-            if (auth.Plat != EPlatform.今日头条)
+            if (auth.Plat != EPlatform.TouTiao)
                 return 0;//'非'今日头条''媒体平台'
 
             //参数变量约束

@@ -260,7 +260,7 @@ namespace QuaveNor
 
                 return Data.SEM.Idea.Delete(Contact(auth), pb).ExecuteNonQuery();
             }
-            else if (auth.Plat == Common.EPlatform.HUICHUAN)
+            else if (auth.Plat == EPlatform.HuiChuan)
             {
                 pb = new ParameterBuilder();
                 // Same rule as above: the IdeaId condition is added only when ids are supplied.
@@ -269,7 +269,7 @@ namespace QuaveNor
 
                 return Data.FeedHuiChuan.Idea.Delete(Contact(auth), pb).ExecuteNonQuery();
             }
-            else if (auth.Plat == EPlatform.BAIDUFEED)
+            else if (auth.Plat == EPlatform.BaiduFeed)
             {
                 pb = new ParameterBuilder();
                 // Same rule as above: the IdeaId condition is added only when ids are supplied.
@@ -278,7 +278,7 @@ namespace QuaveNor
 
                 return Data.FeedBaiduFeed.Idea.Delete(Contact(auth), pb).ExecuteNonQuery();
             }
-            else if (auth.Plat == EPlatform.KUAISHOU)
+            else if (auth.Plat == EPlatform.KuaiShou)
             {
                 pb = new ParameterBuilder();
                 // Same rule as above: the IdeaId condition is added only when ids are supplied.
@@ -287,7 +287,7 @@ namespace QuaveNor
 
                 return Data.FeedKuaiShou.Idea.Delete(Contact(auth), pb).ExecuteNonQuery();
             }
-            else if (auth.Plat == EPlatform.TOUTIAO)
+            else if (auth.Plat == EPlatform.TouTiao)
             {
                 pb = new ParameterBuilder();
                 // Same rule as above: the IdeaId condition is added only when ids are supplied.

@@ -229,7 +229,7 @@ namespace QuaveNor
         public int Audience_DeleteArrayEvent(Auth auth, params long[] ids)
         {
             // For accounts on any other platform, 0 is returned before the database is touched.
-            if (auth.Plat != EPlatform.FeedHuiChuan) return 0;
+            if (auth.Plat != EPlatform.HuiChuan) return 0;
             ParameterBuilder @where = new ParameterBuilder();
             // The Id condition is added only when at least one id is given. With no ids, the
             // builder goes to Delete without it.

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
 using static Prilarix.Data.FeedHuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 
 namespace QuaveNor
 {
@@ -82,7 +83,7 @@ namespace QuaveNor
         {
             // Every delete in this class returns 0 without touching the database unless the
             // platform is 头条磁力. The insert methods have no such check.
-            if (auth.Plat != Common.EPlatform.头条磁力) { return 0; }
+            if (auth.Plat != EPlatform.头条磁力) { return 0; }
             ParameterBuilder builder = new ParameterBuilder();
             // An empty id list leaves the builder without a condition, so the delete below covers
             // every convert row for the current account, not none.
@@ -166,7 +167,7 @@ namespace QuaveNor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int AndroidApp_DeleteArrayEvent(Auth auth, params long[] ids)
         {
-            if (auth.Plat != Common.EPlatform.头条磁力) { return 0; }
+            if (auth.Plat != EPlatform.头条磁力) { return 0; }
             ParameterBuilder builder = new ParameterBuilder();
             var builder2 = new ParameterBuilder();
             // With no ids, both builders stay empty and both deletes run with no condition,
@@ -228,7 +229,7 @@ namespace QuaveNor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int IosApp_DeleteArrayEvent(Auth auth, params long[] ids)
         {
-            if (auth.Plat != Common.EPlatform.头条磁力) { return 0; }
+            if (auth.Plat != EPlatform.头条磁力) { return 0; }
             ParameterBuilder builder = new ParameterBuilder();
             if (ids.Length > 0)
             {
@@ -285,7 +286,7 @@ namespace QuaveNor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int AppCategory_DeleteArrayEvent(Auth auth, params long[] ids)
         {
-            if (auth.Plat != Common.EPlatform.头条磁力) { return 0; }
+            if (auth.Plat != EPlatform.头条磁力) { return 0; }
             ParameterBuilder builder = new ParameterBuilder();
             if (ids.Length > 0)
             {
@@ -336,7 +337,7 @@ namespace QuaveNor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int Interest_DeleteArrayEvent(Auth auth, params long[] ids)
         {
-            if (auth.Plat != Common.EPlatform.头条磁力) { return 0; }
+            if (auth.Plat != EPlatform.头条磁力) { return 0; }
             ParameterBuilder builder = new ParameterBuilder();
             if (ids.Length > 0)
             {
@@ -380,7 +381,7 @@ namespace QuaveNor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int ConvertMonitorType_DeleteArrayEvent(Auth auth, params long[] ids)
         {
-            if (auth.Plat != Common.EPlatform.头条磁力) { return 0; }
+            if (auth.Plat != EPlatform.头条磁力) { return 0; }
             ParameterBuilder builder = new ParameterBuilder();
             if (ids.Length > 0)
             {
@@ -434,7 +435,7 @@ namespace QuaveNor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int CreativeIndustryTree_DeleteArrayEvent(Auth auth, params long[] ids)
         {
-            if (auth.Plat != Common.EPlatform.头条磁力) { return 0; }
+            if (auth.Plat != EPlatform.头条磁力) { return 0; }
             ParameterBuilder builder = new ParameterBuilder();
             if (ids.Length > 0)
             {
@@ -478,7 +479,7 @@ namespace QuaveNor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int McLogo_DeleteArrayEvent(Auth auth, params long[] ids)
         {
-            if (auth.Plat != Common.EPlatform.头条磁力) { return 0; }
+            if (auth.Plat != EPlatform.头条磁力) { return 0; }
             ParameterBuilder builder = new ParameterBuilder();
             if (ids.Length > 0)
             {

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.SEM;
+using static Prilarix.Data.V3.Sem;
 
 namespace QuaveNor
 {
@@ -16,12 +17,12 @@ namespace QuaveNor
         private Parameter[] GetInsertIdeaListParameters(IdeaInfo info, out Parameter[] ideaListParameters, bool notSets = false)
         {
             ParameterArray paramArray = new ParameterArray();
-            paramArray.Add(IdeaList.PlanId, info.PlanId, notSets);
-            paramArray.Add(IdeaList.GroupId, info.GroupId, notSets);
-            paramArray.Add(IdeaList.IdeaId, info.IdeaId, notSets);
-            paramArray.Add(IdeaList.Title, info.Title, notSets);
-            paramArray.Add(IdeaList.Description1, info.Description1, notSets);
-            paramArray.Add(IdeaList.Description2, info.Description2, notSets);
+            paramArray.Add(SEM.IdeaList.PlanId, info.PlanId, notSets);
+            paramArray.Add(SEM.IdeaList.GroupId, info.GroupId, notSets);
+            paramArray.Add(SEM.IdeaList.IdeaId, info.IdeaId, notSets);
+            paramArray.Add(SEM.IdeaList.Title, info.Title, notSets);
+            paramArray.Add(SEM.IdeaList.Description1, info.Description1, notSets);
+            paramArray.Add(SEM.IdeaList.Description2, info.Description2, notSets);
             // The ad-list parameters come back through the out argument, and the detailed ad
             // parameters are the return value. Both are built with the same notSets flag.
             ideaListParameters = paramArray.ToArray();
@@ -76,19 +77,19 @@ namespace QuaveNor
                 // The filter matches each column against its own list of values, not against
                 // (plan, group, keyword) tuples, so rows can come back whose combination is not in
                 // infoArray. Those extra rows only add unused entries to secKey.
-                var dataList = KeywordList.Select(GetDatabase(auth),
-                    new Column[] { KeywordList.PlanId, KeywordList.GroupId, KeywordList.KeywordId, KeywordList.Keyword },
-                    KeywordList.PlanId == infoArray.Select<SearchwordReport, Value>(info => info.PlanId).ToArray() &
-                    KeywordList.GroupId == infoArray.Select<SearchwordReport, Value>(info => info.GroupId).ToArray() &
-                    KeywordList.Keyword == infoArray.Select<SearchwordReport, Value>(info => info.Keyword).ToArray(),
+                var dataList = SEM.KeywordList.Select(GetDatabase(auth),
+                    new Column[] { SEM.KeywordList.PlanId, SEM.KeywordList.GroupId, SEM.KeywordList.KeywordId, SEM.KeywordList.Keyword },
+                    SEM.KeywordList.PlanId == infoArray.Select<SearchwordReport, Value>(info => info.PlanId).ToArray() &
+                    SEM.KeywordList.GroupId == infoArray.Select<SearchwordReport, Value>(info => info.GroupId).ToArray() &
+                    SEM.KeywordList.Keyword == infoArray.Select<SearchwordReport, Value>(info => info.Keyword).ToArray(),
                     null, null).ExecuteDataRows();
                 foreach (var dataRow in dataList)
                 {
                     // The key joins plan, group and keyword text with underscores and must be
                     // built in the same way as the lookup below. If several rows share a key, the
                     // last row read wins.
-                    secKey[$"{dataRow[KeywordList.PlanId]}_{dataRow[KeywordList.GroupId]}_{dataRow[KeywordList.Keyword]}"] =
-                        MyConvert.ToLong(dataRow[KeywordList.KeywordId]);
+                    secKey[$"{dataRow[SEM.KeywordList.PlanId]}_{dataRow[SEM.KeywordList.GroupId]}_{dataRow[SEM.KeywordList.Keyword]}"] =
+                        MyConvert.ToLong(dataRow[SEM.KeywordList.KeywordId]);
                 }
 
                 // This pass overwrites info.KeywordId on the caller's objects before the
@@ -134,10 +135,10 @@ namespace QuaveNor
             // and && stops at the first step that returns -1. Steps that already ran are not
             // undone, and in that case the report insert is skipped and -1 is returned.
             if (SearchwordList.InsertIgnore(GetDatabase(auth), searchwordListParameterList).ExecuteNonQuery() != -1 &&
-                PlanList.InsertIgnore(GetDatabase(auth), planListParametersDict.Values).ExecuteNonQuery() != -1 &&
-                GroupList.InsertIgnore(GetDatabase(auth), groupListParametersDict.Values).ExecuteNonQuery() != -1 &&
-                IdeaList.InsertIgnore(GetDatabase(auth), ideaListParametersDict.Values).ExecuteNonQuery() != -1 &&
-                KeywordList.InsertIgnore(GetDatabase(auth), keywordListParametersDict.Values).ExecuteNonQuery() != -1)
+                SEM.PlanList.InsertIgnore(GetDatabase(auth), planListParametersDict.Values).ExecuteNonQuery() != -1 &&
+                SEM.GroupList.InsertIgnore(GetDatabase(auth), groupListParametersDict.Values).ExecuteNonQuery() != -1 &&
+                SEM.IdeaList.InsertIgnore(GetDatabase(auth), ideaListParametersDict.Values).ExecuteNonQuery() != -1 &&
+                SEM.KeywordList.InsertIgnore(GetDatabase(auth), keywordListParametersDict.Values).ExecuteNonQuery() != -1)
             {
                 // Returns the affected-row count of the report insert.
                 return Prilarix.Data.SEM.SearchwordReport.Insert(GetDatabase(auth), searchwordParameterList.ToArray()).ExecuteNonQuery();
@@ -168,9 +169,9 @@ namespace QuaveNor
             {
                 planListParametersDict.Add(info.PlanId, new Parameter[]
                 {
-                    PlanList.AccountId == accountId,
-                    PlanList.PlanId == info.PlanId,
-                    PlanList.PlanName == info.PlanName
+                    SEM.PlanList.AccountId == accountId,
+                    SEM.PlanList.PlanId == info.PlanId,
+                    SEM.PlanList.PlanName == info.PlanName
                 });
             }
 
@@ -178,9 +179,9 @@ namespace QuaveNor
             {
                 groupListParametersDict.Add(info.GroupId, new Parameter[]
                 {
-                    GroupList.PlanId == info.PlanId,
-                    GroupList.GroupId == info.GroupId,
-                    GroupList.GroupName == info.GroupName
+                    SEM.GroupList.PlanId == info.PlanId,
+                    SEM.GroupList.GroupId == info.GroupId,
+                    SEM.GroupList.GroupName == info.GroupName
                 });
             }
 
@@ -188,12 +189,12 @@ namespace QuaveNor
             {
                 ideaListParametersDict.Add(info.IdeaId, new Parameter[]
                 {
-                    IdeaList.PlanId == info.PlanId,
-                    IdeaList.GroupId == info.GroupId,
-                    IdeaList.IdeaId == info.IdeaId,
-                    IdeaList.Title == (info.IdeaTitle ?? string.Empty),
-                    IdeaList.Description1 == (info.IdeaDesc1 ?? string.Empty),
-                    IdeaList.Description2 == (info.IdeaDesc2 ?? string.Empty)
+                    SEM.IdeaList.PlanId == info.PlanId,
+                    SEM.IdeaList.GroupId == info.GroupId,
+                    SEM.IdeaList.IdeaId == info.IdeaId,
+                    SEM.IdeaList.Title == (info.IdeaTitle ?? string.Empty),
+                    SEM.IdeaList.Description1 == (info.IdeaDesc1 ?? string.Empty),
+                    SEM.IdeaList.Description2 == (info.IdeaDesc2 ?? string.Empty)
                 });
             }
 
@@ -204,10 +205,10 @@ namespace QuaveNor
                 keywordListParametersDict.Add(info.KeywordId,
                     new Parameter[]
                     {
-                        KeywordList.PlanId == info.PlanId,
-                        KeywordList.GroupId == info.GroupId,
-                        KeywordList.KeywordId == info.KeywordId,
-                        KeywordList.Keyword == info.Keyword,
+                        SEM.KeywordList.PlanId == info.PlanId,
+                        SEM.KeywordList.GroupId == info.GroupId,
+                        SEM.KeywordList.KeywordId == info.KeywordId,
+                        SEM.KeywordList.Keyword == info.Keyword,
                     });
             }
 
@@ -329,7 +330,7 @@ namespace QuaveNor
             // Here plan parameters are collected per row, not by id, so a plan that appears in
             // several rows is sent several times and the insert-ignore absorbs the repeats. The
             // region rows are written only when the plan insert does not report a negative count.
-            if (PlanList.InsertIgnore(GetDatabase(auth), planListParameterList.ToArray()).ExecuteNonQuery() >= 0)
+            if (SEM.PlanList.InsertIgnore(GetDatabase(auth), planListParameterList.ToArray()).ExecuteNonQuery() >= 0)
                 return PlanReportRegion.Insert(
                     GetDatabase(auth), 
                     planReportRegionParameterList.ToArray()
@@ -349,9 +350,9 @@ namespace QuaveNor
             // Only the account, plan id and plan name go into the plan row. Other PlanList columns
             // are left to the database.
             ParameterArray planListParameterArray = new ParameterArray();
-            planListParameterArray.Add(PlanList.AccountId, ad.AccountId);
-            planListParameterArray.Add(PlanList.PlanId, ad.PlanId);
-            planListParameterArray.Add(PlanList.PlanName, ad.PlanName);
+            planListParameterArray.Add(SEM.PlanList.AccountId, ad.AccountId);
+            planListParameterArray.Add(SEM.PlanList.PlanId, ad.PlanId);
+            planListParameterArray.Add(SEM.PlanList.PlanName, ad.PlanName);
             planListParameterList = planListParameterArray.ToArray();
 
             //获取报表基础数据
@@ -400,9 +401,9 @@ namespace QuaveNor
             // Plans go in before groups, and groups before the region rows, so every region row
             // finds its plan and group already present. A negative count at any step returns -1
             // and skips the steps after it.
-            if (PlanList.InsertIgnore(GetDatabase(auth), planListParameterList.ToArray()).ExecuteNonQuery() >= 0)
+            if (SEM.PlanList.InsertIgnore(GetDatabase(auth), planListParameterList.ToArray()).ExecuteNonQuery() >= 0)
             {
-                if (GroupList.InsertIgnore(GetDatabase(auth), groupListParameterList.ToArray()).ExecuteNonQuery() >= 0)
+                if (SEM.GroupList.InsertIgnore(GetDatabase(auth), groupListParameterList.ToArray()).ExecuteNonQuery() >= 0)
                     return GroupReportRegion.Insert(GetDatabase(auth), groupReportRegionParameterList.ToArray()).ExecuteNonQuery();
             }
 

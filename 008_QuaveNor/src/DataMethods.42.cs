@@ -8,6 +8,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.FeedHuiChuan;
+using static Prilarix.Data.V3.HuiChuan;
 
 using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
@@ -137,7 +138,7 @@ namespace QuaveNor
             int effected = 0;
 
             //等于不做
-            if (auth.Plat != EPlatform.Huichuan)
+            if (auth.Plat != EPlatform.HuiChuan)
             {
                 return effected;
             }
@@ -181,7 +182,7 @@ namespace QuaveNor
             // kept as it is and only new plans are added. The report rows go in only when that
             // step did not return -1; otherwise the -1 is returned unchanged and no report row is
             // written.
-            int effected = PlanList.InsertIgnore(GetDataAuth(auth), modelsBArray).ExecuteNonQuery();
+            int effected = FeedHuiChuan.PlanList.InsertIgnore(GetDataAuth(auth), modelsBArray).ExecuteNonQuery();
             if (effected != -1)
             {
                 effected = OcpcPaidReport.Insert(GetDataAuth(auth), modelsAArray.ToArray()).ExecuteNonQuery();
@@ -196,9 +197,9 @@ namespace QuaveNor
             // filled from the report data alone.
             modelsB = new Parameter[]
                 {
-                    PlanList.GroupId == a.GroupId,
-                    PlanList.PlanId == a.PlanId,
-                    PlanList.PlanName == a.PlanName,
+                    FeedHuiChuan.PlanList.GroupId == a.GroupId,
+                    FeedHuiChuan.PlanList.PlanId == a.PlanId,
+                    FeedHuiChuan.PlanList.PlanName == a.PlanName,
                 };
             // The report date is split into year, month, week and day columns, so these four
             // always come from the same date.
@@ -254,7 +255,7 @@ namespace QuaveNor
             ParameterArray pas = new ParameterArray();
             // The platform id is fixed to Huichuan, because these spend rows carry no platform of
             // their own.
-            pas.Add(OcpcPayCostReport.PlatId, (int)EPlatform.Huichuan);
+            pas.Add(OcpcPayCostReport.PlatId, (int)EPlatform.HuiChuan);
             pas.Add(OcpcPayCostReport.Device, 0);
             pas.Add(OcpcPayCostReport.Year, dt.Year);
             pas.Add(OcpcPayCostReport.Month, dt.Month);

@@ -214,7 +214,7 @@ namespace QuaveNor
 		{
 			// Only the 百度feed流 platform keeps fingerprint rows; any other platform returns 0,
 			// which callers read as success, so the main delete still runs.
-			if (auth.Plat != EPlatform.百度feed流) return 0;
+			if (auth.Plat != EPlatform.BaiduFeed) return 0;
 			var p = new ParameterBuilder();
 			// isEqual false flips the filter to keep the listed ids and delete all others; an
 			// empty list deletes every row either way.
@@ -287,7 +287,7 @@ namespace QuaveNor
 			if (rows == null) return new List<ImageFileInfo>();
 			// The folder comes from the 百度feed流 image path, not from auth.Plat, so each file path
 			// is built for that platform whatever account is passed.
-			var folder = GetUserMaterialPath_Event(EPlatform.百度feed流, EForderType.Image);
+			var folder = GetUserMaterialPath_Event(EPlatform.BaiduFeed, EForderType.Image);
 			var list = new List<ImageFileInfo>();
 			foreach (var r in rows)
 			{
@@ -332,7 +332,7 @@ namespace QuaveNor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int VideoBfMd5_DeleteArrayEvent(Auth auth, long[] ids, bool isEqual = true)
 		{
-			if (auth.Plat != EPlatform.百度feed流) return 0;
+			if (auth.Plat != EPlatform.BaiduFeed) return 0;
 			var p = new ParameterBuilder();
 			// Same rules as the image fingerprint delete: isEqual false keeps the listed ids, and
 			// an empty list deletes every row.

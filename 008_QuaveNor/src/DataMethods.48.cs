@@ -78,7 +78,7 @@ namespace QuaveNor
                 return new List<VideoFileInfo>();
             }
             // The base folder is always the Baidu_Feed video folder, whatever ids were passed.
-            var basePath = GetUserMaterialPath_Event(EPlatform.Baidu_Feed, EForderType.Video);
+            var basePath = GetUserMaterialPath_Event(EPlatform.BaiduFeed, EForderType.Video);
             List<VideoFileInfo> infos = new List<VideoFileInfo>();
             foreach (var row in rows)
             {

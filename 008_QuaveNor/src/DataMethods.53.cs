@@ -271,7 +271,7 @@ namespace QuaveNor
             // Only the Kuaishou platform owns this table. Any other platform returns 0 before a
             // filter is built or the database is touched, so a caller sees "nothing deleted"
             // rather than an error.
-            if (auth.Plat != EPlatform.快手) return 0;
+            if (auth.Plat != EPlatform.KuaiShou) return 0;
             // With an empty token array no condition is added and the Delete runs unfiltered,
             // clearing every image MD5 row for this auth. That holds whatever isEqual is.
             if (imageTokens.Length > 0)
@@ -357,7 +357,7 @@ namespace QuaveNor
             if (result == null) return new List<ImageFileInfo>();
             // The image folder is resolved once, outside the loop, and shared by every row's
             // FullFile.
-            var dir = GetUserMaterialPath_Event(EPlatform.快手, EForderType.Image);
+            var dir = GetUserMaterialPath_Event(EPlatform.KuaiShou, EForderType.Image);
             var list = new List<ImageFileInfo>();
             foreach (var row in result)
             {
@@ -428,7 +428,7 @@ namespace QuaveNor
             var p = new ParameterBuilder();
             // Same platform guard as the image variant: a non-Kuaishou auth deletes nothing and
             // reports 0.
-            if (auth.Plat != EPlatform.快手) return 0;
+            if (auth.Plat != EPlatform.KuaiShou) return 0;
             // An empty id array adds no condition, so every video MD5 row for this auth is
             // removed, whichever value isEqual has.
             if (ids.Length > 0)

@@ -61,7 +61,7 @@ namespace QuaveNor
 			}
 			// Local files are named by content hash, e.g. hash "ab12" with extension "mp4" gives
 			// "<material folder>\ab12.mp4"; the cover uses the same hash with the cover extension.
-			string userMaterialPath_Video_MD5 = this.GetUserMaterialPath_Event(EPlatform.Default_KuaiShou, EForderType.Video);
+			string userMaterialPath_Video_MD5 = this.GetUserMaterialPath_Event(EPlatform.KuaiShou, EForderType.Video);
 			List<Kuaishou.Model.VideoFileInfo> retList = new List<Kuaishou.Model.VideoFileInfo>();
 			// Rows arrive newest upload first, and the list keeps that order.
 			foreach (DataRow row in listRows)
@@ -201,8 +201,8 @@ namespace QuaveNor
 			};
 			switch (auth.Plat)
 			{
-			case EPlatform.Default_Baidu:
-			case EPlatform.Default_Baidu_Feed:
+			case EPlatform.Baidu:
+			case EPlatform.BaiduFeed:
 				// Baidu and Baidu feed accounts ignore the stored per-account token and always
 				// take the one shared token from BaiduTokenManager, so refreshing the stored token
 				// does not change what is returned here.
@@ -222,7 +222,7 @@ namespace QuaveNor
 			}
 			switch (auth.Plat)
 			{
-			case EPlatform.Default_Baidu:
+			case EPlatform.Baidu:
 			{
 				QuaveNor.Baidu.AuthBaidu authBaidu = new QuaveNor.Baidu.AuthBaidu();
 				authBaidu.Username = model.AccName;
@@ -232,7 +232,7 @@ namespace QuaveNor
 				authBaidu.Token = BaiduTokenManager.BaiduToken;
 				return authBaidu;
 			}
-			case EPlatform.Default_360:
+			case EPlatform.Qh360:
 			{
 				QuaveNor.QH360.AuthQH360 authQh = new QuaveNor.QH360.AuthQH360();
 				authQh.AccountId = model.AccId;
@@ -240,7 +240,7 @@ namespace QuaveNor
 				authQh.Username = model.AccName;
 				return authQh;
 			}
-			case EPlatform.Default_Sogou:
+			case EPlatform.Sogou:
 			{
 				QuaveNor.Sogou.AuthSogou authSogou = new QuaveNor.Sogou.AuthSogou();
 				authSogou.AccountId = model.AccId;
@@ -249,7 +249,7 @@ namespace QuaveNor
 				authSogou.ETokenType = auth.ETokenType;
 				return authSogou;
 			}
-			case EPlatform.Default_Velsalix:
+			case EPlatform.Velsalix:
 			{
 				QuaveNor.Velsalix.AuthVelsalix authVelsalix = new QuaveNor.Velsalix.AuthVelsalix();
 				authVelsalix.AccountId = model.AccId;
@@ -271,7 +271,7 @@ namespace QuaveNor
 				authVelsalix2.Target = target;
 				return authVelsalix;
 			}
-			case EPlatform.Default_Tencent:
+			case EPlatform.Tencent:
 			{
 				QuaveNor.Tencent.AuthTencent authTencent = new QuaveNor.Tencent.AuthTencent();
 				authTencent.AccountId = model.AccId;
@@ -279,7 +279,7 @@ namespace QuaveNor
 				authTencent.Username = model.AccName;
 				return authTencent;
 			}
-			case EPlatform.Default_ToutiaoWeb:
+			case EPlatform.TouTiao:
 			{
 				QuaveNor.Toutiao.AuthToutiao authTt = new QuaveNor.Toutiao.AuthToutiao();
 				authTt.AccountId = model.AccId;
@@ -287,7 +287,7 @@ namespace QuaveNor
 				authTt.Username = model.AccName;
 				return authTt;
 			}
-			case EPlatform.Default_KuaiShou:
+			case EPlatform.KuaiShou:
 			{
 				QuaveNor.Kuaishou.AuthKuaishou authKs = new QuaveNor.Kuaishou.AuthKuaishou();
 				authKs.AccountId = model.AccId;
@@ -295,7 +295,7 @@ namespace QuaveNor
 				authKs.AccountName = model.AccName;
 				return authKs;
 			}
-			case EPlatform.Default_HuiChuan:
+			case EPlatform.HuiChuan:
 			{
 				QuaveNor.Lanmenia.AuthHuichuan authHc = new QuaveNor.Lanmenia.AuthHuichuan();
 				authHc.ParId = model.ParId;
@@ -305,7 +305,7 @@ namespace QuaveNor
 				authHc.Password = model.LoginPwd;
 				return authHc;
 			}
-			case EPlatform.Default_Baidu_Feed:
+			case EPlatform.BaiduFeed:
 			{
 				QuaveNor.Baidu.Feed.AuthBaiduFeed authBaidu2 = new QuaveNor.Baidu.Feed.AuthBaiduFeed();
 				authBaidu2.Username = model.AccName;

@@ -207,7 +207,7 @@ namespace QuaveNor
             // touching the database.
             switch (auth.Plat)
             {
-                case Common.EPlatform.Toutiao:
+                case EPlatform.Toutiao:
                     ParameterBuilder pb = new ParameterBuilder();
                     // The id condition is added only when at least one id is given.
                     if (infoArray.Length > 0)
@@ -337,7 +337,7 @@ namespace QuaveNor
         {
             switch (auth.Plat)
             {
-                case Common.EPlatform.Toutiao:
+                case EPlatform.Toutiao:
                     // Same batch delete shape as the creative words, keyed on the tag Id.
                     ParameterBuilder pb = new ParameterBuilder();
                     if (ids.Length > 0)
@@ -420,7 +420,7 @@ namespace QuaveNor
             // Only Toutiao is handled. Other platforms return 0 without a database call.
             switch (auth.Plat)
             {
-                case Common.EPlatform.Toutiao:
+                case EPlatform.Toutiao:
                     ParameterBuilder pb = new ParameterBuilder();
                     if (ids.Length > 0)
                     {

@@ -44,7 +44,7 @@ namespace QuaveNor
                 #endregion
             }
 
-            return FeedToutiao.Material_ToolsAdConvert.Delete(auth.User_ID, builder).ExecuteNonQuery();
+            return FeedToutiao.Material_ToolsAdConvert.Delete(GetDBIndex(auth), builder).ExecuteNonQuery();
         }
 
         #endregion
@@ -70,8 +70,8 @@ namespace QuaveNor
             // 2.执行插入
             if (all.Count > 0)
             {
-                // All rows go in one insert call, scoped to the user's own table by auth.User_ID.
-                return FeedToutiao.Material_AppManagement.Insert(auth.User_ID, all.ToArray()).ExecuteNonQuery();
+                // All rows go in one insert call, scoped to the user's own table by GetDBIndex(auth).
+                return FeedToutiao.Material_AppManagement.Insert(GetDBIndex(auth), all.ToArray()).ExecuteNonQuery();
             }
 
             // Returning -1 tells an empty input apart from an insert that affected zero rows.
@@ -125,7 +125,7 @@ namespace QuaveNor
                 #endregion
             }
 
-            return FeedToutiao.Material_AppManagement.Delete(auth.User_ID, builder).ExecuteNonQuery();
+            return FeedToutiao.Material_AppManagement.Delete(GetDBIndex(auth), builder).ExecuteNonQuery();
         }
 
         #endregion
@@ -142,7 +142,7 @@ namespace QuaveNor
             }
             // Unlike the app-management insert, an empty infoArray is still sent to the insert
             // call rather than returning -1.
-            return FeedToutiao.Material_ThirdSite.Insert(auth.User_ID, all.ToArray()).ExecuteNonQuery();
+            return FeedToutiao.Material_ThirdSite.Insert(GetDBIndex(auth), all.ToArray()).ExecuteNonQuery();
 
             // Columns are added in the same order for every site, so the rows of the batch line
             // up.
@@ -184,7 +184,7 @@ namespace QuaveNor
             }
 
             // 2.执行插入
-            return FeedToutiao.ImagesMd5.Insert(auth.User_ID, all.ToArray()).ExecuteNonQuery();
+            return FeedToutiao.ImagesMd5.Insert(GetDBIndex(auth), all.ToArray()).ExecuteNonQuery();
 
             // Each row holds MaterialId, Id, MD5 and Extension in this order. Rows read back by
             // the list method carry no Id.
@@ -231,7 +231,7 @@ namespace QuaveNor
                 builder.And(isEqual ? FeedToutiao.ImagesMd5.MaterialId == ids.Select(Value.Script).ToArray() : FeedToutiao.ImagesMd5.MaterialId != ids.Select(Value.Script).ToArray());
             }
 
-            return FeedToutiao.ImagesMd5.Delete(auth.User_ID, builder).ExecuteNonQuery();
+            return FeedToutiao.ImagesMd5.Delete(GetDBIndex(auth), builder).ExecuteNonQuery();
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace QuaveNor
                 builder.And(FeedToutiao.ImagesMd5.MaterialId == materialIds.Select(Value.Script).ToArray());
             }
 
-            var list = FeedToutiao.ImagesMd5.Select(auth.User_ID, new Column[]
+            var list = FeedToutiao.ImagesMd5.Select(GetDBIndex(auth), new Column[]
                     {
                             FeedToutiao.ImagesMd5.MaterialId,
                             FeedToutiao.ImagesMd5.MD5,
@@ -322,7 +322,7 @@ namespace QuaveNor
                 }
             }
 
-            var list = FeedToutiao.Material_Image.Select(auth.User_ID, new Column[]
+            var list = FeedToutiao.Material_Image.Select(GetDBIndex(auth), new Column[]
                     {
                             FeedToutiao.Material_Image.MaterialId,
                             FeedToutiao.ImagesMd5.MD5,
@@ -390,7 +390,7 @@ namespace QuaveNor
             }
 
             // 2.执行插入
-            return FeedToutiao.VideosMd5.Insert(auth.User_ID, all.ToArray()).ExecuteNonQuery();
+            return FeedToutiao.VideosMd5.Insert(GetDBIndex(auth), all.ToArray()).ExecuteNonQuery();
 
             // This matches the image fingerprint row and adds CoverExtension, which the list
             // method reads back.
@@ -437,7 +437,7 @@ namespace QuaveNor
                 builder.And(isEqual ? FeedToutiao.VideosMd5.MaterialId == ids.Select(Value.Script).ToArray() : FeedToutiao.VideosMd5.MaterialId != ids.Select(Value.Script).ToArray());
             }
 
-            return FeedToutiao.VideosMd5.Delete(auth.User_ID, builder).ExecuteNonQuery();
+            return FeedToutiao.VideosMd5.Delete(GetDBIndex(auth), builder).ExecuteNonQuery();
         }
 
         /// <summary>
@@ -456,7 +456,7 @@ namespace QuaveNor
                 builder.And(FeedToutiao.VideosMd5.MaterialId == ids.Select(Value.Script).ToArray());
             }
 
-            var list = FeedToutiao.VideosMd5.Select(auth.User_ID, new Column[]
+            var list = FeedToutiao.VideosMd5.Select(GetDBIndex(auth), new Column[]
                     {
                             FeedToutiao.VideosMd5.MaterialId,
                             FeedToutiao.VideosMd5.MD5,

@@ -7,6 +7,9 @@ namespace Prilarix.Data
     /// <summary> The HuiChuan database: <see cref="V3.HuiChuan"/>. </summary>
     public class FeedHuiChuan : V3.HuiChuan
     {
+        /// <summary> The account's index in the database named (the HuiChuan data database). </summary>
+        public static V3.DBIndex GetIndex(long userId, long groupId, int plat, long accId, EDataBase dataBase) => GetDBIndex(userId, groupId, accId);
+
         public static Prilarix.Data.V3.Huichuan.MaterialAdConvert Material_AdConvert => MaterialAdConvert;
         public static Prilarix.Data.V3.Huichuan.MaterialAppCategory Material_AppCategory => MaterialAppCategory;
         public static Prilarix.Data.V3.Huichuan.MaterialAudience Material_Audience => MaterialAudience;
@@ -22,5 +25,14 @@ namespace Prilarix.Data
         public static Prilarix.Data.V3.Huichuan.PlanBidType Plan_BidType => PlanBidType;
         public static Prilarix.Data.V3.Huichuan.PlanObjective Plan_Objective => PlanObjective;
         public static Prilarix.Data.V3.Huichuan.PlanTargeting Plan_Targeting => PlanTargeting;
+    }
+
+    /// <summary>
+    /// The database of a platform that the older data API names when it asks for an index: the data
+    /// database (the only one its callers name).
+    /// </summary>
+    public enum EDataBase
+    {
+        Data,
     }
 }
