@@ -40,13 +40,13 @@ namespace QuaveNor
                         // A platform that is neither a sync platform nor one of these cases keeps
                         // status Fail. Because only AuthFail counts as invalid, such an account is
                         // cached as valid.
-                        case EPlatform.ToutiaoAd:
+                        case EPlatform.TouTiao:
                             status = QuaveNor.Toutiao.Account.Info(a.AccountId).Status;
                             break;
                         case EPlatform.Kuaishou:
                             status = QuaveNor.Kuaishou.Account.Info(a.AccountId).Status;
                             break;
-                        case EPlatform.HCAD:
+                        case EPlatform.HuiChuan:
                             status = QuaveNor.Lanmenia.Account.Info(a.AccountId).Status;
                             break;
                         case EPlatform.BaiduFeed:
@@ -96,17 +96,17 @@ namespace QuaveNor
                 LoginInfo loginInfo = DataManager.Methods.GetLoginInfo(auth);
                 switch (auth.Plat)
                 {
-                    case EPlatform.QH360:
+                    case EPlatform.Qh360:
                         return tryFreshQH360Token(loginInfo);
                     case EPlatform.Velsalix:
                         return tryFreshVelsalixToken(loginInfo);
-                    case EPlatform.ToutiaoAd:
+                    case EPlatform.TouTiao:
                         return tryFreshToutiaoToken(loginInfo);
-                    case EPlatform.TencentAd:
+                    case EPlatform.Tencent:
                         return tryFreshTencentToken(loginInfo);
                     case EPlatform.Kuaishou: //快手
                         return tryFreshKuaishouToken(loginInfo);
-                    case EPlatform.HCAD:
+                    case EPlatform.HuiChuan:
                         return tryFreshHuichuanToken(loginInfo);
                     default:
                         break;
@@ -134,7 +134,7 @@ namespace QuaveNor
                     return IsSogouAccountError(code);
                 case EPlatform.Velsalix:
                     return IsVelsalixAccountError(code);
-                case EPlatform.ToutiaoAd:
+                case EPlatform.TouTiao:
                     return IsToutiaoAccountError(code);
                 case EPlatform.BaiduFeed:
                     return IsBaiduFeedAccountError(code);
@@ -154,19 +154,19 @@ namespace QuaveNor
             {
                 case EPlatform.Baidu:
                     return IsBaiduTokenError(code);
-                case EPlatform.QH360:
+                case EPlatform.Qh360:
                     return IsQH360TokenError(code);
                 case EPlatform.Sogou:
                     return IsSogouTokenError(code);
                 case EPlatform.Velsalix:
                     return IsVelsalixTokenError(code);
-                case EPlatform.TencentAd:
+                case EPlatform.Tencent:
                     return IsTencentTokenError(code);
-                case EPlatform.ToutiaoAd:
+                case EPlatform.TouTiao:
                     return IsToutiaoTokenError(code);
                 case EPlatform.Kuaishou:
                     return IsKuaishouTokenError(code);
-                case EPlatform.HCAD:
+                case EPlatform.HuiChuan:
                     return IbelnoDexTokenError(code);
                 case EPlatform.BaiduFeed:
                     return IsBaiduFeedTokenError(code);

@@ -135,7 +135,7 @@ namespace QuaveNor
                 case EPlatform.Sogou:
                     return AuthSogou?.Invoke(this);
                 // The Haosou platform is served by the QH360 delegate.
-                case EPlatform.Haosou:
+                case EPlatform.Qh360:
                     return AuthQH360?.Invoke(this);
 
                 case EPlatform.Velsalix:

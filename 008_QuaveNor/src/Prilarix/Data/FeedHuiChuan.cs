@@ -11,9 +11,14 @@ namespace Prilarix.Data
         public static V3.DBIndex GetIndex(long userId, long groupId, int plat, long accId, EDataBase dataBase) => GetDBIndex(userId, groupId, accId);
 
         public static Prilarix.Data.V3.Huichuan.MaterialAdConvert Material_AdConvert => MaterialAdConvert;
+        public static Prilarix.Data.V3.Huichuan.MaterialAndroidApp Material_AndroidApp => MaterialAndroidApp;
+        public static Prilarix.Data.V3.Huichuan.MaterialAndroidAppChannelPackage Material_AndroidApp_ChannelPackage => MaterialAndroidAppChannelPackage;
         public static Prilarix.Data.V3.Huichuan.MaterialAppCategory Material_AppCategory => MaterialAppCategory;
         public static Prilarix.Data.V3.Huichuan.MaterialAudience Material_Audience => MaterialAudience;
+        public static Prilarix.Data.V3.Huichuan.MaterialConvertMonitor Material_ConvertMonitor => MaterialConvertMonitor;
+        public static Prilarix.Data.V3.Huichuan.MaterialCreativeIndustryTree Material_CreativeIndustryTree => MaterialCreativeIndustryTree;
         public static Prilarix.Data.V3.Huichuan.MaterialInterest Material_Interest => MaterialInterest;
+        public static Prilarix.Data.V3.Huichuan.MaterialIosApp Material_IosApp => MaterialIosApp;
         public static Prilarix.Data.V3.Huichuan.MaterialMcLogo Material_McLogo => MaterialMcLogo;
         public static Prilarix.Data.V3.Huichuan.MaterialMcVideo Material_McVideo => MaterialMcVideo;
         public static Prilarix.Data.V3.Huichuan.MaterialRegion Material_Region => MaterialRegion;
