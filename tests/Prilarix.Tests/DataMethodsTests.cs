@@ -1,3 +1,4 @@
+using System.Linq;
 using Prilarix.Data.V3;
 using Xunit;
 
@@ -30,6 +31,34 @@ namespace Prilarix.Tests
 
             // No command given: nothing runs (-1), as with an index given.
             Assert.Equal(-1, Operation.ExecuteNonQuery(new Command[0]));
+        }
+
+        [Fact]
+        public void DeviceRollup_ColumnSelectList_SumsTheFiguresUnderDeviceZero_AndInsertsThemColumnForColumn()
+        {
+            // The device rollup of DataMethods (SEM plan report): a select list written as Column[] with the
+            // device as the constant 0, the figures summed and the ratio as it stands, grouped by day and
+            // plan, then inserted into the same table's columns. (The statement's keywords come from the
+            // hidden string table, so the command is checked, not its text.)
+            var report = Prilarix.Data.SEM.PlanReport;
+            var index = new DBIndex { SQLType = SqlType.Sqlite, Name = Sem.db_name };
+            var where = new QuaveNor.ParameterBuilder();
+            where.And(report.Device == new Value[] { 1, 2 });
+            Command select = report.Select(index, new Column[] { report.Device.Value(0), report.PlanId, report.Click.Sum(), report.CPC.CustomFormat() }, where);
+            select.Group = new GroupBy(report.Day, report.PlanId);
+
+            Assert.Equal(new[] { SqlFunction.Value, SqlFunction.NONE, SqlFunction.SUM, SqlFunction.NONE }, select.Columns.Select(c => c.Function).ToArray());
+            Assert.Equal("0", select.Columns[0].GetText(index, ColumnNameStyle.Name, false));
+            Assert.Same(report.Click, select.Columns[2].Column);
+            Assert.Same(report.CPC, select.Columns[3].Column);
+            Assert.Same(where, select.WhereBuilder);
+            Assert.Same(index, select.BoundIndex);
+            // A column that is not one of these forms stays itself.
+            Assert.Equal(SqlFunction.NONE, ((SqlColumn)report.Click).Function);
+
+            Command insert = report.InsertSelect(index, new Column[] { report.Device, report.PlanId, report.Click, report.CPC }, select);
+            Assert.Same(index, insert.BoundIndex);
+            Assert.Equal(new Column[] { report.Device, report.PlanId, report.Click, report.CPC }, insert.Columns.Select(c => c.Column).ToArray());
         }
     }
 }
