@@ -1,6 +1,6 @@
 using QuaveNor.Toutiao;
 using static QuaveNor.Toutiao.Api.ToolsService;
-using ToolsAdvertiserGoodsListFilter = QuaveNor.Toutiao.Api.ToolsAdvertiserGoodsListFilter;
+using ToolsAdvertiserGoodsListFilter = QuaveNor.Toutiao.Api.ToolsService.ToolsAdvertiserGoodsListFilter;
 using System;
 using System.Collections.Generic;
 

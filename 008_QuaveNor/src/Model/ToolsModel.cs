@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using QuaveNor.Toutiao;
 using static QuaveNor.Toutiao.Api.ToolsService;
-using ToolsSiteGetFilter = QuaveNor.Toutiao.Api.ToolsSiteGetFilter;
+using ToolsSiteGetFilter = QuaveNor.Toutiao.Api.ToolsService.ToolsSiteGetFilter;
 
 namespace QuaveNor.Model;
 

@@ -5,7 +5,7 @@ using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.QH360.Api;
 using Newtonsoft.Json.Linq;
-using VF = Prilarix.Common.View.VisualHelper;
+using VF = Prilarix.Control.VisualHelper;
 using STATUS = Prilarix.Common.ProgressState;
 
 namespace QuaveNor.QH360
@@ -13,7 +13,7 @@ namespace QuaveNor.QH360
     /// <summary>
     /// 360下载广告数据
     /// </summary>
-    public partial class Download : BasicApiQH360, IProgress
+    public partial class Download : BasicApiQH360, IDownload
     {
         #region 小时报告
 

@@ -2,6 +2,7 @@ using Prilarix.Common;
 using QuaveNor.Model;
 using static QuaveNor.Toutiao.Api.ReportService;
 using QuaveNor.Toutiao.Model;
+using ImageInfo = global::QuaveNor.Toutiao.Model.ImageInfo;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

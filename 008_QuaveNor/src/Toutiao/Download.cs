@@ -11,6 +11,7 @@ using static QuaveNor.DataManager;
 using QuaveNor.Toutiao.Api;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Api;
+using ImageInfo = global::QuaveNor.Toutiao.Model.ImageInfo;
 
 namespace QuaveNor.Toutiao
 {

@@ -12,6 +12,7 @@ using QuaveNor.Toutiao.Model;
 using EPlatform = global::Prilarix.Common.EPlatform;
 using Log = global::QuaveNor.Model.Log;
 using ImageInfo = global::QuaveNor.Toutiao.Model.ImageInfo;
+using ImageFileInfo = global::QuaveNor.Toutiao.Model.ImageFileInfo;
 using VideoInfo = global::QuaveNor.Toutiao.Model.VideoInfo;
 
 /// <summary>

@@ -9,6 +9,7 @@ using Prilarix.Common;
 using QuaveNor.Baidu.Feed.Api;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Model;
+using ImageFileInfo = global::QuaveNor.Baidu.Feed.Model.ImageFileInfo;
 
 namespace QuaveNor.Baidu.Feed
 {

@@ -1,0 +1,47 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+
+namespace QuaveNor
+{
+    /// <summary>
+    /// 素材辅助: the video format of a size, and the bitmap resizing and saving that the material
+    /// uploads call. Written from its callers (the Toutiao and Baidu feed video models, the Huichuan
+    /// material code): only the members they call.
+    /// </summary>
+    public static class MaterialHelper
+    {
+        /// <summary>
+        /// 16:9 (1280*720, 1920*1080) or 9:16 (720*1280, 1080*1920) when the size has exactly that
+        /// ratio; any other size, and a zero side, is None.
+        /// </summary>
+        public static EVideoFormat GetVideoFormat(int width, int height)
+        {
+            if (width <= 0 || height <= 0)
+                return EVideoFormat.None;
+            if ((long)width * 9 == (long)height * 16)
+                return EVideoFormat.Format_16_9;
+            if ((long)width * 16 == (long)height * 9)
+                return EVideoFormat.Format_9_16;
+            return EVideoFormat.None;
+        }
+
+        /// <summary> A new bitmap of the given size holding the image drawn with the given interpolation. </summary>
+        public static Bitmap ResizeImage(Image image, int width, int height, InterpolationMode mode)
+        {
+            var result = new Bitmap(width, height);
+            using (var g = Graphics.FromImage(result))
+            {
+                g.InterpolationMode = mode;
+                g.DrawImage(image, 0, 0, width, height);
+            }
+            return result;
+        }
+
+        /// <summary> Saves the bitmap to the file in the given format. </summary>
+        public static void SaveBitmap(Image image, string fileName, ImageFormat format)
+        {
+            image.Save(fileName, format);
+        }
+    }
+}
