@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace QuaveNor
 {
@@ -74,6 +76,41 @@ namespace QuaveNor
             {
                 DeleteDirectory(paths);
             }, "");
+        }
+
+        /// <summary>
+        /// 文件信息: the name, full path, extension, length and MD5 (32 lowercase hex digits) of a
+        /// local file, which the material uploads copy under "MD5 + Extension". Null when the file
+        /// does not exist.
+        /// </summary>
+        public static MFileInfo GetFileInfo(string path)
+        {
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+                return null;
+            var info = new FileInfo(path);
+            return new MFileInfo
+            {
+                FileName = info.Name,
+                FilePath = info.FullName,
+                Extension = info.Extension,
+                Length = info.Length,
+                MD5 = GetMD5HashFromFile(info.FullName)
+            };
+        }
+
+        /// <summary>
+        /// 获取文件MD5: 32 lowercase hex digits.
+        /// </summary>
+        public static string GetMD5HashFromFile(string fileName)
+        {
+            using (var stream = File.OpenRead(fileName))
+            using (var md5 = MD5.Create())
+            {
+                var sb = new StringBuilder();
+                foreach (byte b in md5.ComputeHash(stream))
+                    sb.Append(b.ToString("x2"));
+                return sb.ToString();
+            }
         }
 
     }

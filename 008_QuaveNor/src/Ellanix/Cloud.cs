@@ -177,42 +177,13 @@ namespace QuaveNor.Ellanix
             public bool Exists { get; set; }
         }
 
+        /// <summary>
+        /// The file sent to the cloud: the members stand in QuaveNor.MFileInfo, the name that the
+        /// local material code uses for the same file.
+        /// </summary>
         [Serializable]
-        public class MFileInfo
+        public class MFileInfo : QuaveNor.MFileInfo
         {
-            /// <summary>
-            /// 文件夹编号
-            /// </summary>
-            public int FolderId { get; set; }
-            /// <summary>
-            /// 文件名称
-            /// </summary>
-            public string FileName { get; set; }
-            /// <summary>
-            /// 描述
-            /// </summary>
-            public string FileDes { get; set; }
-            /// <summary>
-            /// 路径
-            /// </summary>
-            public string FilePath { get; set; }
-            /// <summary>
-            /// MD5
-            /// </summary>
-            public string MD5 { get; set; }
-            /// <summary>
-            /// 文件长度
-            /// </summary>
-            public long Length { get; set; }
-            /// <summary>
-            /// 扩展名
-            /// </summary>
-            public string Extension { get; set; }
-            /// <summary>
-            /// FileUrl and Id are not documented in the source; keep them as named.
-            /// </summary>
-            public string FileUrl { get; set; }
-            public string Id { get; set; }
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using QuaveNor.Toutiao.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Progress = Prilarix.Common.Progress;
 
 namespace QuaveNor.Toutiao
 {
@@ -13,7 +14,7 @@ namespace QuaveNor.Toutiao
         /// Builds a three-step progress for account-level daily reports: run the given step, attach
         /// the row sequence, then save it.
         /// </summary>
-        public Progress Account(Auth auth, DownReport down, Common.Progress getReport)
+        public Progress Account(Auth auth, DownReport down, Progress getReport)
         {
             return new Progress((parent) => getReport.Run(), (progress, parent) =>
             {
@@ -39,7 +40,7 @@ namespace QuaveNor.Toutiao
         /// Yields account report rows for the date range, one request series per chunk. Each chunk
         /// spans from tDate to the current date, inclusive.
         /// </summary>
-        private IEnumerable<AccountTtReport> AccountReports(Auth auth, DownReport down, Common.Progress getReport)
+        private IEnumerable<AccountTtReport> AccountReports(Auth auth, DownReport down, Progress getReport)
         {
             // Counts rows across all chunks, so the progress value keeps rising instead of
             // restarting at each chunk.
@@ -161,7 +162,7 @@ namespace QuaveNor.Toutiao
         /// <summary>
         /// Campaign-level counterpart of Account. Its rows are saved with GroupReport_AddArray.
         /// </summary>
-        public Progress Group(Auth auth, DownReport down, Common.Progress getReport)
+        public Progress Group(Auth auth, DownReport down, Progress getReport)
         {
             return new Progress((parent) => getReport.Run(), (progress, parent) =>
             {
@@ -181,7 +182,7 @@ namespace QuaveNor.Toutiao
         /// Yields campaign report rows, grouped by ID and by day, in chunks of the same size as
         /// AccountReports.
         /// </summary>
-        private IEnumerable<GroupTtReport> GroupReports(Auth auth, DownReport down, Common.Progress getReport)
+        private IEnumerable<GroupTtReport> GroupReports(Auth auth, DownReport down, Progress getReport)
         {
             int myProgress = 0;
             ReturnArray<GroupTtReport> reportResp;
@@ -294,7 +295,7 @@ namespace QuaveNor.Toutiao
         /// <summary>
         /// Ad-level counterpart of Account. Its rows are saved with PlanReport_AddArray.
         /// </summary>
-        public Progress Plan(Auth auth, DownReport down, Common.Progress getReport)
+        public Progress Plan(Auth auth, DownReport down, Progress getReport)
         {
             return new Progress((parent) => getReport.Run(), (progress, parent) =>
             {
@@ -314,7 +315,7 @@ namespace QuaveNor.Toutiao
         /// Yields ad report rows, grouped by ID and by day. Chunking and stop-on-error follow
         /// GroupReports.
         /// </summary>
-        private IEnumerable<PlanTtReport> PlanReports(Auth auth, DownReport down, Common.Progress getReport)
+        private IEnumerable<PlanTtReport> PlanReports(Auth auth, DownReport down, Progress getReport)
         {
             int myProgress = 0;
             ReturnArray<PlanTtReport> reportResp;
