@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Security.Cryptography;
-using System.Text;
 
 namespace QuaveNor
 {
@@ -79,9 +77,8 @@ namespace QuaveNor
         }
 
         /// <summary>
-        /// 文件信息: the name, full path, extension, length and MD5 (32 lowercase hex digits) of a
-        /// local file, which the material uploads copy under "MD5 + Extension". Null when the file
-        /// does not exist.
+        /// 文件信息: the name, path (as given), extension, length and MD5 of a local file, which the
+        /// material uploads copy under "MD5 + Extension". Null when the file does not exist.
         /// </summary>
         public static MFileInfo GetFileInfo(string path)
         {
@@ -91,27 +88,17 @@ namespace QuaveNor
             return new MFileInfo
             {
                 FileName = info.Name,
-                FilePath = info.FullName,
+                FilePath = path,
                 Extension = info.Extension,
                 Length = info.Length,
-                MD5 = GetMD5HashFromFile(info.FullName)
+                MD5 = GetMD5HashFromFile(path)
             };
         }
 
         /// <summary>
         /// 获取文件MD5: 32 lowercase hex digits.
         /// </summary>
-        public static string GetMD5HashFromFile(string fileName)
-        {
-            using (var stream = File.OpenRead(fileName))
-            using (var md5 = MD5.Create())
-            {
-                var sb = new StringBuilder();
-                foreach (byte b in md5.ComputeHash(stream))
-                    sb.Append(b.ToString("x2"));
-                return sb.ToString();
-            }
-        }
+        public static string GetMD5HashFromFile(string fileName) => Prilarix.Common.MyMD5.GetFileMD5(fileName);
 
     }
 }

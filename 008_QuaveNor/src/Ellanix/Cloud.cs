@@ -308,8 +308,10 @@ namespace QuaveNor.Ellanix
         public static MFileInfo GetFileInfo(string fileName)
         {
             // Unlike the other entry points this returns the info object directly rather than
-            // wrapping it in a Result.
-            return Manage.GetFileInfo(fileName);
+            // wrapping it in a Result. CloudService reads it as a QuaveNor.MFileInfo; the callers
+            // of Cloud take it as Cloud.MFileInfo, so the values are carried over.
+            var info = Manage.GetFileInfo(fileName);
+            return info == null ? null : new MFileInfo { FolderId = info.FolderId, FileName = info.FileName, FileDes = info.FileDes, FilePath = info.FilePath, MD5 = info.MD5, Length = info.Length, Extension = info.Extension, FileUrl = info.FileUrl, Id = info.Id };
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Result<AccessToken> GetToken()
@@ -350,7 +352,7 @@ namespace QuaveNor.Ellanix
         /// Image upload entry point; see the fixed cloud type below.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Result<ResultFileInfo> UploadImage(MFileInfo data)
+        public static Result<ResultFileInfo> UploadImage(QuaveNor.MFileInfo data)
         {
             // Always uploads to the Personal cloud type; MFileInfo carries no CloudType, so this
             // entry point cannot reach Enterprise storage.
@@ -358,7 +360,7 @@ namespace QuaveNor.Ellanix
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Result<ResultFileInfo> UploadVideo(MFileInfo data)
+        public static Result<ResultFileInfo> UploadVideo(QuaveNor.MFileInfo data)
         {
             // Returns Success with a null data payload and never calls Manage, so callers get no
             // URL, MD5 or length back and nothing is stored.
