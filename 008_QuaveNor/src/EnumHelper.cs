@@ -330,6 +330,31 @@ namespace QuaveNor
         /// </summary>
         [AttachBinderData("微信广告")]
         Targeting = Weixin,
+        // More spellings of the platform folders (Sogou, QH360, Velsalix, Huichuan, Baidu.Feed,
+        // Toutiao, Tencent), each the value of the member it names: MyDownload fills the slot
+        // (int)QH360 with QH360.Download and (int)Huichuan with Huichuan.Download.
+        [AttachBinderData("360搜索")]
+        QH360 = Qh360,
+        [AttachBinderData("360搜索")]
+        _360搜索 = Qh360,
+        [AttachBinderData("搜狗搜索")]
+        SoGou = Sogou,
+        [AttachBinderData("搜狗搜索")]
+        Sg = Sogou,
+        [AttachBinderData("神马搜索")]
+        VelsaLix = Velsalix,
+        [AttachBinderData("神马搜索")]
+        velsalix = Velsalix,
+        [AttachBinderData("阿里汇川")]
+        Huichuan = HuiChuan,
+        [AttachBinderData("百度信息流")]
+        百度信息流 = BaiduFeed,
+        [AttachBinderData("百度搜索")]
+        百度推广 = Baidu,
+        [AttachBinderData("巨量信息流")]
+        ToutiaoAd = TouTiao,
+        [AttachBinderData("腾讯广告")]
+        TencentAd = Tencent,
     }
 
     public enum ERecharge
