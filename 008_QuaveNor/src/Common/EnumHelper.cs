@@ -36,7 +36,7 @@ namespace QuaveNor.Common
             // Only types whose direct base type is Enum are parsed; any other T falls through and
             // returns default(T) without looking at the value.
             var type = typeof(T);
-            if (type.BaseType == typeof(Enum))
+            if (type.BaseType == typeof(System.Enum))
             {
                 if (string.IsNullOrEmpty(value))
                 {
@@ -62,7 +62,7 @@ namespace QuaveNor.Common
 
                 // On a cache miss the whole member table is rebuilt, even when the type is already
                 // cached and only the name was absent.
-                var arrays = Enum.GetValues(type);
+                var arrays = System.Enum.GetValues(type);
                 if (arrays != null)
                 {
                     pairs = new ConcurrentDictionary<string, object>();

@@ -29,6 +29,11 @@ namespace QuaveNor.Model
         public double? Budget { get; set; }
 
         /// <summary>
+        ///     出价，单位为元（GroupTtBidEdit 的出价修改带出）
+        /// </summary>
+        public double? Bid { get; set; }
+
+        /// <summary>
         ///     预算类型
         /// </summary>
         public EBudgetType? BudgetMode { get; set; }

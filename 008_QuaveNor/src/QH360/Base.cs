@@ -16,7 +16,7 @@ namespace QuaveNor.QH360
         {
             // Returns null when no token is stored for this account. Otherwise only the access
             // token is sent.
-            var token = Data.User.GetAccountToken(1, accountId);
+            var token = QuaveNor.Ellanix.User.GetAccountToken(1, accountId);
             if (token == null) return null;
             return new AuthHeader()
             {

@@ -13,7 +13,7 @@ namespace QuaveNor.Velsalix
         {
             // Returns null when no token is stored for this account. Otherwise the header carries
             // the stored access token.
-            var token = Data.User.GetAccountToken(3, accountId);
+            var token = QuaveNor.Ellanix.User.GetAccountToken(3, accountId);
             if (token == null) return null;
             return new AuthHeader()
             {

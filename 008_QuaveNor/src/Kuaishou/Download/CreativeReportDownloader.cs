@@ -26,7 +26,7 @@ namespace QuaveNor.Kuaishou
 					Directory.CreateDirectory(fileInfo.DirectoryName);
 				}
 				StringBuilder stringBuilder = new StringBuilder();
-				stringBuilder.Append(Config.KuaishouReportHost + "/data/v20160101/report/creative/downloadurl");
+				stringBuilder.Append(QuaveNor.Config.KuaishouReportHost + "/data/v20160101/report/creative/downloadurl");
 				stringBuilder.Append("?accountId=" + auth.AccountId.ToString());
 				string creativeParam = "&creativeid=";
 				long? creativeIdValue = creativeId;

@@ -37,5 +37,8 @@ namespace Prilarix.Common
 
     /// <summary>结束且失败（与 Fail 同值）</summary>
     CompleteFail = Fail,
+
+    /// <summary>出错（与 Fail 同值）: the report file downloads of 008 (Kuaishou, Toutiao, Lanmenia) answer Error when a download fails.</summary>
+    Error = Fail,
   }
 }
