@@ -5,8 +5,9 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// The local side of a material upload in QuaveNor (008): the file info that the uploads copy a
-    /// material under ("MD5 + Extension"), and the video format that the platform video models report.
+    /// Jobs of the shared SDK's platform folders (008) that run without a platform: the file info that
+    /// the uploads copy a material under ("MD5 + Extension"), the video format that the platform video
+    /// models report, and the status mapping that the downloads apply to each platform's status codes.
     /// </summary>
     public class QuaveNorMaterialTests
     {
@@ -42,6 +43,19 @@ namespace Prilarix.Tests
             Assert.Equal(EVideoFormat.None, new QuaveNor.Toutiao.Model.VideoFileInfo { Width = 960, Height = 960 }.VideoFormat);
             Assert.Equal(EVideoFormat.None, new QuaveNor.Toutiao.Model.VideoFileInfo().VideoFormat);
             Assert.Equal(EVideoFormat.Format_16_9, new QuaveNor.Baidu.Feed.Model.VideoFileInfo { Width = 1920, Height = 1080 }.VideoFormat);
+        }
+
+        // A downloaded Baidu plan's status code is stored as the shared (Targeting) code of the same
+        // slot: Baidu 21 "有效" becomes 100 "正常"; an unknown code maps to nothing. The Baidu account
+        // adapter names the platform as Prilarix.Common.EPlatform and gets the same answer.
+        [Fact]
+        public void StatusManager_MapsAPlatformStatusToTheSharedCodeOfItsSlot()
+        {
+            Assert.Equal(100, QuaveNor.MyStatus.StatusManager.ToCode(EPlatform.Baidu, EMaterialType.Plan, 21));
+            Assert.Equal("正常", QuaveNor.MyStatus.StatusManager.ToDesc(EPlatform.Baidu, EMaterialType.Plan, 21));
+            Assert.Null(QuaveNor.MyStatus.StatusManager.ToCode(EPlatform.Baidu, EMaterialType.Plan, 99999));
+            Assert.Null(QuaveNor.MyStatus.StatusManager.ToCode(EPlatform.Baidu, EMaterialType.Plan, (int?)null));
+            Assert.Equal(100, QuaveNor.MyStatus.StatusManager.ToCode(Prilarix.Common.EPlatform.Baidu, EMaterialType.Plan, 21));
         }
     }
 }

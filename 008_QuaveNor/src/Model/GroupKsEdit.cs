@@ -16,7 +16,7 @@ namespace QuaveNor.Model
             // A lifted nullable comparison: a null PutStatus is not equal to Enable, so Pause is
             // true. For example, null gives true, Enable gives false, and any other status gives
             // true.
-            groupInfo.Pause = this.PutStatus != Kuaishou.EPutStatus.Enable;
+            groupInfo.Pause = this.PutStatus != Feed.Kuaishou.EPutStatus.Enable;
             groupInfo.TemplateId = this.TemplateId;
             groupInfo.BidType = this.BidType;
             groupInfo.UseAppMarket = this.UseAppMarket;

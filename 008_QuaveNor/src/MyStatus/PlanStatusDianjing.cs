@@ -367,6 +367,13 @@ namespace QuaveNor.MyStatus
         }
 
         /// <summary>
+        /// 转换为状态码, for callers that name the platform as Prilarix.Common.EPlatform (the Baidu
+        /// account adapter): the two platform enums share their numbers.
+        /// </summary>
+        public static int? ToCode(Prilarix.Common.EPlatform plat, EMaterialType mType, int? code, EDevice device = EDevice.PC)
+            => ToCode((EPlatform)(int)plat, mType, code, device);
+
+        /// <summary>
         /// 转换为状态名称
         /// </summary>
         /// <param name="mType">物料类型</param>
