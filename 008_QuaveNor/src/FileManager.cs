@@ -76,5 +76,29 @@ namespace QuaveNor
             }, "");
         }
 
+        /// <summary>
+        /// 文件信息: the name, path (as given), extension, length and MD5 of a local file, which the
+        /// material uploads copy under "MD5 + Extension". Null when the file does not exist.
+        /// </summary>
+        public static MFileInfo GetFileInfo(string path)
+        {
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+                return null;
+            var info = new FileInfo(path);
+            return new MFileInfo
+            {
+                FileName = info.Name,
+                FilePath = path,
+                Extension = info.Extension,
+                Length = info.Length,
+                MD5 = GetMD5HashFromFile(path)
+            };
+        }
+
+        /// <summary>
+        /// 获取文件MD5: 32 lowercase hex digits.
+        /// </summary>
+        public static string GetMD5HashFromFile(string fileName) => Prilarix.Common.MyMD5.GetFileMD5(fileName);
+
     }
 }
