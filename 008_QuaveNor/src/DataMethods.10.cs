@@ -24,8 +24,8 @@ namespace QuaveNor
 
             // Days are compared as the integers GetDay returns, so the time part of each DateTime
             // has no effect on which rows are picked.
-            int startDay = startDate.GetDay();
-            int endDay = endDate.GetDay();
+            int startDay = DateTimeHelper.GetDay(startDate);
+            int endDay = DateTimeHelper.GetDay(endDate);
 
             // The same index is used for the select and the insert, so source and target rows
             // always come from one database for this auth.
@@ -289,8 +289,8 @@ namespace QuaveNor
             }
 
             // Both bounds are inclusive day values. The time of day in the dates is ignored.
-            int startDay = startDate.GetDay();
-            int endDay = endDate.GetDay();
+            int startDay = DateTimeHelper.GetDay(startDate);
+            int endDay = DateTimeHelper.GetDay(endDate);
 
 
             // Source and target share this index, so the ad group rows are read from and written
@@ -473,8 +473,8 @@ namespace QuaveNor
             }
 
             // Both bounds are inclusive. A start after the end matches nothing and returns zero.
-            int startDay = startDate.GetDay();
-            int endDay = endDate.GetDay();
+            int startDay = DateTimeHelper.GetDay(startDate);
+            int endDay = DateTimeHelper.GetDay(endDate);
 
             // The same index serves the read and the write of creative rows.
             DBIndex dbIndex = GetDBIndex(auth);

@@ -43,8 +43,8 @@ namespace QuaveNor
 
             // Both bounds are inclusive day keys. A start later than the end selects nothing, and
             // every insert then writes 0 rows.
-            int startDay = startDate.GetDay();
-            int endDay = endDate.GetDay();
+            int startDay = DateTimeHelper.GetDay(startDate);
+            int endDay = DateTimeHelper.GetDay(endDate);
 
             var dbIndex = CreateDbIndex(auth);
 
@@ -368,8 +368,8 @@ namespace QuaveNor
                 return 0;
             }
 
-            int startDay = startDate.GetDay();
-            int endDay = endDate.GetDay();
+            int startDay = DateTimeHelper.GetDay(startDate);
+            int endDay = DateTimeHelper.GetDay(endDate);
 
             var dbIndex = CreateDbIndex(auth);
 
@@ -443,8 +443,8 @@ namespace QuaveNor
                 return 0;
             }
 
-            int startDay = startDate.GetDay();
-            int endDay = endDate.GetDay();
+            int startDay = DateTimeHelper.GetDay(startDate);
+            int endDay = DateTimeHelper.GetDay(endDate);
 
             var dbIndex = CreateDbIndex(auth);
 

@@ -172,17 +172,17 @@ namespace QuaveNor
             // Where a ratio relates one funnel step to an earlier step, the Percentage helper is
             // used with that earlier step as the base. Game addiction and payment use activations
             // as the base.
-            para.Add(FeedToutiao.AccountReport.GameAddictionRation, dit.GameAddiction.Percentage(dit.Active, 4));
+            para.Add(FeedToutiao.AccountReport.GameAddictionRation, MyConvert.Division(dit.GameAddiction, dit.Active, 4));
             para.Add(FeedToutiao.AccountReport.ActivePayCost, MyConvert.Division(dit.Cost, dit.PayCount, 4));
-            para.Add(FeedToutiao.AccountReport.ActivePayRatio, dit.PayCount.Percentage(dit.Active, 4));
+            para.Add(FeedToutiao.AccountReport.ActivePayRatio, MyConvert.Division(dit.PayCount, dit.Active, 4));
             para.Add(FeedToutiao.AccountReport.LoanCompletionCost, MyConvert.Division(dit.Cost, dit.LoanCompletion, 4));
             // Loan completion is measured against registrations, and loan credit (line 171)
             // against loan completions. Each loan ratio therefore depends on the step before it in
             // this chain.
-            para.Add(FeedToutiao.AccountReport.LoanCompletionRatio, dit.LoanCompletion.Percentage(dit.Register, 4));
+            para.Add(FeedToutiao.AccountReport.LoanCompletionRatio, MyConvert.Division(dit.LoanCompletion, dit.Register, 4));
             para.Add(FeedToutiao.AccountReport.PreLoanCreditCost, MyConvert.Division(dit.Cost, dit.PreLoanCredit, 4));
             para.Add(FeedToutiao.AccountReport.LoanCreditCost, MyConvert.Division(dit.Cost, dit.LoanCredit, 4));
-            para.Add(FeedToutiao.AccountReport.LoanCreditRatio, dit.LoanCredit.Percentage(dit.LoanCompletion, 4));
+            para.Add(FeedToutiao.AccountReport.LoanCreditRatio, MyConvert.Division(dit.LoanCredit, dit.LoanCompletion, 4));
             // GamePayCount has its own cost column. It is a different count from
             // AttributionGamePay7dCount, whose cost is computed earlier.
             para.Add(FeedToutiao.AccountReport.GamePayCost, MyConvert.Division(dit.Cost, dit.GamePayCount, 4));
@@ -197,8 +197,8 @@ namespace QuaveNor
             // Both first-pay ratios pair counts from the same window. The direct first-pay count
             // is based on direct logins, and the 30-day attributed count is based on 30-day
             // attributed logins.
-            para.Add(FeedToutiao.AccountReport.WechatFirstPayRatio, dit.WechatFirstPayCount.Percentage(dit.WechatLoginCount, 4));
-            para.Add(FeedToutiao.AccountReport.AttributionWechatFirstPay30dRatio, dit.AttributionWechatFirstPay30dCount.Percentage(dit.AttributionWechatLogin30dCount, 4));
+            para.Add(FeedToutiao.AccountReport.WechatFirstPayRatio, MyConvert.Division(dit.WechatFirstPayCount, dit.WechatLoginCount, 4));
+            para.Add(FeedToutiao.AccountReport.AttributionWechatFirstPay30dRatio, MyConvert.Division(dit.AttributionWechatFirstPay30dCount, dit.AttributionWechatLogin30dCount, 4));
 
             para.Add(FeedToutiao.AccountReport.WechatPayAmount, dit.WechatPayAmount);
             para.Add(FeedToutiao.AccountReport.AttributionWechatPay30dAmount, dit.AttributionWechatPay30dAmount);
@@ -211,11 +211,11 @@ namespace QuaveNor
             // The valid-play ratio is based on displays. The Wi-Fi play and play-over ratios below
             // are based on total plays instead, so these three percentages do not share a
             // denominator.
-            para.Add(FeedToutiao.AccountReport.ValidPlayRatio, dit.ValidPlay.Percentage(dit.Display, 4));
-            para.Add(FeedToutiao.AccountReport.WifiPlayRatio, dit.WifiPlay.Percentage(dit.TotalPlay, 4));
+            para.Add(FeedToutiao.AccountReport.ValidPlayRatio, MyConvert.Division(dit.ValidPlay, dit.Display, 4));
+            para.Add(FeedToutiao.AccountReport.WifiPlayRatio, MyConvert.Division(dit.WifiPlay, dit.TotalPlay, 4));
             // PlayOverRatio is valid plays as a percentage of total plays. It does not use the 100
             // percent completion count.
-            para.Add(FeedToutiao.AccountReport.PlayOverRatio, dit.ValidPlay.Percentage(dit.TotalPlay, 4));
+            para.Add(FeedToutiao.AccountReport.PlayOverRatio, MyConvert.Division(dit.ValidPlay, dit.TotalPlay, 4));
             para.Add(FeedToutiao.AccountReport.AdvancedCreativeFormSubmit, dit.AdvancedCreativeFormSubmit);
             para.Add(FeedToutiao.AccountReport.CardShow, dit.CardShow);
             para.Add(FeedToutiao.AccountReport.MessageAction, dit.MessageAction);

@@ -1,3 +1,4 @@
+using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
@@ -59,9 +60,9 @@ namespace QuaveNor
                     Db.KeywordReportHour.Display == infomode.Display,
                     Db.KeywordReportHour.Click == infomode.Click,
                     Db.KeywordReportHour.Cost == infomode.Cost,
-                    Db.KeywordReportHour.CTR == (infomode.Click * 100).TryDivide(infomode.Display),
-                    Db.KeywordReportHour.CPC == infomode.Cost.TryDivide(infomode.Click),
-                    Db.KeywordReportHour.CPM == (infomode.Cost * 1000d).TryDivide(infomode.Display),
+                    Db.KeywordReportHour.CTR == MyConvert.Division(infomode.Click * 100, infomode.Display, 4),
+                    Db.KeywordReportHour.CPC == MyConvert.Division(infomode.Cost, infomode.Click, 4),
+                    Db.KeywordReportHour.CPM == MyConvert.Division(infomode.Cost * 1000d, infomode.Display, 4),
                 };
 
             return paras.ToArray();

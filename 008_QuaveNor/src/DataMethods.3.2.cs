@@ -1,3 +1,4 @@
+using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
@@ -32,9 +33,9 @@ namespace QuaveNor
                     Db.AccountReportHour.Display == infoMode.Display,
                     Db.AccountReportHour.Click == infoMode.Click,
                     Db.AccountReportHour.Cost == infoMode.Cost,
-                    Db.AccountReportHour.CTR == (infoMode.Click * 100).TryDivide(infoMode.Display),
-                    Db.AccountReportHour.CPC == infoMode.Cost.TryDivide(infoMode.Click),
-                    Db.AccountReportHour.CPM == (infoMode.Cost * 1000d).TryDivide(infoMode.Display)
+                    Db.AccountReportHour.CTR == MyConvert.Division(infoMode.Click * 100, infoMode.Display, 4),
+                    Db.AccountReportHour.CPC == MyConvert.Division(infoMode.Cost, infoMode.Click, 4),
+                    Db.AccountReportHour.CPM == MyConvert.Division(infoMode.Cost * 1000d, infoMode.Display, 4)
                 };
             return paras.ToArray();
         }

@@ -1,3 +1,4 @@
+using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
@@ -50,9 +51,9 @@ namespace QuaveNor
                 Db.GroupReportRegion.Display == infomode.Display,
                 Db.GroupReportRegion.Click == infomode.Click,
                 Db.GroupReportRegion.Cost == infomode.Cost,
-                Db.GroupReportRegion.CTR == (infomode.Click * 100).TryDivide(infomode.Display),
-                Db.GroupReportRegion.CPC == infomode.Cost.TryDivide(infomode.Click),
-                Db.GroupReportRegion.CPM == (infomode.Cost * 1000d).TryDivide(infomode.Display)
+                Db.GroupReportRegion.CTR == MyConvert.Division(infomode.Click * 100, infomode.Display, 4),
+                Db.GroupReportRegion.CPC == MyConvert.Division(infomode.Cost, infomode.Click, 4),
+                Db.GroupReportRegion.CPM == MyConvert.Division(infomode.Cost * 1000d, infomode.Display, 4)
             };
 
             return paras.ToArray();

@@ -250,12 +250,12 @@ namespace QuaveNor
             paramArray.Add(Prilarix.Data.SEM.SearchwordReport.Cost, info.Cost);
             // CTR is a percentage rounded to 4 places. For example, 3 clicks over 200 displays
             // gives 300/200 = 1.5.
-            paramArray.Add(Prilarix.Data.SEM.SearchwordReport.CTR, (info.Click * 100).Div(info.Display, 4));
+            paramArray.Add(Prilarix.Data.SEM.SearchwordReport.CTR, MyConvert.Division(info.Click * 100, info.Display, 4));
             // CPC is cost per click and CPM is cost per thousand displays, both rounded to 4
             // places. For example, cost 12 over 3 clicks gives a CPC of 4, and over 200 displays
             // gives a CPM of 12000/200 = 60. How a zero divisor is handled is decided by Div.
-            paramArray.Add(Prilarix.Data.SEM.SearchwordReport.CPC, info.Cost.Div(info.Click, 4));
-            paramArray.Add(Prilarix.Data.SEM.SearchwordReport.CPM, (info.Cost * 1000).Div(info.Display, 4));
+            paramArray.Add(Prilarix.Data.SEM.SearchwordReport.CPC, MyConvert.Division(info.Cost, info.Click, 4));
+            paramArray.Add(Prilarix.Data.SEM.SearchwordReport.CPM, MyConvert.Division(info.Cost * 1000, info.Display, 4));
             return paramArray.ToArray();
         }
 
@@ -304,9 +304,9 @@ namespace QuaveNor
             paramArray.Add(AccountReportRegion.Display, info.Display);
             paramArray.Add(AccountReportRegion.Click, info.Click);
             paramArray.Add(AccountReportRegion.Cost, info.Cost);
-            paramArray.Add(AccountReportRegion.CTR, (info.Click * 100).Div(info.Display, 4));
-            paramArray.Add(AccountReportRegion.CPC, info.Cost.Div(info.Click, 4));
-            paramArray.Add(AccountReportRegion.CPM, (info.Cost * 1000).Div(info.Display, 4));
+            paramArray.Add(AccountReportRegion.CTR, MyConvert.Division(info.Click * 100, info.Display, 4));
+            paramArray.Add(AccountReportRegion.CPC, MyConvert.Division(info.Cost, info.Click, 4));
+            paramArray.Add(AccountReportRegion.CPM, MyConvert.Division(info.Cost * 1000, info.Display, 4));
             return paramArray.ToArray();
         }
 
@@ -371,9 +371,9 @@ namespace QuaveNor
             paramArray.Add(PlanReportRegion.Display, ad.Display);
             paramArray.Add(PlanReportRegion.Click, ad.Click);
             paramArray.Add(PlanReportRegion.Cost, ad.Cost);
-            paramArray.Add(PlanReportRegion.CTR, (ad.Click * 100).Div(ad.Display, 4));
-            paramArray.Add(PlanReportRegion.CPC, ad.Cost.Div(ad.Click, 4));
-            paramArray.Add(PlanReportRegion.CPM, (ad.Cost * 1000).Div(ad.Display, 4));
+            paramArray.Add(PlanReportRegion.CTR, MyConvert.Division(ad.Click * 100, ad.Display, 4));
+            paramArray.Add(PlanReportRegion.CPC, MyConvert.Division(ad.Cost, ad.Click, 4));
+            paramArray.Add(PlanReportRegion.CPM, MyConvert.Division(ad.Cost * 1000, ad.Display, 4));
             return paramArray.ToArray();
         }
 

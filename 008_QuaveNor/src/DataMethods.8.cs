@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
@@ -42,9 +43,9 @@ namespace QuaveNor
                     Db.PlanReportHour.Display == infoMode.Display,
                     Db.PlanReportHour.Click == infoMode.Click,
                     Db.PlanReportHour.Cost == infoMode.Cost,
-                    Db.PlanReportHour.CTR == (infoMode.Click * 100).TryDivide(infoMode.Display),
-                    Db.PlanReportHour.CPC == infoMode.Cost.TryDivide(infoMode.Click),
-                    Db.PlanReportHour.CPM == (infoMode.Cost * 1000d).TryDivide(infoMode.Display)
+                    Db.PlanReportHour.CTR == MyConvert.Division(infoMode.Click * 100, infoMode.Display, 4),
+                    Db.PlanReportHour.CPC == MyConvert.Division(infoMode.Cost, infoMode.Click, 4),
+                    Db.PlanReportHour.CPM == MyConvert.Division(infoMode.Cost * 1000d, infoMode.Display, 4)
                 };
 
             return paras.ToArray();

@@ -40,7 +40,7 @@ namespace QuaveNor
                 // 多个条件建议初始化时确定大小
                 #region 条件
 
-                builder.And(FeedToutiao.Material_ToolsAdConvert.Id == ids.Select(Value.Script).ToArray());
+                builder.And(FeedToutiao.Material_ToolsAdConvert.Id == ids.Select(a => Value.New(a)).ToArray());
                 #endregion
             }
 
@@ -121,7 +121,7 @@ namespace QuaveNor
                 // 多个条件建议初始化时确定大小
                 #region 条件
 
-                builder.And(FeedToutiao.Material_AppManagement.PackageId == ids.Select(Value.Script).ToArray());
+                builder.And(FeedToutiao.Material_AppManagement.PackageId == ids.Select(a => Value.New(a)).ToArray());
                 #endregion
             }
 
@@ -224,11 +224,11 @@ namespace QuaveNor
             {
                 // When isEqual is false, the delete removes every row of this user except those
                 // listed. This keeps only the given files.
-                builder.And(isEqual ? FeedToutiao.ImagesMd5.Id == ids.Select(Value.Script).ToArray() : FeedToutiao.ImagesMd5.Id != ids.Select(Value.Script).ToArray());
+                builder.And(isEqual ? FeedToutiao.ImagesMd5.Id == ids.Select(a => Value.New(a)).ToArray() : FeedToutiao.ImagesMd5.Id != ids.Select(a => Value.New(a)).ToArray());
             }
             else if (ids[0].GetType() == typeof(long))
             {
-                builder.And(isEqual ? FeedToutiao.ImagesMd5.MaterialId == ids.Select(Value.Script).ToArray() : FeedToutiao.ImagesMd5.MaterialId != ids.Select(Value.Script).ToArray());
+                builder.And(isEqual ? FeedToutiao.ImagesMd5.MaterialId == ids.Select(a => Value.New(a)).ToArray() : FeedToutiao.ImagesMd5.MaterialId != ids.Select(a => Value.New(a)).ToArray());
             }
 
             return FeedToutiao.ImagesMd5.Delete(GetDBIndex(auth), builder).ExecuteNonQuery();
@@ -247,7 +247,7 @@ namespace QuaveNor
             // With no material ids, every image fingerprint of the user is listed.
             if (materialIds.Length > 0)
             {
-                builder.And(FeedToutiao.ImagesMd5.MaterialId == materialIds.Select(Value.Script).ToArray());
+                builder.And(FeedToutiao.ImagesMd5.MaterialId == materialIds.Select(a => Value.New(a)).ToArray());
             }
 
             var list = FeedToutiao.ImagesMd5.Select(GetDBIndex(auth), new Column[]
@@ -307,18 +307,18 @@ namespace QuaveNor
                     if (sKeyType == BrilaViaKeyType.Md5)
                     {
                         // 头条md5
-                        builder.And(FeedToutiao.ImagesMd5.MD5 == ids.Select(Value.Script).ToArray());
+                        builder.And(FeedToutiao.ImagesMd5.MD5 == ids.Select(a => Value.New(a)).ToArray());
                     }
                     else
                     {
                         // 头条图片id
-                        builder.And(FeedToutiao.Material_Image.Id == ids.Select(Value.Script).ToArray());
+                        builder.And(FeedToutiao.Material_Image.Id == ids.Select(a => Value.New(a)).ToArray());
                     }
                 }
                 else if (ids[0].GetType() == typeof(long))
                 {
                     // 素材id
-                    builder.And(FeedToutiao.ImagesMd5.MaterialId == ids.Select(Value.Script).ToArray());
+                    builder.And(FeedToutiao.ImagesMd5.MaterialId == ids.Select(a => Value.New(a)).ToArray());
                 }
             }
 
@@ -430,11 +430,11 @@ namespace QuaveNor
             {
                 // When isEqual is false, every video fingerprint of the user outside the list is
                 // deleted.
-                builder.And((isEqual ? FeedToutiao.VideosMd5.Id == ids.Select(Value.Script).ToArray() : FeedToutiao.VideosMd5.Id != ids.Select(Value.Script).ToArray()));
+                builder.And((isEqual ? FeedToutiao.VideosMd5.Id == ids.Select(a => Value.New(a)).ToArray() : FeedToutiao.VideosMd5.Id != ids.Select(a => Value.New(a)).ToArray()));
             }
             else if (ids[0].GetType() == typeof(long))
             {
-                builder.And(isEqual ? FeedToutiao.VideosMd5.MaterialId == ids.Select(Value.Script).ToArray() : FeedToutiao.VideosMd5.MaterialId != ids.Select(Value.Script).ToArray());
+                builder.And(isEqual ? FeedToutiao.VideosMd5.MaterialId == ids.Select(a => Value.New(a)).ToArray() : FeedToutiao.VideosMd5.MaterialId != ids.Select(a => Value.New(a)).ToArray());
             }
 
             return FeedToutiao.VideosMd5.Delete(GetDBIndex(auth), builder).ExecuteNonQuery();
@@ -453,7 +453,7 @@ namespace QuaveNor
             // With no ids, every video fingerprint of the user is listed.
             if (ids.Length > 0)
             {
-                builder.And(FeedToutiao.VideosMd5.MaterialId == ids.Select(Value.Script).ToArray());
+                builder.And(FeedToutiao.VideosMd5.MaterialId == ids.Select(a => Value.New(a)).ToArray());
             }
 
             var list = FeedToutiao.VideosMd5.Select(GetDBIndex(auth), new Column[]

@@ -178,7 +178,8 @@ namespace Prilarix.Data.V3 {
     /// <summary>
     /// 参数数组
     /// </summary>
-    public class ParameterArray {
+    /// <summary> Enumerable, so that callers can fill it with a collection initializer ({ column, value, flag }). </summary>
+    public class ParameterArray : IEnumerable<Parameter> {
         /// <summary>
         /// 集合
         /// </summary>
@@ -388,6 +389,9 @@ namespace Prilarix.Data.V3 {
         /// 转换到数组
         /// </summary>
         /// <returns></returns>
+        public IEnumerator<Parameter> GetEnumerator() => this._lists.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+
         public Parameter[] ToArray() {
             return this._lists.ToArray();
         }
