@@ -389,6 +389,11 @@ namespace Prilarix.Data.V3 {
         /// 转换到数组
         /// </summary>
         /// <returns></returns>
+        /// <summary> Adds a condition or assignment as it stands (the one-item form of the collection initializer). </summary>
+        public void Add(Parameter parameter) {
+            this._lists.Add(parameter);
+        }
+
         public IEnumerator<Parameter> GetEnumerator() => this._lists.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
