@@ -22,7 +22,7 @@ namespace QuaveNor
             // The delegate field is copied to a local before the null check, so a handler detached
             // on another thread between the check and the call cannot cause a
             // NullReferenceException.
-            CreativeWordInfo_AddArrayEvent handler = this.rQw7Xi58Jq;
+            CreativeWordInfo_AddArrayEvent handler = this.CreativeWordInfo_AddArrayEvent;
             // 0 means either no handler is attached or the handler itself returned 0; callers
             // cannot tell these apart from the result alone.
             return handler == null ? 0 : handler(auth, infoArray);
@@ -36,7 +36,7 @@ namespace QuaveNor
         {
             // Delete methods take no array, so the only reason they return 0 without a call is
             // that no handler is attached.
-            CreativeWordInfo_DeleteArrayEvent handler = this.oVO7sMAQjT;
+            CreativeWordInfo_DeleteArrayEvent handler = this.CreativeWordInfo_DeleteArrayEvent;
             return handler == null ? 0 : handler(auth);
         }
 
@@ -47,7 +47,7 @@ namespace QuaveNor
         public int KeyFrameInfo_AddArray(Auth auth, KeyFrameInfo[] infoArray)
         {
             if (infoArray == null) return 0;
-            KeyFrameInfo_AddArrayEvent handler = this.Bmu7U4S5Vy;
+            KeyFrameInfo_AddArrayEvent handler = this.KeyFrameInfo_AddArrayEvent;
             return handler == null ? 0 : handler(auth, infoArray);
         }
 
@@ -57,7 +57,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int KeyFrameInfo_DeleteArray(Auth auth)
         {
-            KeyFrameInfo_DeleteArrayEvent handler = this.gC47wOU7AG;
+            KeyFrameInfo_DeleteArrayEvent handler = this.KeyFrameInfo_DeleteArrayEvent;
             return handler == null ? 0 : handler(auth);
         }
 
@@ -68,7 +68,7 @@ namespace QuaveNor
         public int PageInfo_AddArray(Auth auth, PageInfo[] infoArray)
         {
             if (infoArray == null) return 0;
-            PageInfo_AddArrayEvent handler = this.Dji7PvIoa5;
+            PageInfo_AddArrayEvent handler = this.PageInfo_AddArrayEvent;
             return handler == null ? 0 : handler(auth, infoArray);
         }
 
@@ -78,7 +78,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int PageInfo_DeleteArray(Auth auth)
         {
-            PageInfo_DeleteArrayEvent handler = this.S4G7Z5XJfs;
+            PageInfo_DeleteArrayEvent handler = this.PageInfo_DeleteArrayEvent;
             return handler == null ? 0 : handler(auth);
         }
 
@@ -91,7 +91,7 @@ namespace QuaveNor
             // Targeting tags are passed as TargetTagInfo, although the method and delegate names
             // use TargetingTags.
             if (infoArray == null) return 0;
-            TargetingTagsInfo_AddArrayEvent handler = this.nAg7TYKT7H;
+            TargetingTagsInfo_AddArrayEvent handler = this.TargetingTagsInfo_AddArrayEvent;
             return handler == null ? 0 : handler(auth, infoArray);
         }
 
@@ -101,7 +101,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int TargetingTagsInfo_DeleteArray(Auth auth)
         {
-            TargetingTagsInfo_DeleteArrayEvent handler = this.YXr7pFKBY7;
+            TargetingTagsInfo_DeleteArrayEvent handler = this.TargetingTagsInfo_DeleteArrayEvent;
             return handler == null ? 0 : handler(auth);
         }
 
@@ -112,7 +112,7 @@ namespace QuaveNor
         public int WhiteListInfo_AddArray(Auth auth, WhiteListInfo[] infoArray)
         {
             if (infoArray == null) return 0;
-            WhiteListInfo_AddArrayEvent handler = this.wTR7oTAJxa;
+            WhiteListInfo_AddArrayEvent handler = this.WhiteListInfo_AddArrayEvent;
             return handler == null ? 0 : handler(auth, infoArray);
         }
 
@@ -122,7 +122,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int WhiteListInfo_DeleteArray(Auth auth)
         {
-            WhiteListInfo_DeleteArrayEvent handler = this.c7e7WnJPkH;
+            WhiteListInfo_DeleteArrayEvent handler = this.WhiteListInfo_DeleteArrayEvent;
             return handler == null ? 0 : handler(auth);
         }
 
@@ -135,7 +135,7 @@ namespace QuaveNor
             // Behaviour and interest adds take the same BehaviorInterestItem type but go to
             // separate handlers, so attaching one does not serve the other.
             if (infoArray == null) return 0;
-            BehaviorInfo_AddArrayEvent handler = this.uSA7eXSKhM;
+            BehaviorInfo_AddArrayEvent handler = this.BehaviorInfo_AddArrayEvent;
             return handler == null ? 0 : handler(auth, infoArray);
         }
 
@@ -271,7 +271,7 @@ namespace QuaveNor
             // Unlike the image detail query, this overload has no isMd5 flag; the handler receives
             // only the objects.
             if (infoArray == null) return new List<Baidu.Feed.Model.VideoFileInfo>();
-            VideoBfMd5_DetailListArrayEvent handler = this.SSE7CrkstV;
+            VideoBfMd5_DetailListArrayEvent handler = this.VideoBfMd5_DetailListArrayEvent;
             return handler == null ? new List<Baidu.Feed.Model.VideoFileInfo>() : handler(auth, infoArray);
         }
         #endregion

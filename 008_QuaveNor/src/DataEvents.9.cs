@@ -20,7 +20,7 @@ namespace QuaveNor
             {
                 // This is read once before the loop. Later passes reuse the value that
                 // CompareExchange returned instead of reading the field again.
-                var current = this.ConvertMonitorType_DeleteArrayEvent;
+                var current = this.ConvertMonitorType_AddArrayEvent;
                 ConvertMonitorType_AddArrayEvent previous;
                 do
                 {
@@ -33,7 +33,7 @@ namespace QuaveNor
                     // CompareExchange always returns what the field held before the call. If that
                     // is previous, combined was stored. Otherwise another thread got in first, and
                     // the returned value becomes the new snapshot for the retry.
-                    current = Interlocked.CompareExchange(ref this.ConvertMonitorType_DeleteArrayEvent, combined, previous);
+                    current = Interlocked.CompareExchange(ref this.ConvertMonitorType_AddArrayEvent, combined, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -41,7 +41,7 @@ namespace QuaveNor
             // overwritten.
             remove
             {
-                var current = this.ConvertMonitorType_DeleteArrayEvent;
+                var current = this.ConvertMonitorType_AddArrayEvent;
                 ConvertMonitorType_AddArrayEvent previous;
                 do
                 {
@@ -52,7 +52,7 @@ namespace QuaveNor
                     var reduced = (ConvertMonitorType_AddArrayEvent)Delegate.Remove(previous, value);
                     // On a lost race the loop rebuilds reduced from the fresh snapshot. This keeps
                     // the removal from undoing a handler that was just added by another thread.
-                    current = Interlocked.CompareExchange(ref this.ConvertMonitorType_DeleteArrayEvent, reduced, previous);
+                    current = Interlocked.CompareExchange(ref this.ConvertMonitorType_AddArrayEvent, reduced, previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }

@@ -19,13 +19,13 @@ namespace QuaveNor
             // for every day's report of that creative.
             var Ps = new ParameterArray();
             // FeedToutiao.IdeaList
-            Ps.Add(FeedToutiao.IdeaList.PlanId, (long?)report.PlanId, IgnoreNull: IgnoreNull);
+            Ps.Add(FeedToutiao.IdeaList.PlanId, (long?)report.PlanId, IgnoreNull);
             // IgnoreNull is passed to each Add in this set only, so the caller decides whether
             // missing identifiers and titles are sent at all; the report set below never passes
             // it.
-            Ps.Add(FeedToutiao.IdeaList.GroupId, (long?)report.GroupId, IgnoreNull: IgnoreNull);
-            Ps.Add(FeedToutiao.IdeaList.IdeaId, (long?)report.IdeaId, IgnoreNull: IgnoreNull);
-            Ps.Add(FeedToutiao.IdeaList.Title, report.IdeaTitle, IgnoreNull: IgnoreNull);
+            Ps.Add(FeedToutiao.IdeaList.GroupId, (long?)report.GroupId, IgnoreNull);
+            Ps.Add(FeedToutiao.IdeaList.IdeaId, (long?)report.IdeaId, IgnoreNull);
+            Ps.Add(FeedToutiao.IdeaList.Title, report.IdeaTitle, IgnoreNull);
 
             // outParameters is assigned before any report parameter is built, so it is already set
             // if a later step throws.

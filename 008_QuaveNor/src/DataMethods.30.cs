@@ -58,19 +58,19 @@ namespace QuaveNor
 				Feed.PlanList.PlanName == planInfo.PlanName
 			};
 			ParameterArray parameterArray = new ParameterArray();
-			parameterArray.Add(Feed.Plan.PlanId, planInfo.PlanId, unique: false);
+			parameterArray.Add(Feed.Plan.PlanId, planInfo.PlanId, false);
 			// RepeatTag holds the hash of the plan name alone, so plans with the same name get the
 			// same tag.
-			parameterArray.Add(Feed.Plan.RepeatTag, new long?(HashUtility.Calculator.ComputeHash(new string[] { planInfo.PlanName })), unique: false);
-			parameterArray.Add(Feed.Plan.Status, planInfo.Status, unique: false);
-			parameterArray.Add(Feed.Plan.PlanType, planInfo.PlanType, unique: false);
-			parameterArray.Add(Feed.Plan.Objective, planInfo.PromotedObjectType, unique: false);
-			parameterArray.Add(Feed.Plan.Budget, planInfo.Budget, unique: false);
-			parameterArray.Add(Feed.Plan.BudgetReachDate, planInfo.BudgetReachDate, unique: false);
-			parameterArray.Add(Feed.Plan.CreatedTime, planInfo.CreatedTime, unique: false);
-			parameterArray.Add(Feed.Plan.LastModifiedTime, planInfo.LastModifiedTime, unique: false);
-			parameterArray.Add(Feed.Plan.SpeedMode, planInfo.SpeedMode, unique: false);
-			parameterArray.Add(Feed.Plan.IsDeleted, planInfo.IsDeleted, unique: false);
+			parameterArray.Add(Feed.Plan.RepeatTag, new long?(HashUtility.Calculator.ComputeHash(new string[] { planInfo.PlanName })), false);
+			parameterArray.Add(Feed.Plan.Status, planInfo.Status, false);
+			parameterArray.Add(Feed.Plan.PlanType, planInfo.PlanType, false);
+			parameterArray.Add(Feed.Plan.Objective, planInfo.PromotedObjectType, false);
+			parameterArray.Add(Feed.Plan.Budget, planInfo.Budget, false);
+			parameterArray.Add(Feed.Plan.BudgetReachDate, planInfo.BudgetReachDate, false);
+			parameterArray.Add(Feed.Plan.CreatedTime, planInfo.CreatedTime, false);
+			parameterArray.Add(Feed.Plan.LastModifiedTime, planInfo.LastModifiedTime, false);
+			parameterArray.Add(Feed.Plan.SpeedMode, planInfo.SpeedMode, false);
+			parameterArray.Add(Feed.Plan.IsDeleted, planInfo.IsDeleted, false);
 			return parameterArray.ToArray();
 		}
 
