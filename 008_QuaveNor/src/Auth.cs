@@ -147,8 +147,8 @@ namespace QuaveNor
                 case EPlatform.Toutiao:
                     return AuthToutiao?.Invoke(this);
 
-                // The TMKS platform is served by the Kuaishou delegate.
-                case EPlatform.TMKS:
+                // Kuaishou (written TMKS) is served by the Kuaishou delegate.
+                case EPlatform.KuaiShou:
                     return AuthKuaishou?.Invoke(this);
 
                 case EPlatform.HuiChuan:
@@ -209,16 +209,16 @@ namespace QuaveNor
                 // The account is registered again only after a successful login, and only when a
                 // stored token record exists for this platform and account. Otherwise ReLogin is
                 // returned without re-registering.
-                var ai = User.GetAccountToken((int) a.Plat, a.AccountId);
+                var ai = QuaveNor.Ellanix.User.GetAccountToken((int) a.Plat, a.AccountId);
                 if (ai != null)
                 {
-                    Account.AddAcount(new Account.MAccAdd
+                    QuaveNor.Ellanix.Account.AddAcount(new QuaveNor.Ellanix.Account.MAccAdd
                     {
                         Aid = ai.AccId,
                         AName = ai.AccName,
                         LName = ai.LoginName,
                         LPwd = ai.LoginPwd,
-                        Plat = a.Plat,
+                        Plat = (Prilarix.Common.EPlatform)a.Plat,
                         Proid = EProduct.TxApiManager
                     });
                 }

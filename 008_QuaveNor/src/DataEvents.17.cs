@@ -98,7 +98,7 @@ namespace QuaveNor
 		{
 			// Any status other than Success stops here and no handler is called, so a failed
 			// platform response can never be inserted or saved over existing data.
-			if (resData.Status != ERes.Success) { return false; }
+			if (resData.Status != EStatus.Success) { return false; }
 
 			int result = 0;
 			// Only Insert, Update and Auto take part; any other DataType leaves result at 0, so
@@ -132,7 +132,7 @@ namespace QuaveNor
 
 		public bool AccountInfo_AutoEvent(Auth auth, Return<QuaveNor.Model.AccountTenInfo> resData)
 		{
-			if (resData.Status != ERes.Success) { return false; }
+			if (resData.Status != EStatus.Success) { return false; }
 
 			int result = 0;
 			switch (auth.DataType)
@@ -156,7 +156,7 @@ namespace QuaveNor
 
 		public bool AccountInfo_AutoEvent(Auth auth, Return<QuaveNor.Model.AccountTtInfo> resData)
 		{
-			if (resData.Status != ERes.Success) { return false; }
+			if (resData.Status != EStatus.Success) { return false; }
 
 			int result = 0;
 			switch (auth.DataType)
@@ -180,7 +180,7 @@ namespace QuaveNor
 
 		public bool AccountInfo_AutoEvent(Auth auth, Return<QuaveNor.Model.AccountHcInfo> resData)
 		{
-			if (resData.Status != ERes.Success) { return false; }
+			if (resData.Status != EStatus.Success) { return false; }
 
 			int result = 0;
 			switch (auth.DataType)
@@ -204,7 +204,7 @@ namespace QuaveNor
 
 		public bool AccountInfo_AutoEvent(Auth auth, Return<QuaveNor.Model.AccountBfInfo> resData)
 		{
-			if (resData.Status != ERes.Success) { return false; }
+			if (resData.Status != EStatus.Success) { return false; }
 
 			int result = 0;
 			switch (auth.DataType)
@@ -228,7 +228,7 @@ namespace QuaveNor
 
 		public bool AccountInfo_AutoEvent(Auth auth, Return<QuaveNor.Model.AccountKsInfo> resData)
 		{
-			if (resData.Status != ERes.Success) { return false; }
+			if (resData.Status != EStatus.Success) { return false; }
 
 			int result = 0;
 			switch (auth.DataType)
