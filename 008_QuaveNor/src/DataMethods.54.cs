@@ -6,6 +6,7 @@ using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
+using MAccountTokenItem = QuaveNor.Ellanix.Model.MAccountTokenItem;
 
 using DataRow = Prilarix.Data.V3.DataReaderItem;
 namespace QuaveNor
