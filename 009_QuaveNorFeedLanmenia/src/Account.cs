@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using QuaveNor.Feed;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Account;
+using static QuaveNor.BelnoDex.Account;
 
 namespace QuaveNor.Feed.Lanmenia
 {

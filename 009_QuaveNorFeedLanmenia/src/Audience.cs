@@ -4,7 +4,7 @@ using System.Linq;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Audience;
+using static QuaveNor.Ali.Feed.Audience;
 
 namespace QuaveNor.Feed.Lanmenia
 {
@@ -218,7 +218,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             // The enum is sent as its integer value, so ECodeType members must keep the numbers
             // the platform expects.
-            var retRes = Result(auth, () => QuaveNor.BelnoDex.Audience.UploadNumberFile.Post(auth, (int)codeType, filePath),
+            var retRes = Result(auth, () => QuaveNor.Ali.Feed.Audience.UploadNumberFile.Post(auth, (int)codeType, filePath),
                             data => data?.uploadFile?.SuperTo());
             return retRes;
         }
@@ -231,7 +231,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal Return<UploadFile> UploadKeywordsFileLogic(Auth auth, string filePath)
         {
-            var retRes = Result(auth, () => QuaveNor.BelnoDex.Audience.UploadKeywordsFile.Post(auth, filePath),
+            var retRes = Result(auth, () => QuaveNor.Ali.Feed.Audience.UploadKeywordsFile.Post(auth, filePath),
                             data => data?.uploadFile?.SuperTo());
             return retRes;
         }
@@ -244,7 +244,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal Return<AudienceInfo> AddPackageLogic(Auth auth, PackageEdit edit)
         {
-            var retValue = Result(auth, () => QuaveNor.BelnoDex.Audience.AddPackage.Post(auth, edit.SuperTo()),
+            var retValue = Result(auth, () => QuaveNor.Ali.Feed.Audience.AddPackage.Post(auth, edit.SuperTo()),
                             data => data == null ? null : new AudienceInfo() { Id = data.audiencePackageId });
             return retValue;
         }
@@ -258,7 +258,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal Return<AudienceInfo> UpdatePackageLogic(Auth auth, PackageEdit edit)
         {
-            var retValue = Result(auth, () => QuaveNor.BelnoDex.Audience.UpdatePackage.Post(auth, edit.SuperTo()),
+            var retValue = Result(auth, () => QuaveNor.Ali.Feed.Audience.UpdatePackage.Post(auth, edit.SuperTo()),
                             data =>
                             {
                                 if (data == null)
@@ -290,7 +290,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal ReturnArray<DeleteReturnItem> DeletePackageLogic(Auth auth, long[] packageIds)
         {
-            var retRes = ResultArray(auth, () => QuaveNor.BelnoDex.Audience.DeletePackage.Post(auth, packageIds),
+            var retRes = ResultArray(auth, () => QuaveNor.Ali.Feed.Audience.DeletePackage.Post(auth, packageIds),
                             data => data == null ? null : packageIds.Select(tt => new DeleteReturnItem { Id = tt }).ToArray());
             return retRes;
         }
@@ -303,7 +303,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal ReturnArray<AudienceInfo> PushPackageLogic(Auth auth, params long[] datas)
         {
-            var retRes = ResultArray(auth, () => QuaveNor.BelnoDex.Audience.PushPackage.Post(auth, datas),
+            var retRes = ResultArray(auth, () => QuaveNor.Ali.Feed.Audience.PushPackage.Post(auth, datas),
                             data =>
                             {
                                 // A successful push does not mean the platform has applied it:

@@ -1,6 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.BelnoDex.AdGroup;
+using static QuaveNor.BelnoDex.AdGroup;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,7 @@ using System.Linq;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.TemplateCreative;
+using static QuaveNor.BelnoDex.TemplateCreative;
 
 namespace QuaveNor.Feed.Lanmenia
 {

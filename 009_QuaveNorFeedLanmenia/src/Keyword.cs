@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Feed.Model;
-using QuaveNor.BelnoDex.Keyword;
+using static QuaveNor.BelnoDex.Keyword;
 using KeywordInfo = QuaveNor.Feed.Lanmenia.Model.KeywordInfo;
 
 

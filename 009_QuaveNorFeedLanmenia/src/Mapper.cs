@@ -1403,7 +1403,7 @@ namespace QuaveNor.Feed.Lanmenia
             };
         }
 
-        public static AudienceInfo[] AudienceInfos(BelnoDex.Audience.AudienceVO[] a)
+        public static AudienceInfo[] AudienceInfos(Ali.Feed.Audience.AudienceVO[] a)
         {
             if (a == null) return null;
 
@@ -1452,7 +1452,7 @@ namespace QuaveNor.Feed.Lanmenia
             return s;
         }
 
-        public static UploadFile UploadFile(BelnoDex.Audience.UploadFileVO a)
+        public static UploadFile UploadFile(Ali.Feed.Audience.UploadFileVO a)
         {
             if (a == null) return null;
 
@@ -1463,11 +1463,11 @@ namespace QuaveNor.Feed.Lanmenia
             };
         }
 
-        public static BelnoDex.Audience.AudienceAddOrUpdateParameter AudienceParameter(PackageEdit a)
+        public static Ali.Feed.Audience.AudienceAddOrUpdateParameter AudienceParameter(PackageEdit a)
         {
             if (a == null) return null;
 
-            return new BelnoDex.Audience.AudienceAddOrUpdateParameter()
+            return new Ali.Feed.Audience.AudienceAddOrUpdateParameter()
             {
                 packageId = a.PackageId,
                 packageType = (int?)a.PackageType,
@@ -1478,7 +1478,7 @@ namespace QuaveNor.Feed.Lanmenia
             };
         }
 
-        public static ConfContent ConfContent(BelnoDex.Audience.ConfContent a)
+        public static ConfContent ConfContent(Ali.Feed.Audience.ConfContent a)
         {
             if (a == null) return null;
 
@@ -1518,7 +1518,7 @@ namespace QuaveNor.Feed.Lanmenia
             };
         }
 
-        public static TargetConf TargetConf(BelnoDex.Audience.TargetConf a)
+        public static TargetConf TargetConf(Ali.Feed.Audience.TargetConf a)
         {
             if (a == null) return null;
 
@@ -1529,11 +1529,11 @@ namespace QuaveNor.Feed.Lanmenia
             };
         }
 
-        public static BelnoDex.Audience.ConfContent ConfContent(ConfContent a)
+        public static Ali.Feed.Audience.ConfContent ConfContent(ConfContent a)
         {
             if (a == null) return null;
 
-            return new BelnoDex.Audience.ConfContent()
+            return new Ali.Feed.Audience.ConfContent()
             {
                 version = a.Version,
                 codeType = (int?)a.CodeType,
@@ -1563,11 +1563,11 @@ namespace QuaveNor.Feed.Lanmenia
             };
         }
 
-        public static BelnoDex.Audience.TargetConf TargetConf(TargetConf a)
+        public static Ali.Feed.Audience.TargetConf TargetConf(TargetConf a)
         {
             if (a == null) return null;
 
-            return new BelnoDex.Audience.TargetConf()
+            return new Ali.Feed.Audience.TargetConf()
             {
                 deviceType = a.DeviceType,
                 includeSeed = a.IncludeSeed
@@ -1575,7 +1575,7 @@ namespace QuaveNor.Feed.Lanmenia
         }
 
 
-        public static RecommendedCrowdVO[] RecommendedCrowds(BelnoDex.Audience.RecommendedCrowdVO[] a)
+        public static RecommendedCrowdVO[] RecommendedCrowds(Ali.Feed.Audience.RecommendedCrowdVO[] a)
         {
             if (a == null) return null;
 
@@ -1592,7 +1592,7 @@ namespace QuaveNor.Feed.Lanmenia
             return s;
         }
 
-        public static RecommendedCrowdGroupLevel1VO[] RecommendedCrowdGroups(BelnoDex.Audience.GetSelectionRecommendedCrowdGroupList.Item[] a)
+        public static RecommendedCrowdGroupLevel1VO[] RecommendedCrowdGroups(Ali.Feed.Audience.GetSelectionRecommendedCrowdGroupList.Item[] a)
         {
             if (a == null) return null;
 
@@ -1608,7 +1608,7 @@ namespace QuaveNor.Feed.Lanmenia
             return s;
         }
 
-        public static DedicatedRecommendedCrowdGroupVO[] DedicatedRecommendedCrowdGroups(BelnoDex.Audience.GetDedicatedRecommendedCrowdGroupList.Item[] a)
+        public static DedicatedRecommendedCrowdGroupVO[] DedicatedRecommendedCrowdGroups(Ali.Feed.Audience.GetDedicatedRecommendedCrowdGroupList.Item[] a)
         {
             if (a == null) return null;
 
@@ -1623,7 +1623,7 @@ namespace QuaveNor.Feed.Lanmenia
             }
             return s;
         }
-        public static GroupLevel2[] GroupLevel2(BelnoDex.Audience.GetSelectionRecommendedCrowdGroupList.ItemLevel2[] a)
+        public static GroupLevel2[] GroupLevel2(Ali.Feed.Audience.GetSelectionRecommendedCrowdGroupList.ItemLevel2[] a)
         {
             if (a == null) return null;
 
@@ -1639,7 +1639,7 @@ namespace QuaveNor.Feed.Lanmenia
             return s;
         }
 
-        public static GroupLevel3[] GroupLevel3(BelnoDex.Audience.GetSelectionRecommendedCrowdGroupList.ItemLevel3[] a)
+        public static GroupLevel3[] GroupLevel3(Ali.Feed.Audience.GetSelectionRecommendedCrowdGroupList.ItemLevel3[] a)
         {
             if (a == null) return null;
 

@@ -1,4 +1,4 @@
-using QuaveNor.BelnoDex.Material;
+using static QuaveNor.BelnoDex.Material;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -131,7 +131,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
 
-            var result = BL9KKFZLGM.GetRegion(auth);
+            var result = BL9KKFZLGM.GetRegionTree(auth);
             // Storage runs only when data came back; the fetched result is returned unchanged
             // either way.
             if (result.Datas != null)
@@ -322,7 +322,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <summary>
         /// 获取省市区
         /// </summary>
-        internal ReturnArray<TreeItem> GetRegion(Auth auth)
+        internal ReturnArray<TreeItem> GetRegionTree(Auth auth)
         {
             // Children is passed as the child selector, which suggests the result is treated as a
             // tree.

@@ -7,14 +7,6 @@ namespace QuaveNor.Feed.Lanmenia
     public partial class Material : BasicApi
     {
         #region 定向包
-        public static int ListTargetingPackage(Auth auth, params TargetingPackageType[] datas)
-        {
-            if (datas == null || datas.Length == 0) return 0;
-            // With several handlers subscribed, Invoke runs them all but only the last handler's
-            // count comes back; with no handler the result is 0.
-            return ListTargetingPackageEvent?.Invoke(auth, datas) ?? 0;
-        }
-
         public static event QuaveNor.DataRoutedEventHandler<string> DeleteTargetingPackageEvent;
         public static int DeleteTargetingPackage(Auth auth, params string[] datas)
         {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Material;
+using static QuaveNor.BelnoDex.Material;
 
 namespace QuaveNor.Feed.Lanmenia
 {

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.BelnoDex.Common;
-using QuaveNor.BelnoDex.Material;
+using static QuaveNor.BelnoDex.Material;
 using QuaveNor.Thumbnail;
 using log4net;
 using Newtonsoft.Json.Linq;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Material.GetAllTargetingPackage;
+using static QuaveNor.BelnoDex.Material.GetAllTargetingPackage;
 using Model = QuaveNor.Feed.Lanmenia.Model;
 
 namespace QuaveNor.Feed.Lanmenia

@@ -2,7 +2,7 @@ using Prilarix.Common;
 using QuaveNor.Exception;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Manager;
-using QuaveNor.BelnoDex.Campaign;
+using static QuaveNor.BelnoDex.Campaign;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

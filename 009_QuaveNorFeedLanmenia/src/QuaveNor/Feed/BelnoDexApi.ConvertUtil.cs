@@ -1224,7 +1224,7 @@ namespace QuaveNor.Feed
 
         #region 人群
 
-        public static QuaveNor.Feed.Lanmenia.Model.AudienceInfo[] ToAudienceInfo(QuaveNor.BelnoDex.Audience.AudienceVO[] objList)
+        public static QuaveNor.Feed.Lanmenia.Model.AudienceInfo[] ToAudienceInfo(QuaveNor.Ali.Feed.Audience.AudienceVO[] objList)
         {
             if (objList == null) return null;
             QuaveNor.Feed.Lanmenia.Model.AudienceInfo[] a = new QuaveNor.Feed.Lanmenia.Model.AudienceInfo[objList.Length];
@@ -1273,7 +1273,7 @@ namespace QuaveNor.Feed
             return a;
         }
 
-        public static QuaveNor.Feed.Lanmenia.Model.UploadFile ToUploadFile(QuaveNor.BelnoDex.Audience.UploadFileVO a)
+        public static QuaveNor.Feed.Lanmenia.Model.UploadFile ToUploadFile(QuaveNor.Ali.Feed.Audience.UploadFileVO a)
         {
             if (a == null) return null;
             return new QuaveNor.Feed.Lanmenia.Model.UploadFile
@@ -1283,10 +1283,10 @@ namespace QuaveNor.Feed
             };
         }
 
-        public static QuaveNor.BelnoDex.Audience.AudienceAddOrUpdateParameter ToAudienceAddOrUpdateParameter(QuaveNor.Feed.Lanmenia.Model.PackageEdit a)
+        public static QuaveNor.Ali.Feed.Audience.AudienceAddOrUpdateParameter ToAudienceAddOrUpdateParameter(QuaveNor.Feed.Lanmenia.Model.PackageEdit a)
         {
             if (a == null) return null;
-            return new QuaveNor.BelnoDex.Audience.AudienceAddOrUpdateParameter
+            return new QuaveNor.Ali.Feed.Audience.AudienceAddOrUpdateParameter
             {
                 packageId = a.PackageId,
                 packageType = (int?)a.PackageType,
@@ -1297,7 +1297,7 @@ namespace QuaveNor.Feed
             };
         }
 
-        public static QuaveNor.Feed.Lanmenia.Model.ConfContent ToConfContent(QuaveNor.BelnoDex.Audience.ConfContent a)
+        public static QuaveNor.Feed.Lanmenia.Model.ConfContent ToConfContent(QuaveNor.Ali.Feed.Audience.ConfContent a)
         {
             if (a == null) return null;
             DateTime? start = null;
@@ -1338,7 +1338,7 @@ namespace QuaveNor.Feed
             };
         }
 
-        public static QuaveNor.Feed.Lanmenia.Model.TargetConf ToTargetConf(QuaveNor.BelnoDex.Audience.TargetConf a)
+        public static QuaveNor.Feed.Lanmenia.Model.TargetConf ToTargetConf(QuaveNor.Ali.Feed.Audience.TargetConf a)
         {
             if (a == null) return null;
             return new QuaveNor.Feed.Lanmenia.Model.TargetConf
@@ -1348,10 +1348,10 @@ namespace QuaveNor.Feed
             };
         }
 
-        public static QuaveNor.BelnoDex.Audience.ConfContent ToConfContent(QuaveNor.Feed.Lanmenia.Model.ConfContent a)
+        public static QuaveNor.Ali.Feed.Audience.ConfContent ToConfContent(QuaveNor.Feed.Lanmenia.Model.ConfContent a)
         {
             if (a == null) return null;
-            return new QuaveNor.BelnoDex.Audience.ConfContent
+            return new QuaveNor.Ali.Feed.Audience.ConfContent
             {
                 version = a.Version,
                 codeType = (int?)a.CodeType,
@@ -1381,17 +1381,17 @@ namespace QuaveNor.Feed
             };
         }
 
-        public static QuaveNor.BelnoDex.Audience.TargetConf ToTargetConf(QuaveNor.Feed.Lanmenia.Model.TargetConf a)
+        public static QuaveNor.Ali.Feed.Audience.TargetConf ToTargetConf(QuaveNor.Feed.Lanmenia.Model.TargetConf a)
         {
             if (a == null) return null;
-            return new QuaveNor.BelnoDex.Audience.TargetConf
+            return new QuaveNor.Ali.Feed.Audience.TargetConf
             {
                 deviceType = a.DeviceType,
                 includeSeed = a.IncludeSeed
             };
         }
 
-        public static QuaveNor.Feed.Lanmenia.Model.RecommendedCrowdVO[] ToRecommendedCrowdVO(QuaveNor.BelnoDex.Audience.RecommendedCrowdVO[] objList)
+        public static QuaveNor.Feed.Lanmenia.Model.RecommendedCrowdVO[] ToRecommendedCrowdVO(QuaveNor.Ali.Feed.Audience.RecommendedCrowdVO[] objList)
         {
             if (objList == null) return null;
             QuaveNor.Feed.Lanmenia.Model.RecommendedCrowdVO[] a = new QuaveNor.Feed.Lanmenia.Model.RecommendedCrowdVO[objList.Length];
@@ -1408,7 +1408,7 @@ namespace QuaveNor.Feed
             return a;
         }
 
-        public static QuaveNor.Feed.Lanmenia.Model.RecommendedCrowdGroupLevel1VO[] ToRecommendedCrowdGroupLevel1VO(QuaveNor.BelnoDex.Audience.GetSelectionRecommendedCrowdGroupList.Item[] objList)
+        public static QuaveNor.Feed.Lanmenia.Model.RecommendedCrowdGroupLevel1VO[] ToRecommendedCrowdGroupLevel1VO(QuaveNor.Ali.Feed.Audience.GetSelectionRecommendedCrowdGroupList.Item[] objList)
         {
             if (objList == null) return null;
             QuaveNor.Feed.Lanmenia.Model.RecommendedCrowdGroupLevel1VO[] a = new QuaveNor.Feed.Lanmenia.Model.RecommendedCrowdGroupLevel1VO[objList.Length];
@@ -1423,7 +1423,7 @@ namespace QuaveNor.Feed
             return a;
         }
 
-        public static QuaveNor.Feed.Lanmenia.Model.DedicatedRecommendedCrowdGroupVO[] ToDedicatedRecommendedCrowdGroupVO(QuaveNor.BelnoDex.Audience.GetDedicatedRecommendedCrowdGroupList.Item[] objList)
+        public static QuaveNor.Feed.Lanmenia.Model.DedicatedRecommendedCrowdGroupVO[] ToDedicatedRecommendedCrowdGroupVO(QuaveNor.Ali.Feed.Audience.GetDedicatedRecommendedCrowdGroupList.Item[] objList)
         {
             if (objList == null) return null;
             QuaveNor.Feed.Lanmenia.Model.DedicatedRecommendedCrowdGroupVO[] a = new QuaveNor.Feed.Lanmenia.Model.DedicatedRecommendedCrowdGroupVO[objList.Length];
@@ -1438,7 +1438,7 @@ namespace QuaveNor.Feed
             return a;
         }
 
-        public static QuaveNor.Feed.Lanmenia.Model.GroupLevel2[] ToGroupLevel2(QuaveNor.BelnoDex.Audience.GetSelectionRecommendedCrowdGroupList.ItemLevel2[] objList)
+        public static QuaveNor.Feed.Lanmenia.Model.GroupLevel2[] ToGroupLevel2(QuaveNor.Ali.Feed.Audience.GetSelectionRecommendedCrowdGroupList.ItemLevel2[] objList)
         {
             if (objList == null) return null;
             QuaveNor.Feed.Lanmenia.Model.GroupLevel2[] a = new QuaveNor.Feed.Lanmenia.Model.GroupLevel2[objList.Length];
@@ -1453,7 +1453,7 @@ namespace QuaveNor.Feed
             return a;
         }
 
-        public static QuaveNor.Feed.Lanmenia.Model.GroupLevel3[] ToGroupLevel3(QuaveNor.BelnoDex.Audience.GetSelectionRecommendedCrowdGroupList.ItemLevel3[] objList)
+        public static QuaveNor.Feed.Lanmenia.Model.GroupLevel3[] ToGroupLevel3(QuaveNor.Ali.Feed.Audience.GetSelectionRecommendedCrowdGroupList.ItemLevel3[] objList)
         {
             if (objList == null) return null;
             QuaveNor.Feed.Lanmenia.Model.GroupLevel3[] a = new QuaveNor.Feed.Lanmenia.Model.GroupLevel3[objList.Length];
