@@ -192,15 +192,19 @@ namespace QuaveNor.BelnoDex
         /// </summary>
         public partial class PackageTargeting
         {
-            /// <summary>
-            /// Declared but not read or written in this part of the class.
-            /// </summary>
             private string ageValue;
 
-            /// <summary>
-            /// Declared but not read or written in this part of the class.
-            /// </summary>
             private string manualTargetingValue;
+
+            /// <summary>
+            /// 年龄定向 (read into Targeting.age)
+            /// </summary>
+            public string age { get => ageValue; set { ageValue = value; } }
+
+            /// <summary>
+            /// 访客定向开关 (1|0; read into Targeting.manualTargeting)
+            /// </summary>
+            public string manual_targeting { get => manualTargetingValue; set { manualTargetingValue = value; } }
 
             /// <summary>
             /// 性别定向，有以下可选值:

@@ -1862,7 +1862,7 @@ namespace QuaveNor.BelnoDex
                         // A path with no existing file is skipped without any error. If no path
                         // resolves, the request goes out with no file part, and the server's reply
                         // is the only sign of it.
-                        if (File.Exists(x.imagePath))
+                        if (System.IO.File.Exists(x.imagePath))
                             httpUpload.SetFieldValue("image", x.imagePath, "image/jpg");
                     }
                 }
@@ -1977,7 +1977,7 @@ namespace QuaveNor.BelnoDex
                     {
                         // Logo paths that do not exist on disk are dropped silently, the same way
                         // as in the image-file upload.
-                        if (File.Exists(x.logoPath))
+                        if (System.IO.File.Exists(x.logoPath))
                             httpUpload.SetFieldValue("image", x.logoPath, "image/jpg");
                     }
                 }
@@ -2044,7 +2044,7 @@ namespace QuaveNor.BelnoDex
                     {
                         // Video paths that do not exist locally are skipped without error. Only
                         // existing files reach the form.
-                        if (File.Exists(x.videoPath))
+                        if (System.IO.File.Exists(x.videoPath))
                             httpUpload.SetFieldValue("image", x.videoPath, "image/jpg");
                     }
                 }

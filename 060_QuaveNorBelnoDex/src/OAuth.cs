@@ -8,6 +8,8 @@ using Prilarix.Common;
 
 namespace QuaveNor.BelnoDex
 {
+    using MyRequest = Prilarix.Login.V3.Common.MyRequest;
+
     public class OAuth
     {
         /// <summary>
@@ -40,7 +42,7 @@ namespace QuaveNor.BelnoDex
                 MyRequest.Post(COMMON._tga_passport_auth_token + get, Encoding.UTF8, payload, (web) =>
                 {
                     web.ContentType = HTTP.CONTENTTYPE_JSON;
-                }, ref html);
+                }, out html);
 
                 // A response that does not parse gives null, which falls into the "bad request"
                 // branch below.
@@ -159,7 +161,7 @@ namespace QuaveNor.BelnoDex
                 MyRequest.Post(COMMON._tga_passport_auth_token + get, Encoding.UTF8, payload, (web) =>
                 {
                     web.ContentType = HTTP.CONTENTTYPE_JSON;
-                }, ref html);
+                }, out html);
 
                 Data data = Prilarix.Common.MyJson.Deserialize<Data>(html);
 

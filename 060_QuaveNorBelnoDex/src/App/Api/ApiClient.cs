@@ -14,6 +14,7 @@ namespace App.Api
     using MySemaphores = QuaveNor.Velsalix.Common.MySemaphores;
     using Fail = Prilarix.Login.V3.Fail;
     using MyRequest = Prilarix.Login.V3.Common.MyRequest;
+    using File = System.IO.File;
 
     internal class ApiClient
     {
@@ -141,11 +142,11 @@ namespace App.Api
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static ProgressState DownloadFileWithAuth(Progress task, Auth o, string s, object a, string ss, bool tryZip = false)
         {
-            // A failed authentication is reported only as ProgressState.fail, with no error
+            // A failed authentication is reported only as ProgressState.Fail, with no error
             // detail.
             if (o.TryAuthBelnoDex(out AuthVelsalix o2))
                 return DownloadFile(task, o2, s, a, ss, tryZip);
-            return ProgressState.fail;
+            return ProgressState.Fail;
         }
 
 
@@ -154,13 +155,13 @@ namespace App.Api
         {
             // Only the account and URL are required here.
             if (o == null || string.IsNullOrEmpty(url))
-                return ProgressState.fail;
+                return ProgressState.Fail;
 
             // Unlike the other request methods, data may be null here. The envelope is then sent
             // with only its header, because null members are left out when serializing.
             string postStr = MyJson.SerializeObjectIgnoreNull(new PostData(o, data));
             var rPostData = Encoding.UTF8.GetBytes(postStr);
-            var status = ProgressState.fail;
+            var status = ProgressState.Fail;
             bool isZip = false;
 
             _ms3.WaitOne(o.AccountId, () =>
@@ -185,8 +186,8 @@ namespace App.Api
                 try
                 {
                     var path = Path.GetDirectoryName(saveFile);
-                    saveFile.UnZipFile(path);
-                    FileHelper.DeleteFile(saveFile);
+                    ZipHelper.UnZipFile(saveFile, path);
+                    FileManager.DeleteFile(saveFile);
 
                     // The first file the listing returns is taken as the payload. This assumes the
                     // extracted file is the only file left in that directory.
@@ -200,13 +201,13 @@ namespace App.Api
                         File.Copy(temp, saveFile);
                     }
                     //删除缓存图片
-                    FileHelper.DeleteFile(temp);
+                    FileManager.DeleteFile(temp);
                 }
                 catch (Exception e)
                 {
                     // Any unzip, copy or delete error turns a successful download into fail and is
                     // logged instead of thrown.
-                    status = ProgressState.fail;
+                    status = ProgressState.Fail;
                     // The log entry records which target file failed to unpack.
                     LoggingBootstrap.GetLogger().Error("解压错误" + saveFile, e);
                 }
@@ -243,6 +244,7 @@ namespace App.Api
                 MyRequest.PostGzip(
                 url,
                 Encoding.UTF8,
+                null,
                 web =>
                 {
                     web.ContentType = "multipart/form-data; boundary=" + postData.Boundary;
@@ -295,6 +297,7 @@ namespace App.Api
                 MyRequest.PostGzip(
                 url,
                 Encoding.UTF8,
+                null,
                 web =>
                 {
                     web.ContentType = "multipart/form-data; boundary=" + postData.Boundary;
