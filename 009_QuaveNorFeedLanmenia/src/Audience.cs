@@ -5,6 +5,7 @@ using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.BelnoDex;
 using static QuaveNor.Ali.Feed.Audience;
+using RecommendedCrowdVO = QuaveNor.Feed.Lanmenia.Model.RecommendedCrowdVO;
 
 namespace QuaveNor.Feed.Lanmenia
 {

@@ -13,7 +13,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// 1）出现过期错误：授权过期，重新获取一次，如还未过期，则再获得刷新后的Auth信息，重新执行本方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected Return Result<T2>(Common.Auth auth, Func<Return<T2>> funcApi, Action<T2> action = null) where T2 : class, new()
+        protected Return Result<T2>(Auth auth, Func<Return<T2>> funcApi, Action<T2> action = null) where T2 : class, new()
         {
             // funcApi may run twice, so it must be safe to repeat.
             var ret = funcApi();
@@ -37,7 +37,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// 1）出现过期错误：授权过期，重新获取一次，如还未过期，则再获得刷新后的Auth信息，重新执行本方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected Return<T1> Result<T2, T1>(Common.Auth auth, Func<Return<T2>> funcApi, Func<T2, T1> funcConver) where T2 : class, new() where T1 : class, new()
+        protected Return<T1> Result<T2, T1>(Auth auth, Func<Return<T2>> funcApi, Func<T2, T1> funcConver) where T2 : class, new() where T1 : class, new()
         {
             var ret = funcApi();
             if (EStatus.Expired == ret.Status && ConfigEvents.ResetAuthStatus(auth) == AuthStatus.Success)
@@ -50,7 +50,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// 1）出现过期错误：授权过期，重新获取一次，如还未过期，则再获得刷新后的Auth信息，重新执行本方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected ReturnArray<T1> ResultArray<T2, T1>(Common.Auth auth, Func<Return<T2>> funcApi, Func<T2, T1[]> funcConver) where T2 : class, new() where T1 : class, new()
+        protected ReturnArray<T1> ResultArray<T2, T1>(Auth auth, Func<Return<T2>> funcApi, Func<T2, T1[]> funcConver) where T2 : class, new() where T1 : class, new()
         {
             var ret = funcApi();
             if (EStatus.Expired == ret.Status && ConfigEvents.ResetAuthStatus(auth) == AuthStatus.Success)
@@ -63,7 +63,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// 1）出现过期错误：授权过期，重新获取一次，如还未过期，则再获得刷新后的Auth信息，重新执行本方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected ReturnArray<T1> ResultArray<T2, T1>(Common.Auth auth, Func<ReturnArray<T2>> funcApi, Func<T2, T1> funcConver) where T2 : class, new() where T1 : class, new()
+        protected ReturnArray<T1> ResultArray<T2, T1>(Auth auth, Func<ReturnArray<T2>> funcApi, Func<T2, T1> funcConver) where T2 : class, new() where T1 : class, new()
         {
             var ret = funcApi();
             if (EStatus.Expired == ret.Status && ConfigEvents.ResetAuthStatus(auth) == AuthStatus.Success)
@@ -82,7 +82,7 @@ namespace QuaveNor.Feed.Lanmenia
             // This overload receives only the header, so the stored auth is looked up by account
             // id from memory before it is refreshed. funcApi must read the refreshed credentials
             // itself, because nothing new is passed to it.
-            if (EStatus.Expired == ret.Status && ConfigEvents.ResetAuthStatus(Common.Auth.GetAuth(Common.EPlatform.BELNODEX, authHeader.AccountId, DataOperation.MEMORY)) == AuthStatus.Success)
+            if (EStatus.Expired == ret.Status && ConfigEvents.ResetAuthStatus(Auth.GetAuth(EPlatform.HuiChuan, authHeader.AccountId, DataOperation.MEMORY)) == AuthStatus.Success)
                 ret = funcApi();
             return ret.ToReturnArray(funcConver); ;
         }

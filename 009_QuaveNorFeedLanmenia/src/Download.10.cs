@@ -22,7 +22,7 @@ using System.Linq;
 
 namespace QuaveNor.Feed.Lanmenia
 {
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         /// <summary>
         /// Parses the search-term file as query day reports. "11" is the level tag. The header

@@ -11,7 +11,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 
 namespace QuaveNor.Feed.Lanmenia
 {
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         /// <summary>
         /// Requests one report task for the given report type and returns what the platform sends

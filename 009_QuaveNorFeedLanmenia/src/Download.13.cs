@@ -31,7 +31,7 @@ namespace QuaveNor.Feed.Lanmenia
     /// <summary>
     /// 下部分方法
     /// </summary>
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         /// <summary>
         /// Error code written to the task log whenever a database insert in the import steps fails.

@@ -8,7 +8,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 
 namespace QuaveNor.Feed.Lanmenia
 {
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         /// <summary>
         /// Builds one progress job for an account and returns the result of starting it; the result

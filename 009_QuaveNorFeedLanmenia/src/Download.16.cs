@@ -10,7 +10,7 @@ using QuaveNor.Interface;
 namespace QuaveNor.Feed.Lanmenia
 {
     /// <summary> 下载操作 </summary>
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         #region -------------数据下载-------------
         /// <summary> 创建数据任务 </summary>

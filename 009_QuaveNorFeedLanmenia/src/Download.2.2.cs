@@ -18,7 +18,7 @@ using System;
 
 namespace QuaveNor.Feed.Lanmenia
 {
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         /// <summary>
         /// Account-level download. It requests the account report, polls for it, downloads it once,

@@ -5,14 +5,12 @@ using System.Security.Cryptography;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Interface;
-using QuaveNor.Manager;
 using QuaveNor.Model;
-using QuaveNor.Feed.Lanmenia.Api;
 using System.Runtime.CompilerServices;
 
 namespace QuaveNor.Feed.Lanmenia
 {
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         /// <summary>
         /// 下载推广计划下载的方法

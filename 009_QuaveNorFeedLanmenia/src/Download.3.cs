@@ -11,7 +11,7 @@ namespace QuaveNor.Feed.Lanmenia
     /// <summary>
     /// 数据下载类（异步）
     /// </summary>
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         public void DownloadAccountProvRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
         {

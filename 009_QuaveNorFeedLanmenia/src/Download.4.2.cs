@@ -22,7 +22,7 @@ using System.Linq;
 
 namespace QuaveNor.Feed.Lanmenia
 {
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         /// <summary>
         /// Parses the ad group file into ad group day reports. "2" is the level tag in the failure

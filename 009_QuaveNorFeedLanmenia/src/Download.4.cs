@@ -3,12 +3,11 @@ namespace QuaveNor.Feed.Lanmenia
     using Prilarix.Common;
     using QuaveNor.Feed.Lanmenia.Model;
     using QuaveNor.Interface;
-    using QuaveNor.Util;
     using System;
     using System.IO;
     using System.Runtime.CompilerServices;
 
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string[] GetReportFileNames(string dir)

@@ -22,7 +22,7 @@ using System.Linq;
 
 namespace QuaveNor.Feed.Lanmenia
 {
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         /// <summary>
         /// Parses the campaign file into campaign day reports. "3" is the level tag. It includes

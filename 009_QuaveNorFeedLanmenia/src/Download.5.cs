@@ -13,7 +13,7 @@ namespace QuaveNor.Feed.Lanmenia
     /// <summary>
     /// 数据下载接口
     /// </summary>
-    public partial class Download : BasicApi ,IDownload, ISyncDownload
+    public partial class Download : BasicApi ,Interface.IDownload, ISyncDownload
     {
         #region 获取账户日报
         /// <summary>

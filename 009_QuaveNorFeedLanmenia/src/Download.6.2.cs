@@ -22,7 +22,7 @@ using System.Linq;
 
 namespace QuaveNor.Feed.Lanmenia
 {
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         /// <summary>
         /// Parses the creative file into creative day reports. "4" is the level tag. Rows are keyed

@@ -18,7 +18,7 @@ using QuaveNor.V2.Model.Extension;
 namespace QuaveNor.Feed.Lanmenia
 {
 
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
 
         #region 素材

@@ -10,7 +10,7 @@ using QuaveNor.Interface;
 
 namespace QuaveNor.Feed.Lanmenia
 {
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         /// <summary>
         /// Reads the creative report. Each row's group, plan and creative ids, title, style and

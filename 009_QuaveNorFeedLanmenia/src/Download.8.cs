@@ -11,7 +11,7 @@ using QuaveNor.BelnoDex.Report;
 
 namespace QuaveNor.Feed.Lanmenia
 {
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         private Result<ToItem<T>> DownloadReport<T>(Auth auth, DownReport down, 
             int unitOfTime, int reportType, AuthVelsalix authHuichuan,

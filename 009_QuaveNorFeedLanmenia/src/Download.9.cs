@@ -23,7 +23,7 @@ using System.Linq;
 
 namespace QuaveNor.Feed.Lanmenia
 {
-    public partial class Download : BasicApi, IDownload, ISyncDownload
+    public partial class Download : BasicApi, Interface.IDownload, ISyncDownload
     {
         /// <summary>
         /// Parses the designer file as auto-creative compose day reports, keyed by planid and

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Feed.Model;
 using static QuaveNor.BelnoDex.Keyword;
 using KeywordInfo = QuaveNor.Feed.Lanmenia.Model.KeywordInfo;
 

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
-using Prilarix.SDKV3.BelnoDex.Model;
 using log4net;
 using Newtonsoft.Json;
 using System;
@@ -11,7 +10,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using static QuaveNor.Feed.Lanmenia.Model.Enums;
 
 namespace QuaveNor.Feed.Lanmenia
 {

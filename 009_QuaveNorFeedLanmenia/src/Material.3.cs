@@ -1,4 +1,11 @@
 using static QuaveNor.BelnoDex.Material;
+using AppCategoryType = QuaveNor.Feed.Lanmenia.Model.AppCategoryType;
+using CreativeIndustryTree = QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree;
+using InterestType = QuaveNor.Feed.Lanmenia.Model.InterestType;
+using McLogo = QuaveNor.Feed.Lanmenia.Model.McLogo;
+using McVideo = QuaveNor.Feed.Lanmenia.Model.McVideo;
+using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
+using UploadImage = QuaveNor.Feed.Lanmenia.Model.UploadImage;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,8 @@
 using Prilarix.Common;
-using QuaveNor.Exception;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Manager;
 using static QuaveNor.BelnoDex.Campaign;
+using ScheduleType = QuaveNor.Feed.Lanmenia.Model.ScheduleType;
+using Targeting = QuaveNor.Feed.Lanmenia.Model.Targeting;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,3 @@
-using QuaveNor.Feed.Lanmenia.Config;
-using QuaveNor.Feed.Xiaohongshu;
 using QuaveNor.Model;
 using System;
 
