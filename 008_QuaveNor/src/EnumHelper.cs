@@ -330,6 +330,25 @@ namespace QuaveNor
         /// </summary>
         [AttachBinderData("微信广告")]
         Targeting = Weixin,
+        // Other spellings of HuiChuan that the Lanmenia feed (009) and its clients use; in 009
+        // TencentSpace, HCYM_BAOCUN and HcV3 name the HuiChuan account of the Lanmenia material,
+        // account and region calls.
+        [AttachBinderData("阿里汇川")]
+        Huichuan = HuiChuan,
+        [AttachBinderData("阿里汇川")]
+        HUICHUAN = HuiChuan,
+        [AttachBinderData("阿里汇川")]
+        huichuan = HuiChuan,
+        [AttachBinderData("阿里汇川")]
+        HuiChuang = HuiChuan,
+        [AttachBinderData("阿里汇川")]
+        BelnoDex = HuiChuan,
+        [AttachBinderData("阿里汇川")]
+        HCYM_BAOCUN = HuiChuan,
+        [AttachBinderData("阿里汇川")]
+        HcV3 = HuiChuan,
+        [AttachBinderData("阿里汇川")]
+        TencentSpace = HuiChuan,
     }
 
     public enum ERecharge
