@@ -8,6 +8,6 @@ namespace Prilarix.SDKV3.Huichuan.Logs
         /// <summary>
         /// One shared logger, created once when the class is first used and reused by all callers.
         /// </summary>
-        internal static ILog Log = global::Prilarix.Common.MyLogBase.GetILog(StringTable.Get(0), "");
+        internal static ILog Log = global::Prilarix.Common.MyLogBase.GetILog(Strings.StringTable.Get(0), "");
     }
 }
