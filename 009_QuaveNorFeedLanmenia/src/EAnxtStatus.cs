@@ -13,6 +13,12 @@ namespace QuaveNor.Feed.Lanmenia
 		EnsureOverflowt,
 		SettlementBa,
 		SettlementArrival,
-		SettlementEnd
+		SettlementEnd,
+		/// <summary>
+		/// The plan edit's switch (PlanEdit.EnableAnxt): on or off. The code shows no values; numbered
+		/// after the last member.
+		/// </summary>
+		Open,
+		Close
 	}
 }
