@@ -48,7 +48,7 @@ namespace QuaveNor.Feed.Lanmenia
             // GetCcidUser, which map a null payload to null.
             var ret = Result<BelnoDex.Account.GetAccount.Data, Model.AccountInfo>(auth, () => BelnoDex.Account.GetAccount.Post(auth), data =>
             {
-                return ModelConverter.ToAccountInfo(data.accountInfoType);
+                return Mapper.AccountInfo(data.accountInfoType);
             });
             return ret;
         }
@@ -78,7 +78,7 @@ namespace QuaveNor.Feed.Lanmenia
             // raising EditEvent.
             var ret = Result<BelnoDex.Account.UpdateBudget.Data, Model.AccountInfo>(auth, () => BelnoDex.Account.UpdateBudget.Post(auth, editinfo.Budget, editinfo.Force),
                 data => data == null || data.accountInfoType == null ? null :
-                    ModelConverter.ToAccountInfo(data.accountInfoType));
+                    Mapper.AccountInfo(data.accountInfoType));
             return ret;
         }
 
@@ -107,7 +107,7 @@ namespace QuaveNor.Feed.Lanmenia
             // raises no event.
             var ret = ResultArray<BelnoDex.Account.GetCcidUser.Data, Model.AccountInfo>(auth, () => BelnoDex.Account.GetCcidUser.Post(auth),
                 data => data == null || data.simpleUserTypes == null ? null :
-                    ModelConverter.ToAccountInfos(data.simpleUserTypes));
+                    Mapper.AccountInfo(data.simpleUserTypes));
             return ret;
         }
         #endregion

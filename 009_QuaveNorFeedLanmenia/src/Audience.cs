@@ -22,6 +22,24 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         private static Audience impl = new Audience();
 
+        // The audience calls go to the feed gateway's Audience (QuaveNor.Ali.Feed), which answers its
+        // own Result<T>; it converts to Return<T>, and these hand such calls on to BasicApi's.
+
+        private Return Result<T2>(Auth auth, Func<global::QuaveNor.Ali.Result<T2>> funcApi, Action<T2> action = null) where T2 : class, new()
+        {
+            return Result<T2>(auth, () => (Return<T2>)funcApi(), action);
+        }
+
+        private Return<T1> Result<T2, T1>(Auth auth, Func<global::QuaveNor.Ali.Result<T2>> funcApi, Func<T2, T1> funcConver) where T2 : class, new() where T1 : class, new()
+        {
+            return Result<T2, T1>(auth, () => (Return<T2>)funcApi(), funcConver);
+        }
+
+        private ReturnArray<T1> ResultArray<T2, T1>(Auth auth, Func<global::QuaveNor.Ali.Result<T2>> funcApi, Func<T2, T1[]> funcConver) where T2 : class, new() where T1 : class, new()
+        {
+            return ResultArray<T2, T1>(auth, () => (Return<T2>)funcApi(), funcConver);
+        }
+
 
         /// <summary>
         /// 人群包列表

@@ -86,5 +86,28 @@ namespace QuaveNor.Feed.Lanmenia
                 ret = funcApi();
             return ret.ToReturnArray(funcConver); ;
         }
+
+        // The SDK's request classes answer its own Result<T> (header and body), which converts to
+        // Return<T>; these overloads take such calls and hand them on to the ones above.
+
+        protected Return Result<T2>(Auth auth, Func<global::QuaveNor.BelnoDex.Result<T2>> funcApi, Action<T2> action = null) where T2 : class, new()
+        {
+            return Result<T2>(auth, () => (Return<T2>)funcApi(), action);
+        }
+
+        protected Return<T1> Result<T2, T1>(Auth auth, Func<global::QuaveNor.BelnoDex.Result<T2>> funcApi, Func<T2, T1> funcConver) where T2 : class, new() where T1 : class, new()
+        {
+            return Result<T2, T1>(auth, () => (Return<T2>)funcApi(), funcConver);
+        }
+
+        protected ReturnArray<T1> ResultArray<T2, T1>(Auth auth, Func<global::QuaveNor.BelnoDex.Result<T2>> funcApi, Func<T2, T1[]> funcConver) where T2 : class, new() where T1 : class, new()
+        {
+            return ResultArray<T2, T1>(auth, () => (Return<T2>)funcApi(), funcConver);
+        }
+
+        protected ReturnArray<T1> ResultArray<T2, T1>(AuthVelsalix authHeader, Func<global::QuaveNor.BelnoDex.Result<T2>> funcApi, Func<T2, T1[]> funcConver) where T2 : class, new() where T1 : class, new()
+        {
+            return ResultArray<T2, T1>(authHeader, () => (Return<T2>)funcApi(), funcConver);
+        }
     }
 }
