@@ -151,7 +151,7 @@ namespace QuaveNor.Feed.Lanmenia
         internal ReturnArray<AdConvertInfo> Add(Auth a, AdConvertEdit[] datas)
         {
             return ResultArray(a,
-                () => QuaveNor.BelnoDex.AdConvert.AddAdconvert.Post(a, datas.Cast<QuaveNor.BelnoDex.AdConvert.AdConvertEdit>().ToArray()),
+                () => QuaveNor.BelnoDex.AdConvert.AddAdconvert.Post(a, Mapper.AdConverts(datas)),
                 data => data is null || data.adConvertIds is null ? null : OperManager.Select(data.adConvertIds, datas, (ti1, ti2) =>
                 {
                     // Returned ids are paired with the submitted edits by OperManager.Select, so
@@ -197,7 +197,7 @@ namespace QuaveNor.Feed.Lanmenia
         internal Return<SdkInfo> AddSdk(Auth a, SdkEdit data)
         {
             return Result(a,
-                () => QuaveNor.BelnoDex.AdConvert.AddSdk.Post(a, data),
+                () => QuaveNor.BelnoDex.AdConvert.AddSdk.Post(a, Mapper.Sdk(data)),
                 rdata =>
                 {
                     // The reply carries only the new sdkId, so the returned record is built from

@@ -5,6 +5,7 @@ using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.BelnoDex;
 using static QuaveNor.Ali.Feed.Audience;
+using EPushStatus = QuaveNor.Toutiao.EPushStatus;
 using RecommendedCrowdVO = QuaveNor.Feed.Lanmenia.Model.RecommendedCrowdVO;
 
 namespace QuaveNor.Feed.Lanmenia
@@ -326,12 +327,12 @@ namespace QuaveNor.Feed.Lanmenia
                             data =>
                             {
                                 // A successful push does not mean the platform has applied it:
-                                // every id is marked WaitSync, to be confirmed later. Any other
-                                // reply, including no data, marks every id SyncFail, so each
+                                // every id is marked Pushing (1), to be confirmed later. Any other
+                                // reply, including no data, marks every id PushFailed (3), so each
                                 // requested id always gets one entry.
                                 if (data != null && data.status == true)
-                                    return datas.Select(tt => new AudienceInfo { Id = tt, PushStatus = (int)EPushStatus.WaitSync }).ToArray();
-                                return datas.Select(tt => new AudienceInfo { Id = tt, PushStatus = (int)EPushStatus.SyncFail }).ToArray();
+                                    return datas.Select(tt => new AudienceInfo { Id = tt, PushStatus = (int)EPushStatus.Pushing }).ToArray();
+                                return datas.Select(tt => new AudienceInfo { Id = tt, PushStatus = (int)EPushStatus.PushFailed }).ToArray();
                             });
             return retRes;
         }

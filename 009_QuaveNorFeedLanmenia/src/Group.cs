@@ -152,14 +152,14 @@ namespace QuaveNor.Feed.Lanmenia
             // The platform reports which inputs succeeded through idIndices, so the matching
             // source edits are gathered by position before being zipped with adGroupIds; the new
             // id and account are stamped onto each info.
-            return ResultArray(auth, () => AddAdGroup.Post(auth, SaleDataTransform.ToApi(datas)), data => { if (data == null || data.adGroupIds == null) return null; else { var idts = new List<GroupEdit>(); foreach (var idt in data.idIndices) { var data2 = datas[idt.index]; idts.Add(data2); } return OperManager.Select(data.adGroupIds, idts.ToArray(), (ti1, ti2) => { var a = ti2.ToInfo(); a.GroupId = ti1; a.AccountId = auth.AccountId; return a; }); } });
+            return ResultArray(auth, () => AddAdGroup.Post(auth, Mapper.Groups(datas)), data => { if (data == null || data.adGroupIds == null) return null; else { var idts = new List<GroupEdit>(); foreach (var idt in data.idIndices) { var data2 = datas[idt.index]; idts.Add(data2); } return OperManager.Select(data.adGroupIds, idts.ToArray(), (ti1, ti2) => { var a = ti2.ToInfo(); a.GroupId = ti1; a.AccountId = auth.AccountId; return a; }); } });
         }
 
         public ReturnArray<GroupInfo> Edit(Auth auth, GroupEdit[] datas)
         {
             // Only inputs whose GroupId appears in the returned ids are kept, so GroupId must be
             // non-null on every edit or Value throws.
-            return ResultArray(auth, () => UpdateAdGroup.Post(auth, SaleDataTransform.ToApi(datas)), data => data == null || data.adGroupIds == null ? null : OperManager.Select(data.adGroupIds, datas.Where(a => data.adGroupIds.Contains(a.GroupId.Value)).ToArray(), (ti1, ti2) => { var a = ti2.ToInfo(); return a; }));
+            return ResultArray(auth, () => UpdateAdGroup.Post(auth, Mapper.Groups(datas)), data => data == null || data.adGroupIds == null ? null : OperManager.Select(data.adGroupIds, datas.Where(a => data.adGroupIds.Contains(a.GroupId.Value)).ToArray(), (ti1, ti2) => { var a = ti2.ToInfo(); return a; }));
         }
 
         public ReturnArray<DeleteReturnItem> Delete(Auth auth, GroupDelete ddata)
@@ -172,7 +172,7 @@ namespace QuaveNor.Feed.Lanmenia
         public ReturnArray<GroupInfo> List(Auth auth, GroupList datas)
         {
             // An empty or null id list fetches every ad group of the account instead of none.
-            return ResultArray(auth, () => { if (datas.Ids == null || datas.Ids.Length == 0) return GetAllAdGroup.Post(auth); else return GetAdGroupByAdGroupId.Post(auth, datas.Ids); }, data => { if (data == null || data.adGroupTypes == null) return null; else return SaleDataTransform.FromApi(auth.AccountId, data.adGroupTypes); });
+            return ResultArray(auth, () => { if (datas.Ids == null || datas.Ids.Length == 0) return GetAllAdGroup.Post(auth); else return GetAdGroupByAdGroupId.Post(auth, datas.Ids); }, data => { if (data == null || data.adGroupTypes == null) return null; else return Mapper.Groups(auth.AccountId, data.adGroupTypes); });
         }
 
         public ReturnArray<GroupSimpleInfo> SimpleList(Auth auth, GroupList datas)

@@ -117,7 +117,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return ResultArray(auth, () =>
             {
-                var result = AddKeyword.Post(auth, datas.ToKeywordTypes());
+                var result = AddKeyword.Post(auth, Mapper.Keywords(datas));
                 return result;
             }, data =>
             {
@@ -141,7 +141,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return ResultArray(auth, () =>
             {
-                var result = UpdateKeyword.Post(auth, datas.ToKeywordTypes());
+                var result = UpdateKeyword.Post(auth, Mapper.Keywords(datas));
                 return result;
             }, data =>
             {
@@ -195,7 +195,7 @@ namespace QuaveNor.Feed.Lanmenia
                     // Keywords from all campaigns are flattened into one array, so the campaign
                     // grouping is lost.
                     foreach (var item in data.campaignKeywords)
-                        list.AddRange(item.keywordTypes.ToInfos());
+                        list.AddRange(Mapper.Keywords(item.keywordTypes));
                     return list.ToArray();
 
                 });
@@ -210,7 +210,7 @@ namespace QuaveNor.Feed.Lanmenia
                 {
                     if (data is null || data.keywordTypes is null)
                         return null;
-                    return data.keywordTypes.ToInfos();
+                    return Mapper.Keywords(data.keywordTypes);
                 });
             }
             return res;
