@@ -335,15 +335,12 @@ namespace QuaveNor
         // (int)QH360 with QH360.Download and (int)Huichuan with Huichuan.Download.
         [AttachBinderData("360搜索")]
         QH360 = Qh360,
-        [AttachBinderData("360搜索")]
         _360搜索 = Qh360,
         [AttachBinderData("搜狗搜索")]
         SoGou = Sogou,
-        [AttachBinderData("搜狗搜索")]
         Sg = Sogou,
         [AttachBinderData("神马搜索")]
         VelsaLix = Velsalix,
-        [AttachBinderData("神马搜索")]
         velsalix = Velsalix,
         [AttachBinderData("阿里汇川")]
         Huichuan = HuiChuan,
@@ -355,6 +352,16 @@ namespace QuaveNor
         ToutiaoAd = TouTiao,
         [AttachBinderData("腾讯广告")]
         TencentAd = Tencent,
+        // Other spellings of HuiChuan that the Lanmenia feed (009) and its clients use; in 009
+        // TencentSpace, HCYM_BAOCUN and HcV3 name the HuiChuan account of the Lanmenia material,
+        // account and region calls.
+        HUICHUAN = HuiChuan,
+        huichuan = HuiChuan,
+        HuiChuang = HuiChuan,
+        BelnoDex = HuiChuan,
+        HCYM_BAOCUN = HuiChuan,
+        HcV3 = HuiChuan,
+        TencentSpace = HuiChuan,
     }
 
     public enum ERecharge

@@ -4,7 +4,9 @@ using System.Linq;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.BelnoDex;
-using QuaveNor.BelnoDex.Audience;
+using static QuaveNor.Ali.Feed.Audience;
+using EPushStatus = QuaveNor.Toutiao.EPushStatus;
+using RecommendedCrowdVO = QuaveNor.Feed.Lanmenia.Model.RecommendedCrowdVO;
 
 namespace QuaveNor.Feed.Lanmenia
 {
@@ -20,6 +22,24 @@ namespace QuaveNor.Feed.Lanmenia
         /// passes its own Auth.
         /// </summary>
         private static Audience impl = new Audience();
+
+        // The audience calls go to the feed gateway's Audience (QuaveNor.Ali.Feed), which answers its
+        // own Result<T>; it converts to Return<T>, and these hand such calls on to BasicApi's.
+
+        private Return Result<T2>(Auth auth, Func<global::QuaveNor.Ali.Result<T2>> funcApi, Action<T2> action = null) where T2 : class, new()
+        {
+            return Result<T2>(auth, () => (Return<T2>)funcApi(), action);
+        }
+
+        private Return<T1> Result<T2, T1>(Auth auth, Func<global::QuaveNor.Ali.Result<T2>> funcApi, Func<T2, T1> funcConver) where T2 : class, new() where T1 : class, new()
+        {
+            return Result<T2, T1>(auth, () => (Return<T2>)funcApi(), funcConver);
+        }
+
+        private ReturnArray<T1> ResultArray<T2, T1>(Auth auth, Func<global::QuaveNor.Ali.Result<T2>> funcApi, Func<T2, T1[]> funcConver) where T2 : class, new() where T1 : class, new()
+        {
+            return ResultArray<T2, T1>(auth, () => (Return<T2>)funcApi(), funcConver);
+        }
 
 
         /// <summary>
@@ -218,7 +238,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             // The enum is sent as its integer value, so ECodeType members must keep the numbers
             // the platform expects.
-            var retRes = Result(auth, () => QuaveNor.BelnoDex.Audience.UploadNumberFile.Post(auth, (int)codeType, filePath),
+            var retRes = Result(auth, () => QuaveNor.Ali.Feed.Audience.UploadNumberFile.Post(auth, (int)codeType, filePath),
                             data => data?.uploadFile?.SuperTo());
             return retRes;
         }
@@ -231,7 +251,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal Return<UploadFile> UploadKeywordsFileLogic(Auth auth, string filePath)
         {
-            var retRes = Result(auth, () => QuaveNor.BelnoDex.Audience.UploadKeywordsFile.Post(auth, filePath),
+            var retRes = Result(auth, () => QuaveNor.Ali.Feed.Audience.UploadKeywordsFile.Post(auth, filePath),
                             data => data?.uploadFile?.SuperTo());
             return retRes;
         }
@@ -244,7 +264,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal Return<AudienceInfo> AddPackageLogic(Auth auth, PackageEdit edit)
         {
-            var retValue = Result(auth, () => QuaveNor.BelnoDex.Audience.AddPackage.Post(auth, edit.SuperTo()),
+            var retValue = Result(auth, () => QuaveNor.Ali.Feed.Audience.AddPackage.Post(auth, edit.SuperTo()),
                             data => data == null ? null : new AudienceInfo() { Id = data.audiencePackageId });
             return retValue;
         }
@@ -258,7 +278,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal Return<AudienceInfo> UpdatePackageLogic(Auth auth, PackageEdit edit)
         {
-            var retValue = Result(auth, () => QuaveNor.BelnoDex.Audience.UpdatePackage.Post(auth, edit.SuperTo()),
+            var retValue = Result(auth, () => QuaveNor.Ali.Feed.Audience.UpdatePackage.Post(auth, edit.SuperTo()),
                             data =>
                             {
                                 if (data == null)
@@ -290,7 +310,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal ReturnArray<DeleteReturnItem> DeletePackageLogic(Auth auth, long[] packageIds)
         {
-            var retRes = ResultArray(auth, () => QuaveNor.BelnoDex.Audience.DeletePackage.Post(auth, packageIds),
+            var retRes = ResultArray(auth, () => QuaveNor.Ali.Feed.Audience.DeletePackage.Post(auth, packageIds),
                             data => data == null ? null : packageIds.Select(tt => new DeleteReturnItem { Id = tt }).ToArray());
             return retRes;
         }
@@ -303,16 +323,16 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal ReturnArray<AudienceInfo> PushPackageLogic(Auth auth, params long[] datas)
         {
-            var retRes = ResultArray(auth, () => QuaveNor.BelnoDex.Audience.PushPackage.Post(auth, datas),
+            var retRes = ResultArray(auth, () => QuaveNor.Ali.Feed.Audience.PushPackage.Post(auth, datas),
                             data =>
                             {
                                 // A successful push does not mean the platform has applied it:
-                                // every id is marked WaitSync, to be confirmed later. Any other
-                                // reply, including no data, marks every id SyncFail, so each
+                                // every id is marked Pushing (1), to be confirmed later. Any other
+                                // reply, including no data, marks every id PushFailed (3), so each
                                 // requested id always gets one entry.
                                 if (data != null && data.status == true)
-                                    return datas.Select(tt => new AudienceInfo { Id = tt, PushStatus = (int)EPushStatus.WaitSync }).ToArray();
-                                return datas.Select(tt => new AudienceInfo { Id = tt, PushStatus = (int)EPushStatus.SyncFail }).ToArray();
+                                    return datas.Select(tt => new AudienceInfo { Id = tt, PushStatus = (int)EPushStatus.Pushing }).ToArray();
+                                return datas.Select(tt => new AudienceInfo { Id = tt, PushStatus = (int)EPushStatus.PushFailed }).ToArray();
                             });
             return retRes;
         }

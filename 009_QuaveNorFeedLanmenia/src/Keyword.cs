@@ -4,8 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Feed.Model;
-using QuaveNor.BelnoDex.Keyword;
+using static QuaveNor.BelnoDex.Keyword;
 using KeywordInfo = QuaveNor.Feed.Lanmenia.Model.KeywordInfo;
 
 
@@ -118,7 +117,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return ResultArray(auth, () =>
             {
-                var result = AddKeyword.Post(auth, datas.ToKeywordTypes());
+                var result = AddKeyword.Post(auth, Mapper.Keywords(datas));
                 return result;
             }, data =>
             {
@@ -142,7 +141,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return ResultArray(auth, () =>
             {
-                var result = UpdateKeyword.Post(auth, datas.ToKeywordTypes());
+                var result = UpdateKeyword.Post(auth, Mapper.Keywords(datas));
                 return result;
             }, data =>
             {
@@ -196,7 +195,7 @@ namespace QuaveNor.Feed.Lanmenia
                     // Keywords from all campaigns are flattened into one array, so the campaign
                     // grouping is lost.
                     foreach (var item in data.campaignKeywords)
-                        list.AddRange(item.keywordTypes.ToInfos());
+                        list.AddRange(Mapper.Keywords(item.keywordTypes));
                     return list.ToArray();
 
                 });
@@ -211,7 +210,7 @@ namespace QuaveNor.Feed.Lanmenia
                 {
                     if (data is null || data.keywordTypes is null)
                         return null;
-                    return data.keywordTypes.ToInfos();
+                    return Mapper.Keywords(data.keywordTypes);
                 });
             }
             return res;

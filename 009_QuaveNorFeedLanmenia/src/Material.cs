@@ -1,7 +1,10 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.BelnoDex.Common;
-using QuaveNor.BelnoDex.Material;
+using static QuaveNor.BelnoDex.Material;
+using McVideo = QuaveNor.Feed.Lanmenia.Model.McVideo;
+using UploadImage = QuaveNor.Feed.Lanmenia.Model.UploadImage;
+using UploadVideo = QuaveNor.Feed.Lanmenia.Model.UploadVideo;
 using QuaveNor.Thumbnail;
 using log4net;
 using Newtonsoft.Json.Linq;
