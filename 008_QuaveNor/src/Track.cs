@@ -584,11 +584,12 @@ namespace QuaveNor
         }
 
         /// <summary>
-        /// Sends a heartbeat with no data from the caller. Any event content is left to the client.
+        /// Sends a heartbeat with no data from the caller. Any event content is left to the client;
+        /// the server's answer goes back to the caller (SdkInitialize hands it to PulseCallback).
         /// </summary>
-        public static void Pulse()
+        public static Result Pulse()
         {
-            client.SendPulse();
+            return client.SendPulse();
         }
 
         /// <summary>

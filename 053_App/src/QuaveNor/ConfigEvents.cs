@@ -46,6 +46,11 @@ namespace QuaveNor {
 		public static Func<EPlatform, long, string> GetAccountName;
 
 		/// <summary>
+		/// Set by 061's SdkInitialize.StartSdk: the product the SDK was started for.
+		/// </summary>
+		public static Func<EProduct> GetSdkProduct;
+
+		/// <summary>
 		/// Asks the platform's credential hook for the next token (AuthType.Next) after a call failed on the old one.
 		/// </summary>
 		public static AuthStatus ResetAuthStatus(Auth auth)

@@ -50,5 +50,13 @@ namespace Prilarix.Common
     [AttachBinderData("无限制")] All = NotLimit,
     /// <summary>神马移动: the free value 22.</summary>
     [AttachBinderData("神马移动")] Velsalix2 = 22,
+    // Spellings that 061 (Account, FileService) uses, each the same value (and text) as the member it names.
+    [AttachBinderData("百度搜索")] baidu = Baidu,
+    [AttachBinderData("搜狗搜索")] sogou = Sogou,
+    [AttachBinderData("巨量信息流")] toutiao = TouTiao,
+    [AttachBinderData("超级汇川")] Huichuan = HuiChuan,
+    // Members that 061 uses with no value shown anywhere: numbered after the last member.
+    [AttachBinderData("广点通")] Guangdiantong = 24,
+    [AttachBinderData("quark")] quark = 25,
   }
 }

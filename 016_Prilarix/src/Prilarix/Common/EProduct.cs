@@ -100,6 +100,8 @@ namespace Prilarix.Common
     Kuaishou = XL_Edit_KuaishouFeed,
     Toutiao = XL_Edit_ToutiaoFeed,
     千川 = XL_Edit_QianChuanFeed,
+    /// <summary>061 Account.GetHcAccounts: the Huichuan feed product.</summary>
+    HuiChuan = XL_Edit_AliHuiChuanFeed,
     AY_SDK_PRODUCT_TYPE_XIAOLU = XL_Platform,
     /// <summary>
     /// Start modes the clients set in AppConfig.StartProductType and compare locally (036 live tool,

@@ -13,6 +13,9 @@ namespace QuaveNor.Ellanix
         /// </summary>
         public partial class AccTokenTencentResponse
         {
+            private string accessToken;
+            private DateTime expireTime;
+
             /// <summary>
             /// 授权令牌
             /// </summary>

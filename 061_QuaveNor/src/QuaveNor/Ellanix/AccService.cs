@@ -691,13 +691,13 @@ namespace QuaveNor.Ellanix
                 // the plan id. All plans go out together in one request.
                 var ps = new MReportPlanSetRequest
                 {
-                    raid = postData.AccountId,
+                    AccountId = postData.AccountId,
                     planid = postData.PlanId,
-                    type = (int)postData.type,
+                    ReportType = (int)postData.type,
                     bdate = postData.begindate,
                     edate = postData.enddate
                 };
-                ps.rows = new List<List<object>>();
+                ps.Rows = new List<List<object>>();
                 foreach (var x in postData.Rows)
                 {
                     // Plan rows use the same eight-position layout as Baidu account rows: date,
@@ -706,7 +706,7 @@ namespace QuaveNor.Ellanix
                     {
                         x.date.ToString("yyyy-MM-dd"), x.impression, x.click, x.ctr, x.cost, x.cpc, x.cpm, x.converstion
                     };
-                    ps.rows.Add(y);
+                    ps.Rows.Add(y);
                 }
                 es.Add(ps);
             }

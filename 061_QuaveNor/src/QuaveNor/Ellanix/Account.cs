@@ -2,6 +2,12 @@ using System.Linq;
 
 namespace QuaveNor.Ellanix
 {
+    // Common names Prilarix.Common here, and EPlatform and EProduct are its enums, as in the part's own
+    // build (QuaveNor.Common holds no EPlatform or EProduct; QuaveNor has enums of the same names).
+    using Common = global::Prilarix.Common;
+    using EPlatform = global::Prilarix.Common.EPlatform;
+    using EProduct = global::Prilarix.Common.EProduct;
+
     public class Account
     {
         /// <summary>

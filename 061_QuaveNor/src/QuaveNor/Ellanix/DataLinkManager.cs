@@ -6,6 +6,7 @@ using System.Collections.Concurrent;
 
 namespace QuaveNor.Ellanix
 {
+    using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
     /// <summary>
     /// Caches per platform and account whether the data link is open, so the permission service is
     /// queried once per account unless forced.

@@ -51,6 +51,54 @@ namespace QuaveNor.Ellanix
 		{
 		}
 
+		static string _LogonAccessToken;
+		/// <summary>
+		/// 登录后的访问令牌(登录、试用登录、令牌登录成功时由 InitToken 保存)
+		/// </summary>
+		internal static string LogonAccessToken { get { return _LogonAccessToken; } }
+
+		static string _SessionCookie;
+
+		/// <summary>
+		/// 保存登录返回的访问令牌
+		/// </summary>
+		internal static void InitToken(string vToken)
+		{
+			_LogonAccessToken = vToken;
+		}
+
+		internal static string GetLogonToken()
+		{
+			return _LogonAccessToken;
+		}
+
+		internal static string GetSessionCookie()
+		{
+			return _SessionCookie;
+		}
+
+		internal static void SetSessionCookie(string vCookie)
+		{
+			_SessionCookie = vCookie;
+		}
+
+		/// <summary>
+		/// 会话标识: the session cookie that the server set
+		/// </summary>
+		internal static string GetSessionId()
+		{
+			return _SessionCookie;
+		}
+
+		/// <summary>
+		/// The app-level access token: it stands in the program's hidden string table, which these
+		/// sources lack, and nothing else sets it, so it is empty.
+		/// </summary>
+		internal static string GetAccessToken()
+		{
+			return string.Empty;
+		}
+
 		internal static void SetCredentials(string vDomainPath, string vApiPath)
 		{
 			DomainPath = vDomainPath;

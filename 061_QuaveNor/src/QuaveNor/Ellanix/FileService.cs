@@ -9,6 +9,7 @@ using System.Security.Cryptography;
 namespace QuaveNor.Ellanix
 {
     using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
+    using EPlatform = global::Prilarix.Common.EPlatform; // the type of YunFile's PF (QuaveNor has an enum of the same name)
     /// <summary>
     /// Client wrapper for file endpoints: fetches short-lived storage credentials from the server,
     /// appends the file to OSS with them, then reports the stored object back to the server so it

@@ -12,6 +12,12 @@ namespace QuaveNor.Ellanix
     {
         static readonly object requestLock = new object();
 
+        /// <summary>
+        /// The storage host that FileService uploads reports to: the app setting "Ellanix.AliOssHost",
+        /// else the OSS host that FileService names (AliOssClientHost).
+        /// </summary>
+        internal static readonly string AliOssHost = System.Configuration.ConfigurationManager.AppSettings["Ellanix.AliOssHost"] ?? "https://oss-cn-zhangjiakou.aliyuncs.com";
+
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         protected Result<T> Request<T>(string api, object value = null, EAMToken amtoken = EAMToken.LogonAccessToken, int timeout = 0, bool session = true) where T : class, new()
         {

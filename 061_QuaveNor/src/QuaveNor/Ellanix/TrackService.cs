@@ -15,13 +15,13 @@ namespace QuaveNor.Ellanix
         public Result<Track.SoftwareInfo> RequestSoftwareInfo(Track.Software postData)
         {
             Result<Track.SoftwareInfo> result = Request<Track.SoftwareInfo>(Resources.StringLookup.GetString(14562), postData, EAMToken.AesTracking, 0, true);
-            if (result.status == ResultStatus.Success)
+            if (result.status == ResutStatus.Success)
             {
                 // Only a successful response replaces the stored keys. On failure the keys from
                 // any earlier call stay in place, and the failed result is still returned to the
                 // caller.
-                EllanixConfig.ComputerKey = result.body.comkey;
-                EllanixConfig.OsKey = result.body.oskey;
+                EllanixConfig.ComputerKey = result.Body.comkey;
+                EllanixConfig.OsKey = result.Body.oskey;
             }
             return result;
         }

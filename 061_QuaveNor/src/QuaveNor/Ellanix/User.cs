@@ -11,6 +11,10 @@ using Secure.Services;
 
 namespace QuaveNor.Ellanix
 {
+    // EPlatform and EProduct are Prilarix.Common's, as in the part's own build (QuaveNor has enums of the same names).
+    using EPlatform = global::Prilarix.Common.EPlatform;
+    using EProduct = global::Prilarix.Common.EProduct;
+
     using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
     public class User
     {

@@ -5,6 +5,10 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Ellanix
 {
+    // EPlatform and EProduct are Prilarix.Common's, as in the part's own build (QuaveNor has enums of the same names).
+    using EPlatform = global::Prilarix.Common.EPlatform;
+    using EProduct = global::Prilarix.Common.EProduct;
+
     /// <summary>
     /// 用户管理系统
     /// </summary>
@@ -18,7 +22,7 @@ namespace QuaveNor.Ellanix
             // The logon call uses AccessToken rather than LogonAccessToken, because no logon token
             // exists yet at this point.
             var result= Request<User.MUserCache>(EllanixAPIURL.Logon, logonRequest, EAMToken.AccessToken,0,true);
-            if (result.status == EStatus.Success)
+            if (result.status == ResutStatus.Success)
             {
                 // The token from the response is stored only when the call succeeds. A failed
                 // logon leaves the stored token as it was.
@@ -35,7 +39,7 @@ namespace QuaveNor.Ellanix
         {
             // Guest logon follows the same token rules as Logon.
             var result = Request<User.MUserCache>(EllanixAPIURL.LogonGuest, postData,EAMToken.AccessToken,0,true);
-            if (result.status == EStatus.Success)
+            if (result.status == ResutStatus.Success)
             {
                 // Stores the guest session token only when the call succeeds.
                 EllanixConfig.InitToken(result.Body.AToken);
@@ -114,7 +118,7 @@ namespace QuaveNor.Ellanix
 
             // Exchanges an existing user token for a session, using the pre-logon AccessToken.
             var result = Request<User.MUserCache>(EllanixAPIURL.LogonToken, postData,EAMToken.AccessToken,0,true);
-            if (result.status == EStatus.Success)
+            if (result.status == ResutStatus.Success)
             {
                 // As in Logon, InitToken is called only when the call succeeds.
                 EllanixConfig.InitToken(result.Body.AToken);
@@ -145,7 +149,7 @@ namespace QuaveNor.Ellanix
             // Asks only for the Vip product's permissions.
             GetPersRequest data = new GetPersRequest()
             {
-                Proids = new EProduct[] { EProduct.Vip }
+                Proids = new EProduct[] { EProduct.VIP }
             };
             Result<List<User.ResPersResponse>> result = Request<List<User.ResPersResponse>>(EllanixAPIURL.GetPers, data, EAMToken.LogonAccessToken, 0, true);
             User.ResPersResponse per = null;
@@ -215,7 +219,7 @@ namespace QuaveNor.Ellanix
         {
             // Logout is sent with the current logon token.
             Result result= Request(EllanixAPIURL.Exit, null, EAMToken.LogonAccessToken, 0, true);
-            if (result.status == EStatus.Success)
+            if (result.status == ResutStatus.Success)
             {
                 // Local state is cleared only after the service confirms the logout. A failed call
                 // leaves it untouched.

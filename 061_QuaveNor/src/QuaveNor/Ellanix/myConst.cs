@@ -473,6 +473,12 @@ namespace QuaveNor.Ellanix
         [JsonProperty("body")]
         public string Body { get; set; }
 
+        /// <summary>The reply's keys, as the SDK's callers read them: the same as Head and Body.</summary>
+        [JsonIgnore]
+        public ResultHeader head { get { return Head; } set { Head = value; } }
+        [JsonIgnore]
+        public string body { get { return Body; } set { Body = value; } }
+
         public Result()
         {
             // Creating the header here means a new Result that has not been deserialized still
@@ -528,6 +534,12 @@ namespace QuaveNor.Ellanix
         [JsonProperty("body")]
         public T Body { get; set; }
 
+        /// <summary>The reply's keys, as the SDK's callers read them: the same as Head and Body.</summary>
+        [JsonIgnore]
+        public ResultHeader head { get { return Head; } set { Head = value; } }
+        [JsonIgnore]
+        public T body { get { return Body; } set { Body = value; } }
+
         public Result()
         {
             Head = new ResultHeader();
@@ -568,6 +580,17 @@ namespace QuaveNor.Ellanix
         public string Description { get; set; }
         [JsonProperty("pos")]
         public int Position { get; set; }
+
+        /// <summary>
+        /// The reply keys, as the services read them: the same values as Timestamp, Code and
+        /// Description.
+        /// </summary>
+        [JsonIgnore]
+        public long ts { get { return Timestamp; } set { Timestamp = value; } }
+        [JsonIgnore]
+        public long s { get { return Code; } set { Code = value; } }
+        [JsonIgnore]
+        public string des { get { return Description; } set { Description = value; } }
 
         public ResultHeader()
         {

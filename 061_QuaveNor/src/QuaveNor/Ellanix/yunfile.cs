@@ -3,6 +3,9 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Ellanix
 {
+    // Common names Prilarix.Common here, as in the part's own build (QuaveNor.Common holds no EPlatform or EProduct).
+    using Common = global::Prilarix.Common;
+
     public class YunFile
     {
         /// <summary>
