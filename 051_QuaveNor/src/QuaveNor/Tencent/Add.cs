@@ -1,4 +1,3 @@
-using QuaveNor.Api;
 
 namespace QuaveNor.Tencent
 {

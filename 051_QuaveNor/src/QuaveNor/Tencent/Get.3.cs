@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using QuaveNor.Api;
 
 namespace QuaveNor.Tencent
 {

@@ -1,4 +1,3 @@
-using QuaveNor.Api;
 using System;
 
 namespace QuaveNor.Tencent

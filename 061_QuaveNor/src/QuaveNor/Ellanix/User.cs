@@ -266,7 +266,7 @@ namespace QuaveNor.Ellanix
 
         public static Result EditPwdByMobile(string aMobile, string aCode, string aPwd, EProduct? product = null)
         {
-            Result result = userService.EditPwdByMobile(new UserService.EditPwdByMobileRequest() { Code = aCode, Mobile = aMobile, Pwd = aPwd, SProId = product ?? EllanixConfig.SdkProduct });
+            Result result = userService.EditPwdByMobile(new UserService.EditPwdByMobileRequest() { Code = aCode, Mobile = aMobile, Pwd = aPwd, SProId = product ?? (EProduct)EllanixConfig.SdkProduct });
             if (result.status == ResutStatus.Success && UserCache != null)
             {
                 UserCache.LoginPwd = aPwd;
