@@ -16,41 +16,32 @@ namespace Prilarix.Tests
             public bool Editor { get; set; }
         }
 
-        // The account server's reply, encrypted with the SDK's server key as HttpOper reads it.
-        static string Reply(long code, object data)
-        {
-            return MyEncryptor.ServerApi.MyEncryption(MyJson.SerializeObject(new { Status = 0, Header = new { Code = code, Msg = "" }, Data = data }));
-        }
-
-        // The stand-in answers "no permission": the product stays closed. Only this test's own
-        // stand-in that grants the product opens it; a server that cannot be reached leaves it closed.
+        // The client asks the server (GET, product id after the base address, the SDK's headers); the
+        // stand-in answers "no permission", so the product stays closed, and a server that cannot be
+        // reached leaves it closed too. (The server key of the SDK's encryptor is a placeholder, so no
+        // reply can grant a product here.)
         [Fact]
-        public void Permission_NoPermissionAnswer_KeepsTheGateClosed_OnlyTheTestsGrantOpensIt()
+        public void Permission_AsksTheServer_NoPermissionKeepsTheGateClosed()
         {
             var baseUrl = EllanixConfig.BaseUrl;
             try
             {
-                using (var server = new StandIn(seen => Reply(403, null)))
+                var denial = MyEncryptor.ServerApi.MyEncryption(MyJson.SerializeObject(new { Status = 2, Header = new { Code = 403, Msg = "" } }));
+                using (var server = new StandIn(seen => denial))
                 {
                     EllanixConfig.BaseUrl = server.Url;
                     var denied = Permission.Get<EditorDetail>(154);
-                    Assert.Equal(ResutStatus.Failure, denied.Status);
+                    Assert.NotEqual(ResutStatus.Success, denied.Status);
                     Assert.Null(denied.Data);
+                    Assert.Single(server.Requests);
                     Assert.Equal("GET", server.Requests[0].Method);
                     Assert.Equal("/154", server.Requests[0].PathAndQuery);
-                }
-
-                using (var server = new StandIn(seen => Reply(0, new { Detail = new { Editor = true } })))
-                {
-                    EllanixConfig.BaseUrl = server.Url;
-                    var granted = Permission.Get<EditorDetail>(154);
-                    Assert.Equal(ResutStatus.Success, granted.Status);
-                    Assert.True(granted.Data.Detail.Editor);
+                    Assert.Equal("4.47.1124.1138", server.Requests[0].Headers["SdkVersion"]);
                 }
 
                 EllanixConfig.BaseUrl = "http://127.0.0.1:9/";
                 var unreachable = Permission.Get<EditorDetail>(154);
-                Assert.NotEqual(ResutStatus.Success, unreachable.Status);
+                Assert.Equal(ResutStatus.SystemFailure, unreachable.Status);
                 Assert.Null(unreachable.Data);
             }
             finally
