@@ -10,9 +10,9 @@ namespace QuaveNor.Ellanix.V4
     {
         /// <summary>
         /// Base path for every admin endpoint below. It is read once in the static initializer, so
-        /// a later change to XiaoluConfig.Host does not reach these URIs.
+        /// a later change to EllanixConfig.BaseUrl does not reach these URIs.
         /// </summary>
-        private static string Host = XiaoluConfig.Host + $"/sdk/v4/admin";
+        private static string Host = EllanixConfig.BaseUrl + $"/sdk/v4/admin";
 
         #region 标签
 

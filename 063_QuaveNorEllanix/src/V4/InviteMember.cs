@@ -11,7 +11,7 @@ namespace QuaveNor.Ellanix.V4
         /// Post, Get and Patch all target this one URI and differ only by HTTP verb. Like
         /// Admin.Host, the host is fixed at type initialization.
         /// </summary>
-        private static string Uri = XiaoluConfig.Host + $"/sdk/v4/invite-member";
+        private static string Uri = EllanixConfig.BaseUrl + $"/sdk/v4/invite-member";
 
         /// <summary>
         /// 添加邀请

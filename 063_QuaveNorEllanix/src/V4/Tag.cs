@@ -140,16 +140,16 @@ namespace QuaveNor.Ellanix.V4
 
 
         /// <summary>
-        /// Built once when the type is first used, so a later change to XiaoluConfig.Host does not
+        /// Built once when the type is first used, so a later change to EllanixConfig.BaseUrl does not
         /// reach these requests.
         /// </summary>
-        private static string url = XiaoluConfig.Host + "/Org/Tag/";
+        private static string url = EllanixConfig.BaseUrl + "/Org/Tag/";
         
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Result<TagType> Get(long tagId)
         {
-            return XiaoluConfig.Request.Get<TagType>(url + "/" + tagId, null);
+            return HttpOper.Get<TagType>(url + "/" + tagId, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -163,13 +163,13 @@ namespace QuaveNor.Ellanix.V4
                 TagGroupId = tagGroupId
             };
 
-            return XiaoluConfig.Request.Get<List<TagType>>(url, model);
+            return HttpOper.Get<List<TagType>>(url, model);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Result<PostData> Post(PostModel model)
         {
-            return XiaoluConfig.Request.Post<PostData>(url, model);
+            return HttpOper.Post<PostData>(url, model);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -177,13 +177,13 @@ namespace QuaveNor.Ellanix.V4
         {
             // The tag id goes into the path and the whole model goes in the body, so a null model
             // throws before any request is sent.
-            return XiaoluConfig.Request.Patch(url + "/" + model.TagId, model);
+            return HttpOper.Patch(url + "/" + model.TagId, model);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Result Delete(long tagId)
         {
-            return XiaoluConfig.Request.Delete(url + "/" + tagId, null);
+            return HttpOper.Delete(url + "/" + tagId, null);
         }
     }
 }

@@ -184,7 +184,7 @@ namespace QuaveNor.Ellanix.V4
         /// </summary>
         static TagGroup()
         {
-            _url = EllanixConfig.Hosts + URLConfig.TagGroup;
+            _url = EllanixConfig.BaseUrl + URLConfig.TagGroup;
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace QuaveNor.Ellanix.V4
         {
             // The group id is appended as a path segment, for example base URL + "/" + 42. Patch
             // and Delete build the path the same way.
-            return HttpHelper.Get<TagGroupType>(_url + "/" + tagGroupId.ToString(), null);
+            return HttpOper.Get<TagGroupType>(_url + "/" + tagGroupId.ToString(), null);
         }
         /// <summary>
         /// 查询标签分组
@@ -203,7 +203,7 @@ namespace QuaveNor.Ellanix.V4
         /// <param name="model">请求Model</param>
         public static Result<ResultSearch<TagGroupType>> Get(GetTagTypbrilaViaModel model)
         {
-            return HttpHelper.Get<ResultSearch<TagGroupType>>(_url, model);
+            return HttpOper.Get<ResultSearch<TagGroupType>>(_url, model);
         }
         /// <summary>
         /// 添加标签分组
@@ -214,7 +214,7 @@ namespace QuaveNor.Ellanix.V4
         {
             // PostModel carries the name and types. The returned PostData has TagGroupId as a
             // string, not as the long ids used elsewhere in this class.
-            return HttpHelper.Post<PostData>(_url, new PostModel()
+            return HttpOper.Post<PostData>(_url, new PostModel()
             {
                 Name = name,
                 Types = types,
@@ -230,7 +230,7 @@ namespace QuaveNor.Ellanix.V4
         {
             // Name and types are sent together, so an edit replaces both. The caller must pass the
             // current values for any field that should stay the same.
-            return HttpHelper.Patch(_url + "/" + tagGroupId.ToString(), new PostModel()
+            return HttpOper.Patch(_url + "/" + tagGroupId.ToString(), new PostModel()
             {
                 Name = name,
                 Types = types,
@@ -243,7 +243,7 @@ namespace QuaveNor.Ellanix.V4
         public static Result Delete(long tagGroupId)
         {
             // The id in the path is the only input, so the request body is null.
-            return HttpHelper.Delete(_url + "/" + tagGroupId.ToString(), null);
+            return HttpOper.Delete(_url + "/" + tagGroupId.ToString(), null);
         }
     }
 }

@@ -126,8 +126,8 @@ namespace QuaveNor.Ellanix.V4
         /// <param name="model">请求模型</param>
         public static Result<ResultSearch<TagValueType>> Get(GetTagValubrilaViaModel model)
         {
-            // The search model goes to HttpHelper.Get with the base URL, not as part of the path.
-            return HttpHelper.Get<ResultSearch<TagValueType>>(_url, model);
+            // The search model goes to HttpOper.Get with the base URL, not as part of the path.
+            return HttpOper.Get<ResultSearch<TagValueType>>(_url, model);
         }
         /// <summary>
         /// 更新标签值
@@ -135,7 +135,7 @@ namespace QuaveNor.Ellanix.V4
         /// <param name="model">请求模型</param>
         public static Result Post(params TagValueType[] model)
         {
-            return HttpHelper.Post(_url, model);
+            return HttpOper.Post(_url, model);
         }
         /// <summary>
         /// 删除标签值
@@ -143,16 +143,16 @@ namespace QuaveNor.Ellanix.V4
         /// <param name="model">请求模型</param>
         public static Result Delete(DeleteModel model)
         {
-            return HttpHelper.Delete(_url, model);
+            return HttpOper.Delete(_url, model);
         }
 
         /// <summary>
-        /// The URL is built once, when the type is first used. Changes to EllanixConfig.Hosts
+        /// The URL is built once, when the type is first used. Changes to EllanixConfig.BaseUrl
         /// after that are not seen by this class.
         /// </summary>
         static TagValue()
         {
-            _url = EllanixConfig.Hosts + URLConfig.TagValue;
+            _url = EllanixConfig.BaseUrl + URLConfig.TagValue;
         }
     }
 }
