@@ -55,12 +55,12 @@ namespace QuaveNor.Ellanix.V4
 
         /// <summary>
         /// Static initializer runs before any member of Track is first used, so _host is fixed from
-        /// EllanixConfig.ApiHost at that moment; changing ApiHost afterwards does not move Track,
+        /// EllanixConfig.BaseUrl at that moment; changing BaseUrl afterwards does not move Track,
         /// Soft or Event to the new host.
         /// </summary>
         static Track()
         {
-            _host = EllanixConfig.ApiHost + "/Track";
+            _host = EllanixConfig.BaseUrl + "/Track";
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace QuaveNor.Ellanix.V4
             static Soft()
             {
                 // Soft's own static initializer reads _host, which the outer Track initializer has
-                // already set by then, giving ApiHost + "/Track/Soft.sync".
+                // already set by then, giving BaseUrl + "/Track/Soft.sync".
                 _api_Soft = _host + "/Soft.sync";
             }
             /// <summary>
@@ -84,7 +84,7 @@ namespace QuaveNor.Ellanix.V4
             {
                 // The service replies with the comkey/oskey pair that later events send back as
                 // comid/osid.
-                var ret = ApiClient.PostData<Track.Soft.Data>(_api_Soft, model);
+                var ret = HttpOper.Post<Track.Soft.Data>(_api_Soft, model);
 
 
                 return ret;
@@ -237,7 +237,7 @@ namespace QuaveNor.Ellanix.V4
 
             static Event()
             {
-                // Same pattern as Soft: the endpoint becomes ApiHost + "/Track/Event.sync" and is
+                // Same pattern as Soft: the endpoint becomes BaseUrl + "/Track/Event.sync" and is
                 // fixed for the life of the process.
                 _api_Event = _host + "/Event.sync";
             }
@@ -248,7 +248,7 @@ namespace QuaveNor.Ellanix.V4
             /// <param name="model">数据</param>
             public static Result Post(Track.Event.Model model)
             {
-                var ret = ApiClient.Post(_api_Event, model);
+                var ret = HttpOper.Post(_api_Event, model);
 
 
                 return ret;

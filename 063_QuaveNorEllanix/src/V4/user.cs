@@ -9,14 +9,14 @@ namespace QuaveNor.Ellanix.V4
 
         static User()
         {
-            BaseUrl = EllanixConfig.ApiHost;
+            BaseUrl = EllanixConfig.BaseUrl;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Result<GetUserData> GetUser()
         {
             var ret = Get();
-            if(ret.Status == ResultType.OK)
+            if(ret.Status == ResutStatus.Success)
             {
                 // The cache is set only on OK, so a failed fetch keeps the previous user.
                 CurrentUser = ret.Data!;
@@ -33,7 +33,7 @@ namespace QuaveNor.Ellanix.V4
                 UserId = userId.HasValue ? userId.Value : UserId,
                 AvatarUrl = avatarUrl,
             });
-            if (ret.Status == ResultType.OK)
+            if (ret.Status == ResutStatus.Success)
             {
                 if (CurrentUser != null)
                 {
@@ -85,11 +85,11 @@ namespace QuaveNor.Ellanix.V4
         public static bool IsAdmin => Status == (int)StaffRoleType.Manager || Status == (int)StaffRoleType.Admin;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Result<GetUserData> Get() => EllanixClient.Get<GetUserData>(BaseUrl, null);
+        public static Result<GetUserData> Get() => HttpOper.Get<GetUserData>(BaseUrl, null);
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Result<GetUserData> Get(long userId) => EllanixClient.Get<GetUserData>(BaseUrl + "/" + userId.ToString(), null);
+        public static Result<GetUserData> Get(long userId) => HttpOper.Get<GetUserData>(BaseUrl + "/" + userId.ToString(), null);
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Result Patch(PatchModel model) => EllanixClient.Patch(BaseUrl, model);
+        public static Result Patch(PatchModel model) => HttpOper.Patch(BaseUrl, model);
         [Serializable]
         public class GetUserData
         {
