@@ -7,10 +7,10 @@ namespace QuaveNor.Ellanix.V4
     public class Department
     {
         /// <summary>
-        /// Base path for every department endpoint. It is read once from EllanixConfig.RootUrl
-        /// when the type is initialized, so a later change to RootUrl does not affect it.
+        /// Base path for every department endpoint. It is read once from EllanixConfig.BaseUrl
+        /// when the type is initialized, so a later change to BaseUrl does not affect it.
         /// </summary>
-        static string url = $"{EllanixConfig.RootUrl}/api/Department";
+        static string url = $"{EllanixConfig.BaseUrl}/api/Department";
 
         #region 根据当前授权码获取所属部门信息 
 
@@ -38,7 +38,7 @@ namespace QuaveNor.Ellanix.V4
             /// </summary>
             public static Result<List<DepartmentInfo>> Get()
             {
-                return HttpUtils.Get<List<DepartmentInfo>>(url);
+                return HttpOper.Get<List<DepartmentInfo>>(url);
             }
         }
 
@@ -68,7 +68,7 @@ namespace QuaveNor.Ellanix.V4
                 // ".../Keys/a-b". A key that itself contains "-" would be read as two keys, so
                 // keys must not hold that character. An empty list yields ".../Keys/" with an
                 // empty segment.
-                return HttpUtils.Get<List<DepartmentInfo>>(url + "/" + string.Join("-", keys.ToArray()));
+                return HttpOper.Get<List<DepartmentInfo>>(url + "/" + string.Join("-", keys.ToArray()));
             }
         }
 
@@ -96,7 +96,7 @@ namespace QuaveNor.Ellanix.V4
                 // IDs are joined with "-" into one path segment, e.g. [12, 34] becomes
                 // ".../Ids/12-34". A negative ID would add its own "-" and break the split, so
                 // only non-negative IDs can be passed this way.
-                return HttpUtils.Get<List<DepartmentInfo>>(url + "/" + string.Join("-", depIds.ToArray()));
+                return HttpOper.Get<List<DepartmentInfo>>(url + "/" + string.Join("-", depIds.ToArray()));
             }
         }
 
@@ -127,7 +127,7 @@ namespace QuaveNor.Ellanix.V4
                 // depKey is appended as a raw path segment without escaping, so it must already be
                 // safe to use in a URL. The model, when given, carries the paging and search
                 // options.
-                return HttpUtils.Get<ResultSearch<Data>>(url + "/" + depKey, model);
+                return HttpOper.Get<ResultSearch<Data>>(url + "/" + depKey, model);
             }
 
 
@@ -183,7 +183,7 @@ namespace QuaveNor.Ellanix.V4
             /// </summary>
             public static Result<List<Data>> Get(long depId)
             {
-                return HttpUtils.Get<List<Data>>(url + "/" + depId);
+                return HttpOper.Get<List<Data>>(url + "/" + depId);
             }
 
             [Serializable]
@@ -230,7 +230,7 @@ namespace QuaveNor.Ellanix.V4
             /// </summary>
             public static Result<DepartmentInfo> Get(long depId)
             {
-                return HttpUtils.Get<DepartmentInfo>(url + "/" + depId);
+                return HttpOper.Get<DepartmentInfo>(url + "/" + depId);
             }
         }
         #endregion
@@ -255,7 +255,7 @@ namespace QuaveNor.Ellanix.V4
             {
                 // The result is a list whose entries carry nested Children, forming the tree under
                 // depId.
-                return HttpUtils.Get<List<DepartmentInfo>>(url + "/" + depId.ToString());
+                return HttpOper.Get<List<DepartmentInfo>>(url + "/" + depId.ToString());
             }
         }
 
