@@ -29,7 +29,7 @@ namespace QuaveNor.Ellanix.V4
 		/// Both password calls hit this one address; only the verb differs, POST for old-password
 		/// changes, PATCH for SMS-code resets.
 		/// </summary>
-		private static string Api = EllanixConfig.ApiDomain + Path.Password;
+		private static string Api = EllanixConfig.BaseUrl + URLConfig.Password;
 
 		public static Result EditPasswordUsingOldPassword(string newPassword, string oldPassword)
 		{
@@ -55,12 +55,12 @@ namespace QuaveNor.Ellanix.V4
 
 		public static Result Post(PostModel model)
 		{
-			return HTTP.HTTPSJson.Post(Api, model);
+			return HttpOper.Post(Api, model);
 		}
 
 		public static Result Patch(PatchModel model)
 		{
-			return HTTP.HTTPSJson.Patch(Api, model);
+			return HttpOper.Patch(Api, model);
 		}
 	}
 }
