@@ -11,6 +11,10 @@ using Secure.Services;
 
 namespace QuaveNor.Ellanix
 {
+    // EPlatform and EProduct are Prilarix.Common's, as in the part's own build (QuaveNor has enums of the same names).
+    using EPlatform = global::Prilarix.Common.EPlatform;
+    using EProduct = global::Prilarix.Common.EProduct;
+
     using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
     public class User
     {
@@ -262,7 +266,7 @@ namespace QuaveNor.Ellanix
 
         public static Result EditPwdByMobile(string aMobile, string aCode, string aPwd, EProduct? product = null)
         {
-            Result result = userService.EditPwdByMobile(new UserService.EditPwdByMobileRequest() { Code = aCode, Mobile = aMobile, Pwd = aPwd, SProId = product ?? EllanixConfig.SdkProduct });
+            Result result = userService.EditPwdByMobile(new UserService.EditPwdByMobileRequest() { Code = aCode, Mobile = aMobile, Pwd = aPwd, SProId = product ?? (EProduct)EllanixConfig.SdkProduct });
             if (result.status == ResutStatus.Success && UserCache != null)
             {
                 UserCache.LoginPwd = aPwd;
