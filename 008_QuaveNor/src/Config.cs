@@ -16,6 +16,11 @@ namespace QuaveNor {
         /// </summary>
         public static bool IsSysProxy = false;
         /// <summary>
+        /// 是否去重: when on, the SEM data layer also keeps each creative's text rows (IdeaDescList) for
+        /// finding repeats; off unless set (nothing in the sources sets it).
+        /// </summary>
+        public static bool IsDeWeight = false;
+        /// <summary>
         /// 代理对象
         /// </summary>
         public static IWebProxy Proxy = null;

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
+using static Prilarix.Data.V3.ReportTables;
 using QuaveNor.SEM.Qh360;
 
 namespace Prilarix.BllSEM

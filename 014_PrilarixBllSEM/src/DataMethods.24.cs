@@ -6,10 +6,8 @@ using Prilarix.Common;
 using QuaveNor;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Data.V3;
-using DataSetReportGroupType = QuaveNor.DataSetReportGroupType;
 
-using DataSetType = QuaveNor.DataSetType;
-using WhereBuilder = QuaveNor.WhereBuilder;
+using WhereBuilder = Prilarix.Data.V3.WhereBuilder;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.BllSEM {

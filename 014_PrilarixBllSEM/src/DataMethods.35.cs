@@ -184,7 +184,7 @@ namespace Prilarix.BllSEM
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public ParameterArray tableReportEventParamters(TableReport table, EPlatform plat, BaseReport data)
+    public ParameterArray tableReportEventParamters(TableReport table, EPlatform plat, BasicReport data)
     {
       // Year, month, day and week all come from one parsed date, so the four columns always agree
       // for a row.

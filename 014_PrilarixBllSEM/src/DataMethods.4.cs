@@ -42,10 +42,10 @@ namespace Prilarix.BllSEM
             seniorSubChain = null;
             // Detail rows use the idea id as their Id column, tying each detail table one-to-one
             // to the creative.
-            ideaList.Add(IdeaList.PlanId, info.PlanId, false);
-            ideaList.Add(IdeaList.GroupId, info.GroupId, false);
-            ideaList.Add(IdeaList.IdeaId, info.IdeaId, false);
-            ideaList.Add(IdeaList.TemplateId, info.IdeaTemplateId, false);
+            ideaList.Add(ReportTables.IdeaList.PlanId, info.PlanId, false);
+            ideaList.Add(ReportTables.IdeaList.GroupId, info.GroupId, false);
+            ideaList.Add(ReportTables.IdeaList.IdeaId, info.IdeaId, false);
+            ideaList.Add(ReportTables.IdeaList.TemplateId, info.IdeaTemplateId, false);
             long? ideaTemplateId = info.IdeaTemplateId;
             // A null template id maps to -1 and falls into the default branch, so an untyped
             // creative gets empty title and descriptions and no detail table.
@@ -59,9 +59,9 @@ namespace Prilarix.BllSEM
                     DefaultCreative deserialize6 = MyJson.Deserialize<DefaultCreative>(info.IdeaContent);
                     if (deserialize6 == null)
                         deserialize6 = new DefaultCreative();
-                    ideaList.Add(IdeaList.Title, deserialize6.title, false);
-                    ideaList.Add(IdeaList.Description1, deserialize6.desc_text, false);
-                    ideaList.Add(IdeaList.Description2, deserialize6.desc1_text, false);
+                    ideaList.Add(ReportTables.IdeaList.Title, deserialize6.title, false);
+                    ideaList.Add(ReportTables.IdeaList.Description1, deserialize6.desc_text, false);
+                    ideaList.Add(ReportTables.IdeaList.Description2, deserialize6.desc1_text, false);
                     ParameterArray parameterArray1 = new ParameterArray();
                     parameterArray1.Add(Idea.IdeaId, info.IdeaId, false);
                     parameterArray1.Add(Idea.MobileDestinationUrl, deserialize6.target_url, false);
@@ -78,9 +78,9 @@ namespace Prilarix.BllSEM
                     Template_SeniorCss deserialize7 = MyJson.Deserialize<Template_SeniorCss>(info.IdeaContent);
                     if (deserialize7 == null)
                         deserialize7 = new Template_SeniorCss();
-                    ideaList.Add(IdeaList.Title, deserialize7.title, false);
-                    ideaList.Add(IdeaList.Description1, deserialize7.desc1_text, false);
-                    ideaList.Add(IdeaList.Description2, deserialize7.desc2_text, false);
+                    ideaList.Add(ReportTables.IdeaList.Title, deserialize7.title, false);
+                    ideaList.Add(ReportTables.IdeaList.Description1, deserialize7.desc1_text, false);
+                    ideaList.Add(ReportTables.IdeaList.Description2, deserialize7.desc2_text, false);
                     seniorCss = new ParameterArray();
                     seniorCss.Add(SeniorCss.Id, info.IdeaId, false);
                     seniorCss.Add(SeniorCss.Title, deserialize7.title, false);
@@ -101,11 +101,11 @@ namespace Prilarix.BllSEM
                     Template_SeniorHunter deserialize8 = MyJson.Deserialize<Template_SeniorHunter>(info.IdeaContent);
                     if (deserialize8 == null)
                         deserialize8 = new Template_SeniorHunter();
-                    ideaList.Add(IdeaList.Title, deserialize8.title, false);
-                    ideaList.Add(IdeaList.Description1, deserialize8.desc_text, false);
+                    ideaList.Add(ReportTables.IdeaList.Title, deserialize8.title, false);
+                    ideaList.Add(ReportTables.IdeaList.Description1, deserialize8.desc_text, false);
                     // Templates 126, 139 and 144 have a single description, so Description2 is
                     // written as an explicit null to clear any earlier value.
-                    ideaList.Add(IdeaList.Description2, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description2, (string)null, false);
                     seniorHunter = new ParameterArray();
                     seniorHunter.Add(SeniorHunter.Id, info.IdeaId, false);
                     seniorHunter.Add(SeniorHunter.Title, deserialize8.title, false);
@@ -124,9 +124,9 @@ namespace Prilarix.BllSEM
                     Template_SeniorTagAbstract deserialize9 = MyJson.Deserialize<Template_SeniorTagAbstract>(info.IdeaContent);
                     if (deserialize9 == null)
                         deserialize9 = new Template_SeniorTagAbstract();
-                    ideaList.Add(IdeaList.Title, deserialize9.title, false);
-                    ideaList.Add(IdeaList.Description1, deserialize9.desc_text, false);
-                    ideaList.Add(IdeaList.Description2, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Title, deserialize9.title, false);
+                    ideaList.Add(ReportTables.IdeaList.Description1, deserialize9.desc_text, false);
+                    ideaList.Add(ReportTables.IdeaList.Description2, (string)null, false);
                     seniorTagAbstract = new ParameterArray();
                     seniorTagAbstract.Add(SeniorTagAbstract.Id, info.IdeaId, false);
                     seniorTagAbstract.Add(SeniorTagAbstract.Title, deserialize9.title, false);
@@ -150,9 +150,9 @@ namespace Prilarix.BllSEM
                     Template_SeniorSubChain deserialize10 = MyJson.Deserialize<Template_SeniorSubChain>(info.IdeaContent);
                     if (deserialize10 == null)
                         deserialize10 = new Template_SeniorSubChain();
-                    ideaList.Add(IdeaList.Title, deserialize10.title, false);
-                    ideaList.Add(IdeaList.Description1, deserialize10.desc_text, false);
-                    ideaList.Add(IdeaList.Description2, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Title, deserialize10.title, false);
+                    ideaList.Add(ReportTables.IdeaList.Description1, deserialize10.desc_text, false);
+                    ideaList.Add(ReportTables.IdeaList.Description2, (string)null, false);
                     seniorSubChain = new ParameterArray();
                     seniorSubChain.Add(SeniorSubChain.Id, info.IdeaId, false);
                     seniorSubChain.Add(SeniorSubChain.Title, deserialize10.title, false);
@@ -183,9 +183,9 @@ namespace Prilarix.BllSEM
                         deserialize5 = new Template_Highlight();
                     // For templates from 1000 up, the list entry gets null title and descriptions,
                     // because their content holds no title text.
-                    ideaList.Add(IdeaList.Title, (string)null, false);
-                    ideaList.Add(IdeaList.Description1, (string)null, false);
-                    ideaList.Add(IdeaList.Description2, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Title, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description1, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description2, (string)null, false);
                     highlight = new ParameterArray();
                     highlight.Add(Highlight.Id, info.IdeaId, false);
                     highlight.Add(Highlight.LogoImg, deserialize5.logo_img, false);
@@ -200,9 +200,9 @@ namespace Prilarix.BllSEM
                     Template_SeniorAndroid deserialize1 = MyJson.Deserialize<Template_SeniorAndroid>(info.IdeaContent);
                     if (deserialize1 == null)
                         deserialize1 = new Template_SeniorAndroid();
-                    ideaList.Add(IdeaList.Title, (string)null, false);
-                    ideaList.Add(IdeaList.Description1, (string)null, false);
-                    ideaList.Add(IdeaList.Description2, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Title, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description1, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description2, (string)null, false);
                     android = new ParameterArray();
                     android.Add(Android.Id, info.IdeaId, false);
                     android.Add(Android.Appname, deserialize1.appname_h1, false);
@@ -222,9 +222,9 @@ namespace Prilarix.BllSEM
                     Template_SeniorIndustryCss deserialize3 = MyJson.Deserialize<Template_SeniorIndustryCss>(info.IdeaContent);
                     if (deserialize3 == null)
                         deserialize3 = new Template_SeniorIndustryCss();
-                    ideaList.Add(IdeaList.Title, (string)null, false);
-                    ideaList.Add(IdeaList.Description1, (string)null, false);
-                    ideaList.Add(IdeaList.Description2, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Title, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description1, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description2, (string)null, false);
                     phone = new ParameterArray();
                     phone.Add(Phone.Id, info.IdeaId, false);
                     // Template 1002 is deserialized as the industry style type but only its phone
@@ -243,9 +243,9 @@ namespace Prilarix.BllSEM
                     Template_SeniorSubChain deserialize4 = MyJson.Deserialize<Template_SeniorSubChain>(info.IdeaContent);
                     if (deserialize4 == null)
                         deserialize4 = new Template_SeniorSubChain();
-                    ideaList.Add(IdeaList.Title, (string)null, false);
-                    ideaList.Add(IdeaList.Description1, (string)null, false);
-                    ideaList.Add(IdeaList.Description2, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Title, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description1, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description2, (string)null, false);
                     sublink = new ParameterArray();
                     sublink.Add(Sublink.Id, info.IdeaId, false);
                     sublink.Add(Sublink.SubpathText1, deserialize4.text1, false);
@@ -269,9 +269,9 @@ namespace Prilarix.BllSEM
                     Template_SeniorIos deserialize2 = MyJson.Deserialize<Template_SeniorIos>(info.IdeaContent);
                     if (deserialize2 == null)
                         deserialize2 = new Template_SeniorIos();
-                    ideaList.Add(IdeaList.Title, (string)null, false);
-                    ideaList.Add(IdeaList.Description1, (string)null, false);
-                    ideaList.Add(IdeaList.Description2, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Title, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description1, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description2, (string)null, false);
                     ios = new ParameterArray();
                     ios.Add(Ios.Id, info.IdeaId, false);
                     ios.Add(Ios.Appname, deserialize2.appname_h1, false);
@@ -285,9 +285,9 @@ namespace Prilarix.BllSEM
                     ios.Add(Ios.NegativeReason, info.NegativeReason, false);
                     break;
                 default:
-                    ideaList.Add(IdeaList.Title, (string)null, false);
-                    ideaList.Add(IdeaList.Description1, (string)null, false);
-                    ideaList.Add(IdeaList.Description2, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Title, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description1, (string)null, false);
+                    ideaList.Add(ReportTables.IdeaList.Description2, (string)null, false);
                     break;
             }
             return null;
@@ -297,12 +297,12 @@ namespace Prilarix.BllSEM
         private Parameters BuildIdeaBaseParameters(IdeaInfo info, out ParameterArray ideaList, out ParameterArray tabs, bool keepZeroRepeat = true)
         {
             ideaList = new ParameterArray();
-            ideaList.Add(IdeaList.PlanId, info.PlanId, false);
-            ideaList.Add(IdeaList.GroupId, info.GroupId, false);
-            ideaList.Add(IdeaList.IdeaId, info.IdeaId, false);
-            ideaList.Add(IdeaList.Title, info.Title, false);
-            ideaList.Add(IdeaList.Description1, info.Description1, false);
-            ideaList.Add(IdeaList.Description2, info.Description2, false);
+            ideaList.Add(ReportTables.IdeaList.PlanId, info.PlanId, false);
+            ideaList.Add(ReportTables.IdeaList.GroupId, info.GroupId, false);
+            ideaList.Add(ReportTables.IdeaList.IdeaId, info.IdeaId, false);
+            ideaList.Add(ReportTables.IdeaList.Title, info.Title, false);
+            ideaList.Add(ReportTables.IdeaList.Description1, info.Description1, false);
+            ideaList.Add(ReportTables.IdeaList.Description2, info.Description2, false);
             tabs = null;
             // A null or empty Tabs leaves tabs null, which callers must treat as "no tab link to
             // write".

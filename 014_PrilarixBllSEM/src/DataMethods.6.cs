@@ -93,7 +93,7 @@ namespace Prilarix.BllSEM
             }
             // If the KeywordList insert affects no rows, nothing else is written and -1 is
             // returned.
-            if (KeywordList.Insert(ps1.ToArray()).ExecuteNonQuery(GetDbIndex(auth)) > 0)
+            if (ReportTables.KeywordList.Insert(ps1.ToArray()).ExecuteNonQuery(GetDbIndex(auth)) > 0)
             {
                 if (ps2.Count > 0)
                 {
@@ -129,7 +129,7 @@ namespace Prilarix.BllSEM
                 // run before pa is used on the next line. The tab row (pa1) is built but never
                 // used in an update.
                 cmds.Add(Keyword.UpdateIgnoreNull(BuildKeywordParameters(data, out pa, out pa1, true), Keyword.KeywordId == data.KeywordId));
-                cmds.Add(KeywordList.UpdateIgnoreNull(pa, KeywordList.KeywordId == data.KeywordId));
+                cmds.Add(ReportTables.KeywordList.UpdateIgnoreNull(pa, ReportTables.KeywordList.KeywordId == data.KeywordId));
                 if (SDK.Config.IsDeWeight)
                 {
                     cmds.Add(KeywordUrlList.UpdateIgnoreNull(BuildKeywordUrlParameters(data), KeywordUrlList.KeywordId == data.KeywordId));
@@ -158,10 +158,10 @@ namespace Prilarix.BllSEM
         private Parameters BuildKeywordParameters(KeywordInfo keyword, out ParameterArray keywordList, out ParameterArray tabsList, bool update = false)
         {
             keywordList = new ParameterArray();
-            keywordList.Add(KeywordList.PlanId, keyword.PlanId);
-            keywordList.Add(KeywordList.GroupId, keyword.GroupId);
-            keywordList.Add(KeywordList.KeywordId, keyword.KeywordId);
-            keywordList.Add(KeywordList.Keyword, keyword.Keyword);
+            keywordList.Add(ReportTables.KeywordList.PlanId, keyword.PlanId);
+            keywordList.Add(ReportTables.KeywordList.GroupId, keyword.GroupId);
+            keywordList.Add(ReportTables.KeywordList.KeywordId, keyword.KeywordId);
+            keywordList.Add(ReportTables.KeywordList.Keyword, keyword.Keyword);
 
             tabsList = null;
             // The tab ParameterArray is recreated for every non-zero tab. Only the last non-zero
@@ -258,9 +258,9 @@ namespace Prilarix.BllSEM
             // The columns are matched by position to the KeywordEditor list below, so both lists
             // must keep the same order and length (41 entries). Column.ToValue(0) is last, so Tag
             // is filled with 0.
-            Command c = KeywordList.Select(
-                                KeywordList.KeywordId,
-                                KeywordList.Keyword,
+            Command c = ReportTables.KeywordList.Select(
+                                ReportTables.KeywordList.KeywordId,
+                                ReportTables.KeywordList.Keyword,
                                 Keyword.KeyWordCount,
                                 Keyword.Repeat,
                                 Keyword.PriceType,
@@ -303,7 +303,7 @@ namespace Prilarix.BllSEM
                             );
 
             // The inner join copies only keywords present in both KeywordList and Keyword.
-            c.InnerJoin(KeywordList, Keyword, new ColumnPair(KeywordList.KeywordId, Keyword.KeywordId));
+            c.InnerJoin(KeywordList, Keyword, new ColumnPair(ReportTables.KeywordList.KeywordId, Keyword.KeywordId));
 
             if (datas.Length > 0)
             {

@@ -18,6 +18,16 @@ namespace Prilarix.Common
             }
         }
 
+        /// <summary>
+        /// The repeat tag the data layers store in a row's Repeat column, so that rows with the same
+        /// text (a keyword, a title, a name) get the same tag: the digest of the texts in order, a
+        /// null text counting as empty.
+        /// </summary>
+        public static string GetRepeatTag(params string[] texts)
+        {
+            return Encrypt(texts == null ? string.Empty : string.Concat(texts));
+        }
+
         public static string GetFileMD5(string fileName)
         {
             using (var md5 = MD5.Create())

@@ -3,7 +3,11 @@ using System.Runtime.CompilerServices;
 
 namespace Prilarix.Common
 {
-    public class DateTimeHelper
+    /// <summary>
+    /// Static (nothing makes an instance), so that GetDay also serves as the extension
+    /// date.GetDay() that the data and report code call.
+    /// </summary>
+    public static class DateTimeHelper
     {
         private static readonly DateTime BaseDateTime = new DateTime(2020, 01, 01);
         private static readonly DateTime _utcTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
@@ -43,7 +47,7 @@ namespace Prilarix.Common
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static int GetDay(DateTime date)
+        public static int GetDay(this DateTime date)
         {
             TimeSpan ts = date - BaseDateTime;
             // The cast truncates toward zero, so times before the base date and within a day of it

@@ -145,6 +145,21 @@ namespace Prilarix.Data.V3
         public static Parameter operator !=(Column column, Value value)
             => value.GetIsNull() ? new Parameter(column, Operator.IsNotNull, new[] { value }) : new Parameter(column, Operator.UnEqual, new[] { value });
 
+        /// <summary>
+        /// column == values (new Value[] { 1, 2 }, ids.Select(o => (Value)o).ToArray()): the column is one
+        /// of the values, as In; != as NotIn. Without these the array went through Value(Array), which
+        /// compares the column with the array's JSON text.
+        /// </summary>
+        public static Parameter operator ==(Column column, Value[] values) => column.In(values);
+        public static Parameter operator !=(Column column, Value[] values) => column.NotIn(values);
+
+        /// <summary> The same with literal columns (ids.Select(o => o.ToValue()).ToArray()): their values. </summary>
+        public static Parameter operator ==(Column column, SqlColumn[] values) => column.In(LiteralValues(values));
+        public static Parameter operator !=(Column column, SqlColumn[] values) => column.NotIn(LiteralValues(values));
+
+        private static Value[] LiteralValues(SqlColumn[] values)
+            => Array.ConvertAll(values, v => v.Value is Value value ? value : new Value(v.Value));
+
         public static Parameter operator ==(Column column, Between value) => new Parameter(column, Operator.Between, new Value[] { value });
         public static Parameter operator !=(Column column, Between value) => new Parameter(column, Operator.UnBetween, new Value[] { value });
 

@@ -178,7 +178,7 @@ namespace Prilarix.Data.V3 {
     /// <summary>
     /// 参数数组
     /// </summary>
-    public class ParameterArray {
+    public class ParameterArray : IEnumerable<Parameter> {
         /// <summary>
         /// 集合
         /// </summary>
@@ -362,6 +362,23 @@ namespace Prilarix.Data.V3 {
             }
         }
         #endregion
+
+        /// <summary>
+        /// Adds a condition written as column == value, as the collection initializers
+        /// "new ParameterArray { t.Day == day, ... }" do (the pair form { t.Day, day } takes the
+        /// typed Add overloads above).
+        /// </summary>
+        public void Add(Parameter parameter) {
+            this._lists.Add(parameter);
+        }
+
+        public IEnumerator<Parameter> GetEnumerator() {
+            return this._lists.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+            return this._lists.GetEnumerator();
+        }
 
         #region 获取计数和转换
         /// <summary>

@@ -222,6 +222,18 @@ namespace Prilarix.Data.V3
         /// <summary> This expression in brackets. </summary>
         public SqlColumn To() => Column.To(this);
 
+        /// <summary>
+        /// This expression as the SQL type of T (CAST): Float for double, float and decimal, String
+        /// for string, Int otherwise; e.g. (cost / conv).To&lt;double&gt;() keeps the fraction.
+        /// </summary>
+        public SqlColumn To<T>()
+        {
+            Type type = typeof(T);
+            CastType castType = type == typeof(double) || type == typeof(float) || type == typeof(decimal) ? CastType.Float
+                : type == typeof(string) ? CastType.String : CastType.Int;
+            return new SqlColumn(SqlFunction.CAST, this, castType);
+        }
+
         /// <summary> ROUND over this expression. </summary>
         public SqlColumn ToRound() => Column.ToRound(this);
 

@@ -460,6 +460,20 @@ namespace Prilarix.Data.V3
             return com;
         }
         /// <summary>
+        /// The form the SEM statistics write: the target columns one by one and the select that
+        /// supplies their rows last, InsertSelect(t.Device, t.Day, ..., select). A plain Column
+        /// counts as its SqlColumn.
+        /// </summary>
+        public Command InsertSelect(params object[] columnsThenSelect)
+        {
+            if (columnsThenSelect == null || columnsThenSelect.Length == 0 || !(columnsThenSelect[columnsThenSelect.Length - 1] is Command selectCommand))
+                throw new ArgumentException("InsertSelect takes the target columns and then the select command.", nameof(columnsThenSelect));
+            var columns = new SqlColumn[columnsThenSelect.Length - 1];
+            for (int i = 0; i < columns.Length; i++)
+                columns[i] = columnsThenSelect[i] is Column column ? column : (SqlColumn)columnsThenSelect[i];
+            return InsertSelect(columns, selectCommand);
+        }
+        /// <summary>
         /// With no where clause, the command is built for all rows.
         /// </summary>
         public Command Update(params Parameter[] parameters) => Update(parameters, null);

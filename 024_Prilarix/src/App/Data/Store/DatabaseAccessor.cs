@@ -7,14 +7,14 @@ namespace App.Data.Store
     /// </summary>
     public class DatabaseAccessor
     {
-        public static SemanticModel Semantics
+        public static Prilarix.Data.V3.Sem Semantics
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // Every call returns whatever SemanticModel.DataBase holds at that moment; nothing
+                // Every call returns whatever Sem.DataBase (the SEM database) holds at that moment; nothing
                 // is cached here.
-                return SemanticModel.DataBase;
+                return Prilarix.Data.V3.Sem.DataBase;
             }
         }
 

@@ -241,57 +241,13 @@ namespace Prilarix.Data.V3
             {
                 public Column AccountDesc { get; } public Column AccountId { get; }
             }
-            public class AccountReport : Table
+            public class AccountReport : SEM.TableReport
             {
-                public Column AccountId { get; } public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; }
-                public Column BzMsgClicks { get; } public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; }
-                public Column Device { get; } public Column Display { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlatId { get; } public Column Week { get; }
-                public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column AccountId { get; } public Column PlatId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class AccountReportCityRegion : Table
+            public class AccountReportCityRegion : SEM.TableReport
             {
-                public Column AccountId { get; } public Column CPC { get; } public Column CPM { get; } public Column CTR { get; }
-                public Column City { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; }
-                public Column Device { get; } public Column Display { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlatId { get; } public Column Prov { get; }
-                public Column Week { get; } public Column Year { get; }
+                public Column AccountId { get; } public Column City { get; } public Column PlatId { get; } public Column Prov { get; }
             }
             public class AccountReportCityRegionStatis : Table
             {
@@ -472,33 +428,10 @@ namespace Prilarix.Data.V3
                 public Column TotalGuest { get; } public Column TotalGuestCost { get; } public Column TotalLeave { get; }
                 public Column TotalLeaveCost { get; } public Column WSR { get; }
             }
-            public class AccountReportHour : Table
+            public class AccountReportHour : SEM.TableReport
             {
-                public Column AccountId { get; } public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; }
-                public Column BzMsgClicks { get; } public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; }
-                public Column Device { get; } public Column Display { get; } public Column Hour { get; } public Column Month { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlatId { get; }
-                public Column Week { get; } public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; }
-                public Column ZxPhoneNum { get; } public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; }
-                public Column ZxValidConsultNum { get; }
+                public Column AccountId { get; } public Column Hour { get; } public Column PlatId { get; } public Column ZxArticleClicks { get; }
+                public Column ZxSiteClicks { get; }
             }
             public class AccountReportProvRegion : Table
             {
@@ -1209,32 +1142,9 @@ namespace Prilarix.Data.V3
                 public Column Repeat { get; } public Column RepeatTag_Name { get; } public Column SchemaCount { get; } public Column Status { get; }
                 public Column Status_Name { get; } public Column The { get; } public Column UnitId { get; }
             }
-            public class GroupReport : Table
+            public class GroupReport : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; } public Column Device { get; }
-                public Column Display { get; } public Column GroupId { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column Week { get; } public Column Year { get; }
-                public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column GroupId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class GroupReportAllConvertStatis : Table
             {
@@ -1276,31 +1186,10 @@ namespace Prilarix.Data.V3
                 public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
                 public Column They { get; } public Column WSR { get; }
             }
-            public class GroupReportCityRegion : Table
+            public class GroupReportCityRegion : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column City { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; }
-                public Column Device { get; } public Column Display { get; } public Column GroupId { get; } public Column Month { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; }
-                public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column Prov { get; }
-                public Column Week { get; } public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; }
-                public Column ZxPhoneNum { get; } public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; }
-                public Column ZxValidConsultNum { get; }
+                public Column City { get; } public Column GroupId { get; } public Column Prov { get; } public Column ZxArticleClicks { get; }
+                public Column ZxSiteClicks { get; }
             }
             public class GroupReportConvert : Table
             {
@@ -1471,32 +1360,9 @@ namespace Prilarix.Data.V3
             {
                 public Column CreativeMd5 { get; } public Column GroupId { get; } public Column IdeaId { get; } public Column PlanId { get; }
             }
-            public class IdeaReport : Table
+            public class IdeaReport : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column Click { get; } public Column Command { get; } public Column Cost { get; }
-                public Column Day { get; } public Column Device { get; } public Column Display { get; } public Column IdeaId { get; }
-                public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column Week { get; }
-                public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column Command { get; } public Column IdeaId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class IdeaReportAllConvertStatis : Table
             {
@@ -1722,33 +1588,10 @@ namespace Prilarix.Data.V3
                 public Column PlanId { get; } public Column PlanName { get; } public Column Price { get; } public Column UnitType { get; }
                 public Column condition { get; }
             }
-            public class KeywordReport : Table
+            public class KeywordReport : SEM.TableReport
             {
-                public Column AvgRank { get; } public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; }
-                public Column BzMsgClicks { get; } public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Click { get; } public Column Command { get; }
-                public Column Cost { get; } public Column Day { get; } public Column Device { get; } public Column Display { get; }
-                public Column KeywordId { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column The { get; } public Column Week { get; } public Column Year { get; }
-                public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column AvgRank { get; } public Column Command { get; } public Column KeywordId { get; } public Column The { get; }
+                public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class KeywordReportAllConvertStatis : Table
             {
@@ -2078,64 +1921,18 @@ namespace Prilarix.Data.V3
                 public Column PlanId { get; } public Column PlanName { get; } public Column PlanState { get; } public Column Schema { get; }
                 public Column SearchType { get; } public Column planname { get; }
             }
-            public class PlanReport : Table
+            public class PlanReport : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; } public Column Device { get; }
-                public Column Display { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlanId { get; } public Column Week { get; }
-                public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column PlanId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class PlanReportAllConvertStatis : Table
             {
                 public Column Device { get; } public Column PlanId { get; }
             }
-            public class PlanReportCityRegion : Table
+            public class PlanReportCityRegion : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column City { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; }
-                public Column Device { get; } public Column Display { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlanId { get; } public Column Prov { get; }
-                public Column The { get; } public Column Week { get; } public Column Year { get; } public Column ZxArticleClicks { get; }
-                public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; } public Column ZxServiceOnlineNum { get; }
-                public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column City { get; } public Column PlanId { get; } public Column Prov { get; } public Column The { get; }
+                public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class PlanReportConvert : Table
             {
@@ -2378,32 +2175,9 @@ namespace Prilarix.Data.V3
                 public Column TConv1 { get; } public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; }
                 public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; }
             }
-            public class PlanReportHour : Table
+            public class PlanReportHour : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; } public Column Device { get; }
-                public Column Display { get; } public Column Hour { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlanId { get; } public Column Week { get; }
-                public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column Hour { get; } public Column PlanId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class PlanReportProvRegion : Table
             {
@@ -2528,30 +2302,10 @@ namespace Prilarix.Data.V3
                 public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
                 public Column TConv3Cost { get; } public Column WSR { get; } public Column Week { get; } public Column Year { get; }
             }
-            public class SearchwordReportSup : Table
+            public class SearchwordReportSup : SEM.TableReport
             {
-                public Column CPC { get; } public Column CPM { get; } public Column CTR { get; } public Column Click { get; } public Column Cost { get; }
-                public Column Day { get; } public Column Device { get; } public Column Display { get; } public Column IdeaId { get; }
-                public Column KeywordId { get; } public Column MatchType { get; } public Column MobileDestinationUrl { get; } public Column Month { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; }
-                public Column PcDestinationUrl { get; } public Column Searchword { get; } public Column Week { get; } public Column Year { get; }
+                public Column IdeaId { get; } public Column KeywordId { get; } public Column MatchType { get; } public Column MobileDestinationUrl { get; }
+                public Column PcDestinationUrl { get; } public Column Searchword { get; }
             }
             public class SeniorCss : Table
             {
@@ -2640,11 +2394,9 @@ namespace Prilarix.Data.V3
             {
                 public Column KeywordId { get; } public Column LocalStatus { get; }
             }
-            public class TemplateReport : Table
+            public class TemplateReport : SEM.TableReport
             {
-                public Column CPC { get; } public Column CPM { get; } public Column CTR { get; } public Column Click { get; } public Column Cost { get; }
-                public Column Day { get; } public Column Device { get; } public Column Display { get; } public Column IdeaId { get; }
-                public Column Month { get; } public Column Week { get; } public Column Year { get; }
+                public Column IdeaId { get; }
             }
             public class UserAccountReportIndex : Table
             {
@@ -2714,11 +2466,22 @@ namespace Prilarix.Data.V3
         public static Sem.Tables.IdeaDescList IdeaDescList => Sem.IdeaDescList;
         public static Sem.Tables.IdeaEditor IdeaEditor => Sem.IdeaEditor;
         public static Sem.Tables.IdeaList IdeaList => Sem.IdeaList;
+        public static Sem.Tables.IdeaRecommend IdeaRecommend => Sem.IdeaRecommend;
+        public static Sem.Tables.IdeaRecommendMateria IdeaRecommendMateria => Sem.IdeaRecommendMateria;
+        public static Sem.Tables.IdeaRecommendMateriaList IdeaRecommendMateriaList => Sem.IdeaRecommendMateriaList;
         public static Sem.Tables.IdeaReport IdeaReport => Sem.IdeaReport;
         public static Sem.Tables.IdeaReportConvert IdeaReportConvert => Sem.IdeaReportConvert;
+        public static Sem.Tables.Image Image => Sem.Image;
+        public static Sem.Tables.ImageSegment ImageSegment => Sem.ImageSegment;
+        public static Sem.Tables.ImageSegmentEditor ImageSegmentEditor => Sem.ImageSegmentEditor;
+        public static Sem.Tables.ImageSegmentList ImageSegmentList => Sem.ImageSegmentList;
         public static Sem.Tables.ImagesMd5 ImagesMd5 => Sem.ImagesMd5;
+        public static Sem.Tables.IndustryUrl IndustryUrl => Sem.IndustryUrl;
+        public static Sem.Tables.IndustryUrlEditor IndustryUrlEditor => Sem.IndustryUrlEditor;
+        public static Sem.Tables.IndustryUrlList IndustryUrlList => Sem.IndustryUrlList;
         public static Sem.Tables.Ios Ios => Sem.Ios;
         public static Sem.Tables.IosEditor IosEditor => Sem.IosEditor;
+        public static Sem.Tables.KeywordEditor KeywordEditor => Sem.KeywordEditor;
         public static Sem.Tables.KeywordList KeywordList => Sem.KeywordList;
         public static Sem.Tables.KeywordReport KeywordReport => Sem.KeywordReport;
         public static Sem.Tables.KeywordReportConvert KeywordReportConvert => Sem.KeywordReportConvert;
@@ -2727,9 +2490,12 @@ namespace Prilarix.Data.V3
         public static Sem.Tables.LandingPageReport LandingPageReport => Sem.LandingPageReport;
         public static Sem.Tables.LandingPageReportPlanCityBase LandingPageReportPlanCityBase => Sem.LandingPageReportPlanCityBase;
         public static Sem.Tables.LandingPageReportPlanHourBase LandingPageReportPlanHourBase => Sem.LandingPageReportPlanHourBase;
+        public static Sem.Tables.Ocpc Ocpc => Sem.Ocpc;
+        public static Sem.Tables.OcpcEditor OcpcEditor => Sem.OcpcEditor;
         public static Sem.Tables.OcpcList OcpcList => Sem.OcpcList;
         public static Sem.Tables.OcpcReport OcpcReport => Sem.OcpcReport;
         public static Sem.Tables.Ocpcs Ocpcs => Sem.Ocpcs;
+        public static Sem.Tables.OcpcsEditor OcpcsEditor => Sem.OcpcsEditor;
         public static Sem.Tables.OcpcsList OcpcsList => Sem.OcpcsList;
         public static Sem.Tables.OcpcsReport OcpcsReport => Sem.OcpcsReport;
         public static Sem.Tables.Phone Phone => Sem.Phone;
@@ -2737,6 +2503,7 @@ namespace Prilarix.Data.V3
         public static Sem.Tables.Picture Picture => Sem.Picture;
         public static Sem.Tables.PictureList PictureList => Sem.PictureList;
         public static Sem.Tables.PictureTags PictureTags => Sem.PictureTags;
+        public static Sem.Tables.PictureVelsalix PictureVelsalix => Sem.PictureVelsalix;
         public static Sem.Tables.Plan Plan => Sem.Plan;
         public static Sem.Tables.PlanEditor PlanEditor => Sem.PlanEditor;
         public static Sem.Tables.PlanList PlanList => Sem.PlanList;
@@ -2751,6 +2518,7 @@ namespace Prilarix.Data.V3
         public static Sem.Tables.SearchwordList SearchwordList => Sem.SearchwordList;
         public static Sem.Tables.SearchwordReport SearchwordReport => Sem.SearchwordReport;
         public static Sem.Tables.SearchwordReportConvert SearchwordReportConvert => Sem.SearchwordReportConvert;
+        public static Sem.Tables.SearchwordReportSup SearchwordReportSup => Sem.SearchwordReportSup;
         public static Sem.Tables.SeniorCss SeniorCss => Sem.SeniorCss;
         public static Sem.Tables.SeniorCssEditor SeniorCssEditor => Sem.SeniorCssEditor;
         public static Sem.Tables.SeniorHunter SeniorHunter => Sem.SeniorHunter;
@@ -2764,6 +2532,7 @@ namespace Prilarix.Data.V3
         public static Sem.Tables.Tabs Tabs => Sem.Tabs;
         public static Sem.Tables.TabsEditor TabsEditor => Sem.TabsEditor;
         public static Sem.Tables.TabsList TabsList => Sem.TabsList;
+        public static Sem.Tables.Tag Tag => Sem.Tag;
         public static Sem.Tables.TemplateReport TemplateReport => Sem.TemplateReport;
         public static Sem.Tables.UserAccountReportIndex UserAccountReportIndex => Sem.UserAccountReportIndex;
     }

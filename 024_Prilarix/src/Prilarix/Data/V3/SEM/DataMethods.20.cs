@@ -83,7 +83,7 @@ namespace Prilarix.Data.V3.SEM
             // Only computer and mobile rows are read, so the combined rows written with Device 0
             // are never read back as input. Re-running for the same range adds another set of
             // combined rows; nothing here removes the earlier ones.
-            selectcmd.WhereBuilder = (Sem.OcpcReport.Day >= startDay & Sem.OcpcReport.Day <= endDay & Sem.OcpcReport.Device == new Value[] { (int)EDeviceType.PC, (int)EDeviceType.Mobile });
+            selectcmd.WhereBuilder = (Sem.OcpcReport.Day >= startDay & Sem.OcpcReport.Day <= endDay & Sem.OcpcReport.Device == new Value[] { (int)EDevice.PC, (int)EDevice.Mobile });
             // Year, Month and Week are in the grouping only so they can be selected; they follow
             // from Day. The non-summed settings columns are not grouped, so the select relies on
             // the database accepting them outside the GROUP BY.
@@ -133,7 +133,7 @@ namespace Prilarix.Data.V3.SEM
                    Sem.OcpcsReport.OcpcStage, Sem.OcpcsReport.OcpcStageName, Sem.OcpcsReport.OcpcRemark, Sem.OcpcsReport.OcpcRemarkName, Sem.OcpcsReport.Type,
                    Sem.OcpcsReport.OcpcDataSourceName, Sem.OcpcsReport.OcpcDataSource, Sem.OcpcsReport.OcpcExtUrl
                 );
-            selectcmd.WhereBuilder = (Sem.OcpcsReport.Day >= startDay & Sem.OcpcsReport.Day <= endDay & Sem.OcpcsReport.Device == new Value[] { (int)EDeviceType.PC, (int)EDeviceType.Mobile });
+            selectcmd.WhereBuilder = (Sem.OcpcsReport.Day >= startDay & Sem.OcpcsReport.Day <= endDay & Sem.OcpcsReport.Device == new Value[] { (int)EDevice.PC, (int)EDevice.Mobile });
             // Text and stage columns such as OcpcStageName and OcpcExtUrl are selected but not
             // grouped, so each combined row takes whatever value the database gives for that
             // group.
@@ -173,7 +173,7 @@ namespace Prilarix.Data.V3.SEM
                 Column.To(Column.ToRound(Sem.TemplateReport.Cost.SUM()) / Sem.TemplateReport.Display.SUM()) * Column.ToValue(1000)
             );
             // A day with no computer or mobile rows in the range produces no combined row.
-            selectcmd.WhereBuilder = (Sem.TemplateReport.Day >= startDay & Sem.TemplateReport.Day <= endDay & Sem.TemplateReport.Device == new Value[] { (int)EDeviceType.PC, (int)EDeviceType.Mobile });
+            selectcmd.WhereBuilder = (Sem.TemplateReport.Day >= startDay & Sem.TemplateReport.Day <= endDay & Sem.TemplateReport.Device == new Value[] { (int)EDevice.PC, (int)EDevice.Mobile });
             // The derived values are recomputed from the sums rather than averaged. With cost 50
             // over 20 clicks and 1000 impressions, CPC is 2.5, CTR is 20 * 100 / 1000 = 2 and CPM
             // is 50 / 1000 * 1000 = 50. A group with zero clicks or zero impressions divides by

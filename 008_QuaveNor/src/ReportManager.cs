@@ -1,0 +1,31 @@
+namespace QuaveNor
+{
+    /// <summary>
+    /// Report rules shared by the data layers. Written from its callers (Prilarix.BllSEM, Data.V3.SEM
+    /// and Data.V3.Huichuan summarise keyword and search-word reports only "if IsSearch(auth.Plat)");
+    /// partial, so that the report download members its other callers name can stand beside it.
+    /// </summary>
+    public static partial class ReportManager
+    {
+        /// <summary>
+        /// Whether the platform is a search platform, whose accounts carry keyword and search-word
+        /// reports: the search engines (Baidu, 360, Sogou, Shenma and Shenma mobile) and HuiChuan,
+        /// whose database keeps keyword and search-word tables as well.
+        /// </summary>
+        public static bool IsSearch(EPlatform plat)
+        {
+            switch (plat)
+            {
+                case EPlatform.Baidu:
+                case EPlatform.Qh360:
+                case EPlatform.Sogou:
+                case EPlatform.Velsalix:
+                case EPlatform.Velsalix2:
+                case EPlatform.HuiChuan:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+    }
+}
