@@ -331,7 +331,7 @@ namespace Prilarix.BllSEM
                 ps.Add(this.BuildIdeaReportParameters(auth.Plat, o, out parr));
                 psIdea.Add(parr);
 
-                if (Config.IsDeWeight)
+                if (QuaveNor.Config.IsDeWeight)
                 {
                     psDesc.Add(this.BuildIdeaDescParameters(auth.Plat, o));
                 }
@@ -401,7 +401,7 @@ namespace Prilarix.BllSEM
                 ps.Add(this.BuildTemplateReportParameters(auth.Plat, o, out parr));
                 psIdea.Add(parr);
 
-                if (Config.IsDeWeight)
+                if (QuaveNor.Config.IsDeWeight)
                 {
                     psDesc.Add(this.BuildIdeaDescParameters(auth.Plat, o));
                 }

@@ -89,7 +89,7 @@ namespace Prilarix.BllSEM
                         listSeniorSubChain.Add((Parameters)paramSeniorSubChain);
                     }
                     listIdeaList.Add((Parameters)paramIdeaList);
-                    if (Config.IsDeWeight)
+                    if (QuaveNor.Config.IsDeWeight)
                     {
                         Parameters paramIdeaDescList = BuildTitleDescParameters(auth.Plat, ideaInfo);
                         if (paramIdeaDescList != null)
@@ -111,7 +111,7 @@ namespace Prilarix.BllSEM
                         listTabsList.Add((Parameters)paramTabsList);
                     }
                     listIdeaList.Add((Parameters)paramIdeaList);
-                    if (Config.IsDeWeight)
+                    if (QuaveNor.Config.IsDeWeight)
                     {
                         Parameters paramIdeaDescList = BuildTitleDescParameters(auth.Plat, ideaInfo);
                         if (paramIdeaDescList != null)
@@ -198,7 +198,7 @@ namespace Prilarix.BllSEM
                 ParameterArray paramsTabsList;
                 listCmd.Add(ReportTables.Idea.UpdateIgnoreNull(BuildIdeaBaseParameters(ideaInfo, out paramsIdeaList, out paramsTabsList, false), ReportTables.Idea.IdeaId == ideaInfo.IdeaId));
                 listCmd.Add(ReportTables.IdeaList.UpdateIgnoreNull((Parameters)paramsIdeaList, ReportTables.IdeaList.IdeaId == ideaInfo.IdeaId));
-                if (Config.IsDeWeight)
+                if (QuaveNor.Config.IsDeWeight)
                 {
                     listCmd.Add(ReportTables.IdeaDescList.UpdateIgnoreNull(BuildTitleDescParameters(auth.Plat, ideaInfo), ReportTables.IdeaDescList.IdeaId == ideaInfo.IdeaId));
                 }

@@ -349,7 +349,7 @@ namespace Prilarix.BllSEM
                     new ColumnPair(ReportTables.SearchwordList.Searchword, ReportTables.ConvertCustomReport.Searchword) 
         };
       
-      IyDubem3TM = new ColumnPair[]
+      landingPageColumnPairs = new ColumnPair[]
         {
                   new ColumnPair(ReportTables.SearchwordList.Device, ReportTables.LandingPageReport.Device),
                   new ColumnPair(ReportTables.SearchwordList.Day, ReportTables.LandingPageReport.Day),

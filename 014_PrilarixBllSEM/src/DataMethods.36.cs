@@ -27,9 +27,10 @@ namespace Prilarix.BllSEM
         ColumnPair[] convertCustomReportColumns;
 
         /// <summary>
-        /// Column mappings for plan rows.
+        /// Column mappings of the search-word rows to the landing-page report rows (set in the
+        /// constructor, read by the search-word statistics).
         /// </summary>
-        ColumnPair[] planColumnPairs;
+        ColumnPair[] landingPageColumnPairs;
 
         Regex stripPattern;
 

@@ -158,6 +158,9 @@ namespace Prilarix.Data.V3.Baidufeed
             // statement in this class runs against that account's database.
             return BaiduFeed.GetDBIndex(c.UserId, c.GroupId, c.AccountId);
         }
+        // The names the other DataMethods pieces call it by.
+        private DBIndex GetAuth(Auth auth) => GetDBIndex(auth);
+        private DBIndex GetConnection(Auth auth) => GetDBIndex(auth);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DataMethods()

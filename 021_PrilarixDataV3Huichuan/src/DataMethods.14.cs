@@ -29,17 +29,17 @@ namespace Prilarix.Data.V3.Huichuan
 			// must keep the same order and the same number of columns as the editor list it feeds.
 			// Adding, removing or swapping a column on one side only would shift values into the
 			// wrong editor columns or make the statement fail.
-			var cmd = ComponentLongLabel.Select(
-				ComponentLongLabel.ComponentID,
-				ComponentLongLabel.ComponentBindings,
-				ComponentLongLabel.ComponentLevel,
-				ComponentLongLabel.ComponentTemplateId,
-				ComponentLongLabel.NegativeReason,
-				ComponentLongLabel.Pause,
-				ComponentLongLabel.Status,
-				ComponentLongLabel.Label1,
-				ComponentLongLabel.Text1,
-				ComponentLongLabel.TargetUrl1
+			var cmd = HuiChuan.ComponentLongLabel.Select(
+				HuiChuan.ComponentLongLabel.ComponentID,
+				HuiChuan.ComponentLongLabel.ComponentBindings,
+				HuiChuan.ComponentLongLabel.ComponentLevel,
+				HuiChuan.ComponentLongLabel.ComponentTemplateId,
+				HuiChuan.ComponentLongLabel.NegativeReason,
+				HuiChuan.ComponentLongLabel.Pause,
+				HuiChuan.ComponentLongLabel.Status,
+				HuiChuan.ComponentLongLabel.Label1,
+				HuiChuan.ComponentLongLabel.Text1,
+				HuiChuan.ComponentLongLabel.TargetUrl1
 				);
 			// An empty id array means no filter at all, so the whole live table is copied. Calling
 			// with no arguments gives an empty array, not null, because of params.
@@ -49,953 +49,953 @@ namespace Prilarix.Data.V3.Huichuan
 				// condition over the whole id list. Duplicate ids in the input add nothing beyond
 				// the first match. This assignment replaces the filter on cmd rather than adding
 				// to it.
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
 			// The first kind starts the running total with a plain assignment. Every later kind
 			// adds to it with +=.
-			var count = ComponentLongLabelEditor.InsertSelect(
-				ComponentLongLabelEditor.ComponentID,
-				ComponentLongLabelEditor.ComponentBindings,
-				ComponentLongLabelEditor.ComponentLevel,
-				ComponentLongLabelEditor.ComponentTemplateId,
-				ComponentLongLabelEditor.NegativeReason,
-				ComponentLongLabelEditor.Pause,
-				ComponentLongLabelEditor.Status,
-				ComponentLongLabelEditor.Label1,
-				ComponentLongLabelEditor.Text1,
-				ComponentLongLabelEditor.TargetUrl1
+			var count = HuiChuan.ComponentLongLabelEditor.InsertSelect(
+				HuiChuan.ComponentLongLabelEditor.ComponentID,
+				HuiChuan.ComponentLongLabelEditor.ComponentBindings,
+				HuiChuan.ComponentLongLabelEditor.ComponentLevel,
+				HuiChuan.ComponentLongLabelEditor.ComponentTemplateId,
+				HuiChuan.ComponentLongLabelEditor.NegativeReason,
+				HuiChuan.ComponentLongLabelEditor.Pause,
+				HuiChuan.ComponentLongLabelEditor.Status,
+				HuiChuan.ComponentLongLabelEditor.Label1,
+				HuiChuan.ComponentLongLabelEditor.Text1,
+				HuiChuan.ComponentLongLabelEditor.TargetUrl1
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
 			// cmd is reused for each kind. Each block builds a new select and sets its own filter,
 			// so no condition carries over from the block before.
-			cmd = ComponentShortLabel.Select(
-				ComponentShortLabel.ComponentID,
-				ComponentShortLabel.ComponentBindings,
-				ComponentShortLabel.ComponentLevel,
-				ComponentShortLabel.ComponentTemplateId,
-				ComponentShortLabel.NegativeReason,
-				ComponentShortLabel.Pause,
-				ComponentShortLabel.Status,
-				ComponentShortLabel.Label,
-				ComponentShortLabel.Text,
-				ComponentShortLabel.TargetUrl
+			cmd = HuiChuan.ComponentShortLabel.Select(
+				HuiChuan.ComponentShortLabel.ComponentID,
+				HuiChuan.ComponentShortLabel.ComponentBindings,
+				HuiChuan.ComponentShortLabel.ComponentLevel,
+				HuiChuan.ComponentShortLabel.ComponentTemplateId,
+				HuiChuan.ComponentShortLabel.NegativeReason,
+				HuiChuan.ComponentShortLabel.Pause,
+				HuiChuan.ComponentShortLabel.Status,
+				HuiChuan.ComponentShortLabel.Label,
+				HuiChuan.ComponentShortLabel.Text,
+				HuiChuan.ComponentShortLabel.TargetUrl
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentShortLabelEditor.InsertSelect(
-				ComponentShortLabelEditor.ComponentID,
-				ComponentShortLabelEditor.ComponentBindings,
-				ComponentShortLabelEditor.ComponentLevel,
-				ComponentShortLabelEditor.ComponentTemplateId,
-				ComponentShortLabelEditor.NegativeReason,
-				ComponentShortLabelEditor.Pause,
-				ComponentShortLabelEditor.Status,
-				ComponentShortLabelEditor.Label,
-				ComponentShortLabelEditor.Text,
-				ComponentShortLabelEditor.TargetUrl
+			count += HuiChuan.ComponentShortLabelEditor.InsertSelect(
+				HuiChuan.ComponentShortLabelEditor.ComponentID,
+				HuiChuan.ComponentShortLabelEditor.ComponentBindings,
+				HuiChuan.ComponentShortLabelEditor.ComponentLevel,
+				HuiChuan.ComponentShortLabelEditor.ComponentTemplateId,
+				HuiChuan.ComponentShortLabelEditor.NegativeReason,
+				HuiChuan.ComponentShortLabelEditor.Pause,
+				HuiChuan.ComponentShortLabelEditor.Status,
+				HuiChuan.ComponentShortLabelEditor.Label,
+				HuiChuan.ComponentShortLabelEditor.Text,
+				HuiChuan.ComponentShortLabelEditor.TargetUrl
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
 			// These description rows keep the same seven leading common columns as every other
 			// kind, then add their own three description fields in the same order on both sides.
-			cmd = ComponentStructDescription.Select(
-				ComponentStructDescription.ComponentID,
-				ComponentStructDescription.ComponentBindings,
-				ComponentStructDescription.ComponentLevel,
-				ComponentStructDescription.ComponentTemplateId,
-				ComponentStructDescription.NegativeReason,
-				ComponentStructDescription.Pause,
-				ComponentStructDescription.Status,
-				ComponentStructDescription.Description1,
-				ComponentStructDescription.Description2,
-				ComponentStructDescription.Description3
+			cmd = HuiChuan.ComponentStructDescription.Select(
+				HuiChuan.ComponentStructDescription.ComponentID,
+				HuiChuan.ComponentStructDescription.ComponentBindings,
+				HuiChuan.ComponentStructDescription.ComponentLevel,
+				HuiChuan.ComponentStructDescription.ComponentTemplateId,
+				HuiChuan.ComponentStructDescription.NegativeReason,
+				HuiChuan.ComponentStructDescription.Pause,
+				HuiChuan.ComponentStructDescription.Status,
+				HuiChuan.ComponentStructDescription.Description1,
+				HuiChuan.ComponentStructDescription.Description2,
+				HuiChuan.ComponentStructDescription.Description3
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentStructDescriptionEditor.InsertSelect(
-				ComponentStructDescriptionEditor.ComponentID,
-				ComponentStructDescriptionEditor.ComponentBindings,
-				ComponentStructDescriptionEditor.ComponentLevel,
-				ComponentStructDescriptionEditor.ComponentTemplateId,
-				ComponentStructDescriptionEditor.NegativeReason,
-				ComponentStructDescriptionEditor.Pause,
-				ComponentStructDescriptionEditor.Status,
-				ComponentStructDescriptionEditor.Description1,
-				ComponentStructDescriptionEditor.Description2,
-				ComponentStructDescriptionEditor.Description3
+			count += HuiChuan.ComponentStructDescriptionEditor.InsertSelect(
+				HuiChuan.ComponentStructDescriptionEditor.ComponentID,
+				HuiChuan.ComponentStructDescriptionEditor.ComponentBindings,
+				HuiChuan.ComponentStructDescriptionEditor.ComponentLevel,
+				HuiChuan.ComponentStructDescriptionEditor.ComponentTemplateId,
+				HuiChuan.ComponentStructDescriptionEditor.NegativeReason,
+				HuiChuan.ComponentStructDescriptionEditor.Pause,
+				HuiChuan.ComponentStructDescriptionEditor.Status,
+				HuiChuan.ComponentStructDescriptionEditor.Description1,
+				HuiChuan.ComponentStructDescriptionEditor.Description2,
+				HuiChuan.ComponentStructDescriptionEditor.Description3
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentHighlights.Select(
-				ComponentHighlights.ComponentID,
-				ComponentHighlights.ComponentBindings,
-				ComponentHighlights.ComponentLevel,
-				ComponentHighlights.ComponentTemplateId,
-				ComponentHighlights.NegativeReason,
-				ComponentHighlights.Pause,
-				ComponentHighlights.Status,
-				ComponentHighlights.ImageUrl,
-				ComponentHighlights.ImageID
+			cmd = HuiChuan.ComponentHighlights.Select(
+				HuiChuan.ComponentHighlights.ComponentID,
+				HuiChuan.ComponentHighlights.ComponentBindings,
+				HuiChuan.ComponentHighlights.ComponentLevel,
+				HuiChuan.ComponentHighlights.ComponentTemplateId,
+				HuiChuan.ComponentHighlights.NegativeReason,
+				HuiChuan.ComponentHighlights.Pause,
+				HuiChuan.ComponentHighlights.Status,
+				HuiChuan.ComponentHighlights.ImageUrl,
+				HuiChuan.ComponentHighlights.ImageID
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentHighlightsEditor.InsertSelect(
-				ComponentHighlightsEditor.ComponentID,
-				ComponentHighlightsEditor.ComponentBindings,
-				ComponentHighlightsEditor.ComponentLevel,
-				ComponentHighlightsEditor.ComponentTemplateId,
-				ComponentHighlightsEditor.NegativeReason,
-				ComponentHighlightsEditor.Pause,
-				ComponentHighlightsEditor.Status,
-				ComponentHighlightsEditor.ImageUrl,
-				ComponentHighlightsEditor.ImageID
+			count += HuiChuan.ComponentHighlightsEditor.InsertSelect(
+				HuiChuan.ComponentHighlightsEditor.ComponentID,
+				HuiChuan.ComponentHighlightsEditor.ComponentBindings,
+				HuiChuan.ComponentHighlightsEditor.ComponentLevel,
+				HuiChuan.ComponentHighlightsEditor.ComponentTemplateId,
+				HuiChuan.ComponentHighlightsEditor.NegativeReason,
+				HuiChuan.ComponentHighlightsEditor.Pause,
+				HuiChuan.ComponentHighlightsEditor.Status,
+				HuiChuan.ComponentHighlightsEditor.ImageUrl,
+				HuiChuan.ComponentHighlightsEditor.ImageID
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentSearchBigPic.Select(
-				ComponentSearchBigPic.ComponentID,
-				ComponentSearchBigPic.ComponentBindings,
-				ComponentSearchBigPic.ComponentLevel,
-				ComponentSearchBigPic.ComponentTemplateId,
-				ComponentSearchBigPic.NegativeReason,
-				ComponentSearchBigPic.Pause,
-				ComponentSearchBigPic.Status,
-				ComponentSearchBigPic.ImageUrl,
-				ComponentSearchBigPic.ImageID
+			cmd = HuiChuan.ComponentSearchBigPic.Select(
+				HuiChuan.ComponentSearchBigPic.ComponentID,
+				HuiChuan.ComponentSearchBigPic.ComponentBindings,
+				HuiChuan.ComponentSearchBigPic.ComponentLevel,
+				HuiChuan.ComponentSearchBigPic.ComponentTemplateId,
+				HuiChuan.ComponentSearchBigPic.NegativeReason,
+				HuiChuan.ComponentSearchBigPic.Pause,
+				HuiChuan.ComponentSearchBigPic.Status,
+				HuiChuan.ComponentSearchBigPic.ImageUrl,
+				HuiChuan.ComponentSearchBigPic.ImageID
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentSearchBigPicEditor.InsertSelect(
-				ComponentSearchBigPicEditor.ComponentID,
-				ComponentSearchBigPicEditor.ComponentBindings,
-				ComponentSearchBigPicEditor.ComponentLevel,
-				ComponentSearchBigPicEditor.ComponentTemplateId,
-				ComponentSearchBigPicEditor.NegativeReason,
-				ComponentSearchBigPicEditor.Pause,
-				ComponentSearchBigPicEditor.Status,
-				ComponentSearchBigPicEditor.ImageUrl,
-				ComponentSearchBigPicEditor.ImageID
+			count += HuiChuan.ComponentSearchBigPicEditor.InsertSelect(
+				HuiChuan.ComponentSearchBigPicEditor.ComponentID,
+				HuiChuan.ComponentSearchBigPicEditor.ComponentBindings,
+				HuiChuan.ComponentSearchBigPicEditor.ComponentLevel,
+				HuiChuan.ComponentSearchBigPicEditor.ComponentTemplateId,
+				HuiChuan.ComponentSearchBigPicEditor.NegativeReason,
+				HuiChuan.ComponentSearchBigPicEditor.Pause,
+				HuiChuan.ComponentSearchBigPicEditor.Status,
+				HuiChuan.ComponentSearchBigPicEditor.ImageUrl,
+				HuiChuan.ComponentSearchBigPicEditor.ImageID
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
 			// This kind has the longest plain column list. The url, title, image id and
 			// description triples must line up one for one with the editor list below.
-			cmd = ComponentSeacherThreePic.Select(
-				ComponentSeacherThreePic.ComponentID,
-				ComponentSeacherThreePic.ComponentBindings,
-				ComponentSeacherThreePic.ComponentLevel,
-				ComponentSeacherThreePic.ComponentTemplateId,
-				ComponentSeacherThreePic.NegativeReason,
-				ComponentSeacherThreePic.Pause,
-				ComponentSeacherThreePic.Status,
-				ComponentSeacherThreePic.ImageUrl1,
-				ComponentSeacherThreePic.ImageUrl2,
-				ComponentSeacherThreePic.ImageUrl3,
-				ComponentSeacherThreePic.Url1,
-				ComponentSeacherThreePic.Url2,
-				ComponentSeacherThreePic.Url3,
-				ComponentSeacherThreePic.Title1,
-				ComponentSeacherThreePic.Title2,
-				ComponentSeacherThreePic.Title3,
-				ComponentSeacherThreePic.Image1ID,
-				ComponentSeacherThreePic.Image2ID,
-				ComponentSeacherThreePic.Image3ID,
-				ComponentSeacherThreePic.Describe1,
-				ComponentSeacherThreePic.Describe2,
-				ComponentSeacherThreePic.Describe3
+			cmd = HuiChuan.ComponentSeacherThreePic.Select(
+				HuiChuan.ComponentSeacherThreePic.ComponentID,
+				HuiChuan.ComponentSeacherThreePic.ComponentBindings,
+				HuiChuan.ComponentSeacherThreePic.ComponentLevel,
+				HuiChuan.ComponentSeacherThreePic.ComponentTemplateId,
+				HuiChuan.ComponentSeacherThreePic.NegativeReason,
+				HuiChuan.ComponentSeacherThreePic.Pause,
+				HuiChuan.ComponentSeacherThreePic.Status,
+				HuiChuan.ComponentSeacherThreePic.ImageUrl1,
+				HuiChuan.ComponentSeacherThreePic.ImageUrl2,
+				HuiChuan.ComponentSeacherThreePic.ImageUrl3,
+				HuiChuan.ComponentSeacherThreePic.Url1,
+				HuiChuan.ComponentSeacherThreePic.Url2,
+				HuiChuan.ComponentSeacherThreePic.Url3,
+				HuiChuan.ComponentSeacherThreePic.Title1,
+				HuiChuan.ComponentSeacherThreePic.Title2,
+				HuiChuan.ComponentSeacherThreePic.Title3,
+				HuiChuan.ComponentSeacherThreePic.Image1ID,
+				HuiChuan.ComponentSeacherThreePic.Image2ID,
+				HuiChuan.ComponentSeacherThreePic.Image3ID,
+				HuiChuan.ComponentSeacherThreePic.Describe1,
+				HuiChuan.ComponentSeacherThreePic.Describe2,
+				HuiChuan.ComponentSeacherThreePic.Describe3
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentSeacherThreePicEditor.InsertSelect(
-				ComponentSeacherThreePicEditor.ComponentID,
-				ComponentSeacherThreePicEditor.ComponentBindings,
-				ComponentSeacherThreePicEditor.ComponentLevel,
-				ComponentSeacherThreePicEditor.ComponentTemplateId,
-				ComponentSeacherThreePicEditor.NegativeReason,
-				ComponentSeacherThreePicEditor.Pause,
-				ComponentSeacherThreePicEditor.Status,
-				ComponentSeacherThreePicEditor.ImageUrl1,
-				ComponentSeacherThreePicEditor.ImageUrl2,
-				ComponentSeacherThreePicEditor.ImageUrl3,
-				ComponentSeacherThreePicEditor.Url1,
-				ComponentSeacherThreePicEditor.Url2,
-				ComponentSeacherThreePicEditor.Url3,
-				ComponentSeacherThreePicEditor.Title1,
-				ComponentSeacherThreePicEditor.Title2,
-				ComponentSeacherThreePicEditor.Title3,
-				ComponentSeacherThreePicEditor.Image1ID,
-				ComponentSeacherThreePicEditor.Image2ID,
-				ComponentSeacherThreePicEditor.Image3ID,
-				ComponentSeacherThreePicEditor.Describe1,
-				ComponentSeacherThreePicEditor.Describe2,
-				ComponentSeacherThreePicEditor.Describe3
+			count += HuiChuan.ComponentSeacherThreePicEditor.InsertSelect(
+				HuiChuan.ComponentSeacherThreePicEditor.ComponentID,
+				HuiChuan.ComponentSeacherThreePicEditor.ComponentBindings,
+				HuiChuan.ComponentSeacherThreePicEditor.ComponentLevel,
+				HuiChuan.ComponentSeacherThreePicEditor.ComponentTemplateId,
+				HuiChuan.ComponentSeacherThreePicEditor.NegativeReason,
+				HuiChuan.ComponentSeacherThreePicEditor.Pause,
+				HuiChuan.ComponentSeacherThreePicEditor.Status,
+				HuiChuan.ComponentSeacherThreePicEditor.ImageUrl1,
+				HuiChuan.ComponentSeacherThreePicEditor.ImageUrl2,
+				HuiChuan.ComponentSeacherThreePicEditor.ImageUrl3,
+				HuiChuan.ComponentSeacherThreePicEditor.Url1,
+				HuiChuan.ComponentSeacherThreePicEditor.Url2,
+				HuiChuan.ComponentSeacherThreePicEditor.Url3,
+				HuiChuan.ComponentSeacherThreePicEditor.Title1,
+				HuiChuan.ComponentSeacherThreePicEditor.Title2,
+				HuiChuan.ComponentSeacherThreePicEditor.Title3,
+				HuiChuan.ComponentSeacherThreePicEditor.Image1ID,
+				HuiChuan.ComponentSeacherThreePicEditor.Image2ID,
+				HuiChuan.ComponentSeacherThreePicEditor.Image3ID,
+				HuiChuan.ComponentSeacherThreePicEditor.Describe1,
+				HuiChuan.ComponentSeacherThreePicEditor.Describe2,
+				HuiChuan.ComponentSeacherThreePicEditor.Describe3
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentSinglePic.Select(
-				ComponentSinglePic.ComponentID,
-				ComponentSinglePic.ComponentBindings,
-				ComponentSinglePic.ComponentLevel,
-				ComponentSinglePic.ComponentTemplateId,
-				ComponentSinglePic.NegativeReason,
-				ComponentSinglePic.Pause,
-				ComponentSinglePic.Status,
-				ComponentSinglePic.ImageUrl,
-				ComponentSinglePic.ImageID
+			cmd = HuiChuan.ComponentSinglePic.Select(
+				HuiChuan.ComponentSinglePic.ComponentID,
+				HuiChuan.ComponentSinglePic.ComponentBindings,
+				HuiChuan.ComponentSinglePic.ComponentLevel,
+				HuiChuan.ComponentSinglePic.ComponentTemplateId,
+				HuiChuan.ComponentSinglePic.NegativeReason,
+				HuiChuan.ComponentSinglePic.Pause,
+				HuiChuan.ComponentSinglePic.Status,
+				HuiChuan.ComponentSinglePic.ImageUrl,
+				HuiChuan.ComponentSinglePic.ImageID
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentSinglePicEditor.InsertSelect(
-				ComponentSinglePicEditor.ComponentID,
-				ComponentSinglePicEditor.ComponentBindings,
-				ComponentSinglePicEditor.ComponentLevel,
-				ComponentSinglePicEditor.ComponentTemplateId,
-				ComponentSinglePicEditor.NegativeReason,
-				ComponentSinglePicEditor.Pause,
-				ComponentSinglePicEditor.Status,
-				ComponentSinglePicEditor.ImageUrl,
-				ComponentSinglePicEditor.ImageID
+			count += HuiChuan.ComponentSinglePicEditor.InsertSelect(
+				HuiChuan.ComponentSinglePicEditor.ComponentID,
+				HuiChuan.ComponentSinglePicEditor.ComponentBindings,
+				HuiChuan.ComponentSinglePicEditor.ComponentLevel,
+				HuiChuan.ComponentSinglePicEditor.ComponentTemplateId,
+				HuiChuan.ComponentSinglePicEditor.NegativeReason,
+				HuiChuan.ComponentSinglePicEditor.Pause,
+				HuiChuan.ComponentSinglePicEditor.Status,
+				HuiChuan.ComponentSinglePicEditor.ImageUrl,
+				HuiChuan.ComponentSinglePicEditor.ImageID
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
 			// From here on, each select ends with the constant 0. It fills the editor's EditorTag
 			// column, which has no source column in the live table. Every row copied in these
 			// blocks therefore gets EditorTag 0. Kinds above this point name no EditorTag column
 			// and supply no value for it.
-			cmd = ComponentLongChain.Select(
-				ComponentLongChain.ComponentID,
-				ComponentLongChain.ComponentBindings,
-				ComponentLongChain.ComponentLevel,
-				ComponentLongChain.ComponentTemplateId,
-				ComponentLongChain.NegativeReason,
-				ComponentLongChain.Pause,
-				ComponentLongChain.Status,
-				ComponentLongChain.Text,
-				ComponentLongChain.Click_url,
+			cmd = HuiChuan.ComponentLongChain.Select(
+				HuiChuan.ComponentLongChain.ComponentID,
+				HuiChuan.ComponentLongChain.ComponentBindings,
+				HuiChuan.ComponentLongChain.ComponentLevel,
+				HuiChuan.ComponentLongChain.ComponentTemplateId,
+				HuiChuan.ComponentLongChain.NegativeReason,
+				HuiChuan.ComponentLongChain.Pause,
+				HuiChuan.ComponentLongChain.Status,
+				HuiChuan.ComponentLongChain.Text,
+				HuiChuan.ComponentLongChain.Click_url,
 				Column.ToValue(0)
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
 			// EditorTag is last in this list because the constant 0 is last in the select above.
 			// Keep the two at the same position.
-			count += ComponentLongChainEditor.InsertSelect(
-				ComponentLongChainEditor.ComponentID,
-				ComponentLongChainEditor.ComponentBindings,
-				ComponentLongChainEditor.ComponentLevel,
-				ComponentLongChainEditor.ComponentTemplateId,
-				ComponentLongChainEditor.NegativeReason,
-				ComponentLongChainEditor.Pause,
-				ComponentLongChainEditor.Status,
-				ComponentLongChainEditor.Text,
-				ComponentLongChainEditor.Click_url,
-				ComponentLongChainEditor.EditorTag
+			count += HuiChuan.ComponentLongChainEditor.InsertSelect(
+				HuiChuan.ComponentLongChainEditor.ComponentID,
+				HuiChuan.ComponentLongChainEditor.ComponentBindings,
+				HuiChuan.ComponentLongChainEditor.ComponentLevel,
+				HuiChuan.ComponentLongChainEditor.ComponentTemplateId,
+				HuiChuan.ComponentLongChainEditor.NegativeReason,
+				HuiChuan.ComponentLongChainEditor.Pause,
+				HuiChuan.ComponentLongChainEditor.Status,
+				HuiChuan.ComponentLongChainEditor.Text,
+				HuiChuan.ComponentLongChainEditor.Click_url,
+				HuiChuan.ComponentLongChainEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentShortChain.Select(
-				ComponentShortChain.ComponentID,
-				ComponentShortChain.ComponentBindings,
-				ComponentShortChain.ComponentLevel,
-				ComponentShortChain.ComponentTemplateId,
-				ComponentShortChain.NegativeReason,
-				ComponentShortChain.Pause,
-				ComponentShortChain.Status,
-				ComponentShortChain.Text,
-				ComponentShortChain.Click_url,
+			cmd = HuiChuan.ComponentShortChain.Select(
+				HuiChuan.ComponentShortChain.ComponentID,
+				HuiChuan.ComponentShortChain.ComponentBindings,
+				HuiChuan.ComponentShortChain.ComponentLevel,
+				HuiChuan.ComponentShortChain.ComponentTemplateId,
+				HuiChuan.ComponentShortChain.NegativeReason,
+				HuiChuan.ComponentShortChain.Pause,
+				HuiChuan.ComponentShortChain.Status,
+				HuiChuan.ComponentShortChain.Text,
+				HuiChuan.ComponentShortChain.Click_url,
 				Column.ToValue(0)
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentShortChainEditor.InsertSelect(
-				ComponentShortChainEditor.ComponentID,
-				ComponentShortChainEditor.ComponentBindings,
-				ComponentShortChainEditor.ComponentLevel,
-				ComponentShortChainEditor.ComponentTemplateId,
-				ComponentShortChainEditor.NegativeReason,
-				ComponentShortChainEditor.Pause,
-				ComponentShortChainEditor.Status,
-				ComponentShortChainEditor.Text,
-				ComponentShortChainEditor.Click_url,
-				ComponentShortChainEditor.EditorTag
+			count += HuiChuan.ComponentShortChainEditor.InsertSelect(
+				HuiChuan.ComponentShortChainEditor.ComponentID,
+				HuiChuan.ComponentShortChainEditor.ComponentBindings,
+				HuiChuan.ComponentShortChainEditor.ComponentLevel,
+				HuiChuan.ComponentShortChainEditor.ComponentTemplateId,
+				HuiChuan.ComponentShortChainEditor.NegativeReason,
+				HuiChuan.ComponentShortChainEditor.Pause,
+				HuiChuan.ComponentShortChainEditor.Status,
+				HuiChuan.ComponentShortChainEditor.Text,
+				HuiChuan.ComponentShortChainEditor.Click_url,
+				HuiChuan.ComponentShortChainEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentShortlabelchain.Select(
-				ComponentShortlabelchain.ComponentID,
-				ComponentShortlabelchain.ComponentBindings,
-				ComponentShortlabelchain.ComponentLevel,
-				ComponentShortlabelchain.ComponentTemplateId,
-				ComponentShortlabelchain.NegativeReason,
-				ComponentShortlabelchain.Pause,
-				ComponentShortlabelchain.Status,
-				ComponentShortlabelchain.Text_text_1,
-				ComponentShortlabelchain.Text_link_1,
-				ComponentShortlabelchain.Url_link_1,
-				ComponentShortlabelchain.Text_link_2,
-				ComponentShortlabelchain.Url_link_2,
-				ComponentShortlabelchain.Text_link_3,
-				ComponentShortlabelchain.Url_link_3,
+			cmd = HuiChuan.ComponentShortlabelchain.Select(
+				HuiChuan.ComponentShortlabelchain.ComponentID,
+				HuiChuan.ComponentShortlabelchain.ComponentBindings,
+				HuiChuan.ComponentShortlabelchain.ComponentLevel,
+				HuiChuan.ComponentShortlabelchain.ComponentTemplateId,
+				HuiChuan.ComponentShortlabelchain.NegativeReason,
+				HuiChuan.ComponentShortlabelchain.Pause,
+				HuiChuan.ComponentShortlabelchain.Status,
+				HuiChuan.ComponentShortlabelchain.Text_text_1,
+				HuiChuan.ComponentShortlabelchain.Text_link_1,
+				HuiChuan.ComponentShortlabelchain.Url_link_1,
+				HuiChuan.ComponentShortlabelchain.Text_link_2,
+				HuiChuan.ComponentShortlabelchain.Url_link_2,
+				HuiChuan.ComponentShortlabelchain.Text_link_3,
+				HuiChuan.ComponentShortlabelchain.Url_link_3,
 				Column.ToValue(0)
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentShortlabelchainEditor.InsertSelect(
-				ComponentShortlabelchainEditor.ComponentID,
-				ComponentShortlabelchainEditor.ComponentBindings,
-				ComponentShortlabelchainEditor.ComponentLevel,
-				ComponentShortlabelchainEditor.ComponentTemplateId,
-				ComponentShortlabelchainEditor.NegativeReason,
-				ComponentShortlabelchainEditor.Pause,
-				ComponentShortlabelchainEditor.Status,
-				ComponentShortlabelchainEditor.Text_text_1,
-				ComponentShortlabelchainEditor.Text_link_1,
-				ComponentShortlabelchainEditor.Url_link_1,
-				ComponentShortlabelchainEditor.Text_link_2,
-				ComponentShortlabelchainEditor.Url_link_2,
-				ComponentShortlabelchainEditor.Text_link_3,
-				ComponentShortlabelchainEditor.Url_link_3,
-				ComponentShortlabelchainEditor.EditorTag
+			count += HuiChuan.ComponentShortlabelchainEditor.InsertSelect(
+				HuiChuan.ComponentShortlabelchainEditor.ComponentID,
+				HuiChuan.ComponentShortlabelchainEditor.ComponentBindings,
+				HuiChuan.ComponentShortlabelchainEditor.ComponentLevel,
+				HuiChuan.ComponentShortlabelchainEditor.ComponentTemplateId,
+				HuiChuan.ComponentShortlabelchainEditor.NegativeReason,
+				HuiChuan.ComponentShortlabelchainEditor.Pause,
+				HuiChuan.ComponentShortlabelchainEditor.Status,
+				HuiChuan.ComponentShortlabelchainEditor.Text_text_1,
+				HuiChuan.ComponentShortlabelchainEditor.Text_link_1,
+				HuiChuan.ComponentShortlabelchainEditor.Url_link_1,
+				HuiChuan.ComponentShortlabelchainEditor.Text_link_2,
+				HuiChuan.ComponentShortlabelchainEditor.Url_link_2,
+				HuiChuan.ComponentShortlabelchainEditor.Text_link_3,
+				HuiChuan.ComponentShortlabelchainEditor.Url_link_3,
+				HuiChuan.ComponentShortlabelchainEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
 			// Text and link columns are interleaved here (six texts, then a link, then three texts
 			// and a link, and so on). The editor list must repeat exactly this interleaving, not a
 			// grouped order.
-			cmd = ComponentHotGuide.Select(
-				ComponentHotGuide.ComponentID,
-				ComponentHotGuide.ComponentBindings,
-				ComponentHotGuide.ComponentLevel,
-				ComponentHotGuide.ComponentTemplateId,
-				ComponentHotGuide.NegativeReason,
-				ComponentHotGuide.Pause,
-				ComponentHotGuide.Status,
-				ComponentHotGuide.Text_text_1,
-				ComponentHotGuide.Text_text_2,
-				ComponentHotGuide.Text_text_3,
-				ComponentHotGuide.Text_text_4,
-				ComponentHotGuide.Text_text_5,
-				ComponentHotGuide.Text_text_6,
-				ComponentHotGuide.Url_link_1,
-				ComponentHotGuide.Text_text_7,
-				ComponentHotGuide.Text_text_8,
-				ComponentHotGuide.Text_text_9,
-				ComponentHotGuide.Url_link_2,
-				ComponentHotGuide.Text_text_10,
-				ComponentHotGuide.Text_text_11,
-				ComponentHotGuide.Text_text_12,
-				ComponentHotGuide.Url_link_3,
+			cmd = HuiChuan.ComponentHotGuide.Select(
+				HuiChuan.ComponentHotGuide.ComponentID,
+				HuiChuan.ComponentHotGuide.ComponentBindings,
+				HuiChuan.ComponentHotGuide.ComponentLevel,
+				HuiChuan.ComponentHotGuide.ComponentTemplateId,
+				HuiChuan.ComponentHotGuide.NegativeReason,
+				HuiChuan.ComponentHotGuide.Pause,
+				HuiChuan.ComponentHotGuide.Status,
+				HuiChuan.ComponentHotGuide.Text_text_1,
+				HuiChuan.ComponentHotGuide.Text_text_2,
+				HuiChuan.ComponentHotGuide.Text_text_3,
+				HuiChuan.ComponentHotGuide.Text_text_4,
+				HuiChuan.ComponentHotGuide.Text_text_5,
+				HuiChuan.ComponentHotGuide.Text_text_6,
+				HuiChuan.ComponentHotGuide.Url_link_1,
+				HuiChuan.ComponentHotGuide.Text_text_7,
+				HuiChuan.ComponentHotGuide.Text_text_8,
+				HuiChuan.ComponentHotGuide.Text_text_9,
+				HuiChuan.ComponentHotGuide.Url_link_2,
+				HuiChuan.ComponentHotGuide.Text_text_10,
+				HuiChuan.ComponentHotGuide.Text_text_11,
+				HuiChuan.ComponentHotGuide.Text_text_12,
+				HuiChuan.ComponentHotGuide.Url_link_3,
 				Column.ToValue(0)
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentHotGuideEditor.InsertSelect(
-				ComponentHotGuideEditor.ComponentID,
-				ComponentHotGuideEditor.ComponentBindings,
-				ComponentHotGuideEditor.ComponentLevel,
-				ComponentHotGuideEditor.ComponentTemplateId,
-				ComponentHotGuideEditor.NegativeReason,
-				ComponentHotGuideEditor.Pause,
-				ComponentHotGuideEditor.Status,
-				ComponentHotGuideEditor.Text_text_1,
-				ComponentHotGuideEditor.Text_text_2,
-				ComponentHotGuideEditor.Text_text_3,
-				ComponentHotGuideEditor.Text_text_4,
-				ComponentHotGuideEditor.Text_text_5,
-				ComponentHotGuideEditor.Text_text_6,
-				ComponentHotGuideEditor.Url_link_1,
-				ComponentHotGuideEditor.Text_text_7,
-				ComponentHotGuideEditor.Text_text_8,
-				ComponentHotGuideEditor.Text_text_9,
-				ComponentHotGuideEditor.Url_link_2,
-				ComponentHotGuideEditor.Text_text_10,
-				ComponentHotGuideEditor.Text_text_11,
-				ComponentHotGuideEditor.Text_text_12,
-				ComponentHotGuideEditor.Url_link_3,
-				ComponentHotGuideEditor.EditorTag
+			count += HuiChuan.ComponentHotGuideEditor.InsertSelect(
+				HuiChuan.ComponentHotGuideEditor.ComponentID,
+				HuiChuan.ComponentHotGuideEditor.ComponentBindings,
+				HuiChuan.ComponentHotGuideEditor.ComponentLevel,
+				HuiChuan.ComponentHotGuideEditor.ComponentTemplateId,
+				HuiChuan.ComponentHotGuideEditor.NegativeReason,
+				HuiChuan.ComponentHotGuideEditor.Pause,
+				HuiChuan.ComponentHotGuideEditor.Status,
+				HuiChuan.ComponentHotGuideEditor.Text_text_1,
+				HuiChuan.ComponentHotGuideEditor.Text_text_2,
+				HuiChuan.ComponentHotGuideEditor.Text_text_3,
+				HuiChuan.ComponentHotGuideEditor.Text_text_4,
+				HuiChuan.ComponentHotGuideEditor.Text_text_5,
+				HuiChuan.ComponentHotGuideEditor.Text_text_6,
+				HuiChuan.ComponentHotGuideEditor.Url_link_1,
+				HuiChuan.ComponentHotGuideEditor.Text_text_7,
+				HuiChuan.ComponentHotGuideEditor.Text_text_8,
+				HuiChuan.ComponentHotGuideEditor.Text_text_9,
+				HuiChuan.ComponentHotGuideEditor.Url_link_2,
+				HuiChuan.ComponentHotGuideEditor.Text_text_10,
+				HuiChuan.ComponentHotGuideEditor.Text_text_11,
+				HuiChuan.ComponentHotGuideEditor.Text_text_12,
+				HuiChuan.ComponentHotGuideEditor.Url_link_3,
+				HuiChuan.ComponentHotGuideEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentLongLabelChain.Select(
-				ComponentLongLabelChain.ComponentID,
-				ComponentLongLabelChain.ComponentBindings,
-				ComponentLongLabelChain.ComponentLevel,
-				ComponentLongLabelChain.ComponentTemplateId,
-				ComponentLongLabelChain.NegativeReason,
-				ComponentLongLabelChain.Pause,
-				ComponentLongLabelChain.Status,
-				ComponentLongLabelChain.Text_text_1,
-				ComponentLongLabelChain.Text_text_2,
-				ComponentLongLabelChain.Url_link_1,
+			cmd = HuiChuan.ComponentLongLabelChain.Select(
+				HuiChuan.ComponentLongLabelChain.ComponentID,
+				HuiChuan.ComponentLongLabelChain.ComponentBindings,
+				HuiChuan.ComponentLongLabelChain.ComponentLevel,
+				HuiChuan.ComponentLongLabelChain.ComponentTemplateId,
+				HuiChuan.ComponentLongLabelChain.NegativeReason,
+				HuiChuan.ComponentLongLabelChain.Pause,
+				HuiChuan.ComponentLongLabelChain.Status,
+				HuiChuan.ComponentLongLabelChain.Text_text_1,
+				HuiChuan.ComponentLongLabelChain.Text_text_2,
+				HuiChuan.ComponentLongLabelChain.Url_link_1,
 				Column.ToValue(0)
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentLongLabelChainEditor.InsertSelect(
-				ComponentLongLabelChainEditor.ComponentID,
-				ComponentLongLabelChainEditor.ComponentBindings,
-				ComponentLongLabelChainEditor.ComponentLevel,
-				ComponentLongLabelChainEditor.ComponentTemplateId,
-				ComponentLongLabelChainEditor.NegativeReason,
-				ComponentLongLabelChainEditor.Pause,
-				ComponentLongLabelChainEditor.Status,
-				ComponentLongLabelChainEditor.Text_text_1,
-				ComponentLongLabelChainEditor.Text_text_2,
-				ComponentLongLabelChainEditor.Url_link_1,
-				ComponentLongLabelChainEditor.EditorTag
+			count += HuiChuan.ComponentLongLabelChainEditor.InsertSelect(
+				HuiChuan.ComponentLongLabelChainEditor.ComponentID,
+				HuiChuan.ComponentLongLabelChainEditor.ComponentBindings,
+				HuiChuan.ComponentLongLabelChainEditor.ComponentLevel,
+				HuiChuan.ComponentLongLabelChainEditor.ComponentTemplateId,
+				HuiChuan.ComponentLongLabelChainEditor.NegativeReason,
+				HuiChuan.ComponentLongLabelChainEditor.Pause,
+				HuiChuan.ComponentLongLabelChainEditor.Status,
+				HuiChuan.ComponentLongLabelChainEditor.Text_text_1,
+				HuiChuan.ComponentLongLabelChainEditor.Text_text_2,
+				HuiChuan.ComponentLongLabelChainEditor.Url_link_1,
+				HuiChuan.ComponentLongLabelChainEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentGoodsCard.Select(
-				ComponentGoodsCard.ComponentID,
-				ComponentGoodsCard.ComponentBindings,
-				ComponentGoodsCard.ComponentLevel,
-				ComponentGoodsCard.ComponentTemplateId,
-				ComponentGoodsCard.NegativeReason,
-				ComponentGoodsCard.Pause,
-				ComponentGoodsCard.Status,
-				ComponentGoodsCard.Text_text_1,
-				ComponentGoodsCard.Text_text_2,
-				ComponentGoodsCard.Text_text_3,
-				ComponentGoodsCard.Text_text_4,
-				ComponentGoodsCard.Text_text_5,
-				ComponentGoodsCard.Text_text_6,
-				ComponentGoodsCard.Text_text_7,
-				ComponentGoodsCard.Text_text_8,
-				ComponentGoodsCard.Text_text_9,
-				ComponentGoodsCard.Url_link_1,
-				ComponentGoodsCard.Image_url_picture_1,
-				ComponentGoodsCard.Image_id_picture_1,
+			cmd = HuiChuan.ComponentGoodsCard.Select(
+				HuiChuan.ComponentGoodsCard.ComponentID,
+				HuiChuan.ComponentGoodsCard.ComponentBindings,
+				HuiChuan.ComponentGoodsCard.ComponentLevel,
+				HuiChuan.ComponentGoodsCard.ComponentTemplateId,
+				HuiChuan.ComponentGoodsCard.NegativeReason,
+				HuiChuan.ComponentGoodsCard.Pause,
+				HuiChuan.ComponentGoodsCard.Status,
+				HuiChuan.ComponentGoodsCard.Text_text_1,
+				HuiChuan.ComponentGoodsCard.Text_text_2,
+				HuiChuan.ComponentGoodsCard.Text_text_3,
+				HuiChuan.ComponentGoodsCard.Text_text_4,
+				HuiChuan.ComponentGoodsCard.Text_text_5,
+				HuiChuan.ComponentGoodsCard.Text_text_6,
+				HuiChuan.ComponentGoodsCard.Text_text_7,
+				HuiChuan.ComponentGoodsCard.Text_text_8,
+				HuiChuan.ComponentGoodsCard.Text_text_9,
+				HuiChuan.ComponentGoodsCard.Url_link_1,
+				HuiChuan.ComponentGoodsCard.Image_url_picture_1,
+				HuiChuan.ComponentGoodsCard.Image_id_picture_1,
 				Column.ToValue(0)
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentGoodsCardEditor.InsertSelect(
-				ComponentGoodsCardEditor.ComponentID,
-				ComponentGoodsCardEditor.ComponentBindings,
-				ComponentGoodsCardEditor.ComponentLevel,
-				ComponentGoodsCardEditor.ComponentTemplateId,
-				ComponentGoodsCardEditor.NegativeReason,
-				ComponentGoodsCardEditor.Pause,
-				ComponentGoodsCardEditor.Status,
-				ComponentGoodsCardEditor.Text_text_1,
-				ComponentGoodsCardEditor.Text_text_2,
-				ComponentGoodsCardEditor.Text_text_3,
-				ComponentGoodsCardEditor.Text_text_4,
-				ComponentGoodsCardEditor.Text_text_5,
-				ComponentGoodsCardEditor.Text_text_6,
-				ComponentGoodsCardEditor.Text_text_7,
-				ComponentGoodsCardEditor.Text_text_8,
-				ComponentGoodsCardEditor.Text_text_9,
-				ComponentGoodsCardEditor.Url_link_1,
-				ComponentGoodsCardEditor.Image_url_picture_1,
-				ComponentGoodsCardEditor.Image_id_picture_1,
-				ComponentGoodsCardEditor.EditorTag
+			count += HuiChuan.ComponentGoodsCardEditor.InsertSelect(
+				HuiChuan.ComponentGoodsCardEditor.ComponentID,
+				HuiChuan.ComponentGoodsCardEditor.ComponentBindings,
+				HuiChuan.ComponentGoodsCardEditor.ComponentLevel,
+				HuiChuan.ComponentGoodsCardEditor.ComponentTemplateId,
+				HuiChuan.ComponentGoodsCardEditor.NegativeReason,
+				HuiChuan.ComponentGoodsCardEditor.Pause,
+				HuiChuan.ComponentGoodsCardEditor.Status,
+				HuiChuan.ComponentGoodsCardEditor.Text_text_1,
+				HuiChuan.ComponentGoodsCardEditor.Text_text_2,
+				HuiChuan.ComponentGoodsCardEditor.Text_text_3,
+				HuiChuan.ComponentGoodsCardEditor.Text_text_4,
+				HuiChuan.ComponentGoodsCardEditor.Text_text_5,
+				HuiChuan.ComponentGoodsCardEditor.Text_text_6,
+				HuiChuan.ComponentGoodsCardEditor.Text_text_7,
+				HuiChuan.ComponentGoodsCardEditor.Text_text_8,
+				HuiChuan.ComponentGoodsCardEditor.Text_text_9,
+				HuiChuan.ComponentGoodsCardEditor.Url_link_1,
+				HuiChuan.ComponentGoodsCardEditor.Image_url_picture_1,
+				HuiChuan.ComponentGoodsCardEditor.Image_id_picture_1,
+				HuiChuan.ComponentGoodsCardEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentGoodsContentDetails.Select(
-				ComponentGoodsContentDetails.ComponentID,
-				ComponentGoodsContentDetails.ComponentBindings,
-				ComponentGoodsContentDetails.ComponentLevel,
-				ComponentGoodsContentDetails.ComponentTemplateId,
-				ComponentGoodsContentDetails.NegativeReason,
-				ComponentGoodsContentDetails.Pause,
-				ComponentGoodsContentDetails.Status,
-				ComponentGoodsContentDetails.Text_text_1,
-				ComponentGoodsContentDetails.Text_text_2,
-				ComponentGoodsContentDetails.Url_link_1,
-				ComponentGoodsContentDetails.Text_text_3,
-				ComponentGoodsContentDetails.Text_text_4,
-				ComponentGoodsContentDetails.Url_link_2,
-				ComponentGoodsContentDetails.Image_url_picture_1,
-				ComponentGoodsContentDetails.Image_id_picture_1,
-				ComponentGoodsContentDetails.Image_url_picture_2,
-				ComponentGoodsContentDetails.Image_id_picture_2,
+			cmd = HuiChuan.ComponentGoodsContentDetails.Select(
+				HuiChuan.ComponentGoodsContentDetails.ComponentID,
+				HuiChuan.ComponentGoodsContentDetails.ComponentBindings,
+				HuiChuan.ComponentGoodsContentDetails.ComponentLevel,
+				HuiChuan.ComponentGoodsContentDetails.ComponentTemplateId,
+				HuiChuan.ComponentGoodsContentDetails.NegativeReason,
+				HuiChuan.ComponentGoodsContentDetails.Pause,
+				HuiChuan.ComponentGoodsContentDetails.Status,
+				HuiChuan.ComponentGoodsContentDetails.Text_text_1,
+				HuiChuan.ComponentGoodsContentDetails.Text_text_2,
+				HuiChuan.ComponentGoodsContentDetails.Url_link_1,
+				HuiChuan.ComponentGoodsContentDetails.Text_text_3,
+				HuiChuan.ComponentGoodsContentDetails.Text_text_4,
+				HuiChuan.ComponentGoodsContentDetails.Url_link_2,
+				HuiChuan.ComponentGoodsContentDetails.Image_url_picture_1,
+				HuiChuan.ComponentGoodsContentDetails.Image_id_picture_1,
+				HuiChuan.ComponentGoodsContentDetails.Image_url_picture_2,
+				HuiChuan.ComponentGoodsContentDetails.Image_id_picture_2,
 				Column.ToValue(0)
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentGoodsContentDetailsEditor.InsertSelect(
-				ComponentGoodsContentDetailsEditor.ComponentID,
-				ComponentGoodsContentDetailsEditor.ComponentBindings,
-				ComponentGoodsContentDetailsEditor.ComponentLevel,
-				ComponentGoodsContentDetailsEditor.ComponentTemplateId,
-				ComponentGoodsContentDetailsEditor.NegativeReason,
-				ComponentGoodsContentDetailsEditor.Pause,
-				ComponentGoodsContentDetailsEditor.Status,
-				ComponentGoodsContentDetailsEditor.Text_text_1,
-				ComponentGoodsContentDetailsEditor.Text_text_2,
-				ComponentGoodsContentDetailsEditor.Url_link_1,
-				ComponentGoodsContentDetailsEditor.Text_text_3,
-				ComponentGoodsContentDetailsEditor.Text_text_4,
-				ComponentGoodsContentDetailsEditor.Url_link_2,
-				ComponentGoodsContentDetailsEditor.Image_url_picture_1,
-				ComponentGoodsContentDetailsEditor.Image_id_picture_1,
-				ComponentGoodsContentDetailsEditor.Image_url_picture_2,
-				ComponentGoodsContentDetailsEditor.Image_id_picture_2,
-				ComponentGoodsContentDetailsEditor.EditorTag
+			count += HuiChuan.ComponentGoodsContentDetailsEditor.InsertSelect(
+				HuiChuan.ComponentGoodsContentDetailsEditor.ComponentID,
+				HuiChuan.ComponentGoodsContentDetailsEditor.ComponentBindings,
+				HuiChuan.ComponentGoodsContentDetailsEditor.ComponentLevel,
+				HuiChuan.ComponentGoodsContentDetailsEditor.ComponentTemplateId,
+				HuiChuan.ComponentGoodsContentDetailsEditor.NegativeReason,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Pause,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Status,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Text_text_1,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Text_text_2,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Url_link_1,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Text_text_3,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Text_text_4,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Url_link_2,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Image_url_picture_1,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Image_id_picture_1,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Image_url_picture_2,
+				HuiChuan.ComponentGoodsContentDetailsEditor.Image_id_picture_2,
+				HuiChuan.ComponentGoodsContentDetailsEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
 			// Four text pairs, each followed by its link, then four image url and id pairs, then
 			// the constant 0. That is 20 value columns plus 7 common ones, matching the 28 editor
 			// columns below.
-			cmd = ComponentGoodsWindow.Select(
-				ComponentGoodsWindow.ComponentID,
-				ComponentGoodsWindow.ComponentBindings,
-				ComponentGoodsWindow.ComponentLevel,
-				ComponentGoodsWindow.ComponentTemplateId,
-				ComponentGoodsWindow.NegativeReason,
-				ComponentGoodsWindow.Pause,
-				ComponentGoodsWindow.Status,
-				ComponentGoodsWindow.Text_text_1,
-				ComponentGoodsWindow.Text_text_2,
-				ComponentGoodsWindow.Url_link_1,
-				ComponentGoodsWindow.Text_text_3,
-				ComponentGoodsWindow.Text_text_4,
-				ComponentGoodsWindow.Url_link_2,
-				ComponentGoodsWindow.Text_text_5,
-				ComponentGoodsWindow.Text_text_6,
-				ComponentGoodsWindow.Url_link_3,
-				ComponentGoodsWindow.Text_text_7,
-				ComponentGoodsWindow.Text_text_8,
-				ComponentGoodsWindow.Url_link_4,
-				ComponentGoodsWindow.Image_url_picture_1,
-				ComponentGoodsWindow.Image_id_picture_1,
-				ComponentGoodsWindow.Image_url_picture_2,
-				ComponentGoodsWindow.Image_id_picture_2,
-				ComponentGoodsWindow.Image_url_picture_3,
-				ComponentGoodsWindow.Image_id_picture_3,
-				ComponentGoodsWindow.Image_url_picture_4,
-				ComponentGoodsWindow.Image_id_picture_4,
+			cmd = HuiChuan.ComponentGoodsWindow.Select(
+				HuiChuan.ComponentGoodsWindow.ComponentID,
+				HuiChuan.ComponentGoodsWindow.ComponentBindings,
+				HuiChuan.ComponentGoodsWindow.ComponentLevel,
+				HuiChuan.ComponentGoodsWindow.ComponentTemplateId,
+				HuiChuan.ComponentGoodsWindow.NegativeReason,
+				HuiChuan.ComponentGoodsWindow.Pause,
+				HuiChuan.ComponentGoodsWindow.Status,
+				HuiChuan.ComponentGoodsWindow.Text_text_1,
+				HuiChuan.ComponentGoodsWindow.Text_text_2,
+				HuiChuan.ComponentGoodsWindow.Url_link_1,
+				HuiChuan.ComponentGoodsWindow.Text_text_3,
+				HuiChuan.ComponentGoodsWindow.Text_text_4,
+				HuiChuan.ComponentGoodsWindow.Url_link_2,
+				HuiChuan.ComponentGoodsWindow.Text_text_5,
+				HuiChuan.ComponentGoodsWindow.Text_text_6,
+				HuiChuan.ComponentGoodsWindow.Url_link_3,
+				HuiChuan.ComponentGoodsWindow.Text_text_7,
+				HuiChuan.ComponentGoodsWindow.Text_text_8,
+				HuiChuan.ComponentGoodsWindow.Url_link_4,
+				HuiChuan.ComponentGoodsWindow.Image_url_picture_1,
+				HuiChuan.ComponentGoodsWindow.Image_id_picture_1,
+				HuiChuan.ComponentGoodsWindow.Image_url_picture_2,
+				HuiChuan.ComponentGoodsWindow.Image_id_picture_2,
+				HuiChuan.ComponentGoodsWindow.Image_url_picture_3,
+				HuiChuan.ComponentGoodsWindow.Image_id_picture_3,
+				HuiChuan.ComponentGoodsWindow.Image_url_picture_4,
+				HuiChuan.ComponentGoodsWindow.Image_id_picture_4,
 				Column.ToValue(0)
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentGoodsWindowEditor.InsertSelect(
-				ComponentGoodsWindowEditor.ComponentID,
-				ComponentGoodsWindowEditor.ComponentBindings,
-				ComponentGoodsWindowEditor.ComponentLevel,
-				ComponentGoodsWindowEditor.ComponentTemplateId,
-				ComponentGoodsWindowEditor.NegativeReason,
-				ComponentGoodsWindowEditor.Pause,
-				ComponentGoodsWindowEditor.Status,
-				ComponentGoodsWindowEditor.Text_text_1,
-				ComponentGoodsWindowEditor.Text_text_2,
-				ComponentGoodsWindowEditor.Url_link_1,
-				ComponentGoodsWindowEditor.Text_text_3,
-				ComponentGoodsWindowEditor.Text_text_4,
-				ComponentGoodsWindowEditor.Url_link_2,
-				ComponentGoodsWindowEditor.Text_text_5,
-				ComponentGoodsWindowEditor.Text_text_6,
-				ComponentGoodsWindowEditor.Url_link_3,
-				ComponentGoodsWindowEditor.Text_text_7,
-				ComponentGoodsWindowEditor.Text_text_8,
-				ComponentGoodsWindowEditor.Url_link_4,
-				ComponentGoodsWindowEditor.Image_url_picture_1,
-				ComponentGoodsWindowEditor.Image_id_picture_1,
-				ComponentGoodsWindowEditor.Image_url_picture_2,
-				ComponentGoodsWindowEditor.Image_id_picture_2,
-				ComponentGoodsWindowEditor.Image_url_picture_3,
-				ComponentGoodsWindowEditor.Image_id_picture_3,
-				ComponentGoodsWindowEditor.Image_url_picture_4,
-				ComponentGoodsWindowEditor.Image_id_picture_4,
-				ComponentGoodsWindowEditor.EditorTag
+			count += HuiChuan.ComponentGoodsWindowEditor.InsertSelect(
+				HuiChuan.ComponentGoodsWindowEditor.ComponentID,
+				HuiChuan.ComponentGoodsWindowEditor.ComponentBindings,
+				HuiChuan.ComponentGoodsWindowEditor.ComponentLevel,
+				HuiChuan.ComponentGoodsWindowEditor.ComponentTemplateId,
+				HuiChuan.ComponentGoodsWindowEditor.NegativeReason,
+				HuiChuan.ComponentGoodsWindowEditor.Pause,
+				HuiChuan.ComponentGoodsWindowEditor.Status,
+				HuiChuan.ComponentGoodsWindowEditor.Text_text_1,
+				HuiChuan.ComponentGoodsWindowEditor.Text_text_2,
+				HuiChuan.ComponentGoodsWindowEditor.Url_link_1,
+				HuiChuan.ComponentGoodsWindowEditor.Text_text_3,
+				HuiChuan.ComponentGoodsWindowEditor.Text_text_4,
+				HuiChuan.ComponentGoodsWindowEditor.Url_link_2,
+				HuiChuan.ComponentGoodsWindowEditor.Text_text_5,
+				HuiChuan.ComponentGoodsWindowEditor.Text_text_6,
+				HuiChuan.ComponentGoodsWindowEditor.Url_link_3,
+				HuiChuan.ComponentGoodsWindowEditor.Text_text_7,
+				HuiChuan.ComponentGoodsWindowEditor.Text_text_8,
+				HuiChuan.ComponentGoodsWindowEditor.Url_link_4,
+				HuiChuan.ComponentGoodsWindowEditor.Image_url_picture_1,
+				HuiChuan.ComponentGoodsWindowEditor.Image_id_picture_1,
+				HuiChuan.ComponentGoodsWindowEditor.Image_url_picture_2,
+				HuiChuan.ComponentGoodsWindowEditor.Image_id_picture_2,
+				HuiChuan.ComponentGoodsWindowEditor.Image_url_picture_3,
+				HuiChuan.ComponentGoodsWindowEditor.Image_id_picture_3,
+				HuiChuan.ComponentGoodsWindowEditor.Image_url_picture_4,
+				HuiChuan.ComponentGoodsWindowEditor.Image_id_picture_4,
+				HuiChuan.ComponentGoodsWindowEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentGoodsHologram.Select(
-				ComponentGoodsHologram.ComponentID,
-				ComponentGoodsHologram.ComponentBindings,
-				ComponentGoodsHologram.ComponentLevel,
-				ComponentGoodsHologram.ComponentTemplateId,
-				ComponentGoodsHologram.NegativeReason,
-				ComponentGoodsHologram.Pause,
-				ComponentGoodsHologram.Status,
-				ComponentGoodsHologram.Image_url_picture_1,
-				ComponentGoodsHologram.Image_id_picture_1,
-				ComponentGoodsHologram.Text_text_1,
-				ComponentGoodsHologram.Text_text_2,
-				ComponentGoodsHologram.Text_text_3,
-				ComponentGoodsHologram.Text_text_4,
-				ComponentGoodsHologram.Text_text_5,
-				ComponentGoodsHologram.Url_link_1,
+			cmd = HuiChuan.ComponentGoodsHologram.Select(
+				HuiChuan.ComponentGoodsHologram.ComponentID,
+				HuiChuan.ComponentGoodsHologram.ComponentBindings,
+				HuiChuan.ComponentGoodsHologram.ComponentLevel,
+				HuiChuan.ComponentGoodsHologram.ComponentTemplateId,
+				HuiChuan.ComponentGoodsHologram.NegativeReason,
+				HuiChuan.ComponentGoodsHologram.Pause,
+				HuiChuan.ComponentGoodsHologram.Status,
+				HuiChuan.ComponentGoodsHologram.Image_url_picture_1,
+				HuiChuan.ComponentGoodsHologram.Image_id_picture_1,
+				HuiChuan.ComponentGoodsHologram.Text_text_1,
+				HuiChuan.ComponentGoodsHologram.Text_text_2,
+				HuiChuan.ComponentGoodsHologram.Text_text_3,
+				HuiChuan.ComponentGoodsHologram.Text_text_4,
+				HuiChuan.ComponentGoodsHologram.Text_text_5,
+				HuiChuan.ComponentGoodsHologram.Url_link_1,
 				Column.ToValue(0)
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentGoodsHologramEditor.InsertSelect(
-				ComponentGoodsHologramEditor.ComponentID,
-				ComponentGoodsHologramEditor.ComponentBindings,
-				ComponentGoodsHologramEditor.ComponentLevel,
-				ComponentGoodsHologramEditor.ComponentTemplateId,
-				ComponentGoodsHologramEditor.NegativeReason,
-				ComponentGoodsHologramEditor.Pause,
-				ComponentGoodsHologramEditor.Status,
-				ComponentGoodsHologramEditor.Image_url_picture_1,
-				ComponentGoodsHologramEditor.Image_id_picture_1,
-				ComponentGoodsHologramEditor.Text_text_1,
-				ComponentGoodsHologramEditor.Text_text_2,
-				ComponentGoodsHologramEditor.Text_text_3,
-				ComponentGoodsHologramEditor.Text_text_4,
-				ComponentGoodsHologramEditor.Text_text_5,
-				ComponentGoodsHologramEditor.Url_link_1,
-				ComponentGoodsHologramEditor.EditorTag
+			count += HuiChuan.ComponentGoodsHologramEditor.InsertSelect(
+				HuiChuan.ComponentGoodsHologramEditor.ComponentID,
+				HuiChuan.ComponentGoodsHologramEditor.ComponentBindings,
+				HuiChuan.ComponentGoodsHologramEditor.ComponentLevel,
+				HuiChuan.ComponentGoodsHologramEditor.ComponentTemplateId,
+				HuiChuan.ComponentGoodsHologramEditor.NegativeReason,
+				HuiChuan.ComponentGoodsHologramEditor.Pause,
+				HuiChuan.ComponentGoodsHologramEditor.Status,
+				HuiChuan.ComponentGoodsHologramEditor.Image_url_picture_1,
+				HuiChuan.ComponentGoodsHologramEditor.Image_id_picture_1,
+				HuiChuan.ComponentGoodsHologramEditor.Text_text_1,
+				HuiChuan.ComponentGoodsHologramEditor.Text_text_2,
+				HuiChuan.ComponentGoodsHologramEditor.Text_text_3,
+				HuiChuan.ComponentGoodsHologramEditor.Text_text_4,
+				HuiChuan.ComponentGoodsHologramEditor.Text_text_5,
+				HuiChuan.ComponentGoodsHologramEditor.Url_link_1,
+				HuiChuan.ComponentGoodsHologramEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentServiceBooking.Select(
-				ComponentServiceBooking.ComponentID,
-				ComponentServiceBooking.ComponentBindings,
-				ComponentServiceBooking.ComponentLevel,
-				ComponentServiceBooking.ComponentTemplateId,
-				ComponentServiceBooking.NegativeReason,
-				ComponentServiceBooking.Pause,
-				ComponentServiceBooking.Status,
-				ComponentServiceBooking.Text_text_1,
-				ComponentServiceBooking.Text_text_2,
-				ComponentServiceBooking.Url_link_1,
+			cmd = HuiChuan.ComponentServiceBooking.Select(
+				HuiChuan.ComponentServiceBooking.ComponentID,
+				HuiChuan.ComponentServiceBooking.ComponentBindings,
+				HuiChuan.ComponentServiceBooking.ComponentLevel,
+				HuiChuan.ComponentServiceBooking.ComponentTemplateId,
+				HuiChuan.ComponentServiceBooking.NegativeReason,
+				HuiChuan.ComponentServiceBooking.Pause,
+				HuiChuan.ComponentServiceBooking.Status,
+				HuiChuan.ComponentServiceBooking.Text_text_1,
+				HuiChuan.ComponentServiceBooking.Text_text_2,
+				HuiChuan.ComponentServiceBooking.Url_link_1,
 				Column.ToValue(0)
 				);
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentServiceBookingEditor.InsertSelect(
-				ComponentServiceBookingEditor.ComponentID,
-				ComponentServiceBookingEditor.ComponentBindings,
-				ComponentServiceBookingEditor.ComponentLevel,
-				ComponentServiceBookingEditor.ComponentTemplateId,
-				ComponentServiceBookingEditor.NegativeReason,
-				ComponentServiceBookingEditor.Pause,
-				ComponentServiceBookingEditor.Status,
-				ComponentServiceBookingEditor.Text_text_1,
-				ComponentServiceBookingEditor.Text_text_2,
-				ComponentServiceBookingEditor.Url_link_1,
-				ComponentServiceBookingEditor.EditorTag
+			count += HuiChuan.ComponentServiceBookingEditor.InsertSelect(
+				HuiChuan.ComponentServiceBookingEditor.ComponentID,
+				HuiChuan.ComponentServiceBookingEditor.ComponentBindings,
+				HuiChuan.ComponentServiceBookingEditor.ComponentLevel,
+				HuiChuan.ComponentServiceBookingEditor.ComponentTemplateId,
+				HuiChuan.ComponentServiceBookingEditor.NegativeReason,
+				HuiChuan.ComponentServiceBookingEditor.Pause,
+				HuiChuan.ComponentServiceBookingEditor.Status,
+				HuiChuan.ComponentServiceBookingEditor.Text_text_1,
+				HuiChuan.ComponentServiceBookingEditor.Text_text_2,
+				HuiChuan.ComponentServiceBookingEditor.Url_link_1,
+				HuiChuan.ComponentServiceBookingEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentAndroidApp.Select(
-				ComponentAndroidApp.ComponentID,
-				ComponentAndroidApp.ComponentBindings,
-				ComponentAndroidApp.ComponentLevel,
-				ComponentAndroidApp.ComponentTemplateId,
-				ComponentAndroidApp.NegativeReason,
-				ComponentAndroidApp.Pause,
-				ComponentAndroidApp.Status,
-				ComponentAndroidApp.Desc,
-				ComponentAndroidApp.Tag1,
-				ComponentAndroidApp.Tag2,
-				ComponentAndroidApp.Appid,
-				ComponentAndroidApp.Channelid,
-				ComponentAndroidApp.Apppackagename,
-				ComponentAndroidApp.Appname,
-				ComponentAndroidApp.Apppic,
-				ComponentAndroidApp.Appdownloadurl,
-				ComponentAndroidApp.Appversionname,
-				ComponentAndroidApp.Appdeveloper,
-				ComponentAndroidApp.Appprivacy,
-				ComponentAndroidApp.Apppermission,
-				ComponentAndroidApp.MaterialLibRelations,
+			cmd = HuiChuan.ComponentAndroidApp.Select(
+				HuiChuan.ComponentAndroidApp.ComponentID,
+				HuiChuan.ComponentAndroidApp.ComponentBindings,
+				HuiChuan.ComponentAndroidApp.ComponentLevel,
+				HuiChuan.ComponentAndroidApp.ComponentTemplateId,
+				HuiChuan.ComponentAndroidApp.NegativeReason,
+				HuiChuan.ComponentAndroidApp.Pause,
+				HuiChuan.ComponentAndroidApp.Status,
+				HuiChuan.ComponentAndroidApp.Desc,
+				HuiChuan.ComponentAndroidApp.Tag1,
+				HuiChuan.ComponentAndroidApp.Tag2,
+				HuiChuan.ComponentAndroidApp.Appid,
+				HuiChuan.ComponentAndroidApp.Channelid,
+				HuiChuan.ComponentAndroidApp.Apppackagename,
+				HuiChuan.ComponentAndroidApp.Appname,
+				HuiChuan.ComponentAndroidApp.Apppic,
+				HuiChuan.ComponentAndroidApp.Appdownloadurl,
+				HuiChuan.ComponentAndroidApp.Appversionname,
+				HuiChuan.ComponentAndroidApp.Appdeveloper,
+				HuiChuan.ComponentAndroidApp.Appprivacy,
+				HuiChuan.ComponentAndroidApp.Apppermission,
+				HuiChuan.ComponentAndroidApp.MaterialLibRelations,
 				Column.ToValue(0)
 				);
 			// From this kind on, the select is inner-joined to ComponentList on the component id.
 			// Live rows with no matching ComponentList entry are left out of the copy even when no
 			// ids are given. This join runs before the filter below, and that filter tests the
 			// ComponentList side of the join.
-			cmd.InnerJoin(ComponentList, new ColumnPair(ComponentAndroidApp.ComponentID, ComponentList.ComponentId));
+			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentAndroidApp.ComponentID, HuiChuan.ComponentList.ComponentId));
 			// With ids given, the join and the id filter both apply, so a row is copied only if it
 			// is in ComponentList and its id is in the list.
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentAndroidAppEditor.InsertSelect(
-				ComponentAndroidAppEditor.ComponentID,
-				ComponentAndroidAppEditor.ComponentBindings,
-				ComponentAndroidAppEditor.ComponentLevel,
-				ComponentAndroidAppEditor.ComponentTemplateId,
-				ComponentAndroidAppEditor.NegativeReason,
-				ComponentAndroidAppEditor.Pause,
-				ComponentAndroidAppEditor.Status,
-				ComponentAndroidAppEditor.Desc,
-				ComponentAndroidAppEditor.Tag1,
-				ComponentAndroidAppEditor.Tag2,
-				ComponentAndroidAppEditor.Appid,
-				ComponentAndroidAppEditor.Channelid,
-				ComponentAndroidAppEditor.Apppackagename,
-				ComponentAndroidAppEditor.Appname,
-				ComponentAndroidAppEditor.Apppic,
-				ComponentAndroidAppEditor.Appdownloadurl,
-				ComponentAndroidAppEditor.Appversionname,
-				ComponentAndroidAppEditor.Appdeveloper,
-				ComponentAndroidAppEditor.Appprivacy,
-				ComponentAndroidAppEditor.Apppermission,
-				ComponentAndroidAppEditor.MaterialLibRelations,
-				ComponentAndroidAppEditor.EditorTag
+			count += HuiChuan.ComponentAndroidAppEditor.InsertSelect(
+				HuiChuan.ComponentAndroidAppEditor.ComponentID,
+				HuiChuan.ComponentAndroidAppEditor.ComponentBindings,
+				HuiChuan.ComponentAndroidAppEditor.ComponentLevel,
+				HuiChuan.ComponentAndroidAppEditor.ComponentTemplateId,
+				HuiChuan.ComponentAndroidAppEditor.NegativeReason,
+				HuiChuan.ComponentAndroidAppEditor.Pause,
+				HuiChuan.ComponentAndroidAppEditor.Status,
+				HuiChuan.ComponentAndroidAppEditor.Desc,
+				HuiChuan.ComponentAndroidAppEditor.Tag1,
+				HuiChuan.ComponentAndroidAppEditor.Tag2,
+				HuiChuan.ComponentAndroidAppEditor.Appid,
+				HuiChuan.ComponentAndroidAppEditor.Channelid,
+				HuiChuan.ComponentAndroidAppEditor.Apppackagename,
+				HuiChuan.ComponentAndroidAppEditor.Appname,
+				HuiChuan.ComponentAndroidAppEditor.Apppic,
+				HuiChuan.ComponentAndroidAppEditor.Appdownloadurl,
+				HuiChuan.ComponentAndroidAppEditor.Appversionname,
+				HuiChuan.ComponentAndroidAppEditor.Appdeveloper,
+				HuiChuan.ComponentAndroidAppEditor.Appprivacy,
+				HuiChuan.ComponentAndroidAppEditor.Apppermission,
+				HuiChuan.ComponentAndroidAppEditor.MaterialLibRelations,
+				HuiChuan.ComponentAndroidAppEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
 			// The detail variant adds six picture columns, a long description and a detail url to
 			// the fields of the plain Android app kind. The same join and the trailing 0 still
 			// apply.
-			cmd = ComponentAndroidAppDetail.Select(
-				ComponentAndroidAppDetail.ComponentID,
-				ComponentAndroidAppDetail.ComponentBindings,
-				ComponentAndroidAppDetail.ComponentLevel,
-				ComponentAndroidAppDetail.ComponentTemplateId,
-				ComponentAndroidAppDetail.NegativeReason,
-				ComponentAndroidAppDetail.Pause,
-				ComponentAndroidAppDetail.Status,
-				ComponentAndroidAppDetail.Pic1img,
-				ComponentAndroidAppDetail.Pic2img,
-				ComponentAndroidAppDetail.Pic3img,
-				ComponentAndroidAppDetail.Pic4img,
-				ComponentAndroidAppDetail.Pic5img,
-				ComponentAndroidAppDetail.Pic6img,
-				ComponentAndroidAppDetail.Desc,
-				ComponentAndroidAppDetail.Tag1,
-				ComponentAndroidAppDetail.Tag2,
-				ComponentAndroidAppDetail.Longdesc,
-				ComponentAndroidAppDetail.Appid,
-				ComponentAndroidAppDetail.Channelid,
-				ComponentAndroidAppDetail.Apppackagename,
-				ComponentAndroidAppDetail.Appname,
-				ComponentAndroidAppDetail.Apppic,
-				ComponentAndroidAppDetail.Appdownloadurl,
-				ComponentAndroidAppDetail.Appdetailurl,
-				ComponentAndroidAppDetail.Appversionname,
-				ComponentAndroidAppDetail.Appdeveloper,
-				ComponentAndroidAppDetail.Appprivacy,
-				ComponentAndroidAppDetail.Apppermission,
-				ComponentAndroidAppDetail.MaterialLibRelations,
+			cmd = HuiChuan.ComponentAndroidAppDetail.Select(
+				HuiChuan.ComponentAndroidAppDetail.ComponentID,
+				HuiChuan.ComponentAndroidAppDetail.ComponentBindings,
+				HuiChuan.ComponentAndroidAppDetail.ComponentLevel,
+				HuiChuan.ComponentAndroidAppDetail.ComponentTemplateId,
+				HuiChuan.ComponentAndroidAppDetail.NegativeReason,
+				HuiChuan.ComponentAndroidAppDetail.Pause,
+				HuiChuan.ComponentAndroidAppDetail.Status,
+				HuiChuan.ComponentAndroidAppDetail.Pic1img,
+				HuiChuan.ComponentAndroidAppDetail.Pic2img,
+				HuiChuan.ComponentAndroidAppDetail.Pic3img,
+				HuiChuan.ComponentAndroidAppDetail.Pic4img,
+				HuiChuan.ComponentAndroidAppDetail.Pic5img,
+				HuiChuan.ComponentAndroidAppDetail.Pic6img,
+				HuiChuan.ComponentAndroidAppDetail.Desc,
+				HuiChuan.ComponentAndroidAppDetail.Tag1,
+				HuiChuan.ComponentAndroidAppDetail.Tag2,
+				HuiChuan.ComponentAndroidAppDetail.Longdesc,
+				HuiChuan.ComponentAndroidAppDetail.Appid,
+				HuiChuan.ComponentAndroidAppDetail.Channelid,
+				HuiChuan.ComponentAndroidAppDetail.Apppackagename,
+				HuiChuan.ComponentAndroidAppDetail.Appname,
+				HuiChuan.ComponentAndroidAppDetail.Apppic,
+				HuiChuan.ComponentAndroidAppDetail.Appdownloadurl,
+				HuiChuan.ComponentAndroidAppDetail.Appdetailurl,
+				HuiChuan.ComponentAndroidAppDetail.Appversionname,
+				HuiChuan.ComponentAndroidAppDetail.Appdeveloper,
+				HuiChuan.ComponentAndroidAppDetail.Appprivacy,
+				HuiChuan.ComponentAndroidAppDetail.Apppermission,
+				HuiChuan.ComponentAndroidAppDetail.MaterialLibRelations,
 				Column.ToValue(0)
 				);
-			cmd.InnerJoin(ComponentList, new ColumnPair(ComponentAndroidAppDetail.ComponentID, ComponentList.ComponentId));
+			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentAndroidAppDetail.ComponentID, HuiChuan.ComponentList.ComponentId));
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentAndroidAppDetailEditor.InsertSelect(
-				ComponentAndroidAppDetailEditor.ComponentID,
-				ComponentAndroidAppDetailEditor.ComponentBindings,
-				ComponentAndroidAppDetailEditor.ComponentLevel,
-				ComponentAndroidAppDetailEditor.ComponentTemplateId,
-				ComponentAndroidAppDetailEditor.NegativeReason,
-				ComponentAndroidAppDetailEditor.Pause,
-				ComponentAndroidAppDetailEditor.Status,
-				ComponentAndroidAppDetailEditor.Pic1img,
-				ComponentAndroidAppDetailEditor.Pic2img,
-				ComponentAndroidAppDetailEditor.Pic3img,
-				ComponentAndroidAppDetailEditor.Pic4img,
-				ComponentAndroidAppDetailEditor.Pic5img,
-				ComponentAndroidAppDetailEditor.Pic6img,
-				ComponentAndroidAppDetailEditor.Desc,
-				ComponentAndroidAppDetailEditor.Tag1,
-				ComponentAndroidAppDetailEditor.Tag2,
-				ComponentAndroidAppDetailEditor.Longdesc,
-				ComponentAndroidAppDetailEditor.Appid,
-				ComponentAndroidAppDetailEditor.Channelid,
-				ComponentAndroidAppDetailEditor.Apppackagename,
-				ComponentAndroidAppDetailEditor.Appname,
-				ComponentAndroidAppDetailEditor.Apppic,
-				ComponentAndroidAppDetailEditor.Appdownloadurl,
-				ComponentAndroidAppDetailEditor.Appdetailurl,
-				ComponentAndroidAppDetailEditor.Appversionname,
-				ComponentAndroidAppDetailEditor.Appdeveloper,
-				ComponentAndroidAppDetailEditor.Appprivacy,
-				ComponentAndroidAppDetailEditor.Apppermission,
-				ComponentAndroidAppDetailEditor.MaterialLibRelations,
-				ComponentAndroidAppDetailEditor.EditorTag
+			count += HuiChuan.ComponentAndroidAppDetailEditor.InsertSelect(
+				HuiChuan.ComponentAndroidAppDetailEditor.ComponentID,
+				HuiChuan.ComponentAndroidAppDetailEditor.ComponentBindings,
+				HuiChuan.ComponentAndroidAppDetailEditor.ComponentLevel,
+				HuiChuan.ComponentAndroidAppDetailEditor.ComponentTemplateId,
+				HuiChuan.ComponentAndroidAppDetailEditor.NegativeReason,
+				HuiChuan.ComponentAndroidAppDetailEditor.Pause,
+				HuiChuan.ComponentAndroidAppDetailEditor.Status,
+				HuiChuan.ComponentAndroidAppDetailEditor.Pic1img,
+				HuiChuan.ComponentAndroidAppDetailEditor.Pic2img,
+				HuiChuan.ComponentAndroidAppDetailEditor.Pic3img,
+				HuiChuan.ComponentAndroidAppDetailEditor.Pic4img,
+				HuiChuan.ComponentAndroidAppDetailEditor.Pic5img,
+				HuiChuan.ComponentAndroidAppDetailEditor.Pic6img,
+				HuiChuan.ComponentAndroidAppDetailEditor.Desc,
+				HuiChuan.ComponentAndroidAppDetailEditor.Tag1,
+				HuiChuan.ComponentAndroidAppDetailEditor.Tag2,
+				HuiChuan.ComponentAndroidAppDetailEditor.Longdesc,
+				HuiChuan.ComponentAndroidAppDetailEditor.Appid,
+				HuiChuan.ComponentAndroidAppDetailEditor.Channelid,
+				HuiChuan.ComponentAndroidAppDetailEditor.Apppackagename,
+				HuiChuan.ComponentAndroidAppDetailEditor.Appname,
+				HuiChuan.ComponentAndroidAppDetailEditor.Apppic,
+				HuiChuan.ComponentAndroidAppDetailEditor.Appdownloadurl,
+				HuiChuan.ComponentAndroidAppDetailEditor.Appdetailurl,
+				HuiChuan.ComponentAndroidAppDetailEditor.Appversionname,
+				HuiChuan.ComponentAndroidAppDetailEditor.Appdeveloper,
+				HuiChuan.ComponentAndroidAppDetailEditor.Appprivacy,
+				HuiChuan.ComponentAndroidAppDetailEditor.Apppermission,
+				HuiChuan.ComponentAndroidAppDetailEditor.MaterialLibRelations,
+				HuiChuan.ComponentAndroidAppDetailEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
-			cmd = ComponentIosApp.Select(
-				ComponentIosApp.ComponentID,
-				ComponentIosApp.ComponentBindings,
-				ComponentIosApp.ComponentLevel,
-				ComponentIosApp.ComponentTemplateId,
-				ComponentIosApp.NegativeReason,
-				ComponentIosApp.Pause,
-				ComponentIosApp.Status,
-				ComponentIosApp.Appname,
-				ComponentIosApp.Desc,
-				ComponentIosApp.Tag1,
-				ComponentIosApp.Tag2,
-				ComponentIosApp.Appid,
-				ComponentIosApp.Apppic,
-				ComponentIosApp.Appdownloadurl,
-				ComponentIosApp.MaterialLibRelations,
+			cmd = HuiChuan.ComponentIosApp.Select(
+				HuiChuan.ComponentIosApp.ComponentID,
+				HuiChuan.ComponentIosApp.ComponentBindings,
+				HuiChuan.ComponentIosApp.ComponentLevel,
+				HuiChuan.ComponentIosApp.ComponentTemplateId,
+				HuiChuan.ComponentIosApp.NegativeReason,
+				HuiChuan.ComponentIosApp.Pause,
+				HuiChuan.ComponentIosApp.Status,
+				HuiChuan.ComponentIosApp.Appname,
+				HuiChuan.ComponentIosApp.Desc,
+				HuiChuan.ComponentIosApp.Tag1,
+				HuiChuan.ComponentIosApp.Tag2,
+				HuiChuan.ComponentIosApp.Appid,
+				HuiChuan.ComponentIosApp.Apppic,
+				HuiChuan.ComponentIosApp.Appdownloadurl,
+				HuiChuan.ComponentIosApp.MaterialLibRelations,
 				Column.ToValue(0)
 				);
-			cmd.InnerJoin(ComponentList, new ColumnPair(ComponentIosApp.ComponentID, ComponentList.ComponentId));
+			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentIosApp.ComponentID, HuiChuan.ComponentList.ComponentId));
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentIosAppEditor.InsertSelect(
-				ComponentIosAppEditor.ComponentID,
-				ComponentIosAppEditor.ComponentBindings,
-				ComponentIosAppEditor.ComponentLevel,
-				ComponentIosAppEditor.ComponentTemplateId,
-				ComponentIosAppEditor.NegativeReason,
-				ComponentIosAppEditor.Pause,
-				ComponentIosAppEditor.Status,
-				ComponentIosAppEditor.Appname,
-				ComponentIosAppEditor.Desc,
-				ComponentIosAppEditor.Tag1,
-				ComponentIosAppEditor.Tag2,
-				ComponentIosAppEditor.Appid,
-				ComponentIosAppEditor.Apppic,
-				ComponentIosAppEditor.Appdownloadurl,
-				ComponentIosAppEditor.MaterialLibRelations,
-				ComponentIosAppEditor.EditorTag
+			count += HuiChuan.ComponentIosAppEditor.InsertSelect(
+				HuiChuan.ComponentIosAppEditor.ComponentID,
+				HuiChuan.ComponentIosAppEditor.ComponentBindings,
+				HuiChuan.ComponentIosAppEditor.ComponentLevel,
+				HuiChuan.ComponentIosAppEditor.ComponentTemplateId,
+				HuiChuan.ComponentIosAppEditor.NegativeReason,
+				HuiChuan.ComponentIosAppEditor.Pause,
+				HuiChuan.ComponentIosAppEditor.Status,
+				HuiChuan.ComponentIosAppEditor.Appname,
+				HuiChuan.ComponentIosAppEditor.Desc,
+				HuiChuan.ComponentIosAppEditor.Tag1,
+				HuiChuan.ComponentIosAppEditor.Tag2,
+				HuiChuan.ComponentIosAppEditor.Appid,
+				HuiChuan.ComponentIosAppEditor.Apppic,
+				HuiChuan.ComponentIosAppEditor.Appdownloadurl,
+				HuiChuan.ComponentIosAppEditor.MaterialLibRelations,
+				HuiChuan.ComponentIosAppEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
 			// The iOS detail columns are in a different order from the Android detail columns:
 			// Appname comes before Desc here. The editor list follows this order, not the Android
 			// one.
-			cmd = ComponentIosAppDetail.Select(
-				ComponentIosAppDetail.ComponentID,
-				ComponentIosAppDetail.ComponentBindings,
-				ComponentIosAppDetail.ComponentLevel,
-				ComponentIosAppDetail.ComponentTemplateId,
-				ComponentIosAppDetail.NegativeReason,
-				ComponentIosAppDetail.Pause,
-				ComponentIosAppDetail.Status,
-				ComponentIosAppDetail.Pic1img,
-				ComponentIosAppDetail.Pic2img,
-				ComponentIosAppDetail.Pic3img,
-				ComponentIosAppDetail.Pic4img,
-				ComponentIosAppDetail.Pic5img,
-				ComponentIosAppDetail.Pic6img,
-				ComponentIosAppDetail.Appname,
-				ComponentIosAppDetail.Desc,
-				ComponentIosAppDetail.Tag1,
-				ComponentIosAppDetail.Tag2,
-				ComponentIosAppDetail.Longdesc,
-				ComponentIosAppDetail.Appid,
-				ComponentIosAppDetail.Apppic,
-				ComponentIosAppDetail.Appdownloadurl,
-				ComponentIosAppDetail.MaterialLibRelations,
+			cmd = HuiChuan.ComponentIosAppDetail.Select(
+				HuiChuan.ComponentIosAppDetail.ComponentID,
+				HuiChuan.ComponentIosAppDetail.ComponentBindings,
+				HuiChuan.ComponentIosAppDetail.ComponentLevel,
+				HuiChuan.ComponentIosAppDetail.ComponentTemplateId,
+				HuiChuan.ComponentIosAppDetail.NegativeReason,
+				HuiChuan.ComponentIosAppDetail.Pause,
+				HuiChuan.ComponentIosAppDetail.Status,
+				HuiChuan.ComponentIosAppDetail.Pic1img,
+				HuiChuan.ComponentIosAppDetail.Pic2img,
+				HuiChuan.ComponentIosAppDetail.Pic3img,
+				HuiChuan.ComponentIosAppDetail.Pic4img,
+				HuiChuan.ComponentIosAppDetail.Pic5img,
+				HuiChuan.ComponentIosAppDetail.Pic6img,
+				HuiChuan.ComponentIosAppDetail.Appname,
+				HuiChuan.ComponentIosAppDetail.Desc,
+				HuiChuan.ComponentIosAppDetail.Tag1,
+				HuiChuan.ComponentIosAppDetail.Tag2,
+				HuiChuan.ComponentIosAppDetail.Longdesc,
+				HuiChuan.ComponentIosAppDetail.Appid,
+				HuiChuan.ComponentIosAppDetail.Apppic,
+				HuiChuan.ComponentIosAppDetail.Appdownloadurl,
+				HuiChuan.ComponentIosAppDetail.MaterialLibRelations,
 				Column.ToValue(0)
 				);
-			cmd.InnerJoin(ComponentList, new ColumnPair(ComponentIosAppDetail.ComponentID, ComponentList.ComponentId));
+			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentIosAppDetail.ComponentID, HuiChuan.ComponentList.ComponentId));
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentIosAppDetailEditor.InsertSelect(
-				ComponentIosAppDetailEditor.ComponentID,
-				ComponentIosAppDetailEditor.ComponentBindings,
-				ComponentIosAppDetailEditor.ComponentLevel,
-				ComponentIosAppDetailEditor.ComponentTemplateId,
-				ComponentIosAppDetailEditor.NegativeReason,
-				ComponentIosAppDetailEditor.Pause,
-				ComponentIosAppDetailEditor.Status,
-				ComponentIosAppDetailEditor.Pic1img,
-				ComponentIosAppDetailEditor.Pic2img,
-				ComponentIosAppDetailEditor.Pic3img,
-				ComponentIosAppDetailEditor.Pic4img,
-				ComponentIosAppDetailEditor.Pic5img,
-				ComponentIosAppDetailEditor.Pic6img,
-				ComponentIosAppDetailEditor.Appname,
-				ComponentIosAppDetailEditor.Desc,
-				ComponentIosAppDetailEditor.Tag1,
-				ComponentIosAppDetailEditor.Tag2,
-				ComponentIosAppDetailEditor.Longdesc,
-				ComponentIosAppDetailEditor.Appid,
-				ComponentIosAppDetailEditor.Apppic,
-				ComponentIosAppDetailEditor.Appdownloadurl,
-				ComponentIosAppDetailEditor.MaterialLibRelations,
-				ComponentIosAppDetailEditor.EditorTag
+			count += HuiChuan.ComponentIosAppDetailEditor.InsertSelect(
+				HuiChuan.ComponentIosAppDetailEditor.ComponentID,
+				HuiChuan.ComponentIosAppDetailEditor.ComponentBindings,
+				HuiChuan.ComponentIosAppDetailEditor.ComponentLevel,
+				HuiChuan.ComponentIosAppDetailEditor.ComponentTemplateId,
+				HuiChuan.ComponentIosAppDetailEditor.NegativeReason,
+				HuiChuan.ComponentIosAppDetailEditor.Pause,
+				HuiChuan.ComponentIosAppDetailEditor.Status,
+				HuiChuan.ComponentIosAppDetailEditor.Pic1img,
+				HuiChuan.ComponentIosAppDetailEditor.Pic2img,
+				HuiChuan.ComponentIosAppDetailEditor.Pic3img,
+				HuiChuan.ComponentIosAppDetailEditor.Pic4img,
+				HuiChuan.ComponentIosAppDetailEditor.Pic5img,
+				HuiChuan.ComponentIosAppDetailEditor.Pic6img,
+				HuiChuan.ComponentIosAppDetailEditor.Appname,
+				HuiChuan.ComponentIosAppDetailEditor.Desc,
+				HuiChuan.ComponentIosAppDetailEditor.Tag1,
+				HuiChuan.ComponentIosAppDetailEditor.Tag2,
+				HuiChuan.ComponentIosAppDetailEditor.Longdesc,
+				HuiChuan.ComponentIosAppDetailEditor.Appid,
+				HuiChuan.ComponentIosAppDetailEditor.Apppic,
+				HuiChuan.ComponentIosAppDetailEditor.Appdownloadurl,
+				HuiChuan.ComponentIosAppDetailEditor.MaterialLibRelations,
+				HuiChuan.ComponentIosAppDetailEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
 			// Phone rows carry two relation columns, material and phone library. Both go to their
 			// matching editor columns before the EditorTag placeholder.
-			cmd = ComponentPhone.Select(
-				ComponentPhone.ComponentID,
-				ComponentPhone.ComponentBindings,
-				ComponentPhone.ComponentLevel,
-				ComponentPhone.ComponentTemplateId,
-				ComponentPhone.NegativeReason,
-				ComponentPhone.Pause,
-				ComponentPhone.Status,
-				ComponentPhone.ButtonText,
-				ComponentPhone.Telphone,
-				ComponentPhone.MaterialLibRelations,
-				ComponentPhone.PhoneLibRelations,
+			cmd = HuiChuan.ComponentPhone.Select(
+				HuiChuan.ComponentPhone.ComponentID,
+				HuiChuan.ComponentPhone.ComponentBindings,
+				HuiChuan.ComponentPhone.ComponentLevel,
+				HuiChuan.ComponentPhone.ComponentTemplateId,
+				HuiChuan.ComponentPhone.NegativeReason,
+				HuiChuan.ComponentPhone.Pause,
+				HuiChuan.ComponentPhone.Status,
+				HuiChuan.ComponentPhone.ButtonText,
+				HuiChuan.ComponentPhone.Telphone,
+				HuiChuan.ComponentPhone.MaterialLibRelations,
+				HuiChuan.ComponentPhone.PhoneLibRelations,
 				Column.ToValue(0)
 				);
-			cmd.InnerJoin(ComponentList, new ColumnPair(ComponentPhone.ComponentID, ComponentList.ComponentId));
+			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentPhone.ComponentID, HuiChuan.ComponentList.ComponentId));
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentPhoneEditor.InsertSelect(
-				ComponentPhoneEditor.ComponentID,
-				ComponentPhoneEditor.ComponentBindings,
-				ComponentPhoneEditor.ComponentLevel,
-				ComponentPhoneEditor.ComponentTemplateId,
-				ComponentPhoneEditor.NegativeReason,
-				ComponentPhoneEditor.Pause,
-				ComponentPhoneEditor.Status,
-				ComponentPhoneEditor.ButtonText,
-				ComponentPhoneEditor.Telphone,
-				ComponentPhoneEditor.MaterialLibRelations,
-				ComponentPhoneEditor.PhoneLibRelations,
-				ComponentPhoneEditor.EditorTag
+			count += HuiChuan.ComponentPhoneEditor.InsertSelect(
+				HuiChuan.ComponentPhoneEditor.ComponentID,
+				HuiChuan.ComponentPhoneEditor.ComponentBindings,
+				HuiChuan.ComponentPhoneEditor.ComponentLevel,
+				HuiChuan.ComponentPhoneEditor.ComponentTemplateId,
+				HuiChuan.ComponentPhoneEditor.NegativeReason,
+				HuiChuan.ComponentPhoneEditor.Pause,
+				HuiChuan.ComponentPhoneEditor.Status,
+				HuiChuan.ComponentPhoneEditor.ButtonText,
+				HuiChuan.ComponentPhoneEditor.Telphone,
+				HuiChuan.ComponentPhoneEditor.MaterialLibRelations,
+				HuiChuan.ComponentPhoneEditor.PhoneLibRelations,
+				HuiChuan.ComponentPhoneEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
 			// The form kind is the last copy. It uses the same join, filter and trailing-0 pattern
 			// as the app and phone kinds above.
-			cmd = ComponentForm.Select(
-				ComponentForm.ComponentID,
-				ComponentForm.ComponentBindings,
-				ComponentForm.ComponentLevel,
-				ComponentForm.ComponentTemplateId,
-				ComponentForm.NegativeReason,
-				ComponentForm.Pause,
-				ComponentForm.Status,
-				ComponentForm.Tip,
-				ComponentForm.FormContent1,
-				ComponentForm.FormContent2,
-				ComponentForm.FormContent3,
-				ComponentForm.ButtonText,
+			cmd = HuiChuan.ComponentForm.Select(
+				HuiChuan.ComponentForm.ComponentID,
+				HuiChuan.ComponentForm.ComponentBindings,
+				HuiChuan.ComponentForm.ComponentLevel,
+				HuiChuan.ComponentForm.ComponentTemplateId,
+				HuiChuan.ComponentForm.NegativeReason,
+				HuiChuan.ComponentForm.Pause,
+				HuiChuan.ComponentForm.Status,
+				HuiChuan.ComponentForm.Tip,
+				HuiChuan.ComponentForm.FormContent1,
+				HuiChuan.ComponentForm.FormContent2,
+				HuiChuan.ComponentForm.FormContent3,
+				HuiChuan.ComponentForm.ButtonText,
 				Column.ToValue(0)
 				);
-			cmd.InnerJoin(ComponentList, new ColumnPair(ComponentForm.ComponentID, ComponentList.ComponentId));
+			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentForm.ComponentID, HuiChuan.ComponentList.ComponentId));
 			if (datas.Length > 0)
 			{
-				cmd.WhereBuilder = ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
+				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
 			}
-			count += ComponentFormEditor.InsertSelect(
-				ComponentFormEditor.ComponentID,
-				ComponentFormEditor.ComponentBindings,
-				ComponentFormEditor.ComponentLevel,
-				ComponentFormEditor.ComponentTemplateId,
-				ComponentFormEditor.NegativeReason,
-				ComponentFormEditor.Pause,
-				ComponentFormEditor.Status,
-				ComponentFormEditor.Tip,
-				ComponentFormEditor.FormContent1,
-				ComponentFormEditor.FormContent2,
-				ComponentFormEditor.FormContent3,
-				ComponentFormEditor.ButtonText,
-				ComponentFormEditor.EditorTag
+			count += HuiChuan.ComponentFormEditor.InsertSelect(
+				HuiChuan.ComponentFormEditor.ComponentID,
+				HuiChuan.ComponentFormEditor.ComponentBindings,
+				HuiChuan.ComponentFormEditor.ComponentLevel,
+				HuiChuan.ComponentFormEditor.ComponentTemplateId,
+				HuiChuan.ComponentFormEditor.NegativeReason,
+				HuiChuan.ComponentFormEditor.Pause,
+				HuiChuan.ComponentFormEditor.Status,
+				HuiChuan.ComponentFormEditor.Tip,
+				HuiChuan.ComponentFormEditor.FormContent1,
+				HuiChuan.ComponentFormEditor.FormContent2,
+				HuiChuan.ComponentFormEditor.FormContent3,
+				HuiChuan.ComponentFormEditor.ButtonText,
+				HuiChuan.ComponentFormEditor.EditorTag
 				,cmd).ExecuteNonQuery(GetAuth(auth)) ;
 
 

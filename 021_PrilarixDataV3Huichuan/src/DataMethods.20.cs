@@ -10,7 +10,7 @@ namespace Prilarix.Data.V3.Huichuan
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        Parameters ConvertPlanReport(PlanReport c, out ParameterArray ps_plan)
+        Parameters ConvertPlanReport(QuaveNor.Feed.Lanmenia.Model.PlanReport c, out ParameterArray ps_plan)
         {
             // ps_plan is always assigned before anything else runs, so the out value is set even
             // when a later step throws.
@@ -136,7 +136,7 @@ namespace Prilarix.Data.V3.Huichuan
         #endregion event
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int GroupReportEvent(Auth auth, params GroupReport[] datas)
+        public int GroupReportEvent(Auth auth, params QuaveNor.Feed.Lanmenia.Model.GroupReport[] datas)
         {
 
             // reports and groups are filled in the same loop, one entry each per input, so their

@@ -17,7 +17,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// the daily report row as the return value.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Parameters GetGroupReportParameters(GroupReport c, out ParameterArray o)
+        private Parameters GetGroupReportParameters(QuaveNor.Feed.Lanmenia.Model.GroupReport c, out ParameterArray o)
         {
             // o carries only the identity columns so the caller can record the group before its
             // report figures are stored.
@@ -157,7 +157,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// first, then the daily figures.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int IdeaReportEvent(QuaveNor.Auth auth,params IdeaReport[] datas)
+        public int IdeaReportEvent(QuaveNor.Auth auth,params QuaveNor.Feed.Lanmenia.Model.IdeaReport[] datas)
         {
             var insertList = new List<Parameters>();
             var upsertList = new List<Parameters>();

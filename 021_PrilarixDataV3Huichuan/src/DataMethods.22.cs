@@ -14,7 +14,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// report row with raw counts and derived metrics.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Parameters BuildIdeaReportParameters(IdeaReport c, out ParameterArray o)
+        private Parameters BuildIdeaReportParameters(QuaveNor.Feed.Lanmenia.Model.IdeaReport c, out ParameterArray o)
         {
             o = new ParameterArray();
             o.Add(HuiChuan.IdeaList.PlanId, c.PlanId);
@@ -143,7 +143,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// when the keyword step returns a negative result.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int KeywordReportEvent(QuaveNor.Auth auth, params KeywordReport[] datas)
+        public int KeywordReportEvent(QuaveNor.Auth auth, params QuaveNor.Feed.Lanmenia.Model.KeywordReport[] datas)
         {
             List<Parameters> ps = new List<Parameters>();
             List<Parameters> pks = new List<Parameters>();

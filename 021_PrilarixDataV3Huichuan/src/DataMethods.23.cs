@@ -13,7 +13,7 @@ namespace Prilarix.Data.V3.Huichuan {
         /// ids go into the registration row only.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Parameters _NewKeywordReport(KeywordReport data, out ParameterArray keyword) {
+        private Parameters _NewKeywordReport(QuaveNor.Feed.Lanmenia.Model.KeywordReport data, out ParameterArray keyword) {
             keyword = new ParameterArray();
             keyword.Add(HuiChuan.KeywordList.PlanId, data.PlanId);
             keyword.Add(HuiChuan.KeywordList.GroupId, data.GroupId);
@@ -45,7 +45,7 @@ namespace Prilarix.Data.V3.Huichuan {
             return report;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int SearchwordReportEvent(Auth auth, params SearchwordReport[] datas) {
+        public int SearchwordReportEvent(Auth auth, params QuaveNor.Feed.Lanmenia.Model.SearchwordReport[] datas) {
             List<Parameters> listReport = new List<Parameters>();
             List<Parameters> listKeyword = new List<Parameters>();
             Dictionary<long, Parameters> dicPlan = new Dictionary<long, Parameters>();

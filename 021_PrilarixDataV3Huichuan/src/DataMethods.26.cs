@@ -169,11 +169,11 @@ namespace Prilarix.Data.V3.Huichuan
             // Creatives are recorded first with insert-or-ignore, so a creative already present is
             // kept as is and each one appears only once. The report rows are written only when
             // that step returns a non-negative count, and a count of zero still lets them through.
-            if (IdeaList.InsertOrIgnore(o.ToArray()).ExecuteNonQuery(GetDatabase(auth)) >= 0)
+            if (HuiChuan.IdeaList.InsertOrIgnore(o.ToArray()).ExecuteNonQuery(GetDatabase(auth)) >= 0)
             {
                 // The result is the affected-row count of the report insert. With no records, both
                 // lists are empty and the statements are built from empty arrays.
-                return IdeaReportHour.Insert(c.ToArray()).ExecuteNonQuery(GetDatabase(auth));
+                return HuiChuan.IdeaReportHour.Insert(c.ToArray()).ExecuteNonQuery(GetDatabase(auth));
 
             }
             // -1 means the creative list step failed and no report rows were written.

@@ -193,6 +193,19 @@ namespace Prilarix.Data.V3.Huichuan
 			return HuiChuan.GetDBIndex(auth.UserId, auth.GroupId, auth.AccountId);
 		}
 
+		// The names the other DataMethods pieces call the same index by.
+		private DBIndex GetAuth(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetConnection(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetConnectionString(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetScope(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetExecuteAuth(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex ResolveAuth(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex M46W42Qeci(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex eAuth(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex Conn(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetOptions(Auth auth) => GetAuthDBIndex(auth);
+		private static DBIndex AuthStr(Auth auth) => HuiChuan.GetDBIndex(auth.UserId, auth.GroupId, auth.AccountId);
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private long GetPackageAppId(Auth auth, long packageKey)
 		{

@@ -32,52 +32,52 @@ namespace Prilarix.Data.V3.Huichuan
             // id filter. Calling with no ids clears every table in this method. The filter is
             // rebuilt for each table because each condition is tied to that table's own IdeaId
             // column.
-            result += SEMIdea.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMIdea.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += Idea.Delete(datas.Length == 0 ? (WhereBuilder)null : Idea.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMIdea.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMIdea.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.Idea.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.Idea.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
             // Each editor table holds one kind of creative layout and is matched by IdeaId. It is
             // deleted separately because no single statement here covers more than one table.
-            result += IdeaBigPicEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : IdeaBigPicEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += IdeaSmallPicEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : IdeaSmallPicEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += IdeaThreePicEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : IdeaThreePicEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += IdeaVerPicEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : IdeaVerPicEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += IdeaTopViewVerVideoEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : IdeaTopViewVerVideoEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += IdeaHorVideoEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : IdeaHorVideoEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += IdeaVerVideoEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : IdeaVerVideoEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.IdeaBigPicEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.IdeaBigPicEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.IdeaSmallPicEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.IdeaSmallPicEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.IdeaThreePicEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.IdeaThreePicEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.IdeaVerPicEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.IdeaVerPicEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.IdeaTopViewVerVideoEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.IdeaTopViewVerVideoEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.IdeaHorVideoEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.IdeaHorVideoEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.IdeaVerVideoEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.IdeaVerVideoEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
             // The SEM advanced-component tables below are each filtered by the same IdeaId set.
             // When a new component table is added, it needs its own line here, or its rows stay
             // behind after the creative is deleted.
-            result += SEMSeniorHunter.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorHunter.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMTagAbstract.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMTagAbstract.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorSubChain.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorSubChain.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorAndroidDetail.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorAndroidDetail.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorImgLink.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorImgLink.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorGoldenzone.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorGoldenzone.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorHunter.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorHunter.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMTagAbstract.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMTagAbstract.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorSubChain.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorSubChain.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorAndroidDetail.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorAndroidDetail.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorImgLink.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorImgLink.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorGoldenzone.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorGoldenzone.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
             // SEMSenitorLabeltext is the class name exactly as it is defined and is used with that
             // spelling.
-            result += SEMSenitorLabeltext.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSenitorLabeltext.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorPopularBooth.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorPopularBooth.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorPTMixed.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorPTMixed.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorNebulaBanner.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorNebulaBanner.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSenitorLabeltext.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSenitorLabeltext.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorPopularBooth.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorPopularBooth.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorPTMixed.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorPTMixed.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorNebulaBanner.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorNebulaBanner.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
             // SEMSeniorNebulaBanner and SEMSeniorNebulaBannerEditor are separate tables, and each
             // one needs its own delete.
-            result += SEMSeniorNebulaBannerEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorNebulaBannerEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorWindow.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorWindow.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorIndustrySenior.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorIndustrySenior.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorProductDetails.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorProductDetails.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorPanorama.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorPanorama.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorGoodsHologram.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorGoodsHologram.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorAtlas.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorAtlas.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorTitleAtlas.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorTitleAtlas.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorNavigationSupreme.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorNavigationSupreme.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorArticleDetails.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorArticleDetails.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorCard.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorCard.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorHotspot.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorHotspot.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorServerBook.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorServerBook.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorCardSubChain.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorCardSubChain.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorSupreme.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorSupreme.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorIosDetail.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorIosDetail.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorIosApp.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorIosApp.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
-            result += SEMSeniorAndroid.Delete(datas.Length == 0 ? (WhereBuilder)null : SEMSeniorAndroid.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorNebulaBannerEditor.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorWindow.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorWindow.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorIndustrySenior.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorIndustrySenior.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorProductDetails.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorProductDetails.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorPanorama.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorPanorama.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorGoodsHologram.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorGoodsHologram.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorAtlas.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorAtlas.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorTitleAtlas.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorTitleAtlas.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorNavigationSupreme.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorNavigationSupreme.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorArticleDetails.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorArticleDetails.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorCard.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorCard.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorHotspot.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorHotspot.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorServerBook.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorServerBook.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorCardSubChain.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorCardSubChain.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorSupreme.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorSupreme.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorIosDetail.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorIosDetail.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorIosApp.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorIosApp.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
+            result += HuiChuan.SEMSeniorAndroid.Delete(datas.Length == 0 ? (WhereBuilder)null : HuiChuan.SEMSeniorAndroid.IdeaId == datas.Select(m => (Value)m).ToArray()).ExecuteNonQuery(GetScope(auth));
             return result;
         }
         #endregion

@@ -15,7 +15,7 @@ namespace Prilarix.Data.V3.Huichuan
     {
         #region Report
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Parameters ToParameters(AccountReport c) //BaseReport转成Parameters
+        Parameters ToParameters(QuaveNor.Feed.Lanmenia.Model.AccountReport c) //BaseReport转成Parameters
         {
             // Every row is dated from the report's own date. Year, month, day and week all come
             // from this one value, so a row can be rebuilt or matched by its day.
@@ -168,7 +168,7 @@ namespace Prilarix.Data.V3.Huichuan
             return param;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int PlanReportEvent(Auth auth, params PlanReport[] datas)
+        public int PlanReportEvent(Auth auth, params QuaveNor.Feed.Lanmenia.Model.PlanReport[] datas)
         {
             // paramlist holds the report rows and listparam holds the plan rows. Both are filled
             // in the same loop, so the i-th entry of each comes from the same input item.

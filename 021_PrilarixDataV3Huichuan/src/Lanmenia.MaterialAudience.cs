@@ -19,7 +19,7 @@ namespace Prilarix.Data.V3.Huichuan
                 lists.Add(CreateAudience(item));
             }
             // Returns the count reported by ExecuteNonQuery for the single insert command.
-            return HuiChuan.MaterialAudience.Insert(lists.ToArray()).ExecuteNonQuery(auth);
+            return HuiChuan.MaterialAudience.Insert(lists.ToArray()).ExecuteNonQuery(GetAuthDBIndex(auth));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -35,7 +35,7 @@ namespace Prilarix.Data.V3.Huichuan
                 cs.Add(HuiChuan.MaterialAudience.UpdateIgnoreNull(CreateAudience(item), HuiChuan.MaterialAudience.Id == item.Id));
             }
 
-            return Operation.ExecuteNonQuery(auth, cs.ToArray());
+            return Operation.ExecuteNonQuery(GetAuthDBIndex(auth), cs.ToArray());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -89,6 +89,6 @@ namespace Prilarix.Data.V3.Huichuan
         /// than deleting nothing.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int DeleteAudienceEvent(Auth auth, params long[] ids) => HuiChuan.MaterialAudience.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialAudience.Id == ids).ExecuteNonQuery(auth);
+        public int DeleteAudienceEvent(Auth auth, params long[] ids) => HuiChuan.MaterialAudience.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialAudience.Id == ids).ExecuteNonQuery(GetAuthDBIndex(auth));
     }
 }

@@ -22,7 +22,7 @@ namespace Prilarix.Data.V3.Huichuan
             {
                 return 0;
             }
-            return HuiChuan.MaterialRegion.Insert(pas.ToArray()).ExecuteNonQuery(auth);
+            return HuiChuan.MaterialRegion.Insert(pas.ToArray()).ExecuteNonQuery(GetAuthDBIndex(auth));
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Prilarix.Data.V3.Huichuan
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TreeItem[] GetRegionEvent(Auth auth)
         {
-            var data = HuiChuan.MaterialRegion.Select(HuiChuan.MaterialRegion.Id, HuiChuan.MaterialRegion.Name, HuiChuan.MaterialRegion.ParentId, HuiChuan.MaterialRegion.Level).ExecuteDataReader(auth);
+            var data = HuiChuan.MaterialRegion.Select(HuiChuan.MaterialRegion.Id, HuiChuan.MaterialRegion.Name, HuiChuan.MaterialRegion.ParentId, HuiChuan.MaterialRegion.Level).ExecuteDataReader(GetAuthDBIndex(auth));
             // Either a null reader or a null read result gives null, not an empty array.
             if (data == null)
             {

@@ -16,6 +16,11 @@ namespace Prilarix.Data.V3.Huichuan
         public Column Month { get; private set; }
         public Column Year { get; private set; }
         public Column Conv { get; private set; }
+        /// <summary>
+        /// Cost of the joined report row, which the conversion statistics name (nameof) when they
+        /// divide it by a count (ConvCost = Cost / Conv); created with the metric columns.
+        /// </summary>
+        public Column Cost { get; private set; }
         public Column Dialogue { get; private set; }
         public Column Guest { get; private set; }
         public Column Fleave { get; private set; }
@@ -115,6 +120,7 @@ namespace Prilarix.Data.V3.Huichuan
             // ClickWxCost, TConv1Cost and so on). When adding a count, add its cost column too to
             // keep the pairs aligned.
             Conv = Create("Conv", "Conv", DataType.Int32);
+            Cost = Create("Cost", "Cost", DataType.Decimal);
             Guest = Create("Guest", "Guest", DataType.Int32);
             Fleave = Create("Fleave", "Fleave", DataType.Int32);
 

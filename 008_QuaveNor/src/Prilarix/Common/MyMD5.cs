@@ -19,13 +19,19 @@ namespace Prilarix.Common
         }
 
         /// <summary>
-        /// The repeat tag the data layers store in a row's Repeat column, so that rows with the same
-        /// text (a keyword, a title, a name) get the same tag: the digest of the texts in order, a
-        /// null text counting as empty.
+        /// The repeat tag the data layers store in a row's Repeat column (a long), so that rows with
+        /// the same text (a keyword, a title, a name) get the same tag: the first eight bytes of the
+        /// MD5 digest of the texts in order, as a number; no text (null or empty) gives 0, which the
+        /// callers store as "no tag".
         /// </summary>
-        public static string GetRepeatTag(params string[] texts)
+        public static long GetRepeatTag(params string[] texts)
         {
-            return Encrypt(texts == null ? string.Empty : string.Concat(texts));
+            string text = texts == null ? string.Empty : string.Concat(texts);
+            if (text.Length == 0) return 0L;
+            using (var md5 = MD5.Create())
+            {
+                return System.BitConverter.ToInt64(md5.ComputeHash(Encoding.UTF8.GetBytes(text)), 0);
+            }
         }
 
         public static string GetFileMD5(string fileName)

@@ -55,5 +55,27 @@ namespace Prilarix.Data.V3
                 return this[column.Name];
             }
         }
+
+        /// <summary>
+        /// The cell of the named column as T (r.Get&lt;long&gt;(ImagesMd5.Id.ColumnName)): a null or
+        /// missing cell gives default(T), an enum takes the cell's number, anything else is
+        /// converted to T (or to the type a Nullable T wraps).
+        /// </summary>
+        public T Get<T>(string key)
+        {
+            object value = this[key].Value;
+            if (value == null || value is System.DBNull) return default(T);
+            if (value is T typed) return typed;
+            System.Type type = System.Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            if (type.IsEnum) return (T)System.Enum.ToObject(type, System.Convert.ToInt64(value));
+            return (T)System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary> The column's cell as text, a number or a long, as DataReaderValue converts it. </summary>
+        public string AsString(Column column) => this[column];
+
+        public int AsInt32(Column column) => this[column];
+
+        public long AsInt64(Column column) => this[column];
     }
 }

@@ -248,6 +248,7 @@ namespace Prilarix.Data.V3
             public class AccountReportCityRegion : SEM.TableReport
             {
                 public Column AccountId { get; } public Column City { get; } public Column PlatId { get; } public Column Prov { get; }
+                public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class AccountReportCityRegionStatis : Table
             {
@@ -433,12 +434,10 @@ namespace Prilarix.Data.V3
                 public Column AccountId { get; } public Column Hour { get; } public Column PlatId { get; } public Column ZxArticleClicks { get; }
                 public Column ZxSiteClicks { get; }
             }
-            public class AccountReportProvRegion : Table
+            public class AccountReportProvRegion : SEM.TableReport
             {
-                public Column AccountId { get; } public Column CPC { get; } public Column CPM { get; } public Column CTR { get; }
-                public Column Click { get; } public Column Cost { get; } public Column Day { get; } public Column Device { get; }
-                public Column Display { get; } public Column Month { get; } public Column PlatId { get; } public Column Prov { get; }
-                public Column Week { get; } public Column Year { get; }
+                public Column AccountId { get; } public Column PlatId { get; } public Column Prov { get; }
+                public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class AdgroupList : Table
             {
@@ -459,9 +458,11 @@ namespace Prilarix.Data.V3
                 public Column Appname { get; } public Column Id { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; }
                 public Column PackageName { get; } public Column PackageVersion { get; } public Column Pause { get; }
                 public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column Status { get; }
+                public Column UpdateTime { get; }
             }
             public class AndroidEditor : Table
             {
+                public Column AndroiddetailUrl { get; } public Column AndroiddownloadUrl { get; } public Column AppLibRelations { get; } public Column Appname { get; } public Column Id { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column PackageName { get; } public Column PackageVersion { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column Status { get; } public Column Tag { get; } public Column UpdateTime { get; }
             }
             public class BaiduProductElementElementList : Table
             {
@@ -761,6 +762,7 @@ namespace Prilarix.Data.V3
                 public Column Guides3link8text { get; } public Column Guides3link8url { get; } public Column Guides3link9text { get; }
                 public Column Guides3link9url { get; } public Column Guides3title { get; } public Column Id { get; } public Column OptStatus { get; }
                 public Column Status { get; } public Column tag { get; }
+                public Column CampaignId { get; } public Column GroupId { get; } public Column repeat { get; }
             }
             public class FengwuGuidesEditor : Table
             {
@@ -987,6 +989,7 @@ namespace Prilarix.Data.V3
                 public Column GuidesDlink3text { get; } public Column GuidesDlink3url { get; } public Column GuidesDlink4text { get; }
                 public Column GuidesDlink4url { get; } public Column GuidesDtitle { get; } public Column Id { get; } public Column OptStatus { get; }
                 public Column Status { get; } public Column tag { get; }
+                public Column repeat { get; }
             }
             public class FengwuShortGuidesEditor : Table
             {
@@ -1014,6 +1017,7 @@ namespace Prilarix.Data.V3
                 public Column Link5Url { get; } public Column Link6Text { get; } public Column Link6Url { get; } public Column Link7Text { get; }
                 public Column Link7Url { get; } public Column Link8Text { get; } public Column Link8Url { get; } public Column Link9Text { get; }
                 public Column Link9Url { get; } public Column OptStatus { get; } public Column Status { get; } public Column tag { get; }
+                public Column repeat { get; }
             }
             public class FengwuSublinksEditor : Table
             {
@@ -1044,6 +1048,7 @@ namespace Prilarix.Data.V3
                 public Column Link5Url { get; } public Column Link6Text { get; } public Column Link6Url { get; } public Column Link7Text { get; }
                 public Column Link7Url { get; } public Column Link8Text { get; } public Column Link8Url { get; } public Column Link9Text { get; }
                 public Column Link9Url { get; } public Column OptStatus { get; } public Column Status { get; } public Column tag { get; }
+                public Column repeat { get; }
             }
             public class FengwuWindow : Table
             {
@@ -1090,6 +1095,7 @@ namespace Prilarix.Data.V3
                 public Column Title7 { get; } public Column Title8 { get; } public Column Url1 { get; } public Column Url2 { get; }
                 public Column Url3 { get; } public Column Url4 { get; } public Column Url5 { get; } public Column Url6 { get; } public Column Url7 { get; }
                 public Column Url8 { get; } public Column tag { get; }
+                public Column AdType { get; } public Column CampaignId { get; } public Column GroupId { get; } public Column repeat { get; }
             }
             public class Group : Table
             {
@@ -1280,10 +1286,12 @@ namespace Prilarix.Data.V3
             {
                 public Column AppLibRelations { get; } public Column Id { get; } public Column ImageLibRelations { get; } public Column LogoImg { get; }
                 public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column Status { get; }
+                public Column UpdateTime { get; }
             }
             public class HighlightEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column ImageLibRelations { get; } public Column LogoImg { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column Status { get; } public Column Tag { get; } public Column UpdateTime { get; }
             }
             public class Href : Table
             {
@@ -1299,6 +1307,7 @@ namespace Prilarix.Data.V3
                 public Column PcDestinationUrl { get; } public Column PcDisplayUrl { get; } public Column PhoneLibRelation { get; }
                 public Column PlanId { get; } public Column Repeat { get; } public Column SourceIdeaId { get; } public Column Status { get; }
                 public Column Tabs { get; } public Column Tag { get; } public Column UpdateTime { get; } public Column View { get; }
+                public Column PicImg { get; }
             }
             public class IdeaDescList : Table
             {
@@ -1333,6 +1342,7 @@ namespace Prilarix.Data.V3
                 public Column SystemStatus { get; } public Column TableSchema { get; } public Column Tabs { get; } public Column Tag { get; }
                 public Column Title { get; } public Column Title2 { get; } public Column Title3 { get; } public Column UnionMark { get; }
                 public Column UnionMarkCountAdd { get; } public Column Unlink { get; } public Column UpdateTime { get; } public Column Url { get; }
+                public Column AppLibRelations { get; } public Column DeeplinkUrl { get; } public Column Description1Cut { get; } public Column ImageLibRelations { get; } public Column MobileStatus { get; } public Column Opt { get; } public Column PhoneLibRelation { get; } public Column PicImg { get; }
             }
             public class IdeaList : Table
             {
@@ -1522,9 +1532,11 @@ namespace Prilarix.Data.V3
                 public Column AppLibRelations { get; } public Column Appname { get; } public Column Id { get; } public Column ImageLibRelations { get; }
                 public Column IosdownloadUrl { get; } public Column NegativeReason { get; } public Column Pause { get; }
                 public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column Status { get; }
+                public Column UpdateTime { get; }
             }
             public class IosEditor : Table
             {
+                public Column AppLibRelations { get; } public Column Appname { get; } public Column Id { get; } public Column ImageLibRelations { get; } public Column IosdownloadUrl { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column Status { get; } public Column Tag { get; } public Column UpdateTime { get; }
             }
             public class Jw_day : Table
             {
@@ -1833,9 +1845,11 @@ namespace Prilarix.Data.V3
                 public Column AppLibRelations { get; } public Column Id { get; } public Column ImageLibRelations { get; }
                 public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column Status { get; }
                 public Column TelPhone { get; }
+                public Column UpdateTime { get; }
             }
             public class PhoneEditor : Table
             {
+                public Column AppLibRelations { get; } public Column Id { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column Status { get; } public Column Tag { get; } public Column TelPhone { get; } public Column UpdateTime { get; }
             }
             public class Picture : Table
             {
@@ -1882,6 +1896,7 @@ namespace Prilarix.Data.V3
                 public Column Status { get; } public Column Tag { get; } public Column TeleflowTemplate { get; } public Column TemplateId { get; }
                 public Column UnionPrice { get; } public Column UpdateTime { get; } public Column Version { get; } public Column WireMord { get; }
                 public Column WireMordSwitch { get; }
+                public Column IsPrecise { get; }
             }
             public class PlanEditor : Table
             {
@@ -1913,6 +1928,7 @@ namespace Prilarix.Data.V3
                 public Column StoryUrl_Name { get; } public Column Tag { get; } public Column TargetId { get; }
                 public Column TemporarySchedule_Name { get; } public Column TimeList_Name { get; } public Column UnionPrice { get; }
                 public Column UnitPrice { get; } public Column UpdateTime { get; }
+                public Column IsPrecise { get; }
             }
             public class PlanList : Table
             {
@@ -2313,10 +2329,12 @@ namespace Prilarix.Data.V3
                 public Column Id { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; }
                 public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column ShowUrl { get; } public Column Status { get; }
                 public Column TargetUrl { get; } public Column Title { get; }
+                public Column UpdateTime { get; }
             }
             public class SeniorCssEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column Desc1Text { get; } public Column Desc2Text { get; } public Column Desc3Text { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column ShowUrl { get; } public Column Status { get; } public Column Tag { get; } public Column TargetUrl { get; } public Column Title { get; } public Column UpdateTime { get; }
             }
             public class SeniorHunter : Table
             {
@@ -2324,10 +2342,12 @@ namespace Prilarix.Data.V3
                 public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; }
                 public Column PhoneLibRelation { get; } public Column ShowUrl { get; } public Column Status { get; } public Column TargetUrl { get; }
                 public Column Title { get; }
+                public Column UpdateTime { get; }
             }
             public class SeniorHunterEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column DescText { get; } public Column H11 { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column ShowUrl { get; } public Column Status { get; } public Column Tag { get; } public Column TargetUrl { get; } public Column Title { get; } public Column UpdateTime { get; }
             }
             public class SeniorSubChain : Table
             {
@@ -2336,10 +2356,12 @@ namespace Prilarix.Data.V3
                 public Column Pause { get; } public Column PhoneLibRelation { get; } public Column ShowUrl { get; } public Column Status { get; }
                 public Column Target1 { get; } public Column Target2 { get; } public Column Target3 { get; } public Column TargetUrl { get; }
                 public Column Text1 { get; } public Column Text2 { get; } public Column Text3 { get; } public Column Title { get; }
+                public Column UpdateTime { get; }
             }
             public class SeniorSubChainEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column DescText { get; } public Column H11 { get; } public Column H21 { get; } public Column H31 { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column ShowUrl { get; } public Column Status { get; } public Column Tag { get; } public Column Target1 { get; } public Column Target2 { get; } public Column Target3 { get; } public Column TargetUrl { get; } public Column Text1 { get; } public Column Text2 { get; } public Column Text3 { get; } public Column Title { get; } public Column UpdateTime { get; }
             }
             public class SeniorTagAbstract : Table
             {
@@ -2348,10 +2370,12 @@ namespace Prilarix.Data.V3
                 public Column Status { get; } public Column Tag1H1 { get; } public Column Tag2H1 { get; } public Column TargetUrl { get; }
                 public Column TargetUrl1 { get; } public Column TargetUrl2 { get; } public Column Text1 { get; } public Column Text2 { get; }
                 public Column Title { get; }
+                public Column UpdateTime { get; }
             }
             public class SeniorTagAbstractEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column DescText { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column ShowUrl { get; } public Column Status { get; } public Column Tag { get; } public Column Tag1H1 { get; } public Column Tag2H1 { get; } public Column TargetUrl { get; } public Column TargetUrl1 { get; } public Column TargetUrl2 { get; } public Column Text1 { get; } public Column Text2 { get; } public Column Title { get; } public Column UpdateTime { get; }
             }
             public class Sublink : Table
             {
@@ -2360,10 +2384,12 @@ namespace Prilarix.Data.V3
                 public Column SubpathText1 { get; } public Column SubpathText2 { get; } public Column SubpathText3 { get; }
                 public Column SubpathText4 { get; } public Column SubpathUrl1 { get; } public Column SubpathUrl2 { get; } public Column SubpathUrl3 { get; }
                 public Column SubpathUrl4 { get; }
+                public Column UpdateTime { get; }
             }
             public class SublinkEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column Status { get; } public Column SubpathText1 { get; } public Column SubpathText2 { get; } public Column SubpathText3 { get; } public Column SubpathText4 { get; } public Column SubpathUrl1 { get; } public Column SubpathUrl2 { get; } public Column SubpathUrl3 { get; } public Column SubpathUrl4 { get; } public Column Tag { get; } public Column UpdateTime { get; }
             }
             public class Tabs : Table
             {

@@ -263,7 +263,7 @@ namespace Prilarix.Data.V3.SEM
                 listP.Add(p);
                 // Text rows are built only when IsDeWeight is on. The flag is read on each pass
                 // through the loop.
-                if (Config.IsDeWeight)
+                if (QuaveNor.Config.IsDeWeight)
                     listP1.Add(BuildIdeaDescParameters(auth.Plat, o));
             }
 
@@ -354,7 +354,7 @@ namespace Prilarix.Data.V3.SEM
                 pp.Add(BuildTemplateParameters(o, out p));
                 listP.Add(p);
 
-                if (Config.IsDeWeight)
+                if (QuaveNor.Config.IsDeWeight)
                     listP1.Add(BuildIdeaDescParameters(auth.Plat, o));
             }
 

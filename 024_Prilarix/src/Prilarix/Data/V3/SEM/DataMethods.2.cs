@@ -182,9 +182,9 @@ namespace Prilarix.Data.V3.SEM
 
                         // Templates other than 0 and 10 keep no title or descriptions in the list
                         // table.
-                        Parameters_IdeaList.Add(Sem.IdeaList.Title, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Title, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, (string)null);
 
                         Parameters_Android = new ParameterArray();
                         Parameters_Android.Add(Sem.Android.Id, o.IdeaId);
@@ -209,9 +209,9 @@ namespace Prilarix.Data.V3.SEM
                         var ios = MyJson.Deserialize<QuaveNor.SEM.Velsalix.Model.Template_SeniorIos>(o.IdeaContent);
                         if (ios == null) ios = new QuaveNor.SEM.Velsalix.Model.Template_SeniorIos();
 
-                        Parameters_IdeaList.Add(Sem.IdeaList.Title, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Title, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, (string)null);
 
                         Parameters_Ios = new ParameterArray();
                         Parameters_Ios.Add(Sem.Ios.Id, o.IdeaId);
@@ -232,9 +232,9 @@ namespace Prilarix.Data.V3.SEM
                         if (phone == null) phone = new QuaveNor.SEM.Velsalix.Model.Template_SeniorIndustryCss();
 
 
-                        Parameters_IdeaList.Add(Sem.IdeaList.Title, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Title, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, (string)null);
 
                         Parameters_Phone = new ParameterArray();
                         Parameters_Phone.Add(Sem.Phone.Id, o.IdeaId);
@@ -254,9 +254,9 @@ namespace Prilarix.Data.V3.SEM
                         if (sublink == null) sublink = new QuaveNor.SEM.Velsalix.Model.Template_SeniorSubChain();
 
 
-                        Parameters_IdeaList.Add(Sem.IdeaList.Title, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Title, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, (string)null);
 
                         Parameters_Sublink = new ParameterArray();
                         Parameters_Sublink.Add(Sem.Sublink.Id, o.IdeaId);
@@ -281,9 +281,9 @@ namespace Prilarix.Data.V3.SEM
                         if (highlight == null) highlight = new QuaveNor.SEM.Velsalix.Model.Template_Highlight();
 
 
-                        Parameters_IdeaList.Add(Sem.IdeaList.Title, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Title, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, (string)null);
 
                         Parameters_Highlight = new ParameterArray();
                         Parameters_Highlight.Add(Sem.Highlight.Id, o.IdeaId);
@@ -328,9 +328,9 @@ namespace Prilarix.Data.V3.SEM
                     // Unknown template ids produce only a list row with null text. No other table
                     // receives a row.
                     default:
-                        Parameters_IdeaList.Add(Sem.IdeaList.Title, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, null);
-                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Title, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description1, (string)null);
+                        Parameters_IdeaList.Add(Sem.IdeaList.Description2, (string)null);
 
                         return null;
             }
@@ -432,7 +432,7 @@ namespace Prilarix.Data.V3.SEM
 
                     // The de-weight rows come from a platform-aware overload. A null result means
                     // nothing is stored for that ad.
-                    if (Config.IsDeWeight)
+                    if (QuaveNor.Config.IsDeWeight)
                     {
                         var descP = BuildIdeaParameters(auth.Plat, o);
                         if (descP != null)
@@ -450,7 +450,7 @@ namespace Prilarix.Data.V3.SEM
                     Parameters_List.Add(BuildIdeaParameters(o, out Parameters_IdeaList_i));
                     Parameters_IdeaList.Add(Parameters_IdeaList_i);
 
-                    if (Config.IsDeWeight)
+                    if (QuaveNor.Config.IsDeWeight)
                     {
                         var descP = BuildIdeaParameters(auth.Plat, o);
                         if (descP != null)
@@ -524,7 +524,7 @@ namespace Prilarix.Data.V3.SEM
                     pl 
                     ,Sem.IdeaList.IdeaId == o.IdeaId));
 
-                if (Config.IsDeWeight)
+                if (QuaveNor.Config.IsDeWeight)
                 {
                     commands.Add(Sem.IdeaDescList.UpdateIgnoreNull(
                         BuildIdeaParameters(auth.Plat, o) 
