@@ -7,6 +7,9 @@ using QuaveNor;
 using System.Data;
 using QuaveNor.Model;
 using EPlatform = Prilarix.Common.EPlatform;
+// QianChuan's images are the Toutiao SDK's (the SEM models of QuaveNor.Model bear the same names).
+using ImageInfo = QuaveNor.Toutiao.Model.ImageInfo;
+using ImageMd5Info = QuaveNor.Toutiao.Model.ImageMd5Info;
 
 namespace Prilarix.Data.V3.Qianchuan
 {
