@@ -388,46 +388,10 @@ namespace Prilarix.Data.V3
                 public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
                 public Column TConv3Cost { get; } public Column WSR { get; }
             }
-            public class AccountReportConvertStatis : Table
+            public class AccountReportConvertStatis : SEM.TableReportConvertStatis
             {
-                public Column AccountId { get; } public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; }
-                public Column CPC { get; } public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; } public Column DialogueZxCost { get; }
-                public Column Display { get; } public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; }
-                public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; }
-                public Column InvalidConv { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; }
-                public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; }
-                public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; }
-                public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column TotalDialogue { get; } public Column TotalDialogueCost { get; }
-                public Column TotalGuest { get; } public Column TotalGuestCost { get; } public Column TotalLeave { get; }
-                public Column TotalLeaveCost { get; } public Column WSR { get; }
+                public Column AccountId { get; } public Column TotalDialogue { get; } public Column TotalDialogueCost { get; } public Column TotalGuest { get; }
+                public Column TotalGuestCost { get; } public Column TotalLeave { get; } public Column TotalLeaveCost { get; }
             }
             public class AccountReportHour : SEM.TableReport
             {
@@ -1152,45 +1116,10 @@ namespace Prilarix.Data.V3
             {
                 public Column GroupId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class GroupReportAllConvertStatis : Table
+            public class GroupReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column A { get; } public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; }
-                public Column CPC { get; } public Column CPM { get; } public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Display { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column Every { get; } public Column Fleave { get; } public Column FleaveCost { get; } public Column GroupId { get; }
-                public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; } public Column InvalidConv { get; }
-                public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; }
-                public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; }
-                public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; }
-                public Column Login { get; } public Column LoginCost { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; } public Column OpenWxCost { get; }
-                public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; }
-                public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; } public Column RegisterCost { get; }
-                public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; } public Column SignupCost { get; }
-                public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; } public Column TConv1Cost { get; }
-                public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
-                public Column They { get; } public Column WSR { get; }
+                public Column A { get; } public Column Every { get; } public Column GroupId { get; } public Column OcpcConversionsDetail17Cost { get; }
+                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail3Cost { get; } public Column Submit { get; } public Column They { get; }
             }
             public class GroupReportCityRegion : SEM.TableReport
             {
@@ -1218,46 +1147,11 @@ namespace Prilarix.Data.V3
                 public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
                 public Column The { get; } public Column WSR { get; } public Column Week { get; } public Column Year { get; }
             }
-            public class GroupReportConvertStatis : Table
+            public class GroupReportConvertStatis : SEM.TableReportConvertStatis
             {
-                public Column ACP_Name { get; } public Column ART_Name { get; } public Column Activity { get; } public Column ActivityCost { get; }
-                public Column Avg_Name { get; } public Column CAR { get; } public Column CAR_Name { get; } public Column CPC { get; }
-                public Column CTR { get; } public Column CTR_Name { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; } public Column DialogueZxCost { get; }
-                public Column Display { get; } public Column DisplayColumn { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column FER_Name { get; } public Column Fleave { get; } public Column FleaveCost { get; } public Column GroupId { get; }
-                public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; } public Column ITR_Name { get; }
-                public Column InvalidConv { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; }
-                public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; }
-                public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; }
-                public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column WSR { get; } public Column WSR_Name { get; }
+                public Column ACP_Name { get; } public Column ART_Name { get; } public Column Avg_Name { get; } public Column CAR_Name { get; }
+                public Column CTR_Name { get; } public Column DisplayColumn { get; } public Column FER_Name { get; } public Column GroupId { get; }
+                public Column ITR_Name { get; } public Column WSR_Name { get; }
             }
             public class GroupReportProvRegion : Table
             {
@@ -1374,44 +1268,10 @@ namespace Prilarix.Data.V3
             {
                 public Column Command { get; } public Column IdeaId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class IdeaReportAllConvertStatis : Table
+            public class IdeaReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Display { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column Fleave { get; } public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; }
-                public Column ITR { get; } public Column IdeaId { get; } public Column InvalidConv { get; } public Column KfConv1 { get; }
-                public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; } public Column KfConv3 { get; }
-                public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; } public Column KfConv5 { get; }
-                public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; } public Column Login { get; }
-                public Column LoginCost { get; } public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column WSR { get; }
+                public Column IdeaId { get; } public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail3Cost { get; }
+                public Column Submit { get; }
             }
             public class IdeaReportConvert : Table
             {
@@ -1434,44 +1294,9 @@ namespace Prilarix.Data.V3
                 public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; }
                 public Column Week { get; } public Column Year { get; }
             }
-            public class IdeaReportConvertStatis : Table
+            public class IdeaReportConvertStatis : SEM.TableReportConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; } public Column Click { get; }
-                public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; } public Column ClickWxCost { get; }
-                public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; } public Column CopyWxCost { get; }
-                public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; } public Column Dialogue { get; }
-                public Column DialogueCost { get; } public Column DialogueZx { get; } public Column DialogueZxCost { get; } public Column Display { get; }
-                public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; } public Column FleaveCost { get; }
-                public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; } public Column IdeaId { get; }
-                public Column InvalidConv { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; }
-                public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; }
-                public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; }
-                public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column WSR { get; }
+                public Column IdeaId { get; }
             }
             public class Image : Table
             {
@@ -1605,44 +1430,10 @@ namespace Prilarix.Data.V3
                 public Column AvgRank { get; } public Column Command { get; } public Column KeywordId { get; } public Column The { get; }
                 public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class KeywordReportAllConvertStatis : Table
+            public class KeywordReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Display { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column Fleave { get; } public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; }
-                public Column ITR { get; } public Column InvalidConv { get; } public Column KeywordId { get; } public Column KfConv1 { get; }
-                public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; } public Column KfConv3 { get; }
-                public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; } public Column KfConv5 { get; }
-                public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; } public Column Login { get; }
-                public Column LoginCost { get; } public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column WSR { get; }
+                public Column KeywordId { get; } public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail3Cost { get; }
+                public Column Submit { get; }
             }
             public class KeywordReportConvert : Table
             {
@@ -1665,44 +1456,9 @@ namespace Prilarix.Data.V3
                 public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
                 public Column WSR { get; } public Column Week { get; } public Column Year { get; }
             }
-            public class KeywordReportConvertStatis : Table
+            public class KeywordReportConvertStatis : SEM.TableReportConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; } public Column Click { get; }
-                public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; } public Column ClickWxCost { get; }
-                public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; } public Column CopyWxCost { get; }
-                public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; } public Column Dialogue { get; }
-                public Column DialogueCost { get; } public Column DialogueZx { get; } public Column DialogueZxCost { get; } public Column Display { get; }
-                public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; } public Column FleaveCost { get; }
-                public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; } public Column InvalidConv { get; }
-                public Column KeywordId { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; }
-                public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; }
-                public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; }
-                public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Plan { get; }
-                public Column Register { get; } public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; }
-                public Column Signup { get; } public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; }
-                public Column TConv1 { get; } public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; }
-                public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; }
+                public Column KeywordId { get; } public Column Plan { get; }
             }
             public class KeywordReportHour : Table
             {
@@ -1941,9 +1697,9 @@ namespace Prilarix.Data.V3
             {
                 public Column PlanId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class PlanReportAllConvertStatis : Table
+            public class PlanReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column Device { get; } public Column PlanId { get; }
+                public Column PlanId { get; }
             }
             public class PlanReportCityRegion : SEM.TableReport
             {
@@ -2152,44 +1908,9 @@ namespace Prilarix.Data.V3
                 public Column TConv1 { get; } public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; }
                 public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; }
             }
-            public class PlanReportConvertStatis : Table
+            public class PlanReportConvertStatis : SEM.TableReportConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; } public Column Click { get; }
-                public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; } public Column ClickWxCost { get; }
-                public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; } public Column CopyWxCost { get; }
-                public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; } public Column Dialogue { get; }
-                public Column DialogueCost { get; } public Column DialogueZx { get; } public Column DialogueZxCost { get; } public Column Display { get; }
-                public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; } public Column FleaveCost { get; }
-                public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; } public Column InvalidConv { get; }
-                public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; }
-                public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; }
-                public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; }
-                public Column Login { get; } public Column LoginCost { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; } public Column OpenWxCost { get; }
-                public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; }
-                public Column Phone { get; } public Column PhoneCost { get; } public Column PlanId { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Schema { get; }
-                public Column Signup { get; } public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; }
-                public Column TConv1 { get; } public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; }
-                public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; }
+                public Column PlanId { get; } public Column Schema { get; }
             }
             public class PlanReportHour : SEM.TableReport
             {
@@ -2257,45 +1978,10 @@ namespace Prilarix.Data.V3
                 public Column ZxPhoneNum { get; } public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; }
                 public Column ZxValidConsultNum { get; }
             }
-            public class SearchwordReportAllConvertStatis : Table
+            public class SearchwordReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Display { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column Fleave { get; } public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; }
-                public Column ITR { get; } public Column IdeaId { get; } public Column InvalidConv { get; } public Column KeywordId { get; }
-                public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; }
-                public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; }
-                public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; }
-                public Column Login { get; } public Column LoginCost { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; } public Column OpenWxCost { get; }
-                public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; }
-                public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; } public Column RegisterCost { get; }
-                public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; } public Column SignupCost { get; }
-                public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; } public Column TConv1Cost { get; }
-                public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
-                public Column WSR { get; }
+                public Column IdeaId { get; } public Column KeywordId { get; } public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail19Cost { get; }
+                public Column OcpcConversionsDetail3Cost { get; } public Column Submit { get; }
             }
             public class SearchwordReportConvert : Table
             {

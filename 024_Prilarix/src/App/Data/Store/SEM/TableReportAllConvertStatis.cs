@@ -1,6 +1,6 @@
 using System;
 
-namespace App.Data.Store.SEM
+namespace Prilarix.Data.V3.SEM
 {
     /// <summary>
     /// 全转化数据统计

@@ -5,7 +5,7 @@ using System;
 using System.Runtime.CompilerServices;
 using StringLookup = ResourceStrings.StringLookup;
 
-namespace App.Data.Store.SEM
+namespace Prilarix.Data.V3.SEM
 {
     public partial class TableReportConvertStatis : Table
     {
