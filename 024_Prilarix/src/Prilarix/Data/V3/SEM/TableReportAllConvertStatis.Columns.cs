@@ -5,7 +5,7 @@ namespace Prilarix.Data.V3.SEM
     /// among the sources). Each is created under its property's name when the table is made (see
     /// Table.CreateUnassignedColumns); the Sem statistics tables of this kind derive from it.
     /// </summary>
-    public partial class TableReportAllConvertStatis
+    public partial class TableReportAllConvertStatis : Table
     {
         public Column Device { get; private set; }
         public Column Display { get; private set; }
