@@ -1118,8 +1118,7 @@ namespace Prilarix.Data.V3
             }
             public class GroupReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column A { get; } public Column Every { get; } public Column GroupId { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail3Cost { get; } public Column Submit { get; } public Column They { get; }
+                public Column A { get; } public Column Every { get; } public Column GroupId { get; } public Column They { get; }
             }
             public class GroupReportCityRegion : SEM.TableReport
             {
@@ -1270,8 +1269,7 @@ namespace Prilarix.Data.V3
             }
             public class IdeaReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column IdeaId { get; } public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column Submit { get; }
+                public Column IdeaId { get; }
             }
             public class IdeaReportConvert : Table
             {
@@ -1432,8 +1430,7 @@ namespace Prilarix.Data.V3
             }
             public class KeywordReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column KeywordId { get; } public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column Submit { get; }
+                public Column KeywordId { get; }
             }
             public class KeywordReportConvert : Table
             {
@@ -1980,8 +1977,7 @@ namespace Prilarix.Data.V3
             }
             public class SearchwordReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column IdeaId { get; } public Column KeywordId { get; } public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column Submit { get; }
+                public Column IdeaId { get; } public Column KeywordId { get; }
             }
             public class SearchwordReportConvert : Table
             {

@@ -3,7 +3,7 @@ using Prilarix.Common;
 // 百度统计数据
 using System;
 using System.Runtime.CompilerServices;
-using StringLookup = StringTable.StringTable; // the data layer's hidden-string lookup (019); no ResourceStrings.StringLookup is among the sources
+using StringLookup = ResourceStrings.StringLookup;
 
 namespace Prilarix.Data.V3.SEM
 {
