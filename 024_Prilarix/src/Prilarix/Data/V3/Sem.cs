@@ -14,6 +14,12 @@ namespace Prilarix.Data.V3
 
         public static readonly Sem DataBase = new Sem();
 
+        /// <summary>
+        /// The key of the columns only Baidu accounts carry (the statistics tables tag them with it),
+        /// numbered as the platform, as the other platform keys are (Baidufeed 9, Huichuan 8, Kuaishou 7).
+        /// </summary>
+        public static readonly DBKey Baidu = new DBKey(0);
+
         protected Sem() : base(db_name) { }
 
         /// <summary>
