@@ -184,7 +184,7 @@ namespace Prilarix.BllSEM
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public ParameterArray tableReportEventParamters(TableReport table, EPlatform plat, BaseReport data)
+    public ParameterArray tableReportEventParamters(TableReport table, EPlatform plat, BasicReport data)
     {
       // Year, month, day and week all come from one parsed date, so the four columns always agree
       // for a row.
@@ -349,7 +349,7 @@ namespace Prilarix.BllSEM
                     new ColumnPair(ReportTables.SearchwordList.Searchword, ReportTables.ConvertCustomReport.Searchword) 
         };
       
-      IyDubem3TM = new ColumnPair[]
+      landingPageColumnPairs = new ColumnPair[]
         {
                   new ColumnPair(ReportTables.SearchwordList.Device, ReportTables.LandingPageReport.Device),
                   new ColumnPair(ReportTables.SearchwordList.Day, ReportTables.LandingPageReport.Day),

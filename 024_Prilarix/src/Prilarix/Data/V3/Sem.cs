@@ -14,6 +14,12 @@ namespace Prilarix.Data.V3
 
         public static readonly Sem DataBase = new Sem();
 
+        /// <summary>
+        /// The key of the columns only Baidu accounts carry (the statistics tables tag them with it),
+        /// numbered as the platform, as the other platform keys are (Baidufeed 9, Huichuan 8, Kuaishou 7).
+        /// </summary>
+        public static readonly DBKey Baidu = new DBKey(0);
+
         protected Sem() : base(db_name) { }
 
         /// <summary>
@@ -241,57 +247,14 @@ namespace Prilarix.Data.V3
             {
                 public Column AccountDesc { get; } public Column AccountId { get; }
             }
-            public class AccountReport : Table
+            public class AccountReport : SEM.TableReport
             {
-                public Column AccountId { get; } public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; }
-                public Column BzMsgClicks { get; } public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; }
-                public Column Device { get; } public Column Display { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlatId { get; } public Column Week { get; }
-                public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column AccountId { get; } public Column PlatId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class AccountReportCityRegion : Table
+            public class AccountReportCityRegion : SEM.TableReport
             {
-                public Column AccountId { get; } public Column CPC { get; } public Column CPM { get; } public Column CTR { get; }
-                public Column City { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; }
-                public Column Device { get; } public Column Display { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlatId { get; } public Column Prov { get; }
-                public Column Week { get; } public Column Year { get; }
+                public Column AccountId { get; } public Column City { get; } public Column PlatId { get; } public Column Prov { get; }
+                public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class AccountReportCityRegionStatis : Table
             {
@@ -431,81 +394,20 @@ namespace Prilarix.Data.V3
                 public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
                 public Column TConv3Cost { get; } public Column WSR { get; }
             }
-            public class AccountReportConvertStatis : Table
+            public class AccountReportConvertStatis : SEM.TableReportConvertStatis
             {
-                public Column AccountId { get; } public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; }
-                public Column CPC { get; } public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; } public Column DialogueZxCost { get; }
-                public Column Display { get; } public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; }
-                public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; }
-                public Column InvalidConv { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; }
-                public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; }
-                public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; }
-                public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column TotalDialogue { get; } public Column TotalDialogueCost { get; }
-                public Column TotalGuest { get; } public Column TotalGuestCost { get; } public Column TotalLeave { get; }
-                public Column TotalLeaveCost { get; } public Column WSR { get; }
+                public Column AccountId { get; } public Column TotalDialogue { get; } public Column TotalDialogueCost { get; } public Column TotalGuest { get; }
+                public Column TotalGuestCost { get; } public Column TotalLeave { get; } public Column TotalLeaveCost { get; }
             }
-            public class AccountReportHour : Table
+            public class AccountReportHour : SEM.TableReport
             {
-                public Column AccountId { get; } public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; }
-                public Column BzMsgClicks { get; } public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; }
-                public Column Device { get; } public Column Display { get; } public Column Hour { get; } public Column Month { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlatId { get; }
-                public Column Week { get; } public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; }
-                public Column ZxPhoneNum { get; } public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; }
-                public Column ZxValidConsultNum { get; }
+                public Column AccountId { get; } public Column Hour { get; } public Column PlatId { get; } public Column ZxArticleClicks { get; }
+                public Column ZxSiteClicks { get; }
             }
-            public class AccountReportProvRegion : Table
+            public class AccountReportProvRegion : SEM.TableReport
             {
-                public Column AccountId { get; } public Column CPC { get; } public Column CPM { get; } public Column CTR { get; }
-                public Column Click { get; } public Column Cost { get; } public Column Day { get; } public Column Device { get; }
-                public Column Display { get; } public Column Month { get; } public Column PlatId { get; } public Column Prov { get; }
-                public Column Week { get; } public Column Year { get; }
+                public Column AccountId { get; } public Column PlatId { get; } public Column Prov { get; }
+                public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class AdgroupList : Table
             {
@@ -526,9 +428,11 @@ namespace Prilarix.Data.V3
                 public Column Appname { get; } public Column Id { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; }
                 public Column PackageName { get; } public Column PackageVersion { get; } public Column Pause { get; }
                 public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column Status { get; }
+                public Column UpdateTime { get; }
             }
             public class AndroidEditor : Table
             {
+                public Column AndroiddetailUrl { get; } public Column AndroiddownloadUrl { get; } public Column AppLibRelations { get; } public Column Appname { get; } public Column Id { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column PackageName { get; } public Column PackageVersion { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column Status { get; } public Column Tag { get; } public Column UpdateTime { get; }
             }
             public class BaiduProductElementElementList : Table
             {
@@ -828,6 +732,7 @@ namespace Prilarix.Data.V3
                 public Column Guides3link8text { get; } public Column Guides3link8url { get; } public Column Guides3link9text { get; }
                 public Column Guides3link9url { get; } public Column Guides3title { get; } public Column Id { get; } public Column OptStatus { get; }
                 public Column Status { get; } public Column tag { get; }
+                public Column CampaignId { get; } public Column GroupId { get; } public Column repeat { get; }
             }
             public class FengwuGuidesEditor : Table
             {
@@ -1054,6 +959,7 @@ namespace Prilarix.Data.V3
                 public Column GuidesDlink3text { get; } public Column GuidesDlink3url { get; } public Column GuidesDlink4text { get; }
                 public Column GuidesDlink4url { get; } public Column GuidesDtitle { get; } public Column Id { get; } public Column OptStatus { get; }
                 public Column Status { get; } public Column tag { get; }
+                public Column repeat { get; }
             }
             public class FengwuShortGuidesEditor : Table
             {
@@ -1081,6 +987,7 @@ namespace Prilarix.Data.V3
                 public Column Link5Url { get; } public Column Link6Text { get; } public Column Link6Url { get; } public Column Link7Text { get; }
                 public Column Link7Url { get; } public Column Link8Text { get; } public Column Link8Url { get; } public Column Link9Text { get; }
                 public Column Link9Url { get; } public Column OptStatus { get; } public Column Status { get; } public Column tag { get; }
+                public Column repeat { get; }
             }
             public class FengwuSublinksEditor : Table
             {
@@ -1111,6 +1018,7 @@ namespace Prilarix.Data.V3
                 public Column Link5Url { get; } public Column Link6Text { get; } public Column Link6Url { get; } public Column Link7Text { get; }
                 public Column Link7Url { get; } public Column Link8Text { get; } public Column Link8Url { get; } public Column Link9Text { get; }
                 public Column Link9Url { get; } public Column OptStatus { get; } public Column Status { get; } public Column tag { get; }
+                public Column repeat { get; }
             }
             public class FengwuWindow : Table
             {
@@ -1157,6 +1065,7 @@ namespace Prilarix.Data.V3
                 public Column Title7 { get; } public Column Title8 { get; } public Column Url1 { get; } public Column Url2 { get; }
                 public Column Url3 { get; } public Column Url4 { get; } public Column Url5 { get; } public Column Url6 { get; } public Column Url7 { get; }
                 public Column Url8 { get; } public Column tag { get; }
+                public Column AdType { get; } public Column CampaignId { get; } public Column GroupId { get; } public Column repeat { get; }
             }
             public class Group : Table
             {
@@ -1209,98 +1118,18 @@ namespace Prilarix.Data.V3
                 public Column Repeat { get; } public Column RepeatTag_Name { get; } public Column SchemaCount { get; } public Column Status { get; }
                 public Column Status_Name { get; } public Column The { get; } public Column UnitId { get; }
             }
-            public class GroupReport : Table
+            public class GroupReport : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; } public Column Device { get; }
-                public Column Display { get; } public Column GroupId { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column Week { get; } public Column Year { get; }
-                public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column GroupId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class GroupReportAllConvertStatis : Table
+            public class GroupReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column A { get; } public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; }
-                public Column CPC { get; } public Column CPM { get; } public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Display { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column Every { get; } public Column Fleave { get; } public Column FleaveCost { get; } public Column GroupId { get; }
-                public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; } public Column InvalidConv { get; }
-                public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; }
-                public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; }
-                public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; }
-                public Column Login { get; } public Column LoginCost { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; } public Column OpenWxCost { get; }
-                public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; }
-                public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; } public Column RegisterCost { get; }
-                public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; } public Column SignupCost { get; }
-                public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; } public Column TConv1Cost { get; }
-                public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
-                public Column They { get; } public Column WSR { get; }
+                public Column A { get; } public Column Every { get; } public Column GroupId { get; } public Column They { get; }
             }
-            public class GroupReportCityRegion : Table
+            public class GroupReportCityRegion : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column City { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; }
-                public Column Device { get; } public Column Display { get; } public Column GroupId { get; } public Column Month { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; }
-                public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column Prov { get; }
-                public Column Week { get; } public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; }
-                public Column ZxPhoneNum { get; } public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; }
-                public Column ZxValidConsultNum { get; }
+                public Column City { get; } public Column GroupId { get; } public Column Prov { get; } public Column ZxArticleClicks { get; }
+                public Column ZxSiteClicks { get; }
             }
             public class GroupReportConvert : Table
             {
@@ -1323,46 +1152,11 @@ namespace Prilarix.Data.V3
                 public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
                 public Column The { get; } public Column WSR { get; } public Column Week { get; } public Column Year { get; }
             }
-            public class GroupReportConvertStatis : Table
+            public class GroupReportConvertStatis : SEM.TableReportConvertStatis
             {
-                public Column ACP_Name { get; } public Column ART_Name { get; } public Column Activity { get; } public Column ActivityCost { get; }
-                public Column Avg_Name { get; } public Column CAR { get; } public Column CAR_Name { get; } public Column CPC { get; }
-                public Column CTR { get; } public Column CTR_Name { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; } public Column DialogueZxCost { get; }
-                public Column Display { get; } public Column DisplayColumn { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column FER_Name { get; } public Column Fleave { get; } public Column FleaveCost { get; } public Column GroupId { get; }
-                public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; } public Column ITR_Name { get; }
-                public Column InvalidConv { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; }
-                public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; }
-                public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; }
-                public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column WSR { get; } public Column WSR_Name { get; }
+                public Column ACP_Name { get; } public Column ART_Name { get; } public Column Avg_Name { get; } public Column CAR_Name { get; }
+                public Column CTR_Name { get; } public Column DisplayColumn { get; } public Column FER_Name { get; } public Column GroupId { get; }
+                public Column ITR_Name { get; } public Column WSR_Name { get; }
             }
             public class GroupReportProvRegion : Table
             {
@@ -1391,10 +1185,12 @@ namespace Prilarix.Data.V3
             {
                 public Column AppLibRelations { get; } public Column Id { get; } public Column ImageLibRelations { get; } public Column LogoImg { get; }
                 public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column Status { get; }
+                public Column UpdateTime { get; }
             }
             public class HighlightEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column ImageLibRelations { get; } public Column LogoImg { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column Status { get; } public Column Tag { get; } public Column UpdateTime { get; }
             }
             public class Href : Table
             {
@@ -1410,6 +1206,7 @@ namespace Prilarix.Data.V3
                 public Column PcDestinationUrl { get; } public Column PcDisplayUrl { get; } public Column PhoneLibRelation { get; }
                 public Column PlanId { get; } public Column Repeat { get; } public Column SourceIdeaId { get; } public Column Status { get; }
                 public Column Tabs { get; } public Column Tag { get; } public Column UpdateTime { get; } public Column View { get; }
+                public Column PicImg { get; }
             }
             public class IdeaDescList : Table
             {
@@ -1444,6 +1241,7 @@ namespace Prilarix.Data.V3
                 public Column SystemStatus { get; } public Column TableSchema { get; } public Column Tabs { get; } public Column Tag { get; }
                 public Column Title { get; } public Column Title2 { get; } public Column Title3 { get; } public Column UnionMark { get; }
                 public Column UnionMarkCountAdd { get; } public Column Unlink { get; } public Column UpdateTime { get; } public Column Url { get; }
+                public Column AppLibRelations { get; } public Column DeeplinkUrl { get; } public Column Description1Cut { get; } public Column ImageLibRelations { get; } public Column MobileStatus { get; } public Column Opt { get; } public Column PhoneLibRelation { get; } public Column PicImg { get; }
             }
             public class IdeaList : Table
             {
@@ -1471,71 +1269,13 @@ namespace Prilarix.Data.V3
             {
                 public Column CreativeMd5 { get; } public Column GroupId { get; } public Column IdeaId { get; } public Column PlanId { get; }
             }
-            public class IdeaReport : Table
+            public class IdeaReport : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column Click { get; } public Column Command { get; } public Column Cost { get; }
-                public Column Day { get; } public Column Device { get; } public Column Display { get; } public Column IdeaId { get; }
-                public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column Week { get; }
-                public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column Command { get; } public Column IdeaId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class IdeaReportAllConvertStatis : Table
+            public class IdeaReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Display { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column Fleave { get; } public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; }
-                public Column ITR { get; } public Column IdeaId { get; } public Column InvalidConv { get; } public Column KfConv1 { get; }
-                public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; } public Column KfConv3 { get; }
-                public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; } public Column KfConv5 { get; }
-                public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; } public Column Login { get; }
-                public Column LoginCost { get; } public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column WSR { get; }
+                public Column IdeaId { get; }
             }
             public class IdeaReportConvert : Table
             {
@@ -1558,44 +1298,9 @@ namespace Prilarix.Data.V3
                 public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; }
                 public Column Week { get; } public Column Year { get; }
             }
-            public class IdeaReportConvertStatis : Table
+            public class IdeaReportConvertStatis : SEM.TableReportConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; } public Column Click { get; }
-                public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; } public Column ClickWxCost { get; }
-                public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; } public Column CopyWxCost { get; }
-                public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; } public Column Dialogue { get; }
-                public Column DialogueCost { get; } public Column DialogueZx { get; } public Column DialogueZxCost { get; } public Column Display { get; }
-                public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; } public Column FleaveCost { get; }
-                public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; } public Column IdeaId { get; }
-                public Column InvalidConv { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; }
-                public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; }
-                public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; }
-                public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column WSR { get; }
+                public Column IdeaId { get; }
             }
             public class Image : Table
             {
@@ -1656,9 +1361,11 @@ namespace Prilarix.Data.V3
                 public Column AppLibRelations { get; } public Column Appname { get; } public Column Id { get; } public Column ImageLibRelations { get; }
                 public Column IosdownloadUrl { get; } public Column NegativeReason { get; } public Column Pause { get; }
                 public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column Status { get; }
+                public Column UpdateTime { get; }
             }
             public class IosEditor : Table
             {
+                public Column AppLibRelations { get; } public Column Appname { get; } public Column Id { get; } public Column ImageLibRelations { get; } public Column IosdownloadUrl { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column Status { get; } public Column Tag { get; } public Column UpdateTime { get; }
             }
             public class Jw_day : Table
             {
@@ -1722,72 +1429,14 @@ namespace Prilarix.Data.V3
                 public Column PlanId { get; } public Column PlanName { get; } public Column Price { get; } public Column UnitType { get; }
                 public Column condition { get; }
             }
-            public class KeywordReport : Table
+            public class KeywordReport : SEM.TableReport
             {
-                public Column AvgRank { get; } public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; }
-                public Column BzMsgClicks { get; } public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Click { get; } public Column Command { get; }
-                public Column Cost { get; } public Column Day { get; } public Column Device { get; } public Column Display { get; }
-                public Column KeywordId { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column The { get; } public Column Week { get; } public Column Year { get; }
-                public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column AvgRank { get; } public Column Command { get; } public Column KeywordId { get; } public Column The { get; }
+                public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class KeywordReportAllConvertStatis : Table
+            public class KeywordReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Display { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column Fleave { get; } public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; }
-                public Column ITR { get; } public Column InvalidConv { get; } public Column KeywordId { get; } public Column KfConv1 { get; }
-                public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; } public Column KfConv3 { get; }
-                public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; } public Column KfConv5 { get; }
-                public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; } public Column Login { get; }
-                public Column LoginCost { get; } public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column WSR { get; }
+                public Column KeywordId { get; }
             }
             public class KeywordReportConvert : Table
             {
@@ -1810,44 +1459,9 @@ namespace Prilarix.Data.V3
                 public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
                 public Column WSR { get; } public Column Week { get; } public Column Year { get; }
             }
-            public class KeywordReportConvertStatis : Table
+            public class KeywordReportConvertStatis : SEM.TableReportConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; } public Column Click { get; }
-                public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; } public Column ClickWxCost { get; }
-                public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; } public Column CopyWxCost { get; }
-                public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; } public Column Dialogue { get; }
-                public Column DialogueCost { get; } public Column DialogueZx { get; } public Column DialogueZxCost { get; } public Column Display { get; }
-                public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; } public Column FleaveCost { get; }
-                public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; } public Column InvalidConv { get; }
-                public Column KeywordId { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; }
-                public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; }
-                public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; }
-                public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; }
-                public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; }
-                public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; } public Column Plan { get; }
-                public Column Register { get; } public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; }
-                public Column Signup { get; } public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; }
-                public Column TConv1 { get; } public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; }
-                public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; }
+                public Column KeywordId { get; } public Column Plan { get; }
             }
             public class KeywordReportHour : Table
             {
@@ -1990,9 +1604,11 @@ namespace Prilarix.Data.V3
                 public Column AppLibRelations { get; } public Column Id { get; } public Column ImageLibRelations { get; }
                 public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column Status { get; }
                 public Column TelPhone { get; }
+                public Column UpdateTime { get; }
             }
             public class PhoneEditor : Table
             {
+                public Column AppLibRelations { get; } public Column Id { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column Status { get; } public Column Tag { get; } public Column TelPhone { get; } public Column UpdateTime { get; }
             }
             public class Picture : Table
             {
@@ -2039,6 +1655,7 @@ namespace Prilarix.Data.V3
                 public Column Status { get; } public Column Tag { get; } public Column TeleflowTemplate { get; } public Column TemplateId { get; }
                 public Column UnionPrice { get; } public Column UpdateTime { get; } public Column Version { get; } public Column WireMord { get; }
                 public Column WireMordSwitch { get; }
+                public Column IsPrecise { get; }
             }
             public class PlanEditor : Table
             {
@@ -2070,6 +1687,7 @@ namespace Prilarix.Data.V3
                 public Column StoryUrl_Name { get; } public Column Tag { get; } public Column TargetId { get; }
                 public Column TemporarySchedule_Name { get; } public Column TimeList_Name { get; } public Column UnionPrice { get; }
                 public Column UnitPrice { get; } public Column UpdateTime { get; }
+                public Column IsPrecise { get; }
             }
             public class PlanList : Table
             {
@@ -2078,64 +1696,18 @@ namespace Prilarix.Data.V3
                 public Column PlanId { get; } public Column PlanName { get; } public Column PlanState { get; } public Column Schema { get; }
                 public Column SearchType { get; } public Column planname { get; }
             }
-            public class PlanReport : Table
+            public class PlanReport : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; } public Column Device { get; }
-                public Column Display { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlanId { get; } public Column Week { get; }
-                public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column PlanId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class PlanReportAllConvertStatis : Table
+            public class PlanReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column Device { get; } public Column PlanId { get; }
+                public Column PlanId { get; }
             }
-            public class PlanReportCityRegion : Table
+            public class PlanReportCityRegion : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column City { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; }
-                public Column Device { get; } public Column Display { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlanId { get; } public Column Prov { get; }
-                public Column The { get; } public Column Week { get; } public Column Year { get; } public Column ZxArticleClicks { get; }
-                public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; } public Column ZxServiceOnlineNum { get; }
-                public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column City { get; } public Column PlanId { get; } public Column Prov { get; } public Column The { get; }
+                public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class PlanReportConvert : Table
             {
@@ -2339,71 +1911,13 @@ namespace Prilarix.Data.V3
                 public Column TConv1 { get; } public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; }
                 public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; }
             }
-            public class PlanReportConvertStatis : Table
+            public class PlanReportConvertStatis : SEM.TableReportConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; } public Column Click { get; }
-                public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; } public Column ClickWxCost { get; }
-                public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; } public Column CopyWxCost { get; }
-                public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; } public Column Dialogue { get; }
-                public Column DialogueCost { get; } public Column DialogueZx { get; } public Column DialogueZxCost { get; } public Column Display { get; }
-                public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; } public Column FleaveCost { get; }
-                public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; } public Column InvalidConv { get; }
-                public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; }
-                public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; }
-                public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; }
-                public Column Login { get; } public Column LoginCost { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; } public Column OpenWxCost { get; }
-                public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; }
-                public Column Phone { get; } public Column PhoneCost { get; } public Column PlanId { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Schema { get; }
-                public Column Signup { get; } public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; }
-                public Column TConv1 { get; } public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; }
-                public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; }
+                public Column PlanId { get; } public Column Schema { get; }
             }
-            public class PlanReportHour : Table
+            public class PlanReportHour : SEM.TableReport
             {
-                public Column BzFormSubmits { get; } public Column BzHighqualityNum { get; } public Column BzMsgClicks { get; }
-                public Column BzTelClicks { get; } public Column BzValidConsultNum { get; } public Column CPC { get; } public Column CPM { get; }
-                public Column CTR { get; } public Column Click { get; } public Column Cost { get; } public Column Day { get; } public Column Device { get; }
-                public Column Display { get; } public Column Hour { get; } public Column Month { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column PlanId { get; } public Column Week { get; }
-                public Column Year { get; } public Column ZxArticleClicks { get; } public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; }
-                public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; } public Column ZxValidConsultNum { get; }
+                public Column Hour { get; } public Column PlanId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class PlanReportProvRegion : Table
             {
@@ -2467,45 +1981,9 @@ namespace Prilarix.Data.V3
                 public Column ZxPhoneNum { get; } public Column ZxServiceOnlineNum { get; } public Column ZxSiteClicks { get; }
                 public Column ZxValidConsultNum { get; }
             }
-            public class SearchwordReportAllConvertStatis : Table
+            public class SearchwordReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
-                public Column CPM { get; } public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; }
-                public Column Click { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Cost { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Display { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column Fleave { get; } public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; }
-                public Column ITR { get; } public Column IdeaId { get; } public Column InvalidConv { get; } public Column KeywordId { get; }
-                public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; }
-                public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; }
-                public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; }
-                public Column Login { get; } public Column LoginCost { get; } public Column OcpcAppConversionsDetail99 { get; }
-                public Column OcpcConversionsDetail1 { get; } public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; }
-                public Column OcpcConversionsDetail14 { get; } public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; }
-                public Column OcpcConversionsDetail17 { get; } public Column OcpcConversionsDetail17Cost { get; }
-                public Column OcpcConversionsDetail18 { get; } public Column OcpcConversionsDetail19 { get; }
-                public Column OcpcConversionsDetail19Cost { get; } public Column OcpcConversionsDetail2 { get; }
-                public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; } public Column OcpcConversionsDetail26 { get; }
-                public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; } public Column OcpcConversionsDetail3 { get; }
-                public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; } public Column OcpcConversionsDetail32 { get; }
-                public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; } public Column OcpcConversionsDetail35 { get; }
-                public Column OcpcConversionsDetail36 { get; } public Column OcpcConversionsDetail3Cost { get; }
-                public Column OcpcConversionsDetail4 { get; } public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; }
-                public Column OcpcConversionsDetail42 { get; } public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; }
-                public Column OcpcConversionsDetail49 { get; } public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; }
-                public Column OcpcConversionsDetail51 { get; } public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; }
-                public Column OcpcConversionsDetail6 { get; } public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; }
-                public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; }
-                public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
-                public Column OcpcLandingPageConversionsDetail99 { get; } public Column OpenWx { get; } public Column OpenWxCost { get; }
-                public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; }
-                public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; } public Column RegisterCost { get; }
-                public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; } public Column SignupCost { get; }
-                public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; } public Column TConv1Cost { get; }
-                public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
-                public Column WSR { get; }
+                public Column IdeaId { get; } public Column KeywordId { get; }
             }
             public class SearchwordReportConvert : Table
             {
@@ -2528,30 +2006,10 @@ namespace Prilarix.Data.V3
                 public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
                 public Column TConv3Cost { get; } public Column WSR { get; } public Column Week { get; } public Column Year { get; }
             }
-            public class SearchwordReportSup : Table
+            public class SearchwordReportSup : SEM.TableReport
             {
-                public Column CPC { get; } public Column CPM { get; } public Column CTR { get; } public Column Click { get; } public Column Cost { get; }
-                public Column Day { get; } public Column Device { get; } public Column Display { get; } public Column IdeaId { get; }
-                public Column KeywordId { get; } public Column MatchType { get; } public Column MobileDestinationUrl { get; } public Column Month { get; }
-                public Column OcpcAppConversionsDetail99 { get; } public Column OcpcConversionsDetail1 { get; }
-                public Column OcpcConversionsDetail10 { get; } public Column OcpcConversionsDetail12 { get; } public Column OcpcConversionsDetail14 { get; }
-                public Column OcpcConversionsDetail15 { get; } public Column OcpcConversionsDetail16 { get; } public Column OcpcConversionsDetail17 { get; }
-                public Column OcpcConversionsDetail17Cost { get; } public Column OcpcConversionsDetail18 { get; }
-                public Column OcpcConversionsDetail19 { get; } public Column OcpcConversionsDetail19Cost { get; }
-                public Column OcpcConversionsDetail2 { get; } public Column OcpcConversionsDetail20 { get; } public Column OcpcConversionsDetail25 { get; }
-                public Column OcpcConversionsDetail26 { get; } public Column OcpcConversionsDetail27 { get; } public Column OcpcConversionsDetail28 { get; }
-                public Column OcpcConversionsDetail3 { get; } public Column OcpcConversionsDetail30 { get; } public Column OcpcConversionsDetail31 { get; }
-                public Column OcpcConversionsDetail32 { get; } public Column OcpcConversionsDetail33 { get; } public Column OcpcConversionsDetail34 { get; }
-                public Column OcpcConversionsDetail35 { get; } public Column OcpcConversionsDetail36 { get; }
-                public Column OcpcConversionsDetail3Cost { get; } public Column OcpcConversionsDetail4 { get; }
-                public Column OcpcConversionsDetail40 { get; } public Column OcpcConversionsDetail41 { get; } public Column OcpcConversionsDetail42 { get; }
-                public Column OcpcConversionsDetail43 { get; } public Column OcpcConversionsDetail46 { get; } public Column OcpcConversionsDetail49 { get; }
-                public Column OcpcConversionsDetail5 { get; } public Column OcpcConversionsDetail50 { get; } public Column OcpcConversionsDetail51 { get; }
-                public Column OcpcConversionsDetail52 { get; } public Column OcpcConversionsDetail57 { get; } public Column OcpcConversionsDetail6 { get; }
-                public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; }
-                public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; }
-                public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; }
-                public Column PcDestinationUrl { get; } public Column Searchword { get; } public Column Week { get; } public Column Year { get; }
+                public Column IdeaId { get; } public Column KeywordId { get; } public Column MatchType { get; } public Column MobileDestinationUrl { get; }
+                public Column PcDestinationUrl { get; } public Column Searchword { get; }
             }
             public class SeniorCss : Table
             {
@@ -2559,10 +2017,12 @@ namespace Prilarix.Data.V3
                 public Column Id { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; }
                 public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column ShowUrl { get; } public Column Status { get; }
                 public Column TargetUrl { get; } public Column Title { get; }
+                public Column UpdateTime { get; }
             }
             public class SeniorCssEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column Desc1Text { get; } public Column Desc2Text { get; } public Column Desc3Text { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column PicImg { get; } public Column ShowUrl { get; } public Column Status { get; } public Column Tag { get; } public Column TargetUrl { get; } public Column Title { get; } public Column UpdateTime { get; }
             }
             public class SeniorHunter : Table
             {
@@ -2570,10 +2030,12 @@ namespace Prilarix.Data.V3
                 public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; }
                 public Column PhoneLibRelation { get; } public Column ShowUrl { get; } public Column Status { get; } public Column TargetUrl { get; }
                 public Column Title { get; }
+                public Column UpdateTime { get; }
             }
             public class SeniorHunterEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column DescText { get; } public Column H11 { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column ShowUrl { get; } public Column Status { get; } public Column Tag { get; } public Column TargetUrl { get; } public Column Title { get; } public Column UpdateTime { get; }
             }
             public class SeniorSubChain : Table
             {
@@ -2582,10 +2044,12 @@ namespace Prilarix.Data.V3
                 public Column Pause { get; } public Column PhoneLibRelation { get; } public Column ShowUrl { get; } public Column Status { get; }
                 public Column Target1 { get; } public Column Target2 { get; } public Column Target3 { get; } public Column TargetUrl { get; }
                 public Column Text1 { get; } public Column Text2 { get; } public Column Text3 { get; } public Column Title { get; }
+                public Column UpdateTime { get; }
             }
             public class SeniorSubChainEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column DescText { get; } public Column H11 { get; } public Column H21 { get; } public Column H31 { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column ShowUrl { get; } public Column Status { get; } public Column Tag { get; } public Column Target1 { get; } public Column Target2 { get; } public Column Target3 { get; } public Column TargetUrl { get; } public Column Text1 { get; } public Column Text2 { get; } public Column Text3 { get; } public Column Title { get; } public Column UpdateTime { get; }
             }
             public class SeniorTagAbstract : Table
             {
@@ -2594,10 +2058,12 @@ namespace Prilarix.Data.V3
                 public Column Status { get; } public Column Tag1H1 { get; } public Column Tag2H1 { get; } public Column TargetUrl { get; }
                 public Column TargetUrl1 { get; } public Column TargetUrl2 { get; } public Column Text1 { get; } public Column Text2 { get; }
                 public Column Title { get; }
+                public Column UpdateTime { get; }
             }
             public class SeniorTagAbstractEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column DescText { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column ShowUrl { get; } public Column Status { get; } public Column Tag { get; } public Column Tag1H1 { get; } public Column Tag2H1 { get; } public Column TargetUrl { get; } public Column TargetUrl1 { get; } public Column TargetUrl2 { get; } public Column Text1 { get; } public Column Text2 { get; } public Column Title { get; } public Column UpdateTime { get; }
             }
             public class Sublink : Table
             {
@@ -2606,10 +2072,12 @@ namespace Prilarix.Data.V3
                 public Column SubpathText1 { get; } public Column SubpathText2 { get; } public Column SubpathText3 { get; }
                 public Column SubpathText4 { get; } public Column SubpathUrl1 { get; } public Column SubpathUrl2 { get; } public Column SubpathUrl3 { get; }
                 public Column SubpathUrl4 { get; }
+                public Column UpdateTime { get; }
             }
             public class SublinkEditor : Table
             {
                 public Column Id { get; }
+                public Column AppLibRelations { get; } public Column ImageLibRelations { get; } public Column NegativeReason { get; } public Column Pause { get; } public Column PhoneLibRelation { get; } public Column Status { get; } public Column SubpathText1 { get; } public Column SubpathText2 { get; } public Column SubpathText3 { get; } public Column SubpathText4 { get; } public Column SubpathUrl1 { get; } public Column SubpathUrl2 { get; } public Column SubpathUrl3 { get; } public Column SubpathUrl4 { get; } public Column Tag { get; } public Column UpdateTime { get; }
             }
             public class Tabs : Table
             {
@@ -2640,11 +2108,9 @@ namespace Prilarix.Data.V3
             {
                 public Column KeywordId { get; } public Column LocalStatus { get; }
             }
-            public class TemplateReport : Table
+            public class TemplateReport : SEM.TableReport
             {
-                public Column CPC { get; } public Column CPM { get; } public Column CTR { get; } public Column Click { get; } public Column Cost { get; }
-                public Column Day { get; } public Column Device { get; } public Column Display { get; } public Column IdeaId { get; }
-                public Column Month { get; } public Column Week { get; } public Column Year { get; }
+                public Column IdeaId { get; }
             }
             public class UserAccountReportIndex : Table
             {
@@ -2714,11 +2180,22 @@ namespace Prilarix.Data.V3
         public static Sem.Tables.IdeaDescList IdeaDescList => Sem.IdeaDescList;
         public static Sem.Tables.IdeaEditor IdeaEditor => Sem.IdeaEditor;
         public static Sem.Tables.IdeaList IdeaList => Sem.IdeaList;
+        public static Sem.Tables.IdeaRecommend IdeaRecommend => Sem.IdeaRecommend;
+        public static Sem.Tables.IdeaRecommendMateria IdeaRecommendMateria => Sem.IdeaRecommendMateria;
+        public static Sem.Tables.IdeaRecommendMateriaList IdeaRecommendMateriaList => Sem.IdeaRecommendMateriaList;
         public static Sem.Tables.IdeaReport IdeaReport => Sem.IdeaReport;
         public static Sem.Tables.IdeaReportConvert IdeaReportConvert => Sem.IdeaReportConvert;
+        public static Sem.Tables.Image Image => Sem.Image;
+        public static Sem.Tables.ImageSegment ImageSegment => Sem.ImageSegment;
+        public static Sem.Tables.ImageSegmentEditor ImageSegmentEditor => Sem.ImageSegmentEditor;
+        public static Sem.Tables.ImageSegmentList ImageSegmentList => Sem.ImageSegmentList;
         public static Sem.Tables.ImagesMd5 ImagesMd5 => Sem.ImagesMd5;
+        public static Sem.Tables.IndustryUrl IndustryUrl => Sem.IndustryUrl;
+        public static Sem.Tables.IndustryUrlEditor IndustryUrlEditor => Sem.IndustryUrlEditor;
+        public static Sem.Tables.IndustryUrlList IndustryUrlList => Sem.IndustryUrlList;
         public static Sem.Tables.Ios Ios => Sem.Ios;
         public static Sem.Tables.IosEditor IosEditor => Sem.IosEditor;
+        public static Sem.Tables.KeywordEditor KeywordEditor => Sem.KeywordEditor;
         public static Sem.Tables.KeywordList KeywordList => Sem.KeywordList;
         public static Sem.Tables.KeywordReport KeywordReport => Sem.KeywordReport;
         public static Sem.Tables.KeywordReportConvert KeywordReportConvert => Sem.KeywordReportConvert;
@@ -2727,9 +2204,12 @@ namespace Prilarix.Data.V3
         public static Sem.Tables.LandingPageReport LandingPageReport => Sem.LandingPageReport;
         public static Sem.Tables.LandingPageReportPlanCityBase LandingPageReportPlanCityBase => Sem.LandingPageReportPlanCityBase;
         public static Sem.Tables.LandingPageReportPlanHourBase LandingPageReportPlanHourBase => Sem.LandingPageReportPlanHourBase;
+        public static Sem.Tables.Ocpc Ocpc => Sem.Ocpc;
+        public static Sem.Tables.OcpcEditor OcpcEditor => Sem.OcpcEditor;
         public static Sem.Tables.OcpcList OcpcList => Sem.OcpcList;
         public static Sem.Tables.OcpcReport OcpcReport => Sem.OcpcReport;
         public static Sem.Tables.Ocpcs Ocpcs => Sem.Ocpcs;
+        public static Sem.Tables.OcpcsEditor OcpcsEditor => Sem.OcpcsEditor;
         public static Sem.Tables.OcpcsList OcpcsList => Sem.OcpcsList;
         public static Sem.Tables.OcpcsReport OcpcsReport => Sem.OcpcsReport;
         public static Sem.Tables.Phone Phone => Sem.Phone;
@@ -2737,6 +2217,7 @@ namespace Prilarix.Data.V3
         public static Sem.Tables.Picture Picture => Sem.Picture;
         public static Sem.Tables.PictureList PictureList => Sem.PictureList;
         public static Sem.Tables.PictureTags PictureTags => Sem.PictureTags;
+        public static Sem.Tables.PictureVelsalix PictureVelsalix => Sem.PictureVelsalix;
         public static Sem.Tables.Plan Plan => Sem.Plan;
         public static Sem.Tables.PlanEditor PlanEditor => Sem.PlanEditor;
         public static Sem.Tables.PlanList PlanList => Sem.PlanList;
@@ -2751,6 +2232,7 @@ namespace Prilarix.Data.V3
         public static Sem.Tables.SearchwordList SearchwordList => Sem.SearchwordList;
         public static Sem.Tables.SearchwordReport SearchwordReport => Sem.SearchwordReport;
         public static Sem.Tables.SearchwordReportConvert SearchwordReportConvert => Sem.SearchwordReportConvert;
+        public static Sem.Tables.SearchwordReportSup SearchwordReportSup => Sem.SearchwordReportSup;
         public static Sem.Tables.SeniorCss SeniorCss => Sem.SeniorCss;
         public static Sem.Tables.SeniorCssEditor SeniorCssEditor => Sem.SeniorCssEditor;
         public static Sem.Tables.SeniorHunter SeniorHunter => Sem.SeniorHunter;
@@ -2764,6 +2246,7 @@ namespace Prilarix.Data.V3
         public static Sem.Tables.Tabs Tabs => Sem.Tabs;
         public static Sem.Tables.TabsEditor TabsEditor => Sem.TabsEditor;
         public static Sem.Tables.TabsList TabsList => Sem.TabsList;
+        public static Sem.Tables.Tag Tag => Sem.Tag;
         public static Sem.Tables.TemplateReport TemplateReport => Sem.TemplateReport;
         public static Sem.Tables.UserAccountReportIndex UserAccountReportIndex => Sem.UserAccountReportIndex;
     }
