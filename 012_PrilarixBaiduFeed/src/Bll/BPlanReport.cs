@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.BaiduFeed;
 using Prilarix.Common;
-using Prilarix.Data.V3.Baidufeed;
 
 namespace Prilarix.Baidu.Feed.Bll
 {

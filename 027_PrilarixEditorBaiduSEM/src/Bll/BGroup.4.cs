@@ -12,6 +12,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using QuaveNor;
 using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using Prilarix.Editor.BaiduSEM.Common;
 
 namespace Prilarix.Editor.BaiduSEM.Bll

@@ -14,6 +14,7 @@ using Prilarix.ExControl;
 using Prilarix.Control;
 
 using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
@@ -488,13 +489,13 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         {
             int _SuccessCount = 0;
 
-            GroupEdit = new List<SDK.SEM.Model.GroupEdit>();
+            GroupEdit = new List<SDK.Model.GroupEdit>();
 
             _plan = new List<long>();
 
             _group = new List<long>();
 
-            List<SDK.SEM.Model.GroupEdit> groupEdits = new List<SDK.SEM.Model.GroupEdit>();
+            List<SDK.Model.GroupEdit> groupEdits = new List<SDK.Model.GroupEdit>();
 
             List<long> plans = new List<long>();
 

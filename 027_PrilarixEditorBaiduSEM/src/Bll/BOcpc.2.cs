@@ -18,6 +18,7 @@ using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor;
 using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

@@ -8,6 +8,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor;
 using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -18,9 +18,9 @@ namespace Prilarix.Editor.BaiduSEM.Model
         public double? EcpcMaxBidRatio { get; set; }
         public double? EcpcMinBidRatio { get; set; }
 
-        public SDK.SEM.Model.TargetPackageBindInfo[] Scope { get; set; }
+        public SDK.Model.TargetPackageBindInfo[] Scope { get; set; }
 
-        public SDK.SEM.Model.TargetPackageDataflowInfo[] DataFlowData { get; set; }
+        public SDK.Model.TargetPackageDataflowInfo[] DataFlowData { get; set; }
 
 
         public int? OcpcStage { get; set; }

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.ImportExport.Import;
@@ -12,6 +11,7 @@ using System.Web;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
+    using static Prilarix.Data.V3.Sem;
     public class BCrownStyleEditor
     {
         private static List<String> _PlanEditorColumns;

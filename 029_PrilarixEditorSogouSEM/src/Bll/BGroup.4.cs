@@ -6,6 +6,7 @@ using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Valid;
 using Prilarix.ExControl;
 using QuaveNor.SEM.Model;
+using QuaveNor.Model;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Common;
 using Prilarix.HuiChuan;
 

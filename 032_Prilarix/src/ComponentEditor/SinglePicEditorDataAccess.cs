@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan;
 using static Prilarix.Data.V3.HuiChuan;
 namespace ComponentEditor

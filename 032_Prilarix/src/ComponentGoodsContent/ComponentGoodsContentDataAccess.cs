@@ -6,7 +6,6 @@ namespace ComponentGoodsContent
     using System.Runtime.CompilerServices;
     using Prilarix.Common;
     using Prilarix.Data.V3;
-    using Prilarix.Data.V3.Huichuan;
     using Prilarix.HuiChuan;
     using static Prilarix.Data.V3.HuiChuan;
 

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
 using System.Collections.Generic;

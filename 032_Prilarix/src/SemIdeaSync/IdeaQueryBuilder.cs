@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;

@@ -6,7 +6,6 @@ namespace SemSeniorCards
     using static Prilarix.Data.V3.HuiChuan;
     using Prilarix.HuiChuan;
     using System.Linq;
-    using Prilarix.Data.V3.Huichuan;
     using Prilarix.HuiChuan.Model;
     using Prilarix.HuiChuan.Bll;
 

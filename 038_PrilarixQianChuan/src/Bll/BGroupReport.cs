@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.QianChuan;
-using Prilarix.Data.V3.Qianchuan;
 
 
 using QuaveNor.v3;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Common;
@@ -15,6 +14,7 @@ using Prilarix.Editor.BaiduSEM.Valid;
 
 namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 {
+    using static Prilarix.Data.V3.Sem;
     public class SogouAccountImport
     {
         private Object _ObjLock = MyGuid.NewGuid();

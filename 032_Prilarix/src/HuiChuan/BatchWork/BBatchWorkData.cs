@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Diagnostics;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Common;
@@ -19,6 +18,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 
 namespace Prilarix.HuiChuan.BatchWork
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// 批量写入数据库
     /// </summary>

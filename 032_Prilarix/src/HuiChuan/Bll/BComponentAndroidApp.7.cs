@@ -2,17 +2,18 @@ using ComponentData2;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia.Model;
 using System.Collections.Generic;
 using System.Threading;
-using static Prilarix.Data.V3.HuiChuan;
+using ComponentEditorTable = Prilarix.Data.V3.Huichuan.ComponentEditorTable;
+using ComponentTable = Prilarix.Data.V3.Huichuan.ComponentTable;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
 	public partial class BComponentAndroidApp
 	{
 		private sealed partial class AndroidAppSyncState

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Newtonsoft.Json;
 using Prilarix.Common;
 using QuaveNor.V3;

@@ -8,10 +8,10 @@ using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia.Model;
 using System.Collections.Generic;
 using System.Threading;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentAndroidAppDetail
     {
         private sealed partial class ColumnNameMatcher

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Common;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3;

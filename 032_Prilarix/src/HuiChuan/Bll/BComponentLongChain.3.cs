@@ -2,7 +2,6 @@ using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;

@@ -1,5 +1,4 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using System.Collections.Generic;
 using static Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Bll

@@ -8,8 +8,6 @@ using System.Threading.Tasks;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.ImportExport.Import;
@@ -23,6 +21,7 @@ using Huichuan = QuaveNor.Feed.Lanmenia;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public class BIdeaTopViewVerVideo
     {
         static SqlColumn[] mSelectedColumn;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor.Feed.Lanmenia;
@@ -14,6 +13,7 @@ using Prilarix.HuiChuan.Valid;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BPlan
     {
         public static void SaveConvert(long _accId, List<AdConvertInfo> _datas)

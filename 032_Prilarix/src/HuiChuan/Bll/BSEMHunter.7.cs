@@ -1,7 +1,6 @@
 using DataAccess;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
@@ -12,6 +11,8 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using static Prilarix.Data.V3.HuiChuan;
+using SEMSeniorEditorTable = Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable;
+using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
 
 namespace Prilarix.HuiChuan.Bll
 {

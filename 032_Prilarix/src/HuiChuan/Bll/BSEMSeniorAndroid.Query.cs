@@ -10,7 +10,6 @@ namespace Prilarix.HuiChuan.Bll
     using QuaveNor;
     using static Prilarix.Data.V3.HuiChuan;
     using Table = Prilarix.Data.V3.HuiChuan;
-    using Prilarix.Data.V3.Huichuan;
     using System.Threading.Tasks;
     using System.Threading;
     using Prilarix.HuiChuan.Helper;

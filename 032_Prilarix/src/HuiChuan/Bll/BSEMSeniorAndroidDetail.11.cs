@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Common;

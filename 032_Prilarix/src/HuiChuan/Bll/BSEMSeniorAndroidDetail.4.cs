@@ -1,7 +1,6 @@
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
@@ -14,10 +13,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static Prilarix.Data.V3.HuiChuan;
+using SEMSeniorEditorTable = Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable;
+using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorAndroidDetail
     {
         /// <summary>

@@ -9,10 +9,10 @@ using QuaveNor.Feed.Lanmenia.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Prilarix.Data.V3.HuiChuan;
 using Value = Prilarix.Data.V3.Value;
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorAndroidDetail
     {
         /// <summary>

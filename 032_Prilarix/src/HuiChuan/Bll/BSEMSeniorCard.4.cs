@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
+using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Valid;

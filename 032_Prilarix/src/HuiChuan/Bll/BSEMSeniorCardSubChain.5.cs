@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using log4net;
 using System.Collections.Generic;

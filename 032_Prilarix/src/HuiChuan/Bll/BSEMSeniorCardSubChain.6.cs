@@ -9,7 +9,6 @@ using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using Prilarix.Data.V3.Huichuan;
 using Diagnostics;
 using SemCardSync;
 using static Prilarix.Data.V3.HuiChuan;

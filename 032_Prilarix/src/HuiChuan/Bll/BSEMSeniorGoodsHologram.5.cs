@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -10,7 +10,6 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using System.Text.RegularExpressions;
-using Prilarix.Data.V3.Huichuan;
 using Diagnostics;
 using GoodsHologramAds;
 

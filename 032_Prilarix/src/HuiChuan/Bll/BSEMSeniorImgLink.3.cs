@@ -4,8 +4,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
+using SEMSeniorEditorTable = Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable;
+using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
 
 namespace Prilarix.HuiChuan.Bll
 {

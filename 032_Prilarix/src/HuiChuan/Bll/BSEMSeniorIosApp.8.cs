@@ -9,10 +9,10 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 using Diagnostics;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorIosApp
     {
         private sealed partial class AppEditorState

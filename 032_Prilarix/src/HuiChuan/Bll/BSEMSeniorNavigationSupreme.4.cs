@@ -13,7 +13,6 @@ namespace Prilarix.HuiChuan.Bll{
     using System.Linq;
     using Helper;
     using SMath = System.Math;
-    using Prilarix.Data.V3.Huichuan;
     using Column = Prilarix.Data.V3.Column;
 
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan;
 using System.Data;
 using System.Collections.Concurrent;
 using System.Text.RegularExpressions;

@@ -9,7 +9,6 @@ using Prilarix.HuiChuan.Helper;
 using System.Threading.Tasks;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Model.Import;
 using System.Runtime.CompilerServices;
 using Diagnostics;

@@ -3,13 +3,14 @@ using Prilarix.Data.V3;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Valid;
 using Prilarix.HuiChuan.Common;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Helper;
 using System.Linq;
 using System.Collections.Generic;
 using Diagnostics;
 using static Prilarix.Data.V3.HuiChuan;
+using SEMSeniorEditorTable = Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable;
+using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -3,7 +3,6 @@ using System.Web;
 using System.Data.SqlClient;
 using Prilarix.Data.V3;
 using Newtonsoft.Json.Linq;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using Newtonsoft.Json;
 

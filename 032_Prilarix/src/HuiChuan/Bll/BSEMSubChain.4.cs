@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
@@ -12,6 +11,8 @@ using Prilarix.HuiChuan.Model.Import;
 using Prilarix.HuiChuan.Valid;
 using SemSeniorEditorQueries;
 using static Prilarix.Data.V3.HuiChuan;
+using SEMSeniorEditorTable = Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable;
+using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
 
 namespace Prilarix.HuiChuan.Bll
 {

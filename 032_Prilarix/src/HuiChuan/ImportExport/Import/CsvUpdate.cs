@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
@@ -22,6 +21,7 @@ using Newtonsoft.Json;
 
 namespace Prilarix.HuiChuan.ImportExport.Import
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// Applies one CSV of bulk edits to the local editor tables. Rows are grouped per account and
     /// per record id and handed off in batches. Each batch is validated, written as one command

@@ -10,7 +10,6 @@ using Prilarix.Common;
 using Prilarix.HuiChuan.Valid;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Model.Import;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Control;

@@ -3,7 +3,6 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.ImportExport.Import;
