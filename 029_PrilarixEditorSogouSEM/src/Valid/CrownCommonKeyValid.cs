@@ -242,7 +242,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             {
                 // The null return tells the caller that validation itself failed, which is
                 // different from an empty list meaning no problems.
-                Log4netHelper.Log.Error("验证请求UI错误", e);
+                LogHelper.Log.Error("验证请求UI错误", e);
                 return null;
             }
         }
@@ -601,7 +601,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception e)
             {
-                Log4netHelper.Log.Error("验证冠名通用级关键词UI错误", e);
+                LogHelper.Log.Error("验证冠名通用级关键词UI错误", e);
                 return null;
             }
 

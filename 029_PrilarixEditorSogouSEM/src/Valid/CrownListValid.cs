@@ -391,7 +391,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                Prilarix.Common.AppLog.Logger.Error("校验皇冠广告 失败", ex);
+                LogHelper.Logger.Error("校验皇冠广告 失败", ex);
                 return null;
             }
         }

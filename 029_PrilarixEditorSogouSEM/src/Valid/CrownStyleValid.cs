@@ -85,7 +85,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
                 // Any exception, including a null model or missing pic info, is logged and turns
                 // into null, so callers must tell null (check failed to run) from an empty list
                 // (no errors).
-                Prilarix.Tools.Log.log.LogHelper.log.Error("ValidModel", ex);
+                LogHelper.log.Error("ValidModel", ex);
                 return null;
             }
         }

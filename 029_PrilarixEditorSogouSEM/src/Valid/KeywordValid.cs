@@ -149,7 +149,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                Logger.Error("验证列出错:", ex);
+                LogHelper.Logger.Error("验证列出错:", ex);
                 return null;
             }
         }
@@ -202,7 +202,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                Logger.Error("验证列出错:", ex);
+                LogHelper.Logger.Error("验证列出错:", ex);
                 return null;
             }
         }
@@ -237,7 +237,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             {
                 // Null is also returned on an exception, which makes a failure look the same as
                 // "all valid".
-                Logger.Error("验证列出错:", ex);
+                LogHelper.Logger.Error("验证列出错:", ex);
                 return null;
             }
         }
@@ -291,7 +291,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                Logger.Error("验证列出错:", ex);
+                LogHelper.Logger.Error("验证列出错:", ex);
                 return null;
             }
         }
@@ -335,7 +335,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                Logger.Error("验证列出错:", ex);
+                LogHelper.Logger.Error("验证列出错:", ex);
                 return null;
             }
         }
@@ -431,7 +431,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                Logger.Error("验证列出错:", ex);
+                LogHelper.Logger.Error("验证列出错:", ex);
                 return null;
             }
         }
@@ -499,7 +499,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                Logger.Error("验证列出错:", ex);
+                LogHelper.Logger.Error("验证列出错:", ex);
                 return null;
             }
         }

@@ -13,7 +13,7 @@ using QuaveNor.v3.Common;
 using log4net;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Sem.Editor.Data;
+using SemEditorData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

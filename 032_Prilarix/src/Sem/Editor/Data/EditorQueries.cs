@@ -7,7 +7,7 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
 using static Prilarix.Data.V3.HuiChuan;
 
-namespace Sem.Editor.Data
+namespace SemEditorData
 {
     internal class EditorQueries
     {

@@ -1,0 +1,42 @@
+// Hidden-string lookups of the Sogou SEM editor's Bll and import (BCrownCommonKey, BKeyword, the CSV
+// importers, the validation): the texts are kept in a table out of a reader's sight that is not part of these sources,
+// so each lookup answers "#" and the number it was given; nothing is decoded here (as the Baidu SEM
+// client's HiddenStrings.cs and 053/src/HiddenStrings).
+namespace Prilarix.Editor.SogouSEM
+{
+    internal static class BC2VSVcht9vBPKQSFO
+    {
+        internal static class fEAbSkMUK0oHEeoe2x
+        {
+            internal static string Ccl3Y3YFY4(int aId) => "#" + aId;
+        }
+    }
+
+    internal static class Xb
+    {
+        internal static string Z(int aId) => "#" + aId;
+    }
+
+    internal static class StringResource
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+
+    internal static class EncodedStrings
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+
+    internal static class ConstValue
+    {
+        internal static class Strings
+        {
+            internal static string Get(int aId) => "#" + aId;
+        }
+    }
+
+    internal static class DaKnaKThzHSKSbtN
+    {
+        internal static string Ccl3Y3YFY4(int aId) => "#" + aId;
+    }
+}
