@@ -9,7 +9,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using Sem.Editor.Data;
+using SemEditorData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Valid;
 using Prilarix.HuiChuan.Model;
-using Sem.Editor.Data;
+using SemEditorData;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -7,7 +7,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
-using Sem.Editor.Data;
+using SemEditorData;
 
 namespace Prilarix.HuiChuan.Bll
 {

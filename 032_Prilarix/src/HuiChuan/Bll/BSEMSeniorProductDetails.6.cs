@@ -9,7 +9,7 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using static QuaveNor.Ellanix.Account;
-using Sem.Editor.Data;
+using SemEditorData;
 using HuiChuanTables = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll

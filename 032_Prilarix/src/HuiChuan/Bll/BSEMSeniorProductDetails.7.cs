@@ -11,7 +11,7 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.v3;
-using Sem.Editor.Data;
+using SemEditorData;
 
 namespace Prilarix.HuiChuan.Bll
 {
