@@ -69,7 +69,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                BaseLog.Logger.Error("基本全部正则验证失败", ex);
+                LogHelper.Logger.Error("基本全部正则验证失败", ex);
             }
 
             return null;
@@ -187,7 +187,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                BaseLog.Logger.Error("关键词特殊词表验证失败", ex);
+                LogHelper.Logger.Error("关键词特殊词表验证失败", ex);
             }
 
             return "";
@@ -210,7 +210,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                BaseLog.Logger.Error("账户推广名验证失败", ex);
+                LogHelper.Logger.Error("账户推广名验证失败", ex);
             }
 
             return "";
@@ -243,7 +243,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                BaseLog.Logger.Error("域名验证失败", ex);
+                LogHelper.Logger.Error("域名验证失败", ex);
                 return true;
             }
         }
@@ -268,7 +268,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                BaseLog.Logger.Error("获取字节长度失败", ex);
+                LogHelper.Logger.Error("获取字节长度失败", ex);
                 return 0;
             }
         }
@@ -285,7 +285,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                BaseLog.Logger.Error("空值判断失败", ex);
+                LogHelper.Logger.Error("空值判断失败", ex);
                 // A failure is reported as empty.
                 return true;
             }
@@ -309,7 +309,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
             }
             catch (Exception ex)
             {
-                BaseLog.Logger.Error("网址协议头验证失败", ex);
+                LogHelper.Logger.Error("网址协议头验证失败", ex);
             }
 
             return false;

@@ -48,6 +48,10 @@ namespace Prilarix.Common
     [AttachBinderData("快手广告")] Kuaishou = KuaiShou,
     [AttachBinderData("巨量千川")] Qianchuan = QianChuan,
     [AttachBinderData("无限制")] All = NotLimit,
+    [AttachBinderData("超级汇川")] Huichuan = HuiChuan,
+    [AttachBinderData("小鹿")] Xiaolu = XiaoLu,
+    [AttachBinderData("点睛搜索")] QH360 = Qh360,
+    [AttachBinderData("搜狗搜索")] SOGOU = Sogou,
     /// <summary>神马移动: the free value 22.</summary>
     [AttachBinderData("神马移动")] Velsalix2 = 22,
   }

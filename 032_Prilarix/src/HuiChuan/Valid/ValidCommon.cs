@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using QuaveNor;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.HuiChuan.Common;
 using Diagnostics;
 
