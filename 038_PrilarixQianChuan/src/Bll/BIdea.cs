@@ -1,5 +1,6 @@
 using QuaveNor;
-using QuaveNor.Feed.Qianchuan;
+using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using Prilarix.Data.V3;
 using Prilarix.Common;
 using Prilarix.Data.V3.Qianchuan;
@@ -224,7 +225,7 @@ namespace Prilarix.QianChuan.Bll
         {
             // A single id is wrapped in a list so the batch interface can be reused. Only the
             // first returned entry is used.
-            var list = File.VideoListByVideoId(accId, new List<string> {videoId});
+            var list = QuaveNor.Toutiao.Material.VideoListByVideoId(accId, new List<string> {videoId});
             // A null is returned unless the call reports OK and brings back at least one entry.
             if (list.Status == EStatus.OK && list.Datas != null && list.Datas.Length > 0)
                 return list.Datas[0];
@@ -238,7 +239,7 @@ namespace Prilarix.QianChuan.Bll
         /// <returns></returns>
         public static ImageFileInfo GetImageFileIt(long tarAccountId, string imageId)
         {
-            var list = File.ImageListByImageId(tarAccountId, new List<string> {imageId});
+            var list = QuaveNor.Toutiao.Material.ImageListByImageId(tarAccountId, new List<string> {imageId});
             // This uses the same rule as for videos: an OK status and at least one entry,
             // otherwise null.
             if (list.Status == EStatus.OK && list.Datas != null && list.Datas.Length > 0)

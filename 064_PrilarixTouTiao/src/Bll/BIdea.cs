@@ -265,7 +265,7 @@ namespace Prilarix.TouTiao.Bll
         public static VideoFileInfo GetVideoFileIt(long accId, string videoId)
         {
 
-            var returns = File.VideoListByVideoId(accId, new List<string> { videoId });
+            var returns = QuaveNor.Toutiao.Material.VideoListByVideoId(accId, new List<string> { videoId });
             if (returns.Status == EStatus.成功 && returns.Datas != null && returns.Datas.Length > 0)
             {
                 return returns.Datas[0];
@@ -277,7 +277,7 @@ namespace Prilarix.TouTiao.Bll
         /// </summary>
         public static ImageFileInfo GetImageFileIt(long tarAccountId, string imageId)
         {
-            var returns = File.ImageListByImageId(tarAccountId, new List<string> { imageId });
+            var returns = QuaveNor.Toutiao.Material.ImageListByImageId(tarAccountId, new List<string> { imageId });
             if (returns.Status == EStatus.成功 && returns.Datas != null && returns.Datas.Length > 0)
             {
                 return returns.Datas[0];

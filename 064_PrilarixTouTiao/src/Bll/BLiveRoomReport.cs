@@ -1,12 +1,7 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Toutiao;
 using static Prilarix.Data.V3.TouTiao;
 using System.Collections.Generic;
 
-using Prilarix.SDKV3.Feed.Toutiao;
-using Prilarix.SDKV3.Feed.Toutiao.Domain.LiveRoomReport;
-using Prilarix.SDKV3.Feed.Toutiao.Domain;
-using Prilarix.SDKV3.Feed.Toutiao.Domain.LiveRoomReport.ItemModel;
 
 namespace Prilarix.TouTiao.Bll
 {
