@@ -19,6 +19,14 @@ namespace QuaveNor.Toutiao {
          /// 总预算
          /// </summary>
         [Prilarix.Common.AttachBinderData("总预算")]
-         BUDGET_MODE_TOTAL = 2
+         BUDGET_MODE_TOTAL = 2,
+
+         // The names the Toutiao Bll's filters use, each with the value and text of the BUDGET_MODE_ member it stands for.
+        [Prilarix.Common.AttachBinderData("不限")]
+         不限定 = BUDGET_MODE_INFINITE,
+        [Prilarix.Common.AttachBinderData("日预算")]
+         日预算 = BUDGET_MODE_DAY,
+        [Prilarix.Common.AttachBinderData("总预算")]
+         总预算 = BUDGET_MODE_TOTAL
      }
 }
