@@ -18,7 +18,7 @@ namespace Prilarix.Editor.SogouSEM.Model
 
         public SearchModel()
         {
-            this.PlatformType = EPlatform.Undefined;
+            this.PlatformType = EPlatform.None;
             this.SearchText = string.Empty;
         }
     }

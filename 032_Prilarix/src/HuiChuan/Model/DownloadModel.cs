@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.Model
         /// <summary>
         /// Always the Huichuan platform, whatever values the other fields hold.
         /// </summary>
-        public EPlatform Platform { get { return EPlatform.PE_HUICHUAN; } }
+        public EPlatform Platform { get { return EPlatform.HuiChuan; } }
         //账户id
         public long AccID { get; set; }
 

@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Model
         /// </summary>
         public SearchModel()
         {
-            PlatformType = EPlatform.PE_UNKNOWN;
+            PlatformType = EPlatform.None;
             SearchText = string.Empty;
         }
     }

@@ -46,7 +46,7 @@ namespace Prilarix.HuiChuan.Model.AddModel
         /// <summary>
         /// 是否暂停
         /// </summary>
-        public EPause Pause { get; set; } = EPause.Normal;
+        public EPause Pause { get; set; } = EPause.enable;
 
         /// <summary>
         /// 广告计划ID
