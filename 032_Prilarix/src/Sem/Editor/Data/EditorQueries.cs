@@ -2,13 +2,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
 using static Prilarix.Data.V3.HuiChuan;
 
-namespace Sem.Editor.Data
+namespace SemEditorData
 {
     internal class EditorQueries
     {
