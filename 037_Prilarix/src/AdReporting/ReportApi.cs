@@ -686,7 +686,7 @@ namespace AdReporting
                 // The request carries only the query string from BuildQuery. The header is passed
                 // as well, and its AdvertiserId supplies the fallback advertiser when the model
                 // lists none.
-                return SignedApiRequests.ApiRequestHelper.Hnf4RJosne<AdReportResponse>(header,
+                return SignedApiRequests.ApiRequestHelper.Get<AdReportResponse>(header,
                     Strings.StringLookup.GuXYJhDvbs(23920),
                     BuildQuery(header.AdvertiserId, model).ToQueryString()
                 );

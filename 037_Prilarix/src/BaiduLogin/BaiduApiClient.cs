@@ -21,7 +21,7 @@ namespace BaiduLogin
                 password = header.Password;
                 // The token is encrypted once per request with a fresh timestamp; an empty token
                 // is still sent if encryption failed.
-                token = TokenCrypto.EncryptToken(header.Token, username);
+                token = LoginTokens.TokenCrypto.EncryptToken(header.Token, username);
                 target = header.Target;
                 accessToken = header.AccessToken;
             }

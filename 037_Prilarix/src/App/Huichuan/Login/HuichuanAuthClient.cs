@@ -32,7 +32,7 @@ namespace App.Huichuan.Login
          internal static string BaseUrl= "https://oauth.szhuichuan.com/OAuth2/getAccessCode.action";
 
          /// <summary>
-         /// Returns ret = true on the success page, otherwise the server's error or a local
+         /// Returns Succeeded = true on the success page, otherwise the server's error or a local
          /// parse-failure error. Network failures from SendRequest are not caught here and reach
          /// the caller.
          /// </summary>
@@ -60,7 +60,7 @@ namespace App.Huichuan.Login
              if (re.Match(result.Html).Success)
              { 
                  //成功
-                 return new ConfirmAuthorizationResponse { ret = true };
+                 return new ConfirmAuthorizationResponse { Succeeded = true };
              }
              else
              {
@@ -77,7 +77,7 @@ namespace App.Huichuan.Login
                      Loggers.PrimaryLog.Error("返回的错误解析失败：" + result);
                      o = new ConfirmAuthorizationResponse
                      {
-                         ret = false,
+                         Succeeded = false,
                          error_description = "返回的错误解析失败",
                          error = ""
                      };

@@ -50,9 +50,9 @@ namespace Prilarix.Login.V3
             {
                 Code = data.Code;
 
-                // Any status other than 小Oka becomes a single Fail holding the source Code and
+                // Any status other than Success becomes a single Fail holding the source Code and
                 // Message. On success these constructors assign no Fails.
-                if (data.Status != ReturnState.小Oka)
+                if (data.Status != EStatus.Success)
                 {
                     Fails = new Fail[] { new Fail { Code = data.Code, Message = data.Message } };
                 }
@@ -79,7 +79,7 @@ namespace Prilarix.Login.V3
             {
                 Code = data.Code;
 
-                if (data.Status != ReturnState.小Oka)
+                if (data.Status != EStatus.Success)
                 {
                     Fails = new Fail[] { new Fail { Code = data.Code, Message = data.Message } };
                 }

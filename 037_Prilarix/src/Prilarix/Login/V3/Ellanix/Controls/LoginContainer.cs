@@ -126,15 +126,15 @@ namespace Prilarix.Login.V3.Ellanix.Controls
             }
             isGuest = selUser.UserType == 1;
 
-            if (Login.ComboBox_UserName.Text != null) selUser.un = Login.ComboBox_UserName.Text.Trim();
-            if (!isGuest && string.IsNullOrEmpty(selUser.un))
+            if (Login.ComboBox_UserName.Text != null) selUser.UserName = Login.ComboBox_UserName.Text.Trim();
+            if (!isGuest && string.IsNullOrEmpty(selUser.UserName))
             {
                 Login.Label_Error.Content = "请输入用户名";
                 Login.ComboBox_UserName.Focus();
                 return;
             }
-            selUser.up = Login.PasswordBox_Password.Password;
-            if (!isGuest && string.IsNullOrEmpty(selUser.up))
+            selUser.UserPassword = Login.PasswordBox_Password.Password;
+            if (!isGuest && string.IsNullOrEmpty(selUser.UserPassword))
             {
                 Login.Label_Error.Content = "请输入密码";
                 Login.PasswordBox_Password.Focus();
@@ -207,7 +207,7 @@ namespace Prilarix.Login.V3.Ellanix.Controls
             {
                 try
                 {
-                    int result = ExecuteLogin(new MLocalItem { un = GuideLogin.GetMobile(), up = userPwd, IsRemeberPwd = true, IsAutoLogin = true, UserType = 0 }, out string error);
+                    int result = ExecuteLogin(new MLocalItem { UserName = GuideLogin.GetMobile(), UserPassword = userPwd, IsRemeberPwd = true, IsAutoLogin = true, UserType = 0 }, out string error);
                     UiThreadInvoker.InvokeOnDispatcher(() =>
                     {
                         if (result == 2)
@@ -483,7 +483,7 @@ namespace Prilarix.Login.V3.Ellanix.Controls
                 result = Api.User.LogonGuest(new QuaveNor.Ellanix.User.MLogon
                 {
                     UserType = selUser.UserType,
-                    UserName = selUser.un,
+                    UserName = selUser.UserName,
                     IsAutoLogin = selUser.IsAutoLogin,
                     IsRemeberPwd = selUser.IsRemeberPwd,
                     UnionId = selUser.UnionId
@@ -493,8 +493,8 @@ namespace Prilarix.Login.V3.Ellanix.Controls
             {
                 result = Api.User.Logon(new QuaveNor.Ellanix.User.MLogon()
                 {
-                    UserName = selUser.un,
-                    Pwd = selUser.up,
+                    UserName = selUser.UserName,
+                    Pwd = selUser.UserPassword,
                     IsAutoLogin = selUser.IsAutoLogin,
                     IsRemeberPwd = selUser.IsRemeberPwd,
                     UserType = selUser.UserType,

@@ -32,8 +32,8 @@ namespace Prilarix.Login.V3.Xiaolu.Api
             QuaveNor.Ellanix.User.MLogon data1 = new QuaveNor.Ellanix.User.MLogon()
             {
                 IsRemeberPwd = data.IsRemeberPwd,
-                Pwd = data.up,
-                UserName = data.un,
+                Pwd = data.UserPassword,
+                UserName = data.UserName,
                 UserType = data.UserType,
                 UnionId = data.UnionId,
                 DefaultUid = data.UserId
@@ -326,15 +326,15 @@ namespace Prilarix.Login.V3.Xiaolu.Api
             bool flag = false;
             foreach (MLocalItem mlocalItem in mlocalItemList)
             {
-                flag = string.Compare(mlocalItem.un, addItem.un) == 0;
+                flag = string.Compare(mlocalItem.UserName, addItem.UserName) == 0;
                 if (flag)
                 {
                     // For an existing entry, the password is kept only when remembering is on. A
                     // new entry is appended exactly as given.
                     if (addItem.IsRemeberPwd)
-                        mlocalItem.up = addItem.up;
+                        mlocalItem.UserPassword = addItem.UserPassword;
                     else
-                        mlocalItem.up = string.Empty;
+                        mlocalItem.UserPassword = string.Empty;
                     mlocalItem.IsRemeberPwd = addItem.IsRemeberPwd;
                     mlocalItem.IsAutoLogin = addItem.IsAutoLogin;
                     // IsUserDelete is updated only on guest entries. UserType, UnionId and UmainId
@@ -357,8 +357,8 @@ namespace Prilarix.Login.V3.Xiaolu.Api
         {
             SetUserLocalItem(new MLocalItem()
             {
-                un = uInfo.LoginName,
-                up = uInfo.LoginPwd,
+                UserName = uInfo.LoginName,
+                UserPassword = uInfo.LoginPwd,
                 UmainId = uInfo.UmainId,
                 UserId = uInfo.DefaultUid,
                 IsAutoLogin = uInfo.IsAutoLogin,
@@ -381,7 +381,7 @@ namespace Prilarix.Login.V3.Xiaolu.Api
                 mlocalItemList = new List<MLocalItem>();
             for (int index = 0; index < mlocalItemList.Count; ++index)
             {
-                if (mlocalItemList[index].un.Equals(data))
+                if (mlocalItemList[index].UserName.Equals(data))
                 {
                     mlocalItemList.RemoveAt(index);
                     break;

@@ -1,5 +1,6 @@
 using Prilarix.Login.V3.Xiaolu.Api;
 using Prilarix.Login.V3.Xiaolu.Model;
+using MLocalItem = Prilarix.Login.V4.MLocalItem;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -36,7 +37,7 @@ namespace Prilarix.Login.V3.Xiaolu.Controls
                     this.ComboBox_UserName.SelectedItem = Mitem;
                     // Runs after the handler fired from SelectedItem, so the remember-password
                     // choice decides the shown password.
-                    this.PasswordBox_Password.Password = Mitem.IsRemeberPwd ? Mitem.up : string.Empty;
+                    this.PasswordBox_Password.Password = Mitem.IsRemeberPwd ? Mitem.UserPassword : string.Empty;
                     this.CheckBox_RememberPwd.IsChecked = Mitem.IsRemeberPwd;
                     this.CheckBox_AutoLogin.IsChecked = Mitem.IsAutoLogin;
                 }
@@ -62,7 +63,7 @@ namespace Prilarix.Login.V3.Xiaolu.Controls
                 if (Mitem.UserType == 0)
                 {
                     PasswordBox_Password.IsEnabled = true;
-                    PasswordBox_Password.Password = Mitem.up;
+                    PasswordBox_Password.Password = Mitem.UserPassword;
                 }
                 else
                 {
@@ -76,11 +77,11 @@ namespace Prilarix.Login.V3.Xiaolu.Controls
         private void Button_Delete_Click(object sender, RoutedEventArgs e)
         {
             MLocalItem item = (sender as Button).Tag as MLocalItem;
-            Prilarix.Login.V3.Xiaolu.Api.User.DeleteUserLocalItem(item.un);
+            Prilarix.Login.V3.Xiaolu.Api.User.DeleteUserLocalItem(item.UserName);
             ObservableCollection<MLocalItem> complexList = this.ComboBox_UserName.ItemsSource as ObservableCollection<MLocalItem>;
             for (int i = 0; i < complexList.Count; i++)
             {
-                if (complexList[i].un.Equals(item.un))
+                if (complexList[i].UserName.Equals(item.UserName))
                 {
                     // Checked before RemoveAt, while the index still refers to the selected row.
                     if (i == this.ComboBox_UserName.SelectedIndex)
@@ -109,11 +110,11 @@ namespace Prilarix.Login.V3.Xiaolu.Controls
             }
             foreach (MLocalItem item in data)
             {
-                if (item.un.Equals(username))
+                if (item.UserName.Equals(username))
                 {
                     // Every item with this user name gets the new password, and the password box
                     // shows it.
-                    this.PasswordBox_Password.Password = item.up = password;
+                    this.PasswordBox_Password.Password = item.UserPassword = password;
                 }
             }
         }
