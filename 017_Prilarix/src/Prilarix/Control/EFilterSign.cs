@@ -46,5 +46,88 @@ public enum EFilterSign
 	[AttachBinderData("以...开始")]
 	StartsWith = 14,
 	[AttachBinderData("以...结尾")]
-	EndsWith = 15
+	EndsWith = 15,
+
+	// Signs that the ExControl filters (031) use and no member above stands for; numbered after the
+	// last member, as the code shows no values for them.
+	[AttachBinderData("包含在")]
+	包含在 = 16,
+	[AttachBinderData("不包含在")]
+	不包含在 = 17,
+	[AttachBinderData("开头不是")]
+	不开始 = 18,
+	[AttachBinderData("不以...结尾")]
+	不结尾 = 19,
+	[AttachBinderData("等于")]
+	等于_0 = 20,
+	[AttachBinderData("不等于")]
+	不等于_0 = 21,
+	[AttachBinderData("左包含")]
+	左匹配 = 22,
+	[AttachBinderData("右包含")]
+	右匹配 = 23,
+
+	// Other names the ExControl filters (031) use for the members above.
+	[AttachBinderData("等于")]
+	等于 = Equal,
+	[AttachBinderData("不等于")]
+	不等于 = UnEqual,
+	[AttachBinderData("大于")]
+	大于 = Greater,
+	[AttachBinderData("小于")]
+	小于 = Lesser,
+	[AttachBinderData("大于等于")]
+	大于等于 = GreaterEqual,
+	[AttachBinderData("小于等于")]
+	小于等于 = LesserEqual,
+	[AttachBinderData("区间范围")]
+	介于 = BetweenAnd,
+	[AttachBinderData("匹配")]
+	模糊匹配 = Like,
+	[AttachBinderData("不匹配")]
+	反模糊 = NotLike,
+	[AttachBinderData("以...开始")]
+	开始 = StartsWith,
+	[AttachBinderData("以...结尾")]
+	结尾 = EndsWith,
+	[AttachBinderData("不等于")]
+	NoEqual = UnEqual,
+	[AttachBinderData("不等于")]
+	NotEqual = UnEqual,
+	[AttachBinderData("不匹配")]
+	NoLike = NotLike,
+	[AttachBinderData("以...开始")]
+	BeginLike = StartsWith,
+	[AttachBinderData("开头不是")]
+	NoBeginLike = 不开始,
+	[AttachBinderData("左包含")]
+	LeftLike = 左匹配,
+	[AttachBinderData("右包含")]
+	RightLike = 右匹配,
+	[AttachBinderData("大于")]
+	GreaterThan = Greater,
+	[AttachBinderData("小于")]
+	SmallerThan = Lesser,
+	[AttachBinderData("小于等于")]
+	SmallerEqual = LesserEqual,
+	[AttachBinderData("小于")]
+	LessThan = Lesser,
+	[AttachBinderData("大于等于")]
+	GreaterThanOrEqual = GreaterEqual,
+	[AttachBinderData("小于等于")]
+	LessThanOrEqual = LesserEqual,
+	[AttachBinderData("区间范围")]
+	Between = BetweenAnd,
+	[AttachBinderData("不为空")]
+	IsNotNull = NotNull,
+	[AttachBinderData("为空")]
+	Empty = IsNull,
+	[AttachBinderData("包含在")]
+	Including = 包含在,
+	[AttachBinderData("不包含在")]
+	NotIncluding = 不包含在,
+	[AttachBinderData("以...开始")]
+	BeginWith = StartsWith,
+	[AttachBinderData("以...结尾")]
+	EndWith = EndsWith
 }
