@@ -106,7 +106,7 @@ namespace Prilarix.ExControl
             }
             catch (Exception ex)
             {
-                ExControlLog.Logger.Error("ExGridDataFilterDigit GetSQLWhereCondition", ex);
+                ExControlLog.Log.Error("ExGridDataFilterDigit GetSQLWhereCondition", ex);
             }
 
             return result;
@@ -186,7 +186,7 @@ namespace Prilarix.ExControl
             }
             catch (Exception ex)
             {
-                ExControlLog.Logger.Error("ExGridDataFilterDigit GetSQLWhereCondition", ex);
+                ExControlLog.Log.Error("ExGridDataFilterDigit GetSQLWhereCondition", ex);
             }
             return result;
         }
@@ -270,7 +270,7 @@ namespace Prilarix.ExControl
             }
             catch (Exception ex)
             {
-                ExControlLog.Logger.Error("ExGridDataFilterDigit GetSQLWhereCondition", ex);
+                ExControlLog.Log.Error("ExGridDataFilterDigit GetSQLWhereCondition", ex);
                 return null;
             }
 

@@ -176,10 +176,10 @@ namespace OAuthClient
                     var rj = MyJson.Deserialize<ResultData>(b);
                     // A non-success header also yields null, so callers see one failure value in
                     // both cases.
-                    if (rj.Header.Status != ServiceStatus.Success) return null;
+                    if (rj.Header.Status != ResutHeader.ResutStatus.Success) return null;
                     // The body arrives encrypted; the header timestamp goes into the decode, so it
                     // has to be read from this same response before the body is parsed as a token.
-                    rj.Body = TokenCodecs.GetDefaultCodec().PT88InPVjl(rj.Body, rj.Header.Timestamp);
+                    rj.Body = ((SecureTokens.TokenCodec)TokenCodecs.GetDefaultCodec()).ProcessWithSeedVariant(rj.Body, rj.Header.Timestamp);
 
                     var user = MyJson.Deserialize<DjOAuthToken>(rj.Body);
                     return user;

@@ -124,7 +124,7 @@ namespace Prilarix.Login.V3.Baidu.Controls
                         UserId = loginResult.body?.data[0].userId ?? 0;
                     }
                 }
-                if (loginResult.header == null || (EResultStatus)loginResult.header.status != EResultStatus.Sucessed)
+                if (loginResult.header == null || loginResult.header.status != Prilarix.Login.V3.Baidu.Api.ResultStatus.Success)
                 {
                     if (loginResult.header.failures == null || loginResult.header.failures.Length == 0 )
                     {

@@ -127,7 +127,7 @@ namespace Prilarix.Login.V3.Baidu.Controls
                 {
                     UserId = loginResult.body?.data[0].userId ?? 0;
                 }
-                if (loginResult.header == null || (EResultStatus)loginResult.header.status != EResultStatus.Sucessed)
+                if (loginResult.header == null || loginResult.header.status != Prilarix.Login.V3.Baidu.Api.ResultStatus.Success)
                 {
                     if (loginResult.header.failures == null || loginResult.header.failures.Length == 0)
                     {
@@ -144,7 +144,7 @@ namespace Prilarix.Login.V3.Baidu.Controls
                         {
                             UserId = loginResultAccount.body?.data[0].userId ?? 0;
                         }
-                        if (loginResultAccount.header == null || (EResultStatus)loginResultAccount.header.status != EResultStatus.Sucessed)
+                        if (loginResultAccount.header == null || loginResultAccount.header.status != Prilarix.Login.V3.Baidu.Api.ResultStatus.Success)
                         {
                             if (loginResultAccount.header.failures == null || loginResultAccount.header.failures.Length == 0)
                             {

@@ -502,7 +502,7 @@ namespace Prilarix.Login.V3.Ellanix.Controls
                 });
             }
 
-            if (result == null || result.status != SDK.Ellanix.ResutStatus.Sucessed || result.body == null)
+            if (result == null || result.status != SDK.Ellanix.ResutStatus.Success || result.body == null)
             {
                 if (string.IsNullOrEmpty(result?.head?.des))
                     error = "智能平台或者网络异常，请稍后再试；";

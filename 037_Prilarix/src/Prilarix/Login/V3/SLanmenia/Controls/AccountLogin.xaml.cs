@@ -156,7 +156,7 @@ namespace Prilarix.Login.V3.SLanmenia.Controls
                     this.ChangeErrInf(Strings.StringLookup.GetString(14530));
                     return;
                 }
-                if (result.status != ResutStatus.Sucessed)
+                if (result.status != ResutStatus.Success)
                 {
                     this.ChangeErrInf(Strings.StringLookup.GetString(17420) + result.head.des + Strings.StringLookup.GetString(2818));
                     return;

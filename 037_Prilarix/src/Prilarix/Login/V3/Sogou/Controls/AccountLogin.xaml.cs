@@ -120,10 +120,10 @@ namespace Prilarix.Login.V3.Sogou.Controls
                     Result<GetAccountInfo.Data> presult = GetAccountInfo.Post(loginRequest.LoginName, loginRequest.LoginPassword);
                     // A failed first call goes through TryReGotoken, which may swap in the
                     // authorization result. The error is classified only if that also fails.
-                    if (presult.status != EResultStatus.ok)
+                    if (presult.status != Prilarix.Login.V3.Sogou.Api.ResultStatus.Success)
                     {
                         presult = TryReGotoken(presult);
-                        if (presult.status != EResultStatus.ok)
+                        if (presult.status != Prilarix.Login.V3.Sogou.Api.ResultStatus.Success)
                         {
                             // With no failures the code is -1 and falls through to the generic
                             // message, e.g. "...账户有问题-1...".

@@ -76,14 +76,14 @@ namespace Prilarix.Login.V3.Toutiao.Controls
                 MTouTiaoOauthTokenRsp rsp = null;
                 var st = DoTouTiaoOAuth(_request, out rsp);
 
-                // Only Sucessed and Fail produce an outcome. Any other status leaves the message
+                // Only Success and Fail produce an outcome. Any other status leaves the message
                 // empty.
-                if (st == EUserLoginStatus.Sucessed)
+                if (st == Prilarix.Login.V3.Toutiao.Model.EUserLoginStatus.Success)
                 {
 
                     DealLogined(_request, rsp);
                 }
-                else if (st == EUserLoginStatus.Fail)
+                else if (st == Prilarix.Login.V3.Toutiao.Model.EUserLoginStatus.Fail)
                 {
                     SetMsg(msg);
                     Loggers.PrimaryLog.Error($"巨量授权:{msg}");
@@ -118,7 +118,7 @@ namespace Prilarix.Login.V3.Toutiao.Controls
 
         }
 
-        private EUserLoginStatus DoTouTiaoOAuth(MLoginAccountRequest c, out MTouTiaoOauthTokenRsp o)
+        private Prilarix.Login.V3.Toutiao.Model.EUserLoginStatus DoTouTiaoOAuth(MLoginAccountRequest c, out MTouTiaoOauthTokenRsp o)
         {
             // The tag is "BrowserURL" plus the GUID as 32 lowercase hex digits, 42 characters in
             // all. The browser page and the poll below use the same tag, so the polled token
@@ -132,7 +132,7 @@ namespace Prilarix.Login.V3.Toutiao.Controls
             o = GetBrowserURL(c);
             // A null result means the server answered without an access_token. A timeout or
             // exception instead comes back as an object whose status is Fail.
-            if (o == null) return EUserLoginStatus.Fail;
+            if (o == null) return Prilarix.Login.V3.Toutiao.Model.EUserLoginStatus.Fail;
 
             return o.login_status;
 
@@ -284,7 +284,7 @@ namespace Prilarix.Login.V3.Toutiao.Controls
 
             return new MTouTiaoOauthTokenRsp()
             {
-                login_status = EUserLoginStatus.Fail
+                login_status = Prilarix.Login.V3.Toutiao.Model.EUserLoginStatus.Fail
             };
         }
         private string GetBrowserData(string bDoType)
