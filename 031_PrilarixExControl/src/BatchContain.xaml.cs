@@ -42,7 +42,7 @@ namespace Prilarix.ExControl
             // FormatPreview reads mTitleSource.Count, and that field is only assigned near the end
             // of this method, so no preview may run before then.
             JwComboBox_Split.SetDataSource(CommonDataSouce.GetSplitSource());
-            JwComboBox_Split.SetSelectedByKey(ESplit.Comma);
+            JwComboBox_Split.SetSelectedByKey(ESplit.EComma);
             JwComboBox_Split.Selected += JwComboBox_Split_Selected;
 
             if (aShowType == EExBatchTreeType.Plan)

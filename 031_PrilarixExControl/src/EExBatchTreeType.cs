@@ -12,5 +12,8 @@ namespace Prilarix.ExControl
 		FirstLevel,
 		[Prilarix.Common.AttachBinderData("单元")]
 		SecondLevel,
+		// The name BatchContain gives the plan level.
+		[Prilarix.Common.AttachBinderData("计划")]
+		Plan = FirstLevel,
 	}
 }

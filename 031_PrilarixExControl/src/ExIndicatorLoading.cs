@@ -219,7 +219,7 @@ namespace Prilarix.ExControl
                                 // The label is cleared on both show and hide so stale progress
                                 // from a previous run never appears.
                                 this.Label_Content.Content = string.Empty;
-                                this.ImageAwesome_Spinner.Spin = true;
+                                this.ImageAwesome_Spinner.SpinnerSpin = true;
                                 this.Visibility = Visibility.Visible;
                             }
                             else
@@ -228,7 +228,7 @@ namespace Prilarix.ExControl
                                 this.Visibility = Visibility.Collapsed;
                                 // Spinning stops after collapsing so the animation does not run
                                 // while hidden.
-                                this.ImageAwesome_Spinner.Spin = false;
+                                this.ImageAwesome_Spinner.SpinnerSpin = false;
                             }
                         }
                     }, new object[0]);

@@ -23,6 +23,11 @@ namespace Prilarix.ExControl
 
     internal static class Log
     {
+        internal static void Error(Exception ex)
+        {
+            ExLogger.Log.Error(ex);
+        }
+
         internal static void Error(string message, Exception ex)
         {
             ExLogger.Log.Error(message, ex);
@@ -34,6 +39,39 @@ namespace Prilarix.ExControl
         internal static void ErrorTag(string tag, string where, Exception ex)
         {
             ExLogger.Log.Error(tag + " " + where, ex);
+        }
+    }
+
+    // More names the ExControl screens give the same logger (BatchContain/BatchEdit, the advanced
+    // search template and item, ExEditPricePro, ExTypeModule/ExAndroidSelector).
+    internal static class BLogger
+    {
+        internal static ILog Instance => ExLogger.Log;
+    }
+
+    internal static class DbLogger
+    {
+        internal static ILog Logger => ExLogger.Log;
+    }
+
+    internal static class MyLog
+    {
+        internal static ILog TradeUI => ExLogger.Log;
+    }
+
+    internal static class ApLogHelper
+    {
+        internal static class ApLog
+        {
+            internal static ILog IEMLog => ExLogger.Log;
+        }
+    }
+
+    internal static class UILogHelper
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            ExLogger.Log.Error(message, ex);
         }
     }
 

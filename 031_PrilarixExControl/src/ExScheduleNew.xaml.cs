@@ -185,7 +185,7 @@ namespace Prilarix.ExControl
                     binding1.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
                     binding1.NotifyOnTargetUpdated = true;
                     binding1.Converter = new GridConverter();
-                    box.SetBinding(Control.BackgroundProperty, binding1);
+                    box.SetBinding(System.Windows.Controls.Control.BackgroundProperty, binding1);
                     Binding binding2 = new Binding();
                     binding2.Source = ScheduleSourcex[i - 1, j];
                     binding2.Mode = BindingMode.TwoWay;
@@ -193,7 +193,7 @@ namespace Prilarix.ExControl
                     binding2.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
                     binding2.NotifyOnTargetUpdated = true;
                     binding2.Converter = new GridFConverter();
-                    box.SetBinding(Control.ForegroundProperty, binding2);
+                    box.SetBinding(System.Windows.Controls.Control.ForegroundProperty, binding2);
                     box.HorizontalContentAlignment = HorizontalAlignment.Center;
                     // Day then slot with no separator, for example "312" is day 3, slot 12.
                     // Parsing takes only the first character as the day, which holds because days

@@ -77,6 +77,20 @@ namespace Prilarix.Tests
             Assert.Equal("", TokenAccess.TokenCodecs.ShortHash(""));
         }
 
+        // The 360 OAuth reply body as OAuthHttpClient decodes it (the default codec, seeded with the
+        // reply header's timestamp): what the sender wrapped with that seed comes back; another seed
+        // or a cut body gives empty text.
+        [Fact]
+        public void TokenCodec_UnwrapsABodyWrappedWithTheSameSeed()
+        {
+            var codec = (SecureTokens.TokenCodec)TokenAccess.TokenCodecs.GetDefaultCodec();
+            string body = codec.ProcessWithSeed("{\"access_token\":\"t1\"}", 1700000000123);
+
+            Assert.Equal("{\"access_token\":\"t1\"}", codec.ProcessWithSeedVariant(body, 1700000000123));
+            Assert.Equal("", codec.ProcessWithSeedVariant(body, 1700000000124));
+            Assert.Equal("", codec.ProcessWithSeedVariant(body.Substring(0, 5), 1700000000123));
+        }
+
         // The IPC receive path of the control library (IpcRecv): a request body is JSON in the
         // package, a reply is the callback's result re-encoded; missing or bad data gives the
         // fixed client responses.

@@ -33,6 +33,21 @@ namespace Prilarix.Common
         }
 
         /// <summary>
+        /// Key and value only, with no parent (a top-level entry), as the tree and tag callers build them.
+        /// </summary>
+        public KeyValueUnionItem(string key, string value) : this(key, value, null)
+        {
+        }
+
+        /// <summary>
+        /// Key, value and parent as above, with the object the entry stands for kept in Tag.
+        /// </summary>
+        public KeyValueUnionItem(string key, string value, string parent, object tag) : this(key, value, parent)
+        {
+            this.Tag = tag;
+        }
+
+        /// <summary>
         /// 父key
         /// </summary>
         public string Parent { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set; }

@@ -37,5 +37,21 @@ namespace Prilarix.Common
 
     /// <summary>结束且失败（与 Fail 同值）</summary>
     CompleteFail = Fail,
+
+    /// <summary>出错: a state of its own (the progress bars tell it apart from Fail and Cancel); numbered after the last.</summary>
+    Error = 7,
+
+    /// <summary>警告: a state of its own (JwProgressBar); numbered after the last.</summary>
+    Warning = 8,
+
+    // Other names the progress controls (017, 031) use for the states above.
+    Normal = Progress,
+    Processing = Progress,
+    Display = None,
+    NoStart = None,
+    Complate = Success,
+    SUCCESS = Success,
+    Paused = Pause,
+    Canceled = Cancel,
   }
 }

@@ -1635,6 +1635,37 @@ namespace Prilarix.Control {
             }
             InitStyle();
         }
+
+        /// <summary>
+        /// Keys given as numbers, enum members or lists of them, as the screens pass them: each is
+        /// matched by its text, an enum member by its number (the form the item keys take).
+        /// </summary>
+        public void SetSelectedByKey(params object[] aKeyList) {
+            List<string> keys = new List<string>();
+            if (aKeyList != null) {
+                foreach (object key in aKeyList) {
+                    AddKeyText(keys, key);
+                }
+            }
+            SetSelectedByKey(keys.ToArray());
+        }
+
+        private static void AddKeyText(List<string> aKeys, object aKey) {
+            if (aKey == null) {
+                return;
+            }
+            if (aKey is string text) {
+                aKeys.Add(text);
+            } else if (aKey is Enum) {
+                aKeys.Add(Convert.ToInt64(aKey).ToString());
+            } else if (aKey is System.Collections.IEnumerable list) {
+                foreach (object item in list) {
+                    AddKeyText(aKeys, item);
+                }
+            } else {
+                aKeys.Add(Convert.ToString(aKey, System.Globalization.CultureInfo.InvariantCulture));
+            }
+        }
         #endregion
 
         #region 清除选中项

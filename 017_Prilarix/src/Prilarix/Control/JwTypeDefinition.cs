@@ -32,6 +32,8 @@ namespace Prilarix.Control {
 		LabelHighlight,
 		Link,
 		LinkNoUnderLine,
+		// The name 031 ExEditTag gives the highlighted (submit) style.
+		Primary = Submit,
 	}
 
 	public enum JwButtonSwitchTextPosition {
@@ -244,6 +246,8 @@ namespace Prilarix.Control {
 		Double,
 		DateTime,
 		Bool,
+		// The name the ExControl search items (031) give the text type.
+		Text = String,
 	}
 
 	#endregion
