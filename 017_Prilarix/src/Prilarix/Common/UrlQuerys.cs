@@ -9,7 +9,7 @@ namespace Prilarix.Common
     /// <summary>
     /// URL 查询参数：按添加顺序保存，ToQueryString 输出 name=value&amp;name=value（值做 URL 编码）
     /// </summary>
-    public class UrlQuerys
+    public class UrlQuerys : IEnumerable<KeyValuePair<string, object>>
     {
         private readonly List<KeyValuePair<string, object>> _items = new List<KeyValuePair<string, object>>();
 
@@ -64,6 +64,20 @@ namespace Prilarix.Common
                 sb.Append(Uri.EscapeDataString(ToText(_items[i].Value)));
             }
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// The pairs in order; also what lets callers fill a query with a collection initializer
+        /// ({ { "page", 1 }, ... }, through Add).
+        /// </summary>
+        public IEnumerator<KeyValuePair<string, object>> GetEnumerator()
+        {
+            return _items.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         public override string ToString()

@@ -395,7 +395,7 @@ namespace Prilarix.Login.V3.Velsalix.Controls
         {
             byte[] aImage;
 
-            if (LoginHelper.GetVCodeImage(this.xmcookies, out aImage))
+            if (LoginHelper.DownloadResource(this.xmcookies, out aImage))
             {
                 this.LoadVCodeImage(aImage);
             }

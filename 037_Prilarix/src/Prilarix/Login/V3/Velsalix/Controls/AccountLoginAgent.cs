@@ -295,7 +295,7 @@ namespace Prilarix.Login.V3.Velsalix.Controls
 
         void VCodeGet()
         {
-            if (LoginHelper.GetLogonYzImage(cAuthCookies, out byte[] aImage))
+            if (LoginHelper.DownloadResource(cAuthCookies, out byte[] aImage))
             {
                 Show_VCodeImage(aImage);
             }
