@@ -16,5 +16,6 @@ namespace Prilarix.ExControl
 		Proportion = 2, // 比例
 		ChangePrice = 3, // 价格转换
 		Ladder = 4, // 移动到阶梯头
+		None = NotLimit, // 不改价: the name MEditPriceItem gives 0
 	}
 }

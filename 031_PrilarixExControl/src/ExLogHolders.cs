@@ -67,6 +67,22 @@ namespace Prilarix.ExControl
         }
     }
 
+    internal static class LogF
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            ExLogger.Log.Error(message, ex);
+        }
+    }
+
+    internal static class LoggerHelper
+    {
+        internal static void Error(string message)
+        {
+            ExLogger.Log.Error(message);
+        }
+    }
+
     internal static class UILogHelper
     {
         internal static void Error(string message, Exception ex)

@@ -71,7 +71,7 @@ namespace Prilarix.ExControl
         {
             get
             {
-                if (Column != null && string.IsNullOrEmpty(ColumnTitle))
+                if (!ReferenceEquals(Column, null) && string.IsNullOrEmpty(ColumnTitle))
                 {
                     return Column.Title;
                 }

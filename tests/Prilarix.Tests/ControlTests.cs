@@ -91,6 +91,42 @@ namespace Prilarix.Tests
             Assert.Equal("", codec.ProcessWithSeedVariant(body.Substring(0, 5), 1700000000123));
         }
 
+        private class LoginToken
+        {
+            public string Value { get; set; }
+        }
+
+        // The V3 login's array replies (ReturnArray over Return, as the platform login helpers hand
+        // them on): one reply becomes a one-item array; a failed reply carries its code and message
+        // as the only failure; ToReturnArray converts each item and keeps status and failures.
+        [Fact]
+        public void LoginReturnArray_WrapsOneReplyAndCarriesItsFailure()
+        {
+            var ok = new Prilarix.Login.V3.ReturnArray<LoginToken>(new Prilarix.Login.V3.Return<LoginToken>
+            {
+                Status = Prilarix.Login.V3.EStatus.Success,
+                Data = new LoginToken { Value = "t1" }
+            });
+            Assert.Equal("t1", Assert.Single(ok.Datas).Value);
+            Assert.Null(ok.Fails);
+
+            var failed = new Prilarix.Login.V3.ReturnArray<LoginToken>(new Prilarix.Login.V3.Return<LoginToken>
+            {
+                Status = Prilarix.Login.V3.EStatus.AuthFail,
+                Code = 40105,
+                Message = "token expired"
+            });
+            var fail = Assert.Single(failed.Fails);
+            Assert.Equal(40105L, fail.Code);
+            Assert.Equal("token expired", fail.Message);
+            Assert.Equal(Prilarix.Login.V3.EStatus.AuthFail, failed.Status);
+            Assert.Null(failed.Datas);
+
+            var values = ok.ToReturnArray(t => new LoginToken { Value = t.Value.ToUpperInvariant() });
+            Assert.Equal("T1", Assert.Single(values.Datas).Value);
+            Assert.Equal(Prilarix.Login.V3.EStatus.Success, values.Status);
+        }
+
         // The IPC receive path of the control library (IpcRecv): a request body is JSON in the
         // package, a reply is the callback's result re-encoded; missing or bad data gives the
         // fixed client responses.

@@ -170,7 +170,7 @@ namespace Prilarix.ExControl.AutoControls
 		{
 			// Tag keeps the original string so that GetValue returns the text that was set, not
 			// the loaded bitmap.
-			this.Image1.Source = ExControl.Controls.ExSelector.ImageHelper.BitmapFromUri(aValue);
+			this.Image1.Source = ExControl.Controls.ExSelector.ImageHelper.LoadImage(aValue);
 			this.Image1.Tag = aValue;
 			// The baseline is normalised to "" so that a null value can be set without the
 			// receiver of PreValue.Equals in GetValue being null.

@@ -96,7 +96,7 @@ namespace Prilarix.ExControl.Tools {
       // aValue must not be null. Value types and the one type named through StringTable use
       // ToString, and anything else is written as JSON.
       Type _Type = aValue.GetType();
-      if (_Type.IsValueType || _Type.Name.Equals(StringTable.Get(14396))) {
+      if (_Type.IsValueType || _Type.Name.Equals(StringTable.StringTable.Get(14396))) {
         return aValue.ToString();
       }
       return MyJson.SerializeObject(aValue, "");
