@@ -204,7 +204,7 @@ namespace Prilarix.Login.V3.Sogou
                 int status = 0;
                 while (num > 0)
                 {
-                    status = State.GetQueueStatus(acquireTaskid, SogouOauth.acquireTaskid);
+                    status = QuaveNor.State.GetQueueStatus(acquireTaskid, SogouOauth.acquireTaskid);
                     // Status 2 is the only value treated as success.
                     if (status == 2)
                     {
