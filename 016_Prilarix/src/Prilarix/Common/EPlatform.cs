@@ -58,7 +58,6 @@ namespace Prilarix.Common
     [AttachBinderData("百度搜索")] baidu = Baidu,
     [AttachBinderData("搜狗搜索")] sogou = Sogou,
     [AttachBinderData("巨量信息流")] toutiao = TouTiao,
-    [AttachBinderData("超级汇川")] Huichuan = HuiChuan,
     // Members that 061 uses with no value shown anywhere: numbered after the last member.
     [AttachBinderData("广点通")] Guangdiantong = 24,
     [AttachBinderData("quark")] quark = 25,

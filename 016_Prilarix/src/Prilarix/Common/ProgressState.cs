@@ -40,8 +40,6 @@ namespace Prilarix.Common
 
     /// <summary>出错（与 Fail 同值）: the report file downloads of 008 (Kuaishou, Toutiao, Lanmenia) answer Error when a download fails.</summary>
     Error = Fail,
-    /// <summary>出错: a state of its own (the progress bars tell it apart from Fail and Cancel); numbered after the last.</summary>
-    Error = 7,
 
     /// <summary>警告: a state of its own (JwProgressBar); numbered after the last.</summary>
     Warning = 8,

@@ -178,7 +178,6 @@ namespace Prilarix.Data.V3 {
     /// <summary>
     /// 参数数组
     /// </summary>
-    /// <summary> Enumerable, so that callers can fill it with a collection initializer ({ column, value, flag }). </summary>
     public class ParameterArray : IEnumerable<Parameter> {
         /// <summary>
         /// 集合
@@ -406,14 +405,6 @@ namespace Prilarix.Data.V3 {
         /// 转换到数组
         /// </summary>
         /// <returns></returns>
-        /// <summary> Adds a condition or assignment as it stands (the one-item form of the collection initializer). </summary>
-        public void Add(Parameter parameter) {
-            this._lists.Add(parameter);
-        }
-
-        public IEnumerator<Parameter> GetEnumerator() => this._lists.GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
-
         public Parameter[] ToArray() {
             return this._lists.ToArray();
         }
