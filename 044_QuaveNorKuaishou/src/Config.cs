@@ -97,6 +97,15 @@ namespace QuaveNor.Kuaishou
         }
 
         /// <summary>
+        /// The services are built with no argument (new UnitService()); their paths then carry no
+        /// server segment.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal serviceBasic() : this(string.Empty)
+        {
+        }
+
+        /// <summary>
         /// 获取请求地址
         /// </summary>
         /// <param name="lastUrl">地址结尾</param>
@@ -110,21 +119,21 @@ namespace QuaveNor.Kuaishou
             // Subject takes priority over namespace: when a subject is given, the path is
             // version/server/subject/namespace/last, so subject comes before namespace in the URL.
             // With server "ad", subject "unit", namespace "list", last "get", the result is
-            // "/v1/ad/unit/list/get".
+            // Config.ApiHost + "/v1/ad/unit/list/get".
             if (!string.Empty.Equals(_subject))
             {
-                return "/" + _version + "/" + serUrl + "/" + _subject + "/" + _namespace + "/" + lastUrl;
+                return Config.ApiHost + "/" + _version + "/" + serUrl + "/" + _subject + "/" + _namespace + "/" + lastUrl;
             }
             // Reached only when subject is empty. A non-empty namespace then sits between server
             // and the last segment, as in "/v1/ad/list/get".
             if (!string.Empty.Equals(_namespace))
             {
-                return "/" + _version + "/" + serUrl + "/" + _namespace + "/" + lastUrl;
+                return Config.ApiHost + "/" + _version + "/" + serUrl + "/" + _namespace + "/" + lastUrl;
             }
             // Both optional segments are empty, so the path is only version, server and the last
             // segment, as in "/v1/ad/get". A null subject or namespace is not equal to the empty
             // string, so it is treated as present and adds an empty segment.
-            return "/" + _version + "/" + serUrl + "/" + lastUrl;
+            return Config.ApiHost + "/" + _version + "/" + serUrl + "/" + lastUrl;
         }
 
         /// <summary>
@@ -465,5 +474,13 @@ namespace QuaveNor.Kuaishou
         /// token无效
         /// </summary>
         public static Func<Int32, Int64, long, string> VailTokenError { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        /// <summary>
+        /// The scheme and host that serviceBasic.BuildUrl puts in front of every service path.
+        /// </summary>
+        public static string ApiHost { get; set; } = "https://ad.e.kuaishou.com";
+        /// <summary>
+        /// Name of the request header that carries the access token.
+        /// </summary>
+        internal const string accessToken = "Access-Token";
     }
 }

@@ -13,6 +13,10 @@ namespace QuaveNor.Kuaishou
 		PartFail,
 		DataIsEmpty,
 		SysFail,
-		WebFail
+		WebFail,
+		/// <summary>
+		/// The web (APIWeb) calls report a reply with result 1 as Finish; numbered after WebFail.
+		/// </summary>
+		Finish
 	}
 }

@@ -9,6 +9,11 @@ namespace QuaveNor.Kuaishou.API
     /// </summary>
     public class LpService : serviceBasic
     {
+        // The path segments of the landing-page list call.
+        const string URL_openLpGroup = "openLpGroup";
+        const string URL_page = "page";
+        const string URL_idlst = "idlst";
+
         ///<summary>
         ///<para>广告投放页</para>
         ///</summary>

@@ -185,7 +185,7 @@ namespace QuaveNor.Kuaishou.APIWeb
             /// <summary>
             ///播放完成率
             /// </summary>
-            public decimal playEndRatio { get { return playEndRatioValue; } set { playEndRatioValue = value; } }
+            public decimal playEndRatio { get { return metricSlot101; } set { metricSlot101 = value; } }
 
             /// <summary>
             ///用户实际成交量效率

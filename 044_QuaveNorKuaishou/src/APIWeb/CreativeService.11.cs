@@ -21,6 +21,8 @@ namespace QuaveNor.Kuaishou.APIWeb
             /// 只能通过该接口查询到
             /// </summary>
             public object extendField { get { return extendValue; } set { extendValue = value; } }
+
+            private object extendValue;
         }
         /// <summary>
         /// 修改创意状态

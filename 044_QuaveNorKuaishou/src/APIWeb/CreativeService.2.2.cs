@@ -59,6 +59,16 @@ namespace QuaveNor.Kuaishou.APIWeb
     /// 修改命名规则
     /// POST /v1/{user_id}/adCreative/{custom_name}/updateName
     /// </summary>
+    /// <summary>
+    /// The values of updateNameRequest.type, one per level that can be renamed.
+    /// </summary>
+    internal static class requestType
+    {
+        internal const string camera = "camera";
+        internal const string ad = "ad";
+        internal const string idea = "idea";
+    }
+
     [Serializable]
     public class updateNameRequest
     {

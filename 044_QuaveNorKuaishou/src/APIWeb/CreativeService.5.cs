@@ -65,10 +65,12 @@ namespace QuaveNor.Kuaishou.APIWeb
             public string[] stickerTitle { get { return stickerTitleField; } set { stickerTitleField = value; } }
 
 
+            private string[] a8CHl2DMAF;
+
             public string[] descriptionTitle { get { return a8CHl2DMAF; } set { a8CHl2DMAF = value; } }
 
 
-            public programmedmaterialparam[] programmedMaterialParams { get { return DegHFicv86; } set { DegHFicv86 = value; } }
+            public programmedmaterialparam[] programmedMaterialParams { get { return programmedMaterialParamsField; } set { programmedMaterialParamsField = value; } }
 
 
             public displayinfo displayInfo { get { return displayInfo4; } set { displayInfo4 = value; } }

@@ -233,7 +233,7 @@ namespace QuaveNor.Kuaishou.APIWeb
                 result.status = res.result == 1 ? ResultStatus.Success : ResultStatus.Fail;
                 result.code = res.result;
                 result.message = res.error_msg;
-                result.data = res.data;
+                result.data = res.Data;
             }
             else
             {

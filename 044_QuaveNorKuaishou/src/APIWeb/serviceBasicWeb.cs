@@ -13,6 +13,23 @@ namespace QuaveNor.Kuaishou.APIWeb
             Server = server;
         }
 
+        /// <summary>
+        /// The web services are built with no argument (new UnitService()), so Server starts empty.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal serviceBasicWeb() : this(string.Empty)
+        {
+        }
+
+        /// <summary>
+        /// Joins an endpoint and the ph query value, as the other calls do by plain concatenation.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal string NEvrlH57rg(string url, string ph)
+        {
+            return url + ph;
+        }
+
         internal string Server { get; set; }
 
 
