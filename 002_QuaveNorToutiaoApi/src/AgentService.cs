@@ -106,7 +106,7 @@ namespace QuaveNor.Toutiao.Api
             var selectRsp = advertiser_select(header, new AdvertiserSelectReq { advertiser_id = advertiserItem.advertiser_id, page = 1, page_size = 100 });
             if (selectRsp.code != 0)
             {
-                Diagnostics.Log2.Logger.Error("代理商客户账户查询失败:" + MyJson.SerializeObject(selectRsp));
+                global::Diagnostics.Log2.Logger.Error("代理商客户账户查询失败:" + MyJson.SerializeObject(selectRsp));
                 return null;
             }
             if (selectRsp.data == null || selectRsp.data.list == null)
@@ -154,7 +154,7 @@ namespace QuaveNor.Toutiao.Api
                 {
                     // A failed select on a later page returns null, and the results already
                     // gathered from earlier pages are discarded.
-                    Diagnostics.Log2.Logger.Error("代理商客户账户查询失败:" + MyJson.SerializeObject(selectRsp));
+                    global::Diagnostics.Log2.Logger.Error("代理商客户账户查询失败:" + MyJson.SerializeObject(selectRsp));
                     return null;
                 }
                 // A later page with no data is skipped, and the loop goes on to the next page.
@@ -184,7 +184,7 @@ namespace QuaveNor.Toutiao.Api
             var selectRsp = majordomo_advertiser_select(header, advertiserItem.advertiser_id);
             if (selectRsp.code != 0)
             {
-                Diagnostics.Log2.Logger.Error("代理商客户账户查询失败:" + MyJson.SerializeObject(selectRsp));
+                global::Diagnostics.Log2.Logger.Error("代理商客户账户查询失败:" + MyJson.SerializeObject(selectRsp));
                 return null;
             }
             if (selectRsp.data == null || selectRsp.data.list == null)

@@ -14,19 +14,26 @@ namespace QuaveNor.Toutiao.Api
             /// share that storage.
             /// </summary>
             public long ad_id { get { return adId; } set { adId = value; } }
+            private long adId;
             public long advertiser_id { get { return advertiserId; } set { advertiserId = value; } }
+            private long advertiserId;
             /// <summary>
             /// The API's title field is stored in textOne, so anything reading textOne sees the
             /// same value as title.
             /// </summary>
             public string title { get { return textOne; } set { textOne = value; } }
+            private string textOne;
             public string status { get { return statusText; } set { statusText = value; } }
+            private string statusText;
             public string opt_status { get { return optStatusText; } set { optStatusText = value; } }
+            private string optStatusText;
             public string image_mode { get { return imageModeText; } set { imageModeText = value; } }
+            private string imageModeText;
             /// <summary>
             /// Null when the payload omits the field; callers should check before iterating.
             /// </summary>
             public System.Collections.Generic.List<ImageInfo1> image_info { get { return imageInfoList; } set { imageInfoList = value; } }
+            private System.Collections.Generic.List<ImageInfo1> imageInfoList;
         }
 
         public class ImageInfo1

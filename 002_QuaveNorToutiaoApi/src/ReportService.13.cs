@@ -14,34 +14,47 @@ namespace QuaveNor.Toutiao.Api
             /// exactly what was stored.
             /// </summary>
             public string pricing { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText1; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText1 = value; } }
+            private string dimensionText1;
 
             public string image_mode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText2; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText2 = value; } }
+            private string dimensionText2;
 
             public string inventory { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText3; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText3 = value; } }
+            private string dimensionText3;
 
             /// <summary>
             /// The getter returns null until the setter has run, so callers reading a row that
             /// lacked this breakdown must allow for null rather than an empty string.
             /// </summary>
             public string campaign_type { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => campaignTypeValue; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { campaignTypeValue = value; } }
+            private string campaignTypeValue;
 
             public string creative_material_mode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => creativeMaterialModeValue; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { creativeMaterialModeValue = value; } }
+            private string creativeMaterialModeValue;
 
             public string external_action { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText6; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText6 = value; } }
+            private string dimensionText6;
 
             public string landing_type { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText7; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText7 = value; } }
+            private string dimensionText7;
 
             public string pricing_category { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText8; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText8 = value; } }
+            private string dimensionText8;
 
             public string province_name { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText9; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText9 = value; } }
+            private string dimensionText9;
 
             public string city_name { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => cityNameValue; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { cityNameValue = value; } }
+            private string cityNameValue;
 
             public string gender { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText11; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText11 = value; } }
+            private string dimensionText11;
 
             public string age { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => ageValue; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { ageValue = value; } }
+            private string ageValue;
 
             public string platform { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText13; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText13 = value; } }
+            private string dimensionText13;
 
             /// <summary>
             /// This property uses PascalCase while its siblings use lower snake_case. Anything that
@@ -49,26 +62,35 @@ namespace QuaveNor.Toutiao.Api
             /// any of them changes what that code finds.
             /// </summary>
             public string AdCategory { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => adCategoryValue; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { adCategoryValue = value; } }
+            private string adCategoryValue;
 
             public string ad_tag { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => adTagValue; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { adTagValue = value; } }
+            private string adTagValue;
 
             public string interest_tag { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText16; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText16 = value; } }
+            private string dimensionText16;
 
             public string material_id { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText17; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText17 = value; } }
+            private string dimensionText17;
 
             public string playable_id { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText18; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText18 = value; } }
+            private string dimensionText18;
 
             public string playable_name { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText19; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText19 = value; } }
+            private string dimensionText19;
 
             public string playable_url { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText20; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText20 = value; } }
+            private string dimensionText20;
 
             public string playable_orientation { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => dimensionText21; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { dimensionText21 = value; } }
+            private string dimensionText21;
 
             /// <summary>
             /// The getter returns whatever text was last set, with no check that it is a
             /// well-formed address.
             /// </summary>
             public string playable_preview_url { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => PxFojs7L58; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { PxFojs7L58 = value; } }
+            private string PxFojs7L58;
         }
 
         public partial class Metrics

@@ -11,6 +11,7 @@ namespace QuaveNor.Toutiao.Api
             /// The getter and setter both go straight to metricsReserve, so this property and that
             /// field always hold the same value.
             /// </summary>
+            private string metricsReserve;
             public string avg_show_cost
             {
                 get { return metricsReserve; }

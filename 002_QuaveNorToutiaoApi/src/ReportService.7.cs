@@ -11,6 +11,7 @@ namespace QuaveNor.Toutiao.Api
             /// The count properties on this type are typed double, so they can hold fractional
             /// values as well as whole counts.
             /// </summary>
+            private double submitCertificationCount;
             public double submit_certification_count
             {
                 get { return submitCertificationCount; }
@@ -19,6 +20,7 @@ namespace QuaveNor.Toutiao.Api
 
 
 
+private double ergmav7mdx;
             public double approval_count
             {
                 // The backing field's name does not follow the camelCase pattern of its
@@ -30,6 +32,7 @@ namespace QuaveNor.Toutiao.Api
 
 
 
+private double firstOrderCount;
             public double first_order_count
             {
                 get { return firstOrderCount; }
@@ -38,6 +41,7 @@ namespace QuaveNor.Toutiao.Api
 
 
 
+private double firstRentalOrderCount;
             public double first_rental_order_count
             {
                 get { return firstRentalOrderCount; }
@@ -46,6 +50,7 @@ namespace QuaveNor.Toutiao.Api
 
 
 
+private double commuteFirstPayCount;
             public double commute_first_pay_count
             {
                 get { return commuteFirstPayCount; }
@@ -57,6 +62,7 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             ///  广告组Id
             /// </summary>
+            private long campaignId;
             public long campaign_id
             {
                 // The backing fields for this partial class are declared in another part of it.
@@ -67,6 +73,7 @@ namespace QuaveNor.Toutiao.Api
 
 
 
+private string campaignName;
             public string campaign_name
             {
                 get { return campaignName; }

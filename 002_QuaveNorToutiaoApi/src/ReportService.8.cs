@@ -48,6 +48,7 @@ namespace QuaveNor.Toutiao.Api
             /// 应用下载完成数
             /// </summary>
             public Int64 download_finish { get { return tpimBx2Z1k; } set { tpimBx2Z1k = value; } }
+            private Int64 tpimBx2Z1k;
 
             /// <summary>
             /// 应用下载开始数
@@ -73,6 +74,7 @@ namespace QuaveNor.Toutiao.Api
             /// 付费次数
             /// </summary>
             public Int64 pay_count { get { return MOwmySwFeJ; } set { MOwmySwFeJ = value; } }
+            private Int64 MOwmySwFeJ;
 
             /// <summary>
             /// 应用内访问用户量
@@ -154,6 +156,7 @@ namespace QuaveNor.Toutiao.Api
             /// 客服对话数
             /// </summary>
             public Int64 consult { get { return LpkLtDmide; } set { LpkLtDmide = value; } }
+            private Int64 LpkLtDmide;
 
             /// <summary>
             /// 微信转化数
@@ -264,6 +267,7 @@ namespace QuaveNor.Toutiao.Api
             /// 音乐参与数
             /// </summary>
             public Int64 ies_music_click { get { return WTdLb8FLVO; } set { WTdLb8FLVO = value; } }
+            private Int64 WTdLb8FLVO;
 
             /// <summary>
             /// 互动成本

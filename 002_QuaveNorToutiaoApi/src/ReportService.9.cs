@@ -92,6 +92,7 @@ namespace QuaveNor.Toutiao.Api
             /// wechat_pay_amount is exposed.
             /// </summary>
             public double wechat_pay_amount { [MethodImpl(MethodImplOptions.NoInlining)] get { return bOgVia7YDs; } [MethodImpl(MethodImplOptions.NoInlining)] set { bOgVia7YDs = value; } }
+            private double bOgVia7YDs;
 
             public double attribution_wechat_pay_30d_amount { [MethodImpl(MethodImplOptions.NoInlining)] get { return attributionWechatPay30dAmount; } [MethodImpl(MethodImplOptions.NoInlining)] set { attributionWechatPay30dAmount = value; } }
             /// <summary>
@@ -121,6 +122,7 @@ namespace QuaveNor.Toutiao.Api
             /// exposed.
             /// </summary>
             public int click_website { [MethodImpl(MethodImplOptions.NoInlining)] get { return Hf3VwkNhed; } [MethodImpl(MethodImplOptions.NoInlining)] set { Hf3VwkNhed = value; } }
+            private int Hf3VwkNhed;
 
             public int click_download { [MethodImpl(MethodImplOptions.NoInlining)] get { return clickDownload; } [MethodImpl(MethodImplOptions.NoInlining)] set { clickDownload = value; } }
 

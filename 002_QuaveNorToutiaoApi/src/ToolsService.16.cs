@@ -11,6 +11,7 @@ namespace QuaveNor.Toutiao.Api
             /// Nullable so an unset page can stay null rather than defaulting to 0; the value lives
             /// in page11, declared in another part of this partial class.
             /// </summary>
+            private Nullable<int> page11;
             public Nullable<int> page
             {
                 get { return page11; }
@@ -20,6 +21,7 @@ namespace QuaveNor.Toutiao.Api
             /// Backed by pageSize from another part of this partial class; null leaves the page
             /// size unset instead of sending 0.
             /// </summary>
+            private Nullable<int> pageSize;
             public Nullable<int> page_size
             {
                 get { return pageSize; }

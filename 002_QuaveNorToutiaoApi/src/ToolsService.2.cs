@@ -410,14 +410,14 @@ namespace QuaveNor.Toutiao.Api
         {
             string url = getUrl(ServiceCode.Tool_ToolsAdvertiserStorbrilaVia) ;
 
-            var req_dict = BuildStorbrilaViaQuery(req);
+            var req_dict = BuildAdvertiserStorbrilaViaQuery(req);
             Result<ToolsService.ToolsAdvertiserStorbrilaViaRsp> rst = HttpApiClient.SendJsonRequest<ToolsService.ToolsAdvertiserStorbrilaViaRsp>(header, url, req_dict, 3, false);
 
             return rst;
         }
         /// <summary>
-        /// The pack variant uses BuildAdvertiserStorbrilaViaQuery. Store search uses
-        /// BuildStorbrilaViaQuery. The similar names are easy to swap by mistake.
+        /// The pack variant and store search both use BuildAdvertiserStorbrilaViaQuery, the
+        /// overload for their own request type.
         /// </summary>
         public Result<ToolsService.ToolsAdvertiserStorbrilaViaPackRsp> tools_advertiser_store_search_pack(AuthHeader header, ToolsService.ToolsAdvertiserStorbrilaViaPackReq req)
         {

@@ -23,6 +23,7 @@ namespace QuaveNor.Toutiao.Api
             /// reaches this field.
             /// </summary>
             public long next_day_open_rate { get { return BLesg8C2lW; } set { BLesg8C2lW = value; } }
+            private long BLesg8C2lW;
             public long active_pay { get { return activePay; } set { activePay = value; } }
             public long game_addiction_rate { get { return gameAddictionRate; } set { gameAddictionRate = value; } }
             public long game_addiction { get { return gameAddiction; } set { gameAddiction = value; } }
@@ -32,6 +33,7 @@ namespace QuaveNor.Toutiao.Api
             /// </summary>
             public long active { get { return active6; } set { active6 = value; } }
             public long active_register { get { return OF3sJratuf; } set { OF3sJratuf = value; } }
+            private long OF3sJratuf;
             public long convert_cnt { get { return convertCnt; } set { convertCnt = value; } }
             public long active_register_cost { get { return activeRegisterCost; } set { activeRegisterCost = value; } }
             public long next_day_open { get { return nextDayOpen; } set { nextDayOpen = value; } }

@@ -14,6 +14,7 @@ namespace QuaveNor.Toutiao.Api
             /// strings round-trip exactly as given.
             /// </summary>
             public string name { get { return nameValue; } set { nameValue = value; } }
+            private string nameValue;
         }
         /// <summary>
         /// 获取模板类型接口请求对象

@@ -9,6 +9,7 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 配合位置使用，大于等于 0.
             /// </summary>
+            private float? xValue;
             public float? x
             {
                 // The value is stored in the xValue field, so other members of this class read the
@@ -17,6 +18,7 @@ namespace QuaveNor.Toutiao.Api
                 get { return xValue; }
                 set { xValue = value; }
             }
+            private float? yValue;
             public float? y
             {
                 get { return yValue; }
@@ -25,11 +27,13 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// A null value means the size was never set. It is different from an explicit 0.
             /// </summary>
+            private float? widthValue;
             public float? width
             {
                 get { return widthValue; }
                 set { widthValue = value; }
             }
+            private float? heightValue;
             public float? height
             {
                 get { return heightValue; }
@@ -39,6 +43,7 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 配合位置使用，corner、middle、left、right、center
             /// </summary>
+            private string floatValue;
             public string @float
             {
                 get { return floatValue; }

@@ -408,11 +408,11 @@ namespace QuaveNor.Toutiao.Api
             {
                 j.Append($"&carrier={o.carrier}");
             }
-            // The property AudienceCodes is sent under the query key "ac", the same key the
-            // bid-suggest builder fills from its own ac field.
-            if (o.AudienceCodes != null)
+            // The ac field is sent under the query key "ac", as the bid-suggest builder sends its
+            // own ac field.
+            if (o.ac != null)
             {
-                j.Append($"&ac={o.AudienceCodes}");
+                j.Append($"&ac={o.ac}");
             }
             if (o.device_brand != null)
             {

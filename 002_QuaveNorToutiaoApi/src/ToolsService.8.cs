@@ -25,6 +25,7 @@ namespace QuaveNor.Toutiao.Api
             /// 广告组ID
             /// </summary>
             public int? campaign_id { get { return nUx3ffweRY; } set { nUx3ffweRY = value; } }
+            private int? nUx3ffweRY;
             /// <summary>
             /// 广告计划ID
             /// </summary>
@@ -119,6 +120,7 @@ namespace QuaveNor.Toutiao.Api
             /// 城市(使用 /2/tools/region/get/获取)
             /// </summary>
             public List<long> city { get { return M843XcarWt; } set { M843XcarWt = value; } }
+            private List<long> M843XcarWt;
 
             /// <summary>
             /// 区域

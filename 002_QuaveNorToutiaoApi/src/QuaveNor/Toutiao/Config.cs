@@ -58,6 +58,46 @@ namespace QuaveNor.Toutiao
         {
             return Config.ApiHost + path;
         }
+
+        // The same address under the names the older service files use: getUrl (ToolsService),
+        // GetUrl (CreativeService), _getUrl (AdvertiserService).
+        protected string getUrl(string path) { return GetApiUrl(path); }
+
+        protected string GetUrl(string path) { return GetApiUrl(path); }
+
+        protected string _getUrl(string path) { return GetApiUrl(path); }
+
+        /// <summary>
+        /// Version prefixes that the older service files put before their paths: the first three
+        /// are followed by a path starting with "/", the last two by one without.
+        /// </summary>
+        protected string apiV1 { get { return Config.ApiHost + "2"; } }
+
+        protected string apiUrlTools { get { return Config.ApiHost + "2"; } }
+
+        protected string apiUrlFile { get { return Config.ApiHost + "2"; } }
+
+        protected string api_prefix { get { return Config.ApiHost + "2/"; } }
+
+        protected string gateway { get { return Config.ApiHost + "2/"; } }
+
+        /// <summary>
+        /// AdvertiserService's call: a query string (written with its leading "?") goes out as a
+        /// GET, any other parameter as a JSON POST.
+        /// </summary>
+        protected Api.Result<T> _request<T>(AuthHeader header, string url, object param, int retryCount) where T : class, new()
+        {
+            var query = param as string;
+            return global::ApiClient.HttpApiClient.SendJsonRequest<T>(header, url, query != null ? query.TrimStart('?') : param, retryCount, false);
+        }
+
+        /// <summary>
+        /// CampaignService's call, with the usual three attempts.
+        /// </summary>
+        protected Api.Result<T> HttpRequest<T>(AuthHeader header, string url, object param) where T : class, new()
+        {
+            return global::ApiClient.HttpApiClient.SendJsonRequest<T>(header, url, param, 3, false);
+        }
     }
 
     /// <summary>
