@@ -412,7 +412,7 @@ namespace QuaveNor.Toutiao.Api
             // own ac field.
             if (o.ac != null)
             {
-                j.Append($"&ac={o.ac}");
+                j.Append($"&ac={MyJson.SerializeObject(o.ac, "")}");
             }
             if (o.device_brand != null)
             {
