@@ -9,6 +9,15 @@ namespace QuaveNor.Lanmenia.Api
     /// </summary>
     public class AdGroupService : serviceBaisc
     {
+        // The paths of the ad-group calls (spelled from their names, as AccountService's are).
+        const string AdGroupInterfaceURL = "/api/adgroup/addAdGroup";
+        const string AdGroupUpdateInterfaceURL = "/api/adgroup/updateAdGroup";
+        const string AdGroupPausedUpdateInterfaceURL = "/api/adgroup/updateAdGroupPaused";
+        const string AdGroupDeleteInterfaceURL = "/api/adgroup/deleteAdGroup";
+        const string getAdGroupByAdGroupIdInterfaceURL = "/api/adgroup/getAdGroupByAdGroupId";
+        const string getAllAdGroupInterfaceURL = "/api/adgroup/getAllAdGroup";
+        const string getAllAdGroupIDInterfaceURL = "/api/adgroup/getAllAdGroupId";
+
         /// <summary>
         /// 创建广告组
         /// </summary>

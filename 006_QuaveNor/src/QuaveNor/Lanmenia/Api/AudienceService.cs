@@ -10,6 +10,35 @@ namespace QuaveNor.Lanmenia.Api
     public class AudienceService : serviceBaisc
     {
         /// <summary>
+        /// The paths of the audience calls (spelled from their names).
+        /// </summary>
+        static class ApiHref
+        {
+            internal const string audienceAddPackageUrl = "/api/audience/addPackage";
+            internal const string audienceDeletePackageUrl = "/api/audience/deletePackage";
+            internal const string audienceGetAllPackageIdUrl = "/api/audience/getAllPackageId";
+            internal const string audienceGetAllPackageUrl = "/api/audience/getAllPackage";
+            internal const string audienceGetDedicatedRecommendedCrowdGroupListUrl = "/api/audience/getDedicatedRecommendedCrowdGroupList";
+            internal const string audienceGetDedicatedRecommendedCrowdListUrl = "/api/audience/getDedicatedRecommendedCrowdList";
+            internal const string audienceGetPackageByPackageIdrUrl = "/api/audience/getPackageByPackageIdr";
+            internal const string audienceGetSelectionRecommendedCrowdGroupListUrl = "/api/audience/getSelectionRecommendedCrowdGroupList";
+            internal const string audienceGetSelectionRecommendedCrowdListUrl = "/api/audience/getSelectionRecommendedCrowdList";
+            internal const string audiencePushPackageUrl = "/api/audience/pushPackage";
+            internal const string audienceQueryPackageUrl = "/api/audience/queryPackage";
+            internal const string audienceUpdatePackageUrl = "/api/audience/updatePackage";
+            internal const string audienceUploadKeywordsFileUrl = "/api/audience/uploadKeywordsFile";
+            internal const string audienceUploadNumberFileUrl = "/api/audience/uploadNumberFile";
+        }
+
+        /// <summary>
+        /// The full address of an audience call, with no suffix.
+        /// </summary>
+        string BuildAlternateUrl(string path)
+        {
+            return BuildUrl(path, "");
+        }
+
+        /// <summary>
         /// 上传号码文件
         /// </summary>
         /// <param name="header"></param>
@@ -50,7 +79,7 @@ namespace QuaveNor.Lanmenia.Api
             HttpUpload upload = new HttpUpload();
             // The auth header travels as a JSON string in a form field named "header", not as a
             // nested part. Null members are left out of that JSON.
-            upload.SetFieldValue("header", Common.MyJson.SerializeObjectIgnoreNull(postHeader, ""));
+            upload.SetFieldValue("header", Prilarix.Common.MyJson.SerializeObjectIgnoreNull(postHeader, ""));
             // codeType is sent as its decimal text. Its value must be one of the codes listed on
             // uploadNumberFile.
             upload.SetFieldValue("codeType", codeType.ToString());
@@ -86,7 +115,7 @@ namespace QuaveNor.Lanmenia.Api
             PostHeader postHeader = new PostHeader(header);
             HttpUpload upload = new HttpUpload();
             // The header is serialised the same way as for the number-file upload.
-            upload.SetFieldValue("header", Common.MyJson.SerializeObjectIgnoreNull(postHeader, ""));
+            upload.SetFieldValue("header", Prilarix.Common.MyJson.SerializeObjectIgnoreNull(postHeader, ""));
             // A missing file leaves the form with the header field only. The request is still
             // sent, with no file part.
             if (File.Exists(file))
@@ -440,7 +469,7 @@ namespace QuaveNor.Lanmenia.Api
             /// configuration is sent as a JSON string field rather than a nested object.
             /// ConfContent has a private getter, so only this string form is publicly readable.
             /// </summary>
-            public string confContent { get { return Common.MyJson.SerializeObjectIgnoreNull(this.ConfContent, null); } }
+            public string confContent { get { return Prilarix.Common.MyJson.SerializeObjectIgnoreNull(this.ConfContent, null); } }
 
         }
 

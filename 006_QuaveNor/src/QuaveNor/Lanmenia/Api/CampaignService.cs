@@ -9,6 +9,32 @@ namespace QuaveNor.Lanmenia.Api
     public class CampaignService : serviceBaisc
     {
         /// <summary>
+        /// The campaign calls; url() gives the full address of each ("/api/campaign/" and the name).
+        /// </summary>
+        public enum Api
+        {
+            addCampaign,
+            campaignByAdGroupId,
+            campaignIdByAdGroupId,
+            campaignIdByCampaignId,
+            deleteCampaign,
+            updateAge,
+            updateAudience,
+            updateBid,
+            updateBidByPercentage,
+            updateCampaign,
+            updateCampaignBudget,
+            updateCampaignDateAndPeriod,
+            updateConvertfilter,
+            updateGender,
+            updateIntelli,
+            updateNetworkEnv,
+            updatePaused,
+            updatePlatform,
+            updateRegion
+        }
+
+        /// <summary>
         /// 根据单元ID查询计划
         /// </summary>
         /// <param name="header"></param>
@@ -22,7 +48,7 @@ namespace QuaveNor.Lanmenia.Api
 
             // The walk only runs for an ok status. Each level is null-checked because the API may
             // leave out any of these arrays.
-            if (response.status == ResponseStatus.ok && response.body.adGroupCampaigns != null)
+            if (response.status == ResultStatus.Success && response.body.adGroupCampaigns != null)
             {
                 foreach (var adGroupCampaign in response.body.adGroupCampaigns)
                 {
@@ -80,7 +106,7 @@ namespace QuaveNor.Lanmenia.Api
 
             // This has the same response shape and the same post-processing as
             // getCampaignByAdGroupId, but it calls a different endpoint.
-            if (response.status == ResponseStatus.ok && response.body.adGroupCampaigns != null)
+            if (response.status == ResultStatus.Success && response.body.adGroupCampaigns != null)
             {
                 foreach (var adGroupCampaign in response.body.adGroupCampaigns)
                 {
@@ -127,7 +153,7 @@ namespace QuaveNor.Lanmenia.Api
             var response = WebApiClient.HuichuanApi.PostWithRetry<CampaignInfo, CampaignIdRequest>(header, Api.campaignIdByCampaignId.url(), new PostData<CampaignIdRequest>(header: header, body: reqData), 3, false, true, 0);
             // A single CampaignInfo comes back, so there is one less nesting level than the ad
             // group lookups. The same type 4 rule applies.
-            if (response.status == ResponseStatus.ok && response.body.campaignTypes != null)
+            if (response.status == ResultStatus.Success && response.body.campaignTypes != null)
             {
                 foreach (var campaignType in response.body.campaignTypes)
                 {
@@ -793,5 +819,16 @@ namespace QuaveNor.Lanmenia.Api
 
 
 
+    }
+
+    public static class CampaignServiceApiExtensions
+    {
+        /// <summary>
+        /// The full address of a campaign call, on the serviceBaisc.ApiHost setting.
+        /// </summary>
+        public static string url(this CampaignService.Api api)
+        {
+            return serviceBaisc.ApiHost.TrimEnd('/') + "/api/campaign/" + api;
+        }
     }
 }

@@ -4,6 +4,20 @@ namespace QuaveNor.Lanmenia.Api
 {
     public class ProductService : serviceBaisc
     {
+        const string UpdateProductOnOrOfflineUrl = "/api/product/updateProductOnOrOffline";
+
+        /// <summary>
+        /// The body of updateProductOnOrOffline: the feed, the products' outer ids and the online flag.
+        /// </summary>
+        public class ProductInfo
+        {
+            public int feedId { get; set; }
+
+            public string[] outerIds { get; set; }
+
+            public bool online { get; set; }
+        }
+
         /// <summary>
         /// 广告下线：下架推广中及推广完成的广告。
         /// </summary>

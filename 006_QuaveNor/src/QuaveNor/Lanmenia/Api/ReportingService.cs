@@ -9,6 +9,11 @@ namespace QuaveNor.Lanmenia.Api
     public partial class ReportingService : serviceBaisc
     {
         /// <summary>
+        /// The report calls' common path; each call adds its own level ("/account", "/adGroup", ...).
+        /// </summary>
+        string API_ReportingService { get { return "/api/report"; } }
+
+        /// <summary>
         /// 获取账户报表
         /// </summary>
         /// <param name="header">授权信息</param>

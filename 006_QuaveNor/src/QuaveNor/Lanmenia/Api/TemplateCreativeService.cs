@@ -5,6 +5,23 @@ namespace QuaveNor.Lanmenia.Api
 {
     public class TemplateCreativeService : serviceBaisc
     {
+        /// <summary>
+        /// The paths of the creative calls (spelled from their names).
+        /// </summary>
+        static class Predefine
+        {
+            internal static class UrlType
+            {
+                internal const string addCreative = "/api/creative/addCreative";
+                internal const string deleteCreative = "/api/creative/deleteCreative";
+                internal const string getCreativeByCampaignId = "/api/creative/getCreativeByCampaignId";
+                internal const string getCreativeById = "/api/creative/getCreativeById";
+                internal const string getCreativeTemplates = "/api/creative/getCreativeTemplates";
+                internal const string updateCreative = "/api/creative/updateCreative";
+                internal const string updateCreativePause = "/api/creative/updateCreativePause";
+            }
+        }
+
         public Result<campaignCreativesResponse> getCreativeByCampaignId(AuthHeader header, long[] campaignIds)
         {
             var post = new getCreativeByCampaignIdsRequest()
