@@ -11,6 +11,20 @@ namespace QuaveNor.Feed.Kuaishou
     }
 
     /// <summary>
+    /// 广告计划状态 (the platform's campaign status codes, as QuaveNor.Kuaishou.EPlanStatus of 008
+    /// holds them; KuaishouEnumExtensions labels them)
+    /// </summary>
+    public enum EPlanStatus
+    {
+        None = 0,
+        Pause = 1,
+        OutOfBudget = 3,
+        BalanceInsuff = 6,
+        Enable = 7,
+        Delete = 8
+    }
+
+    /// <summary>
     /// 广告组状态 (the platform's ad-unit status codes)
     /// </summary>
     public enum EGroupStatus

@@ -1,4 +1,3 @@
-using QuaveNor.Feed.Kuaishou.Model.Kolos;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using QuaveNor.Feed.Kuaishou.Model.Enum;
 
 namespace QuaveNor.Feed.Kuaishou.Model
 {

@@ -1,5 +1,4 @@
 using System;
-using QuaveNor.Feed.Kuaishou.Model.Enum;
 
 namespace QuaveNor.Feed.Kuaishou.Model
 {

@@ -1,0 +1,186 @@
+namespace QuaveNor.Feed.Kuaishou
+{
+    // The feed layer's enums that KuaishouEnumExtensions labels and the models and clients name
+    // (QuaveNor.Feed.Kuaishou.EPlanType ...). Members are those the extensions list, in their order.
+    // EPlanType is sent as the platform's campaign_type ((int)planType in Group), so its values are
+    // the campaign type codes of QuaveNor.Kuaishou.CampaignType (044); the others are display
+    // types only and are numbered from 0 in the extensions' order.
+
+    /// <summary>
+    /// 计划类型 (campaign_type)
+    /// </summary>
+    public enum EPlanType
+    {
+        ImproveAppInstallation = 2,
+        GetOnlineOrder = 3,
+        BrandPromotionActive = 4,
+        CollectSalesClues = 5,
+        ShopGoodsPromotion = 13,
+        LiveStreamPromotion = 14
+    }
+
+    /// <summary>
+    /// 人群标签类型
+    /// </summary>
+    public enum ETargetTagType
+    {
+        BUSINESS_INTEREST,
+        APP_INTEREST,
+        FANS_STAR,
+        INTEREST_VIDEO
+    }
+
+    /// <summary>
+    /// 营销目的 (投放平台)
+    /// </summary>
+    public enum EPlat
+    {
+        AndroidApp,
+        AndroidWebGame,
+        IOSApp,
+        IOSWebGame
+    }
+
+    /// <summary>
+    /// 上传图片素材类型
+    /// </summary>
+    public enum EUploadImageType
+    {
+        AppIcon,
+        FeedCover,
+        StickyNoteMaterial
+    }
+
+    /// <summary>
+    /// 上传素材方式
+    /// </summary>
+    public enum EUploadType
+    {
+        AdopFile,
+        AdopUrl
+    }
+
+    /// <summary>
+    /// 回传目标源
+    /// </summary>
+    public enum EConvTargetType
+    {
+        None,
+        JSClothCode,
+        XPath,
+        AppSDK,
+        AppAPI
+    }
+
+    /// <summary>
+    /// 人群包类型
+    /// </summary>
+    public enum EPopulationType
+    {
+        Upload,
+        Ad,
+        Ad2,
+        Theme,
+        LogicRule,
+        Extend,
+        PlatCustom,
+        CustomPaid,
+        FansStar,
+        ContentPaid,
+        MobileAppInstall,
+        MobileAppInstall2,
+        KsUsingActivity,
+        IndustryCategroy,
+        IndustryCategroy2,
+        BusinessInterest,
+        SolidifiedLabel,
+        IndustryPreference,
+        ThirdPartyLabel,
+        ProductKeyword,
+        ExcludeSolidifiedLabel,
+        AppPermeability,
+        KsShop,
+        TrafficCenter,
+        AppointStar,
+        FullFansStar,
+        PlatDeviceNetwork
+    }
+
+    /// <summary>
+    /// 关键词查询类型
+    /// </summary>
+    public enum EKeywordQueryType
+    {
+        Vague,
+        Id
+    }
+
+    /// <summary>
+    /// OCPX目标成本出价
+    /// </summary>
+    public enum EOcpxActionType
+    {
+        PhotoClick,
+        BClick,
+        FormSubmit,
+        Active,
+        Purchase,
+        ValidClue,
+        AddWechat,
+        CreditGrant,
+        WanJian,
+        FirstdayRoi,
+        Register,
+        AdWatchTimes
+    }
+
+    /// <summary>
+    /// 上传视频类型
+    /// </summary>
+    public enum EUploadVideoType
+    {
+        FindPageFeedVideo,
+        FeedVerticalVideo,
+        FeedHorizontalVideo,
+        BackPatchVerticalVideo,
+        BackPatchHorizontalVideo
+    }
+
+    /// <summary>
+    /// 视频状态
+    /// </summary>
+    public enum EVideoStatus
+    {
+        Deleted,
+        Enable
+    }
+
+    /// <summary>
+    /// 视频来源
+    /// </summary>
+    public enum EVideoSource
+    {
+        SelfUpload,
+        OpenEye,
+        SuZao,
+        GatheringStarsVideo
+    }
+
+    /// <summary>
+    /// 推广单元类型
+    /// </summary>
+    public enum EUnitType
+    {
+        Custom,
+        Program
+    }
+
+    /// <summary>
+    /// 素材类型
+    /// </summary>
+    public enum EIdeaMaterialType
+    {
+        Vertical,
+        Horizontal
+    }
+}
