@@ -395,5 +395,26 @@ namespace QuaveNor
                 return string.Format("[内部错误码:0x{0:X}]", code);
             }
         }
+
+        /// <summary>
+        /// As the two-argument form, but where the platform's table has no text for the code, the
+        /// message the platform sent with it is shown; the code alone only when that is empty too.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetErrorMessage(EPlatform plat, long code, string message)
+        {
+            string output = null;
+            try
+            {
+                output = resourceManagers[(int)plat]?.GetString("E" + code.ToString());
+            }
+            catch (Exception ex)
+            {
+                Logger.Log.Error((object)ex);
+            }
+            if (!string.IsNullOrEmpty(output))
+                return output;
+            return string.IsNullOrEmpty(message) ? string.Format("[内部错误码:0x{0:X}]", code) : message;
+        }
     }
 }

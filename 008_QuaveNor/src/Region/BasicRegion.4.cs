@@ -13,11 +13,11 @@ namespace QuaveNor.Region
         /// </summary>
         public BasicRegion()
         {
-            Ej1HGiiAJYT = new RegionItem[3282];
-            ukxHGRA6Qbl = new Dictionary<int, int>(3282);
-            // Starts empty rather than null so string members of the instance have a value before
-            // any other step runs.
-            uSJHGKA1yMu = string.Empty;
+            items = new RegionItem[3282];
+            indexByCode = new Dictionary<int, int>(3282);
+            // The lock of GetIndex(level, desc) is taken on this object, so it is set before any
+            // other step runs.
+            syncRoot = string.Empty;
         }
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace QuaveNor.Region
         /// are dropped, so Child can be shorter than the number of calls. The same entry returned
         /// twice would appear twice, because nothing removes duplicates.
         /// </summary>
-        void Init(IRegion r)
+        private void InitExtra(IRegion r)
         {
             // A fresh list on each call means calling Init again replaces Child rather than adding
             // to it.
@@ -429,7 +429,7 @@ namespace QuaveNor.Region
         /// </summary>
         public List<RegionItem> GetAllRegions()
         {
-            return new List<RegionItem>(Ej1HGiiAJYT);
+            return new List<RegionItem>(items);
         }
 
         /// <summary>
@@ -440,14 +440,14 @@ namespace QuaveNor.Region
         {
             // An empty string counts as "not built yet". If no entry has a positive code, the join
             // yields "" and the text is rebuilt on every call.
-            if (!string.IsNullOrEmpty(xCQHGJok6Zt))
+            if (!string.IsNullOrEmpty(source))
             {
-                return xCQHGJok6Zt;
+                return source;
             }
             // Only entries with Code above zero are included, so entries with zero or negative
             // codes are left out of the text. Names appear in the same order as in the list, with
             // no space after each comma.
-            return xCQHGJok6Zt = string.Join(",", GetAllRegions().FindAll(a=>a.Code>0).Select(a=>a.Name));
+            return source = string.Join(",", GetAllRegions().FindAll(a=>a.Code>0).Select(a=>a.Name));
         }
     }
 }

@@ -20,7 +20,7 @@ namespace QuaveNor.Region
         private RegionItem[] child;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SetItem(int a, RegionItem b)
+        private void Insert(int a, RegionItem b)
         {
             if (b == null)
             {
@@ -34,7 +34,7 @@ namespace QuaveNor.Region
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SetChildren(RegionItem a, params RegionItem[] regions)
+        private void AddChildren(RegionItem a, params RegionItem[] regions)
         {
             if (a == null)
             {
@@ -189,8 +189,8 @@ namespace QuaveNor.Region
         public void Init(IRegion region)
         {
             // Items must be loaded first, because the tree and the extra data refer to them.
-            this.InitItems(region);
-            this.InitTree(region);
+            this.CheckInInterface(region);
+            this.BuildRegionTree(region);
             this.InitExtra(region);
         }
     }
