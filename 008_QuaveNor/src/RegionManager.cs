@@ -397,11 +397,12 @@ namespace QuaveNor
         }
 
         /// <summary>
-        /// As the two-argument form, but where the platform's table has no text for the code, the
+        /// As the two-argument form (the platform given as Prilarix.Common.EPlatform, which has the same
+        /// numbers), but where the platform's table has no text for the code, the
         /// message the platform sent with it is shown; the code alone only when that is empty too.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string GetErrorMessage(EPlatform plat, long code, string message)
+        public static string GetErrorMessage(Prilarix.Common.EPlatform plat, long code, string message)
         {
             string output = null;
             try
