@@ -14,7 +14,7 @@ namespace QuaveNor.Baidu
     /// Account service wrapper for the Baidu platform; every successful read or edit is reported to
     /// DataManager handlers so local data stays in step.
     /// </summary>
-    public class Account : BasicApiBaidu, IAccountApi
+    public class Account : BasicApiBaidu, IAccountApi, QuaveNor.IAccount
     {
         private readonly AccountService service;
 

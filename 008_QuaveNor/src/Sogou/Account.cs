@@ -3,7 +3,7 @@ using Prilarix.Common;
 
 namespace QuaveNor.Sogou
 {
-    public class Account : QuaveNor.Sogou.BasicApiSogou
+    public class Account : QuaveNor.Sogou.BasicApiSogou, QuaveNor.IAccount
     {
         private readonly Api.AccountService accountService = new Api.AccountService();
         #region 账户 
