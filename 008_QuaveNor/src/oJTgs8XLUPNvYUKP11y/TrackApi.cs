@@ -20,7 +20,7 @@ namespace oJTgs8XLUPNvYUKP11y
             var body = WUcrvDZWV2<QuaveNor.Track.SoftwareInfo>(Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(181622), query, EAMToken.AesTracking, 0, true);
             // The keys are stored only on success, so a failed query leaves any earlier keys in
             // place.
-            if (body.status == QuaveNor.Ellanix.Result.Success)
+            if (body.status == ResutStatus.Success)
             {
                 // SendSoftEvent signs events with these two stored values, so it has to run after
                 // a successful QuerySoftwareInfo.
