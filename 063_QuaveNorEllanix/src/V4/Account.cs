@@ -6,6 +6,7 @@ namespace QuaveNor.Ellanix.V4
     using System.Collections.Generic;
     using System.Linq;
     using System.Runtime.CompilerServices;
+    using EResultStatus = QuaveNor.Ellanix.V4.ResutStatus;
 
     public class Account
     {
@@ -44,7 +45,7 @@ namespace QuaveNor.Ellanix.V4
                 // conversion to TokenData. The int is cast to EPlatform unchecked, so an unknown
                 // id is stored as is. This runs before the projection, so tokens are cached even
                 // if the caller ignores the returned list.
-                Auth.SetTokenData((EPlatform)item.PlatformId, item);
+                Auth.SetTokenData((QuaveNor.EPlatform)item.PlatformId, item);
             }
 
             return ret.Data.Select(c => new AccItem {
@@ -67,7 +68,7 @@ namespace QuaveNor.Ellanix.V4
 
             foreach (var item in ret.Data)
             {
-                Auth.SetTokenData((EPlatform)item.PlatformId, item);
+                Auth.SetTokenData((QuaveNor.EPlatform)item.PlatformId, item);
             }
 
             return ret;
@@ -78,29 +79,29 @@ namespace QuaveNor.Ellanix.V4
         public static Result<GetAccountData> Get(long accountId)
         {
             // The id is appended as decimal text after the fixed path segment.
-            return RequestBuilder.Get<GetAccountData>(_prefixApiUrl + H.DGg(0) + accountId);
+            return HttpOper.Get<GetAccountData>(_prefixApiUrl + H.DGg(0) + accountId);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Result<ResultSearch<GetAccountData>> Get(GetAccountModel model = null)
         {
-            // A null model is passed through to RequestBuilder, so no paging values are sent.
-            return RequestBuilder.Get<ResultSearch<GetAccountData>>(_prefixApiUrl, model);
+            // A null model is passed through to HttpOper, so no paging values are sent.
+            return HttpOper.Get<ResultSearch<GetAccountData>>(_prefixApiUrl, model);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Result Post(PostModel model)
         {
-            return RequestBuilder.Post(_prefixApiUrl, model);
+            return HttpOper.Post(_prefixApiUrl, model);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Result Patch(PatchModel model)
         {
-            return RequestBuilder.Patch(_prefixApiUrl, model);
+            return HttpOper.Patch(_prefixApiUrl, model);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Result Delete(long accountId)
         {
             // Uses the same URL form as Get(long), but with the DELETE method.
-            return RequestBuilder.Delete(_prefixApiUrl + H.DGg(0) + accountId);
+            return HttpOper.Delete(_prefixApiUrl + H.DGg(0) + accountId);
         }
         #endregion
 

@@ -5,6 +5,7 @@ using System.Linq;
 
 namespace QuaveNor.Ellanix.V4
 {
+    using EResultStatus = QuaveNor.Ellanix.V4.ResutStatus;
     public class Download
     {
         public static Func<TagType[], int, int> TagListEvent;

@@ -12,11 +12,16 @@ namespace QuaveNor.Ellanix.V4
     {
         #region 静态URL
         /// <summary>API接口入口</summary>
-        internal static string BaseUrl = "https://api.service.example/";
+        internal static string BaseUrl = System.Configuration.ConfigurationManager.AppSettings["Ellanix.BaseUrl"] ?? "https://api.service.example/";
+        /// <summary>API接口入口（Account 以 ApiHost、OAuth 以 sk 读取）</summary>
+        internal static string ApiHost => BaseUrl;
+        internal static string sk => BaseUrl;
         /// <summary>认证中心</summary>
         internal static string BaseUrlSso = "https://sso.service.example/";
         /// <summary>授权中心</summary>
-        internal static string BaseUrlOff = "https://off.service.example/";
+        internal static string BaseUrlOff = System.Configuration.ConfigurationManager.AppSettings["Ellanix.BaseUrlOff"] ?? "https://off.service.example/";
+        /// <summary>授权中心（OAuth.UserItem 以 auth 读取）</summary>
+        internal static string auth => BaseUrlOff;
         /// <summary>授权中心二维码</summary>
         internal static string BaseUrlOffQrcode = "https://off.service.example/";
         /// <summary>管理后台（授权账户页），按设置 Ellanix.MgrUrl</summary>

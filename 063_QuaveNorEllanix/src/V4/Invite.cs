@@ -90,7 +90,7 @@ namespace QuaveNor.Ellanix.V4
         {
             // The key is concatenated without URL escaping, so it must already be safe as a path
             // segment.
-            return Http.Api.Get<GetData>(
+            return HttpOper.Get<GetData>(
                 baseUrl + Encryption.DecryptBase64("GRtxItt2CLEO3/KVs54aTQ==") +
                 invitekey);
         }
@@ -103,7 +103,7 @@ namespace QuaveNor.Ellanix.V4
         /// <returns></returns>
         public static Result<PostData> Post(PostModel model)
         {
-            return Http.Api.Post<PostData>(baseUrl, model);
+            return HttpOper.Post<PostData>(baseUrl, model);
         }
         /// <summary>
         /// PATCH /api/admin/invite/ABCDEFGH/
@@ -114,7 +114,7 @@ namespace QuaveNor.Ellanix.V4
         public static Result Patch(string invitekey)
         {
             // Builds the same path as Get, so the two must stay in step if the URL format changes.
-            return Http.Api.Patch(baseUrl + Encryption.DecryptBase64("GRtxItt2CLEO3/KVs54aTQ==") + invitekey);
+            return HttpOper.Patch(baseUrl + Encryption.DecryptBase64("GRtxItt2CLEO3/KVs54aTQ==") + invitekey);
         }
         #region bean
         [Serializable]

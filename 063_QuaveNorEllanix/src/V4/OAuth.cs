@@ -6,7 +6,7 @@ namespace QuaveNor.Ellanix.V4
 {
     /// <summary>
     /// Groups the service endpoints. Each nested class builds its own route from a shared prefix
-    /// and calls Manito for the HTTP request.
+    /// and calls HttpOper for the HTTP request.
     /// </summary>
     public class OAuth
     {
@@ -28,7 +28,7 @@ namespace QuaveNor.Ellanix.V4
             {
                 // Sends the shop account's user name and password in the request body.
                 string path = _OAuthLogon + "Logon/Post";
-                return Manito.POST(path, model);
+                return HttpOper.Post(path, model);
             }
             [Serializable]
             public class PostModel
@@ -73,7 +73,7 @@ namespace QuaveNor.Ellanix.V4
                 // itemKey goes into the path unescaped, so a key that holds '/' or '?' changes the
                 // route.
                 string path = _OAuthAudit + "Get/" + itemKey;
-                return Manito.GET<List<GetData>>(path, new GetModel { Way = way });
+                return HttpOper.Get<List<GetData>>(path, new GetModel { Way = way });
             }
 
 
@@ -123,7 +123,7 @@ namespace QuaveNor.Ellanix.V4
             {
                 string path = _UserItem;
                 // The whole search model is sent, including the paging fields from GetSearch.
-                return Manito.GET<ResultSearch<GetData>>(path, model);
+                return HttpOper.Get<ResultSearch<GetData>>(path, model);
             }
 
             [Serializable]
@@ -191,7 +191,7 @@ namespace QuaveNor.Ellanix.V4
                 // The openid is appended as given, so a null or empty openid gives a path that
                 // ends in "Get/".
                 string path = _Token + "Get/" + openid;
-                return Manito.GET<TokenData>(path);
+                return HttpOper.Get<TokenData>(path);
             }
             /// <summary>
             /// 获取平台令牌集合
@@ -201,7 +201,7 @@ namespace QuaveNor.Ellanix.V4
                 // Posts no id in the path; the platform and UnionId filters travel in GetModel.
                 string path = _Token;
                 GetModel gm = new GetModel { Plat = plat, UnionId = unionId };
-                return Manito.GET<List<TokenData>>(path, gm);
+                return HttpOper.Get<List<TokenData>>(path, gm);
             }
             /// <summary>
             /// 刷新令牌账户命令
@@ -218,7 +218,7 @@ namespace QuaveNor.Ellanix.V4
                 string path = _Token + "Get/" + openid;
                 // The result is held in a variable so the second log line is written after the
                 // request returns and before the result is passed back.
-                var r = Manito.POST<TokenData>(path, model);
+                var r = HttpOper.Post<TokenData>(path, model);
                 NLogHelper.DefaultLogger().Error($"拼多多小鹿发信,{openid}");
                 return r;
             }
@@ -310,7 +310,7 @@ namespace QuaveNor.Ellanix.V4
                 public string AccessToken { get; set; }
             }
             /// <summary>
-            /// Query filter for the token list. It is serialized by Manito, so renaming a property
+            /// Query filter for the token list. It is serialized by HttpOper, so renaming a property
             /// changes the parameter the service receives.
             /// </summary>
             public class GetModel

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Ellanix.V4
 {
+    using EResult = QuaveNor.Ellanix.V4.ResutStatus;
     public class Organization
     {
         //组织列表
@@ -122,7 +123,7 @@ namespace QuaveNor.Ellanix.V4
         public static Result<List<GetData>> GetOrganizations(string search = null, BrilaViaMatch match = BrilaViaMatch.Search)
         {
             // Fetches every page, 100 items per request, in ascending order.
-            var result = SearchHelper.PagbrilaVia<GetData>((page, pageSize) => Get(new GetModel() { Search = search, Match = match, Asc = true, Model = BrilaViaModel.Simple, Page = page, PageSize = pageSize }), 100);
+            var result = Paging.PageCollector.FetchAllPages<GetData>((page, pageSize) => Get(new GetModel() { Search = search, Match = match, Asc = true, Model = BrilaViaModel.Simple, Page = page, PageSize = pageSize }), 100);
             if (result.Status == EResult.Ok)
             {
                 // The cache is replaced only on success; a failed search keeps the previous list.
@@ -173,7 +174,7 @@ namespace QuaveNor.Ellanix.V4
         /// <returns>组织列表</returns>
         public static Result<ResultSearch<GetData>> Get(GetModel model = null)
         {
-            return Http.Api.Get<ResultSearch<GetData>>(baseUrl, model);
+            return HttpOper.Get<ResultSearch<GetData>>(baseUrl, model);
         }
         /// <summary>
         /// BaseURL为：/api/admin/organization
@@ -184,7 +185,7 @@ namespace QuaveNor.Ellanix.V4
         /// <returns>创建结果</returns>
         public static Result<PostData> Post(PostModel model)
         {
-            return Http.Api.Post<PostData>(baseUrl, model);
+            return HttpOper.Post<PostData>(baseUrl, model);
         }
         /// <summary>
         /// BaseURL为：/api/admin/organization
@@ -195,7 +196,7 @@ namespace QuaveNor.Ellanix.V4
         /// <returns>请求结果</returns>
         public static Result Patch(PatchModel model)
         {
-            return Http.Api.Patch(baseUrl, model);
+            return HttpOper.Patch(baseUrl, model);
         }
         #region bean
         [Serializable]
@@ -283,7 +284,7 @@ namespace QuaveNor.Ellanix.V4
             /// <returns></returns>
             public static Result<GetData> Get()
             {
-                return Http.Api.Get<GetData>(currentBaseUrl);
+                return HttpOper.Get<GetData>(currentBaseUrl);
             }
         }
     }

@@ -11,6 +11,11 @@ namespace QuaveNor.Ellanix.V4
         /// </summary>
         Success = 0,
 
+        /// <summary>处理成功（Account 读作 EResultStatus.Succeed，Download 读作 EResultStatus.OK，Organization 读作 EResult.Ok）</summary>
+        Succeed = Success,
+        OK = Success,
+        Ok = Success,
+
         /// <summary>
         /// 处理成功，但有失败项
         /// </summary>

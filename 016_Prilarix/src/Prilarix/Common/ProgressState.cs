@@ -26,6 +26,12 @@ namespace Prilarix.Common
     /// <summary>用户操作被暂停</summary>
     Pause,
 
+    // Names 063's Ellanix V4 Download/HistoryTask use: success/error (lower case), Init (not started), Active (running).
+    success = Success,
+    error = Fail,
+    Init = None,
+    Active = Progress,
+
     /// <summary>完成（与 Success 同值）</summary>
     Complete = Success,
 

@@ -16,7 +16,7 @@ namespace Prilarix.Login.V3.Common
         /// instances, and content is set only when a Text or Gzip body has been read to the end.
         /// Failures while sending and failures while reading are logged with different messages.
         /// </summary>
-        private static Fail Execute(string requestMethod, ResponseMode responseMode, string url, byte[] postData, Encoding encoding, Action<WebRequest> actionRequest, string saveFile, out string content)
+        private static Fail Execute(string requestMethod, ResponseMode responseMode, string url, byte[] postData, Encoding encoding, Action<WebRequest> actionRequest, string saveFile, out string content, Action<WebResponse> actionResponse = null, Prilarix.Common.Progress task = null)
         {
             // Set first so that every early return leaves the out value null.
             content = null;
@@ -72,6 +72,8 @@ namespace Prilarix.Login.V3.Common
                 // in the WebException branch below.
                 using (response = request.GetResponse())
                 {
+                    // PostDown's callback reads the response headers (e.g. Content-Type) before the body.
+                    actionResponse?.Invoke(response);
                     using (Stream stream = response.GetResponseStream())
                     {
                         switch (responseMode)
@@ -117,12 +119,19 @@ namespace Prilarix.Login.V3.Common
                                         // copied chunk by chunk, so a large download is never held
                                         // in memory.
                                         byte[] data = new byte[1024 * 100];
+                                        long total = 0;
+                                        if (task != null && response.ContentLength > 0)
+                                        {
+                                            task.SetTotalValue(response.ContentLength);
+                                        }
                                         while (true)
                                         {
                                             int size = stream.Read(data, 0, data.Length);
                                             // Read returns 0 at the end of the stream.
                                             if (size <= 0) break;
                                             fileStream.Write(data, 0, size);
+                                            total += size;
+                                            task?.SetValue(total);
                                         }
                                     }
                                     break;
@@ -196,6 +205,17 @@ namespace Prilarix.Login.V3.Common
         public static Fail Post(string url, Encoding encoding, byte[] postData, Action<WebRequest> action, out string content)
         {
             return Execute("POST", ResponseMode.Text, url, postData, encoding, action, null, out content);
+        }
+
+        /// <summary>
+        /// Sends postData (a GET when it is null) and writes the response body to saveFile,
+        /// reporting the bytes written on task. actionResponse sees the response before the body is read.
+        /// </summary>
+        public static Prilarix.Common.ProgressState PostDown(Prilarix.Common.Progress task, string url, Encoding encoding, byte[] postData, Action<WebRequest> action, string saveFile, Action<WebResponse> actionResponse = null)
+        {
+            string content;
+            var fail = Execute(postData == null ? "GET" : "POST", ResponseMode.File, url, postData, encoding, action, saveFile, out content, actionResponse, task);
+            return fail == Fail.Success ? Prilarix.Common.ProgressState.Success : Prilarix.Common.ProgressState.Fail;
         }
 
         public static Fail PostGzip(string url, Encoding encoding, byte[] postData, Action<WebRequest> action, out string content)

@@ -1,0 +1,22 @@
+using log4net;
+
+namespace Prilarix.Common
+{
+    /// <summary>
+    /// Shared logger that 028 (NLogHelper.Log) and 063's OAuth (NLogHelper.DefaultLogger()) write to.
+    /// </summary>
+    public static class NLogHelper
+    {
+        static ILog _log;
+
+        public static ILog Log
+        {
+            get { return _log ?? (_log = MyLogBase.GetILog("Default", "")); }
+        }
+
+        public static ILog DefaultLogger()
+        {
+            return Log;
+        }
+    }
+}
