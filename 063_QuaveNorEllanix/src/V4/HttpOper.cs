@@ -62,7 +62,7 @@ namespace QuaveNor.Ellanix.V4
             return ParseResult<T>(response);
         }
 
-        internal static Result Patch(string url, object patchBody)
+        internal static Result Patch(string url, object patchBody = null)
         {
             if (!TryPatch(url, patchBody, out var response) || string.IsNullOrEmpty(response))
             {
