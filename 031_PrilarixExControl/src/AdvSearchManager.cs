@@ -166,7 +166,7 @@ namespace Prilarix.ExControl
             MSearchTemplates loResult = new MSearchTemplates();
             try
             {
-                var loTemplates = AdvSearchTemplateStore.Instance.LoadTemplates(flagtype, (long)uid, null);
+                var loTemplates = AdvSearchTemplateConfigStore.Load(flagtype, (long)uid, null);
                 if (loTemplates != null)
                 {
                     foreach (var item in loTemplates)
@@ -255,7 +255,7 @@ namespace Prilarix.ExControl
             }
             // Templates are stored in name order. A null TemplateName throws here.
             loList.Sort((x, y) => x.TemplateName.CompareTo(y.TemplateName));
-           return AdvSearchTemplateStore.Instance.SaveTemplates(aFlag,(long)uid, loList);
+           return AdvSearchTemplateConfigStore.Save(aFlag,(long)uid, loList);
 
         }
     }

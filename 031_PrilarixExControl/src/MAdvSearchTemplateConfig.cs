@@ -88,7 +88,7 @@ namespace Prilarix.ExControl
                     // A name with any other number of parts, or whose table or column is missing,
                     // is logged and skipped. The rebuilt template can then have fewer conditions
                     // than were saved.
-                    if (col == null)
+                    if ((object)col == null)
                     {
                         LoggerHelper.Error("无法匹配字段：" + item.ColumnTableName);
                         continue;

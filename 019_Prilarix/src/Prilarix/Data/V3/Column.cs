@@ -144,6 +144,12 @@ namespace Prilarix.Data.V3
         public Parameter NotIn(Command command) => new Parameter(this, Operator.NotIn, command);
         public Parameter Like(params Value[] values) => new Parameter(this, Operator.Like, values);
         public Parameter NotLike(params Value[] values) => new Parameter(this, Operator.NotLike, values);
+        /// <summary>
+        /// column * values: the column is LIKE any of the patterns; column ^ values: it is LIKE none
+        /// of them (the filter builders of the grids write the wildcards into the values).
+        /// </summary>
+        public static Parameter operator *(Column column, Value[] values) => column.Like(values);
+        public static Parameter operator ^(Column column, Value[] values) => column.NotLike(values);
         public Parameter IsNull() => new Parameter(this, Operator.IsNull, new[] { V3.Value.Null });
         public Parameter IsNotNull() => new Parameter(this, Operator.IsNotNull, new[] { V3.Value.Null });
         public Parameter Between(Value start, Value end) => this == new Between(start, end);
@@ -307,5 +313,11 @@ namespace Prilarix.Data.V3
         public override int GetHashCode() => base.GetHashCode();
 
         public override string ToString() => Name;
+
+        /// <summary>
+        /// "table.column", the form a saved filter template keeps a column in and looks it up by
+        /// again (database[table][column]); a column without a table gives its name alone.
+        /// </summary>
+        public string ToTableString() => Table == null ? Name : Table.GetRawTableName() + "." + Name;
     }
 }
