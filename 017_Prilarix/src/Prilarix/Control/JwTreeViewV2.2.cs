@@ -38,10 +38,10 @@ namespace Prilarix.Control
             syncLock = new object();
 
             // UpdateTotalCount is run through a delay helper rather than being called directly.
-            SetDelayAction(new DelayActionHelper(UpdateTotalCount, 80));
+            SetDelayAction(new DelayActionHelper(RaiseCountsChangedAsync, 80));
 
-            PreviewKeyDown += HandleKeyDown;
-            PreviewMouseDoubleClick += HandleMouseDown;
+            PreviewKeyDown += JwTreeView_PreviewKeyDown;
+            PreviewMouseDoubleClick += BtnExpand_MouseDown;
 
             // Choosing a different selection runs SelectFirstItem.
             SelectedChanged += SelectFirstItem;
@@ -72,8 +72,8 @@ namespace Prilarix.Control
 
                 if (GetSelectAllCheckBox() != null)
                 {
-                    GetSelectAllCheckBox().Checked -= OnSelectAllClicked;
-                    GetSelectAllCheckBox().Unchecked -= OnSelectNoneClicked;
+                    GetSelectAllCheckBox().Checked -= btnSetSelectedAll_Click;
+                    GetSelectAllCheckBox().Unchecked -= btnSetSelectedNone_Click;
                     SetSelectAllCheckBox(null);
                 }
 
@@ -96,13 +96,13 @@ namespace Prilarix.Control
                 if (GetSearchBox() != null)
                 {
                     // Assignment replaces any earlier search handler instead of adding another.
-                    GetSearchBox().SearchEvent = ApplySearchText;
+                    GetSearchBox().SearchEvent = SetDataSearchText;
                 }
 
                 if (GetSelectAllCheckBox() != null)
                 {
-                    GetSelectAllCheckBox().Checked += OnSelectAllClicked;
-                    GetSelectAllCheckBox().Unchecked += OnSelectNoneClicked;
+                    GetSelectAllCheckBox().Checked += btnSetSelectedAll_Click;
+                    GetSelectAllCheckBox().Unchecked += btnSetSelectedNone_Click;
                 }
 
                 var parentWindow = Window.GetWindow(this);
@@ -110,7 +110,7 @@ namespace Prilarix.Control
                 {
                     parentWindow.Closed += OnWindowClosed;
                 }
-                SetValue(JwTreeViewDragChecked.EnabledProperty, DragSelect);
+                SetValue(ListBoxSelector.EnabledProperty, DragSelect);
             }
             catch (Exception ex)
             {
@@ -172,14 +172,8 @@ namespace Prilarix.Control
                         {
                             foreach (var item in _ClearList)
                             {
-                                // Shared items keep their bindings. Only the timer and the item
-                                // itself are released for them.
-                                if (!IsItemShared(item.Key))
-                                {
-                                    item.ClearBinding();
-                                }
-                                item.CleanTimer();
-                                item.ReleaseItem();
+                                // Each row item drops its controls, images, tag and owner.
+                                item.ClearReferences();
                             }
                         }, "");
 
@@ -270,7 +264,7 @@ namespace Prilarix.Control
                     // Depth-first and parent-before-child, so the result lists rows in the same
                     // order they appear on screen. Keys not found are skipped. A collapsed node
                     // adds itself but none of its children.
-                    if (itemStore.TryFindItem(entry, out JwTreeViewItemV2 item))
+                    if (itemStore.TryGetRegisteredItem(entry, out JwTreeViewItemV2 item))
                     {
                         items.Add(item);
 
@@ -383,7 +377,7 @@ namespace Prilarix.Control
                 //刷新UI
                 RefreshView(true, true);
 
-                QueueUpdate();
+                AppendEmptyEntry();
                 QueueRefresh();
             }
             catch (Exception ex)
@@ -705,11 +699,11 @@ namespace Prilarix.Control
                         // Uncheck before removal so the removed key stays in neither the checked
                         // nor the indeterminate set.
                         SetItemChecked(outItem, false);
-                        RemoveFromView(outItem, outItem.Key);
+                        items.Remove(outItem);
                         string parentKey = outItem.Parent;
                         if (!string.IsNullOrEmpty(parentKey))
                         {
-                            var childList = RemoveChildKey(parentKey, item);
+                            var childList = RemoveRelation(parentKey, item);
                             // Once the last child is gone, the parent is marked childless and
                             // closed so it no longer offers to expand.
                             if (childList == null || childList.Count == 0)
@@ -728,17 +722,17 @@ namespace Prilarix.Control
                         {
                             // Descendants are unchecked and unregistered too, so no orphaned node
                             // stays in the store.
-                            var newitems = CollectDescendants(ref itemStore, ref ChildKeyIndex, childKeyList);
+                            var newitems = GetChildItems(ref itemStore, ref ChildKeyIndex, childKeyList);
                             if (newitems != null && newitems.Count > 0)
                             {
                                 foreach (var item1 in newitems)
                                 {
                                     SetItemChecked(item1, false);
-                                    UnregisterItem(item1);
+                                    DetachItem(item1);
                                 }
                             }
                         }
-                        UnregisterItem(outItem);
+                        DetachItem(outItem);
                     }
                 }
             }
@@ -769,7 +763,7 @@ namespace Prilarix.Control
 
                 foreach (var entry in _itemItems)
                 {
-                    if (itemStore.TryFindItem(entry.Key, out var item))
+                    if (itemStore.TryGetRegisteredItem(entry.Key, out var item))
                     {
                         if (item.IsExpanded == false)
                         {
@@ -831,7 +825,7 @@ namespace Prilarix.Control
                 var _localItemItems = new List<JwTreeViewItemV2>();
                 foreach (var entry in aKeyList)
                 {
-                    if (itemStore.TryFindItem(entry, out var item))
+                    if (itemStore.TryGetRegisteredItem(entry, out var item))
                     {
                         // Only open items that have children are passed on. Others would move no
                         // rows.
@@ -886,7 +880,7 @@ namespace Prilarix.Control
             {
                 foreach (var entry in _itemItems)
                 {
-                    if (itemStore.TryFindItem(entry.Key, out var item))
+                    if (itemStore.TryGetRegisteredItem(entry.Key, out var item))
                     {
                         if (item.IsExpanded == true)
                         {
@@ -967,7 +961,7 @@ namespace Prilarix.Control
                 var localItems = new List<JwTreeViewItemV2>();
                 foreach (var entry in aKeyList)
                 {
-                    if (itemStore.TryFindItem(entry, out var item))
+                    if (itemStore.TryGetRegisteredItem(entry, out var item))
                     {
                         if (item.HasItemns && item.IsExpanded == false)
                         {

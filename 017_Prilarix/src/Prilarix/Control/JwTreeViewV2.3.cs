@@ -10,7 +10,7 @@ namespace Prilarix.Control
             try
             {
                 // An empty Parent marks a root, which has no parent state to recompute.
-                if (item == null || System.String.IsNullOrEmpty(item.Parent) || !itemStore.TryLookupItem(item.Parent, out var parentItem))
+                if (item == null || System.String.IsNullOrEmpty(item.Parent) || !itemStore.TryGetRegisteredItem(item.Parent, out var parentItem))
                 {
                     return;
                 }
@@ -33,7 +33,7 @@ namespace Prilarix.Control
 
                 foreach (var childKey in childKeys)
                 {
-                    if (itemStore.TryLookupItem(childKey, out var child))
+                    if (itemStore.TryGetRegisteredItem(childKey, out var child))
                     {
                         // skipKey is matched once. The first child with that key is left out of
                         // the counts and skipKey is cleared, so only the nearest parent holding it
@@ -201,7 +201,7 @@ namespace Prilarix.Control
                 var expandedKeys = new System.Collections.Generic.List<string>();
                 var allItems = itemStore.RegisteredItems().ToList();
                 // Links are added in the order of the sorted list of all registered items.
-                foreach (var sorted in SortItems(allItems, mSortType))
+                foreach (var sorted in OrderByEntity(allItems, mSortType))
                 {
                     var key = sorted.Key;
                     var parentKey = sorted.Parent;
@@ -229,7 +229,7 @@ namespace Prilarix.Control
                     itemStore[j.Key] = j;
                 }
 
-                rootItems = SortItems(rootItems, mSortType);
+                rootItems = OrderByEntity(rootItems, mSortType);
                 // items is cleared and replaced by the sorted roots, so only level-0 items remain
                 // until ExpandKeys runs.
                 items.Clear();
@@ -526,7 +526,7 @@ namespace Prilarix.Control
                 // GetCheckedTotal 5.
                 foreach (var k in checkedKeys)
                 {
-                    count += itemStore.TryLookupItem(k.Key, out var found) ? 1 : 0;
+                    count += itemStore.TryGetRegisteredItem(k.Key, out var found) ? 1 : 0;
                 }
 
                 return count;

@@ -58,7 +58,7 @@ namespace Prilarix.Control
                         {
                             JwTreeViewItemV2 tmpCurrItem;
                             // Checked keys without a cached item are skipped silently.
-                            if (this.itemStore.TryGetCachedItem(tmpKey,
+                            if (this.itemStore.TryGetItem(tmpKey,
                                 out tmpCurrItem))
                             {
                                 List<string> tmpChildren;
@@ -105,7 +105,7 @@ namespace Prilarix.Control
                             foreach (var tmpKey in indeterminateKeys.Keys)
                             {
                                 JwTreeViewItemV2 tmpCurrItem;
-                                if (this.itemStore.TryGetCachedItem(tmpKey,
+                                if (this.itemStore.TryGetItem(tmpKey,
                                     out tmpCurrItem))
                                 {
                                     tmpCheckedList1.Add(tmpCurrItem);
@@ -144,7 +144,7 @@ namespace Prilarix.Control
                         foreach (var tmpKey in checkedKeys.Keys)
                         {
                             JwTreeViewItemV2 tmpCurrItem;
-                            if (this.itemStore.TryGetCachedItem(tmpKey,
+                            if (this.itemStore.TryGetItem(tmpKey,
                                 out tmpCurrItem))
                             {
                                 if (!tmpLevelKeyCached.ContainsKey(tmpCurrItem.Level))
@@ -162,7 +162,7 @@ namespace Prilarix.Control
                         foreach (var tmpKey in indeterminateKeys.Keys)
                         {
                             JwTreeViewItemV2 tmpCurrItem;
-                            if (this.itemStore.TryGetCachedItem(tmpKey,
+                            if (this.itemStore.TryGetItem(tmpKey,
                                 out tmpCurrItem))
                             {
                                 if (!tmpLevelKeyCached.ContainsKey(tmpCurrItem.Level))
@@ -205,7 +205,7 @@ namespace Prilarix.Control
                         foreach (var tmpKey in checkedKeys.Keys)
                         {
                             JwTreeViewItemV2 tmpCurrItem;
-                            if (this.itemStore.TryGetCachedItem(tmpKey,
+                            if (this.itemStore.TryGetItem(tmpKey,
                                 out tmpCurrItem))
                             {
                                 if (!tmpLevelKeyCached.ContainsKey(tmpCurrItem.Level))
@@ -223,7 +223,7 @@ namespace Prilarix.Control
                         foreach (var tmpKey in indeterminateKeys.Keys)
                         {
                             JwTreeViewItemV2 tmpCurrItem;
-                            if (this.itemStore.TryGetCachedItem(tmpKey,
+                            if (this.itemStore.TryGetItem(tmpKey,
                                 out tmpCurrItem))
                             {
                                 if (!tmpLevelKeyCached.ContainsKey(tmpCurrItem.Level))
@@ -268,7 +268,7 @@ namespace Prilarix.Control
                         foreach (var tmpKey in checkedKeys.Keys)
                         {
                             JwTreeViewItemV2 tmpCurrItem;
-                            if (this.itemStore.TryGetCachedItem(tmpKey,
+                            if (this.itemStore.TryGetItem(tmpKey,
                                 out tmpCurrItem))
                             {
                                 switch (aLevel)
@@ -328,7 +328,7 @@ namespace Prilarix.Control
                         foreach (var tmpKey in indeterminateKeys.Keys)
                         {
                             JwTreeViewItemV2 tmpCurrItem;
-                            if (this.itemStore.TryGetCachedItem(tmpKey,
+                            if (this.itemStore.TryGetItem(tmpKey,
                                 out tmpCurrItem))
                             {
                                 if (tmpCurrItem.Level != aLevel)
@@ -750,7 +750,7 @@ namespace Prilarix.Control
                     {
                         this.SetItemChecked(tmpItem,
                             true);
-                        this.SyncCheckedState(tmpItem,
+                        this.PropagateCheck(tmpItem,
                             true);
                     }
                 }
@@ -801,7 +801,7 @@ namespace Prilarix.Control
                     {
                         this.SetItemChecked(tmpItem,
                             false);
-                        this.SyncCheckedState(tmpItem,
+                        this.PropagateCheck(tmpItem,
                             false);
                     }
                 }
@@ -840,7 +840,7 @@ namespace Prilarix.Control
         {
             lock (syncLock)
             {
-                this.SyncCheckedState(aItem,
+                this.PropagateCheck(aItem,
                     aIsChecked);
             }
         }
@@ -889,7 +889,7 @@ namespace Prilarix.Control
                 // Toggles the item: an expanded item is collapsed, otherwise it is expanded.
                 if (tmpItem.IsExpanded == true)
                 {
-                    this.CollapseItems(
+                    this.JwTreeView_SelectedCollapse(
                         new List<JwTreeViewItemV2>
                         {
                             tmpItem
@@ -898,7 +898,7 @@ namespace Prilarix.Control
                 }
                 else
                 {
-                    this.ExpandItems(
+                    this.JwTreeView_ExpandCollapse(
                         new List<JwTreeViewItemV2>
                         {
                             tmpItem
@@ -989,7 +989,7 @@ namespace Prilarix.Control
                 // uncheck events do not set it again.
                 if (tmpItem.IsChecked != false)
                 {
-                    this.ChangeItemChecked(tmpItem,
+                    this.SetChecked(tmpItem,
                         false);
                 }
 
@@ -1035,7 +1035,7 @@ namespace Prilarix.Control
                 // The item's state is changed only when it is not already true.
                 if (tmpItem.IsChecked != true)
                 {
-                    this.ChangeItemChecked(tmpItem,
+                    this.SetChecked(tmpItem,
                         true);
                 }
 

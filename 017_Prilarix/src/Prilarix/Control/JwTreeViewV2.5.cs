@@ -46,32 +46,32 @@ namespace Prilarix.Control
             {
                 case Key.Return:
                     {
-                        SetInvokeIsChecked(true);
+                        SetSearchRunning(true);
                         if (jwTreeItem.IsChecked != false)
                         {
-                            JwTreeView_PreviewKeyDown(jwTreeItem, false);
-                            ItemIsCheckedChange(jwTreeItem, false);
+                            SetChecked(jwTreeItem, false);
+                            UpdateItemCheck(jwTreeItem, false);
                         }
                         else
                         {
-                            JwTreeView_PreviewKeyDown(jwTreeItem, true);
-                            ItemIsCheckedChange(jwTreeItem, true);
+                            SetChecked(jwTreeItem, true);
+                            UpdateItemCheck(jwTreeItem, true);
                         }
-                        SetInvokeIsChecked(false);
+                        SetSearchRunning(false);
                         QueueRefresh();
                         return;
                     }
                 case Key.Escape:
                     {
-                        SetInvokeIsChecked(true);
+                        SetSearchRunning(true);
                         // Escape only clears the check state, and an unchecked item is left as it
                         // is.
                         if (jwTreeItem.IsChecked != false)
                         {
-                            JwTreeView_PreviewKeyDown(jwTreeItem, false);
-                            ItemIsCheckedChange(jwTreeItem, false);
+                            SetChecked(jwTreeItem, false);
+                            UpdateItemCheck(jwTreeItem, false);
                         }
-                        SetInvokeIsChecked(false);
+                        SetSearchRunning(false);
                         QueueRefresh();
                         return;
                     }
@@ -80,9 +80,9 @@ namespace Prilarix.Control
                         e.Handled = true;
                         // GetIndex is the row position in Items, so the top row has no row above
                         // it to move to.
-                        if (jwTreeItem.GetIndex() <= 0)
+                        if (jwTreeItem.GetCurrentIndex() <= 0)
                         { break; }
-                        var current = this.Items[jwTreeItem.GetIndex() - 1] as JwTreeViewItemV2;
+                        var current = this.Items[jwTreeItem.GetCurrentIndex() - 1] as JwTreeViewItemV2;
                         this.SelectedItem = current;
                         this.ItemScrollIntoView(current);
                         break;
@@ -90,9 +90,9 @@ namespace Prilarix.Control
                 case Key.Down:
                     {
                         e.Handled = true;
-                        if (jwTreeItem.GetIndex() >= this.Items.Count - 1)
+                        if (jwTreeItem.GetCurrentIndex() >= this.Items.Count - 1)
                         { break; }
-                        var current = this.Items[jwTreeItem.GetIndex() + 1] as JwTreeViewItemV2;
+                        var current = this.Items[jwTreeItem.GetCurrentIndex() + 1] as JwTreeViewItemV2;
                         this.SelectedItem = current;
                         this.ItemScrollIntoView_Last(current);
                         break;
@@ -136,9 +136,9 @@ namespace Prilarix.Control
                             break;
                         }
 
-                        if (jwTreeItem.GetIndex() >= this.Items.Count - 1)
+                        if (jwTreeItem.GetCurrentIndex() >= this.Items.Count - 1)
                         { break; }
-                        var current = this.Items[jwTreeItem.GetIndex() + 1] as JwTreeViewItemV2;
+                        var current = this.Items[jwTreeItem.GetCurrentIndex() + 1] as JwTreeViewItemV2;
                         this.SelectedItem = current;
                         this.ItemScrollIntoView_Last(current);
                         break;
@@ -178,7 +178,7 @@ namespace Prilarix.Control
                 JwTreeViewV2 control = jwTreeItem.Control.Target as JwTreeViewV2;
                 // The row's Control reference must point to a live instance of this same control.
                 // This ignores rows whose item belongs to another tree instance.
-                if (null == control || !control.nHwJGYMXcP.Equals(this.nHwJGYMXcP))
+                if (null == control || !control.ControlId.Equals(this.ControlId))
                 { return; }
                 JwTreeViewItemV2 item;
                 // The cached item is re-read by key, so the expand state is toggled on the
@@ -206,7 +206,7 @@ namespace Prilarix.Control
         {
             try
             {
-                if (GetDataIsNull())
+                if (IsEmpty())
                 {
                     return;
                 }
@@ -222,7 +222,7 @@ namespace Prilarix.Control
         {
             try
             {
-                if (GetDataIsNull())
+                if (IsEmpty())
                 {
                     return;
                 }
@@ -261,7 +261,7 @@ namespace Prilarix.Control
                 {
                     return;
                 }
-                control.TreeViewItem_IsChecked_Click(control.nHwJGYMXcP, jwTreeItem);
+                control.OnItemChecked(control.ControlId, jwTreeItem);
             }
             catch (Exception ex)
             {
@@ -290,7 +290,7 @@ namespace Prilarix.Control
                 {
                     return;
                 }
-                control.TreeViewItem_IsChecked_Unchecked(control.nHwJGYMXcP, jwTreeItem);
+                control.OnItemUnchecked(control.ControlId, jwTreeItem);
             }
             catch (Exception ex)
             {
@@ -319,7 +319,7 @@ namespace Prilarix.Control
                 {
                     return;
                 }
-                control.TreeViewItem_IsChecked_Indeterminate(control.nHwJGYMXcP, jwTreeItem);
+                control.OnItemUnchecked(control.ControlId, jwTreeItem);
             }
             catch (Exception ex)
             {
@@ -345,7 +345,7 @@ namespace Prilarix.Control
                 {
                     return;
                 }
-                control.TreeViewItem_CloseBtn_LeftDown(control.nHwJGYMXcP, jwTreeItem);
+                control.OnItemDeleteRequested(control.ControlId, jwTreeItem);
             }
             catch (Exception ex)
             {
@@ -370,7 +370,7 @@ namespace Prilarix.Control
                 {
                     return;
                 }
-                control.TreeViewItem_ExpandBtn_LeftDown(control.nHwJGYMXcP, jwTreeItem);
+                control.OnItemExpandedChanged(control.ControlId, jwTreeItem);
             }
             catch (Exception ex)
             {
@@ -396,28 +396,28 @@ namespace Prilarix.Control
         /// </summary>
         public int SelectedCount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] get { return GetSelectedCount(); }
+            [MethodImpl(MethodImplOptions.NoInlining)] get { return GetCheckedCount(); }
         }
         /// <summary>
         /// 选择数,包含未知
         /// </summary>
         public int SelectedWithNullCount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] get { return GetSelectedWithNullCount(); }
+            [MethodImpl(MethodImplOptions.NoInlining)] get { return GetCheckedTotal(); }
         }
         /// <summary>
         /// 总数
         /// </summary>
         public int TotalCount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] get { return GetTotalCount(); }
+            [MethodImpl(MethodImplOptions.NoInlining)] get { return CountAll(); }
         }
         /// <summary>
         /// 显示数
         /// </summary>
         public int ViewCount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] get { return GetViewCount(); }
+            [MethodImpl(MethodImplOptions.NoInlining)] get { return CountCached(); }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -427,7 +427,7 @@ namespace Prilarix.Control
             {
                 // While a bulk selection update is running, the refresh of the select-all box is
                 // skipped. This avoids one dispatcher call per item.
-                if (GetIsSelectedUpdating())
+                if (GetSearchRunning())
                 {
                     return;
                 }
@@ -476,7 +476,7 @@ namespace Prilarix.Control
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InvokbrilaViaText()
         {
-            ThreadHelper.Pool(() => { this.SearchFilter(); }, "");
+            ThreadHelper.Pool(() => { this.SetDataSearchText(this.mSearchText); }, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -489,9 +489,9 @@ namespace Prilarix.Control
                 {
                     return;
                 }
-                SetInvokeIsChecked(true);
-                SetDataIsChecked(jwTreeItem, value);
-                SetInvokeIsChecked(false);
+                SetSearchRunning(true);
+                SetChecked(jwTreeItem, value);
+                SetSearchRunning(false);
                 // Callers that change many items pass invoke false and refresh once at the end.
                 if (invoke)
                 {
@@ -509,10 +509,10 @@ namespace Prilarix.Control
         {
             try
             {
-                SetDataExpand(node);
+                Expand(node);
                 if (isExp == true)
                 {
-                    SearchFilter(true, true);
+                    Refresh(true, true);
                 }
             }
             catch (Exception ex)
@@ -525,10 +525,10 @@ namespace Prilarix.Control
         {
             try
             {
-                SetDataIsSelectedExpand(node);
+                Collapse(node);
                 if (isChecked == true)
                 {
-                    SearchFilter(true, true);
+                    Refresh(true, true);
                 }
             }
             catch (Exception ex)
@@ -544,7 +544,7 @@ namespace Prilarix.Control
                 // When moving down, the view scrolls one line if the target is the last row or the
                 // row after it is off screen, so one row of look-ahead stays in view below the
                 // selection.
-                if (item.GetIndex() == Items.Count - 1 || !IsVisibleItem(item.GetIndex() + 1))
+                if (item.GetCurrentIndex() == Items.Count - 1 || !IsVisibleItem(item.GetCurrentIndex() + 1))
                 {
                     this.GetScrollViewer().LineDown();
                 }
@@ -559,7 +559,7 @@ namespace Prilarix.Control
         {
             try
             {
-                if (!IsVisibleItem(item.GetIndex()))
+                if (!IsVisibleItem(item.GetCurrentIndex()))
                 {
                     // ScrollIntoView is used only when the row is off screen, so a row that is
                     // already shown does not jump.
@@ -568,7 +568,7 @@ namespace Prilarix.Control
                 // When moving up, the view scrolls one line further if the target is the first row
                 // or the row before it is off screen, so one row of context stays in view above
                 // the selection.
-                if (item.GetIndex() == 0 || !IsVisibleItem(item.GetIndex() - 1))
+                if (item.GetCurrentIndex() == 0 || !IsVisibleItem(item.GetCurrentIndex() - 1))
                 {
                     this.GetScrollViewer().LineUp();
                 }
@@ -587,13 +587,13 @@ namespace Prilarix.Control
             {
                 // The template part may be missing, for example before the template is applied, so
                 // nothing is set in that case.
-                if (this.GetBtnSelectedAll() == null)
+                if (this.GetSelectAllCheckBox() == null)
                 {
                     return;
                 }
                 InvokeHelper.BeginInvokeOnCheck(this, () =>
                 {
-                    this.PART_BtnSelectedAll.IsChecked = value;
+                    this.GetSelectAllCheckBox().IsChecked = value;
                 }, "SetAllCheck");
             }
             catch (Exception ex)
@@ -711,7 +711,7 @@ namespace Prilarix.Control
                     if (levels.Count > 0 && !levels.Contains(item.Level))
                     { continue; }
 
-                    if (SearchFull(search, item))
+                    if (MatchesSearchText(search, item))
                     {
                         allmatch[item.Key] = item;
                         if (levels.Count == 0 || levels.Contains(item.Level))
@@ -867,13 +867,13 @@ namespace Prilarix.Control
                 case JwTreeViewSortType.TextAsc:
                     item.Sort((x, y) =>
                     {
-                        return x.Text.CompareTo(y.Text);
+                        return x.Value.CompareTo(y.Value);
                     });
                     return item;
                 case JwTreeViewSortType.TextDesc:
                     item.Sort((x, y) =>
                     {
-                        return y.Text.CompareTo(x.Text);
+                        return y.Value.CompareTo(x.Value);
                     });
                     return item;
                 case JwTreeViewSortType.PinyinAsc:
@@ -882,25 +882,25 @@ namespace Prilarix.Control
                         // Pinyin sorting converts both texts on every comparison, using "_" as the
                         // separator between syllables. Text must not be null here or in the other
                         // text and length sorts.
-                        return PinyinHelper.GetPinyin(x.Text, "_").CompareTo(PinyinHelper.GetPinyin(y.Text, "_"));
+                        return PinyinHelper.GetPinyin(x.Value, "_").CompareTo(PinyinHelper.GetPinyin(y.Value, "_"));
                     });
                     return item;
                 case JwTreeViewSortType.PinyinDesc:
                     item.Sort((x, y) =>
                     {
-                        return PinyinHelper.GetPinyin(y.Text, "_").CompareTo(PinyinHelper.GetPinyin(x.Text, "_"));
+                        return PinyinHelper.GetPinyin(y.Value, "_").CompareTo(PinyinHelper.GetPinyin(x.Value, "_"));
                     });
                     return item;
                 case JwTreeViewSortType.LengthAsc:
                     item.Sort((x, y) =>
                     {
-                        return x.Text.Length.CompareTo(y.Text.Length);
+                        return x.Value.Length.CompareTo(y.Value.Length);
                     });
                     return item;
                 case JwTreeViewSortType.LengthDesc:
                     item.Sort((x, y) =>
                     {
-                        return y.Text.Length.CompareTo(x.Text.Length);
+                        return y.Value.Length.CompareTo(x.Value.Length);
                     });
                     return item;
                 default: return item;

@@ -89,7 +89,7 @@ namespace Prilarix.Control
                     itemDic[infoKey] = info;
                 }
 
-                return SortItems(itemDic.Values.ToList(), this.mSortType);
+                return OrderByEntity(itemDic.Values.ToList(), this.mSortType);
             }
             catch (Exception ex)
             {
@@ -175,7 +175,7 @@ namespace Prilarix.Control
                     }
                 }
 
-                return SortItems(aDataCloneList, this.mSortType);
+                return OrderByEntity(aDataCloneList, this.mSortType);
             }
             catch (Exception ex)
             {
@@ -237,7 +237,7 @@ namespace Prilarix.Control
         {
             try
             {
-                this.LoadItemsSource(aDataSouce, aAllowRecord, aRebuild);
+                this.LoadData(aDataSouce, aAllowRecord, aRebuild);
                 // After a reload the stored search text is applied again, so new data comes up
                 // already filtered. The filtered result is then loaded a second time by
                 // SetDataSearchText.
@@ -302,13 +302,13 @@ namespace Prilarix.Control
                 {
                     return;
                 }
-                this.InsertItemsAtHead(aDataList);
+                this.InsertItems(aDataList);
                 // With aRefresh false the store changes but nothing is rebuilt or redrawn. Callers
                 // batching several edits should pass true on the last one.
                 if (aRefresh)
                 {
-                    this.RebuildData(true, false);
-                    this.QueueUpdate();
+                    this.Refresh(true, false);
+                    this.AppendEmptyEntry();
                     this.QueueRefresh();
                 }
             }
@@ -328,11 +328,11 @@ namespace Prilarix.Control
                     return;
                 }
 
-                this.AppendItems(aDataList);
+                this.AddItems(aDataList);
                 if (aRefresh)
                 {
-                    this.RebuildData(true, false);
-                    this.QueueUpdate();
+                    this.Refresh(true, false);
+                    this.AppendEmptyEntry();
                     this.QueueRefresh();
                 }
             }
@@ -377,8 +377,8 @@ namespace Prilarix.Control
                 this.RemoveItems(aKeyList);
                 if (aRefresh)
                 {
-                    this.RebuildData(true, false);
-                    this.QueueUpdate();
+                    this.Refresh(true, false);
+                    this.AppendEmptyEntry();
                     this.QueueRefresh();
                 }
             }
@@ -413,9 +413,9 @@ namespace Prilarix.Control
             }
             // This overload always refreshes and has no catch, so exceptions reach the caller,
             // unlike the other editing methods.
-            RemoveChildItems(aParnetKeyList);
-            this.RebuildData(true, false);
-            this.QueueUpdate();
+            RemoveChildrenOf(aParnetKeyList);
+            this.Refresh(true, false);
+            this.AppendEmptyEntry();
             this.QueueRefresh();
         }
 
@@ -427,11 +427,11 @@ namespace Prilarix.Control
                 return;
             }
             // As in the params overload, exceptions are not caught here.
-            RemoveChildItems(aParnetKeyList.ToArray());
+            RemoveChildrenOf(aParnetKeyList.ToArray());
             if (aRefresh)
             {
-                this.RebuildData(true, false);
-                this.QueueUpdate();
+                this.Refresh(true, false);
+                this.AppendEmptyEntry();
                 this.QueueRefresh();
             }
         }
@@ -442,11 +442,11 @@ namespace Prilarix.Control
             try
             {
                 // This overload has no null or empty check; such a list is passed on unchanged.
-                ReplaceChildItems(aParentKey, aDataList);
+                ReplaceChildren(aParentKey, aDataList);
                 if (aRefresh)
                 {
-                    this.RebuildData(true, false);
-                    this.QueueUpdate();
+                    this.Refresh(true, false);
+                    this.AppendEmptyEntry();
                     this.QueueRefresh();
                 }
             }
@@ -529,10 +529,10 @@ namespace Prilarix.Control
                 }
                 else
                 {
-                    newSource = this.FilterItems(this.GetAllDataSource(), aSearchText, this.mSearchLevel, this.mSortType);
+                    newSource = this.searchFilter(this.GetAllDataSource(), aSearchText, this.mSearchLevel, this.mSortType);
                 }
 
-                this.LoadItemsSource(newSource, true, false);
+                this.LoadData(newSource, true, false);
 
                 if (oldExpandList.Count > 0)
                 {
@@ -571,7 +571,7 @@ namespace Prilarix.Control
                 {
                     this.filterCompletedHandlers();
                 }
-                this.QueueUpdate();
+                this.AppendEmptyEntry();
                 this.QueueRefresh();
             }
             catch (Exception ex)
@@ -608,7 +608,7 @@ namespace Prilarix.Control
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetDataSort(JwTreeViewSortType aSort)
         {
-            this.ApplySort(aSort);
+            this.SetSortType(aSort);
         }
         #endregion
 
@@ -628,7 +628,7 @@ namespace Prilarix.Control
                 // Empty input goes straight to LoadItemsSource and skips ApplyDataSource, so the
                 // stored search text is not reapplied. A non-empty list goes through ItemsSource
                 // and is filtered again.
-                this.LoadItemsSource(null, false, true);
+                this.LoadData(null, false, true);
                 return;
             }
             foreach (var item in aKvList)
@@ -644,14 +644,14 @@ namespace Prilarix.Control
         {
             // mSearchText is left as it is and takes effect again on the next load through
             // ItemsSource.
-            this.LoadItemsSource(null, false, true);
+            this.LoadData(null, false, true);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Refresh()
         {
             // The rebuild comes first, then the stored search text is applied again.
-            this.RebuildData(true, false);
-            this.ApplySearchText(this.mSearchText);
+            this.Refresh(true, false);
+            this.SetDataSearchText(this.mSearchText);
         }
         #endregion
 
@@ -698,26 +698,26 @@ namespace Prilarix.Control
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<string> GetViewChildKeys(string aParentKey)
         {
-            return this.GetVisibleChildKeys(aParentKey);
+            return this.GetChildKeys(aParentKey);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<string> GetSourceChildKeys(string aParentKey)
         {
-            return this.FindSourceChildKeys(aParentKey);
+            return this.GetSubKeys(aParentKey);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<JwTreeViewItemV2> GetChildDatas(string aParentKey)
         {
-            return this.GetVisibleChildItems(aParentKey);
+            return this.GetChildItems(aParentKey);
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public JwTreeViewItemV2 GetData(string aKey)
         {
-            return this.FindItem(aKey);
+            return this.GetItem(aKey);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -747,7 +747,7 @@ namespace Prilarix.Control
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyValueUnionItem GetKvData(string aKey)
         {
-            return this.FindKeyValueItem(aKey);
+            return this.GetKeyValueItem(aKey);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -859,7 +859,7 @@ namespace Prilarix.Control
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetExpand(params string[] aKeyList)
         {
-            this.ExpandItems(aKeyList);
+            this.ExpandByKeys(aKeyList);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -884,12 +884,12 @@ namespace Prilarix.Control
         {
             // Nothing is rebuilt when UpdateItemValue returns false. A value change passes (false,
             // true) to RebuildData, unlike the structural edits, which pass (true, false).
-            bool isSuccess = this.UpdateItemValue(aKey, aValue);
+            bool isSuccess = this.SetItemValue(aKey, aValue);
             if (isSuccess)
             {
                 if (aRefresh)
                 {
-                    this.RebuildData(false, true);
+                    this.Refresh(false, true);
                 }
             }
         }

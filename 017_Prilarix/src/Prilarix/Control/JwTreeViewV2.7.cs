@@ -40,7 +40,7 @@ namespace Prilarix.Control
                 SetSearchRunning(true);
                 SetCheckedKeys(aKeyList);
                 SetSearchRunning(false);
-                RefreshItems(true, false);
+                Refresh(true, false);
                 QueueRefresh();
             }
             catch (Exception ex)
@@ -56,7 +56,7 @@ namespace Prilarix.Control
                 SetSearchRunning(true);
                 SetUncheckedKeys(aKeyList);
                 SetSearchRunning(false);
-                RefreshItems(true, false);
+                Refresh(true, false);
                 QueueRefresh();
             }
             catch (Exception ex)
@@ -79,7 +79,7 @@ namespace Prilarix.Control
 
                 if (aRefresh)
                 {
-                    RefreshItems(true, false);
+                    Refresh(true, false);
                 }
                 if (aUpdateSelectCount)
                 {
@@ -94,7 +94,7 @@ namespace Prilarix.Control
 
         public bool IsExists(string aKey)
         {
-            return IsExists_Internal(aKey);
+            return IsCached(aKey);
         }
 
         /// <summary>
@@ -176,13 +176,13 @@ namespace Prilarix.Control
 
         private void AppendEmptyEntry()
         {
-            UpdateSelectionState();
+            QueueRefresh();
             GetDelayAction().Add(null);
         }
 
         private void RaiseCountsChangedAsync()
         {
-            UpdateSelectionState();
+            QueueRefresh();
 
             // The counts are read now, so handlers get the values from when this was called, not
             // from when the dispatcher runs the callback.
@@ -198,7 +198,7 @@ namespace Prilarix.Control
 
         private void ResetScrolling()
         {
-            GetSearchBox().ResetSearch();
+            GetSearchBox().ClearSearchText();
         }
 
         #endregion
@@ -212,8 +212,8 @@ namespace Prilarix.Control
                 // Handlers are detached before references are cleared. Once a getter returns null,
                 // its handler can no longer be removed.
                 SelectedChanged -= SelectFirstItem;
-                PreviewKeyDown -= HandleKeyDown;
-                PreviewMouseDoubleClick -= HandleMouseDown;
+                PreviewKeyDown -= JwTreeView_PreviewKeyDown;
+                PreviewMouseDoubleClick -= BtnExpand_MouseDown;
 
                 Items.Clear();
 
@@ -232,12 +232,12 @@ namespace Prilarix.Control
 
                 if (GetSelectAllCheckBox() != null)
                 {
-                    GetSelectAllCheckBox().Checked -= OnSelectAllClicked;
-                    GetSelectAllCheckBox().Unchecked -= OnSelectNoneClicked;
+                    GetSelectAllCheckBox().Checked -= btnSetSelectedAll_Click;
+                    GetSelectAllCheckBox().Unchecked -= btnSetSelectedNone_Click;
                     SetSelectAllCheckBox(null);
                 }
 
-                ClearSearchTimer();
+                GetDelayAction()?.Stop();
                 GetAutoIndex().ResetIndex();
             }
             catch (Exception ex)

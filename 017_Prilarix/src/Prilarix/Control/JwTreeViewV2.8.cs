@@ -6,6 +6,10 @@ namespace Prilarix.Control
 	{
 		private sealed partial class CheckStateSync
 		{
+			/// <summary>The tree whose select-all box is set, and the state it takes.</summary>
+			internal JwTreeViewV2 Owner;
+			internal bool? aValue;
+
 			/// <summary>
 			/// 同步全选框的选中状态
 			/// </summary>

@@ -264,13 +264,13 @@ namespace Prilarix.Control
 			SelectAllTextProperty = DependencyProperty.Register(Strings.StringTable.GetText(15672), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata(Strings.StringTable.GetText(15702)));
 			// Class handlers run before instance handlers on every instance of the given type.
 			// Without handledEventsToo they miss events already marked handled.
-			EventManager.RegisterClassHandler(typeof(JwTreeViewV2), UIElement.MouseDownEvent, new RoutedEventHandler(OnCheckBoxUnchecked));
-			EventManager.RegisterClassHandler(typeof(JwTreeViewV2), ToggleButton.CheckedEvent, new RoutedEventHandler(OnCheckBoxChecked));
-			EventManager.RegisterClassHandler(typeof(JwTreeViewV2), ToggleButton.UncheckedEvent, new RoutedEventHandler(OnCheckBoxClicked));
-			// These two are registered on other types, so they fire for every JwTreeViewItemV2 and
-			// JwTreeViewItemCheckBox, wherever those appear.
-			EventManager.RegisterClassHandler(typeof(JwTreeViewItemV2), UIElement.MouseDownEvent, new RoutedEventHandler(OnToggleButtonClicked));
-			EventManager.RegisterClassHandler(typeof(JwTreeViewItemCheckBox), ButtonBase.ClickEvent, new RoutedEventHandler(OnCloseButtonClicked));
+			EventManager.RegisterClassHandler(typeof(JwTreeCheckBox), ToggleButton.CheckedEvent, new RoutedEventHandler(TreeViewItem_IsChecked_Checked));
+			EventManager.RegisterClassHandler(typeof(JwTreeCheckBox), ToggleButton.UncheckedEvent, new RoutedEventHandler(TreeViewItem_IsChecked_Unchecked));
+			EventManager.RegisterClassHandler(typeof(JwTreeCheckBox), ToggleButton.IndeterminateEvent, new RoutedEventHandler(TreeViewItem_IsChecked_Indeterminate));
+			// The row's expand and close buttons, as JwTreeViewSingle registers them; every handler finds
+			// its tree through the row item's Control.
+			EventManager.RegisterClassHandler(typeof(JwTreeToggleButton), UIElement.MouseDownEvent, new RoutedEventHandler(TreeViewItem_ExpandBtn_LeftDown));
+			EventManager.RegisterClassHandler(typeof(JwTreeCloseButton), ButtonBase.ClickEvent, new RoutedEventHandler(TreeViewItem_CloseBtn_LeftDown));
 		}
 
 		private AutoIndex GetAutoIndex()
@@ -434,9 +434,9 @@ namespace Prilarix.Control
 				if (val != null)
 				{
 					val.DragSelect = (bool)b.NewValue;
-					// Copies the flag onto the attached JwTreeViewDragChecked property so anything
+					// Copies the flag onto the attached ListBoxSelector.Enabled property so anything
 					// reading that property follows DragSelect.
-					val.SetValue(JwTreeViewDragChecked.EnabledProperty, val.DragSelect);
+					val.SetValue(ListBoxSelector.EnabledProperty, val.DragSelect);
 				}
 			}
 			catch (Exception value)
