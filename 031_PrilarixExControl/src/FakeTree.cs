@@ -32,15 +32,15 @@ namespace Prilarix.ExControl
                 if (ctl is not null)
                 {
                     ctl.DragSelect = (bool)e.NewValue;
-                    // Keeps the attached FakeTreeDragChecked enabled flag equal to DragSelect.
-                    ctl.SetValue(FakeTreeDragChecked.EnabledProperty, ctl.DragSelect);
+                    // Keeps the attached ListBoxSelector.Enabled flag equal to DragSelect.
+                    ctl.SetValue(ListBoxSelector.EnabledProperty, ctl.DragSelect);
                 }
             }
             catch (System.Exception ex)
             {
                 // Errors are logged and not rethrown, so a failed sync leaves DragSelect changed
                 // but the attached flag unchanged.
-                ExHelper.LogV1.Error("Prilarix ExControl Error GG:", ex);
+                ExControlLog.Log1.Error("Prilarix ExControl Error GG:", ex);
             }
         }
 
@@ -56,7 +56,7 @@ namespace Prilarix.ExControl
             // WPF does not run the change callback for the default value True, so the attached
             // flag is also pushed here. Without this, a tree left at the default would never set
             // it.
-            SetValue(FakeTreeDragChecked.EnabledProperty, DragSelect);
+            SetValue(ListBoxSelector.EnabledProperty, DragSelect);
         }
         #region 属性
 
@@ -67,6 +67,34 @@ namespace Prilarix.ExControl
                 return;
             }
             item.IsChecked = isChecked;
+            SelectedChanged?.Invoke();
+        }
+
+        /// <summary>
+        /// Raised after the check marks change (one item, all, none or the removed keys), as
+        /// JwTreeViewV2.SelectedChanged is; JwComboFakeTree rewrites its text on it.
+        /// </summary>
+        public event System.Action SelectedChanged;
+
+        /// <summary>
+        /// The item stored under aKey takes aItem's text and check mark. An unknown key changes nothing.
+        /// </summary>
+        public void SetDataItem(string aKey, JwTreeViewItemV2 aItem)
+        {
+            var stored = GetData(aKey);
+            if (stored == null || aItem == null)
+            {
+                return;
+            }
+            stored.IsChecked = aItem.IsChecked;
+            SetDataValue(aKey, aItem.Value);
+            SelectedChanged?.Invoke();
+        }
+
+        /// <summary> The same as SetDataItem (JwComboFakeTree.SetValue calls it under this name). </summary>
+        public void SetValue(string aKey, JwTreeViewItemV2 aItem)
+        {
+            SetDataItem(aKey, aItem);
         }
 
         #endregion 属性
@@ -79,6 +107,39 @@ namespace Prilarix.ExControl
             {
                 item.IsChecked = isChecked;
             }
+            SelectedChanged?.Invoke();
+        }
+
+        /// <summary>
+        /// Clears every check mark; with aRefresh the rows are drawn again.
+        /// </summary>
+        public void SetSelectedNone(bool aRefresh = true)
+        {
+            SetAllChecked(false);
+            if (aRefresh)
+            {
+                Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Clears the check marks of the given keys; unknown keys are skipped.
+        /// </summary>
+        public void RemoveSelectedKeys(params string[] aKeyList)
+        {
+            if (aKeyList == null)
+            {
+                return;
+            }
+            foreach (var key in aKeyList)
+            {
+                var item = GetData(key);
+                if (item != null)
+                {
+                    item.IsChecked = false;
+                }
+            }
+            SelectedChanged?.Invoke();
         }
 
         public List<string> GetSelectedKeys(int aLevel = -1)
