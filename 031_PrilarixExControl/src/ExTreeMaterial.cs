@@ -622,7 +622,7 @@ namespace Prilarix.ExControl
         /// <returns></returns>
         internal string GetItemPrimaryKey(ExTreeMaterialItem aItem)
         {
-            return aItem.GetPrimaryKey();
+            return aItem.GetKey();
         }
         #endregion
 
@@ -673,7 +673,7 @@ namespace Prilarix.ExControl
                 caches.Clear();
                 foreach (ExTreeMaterialItem iItem in aSource)
                 {
-                    string primaryKey = iItem.GetPrimaryKey();
+                    string primaryKey = iItem.GetKey();
                     caches[primaryKey] = iItem.Key;
                 }
 
@@ -717,7 +717,7 @@ namespace Prilarix.ExControl
             }
             foreach (ExTreeMaterialItem iItem in aMaterialList)
             {
-                string primaryKey = iItem.GetPrimaryKey();
+                string primaryKey = iItem.GetKey();
                 caches[primaryKey] = iItem.Key;
             }
 
@@ -737,7 +737,7 @@ namespace Prilarix.ExControl
 
             foreach (ExTreeMaterialItem iItem in aMaterialList)
             {
-                string primaryKey = iItem.GetPrimaryKey();
+                string primaryKey = iItem.GetKey();
                 caches[primaryKey] = iItem.Key;
             }
 
@@ -759,7 +759,7 @@ namespace Prilarix.ExControl
             // any entry with the same primary key.
             foreach (ExTreeMaterialItem iItem in aMaterialList)
             {
-                string primaryKey = iItem.GetPrimaryKey();
+                string primaryKey = iItem.GetKey();
                 caches[primaryKey] = iItem.Key;
             }
 
@@ -783,7 +783,7 @@ namespace Prilarix.ExControl
                 // primary keys.
                 foreach (ExTreeMaterialItem itemV2 in this.GetData(aKeyList))
                 {
-                    caches.Remove(itemV2.GetPrimaryKey());
+                    caches.Remove(itemV2.GetKey());
                 }
 
                 base.DeleteData(aKeyList, aRefresh);
@@ -809,7 +809,7 @@ namespace Prilarix.ExControl
                 ExTreeMaterialItem itemV2 = this.GetData(aKey);
                 if (itemV2 != null)
                 {
-                    caches.Remove(itemV2.GetPrimaryKey());
+                    caches.Remove(itemV2.GetKey());
                 }
 
                 base.DeleteData(new List<string> { itemV2.Key }, aRefresh);
@@ -876,7 +876,7 @@ namespace Prilarix.ExControl
         public ExTreeMaterialItem GetData(string aKey)
         {
             JwTreeViewItemV2 lItem = null;
-            if (Cache_TryGetValue(aKey, ref lItem))
+            if (Cache_TryGetValue(aKey, out lItem))
             {
                 return TranslateToItem(lItem);
             }
@@ -893,7 +893,7 @@ namespace Prilarix.ExControl
         public ExTreeMaterialItem GetParentData(string aKey)
         {
             JwTreeViewItemV2 lItem = null;
-            if (Cache_TryGetValue(aKey, ref lItem))
+            if (Cache_TryGetValue(aKey, out lItem))
             {
                 return GetData(lItem.Parent);
             }
@@ -949,7 +949,7 @@ namespace Prilarix.ExControl
             JwTreeViewItemV2 c = null;
             try
             {
-                if (Cache_TryGetValue(aKey, ref c))
+                if (Cache_TryGetValue(aKey, out c))
                 {
                     // Pausing reuses an existing icon if present; resuming clears its fields and
                     // drops it so the row shows no pause marker.
@@ -996,7 +996,7 @@ namespace Prilarix.ExControl
             JwTreeViewItemV2 c = null;
             try
             {
-                if (Cache_TryGetValue(aKey, ref c))
+                if (Cache_TryGetValue(aKey, out c))
                 {
                     // A null or empty error clears the icon and the stored error.
                     if (string.IsNullOrEmpty(aError) == false)
@@ -1043,7 +1043,7 @@ namespace Prilarix.ExControl
             JwTreeViewItemV2 c = null;
             try
             {
-                if (Cache_TryGetValue(aKey, ref c))
+                if (Cache_TryGetValue(aKey, out c))
                 {
                     c.Value = aName;
 
@@ -1070,7 +1070,7 @@ namespace Prilarix.ExControl
             JwTreeViewItemV2 c = null;
             try
             {
-                if (Cache_TryGetValue(aKey, ref c))
+                if (Cache_TryGetValue(aKey, out c))
                 {
                     c.TextFontWeight = aFont;
 
@@ -1098,7 +1098,7 @@ namespace Prilarix.ExControl
             JwTreeViewItemV2 c = null;
             try
             {
-                if (Cache_TryGetValue(aKey, ref c))
+                if (Cache_TryGetValue(aKey, out c))
                 {
                     c.TextDecorations = aDecoration;
 
@@ -1125,7 +1125,7 @@ namespace Prilarix.ExControl
             JwTreeViewItemV2 c = null;
             try
             {
-                if (Cache_TryGetValue(aKey, ref c))
+                if (Cache_TryGetValue(aKey, out c))
                 {
                     c.TextFontStyle = aFont;
 
@@ -1154,7 +1154,7 @@ namespace Prilarix.ExControl
             JwTreeViewItemV2 c = null;
             try
             {
-                if (Cache_TryGetValue(aKey, ref c))
+                if (Cache_TryGetValue(aKey, out c))
                 {
                     c.TextFontStyle = aFont;
                     c.TextFontWeight = aFontWeight;
@@ -1185,7 +1185,7 @@ namespace Prilarix.ExControl
             JwTreeViewItemV2 c = null;
             try
             {
-                if (Cache_TryGetValue(aKey, ref c))
+                if (Cache_TryGetValue(aKey, out c))
                 {
                     // The primary key is built from the item's fields, so the old entry is removed
                     // before the change and re-added under the new key; otherwise the map would
@@ -1193,10 +1193,10 @@ namespace Prilarix.ExControl
                     ExTreeMaterialItem item = TranslateToItem(c);
                     if (item != null)
                     {
-                        caches.Remove(item.GetPrimaryKey());
+                        caches.Remove(item.GetKey());
                         item.MaterialId = aMaterialId;
                         c.Tag = item;
-                        caches[item.GetPrimaryKey()] = item.Key;
+                        caches[item.GetKey()] = item.Key;
                     }
                 }
             }
@@ -1215,17 +1215,17 @@ namespace Prilarix.ExControl
             JwTreeViewItemV2 c = null;
             try
             {
-                if (Cache_TryGetValue(aKey, ref c))
+                if (Cache_TryGetValue(aKey, out c))
                 {
                     ExTreeMaterialItem item = TranslateToItem(c);
                     if (item != null)
                     {
                         // Removed and re-added around the change in the same way as for the
                         // material id, keeping the map in step with the item.
-                        caches.Remove(item.GetPrimaryKey());
+                        caches.Remove(item.GetKey());
                         item.Status = aStatus;
                         c.Tag = item;
-                        caches[item.GetPrimaryKey()] = item.Key;
+                        caches[item.GetKey()] = item.Key;
                     }
                 }
             }
