@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using Prilarix.Control;
+using Prilarix.Data.V3;
+using Prilarix.ExControl;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// The grids' advanced search (031): a filter choice becomes a where-condition on a Data.V3
+    /// column through AdvSearchManager.FilterValue, the way the screens build their queries.
+    /// </summary>
+    public class ExControlTests
+    {
+        private static readonly DBKey Feed = new DBKey(8);
+        private static readonly DBIndex Index = new DBIndex { SQLType = SqlType.Sqlite, Name = "feed", Plat = 8 };
+
+        private sealed class Keyword : Table
+        {
+            public readonly Column KeywordId, Word;
+
+            public Keyword() : base("Keyword", "关键词", Feed)
+            {
+                KeywordId = Create("KeywordId", "关键词ID", DataType.Int64, true);
+                Word = Create("Word", "关键词", DataType.String, 256, false);
+                SetPrimaryKey(KeywordId);
+            }
+        }
+
+        private static string Where(Column column, EFilterSign sign, params object[] values)
+        {
+            var filter = new MSearchFilterItem { FilterSign = sign };
+            foreach (var v in values)
+            {
+                filter.AddValue(v);
+            }
+            return AdvSearchManager.FilterValue(column, filter).GetText(Index, ColumnNameStyle.Name);
+        }
+
+        [Fact]
+        public void FilterValue_TextSignsBecomeLikeConditionsOverEveryValue()
+        {
+            var k = new Keyword();
+            // Contains: any of the values, each wrapped in wildcards.
+            Assert.Equal(" where (Word LIKE '%sale%' OR Word LIKE '%deal%')", Where(k.Word, EFilterSign.Like, "sale", "deal"));
+            // Right-contains: a leading wildcard only; one value gives a single LIKE.
+            Assert.Equal(" where Word LIKE '%shoe'", Where(k.Word, EFilterSign.RightLike, "shoe"));
+            // Equal with several values is IN; no value gives no condition at all.
+            Assert.Equal(" where KeywordId IN (1,2)", Where(k.KeywordId, EFilterSign.Equal, 1L, 2L));
+            Assert.Equal(string.Empty, Where(k.Word, EFilterSign.Like));
+        }
+
+        [Fact]
+        public void ColumnToTableString_IsTheTableDotColumnFormATemplateLooksUpAgain()
+        {
+            var k = new Keyword();
+            Assert.Equal("Keyword.Word", k.Word.ToTableString());
+            // NOT LIKE over a list: the column matches none of the patterns.
+            Assert.Equal("(Word NOT LIKE '%a%' AND Word NOT LIKE '%b%')",
+                (k.Word ^ new Value[] { "%a%", "%b%" }).ToSqlCondition(Index, ColumnNameStyle.Name));
+        }
+    }
+}
