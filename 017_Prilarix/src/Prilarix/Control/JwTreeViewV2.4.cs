@@ -889,7 +889,7 @@ namespace Prilarix.Control
                 // Toggles the item: an expanded item is collapsed, otherwise it is expanded.
                 if (tmpItem.IsExpanded == true)
                 {
-                    this.JwTreeView_SelectedCollapse(
+                    this.JwTreeView_ExpandCollapse(
                         new List<JwTreeViewItemV2>
                         {
                             tmpItem
@@ -898,7 +898,7 @@ namespace Prilarix.Control
                 }
                 else
                 {
-                    this.JwTreeView_ExpandCollapse(
+                    this.JwTreeView_SelectedCollapse(
                         new List<JwTreeViewItemV2>
                         {
                             tmpItem

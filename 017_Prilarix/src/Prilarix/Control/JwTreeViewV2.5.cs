@@ -509,7 +509,7 @@ namespace Prilarix.Control
         {
             try
             {
-                Expand(node);
+                Collapse(node);
                 if (isExp == true)
                 {
                     Refresh(true, true);
@@ -525,7 +525,7 @@ namespace Prilarix.Control
         {
             try
             {
-                Collapse(node);
+                Expand(node);
                 if (isChecked == true)
                 {
                     Refresh(true, true);
