@@ -19,6 +19,17 @@ namespace Prilarix.ExControl
     internal static class LogHelper
     {
         internal static ILog Log => ExLogger.Log;
+
+        // ExBatchTree's name for it.
+        internal static ILog Logger => ExLogger.Log;
+    }
+
+    // WhereBuilderConvertExtensions' name for it (App3.Instance.Logger).
+    internal sealed class App3
+    {
+        internal static readonly App3 Instance = new App3();
+
+        internal ILog Logger => ExLogger.Log;
     }
 
     internal static class Log
