@@ -1,6 +1,8 @@
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Baidu.Feed.Model;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using IdeaInfo = QuaveNor.Model.IdeaBfInfo;
 using QuaveNor.Ellanix.Soft;
 
 namespace Prilarix.Baidu.Feed

@@ -7,6 +7,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Baidu.Feed.Model;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 using static QuaveNor.Ellanix.Account;
 using log4net;
 

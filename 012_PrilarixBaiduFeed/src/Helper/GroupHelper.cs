@@ -6,6 +6,8 @@ using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Baidu.Feed.Model;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using GroupInfo = QuaveNor.Model.GroupBfInfo;
 using QuaveNor;
 using log4net.Util;
 using Prilarix.Control;
