@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Permission;
+using static QuaveNor.Ellanix.V4.Permission;
 using System;
 using System.Collections.Generic;
 using EPlatform = Prilarix.Common.EPlatform;

@@ -35,7 +35,17 @@ namespace Prilarix.Editor.BaiduSEM
         /// 修改主题
         /// </summary>
         [AttachBinderData("修改主题")]
-        UpdataDesc
+        UpdataDesc,
+        /// <summary>恢复: a deleted row put back (numbered after the last member)</summary>
+        [AttachBinderData("恢复")]
+        Restore,
+
+        /// <summary>The spellings the callers use for 无修改 (Default) and 修改 (Update).</summary>
+        Normal = Default,
+        None = Default,
+        NoTreated = Default,
+        Upd = Update,
+        Edit = Update
 
     }
 

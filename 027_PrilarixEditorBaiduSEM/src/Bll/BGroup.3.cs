@@ -43,7 +43,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 ErrorEntity _Valid = GroupValid.ValidColumn(aColumn, aValue, null, null, accId);
                 // The table index is derived from the account id alone, so every read and write in
                 // this call goes to that account's table.
-                int _Index = DBKeyHelper.GetTableIndex(0, accId);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, accId);
                 int _SuccessCount = 0;
                 ConcurrentBag<long> _PlanIds = new ConcurrentBag<long>();
                 if (aProgress != null && aProgress.IsCancel)
@@ -255,7 +255,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     return;
                 }
                 List<SqlColumn> _Columns = _GetColumns(wordCommonEditModel.Columns);
-                int _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
 
                 List<Command> commands = new List<Command>();
                 ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
@@ -467,7 +467,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     return;
                 }
                 List<SqlColumn> _Columns = _GetColumns(wordDeleteEditModel.Columns);
-                int _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
 
                 List<Command> commands = new List<Command>();
                 ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
@@ -626,7 +626,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 List<SqlColumn> _Columns = _GetColumns(wordReplaceEditModel.Columns);
 
                 Regex _Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
-                int _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
 
                 List<Command> commands = new List<Command>();
                 ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
@@ -816,7 +816,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 }
                 List<SqlColumn> _Columns = _GetColumns(wordInsertEditModel.Columns);
 
-                int _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
 
                 List<long> _ParentIds = new List<long>();
 

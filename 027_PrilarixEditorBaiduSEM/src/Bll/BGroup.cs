@@ -18,6 +18,16 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     public partial class BGroup
     {
         /// <summary>
+        /// The keys the progress reports of this class share (BTag.Report locks on them; the log
+        /// names its errors by them): each field's own name, as no text of theirs is in the sources.
+        /// </summary>
+        internal static readonly string TfAj54JJAy = nameof(TfAj54JJAy);
+        internal static readonly string dlZjWgFNsk = nameof(dlZjWgFNsk);
+        internal static readonly string ReportTitle = nameof(ReportTitle);
+        internal static readonly string DuplicateReportTitle = nameof(DuplicateReportTitle);
+        internal static readonly string ReportStep = nameof(ReportStep);
+
+        /// <summary>
         /// This is the full editor column set. DeleteGroup and DeleteReAddGroup join on it, and the
         /// "推广计划ID" and "单元ID" names read there come from these columns.
         /// </summary>

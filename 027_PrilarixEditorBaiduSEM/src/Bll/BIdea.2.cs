@@ -79,7 +79,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 List<SqlColumn> columns = GetIdeaSqlColumns(wordCommonEditModel.Columns);
                 // The same table index is used both for reading the ideas and for executing the
                 // queued commands.
-                int _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
                 ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
                 if ((aProgress?.IsCancel).GetValueOrFalse()) { return; }
                 Command cmd = IdeaEditor.Select(columns.ToArray());
@@ -237,7 +237,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 List<long> planid = new List<long>();
                 List<Prilarix.Data.V3.Command> commands = new List<Prilarix.Data.V3.Command>();
                 List<SqlColumn> columns = GetIdeaSqlColumns(wordDeleteEditModel.Columns);
-                int _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
                 ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
                 if ((aProgress?.IsCancel).GetValueOrFalse()) { return; }
                 Command cmd = IdeaEditor.Select(columns.ToArray());
@@ -365,7 +365,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 // The regex is built once from FindString and ROpt and then reused for every row
                 // in the reader.
                 System.Text.RegularExpressions.Regex _Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
-                int _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
                 List<long> _ParentIds = new List<long>();
                 if ((aProgress?.IsCancel).GetValueOrFalse()) { return; }
                 Command cmd = IdeaEditor.Select(columns.ToArray());

@@ -246,7 +246,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 #region 获取备份表
                 // The local table index is derived from the account. Both the read and the per-row
                 // Update3 use it.
-                long _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
                 List<long> _ParentIds = new List<long>();
                 #endregion
                 #region 判断是不是在前面取消了
@@ -524,7 +524,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 List<SqlColumn> columns = GetSelectArray(aModel.Columns);
 
                 #region 获取备份表
-                long _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
                 List<long> _ParentIds = new List<long>();
                 #endregion
                 List<long> planid = new List<long>();

@@ -22,6 +22,13 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     public partial class BIdea
     {
         /// <summary>
+        /// The keys the progress reports of this class share (BTag.Report locks on them; the log
+        /// names its errors by them): each field's own name, as no text of theirs is in the sources.
+        /// </summary>
+        internal static readonly string XNije7uAyV = nameof(XNije7uAyV);
+        internal static readonly string hI5jUX6qfX = nameof(hI5jUX6qfX);
+
+        /// <summary>
         /// 表示所有列用于链接
         /// </summary>
         public static List<SqlColumn> mAllColumn;

@@ -39,7 +39,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 List<SqlColumn> columns = GetColumns(wordCommonEditModel.Columns);
 
                 // All reads and updates below use this table index for the account.
-                int _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
                 ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
                 List<Command> commands = new List<Command>();
 
@@ -418,7 +418,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 //字段集
                 List<SqlColumn> columns = GetColumns(wordDeleteEditModel.Columns);
 
-                int _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
                 List<Command> commands = new List<Command>();
                 ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
                 #region 批量处理
@@ -690,7 +690,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 //筛查
                 Regex rg = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
 
-                int _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
                 List<Command> commands = new List<Command>();
                 List<long> _ParentIds = new List<long>();
                 #region 批量处理
@@ -995,7 +995,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 //字段集
                 List<SqlColumn> columns = GetColumns(wordInsertEditModel.Columns);
 
-                int _Index = DBKeyHelper.GetTableIndex(0, acc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
                 List<Command> commands = new List<Command>();
                 List<long> _ParentIds = new List<long>();
                 #region 批量处理

@@ -21,6 +21,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
     public partial class BPlan
     {
+        /// <summary>
+        /// The keys the progress reports of this class share (BTag.Report locks on them; the log
+        /// names its errors by them): each field's own name, as no text of theirs is in the sources.
+        /// </summary>
+        internal static readonly string dAhWPGXLxK = nameof(dAhWPGXLxK);
+
         #region 属性
         /// <summary>
         /// Columns copied back onto a plan when it is added again; each name is read from the

@@ -40,6 +40,11 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             return Sem.Tag.Insert(aParameter).ExecuteNonQuery(aIndex);
         }
 
+        public static int InsertTag(DBIndex aIndex, Parameters[] aParameters)
+        {
+            return Sem.Tag.Insert(aParameters).ExecuteNonQuery(aIndex);
+        }
+
         public static Command InsertTagCommand(long aId, long aGorupId, long aPlanId,
             ETagType aType, ELocalMateriayType aDataType, string aLocalStatus = null, string aRepeatStatus = null)
         {
@@ -170,6 +175,30 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
         /// <summary>
+        /// 重新计算重复标记: writes the row's repeat tag (its RepeatTag column) to its tag row in the
+        /// account's tables, for the row's id and the ids in aIds (the row's id is added to them);
+        /// aWhere narrows the filter (aJoin) or is ORed onto it.
+        /// </summary>
+        public static int UpdateTagRepeat(long aAccountId, Table aTable, WhereBuilder aWhere, DataReaderItem aItem, List<long> aIds, bool aJoin = true)
+        {
+            string name = aTable.GetTableName();
+            string material = name.EndsWith("Editor") ? name.Substring(0, name.Length - "Editor".Length) : name;
+            aIds.Add(MyConvert.ToLong(aItem[aTable[material + "Id"]].Value, 0L));
+            ELocalMateriayType type = (ELocalMateriayType)Enum.Parse(typeof(ELocalMateriayType), material, true);
+            Command command = Sem.Tag.Update(Sem.Tag.RepeatStatus == MyConvert.ToString(aItem[aTable["RepeatTag"]].Value));
+            command.WhereBuilder = Sem.Tag.Id == aIds.ToArray();
+            command.WhereBuilder.And(Sem.Tag.DataTypes == (int)type);
+            if (aWhere != null)
+            {
+                if (aJoin)
+                    command.WhereBuilder.And(aWhere);
+                else
+                    command.WhereBuilder.Or(aWhere);
+            }
+            return command.ExecuteNonQuery(DBKeyHelper.GetTableIndex(0, aAccountId));
+        }
+
+        /// <summary>
         /// Queues an update of one row of an editor table, keyed by the table's id column (the
         /// table name less "Editor", plus "Id": KeywordEditor -> KeywordId).
         /// </summary>
@@ -293,9 +322,10 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         #region 批量执行与进度
         /// <summary>
         /// Runs the queued commands once there are aMax or more of them (aMax 0: at once) and
-        /// empties the list; false when nothing ran or the run failed.
+        /// empties the list; false when nothing ran or the run failed (logged under aLogTitle
+        /// when one is given).
         /// </summary>
-        public static bool ExequteCommand(List<Command> aCommands, DBIndex aIndex, int aMax = 10000)
+        public static bool ExequteCommand(List<Command> aCommands, DBIndex aIndex, int aMax = 10000, string aLogTitle = null)
         {
             try
             {
@@ -309,7 +339,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             }
             catch (Exception ex)
             {
-                LogHelper.Log.Error("数据操作出现错误！", ex);
+                LogHelper.Log.Error(string.IsNullOrEmpty(aLogTitle) ? "数据操作出现错误！" : aLogTitle, ex);
                 return false;
             }
         }

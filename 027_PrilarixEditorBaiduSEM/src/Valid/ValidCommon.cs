@@ -17,6 +17,12 @@ namespace Prilarix.Editor.BaiduSEM.Valid
     /// </summary>
     public class ValidCommon
     {
+        /// <summary>
+        /// The hidden message table the callers read by number. The table is not part of the
+        /// sources: a lookup answers "#" and the number it was given; nothing is decoded.
+        /// </summary>
+        public static string DecodeMsg(int aId) => "#" + aId;
+
         private static readonly ILog Log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         #region 校验通配符
         private static string mStr_UnMatchedBrackets = "UNMATCHED_BRACKETS";
