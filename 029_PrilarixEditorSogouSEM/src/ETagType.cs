@@ -14,6 +14,11 @@ namespace Prilarix.Editor.SogouSEM
 		[AttachBinderData("修改")]
 		Update,
 		[AttachBinderData("删除")]
-		Delete
+		Delete,
+
+		/// <summary>The spellings the callers use for 无修改 (Default) and 修改 (Update).</summary>
+		None = Default,
+		Modify = Update,
+		Edit = Update
 	}
 }

@@ -25,11 +25,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // the item. It sets no plan or group.
             return new Parameter[]
             {
-            Tag.Id == aId,
-             Tag.DataTypes == ETagDataType.OutRef,
-             Tag.Tags == (int)aType,
-              Tag.LocalStatus == (string)aItem[CrownCommonKeyEditor.LocalStatus],
-              Tag.RepeatStatus == (string)aItem[CrownCommonKeyEditor.RepeatStatus]
+            Sem.Tag.Id == aId,
+             Sem.Tag.DataTypes == ETagDataType.OutRef,
+             Sem.Tag.Tags == (int)aType,
+              Sem.Tag.LocalStatus == (string)aItem[CrownCommonKeyEditor.LocalStatus],
+              Sem.Tag.RepeatStatus == (string)aItem[CrownCommonKeyEditor.RepeatStatus]
             };
         }
 
@@ -285,13 +285,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // must come from GetJoinSelectCommand.
             return new Parameter[]
             {
-            Tag.Id == (string)aItem[CrownCommonKeyEditor.Id],
-             Tag.DataTypes == ETagDataType.OutRef,
-             Tag.Tags == (int)aType,
-              Tag.LocalStatus == (string)aItem[CrownCommonKeyEditor.LocalStatus],
-              Tag.RepeatStatus == (string)aItem[CrownCommonKeyEditor.Repeat],
-               Tag.GroupID == (string)aItem[AdvancedStylesList.GroupId],
-              Tag.PlanID == (string)aItem[AdvancedStylesList.PlanId]
+            Sem.Tag.Id == (string)aItem[CrownCommonKeyEditor.Id],
+             Sem.Tag.DataTypes == ETagDataType.OutRef,
+             Sem.Tag.Tags == (int)aType,
+              Sem.Tag.LocalStatus == (string)aItem[CrownCommonKeyEditor.LocalStatus],
+              Sem.Tag.RepeatStatus == (string)aItem[CrownCommonKeyEditor.Repeat],
+               Sem.Tag.GroupID == (string)aItem[AdvancedStylesList.GroupId],
+              Sem.Tag.PlanID == (string)aItem[AdvancedStylesList.PlanId]
             };
         }
 
@@ -568,13 +568,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
         {
             return new Prilarix.Data.V3.Parameter[]
             {
-             Tag.Id == aId,
-                Tag.PlanID == aPlanId,
-             Tag.GroupID == aGroupId ,
-             Tag.DataTypes == Prilarix.Data.V3.Sem.ETagDataType.OutRef,
-             Tag.Tags == (int)aType,
-               Tag.LocalStatus ==  aLocal,
-               Tag.RepeatStatus == aRepeat,
+             Sem.Tag.Id == aId,
+                Sem.Tag.PlanID == aPlanId,
+             Sem.Tag.GroupID == aGroupId ,
+             Sem.Tag.DataTypes == Prilarix.Data.V3.Sem.ETagDataType.OutRef,
+             Sem.Tag.Tags == (int)aType,
+               Sem.Tag.LocalStatus ==  aLocal,
+               Sem.Tag.RepeatStatus == aRepeat,
 
             };
         }
@@ -585,13 +585,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public static void SetRepeat(DBIndex aIndex, long aParentId)
         {
             //原来的重复对象ID  保留自己的ID 否则会全部设置为命令的ID
-            Operation.ExecuteNonQuery(aIndex, $"{Tag.UpdateCommandSql()}update {Tag.GetDbTableName()} set {Tag.RepeatID}=if( {Tag.DataTypes} in ({(int)ETagDataType.Adding}),{Tag.Id},{Tag.RepeatID}),{Tag.RepeatStatus}=if( {Tag.DataTypes} in ({(int)ETagDataType.Adding}),1,if( {Tag.DataTypes} in  ({(int)ETagDataType.OutRef},{(int)ETagDataType.OutRefOther}),2,{Tag.RepeatStatus}))  where {Tag.Id} in (select * from ( select {Tag.Id} from {Tag.GetDbTableName()} where {Tag.RepeatID}= {aParentId}) t) ;");
+            Operation.ExecuteNonQuery(aIndex, $"{Sem.Tag.UpdateCommandSql()}update {Sem.Tag.GetDbTableName()} set {Sem.Tag.RepeatID}=if( {Sem.Tag.DataTypes} in ({(int)ETagDataType.Adding}),{Sem.Tag.Id},{Sem.Tag.RepeatID}),{Sem.Tag.RepeatStatus}=if( {Sem.Tag.DataTypes} in ({(int)ETagDataType.Adding}),1,if( {Sem.Tag.DataTypes} in  ({(int)ETagDataType.OutRef},{(int)ETagDataType.OutRefOther}),2,{Sem.Tag.RepeatStatus}))  where {Sem.Tag.Id} in (select * from ( select {Sem.Tag.Id} from {Sem.Tag.GetDbTableName()} where {Sem.Tag.RepeatID}= {aParentId}) t) ;");
             // Every tag row whose RepeatID points at aParentId is updated. Rows of type Adding
             // become their own repeat source (RepeatID = own Id, RepeatStatus 1). OutRef and
             // OutRefOther rows get RepeatStatus 2 and keep their RepeatID. All other rows are left
             // as they are. The inner select is wrapped in a derived table "t" so the update can
             // read from the same table it writes to.
-            Operation.ExecuteNonQuery(aIndex, $"{Tag.UpdateCommandSql()}update {Tag.GetDbTableName()} set {Tag.RepeatID}=if( {Tag.DataTypes} in ({(int)ETagDataType.Adding}),{Tag.Id},{Tag.RepeatID}),{Tag.RepeatStatus}=if( {Tag.DataTypes} in ({(int)ETagDataType.Adding}),1,if( {Tag.DataTypes} in  ({(int)ETagDataType.OutRef},{(int)ETagDataType.OutRefOther}),2,{Tag.RepeatStatus}))  where {Tag.Id} in (select * from ( select {Tag.Id} from {Tag.GetDbTableName()} where {Tag.RepeatID}= {aParentId}) t) ;");
+            Operation.ExecuteNonQuery(aIndex, $"{Sem.Tag.UpdateCommandSql()}update {Sem.Tag.GetDbTableName()} set {Sem.Tag.RepeatID}=if( {Sem.Tag.DataTypes} in ({(int)ETagDataType.Adding}),{Sem.Tag.Id},{Sem.Tag.RepeatID}),{Sem.Tag.RepeatStatus}=if( {Sem.Tag.DataTypes} in ({(int)ETagDataType.Adding}),1,if( {Sem.Tag.DataTypes} in  ({(int)ETagDataType.OutRef},{(int)ETagDataType.OutRefOther}),2,{Sem.Tag.RepeatStatus}))  where {Sem.Tag.Id} in (select * from ( select {Sem.Tag.Id} from {Sem.Tag.GetDbTableName()} where {Sem.Tag.RepeatID}= {aParentId}) t) ;");
         }
         /// <summary>
         /// 恢复重复源对象
@@ -620,7 +620,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // A null local status is passed through unchanged, rather than the "" default of
             // GetEditorTagParameter.
             var pms = GetEditorTagParameter(aId, aPlanId, aGroupId, aType, aLocalStatus, aRepeatStatus);
-            return Tag.Insert(pms);
+            return Sem.Tag.Insert(pms);
         }
     }
 }

@@ -26,11 +26,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // from the RepeatTag column, while the other overload reads it from Repeat.
             return new Parameter[]
             {
-                Tag.Id == aId,
-                Tag.DataTypes == (int)EDataType.Idea,
-                Tag.Tags == (int)aType,
-                Tag.LocalStatus == (string)aItem[IdeaEditor.LocalStatus],
-                Tag.RepeatStatus == (string)aItem[IdeaEditor.RepeatTag]
+                Sem.Tag.Id == aId,
+                Sem.Tag.DataTypes == (int)EDataType.Idea,
+                Sem.Tag.Tags == (int)aType,
+                Sem.Tag.LocalStatus == (string)aItem[IdeaEditor.LocalStatus],
+                Sem.Tag.RepeatStatus == (string)aItem[IdeaEditor.RepeatTag]
             };
         }
         public static ParameterArray GetCopyAddParameter(DataReaderItem aItem, long aId, System.Collections.Generic.List<Prilarix.Data.V3.SqlColumn> aColumns, Prilarix.Editor.SogouSEM.ImportExport.Import.ImportSelectResult mSelectResult, string aLocal = "",long accid =0)
@@ -327,13 +327,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // joined with IdeaList, such as GetJoinCommand produces.
             return new Parameter[]
             {
-                Tag.Id == (string)aItem[IdeaEditor.IdeaId],
-                Tag.DataTypes == (int)EDataType.Idea,
-                Tag.Tags == (int)aType,
-                Tag.LocalStatus == (string)aItem[IdeaEditor.LocalStatus],
-                Tag.RepeatStatus == (string)aItem[IdeaEditor.Repeat],
-                Tag.GroupID == (string)aItem[IdeaList.GroupId],
-                Tag.PlanID == (string)aItem[IdeaList.PlanId],
+                Sem.Tag.Id == (string)aItem[IdeaEditor.IdeaId],
+                Sem.Tag.DataTypes == (int)EDataType.Idea,
+                Sem.Tag.Tags == (int)aType,
+                Sem.Tag.LocalStatus == (string)aItem[IdeaEditor.LocalStatus],
+                Sem.Tag.RepeatStatus == (string)aItem[IdeaEditor.Repeat],
+                Sem.Tag.GroupID == (string)aItem[IdeaList.GroupId],
+                Sem.Tag.PlanID == (string)aItem[IdeaList.PlanId],
             };
         }
 
@@ -593,13 +593,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
         {
             return new Parameter[]
             {
-                Tag.Id == aId,
-                Tag.PlanID==aPlanId ,
-                Tag.GroupID==aGroupId,
-                Tag.DataTypes == (int)EDataType.Idea,
-                Tag.Tags == (int)aType,
-                Tag.LocalStatus == aLocal,
-                Tag.RepeatStatus == aRepeat
+                Sem.Tag.Id == aId,
+                Sem.Tag.PlanID==aPlanId ,
+                Sem.Tag.GroupID==aGroupId,
+                Sem.Tag.DataTypes == (int)EDataType.Idea,
+                Sem.Tag.Tags == (int)aType,
+                Sem.Tag.LocalStatus == aLocal,
+                Sem.Tag.RepeatStatus == aRepeat
             };
         }
         /// <summary>
@@ -645,7 +645,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// </summary>
         public static Command InsertTagCommand(long aId, long aPlanId, long aGroupId, ETagType aType, string aLocalStatus = null, int aRepeatStatus = 0)
         {
-            return Tag.Insert(GetEditorTagParameter(aId, aPlanId, aGroupId, aType, aLocalStatus, aRepeatStatus));
+            return Sem.Tag.Insert(GetEditorTagParameter(aId, aPlanId, aGroupId, aType, aLocalStatus, aRepeatStatus));
         }
 
     }

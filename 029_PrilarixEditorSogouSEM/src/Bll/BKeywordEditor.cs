@@ -56,13 +56,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
             return
                 new Prilarix.Data.V3.Parameter[]
                 {
-                    Tag.Id == (string)item[KeywordEditor.KeywordId],
-                    Tag.GroupID == (string)item[KeywordList.GroupId],
-                    Tag.PlanID == (string)item[KeywordList.PlanId],
-                    Tag.DataTypes == (int)EDataType.Keyword,
-                    Tag.Tags == (int)aType,
-                    Tag.LocalStatus == (string)item[KeywordEditor.LocalStatus],
-                    Tag.RepeatStatus == (string)item[KeywordEditor.RepeatTag],
+                    Sem.Tag.Id == (string)item[KeywordEditor.KeywordId],
+                    Sem.Tag.GroupID == (string)item[KeywordList.GroupId],
+                    Sem.Tag.PlanID == (string)item[KeywordList.PlanId],
+                    Sem.Tag.DataTypes == (int)EDataType.Keyword,
+                    Sem.Tag.Tags == (int)aType,
+                    Sem.Tag.LocalStatus == (string)item[KeywordEditor.LocalStatus],
+                    Sem.Tag.RepeatStatus == (string)item[KeywordEditor.RepeatTag],
                 };
         }
          
@@ -72,13 +72,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
             return
                 new Prilarix.Data.V3.Parameter[]
                 {
-                    Tag.Id == aKeywordID,
-                    Tag.GroupID == aGroupId,
-                    Tag.PlanID == aPlanID,
-                    Tag.DataTypes == (int)EDataType.Keyword,
-                    Tag.Tags == (int)aType,
-                    Tag.LocalStatus == (string)item[KeywordEditor.LocalStatus],
-                    Tag.RepeatStatus == (string)item[KeywordEditor.RepeatTag],
+                    Sem.Tag.Id == aKeywordID,
+                    Sem.Tag.GroupID == aGroupId,
+                    Sem.Tag.PlanID == aPlanID,
+                    Sem.Tag.DataTypes == (int)EDataType.Keyword,
+                    Sem.Tag.Tags == (int)aType,
+                    Sem.Tag.LocalStatus == (string)item[KeywordEditor.LocalStatus],
+                    Sem.Tag.RepeatStatus == (string)item[KeywordEditor.RepeatTag],
                 };
         }
          
@@ -352,13 +352,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public static Prilarix.Data.V3.Parameter[] GetEditorTagParameter(long aId, long aPlanId, long aGroupID, ETagType aType, string aLocal = "", long aRepeat = 0)
         {
             return new Prilarix.Data.V3.Parameter[]{
-                Tag.Id == aId,
-                Tag.PlanID == aPlanId,
-                Tag.GroupID == aGroupID,
-                Tag.DataTypes == (int)EDataType.Keyword,
-                Tag.Tags == (int)aType,
-                Tag.LocalStatus == aLocal,
-                Tag.RepeatStatus == aRepeat
+                Sem.Tag.Id == aId,
+                Sem.Tag.PlanID == aPlanId,
+                Sem.Tag.GroupID == aGroupID,
+                Sem.Tag.DataTypes == (int)EDataType.Keyword,
+                Sem.Tag.Tags == (int)aType,
+                Sem.Tag.LocalStatus == aLocal,
+                Sem.Tag.RepeatStatus == aRepeat
             };
         } 
 
@@ -539,7 +539,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Prilarix.Data.V3.Command InsertTagCommand(long aId, long aPlanId, long aGroupId, ETagType aType, string aLocalStatus = null, int aRepeatStatus = 0)
         {
-            return Tag.Insert(GetEditorTagParameter(aId, aPlanId, aGroupId, aType, aLocalStatus, aRepeatStatus));
+            return Sem.Tag.Insert(GetEditorTagParameter(aId, aPlanId, aGroupId, aType, aLocalStatus, aRepeatStatus));
         }
 
         /// <summary>

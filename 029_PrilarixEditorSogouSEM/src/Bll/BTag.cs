@@ -544,5 +544,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // The repeat tag for a string is a hash, so equal strings give equal tags.
             return MyMD5.GetRepeatTag(e);
         }
+
+        /// <summary>
+        /// The repeat tag of a name under the name the import callers use (the same as GetRepeat).
+        /// </summary>
+        public static long vocwmQHl0I(string e) => GetRepeat(e);
     }
 }

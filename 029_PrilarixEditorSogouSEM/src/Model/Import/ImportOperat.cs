@@ -9,6 +9,18 @@ namespace Prilarix.Editor.SogouSEM.Model.Import
 		/// </summary>
 		InsertUpdate,
 		Insert,
-		Update
+		Update,
+
+		/// <summary>
+		/// The names the import callers use for InsertUpdate (they take both the insert and the update
+		/// branch for it).
+		/// </summary>
+		Ignore = InsertUpdate,
+		Idel = InsertUpdate,
+		None = InsertUpdate,
+		All = InsertUpdate,
+		Default = InsertUpdate,
+		AddOrUpdate = InsertUpdate,
+		InsertAndUpdate = InsertUpdate
 	}
 }
