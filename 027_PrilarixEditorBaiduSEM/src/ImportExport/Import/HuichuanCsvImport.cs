@@ -710,7 +710,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 // added so it is picked up as modified. A non-zero tag already marks it.
                 if ((int)exItem[PlanEditor.Tag] == 0)
                 {
-                    commands.Add(Tag.Insert(BTag.GetParameter((long)exItem[PlanEditor.PlanId], 0L, 0L,
+                    commands.Add(Sem.Tag.Insert(BTag.GetParameter((long)exItem[PlanEditor.PlanId], 0L, 0L,
                         ETagType.Update, ELocalMateriayType.Plan, localErrors, "")));
                 }
 
@@ -762,7 +762,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 commands.Add(PlanEditor.Insert(parameter.ToArray()));
                 //计划列表
                 commands.Add(BPlanList.InsertCommand(mTableIndex, planID, MyConvert.ToString(fModel[PlanEditor.PlanName])));
-                commands.Add(Tag.Insert(BTag.GetParameter(planID, 0L, 0L, ETagType.Add, ELocalMateriayType.Plan,
+                commands.Add(Sem.Tag.Insert(BTag.GetParameter(planID, 0L, 0L, ETagType.Add, ELocalMateriayType.Plan,
                     MyConvert.ToString(fModel[PlanEditor.LocalStatus]), "")));
                 Operation.ExecuteNonQuery(mTableIndex, commands.ToArray());
                 return result;
@@ -1283,7 +1283,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 
                 if ((int)exItem[GroupEditor.Tag] == 0)
                 {
-                    commands.Add(Tag.Insert(BTag.GetParameter(
+                    commands.Add(Sem.Tag.Insert(BTag.GetParameter(
                         (long)exItem[GroupEditor.GroupId], 0L, (long)exItem[GroupEditor.PlanId],
                         ETagType.Update, ELocalMateriayType.Group, localErrors, "")));
                 }
@@ -1619,7 +1619,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 {
                     long exAdgroupID = MyConvert.ToLong(parentPlanAndGroupcache[GroupEditor.GroupId], 0L);
                     long exPlanID = MyConvert.ToLong(parentPlanAndGroupcache[PlanEditor.PlanId], 0L);
-                    commands.Add(Tag.Insert(BTag.GetParameter(
+                    commands.Add(Sem.Tag.Insert(BTag.GetParameter(
                         (long)exItem[KeywordEditor.KeywordId], exAdgroupID, exPlanID,
                         ETagType.Update, ELocalMateriayType.Keyword, localErrors, "")));
                 }
@@ -1665,7 +1665,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 commands.Add(KeywordEditor.Insert(parameters.ToArray()));
                 commands.Add(KeywordList.Insert(BKeywordList.GetInsertPara(keywordID, exAdgroupID,
                     exPlanID, MyConvert.ToString(fModel[KeywordEditor.Keyword]))));
-                commands.Add(Tag.Insert(BTag.GetParameter(keywordID, exAdgroupID,
+                commands.Add(Sem.Tag.Insert(BTag.GetParameter(keywordID, exAdgroupID,
                     exPlanID, ETagType.Add, ELocalMateriayType.Keyword,
                     MyConvert.ToString(fModel[KeywordEditor.LocalStatus]), "")));
                 Operation.ExecuteNonQuery(mTableIndex, commands.ToArray());
@@ -1910,7 +1910,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     IdeaEditor.IdeaId == (long)exItem[IdeaEditor.IdeaId]));
                 if ((int)exItem[IdeaEditor.Tag] == 0)
                 {
-                    commands.Add(Tag.Insert(BTag.GetParameter((long)exItem[IdeaEditor.IdeaId],
+                    commands.Add(Sem.Tag.Insert(BTag.GetParameter((long)exItem[IdeaEditor.IdeaId],
                         exGroupID, exPlanID,
                         ETagType.Update, ELocalMateriayType.Idea, localErrors, "")));
                 }
@@ -1951,7 +1951,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 commands.Add(IdeaList.Insert(BIdeaList.GetParameter(ideaID, exGroupID, exPlanID,
                     MyConvert.ToString(fModel[IdeaEditor.Title]),
                     MyConvert.ToString(fModel[IdeaEditor.Description1]), "", (int)EMaterialStatus.AUDIT)));
-                commands.Add(Tag.Insert(BTag.GetParameter(ideaID, exGroupID,
+                commands.Add(Sem.Tag.Insert(BTag.GetParameter(ideaID, exGroupID,
                     exPlanID, ETagType.Add, ELocalMateriayType.Idea,
                     MyConvert.ToString(fModel[IdeaEditor.LocalStatus]), "")));
 

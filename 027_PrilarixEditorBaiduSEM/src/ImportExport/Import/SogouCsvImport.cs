@@ -635,7 +635,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				list.Add(PlanEditor.Update(updateParameter.ToArray(), PlanEditor.PlanId == (string)existing[PlanEditor.PlanId]));
 				if ((int)existing[PlanEditor.Tag] == 0)
 				{
-					list.Add(Tag.Insert(BTag.GetParameter((long)existing[PlanEditor.PlanId], 0L, 0L, ETagType.Update, ELocalMateriayType.Plan, localError, "")));
+					list.Add(Sem.Tag.Insert(BTag.GetParameter((long)existing[PlanEditor.PlanId], 0L, 0L, ETagType.Update, ELocalMateriayType.Plan, localError, "")));
 				}
 				Operation.ExecuteNonQuery(this._dbIndex, list.ToArray());
 				return result;
@@ -687,7 +687,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				parameter.Add(PlanEditor.Repeat, (long?)nameHash, false);
 				list.Add(PlanEditor.Insert(parameter.ToArray()));
 				list.Add(BPlanList.InsertCommand(this._dbIndex, addID, MyConvert.ToString(plan[PlanEditor.PlanName])));
-				list.Add(Tag.Insert(BTag.GetParameter(addID, 0L, 0L, ETagType.Add, ELocalMateriayType.Plan, MyConvert.ToString(plan[PlanEditor.LocalStatus]), "")));
+				list.Add(Sem.Tag.Insert(BTag.GetParameter(addID, 0L, 0L, ETagType.Add, ELocalMateriayType.Plan, MyConvert.ToString(plan[PlanEditor.LocalStatus]), "")));
 				Operation.ExecuteNonQuery(this._dbIndex, list.ToArray());
 				return result;
 			}
@@ -1124,7 +1124,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				commands.Add(GroupEditor.Update(updateParameter.ToArray(), GroupEditor.GroupId == (string)existing[GroupEditor.GroupId]));
 				if ((int)existing[GroupEditor.Tag] == 0)
 				{
-					commands.Add(Tag.Insert(BTag.GetParameter((long)existing[GroupEditor.GroupId], 0L, (long)existing[PlanEditor.PlanId], ETagType.Update, ELocalMateriayType.Group, localError, "")));
+					commands.Add(Sem.Tag.Insert(BTag.GetParameter((long)existing[GroupEditor.GroupId], 0L, (long)existing[PlanEditor.PlanId], ETagType.Update, ELocalMateriayType.Group, localError, "")));
 				}
 				Operation.ExecuteNonQuery(this._dbIndex, commands.ToArray());
 				return result;
@@ -1430,7 +1430,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				{
 					long groupId = MyConvert.ToLong(parent[GroupEditor.GroupId], 0L);
 					long planId = MyConvert.ToLong(parent[PlanEditor.PlanId], 0L);
-					list.Add(Tag.Insert(BTag.GetParameter((long)existing[KeywordEditor.KeywordId], groupId, planId, ETagType.Update, ELocalMateriayType.Keyword, localError, "")));
+					list.Add(Sem.Tag.Insert(BTag.GetParameter((long)existing[KeywordEditor.KeywordId], groupId, planId, ETagType.Update, ELocalMateriayType.Keyword, localError, "")));
 				}
 				Operation.ExecuteNonQuery(this._dbIndex, list.ToArray());
 				return result;
@@ -1472,7 +1472,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				ParameterArray parameter = CsvImportHelper.GetParameter(keyword);
 				list.Add(KeywordEditor.Insert(parameter.ToArray()));
 				list.Add(KeywordList.Insert(BKeywordList.GetInsertPara(addID, groupId, planId, MyConvert.ToString(keyword[KeywordEditor.Keyword]))));
-				list.Add(Tag.Insert(BTag.GetParameter(addID, groupId, planId, ETagType.Add, ELocalMateriayType.Keyword, MyConvert.ToString(keyword[KeywordEditor.LocalStatus]), "")));
+				list.Add(Sem.Tag.Insert(BTag.GetParameter(addID, groupId, planId, ETagType.Add, ELocalMateriayType.Keyword, MyConvert.ToString(keyword[KeywordEditor.LocalStatus]), "")));
 				Operation.ExecuteNonQuery(this._dbIndex, list.ToArray());
 				return result;
 			}
@@ -1705,7 +1705,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				list.Add(IdeaEditor.Update(updateParameter.ToArray(), IdeaEditor.IdeaId == (string)existing[IdeaEditor.IdeaId]));
 				if ((int)existing[IdeaEditor.Tag] == 0)
 				{
-					list.Add(Tag.Insert(BTag.GetParameter((long)existing[IdeaEditor.IdeaId], groupId, planId, ETagType.Update, ELocalMateriayType.Idea, localError, "")));
+					list.Add(Sem.Tag.Insert(BTag.GetParameter((long)existing[IdeaEditor.IdeaId], groupId, planId, ETagType.Update, ELocalMateriayType.Idea, localError, "")));
 				}
 				Operation.ExecuteNonQuery(this._dbIndex, list.ToArray());
 				return result;
@@ -1742,7 +1742,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				long groupId = MyConvert.ToLong(parent[GroupEditor.GroupId], 0L);
 				long planId = MyConvert.ToLong(parent[PlanEditor.PlanId], 0L);
 				list.Add(IdeaList.Insert(BIdeaList.GetParameter(addID, groupId, planId, MyConvert.ToString(idea[IdeaEditor.Title]), MyConvert.ToString(idea[IdeaEditor.Description1]), MyConvert.ToString(idea[IdeaEditor.Description2]), 0)));
-				list.Add(Tag.Insert(BTag.GetParameter(addID, groupId, planId, ETagType.Add, ELocalMateriayType.Idea, MyConvert.ToString(idea[IdeaEditor.LocalStatus]), "")));
+				list.Add(Sem.Tag.Insert(BTag.GetParameter(addID, groupId, planId, ETagType.Add, ELocalMateriayType.Idea, MyConvert.ToString(idea[IdeaEditor.LocalStatus]), "")));
 				Operation.ExecuteNonQuery(this._dbIndex, list.ToArray());
 				return result;
 			}

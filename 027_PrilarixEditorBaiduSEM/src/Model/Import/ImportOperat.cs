@@ -8,5 +8,15 @@ namespace Prilarix.Editor.BaiduSEM.Model.Import
         InsertUpdate = 0,
         Insert = 1,
         Update = 2,
+
+        /// <summary>
+        /// The names the import callers use for InsertUpdate (they take both the insert and the update
+        /// branch for it).
+        /// </summary>
+        All = InsertUpdate,
+        Auto = InsertUpdate,
+        Default = InsertUpdate,
+        InsertOrUpdate = InsertUpdate,
+        InsertandUpdate = InsertUpdate,
     }
 }
