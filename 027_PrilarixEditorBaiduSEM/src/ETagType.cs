@@ -40,11 +40,17 @@ namespace Prilarix.Editor.BaiduSEM
         [AttachBinderData("恢复")]
         Restore,
 
-        /// <summary>The spellings the callers use for 无修改 (Default) and 修改 (Update).</summary>
+        /// <summary>The spellings the callers use for 无修改 (Default) and 修改 (Update), labelled as those are,
+        /// whichever name an alias value prints under.</summary>
+        [AttachBinderData("无修改")]
         Normal = Default,
+        [AttachBinderData("无修改")]
         None = Default,
+        [AttachBinderData("无修改")]
         NoTreated = Default,
+        [AttachBinderData("修改")]
         Upd = Update,
+        [AttachBinderData("修改")]
         Edit = Update
 
     }

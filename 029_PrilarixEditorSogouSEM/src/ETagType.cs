@@ -16,9 +16,13 @@ namespace Prilarix.Editor.SogouSEM
 		[AttachBinderData("删除")]
 		Delete,
 
-		/// <summary>The spellings the callers use for 无修改 (Default) and 修改 (Update).</summary>
+		/// <summary>The spellings the callers use for 无修改 (Default) and 修改 (Update), labelled as those are,
+		/// whichever name an alias value prints under.</summary>
+		[AttachBinderData("无修改")]
 		None = Default,
+		[AttachBinderData("修改")]
 		Modify = Update,
+		[AttachBinderData("修改")]
 		Edit = Update
 	}
 }
