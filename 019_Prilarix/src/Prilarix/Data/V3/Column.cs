@@ -171,6 +171,10 @@ namespace Prilarix.Data.V3
         public static Parameter operator ==(Column column, SqlColumn[] values) => column.In(LiteralValues(values));
         public static Parameter operator !=(Column column, SqlColumn[] values) => column.NotIn(LiteralValues(values));
 
+        /// <summary> The same with ids as the Bll parts hold them (ids.ToArray() of a List&lt;long&gt;). </summary>
+        public static Parameter operator ==(Column column, long[] values) => column.In(Array.ConvertAll(values, v => (Value)v));
+        public static Parameter operator !=(Column column, long[] values) => column.NotIn(Array.ConvertAll(values, v => (Value)v));
+
         private static Value[] LiteralValues(SqlColumn[] values)
             => Array.ConvertAll(values, v => v.Value is Value value ? value : new Value(v.Value));
 
