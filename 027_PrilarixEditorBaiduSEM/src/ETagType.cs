@@ -35,7 +35,23 @@ namespace Prilarix.Editor.BaiduSEM
         /// 修改主题
         /// </summary>
         [AttachBinderData("修改主题")]
-        UpdataDesc
+        UpdataDesc,
+        /// <summary>恢复: a deleted row put back (numbered after the last member)</summary>
+        [AttachBinderData("恢复")]
+        Restore,
+
+        /// <summary>The spellings the callers use for 无修改 (Default) and 修改 (Update), labelled as those are,
+        /// whichever name an alias value prints under.</summary>
+        [AttachBinderData("无修改")]
+        Normal = Default,
+        [AttachBinderData("无修改")]
+        None = Default,
+        [AttachBinderData("无修改")]
+        NoTreated = Default,
+        [AttachBinderData("修改")]
+        Upd = Update,
+        [AttachBinderData("修改")]
+        Edit = Update
 
     }
 
