@@ -496,7 +496,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoInfo_AddArray_Event?.Invoke(auth, infoArray) ?? 0;
+            return VideoBfInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -506,7 +506,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
+            return VideoBfInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -530,7 +530,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return ImageInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
+            return ImageBfInfo_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -604,7 +604,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoInfo_DeleteArray_Ex?.Invoke(auth, infoArray) ?? 0;
+            return VideoBfInfo_DeleteArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         /// <summary>
@@ -675,7 +675,7 @@ namespace QuaveNor
             {
                 return 0;
             }
-            return VideoInfo_AddArray_Event?.Invoke(auth, infoArray) ?? 0;
+            return VideoInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

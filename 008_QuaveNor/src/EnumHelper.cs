@@ -362,6 +362,23 @@ namespace QuaveNor
         HCYM_BAOCUN = HuiChuan,
         HcV3 = HuiChuan,
         TencentSpace = HuiChuan,
+        // The short codes of Report.cs (IsWifiNc, dicPlatRptType), each the value of the member it names.
+        [AttachBinderData("百度搜索")]
+        BD_KeyWord = Baidu,
+        [AttachBinderData("搜狗搜索")]
+        SG = Sogou,
+        [AttachBinderData("神马搜索")]
+        SM = Velsalix,
+        [AttachBinderData("腾讯广告")]
+        GDT = Tencent,
+        [AttachBinderData("巨量信息流")]
+        TT = TouTiao,
+        [AttachBinderData("快手广告")]
+        KS = KuaiShou,
+        [AttachBinderData("阿里汇川")]
+        HC = HuiChuan,
+        [AttachBinderData("百度信息流")]
+        BD_Feed = BaiduFeed,
     }
 
     public enum ERecharge

@@ -260,7 +260,7 @@ namespace QuaveNor
         /// <summary>
         /// 报表容器
         /// </summary>
-        private static IReport[] PlatDic = new IReport[]
+        private static Interface.IReport[] PlatDic = new Interface.IReport[]
         {
             new Baidu.Report(),
             new QH360.Report(),
@@ -307,6 +307,15 @@ namespace QuaveNor
                 return -1;
             }
             return a.Value.Year * 100 + a.Value.Month;
+        }
+
+        /// <summary>
+        /// The day number of a date (DateTimeHelper.GetDay): the key by which DownReportGroup.Distinct
+        /// tells its downloads apart.
+        /// </summary>
+        internal static int GetDate(DateTime a)
+        {
+            return DateTimeHelper.GetDay(a);
         }
 
         /// <summary>
@@ -896,70 +905,5 @@ namespace QuaveNor
             /// </summary>
             internal List<Parameter> Parameters { get; set; }
         }
-
-        #region 接口实体请求
-
-        /// <summary>
-        /// 请求公共参数
-        /// </summary>
-        [Serializable]
-        public class RequestParent
-        {
-            public string rid { get; set; }
-            public long umainid { get; set; }
-            public long uid { get; set; }
-            public string cid { get; set; }
-            public string osid { get; set; }
-            public string version { get; set; }
-            public string sdkversion { get; set; }
-        }
-
-        /// <summary>
-        /// 生成报表请求
-        /// </summary>
-        [Serializable]
-        public class BuildReportRequest : RequestParent
-        {
-            public long accountId { get; set; }
-            public int plat { get; set; }
-            public string bdate { get; set; }
-            public string edate { get; set; }
-            public int dtype { get; set; }
-            public int rtype { get; set; }
-            public int ltype { get; set; }
-        }
-
-        /// <summary>
-        /// 生成报表返回
-        /// </summary>
-        [Serializable]
-        public class BuildReportResponse
-        {
-            public string reportId { get; set; }
-            public int status { get; set; }
-            public long stime { get; set; }
-        }
-
-        /// <summary>
-        /// 获取报表文件请求
-        /// </summary>
-        [Serializable]
-        public class GenerateReportRequest : RequestParent
-        {
-            public string reportId { get; set; }
-        }
-
-        /// <summary>
-        /// 获取报表文件返回
-        /// </summary>
-        [Serializable]
-        public class GenerateReportResponse
-        {
-            public string reportId { get; set; }
-            public int status { get; set; }
-            public string reportFilePath { get; set; }
-        }
-
-        #endregion
     }
 }

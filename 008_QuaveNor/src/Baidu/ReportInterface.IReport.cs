@@ -1,9 +1,10 @@
 namespace ReportInterface
 {
     /// <summary>
-    /// Written from its implementers: no caller reads a member through it, so it declares none.
+    /// Written from its implementers: the Baidu report's name for QuaveNor.Interface.IReport, whose
+    /// members QuaveNor.Report calls.
     /// </summary>
-    public interface IReport
+    public interface IReport : QuaveNor.Interface.IReport
     {
     }
 }

@@ -374,6 +374,20 @@ namespace QuaveNor.Model
                 planName = value;
             }
         }
+
+        // The plan-level figures of the HuiChuan plan report (state, budget, today's and the
+        // cumulative "His" counts) that DataMethods' PlanReport_AddArrayEvent stores; types as
+        // PlanHcInfo's State/Budget and the report's Click/Cost.
+        public QuaveNor.Lanmenia.EPlanStatus? State { get; set; }
+        public double? Budget { get; set; }
+        public long Impressions { get; set; }
+        public long HisImpressions { get; set; }
+        public long HisClick { get; set; }
+        public double HisCost { get; set; }
+        public long FormOrder { get; set; }
+        public long HisFormOrder { get; set; }
+        public long DeeplinkOrder { get; set; }
+        public long HisDeeplinkOrder { get; set; }
     }
 
     /// <summary>

@@ -10,7 +10,7 @@ namespace QuaveNor.QH360
     /// 360推广-报表
     /// http://open.qihu.com/docs/show/1154
     /// </summary>
-    public class Report : BasicApiQH360, QuaveNor.Model.IReport
+    public class Report : BasicApiQH360, Interface.IReport
     {
         private ReportService service;
         /// <summary>

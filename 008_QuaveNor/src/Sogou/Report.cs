@@ -7,7 +7,7 @@ using Prilarix.Common;
 
 namespace QuaveNor.Sogou
 {
-    public class Report : QuaveNor.Sogou.BasicApiSogou
+    public class Report : QuaveNor.Sogou.BasicApiSogou, QuaveNor.Interface.IReport
     {
         /// <summary>
         /// Shared instance used only by the static AccountNow overload.

@@ -15,7 +15,7 @@ namespace QuaveNor.Velsalix
     /// Report downloads run as an asynchronous task: request the report, poll the task until it
     /// finishes, then download and parse the CSV.
     /// </summary>
-    public class Report : BasicApiVelsalix, IReport
+    public class Report : BasicApiVelsalix, QuaveNor.Interface.IReport
     {
         ReportService reportService;
         TaskService taskService;

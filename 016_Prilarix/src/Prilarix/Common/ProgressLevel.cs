@@ -13,5 +13,8 @@ namespace Prilarix.Common
 
     /// <summary>低优先等级</summary>
     Low,
+
+    /// <summary>自定义等级 (set by 008 Report for account reports; numbered after Low)</summary>
+    custom,
   }
 }

@@ -466,6 +466,10 @@ namespace Prilarix.Data.V3
                 public Column KfConv4 { get; } public Column KfConv5 { get; } public Column KfConv6 { get; } public Column Month { get; }
                 public Column Searchword { get; } public Column TotalDialogue { get; } public Column TotalGuest { get; } public Column TotalLeave { get; }
                 public Column Week { get; } public Column Year { get; }
+                // Columns the 008 SEM report statistics (DataMethods) read; SearchWord is Searchword under the spelling they use.
+                public Column CAR { get; } public Column DialogueCost { get; } public Column FleaveCost { get; } public Column GuestCost { get; }
+                public Column ITR { get; } public Column TotalDialogueCost { get; } public Column TotalGuestCost { get; } public Column TotalLeaveCost { get; }
+                public Column WSR { get; } public Column SearchWord => Searchword;
             }
             public class ConvertCustomReportPlanCityBase : Table
             {
@@ -487,6 +491,8 @@ namespace Prilarix.Data.V3
                 public Column Conv { get; } public Column Day { get; } public Column Device { get; } public Column IdeaId { get; }
                 public Column KeywordId { get; } public Column Month { get; } public Column Searchword { get; } public Column Week { get; }
                 public Column Year { get; }
+                // Read by the 008 SEM report statistics (DataMethods); SearchWord is Searchword under the spelling they use.
+                public Column ConvCost { get; } public Column SearchWord => Searchword;
             }
             public class ConvertReportAccountCityRegion : Table
             {
@@ -1951,6 +1957,8 @@ namespace Prilarix.Data.V3
             {
                 public Column Day { get; } public Column Device { get; } public Column GroupId { get; } public Column IdeaId { get; }
                 public Column KeywordId { get; } public Column Only { get; } public Column PlanId { get; } public Column Searchword { get; }
+                // Read by the 008 SEM report statistics (DataMethods); SearchWord is Searchword under the spelling they use.
+                public Column Year { get; } public Column Month { get; } public Column Week { get; } public Column SearchWord => Searchword;
             }
             public class SearchwordReport : Table
             {
