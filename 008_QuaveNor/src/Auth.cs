@@ -219,7 +219,7 @@ namespace QuaveNor
                         LName = ai.LoginName,
                         LPwd = ai.LoginPwd,
                         Plat = (Prilarix.Common.EPlatform)a.Plat,
-                        Proid = EProduct.TxApiManager
+                        Proid = Prilarix.Common.EProduct.TxApiManager
                     });
                 }
             }

@@ -379,6 +379,12 @@ namespace QuaveNor
         HC = HuiChuan,
         [AttachBinderData("百度信息流")]
         BD_Feed = BaiduFeed,
+        // The Tencent branches and Sogou's Dayu that Extensions.ToDesc names as platforms of their own:
+        // no value shows in the code, so they take numbers after the largest platform value of either
+        // EPlatform (Prilarix.Common's KuaiShouVideo = 23).
+        TencentWuhan = 24,
+        TencentShenzhen = 25,
+        Dayu = 26,
     }
 
     public enum ERecharge

@@ -110,5 +110,7 @@ namespace Prilarix.Common
     薯店 = 1002,
     巨量引擎 = 1003,
     BaseLogin = 1004,
+    /// <summary>008 Auth (the Tencent account it registers): no product code is known for it, so it takes the number after BaseLogin.</summary>
+    TxApiManager = 1005,
   }
 }
