@@ -281,7 +281,7 @@ namespace QuaveNor
                 {
                     // If the same package id appears more than once, the last row read wins. An id
                     // that cannot be converted becomes key 0.
-                    result[MyConvert.ToLong(item[FeedToutiao.Material_TargetingPackage.TargetingPackageId], 0L)] = item[FeedToutiao.Material_TargetingPackage.TargetMd5]?.ToString();
+                    result[MyConvert.ToLong(item[FeedToutiao.Material_TargetingPackage.TargetingPackageId], 0L)] = item[FeedToutiao.Material_TargetingPackage.TargetMd5].ToString();
                 }
             }
             return result;

@@ -46,7 +46,7 @@ namespace QuaveNor
 
                     TargetingHc item = new TargetingHc { TargetingPackageId = MyConvert.ToLong(rel[Plan_Targeting.PackageId]) };
                     // The targeting Md5 is passed on as text, and a null column becomes null here.
-                    item.GetMD5String(rel[Material_Targeting.TargetMd5]?.ToString());
+                    item.GetMD5String(rel[Material_Targeting.TargetMd5].ToString());
                     // Enum columns are read as ints and cast to nullable enums, without any check
                     // that the value is defined in the enum.
                     item.ObjectiveType = (EObjectiveType?)EnumHelper.ToInt(rel[Material_Targeting.ObjectiveType]);
@@ -56,18 +56,18 @@ namespace QuaveNor
                     item.Audiences = MyJson.Deserialize<AudienceTypeHc[]>(rel[Material_Targeting.Audiences]);
                     item.AudienceTargeting = (EAudienceTargeting?)EnumHelper.ToInt(rel[Material_Targeting.AudienceTargeting]);
                     item.AllRegion = (ERegionType?)EnumHelper.ToInt(rel[Material_Targeting.AllRegion]);
-                    item.RegionPeople = rel[Material_Targeting.RegionPeople]?.ToString();
+                    item.RegionPeople = rel[Material_Targeting.RegionPeople].ToString();
                     item.Region = MyJson.Deserialize<int[]>(rel[Material_Targeting.Region]);
                     item.Gender = (EGender?)EnumHelper.ToInt(rel[Material_Targeting.Gender]);
-                    item.Age = rel[Material_Targeting.Age]?.ToString();
+                    item.Age = rel[Material_Targeting.Age].ToString();
                     item.Interest = MyJson.Deserialize<int[]>(rel[Material_Targeting.Interest]);
                     item.Word = MyJson.Deserialize<string[]>(rel[Material_Targeting.Word]);
                     item.Url = MyJson.Deserialize<string[]>(rel[Material_Targeting.Url]);
                     item.App = MyJson.Deserialize<string[]>(rel[Material_Targeting.App]);
                     item.Appcategory = MyJson.Deserialize<long[]>(rel[Material_Targeting.Appcategory]);
-                    item.NetworkEnv = rel[Material_Targeting.NetworkEnv]?.ToString();
+                    item.NetworkEnv = rel[Material_Targeting.NetworkEnv].ToString();
                     item.IntelliTargeting = (EIntelliTargeting?)EnumHelper.ToInt(rel[Material_Targeting.IntelliTargeting]);
-                    item.Platform = rel[Material_Targeting.Platform]?.ToString();
+                    item.Platform = rel[Material_Targeting.Platform].ToString();
                     item.ConvertFilter = (EConvertFilter?)EnumHelper.ToInt(rel[Material_Targeting.ConvertFilter]);
                     item.AutoExpand = (EAutoExpand?)EnumHelper.ToInt(rel[Material_Targeting.AutoExpand]);
 

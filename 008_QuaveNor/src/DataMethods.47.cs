@@ -184,7 +184,7 @@ namespace QuaveNor
 				foreach (var r in rows)
 				{
 					// A repeated AtpFeedId keeps the TargetMd5 of the last row read.
-					dict[r[FBF.MaterialAudiencePackage.AtpFeedId].ToLong()] = r[FBF.MaterialAudiencePackage.TargetMd5]?.ToString();
+					dict[r[FBF.MaterialAudiencePackage.AtpFeedId].ToLong()] = r[FBF.MaterialAudiencePackage.TargetMd5].ToString();
 				}
 			}
 			return dict;

@@ -112,6 +112,19 @@ namespace QuaveNor.Common
 
             return list;
         }
+
+        /// <summary>
+        /// An enum value stored or sent as a number (a database column, an API field): null when it
+        /// is empty or not a number, so a cast to a nullable enum keeps "not set".
+        /// </summary>
+        public static int? ToInt(object value)
+        {
+            if (value is Prilarix.Data.V3.DataReaderValue readerValue)
+            {
+                value = readerValue.Value;
+            }
+            return Prilarix.Common.MyConvert.ToNullableInt(value);
+        }
     }
 
     /// <summary>

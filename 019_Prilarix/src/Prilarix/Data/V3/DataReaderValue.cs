@@ -86,6 +86,11 @@ namespace Prilarix.Data.V3
         public static implicit operator float(DataReaderValue value) { return  MyConvert.ToFloat(value.Value,0f); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator float?(DataReaderValue value) { return MyConvert.ToNullableFloat(value.Value); }
+        /// <summary>
+        /// row[column].ToInt() as QuaveNor.DataMethods reads a number column: defaultValue when the
+        /// value is empty or not a number.
+        /// </summary>
+        public int ToInt(int defaultValue = 0) { return MyConvert.ToInt(Value, defaultValue); }
 
     }
 }

@@ -24,6 +24,24 @@ namespace Prilarix.Data.V3
         {
         }
 
+        /// <summary>
+        /// The older call shape (QuaveNor.DataMethods): the join is made on the relations that the
+        /// tables' database holds between the two tables.
+        /// </summary>
+        public JoinTable(Table table, Table target, EJoin join = EJoin.InnerJoin)
+            : this(table, (TableJoin)join, target, DatabaseRelation(table, target))
+        {
+        }
+
+        private static TableRelation DatabaseRelation(Table table, Table target)
+        {
+            TableRelation[] relations = table.GetDatabase()?.GetTableRelations(table, target) ?? new TableRelation[0];
+            var pairs = new System.Collections.Generic.List<ColumnPair>();
+            foreach (TableRelation relation in relations)
+                pairs.AddRange(relation.ColumnPairs() ?? new ColumnPair[0]);
+            return new TableRelation(table, target, pairs.ToArray());
+        }
+
         public TableJoin Type { get; }
 
         internal Table GetTable() => table;

@@ -492,6 +492,10 @@ namespace Prilarix.Data.V3
         // taken over with its space, platform and account for this table's database.
         private DBIndex OwnIndex(DBIndex dbIndex) => dbIndex == null || GetDatabase() == null || dbIndex.Name == GetDatabase().Name ? dbIndex : GetDatabase().GetDBIndex(dbIndex.Space, dbIndex.Plat, dbIndex.ID, dbIndex.ReadOnly);
         public Command Insert(DBIndex dbIndex, params Parameter[][] rows) => Insert(Array.ConvertAll(rows, r => new Parameters(r))).On(OwnIndex(dbIndex));
+        public Command Insert(DBIndex dbIndex, IEnumerable<Parameter[]> rows) => Insert(dbIndex, new List<Parameter[]>(rows).ToArray());
+        // InsertIgnore of the older call shape: rows whose keys already stand in the table are skipped.
+        public Command InsertIgnore(DBIndex dbIndex, params Parameter[][] rows) => InsertOrIgnore(Array.ConvertAll(rows, r => new Parameters(r))).On(OwnIndex(dbIndex));
+        public Command InsertIgnore(DBIndex dbIndex, IEnumerable<Parameter[]> rows) => InsertIgnore(dbIndex, new List<Parameter[]>(rows).ToArray());
         public Command Update(DBIndex dbIndex, Parameter[] parameters, WhereBuilder where) => Update(new Parameters(parameters), where).On(OwnIndex(dbIndex));
         public Command Delete(DBIndex dbIndex, WhereBuilder where) => Delete(where).On(OwnIndex(dbIndex));
         public Command Select(DBIndex dbIndex, SqlColumn[] columns, WhereBuilder where = null, Sort sort = null, Limit limit = null) => new Command(CommandMethod.Select, this, columns, null, where, sort, limit).On(OwnIndex(dbIndex));

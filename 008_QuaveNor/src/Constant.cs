@@ -1,0 +1,16 @@
+namespace QuaveNor
+{
+    /// <summary>
+    /// Stored values that QuaveNor.DataMethods writes into report columns (Constant.Device.PC, ...).
+    /// Written from its callers: the device column holds the number of QuaveNor.EDevice.
+    /// </summary>
+    public static class Constant
+    {
+        public static class Device
+        {
+            public const int All = (int)EDevice.All;
+            public const int PC = (int)EDevice.PC;
+            public const int Mobile = (int)EDevice.Mobile;
+        }
+    }
+}
