@@ -476,5 +476,21 @@ namespace QuaveNor
             }
         }
 
+        /// <summary>
+        /// The error log the save above writes to: the library's QuaveNor log (as QuaveNor.LogProvider).
+        /// </summary>
+        private static class Log
+        {
+            internal static readonly log4net.ILog eLog = MyLogBase.GetILog("QuaveNor", "");
+        }
+
+        /// <summary>
+        /// Hidden-string lookup of the message above: the texts stand in a table out of a reader's
+        /// sight that is not part of these sources, so it answers "#" and the number; nothing is decoded.
+        /// </summary>
+        private static class Method
+        {
+            internal static string GetString(int aId) => "#" + aId;
+        }
     }
 }

@@ -196,7 +196,7 @@ namespace QuaveNor
         public ReportIndex ReportIndex_GetEvent(Auth auth, int rType)
         {
             //根据平台区分，获取数据
-            List<object[]> list = new List<object[]>();
+            List<DataReaderItem> list = new List<DataReaderItem>();
             // The same builder is filled by whichever case runs. Its filter is account, platform
             // and report type.
             ParameterBuilder param = new ParameterBuilder();

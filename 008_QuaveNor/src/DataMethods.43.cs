@@ -183,7 +183,7 @@ namespace QuaveNor
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Schedule, (object)info.Schedule, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Bgtctltype, info.Bgtctltype, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Pause, info.Pause, isUpdate);
-            planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Status, (Enum)info.Status, isUpdate);
+            planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Status, (System.Enum)info.Status, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Bstype, info.Bstype, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Objective, info.Objective, isUpdate);
             // A missing Appinfo is replaced with an empty instance so the six app columns below

@@ -23,7 +23,7 @@ namespace QuaveNor
             whereParameters.ToArray();
             // The report date is split into year, month, day and week so that each part is stored
             // in its own column.
-            Prilarix.Data.MDate date = Prilarix.Data.V3.Tools.GetDate(report.Date);
+            Prilarix.Data.V3.MDate date = Prilarix.Data.V3.Tools.GetDate(report.Date);
             Prilarix.Data.V3.ParameterArray paraArray = new Prilarix.Data.V3.ParameterArray();
 			// Values are added in column order. Every Add passes false as its third argument.
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.IdeaId, report.IdeaId, false);

@@ -214,7 +214,7 @@ namespace QuaveNor
             parameters.Add(FeedKuaiShou.Material_TargetingTags.Id, info.Id, WriteNull);
             parameters.Add(FeedKuaiShou.Material_TargetingTags.Name, info.Name, WriteNull);
             // Type is cast to Enum to select the Enum overload of Add.
-            parameters.Add(FeedKuaiShou.Material_TargetingTags.Type, (Enum)info.Type, WriteNull);
+            parameters.Add(FeedKuaiShou.Material_TargetingTags.Type, (System.Enum)info.Type, WriteNull);
             return parameters.ToArray();
         }
         #endregion
@@ -330,7 +330,7 @@ namespace QuaveNor
                 // without those objects therefore hashes differently from one that already has
                 // empty ones, even though both store the same column values. Any change to the
                 // serializer settings or the hash changes the key that links the two tables.
-                md5 = Common.MyMD5.Encrypt(Common.MyJson.SerializeObjectIgnoreNull(info.Target, ""));
+                md5 = Prilarix.Common.MyMD5.Encrypt(Prilarix.Common.MyJson.SerializeObjectIgnoreNull(info.Target, ""));
                 targetParameters.Add(FeedKuaiShou.Group_Target.TargetMd5, md5, WriteNull);
                 targetParameters.Add(FeedKuaiShou.Group_Target.DistrictIds, (object)info.Target.DistrictIds, WriteNull);
                 targetParameters.Add(FeedKuaiShou.Group_Target.Region, (object)info.Target.Region, WriteNull);

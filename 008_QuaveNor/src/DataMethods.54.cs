@@ -128,7 +128,7 @@ namespace QuaveNor
 				{
 					// Ids that fail to convert map to 0, and a later row with the same template id
 					// overwrites an earlier one.
-					dic[MyConvert.ToLong(dataRow[FeedKuaiShou.Material_TargetTemplate.TemplateId], 0L)] = ((dataRow[FeedKuaiShou.Material_TargetTemplate.TargetMd5] != null) ? dataRow[FeedKuaiShou.Material_TargetTemplate.TargetMd5].ToString() : null);
+					dic[MyConvert.ToLong(dataRow[FeedKuaiShou.Material_TargetTemplate.TemplateId], 0L)] = ((dataRow[FeedKuaiShou.Material_TargetTemplate.TargetMd5].Value != null) ? dataRow[FeedKuaiShou.Material_TargetTemplate.TargetMd5].ToString() : null);
 				}
 			}
 			return dic;

@@ -1,31 +1,25 @@
-using System;
-using System.Security.Cryptography;
-using System.Text;
-
 namespace QuaveNor
 {
     /// <summary>
-    /// Repeat tags of QuaveNor.DataMethods (a group's or creative's name turned into one stored
-    /// number, so equal names get equal tags). Written from its callers: the tag is the first eight
-    /// bytes of the MD5 of the UTF-8 text, the same on every run and machine.
+    /// Repeat tags of QuaveNor.DataMethods (a group's, plan's or creative's name turned into one
+    /// stored number, so equal names get equal tags), under the names its pieces call; each is the
+    /// data layers' repeat tag, Prilarix.Common.MyMD5.GetRepeatTag.
     /// </summary>
     public static class HashHelper
     {
-        public static long ToInt64Hash(string text)
-        {
-            using (MD5 md5 = MD5.Create())
-            {
-                return BitConverter.ToInt64(md5.ComputeHash(Encoding.UTF8.GetBytes(text ?? string.Empty)), 0);
-            }
-        }
+        public static long ToInt64Hash(string text) => Prilarix.Common.MyMD5.GetRepeatTag(text);
 
-        /// <summary>
-        /// The tag of a group from the texts that make it a repeat (its name); the texts are joined
-        /// with a separator that no name holds.
-        /// </summary>
-        public static long AdGroupRepeatTag(string[] values)
+        public static long AdGroupRepeatTag(string[] values) => Prilarix.Common.MyMD5.GetRepeatTag(values);
+    }
+
+    /// <summary>
+    /// HashUtility.Calculator.ComputeHash(texts) as DataMethods.30 calls it: the same repeat tag.
+    /// </summary>
+    public static class HashUtility
+    {
+        public static class Calculator
         {
-            return ToInt64Hash(string.Join("\u0001", values ?? new string[0]));
+            public static long ComputeHash(string[] texts) => Prilarix.Common.MyMD5.GetRepeatTag(texts);
         }
     }
 }

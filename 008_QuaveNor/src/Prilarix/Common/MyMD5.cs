@@ -34,6 +34,12 @@ namespace Prilarix.Common
             }
         }
 
+        /// <summary>
+        /// The 16-character MD5 (the middle of the 32-character one) as the login code calls it:
+        /// the same digest as MyEncryptor.MD5Encrypt16.
+        /// </summary>
+        public static string Encrypt16(string text) => Encryptor.MyEncryptor.MD5Encrypt16(text);
+
         public static string GetFileMD5(string fileName)
         {
             using (var md5 = MD5.Create())

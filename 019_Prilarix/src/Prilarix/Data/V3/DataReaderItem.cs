@@ -19,6 +19,11 @@ namespace Prilarix.Data.V3
 
         public DataReaderValue[] Data => data;
 
+        /// <summary>
+        /// The raw value of the index-th selected column, as a row of object[] gives it (row[0]).
+        /// </summary>
+        public object this[int index] => data[index].Value;
+
         public DataReaderValue this[string key]
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
