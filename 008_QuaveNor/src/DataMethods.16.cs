@@ -3,6 +3,7 @@ namespace QuaveNor
 	using System.Collections.Generic;
 	using Prilarix.Common;
 	using Prilarix.Data;
+	using Prilarix.Data.V3;
 
 
 	/// <summary>

@@ -24,9 +24,9 @@ namespace QuaveNor
 
             // Creatives are recorded before the report rows; a negative result skips the report
             // insert and returns -1.
-            if (FeedToutiao.IdeaList.InsertIgnore(auth, idIdeaList.Values).ExecuteNonQuery() >= 0)
+            if (FeedToutiao.IdeaList.InsertIgnore(GetDataAuth(auth), idIdeaList.Values).ExecuteNonQuery() >= 0)
             {
-              return FeedToutiao.IdeaReport.Insert(auth, list.ToArray()).ExecuteNonQuery();
+              return FeedToutiao.IdeaReport.Insert(GetDataAuth(auth), list.ToArray()).ExecuteNonQuery();
             }
             return -1;
         }

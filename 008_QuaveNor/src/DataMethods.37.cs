@@ -62,7 +62,7 @@ namespace QuaveNor
                 {
                     // Bid rows go to the Material_Targeting InsertIgnore command, while
                     // CreateParameter builds them with Plan_BidType fields.
-                    updateCommands_Targeting.AddRange(bidParamsList.Select(x => FeedHuiChuan.Material_Targeting.InsertIgnore(auth, x)));
+                    updateCommands_Targeting.AddRange(bidParamsList.Select(x => FeedHuiChuan.Material_Targeting.InsertIgnore(GetDataAuth(auth), x)));
                 }
 
                 if (targetingParamsList.Count > 0)

@@ -116,7 +116,7 @@ namespace QuaveNor
                 FeedHuiChuan.Material_McVideo.Height,
                 FeedHuiChuan.Material_McVideo.AuditState,
             },
-            condition: builder,
+            where: builder,
             sort: new Sort(FeedHuiChuan.VideosMd5.HcVideoId, false)
         ).ExecuteDataRows();
             if (dtb == null)

@@ -70,7 +70,7 @@ namespace QuaveNor
             // receives every matching row in that order.
             List<DataRow> rows = table.Select(ToUser(auth), columns, tables,
                            builder,
-                           orderBy: new Sort(FeedBaiduFeed.Video.ModTime, false), limit: null).ExecuteDataRows();
+                           sort: new Sort(FeedBaiduFeed.Video.ModTime, false), limit: null).ExecuteDataRows();
             // A null result from the query becomes an empty list, so callers never have to check
             // for null.
             if (rows == null)

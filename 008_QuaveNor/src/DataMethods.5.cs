@@ -25,7 +25,7 @@ namespace QuaveNor
                     Db.SearchwordList.Month == date.Month,
                     Db.SearchwordList.Day == date.Day,
                     Db.SearchwordList.Week == date.Week,
-                    Db.SearchwordList.Device == infoMode.Device,
+                    Db.SearchwordList.Device == (int)infoMode.Device,
                     Db.SearchwordList.PlanId == infoMode.PlanId,
                     Db.SearchwordList.GroupId == infoMode.GroupId,
                     Db.SearchwordList.KeywordId == infoMode.KeywordId,

@@ -255,7 +255,7 @@ namespace QuaveNor
                             FeedToutiao.ImagesMd5.MaterialId,
                             FeedToutiao.ImagesMd5.MD5,
                             FeedToutiao.ImagesMd5.Extension,
-                    }, builder: builder).ExecuteDataRows();
+                    }, where: builder).ExecuteDataRows();
             // A null result is turned into an empty list, so callers never receive null.
             if (list == null)
             {
@@ -462,7 +462,7 @@ namespace QuaveNor
                             FeedToutiao.VideosMd5.MD5,
                             FeedToutiao.VideosMd5.Extension,
                             FeedToutiao.VideosMd5.CoverExtension,
-                    }, builder: builder).ExecuteDataRows();
+                    }, where: builder).ExecuteDataRows();
             // A null result is turned into an empty list, so callers never receive null.
             if (list == null)
             {

@@ -362,6 +362,9 @@ namespace QuaveNor
         HCYM_BAOCUN = HuiChuan,
         HcV3 = HuiChuan,
         TencentSpace = HuiChuan,
+        // The spelling DataMethods.39 gates its deletes of the HuiChuan (FeedHuiChuan) material
+        // tables with: the platform whose tables they are.
+        头条磁力 = HuiChuan,
     }
 
     public enum ERecharge

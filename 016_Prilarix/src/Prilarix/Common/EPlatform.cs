@@ -61,8 +61,5 @@ namespace Prilarix.Common
     // Members that 061 uses with no value shown anywhere: numbered after the last member.
     [AttachBinderData("广点通")] Guangdiantong = 24,
     [AttachBinderData("quark")] quark = 25,
-    // The spelling 008 DataMethods.39 gates its deletes of the HuiChuan (FeedHuiChuan) material tables with:
-    // the platform whose tables they are.
-    [AttachBinderData("超级汇川")] 头条磁力 = HuiChuan,
   }
 }
