@@ -22,7 +22,7 @@ namespace QuaveNor
 			foreach (var item in infoArray)
 			{
 				Parameter[] pars;
-				upp.Add(GetReportUpdateChange(item, out pars, true));
+				upp.Add(GetPlanTtReportParameters(item, out pars, true));
 				// Keyed by PlanId, so duplicate plans in the batch collapse to one entry; the last
 				// item's parameters win.
 				upa[item.PlanId] = pars;

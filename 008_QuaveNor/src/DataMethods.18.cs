@@ -15,7 +15,7 @@ namespace QuaveNor
             foreach (var item in infoArray)
             {
                 Parameter[] dataTables;
-                ls.Add(infoReport4toutiao(item, out dataTables));
+                ls.Add(InsertOrUpdateGroupReport(item, out dataTables));
                 // Keyed by GroupId, so a later report for the same group replaces the earlier
                 // group row; the group list holds one entry per distinct group while every report
                 // row is kept.

@@ -150,7 +150,7 @@ namespace QuaveNor
             {
                 // Resolves to a Create overload for AccountTenReport, not the AccountTenInfo
                 // mapping above.
-                list.Add(Create(c));
+                list.Add(GetAccountTenReportParameters(c));
             }
             return Feed.AccountReport.Insert(ToDataAuth(auth), list.ToArray()).ExecuteNonQuery();
         }

@@ -190,7 +190,7 @@ namespace QuaveNor
             var ideaParameterList = new List<Parameter[]>();
             foreach (var info in infoArray)
             {
-                var paKeyword = GetIdeaParameters(info, out var ideaParameter);
+                var paKeyword = GetInsertIdeaListParameters(info, out var ideaParameter);
                 paList.Add(paKeyword);
                 ideaParameterList.Add(ideaParameter);
 
@@ -219,7 +219,7 @@ namespace QuaveNor
                 // Passing true lets null fields be skipped, so an update only overwrites the
                 // values the caller actually set. The IdeaList parameters go unused if they are
                 // empty.
-                var paKeyword = GetIdeaParameters(info, out var ideaParameter, true);
+                var paKeyword = GetInsertIdeaListParameters(info, out var ideaParameter, true);
                 commandList.Add(Data.SEM.Idea.Update(
                     Contact(auth),
                     paKeyword,

@@ -83,7 +83,7 @@ namespace QuaveNor
 			foreach (PlanTenReport report in array)
 			{
 				Parameter[] listParameters;
-				list.Add(BuildPlanReportParameters(report, out listParameters));
+				list.Add(GetPlanTenReportParameters(report, out listParameters));
 				// Keyed by PlanId, so a plan with several daily reports gets one plan list row;
 				// the last report's entry wins. Two reports for plan 7 give two report rows but
 				// one list row for plan 7.

@@ -199,7 +199,7 @@ namespace QuaveNor
             var list = new List<Parameter[]>();
             foreach (var item in infoArray)
             {
-                list.Add(Inner_AccountReport(item));
+                list.Add(GetAccountReportParameters(item));
             }
             // All reports are sent as one multi-row insert, and the result of that single call is
             // returned.

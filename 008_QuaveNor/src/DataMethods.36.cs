@@ -103,7 +103,7 @@ namespace QuaveNor
 				// The final false argument is passed through to GetPlanParameters unchanged. The
 				// p6 values are not collected into any insert here.
 				Parameter[]
-				p1 = GetPlanParameters(
+				p1 = CreateParameter(
 					auth, 					info,out Parameter[] p3,out List<Parameter[]> p4,
 					out List<Parameter[]> p5, out List<Value> p6,out List<Parameter[]> p7,
 					out List<Parameter[]> p8, false); 				planRows.Add(p1); 				objectiveRows.AddRange(p4); 				materialTargetingRows.AddRange(p5); 				bidTypeRows.AddRange(p7); 				targetingRows.AddRange(p8);

@@ -391,7 +391,7 @@ namespace QuaveNor
             {
                 // Both out arrays are fresh for each row and are added to their lists before the
                 // next iteration.
-                Parameter[] groupReportRegionParameters = GetGroupReportRegionReplaceParameters(info,
+                Parameter[] groupReportRegionParameters = ConvertGroupRegionReportToParameterArray(info,
                     out planListParameters, out groupListParameters);
                 groupReportRegionParameterList.Add(groupReportRegionParameters);
                 planListParameterList.Add(planListParameters);

@@ -357,7 +357,7 @@ namespace QuaveNor
             List<Parameter[]> insertList = new List<Parameter[]>();
             foreach (AccountBfReport info in infoArray)
             {
-                insertList.Add(MakePAR_AccountReportBF(info));
+                insertList.Add(BuildAccountReportParameters(info));
             }
 
             // All daily rows are inserted in one call, in the same order as infoArray.

@@ -210,7 +210,7 @@ namespace QuaveNor
             foreach (PlanBfReport planBfReport in infoArray)
             {
                 Parameter[] listParameters;
-                reportRows.Add(BuildPlanReportParameters(planBfReport, out listParameters));
+                reportRows.Add(PlanReport_BuildInfo(planBfReport, out listParameters));
                 planListRows.Add(listParameters);
             }
             // Unlike the plan insert, this uses an ignoring insert and accepts a count of zero, so

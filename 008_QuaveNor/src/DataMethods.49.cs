@@ -147,7 +147,7 @@ namespace QuaveNor
             {
                 // The report parameters and the group identity come from the same call, which
                 // keeps each report row and its group entry in step.
-                addList.Add(GetGroupReportParameters(info, out var whereGroup));
+                addList.Add(BuildGroupReportParameters(info, out var whereGroup));
                 addlist[info.GroupId] = whereGroup;
             }
 

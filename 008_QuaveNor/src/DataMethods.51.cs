@@ -153,7 +153,7 @@ namespace QuaveNor
             // Each record becomes its own parameter set, in the same order as the input array.
             foreach (QuaveNor.Model.AdvIdeaKsReport info in infoArray)
             {
-                parasList.Add(GetAdvIdeaReportParameters(info));
+                parasList.Add(KuaishouAdvProgramIdeaReportGetValue(info));
             }
             // All rows go to the database in one insert call. The return value is whatever
             // ExecuteNonQuery reports for that call.

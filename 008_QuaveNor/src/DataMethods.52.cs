@@ -398,7 +398,7 @@ namespace QuaveNor
             List<Parameter[]> parameters = new List<Parameter[]>();
             foreach (SDK.Kuaishou.Model.VideoInfo info in infoArray)
             {
-                parameters.Add(GetVideoInfo_Parameter(info));
+                parameters.Add(BuildVideoInfoParameters(info));
             }
             return FeedKuaiShou.Material_Video.Insert(ToDataAuth(auth), parameters.ToArray()).ExecuteNonQuery();
         }
@@ -412,7 +412,7 @@ namespace QuaveNor
             var commands = new List<Command>();
             foreach (SDK.Kuaishou.Model.VideoInfo info in infoArray)
             {
-                commands.Add(FeedKuaiShou.Material_Video.Update(ToDataAuth(auth), GetVideoInfo_Parameter(info, true), FeedKuaiShou.Material_Video.PhotoId == info.PhotoId));
+                commands.Add(FeedKuaiShou.Material_Video.Update(ToDataAuth(auth), BuildVideoInfoParameters(info, true), FeedKuaiShou.Material_Video.PhotoId == info.PhotoId));
             }
             return Operation.ExecuteNonQuery(commands.ToArray());
         }

@@ -24,7 +24,7 @@ namespace QuaveNor
             var paralist = new List<Parameter[]>();
             foreach (var item in infoArray)
             {
-                paralist.Add(ConvertBribevikReportToParameterArray(item));
+                paralist.Add(GetBribevikReportParameter(item));
             }
             return Db.BribevikReport.Insert(Fetch(auth), paralist.ToArray()).ExecuteNonQuery();
         }

@@ -13,6 +13,23 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// Whether the platform keeps its rows in the shared SEM tables (Data.SEM / SEM.*), the checks
+        /// the delete events branch on under the names their pieces use; written from their callers:
+        /// the search platforms that share those tables and that PlatId tells apart (Baidu, Sogou,
+        /// Velsalix, Qh360, as DataMethods.14 says).
+        /// </summary>
+        private static bool IsSearchPlatform(int plat)
+        {
+            return plat == (int)EPlatform.Baidu || plat == (int)EPlatform.Qh360 || plat == (int)EPlatform.Sogou || plat == (int)EPlatform.Velsalix;
+        }
+
+        private static bool IsBaiduPlatform(int plat) => IsSearchPlatform(plat);
+
+        private static bool EnumEquals(int plat) => IsSearchPlatform(plat);
+
+        private static bool TestPlat(int plat) => IsSearchPlatform(plat);
+
+        /// <summary>
         /// Constants of the material paths (md5 + Consts.DOT + extension), written from their callers.
         /// </summary>
         private static class Consts

@@ -22,7 +22,7 @@ namespace QuaveNor
             foreach (var cus in infoArray)
             {
                 // false adds values without the default flag, unlike the update path below.
-                var param = Parameter(cus, false);
+                var param = MaterialCrowdPackageParameter(cus, false);
                 pmList.Add(param);
             }
             return FeedBaiduFeed.MaterialCrowdPackage.Insert(ToDataAuth(auth), pmList.ToArray()).ExecuteNonQuery();
@@ -37,7 +37,7 @@ namespace QuaveNor
             var cmds = new List<Command>();
             foreach (var cus in infoArray)
             {
-                var param = Parameter(cus, true);
+                var param = MaterialCrowdPackageParameter(cus, true);
                 //修改相关表信息
                 cmds.Add(FeedBaiduFeed.MaterialCrowdPackage.Update(ToDataAuth(auth), param, FeedBaiduFeed.MaterialCrowdPackage.CrowdId == cus.CrowdId));
 
