@@ -183,7 +183,7 @@ namespace QuaveNor
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Schedule, (object)info.Schedule, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Bgtctltype, info.Bgtctltype, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Pause, info.Pause, isUpdate);
-            planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Status, (Enum)info.Status, isUpdate);
+            planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Status, (System.Enum)info.Status, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Bstype, info.Bstype, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Objective, info.Objective, isUpdate);
             // A missing Appinfo is replaced with an empty instance so the six app columns below
@@ -210,7 +210,7 @@ namespace QuaveNor
             foreach (PlanBfReport planBfReport in infoArray)
             {
                 Parameter[] listParameters;
-                reportRows.Add(BuildPlanReportParameters(planBfReport, out listParameters));
+                reportRows.Add(PlanReport_BuildInfo(planBfReport, out listParameters));
                 planListRows.Add(listParameters);
             }
             // Unlike the plan insert, this uses an ignoring insert and accepts a count of zero, so

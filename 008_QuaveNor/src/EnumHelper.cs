@@ -385,6 +385,9 @@ namespace QuaveNor
         TencentWuhan = 24,
         TencentShenzhen = 25,
         Dayu = 26,
+        // The spelling DataMethods.39 gates its deletes of the HuiChuan (FeedHuiChuan) material
+        // tables with: the platform whose tables they are.
+        头条磁力 = HuiChuan,
     }
 
     public enum ERecharge
