@@ -8,7 +8,7 @@ namespace QuaveNor
     /// <summary>
     /// 扩展类
     /// </summary>
-    public static class Extensions
+    public static partial class Extensions
     {
         /// <summary>
         /// 反转字符串

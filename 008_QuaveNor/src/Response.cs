@@ -119,6 +119,21 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// 转换返回类型: the feed SDKs' ResultArray (003, 009, 058) converts each item with funcConver.
+        /// </summary>
+        public ReturnArray<T1> ToReturnArray<T1>(Func<T, T1> funcConver) where T1 : class, new()
+        {
+            return new ReturnArray<T1>()
+            {
+                Status = Status,
+                Code = Code,
+                Message = Message,
+                Fails = Fails,
+                Datas = funcConver == null ? null : Datas?.Select(funcConver).ToArray(),
+            };
+        }
+
+        /// <summary>
         /// 添加返回数据
         /// </summary>
         /// <param name="data"></param>

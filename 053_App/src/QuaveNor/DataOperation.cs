@@ -24,6 +24,39 @@ namespace QuaveNor
         /// <summary>
         /// 插入想必并忽略
         /// </summary>
-        InsertIgnore = 4
+        InsertIgnore = 4,
+        // Names the feed SDKs and clients pass; nothing shows their values, so they follow InsertIgnore.
+        /// <summary>
+        /// 编辑
+        /// </summary>
+        Edit = 5,
+        /// <summary>
+        /// 读取
+        /// </summary>
+        Read = 6,
+        /// <summary>
+        /// 写入
+        /// </summary>
+        Write = 7,
+        /// <summary>
+        /// 查询
+        /// </summary>
+        Select = 8,
+        /// <summary>
+        /// 插入或更新
+        /// </summary>
+        InsertOnUpdate = 9,
+        /// <summary>
+        /// 仅内存
+        /// </summary>
+        MEMORY = 10,
+        /// <summary>
+        /// 无（读取后不触发事件）
+        /// </summary>
+        None = 11,
+        /// <summary>
+        /// 索引
+        /// </summary>
+        Index = 12
     }
 }

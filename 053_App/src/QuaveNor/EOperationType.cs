@@ -42,6 +42,10 @@ namespace QuaveNor
         /// 获取(素材，广泛匹配，闪投助手)
         /// </summary>
         [AttachBinderData("获取")]
-        Get = 6
+        Get = 6,
+
+        // The name the quantity limits are asked for by edit jobs: the same as Update.
+        [AttachBinderData("更新")]
+        Edit = Update
     }
 }

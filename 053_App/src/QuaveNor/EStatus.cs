@@ -33,6 +33,23 @@ namespace QuaveNor
         /// <summary>
         /// 网络请求失败
         /// </summary>
-        WebFail = 5
+        WebFail = 5,
+        // Names the feed SDK (009) reads; nothing shows their values, so they follow WebFail.
+        /// <summary>
+        /// 授权过期
+        /// </summary>
+        Expired = 6,
+        /// <summary>
+        /// 成功，无数据
+        /// </summary>
+        EmptyData = 7,
+        /// <summary>
+        /// 初始状态（未请求）
+        /// </summary>
+        Layout = 8,
+        /// <summary>
+        /// 空
+        /// </summary>
+        Null = 9
     }
 }

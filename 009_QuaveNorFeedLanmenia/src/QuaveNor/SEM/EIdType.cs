@@ -11,6 +11,8 @@ namespace QuaveNor.SEM
         idea,
         keyword,
         accountDPA,
-        adgroupIdDPA
+        adgroupIdDPA,
+        // Read by 058 Idea.cs; numbered after the last member.
+        campaign
     }
 }

@@ -52,5 +52,7 @@ namespace Prilarix.Common
     SUCCESS = Success,
     Paused = Pause,
     Canceled = Cancel,
+    OK = Success,
+    ERROR = Fail,
   }
 }

@@ -10,5 +10,10 @@ namespace Prilarix.Common
     Size,
     Time,
     Text,
+    // Other names the download and upload jobs (008, 009, 028) use: Count shows a number,
+    // ByteAndSpeed a size; Bool follows the last member.
+    Count = Number,
+    ByteAndSpeed = Size,
+    Bool = 5,
   }
 }
