@@ -1,6 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.Ali.Feed.Report;
-using QuaveNor.Feed.Lanmenia.Exception;
+using static QuaveNor.Ali.Feed.Report;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Interface;
 using System;

@@ -1,6 +1,5 @@
 using Prilarix.Common;
-using QuaveNor.Ali.Feed.Report;
-using QuaveNor.Feed.Lanmenia.Exception;
+using static QuaveNor.Ali.Feed.Report;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Interface;
 using System.Collections.Concurrent;
@@ -64,6 +63,57 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DownloadAdvIdeaReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        // IDownload asks for these too; this version of the download serves them as it serves the
+        // region and keyword reports above: it adds nothing to the progress group.
+
+        /// <summary>
+        /// 下载账户数据-账户小时
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadAccountHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        /// <summary>
+        /// 下载账户数据-计划小时
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        /// <summary>
+        /// 下载账户数据-关键词小时
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadKeywordHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        /// <summary>
+        /// 下载账户数据-推广组区域
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadGroupRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        /// <summary>
+        /// 下载转化数据
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadConvReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+        }
+
+        /// <summary>
+        /// 下载自定义转化数据
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadConvCustomReport(Auth auth, DownReport down, ProgressGroup progressGroup)
         {
         }
     }
