@@ -2,17 +2,14 @@ using System;
 using System.Linq;
 using QuaveNor;
 using static QuaveNor.Account;
-using QuaveNor.AdConvert;
 using QuaveNor.Feed;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Lanmenia.Account;
-using QuaveNor.Feed.Lanmenia.Ad;
-using QuaveNor.Feed.Lanmenia.AdConvert;
-using QuaveNor.Feed.Lanmenia.Audience;
-using QuaveNor.Feed.Lanmenia.Idea;
-using QuaveNor.Feed.Lanmenia.MaterialCenter;
+using static QuaveNor.Feed.Lanmenia.Account;
+using static QuaveNor.Feed.Lanmenia.AdConvert;
+using static QuaveNor.Feed.Lanmenia.Audience;
+using static QuaveNor.Feed.Lanmenia.Idea;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Feed.Lanmenia.Plan;
+using static QuaveNor.Feed.Lanmenia.Plan;
 using QuaveNor.Model;
 
 namespace Prilarix.SDKV3.Huichuan

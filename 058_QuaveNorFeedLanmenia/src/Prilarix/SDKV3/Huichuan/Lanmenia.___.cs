@@ -1,12 +1,11 @@
 using QuaveNor;
 using QuaveNor.Feed;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.Feed.Lanmenia.Account;
-using QuaveNor.Feed.Lanmenia.Audience;
-using QuaveNor.Feed.Lanmenia.Idea;
-using QuaveNor.Feed.Lanmenia.MaterialCenter;
+using static QuaveNor.Feed.Lanmenia.Account;
+using static QuaveNor.Feed.Lanmenia.Audience;
+using static QuaveNor.Feed.Lanmenia.Idea;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Feed.Lanmenia.Plan;
+using static QuaveNor.Feed.Lanmenia.Plan;
 using QuaveNor.Model;
 using System;
 using System.Linq;
