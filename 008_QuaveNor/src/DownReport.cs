@@ -66,7 +66,7 @@ namespace QuaveNor
         {
             // The key covers dates and device only, so two settings that differ just in RTypes get
             // the same key.
-            return HashHelper.Hash64(new string[] { StartDate.ToString("yyyy-MM-dd") + "_" + EndDate.ToString("yyyy-MM-dd") + "_" + Device.ToString() });
+            return Prilarix.Common.MyMD5.GetRepeatTag(new string[] { StartDate.ToString("yyyy-MM-dd") + "_" + EndDate.ToString("yyyy-MM-dd") + "_" + Device.ToString() });
         }
         /// <summary>
         /// 判断是否在范围内
