@@ -42,7 +42,7 @@ namespace QuaveNor.Baidu
 
             // Rows are saved only when auth.DataType is not the enum default and at least one row
             // came back, so a default DataType keeps results out of the store.
-            if (auth.DataType != default(QuaveNor.DataManager.EDataType) && r1.Datas != null && r1.Datas.Length > 0) DataManager.Methods.AccountReport_AddArray(auth, r1.Datas);
+            if (auth.DataType != default(EDataType) && r1.Datas != null && r1.Datas.Length > 0) DataManager.Methods.AccountReport_AddArray(auth, r1.Datas);
 
             return r1;
         }

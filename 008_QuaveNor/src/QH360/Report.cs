@@ -18,7 +18,7 @@ namespace QuaveNor.QH360
         /// </summary>
         public ReturnArray<Model.AccountReport> Account(Auth auth, DownReport down)
         {
-            AuthQH360 iauth = auth.Get() as AuthQH360;
+            AuthQH360 iauth = auth.GetAuth() as AuthQH360;
 
             //不能查询今天，昨天变今天
             if (down.EndDate.Date == DateTime.Now.Date)
@@ -43,7 +43,7 @@ namespace QuaveNor.QH360
 
             // Rows are stored only when an update mode is set and at least one row came back, so a
             // default DataType downloads without writing anything.
-            if (auth.DataType != default(EUpdate) && rt.Datas != null && rt.Datas.Length > 0)
+            if (auth.DataType != default(EDataType) && rt.Datas != null && rt.Datas.Length > 0)
                 DataManager.Methods.AccountReport_AddArray(auth, rt.Datas);
 
             return rt;
