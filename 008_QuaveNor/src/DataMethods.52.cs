@@ -214,7 +214,7 @@ namespace QuaveNor
             parameters.Add(FeedKuaiShou.Material_TargetingTags.Id, info.Id, WriteNull);
             parameters.Add(FeedKuaiShou.Material_TargetingTags.Name, info.Name, WriteNull);
             // Type is cast to Enum to select the Enum overload of Add.
-            parameters.Add(FeedKuaiShou.Material_TargetingTags.Type, (Enum)info.Type, WriteNull);
+            parameters.Add(FeedKuaiShou.Material_TargetingTags.Type, (System.Enum)info.Type, WriteNull);
             return parameters.ToArray();
         }
         #endregion
@@ -330,7 +330,7 @@ namespace QuaveNor
                 // without those objects therefore hashes differently from one that already has
                 // empty ones, even though both store the same column values. Any change to the
                 // serializer settings or the hash changes the key that links the two tables.
-                md5 = Common.MyMD5.Encrypt(Common.MyJson.SerializeObjectIgnoreNull(info.Target, ""));
+                md5 = Prilarix.Common.MyMD5.Encrypt(Prilarix.Common.MyJson.SerializeObjectIgnoreNull(info.Target, ""));
                 targetParameters.Add(FeedKuaiShou.Group_Target.TargetMd5, md5, WriteNull);
                 targetParameters.Add(FeedKuaiShou.Group_Target.DistrictIds, (object)info.Target.DistrictIds, WriteNull);
                 targetParameters.Add(FeedKuaiShou.Group_Target.Region, (object)info.Target.Region, WriteNull);
@@ -398,7 +398,7 @@ namespace QuaveNor
             List<Parameter[]> parameters = new List<Parameter[]>();
             foreach (SDK.Kuaishou.Model.VideoInfo info in infoArray)
             {
-                parameters.Add(GetVideoInfo_Parameter(info));
+                parameters.Add(BuildVideoInfoParameters(info));
             }
             return FeedKuaiShou.Material_Video.Insert(ToDataAuth(auth), parameters.ToArray()).ExecuteNonQuery();
         }
@@ -412,7 +412,7 @@ namespace QuaveNor
             var commands = new List<Command>();
             foreach (SDK.Kuaishou.Model.VideoInfo info in infoArray)
             {
-                commands.Add(FeedKuaiShou.Material_Video.Update(ToDataAuth(auth), GetVideoInfo_Parameter(info, true), FeedKuaiShou.Material_Video.PhotoId == info.PhotoId));
+                commands.Add(FeedKuaiShou.Material_Video.Update(ToDataAuth(auth), BuildVideoInfoParameters(info, true), FeedKuaiShou.Material_Video.PhotoId == info.PhotoId));
             }
             return Operation.ExecuteNonQuery(commands.ToArray());
         }

@@ -362,6 +362,32 @@ namespace QuaveNor
         HCYM_BAOCUN = HuiChuan,
         HcV3 = HuiChuan,
         TencentSpace = HuiChuan,
+        // The short codes of Report.cs (IsWifiNc, dicPlatRptType), each the value of the member it names.
+        [AttachBinderData("百度搜索")]
+        BD_KeyWord = Baidu,
+        [AttachBinderData("搜狗搜索")]
+        SG = Sogou,
+        [AttachBinderData("神马搜索")]
+        SM = Velsalix,
+        [AttachBinderData("腾讯广告")]
+        GDT = Tencent,
+        [AttachBinderData("巨量信息流")]
+        TT = TouTiao,
+        [AttachBinderData("快手广告")]
+        KS = KuaiShou,
+        [AttachBinderData("阿里汇川")]
+        HC = HuiChuan,
+        [AttachBinderData("百度信息流")]
+        BD_Feed = BaiduFeed,
+        // The Tencent branches and Sogou's Dayu that Extensions.ToDesc names as platforms of their own:
+        // no value shows in the code, so they take numbers after the largest platform value of either
+        // EPlatform (Prilarix.Common's KuaiShouVideo = 23).
+        TencentWuhan = 24,
+        TencentShenzhen = 25,
+        Dayu = 26,
+        // The spelling DataMethods.39 gates its deletes of the HuiChuan (FeedHuiChuan) material
+        // tables with: the platform whose tables they are.
+        头条磁力 = HuiChuan,
     }
 
     public enum ERecharge

@@ -58,5 +58,7 @@ namespace Prilarix.Common
     SUCCESS = Success,
     Paused = Pause,
     Canceled = Cancel,
+    OK = Success,
+    ERROR = Fail,
   }
 }
