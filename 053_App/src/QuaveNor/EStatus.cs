@@ -50,6 +50,10 @@ namespace QuaveNor
         /// <summary>
         /// 空
         /// </summary>
-        Null = 9
+        Null = 9,
+        // Names 040 (QuaveNor.Ali ResultBase) reads: Fail_Auth is the sign-in failure (= AuthFail);
+        // Info shows no value, so it follows Null.
+        Fail_Auth = AuthFail,
+        Info = 10
     }
 }
