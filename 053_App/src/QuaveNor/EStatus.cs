@@ -54,6 +54,9 @@ namespace QuaveNor
         // Names 040 (QuaveNor.Ali ResultBase) reads: Fail_Auth is the sign-in failure (= AuthFail);
         // Info shows no value, so it follows Null.
         Fail_Auth = AuthFail,
+        // The Weibo feed (005) names for the same states.
+        InvalidAuth = AuthFail,
+        PartialSuccess = PartFail,
         Info = 10
     }
 }
