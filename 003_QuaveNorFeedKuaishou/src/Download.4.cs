@@ -96,7 +96,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// Fetches the account-level daily report for the requested date range one page at a time
         /// and maps each page into local records. The page loop supplies the page number and size.
         /// </summary>
-        private Model.AccountReport[] GetReportAccount(Auth auth, DownReport down, Common.Progress progress)
+        private Model.AccountReport[] GetReportAccount(Auth auth, DownReport down, Prilarix.Common.Progress progress)
         {
             return ResultPages(progress, (page, pageSize) =>
             {
@@ -183,21 +183,21 @@ namespace QuaveNor.Feed.Kuaishou
         /// Chains the fetch and the save. The second step reads the records the first step left in
         /// Tag, so the two steps must stay in this order.
         /// </summary>
-        public Common.Progress DownReportAccount(Auth auth, DownReport down)
+        public Prilarix.Common.Progress DownReportAccount(Auth auth, DownReport down)
         {
-            Common.Progress getReport = Progress.Instance.Then((progress, parent_) =>
+            Prilarix.Common.Progress getReport = Progress.Instance.Then((progress, parent_) =>
             {
                 // The fetched array is handed to the next step through Tag instead of being
                 // returned.
                 progress.Tag = GetReportAccount(auth, down, progress);
-                return Common.ProgressState.Completed;
+                return Prilarix.Common.ProgressState.Completed;
             }).Then((progress, parent_) =>
             {
                 // Records are saved in batches of 5000 under the account report kind. If the save
                 // reports false, the step is marked Failed and the chain does not complete.
                 return DataManager.SaveData<Model.AccountReport>(auth, (IEnumerable<Model.AccountReport>)parent_.Tag, progress, Report.Account, 5000)
-                    ? Common.ProgressState.Completed
-                    : Common.ProgressState.Failed;
+                    ? Prilarix.Common.ProgressState.Completed
+                    : Prilarix.Common.ProgressState.Failed;
             });
             // Returns a task that runs the chain when started; nothing is fetched until then.
             return Progress.LocalTask((parent_) => getReport.Run());
@@ -211,7 +211,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// Fetches the campaign-level daily report page by page, in the same way as the account
         /// level but with a campaign request.
         /// </summary>
-        private Model.PlanReport[] GetReportPlan(Auth auth, DownReport down, Common.Progress progress)
+        private Model.PlanReport[] GetReportPlan(Auth auth, DownReport down, Prilarix.Common.Progress progress)
         {
             return ResultPages(progress, (page, pageSize) =>
             {
@@ -297,19 +297,19 @@ namespace QuaveNor.Feed.Kuaishou
         /// Fetch then save, linked through Tag. The order of the two steps is required because the
         /// save step depends on the fetch result.
         /// </summary>
-        public Common.Progress DownReportPlan(Auth auth, DownReport down)
+        public Prilarix.Common.Progress DownReportPlan(Auth auth, DownReport down)
         {
-            Common.Progress getReport = Progress.Instance.Then((progress, parent_) =>
+            Prilarix.Common.Progress getReport = Progress.Instance.Then((progress, parent_) =>
             {
                 progress.Tag = GetReportPlan(auth, down, progress);
-                return Common.ProgressState.Completed;
+                return Prilarix.Common.ProgressState.Completed;
             }).Then((progress, parent_) =>
             {
                 // Records are saved in batches of 5000 under the plan report kind. A false result
                 // from the save marks the step as Failed.
                 return DataManager.SaveData<Model.PlanReport>(auth, (IEnumerable<Model.PlanReport>)parent_.Tag, progress, Report.Plan, 5000)
-                    ? Common.ProgressState.Completed
-                    : Common.ProgressState.Failed;
+                    ? Prilarix.Common.ProgressState.Completed
+                    : Prilarix.Common.ProgressState.Failed;
             });
             return Progress.LocalTask((parent_) => getReport.Run());
         }
@@ -320,7 +320,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// Fetches the ad-unit-level daily report page by page and maps it into GroupReport
         /// records.
         /// </summary>
-        private Model.GroupReport[] GetReportGroup(Auth auth, DownReport down, Common.Progress progress)
+        private Model.GroupReport[] GetReportGroup(Auth auth, DownReport down, Prilarix.Common.Progress progress)
         {
             return ResultPages(progress, (page, pageSize) =>
             {
@@ -404,19 +404,19 @@ namespace QuaveNor.Feed.Kuaishou
         /// <summary>
         /// Fetch then save, linked through Tag, as for the other levels.
         /// </summary>
-        public Common.Progress DownReportGroup(Auth auth, DownReport down)
+        public Prilarix.Common.Progress DownReportGroup(Auth auth, DownReport down)
         {
-            Common.Progress getReport = Progress.Instance.Then((progress, parent_) =>
+            Prilarix.Common.Progress getReport = Progress.Instance.Then((progress, parent_) =>
             {
                 progress.Tag = GetReportGroup(auth, down, progress);
-                return Common.ProgressState.Completed;
+                return Prilarix.Common.ProgressState.Completed;
             }).Then((progress, parent_) =>
             {
                 // Records are saved in batches of 5000 under the group report kind. A false result
                 // from the save marks the step as Failed.
                 return DataManager.SaveData<Model.GroupReport>(auth, (IEnumerable<Model.GroupReport>)parent_.Tag, progress, Report.Group, 5000)
-                    ? Common.ProgressState.Completed
-                    : Common.ProgressState.Failed;
+                    ? Prilarix.Common.ProgressState.Completed
+                    : Prilarix.Common.ProgressState.Failed;
             });
             return Progress.LocalTask((parent_) => getReport.Run());
         }
@@ -426,11 +426,11 @@ namespace QuaveNor.Feed.Kuaishou
         /// <summary>
         /// 下载报表编程器
         /// </summary>
-        public Common.Progress DownReport(Auth auth, DownReport down, bool downAccount, bool downPlan, bool downGroup)
+        public Prilarix.Common.Progress DownReport(Auth auth, DownReport down, bool downAccount, bool downPlan, bool downGroup)
         {
             // Builds only the levels that were asked for. If all three flags are false, the list
             // stays empty and the returned task does nothing.
-            List<Common.IProgress> tProgress = new List<Common.IProgress>();
+            List<Prilarix.Common.IProgress> tProgress = new List<Prilarix.Common.IProgress>();
             if (downAccount)
             {
                 // Building the task here does not start it; each chain only runs when RunAsync is
