@@ -363,7 +363,7 @@ namespace QuaveNor
             // return value is that single insert's affected-row count.
             List<Parameter[]> csList = new List<Parameter[]>();
             foreach (var info in infoArray)
-                csList.Add(AccountReport_AddArrayEvent(info));
+                csList.Add(GetAccountReportParameters(info));
             return Prilarix.Data.FeedToutiao.AccountReport.Insert(ToDBIndex(auth), csList.ToArray()).ExecuteNonQuery();
         }
     }

@@ -275,7 +275,7 @@ namespace QuaveNor
             foreach (var info in infoArray)
             {
                 // Passing false builds the parameters for an insert rather than an update.
-                msg_add1.Add(BuildGroupParameters(info, out Parameter[] wheresP, false));
+                msg_add1.Add(GroupInfo_getParameter(info, out Parameter[] wheresP, false));
                 msg_add2.Add(wheresP);
             }
             // Group-list rows go in first. Group rows are inserted only when that step returns a
@@ -302,7 +302,7 @@ namespace QuaveNor
                 }
                 // Each group produces two commands: one for the group table and one for the group
                 // list. Both are keyed by GroupId, so GroupId must have a value, or .Value throws.
-                msg_add.Add(SEM.Group.Update(dbindex(auth), BuildGroupParameters(info, out Parameter[] wheresP, true), SEM.Group.GroupId == info.GroupId.Value));
+                msg_add.Add(SEM.Group.Update(dbindex(auth), GroupInfo_getParameter(info, out Parameter[] wheresP, true), SEM.Group.GroupId == info.GroupId.Value));
                 msg_add.Add(SEM.GroupList.Update(dbindex(auth), wheresP, SEM.GroupList.GroupId == info.GroupId.Value));
             }
 

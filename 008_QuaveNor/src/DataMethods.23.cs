@@ -269,7 +269,7 @@ namespace QuaveNor
 				List<Parameter[]> ParameterArray_Idea;
 				// Each creative is built with isNullValue set to false. Its child rows go into
 				// separate lists so that each table gets one batched insert.
-				list.Add(BuildIdeaParameters(ideaTtInfo, out ParameterArray_IdeaList, out ParameterArray_Plan_IdeaList_ImageList, out ParameterArray_Plan_IdeaList_TitleList, out ParameterArray_Plan_IdeaList_CommerceCardList, out ParameterArray_Plan_IdeaList_PromotionCardList, out ParameterArray_Idea, false));
+				list.Add(BuildPlanIdeaParameters(ideaTtInfo, out ParameterArray_IdeaList, out ParameterArray_Plan_IdeaList_ImageList, out ParameterArray_Plan_IdeaList_TitleList, out ParameterArray_Plan_IdeaList_CommerceCardList, out ParameterArray_Plan_IdeaList_PromotionCardList, out ParameterArray_Idea, false));
 				list4.AddRange(ParameterArray_IdeaList);
 				list2.AddRange(ParameterArray_Plan_IdeaList_ImageList);
 				list3.AddRange(ParameterArray_Plan_IdeaList_TitleList);

@@ -363,7 +363,7 @@ namespace QuaveNor
             foreach (var info in infoArray)
             {
                 // This calls the GroupTenReport overload of GetPara, not the group overload above.
-                rows.Add(GetPara(info));
+                rows.Add(GetGroupTenReportParameters(info));
             }
             // Report rows are written on their own and do not depend on the group list insert.
             return Feed.GroupReport.Insert(GetDatabase(auth), rows.ToArray()).ExecuteNonQuery();

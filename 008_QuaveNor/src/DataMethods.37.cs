@@ -188,7 +188,7 @@ namespace QuaveNor
                     //有人群包-将ID放进去
                     if (plan.Targetings[i].TargetingPackageId > 0)
                     {
-                        tPara.Add(FeedHuiChuan.Plan_Targeting.TargetMd5, GetPackageTargetMd5(auth, plan.Targetings[i].TargetingPackageId.Value));
+                        tPara.Add(FeedHuiChuan.Plan_Targeting.TargetMd5, Target_PackageNameEvent(auth, plan.Targetings[i].TargetingPackageId.Value));
                     }
                     else
                     {

@@ -304,7 +304,7 @@ namespace QuaveNor
                 Parameter[] pars;
                 // The report parameters are returned and the plan-list parameters come back
                 // through the out value. Both are built from the same report.
-                parametersArray.Add(PrarameListSet(info, out pars));
+                parametersArray.Add(GetPlanReportParameters(info, out pars));
                 plants[info.PlanId] = pars;
             }
 

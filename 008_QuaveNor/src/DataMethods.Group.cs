@@ -162,7 +162,7 @@ namespace QuaveNor
             };
             if (info.TemplateId != null && info.TemplateId > 0)
             {
-                paramTargeting.Add(FeedKuaiShou.Group_Targeting.TargetMd5, GetTargetMD5(auth, (long)info.TemplateId), isUpdate);
+                paramTargeting.Add(FeedKuaiShou.Group_Targeting.TargetMd5, GetClearName_ByPackageId(auth, (long)info.TemplateId), isUpdate);
                 targeting = paramTargeting.ToArray();
             }
             else if (info.Target != null)

@@ -229,7 +229,7 @@ namespace QuaveNor
                 // A single getPlanListInfoPars call yields two things: the Plan parameters,
                 // returned directly, and the PlanList parameters, returned through the out
                 // argument. The two lists therefore stay index-aligned, one entry per plan.
-                parsList.Add(getPlanListInfoPars(auth.AccountId, item, out planListPars));
+                parsList.Add(BuildPlanParameters(auth.AccountId, item, out planListPars));
                 planListParsList.Add(planListPars);
             }
             // PlanList rows are written before Plan rows. The Plan insert runs only when the
@@ -256,7 +256,7 @@ namespace QuaveNor
                 // PlanId must have a value; reading .Value on an empty nullable throws
                 // InvalidOperationException before any command runs. Passing true builds the
                 // parameters in update form.
-                cmdList.Add(Data.SEM.Plan.Update(GetTableSchema(auth), getPlanListInfoPars(auth.AccountId, item, out planListPars, true), Data.SEM.Plan.PlanId == item.PlanId.Value));
+                cmdList.Add(Data.SEM.Plan.Update(GetTableSchema(auth), BuildPlanParameters(auth.AccountId, item, out planListPars, true), Data.SEM.Plan.PlanId == item.PlanId.Value));
                 cmdList.Add(Data.SEM.PlanList.Update(GetTableSchema(auth), planListPars, Data.SEM.PlanList.PlanId == item.PlanId.Value));
             }
             return Operation.ExecuteNonQuery(cmdList.ToArray());

@@ -87,7 +87,7 @@ namespace QuaveNor
                 }
 
                 {
-                    Parameter[] values = PlanIdeaValues(idea, out List<Parameter[]> outputs, out List<Parameter[]> outputs2, out List<Parameter[]> outputs3,
+                    Parameter[] values = BuildPlanIdeaParameters(idea, out List<Parameter[]> outputs, out List<Parameter[]> outputs2, out List<Parameter[]> outputs3,
                     out List<Parameter[]> outputs5, out List<Parameter[]> outputs6, out List<Parameter[]> outputs7, false);
                     // The Update is queued only when PlanIdeaValues returns more than one value.
                     // It runs together with the other queued updates at the end, not immediately.
