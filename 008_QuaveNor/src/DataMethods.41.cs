@@ -256,7 +256,7 @@ namespace QuaveNor
                 FeedHuiChuan.LogosMd5.Extension,
                 FeedHuiChuan.Material_McLogo.LogoName,
             },
-            condition: builder
+            where: builder
         ).ExecuteDataRows();
             if (dtb == null)
             {

@@ -37,7 +37,7 @@ namespace QuaveNor
             // id, idea id, device and term text. Year, month and week are not repeated here.
             var paras = new ParameterArray() {
                     Db.ConvertReport.Day == date.Day,
-                    Db.ConvertReport.Device == infoMode.Device,
+                    Db.ConvertReport.Device == (int)infoMode.Device,
                     Db.ConvertReport.KeywordId == infoMode.KeywordId,
                     Db.ConvertReport.IdeaId == infoMode.IdeaId,
                     Db.ConvertReport.SearchWord == infoMode.Searchword,

@@ -37,7 +37,7 @@ namespace QuaveNor
             // totals, as supplied in the input. No values are derived here.
             var paras = new ParameterArray() {
                     Db.ConvertCustomReport.Day == date.Day,
-                    Db.ConvertCustomReport.Device == infoMode.Device,
+                    Db.ConvertCustomReport.Device == (int)infoMode.Device,
                     Db.ConvertCustomReport.KeywordId == infoMode.KeywordId,
                     Db.ConvertCustomReport.IdeaId == infoMode.IdeaId,
                     Db.ConvertCustomReport.SearchWord == infoMode.Searchword,

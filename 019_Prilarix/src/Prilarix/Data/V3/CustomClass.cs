@@ -190,6 +190,13 @@ namespace Prilarix.Data.V3 {
         public ParameterArray() {
             this._lists = new List<Parameter>();
         }
+
+        /// <summary>
+        /// Empties the array, so one instance can build the next row (DataMethods.45).
+        /// </summary>
+        public void Clear() {
+            this._lists.Clear();
+        }
         #endregion
 
         #region 操作方法
