@@ -226,7 +226,7 @@ namespace QuaveNor.Ali
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Result<T> AuthTokenFail<T>() where T : class, new()
         {
-            return new Result<T>(Fail.AuthTokenFail.Code, Fail.AuthTokenFail.Message);
+            return new Result<T>(Prilarix.Login.V3.Fail.AuthTokenFail.Code, Prilarix.Login.V3.Fail.AuthTokenFail.Message);
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace QuaveNor.Ali
         {
             // The shared auth-token failure code is checked before the table, so it always counts
             // as an expired or invalid sign-in.
-            if (Fail.AuthTokenFail.Code == code)
+            if (Prilarix.Login.V3.Fail.AuthTokenFail.Code == code)
                 return EStatus.Fail_Auth;
             // These platform codes mark a failed or expired sign-in. Every other code keeps the
             // status that was mapped from the header.

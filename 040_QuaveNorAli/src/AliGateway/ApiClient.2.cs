@@ -1,6 +1,7 @@
 using QuaveNor;
 using QuaveNor.Ali;
 using System.Text;
+using MyRequest = Prilarix.Login.V3.Common.MyRequest;
 using Prilarix.Common;
 
 namespace AliGateway
@@ -31,16 +32,16 @@ namespace AliGateway
             // Unlike the download, a null data argument is rejected here.
             if (auth == null || string.IsNullOrEmpty(url) || data == null)
             {
-                return new QuaveNor.Ali.Result<object>(QuaveNor.Fail.SystemFail.Code, QuaveNor.Fail.SystemFail.Message);
+                return new QuaveNor.Ali.Result<object>(Prilarix.Login.V3.Fail.SystemFail.Code, Prilarix.Login.V3.Fail.SystemFail.Message);
             }
             var rPostData = Encoding.UTF8.GetBytes(Prilarix.Common.MyJson.SerializeObjectIgnoreNull(new PostData(auth, data), ""));
             var content = string.Empty;
             // The body is sent as UTF-8 bytes with Encoding.Default passed for the response, and
             // the raw text is returned in body without deserializing.
-            requestSemaphores.WaitOne(auth.AccountId, () => { MyRequest.Post(url, Encoding.Default, rPostData, web => { web.ContentType = "application/x-www-form-urlencoded;charset=utf-8"; }, ref content); });
+            requestSemaphores.WaitOne(auth.AccountId, () => { MyRequest.Post(url, Encoding.Default, rPostData, web => { web.ContentType = "application/x-www-form-urlencoded;charset=utf-8"; }, out content); });
             // An empty response maps to DataIsEmpty; any other text, including an error payload,
             // is returned as success-shaped body content.
-            return string.IsNullOrEmpty(content) ? new QuaveNor.Ali.Result<object>(QuaveNor.Fail.DataIsEmpty.Code, QuaveNor.Fail.DataIsEmpty.Message) : new Result<object>() { Body = content };
+            return string.IsNullOrEmpty(content) ? new QuaveNor.Ali.Result<object>(Prilarix.Login.V3.Fail.DataIsEmpty.Code, Prilarix.Login.V3.Fail.DataIsEmpty.Message) : new Result<object>() { Body = content };
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using QuaveNor;
 using QuaveNor.Ali;
 using System.Text;
+using MyRequest = Prilarix.Login.V3.Common.MyRequest;
 
 namespace AliGateway
 {
@@ -49,7 +50,7 @@ namespace AliGateway
         {
             if (header == null || string.IsNullOrEmpty(url) || data == null)
             {
-                return new QuaveNor.Ali.Result<T>(QuaveNor.Fail.SystemFail.Code, QuaveNor.Fail.SystemFail.Message);
+                return new QuaveNor.Ali.Result<T>(Prilarix.Login.V3.Fail.SystemFail.Code, Prilarix.Login.V3.Fail.SystemFail.Message);
             }
             // Setting source to null drops it from the JSON, including the "proxy" value set for
             // ParId accounts.
@@ -63,13 +64,13 @@ namespace AliGateway
                     web.ContentType = "application/x-www-form-urlencoded;charset=utf-8";
                     // Same extra header as the multipart upload, so both request paths carry it.
                     web.Headers.Set(Endpoints.StringTable.F60bu0H43s(3972), Endpoints.StringTable.F60bu0H43s(4006));
-                }, ref content);
+                }, out content);
             });
 
             // Null from deserializing, such as from empty content, becomes DataIsEmpty instead of
             // null.
             return Prilarix.Common.MyJson.Deserialize<QuaveNor.Ali.Result<T>>(content) ??
-                   new QuaveNor.Ali.Result<T>(QuaveNor.Fail.DataIsEmpty.Code, QuaveNor.Fail.DataIsEmpty.Message);
+                   new QuaveNor.Ali.Result<T>(Prilarix.Login.V3.Fail.DataIsEmpty.Code, Prilarix.Login.V3.Fail.DataIsEmpty.Message);
         }
         /// <summary>
         /// 由于任务上传下载，设定为只允许串行
@@ -79,7 +80,7 @@ namespace AliGateway
             // Bad input returns SystemFail before any request is queued.
             if (header == null || string.IsNullOrEmpty(url) || data == null)
             {
-                return new QuaveNor.Ali.Result<T>(QuaveNor.Fail.SystemFail.Code, QuaveNor.Fail.SystemFail.Message);
+                return new QuaveNor.Ali.Result<T>(Prilarix.Login.V3.Fail.SystemFail.Code, Prilarix.Login.V3.Fail.SystemFail.Message);
             }
             var rPostData = Encoding.UTF8.GetBytes(Prilarix.Common.MyJson.SerializeObjectIgnoreNull(new PostData(header, data), ""));
 
@@ -91,11 +92,11 @@ namespace AliGateway
                 {
                     web.ContentType = "application/x-www-form-urlencoded;charset=utf-8";
                     web.Headers.Set(Endpoints.StringTable.F60bu0H43s(3972), Endpoints.StringTable.F60bu0H43s(4006));
-                }, ref content);
+                }, out content);
             });
 
             return Prilarix.Common.MyJson.Deserialize<QuaveNor.Ali.Result<T>>(content) ??
-                   new QuaveNor.Ali.Result<T>(QuaveNor.Fail.DataIsEmpty.Code, QuaveNor.Fail.DataIsEmpty.Message);
+                   new QuaveNor.Ali.Result<T>(Prilarix.Login.V3.Fail.DataIsEmpty.Code, Prilarix.Login.V3.Fail.DataIsEmpty.Message);
         }
     }
 }

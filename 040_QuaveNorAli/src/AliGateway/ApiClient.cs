@@ -3,6 +3,7 @@ using System.Net;
 using QuaveNor;
 using QuaveNor.Ali;
 using System.Text;
+using MyRequest = Prilarix.Login.V3.Common.MyRequest;
 using Prilarix.Common;
 using QuaveNor.Velsalix.Common;
 
@@ -64,7 +65,7 @@ namespace AliGateway
             // Invalid input returns SystemFail without touching the gate or the network.
             if (auth == null || string.IsNullOrEmpty(url) || postData == null)
             {
-                return new QuaveNor.Ali.Result<T>(QuaveNor.Fail.SystemFail.Code, QuaveNor.Fail.SystemFail.Message);
+                return new QuaveNor.Ali.Result<T>(Prilarix.Login.V3.Fail.SystemFail.Code, Prilarix.Login.V3.Fail.SystemFail.Message);
             }
             // Clearing Source on the shared auth object before building the header changes it for
             // later callers that reuse the same instance.
@@ -73,11 +74,11 @@ namespace AliGateway
             var content = string.Empty;
             // The whole multipart write and response read happen inside the gate, so a long upload
             // holds the account's slot until it finishes.
-            requestSemaphores.WaitOne(auth.AccountId, () => { QuaveNor.MyRequest.PostGzip(url, Encoding.UTF8, web => WriteMultipartRequest(web, postData), ref content); });
+            requestSemaphores.WaitOne(auth.AccountId, () => { MyRequest.PostGzip(url, Encoding.UTF8, null, web => WriteMultipartRequest(web, postData), out content); });
             // A null result from deserializing, such as from an empty response, becomes a
             // DataIsEmpty result rather than null.
             return Prilarix.Common.MyJson.Deserialize<QuaveNor.Ali.Result<T>>(content) ??
-                   new QuaveNor.Ali.Result<T>(QuaveNor.Fail.DataIsEmpty.Code, QuaveNor.Fail.DataIsEmpty.Message);
+                   new QuaveNor.Ali.Result<T>(Prilarix.Login.V3.Fail.DataIsEmpty.Code, Prilarix.Login.V3.Fail.DataIsEmpty.Message);
         }
 
         /// <summary>
@@ -87,13 +88,13 @@ namespace AliGateway
         {
             if (auth == null || string.IsNullOrEmpty(url) || postData == null)
             {
-                return new QuaveNor.Ali.Result<T>(QuaveNor.Fail.SystemFail.Code, QuaveNor.Fail.SystemFail.Message);
+                return new QuaveNor.Ali.Result<T>(Prilarix.Login.V3.Fail.SystemFail.Code, Prilarix.Login.V3.Fail.SystemFail.Message);
             }
             postData.SetFieldValue("header", Prilarix.Common.MyJson.SerializeObjectIgnoreNull(new PostHeader(auth), ""));
             var content = string.Empty;
-            requestSemaphores.WaitOne(auth.AccountId, () => { MyRequest.PostGzip(url, Encoding.UTF8, web => WriteMultipartRequest(web, postData), ref content); });
+            requestSemaphores.WaitOne(auth.AccountId, () => { MyRequest.PostGzip(url, Encoding.UTF8, null, web => WriteMultipartRequest(web, postData), out content); });
             return Prilarix.Common.MyJson.Deserialize<QuaveNor.Ali.Result<T>>(content) ??
-                   new QuaveNor.Ali.Result<T>(QuaveNor.Fail.DataIsEmpty.Code, QuaveNor.Fail.DataIsEmpty.Message);
+                   new QuaveNor.Ali.Result<T>(Prilarix.Login.V3.Fail.DataIsEmpty.Code, Prilarix.Login.V3.Fail.DataIsEmpty.Message);
         }
 
         private static void WriteMultipartRequest(WebRequest web, QuaveNor.HttpUpload postData)

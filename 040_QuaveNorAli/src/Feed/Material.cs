@@ -1264,7 +1264,7 @@ namespace QuaveNor.Ali.Feed
                 // videoPath are never deleted.
                 foreach (var file in waitDelPaths)
                 {
-                    FileHelper.DeleteFile(file, 1);
+                    FileManager.DeleteFile(file);
                 }
                 return ret;
             }

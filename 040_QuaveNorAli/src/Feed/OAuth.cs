@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using MyRequest = Prilarix.Login.V3.Common.MyRequest;
 using Prilarix.Common;
 using System.Web;
 using QuaveNor.Ali;
@@ -37,9 +38,9 @@ namespace QuaveNor.Ali.Feed
 
                 string responseString = null;
 
-                // responseString is filled through the ref parameter. It is kept as raw text so it
+                // responseString is filled through the out parameter. It is kept as raw text so it
                 // can be quoted in the failure description if parsing fails.
-                MyRequest.Post(StaticConfig.主机 + "/oauth/refresh_token" + url, Encoding.UTF8, jsonBinaryData, web => web.ContentType = "application/x-www-form-urlencoded;charset=utf-8", ref responseString);
+                MyRequest.Post(StaticConfig.主机 + "/oauth/refresh_token" + url, Encoding.UTF8, jsonBinaryData, web => web.ContentType = "application/x-www-form-urlencoded;charset=utf-8", out responseString);
 
                 var data = MyJson.Deserialize<Data>(responseString);
 
@@ -250,7 +251,7 @@ namespace QuaveNor.Ali.Feed
 
                 // Uses the token endpoint, not the refresh endpoint. The host comes from
                 // StaticConfig for both calls.
-                MyRequest.Post(StaticConfig.主机 + "/oauth/token" + url, Encoding.UTF8, jsonBinaryData, web => web.ContentType = "application/x-www-form-urlencoded;charset=utf-8", ref responseString);
+                MyRequest.Post(StaticConfig.主机 + "/oauth/token" + url, Encoding.UTF8, jsonBinaryData, web => web.ContentType = "application/x-www-form-urlencoded;charset=utf-8", out responseString);
 
                 var data = MyJson.Deserialize<Data>(responseString);
 
