@@ -61,5 +61,8 @@ namespace Prilarix.Common
     // Members that 061 uses with no value shown anywhere: numbered after the last member.
     [AttachBinderData("广点通")] Guangdiantong = 24,
     [AttachBinderData("quark")] quark = 25,
+    /// <summary>百度信息流 as the permission server sends it for plan lists (PermissionService.PlanWhiteList maps it to
+    /// BaiduFeed): no value shown, numbered after the last member.</summary>
+    [AttachBinderData("百度信息流")] BaiduInformationFlow = 26,
   }
 }

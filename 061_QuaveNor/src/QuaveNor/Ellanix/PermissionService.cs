@@ -8,6 +8,10 @@ using QuaveNor.Ellanix.Permissions;
 
 namespace QuaveNor.Ellanix
 {
+  // EPlatform and EProduct are Prilarix.Common's, as in Account.cs and PermissionClient (QuaveNor has enums of the same names).
+  using EPlatform = global::Prilarix.Common.EPlatform;
+  using EProduct = global::Prilarix.Common.EProduct;
+
   public class PermissionService
   {
     /// <summary>
@@ -931,7 +935,8 @@ namespace QuaveNor.Ellanix
             // Unlike the other calls, this request carries identity and version fields set here: a
             // fresh request id, the group and user ids taken from User, and two version strings
             // read from the string table.
-            Result<bool?> result = _client.ReportPermissionTrack(new PermissionService.PermissionRequest()
+            // Result<T> takes a class, so the body comes as object (a boxed bool) and MyConvert reads it.
+            Result<object> result = _client.ReportPermissionTrack(new PermissionService.PermissionRequest()
             {
                 rid = MyGuid.NewGuid(),
                 umainid = User.GroupId,
@@ -943,7 +948,7 @@ namespace QuaveNor.Ellanix
             });
             // A null result and a null body both come out as false, so "link closed" and "call
             // failed" look the same to the caller. Only a body holding true gives true.
-            return MyConvert.ToBool(result != null ? result.Body : new bool?(), false);
+            return MyConvert.ToBool(result != null ? result.Body : null, false);
         }
 
         public static Result<List<PermissionService.PlanPerItemResponse>> PlanWhiteList(EPlatform plat)
