@@ -19,5 +19,10 @@ namespace QuaveNor
         /// 9:16 尺寸（720*1280/1080*1920）
         /// </summary>
         Format_9_16,
+
+        /// <summary>
+        /// The spelling 009 McVideo uses: the same value as None (未知尺寸).
+        /// </summary>
+        Unknow = None,
     }
 }

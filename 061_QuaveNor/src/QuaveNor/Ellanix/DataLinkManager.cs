@@ -51,7 +51,7 @@ namespace QuaveNor.Ellanix
                     }
                     // With isForce the cached value is always overwritten by a fresh service
                     // result.
-                    var open1 = PermissionService.IsOpenDataLink(auth.Plat, auth.AccountId);
+                    var open1 = PermissionService.IsOpenDataLink((Prilarix.Common.EPlatform)auth.Plat, auth.AccountId); // same numbers up to XiaoLu
                     if (_plats.TryGetValue((int)auth.Plat, out dic))
                         dic[auth.AccountId] = open1;
                     else

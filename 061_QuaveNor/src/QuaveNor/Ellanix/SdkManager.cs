@@ -20,7 +20,7 @@ namespace QuaveNor.Ellanix
             BaiduTokenManager.InitTokenListing();
 
             // 初始化下载历史
-            HistoryTask.InitHistory();
+            V4.HistoryTask.Init(); // the history list's start-up (063 V4)
 
             // Runs last, after handlers, downloading, token tracking and history are set up; its
             // result is the only startup status returned.
