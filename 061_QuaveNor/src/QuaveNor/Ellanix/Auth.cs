@@ -504,7 +504,7 @@ namespace QuaveNor.Ellanix
 
         internal static bool TryRefreshKuaiShouToken(LoginInfo lInfo)
         {
-            return Setup(lInfo, Account.GetTokenKuaiShou(lInfo.AccountId, 0)?.Body?.at);
+            return Setup(lInfo, Account.GetTokenKuaiShou(lInfo.AccountId, 0)?.Body?.AccessToken);
         }
 
         internal static bool RefreshToutiaoToken(LoginInfo lInfo)
@@ -533,7 +533,7 @@ namespace QuaveNor.Ellanix
 
             // Both a non-success status and a missing body count as a failed refresh so the caller
             // falls back to Login.
-            if (tmp.status != EResultStatus.Success) return false;
+            if (tmp.status != ResutStatus.Success) return false;
             if (tmp.Body == null) return false;
             return Setup(lInfo, tmp.Body.AccessToken, tmp.Body.pwd);
         }
@@ -544,7 +544,7 @@ namespace QuaveNor.Ellanix
             // Only the first returned token entry is used; an empty list counts as failure.
             var tmp = lInfo.ParId > 0 ? HuiChuanAgentToken(lInfo.ParId) : HuiChuanToken(lInfo.AccountId);
 
-            if (tmp.status != EResultStatus.Success) return false;
+            if (tmp.status != ResutStatus.Success) return false;
             if (tmp.Body == null) return false;
             var first = tmp.Body.FirstOrDefault();
             if (first == null) return false;
