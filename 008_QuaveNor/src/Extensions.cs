@@ -345,5 +345,28 @@ namespace QuaveNor
             }
         }
 
+        /// <summary>
+        /// 任务类型描述, the texts of ETaskType's summaries (Material and Upload both read "素材")
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string ToDesc(this ETaskType data)
+        {
+            switch (data)
+            {
+                case ETaskType.Material:
+                    return "素材";
+                case ETaskType.Report:
+                    return "报表";
+                case ETaskType.Upload:
+                    return "素材";
+                case ETaskType.Custom:
+                    return "自定义";
+                case ETaskType.AddParam:
+                    return "附加参数任务";
+                default:
+                    return "未知";
+            }
+        }
+
     }
 }

@@ -8,6 +8,12 @@ namespace QuaveNor
     public static partial class ReportManager
     {
         /// <summary>
+        /// Announces a report job's progress as it starts; the history task lists (063 V4 HistoryTask,
+        /// 027 and 032 HistoryTaskManager) add it as a task.
+        /// </summary>
+        public static event System.Action<Prilarix.Common.IProgress> GenReportEvent;
+
+        /// <summary>
         /// Whether the platform is a search platform, whose accounts carry keyword and search-word
         /// reports: the search engines (Baidu, 360, Sogou, Shenma and Shenma mobile) and HuiChuan,
         /// whose database keeps keyword and search-word tables as well.

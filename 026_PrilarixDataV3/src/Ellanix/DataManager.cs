@@ -32,10 +32,10 @@ namespace Prilarix.Data.V3.Ellanix
         /// </summary>
         public static void Init()
         {
-            QuaveNor.Ellanix.HistoryTask.ListEvent += _dataMethods.ListEvent;
-            QuaveNor.Ellanix.HistoryTask.EditEvent += _dataMethods.EditEvent;
-            QuaveNor.Ellanix.HistoryTask.AsynEditEvent += _dataMethods.AsynEditEvent;
-            QuaveNor.Ellanix.HistoryTask.DeleteEvent += _dataMethods.DeleteEvent;
+            QuaveNor.Ellanix.V4.HistoryTask.ListEvent += _dataMethods.ListEvent;
+            QuaveNor.Ellanix.V4.HistoryTask.EditEvent += _dataMethods.EditEvent;
+            QuaveNor.Ellanix.V4.HistoryTask.AsynEditEvent += _dataMethods.AsynEditEvent;
+            QuaveNor.Ellanix.V4.HistoryTask.DeleteEvent += _dataMethods.DeleteEvent;
 
             QuaveNor.Ellanix.UploadVideo.UploadVideoEvent += _dataMethods.UploadVideoMaterialEvent;
             QuaveNor.Ellanix.UploadVideo.VideoEvent += _dataMethods.VideoMaterialEvent;

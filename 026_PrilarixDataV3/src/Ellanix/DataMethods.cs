@@ -232,7 +232,7 @@ namespace Prilarix.Data.V3.Ellanix
         /// <param name="taskType"></param>
         /// <param name="runType"></param>
         /// <returns></returns>
-        public int DeleteEvent(EProduct product, EPlatform plat, long accountId, ETaskType taskType, ERunType runType)
+        public int DeleteEvent(EProduct product, QuaveNor.EPlatform plat, long accountId, ETaskType taskType, ERunType runType)
         {
             // Uses the same five-part key as EditEvent, so it removes every record sharing that
             // key.
@@ -673,7 +673,7 @@ namespace Prilarix.Data.V3.Ellanix
 
                 // Any exception from the delete is swallowed, so a failed cleanup still falls
                 // through to the finally block and is marked as done.
-                FileHelper.DeleteDirectory("");
+                FileManager.DeleteDirectory("");
             }
             catch (Exception)
             {

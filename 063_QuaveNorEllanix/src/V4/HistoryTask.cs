@@ -420,7 +420,7 @@ namespace QuaveNor.Ellanix.V4
                 TaskType = taskTag.TaskType;
                 TaskTypeDesc = taskTag.TaskTypeDesc;
                 ShowCancel = taskTag.ShowCancel;
-                Product = EllanixConfig.SdkProduct;
+                Product = (EProduct)EllanixConfig.SdkProduct;
                 SubTitle = subTitle;
                 Level = level;
                 RunType = taskTag.RunType;

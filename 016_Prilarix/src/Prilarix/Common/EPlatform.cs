@@ -64,5 +64,7 @@ namespace Prilarix.Common
     /// <summary>百度信息流 as the permission server sends it for plan lists (PermissionService.PlanWhiteList maps it to
     /// BaiduFeed): no value shown, numbered after the last member.</summary>
     [AttachBinderData("百度信息流")] BaiduInformationFlow = 26,
+    // 026 (Ellanix DataCache) names it with no value shown: numbered after the last member.
+    [AttachBinderData("哔哩哔哩")] BiLiBili = 27,
   }
 }

@@ -112,5 +112,7 @@ namespace Prilarix.Common
     BaseLogin = 1004,
     /// <summary>008 Auth (the Tencent account it registers): no product code is known for it, so it takes the number after BaseLogin.</summary>
     TxApiManager = 1005,
+    /// <summary>026 Ellanix DataCache's default product: no product code is known for it, so it takes the number after TxApiManager.</summary>
+    FBSZS = 1006,
   }
 }

@@ -12,12 +12,12 @@ namespace Prilarix.Common
     {
         private static readonly JsonSerializerSettings IgnoreNull = new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore };
 
-        public static T Deserialize<T>(string json)
+        public static T Deserialize<T>(this string json)
         {
             return Deserialize(json, default(T));
         }
 
-        public static T Deserialize<T>(string json, T defaultValue)
+        public static T Deserialize<T>(this string json, T defaultValue)
         {
             if (string.IsNullOrWhiteSpace(json)) { return defaultValue; }
             try
@@ -54,12 +54,12 @@ namespace Prilarix.Common
         /// <summary>
         /// Leaves out members whose value is null.
         /// </summary>
-        public static string SerializeObjectIgnoreNull(object value)
+        public static string SerializeObjectIgnoreNull(this object value)
         {
             return JsonConvert.SerializeObject(value, IgnoreNull);
         }
 
-        public static string SerializeObjectIgnoreNull(object value, string nullValue)
+        public static string SerializeObjectIgnoreNull(this object value, string nullValue)
         {
             return value == null ? nullValue : JsonConvert.SerializeObject(value, IgnoreNull);
         }

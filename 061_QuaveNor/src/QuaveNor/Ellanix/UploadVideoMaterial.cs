@@ -5,8 +5,8 @@ namespace QuaveNor.Ellanix
     /// </summary>
     public class UploadVideoMaterial
     {
-        public string SourceMd5 { get; set; }
-        public string TargetMd5 { get; set; }
+        public string SMd5 { get; set; }
+        public string TMd5 { get; set; }
         public long AccountId { get; set; }
         public int Plat { get; set; }
     }
