@@ -385,6 +385,10 @@ namespace QuaveNor
         TencentWuhan = 24,
         TencentShenzhen = 25,
         Dayu = 26,
+        // The platforms of OperManager's batch-size table (Fx, Feihuo): no value shows in the code, so they
+        // take the numbers after Dayu.
+        Fx = 27,
+        Feihuo = 28,
         // The spelling DataMethods.39 gates its deletes of the HuiChuan (FeedHuiChuan) material
         // tables with: the platform whose tables they are.
         头条磁力 = HuiChuan,

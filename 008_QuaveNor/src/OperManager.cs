@@ -677,7 +677,7 @@ public class OperManager
         {
             // The result is read without a null check, so the callback must never return null
             // here.
-            var rdatas = excFunc?.Invoke(Auth.GetAuth(item.Key.Plat, item.Key.AccountId), item.Value.ToArray());
+            var rdatas = excFunc?.Invoke(Auth.GetAuth((EPlatform)item.Key.Plat, item.Key.AccountId), item.Value.ToArray());
             // Message and Code come from the last group called only. Earlier groups' values are
             // overwritten.
             message = rdatas.Message;
