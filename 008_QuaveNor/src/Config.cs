@@ -45,6 +45,13 @@ namespace QuaveNor {
         public static string GetDownMaterialFilePath(string plat) {
             return Path.Combine(TempFilePath, "MaterialDown", plat);
         }
+
+        /// <summary>
+        /// The platform's local material folder (the Lanmenia feed and editor calls): Prilarix.Data.Config's, by the platform's number.
+        /// </summary>
+        public static string GetUserMaterialPath(EPlatform plat, EForderType fType) {
+            return Prilarix.Data.Config.GetUserMaterialPath((int)plat, fType);
+        }
     }
 }
 

@@ -57,6 +57,9 @@ namespace QuaveNor
         /// <summary>
         /// 索引
         /// </summary>
-        Index = 12
+        Index = 12,
+        // YES and No (009 Lanmenia's Auth.GetAuth calls): no member of the same meaning and no value shown; the numbers after Index.
+        YES = 13,
+        No = 14
     }
 }

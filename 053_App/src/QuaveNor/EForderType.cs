@@ -18,6 +18,11 @@ namespace QuaveNor
         /// <summary>
         /// 视频
         /// </summary>
-        Video
+        Video,
+        // Spellings the Lanmenia feed (009) uses, each the value of the member it names.
+        VIDEO = Video,
+        video = Video,
+        IMAGE = Image,
+        image = Image
     }
 }

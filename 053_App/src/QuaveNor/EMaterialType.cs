@@ -186,5 +186,12 @@ namespace QuaveNor
         /// </summary>
         [AttachBinderData("程序化创意")]
         ProceduralIdea,
+        // Spellings the Lanmenia feed (009) uses, each the value of the member of the same meaning.
+        [AttachBinderData("视频")]
+        VIDEO = Video,
+        [AttachBinderData("转化")]
+        广告转换 = AdConvert,
+        [AttachBinderData("程序化创意")]
+        Idea_ProceduralCreativeType = ProceduralIdea,
     }
 }

@@ -46,6 +46,14 @@ namespace QuaveNor
 
         // The name the quantity limits are asked for by edit jobs: the same as Update.
         [AttachBinderData("更新")]
-        Edit = Update
+        Edit = Update,
+        // Spellings the Lanmenia feed (009) uses, each the value of the member of the same meaning.
+        [AttachBinderData("删除")]
+        Del = Delete,
+        [AttachBinderData("添加")]
+        添加广告转换 = Add,
+        // Upload: no member of that meaning and no value shown; the number after Get.
+        [AttachBinderData("上传")]
+        Upload = 7
     }
 }

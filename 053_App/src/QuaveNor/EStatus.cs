@@ -57,6 +57,12 @@ namespace QuaveNor
         // The Weibo feed (005) names for the same states.
         InvalidAuth = AuthFail,
         PartialSuccess = PartFail,
-        Info = 10
+        Info = 10,
+        // Spellings the Lanmenia feed (009) uses, each the value of the member of the same meaning.
+        正常 = Success,
+        Successed = Success,
+        Failed = Fail,
+        // 其他类型错误 (another kind of error): no member of that meaning and no value shown; the number after Info.
+        其他类型错误 = 11
     }
 }

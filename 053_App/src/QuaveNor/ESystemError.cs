@@ -93,6 +93,8 @@ namespace QuaveNor
         /// <summary>
         /// 审核编辑已忽略(复制场景使用)
         /// </summary>
-        CopyIgnore = -19
+        CopyIgnore = -19,
+        // Data that cannot be read (009 Material: a file GetFileInfo cannot open); no value shown, the number after CopyIgnore.
+        ERR_DataInvalid = -20
     }
 }

@@ -24,5 +24,11 @@ namespace QuaveNor
         /// The spelling 009 McVideo uses: the same value as None (未知尺寸).
         /// </summary>
         Unknow = None,
+        // Spellings the Lanmenia feed (009) uses: 横屏 (landscape) is 16:9 and 竖屏 (portrait) 9:16;
+        // HD and SD (the video's definition) have no member of that meaning and no value shown: the numbers after Format_9_16.
+        横屏 = Format_16_9,
+        竖屏 = Format_9_16,
+        HD = 3,
+        SD = 4,
     }
 }
