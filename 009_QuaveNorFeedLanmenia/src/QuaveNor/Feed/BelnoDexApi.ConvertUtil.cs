@@ -7,6 +7,10 @@ using QuaveNor.Feed.Lanmenia;
 
 namespace QuaveNor.Feed
 {
+    // The Lanmenia models' enums, not QuaveNor's of the same names.
+    using EGender = QuaveNor.Feed.Lanmenia.EGender;
+    using EPlanStatus = QuaveNor.Feed.Lanmenia.EPlanStatus;
+    using EIdeaStatus = QuaveNor.Feed.Lanmenia.EIdeaStatus;
     internal class BelnoDexConvertUtil
     {
         #region 计划

@@ -45,13 +45,13 @@ namespace Prilarix.Common
             return true;
         }
 
-        public static int ToInt(object value, int defaultValue = 0) => TryLong(value, out var l) && l >= int.MinValue && l <= int.MaxValue ? (int)l : defaultValue;
+        public static int ToInt(this object value, int defaultValue = 0) => TryLong(value, out var l) && l >= int.MinValue && l <= int.MaxValue ? (int)l : defaultValue;
         public static int ToInt32(object value, int defaultValue = 0) => ToInt(value, defaultValue);
         public static int? ToNullableInt(object value) => TryLong(value, out var l) && l >= int.MinValue && l <= int.MaxValue ? (int?)l : null;
 
         public static long ToLong(object value, long defaultValue = 0) => TryLong(value, out var l) ? l : defaultValue;
         public static long ToInt64(object value, long defaultValue = 0) => ToLong(value, defaultValue);
-        public static long? ToNullableLong(object value) => TryLong(value, out var l) ? (long?)l : null;
+        public static long? ToNullableLong(this object value) => TryLong(value, out var l) ? (long?)l : null;
 
         public static short ToShort(object value, short defaultValue = 0) => TryLong(value, out var l) && l >= short.MinValue && l <= short.MaxValue ? (short)l : defaultValue;
         public static short? ToNullableShort(object value) => TryLong(value, out var l) && l >= short.MinValue && l <= short.MaxValue ? (short?)l : null;
@@ -59,8 +59,8 @@ namespace Prilarix.Common
         public static byte ToByte(object value, byte defaultValue = 0) => TryLong(value, out var l) && l >= byte.MinValue && l <= byte.MaxValue ? (byte)l : defaultValue;
         public static byte? ToNullableByte(object value) => TryLong(value, out var l) && l >= byte.MinValue && l <= byte.MaxValue ? (byte?)l : null;
 
-        public static double ToDouble(object value, double defaultValue = 0) => TryDouble(value, out var d) ? d : defaultValue;
-        public static double? ToNullableDouble(object value) => TryDouble(value, out var d) ? (double?)d : null;
+        public static double ToDouble(this object value, double defaultValue = 0) => TryDouble(value, out var d) ? d : defaultValue;
+        public static double? ToNullableDouble(this object value) => TryDouble(value, out var d) ? (double?)d : null;
 
         public static float ToFloat(object value, float defaultValue = 0) => TryDouble(value, out var d) ? (float)d : defaultValue;
         public static float? ToNullableFloat(object value) => TryDouble(value, out var d) ? (float?)d : null;
@@ -131,6 +131,9 @@ namespace Prilarix.Common
 
         /// <summary> Unix milliseconds to local time. </summary>
         public static DateTime ToDateTimeByMillisecond(long milliseconds) => Epoch.AddMilliseconds(milliseconds).ToLocalTime();
+
+        /// <summary> Unix milliseconds to local time; null stays null. </summary>
+        public static DateTime? ToDateTimeByMillisecond(long? milliseconds) => milliseconds.HasValue ? ToDateTimeByMillisecond(milliseconds.Value) : (DateTime?)null;
 
         /// <summary> Local time to Unix seconds. </summary>
         public static long ToTimeStamp(DateTime time) => (long)(time.ToUniversalTime() - Epoch).TotalSeconds;
