@@ -31,6 +31,9 @@ namespace QuaveNor.Feed.Lanmenia
 		OCPC = 2048,
 		A2OTransformOTO = 4096,
 		SearchContain = 8192,
-		Manual = 16384
+		Manual = 16384,
+		// The retargeting and contextual modes that Mapper switches on: no values shown, the next powers of two.
+		DmoovRetargetingAuto = 32768,
+		DmoovContextual = 65536
 	}
 }

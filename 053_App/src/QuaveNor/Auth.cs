@@ -239,6 +239,11 @@ namespace QuaveNor {
 		/// <param name="operation">操作类型</param>
 		/// <param name="tokenType">token类型</param>
 		/// <returns></returns>
+		/// <summary>
+		/// The same for callers (009 Component) that name the platform by Prilarix.Common.EPlatform, whose numbers are QuaveNor's.
+		/// </summary>
+		public static Auth GetAuth(Prilarix.Common.EPlatform plat, long accountId, DataOperation operation = DataOperation.Auto, int tokenType = 0) => GetAuth((EPlatform)(int)plat, accountId, operation, tokenType);
+
 		public static Auth GetAuth(EPlatform plat, long accountId, DataOperation operation = DataOperation.Auto, int tokenType = 0) {
 			// Only plat, accountId, operation and tokenType come from the caller; GroupId and
 			// UserId are read from the global settings at the moment of the call, so records built
