@@ -84,6 +84,12 @@ namespace QuaveNor
             return list.ToArray();
         }
 
+        /// <summary>
+        /// The form the Lanmenia feed and the HuiChuan/Baidu feed clients call, each with true; the code shows no other
+        /// meaning for the flag, so it maps as the two-argument form does.
+        /// </summary>
+        public static int[] ToCodeArray(EPlatform plat, int[] codes, bool all) => ToCodeArray(plat, codes);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int GetCode(EPlatform plat, int code)
         {
