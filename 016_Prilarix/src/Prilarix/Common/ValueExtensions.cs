@@ -15,11 +15,6 @@ namespace Prilarix.Common
         public static long ToLong(this object value, long defaultValue = 0) => MyConvert.ToLong(value, defaultValue);
 
         /// <summary>
-        /// 值转整数，不能转换时返回缺省值
-        /// </summary>
-        public static int ToInt(this object value, int defaultValue = 0) => MyConvert.ToInt(value, defaultValue);
-
-        /// <summary>
         /// 将object类型的数据格式化为指定的显示样式
         /// </summary>
         /// <param name="aValue"></param>
