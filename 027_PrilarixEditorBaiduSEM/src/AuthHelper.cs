@@ -15,7 +15,7 @@ namespace Prilarix.Editor.BaiduSEM
         {
             return new Auth
             {
-                Plat = AppConfig.Plat,
+                Plat = (QuaveNor.EPlatform)AppConfig.Plat,
                 AccountId = aAccId,
                 UserId = User.UserId,
                 GroupId = User.OrgId

@@ -28,6 +28,10 @@ namespace Prilarix.Editor.SogouSEM
         private static Version version = null;
         public const string MutexCode = "52E096BD-7163-456F-83F6-973BEF0030B8";
         public static List<AccItem> AccountList = new List<AccItem>();
+        /// <summary>
+        /// The editor's log, under the name FileHelper, LIFOTaskTimer and the other helpers use.
+        /// </summary>
+        public static log4net.ILog Log { get { return LogHelper.Log; } }
         public static List<AccItem> AllAccountList = new List<AccItem>();
         public static EProduct EProductStartType = EProduct.None;
 

@@ -2,6 +2,7 @@ using Prilarix.Common;
 using QuaveNor;
 using System.ComponentModel;
 using User = QuaveNor.Ellanix.V4.User;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM
 {

@@ -10,6 +10,7 @@ using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
+using LogManager = Prilarix.Editor.BaiduSEM.LogHelper;
 
 namespace Prilarix.Editor.BaiduSEM.Valid
 {

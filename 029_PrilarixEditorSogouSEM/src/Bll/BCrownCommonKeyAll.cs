@@ -18,6 +18,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
 {
     public partial class BCrownCommonKey
     {
+        // The editor's log, under the name these methods use.
+        private static readonly log4net.ILog log = LogHelper.Log;
 
         /// <summary>
         /// Deletes the text of every chosen column in the selected rows of this account, then

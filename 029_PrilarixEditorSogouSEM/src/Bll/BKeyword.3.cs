@@ -15,6 +15,8 @@ using Sem = Prilarix.Data.V3.Sem;
 
 namespace Prilarix.Editor.SogouSEM.Bll {
     public partial class BKeyword {
+        // The editor's log, under the name these methods use.
+        private static readonly log4net.ILog log = LogHelper.Log;
         /// <summary>
         /// Changes one column to one value for every selected keyword of the account. Returns 1 on
         /// success and 0 when the task is cancelled, the account is not part of the selection, or

@@ -16,6 +16,7 @@ using Prilarix.Editor.SogouSEM.Valid;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 using QuaveNor.Model;
+using LogManager = Prilarix.Editor.SogouSEM.LogHelper;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -1,0 +1,101 @@
+using System;
+using log4net;
+
+// The loggers the Sogou SEM editor's code names, each under the name its callers use. All of them
+// write to the editor's log (LogHelper.Log); 日志汉化 holds the one log text a paste handler names.
+namespace Prilarix.Editor.SogouSEM
+{
+    internal static class AppLog
+    {
+        internal static ILog Logger => LogHelper.Log;
+
+        internal static void Error(object message) { LogHelper.Log.Error(message); }
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
+    internal static class AppLogger
+    {
+        internal static ILog Log => LogHelper.Log;
+    }
+
+    internal static class ExceptionLog
+    {
+        internal static void LogError(string message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
+    internal static class Log
+    {
+        internal static void Error(object message) { LogHelper.Log.Error(message); }
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
+    internal static class Log4
+    {
+        internal static void DataError(object message) { LogHelper.Log.Error(message); }
+        internal static void DataError(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
+    internal static class Log4NetHelper
+    {
+        internal static ILog joifuEmIL => LogHelper.Log;
+    }
+
+    internal static class LogAdapter
+    {
+        internal static ILog Loger => LogHelper.Log;
+    }
+
+    internal static class LogEx
+    {
+        internal static ILog Default => LogHelper.Log;
+
+        internal static void Error(object message) { LogHelper.Log.Error(message); }
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
+    internal static class LogService
+    {
+        internal static ILog Log => LogHelper.Log;
+
+        internal static void LogError(string message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
+    internal static class Logger
+    {
+        internal static void Error(object message) { LogHelper.Log.Error(message); }
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
+    internal static class LoggerSem
+    {
+        internal static void Error(object message) { LogHelper.Log.Error(message); }
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
+    internal static class McLog
+    {
+        internal static void Error(object message) { LogHelper.Log.Error(message); }
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
+    internal static class MyLog
+    {
+        internal static ILog mLogFile => LogHelper.Log;
+        internal static ILog Logger => LogHelper.Log;
+
+        internal static void Error(object message) { LogHelper.Log.Error(message); }
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
+    internal static class MyLogger
+    {
+        internal static ILog joifuEmIL => LogHelper.Log;
+
+        internal static ILog GetDefaultLogger() => LogHelper.Log;
+    }
+
+    internal static class 日志汉化
+    {
+        internal const string PasteFromGridError = "Paste from grid error";
+    }
+}
