@@ -25,6 +25,8 @@ namespace Prilarix.Editor.SogouSEM
 
     internal static class Log
     {
+        internal static ILog Logger => LogHelper.Log;
+
         internal static void Error(object message) { LogHelper.Log.Error(message); }
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
     }

@@ -58,7 +58,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         {
             // Soft delete: rows stay in the table with their tag set to the deleted status, unlike
             // DeleteByDelete, which removes them.
-            var aComm = Sem.OcpcEditor.Update(Sem.OcpcEditor.Tag == (int)EDataStatus.EDelete);
+            var aComm = Sem.OcpcEditor.Update(Sem.OcpcEditor.Tag == (int)ETagType.Delete);
             // Without this filter the tag update would hit every row in the table.
             aComm.WhereBuilder = Sem.OcpcEditor.TargetPackageId == aIds.ToArray();
             return aComm.ExecuteNonQuery(aIndex);
@@ -78,7 +78,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 Sem.OcpcEditor.TargetPackageName == MyConvert.ToString(item[Sem.OcpcList.TargetPackageName]),
                 Sem.OcpcEditor.OcpcBid == MyConvert.ToDouble(item[Sem.Ocpc.OcpcBid], 0),
                 Sem.OcpcEditor.OcpcDeepCpa == MyConvert.ToDouble(item[Sem.Ocpc.OcpcDeepCpa], 0),
-                Sem.OcpcEditor.Tag == (int)EDataStatus.ENone,
+                Sem.OcpcEditor.Tag == (int)ETagType.Default,
                 Sem.OcpcEditor.LocalStatus == "",
 
                 Sem.OcpcEditor.Repeat == MyConvert.ToLong(item[Sem.Ocpc.Repeat], 0),

@@ -10,6 +10,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     {
         private sealed partial class ExactNegativeWordsMatch
         {
+            public List<string> _SameExWords;
+
             /// <summary>
             /// Narrows a shared set of exact negative words as records arrive one at a time, and
             /// returns false once no word is shared. The first non-null list seeds the set.

@@ -72,7 +72,7 @@ namespace Prilarix.Editor.BaiduSEM.Helper
         /// </summary>
         private static bool DataPermissionGet()
         {
-            var  result = SDK.Xiaolu.V4.Permission.Get<PerItem>(154);
+            var  result = SDK.Ellanix.V4.Permission.Get<PerItem>(154);
             if (result.Status==ResutStatus.Success)
             {
                 var data = result.Data.Detail;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
+using MyConvert = Prilarix.Common.MyConvert;
 
 namespace Prilarix.Editor.BaiduSEM.Valid
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
+using MyConvert = Prilarix.Common.MyConvert;
 
 namespace Prilarix.Editor.BaiduSEM.Valid
 {

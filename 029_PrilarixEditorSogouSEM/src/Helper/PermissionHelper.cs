@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Control.IPC;
 using Prilarix.IPC;
+using IpcClient = Prilarix.Control.IPC.IpcClient;
 
 namespace Prilarix.Editor.SogouSEM.Helper
 {
@@ -64,7 +65,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
         static bool GetMCWBPack()
         {
             var result = QuaveNor.Ellanix.V4.Permission.Get<PerItem>(SemProductId);
-            if (result.Status == SDK.Xiaolu.V4.ResutStatus.Success && result.Data != null)
+            if (result.Status == SDK.Ellanix.V4.ResutStatus.Success && result.Data != null)
             {
                 var it = result.Data.Detail;
                 if (it != null)

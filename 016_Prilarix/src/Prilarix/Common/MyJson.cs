@@ -31,6 +31,17 @@ namespace Prilarix.Common
             }
         }
 
+        // The form the SEM editors call with a column value read as object (its text is the JSON).
+        public static T Deserialize<T>(object json)
+        {
+            return Deserialize(json as string ?? Convert.ToString(json), default(T));
+        }
+
+        public static T Deserialize<T>(object json, T defaultValue)
+        {
+            return Deserialize(json as string ?? Convert.ToString(json), defaultValue);
+        }
+
         public static T DeserializeObject<T>(string json)
         {
             return JsonConvert.DeserializeObject<T>(json);

@@ -1,0 +1,57 @@
+using System.IO;
+using System.Text;
+
+namespace Prilarix.Common
+{
+    /// <summary>
+    /// File checks the SEM editors' CSV import and backup export call (written from their calls):
+    /// GetFileType answers the text encoding of a file from its byte-order mark (UTF-8 without a
+    /// mark when the bytes read as UTF-8, else the system's default code page); IsFaileInUse answers
+    /// whether another process holds the file open.
+    /// </summary>
+    public static class FileHelper
+    {
+        public static Encoding GetFileType(string path)
+        {
+            byte[] head = new byte[4];
+            int read;
+            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                read = stream.Read(head, 0, head.Length);
+            }
+            if (read >= 3 && head[0] == 0xEF && head[1] == 0xBB && head[2] == 0xBF) return Encoding.UTF8;
+            if (read >= 2 && head[0] == 0xFF && head[1] == 0xFE) return Encoding.Unicode;
+            if (read >= 2 && head[0] == 0xFE && head[1] == 0xFF) return Encoding.BigEndianUnicode;
+            return IsUtf8(File.ReadAllBytes(path)) ? new UTF8Encoding(false) : Encoding.Default;
+        }
+
+        private static bool IsUtf8(byte[] bytes)
+        {
+            try
+            {
+                new UTF8Encoding(false, true).GetString(bytes);
+                return true;
+            }
+            catch (DecoderFallbackException)
+            {
+                return false;
+            }
+        }
+
+        public static bool IsFaileInUse(string path)
+        {
+            if (!File.Exists(path)) return false;
+            try
+            {
+                using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                    return false;
+                }
+            }
+            catch (IOException)
+            {
+                return true;
+            }
+        }
+    }
+}
