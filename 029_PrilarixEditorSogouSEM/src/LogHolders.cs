@@ -96,6 +96,12 @@ namespace Prilarix.Editor.SogouSEM
         internal static ILog GetDefaultLogger() => LogHelper.Log;
     }
 
+    // AllowDomainFactory's name for it.
+    internal static class Global
+    {
+        internal static ILog gLog => LogHelper.Log;
+    }
+
     internal static class 日志汉化
     {
         internal const string PasteFromGridError = "Paste from grid error";

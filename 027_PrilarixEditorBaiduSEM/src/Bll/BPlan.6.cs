@@ -5,7 +5,6 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Valid;
 using Prilarix.ExControl;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Account.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -60,6 +60,8 @@ namespace QuaveNor
         Index = 12,
         // YES and No (009 Lanmenia's Auth.GetAuth calls): no member of the same meaning and no value shown; the numbers after Index.
         YES = 13,
-        No = 14
+        No = 14,
+        // The Baidu editor's BAccount reads its account with DataOperation.Add: an insert (same meaning).
+        Add = Insert
     }
 }
