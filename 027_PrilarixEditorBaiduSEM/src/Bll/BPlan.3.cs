@@ -13,6 +13,7 @@ using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

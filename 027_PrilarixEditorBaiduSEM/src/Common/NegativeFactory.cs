@@ -5,6 +5,7 @@ using QuaveNor;
 using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
 using log4net;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Common
 {

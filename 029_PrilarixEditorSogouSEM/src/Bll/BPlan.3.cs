@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.ExControl;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -90,7 +90,7 @@ namespace Prilarix.Editor.SogouSEM.Common
         {
             try
             {
-                Prilarix.Data.V3.DBIndex dBIndex = Prilarix.Editor.SogouSEM.Common.DBKeyHelper.GetTableIndex(aAcc);
+                Prilarix.Data.V3.DBIndex dBIndex = Prilarix.Editor.SogouSEM.DBKeyHelper.GetTableIndex(aAcc);
                 List<Parameter> lParList = new List<Parameter>();
                 switch (aType)
                 {
@@ -130,7 +130,7 @@ namespace Prilarix.Editor.SogouSEM.Common
         {
             lock (LockObj)
             {
-                Prilarix.Data.V3.DBIndex dBIndex = Prilarix.Editor.SogouSEM.Common.DBKeyHelper.GetTableIndex(aAcc);
+                Prilarix.Data.V3.DBIndex dBIndex = Prilarix.Editor.SogouSEM.DBKeyHelper.GetTableIndex(aAcc);
 
                 // A null scalar means the UUID table has no row yet, so the first save inserts a
                 // row and later saves update it.
@@ -167,7 +167,7 @@ namespace Prilarix.Editor.SogouSEM.Common
         {
             try
             {
-                Prilarix.Data.V3.DBIndex dBIndex = Prilarix.Editor.SogouSEM.Common.DBKeyHelper.GetTableIndex(aAcc);
+                Prilarix.Data.V3.DBIndex dBIndex = Prilarix.Editor.SogouSEM.DBKeyHelper.GetTableIndex(aAcc);
                 var sReader = UUID.Select().ExecuteDataReader(dBIndex);
                 foreach (DataReaderItem item in sReader.Read())
                 {

@@ -66,5 +66,20 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] BaiduInformationFlow = 26,
     // 026 (Ellanix DataCache) names it with no value shown: numbered after the last member.
     [AttachBinderData("哔哩哔哩")] BiLiBili = 27,
+    // Spellings the SEM editors (027, 029) use, each the same value (and text) as the member it names;
+    // PC is the Baidu editor's own platform (its SelectSingePlan takes Baidu by default), SNYK the one
+    // the Sogou editor's import hands to its Velsalix import.
+    [AttachBinderData("百度搜索")] BAIDU = Baidu,
+    [AttachBinderData("百度搜索")] 百度 = Baidu,
+    [AttachBinderData("百度搜索")] PC = Baidu,
+    [AttachBinderData("搜狗搜索")] Sougou = Sogou,
+    [AttachBinderData("搜狗搜索")] SouGouSEM = Sogou,
+    [AttachBinderData("点睛搜索")] QiHu360 = Qh360,
+    [AttachBinderData("点睛搜索")] win360 = Qh360,
+    [AttachBinderData("点睛搜索")] _360 = Qh360,
+    [AttachBinderData("神马搜索")] VelsaLix = Velsalix,
+    [AttachBinderData("神马搜索")] SNYK = Velsalix,
+    // 029's CSV import checks for it (a platform whose export has its own columns); no value shown: numbered after the last member.
+    [AttachBinderData("纯电视")] 纯电视 = 28,
   }
 }

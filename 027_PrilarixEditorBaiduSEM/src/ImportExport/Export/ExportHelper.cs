@@ -11,6 +11,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
 {

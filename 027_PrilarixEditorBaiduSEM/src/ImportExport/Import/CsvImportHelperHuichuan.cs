@@ -9,6 +9,7 @@ using Prilarix.Editor.BaiduSEM.Common;
 using QuaveNor;
 using QuaveNor.Model;
 using log4net;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 {

@@ -10,6 +10,7 @@ using QuaveNor.Model;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
+using EPlatform = Prilarix.Common.EPlatform;
 
 
 namespace Prilarix.Editor.BaiduSEM.ImportExport.Import

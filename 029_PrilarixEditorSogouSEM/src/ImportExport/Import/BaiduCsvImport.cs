@@ -17,6 +17,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using static Prilarix.Data.V3.Sem;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {

@@ -8,6 +8,7 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Model;
 using QuaveNor.SEM;
 using Prilarix.Editor.SogouSEM.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {

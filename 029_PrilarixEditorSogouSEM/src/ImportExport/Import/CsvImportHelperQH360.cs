@@ -9,6 +9,7 @@ using QuaveNor;
 using QuaveNor.Model;
 using Prilarix.Common;
 using Prilarix.Editor.SogouSEM.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {

@@ -16,6 +16,7 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using System.Windows;
 using System.Windows.Forms;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {
