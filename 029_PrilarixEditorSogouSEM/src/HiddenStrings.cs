@@ -12,6 +12,15 @@ namespace Prilarix.Editor.SogouSEM
         }
     }
 
+    // MConditionTemplate's.
+    internal static class SEMMessageBox
+    {
+        internal static class StrCommon
+        {
+            internal static string Ccl3Y3YFY4(int aId) => "#" + aId;
+        }
+    }
+
     internal static class Xb
     {
         internal static string Z(int aId) => "#" + aId;

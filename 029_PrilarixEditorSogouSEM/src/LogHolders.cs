@@ -102,6 +102,12 @@ namespace Prilarix.Editor.SogouSEM
         internal static ILog gLog => LogHelper.Log;
     }
 
+    // GroupValid's log text.
+    internal static class Resx
+    {
+        internal const string A01 = "GroupValid error";
+    }
+
     internal static class 日志汉化
     {
         internal const string PasteFromGridError = "Paste from grid error";

@@ -389,7 +389,7 @@ namespace Prilarix.Editor.BaiduSEM.Valid
                     _validResults.Add(_valid);
                 }
 
-                var _budget = aItem[PlanEditor.Budget];
+                object _budget = aItem[PlanEditor.Budget];
                 // For this channel a negative budget is turned into 0 so that the budget check
                 // skips it. Without this, a negative value other than -1 would be rejected as
                 // below 50.

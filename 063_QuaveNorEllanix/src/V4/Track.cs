@@ -33,7 +33,11 @@ namespace QuaveNor.Ellanix.V4
             /// <summary>
             /// 脉冲
             /// </summary>
-            Pulse = 5
+            Pulse = 5,
+            /// <summary>
+            /// 控件显示 (the Sogou editor's TrackingManager: "Index控件显示"), the same event as Show
+            /// </summary>
+            Index = Show
         }
 
         static string _host;

@@ -74,6 +74,7 @@ namespace Prilarix.Common
     [AttachBinderData("百度搜索")] PC = Baidu,
     [AttachBinderData("搜狗搜索")] Sougou = Sogou,
     [AttachBinderData("搜狗搜索")] SouGouSEM = Sogou,
+    [AttachBinderData("搜狗搜索")] SOUGOU = Sogou,
     [AttachBinderData("点睛搜索")] QiHu360 = Qh360,
     [AttachBinderData("点睛搜索")] win360 = Qh360,
     [AttachBinderData("点睛搜索")] _360 = Qh360,
