@@ -40,6 +40,15 @@ namespace QuaveNor {
             return -1;
         }
 
+        // The SEM editors' imports ask by Ellanix's other name (Xiaolu); the same lookups.
+        public static int GetXiaoluCode(object desc) {
+            return GetEllanixCode(desc?.ToString());
+        }
+
+        public static string GetXiaoluDesc(object objcode) {
+            return GetEllanixDesc(objcode);
+        }
+
         /// <summary>
         /// Platform fields of -1 with a null description mark match types that platform lacks;
         /// djType holds its codes as strings.

@@ -136,6 +136,13 @@ namespace QuaveNor
             return regionTarget?.GetItem(index.Value)?.Code ?? -1;
         }
 
+        // The SEM editors' imports name the platform as Prilarix.Common.EPlatform (the same numbers).
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int ToCode(Prilarix.Common.EPlatform plat, ERegionLevel level, string desc)
+        {
+            return ToCode((EPlatform)plat, level, desc);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int[] ToCodeArray(string[] desc)
         {

@@ -80,6 +80,9 @@ namespace Prilarix.Common
     [AttachBinderData("点睛搜索")] _360 = Qh360,
     [AttachBinderData("神马搜索")] VelsaLix = Velsalix,
     [AttachBinderData("神马搜索")] SNYK = Velsalix,
+    [AttachBinderData("搜狗搜索")] SogouPc = Sogou,
+    [AttachBinderData("点睛搜索")] Qh = Qh360,
+    [AttachBinderData("神马搜索")] SM = Velsalix,
     // 029's CSV import checks for it (a platform whose export has its own columns); no value shown: numbered after the last member.
     [AttachBinderData("纯电视")] 纯电视 = 28,
   }

@@ -129,5 +129,20 @@ public enum EFilterSign
 	[AttachBinderData("以...开始")]
 	BeginWith = StartsWith,
 	[AttachBinderData("以...结尾")]
-	EndWith = EndsWith
+	EndWith = EndsWith,
+	// Names the SEM editors' filters (027, 029 FilterWhereManager) use: 包含/不包含 share the equal case
+	// (the value is one of the list: 包含在), 包含字符/不包含字符 match text anywhere (Contain), 左包含/右包含
+	// are the left and right matches.
+	[AttachBinderData("包含在")]
+	包含 = 包含在,
+	[AttachBinderData("不包含在")]
+	不包含 = 不包含在,
+	[AttachBinderData("包含")]
+	包含字符 = Contain,
+	[AttachBinderData("不包含")]
+	不包含字符 = NotContain,
+	[AttachBinderData("左包含")]
+	左包含 = 左匹配,
+	[AttachBinderData("右包含")]
+	右包含 = 右匹配
 }

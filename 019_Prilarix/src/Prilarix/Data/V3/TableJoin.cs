@@ -13,5 +13,8 @@ namespace Prilarix.Data.V3
         InnerJoin,
         LeftJoin,
         RightJoin,
+        // The short names the SEM editors' Bll joins use.
+        Inner = InnerJoin,
+        Left = LeftJoin,
     }
 }
