@@ -40,5 +40,13 @@ namespace Prilarix.Data.V3
         Char,
         Clob,
         Decimal,
+        // The SEM editors' value conversions (027/029 BCommandHelper, CsvImportHelper) name two types no
+        // member above stands for (no values shown: numbered after Decimal) and the others by short names.
+        SByte,
+        Enum,
+        Short = Int16,
+        Int = Int32,
+        Long = Int64,
+        DateTime = Datetime,
     }
 }
