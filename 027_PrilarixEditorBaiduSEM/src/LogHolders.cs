@@ -56,6 +56,12 @@ namespace Prilarix.Editor.BaiduSEM
         internal static ILog Log => LogHelper.Log;
     }
 
+    // The Sogou CSV import's log.
+    internal static class ImportExportCommon
+    {
+        internal static ILog SOHUOG_FileLogger => LogHelper.LoggerCsv;
+    }
+
     internal static class LogMessages
     {
         internal const string PlanValidError = "PlanValid error";
@@ -80,6 +86,12 @@ namespace Prilarix.Editor.BaiduSEM
 
 namespace Prilarix.Editor.BaiduSEM.Common
 {
+    // BImage's name for it.
+    internal static class SingletonLog<T>
+    {
+        internal static ILog GetInstale() => LogHelper.Log;
+    }
+
     internal static class LoggerHelper
     {
         internal static ILog Log => LogHelper.Log;

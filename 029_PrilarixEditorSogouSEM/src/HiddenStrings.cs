@@ -26,6 +26,11 @@ namespace Prilarix.Editor.SogouSEM
         internal static string Z(int aId) => "#" + aId;
     }
 
+    internal static class TextResources
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+
     internal static class StringResource
     {
         internal static string Get(int aId) => "#" + aId;

@@ -193,5 +193,11 @@ namespace QuaveNor
         广告转换 = AdConvert,
         [AttachBinderData("程序化创意")]
         Idea_ProceduralCreativeType = ProceduralIdea,
+        // The Baidu editor (027) names the material of its local plan and keyword tables (the editor
+        // copies) by the tables' names: the same materials.
+        [AttachBinderData("推广计划")]
+        PlanEditor = Plan,
+        [AttachBinderData("关键词")]
+        KeywordEditor = Keyword,
     }
 }
