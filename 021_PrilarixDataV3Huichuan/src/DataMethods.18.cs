@@ -24,16 +24,16 @@ namespace Prilarix.Data.V3.Huichuan
             }
 
             // One insert covers all items, and the affected row count is returned.
-            return MaterialConvertMonitor.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.MaterialConvertMonitor.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         Parameters ConvertMonitorEvent(ConvertMonitorType c)
         {
             ParameterArray pa = new ParameterArray();
-            pa.Add(MaterialConvertMonitor.Id, c.Id);
-            pa.Add(MaterialConvertMonitor.Name, c.Name);
-            pa.Add(MaterialConvertMonitor.ObjType, c.ObjType);
-            pa.Add(MaterialConvertMonitor.LanKey, c.LanKey);
+            pa.Add(HuiChuan.MaterialConvertMonitor.Id, c.Id);
+            pa.Add(HuiChuan.MaterialConvertMonitor.Name, c.Name);
+            pa.Add(HuiChuan.MaterialConvertMonitor.ObjType, c.ObjType);
+            pa.Add(HuiChuan.MaterialConvertMonitor.LanKey, c.LanKey);
 
             return pa;
         }
@@ -42,8 +42,8 @@ namespace Prilarix.Data.V3.Huichuan
         public int DeleteConvertMonitorEvent(Auth auth, params long[] ids)
         {
             // A null or empty ids array passes no id filter to the delete.
-            WhereBuilder where = ids == null || ids.Length == 0 ? null : MaterialConvertMonitor.Id == ids;
-            return MaterialConvertMonitor.Delete(where).ExecuteNonQuery(GetOwner(auth));
+            WhereBuilder where = ids == null || ids.Length == 0 ? null : HuiChuan.MaterialConvertMonitor.Id == ids;
+            return HuiChuan.MaterialConvertMonitor.Delete(where).ExecuteNonQuery(GetOwner(auth));
         }
         #endregion
 
@@ -63,7 +63,7 @@ namespace Prilarix.Data.V3.Huichuan
 
             // The whole tree is flattened into one list and written with a single insert.
             List<Parameters> pas = CreativeIndustryTreeEvent(datas);
-            return MaterialCreativeIndustryTree.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.MaterialCreativeIndustryTree.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         List<Parameters> CreativeIndustryTreeEvent(CreativeIndustryTree[] c, int lv = -1)
@@ -81,12 +81,12 @@ namespace Prilarix.Data.V3.Huichuan
             foreach (var item in c)
             {
                 ParameterArray pa = new ParameterArray();
-                pa.Add(MaterialCreativeIndustryTree.Id, item.Value);
-                pa.Add(MaterialCreativeIndustryTree.Name, item.Name);
-                pa.Add(MaterialCreativeIndustryTree.Level, lv);
+                pa.Add(HuiChuan.MaterialCreativeIndustryTree.Id, item.Value);
+                pa.Add(HuiChuan.MaterialCreativeIndustryTree.Name, item.Name);
+                pa.Add(HuiChuan.MaterialCreativeIndustryTree.Level, lv);
                 // A missing or non-positive ParentId is stored as null, so a ParentId of 0 on a
                 // root node becomes null.
-                pa.Add(MaterialCreativeIndustryTree.ParentId, item.ParentId != null && item.ParentId > 0 ? item.ParentId : null);
+                pa.Add(HuiChuan.MaterialCreativeIndustryTree.ParentId, item.ParentId != null && item.ParentId > 0 ? item.ParentId : null);
 
                 pas.Add(pa.ToArray());
                 // Rows are built depth-first, so each parent row sits in the list just before its
@@ -100,8 +100,8 @@ namespace Prilarix.Data.V3.Huichuan
         public int DeleteCreativeIndustryEvent(Auth auth, params long[] ids)
         {
             // A null or empty ids array passes no id filter to the delete.
-            WhereBuilder where = ids == null || ids.Length == 0 ? null : MaterialCreativeIndustryTree.Id == ids;
-            return MaterialCreativeIndustryTree.Delete(where).ExecuteNonQuery(GetOwner(auth));
+            WhereBuilder where = ids == null || ids.Length == 0 ? null : HuiChuan.MaterialCreativeIndustryTree.Id == ids;
+            return HuiChuan.MaterialCreativeIndustryTree.Delete(where).ExecuteNonQuery(GetOwner(auth));
         }
         #endregion
 
@@ -115,16 +115,16 @@ namespace Prilarix.Data.V3.Huichuan
                 pas.Add(McLogoEvent(item));
             }
 
-            return MaterialMcLogo.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.MaterialMcLogo.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         Parameters McLogoEvent(McLogo c)
         {
             ParameterArray pa = new ParameterArray();
-            pa.Add(MaterialMcLogo.LogoId, c.LogoId);
-            pa.Add(MaterialMcLogo.LogoName, c.LogoName);
-            pa.Add(MaterialMcLogo.AuditState, c.AuditState);
-            pa.Add(MaterialMcLogo.LogoUrl, c.LogoUrl);
+            pa.Add(HuiChuan.MaterialMcLogo.LogoId, c.LogoId);
+            pa.Add(HuiChuan.MaterialMcLogo.LogoName, c.LogoName);
+            pa.Add(HuiChuan.MaterialMcLogo.AuditState, c.AuditState);
+            pa.Add(HuiChuan.MaterialMcLogo.LogoUrl, c.LogoUrl);
             return pa;
         }
 
@@ -138,7 +138,7 @@ namespace Prilarix.Data.V3.Huichuan
                 return -1;
             }
 
-            return MaterialMcLogo.Delete(MaterialMcLogo.LogoId == ids).ExecuteNonQuery(GetOwner(auth));
+            return MaterialMcLogo.Delete(HuiChuan.MaterialMcLogo.LogoId == ids).ExecuteNonQuery(GetOwner(auth));
         }
         #endregion
 
@@ -152,17 +152,17 @@ namespace Prilarix.Data.V3.Huichuan
                 pas.Add(SitePageEvent(item));
             }
 
-            return MaterialSitePage.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.MaterialSitePage.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         Parameters SitePageEvent(SitePage c)
         {
             ParameterArray pa = new ParameterArray();
-            pa.Add(MaterialSitePage.Id, c.Id);
-            pa.Add(MaterialSitePage.Name, c.Name);
-            pa.Add(MaterialSitePage.PublicLink, c.PublicUrl);
-            pa.Add(MaterialSitePage.Snapshot, c.Snapshot);
-            pa.Add(MaterialSitePage.IndustryDesc, c.IndustryDesc);
+            pa.Add(HuiChuan.MaterialSitePage.Id, c.Id);
+            pa.Add(HuiChuan.MaterialSitePage.Name, c.Name);
+            pa.Add(HuiChuan.MaterialSitePage.PublicLink, c.PublicUrl);
+            pa.Add(HuiChuan.MaterialSitePage.Snapshot, c.Snapshot);
+            pa.Add(HuiChuan.MaterialSitePage.IndustryDesc, c.IndustryDesc);
 
             return pa;
         }
@@ -170,8 +170,8 @@ namespace Prilarix.Data.V3.Huichuan
         public int DeleteSitePageEvent(Auth auth, params long[] ids)
         {
             // A null or empty ids array passes no id filter to the delete.
-            WhereBuilder where = ids == null || ids.Length == 0 ? null : MaterialSitePage.Id == ids;
-            return MaterialSitePage.Delete(where).ExecuteNonQuery(GetOwner(auth));
+            WhereBuilder where = ids == null || ids.Length == 0 ? null : HuiChuan.MaterialSitePage.Id == ids;
+            return HuiChuan.MaterialSitePage.Delete(where).ExecuteNonQuery(GetOwner(auth));
         }
         #endregion
 
@@ -189,24 +189,24 @@ namespace Prilarix.Data.V3.Huichuan
             // plain insert.
             if (auth.Operation == DataOperation.InsertOrIgnore)
             {
-                return MaterialMcVideo.InsertOrIgnore(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
+                return HuiChuan.MaterialMcVideo.InsertOrIgnore(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
             }
-            return MaterialMcVideo.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.MaterialMcVideo.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         Parameters McVideoEvent(McVideo c)
         {
             ParameterArray pa = new ParameterArray();
-            pa.Add(MaterialMcVideo.HcVideoId, c.HcVideoId);
-            pa.Add(MaterialMcVideo.VideoName, c.VideoName);
-            pa.Add(MaterialMcVideo.VideoUrl, c.VideoUrl);
-            pa.Add(MaterialMcVideo.Duration, c.Duration);
-            pa.Add(MaterialMcVideo.AuditState, c.AuditState);
-            pa.Add(MaterialMcVideo.VideoFormat, c.VideoFromat);
-            pa.Add(MaterialMcVideo.Width, c.Width);
-            pa.Add(MaterialMcVideo.Height, c.Height);
-            pa.Add(MaterialMcVideo.Key, c.Key);
-            pa.Add(MaterialMcVideo.VideoSize, c.VideoSize);
+            pa.Add(HuiChuan.MaterialMcVideo.HcVideoId, c.HcVideoId);
+            pa.Add(HuiChuan.MaterialMcVideo.VideoName, c.VideoName);
+            pa.Add(HuiChuan.MaterialMcVideo.VideoUrl, c.VideoUrl);
+            pa.Add(HuiChuan.MaterialMcVideo.Duration, c.Duration);
+            pa.Add(HuiChuan.MaterialMcVideo.AuditState, c.AuditState);
+            pa.Add(HuiChuan.MaterialMcVideo.VideoFormat, c.VideoFromat);
+            pa.Add(HuiChuan.MaterialMcVideo.Width, c.Width);
+            pa.Add(HuiChuan.MaterialMcVideo.Height, c.Height);
+            pa.Add(HuiChuan.MaterialMcVideo.Key, c.Key);
+            pa.Add(HuiChuan.MaterialMcVideo.VideoSize, c.VideoSize);
 
             return pa;
         }
@@ -221,7 +221,7 @@ namespace Prilarix.Data.V3.Huichuan
                 return -1;
             }
 
-            return MaterialMcVideo.Delete(MaterialMcVideo.HcVideoId == ids).ExecuteNonQuery(GetOwner(auth));
+            return MaterialMcVideo.Delete(HuiChuan.MaterialMcVideo.HcVideoId == ids).ExecuteNonQuery(GetOwner(auth));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int DeleteMcVideoEvent1(Auth auth)
@@ -231,7 +231,7 @@ namespace Prilarix.Data.V3.Huichuan
                 return -1;
             }
             // This removes every video row whose HcVideoId differs from the empty string.
-            return MaterialMcVideo.Delete(MaterialMcVideo.HcVideoId != "").ExecuteNonQuery(GetOwner(auth));
+            return MaterialMcVideo.Delete(HuiChuan.MaterialMcVideo.HcVideoId != "").ExecuteNonQuery(GetOwner(auth));
         }
         #endregion
 
@@ -255,11 +255,11 @@ namespace Prilarix.Data.V3.Huichuan
 
             // Targeting rows are written before package rows. If that insert affects no rows or
             // fails, -1 is returned and no package rows are written.
-            if (MaterialTargeting.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth)) <= 0)
+            if (HuiChuan.MaterialTargeting.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth)) <= 0)
             {
                 return -1;
             }
-            return MaterialTargetingPackage.Insert(tagPas.ToArray()).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.MaterialTargetingPackage.Insert(tagPas.ToArray()).ExecuteNonQuery(GetOwner(auth));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         Parameters TargetingPackageEvent(TargetingPackageType c, out ParameterArray p)
@@ -276,37 +276,37 @@ namespace Prilarix.Data.V3.Huichuan
             string tMd5 = MyMD5.Encrypt(jsonTarget);
             //定向包
             p = new ParameterArray();
-            p.Add(MaterialTargeting.TargetMd5, tMd5);
-            p.Add(MaterialTargeting.Audiences, c.Content.Audiences);
-            p.Add(MaterialTargeting.ObjectiveType, c.Content.ObjectiveType);
-            p.Add(MaterialTargeting.OptTarget, c.Content.OptTarget);
-            p.Add(MaterialTargeting.AudienceTargeting, c.Content.AudienceTargeting);
-            p.Add(MaterialTargeting.AudiencesCount, c.Content.AudiencesCount);
-            p.Add(MaterialTargeting.AudiencesExceptCount, c.Content.AudiencesExceptCount);
-            p.Add(MaterialTargeting.AllRegion, c.Content.AllRegion);
-            p.Add(MaterialTargeting.RegionPeople, c.Content.RegionPeople);
-            p.Add(MaterialTargeting.Region, c.Content.Region);
-            p.Add(MaterialTargeting.Gender, c.Content.Gender);
-            p.Add(MaterialTargeting.Age, c.Content.Age);
-            p.Add(MaterialTargeting.Interest, c.Content.Interest);
-            p.Add(MaterialTargeting.Word, c.Content.Word);
-            p.Add(MaterialTargeting.Url, c.Content.Url);
-            p.Add(MaterialTargeting.App, c.Content.App);
-            p.Add(MaterialTargeting.Appcategory, c.Content.Appcategory);
-            p.Add(MaterialTargeting.NetworkEnv, c.Content.NetworkEnv);
-            p.Add(MaterialTargeting.IntelliTargeting, c.Content.IntelliTargeting);
-            p.Add(MaterialTargeting.Platform, c.Content.Platform);
-            p.Add(MaterialTargeting.ConvertFilter, c.Content.ConvertFilter);
-            p.Add(MaterialTargeting.AutoExpand, c.Content.AutoExpand);
+            p.Add(HuiChuan.MaterialTargeting.TargetMd5, tMd5);
+            p.Add(HuiChuan.MaterialTargeting.Audiences, c.Content.Audiences);
+            p.Add(HuiChuan.MaterialTargeting.ObjectiveType, c.Content.ObjectiveType);
+            p.Add(HuiChuan.MaterialTargeting.OptTarget, c.Content.OptTarget);
+            p.Add(HuiChuan.MaterialTargeting.AudienceTargeting, c.Content.AudienceTargeting);
+            p.Add(HuiChuan.MaterialTargeting.AudiencesCount, c.Content.AudiencesCount);
+            p.Add(HuiChuan.MaterialTargeting.AudiencesExceptCount, c.Content.AudiencesExceptCount);
+            p.Add(HuiChuan.MaterialTargeting.AllRegion, c.Content.AllRegion);
+            p.Add(HuiChuan.MaterialTargeting.RegionPeople, c.Content.RegionPeople);
+            p.Add(HuiChuan.MaterialTargeting.Region, c.Content.Region);
+            p.Add(HuiChuan.MaterialTargeting.Gender, c.Content.Gender);
+            p.Add(HuiChuan.MaterialTargeting.Age, c.Content.Age);
+            p.Add(HuiChuan.MaterialTargeting.Interest, c.Content.Interest);
+            p.Add(HuiChuan.MaterialTargeting.Word, c.Content.Word);
+            p.Add(HuiChuan.MaterialTargeting.Url, c.Content.Url);
+            p.Add(HuiChuan.MaterialTargeting.App, c.Content.App);
+            p.Add(HuiChuan.MaterialTargeting.Appcategory, c.Content.Appcategory);
+            p.Add(HuiChuan.MaterialTargeting.NetworkEnv, c.Content.NetworkEnv);
+            p.Add(HuiChuan.MaterialTargeting.IntelliTargeting, c.Content.IntelliTargeting);
+            p.Add(HuiChuan.MaterialTargeting.Platform, c.Content.Platform);
+            p.Add(HuiChuan.MaterialTargeting.ConvertFilter, c.Content.ConvertFilter);
+            p.Add(HuiChuan.MaterialTargeting.AutoExpand, c.Content.AutoExpand);
 
             //定向包标签
             ParameterArray tp = new ParameterArray();
-            tp.Add(MaterialTargetingPackage.TargetMd5, tMd5);
-            tp.Add(MaterialTargetingPackage.PackageId, c.Id);
-            tp.Add(MaterialTargetingPackage.Name, c.Name);
-            tp.Add(MaterialTargetingPackage.TargetingGroupName, c.TargetingGroupName);
-            tp.Add(MaterialTargetingPackage.CoverageSize, c.CoverageSize);
-            tp.Add(MaterialTargetingPackage.CampaignNum, c.CampaignNum);
+            tp.Add(HuiChuan.MaterialTargetingPackage.TargetMd5, tMd5);
+            tp.Add(HuiChuan.MaterialTargetingPackage.PackageId, c.Id);
+            tp.Add(HuiChuan.MaterialTargetingPackage.Name, c.Name);
+            tp.Add(HuiChuan.MaterialTargetingPackage.TargetingGroupName, c.TargetingGroupName);
+            tp.Add(HuiChuan.MaterialTargetingPackage.CoverageSize, c.CoverageSize);
+            tp.Add(HuiChuan.MaterialTargetingPackage.CampaignNum, c.CampaignNum);
 
             return tp;
         }
@@ -316,11 +316,11 @@ namespace Prilarix.Data.V3.Huichuan
         {
             // Targeting rows go first and package rows only after that succeeds. A null or empty
             // md5s passes no hash filter to either delete.
-            if (MaterialTargeting.Delete(md5s == null || md5s.Length == 0 ? null : MaterialTargeting.TargetMd5 == md5s).ExecuteNonQuery(GetOwner(auth)) < 0)
+            if (MaterialTargeting.Delete(md5s == null || md5s.Length == 0 ? null : HuiChuan.MaterialTargeting.TargetMd5 == md5s).ExecuteNonQuery(GetOwner(auth)) < 0)
             {
                 return -1;
             }
-            return MaterialTargetingPackage.Delete(md5s == null || md5s.Length == 0 ? null : MaterialTargetingPackage.TargetMd5 == md5s).ExecuteNonQuery(GetOwner(auth));
+            return MaterialTargetingPackage.Delete(md5s == null || md5s.Length == 0 ? null : HuiChuan.MaterialTargetingPackage.TargetMd5 == md5s).ExecuteNonQuery(GetOwner(auth));
         }
         #endregion
 
@@ -334,7 +334,7 @@ namespace Prilarix.Data.V3.Huichuan
                 pas.Add(UploadImageEvent(item));
             }
 
-            return MaterialUploadImage.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.MaterialUploadImage.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
         }
         /// <summary>
         /// 获取UploadImage类的ParameterArray
@@ -343,13 +343,13 @@ namespace Prilarix.Data.V3.Huichuan
         Parameters UploadImageEvent(UploadImage c)
         {
             ParameterArray pa = new ParameterArray();
-            pa.Add(MaterialUploadImage.Id, c.Id);
-            pa.Add(MaterialUploadImage.SrcImageUrl, c.SrcImageUrl);
-            pa.Add(MaterialUploadImage.Name, c.Name);
-            pa.Add(MaterialUploadImage.Width, c.Width);
-            pa.Add(MaterialUploadImage.Height, c.Height);
-            pa.Add(MaterialUploadImage.Size, c.Size);
-            pa.Add(MaterialUploadImage.HcImageUrl, c.HcImageUrl);
+            pa.Add(HuiChuan.MaterialUploadImage.Id, c.Id);
+            pa.Add(HuiChuan.MaterialUploadImage.SrcImageUrl, c.SrcImageUrl);
+            pa.Add(HuiChuan.MaterialUploadImage.Name, c.Name);
+            pa.Add(HuiChuan.MaterialUploadImage.Width, c.Width);
+            pa.Add(HuiChuan.MaterialUploadImage.Height, c.Height);
+            pa.Add(HuiChuan.MaterialUploadImage.Size, c.Size);
+            pa.Add(HuiChuan.MaterialUploadImage.HcImageUrl, c.HcImageUrl);
 
             return pa;
         }
@@ -365,8 +365,8 @@ namespace Prilarix.Data.V3.Huichuan
             }
 
             // The null check here comes after ids.Length has already been read above.
-            WhereBuilder where = ids == null || ids.Length == 0 ? null : MaterialUploadImage.Id == ids;
-            return MaterialUploadImage.Delete(where).ExecuteNonQuery(GetOwner(auth));
+            WhereBuilder where = ids == null || ids.Length == 0 ? null : HuiChuan.MaterialUploadImage.Id == ids;
+            return HuiChuan.MaterialUploadImage.Delete(where).ExecuteNonQuery(GetOwner(auth));
         }
         #endregion
 
@@ -380,7 +380,7 @@ namespace Prilarix.Data.V3.Huichuan
                 pas.Add(ImagesMd5Event(item));
             }
 
-            return ImagesMd5.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.ImagesMd5.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
         }
         /// <summary>
         /// 获取ImageMd5Info的ParameterArray
@@ -389,9 +389,9 @@ namespace Prilarix.Data.V3.Huichuan
         Parameters ImagesMd5Event(ImageMd5Info c)
         {
             ParameterArray pa = new ParameterArray();
-            pa.Add(ImagesMd5.Id, c.Id);
-            pa.Add(ImagesMd5.MD5, c.Md5);
-            pa.Add(ImagesMd5.Extension, c.Extension);
+            pa.Add(HuiChuan.ImagesMd5.Id, c.Id);
+            pa.Add(HuiChuan.ImagesMd5.MD5, c.Md5);
+            pa.Add(HuiChuan.ImagesMd5.Extension, c.Extension);
 
             return pa;
         }
@@ -401,20 +401,20 @@ namespace Prilarix.Data.V3.Huichuan
         {
             // With isEqual false, every hash row except the given ids is removed. A null or empty
             // ids passes no filter at all.
-            WhereBuilder where = ids == null || ids.Length == 0 ? null : isEqual ? ImagesMd5.Id == ids : ImagesMd5.Id != ids;
+            WhereBuilder where = ids == null || ids.Length == 0 ? null : isEqual ? HuiChuan.ImagesMd5.Id == ids : HuiChuan.ImagesMd5.Id != ids;
 
-            return ImagesMd5.Delete(where).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.ImagesMd5.Delete(where).ExecuteNonQuery(GetOwner(auth));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<ImageMd5Info> GetImageMd5ByImageIdEvent(Auth auth, params long[] ids)
         {
-            Command cmd = ImagesMd5.Select(ImagesMd5.Id, ImagesMd5.MD5, ImagesMd5.Extension);
+            Command cmd = HuiChuan.ImagesMd5.Select(HuiChuan.ImagesMd5.Id, HuiChuan.ImagesMd5.MD5, HuiChuan.ImagesMd5.Extension);
 
             // An empty ids array leaves the query unfiltered, so every hash row is returned.
             if (ids.Length != 0)
             {
-                cmd.WhereBuilder = ImagesMd5.Id == ids;
+                cmd.WhereBuilder = HuiChuan.ImagesMd5.Id == ids;
             }
 
             DataReader r = cmd.ExecuteDataReader(GetOwner(auth));
@@ -438,9 +438,9 @@ namespace Prilarix.Data.V3.Huichuan
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<ImageFileInfo> GetImageMd5DetailEvent(Auth auth, params object[] ids)
         {
-            Command cmd = MaterialUploadImage.Select(MaterialUploadImage.Id, ImagesMd5.MD5, ImagesMd5.Extension, MaterialUploadImage.Name, MaterialUploadImage.Width, MaterialUploadImage.Height);
+            Command cmd = HuiChuan.MaterialUploadImage.Select(HuiChuan.MaterialUploadImage.Id, HuiChuan.ImagesMd5.MD5, HuiChuan.ImagesMd5.Extension, HuiChuan.MaterialUploadImage.Name, HuiChuan.MaterialUploadImage.Width, HuiChuan.MaterialUploadImage.Height);
             // The inner join means an image with no hash row is never returned.
-            cmd.InnerJoin(MaterialUploadImage, ImagesMd5, MaterialUploadImage.Id == ImagesMd5.Id);
+            cmd.InnerJoin(HuiChuan.MaterialUploadImage, HuiChuan.ImagesMd5, HuiChuan.MaterialUploadImage.Id == HuiChuan.ImagesMd5.Id);
             if (ids.Length != 0)
             {
                 // The filter type comes from the first element only. Strings match on MD5 and
@@ -448,16 +448,16 @@ namespace Prilarix.Data.V3.Huichuan
                 // Any other type leaves the query unfiltered.
                 if (ids[0].GetType() == typeof(string))
                 {
-                    cmd.WhereBuilder = ImagesMd5.MD5 == ids.Select(c => (string)c).ToArray();
+                    cmd.WhereBuilder = HuiChuan.ImagesMd5.MD5 == ids.Select(c => (string)c).ToArray();
                 }
                 else if (ids[0].GetType() == typeof(long))
                 {
-                    cmd.WhereBuilder = ImagesMd5.Id == ids.Select(c => (long)c).ToArray();
+                    cmd.WhereBuilder = HuiChuan.ImagesMd5.Id == ids.Select(c => (long)c).ToArray();
                 }
             }
 
             // The image material path is set before any rows are read by DataMethod.ReadImageData.
-            DataMethod.materialPath = QuaveNor.Config.GetUserMaterialPath(EPlatform.Hc, EForderType.Image);
+            DataMethod.materialPath = QuaveNor.Config.GetUserMaterialPath((QuaveNor.EPlatform)Prilarix.Common.EPlatform.Hc, EForderType.Image);
             DataReader r = cmd.ExecuteDataReader(GetOwner(auth));
             if (r == null)
             {
@@ -487,7 +487,7 @@ namespace Prilarix.Data.V3.Huichuan
                 pas.Add(VideosMd5Event(item));
             }
 
-            return VideosMd5.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.VideosMd5.Insert(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
         }
         /// <summary>
         /// 获取VideoMd5Info的ParameterArray
@@ -497,10 +497,10 @@ namespace Prilarix.Data.V3.Huichuan
         {
             ParameterArray pa = new ParameterArray();
             // The Id of the info object is stored in the HcVideoId column.
-            pa.Add(VideosMd5.HcVideoId, c.Id);
-            pa.Add(VideosMd5.MD5, c.Md5);
-            pa.Add(VideosMd5.Extension, c.Extension);
-            pa.Add(VideosMd5.CoverExtension, c.CoverExtension);
+            pa.Add(HuiChuan.VideosMd5.HcVideoId, c.Id);
+            pa.Add(HuiChuan.VideosMd5.MD5, c.Md5);
+            pa.Add(HuiChuan.VideosMd5.Extension, c.Extension);
+            pa.Add(HuiChuan.VideosMd5.CoverExtension, c.CoverExtension);
             return pa;
         }
 
@@ -509,20 +509,20 @@ namespace Prilarix.Data.V3.Huichuan
         {
             // With isEqual false, every video hash row except the given ids is removed. A null or
             // empty ids passes no filter.
-            WhereBuilder where = ids == null || ids.Length == 0 ? null : isEqual ? VideosMd5.HcVideoId == ids : VideosMd5.HcVideoId != ids;
+            WhereBuilder where = ids == null || ids.Length == 0 ? null : isEqual ? HuiChuan.VideosMd5.HcVideoId == ids : HuiChuan.VideosMd5.HcVideoId != ids;
 
-            return VideosMd5.Delete(where).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.VideosMd5.Delete(where).ExecuteNonQuery(GetOwner(auth));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<VideoMd5Info> GetVideoMd5ByVideoIdEvent(Auth auth, params long[] ids)
         {
-            Command cmd = VideosMd5.Select(VideosMd5.HcVideoId, VideosMd5.MD5, VideosMd5.Extension, VideosMd5.CoverExtension);
+            Command cmd = VideosMd5.Select(HuiChuan.VideosMd5.HcVideoId, HuiChuan.VideosMd5.MD5, HuiChuan.VideosMd5.Extension, HuiChuan.VideosMd5.CoverExtension);
 
             // An empty ids array returns every video hash row.
             if (ids.Length != 0)
             {
-                cmd.WhereBuilder = VideosMd5.HcVideoId == ids;
+                cmd.WhereBuilder = HuiChuan.VideosMd5.HcVideoId == ids;
             }
 
             DataReader r = cmd.ExecuteDataReader(GetOwner(auth));

@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
+using EPlanStatus = QuaveNor.Feed.Lanmenia.EPlanStatus;
 using QuaveNor.Feed.Lanmenia.Model;
 using System;
 using System.Collections.Generic;

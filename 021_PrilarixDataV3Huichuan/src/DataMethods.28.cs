@@ -301,7 +301,7 @@ namespace Prilarix.Data.V3.Huichuan
                 // Assigning by key means a later row of the same type overwrites an earlier one
                 // instead of throwing.
                 result[rType] = new ReportIndex() {
-                      PlatId = auth.Plat
+                      PlatId = (int)auth.Plat
                     , AccountId = auth.AccountId
                     , RType = rType
                     , ReportStart = (DateTime)item[HuiChuan.UserAccountReportIndex.ReportStart]
@@ -331,7 +331,7 @@ namespace Prilarix.Data.V3.Huichuan
             }
             DataReaderItem item = rows.First();
             return new ReportIndex() {
-                  PlatId = auth.Plat
+                  PlatId = (int)auth.Plat
                 , AccountId = auth.AccountId
                 , RType = data
                 , ReportStart = (DateTime)item[HuiChuan.UserAccountReportIndex.ReportStart]
@@ -363,7 +363,7 @@ namespace Prilarix.Data.V3.Huichuan
             DateTime now = DateTime.Now;
             return HuiChuan.UserAccountReportIndex.Insert(new Parameters[] {
                 GetReportIndexParameters(new ReportIndex() {
-                      PlatId = auth.Plat
+                      PlatId = (int)auth.Plat
                     , AccountId = auth.AccountId
                     , RType = data
                     , ReportStart = sDate

@@ -18,7 +18,7 @@ namespace Prilarix.Data.V3.Huichuan
 			// Returns 0 without touching any table when the platform is not a search platform, and
 			// also when it is HuiChuan itself. Callers get the same 0 as when nothing was
 			// inserted.
-			if (!QuaveNor.ReportManager.IsSearch(auth.Plat) || auth.Plat == Prilarix.Common.EPlatform.HuiChuan) return 0;
+			if (!QuaveNor.ReportManager.IsSearch(auth.Plat) || (Prilarix.Common.EPlatform)auth.Plat == Prilarix.Common.EPlatform.HuiChuan) return 0;
 			int startDay = Prilarix.Common.DateTimeHelper.GetDay(startDate);
 			int endDay = Prilarix.Common.DateTimeHelper.GetDay(endDate);
 			int result = 0;

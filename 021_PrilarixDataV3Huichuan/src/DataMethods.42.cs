@@ -5,6 +5,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
 using System.Data;
+using EPlatform = Prilarix.Common.EPlatform;
 
 
 namespace Prilarix.Data.V3.Huichuan
@@ -23,7 +24,7 @@ namespace Prilarix.Data.V3.Huichuan
             int n = 0;
             // Only this platform gets the roll-up. Any other search platform falls through and
             // returns 0.
-            if (auth.Plat == EPlatform.百度)
+            if ((EPlatform)auth.Plat == EPlatform.百度)
             {
                 Command command = HuiChuan.KeywordList.Select(
                     HuiChuan.KeywordList.PlanId,
@@ -114,7 +115,7 @@ namespace Prilarix.Data.V3.Huichuan
         {
             // Only this platform has report timestamps to reset. Calls for any other platform do
             // nothing.
-            if (auth.Plat != EPlatform.慧聪) { return; }
+            if ((EPlatform)auth.Plat != EPlatform.慧聪) { return; }
             // Report types with no case here are ignored without error.
             switch (rType)
             {

@@ -182,7 +182,7 @@ namespace Prilarix.Data.V3.Huichuan
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetUserMaterialPathEvent(EPlatform plat, EForderType fType)
 		{
-			return Config.GetUserMaterialPath(plat, fType);
+			return QuaveNor.Config.GetUserMaterialPath((QuaveNor.EPlatform)plat, fType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -204,7 +204,24 @@ namespace Prilarix.Data.V3.Huichuan
 		private DBIndex eAuth(Auth auth) => GetAuthDBIndex(auth);
 		private DBIndex Conn(Auth auth) => GetAuthDBIndex(auth);
 		private DBIndex GetOptions(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetOwner(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetDataBasePool(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetDbConnection(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetAuthParameterArray(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex ConvertAuth(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex OAuthSign(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetEngine(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetDbConfig(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetDataContext(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetDataAuth(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex connection_sql_jw(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex Sc(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetDatabase(Auth auth) => GetAuthDBIndex(auth);
+		private long GetAppIdByPackageId(Auth auth, long packageKey) => GetPackageAppId(auth, packageKey);
 		private static DBIndex AuthStr(Auth auth) => HuiChuan.GetDBIndex(auth.UserId, auth.GroupId, auth.AccountId);
+
+		// Package key -> app id, read by GetPackageAppId.
+		private readonly Dictionary<long, long> gcSeWI68Fe = new Dictionary<long, long>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private long GetPackageAppId(Auth auth, long packageKey)

@@ -2,6 +2,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
+using EIdeaStatus = QuaveNor.Feed.Lanmenia.EIdeaStatus;
 using QuaveNor.Feed.Lanmenia.Model;
 
 

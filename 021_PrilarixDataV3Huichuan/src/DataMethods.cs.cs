@@ -5,6 +5,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor.Feed.Lanmenia;
+using EGender = QuaveNor.Feed.Lanmenia.EGender;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.Data.V3.Huichuan
@@ -30,7 +31,7 @@ namespace Prilarix.Data.V3.Huichuan
                     query.WhereBuilder = HuiChuan.VideosMd5.HcVideoId == ids.Select( s => (int)s ).ToArray( );
                 }
             }
-            var materialPath = Config.GetUserMaterialPath( EPlatform.HuiChuan, EForderType.Video );
+            var materialPath = QuaveNor.Config.GetUserMaterialPath( QuaveNor.EPlatform.HuiChuan, EForderType.Video );
             query.GetSqlText( this.Auth( auth ) );
             var reader = query.ExecuteDataReader( this.Auth( auth ) );
             // Both a null reader and a null item set return null, not an empty list, so callers
@@ -141,7 +142,7 @@ namespace Prilarix.Data.V3.Huichuan
                     query.WhereBuilder = HuiChuan.LogosMd5.LogoId == ids[ 0 ].ToString( );
                 }
             }
-            var materialPath = Config.GetUserMaterialPath( EPlatform.HuiChuan, EForderType.Logo );
+            var materialPath = QuaveNor.Config.GetUserMaterialPath( QuaveNor.EPlatform.HuiChuan, EForderType.Logo );
             var reader = query.ExecuteDataReader( Auth( auth ) );
             if ( reader == null ) return null;
             var items = reader.Read( );

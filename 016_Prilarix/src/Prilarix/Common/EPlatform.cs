@@ -66,5 +66,10 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] BaiduInformationFlow = 26,
     // 026 (Ellanix DataCache) names it with no value shown: numbered after the last member.
     [AttachBinderData("哔哩哔哩")] BiLiBili = 27,
+    // Names 021 (HuiChuan DataMethods) uses: 百度 the Baidu search platform, Hc and 慧聪 the HuiChuan platform whose
+    // data these methods keep (ResetUpdateTimeStampEvent, the HuiChuan image path).
+    [AttachBinderData("百度搜索")] 百度 = Baidu,
+    [AttachBinderData("超级汇川")] 慧聪 = HuiChuan,
+    [AttachBinderData("超级汇川")] Hc = HuiChuan,
   }
 }
