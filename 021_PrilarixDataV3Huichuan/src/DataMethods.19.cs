@@ -128,7 +128,7 @@ namespace Prilarix.Data.V3.Huichuan
 
             foreach (var data in datas)
             {
-                parms.Add(AccountReportPD(data));
+                parms.Add(ToParameters(data));
             }
             return HuiChuan.AccountReport.Insert(parms.ToArray()).ExecuteNonQuery(DataMethods.AuthStr(auth));
         }

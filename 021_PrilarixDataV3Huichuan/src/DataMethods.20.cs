@@ -147,7 +147,7 @@ namespace Prilarix.Data.V3.Huichuan
             foreach (var c in datas)
             {
                 ParameterArray plan;
-                reports.Add(ConvertGroupReport(c, out plan));
+                reports.Add(GetGroupReportParameters(c, out plan));
                 groups.Add(plan);
             }
             // Group entries are written before any report rows, so every report refers to a group

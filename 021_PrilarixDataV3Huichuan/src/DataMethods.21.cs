@@ -166,7 +166,7 @@ namespace Prilarix.Data.V3.Huichuan
             foreach (var item in datas)
             {
                 ParameterArray ideaParas;
-                insertList.Add(GetIdeaReportParameters(item, out ideaParas));
+                insertList.Add(BuildIdeaReportParameters(item, out ideaParas));
                 upsertList.Add(ideaParas);
             }
             // The list statement runs first so each creative exists before its report rows are

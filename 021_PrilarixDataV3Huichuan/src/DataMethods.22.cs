@@ -152,7 +152,7 @@ namespace Prilarix.Data.V3.Huichuan
             foreach (var i in datas)
             {
                 ParameterArray pk;
-                ps.Add(BuildKeywordReportParameters(i, out pk));
+                ps.Add(_NewKeywordReport(i, out pk));
                 pks.Add(pk);
             }
             // Keywords are registered before any report row is written. Insert-or-ignore means a

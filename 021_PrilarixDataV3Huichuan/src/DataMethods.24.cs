@@ -21,9 +21,9 @@ namespace Prilarix.Data.V3.Huichuan
 			List<Parameters> list2 = new List<Parameters>();
 			foreach (var dat in datas)
 			{
-				// The overload called here is not the account overload below. It returns the
+				// The group-hour builder (GroupHourReport), not the account one below. It returns the
 				// hourly row and hands back the group row through the out parameter.
-				list.Add(ParameterValuesWithProps(dat, out var parameters));
+				list.Add(GroupHourReport(dat, out var parameters));
 				list2.Add(parameters);
 			}
 			

@@ -159,7 +159,7 @@ namespace Prilarix.Data.V3.Huichuan
                 // PlanHourReport returns the hourly report row and hands back the plan row through
                 // its out parameter. listA and listB therefore grow together, and entry i of each
                 // comes from the same input item.
-                listA.Add(PlanHourReport(item, out parameterA));
+                listA.Add(BuildPlanHourReportParameters(item, out parameterA));
                 listB.Add(parameterA);
             }
             

@@ -26,7 +26,7 @@ namespace Prilarix.Data.V3.Huichuan
             o.Add(HuiChuan.PlanList.GroupId, c.GroupId);
             o.Add(HuiChuan.PlanList.PlanId, c.PlanId);
             o.Add(HuiChuan.PlanList.PlanName, c.PlanName);
-            var date = Tools.Tools.GetDate(c.Date);
+            var date = Tools.GetDate(c.Date);
             var n = new ParameterArray();
             n.Add(HuiChuan.PlanReportHour.PlanId, c.PlanId);
             n.Add(HuiChuan.PlanReportHour.Hour, c.Hour);
@@ -161,7 +161,7 @@ namespace Prilarix.Data.V3.Huichuan
             {
                 ParameterArray pa;
 
-                c.Add(BuildIdeaHourReportParameters(data, out pa));
+                c.Add(GetIdeaHourReportParameters(data, out pa));
                 // The list parameters come back as a ParameterArray and are cast to Parameters so
                 // both lists hold the same type for the bulk statements.
                 o.Add((Parameters)pa);

@@ -37,7 +37,7 @@ namespace Prilarix.Data.V3.Huichuan
                 ParameterArray parameters;
                 // The method hands back the report-row parameters and fills the keyword-list
                 // parameters through out, so both come from a single pass over each report.
-                parameters_list.Add(GetKeywordHourReportParameters(report, out parameters));
+                parameters_list.Add(GetKeywordHourParameters(report, out parameters));
                 parameters2_list.Add(parameters);
             }
             // Keywords go in first with InsertOrIgnore so existing keyword rows are kept and

@@ -211,7 +211,7 @@ namespace Prilarix.Data.V3.Huichuan
             out ParameterArray groupListWhere,
             out ParameterArray groupReportHourParameters)
         {
-            lp6WmuGhyE(Report, out accountHourReport, out groupListWhere, out groupReportHourParameters);
+            BuildHourReportParameters(Report, out accountHourReport, out groupListWhere, out groupReportHourParameters);
             // Year, month, day and week all come from this one converted date, so the data row
             // lines up with the placeholder rows keyed by the same date.
             var Date = Tools.GetDate(Report.Date);
@@ -276,7 +276,7 @@ namespace Prilarix.Data.V3.Huichuan
             out ParameterArray groupListWhere,
             out ParameterArray groupReportHourParameters)
         {
-            lp6WmuGhyE(Report, out accountHourReport, out groupListWhere, out groupReportHourParameters);
+            BuildHourReportParameters(Report, out accountHourReport, out groupListWhere, out groupReportHourParameters);
             var Date = Tools.GetDate(Report.Date);
             var dataParameters = new ParameterArray();
             dataParameters.Add(HuiChuan.ConvertCustomReportGroupHourBase.Year, (int?)Date.Year);
@@ -346,7 +346,7 @@ namespace Prilarix.Data.V3.Huichuan
             out ParameterArray groupListWhere,
             out ParameterArray groupReportHourParameters)
         {
-            lp6WmuGhyE(Report, out accountHourReport, out groupListWhere, out groupReportHourParameters);
+            BuildHourReportParameters(Report, out accountHourReport, out groupListWhere, out groupReportHourParameters);
             var Date = Tools.GetDate(Report.Date);
             var dataParameters = new ParameterArray();
             dataParameters.Add(HuiChuan.LandingPageReportGroupHourBase.Year, (int?)Date.Year);
@@ -426,7 +426,7 @@ namespace Prilarix.Data.V3.Huichuan
             out ParameterArray groupListWhere,
             out ParameterArray groupReportHourParameters)
         {
-            IsDW2mGd5X(Report, out accountHourReport, out groupListWhere, out groupReportHourParameters);
+            BuildCityReportParameters(Report, out accountHourReport, out groupListWhere, out groupReportHourParameters);
             var Date = Tools.GetDate(Report.Date);
             var dataParameters = new ParameterArray();
             dataParameters.Add(HuiChuan.ConvertReportGroupCityBase.Year, (int?)Date.Year);
@@ -489,7 +489,7 @@ namespace Prilarix.Data.V3.Huichuan
             out ParameterArray groupListWhere,
             out ParameterArray groupReportHourParameters)
         {
-            IsDW2mGd5X(Report, out accountHourReport, out groupListWhere, out groupReportHourParameters);
+            BuildCityReportParameters(Report, out accountHourReport, out groupListWhere, out groupReportHourParameters);
             var Date = Tools.GetDate(Report.Date);
             var dataParameters = new ParameterArray();
             dataParameters.Add(HuiChuan.ConvertCustomReportGroupCityBase.Year, (int?)Date.Year);

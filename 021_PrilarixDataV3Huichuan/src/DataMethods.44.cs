@@ -217,6 +217,11 @@ namespace Prilarix.Data.V3.Huichuan
 		private DBIndex connection_sql_jw(Auth auth) => GetAuthDBIndex(auth);
 		private DBIndex Sc(Auth auth) => GetAuthDBIndex(auth);
 		private DBIndex GetDatabase(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetClient(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetDbAuth(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetDb(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetReportAuth(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex ToDataAuth(Auth auth) => GetAuthDBIndex(auth);
 		private long GetAppIdByPackageId(Auth auth, long packageKey) => GetPackageAppId(auth, packageKey);
 		private static DBIndex AuthStr(Auth auth) => HuiChuan.GetDBIndex(auth.UserId, auth.GroupId, auth.AccountId);
 
@@ -346,7 +351,7 @@ namespace Prilarix.Data.V3.Huichuan
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private Parameters GetAccountParameters(QuaveNor.Feed.Lanmenia.Model.AccountInfo account)
 		{
-			return XNnOEYXG3S(account);
+			return GetAccountParameter(account);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -354,7 +359,7 @@ namespace Prilarix.Data.V3.Huichuan
 		{
 			// UpdateIgnoreNull leaves columns whose value is null unchanged. No where clause is
 			// passed here, so the row to change is set by the parameters themselves.
-			return HuiChuan.Account.UpdateIgnoreNull(XNnOEYXG3S(account), (WhereBuilder)null);
+			return HuiChuan.Account.UpdateIgnoreNull(GetAccountParameter(account), (WhereBuilder)null);
 		}
 	}
 }

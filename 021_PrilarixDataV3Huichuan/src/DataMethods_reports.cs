@@ -19,7 +19,7 @@ namespace Prilarix.Data.V3.Huichuan
         {
             // Every row is dated from the report's own date. Year, month, day and week all come
             // from this one value, so a row can be rebuilt or matched by its day.
-            MDate thedate = Prilarix.Data.V3.Huichuan.Tools.GetDate(c.Date);
+            MDate thedate = Prilarix.Data.V3.Tools.GetDate(c.Date);
             ParameterArray param = new ParameterArray();
             // The platform id and device are fixed values for every row this method builds. The
             // account id is the only key taken from the report.
@@ -179,11 +179,11 @@ namespace Prilarix.Data.V3.Huichuan
                 ParameterArray pa;
                 // ToPlanParameters returns the report row and hands back the plan row through the
                 // out argument.
-                paramlist.Add(ToPlanParameters(c, out pa));
+                paramlist.Add(ConvertPlanReport(c, out pa));
                 listparam.Add(pa);
             }
             //检查计划同步：：、、、、、
-            if (HuiChuan.PlanList.InsertOrIgnore(listparam.ToArray()).ExecuteNonQuery(Account(auth)) < 0)
+            if (HuiChuan.PlanList.InsertOrIgnore(listparam.ToArray()).ExecuteNonQuery(GetAuthDBIndex(auth)) < 0)
             {
                 // When the plan step returns a negative result, no report rows are inserted, and
                 // the caller gets -1 as the failure signal.
@@ -193,7 +193,7 @@ namespace Prilarix.Data.V3.Huichuan
             // Reports are inserted only after their plans have been registered. The plan step uses
             // insert-or-ignore, so plans that already exist do not stop the report insert. The
             // return value is the report insert's own result.
-            return HuiChuan.PlanReport.Insert(paramlist.ToArray()).ExecuteNonQuery(Account(auth));
+            return HuiChuan.PlanReport.Insert(paramlist.ToArray()).ExecuteNonQuery(GetAuthDBIndex(auth));
         }
 
 
