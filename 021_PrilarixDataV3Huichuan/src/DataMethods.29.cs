@@ -106,9 +106,9 @@ namespace Prilarix.Data.V3.Huichuan
             // The three report tables are left-joined so a day with cost but no conversion, custom
             // or landing-page data still produces a row; the join conditions come from the shared
             // join-on definitions used elsewhere in this class.
-            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertReport, ConvertReportJoinOn);
-            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertCustomReport, ConvertCustomReportJoinOn);
-            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.LandingPageReport, LandingPageReportJoinOn);
+            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertReport, ConvertReportJoinPairs);
+            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertCustomReport, ConvertCustomReportJoinPairs);
+            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.LandingPageReport, LandingPageReportJoinPairs);
 
 
 

@@ -104,13 +104,13 @@ namespace Prilarix.Data.V3.Huichuan
 						new ColumnPair(HuiChuan.SearchwordList.PlanId, HuiChuan.PlanReport.PlanId) });
 			// Left joins keep keyword rows that have no conversion data. For those rows the summed
 			// columns get nothing from this table, instead of the keyword row being removed.
-			query.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertReport, JoinConvertReport);
+			query.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertReport, ConvertReportJoinPairs);
 			// This join is independent of the one above. A keyword missing from either table still
 			// reaches the summary.
-			query.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertCustomReport, JoinConvertCustomReport);
+			query.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertCustomReport, ConvertCustomReportJoinPairs);
 			// Landing-page counts join on the same terms as the other two reports, through
 			// JoinLandingPageReport.
-			query.LeftJoin(HuiChuan.SearchwordList, HuiChuan.LandingPageReport, JoinLandingPageReport);
+			query.LeftJoin(HuiChuan.SearchwordList, HuiChuan.LandingPageReport, LandingPageReportJoinPairs);
 			// The grouped query becomes a derived table named after PlanReportConvert. The outer
 			// select below reads its columns by the aliases given above, so an alias renamed there
 			// must also be renamed here.

@@ -105,15 +105,15 @@ namespace Prilarix.Data.V3.Huichuan
             // The three left joins keep a row even when no conversion, custom-conversion or
             // landing-page data exists for it. Their SUM columns then come out NULL rather than 0,
             // because SQL SUM over only NULLs yields NULL.
-            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertReport, convertReportJoinPairs);
+            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertReport, ConvertReportJoinPairs);
 
             // This joins custom conversions with its own pair set. It feeds Dialogue, Guest,
             // Fleave, DeepConv, InvalidConv and KfConv1 to KfConv6.
-            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertCustomReport, convertCustomReportJoinPairs);
+            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertCustomReport, ConvertCustomReportJoinPairs);
 
             // This joins landing-page events with their own pair set. It feeds the Wx, form,
             // commerce and TConv counts.
-            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.LandingPageReport, landingPageReportJoinPairs);
+            cmd.LeftJoin(HuiChuan.SearchwordList, HuiChuan.LandingPageReport, LandingPageReportJoinPairs);
 
             // The aggregate query is wrapped as a derived table named after GroupReportConvert.
             // This lets the outer select refer to the summed values by the same names used as

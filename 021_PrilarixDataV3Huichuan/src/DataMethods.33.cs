@@ -97,9 +97,9 @@ namespace Prilarix.Data.V3.Huichuan
             // The three report tables are left-joined, so a keyword day with spend but no
             // conversion, chat or landing-page data still produces a row. For that row the summed
             // columns come back as null, not 0.
-            b.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertReport, ConvertReportJoinColumns);
-            b.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertCustomReport, ConvertCustomReportJoinColumns);
-            b.LeftJoin(HuiChuan.SearchwordList, HuiChuan.LandingPageReport, LandingPageReportJoinColumns);
+            b.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertReport, ConvertReportJoinPairs);
+            b.LeftJoin(HuiChuan.SearchwordList, HuiChuan.ConvertCustomReport, ConvertCustomReportJoinPairs);
+            b.LeftJoin(HuiChuan.SearchwordList, HuiChuan.LandingPageReport, LandingPageReportJoinPairs);
 
             // The grouped query is wrapped as a derived table so the outer select can use the
             // summed aliases such as d["Conv"] in cost and rate expressions.

@@ -21,6 +21,11 @@ namespace Prilarix.Data.V3.Huichuan
         /// divide it by a count (ConvCost = Cost / Conv); created with the metric columns.
         /// </summary>
         public Column Cost { get; private set; }
+        /// <summary>
+        /// Clicks of the joined report row, which the conversion statistics name (nameof) when they
+        /// divide a count by it (Dialogue * 100 / Click); created with Cost.
+        /// </summary>
+        public Column Click { get; private set; }
         public Column Dialogue { get; private set; }
         public Column Guest { get; private set; }
         public Column Fleave { get; private set; }
@@ -121,6 +126,7 @@ namespace Prilarix.Data.V3.Huichuan
             // keep the pairs aligned.
             Conv = Create("Conv", "Conv", DataType.Int32);
             Cost = Create("Cost", "Cost", DataType.Decimal);
+            Click = Create("Click", "Click", DataType.Int32);
             Guest = Create("Guest", "Guest", DataType.Int32);
             Fleave = Create("Fleave", "Fleave", DataType.Int32);
 
