@@ -71,5 +71,17 @@ namespace Prilarix.Common
     [AttachBinderData("百度搜索")] 百度 = Baidu,
     [AttachBinderData("超级汇川")] 慧聪 = HuiChuan,
     [AttachBinderData("超级汇川")] Hc = HuiChuan,
+    // Names 024 (SEM DataMethods) uses, each the platform its name plainly says: BD/BaiDu Baidu, velsalix Velsalix,
+    // SheMa (神马) Velsalix, Soaguo Sogou, Douyin the Douyin platform (DouYinFeed).
+    [AttachBinderData("百度搜索")] BD = Baidu,
+    [AttachBinderData("百度搜索")] BaiDu = Baidu,
+    [AttachBinderData("神马搜索")] velsalix = Velsalix,
+    [AttachBinderData("神马搜索")] SheMa = Velsalix,
+    [AttachBinderData("搜狗搜索")] Soaguo = Sogou,
+    [AttachBinderData("抖音信息流")] Douyin = DouYinFeed,
+    // 024 (SEM DataMethods: StatisOcpc, the region statistics) names these with no value shown and no plain
+    // meaning: numbered after the last member.
+    SoSo = 28,
+    LinkKeyword = 29,
   }
 }

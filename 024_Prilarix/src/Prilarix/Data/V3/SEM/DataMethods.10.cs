@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using QuaveNor.Service;
 using QuaveNor.Model;
 using EPlatform = Prilarix.Common.EPlatform;
 
@@ -264,7 +263,7 @@ namespace Prilarix.Data.V3.SEM
                 // Text rows are built only when IsDeWeight is on. The flag is read on each pass
                 // through the loop.
                 if (QuaveNor.Config.IsDeWeight)
-                    listP1.Add(BuildIdeaDescParameters(auth.Plat, o));
+                    listP1.Add(BuildIdeaDescParameters((EPlatform)auth.Plat, o));
             }
 
             if (Sem.IdeaList.InsertOrIgnore(listP.ToArray()).ExecuteNonQuery(GetDbIndex(auth)) >= 0)
@@ -355,7 +354,7 @@ namespace Prilarix.Data.V3.SEM
                 listP.Add(p);
 
                 if (QuaveNor.Config.IsDeWeight)
-                    listP1.Add(BuildIdeaDescParameters(auth.Plat, o));
+                    listP1.Add(BuildIdeaDescParameters((EPlatform)auth.Plat, o));
             }
 
             // InsertOrIgnore lets the same ad appear again, either across batches or in both the

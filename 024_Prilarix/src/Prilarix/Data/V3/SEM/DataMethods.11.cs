@@ -5,6 +5,7 @@ using QuaveNor.Model;
 using Sem = Prilarix.Data.V3.SEM.SEM;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
+using EPlatform = Prilarix.Common.EPlatform;
 using KeywordReport = QuaveNor.Model.KeywordReport;
 using SearchwordReport = QuaveNor.Model.SearchwordReport;
 using KeywordHourReport = QuaveNor.Model.KeywordHourReport;
@@ -90,7 +91,7 @@ namespace Prilarix.Data.V3.SEM
             var keyword = new Dictionary<long, Parameters>();
 
             // 可能出现KeywordId 为0 或者 没有的情况。不能筛选出KeywordReport，报错。
-            if (auth.Plat == EPlatform.Douyin)
+            if ((EPlatform)auth.Plat == EPlatform.Douyin)
             {
                 // Counters for temporary keyword ids, one per report date in yyyyMMdd form. They
                 // live only for this call.

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using QuaveNor;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.SEM
 {
@@ -55,7 +56,7 @@ namespace Prilarix.Data.V3.SEM
                 ).ExecuteNonQuery(GetDbIndex(auth));
 
                 //百度账户统计
-                if (returnValue >= 0 && auth.Plat == EPlatform.baidu)
+                if (returnValue >= 0 && (EPlatform)auth.Plat == EPlatform.baidu)
                 {
                     // 只针对当天的数据生成 账户报表数据
                     if (endDate.Date == DateTime.Now.Date)

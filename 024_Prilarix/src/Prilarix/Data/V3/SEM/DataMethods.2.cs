@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.SEM
 {
@@ -407,7 +408,7 @@ namespace Prilarix.Data.V3.SEM
 
             // Only velsalix ads carry JSON templates, so only they go through
             // BuildTemplateIdeaParameters.
-            if (auth.Plat == EPlatform.velsalix)
+            if ((EPlatform)auth.Plat == EPlatform.velsalix)
             {
                 foreach (var o in datas)
                 {
@@ -543,7 +544,7 @@ namespace Prilarix.Data.V3.SEM
         public int DeleteIdeaEvent(Auth auth,params long[] datas)
         {
             var w = (WhereBuilder)null;
-            if (auth.Plat == EPlatform.velsalix)
+            if ((EPlatform)auth.Plat == EPlatform.velsalix)
             {
                 if (datas.Length > 0)
                 {

@@ -3,6 +3,7 @@ using Prilarix.Common;
 using QuaveNor;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.SEM
 {
@@ -16,7 +17,7 @@ namespace Prilarix.Data.V3.SEM
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int StatisOcpc(Auth auth, DateTime startDate, DateTime endDate)
         {
-            if (auth.Plat != EPlatform.SoSo) return 0;
+            if ((EPlatform)auth.Plat != EPlatform.SoSo) return 0;
 
             // Dates become day keys, and both ends of the range are inclusive.
             var startDay = DateTimeHelper.GetDay(startDate);
@@ -119,7 +120,7 @@ namespace Prilarix.Data.V3.SEM
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int StatisOcpcs(Auth auth, DateTime startDate, DateTime endDate)
         {
-            if (auth.Plat != EPlatform.BD) return 0;
+            if ((EPlatform)auth.Plat != EPlatform.BD) return 0;
 
             var startDay = DateTimeHelper.GetDay(startDate);
             var endDay = DateTimeHelper.GetDay(endDate);

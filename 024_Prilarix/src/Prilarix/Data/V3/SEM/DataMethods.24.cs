@@ -79,7 +79,7 @@ namespace Prilarix.Data.V3.SEM {
 
             // Campaign and account hourly totals are rolled up here only for this platform; other
             // search platforms get just the keyword all-device rows.
-            if (auth.Plat == EPlatform.Qihu) {
+            if ((EPlatform)auth.Plat == EPlatform.Qihu) {
                 var r1 = Sem.KeywordList.Select(Sem.KeywordList.PlanId,
                     Sem.KeywordReportHour.Device,
                     Sem.KeywordReportHour.Year,

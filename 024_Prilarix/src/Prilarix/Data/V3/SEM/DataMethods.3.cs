@@ -7,6 +7,7 @@ using Prilarix.Data.V3;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.SEM
 {

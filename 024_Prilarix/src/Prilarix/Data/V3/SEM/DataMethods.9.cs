@@ -7,6 +7,7 @@ using QuaveNor;
 using QuaveNor.SEM;
 using QuaveNor.Model;
 using QuaveNor.SEM.Qh360;
+using ImageSegmentInfo = QuaveNor.SEM.Baidu.ImageSegmentInfo;
 
 namespace Prilarix.Data.V3.SEM
 {
@@ -16,8 +17,9 @@ namespace Prilarix.Data.V3.SEM
         /// <summary>
         /// Builds two column sets from one segment. The out set holds the ImageSegmentList binding
         /// columns with Tag reset to 0, and the returned set holds the ImageSegment columns.
+        /// (Another version's builder of the same name; DataMethods.7 holds the one the ListEvents call.)
         /// </summary>
-        Parameters BuildImageSegmentParameters(ImageSegmentInfo imageSegmentInfo, out ParameterArray pa)
+        Parameters BuildImageSegmentBindParameters(ImageSegmentInfo imageSegmentInfo, out ParameterArray pa)
         {
             pa = new ParameterArray();
             pa.Add(Sem.ImageSegmentList.AdgroupId, imageSegmentInfo.Groupid);

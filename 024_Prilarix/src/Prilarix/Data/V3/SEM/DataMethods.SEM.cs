@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using Prilarix.Common;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 
 namespace Prilarix.Data.V3.SEM
@@ -34,7 +35,7 @@ namespace Prilarix.Data.V3.SEM
 
             // LinkKeyword skips the device merge and the province build. Its two conversion
             // reports then read only the city and province rows that already exist for the range.
-            if (auth.Plat != EPlatform.LinkKeyword)
+            if ((EPlatform)auth.Plat != EPlatform.LinkKeyword)
             {
                 ////////////////////////////////////////////////////////////////////////////////
                 // 省份，城市数据表数据整理

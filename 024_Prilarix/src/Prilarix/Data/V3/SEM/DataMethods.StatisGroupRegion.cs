@@ -4,6 +4,7 @@ using QuaveNor.SEM;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.SEM
 {
@@ -113,7 +114,7 @@ namespace Prilarix.Data.V3.SEM
                                 
             // Plan and account reports are only built for Baidu; on other search platforms the
             // result counts just the group city and province rows.
-            if (auth.Plat == EPlatform.Baidu)
+            if ((EPlatform)auth.Plat == EPlatform.Baidu)
             {
                 cmd = Sem.GroupList.Select(
                     Sem.GroupList.PlanId,

@@ -138,9 +138,9 @@ namespace Prilarix.Data.V3.SEM
             // Two callers may both miss and both call TryAdd; only one dictionary is kept, so the
             // loser's later TryAdd on its own copy is lost and the next call just reads the
             // database again.
-            if (!AccountRegionCache.TryGetValue(o.Plat, out var list))
+            if (!AccountRegionCache.TryGetValue((EPlatform)o.Plat, out var list))
             {
-                AccountRegionCache.TryAdd(o.Plat, list = new ConcurrentDictionary<long, string>());
+                AccountRegionCache.TryAdd((EPlatform)o.Plat, list = new ConcurrentDictionary<long, string>());
             }
 
             if (list.TryGetValue(o.AccountId, out var targetIds))
@@ -169,7 +169,7 @@ namespace Prilarix.Data.V3.SEM
         public void ResetAccountRegion(Auth auth)
         {
             // Nothing cached for this platform means there is nothing to clear.
-            if (!AccountRegionCache.TryGetValue(auth.Plat, out var list))
+            if (!AccountRegionCache.TryGetValue((EPlatform)auth.Plat, out var list))
             {
                 return;
             }
@@ -189,11 +189,11 @@ namespace Prilarix.Data.V3.SEM
             {
                 return s;
             }
-            // Only top-level regions (Parent == 0) are taken, converted to platform codes, and
+            // Only top-level regions (no Parent) are taken, converted to platform codes, and
             // serialized as an array of strings. The result is cached per platform for the life of
             // this object, with no way to reset it here.
-            s = MyJson.SerializeObject(RegionManager.ToCodeArray(plat,
-                    RegionManager.GetAllRegion(plat)?.FindAll(o=>o.Parent==0).Select
+            s = MyJson.SerializeObject(RegionManager.ToCodeArray((QuaveNor.EPlatform)plat,
+                    RegionManager.GetAllRegion((QuaveNor.EPlatform)plat)?.FindAll(o=>o.Parent==null).Select
                         (o => o.Code).ToArray(), false)
                 .Select(p => Convert.ToString(p)).ToArray(), "");
             PlatformRegionCache.TryAdd(plat, s);
@@ -275,7 +275,7 @@ namespace Prilarix.Data.V3.SEM
             }
             else if (o.RegionType == 1)
             {
-                regionTarget = GetPlatformRegions(a.Plat);
+                regionTarget = GetPlatformRegions((EPlatform)a.Plat);
             }
 
             var r = new ParameterArray

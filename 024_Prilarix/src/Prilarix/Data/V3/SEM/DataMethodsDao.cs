@@ -172,7 +172,7 @@ namespace Prilarix.Data.V3.SEM
             // The extras are copied only for Velsalix. Each block below repeats the same pattern:
             // select from IdeaList inner-joined to one extra table, then insert into its editor
             // table.
-            if (auth.Plat == Common.EPlatform.Velsalix)
+            if ((Common.EPlatform)auth.Plat == Common.EPlatform.Velsalix)
             {
 
                 //Cmd_无线应用链接
@@ -446,7 +446,7 @@ namespace Prilarix.Data.V3.SEM
             Prilarix.Data.V3.WhereBuilder wb = null;
             // For Velsalix, four editor tables are cleared in turn and their affected row counts are
             // added together.
-            if (auth.Plat == Common.EPlatform.Velsalix)
+            if ((Common.EPlatform)auth.Plat == Common.EPlatform.Velsalix)
             {
                 int relt = 0;
                 if (datas.Length > 0)
