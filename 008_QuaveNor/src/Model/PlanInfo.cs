@@ -123,6 +123,9 @@ namespace QuaveNor.Model
 
         public int? PromotedObjectType { get; set; }
 
+        /// <summary>Plan ad type, as GroupInfo.AdType; the SEM plan table keeps it (Plan.AdType).</summary>
+        public int? AdType { get; set; }
+
         public double? Budget { get; set; }
 
         public DateTime? BudgetReachDate { get; set; }

@@ -435,7 +435,7 @@ namespace Prilarix.Data.V3.SEM
                     // nothing is stored for that ad.
                     if (QuaveNor.Config.IsDeWeight)
                     {
-                        var descP = BuildIdeaParameters(auth.Plat, o);
+                        var descP = BuildIdeaParameters((EPlatform)auth.Plat, o);
                         if (descP != null)
                             Parameters_IdeaDescList.Add(descP);
                     }
@@ -453,7 +453,7 @@ namespace Prilarix.Data.V3.SEM
 
                     if (QuaveNor.Config.IsDeWeight)
                     {
-                        var descP = BuildIdeaParameters(auth.Plat, o);
+                        var descP = BuildIdeaParameters((EPlatform)auth.Plat, o);
                         if (descP != null)
                             Parameters_IdeaDescList.Add(descP);
                     }
@@ -528,7 +528,7 @@ namespace Prilarix.Data.V3.SEM
                 if (QuaveNor.Config.IsDeWeight)
                 {
                     commands.Add(Sem.IdeaDescList.UpdateIgnoreNull(
-                        BuildIdeaParameters(auth.Plat, o) 
+                        BuildIdeaParameters((EPlatform)auth.Plat, o) 
                         ,Sem.IdeaDescList.IdeaId == o.IdeaId));
                 }
             }

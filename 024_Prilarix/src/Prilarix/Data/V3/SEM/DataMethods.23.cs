@@ -23,7 +23,7 @@ namespace Prilarix.Data.V3.SEM
             // example, cost 50, clicks 20 and 4000 impressions give CPC 2.5, CTR 0.5 and CPM 12.5.
             // ToRound is applied to the summed numerator before each division.
             var cmd = Sem.PlanReportHour
-                .Select(0, Sem.PlanReportHour.PlanId, Sem.PlanReportHour.Year, Sem.PlanReportHour.Month, Sem.PlanReportHour.Day, Sem.PlanReportHour.Week, Sem.PlanReportHour.Hour, Sem.PlanReportHour.Display.SUM(), Sem.PlanReportHour.Click.SUM(), Sem.PlanReportHour.Cost.SUM(), Sem.PlanReportHour.Cost.SUM().ToRound() / Sem.PlanReportHour.Click.SUM(), Sem.PlanReportHour.Click.SUM().ToRound() * 100 / Sem.PlanReportHour.Display.SUM(), Sem.PlanReportHour.Cost.SUM().ToRound() / Sem.PlanReportHour.Display.SUM() * 1000);
+                .Select(Column.ToValue(0), Sem.PlanReportHour.PlanId, Sem.PlanReportHour.Year, Sem.PlanReportHour.Month, Sem.PlanReportHour.Day, Sem.PlanReportHour.Week, Sem.PlanReportHour.Hour, Sem.PlanReportHour.Display.SUM(), Sem.PlanReportHour.Click.SUM(), Sem.PlanReportHour.Cost.SUM(), Sem.PlanReportHour.Cost.SUM().ToRound() / Sem.PlanReportHour.Click.SUM(), Sem.PlanReportHour.Click.SUM().ToRound() * 100 / Sem.PlanReportHour.Display.SUM(), Sem.PlanReportHour.Cost.SUM().ToRound() / Sem.PlanReportHour.Display.SUM() * 1000);
             // Only devices 1 and 2 are summed, which is written as an IN list. Keeping device 0
             // out means total rows already in the table are not counted again inside a new total.
             cmd.WhereBuilder = Sem.PlanReportHour.Day >= startDate.GetDay() & Sem.PlanReportHour.Day <= endDate.GetDay() & Sem.PlanReportHour.Device == new Value[] { 1, 2 };
