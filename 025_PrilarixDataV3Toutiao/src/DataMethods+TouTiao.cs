@@ -317,7 +317,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// <param name="infoArray">账户报表</param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int AccountReportEvent(Auth auth, QuaveNor.Feed.Toutiao.Model.AccountReport[] infoArray)
+        public int AccountReportEvent(Auth auth, QuaveNor.Toutiao.Model.AccountReport[] infoArray)
         {
             List<Parameters> parameters = new List<Parameters>();
             foreach (var info in infoArray)

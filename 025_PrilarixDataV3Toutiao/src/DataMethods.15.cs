@@ -15,9 +15,9 @@ namespace Prilarix.Data.V3.Toutiao
         /// <param name="infoArray"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int SearchwordReportEvent(Auth auth, QuaveNor.Feed.Toutiao.Model.SearchwordReport[] infoArray)
+        public int SearchwordReportEvent(Auth auth, QuaveNor.Toutiao.Model.SearchwordReport[] infoArray)
         {
-            List<QuaveNor.Feed.Toutiao.Model.SearchwordReport.Parameters> pmsArr = new List<SDK.Feed.Toutiao.Model.SearchwordReport.Parameters>();
+            List<QuaveNor.Toutiao.Model.SearchwordReport.Parameters> pmsArr = new List<SDK.Feed.Toutiao.Model.SearchwordReport.Parameters>();
             List<TouTiao.SearchwordList.Parameters> pmsArrWordInfo = new List<TouTiao.SearchwordList.Parameters>();
 
             foreach (var item in infoArray)

@@ -1,4 +1,5 @@
 using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,5 @@
 using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using Prilarix.Common;
 using QuaveNor;
 using System;

@@ -1,11 +1,12 @@
 using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor;
-using TouTiao = Prilarix.Data.V3.Private.Sql.Toutiao;
+using TouTiao = Prilarix.Data.V3.TouTiao;
 
 namespace Prilarix.Data.V3.Toutiao
 {

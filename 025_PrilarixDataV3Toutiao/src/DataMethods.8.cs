@@ -7,7 +7,7 @@ namespace Prilarix.Data.V3.Toutiao
     public partial class DataMethods
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int PlanReportEvent(QuaveNor.Auth auth, QuaveNor.Feed.Toutiao.Model.PlanReport[] infoArray)
+        public int PlanReportEvent(QuaveNor.Auth auth, QuaveNor.Toutiao.Model.PlanReport[] infoArray)
         {
             List<Parameters> list = new List<Parameters>();
             var dictionary = new Dictionary<long, Parameters>();

@@ -2,6 +2,7 @@
 #pragma warning disable 8632
 
 using QuaveNor.Toutiao;
+using QuaveNor.Toutiao.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
