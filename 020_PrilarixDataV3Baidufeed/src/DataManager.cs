@@ -1,7 +1,7 @@
 using QuaveNor;
 using QuaveNor.Feed;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Thumbnail;
 
 namespace Prilarix.Data.V3.Baidufeed {

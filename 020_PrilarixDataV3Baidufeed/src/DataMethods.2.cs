@@ -7,7 +7,7 @@ namespace Prilarix.Data.V3.Baidufeed
     public partial class DataMethods
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int ListEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.IdeaInfo[] infoArray)
+        public int ListEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.IdeaInfo[] infoArray)
         {
             List<Parameters> resultList = new List<Parameters>();
             List<Parameters> adgroupPacks = new List<Parameters>();
@@ -58,7 +58,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 修改
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int EditEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.IdeaInfo[] infoArray)
+        public int EditEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.IdeaInfo[] infoArray)
         {
             List<Command> updates = new List<Command>();
             foreach (var item in infoArray)
@@ -89,7 +89,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 转换
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private ParameterArray GetParameters(SDK.Feed.Baidu.Model.IdeaInfo item, out ParameterArray listPre)
+        private ParameterArray GetParameters(SDK.Baidu.Feed.Model.IdeaInfo item, out ParameterArray listPre)
         {
             ParameterArray pre = new ParameterArray();
             // These values go to the list table, which holds the plan, group, id, name and title
@@ -116,7 +116,7 @@ namespace Prilarix.Data.V3.Baidufeed
             // replacement after this returns.
             if (item.Material == null)
             {
-                item.Material = new SDK.Feed.Baidu.Model.Material();
+                item.Material = new SDK.Baidu.Feed.Model.Material();
             }
             pre.Add(BaiduFeed.IdeaList.Title, item.Material.Title);
             // The list parameters are handed out only after Title is added, because Title is read
@@ -155,7 +155,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 添加
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int ListEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.ExtAudienceInfo[] infoArray)
+        public int ListEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.ExtAudienceInfo[] infoArray)
         {
             List<Parameters> resultList = new List<Parameters>();
             foreach (var item in infoArray)
@@ -170,7 +170,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 修改
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int EditEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.ExtAudienceInfo[] infoArray)
+        public int EditEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.ExtAudienceInfo[] infoArray)
         {
             List<Command> updates = new List<Command>();
             foreach (var item in infoArray)
@@ -198,7 +198,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 转换
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private ParameterArray GetExtAudienceParameters(SDK.Feed.Baidu.Model.ExtAudienceInfo item)
+        private ParameterArray GetExtAudienceParameters(SDK.Baidu.Feed.Model.ExtAudienceInfo item)
         {
             ParameterArray parameterArray = new ParameterArray();
             // The crowd fields are stored under group-named columns: CrowdId goes to GroupId,
@@ -223,7 +223,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 添加atp受众
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int ListEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.AtpFeedInfo[] infoArray)
+        public int ListEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.AtpFeedInfo[] infoArray)
         {
             List<Parameters> resultList = new List<Parameters>();
             List<Parameters> listList = new List<Parameters>();
@@ -246,7 +246,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 修改
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int EditEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.AtpFeedInfo[] infoArray)
+        public int EditEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.AtpFeedInfo[] infoArray)
         {
             var updates = new List<Command>();
             var inserts = new List<Parameters>();
@@ -289,7 +289,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 转换
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private ParameterArray GetAtpFeedParameters(SDK.Feed.Baidu.Model.AtpFeedInfo item, out ParameterArray listPre)
+        private ParameterArray GetAtpFeedParameters(SDK.Baidu.Feed.Model.AtpFeedInfo item, out ParameterArray listPre)
         {
             // listPre stays null when the item has no Audience. Callers check for null before
             // queuing an insert.
@@ -366,7 +366,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 添加
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int ListEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.WtpFeedInfo[] infoArray)
+        public int ListEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.WtpFeedInfo[] infoArray)
         {
             List<Parameters> resultList = new List<Parameters>();
             foreach (var item in infoArray)
@@ -380,7 +380,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 修改
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int EditEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.WtpFeedInfo[] infoArray)
+        public int EditEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.WtpFeedInfo[] infoArray)
         {
             var updates = new List<Command>();
             foreach (var item in infoArray)
@@ -408,7 +408,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 转换
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private ParameterArray GetWtpParameters(SDK.Feed.Baidu.Model.WtpFeedInfo item)
+        private ParameterArray GetWtpParameters(SDK.Baidu.Feed.Model.WtpFeedInfo item)
         {
             ParameterArray parameterArray = new ParameterArray();
             parameterArray.Add(BaiduFeed.Wtp.WtpId, item.WtpId);
@@ -424,7 +424,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 添加
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int ListEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.CustomMPInfo[] infoArray)
+        public int ListEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.CustomMPInfo[] infoArray)
         {
             List<Parameters> resultList = new List<Parameters>();
             foreach (var item in infoArray)
@@ -438,7 +438,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 修改
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int EditEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.CustomMPInfo[] infoArray)
+        public int EditEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.CustomMPInfo[] infoArray)
         {
             var updates = new List<Command>();
             foreach (var item in infoArray)
@@ -466,7 +466,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 转换
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private ParameterArray GetMpParameters(SDK.Feed.Baidu.Model.CustomMPInfo item)
+        private ParameterArray GetMpParameters(SDK.Baidu.Feed.Model.CustomMPInfo item)
         {
             ParameterArray parameterArray = new ParameterArray();
             parameterArray.Add(BaiduFeed.Mp.MpId, item.MpId);
@@ -483,7 +483,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 添加
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int ListEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.OcpcTransFeedInfo[] infoArray)
+        public int ListEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.OcpcTransFeedInfo[] infoArray)
         {
             List<Parameters> resultList = new List<Parameters>();
             foreach (var item in infoArray)
@@ -498,7 +498,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 修改
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int EditEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.OcpcTransFeedInfo[] infoArray)
+        public int EditEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.OcpcTransFeedInfo[] infoArray)
         {
             var updates = new List<Command>();
             foreach (var item in infoArray)
@@ -525,7 +525,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 转换
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private ParameterArray GetOcpcParameters(SDK.Feed.Baidu.Model.OcpcTransFeedInfo item)
+        private ParameterArray GetOcpcParameters(SDK.Baidu.Feed.Model.OcpcTransFeedInfo item)
         {
             ParameterArray parameterArray = new ParameterArray();
             parameterArray.Add(BaiduFeed.GroupOcpcPackage.AppTransId, item.AppTransId);
@@ -577,7 +577,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 添加
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int ListEvent(SDK.Auth auth, SDK.Feed.Baidu.Model.VideoInfo[] infoArray)
+        public int ListEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.VideoInfo[] infoArray)
         {
             List<Parameters> resultList = new List<Parameters>();
             foreach (var item in infoArray)

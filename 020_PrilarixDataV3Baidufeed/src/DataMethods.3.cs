@@ -6,7 +6,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Thumbnail;
 
 namespace Prilarix.Data.V3.Baidufeed
@@ -173,7 +173,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// </summary>
         /// <param name="ids">图片的id 为空表示全部信息</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public System.Collections.Generic.List<QuaveNor.Feed.Baidu.Model.ImageMd5Info> GetImageMd5ByImageIdEvent(QuaveNor.Auth auth, params long[] ids)
+        public System.Collections.Generic.List<QuaveNor.Baidu.Feed.Model.ImageMd5Info> GetImageMd5ByImageIdEvent(QuaveNor.Auth auth, params long[] ids)
         {
             var cmd = BaiduFeed.ImageManageMd5.Select(BaiduFeed.ImageManageMd5.ImageId, BaiduFeed.ImageManageMd5.MD5, BaiduFeed.ImageManageMd5.Extension);
 
@@ -194,11 +194,11 @@ namespace Prilarix.Data.V3.Baidufeed
 
 
             var re = new
-                 System.Collections.Generic.List<QuaveNor.Feed.Baidu.Model.ImageMd5Info>();
+                 System.Collections.Generic.List<QuaveNor.Baidu.Feed.Model.ImageMd5Info>();
 
             foreach (var reader in read.Read())
             {
-                re.Add(new QuaveNor.Feed.Baidu.Model.ImageMd5Info()
+                re.Add(new QuaveNor.Baidu.Feed.Model.ImageMd5Info()
                 {
                     ImageId = reader[BaiduFeed.ImageManageMd5.ImageId],
                     Md5 = reader[BaiduFeed.ImageManageMd5.MD5],
@@ -385,7 +385,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// </summary>
         /// <param name="ids">视频的id 为空表示全部信息</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public System.Collections.Generic.List<QuaveNor.Feed.Baidu.Model.VideoMd5Info> GetVideoMd5ByVideoIdEvent(QuaveNor.Auth auth, params long[] ids)
+        public System.Collections.Generic.List<QuaveNor.Baidu.Feed.Model.VideoMd5Info> GetVideoMd5ByVideoIdEvent(QuaveNor.Auth auth, params long[] ids)
         {
             var cmd = BaiduFeed.VideosMd5.Select(
                 BaiduFeed.VideosMd5.VideoId,
@@ -407,15 +407,15 @@ namespace Prilarix.Data.V3.Baidufeed
             var readNext = read?.Read();
             if (readNext == null)
             {
-                return new System.Collections.Generic.List<QuaveNor.Feed.Baidu.Model.VideoMd5Info>();
+                return new System.Collections.Generic.List<QuaveNor.Baidu.Feed.Model.VideoMd5Info>();
             }
 
             var re = new
-                System.Collections.Generic.List<QuaveNor.Feed.Baidu.Model.VideoMd5Info>();
+                System.Collections.Generic.List<QuaveNor.Baidu.Feed.Model.VideoMd5Info>();
 
             foreach (var reader in readNext)
             {
-                re.Add(new QuaveNor.Feed.Baidu.Model.VideoMd5Info()
+                re.Add(new QuaveNor.Baidu.Feed.Model.VideoMd5Info()
                 {
 
                     VideoId = MyConvert.ToLong(reader[BaiduFeed.VideosMd5.VideoId]),

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor;
-using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 
 namespace Prilarix.Data.V3.Baidufeed
 {

@@ -6,7 +6,7 @@ using QuaveNor;
 
 //------------< 模块 >------------
 //sdk模块
-using MFeedModel = QuaveNor.Feed.Baidu.Model;
+using MFeedModel = QuaveNor.Baidu.Feed.Model;
 
 namespace Prilarix.Data.V3.Baidufeed
 {

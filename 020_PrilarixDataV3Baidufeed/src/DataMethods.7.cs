@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using QuaveNor;
 using QuaveNor.Model;
-using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 
 namespace Prilarix.Data.V3.Baidufeed
 {

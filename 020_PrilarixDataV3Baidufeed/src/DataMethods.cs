@@ -6,7 +6,7 @@ using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
-using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 
 namespace Prilarix.Data.V3.Baidufeed
 {

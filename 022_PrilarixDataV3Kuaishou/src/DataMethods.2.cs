@@ -4,6 +4,8 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
+using QuaveNor.Kuaishou.Model;
+using ImageInfo = QuaveNor.Feed.Kuaishou.Model.ImageInfo;
 
 namespace Prilarix.Data.V3.Kuaishou
 {

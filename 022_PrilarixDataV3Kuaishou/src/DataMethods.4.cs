@@ -12,6 +12,7 @@ using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+using QuaveNor.Kuaishou.Model;
 
 namespace Prilarix.Data.V3.Kuaishou
 {

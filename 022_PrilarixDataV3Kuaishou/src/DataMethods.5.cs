@@ -7,12 +7,9 @@ using Prilarix.Data.V3;
 using System.Runtime.CompilerServices;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
-using KuaiShou = Prilarix.Data.V3.Table.Kuaishou;
+using QuaveNor.Kuaishou.Model;
+using KuaiShou = Prilarix.Data.V3.KuaiShou;
 
-using Enums = Prilarix.Data.V3.SDK.Enums;
-using MPlatKeyword = Prilarix.Data.V3.SDK.MPlatKeyword;
-using MPlatCreative = Prilarix.Data.V3.SDK.MPlatCreative;
-using Json = QuaveNor.Json;
 
 namespace Prilarix.Data.V3.Kuaishou
 {

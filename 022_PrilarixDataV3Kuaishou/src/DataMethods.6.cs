@@ -1,5 +1,6 @@
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
+using QuaveNor.Kuaishou.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;

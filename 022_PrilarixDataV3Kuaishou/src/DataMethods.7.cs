@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using QuaveNor;
 using QuaveNor.V3;
 using QuaveNor.Feed.Kuaishou.Model;
+using QuaveNor.Kuaishou.Model;
 
 namespace Prilarix.Data.V3.Kuaishou
 {

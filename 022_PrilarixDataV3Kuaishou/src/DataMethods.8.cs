@@ -2,6 +2,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.Feed.Kuaishou.Model;
+using QuaveNor.Kuaishou.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

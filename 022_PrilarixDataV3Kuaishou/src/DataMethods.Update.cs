@@ -2,8 +2,9 @@ using QuaveNor;
 using System.Linq;
 using System.Collections.Generic;
 using QuaveNor.Feed.Kuaishou.Model;
+using QuaveNor.Kuaishou.Model;
 using System.Runtime.CompilerServices;
-using local = Prilarix.Data.V3.Kuaishou.KuaiShou;
+using local = Prilarix.Data.V3.KuaiShou;
 
 namespace Prilarix.Data.V3.Kuaishou
 {

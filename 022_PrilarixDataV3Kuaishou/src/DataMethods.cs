@@ -6,6 +6,7 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
+using QuaveNor.Kuaishou.Model;
 
 using QuaveNor.Feed.Kuaishou;
 using KuaishouModel = QuaveNor.Feed.Kuaishou.Model;

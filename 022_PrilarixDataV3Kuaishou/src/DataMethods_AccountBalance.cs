@@ -2,6 +2,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+using QuaveNor.Kuaishou.Model;
 using QuaveNor.v3;
 
 namespace Prilarix.Data.V3.Kuaishou
