@@ -718,7 +718,7 @@ namespace Prilarix.Data.V3.Huichuan
 			// Live rows with no matching ComponentList entry are left out of the copy even when no
 			// ids are given. This join runs before the filter below, and that filter tests the
 			// ComponentList side of the join.
-			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentAndroidApp.ComponentID, HuiChuan.ComponentList.ComponentId));
+			cmd.InnerJoin(HuiChuan.ComponentList, new ColumnPair(HuiChuan.ComponentAndroidApp.ComponentID, HuiChuan.ComponentList.ComponentId));
 			// With ids given, the join and the id filter both apply, so a row is copied only if it
 			// is in ComponentList and its id is in the list.
 			if (datas.Length > 0)
@@ -785,7 +785,7 @@ namespace Prilarix.Data.V3.Huichuan
 				HuiChuan.ComponentAndroidAppDetail.MaterialLibRelations,
 				Column.ToValue(0)
 				);
-			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentAndroidAppDetail.ComponentID, HuiChuan.ComponentList.ComponentId));
+			cmd.InnerJoin(HuiChuan.ComponentList, new ColumnPair(HuiChuan.ComponentAndroidAppDetail.ComponentID, HuiChuan.ComponentList.ComponentId));
 			if (datas.Length > 0)
 			{
 				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
@@ -841,7 +841,7 @@ namespace Prilarix.Data.V3.Huichuan
 				HuiChuan.ComponentIosApp.MaterialLibRelations,
 				Column.ToValue(0)
 				);
-			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentIosApp.ComponentID, HuiChuan.ComponentList.ComponentId));
+			cmd.InnerJoin(HuiChuan.ComponentList, new ColumnPair(HuiChuan.ComponentIosApp.ComponentID, HuiChuan.ComponentList.ComponentId));
 			if (datas.Length > 0)
 			{
 				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
@@ -893,7 +893,7 @@ namespace Prilarix.Data.V3.Huichuan
 				HuiChuan.ComponentIosAppDetail.MaterialLibRelations,
 				Column.ToValue(0)
 				);
-			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentIosAppDetail.ComponentID, HuiChuan.ComponentList.ComponentId));
+			cmd.InnerJoin(HuiChuan.ComponentList, new ColumnPair(HuiChuan.ComponentIosAppDetail.ComponentID, HuiChuan.ComponentList.ComponentId));
 			if (datas.Length > 0)
 			{
 				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
@@ -940,7 +940,7 @@ namespace Prilarix.Data.V3.Huichuan
 				HuiChuan.ComponentPhone.PhoneLibRelations,
 				Column.ToValue(0)
 				);
-			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentPhone.ComponentID, HuiChuan.ComponentList.ComponentId));
+			cmd.InnerJoin(HuiChuan.ComponentList, new ColumnPair(HuiChuan.ComponentPhone.ComponentID, HuiChuan.ComponentList.ComponentId));
 			if (datas.Length > 0)
 			{
 				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();
@@ -977,7 +977,7 @@ namespace Prilarix.Data.V3.Huichuan
 				HuiChuan.ComponentForm.ButtonText,
 				Column.ToValue(0)
 				);
-			cmd.InnerJoin(ComponentList, new ColumnPair(HuiChuan.ComponentForm.ComponentID, HuiChuan.ComponentList.ComponentId));
+			cmd.InnerJoin(HuiChuan.ComponentList, new ColumnPair(HuiChuan.ComponentForm.ComponentID, HuiChuan.ComponentList.ComponentId));
 			if (datas.Length > 0)
 			{
 				cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == datas.Select(p=>(Value)p).ToArray();

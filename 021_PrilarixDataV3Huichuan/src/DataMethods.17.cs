@@ -30,7 +30,7 @@ namespace Prilarix.Data.V3.Huichuan
             {
                 pas.Add(CreateAdConvert(item));
             }
-            return HuiChuan.MaterialAdConvert.Insert(pas.ToArray()).ExecuteNonQuery(auth);
+            return HuiChuan.MaterialAdConvert.Insert(pas.ToArray()).ExecuteNonQuery(GetAuthDBIndex(auth));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -64,7 +64,7 @@ namespace Prilarix.Data.V3.Huichuan
         ///     删除应用转化类型数据
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int DeleteAdConvertEvent(Auth auth, params long[] ids) => HuiChuan.MaterialAdConvert.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialAdConvert.Id == ids).ExecuteNonQuery(auth);
+        public int DeleteAdConvertEvent(Auth auth, params long[] ids) => HuiChuan.MaterialAdConvert.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialAdConvert.Id == ids).ExecuteNonQuery(GetAuthDBIndex(auth));
 
         /// <summary>
         ///     更新SDK列表
@@ -79,7 +79,7 @@ namespace Prilarix.Data.V3.Huichuan
             {
                 pas.Add(CreateSdkInfo(item));
             }
-            return HuiChuan.SdkInfo.Insert(pas.ToArray()).ExecuteNonQuery(auth);
+            return HuiChuan.SdkInfo.Insert(pas.ToArray()).ExecuteNonQuery(GetAuthDBIndex(auth));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -117,9 +117,9 @@ namespace Prilarix.Data.V3.Huichuan
             // Apps are inserted only when the channel package insert reports more than 0 rows;
             // otherwise -1 is returned and no app rows are written. A batch where no app has
             // channel packages therefore writes no apps.
-            if (HuiChuan.MaterialAndroidAppChannelPackage.Insert(channelPackages.ToArray()).ExecuteNonQuery(auth) > 0)
+            if (HuiChuan.MaterialAndroidAppChannelPackage.Insert(channelPackages.ToArray()).ExecuteNonQuery(GetAuthDBIndex(auth)) > 0)
             {
-                return HuiChuan.MaterialAndroidApp.Insert(pas.ToArray()).ExecuteNonQuery(auth);
+                return HuiChuan.MaterialAndroidApp.Insert(pas.ToArray()).ExecuteNonQuery(GetAuthDBIndex(auth));
             }
             return -1;
         }
@@ -182,7 +182,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// 删除推广安卓应用数据，和应用的渠道包数据
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int DeleteAndroidAppEvent(Auth auth, params long[] ids) => HuiChuan.MaterialAndroidAppChannelPackage.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialAndroidAppChannelPackage.AppId == ids).ExecuteNonQuery(auth) < 0 ? -1 : HuiChuan.MaterialAndroidApp.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialAndroidApp.AppId == ids).ExecuteNonQuery(auth);
+        public int DeleteAndroidAppEvent(Auth auth, params long[] ids) => HuiChuan.MaterialAndroidAppChannelPackage.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialAndroidAppChannelPackage.AppId == ids).ExecuteNonQuery(GetAuthDBIndex(auth)) < 0 ? -1 : HuiChuan.MaterialAndroidApp.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialAndroidApp.AppId == ids).ExecuteNonQuery(GetAuthDBIndex(auth));
 
         /// <summary>
         /// 更新ios应用数据
@@ -196,7 +196,7 @@ namespace Prilarix.Data.V3.Huichuan
             {
                 pas.Add(CreateIosApp(item));
             }
-            return HuiChuan.MaterialIosApp.Insert(pas.ToArray()).ExecuteNonQuery(auth);
+            return HuiChuan.MaterialIosApp.Insert(pas.ToArray()).ExecuteNonQuery(GetAuthDBIndex(auth));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -221,14 +221,14 @@ namespace Prilarix.Data.V3.Huichuan
         ///     删除推广ios应用数据
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int DeleteIosAppEvent(Auth auth, params long[] ids) => HuiChuan.MaterialIosApp.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialIosApp.AppId == ids).ExecuteNonQuery(auth);
+        public int DeleteIosAppEvent(Auth auth, params long[] ids) => HuiChuan.MaterialIosApp.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialIosApp.AppId == ids).ExecuteNonQuery(GetAuthDBIndex(auth));
 
 
         /// <summary>
         ///     保存应用产品信息
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int ListEvent(Auth auth, AppCategoryType[] datas) => HuiChuan.MaterialAppCategory.Insert(GetAppCategory(datas).ToArray()).ExecuteNonQuery(auth);
+        public int ListEvent(Auth auth, AppCategoryType[] datas) => HuiChuan.MaterialAppCategory.Insert(GetAppCategory(datas).ToArray()).ExecuteNonQuery(GetAuthDBIndex(auth));
 
 
         /// <summary>
@@ -267,14 +267,14 @@ namespace Prilarix.Data.V3.Huichuan
         ///     删除应用产品数据
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int DeleteAppCategoryEvent(Auth auth, params long[] ids) => HuiChuan.MaterialAppCategory.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialAppCategory.Id == ids).ExecuteNonQuery(auth);
+        public int DeleteAppCategoryEvent(Auth auth, params long[] ids) => HuiChuan.MaterialAppCategory.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialAppCategory.Id == ids).ExecuteNonQuery(GetAuthDBIndex(auth));
 
         /// <summary>
         ///     更新兴趣标签数据
         /// </summary>
         /// <param name="datas">兴趣标签数据</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int ListEvent(Auth auth, InterestType[] datas) => HuiChuan.MaterialInterest.Insert(GetInterestTypes(datas).ToArray()).ExecuteNonQuery(auth);
+        public int ListEvent(Auth auth, InterestType[] datas) => HuiChuan.MaterialInterest.Insert(GetInterestTypes(datas).ToArray()).ExecuteNonQuery(GetAuthDBIndex(auth));
 
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace Prilarix.Data.V3.Huichuan
         ///     删除兴趣标签数据
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int DeleteInterestEvent(Auth auth, params long[] ids) => HuiChuan.MaterialInterest.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialInterest.Id == ids).ExecuteNonQuery(auth);
+        public int DeleteInterestEvent(Auth auth, params long[] ids) => HuiChuan.MaterialInterest.Delete(ids == null || ids.Length == 0 ? null : HuiChuan.MaterialInterest.Id == ids).ExecuteNonQuery(GetAuthDBIndex(auth));
 
         #endregion
     }

@@ -138,7 +138,7 @@ namespace Prilarix.Data.V3.Huichuan
                 return -1;
             }
 
-            return MaterialMcLogo.Delete(HuiChuan.MaterialMcLogo.LogoId == ids).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.MaterialMcLogo.Delete(HuiChuan.MaterialMcLogo.LogoId == ids).ExecuteNonQuery(GetOwner(auth));
         }
         #endregion
 
@@ -185,9 +185,9 @@ namespace Prilarix.Data.V3.Huichuan
                 pas.Add(McVideoEvent(item));
             }
 
-            // The operation on auth picks InsertOrIgnore here. Any other operation falls back to a
+            // The operation on auth (InsertIgnore) picks InsertOrIgnore here. Any other operation falls back to a
             // plain insert.
-            if (auth.Operation == DataOperation.InsertOrIgnore)
+            if (auth.Operation == DataOperation.InsertIgnore)
             {
                 return HuiChuan.MaterialMcVideo.InsertOrIgnore(pas.ToArray()).ExecuteNonQuery(GetOwner(auth));
             }
@@ -221,7 +221,7 @@ namespace Prilarix.Data.V3.Huichuan
                 return -1;
             }
 
-            return MaterialMcVideo.Delete(HuiChuan.MaterialMcVideo.HcVideoId == ids).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.MaterialMcVideo.Delete(HuiChuan.MaterialMcVideo.HcVideoId == ids).ExecuteNonQuery(GetOwner(auth));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int DeleteMcVideoEvent1(Auth auth)
@@ -231,7 +231,7 @@ namespace Prilarix.Data.V3.Huichuan
                 return -1;
             }
             // This removes every video row whose HcVideoId differs from the empty string.
-            return MaterialMcVideo.Delete(HuiChuan.MaterialMcVideo.HcVideoId != "").ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.MaterialMcVideo.Delete(HuiChuan.MaterialMcVideo.HcVideoId != "").ExecuteNonQuery(GetOwner(auth));
         }
         #endregion
 
@@ -316,11 +316,11 @@ namespace Prilarix.Data.V3.Huichuan
         {
             // Targeting rows go first and package rows only after that succeeds. A null or empty
             // md5s passes no hash filter to either delete.
-            if (MaterialTargeting.Delete(md5s == null || md5s.Length == 0 ? null : HuiChuan.MaterialTargeting.TargetMd5 == md5s).ExecuteNonQuery(GetOwner(auth)) < 0)
+            if (HuiChuan.MaterialTargeting.Delete(md5s == null || md5s.Length == 0 ? null : HuiChuan.MaterialTargeting.TargetMd5 == md5s).ExecuteNonQuery(GetOwner(auth)) < 0)
             {
                 return -1;
             }
-            return MaterialTargetingPackage.Delete(md5s == null || md5s.Length == 0 ? null : HuiChuan.MaterialTargetingPackage.TargetMd5 == md5s).ExecuteNonQuery(GetOwner(auth));
+            return HuiChuan.MaterialTargetingPackage.Delete(md5s == null || md5s.Length == 0 ? null : HuiChuan.MaterialTargetingPackage.TargetMd5 == md5s).ExecuteNonQuery(GetOwner(auth));
         }
         #endregion
 
@@ -440,7 +440,7 @@ namespace Prilarix.Data.V3.Huichuan
         {
             Command cmd = HuiChuan.MaterialUploadImage.Select(HuiChuan.MaterialUploadImage.Id, HuiChuan.ImagesMd5.MD5, HuiChuan.ImagesMd5.Extension, HuiChuan.MaterialUploadImage.Name, HuiChuan.MaterialUploadImage.Width, HuiChuan.MaterialUploadImage.Height);
             // The inner join means an image with no hash row is never returned.
-            cmd.InnerJoin(HuiChuan.MaterialUploadImage, HuiChuan.ImagesMd5, HuiChuan.MaterialUploadImage.Id == HuiChuan.ImagesMd5.Id);
+            cmd.InnerJoin(HuiChuan.MaterialUploadImage, HuiChuan.ImagesMd5, new ColumnPair(HuiChuan.MaterialUploadImage.Id, HuiChuan.ImagesMd5.Id));
             if (ids.Length != 0)
             {
                 // The filter type comes from the first element only. Strings match on MD5 and
@@ -517,7 +517,7 @@ namespace Prilarix.Data.V3.Huichuan
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<VideoMd5Info> GetVideoMd5ByVideoIdEvent(Auth auth, params long[] ids)
         {
-            Command cmd = VideosMd5.Select(HuiChuan.VideosMd5.HcVideoId, HuiChuan.VideosMd5.MD5, HuiChuan.VideosMd5.Extension, HuiChuan.VideosMd5.CoverExtension);
+            Command cmd = HuiChuan.VideosMd5.Select(HuiChuan.VideosMd5.HcVideoId, HuiChuan.VideosMd5.MD5, HuiChuan.VideosMd5.Extension, HuiChuan.VideosMd5.CoverExtension);
 
             // An empty ids array returns every video hash row.
             if (ids.Length != 0)

@@ -33,7 +33,7 @@ namespace Prilarix.Data.V3.Huichuan
         {
             // Each account becomes its own edit command. It matches on both Id and UserId, so a
             // record whose UserId differs is left unchanged.
-            return Operation.ExecuteNonQuery(ConvertAuth(auth), datas.Select(s => Account.Edit((Account.Id == s.AccountId) && (HuiChuan.Account.UserId == s.UserId), getParameter(s))).ToArray());
+            return Operation.ExecuteNonQuery(ConvertAuth(auth), datas.Select(s => HuiChuan.Account.Edit((HuiChuan.Account.Id == s.AccountId) && (HuiChuan.Account.UserId == s.UserId), getParameter(s))).ToArray());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

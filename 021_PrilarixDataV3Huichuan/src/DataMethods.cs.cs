@@ -32,8 +32,8 @@ namespace Prilarix.Data.V3.Huichuan
                 }
             }
             var materialPath = QuaveNor.Config.GetUserMaterialPath( QuaveNor.EPlatform.HuiChuan, EForderType.Video );
-            query.GetSqlText( this.Auth( auth ) );
-            var reader = query.ExecuteDataReader( this.Auth( auth ) );
+            query.GetSqlText( GetAuthDBIndex( auth ) );
+            var reader = query.ExecuteDataReader( GetAuthDBIndex( auth ) );
             // Both a null reader and a null item set return null, not an empty list, so callers
             // must handle null.
             if ( reader == null ) return null;
@@ -76,7 +76,7 @@ namespace Prilarix.Data.V3.Huichuan
                 parameters.Add( Create( data ) );
             // All rows go into a single insert statement. The return value is the affected-row
             // count that ExecuteNonQuery reports.
-            return HuiChuan.LogosMd5.Insert( parameters.ToArray( ) ).ExecuteNonQuery( Auth( auth ) );
+            return HuiChuan.LogosMd5.Insert( parameters.ToArray( ) ).ExecuteNonQuery( GetAuthDBIndex( auth ) );
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         Parameters Create( LogoMd5Info c ) {
@@ -100,7 +100,7 @@ namespace Prilarix.Data.V3.Huichuan
         public int DeleteLogoMd5Event( Auth auth, long[] ids, bool isEqual = true ) {
             // A null or empty ids array passes a null condition to Delete. With isEqual false, the
             // method removes every row whose LogoId is not in ids.
-            return HuiChuan.LogosMd5.Delete( ids == null || ids.Length == 0 ? null : isEqual ? HuiChuan.LogosMd5.LogoId == ids : HuiChuan.LogosMd5.LogoId != ids ).ExecuteNonQuery( Auth( auth ) );
+            return HuiChuan.LogosMd5.Delete( ids == null || ids.Length == 0 ? null : isEqual ? HuiChuan.LogosMd5.LogoId == ids : HuiChuan.LogosMd5.LogoId != ids ).ExecuteNonQuery( GetAuthDBIndex( auth ) );
         }
         #endregion
 
@@ -117,7 +117,7 @@ namespace Prilarix.Data.V3.Huichuan
             // With no ids, the query is unfiltered and returns every stored logo MD5.
             if ( ids.Length > 0 )
                 cmd.WhereBuilder = HuiChuan.LogosMd5.LogoId == ids;
-            DataReader dr = cmd.ExecuteDataReader( Auth( auth ) );
+            DataReader dr = cmd.ExecuteDataReader( GetAuthDBIndex( auth ) );
             if ( dr == null ) return null;
             var items = dr.Read( );
             if ( items == null ) return null;
@@ -143,7 +143,7 @@ namespace Prilarix.Data.V3.Huichuan
                 }
             }
             var materialPath = QuaveNor.Config.GetUserMaterialPath( QuaveNor.EPlatform.HuiChuan, EForderType.Logo );
-            var reader = query.ExecuteDataReader( Auth( auth ) );
+            var reader = query.ExecuteDataReader( GetAuthDBIndex( auth ) );
             if ( reader == null ) return null;
             var items = reader.Read( );
             if ( items == null ) return null;
@@ -168,7 +168,7 @@ namespace Prilarix.Data.V3.Huichuan
             List<Parameters> ps = new List<Parameters>( );
             foreach ( var data in datas )
                 ps.Add( CreateWordPackage( data ) );
-            return HuiChuan.MaterialWordPackage.Insert( ps.ToArray( ) ).ExecuteNonQuery( Auth( auth ) );
+            return HuiChuan.MaterialWordPackage.Insert( ps.ToArray( ) ).ExecuteNonQuery( GetAuthDBIndex( auth ) );
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         Parameters CreateWordPackage( WordPackageType c ) {
@@ -191,7 +191,7 @@ namespace Prilarix.Data.V3.Huichuan
         public int DeleteWordPackageEvent( Auth auth, params long[] ids ) {
             // A null or empty ids array passes a null condition to Delete, which may remove every
             // word package.
-            return HuiChuan.MaterialWordPackage.Delete( ids != null && ids.Length > 0 ? HuiChuan.MaterialWordPackage.Id == ids : null ).ExecuteNonQuery( Auth( auth ) );
+            return HuiChuan.MaterialWordPackage.Delete( ids != null && ids.Length > 0 ? HuiChuan.MaterialWordPackage.Id == ids : null ).ExecuteNonQuery( GetAuthDBIndex( auth ) );
         }
         #endregion
 
@@ -216,7 +216,7 @@ namespace Prilarix.Data.V3.Huichuan
             if ( planIds.Length > 0 ) {
                 cmd.WhereBuilder = HuiChuan.PlanTargeting.PlanId == planIds;
             }
-            DataReader dr = cmd.ExecuteDataReader( Auth( auth ) );
+            DataReader dr = cmd.ExecuteDataReader( GetAuthDBIndex( auth ) );
             // When the reader is null or has no rows, the result is an empty dictionary, never
             // null. The list-returning methods in this class return null instead.
             if ( dr != null && dr.Count > 0 ) {
@@ -309,7 +309,7 @@ namespace Prilarix.Data.V3.Huichuan
                 cmd.WhereBuilder = HuiChuan.PlanTargeting.PlanId == datas;
             // The reader is used with no null check, so a failed query surfaces as an exception
             // here rather than as an empty result.
-            foreach ( DataReaderItem item in cmd.ExecuteDataReader( Auth( auth ) ).Read( ) ) {
+            foreach ( DataReaderItem item in cmd.ExecuteDataReader( GetAuthDBIndex( auth ) ).Read( ) ) {
                 long planId = (long)item[ HuiChuan.PlanTargeting.PlanId ];
                 long packageId = (long)item[ HuiChuan.PlanTargeting.PackageId ];
                 if ( pas.TryGetValue( planId, out var packageIds ) ) {
@@ -328,7 +328,7 @@ namespace Prilarix.Data.V3.Huichuan
             List<Parameters> ps = new List<Parameters>( );
             foreach ( var data in datas )
                 ps.Add( CreateDeletedImage( data ) );
-            return HuiChuan.MaterialDeletedImage.Insert( ps.ToArray( ) ).ExecuteNonQuery( Auth( auth ) );
+            return HuiChuan.MaterialDeletedImage.Insert( ps.ToArray( ) ).ExecuteNonQuery( GetAuthDBIndex( auth ) );
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         Parameters CreateDeletedImage( DeletedImageInfo c ) {
@@ -345,7 +345,7 @@ namespace Prilarix.Data.V3.Huichuan
             Command cmd = HuiChuan.MaterialDeletedImage.Select( HuiChuan.MaterialDeletedImage.HcImageUrl, HuiChuan.MaterialDeletedImage.MD5, HuiChuan.MaterialDeletedImage.Extension, HuiChuan.MaterialDeletedImage.Width, HuiChuan.MaterialDeletedImage.Height );
             // With no urls, every deleted-image record is returned.
             if ( urls.Length > 0 ) cmd.WhereBuilder = HuiChuan.MaterialDeletedImage.HcImageUrl == urls;
-            DataReader dr = cmd.ExecuteDataReader( Auth( auth ) );
+            DataReader dr = cmd.ExecuteDataReader( GetAuthDBIndex( auth ) );
             if ( dr == null ) return null;
             var items = dr.Read( );
             if ( items == null ) return null;
@@ -369,7 +369,7 @@ namespace Prilarix.Data.V3.Huichuan
         public int ListEvent( Auth auth, UmInterestInfo[] datas ) {
             // The nested interest tree is flattened before insert, so parents and children are
             // saved in the same statement.
-            return HuiChuan.MaterialUmInterest.Insert( CreateUmInterests( datas ).ToArray( ) ).ExecuteNonQuery( Auth( auth ) );
+            return HuiChuan.MaterialUmInterest.Insert( CreateUmInterests( datas ).ToArray( ) ).ExecuteNonQuery( GetAuthDBIndex( auth ) );
         }
         /// <summary>
         /// 保存数据库

@@ -82,5 +82,51 @@ namespace Prilarix.Data.V3
         public int AsInt32(Column column) => this[column];
 
         public long AsInt64(Column column) => this[column];
+
+        /// <summary>
+        /// The row as a new T (r.GetItem&lt;ImageMd5Info&gt;(out ParameterError error)): each selected
+        /// column sets the writable property of T with the same name (case ignored, so MD5 fills
+        /// Md5), converted as Get&lt;T&gt; converts; a column with no such property is skipped. A
+        /// cell that does not convert leaves its property at its default and is named in error;
+        /// error is null when every matched cell was set.
+        /// </summary>
+        public T GetItem<T>(out ParameterError error) where T : new()
+        {
+            error = null;
+            T item = new T();
+            object boxed = item;
+            if (Header == null) return item;
+            var flags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase;
+            foreach (string name in Header.Names)
+            {
+                var property = typeof(T).GetProperty(name, flags);
+                if (property == null || !property.CanWrite) continue;
+                object value = this[name].Value;
+                if (value == null || value is System.DBNull) continue;
+                try
+                {
+                    System.Type type = System.Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                    if (!type.IsInstanceOfType(value))
+                    {
+                        value = type.IsEnum ? System.Enum.ToObject(type, System.Convert.ToInt64(value)) : System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    property.SetValue(boxed, value);
+                }
+                catch (System.Exception e) when (e is System.InvalidCastException || e is System.FormatException || e is System.OverflowException || e is System.ArgumentException)
+                {
+                    error = error ?? new ParameterError();
+                    error.Names.Add(name);
+                }
+            }
+            return (T)boxed;
+        }
+    }
+
+    /// <summary>
+    /// The columns whose cells DataReaderItem.GetItem could not put into the item's properties.
+    /// </summary>
+    public class ParameterError
+    {
+        public System.Collections.Generic.List<string> Names { get; } = new System.Collections.Generic.List<string>();
     }
 }
