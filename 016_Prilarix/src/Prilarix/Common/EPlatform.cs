@@ -66,11 +66,27 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] BaiduInformationFlow = 26,
     // 026 (Ellanix DataCache) names it with no value shown: numbered after the last member.
     [AttachBinderData("哔哩哔哩")] BiLiBili = 27,
+    // Names 021 (HuiChuan DataMethods) uses: 百度 the Baidu search platform, Hc and 慧聪 the HuiChuan platform whose
+    // data these methods keep (ResetUpdateTimeStampEvent, the HuiChuan image path).
+    [AttachBinderData("百度搜索")] 百度 = Baidu,
+    [AttachBinderData("超级汇川")] 慧聪 = HuiChuan,
+    [AttachBinderData("超级汇川")] Hc = HuiChuan,
+    // Names 024 (SEM DataMethods) uses, each the platform its name plainly says: BD/BaiDu Baidu, velsalix Velsalix,
+    // SheMa (神马) Velsalix, Soaguo Sogou, Douyin the Douyin platform (DouYinFeed).
+    [AttachBinderData("百度搜索")] BD = Baidu,
+    [AttachBinderData("百度搜索")] BaiDu = Baidu,
+    [AttachBinderData("神马搜索")] velsalix = Velsalix,
+    [AttachBinderData("神马搜索")] SheMa = Velsalix,
+    [AttachBinderData("搜狗搜索")] Soaguo = Sogou,
+    [AttachBinderData("抖音信息流")] Douyin = DouYinFeed,
+    // 024 (SEM DataMethods: StatisOcpc, the region statistics) names these with no value shown and no plain
+    // meaning: numbered after the last member.
+    SoSo = 28,
+    LinkKeyword = 29,
     // Spellings the SEM editors (027, 029) use, each the same value (and text) as the member it names;
     // PC is the Baidu editor's own platform (its SelectSingePlan takes Baidu by default), SNYK the one
     // the Sogou editor's import hands to its Velsalix import.
     [AttachBinderData("百度搜索")] BAIDU = Baidu,
-    [AttachBinderData("百度搜索")] 百度 = Baidu,
     [AttachBinderData("百度搜索")] PC = Baidu,
     [AttachBinderData("搜狗搜索")] Sougou = Sogou,
     [AttachBinderData("搜狗搜索")] SouGouSEM = Sogou,
@@ -84,6 +100,6 @@ namespace Prilarix.Common
     [AttachBinderData("点睛搜索")] Qh = Qh360,
     [AttachBinderData("神马搜索")] SM = Velsalix,
     // 029's CSV import checks for it (a platform whose export has its own columns); no value shown: numbered after the last member.
-    [AttachBinderData("纯电视")] 纯电视 = 28,
+    [AttachBinderData("纯电视")] 纯电视 = 30,
   }
 }
