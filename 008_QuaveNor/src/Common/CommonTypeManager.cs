@@ -1,6 +1,6 @@
 using Prilarix.Common;
 
-namespace QuaveNor.Common
+namespace QuaveNor
 {
     public class CommonTypeManager
     {

@@ -14,5 +14,26 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("修改")] Update,
     [AttachBinderData("删除")] Delete,
     [AttachBinderData("修改")] CommonUpdate,
+
+    /// <summary>The spellings the callers use for 无修改 (Default), 新增 (Add), 修改 (Update) and
+    /// 删除 (Delete), labelled as those are, whichever name an alias value prints under.</summary>
+    [AttachBinderData("无修改")] None = Default,
+    [AttachBinderData("无修改")] Normal = Default,
+    [AttachBinderData("无修改")] NoEdit = Default,
+    [AttachBinderData("无修改")] Nothing = Default,
+    [AttachBinderData("无修改")] Non = Default,
+    [AttachBinderData("无修改")] Unchanged = Default,
+    [AttachBinderData("无修改")] Unmodified = Default,
+    [AttachBinderData("新增")] Insert = Add,
+    [AttachBinderData("新增")] ADD = Add,
+    [AttachBinderData("新增")] New = Add,
+    [AttachBinderData("新增")] NewAdd = Add,
+    [AttachBinderData("新增")] Create = Add,
+    [AttachBinderData("修改")] Edit = Update,
+    [AttachBinderData("修改")] Edited = Update,
+    [AttachBinderData("修改")] Modify = Update,
+    [AttachBinderData("修改")] Modifiy = Update,
+    [AttachBinderData("修改")] modified = Update,
+    [AttachBinderData("删除")] Remove = Delete,
   }
 }

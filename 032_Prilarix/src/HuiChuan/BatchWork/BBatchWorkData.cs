@@ -19,6 +19,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 namespace Prilarix.HuiChuan.BatchWork
 {
     using static Prilarix.Data.V3.HuiChuan;
+    using BGroupList = Prilarix.LanmeNia.Bll.BGroupList;
     /// <summary>
     /// 批量写入数据库
     /// </summary>

@@ -23,6 +23,7 @@ using System.Threading.Tasks;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = global::Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     public partial class BComponentAndroidApp
     {

@@ -14,6 +14,7 @@ using ComponentTable = Prilarix.Data.V3.Huichuan.ComponentTable;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 	public partial class BComponentAndroidApp
 	{
 		private sealed partial class AndroidAppSyncState

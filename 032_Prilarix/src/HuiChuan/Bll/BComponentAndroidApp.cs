@@ -20,6 +20,7 @@ namespace Prilarix.HuiChuan.Bll
     using System.Text;
     using System.Threading;
     using System.Threading.Tasks;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     /// <summary>
     /// 安卓APP物料处理

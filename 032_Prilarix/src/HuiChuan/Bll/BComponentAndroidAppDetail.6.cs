@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Threading;
 using static Prilarix.Data.V3.HuiChuan;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -12,6 +12,7 @@ using System.Threading;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
     public partial class BComponentAndroidAppDetail
     {
         private sealed partial class ColumnNameMatcher

@@ -18,6 +18,7 @@ using Prilarix.HuiChuan.Valid;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using HuiChuanData = Prilarix.Data.V3.HuiChuan;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -10,6 +10,7 @@ using Prilarix.HuiChuan.Model;
 using static QuaveNor.Ellanix.Account;
 using ComponentFormData;
 using static Prilarix.Data.V3.HuiChuan;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 namespace Prilarix.HuiChuan.Bll
 {
        public partial class BComponentForm 

@@ -10,6 +10,7 @@ using System.Threading;
 namespace Prilarix.HuiChuan.Bll
 {
   using HuiChuan = Prilarix.Data.V3.HuiChuan;
+  using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
   public partial class BComponentForm
   {

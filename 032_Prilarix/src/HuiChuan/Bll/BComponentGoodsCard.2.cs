@@ -22,6 +22,7 @@ using System.Threading.Tasks;
 namespace Prilarix.HuiChuan.Bll
 {
     using Table = Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     public partial class BComponentGoodsCard
     {

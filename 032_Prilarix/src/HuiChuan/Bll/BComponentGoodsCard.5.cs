@@ -11,6 +11,7 @@ namespace Prilarix.HuiChuan.Bll
     using Prilarix.HuiChuan.Model;
     using Prilarix.HuiChuan.Helper;
     using static Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     /// <summary>
     /// 作品卡的业务处理类

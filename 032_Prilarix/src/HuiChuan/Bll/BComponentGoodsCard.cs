@@ -14,6 +14,7 @@ using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
 using static Prilarix.Data.V3.HuiChuan;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -7,6 +7,7 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -18,6 +18,7 @@ using Prilarix.HuiChuan.Valid;
 using Prilarix.ExControl;
 using Prilarix.Data.V3.Huichuan;
 using QuaveNor;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

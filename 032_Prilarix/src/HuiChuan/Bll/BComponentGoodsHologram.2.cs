@@ -24,6 +24,7 @@ using QuaveNor.Ellanix;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     /// <summary>
     /// 17 创意表

@@ -12,6 +12,7 @@ using Prilarix.ExControl;
 using CsvHelper;
 using Diagnostics;
 using GoodsHologramEditorData;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

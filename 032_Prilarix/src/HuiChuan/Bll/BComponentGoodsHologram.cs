@@ -19,6 +19,7 @@ using StringResources;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     public partial class BComponentGoodsHologram
     {

@@ -20,6 +20,7 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;
 using Parameter = Prilarix.Data.V3.Parameter;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -13,6 +13,7 @@ using static QuaveNor.Ellanix.Account;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     public partial class BComponentGoodsWindow
     {

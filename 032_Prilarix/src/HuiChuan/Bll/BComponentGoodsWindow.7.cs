@@ -9,6 +9,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Diagnostics;
 using System.Threading;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -28,6 +28,7 @@ using System.Windows;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     public class BComponentHighLights
     {

@@ -29,6 +29,7 @@ using static Prilarix.ExControl.Controls.ExWordEdit.WordEditHelper;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     public partial class BComponentHotGuide
     {

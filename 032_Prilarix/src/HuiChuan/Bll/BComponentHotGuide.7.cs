@@ -7,6 +7,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Model;
 using static Prilarix.Data.V3.HuiChuan;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -15,6 +15,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using static Prilarix.Data.V3.HuiChuan;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

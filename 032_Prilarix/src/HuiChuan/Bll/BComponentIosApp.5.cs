@@ -11,6 +11,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using static QuaveNor.Ellanix.Account;
 using static Prilarix.HuiChuan.Common.BCommandHelper;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

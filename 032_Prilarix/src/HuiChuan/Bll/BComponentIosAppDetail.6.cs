@@ -14,6 +14,7 @@ using Prilarix.HuiChuan.Model;
 namespace Prilarix.HuiChuan.Bll
 {
 	using HuiChuan = Prilarix.Data.V3.HuiChuan;
+	using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 	public partial class BComponentIosAppDetail
 	{

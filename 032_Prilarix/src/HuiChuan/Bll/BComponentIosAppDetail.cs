@@ -23,6 +23,7 @@ using Prilarix.HuiChuan.Valid;
 using Prilarix.ExControl;
 using System.Windows;
 using Diagnostics;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -11,6 +11,7 @@ using static Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     public partial class BComponentLongChain
     {

@@ -19,6 +19,7 @@ using static QuaveNor.Ellanix.Account;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = global::Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     public partial class BComponentLongChain
     {

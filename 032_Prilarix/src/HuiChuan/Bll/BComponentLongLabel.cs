@@ -23,6 +23,7 @@ using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 using Newtonsoft.Json;
 using StringLookup = StringResources.StringLookup;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -16,6 +16,7 @@ using Prilarix.HuiChuan.Model;
 using System.Windows;
 using Prilarix.Data.V3.Ellanix;
 using ComponentLongLabelChainHelpers;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

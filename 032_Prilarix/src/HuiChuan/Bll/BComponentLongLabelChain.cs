@@ -22,6 +22,7 @@ using static QuaveNor.Ellanix.Account;
 using QuaveNor.Ellanix.Model;
 using log4net.Util;
 using Newtonsoft.Json;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentLongLabelChain

@@ -20,6 +20,7 @@ using System.Threading.Tasks;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     public partial class BComponentPhone
     {

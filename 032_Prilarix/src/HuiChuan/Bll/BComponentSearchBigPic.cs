@@ -15,8 +15,9 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using static Prilarix.Data.V3.HuiChuan;
-using LicenseMethod = QuaveNor.Common.CommonTypeManager;
+using LicenseMethod = QuaveNor.CommonTypeManager;
 using MyConvert = Prilarix.Common.MyConvert;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

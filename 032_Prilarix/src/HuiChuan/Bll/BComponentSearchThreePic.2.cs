@@ -17,6 +17,7 @@ namespace Prilarix.HuiChuan.Bll
     using Prilarix.HuiChuan.Valid;
     using QuaveNor;
     using QuaveNor.Ellanix;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     public partial class BComponentSearchThreePic
     {

@@ -12,6 +12,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using static QuaveNor.Ellanix.Account;
 using HuiChuanTables = Prilarix.Data.V3.HuiChuan;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

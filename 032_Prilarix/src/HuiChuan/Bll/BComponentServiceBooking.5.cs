@@ -7,6 +7,7 @@ using Prilarix.HuiChuan.Model;
 using static Prilarix.Data.V3.HuiChuan;
 using ComponentBookingOps;
 using Diagnostics;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -11,6 +11,7 @@ using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;
 using ComponentShortChainData;
 using Diagnostics;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

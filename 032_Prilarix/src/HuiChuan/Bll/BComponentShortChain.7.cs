@@ -154,6 +154,7 @@ namespace ComponentShortChainData
     using Prilarix.HuiChuan.Model;
     using System.Collections.Generic;
     using System.Linq;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     internal class ComponentShortChainQueries
     {

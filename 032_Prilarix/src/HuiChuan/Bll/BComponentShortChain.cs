@@ -26,6 +26,7 @@ using System.Threading.Tasks;
 using System.Windows.Documents;
 using System.Windows.Forms;
 using System.Windows.Media.Media3D;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 #endregion using
 

@@ -137,6 +137,7 @@ namespace Prilarix.HuiChuan.Bll
 namespace ComponentData3
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     /// <summary>
     /// Builds commands and parameter sets for the ComponentShortlabelchainEditor table and the

@@ -21,6 +21,7 @@ using Prilarix.HuiChuan.Valid;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Diagnostics;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

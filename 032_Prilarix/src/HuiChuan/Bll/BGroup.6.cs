@@ -9,6 +9,7 @@ using System.Diagnostics;
 using System.Text;
 using System.Threading;
 using HcData = Prilarix.Data.V3.HuiChuan;
+using BGroupList = Prilarix.LanmeNia.Bll.BGroupList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -17,6 +17,7 @@ using System.Threading;
 using System.Windows;
 using Prilarix.Common;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using BGroupList = Prilarix.LanmeNia.Bll.BGroupList;
 
 namespace Prilarix.HuiChuan.Bll
 {

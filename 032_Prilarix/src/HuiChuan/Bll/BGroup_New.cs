@@ -15,6 +15,7 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using BGroupList = Prilarix.LanmeNia.Bll.BGroupList;
 
 #endregion
 

@@ -1,4 +1,5 @@
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;

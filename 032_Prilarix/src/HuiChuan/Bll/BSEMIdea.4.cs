@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Diagnostics;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;

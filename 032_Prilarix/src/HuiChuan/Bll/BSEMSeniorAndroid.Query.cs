@@ -5,6 +5,7 @@ namespace Prilarix.HuiChuan.Bll
     using QuaveNor.Ellanix;
     using Prilarix.HuiChuan.Common;
     using Prilarix.Common;
+    using EPlatform = Prilarix.Common.EPlatform;
     using System.Linq;
     using Prilarix.Data.V3;
     using QuaveNor;

@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Diagnostics;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;

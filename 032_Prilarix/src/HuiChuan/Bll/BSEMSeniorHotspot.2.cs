@@ -6,6 +6,7 @@ using System.Threading;
 using Diagnostics;
 using HotspotSync;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;

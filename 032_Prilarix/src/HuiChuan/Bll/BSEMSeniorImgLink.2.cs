@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Diagnostics;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;

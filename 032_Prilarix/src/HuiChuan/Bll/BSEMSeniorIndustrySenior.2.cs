@@ -8,6 +8,7 @@ namespace Prilarix.HuiChuan.Bll
     using Advertising.IdeaSync;
     using Diagnostics;
     using Prilarix.Common;
+    using EPlatform = Prilarix.Common.EPlatform;
     using Prilarix.Data.V3;
     using Prilarix.Data.V3.Huichuan;
     using Prilarix.ExControl;

@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using Prilarix.Data.V3;
 using QuaveNor;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Model;

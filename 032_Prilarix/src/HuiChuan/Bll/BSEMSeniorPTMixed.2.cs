@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using Diagnostics;
 using StringResources;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;

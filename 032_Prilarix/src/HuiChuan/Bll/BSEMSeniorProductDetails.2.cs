@@ -17,6 +17,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.HuiChuan.Bll
 {
   public partial class BSEMSeniorProductDetails

@@ -1,6 +1,7 @@
 using CommandFactories2;
 using Diagnostics;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;

@@ -14,6 +14,7 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.SDKV3.Ellanix;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.V3;
 using Prilarix.HuiChuan.Common;

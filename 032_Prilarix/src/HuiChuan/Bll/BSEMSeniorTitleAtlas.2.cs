@@ -2,6 +2,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using Diagnostics;
     using Prilarix.Common;
+    using EPlatform = Prilarix.Common.EPlatform;
     using Prilarix.Data.V3;
     using static Prilarix.Data.V3.HuiChuan;
     using Prilarix.ExControl;

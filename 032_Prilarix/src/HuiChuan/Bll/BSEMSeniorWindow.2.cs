@@ -9,6 +9,7 @@ using System.Threading;
 using global::Diagnostics;
 using global::SemSeniorWindowSync;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;

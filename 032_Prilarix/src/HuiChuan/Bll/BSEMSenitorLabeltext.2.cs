@@ -10,6 +10,7 @@ using System.Threading;
 using Prilarix.HuiChuan.Valid;
 using System;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using System.Linq;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Helper;

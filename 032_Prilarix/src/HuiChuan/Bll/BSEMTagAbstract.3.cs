@@ -1,5 +1,6 @@
 using Diagnostics;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;

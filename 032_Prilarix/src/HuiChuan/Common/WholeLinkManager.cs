@@ -8,6 +8,7 @@ using System;
 using System.Runtime.Caching;
 using System.Collections.Generic;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Common
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Prilarix.Data.V3;
+using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.LanmeNia.Bll
 {

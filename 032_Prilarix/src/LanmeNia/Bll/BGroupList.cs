@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
+using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.LanmeNia.Bll
 {

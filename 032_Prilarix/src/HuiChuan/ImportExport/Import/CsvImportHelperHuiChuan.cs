@@ -1,5 +1,6 @@
 using CsvHelper;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;

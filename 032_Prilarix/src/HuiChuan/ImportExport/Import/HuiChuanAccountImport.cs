@@ -13,6 +13,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using BGroupList = Prilarix.LanmeNia.Bll.BGroupList;
 
 namespace Prilarix.HuiChuan.ImportExport.Import
 {

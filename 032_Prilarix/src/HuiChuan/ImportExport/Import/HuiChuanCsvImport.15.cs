@@ -6,6 +6,7 @@ using System.Threading;
 using CsvHelper;
 using Diagnostics;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;

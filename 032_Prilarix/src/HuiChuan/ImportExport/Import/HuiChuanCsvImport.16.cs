@@ -10,6 +10,7 @@ using System.Windows;
 using System.Windows.Controls;
 using CsvHelper;
 using Prilarix.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Control;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;

@@ -11,6 +11,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.Import;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia;
+using BGroupList = Prilarix.LanmeNia.Bll.BGroupList;
 
 namespace Prilarix.HuiChuan.ImportExport.Import
 {
