@@ -13,6 +13,8 @@ using QuaveNor.BelnoDex;
 using static QuaveNor.BelnoDex.Account;
 using Diagnostics;
 using EPlatform = Prilarix.Common.EPlatform;
+using Config = QuaveNor.Config;
+using File = System.IO.File;
 using EProduct = QuaveNor.EProduct;
 using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
 using static QuaveNor.Ellanix.PermissionService;
@@ -70,7 +72,7 @@ namespace Prilarix.HuiChuan
             // be created, or an empty string if building the path itself threw.
             try
             {
-                rstr = Config.GetUserMaterialPath(EPlatform.HuiChuan, fType) + "recent.jwtol";
+                rstr = Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.HuiChuan, fType) + "recent.jwtol";
                 if (!File.Exists(rstr))
                 {
                     System.IO.Directory.CreateDirectory(Path.GetDirectoryName(rstr));

@@ -49,6 +49,8 @@ namespace Prilarix.Common
     [AttachBinderData("巨量千川")] Qianchuan = QianChuan,
     [AttachBinderData("无限制")] All = NotLimit,
     [AttachBinderData("超级汇川")] Huichuan = HuiChuan,
+    /// <summary>HuiChuan search (AccountImport's name for an import from the HuiChuan platform itself).</summary>
+    [AttachBinderData("超级汇川")] HuichuanSEM = HuiChuan,
     [AttachBinderData("小鹿")] Xiaolu = XiaoLu,
     [AttachBinderData("点睛搜索")] QH360 = Qh360,
     [AttachBinderData("搜狗搜索")] SOGOU = Sogou,

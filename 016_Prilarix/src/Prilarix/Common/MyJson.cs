@@ -41,7 +41,7 @@ namespace Prilarix.Common
             return JsonConvert.DeserializeObject(json);
         }
 
-        public static string SerializeObject(object value)
+        public static string SerializeObject(this object value)
         {
             return JsonConvert.SerializeObject(value);
         }

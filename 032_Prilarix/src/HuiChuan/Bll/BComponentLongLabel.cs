@@ -22,11 +22,11 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 using Newtonsoft.Json;
-using StringLookup = StringResources.StringLookup;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using StringLookup = StringResources.StringLookup;
     public class BComponentLongLabel
     {
         static List<SqlColumn> mEditorColumn = new List<SqlColumn>()

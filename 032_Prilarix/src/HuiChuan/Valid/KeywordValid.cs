@@ -9,10 +9,10 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Model.AddModel;
 using QuaveNor.Feed.Lanmenia.Model;
 using Diagnostics;
-using StringLookup = StringResources.StringLookup;
 
 namespace Prilarix.HuiChuan.Valid
 {
+    using StringLookup = StringResources.StringLookup;
     /// <summary>
     /// 关键词验证
     /// </summary>

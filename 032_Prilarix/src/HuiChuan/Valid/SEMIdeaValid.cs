@@ -9,10 +9,10 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model.AddModel;
 using Diagnostics;
-using StringLookup = StringResources.StringLookup;
 
 namespace Prilarix.HuiChuan.Valid
 {
+    using StringLookup = StringResources.StringLookup;
     /// <summary>
     /// 创意校验操作
     /// </summary>

@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     // case reading AName throws.
                     AccItem mSource = AppConfig.AccountList.Find((a) => a.Aid == acc);
 
-                    if (result.PlatformType == Common.EPlatform.HuichuanSEM)
+                    if (result.PlatformType == Prilarix.Common.EPlatform.HuichuanSEM)
                     {
                         HuiChuanAccountImport hController = new HuiChuanAccountImport(progress, acc, mSource.AName, result);
                         // Each parallel import overwrites the shared result, so the returned value

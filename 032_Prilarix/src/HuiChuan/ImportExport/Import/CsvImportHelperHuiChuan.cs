@@ -11,10 +11,10 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using AppLogger = Diagnostics.AppLogger;
-using StringLookup = StringResources.StringLookup;
 
 namespace Prilarix.HuiChuan.ImportExport.Import
 {
+    using StringLookup = StringResources.StringLookup;
     public class CsvImportHelperHuiChuan
     {
         protected readonly char mSplitChar;

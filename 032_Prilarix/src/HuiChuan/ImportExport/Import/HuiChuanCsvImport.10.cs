@@ -45,7 +45,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 }
                 if (!row.ContainsKey(SEMSeniorPopularBoothEditor.Pause))
                 {
-                    row[SEMSeniorPopularBoothEditor.Pause] = (int)EPause.Normal;
+                    row[SEMSeniorPopularBoothEditor.Pause] = (int)EPause.enable;
                 }
 
                 // One new ID is taken here and used for the creative row, the list entry and the
@@ -121,7 +121,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 }
                 if (!row.ContainsKey(SEMSeniorPTMixedEditor.Pause))
                 {
-                    row[SEMSeniorPTMixedEditor.Pause] = (int)EPause.Normal;
+                    row[SEMSeniorPTMixedEditor.Pause] = (int)EPause.enable;
                 }
 
                 long addID = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
@@ -362,7 +362,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 }
                 if (!row.ContainsKey(SEMSeniorWindowEditor.Pause))
                 {
-                    row[SEMSeniorWindowEditor.Pause] = (int)EPause.Normal;
+                    row[SEMSeniorWindowEditor.Pause] = (int)EPause.enable;
                 }
 
                 // The ID is reserved before any command is built because the insert, list and tag

@@ -36,12 +36,12 @@ namespace Prilarix.HuiChuan.Model.AddModel
         /// <summary>
         /// 是否暂停
         /// </summary>
-        public EPause Pause { get; set; } = EPause.Normal;
+        public EPause Pause { get; set; } = EPause.enable;
 
         /// <summary>
         /// Display mode, starting as Auto unless set otherwise.
         /// </summary>
-        public EShowMode ShowMode { get; set; } = EShowMode.Auto;
+        public EShowMode ShowMode { get; set; } = EShowMode.Preferred;
 
         /// <summary>
         /// 广告计划ID

@@ -61,12 +61,12 @@ namespace Prilarix.HuiChuan.Model.AddModel
         /// <summary>
         /// Display mode, starting as Auto, as in the Hunter style.
         /// </summary>
-        public EShowMode ShowMode { get; set; } = EShowMode.Auto;
+        public EShowMode ShowMode { get; set; } = EShowMode.Preferred;
 
         /// <summary>
         /// 是否暂停
         /// </summary>
-        public EPause Pause { get; set; } = EPause.Normal;
+        public EPause Pause { get; set; } = EPause.enable;
 
         /// <summary>
         /// 广告计划ID
