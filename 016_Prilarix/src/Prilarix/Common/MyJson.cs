@@ -31,6 +31,20 @@ namespace Prilarix.Common
             }
         }
 
+        /// <summary>
+        /// The same for a value read from the database (ExecuteScalar, a reader cell): its text is
+        /// read; null or DBNull answers the fallback.
+        /// </summary>
+        public static T Deserialize<T>(object json)
+        {
+            return Deserialize(json, default(T));
+        }
+
+        public static T Deserialize<T>(object json, T defaultValue)
+        {
+            return Deserialize(json == null || json is DBNull ? null : json.ToString(), defaultValue);
+        }
+
         public static T DeserializeObject<T>(string json)
         {
             return JsonConvert.DeserializeObject<T>(json);

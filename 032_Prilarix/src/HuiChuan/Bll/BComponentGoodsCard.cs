@@ -31,6 +31,7 @@ namespace Prilarix.HuiChuan.Bll
         private static string ExportHeaderText;
         private static string ExtraText;
         private static string ReAddLockText;
+        private static string EditLockText;
         private static string WordEditLockText;
         private static SqlColumn[] ColumnArray;
         public static readonly Dictionary<string, SqlColumn> DisplayColumn;

@@ -105,6 +105,7 @@ namespace Prilarix.HuiChuan.Bll
         /// Lock keys for the batch operations, shared by all calls in this process.
         /// </summary>
         private static string ReplaceLockKey;
+        private static string MarkerText;
         private static string CopyProgressLock;
         private static string DeleteLockKey;
         private static string ReAddLockKey;

@@ -429,6 +429,26 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
+        /// <summary>
+        /// The LocalStatus to store with the row: a new LocalStatus in the parameters wins over the
+        /// current one, and "[]" or "null" (no errors) become an empty string; the same rule as the
+        /// other component Bll classes.
+        /// </summary>
+        private static string GetLocalStatus(string currentStatus, ParameterArray parameters)
+        {
+            string value = currentStatus;
+            var parameter = parameters.ToArray().Find(p => p.Column.Name.Equals(ComponentSeacherThreePicEditor.LocalStatus.Name));
+            if (parameter != null)
+            {
+                value = parameter.Values[0].ToString();
+            }
+            if (value.Equals("[]") || value.Equals("null"))
+            {
+                value = string.Empty;
+            }
+            return value;
+        }
+
         private sealed partial class DeleteContext2
         {
             public Progress aProgress;

@@ -394,6 +394,7 @@ namespace Prilarix.HuiChuan.Bll
         static string fieldPrefix;
         static string CommandLockKey;
         static string ProgressLock;
+        static List<SqlColumn> CompareColumns;
         static List<SqlColumn> extraColumns;
         static List<Column> CommonValueColumns;
         /// <summary>

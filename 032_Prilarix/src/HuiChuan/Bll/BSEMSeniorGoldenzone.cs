@@ -44,6 +44,7 @@ namespace Prilarix.HuiChuan.Bll
 
         static string progressMessage = "北斗尊龙优选复制";
         static string deleteMessage = "北斗尊龙优选删除";
+        static string updateMessage;
         static string CommandTag = "北斗尊龙优选重复加词";
         static string commandTag = "北斗尊龙优选通配符编辑";
 

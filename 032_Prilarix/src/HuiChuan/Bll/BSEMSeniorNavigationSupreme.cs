@@ -65,6 +65,7 @@ namespace Prilarix.HuiChuan.Bll
         private static string ProgressMessage;
 
         private static string OperationText;
+        private static string StatusText;
 
         private static string ExecuteTag;
 

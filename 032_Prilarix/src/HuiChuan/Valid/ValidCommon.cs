@@ -269,21 +269,21 @@ namespace Prilarix.HuiChuan.Valid
         /// <summary>
         /// 验证登陆页域名
         /// </summary>
-        /// <param name="aKey"></param>
-        /// <param name="url"></param>
-        /// <param name="EndsWith"></param>
+        /// <param name="accID"></param>
+        /// <param name="domain"></param>
+        /// <param name="selectDomain"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool DomainValid(long aKey, string url, bool EndsWith = false)
+        public static bool DomainValid(long accID, string domain, bool selectDomain = false)
         {
             try
             {
                 // When the account has no allowed domains, or the lookup throws, every URL is
                 // accepted.
-                List<string> allowDomains = AllowDomainFactory.GetPCAllowDomain(aKey);
+                List<string> allowDomains = AllowDomainFactory.GetPCAllowDomain(accID);
                 if (allowDomains != null && allowDomains.Count > 0)
                 {
-                    return ValidateDomain(allowDomains, url, EndsWith);
+                    return ValidateDomain(allowDomains, domain, selectDomain);
                 }
                 return true;
             }

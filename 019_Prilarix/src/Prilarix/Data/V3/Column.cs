@@ -54,6 +54,25 @@ namespace Prilarix.Data.V3
         public DBKey[] GetKeys() => keys;
 
         /// <summary>
+        /// The key under which the HuiChuan Bll's report and column maps hold this column: its name,
+        /// as the Baidu editor keys the same maps, and as a summed column is aliased back
+        /// (<c>Display.SUM().As(Display.AliasName)</c>). KEY and TableColumnName are the other
+        /// spellings its callers use.
+        /// </summary>
+        public string AliasName => Name;
+
+        /// <inheritdoc cref="AliasName"/>
+        public string KEY => Name;
+
+        /// <inheritdoc cref="AliasName"/>
+        public string TableColumnName => Name;
+
+        /// <summary>
+        /// The caption of the column in a display map: its title, or its name when it has none.
+        /// </summary>
+        public string DisplayName => string.IsNullOrEmpty(Title) ? Name : Title;
+
+        /// <summary>
         /// A column with no keys follows its table; otherwise one of its keys must match.
         /// </summary>
         internal bool AppliesTo(DBKey key)
