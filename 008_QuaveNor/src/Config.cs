@@ -25,6 +25,10 @@ namespace QuaveNor {
         /// </summary>
         public static IWebProxy Proxy = null;
         /// <summary>
+        /// 请求超时（毫秒）: the same default as the other platform configs (HuiChuan BTag's image download reads it).
+        /// </summary>
+        public static int TimeOut = 60000;
+        /// <summary>
         /// Host of the Kuaishou creative report download (scheme, host and port), from the app setting
         /// "Kuaishou.ReportHost"; where nothing sets it, this machine.
         /// </summary>

@@ -23,6 +23,10 @@ namespace QuaveNor
         VIDEO = Video,
         video = Video,
         IMAGE = Image,
-        image = Image
+        image = Image,
+        /// <summary>
+        /// 新版创意图片: the folder of the creative images HuiChuan's BTag saves (no value shown: the next number).
+        /// </summary>
+        NewADVer = 3
     }
 }

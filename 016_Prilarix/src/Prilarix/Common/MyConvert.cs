@@ -53,7 +53,7 @@ namespace Prilarix.Common
         public static long ToInt64(object value, long defaultValue = 0) => ToLong(value, defaultValue);
         public static long? ToNullableLong(this object value) => TryLong(value, out var l) ? (long?)l : null;
 
-        public static short ToShort(object value, short defaultValue = 0) => TryLong(value, out var l) && l >= short.MinValue && l <= short.MaxValue ? (short)l : defaultValue;
+        public static short ToShort(this object value, short defaultValue = 0) => TryLong(value, out var l) && l >= short.MinValue && l <= short.MaxValue ? (short)l : defaultValue;
         public static short? ToNullableShort(object value) => TryLong(value, out var l) && l >= short.MinValue && l <= short.MaxValue ? (short?)l : null;
 
         public static byte ToByte(object value, byte defaultValue = 0) => TryLong(value, out var l) && l >= byte.MinValue && l <= byte.MaxValue ? (byte)l : defaultValue;
@@ -62,10 +62,10 @@ namespace Prilarix.Common
         public static double ToDouble(this object value, double defaultValue = 0) => TryDouble(value, out var d) ? d : defaultValue;
         public static double? ToNullableDouble(this object value) => TryDouble(value, out var d) ? (double?)d : null;
 
-        public static float ToFloat(object value, float defaultValue = 0) => TryDouble(value, out var d) ? (float)d : defaultValue;
+        public static float ToFloat(this object value, float defaultValue = 0) => TryDouble(value, out var d) ? (float)d : defaultValue;
         public static float? ToNullableFloat(object value) => TryDouble(value, out var d) ? (float?)d : null;
 
-        public static decimal ToDecimal(object value, decimal defaultValue = 0) => TryDecimal(value, out var d) ? d : defaultValue;
+        public static decimal ToDecimal(this object value, decimal defaultValue = 0) => TryDecimal(value, out var d) ? d : defaultValue;
         public static decimal? ToNullableDecimal(object value) => TryDecimal(value, out var d) ? (decimal?)d : null;
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Prilarix.Common
             return y == 0 ? 0 : Math.Round(x / y, digits);
         }
 
-        public static DateTime ToDateTime(object value, DateTime defaultValue = default(DateTime)) => ToNullableDateTime(value) ?? defaultValue;
+        public static DateTime ToDateTime(this object value, DateTime defaultValue = default(DateTime)) => ToNullableDateTime(value) ?? defaultValue;
         public static DateTime? ToNullableDateTime(object value)
         {
             if (value is DateTime dt) { return dt; }

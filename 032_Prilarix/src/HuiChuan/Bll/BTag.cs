@@ -1,6 +1,7 @@
 using Diagnostics;
 using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
+using Config = QuaveNor.Config;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
@@ -126,7 +127,7 @@ namespace Prilarix.HuiChuan.Bll
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int UpdateTag(DBIndex aIndex, long aId, ELocalMateriayType aDataType, int aType, String aLoclStatus, long aRepeat)
         {
-            var aWhere = (DBTag.Tag.Id == aId);
+            WhereBuilder aWhere = (DBTag.Tag.Id == aId);
             aWhere.And(DBTag.Tag.DataTypes == (int)aDataType);
             var aPara = new ParameterArray();
             aPara.Add(DBTag.Tag.Tags, aType);
@@ -137,7 +138,7 @@ namespace Prilarix.HuiChuan.Bll
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Command UpdateTagCommand(long aId, ELocalMateriayType aDataType, int aType, string aLoclStatus, long aRepeat)
         {
-            var aWhere = (DBTag.Tag.Id == aId);
+            WhereBuilder aWhere = (DBTag.Tag.Id == aId);
             aWhere.And(DBTag.Tag.DataTypes == (int)aDataType);
             var aPara = new ParameterArray();
             aPara.Add(DBTag.Tag.Tags, aType);
@@ -489,7 +490,7 @@ namespace Prilarix.HuiChuan.Bll
                 // original URL is returned.
                 if (aReader == null || aReader.Count == 0)
                 {
-                    var aInfo = new DirectoryInfo(Config.GetUserMaterialPath(EPlatform.Baidu, EForderType.NewADVer));
+                    var aInfo = new DirectoryInfo(Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.Baidu, EForderType.NewADVer));
                     var aFile = aInfo.GetFiles().Find(a => a.Name.Contains(aMd5.ToString()) && !a.Extension.Contains(".tmp"));
                     if (aFile == null)
                     {
@@ -528,12 +529,12 @@ namespace Prilarix.HuiChuan.Bll
             Bitmap aBitmap = new Bitmap(DownloadImage(aHcUrl, out aMd5, "ImageApp"));
             // This path has no separator before ImageApp, while the save path below inserts one,
             // so the two may name different folders.
-            var bDir = Config.GetUserMaterialPath(EPlatform.Baidu, EForderType.NewADVer) + "ImageApp";
+            var bDir = Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.Baidu, EForderType.NewADVer) + "ImageApp";
             if (!Directory.Exists(bDir))
             {
                 Directory.CreateDirectory(bDir);
             }
-            var bPath = Config.GetUserMaterialPath(EPlatform.Baidu, EForderType.NewADVer) + @"\" + "ImageApp" + @"\" + aMd5 + ".jpg";
+            var bPath = Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.Baidu, EForderType.NewADVer) + @"\" + "ImageApp" + @"\" + aMd5 + ".jpg";
             SDK.MaterialHelper.ResizeImage(aBitmap, 120, 120, InterpolationMode.HighQualityBicubic).Save(bPath);
             _appPicPathCache[aHcUrl] = bPath;
             return bPath;
@@ -548,7 +549,7 @@ namespace Prilarix.HuiChuan.Bll
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string DownloadImage(String Url, out string Md5, string EndDir = "ImageDownload")
         {
-            string NewDir = Config.GetUserMaterialPath(EPlatform.Baidu, EForderType.NewADVer) + "\\" + EndDir;//图片保存到的本地的路径
+            string NewDir = Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.Baidu, EForderType.NewADVer) + "\\" + EndDir;//图片保存到的本地的路径
             string OriDir = Config.GetDownMaterialFilePath("ImageOri") + "\\" + EndDir;//图片保存到的本地的路径
             try
             {

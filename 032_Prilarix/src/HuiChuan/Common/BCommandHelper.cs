@@ -480,7 +480,7 @@ namespace Prilarix.HuiChuan.Common
         {
             // The tag filter is both the id list and the material type, so tags of other types
             // that share an id are kept.
-            var where = Prilarix.Data.V3.HuiChuan.Tag.Id == AIds.ToArray();
+            WhereBuilder where = Prilarix.Data.V3.HuiChuan.Tag.Id == AIds.ToArray();
             where.And(Prilarix.Data.V3.HuiChuan.Tag.DataTypes == (int)aELocalMateriayType);
             // This expects exactly one tag row per id of this data type. Duplicate ids in AIds or
             // missing tags make the counts differ. That is logged and returns false, but the rows

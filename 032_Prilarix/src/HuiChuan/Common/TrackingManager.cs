@@ -9,6 +9,8 @@ using System;
 using System.IO;
 using System.Windows;
 using static QuaveNor.Track;
+using Track = QuaveNor.Track;
+using File = System.IO.File;
 
 namespace Prilarix.HuiChuan.Common
 {
@@ -142,7 +144,7 @@ namespace Prilarix.HuiChuan.Common
                     var pid = "307";
                     var aEvent = new SoftEvent
                     {
-                        en = EventName.Dulian,
+                        en = EventName.Show,
                         et = aEventTag,
                         ed = aData,
                         pid = pid,

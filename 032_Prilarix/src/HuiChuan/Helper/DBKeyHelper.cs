@@ -5,6 +5,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.Model;
+using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
 
 namespace Prilarix.HuiChuan.Helper
 {

@@ -40,5 +40,18 @@ namespace Prilarix.Data.V3
         Char,
         Clob,
         Decimal,
+        /// <summary>Unsigned 16-bit and 64-bit columns (BCommandHelper.GetValue has a case for each):
+        /// no value shown, so the next numbers.</summary>
+        UShort,
+        ULong,
+        // Other spellings the Bll uses (BTag.Convert, BCommandHelper.GetValue), each the value of the
+        // member it names; Money converts as a double there.
+        Short = Int16,
+        SmallInt = Int16,
+        Int = Int32,
+        BigInt = Int64,
+        NVarChar = String,
+        Money = Double,
+        DateTime = Datetime,
     }
 }
