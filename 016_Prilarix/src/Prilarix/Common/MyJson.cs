@@ -31,15 +31,18 @@ namespace Prilarix.Common
             }
         }
 
-        // The form the SEM editors call with a column value read as object (its text is the JSON).
+        /// <summary>
+        /// The same for a value read from the database (ExecuteScalar, a reader cell): its text is
+        /// read; null or DBNull answers the fallback.
+        /// </summary>
         public static T Deserialize<T>(object json)
         {
-            return Deserialize(json as string ?? Convert.ToString(json), default(T));
+            return Deserialize(json, default(T));
         }
 
         public static T Deserialize<T>(object json, T defaultValue)
         {
-            return Deserialize(json as string ?? Convert.ToString(json), defaultValue);
+            return Deserialize(json == null || json is DBNull ? null : json.ToString(), defaultValue);
         }
 
         public static T DeserializeObject<T>(string json)
@@ -52,7 +55,7 @@ namespace Prilarix.Common
             return JsonConvert.DeserializeObject(json);
         }
 
-        public static string SerializeObject(object value)
+        public static string SerializeObject(this object value)
         {
             return JsonConvert.SerializeObject(value);
         }

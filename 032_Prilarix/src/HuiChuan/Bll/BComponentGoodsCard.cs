@@ -14,6 +14,7 @@ using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
 using static Prilarix.Data.V3.HuiChuan;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -30,6 +31,7 @@ namespace Prilarix.HuiChuan.Bll
         private static string ExportHeaderText;
         private static string ExtraText;
         private static string ReAddLockText;
+        private static string EditLockText;
         private static string WordEditLockText;
         private static SqlColumn[] ColumnArray;
         public static readonly Dictionary<string, SqlColumn> DisplayColumn;

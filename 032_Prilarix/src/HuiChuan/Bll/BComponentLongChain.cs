@@ -19,6 +19,7 @@ using static QuaveNor.Ellanix.Account;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = global::Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     public partial class BComponentLongChain
     {
@@ -104,6 +105,7 @@ namespace Prilarix.HuiChuan.Bll
         /// Lock keys for the batch operations, shared by all calls in this process.
         /// </summary>
         private static string ReplaceLockKey;
+        private static string MarkerText;
         private static string CopyProgressLock;
         private static string DeleteLockKey;
         private static string ReAddLockKey;

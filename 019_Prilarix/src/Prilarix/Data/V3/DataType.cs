@@ -40,13 +40,23 @@ namespace Prilarix.Data.V3
         Char,
         Clob,
         Decimal,
-        // The SEM editors' value conversions (027/029 BCommandHelper, CsvImportHelper) name two types no
-        // member above stands for (no values shown: numbered after Decimal) and the others by short names.
+        /// <summary>Unsigned 16-bit and 64-bit columns (BCommandHelper.GetValue has a case for each):
+        /// no value shown, so the next numbers.</summary>
+        UShort,
+        ULong,
+        // The SEM editors' value conversions (029 BCommandHelper, CsvImportHelper) name two more that no
+        // member above stands for: no value shown, so the next numbers.
         SByte,
         Enum,
+        // Other spellings the Bll uses (BTag.Convert, BCommandHelper.GetValue), each the value of the
+        // member it names; Money converts as a double there.
         Short = Int16,
+        SmallInt = Int16,
         Int = Int32,
+        BigInt = Int64,
         Long = Int64,
+        NVarChar = String,
+        Money = Double,
         DateTime = Datetime,
     }
 }
