@@ -33,7 +33,10 @@ namespace QuaveNor
             Click,
             Show,
             Loading,
-            Pulse
+            Pulse,
+            // Names the module trackers of the clients send (012 ReportClick/ReportShow): the click and show events.
+            app_module_event = Click,
+            app_module_show = Show
         }
 
         #endregion

@@ -242,7 +242,7 @@ namespace Prilarix.Baidu.Feed
             {
                 // The file name is appended straight onto the material folder, so that folder path
                 // must end with a separator.
-                aFilePath = SDK.Config.GetUserMaterialPath(Plat, fType) + Prilarix.Baidu.Feed.Properties.Resources.RecentRecord;
+                aFilePath = SDK.Config.GetUserMaterialPath((QuaveNor.EPlatform)Plat, fType) + Prilarix.Baidu.Feed.Properties.Resources.RecentRecord;
                 //1.如果文件路径不存在，则创建文件
                 if (!File.Exists(aFilePath))
                 {

@@ -53,7 +53,7 @@ namespace Prilarix.Baidu.Feed
                 // With no saved settings, the range is the seven days before today, ending
                 // yesterday. For example, on day 10 it runs from day 3 to day 9. The device stays
                 // at its default.
-                mReportConfig = new SDK.Ellanix.Model.MReportConfig()
+                mReportConfig = new QuaveNor.Ellanix.V4.Report.MReportConfig()
                 {
                     startDate = DateTime.Now.AddDays(-7),
                     endDate = DateTime.Now.AddDays(-1),

@@ -27,10 +27,10 @@ namespace Prilarix.Baidu.Feed
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Init()
         {
-            // Report jobs pass true for userOwTaskTag and account downloads pass false. The reset
-            // flag goes straight through to AddTask.
-            ReportManager.GenReportEvent += (o, reset) => AddTask(o, true, reset);
-            DownloadManager.GenDownAccountEvent += (o, reset) => AddTask(o, false, reset);
+            // Report jobs pass true for userOwTaskTag and account downloads pass false. The events
+            // hand on the progress alone (as 027, 032 and 063 subscribe), so reset keeps its default.
+            ReportManager.GenReportEvent += o => AddTask(o, true);
+            DownloadManager.GenDownAccountEvent += o => AddTask(o, false);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static HistoryTaskItem AddTask(IProgress progress, bool userOwTaskTag = true, bool reset = false)

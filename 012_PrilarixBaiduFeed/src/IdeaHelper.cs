@@ -3,7 +3,6 @@ using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Baidu.Feed.Model;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 using IdeaInfo = QuaveNor.Model.IdeaBfInfo;
-using QuaveNor.Ellanix.Soft;
 
 namespace Prilarix.Baidu.Feed
 {
@@ -23,7 +22,7 @@ namespace Prilarix.Baidu.Feed
         {
             // This passes straight through to the SDK, so the result, including any per-item
             // failures, comes back as the SDK returns it.
-            return SDK.Feed.Baidu.Idea.Add(accountId, datas);
+            return QuaveNor.Baidu.Feed.Idea.Add(accountId, datas);
         }
         #endregion
     }

@@ -61,7 +61,7 @@ namespace Prilarix.TouTiao
                         // An Aid that does not convert is stored as 0, using the fallback passed
                         // here. Duplicate ids are kept as extra entries, which does not change the
                         // Contains check.
-                        AppConfig.DicAccountFilter[plat].Add(Common.MyConvert.ToLong(item.Aid, 0L));//添加筛选账号
+                        AppConfig.DicAccountFilter[plat].Add(Prilarix.Common.MyConvert.ToLong(item.Aid, 0L));//添加筛选账号
                     }
                 }
             }

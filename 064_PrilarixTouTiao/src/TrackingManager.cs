@@ -48,7 +48,7 @@ namespace Prilarix.TouTiao
                         // with "2.9.10".
                         for (int i = 0; i < arrLines.Length; i++)
                         {
-                            int nValue = Common.MyConvert.ToInt(arrLines[i], 0);
+                            int nValue = Prilarix.Common.MyConvert.ToInt(arrLines[i], 0);
                             if (nValue == 1)
                             {
                                 bShowED_ClickTrack = true;

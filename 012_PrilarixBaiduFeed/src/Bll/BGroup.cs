@@ -8,7 +8,6 @@ using static Prilarix.Data.V3.BaiduFeed;
 using QuaveNor.Feed.Baidu;
 using Prilarix.SDKV3.Feed.Baidu.Enum;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Report.Selector;
 using Prilarix.SDKV3.Feed.Baidu;
 
 namespace Prilarix.Baidu.Feed.Bll
@@ -1510,7 +1509,7 @@ namespace Prilarix.Baidu.Feed.Bll
 			{
 				// Any failure is logged and returns null, so callers must tell null (error) apart
 				// from an empty builder (cancelled or nothing found).
-				Bench.Instance.Error("CopyGroup", ex);
+				LogHelper.Log.Error("CopyGroup", ex);
 				return null;
 			}
 		}

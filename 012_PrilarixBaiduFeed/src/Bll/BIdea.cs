@@ -529,7 +529,7 @@ namespace Prilarix.Baidu.Feed.Bll
             }
             catch (Exception ex)
             {
-                AppConfig.log.Error("复制单个推广计划错误 ", ex);
+                LogHelper.Log.Error("复制单个推广计划错误 ", ex);
                 return null;
             }
         }

@@ -283,7 +283,7 @@ namespace Prilarix.Baidu.Feed.Bll
             }
             catch (System.Exception ex)
             {
-                LogHelper.Instance.Error("推广素材.图片", ex);
+                LogHelper.Log.Error("推广素材.图片", ex);
             }
         }
 
@@ -622,7 +622,7 @@ namespace Prilarix.Baidu.Feed.Bll
             }
             catch (Exception ex)
             {
-                LogHelper.Instance.Error("推广素材.视频", ex);
+                LogHelper.Log.Error("推广素材.视频", ex);
             }
         }
 

@@ -429,7 +429,7 @@ namespace Prilarix.Baidu.Feed.Bll
             {
                 // Any exception is logged and null is returned, so callers must tell null (failed)
                 // apart from an empty builder (cancelled or no names).
-                App_letter.Log.Error("BPlan.Copy()", e);
+                LogHelper.Log.Error("BPlan.Copy()", e);
                 return null;
             }
 

@@ -45,7 +45,7 @@ namespace Prilarix.Baidu.Feed.Bll
 
             // This is a plain assignment, so tag lookups are answered only by dataMethods.GetTags
             // and any earlier delegate is replaced.
-            TagDal.GetTagsDelegate = dataMethods.GetTags;
+            TagDal.GetTagsDelegate = (plat, accountKey) => dataMethods.GetTags((Prilarix.Common.EPlatform)plat, accountKey);
         }
     }
 }

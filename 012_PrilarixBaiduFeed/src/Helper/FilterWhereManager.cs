@@ -90,7 +90,7 @@ namespace Prilarix.Baidu.Feed.Helper
             catch (Exception ex)
             {
                 // The log text names FilterStringValue although this is the numeric method.
-                Prilarix.Common.LogHelper.LogHelper.Log.Error("FilterWhereManager->FilterStringValue->出现异常:", ex);
+                LogHelper.Log.Error("FilterWhereManager->FilterStringValue->出现异常:", ex);
                 return wb;
             }
         }
@@ -156,7 +156,7 @@ namespace Prilarix.Baidu.Feed.Helper
             }
             catch (Exception ex)
             {
-                Prilarix.Common.LogHelper.LogHelper.Log.Error("FilterWhereManager->FilterStringValue->出现异常:", ex);
+                LogHelper.Log.Error("FilterWhereManager->FilterStringValue->出现异常:", ex);
                 return null;
             }
         }

@@ -8,6 +8,7 @@ using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Baidu.Feed.Model;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using GroupInfo = QuaveNor.Model.GroupBfInfo;
+using Group = QuaveNor.Baidu.Feed.Group;
 using QuaveNor;
 using log4net.Util;
 using Prilarix.Control;

@@ -4,11 +4,12 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Kuaishou = Prilarix.Data.V3.KuaiShou;
 using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Bll
 {
+    // Inside the namespace: a global namespace Kuaishou (044) stands beside it.
+    using Kuaishou = Prilarix.Data.V3.KuaiShou;
     /// <summary>
     /// Holds the account column maps used by the list and by advanced search, plus helpers that
     /// record or read accounts in the store selected by account id.

@@ -5,6 +5,7 @@ namespace Prilarix.KuaiShou.Helper
     using Prilarix.Data.V3.Ellanix;
     using Prilarix.Data.V3.Kuaishou;
     using QuaveNor.Ellanix.Model;
+    using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
 
     /// <summary>
     /// Written from its callers in the KuaiShou Bll and client (the part held none): the local

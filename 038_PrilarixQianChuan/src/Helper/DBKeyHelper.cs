@@ -5,6 +5,7 @@ namespace Prilarix.QianChuan.Helper
     using Prilarix.Data.V3.Ellanix;
     using Prilarix.Data.V3.Qianchuan;
     using QuaveNor.Ellanix.Model;
+    using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
 
     /// <summary>
     /// Written from its callers in the QianChuan Bll and client (the part held none): the local

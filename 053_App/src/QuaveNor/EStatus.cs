@@ -63,6 +63,13 @@ namespace QuaveNor
         Successed = Success,
         Failed = Fail,
         // 其他类型错误 (another kind of error): no member of that meaning and no value shown; the number after Info.
-        其他类型错误 = 11
+        其他类型错误 = 11,
+        // Spellings the Bll parts use (058 成功, 038 OK, 012 Ok and Error, 064 Faild), each the value of the member of
+        // the same meaning.
+        成功 = Success,
+        OK = Success,
+        Ok = Success,
+        Error = Fail,
+        Faild = Fail
     }
 }

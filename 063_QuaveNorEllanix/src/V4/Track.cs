@@ -33,7 +33,11 @@ namespace QuaveNor.Ellanix.V4
             /// <summary>
             /// 脉冲
             /// </summary>
-            Pulse = 5
+            Pulse = 5,
+            // Names the clients' trackers send (035 Click/Show, 038 ReportClick): the click and show events.
+            PageClick = Click,
+            BlockShow = Show,
+            Query = Click
         }
 
         static string _host;

@@ -155,7 +155,7 @@ namespace Prilarix.TouTiao.Bll
             DataReader reader = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             foreach (var item in reader.Read())
             {
-                var type = Common.MyConvert.ToNullableInt(item[TouTiao.PlanIdea.CreativeMaterialMode]);
+                var type = Prilarix.Common.MyConvert.ToNullableInt(item[TouTiao.PlanIdea.CreativeMaterialMode]);
                 if (type == 0)
                 {
                     isFindType0 = true;

@@ -6,6 +6,7 @@ namespace Prilarix.TouTiao.Helper
     using Prilarix.Data.V3.Ellanix;
     using QuaveNor;
     using QuaveNor.Ellanix.V4;
+    using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
 
     /// <summary>
     /// 数据库Key封装

@@ -66,5 +66,15 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] BaiduInformationFlow = 26,
     // 026 (Ellanix DataCache) names it with no value shown: numbered after the last member.
     [AttachBinderData("哔哩哔哩")] BiLiBili = 27,
+    // 035 AppConfig (Extensions.ToDesc) names these: the three of the same meaning as a member are aliases of it,
+    // the others have no value shown and are numbered after the last member.
+    [AttachBinderData("华为信息流")] Huawei = HuaWeiFeed,
+    [AttachBinderData("神马搜索")] Sm = Velsalix,
+    [AttachBinderData("微博粉丝通")] Weibo = WeiBoFeed,
+    [AttachBinderData("趣头条")] QTT = 28,
+    [AttachBinderData("微信小程序")] WxMini = 29,
+    [AttachBinderData("火山")] HotSoon = 30,
+    [AttachBinderData("多多影视")] DdyW = 31,
+    [AttachBinderData("微信文章")] Cmschannel = 32,
   }
 }

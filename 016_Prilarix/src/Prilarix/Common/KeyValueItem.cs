@@ -34,6 +34,12 @@ namespace Prilarix.Common
         }
 
         /// <summary>
+        /// A numeric key (a type code, as 012 BAdConvert and the clients write it), kept as its text.
+        /// </summary>
+        public KeyValueItem(int aKey, string aValue, object aTag = null) : this(aKey.ToString(), aValue, aTag)
+        {
+        }
+        /// <summary>
         /// 拷贝构造函数
         /// </summary>
         /// <param name="aKvItem"></param>

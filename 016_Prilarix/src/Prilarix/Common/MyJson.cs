@@ -17,6 +17,12 @@ namespace Prilarix.Common
             return Deserialize(json, default(T));
         }
 
+        /// <summary> A scalar read from the database (012 BAccount: ExecuteScalar), as its text. </summary>
+        public static T Deserialize<T>(object json)
+        {
+            return Deserialize(json?.ToString(), default(T));
+        }
+
         public static T Deserialize<T>(this string json, T defaultValue)
         {
             if (string.IsNullOrWhiteSpace(json)) { return defaultValue; }

@@ -323,5 +323,8 @@ namespace Prilarix.Data.V3
         /// again (database[table][column]); a column without a table gives its name alone.
         /// </summary>
         public string ToTableString() => Table == null ? Name : Table.GetRawTableName() + "." + Name;
+
+        /// <summary> The key a report column map holds this column under (its name; the clients look it up as "day", "username"). </summary>
+        public string Naming => Name;
     }
 }

@@ -13,5 +13,7 @@ namespace Prilarix.Data.V3
         InnerJoin,
         LeftJoin,
         RightJoin,
+        /// <summary> The spelling 012 BPlan uses. </summary>
+        INNER_JOIN = InnerJoin,
     }
 }

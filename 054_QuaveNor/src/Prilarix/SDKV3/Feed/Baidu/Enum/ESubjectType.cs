@@ -10,7 +10,13 @@ namespace Prilarix.SDKV3.Feed.Baidu.Enum
         WebLinks = 1,
         IOS = 2,
         Android = 3,
-        CommerceStore = 7
+        CommerceStore = 7,
+        // The subjects 012 BGroup.GetConvDataSource names: web and e-commerce are the members of that
+        // meaning; app (iOS or Android alike) and API promotion have no one member: numbered after the last.
+        网页推广 = WebLinks,
+        电子商务 = CommerceStore,
+        APP推广 = 8,
+        API推广 = 9
     }
 
 }
