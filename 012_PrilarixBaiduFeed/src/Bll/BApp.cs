@@ -18,8 +18,8 @@ namespace Prilarix.Baidu.Feed.Bll
             // The query runs against the database chosen from the account id, so each account
             // reads only its own app rows; the same id must map to the same index as when the rows
             // were written.
-            var dr = App.Select(App.ApkName, App.AppName, App.AppStatus, App.AppUrl, App.ChannelId, App.ChannelPackage, App.DocId).ExecuteDataReader(DBKeyHelper.GetDBIndex(accountId));
-            List<AppinfoType> list = new List<SDK.Feed.Baidu.Model.AppinfoType>();
+            var dr = BaiduFeed.App.Select(BaiduFeed.App.ApkName, BaiduFeed.App.AppName, BaiduFeed.App.AppStatus, BaiduFeed.App.AppUrl, BaiduFeed.App.ChannelId, BaiduFeed.App.ChannelPackage, BaiduFeed.App.DocId).ExecuteDataReader(DBKeyHelper.GetDBIndex(accountId));
+            List<AppinfoType> list = new List<AppinfoType>();
             // With no rows an empty list is returned, never null.
             if (dr.Count < 1)
                 return list;
@@ -27,13 +27,13 @@ namespace Prilarix.Baidu.Feed.Bll
             {
                 list.Add(new AppinfoType
                 {
-                    DocId = (long?)row[App.DocId],
-                    ApkName = (string)row[App.ApkName],
-                    AppName = (string)row[App.AppName],
-                    AppStatus = (int)row[App.AppStatus],
-                    AppUrl = (string)row[App.AppUrl],
-                    ChannelId = (long?)row[App.ChannelId],
-                    ChannelPackage = (string)row[App.ChannelPackage]
+                    DocId = (long?)row[BaiduFeed.App.DocId],
+                    ApkName = (string)row[BaiduFeed.App.ApkName],
+                    AppName = (string)row[BaiduFeed.App.AppName],
+                    AppStatus = (int)row[BaiduFeed.App.AppStatus],
+                    AppUrl = (string)row[BaiduFeed.App.AppUrl],
+                    ChannelId = (long?)row[BaiduFeed.App.ChannelId],
+                    ChannelPackage = (string)row[BaiduFeed.App.ChannelPackage]
                 });
             }
             return list;

@@ -7,7 +7,6 @@ using log4net;
 using Logging;
 using System.Linq;
 using System.Runtime.Caching;
-using QuaveNor.Ellanix.V4;
 using Prilarix.QianChuan.Helper;
 
 namespace Prilarix.QianChuan.Bll {
@@ -72,7 +71,7 @@ namespace Prilarix.QianChuan.Bll {
         /// <summary>
         /// 从数据库获取账户报表
         /// </summary>
-        public static Prilarix.Data.V3.DataReader GetAccountReport(DateTime bdate, DateTime edate, SelectedIndex<long> itemKey, SqlColumn[] columns) {
+        public static Prilarix.Data.V3.DataReader GetAccountReport(DateTime bdate, DateTime edate, QuaveNor.Ellanix.V4.SelectedIndex<long> itemKey, SqlColumn[] columns) {
             if(itemKey.keys == null || itemKey.keys.Count <= 0)
                 return new Prilarix.Data.V3.DataReader();
             int b = Prilarix.Data.V3.Tools.GetDay(bdate);

@@ -79,7 +79,7 @@ namespace Prilarix.TouTiao.Bll
             {
                 // Every failure is logged and swallowed, so callers cannot tell whether either
                 // insert ran. A failure in the account insert leaves the alias row written.
-                LogTools.BaseLogger.Error(typeof(BAccount).ToString() + ".AddUpdateBmAndAccount执行出错", ex);
+                PubGlobal.Log.Error(typeof(BAccount).ToString() + ".AddUpdateBmAndAccount执行出错", ex);
             }
 
         }

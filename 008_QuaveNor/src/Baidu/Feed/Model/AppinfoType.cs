@@ -34,6 +34,10 @@ namespace QuaveNor.Baidu.Feed.Model
         /// </summary>
         public string Openurl { get; set; }
 
+        /// <summary> The app's status and channel package as the local App table keeps them (012 BApp reads them). </summary>
+        public int AppStatus { get; set; }
+        public string ChannelPackage { get; set; }
+
         /// <summary>
         /// Builds a new instance so later edits to the copy never reach the source; every copied
         /// member is a string or a nullable long, so the two objects share nothing that can change.

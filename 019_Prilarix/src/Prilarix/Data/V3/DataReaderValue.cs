@@ -58,6 +58,8 @@ namespace Prilarix.Data.V3
         public static implicit operator Int32(DataReaderValue value) { return MyConvert.ToInt(value.Value,0); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator Int32?(DataReaderValue value) { return MyConvert.ToNullableInt(value.Value); }
+        /// <summary> The value as a nullable int, in the method form 038 BPlan reads it. </summary>
+        public int? ToNullableInt() => MyConvert.ToNullableInt(Value);
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator Int64(DataReaderValue value) { return  MyConvert.ToLong(value.Value,0L); }
         [MethodImpl(MethodImplOptions.NoInlining)]
