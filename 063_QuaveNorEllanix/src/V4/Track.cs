@@ -37,7 +37,11 @@ namespace QuaveNor.Ellanix.V4
             /// <summary>
             /// 控件显示 (the Sogou editor's TrackingManager: "Index控件显示"), the same event as Show
             /// </summary>
-            Index = Show
+            Index = Show,
+            // Names the clients' trackers send (035 Click/Show, 038 ReportClick): the click and show events.
+            PageClick = Click,
+            BlockShow = Show,
+            Query = Click
         }
 
         static string _host;

@@ -101,7 +101,17 @@ namespace Prilarix.Common
     [AttachBinderData("搜狗搜索")] SogouPc = Sogou,
     [AttachBinderData("点睛搜索")] Qh = Qh360,
     [AttachBinderData("神马搜索")] SM = Velsalix,
-    // 029's CSV import checks for it (a platform whose export has its own columns); no value shown: numbered after the last member.
-    [AttachBinderData("纯电视")] 纯电视 = 30,
+    // 029's CSV import checks for it (a platform whose export has its own columns); no value shown: numbered after the last member (33, after Cmschannel).
+    [AttachBinderData("纯电视")] 纯电视 = 33,
+    // 035 AppConfig (Extensions.ToDesc) names these: the three of the same meaning as a member are aliases of it,
+    // the others have no value shown and are numbered after the last member.
+    [AttachBinderData("华为信息流")] Huawei = HuaWeiFeed,
+    [AttachBinderData("神马搜索")] Sm = Velsalix,
+    [AttachBinderData("微博粉丝通")] Weibo = WeiBoFeed,
+    [AttachBinderData("趣头条")] QTT = 28,
+    [AttachBinderData("微信小程序")] WxMini = 29,
+    [AttachBinderData("火山")] HotSoon = 30,
+    [AttachBinderData("多多影视")] DdyW = 31,
+    [AttachBinderData("微信文章")] Cmschannel = 32,
   }
 }

@@ -16,5 +16,7 @@ namespace Prilarix.Data.V3
         // The short names the SEM editors' Bll joins use.
         Inner = InnerJoin,
         Left = LeftJoin,
+        /// <summary> The spelling 012 BPlan uses. </summary>
+        INNER_JOIN = InnerJoin,
     }
 }
