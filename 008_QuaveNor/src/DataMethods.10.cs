@@ -15,7 +15,7 @@ namespace QuaveNor
         public int PlanReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate)
         {
             //如果该平台未启用
-            if (!Account.Check((int)auth.Plat))
+            if (!Account.IsSupportedPlatform((int)auth.Plat))
             {
                 // A platform that fails the check returns zero, the same value as a run that
                 // inserted nothing, so callers cannot tell the two cases apart.
@@ -281,7 +281,7 @@ namespace QuaveNor
         public int GroupReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate)
         {
             //如果该平台未启用
-            if (!Account.Check((int)auth.Plat))
+            if (!Account.IsSupportedPlatform((int)auth.Plat))
             {
                 // A platform that fails the check returns zero, which looks the same to a caller
                 // as a run with no matching rows.
@@ -466,7 +466,7 @@ namespace QuaveNor
         public int IdeaReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate)
         {
             //如果该平台未启用
-            if (!Account.Check((int)auth.Plat))
+            if (!Account.IsSupportedPlatform((int)auth.Plat))
             {
                 // A platform that fails the check returns zero without touching the database.
                 return 0;

@@ -18,7 +18,7 @@ namespace QuaveNor
             // Unsupported platforms return 0 before any database work, so callers get the same
             // result as a range with no rows.
             int plat = (int)auth.Plat;
-            if (!Account.IsPlatSupported(plat))
+            if (!Account.IsSupportedPlatform(plat))
             {
                 return 0;
             }
@@ -68,7 +68,7 @@ namespace QuaveNor
         public int SearchwordReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate)
         {
             int plat = (int)auth.Plat;
-            if (!Account.IsPlatSupported(plat))
+            if (!Account.IsSupportedPlatform(plat))
             {
                 return 0;
             }

@@ -20,7 +20,7 @@ namespace QuaveNor
         {
             // Unsupported platforms return 0 before any query runs, so nothing is written for them
             // and the caller sees zero affected rows.
-            if (!Account.IsPlatSupported((int)auth.Plat)) return 0;
+            if (!Account.IsSupportedPlatform((int)auth.Plat)) return 0;
             int result = 0;
             // Both ends are turned into day numbers and every later filter uses >= and <=, so the
             // range includes both the start day and the end day.

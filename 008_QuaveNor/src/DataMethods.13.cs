@@ -36,7 +36,7 @@ namespace QuaveNor
         public int GroupRegionReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate)
         {
             // Platforms that fail this check return 0 and touch no table.
-            if (!Account.CheckStatisValidPlatform((int)auth.Plat))
+            if (!Account.IsSupportedPlatform((int)auth.Plat))
             {
                 return 0;
             }
@@ -155,7 +155,7 @@ namespace QuaveNor
 
             // Campaign and account region tables are built only for this platform. Every other
             // valid platform stops after the group-level tables.
-            if (auth.Plat == EPlatform.Baidu_Group)
+            if ((Prilarix.Common.EPlatform)auth.Plat == Prilarix.Common.EPlatform.Baidu_Group)
             {
                 // This select reuses the filter from the province step, which has no device
                 // condition. Campaign rows are therefore built for devices 0, 1 and 2 alike.
@@ -363,7 +363,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int AccountHourReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate)
         {
-            if (!Account.CheckStatisValidPlatform((int)auth.Plat))
+            if (!Account.IsSupportedPlatform((int)auth.Plat))
             {
                 return 0;
             }
@@ -438,7 +438,7 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int PlanHourReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate)
         {
-            if (!Account.CheckStatisValidPlatform((int)auth.Plat))
+            if (!Account.IsSupportedPlatform((int)auth.Plat))
             {
                 return 0;
             }

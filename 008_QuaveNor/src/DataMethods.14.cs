@@ -23,7 +23,7 @@ namespace QuaveNor
         {
             // Returns 0 without touching the database when the account check fails for this
             // platform.
-            if (!Account.Check((int)auth.Plat)) return 0;
+            if (!Account.IsSupportedPlatform((int)auth.Plat)) return 0;
             // Both ends of the range are turned into day numbers and used inclusively. When
             // startDate and endDate fall on the same day, a single day is rolled up.
             int day1 = Tools.GetDay(startDate), day2 = Tools.GetDay(endDate);

@@ -16,7 +16,7 @@ namespace QuaveNor
             
             foreach (var item in infoArray)
             {
-                list.Add(item.Parameter_Get(out var p,true));
+                list.Add(BuildIdeaTtReportParameters(item, out var p,true));
                 // Keyed by IdeaId, so a creative appearing in several report rows is recorded
                 // once; the parameters from its last row in the array are the ones kept.
                 idIdeaList[item.IdeaId] = p;

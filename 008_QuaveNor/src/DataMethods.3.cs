@@ -22,7 +22,7 @@ namespace QuaveNor
         /// values and every conversion and consult counter from the request.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Parameter[] GetKeywordReportParameters(QuaveNor.Model.KeywordReport request, out Prilarix.Data.V3.Parameter[] list)
+        Parameter[] KeywordReportGetParameter(QuaveNor.Model.KeywordReport request, out Prilarix.Data.V3.Parameter[] list)
         {
             // These four KeywordList values are returned through the out parameter so the caller
             // can store the keyword's identity alongside its report row.
@@ -119,7 +119,7 @@ namespace QuaveNor
         /// that flag to each Add.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Parameter[] GetKeywordParameters(KeywordInfo request, out Parameter[] repeatArray, Boolean ignoreNull = false)
+        Parameter[] KeywordInfoGetParameter(KeywordInfo request, out Parameter[] repeatArray, Boolean ignoreNull = false)
         {
             var pa = new ParameterArray();
             pa.Add(Data.SEM.KeywordList.PlanId, request.PlanId, ignoreNull);

@@ -243,12 +243,12 @@ namespace QuaveNor
         }
 
         /// <summary>
-        /// Inserts the region list as rows built by Region from the tree items.
+        /// Inserts the region list as rows built by BuildRegionParameters from the tree items.
         /// </summary>
         public int Region_AddArrayEvent(Auth auth, TreeItem[] infoArray)
         {
-            List<Parameter[]> ps = this.Region(infoArray);
-            // When Region yields no rows, 0 is returned and no insert command is created.
+            List<Parameter[]> ps = this.BuildRegionParameters(infoArray);
+            // When BuildRegionParameters yields no rows, 0 is returned and no insert command is created.
             if (ps.Count <= 0) return 0;
             return FeedHuiChuan.Material_Region.Insert(this.GetDataServer(auth), ps.ToArray()).ExecuteNonQuery();
         }

@@ -10,6 +10,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using ImageFileInfo = QuaveNor.Feed.Lanmenia.Model.ImageFileInfo;
 using ImageMd5Info = QuaveNor.Feed.Lanmenia.Model.ImageMd5Info;
+using EObjectiveType = QuaveNor.Feed.Lanmenia.EObjectiveType;
+using EOptTarget = QuaveNor.Feed.Lanmenia.EOptTarget;
 using McVideo = QuaveNor.Feed.Lanmenia.Model.McVideo;
 using SitePage = QuaveNor.Feed.Lanmenia.Model.SitePage;
 using TargetingPackageType = QuaveNor.Feed.Lanmenia.Model.TargetingPackageType;

@@ -12,6 +12,7 @@ using LogoMd5Info = QuaveNor.Feed.Lanmenia.Model.LogoMd5Info;
 using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
 using VideoFileInfo = QuaveNor.Feed.Lanmenia.Model.VideoFileInfo;
 using VideoMd5Info = QuaveNor.Feed.Lanmenia.Model.VideoMd5Info;
+using EAuditStatus = QuaveNor.Feed.Lanmenia.EAuditStatus;
 using WordPackageType = QuaveNor.Feed.Lanmenia.Model.WordPackageType;
 
 using DataRow = Prilarix.Data.V3.DataReaderItem;

@@ -16,7 +16,7 @@ namespace QuaveNor
 		/// settings and link, and its targeting. With nullToDelete set, null values are passed on
 		/// so the data layer can clear those columns.
 		/// </summary>
-		private Parameter[] GroupBfInfo(Auth auth, Model.GroupBfInfo info
+		private Parameter[] GroupComm_BuildInfo(Auth auth, Model.GroupBfInfo info
 			, out Parameter[] groupListParams1
 			, out Parameter[] groupOcpcSettingParams1
 			, out Parameter[] groupOcpcListParams1, out Parameter[] groupTargetingParams1
@@ -336,7 +336,7 @@ namespace QuaveNor
 			foreach (var i in infoArray)
 			{
 				Parameter[] ideaListParams1;
-				ideaInfoPaList.Add(IdeaBfInfo(i, out ideaListParams1));
+				ideaInfoPaList.Add(BuildIdeaParameters(i, out ideaListParams1));
 				ideaListPaList.Add(ideaListParams1);
 			}
 

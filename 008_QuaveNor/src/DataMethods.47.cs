@@ -34,7 +34,7 @@ namespace QuaveNor
 		}
 		//基本信息表
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		Parameter[] GetVideoInfoParameters(VideoInfo a, bool isUpdate = false)
+		Parameter[] VideoInfo_Parameter(VideoInfo a, bool isUpdate = false)
 		{
 			var pi = new ParameterArray();
 
@@ -164,7 +164,7 @@ namespace QuaveNor
 		}
 		//根据AtpFeedId，获取TargetMd5
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		string GetPackageId(Auth a, long packageId)
+		string GroupTargeting_getMd5(Auth a, long packageId)
 		{
 			// A missing package gives an empty string, not null.
 			if (XQYGetAtpFeedId(a, packageId).TryGetValue(packageId, out var m)) return m;

@@ -154,7 +154,7 @@ namespace QuaveNor
             foreach (var _p in infoArray)
             {
                 Prilarix.Data.V3.Parameter[] v;
-                _b.Add(BuildIdeaReportParameters(_p, out v));
+                _b.Add(GetIdeaReportParameters(_p, out v));
                 // Keyed by GroupId, so each GroupId contributes one list row. A later report with
                 // the same GroupId replaces the earlier one's list values. Every report still gets
                 // its own row in _b.

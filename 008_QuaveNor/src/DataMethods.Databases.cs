@@ -7,5 +7,7 @@ namespace QuaveNor
         // the namespaces QuaveNor.SEM and QuaveNor.Feed, which other parts declare.
         private class SEM : Prilarix.Data.SEM { }
         private class Feed : Prilarix.Data.Feed { }
+        // The bidding database (Prilarix.Data.BidDB) that the hourly keyword reports go to.
+        private class BidDB : Prilarix.Data.BidDB { }
     }
 }

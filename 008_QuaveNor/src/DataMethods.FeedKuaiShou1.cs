@@ -21,7 +21,7 @@ namespace QuaveNor
         /// true, every Add call gets that flag, so all lists take the same update-mode form.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-         Parameter[] KsInfo2Parameters(IdeaKsInfo data, out Parameter[] objectStorySpecParameters, out Parameter[] linkDataParameters, out Parameter[] videoDataParameters, bool isUpdate = false)
+         Parameter[] IdeaKsInfo2Parameters(IdeaKsInfo data, out Parameter[] objectStorySpecParameters, out Parameter[] linkDataParameters, out Parameter[] videoDataParameters, bool isUpdate = false)
         {
             // Both child outputs start as null so a caller can tell a missing DisplayInfo or
             // ProgrammedCreativeMaterial from an empty one. Callers must null-check them before

@@ -3,6 +3,8 @@ using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 using QuaveNor.Kuaishou.Model;
+using Age = QuaveNor.Kuaishou.Model.Age;
+using IntelliExtend = QuaveNor.Kuaishou.Model.IntelliExtend;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;

@@ -285,7 +285,7 @@ namespace QuaveNor
             // The Plan_BidType, Plan_Objective and Plan_Targeting rows for the plans are deleted
             // before the Plan rows. A negative result from any step stops the chain and returns
             // -1, leaving later tables untouched.
-            if (auth.Plat == Prilarix.Common.EPlatform.千帆定向)
+            if ((Prilarix.Common.EPlatform)auth.Plat == Prilarix.Common.EPlatform.千帆定向)
             {
                 // Every step gets a fresh builder, so a PlanId condition built for one table is
                 // never applied to another table's column.
@@ -323,7 +323,7 @@ namespace QuaveNor
                 }
                 return -1;
             }
-            if (auth.Plat == Prilarix.Common.EPlatform.百度原生)
+            if ((Prilarix.Common.EPlatform)auth.Plat == Prilarix.Common.EPlatform.百度原生)
             {
                 parameterBuilder = new ParameterBuilder();
                 if (data.PlanIds != null && data.PlanIds.Length != 0)
@@ -332,7 +332,7 @@ namespace QuaveNor
                 }
                 return Data.FeedBaiduFeed.Plan.Delete(GetTableSchema(auth), parameterBuilder).ExecuteNonQuery();
             }
-            if (auth.Plat == Prilarix.Common.EPlatform.快手信息流)
+            if ((Prilarix.Common.EPlatform)auth.Plat == Prilarix.Common.EPlatform.快手信息流)
             {
                 parameterBuilder = new ParameterBuilder();
                 if (data.PlanIds != null && data.PlanIds.Length != 0)
@@ -343,7 +343,7 @@ namespace QuaveNor
             }
             // Plan_Idea rows are deleted first, then the Plan rows. The Plan delete runs only if
             // the idea delete did not return a negative value.
-            if (auth.Plat == Prilarix.Common.EPlatform.巨量云图)
+            if ((Prilarix.Common.EPlatform)auth.Plat == Prilarix.Common.EPlatform.巨量云图)
             {
                 parameterBuilder = new ParameterBuilder();
                 if (data.PlanIds != null && data.PlanIds.Length != 0)

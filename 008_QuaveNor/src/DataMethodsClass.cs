@@ -196,13 +196,13 @@ namespace QuaveNor
 
         /// <summary>
         /// Builds account region statistics in two steps: city totals for all devices, then
-        /// province totals. Platforms that SupportsRegionReport rejects return 0 with nothing
+        /// province totals. Platforms that IsSupportedPlatform rejects return 0 with nothing
         /// written.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int AccountRegionReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate)
         {
-            if (!Account.SupportsRegionReport((int)auth.Plat))
+            if (!Account.IsSupportedPlatform((int)auth.Plat))
             {
                 return 0;
             }
@@ -308,12 +308,12 @@ namespace QuaveNor
 
         /// <summary>
         /// Does the same as the account version but keyed by PlanId: device 0 city totals first,
-        /// then per-device province totals. Platforms that SupportsRegionReport rejects return 0.
+        /// then per-device province totals. Platforms that IsSupportedPlatform rejects return 0.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int PlanRegionReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate)
         {
-            if (!Account.SupportsRegionReport((int)auth.Plat))
+            if (!Account.IsSupportedPlatform((int)auth.Plat))
             {
                 return 0;
             }

@@ -6,6 +6,7 @@ using Prilarix.Data.V3;
 using QuaveNor.Baidu;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Model;
+using Material = QuaveNor.Baidu.Feed.Model.Material;
 
 namespace QuaveNor
 {

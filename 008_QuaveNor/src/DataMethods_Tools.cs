@@ -21,7 +21,7 @@ namespace QuaveNor
         /// <param name="isUpdate"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Parameter[] InfoToParameter(Auth auth, Model.AudiencePInfo info, out Parameter[] targetParameters, out List<Parameter[]> geolocationParameters, bool isUpdate = false)
+        private Parameter[] pValue(Auth auth, Model.AudiencePInfo info, out Parameter[] targetParameters, out List<Parameter[]> geolocationParameters, bool isUpdate = false)
         {
             // Always a list, even when there are no locations, so callers can check Count without
             // a null check.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
 

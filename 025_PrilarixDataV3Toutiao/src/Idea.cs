@@ -296,5 +296,10 @@ namespace Prilarix.Data.V3.Toutiao
 			}
 		}
 
+		// The playable-page columns and the component id that 008 DataMethods writes (created under these names).
+		public Column PlayableUrlBasic { get; }
+		public Column PlayableOrientation { get; }
+		public Column PreviewUrl { get; }
+		public Column ComponentId { get; }
 	}
 }

@@ -456,5 +456,8 @@ namespace Prilarix.Data.V3.Toutiao
         ///</summary>
         public Column ConvertId { get; }
 
+        // Columns that 008 DataMethods writes beside GamePackageThumbnailIds and UnionVideoType (created under these names).
+        public Column GamePackageThumbnails { get; }
+        public Column Speed { get; }
     }
 }

@@ -748,5 +748,15 @@ namespace Prilarix.Data.V3.Toutiao
 		}
 		#endregion
 
+		// The plan-level creative columns that 008 DataMethods writes (created under these names).
+		public Column CreativeWordIds { get; }
+		public Column ImageMode { get; }
+		public Column ImageIds { get; }
+		public Column ImageId { get; }
+		public Column Videoid { get; }
+		public Column ThirdPartyId { get; }
+		public Column DpaDictIds { get; }
+		public Column DerivePosterCid { get; }
+		public Column TemplateId { get; }
 	}
 }

@@ -69,5 +69,10 @@ namespace Prilarix.Data.V3.Toutiao
 		}
 		#endregion
 
+		// The card image's id and its ImageInfo's width, height and web URI, as 008 DataMethods writes them (created under these names).
+		public Column ImageId { get; }
+		public Column Width { get; }
+		public Column Height { get; }
+		public Column WebUri { get; }
 	}
 }

@@ -98,6 +98,6 @@ namespace QuaveNor.Model
 
         public bool? AssetMining { get; set; }
 
-        public Target Target { get; set; }
+        public QuaveNor.Kuaishou.Model.Target Target { get; set; }
     }
 }

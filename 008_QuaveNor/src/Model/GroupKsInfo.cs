@@ -117,9 +117,9 @@ namespace QuaveNor.Model
 
         public string AppIconUrl { get; set; }
 
-        public DiverseData DiverseData { get; set; }
+        public QuaveNor.Kuaishou.Model.DiverseData DiverseData { get; set; }
 
-        public Target Target { get; set; }
+        public QuaveNor.Kuaishou.Model.Target Target { get; set; }
 
         public GiftData GiftData { get; set; }
 

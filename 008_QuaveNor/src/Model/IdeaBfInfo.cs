@@ -28,7 +28,7 @@ namespace QuaveNor.Model
         /// Material is held by reference, so changes to the shared object show up in every record
         /// that points to it.
         /// </summary>
-        private Material material;
+        private QuaveNor.Baidu.Feed.Model.Material material;
         /// <summary>
         /// Nothing here clears the refuse reason when Status changes, so it can outlast the status
         /// it explained.
@@ -115,7 +115,7 @@ namespace QuaveNor.Model
                 this.status = value;
             }
         }
-        public Material Material
+        public QuaveNor.Baidu.Feed.Model.Material Material
         {
             get
             {

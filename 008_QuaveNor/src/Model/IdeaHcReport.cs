@@ -61,4 +61,9 @@ public class IdeaHcReport : BasicHcReport
             _ideaTitle = value;
         }
     }
+
+    /// <summary>
+    /// 有效点击量: the valid clicks that DataMethods stores in the idea report's RealClick column.
+    /// </summary>
+    public int RealClick { get; set; }
 }

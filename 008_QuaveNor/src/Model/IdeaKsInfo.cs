@@ -160,7 +160,7 @@ public class IdeaKsInfo
 	/// <summary>
 	/// 落版组件详情
 	/// </summary>
-	public DisplayInfo DisplayInfo
+	public QuaveNor.Kuaishou.Model.DisplayInfo DisplayInfo
 	{
 		// The property has the same name as its type, so inside this class DisplayInfo can mean
 		// either one, depending on context.
@@ -221,7 +221,7 @@ public class IdeaKsInfo
 	/// <summary>
 	/// 程⼉化创意素材 （选填）
 	/// </summary>
-	public ProgrammedCreativeMaterial ProgrammedCreativeMaterial
+	public QuaveNor.Kuaishou.Model.ProgrammedCreativeMaterial ProgrammedCreativeMaterial
 	{
 		get; set;
 	}

@@ -26,7 +26,7 @@ namespace QuaveNor.Model
         /// <summary>
         /// 下载项的应用
         /// </summary>
-        public AppinfoType Appinfo { get; set; }
+        public QuaveNor.Baidu.Feed.Model.AppinfoType Appinfo { get; set; }
 
         /// <summary>
         /// 预算

@@ -16,7 +16,7 @@ namespace QuaveNor.Model {
 
         public int? Subject { get; set; }
 
-        public AppinfoType Appinfo { get; set; }
+        public QuaveNor.Baidu.Feed.Model.AppinfoType Appinfo { get; set; }
 
         /// <summary>
         /// Read this amount according to Bgtctltype: 1 and 3 mean a daily budget, 2 means a total

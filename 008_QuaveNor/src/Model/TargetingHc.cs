@@ -29,12 +29,12 @@ namespace QuaveNor.Model
         [Newtonsoft.Json.JsonIgnore]
         public long? TargetingPackageId { get; set; }
 
-        internal string GetTargetingPackageIdV1()
+        internal string GetPid()
         {
             return this.targetingPackageIdV1;
         }
 
-        internal void SetTargetingPackageIdV1(string value)
+        internal void GetMD5String(string value)
         {
             this.targetingPackageIdV1 = value;
         }
@@ -176,7 +176,7 @@ namespace QuaveNor.Model
                 Platform = this.Platform,
                 Region = this.Region == null ? null : this.Region.ToArray(),
                 TargetingPackageId = this.TargetingPackageId == null ? null : this.TargetingPackageId,
-                targetingPackageIdV1 = GetTargetingPackageIdV1(),
+                targetingPackageIdV1 = GetPid(),
                 Url = this.Url,
                 Word = this.Word == null ? null : this.Word.ToArray(),
             };

@@ -54,6 +54,14 @@ namespace Prilarix.Common
     [AttachBinderData("搜狗搜索")] SOGOU = Sogou,
     /// <summary>神马移动: the free value 22.</summary>
     [AttachBinderData("神马移动")] Velsalix2 = 22,
+    // Names 008 DataMethods uses, plain from the tables each branch writes: the HuiChuan tables (千帆定向),
+    // the Baidu feed tables (百度原生), the Kuaishou tables (快手信息流), the Toutiao tables (巨量云图); Baidu_Group
+    // builds the Baidu search region reports. Each is the same value (and text) as the member it names.
+    [AttachBinderData("超级汇川")] 千帆定向 = HuiChuan,
+    [AttachBinderData("百度信息流")] 百度原生 = BaiduFeed,
+    [AttachBinderData("快手广告")] 快手信息流 = KuaiShou,
+    [AttachBinderData("巨量信息流")] 巨量云图 = TouTiao,
+    [AttachBinderData("百度搜索")] Baidu_Group = Baidu,
     // Spellings that 061 (Account, FileService) uses, each the same value (and text) as the member it names.
     [AttachBinderData("百度搜索")] baidu = Baidu,
     [AttachBinderData("搜狗搜索")] sogou = Sogou,
