@@ -86,18 +86,18 @@ namespace QuaveNor
             // There is no device filter here, unlike the keyword report, so existing rows of every
             // device in the range, device 0 included, feed the sums.
             var command = SEM.SearchwordReport.Select(index, new Column[] {
-                SEM.SearchwordReport.Device.Value(0), SEM.SearchwordReport.IdeaId, SEM.SearchwordReport.KeywordId, SEM.SearchwordReport.SearchWord, SEM.SearchwordReport.MatchType, SEM.SearchwordReport.PcDestinationUrl,SEM.SearchwordReport.MobileDestinationUrl,SEM.SearchwordReport.Year, SEM.SearchwordReport.Month, SEM.SearchwordReport.Day, SEM.SearchwordReport.Week, SEM.SearchwordReport.Display.Sum(), SEM.SearchwordReport.Click.Sum(), SEM.SearchwordReport.Cost.Sum()
+                SEM.SearchwordReport.Device.Value(0), SEM.SearchwordReport.IdeaId, SEM.SearchwordReport.KeywordId, SEM.SearchwordReport.Searchword, SEM.SearchwordReport.MatchType, SEM.SearchwordReport.PcDestinationUrl,SEM.SearchwordReport.MobileDestinationUrl,SEM.SearchwordReport.Year, SEM.SearchwordReport.Month, SEM.SearchwordReport.Day, SEM.SearchwordReport.Week, SEM.SearchwordReport.Display.Sum(), SEM.SearchwordReport.Click.Sum(), SEM.SearchwordReport.Cost.Sum()
                 , SEM.SearchwordReport.CPC.CustomFormat(), SEM.SearchwordReport.CTR.CustomFormat(), SEM.SearchwordReport.CPM.CustomFormat()
             }, parameters);
             // Grouping by day, search word, idea, keyword and match type folds rows that differ
             // only in device into one row, so each device-0 row sums every device for that
             // combination.
-            command.Group = new GroupBy(new Column[] { SEM.SearchwordReport.Day, SEM.SearchwordReport.SearchWord, SEM.SearchwordReport.IdeaId,SEM.SearchwordReport.KeywordId,SEM.SearchwordReport.MatchType});
+            command.Group = new GroupBy(new Column[] { SEM.SearchwordReport.Day, SEM.SearchwordReport.Searchword, SEM.SearchwordReport.IdeaId,SEM.SearchwordReport.KeywordId,SEM.SearchwordReport.MatchType});
 
             // Column order here must mirror the select above exactly, because the insert maps
             // values by position.
             return SEM.SearchwordReport.InsertSelect(index, new Column[] {
-                SEM.SearchwordReport.Device,SEM.SearchwordReport.IdeaId, SEM.SearchwordReport.KeywordId, SEM.SearchwordReport.SearchWord, SEM.SearchwordReport.MatchType, SEM.SearchwordReport.PcDestinationUrl,SEM.SearchwordReport.MobileDestinationUrl,SEM.SearchwordReport.Year, SEM.SearchwordReport.Month, SEM.SearchwordReport.Day, SEM.SearchwordReport.Week, SEM.SearchwordReport.Display, SEM.SearchwordReport.Click, SEM.SearchwordReport.Cost, SEM.SearchwordReport.CPC, SEM.SearchwordReport.CTR, SEM.SearchwordReport.CPM
+                SEM.SearchwordReport.Device,SEM.SearchwordReport.IdeaId, SEM.SearchwordReport.KeywordId, SEM.SearchwordReport.Searchword, SEM.SearchwordReport.MatchType, SEM.SearchwordReport.PcDestinationUrl,SEM.SearchwordReport.MobileDestinationUrl,SEM.SearchwordReport.Year, SEM.SearchwordReport.Month, SEM.SearchwordReport.Day, SEM.SearchwordReport.Week, SEM.SearchwordReport.Display, SEM.SearchwordReport.Click, SEM.SearchwordReport.Cost, SEM.SearchwordReport.CPC, SEM.SearchwordReport.CTR, SEM.SearchwordReport.CPM
             }, command).ExecuteNonQuery();
         }
     }

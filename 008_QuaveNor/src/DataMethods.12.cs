@@ -148,7 +148,7 @@ namespace QuaveNor
             // The insert columns line up by position with the select list above, from device
             // through WSR.
             result += SEM.SearchwordReportConvert.InsertSelect(db, new Column[] {
-                SEM.SearchwordReportConvert.Device, SEM.SearchwordReportConvert.IdeaId, SEM.SearchwordReportConvert.KeywordId, SEM.SearchwordReportConvert.SearchWord,
+                SEM.SearchwordReportConvert.Device, SEM.SearchwordReportConvert.IdeaId, SEM.SearchwordReportConvert.KeywordId, SEM.SearchwordReportConvert.Searchword,
                 SEM.SearchwordReportConvert.Year, SEM.SearchwordReportConvert.Month, SEM.SearchwordReportConvert.Day, SEM.SearchwordReportConvert.Week,
                 SEM.SearchwordReportConvert.Conv, SEM.SearchwordReportConvert.ConvCost, SEM.SearchwordReportConvert.Dialogue, SEM.SearchwordReportConvert.DialogueCost,
                 SEM.SearchwordReportConvert.Guest, SEM.SearchwordReportConvert.GuestCost, SEM.SearchwordReportConvert.Fleave, SEM.SearchwordReportConvert.FleaveCost,

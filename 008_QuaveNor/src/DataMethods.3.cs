@@ -134,9 +134,9 @@ namespace QuaveNor
 
             var pa2 = new ParameterArray();
             pa2.Add(Data.SEM.Keyword.KeywordId, request.KeywordId, ignoreNull);
-            // RepeatTag is always written as 0 for every keyword that passes through here,
+            // Repeat is always written as 0 for every keyword that passes through here,
             // whatever the request holds.
-            pa2.Add(Data.SEM.Keyword.RepeatTag, 0, ignoreNull);
+            pa2.Add(Data.SEM.Keyword.Repeat, 0, ignoreNull);
             pa2.Add(Data.SEM.Keyword.Price, request.Price, ignoreNull);
             pa2.Add(Data.SEM.Keyword.MobileDestinationUrl, request.MobileDestinationUrl, ignoreNull);
             pa2.Add(Data.SEM.Keyword.MatchType, request.MatchType, ignoreNull);

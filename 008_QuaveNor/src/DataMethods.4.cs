@@ -29,8 +29,8 @@ namespace QuaveNor
 
             paramArray = new ParameterArray();
             paramArray.Add(Prilarix.Data.SEM.Idea.IdeaId, info.IdeaId, notSets);
-            // RepeatTag is always written as 0 here, whatever the input holds.
-            paramArray.Add(Prilarix.Data.SEM.Idea.RepeatTag, 0, notSets);
+            // Repeat is always written as 0 here, whatever the input holds.
+            paramArray.Add(Prilarix.Data.SEM.Idea.Repeat, 0, notSets);
             paramArray.Add(Prilarix.Data.SEM.Idea.MobileDestinationUrl, info.MobileDestinationUrl, notSets);
             paramArray.Add(Prilarix.Data.SEM.Idea.MobileDisplayUrl, info.MobileDisplayUrl, notSets);
             paramArray.Add(Prilarix.Data.SEM.Idea.Pause, info.Pause, notSets);
@@ -236,7 +236,7 @@ namespace QuaveNor
             ParameterArray paramArray = new ParameterArray();
             paramArray.Add(Prilarix.Data.SEM.SearchwordReport.KeywordId, info.KeywordId);
             paramArray.Add(Prilarix.Data.SEM.SearchwordReport.IdeaId, info.IdeaId);
-            paramArray.Add(Prilarix.Data.SEM.SearchwordReport.SearchWord, info.Searchword);
+            paramArray.Add(Prilarix.Data.SEM.SearchwordReport.Searchword, info.Searchword);
             paramArray.Add(Prilarix.Data.SEM.SearchwordReport.MatchType, info.MatchType);
             paramArray.Add(Prilarix.Data.SEM.SearchwordReport.PcDestinationUrl, info.PcDestinationUrl);
             paramArray.Add(Prilarix.Data.SEM.SearchwordReport.MobileDestinationUrl, info.MbDestinationUrl);

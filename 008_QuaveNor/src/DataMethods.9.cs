@@ -21,7 +21,7 @@ namespace QuaveNor
         /// </summary>
         public int AccountReport_StatisEvent(Auth auth, DateTime startDate, DateTime endDate)
         {
-            if (!Account.NeedStatis((int)auth.Plat))
+            if (!Account.IsSupportedPlatform((int)auth.Plat))
             {
                 //不需要统计的平台引擎直接返回
                 return 0;
@@ -244,9 +244,9 @@ namespace QuaveNor
             array.Add(Data.SEM.IndustryUrl.SubmitStatus, info.SubmitStatus, onlyNonNull);
             array.Add(Data.SEM.IndustryUrl.ReasonId, info.ReasonId, onlyNonNull);
             array.Add(Data.SEM.IndustryUrl.ReasonText, info.ReasonText, onlyNonNull);
-            // RepeatTag is always reset to 0, on inserts and on partial updates alike, whatever
+            // Repeat is always reset to 0, on inserts and on partial updates alike, whatever
             // the record holds.
-            array.Add(Data.SEM.IndustryUrl.RepeatTag, 0, onlyNonNull);
+            array.Add(Data.SEM.IndustryUrl.Repeat, 0, onlyNonNull);
             return array.ToArray();
         }
 

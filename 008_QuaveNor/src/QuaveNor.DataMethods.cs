@@ -50,8 +50,8 @@ namespace QuaveNor
 
             var _group = new ParameterArray();
             _group.Add(SEM.Group.GroupId, model.GroupId, SetNull);
-            // RepeatTag is always written as 0 for every group passed in.
-            _group.Add(SEM.Group.RepeatTag, 0, SetNull);
+            // Repeat is always written as 0 for every group passed in.
+            _group.Add(SEM.Group.Repeat, 0, SetNull);
 
             _group.Add(SEM.Group.MaxPrice, model.MaxPrice, SetNull);
             _group.Add(SEM.Group.NegativeWords, model.NegativeWords, SetNull);
