@@ -44,7 +44,7 @@ namespace QuaveNor.Feed.Lanmenia
             // This auth uses DataOperation.No, while the hash record further down takes a separate
             // DataOperation.Edit auth; keep the two distinct when changing the flow.
             Auth auth = Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.No);
-            var rtn = BL9KKFZLGM.UploadVideo(auth, new UploadVideo[] {
+            var rtn = instance.UploadVideo(auth, new UploadVideo[] {
                 new UploadVideo(){
                     VideoName=string.IsNullOrEmpty(fileName)?fileInfo.FileName:fileName,
                     VideoPath=path
@@ -62,7 +62,7 @@ namespace QuaveNor.Feed.Lanmenia
                 }
             }
             // This query runs whether or not the upload succeeded, and its result is not used.
-            BL9KKFZLGM.ListMcVideo(auth, videoIds.ToArray(), fileName);
+            instance.ModifyVideoName(auth, videoIds.ToArray(), fileName);
             // Thumbnail and hash record are written only for a normal status with at least one
             // returned item; they always use the first item, so with several items only Datas[0]
             // gets them.
@@ -252,7 +252,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             // The batch helper applies the platform call to the given items; local image records
             // are refreshed only when it returns at least one item.
-            var res = OperManager.BatchOper<string, UploadImage>(EPlatform.TencentSpace, accountId, datas.ToArray(), BL9KKFZLGM.UploadImage, EMaterialType.Image, EOperationType.Edit);
+            var res = OperManager.BatchOper<string, UploadImage>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.UploadImageUrls, EMaterialType.Image, EOperationType.Edit);
 
             if (res.Datas != null && res.Datas.Length > 0)
                 ListImage(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas);
@@ -269,7 +269,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<UploadImage> UploadImages(long accountId, QuaveNor.BelnoDex.Material.UserImageReqs[] userImageReqs)
         {
             // Same flow as the path-based upload, but each request carries its own settings.
-            var res = OperManager.BatchOper<QuaveNor.BelnoDex.Material.UserImageReqs, UploadImage>(EPlatform.TencentSpace, accountId, userImageReqs.ToArray(), BL9KKFZLGM.UploadVipImage, EMaterialType.Image, EOperationType.Edit);
+            var res = OperManager.BatchOper<QuaveNor.BelnoDex.Material.UserImageReqs, UploadImage>(EPlatform.TencentSpace, accountId, userImageReqs.ToArray(), instance.UploadUserImages, EMaterialType.Image, EOperationType.Edit);
 
             if (res.Datas != null && res.Datas.Length > 0)
                 ListImage(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas);
@@ -285,7 +285,7 @@ namespace QuaveNor.Feed.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<UploadImage> UploadImageByFile(long accountId, string[] datas)
         {
-            var res = OperManager.BatchOper<string, UploadImage>(EPlatform.TencentSpace, accountId, datas.ToArray(), BL9KKFZLGM.UploadImageByFile, EMaterialType.Image, EOperationType.Edit);
+            var res = OperManager.BatchOper<string, UploadImage>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.UploadImageFile, EMaterialType.Image, EOperationType.Edit);
 
             if (res.Datas != null && res.Datas.Length > 0)
                 ListImage(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas);
@@ -305,7 +305,7 @@ namespace QuaveNor.Feed.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<DeleteReturnItem> DeleteImage(long accountId, long[] datas)
         {
-            var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), BL9KKFZLGM.DeleteImage, EMaterialType.Image, EOperationType.Del);
+            var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.DeleteImage, EMaterialType.Image, EOperationType.Del);
 
             if (res.Datas != null && res.Datas.Length > 0)
                 DeleteMcImage(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.HcMaterialItemId.Value).ToArray());
@@ -325,7 +325,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<McLogo> UploadLogo(long accountId, string[] datas)
         {
             // Successful logo results are mirrored into the local logo records.
-            var res = OperManager.BatchOper<string, McLogo>(EPlatform.TencentSpace, accountId, datas.ToArray(), BL9KKFZLGM.UploadLogo, EMaterialType.Logo, EOperationType.Edit);
+            var res = OperManager.BatchOper<string, McLogo>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.UploadLogo, EMaterialType.Logo, EOperationType.Edit);
 
             if (res.Datas != null && res.Datas.Length > 0)
                 ListLogo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas);
@@ -341,7 +341,7 @@ namespace QuaveNor.Feed.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<McLogo> UploadLogoFile(long accountId, string[] datas)
         {
-            var res = OperManager.BatchOper<string, McLogo>(EPlatform.TencentSpace, accountId, datas.ToArray(), BL9KKFZLGM.UploadLogoFile, EMaterialType.Logo, EOperationType.Edit);
+            var res = OperManager.BatchOper<string, McLogo>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.UploadLogoFile, EMaterialType.Logo, EOperationType.Edit);
 
             if (res.Datas != null && res.Datas.Length > 0)
                 ListLogo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas);
@@ -361,7 +361,7 @@ namespace QuaveNor.Feed.Lanmenia
 
             // Sharing returns the shared items; after any success the whole local video list is
             // refreshed, since the new video ids are not passed on.
-            var res = BL9KKFZLGM.SharVideo(auth, metadatas);
+            var res = instance.CopyVideo(auth, metadatas);
 
             if (res.Datas != null && res.Datas.Length > 0)
             {
@@ -383,7 +383,7 @@ namespace QuaveNor.Feed.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<DeleteReturnItem> DeleteLogo(long accountId, long[] datas)
         {
-            var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), BL9KKFZLGM.DeleteLogo, EMaterialType.Logo, EOperationType.Del);
+            var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.DeleteLogo, EMaterialType.Logo, EOperationType.Del);
 
             if (res.Datas != null && res.Datas.Length > 0)
                 DeleteMcLogo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.HcMaterialItemId.Value).ToArray());
@@ -404,7 +404,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             // The platform's video-delete call is used, and local rows are then removed for the
             // confirmed ids.
-            var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), BL9KKFZLGM.DeleteMcVideo, EMaterialType.Video, EOperationType.Del);
+            var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.DeleteVideo, EMaterialType.Video, EOperationType.Del);
 
             if (res.Datas != null && res.Datas.Length > 0)
                 DeleteMcVideo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.HcMaterialItemId.Value).ToArray());
@@ -427,7 +427,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             Auth auth = Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit);
 
-            var res = BL9KKFZLGM.ListRecommend(auth, rFilter);
+            var res = instance.GetRecommend(auth, rFilter);
             // Any non-null result, even an empty one, is written to the local records.
             if (res.Datas != null)
                 ListRecommend(auth, res.Datas);
@@ -444,7 +444,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             Auth auth = Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit);
 
-            var res = BL9KKFZLGM.ListAppCategory(auth);
+            var res = instance.GetAppCategory(auth);
             if (res.Datas != null)
                 ListAppCategory(auth, res.Datas);
             return res;
@@ -460,7 +460,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             Auth auth = Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit);
 
-            var res = BL9KKFZLGM.ListCreativeIndustryTree(auth);
+            var res = instance.GetCreativeIndustry(auth);
             if (res.Datas != null)
                 ListCreativeIndustry(auth, res.Datas);
             return res;
@@ -483,7 +483,7 @@ namespace QuaveNor.Feed.Lanmenia
             // is written locally.
             Auth auth = Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit);
 
-            var res = BL9KKFZLGM.ListMcVideo(auth);
+            var res = instance.GetVideo(auth);
 
             // Pass DataOperation.No to read without touching the local video records.
             if (dType != DataOperation.No && res.Datas != null) ListMcVideo(auth, res.Datas);
@@ -504,7 +504,7 @@ namespace QuaveNor.Feed.Lanmenia
             if (videoId < 0) return null;
             Auth auth = Auth.GetAuth(EPlatform.TencentSpace, accid, DataOperation.Edit);
 
-            var rtn = BL9KKFZLGM.GetFirstVideoCover(auth, videoId);
+            var rtn = instance.GetVideoFirstCover(auth, videoId);
             // The object cast forces a plain reference comparison, bypassing any == overload on
             // the return type.
             if ((object)rtn != null)
@@ -526,7 +526,7 @@ namespace QuaveNor.Feed.Lanmenia
             // An empty or null id list returns an empty result without calling the platform.
             if (videoIds == null || videoIds.Length == 0) return new ReturnArray<McVideoCover>();
             Auth auth = Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit);
-            var rtn = BL9KKFZLGM.GetVideoCovers(auth, videoIds);
+            var rtn = instance.GetVideoCovers(auth, videoIds);
             return rtn;
         }
 
@@ -543,7 +543,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             Auth auth = Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit);
 
-            var res = BL9KKFZLGM.ListUploadImage(auth);
+            var res = instance.GetImage(auth);
             if (res.Datas != null)
                 ListImage(auth, res.Datas);
             return res;
@@ -562,7 +562,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             Auth auth = Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit);
 
-            var res = BL9KKFZLGM.ListSitePage(auth);
+            var res = instance.GetSite(auth);
             if (res.Datas != null)
                 ListSitePage(auth, res.Datas);
             return res;
@@ -578,7 +578,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             Auth auth = Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit);
 
-            var res = BL9KKFZLGM.ListAdConvert(auth, convertType);
+            var res = instance.GetAdConvert(auth, convertType);
             if (res.Datas != null)
                 ListAdConvert(auth, res.Datas);
             return res;

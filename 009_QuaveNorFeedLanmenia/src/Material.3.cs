@@ -112,7 +112,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
             
-            var result = BL9KKFZLGM.GetIosAppByAppId(auth, appId);
+            var result = instance.GetIosAppByAppId(auth, appId);
 
             // Only a non-null app is passed to the storage routine, and it is wrapped in a
             // one-item array.
@@ -138,7 +138,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
 
-            var result = BL9KKFZLGM.GetRegionTree(auth);
+            var result = instance.GetRegionTree(auth);
             // Storage runs only when data came back; the fetched result is returned unchanged
             // either way.
             if (result.Datas != null)
@@ -158,7 +158,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
 
-            var result = BL9KKFZLGM.GetAndroidApps(auth);
+            var result = instance.GetAndroidApps(auth);
 
             if (result.Datas != null)
             {
@@ -177,7 +177,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
 
-            var result = BL9KKFZLGM.GetAllAndroidApps(auth);
+            var result = instance.GetAllAndroidApps(auth);
 
             if (result.Datas != null)
             {
@@ -197,7 +197,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
 
-            var result = BL9KKFZLGM.GetInterest(auth);
+            var result = instance.GetInterest(auth);
 
             if (result.Datas != null)
             {
@@ -216,7 +216,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
 
-            var result = BL9KKFZLGM.GetConvertType(auth);
+            var result = instance.GetConvertType(auth);
 
             if (result.Datas != null)
             {
@@ -235,7 +235,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
 
-            var result = BL9KKFZLGM.GetLogo(auth);
+            var result = instance.GetLogo(auth);
 
             if (result.Datas != null)
             {
@@ -255,7 +255,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
 
-            var result = BL9KKFZLGM.GetAllTargetingPackage(auth);
+            var result = instance.GetAllTargetingPackage(auth);
 
             if (result.Datas != null)
             {
@@ -274,7 +274,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
 
-            var result = BL9KKFZLGM.GetWordPackage(auth);
+            var result = instance.GetWordPackage(auth);
 
             if (result.Datas != null)
             {
@@ -293,7 +293,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
 
-            var result = BL9KKFZLGM.MRp3ZpptGp(auth);
+            var result = instance.GetUmInterest(auth);
 
             if (result.Datas != null)
             {
@@ -312,7 +312,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
 
-            var result = BL9KKFZLGM.chy3z9dypV(auth);
+            var result = instance.ListRecommendPure(auth);
 
             if (result.Datas != null)
             {

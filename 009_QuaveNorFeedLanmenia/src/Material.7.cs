@@ -10,6 +10,20 @@ namespace QuaveNor.Feed.Lanmenia
     /// </summary>
     public partial class Material : BasicApi
     {
+        // Backing fields of the custom events below; their names are the ones the add/remove
+        // accessors and the Invoke calls use.
+        private static Func<Auth, object[], List<VideoFileInfo>> SiNKB8tRwl;
+        private static Func<Auth, long[], bool, int> zmRK0iAJ7G;
+        private static Func<Auth, long[], List<ImageMd5Info>> sh1Ki0tXR6;
+        private static Func<Auth, long[], List<VideoMd5Info>> jM9KUEjjAV;
+        private static Func<Auth, DeletedImageInfo[], int> guDKuQqGh9;
+        private static Func<Auth, string[], Dictionary<string, DeletedImageInfo>> geAK9KkykU;
+        private static Func<Auth, long[], List<LogoMd5Info>> eDfKHrrJn0;
+        private static Func<Auth, UmInterestInfo[], int> PdgKn7ftvw;
+        private static Func<Auth, long[], bool, int> Oo7Ke8Dx0F;
+        private static Func<Auth, TelPhoneInfo[], int> HQ5KEJ78xj;
+        private static Func<Auth, long[], bool, int> BX6KN1Zww3;
+
         /// <summary>
         /// 视频文件MD5详情查询
         /// </summary>  
@@ -234,7 +248,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             // The auth obtained for reading is also passed to the save handlers below.
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId, DataOperation.Read);
-            var datas = BL9KKFZLGM.GetPhoneLib(auth);
+            var datas = instance.GetPhones(auth);
             // The fetched numbers are handed to the save handlers only when the result carries
             // data, and the fetched result is returned whatever the save count is.
             if (datas.Datas != null)

@@ -10,6 +10,10 @@ namespace QuaveNor.Feed.Lanmenia
     // （媒体）素材上传接口
     public partial class Material : BasicApi
     {
+        // Backing fields of the two custom events below.
+        private static Func<Auth, RecommendConvertTypeInfo[], int> aQ7KqSHN0B;
+        private static Func<Auth, long[], int> VOvKsmuSXU;
+
         /// <summary>
         /// 根据电话号码获取电话ID
         /// </summary>
@@ -23,7 +27,7 @@ namespace QuaveNor.Feed.Lanmenia
             var phoneDatalist = new List<QuaveNor.BelnoDex.Material.GetPhones.Item>();
             // The list assigned above is always replaced: TryGetValue sets phoneDatalist to the
             // cached list on a hit and to null on a miss, and a miss fills it again below.
-            if (!SIfKXCISnk.TryGetValue(accid, out phoneDatalist))
+            if (!phoneItems.TryGetValue(accid, out phoneDatalist))
             {
                 // Copies the response phones into a fresh list, so a null phones field caches an
                 // empty list rather than null.
@@ -40,7 +44,7 @@ namespace QuaveNor.Feed.Lanmenia
                 }
                 // Each account's phone list is fetched once per process and never refreshed, so
                 // phones added later are not found until restart. An empty list is cached too.
-                SIfKXCISnk[accid] = phones;
+                phoneItems[accid] = phones;
                 phoneDatalist = phones;
             }
             // The match is exact string equality, so a number written with a different format or
@@ -90,8 +94,8 @@ namespace QuaveNor.Feed.Lanmenia
         }
         static Material()
         {
-            BL9KKFZLGM = new Material();
-            SIfKXCISnk = new Dictionary<long, List<QuaveNor.BelnoDex.Material.GetPhones.Item>>();
+            instance = new Material();
+            phoneItems = new Dictionary<long, List<QuaveNor.BelnoDex.Material.GetPhones.Item>>();
         }
     }
 }
