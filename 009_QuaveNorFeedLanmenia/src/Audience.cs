@@ -101,7 +101,7 @@ namespace QuaveNor.Feed.Lanmenia
                     // Only the first element is sent, so this callback relies on BatchOper passing
                     // one PackageEdit per call; any further items in the slice would be dropped.
                     return new ReturnArray<AudienceInfo>(impl.AddPackageLogic(auth, packageEdits[0]));
-                });
+                }, EMaterialType.AudiencePackage, EOperationType.Add);
             return retRes;
         }
 
@@ -118,7 +118,7 @@ namespace QuaveNor.Feed.Lanmenia
                 {
                     // As in AddPackage, only packageEdits[0] is sent, one edit per call.
                     return new ReturnArray<AudienceInfo>(impl.UpdatePackageLogic(auth, packageEdits[0]));
-                }, oper: EOperationType.Update);
+                }, EMaterialType.AudiencePackage, EOperationType.Update);
             return retRes;
         }
 
@@ -133,7 +133,7 @@ namespace QuaveNor.Feed.Lanmenia
             // DeletePackageLogic takes the whole id slice, so batching of the ids is left to
             // BatchOper.
             var retRes = OperManager.BatchOper(EPlatform.HuiChuan, accountId, packageIds,
-                impl.DeletePackageLogic, oper: EOperationType.Delete);
+                impl.DeletePackageLogic, EMaterialType.AudiencePackage, EOperationType.Delete);
             return retRes;
         }
 
@@ -147,7 +147,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             // PushPackageLogic also takes the whole slice and reports a status for every id in it.
             var retRes = OperManager.BatchOper(EPlatform.HuiChuan, accountId, packgeIds,
-                impl.PushPackageLogic, oper: EOperationType.Push);
+                impl.PushPackageLogic, EMaterialType.AudiencePackage, EOperationType.Push);
             return retRes;
         }
 

@@ -39,7 +39,7 @@ namespace QuaveNor.Feed.Lanmenia
 			// Each batch is sent as one delete call. OperManager.Check gets a fallback that
 			// deletes one id per call, so when the batch result does not pass the check, ids can
 			// be retried one at a time.
-			var result = OperManager.BatchOper(Prilarix.Common.EPlatform.Huichuan, accountId, ComponentIds, (auth, edits) => OperManager.Check(inapp.Delete(auth, new Model.ComponentDelete { ComponentIds = edits }), ComponentIds, _del => inapp.Delete(auth, new Model.ComponentDelete { ComponentIds = new long[] { _del } })), EMaterialType.Component, EOperationType.Delete, null);
+			var result = OperManager.BatchOper((EPlatform)Prilarix.Common.EPlatform.Huichuan, accountId, ComponentIds, (auth, edits) => OperManager.Check(inapp.Delete(auth, new Model.ComponentDelete { ComponentIds = edits }), ComponentIds, _del => inapp.Delete(auth, new Model.ComponentDelete { ComponentIds = new long[] { _del } })), EMaterialType.Component, EOperationType.Delete, null);
 			// The host's DeleteEvent gets every requested id, whatever the platform returned for
 			// each. It is raised after the batch, under a separate read-level auth for the same
 			// account.
@@ -50,7 +50,7 @@ namespace QuaveNor.Feed.Lanmenia
 		public static ReturnArray<QuaveNor.Feed.Lanmenia.Model.ComponentInfo> Add(long accountId, Model.ComponentEdit[] datas, int style)
 		{
 			// The style value applies to every batch OperManager.BatchOper splits the input into.
-			var result = OperManager.BatchOper(Prilarix.Common.EPlatform.Huichuan, accountId, datas, (auth, edits) => inapp.Add(auth, edits, style), EMaterialType.Component, EOperationType.Add, null);
+			var result = OperManager.BatchOper((EPlatform)Prilarix.Common.EPlatform.Huichuan, accountId, datas, (auth, edits) => inapp.Add(auth, edits, style), EMaterialType.Component, EOperationType.Add, null);
 			// Newly added components are pushed through ListEvent rather than EditEvent, so the
 			// host stores them as freshly listed entries.
 			if (result.Datas != null && result.Datas.Length > 0)
@@ -62,7 +62,7 @@ namespace QuaveNor.Feed.Lanmenia
 
 		public static ReturnArray<QuaveNor.Feed.Lanmenia.Model.ComponentInfo> Edit(long accountId, Model.ComponentEdit[] datas, int style)
 		{
-			var result = OperManager.BatchOper(Prilarix.Common.EPlatform.Huichuan, accountId, datas, (auth, edits) => inapp.Edit(auth, edits, style), EMaterialType.Component, EOperationType.Edit, null);
+			var result = OperManager.BatchOper((EPlatform)Prilarix.Common.EPlatform.Huichuan, accountId, datas, (auth, edits) => inapp.Edit(auth, edits, style), EMaterialType.Component, EOperationType.Edit, null);
 			// Edited components go to EditEvent only when the platform echoed back at least one.
 			if (result.Datas != null && result.Datas.Length > 0)
 			{

@@ -184,7 +184,7 @@ namespace QuaveNor.Feed.Lanmenia
                 foreach (var item in results.Datas)
                 {
                     // GroupId.Value assumes every listed group carries an id.
-                    list.Add(new GroupSimpleInfo { GroupId = item.GroupId.Value, GroupName = item.GroupName, Pause = item.Pause, Status = item.Status.PauseEtoS(), });
+                    list.Add(new GroupSimpleInfo { GroupId = item.GroupId.Value, GroupName = item.GroupName, Pause = item.Pause, Status = item.Pause.HasValue ? (item.Pause.Value ? EPaused.Paused : EPaused.Enabled).ToDesc() : "-", });
                 }
             }
 

@@ -32,7 +32,7 @@ namespace QuaveNor.Feed.Lanmenia
                 // Copies the response phones into a fresh list, so a null phones field caches an
                 // empty list rather than null.
                 List<QuaveNor.BelnoDex.Material.GetPhones.Item> phones = new List<BelnoDex.Material.GetPhones.Item>();
-                var auth = QuaveNor.BelnoDex.Auth.GetAuth(Prilarix.Common.EPlatform.BelnoDexChannel, accid, Prilarix.Common.DataOperation.View, 0);
+                var auth = Auth.GetAuth(Prilarix.Common.EPlatform.Huichuan, accid, DataOperation.Read, 0);
                 var res = BelnoDex.Material.GetPhones.Post(auth);
                 var ss = res.body;
                 if (ss.phones != null)

@@ -66,7 +66,7 @@ namespace QuaveNor.Lanmenia
             // Runs after the switch, so any status, including Success, becomes AuthFail when the
             // code is one the manager flags for this platform. Codes left unset by
             // SystemError-free paths are checked as well.
-            if (AccountInvalidManager.PLc84xtun(EPlatform.Huichuan, entity.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Huichuan, entity.Code))
                 entity.Status = EStatus.AuthFail;
 
             return entity;
@@ -113,7 +113,7 @@ namespace QuaveNor.Lanmenia
                     break;
             }
 
-            if (AccountInvalidManager.PLc84xtun(EPlatform.Huichuan, entity.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Huichuan, entity.Code))
                 entity.Status = EStatus.AuthFail;
 
 
@@ -145,7 +145,7 @@ namespace QuaveNor.Lanmenia
                             entity.Fails[i] = new Fail() { Code = result.header.failures[i].code, Postion = result.header.failures[i].pos, Message = result.header.failures[i].message };
                             // The first failing entry whose code is an auth code stops the copy
                             // and returns at once, so later entries in Fails stay null.
-                            if (AccountInvalidManager.PLc84xtun(EPlatform.Huichuan, entity.Fails[i].Code))
+                            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Huichuan, entity.Fails[i].Code))
                             {
                                 entity.Status = EStatus.AuthFail;
                                 return entity;
@@ -164,7 +164,7 @@ namespace QuaveNor.Lanmenia
                         for (int i = 0; i < result.header.failures.Length; i++)
                         {
                             entity.Fails[i] = new Fail() { Code = result.header.failures[i].code, Postion = result.header.failures[i].pos, Message = result.header.failures[i].message };
-                            if (AccountInvalidManager.PLc84xtun(EPlatform.Huichuan, entity.Fails[i].Code))
+                            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Huichuan, entity.Fails[i].Code))
                             {
                                 entity.Status = EStatus.AuthFail;
                                 return entity;

@@ -21,7 +21,7 @@ namespace QuaveNor.Toutiao {
         public static ReturnArray<AccountTtInfo> GetAgentChild(long agentId, ERole role) {
             // The token is looked up for the agent id on the toutiao platform before the role is
             // checked.
-            return instance.GetAgentChildByAuth(Auth.GetAuth(EPlatform.toutiao, agentId, 0), role);
+            return instance.GetAgentChildByAuth(Auth.GetAuth(EPlatform.TouTiao, agentId, 0), role);
         }
         #endregion
 
@@ -70,7 +70,7 @@ namespace QuaveNor.Toutiao {
         /// <param name="role">角色</param>
         /// <returns></returns>
         public static ReturnArray<AccountTtInfo> GetManagerChild(long agentId, ERole role) {
-            return instance.GetManagerChildByAuth(Auth.GetAuth(EPlatform.toutiao, agentId, 0), role);
+            return instance.GetManagerChildByAuth(Auth.GetAuth(EPlatform.TouTiao, agentId, 0), role);
         }
         #endregion
 
@@ -200,7 +200,7 @@ namespace QuaveNor.Toutiao {
         /// <returns></returns>
         protected AuthHeader Convert(Auth auth) {
             //通用授权文件
-            var a = auth.r2Hn0CxLV();
+            var a = auth.GetAuth();
             // A cancelled authorization counts the same as none: callers get null and report
             // AuthFail.
             if (a == null || a.State == EAuthStatus.Cancel) return null;
@@ -216,37 +216,37 @@ namespace QuaveNor.Toutiao {
         private Return ToReturn<TApi>(Api.Result<TApi> a) where TApi : class, new() {
             var r = new Return();
             switch (a.status) {
-                case Api.ResultStatus.Success:
+                case ResultStatus.Success:
                     r.Status = EStatus.Success;
                     break;
-                case Api.ResultStatus.PartSuccess:
+                case ResultStatus.PartFail:
                     r.Status = EStatus.PartFail;
                     r.Code = a.code;
                     r.Message = a.message;
                     break;
-                case Api.ResultStatus.Fail:
+                case ResultStatus.Fail:
                     r.Status = EStatus.Fail;
                     r.Code = a.code;
                     r.Message = a.message;
                     break;
-                case Api.ResultStatus.SystemError:
+                case ResultStatus.SysFail:
                     r.Status = EStatus.Fail;
                     // Local codes stand in for failures that carry no platform code: -4 for a
                     // system error, -9 for empty data and -5 for a network error.
                     r.Code = -4;
                     break;
-                case Api.ResultStatus.DataEmpty:
+                case ResultStatus.DataIsEmpty:
                     r.Status = EStatus.Fail;
                     r.Code = -9;
                     break;
-                case Api.ResultStatus.WebError:
+                case ResultStatus.WebFail:
                     r.Status = EStatus.WebFail;
                     r.Code = -5;
                     break;
             };
             // Platform error codes that mean a rejected token are raised to AuthFail here, and the
             // calling loops rely on that status to ask for new credentials.
-            if (AccountInvalidManager.PLc84xtun(EPlatform.toutiao, r.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.TouTiao, r.Code))
                 r.Status = EStatus.AuthFail;
             return r;
         }
@@ -259,35 +259,35 @@ namespace QuaveNor.Toutiao {
         private Return<TData> ToReturnData<TApi, TData>(Api.Result<TApi> a) where TApi : class, new() where TData : class, new() {
             var r = new Return<TData>();
             switch (a.status) {
-                case Api.ResultStatus.Success:
+                case ResultStatus.Success:
                     r.Status = EStatus.Success;
                     break;
-                case Api.ResultStatus.PartSuccess:
+                case ResultStatus.PartFail:
                     r.Status = EStatus.PartFail;
                     r.Code = a.code;
                     r.Message = a.message;
                     break;
-                case Api.ResultStatus.Fail:
+                case ResultStatus.Fail:
                     r.Status = EStatus.Fail;
                     r.Code = a.code;
                     r.Message = a.message;
                     break;
-                case Api.ResultStatus.SystemError:
+                case ResultStatus.SysFail:
                     r.Status = EStatus.Fail;
                     r.Code = -4;
                     break;
-                case Api.ResultStatus.DataEmpty:
+                case ResultStatus.DataIsEmpty:
                     r.Status = EStatus.Fail;
                     r.Code = -9;
                     break;
-                case Api.ResultStatus.WebError:
+                case ResultStatus.WebFail:
                     r.Status = EStatus.WebFail;
                     r.Code = -5;
                     break;
             };
             // Same auth-code check as ToReturn, and it must come after the switch so that it sees
             // the code chosen there.
-            if (AccountInvalidManager.PLc84xtun(EPlatform.toutiao, r.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.TouTiao, r.Code))
                 r.Status = EStatus.AuthFail;
 
 
@@ -303,10 +303,10 @@ namespace QuaveNor.Toutiao {
 where TApi : class, new() where TData : class, new() {
             var r = new ReturnArray<TData>();
             switch (a.status) {
-                case Api.ResultStatus.Success:
+                case ResultStatus.Success:
                     r.Status = EStatus.Success;
                     break;
-                case Api.ResultStatus.PartSuccess:
+                case ResultStatus.PartFail:
                     r.Status = EStatus.PartFail;
                     r.Code = a.code;
                     r.Message = a.message;
@@ -319,7 +319,7 @@ where TApi : class, new() where TData : class, new() {
                     }
                     };
                     break;
-                case Api.ResultStatus.Fail:
+                case ResultStatus.Fail:
                     r.Status = EStatus.Fail;
                     r.Code = a.code;
                     r.Message = a.message;
@@ -330,7 +330,7 @@ where TApi : class, new() where TData : class, new() {
                     }
                         };
                     break;
-                case Api.ResultStatus.SystemError:
+                case ResultStatus.SysFail:
                     r.Status = EStatus.Fail;
                     r.Code = -4;
                     // These cases have no platform message, so the description of the matching
@@ -343,7 +343,7 @@ where TApi : class, new() where TData : class, new() {
                         }
                         };
                     break;
-                case Api.ResultStatus.DataEmpty:
+                case ResultStatus.DataIsEmpty:
                     r.Status = EStatus.Fail;
                     r.Code = -9;
                     r.Message = ESystemError.DataIsEmpty.ToDesc();
@@ -354,7 +354,7 @@ where TApi : class, new() where TData : class, new() {
                         }
                         };
                     break;
-                case Api.ResultStatus.WebError:
+                case ResultStatus.WebFail:
                     r.Status = EStatus.WebFail;
                     r.Code = -5;
                     r.Message = ESystemError.WebError.ToDesc();

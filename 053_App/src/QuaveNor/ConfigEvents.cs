@@ -50,6 +50,15 @@ namespace QuaveNor {
 		/// </summary>
 		public static Func<EProduct> GetSdkProduct;
 
+		// Hooks the Lanmenia feed SDK sets in its SdkManager.Init: its downloader, its report-index
+		// store and statistics, the report time-stamp reset, and its region table.
+		public static Func<IDownload> GetDownloadHuichuan;
+		public static Func<Auth, EReportType, QuaveNor.Model.ReportIndex> GetHuichuanReportIndex;
+		public static Func<Auth, EReportType, DateTime, DateTime, DateTime?, int> SetHuichuanReportIndex;
+		public static Func<Auth, EReportType, DateTime, DateTime, int> StatibelnoDexReport;
+		public static Action<Auth, EReportType> ResetUpdateTimeStampEvent;
+		public static Func<IRegion> GetRegionVelsalix;
+
 		/// <summary>
 		/// Asks the platform's credential hook for the next token (AuthType.Next) after a call failed on the old one.
 		/// </summary>
