@@ -4,6 +4,7 @@ using Prilarix.Data.V3.SEM;
 using Prilarix.Data.V3.Ellanix;
 using log4net;
 using System;
+using MyLogBase = Prilarix.Common.MyLogBase;
 
 namespace Prilarix.Editor.BaiduSEM
 {
