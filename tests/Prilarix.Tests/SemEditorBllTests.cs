@@ -85,5 +85,30 @@ namespace Prilarix.Tests
                 File.Delete(bad);
             }
         }
+            private static readonly Prilarix.Data.V3.DBIndex FilterIndex = new Prilarix.Data.V3.DBIndex { SQLType = Prilarix.Data.V3.SqlType.Sqlite, Name = Prilarix.Data.V3.Sem.db_name };
+
+        private static Prilarix.Control.MSearchFilterItem Filter(Prilarix.Control.EFilterSign sign, params object[] values)
+        {
+            var item = new Prilarix.Control.MSearchFilterItem { FilterSign = sign };
+            foreach (var v in values) item.AddValue(v);
+            return item;
+        }
+
+        [Fact]
+        public void GridFilter_BuildsTheWhereOfTheSearch_RangeListAndTextMatches()
+        {
+            var price = Prilarix.Data.V3.Sem.KeywordEditor.Price;
+            var word = Prilarix.Data.V3.Sem.KeywordEditor.Keyword;
+            string Text(Prilarix.Data.V3.WhereBuilder w) => w.GetText(FilterIndex, Prilarix.Data.V3.ColumnNameStyle.Name);
+            // 介于 with two values is the closed range; with one it is open at the top.
+            Assert.Equal(" where Price>=1.5 and Price<=3", Text(Prilarix.Editor.SogouSEM.Helper.FilterWhereManager.FilterDoubleValue(price, Filter(Prilarix.Control.EFilterSign.介于, 1.5, 3))));
+            Assert.Equal(" where Price>=1.5", Text(Prilarix.Editor.SogouSEM.Helper.FilterWhereManager.FilterDoubleValue(price, Filter(Prilarix.Control.EFilterSign.介于, 1.5))));
+            // 包含 shares the equal case: the value is one of the list.
+            Assert.Equal(" where Keyword IN ('花店','鲜花')", Text(Prilarix.Editor.SogouSEM.Helper.FilterWhereManager.FilterStringValue(word, Filter(Prilarix.Control.EFilterSign.包含, "花店", "鲜花"))));
+            // 包含字符 matches the text anywhere.
+            Assert.Equal(" where Keyword LIKE '%花%'", Text(Prilarix.Editor.SogouSEM.Helper.FilterWhereManager.FilterStringValue(word, Filter(Prilarix.Control.EFilterSign.包含字符, "花"))));
+            // No value is no restriction.
+            Assert.Equal(0, Prilarix.Editor.SogouSEM.Helper.FilterWhereManager.FilterDoubleValue(price, Filter(Prilarix.Control.EFilterSign.介于)).WhereCount);
+        }
     }
 }
