@@ -66,7 +66,7 @@ namespace Prilarix.BllSEM
             List<Parameters> ps = new List<Parameters>();
             foreach (AccountReport o in datas)
             {
-                ps.Add(this.BuildAccountReportParameters(auth.Plat, o));
+                ps.Add(this.BuildAccountReportParameters((Prilarix.Common.EPlatform)auth.Plat, o));
             }
             return ReportTables.AccountReport.Insert(ps.ToArray()).ExecuteNonQuery(this.GetDbIndex(auth));
         }
@@ -87,7 +87,7 @@ namespace Prilarix.BllSEM
             List<Parameters> ps = new List<Parameters>();
             foreach (AccountRegionReport o in datas)
             {
-                ps.Add(this.BuildAccountRegionReportParameters(auth.Plat, o));
+                ps.Add(this.BuildAccountRegionReportParameters((Prilarix.Common.EPlatform)auth.Plat, o));
             }
             return ReportTables.AccountReportCityRegion.Insert(ps.ToArray()).ExecuteNonQuery(this.GetDbIndex(auth));
         }
@@ -108,7 +108,7 @@ namespace Prilarix.BllSEM
             List<Parameters> ps = new List<Parameters>();
             foreach (AccountHourReport o in datas)
             {
-                ps.Add(this.BuildAccountHourReportParameters(auth.Plat, o));
+                ps.Add(this.BuildAccountHourReportParameters((Prilarix.Common.EPlatform)auth.Plat, o));
             }
             return ReportTables.AccountReportHour.Insert(ps.ToArray()).ExecuteNonQuery(this.GetDbIndex(auth));
         }
@@ -136,7 +136,7 @@ namespace Prilarix.BllSEM
             foreach (PlanReport o in datas)
             {
                 ParameterArray parr;
-                ps.Add(this.BuildPlanReportParameters(auth.Plat, o, out parr));
+                ps.Add(this.BuildPlanReportParameters((Prilarix.Common.EPlatform)auth.Plat, o, out parr));
                 psPlan.Add(parr);
             }
             // Plain Insert, not InsertOrIgnore, is used for PlanList. Whether a repeat plan id is
@@ -174,7 +174,7 @@ namespace Prilarix.BllSEM
             foreach (PlanRegionReport o in datas)
             {
                 ParameterArray parr;
-                ps.Add(this.BuildPlanRegionReportParameters(auth.Plat, o, out parr));
+                ps.Add(this.BuildPlanRegionReportParameters((Prilarix.Common.EPlatform)auth.Plat, o, out parr));
                 psPlan.Add(parr);
             }
             int r1 = ReportTables.PlanList.Insert(psPlan.ToArray()).ExecuteNonQuery(this.GetDbIndex(auth));
@@ -207,7 +207,7 @@ namespace Prilarix.BllSEM
             foreach (PlanHourReport o in datas)
             {
                 ParameterArray parr;
-                ps.Add(this.BuildPlanHourReportParameters(auth.Plat, o, out parr));
+                ps.Add(this.BuildPlanHourReportParameters((Prilarix.Common.EPlatform)auth.Plat, o, out parr));
                 psPlan.Add(parr);
             }
             int r1 = ReportTables.PlanList.Insert(psPlan.ToArray()).ExecuteNonQuery(this.GetDbIndex(auth));
@@ -243,7 +243,7 @@ namespace Prilarix.BllSEM
             foreach (GroupReport o in datas)
             {
                 ParameterArray parr;
-                ps.Add(this.BuildGroupReportParameters(auth.Plat, o, out parr));
+                ps.Add(this.BuildGroupReportParameters((Prilarix.Common.EPlatform)auth.Plat, o, out parr));
                 psPlan.Add(parr);
             }
             int r1 = ReportTables.GroupList.Insert(psPlan.ToArray()).ExecuteNonQuery(this.GetDbIndex(auth));
@@ -275,7 +275,7 @@ namespace Prilarix.BllSEM
             foreach (GroupRegionReport o in datas)
             {
                 ParameterArray parr, tmp;
-                ps.Add(this.BuildGroupRegionReportParameters(auth.Plat, o, out parr, out tmp));
+                ps.Add(this.BuildGroupRegionReportParameters((Prilarix.Common.EPlatform)auth.Plat, o, out parr, out tmp));
                 psGroup.Add(tmp);
                 psPlan.Add(parr);
             }
@@ -328,12 +328,12 @@ namespace Prilarix.BllSEM
             foreach (IdeaReport o in datas)
             {
                 ParameterArray parr;
-                ps.Add(this.BuildIdeaReportParameters(auth.Plat, o, out parr));
+                ps.Add(this.BuildIdeaReportParameters((Prilarix.Common.EPlatform)auth.Plat, o, out parr));
                 psIdea.Add(parr);
 
                 if (QuaveNor.Config.IsDeWeight)
                 {
-                    psDesc.Add(this.BuildIdeaDescParameters(auth.Plat, o));
+                    psDesc.Add(this.BuildIdeaDescParameters((Prilarix.Common.EPlatform)auth.Plat, o));
                 }
             }
             // Ideas are registered with InsertOrIgnore, so an idea already in IdeaList keeps its
@@ -398,12 +398,12 @@ namespace Prilarix.BllSEM
             foreach (IdeaReport o in datas)
             {
                 ParameterArray parr;
-                ps.Add(this.BuildTemplateReportParameters(auth.Plat, o, out parr));
+                ps.Add(this.BuildTemplateReportParameters((Prilarix.Common.EPlatform)auth.Plat, o, out parr));
                 psIdea.Add(parr);
 
                 if (QuaveNor.Config.IsDeWeight)
                 {
-                    psDesc.Add(this.BuildIdeaDescParameters(auth.Plat, o));
+                    psDesc.Add(this.BuildIdeaDescParameters((Prilarix.Common.EPlatform)auth.Plat, o));
                 }
             }
             int r1 = ReportTables.IdeaList.InsertOrIgnore(psIdea.ToArray()).ExecuteNonQuery(this.GetDbIndex(auth));
@@ -444,7 +444,7 @@ namespace Prilarix.BllSEM
             foreach (KeywordReport o in datas)
             {
                 ParameterArray parr;
-                ps.Add(this.BuildKeywordReportParameters(auth.Plat, o, out parr));
+                ps.Add(this.BuildKeywordReportParameters((Prilarix.Common.EPlatform)auth.Plat, o, out parr));
                 psKeyword.Add(parr);
             }
             int r1 = ReportTables.KeywordList.Insert(psKeyword.ToArray()).ExecuteNonQuery(this.GetDbIndex(auth));

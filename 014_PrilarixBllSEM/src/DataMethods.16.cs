@@ -25,7 +25,7 @@ namespace Prilarix.BllSEM
                 ParameterArray ap;
                 // The builder returns the hourly row and, through ap, the matching KeywordList
                 // row, so both lists stay index-aligned.
-                pKeywordReportHour.Add(BuildKeywordHourParameters(auth.Plat, item, out ap));
+                pKeywordReportHour.Add(BuildKeywordHourParameters((Prilarix.Common.EPlatform)auth.Plat, item, out ap));
                 pKeyword.Add(ap);
             }
 
@@ -66,7 +66,7 @@ namespace Prilarix.BllSEM
             var mapKeyword = new Dictionary<long, Parameters>();
 
             //填入keywordId为负数的keywordReport
-            if (auth.Plat == EPlatform.百度)
+            if ((EPlatform)auth.Plat == EPlatform.百度)
             {
                 var dic = new Dictionary<String, Int64>();
                 var dicFromMySql = new Dictionary<String, Int64>();
@@ -135,7 +135,7 @@ namespace Prilarix.BllSEM
             foreach (var item in datas)
             {
                 Parameters ap;
-                sqls.Add(BuildSearchwordParameters(auth.Plat, auth.AccountId, item, out ap, mapPlan, mapGroup, mapIdea, mapKeyword));
+                sqls.Add(BuildSearchwordParameters((Prilarix.Common.EPlatform)auth.Plat, auth.AccountId, item, out ap, mapPlan, mapGroup, mapIdea, mapKeyword));
                 pList.Add(ap);
             }
 

@@ -247,7 +247,7 @@ namespace Prilarix.BllSEM
                 se = (EReportType)(int)item[ReportTables.UserAccountReportIndex.Rtype];
                 d[se] = new ReportIndex
                 {
-                    PlatId = auth.Plat,
+                    PlatId = (int)auth.Plat,
                     AccountId = auth.AccountId,
                     RType = se,
                     ReportStart = (DateTime)item[ReportTables.UserAccountReportIndex.ReportStart],
@@ -302,7 +302,7 @@ namespace Prilarix.BllSEM
             var rdr = dataItem.First();
             return new ReportIndex
             {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = (DateTime)rdr[ReportTables.UserAccountReportIndex.ReportStart],
@@ -331,7 +331,7 @@ namespace Prilarix.BllSEM
             today = DateTime.Now;
             return ReportTables.UserAccountReportIndex.Insert(ToReportIndexParameters(new ReportIndex
             {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = sDate,

@@ -5,6 +5,7 @@ using QuaveNor;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.BllSEM
 {
@@ -52,7 +53,7 @@ namespace Prilarix.BllSEM
                                             };
             // Other search platforms skip these columns altogether, so their summary rows leave
             // the conversion detail fields at the table defaults.
-            if (auth.Plat == EPlatform.Baidu)
+            if ((EPlatform)auth.Plat == EPlatform.Baidu)
             {
                 // The Baidu-only columns are appended after the common ones, matching the insert
                 // list in the same order. The three trailing cost columns divide total cost by

@@ -9,6 +9,7 @@ using Prilarix.Data.V3;
 
 using WhereBuilder = Prilarix.Data.V3.WhereBuilder;
 using System.Runtime.CompilerServices;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.BllSEM {
     public partial class DataMethods {
@@ -54,7 +55,7 @@ namespace Prilarix.BllSEM {
             // The extra conversion sums are added only for this platform, and they are added to
             // both lists together. That keeps the positional match between the select and the
             // insert intact. For every other platform, both lists keep their first twelve columns.
-            if (auth.Plat == EPlatform.Baidu) {
+            if ((EPlatform)auth.Plat == EPlatform.Baidu) {
                 lc.AddRange(new SqlColumn[] {
                     ReportTables.GroupReport.OcpcConversionsDetail1.SUM(),
                     ReportTables.GroupReport.OcpcConversionsDetail19.SUM(),

@@ -8,6 +8,7 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.ReportTables;
 using QuaveNor;
 using QuaveNor.v3;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.BllSEM
 {
@@ -43,7 +44,7 @@ namespace Prilarix.BllSEM
 			};
 			// The conversion detail columns and cost-per-conversion columns are only summed for
 			// BaiDu accounts.
-			if (auth.Plat == EPlatform.BaiDu)
+			if ((EPlatform)auth.Plat == EPlatform.BaiDu)
 			{
 				// These columns are appended to sels in the same order as the matching columns
 				// appended to sels2, which keeps the positional mapping intact. The last three

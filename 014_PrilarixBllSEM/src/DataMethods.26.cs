@@ -5,6 +5,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
 using System.Runtime.CompilerServices;
+using EPlatform = Prilarix.Common.EPlatform;
 using static Prilarix.Data.V3.ReportTables;
 
 namespace Prilarix.BllSEM
@@ -81,7 +82,7 @@ namespace Prilarix.BllSEM
 
             // Only Baidu accounts carry these extra sums, so both lists grow together here. Any
             // field added must go into both AddRange calls at the same position.
-            if (auth.Plat == EPlatform.Baidu)
+            if ((EPlatform)auth.Plat == EPlatform.Baidu)
             {
                 // The three divisions at the end feed OcpcConversionsDetail19Cost, 17Cost and
                 // 3Cost, in that order, in selectColumns. They divide the summed cost by the

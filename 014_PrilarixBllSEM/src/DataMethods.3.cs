@@ -8,6 +8,7 @@ using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.SEM;
 using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.BllSEM
 {
@@ -41,7 +42,7 @@ namespace Prilarix.BllSEM
             List<Parameters> listSeniorTagAbstract = new List<Parameters>();
             List<Parameters> listSeniorSubChain = new List<Parameters>();
             List<Parameters> listTabsList = new List<Parameters>();
-            if (auth.Plat == EPlatform.Bd_Result)
+            if ((EPlatform)auth.Plat == EPlatform.Bd_Result)
             {
                 foreach (IdeaInfo ideaInfo in datas)
                 {
@@ -91,7 +92,7 @@ namespace Prilarix.BllSEM
                     listIdeaList.Add((Parameters)paramIdeaList);
                     if (QuaveNor.Config.IsDeWeight)
                     {
-                        Parameters paramIdeaDescList = BuildTitleDescParameters(auth.Plat, ideaInfo);
+                        Parameters paramIdeaDescList = BuildTitleDescParameters((Prilarix.Common.EPlatform)auth.Plat, ideaInfo);
                         if (paramIdeaDescList != null)
                         {
                             listIdeaDescList.Add(paramIdeaDescList);
@@ -113,7 +114,7 @@ namespace Prilarix.BllSEM
                     listIdeaList.Add((Parameters)paramIdeaList);
                     if (QuaveNor.Config.IsDeWeight)
                     {
-                        Parameters paramIdeaDescList = BuildTitleDescParameters(auth.Plat, ideaInfo);
+                        Parameters paramIdeaDescList = BuildTitleDescParameters((Prilarix.Common.EPlatform)auth.Plat, ideaInfo);
                         if (paramIdeaDescList != null)
                         {
                             listIdeaDescList.Add(paramIdeaDescList);
@@ -121,7 +122,7 @@ namespace Prilarix.BllSEM
                     }
                 }
             }
-            if (auth.Plat == EPlatform.Baidu || auth.Plat == EPlatform.Bd_Info)
+            if ((EPlatform)auth.Plat == EPlatform.Baidu || (EPlatform)auth.Plat == EPlatform.Bd_Info)
             {
                 if (ReportTables.IdeaList.Insert(listIdeaList.ToArray()).ExecuteNonQuery(GetDbIndex(auth)) > 0)
                 {
@@ -200,7 +201,7 @@ namespace Prilarix.BllSEM
                 listCmd.Add(ReportTables.IdeaList.UpdateIgnoreNull((Parameters)paramsIdeaList, ReportTables.IdeaList.IdeaId == ideaInfo.IdeaId));
                 if (QuaveNor.Config.IsDeWeight)
                 {
-                    listCmd.Add(ReportTables.IdeaDescList.UpdateIgnoreNull(BuildTitleDescParameters(auth.Plat, ideaInfo), ReportTables.IdeaDescList.IdeaId == ideaInfo.IdeaId));
+                    listCmd.Add(ReportTables.IdeaDescList.UpdateIgnoreNull(BuildTitleDescParameters((Prilarix.Common.EPlatform)auth.Plat, ideaInfo), ReportTables.IdeaDescList.IdeaId == ideaInfo.IdeaId));
                 }
             }
             return Operation.ExecuteNonQuery(GetDbIndex(auth), listCmd.ToArray());
@@ -220,7 +221,7 @@ namespace Prilarix.BllSEM
         public int DeleteIdeaEvent(Auth auth, params long[] datas)
         {
             WhereBuilder where = null;
-            if (auth.Plat == EPlatform.Bd_Result)
+            if ((EPlatform)auth.Plat == EPlatform.Bd_Result)
             {
                 int affectRows = 0;
                 if (datas.Length == 0)

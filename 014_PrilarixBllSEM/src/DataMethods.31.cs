@@ -7,6 +7,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.BllSEM
 {
@@ -316,7 +317,7 @@ namespace Prilarix.BllSEM
             // Plan and account region reports are built only for this platform. They are rolled up
             // directly from the ad-group city rows and carry only display, click, cost and the
             // three rates, not the conversion columns.
-            if (auth.Plat == EPlatform.baidu)   //直接统计plan和account
+            if ((EPlatform)auth.Plat == EPlatform.baidu)   //直接统计plan和account
             {
                 {
                     // Each ad-group city row is credited to its plan through GroupList. Ad groups

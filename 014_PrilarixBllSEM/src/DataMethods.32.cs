@@ -100,7 +100,7 @@ namespace Prilarix.BllSEM {
             // into the new totals. Both day bounds are inclusive. A range of one day with
             // startDate equal to endDate reads that single day.
             sqlCom.WhereBuilder = ReportTables.AccountReportHour.Day >= DateTimeHelper.GetDay(startDate) & ReportTables.AccountReportHour.Day <= DateTimeHelper.GetDay(endDate)
-                & ReportTables.AccountReportHour.Device == new Value[] { (int)DeviceType.PC, (int)DeviceType.MU };
+                & ReportTables.AccountReportHour.Device == new Value[] { (int)EDevice.PC, (int)EDevice.Mobile };
             // The group keys are day, account and hour, so PC and MU rows for the same hour
             // collapse into a single row. PlatId, Year, Month and Week are selected without
             // aggregation and take their values from within each group.

@@ -106,7 +106,7 @@ namespace Prilarix.BllSEM
                 count += keywordHour;
                 // Campaign-plan and account hourly totals are only built for this platform. Every
                 // other search platform stops after the keyword step.
-                if (auth.Plat == EPlatform.BAIDU)
+                if ((EPlatform)auth.Plat == EPlatform.BAIDU)
                 {
                     //2计划/积分小时统计实体
                     command = ReportTables.KeywordList.Select(ReportTables.KeywordList.PlanId, ReportTables.KeywordReportHour.Device, ReportTables.KeywordReportHour.Year, ReportTables.KeywordReportHour.Month, ReportTables.KeywordReportHour.Day, ReportTables.KeywordReportHour.Week, ReportTables.KeywordReportHour.Hour

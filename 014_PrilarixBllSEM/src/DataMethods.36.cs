@@ -210,11 +210,11 @@ namespace Prilarix.BllSEM
         {
             // Cached per platform and then per account id. Entries stay until ResetAccountRegion
             // removes them, so call it after an account's region targets change.
-            if (!accountRegionCache.TryGetValue(o.Plat, out var b))
+            if (!accountRegionCache.TryGetValue((Prilarix.Common.EPlatform)o.Plat, out var b))
             {
                 // TryAdd can lose a race with another thread; the local dictionary b is used
                 // either way, and entries added to a losing copy are simply not kept in the cache.
-                accountRegionCache.TryAdd(o.Plat, b = new ConcurrentDictionary<long, string>());
+                accountRegionCache.TryAdd((Prilarix.Common.EPlatform)o.Plat, b = new ConcurrentDictionary<long, string>());
             }
 
             if (b.TryGetValue(o.AccountId, out var c))
@@ -241,7 +241,7 @@ namespace Prilarix.BllSEM
         /// </summary>
         public void ResetAccountRegion(Auth auth)
         {
-            if (!accountRegionCache.TryGetValue(auth.Plat, out var b))
+            if (!accountRegionCache.TryGetValue((Prilarix.Common.EPlatform)auth.Plat, out var b))
             {
                 return;
             }
@@ -259,11 +259,11 @@ namespace Prilarix.BllSEM
                 return c;
             }
 
-            var b = RegionManager.GetAllRegion(o);
+            var b = RegionManager.GetAllRegion((QuaveNor.EPlatform)o);
             // Only regions named "中国" are passed to ToCodeArray, and the resulting codes are
             // stored as a JSON array of strings. When GetAllRegion returns null, the
             // null-conditional call passes null on to ToCodeArray.
-            c = MyJson.SerializeObject(RegionManager.ToCodeArray(o, b?.FindAll(p => p.Name == "中国").Select(q => q.Code).ToArray()).Select(r => r.ToString()).ToArray(), "");
+            c = MyJson.SerializeObject(RegionManager.ToCodeArray((QuaveNor.EPlatform)o, b?.FindAll(p => p.Name == "中国").Select(q => q.Code).ToArray()).Select(r => r.ToString()).ToArray(), "");
             RegionTargetJson.TryAdd(o, c);
             return c;
         }
@@ -353,7 +353,7 @@ namespace Prilarix.BllSEM
             }
             else if (r.RegionType == 1)
             {
-                regionTarget = GetPlatformRegion(o.Plat);
+                regionTarget = GetPlatformRegion((Prilarix.Common.EPlatform)o.Plat);
             }
             result.Add(ReportTables.Plan.RegionTarget, regionTarget);
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3.SEM;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.BllSEM
 {
@@ -38,7 +39,7 @@ namespace Prilarix.BllSEM
             r = e.InsertSelect(new SqlColumn[] { e.IdeaId, e.Title, e.Description1, e.Description2, e.Repeat, e.PcDestinationUrl, e.PcDisplayUrl, e.MobileDestinationUrl, e.MobileDisplayUrl, e.Pause, e.Status, e.DevicePreference, e.Tabs, e.MiniProgramUrl, e.UpdateTime, e.MobileStatus, e.Description1Cut, e.DeeplinkUrl, e.Opt, e.PicImg, e.IdeaTemplateId, e.ImageLibRelations, e.AppLibRelations, e.PhoneLibRelation, e.NegativeReason, e.Tag }, cmd).ExecuteNonQuery(GetDbIndex(auth));
             // The extension tables are copied only for this platform. For every other platform the
             // result counts only base rows.
-            if (auth.Plat == EPlatform.JzsJwIdea)
+            if ((EPlatform)auth.Plat == EPlatform.JzsJwIdea)
             {
                 var t3 = ReportTables.Android;
                 var android = ReportTables.AndroidEditor;

@@ -7,6 +7,7 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.ReportTables;
 using QuaveNor;
 using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.BllSEM
 {
@@ -17,7 +18,7 @@ namespace Prilarix.BllSEM
             // Stays null when no ids are given. Every Delete below then receives a null condition
             // instead of an id filter.
             WhereBuilder wb = null;
-            if (auth.Plat == EPlatform.SH)
+            if ((EPlatform)auth.Plat == EPlatform.SH)
             {
                 int val = 0;
                 if (datas.Length > 0)
@@ -390,7 +391,7 @@ namespace Prilarix.BllSEM
                 parList1.Add(pa1);
                 parList2.Add(pa);
             }
-            if (IndustryUrlList.Insert(parList1.ToArray()).ExecuteNonQuery(GetDbIndex(auth)) > 0)
+            if (ReportTables.IndustryUrlList.Insert(parList1.ToArray()).ExecuteNonQuery(GetDbIndex(auth)) > 0)
             {
                 // If this insert affects no rows, the IndustryUrlList rows written just before it
                 // stay in place.
@@ -416,7 +417,7 @@ namespace Prilarix.BllSEM
                 // The update flag is left at its default here, unlike the insert path above.
                 cmds.Add(IndustryUrl.UpdateIgnoreNull(BuildIndustryUrlParameters(data, out pa, out pa1), IndustryUrl.UrlInfoId == data.UrlInfoId));
                 cmds.Add(IndustryUrlEditor.UpdateIgnoreNull(pa, IndustryUrlEditor.UrlInfoId == data.UrlInfoId));
-                cmds.Add(IndustryUrlList.UpdateIgnoreNull(pa1, IndustryUrlList.UrlInfoId == data.UrlInfoId));
+                cmds.Add(ReportTables.IndustryUrlList.UpdateIgnoreNull(pa1, ReportTables.IndustryUrlList.UrlInfoId == data.UrlInfoId));
             }
             return Operation.ExecuteNonQuery(GetDbIndex(auth), cmds.ToArray());
         }

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using EPlatform = Prilarix.Common.EPlatform;
 using static Prilarix.Data.V3.ReportTables;
 
 namespace Prilarix.BllSEM
@@ -22,9 +23,9 @@ namespace Prilarix.BllSEM
             // plan and group ids), r holds the stage-table row, and the return value holds the
             // live-table row.
             item = new ParameterArray();
-            item.Add(IndustryUrlList.UrlInfoId, o.UrlInfoId);
-            item.Add(IndustryUrlList.PlanId, o.PlanId);
-            item.Add(IndustryUrlList.GroupId, o.GroupId);
+            item.Add(ReportTables.IndustryUrlList.UrlInfoId, o.UrlInfoId);
+            item.Add(ReportTables.IndustryUrlList.PlanId, o.PlanId);
+            item.Add(ReportTables.IndustryUrlList.GroupId, o.GroupId);
 
             r = new ParameterArray();
             r.Add(IndustryUrlEditor.UrlInfoId, o.UrlInfoId);
@@ -85,10 +86,10 @@ namespace Prilarix.BllSEM
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int InsertSelectIndustryUrlEditEvent(Auth auth, params long[] datas)
         {
-            var cmd = IndustryUrlList
-             .Select(IndustryUrlList.UrlInfoId, IndustryUrlList.Url, IndustryUrl.UrlId, IndustryUrl.UrlPrice, IndustryUrl.IndustryTarGetUrl, IndustryUrl.IsDelete, IndustryUrl.MaxPrice, IndustryUrl.MobileTargetUrl, IndustryUrl.Pause, IndustryUrl.ReasonId, IndustryUrl.ReasonText, IndustryUrl.Repeat, IndustryUrl.Status, IndustryUrl.SubmitStatus, Column.ToValue(0));
+            var cmd = ReportTables.IndustryUrlList
+             .Select(ReportTables.IndustryUrlList.UrlInfoId, ReportTables.IndustryUrlList.Url, IndustryUrl.UrlId, IndustryUrl.UrlPrice, IndustryUrl.IndustryTarGetUrl, IndustryUrl.IsDelete, IndustryUrl.MaxPrice, IndustryUrl.MobileTargetUrl, IndustryUrl.Pause, IndustryUrl.ReasonId, IndustryUrl.ReasonText, IndustryUrl.Repeat, IndustryUrl.Status, IndustryUrl.SubmitStatus, Column.ToValue(0));
 
-            cmd.InnerJoin(IndustryUrlList, IndustryUrl, new ColumnPair(IndustryUrlList.UrlInfoId, IndustryUrl.UrlInfoId));
+            cmd.InnerJoin(ReportTables.IndustryUrlList, IndustryUrl, new ColumnPair(ReportTables.IndustryUrlList.UrlInfoId, IndustryUrl.UrlInfoId));
             if (datas.Length > 0)
             {
                 // Matches only the given UrlInfoIds; with no ids, the copy is made for every
@@ -377,7 +378,7 @@ namespace Prilarix.BllSEM
             }
             // The file path is the md5 value joined under the user's original-material folder. For
             // example, folder X and md5 abc give X\abc, with no extension added.
-            materialPath = Config.GetUserMaterialPath(EPlatform.PC, EForderType.Original);
+            materialPath = QuaveNor.Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.PC, EForderType.Original);
             var reader = cmd.ExecuteDataReader(GetDbIndex(auth));
             if (reader == null) return null;
             var list = reader.Read();

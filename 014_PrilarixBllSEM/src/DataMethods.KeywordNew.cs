@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using EPlatform = Prilarix.Common.EPlatform;
 using static Prilarix.Data.V3.ReportTables;
 
 namespace Prilarix.BllSEM
@@ -56,7 +57,7 @@ namespace Prilarix.BllSEM
             // Baidu accounts also carry the OCPC conversion-detail, Bz and Zx columns. These are
             // added to the source and target lists in the same block, so the positions stay
             // aligned.
-            if (auth.Plat == EPlatform.Baidu)
+            if ((EPlatform)auth.Plat == EPlatform.Baidu)
             {
                 // This list must match the cols2 additions below one for one. Add, remove or
                 // reorder an entry here and every later value in the insert moves into the wrong

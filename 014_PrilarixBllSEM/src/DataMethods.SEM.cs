@@ -42,7 +42,7 @@ namespace Prilarix.BllSEM
             // SearchEbusiness skips both the all-device city totals and the city-to-province
             // rollup. For that platform the conversion steps further down read only the city and
             // province rows that already exist in the plan tables.
-            if (auth.Plat != Prilarix.Common.EPlatform.SearchEbusiness)
+            if ((Prilarix.Common.EPlatform)auth.Plat != Prilarix.Common.EPlatform.SearchEbusiness)
             {
                 // Builds the device-0 row for each day, plan and city by summing the device 1 and
                 // device 2 rows (see the filter below). The literal 0 is written into Device, so

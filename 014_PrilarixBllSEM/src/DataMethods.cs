@@ -5,6 +5,7 @@ using System.Linq;
 using QuaveNor;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Common;using System.Runtime.CompilerServices;namespace Prilarix.BllSEM{public partial class DataMethods{[MethodImpl(MethodImplOptions.NoInlining)]public int StatisPlan(Auth auth, DateTime startDate, DateTime endDate){if (!ReportManager.IsSearch(auth.Plat)){return 0;}var startDay = DateTimeHelper.GetDay(startDate);var endDay = DateTimeHelper.GetDay(endDate);List<SqlColumn> viewColumns = new List<SqlColumn>();viewColumns.Add(((Value)0).ToValue());
             // viewColumns and tableColumns are paired by position in the INSERT ... SELECT. Every
             // column added to one list must go in at the same index in the other, including the
@@ -44,7 +45,7 @@ using Prilarix.Common;using System.Runtime.CompilerServices;namespace Prilarix.B
             tableColumns.Add(ReportTables.PlanReport.CPM);
             // Only this platform gets the conversion-detail sums. Other search platforms write
             // just the base metrics.
-            if(auth.Plat == EPlatform.SearchBd)
+            if((EPlatform)auth.Plat == EPlatform.SearchBd)
             {
                 viewColumns.Add(ReportTables.PlanReport.OcpcConversionsDetail1.SUM());
                 viewColumns.Add(ReportTables.PlanReport.OcpcConversionsDetail19.SUM());
@@ -123,7 +124,7 @@ using Prilarix.Common;using System.Runtime.CompilerServices;namespace Prilarix.B
             var result = ReportTables.PlanReport.InsertSelect(tableColumns.ToArray(), table).ExecuteNonQuery(GetDbIndex(auth));
             // Account totals are refreshed only when the plan insert did not report a negative
             // count, and only for this platform.
-            if (result >= 0 && auth.Plat == EPlatform.SearchSg)
+            if (result >= 0 && (EPlatform)auth.Plat == EPlatform.SearchSg)
             {
                 // The comparison uses the local clock. A range that ends on any earlier day skips
                 // the account refresh.
@@ -162,7 +163,7 @@ using Prilarix.Common;using System.Runtime.CompilerServices;namespace Prilarix.B
             // class.
             st.LeftJoin(ReportTables.SearchwordList, ReportTables.ConvertReport, accountColumnPairs);
             st.LeftJoin(ReportTables.SearchwordList, ReportTables.ConvertCustomReport, convertCustomReportColumns);
-            st.LeftJoin(ReportTables.SearchwordList, ReportTables.LandingPageReport, landingPageReportColumns);
+            st.LeftJoin(ReportTables.SearchwordList, ReportTables.LandingPageReport, landingPageColumnPairs);
             // The grouped query is wrapped as a derived table. Its columns are then referenced by
             // the alias strings given with As above, so those names must stay in step.
             var _st = st.AsTable("ConvertReport");

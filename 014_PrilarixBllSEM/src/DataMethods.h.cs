@@ -22,7 +22,7 @@ namespace Prilarix.BllSEM
 		{
 			// Only Baidu accounts have this OCPC report. Other platforms return 0 rows written
 			// without touching the database.
-			if (auth.Plat != Common.EPlatform.BAIDU) return 0;
+			if ((Common.EPlatform)auth.Plat != Common.EPlatform.BAIDU) return 0;
 
 			// The range is compared on the Day column, so both dates are turned into the same day
 			// number GetDay produces. Both ends are inclusive.
@@ -268,7 +268,7 @@ namespace Prilarix.BllSEM
 		{
 			// This OCPC report belongs only to Sogou accounts. Other platforms return 0 without
 			// touching the database.
-			if (auth.Plat != Common.EPlatform.SOUGOU) return 0;
+			if ((Common.EPlatform)auth.Plat != Common.EPlatform.SOUGOU) return 0;
 
 			int sday = Common.DateTimeHelper.GetDay(startDate);
 			int eday = Common.DateTimeHelper.GetDay(endDate);

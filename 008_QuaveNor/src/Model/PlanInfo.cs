@@ -126,6 +126,9 @@ namespace QuaveNor.Model
         /// <summary>Plan ad type, as GroupInfo.AdType; the SEM plan table keeps it (Plan.AdType).</summary>
         public int? AdType { get; set; }
 
+        /// <summary>Plan delivery mode as its number; the SEM plan table keeps it (Plan.DeliveryMode).</summary>
+        public int? DeliveryMode { get; set; }
+
         public double? Budget { get; set; }
 
         public DateTime? BudgetReachDate { get; set; }

@@ -23,6 +23,11 @@ namespace QuaveNor
         VIDEO = Video,
         video = Video,
         IMAGE = Image,
-        image = Image
+        image = Image,
+        // Folders the data layers (014 BllSEM, 021 HuiChuan, 024 SEM) name with no value shown: numbered after the
+        // last member (Original the original-material folder, Logo the logo folder, 文件夹 the image folder of 024).
+        Original = 3,
+        Logo = 4,
+        文件夹 = 5
     }
 }

@@ -83,5 +83,20 @@ namespace Prilarix.Common
     // meaning: numbered after the last member.
     SoSo = 28,
     LinkKeyword = 29,
+    // Names 014 (BllSEM DataMethods) uses for the platform their text plainly says: BAIDU/SearchBd Baidu,
+    // SOUGOU/SearchSg Sogou, 神马 Velsalix (神马搜索).
+    [AttachBinderData("百度搜索")] BAIDU = Baidu,
+    [AttachBinderData("百度搜索")] SearchBd = Baidu,
+    [AttachBinderData("搜狗搜索")] SOUGOU = Sogou,
+    [AttachBinderData("搜狗搜索")] SearchSg = Sogou,
+    [AttachBinderData("神马搜索")] 神马 = Velsalix,
+    // 014 names these with no value shown and no plain meaning: numbered after the last member.
+    Bd_Result = 30,
+    Bd_Info = 31,
+    Baidu_ZM = 32,
+    JzsJwIdea = 33,
+    PC = 34,
+    SH = 35,
+    SearchEbusiness = 36,
   }
 }

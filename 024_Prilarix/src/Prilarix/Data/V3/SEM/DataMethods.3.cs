@@ -583,7 +583,7 @@ namespace Prilarix.Data.V3.SEM
                 }
             }
             // The material path is looked up once and shared by every returned row.
-            var materialPath = Config.GetUserMaterialPath(EPlatform.BaiDu, EForderType.文件夹);
+            var materialPath = QuaveNor.Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.BaiDu, EForderType.文件夹);
             var data = reader.ExecuteDataReader(GetDbIndex(auth));
             if (data == null)
             {
