@@ -88,6 +88,12 @@ namespace QuaveNor.Model
         public int? IsPrecise { get; set; }
 
         public string[] ExtendAdType { get; set; }
+
+        /// <summary>Plan ad type, as GroupInfo.AdType; the SEM plan table keeps it (Plan.AdType).</summary>
+        public int? AdType { get; set; }
+
+        /// <summary>Plan delivery mode as its number; the SEM plan table keeps it (Plan.DeliveryMode).</summary>
+        public int? DeliveryMode { get; set; }
     }
 
     /// <summary>
@@ -122,12 +128,6 @@ namespace QuaveNor.Model
         public int? PlanType { get; set; }
 
         public int? PromotedObjectType { get; set; }
-
-        /// <summary>Plan ad type, as GroupInfo.AdType; the SEM plan table keeps it (Plan.AdType).</summary>
-        public int? AdType { get; set; }
-
-        /// <summary>Plan delivery mode as its number; the SEM plan table keeps it (Plan.DeliveryMode).</summary>
-        public int? DeliveryMode { get; set; }
 
         public double? Budget { get; set; }
 
