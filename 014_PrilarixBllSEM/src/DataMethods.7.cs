@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using EPlatform = Prilarix.Common.EPlatform;
+using OcpcInfo = QuaveNor.SEM.Qh360.OcpcInfo;
 using static Prilarix.Data.V3.ReportTables;
 
 namespace Prilarix.BllSEM
@@ -415,7 +416,7 @@ namespace Prilarix.BllSEM
             var oclist = new List<Parameters>();
             foreach (var item in datas)
             {
-                list.Add(BuildOcpcParameters(item, out ParameterArray ocs));
+                list.Add(BuildOcpcsParameters(item, out ParameterArray ocs));
                 oclist.Add(ocs);
             }
             // The list rows are inserted first. The main rows go in only if that insert changed at
@@ -439,7 +440,7 @@ namespace Prilarix.BllSEM
             {
                 // Both updates are matched on ad_user_id equal to the record's Id and sent
                 // together in one batch call.
-                cmds.Add(ReportTables.Ocpcs.UpdateIgnoreNull(BuildOcpcParameters(item, out ParameterArray ocs), ReportTables.Ocpcs.ad_user_id == item.Id));
+                cmds.Add(ReportTables.Ocpcs.UpdateIgnoreNull(BuildOcpcsParameters(item, out ParameterArray ocs), ReportTables.Ocpcs.ad_user_id == item.Id));
                 cmds.Add(ReportTables.OcpcsList.UpdateIgnoreNull(ocs, ReportTables.OcpcsList.ad_user_id == item.Id));
 
             }

@@ -15,5 +15,19 @@ namespace QuaveNor.Model
         /// 转化数
         /// </summary>
         public long Conv { get; set; }
+
+        // The OCPC target-package report fields the SEM data methods (014, 024) store in the
+        // OcpcReport / OcpcList tables.
+        public long AccountId { get; set; }
+        /// <summary>目标包ID</summary>
+        public long TargetPackageId { get; set; }
+        /// <summary>目标包名称（状态）</summary>
+        public string PackPlanNameStatus { get; set; }
+        public string OCPCLevel { get; set; }
+        public string OCPCBidType { get; set; }
+        public string OCPCConf { get; set; }
+        public string ConvertType { get; set; }
+        public long? FilteredConversionsSum { get; set; }
+        public double? TransPrice { get; set; }
     }
 }

@@ -8,6 +8,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
 using EPlatform = Prilarix.Common.EPlatform;
+using OcpcInfo = QuaveNor.SEM.Qh360.OcpcInfo;
 
 namespace Prilarix.Data.V3.SEM
 {
