@@ -128,7 +128,7 @@ namespace Prilarix.BllSEM
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Parameters BuildOcpcParameters(OcpcReport report, out ParameterArray listParams)
+        internal static Parameters BuildOcpcParameters(OcpcReport report, out ParameterArray listParams)
         {
             // One list row per report. Several reports for the same package produce repeated list
             // rows, and InsertOrIgnore in the caller lets these collapse when the table keys them.

@@ -316,7 +316,8 @@ namespace Prilarix.Data.V3.SEM
             // length and order.
             foreach (var data in datas)
             {
-                convSources.Add(BuildOcpcReportParameters(data, out var s1));
+                // The rows are those the BllSEM data methods build (ReportTables.OcpcReport/OcpcList are Sem's tables).
+                convSources.Add(Prilarix.BllSEM.DataMethods.BuildOcpcParameters(data, out var s1));
                 ocpcSources.Add(s1);
             }
             // Entries must be registered in OcpcList before their reports are stored.
