@@ -353,7 +353,7 @@ namespace Prilarix.BllSEM
             // written, so a caller must fill every ReportIndex field.
             ParameterArray r;
             r = new ParameterArray();
-            r.Add(ReportTables.UserAccountReportIndex.PlatId, (Enum)o.PlatId);
+            r.Add(ReportTables.UserAccountReportIndex.PlatId, (Enum)(QuaveNor.EPlatform)o.PlatId);
             r.Add(ReportTables.UserAccountReportIndex.AccountId, o.AccountId);
             r.Add(ReportTables.UserAccountReportIndex.Rtype, (Enum)o.RType);
             r.Add(ReportTables.UserAccountReportIndex.ReportStart, o.ReportStart);

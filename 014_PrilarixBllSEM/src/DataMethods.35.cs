@@ -326,7 +326,7 @@ namespace Prilarix.BllSEM
     public DataMethods()
     {
       accountRegionCache = new ConcurrentDictionary<EPlatform, ConcurrentDictionary<long,string>>();
-      YSuuTinxja = new ConcurrentDictionary<EPlatform, string>();
+      RegionTargetJson = new ConcurrentDictionary<EPlatform, string>();
       
       // Each pair maps a search-word list column to a report column on device, day, keyword, idea
       // and search word. The three arrays differ only in their target table, so they must be kept

@@ -222,6 +222,24 @@ namespace QuaveNor.Model
         /// </summary>
         public int OcpcConversionsDetail52 { get; set; }
 
+        /// <summary>OCPC转化量明细46 (the SEM report tables keep it; no text shown)</summary>
+        public int OcpcConversionsDetail46 { get; set; }
+
+        /// <summary>OCPC转化量明细57 (the SEM report tables keep it; no text shown)</summary>
+        public int OcpcConversionsDetail57 { get; set; }
+
+        /// <summary>OCPC转化量明细61 (the SEM report tables keep it; no text shown)</summary>
+        public int OcpcConversionsDetail61 { get; set; }
+
+        /// <summary>OCPC转化量明细67 (the SEM report tables keep it; no text shown)</summary>
+        public int OcpcConversionsDetail67 { get; set; }
+
+        /// <summary>OCPC转化量明细68 (the SEM report tables keep it; no text shown)</summary>
+        public int OcpcConversionsDetail68 { get; set; }
+
+        /// <summary>OCPC转化量明细78 (the SEM report tables keep it; no text shown)</summary>
+        public int OcpcConversionsDetail78 { get; set; }
+
         /// <summary>
         /// OCPC转化量明细28 在线咨询
         /// </summary>
@@ -350,6 +368,12 @@ namespace QuaveNor.Model
             this.OcpcConversionsDetail25 += data.OcpcConversionsDetail25;
             this.OcpcConversionsDetail26 += data.OcpcConversionsDetail26;
             this.OcpcConversionsDetail52 += data.OcpcConversionsDetail52;
+            this.OcpcConversionsDetail46 += data.OcpcConversionsDetail46;
+            this.OcpcConversionsDetail57 += data.OcpcConversionsDetail57;
+            this.OcpcConversionsDetail61 += data.OcpcConversionsDetail61;
+            this.OcpcConversionsDetail67 += data.OcpcConversionsDetail67;
+            this.OcpcConversionsDetail68 += data.OcpcConversionsDetail68;
+            this.OcpcConversionsDetail78 += data.OcpcConversionsDetail78;
             this.OcpcConversionsDetail28 += data.OcpcConversionsDetail28;
             this.OcpcConversionsDetail49 += data.OcpcConversionsDetail49;
             this.OcpcAppConversionsDetail99 += data.OcpcAppConversionsDetail99;

@@ -2131,6 +2131,8 @@ namespace Prilarix.Data.V3
     /// <summary> The SEM tables under the name the Bll parts use (using static imports no inherited members). </summary>
     public static class ReportTables
     {
+        /// <summary>Sem.GetDBIndex, as the BllSEM data methods call it through this facade.</summary>
+        public static DBIndex GetDBIndex(long userId, long groupId, int plat, long accId) => Sem.GetDBIndex(userId, groupId, plat, accId);
         public static Sem.Tables.Account Account => Sem.Account;
         public static Sem.Tables.AccountEditor AccountEditor => Sem.AccountEditor;
         public static Sem.Tables.AccountReport AccountReport => Sem.AccountReport;

@@ -26,5 +26,6 @@ namespace Prilarix.Data.V3.SEM
         public Column OcpcConversionsDetail61 { get; } public Column OcpcConversionsDetail67 { get; } public Column OcpcConversionsDetail68 { get; } public Column OcpcConversionsDetail7 { get; }
         public Column OcpcConversionsDetail78 { get; } public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; } public Column OcpcLandingPageConversionsDetail99 { get; }
         public Column ZxHighqualityNum { get; } public Column ZxPhoneNum { get; } public Column ZxServiceOnlineNum { get; } public Column ZxValidConsultNum { get; }
+        public Column ZxSiteClicks { get; } public Column ZxArticleClicks { get; }
     }
 }
