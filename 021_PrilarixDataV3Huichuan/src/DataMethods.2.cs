@@ -254,7 +254,7 @@ namespace Prilarix.Data.V3.Huichuan
             c.Add(HuiChuan.Plan.ConvertInfoType, o.ConvertInfoType);
             // Adds the conversion columns for this ConvertInfoType to the same parameter set;
             // passed by ref so the helper can add to c.
-            _Write_ConvertInfo(o.ConvertInfoType, ref c);
+            AddConvertBidParameters(o.ConvertInfoType, ref c);
 
             return c;
         }

@@ -250,6 +250,23 @@ namespace Prilarix.Data.V3.Huichuan
 			return appId;
 		}
 
+		/// <summary>
+		/// The TargetMd5 of a saved targeting package (MaterialTargetingPackage by PackageId), which a plan
+		/// targeting that names the package stores; null when the package is not stored.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string _Write_Targeting(Auth auth, long packageId)
+		{
+			Command command = HuiChuan.MaterialTargetingPackage.Select(HuiChuan.MaterialTargetingPackage.TargetMd5);
+			command.WhereBuilder = HuiChuan.MaterialTargetingPackage.PackageId == packageId;
+			DataReader dataReader = command.ExecuteDataReader(GetAuthDBIndex(auth));
+			if (dataReader == null || dataReader.Count == 0)
+			{
+				return null;
+			}
+			return dataReader.Read().First()[HuiChuan.MaterialTargetingPackage.TargetMd5];
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddConvertBidParameters(ConvertInfoType convertInfo, ref ParameterArray parameters)
 		{
