@@ -164,10 +164,10 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// OCPC付费情况(计划级)
         /// </summary>
-        [METHOD(OPTIONS.NoInlining)] public int OcpcPaidReportEvent(Auth auth, params OcpcPaidReport[] datas) {
+        [METHOD(OPTIONS.NoInlining)] public int OcpcPaidReportEvent(Auth auth, params QuaveNor.Feed.Lanmenia.Model.OcpcPaidReport[] datas) {
             List<Parameters> list = new List<Parameters>();
             List<Parameters> columns = new List<Parameters>();
-            foreach (OcpcPaidReport v in datas) {
+            foreach (QuaveNor.Feed.Lanmenia.Model.OcpcPaidReport v in datas) {
                 list.Add(GetOcpcPaidParameters(v, out var o));
                 columns.Add(o);
             }
@@ -179,7 +179,7 @@ namespace Prilarix.Data.V3.Huichuan
             return -1;
         }
 
-        [METHOD(OPTIONS.NoInlining)] private Parameters GetOcpcPaidParameters(OcpcPaidReport data, out ParameterArray plan) {
+        [METHOD(OPTIONS.NoInlining)] private Parameters GetOcpcPaidParameters(QuaveNor.Feed.Lanmenia.Model.OcpcPaidReport data, out ParameterArray plan) {
             // One plan row is built per report row with no de-duplication; InsertOrIgnore absorbs
             // repeats within the batch.
             plan = new ParameterArray();
@@ -211,16 +211,16 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// OCPC付费已扣费
         /// </summary>
-        [METHOD(OPTIONS.NoInlining)] public int OcpcPayCostReportEvent(Auth auth, params OcpcPayCostReport[] datas) {
+        [METHOD(OPTIONS.NoInlining)] public int OcpcPayCostReportEvent(Auth auth, params QuaveNor.Feed.Lanmenia.Model.OcpcPayCostReport[] datas) {
             List<Parameters> list = new List<Parameters>();
-            foreach (OcpcPayCostReport v in datas) {
+            foreach (QuaveNor.Feed.Lanmenia.Model.OcpcPayCostReport v in datas) {
                 list.Add(GetOcpcPayCostParameters(v));
             }
             // No lookup rows are needed here, so the report is inserted directly.
             return HuiChuan.OcpcPayCostReport.Insert(list.ToArray()).ExecuteNonQuery(eAuth(auth));
         }
 
-        [METHOD(OPTIONS.NoInlining)] private Parameters GetOcpcPayCostParameters(OcpcPayCostReport data) {
+        [METHOD(OPTIONS.NoInlining)] private Parameters GetOcpcPayCostParameters(QuaveNor.Feed.Lanmenia.Model.OcpcPayCostReport data) {
             MDate date = Tools.GetDate(data.Date);
             ParameterArray report = new ParameterArray();
             // PlatId is written as a fixed value for every row of this report.
