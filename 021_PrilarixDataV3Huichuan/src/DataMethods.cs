@@ -33,7 +33,7 @@ namespace Prilarix.Data.V3.Huichuan
         {
             // Each account becomes its own edit command. It matches on both Id and UserId, so a
             // record whose UserId differs is left unchanged.
-            return Operation.ExecuteNonQuery(ConvertAuth(auth), datas.Select(s => HuiChuan.Account.Edit((HuiChuan.Account.Id == s.AccountId) && (HuiChuan.Account.UserId == s.UserId), getParameter(s))).ToArray());
+            return Operation.ExecuteNonQuery(ConvertAuth(auth), datas.Select(s => HuiChuan.Account.Update(GetAccountParameter(s), (HuiChuan.Account.AccountId == s.AccountId) & (HuiChuan.Account.UserId == s.UserId))).ToArray());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,9 +103,9 @@ namespace Prilarix.Data.V3.Huichuan
 
                 ParameterArray ideaPubParameter;
 
-                // The final false makes GetPlanParameters build parameters for inserts; EditEvent
+                // The final false makes _CreatPlan_SQLParameter build parameters for inserts; EditEvent
                 // passes true for updates.
-                planParameters.Add(GetPlanParameters(auth, item, out planListParameter, out planObjectiveParameters, out materialTargetingParameters, out planTargetingIds, out planBidTypeParameters, out planTargetingParameters, out ideaPubParameter, false));
+                planParameters.Add(_CreatPlan_SQLParameter(auth, item, out planListParameter, out planObjectiveParameters, out materialTargetingParameters, out planTargetingIds, out planBidTypeParameters, out planTargetingParameters, out ideaPubParameter, false));
 
                 planObjectives.AddRange(planObjectiveParameters.Select(s => (Parameters)s));
                 materialTargetings.AddRange(materialTargetingParameters.Select(s => (Parameters)s));
@@ -353,7 +353,7 @@ namespace Prilarix.Data.V3.Huichuan
 
                 // The final true asks for update-mode parameters. Item.PlanId must have a value,
                 // because it is read with .Value below.
-                planParameter = GetPlanParameters(auth, item, out planListParameter, out planObjectiveParameters, out materialTargetingParameters, out targetingIds, out planBidTypeParameters, out planTargetingParameters, out ideaPubParameter, true);
+                planParameter = _CreatPlan_SQLParameter(auth, item, out planListParameter, out planObjectiveParameters, out materialTargetingParameters, out targetingIds, out planBidTypeParameters, out planTargetingParameters, out ideaPubParameter, true);
 
                 // A plan update is queued only when the parameters hold more than one entry, since
                 // one entry alone carries nothing to change.
@@ -377,9 +377,9 @@ namespace Prilarix.Data.V3.Huichuan
                     // Despite its name, this list holds bid-type update commands. The row is
                     // located by PlanId and by the first value in each parameter array, so that
                     // value must be the index.
-                    ideaPubs.AddRange(planBidTypeParameters.Select(c => c.Update(
-                        HuiChuan.PlanBidType.PlanId == item.PlanId.Value &&
-                        HuiChuan.PlanBidType.ArrIndex == c.Values.First().Value).IgnoreNull()));
+                    ideaPubs.AddRange(planBidTypeParameters.Select(c => HuiChuan.PlanBidType.UpdateIgnoreNull((Parameters)c,
+                        (HuiChuan.PlanBidType.PlanId == item.PlanId.Value) &
+                        (HuiChuan.PlanBidType.ArrIndex == c.First().Values))));
                 }
                 if (planTargetingParameters.Count > 0)
                     isPlanTargetings.Add(item.PlanId.Value);
