@@ -78,4 +78,22 @@ namespace Prilarix.Data.V3.Huichuan
             return re.Select(m => m.ToTreeItem()).ToArray();
         }
     }
+
+    /// <summary>
+    /// A stored region row (Id, Name, ParentId, Level as GetRegionEvent selects them) as the flat
+    /// TreeItem that ListEvent stored it from; Children are not rebuilt.
+    /// </summary>
+    internal static class MaterialRegionRows
+    {
+        internal static TreeItem ToTreeItem(this DataReaderItem row)
+        {
+            return new TreeItem
+            {
+                Id = row[HuiChuan.MaterialRegion.Id],
+                Name = row[HuiChuan.MaterialRegion.Name],
+                Parent = row[HuiChuan.MaterialRegion.ParentId],
+                Level = row[HuiChuan.MaterialRegion.Level]
+            };
+        }
+    }
 }
