@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using EPlatform = Prilarix.Common.EPlatform;
+using OcpcInfo = QuaveNor.SEM.Qh360.OcpcInfo;
 using static Prilarix.Data.V3.ReportTables;
 
 namespace Prilarix.BllSEM
@@ -22,9 +24,9 @@ namespace Prilarix.BllSEM
             // plan and group ids), r holds the stage-table row, and the return value holds the
             // live-table row.
             item = new ParameterArray();
-            item.Add(IndustryUrlList.UrlInfoId, o.UrlInfoId);
-            item.Add(IndustryUrlList.PlanId, o.PlanId);
-            item.Add(IndustryUrlList.GroupId, o.GroupId);
+            item.Add(ReportTables.IndustryUrlList.UrlInfoId, o.UrlInfoId);
+            item.Add(ReportTables.IndustryUrlList.PlanId, o.PlanId);
+            item.Add(ReportTables.IndustryUrlList.GroupId, o.GroupId);
 
             r = new ParameterArray();
             r.Add(IndustryUrlEditor.UrlInfoId, o.UrlInfoId);
@@ -85,10 +87,10 @@ namespace Prilarix.BllSEM
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int InsertSelectIndustryUrlEditEvent(Auth auth, params long[] datas)
         {
-            var cmd = IndustryUrlList
-             .Select(IndustryUrlList.UrlInfoId, IndustryUrlList.Url, IndustryUrl.UrlId, IndustryUrl.UrlPrice, IndustryUrl.IndustryTarGetUrl, IndustryUrl.IsDelete, IndustryUrl.MaxPrice, IndustryUrl.MobileTargetUrl, IndustryUrl.Pause, IndustryUrl.ReasonId, IndustryUrl.ReasonText, IndustryUrl.Repeat, IndustryUrl.Status, IndustryUrl.SubmitStatus, Column.ToValue(0));
+            var cmd = ReportTables.IndustryUrlList
+             .Select(ReportTables.IndustryUrlList.UrlInfoId, ReportTables.IndustryUrlList.Url, IndustryUrl.UrlId, IndustryUrl.UrlPrice, IndustryUrl.IndustryTarGetUrl, IndustryUrl.IsDelete, IndustryUrl.MaxPrice, IndustryUrl.MobileTargetUrl, IndustryUrl.Pause, IndustryUrl.ReasonId, IndustryUrl.ReasonText, IndustryUrl.Repeat, IndustryUrl.Status, IndustryUrl.SubmitStatus, Column.ToValue(0));
 
-            cmd.InnerJoin(IndustryUrlList, IndustryUrl, new ColumnPair(IndustryUrlList.UrlInfoId, IndustryUrl.UrlInfoId));
+            cmd.InnerJoin(ReportTables.IndustryUrlList, IndustryUrl, new ColumnPair(ReportTables.IndustryUrlList.UrlInfoId, IndustryUrl.UrlInfoId));
             if (datas.Length > 0)
             {
                 // Matches only the given UrlInfoIds; with no ids, the copy is made for every
@@ -377,7 +379,7 @@ namespace Prilarix.BllSEM
             }
             // The file path is the md5 value joined under the user's original-material folder. For
             // example, folder X and md5 abc give X\abc, with no extension added.
-            materialPath = Config.GetUserMaterialPath(EPlatform.PC, EForderType.Original);
+            materialPath = QuaveNor.Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.PC, EForderType.Original);
             var reader = cmd.ExecuteDataReader(GetDbIndex(auth));
             if (reader == null) return null;
             var list = reader.Read();
@@ -414,7 +416,7 @@ namespace Prilarix.BllSEM
             var oclist = new List<Parameters>();
             foreach (var item in datas)
             {
-                list.Add(BuildOcpcParameters(item, out ParameterArray ocs));
+                list.Add(BuildOcpcsParameters(item, out ParameterArray ocs));
                 oclist.Add(ocs);
             }
             // The list rows are inserted first. The main rows go in only if that insert changed at
@@ -438,7 +440,7 @@ namespace Prilarix.BllSEM
             {
                 // Both updates are matched on ad_user_id equal to the record's Id and sent
                 // together in one batch call.
-                cmds.Add(ReportTables.Ocpcs.UpdateIgnoreNull(BuildOcpcParameters(item, out ParameterArray ocs), ReportTables.Ocpcs.ad_user_id == item.Id));
+                cmds.Add(ReportTables.Ocpcs.UpdateIgnoreNull(BuildOcpcsParameters(item, out ParameterArray ocs), ReportTables.Ocpcs.ad_user_id == item.Id));
                 cmds.Add(ReportTables.OcpcsList.UpdateIgnoreNull(ocs, ReportTables.OcpcsList.ad_user_id == item.Id));
 
             }

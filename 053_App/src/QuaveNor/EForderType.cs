@@ -28,5 +28,10 @@ namespace QuaveNor
         /// 新版创意图片: the folder of the creative images HuiChuan's BTag saves (no value shown: the next number).
         /// </summary>
         NewADVer = 3
+        // Folders the data layers (014 BllSEM, 021 HuiChuan, 024 SEM) name with no value shown: numbered after the
+        // last member (Original the original-material folder, Logo the logo folder, 文件夹 the image folder of 024).
+        Original = 3,
+        Logo = 4,
+        文件夹 = 5
     }
 }
