@@ -1192,6 +1192,16 @@ public class OperManager
         // ptDic must hold a key for every id in edits, or the filter below throws
         // KeyNotFoundException.
         var ptDic = DataManager.Methods.GetHcTargetingRelation(auth, edits);
+        fails = null;
+        return CheckIgnore(auth, edits, exfunc, ref fails, ptDic);
+    }
+
+    /// <summary>
+    /// The form the Lanmenia feed's plan edits call: the targeting relations come from the caller
+    /// (Audience.GetTargetingRelation) instead of the data layer; the filtering is the same.
+    /// </summary>
+    public static ReturnArray<TR> CheckIgnore<TR>(Auth auth, long[] edits, Func<long[], ReturnArray<TR>> exfunc, ref List<Fail> fails, Dictionary<long, List<long>> ptDic) where TR : class, new()
+    {
         // An id is kept only when none of its related values is above 0. Removed ids get code -6
         // in fails.
         Popup(edits, t =>

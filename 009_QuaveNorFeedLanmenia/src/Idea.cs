@@ -227,7 +227,7 @@ namespace QuaveNor.Feed.Lanmenia
                     {
                         IdeaIds = new Int64[] { _del }
                     });
-                }), EMaterialType.Idea, JwMessage.EOperationType.Del);
+                }), EMaterialType.Idea, EOperationType.Del);
 
             // DeleteEvent gets every requested id, including the ones that failed to delete.
             Idea.Delete(Auth.GetAuth(EPlatform.Huichuan, accountId), ideaIds);
@@ -254,7 +254,7 @@ namespace QuaveNor.Feed.Lanmenia
                     {
                         IdeaIds = new Int64[] { _del }
                     });
-                }), EMaterialType.Idea_ProceduralCreativeType, JwMessage.EOperationType.Del);
+                }), EMaterialType.Idea_ProceduralCreativeType, EOperationType.Del);
 
             // DeleteProcedualEvent also gets every requested id, whatever the outcome.
             Idea.DeleteProcedual(Auth.GetAuth(EPlatform.Huichuan, accountId), ideaIds);
@@ -279,7 +279,7 @@ namespace QuaveNor.Feed.Lanmenia
             var rs = OperManager.BatchOper<IdeaEdit, IdeaInfo>(EPlatform.Huichuan, accountId, datas, (auth, edits) =>
                {
                    return _Idea.Add(auth, edits);
-               }, EMaterialType.Idea, JwMessage.EOperationType.Add, (idx, t) =>
+               }, EMaterialType.Idea, EOperationType.Add, (idx, t) =>
                {
                    t.Index = idx;
                });
@@ -306,7 +306,7 @@ namespace QuaveNor.Feed.Lanmenia
             var rs = OperManager.BatchOper<IdeaEdit, IdeaInfo>(EPlatform.Huichuan, accountId, datas, (auth, edits) =>
             {
                 return _Idea.SearchAdd(auth, style, edits);
-            }, EMaterialType.Idea, JwMessage.EOperationType.Add, (idx, t) =>
+            }, EMaterialType.Idea, EOperationType.Add, (idx, t) =>
             {
                 t.Index = idx;
             });
@@ -331,7 +331,7 @@ namespace QuaveNor.Feed.Lanmenia
             var rs = OperManager.BatchOper<ProceduralIdeaEdit, ProceduralIdeaInfo>(EPlatform.Huichuan, accountId, datas, (auth, edits) =>
             {
                 return _Idea.AddProceduralCreative(auth, edits);
-            }, EMaterialType.Idea_ProceduralCreativeType, JwMessage.EOperationType.Add, (idx, t) =>
+            }, EMaterialType.Idea_ProceduralCreativeType, EOperationType.Add, (idx, t) =>
             {
                 t.Index = idx;
             });
@@ -353,7 +353,7 @@ namespace QuaveNor.Feed.Lanmenia
             var rs = OperManager.BatchOper<IdeaEdit, IdeaInfo>(EPlatform.Huichuan, accountId, datas, (auth, edits) =>
             {
                 return _Idea.BatchAdd(auth, edits);
-            }, EMaterialType.Idea, JwMessage.EOperationType.Add, (idx, t) =>
+            }, EMaterialType.Idea, EOperationType.Add, (idx, t) =>
             {
                 t.Index = idx;
             });
@@ -382,7 +382,7 @@ namespace QuaveNor.Feed.Lanmenia
             var rs = OperManager.BatchOper<IdeaEdit, IdeaInfo>(EPlatform.Huichuan, accountId, datas, (auth, edits) =>
             {
                 return _Idea.Edit(auth, edits);
-            }, EMaterialType.Idea, JwMessage.EOperationType.Edit, (idx, t) =>
+            }, EMaterialType.Idea, EOperationType.Edit, (idx, t) =>
             {
                 t.Index = idx;
             });
@@ -406,7 +406,7 @@ namespace QuaveNor.Feed.Lanmenia
             var rs = OperManager.BatchOper<IdeaEdit, IdeaInfo>(EPlatform.Huichuan, accountId, datas, (auth, edits) =>
             {
                 return _Idea.SearchEdit(auth, style, edits);
-            }, EMaterialType.Idea, JwMessage.EOperationType.Edit, (idx, t) =>
+            }, EMaterialType.Idea, EOperationType.Edit, (idx, t) =>
             {
                 t.Index = idx;
             });
@@ -431,7 +431,7 @@ namespace QuaveNor.Feed.Lanmenia
             var rs = OperManager.BatchOper<ProceduralIdeaEdit, ProceduralIdeaInfo>(EPlatform.Huichuan, accountId, datas, (auth, edits) =>
             {
                 return _Idea.EditProceduralCreative(auth, edits);
-            }, EMaterialType.Idea_ProceduralCreativeType, JwMessage.EOperationType.Edit, (idx, t) =>
+            }, EMaterialType.Idea_ProceduralCreativeType, EOperationType.Edit, (idx, t) =>
             {
                 t.Index = idx;
             });
@@ -454,7 +454,7 @@ namespace QuaveNor.Feed.Lanmenia
             var rs = OperManager.BatchOper<IdeaEdit, IdeaInfo>(EPlatform.Huichuan, accountId, datas, (auth, edits) =>
             {
                 return _Idea.BatchEdit(auth, edits);
-            }, EMaterialType.Idea, JwMessage.EOperationType.Edit, (idx, t) =>
+            }, EMaterialType.Idea, EOperationType.Edit, (idx, t) =>
             {
                 t.Index = idx;
             });
@@ -486,7 +486,7 @@ namespace QuaveNor.Feed.Lanmenia
                     // uses the single-id callback above to retry the others one at a time.
                     return Array.Exists(_rdata, a => a.IdeaId == _idata);
                 }, EMaterialType.Idea);
-            }, EMaterialType.Idea, JwMessage.EOperationType.Edit);
+            }, EMaterialType.Idea, EOperationType.Edit);
 
             if (rs.Datas != null && rs.Datas.Length > 0)
             {
@@ -523,7 +523,7 @@ namespace QuaveNor.Feed.Lanmenia
             {
                 // The cast assumes Post returns a Return of this Data type; the Fails are saved
                 // for the mapping step below.
-                var rs = (Return<QuaveNor.BelnoDex.TemplateCreative.AddCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.AddCreative.Post(auth, datas.ToApiAddEdit());
+                var rs = (Return<QuaveNor.BelnoDex.TemplateCreative.AddCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.AddCreative.Post(auth, Mapper.Ideas(datas));
                 _fails = rs.Fails;
                 return rs;
             }, data =>
@@ -577,7 +577,7 @@ namespace QuaveNor.Feed.Lanmenia
             Fail[] _fails = null;
             return ResultArray<QuaveNor.BelnoDex.TemplateCreative.AddIdea.Data, IdeaInfo>(auth, () =>
             {
-                var rs = (Return<QuaveNor.BelnoDex.TemplateCreative.AddIdea.Data>)QuaveNor.BelnoDex.TemplateCreative.AddIdea.Post(auth, style, datas.ToApiSearchEdit());
+                var rs = (Return<QuaveNor.BelnoDex.TemplateCreative.AddIdea.Data>)QuaveNor.BelnoDex.TemplateCreative.AddIdea.Post(auth, style, Mapper.SearchIdeas(datas));
                 _fails = rs.Fails;
                 return rs;
             }, data =>
@@ -625,7 +625,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return ResultArray<QuaveNor.BelnoDex.TemplateCreative.AddProceduralCreative.Data, ProceduralIdeaInfo>(auth, () =>
             {
-                return (Return<QuaveNor.BelnoDex.TemplateCreative.AddProceduralCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.AddProceduralCreative.Post(auth, datas.ToApiAdd());
+                return (Return<QuaveNor.BelnoDex.TemplateCreative.AddProceduralCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.AddProceduralCreative.Post(auth, Mapper.ProceduralIdeas(datas));
             }, data =>
             {
                 if (data == null || data.campaignIds == null)
@@ -658,7 +658,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return ResultArray<QuaveNor.BelnoDex.TemplateCreative.BatchAddCreative.Data, IdeaInfo>(auth, () =>
             {
-                return (Return<QuaveNor.BelnoDex.TemplateCreative.BatchAddCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.BatchAddCreative.Post(auth, datas.ToApiBatchAddEdit());
+                return (Return<QuaveNor.BelnoDex.TemplateCreative.BatchAddCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.BatchAddCreative.Post(auth, Mapper.BatchIdeas(datas));
             }, data =>
             {
                 if (data == null || data.creativeIds == null)
@@ -684,7 +684,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return ResultArray<QuaveNor.BelnoDex.TemplateCreative.UpdateCreative.Data, IdeaInfo>(auth, () =>
             {
-                return (Return<QuaveNor.BelnoDex.TemplateCreative.UpdateCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.UpdateCreative.Post(auth, datas.ToApiAddEdit());
+                return (Return<QuaveNor.BelnoDex.TemplateCreative.UpdateCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.UpdateCreative.Post(auth, Mapper.Ideas(datas));
             }, data =>
             {
                 if (data == null || data.creativeIds == null)
@@ -712,7 +712,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return ResultArray<QuaveNor.BelnoDex.TemplateCreative.UpdateIdea.Data, IdeaInfo>(auth, () =>
             {
-                return (Return<QuaveNor.BelnoDex.TemplateCreative.UpdateIdea.Data>)QuaveNor.BelnoDex.TemplateCreative.UpdateIdea.Post(auth, style, datas.ToApiSearchEdit());
+                return (Return<QuaveNor.BelnoDex.TemplateCreative.UpdateIdea.Data>)QuaveNor.BelnoDex.TemplateCreative.UpdateIdea.Post(auth, style, Mapper.SearchIdeas(datas));
             }, data =>
             {
                 if (data == null || data.creativeIds == null)
@@ -740,7 +740,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return ResultArray<QuaveNor.BelnoDex.TemplateCreative.UpdateProceduralCreative.Data, ProceduralIdeaInfo>(auth, () =>
             {
-                return (Return<QuaveNor.BelnoDex.TemplateCreative.UpdateProceduralCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.UpdateProceduralCreative.Post(auth, datas.ToApiAdd());
+                return (Return<QuaveNor.BelnoDex.TemplateCreative.UpdateProceduralCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.UpdateProceduralCreative.Post(auth, Mapper.ProceduralIdeas(datas));
             }, data =>
             {
                 if (data == null || data.campaignIds == null)
@@ -770,7 +770,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return ResultArray<QuaveNor.BelnoDex.TemplateCreative.BatchUpdateCreative.Data, IdeaInfo>(auth, () =>
             {
-                return (Return<QuaveNor.BelnoDex.TemplateCreative.BatchUpdateCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.BatchUpdateCreative.Post(auth, datas.ToApiBatchAddEdit());
+                return (Return<QuaveNor.BelnoDex.TemplateCreative.BatchUpdateCreative.Data>)QuaveNor.BelnoDex.TemplateCreative.BatchUpdateCreative.Post(auth, Mapper.BatchIdeas(datas));
             }, data =>
             {
                 if (data == null || data.creativeIds == null)
@@ -866,7 +866,7 @@ namespace QuaveNor.Feed.Lanmenia
                     {
                         // Creatives from every plan go into one flat list; a plan whose
                         // creativeTypes is null would throw here.
-                        infos.AddRange(item.creativeTypes.ToApi());
+                        infos.AddRange(Mapper.Ideas(item.creativeTypes));
                     }
 
                     return infos.ToArray();
@@ -882,7 +882,7 @@ namespace QuaveNor.Feed.Lanmenia
                     if (data == null || data.creativeTypes == null)
                         return null;
 
-                    return data.creativeTypes.ToApi();
+                    return Mapper.Ideas(data.creativeTypes);
                 });
             }
 
@@ -905,7 +905,7 @@ namespace QuaveNor.Feed.Lanmenia
                     if (data == null || data.proceduralCreativeTypes == null)
                         return null;
 
-                    return data.proceduralCreativeTypes.ToApi();
+                    return Mapper.ProceduralIdeas(data.proceduralCreativeTypes);
                 });
             return rr;
         }

@@ -2,6 +2,7 @@ using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.BelnoDex.Campaign;
 using ScheduleType = QuaveNor.Feed.Lanmenia.Model.ScheduleType;
+using BidType = QuaveNor.Feed.Lanmenia.Model.BidType;
 using Targeting = QuaveNor.Feed.Lanmenia.Model.Targeting;
 using Newtonsoft.Json;
 using System;
@@ -413,7 +414,7 @@ namespace QuaveNor.Feed.Lanmenia
 
         #region 核心API
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnArray<PlanInfo> Add(Auth auth, QuaveNor.Feed.Lanmenia.Model.PlanEdit[] datas) => ResultArray<QuaveNor.BelnoDex.Campaign.AddCampaign.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.AddCampaign.Data>)QuaveNor.BelnoDex.Campaign.AddCampaign.Post(auth, datas.b9b3fpuOquA()), data =>
+        internal ReturnArray<PlanInfo> Add(Auth auth, QuaveNor.Feed.Lanmenia.Model.PlanEdit[] datas) => ResultArray<QuaveNor.BelnoDex.Campaign.AddCampaign.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.AddCampaign.Data>)QuaveNor.BelnoDex.Campaign.AddCampaign.Post(auth, Mapper.Plans(datas)), data =>
          {
              // This guard checks campaignIds but not idIndices; the loop below reads idIndices.
              if (data == null || data.campaignIds == null) return null;
@@ -437,7 +438,7 @@ namespace QuaveNor.Feed.Lanmenia
              });
          });
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ReturnArray<PlanInfo> Edit(Auth auth, QuaveNor.Feed.Lanmenia.Model.PlanEdit[] datas) => ResultArray<QuaveNor.BelnoDex.Campaign.UpdateCampaign.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.UpdateCampaign.Data>)QuaveNor.BelnoDex.Campaign.UpdateCampaign.Post(auth, datas.b9b3fpuOquA()), data =>
+        public ReturnArray<PlanInfo> Edit(Auth auth, QuaveNor.Feed.Lanmenia.Model.PlanEdit[] datas) => ResultArray<QuaveNor.BelnoDex.Campaign.UpdateCampaign.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.UpdateCampaign.Data>)QuaveNor.BelnoDex.Campaign.UpdateCampaign.Post(auth, Mapper.Plans(datas)), data =>
          {
              if (data == null || data.campaignIds == null) return null;
              // Only edits whose PlanId the platform echoed back are kept, so the pairing with
@@ -471,7 +472,7 @@ namespace QuaveNor.Feed.Lanmenia
                     // Plans from all groups are flattened into one array, so a plan can appear
                     // more than once if the platform lists it under several groups.
                     foreach (var adGroupCampaign in data.adGroupCampaigns)
-                        temp.AddRange(adGroupCampaign.campaignTypes.zn83fcoPmgP());
+                        temp.AddRange(Mapper.Plans(adGroupCampaign.campaignTypes));
 
                     return temp.ToArray();
                 });
@@ -481,7 +482,7 @@ namespace QuaveNor.Feed.Lanmenia
                 result = ResultArray<QuaveNor.BelnoDex.Campaign.GetCampaignByCampaignId.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.GetCampaignByCampaignId.Data>)QuaveNor.BelnoDex.Campaign.GetCampaignByCampaignId.Post(auth, ids), data =>
                 {
                     if (data == null || data.campaignTypes == null) return null;
-                    return data.campaignTypes.zn83fcoPmgP();
+                    return Mapper.Plans(data.campaignTypes);
                 });
             }
             return result;
@@ -500,7 +501,7 @@ namespace QuaveNor.Feed.Lanmenia
 
             #region 请求&处理
             //请求并直接返回
-            return ResultArray<QuaveNor.BelnoDex.Campaign.UpdateBid.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.UpdateBid.Data>)QuaveNor.BelnoDex.Campaign.UpdateBid.Post(auth, datas, new[] { new BidType() { Bid = bid, BidStage = (int)stage } }.C4O32cb4IyJ()[0]), data =>
+            return ResultArray<QuaveNor.BelnoDex.Campaign.UpdateBid.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.UpdateBid.Data>)QuaveNor.BelnoDex.Campaign.UpdateBid.Post(auth, datas, Mapper.Bids(new[] { new BidType() { Bid = bid, BidStage = (int)stage } })[0]), data =>
              {
                  if (data == null || data.campaignIds == null) return new PlanInfo[0];
 
@@ -613,7 +614,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             #region 请求&处理
             //请求并直接返回
-            return ResultArray<QuaveNor.BelnoDex.Campaign.UpdateAudience.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.UpdateAudience.Data>)QuaveNor.BelnoDex.Campaign.UpdateAudience.Post(auth, datas, ((int)aType).ToString(), audiences.i4K32Mq2k8n()), data => ApplyTargeting(auth, data?.campaignIds, a =>
+            return ResultArray<QuaveNor.BelnoDex.Campaign.UpdateAudience.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.UpdateAudience.Data>)QuaveNor.BelnoDex.Campaign.UpdateAudience.Post(auth, datas, ((int)aType).ToString(), Mapper.Audiences2(audiences)), data => ApplyTargeting(auth, data?.campaignIds, a =>
              {
                  a.Audiences = audiences;
                  a.AudienceTargeting = aType;
@@ -639,7 +640,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             #region 请求&处理
             //请求并直接返回
-            return ResultArray<QuaveNor.BelnoDex.Campaign.UpdateDateAndPeriod.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.UpdateDateAndPeriod.Data>)QuaveNor.BelnoDex.Campaign.UpdateDateAndPeriod.Post(auth, datas, schedule.hJr32dGVgKr()), data =>
+            return ResultArray<QuaveNor.BelnoDex.Campaign.UpdateDateAndPeriod.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.UpdateDateAndPeriod.Data>)QuaveNor.BelnoDex.Campaign.UpdateDateAndPeriod.Post(auth, datas, Mapper.schedule2(schedule)), data =>
              {
                  if (data == null || data.campaignIds == null) return new PlanInfo[0];
 
@@ -690,7 +691,7 @@ namespace QuaveNor.Feed.Lanmenia
          });
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnArray<PlanInfo> EditChainBid(Auth auth, long[] datas, QuaveNor.Feed.Lanmenia.Model.BidUpdateType[] bidUpdateType) => ResultArray<QuaveNor.BelnoDex.Campaign.UpdateChainBid.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.UpdateChainBid.Data>)QuaveNor.BelnoDex.Campaign.UpdateChainBid.Post(auth, datas, bidUpdateType.y8E32VOD8TP()), data =>
+        internal ReturnArray<PlanInfo> EditChainBid(Auth auth, long[] datas, QuaveNor.Feed.Lanmenia.Model.BidUpdateType[] bidUpdateType) => ResultArray<QuaveNor.BelnoDex.Campaign.UpdateChainBid.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.UpdateChainBid.Data>)QuaveNor.BelnoDex.Campaign.UpdateChainBid.Post(auth, datas, Mapper.BidUpdateTypes(bidUpdateType)), data =>
          {
              if (data == null || data.campaignIds == null) return new PlanInfo[0];
 
@@ -698,7 +699,7 @@ namespace QuaveNor.Feed.Lanmenia
          });
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnArray<PlanInfo> ModifyDelivery(Auth auth, long[] datas, QuaveNor.Feed.Lanmenia.Model.OptTargetDeliveryType[] optTargetDeliveryType) => ResultArray<QuaveNor.BelnoDex.Campaign.ModifyDelivery.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.ModifyDelivery.Data>)QuaveNor.BelnoDex.Campaign.ModifyDelivery.Post(auth, datas, optTargetDeliveryType.I6n32h3ocRq()), data =>
+        internal ReturnArray<PlanInfo> ModifyDelivery(Auth auth, long[] datas, QuaveNor.Feed.Lanmenia.Model.OptTargetDeliveryType[] optTargetDeliveryType) => ResultArray<QuaveNor.BelnoDex.Campaign.ModifyDelivery.Data, QuaveNor.Feed.Lanmenia.Model.PlanInfo>(auth, () => (Return<QuaveNor.BelnoDex.Campaign.ModifyDelivery.Data>)QuaveNor.BelnoDex.Campaign.ModifyDelivery.Post(auth, datas, Mapper.OptTargetDeliveryTypes(optTargetDeliveryType)), data =>
          {
              if (data == null || data.campaignIds == null) return new PlanInfo[0];
 

@@ -20,7 +20,7 @@ namespace QuaveNor.Lanmenia
         {
             // A null option or a cancelled state yields null, which callers treat as an
             // authorisation failure.
-            var authopt = auth.r2Hn0CxLV();
+            var authopt = auth.GetAuth();
             if (authopt == null || authopt.State == QuaveNor.EAuthStatus.Cancel) return null;
             return (AuthHeader)authopt.GetAuth();
         }
@@ -34,7 +34,7 @@ namespace QuaveNor.Lanmenia
                 case ResultStatus.Success:
                     entity.Status = EStatus.Success;
                     break;
-                case ResultStatus.PartSuccess:
+                case ResultStatus.PartialSuccess:
                     entity.Status = EStatus.PartFail;
                     if (result.header != null && result.header.failures != null && result.header.failures.Length >= 1)
                     {
@@ -50,7 +50,7 @@ namespace QuaveNor.Lanmenia
                         entity.Message = result.header.failures[0].message;
                     }
                     break;
-                case ResultStatus.SystemError:
+                case ResultStatus.SystemFail:
                     entity.Status = EStatus.Fail;
                     entity.Code = (long)ESystemError.SystemError;
                     break;
@@ -58,7 +58,7 @@ namespace QuaveNor.Lanmenia
                     entity.Status = EStatus.Fail;
                     entity.Code = (long)ESystemError.DataIsEmpty;
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebException:
                     entity.Status = EStatus.WebFail;
                     entity.Code = (long)ESystemError.WebError;
                     break;
@@ -66,7 +66,7 @@ namespace QuaveNor.Lanmenia
             // Runs after the switch, so any status, including Success, becomes AuthFail when the
             // code is one the manager flags for this platform. Codes left unset by
             // SystemError-free paths are checked as well.
-            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Huichuan, entity.Code))
+            if (AccountInvalidManager.IsAccountTokenError(QuaveNor.EPlatform.HuiChuan, entity.Code))
                 entity.Status = EStatus.AuthFail;
 
             return entity;
@@ -81,7 +81,7 @@ namespace QuaveNor.Lanmenia
                 case ResultStatus.Success:
                     entity.Status = EStatus.Success;
                     break;
-                case ResultStatus.PartSuccess:
+                case ResultStatus.PartialSuccess:
                     entity.Status = EStatus.PartFail;
                     if (result.header != null && result.header.failures != null && result.header.failures.Length >= 1)
                     {
@@ -99,7 +99,7 @@ namespace QuaveNor.Lanmenia
                     }
 
                     break;
-                case ResultStatus.SystemError:
+                case ResultStatus.SystemFail:
                     entity.Status = EStatus.Fail;
                     entity.Code = (long)ESystemError.SystemError;
                     break;
@@ -107,13 +107,13 @@ namespace QuaveNor.Lanmenia
                     entity.Status = EStatus.Fail;
                     entity.Code = (long)ESystemError.DataIsEmpty;
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebException:
                     entity.Status = EStatus.WebFail;
                     entity.Code = (long)ESystemError.WebError;
                     break;
             }
 
-            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Huichuan, entity.Code))
+            if (AccountInvalidManager.IsAccountTokenError(QuaveNor.EPlatform.HuiChuan, entity.Code))
                 entity.Status = EStatus.AuthFail;
 
 
@@ -130,7 +130,7 @@ namespace QuaveNor.Lanmenia
                     entity.Status = EStatus.Success;
 
                     break;
-                case ResultStatus.PartSuccess:
+                case ResultStatus.PartialSuccess:
                     entity.Status = EStatus.PartFail;
 
                     if (result.header != null && result.header.failures != null && result.header.failures.Length >= 1)
@@ -142,10 +142,10 @@ namespace QuaveNor.Lanmenia
                         entity.Fails = new Fail[result.header.failures.Length];
                         for (int i = 0; i < result.header.failures.Length; i++)
                         {
-                            entity.Fails[i] = new Fail() { Code = result.header.failures[i].code, Postion = result.header.failures[i].pos, Message = result.header.failures[i].message };
+                            entity.Fails[i] = new Fail() { Code = result.header.failures[i].code, Postion = int.TryParse(result.header.failures[i].position, out var pos) ? pos : 0, Message = result.header.failures[i].message };
                             // The first failing entry whose code is an auth code stops the copy
                             // and returns at once, so later entries in Fails stay null.
-                            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Huichuan, entity.Fails[i].Code))
+                            if (AccountInvalidManager.IsAccountTokenError(QuaveNor.EPlatform.HuiChuan, entity.Fails[i].Code))
                             {
                                 entity.Status = EStatus.AuthFail;
                                 return entity;
@@ -163,8 +163,8 @@ namespace QuaveNor.Lanmenia
                         entity.Fails = new Fail[result.header.failures.Length];
                         for (int i = 0; i < result.header.failures.Length; i++)
                         {
-                            entity.Fails[i] = new Fail() { Code = result.header.failures[i].code, Postion = result.header.failures[i].pos, Message = result.header.failures[i].message };
-                            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Huichuan, entity.Fails[i].Code))
+                            entity.Fails[i] = new Fail() { Code = result.header.failures[i].code, Postion = int.TryParse(result.header.failures[i].position, out var pos) ? pos : 0, Message = result.header.failures[i].message };
+                            if (AccountInvalidManager.IsAccountTokenError(QuaveNor.EPlatform.HuiChuan, entity.Fails[i].Code))
                             {
                                 entity.Status = EStatus.AuthFail;
                                 return entity;
@@ -172,7 +172,7 @@ namespace QuaveNor.Lanmenia
                         }
                     }
                     break;
-                case ResultStatus.SystemError:
+                case ResultStatus.SystemFail:
                     entity.Status = EStatus.Fail;
                     entity.Code = (long)ESystemError.SystemError;
                     // Unlike the single-result converters, system and web errors here also get a
@@ -187,7 +187,7 @@ namespace QuaveNor.Lanmenia
                     entity.Message = ESystemError.DataIsEmpty.ToDesc();
                     entity.Fails = new Fail[] { new Fail() { Code = entity.Code, Message = entity.Message } };
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebException:
                     entity.Status = EStatus.WebFail;
                     entity.Code = (long)ESystemError.WebError;
                     entity.Message = ESystemError.WebError.ToDesc();

@@ -18,7 +18,7 @@ namespace xf9D0y8EPUgQdjEL2p
         {
             // Sends the request with the logged-on access token to the advc/auth/accept path;
             // requestmethod is passed as true.
-            return WUcrvDZWV2<AuthSgResponse>("advc/auth/accept", request, EAMToken.LogonAccessToken, requestmethod: true);
+            return WUcrvDZWV2<AuthSgResponse>("advc/auth/accept", request, EAMToken.LogonAccessToken, 0, true);
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace xf9D0y8EPUgQdjEL2p
         {
             // Same call shape as AcceptAuthorization, with the same token and flag, but sent to
             // the api/v1/auth/account path.
-            return WUcrvDZWV2<AuthSgResponse>("api/v1/auth/account", request, EAMToken.LogonAccessToken, requestmethod: true);
+            return WUcrvDZWV2<AuthSgResponse>("api/v1/auth/account", request, EAMToken.LogonAccessToken, 0, true);
         }
     }
 }

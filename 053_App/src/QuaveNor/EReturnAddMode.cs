@@ -16,6 +16,8 @@ namespace QuaveNor
         /// <summary>
         /// 插入排序时，先发送创建失败的在前
         /// </summary>
-        AppendFail
+        AppendFail,
+        // The name 009 Plan.EditBid merges its per-group results with: the plain union that Default does.
+        Or = Default
     }
 }
