@@ -52,7 +52,7 @@ namespace QuaveNor.Common
         /// <summary>
         /// One shared client serves all token refresh calls.
         /// </summary>
-        private static readonly QuaveNor.Ellanix.EllanixApi ellanix = new QuaveNor.Ellanix.EllanixApi();
+        private static readonly QuaveNor.Ellanix.AccService ellanix = new QuaveNor.Ellanix.AccService();
         /// <summary>
         /// 重新登录回调函数
         /// </summary>
@@ -91,8 +91,8 @@ namespace QuaveNor.Common
             {
                 if (IsAccountOrTokenError((EPlatform)platId, code))
                 {
-                    Data.User.MAccountTokenItem mToken =
-                                    Data.User.GetAccountToken(platId, accountId);
+                    QuaveNor.Ellanix.Model.MAccountTokenItem mToken =
+                                    Prilarix.Data.User.GetAccountToken(platId, accountId);
 
                     if (mToken == null)
                     {
@@ -307,17 +307,17 @@ namespace QuaveNor.Common
             2
         };
 
-        internal static bool tryFreshQihuToken(Prilarix.Data.User.MAccountTokenItem a)
+        internal static bool tryFreshQihuToken(QuaveNor.Ellanix.Model.MAccountTokenItem a)
         {
             // Asks the Ellanix API for a new token first. Only if that fails is the user asked to
             // log in again.
-            Result<EllanixApi.AccTokenDJResponse> v = ellanix.GetToken(a.AccId);
-            if (v.status == EEllanixState.Success && v.body != null)
+            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.AccService.AccTokenDJResponse> v = ellanix.GetTokenDianjing(a.AccId);
+            if (v.status == QuaveNor.Ellanix.ResutStatus.Success && v.body != null)
             {
                 // The new token is written to the item and saved, so later calls to
                 // GetAccountToken return it.
-                a.AToken = v.body.at;
-                Data.User.SetAccountToken(new List<Data.User.MAccountTokenItem> { a });
+                a.AToken = v.body.AccessToken;
+                Prilarix.Data.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { a });
                 return true;
             }
 
@@ -337,7 +337,7 @@ namespace QuaveNor.Common
         /// </summary>
         /// <param name="token"></param>
         /// <returns></returns>
-        public static bool tryFreshVelsalixToken(Prilarix.Data.User.MAccountTokenItem token)
+        public static bool tryFreshVelsalixToken(QuaveNor.Ellanix.Model.MAccountTokenItem token)
         {
             // An empty AppKey is replaced with the Velsalix default before the refresh request is
             // made.
@@ -345,13 +345,13 @@ namespace QuaveNor.Common
             {
                 token.AppKey = QuaveNor.Velsalix.Config.DefaultClientTag;
             }
-            Result<EllanixApi.AccTokenSMResponse> v = ellanix.GetToken(token.AccId, token.AppKey);
-            if (v.status == EEllanixState.Success && v.body != null)
+            QuaveNor.Ellanix.Result<QuaveNor.Ellanix.AccService.AccTokenSMResponse> v = ellanix.GetTokenVelsalix(token.AccId, token.AppKey);
+            if (v.status == QuaveNor.Ellanix.ResutStatus.Success && v.body != null)
             {
-                token.AToken = v.body.at;
+                token.AToken = v.body.AccessToken;
                 // The response also replaces the AppKey, and the updated item is saved.
-                token.AppKey = v.body.ak;
-                Data.User.SetAccountToken(new List<Data.User.MAccountTokenItem> { token });
+                token.AppKey = v.body.AccessKey;
+                Prilarix.Data.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { token });
             }
             // This runs whether or not the refresh above succeeded, so the result depends only on
             // LoginCallback.
@@ -372,7 +372,7 @@ namespace QuaveNor.Common
         /// </summary>
         /// <param name="token"></param>
         /// <returns></returns>
-        public static bool tryFreshToken(Prilarix.Data.User.MAccountTokenItem token)
+        public static bool tryFreshToken(QuaveNor.Ellanix.Model.MAccountTokenItem token)
         {
             // No API refresh is tried here. The outcome depends entirely on LoginCallback, and it
             // is false when none is set.
