@@ -43,5 +43,9 @@ namespace QuaveNor
         /// </summary>
         public string FileUrl { get; set; }
         public string Id { get; set; }
+        /// <summary>
+        /// The platform item the file was uploaded as (the Lanmenia feed's Material uploads set it).
+        /// </summary>
+        public object Tag { get; set; }
     }
 }

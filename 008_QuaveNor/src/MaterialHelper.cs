@@ -43,5 +43,41 @@ namespace QuaveNor
         {
             image.Save(fileName, format);
         }
+
+        /// <summary>
+        /// The picture of a material file as a bitmap (the Lanmenia feed takes it as a video's cover).
+        /// No video decoder is in the tree, so a file that is not an image gives null, which the
+        /// callers read as "no cover".
+        /// </summary>
+        public static Bitmap GetThumbnail(string path)
+        {
+            try
+            {
+                using (var image = Image.FromFile(path))
+                {
+                    return new Bitmap(image);
+                }
+            }
+            catch (System.Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary> The pixel size of an image file; 0 x 0 when the file is not a readable image. </summary>
+        public static QuaveNor.Thumbnail.Size GetImageSize(string path)
+        {
+            try
+            {
+                using (var image = Image.FromFile(path))
+                {
+                    return new QuaveNor.Thumbnail.Size { Width = image.Width, Height = image.Height };
+                }
+            }
+            catch (System.Exception)
+            {
+                return new QuaveNor.Thumbnail.Size();
+            }
+        }
     }
 }

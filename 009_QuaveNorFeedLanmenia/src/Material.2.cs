@@ -160,7 +160,7 @@ namespace QuaveNor.Feed.Lanmenia
             };
             // Failures are logged with the full serialized response to aid diagnosis; success is
             // not logged.
-            if (rtn.Status != EStatus.正常) Log.Error("上传图片,返回数据:" + MyJson.SerializeObject(rtn, ""));
+            if (rtn.Status != EStatus.正常) Logger.Log.Error("上传图片,返回数据:" + MyJson.SerializeObject(rtn, ""));
 
             return new Return<MFileInfo>() { Code = rtn.Code, Status = rtn.Status, Message = rtn.Message, Data = fileInfo };
         }
@@ -200,7 +200,7 @@ namespace QuaveNor.Feed.Lanmenia
                 fileInfo.FileUrl = rtn.Datas[0].HcImageUrl;
                 fileInfo.Tag = rtn.Datas[0];
             };
-            if (rtn.Status != EStatus.正常) Log.Error("上传图片,返回数据:" + MyJson.SerializeObject(rtn, ""));
+            if (rtn.Status != EStatus.正常) Logger.Log.Error("上传图片,返回数据:" + MyJson.SerializeObject(rtn, ""));
             return new Return<MFileInfo>() { Code = rtn.Code, Status = rtn.Status, Message = rtn.Message, Data = fileInfo };
         }
         /// <summary>
@@ -308,7 +308,7 @@ namespace QuaveNor.Feed.Lanmenia
             var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.DeleteImage, EMaterialType.Image, EOperationType.Del);
 
             if (res.Datas != null && res.Datas.Length > 0)
-                DeleteMcImage(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.HcMaterialItemId.Value).ToArray());
+                DeleteMcImage(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.Id).ToArray());
             return res;
         }
 
@@ -386,7 +386,7 @@ namespace QuaveNor.Feed.Lanmenia
             var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.DeleteLogo, EMaterialType.Logo, EOperationType.Del);
 
             if (res.Datas != null && res.Datas.Length > 0)
-                DeleteMcLogo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.HcMaterialItemId.Value).ToArray());
+                DeleteMcLogo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.Id).ToArray());
             return res;
         }
 
@@ -407,7 +407,7 @@ namespace QuaveNor.Feed.Lanmenia
             var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.DeleteVideo, EMaterialType.Video, EOperationType.Del);
 
             if (res.Datas != null && res.Datas.Length > 0)
-                DeleteMcVideo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.HcMaterialItemId.Value).ToArray());
+                DeleteMcVideo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.Id).ToArray());
             return res;
         }
 

@@ -331,11 +331,10 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<TreeItem> GetRegionTree(Auth auth)
         {
-            // Children is passed as the child selector, which suggests the result is treated as a
-            // tree.
-            var getProvince = ResultArray<QuaveNor.BelnoDex.Material.GetProvince.Data, TreeItem>(auth, () => auth.api.Baidu_Feed_Material_GetProvince(auth.accountId), t => t.Children);
+            // Both replies are region trees (provinces, and counties under their cities).
+            var getProvince = ResultArray<QuaveNor.BelnoDex.Material.GetProvince.Data, TreeItem>(auth, () => QuaveNor.BelnoDex.Material.GetProvince.Post(auth), t => Mapper.TreeItems(t?.provinces));
 
-            var getCounty = ResultArray<QuaveNor.BelnoDex.Material.GetCounty.Data, TreeItem>(auth, () => auth.api.Baidu_Feed_Material_GetCounty(auth.accountId), t => t.Children);
+            var getCounty = ResultArray<QuaveNor.BelnoDex.Material.GetCounty.Data, TreeItem>(auth, () => QuaveNor.BelnoDex.Material.GetCounty.Post(auth), t => Mapper.TreeItems(t?.countyTrees));
 
             // The dictionary is shared across both lists so that each id gets a level and parent
             // once; it is thrown away after the method ends.
@@ -395,7 +394,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<AdConvertInfo> GetAdConvert(Auth auth, int convertType)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetAdConvert.Data, AdConvertInfo>(auth, () => auth.api.Baidu_Feed_Material_GetAdConvert(auth.accountId, convertType));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetAdConvert.Data, AdConvertInfo>(auth, () => QuaveNor.BelnoDex.Material.GetAdConvert.Post(auth, convertType), x => Mapper.AdConvertInfos(x?.adConverts));
         }
 
         /// <summary>
@@ -403,7 +402,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<AndroidAppInfo> GetAndroidApps(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetAndroidApps.Data, AndroidAppInfo>(auth, () => auth.api.Baidu_FeedBD_Material_GetAndroidApps(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetAndroidApps.Data, AndroidAppInfo>(auth, () => QuaveNor.BelnoDex.Material.GetAndroidApps.Post(auth), x => Mapper.AndroidApps(x?.androidApps));
         }
 
         /// <summary>
@@ -411,7 +410,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<AndroidAppInfo> GetAllAndroidApps(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetAllAndroidApps.Data, AndroidAppInfo>(auth, () => auth.api.Baidu_Feed_Material_GetAllAndroidApps(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetAllAndroidApps.Data, AndroidAppInfo>(auth, () => QuaveNor.BelnoDex.Material.GetAllAndroidApps.Post(auth), x => Mapper.AndroidApps(x?.androidAppTypes));
         }
 
         /// <summary>
@@ -419,7 +418,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal Return<IosAppInfo> GetIosAppByAppId(Auth auth, long appId)
         {
-            return Result<QuaveNor.BelnoDex.Material.GetIosAppByAppId.Data, IosAppInfo>(auth, () => auth.api.Baidu_FeedBD_Material_GetIosAppByAppId(auth.accountId, appId));
+            return Result<QuaveNor.BelnoDex.Material.GetIosAppByAppId.Data, IosAppInfo>(auth, () => QuaveNor.BelnoDex.Material.GetIosAppByAppId.Post(auth, appId), x => Mapper.IosApp(x?.iosApp));
         }
 
         /// <summary>
@@ -427,14 +426,14 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<InterestType> GetInterest(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetInterest.Data, InterestType>(auth, () => auth.api.Baidu_Feed_Material_GetInterest(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetInterest.Data, InterestType>(auth, () => QuaveNor.BelnoDex.Material.GetInterest.Post(auth), x => Mapper.Interests(x?.interestTypes));
         }
         /// <summary>
         /// 获取推广行业列表
         /// </summary>
         internal ReturnArray<AppCategoryType> GetAppCategory(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetAppCategory.Data, AppCategoryType>(auth, () => auth.api.Baidu_Feed_Material_GetAppCategory(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetAppCategory.Data, AppCategoryType>(auth, () => QuaveNor.BelnoDex.Material.GetAppCategory.Post(auth), x => Mapper.AppCategories(x?.appCategories));
         }
 
         /// <summary>
@@ -442,7 +441,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<ConvertMonitorType> GetConvertType(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetConvertType.Data, ConvertMonitorType>(auth, () => auth.api.Baidu_Feed_Material_GetConvertType(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetConvertType.Data, ConvertMonitorType>(auth, () => QuaveNor.BelnoDex.Material.GetConvertType.Post(auth), x => Mapper.ConvertMonitorTypes(x?.convertMonitorTypes));
         }
 
         /// <summary>
@@ -450,7 +449,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<CreativeIndustryTree> GetCreativeIndustry(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetCreativeIndustry.Data, CreativeIndustryTree>(auth, () => auth.api.Baidu_Feed_Material_GetCreativeIndustry(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetCreativeIndustry.Data, CreativeIndustryTree>(auth, () => QuaveNor.BelnoDex.Material.GetCreativeIndustry.Post(auth), x => Mapper.CreativeIndustries(x?.creativeIndustryTypes));
         }
 
         /// <summary>
@@ -458,28 +457,28 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<McLogo> GetLogo(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetLogo.Data, McLogo>(auth, () => auth.api.Baidu_Feed_Material_GetLogo(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetLogo.Data, McLogo>(auth, () => QuaveNor.BelnoDex.Material.GetLogo.Post(auth), x => Mapper.Logos(x?.mcLogos));
         }
 
         internal ReturnArray<McVideo> GetVideo(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetVideo.Data, McVideo>(auth, () => auth.api.Baidu_Feed_Material_GetVideo(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetVideo.Data, McVideo>(auth, () => QuaveNor.BelnoDex.Material.GetVideo.Post(auth), x => Mapper.Videos(x?.mcVideos));
         }
 
         internal Return<McVideoCover> GetVideoFirstCover(Auth auth, long videoId)
         {
-            return Result<QuaveNor.BelnoDex.Material.GetVideoFristCover.Data, McVideoCover>(auth, () => auth.api.Baidu_Feed_Material_GetVideoFristCover(auth.accountId, videoId));
+            return Result<QuaveNor.BelnoDex.Material.GetVideoFristCover.Data, McVideoCover>(auth, () => QuaveNor.BelnoDex.Material.GetVideoFristCover.Post(auth, videoId), x => x?.firstCover == null ? null : new McVideoCover { Id = x.firstCover.id, UserId = x.firstCover.userId, Key = x.firstCover.key });
         }
 
         internal ReturnArray<McVideoCover> GetVideoCovers(Auth auth, Int64[] datas)
         {
             // The whole id array is sent in one request; no batching is done here.
-            return ResultArray<QuaveNor.BelnoDex.Material.GetVideoCovers.Data, McVideoCover>(auth, () => auth.api.Baidu_Feed_Material_GetVideoCovers(auth.accountId, datas));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetVideoCovers.Data, McVideoCover>(auth, () => QuaveNor.BelnoDex.Material.GetVideoCovers.Post(auth, datas), x => x?.covers?.Select(c => new McVideoCover { Id = c.id, UserId = c.userId, Key = c.key }).ToArray());
         }
 
         internal ReturnArray<SitePage> GetSite(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetSite.Data, SitePage>(auth, () => auth.api.Baidu_Feed_Material_GetSite(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetSite.Data, SitePage>(auth, () => QuaveNor.BelnoDex.Material.GetSite.Post(auth), x => Mapper.Sites(x?.sitePages));
         }
 
         /// <summary>
@@ -487,7 +486,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<TargetingPackageType> GetAllTargetingPackage(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetAllTargetingPackage.Data, TargetingPackageType>(auth, () => auth.api.Baidu_Feed_Material_GetAllTargetingPackage(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetAllTargetingPackage.Data, TargetingPackageType>(auth, () => QuaveNor.BelnoDex.Material.GetAllTargetingPackage.Post(auth), x => Mapper.TargetingPackages(x?.targetingPackageTypes));
         }
 
         /// <summary>
@@ -495,7 +494,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<UploadImage> GetImage(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetImage.Data, UploadImage>(auth, () => auth.api.Baidu_Feed_Material_GetImage(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetImage.Data, UploadImage>(auth, () => QuaveNor.BelnoDex.Material.GetImage.Post(auth, new QuaveNor.BelnoDex.Material.GetImage.Model()), x => Mapper.UploadImages(x?.uploadImages));
         }
 
         /// <summary>
@@ -503,7 +502,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<WordPackageType> GetWordPackage(Auth auth)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.GetWordPackage.Data, WordPackageType>(auth, () => auth.api.Baidu_Feed_Material_GetWordPackage(auth.accountId));
+            return ResultArray<QuaveNor.BelnoDex.Material.GetWordPackage.Data, WordPackageType>(auth, () => QuaveNor.BelnoDex.Material.GetWordPackage.Post(auth), x => Mapper.WordPackages(x?.wordPackages));
         }
 
         /// <summary>
@@ -511,7 +510,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<RecommendType> GetRecommend(Auth auth, RecommendFilter rFilter)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.Recommend.Data, RecommendType>(auth, () => auth.api.Baidu_Feed_Material_Recommend(auth.accountId, rFilter));
+            return ResultArray<QuaveNor.BelnoDex.Material.Recommend.Data, RecommendType>(auth, () => QuaveNor.BelnoDex.Material.Recommend.Post(auth, new QuaveNor.BelnoDex.Material.Recommend.Model { recommendFilter = Mapper.RecommendFilter(rFilter) }), x => Mapper.Recommends(x?.recommendTypes));
         }
 
         /// <summary>
@@ -519,7 +518,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<UploadImage> UploadImageUrls(Auth auth, String[] imageUrls)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.UploadImage.Data, UploadImage>(auth, () => auth.api.Baidu_Feed_Material_UploadImage(auth.accountId, imageUrls));
+            return ResultArray<QuaveNor.BelnoDex.Material.UploadImage.Data, UploadImage>(auth, () => QuaveNor.BelnoDex.Material.UploadImage.Post(auth, imageUrls), x => Mapper.UploadImages(x?.uploadImages));
         }
 
         /// <summary>
@@ -527,7 +526,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         internal ReturnArray<UploadImage> UploadUserImages(Auth auth, UserImageReqs[] userImageReqs)
         {
-            return ResultArray<QuaveNor.BelnoDex.Material.UploadImages.Data, UploadImage>(auth, () => auth.api.Baidu_Feed_Material_UploadImages(auth.accountId, userImageReqs));
+            return ResultArray<QuaveNor.BelnoDex.Material.UploadImages.Data, UploadImage>(auth, () => QuaveNor.BelnoDex.Material.UploadImages.Post(auth, userImageReqs), x => Mapper.UploadImages(x?.uploadImages));
         }
 
         #endregion

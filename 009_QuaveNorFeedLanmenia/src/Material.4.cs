@@ -20,7 +20,7 @@ namespace QuaveNor.Feed.Lanmenia
         internal ReturnArray<UploadImage> UploadImageFile(Auth auth, string[] imageUrls)
         {
             // A null reply or a null list gives a null array rather than an empty one.
-            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.UploadImageFile.Post(auth, imageUrls), x => x?.list?.Select(i => i.ToUploadImage()).ToArray());
+            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.UploadImageFile.Post(auth, imageUrls?.Select(_ => new QuaveNor.BelnoDex.Material.UploadImageFile.Model { imagePath = _ }).ToArray()), x => BelnoDexConvertUtil.ToUploadImage(x?.uploadImages));
         }
 
         /// <summary>
@@ -31,9 +31,9 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal ReturnArray<DeleteReturnItem> DeleteImage(Auth auth, params long[] imageIds)
         {
-            // Delete(x) is applied to the raw reply before its list is read; the ?. chain turns a
-            // null reply or null list into a null result array instead of an exception.
-            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.DeleteImage.Post(auth, imageIds), x => Delete(x)?.list?.Select(i => i.ToDeleteReturnItem()).ToArray());
+            // The reply carries no list: a reply with data gives one DeleteReturnItem per requested
+            // id; a reply without data gives a null array.
+            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.DeleteImage.Post(auth, imageIds), x => imageIds.Select(id => new DeleteReturnItem { Id = id }).ToArray());
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal ReturnArray<McLogo> UploadLogo(Auth auth, string[] logoUrls)
         {
-            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.UploadLogo.Post(auth, logoUrls), x => x?.mcLogoList?.Select(i => i.ToMcLogo()).ToArray());
+            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.UploadLogo.Post(auth, logoUrls), x => BelnoDexConvertUtil.ToMcLogo(x?.uploadImages));
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace QuaveNor.Feed.Lanmenia
 
             // Local paths are wrapped in upload models first; if the path list is null or empty,
             // null is sent to Post.
-            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.UploadLogoFile.Post(auth, ToUploadLogoFileModels(logoUrls)), x => x?.mcLogoList?.Select(i => i.ToMcLogo()).ToArray());
+            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.UploadLogoFile.Post(auth, ToUploadLogoFileModels(logoUrls)), x => BelnoDexConvertUtil.ToMcLogo(x?.mcLogos));
         }
         /// <summary>
         /// Wraps each local logo path in its own upload model, one model per path and in input
@@ -83,11 +83,8 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal ReturnArray<AssetShareFeedInfo> CopyVideo(Auth auth, CopyVideoModel metadatas)
         {
-            var r = Result(auth, () => QuaveNor.BelnoDex.Material.CopyVideo.Post(auth, metadatas), x => x?.ToAssetShareFeedInfos());
-            // Result returns a single-value wrapper; this cast to ReturnArray only succeeds if the
-            // object Result built is actually a ReturnArray, otherwise it throws
-            // InvalidCastException at runtime.
-            return (ReturnArray<AssetShareFeedInfo>)r;
+            // The reply is one copied asset; it is returned as a one-item array.
+            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.CopyVideo.Post(auth, metadatas), x => x == null ? null : new[] { new AssetShareFeedInfo { SrcAssetId = x.srcAssetId, ToUserId = x.toUserId, Type = x.type, AssetId = x.assetId, AssetName = x.assetName } });
         }
         /// <summary>
         /// 删除素材中心上传物料LOGO，现阶段支持1:1方图,图片格式不大于 5M 有效期24小时
@@ -98,9 +95,8 @@ namespace QuaveNor.Feed.Lanmenia
         internal ReturnArray<DeleteReturnItem> DeleteLogo(Auth auth, params long[] logoIds)
         {
 
-            // Same reply handling as DeleteImage: Delete(x) comes first, then each list item maps
-            // to one DeleteReturnItem.
-            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.DeleteLogo.Post(auth, logoIds), x => Delete(x)?.list?.Select(i => i.ToDeleteReturnItem()).ToArray());
+            // Same reply handling as DeleteImage: one DeleteReturnItem per requested id.
+            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.DeleteLogo.Post(auth, logoIds), x => logoIds.Select(id => new DeleteReturnItem { Id = id }).ToArray());
         }
 
         /// <summary>
@@ -112,7 +108,7 @@ namespace QuaveNor.Feed.Lanmenia
         internal ReturnArray<McVideo> UploadVideo(Auth auth, UploadVideo[] videos)
         {
 
-            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.UploadVideo.Post(auth, videos), x => x?.mcVideoList?.Select(i => i.ToMcVideo()).ToArray());
+            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.UploadVideo.Post(auth, videos?.Select(v => new QuaveNor.BelnoDex.Material.UploadVideo.Model { videoName = v.VideoName, videoPath = v.VideoPath }).ToArray()), x => BelnoDexConvertUtil.ToMcVideo(x?.mcVideos));
         }
         /// <summary> 删除素材中心上传物料视频
         /// </summary>
@@ -123,7 +119,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
 
             // Same reply handling as DeleteImage and DeleteLogo, applied to video IDs.
-            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.DeleteVideo.Post(auth, videoIds), x => Delete(x)?.list?.Select(i => i.ToDeleteReturnItem()).ToArray());
+            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.DeleteVideo.Post(auth, videoIds), x => videoIds.Select(id => new DeleteReturnItem { Id = id }).ToArray());
         }
 
         /// <summary> 修改视频名称
@@ -155,7 +151,7 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal ReturnArray<UmInterestInfo> GetUmInterest(Auth auth)
         {
-            return ResultArray(auth, () => QuaveNor.BelnoDex.Dict.GetUmInterest.Post(auth), x => x?.umInterestList?.Select(i => i.ToUmInterestInfo()).ToArray());
+            return ResultArray(auth, () => QuaveNor.BelnoDex.Dict.GetUmInterest.Post(auth), x => BelnoDexConvertUtil.ToUmInterestInfo(x?.umInterestTreeTypes));
         }
         /// <summary>
         /// 电话回访可选电话列表
@@ -165,9 +161,9 @@ namespace QuaveNor.Feed.Lanmenia
         internal ReturnArray<TelPhoneInfo> GetPhones(Auth auth)
         {
 
-            // Each phone number maps to Item and its label maps to Label; a null phone list gives
+            // Each listed phone maps to one TelPhoneInfo (Mapper.Phones); a null phone list gives
             // a null array.
-            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.GetPhones.Post(auth), x => x?.phones?.Select(i => new TelPhoneInfo { Item = i.number, Label = i.label }).ToArray());
+            return ResultArray(auth, () => QuaveNor.BelnoDex.Material.GetPhones.Post(auth), x => Mapper.Phones(x?.phones));
         }
         /// <summary>
         /// 获取可投放意向电话建议
@@ -176,10 +172,9 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         public ReturnArray<RecommendConvertTypeInfo> ListRecommendDelivery(AuthVelsalix authHeader)
         {
-            // Passes the AuthVelsalix header both to ResultArray and to the Post call, with null as
-            // the second argument; an empty or missing recommendConvertTypeList in the reply maps
-            // to a null array.
-            return ResultArray(authHeader, () => QuaveNor.BelnoDex.Campaign.ListRecommendDelivery.Post(authHeader, null), x => x?.recommendConvertTypeList?.Select(i => i.ToRecommendConvertTypeInfo()).ToArray());
+            // Passes the AuthVelsalix header both to ResultArray and to the Post call; a missing
+            // recommendDeliveryTypes list in the reply maps to a null array.
+            return ResultArray(authHeader, () => QuaveNor.BelnoDex.Campaign.ListRecommendDelivery.Post(authHeader), x => Mapper.RecommendConvertTypes(x?.recommendDeliveryTypes));
         }
         /// <summary>
         /// 获取点击意向组件建议
@@ -188,9 +183,9 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         internal ReturnArray<RecommendConvertTypeInfo> ListRecommendPure(Auth auth) {
             // This calls Campaign.ListRecommendDelivery, the same endpoint as
-            // ListRecommendDelivery, passing null as the second argument, so both methods send the
-            // same request and map the reply the same way.
-            return ResultArray(auth, () => QuaveNor.BelnoDex.Campaign.ListRecommendDelivery.Post(auth, null), x => x?.recommendConvertTypeList?.Select(i => i.ToRecommendConvertTypeInfo()).ToArray());
+            // ListRecommendDelivery, so both methods send the same request and map the reply the
+            // same way.
+            return ResultArray(auth, () => QuaveNor.BelnoDex.Campaign.ListRecommendDelivery.Post(auth), x => Mapper.RecommendConvertTypes(x?.recommendDeliveryTypes));
         }
 
         #endregion

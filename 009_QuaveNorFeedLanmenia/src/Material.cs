@@ -83,7 +83,7 @@ namespace QuaveNor.Feed.Lanmenia
             }
             catch (System.Exception e)
             {
-                logger.Error("CheckSaveThumbnail locPath:" + locPath, e);
+                Logger.Log.Error("CheckSaveThumbnail locPath:" + locPath, e);
                 return string.Empty;
             }
         }
@@ -110,7 +110,7 @@ namespace QuaveNor.Feed.Lanmenia
                     // such as a path separator or a query string, before they reach Path.Combine.
                     if (extension.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
                     {
-                        logger.Error("AddDeleteImage invalid extension imgUrl:" + imgUrl);
+                        Logger.Log.Error("AddDeleteImage invalid extension imgUrl:" + imgUrl);
                         return new Return<DeletedImageInfo>()
                         {
                             Status = EStatus.Failed,
@@ -147,7 +147,7 @@ namespace QuaveNor.Feed.Lanmenia
             }
             catch (System.Exception e)
             {
-                logger.Error("AddDeleteImage imgUrl:" + imgUrl, e);
+                Logger.Log.Error("AddDeleteImage imgUrl:" + imgUrl, e);
             }
             return new Return<DeletedImageInfo>()
             {
@@ -183,7 +183,7 @@ namespace QuaveNor.Feed.Lanmenia
             }
             catch (System.Exception e)
             {
-                logger.Error("AddImageToLocalResources path:" + path + "EForderType:" + EForderType.IMAGE, e);
+                Logger.Log.Error("AddImageToLocalResources path:" + path + "EForderType:" + EForderType.IMAGE, e);
                 return new Return<MFileInfo>() { Status = EStatus.Failed, Data = null, Code = (long)ESystemError.ERR_DataInvalid, Message = "AddImageToLocalResources:" + ESystemError.ERR_DataInvalid.ToDesc() };
             }
         }
@@ -227,7 +227,7 @@ namespace QuaveNor.Feed.Lanmenia
             }
             catch (System.Exception e)
             {
-                logger.Error("AddVideoToLocalResources path:" + path + "EForderType:" + EForderType.VIDEO, e);
+                Logger.Log.Error("AddVideoToLocalResources path:" + path + "EForderType:" + EForderType.VIDEO, e);
                 return new Return<MFileInfo>() { Status = EStatus.Failed, Data = null, Code = (long)ESystemError.ERR_DataInvalid, Message = "AddVideoToLocalResources:" + ESystemError.ERR_DataInvalid.ToDesc() };
             }
         }
@@ -257,15 +257,15 @@ namespace QuaveNor.Feed.Lanmenia
             }
             catch (System.Exception e)
             {
-                logger.Error("AddVideoToLocalResources path:" + path + "EForderType:" + EForderType.VIDEO, e);
+                Logger.Log.Error("AddVideoToLocalResources path:" + path + "EForderType:" + EForderType.VIDEO, e);
                 return new Return<MFileInfo>() { Status = EStatus.Failed, Data = null, Code = (long)ESystemError.ERR_DataInvalid, Message = "AddVideoToLocalResources:" + ESystemError.ERR_DataInvalid.ToDesc() };
             }
         }
         public static ReturnArray<McVideo> UploadVideo(long accountId, UploadVideo[] datas)
         {
-            // BatchOper splits the request by platform and account and calls MyHttp.UploadVideo
+            // BatchOper splits the request by platform and account and calls the instance UploadVideo
             // for each batch.
-            ReturnArray<McVideo> rs = OperManager.BatchOper(EPlatform.BelnoDex, accountId, datas, (auth, aDatas) => { return MyHttp.UploadVideo(auth, aDatas); }, EMaterialType.VIDEO, EOperationType.Upload, null);
+            ReturnArray<McVideo> rs = OperManager.BatchOper(EPlatform.BelnoDex, accountId, datas, (auth, aDatas) => { return instance.UploadVideo(auth, aDatas); }, EMaterialType.VIDEO, EOperationType.Upload, null);
             // Stores returned videos even when only part of the batch succeeded, since rs.Status
             // is not checked.
             if (rs.Datas != null && rs.Datas.Length > 0)

@@ -59,6 +59,8 @@ namespace Prilarix.Common
     Paused = Pause,
     Canceled = Cancel,
     OK = Success,
+    // The name downloads (009 Material, 013) compare a finished download with.
+    Done = Success,
     ERROR = Fail,
   }
 }
