@@ -54,6 +54,14 @@ namespace Prilarix.Common
     [AttachBinderData("搜狗搜索")] SOGOU = Sogou,
     /// <summary>神马移动: the free value 22.</summary>
     [AttachBinderData("神马移动")] Velsalix2 = 22,
+    // Names 008 DataMethods uses, plain from the tables each branch writes: the HuiChuan tables (千帆定向),
+    // the Baidu feed tables (百度原生), the Kuaishou tables (快手信息流), the Toutiao tables (巨量云图); Baidu_Group
+    // builds the Baidu search region reports. Each is the same value (and text) as the member it names.
+    [AttachBinderData("超级汇川")] 千帆定向 = HuiChuan,
+    [AttachBinderData("百度信息流")] 百度原生 = BaiduFeed,
+    [AttachBinderData("快手广告")] 快手信息流 = KuaiShou,
+    [AttachBinderData("巨量信息流")] 巨量云图 = TouTiao,
+    [AttachBinderData("百度搜索")] Baidu_Group = Baidu,
     // Spellings that 061 (Account, FileService) uses, each the same value (and text) as the member it names.
     [AttachBinderData("百度搜索")] baidu = Baidu,
     [AttachBinderData("搜狗搜索")] sogou = Sogou,
@@ -66,5 +74,22 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] BaiduInformationFlow = 26,
     // 026 (Ellanix DataCache) names it with no value shown: numbered after the last member.
     [AttachBinderData("哔哩哔哩")] BiLiBili = 27,
+    // Names 021 (HuiChuan DataMethods) uses: 百度 the Baidu search platform, Hc and 慧聪 the HuiChuan platform whose
+    // data these methods keep (ResetUpdateTimeStampEvent, the HuiChuan image path).
+    [AttachBinderData("百度搜索")] 百度 = Baidu,
+    [AttachBinderData("超级汇川")] 慧聪 = HuiChuan,
+    [AttachBinderData("超级汇川")] Hc = HuiChuan,
+    // Names 024 (SEM DataMethods) uses, each the platform its name plainly says: BD/BaiDu Baidu, velsalix Velsalix,
+    // SheMa (神马) Velsalix, Soaguo Sogou, Douyin the Douyin platform (DouYinFeed).
+    [AttachBinderData("百度搜索")] BD = Baidu,
+    [AttachBinderData("百度搜索")] BaiDu = Baidu,
+    [AttachBinderData("神马搜索")] velsalix = Velsalix,
+    [AttachBinderData("神马搜索")] SheMa = Velsalix,
+    [AttachBinderData("搜狗搜索")] Soaguo = Sogou,
+    [AttachBinderData("抖音信息流")] Douyin = DouYinFeed,
+    // 024 (SEM DataMethods: StatisOcpc, the region statistics) names these with no value shown and no plain
+    // meaning: numbered after the last member.
+    SoSo = 28,
+    LinkKeyword = 29,
   }
 }
