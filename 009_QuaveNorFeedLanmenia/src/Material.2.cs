@@ -51,7 +51,7 @@ namespace QuaveNor.Feed.Lanmenia
                 }
             });
             // Ids are gathered only when the upload returned data; on a failed upload the list
-            // stays empty and the follow-up query gets an empty id array.
+            // stays empty and the follow-up rename gets an empty id array.
             if (rtn.Datas != null)
             {
                 foreach (var item in rtn.Datas)
@@ -61,7 +61,8 @@ namespace QuaveNor.Feed.Lanmenia
                     videoIds.Add(item.HcVideoId.Value);
                 }
             }
-            // This query runs whether or not the upload succeeded, and its result is not used.
+            // The uploaded videos are renamed to fileName (the instance method of that signature);
+            // this runs whether or not the upload succeeded, and no result comes back.
             instance.ModifyVideoName(auth, videoIds.ToArray(), fileName);
             // Thumbnail and hash record are written only for a normal status with at least one
             // returned item; they always use the first item, so with several items only Datas[0]
