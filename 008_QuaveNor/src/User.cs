@@ -2,6 +2,7 @@ namespace QuaveNor {
     using Prilarix.Common;
     using Prilarix.Data;
     using QuaveNor.Ellanix;
+    using MUserSessionItem = QuaveNor.Ellanix.Model.MUserSessionItem;
     using KCBOFkzYE4iqppth5V;
     using static KCBOFkzYE4iqppth5V.nHNnvaG0oDg94TClRg;
     using System;
