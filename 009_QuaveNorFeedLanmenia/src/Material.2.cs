@@ -51,7 +51,7 @@ namespace QuaveNor.Feed.Lanmenia
                 }
             });
             // Ids are gathered only when the upload returned data; on a failed upload the list
-            // stays empty and the follow-up query gets an empty id array.
+            // stays empty and the follow-up rename gets an empty id array.
             if (rtn.Datas != null)
             {
                 foreach (var item in rtn.Datas)
@@ -61,7 +61,8 @@ namespace QuaveNor.Feed.Lanmenia
                     videoIds.Add(item.HcVideoId.Value);
                 }
             }
-            // This query runs whether or not the upload succeeded, and its result is not used.
+            // The uploaded videos are renamed to fileName (the instance method of that signature);
+            // this runs whether or not the upload succeeded, and no result comes back.
             instance.ModifyVideoName(auth, videoIds.ToArray(), fileName);
             // Thumbnail and hash record are written only for a normal status with at least one
             // returned item; they always use the first item, so with several items only Datas[0]
@@ -160,7 +161,7 @@ namespace QuaveNor.Feed.Lanmenia
             };
             // Failures are logged with the full serialized response to aid diagnosis; success is
             // not logged.
-            if (rtn.Status != EStatus.正常) Log.Error("上传图片,返回数据:" + MyJson.SerializeObject(rtn, ""));
+            if (rtn.Status != EStatus.正常) Logger.Log.Error("上传图片,返回数据:" + MyJson.SerializeObject(rtn, ""));
 
             return new Return<MFileInfo>() { Code = rtn.Code, Status = rtn.Status, Message = rtn.Message, Data = fileInfo };
         }
@@ -200,7 +201,7 @@ namespace QuaveNor.Feed.Lanmenia
                 fileInfo.FileUrl = rtn.Datas[0].HcImageUrl;
                 fileInfo.Tag = rtn.Datas[0];
             };
-            if (rtn.Status != EStatus.正常) Log.Error("上传图片,返回数据:" + MyJson.SerializeObject(rtn, ""));
+            if (rtn.Status != EStatus.正常) Logger.Log.Error("上传图片,返回数据:" + MyJson.SerializeObject(rtn, ""));
             return new Return<MFileInfo>() { Code = rtn.Code, Status = rtn.Status, Message = rtn.Message, Data = fileInfo };
         }
         /// <summary>
@@ -308,7 +309,7 @@ namespace QuaveNor.Feed.Lanmenia
             var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.DeleteImage, EMaterialType.Image, EOperationType.Del);
 
             if (res.Datas != null && res.Datas.Length > 0)
-                DeleteMcImage(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.HcMaterialItemId.Value).ToArray());
+                DeleteMcImage(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.Id).ToArray());
             return res;
         }
 
@@ -386,7 +387,7 @@ namespace QuaveNor.Feed.Lanmenia
             var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.DeleteLogo, EMaterialType.Logo, EOperationType.Del);
 
             if (res.Datas != null && res.Datas.Length > 0)
-                DeleteMcLogo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.HcMaterialItemId.Value).ToArray());
+                DeleteMcLogo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.Id).ToArray());
             return res;
         }
 
@@ -407,7 +408,7 @@ namespace QuaveNor.Feed.Lanmenia
             var res = OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.TencentSpace, accountId, datas.ToArray(), instance.DeleteVideo, EMaterialType.Video, EOperationType.Del);
 
             if (res.Datas != null && res.Datas.Length > 0)
-                DeleteMcVideo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.HcMaterialItemId.Value).ToArray());
+                DeleteMcVideo(Auth.GetAuth(EPlatform.TencentSpace, accountId, DataOperation.Edit), res.Datas.Select(a => a.Id).ToArray());
             return res;
         }
 
