@@ -57,7 +57,7 @@ namespace Prilarix.ExControl
             }
             catch (Exception ex)
             {
-                Prilarix.Common.LoggerHelper.Error("加载关联域出错。", ex);
+                LoggerHelper.Error("加载关联域出错。", ex);
             }
         }
 
@@ -92,7 +92,7 @@ namespace Prilarix.ExControl
             }
             catch (Exception ex)
             {
-                Prilarix.Common.LoggerHelper.Error("加载关联域出错。", ex);
+                LoggerHelper.Error("加载关联域出错。", ex);
                 this.SetLoading(false);
             }
         }
@@ -147,7 +147,7 @@ namespace Prilarix.ExControl
                 }
                 catch (Exception ex)
                 {
-                    Prilarix.Common.LoggerHelper.Error("加载关联域出错。", ex);
+                    LoggerHelper.Error("加载关联域出错。", ex);
                     this.SetLoading(false);
                 }
             });

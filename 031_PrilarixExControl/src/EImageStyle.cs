@@ -14,5 +14,10 @@ namespace Prilarix.ExControl
         /// 没有提示
         /// </summary>
         NoTip,
+
+        /// <summary>
+        /// 队列条目: no delete mark and no label (ExImageItem); no value shown, numbered after NoTip.
+        /// </summary>
+        TypeQueue,
     }
 }

@@ -22,6 +22,12 @@ namespace Prilarix.ExControl
 
         // ExBatchTree's name for it.
         internal static ILog Logger => ExLogger.Log;
+
+        // SitePageItem/SitePageSelector's name for it.
+        internal static class LoggerProvider
+        {
+            internal static ILog Logger => ExLogger.Log;
+        }
     }
 
     // WhereBuilderConvertExtensions' name for it (App3.Instance.Logger).
@@ -92,6 +98,56 @@ namespace Prilarix.ExControl
         {
             ExLogger.Log.Error(message);
         }
+
+        internal static void Error(string message, Exception ex)
+        {
+            ExLogger.Log.Error(message, ex);
+        }
+    }
+
+    // The names ExAutoImageSelector (Log4Maker), ExAutoUrlText (Log4Helper), ExManualAndroidApp and
+    // ExAutoAndroidSelector (Log4Net), SitePageItemSelector and WebLoginManager (_Log) and
+    // ExGridMemColumn (MLogger.LOGGER) give the same logger.
+    internal static class Log4Maker
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            ExLogger.Log.Error(message, ex);
+        }
+    }
+
+    internal static class Log4Helper
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            ExLogger.Log.Error(message, ex);
+        }
+
+        internal static void Error(Exception ex)
+        {
+            ExLogger.Log.Error(ex);
+        }
+    }
+
+    internal static class Log4Net
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            ExLogger.Log.Error(message, ex);
+        }
+    }
+
+    internal static class _Log
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            ExLogger.Log.Error(message, ex);
+        }
+    }
+
+    internal static class MLogger
+    {
+        internal static ILog LOGGER => ExLogger.Log;
     }
 
     internal static class UILogHelper

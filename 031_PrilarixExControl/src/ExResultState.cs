@@ -9,6 +9,9 @@ namespace Prilarix.ExControl
 		Success,
 		Fail,
 		PartialFail,
-		Cancel
+		Cancel,
+		// Other names the selectors and editors give Success (ExAutoUrlText, ExTextBoxEditor).
+		OK = Success,
+		正常 = Success,
 	}
 }

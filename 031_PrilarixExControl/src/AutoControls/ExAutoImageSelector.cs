@@ -221,7 +221,7 @@ public partial class ExAutoImageSelector : UserControl, IJwCustomControl
 			// item is kept, even in multiple selection mode.
 			if (ExShellWindow.PopupShowDialog("图片库", vImageSelector, vShowOwner))
 			{
-				if (vImageSelector.ExResult.State != JwDialogResult.HaveValueAndOk)
+				if (vImageSelector.ExResult.State != ExResultState.Success)
 					return;
 				var vItems = vImageSelector.ExResult.Data;
 				if (vItems == null)

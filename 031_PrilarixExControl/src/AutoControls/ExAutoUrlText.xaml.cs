@@ -416,7 +416,7 @@ namespace Prilarix.ExControl.AutoControls
 			}
 			catch (Exception ex)
 			{
-				QuaveNor.v3.Log4Helper.Log4Helper.Error(StringTable.Get(14726), ex);
+				Log4Helper.Error(StringTable.Get(14726), ex);
 			}
 		}
 

@@ -98,7 +98,7 @@ namespace Prilarix.ExControl.MainUtilties
             {
                 // On an exception the error is logged and the builder is still returned, holding
                 // whatever conditions were added before the failure.
-                Prilarix.ExControl.Logging.LogHelper.Log.Error("4299102712.,zdps", ex);
+                LogHelper.Log.Error("4299102712.,zdps", ex);
             }
 
             return ret;
@@ -172,7 +172,7 @@ namespace Prilarix.ExControl.MainUtilties
             }
             catch (Exception ex)
             {
-                Prilarix.ExControl.Logging.LogHelper.Log.Error("4299102712.,zdps", ex);
+                LogHelper.Log.Error("4299102712.,zdps", ex);
             }
 
             return ret;
@@ -269,7 +269,7 @@ namespace Prilarix.ExControl.MainUtilties
             }
             catch (Exception ex)
             {
-                Prilarix.ExControl.Logging.LogHelper.Log.Error("4299102712.,zdps", ex);
+                LogHelper.Log.Error("4299102712.,zdps", ex);
                 // Unlike the compare helpers, this method returns null when an exception occurs,
                 // not an empty builder, so callers must check for null before using the result.
                 return null;

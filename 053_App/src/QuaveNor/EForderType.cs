@@ -19,6 +19,8 @@ namespace QuaveNor
         /// 视频
         /// </summary>
         Video,
+        // The folder of recently uploaded pictures (031 ImageSelector); no value shown, numbered after Video.
+        RecentUpload,
         // Spellings the Lanmenia feed (009) uses, each the value of the member it names.
         VIDEO = Video,
         video = Video,

@@ -33,6 +33,12 @@ namespace Prilarix.Control
             Run(aControl, aAction, false, false, aMethodName);
         }
 
+        // The form with no control (031 WebLoginManager): the application's dispatcher.
+        public static void Invoke(Action aAction)
+        {
+            Run(null, aAction, false, true, "");
+        }
+
         private static void Run(DispatcherObject aControl, Action aAction, bool checkAccess, bool blocking, string aMethodName)
         {
             try

@@ -209,7 +209,7 @@ namespace Prilarix.Control
                     case Prilarix.Common.ProgressState.Complete:
                         this.Detail_Complete(aProgressNotice);
                         break;
-                    case Prilarix.Common.ProgressState.Error:
+                    // Error is Fail's other name (same value), so Fail's label below covers it.
                     case Prilarix.Common.ProgressState.Cancel:
                     case Prilarix.Common.ProgressState.Fail:
                         this.Detail_Error(aProgressNotice);

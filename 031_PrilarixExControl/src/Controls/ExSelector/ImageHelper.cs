@@ -69,5 +69,17 @@ namespace Prilarix.ExControl.Controls.ExSelector
 				return null;
 			}
 		}
+
+		// The names ExAutoImageSelector (a picture's URL or path) and ImageSelector (a local file
+		// read into memory) give the load above.
+		internal static BitmapImage GetImageFromUrl(string c)
+		{
+			return LoadImage(c);
+		}
+
+		internal static BitmapImage ReadImageToMemory(string c)
+		{
+			return LoadImage(c);
+		}
 	}
 }

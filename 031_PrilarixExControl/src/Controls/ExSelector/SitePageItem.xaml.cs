@@ -45,7 +45,7 @@ namespace Prilarix.ExControl.Controls.ExSelector
                 {
                     // A cancelled, failed or empty result returns here, so any earlier address
                     // stays on the button and in Url.
-                    if (selector.ExResult == null || selector.ExResult.State != EmExResultState.Success || selector.ExResult.Data == null)
+                    if (selector.ExResult == null || selector.ExResult.State != ExResultState.Success || selector.ExResult.Data == null)
                     {
                         return;
                     }
