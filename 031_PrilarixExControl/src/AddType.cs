@@ -9,6 +9,8 @@ namespace Prilarix.ExControl
 		AddAndModeify,
 		NewAdd,
 		Modeify,
-		Replace
+		Replace,
+		// BatchEdit's name for no add type chosen yet.
+		NotClear = None
 	}
 }

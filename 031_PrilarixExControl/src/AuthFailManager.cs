@@ -83,7 +83,7 @@ namespace Prilarix.ExControl
                     if (RemoveAuthFailCache.Count > 0)
                     {
                         // 通知服务端
-                        var cmd = new ReqAddAcc()
+                        var cmd = new Prilarix.IPC.ReqAddAcc()
                         {
                             Acc = MyJson.SerializeObject(RemoveAuthFailCache.
                             Select(d => new ResAccListResponse

@@ -77,7 +77,7 @@ namespace Prilarix.ExControl
             MyBatchEditContain.BatchAddImport += BatchAddImport;
             MyBatchEditContain.ExportTemplate += ExportTemplate;
 
-            MyBatchEditSelect.InitControl(aTypeName, aShowType, aSelectSource, aAccs, aParentType, aDic);
+            MyBatchEditSelect.SetType(aTypeName, aShowType, aSelectSource, aAccs, aParentType, aDic);
             MyBatchEditContain.InitControl(aTypeName, aShowType, aContainSource, aParentType);
         }
         /// <summary>
@@ -129,7 +129,7 @@ namespace Prilarix.ExControl
                         mErrorMsg = "文档内容不可为空!";
                         return null;
                     }
-                    pInfo.TypeOfAdd = MyBatchEditSelect.GetEditSelectType();
+                    pInfo.TypeOfAdd = MyBatchEditSelect.GetEditType();
                     List<string> pDocuments = MyBatchEditSelect.MyTextEditor.GetLinesText(true);
                     // If no lines come back, Document stays null.
                     if (pDocuments != null && pDocuments.Count > 0)

@@ -116,7 +116,7 @@ namespace Prilarix.ExControl
             }
             catch (Exception ex)
             {
-                Context.Error("下载模板出错", ex);
+                LogHelper.Log.Error("下载模板出错", ex);
             }
         }
 
@@ -168,7 +168,7 @@ namespace Prilarix.ExControl
             }
             catch (Exception ex)
             {
-                Context.Error("导入出错", ex);
+                LogHelper.Log.Error("导入出错", ex);
             }
         }
 
@@ -201,7 +201,7 @@ namespace Prilarix.ExControl
             }
             catch(Exception ex)
             {
-                Context.Error(ex);
+                LogHelper.Log.Error(ex);
                 return ex.Message;
             }
         }
@@ -225,7 +225,7 @@ namespace Prilarix.ExControl
             }
             catch (Exception ex)
             {
-                Context.Error("粘贴出错", ex);
+                LogHelper.Log.Error("粘贴出错", ex);
             }
         }
 

@@ -15,5 +15,7 @@ namespace Prilarix.ExControl
 		// The name BatchContain gives the plan level.
 		[Prilarix.Common.AttachBinderData("计划")]
 		Plan = FirstLevel,
+		// BatchSelect's choice with no level named (its prompt reads only 请勾选); no value shown, numbered after SecondLevel.
+		SelectRoot = 3,
 	}
 }

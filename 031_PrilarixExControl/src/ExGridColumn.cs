@@ -186,7 +186,7 @@ namespace Prilarix.ExControl
             // another.
             if (this.CustomTemplate == null)
             {
-                this.CustomTemplate = ExGridColumnTemplateCreator.Create(this.ColumnName, this.ColumnTemplateType, this.ValueConverter);
+                this.CustomTemplate = Templates.CellTemplateFactory.CellTemplate(this.ColumnName, this.ColumnTemplateType, this.ValueConverter);
             }
             this.CellTemplate = this.CustomTemplate;
 

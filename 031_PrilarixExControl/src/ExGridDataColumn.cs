@@ -352,7 +352,7 @@ namespace Prilarix.ExControl
 				// CustomTemplate, so a later call reuses that same template instead of building a
 				// new one. It is built from ColumnName, ColumnTemplateType and ValueConverter as
 				// they stand at the first call.
-				CustomTemplate = ExGridHelper.MyInstance.CellTemplate(ColumnName, ColumnTemplateType, ValueConverter);
+				CustomTemplate = Templates.CellTemplateFactory.CellTemplate(ColumnName, ColumnTemplateType, ValueConverter);
 			}
 			// 使用的模板
 			this.CellTemplate = CustomTemplate;

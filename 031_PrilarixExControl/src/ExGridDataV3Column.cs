@@ -196,7 +196,7 @@ namespace Prilarix.ExControl
             // The template is built only once and then kept. A later call reuses it even if
             // ColumnName, the template type or the converter have changed since.
             if (CustomTemplate is null)
-                CustomTemplate = ExGridView_Template.GetDataTemplate(ColumnName, ColumnTemplateType, ValueConverter);
+                CustomTemplate = Templates.CellTemplateFactory.CellTemplate(ColumnName, ColumnTemplateType, ValueConverter);
 
             CellTemplate = CustomTemplate;
 

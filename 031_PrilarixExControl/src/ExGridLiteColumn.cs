@@ -170,7 +170,7 @@ namespace Prilarix.ExControl
             // reuses it even if ValueConverter has since changed.
             if (CustomTemplate == null)
             {
-                CustomTemplate = ExGridLiteColumnHelper.CellTemplate(ColumnName, ColumnTemplateType, ValueConverter);
+                CustomTemplate = Templates.CellTemplateFactory.CellTemplate(ColumnName, ColumnTemplateType, ValueConverter);
             }
             CellTemplate = CustomTemplate;
 

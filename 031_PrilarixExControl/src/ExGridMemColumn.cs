@@ -361,7 +361,7 @@ namespace Prilarix.ExControl
             // stored, so later calls reuse it even if ColumnName changed.
             if (CustomTemplate == null)
             {
-                CustomTemplate = MTemplateSelectorHelper.CellTemplate(ColumnName, ColumnTemplateType, ValueConverter);
+                CustomTemplate = Templates.CellTemplateFactory.CellTemplate(ColumnName, ColumnTemplateType, ValueConverter);
             }
             CellTemplate = CustomTemplate;//设置单元格模板
 

@@ -319,6 +319,16 @@ namespace Prilarix.ExControl
             // 绑定属性
             this.Bind(ColumnName);
         }
+
+        /// <summary>
+        /// Points the column's own bindings (sorting and the cell's copied value) at the field
+        /// named aColumnName, so they follow the current ColumnName.
+        /// </summary>
+        private void Bind(string aColumnName)
+        {
+            SortMemberPath = aColumnName;
+            ClipboardContentBinding = string.IsNullOrEmpty(aColumnName) ? null : new System.Windows.Data.Binding(aColumnName);
+        }
         /// <summary>
         /// 如果是枚举过滤，过滤条件
         /// </summary>

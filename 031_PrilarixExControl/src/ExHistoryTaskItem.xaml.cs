@@ -139,7 +139,7 @@ namespace Prilarix.ExControl
         {
             _task = task;
 
-            JwHistoryTaskExpander_Default.TaskType = (int)_task.TaskType;
+            JwHistoryTaskExpander_Default.TaskType = (QuaveNor.ETaskType)(int)_task.TaskType;
 
             JwHistoryTaskExpander_Default.TaskTypeDesc = _task.TaskTypeDesc;
 
@@ -162,7 +162,7 @@ namespace Prilarix.ExControl
             // Unlike Set, this keeps the subtitle and cancel visibility from the previous task.
             _task = task;
 
-            JwHistoryTaskExpander_Default.TaskType = (int)_task.TaskType;
+            JwHistoryTaskExpander_Default.TaskType = (QuaveNor.ETaskType)(int)_task.TaskType;
 
             JwHistoryTaskExpander_Default.TaskTypeDesc = _task.TaskTypeDesc;
 

@@ -68,7 +68,7 @@ namespace Prilarix.ExControl
                 {
                     // Bindings and styles call SetValue directly and skip this wrapper, so a
                     // TaskType set that way does not fill in the description.
-                    TaskTypeDesc = EnumExtensions.ToDesc(value);
+                    TaskTypeDesc = value.ToDesc();
                 }
             }
         }
@@ -153,6 +153,44 @@ namespace Prilarix.ExControl
 
         public JwHistoryTaskToggleButton()
         {
+        }
+
+        // The header's view-error, retry and cancel clicks; JwHistoryTaskExpander passes them on.
+        public event Action<object, RoutedEventArgs> LookErrorMessageEvent;
+
+        public event Action<object, RoutedEventArgs> RetryEvent;
+
+        public event Action<object, RoutedEventArgs> CancelEvent;
+
+        /// <summary>
+        /// Hooks the template's buttons (PART_LookError, PART_Retry, PART_Cancel) to the events above.
+        /// A template without them raises none.
+        /// </summary>
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (GetTemplateChild("PART_LookError") is ButtonBase lookError)
+                lookError.Click += (o, e) => LookErrorMessageEvent?.Invoke(this, e);
+            if (GetTemplateChild("PART_Retry") is ButtonBase retry)
+                retry.Click += (o, e) => RetryEvent?.Invoke(this, e);
+            if (GetTemplateChild("PART_Cancel") is ButtonBase cancel)
+                cancel.Click += (o, e) => CancelEvent?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// Progress in percent (0..100).
+        /// </summary>
+        public void SetProgress(double progress)
+        {
+            Progress = progress;
+        }
+
+        /// <summary>
+        /// Progress as done of all, shown in percent; no total shows 0.
+        /// </summary>
+        public void SetProgress(double progress, double allProgress)
+        {
+            Progress = allProgress > 0 ? progress * 100.0 / allProgress : 0.0;
         }
     }
 }

@@ -28,7 +28,12 @@ namespace QuaveNor
         /// <summary>
         /// 附加参数任务
         /// </summary>
-        AddParam
+        AddParam,
+
+        /// <summary>
+        /// 数据发布: the history task controls' default type (031 JwHistoryTaskExpander); a publish is an upload, so it is Upload's other name.
+        /// </summary>
+        数据发布 = Upload
 
     }
 }

@@ -42,6 +42,17 @@ namespace Prilarix.Control
                 SetValue(IsIncDecButtonsVisibleProperty, value);
             }
         }
+
+        /// <summary>
+        /// The hint text the box shows while empty (031 ExEditPricePro sets it); the style draws it.
+        /// </summary>
+        public static readonly DependencyProperty WatermarkProperty = DependencyProperty.Register(nameof(Watermark), typeof(string), typeof(JwNumberInput<T>), new PropertyMetadata(string.Empty));
+
+        public string Watermark
+        {
+            get { return (string)GetValue(WatermarkProperty); }
+            set { SetValue(WatermarkProperty, value); }
+        }
         public static readonly DependencyProperty TextProperty = DependencyProperty.Register(nameof(Text), typeof(string), typeof(JwNumberInput<T>), new PropertyMetadata(string.Empty, OnTextPropertyChanged));
         public string Text
         {

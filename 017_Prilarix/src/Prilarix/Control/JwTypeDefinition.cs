@@ -81,6 +81,10 @@ namespace Prilarix.Control {
 		Sort,
 		Filter,
 		Reset,
+		// Other names the ExControl grids and selectors give these: a search is a filter, a refresh a reset.
+		Search = Filter,
+		FormSearch = Filter,
+		Refresh = Reset,
 	}
 
 	/// <summary>
@@ -97,6 +101,13 @@ namespace Prilarix.Control {
 		DbDay,
 		DbMonth,
 		Bool,
+		// Other names the ExControl filter classes give these (ExGridDataFilterDbDay, ExGridDataFilterEnumString,
+		// ExGridLiteFilterBool, ExGridMemFilter's drop-down list, ExGridMemColumn's column without a filter).
+		Day = DbDay,
+		EnumNoInclue = EnumString,
+		BoolRadio = Bool,
+		ComboBox = Enum,
+		NotFilterable = None,
 	}
 
 	public enum JwDrawerShowMode {

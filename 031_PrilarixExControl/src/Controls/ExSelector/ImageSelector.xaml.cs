@@ -121,7 +121,7 @@ namespace Prilarix.ExControl.Controls.ExSelector
             _accounts = aAccs;
             // ComPath.ini lists recently used picture paths, one per line, inside the RecentUpload
             // folder.
-            _strComPathIni = QuaveNor.Config.GetUserMaterialPath(aPlat, QuaveNor.EForderType.RecentUpload) + "\\ComPath.ini";
+            _strComPathIni = QuaveNor.Config.GetUserMaterialPath((QuaveNor.EPlatform)aPlat, QuaveNor.EForderType.RecentUpload) + "\\ComPath.ini";
             BindTask();
         }
 
@@ -348,7 +348,7 @@ namespace Prilarix.ExControl.Controls.ExSelector
                 {
                     return;
                 }
-                var anzusDir = QuaveNor.Config.GetUserMaterialPath(_platform, QuaveNor.EForderType.RecentUpload);
+                var anzusDir = QuaveNor.Config.GetUserMaterialPath((QuaveNor.EPlatform)_platform, QuaveNor.EForderType.RecentUpload);
                 if (obj.TaskCancel)
                 {
                     return;
@@ -820,7 +820,7 @@ namespace Prilarix.ExControl.Controls.ExSelector
                 // Uploads are copied into the RecentUpload folder as "<md5><ext>", so the same
                 // content is stored once. BeginGetAnzuImage reads the MD5 back from this file
                 // name.
-                string outimage = Path.Combine(QuaveNor.Config.GetUserMaterialPath(_platform, QuaveNor.EForderType.RecentUpload), $"{file.MD5}{file.Extension}");
+                string outimage = Path.Combine(QuaveNor.Config.GetUserMaterialPath((QuaveNor.EPlatform)_platform, QuaveNor.EForderType.RecentUpload), $"{file.MD5}{file.Extension}");
                 if (!File.Exists(outimage))
                 {
                     File.Copy(file.FilePath, outimage);
