@@ -50,7 +50,7 @@ namespace Prilarix.Login.V3.Xiaolu.Api
             }
             else
                 reuslt = Logon(data1);
-            if (reuslt.status != QuaveNor.Ellanix.ResutStatus.Scuess || reuslt.body == null)
+            if (reuslt.status != QuaveNor.Ellanix.ResutStatus.Success || reuslt.body == null)
                 return new LoginResult<MUserInfo>()
                 {
                     Description = reuslt?.head?.des,
@@ -86,7 +86,7 @@ namespace Prilarix.Login.V3.Xiaolu.Api
           QuaveNor.Ellanix.User.MLogon data)
         {
             QuaveNor.Ellanix.Result<QuaveNor.Ellanix.User.MUserCache> result = QuaveNor.Ellanix.User.Logon(data);
-            if (result.status != QuaveNor.Ellanix.ResutStatus.Scuess)
+            if (result.status != QuaveNor.Ellanix.ResutStatus.Success)
                 return new QuaveNor.Ellanix.Result<MUserInfo>()
                 {
                     head = result.head, status = result.status
@@ -154,7 +154,7 @@ namespace Prilarix.Login.V3.Xiaolu.Api
         {
             QuaveNor.Ellanix.Result result = QuaveNor.Ellanix.User.SetUser(userId);
             // A null result also counts as failure.
-            return result != null && result.status == QuaveNor.Ellanix.ResutStatus.Scuess;
+            return result != null && result.status == QuaveNor.Ellanix.ResutStatus.Success;
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace Prilarix.Login.V3.Xiaolu.Api
           QuaveNor.Ellanix.User.MLogon data)
         {
             QuaveNor.Ellanix.Result<QuaveNor.Ellanix.User.MUserCache> result = QuaveNor.Ellanix.User.LogonGuest(data);
-            if (result.status != QuaveNor.Ellanix.ResutStatus.Scuess)
+            if (result.status != QuaveNor.Ellanix.ResutStatus.Success)
                 return new QuaveNor.Ellanix.Result<MUserInfo>()
                 {
                     head = result.head, status = result.status
@@ -196,7 +196,7 @@ namespace Prilarix.Login.V3.Xiaolu.Api
             QuaveNor.Ellanix.Result<QuaveNor.Ellanix.UserService.SendSmsResponse> result =
                 QuaveNor.Ellanix.User.SendSms(mobile, smsType);
             // An empty string signals failure; on success this is the server-supplied code.
-            return result.status == QuaveNor.Ellanix.ResutStatus.Scuess ? result.body.Code : string.Empty;
+            return result.status == QuaveNor.Ellanix.ResutStatus.Success ? result.body.Code : string.Empty;
         }
 
         public static bool EditPwdByMobile(
@@ -209,7 +209,7 @@ namespace Prilarix.Login.V3.Xiaolu.Api
                 QuaveNor.Ellanix.User.EditPwdByMobile(aMobile, aCode, aPwd, default(EProduct?));
             // oError is always assigned, and it stays empty on success.
             oError = string.Empty;
-            if (result.status != QuaveNor.Ellanix.ResutStatus.Scuess)
+            if (result.status != QuaveNor.Ellanix.ResutStatus.Success)
             {
                 switch (result.head.s)
                 {
@@ -235,13 +235,13 @@ namespace Prilarix.Login.V3.Xiaolu.Api
                 }
             }
 
-            return result.status == QuaveNor.Ellanix.ResutStatus.Scuess;
+            return result.status == QuaveNor.Ellanix.ResutStatus.Success;
         }
 
         public static void SetShowRoleSelect(bool data)
         {
             // Stored lowercase because the reader matches the exact string "true".
-            Config.SetUserContentValue("Config", "ShowRoleSelect", data.ToString().ToLower());
+            Config.SaveData("Config", "ShowRoleSelect", data.ToString().ToLower());
         }
 
         public static bool GetShowRoleSelect()
@@ -257,7 +257,7 @@ namespace Prilarix.Login.V3.Xiaolu.Api
         {
             string str = MyJson.SerializeObject(aValue, "");
             string content = Prilarix.Common.Encryptor.MyEncryptor.Local.MyEncryption(str);
-            Config.SetUserContentValue("Config", "AppSetting", content);
+            Config.SaveData("Config", "AppSetting", content);
         }
 
         /// <summary>
@@ -349,7 +349,7 @@ namespace Prilarix.Login.V3.Xiaolu.Api
 
             if (!flag)
                 mlocalItemList.Add(addItem);
-            Config.SetUserContentValue("Config", "UserLocalList",
+            Config.SaveData("Config", "UserLocalList",
                 Prilarix.Common.Encryptor.MyEncryptor.Local.MyEncryption(MyJson.SerializeObject(mlocalItemList, "")));
         }
 
@@ -388,7 +388,7 @@ namespace Prilarix.Login.V3.Xiaolu.Api
                 }
             }
 
-            Config.SetUserContentValue("Config", "UserLocalList",
+            Config.SaveData("Config", "UserLocalList",
                 Prilarix.Common.Encryptor.MyEncryptor.Local.MyEncryption(MyJson.SerializeObject(mlocalItemList, "")));
         }
     }
