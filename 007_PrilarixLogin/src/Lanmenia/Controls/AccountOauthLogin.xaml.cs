@@ -289,7 +289,7 @@ namespace Prilarix.Login.Lanmenia.Controls
 
                     this.SetErrorMessage(rsp.error_description);
 
-                    AppLog.Logger.Error($"登陆未通过：{MyJson.SerializeObject(rsp)}");
+                    Diagnostics2.AppLog.Logger.Error($"登陆未通过：{MyJson.SerializeObject(rsp)}");
                     Thread h;
 
                     /// 终止线程
@@ -306,13 +306,13 @@ namespace Prilarix.Login.Lanmenia.Controls
             }
             catch (Exception e)
             {
-                AppLog.Logger.Error("查询是否登陆授权异常", e);
+                Diagnostics2.AppLog.Logger.Error("查询是否登陆授权异常", e);
                 this.SetErrorMessage("查询是否授权异常，请您稍后重试。");
             }
             finally
             {
                 /// 重新启用登录按钮
-                UiDispatcher.Run(new Action(() =>
+                global::App.Dispatch.DispatcherHelper.InvokeSync(new Action(() =>
                 {
                     this.Button_Login.IsEnabled = true;
                 }), null, true, DispatcherPriority.Normal);
@@ -327,14 +327,14 @@ namespace Prilarix.Login.Lanmenia.Controls
         {
             try
             {
-                MLanmeNiaTokenOauthRsp rsp = HuichuanAuthClient.RequestAccessToken(this.state);
+                MHuiChuanTokenOauthRsp rsp = HuichuanAuthClient.RequestAccessToken(this.state);
                 // A null or empty token returns without any message, and the window stays open.
                 if (rsp == null || rsp.AccessToken == null || string.IsNullOrEmpty(rsp.AccessToken))
                 {
                     return;
                 }
 
-                UiDispatcher.Run(new Action(() =>
+                global::App.Dispatch.DispatcherHelper.InvokeSync(new Action(() =>
                 {
                     // The host window must implement IWindow for this cast.
                     Window wind = Window.GetWindow(this);
@@ -343,7 +343,7 @@ namespace Prilarix.Login.Lanmenia.Controls
             }
             catch (Exception e)
             {
-                AppLog.Logger.Error($"恒创授权登录获取access_token异常。", e);
+                Diagnostics2.AppLog.Logger.Error($"恒创授权登录获取access_token异常。", e);
             }
         }
 
@@ -382,7 +382,7 @@ namespace Prilarix.Login.Lanmenia.Controls
             catch (Exception e)
             {
                 this.SetErrorMessage("拉取图片异常，随便点一下刷新试试？");
-                AppLog.Logger.Error($"拉取图片异常", e);
+                Diagnostics2.AppLog.Logger.Error($"拉取图片异常", e);
             }
             finally
             {
@@ -420,7 +420,7 @@ namespace Prilarix.Login.Lanmenia.Controls
         private void SetErrorMessage(string msg)
         {
             // This can be called from any thread. The update is marshalled to the UI thread.
-            UiDispatcher.Run(new Action(() => { this.Label_Error.Content = msg; }), null, true, DispatcherPriority.Normal);
+            global::App.Dispatch.DispatcherHelper.InvokeSync(new Action(() => { this.Label_Error.Content = msg; }), null, true, DispatcherPriority.Normal);
         }
 
         /// <summary>
@@ -450,7 +450,7 @@ namespace Prilarix.Login.Lanmenia.Controls
             }
             catch (Exception e)
             {
-                AppLog.Logger.Error($"绘制图片异常", e);
+                Diagnostics2.AppLog.Logger.Error($"绘制图片异常", e);
             }
         }
     }

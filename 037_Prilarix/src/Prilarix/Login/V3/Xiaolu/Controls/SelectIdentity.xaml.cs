@@ -42,7 +42,7 @@ namespace Prilarix.Login.V3.Xiaolu.Controls
         void Select()
         {
             // Nothing happens with no selection, so a double-click on an empty list is ignored.
-            if (!(this.ListBox_Users.SelectedItem is nST615CuLxHqvmklwf.UserSession2 selItem)) return;
+            if (!(this.ListBox_Users.SelectedItem is global::Sessions.UserSession2 selItem)) return;
             // Read on the UI thread before queuing, because the worker cannot touch the checkbox.
             // An indeterminate state counts as false.
             bool isAuto = (this.CheckBox_AutoLogin.IsChecked??false) == true;
@@ -113,10 +113,10 @@ namespace Prilarix.Login.V3.Xiaolu.Controls
             // These must be set before any Select. A null roles list throws in the loop.
             this._LoginCallback = loginCallback;
             this._UserInfo = userInfo;
-            var items = new List<nST615CuLxHqvmklwf.UserSession2>();
+            var items = new List<global::Sessions.UserSession2>();
             foreach (MRoleItem role in roles)
             {
-                var item = new nST615CuLxHqvmklwf.UserSession2();
+                var item = new global::Sessions.UserSession2();
                 item.SetLastSeenTicks(role.Uid);
                 item.SetLoginTicks(role.UMainId);
                 // Role 0 shows the user's own name; any other role shows the group name.

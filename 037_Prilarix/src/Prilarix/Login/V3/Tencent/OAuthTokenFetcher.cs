@@ -1,0 +1,16 @@
+// Stand-in for the Tencent OAuth token service that AccountLogin polls after the browser
+// authorization (OAuthTokenFetcher.FetchToken(state): the token reply, null while there is none).
+// Sign-in services are not rebuilt here: the stand-in never has a token, so the poll ends and the
+// screen takes its own not-authorized path. Nothing goes out over the network.
+using Prilarix.Login.V3.Tencent.Model;
+
+namespace Prilarix.Login.V3.Tencent
+{
+    internal static class OAuthTokenFetcher
+    {
+        internal static MOauthTokenRsponse FetchToken(string aState)
+        {
+            return null;
+        }
+    }
+}
