@@ -11,6 +11,7 @@ using Validation;
 using DispatchHelpers;
 using Prilarix.Login.V3.Windows;
 using MLocalItem = Prilarix.Login.V4.MLocalItem;
+using Api = Prilarix.Login.V3.Xiaolu.Api;
 namespace Prilarix.Login.V3.Ellanix.Controls
 {
     /// <summary>
@@ -207,7 +208,7 @@ namespace Prilarix.Login.V3.Ellanix.Controls
             {
                 try
                 {
-                    int result = ExecuteLogin(new MLocalItem { UserName = GuideLogin.GetMobile(), UserPassword = userPwd, IsRemeberPwd = true, IsAutoLogin = true, UserType = 0 }, out string error);
+                    int result = ExecuteLogin(new MLocalItem { UserName = GuideLogin.Mobile, UserPassword = userPwd, IsRemeberPwd = true, IsAutoLogin = true, UserType = 0 }, out string error);
                     UiThreadInvoker.InvokeOnDispatcher(() =>
                     {
                         if (result == 2)
@@ -234,7 +235,7 @@ namespace Prilarix.Login.V3.Ellanix.Controls
         #endregion
         private void btnGuideFindPwd_Click(object sender, RoutedEventArgs e)
         {
-            FindPwd.TextBox_Mobile.Text = GuideLogin.GetMobile();
+            FindPwd.TextBox_Mobile.Text = GuideLogin.Mobile;
             Show(FindPwd);
         }
         #endregion
@@ -283,8 +284,8 @@ namespace Prilarix.Login.V3.Ellanix.Controls
                             break;
                         case 2:
                             {
-                                GuideLogin.SetMobile(mobile);
-                                GuideLogin.SetIsRegistered(isBind);
+                                GuideLogin.Mobile = mobile;
+                                GuideLogin.IsRegistered = isBind;
                                 waitSwitch = GuideLogin;
                             }
                             break;
@@ -350,7 +351,7 @@ namespace Prilarix.Login.V3.Ellanix.Controls
                  try
                  {
                      string oError = null;
-                     if (QuaveNor.Ellanix.User.Register(RegisterGeneral.MobileNumber, uPwd, ref oError))
+                     if (QuaveNor.Ellanix.User.Register(RegisterGeneral.MobileNumber, uPwd, out oError))
                      {
                          UiThreadInvoker.InvokeOnDispatcher(() =>
                          {
@@ -384,10 +385,10 @@ namespace Prilarix.Login.V3.Ellanix.Controls
 
         private void btnVerification_Click(object sender, RoutedEventArgs e)
         {
-            if (FindPwd.GetIsSmsVerified())
+            if (FindPwd.IsSmsVerified)
             {
-                FindPwdSetPwd.SetMobile(FindPwd.TextBox_Mobile.Text.Trim());
-                FindPwdSetPwd.SetTicket(FindPwd.TextBox_SMS.Text.Trim());
+                FindPwdSetPwd.Mobile = FindPwd.TextBox_Mobile.Text.Trim();
+                FindPwdSetPwd.Ticket = FindPwd.TextBox_SMS.Text.Trim();
                 Show(FindPwdSetPwd);
             }
         }
@@ -395,7 +396,7 @@ namespace Prilarix.Login.V3.Ellanix.Controls
 
         private void btnSetPwdRegister_Click(object sender, RoutedEventArgs e)
         {
-            Register.TextBox_Mobile.Text = FindPwdSetPwd.GetMobile();
+            Register.TextBox_Mobile.Text = FindPwdSetPwd.Mobile;
             Show(Register);
         }
 
@@ -423,11 +424,11 @@ namespace Prilarix.Login.V3.Ellanix.Controls
                  try
                  {
                      string oError;
-                     if (Api.User.EditPwdByMobile(FindPwdSetPwd.GetMobile(), FindPwdSetPwd.GetTicket(), pwd, out oError))
+                     if (Api.User.EditPwdByMobile(FindPwdSetPwd.Mobile, FindPwdSetPwd.Ticket, pwd, out oError))
                      {
                          UiThreadInvoker.InvokeOnDispatcher(() =>
                          {
-                             Login.PutPwd(FindPwdSetPwd.GetMobile(), FindPwdSetPwd.Textbox_Password1.Password);
+                             Login.SetUserPassword(FindPwdSetPwd.Mobile, FindPwdSetPwd.Textbox_Password1.Password);
                              Show(Login);
                          }, null, true, DispatcherPriority.Normal);
                      }
