@@ -722,7 +722,7 @@ namespace Prilarix.ExControl
         public bool IsSelectedAll
         {
             // Reports the grid's select-all state.
-            get { return MyDataGrid.IsSelectedAll; }
+            get { return MyDataGrid.IsSelectedAll == true; }
         }
 
         /// <summary>

@@ -730,6 +730,7 @@ namespace Prilarix.Control
 			try
 			{
 				columnHeaderIndexChangedHandlers?.Invoke();
+				JwDataGridEvent.RaiseColumnHeaderIndexChanged(EventGuid);
 				afterRefresh?.Invoke();
 			}
 			catch (Exception ex)

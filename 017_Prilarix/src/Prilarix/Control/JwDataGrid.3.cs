@@ -774,7 +774,7 @@ namespace Prilarix.Control
         /// </summary>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected JwDataGridCondition GetCondition(JwDataGridConditionType aConditionType)
+        protected internal JwDataGridCondition GetCondition(JwDataGridConditionType aConditionType)
         {
             JwDataGridCondition aCondition = new JwDataGridCondition();
 

@@ -8,27 +8,17 @@ namespace Prilarix.Control
 {
     /// <summary>
     /// SortDirection is nullable. The parameterless constructor leaves it null, while the named
-    /// constructor defaults it to Ascending.
+    /// constructor defaults it to Ascending. The grid's sort is JwColumnSort (the same column name
+    /// and direction) under the grid's name, so a handler written for JwColumnSort takes the grid's
+    /// ColumnSortChanged (ExGridMemory, ExGridTemplate).
     /// </summary>
-    public class JwDataGridColumnSort
+    public class JwDataGridColumnSort : JwColumnSort
     {
         public JwDataGridColumnSort() { }
         public JwDataGridColumnSort(string aColumnSortName, ListSortDirection aSortDirection = ListSortDirection.Ascending)
         {
             this.ColumnSortName = aColumnSortName;
             this.SortDirection = aSortDirection;
-        }
-        private string _ColumnSortName;
-        public string ColumnSortName
-        {
-            get { return _ColumnSortName; }
-            set { _ColumnSortName = value; }
-        }
-        private Nullable<ListSortDirection> _SortDirection;
-        public Nullable<ListSortDirection> SortDirection
-        {
-            get { return _SortDirection; }
-            set { _SortDirection = value; }
         }
     }
 
