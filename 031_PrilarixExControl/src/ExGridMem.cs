@@ -267,13 +267,13 @@ namespace Prilarix.ExControl {
         if (aColumnList != null && aColumnList.Count > 0) {
           foreach (T item in aColumnList) {
             // Shared widths fill in only columns that have no width of their own.
-            if (aWidth.HasValue && !item.IsWidthSet()) {
+            if (aWidth.HasValue && !item.WidthIsExt()) {
               item.Width = aWidth.Value;
             }
-            if (aMinWidth.HasValue && !item.IsMinWidthSet()) {
+            if (aMinWidth.HasValue && !item.MinWidthIsExt()) {
               item.MinWidth = aMinWidth.Value;
             }
-            if (aMaxWidth.HasValue && !item.IsMaxWidthSet()) {
+            if (aMaxWidth.HasValue && !item.MaxWidthIsExt()) {
               item.MaxWidth = aMaxWidth.Value;
             }
           }
@@ -300,7 +300,7 @@ namespace Prilarix.ExControl {
         else {
           _columnList.Clear();
         }
-        DataGridColumnCollection _columns = base.Columns;
+        var _columns = base.Columns;
         foreach (DataGridColumn _Column in _columns) {
           if (_Column is ExGridMemColumn c) {
             _columnList.Add(c);

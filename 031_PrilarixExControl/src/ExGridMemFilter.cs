@@ -5,11 +5,7 @@ using Prilarix.Control;
 
 namespace Prilarix.ExControl
 {
-    /// ================================================================================
-    /// <summary>
-    /// 自定义过滤函数
-    /// </summary>
-    public delegate Boolean ExGridMemFilterCustomDelegate(string aKeyWord, IExGridMemItem aItem);
+    // ExGridMemFilterCustomDelegate (自定义过滤函数): built from ExGridMemFilterCustomDelegate.cs, the (value, filter) form ExGridMem and the clients call.
 	/// ================================================================================
     public class ExGridMemFilter
     {

@@ -108,6 +108,14 @@ namespace Prilarix.Control {
 		BoolRadio = Bool,
 		ComboBox = Enum,
 		NotFilterable = None,
+		// ExGridMem's value types: a double is a Digit column, a string a Text column, a date a Date column;
+		// float, long and char stand for no filter kind above, so they are numbered after the last (10, 11, 12).
+		TypeDouble = Digit,
+		TypeString = Text,
+		TypeDate = Date,
+		TypeFloat = 10,
+		TypeLong = 11,
+		TypeChar = 12,
 	}
 
 	public enum JwDrawerShowMode {
