@@ -221,7 +221,7 @@ namespace Prilarix.ExControl
                                     // One OR term is added per searchable column. Columns without
                                     // a Column are skipped, and if no column qualifies no search
                                     // condition is added at all.
-                                    _OrWhereBuilder.Or(_Jw1DataGridColumn.Column.Column * ("%" + _SearchWord + "%"));
+                                    _OrWhereBuilder.Or(_Jw1DataGridColumn.Column.Column.Like("%" + _SearchWord + "%"));
                                 }
                             }
                         }
@@ -439,15 +439,15 @@ namespace Prilarix.ExControl
                         // Width, MinWidth and MaxWidth are applied only to columns whose IsWidth,
                         // IsMinWidth or IsMaxWidth flag is false, so the other columns keep their
                         // own values.
-                        if (aWidth != null && _ExGridDataColumn.IsWidth == false)
+                        if (aWidth != null && _ExGridDataColumn.GetWidthAssigned() == false)
                         {
                             _ExGridDataColumn.Width = aWidth.Value;
                         }
-                        if (aMinWidth != null && _ExGridDataColumn.IsMinWidth == false)
+                        if (aMinWidth != null && _ExGridDataColumn.GetMinWidthAssigned() == false)
                         {
                             _ExGridDataColumn.MinWidth = aMinWidth.Value;
                         }
-                        if (aMaxWidth != null && _ExGridDataColumn.IsMaxWidth == false)
+                        if (aMaxWidth != null && _ExGridDataColumn.GetMaxWidthAssigned() == false)
                         {
                             _ExGridDataColumn.MaxWidth = aMaxWidth.Value;
                         }
@@ -584,7 +584,7 @@ namespace Prilarix.ExControl
                 {
                     // Each column is prepared before it is added to both mColumnList and Columns,
                     // so the two lists hold the same columns in the same order.
-                    _ExGridDataColumn.PrepareColumn();
+                    _ExGridDataColumn.SetCellTemplate();
 
                     mColumnList.Add(_ExGridDataColumn);
                     Columns.Add(_ExGridDataColumn);

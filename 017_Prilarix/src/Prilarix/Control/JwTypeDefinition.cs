@@ -116,6 +116,17 @@ namespace Prilarix.Control {
 		TypeFloat = 10,
 		TypeLong = 11,
 		TypeChar = 12,
+		// ExGridData's SQL filter kinds, each the filter whose values it turns into a condition: an enum list
+		// is IN, a string enum NOT IN (EnumNoInclue), text LIKE, a bool radio equality; a number range BETWEEN, a
+		// percent or a date a comparison. NotEqual stands for none of them and is numbered after the last (13).
+		In = Enum,
+		NotIn = EnumString,
+		Like = Text,
+		Equal = Bool,
+		NotEqual = 13,
+		Between = Digit,
+		GreaterEqual = DigitPercent,
+		LessEqual = Date,
 	}
 
 	public enum JwDrawerShowMode {

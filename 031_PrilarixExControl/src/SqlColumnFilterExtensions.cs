@@ -1,0 +1,28 @@
+using Prilarix.Control;
+using Prilarix.Data.V3;
+
+namespace Prilarix.ExControl
+{
+    /// <summary>
+    /// ExGridData's grid filters as conditions on the column: the list, text and equality filters
+    /// through the match builder (包含在, 等于, 开始, ...), the range and comparison filters through
+    /// the comparison builder (大于, 小于, 介于, ...).
+    /// </summary>
+    internal static class SqlColumnFilterExtensions
+    {
+        internal static WhereBuilder In(this SqlColumn aColumn, MSearchFilterItem aFilterItem)
+        {
+            return WhereBuilderConvertExtensions.GetMatchWhereBuilder(aColumn, aFilterItem);
+        }
+
+        internal static WhereBuilder Between(this SqlColumn aColumn, MSearchFilterItem aFilterItem)
+        {
+            return WhereBuilderConvertExtensions.GetWhereBuilder(aColumn, aFilterItem);
+        }
+
+        internal static WhereBuilder GreaterOrLess(this SqlColumn aColumn, MSearchFilterItem aFilterItem)
+        {
+            return WhereBuilderConvertExtensions.GetWhereBuilder(aColumn, aFilterItem);
+        }
+    }
+}
