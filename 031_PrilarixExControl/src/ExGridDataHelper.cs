@@ -68,7 +68,7 @@ namespace Prilarix.ExControl
             var searchIndex = dataGrid.GetSearchIndex?.Invoke(dataGrid.GetConditionFun(dataGrid.GetCondition(JwDataGridConditionType.Secondary)));
             // A single-column primary key can be filtered in SQL with In/NotIn; composite keys are
             // matched row by row in the else branch.
-            if (dataGrid.NewVms().PrimaryKeys.Length == 1)
+            if (dataGrid.CurrentSearchCache.PrimaryKeys.Length == 1)
             {
                 //多数服务一级主键只有一个，一级逐个去搜索
                 foreach (var useIndex in searchIndex)
@@ -80,12 +80,12 @@ namespace Prilarix.ExControl
                     var keyFirst = keys.FirstOrDefault();
                     if (keyFirst != null)
                     {
-                        if (dataGrid.NewVms().PrimaryKeys.Length != keyFirst.Key.Length)
+                        if (dataGrid.CurrentSearchCache.PrimaryKeys.Length != keyFirst.Key.Length)
                             throw new Exception("搜索列与表的主键列不一致！");
                     }
 
                     //搜索序列号，可被附加搜索条件筛选
-                    var primaryKeyColumn = dataGrid.NewVms().PrimaryKeys
+                    var primaryKeyColumn = dataGrid.CurrentSearchCache.PrimaryKeys
                         .FirstOrDefault();
 
                     // The key filter is added to useIndex.Where itself, so the searchIndex entries
@@ -96,10 +96,11 @@ namespace Prilarix.ExControl
                     useIndex.Where.And(new Parameter(primaryKeyColumn, isNormalSelected ? Operator.In : Operator.NotIn,
                         keys.Select(key => DefinitionDataTypeValue(primaryKeyColumn.Type, key.Key.FirstOrDefault()))
                         .FindAll(key => key != null)
+                        .Select(key => new Value(key))
                         .ToArray()));
 
                     //正式筛选数据库
-                    var cmd = selectCommand == null ? dataGrid.NewVms().GetNewCommand() : selectCommand.Copy();
+                    var cmd = selectCommand == null ? dataGrid.CurrentSearchCache.GetNewCommand() : selectCommand.Copy();
                     // The command takes the index's Where, so the key filter and any secondary
                     // condition both apply.
                     cmd.WhereBuilder = useIndex.Where;
@@ -130,7 +131,7 @@ namespace Prilarix.ExControl
                         materials = new System.Collections.Generic.HashSet<string>();
 
                     //正式筛选数据库
-                    var cmd = selectCommand == null ? dataGrid.NewVms().GetNewCommand() : selectCommand.Copy();
+                    var cmd = selectCommand == null ? dataGrid.CurrentSearchCache.GetNewCommand() : selectCommand.Copy();
                     // No key condition is added here; every row that passes Where is read and
                     // filtered in the callback.
                     cmd.WhereBuilder = useIndex.Where;
@@ -143,7 +144,7 @@ namespace Prilarix.ExControl
                         if (isNormalSelected && count == materials.Count)
                             return false;
                         //判断主键是否存在
-                        var key = string.Join("_", dataGrid.NewVms().PrimaryKeys.Select(pKey => readItem[pKey]));
+                        var key = string.Join("_", dataGrid.CurrentSearchCache.PrimaryKeys.Select(pKey => readItem[pKey]));
                         // Keep a row only if it is in the set (normal mode) or not in the set
                         // (except mode); returning true skips the row and keeps reading.
                         if ((isNormalSelected && !materials.Contains(key)) || (!isNormalSelected && materials.Contains(key)))

@@ -85,6 +85,8 @@ namespace Prilarix.Control {
 		Search = Filter,
 		FormSearch = Filter,
 		Refresh = Reset,
+		// The re-query ExGridDataHelper runs to find the rows of a selection; no member has that meaning, so it is numbered after Reset.
+		Secondary = 3,
 	}
 
 	/// <summary>

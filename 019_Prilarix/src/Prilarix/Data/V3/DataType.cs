@@ -40,5 +40,21 @@ namespace Prilarix.Data.V3
         Char,
         Clob,
         Decimal,
+        // The names 031 ExGridDataHelper casts a key value by (DefinitionDataTypeValue), each the member of the
+        // same CLR type: unsigned int and long are the auto-increment key columns (int and long ids).
+        INTEGER = Int32,
+        UINTEGER = AutoIncrement,
+        LONG = Int64,
+        ULONG = AutoIncrementBig,
+        BOOL = Boolean,
+        SHORT = Int16,
+        DECIMAL = Decimal,
+        FLOAT = Float,
+        DOUBLE = Double,
+        BYTE = Byte,
+        TIME = Datetime,
+        DATE = Date,
+        UNKNOWN = None,
+        STRING = String,
     }
 }
