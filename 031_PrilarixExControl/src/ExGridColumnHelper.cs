@@ -12,5 +12,13 @@ namespace Prilarix.ExControl
         {
             AttachedProperties.TagProperties.SetTag(aColumn, aColumnName);
         }
+
+        /// <summary>
+        /// The bound field name the column carries as its tag (ExGridMemory's header filter).
+        /// </summary>
+        internal static string GetColumnName(DataGridColumn aColumn)
+        {
+            return AttachedProperties.TagProperties.GetTag(aColumn);
+        }
     }
 }

@@ -650,7 +650,7 @@ namespace Prilarix.ExControl
                     return;
                 }
                 string sMemberPath = dgc.Header.ToString();
-                string _ColumnName = GridColumnHelper.GetColumnName(dgc);
+                string _ColumnName = ExGridColumnHelper.GetColumnName(dgc);
                 ExGridMemoryColumn sm = GetColumnList().Find(col => col.ColumnName == _ColumnName);
                 if (sm == null || sm.Filter == null)
                 {
@@ -1128,7 +1128,7 @@ namespace Prilarix.ExControl
                 }
                 // The spinner is started and the count label hidden synchronously before any
                 // filtering, so the user sees the busy state for the whole refresh.
-                UiDispatcher.Invoke(this, () =>
+                InvokeHelper.Invoke(this, () =>
                 {
                     _loading.Begin();
                     MyLabelCount.Visibility = Visibility.Hidden;
@@ -1167,7 +1167,7 @@ namespace Prilarix.ExControl
                 }
                 // ItemsSource is swapped for a fresh collection each time rather than mutating the
                 // bound one, so the grid never observes a partial list.
-                UiDispatcher.BeginInvoke(this, () =>
+                InvokeHelper.BeginInvoke(this, () =>
                 {
                     _dataGrid.ItemsSource = GetItemList();
                 }, "", 0);
@@ -1180,7 +1180,7 @@ namespace Prilarix.ExControl
             {
                 // This runs even after the early return for an empty source, because the return
                 // sits inside the try and the finally always runs.
-                UiDispatcher.Invoke(this, () =>
+                InvokeHelper.Invoke(this, () =>
                 {
                     _loading.End();
                     if (_dataEmpty)
@@ -1214,14 +1214,14 @@ namespace Prilarix.ExControl
                 }
                 if (TotalCount == 0)
                 {
-                    UiDispatcher.BeginInvoke(this, () =>
+                    InvokeHelper.BeginInvoke(this, () =>
                     {
                         DataEmptyTipVisibility = Visibility.Visible;
                     }, "", 0);
                 }
                 else
                 {
-                    UiDispatcher.BeginInvoke(this, () =>
+                    InvokeHelper.BeginInvoke(this, () =>
                     {
                         DataEmptyTipVisibility = Visibility.Collapsed;
                     }, "", 0);
@@ -1235,7 +1235,7 @@ namespace Prilarix.ExControl
             {
                 // The count label is shown again only after a delay, and SelectedCount is passed
                 // unchanged, so the label shows the last known selection against the new total.
-                UiDispatcher.DelayInvoke(this, () =>
+                InvokeHelper.BeginInvoke(this, () =>
                 {
                     MyLabelCount.Visibility = Visibility.Visible;
                     OnSelectCountChanged(SelectedCount, TotalCount);
@@ -1268,15 +1268,15 @@ namespace Prilarix.ExControl
                     // per-column settings win.
                     foreach (var item in aColumnList)
                     {
-                        if (aWidth != null && !item.IsWidthSet())
+                        if (aWidth != null && !item.WidthChanged)
                         {
                             item.Width = aWidth.Value;
                         }
-                        if (aMinWidth != null && !item.IsMinWidthSet())
+                        if (aMinWidth != null && !item.MinWidthChanged)
                         {
                             item.MinWidth = aMinWidth.Value;
                         }
-                        if (aMaxWidth != null && !item.IsMaxWidthSet())
+                        if (aMaxWidth != null && !item.MaxWidthChanged)
                         {
                             item.MaxWidth = aMaxWidth.Value;
                         }
@@ -1356,7 +1356,7 @@ namespace Prilarix.ExControl
                 foreach (ExGridMemoryColumn mem in sL)
                 {
                     GetColumnList().Add(mem);
-                    _dataGrid.Columns.Add(mem.ToDataGridColumn());
+                    _dataGrid.Columns.Add(mem.GetUIColumn());
                 }
                 // The frozen count is applied after the columns are added, so it refers to the new
                 // columns.
@@ -1375,7 +1375,7 @@ namespace Prilarix.ExControl
         {
             try
             {
-                UiDispatcher.SafeInvoke(this, () =>
+                InvokeHelper.InvokeOnCheck(this, () =>
                 {
                     _dataGrid.Items.Refresh();
                 }, "");
@@ -1389,7 +1389,7 @@ namespace Prilarix.ExControl
         /// <summary>
         /// Read straight from the inner grid, independent of the SelectedCount field.
         /// </summary>
-        public bool IsSelectedAll => _dataGrid.IsSelectedAll;
+        public bool IsSelectedAll => _dataGrid.IsSelectedAll == true;
 
         private int _selectedCount;
         /// <summary>

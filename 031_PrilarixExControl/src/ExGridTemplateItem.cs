@@ -56,6 +56,18 @@ namespace Prilarix.ExControl
 
         public abstract string GetKey();
 
+        // The grid row's names (IJwDataGridItem): the hover flag is ProRowIsMouseOver; a row is
+        // neither disabled nor the totals row unless its owner says so.
+        public bool RowIsMouseOver
+        {
+            get { return ProRowIsMouseOver; }
+            set { ProRowIsMouseOver = value; }
+        }
+
+        public bool RowIsDisabled { get; set; }
+
+        public bool RowIsSummary { get; set; }
+
         public abstract object GetColumnValue(string aColumnName);
     }
 }
