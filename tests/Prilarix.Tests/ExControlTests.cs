@@ -59,5 +59,28 @@ namespace Prilarix.Tests
             Assert.Equal("(Word NOT LIKE '%a%' AND Word NOT LIKE '%b%')",
                 (k.Word ^ new Value[] { "%a%", "%b%" }).ToSqlCondition(Index, ColumnNameStyle.Name));
         }
+
+        private static MSearchFilterItem Item(EFilterSign sign, params object[] values)
+        {
+            var filter = new MSearchFilterItem { FilterSign = sign };
+            foreach (var v in values)
+            {
+                filter.AddValue(v);
+            }
+            return filter;
+        }
+
+        [Fact]
+        public void ExGridDataAutoFilter_ListFiltersAreInAndRangeFiltersAreBounds()
+        {
+            var k = new Keyword();
+            // An enum column's filter (ExGridData: In) keeps the rows whose value is in the list.
+            Assert.Equal(" where KeywordId IN (3,5)", ((SqlColumn)k.KeywordId).In(Item(EFilterSign.包含在, 3L, 5L)).GetText(Index, ColumnNameStyle.Name));
+            // A number range (ExGridData: Between) is inclusive at both ends; one bound gives only the lower one.
+            Assert.Equal(" where KeywordId>=10 and KeywordId<=20", ((SqlColumn)k.KeywordId).Between(Item(EFilterSign.介于, 10L, 20L)).GetText(Index, ColumnNameStyle.Name));
+            Assert.Equal(" where KeywordId>=10", ((SqlColumn)k.KeywordId).GreaterOrLess(Item(EFilterSign.大于等于, 10L)).GetText(Index, ColumnNameStyle.Name));
+            // A filter with no values adds no condition.
+            Assert.Equal(string.Empty, ((SqlColumn)k.KeywordId).In(Item(EFilterSign.包含在)).GetText(Index, ColumnNameStyle.Name));
+        }
     }
 }
