@@ -187,7 +187,7 @@ namespace Prilarix.ExControl
                                     // The search is an OR over every searchable column that has a
                                     // data column, each using the pattern "%abc%". If no column
                                     // qualifies, the search text is ignored.
-                                    mLikeWhere.Or(itemDGC.Column.Column * ("%" + tSearchStr + "%"));
+                                    mLikeWhere.Or(itemDGC.Column.Column.Like("%" + tSearchStr + "%"));
                                 }
                             }
                         }
@@ -379,15 +379,15 @@ namespace Prilarix.ExControl
                 {
                     foreach (var column in aColumnList)
                     {
-                        if (aWidth.HasValue && !column.IsSetWidth())
+                        if (aWidth.HasValue && !column._WidthSetted)
                         {
                             column.Width = aWidth.Value;
                         }
-                        if (aMinWidth.HasValue && !column.IsSetMinWidth())
+                        if (aMinWidth.HasValue && !column._MinWidthSetted)
                         {
                             column.MinWidth = aMinWidth.Value;
                         }
-                        if (aMaxWidth.HasValue && !column.IsSetMaxWidth())
+                        if (aMaxWidth.HasValue && !column._MaxWidthSetted)
                         {
                             column.MaxWidth = aMaxWidth.Value;
                         }
@@ -524,7 +524,7 @@ namespace Prilarix.ExControl
                 {
                     // Each column is initialised before it is added. The internal list and the
                     // grid's Columns are filled in the same order.
-                    column.Init();
+                    column._DoSetFilterColumn();
 
                     this.mColumns.Add(column);
 

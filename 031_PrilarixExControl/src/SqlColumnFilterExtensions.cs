@@ -26,3 +26,28 @@ namespace Prilarix.ExControl
         }
     }
 }
+
+namespace Prilarix.ExControl
+{
+    /// <summary>
+    /// ExGridLite's names for the same two builders: a value-list or enum filter through the match
+    /// builder, a range through the comparison builder.
+    /// </summary>
+    internal static class XDataHelper
+    {
+        internal static Prilarix.Data.V3.WhereBuilder BuildWhereByStringList(Prilarix.Data.V3.SqlColumn aColumn, Prilarix.Control.MSearchFilterItem aFilterItem)
+        {
+            return WhereBuilderConvertExtensions.GetMatchWhereBuilder(aColumn, aFilterItem);
+        }
+
+        internal static Prilarix.Data.V3.WhereBuilder BuildWhereByEnum(Prilarix.Data.V3.SqlColumn aColumn, Prilarix.Control.MSearchFilterItem aFilterItem)
+        {
+            return WhereBuilderConvertExtensions.GetMatchWhereBuilder(aColumn, aFilterItem);
+        }
+
+        internal static Prilarix.Data.V3.WhereBuilder BuildRangeWhere(Prilarix.Data.V3.SqlColumn aColumn, Prilarix.Control.MSearchFilterItem aFilterItem)
+        {
+            return WhereBuilderConvertExtensions.GetWhereBuilder(aColumn, aFilterItem);
+        }
+    }
+}

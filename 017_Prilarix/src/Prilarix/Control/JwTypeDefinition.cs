@@ -87,6 +87,8 @@ namespace Prilarix.Control {
 		Refresh = Reset,
 		// The re-query ExGridDataHelper runs to find the rows of a selection; no member has that meaning, so it is numbered after Reset.
 		Secondary = 3,
+		// ExGridLite's count query (GetTotalCount); numbered after Secondary.
+		Count = 4,
 	}
 
 	/// <summary>
@@ -129,6 +131,16 @@ namespace Prilarix.Control {
 		Between = Digit,
 		GreaterEqual = DigitPercent,
 		LessEqual = Date,
+		// ExGridLite's filter kinds: its enum filter (枚举) is Enum, a multiple choice the string enum, a number
+		// Digit and a date-time Date; no-repeat, time span and custom (自定义) stand for none of them and are
+		// numbered after the last (14, 15, 16).
+		RecurringMEnum = Enum,
+		MultipleChoice = EnumString,
+		Number = Digit,
+		DateTime = Date,
+		NoRepeat = 14,
+		TimeSpan = 15,
+		Custom = 16,
 	}
 
 	public enum JwDrawerShowMode {
