@@ -183,7 +183,7 @@ namespace Prilarix.ExControl
                     WhereBuilder _wb = null;
                     foreach (var _col in this.mGridColumnList)
                     {
-                        if (_col.CanSearch && _col.Column != null)
+                        if (_col.CanSearch && !(_col.Column is null))
                         {
                             if (_wb == null)
                             {
@@ -192,7 +192,7 @@ namespace Prilarix.ExControl
                             // Each searchable column adds an OR branch. The whole OR group is then
                             // ANDed into the main condition, so the text only has to match in one
                             // column.
-                            _wb.Or(_col.Column * ("%" + _S + "%"));
+                            _wb.Or(_col.Column.Like("%" + _S + "%"));
                         }
                     }
                     if (_wb != null)
@@ -333,17 +333,17 @@ namespace Prilarix.ExControl
                     {
                         // Shared width defaults apply only to columns that haven't set their own
                         // width, minimum width or maximum width.
-                        if (aWidth.HasValue && !col.IsWidthSetting)
+                        if (aWidth.HasValue && !col.IsExWidth)
                         {
                             col.Width = aWidth.Value;
                         }
 
-                        if (aMinWidth.HasValue && !col.IsMinWidthSetting)
+                        if (aMinWidth.HasValue && !col.IsExMinWidth)
                         {
                             col.MinWidth = aMinWidth.Value;
                         }
 
-                        if (aMaxWidth.HasValue && !col.IsMaxWidthSetting)
+                        if (aMaxWidth.HasValue && !col.IsExMaxWidth)
                         {
                             col.MaxWidth = aMaxWidth.Value;
                         }
@@ -466,7 +466,7 @@ namespace Prilarix.ExControl
                 {
                     // Each column's command attributes are reset before the column is re-added, so
                     // settings from an earlier registration don't carry over.
-                    a.ResetCommandAttribute();
+                    a.SetValue();
                     this.mGridColumnList.Add(a);
                     this.Columns.Add(a);
                 }
@@ -714,7 +714,7 @@ namespace Prilarix.ExControl
             if (this.mGridColumnList == null || this.mGridColumnList.Count == 0) { yield break; }
             if (this.mSearchCache == null) { yield break; }
 
-            foreach (var i in this.mSearchCache.GetList(aKeyList.ToArray()))
+            foreach (var i in this.mSearchCache.GetList(aKeyList.ToArray(), aKeyList.Count))
             {
                 yield return i;
             }

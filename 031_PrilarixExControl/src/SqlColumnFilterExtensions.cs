@@ -51,3 +51,23 @@ namespace Prilarix.ExControl
         }
     }
 }
+
+namespace Prilarix.ExControl
+{
+    /// <summary>
+    /// ExGridDataV3's names for them on a table column: a string filter through the match builder
+    /// (equals, contains, starts with), a date filter through the comparison builder.
+    /// </summary>
+    internal static class ColumnODataFilterExtensions
+    {
+        internal static Prilarix.Data.V3.WhereBuilder BuildString(this Prilarix.Data.V3.Column aColumn, Prilarix.Control.MSearchFilterItem aFilterItem)
+        {
+            return WhereBuilderConvertExtensions.GetMatchWhereBuilder(aColumn, aFilterItem);
+        }
+
+        internal static Prilarix.Data.V3.WhereBuilder BuildDateTime(this Prilarix.Data.V3.Column aColumn, Prilarix.Control.MSearchFilterItem aFilterItem)
+        {
+            return WhereBuilderConvertExtensions.GetWhereBuilder(aColumn, aFilterItem);
+        }
+    }
+}

@@ -89,6 +89,8 @@ namespace Prilarix.Control {
 		Secondary = 3,
 		// ExGridLite's count query (GetTotalCount); numbered after Secondary.
 		Count = 4,
+		// ExGridDataV3's first query, the one its search cache is built from; numbered after Count.
+		First = 5,
 	}
 
 	/// <summary>
@@ -141,6 +143,13 @@ namespace Prilarix.Control {
 		NoRepeat = 14,
 		TimeSpan = 15,
 		Custom = 16,
+		// ExGridDataV3's OData filter kinds: contains is the text filter, equals the string enum, a date the Date
+		// filter; starts-with and date-time stand for none of them and are numbered after the last (17, 18).
+		StringIncludeOData = Text,
+		StringEqualOData = EnumString,
+		DateOData = Date,
+		StringStartWithOData = 17,
+		DateTimeOData = 18,
 	}
 
 	public enum JwDrawerShowMode {
