@@ -150,15 +150,6 @@ namespace Prilarix.ExControl
         internal static ILog LOGGER => ExLogger.Log;
     }
 
-    // ExGridDataV3 logs its errors as this.Error(ex).
-    internal static class ExGridDataV3Log
-    {
-        internal static void Error(this ExGridDataV3 aGrid, Exception ex)
-        {
-            ExLogger.Log.Error(ex);
-        }
-    }
-
     internal static class UILogHelper
     {
         internal static void Error(string message, Exception ex)
