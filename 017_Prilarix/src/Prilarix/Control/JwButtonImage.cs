@@ -78,6 +78,41 @@ namespace Prilarix.Control
         }
         #endregion
 
+        #region 按钮类别、浮动动图
+        /// <summary>
+        /// Which button of an editor's bar this is (031 ExTextBoxEditor: Open, DomainSelector,
+        /// RegionWildcard, KeyWord, SitePage), for the style to pick its picture by.
+        /// </summary>
+        public static readonly DependencyProperty BtnTypeFromProperty = DependencyProperty.Register(
+            nameof(BtnTypeFrom),
+            typeof(string),
+            typeof(JwButtonImage),
+            new PropertyMetadata(null)
+            );
+
+        public string BtnTypeFrom
+        {
+            get => (string)GetValue(BtnTypeFromProperty);
+            set => SetValue(BtnTypeFromProperty, value);
+        }
+
+        /// <summary>
+        /// The animated picture shown while the pointer is over the button (none by default).
+        /// </summary>
+        public static readonly DependencyProperty MouseOverGifProperty = DependencyProperty.Register(
+            nameof(MouseOverGif),
+            typeof(BitmapImage),
+            typeof(JwButtonImage),
+            new PropertyMetadata(null)
+            );
+
+        public BitmapImage MouseOverGif
+        {
+            get => (BitmapImage)GetValue(MouseOverGifProperty);
+            set => SetValue(MouseOverGifProperty, value);
+        }
+        #endregion
+
         #region 浮动时图片路径
         /// <summary>  
         /// 浮动时图片路径  
