@@ -33,5 +33,14 @@ namespace QuaveNor.Tencent
         /// 验证Token委托， 返回的就是改变后的token
         /// </summary>
         public static Func<int, long, long, string> VailTokenError { get; set; }
+
+        /// <summary>
+        /// A failed result with the shared auth-token failure code and message: what the request helpers
+        /// (051 TencentApi.TencentRequests) answer, without sending, when no Tencent credentials can be read.
+        /// </summary>
+        public static Result<T> AuthTokenFail<T>() where T : class, new()
+        {
+            return new Result<T> { code = QuaveNor.Fail.AuthTokenFail.Code, message = QuaveNor.Fail.AuthTokenFail.Message };
+        }
     }
 }

@@ -30,6 +30,11 @@ namespace QuaveNor.Tencent
         public string message { get; set; }
 
         /// <summary>
+        /// 消息（中文）: the request helpers put the text of a failure found before sending here
+        /// </summary>
+        public string message_cn { get; set; }
+
+        /// <summary>
         /// 失败详情
         /// </summary>
         public List<ResFailure> errors { get; set; }

@@ -58,6 +58,14 @@ namespace QuaveNor {
 namespace QuaveNor {
     [Serializable]
     public class Fail {
+        // The shared results of the request helpers (QuaveNor.MyRequest and the platform clients), with the
+        // codes and texts of Prilarix.Login.V3.Common.Fail: 0 success, -1 to -5 failures.
+        public static readonly Fail Success = new Fail { Code = 0, Message = "" };
+        public static readonly Fail SystemFail = new Fail { Code = -1, Message = "系统错误" };
+        public static readonly Fail AuthTokenFail = new Fail { Code = -2, Message = "授权失败重试" };
+        public static readonly Fail DataIsEmpty = new Fail { Code = -3, Message = "用户输入或数据对象为空" };
+        public static readonly Fail DataIsIllegal = new Fail { Code = -4, Message = "用户输入或依赖数据不合法" };
+        public static readonly Fail WebException = new Fail { Code = -5, Message = "网络异常(本地网络不稳定或KLTN接口不可用)" };
         public long Code { get; set; }
         public string Message { get; set; }
         /// <summary>

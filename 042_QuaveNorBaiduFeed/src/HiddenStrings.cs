@@ -28,3 +28,32 @@ namespace gkwavcbvCNYAsCeNYD
         internal static long VW1a7dLxj() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
     }
 }
+
+// The lookups that the Api services (AppFeedService, AtpFeedService) call: the texts (service paths, field
+// names) are in the same absent string table, so each answers "#" and the number; the request call is the
+// part's own Http.HttpPost under its obfuscated name; the constructor hook has nothing to do here.
+namespace G3qgaQmrvx6G4FTbKH
+{
+    internal static class rEdsUfhSikDvOFW2cd
+    {
+        internal static string GVIUhCwI35(int aId) => "#" + aId;
+    }
+}
+
+namespace lltfpxZXha6ZB3qOle
+{
+    internal static class X9xx7fFjHQ4gy2byv5
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void GH9PE47z34afD() { }
+    }
+}
+
+namespace Jxlo1fYLbuVbh7IouY
+{
+    internal static class Pw7XW6PgROxPSCb0st
+    {
+        internal static QuaveNor.Baidu.Feed.Result<T> cQGT2wfMp<T>(string url, object param, int retryCount = 3) where T : class, new()
+            => QuaveNor.Baidu.Feed.Http.HttpPost<T>(url, param, retryCount);
+    }
+}

@@ -43,5 +43,10 @@ namespace QuaveNor.Baidu.Feed
             objStr.Append(strCmd);
             return objStr.ToString();
         }
+
+        /// <summary>
+        /// GetUrl under the obfuscated name that AppFeedService and AtpFeedService call.
+        /// </summary>
+        internal string AYPD13vuw(string strCmd, string aServer = "", string base0 = "") => GetUrl(strCmd, aServer, base0);
     }
 }

@@ -34,5 +34,18 @@ namespace QuaveNor.Baidu {
         /// The host (and port) of the time service that NetworkTime asks.
         /// </summary>
         public static string TimeServer = "127.0.0.1:57310";
+        /// <summary>
+        /// Whether the request helpers (043 BaiduSdk.BaiduRequests) log each address, request and answer; off unless set.
+        /// </summary>
+        public static bool IsOpenLog = false;
+
+        /// <summary>
+        /// A failed result with the shared auth-token failure code and message: what the request helpers
+        /// answer, without sending, when no Baidu credentials can be read from the account.
+        /// </summary>
+        public static Result<T> AuthTokenFail<T>() where T : class, new()
+        {
+            return new Result<T>(QuaveNor.Fail.AuthTokenFail.Code, QuaveNor.Fail.AuthTokenFail.Message);
+        }
     }
 }

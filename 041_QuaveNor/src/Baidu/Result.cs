@@ -10,6 +10,17 @@ namespace QuaveNor.Baidu
     /// <typeparam name="T"></typeparam>
     public class Result<T> where T : class,new()
     {
+        public Result() { }
+
+        /// <summary>
+        /// A failed result holding one failure (code and message), as the request helpers answer when
+        /// nothing was sent or the answer was empty.
+        /// </summary>
+        public Result(long code, string message)
+        {
+            header = new ResHeader { desc = "failed", status = 2, failures = new[] { new ResFailure { code = code, message = message } } };
+        }
+
         /// <summary>
         /// header
         /// </summary>

@@ -46,7 +46,7 @@ namespace BaiduSdk
             QuaveNor.Fail Fail = QuaveNor.MyRequest.Post(url, Encoding.UTF8, requestData, delegate (WebRequest web)
             {
                 web.ContentType = VTh634FBCfXd28arVS.xKsYetDUsxoPVwoJIE.CjH0cYBAoS(1100);
-            }, ref ReadHtml);
+            }, out ReadHtml);
             // On failure the response is neither logged nor parsed.
             if (Fail.Code != QuaveNor.Fail.Success.Code)
             {
@@ -124,7 +124,7 @@ namespace BaiduSdk
                         requestStream.Write(buffer, 0, buffer.Length);
                     }
                 }
-            }, ref ReadHtml);
+            }, out ReadHtml);
             // Unlike the JSON path, the reply is logged before the failure check, so a failed
             // upload's reply text is logged too.
             if (QuaveNor.Baidu.Config.IsOpenLog)

@@ -1484,6 +1484,18 @@ namespace QuaveNor.SEM.Velsalix
         }
 
         #endregion
+
+        #region 转化报告 (this version has no conversion reports; the interface asks for them)
+        public void DownloadConvReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void DownloadConvCustomReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+            throw new NotSupportedException();
+        }
+        #endregion
     }
 
 }

@@ -10,7 +10,6 @@ using System.Runtime.CompilerServices;
 
 namespace QuaveNor.SEM.Velsalix.Adapter
 {
-    using SDW = QuaveNor.Sogou.Ext.SEM;
 
     /// <summary>
     /// 包装神马文件单元类型
