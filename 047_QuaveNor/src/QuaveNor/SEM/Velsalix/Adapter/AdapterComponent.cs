@@ -11,7 +11,7 @@ namespace QuaveNor.SEM.Velsalix.Adapter
     /// <summary>
     /// 组件适配器
     /// </summary>
-    public class AdapterComponent
+    public static class AdapterComponent
     {
         /// <summary>
         /// Copies each platform component field by field into the uniform model, one result per
@@ -19,7 +19,7 @@ namespace QuaveNor.SEM.Velsalix.Adapter
         /// tell "absent" from "none".
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ComponentInfo[] ToComponentApi(ComponentApi[] datas)
+        public static ComponentInfo[] ToComponentApi(this ComponentApi[] datas)
         {
             // Null passes through as null; an empty array yields an empty array.
             if (datas == null)
@@ -49,7 +49,7 @@ namespace QuaveNor.SEM.Velsalix.Adapter
         /// mappings must list the same fields or a round trip drops data.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ComponentApi[] GetComponentApi(ComponentEdit[] datas)
+        public static ComponentApi[] GetComponentApi(this ComponentEdit[] datas)
         {
             if (datas == null)
             {
@@ -119,7 +119,7 @@ namespace QuaveNor.SEM.Velsalix.Adapter
         /// error back to the item and property that failed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ErrorObj[] ToErrorObj(QuaveNor.Ali.SEM.Component.ErrorObj[] datas)
+        public static ErrorObj[] ToErrorObj(this QuaveNor.Ali.SEM.Component.ErrorObj[] datas)
         {
             if (datas == null)
             {
