@@ -9,6 +9,11 @@ namespace QuaveNor.Baidu.Feed.Api
     public class TraceUrlService : serviceBaisc
     {
         /// <summary>
+        /// 服务地址 (the constructor's only member; nothing reads it)
+        /// </summary>
+        public string Url { get; set; }
+
+        /// <summary>
         /// 构造函数
         /// </summary>
         public TraceUrlService()
