@@ -175,6 +175,10 @@ namespace QuaveNor.Ellanix
             /// 是否存在
             /// </summary>
             public bool Exists { get; set; }
+            /// <summary>
+            /// The extension of the stored file, which the upload key takes when Exists is set (CloudService.UploadImage).
+            /// </summary>
+            public string FileExt { get; set; }
         }
 
         /// <summary>

@@ -7,6 +7,8 @@ using Secure.Logging;
 
 namespace QuaveNor.Ellanix
 {
+    using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
+    using Common = Prilarix.Common; // MyMD5 (QuaveNor.Common would hide it here)
     /// <summary>
     /// 云盘
     /// </summary>

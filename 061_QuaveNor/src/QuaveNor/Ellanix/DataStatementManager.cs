@@ -8,6 +8,7 @@ using static QuaveNor.Ellanix.PermissionService;
 
 namespace QuaveNor.Ellanix
 {
+    using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
     /// <summary>
     /// 数据权限声明管理
     /// </summary>
@@ -114,7 +115,7 @@ namespace QuaveNor.Ellanix
                 {
                     // A statement with no product list applies to every product. A statement with
                     // a product list is skipped unless it names this product.
-                    if (statement.Products != null && !statement.Products.Contains(aProduct))
+                    if (statement.Products != null && !statement.Products.Contains((Prilarix.Common.EProduct)aProduct))
                     {
                         continue;
                     }
@@ -180,14 +181,14 @@ namespace QuaveNor.Ellanix
 
                         foreach (var planId in planItem.PlanIds)
                         {
-                            var key = MakeNumar4AccPlanId(planItem.Platform, planItem.AccId, planId);
+                            var key = MakeNumar4AccPlanId((QuaveNor.EPlatform)planItem.Platform, planItem.AccId, planId);
                             // The same platform, account and plan seen twice is stored only once.
                             if (!saveDic.ContainsKey(key))
                             {
                                 saveDic[key] = 1;
                                 _allowAddStatement.Add(new MStatementAddPlan()
                                 {
-                                    Platform = planItem.Platform,
+                                    Platform = (QuaveNor.EPlatform)planItem.Platform,
                                     AccId = planItem.AccId,
                                     PlanId = planId
                                 });
@@ -1234,7 +1235,7 @@ namespace QuaveNor.Ellanix
                 {
                     p1.Append("0");
                     return new List<MStatementItem>() {
-                        new MStatementItem(_defaultAction, p1.ToString(), aScope.Platform, null,null)
+                        new MStatementItem(_defaultAction, p1.ToString(), (QuaveNor.EPlatform)aScope.Platform, null,null)
                     };
                 }
 
@@ -1246,7 +1247,7 @@ namespace QuaveNor.Ellanix
                 {
                     p1.Append("0");
                     return new List<MStatementItem>(){
-                        new MStatementItem(_defaultAction, p1.ToString(), aScope.Platform, aScope.AccId.Value,null)
+                        new MStatementItem(_defaultAction, p1.ToString(), (QuaveNor.EPlatform)aScope.Platform, aScope.AccId.Value,null)
                     };
                 }
 
@@ -1258,7 +1259,7 @@ namespace QuaveNor.Ellanix
                     // plans 40 and 41 on account 10 of platform 2 give "2-10-40" and "2-10-41".
                     var newKey = oldKey + planId.ToString();
                     var sItem = new MStatementItem(_defaultAction,
-                     newKey, aScope.Platform, aScope.AccId.Value, planId);
+                     newKey, (QuaveNor.EPlatform)aScope.Platform, aScope.AccId.Value, planId);
                     resultItems.Add(sItem);
                 }
                 return resultItems;
