@@ -63,6 +63,11 @@ namespace QuaveNor
         Successed = Success,
         Failed = Fail,
         // 其他类型错误 (another kind of error): no member of that meaning and no value shown; the number after Info.
-        其他类型错误 = 11
+        其他类型错误 = 11,
+        // The Kuaishou feed (003 BasicApi) names: Error, the failed call that is retried once after a token
+        // reset (= Fail); ErrorToUser, a failure whose answer (and Data) is meant for the user: no member of
+        // that meaning and no value shown, so the next number.
+        Error = Fail,
+        ErrorToUser = 12
     }
 }
