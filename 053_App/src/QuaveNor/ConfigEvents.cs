@@ -51,6 +51,13 @@ namespace QuaveNor {
 		public static Func<EProduct> GetSdkProduct;
 
 		/// <summary>
+		/// The full login of a platform account (061 Ellanix.Auth.Login): the client's login handler signs the
+		/// account in, hands the accounts it got on to the callback, and answers the status. Nothing in the
+		/// sources registers one, so such a login answers Failure.
+		/// </summary>
+		public static Func<QuaveNor.Ellanix.LoginInfo, Action<QuaveNor.Ellanix.LoginInfo[]>, AuthStatus> Login;
+
+		/// <summary>
 		/// Asks the platform's credential hook for the next token (AuthType.Next) after a call failed on the old one.
 		/// </summary>
 		public static AuthStatus ResetAuthStatus(Auth auth)

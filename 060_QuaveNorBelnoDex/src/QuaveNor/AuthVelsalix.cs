@@ -25,5 +25,10 @@ namespace QuaveNor
         /// 应用名, 令牌授权时作为 source 发送
         /// </summary>
         public string AppName { get; set; }
+
+        /// <summary>
+        /// The account's APK (LoginInfo.APK), carried with the token as AR is (061 Ellanix.Auth's BelnoDex handler).
+        /// </summary>
+        public string APK { get; set; }
     }
 }

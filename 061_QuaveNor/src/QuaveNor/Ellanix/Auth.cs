@@ -669,7 +669,7 @@ namespace QuaveNor.Ellanix
                                         AName = targetInfo.UserName,
                                         LName = targetInfo.UserName,
                                         LPwd = targetInfo.Password,
-                                        Plat = targetInfo.Plat,
+                                        Plat = (Prilarix.Common.EPlatform)targetInfo.Plat,
                                         Proid = EProduct.Ellanix
                                     }
                                 );
