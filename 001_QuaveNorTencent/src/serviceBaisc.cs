@@ -25,5 +25,55 @@ namespace QuaveNor.Tencent
             // values are not URL-escaped.
             return @"access_token=" + string.Format(@"{0}&startDate={1}&endDate={2}&pageInfo.page={3}&pageInfo.page_size={4}", accessToken, startDate, @"1", @"1", @"50");
         }
+
+        // The forms that CampaignsService and AdgroupsService call: the address, the call, and the names of
+        // the campaign calls and fields (the paths their comments give; the fields CampaignType_get holds).
+        internal static string apiurl => Config.ApiHost.TrimEnd('/') + "/";
+
+        internal const string CampaignsService_CampaignsAdd = "campaigns/add";
+        internal const string CampaignsService_CampaignsUpdate = "campaigns/update";
+        internal const string CampaignsService_CampaignsGet = "campaigns/get";
+        internal const string CampaignsService_CampaignsDelete = "campaigns/delete";
+
+        internal const string Campaign_id = "campaign_id";
+        internal const string Campaign_name = "campaign_name";
+        internal const string Configured_status = "configured_status";
+        internal const string Campaign_type = "campaign_type";
+        internal const string Promoted_object_type = "promoted_object_type";
+        internal const string Daily_budget = "daily_budget";
+        internal const string Budget_reach_date = "budget_reach_date";
+        internal const string Created_time = "created_time";
+        internal const string Last_modified_time = "last_modified_time";
+        internal const string Speed_mode = "speed_mode";
+        internal const string Is_deleted = "is_deleted";
+
+        /// <summary>
+        /// The address of a call by API version and object ("2", "adgroups"): the version and object name
+        /// after the Config.ApiHost setting; the paths are not spelled in the sources.
+        /// </summary>
+        internal static string url_with_versionAndType(string version, string type)
+        {
+            return Config.ApiHost.TrimEnd('/') + "/v1." + version + "/" + type;
+        }
+
+        /// <summary>
+        /// Sends one call through ApiUtil.MyDoService: the token, timestamp and nonce go in the query; a query
+        /// string param (starting "?account_id=...") follows them and is sent by GET, any other param as a
+        /// JSON POST.
+        /// </summary>
+        internal Result<T> GetResult<T>(AuthHeader header, string url, object param, int trycount, bool yzToken) where T : class, new()
+        {
+            string template = url + (url.Contains("?") ? "&" : "?") + "access_token={0}&timestamp={1}&nonce={2}";
+            if (param is string query && query.StartsWith("?"))
+            {
+                param = "&" + query.Substring(1);
+            }
+            return ApiUtil.MyDoService<T>(header, template, param, trycount, yzToken);
+        }
+
+        internal Result<T> Invoke<T>(AuthHeader header, string url, object param) where T : class, new()
+        {
+            return GetResult<T>(header, url, param, 3, false);
+        }
     }
 }
