@@ -63,6 +63,11 @@ namespace QuaveNor.Tencent
         /// </summary>
         internal Result<T> GetResult<T>(AuthHeader header, string url, object param, int trycount, bool yzToken) where T : class, new()
         {
+            return Send<T>(header, url, param, trycount, yzToken);
+        }
+
+        internal static Result<T> Send<T>(AuthHeader header, string url, object param, int trycount, bool yzToken) where T : class, new()
+        {
             string template = url + (url.Contains("?") ? "&" : "?") + "access_token={0}&timestamp={1}&nonce={2}";
             if (param is string query && query.StartsWith("?"))
             {
@@ -74,6 +79,23 @@ namespace QuaveNor.Tencent
         internal Result<T> Invoke<T>(AuthHeader header, string url, object param) where T : class, new()
         {
             return GetResult<T>(header, url, param, 3, false);
+        }
+
+        // The forms AdcreativesService calls: BuildUrl(object, method) and the object and method names of
+        // the creative, dynamic creative, targeting, template and preview calls.
+        internal const string adcreatives_API = "adcreatives";
+        internal const string dynamicCreatives_API = "dynamic_creatives";
+        internal const string targetings_API = "targetings";
+        internal const string adcreatives_Template_API = "adcreative_templates";
+        internal const string adcreative_Previews_API = "adcreative_previews";
+        internal const string Mothod_Method_atpost = "add";
+        internal const string Mothod_Method_atpatch = "update";
+        internal const string Mothod_Method_atgets = "get";
+        internal const string Mothod_Method_atdeletes = "delete";
+
+        internal static string BuildUrl(string api, string method)
+        {
+            return Config.ApiHost.TrimEnd('/') + "/" + api + "/" + method;
         }
     }
 }
