@@ -32,3 +32,15 @@ namespace owKRlcj3hU0XYPYsGV
         internal static string nJJY3xKtcF(int aId) => "#" + aId;
     }
 }
+
+namespace QuaveNor.Tencent.Api
+{
+    /// <summary>
+    /// The report names ReportService takes from the same absent table (11134.ToBase64()): each answers "#"
+    /// and the number; nothing is decoded here.
+    /// </summary>
+    internal static class HiddenNumberStrings
+    {
+        internal static string ToBase64(this int aId) => "#" + aId;
+    }
+}

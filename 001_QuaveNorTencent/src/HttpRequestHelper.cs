@@ -11,4 +11,15 @@ namespace QuaveNor.Tencent
             return serviceBaisc.Send<T>(header, url, param, trycount, yzToken);
         }
     }
+
+    /// <summary>
+    /// The same call under the name ReportService uses (httpGet: its params are query strings, sent by GET).
+    /// </summary>
+    internal static class HttpHelper
+    {
+        internal static Result<T> httpGet<T>(AuthHeader header, string url, object param, int trycount, bool yzToken) where T : class, new()
+        {
+            return serviceBaisc.Send<T>(header, url, param, trycount, yzToken);
+        }
+    }
 }

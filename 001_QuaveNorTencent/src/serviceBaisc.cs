@@ -69,9 +69,9 @@ namespace QuaveNor.Tencent
         internal static Result<T> Send<T>(AuthHeader header, string url, object param, int trycount, bool yzToken) where T : class, new()
         {
             string template = url + (url.Contains("?") ? "&" : "?") + "access_token={0}&timestamp={1}&nonce={2}";
-            if (param is string query && query.StartsWith("?"))
+            if (param is string query && query.Length > 0 && !query.StartsWith("&"))
             {
-                param = "&" + query.Substring(1);
+                param = "&" + (query.StartsWith("?") ? query.Substring(1) : query);
             }
             return ApiUtil.MyDoService<T>(header, template, param, trycount, yzToken);
         }
@@ -97,5 +97,20 @@ namespace QuaveNor.Tencent
         {
             return Config.ApiHost.TrimEnd('/') + "/" + api + "/" + method;
         }
+
+        // The forms AdsService, AssistiveToolsService, BatchService (doMethod on an object path) and
+        // ReportService (getUrl of two names from the absent string table) call.
+        internal const string path_ads = "ads";
+        internal const string path_adcreative_templates = "adcreative_templates";
+        internal const string path_batch_requests = "batch_requests";
+        internal const string path_advertiserUpdateDailyBudget = "advertiser/update_daily_budget";
+        internal const string path_batch_async_requests = "batch_async_requests";
+
+        internal Result<T> doMethod<T>(AuthHeader header, string path, object param) where T : class, new()
+        {
+            return Send<T>(header, Config.ApiHost.TrimEnd('/') + "/" + path, param, 3, false);
+        }
+
+        internal static string getUrl(string api, string method) => BuildUrl(api, method);
     }
 }
