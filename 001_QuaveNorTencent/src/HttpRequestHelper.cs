@@ -22,4 +22,26 @@ namespace QuaveNor.Tencent
             return serviceBaisc.Send<T>(header, url, param, trycount, yzToken);
         }
     }
+
+    /// <summary>
+    /// The object path of the asynchronous task calls (AsyncTasksService), named after the constant.
+    /// </summary>
+    internal static class TencentConst
+    {
+        internal const string ASYNC_TASK = "async_task";
+    }
+}
+
+namespace QuaveNor
+{
+    /// <summary>
+    /// The Tencent call under the name AsyncTasksService uses (QuaveNor.TencentHelper.PostRequest).
+    /// </summary>
+    internal static class TencentHelper
+    {
+        internal static QuaveNor.Tencent.Result<T> PostRequest<T>(QuaveNor.Tencent.AuthHeader header, string url, object param, int trycount, bool yzToken) where T : class, new()
+        {
+            return QuaveNor.Tencent.serviceBaisc.Send<T>(header, url, param, trycount, yzToken);
+        }
+    }
 }

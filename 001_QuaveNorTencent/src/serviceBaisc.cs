@@ -68,7 +68,7 @@ namespace QuaveNor.Tencent
 
         internal static Result<T> Send<T>(AuthHeader header, string url, object param, int trycount, bool yzToken) where T : class, new()
         {
-            string template = url + (url.Contains("?") ? "&" : "?") + "access_token={0}&timestamp={1}&nonce={2}";
+            string template = url + (url.EndsWith("?") ? "" : url.Contains("?") ? "&" : "?") + "access_token={0}&timestamp={1}&nonce={2}";
             if (param is string query && query.Length > 0 && !query.StartsWith("&"))
             {
                 param = "&" + (query.StartsWith("?") ? query.Substring(1) : query);
@@ -112,5 +112,10 @@ namespace QuaveNor.Tencent
         }
 
         internal static string getUrl(string api, string method) => BuildUrl(api, method);
+
+        /// <summary>
+        /// The address before the object paths (AsyncTasksService): the Config.ApiHost setting.
+        /// </summary>
+        internal string BASE_URL => Config.ApiHost.TrimEnd('/') + "/";
     }
 }
