@@ -117,5 +117,32 @@ namespace QuaveNor.Tencent
         /// The address before the object paths (AsyncTasksService): the Config.ApiHost setting.
         /// </summary>
         internal string BASE_URL => Config.ApiHost.TrimEnd('/') + "/";
+
+        // The forms MarketingAssetsService calls: GetUri(object, method), CallService, CallUploadService (the
+        // multipart form sent whole), and the start of its queries (nothing before account_id; Send puts the
+        // separator after the token query).
+        internal const string Service_name = "";
+        internal const string account_id = "account_id=";
+
+        internal static string GetUri(string api, string method) => BuildUrl(api, method);
+
+        internal Result<T> CallService<T>(AuthHeader header, string url, object param, int trycount, bool yzToken) where T : class, new()
+        {
+            return Send<T>(header, url, param, trycount, yzToken);
+        }
+
+        internal Result<T> CallUploadService<T>(AuthHeader header, string url, QuaveNor.HttpUpload upload) where T : class, new()
+        {
+            if (upload == null)
+            {
+                return new Result<T> { status = ResultStatus.SystemFail };
+            }
+            var body = new System.IO.MemoryStream();
+            foreach (byte[] chunk in upload.Content())
+            {
+                body.Write(chunk, 0, chunk.Length);
+            }
+            return Send<T>(header, url, new MUploadFileParam { boundary = upload.Boundary, data = body.ToArray() }, 3, false);
+        }
     }
 }
