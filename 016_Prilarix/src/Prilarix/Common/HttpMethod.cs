@@ -16,5 +16,8 @@ namespace Prilarix.Common
     OPTIONS,
     TRACE,
     CONNECT,
+    // The spellings the Tencent local ad calls (051 Local.cs) use.
+    Get = GET,
+    Post = POST,
   }
 }

@@ -3,12 +3,13 @@ using Prilarix.Common;
 
 namespace QuaveNor.Tencent
 {
+  using Common = Prilarix.Common; // MyJson (QuaveNor.Common would hide it here)
   /// <summary>
   /// 获取超级推荐 广告创意样式详情层级对象，业务代码层级 V3.3
   /// 越下层，越靠近接口本身，越上层，越靠近服务细分业务逻辑。
   /// 数据拆分层级 DataSDK => TencentSDK => OpenAPI。
   /// </summary>
-  public class AdcreativeTemplateDetail
+  public partial class AdcreativeTemplateDetail
   {
     /// <summary>
     /// Wraps a single endpoint. The request fields live in Model and the response fields in Data
