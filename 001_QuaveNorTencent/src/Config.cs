@@ -7,7 +7,7 @@ namespace QuaveNor.Tencent
     /// Global settings read by every request in ApiUtil. They are static and shared, so a change
     /// affects every caller at once.
     /// </summary>
-    public class Config
+    public partial class Config
     {
         /// <summary>
         /// 超时时间
@@ -43,23 +43,5 @@ namespace QuaveNor.Tencent
             return new Result<T> { code = QuaveNor.Fail.AuthTokenFail.Code, message = QuaveNor.Fail.AuthTokenFail.Message };
         }
 
-        /// <summary>
-        /// The API version of a path (051 Http.GetUrl): V3 is the "v3.0" paths.
-        /// </summary>
-        public enum VersionGroup
-        {
-            V3
-        }
-
-        // The 051 calls under the names Config.Get / Config.Post: a query string by GET, a model as a JSON POST
-        // (051 TencentApi.TencentRequests).
-        internal static Result<T> Get<T>(Auth auth, string url, string query) where T : class, new()
-            => TencentApi.TencentRequests.GetWithAuth<T>(auth, url, query);
-
-        internal static Result<T> Get<T>(AuthTencent header, string url, string query) where T : class, new()
-            => TencentApi.TencentRequests.GetWithToken<T>(header, url, query);
-
-        internal static Result<T> Post<T>(AuthTencent header, string url, object data) where T : class, new()
-            => TencentApi.TencentRequests.PostJson<T>(header, url, data);
     }
 }

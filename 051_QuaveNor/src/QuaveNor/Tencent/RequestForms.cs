@@ -10,6 +10,25 @@ namespace QuaveNor.Tencent
     // a POST, through PostQuery below. Addresses are built from the Config.ApiHost setting; the paths that
     // the files do not spell are built from their names.
 
+    // The other piece of 001's Config: the API version of a path (V3, the "v3.0" paths) and the calls under the
+    // names Config.Get / Config.Post (a query string by GET, a model as a JSON POST).
+    public partial class Config
+    {
+        public enum VersionGroup
+        {
+            V3
+        }
+
+        internal static Result<T> Get<T>(Auth auth, string url, string query) where T : class, new()
+            => TencentApi.TencentRequests.GetWithAuth<T>(auth, url, query);
+
+        internal static Result<T> Get<T>(AuthTencent header, string url, string query) where T : class, new()
+            => TencentApi.TencentRequests.GetWithToken<T>(header, url, query);
+
+        internal static Result<T> Post<T>(AuthTencent header, string url, object data) where T : class, new()
+            => TencentApi.TencentRequests.PostJson<T>(header, url, data);
+    }
+
     internal static class Http
     {
         internal static string GetUrl(string path, Config.VersionGroup version)
