@@ -318,6 +318,9 @@ namespace QuaveNor
         Toutiao = TouTiao,
         [AttachBinderData("快手广告")]
         Kuaishou = KuaiShou,
+        // The name the Kuaishou feed client (003) uses.
+        [AttachBinderData("快手广告")]
+        快手 = KuaiShou,
         [AttachBinderData("巨量千川")]
         Qianchuan = 11,
         [AttachBinderData("神马移动")]

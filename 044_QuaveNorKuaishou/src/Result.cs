@@ -78,5 +78,21 @@ namespace QuaveNor.Kuaishou
             set;
         }
 
+        /// <summary>
+        /// The common result the feed client (003) reads: code 0 is success, any other code a failure
+        /// carrying the platform's code and message.
+        /// </summary>
+        public static explicit operator Return<T>(Result<T> result)
+        {
+            if (result == null) return new Return<T> { Status = EStatus.Fail };
+            return new Return<T>
+            {
+                Status = result.code == 0 ? EStatus.Success : EStatus.Fail,
+                Code = result.code,
+                Message = result.message,
+                Data = result.data,
+            };
+        }
+
     }
 }

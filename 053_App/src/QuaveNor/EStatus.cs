@@ -68,6 +68,9 @@ namespace QuaveNor
         // reset (= Fail); ErrorToUser, a failure whose answer (and Data) is meant for the user: no member of
         // that meaning and no value shown, so the next number.
         Error = Fail,
-        ErrorToUser = 12
+        ErrorToUser = 12,
+        // 成功 and 访问成功 (succeeded), 003's names for Success.
+        成功 = Success,
+        访问成功 = Success
     }
 }
