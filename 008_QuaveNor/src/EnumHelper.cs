@@ -392,6 +392,13 @@ namespace QuaveNor
         // take the numbers after Dayu.
         Fx = 27,
         Feihuo = 28,
+        // The names 061 Ellanix.Auth uses: 百度营销 (Baidu marketing) the Baidu search platform; UD, 天猫UD (which
+        // the BelnoDex sign-in maps to UD) and Bczx show no value and no platform of that meaning, so they take
+        // the numbers after the largest of either EPlatform (Prilarix.Common's LinkKeyword = 29).
+        百度营销 = Baidu,
+        UD = 30,
+        天猫UD = 31,
+        Bczx = 32,
         // The spelling DataMethods.39 gates its deletes of the HuiChuan (FeedHuiChuan) material
         // tables with: the platform whose tables they are.
         头条磁力 = HuiChuan,
@@ -861,6 +868,9 @@ namespace QuaveNor
         /// 2.0平台
         /// </summary>
         XL_Platform = 110,
+        // The Ellanix product (061 Ellanix.Auth's account adds): Ellanix is the Xiaolu platform (the files
+        // name QuaveNor.Ellanix Xiaolu).
+        Ellanix = XL_Platform,
 
         /// <summary>
         /// 投放工具，百度。 backend/bidmanyear/

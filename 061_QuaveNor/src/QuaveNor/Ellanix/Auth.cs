@@ -656,7 +656,7 @@ namespace QuaveNor.Ellanix
                         // other logins register every returned account instead.
                         if ((info.Plat == EPlatform.天猫UD || info.Plat == EPlatform.百度营销) && info.AccRole == 1)
                         {
-                            Account.PlatAgentEditPwd(info.Plat, EProduct.Ellanix, item[0].UserName,
+                            Account.PlatAgentEditPwd((Prilarix.Common.EPlatform)info.Plat, (Prilarix.Common.EProduct)EProduct.Ellanix, item[0].UserName,
                                 item[0].Password); // 解决代理账户修改密码后，长号对应密码不匹配
                         }
                         else
@@ -670,7 +670,7 @@ namespace QuaveNor.Ellanix
                                         LName = targetInfo.UserName,
                                         LPwd = targetInfo.Password,
                                         Plat = (Prilarix.Common.EPlatform)targetInfo.Plat,
-                                        Proid = EProduct.Ellanix
+                                        Proid = (Prilarix.Common.EProduct)EProduct.Ellanix
                                     }
                                 );
                         }
