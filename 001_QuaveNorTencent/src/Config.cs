@@ -7,7 +7,7 @@ namespace QuaveNor.Tencent
     /// Global settings read by every request in ApiUtil. They are static and shared, so a change
     /// affects every caller at once.
     /// </summary>
-    public class Config
+    public partial class Config
     {
         /// <summary>
         /// 超时时间
@@ -33,5 +33,15 @@ namespace QuaveNor.Tencent
         /// 验证Token委托， 返回的就是改变后的token
         /// </summary>
         public static Func<int, long, long, string> VailTokenError { get; set; }
+
+        /// <summary>
+        /// A failed result with the shared auth-token failure code and message: what the request helpers
+        /// (051 TencentApi.TencentRequests) answer, without sending, when no Tencent credentials can be read.
+        /// </summary>
+        public static Result<T> AuthTokenFail<T>() where T : class, new()
+        {
+            return new Result<T> { code = QuaveNor.Fail.AuthTokenFail.Code, message = QuaveNor.Fail.AuthTokenFail.Message };
+        }
+
     }
 }

@@ -71,5 +71,11 @@ namespace QuaveNor
         Ok = Success,
         Error = Fail,
         Faild = Fail
+        // The Kuaishou feed (003 BasicApi) names: Error, the failed call that is retried once after a token
+        // reset (= Fail); ErrorToUser, a failure whose answer (and Data) is meant for the user: no member of
+        // that meaning and no value shown, so the next number.
+        ErrorToUser = 12,
+        // 成功 and 访问成功 (succeeded), 003's names for Success.
+        访问成功 = Success
     }
 }
