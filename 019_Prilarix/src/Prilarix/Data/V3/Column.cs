@@ -324,7 +324,10 @@ namespace Prilarix.Data.V3
         /// </summary>
         public string ToTableString() => Table == null ? Name : Table.GetRawTableName() + "." + Name;
 
-        /// <summary> The key a report column map holds this column under (its name; the clients look it up as "day", "username"). </summary>
-        public string Naming => Name;
+        /// <summary>
+        /// The key a report column map holds this column under: its name in lower case, as the clients look
+        /// the columns up (BaseReport_AccountDay: DisplayBaseDayColumn["day"], TryGetValue(ColumnName.ToLower())).
+        /// </summary>
+        public string Naming => Name?.ToLower();
     }
 }
