@@ -6,7 +6,7 @@ namespace App.Logging
     /// Holds the single shared log4net logger for the application, created once when the type is
     /// first used.
     /// </summary>
-    internal class AppLogger
+    internal partial class AppLogger
     {
         internal static ILog Log;
 
