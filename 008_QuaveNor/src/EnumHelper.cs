@@ -394,11 +394,11 @@ namespace QuaveNor
         Feihuo = 28,
         // The names 061 Ellanix.Auth uses: 百度营销 (Baidu marketing) the Baidu search platform; UD, 天猫UD (which
         // the BelnoDex sign-in maps to UD) and Bczx show no value and no platform of that meaning, so they take
-        // the numbers after the largest of either EPlatform (Prilarix.Common's LinkKeyword = 29).
+        // the numbers after the largest of either EPlatform (Prilarix.Common's 纯电视 = 41).
         百度营销 = Baidu,
-        UD = 30,
-        天猫UD = 31,
-        Bczx = 32,
+        UD = 42,
+        天猫UD = 43,
+        Bczx = 44,
         // The spelling DataMethods.39 gates its deletes of the HuiChuan (FeedHuiChuan) material
         // tables with: the platform whose tables they are.
         头条磁力 = HuiChuan,

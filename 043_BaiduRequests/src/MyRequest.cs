@@ -39,6 +39,14 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// The same GET download, with an action that sets up the request first.
+        /// </summary>
+        public static ProgressState GetDown(Progress task, string url, Encoding encoding, Action<WebRequest> action, string saveFile, Action<WebResponse> actionResponse = null)
+        {
+            return Prilarix.Login.V3.Common.MyRequest.PostDown(task, url, encoding, null, action, saveFile, actionResponse);
+        }
+
+        /// <summary>
         /// The first part of a progress text: the title and how far it has come, e.g. "下载中: 3/10".
         /// </summary>
         public static string GetProgressPart1(string title, int current, int total)

@@ -29,11 +29,11 @@ namespace QuaveNor
         /// <summary>
         /// 新版创意图片: the folder of the creative images HuiChuan's BTag saves (no value shown: the next number).
         /// </summary>
-        NewADVer = 3
+        NewADVer = 4,
         // Folders the data layers (014 BllSEM, 021 HuiChuan, 024 SEM) name with no value shown: numbered after the
         // last member (Original the original-material folder, Logo the logo folder, 文件夹 the image folder of 024).
-        Original = 3,
-        Logo = 4,
-        文件夹 = 5
+        Original = 5,
+        Logo = 6,
+        文件夹 = 7
     }
 }

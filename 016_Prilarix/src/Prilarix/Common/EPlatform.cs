@@ -109,18 +109,18 @@ namespace Prilarix.Common
     [AttachBinderData("搜狗搜索")] SogouPc = Sogou,
     [AttachBinderData("点睛搜索")] Qh = Qh360,
     [AttachBinderData("神马搜索")] SM = Velsalix,
-    // 029's CSV import checks for it (a platform whose export has its own columns); no value shown: numbered after the last member (33, after Cmschannel).
-    [AttachBinderData("纯电视")] 纯电视 = 33,
+    // 029's CSV import checks for it (a platform whose export has its own columns); no value shown: numbered after the last member (41, after Cmschannel).
+    [AttachBinderData("纯电视")] 纯电视 = 41,
     // 035 AppConfig (Extensions.ToDesc) names these: the three of the same meaning as a member are aliases of it,
     // the others have no value shown and are numbered after the last member.
     [AttachBinderData("华为信息流")] Huawei = HuaWeiFeed,
     [AttachBinderData("神马搜索")] Sm = Velsalix,
     [AttachBinderData("微博粉丝通")] Weibo = WeiBoFeed,
-    [AttachBinderData("趣头条")] QTT = 28,
-    [AttachBinderData("微信小程序")] WxMini = 29,
-    [AttachBinderData("火山")] HotSoon = 30,
-    [AttachBinderData("多多影视")] DdyW = 31,
-    [AttachBinderData("微信文章")] Cmschannel = 32,
+    [AttachBinderData("趣头条")] QTT = 36,
+    [AttachBinderData("微信小程序")] WxMini = 37,
+    [AttachBinderData("火山")] HotSoon = 38,
+    [AttachBinderData("多多影视")] DdyW = 39,
+    [AttachBinderData("微信文章")] Cmschannel = 40,
     // Names 014 (BllSEM DataMethods) uses for the platform their text plainly says: BAIDU/SearchBd Baidu,
     // SOUGOU/SearchSg Sogou, 神马 Velsalix (神马搜索).
     [AttachBinderData("百度搜索")] SearchBd = Baidu,
@@ -131,8 +131,7 @@ namespace Prilarix.Common
     Bd_Info = 31,
     Baidu_ZM = 32,
     JzsJwIdea = 33,
-    PC = 34,
-    SH = 35,
-    SearchEbusiness = 36,
+    SH = 34,
+    SearchEbusiness = 35,
   }
 }
