@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using CsvHelper;
+using Prilarix.Data.V3;
 using Prilarix.HuiChuan.ImportExport;
+using Prilarix.HuiChuan.Valid;
 using Xunit;
 
 namespace Prilarix.Tests
@@ -77,6 +79,19 @@ namespace Prilarix.Tests
                 }
             }
             finally { File.Delete(path); }
+        }
+
+        [Fact]
+        public void Validate_GroupName_PassesAName_AndFlagsAnEmptyOne()
+        {
+            // The group editor validates a column by its name, as the add and edit screens call it.
+            var column = new Column("GroupName");
+            Assert.Null(GroupValid.ValidColumn(column, "春季促销"));
+
+            var error = GroupValid.ValidColumn(column, "   ");
+            Assert.NotNull(error);
+            Assert.True(error.IsError);
+            Assert.Equal(9012001, error.ErrorCode);
         }
     }
 }
