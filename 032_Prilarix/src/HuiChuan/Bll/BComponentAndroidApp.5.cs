@@ -8,7 +8,6 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using System;
 using System.Collections.Generic;
@@ -18,6 +17,7 @@ using System.Threading;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentAndroidApp
     {
         #region 导出到账户

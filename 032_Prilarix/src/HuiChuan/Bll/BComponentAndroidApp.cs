@@ -1,9 +1,9 @@
+using Prilarix.Data.V3.Huichuan;
 namespace Prilarix.HuiChuan.Bll
 {
     using Prilarix.Common;
     using Prilarix.Data.V3;
     using static Prilarix.Data.V3.HuiChuan;
-    using Prilarix.Data.V3.Huichuan;
     using Prilarix.ExControl;
     using Prilarix.ExControl.Controls.ExWordEdit;
     using Prilarix.HuiChuan.Common;

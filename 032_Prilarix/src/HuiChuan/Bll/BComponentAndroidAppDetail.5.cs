@@ -11,11 +11,11 @@ using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Prilarix.Data.V3.HuiChuan;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentAndroidAppDetail
     {
         public static void BatchFuZhi(DBIndex _Index, DBIndex _SourceIndex, Progress aProgress, long aTargetAccount)

@@ -18,12 +18,12 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix;
-using static Prilarix.Data.V3.HuiChuan;
 using Parameter = Prilarix.Data.V3.Parameter;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentGoodsWindow
     {
         #region 文本替换

@@ -1,7 +1,6 @@
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
@@ -21,6 +20,7 @@ using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// 创意
     /// </summary>

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl.Controls;
 using Prilarix.ExControl.Controls.ExWordEdit;
@@ -27,6 +26,7 @@ using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentIosAppDetail
     {
 

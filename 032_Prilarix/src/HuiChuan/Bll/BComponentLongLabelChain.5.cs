@@ -5,7 +5,6 @@ using System.Threading;
 using System.Data;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;
@@ -20,6 +19,7 @@ using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// 组件-长标签链
     /// </summary>

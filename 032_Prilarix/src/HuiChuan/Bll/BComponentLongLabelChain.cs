@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
@@ -25,6 +24,7 @@ using Newtonsoft.Json;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentLongLabelChain
     {
         static SqlColumn[] ColumnArray;

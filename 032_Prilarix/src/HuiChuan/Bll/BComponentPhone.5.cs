@@ -12,10 +12,10 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentPhone
     {
         /// <summary>

@@ -2,7 +2,6 @@ using CsvHelper;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
@@ -24,6 +23,7 @@ using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentSearchThreePic
     {
         #region 列模板

@@ -4,7 +4,6 @@ using ComponentData3 ;
 using Diagnostics ;
 using Prilarix.Common ;
 using Prilarix.Data.V3 ;
-using Prilarix.Data.V3.Huichuan ;
 using Prilarix.ExControl ;
 using Prilarix.ExControl.Controls.ExWordEdit ;
 using Prilarix.HuiChuan.Common ;

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
@@ -24,6 +23,7 @@ using System.Windows.Media.Imaging;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
 	public partial class BIdea
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,3 +1,4 @@
+using QuaveNor.Feed.Lanmenia.Model;
 namespace Prilarix.HuiChuan.Bll
 {
     using System;
@@ -16,7 +17,6 @@ namespace Prilarix.HuiChuan.Bll
     using Prilarix.HuiChuan.Model.AddModel;
     using Prilarix.HuiChuan.Valid;
     using QuaveNor.Feed.Lanmenia;
-    using QuaveNor.Feed.Lanmenia.Model;
     using QuaveNor.Ellanix;
     using static QuaveNor.Ellanix.Account;
     using TableReportConvertStatis = Prilarix.Data.V3.Huichuan.TableReportConvertStatis;

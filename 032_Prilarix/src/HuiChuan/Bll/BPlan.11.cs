@@ -15,11 +15,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using static Prilarix.Data.V3.HuiChuan;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BPlan
     {
         /// <summary>

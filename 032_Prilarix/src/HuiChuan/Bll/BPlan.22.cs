@@ -10,10 +10,10 @@ using QuaveNor.Feed.Lanmenia.Model;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BPlan
     {
         /// <summary>

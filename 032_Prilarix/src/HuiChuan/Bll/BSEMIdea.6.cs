@@ -1,10 +1,10 @@
+using System.Text.RegularExpressions;
 namespace Prilarix.HuiChuan.Bll
 {
 	using System.Collections.Generic;
 	using Prilarix.Data.V3;
 	using static Prilarix.Data.V3.HuiChuan;
 	using Prilarix.Common;
-	using System.Text.RegularExpressions;
 
     /// <summary>
     /// 创意模块

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Helper;
 using System;
 using System.Collections.Generic;
@@ -13,6 +12,7 @@ using System.Data.SqlClient;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public class BSEMIdeaEditor
     {
         #region Tag

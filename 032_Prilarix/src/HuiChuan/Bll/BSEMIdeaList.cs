@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor.Feed.Lanmenia.Model;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
 	/// <summary>
 	/// 搜索推广 创意图片集合表
 	/// </summary>

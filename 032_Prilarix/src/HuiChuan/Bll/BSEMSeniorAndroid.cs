@@ -19,10 +19,10 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.Ellanix.Account;
 using Newtonsoft.Json;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorAndroid
     {
         private static List<SqlColumn> IdeaColumns;

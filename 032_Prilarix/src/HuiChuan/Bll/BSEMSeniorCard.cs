@@ -15,12 +15,12 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Text.RegularExpressions;
-using static Prilarix.Data.V3.HuiChuan;
 using SemSeniorCards;
 using Diagnostics;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorCard
     {
         /// <summary>

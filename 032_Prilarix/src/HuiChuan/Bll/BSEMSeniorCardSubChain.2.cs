@@ -17,10 +17,10 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using SemCardSync;
 using static QuaveNor.Extensions;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorCardSubChain
     {
         #region 基础方法

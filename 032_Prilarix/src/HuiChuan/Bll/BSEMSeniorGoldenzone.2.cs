@@ -10,7 +10,6 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Valid;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Data.V3.Huichuan;
@@ -21,6 +20,7 @@ using SemGoldenzoneSync;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorGoldenzone
     {
         /// <summary>

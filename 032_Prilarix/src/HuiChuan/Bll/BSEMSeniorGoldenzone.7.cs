@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using static QuaveNor.Ellanix.Account;
@@ -16,6 +15,7 @@ using SemGoldenzoneSync;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
 	/// <summary>
 	/// 内容标题-极速版设置 业务类
 	/// </summary>

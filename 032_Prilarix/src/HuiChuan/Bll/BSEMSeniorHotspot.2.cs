@@ -9,7 +9,6 @@ using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan.Common;
@@ -21,6 +20,7 @@ using QuaveNor.Ellanix;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorHotspot
     {
         /// <summary>

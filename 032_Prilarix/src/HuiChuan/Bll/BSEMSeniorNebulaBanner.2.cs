@@ -9,7 +9,6 @@ using QuaveNor;
 using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.ExControl.Controls.ExWordEdit;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Valid;
@@ -20,6 +19,7 @@ using SemBannerData;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorNebulaBanner
     {
         #region EXV3

@@ -8,7 +8,6 @@ using Prilarix.ExControl;
 using QuaveNor.Ellanix;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.SDKV3.Ellanix;
 using log4net;
@@ -19,6 +18,7 @@ using System.Text.RegularExpressions;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorPTMixed
     {
         private sealed class DefaultParameterFilter

@@ -17,10 +17,10 @@ using Prilarix.HuiChuan.Valid;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
 using QuaveNor.Ellanix;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// 创意业务逻辑处理类
     /// </summary>

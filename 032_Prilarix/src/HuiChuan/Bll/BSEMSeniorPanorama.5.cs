@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using System.Data;
 using System.Collections.Concurrent;
 using System.Text.RegularExpressions;
@@ -21,6 +20,7 @@ using System.Web;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorPanorama
     {
         /// <summary>

@@ -12,7 +12,6 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
@@ -23,6 +22,7 @@ using Microsoft.Win32;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorPanorama
     {
         /// <summary>

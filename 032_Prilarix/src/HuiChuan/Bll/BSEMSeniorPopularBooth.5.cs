@@ -4,11 +4,11 @@ using System.Text.RegularExpressions;
 using System.Web;
 using System.Windows;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor.v3.Common;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorPopularBooth
     {
         /// <summary>

@@ -1,6 +1,5 @@
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan.Common;
@@ -20,6 +19,7 @@ using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
   public partial class BSEMSeniorProductDetails
   {
     /// <summary>

@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using System.Text.RegularExpressions;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// 优质频道创意表-pc精选
     /// </summary>

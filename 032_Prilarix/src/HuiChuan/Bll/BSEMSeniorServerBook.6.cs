@@ -1,6 +1,5 @@
 using Prilarix.HuiChuan.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using System;
 using System.Collections.Concurrent;
@@ -16,6 +15,7 @@ using Prilarix.HuiChuan.Model;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// 推广优选编辑表
     /// </summary>

@@ -21,10 +21,10 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using SemIdeaSync2;
 using Diagnostics;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorSupreme
     {
         /// <summary>

@@ -10,7 +10,6 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
@@ -19,6 +18,7 @@ using SemIdeaSync2;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorSupreme
     {
         private sealed class LocalStatusFilter

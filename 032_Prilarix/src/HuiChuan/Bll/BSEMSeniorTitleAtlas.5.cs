@@ -4,10 +4,10 @@ using System.Web;
 using System.Windows.Forms;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     using HuiChuan = global::Prilarix.Data.V3.HuiChuan;
 
     public partial class BSEMSeniorTitleAtlas

@@ -11,7 +11,6 @@ using global::SemSeniorWindowSync;
 using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan;

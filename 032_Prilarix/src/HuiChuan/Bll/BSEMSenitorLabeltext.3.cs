@@ -16,10 +16,10 @@ using Prilarix.Data.V3.Ellanix;
 using System.Collections.Concurrent;
 using Diagnostics;
 using SemIdeaSync;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSenitorLabeltext
     {
         /// <summary>

@@ -125,25 +125,27 @@ namespace Prilarix.HuiChuan.Bll
 		/// data type. A null aLoclStatus is written as given.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static int UpdateTag(DBIndex aIndex, long aId, ELocalMateriayType aDataType, int aType, String aLoclStatus, long aRepeat)
+		public static int UpdateTag(DBIndex aIndex, long aId, ELocalMateriayType aDataType, int aType, String aLoclStatus, long? aRepeat = null)
         {
             WhereBuilder aWhere = (DBTag.Tag.Id == aId);
             aWhere.And(DBTag.Tag.DataTypes == (int)aDataType);
             var aPara = new ParameterArray();
             aPara.Add(DBTag.Tag.Tags, aType);
             aPara.Add(DBTag.Tag.LocalStatus, aLoclStatus);
-            aPara.Add(DBTag.Tag.RepeatStatus, aRepeat);
+            // Callers that pass no repeat status leave the stored one as it is.
+            if (aRepeat.HasValue) aPara.Add(DBTag.Tag.RepeatStatus, aRepeat.Value);
             return DBTag.Tag.Update(aPara, aWhere).ExecuteNonQuery(aIndex);
         }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static Command UpdateTagCommand(long aId, ELocalMateriayType aDataType, int aType, string aLoclStatus, long aRepeat)
+		public static Command UpdateTagCommand(long aId, ELocalMateriayType aDataType, int aType, string aLoclStatus, long? aRepeat = null)
         {
             WhereBuilder aWhere = (DBTag.Tag.Id == aId);
             aWhere.And(DBTag.Tag.DataTypes == (int)aDataType);
             var aPara = new ParameterArray();
             aPara.Add(DBTag.Tag.Tags, aType);
             aPara.Add(DBTag.Tag.LocalStatus, aLoclStatus);
-            aPara.Add(DBTag.Tag.RepeatStatus, aRepeat);
+            // Callers that pass no repeat status leave the stored one as it is.
+            if (aRepeat.HasValue) aPara.Add(DBTag.Tag.RepeatStatus, aRepeat.Value);
             return DBTag.Tag.Update(aPara, aWhere);
         }
 

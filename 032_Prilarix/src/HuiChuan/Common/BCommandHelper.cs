@@ -207,6 +207,15 @@ namespace Prilarix.HuiChuan.Common
         #region 执行方法
 
         /// <summary>
+        /// 执行时, for the callers that give no lock of their own: they share this helper's one.
+        /// </summary>
+        /// <returns>返回更改的行数</returns>
+        public static int ExCommand(Prilarix.Data.V3.DBIndex dBIndex, List<Prilarix.Data.V3.Command?> commands, Progress progress)
+            => ExCommand(dBIndex, commands, progress, ExCommandLock);
+
+        private static readonly string ExCommandLock = nameof(BCommandHelper) + "." + nameof(ExCommand);
+
+        /// <summary>
         /// 执行时
         /// </summary>
         /// <returns>返回更改的行数</returns>

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
@@ -18,6 +17,7 @@ using StringResources;
 
 namespace Prilarix.HuiChuan.Valid
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// 计划校验方法
     /// </summary>

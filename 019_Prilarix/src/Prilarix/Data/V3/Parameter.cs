@@ -52,6 +52,8 @@ namespace Prilarix.Data.V3
         internal bool IsTestPass(DBIndex dbIndex, Table table) => ContainsKeyOnTable(dbIndex, table);
         public Operator Oper { get; }
         public Column Column { get; }
+        /// <summary> The name of the parameter's column, as the Bll finds a parameter by column name. </summary>
+        public string Name => Column?.Name;
         public Value[] Values { get; set; }
         private Command Command { get; }
         private Column Column2 { get; }

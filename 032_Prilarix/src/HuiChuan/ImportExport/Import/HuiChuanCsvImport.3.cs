@@ -1,7 +1,6 @@
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.ImportExport;
@@ -15,6 +14,7 @@ using System.Runtime.CompilerServices;
 
 namespace Prilarix.HuiChuan.ImportExport.Import
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class HuiChuanCsvImport
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
