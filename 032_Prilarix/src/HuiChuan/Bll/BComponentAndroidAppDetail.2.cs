@@ -22,6 +22,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+    using ComponentAndroidAppDetailValid = Prilarix.LanmeNia.Valid.ComponentAndroidAppDetailValid;
 
     public partial class BComponentAndroidAppDetail
     {

@@ -15,6 +15,25 @@ namespace Prilarix.HuiChuan.Bll
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
     public partial class BComponentAndroidAppDetail
     {
+        /// <summary>
+        /// The filters the class hands to Find: the channel id column of the input, and the
+        /// material library relation of type 2 (the channel, as the insert writes it).
+        /// </summary>
+        private sealed class PredicateCache
+        {
+            public static readonly PredicateCache Instance = new PredicateCache();
+
+            internal bool IsChannelIdColumn(KeyValuePair<SqlColumn, object> a)
+            {
+                return a.Key.Name == ComponentAndroidAppDetailEditor.Channelid.Name;
+            }
+
+            internal bool IsLibTypeTwo(MaterialLibRelationVo a)
+            {
+                return a.LibType == 2;
+            }
+        }
+
         private sealed partial class ColumnNameMatcher
         {
             internal bool MatchesColumnName(SqlColumn a)

@@ -19,6 +19,7 @@ using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using HuiChuanData = Prilarix.Data.V3.HuiChuan;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using ComponentAndroidAppDetailValid = Prilarix.LanmeNia.Valid.ComponentAndroidAppDetailValid;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -19,6 +19,20 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentIosApp
     {
+        /// <summary>
+        /// The cached filter the app sync hands to Find: the material library relation of type 3.
+        /// </summary>
+        private sealed class PredicateCache
+        {
+            public static readonly PredicateCache Default = new PredicateCache();
+            public static Func<MaterialLibRelationVo, bool> LibTypeFilterB;
+
+            internal bool MatchesLibType3Copy(MaterialLibRelationVo a)
+            {
+                return a.LibType == 3;
+            }
+        }
+
         private sealed partial class AppInfoState
         {
             /// <summary>

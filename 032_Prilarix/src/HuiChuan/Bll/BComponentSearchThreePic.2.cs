@@ -18,6 +18,7 @@ namespace Prilarix.HuiChuan.Bll
     using QuaveNor;
     using QuaveNor.Ellanix;
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+    using ComponentSearchThreePicValid = Prilarix.LanmeNia.Valid.ComponentSearchThreePicValid;
 
     public partial class BComponentSearchThreePic
     {

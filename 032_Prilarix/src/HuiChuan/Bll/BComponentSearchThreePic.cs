@@ -24,6 +24,7 @@ using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
+    using ComponentSearchThreePicValid = Prilarix.LanmeNia.Valid.ComponentSearchThreePicValid;
     public partial class BComponentSearchThreePic
     {
         #region 列模板

@@ -16,6 +16,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using ComponentServiceBookingValid = Prilarix.LanmeNia.Valid.ComponentServiceBookingValid;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -23,6 +23,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+    using ComponentShortChainValid = Prilarix.LanmeNia.Valid.ComponentShortChainValid;
 
     public partial class BComponentShortChain
     {

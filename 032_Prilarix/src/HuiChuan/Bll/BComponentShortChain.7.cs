@@ -155,6 +155,7 @@ namespace ComponentShortChainData
     using System.Collections.Generic;
     using System.Linq;
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     internal class ComponentShortChainQueries
     {

@@ -32,6 +32,7 @@ using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
+    using ComponentShortChainValid = Prilarix.LanmeNia.Valid.ComponentShortChainValid;
 	/// <summary>
 	/// 组件-短链
 	/// </summary>

@@ -20,6 +20,7 @@ using System.Threading.Tasks ;
 using static Prilarix.Data.V3.HuiChuan ;
 using DBKeyHelper = Prilarix.HuiChuan.Helper.DBKeyHelper;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using ComponentShortlabelchainValid = Prilarix.LanmeNia.Valid.ComponentShortlabelchainValid;
 
 namespace Prilarix.HuiChuan.Bll;
 

@@ -138,6 +138,7 @@ namespace ComponentData3
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     /// <summary>
     /// Builds commands and parameter sets for the ComponentShortlabelchainEditor table and the

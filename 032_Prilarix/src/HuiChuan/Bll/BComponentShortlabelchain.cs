@@ -18,6 +18,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using DataTables = Prilarix.Data.V3.HuiChuan;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using ComponentShortlabelchainValid = Prilarix.LanmeNia.Valid.ComponentShortlabelchainValid;
 
 namespace Prilarix.HuiChuan.Bll
 {

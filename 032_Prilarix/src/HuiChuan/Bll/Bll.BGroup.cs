@@ -59,7 +59,7 @@ namespace Prilarix.HuiChuan.Bll
                     if ((int)result[GroupEditor.EditorTag] == 0)
                     {
                         //编辑状态-更新
-                        parameterArray.Add<int?>(GroupEditor.EditorTag, (int)ETagType.Update);
+                        parameterArray.Add(GroupEditor.EditorTag, (int)ETagType.Update);
                     }
 
                     // The update is filtered by the row's own GroupId, so each command touches
@@ -147,7 +147,7 @@ namespace Prilarix.HuiChuan.Bll
                     //处理本地编辑对象本身非待发布状态(仅重复标签处理时会状态为待发布)
                     if ((int)result[GroupEditor.EditorTag] == 0)
                     {
-                        parameterArray.Add<int?>(GroupEditor.EditorTag, (int)ETagType.Update);
+                        parameterArray.Add(GroupEditor.EditorTag, (int)ETagType.Update);
                     }
 
                     // Here the group update runs against the database straight away. Only the tag
@@ -233,7 +233,7 @@ namespace Prilarix.HuiChuan.Bll
                     if ((int)result[GroupEditor.EditorTag] == 0)
                     {
                         //编辑状态-更新
-                        parameterArray.Add<int?>(GroupEditor.EditorTag, (int)ETagType.Update);
+                        parameterArray.Add(GroupEditor.EditorTag, (int)ETagType.Update);
                     }
 
                     _Commands.Add(BCommandHelper.GetUpdataCommand(GroupEditor, parameterArray, GroupEditor.GroupId == (string)result[GroupEditor.GroupId]));
@@ -315,7 +315,7 @@ namespace Prilarix.HuiChuan.Bll
                     //处理本地编辑对象本身非待发布状态(仅重复标签处理时会状态为待发布)
                     if ((int)result[GroupEditor.EditorTag] == 0)
                     {
-                        parameterArray.Add<int?>(GroupEditor.EditorTag, (int)ETagType.Update);
+                        parameterArray.Add(GroupEditor.EditorTag, (int)ETagType.Update);
                     }
 
                     _Commands.Add(BCommandHelper.GetUpdataCommand(GroupEditor, parameterArray, GroupEditor.GroupId == (string)result[GroupEditor.GroupId]));
@@ -402,7 +402,7 @@ namespace Prilarix.HuiChuan.Bll
                         // _Result as a group id and new name pair.
                         if (item.Column.Name.Equals(GroupEditor.GroupName.Name))
                         {
-                            parameterArray.Add<long?>(GroupEditor.Repeat, BTag.ComputeRepeatTag(newvalue));
+                            parameterArray.Add(GroupEditor.Repeat, BTag.ComputeRepeatTag(newvalue));
                             _Result.Add(new KeyValueItem() { Key = (string)result[GroupEditor.GroupId], Value = newvalue });
                         }
                     }
@@ -419,7 +419,7 @@ namespace Prilarix.HuiChuan.Bll
                 // with a repeat value of 0.
                 if ((int)result[GroupEditor.EditorTag] == 0)
                 {
-                    parameterArray.Add<int?>(GroupEditor.EditorTag, (int)ETagType.Update);
+                    parameterArray.Add(GroupEditor.EditorTag, (int)ETagType.Update);
                     _Commands.Add(Prilarix.Data.V3.HuiChuan.Tag.Insert(BGroupEditor.GetEditorTagParameter(
                                     (long)result[GroupEditor.GroupId],
                                     ETagType.Update,

@@ -177,7 +177,7 @@ namespace Prilarix.HuiChuan.Valid
             {
                 // Any exception is logged, and the method falls through to return null, which
                 // callers treat the same as a valid value.
-                AppLogger.Logger.Error(nameof(PromotionURLValid), ex);
+                AppLogger.Logger.Error("PromotionURLValid", ex);
             }
             return null;
         }

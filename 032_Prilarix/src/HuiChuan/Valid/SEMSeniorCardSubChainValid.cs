@@ -356,7 +356,7 @@ namespace Prilarix.HuiChuan.Valid
             {
                 // Any exception is logged, and the method returns null, which callers read as a
                 // valid value.
-                AppLogger.Logger.Error(nameof(PromotionURLValid), ex);
+                AppLogger.Logger.Error("PromotionURLValid", ex);
             }
             return null;
         }

@@ -2,6 +2,7 @@ using Diagnostics;
 using System;
 using System.Collections.Generic;
 using Prilarix.HuiChuan.Common;
+using ValidCommon = Prilarix.HuiChuan.Valid.ValidCommon;
 
 namespace Prilarix.LanmeNia.Valid
 {

@@ -228,6 +228,14 @@ namespace Prilarix.Data.V3
             return GetOriginalByArray(value, true);
         }
 
+        /// <summary>
+        /// A value read from a row, as the Bll compares a column with it (column == row[column]).
+        /// </summary>
+        public static implicit operator Value(DataReaderValue value)
+        {
+            return new Value(value.Value);
+        }
+
         public static implicit operator string(Value value)
         {
             return value.m_text;

@@ -54,6 +54,8 @@ namespace Prilarix.Data.V3
         public Column Column { get; }
         /// <summary> The name of the parameter's column, as the Bll finds a parameter by column name. </summary>
         public string Name => Column?.Name;
+        /// <summary> The same name under the spelling the HuiChuan import uses. </summary>
+        public string ColumnName => Column?.Name;
         public Value[] Values { get; set; }
         private Command Command { get; }
         private Column Column2 { get; }
