@@ -5,6 +5,7 @@ using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Model;
 using System.Collections.Generic;
 using System.Threading;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -154,7 +155,6 @@ namespace ComponentShortChainData
     using Prilarix.HuiChuan.Model;
     using System.Collections.Generic;
     using System.Linq;
-    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     internal class ComponentShortChainQueries

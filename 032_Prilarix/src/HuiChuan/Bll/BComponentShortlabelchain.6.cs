@@ -7,6 +7,7 @@ using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Model;
 using System.Collections.Generic;
 using ComponentData3;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -137,7 +138,6 @@ namespace Prilarix.HuiChuan.Bll
 namespace ComponentData3
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
-    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     /// <summary>
