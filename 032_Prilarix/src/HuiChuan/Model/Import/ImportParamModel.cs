@@ -31,6 +31,18 @@ namespace Prilarix.HuiChuan.Model.Import
 
         Update,
 
+        /// <summary>
+        /// The names the import callers use for InsertUpdate: each takes both the insert and the
+        /// update branch for it.
+        /// </summary>
+        All = InsertUpdate,
+        Auto = InsertUpdate,
+        Cover = InsertUpdate,
+        Default = InsertUpdate,
+        IUOnly = InsertUpdate,
+        InsertAndUpdate = InsertUpdate,
+        None = InsertUpdate,
+        Undefine = InsertUpdate,
     }
 
 
