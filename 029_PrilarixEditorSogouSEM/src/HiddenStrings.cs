@@ -12,9 +12,23 @@ namespace Prilarix.Editor.SogouSEM
         }
     }
 
+    // MConditionTemplate's.
+    internal static class SEMMessageBox
+    {
+        internal static class StrCommon
+        {
+            internal static string Ccl3Y3YFY4(int aId) => "#" + aId;
+        }
+    }
+
     internal static class Xb
     {
         internal static string Z(int aId) => "#" + aId;
+    }
+
+    internal static class TextResources
+    {
+        internal static string Get(int aId) => "#" + aId;
     }
 
     internal static class StringResource

@@ -419,7 +419,7 @@ namespace Prilarix.Baidu.Feed.Bll
             {
                 IdeaId = o[BaiduFeed.Idea.IdeaId],
                 GroupId = o[BaiduFeed.IdeaList.GroupId],
-                Material = MyJson.Deserialize<Material>(o[BaiduFeed.Idea.Material])
+                Material = MyJson.Deserialize<QuaveNor.Model.Material>(o[BaiduFeed.Idea.Material])
             }).ToList();
         }
 
@@ -529,7 +529,7 @@ namespace Prilarix.Baidu.Feed.Bll
             }
             catch (Exception ex)
             {
-                AppConfig.log.Error("复制单个推广计划错误 ", ex);
+                LogHelper.Log.Error("复制单个推广计划错误 ", ex);
                 return null;
             }
         }

@@ -50,6 +50,22 @@ namespace QuaveNor {
 		/// </summary>
 		public static Func<EProduct> GetSdkProduct;
 
+		// Hooks the Lanmenia feed SDK sets in its SdkManager.Init: its downloader, its report-index
+		// store and statistics, the report time-stamp reset, and its region table.
+		public static Func<IDownload> GetDownloadHuichuan;
+		public static Func<Auth, EReportType, QuaveNor.Model.ReportIndex> GetHuichuanReportIndex;
+		public static Func<Auth, EReportType, DateTime, DateTime, DateTime?, int> SetHuichuanReportIndex;
+		public static Func<Auth, EReportType, DateTime, DateTime, int> StatibelnoDexReport;
+		public static Action<Auth, EReportType> ResetUpdateTimeStampEvent;
+		public static Func<IRegion> GetRegionVelsalix;
+
+		/// <summary>
+		/// The full login of a platform account (061 Ellanix.Auth.Login): the client's login handler signs the
+		/// account in, hands the accounts it got on to the callback, and answers the status. Nothing in the
+		/// sources registers one, so such a login answers Failure.
+		/// </summary>
+		public static Func<QuaveNor.Ellanix.LoginInfo, Action<QuaveNor.Ellanix.LoginInfo[]>, AuthStatus> Login;
+
 		/// <summary>
 		/// Asks the platform's credential hook for the next token (AuthType.Next) after a call failed on the old one.
 		/// </summary>

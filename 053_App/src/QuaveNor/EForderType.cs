@@ -19,6 +19,8 @@ namespace QuaveNor
         /// 视频
         /// </summary>
         Video,
+        // The folder of recently uploaded pictures (031 ImageSelector); no value shown, numbered after Video.
+        RecentUpload,
         // Spellings the Lanmenia feed (009) uses, each the value of the member it names.
         VIDEO = Video,
         video = Video,
@@ -28,5 +30,10 @@ namespace QuaveNor
         /// 新版创意图片: the folder of the creative images HuiChuan's BTag saves (no value shown: the next number).
         /// </summary>
         NewADVer = 3
+        // Folders the data layers (014 BllSEM, 021 HuiChuan, 024 SEM) name with no value shown: numbered after the
+        // last member (Original the original-material folder, Logo the logo folder, 文件夹 the image folder of 024).
+        Original = 3,
+        Logo = 4,
+        文件夹 = 5
     }
 }

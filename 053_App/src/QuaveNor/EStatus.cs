@@ -63,6 +63,19 @@ namespace QuaveNor
         Successed = Success,
         Failed = Fail,
         // 其他类型错误 (another kind of error): no member of that meaning and no value shown; the number after Info.
-        其他类型错误 = 11
+        其他类型错误 = 11,
+        // Spellings the Bll parts use (058 成功, 038 OK, 012 Ok and Error, 064 Faild), each the value of the member of
+        // the same meaning.
+        成功 = Success,
+        OK = Success,
+        Ok = Success,
+        Error = Fail,
+        Faild = Fail
+        // The Kuaishou feed (003 BasicApi) names: Error, the failed call that is retried once after a token
+        // reset (= Fail); ErrorToUser, a failure whose answer (and Data) is meant for the user: no member of
+        // that meaning and no value shown, so the next number.
+        ErrorToUser = 12,
+        // 成功 and 访问成功 (succeeded), 003's names for Success.
+        访问成功 = Success
     }
 }

@@ -33,7 +33,15 @@ namespace QuaveNor.Ellanix.V4
             /// <summary>
             /// 脉冲
             /// </summary>
-            Pulse = 5
+            Pulse = 5,
+            /// <summary>
+            /// 控件显示 (the Sogou editor's TrackingManager: "Index控件显示"), the same event as Show
+            /// </summary>
+            Index = Show,
+            // Names the clients' trackers send (035 Click/Show, 038 ReportClick): the click and show events.
+            PageClick = Click,
+            BlockShow = Show,
+            Query = Click
         }
 
         static string _host;

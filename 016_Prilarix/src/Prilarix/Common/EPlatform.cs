@@ -56,6 +56,14 @@ namespace Prilarix.Common
     [AttachBinderData("搜狗搜索")] SOGOU = Sogou,
     /// <summary>神马移动: the free value 22.</summary>
     [AttachBinderData("神马移动")] Velsalix2 = 22,
+    // Names 008 DataMethods uses, plain from the tables each branch writes: the HuiChuan tables (千帆定向),
+    // the Baidu feed tables (百度原生), the Kuaishou tables (快手信息流), the Toutiao tables (巨量云图); Baidu_Group
+    // builds the Baidu search region reports. Each is the same value (and text) as the member it names.
+    [AttachBinderData("超级汇川")] 千帆定向 = HuiChuan,
+    [AttachBinderData("百度信息流")] 百度原生 = BaiduFeed,
+    [AttachBinderData("快手广告")] 快手信息流 = KuaiShou,
+    [AttachBinderData("巨量信息流")] 巨量云图 = TouTiao,
+    [AttachBinderData("百度搜索")] Baidu_Group = Baidu,
     // Spellings that 061 (Account, FileService) uses, each the same value (and text) as the member it names.
     [AttachBinderData("百度搜索")] baidu = Baidu,
     [AttachBinderData("搜狗搜索")] sogou = Sogou,
@@ -68,5 +76,63 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] BaiduInformationFlow = 26,
     // 026 (Ellanix DataCache) names it with no value shown: numbered after the last member.
     [AttachBinderData("哔哩哔哩")] BiLiBili = 27,
+    // Names 021 (HuiChuan DataMethods) uses: 百度 the Baidu search platform, Hc and 慧聪 the HuiChuan platform whose
+    // data these methods keep (ResetUpdateTimeStampEvent, the HuiChuan image path).
+    [AttachBinderData("百度搜索")] 百度 = Baidu,
+    [AttachBinderData("超级汇川")] 慧聪 = HuiChuan,
+    [AttachBinderData("超级汇川")] Hc = HuiChuan,
+    // Names 024 (SEM DataMethods) uses, each the platform its name plainly says: BD/BaiDu Baidu, velsalix Velsalix,
+    // SheMa (神马) Velsalix, Soaguo Sogou, Douyin the Douyin platform (DouYinFeed).
+    [AttachBinderData("百度搜索")] BD = Baidu,
+    [AttachBinderData("百度搜索")] BaiDu = Baidu,
+    [AttachBinderData("神马搜索")] velsalix = Velsalix,
+    [AttachBinderData("神马搜索")] SheMa = Velsalix,
+    [AttachBinderData("搜狗搜索")] Soaguo = Sogou,
+    [AttachBinderData("抖音信息流")] Douyin = DouYinFeed,
+    // 024 (SEM DataMethods: StatisOcpc, the region statistics) names these with no value shown and no plain
+    // meaning: numbered after the last member.
+    SoSo = 28,
+    LinkKeyword = 29,
+    // Spellings the SEM editors (027, 029) use, each the same value (and text) as the member it names;
+    // PC is the Baidu editor's own platform (its SelectSingePlan takes Baidu by default), SNYK the one
+    // the Sogou editor's import hands to its Velsalix import.
+    [AttachBinderData("百度搜索")] BAIDU = Baidu,
+    [AttachBinderData("百度搜索")] PC = Baidu,
+    [AttachBinderData("搜狗搜索")] Sougou = Sogou,
+    [AttachBinderData("搜狗搜索")] SouGouSEM = Sogou,
+    [AttachBinderData("搜狗搜索")] SOUGOU = Sogou,
+    [AttachBinderData("点睛搜索")] QiHu360 = Qh360,
+    [AttachBinderData("点睛搜索")] win360 = Qh360,
+    [AttachBinderData("点睛搜索")] _360 = Qh360,
+    [AttachBinderData("神马搜索")] VelsaLix = Velsalix,
+    [AttachBinderData("神马搜索")] SNYK = Velsalix,
+    [AttachBinderData("搜狗搜索")] SogouPc = Sogou,
+    [AttachBinderData("点睛搜索")] Qh = Qh360,
+    [AttachBinderData("神马搜索")] SM = Velsalix,
+    // 029's CSV import checks for it (a platform whose export has its own columns); no value shown: numbered after the last member (33, after Cmschannel).
+    [AttachBinderData("纯电视")] 纯电视 = 33,
+    // 035 AppConfig (Extensions.ToDesc) names these: the three of the same meaning as a member are aliases of it,
+    // the others have no value shown and are numbered after the last member.
+    [AttachBinderData("华为信息流")] Huawei = HuaWeiFeed,
+    [AttachBinderData("神马搜索")] Sm = Velsalix,
+    [AttachBinderData("微博粉丝通")] Weibo = WeiBoFeed,
+    [AttachBinderData("趣头条")] QTT = 28,
+    [AttachBinderData("微信小程序")] WxMini = 29,
+    [AttachBinderData("火山")] HotSoon = 30,
+    [AttachBinderData("多多影视")] DdyW = 31,
+    [AttachBinderData("微信文章")] Cmschannel = 32,
+    // Names 014 (BllSEM DataMethods) uses for the platform their text plainly says: BAIDU/SearchBd Baidu,
+    // SOUGOU/SearchSg Sogou, 神马 Velsalix (神马搜索).
+    [AttachBinderData("百度搜索")] SearchBd = Baidu,
+    [AttachBinderData("搜狗搜索")] SearchSg = Sogou,
+    [AttachBinderData("神马搜索")] 神马 = Velsalix,
+    // 014 names these with no value shown and no plain meaning: numbered after the last member.
+    Bd_Result = 30,
+    Bd_Info = 31,
+    Baidu_ZM = 32,
+    JzsJwIdea = 33,
+    PC = 34,
+    SH = 35,
+    SearchEbusiness = 36,
   }
 }

@@ -81,6 +81,16 @@ namespace Prilarix.Control {
 		Sort,
 		Filter,
 		Reset,
+		// Other names the ExControl grids and selectors give these: a search is a filter, a refresh a reset.
+		Search = Filter,
+		FormSearch = Filter,
+		Refresh = Reset,
+		// The re-query ExGridDataHelper runs to find the rows of a selection; no member has that meaning, so it is numbered after Reset.
+		Secondary = 3,
+		// ExGridLite's count query (GetTotalCount); numbered after Secondary.
+		Count = 4,
+		// ExGridDataV3's first query, the one its search cache is built from; numbered after Count.
+		First = 5,
 	}
 
 	/// <summary>
@@ -97,6 +107,49 @@ namespace Prilarix.Control {
 		DbDay,
 		DbMonth,
 		Bool,
+		// Other names the ExControl filter classes give these (ExGridDataFilterDbDay, ExGridDataFilterEnumString,
+		// ExGridLiteFilterBool, ExGridMemFilter's drop-down list, ExGridMemColumn's column without a filter).
+		Day = DbDay,
+		EnumNoInclue = EnumString,
+		BoolRadio = Bool,
+		ComboBox = Enum,
+		NotFilterable = None,
+		// ExGridMem's value types: a double is a Digit column, a string a Text column, a date a Date column;
+		// float, long and char stand for no filter kind above, so they are numbered after the last (10, 11, 12).
+		TypeDouble = Digit,
+		TypeString = Text,
+		TypeDate = Date,
+		TypeFloat = 10,
+		TypeLong = 11,
+		TypeChar = 12,
+		// ExGridData's SQL filter kinds, each the filter whose values it turns into a condition: an enum list
+		// is IN, a string enum NOT IN (EnumNoInclue), text LIKE, a bool radio equality; a number range BETWEEN, a
+		// percent or a date a comparison. NotEqual stands for none of them and is numbered after the last (13).
+		In = Enum,
+		NotIn = EnumString,
+		Like = Text,
+		Equal = Bool,
+		NotEqual = 13,
+		Between = Digit,
+		GreaterEqual = DigitPercent,
+		LessEqual = Date,
+		// ExGridLite's filter kinds: its enum filter (枚举) is Enum, a multiple choice the string enum, a number
+		// Digit and a date-time Date; no-repeat, time span and custom (自定义) stand for none of them and are
+		// numbered after the last (14, 15, 16).
+		RecurringMEnum = Enum,
+		MultipleChoice = EnumString,
+		Number = Digit,
+		DateTime = Date,
+		NoRepeat = 14,
+		TimeSpan = 15,
+		Custom = 16,
+		// ExGridDataV3's OData filter kinds: contains is the text filter, equals the string enum, a date the Date
+		// filter; starts-with and date-time stand for none of them and are numbered after the last (17, 18).
+		StringIncludeOData = Text,
+		StringEqualOData = EnumString,
+		DateOData = Date,
+		StringStartWithOData = 17,
+		DateTimeOData = 18,
 	}
 
 	public enum JwDrawerShowMode {

@@ -342,5 +342,11 @@ namespace Prilarix.Data.V3
         /// again (database[table][column]); a column without a table gives its name alone.
         /// </summary>
         public string ToTableString() => Table == null ? Name : Table.GetRawTableName() + "." + Name;
+
+        /// <summary>
+        /// The key a report column map holds this column under: its name in lower case, as the clients look
+        /// the columns up (BaseReport_AccountDay: DisplayBaseDayColumn["day"], TryGetValue(ColumnName.ToLower())).
+        /// </summary>
+        public string Naming => Name?.ToLower();
     }
 }

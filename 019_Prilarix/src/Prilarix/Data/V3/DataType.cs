@@ -44,14 +44,35 @@ namespace Prilarix.Data.V3
         /// no value shown, so the next numbers.</summary>
         UShort,
         ULong,
+        // The SEM editors' value conversions (029 BCommandHelper, CsvImportHelper) name two more that no
+        // member above stands for: no value shown, so the next numbers.
+        SByte,
+        Enum,
         // Other spellings the Bll uses (BTag.Convert, BCommandHelper.GetValue), each the value of the
         // member it names; Money converts as a double there.
         Short = Int16,
         SmallInt = Int16,
         Int = Int32,
         BigInt = Int64,
+        Long = Int64,
         NVarChar = String,
         Money = Double,
         DateTime = Datetime,
+        // The names 031 ExGridDataHelper casts a key value by (DefinitionDataTypeValue), each the member of the
+        // same CLR type: unsigned int and long are the auto-increment key columns (int and long ids).
+        INTEGER = Int32,
+        UINTEGER = AutoIncrement,
+        LONG = Int64,
+        ULONG = AutoIncrementBig,
+        BOOL = Boolean,
+        SHORT = Int16,
+        DECIMAL = Decimal,
+        FLOAT = Float,
+        DOUBLE = Double,
+        BYTE = Byte,
+        TIME = Datetime,
+        DATE = Date,
+        UNKNOWN = None,
+        STRING = String,
     }
 }

@@ -13,5 +13,10 @@ namespace Prilarix.Data.V3
         InnerJoin,
         LeftJoin,
         RightJoin,
+        // The short names the SEM editors' Bll joins use.
+        Inner = InnerJoin,
+        Left = LeftJoin,
+        /// <summary> The spelling 012 BPlan uses. </summary>
+        INNER_JOIN = InnerJoin,
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Data.V3.SEM
 {
@@ -407,7 +408,7 @@ namespace Prilarix.Data.V3.SEM
 
             // Only velsalix ads carry JSON templates, so only they go through
             // BuildTemplateIdeaParameters.
-            if (auth.Plat == EPlatform.velsalix)
+            if ((EPlatform)auth.Plat == EPlatform.velsalix)
             {
                 foreach (var o in datas)
                 {
@@ -434,7 +435,7 @@ namespace Prilarix.Data.V3.SEM
                     // nothing is stored for that ad.
                     if (QuaveNor.Config.IsDeWeight)
                     {
-                        var descP = BuildIdeaParameters(auth.Plat, o);
+                        var descP = BuildIdeaParameters((EPlatform)auth.Plat, o);
                         if (descP != null)
                             Parameters_IdeaDescList.Add(descP);
                     }
@@ -452,7 +453,7 @@ namespace Prilarix.Data.V3.SEM
 
                     if (QuaveNor.Config.IsDeWeight)
                     {
-                        var descP = BuildIdeaParameters(auth.Plat, o);
+                        var descP = BuildIdeaParameters((EPlatform)auth.Plat, o);
                         if (descP != null)
                             Parameters_IdeaDescList.Add(descP);
                     }
@@ -527,7 +528,7 @@ namespace Prilarix.Data.V3.SEM
                 if (QuaveNor.Config.IsDeWeight)
                 {
                     commands.Add(Sem.IdeaDescList.UpdateIgnoreNull(
-                        BuildIdeaParameters(auth.Plat, o) 
+                        BuildIdeaParameters((EPlatform)auth.Plat, o) 
                         ,Sem.IdeaDescList.IdeaId == o.IdeaId));
                 }
             }
@@ -543,7 +544,7 @@ namespace Prilarix.Data.V3.SEM
         public int DeleteIdeaEvent(Auth auth,params long[] datas)
         {
             var w = (WhereBuilder)null;
-            if (auth.Plat == EPlatform.velsalix)
+            if ((EPlatform)auth.Plat == EPlatform.velsalix)
             {
                 if (datas.Length > 0)
                 {

@@ -7,6 +7,8 @@ using Prilarix.Data.V3;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
+using OcpcInfo = QuaveNor.SEM.Qh360.OcpcInfo;
 
 namespace Prilarix.Data.V3.SEM
 {
@@ -582,7 +584,7 @@ namespace Prilarix.Data.V3.SEM
                 }
             }
             // The material path is looked up once and shared by every returned row.
-            var materialPath = Config.GetUserMaterialPath(EPlatform.BaiDu, EForderType.文件夹);
+            var materialPath = QuaveNor.Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.BaiDu, EForderType.文件夹);
             var data = reader.ExecuteDataReader(GetDbIndex(auth));
             if (data == null)
             {
