@@ -27,9 +27,9 @@ namespace QuaveNor
         IMAGE = Image,
         image = Image,
         /// <summary>
-        /// 新版创意图片: the folder of the creative images HuiChuan's BTag saves (no value shown: the next number).
+        /// 新版创意图片: the folder of the creative images HuiChuan's BTag saves (no value shown: the next free number).
         /// </summary>
-        NewADVer = 3
+        NewADVer = 6,
         // Folders the data layers (014 BllSEM, 021 HuiChuan, 024 SEM) name with no value shown: numbered after the
         // last member (Original the original-material folder, Logo the logo folder, 文件夹 the image folder of 024).
         Original = 3,

@@ -70,7 +70,7 @@ namespace QuaveNor
         OK = Success,
         Ok = Success,
         Error = Fail,
-        Faild = Fail
+        Faild = Fail,
         // The Kuaishou feed (003 BasicApi) names: Error, the failed call that is retried once after a token
         // reset (= Fail); ErrorToUser, a failure whose answer (and Data) is meant for the user: no member of
         // that meaning and no value shown, so the next number.
