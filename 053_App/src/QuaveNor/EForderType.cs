@@ -27,7 +27,7 @@ namespace QuaveNor
         IMAGE = Image,
         image = Image,
         /// <summary>
-        /// 新版创意图片: the folder of the creative images HuiChuan's BTag saves (no value shown: the next number).
+        /// 新版创意图片: the folder of the creative images HuiChuan's BTag saves (no value shown: the next free number).
         /// </summary>
         NewADVer = 4,
         // Folders the data layers (014 BllSEM, 021 HuiChuan, 024 SEM) name with no value shown: numbered after the

@@ -5,6 +5,7 @@ using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Model;
 using System.Collections.Generic;
 using System.Threading;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -4,7 +4,6 @@ using ComponentData3 ;
 using Diagnostics ;
 using Prilarix.Common ;
 using Prilarix.Data.V3 ;
-using Prilarix.Data.V3.Huichuan ;
 using Prilarix.ExControl ;
 using Prilarix.ExControl.Controls.ExWordEdit ;
 using Prilarix.HuiChuan.Common ;
@@ -21,6 +20,7 @@ using System.Threading.Tasks ;
 using static Prilarix.Data.V3.HuiChuan ;
 using DBKeyHelper = Prilarix.HuiChuan.Helper.DBKeyHelper;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using ComponentShortlabelchainValid = Prilarix.LanmeNia.Valid.ComponentShortlabelchainValid;
 
 namespace Prilarix.HuiChuan.Bll;
 

@@ -7,6 +7,7 @@ using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Model;
 using System.Collections.Generic;
 using ComponentData3;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
