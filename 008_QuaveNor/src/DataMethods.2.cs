@@ -240,7 +240,7 @@ namespace QuaveNor
             // The date is split into separate columns, the same way as for plan reports.
             var date = Tools.GetDate(info.Date);
             ParameterArray p1 = new ParameterArray();
-            p1.Add(SEM.OcpcReport.OcpcPackPlanid, info.ocpcPackPlanid);
+            p1.Add(SEM.OcpcReport.TargetPackageId, info.ocpcPackPlanid);
             p1.Add(SEM.OcpcReport.Year, date.Year);
             p1.Add(SEM.OcpcReport.Month, date.Month);
             p1.Add(SEM.OcpcReport.Day, date.Day);

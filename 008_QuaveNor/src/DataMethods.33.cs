@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
-using static QuaveNor.Toutiao.Report;
 using System.Linq;
 using System.Runtime.CompilerServices;
 

@@ -19,5 +19,8 @@ namespace Prilarix.Data.V3.Baidufeed
 				return ideaId;
 			}
 		}
+		public Column Conv { get; }
+		public Column ConvCost { get; }
+		public Column ConvRatio { get; }
 	}
 }

@@ -11,6 +11,7 @@ namespace Prilarix.Data.V3.Huichuan
         public Column BindingTrackType { get; }
         public Column DeepBindingTrackType { get; }
         public Column PaidReason { get;  }
+        public Column RealClick { get; }
     }
 
     public class IdeaReportStatis : TableReportStatis

@@ -90,5 +90,15 @@ namespace Prilarix.Data.V3.Huichuan
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return paidReason; }
         }
+        public Column State { get; }
+        public Column Budget { get; }
+        public Column Impressions { get; }
+        public Column HisImpressions { get; }
+        public Column HisClick { get; }
+        public Column HisCost { get; }
+        public Column FormOrder { get; }
+        public Column HisFormOrder { get; }
+        public Column DeeplinkOrder { get; }
+        public Column HisDeeplinkOrder { get; }
     }
 }

@@ -16,4 +16,8 @@ public class VideosMd5 : Table
     public           Column Extension { get { return extension; } }
     public           Column CoverExtension { get { return coverExtension; } }
     public           Column HcVideoId { get { return hcVideoId; } }
+    /// <summary>
+    /// The extension of a video's thumbnail, saved beside the video under its MD5 (Lanmenia Download).
+    /// </summary>
+    public           string ImageExtension { get { return ".jpg"; } }
 }

@@ -236,7 +236,9 @@ namespace QuaveNor
 		Auto,
 		Insert,
 		Update,
-		InsertIgnore
+		InsertIgnore,
+		// The store-skipping value (Note) as Toutiao Report.Account reads it.
+		Local = Note
 	}
 	public enum EDownState
 	{

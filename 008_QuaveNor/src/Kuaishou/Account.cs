@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using static QuaveNor.DataManager;
 using QuaveNor.Kuaishou.API;
 using QuaveNor.Model;
-using Methods = QuaveNor.DataManager.Methods;
 
 namespace QuaveNor.Kuaishou {
     /// <summary>
@@ -74,7 +73,7 @@ namespace QuaveNor.Kuaishou {
                 });
             }
             // The event is raised for every result, including failed ones.
-            Methods.AccountInfo_AutoEvent(a, resData);
+            DataManager.Methods.AccountInfo_AutoEvent(a, resData);
             return resData;
         }
 
@@ -90,7 +89,7 @@ namespace QuaveNor.Kuaishou {
             }) ;
             // The local store is updated only when the platform accepted the change.
             if (result.Status == EResultStatus.Ok) {
-                Methods.AccountInfo_Update(a, result.Data);
+                DataManager.Methods.AccountInfo_Update(a, result.Data);
             }
             return result;
         }
@@ -111,7 +110,7 @@ namespace QuaveNor.Kuaishou {
             });
             // Results are stored only when DataType is nonzero and data came back.
             if (a.DataType != 0 && result.Data!=null) {
-                Methods.WhiteListInfo_AddArray(a, new Model.WhiteListInfo[] { result.Data });
+                DataManager.Methods.WhiteListInfo_AddArray(a, new Model.WhiteListInfo[] { result.Data });
             }
             return result;
         }

@@ -5,7 +5,6 @@ using static QuaveNor.Kuaishou.API.ReportService;
 using QuaveNor.Model;
 using System;
 using System.Collections.Generic;
-using static QuaveNor.DataManager.Methods;
 
 namespace QuaveNor.Kuaishou
 {

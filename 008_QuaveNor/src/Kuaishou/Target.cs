@@ -4,7 +4,6 @@ using Prilarix.Common;
 using ex = System.Linq.Expressions;
 using QuaveNor;
 using QuaveNor.Kuaishou.Model;
-using DM = QuaveNor.DataManager.Methods;
 
 namespace QuaveNor.Kuaishou
 {
@@ -129,7 +128,7 @@ namespace QuaveNor.Kuaishou
 			// account's DataType is non-zero; a null or empty page leaves local storage untouched.
 			if (a.DataType != 0 && returnValue.Datas != null && returnValue.Datas.Length > 0)
 			{
-				DM.TargetInfo_AddArray(a, returnValue.Datas);
+				DataManager.Methods.TargetInfo_AddArray(a, returnValue.Datas);
 			}
 			return returnValue;
 		}
@@ -150,7 +149,7 @@ namespace QuaveNor.Kuaishou
 			if (a.DataType != 0)
 			{
 				// The single id is wrapped in an array because the storage call deletes a batch.
-				DM.TargetKsInfo_DeleteArray(a, new[] { ddata });
+				DataManager.Methods.TargetKsInfo_DeleteArray(a, new[] { ddata });
 			}
 			return returnValue;
 		}

@@ -47,7 +47,7 @@ namespace QuaveNor.Toutiao
             var r = new ReturnArray<AccountTtReport>() { Status = EStatus.Success };
             // Splits the range into windows of at most 30 days each, so a 75-day range becomes
             // three separate requests whose results are merged into r.
-            foreach (var date in QuaveNor.Report.EachByMonth(b, 30))
+            foreach (var date in QuaveNor.Report.SplitDate(b, 30))
             {
                 // Each window is fetched page by page with 100 rows per page, and every page is
                 // appended to the one result.

@@ -1085,6 +1085,7 @@ namespace Prilarix.Data.V3
                 public Column PlanId { get; } public Column PriceRatio { get; } public Column Repeat { get; } public Column SegmentRecommendStatus { get; }
                 public Column Status { get; } public Column UpdateTime { get; } public Column WidePriceFactor { get; }
                 public Column WordPriceFactor { get; }
+                public Column AdType { get; }
             }
             public class GroupEditor : Table
             {
@@ -1348,6 +1349,7 @@ namespace Prilarix.Data.V3
                 public Column MobileTargetUrl { get; } public Column Pause { get; } public Column ReasonId { get; } public Column ReasonText { get; }
                 public Column Repeat { get; } public Column Status { get; } public Column SubmitStatus { get; } public Column Url { get; }
                 public Column UrlId { get; } public Column UrlInfoId { get; } public Column UrlPrice { get; }
+                public Column AccountId { get; } public Column PlanId { get; } public Column PlanName { get; } public Column GroupId { get; } public Column GroupName { get; }
             }
             public class IndustryUrlEditor : Table
             {
@@ -1393,6 +1395,7 @@ namespace Prilarix.Data.V3
                 public Column Status { get; } public Column Tabs { get; } public Column TagCause { get; } public Column They { get; }
                 public Column UpdateTime { get; } public Column WildcardTag { get; } public Column With { get; } public Column WmatchPrefer { get; }
                 public Column Word { get; }
+                public Column Quality { get; }
             }
             public class KeywordArchiveList : Table
             {
@@ -1571,6 +1574,7 @@ namespace Prilarix.Data.V3
                 public Column OcpcConversionsDetail7 { get; } public Column OcpcConversionsDetail8 { get; } public Column OcpcConversionsDetail9 { get; }
                 public Column PackPlanNameStatus { get; } public Column TargetPackageId { get; } public Column TransPrice { get; }
                 public Column Week { get; } public Column Year { get; }
+                public Column ConvCost { get; } public Column ConvRatio { get; }
             }
             public class OcpcReportStatis : Table
             {
@@ -1705,6 +1709,7 @@ namespace Prilarix.Data.V3
             public class PlanReport : SEM.TableReport
             {
                 public Column PlanId { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
+                public Column PlatId { get; } public Column AccountId { get; }
             }
             public class PlanReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
