@@ -88,6 +88,10 @@ namespace QuaveNor.Velsalix
 
         public static ClientConfig DefaultClient => mClientDefault;
         /// <summary>
+        /// Tag of the default channel, used when a stored token has no AppKey.
+        /// </summary>
+        public static string DefaultClientTag => mClientDefault.ClientTag;
+        /// <summary>
         /// Request timeout in milliseconds, so 60000 is one minute.
         /// </summary>
         public static int TimeOut = 60000;
