@@ -40,11 +40,11 @@ namespace QuaveNor.Baidu
             // Statuses not listed leave the default Status and Code in place.
             switch (apiResult.status)
             {
-                case ResultStatus.OK:
+                case ResultStatus.Success:
                     result.Status = EStatus.Success;
                     break;
 
-                case ResultStatus.PartFailure:
+                case ResultStatus.PartFail:
                     result.Status = EStatus.PartFail;
                     // Only the first failure's code is kept; the rest are dropped.
                     if (apiResult.header.failures != null && apiResult.header.failures.Length >= 1)
@@ -54,7 +54,7 @@ namespace QuaveNor.Baidu
 
                     break;
 
-                case ResultStatus.AllFailure:
+                case ResultStatus.Fail:
                     result.Status = EStatus.Fail;
                     if (apiResult.header.failures != null && apiResult.header.failures.Length >= 1)
                     {
@@ -63,26 +63,26 @@ namespace QuaveNor.Baidu
 
                     break;
 
-                case ResultStatus.ApiSystemError:
+                case ResultStatus.SysFail:
                     result.Status = EStatus.Fail;
                     // Local negative codes stand for failures with no platform code: -4 system
                     // error, -9 empty data, -5 web or proxy error.
                     result.Code = -4;
                     break;
 
-                case ResultStatus.EmtpyData:
+                case ResultStatus.DataIsEmpty:
                     result.Status = EStatus.Fail;
                     result.Code = -9;
                     break;
 
-                case ResultStatus.WebProxyError:
+                case ResultStatus.WebFail:
                     result.Status = EStatus.WebFail;
                     result.Code = -5;
                     break;
             }
             // The account check runs after the switch, so even a local code can turn any status
             // into AuthFail if AccountInvalidManager lists it.
-            if (AccountInvalidManager.IsAccountInvalid(EPlatform.Baidu, result.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Baidu, result.Code))
             {
                 result.Status = EStatus.AuthFail;
             }
@@ -98,11 +98,11 @@ namespace QuaveNor.Baidu
             var result = new Return<T1>();
             switch (apiResult.status)
             {
-                case ResultStatus.OK:
+                case ResultStatus.Success:
                     result.Status = EStatus.Success;
                     break;
 
-                case ResultStatus.PartFailure:
+                case ResultStatus.PartFail:
                     result.Status = EStatus.PartFail;
                     if (apiResult.header.failures != null && apiResult.header.failures.Length >= 1)
                     {
@@ -111,7 +111,7 @@ namespace QuaveNor.Baidu
 
                     break;
 
-                case ResultStatus.AllFailure:
+                case ResultStatus.Fail:
                     result.Status = EStatus.Fail;
                     if (apiResult.header.failures != null && apiResult.header.failures.Length >= 1)
                     {
@@ -120,22 +120,22 @@ namespace QuaveNor.Baidu
 
                     break;
 
-                case ResultStatus.ApiSystemError:
+                case ResultStatus.SysFail:
                     result.Status = EStatus.Fail;
                     result.Code = -4;
                     break;
 
-                case ResultStatus.EmtpyData:
+                case ResultStatus.DataIsEmpty:
                     result.Status = EStatus.Fail;
                     result.Code = -9;
                     break;
 
-                case ResultStatus.WebProxyError:
+                case ResultStatus.WebFail:
                     result.Status = EStatus.WebFail;
                     result.Code = -5;
                     break;
             }
-            if (AccountInvalidManager.IsAccountInvalid(EPlatform.Baidu, result.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Baidu, result.Code))
             {
                 result.Status = EStatus.AuthFail;
             }
@@ -151,11 +151,11 @@ namespace QuaveNor.Baidu
             var result = new ReturnArray<T1>();
             switch (apiResult.status)
             {
-                case ResultStatus.OK:
+                case ResultStatus.Success:
                     result.Status = EStatus.Success;
                     break;
 
-                case ResultStatus.PartFailure:
+                case ResultStatus.PartFail:
                     result.Status = EStatus.PartFail;
                     // All failures are copied with their positions so callers can match them to
                     // the items they submitted.
@@ -171,7 +171,7 @@ namespace QuaveNor.Baidu
                             };
                             // The first failure with an invalid-account code stops the copy and
                             // returns AuthFail; later entries stay null in Fails.
-                            if (AccountInvalidManager.IsAccountInvalid(EPlatform.Baidu, result.Fails[i].Code))
+                            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Baidu, result.Fails[i].Code))
                             {
                                 result.Status = EStatus.AuthFail;
                                 return result;
@@ -181,7 +181,7 @@ namespace QuaveNor.Baidu
 
                     break;
 
-                case ResultStatus.AllFailure:
+                case ResultStatus.Fail:
                     result.Status = EStatus.Fail;
                     if (apiResult.header != null && apiResult.header.failures != null && apiResult.header.failures.Length >= 1)
                     {
@@ -193,7 +193,7 @@ namespace QuaveNor.Baidu
                                 Code = apiResult.header.failures[i].code,
                                 Postion = apiResult.header.failures[i].pos
                             };
-                            if (AccountInvalidManager.IsAccountInvalid(EPlatform.Baidu, result.Fails[i].Code))
+                            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Baidu, result.Fails[i].Code))
                             {
                                 result.Status = EStatus.AuthFail;
                                 return result;
@@ -203,7 +203,7 @@ namespace QuaveNor.Baidu
 
                     break;
 
-                case ResultStatus.ApiSystemError:
+                case ResultStatus.SysFail:
                     result.Status = EStatus.Fail;
                     result.Code = -4;
                     result.Message = ESystemError.SystemError.ToDesc();
@@ -215,7 +215,7 @@ namespace QuaveNor.Baidu
                     };
                     break;
 
-                case ResultStatus.EmtpyData:
+                case ResultStatus.DataIsEmpty:
                     result.Status = EStatus.Fail;
                     result.Code = -9;
                     result.Message = ESystemError.DataIsEmpty.ToDesc();
@@ -225,7 +225,7 @@ namespace QuaveNor.Baidu
                     };
                     break;
 
-                case ResultStatus.WebProxyError:
+                case ResultStatus.WebFail:
                     result.Status = EStatus.WebFail;
                     result.Code = -5;
                     result.Message = ESystemError.WebError.ToDesc();
@@ -283,7 +283,7 @@ namespace QuaveNor.Baidu
                 }
 
                 //授权失败重新登录
-                reset = Auth.ResetAuthBaidu?.Invoke(auth, apiResult.Code) ?? true;
+                reset = Auth.ResetAuthBaidu?.Invoke(auth, apiResult.Code) != EAuthStatus.Normal;
             } while (!reset);
 
             return apiResult;
@@ -319,7 +319,7 @@ namespace QuaveNor.Baidu
                 }
 
                 //授权失败重新登录
-                reset = Auth.ResetAuthBaidu?.Invoke(auth, apiResult.Code) ?? true;
+                reset = Auth.ResetAuthBaidu?.Invoke(auth, apiResult.Code) != EAuthStatus.Normal;
             } while (!reset);
             return apiResult;
         }
@@ -365,7 +365,7 @@ namespace QuaveNor.Baidu
                 }
 
                 //授权失败重新登录
-                reset = Auth.ResetAuthBaidu?.Invoke(auth, apiResult.Code) ?? true;
+                reset = Auth.ResetAuthBaidu?.Invoke(auth, apiResult.Code) != EAuthStatus.Normal;
             } while (!reset);
 
             return apiResult;
@@ -397,7 +397,7 @@ namespace QuaveNor.Baidu
                 }
 
                 //授权失败重新登录
-                reset = Auth.ResetAuthBaidu?.Invoke(auth, apiResult.Code) ?? true;
+                reset = Auth.ResetAuthBaidu?.Invoke(auth, apiResult.Code) != EAuthStatus.Normal;
             } while (!reset);
 
             return apiResult;
@@ -438,7 +438,7 @@ namespace QuaveNor.Baidu
                 }
 
                 //授权失败重新登录
-                reset = Auth.ResetAuthBaidu?.Invoke(auth, apiResult.Code) ?? true;
+                reset = Auth.ResetAuthBaidu?.Invoke(auth, apiResult.Code) != EAuthStatus.Normal;
             } while (!reset);
 
             return apiResult;

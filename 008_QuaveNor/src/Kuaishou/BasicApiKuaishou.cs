@@ -56,15 +56,15 @@ namespace QuaveNor.Kuaishou
                 // Local failures carry fixed negative codes: -4 for a system error, -9 for a data
                 // error and -5 for a network error. This keeps them apart from codes returned by
                 // the platform.
-                case ResultStatus.SystemError:
+                case ResultStatus.SysFail:
                     returnInfo.Status = QuaveNor.EStatus.Fail;
                     returnInfo.Code = -4;
                     break;
-                case ResultStatus.DataError:
+                case ResultStatus.DataIsEmpty:
                     returnInfo.Status = QuaveNor.EStatus.Fail;
                     returnInfo.Code = -9;
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebFail:
                     returnInfo.Status = QuaveNor.EStatus.WebFail;
                     returnInfo.Code = -5;
                     break;
@@ -72,7 +72,7 @@ namespace QuaveNor.Kuaishou
             // This check runs after the switch, so it sees both platform codes and the fixed -4,
             // -9 and -5. A code it reports as invalid overrides any status with AuthFail, which is
             // the signal that triggers a credential refresh in the callers.
-            if (AccountInvalidManager.IsInvalid(EPlatform.Kuaishou, returnInfo.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Kuaishou, returnInfo.Code))
             {
                 returnInfo.Status = EStatus.AuthFail;
             }
@@ -102,20 +102,20 @@ namespace QuaveNor.Kuaishou
                     returnInfo.Code = result.code;
                     returnInfo.Message = result.message;
                     break;
-                case ResultStatus.SystemError:
+                case ResultStatus.SysFail:
                     returnInfo.Status = QuaveNor.EStatus.Fail;
                     returnInfo.Code = -4;
                     break;
-                case ResultStatus.DataError:
+                case ResultStatus.DataIsEmpty:
                     returnInfo.Status = QuaveNor.EStatus.Fail;
                     returnInfo.Code = -9;
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebFail:
                     returnInfo.Status = QuaveNor.EStatus.WebFail;
                     returnInfo.Code = -5;
                     break;
             }
-            if (AccountInvalidManager.IsInvalid(EPlatform.Kuaishou, returnInfo.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Kuaishou, returnInfo.Code))
             {
                 returnInfo.Status = EStatus.AuthFail;
             }
@@ -149,7 +149,7 @@ namespace QuaveNor.Kuaishou
                     returnInfo.Message = result.message;
                     returnInfo.Fails = new QuaveNor.Fail[] { new QuaveNor.Fail { Code = result.code, Message = result.message } };
                     break;
-                case ResultStatus.SystemError:
+                case ResultStatus.SysFail:
                     returnInfo.Status = QuaveNor.EStatus.Fail;
                     returnInfo.Code = -4;
                     // Local failures get a message from the ESystemError description, because the
@@ -157,13 +157,13 @@ namespace QuaveNor.Kuaishou
                     returnInfo.Message = ESystemError.SystemError.ToDesc();
                     returnInfo.Fails = new QuaveNor.Fail[] { new QuaveNor.Fail { Code = returnInfo.Code, Message = returnInfo.Message } };
                     break;
-                case ResultStatus.DataError:
+                case ResultStatus.DataIsEmpty:
                     returnInfo.Status = QuaveNor.EStatus.Fail;
                     returnInfo.Code = -9;
                     returnInfo.Message = ESystemError.DataIsEmpty.ToDesc();
                     returnInfo.Fails = new QuaveNor.Fail[] { new QuaveNor.Fail { Code = returnInfo.Code, Message = returnInfo.Message } };
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebFail:
                     returnInfo.Status = QuaveNor.EStatus.WebFail;
                     returnInfo.Code = -5;
                     returnInfo.Message = ESystemError.WebError.ToDesc();
@@ -216,7 +216,7 @@ namespace QuaveNor.Kuaishou
                         // A handler returning false means the credentials should be retried, so
                         // the loop goes round again with a fresh header. A missing handler counts
                         // as true, which ends the loop and returns the AuthFail result as is.
-                        if ((Auth.ResetAuthKuaishou?.Invoke(auth, returnInfo.Code) ?? true) is false)
+                        if (Auth.ResetAuthKuaishou?.Invoke(auth, returnInfo.Code) == EAuthStatus.Normal)
                         {
                             continue;
                         }
@@ -268,7 +268,7 @@ namespace QuaveNor.Kuaishou
                     case EStatus.AuthFail:
                         // Same rule as the other overloads: false asks for another attempt, and a
                         // missing handler or true ends the loop.
-                        if ((Auth.ResetAuthKuaishou?.Invoke(auth, returnInfo.Code) ?? true) is false)
+                        if (Auth.ResetAuthKuaishou?.Invoke(auth, returnInfo.Code) == EAuthStatus.Normal)
                         {
                             continue;
                         }
@@ -345,7 +345,7 @@ namespace QuaveNor.Kuaishou
                     case EStatus.AuthFail:
                         // False from the handler retries, up to three attempts. A missing handler
                         // ends the loop with the current result.
-                        if ((Auth.ResetAuthKuaishou?.Invoke(auth, returnInfo.Code) ?? true) is false)
+                        if (Auth.ResetAuthKuaishou?.Invoke(auth, returnInfo.Code) == EAuthStatus.Normal)
                         {
                             continue;
                         }
@@ -385,7 +385,7 @@ namespace QuaveNor.Kuaishou
                         returnInfo.Datas = funcConver.Invoke(result.data);
                         break;
                     case EStatus.AuthFail:
-                        if ((Auth.ResetAuthKuaishou?.Invoke(auth, returnInfo.Code) ?? true) is false)
+                        if (Auth.ResetAuthKuaishou?.Invoke(auth, returnInfo.Code) == EAuthStatus.Normal)
                         {
                             continue;
                         }

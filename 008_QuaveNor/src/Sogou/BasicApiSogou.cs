@@ -43,30 +43,30 @@ namespace QuaveNor.Sogou
             // Any status not listed leaves the default Status and Code of a new Return.
             switch (apiResult.status)
             {
-                case ResultStatus.SUCCESS:
+                case ResultStatus.Success:
                     result.Status = EStatus.Success;
                     break;
-                case ResultStatus.PARTIAL_FAILURE:
+                case ResultStatus.PartialSuccess:
                     result.Status = EStatus.PartFail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
                         result.Code = apiResult.failures[0].code;
                     break;
-                case ResultStatus.FAILURE:
+                case ResultStatus.Fail:
                     result.Status = EStatus.Fail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
                         result.Code = apiResult.failures[0].code;
                     break;
-                case ResultStatus.SYSTEM_ERROR:
+                case ResultStatus.SystemFail:
                     result.Status = EStatus.Fail;
                     // Internal codes are negative: -4 for a system error, -9 for empty data and -5
                     // for a network error. This keeps them apart from platform failure codes.
                     result.Code = -4;
                     break;
-                case ResultStatus.DATA_IS_EMPTY:
+                case ResultStatus.DataIsEmpty:
                     result.Status = EStatus.Fail;
                     result.Code = -9;
                     break;
-                case ResultStatus.WEB_ERROR:
+                case ResultStatus.WebException:
                     result.Status = EStatus.WebFail;
                     result.Code = -5;
                     break;
@@ -74,7 +74,7 @@ namespace QuaveNor.Sogou
             // This runs after the switch, so a platform code that marks the account invalid
             // overrides Fail or PartFail with AuthFail. The internal negative codes are checked
             // here too.
-            if (AccountInvalidManager.IsInvalid(EPlatform.SoGou, result.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.SoGou, result.Code))
                 result.Status = EStatus.AuthFail;
 
             return result;
@@ -85,33 +85,33 @@ namespace QuaveNor.Sogou
             QuaveNor.Return<T1> result = new QuaveNor.Return<T1>();
             switch (apiResult.status)
             {
-                case ResultStatus.SUCCESS:
+                case ResultStatus.Success:
                     result.Status = EStatus.Success;
                     break;
-                case ResultStatus.PARTIAL_FAILURE:
+                case ResultStatus.PartialSuccess:
                     result.Status = EStatus.PartFail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
                         result.Code = apiResult.failures[0].code;
                     break;
-                case ResultStatus.FAILURE:
+                case ResultStatus.Fail:
                     result.Status = EStatus.Fail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
                         result.Code = apiResult.failures[0].code;
                     break;
-                case ResultStatus.SYSTEM_ERROR:
+                case ResultStatus.SystemFail:
                     result.Status = EStatus.Fail;
                     result.Code = -4;
                     break;
-                case ResultStatus.DATA_IS_EMPTY:
+                case ResultStatus.DataIsEmpty:
                     result.Status = EStatus.Fail;
                     result.Code = -9;
                     break;
-                case ResultStatus.WEB_ERROR:
+                case ResultStatus.WebException:
                     result.Status = EStatus.WebFail;
                     result.Code = -5;
                     break;
             }
-            if (AccountInvalidManager.IsInvalid(EPlatform.SoGou, result.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.SoGou, result.Code))
                 result.Status = EStatus.AuthFail;
 
             return result;
@@ -122,10 +122,10 @@ namespace QuaveNor.Sogou
             QuaveNor.ReturnArray<T1> result = new QuaveNor.ReturnArray<T1>();
             switch (apiResult.status)
             {
-                case ResultStatus.SUCCESS:
+                case ResultStatus.Success:
                     result.Status = EStatus.Success;
                     break;
-                case ResultStatus.PARTIAL_FAILURE:
+                case ResultStatus.PartialSuccess:
                     result.Status = EStatus.PartFail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
                     {
@@ -135,12 +135,12 @@ namespace QuaveNor.Sogou
                             result.Fails[i] = new Fail()
                             {
                                 Code = apiResult.failures[i].code,
-                                Postion = apiResult.failures[i].pos,
+                                Postion = apiResult.failures[i].PositionNumber,
                             };
                             // The first invalid-account code stops the copy and returns AuthFail.
                             // Fails entries after it stay null. The top-level Code is never set in
                             // these branches.
-                            if (AccountInvalidManager.IsInvalid(EPlatform.SoGou, result.Fails[i].Code))
+                            if (AccountInvalidManager.IsAccountTokenError(EPlatform.SoGou, result.Fails[i].Code))
                             {
                                 result.Status = EStatus.AuthFail;
                                 return result;
@@ -148,7 +148,7 @@ namespace QuaveNor.Sogou
                         }
                     }
                     break;
-                case ResultStatus.FAILURE:
+                case ResultStatus.Fail:
                     result.Status = EStatus.Fail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
                     {
@@ -158,9 +158,9 @@ namespace QuaveNor.Sogou
                             result.Fails[i] = new Fail()
                             {
                                 Code = apiResult.failures[i].code,
-                                Postion = apiResult.failures[i].pos,
+                                Postion = apiResult.failures[i].PositionNumber,
                             };
-                            if (AccountInvalidManager.IsInvalid(EPlatform.SoGou, result.Fails[i].Code))
+                            if (AccountInvalidManager.IsAccountTokenError(EPlatform.SoGou, result.Fails[i].Code))
                             {
                                 result.Status = EStatus.AuthFail;
                                 return result;
@@ -168,7 +168,7 @@ namespace QuaveNor.Sogou
                         }
                     }
                     break;
-                case ResultStatus.SYSTEM_ERROR:
+                case ResultStatus.SystemFail:
                     result.Status = EStatus.Fail;
                     result.Code = -4;
                     // For internal errors a single synthetic Fail repeats Code and Message, so
@@ -184,7 +184,7 @@ namespace QuaveNor.Sogou
                         }
                     };
                     break;
-                case ResultStatus.DATA_IS_EMPTY:
+                case ResultStatus.DataIsEmpty:
                     result.Status = EStatus.Fail;
                     result.Code = -9;
                     result.Message = ESystemError.DataIsEmpty.ToDesc();
@@ -197,7 +197,7 @@ namespace QuaveNor.Sogou
                         }
                     };
                     break;
-                case ResultStatus.WEB_ERROR:
+                case ResultStatus.WebException:
                     result.Status = EStatus.WebFail;
                     result.Code = -5;
                     result.Message = ESystemError.WebError.ToDesc();
@@ -252,7 +252,7 @@ namespace QuaveNor.Sogou
                         // When the reset hook is unassigned, or returns true, the AuthFail result
                         // is returned as-is. A false return re-reads the authorization and tries
                         // again.
-                        if (Auth.ResetAuthSogou?.Invoke(auth, jdDkReturn.Code) ?? true) break;
+                        if (Auth.ResetAuthSogou?.Invoke(auth, jdDkReturn.Code) != EAuthStatus.Normal) break;
                         continue;
                 }
                 // Reached by Success, PartFail, Fail and handled AuthFail. All of them end the
@@ -299,7 +299,7 @@ namespace QuaveNor.Sogou
                     case EStatus.WebFail:
                         return jdDkReturn;
                     case EStatus.AuthFail:
-                        if (Auth.ResetAuthSogou?.Invoke(auth, jdDkReturn.Code) ?? true) break;
+                        if (Auth.ResetAuthSogou?.Invoke(auth, jdDkReturn.Code) != EAuthStatus.Normal) break;
                         continue;
                 }
                 break;
@@ -330,7 +330,7 @@ namespace QuaveNor.Sogou
                     case EStatus.AuthFail:
                         // For per-item failures the array filter leaves Code unset, so the reset
                         // hook gets the default Code rather than the failing item's code.
-                        if (Auth.ResetAuthSogou?.Invoke(auth, jdDkReturn.Code) ?? true) break;
+                        if (Auth.ResetAuthSogou?.Invoke(auth, jdDkReturn.Code) != EAuthStatus.Normal) break;
                         continue;
                 }
                 break;
@@ -360,7 +360,7 @@ namespace QuaveNor.Sogou
                     case EStatus.WebFail:
                         return jdDkReturn;
                     case EStatus.AuthFail:
-                        if (Auth.ResetAuthSogou?.Invoke(auth, jdDkReturn.Code) ?? true) break;
+                        if (Auth.ResetAuthSogou?.Invoke(auth, jdDkReturn.Code) != EAuthStatus.Normal) break;
                         continue;
                 }
                 break;

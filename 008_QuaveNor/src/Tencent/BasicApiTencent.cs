@@ -9,7 +9,7 @@ namespace QuaveNor.Tencent
         {
             // A missing or cancelled authorisation yields null, which callers turn into an
             // AuthFail result.
-            IAuth data = auth.State();
+            IAuth data = auth.GetAuth();
             if (data == null || data.State == EAuthStatus.Cancel) return null;
             return (AuthHeader)data.GetAuth();
         }
@@ -23,7 +23,7 @@ namespace QuaveNor.Tencent
 				case ResultStatus.Success:
 					result.Status = EStatus.Success;
 					break;
-				case ResultStatus.PartFail:
+				case ResultStatus.PartialSuccess:
 					result.Status = EStatus.PartFail;
 					result.Code = a.code;
 					break;
@@ -33,7 +33,7 @@ namespace QuaveNor.Tencent
                     break;
                 // Errors raised locally get fixed negative codes: -4 system error, -9 empty data,
                 // -5 network error.
-                case ResultStatus.SystemError:
+                case ResultStatus.SystemFail:
 					result.Status = EStatus.Fail;
 					result.Code = -4;
 					break;
@@ -41,12 +41,12 @@ namespace QuaveNor.Tencent
 					result.Status = EStatus.Fail;
 					result.Code = -9;
 					break;
-				case ResultStatus.WebError:
+				case ResultStatus.WebException:
 					result.Status = EStatus.WebFail;
 					result.Code = -5;
 					break;
 			}
-			if (AccountInvalidManager.IsAccountInvalided(Common.EPlatform.Tencent, result.Code))
+			if (AccountInvalidManager.IsAccountTokenError(EPlatform.Tencent, result.Code))
 			{
 				result.Status = EStatus.AuthFail;
 			}
@@ -63,7 +63,7 @@ namespace QuaveNor.Tencent
 				case ResultStatus.Success:
 					result.Status = EStatus.Success;
 					break;
-				case ResultStatus.PartFail:
+				case ResultStatus.PartialSuccess:
 					result.Status = EStatus.PartFail;
 					result.Code = a.code;
 					break;
@@ -71,7 +71,7 @@ namespace QuaveNor.Tencent
                     result.Status = EStatus.Fail;
                     result.Code = a.code;
                     break;
-                case ResultStatus.SystemError:
+                case ResultStatus.SystemFail:
 					result.Status = EStatus.Fail;
 					result.Code = -4;
 					break;
@@ -79,12 +79,12 @@ namespace QuaveNor.Tencent
 					result.Status = EStatus.Fail;
 					result.Code = -9;
 					break;
-				case ResultStatus.WebError:
+				case ResultStatus.WebException:
 					result.Status = EStatus.WebFail;
 					result.Code = -5;
 					break;
 			}
-			if (AccountInvalidManager.IsAccountInvalided(Common.EPlatform.Tencent, result.Code))
+			if (AccountInvalidManager.IsAccountTokenError(EPlatform.Tencent, result.Code))
 			{
                 result.Status = EStatus.AuthFail;
 			}
@@ -103,7 +103,7 @@ namespace QuaveNor.Tencent
 				case ResultStatus.Success:
 					result.Status = EStatus.Success;
 					break;
-				case ResultStatus.PartFail:
+				case ResultStatus.PartialSuccess:
 					result.Status = EStatus.PartFail;
 					result.Code = a.code;
 					break;
@@ -112,7 +112,7 @@ namespace QuaveNor.Tencent
 					break;
 				// Locally raised errors also get a description and a single matching entry in
 				// Fails.
-				case ResultStatus.SystemError:
+				case ResultStatus.SystemFail:
 					result.Status = EStatus.Fail;
 					result.Code = -4;
 					result.Message = ESystemError.SystemError.ToDesc();
@@ -124,7 +124,7 @@ namespace QuaveNor.Tencent
 					result.Message = ESystemError.DataIsEmpty.ToDesc();
 					result.Fails = new Fail[] { new Fail { Code = result.Code, Message = result.Message } };
 					break;
-				case ResultStatus.WebError:
+				case ResultStatus.WebException:
 					result.Status = EStatus.WebFail;
 					result.Code = -5;
 					result.Message = ESystemError.WebError.ToDesc();
@@ -170,7 +170,7 @@ namespace QuaveNor.Tencent
 				}
 
 			}
-			while (QuaveNor.Auth.ResetAuthTencent?.Invoke(auth, result.Code) == false);
+			while (QuaveNor.Auth.ResetAuthTencent?.Invoke(auth, result.Code) == EAuthStatus.Normal);
 			return result;
 		}
         /// <summary>
@@ -206,7 +206,7 @@ namespace QuaveNor.Tencent
 				}
 
 			}
-			while (QuaveNor.Auth.ResetAuthTencent?.Invoke(auth, result.Code) == false);
+			while (QuaveNor.Auth.ResetAuthTencent?.Invoke(auth, result.Code) == EAuthStatus.Normal);
 			return result;
 		}
         /// <summary>
@@ -239,7 +239,7 @@ namespace QuaveNor.Tencent
 				}
 
 			}
-			while (QuaveNor.Auth.ResetAuthTencent?.Invoke(auth, result.Code) == false);
+			while (QuaveNor.Auth.ResetAuthTencent?.Invoke(auth, result.Code) == EAuthStatus.Normal);
 			return result;
 		}
 

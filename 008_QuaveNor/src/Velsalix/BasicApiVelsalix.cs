@@ -25,7 +25,7 @@ namespace QuaveNor.Velsalix
                 case ResultStatus.Success:
                     rT.Status = EStatus.Success;
                     break;
-                case ResultStatus.PartFail:
+                case ResultStatus.PartialSuccess:
                     rT.Status = EStatus.PartFail;
                     // Only the first failure's code is kept; later failures are dropped. A null or
                     // empty failure list leaves Code at its default.
@@ -41,7 +41,7 @@ namespace QuaveNor.Velsalix
                         rT.Code = apiResult.header.failures[0].code;
                     }
                     break;
-                case ResultStatus.SystemError:
+                case ResultStatus.SystemFail:
                     rT.Status = EStatus.Fail;
                     rT.Code = -4;
                     break;
@@ -49,7 +49,7 @@ namespace QuaveNor.Velsalix
                     rT.Status = EStatus.Fail;
                     rT.Code = -9;
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebException:
                     rT.Status = EStatus.WebFail;
                     rT.Code = -5;
                     break;
@@ -58,7 +58,7 @@ namespace QuaveNor.Velsalix
             // Runs after the switch, so any code mapped to an account-invalid code turns the
             // status into AuthFail. That includes the fixed -4, -9 and -5 codes, and a Success
             // with the default code.
-            if (AccountInvalidManager.IsInvalidCode(EPlatform.Velsalix, rT.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Velsalix, rT.Code))
             {
                 rT.Status = EStatus.AuthFail;
             }
@@ -83,7 +83,7 @@ namespace QuaveNor.Velsalix
                 case ResultStatus.Success:
                     rT.Status = EStatus.Success;
                     break;
-                case ResultStatus.PartFail:
+                case ResultStatus.PartialSuccess:
                     rT.Status = EStatus.PartFail;
                     if (apiResult.header.failures != null && apiResult.header.failures.Length >= 1)
                     {
@@ -97,7 +97,7 @@ namespace QuaveNor.Velsalix
                         rT.Code = apiResult.header.failures[0].code;
                     }
                     break;
-                case ResultStatus.SystemError:
+                case ResultStatus.SystemFail:
                     rT.Status = EStatus.Fail;
                     rT.Code = -4;
                     break;
@@ -105,7 +105,7 @@ namespace QuaveNor.Velsalix
                     rT.Status = EStatus.Fail;
                     rT.Code = -9;
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebException:
                     rT.Status = EStatus.WebFail;
                     rT.Code = -5;
                     break;
@@ -113,7 +113,7 @@ namespace QuaveNor.Velsalix
 
             // Same rule as the non-generic filter: the auth check overrides whatever status the
             // switch chose.
-            if (AccountInvalidManager.IsInvalidCode(EPlatform.Velsalix, rT.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Velsalix, rT.Code))
             {
                 rT.Status = EStatus.AuthFail;
             }
@@ -138,7 +138,7 @@ namespace QuaveNor.Velsalix
                 case ResultStatus.Success:
                     rT.Status = EStatus.Success;
                     break;
-                case ResultStatus.PartFail:
+                case ResultStatus.PartialSuccess:
                     rT.Status = EStatus.PartFail;
                     if (apiResult.header.failures != null && apiResult.header.failures.Length >= 1)
                     {
@@ -156,7 +156,7 @@ namespace QuaveNor.Velsalix
                             // The first account-invalid code stops the copy and returns at once.
                             // Fails stays sized to the full list, so the slots after the match are
                             // null.
-                            if (AccountInvalidManager.IsInvalidCode(EPlatform.Velsalix, rT.Fails[i].Code))
+                            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Velsalix, rT.Fails[i].Code))
                             {
                                 rT.Status = EStatus.AuthFail;
                                 return rT;
@@ -176,7 +176,7 @@ namespace QuaveNor.Velsalix
                                 Code = apiResult.header.failures[i].code,
                                 Postion = apiResult.header.failures[i].pos
                             };
-                            if (AccountInvalidManager.IsInvalidCode(EPlatform.Velsalix, rT.Fails[i].Code))
+                            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Velsalix, rT.Fails[i].Code))
                             {
                                 rT.Status = EStatus.AuthFail;
                                 return rT;
@@ -184,7 +184,7 @@ namespace QuaveNor.Velsalix
                         }
                     }
                     break;
-                case ResultStatus.SystemError:
+                case ResultStatus.SystemFail:
                     rT.Status = EStatus.Fail;
                     rT.Code = -4;
                     rT.Message = ESystemError.SystemError.ToDesc();
@@ -208,7 +208,7 @@ namespace QuaveNor.Velsalix
                         }
                     };
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebException:
                     rT.Status = EStatus.WebFail;
                     rT.Code = -5;
                     rT.Message = ESystemError.WebError.ToDesc();
@@ -275,7 +275,7 @@ namespace QuaveNor.Velsalix
                         // Retries only when a reset handler exists and returns false. A missing
                         // handler counts as true, so the AuthFail result is returned without a
                         // retry.
-                        if (!(Auth.ResetAuthVelsalix?.Invoke(auth, rT.Code) ?? true))
+                        if (Auth.ResetAuthVelsalix?.Invoke(auth, rT.Code) == EAuthStatus.Normal)
                         {
                             continue;
                         }
@@ -329,7 +329,7 @@ namespace QuaveNor.Velsalix
                 {
                     // The same retry rule applies: a handler result of false starts another pass,
                     // and a missing handler stops the loop.
-                    if (!(Auth.ResetAuthVelsalix?.Invoke(auth, rT.Code) ?? true))
+                    if (Auth.ResetAuthVelsalix?.Invoke(auth, rT.Code) == EAuthStatus.Normal)
                     {
                         continue;
                     }
@@ -376,7 +376,7 @@ namespace QuaveNor.Velsalix
                 {
                     // The code passed to the reset handler comes from rT.Code. The array filter
                     // sets that code only for its fixed system, empty and web errors.
-                    if (!(Auth.ResetAuthVelsalix?.Invoke(auth, rT.Code) ?? true))
+                    if (Auth.ResetAuthVelsalix?.Invoke(auth, rT.Code) == EAuthStatus.Normal)
                     {
                         continue;
                     }
@@ -418,7 +418,7 @@ namespace QuaveNor.Velsalix
                 rT = ApiResultArrayFilter<T2, T1>(apiResult);
                 if (rT.Status == EStatus.AuthFail)
                 {
-                    if (!(Auth.ResetAuthVelsalix?.Invoke(auth, rT.Code) ?? true))
+                    if (Auth.ResetAuthVelsalix?.Invoke(auth, rT.Code) == EAuthStatus.Normal)
                     {
                         continue;
                     }
@@ -441,7 +441,7 @@ namespace QuaveNor.Velsalix
         /// <returns>授权认证头</returns>
         protected AuthHeader Convert(QuaveNor.Auth auth)
         {
-            var rT = auth.Current;
+            var rT = auth.GetAuth();
             // A null return is the signal for "no usable credentials", and the wrappers check it
             // before calling the API.
             if (rT == null || rT.State == EAuthStatus.Cancel)
