@@ -14,8 +14,8 @@ namespace QuaveNor
     public class Account
     {
         static readonly QuaveNor.IAccount[] _instances;
-        static readonly Xiaolu.Account api;
-        static readonly Xiaolu.User user;
+        static readonly Xiaolu.AccService api;
+        static readonly Xiaolu.UserService user;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Account()
@@ -24,8 +24,8 @@ namespace QuaveNor
             // must be below 12 or the lookup throws IndexOutOfRangeException. Only the four slots
             // filled below hold an instance; every other slot stays null.
             _instances = new IAccount[12];
-            api = new Xiaolu.Account();
-            user = new Xiaolu.User();
+            api = new Xiaolu.AccService();
+            user = new Xiaolu.UserService();
 
             _instances[(int)EPlatform.Baidu] = new Baidu.Account();
             _instances[(int)EPlatform.BaiduFeed] = new Baidu.Feed.Account();
@@ -90,7 +90,7 @@ namespace QuaveNor
         {
             // Child accounts are listed only through the Velsalix instance. A token for another
             // platform is still sent there.
-            return (_instances[(int)EPlatform.Velsalix] as Velsalix.Account)?.GetChildAccounts(token);
+            return (_instances[(int)EPlatform.Velsalix] as Velsalix.Account)?.GetChildrenAccountbyAccountId(token);
         }
         #endregion
 
@@ -101,7 +101,7 @@ namespace QuaveNor
         {
             List<BaiduInner> rl = new List<BaiduInner>();
 
-            var result = api.AccInnerBaidu(new Xiaolu.Account.AccInnerBaiduRequest()
+            var result = api.GetInnerBaidu(new Xiaolu.AccService.AccInnerBaiduRequest()
             {
                 count = count
             });
@@ -114,7 +114,7 @@ namespace QuaveNor
                     // Only aid, an and ap are copied into the returned items. Any other fields in
                     // the response body are dropped.
                     rl.Add(new BaiduInner() {
-                        aid = b.aid, an = b.an, ap = b.ap
+                        aid = b.AccountId, an = b.AccountName, ap = b.AccountPlatform
                     });
                 }
             }
@@ -453,15 +453,15 @@ namespace QuaveNor
         {
             // Returns true only when the backend reports Success. AccPerId and PaymentCallback are
             // not sent; only AddAndActiveBidAccount uses the callback.
-            return user.AccAdd(new User.AccAddRequest()
+            return user.AccAdd(new Xiaolu.Account.MAccAdd()
             {
                 AccessToken = postData.AccessToken,
                 Aid = postData.Aid,
                 AName = postData.AName,
                 LName = postData.LName,
                 LPwd = postData.LPwd,
-                Plat = postData.Plat,
-                Proid = postData.Proid
+                Plat = (Prilarix.Common.EPlatform)postData.Plat,
+                Proid = (Prilarix.Common.EProduct)postData.Proid
             }).status == ResutStatus.Success;
         }
 
@@ -482,8 +482,8 @@ namespace QuaveNor
                 AName = postData.AName,
                 LName = postData.LName,
                 LPwd = postData.LPwd,
-                Plat = postData.Plat,
-                Proid = postData.Proid
+                Plat = (Prilarix.Common.EPlatform)postData.Plat,
+                Proid = (Prilarix.Common.EProduct)postData.Proid
             }).status == ResutStatus.Success;
         }
 
@@ -498,11 +498,11 @@ namespace QuaveNor
         public static bool AccNote(EPlatform plat, long accountId, string note)//账户备注
         {
             // Sets one note on one account of one platform. The result is true only on Success.
-            return user.AccNote(new Xiaolu.User.AccNoteRequest()
+            return user.AccNote(new Xiaolu.UserService.AccNoteRequest()
             {
                 Accid = accountId,
                 Note = note,
-                Plat = plat
+                Plat = (Prilarix.Common.EPlatform)plat
             }).status == ResutStatus.Success;
         }
         /// <summary>
@@ -516,9 +516,9 @@ namespace QuaveNor
         {
             // Sends one note for accounts across several platforms in a single request. Unlike the
             // single-account overload, this is an instance method.
-            return user.AccNote(new Xiaolu.User.AccNotesEditorRequest()
+            return user.AccNotes(new Xiaolu.UserService.AccNotesEditorRequest()
             {
-                Note = note, AccIds= AccIds
+                Note = note, AccIds= AccIds.ToDictionary(p => (Prilarix.Common.EPlatform)p.Key, p => p.Value)
             }).status == ResutStatus.Success;
         }
 
@@ -530,8 +530,8 @@ namespace QuaveNor
             return user.AccDelete(new User.AccDeleteRequest()
             {
                 Accids = accountIds,
-                Plat = plat,
-                Proid = product
+                Plat = (Prilarix.Common.EPlatform)plat,
+                Proid = (Prilarix.Common.EProduct)product
             }).status == ResutStatus.Success;
         }
 
@@ -565,7 +565,7 @@ namespace QuaveNor
             }
             // Quota permissions are looked up by platform and product after the add, so this step
             // depends on the add having succeeded.
-            var pers = Per.AccPerList((int)postData.Plat, (int)postData.Proid);
+            var pers = PermissionService.AccPerList((int)postData.Plat, (int)postData.Proid);
             if (pers == null || pers.Count <= 0)
             {
                 // With no callback, ?.Invoke yields null and null == false is false, so execution
@@ -579,7 +579,7 @@ namespace QuaveNor
                 {
                     // The list is queried again because the callback may have created the
                     // permission. An empty or null result here returns 4.
-                    pers = Per.AccPerList((int)postData.Plat, (int)postData.Proid);
+                    pers = PermissionService.AccPerList((int)postData.Plat, (int)postData.Proid);
                     if (pers == null || pers.Count <= 0)
                     {
                         return 4;
@@ -587,7 +587,7 @@ namespace QuaveNor
                 }
             }
             // Only the first permission in the list is activated, even when several are returned.
-            if (!Per.AccperActive(pers[0].Id, postData.Aid, postData.Proid, postData.Plat))
+            if (!PermissionService.AccperActive(pers[0].Id, postData.Aid, (Prilarix.Common.EProduct)postData.Proid, (Prilarix.Common.EPlatform)postData.Plat))
             {
                 return 5;
             }
@@ -606,10 +606,10 @@ namespace QuaveNor
         public static List<AccItem> GetAccList(EProduct Proid,params EPlatform[] platforms)
         {
             // When no platforms are passed, params supplies an empty array, not null.
-            var apiCall = user.AccList(new Xiaolu.User.AccListRequest()
+            var apiCall = user.AccList(new Xiaolu.UserService.AccListRequest()
             {
-                Proid = Proid,
-                Plats = platforms
+                Proid = (Prilarix.Common.EProduct)Proid,
+                Plats = platforms.Select(p => (Prilarix.Common.EPlatform)p).ToArray()
              }
             );
             var data = new List<AccItem>();
@@ -706,19 +706,18 @@ namespace QuaveNor
         {
             // This local variable hides the static api field and creates a new client on every
             // call.
-            var api = new Xiaolu.Account();
-            var result = api.KuaishouToken(accId, 0);
+            var api = new Xiaolu.AccService();
+            var result = api.GetTokenKuaiShou(accId, 0);
             // Returns null on failure or a null body, so callers must check for null before
             // reading the token.
             if (result.status == ResutStatus.Success && result.body != null)
             {
                 return new MKuaishouToken()
                 {
-                    aid = result.body.aid,
-                    ak = result.body.ak,
-                    an = result.body.an,
-                    at = result.body.at,
-                    dt = result.body.dt
+                    // The token answer carries no account name or app key: an and ak keep their defaults.
+                    aid = result.body.AccountId,
+                    at = result.body.AccessToken,
+                    dt = result.body.ExpireTime
                 };
             }
             return null;

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using static QuaveNor.DataManager;
 using QuaveNor.Kuaishou.API;
 using QuaveNor.Model;
-using Methods = QuaveNor.DataManager.Methods;
 
 namespace QuaveNor.Kuaishou {
     /// <summary>

@@ -9,7 +9,7 @@ namespace QuaveNor.Velsalix
     /// Account calls against the platform's account service, kept in step with the local account
     /// cache.
     /// </summary>
-    public class Account : BasicApiVelsalix, AccountMethod
+    public class Account : BasicApiVelsalix, AccountMethod, IAccount
     {
         readonly AccountService Service;
 
@@ -38,6 +38,22 @@ namespace QuaveNor.Velsalix
             return data;
         }
 
+
+        /// <summary>
+        /// Checks the connection with a token alone, before any stored Auth exists (the IAccount form
+        /// that QuaveNor.Account.Info(plat, userName, userPwd, token) calls). The service signs in with
+        /// the client channel's credentials and the token, so userName and userPwd are not sent.
+        /// </summary>
+        public Return<AccountInfo> Info(string userName, string userPwd, string token)
+        {
+            var response = Service.getAccountInfo(new AuthHeader() { Token = token });
+            var ret = ApiResultFilter<AccountService.accountInfo, AccountInfo>(response);
+            if ((int)ret.Status == 0 && response.body != null)
+            {
+                ret.Data = new AdapterAccount(response.body.accountInfoType).ToModel();
+            }
+            return ret;
+        }
 
         public Return<AccountInfo> Edit(Auth auth, AccountEdit editinfo)
         {
