@@ -622,7 +622,7 @@ namespace QuaveNor
                     {
                         Aid = item.Aid,
                         AName = item.AName,
-                        Plat = item.Plat,
+                        Plat = (EPlatform)item.Plat,
                         ANote = item.ANote,
                     });
                 }
@@ -637,8 +637,8 @@ namespace QuaveNor
         public static List<AccItem> GetHcAccounts()
         {
             List<AccItem> result = new List<AccItem>();
-            // Only the first SMS permission is read. Any further permissions are ignored.
-            var pers = User.GetPermissions(new EProduct[] { EProduct.SMS });
+            // Only the first Huichuan permission is read. Any further permissions are ignored.
+            var pers = User.GetPermissions(new Prilarix.Common.EProduct[] { Prilarix.Common.EProduct.HuiChuan })?.Body;
             if (pers != null && pers.Count > 0) //只有直接的组
             {
                 var item = pers[0];
@@ -679,7 +679,7 @@ namespace QuaveNor
                             LName = ss[1],
                             AToken = ss[3],
                             LPwd = ss[2],
-                            Plat = EPlatform.HC
+                            Plat = (Prilarix.Common.EPlatform)EPlatform.HC
                         });
                         result.Add(new AccItem()
                         {

@@ -32,7 +32,7 @@ namespace QuaveNor
                 var status = EStatus.Fail;
                 // Sync platforms are queried through the shared Account.Info with the whole Auth.
                 // The other platforms are queried through their own SDK by account id.
-                if (Account.IsSyncPlat((int)a.Plat))
+                if (Account.IsSupportedPlatform((int)a.Plat))
                     status = Account.Info(a).Status;
                 else
                     switch (a.Plat)

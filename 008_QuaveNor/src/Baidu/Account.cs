@@ -60,7 +60,7 @@ namespace QuaveNor.Baidu
             };
             var response = service.getAccountInfo(header);
             var result = ApiResultFilter<AccountService.AccountInfoType, AccountInfo>(response);
-            if (result.Status == ERequestStatus.Ok)
+            if (result.Status == EStatus.Success)
             {
                 result.Data = new AdapterAccount(response.FirstData()) { AccountName = userName }.ToModel();
                 // AccountId.Value throws if the adapter leaves the id null, so an Ok response
@@ -79,13 +79,13 @@ namespace QuaveNor.Baidu
         public Return<AccountInfo> Edit(Auth auth, AccountEdit editinfo)
         {
             AuthHeader authHeader = Convert(auth);
-            AccountService.AccountInfoType accountInfo = AdapterAccount.DAZ5m7f8rm1(editinfo);
+            AccountService.AccountInfoType accountInfo = AdapterAccount.ToPlatData(editinfo);
             var result = Result(auth, (head) => service.updateAccountInfo(head, accountInfo), t => {
                 if (t != null)
                     return new AdapterAccount(t).ToModel();
                 return null;
             });
-            if (result.Status == ERequestStatus.Ok && result.Data != null)
+            if (result.Status == EStatus.Success && result.Data != null)
             {
                 DataManager.Methods.AccountInfo_Update(auth, result.Data);
             }

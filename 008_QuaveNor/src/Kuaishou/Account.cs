@@ -52,7 +52,7 @@ namespace QuaveNor.Kuaishou {
                 };
                 return adapter.ToModel();
             });
-            if (resData.Status == EResultStatus.Ok && resData.Data != null) {
+            if (resData.Status == EStatus.Success && resData.Data != null) {
                 // Budget and fund are fetched only after Info succeeded with data, because both
                 // write into resData.Data. If either call fails or returns null, the info result
                 // stays as it was and its status is not changed.
@@ -88,7 +88,7 @@ namespace QuaveNor.Kuaishou {
                 return b.ToInfo();
             }) ;
             // The local store is updated only when the platform accepted the change.
-            if (result.Status == EResultStatus.Ok) {
+            if (result.Status == EStatus.Success) {
                 Methods.AccountInfo_Update(a, result.Data);
             }
             return result;

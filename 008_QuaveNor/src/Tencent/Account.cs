@@ -89,7 +89,7 @@ namespace QuaveNor.Tencent
 
             // The store is updated only on success, so a failed edit leaves the stored data as it
             // was.
-            if (result.Status == ResultStatus.Success)
+            if (result.Status == EStatus.Success)
                 DataManager.Methods.AccountInfo_Update(auth, result.Data);
             return result;
         }

@@ -86,7 +86,7 @@ namespace QuaveNor.Toutiao
                 Code = result.Code,
                 Status = result.Status
             };
-            if (result.Status == Return.EStatus.Success)
+            if (result.Status == EStatus.Success)
             {
                 // On success this replaces ret entirely, so the returned Code and Status come from
                 // the public-info call. The budget read only decides whether that call is made.
@@ -175,7 +175,7 @@ namespace QuaveNor.Toutiao
                 return null;
             });
             // The local store changes only after the platform accepts the update.
-            if(ret.Status==Return.EStatus.Success)
+            if(ret.Status==EStatus.Success)
             {
                 QuaveNor.DataManager.Methods.AccountInfo_Update(auth, ret.Data);
             }
