@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace QuaveNor.Common
@@ -111,6 +112,15 @@ namespace QuaveNor.Common
             }
 
             return list;
+        }
+
+        /// <summary>
+        /// Parses each name as Parse<T>(string) does and turns the member into a value with convert
+        /// (as BasicAdapterTencent.ToBehaviorEnum stores the scene and intensity names). Null gives null.
+        /// </summary>
+        public static int[] Parse<T>(string[] values, Func<T, int> convert)
+        {
+            return values?.Select(v => convert(Parse<T>(v))).ToArray();
         }
 
         /// <summary>

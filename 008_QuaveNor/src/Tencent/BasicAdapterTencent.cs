@@ -41,13 +41,13 @@ namespace QuaveNor.Tencent
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override int[] ToRegionTarget(int[] datas)
         {
-            return RegionManager.ToCodeArray(Prilarix.Common.EPlatform.Tencent, datas);
+            return RegionManager.ToCodeArray((EPlatform)Prilarix.Common.EPlatform.Tencent, datas);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected static int[] GetRegionTarget(int[] datas)
         {
-            return RegionManager.GetCodeArray(Prilarix.Common.EPlatform.Tencent, datas);
+            return RegionManager.GetCodeArray((EPlatform)Prilarix.Common.EPlatform.Tencent, datas);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
