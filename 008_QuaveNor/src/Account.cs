@@ -67,8 +67,8 @@ namespace QuaveNor
         public static Return Edit(Auth auth, QuaveNor.Model.AccountTtEdit info)//头条配额设置
         {
             // Same rule as above. A non-null result needs a Toutiao Account instance in the slot
-            // for auth.Plat, and the call goes to TuTiaoBalance rather than Edit.
-            return (_instances[(int)auth.Plat] as QuaveNor.Toutiao.Account)?.TuTiaoBalance(auth, info);
+            // for auth.Plat, and the call goes to UpdateBudget rather than Edit.
+            return _instances[(int)auth.Plat] is QuaveNor.Toutiao.Account ? QuaveNor.Toutiao.Account.UpdateBudget(auth.AccountId, info) : null;
         }
 
         #region 管理员账户登录
