@@ -172,6 +172,12 @@ namespace QuaveNor.Ellanix
         public class AccItem
         {
             public long Aid { get; set; }
+            /// <summary>
+            /// Aid under the names the Huichuan Bll reads it by; read-only and not serialised.
+            /// </summary>
+            [Newtonsoft.Json.JsonIgnore] public long AId => Aid;
+            [Newtonsoft.Json.JsonIgnore] public long AccId => Aid;
+            [Newtonsoft.Json.JsonIgnore] public long AID => Aid;
             public string AName { get; set; }
             public Prilarix.Common.EPlatform Plat { get; set; } = Prilarix.Common.EPlatform.Baidu;
             public string ANote { get; set; }
