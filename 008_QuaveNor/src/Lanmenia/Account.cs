@@ -32,7 +32,7 @@ namespace QuaveNor.Lanmenia
         {
             // Credentials come from the stored authorization for this account id on the Huichuan
             // platform.
-            return manager.Info(Auth.GetAuth(EPlatform.Huichuan, accountId));
+            return manager.Info(Auth.GetAuth(QuaveNor.EPlatform.HuiChuan, accountId));
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Return<AccountHcInfo> Edit(long accountId, AccountHcEdit data)
         {
-            return manager.Edit(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+            return manager.Edit(Auth.GetAuth(QuaveNor.EPlatform.HuiChuan, accountId), data);
         }
 
         /// <summary>
@@ -63,20 +63,20 @@ namespace QuaveNor.Lanmenia
         {
             // The task title combines the platform description, the account id and the material
             // type description.
-            return new Progress(string.Format("修改{0} 账户 {1}的{2}", EPlatform.Huichuan.ToDesc(), accountId, EMaterialType.Account.ToDesc()))
+            return new Progress(string.Format("修改{0} 账户 {1}的{2}", QuaveNor.EPlatform.HuiChuan.ToDesc(), accountId, EMaterialType.Account.ToDesc()))
             {
                 StartRunFunction = (task, parent) =>
                 {
-                    var result = manager.Edit(Auth.GetAuth(EPlatform.Huichuan, accountId), editinfo);
+                    var result = manager.Edit(Auth.GetAuth(QuaveNor.EPlatform.HuiChuan, accountId), editinfo);
                     // Only failures are logged, as platform, account id, code and message.
-                    if (result.Status != EReturnStatus.Succeed) task.WriteLog(new string[] { EPlatform.Huichuan.ToDesc(), accountId.ToString(), result.Code.ToString(), result.Message });
+                    if (result.Status != EStatus.Success) task.WriteLog(new string[] { QuaveNor.EPlatform.HuiChuan.ToDesc(), accountId.ToString(), result.Code.ToString(), result.Message });
 
                     // The result is kept on the task so the caller can read the outcome after the
                     // run.
                     task.Tag = result;
                     // The task reports Over whether the edit succeeded or failed, so check Tag for
                     // the status.
-                    return ProgressState.Over;
+                    return ProgressState.Success;
                 }
             };
         }
@@ -126,7 +126,7 @@ namespace QuaveNor.Lanmenia
             #region 数据库同步
 
             // The local record is updated only after a successful change.
-            if (result.Status == EReturnStatus.Succeed)
+            if (result.Status == EStatus.Success)
             {
                 DataManager.Methods.AccountInfo_Update(head, result.Data);
             }

@@ -22,12 +22,12 @@ namespace QuaveNor.Lanmenia
         /// </summary>
         protected override int[] ToRegionTarget(int[] datas)
         {
-            return RegionManager.ToCodeArray(EPlatform.Huichuan, datas);
+            return RegionManager.ToCodeArray(QuaveNor.EPlatform.HuiChuan, datas);
         }
 
         protected static int[] GetRegionTarget(int[] datas)
         {
-            return RegionManager.GetCodeArray(EPlatform.Huichuan, datas);
+            return RegionManager.GetCodeArray(QuaveNor.EPlatform.HuiChuan, datas);
         }
 
         protected string[] ToArray(string data)
@@ -77,13 +77,13 @@ namespace QuaveNor.Lanmenia
             {
                 bidTypes.Add(new BidType
                 {
-                    Bid = Common.MyConvert.ToDouble(t.bid, 0),
-                    OptBid = Common.MyConvert.ToDouble(t.optBid, 0),
+                    Bid = Prilarix.Common.MyConvert.ToDouble(t.bid, 0),
+                    OptBid = Prilarix.Common.MyConvert.ToDouble(t.optBid, 0),
                     BidStage = t.bidStage,
                     OperateNum = t.operateNum,
                     Percentage = t.percentage,
                     SlotBidding = t.slotBidding,
-                    DeepBid = Common.MyConvert.ToDouble(t.deepBid, 0),
+                    DeepBid = Prilarix.Common.MyConvert.ToDouble(t.deepBid, 0),
                     DeepConvertStrategy = t.deepConvertStrategy,
                     SkipFirstStage = t.skipFirstStage
                 });
@@ -106,7 +106,7 @@ namespace QuaveNor.Lanmenia
                     AllRegion = data.allRegion?.ToAssign<ERegionType>(),
                     RegionPeople = data.regionPeople,
                     Region = data.region,
-                    Gender = EnumHelper.ToInt(data.gender)?.ToAssign<EGender>(),
+                    Gender = EnumHelper.ToInt(data.gender)?.ToAssign<QuaveNor.EGender>(),
                     Age = data.age,
                     Interest = data.interest,
                     Word = data.word,
