@@ -11,7 +11,7 @@ namespace QuaveNor.Lanmenia
         /// </summary>
         internal static T ToAssign<T>(this int value) where T : struct
         {
-            return (T)Enum.ToObject(typeof(T), value);
+            return (T)System.Enum.ToObject(typeof(T), value);
         }
     }
 }
