@@ -42,7 +42,7 @@ namespace QuaveNor.Sogou
         {
             //搜狗:账户-获取(账户信息)(getAccountInfo)
             //权限要求: 开放平台的通用读权限，管理员写权限(账户所有者写权限，账户操作者无此权限)
-            AuthHeader auth = new AuthHeader(null, userName, userPwd, ETokenType.SystemUser);
+            AuthHeader auth = new AuthHeader(null, userName, userPwd, ETokenType.Token_XL);
             // Calls the service directly with the given credentials rather than through Result, so
             // it works before any stored Auth exists for the account.
             var resopnse = accountService.getAccountInfo(auth);
