@@ -8,6 +8,11 @@ namespace Prilarix.Data.V3.Huichuan
 	public class ComponentList : Table
 	{
 		/// <summary>
+		/// The table as the HuiChuan database holds it (HuiChuan.ComponentList); the Bll names it as ComponentList.Instance.
+		/// </summary>
+		public static ComponentList Instance => Prilarix.Data.V3.HuiChuan.ComponentList;
+
+		/// <summary>
         /// 账户ID
         /// </summary>
         public Column AccountId {get { return accountId ; }}

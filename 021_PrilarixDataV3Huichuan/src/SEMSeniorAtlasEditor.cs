@@ -8,6 +8,11 @@ namespace Prilarix.Data.V3.Huichuan
     public class SEMSeniorAtlasEditor : SEMSeniorEditorTable
     {
         /// <summary>
+        /// The table as the HuiChuan database holds it (HuiChuan.SEMSeniorAtlasEditor); the Bll names it as SEMSeniorAtlasEditor.Instance.
+        /// </summary>
+        public static SEMSeniorAtlasEditor Instance => Prilarix.Data.V3.HuiChuan.SEMSeniorAtlasEditor;
+
+        /// <summary>
         /// The editor copy of SEMSeniorAtlas derives from SEMSeniorEditorTable. Its columns are
         /// kept identical by hand.
         /// </summary>

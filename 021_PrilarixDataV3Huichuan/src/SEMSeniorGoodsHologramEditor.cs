@@ -6,6 +6,11 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class SEMSeniorGoodsHologramEditor:SEMSeniorEditorTable
     {
+        /// <summary>
+        /// The table as the HuiChuan database holds it (HuiChuan.SEMSeniorGoodsHologramEditor); the Bll names it as SEMSeniorGoodsHologramEditor.Instance.
+        /// </summary>
+        public static SEMSeniorGoodsHologramEditor Instance => Prilarix.Data.V3.HuiChuan.SEMSeniorGoodsHologramEditor;
+
         #region copy
         /// <summary>
         /// 标题

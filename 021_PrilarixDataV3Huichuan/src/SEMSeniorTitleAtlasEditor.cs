@@ -10,6 +10,11 @@ namespace Prilarix.Data.V3.Huichuan
     public class SEMSeniorTitleAtlasEditor : SEMSeniorEditorTable
     {
         /// <summary>
+        /// The table as the HuiChuan database holds it (HuiChuan.SEMSeniorTitleAtlasEditor); the Bll names it as SEMSeniorTitleAtlasEditor.Instance.
+        /// </summary>
+        public static SEMSeniorTitleAtlasEditor Instance => Prilarix.Data.V3.HuiChuan.SEMSeniorTitleAtlasEditor;
+
+        /// <summary>
         /// These fields are readonly like those in the read-only variant, so they are fixed once
         /// the object is built.
         /// </summary>

@@ -6,6 +6,11 @@ namespace Prilarix.Data.V3.Huichuan;
 /// </summary>
 public class SEMTagAbstractEditor : SEMSeniorEditorTable
 {
+    /// <summary>
+    /// The table as the HuiChuan database holds it (HuiChuan.SEMTagAbstractEditor); the Bll names it as SEMTagAbstractEditor.Instance.
+    /// </summary>
+    public static SEMTagAbstractEditor Instance => Prilarix.Data.V3.HuiChuan.SEMTagAbstractEditor;
+
     private readonly Column title = new Column("title", Util.GetType<string>(0), 0, isNullable: false);
     private readonly Column descText = new Column("desctext", Util.GetType<string>(0), 0, isNullable: false);
     private readonly Column showUrl = new Column("showurl", Util.GetType<string>(0), 0, isNullable: false);

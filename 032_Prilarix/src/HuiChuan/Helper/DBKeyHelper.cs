@@ -6,6 +6,7 @@ using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.Model;
 using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.HuiChuan.Helper
 {

@@ -68,6 +68,12 @@ namespace Prilarix.Data.V3
         public string TableColumnName => Name;
 
         /// <summary>
+        /// The name the HuiChuan Bll writes into its own single-table SQL text (SET FullName=@FullName_R,
+        /// then binds Name + "_R"; it reads the row back by FullName): the column's name.
+        /// </summary>
+        public string FullName => Name;
+
+        /// <summary>
         /// The caption of the column in a display map: its title, or its name when it has none.
         /// </summary>
         public string DisplayName => string.IsNullOrEmpty(Title) ? Name : Title;

@@ -76,6 +76,12 @@ namespace Prilarix.Data.V3
             return (T)System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// The column's cell as T (item.GetValue&lt;long&gt;(HuiChuan.KeywordList.GroupId)), as
+        /// <see cref="Get{T}(string)"/> converts the cell of the column's name.
+        /// </summary>
+        public T GetValue<T>(Column column) => Get<T>(column.Name);
+
         /// <summary> The column's cell as text, a number or a long, as DataReaderValue converts it. </summary>
         public string AsString(Column column) => this[column];
 
