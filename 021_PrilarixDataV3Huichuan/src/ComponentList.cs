@@ -8,9 +8,9 @@ namespace Prilarix.Data.V3.Huichuan
 	public class ComponentList : Table
 	{
 		/// <summary>
-		/// The table as the HuiChuan database holds it (HuiChuan.ComponentList); the Bll names it as ComponentList.Instance.
+		/// The table as the HuiChuan database holds it (HuiChuan.ComponentList), for the Bll that reads it as ComponentList.Instance through HuiChuan.ComponentList.
 		/// </summary>
-		public static ComponentList Instance => Prilarix.Data.V3.HuiChuan.ComponentList;
+		public ComponentList Instance => Prilarix.Data.V3.HuiChuan.ComponentList;
 
 		/// <summary>
         /// 账户ID

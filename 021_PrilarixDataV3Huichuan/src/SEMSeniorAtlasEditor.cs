@@ -8,9 +8,9 @@ namespace Prilarix.Data.V3.Huichuan
     public class SEMSeniorAtlasEditor : SEMSeniorEditorTable
     {
         /// <summary>
-        /// The table as the HuiChuan database holds it (HuiChuan.SEMSeniorAtlasEditor); the Bll names it as SEMSeniorAtlasEditor.Instance.
+        /// The table as the HuiChuan database holds it (HuiChuan.SEMSeniorAtlasEditor), for the Bll that reads it as SEMSeniorAtlasEditor.Instance through HuiChuan.SEMSeniorAtlasEditor.
         /// </summary>
-        public static SEMSeniorAtlasEditor Instance => Prilarix.Data.V3.HuiChuan.SEMSeniorAtlasEditor;
+        public SEMSeniorAtlasEditor Instance => Prilarix.Data.V3.HuiChuan.SEMSeniorAtlasEditor;
 
         /// <summary>
         /// The editor copy of SEMSeniorAtlas derives from SEMSeniorEditorTable. Its columns are

@@ -7,9 +7,9 @@ namespace Prilarix.Data.V3.Huichuan
     public class SEMSeniorGoodsHologramEditor:SEMSeniorEditorTable
     {
         /// <summary>
-        /// The table as the HuiChuan database holds it (HuiChuan.SEMSeniorGoodsHologramEditor); the Bll names it as SEMSeniorGoodsHologramEditor.Instance.
+        /// The table as the HuiChuan database holds it (HuiChuan.SEMSeniorGoodsHologramEditor), for the Bll that reads it as SEMSeniorGoodsHologramEditor.Instance through HuiChuan.SEMSeniorGoodsHologramEditor.
         /// </summary>
-        public static SEMSeniorGoodsHologramEditor Instance => Prilarix.Data.V3.HuiChuan.SEMSeniorGoodsHologramEditor;
+        public SEMSeniorGoodsHologramEditor Instance => Prilarix.Data.V3.HuiChuan.SEMSeniorGoodsHologramEditor;
 
         #region copy
         /// <summary>

@@ -10,9 +10,9 @@ namespace Prilarix.Data.V3.Huichuan
     public class SEMSeniorTitleAtlasEditor : SEMSeniorEditorTable
     {
         /// <summary>
-        /// The table as the HuiChuan database holds it (HuiChuan.SEMSeniorTitleAtlasEditor); the Bll names it as SEMSeniorTitleAtlasEditor.Instance.
+        /// The table as the HuiChuan database holds it (HuiChuan.SEMSeniorTitleAtlasEditor), for the Bll that reads it as SEMSeniorTitleAtlasEditor.Instance through HuiChuan.SEMSeniorTitleAtlasEditor.
         /// </summary>
-        public static SEMSeniorTitleAtlasEditor Instance => Prilarix.Data.V3.HuiChuan.SEMSeniorTitleAtlasEditor;
+        public SEMSeniorTitleAtlasEditor Instance => Prilarix.Data.V3.HuiChuan.SEMSeniorTitleAtlasEditor;
 
         /// <summary>
         /// These fields are readonly like those in the read-only variant, so they are fixed once

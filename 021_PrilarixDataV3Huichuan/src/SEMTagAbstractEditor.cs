@@ -7,9 +7,9 @@ namespace Prilarix.Data.V3.Huichuan;
 public class SEMTagAbstractEditor : SEMSeniorEditorTable
 {
     /// <summary>
-    /// The table as the HuiChuan database holds it (HuiChuan.SEMTagAbstractEditor); the Bll names it as SEMTagAbstractEditor.Instance.
+    /// The table as the HuiChuan database holds it (HuiChuan.SEMTagAbstractEditor), for the Bll that reads it as SEMTagAbstractEditor.Instance through HuiChuan.SEMTagAbstractEditor.
     /// </summary>
-    public static SEMTagAbstractEditor Instance => Prilarix.Data.V3.HuiChuan.SEMTagAbstractEditor;
+    public SEMTagAbstractEditor Instance => Prilarix.Data.V3.HuiChuan.SEMTagAbstractEditor;
 
     private readonly Column title = new Column("title", Util.GetType<string>(0), 0, isNullable: false);
     private readonly Column descText = new Column("desctext", Util.GetType<string>(0), 0, isNullable: false);

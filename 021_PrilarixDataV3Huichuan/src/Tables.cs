@@ -277,9 +277,9 @@ namespace Prilarix.Data.V3.Huichuan
     public class ComponentGoodsContentDetailsEditor : ComponentEditorTable
     {
 	/// <summary>
-	/// The table as the HuiChuan database holds it (HuiChuan.ComponentGoodsContentDetailsEditor); the Bll names it as ComponentGoodsContentDetailsEditor.Instance.
+	/// The table as the HuiChuan database holds it (HuiChuan.ComponentGoodsContentDetailsEditor), for the Bll that reads it as ComponentGoodsContentDetailsEditor.Instance through HuiChuan.ComponentGoodsContentDetailsEditor.
 	/// </summary>
-	public static ComponentGoodsContentDetailsEditor Instance => Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor;
+	public ComponentGoodsContentDetailsEditor Instance => Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor;
 
 	private readonly Column _imageUrlPicture1 = new Column("feed_construction_component_json_goods_content_details_editor_json_image_url_picture_1", DataType.String);
 	private readonly Column _imageIdPicture1 = new Column("feed_construction_component_json_goods_content_details_editor_json_image_id_picture_1", DataType.Int64);

@@ -82,6 +82,22 @@ namespace Prilarix.Data.V3
         /// </summary>
         public T GetValue<T>(Column column) => Get<T>(column.Name);
 
+        /// <summary>
+        /// The column's raw cell (MyConvert.ToInt(a.GetValue(GroupEditor.DeliveryMode), 0)), null when
+        /// the row has no such column.
+        /// </summary>
+        public object GetValue(Column column) => this[column].Value;
+
+        /// <summary>
+        /// The column's cell as T, or defaultValue when the cell is null or missing
+        /// (a.GetValue(PlanList.GroupId, ""), a.GetValue(PlanEditor.PlanId, 0L)).
+        /// </summary>
+        public T GetValue<T>(Column column, T defaultValue)
+        {
+            object value = this[column].Value;
+            return value == null || value is System.DBNull ? defaultValue : Get<T>(column.Name);
+        }
+
         /// <summary> The column's cell as text, a number or a long, as DataReaderValue converts it. </summary>
         public string AsString(Column column) => this[column];
 
