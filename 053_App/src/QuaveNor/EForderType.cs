@@ -34,6 +34,8 @@ namespace QuaveNor
         // last member (Original the original-material folder, Logo the logo folder, 文件夹 the image folder of 024).
         Original = 5,
         Logo = 6,
-        文件夹 = 7
+        文件夹 = 7,
+        // The folder of HuiChuan's copywriting-component images (032 BImage); no value shown: w-32's block.
+        compWenanWork = 120
     }
 }

@@ -4,6 +4,7 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor;
+using Config = QuaveNor.Config;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -44,7 +45,7 @@ namespace Prilarix.HuiChuan.Bll.Base
 			DataReaderItem dataReaderItem = dataReader.Read().First<DataReaderItem>();
 			string text = (string)dataReaderItem[ImagesMd5.MD5];
 			string extension = (string)dataReaderItem[ImagesMd5.Extension];
-			string localPath = Path.Combine(Config.GetUserMaterialPath(EPlatform.HuiChuan, EForderType.compWenanWork), text + "." + extension);
+			string localPath = Path.Combine(Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.HuiChuan, EForderType.compWenanWork), text + "." + extension);
 			// Returns null when the row exists but the file has not been saved locally.
 			if (!File.Exists(localPath))
 			{
