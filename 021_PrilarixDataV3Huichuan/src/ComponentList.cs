@@ -8,6 +8,11 @@ namespace Prilarix.Data.V3.Huichuan
 	public class ComponentList : Table
 	{
 		/// <summary>
+		/// The table as the HuiChuan database holds it (HuiChuan.ComponentList), for the Bll that reads it as ComponentList.Instance through HuiChuan.ComponentList.
+		/// </summary>
+		public ComponentList Instance => Prilarix.Data.V3.HuiChuan.ComponentList;
+
+		/// <summary>
         /// 账户ID
         /// </summary>
         public Column AccountId {get { return accountId ; }}

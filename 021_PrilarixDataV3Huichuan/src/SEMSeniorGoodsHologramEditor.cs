@@ -6,6 +6,11 @@ namespace Prilarix.Data.V3.Huichuan
     /// </summary>
     public class SEMSeniorGoodsHologramEditor:SEMSeniorEditorTable
     {
+        /// <summary>
+        /// The table as the HuiChuan database holds it (HuiChuan.SEMSeniorGoodsHologramEditor), for the Bll that reads it as SEMSeniorGoodsHologramEditor.Instance through HuiChuan.SEMSeniorGoodsHologramEditor.
+        /// </summary>
+        public SEMSeniorGoodsHologramEditor Instance => Prilarix.Data.V3.HuiChuan.SEMSeniorGoodsHologramEditor;
+
         #region copy
         /// <summary>
         /// 标题
