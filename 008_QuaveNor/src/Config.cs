@@ -51,6 +51,14 @@ namespace QuaveNor {
         }
 
         /// <summary>
+        /// The folder of one kind of downloaded file (reports, temp files) under TempFilePath, named by
+        /// the caller ("report", "Temp", ...); the folder is not created here.
+        /// </summary>
+        public static string GetDownFilePath(string name) {
+            return Path.Combine(TempFilePath, "Down", name);
+        }
+
+        /// <summary>
         /// The platform's local material folder (the Lanmenia feed and editor calls): Prilarix.Data.Config's, by the platform's number.
         /// </summary>
         public static string GetUserMaterialPath(EPlatform plat, EForderType fType) {

@@ -2361,7 +2361,8 @@ namespace QuaveNor {
             EditPwd,
             AutoRegister,
             SoftWarn,
-            ValidCode
+            ValidCode,
+            FindPwd = EditPwd
         }
         /// <summary>
         /// None is -1, the value Logon sends as Role.

@@ -11,7 +11,7 @@ namespace QuaveNor.Ellanix
     /// </summary>
     public partial class Download
     {
-        static readonly ReportAPI reportApi = new ReportAPI();
+        static readonly global::ReportService.ReportService2 reportApi = new global::ReportService.ReportService2();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void DownloadConvReport(Auth auth, DownReport down, ProgressGroup progressGroup)
@@ -233,7 +233,7 @@ namespace QuaveNor.Ellanix
                     fileStatus.SetValue(0.0);
                     // Waits one second before each status request, including the first.
                     System.Threading.Thread.Sleep(1000);
-                    Result<Report.GenerateReportResponse> result = Download.reportApi.GetReportStatus(@object);
+                    Result<Report.GenerateReportResponse> result = Download.reportApi.GenerateReport(@object);
                     if (result == null || result.status != ResutStatus.Success || result.body == null || result.body.status == 1 || result.body.status == -1)
                     {
                         fileStatus.SetText(TextResource.Get(294));

@@ -88,7 +88,7 @@ namespace WebAuthClient
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Auth.MCaptchaImageRespone GetCaptchaImage()
 		{
-			Result<Auth.MCaptchaImageRespone> result = Auth.LanmeNiaCaptcha();
+			Result<Auth.MCaptchaImageRespone> result = Auth.HuiChuanCaptcha();
 			bool flag = result == null || result.body == null || string.IsNullOrEmpty(result.body.CaptchaKey);
 			Auth.MCaptchaImageRespone result2;
 			if (flag)

@@ -59,6 +59,22 @@ namespace QuaveNor {
 		public static Action<Auth, EReportType> ResetUpdateTimeStampEvent;
 		public static Func<IRegion> GetRegionVelsalix;
 
+		// The Ellanix data-link report hooks (061 Ellanix.Download): Download.Init sets the three
+		// downloads; the data store sets the nine savers, one per report row type (a saver left null
+		// fails that report's save step).
+		public static Action<Auth, DownReport, ProgressGroup> DownloadDatalinkReport;
+		public static Action<Auth, DownReport, ProgressGroup> DownloadDatalinkPlanHourReport;
+		public static Action<Auth, DownReport, ProgressGroup> DownloadDatalinkPlanCityReport;
+		public static Func<Auth, QuaveNor.Model.ConvReport[], int> Conv;
+		public static Func<Auth, QuaveNor.Model.ConvCustomReport[], int> ConvCustom;
+		public static Func<Auth, QuaveNor.Model.LandingPageReport[], int> LandingPage;
+		public static Func<Auth, QuaveNor.Model.ConvPlanHourReport[], int> ConvPlanHour;
+		public static Func<Auth, QuaveNor.Model.ConvCustomPlanHourReport[], int> ConvCustomPlanHour;
+		public static Func<Auth, QuaveNor.Model.LandingPagePlanHourReport[], int> LandingPagePlanHour;
+		public static Func<Auth, QuaveNor.Model.ConvPlanCityReport[], int> ConvPlanCity;
+		public static Func<Auth, QuaveNor.Model.ConvCustomPlanCityReport[], int> ConvCustomPlanCity;
+		public static Func<Auth, QuaveNor.Model.LandingPagePlanCityReport[], int> LandingPagePlanCity;
+
 		/// <summary>
 		/// The full login of a platform account (061 Ellanix.Auth.Login): the client's login handler signs the
 		/// account in, hands the accounts it got on to the callback, and answers the status. Nothing in the

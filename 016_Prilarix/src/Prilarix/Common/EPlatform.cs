@@ -133,5 +133,8 @@ namespace Prilarix.Common
     JzsJwIdea = 33,
     SH = 34,
     SearchEbusiness = 35,
+    // The client kind that 037's BelnoDex OAuth login sends for its state id (the Windows desktop client):
+    // no value shown, numbered from w-33's block.
+    Windows = 130,
   }
 }

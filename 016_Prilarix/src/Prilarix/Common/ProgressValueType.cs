@@ -11,9 +11,10 @@ namespace Prilarix.Common
     Time,
     Text,
     // Other names the download and upload jobs (008, 009, 028) use: Count shows a number,
-    // ByteAndSpeed a size; Bool follows the last member.
+    // ByteAndSpeed and Byte (061 Ellanix report download) a size; Bool follows the last member.
     Count = Number,
     ByteAndSpeed = Size,
+    Byte = Size,
     Bool = 5,
   }
 }

@@ -10,6 +10,7 @@ using System.Threading;
 
 namespace QuaveNor.Ellanix
 {
+    using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
     /// <summary>
     ///小鹿推广 meth : xiaolu
     /// </summary>
@@ -43,7 +44,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void DownloadDatalinkReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        public static void DownloadDatalinkReport(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             #region 转化
             // Each report gets its own progress group, so a failure in one report does not stop
@@ -84,7 +85,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void DownloadDatalinkPlanHourReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        public static void DownloadDatalinkPlanHourReport(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             #region 转化
             // The lType 5 passed by these stages is the hourly report type and also selects the
@@ -119,7 +120,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void DownloadDatalinkPlanCityReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        public static void DownloadDatalinkPlanCityReport(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             #region 转化
             // These stages pass lType 24, the regional report type, which selects the "地区" label
@@ -156,7 +157,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Stage_Data_Xiaolu_Datalink_Conv(Auth auth, DownReport down, ProgressGroup progressGroup)
+        static void Stage_Data_Xiaolu_Datalink_Conv(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             //获取报告,获取报告文件地址,下载报告文件,保存到数据库
             Stage_Data_Xiaolu_Datalink_Base(auth, 0, 12, down, progressGroup, head =>
@@ -188,7 +189,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Stage_Data_Xiaolu_Datalink_ConvCustom(Auth auth, DownReport down, ProgressGroup progressGroup)
+        static void Stage_Data_Xiaolu_Datalink_ConvCustom(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             //获取报告,获取报告文件地址,下载报告文件,保存到数据库
             Stage_Data_Xiaolu_Datalink_Base(auth, 1, 12, down, progressGroup, head =>
@@ -231,7 +232,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Stage_Data_Xiaolu_Datalink_LandingPage(Auth auth, DownReport down, ProgressGroup progressGroup)
+        static void Stage_Data_Xiaolu_Datalink_LandingPage(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             //获取报告,获取报告文件地址,下载报告文件,保存到数据库
             Stage_Data_Xiaolu_Datalink_Base(auth, 2, 12, down, progressGroup, head =>
@@ -280,7 +281,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Stage_Data_Xiaolu_Datalink_PlanHour_Conv(Auth auth, DownReport down, ProgressGroup progressGroup)
+        static void Stage_Data_Xiaolu_Datalink_PlanHour_Conv(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             //获取报告,获取报告文件地址,下载报告文件,保存到数据库
             Stage_Data_Xiaolu_Datalink_Base(auth, 0, 5, down, progressGroup, head =>
@@ -309,7 +310,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Stage_Data_Xiaolu_Datalink_PlanHour_ConvCustom(Auth auth, DownReport down, ProgressGroup progressGroup)
+        static void Stage_Data_Xiaolu_Datalink_PlanHour_ConvCustom(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             //获取报告,获取报告文件地址,下载报告文件,保存到数据库
             Stage_Data_Xiaolu_Datalink_Base(auth, 1, 5, down, progressGroup, head =>
@@ -347,7 +348,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Stage_Data_Xiaolu_Datalink_PlanHour_LandingPage(Auth auth, DownReport down, ProgressGroup progressGroup)
+        static void Stage_Data_Xiaolu_Datalink_PlanHour_LandingPage(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             //获取报告,获取报告文件地址,下载报告文件,保存到数据库
             Stage_Data_Xiaolu_Datalink_Base(auth, 2, 5, down, progressGroup, head =>
@@ -393,7 +394,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Stage_Data_Xiaolu_Datalink_PlanCity_Conv(Auth auth, DownReport down, ProgressGroup progressGroup)
+        static void Stage_Data_Xiaolu_Datalink_PlanCity_Conv(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             //获取报告,获取报告文件地址,下载报告文件,保存到数据库
             Stage_Data_Xiaolu_Datalink_Base(auth, 0, 24, down, progressGroup, head =>
@@ -423,7 +424,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Stage_Data_Xiaolu_Datalink_PlanCity_ConvCustom(Auth auth, DownReport down, ProgressGroup progressGroup)
+        static void Stage_Data_Xiaolu_Datalink_PlanCity_ConvCustom(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             //获取报告,获取报告文件地址,下载报告文件,保存到数据库
             Stage_Data_Xiaolu_Datalink_Base(auth, 1, 24, down, progressGroup, head =>
@@ -463,7 +464,7 @@ namespace QuaveNor.Ellanix
         /// <param name="down"></param>
         /// <param name="progressGroup"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Stage_Data_Xiaolu_Datalink_PlanCity_LandingPage(Auth auth, DownReport down, ProgressGroup progressGroup)
+        static void Stage_Data_Xiaolu_Datalink_PlanCity_LandingPage(SDK.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             //获取报告,获取报告文件地址,下载报告文件,保存到数据库
             Stage_Data_Xiaolu_Datalink_Base(auth, 2, 24, down, progressGroup, head =>
@@ -565,7 +566,7 @@ namespace QuaveNor.Ellanix
         /// <param name="funcItem"></param>
         /// <param name="funcIn"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Stage_Data_Xiaolu_Datalink_Base<T>(Auth auth, int reportType, int lType, DownReport down, ProgressGroup progressGroup, Func<CsvItems, T> funcItem, Func<Auth, T[], int> funcIn) where T : new()
+        static void Stage_Data_Xiaolu_Datalink_Base<T>(SDK.Auth auth, int reportType, int lType, DownReport down, ProgressGroup progressGroup, Func<CsvItems, T> funcItem, Func<SDK.Auth, T[], int> funcIn) where T : new()
         {
             var _type_str = string.Empty;
             // The lType values 5 and 24 pick a label. Any other value, such as the 12 used for

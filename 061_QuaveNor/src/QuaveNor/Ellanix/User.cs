@@ -1886,6 +1886,11 @@ namespace QuaveNor.Ellanix
             /// 通用验证码
             /// </summary>
             ValidCode = 4,
+
+            /// <summary>
+            /// 找回密码(重置密码的验证码即修改密码的验证码)
+            /// </summary>
+            ResetPwd = EditPwd,
         }
     }
 }

@@ -186,7 +186,7 @@ namespace Prilarix.Login.V3.BelnoDex.Controls
             var getStateIdReq = QuaveNor.Ellanix.Auth.GetState(new QuaveNor.Ellanix.Auth.MStateIdRequest
             {
                 AccountRole = (int)_User.AccRole,
-                Plat = EPlatform.Windows,
+                Plat = (QuaveNor.EPlatform)EPlatform.Windows,
                 Source = 1,
             });
 
@@ -302,7 +302,7 @@ namespace Prilarix.Login.V3.BelnoDex.Controls
                 }
                 else
                 {
-                    var tokenAccDetailsResult = SGetChildrenAccountByAccountId.Post(tokenResult.AccessToken);//子账号信息
+                    var tokenAccDetailsResult = Prilarix.Login.V3.Ali.Api.Feed.Account.GetChildrenAccountByAccountId.Post(tokenResult.AccessToken);//子账号信息
                     // If the sub-account query fails, resAcc stays null and the callback still
                     // gets that null.
                     if (tokenAccDetailsResult?.header?.status == ResultStatus.Success)

@@ -144,7 +144,7 @@ namespace Prilarix.Login.V3.SLanmenia.Controls
             try
             {
                 var req = obj as MLoginAccountRequest;
-                var result = Auth.LanmeNiaFix(new Auth.MLogonFixRequest()
+                var result = Auth.HuiChuanFix(new Auth.MLogonFixRequest()
                 {
                     UserName = req.LoginName,
                     Password = req.LoginPassword,
