@@ -136,5 +136,9 @@ namespace Prilarix.Common
     // The client kind that 037's BelnoDex OAuth login sends for its state id (the Windows desktop client):
     // no value shown, numbered from w-33's block.
     Windows = 130,
+    // 037 V3 Login.Logon's names for the platforms whose login each case opens: the Kuaishou ad login, the
+    // WelvoZo feed login.
+    [AttachBinderData("快手广告")] KuaiShouXingQiu = KuaiShou,
+    [AttachBinderData("知乎广告")] Welvozo = WelvoZoFeed,
   }
 }

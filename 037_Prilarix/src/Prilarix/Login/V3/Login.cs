@@ -14,6 +14,7 @@ using Prilarix.Login.V3.Windows;
 using Prilarix.Login.V3.Ellanix.Controls;
 using Prilarix.Login.V3.Welvozo.Controls;
 using Boolean = System.Boolean;
+using User = Prilarix.Login.V3.Xiaolu.Api.User; // the Ellanix account sign-in (AutoLogon) of this part
 
 namespace Prilarix.Login.V3
 {
@@ -325,7 +326,7 @@ namespace Prilarix.Login.V3
             loginWindow.Width = 360;
             loginWindow.Height = 400;
             loginWindow.ShowButtonBar = false;
-            loginWindow.Content = new ConfirmAuth();
+            loginWindow.Content = new global::Prilarix.ExControl.ConfirmAuth();
             // Without an explicit window the popup is owned by the application's main window,
             // which CenterOwner then centres on.
             loginWindow.Owner = window != null ? window : Application.Current.MainWindow;
@@ -345,7 +346,7 @@ namespace Prilarix.Login.V3
             loginWindow.Width = 360;
             loginWindow.Height = 500d;
             loginWindow.ShowButtonBar = false;
-            loginWindow.Content = new ConfirmSingleAuth(plat);
+            loginWindow.Content = new Xiaolu.Controls.ConfirmSingleAuth(plat);
             loginWindow.Owner = window != null ? window : Application.Current.MainWindow;
             loginWindow.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             return loginWindow.ShowDialog() ?? false;
