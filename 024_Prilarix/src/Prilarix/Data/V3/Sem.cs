@@ -208,6 +208,7 @@ namespace Prilarix.Data.V3
         public static Tables.TaskDeleteEditor TaskDeleteEditor { get; } = AddTable(new Tables.TaskDeleteEditor());
         public static Tables.TemplateReport TemplateReport { get; } = AddTable(new Tables.TemplateReport());
         public static Tables.UserAccountReportIndex UserAccountReportIndex { get; } = AddTable(new Tables.UserAccountReportIndex());
+        public static Tables.UUID UUID { get; } = AddTable(new Tables.UUID());
 
         /// <summary> The table classes; each takes its class's name as its table name. </summary>
         public static class Tables
@@ -260,28 +261,10 @@ namespace Prilarix.Data.V3
             {
                 public Column Prov { get; }
             }
-            public class AccountReportConvert : Table
+            public class AccountReportConvert : SEM.TableReportConvert
             {
-                public Column AccountId { get; } public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; }
-                public Column Cart { get; } public Column CartCost { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; }
-                public Column ClickWx { get; } public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; }
-                public Column CopyWx { get; } public Column CopyWxCost { get; } public Column Day { get; } public Column DeepConv { get; }
-                public Column DeepConvCost { get; } public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; }
-                public Column DialogueZx { get; } public Column DialogueZxCost { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column Fleave { get; } public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; }
-                public Column ITR { get; } public Column InvalidConv { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; }
-                public Column KfConv2 { get; } public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; }
-                public Column KfConv4 { get; } public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; }
-                public Column KfConv6 { get; } public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column Month { get; } public Column OpenWx { get; } public Column OpenWxCost { get; } public Column Order { get; }
-                public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; } public Column Phone { get; }
-                public Column PhoneCost { get; } public Column PlatId { get; } public Column Register { get; } public Column RegisterCost { get; }
-                public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; } public Column SignupCost { get; }
-                public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; } public Column TConv1Cost { get; }
-                public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
-                public Column TotalDialogue { get; } public Column TotalDialogueCost { get; } public Column TotalGuest { get; }
-                public Column TotalGuestCost { get; } public Column TotalLeave { get; } public Column TotalLeaveCost { get; } public Column WSR { get; }
-                public Column Week { get; } public Column Year { get; }
+                public Column AccountId { get; } public Column PlatId { get; } public Column TotalDialogue { get; } public Column TotalDialogueCost { get; }
+                public Column TotalGuest { get; } public Column TotalGuestCost { get; } public Column TotalLeave { get; } public Column TotalLeaveCost { get; }
             }
             public class AccountReportConvertCityRegion : Table
             {
@@ -1137,26 +1120,9 @@ namespace Prilarix.Data.V3
                 public Column City { get; } public Column GroupId { get; } public Column Prov { get; } public Column ZxArticleClicks { get; }
                 public Column ZxSiteClicks { get; }
             }
-            public class GroupReportConvert : Table
+            public class GroupReportConvert : SEM.TableReportConvert
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column Any { get; } public Column CAR { get; }
-                public Column Cart { get; } public Column CartCost { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; }
-                public Column ClickWx { get; } public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; }
-                public Column CopyWx { get; } public Column CopyWxCost { get; } public Column Day { get; } public Column DeepConv { get; }
-                public Column DeepConvCost { get; } public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; }
-                public Column DialogueZx { get; } public Column DialogueZxCost { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column Fleave { get; } public Column FleaveCost { get; } public Column GroupId { get; } public Column Guest { get; }
-                public Column GuestCost { get; } public Column ITR { get; } public Column InvalidConv { get; } public Column KfConv1 { get; }
-                public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; } public Column KfConv3 { get; }
-                public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; } public Column KfConv5 { get; }
-                public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; } public Column Login { get; }
-                public Column LoginCost { get; } public Column Month { get; } public Column OpenWx { get; } public Column OpenWxCost { get; }
-                public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; }
-                public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; } public Column RegisterCost { get; }
-                public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; } public Column SignupCost { get; }
-                public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; } public Column TConv1Cost { get; }
-                public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
-                public Column The { get; } public Column WSR { get; } public Column Week { get; } public Column Year { get; }
+                public Column Any { get; } public Column GroupId { get; } public Column The { get; }
             }
             public class GroupReportConvertStatis : SEM.TableReportConvertStatis
             {
@@ -1283,26 +1249,9 @@ namespace Prilarix.Data.V3
             {
                 public Column IdeaId { get; }
             }
-            public class IdeaReportConvert : Table
+            public class IdeaReportConvert : SEM.TableReportConvert
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column Cart { get; }
-                public Column CartCost { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Day { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; }
-                public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; }
-                public Column IdeaId { get; } public Column InvalidConv { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; }
-                public Column KfConv2 { get; } public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; }
-                public Column KfConv4 { get; } public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; }
-                public Column KfConv6 { get; } public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column Month { get; } public Column OpenWx { get; } public Column OpenWxCost { get; } public Column Order { get; }
-                public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; } public Column Phone { get; }
-                public Column PhoneCost { get; } public Column Register { get; } public Column RegisterCost { get; } public Column ScanWx { get; }
-                public Column ScanWxCost { get; } public Column Signup { get; } public Column SignupCost { get; } public Column Submit { get; }
-                public Column SubmitCost { get; } public Column TConv1 { get; } public Column TConv1Cost { get; } public Column TConv2 { get; }
-                public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; }
-                public Column Week { get; } public Column Year { get; }
+                public Column IdeaId { get; }
             }
             public class IdeaReportConvertStatis : SEM.TableReportConvertStatis
             {
@@ -1444,26 +1393,9 @@ namespace Prilarix.Data.V3
             {
                 public Column KeywordId { get; }
             }
-            public class KeywordReportConvert : Table
+            public class KeywordReportConvert : SEM.TableReportConvert
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column Cart { get; }
-                public Column CartCost { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Day { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; }
-                public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; }
-                public Column InvalidConv { get; } public Column KeywordId { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; }
-                public Column KfConv2 { get; } public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; }
-                public Column KfConv4 { get; } public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; }
-                public Column KfConv6 { get; } public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column Month { get; } public Column OpenWx { get; } public Column OpenWxCost { get; } public Column Order { get; }
-                public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; } public Column Phone { get; }
-                public Column PhoneCost { get; } public Column Register { get; } public Column RegisterCost { get; } public Column Returns { get; }
-                public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; } public Column SignupCost { get; }
-                public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; } public Column TConv1Cost { get; }
-                public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
-                public Column WSR { get; } public Column Week { get; } public Column Year { get; }
+                public Column KeywordId { get; } public Column Returns { get; }
             }
             public class KeywordReportConvertStatis : SEM.TableReportConvertStatis
             {
@@ -1715,26 +1647,9 @@ namespace Prilarix.Data.V3
                 public Column City { get; } public Column PlanId { get; } public Column Prov { get; } public Column The { get; }
                 public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class PlanReportConvert : Table
+            public class PlanReportConvert : SEM.TableReportConvert
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column Cart { get; }
-                public Column CartCost { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Day { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; }
-                public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; }
-                public Column InvalidConv { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; } public Column KfConv2 { get; }
-                public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; } public Column KfConv4 { get; }
-                public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; } public Column KfConv6 { get; }
-                public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; } public Column Month { get; }
-                public Column OpenWx { get; } public Column OpenWxCost { get; } public Column Order { get; } public Column OrderCost { get; }
-                public Column Payment { get; } public Column PaymentCost { get; } public Column Phone { get; } public Column PhoneCost { get; }
-                public Column PlanId { get; } public Column Register { get; } public Column RegisterCost { get; } public Column ScanWx { get; }
-                public Column ScanWxCost { get; } public Column Signup { get; } public Column SignupCost { get; } public Column Submit { get; }
-                public Column SubmitCost { get; } public Column TConv1 { get; } public Column TConv1Cost { get; } public Column TConv2 { get; }
-                public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; }
-                public Column Week { get; } public Column Year { get; }
+                public Column PlanId { get; }
             }
             public class PlanReportConvertCityRegion : Table
             {
@@ -1993,26 +1908,9 @@ namespace Prilarix.Data.V3
             {
                 public Column IdeaId { get; } public Column KeywordId { get; }
             }
-            public class SearchwordReportConvert : Table
+            public class SearchwordReportConvert : SEM.TableReportConvert
             {
-                public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column Cart { get; }
-                public Column CartCost { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; } public Column ClickWx { get; }
-                public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; } public Column CopyWx { get; }
-                public Column CopyWxCost { get; } public Column Day { get; } public Column DeepConv { get; } public Column DeepConvCost { get; }
-                public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; } public Column DialogueZx { get; }
-                public Column DialogueZxCost { get; } public Column Download { get; } public Column DownloadCost { get; } public Column Fleave { get; }
-                public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; } public Column ITR { get; }
-                public Column IdeaId { get; } public Column InvalidConv { get; } public Column KeywordId { get; } public Column KfConv1 { get; }
-                public Column KfConv1Cost { get; } public Column KfConv2 { get; } public Column KfConv2Cost { get; } public Column KfConv3 { get; }
-                public Column KfConv3Cost { get; } public Column KfConv4 { get; } public Column KfConv4Cost { get; } public Column KfConv5 { get; }
-                public Column KfConv5Cost { get; } public Column KfConv6 { get; } public Column KfConv6Cost { get; } public Column Login { get; }
-                public Column LoginCost { get; } public Column Month { get; } public Column OpenWx { get; } public Column OpenWxCost { get; }
-                public Column Order { get; } public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; }
-                public Column Phone { get; } public Column PhoneCost { get; } public Column Register { get; } public Column RegisterCost { get; }
-                public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Searchword { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column WSR { get; } public Column Week { get; } public Column Year { get; }
+                public Column IdeaId { get; } public Column KeywordId { get; } public Column Searchword { get; }
             }
             public class SearchwordReportSup : SEM.TableReport
             {
@@ -2119,6 +2017,11 @@ namespace Prilarix.Data.V3
             public class TemplateReport : SEM.TableReport
             {
                 public Column IdeaId { get; }
+            }
+            /// <summary> The account's next free local IDs (AddMaterialID): one row, one counter per level. </summary>
+            public class UUID : Table
+            {
+                public Column GroupUUID { get; } public Column IdeaUUID { get; } public Column KeywordUUID { get; } public Column PlanUUID { get; }
             }
             public class UserAccountReportIndex : Table
             {
