@@ -1906,7 +1906,7 @@ namespace Prilarix.Data.V3
             }
             public class SearchwordReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
-                public Column IdeaId { get; } public Column KeywordId { get; }
+                public Column IdeaId { get; } public Column KeywordId { get; } public Column MatchType { get; } public Column Searchword { get; }
             }
             public class SearchwordReportConvert : SEM.TableReportConvert
             {
