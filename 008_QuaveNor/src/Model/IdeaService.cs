@@ -168,6 +168,12 @@ namespace QuaveNor.Model
         public long? IdeaTemplateId { get; set; }
 
         /// <summary>
+        /// The template creative's content as the platform gives it (JSON; Velsalix AdapterIdea sets it,
+        /// the SEM DataMethods parse it by IdeaTemplateId)
+        /// </summary>
+        public string IdeaContent { get; set; }
+
+        /// <summary>
         /// 创意图片地址 不使用素材库时必传。
         /// </summary>
         public string PicImg { get; set; }

@@ -44,6 +44,10 @@ namespace QuaveNor.Model
         /// </summary>
         public int? MatchType { get; set; }
         /// <summary>
+        /// Price type code (the Sogou keyword file's PriceType column; the Sem Keyword table's PriceType)
+        /// </summary>
+        public int? PriceType { get; set; }
+        /// <summary>
         /// 推广单元是否暂停
         /// </summary>
         public bool? Pause { get; set; }

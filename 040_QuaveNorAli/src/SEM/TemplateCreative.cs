@@ -1139,6 +1139,7 @@ namespace QuaveNor.Ali.SEM
             public string target_url;
             public string pic_img;
             public string androiddownload_url;
+            public string androiddetail_url;
             public string package_name_h1;
             public string package_version_h1;
             public string developer_h1;
@@ -1957,6 +1958,20 @@ namespace QuaveNor.Ali.SEM
             public string text3;
             [JsonProperty("3_subpath_url")]
             public string target3;
+            [JsonProperty("tag4_h1")]
+            public string tag4h1;
+            [JsonProperty("4_subpath_text")]
+            public string text4;
+            [JsonProperty("4_subpath_url")]
+            public string target4;
+        }
+
+        /// <summary>
+        /// Template 1000, the highlight: its logo image (the Sem Highlight table's LogoImg).
+        /// </summary>
+        public class Template_Highlight
+        {
+            public string logo_img;
         }
 
         /// <summary>

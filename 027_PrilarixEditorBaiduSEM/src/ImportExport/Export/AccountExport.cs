@@ -1,3 +1,6 @@
+// The export column lists of the SEM tables both editors share (Sem): the Sogou editor's ExportColumnConfig holds them.
+using ExportColumnConfig = Prilarix.Editor.SogouSEM.ImportExport.Export.ExportColumnConfig;
+
 namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
 {
     using System;

@@ -56,6 +56,10 @@ namespace QuaveNor.Model
     public class ImageFileInfo
     {
         public long PicId { get; set; }
+        /// <summary>图片ID、MD5 与素材目录（SEM DataMethods.GetImageMd5DetailEvent 填写）</summary>
+        public long ImageId { get; set; }
+        public string Md5 { get; set; }
+        public string MaterialPath { get; set; }
         /// <summary>本地素材文件路径（不含扩展名）</summary>
         public string Path { get; set; }
         public string Extension { get; set; }

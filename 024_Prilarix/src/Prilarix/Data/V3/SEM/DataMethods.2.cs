@@ -155,8 +155,8 @@ namespace Prilarix.Data.V3.SEM
                     case 0:
                         // JSON that deserializes to null is replaced by an empty model, so the
                         // columns are still written, with the model's default values.
-                        var creative = MyJson.Deserialize<QuaveNor.SEM.Velsalix.Model.DefaultCreative>(o.IdeaContent);
-                        if (creative == null) creative = new QuaveNor.SEM.Velsalix.Model.DefaultCreative();
+                        var creative = MyJson.Deserialize<QuaveNor.Ali.SEM.TemplateCreative.DefaultCreative>(o.IdeaContent);
+                        if (creative == null) creative = new QuaveNor.Ali.SEM.TemplateCreative.DefaultCreative();
 
                         Parameters_IdeaList.Add(Sem.IdeaList.Title, creative.title);
                         Parameters_IdeaList.Add(Sem.IdeaList.Description1, creative.desc_text);
@@ -178,8 +178,8 @@ namespace Prilarix.Data.V3.SEM
 
                         return pl;
                     case 1001:
-                        var android = MyJson.Deserialize<QuaveNor.SEM.Velsalix.Model.Template_SeniorAndroid>(o.IdeaContent);
-                        if (android == null) android = new QuaveNor.SEM.Velsalix.Model.Template_SeniorAndroid();
+                        var android = MyJson.Deserialize<QuaveNor.Ali.SEM.TemplateCreative.Template_SeniorAndroid>(o.IdeaContent);
+                        if (android == null) android = new QuaveNor.Ali.SEM.TemplateCreative.Template_SeniorAndroid();
 
                         // Templates other than 0 and 10 keep no title or descriptions in the list
                         // table.
@@ -207,8 +207,8 @@ namespace Prilarix.Data.V3.SEM
                          // the Android row is inserted.
                          return null;
                         case 1005:
-                        var ios = MyJson.Deserialize<QuaveNor.SEM.Velsalix.Model.Template_SeniorIos>(o.IdeaContent);
-                        if (ios == null) ios = new QuaveNor.SEM.Velsalix.Model.Template_SeniorIos();
+                        var ios = MyJson.Deserialize<QuaveNor.Ali.SEM.TemplateCreative.Template_SeniorIos>(o.IdeaContent);
+                        if (ios == null) ios = new QuaveNor.Ali.SEM.TemplateCreative.Template_SeniorIos();
 
                         Parameters_IdeaList.Add(Sem.IdeaList.Title, (string)null);
                         Parameters_IdeaList.Add(Sem.IdeaList.Description1, (string)null);
@@ -229,8 +229,8 @@ namespace Prilarix.Data.V3.SEM
 
                          return null;
                         case 1002:
-                        var phone = MyJson.Deserialize<QuaveNor.SEM.Velsalix.Model.Template_SeniorIndustryCss>(o.IdeaContent);
-                        if (phone == null) phone = new QuaveNor.SEM.Velsalix.Model.Template_SeniorIndustryCss();
+                        var phone = MyJson.Deserialize<QuaveNor.Ali.SEM.TemplateCreative.Template_SeniorIndustryCss>(o.IdeaContent);
+                        if (phone == null) phone = new QuaveNor.Ali.SEM.TemplateCreative.Template_SeniorIndustryCss();
 
 
                         Parameters_IdeaList.Add(Sem.IdeaList.Title, (string)null);
@@ -251,8 +251,8 @@ namespace Prilarix.Data.V3.SEM
 
                          return null;
                         case 1003:
-                        var sublink = MyJson.Deserialize<QuaveNor.SEM.Velsalix.Model.Template_SeniorSubChain>(o.IdeaContent);
-                        if (sublink == null) sublink = new QuaveNor.SEM.Velsalix.Model.Template_SeniorSubChain();
+                        var sublink = MyJson.Deserialize<QuaveNor.Ali.SEM.TemplateCreative.Template_SeniorSubChain>(o.IdeaContent);
+                        if (sublink == null) sublink = new QuaveNor.Ali.SEM.TemplateCreative.Template_SeniorSubChain();
 
 
                         Parameters_IdeaList.Add(Sem.IdeaList.Title, (string)null);
@@ -278,8 +278,8 @@ namespace Prilarix.Data.V3.SEM
 
                          return null;
                         case 1000:
-                        var highlight = MyJson.Deserialize<QuaveNor.SEM.Velsalix.Model.Template_Highlight>(o.IdeaContent);
-                        if (highlight == null) highlight = new QuaveNor.SEM.Velsalix.Model.Template_Highlight();
+                        var highlight = MyJson.Deserialize<QuaveNor.Ali.SEM.TemplateCreative.Template_Highlight>(o.IdeaContent);
+                        if (highlight == null) highlight = new QuaveNor.Ali.SEM.TemplateCreative.Template_Highlight();
 
 
                         Parameters_IdeaList.Add(Sem.IdeaList.Title, (string)null);
@@ -301,8 +301,8 @@ namespace Prilarix.Data.V3.SEM
                     // Template 10 writes its title and descriptions both to the list table and to
                     // SeniorCss.
                     case 10:
-                        var seniorcss = MyJson.Deserialize<QuaveNor.SEM.Velsalix.Model.Template_SeniorCss>(o.IdeaContent);
-                        if (seniorcss == null) seniorcss = new QuaveNor.SEM.Velsalix.Model.Template_SeniorCss();
+                        var seniorcss = MyJson.Deserialize<QuaveNor.Ali.SEM.TemplateCreative.Template_SeniorCss>(o.IdeaContent);
+                        if (seniorcss == null) seniorcss = new QuaveNor.Ali.SEM.TemplateCreative.Template_SeniorCss();
 
                         Parameters_IdeaList.Add(Sem.IdeaList.Title, seniorcss.title);
                         Parameters_IdeaList.Add(Sem.IdeaList.Description1, seniorcss.desc1_text);

@@ -580,7 +580,7 @@ namespace Prilarix.Data.V3.SEM
                 }
                 else if (ids[0].GetType() == typeof(Int64))
                 {
-                    reader.WhereBuilder = Sem.ImagesMd5.Id == ids.Select(o => o.ToInt64()).ToArray();
+                    reader.WhereBuilder = Sem.ImagesMd5.Id == ids.Select(o => MyConvert.ToInt64(o)).ToArray();
                 }
             }
             // The material path is looked up once and shared by every returned row.
@@ -606,8 +606,8 @@ namespace Prilarix.Data.V3.SEM
                 PicUrl = o.AsString(Sem.Picture.url),
                 Tags = o.AsString(Sem.Picture.tags),
                 Width = o.AsInt32(Sem.Picture.width),
-                UpdateTime = o.AsInt64(Sem.Picture.updateTime),
-                AddTime = o.AsInt64(Sem.Picture.addTime),
+                UpdateTime = o[Sem.Picture.updateTime],
+                AddTime = o[Sem.Picture.addTime],
             }).ToList();
         }
         #endregion

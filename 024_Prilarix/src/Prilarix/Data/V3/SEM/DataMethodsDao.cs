@@ -28,7 +28,7 @@ namespace Prilarix.Data.V3.SEM
                 // instead of a parameter set, so callers must expect null for Velsalix ideas.
                 if (r.IdeaTemplateId == 0)
                 {
-                    var tmp = Prilarix.Common.MyJson.Deserialize<QuaveNor.SEM.Velsalix.Model.DefaultCreative>(r.IdeaContent);
+                    var tmp = Prilarix.Common.MyJson.Deserialize<QuaveNor.Ali.SEM.TemplateCreative.DefaultCreative>(r.IdeaContent);
                     // Unreadable or empty JSON yields null. The method then returns null rather
                     // than adding a TitleDesc built from nothing.
                     if (tmp == null)
