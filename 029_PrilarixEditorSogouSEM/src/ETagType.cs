@@ -23,6 +23,27 @@ namespace Prilarix.Editor.SogouSEM
 		[AttachBinderData("修改")]
 		Modify = Update,
 		[AttachBinderData("修改")]
-		Edit = Update
+		Edit = Update,
+
+		/// <summary>The other spellings the Bll, the editors and the importers use (BKeywordEditor, BPlanEditor, the CSV
+		/// importers): 新增 as Insert/New/增加, 修改 as 修改, 删除 as ToDelete, 无修改 as NONE/Normal/NoChanged/Original.</summary>
+		[AttachBinderData("新增")]
+		Insert = Add,
+		[AttachBinderData("新增")]
+		New = Add,
+		[AttachBinderData("新增")]
+		增加 = Add,
+		[AttachBinderData("修改")]
+		修改 = Update,
+		[AttachBinderData("删除")]
+		ToDelete = Delete,
+		[AttachBinderData("无修改")]
+		NONE = Default,
+		[AttachBinderData("无修改")]
+		Normal = Default,
+		[AttachBinderData("无修改")]
+		NoChanged = Default,
+		[AttachBinderData("无修改")]
+		Original = Default
 	}
 }

@@ -42,6 +42,15 @@ namespace Prilarix.Editor.SogouSEM
         internal static ILog joifuEmIL => LogHelper.Log;
     }
 
+    // The same logger under the holder's obscured name (BKeyword, CsvImportHelperQH360).
+    internal static class RA7Q76ulCTDsFnxweD
+    {
+        internal static class cdrX2UxHoolg26ybVL
+        {
+            internal static ILog joifuEmIL => LogHelper.Log;
+        }
+    }
+
     internal static class LogAdapter
     {
         internal static ILog Loger => LogHelper.Log;
