@@ -402,6 +402,9 @@ namespace QuaveNor
         // The spelling DataMethods.39 gates its deletes of the HuiChuan (FeedHuiChuan) material
         // tables with: the platform whose tables they are.
         头条磁力 = HuiChuan,
+        // The platform 007's Baidu AccountLogin checks its error codes under; no value shows in the
+        // code, so it takes the number Prilarix.Common.EPlatform.Taobao has (153).
+        Taobao = 153,
     }
 
     public enum ERecharge

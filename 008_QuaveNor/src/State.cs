@@ -5,13 +5,13 @@ namespace QuaveNor
         /// <summary>
         /// One Status client is shared by every call in the process.
         /// </summary>
-        private static QuaveNor.Toutiao.Status statusClient = new Toutiao.Status();
+        private static QuaveNor.Queue.QueueStatusService statusClient = new Queue.QueueStatusService();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int GetQueueStatus(string uniqueid, string removeid)
         {
-            var res= statusClient.GetQueueStatus(new Toutiao.Status.QueueStatusRequest() { uniqueid = uniqueid, removeid = removeid });
-            if (res.status == Xiaolu.Result< Toutiao.Status.QueueStatusResponse >.RequestStatus.OK)
+            var res= statusClient.GetQueueStatus(new Queue.QueueStatusService.QueueStatusRequest() { uniqueid = uniqueid, removeid = removeid });
+            if (res.status == Ellanix.ResutStatus.Success)
             {
                 return res.body.state;
             }

@@ -8,6 +8,9 @@ namespace QuaveNor.Feed.Lanmenia
 		Pause = 0,
 		Auditing = 1,
 		Enable = 2,
-		Unextension = 5
+		Unextension = 5,
+		// 021 DataMethods stores a creative with no state as Editing (held locally, not yet sent);
+		// the code shows no value for it, so it takes a number no platform state uses.
+		Editing = 150
 	}
 }

@@ -32,6 +32,11 @@ namespace QuaveNor.Feed.Lanmenia
 		Other = 21,
 		优先上下文优化 = 22,
 		优先转化 = 23,
-		优先粉丝关注 = 24
+		优先粉丝关注 = 24,
+		// 021 DataMethods: 转化量 is the conversion target (Conv); 成本控制 and 产品 show no value in
+		// the code and take numbers no other member uses.
+		转化量 = Conv,
+		成本控制 = 150,
+		产品 = 151
 	}
 }

@@ -11,6 +11,8 @@ namespace QuaveNor.Feed.Lanmenia
 		NotInSchedule,
 		Auditing,
 		AuditReject,
-		SoonUnderBudget = 7
+		SoonUnderBudget = 7,
+		// 021 DataMethods stores a plan with no state as 计划审核中: the plan under review.
+		计划审核中 = Auditing
 	}
 }

@@ -133,5 +133,13 @@ namespace Prilarix.Common
     JzsJwIdea = 33,
     SH = 34,
     SearchEbusiness = 35,
+    // The platforms whose single sign-in 037 ConfirmSingleAuth shows a picture for (Steam "WT", Youpin
+    // "Youpin898", NetEase), and the one 007's Baidu AccountLogin checks its error codes under (Taobao):
+    // no value shows in the code, so they take numbers of their own (150-153; QuaveNor.EPlatform.Taobao
+    // has the same number).
+    Steam = 150,
+    Youpin = 151,
+    NetEase = 152,
+    Taobao = 153,
   }
 }

@@ -144,5 +144,22 @@ public enum EFilterSign
 	[AttachBinderData("左包含")]
 	左包含 = 左匹配,
 	[AttachBinderData("右包含")]
-	右包含 = 右匹配
+	右包含 = 右匹配,
+	// Names the feed clients' filters (012, 064 FilterWhereManager) use. 精确匹配 and 未匹配 sit in the
+	// same switch as 等于 and 不等于, so they take numbers of their own (the code shows none); the
+	// others are the members above under 064's names (In/NotIn: the value is one of the list).
+	[AttachBinderData("精确匹配")]
+	精确匹配 = 150,
+	[AttachBinderData("未匹配")]
+	未匹配 = 151,
+	[AttachBinderData("包含在")]
+	In = 包含在,
+	[AttachBinderData("不包含在")]
+	NotIn = 不包含在,
+	[AttachBinderData("大于等于")]
+	DLargeEqual = GreaterEqual,
+	[AttachBinderData("小于等于")]
+	DSmallEqual = LesserEqual,
+	[AttachBinderData("以...开始")]
+	StartWith = StartsWith
 }

@@ -20,6 +20,11 @@ namespace Prilarix.Login.V3.Ali.Api
         /// <summary>
         /// 系统错误
         /// </summary>
-        SystemFailure=3
+        SystemFailure=3,
+        /// <summary>
+        /// 未设置: a result whose outcome is not set yet (038 ResultModel starts so); the code shows
+        /// no value, so it takes one outside the server's codes.
+        /// </summary>
+        NONE = -1
     }
 }
