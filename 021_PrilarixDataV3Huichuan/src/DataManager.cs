@@ -2,6 +2,8 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Model;
+using Material = QuaveNor.Feed.Lanmenia.Material;
+using Report = QuaveNor.Feed.Lanmenia.Report;
 namespace Prilarix.Data.V3.Huichuan
 {
 public class DataManager

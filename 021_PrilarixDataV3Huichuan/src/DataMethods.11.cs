@@ -433,7 +433,7 @@ namespace Prilarix.Data.V3.Huichuan
             List<Parameters> p2s = new List<Parameters>();
             foreach (var item in datas)
             {
-                p1s.Add(GetKeywordParameters(item, out var ps));
+                p1s.Add(KeywordInfoTo_Keyword(item, out var ps));
                 p2s.Add(ps);
             }
             // KeywordList is written first. Keyword rows are inserted only if that insert affected

@@ -173,81 +173,81 @@ namespace Prilarix.Data.V3.Huichuan
             int effect_nmu = 0;
             foreach (var component in datas)
             {
-                list_component_list.Add(ComponentInfoTo_Component(auth.AccountId, component));
+                list_component_list.Add(Componentlist(auth.AccountId, component));
                 // StyleType selects which detail table a component also goes into. A value with no
                 // matching case gets a ComponentList row and no detail row, with no error raised.
                 switch (component.StyleType)
                 {
                     case 105017:
-                        list_component_LongLabel.Add(LongLabel(auth.AccountId, component));
+                        list_component_LongLabel.Add(ComponentLongLabel(auth.AccountId, component));
                         break;
                     case 101002:
-                        list_component_Highlights.Add(Highlights(auth.AccountId, component));
+                        list_component_Highlights.Add(ComponentHighlights(auth.AccountId, component));
                         break;
                     case 101005:
-                        list_component_SearchBigPic.Add(SearchBigPic(auth.AccountId, component));
+                        list_component_SearchBigPic.Add(ComponentSearchBigPic(auth.AccountId, component));
                         break;
                     case 105051:
-                        list_component_SeacherThreePic.Add(SeacherThreePic(auth.AccountId, component));
+                        list_component_SeacherThreePic.Add(ComponentSeacherThreePic(auth.AccountId, component));
                         break;
                     case 101050:
-                        list_component_SinglePic.Add(SinglePic(auth.AccountId, component));
+                        list_component_SinglePic.Add(ComponentSinglePic(auth.AccountId, component));
                         break;
                     case 105018:
-                        list_component_shortLabel.Add(ShortLabel(auth.AccountId, component));
+                        list_component_shortLabel.Add(ComponentShortLabel(auth.AccountId, component));
                         break;
                     case 105001:
-                        list_component_StructDescription.Add(StructDescription(auth.AccountId, component));
+                        list_component_StructDescription.Add(ComponentStructDescription(auth.AccountId, component));
                         break;
                     case 102001:
-                        list_component_LongChain.Add(LongChain(auth.AccountId, component));
+                        list_component_LongChain.Add(ComponentLongChain(auth.AccountId, component));
                         break;
                     case 102002:
-                        list_component_ShortChain.Add(ShortChain(auth.AccountId, component));
+                        list_component_ShortChain.Add(ComponentShortChain(auth.AccountId, component));
                         break;
                     case 105003:
-                        list_component_Shortlabelchain.Add(Shortlabelchain(auth.AccountId, component));
+                        list_component_Shortlabelchain.Add(ComponentShortlabelchain(auth.AccountId, component));
                         break;
                     case 105016:
-                        list_component_HotGuide.Add(HotGuide(auth.AccountId, component));
+                        list_component_HotGuide.Add(ComponentHotGuide(auth.AccountId, component));
                         break;
                     case 105019:
-                        list_component_LongLabelChain.Add(LongLabelChain(auth.AccountId, component));
+                        list_component_LongLabelChain.Add(Add_ComponentLongLabelChainRow(auth.AccountId, component));
                         break;
                     case 105053:
-                        list_component_GoodsCard.Add(GoodsCard(auth.AccountId, component));
+                        list_component_GoodsCard.Add(Add_ComponentGoodsCardRow(auth.AccountId, component));
                         break;
                     case 105009:
-                        list_component_GoodsContentDetails.Add(GoodsContentDetails(auth.AccountId, component));
+                        list_component_GoodsContentDetails.Add(Add_ComponentGoodsContentDetailsRow(auth.AccountId, component));
                         break;
                     case 105008:
-                        list_component_GoodsWindow.Add(GoodsWindow(auth.AccountId, component));
+                        list_component_GoodsWindow.Add(Add_ComponentGoodsWindowRow(auth.AccountId, component));
                         break;
                     case 105012:
-                        list_component_GoodsHologram.Add(GoodsHologram(auth.AccountId, component));
+                        list_component_GoodsHologram.Add(Add_ComponentGoodsHologramRow(auth.AccountId, component));
                         break;
                     case 105020:
-                        list_component_ServiceBooking.Add(ServiceBooking(auth.AccountId, component));
+                        list_component_ServiceBooking.Add(Add_ComponentServiceBookingRow(auth.AccountId, component));
                         break;
                     case 105050:
                         // AndroidApp and AndroidAppDetail take the whole Auth, unlike the other
                         // builders, which take only AccountId.
-                        list_component_AndroidApp.Add(AndroidApp(auth, component));
+                        list_component_AndroidApp.Add(Add_ComponentAndroidAppRow(auth, component));
                         break;
                     case 105010:
-                        list_component_AndroidAppDetail.Add(AndroidAppDetail(auth, component));
+                        list_component_AndroidAppDetail.Add(Add_ComponentAndroidAppDetailRow(auth, component));
                         break;
                     case 105052:
-                        list_component_IosApp.Add(IosApp(auth.AccountId, component));
+                        list_component_IosApp.Add(Add_ComponentIosAppRow(auth.AccountId, component));
                         break;
                     case 105033:
-                        list_component_IosAppDetail.Add(IosAppDetail(auth.AccountId, component));
+                        list_component_IosAppDetail.Add(Add_ComponentIosAppDetailRow(auth.AccountId, component));
                         break;
                     case 103006:
-                        list_component_Phone.Add(Phone(auth.AccountId, component));
+                        list_component_Phone.Add(CreateComponentTelephone(auth.AccountId, component));
                         break;
                     case 105007:
-                        list_component_Form.Add(Form(auth.AccountId, component));
+                        list_component_Form.Add(CreateComponentForm(auth.AccountId, component));
                         break;
                 }
             }
@@ -365,7 +365,7 @@ namespace Prilarix.Data.V3.Huichuan
             {
                 // Every component updates its ComponentList row by ComponentId. Null fields in the
                 // built parameters leave existing columns as they are.
-                commands.Add(HuiChuan.ComponentList.UpdateIgnoreNull(ComponentInfoTo_Component(auth.AccountId, component), HuiChuan.ComponentList.ComponentId == component.ComponentId));
+                commands.Add(HuiChuan.ComponentList.UpdateIgnoreNull(Componentlist(auth.AccountId, component), HuiChuan.ComponentList.ComponentId == component.ComponentId));
                 // The case values here must stay in step with ListEvent, or an edited component
                 // updates a different detail table from the one it was inserted into. An unmatched
                 // StyleType updates only ComponentList.
@@ -374,73 +374,73 @@ namespace Prilarix.Data.V3.Huichuan
                     case 105017:
                         // The detail tables key on ComponentID, while ComponentList uses
                         // ComponentId. Both are matched against the same component.ComponentId.
-                        commands.Add(HuiChuan.ComponentLongLabel.UpdateIgnoreNull(LongLabel(auth.AccountId, component), HuiChuan.ComponentLongLabel.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentLongLabel.UpdateIgnoreNull(ComponentLongLabel(auth.AccountId, component), HuiChuan.ComponentLongLabel.ComponentID == component.ComponentId));
                         break;
                     case 105018:
-                        commands.Add(HuiChuan.ComponentShortLabel.UpdateIgnoreNull(ShortLabel(auth.AccountId, component), HuiChuan.ComponentShortLabel.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentShortLabel.UpdateIgnoreNull(ComponentShortLabel(auth.AccountId, component), HuiChuan.ComponentShortLabel.ComponentID == component.ComponentId));
                         break;
                     case 105001:
-                        commands.Add(HuiChuan.ComponentStructDescription.UpdateIgnoreNull(StructDescription(auth.AccountId, component), HuiChuan.ComponentStructDescription.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentStructDescription.UpdateIgnoreNull(ComponentStructDescription(auth.AccountId, component), HuiChuan.ComponentStructDescription.ComponentID == component.ComponentId));
                         break;
                     case 101002:
-                        commands.Add(HuiChuan.ComponentHighlights.UpdateIgnoreNull(Highlights(auth.AccountId, component), HuiChuan.ComponentHighlights.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentHighlights.UpdateIgnoreNull(ComponentHighlights(auth.AccountId, component), HuiChuan.ComponentHighlights.ComponentID == component.ComponentId));
                         break;
                     case 101005:
-                        commands.Add(HuiChuan.ComponentSearchBigPic.UpdateIgnoreNull(SearchBigPic(auth.AccountId, component), HuiChuan.ComponentSearchBigPic.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentSearchBigPic.UpdateIgnoreNull(ComponentSearchBigPic(auth.AccountId, component), HuiChuan.ComponentSearchBigPic.ComponentID == component.ComponentId));
                         break;
                     case 105051:
-                        commands.Add(HuiChuan.ComponentSeacherThreePic.UpdateIgnoreNull(SeacherThreePic(auth.AccountId, component), HuiChuan.ComponentSeacherThreePic.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentSeacherThreePic.UpdateIgnoreNull(ComponentSeacherThreePic(auth.AccountId, component), HuiChuan.ComponentSeacherThreePic.ComponentID == component.ComponentId));
                         break;
                     case 101050:
-                        commands.Add(HuiChuan.ComponentSinglePic.UpdateIgnoreNull(SinglePic(auth.AccountId, component), HuiChuan.ComponentSinglePic.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentSinglePic.UpdateIgnoreNull(ComponentSinglePic(auth.AccountId, component), HuiChuan.ComponentSinglePic.ComponentID == component.ComponentId));
                         break;
                     case 102001:
-                        commands.Add(HuiChuan.ComponentLongChain.UpdateIgnoreNull(LongChain(auth.AccountId, component), HuiChuan.ComponentLongChain.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentLongChain.UpdateIgnoreNull(ComponentLongChain(auth.AccountId, component), HuiChuan.ComponentLongChain.ComponentID == component.ComponentId));
                         break;
                     case 102002:
-                        commands.Add(HuiChuan.ComponentShortChain.UpdateIgnoreNull(ShortChain(auth.AccountId, component), HuiChuan.ComponentShortChain.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentShortChain.UpdateIgnoreNull(ComponentShortChain(auth.AccountId, component), HuiChuan.ComponentShortChain.ComponentID == component.ComponentId));
                         break;
                     case 105003:
-                        commands.Add(HuiChuan.ComponentShortlabelchain.UpdateIgnoreNull(Shortlabelchain(auth.AccountId, component), HuiChuan.ComponentShortlabelchain.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentShortlabelchain.UpdateIgnoreNull(ComponentShortlabelchain(auth.AccountId, component), HuiChuan.ComponentShortlabelchain.ComponentID == component.ComponentId));
                         break;
                     case 105016:
-                        commands.Add(HuiChuan.ComponentHotGuide.UpdateIgnoreNull(HotGuide(auth.AccountId, component), HuiChuan.ComponentHotGuide.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentHotGuide.UpdateIgnoreNull(ComponentHotGuide(auth.AccountId, component), HuiChuan.ComponentHotGuide.ComponentID == component.ComponentId));
                         break;
                     case 105019:
-                        commands.Add(HuiChuan.ComponentLongLabelChain.UpdateIgnoreNull(LongLabelChain(auth.AccountId, component), HuiChuan.ComponentLongLabelChain.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentLongLabelChain.UpdateIgnoreNull(Add_ComponentLongLabelChainRow(auth.AccountId, component), HuiChuan.ComponentLongLabelChain.ComponentID == component.ComponentId));
                         break;
                     case 105053:
-                        commands.Add(HuiChuan.ComponentGoodsCard.UpdateIgnoreNull(GoodsCard(auth.AccountId, component), HuiChuan.ComponentGoodsCard.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentGoodsCard.UpdateIgnoreNull(Add_ComponentGoodsCardRow(auth.AccountId, component), HuiChuan.ComponentGoodsCard.ComponentID == component.ComponentId));
                         break;
                     case 105009:
-                        commands.Add(HuiChuan.ComponentGoodsContentDetails.UpdateIgnoreNull(GoodsContentDetails(auth.AccountId, component), HuiChuan.ComponentGoodsContentDetails.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentGoodsContentDetails.UpdateIgnoreNull(Add_ComponentGoodsContentDetailsRow(auth.AccountId, component), HuiChuan.ComponentGoodsContentDetails.ComponentID == component.ComponentId));
                         break;
                     case 105008:
-                        commands.Add(HuiChuan.ComponentGoodsWindow.UpdateIgnoreNull(GoodsWindow(auth.AccountId, component), HuiChuan.ComponentGoodsWindow.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentGoodsWindow.UpdateIgnoreNull(Add_ComponentGoodsWindowRow(auth.AccountId, component), HuiChuan.ComponentGoodsWindow.ComponentID == component.ComponentId));
                         break;
                     case 105012:
-                        commands.Add(HuiChuan.ComponentGoodsHologram.UpdateIgnoreNull(GoodsHologram(auth.AccountId, component), HuiChuan.ComponentGoodsHologram.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentGoodsHologram.UpdateIgnoreNull(Add_ComponentGoodsHologramRow(auth.AccountId, component), HuiChuan.ComponentGoodsHologram.ComponentID == component.ComponentId));
                         break;
                     case 105020:
-                        commands.Add(HuiChuan.ComponentServiceBooking.UpdateIgnoreNull(ServiceBooking(auth.AccountId, component), HuiChuan.ComponentServiceBooking.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentServiceBooking.UpdateIgnoreNull(Add_ComponentServiceBookingRow(auth.AccountId, component), HuiChuan.ComponentServiceBooking.ComponentID == component.ComponentId));
                         break;
                     case 105050:
-                        commands.Add(HuiChuan.ComponentAndroidApp.UpdateIgnoreNull(AndroidApp(auth, component), HuiChuan.ComponentAndroidApp.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentAndroidApp.UpdateIgnoreNull(Add_ComponentAndroidAppRow(auth, component), HuiChuan.ComponentAndroidApp.ComponentID == component.ComponentId));
                         break;
                     case 105010:
-                        commands.Add(HuiChuan.ComponentAndroidAppDetail.UpdateIgnoreNull(AndroidAppDetail(auth, component), HuiChuan.ComponentAndroidAppDetail.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentAndroidAppDetail.UpdateIgnoreNull(Add_ComponentAndroidAppDetailRow(auth, component), HuiChuan.ComponentAndroidAppDetail.ComponentID == component.ComponentId));
                         break;
                     case 105052:
-                        commands.Add(HuiChuan.ComponentIosApp.UpdateIgnoreNull(IosApp(auth.AccountId, component), HuiChuan.ComponentIosApp.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentIosApp.UpdateIgnoreNull(Add_ComponentIosAppRow(auth.AccountId, component), HuiChuan.ComponentIosApp.ComponentID == component.ComponentId));
                         break;
                     case 105033:
-                        commands.Add(HuiChuan.ComponentIosAppDetail.UpdateIgnoreNull(IosAppDetail(auth.AccountId, component), HuiChuan.ComponentIosAppDetail.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentIosAppDetail.UpdateIgnoreNull(Add_ComponentIosAppDetailRow(auth.AccountId, component), HuiChuan.ComponentIosAppDetail.ComponentID == component.ComponentId));
                         break;
                     case 103006:
-                        commands.Add(HuiChuan.ComponentPhone.UpdateIgnoreNull(Phone(auth.AccountId, component), HuiChuan.ComponentPhone.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentPhone.UpdateIgnoreNull(CreateComponentTelephone(auth.AccountId, component), HuiChuan.ComponentPhone.ComponentID == component.ComponentId));
                         break;
                     case 105007:
-                        commands.Add(HuiChuan.ComponentForm.UpdateIgnoreNull(Form(auth.AccountId, component), HuiChuan.ComponentForm.ComponentID == component.ComponentId));
+                        commands.Add(HuiChuan.ComponentForm.UpdateIgnoreNull(CreateComponentForm(auth.AccountId, component), HuiChuan.ComponentForm.ComponentID == component.ComponentId));
                         break;
                 }
             }

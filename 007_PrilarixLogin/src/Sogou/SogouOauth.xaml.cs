@@ -13,6 +13,7 @@ namespace Prilarix.Login.Sogou
 
     using Prilarix.Common;
     using QuaveNor;
+    using EPlatform = QuaveNor.EPlatform;
     using QuaveNor.Model;
     using Prilarix.Login.Sogou.Model;
     using App.Dispatch;

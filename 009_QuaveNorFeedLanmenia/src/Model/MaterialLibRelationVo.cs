@@ -20,5 +20,15 @@ namespace QuaveNor.Feed.Lanmenia.Model
         /// 素材序号
         /// </summary>
         public int IndexInMaterial { get; set; }
+        /// <summary>
+        /// 是否展示标题: the relation whose library gives the app shown in the creative's title (021
+        /// DataMethods takes the app id from the first relation so flagged).
+        /// </summary>
+        public bool IsShowTitle { get; set; }
+        /// <summary>
+        /// LibType read as the library-type enum; the same value, not written twice.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public EMaterialLibType LibRelationType { get { return (EMaterialLibType)LibType; } set { LibType = (int)value; } }
     }
 }
