@@ -84,7 +84,7 @@ namespace Prilarix.Data.V3.Huichuan {
         /// a search-term registration keyed by day, device, ids, term and match type.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Parameters _NewSearchwordReport(long accountId, SearchwordReport data, out Parameters keyword, Dictionary<long, Parameters> dicPlan, Dictionary<long, Parameters> dicGroup, Dictionary<long, Parameters> dicIdea, Dictionary<long, Parameters> dicKeyword) {
+        private Parameters _NewSearchwordReport(long accountId, QuaveNor.Feed.Lanmenia.Model.SearchwordReport data, out Parameters keyword, Dictionary<long, Parameters> dicPlan, Dictionary<long, Parameters> dicGroup, Dictionary<long, Parameters> dicIdea, Dictionary<long, Parameters> dicKeyword) {
             // The dictionaries are shared across the whole batch, so each id registers only the
             // first row that carries it. If a later row has a different name or title under the
             // same GroupId, PlanId, IdeaId or KeywordId, that later value is dropped.
@@ -285,7 +285,7 @@ namespace Prilarix.Data.V3.Huichuan {
         public int AccountHourReportEvent(Auth auth, params AccountHourReport[] datas) {
             List<Parameters> list = new List<Parameters>();
             foreach (var data in datas) {
-                list.Add(_NewAccountHourReport(data));
+                list.Add(ParameterValuesWithProps(data));
             }
             return HuiChuan.AccountReportHour.Insert(
                 list.ToArray()).ExecuteNonQuery(Conn(auth));

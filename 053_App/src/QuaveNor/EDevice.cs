@@ -18,6 +18,11 @@ namespace QuaveNor
         /// <summary>
         /// 手机端
         /// </summary>
-        Mobile
+        Mobile,
+
+        /// <summary>
+        /// 电脑端: the name the HuiChuan conversion reports (021 DataMethods.42) set; the same value as PC.
+        /// </summary>
+        电脑 = PC
     }
 }
