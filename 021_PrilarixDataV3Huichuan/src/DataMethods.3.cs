@@ -86,7 +86,7 @@ namespace Prilarix.Data.V3.Huichuan
                         PlanId = item.PlanId.GetValueOrDefault()
                     };
                     // The account id comes from auth, not from the creative.
-                    procedital.Add(Add(pre, auth.AccountId));
+                    procedital.Add(GetProceduralIdeaParameters(pre, auth.AccountId));
                 }
                 else if (item.Style < 10000)
                 {
@@ -96,33 +96,33 @@ namespace Prilarix.Data.V3.Huichuan
                     switch (item.Style)
                     {
                         case 1:
-                            appShow.Add(AddBigPicEditor(item));
+                            appShow.Add(SaveIdeaBigPicParameter(item));
                             break;
                         case 2:
-                            smallPicEditor.Add(AddSmallPicEditor(item));
+                            smallPicEditor.Add(SaveIdeaSmallPicParameter(item));
                             break;
                         case 4:
-                            threePicEditor.Add(AddThreePicEditor(item));
+                            threePicEditor.Add(SaveIdeaThreePicParameter(item));
                             break;
                         case 16:
-                            horVideoEditor.Add(AddHorVideoEditor(item));
+                            horVideoEditor.Add(BuildHorVideoEditorParameters(item));
                             break;
                         case 32:
-                            verVideoEditor.Add(AddVerVideoEditor(item));
+                            verVideoEditor.Add(SaveIdeaVerVideoParameter(item));
                             break;
                         case 64:
-                            verPicEditor.Add(AddVerPicEditor(item));
+                            verPicEditor.Add(SaveIdeaVerPicParameter(item));
                             break;
                         case 512:
-                            topViewVerVideoEditor.Add(AddTopViewVerVideoEditor(item));
+                            topViewVerVideoEditor.Add(SaveIdeaTopViewVerVideoParameter(item));
                             break;
                         default:
                             rc++;
                             break;
                     }
-                    // Add fills ls with this creative's idea-list row, so ideas and ideaLists stay
+                    // IdeaCommomSave fills ls with this creative's idea-list row, so ideas and ideaLists stay
                     // one-to-one in this branch.
-                    ideas.Add(Add(item, out ls));
+                    ideas.Add(IdeaCommomSave(item, out ls));
                     ideaLists.Add(ls);
                 }
                 else
@@ -132,90 +132,90 @@ namespace Prilarix.Data.V3.Huichuan
                     switch (item.Style)
                     {
                         case 10000:
-                            seniorSemIdea.Add(AddSemIdea(item, out ls));
+                            seniorSemIdea.Add(newCommomSave(item, out ls));
                             break;
                         case 10126:
-                            seniorHunter.Add(AddSeniorHunter(item, out ls));
+                            seniorHunter.Add(BuildSeniorHunterParameters(item, out ls));
                             break;
                         case 10139:
-                            seniorTagAbstract.Add(AddTagAbstract(item, out ls));
+                            seniorTagAbstract.Add(BuildTagAbstractParameters(item, out ls));
                             break;
                         case 10144:
-                            seniorSubchain.Add(AddSeniorSubChain(item, out ls));
+                            seniorSubchain.Add(BuildSeniorSubChainParameters(item, out ls));
                             break;
                         case 10131:
                             // The Android detail and Android builders also take auth, unlike the
                             // other style builders.
-                            seniorAndroidDetail.Add(AddAndroidDetail(auth, item, out ls));
+                            seniorAndroidDetail.Add(BuildSeniorAndroidDetailParameters(auth, item, out ls));
                             break;
                         case 10014:
-                            seniorGoldenzone.Add(AddGoldenzone(item, out ls));
+                            seniorGoldenzone.Add(BuildSeniorGoldenParameters(item, out ls));
                             break;
                         case 10012:
-                            seniorImgLink.Add(AddImgLink(item, out ls));
+                            seniorImgLink.Add(BuildSeniorImgLinkParameters(item, out ls));
                             break;
                         case 10138:
-                            seniorLabeltext.Add(AddLogoTitle(item, out ls));
+                            seniorLabeltext.Add(BuildSeniorTagTextParameters(item, out ls));
                             break;
                         case 10116:
-                            seniorPopularBooth.Add(AddHotBooth(item, out ls));
+                            seniorPopularBooth.Add(GetSeniorBoothParameters(item, out ls));
                             break;
                         case 10010:
-                            seniorPTMixed.Add(AddPTMixed(item, out ls));
+                            seniorPTMixed.Add(GetSeniorPTMixedParameters(item, out ls));
                             break;
                         case 10117:
-                            senioNebulaBanner.Add(AddSwipeBackBanner(item, out ls));
+                            senioNebulaBanner.Add(GetSeniorBannerParameters(item, out ls));
                             break;
                         case 10129:
-                            seniorWindow.Add(AddWindow(item, out ls));
+                            seniorWindow.Add(GetSeniorGoodsWindowParameters(item, out ls));
                             break;
                         case 10113:
-                            seniorIndustryASenior.Add(AddHighLevelVertical(item, out ls));
+                            seniorIndustryASenior.Add(GetSeniorIndustryParameters(item, out ls));
                             break;
                         case 10119:
-                            seniorProductDetails.Add(AddProductDetail(item, out ls));
+                            seniorProductDetails.Add(GetSeniorDetailParameters(item, out ls));
                             break;
                         case 10134:
-                            seniorPanorama.Add(AddSeniorQuanJing(item, out ls));
+                            seniorPanorama.Add(GetSeniorPanoramaParameters(item, out ls));
                             break;
                         case 10135:
-                            seniorGoodsHologram.Add(AddGoodsHigher(item, out ls));
+                            seniorGoodsHologram.Add(GetSeniorHolographyParameters(item, out ls));
                             break;
                         case 10146:
-                            seniorAtlas.Add(AddPictureSet(item, out ls));
+                            seniorAtlas.Add(GetSeniorAtlasParameters(item, out ls));
                             break;
                         case 10147:
-                            seniorTitleAtlas.Add(AddTitlePictureSet(item, out ls));
+                            seniorTitleAtlas.Add(GetSeniorHeaderAtlasParameters(item, out ls));
                             break;
                         case 10151:
-                            seniorNavigationSupreme.Add(AddSearchBox(item, out ls));
+                            seniorNavigationSupreme.Add(GetSeniorNavigationSupremacyIdea(item, out ls));
                             break;
                         case 10150:
-                            seniorSupreme.Add(AddSupremeValues(item, out ls));
+                            seniorSupreme.Add(GetSeniorSupremeGoodsIdea(item, out ls));
                             break;
                         case 10136:
-                            seniorCard.Add(AddCardSupim(item, out ls));
+                            seniorCard.Add(GetSeniorCardIdea(item, out ls));
                             break;
                         case 10130:
-                            seniorArticleDetails.Add(AddGraphicOtherDetail(item, out ls));
+                            seniorArticleDetails.Add(GetSeniorArticleDetailIdea(item, out ls));
                             break;
                         case 10137:
-                            seniorHotspot.Add(AddHotComponents(item, out ls));
+                            seniorHotspot.Add(GetSeniorHotspotGuideIdea(item, out ls));
                             break;
                         case 10118:
-                            seniorServerBook.Add(AddEnterpriseCouponss(item, out ls));
+                            seniorServerBook.Add(GetSeniorBookingIdea(item, out ls));
                             break;
                         case 10148:
-                            seniorCardSubChain.Add(AddCardSubChain(item, out ls));
+                            seniorCardSubChain.Add(GetSeniorGoodsCardSubChainIdea(item, out ls));
                             break;
                         case 10133:
-                            seniorIosDetail.Add(AddIOSDemoPage(item, out ls));
+                            seniorIosDetail.Add(GetSeniorIosDetailParameters(item, out ls));
                             break;
                         case 10127:
-                            seniorIosApp.Add(AddIosApp(item, out ls));
+                            seniorIosApp.Add(GetSeniorIosAppParameters(item, out ls));
                             break;
                         case 10011:
-                            seniorAndroid.Add(AddAndroid(auth, item, out ls));
+                            seniorAndroid.Add(GetSeniorAndroidParameters(auth, item, out ls));
                             break;
                         default:
                             rc++;

@@ -36,34 +36,34 @@ namespace Prilarix.Data.V3.Huichuan
                     switch (item.Style)
                     {
                         case 1:
-                            commands.Add(HuiChuan.IdeaBigPicEditor.UpdateIgnoreNull(Drawers.IdeaBigPicEditorDrawers.Editor(item), HuiChuan.IdeaBigPicEditor.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.IdeaBigPicEditor.UpdateIgnoreNull(SaveIdeaBigPicParameter(item), HuiChuan.IdeaBigPicEditor.IdeaId == item.IdeaId));
                             break;
                         case 2:
-                            commands.Add(HuiChuan.IdeaSmallPicEditor.UpdateIgnoreNull(Drawers.IdeaSmallPicEditorDrawers.Editor(item), HuiChuan.IdeaSmallPicEditor.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.IdeaSmallPicEditor.UpdateIgnoreNull(SaveIdeaSmallPicParameter(item), HuiChuan.IdeaSmallPicEditor.IdeaId == item.IdeaId));
                             break;
                         case 4:
-                            commands.Add(HuiChuan.IdeaThreePicEditor.UpdateIgnoreNull(Drawers.IdeaThreePicEditorDrawers.Editor(item), HuiChuan.IdeaThreePicEditor.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.IdeaThreePicEditor.UpdateIgnoreNull(SaveIdeaThreePicParameter(item), HuiChuan.IdeaThreePicEditor.IdeaId == item.IdeaId));
                             break;
                         case 16:
-                            commands.Add(HuiChuan.IdeaHorVideoEditor.UpdateIgnoreNull(Drawers.IdeaHorVideoEditorDrawers.Editor(item), HuiChuan.IdeaHorVideoEditor.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.IdeaHorVideoEditor.UpdateIgnoreNull(BuildHorVideoEditorParameters(item), HuiChuan.IdeaHorVideoEditor.IdeaId == item.IdeaId));
                             break;
                         case 32:
-                            commands.Add(HuiChuan.IdeaVerVideoEditor.UpdateIgnoreNull(Drawers.IdeaVerVideoEditorDrawers.Editor(item), HuiChuan.IdeaVerVideoEditor.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.IdeaVerVideoEditor.UpdateIgnoreNull(SaveIdeaVerVideoParameter(item), HuiChuan.IdeaVerVideoEditor.IdeaId == item.IdeaId));
                             break;
                         case 64:
-                            commands.Add(HuiChuan.IdeaVerPicEditor.UpdateIgnoreNull(Drawers.IdeaVerPicEditorDrawers.Editor(item), HuiChuan.IdeaVerPicEditor.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.IdeaVerPicEditor.UpdateIgnoreNull(SaveIdeaVerPicParameter(item), HuiChuan.IdeaVerPicEditor.IdeaId == item.IdeaId));
                             break;
                         case 512:
-                            commands.Add(HuiChuan.IdeaTopViewVerVideoEditor.UpdateIgnoreNull(Drawers.IdeaTopViewVerVideoEditorDrawers.Editor(item), HuiChuan.IdeaTopViewVerVideoEditor.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.IdeaTopViewVerVideoEditor.UpdateIgnoreNull(SaveIdeaTopViewVerVideoParameter(item), HuiChuan.IdeaTopViewVerVideoEditor.IdeaId == item.IdeaId));
                             break;
                     }
-                    // IdeaDrawers.Editor fills listParameters while it builds the Idea parameters.
+                    // IdeaCommomSave fills listParameters while it builds the Idea parameters.
                     // That is why this line must stay before the IdeaList update that reads them.
                     // Both updates match on the same IdeaId, so each creative's rows change
                     // together.
-                    commands.Add(HuiChuan.Idea.UpdateIgnoreNull(Drawers.IdeaDrawers.Editor(item, out ParameterArray listParameters), HuiChuan.Idea.IdeaId == item.IdeaId));
+                    commands.Add(HuiChuan.Idea.UpdateIgnoreNull(IdeaCommomSave(item, out ParameterArray listParameters), HuiChuan.Idea.IdeaId == item.IdeaId));
                     // listParameters comes from the previous line, not from the style drawer, so
-                    // the IdeaList row only ever gets what IdeaDrawers chose to pass on.
+                    // the IdeaList row only ever gets what IdeaCommomSave chose to pass on.
                     commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(listParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                     // This skips the larger-style switch. Only the three commands above are added
                     // for this creative.
@@ -80,118 +80,118 @@ namespace Prilarix.Data.V3.Huichuan
                             // The IdeaList parameters come from the same Editor call as the
                             // SEMIdea ones. Keep each pair together when adding a style, so the
                             // second command never reads an out value that is still unset.
-                            commands.Add(HuiChuan.SEMIdea.UpdateIgnoreNull(Drawers.SEMIdeaDrawers.Editor(item, out ParameterArray semIdea), HuiChuan.SEMIdea.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMIdea.UpdateIgnoreNull(newCommomSave(item, out ParameterArray semIdea), HuiChuan.SEMIdea.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(semIdea, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10011:
                             // This drawer is given auth as well as the item, unlike most others in
                             // this switch.
-                            commands.Add(HuiChuan.SEMSeniorAndroid.UpdateIgnoreNull(Drawers.SEMSeniorAndroidDrawers.Editor(auth, item, out var seniorParameters), HuiChuan.SEMSeniorAndroid.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorAndroid.UpdateIgnoreNull(GetSeniorAndroidParameters(auth, item, out var seniorParameters), HuiChuan.SEMSeniorAndroid.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(seniorParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10126:
-                            commands.Add(HuiChuan.SEMSeniorHunter.UpdateIgnoreNull(Drawers.SEMSeniorHunterDrawers.Editor(item, out var hunterParameters), HuiChuan.SEMSeniorHunter.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorHunter.UpdateIgnoreNull(BuildSeniorHunterParameters(item, out var hunterParameters), HuiChuan.SEMSeniorHunter.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(hunterParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10139:
-                            commands.Add(HuiChuan.SEMTagAbstract.UpdateIgnoreNull(Drawers.SEMTagAbstractDrawers.Editor(item, out var tagAbstractParameters), HuiChuan.SEMTagAbstract.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMTagAbstract.UpdateIgnoreNull(BuildTagAbstractParameters(item, out var tagAbstractParameters), HuiChuan.SEMTagAbstract.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(tagAbstractParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10144:
-                            commands.Add(HuiChuan.SEMSeniorSubChain.UpdateIgnoreNull(Drawers.SEMSeniorSubChainDrawers.Editor(item, out var subChainParameters), HuiChuan.SEMSeniorSubChain.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorSubChain.UpdateIgnoreNull(BuildSeniorSubChainParameters(item, out var subChainParameters), HuiChuan.SEMSeniorSubChain.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(subChainParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10131:
                             // Like 10011, this drawer also takes auth.
-                            commands.Add(HuiChuan.SEMSeniorAndroidDetail.UpdateIgnoreNull(Drawers.SEMSeniorAndroidDetailDrawers.Editor(auth, item, out var androidDetailParameters), HuiChuan.SEMSeniorAndroidDetail.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorAndroidDetail.UpdateIgnoreNull(BuildSeniorAndroidDetailParameters(auth, item, out var androidDetailParameters), HuiChuan.SEMSeniorAndroidDetail.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(androidDetailParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10012:
-                            commands.Add(HuiChuan.SEMSeniorImgLink.UpdateIgnoreNull(Drawers.SEMSeniorImgLinkDrawers.Editor(item, out var imgLinkParameters), HuiChuan.SEMSeniorImgLink.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorImgLink.UpdateIgnoreNull(BuildSeniorImgLinkParameters(item, out var imgLinkParameters), HuiChuan.SEMSeniorImgLink.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(imgLinkParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10133:
-                            commands.Add(HuiChuan.SEMSeniorIosDetail.UpdateIgnoreNull(Drawers.SEMSeniorIosDetailDrawers.Editor(item, out var iosDerailParameters), HuiChuan.SEMSeniorIosDetail.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorIosDetail.UpdateIgnoreNull(GetSeniorIosDetailParameters(item, out var iosDerailParameters), HuiChuan.SEMSeniorIosDetail.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(iosDerailParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10127:
-                            commands.Add(HuiChuan.SEMSeniorIosApp.UpdateIgnoreNull(Drawers.SEMSeniorIosAppDrawers.Editor(item, out var iosAppParameters), HuiChuan.SEMSeniorIosApp.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorIosApp.UpdateIgnoreNull(GetSeniorIosAppParameters(item, out var iosAppParameters), HuiChuan.SEMSeniorIosApp.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(iosAppParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10014:
-                            commands.Add(HuiChuan.SEMSeniorGoldenzone.UpdateIgnoreNull(Drawers.SEMSeniorGoldenzoneDrawers.Editor(item, out var goldenazoneParameters), HuiChuan.SEMSeniorGoldenzone.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorGoldenzone.UpdateIgnoreNull(BuildSeniorGoldenParameters(item, out var goldenazoneParameters), HuiChuan.SEMSeniorGoldenzone.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(goldenazoneParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10138:
-                            commands.Add(HuiChuan.SEMSenitorLabeltext.UpdateIgnoreNull(Drawers.SEMSenitorLabeltextDrawers.Editor(item, out var labeltextParameters), HuiChuan.SEMSenitorLabeltext.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSenitorLabeltext.UpdateIgnoreNull(BuildSeniorTagTextParameters(item, out var labeltextParameters), HuiChuan.SEMSenitorLabeltext.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(labeltextParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10116:
-                            commands.Add(HuiChuan.SEMSeniorPopularBooth.UpdateIgnoreNull(Drawers.SEMSeniorPopularBoothDrawers.Editor(item, out var popularBoothParameters), HuiChuan.SEMSeniorPopularBooth.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorPopularBooth.UpdateIgnoreNull(GetSeniorBoothParameters(item, out var popularBoothParameters), HuiChuan.SEMSeniorPopularBooth.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(popularBoothParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10010:
-                            commands.Add(HuiChuan.SEMSeniorPTMixed.UpdateIgnoreNull(Drawers.SEMSeniorPTMixedDrawers.Editor(item, out var mixedDrawersParameters), HuiChuan.SEMSeniorPTMixed.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorPTMixed.UpdateIgnoreNull(GetSeniorPTMixedParameters(item, out var mixedDrawersParameters), HuiChuan.SEMSeniorPTMixed.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(mixedDrawersParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10117:
-                            commands.Add(HuiChuan.SEMSeniorNebulaBannerEditor.UpdateIgnoreNull(Drawers.SEMSeniorNebulaBannerEditorDrawers.Editor(item, out var nebulaBannerParameters), HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorNebulaBannerEditor.UpdateIgnoreNull(GetSeniorBannerParameters(item, out var nebulaBannerParameters), HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(nebulaBannerParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10129:
-                            commands.Add(HuiChuan.SEMSeniorWindow.UpdateIgnoreNull(Drawers.SEMSeniorWindowDrawers.Editor(item, out var windowParameters), HuiChuan.SEMSeniorWindow.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorWindow.UpdateIgnoreNull(GetSeniorGoodsWindowParameters(item, out var windowParameters), HuiChuan.SEMSeniorWindow.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(windowParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10113:
-                            commands.Add(HuiChuan.SEMSeniorIndustrySenior.UpdateIgnoreNull(Drawers.SEMSeniorIndustrySeniorDrawers.Editor(item, out var industrySeniorParameters), HuiChuan.SEMSeniorIndustrySenior.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorIndustrySenior.UpdateIgnoreNull(GetSeniorIndustryParameters(item, out var industrySeniorParameters), HuiChuan.SEMSeniorIndustrySenior.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(industrySeniorParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10119:
-                            commands.Add(HuiChuan.SEMSeniorProductDetails.UpdateIgnoreNull(Drawers.SEMSeniorProductDetailsDrawers.Editor(item, out var productDetailsParameters), HuiChuan.SEMSeniorProductDetails.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorProductDetails.UpdateIgnoreNull(GetSeniorDetailParameters(item, out var productDetailsParameters), HuiChuan.SEMSeniorProductDetails.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(productDetailsParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10134:
-                            commands.Add(HuiChuan.SEMSeniorPanorama.UpdateIgnoreNull(Drawers.SEMSeniorPanoramaDrawers.Editor(item, out var panoramaParameters), HuiChuan.SEMSeniorPanorama.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorPanorama.UpdateIgnoreNull(GetSeniorPanoramaParameters(item, out var panoramaParameters), HuiChuan.SEMSeniorPanorama.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(panoramaParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10135:
-                            commands.Add(HuiChuan.SEMSeniorGoodsHologram.UpdateIgnoreNull(Drawers.SEMSeniorGoodsHologramDrawers.Editor(item, out var goodsHologramParameters), HuiChuan.SEMSeniorGoodsHologram.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorGoodsHologram.UpdateIgnoreNull(GetSeniorHolographyParameters(item, out var goodsHologramParameters), HuiChuan.SEMSeniorGoodsHologram.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(goodsHologramParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10146:
-                            commands.Add(HuiChuan.SEMSeniorAtlas.UpdateIgnoreNull(Drawers.SEMSeniorAtlasDrawers.Editor(item, out var atlasParameters), HuiChuan.SEMSeniorAtlas.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorAtlas.UpdateIgnoreNull(GetSeniorAtlasParameters(item, out var atlasParameters), HuiChuan.SEMSeniorAtlas.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(atlasParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10147:
-                            commands.Add(HuiChuan.SEMSeniorTitleAtlas.UpdateIgnoreNull(Drawers.SEMSeniorTitleAtlasDrawers.Editor(item, out var titleAtlasParameters), HuiChuan.SEMSeniorTitleAtlas.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorTitleAtlas.UpdateIgnoreNull(GetSeniorHeaderAtlasParameters(item, out var titleAtlasParameters), HuiChuan.SEMSeniorTitleAtlas.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(titleAtlasParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10151:
-                            commands.Add(HuiChuan.SEMSeniorNavigationSupreme.UpdateIgnoreNull(Drawers.SEMSeniorNavigationSupremeDrawers.Editor(item, out var navigationSupremeParameters), HuiChuan.SEMSeniorNavigationSupreme.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorNavigationSupreme.UpdateIgnoreNull(GetSeniorNavigationSupremacyIdea(item, out var navigationSupremeParameters), HuiChuan.SEMSeniorNavigationSupreme.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(navigationSupremeParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10150:
-                            commands.Add(HuiChuan.SEMSeniorSupreme.UpdateIgnoreNull(Drawers.SEMSeniorSupremeDrawers.Editor(item, out var supremeParameters), HuiChuan.SEMSeniorSupreme.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorSupreme.UpdateIgnoreNull(GetSeniorSupremeGoodsIdea(item, out var supremeParameters), HuiChuan.SEMSeniorSupreme.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(supremeParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10136:
-                            commands.Add(HuiChuan.SEMSeniorCard.UpdateIgnoreNull(Drawers.SEMSeniorCardDrawers.Editor(item, out var cardParameters), HuiChuan.SEMSeniorCard.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorCard.UpdateIgnoreNull(GetSeniorCardIdea(item, out var cardParameters), HuiChuan.SEMSeniorCard.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(cardParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10130:
-                            commands.Add(HuiChuan.SEMSeniorArticleDetails.UpdateIgnoreNull(Drawers.SEMSeniorArticleDetailsDrawers.Editor(item, out var articleDetailsParameters), HuiChuan.SEMSeniorArticleDetails.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorArticleDetails.UpdateIgnoreNull(GetSeniorArticleDetailIdea(item, out var articleDetailsParameters), HuiChuan.SEMSeniorArticleDetails.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(articleDetailsParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10137:
-                            commands.Add(HuiChuan.SEMSeniorHotspot.UpdateIgnoreNull(Drawers.SEMSeniorHotspotDrawers.Editor(item, out var hotspotParameters), HuiChuan.SEMSeniorHotspot.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorHotspot.UpdateIgnoreNull(GetSeniorHotspotGuideIdea(item, out var hotspotParameters), HuiChuan.SEMSeniorHotspot.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(hotspotParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10118:
-                            commands.Add(HuiChuan.SEMSeniorServerBook.UpdateIgnoreNull(Drawers.SEMSeniorServerBookDrawers.Editor(item, out var serverBookParameters), HuiChuan.SEMSeniorServerBook.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorServerBook.UpdateIgnoreNull(GetSeniorBookingIdea(item, out var serverBookParameters), HuiChuan.SEMSeniorServerBook.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(serverBookParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         case 10148:
-                            commands.Add(HuiChuan.SEMSeniorCardSubChain.UpdateIgnoreNull(Drawers.SEMSeniorCardSubChainDrawers.Editor(item, out var cardSubChainParameters), HuiChuan.SEMSeniorCardSubChain.IdeaId == item.IdeaId));
+                            commands.Add(HuiChuan.SEMSeniorCardSubChain.UpdateIgnoreNull(GetSeniorGoodsCardSubChainIdea(item, out var cardSubChainParameters), HuiChuan.SEMSeniorCardSubChain.IdeaId == item.IdeaId));
                             commands.Add(HuiChuan.IdeaList.UpdateIgnoreNull(cardSubChainParameters, HuiChuan.IdeaList.IdeaId == item.IdeaId));
                             continue;
                         // These styles have no editable detail. They are skipped, so even IdeaList
