@@ -334,7 +334,7 @@ namespace Prilarix.Data.V3.Huichuan
 
         //保存落地页转化数据
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int LandingPageEvent(Auth auth, params LandingPageReport[] datas)
+        public int LandingPageEvent(Auth auth, params QuaveNor.Model.LandingPageReport[] datas)
         {
             // Same flow as the conversion batch, but the rows are written to the landing-page
             // table.
@@ -383,7 +383,7 @@ namespace Prilarix.Data.V3.Huichuan
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Parameters GetConvParams(LandingPageReport data, out ParameterArray searchWordParam,
+        Parameters GetConvParams(QuaveNor.Model.LandingPageReport data, out ParameterArray searchWordParam,
             out ParameterArray accountParam, out ParameterArray accBdTracParam, out ParameterArray groupParam, out ParameterArray planBdTracParam, out ParameterArray planParam,
             out ParameterArray groupBdTracParam, out ParameterArray ideaParam, out ParameterArray ideaBdTracParam, out ParameterArray keywordParam, out ParameterArray wordParam)
         {
