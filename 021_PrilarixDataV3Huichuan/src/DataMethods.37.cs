@@ -5,6 +5,7 @@ using QuaveNor;
 using Prilarix.SDKV3.Feed;
 using System.Diagnostics;
 using System.Linq;
+using Device = QuaveNor.Constant.Device;
 
 namespace Prilarix.Data.V3.Huichuan
 {
