@@ -140,5 +140,13 @@ namespace Prilarix.Common
     // WelvoZo feed login.
     [AttachBinderData("快手广告")] KuaiShouXingQiu = KuaiShou,
     [AttachBinderData("知乎广告")] Welvozo = WelvoZoFeed,
+    // The platforms whose single sign-in 037 ConfirmSingleAuth shows a picture for (Steam "WT", Youpin
+    // "Youpin898", NetEase), and the one 007's Baidu AccountLogin checks its error codes under (Taobao):
+    // no value shows in the code, so they take numbers of their own (150-153; QuaveNor.EPlatform.Taobao
+    // has the same number).
+    Steam = 150,
+    Youpin = 151,
+    NetEase = 152,
+    Taobao = 153,
   }
 }
