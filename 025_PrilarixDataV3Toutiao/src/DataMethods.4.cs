@@ -1,5 +1,6 @@
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
+using QuaveNor.Model;
 using Prilarix.Common;
 using QuaveNor;
 using System;

@@ -1,5 +1,6 @@
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
+using QuaveNor.Model;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -3,6 +3,7 @@
 
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
+using QuaveNor.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;

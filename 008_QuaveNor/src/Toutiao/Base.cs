@@ -52,7 +52,7 @@ namespace QuaveNor.Toutiao
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected static DBIndex getIndex(long accountId)
+        protected static Prilarix.Data.V3.DBIndex getIndex(long accountId)
         {
             return Feed.GetIndex(User.UmainId, User.UserId, 6, accountId);
         }

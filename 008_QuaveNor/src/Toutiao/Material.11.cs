@@ -5,6 +5,7 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using Prilarix.Data;
 using QuaveNor.Model;
+using QuaveNor.Toutiao.Api;
 
 namespace QuaveNor.Toutiao
 {

@@ -23,9 +23,9 @@ public partial class Material : BasicApiToutiao
     /// <summary>
     /// 静态实例
     /// </summary>
-    static Material instance;
-    private readonly ToolsService toolsService;
-    private DmpService dmpService;
+    static Material instance = new Material();
+    private readonly ToolsService toolsService = new ToolsService();
+    private DmpService dmpService = new DmpService();
 
     /// <summary>
     /// 图片上传
