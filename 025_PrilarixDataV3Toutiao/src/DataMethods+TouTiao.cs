@@ -318,12 +318,12 @@ namespace Prilarix.Data.V3.Toutiao
         /// <param name="infoArray">账户报表</param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int AccountReportEvent(Auth auth, QuaveNor.Toutiao.Model.AccountReport[] infoArray)
+        public int AccountReportEvent(Auth auth, QuaveNor.Model.AccountTtReport[] infoArray)
         {
             List<Parameters> parameters = new List<Parameters>();
             foreach (var info in infoArray)
             {
-                parameters.Add(AccountReport_ToParameters(info));
+                parameters.Add(GetAccountReportParameters(info));
             }
 
             return TouTiao.AccountReport.Insert(parameters.ToArray()).ExecuteNonQuery(ConnectionInfoStat(auth));

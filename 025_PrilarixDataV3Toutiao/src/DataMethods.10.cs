@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime;
 using System.Runtime.CompilerServices;
-using UrlParam = QuaveNor.Toutiao.Metadata.UrlParam;
 
 namespace Prilarix.Data.V3.Toutiao
 {

@@ -17,14 +17,14 @@ namespace Prilarix.Data.V3.Toutiao
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int SearchwordReportEvent(Auth auth, QuaveNor.Toutiao.Model.SearchwordReport[] infoArray)
         {
-            List<QuaveNor.Toutiao.Model.SearchwordReport.Parameters> pmsArr = new List<SDK.Feed.Toutiao.Model.SearchwordReport.Parameters>();
+            List<Parameters> pmsArr = new List<Parameters>();
             List<TouTiao.SearchwordList.Parameters> pmsArrWordInfo = new List<TouTiao.SearchwordList.Parameters>();
 
             foreach (var item in infoArray)
             {
                 // Each item yields its report row plus, through the out parameter, its keyword
                 // row.
-                pmsArr.Add(GetInsertSearchwordReport(item, out ParameterArray pmWordInfo));
+                pmsArr.Add(GetSearchwordReportParameterArray(item, out ParameterArray pmWordInfo));
                 pmsArrWordInfo.Add((TouTiao.SearchwordList.Parameters)pmWordInfo);
             }
             // Both lists receive exactly one entry per input item, so this is false only for an

@@ -1,15 +1,5 @@
 using System.Runtime.CompilerServices;
 using TouTiaoModel = QuaveNor.Toutiao.Model;
-using TouTiaoTools = QuaveNor.Toutiao.Tools;
-using PlanStatus = QuaveNor.Toutiao.Model.PlanStatus;
-using NameStatus = QuaveNor.Toutiao.Model.NameStatus;
-using ResponseResult = QuaveNor.Toutiao.Model.ResponseResult<System.Collections.Generic.List<QuaveNor.Toutiao.Model.AdData>>;
-using CampaignResult = QuaveNor.Toutiao.Model.ResponseResult<QuaveNor.Toutiao.Model.Data<System.Collections.Generic.List<QuaveNor.Toutiao.Model.Ad>>>;
-using CampaignReportResult = QuaveNor.Toutiao.Model.ResponseResult<QuaveNor.Toutiao.Model.Data<System.Collections.Generic.List<QuaveNor.Toutiao.Model.AdReport>>>;
-using CreativeReportResult = QuaveNor.Toutiao.Model.ResponseResult<QuaveNor.Toutiao.Model.Data<System.Collections.Generic.List<QuaveNor.Toutiao.Model.CreativeReport>>>;
-using KeywordReportResult = QuaveNor.Toutiao.Model.ResponseResult<QuaveNor.Toutiao.Model.Data<System.Collections.Generic.List<QuaveNor.Toutiao.Model.KeywordData>>>;
-using ClickMonitorUrl = QuaveNor.Toutiao.Model.ClickMonitorUrl;
-using PermissionType = QuaveNor.Toutiao.Model.PermissionType;
 
 
 namespace Prilarix.Data.V3.Toutiao

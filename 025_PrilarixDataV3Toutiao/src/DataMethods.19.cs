@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor;
-using ADModel = QuaveNor.Toutiao.AD.Model;
 using Prilarix.Data.V3;
 
 namespace Prilarix.Data.V3.Toutiao

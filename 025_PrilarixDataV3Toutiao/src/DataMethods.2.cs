@@ -1,6 +1,7 @@
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Model;
+using PlanIdeaInfo = QuaveNor.Model.IdeaTtInfo;
 using System;
 using System.Collections.Generic;
 using System.Linq;

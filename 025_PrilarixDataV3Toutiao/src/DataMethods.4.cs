@@ -1,6 +1,9 @@
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Model;
+using PlanIdeaInfo = QuaveNor.Model.IdeaTtInfo;
+using ImageInfo = QuaveNor.Toutiao.Model.ImageInfo;
+using KeywordInfo = QuaveNor.Toutiao.Model.KeywordInfo;
 using Prilarix.Common;
 using QuaveNor;
 using System;

@@ -13,7 +13,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// 账户报表 组装sql 需要的参数
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Parameter[] GetAccountReportParameters(AccountReport banner)
+        private Parameter[] GetAccountReportParameters(QuaveNor.Model.AccountTtReport banner)
         {
             // The year, month, day and week columns all come from this one parsed date, so they
             // always describe the same day. Parse it once here rather than per column.

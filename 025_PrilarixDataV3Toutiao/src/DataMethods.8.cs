@@ -7,14 +7,14 @@ namespace Prilarix.Data.V3.Toutiao
     public partial class DataMethods
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int PlanReportEvent(QuaveNor.Auth auth, QuaveNor.Toutiao.Model.PlanReport[] infoArray)
+        public int PlanReportEvent(QuaveNor.Auth auth, QuaveNor.Model.PlanTtReport[] infoArray)
         {
             List<Parameters> list = new List<Parameters>();
             var dictionary = new Dictionary<long, Parameters>();
             foreach (var info in infoArray)
             {
                 ParameterArray parameterArray;
-                list.Add(CreatePlanReportParameters(info, out parameterArray));
+                list.Add(BuildPlanReportParameters(info, out parameterArray));
                 // Keyed by plan id so each plan is queued once even when it has several report
                 // rows; a later row replaces an earlier one for the same plan.
                 dictionary[info.PlanId] = parameterArray;

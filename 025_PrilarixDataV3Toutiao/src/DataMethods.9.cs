@@ -11,7 +11,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// shows up under this name in stack traces instead of being folded into the caller.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ParameterArray BuildPlanReportParameters(QuaveNor.Toutiao.Model.PlanReport planReport, out ParameterArray planParameters)
+        private ParameterArray BuildPlanReportParameters(QuaveNor.Model.PlanTtReport planReport, out ParameterArray planParameters)
         {
             // The identity set has only group, plan id and name, none of the day's counts, so it
             // stays the same for every daily report of the same plan.
