@@ -11,7 +11,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// list.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        ParameterArray BuildGroupReportParameters(GroupReport report, out ParameterArray groupParameters)
+        ParameterArray BuildGroupReportParameters(QuaveNor.Model.GroupTtReport report, out ParameterArray groupParameters)
         {
             var parameterA = new ParameterArray();
             parameterA.Add(TouTiao.GroupList.AccountId, report.AccountId);

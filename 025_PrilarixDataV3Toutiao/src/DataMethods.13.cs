@@ -15,7 +15,7 @@ namespace Prilarix.Data.V3.Toutiao
 
         //计划/创意报表转换
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ParameterArray ConvertIdeaReport(IdeaReport c, out ParameterArray o)
+        private ParameterArray ConvertIdeaReport(QuaveNor.Model.IdeaTtReport c, out ParameterArray o)
         {
             // The link fields go into their own set so they can be stored apart from the daily
             // figures. Only IdeaId appears in both sets, and it is what joins them.

@@ -2,6 +2,7 @@ using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Model;
 using PlanIdeaInfo = QuaveNor.Model.IdeaTtInfo;
+using PlanInfo = QuaveNor.Model.PlanTtInfo;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,6 +6,7 @@ using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
+using AccountInfo = QuaveNor.Model.AccountTtInfo;
 
 namespace Prilarix.Data.V3.Toutiao {
     public partial class DataMethods {
@@ -432,6 +433,16 @@ namespace Prilarix.Data.V3.Toutiao {
         private DBIndex GetDbIndex(Auth auth) => TouTiao.GetDBIndex(auth.UserId, auth.GroupId, auth.AccountId);
         // The name the other DataMethods pieces (.2, .21, .28) call it by.
         private DBIndex GetAuth(Auth auth) => GetDbIndex(auth);
+        // The other names the DataMethods pieces call the same data source by.
+        private DBIndex GetDataAuth(Auth auth) => GetDbIndex(auth);
+        private DBIndex ConnectionInfoStat(Auth auth) => GetDbIndex(auth);
+        private DBIndex GetConnection(Auth auth) => GetDbIndex(auth);
+        private DBIndex GetSdkAuth(Auth auth) => GetDbIndex(auth);
+        private DBIndex GetQueryAuth(Auth auth) => GetDbIndex(auth);
+        private DBIndex GetDbAccess(Auth auth) => GetDbIndex(auth);
+        private DBIndex GetDatabase(Auth auth) => GetDbIndex(auth);
+        private DBIndex ToWhere(Auth auth) => GetDbIndex(auth);
+        private DBIndex externalAuth(Auth auth) => GetDbIndex(auth);
 
 
     }

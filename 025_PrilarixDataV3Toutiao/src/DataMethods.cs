@@ -4,6 +4,9 @@
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Model;
+using PlanInfo = QuaveNor.Model.PlanTtInfo;
+using GroupInfo = QuaveNor.Model.GroupTtInfo;
+using AccountInfo = QuaveNor.Model.AccountTtInfo;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;

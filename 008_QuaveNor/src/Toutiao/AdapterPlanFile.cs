@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using QuaveNor.Enum;
 using QuaveNor.Model;
-using QuaveNor.Service;
 
 namespace QuaveNor.Toutiao
 {

@@ -10,7 +10,6 @@ using QuaveNor.Model;
 using static QuaveNor.DataManager;
 using QuaveNor.Toutiao.Api;
 using QuaveNor.Toutiao.Model;
-using QuaveNor.Api;
 using ImageInfo = global::QuaveNor.Toutiao.Model.ImageInfo;
 
 namespace QuaveNor.Toutiao
