@@ -18,14 +18,14 @@ namespace Prilarix.Data.V3.Toutiao
         public int SearchwordReportEvent(Auth auth, QuaveNor.Toutiao.Model.SearchwordReport[] infoArray)
         {
             List<Parameters> pmsArr = new List<Parameters>();
-            List<TouTiao.SearchwordList.Parameters> pmsArrWordInfo = new List<TouTiao.SearchwordList.Parameters>();
+            List<Parameters> pmsArrWordInfo = new List<Parameters>();
 
             foreach (var item in infoArray)
             {
                 // Each item yields its report row plus, through the out parameter, its keyword
                 // row.
-                pmsArr.Add(GetSearchwordReportParameterArray(item, out ParameterArray pmWordInfo));
-                pmsArrWordInfo.Add((TouTiao.SearchwordList.Parameters)pmWordInfo);
+                pmsArr.Add((Parameters)GetSearchwordReportParameterArray(item, out ParameterArray pmWordInfo));
+                pmsArrWordInfo.Add((Parameters)pmWordInfo);
             }
             // Both lists receive exactly one entry per input item, so this is false only for an
             // empty batch, which returns 0.

@@ -162,9 +162,9 @@ namespace Prilarix.Data.V3.Toutiao
 
                 // The loop count comes from the audience's Geolocation array. A null or empty
                 // array produces no geolocation rows.
-                if (o.Audience.Geolocation != null && o.Audience.Geolocation.Length > 0)
+                if (o.Audience.Geolocation != null && o.Audience.Geolocation.Count > 0)
                 {
-                    for (int i = 0; i < o.Audience.Geolocation.Length; i++)
+                    for (int i = 0; i < o.Audience.Geolocation.Count; i++)
                     {
                         ParameterArray planGeolocation = new ParameterArray();
                         {

@@ -6,6 +6,7 @@ using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 using AccountInfo = QuaveNor.Model.AccountTtInfo;
 
 namespace Prilarix.Data.V3.Toutiao {

@@ -2,6 +2,8 @@ using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Model;
 using PlanIdeaInfo = QuaveNor.Model.IdeaTtInfo;
+using EIdeaStatus = QuaveNor.EIdeaStatus;
+using EIdeaOperateStatus = QuaveNor.EIdeaOperateStatus;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -237,9 +239,9 @@ namespace Prilarix.Data.V3.Toutiao
             out List<ParameterArray> ideaIdParams)
         {
             imageParams = new List<ParameterArray>();
-            if (item.ImageList != null && item.ImageList.Length > 0)
+            if (item.ImageList != null && item.ImageList.Count > 0)
             {
-                for (int i = 0; i < item.ImageList.Length; i++)
+                for (int i = 0; i < item.ImageList.Count; i++)
                 {
                     var kvp = new ParameterArray();
                     kvp.Add(TouTiao.PlanIdeaImageList.PlanId, item.PlanId);
@@ -256,9 +258,9 @@ namespace Prilarix.Data.V3.Toutiao
             }
 
             titleParams = new List<ParameterArray>();
-            if (item.TitleList != null && item.TitleList.Length > 0)
+            if (item.TitleList != null && item.TitleList.Count > 0)
             {
-                for (int i = 0; i < item.TitleList.Length; i++)
+                for (int i = 0; i < item.TitleList.Count; i++)
                 {
                     var kvp = new ParameterArray();
                     kvp.Add(TouTiao.PlanIdeaTitleList.PlanId, item.PlanId);
@@ -305,9 +307,9 @@ namespace Prilarix.Data.V3.Toutiao
 
             ideaParams = new List<ParameterArray>();
             ideaIdParams = new List<ParameterArray>();
-            if (item.Creatives != null && item.Creatives.Length > 0)
+            if (item.Creatives != null && item.Creatives.Count > 0)
             {      //创意重建
-                for (int i = 0; i < item.Creatives.Length; i++)             //IdeaList   基本信息
+                for (int i = 0; i < item.Creatives.Count; i++)             //IdeaList   基本信息
                 {
 
                     var parIdList = new ParameterArray();

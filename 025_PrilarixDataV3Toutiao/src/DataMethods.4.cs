@@ -1,6 +1,7 @@
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 using PlanIdeaInfo = QuaveNor.Model.IdeaTtInfo;
 using ImageInfo = QuaveNor.Toutiao.Model.ImageInfo;
 using KeywordInfo = QuaveNor.Toutiao.Model.KeywordInfo;
@@ -39,7 +40,7 @@ namespace Prilarix.Data.V3.Toutiao
                 
                 // Material rows from every idea in the batch go into one list, so they can be
                 // replaced by a single delete and a single insert.
-                if (tmp1.Count > 0) metarials.AddRange(tmp1);
+                if (tmp1.Count > 0) metarials.AddRange(tmp1.Select(p => (Parameters)p));
             }
             
             // success starts true, so the material step decides whether the idea updates run at

@@ -1,6 +1,7 @@
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -382,9 +383,9 @@ namespace Prilarix.Data.V3.Toutiao
         {
             tmp = new List<Parameters>();
             // An empty Words array yields an empty tmp list and only the tag row.
-            if (arg1.Words.Length > 0)
+            if (arg1.Words.Count > 0)
             {
-                for (var i = 0; i < arg1.Words.Length; i++)
+                for (var i = 0; i < arg1.Words.Count; i++)
                 {
                     var p = new ParameterArray
                     {

@@ -1,6 +1,7 @@
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
 using ImageMd5Info = QuaveNor.Toutiao.Model.ImageMd5Info;
 using System.Collections.Generic;
 using System.IO;

@@ -110,6 +110,10 @@ namespace QuaveNor.Model
 
         public long LiveWatchOneMinuteCount { get; set; }
 
+        public long LiveComponentClickCount { get; set; }
+
+        public double LiveComponentClickRate { get; set; }
+
         public long LubanLiveEnterCnt { get; set; }
 
         /// <summary>
