@@ -376,6 +376,8 @@ namespace QuaveNor
         GDT = Tencent,
         [AttachBinderData("巨量信息流")]
         TT = TouTiao,
+        // The name 008 Toutiao Idea passes to Auth.GetAuth and OperManager.BatchOper.
+        Tt = TouTiao,
         [AttachBinderData("快手广告")]
         KS = KuaiShou,
         [AttachBinderData("阿里汇川")]

@@ -238,7 +238,9 @@ namespace QuaveNor
 		Update,
 		InsertIgnore,
 		// The store-skipping value (Note) as Toutiao Report.Account reads it.
-		Local = Note
+		Local = Note,
+		// The same value as Toutiao Idea.ListReadV2 reads it: the record is returned, not stored.
+		Select = Note
 	}
 	public enum EDownState
 	{

@@ -70,7 +70,7 @@ namespace QuaveNor.Toutiao
             var datas = new List<IdeaTtInfo>();
             for (int i = 0; i < edits.Length; i++)
             {
-                var ideaEdit = AdapterIdea.ToCreateV2Req(edits[i]);
+                var ideaEdit = AdapterIdea.ToCreateReq(edits[i]);
                 // Each edit is sent as its own request, so one rejected item does not stop the
                 // rest. Postion records the edit's index in the input so the caller can match each
                 // failure to its source item.
@@ -105,7 +105,7 @@ namespace QuaveNor.Toutiao
             var datas = new List<IdeaTtInfo>();
             for (int i = 0; i < edits.Length; i++)
             {
-                var ideaEdit = AdapterIdea.ToUpdateV2Req(edits[i]);
+                var ideaEdit = AdapterIdea.ToUpdateReq(edits[i]);
                 var ret = Result(auth, (head) => Services.update_v2(head, ideaEdit), (data) => new AdapterIdea5(data).ToModel());
                 if (ret.Status == EStatus.Success)
                     datas.Add(ret.Data);
@@ -148,7 +148,7 @@ namespace QuaveNor.Toutiao
             }), (data) => data?.creative_ids?.Select(a => new IdeaTtInfo
             {
                 IdeaId = a,
-                OptStatus = (EIdeaOperateStatus)status
+                OptStatus = (QuaveNor.EIdeaOperateStatus)status
             }).ToArray() ?? new IdeaTtInfo[0]);
             if (ret.Status == EStatus.Success)
             {
@@ -162,7 +162,7 @@ namespace QuaveNor.Toutiao
                     {
                         AccountId = auth.AccountId,
                         IdeaId = a,
-                        OptStatus = (EIdeaOperateStatus)status
+                        OptStatus = (QuaveNor.EIdeaOperateStatus)status
                     }).ToArray());
             }
             return ret;
@@ -182,7 +182,7 @@ namespace QuaveNor.Toutiao
                 return data?.success?.Select(a => new IdeaTtInfo
                 {
                     IdeaId = a,
-                    OptStatus = (EIdeaOperateStatus)status
+                    OptStatus = (QuaveNor.EIdeaOperateStatus)status
                 }).ToArray() ?? new IdeaTtInfo[0];
             });
             if (ret.Status == EStatus.Success)
@@ -193,7 +193,7 @@ namespace QuaveNor.Toutiao
                 {
                     AccountId = auth.AccountId,
                     IdeaId = a,
-                    OptStatus = (EIdeaOperateStatus)status
+                    OptStatus = (QuaveNor.EIdeaOperateStatus)status
                 }).ToArray());
             }
             return ret;

@@ -14,6 +14,7 @@ using Log = global::QuaveNor.Model.Log;
 using ImageInfo = global::QuaveNor.Toutiao.Model.ImageInfo;
 using ImageFileInfo = global::QuaveNor.Toutiao.Model.ImageFileInfo;
 using VideoInfo = global::QuaveNor.Toutiao.Model.VideoInfo;
+using ImageMd5Info = global::QuaveNor.Toutiao.Model.ImageMd5Info;
 
 /// <summary>
 /// 素材

@@ -57,6 +57,8 @@ namespace QuaveNor
         // The Weibo feed (005) names for the same states.
         InvalidAuth = AuthFail,
         PartialSuccess = PartFail,
+        // The name 008 Toutiao Idea sets for a batch that partly succeeded.
+        PartSuccess = PartFail,
         Info = 10,
         // Spellings the Lanmenia feed (009) uses, each the value of the member of the same meaning.
         正常 = Success,
