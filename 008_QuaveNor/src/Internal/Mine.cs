@@ -239,8 +239,9 @@ namespace QuaveNor
 		InsertIgnore,
 		// The store-skipping value (Note) as Toutiao Report.Account reads it.
 		Local = Note,
-		// The same value as Toutiao Idea.ListReadV2 reads it: the record is returned, not stored.
-		Select = Note
+		// Toutiao Idea.ListReadV2: the record is only returned, never stored; numbered as DataOperation.Select,
+		// whose first five values this enum repeats.
+		Select = 8
 	}
 	public enum EDownState
 	{

@@ -24,7 +24,7 @@ namespace QuaveNor.Toutiao
         readonly CreativeService Services = new CreativeService();
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<IdeaTtInfo> List(long accountId, IdeaTtList ddata, EDataType dType = EDataType.Insert)
-            => idea.CreativeV2(Auth.GetAuth(EPlatform.Tt, accountId, dType), ddata);
+            => idea.CreativeV2(Auth.GetAuth(EPlatform.Tt, accountId, (DataOperation)dType), ddata);
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<IdeaTtInfo> Add(long accountId, IdeaTtEdit[] datas)
             => OperManager.BatchOper<IdeaTtEdit, IdeaTtInfo>(EPlatform.Tt, accountId, datas, idea.CreativeCreateV2New, EMaterialType.Idea, EOperationType.Add);
@@ -42,7 +42,7 @@ namespace QuaveNor.Toutiao
             => OperManager.BatchOper<long, IdeaTtInfo>(EPlatform.Tt, accountId, datas, (au, edits) => idea.CreativeUpdateStatusV2(au, edits, status), EMaterialType.Idea, EOperationType.UpdateOther);
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Return<IdeaTtInfo> ListReadV2(long accountId, IdeaTtList ddata, EDataType dType = EDataType.Insert)
-            => idea.CreativeReadV2New(Auth.GetAuth(EPlatform.Tt, accountId, dType), ddata);
+            => idea.CreativeReadV2New(Auth.GetAuth(EPlatform.Tt, accountId, (DataOperation)dType), ddata);
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<IdeaTtInfo> ListMaterialRead(long accountId, IdeaList ddata)
             => idea.CreativeMaterialRead(Auth.GetAuth(EPlatform.Tt, accountId), ddata);
