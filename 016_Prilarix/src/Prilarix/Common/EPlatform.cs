@@ -68,6 +68,8 @@ namespace Prilarix.Common
     [AttachBinderData("百度搜索")] baidu = Baidu,
     [AttachBinderData("搜狗搜索")] sogou = Sogou,
     [AttachBinderData("巨量信息流")] toutiao = TouTiao,
+    // The name 025 Toutiao DataMethods compares auth.Plat with.
+    [AttachBinderData("巨量信息流")] TOUTIAO = TouTiao,
     // Members that 061 uses with no value shown anywhere: numbered after the last member.
     [AttachBinderData("广点通")] Guangdiantong = 24,
     [AttachBinderData("quark")] quark = 25,
