@@ -1,5 +1,8 @@
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
+using QuaveNor.Model;
+using EPlatform = Prilarix.Common.EPlatform;
+using ImageMd5Info = QuaveNor.Toutiao.Model.ImageMd5Info;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

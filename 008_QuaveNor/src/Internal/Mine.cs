@@ -238,7 +238,10 @@ namespace QuaveNor
 		Update,
 		InsertIgnore,
 		// The store-skipping value (Note) as Toutiao Report.Account reads it.
-		Local = Note
+		Local = Note,
+		// Toutiao Idea.ListReadV2: the record is only returned, never stored; numbered as DataOperation.Select,
+		// whose first five values this enum repeats.
+		Select = 8
 	}
 	public enum EDownState
 	{

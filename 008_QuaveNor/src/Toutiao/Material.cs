@@ -14,6 +14,7 @@ using Log = global::QuaveNor.Model.Log;
 using ImageInfo = global::QuaveNor.Toutiao.Model.ImageInfo;
 using ImageFileInfo = global::QuaveNor.Toutiao.Model.ImageFileInfo;
 using VideoInfo = global::QuaveNor.Toutiao.Model.VideoInfo;
+using ImageMd5Info = global::QuaveNor.Toutiao.Model.ImageMd5Info;
 
 /// <summary>
 /// 素材
@@ -23,9 +24,9 @@ public partial class Material : BasicApiToutiao
     /// <summary>
     /// 静态实例
     /// </summary>
-    static Material instance;
-    private readonly ToolsService toolsService;
-    private DmpService dmpService;
+    static Material instance = new Material();
+    private readonly ToolsService toolsService = new ToolsService();
+    private DmpService dmpService = new DmpService();
 
     /// <summary>
     /// 图片上传
