@@ -1,13 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor;
+using IdeaInfo = QuaveNor.Model.IdeaBfInfo;
 
 namespace Prilarix.Data.V3.Baidufeed
 {
     public partial class DataMethods
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int ListEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.IdeaInfo[] infoArray)
+        public int ListEvent(SDK.Auth auth, IdeaInfo[] infoArray)
         {
             List<Parameters> resultList = new List<Parameters>();
             List<Parameters> adgroupPacks = new List<Parameters>();
@@ -58,7 +59,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 修改
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int EditEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.IdeaInfo[] infoArray)
+        public int EditEvent(SDK.Auth auth, IdeaInfo[] infoArray)
         {
             List<Command> updates = new List<Command>();
             foreach (var item in infoArray)
@@ -89,7 +90,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 转换
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private ParameterArray GetParameters(SDK.Baidu.Feed.Model.IdeaInfo item, out ParameterArray listPre)
+        private ParameterArray GetParameters(IdeaInfo item, out ParameterArray listPre)
         {
             ParameterArray pre = new ParameterArray();
             // These values go to the list table, which holds the plan, group, id, name and title

@@ -8,6 +8,8 @@ using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Thumbnail;
+using BribevikSiteInfo = QuaveNor.Model.BribevikSiteInfo;
+using ImageFileInfoBase = QuaveNor.Baidu.Feed.Model.ImageFileInfo;
 
 namespace Prilarix.Data.V3.Baidufeed
 {

@@ -1,13 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using ImageFileInfoBase = QuaveNor.Baidu.Feed.Model.ImageFileInfo;
 
 namespace Prilarix.Data.V3.Baidufeed
 {
     public partial class DataMethods
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Parameters GetDeletedImageParameters(QuaveNor.Baidu.Feed.Model.ImageFileInfoBase info)
+        Parameters GetDeletedImageParameters(ImageFileInfoBase info)
         {
             var pas = new ParameterArray();
             pas.Add(BaiduFeed.MaterialDeletedImage.ImageUrl, info.Url);
@@ -22,7 +23,7 @@ namespace Prilarix.Data.V3.Baidufeed
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Dictionary<string, QuaveNor.Baidu.Feed.Model.ImageFileInfoBase> GetImageMd5ByUrlEvent(QuaveNor.Auth auth, params string[] urls)
+        public Dictionary<string, ImageFileInfoBase> GetImageMd5ByUrlEvent(QuaveNor.Auth auth, params string[] urls)
         {
             // MD5 and extension come from the MD5 table and the URL from the image table, joined
             // on ImageId.
@@ -38,16 +39,16 @@ namespace Prilarix.Data.V3.Baidufeed
             var reader = q.ExecuteDataReader(GetConnection(auth));
             if (reader == null)
             {
-                return new Dictionary<string, QuaveNor.Baidu.Feed.Model.ImageFileInfoBase>();
+                return new Dictionary<string, ImageFileInfoBase>();
             }
             var materialPath = GetUserMaterialPathEvent(Prilarix.Common.EPlatform.Baidu, QuaveNor.EForderType.Image);
-            var dic = new Dictionary<string, QuaveNor.Baidu.Feed.Model.ImageFileInfoBase>();
+            var dic = new Dictionary<string, ImageFileInfoBase>();
             foreach (var item in reader?.Read())
             {
                 var md5 = (string)item[BaiduFeed.ImageManageMd5.MD5];
                 var extension = (string)item[BaiduFeed.ImageManageMd5.Extension];
                 var url = (string)item[BaiduFeed.ImageManage.Url];
-                var file = new QuaveNor.Baidu.Feed.Model.ImageFileInfoBase()
+                var file = new ImageFileInfoBase()
                 {
                     Md5 = md5,
                     Extension = extension,
@@ -62,7 +63,7 @@ namespace Prilarix.Data.V3.Baidufeed
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Dictionary<string, QuaveNor.Baidu.Feed.Model.ImageFileInfoBase> GetDeletedImageByUrlEvent(QuaveNor.Auth auth, params string[] urls)
+        public Dictionary<string, ImageFileInfoBase> GetDeletedImageByUrlEvent(QuaveNor.Auth auth, params string[] urls)
         {
             Command q = BaiduFeed.MaterialDeletedImage.Select(BaiduFeed.MaterialDeletedImage.ImageUrl, BaiduFeed.MaterialDeletedImage.MD5, BaiduFeed.MaterialDeletedImage.Extension);
             // With no URLs given no filter is set and every deleted-image row is returned.
@@ -80,7 +81,7 @@ namespace Prilarix.Data.V3.Baidufeed
             }
             // The result is keyed by URL, and each file path is rebuilt from the stored MD5 and
             // extension under the local image material folder, not read from the table.
-            return reader.Read()?.Select(a => new QuaveNor.Baidu.Feed.Model.ImageFileInfoBase()
+            return reader.Read()?.Select(a => new ImageFileInfoBase()
             {
                 Md5 = (string)a[BaiduFeed.MaterialDeletedImage.MD5],
                 Extension = (string)a[BaiduFeed.MaterialDeletedImage.Extension],
@@ -121,7 +122,7 @@ namespace Prilarix.Data.V3.Baidufeed
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int AccountReportEvent(QuaveNor.Auth auth, params QuaveNor.Baidu.Feed.Model.AccountReport[] datas)
+        public int AccountReportEvent(QuaveNor.Auth auth, params QuaveNor.Model.AccountBfReport[] datas)
         {
             var res = new List<Parameters>();
             foreach (var item in datas)
@@ -133,7 +134,7 @@ namespace Prilarix.Data.V3.Baidufeed
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Parameters GetAccountReportParameters(QuaveNor.Baidu.Feed.Model.AccountReport report)
+        Parameters GetAccountReportParameters(QuaveNor.Model.AccountBfReport report)
         {
             // Day, year, month and week are all taken from the single parsed date, so they always
             // describe the same day.
@@ -225,7 +226,7 @@ namespace Prilarix.Data.V3.Baidufeed
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int PlanReportEvent(QuaveNor.Auth auth, params QuaveNor.Baidu.Feed.Model.PlanReport[] datas)
+        public int PlanReportEvent(QuaveNor.Auth auth, params QuaveNor.Model.PlanBfReport[] datas)
         {
             var reports = new List<Parameters>();
             var plans = new List<Parameters>();

@@ -17,7 +17,7 @@ namespace Prilarix.Data.V3.Baidufeed
 		/// result for each conversion type.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private Parameters GetGroupReportParameters(MFeedModel.GroupReport report, out ParameterArray groupList)
+		private Parameters GetGroupReportParameters(QuaveNor.Model.GroupBfReport report, out ParameterArray groupList)
 		{
 			// The group list row is built apart from the report row and handed back through the
 			// out parameter, so the caller can store the group's plan, id and name in its own
@@ -148,7 +148,7 @@ namespace Prilarix.Data.V3.Baidufeed
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int IdeaReportEvent(QuaveNor.Auth auth, params MFeedModel.IdeaReport[] datas)
+		public int IdeaReportEvent(QuaveNor.Auth auth, params QuaveNor.Model.IdeaBfReport[] datas)
 		{
 			// All rows are gathered first so each table gets a single batched write.
 			var insert = new List<Parameters>();

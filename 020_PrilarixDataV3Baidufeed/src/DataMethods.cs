@@ -7,6 +7,9 @@ using Prilarix.Data;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Baidu.Feed.Model;
+using AccountInfo = QuaveNor.Model.AccountBfInfo;
+using PlanInfo = QuaveNor.Model.PlanBfInfo;
+using GroupInfo = QuaveNor.Model.GroupBfInfo;
 
 namespace Prilarix.Data.V3.Baidufeed
 {

@@ -28,7 +28,16 @@ namespace QuaveNor.Baidu.Feed
         /// <summary>
         /// 网络繁忙，请稍后再试
         /// </summary>
-        WebFail=5
+        WebFail=5,
+        // The names 008's BasicApiBaiduFeed switches on, as aliases of the values above: a failed
+        // result with failures (FAIL) is PartFail, an unknown one Fail, an empty answer (JSONError)
+        // DataIsEmpty.
+        SUCCESS = Success,
+        FAIL = PartFail,
+        Unknown = Fail,
+        SystemError = SysFail,
+        JSONError = DataIsEmpty,
+        WebError = WebFail
     }
 
 }

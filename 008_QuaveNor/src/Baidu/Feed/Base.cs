@@ -46,7 +46,7 @@ namespace QuaveNor.Baidu.Feed
             return resHeader;
         }
 
-        protected static DBIndex getIndex(long accountId)
+        protected static Prilarix.Data.V3.DBIndex getIndex(long accountId)
         {
             return Prilarix.Data.Feed.GetIndex(User.UmainId, User.UserId, (int)E_AccountPlatform.baidufeed, accountId);
         }

@@ -16,7 +16,7 @@ namespace QuaveNor.Baidu.Feed
         /// </summary>
         protected AuthHeader Convert(Auth auth)
         {
-            var file = auth.GetAuthFile();
+            var file = auth.GetAuth();
             if (file == null || file.State == EAuthStatus.Cancel)
                 return null;
 

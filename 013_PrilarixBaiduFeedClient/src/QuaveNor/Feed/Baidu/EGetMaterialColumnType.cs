@@ -1,0 +1,12 @@
+namespace QuaveNor.Feed.Baidu;
+
+/// <summary>
+/// The column a Baidu feed material lookup filters on (020 DataMethods.GetVideoMd5DetailEvent):
+/// ID is 1, MD5 2, Url 3, in the order of the Lanmenia EGetMaterialColumnType.
+/// </summary>
+public enum EGetMaterialColumnType
+{
+	ID = 1,
+	MD5,
+	Url
+}
