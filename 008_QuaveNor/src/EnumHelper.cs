@@ -349,6 +349,9 @@ namespace QuaveNor
         Huichuan = HuiChuan,
         [AttachBinderData("百度信息流")]
         百度信息流 = BaiduFeed,
+        // The name 008 Baidu/Feed Plan.cs authenticates its feed calls under.
+        [AttachBinderData("百度信息流")]
+        MediaBaiduFeed = BaiduFeed,
         [AttachBinderData("百度搜索")]
         百度推广 = Baidu,
         [AttachBinderData("巨量信息流")]

@@ -236,7 +236,15 @@ namespace QuaveNor
 		Auto,
 		Insert,
 		Update,
-		InsertIgnore
+		InsertIgnore,
+		// The store-skipping value (Note) as Toutiao Report.Account reads it.
+		Local = Note,
+		// Data types whose results are not stored: the Baidu feed Report skips Diy, the feed
+		// Group/Kuaishou Idea listings None, the feed Image calls Mock (the Baidu feed files treat
+		// Note as storable, so these are values of their own).
+		Diy = 170,
+		None = 171,
+		Mock = 172
 	}
 	public enum EDownState
 	{

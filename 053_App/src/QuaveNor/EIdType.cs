@@ -14,6 +14,9 @@ namespace QuaveNor
 
         Idea = 3,
 
-        Keyword = 4
+        Keyword = 4,
+
+        // The id type 008 Baidu/Feed Group.cs passes when it reads ad groups by their ids.
+        GroupId = Group
     }
 }

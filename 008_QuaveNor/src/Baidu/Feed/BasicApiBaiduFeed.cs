@@ -279,10 +279,10 @@ namespace QuaveNor.Baidu.Feed
                         action?.Invoke(ar.FirstData());
                         break;
                     case EStatus.AuthFail:
-                        // Retries only when the reset hook exists and returns false. If the hook
-                        // is missing (null gives true) or returns true, the AuthFail result is
-                        // returned as is.
-                        if (!(Auth.ResetAuthBaiduFeed?.Invoke(auth, ret.Code) ?? true))
+                        // Retries only when the reset hook exists and recovered the account (a
+                        // refreshed token or a new login). If the hook is missing or ends in Error,
+                        // the AuthFail result is returned as is.
+                        if ((Auth.ResetAuthBaiduFeed?.Invoke(auth, ret.Code) ?? EAuthStatus.Error) != EAuthStatus.Error)
                             continue;
                         break;
                     default:
@@ -322,7 +322,7 @@ namespace QuaveNor.Baidu.Feed
                         ret.Data = funcConver(ar.FirstData());
                         break;
                     case EStatus.AuthFail:
-                        if (!(Auth.ResetAuthBaiduFeed?.Invoke(auth, ret.Code) ?? true))
+                        if ((Auth.ResetAuthBaiduFeed?.Invoke(auth, ret.Code) ?? EAuthStatus.Error) != EAuthStatus.Error)
                             continue;
                         break;
                     default:
@@ -394,7 +394,7 @@ namespace QuaveNor.Baidu.Feed
                         }
                         break;
                     case EStatus.AuthFail:
-                        if (!(Auth.ResetAuthBaiduFeed?.Invoke(auth, ret.Code) ?? true))
+                        if ((Auth.ResetAuthBaiduFeed?.Invoke(auth, ret.Code) ?? EAuthStatus.Error) != EAuthStatus.Error)
                             continue;
                         break;
                     default:
@@ -442,7 +442,7 @@ namespace QuaveNor.Baidu.Feed
                         }
                         break;
                     case EStatus.AuthFail:
-                        if (!(Auth.ResetAuthBaiduFeed?.Invoke(auth, ret.Code) ?? true))
+                        if ((Auth.ResetAuthBaiduFeed?.Invoke(auth, ret.Code) ?? EAuthStatus.Error) != EAuthStatus.Error)
                             continue;
                         break;
                     default:
@@ -476,7 +476,7 @@ namespace QuaveNor.Baidu.Feed
                         ret.Datas = funcConver(ar.FirstData());
                         break;
                     case EStatus.AuthFail:
-                        if (!(Auth.ResetAuthBaiduFeed?.Invoke(auth, ret.Code) ?? true))
+                        if ((Auth.ResetAuthBaiduFeed?.Invoke(auth, ret.Code) ?? EAuthStatus.Error) != EAuthStatus.Error)
                             continue;
                         break;
                     default:

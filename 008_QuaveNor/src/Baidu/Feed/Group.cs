@@ -5,6 +5,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Baidu.Feed.Api;
 using QuaveNor.Model;
+using EPlatform = QuaveNor.EPlatform;
 
 /// <summary>
 /// Static entry points for feed ad groups; each delegates to the shared instance and, on success,
@@ -45,7 +46,7 @@ public class Group : BasicApiBaiduFeed
     internal ReturnArray<GroupBfInfo> AddGroups(Auth a, GroupBfEdit[] b)
     {
         // Null items in the platform reply stay null in the result instead of being dropped.
-        ReturnArray<GroupBfInfo> datas = Results<AdgroupFeedService.AdgroupFeedType, GroupBfInfo>(a, (head) => adgroupFeedService.addAdgroupFeed(head, AdapterGroup.je95r2fthPi(b)), x => x != null ? new AdapterGroup(x).ToModel() : null);
+        ReturnArray<GroupBfInfo> datas = Results<AdgroupFeedService.AdgroupFeedType, GroupBfInfo>(a, (head) => adgroupFeedService.addAdgroupFeed(head, AdapterGroup.ToAdapter(b)), x => x != null ? new AdapterGroup(x).ToModel() : null);
         // The local store is written only when the platform returned at least one item, so an
         // empty or failed reply leaves it untouched.
         if (datas.Datas != null && datas.Datas.Length > 0)
@@ -57,7 +58,7 @@ public class Group : BasicApiBaiduFeed
 
     internal ReturnArray<GroupBfInfo> UpdateGroups(Auth a, GroupBfEdit[] b)
     {
-        ReturnArray<GroupBfInfo> datas = Results<AdgroupFeedService.AdgroupFeedType, GroupBfInfo>(a, (head) => adgroupFeedService.updateAdgroupFeed(head, AdapterGroup.je95r2fthPi(b)), x => x != null ? new AdapterGroup(x).ToModel() : null);
+        ReturnArray<GroupBfInfo> datas = Results<AdgroupFeedService.AdgroupFeedType, GroupBfInfo>(a, (head) => adgroupFeedService.updateAdgroupFeed(head, AdapterGroup.ToAdapter(b)), x => x != null ? new AdapterGroup(x).ToModel() : null);
         if (datas.Datas != null && datas.Datas.Length > 0)
         {
             DataManager.Methods.GroupInfo_UpdateArray(a, datas.Datas);

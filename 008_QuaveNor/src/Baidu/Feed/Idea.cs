@@ -5,6 +5,7 @@ namespace QuaveNor.Baidu.Feed
     using QuaveNor.Baidu.Feed;
     using QuaveNor.Baidu.Feed.Api;
     using QuaveNor.Model;
+    using EPlatform = QuaveNor.EPlatform;
     using System;
     using System.Runtime.CompilerServices;
 
@@ -52,7 +53,7 @@ namespace QuaveNor.Baidu.Feed
         {
             IdeaBfEdit[] edata = b;
             ReturnArray<IdeaBfInfo> array = Results<CreativeFeedService.CreativeFeedType, IdeaBfInfo>(a, head =>
-                this.creativeFeedService.addCreativeFeed(head, AdapterIdea.Q1s5rvj3r0P(edata)), data =>
+                this.creativeFeedService.addCreativeFeed(head, AdapterIdea.JwToBaidufeed_CreativeFeedTypes(edata)), data =>
                 {
                     if (data == null)
                     {
@@ -85,7 +86,7 @@ namespace QuaveNor.Baidu.Feed
         {
             IdeaBfEdit[] edata = b;
             ReturnArray<IdeaBfInfo> array = Results<CreativeFeedService.CreativeFeedType, IdeaBfInfo>(a, head =>
-                this.creativeFeedService.updateCreativeFeed(head, AdapterIdea.Q1s5rvj3r0P(edata)), data => data != null ? new AdapterIdea(data).ToModel() : null);
+                this.creativeFeedService.updateCreativeFeed(head, AdapterIdea.JwToBaidufeed_CreativeFeedTypes(edata)), data => data != null ? new AdapterIdea(data).ToModel() : null);
             if ((array.Datas != null) && (array.Datas.Length != 0))
             {
                 DataManager.Methods.IdeaInfo_UpdateArray(a, array.Datas);

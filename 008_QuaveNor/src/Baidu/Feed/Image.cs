@@ -155,7 +155,7 @@ namespace QuaveNor.Baidu.Feed
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal ReturnArray<ImageInfo> AddImages(Auth a, ImageEdit[] b)
         {
-            ReturnArray<ImageInfo> infos = this.Results(a, head => this.imageService.addImage(head, new ImageService.addImageRequest { images = AdapterMaterial.uAM5rpWQ7w7(b) }), data => AdapterMaterial.gFF5rWidlJY(data));
+            ReturnArray<ImageInfo> infos = this.Results(a, head => this.imageService.addImage(head, new ImageService.addImageRequest { images = AdapterMaterial.JwToBf_AddImageTypes(b) }), data => AdapterMaterial.JwFromBf_ImageInfo(data));
             // Mock results and empty results are never written to local storage.
             if (((a.DataType != EDataType.Mock) && (infos.Datas != null)) && (infos.Datas.Length != 0))
             {
@@ -169,7 +169,7 @@ namespace QuaveNor.Baidu.Feed
         {
             // Only the image id and description of each edit are sent; other fields are not used
             // for the update.
-            ReturnArray<ImageInfo> infos = this.Results(a, head => this.imageService.updateImage(head, new ImageService.updateImageRequest { imageTypes = b.Select(edit => new ImageService.ImageType { imageId = edit.ImageId, desc = edit.Desc }).ToArray() }), data => AdapterMaterial.gFF5rWidlJY(data));
+            ReturnArray<ImageInfo> infos = this.Results(a, head => this.imageService.updateImage(head, new ImageService.updateImageRequest { imageTypes = b.Select(edit => new ImageService.ImageType { imageId = edit.ImageId, desc = edit.Desc }).ToArray() }), data => AdapterMaterial.JwFromBf_ImageInfo(data));
             if (((a.DataType != EDataType.Mock) && (infos.Datas != null)) && (infos.Datas.Length != 0))
             {
                 DataManager.Methods.ImageInfo_UpdateArray(a, infos.Datas);
@@ -190,7 +190,7 @@ namespace QuaveNor.Baidu.Feed
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Return<ImageInfo> AddCropImage(Auth a, ImageCropEdit b)
         {
-            Return<ImageInfo> info = this.Result(a, head => this.imageService.addCropImage(head, AdapterMaterial.W7D5roy7Cem(b)), data => AdapterMaterial.gFF5rWidlJY(data));
+            Return<ImageInfo> info = this.Result(a, head => this.imageService.addCropImage(head, AdapterMaterial.W7D5roy7Cem(b)), data => AdapterMaterial.JwFromBf_ImageInfo(data));
             if ((a.DataType != EDataType.Mock) && (info.Data != null))
             {
                 DataManager.Methods.ImageInfo_AddArray(a, new ImageInfo[] { info.Data });
@@ -203,7 +203,7 @@ namespace QuaveNor.Baidu.Feed
         {
             // A null response yields null data. The page and filter fields are passed through
             // unchanged.
-            ReturnArray<ImageInfo> infos = this.Results<ImageService.getImageResponse, ImageInfo>(a, head => this.imageService.getImage(head, new ImageService.getImageRequest { date = b.Date, format = b.Format, isCollected = b.IsCollected, page = b.Page, pageSize = b.PageSize, resolution = b.Resolution, size = b.Size }), data => (data == null) ? null : data.images.Select(image => AdapterMaterial.gFF5rWidlJY(image)).ToArray());
+            ReturnArray<ImageInfo> infos = this.Results<ImageService.getImageResponse, ImageInfo>(a, head => this.imageService.getImage(head, new ImageService.getImageRequest { date = b.Date, format = b.Format, isCollected = b.IsCollected, page = b.Page, pageSize = b.PageSize, resolution = b.Resolution, size = b.Size }), data => (data == null) ? null : data.images.Select(image => AdapterMaterial.JwFromBf_ImageInfo(image)).ToArray());
             if (((a.DataType != EDataType.Mock) && (infos.Datas != null)) && (infos.Datas.Length != 0))
             {
                 DataManager.Methods.ImageInfo_AddArray(a, infos.Datas);

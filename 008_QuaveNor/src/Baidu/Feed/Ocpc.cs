@@ -19,7 +19,7 @@ namespace QuaveNor.Baidu.Feed
         /// </summary>
         public static ReturnArray<Model.OcpcTransFeedInfo> List(long accountId, int data)
         {
-            var auth = QuaveNor.Auth.GetAuth(Common.EPlatform.BaiduFeed, accountId, 0);
+            var auth = QuaveNor.Auth.GetAuth(QuaveNor.EPlatform.BaiduFeed, accountId, 0);
             var re = Instance.ListMethod(auth,data);
             return re;
 
@@ -31,7 +31,7 @@ namespace QuaveNor.Baidu.Feed
         /// </summary>
         public static ReturnArray<Model.OcpcTransFeedInfo> Add(long accountId, Model.OcpcTransFeedEdit[] datas)
         {
-            var re = OperManager.BatchOper<QuaveNor.Baidu.Feed.Model.OcpcTransFeedEdit, QuaveNor.Baidu.Feed.Model.OcpcTransFeedInfo>(Common.EPlatform.BaiduFeed, accountId, datas, (a, b) => Instance.AddMethod(a, b), EMaterialType.Group, QuaveNor.EOperationType.Add);
+            var re = OperManager.BatchOper<QuaveNor.Baidu.Feed.Model.OcpcTransFeedEdit, QuaveNor.Baidu.Feed.Model.OcpcTransFeedInfo>(QuaveNor.EPlatform.BaiduFeed, accountId, datas, (a, b) => Instance.AddMethod(a, b), EMaterialType.Group, QuaveNor.EOperationType.Add);
             return re;
         }
         #endregion

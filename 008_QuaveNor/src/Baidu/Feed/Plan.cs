@@ -74,7 +74,7 @@ namespace QuaveNor.Baidu.Feed
         /// <returns></returns>
         internal ReturnArray<PlanBfInfo> AddCampaignFeed(Auth a, PlanBfEdit[] datas)
         {
-            var rt = Results(a, head => service.addCampaignFeed(head, AdapterPlan.YZd5raFeLM8(datas)),
+            var rt = Results(a, head => service.addCampaignFeed(head, AdapterPlan.ToModel(datas)),
                 data => new AdapterPlan(data) {AccountId = a.AccountId}.ToModel());
             // The store is only written when at least one plan came back, so an empty or failed
             // add leaves it unchanged.
@@ -91,7 +91,7 @@ namespace QuaveNor.Baidu.Feed
         /// <returns></returns>
         internal ReturnArray<PlanBfInfo> UpdateCampaignFeed(Auth a, PlanBfEdit[] datas)
         {
-            var rt = Results(a, head => service.updateCampaignFeed(head, AdapterPlan.YZd5raFeLM8(datas)),
+            var rt = Results(a, head => service.updateCampaignFeed(head, AdapterPlan.ToModel(datas)),
                 data =>
                 {
                     if(data == null){

@@ -196,7 +196,7 @@ namespace QuaveNor.Baidu.Feed
         {
             // On success the returned video is recorded locally, so UploadVideo records the same
             // VideoInfo twice, once here and once after.
-            var result = Result<VideoUploadService.AddVideoType, VideoInfo>(a, (head) => { return service.addVideo(head, AdapterMaterial.bib5rPmmbDn(b)); }, (data) => { return AdapterMaterial.ekH5rUnP4uG(data); });
+            var result = Result<VideoUploadService.AddVideoType, VideoInfo>(a, (head) => { return service.addVideo(head, AdapterMaterial.JwToBf_AddVideoRequests(b)); }, (data) => { return AdapterMaterial.JwFromBf_VideoInfo(data); });
             if (result.Data != null)
             {
                 Methods.VideoInfo_AddArray(a, new VideoInfo[] { result.Data });
@@ -206,7 +206,7 @@ namespace QuaveNor.Baidu.Feed
 
         internal ReturnArray<VideoInfo> AddVideoByUrl(Auth a, VideoUploadByUrlEdit[] b)
         {
-            var result = Results<VideoUploadService.VideoType, VideoInfo>(a, (head) => { return service.uploadVideoByUrlFeed(head, b.Select((a1) => { return new VideoUploadService.VideoUrlItem { url = a1.Url, videoName = a1.VideoName }; }).ToArray()); }, (data) => { return data == null ? null : AdapterMaterial.sKD5rss1sZq(data); });
+            var result = Results<VideoUploadService.VideoType, VideoInfo>(a, (head) => { return service.uploadVideoByUrlFeed(head, b.Select((a1) => { return new VideoUploadService.VideoUrlItem { url = a1.Url, videoName = a1.VideoName }; }).ToArray()); }, (data) => { return data == null ? null : AdapterMaterial.JwFromBf_VideoInfo(data); });
             // Local records are written only when the auth carries a non-default data type and at
             // least one video came back.
             if (a.DataType != default(EDataType) && result.Datas != null && result.Datas.Length > 0)
@@ -218,7 +218,7 @@ namespace QuaveNor.Baidu.Feed
         }
         internal ReturnArray<VideoInfo> ListVideo(Auth a, VideoList b)
         {
-            var result = Results<VideoUploadService.VideoType, VideoInfo>(a, (head) => { return service.getVideoFeed(head, new VideoUploadService.GetVideoRequest { ids = b.Ids, pageNo = b.Page, pageSize = b.PageSize }); }, (data) => { return data == null ? null : AdapterMaterial.sKD5rss1sZq(data); });
+            var result = Results<VideoUploadService.VideoType, VideoInfo>(a, (head) => { return service.getVideoFeed(head, new VideoUploadService.GetVideoRequest { ids = b.Ids, pageNo = b.Page, pageSize = b.PageSize }); }, (data) => { return data == null ? null : AdapterMaterial.JwFromBf_VideoInfo(data); });
             if (a.DataType != default(EDataType) && result.Datas != null && result.Datas.Length > 0)
             {
                 Methods.VideoInfo_AddArray(a, result.Datas);
