@@ -17,11 +17,11 @@ namespace QuaveNor.Baidu.Feed
         public bool? Pause => Value.pause;
         public int? Status => Value.status;
 
-        public Model.AudienceType Audience => ToAudience(Value.audience);
+        public Model.AudienceType Audience => ToAudienceType(Value.audience);
         public int? Bidtype => Value.bidtype;
         public double? Bid => Value.bid;
-        public Model.OCPCType Ocpc => ToOcpc(Value.ocpc);
-        public Model.AutoOptType AutoOpt => ToAutoOpt(Value.autoOpt);
+        public Model.OCPCType Ocpc => ToOCPCType(Value.ocpc);
+        public Model.AutoOptType AutoOpt => ToAutoOptType(Value.autoOpt);
         public long? AtpFeedId => Value.atpFeedId;
         public string OptOcpcUrl => Value.optOcpcUrl;
 
@@ -70,11 +70,11 @@ namespace QuaveNor.Baidu.Feed
                     producttypes = value[i].Producttypes,
                     pause = value[i].Pause ?? false,
 
-                    audience = ToAdapter(value[i].Audience),
+                    audience = ToAudienceType(value[i].Audience),
                     bidtype = value[i].Bidtype,
                     bid = value[i].Bid,
-                    ocpc = ToAdapter(value[i].Ocpc),
-                    autoOpt = ToAdapter(value[i].AutoOpt),
+                    ocpc = ToOCPCType(value[i].Ocpc),
+                    autoOpt = ToAutoOptType(value[i].AutoOpt),
                     atpFeedId = value[i].AtpFeedId,
                     optOcpcUrl = value[i].OptOcpcUrl
                 };

@@ -55,7 +55,7 @@ namespace QuaveNor.Baidu.Feed
         /// <summary>
         /// 物料：唯一确定创意内容，互动创意无需物料内容。
         /// </summary>
-        public Model.Material Material => BaidufeedToJw_Material(Value.material.Deserialize<Api.AdgroupFeedService.Material>());
+        public Model.Material Material => ToMaterial(Value.material.Deserialize<Api.AdgroupFeedService.Material>());
 
         /// <summary>
         /// 拒绝理由
@@ -75,7 +75,7 @@ namespace QuaveNor.Baidu.Feed
         /// <summary>
         /// 创意的添加时间。由系统自动生成，格式为yyyy-MM-dd HH:mm:ss。
         /// </summary>
-        public DateTime? AddTime => ToDateTimeByBaidu(Value.addtime);
+        public DateTime? AddTime => ToNullableDate(Value.addtime);
 
         /// <summary>
         /// 创意场景
@@ -129,7 +129,7 @@ namespace QuaveNor.Baidu.Feed
                     creativeFeedName = data[i].IdeaName,
                     materialstyle = data[i].Materialstyle,
                     pause = data[i].Pause,
-                    material = BasicJwToBaidufeed_Material(data[i].Material).SerializeObjectIgnoreNull(),
+                    material = TobFeedMaterial(data[i].Material).SerializeObjectIgnoreNull(),
                     showMt = data[i].ShowMt,
                     pageid = data[i].Pageid,
                 };

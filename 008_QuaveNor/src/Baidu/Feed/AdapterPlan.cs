@@ -50,7 +50,7 @@ namespace QuaveNor.Baidu.Feed
         {
             get
             {
-                return ToType(Value.appinfo);
+                return ToAppinfoType(Value.appinfo);
             }
         }
 
@@ -66,7 +66,7 @@ namespace QuaveNor.Baidu.Feed
         {
             get
             {
-                return ToDateTimeType(Value.starttime);
+                return ToNullableDate(Value.starttime);
             }
         }
 
@@ -74,7 +74,7 @@ namespace QuaveNor.Baidu.Feed
         {
             get
             {
-                return ToDateTimeType(Value.endtime);
+                return ToNullableDate(Value.endtime);
             }
         }
 
@@ -82,7 +82,7 @@ namespace QuaveNor.Baidu.Feed
         {
             get
             {
-                return ToPlanSchedule(Value.schedule);
+                return ToSchedule(Value.schedule);
             }
         }
 
@@ -127,7 +127,7 @@ namespace QuaveNor.Baidu.Feed
         {
             get
             {
-                return ToBstype(Value.bstype);
+                return ToInt(Value.bstype);
             }
         }
 
@@ -193,11 +193,11 @@ namespace QuaveNor.Baidu.Feed
                     campaignFeedId = values[i].PlanId,
                     campaignFeedName = values[i].PlanName,
                     subject = values[i].Subject,
-                    appinfo = ToModel(values[i].Appinfo),
+                    appinfo = ToAppinfoType(values[i].Appinfo),
                     budget = values[i].Budget,
                     starttime = values[i].StartTime == null ? null : values[i].StartTime.Value.ToString("yyyy-MM-dd HH:mm:ss"),
                     endtime = values[i].EndTime == null ? null : values[i].EndTime.Value.ToString("yyyy-MM-dd HH:mm:ss"),
-                    schedule = ToArray(values[i].Schedule),
+                    schedule = ToScheduleType(values[i].Schedule),
                     bgtctltype = values[i].Bgtctltype,
                     pause = values[i].Pause,
                     objective = values[i].Objective,

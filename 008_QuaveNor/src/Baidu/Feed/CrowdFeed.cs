@@ -72,7 +72,7 @@ namespace QuaveNor.Baidu.Feed
                     crowdIdList = datas
                 });
                 return response;
-            }, respData => respData == null ? null : AdapterMaterial.gfI5riCMegg(respData));
+            }, respData => respData == null ? null : AdapterMaterial.JwFromBaidufeed_CrowdFeedInfo(respData));
 
             if (dataArr.Datas != null && dataArr.Datas.Length > 0) DataManager.Methods.CrowdFeedInfo_AddArray(a, dataArr.Datas);
             return dataArr;
@@ -163,7 +163,7 @@ namespace QuaveNor.Baidu.Feed
                 var response = _service.getAudienceList(head, request);
                 return response;
 
-            }, respData => respData == null ? null : AdapterMaterial.X1C5rRK5Dqu(respData));
+            }, respData => respData == null ? null : AdapterMaterial.JwFromBaidufeed_CrowdInfo(respData));
 
             // These platform lists go to their own local store, separate from the packages saved
             // by GetList.

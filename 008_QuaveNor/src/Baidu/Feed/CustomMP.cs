@@ -42,7 +42,7 @@ namespace QuaveNor.Baidu.Feed
         {
             // A null data item converts to null, so Datas can hold null entries. Those entries are
             // still passed to the local store.
-            var ret = Results(a, h => service.getCustomMP(h, datas), data => data == null ? null : data.ToInfo());
+            var ret = Results(a, h => service.getCustomMP(h, datas), data => data == null ? null : AdapterMaterial.JwFromBf_CustomMPInfo(data));
 
             if (ret.Datas != null && ret.Datas.Length > 0)
                 Methods.CustomMPInfo_AddArray(a, ret.Datas);
@@ -52,7 +52,7 @@ namespace QuaveNor.Baidu.Feed
 
         internal ReturnArray<CustomMPInfo> Add(Auth a, CustomMPEdit[] datas)
         {
-            var ret = Results(a, h => service.addCustomMP(h, datas.ToBase()), (index, data) =>
+            var ret = Results(a, h => service.addCustomMP(h, AdapterMaterial.JwToBf_CustomMPsType(datas)), (index, data) =>
             {
                 // The index comes from the response position. Guarding against datas.Length keeps
                 // a surplus response item from indexing past the request.
@@ -73,7 +73,7 @@ namespace QuaveNor.Baidu.Feed
 
         internal ReturnArray<CustomMPInfo> Edit(Auth a, CustomMPEdit[] datas)
         {
-            var ret = Results(a, h => service.updateCustomMP(h, datas.ToUpdateBase()), (index, data) =>
+            var ret = Results(a, h => service.updateCustomMP(h, AdapterMaterial.JwToBf_UpdateCustomMPsType(datas)), (index, data) =>
             {
                 if (data == null || index >= datas.Length)
                     return null;

@@ -48,7 +48,7 @@ namespace QuaveNor.Baidu.Feed
                 //构造请求值
                 Api.SearchFeedService.addOcpcTransFeedRequest req = new Api.SearchFeedService.addOcpcTransFeedRequest();
                 // Converts the edit models to the service's request types before sending.
-                req.ocpcTransFeedTypes = BasicAdapterBaiduFeed<Api.AdgroupFeedService.AdgroupFeedType>.ToOcpcTransFeedTypes(b);
+                req.ocpcTransFeedTypes = BasicAdapterBaiduFeed<Api.AdgroupFeedService.AdgroupFeedType>.ToOcpcTransFeedType(b);
                 return ocpcTransFeedService.addOcpcTransFeed(head, req);
                 }, m => m == null ? null : BasicAdapterBaiduFeed<Api.AdgroupFeedService.AdgroupFeedType>.ToOcpcTransFeedInfo(m)
             );

@@ -56,7 +56,7 @@ namespace QuaveNor.Baidu.Feed
         internal ReturnArray<WtpFeedInfo> List(Auth a, long[] b = null)
         {
             // A null response maps to null data, so the mirror step below is skipped.
-            var result = Results(a, head => _WtpFeedService.getWtpFeed(head, b), data => data == null ? null : AdapterMaterial.Get(data));
+            var result = Results(a, head => _WtpFeedService.getWtpFeed(head, b), data => data == null ? null : AdapterMaterial.JwFromBf_WtpFeedInfo(data));
             // A null or empty result leaves the local store untouched; only returned packages are
             // mirrored.
             if (result.Datas?.Length > 0)
@@ -68,7 +68,7 @@ namespace QuaveNor.Baidu.Feed
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal ReturnArray<WtpFeedInfo> Add(Auth a, WtpFeedEdit[] datas)
         {
-            var result = Results(a, head => _WtpFeedService.addWtpFeed(head, AdapterMaterial.Get(datas)), data => data?.wtpFeedTypes?.Select(s => AdapterMaterial.Get(s)).ToArray());
+            var result = Results(a, head => _WtpFeedService.addWtpFeed(head, AdapterMaterial.JwToBaidufeed_WtpFeedTypes(datas)), data => data?.wtpFeedTypes?.Select(s => AdapterMaterial.JwFromBf_WtpFeedInfo(s)).ToArray());
             if (result.Datas?.Length > 0)
             {
                 Methods.WtpFeedInfo_AddArray(a, result.Datas);
@@ -78,7 +78,7 @@ namespace QuaveNor.Baidu.Feed
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal ReturnArray<WtpFeedInfo> Edit(Auth a, WtpFeedEdit[] datas)
         {
-            var result = Results(a, head => _WtpFeedService.updateWtpFeed(head, AdapterMaterial.Get(datas)), data => data?.wtpFeedTypes?.Select(s => AdapterMaterial.Get(s)).ToArray());
+            var result = Results(a, head => _WtpFeedService.updateWtpFeed(head, AdapterMaterial.JwToBaidufeed_WtpFeedTypes(datas)), data => data?.wtpFeedTypes?.Select(s => AdapterMaterial.JwFromBf_WtpFeedInfo(s)).ToArray());
             // Edited packages update existing local records instead of adding new ones.
             if (result.Datas?.Length > 0)
             {
@@ -89,7 +89,7 @@ namespace QuaveNor.Baidu.Feed
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal ReturnArray<WtpFeedInfo> Delete(Auth a, params long[] datas)
         {
-            var result = Results(a, head => _WtpFeedService.deleteWtpFeed(head, datas), data => data?.wtpFeedTypes?.Select(s => AdapterMaterial.Get(s)).ToArray());
+            var result = Results(a, head => _WtpFeedService.deleteWtpFeed(head, datas), data => data?.wtpFeedTypes?.Select(s => AdapterMaterial.JwFromBf_WtpFeedInfo(s)).ToArray());
             // The local store is cleared for every requested id, whether or not the platform
             // reported it deleted and even when the call returns no data.
             Methods.WtpFeedInfo_DeleteArray(a, datas);

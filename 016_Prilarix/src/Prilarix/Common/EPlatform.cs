@@ -61,6 +61,8 @@ namespace Prilarix.Common
     // builds the Baidu search region reports. Each is the same value (and text) as the member it names.
     [AttachBinderData("超级汇川")] 千帆定向 = HuiChuan,
     [AttachBinderData("百度信息流")] 百度原生 = BaiduFeed,
+    // The name 008 Baidu/Feed CrowdFeed.cs authenticates under.
+    [AttachBinderData("百度信息流")] 百度信息流 = BaiduFeed,
     [AttachBinderData("快手广告")] 快手信息流 = KuaiShou,
     [AttachBinderData("巨量信息流")] 巨量云图 = TouTiao,
     [AttachBinderData("百度搜索")] Baidu_Group = Baidu,
