@@ -37,7 +37,7 @@ namespace QuaveNor.Model {
 
         public bool? Pause { get; set; }
 
-        public EPlanStatus? Status { get; set; }
+        public QuaveNor.Baidu.Feed.EPlanStatus? Status { get; set; }
 
         /// <summary>
         /// 0：工程计划,1：常规计划

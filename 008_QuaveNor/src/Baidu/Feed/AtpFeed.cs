@@ -85,9 +85,9 @@ namespace QuaveNor.Baidu.Feed
                 head,
                  new AtpFeedService.addAtpFeedRequest
                  {
-                     atpFeedTypes = BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.GetEdits(datas)
+                     atpFeedTypes = BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToAtpFeedInfo(datas)
                  }
-                ), d => d == null ? null : BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToModel<AtpFeedInfo>(d)
+                ), d => d == null ? null : BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToAtpFeedInfo(d)
             );
             // Only a non-empty reply is written back. A failed or empty call leaves the local
             // store as it was.
@@ -106,9 +106,9 @@ namespace QuaveNor.Baidu.Feed
                 head,
                  new AtpFeedService.updateAtpFeedRequest
                  {
-                     atpFeedTypes = BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.GetEdits(datas)
+                     atpFeedTypes = BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToAtpFeedInfo(datas)
                  }
-                ), d => d == null ? null : BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToModel<AtpFeedInfo>(d)
+                ), d => d == null ? null : BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToAtpFeedInfo(d)
             );
             // Updated records replace the local copies only when the service returned some. The
             // input edits are never written directly.
@@ -129,7 +129,7 @@ namespace QuaveNor.Baidu.Feed
                  {
                      atpFeedIds = datas
                  }
-                ), d => d == null ? null : BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToModel<AtpFeedInfo>(d)
+                ), d => d == null ? null : BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToAtpFeedInfo(d)
             );
             // The local delete uses the requested ids, not the returned records, and runs whatever
             // the service reply holds, so the store drops every id passed in.
@@ -156,7 +156,7 @@ namespace QuaveNor.Baidu.Feed
                      })
                    .ToArray()
                  }
-                ), d => d == null ? null : BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToModel<AtpFeedInfo>(d)
+                ), d => d == null ? null : BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToAtpFeedInfo(d)
             );
             // Binding changes the feed records, so the returned records go through the update path
             // rather than the add path.
@@ -179,7 +179,7 @@ namespace QuaveNor.Baidu.Feed
                 {
                     ids = data
                 }
-               ), d => d == null ? null : BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToModel<AtpFeedInfo>(d)
+               ), d => d == null ? null : BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToAtpFeedInfo(d)
            );
 
             // Listed records go through the add path, so a list call fills the local store with

@@ -163,7 +163,7 @@ namespace QuaveNor.Baidu.Feed
             }
             catch (Exception ex)
             {
-                LogHelper.Logger.Error("转换时间日期", ex);
+                LogHelper.Log.Error("转换时间日期", ex);
                 return null;
             }
         }
@@ -250,7 +250,7 @@ namespace QuaveNor.Baidu.Feed
             // The cell holds JSON in the Api shape, which is deserialized first and then mapped to
             // the Model type by ToApi. The JSON-based readers below follow the same two steps.
             var item = MyJson.Deserialize<QuaveNor.Baidu.Feed.Api.CampaignFeedService.AppinfoType>(TotValue(index));
-            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.CampaignFeedService.CampaignFeedType>.ToApi(item);
+            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.CampaignFeedService.CampaignFeedType>.ToAppinfoType(item);
         }
         #endregion
 
@@ -263,7 +263,7 @@ namespace QuaveNor.Baidu.Feed
         protected QuaveNor.Baidu.Feed.Model.OCPCType ToOcpcType(int index)
         {
             var item = MyJson.Deserialize<QuaveNor.Baidu.Feed.Api.Model.OCPCType>(TotValue(index));
-            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.AdgroupFeedService.AdgroupFeedType>.ToApi(item);
+            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.AdgroupFeedService.AdgroupFeedType>.ToOCPCType(item);
         }
 
         /// <summary>
@@ -274,7 +274,7 @@ namespace QuaveNor.Baidu.Feed
         protected QuaveNor.Baidu.Feed.Model.App ToApp(int index)
         {
             var item = MyJson.Deserialize<Api.App>(TotValue(index));
-            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.AdgroupFeedService.AdgroupFeedType>.ToApi(item);
+            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.AdgroupFeedService.AdgroupFeedType>.ToApp(item);
         }
 
         /// <summary>
@@ -287,7 +287,7 @@ namespace QuaveNor.Baidu.Feed
             // The cell holds a JSON array. Each element is mapped to the Model type by the ToApi
             // overload for arrays.
             var item = MyJson.Deserialize<QuaveNor.Baidu.Feed.Api.CustomArea[]>(TotValue(index));
-            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.AdgroupFeedService.AdgroupFeedType>.ToApi(item);
+            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.AdgroupFeedService.AdgroupFeedType>.ToCustomArea(item);
         }
 
         /// <summary>
@@ -298,7 +298,7 @@ namespace QuaveNor.Baidu.Feed
         protected QuaveNor.Baidu.Feed.Model.IntentTag[] ToIntentTag(int index)
         {
             var item = MyJson.Deserialize<QuaveNor.Baidu.Feed.Api.IntentTag[]>(TotValue(index));
-            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.AdgroupFeedService.AdgroupFeedType>.ToApi(item);
+            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.AdgroupFeedService.AdgroupFeedType>.ToIntentTag(item);
         }
         #endregion
 
@@ -313,7 +313,7 @@ namespace QuaveNor.Baidu.Feed
             // Material is deserialized from the AdgroupFeedService namespace but converted through
             // the CreativeFeedType adapter.
             var item = MyJson.Deserialize<QuaveNor.Baidu.Feed.Api.AdgroupFeedService.Material>(TotValue(index));
-            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.CreativeFeedService.CreativeFeedType>.ToApi(item);
+            return BasicAdapterBaiduFeed<QuaveNor.Baidu.Feed.Api.CreativeFeedService.CreativeFeedType>.ToMaterial(item);
         }
         #endregion
 

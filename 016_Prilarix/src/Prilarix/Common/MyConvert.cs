@@ -130,10 +130,10 @@ namespace Prilarix.Common
         public static DateTime ToDateTimeBySecond(long seconds) => Epoch.AddSeconds(seconds).ToLocalTime();
 
         /// <summary> Unix milliseconds to local time. </summary>
-        public static DateTime ToDateTimeByMillisecond(long milliseconds) => Epoch.AddMilliseconds(milliseconds).ToLocalTime();
+        public static DateTime ToDateTimeByMillisecond(this long milliseconds) => Epoch.AddMilliseconds(milliseconds).ToLocalTime();
 
         /// <summary> Unix milliseconds to local time; null stays null. </summary>
-        public static DateTime? ToDateTimeByMillisecond(long? milliseconds) => milliseconds.HasValue ? ToDateTimeByMillisecond(milliseconds.Value) : (DateTime?)null;
+        public static DateTime? ToDateTimeByMillisecond(this long? milliseconds) => milliseconds.HasValue ? ToDateTimeByMillisecond(milliseconds.Value) : (DateTime?)null;
 
         /// <summary> Local time to Unix seconds. </summary>
         public static long ToTimeStamp(DateTime time) => (long)(time.ToUniversalTime() - Epoch).TotalSeconds;
