@@ -352,6 +352,9 @@ namespace QuaveNor
         // The name 008 Baidu/Feed Plan.cs authenticates its feed calls under.
         [AttachBinderData("百度信息流")]
         MediaBaiduFeed = BaiduFeed,
+        // The name 008 Baidu/Feed Image.cs and 013 ShareHelper use.
+        [AttachBinderData("百度信息流")]
+        Baidu_Feed = BaiduFeed,
         [AttachBinderData("百度搜索")]
         百度推广 = Baidu,
         [AttachBinderData("巨量信息流")]

@@ -9,6 +9,8 @@ namespace QuaveNor.Baidu.Feed
     using System.Collections.Generic;
     using System.Linq;
     using System.Runtime.CompilerServices;
+    using Auth = QuaveNor.Auth;
+    using EPlatform = QuaveNor.EPlatform;
 
     /// <summary>
     /// This class has static entry points per account, and each one builds the platform auth before
@@ -58,7 +60,7 @@ namespace QuaveNor.Baidu.Feed
             }
             // The cloud upload has to succeed before the platform call; both failure branches
             // below return code -8 and skip the platform entirely.
-            Result<ResultFileInfo> result2 = Cloud.UploadImage(fileInfo);
+            QuaveNor.Ellanix.Result<ResultFileInfo> result2 = Cloud.UploadImage(fileInfo);
             if (result2.status != 0)
             {
                 // A non-zero status is reported together with the head description, when there is
@@ -72,7 +74,7 @@ namespace QuaveNor.Baidu.Feed
             }
             // The content sent to the platform is the base64 of the local MD5-named copy, not of
             // the original path.
-            ReturnArray<ImageInfo> array = Add(accountId, new ImageEdit[] { new ImageEdit { Content = Convert.ToBase64String(System.IO.File.ReadAllBytes(sourceFileName)), Desc = desc } });
+            ReturnArray<ImageInfo> array = Add(accountId, new ImageEdit[] { new ImageEdit { Content = System.Convert.ToBase64String(System.IO.File.ReadAllBytes(sourceFileName)), Desc = desc } });
             // The MD5 record is written only when the platform returned at least one image. Only
             // the first one is read, because exactly one edit was sent.
             if (((array.Status == EStatus.Success) && (array.Datas != null)) && (array.Datas.Length != 0))
@@ -190,7 +192,7 @@ namespace QuaveNor.Baidu.Feed
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Return<ImageInfo> AddCropImage(Auth a, ImageCropEdit b)
         {
-            Return<ImageInfo> info = this.Result(a, head => this.imageService.addCropImage(head, AdapterMaterial.W7D5roy7Cem(b)), data => AdapterMaterial.JwFromBf_ImageInfo(data));
+            Return<ImageInfo> info = this.Result(a, head => this.imageService.addCropImage(head, AdapterMaterial.JwToBf_addCropImageRequests(b)), data => AdapterMaterial.JwFromBf_ImageInfo(data));
             if ((a.DataType != EDataType.Mock) && (info.Data != null))
             {
                 DataManager.Methods.ImageInfo_AddArray(a, new ImageInfo[] { info.Data });
@@ -220,7 +222,7 @@ namespace QuaveNor.Baidu.Feed
                 {
                     return null;
                 }
-                VideoCoverImage cover = AdapterMaterial.Jgp5re2POQ4(data);
+                VideoCoverImage cover = AdapterMaterial.JwFromBf_VideoCoverImage(data);
                 // The video id is taken from the request so the cached cover is keyed by the id
                 // that was asked for.
                 cover.VideoId = b;

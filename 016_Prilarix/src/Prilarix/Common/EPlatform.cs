@@ -63,6 +63,8 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] 百度原生 = BaiduFeed,
     // The name 008 Baidu/Feed CrowdFeed.cs authenticates under.
     [AttachBinderData("百度信息流")] 百度信息流 = BaiduFeed,
+    // The name 013 ShareHelper authenticates under.
+    [AttachBinderData("百度信息流")] Baidu_Feed = BaiduFeed,
     [AttachBinderData("快手广告")] 快手信息流 = KuaiShou,
     [AttachBinderData("巨量信息流")] 巨量云图 = TouTiao,
     [AttachBinderData("百度搜索")] Baidu_Group = Baidu,
