@@ -234,7 +234,7 @@ namespace Prilarix.Data.V3.Baidufeed
             {
                 // Each report also yields a plan row through the out parameter, so reports and
                 // plans stay in the same order and have the same count.
-                reports.Add(GetPlanReportParameters(item, out var pas));
+                reports.Add(GetPlanListParameter(item, out var pas));
                 plans.Add(pas);
             }
             // Plans are written first with insert-or-ignore, so plans that already exist are kept

@@ -8,7 +8,7 @@ namespace Prilarix.Data.V3.Baidufeed
     public partial class DataMethods
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private Parameters GetPlanListParameter(PlanReport m, out ParameterArray paraarr)
+        private Parameters GetPlanListParameter(QuaveNor.Model.PlanBfReport m, out ParameterArray paraarr)
         {
             // The out array holds the parent plan list entry: account, plan id and name. It is
             // separate from the report row that this method returns.
@@ -127,7 +127,7 @@ namespace Prilarix.Data.V3.Baidufeed
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int GroupReportEvent(QuaveNor.Auth auth, params GroupReport[] datas)
+        public int GroupReportEvent(QuaveNor.Auth auth, params QuaveNor.Model.GroupBfReport[] datas)
         {
             List<Parameters> parameters = new List<Parameters>();
             List<Parameters> parameters1 = new List<Parameters>();
@@ -136,7 +136,7 @@ namespace Prilarix.Data.V3.Baidufeed
             foreach (var item in datas)
             {
                 ParameterArray array1;
-                parameters.Add(GetGroupReportParameter(item, out array1));
+                parameters.Add(GetGroupReportParameters(item, out array1));
                 parameters1.Add(array1);
             }
             // The list rows go in first and ignore duplicates, so a group that is already stored

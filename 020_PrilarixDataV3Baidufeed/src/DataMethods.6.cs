@@ -159,7 +159,7 @@ namespace Prilarix.Data.V3.Baidufeed
 			{
 				// Each creative report gives three parameter sets: the report row it returns, plus
 				// the list row and the convert row it hands back through its out parameters.
-				insert.Add(GetIdeaReportParameters(item, out var ideaList, out var ideaConvert));
+				insert.Add(setIdeaReport(item, out var ideaList, out var ideaConvert));
 				unique.Add(ideaConvert);
 				convert.Add(ideaList);
 			}

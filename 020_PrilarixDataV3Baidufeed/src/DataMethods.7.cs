@@ -16,7 +16,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// Device is always stored as 0 in both report rows.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Parameters setIdeaReport(IdeaReport data, out ParameterArray columns1,out ParameterArray columns3)
+        Parameters setIdeaReport(QuaveNor.Model.IdeaBfReport data, out ParameterArray columns1,out ParameterArray columns3)
         {
             columns1 = new ParameterArray();
             columns1.Add(BaiduFeed.IdeaList.PlanId, data.PlanId);
