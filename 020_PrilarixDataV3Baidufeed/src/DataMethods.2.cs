@@ -48,9 +48,9 @@ namespace Prilarix.Data.V3.Baidufeed
             // List rows are inserted before idea rows. Idea rows are written only when the list
             // insert affected at least one row. Otherwise the method returns -1, which a caller
             // can tell apart from a row count.
-            if (BaiduFeed.IdeaList.Insert(adgroupPacks.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth)) > 0)
+            if (BaiduFeed.IdeaList.Insert(adgroupPacks.ToArray()).ExecuteNonQuery(GetSqlHelper(auth)) > 0)
             {
-                return BaiduFeed.Idea.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+                return BaiduFeed.Idea.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
             }
             return -1;
         }
@@ -82,7 +82,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteIdeaEvent(SDK.Auth auth, long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.Idea.Delete(datas.Length == 0 ? null : BaiduFeed.Idea.IdeaId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Idea.Delete(datas.Length == 0 ? null : BaiduFeed.Idea.IdeaId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -164,7 +164,7 @@ namespace Prilarix.Data.V3.Baidufeed
                 // Rows are built in input order and inserted in one statement.
                 resultList.Add(GetExtAudienceParameters(item));
             }
-            return BaiduFeed.MaterialExtAudiencePackage.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.MaterialExtAudiencePackage.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteCrowdEvent(SDK.Auth auth, params long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.MaterialExtAudiencePackage.Delete(datas.Length == 0 ? null : BaiduFeed.MaterialExtAudiencePackage.GroupId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.MaterialExtAudiencePackage.Delete(datas.Length == 0 ? null : BaiduFeed.MaterialExtAudiencePackage.GroupId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -236,9 +236,9 @@ namespace Prilarix.Data.V3.Baidufeed
             }
             // Audience rows are inserted before package rows. The packages are inserted only when
             // the audience insert affected at least one row; otherwise the result is -1.
-            if (BaiduFeed.MaterialAudience.Insert(listList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth)) > 0)
+            if (BaiduFeed.MaterialAudience.Insert(listList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth)) > 0)
             {
-                return BaiduFeed.MaterialAudiencePackage.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+                return BaiduFeed.MaterialAudiencePackage.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
             }
             return -1;
         }
@@ -265,7 +265,7 @@ namespace Prilarix.Data.V3.Baidufeed
             bool bl = true;
             // When no item had an Audience, bl stays true and the updates still run. When audience
             // rows exist but the insert affects none, no update runs and -1 is returned.
-            if(inserts.Count > 0) bl = BaiduFeed.MaterialAudience.Insert(inserts.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth)) > 0;
+            if(inserts.Count > 0) bl = BaiduFeed.MaterialAudience.Insert(inserts.ToArray()).ExecuteNonQuery(GetSqlHelper(auth)) > 0;
             if (bl)
             {
                 return Operation.ExecuteNonQuery(GetSqlHelper(auth), updates.ToArray());
@@ -281,7 +281,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteAtpFeedEvent(SDK.Auth auth, params long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.MaterialAudiencePackage.Delete(datas.Length == 0 ? null : BaiduFeed.MaterialAudiencePackage.AtpFeedId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.MaterialAudiencePackage.Delete(datas.Length == 0 ? null : BaiduFeed.MaterialAudiencePackage.AtpFeedId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -374,7 +374,7 @@ namespace Prilarix.Data.V3.Baidufeed
             {
                 resultList.Add(GetWtpParameters(item));
             }
-            return BaiduFeed.Wtp.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Wtp.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
         /// <summary>
@@ -400,7 +400,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteWtpFeedEvent(SDK.Auth auth, params long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.Wtp.Delete(datas.Length == 0 ? null : BaiduFeed.Wtp.WtpId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Wtp.Delete(datas.Length == 0 ? null : BaiduFeed.Wtp.WtpId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -432,7 +432,7 @@ namespace Prilarix.Data.V3.Baidufeed
             {
                 resultList.Add(GetMpParameters(item));
             }
-            return BaiduFeed.Mp.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Mp.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
         /// <summary>
@@ -458,7 +458,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteMpFeedEvent(SDK.Auth auth, params long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.Mp.Delete(datas.Length == 0 ? null : BaiduFeed.Mp.MpId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Mp.Delete(datas.Length == 0 ? null : BaiduFeed.Mp.MpId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -492,7 +492,7 @@ namespace Prilarix.Data.V3.Baidufeed
                 resultList.Add(GetOcpcParameters(item));
             }
             // Rows are built in input order and inserted in one statement.
-            return BaiduFeed.GroupOcpcPackage.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.GroupOcpcPackage.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
         /// <summary>
@@ -518,7 +518,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteOcpcEvent(SDK.Auth auth, params long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.GroupOcpcPackage.Delete(datas.Length == 0 ? null : BaiduFeed.GroupOcpcPackage.AppTransId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.GroupOcpcPackage.Delete(datas.Length == 0 ? null : BaiduFeed.GroupOcpcPackage.AppTransId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -586,7 +586,7 @@ namespace Prilarix.Data.V3.Baidufeed
                 // Rows are built in input order and inserted in one statement.
                 resultList.Add(GetVideoParameters(item));
             }
-            return BaiduFeed.Video.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Video.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
         }
     }
 }

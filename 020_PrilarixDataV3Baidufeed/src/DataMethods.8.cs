@@ -7,6 +7,7 @@ using QuaveNor;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Model;
 using EPlatform = Prilarix.Common.EPlatform;
+using AccountInfo = QuaveNor.Model.AccountBfInfo;
 
 namespace Prilarix.Data.V3.Baidufeed
 {
@@ -161,17 +162,21 @@ namespace Prilarix.Data.V3.Baidufeed
         // The names the other DataMethods pieces call it by.
         private DBIndex GetAuth(Auth auth) => GetDBIndex(auth);
         private DBIndex GetConnection(Auth auth) => GetDBIndex(auth);
+        private DBIndex GetDBConnection(Auth auth) => GetDBIndex(auth);
+        private DBIndex GetSqlHelper(Auth auth) => GetDBIndex(auth);
+        private DBIndex OpenConnection(Auth auth) => GetDBIndex(auth);
+        private DBIndex ConvertAuth(Auth auth) => GetDBIndex(auth);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DataMethods()
         {
-            yKnDIQZfjM = new int[] { 10, 18, 25, 26, 27, 28, 42, 45, 53, 54, 56, 72, 73, 74, 75, 76, 77, 79 };
+            values = new int[] { 10, 18, 25, 26, 27, 28, 42, 45, 53, 54, 56, 72, 73, 74, 75, 76, 77, 79 };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Parameters GetAccountParameters(AccountInfo c)
         {
-            return sS0DR0PINR(c);
+            return SetAccount(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -179,7 +184,7 @@ namespace Prilarix.Data.V3.Baidufeed
         {
             // Account fields that are null are left unchanged in the row, which is what
             // UpdateIgnoreNull implies.
-            return BaiduFeed.Account.UpdateIgnoreNull(sS0DR0PINR(c), null);
+            return BaiduFeed.Account.UpdateIgnoreNull(SetAccount(c), null);
         }
     }
 }

@@ -20,31 +20,31 @@ namespace Prilarix.Data.V3.Baidufeed
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int InfoEvent(Auth auth, params AccountInfo[] datas)
         {
-            return Account.Insert(datas.Select(c => CreateAccountParameters(c)).ToArray()).ExecuteNonQuery(GetDBConnection(auth));
+            return BaiduFeed.Account.Insert(datas.Select(c => GetAccountParameters(c)).ToArray()).ExecuteNonQuery(GetDBConnection(auth));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int EditEvent(Auth auth, params AccountInfo[] datas)
         {
-            return Operation.ExecuteNonQuery(GetDBConnection(auth), datas.Select(c => CreateAccountCommand(c)).ToArray());
+            return Operation.ExecuteNonQuery(GetDBConnection(auth), datas.Select(c => GetAccountUpdateCommand(c)).ToArray());
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Parameters SetAccount(AccountInfo c)
         {
             ParameterArray parameters = new ParameterArray();
-            parameters.Add(Account.PlatId, (int)9, false);
-            parameters.Add(Account.UserId, c.UserId, false);
-            parameters.Add(Account.AccountId, c.AccountId, false);
-            parameters.Add(Account.AccountName, c.AccountName, false);
-            parameters.Add(Account.Balance, c.Balance, false);
-            parameters.Add(Account.Budget, c.Budget, false);
-            parameters.Add(Account.BalancePackage, c.BalancePackage, false);
-            parameters.Add(Account.Status, c.UserStat, false);
-            parameters.Add(Account.UaStatus, c.UaStatus, false);
-            parameters.Add(Account.ValidFlows, c.ValidFlows, false);
+            parameters.Add(BaiduFeed.Account.PlatId, (int)9, false);
+            parameters.Add(BaiduFeed.Account.UserId, c.UserId, false);
+            parameters.Add(BaiduFeed.Account.AccountId, c.AccountId, false);
+            parameters.Add(BaiduFeed.Account.AccountName, c.AccountName, false);
+            parameters.Add(BaiduFeed.Account.Balance, c.Balance, false);
+            parameters.Add(BaiduFeed.Account.Budget, c.Budget, false);
+            parameters.Add(BaiduFeed.Account.BalancePackage, c.BalancePackage, false);
+            parameters.Add(BaiduFeed.Account.Status, c.UserStat, false);
+            parameters.Add(BaiduFeed.Account.UaStatus, c.UaStatus, false);
+            parameters.Add(BaiduFeed.Account.ValidFlows, c.ValidFlows, false);
             if (c.Budget > 1000000)
                 c.Budget = -1;
-            parameters.Add(Account.Budget, c.Budget, false);
-            parameters.Add(Account.Tags, c.Tags, false);
+            parameters.Add(BaiduFeed.Account.Budget, c.Budget, false);
+            parameters.Add(BaiduFeed.Account.Tags, c.Tags, false);
             return parameters;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
