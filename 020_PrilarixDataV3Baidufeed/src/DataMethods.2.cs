@@ -20,7 +20,7 @@ namespace Prilarix.Data.V3.Baidufeed
             {
                 var ds = BaiduFeed.GroupList.Select(BaiduFeed.GroupList.GroupId, BaiduFeed.GroupList.PlanId);
                 ds.WhereBuilder = BaiduFeed.GroupList.GroupId == adgroupIds;
-                var reader = ds.ExecuteDataReader(auth : GetSqlHelper(auth));
+                var reader = ds.ExecuteDataReader(GetSqlHelper(auth));
                 if (reader != null)
                 {
                     foreach (var item in reader.Read())

@@ -205,7 +205,7 @@ namespace Prilarix.Data.V3.Baidufeed
                 // earlier one in the dictionary.
                 locals[etype] = new ReportIndex()
                 {
-                    PlatId = auth.Plat,
+                    PlatId = (int)auth.Plat,
                     AccountId = auth.AccountId,
                     RType = etype,
                     ReportStart = (DateTime)item[BaiduFeed.UserAccountReportIndex.ReportStart],
@@ -235,7 +235,7 @@ namespace Prilarix.Data.V3.Baidufeed
             var columns = new List<Parameters>();
             foreach (var item in datas)
             {
-                columns.Add(SetReportIndex(item));
+                columns.Add(GetReportIndexParameters(item));
             }
             // All ranges are written with a single insert command.
             var command = BaiduFeed.UserAccountReportIndex.Insert(columns.ToArray());
@@ -259,7 +259,7 @@ namespace Prilarix.Data.V3.Baidufeed
             var item = items.First();
             return new ReportIndex()
             {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = (DateTime)item[BaiduFeed.UserAccountReportIndex.ReportStart],
@@ -280,9 +280,9 @@ namespace Prilarix.Data.V3.Baidufeed
             var now = DateTime.Now;
             // A given cDate keeps the original creation time when a range is rewritten. Only
             // UpdateTime moves to now.
-            var columns = SetReportIndex(new ReportIndex()
+            var columns = GetReportIndexParameters(new ReportIndex()
             {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = sDate,

@@ -51,7 +51,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int StatisAccount(Auth auth, DateTime startDate, DateTime endDate)
         {
             // For other platforms the method returns 0 rows and runs no query.
-            if (auth.Plat != EPlatform.Baidufeed)
+            if (auth.Plat != (QuaveNor.EPlatform)EPlatform.BaiduFeed)
             {
                 return 0;
             }
@@ -82,7 +82,7 @@ namespace Prilarix.Data.V3.Baidufeed
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int StatisPlan(Auth auth, DateTime startDate, DateTime endDate)
         {
-            if (auth.Plat != EPlatform.Baidufeed)
+            if (auth.Plat != (QuaveNor.EPlatform)EPlatform.BaiduFeed)
             {
                 return 0;
             }
@@ -101,7 +101,7 @@ namespace Prilarix.Data.V3.Baidufeed
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int StatisGroup(Auth auth, DateTime startDate, DateTime endDate)
         {
-            if (auth.Plat != EPlatform.Baidufeed)
+            if (auth.Plat != (QuaveNor.EPlatform)EPlatform.BaiduFeed)
             {
                 return 0;
             }
@@ -119,7 +119,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public void ResetUpdateTimeStampEvent(Auth auth, EReportType rType)
         {
             // For other platforms the method does nothing.
-            if (auth.Plat != EPlatform.Baidufeed)
+            if (auth.Plat != (QuaveNor.EPlatform)EPlatform.BaiduFeed)
             {
                 return;
             }
@@ -149,7 +149,7 @@ namespace Prilarix.Data.V3.Baidufeed
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetUserMaterialPathEvent(EPlatform plat, EForderType fType)
         {
-            return Config.GetUserMaterialPath(plat, fType);
+            return Prilarix.Data.Config.GetUserMaterialPath((int)plat, fType);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
