@@ -1,13 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
 using QuaveNor;
+using IdeaInfo = QuaveNor.Model.IdeaBfInfo;
 
 namespace Prilarix.Data.V3.Baidufeed
 {
     public partial class DataMethods
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int ListEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.IdeaInfo[] infoArray)
+        public int ListEvent(SDK.Auth auth, IdeaInfo[] infoArray)
         {
             List<Parameters> resultList = new List<Parameters>();
             List<Parameters> adgroupPacks = new List<Parameters>();
@@ -19,7 +20,7 @@ namespace Prilarix.Data.V3.Baidufeed
             {
                 var ds = BaiduFeed.GroupList.Select(BaiduFeed.GroupList.GroupId, BaiduFeed.GroupList.PlanId);
                 ds.WhereBuilder = BaiduFeed.GroupList.GroupId == adgroupIds;
-                var reader = ds.ExecuteDataReader(auth : GetSqlHelper(auth));
+                var reader = ds.ExecuteDataReader(GetSqlHelper(auth));
                 if (reader != null)
                 {
                     foreach (var item in reader.Read())
@@ -47,9 +48,9 @@ namespace Prilarix.Data.V3.Baidufeed
             // List rows are inserted before idea rows. Idea rows are written only when the list
             // insert affected at least one row. Otherwise the method returns -1, which a caller
             // can tell apart from a row count.
-            if (BaiduFeed.IdeaList.Insert(adgroupPacks.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth)) > 0)
+            if (BaiduFeed.IdeaList.Insert(adgroupPacks.ToArray()).ExecuteNonQuery(GetSqlHelper(auth)) > 0)
             {
-                return BaiduFeed.Idea.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+                return BaiduFeed.Idea.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
             }
             return -1;
         }
@@ -58,7 +59,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 修改
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int EditEvent(SDK.Auth auth, SDK.Baidu.Feed.Model.IdeaInfo[] infoArray)
+        public int EditEvent(SDK.Auth auth, IdeaInfo[] infoArray)
         {
             List<Command> updates = new List<Command>();
             foreach (var item in infoArray)
@@ -81,7 +82,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteIdeaEvent(SDK.Auth auth, long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.Idea.Delete(datas.Length == 0 ? null : BaiduFeed.Idea.IdeaId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Idea.Delete(datas.Length == 0 ? null : BaiduFeed.Idea.IdeaId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -89,7 +90,7 @@ namespace Prilarix.Data.V3.Baidufeed
         /// 转换
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private ParameterArray GetParameters(SDK.Baidu.Feed.Model.IdeaInfo item, out ParameterArray listPre)
+        private ParameterArray GetParameters(IdeaInfo item, out ParameterArray listPre)
         {
             ParameterArray pre = new ParameterArray();
             // These values go to the list table, which holds the plan, group, id, name and title
@@ -163,7 +164,7 @@ namespace Prilarix.Data.V3.Baidufeed
                 // Rows are built in input order and inserted in one statement.
                 resultList.Add(GetExtAudienceParameters(item));
             }
-            return BaiduFeed.MaterialExtAudiencePackage.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.MaterialExtAudiencePackage.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
         /// <summary>
@@ -189,7 +190,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteCrowdEvent(SDK.Auth auth, params long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.MaterialExtAudiencePackage.Delete(datas.Length == 0 ? null : BaiduFeed.MaterialExtAudiencePackage.GroupId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.MaterialExtAudiencePackage.Delete(datas.Length == 0 ? null : BaiduFeed.MaterialExtAudiencePackage.GroupId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -235,9 +236,9 @@ namespace Prilarix.Data.V3.Baidufeed
             }
             // Audience rows are inserted before package rows. The packages are inserted only when
             // the audience insert affected at least one row; otherwise the result is -1.
-            if (BaiduFeed.MaterialAudience.Insert(listList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth)) > 0)
+            if (BaiduFeed.MaterialAudience.Insert(listList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth)) > 0)
             {
-                return BaiduFeed.MaterialAudiencePackage.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+                return BaiduFeed.MaterialAudiencePackage.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
             }
             return -1;
         }
@@ -264,7 +265,7 @@ namespace Prilarix.Data.V3.Baidufeed
             bool bl = true;
             // When no item had an Audience, bl stays true and the updates still run. When audience
             // rows exist but the insert affects none, no update runs and -1 is returned.
-            if(inserts.Count > 0) bl = BaiduFeed.MaterialAudience.Insert(inserts.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth)) > 0;
+            if(inserts.Count > 0) bl = BaiduFeed.MaterialAudience.Insert(inserts.ToArray()).ExecuteNonQuery(GetSqlHelper(auth)) > 0;
             if (bl)
             {
                 return Operation.ExecuteNonQuery(GetSqlHelper(auth), updates.ToArray());
@@ -280,7 +281,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteAtpFeedEvent(SDK.Auth auth, params long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.MaterialAudiencePackage.Delete(datas.Length == 0 ? null : BaiduFeed.MaterialAudiencePackage.AtpFeedId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.MaterialAudiencePackage.Delete(datas.Length == 0 ? null : BaiduFeed.MaterialAudiencePackage.AtpFeedId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -373,7 +374,7 @@ namespace Prilarix.Data.V3.Baidufeed
             {
                 resultList.Add(GetWtpParameters(item));
             }
-            return BaiduFeed.Wtp.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Wtp.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
         /// <summary>
@@ -399,7 +400,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteWtpFeedEvent(SDK.Auth auth, params long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.Wtp.Delete(datas.Length == 0 ? null : BaiduFeed.Wtp.WtpId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Wtp.Delete(datas.Length == 0 ? null : BaiduFeed.Wtp.WtpId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -431,7 +432,7 @@ namespace Prilarix.Data.V3.Baidufeed
             {
                 resultList.Add(GetMpParameters(item));
             }
-            return BaiduFeed.Mp.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Mp.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
         /// <summary>
@@ -457,7 +458,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteMpFeedEvent(SDK.Auth auth, params long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.Mp.Delete(datas.Length == 0 ? null : BaiduFeed.Mp.MpId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Mp.Delete(datas.Length == 0 ? null : BaiduFeed.Mp.MpId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -491,7 +492,7 @@ namespace Prilarix.Data.V3.Baidufeed
                 resultList.Add(GetOcpcParameters(item));
             }
             // Rows are built in input order and inserted in one statement.
-            return BaiduFeed.GroupOcpcPackage.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.GroupOcpcPackage.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
         /// <summary>
@@ -517,7 +518,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int DeleteOcpcEvent(SDK.Auth auth, params long[] datas)
         {
             // An empty id array passes a null condition, not a condition over an empty set of ids.
-            return BaiduFeed.GroupOcpcPackage.Delete(datas.Length == 0 ? null : BaiduFeed.GroupOcpcPackage.AppTransId == datas).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.GroupOcpcPackage.Delete(datas.Length == 0 ? null : BaiduFeed.GroupOcpcPackage.AppTransId == datas).ExecuteNonQuery(GetSqlHelper(auth));
         }
 
 
@@ -585,7 +586,7 @@ namespace Prilarix.Data.V3.Baidufeed
                 // Rows are built in input order and inserted in one statement.
                 resultList.Add(GetVideoParameters(item));
             }
-            return BaiduFeed.Video.Insert(resultList.ToArray()).ExecuteNonQuery(auth: GetSqlHelper(auth));
+            return BaiduFeed.Video.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
         }
     }
 }

@@ -7,6 +7,7 @@ using QuaveNor;
 using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Model;
 using EPlatform = Prilarix.Common.EPlatform;
+using AccountInfo = QuaveNor.Model.AccountBfInfo;
 
 namespace Prilarix.Data.V3.Baidufeed
 {
@@ -50,7 +51,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public int StatisAccount(Auth auth, DateTime startDate, DateTime endDate)
         {
             // For other platforms the method returns 0 rows and runs no query.
-            if (auth.Plat != EPlatform.Baidufeed)
+            if (auth.Plat != (QuaveNor.EPlatform)EPlatform.BaiduFeed)
             {
                 return 0;
             }
@@ -81,7 +82,7 @@ namespace Prilarix.Data.V3.Baidufeed
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int StatisPlan(Auth auth, DateTime startDate, DateTime endDate)
         {
-            if (auth.Plat != EPlatform.Baidufeed)
+            if (auth.Plat != (QuaveNor.EPlatform)EPlatform.BaiduFeed)
             {
                 return 0;
             }
@@ -100,7 +101,7 @@ namespace Prilarix.Data.V3.Baidufeed
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int StatisGroup(Auth auth, DateTime startDate, DateTime endDate)
         {
-            if (auth.Plat != EPlatform.Baidufeed)
+            if (auth.Plat != (QuaveNor.EPlatform)EPlatform.BaiduFeed)
             {
                 return 0;
             }
@@ -118,7 +119,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public void ResetUpdateTimeStampEvent(Auth auth, EReportType rType)
         {
             // For other platforms the method does nothing.
-            if (auth.Plat != EPlatform.Baidufeed)
+            if (auth.Plat != (QuaveNor.EPlatform)EPlatform.BaiduFeed)
             {
                 return;
             }
@@ -148,7 +149,7 @@ namespace Prilarix.Data.V3.Baidufeed
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetUserMaterialPathEvent(EPlatform plat, EForderType fType)
         {
-            return Config.GetUserMaterialPath(plat, fType);
+            return Prilarix.Data.Config.GetUserMaterialPath((int)plat, fType);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -161,17 +162,21 @@ namespace Prilarix.Data.V3.Baidufeed
         // The names the other DataMethods pieces call it by.
         private DBIndex GetAuth(Auth auth) => GetDBIndex(auth);
         private DBIndex GetConnection(Auth auth) => GetDBIndex(auth);
+        private DBIndex GetDBConnection(Auth auth) => GetDBIndex(auth);
+        private DBIndex GetSqlHelper(Auth auth) => GetDBIndex(auth);
+        private DBIndex OpenConnection(Auth auth) => GetDBIndex(auth);
+        private DBIndex ConvertAuth(Auth auth) => GetDBIndex(auth);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DataMethods()
         {
-            yKnDIQZfjM = new int[] { 10, 18, 25, 26, 27, 28, 42, 45, 53, 54, 56, 72, 73, 74, 75, 76, 77, 79 };
+            values = new int[] { 10, 18, 25, 26, 27, 28, 42, 45, 53, 54, 56, 72, 73, 74, 75, 76, 77, 79 };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Parameters GetAccountParameters(AccountInfo c)
         {
-            return sS0DR0PINR(c);
+            return SetAccount(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -179,7 +184,7 @@ namespace Prilarix.Data.V3.Baidufeed
         {
             // Account fields that are null are left unchanged in the row, which is what
             // UpdateIgnoreNull implies.
-            return BaiduFeed.Account.UpdateIgnoreNull(sS0DR0PINR(c), null);
+            return BaiduFeed.Account.UpdateIgnoreNull(SetAccount(c), null);
         }
     }
 }

@@ -9,6 +9,8 @@ namespace QuaveNor.Baidu.Feed
     using System.Collections.Generic;
     using System.Linq;
     using System.Runtime.CompilerServices;
+    using Auth = QuaveNor.Auth;
+    using EPlatform = QuaveNor.EPlatform;
 
     /// <summary>
     /// This class has static entry points per account, and each one builds the platform auth before
@@ -58,7 +60,7 @@ namespace QuaveNor.Baidu.Feed
             }
             // The cloud upload has to succeed before the platform call; both failure branches
             // below return code -8 and skip the platform entirely.
-            Result<ResultFileInfo> result2 = Cloud.UploadImage(fileInfo);
+            QuaveNor.Ellanix.Result<ResultFileInfo> result2 = Cloud.UploadImage(fileInfo);
             if (result2.status != 0)
             {
                 // A non-zero status is reported together with the head description, when there is
@@ -72,7 +74,7 @@ namespace QuaveNor.Baidu.Feed
             }
             // The content sent to the platform is the base64 of the local MD5-named copy, not of
             // the original path.
-            ReturnArray<ImageInfo> array = Add(accountId, new ImageEdit[] { new ImageEdit { Content = Convert.ToBase64String(System.IO.File.ReadAllBytes(sourceFileName)), Desc = desc } });
+            ReturnArray<ImageInfo> array = Add(accountId, new ImageEdit[] { new ImageEdit { Content = System.Convert.ToBase64String(System.IO.File.ReadAllBytes(sourceFileName)), Desc = desc } });
             // The MD5 record is written only when the platform returned at least one image. Only
             // the first one is read, because exactly one edit was sent.
             if (((array.Status == EStatus.Success) && (array.Datas != null)) && (array.Datas.Length != 0))
@@ -155,7 +157,7 @@ namespace QuaveNor.Baidu.Feed
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal ReturnArray<ImageInfo> AddImages(Auth a, ImageEdit[] b)
         {
-            ReturnArray<ImageInfo> infos = this.Results(a, head => this.imageService.addImage(head, new ImageService.addImageRequest { images = AdapterMaterial.uAM5rpWQ7w7(b) }), data => AdapterMaterial.gFF5rWidlJY(data));
+            ReturnArray<ImageInfo> infos = this.Results(a, head => this.imageService.addImage(head, new ImageService.addImageRequest { images = AdapterMaterial.JwToBf_AddImageTypes(b) }), data => AdapterMaterial.JwFromBf_ImageInfo(data));
             // Mock results and empty results are never written to local storage.
             if (((a.DataType != EDataType.Mock) && (infos.Datas != null)) && (infos.Datas.Length != 0))
             {
@@ -169,7 +171,7 @@ namespace QuaveNor.Baidu.Feed
         {
             // Only the image id and description of each edit are sent; other fields are not used
             // for the update.
-            ReturnArray<ImageInfo> infos = this.Results(a, head => this.imageService.updateImage(head, new ImageService.updateImageRequest { imageTypes = b.Select(edit => new ImageService.ImageType { imageId = edit.ImageId, desc = edit.Desc }).ToArray() }), data => AdapterMaterial.gFF5rWidlJY(data));
+            ReturnArray<ImageInfo> infos = this.Results(a, head => this.imageService.updateImage(head, new ImageService.updateImageRequest { imageTypes = b.Select(edit => new ImageService.ImageType { imageId = edit.ImageId, desc = edit.Desc }).ToArray() }), data => AdapterMaterial.JwFromBf_ImageInfo(data));
             if (((a.DataType != EDataType.Mock) && (infos.Datas != null)) && (infos.Datas.Length != 0))
             {
                 DataManager.Methods.ImageInfo_UpdateArray(a, infos.Datas);
@@ -190,7 +192,7 @@ namespace QuaveNor.Baidu.Feed
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Return<ImageInfo> AddCropImage(Auth a, ImageCropEdit b)
         {
-            Return<ImageInfo> info = this.Result(a, head => this.imageService.addCropImage(head, AdapterMaterial.W7D5roy7Cem(b)), data => AdapterMaterial.gFF5rWidlJY(data));
+            Return<ImageInfo> info = this.Result(a, head => this.imageService.addCropImage(head, AdapterMaterial.JwToBf_addCropImageRequests(b)), data => AdapterMaterial.JwFromBf_ImageInfo(data));
             if ((a.DataType != EDataType.Mock) && (info.Data != null))
             {
                 DataManager.Methods.ImageInfo_AddArray(a, new ImageInfo[] { info.Data });
@@ -203,7 +205,7 @@ namespace QuaveNor.Baidu.Feed
         {
             // A null response yields null data. The page and filter fields are passed through
             // unchanged.
-            ReturnArray<ImageInfo> infos = this.Results<ImageService.getImageResponse, ImageInfo>(a, head => this.imageService.getImage(head, new ImageService.getImageRequest { date = b.Date, format = b.Format, isCollected = b.IsCollected, page = b.Page, pageSize = b.PageSize, resolution = b.Resolution, size = b.Size }), data => (data == null) ? null : data.images.Select(image => AdapterMaterial.gFF5rWidlJY(image)).ToArray());
+            ReturnArray<ImageInfo> infos = this.Results<ImageService.getImageResponse, ImageInfo>(a, head => this.imageService.getImage(head, new ImageService.getImageRequest { date = b.Date, format = b.Format, isCollected = b.IsCollected, page = b.Page, pageSize = b.PageSize, resolution = b.Resolution, size = b.Size }), data => (data == null) ? null : data.images.Select(image => AdapterMaterial.JwFromBf_ImageInfo(image)).ToArray());
             if (((a.DataType != EDataType.Mock) && (infos.Datas != null)) && (infos.Datas.Length != 0))
             {
                 DataManager.Methods.ImageInfo_AddArray(a, infos.Datas);
@@ -220,7 +222,7 @@ namespace QuaveNor.Baidu.Feed
                 {
                     return null;
                 }
-                VideoCoverImage cover = AdapterMaterial.Jgp5re2POQ4(data);
+                VideoCoverImage cover = AdapterMaterial.JwFromBf_VideoCoverImage(data);
                 // The video id is taken from the request so the cached cover is keyed by the id
                 // that was asked for.
                 cover.VideoId = b;
