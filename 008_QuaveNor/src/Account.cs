@@ -475,7 +475,7 @@ namespace QuaveNor
         {
             // Editing reuses the add request type and sends the same seven fields. The backend
             // receives the full set each time, not only the changed values.
-            return user.AccEdit(new User.AccAddRequest()
+            return user.AccEdit(new Xiaolu.User.AccAddRequest()
             {
                 AccessToken = postData.AccessToken,
                 Aid = postData.Aid,
@@ -527,7 +527,7 @@ namespace QuaveNor
         {
             // Deletes every id in the list for one platform and product in one request. Success is
             // all-or-nothing as reported by the backend status.
-            return user.AccDelete(new User.AccDeleteRequest()
+            return user.AccDelete(new Xiaolu.User.AccDeleteRequest()
             {
                 Accids = accountIds,
                 Plat = (Prilarix.Common.EPlatform)plat,
@@ -638,7 +638,7 @@ namespace QuaveNor
         {
             List<AccItem> result = new List<AccItem>();
             // Only the first Huichuan permission is read. Any further permissions are ignored.
-            var pers = User.GetPermissions(new Prilarix.Common.EProduct[] { Prilarix.Common.EProduct.HuiChuan })?.Body;
+            var pers = Xiaolu.User.GetPermissions(new Prilarix.Common.EProduct[] { Prilarix.Common.EProduct.HuiChuan })?.Body;
             if (pers != null && pers.Count > 0) //只有直接的组
             {
                 var item = pers[0];
@@ -659,7 +659,7 @@ namespace QuaveNor
                     return result;
                 }
 
-                List<User.ResAccListResponse> l = new List<User.ResAccListResponse>();
+                List<Xiaolu.User.ResAccListResponse> l = new List<Xiaolu.User.ResAccListResponse>();
                 foreach (var s in arr)
                 {
                     if (s == null)
@@ -672,7 +672,7 @@ namespace QuaveNor
                     // and LName "abc", LPwd "pw" and AToken "tk".
                     if (ss != null && ss.Length == 4)
                     {
-                        l.Add(new User.ResAccListResponse()
+                        l.Add(new Xiaolu.User.ResAccListResponse()
                         {
                             Aid = MyConvert.ToLong(ss[0], 0),
                             AName = ss[1],
