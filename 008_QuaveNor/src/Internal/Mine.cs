@@ -241,7 +241,7 @@ namespace QuaveNor
 		Local = Note,
 		// Toutiao Idea.ListReadV2: the record is only returned, never stored; numbered as DataOperation.Select,
 		// whose first five values this enum repeats.
-		Select = 8
+		Select = 8,
 		// Data types whose results are not stored: the Baidu feed Report skips Diy, the feed
 		// Group/Kuaishou Idea listings None, the feed Image calls Mock (the Baidu feed files treat
 		// Note as storable, so these are values of their own).
