@@ -362,6 +362,8 @@ namespace QuaveNor
                     tempdown.StartDate = date;
                     tempdown.EndDate = tempDate;
                     yield return tempdown;
+                    // The next window starts the day after this one ends.
+                    date = tempDate.AddDays(1);
                 }
                 tempDate = tempDate.AddDays(1);
                 if (tempDate.Date > down.EndDate.Date)
@@ -370,8 +372,8 @@ namespace QuaveNor
             // Steps back one day, because the loop exits one day past the end date.
             tempDate = tempDate.AddDays(-1);
             var total = (tempDate.Date - date.Date).TotalDays;
-            // A one-day range has a span of 0 days but must still produce a single task.
-            if (total > 0 || (down.EndDate.Date == down.StartDate.Date && (tempDate.Date - date.Date).Days == 0))
+            // The days left after the last full window (one day or more) make the last task.
+            if (total >= 0)
             {
                 var lastdown = down.Copy();
                 lastdown.StartDate = date;
