@@ -28,11 +28,11 @@ namespace QuaveNor.QH360
 
             switch (apiResult.status)
             {
-                case ResultStatus.ok:
+                case ResultStatus.Success:
                     //正常结束
                     r.Status = EStatus.Success;
                     break;
-                case ResultStatus.partFailure:
+                case ResultStatus.PartFail:
                     //部分成功
                     r.Status = EStatus.PartFail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
@@ -42,7 +42,7 @@ namespace QuaveNor.QH360
                         r.Code = apiResult.failures[0].code;
                     }
                     break;
-                case ResultStatus.failure:
+                case ResultStatus.Fail:
                     //全部失败
                     r.Status = EStatus.Fail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
@@ -50,26 +50,26 @@ namespace QuaveNor.QH360
                         r.Code = apiResult.failures[0].code;
                     }
                     break;
-                case ResultStatus.systemError:
-                case ResultStatus.Exception:
+                case ResultStatus.SystemFailure:
+                case ResultStatus.LocalFail:
                     //系统异常
                     r.Status = EStatus.Fail;
                     // System errors and exceptions share one code, so callers cannot tell them
                     // apart.
                     r.Code = (long)ESystemError.SystemError;
                     break;
-                case ResultStatus.dataIsEmpty:
+                case ResultStatus.DataIsEmpty:
                     r.Status = EStatus.Fail;
                     r.Code = (long)ESystemError.DataIsEmpty;
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebFail:
                     r.Status = EStatus.WebFail;
                     r.Code = (long)ESystemError.WebError;
                     break;
             }
             // This runs after every branch, so a code in the account-invalid list turns even a
             // plain failure into AuthFail, which the retry loops use as the signal to reauthorize.
-            if (AccountInvalidManager.Exists(EPlatform.QH360, r.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.QH360, r.Code))
             {
                 r.Status = EStatus.AuthFail;
             }
@@ -91,11 +91,11 @@ namespace QuaveNor.QH360
 
             switch (apiResult.status)
             {
-                case ResultStatus.ok:
+                case ResultStatus.Success:
                     //正常结束
                     r.Status = EStatus.Success;
                     break;
-                case ResultStatus.partFailure:
+                case ResultStatus.PartFail:
                     //部分成功
                     r.Status = EStatus.PartFail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
@@ -103,7 +103,7 @@ namespace QuaveNor.QH360
                         r.Code = apiResult.failures[0].code;
                     }
                     break;
-                case ResultStatus.failure:
+                case ResultStatus.Fail:
                     //全部失败
                     r.Status = EStatus.Fail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
@@ -111,22 +111,22 @@ namespace QuaveNor.QH360
                         r.Code = apiResult.failures[0].code;
                     }
                     break;
-                case ResultStatus.systemError:
-                case ResultStatus.Exception:
+                case ResultStatus.SystemFailure:
+                case ResultStatus.LocalFail:
                     //系统异常
                     r.Status = EStatus.Fail;
                     r.Code = (long)ESystemError.SystemError;
                     break;
-                case ResultStatus.dataIsEmpty:
+                case ResultStatus.DataIsEmpty:
                     r.Status = EStatus.Fail;
                     r.Code = (long)ESystemError.DataIsEmpty;
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebFail:
                     r.Status = EStatus.WebFail;
                     r.Code = (long)ESystemError.WebError;
                     break;
             }
-            if (AccountInvalidManager.Exists(EPlatform.QH360, r.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.QH360, r.Code))
             {
                 r.Status = EStatus.AuthFail;
             }
@@ -146,11 +146,11 @@ namespace QuaveNor.QH360
 
             switch (apiResult.status)
             {
-                case ResultStatus.ok:
+                case ResultStatus.Success:
                     //正常结束
                     r.Status = EStatus.Success;
                     break;
-                case ResultStatus.partFailure:
+                case ResultStatus.PartFail:
                     //部分成功
                     r.Status = EStatus.PartFail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
@@ -165,7 +165,7 @@ namespace QuaveNor.QH360
                             // Any invalid-account code among the partial failures returns AuthFail
                             // at once. Fails is then only filled up to that entry, and Code stays
                             // unset.
-                            if (AccountInvalidManager.Exists(EPlatform.QH360, r.Fails[i].Code))
+                            if (AccountInvalidManager.IsAccountTokenError(EPlatform.QH360, r.Fails[i].Code))
                             {
                                 r.Status = EStatus.AuthFail;
                                 return r;
@@ -174,7 +174,7 @@ namespace QuaveNor.QH360
                         r.Code = apiResult.failures[0].code;
                     }
                     break;
-                case ResultStatus.failure:
+                case ResultStatus.Fail:
                     //全部失败
                     r.Status = EStatus.Fail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
@@ -188,21 +188,21 @@ namespace QuaveNor.QH360
                         }).ToArray();
                     }
                     break;
-                case ResultStatus.systemError:
-                case ResultStatus.Exception:
+                case ResultStatus.SystemFailure:
+                case ResultStatus.LocalFail:
                     //系统异常
                     r.Status = EStatus.Fail;
                     r.Code = (long)ESystemError.SystemError;
                     r.Message = ESystemError.SystemError.ToDesc();
                     r.Fails = new Fail[] { new Fail() { Code = r.Code, Message = r.Message } };
                     break;
-                case ResultStatus.dataIsEmpty:
+                case ResultStatus.DataIsEmpty:
                     r.Status = EStatus.Fail;
                     r.Code = (long)ESystemError.DataIsEmpty;
                     r.Message = ESystemError.DataIsEmpty.ToDesc();
                     r.Fails = new Fail[] { new Fail() { Code = r.Code, Message = r.Message } };
                     break;
-                case ResultStatus.WebError:
+                case ResultStatus.WebFail:
                     r.Status = EStatus.WebFail;
                     r.Code = (long)ESystemError.WebError;
                     r.Message = ESystemError.WebError.ToDesc();
@@ -211,7 +211,7 @@ namespace QuaveNor.QH360
             }
             // For partFailure this repeats the first-code check done in the loop. It matters for
             // the other branches.
-            if (AccountInvalidManager.Exists(EPlatform.QH360, r.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.QH360, r.Code))
             {
                 r.Status = EStatus.AuthFail;
             }
@@ -227,7 +227,7 @@ namespace QuaveNor.QH360
         {
             // A cancelled authorization gives null. Callers must treat that as AuthFail instead of
             // sending a request.
-            var tmpAuth = auth.GetIAuth();
+            var tmpAuth = auth.GetAuth();
             if (tmpAuth.State == EAuthStatus.Cancel)
             {
                 return null;
@@ -464,12 +464,12 @@ namespace QuaveNor.QH360
             ReturnArray<TData> r = new ReturnArray<TData>();
             switch (apiResult.status)
             {
-                case ResultStatus.ok:
+                case ResultStatus.Success:
                     r.Status = EStatus.Success;
                     // On ok the converter gets the body even if it is null.
                     r.Datas = converter(apiResult.body);
                     break;
-                case ResultStatus.partFailure:
+                case ResultStatus.PartFail:
                     r.Status = EStatus.PartFail;
                     if (apiResult.body != null)
                     {
@@ -480,17 +480,17 @@ namespace QuaveNor.QH360
                         r.Code = apiResult.failures[0].code;
                     }
                     break;
-                case ResultStatus.failure:
+                case ResultStatus.Fail:
                     r.Status = EStatus.Fail;
                     if (apiResult.failures != null && apiResult.failures.Length >= 1)
                     {
                         r.Code = apiResult.failures[0].code;
                     }
                     break;
-                case ResultStatus.dataIsEmpty:
-                case ResultStatus.systemError:
-                case ResultStatus.WebError:
-                case ResultStatus.Exception:
+                case ResultStatus.DataIsEmpty:
+                case ResultStatus.SystemFailure:
+                case ResultStatus.WebFail:
+                case ResultStatus.LocalFail:
                     r.Status = EStatus.Fail;
                     // Empty data, system errors and exceptions are all reported with the WebError
                     // code.

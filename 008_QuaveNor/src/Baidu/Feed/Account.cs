@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// 账户
     /// </summary>
-    public class Account : BasicApiBaiduFeed
+    public class Account : BasicApiBaiduFeed, IAccount
     {
         /// <summary>
         /// Per-account cache of IsRTA answers, shared by all callers and never cleared, so a stored
@@ -198,6 +198,57 @@ namespace QuaveNor.Baidu.Feed
             }
 
             return result;
+        }
+
+        //===============================================================QuaveNor.Account 的平台槽
+
+        // QuaveNor.Account keeps this instance in its IAccount slot for EPlatform.BaiduFeed; the
+        // three members hand on to the calls above and read the feed model as the shared one.
+        Return<AccountInfo> IAccount.Info(Auth auth)
+        {
+            return ToAccountInfo(GetInfo(auth));
+        }
+
+        Return<AccountInfo> IAccount.Info(string userName, string userPwd, string token)
+        {
+            return ToAccountInfo(GetInfo(userName, userPwd, token));
+        }
+
+        Return<AccountInfo> IAccount.Edit(Auth auth, AccountEdit editinfo)
+        {
+            return ToAccountInfo(EditInfo(auth, new AccountBfEdit
+            {
+                AccountId = editinfo.AccountId ?? auth.AccountId,
+                Budget = editinfo.Budget,
+            }));
+        }
+
+        private static Return<AccountInfo> ToAccountInfo(Return<AccountBfInfo> r)
+        {
+            return new Return<AccountInfo>
+            {
+                Status = r.Status,
+                Code = r.Code,
+                Message = r.Message,
+                Fails = r.Fails,
+                Data = r.Data == null ? null : new AccountInfo
+                {
+                    PlatId = (int)EPlatform.BaiduFeed,
+                    AccountId = r.Data.AccountId,
+                    AccountName = r.Data.AccountName,
+                    Balance = r.Data.Balance,
+                    Budget = r.Data.Budget,
+                },
+            };
+        }
+
+        /// <summary>
+        /// 管理员登录 (QuaveNor.Account.ManagerLogin). Stand-in: the feed service has no manager
+        /// sign-in call and sign-in services are not rebuilt here, so it always answers Fail.
+        /// </summary>
+        internal ReturnArray<CustomerItem> ManagerLogin(string userName, string password)
+        {
+            return new ReturnArray<CustomerItem> { Status = EStatus.Fail, Message = "manager login is not served for BaiduFeed" };
         }
     }
 }

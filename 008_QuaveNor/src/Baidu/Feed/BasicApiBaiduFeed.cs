@@ -82,7 +82,7 @@ namespace QuaveNor.Baidu.Feed
 
             // This runs after the switch, so a matching code overrides Success, PartFail or
             // WebFail. The code is 0 when no failures were reported.
-            if (AccountInvalidManager.Check(EPlatform.百度信息流, ret.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.百度信息流, ret.Code))
                 ret.Status = EStatus.AuthFail;
 
             return ret;
@@ -140,7 +140,7 @@ namespace QuaveNor.Baidu.Feed
                     break;
             }
 
-            if (AccountInvalidManager.Check(EPlatform.百度信息流, ret.Code))
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.百度信息流, ret.Code))
                 ret.Status = EStatus.AuthFail;
 
             return ret;
@@ -187,7 +187,7 @@ namespace QuaveNor.Baidu.Feed
                                     // invalid. Later entries of Fails stay null and ret.Code keeps
                                     // its default. The retry callers pass that ret.Code to the
                                     // reset hook.
-                                    if (AccountInvalidManager.Check(EPlatform.百度信息流, ret.Fails[i].Code))
+                                    if (AccountInvalidManager.IsAccountTokenError(EPlatform.百度信息流, ret.Fails[i].Code))
                                     {
                                         ret.Status = EStatus.AuthFail;
                                         return ret;
@@ -215,7 +215,7 @@ namespace QuaveNor.Baidu.Feed
                                         Message = message,
                                     };
 
-                                    if (AccountInvalidManager.Check(EPlatform.百度信息流, ret.Fails[i].Code))
+                                    if (AccountInvalidManager.IsAccountTokenError(EPlatform.百度信息流, ret.Fails[i].Code))
                                     {
                                         ret.Status = EStatus.AuthFail;
                                         return ret;
