@@ -270,7 +270,7 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 网络条件（枚举）
             /// </summary>
-            public List<string> AccessCodes { get; set; }
+            public List<string> ac { get; set; }
         }
     }
 

@@ -10,7 +10,7 @@ namespace QuaveNor.Toutiao.Api
 		/// assigned; callers must create a list before adding to it.
 		/// </summary>
 		public string android_osv { get; set; } 
-		public string IosOsv { get; set; } 
+		public string ios_osv { get; set; } 
 		public List<string> platform { get; set; } 
 		public string app_behavior_target { get; set; } 
 		public List<long> app_category { get; set; } 
@@ -33,7 +33,7 @@ namespace QuaveNor.Toutiao.Api
 		public string dpa_open_url_field { get; set; } 
 		public List<DpaProductTarget> dpa_product_target { get; set; } 
 		public int? dpa_local_audience { get; set; } 
-		public int? DpaLbs { get; set; } 
+		public int? dpa_lbs { get; set; } 
 		public int? dpa_city { get; set; } 
 		public int? dpa_province { get; set; } 
 		public string external_url_params { get; set; } 
@@ -55,14 +55,14 @@ namespace QuaveNor.Toutiao.Api
 		public List<long> retargeting_tags_include { get; set; } 
 		public List<long> retargeting_tags_exclude { get; set; } 
 		public string gender { get; set; } 
-		public List<string> Age { get; set; } 
+		public List<string> age { get; set; } 
 		public List<string> carrier { get; set; } 
-		public List<string> NetworkAccess { get; set; } 
+		public List<string> ac { get; set; } 
 		public List<string> device_brand { get; set; } 
 		public List<string> article_category { get; set; } 
 		public List<string> activate_type { get; set; } 
 		public string district { get; set; } 
-		public List<long> City { get; set; } 
+		public List<long> city { get; set; } 
 		public List<long> business_ids { get; set; } 
 		public string location_type { get; set; } 
 		public List<long> ad_tag { get; set; } 

@@ -192,7 +192,7 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 自定义人群-联网方式
             /// </summary>
-            public List<string> NetworkAccess { get; set; }
+            public List<string> ac { get; set; }
             /// <summary>
             /// 自定义人群-手机品牌
             /// </summary>

@@ -30,5 +30,9 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("商圈")]
         BUSINESS_DISTRICT = 3,
+
+        // The name BasicAdapterToutiao reads for "no region limit" (nationwide, region code 999999).
+        [AttachBinderData("不限")]
+        ChinaWide = NONE,
     }
 }

@@ -26,9 +26,9 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
 
     public string PlanName => Value.name;
 
-    public ELaunchRange DeliveryRange => EnumHelper.Parse<ELaunchRange>(Value.delivery_range);
+    public QuaveNor.ELaunchRange DeliveryRange => EnumHelper.Parse<QuaveNor.ELaunchRange>(Value.delivery_range);
 
-    public EFlowVideoIdeaType UnionVideoType => EnumHelper.Parse<EFlowVideoIdeaType>(Value.union_video_type);
+    public QuaveNor.EFlowVideoIdeaType UnionVideoType => EnumHelper.Parse<QuaveNor.EFlowVideoIdeaType>(Value.union_video_type);
 
     public EBudgetType BudgetMode => EnumHelper.Parse<EBudgetType>(Value.budget_mode);
 
@@ -36,7 +36,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
 
     public double? Bid => Value.bid;
 
-    public EGroupBidType Pricing => EnumHelper.Parse<EGroupBidType>(Value.pricing);
+    public QuaveNor.EGroupBidType Pricing => EnumHelper.Parse<QuaveNor.EGroupBidType>(Value.pricing);
 
     public double? CpaBid => Value.cpa_bid;
     public EAutoBidType SmartBidType => EnumHelper.Parse<EAutoBidType>(Value.smart_bid_type);
@@ -47,7 +47,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
     public DateTime? AdModifyTime => MyConvert.ToDateTime(Value.ad_modify_time);
     public DateTime? AdCreateTime => MyConvert.ToDateTime(Value.ad_create_time);
 
-    public EGroupPutInType Status => EnumHelper.Parse<EGroupPutInType>(Value.status);
+    public QuaveNor.EGroupPutInType Status => EnumHelper.Parse<QuaveNor.EGroupPutInType>(Value.status);
 
     /// <summary>
     /// The parsed learning phase is cast to its numeric value for the model.
@@ -60,7 +60,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
 
     public EPlanOperateStatus OptStatus => EnumHelper.Parse<EPlanOperateStatus>(Value.opt_status);
 
-    public EGroupPutInSpeedType FlowControlMode => EnumHelper.Parse<EGroupPutInSpeedType>(Value.flow_control_mode);
+    public QuaveNor.EGroupPutInSpeedType FlowControlMode => EnumHelper.Parse<QuaveNor.EGroupPutInSpeedType>(Value.flow_control_mode);
 
     /// <summary>
     /// inventory_type is read with no null check, so a null list throws when this property is read.
@@ -84,8 +84,8 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
 
     public string DownloadUrl => Value.download_url;
 
-    public EGroupAppDownloadType? AppType =>
-        EnumHelper.Parse<EGroupAppDownloadType>(Value.app_type);
+    public QuaveNor.EGroupAppDownloadType? AppType =>
+        EnumHelper.Parse<QuaveNor.EGroupAppDownloadType>(Value.app_type);
 
     public EAttachIdeaType? AdvancedCreativeType => EnumHelper.Parse<EAttachIdeaType>(Value.advanced_creative_type);
 
@@ -131,7 +131,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
 
     public DateTime? EndTime => MyConvert.ToDateTime(Value.end_time);
 
-    public EGroupPutInTimeType ScheduleType => EnumHelper.Parse<EGroupPutInTimeType>(Value.schedule_type);
+    public QuaveNor.EGroupPutInTimeType ScheduleType => EnumHelper.Parse<QuaveNor.EGroupPutInTimeType>(Value.schedule_type);
 
     /// <summary>
     /// The schedule string is parsed into schedule entries on every read of this property.
@@ -567,7 +567,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
         {
             // Logs under a fixed tag, then returns the partial item. Callers cannot tell a partial
             // item from a complete one.
-            LogHelper.GetLog4NetLogHelper().Error("AdapterPlan ToUpdateItem", ex);
+            LogHelper.Log?.Error("AdapterPlan ToUpdateItem", ex);
             return item;
         }
     }
@@ -604,7 +604,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
         }
         catch (Exception ex)
         {
-            LogHelper.GetLog4NetLogHelper().Error("convert action value error", ex);
+            LogHelper.Log?.Error("convert action value error", ex);
         }
 
         return null;
