@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EPlatform = Prilarix.Common.EPlatform;
+using AccountInfo = QuaveNor.Feed.Kuaishou.Model.AccountInfo;
 
 namespace Prilarix.Data.V3.Kuaishou
 {

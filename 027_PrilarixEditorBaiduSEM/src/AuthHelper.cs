@@ -2,6 +2,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Auth = QuaveNor.Auth;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM
 {

@@ -240,7 +240,7 @@ namespace Prilarix.KuaiShou
         /// <summary>
         /// Shared instance, created once when the class is first used.
         /// </summary>
-        public static Prilarix.Data.V3.Ellanix.DataMethods Method = new DataMethods();
+        public static Prilarix.Data.V3.Ellanix.DataMethods Method = new Prilarix.Data.V3.Ellanix.DataMethods();
     }
 
     public static class Extensions

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3.Kuaishou;
-using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.Kuaishou;
@@ -9,6 +8,7 @@ using Prilarix.Common;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
+    using static Prilarix.Data.V3.KuaiShou;
     /// <summary>
     /// Grid row for one creative. Every property reads a column from the base indexer and turns it
     /// into a display value. Text columns are cast to string, so a column holding any other

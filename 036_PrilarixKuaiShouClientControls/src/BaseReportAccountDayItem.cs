@@ -3,11 +3,11 @@ using Prilarix.ExControl;
 using System;
 using Prilarix.Data.V3.Kuaishou;
 using Prilarix.Control;
-using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.Data.V3;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
+    using static Prilarix.Data.V3.KuaiShou;
     /// <summary>
     /// One grid row for one account on one day. Plat and account id come from DBIndex and the day
     /// from Key[1]; every figure is read from the row's fields and turned into a display string.

@@ -1,11 +1,11 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Kuaishou;
-using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.ExControl;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
+    using static Prilarix.Data.V3.KuaiShou;
     /// <summary>
     /// One grid row holding an ad group's figures for a single day. Every value is read from the
     /// base item's indexer or Key, so the row keeps no state of its own.

@@ -5,9 +5,9 @@ using Prilarix.ExControl;
 using QuaveNor.Kuaishou;
 using System;
 using System.Runtime.CompilerServices;
-using static Prilarix.Data.V3.KuaiShou;
 
 namespace Prilarix.KuaiShou.Client.Controls;
+using static Prilarix.Data.V3.KuaiShou;
 
 /// <summary>
 /// One grid row per advertising plan. Each getter reads the underlying row on demand, so the values

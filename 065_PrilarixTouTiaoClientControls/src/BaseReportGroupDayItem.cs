@@ -1,12 +1,12 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using static Prilarix.Data.V3.TouTiao;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.ExControl;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using static Prilarix.Data.V3.TouTiao;
     /// <summary>
     /// One grid row for a single ad group on a single day. Each public property reads one stored
     /// field and returns it as display text. The property names are the binding names, so renaming

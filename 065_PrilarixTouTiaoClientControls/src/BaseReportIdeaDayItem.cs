@@ -1,11 +1,11 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Toutiao;
-using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using static Prilarix.Data.V3.TouTiao;
     /// <summary>
     /// Grid row for one creative on one day. Every display property reads a column from the row's
     /// indexer and returns it as a formatted string.

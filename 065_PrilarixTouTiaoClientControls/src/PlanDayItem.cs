@@ -2,11 +2,11 @@ using System;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Toutiao;
-using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using static Prilarix.Data.V3.TouTiao;
     /// <summary>
     /// Grid row for one account's daily report figures in one province and city. Every column is a
     /// read-only property that looks up a stored field through the indexer and turns it into

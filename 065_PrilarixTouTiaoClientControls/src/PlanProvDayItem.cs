@@ -1,11 +1,11 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Toutiao;
-using static Prilarix.Data.V3.TouTiao;
 using System;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using static Prilarix.Data.V3.TouTiao;
     /// <summary>
     /// One grid row showing one day of one plan in one province. Every column is a read-only string
     /// worked out from the row's stored fields each time it is read, so nothing is cached and a

@@ -10,6 +10,7 @@ namespace QuaveNor.Kuaishou
 {
     using DiverseData = QuaveNor.Model.DiverseData;
     using GiftData = QuaveNor.Model.GiftData;
+    using Target = QuaveNor.Kuaishou.Model.Target;
     /// <summary>
     /// Adapts a platform UnitInfo to the internal GroupKsInfo model, reading each field from Value
     /// on every access.

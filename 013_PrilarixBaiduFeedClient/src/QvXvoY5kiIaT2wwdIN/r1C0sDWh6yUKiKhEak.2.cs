@@ -11,10 +11,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using static Prilarix.Data.V3.BaiduFeed;
+using ImageFileInfo = QuaveNor.Baidu.Feed.Model.ImageFileInfo;
+using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
 
 namespace QvXvoY5kiIaT2wwdIN
 {
+    using static Prilarix.Data.V3.BaiduFeed;
     internal partial class r1C0sDWh6yUKiKhEak
     {
     [MethodImpl(MethodImplOptions.NoInlining)]

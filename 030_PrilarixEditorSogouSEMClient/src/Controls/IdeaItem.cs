@@ -10,6 +10,8 @@ using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
 using Prilarix.Data.V3.SEM;
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.Editor.SogouSEM.Common.EIdeaStatus;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

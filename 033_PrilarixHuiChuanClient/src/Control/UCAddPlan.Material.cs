@@ -8,9 +8,9 @@ using Prilarix.HuiChuan.Model.AddModel;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Control;
+using static Prilarix.Data.V3.HuiChuan;
 
 internal partial class UCAddPlan
 {

@@ -1,14 +1,15 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Model;
 using System;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+	using static Prilarix.Data.V3.HuiChuan;
 	/// <summary>
 	/// One grid row for an account's results on one day in one province and device; each property
 	/// formats a stored column as display text, with the dash marking a missing value.

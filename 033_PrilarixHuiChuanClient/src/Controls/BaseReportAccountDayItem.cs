@@ -2,11 +2,11 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using System.Runtime.CompilerServices;
 
 namespace Prilarix.HuiChuan.Client.Controls;
+using static Prilarix.Data.V3.HuiChuan;
 
 /// <summary>
 /// Grid row for one account on one day. Each public string property is a display column that

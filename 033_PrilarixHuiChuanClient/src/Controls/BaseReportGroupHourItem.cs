@@ -3,10 +3,10 @@ using Prilarix.ExControl;
 using Prilarix.Common;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Control;
-using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// One grid row: one ad group's figures for one hour of one day in one account. Key holds four
     /// parts. Key[1] is a day number, Key[2] is the hour and Key[3] is the group id as a string.

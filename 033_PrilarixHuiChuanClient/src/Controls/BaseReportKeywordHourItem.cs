@@ -1,7 +1,7 @@
+using Prilarix.Data.V3.Huichuan;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     using System;
-    using Prilarix.Data.V3.Huichuan;
     using Prilarix.Common;
     using static Prilarix.Data.V3.HuiChuan;
     using Prilarix.ExControl;

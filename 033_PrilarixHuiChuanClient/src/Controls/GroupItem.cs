@@ -10,11 +10,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using static Prilarix.Data.V3.HuiChuan;
 using HuichuanData = Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// Grid row for one ad group. Each property reads one column through the base indexer and turns
     /// it into display text, using "--" where a value is absent.

@@ -1,15 +1,17 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Model;
 using System;
+using EPlatform = Prilarix.Common.EPlatform;
+using GroupList = Prilarix.Data.V3.Huichuan.GroupList;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public class GroupProvDayItem : ExGridDataItem
     {
         /// <summary>

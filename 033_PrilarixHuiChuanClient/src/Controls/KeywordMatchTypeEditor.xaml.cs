@@ -5,6 +5,7 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using System;
 using System.Collections.Generic;
+using EKeywordmatchType = Prilarix.HuiChuan.Common.EKeywordmatchType;
 
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -8,6 +8,8 @@ using QuaveNor;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -6,11 +6,11 @@ using Prilarix.ExControl;
 using System.IO;
 
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// One row of the daily search-term report. The platform and account id come from DBIndex, and
     /// the day comes from Key[1]. Every other column reads a field through the base indexer and

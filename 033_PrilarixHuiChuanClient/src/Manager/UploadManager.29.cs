@@ -1,9 +1,9 @@
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
-using static Prilarix.Data.V3.HuiChuan;
 using System.Collections.Generic;
 namespace Prilarix.HuiChuan.Client.Manager
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class UploadManager
     {
         /// <summary>

@@ -2,10 +2,10 @@ using System;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Qianchuan;
-using static Prilarix.Data.V3.QianChuan;
 using Prilarix.ExControl;
 namespace Prilarix.QianChuan.Client.Controls
 {
+    using static Prilarix.Data.V3.QianChuan;
     //账户日报汇总
     public class BaseReportAccountDayItem : ExGridDataItem
     {

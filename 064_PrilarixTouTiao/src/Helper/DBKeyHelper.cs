@@ -1,5 +1,6 @@
 namespace Prilarix.TouTiao.Helper
 {
+    using User = QuaveNor.Ellanix.V4.User;
     using System;
     using Prilarix.Data.V3;
     using Prilarix.Data.V3.Toutiao;

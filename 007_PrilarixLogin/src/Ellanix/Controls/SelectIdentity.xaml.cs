@@ -11,6 +11,7 @@ using Accounts;
 using App.Dispatch;
 using App.Logging;
 using MLocalItem = Prilarix.Login.V4.MLocalItem;
+using User = QuaveNor.User;
 
 namespace Prilarix.Login.Ellanix.Controls
 {

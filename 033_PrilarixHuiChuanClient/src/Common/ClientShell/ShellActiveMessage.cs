@@ -8,9 +8,10 @@ using Prilarix.Common;
 using Prilarix.Control.IPC;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan;
-using Prilarix.IPC;
+using MAccountTokenItem = QuaveNor.Ellanix.Model.MAccountTokenItem;
 namespace Prilarix.HuiChuan.Client.Common.ClientShell
 {
+    using Prilarix.IPC;
     /// <summary>
     /// Handlers for account messages sent by the host shell. Every handler catches and logs its own
     /// exceptions, so a bad message never escapes to the IPC layer.

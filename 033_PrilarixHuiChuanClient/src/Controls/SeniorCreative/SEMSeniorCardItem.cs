@@ -1,14 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.Common;using QuaveNor;
 using Prilarix.HuiChuan.Common;
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// One grid row per advanced creative. Every column is read through the row indexer and worked
     /// out again on each get, so nothing here is cached or kept in step by hand.

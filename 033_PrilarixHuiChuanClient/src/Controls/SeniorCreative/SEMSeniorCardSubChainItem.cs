@@ -14,13 +14,15 @@ using Prilarix.ExControl;
 using QuaveNor;
 using Prilarix.SDKV3;
 using Prilarix.Data.V3.Huichuan;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Login.V3;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Data.V3;
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// Grid row for one advanced multi-link card ad. Every property reads a field of the row's
     /// record through the base indexer and turns it into display text for one grid column, so a

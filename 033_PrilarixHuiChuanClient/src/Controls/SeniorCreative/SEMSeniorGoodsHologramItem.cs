@@ -1,17 +1,19 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Huichuan;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text;
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public class SEMSeniorGoodsHologramItem : ExGridDataItem
     {
         [MethodImpl(MethodImplOptions.NoInlining)]

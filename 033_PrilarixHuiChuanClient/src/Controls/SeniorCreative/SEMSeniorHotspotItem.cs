@@ -5,11 +5,11 @@ using QuaveNor;
 using System.Text;
 using System.Collections.Generic;
 using Prilarix.Data.V3.Huichuan;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Control;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// One grid row for one hotspot creative. Every property reads a column from the underlying
     /// data item through the indexer and turns it into display text, so the grid binds to these

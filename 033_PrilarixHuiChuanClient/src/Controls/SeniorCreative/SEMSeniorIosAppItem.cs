@@ -4,13 +4,15 @@ using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using System.Text;
 using System;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.Data.V3.Huichuan;
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public class SEMSeniorIosAppItem : ExGridDataItem
     {
         /// <summary>

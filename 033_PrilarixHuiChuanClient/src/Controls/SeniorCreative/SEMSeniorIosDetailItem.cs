@@ -1,6 +1,5 @@
 using Prilarix.Control;
 using Prilarix.Data.V3.Huichuan;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Common;
 using QuaveNor;
 using System;
@@ -8,9 +7,12 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.CompilerServices;
 using Prilarix.HuiChuan.Common;
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+	using static Prilarix.Data.V3.HuiChuan;
 	/// <summary>
 	/// One grid row for an advanced creative. Every value is read through the base indexer by a
 	/// column descriptor and turned into display text, so the getters hold no state of their own

@@ -8,10 +8,12 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
-using static Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// Read-only grid row for one advanced creative. Every column reads a value from the row's
     /// indexer by field key and turns it into display text, so the row stores nothing of its own.

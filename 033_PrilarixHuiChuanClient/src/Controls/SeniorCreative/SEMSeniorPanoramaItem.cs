@@ -3,13 +3,15 @@ using System.Collections.Generic;
 using System.Text;
 using Prilarix.Common;
 using Prilarix.Control;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// Grid row for one panoramic advanced creative. Each property reads a column from the
     /// underlying row via base[...] and turns it into display text, so the property names act as

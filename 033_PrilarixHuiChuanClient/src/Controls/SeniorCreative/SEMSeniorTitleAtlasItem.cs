@@ -6,13 +6,15 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.SDKV3.Ellanix;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// A grid row for one advanced title-and-image search creative. Each property reads one stored
     /// column and returns display text or an id, so the row holds no state of its own beyond what
