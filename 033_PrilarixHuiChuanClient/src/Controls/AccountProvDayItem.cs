@@ -5,7 +5,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Model;
 using System;
-using EPlatform = Prilarix.Common.EPlatform;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -6,7 +6,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Model;
 using System;
-using EPlatform = Prilarix.Common.EPlatform;
+using EPlatform = QuaveNor.EPlatform;
 using GroupList = Prilarix.Data.V3.Huichuan.GroupList;
 
 namespace Prilarix.HuiChuan.Client.Controls

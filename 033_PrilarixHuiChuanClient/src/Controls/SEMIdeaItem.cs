@@ -8,7 +8,7 @@ using QuaveNor;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using EPlatform = Prilarix.Common.EPlatform;
+using EPlatform = QuaveNor.EPlatform;
 using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -91,7 +91,7 @@ namespace Prilarix.Common
         /// The value rounded as the number format shows it ("0.00" gives two places); a format that
         /// is no number format leaves the value as it is.
         /// </summary>
-        public static double ToDoubleFormat(object value, string format = "0.00")
+        public static double ToDoubleFormat(this object value, string format = "0.00")
         {
             if (!TryDouble(value, out var d)) { return 0; }
             try

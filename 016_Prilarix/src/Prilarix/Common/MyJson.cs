@@ -60,7 +60,7 @@ namespace Prilarix.Common
             return JsonConvert.SerializeObject(value);
         }
 
-        public static string SerializeObject(object value, string nullValue)
+        public static string SerializeObject(this object value, string nullValue)
         {
             return value == null ? nullValue : JsonConvert.SerializeObject(value);
         }
