@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace QuaveNor.Kuaishou
 {
-    using DiverseData = QuaveNor.Model.DiverseData;
+    using DiverseData = QuaveNor.Kuaishou.Model.DiverseData;
     using GiftData = QuaveNor.Model.GiftData;
     using Target = QuaveNor.Kuaishou.Model.Target;
     /// <summary>
