@@ -51,7 +51,20 @@ namespace Prilarix.Editor.BaiduSEM
         [AttachBinderData("修改")]
         Upd = Update,
         [AttachBinderData("修改")]
-        Edit = Update
+        Edit = Update,
+        /// <summary>The names 新增 and 修改 by which the keyword and group Bll tag rows.</summary>
+        [AttachBinderData("新增")]
+        增加 = Add,
+        [AttachBinderData("修改")]
+        修改 = Update,
+        /// <summary>Changes made at plan level (a plan added, changed or deleted), which the keyword batch
+        /// checks refuse to take (BKeyword._IsTake).</summary>
+        [AttachBinderData("计划新增")]
+        计划新增 = 220,
+        [AttachBinderData("计划修改")]
+        计划修改 = 221,
+        [AttachBinderData("计划删除")]
+        计划删除 = 222
 
     }
 

@@ -44,6 +44,19 @@ namespace Prilarix.Editor.SogouSEM
 		[AttachBinderData("无修改")]
 		NoChanged = Default,
 		[AttachBinderData("无修改")]
-		Original = Default
+		Original = Default,
+		/// <summary>Get: a row as downloaded, not changed since (BaiduCsvImport tags such a row Update when it is
+		/// changed); Copy: a row copied in, to be uploaded as new.</summary>
+		[AttachBinderData("无修改")]
+		Get = Default,
+		[AttachBinderData("新增")]
+		Copy = Add,
+		/// <summary>恢复: a row put back, which the batch update switches to Edit (BBatchWorkData).</summary>
+		[AttachBinderData("恢复")]
+		RecoveryStatus = 220,
+		/// <summary>同步: a local change taken as synced without a request (BCrownCommonKey delete of an item with no
+		/// online id).</summary>
+		[AttachBinderData("同步")]
+		Sync = 221
 	}
 }

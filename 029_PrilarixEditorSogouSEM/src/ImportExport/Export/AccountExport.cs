@@ -73,7 +73,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
         {
           using (StreamWriter streamWriter = new StreamWriter((Stream) fileStream, Encoding.Default))
           {
-            using (CsvWriter csvWriter = new CsvWriter((TextWriter) streamWriter, CsvConfig.GetConfig((byte) 32)))
+            using (CsvWriter csvWriter = new CsvWriter((TextWriter) streamWriter, CsvConfig.GetConfig()))
             {
               while (true)
               {

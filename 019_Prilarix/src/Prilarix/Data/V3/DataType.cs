@@ -74,5 +74,16 @@ namespace Prilarix.Data.V3
         DATE = Date,
         UNKNOWN = None,
         STRING = String,
+        // The names 029 BTag.AddPara/CheckPara switch on and 029 ExportHelper compares a column type with,
+        // each the member of the same meaning (Single is the 32-bit float).
+        DBShort = Int16,
+        DBInt = Int32,
+        DBLong = Int64,
+        DBString = String,
+        DBDouble = Double,
+        DBDecimal = Decimal,
+        DBSingle = Float,
+        int_ = Int32,
+        decimal_ = Decimal,
     }
 }
