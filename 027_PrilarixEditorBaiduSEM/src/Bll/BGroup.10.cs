@@ -44,8 +44,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				// that same value. A group with any other tag keeps it.
 				if ((int)e[GroupEditor.Tag] == 0)
 				{
-					ar1.Add(GroupEditor.Tag, ETagType.修改.As<int>(), false);
-					tag = ETagType.修改.As<int>();
+					ar1.Add(GroupEditor.Tag, (int)ETagType.修改, false);
+					tag = (int)ETagType.修改;
 				}
 				commands.Add(BGroupEditor.UpdateCommand(GroupEditor.GroupId == (string)e[GroupEditor.GroupId], ar1));
 				commands.Add(BTag.TagCommand(BGroupEditor.GetEditorTagParameter(e, group_Id, plan_Id, (ETagType)tag, result)));
@@ -214,8 +214,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				int tag = (int)e[GroupEditor.Tag];
 				if ((int)e[GroupEditor.Tag] == 0)
 				{
-					ar1.Add(GroupEditor.Tag, ETagType.修改.As<int>());
-					tag = ETagType.修改.As<int>();
+					ar1.Add(GroupEditor.Tag, (int)ETagType.修改);
+					tag = (int)ETagType.修改;
 				}
 
 				Commands.Add(BGroupEditor.UpdateCommand(GroupEditor.GroupId == (string)e[GroupEditor.GroupId], ar1));

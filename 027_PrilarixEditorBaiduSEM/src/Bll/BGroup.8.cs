@@ -36,7 +36,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     // Unlike the move path, copying takes a fresh group id for each target plan.
                     s._NewGroupId = Common.AddMaterialID.GetAddID(mz.mx.aTargetAcc, Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.Group);
                     mz.mx.commands.Add(Prilarix.Data.V3.Sem.GroupEditor.Insert(BGroupEditor.GetInsertParameter(s.Item.item, s._NewGroupId)));
-                    mz.mx.commands.Add(BTag.TagCommand(BGroupEditor.GetEditorTagParameter(s.Item.item, s._NewGroupId, s._NewPlanId, Prilarix.Editor.BaiduSEM.Common.ETagType.Add)));
+                    mz.mx.commands.Add(BTag.TagCommand(BGroupEditor.GetEditorTagParameter(s.Item.item, s._NewGroupId, s._NewPlanId, Prilarix.Editor.BaiduSEM.ETagType.Add)));
 
                     mz.mx.commands.Add(BGroupList.InsertCommand(s._NewGroupId, s._NewPlanId, (string)s.Item.item[Prilarix.Data.V3.Sem.GroupEditor.GroupName]));
                     // The insert, tag and list commands run before the keyword and ad copy starts,
@@ -148,7 +148,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         {
             (long)item[Prilarix.Data.V3.Sem.GroupEditor.GroupId]
         }));
-                    this._sourcecommands.Add(BTag.InsertTagCommand((long)item[Prilarix.Data.V3.Sem.GroupEditor.GroupId], 0L, (long)item[Prilarix.Data.V3.Sem.GroupList.PlanId], Prilarix.Editor.BaiduSEM.Common.ETagType.Delete, Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.Group, 
+                    this._sourcecommands.Add(BTag.InsertTagCommand((long)item[Prilarix.Data.V3.Sem.GroupEditor.GroupId], 0L, (long)item[Prilarix.Data.V3.Sem.GroupList.PlanId], Prilarix.Editor.BaiduSEM.ETagType.Delete, Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.Group, 
                         (string)item[Prilarix.Data.V3.Sem.GroupEditor.LocalStatus], (string)item[Prilarix.Data.V3.Sem.GroupEditor.RepeatTag]));
                 }
                 else
@@ -222,7 +222,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     this._targetcommands.Add(BGroupList.InsertCommand(s.Item._NewGroupId, s._NewPlanId, (string)s.Item.item[Prilarix.Data.V3.Sem.GroupEditor.GroupName]));
 
 
-                    var dBRecord2 = BGroupEditor.GetEditorTagParameter(s.Item.item, s.Item._NewGroupId, s._NewPlanId, Prilarix.Editor.BaiduSEM.Common.ETagType.Add);
+                    var dBRecord2 = BGroupEditor.GetEditorTagParameter(s.Item.item, s.Item._NewGroupId, s._NewPlanId, Prilarix.Editor.BaiduSEM.ETagType.Add);
 
 
                     this._targetcommands.Add(BTag.TagCommand(dBRecord2));
@@ -342,7 +342,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         {
             (long)item[Prilarix.Data.V3.Sem.GroupEditor.GroupId]
         }));
-                    this._sorucecommands.Add(BTag.TagCommand(BGroupEditor.GetEditorTagParameter(e.item, (long)item[Prilarix.Data.V3.Sem.GroupEditor.GroupId], (long)item[Prilarix.Data.V3.Sem.GroupList.PlanId], Prilarix.Editor.BaiduSEM.Common.ETagType.Delete)));
+                    this._sorucecommands.Add(BTag.TagCommand(BGroupEditor.GetEditorTagParameter(e.item, (long)item[Prilarix.Data.V3.Sem.GroupEditor.GroupId], (long)item[Prilarix.Data.V3.Sem.GroupList.PlanId], Prilarix.Editor.BaiduSEM.ETagType.Delete)));
                 }
                 else
                 {
@@ -360,7 +360,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 	}, Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.Group, true, null));
                 }
                 this._targetcommands.Add(Prilarix.Data.V3.Sem.GroupEditor.Insert(BGroupEditor.GetInsertParameter(e.item, e._newGroupId)));
-                this._targetcommands.Add(BTag.TagCommand(BGroupEditor.GetEditorTagParameter(e.item, e._newGroupId, this.newPlanId, Prilarix.Editor.BaiduSEM.Common.ETagType.Add)));
+                this._targetcommands.Add(BTag.TagCommand(BGroupEditor.GetEditorTagParameter(e.item, e._newGroupId, this.newPlanId, Prilarix.Editor.BaiduSEM.ETagType.Add)));
                 this._targetcommands.Add(BGroupList.InsertCommand(e._newGroupId, this.newPlanId, (string)e.item[Prilarix.Data.V3.Sem.GroupEditor.GroupName]));
                 // Target rows are written before the source is deleted or tagged, and both finish
                 // before the children move, so the keyword and ad move sees the new group.
@@ -465,7 +465,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     tag = 5;
                 }
                 this._plan.Add((Int64)item[Prilarix.Data.V3.Sem.GroupList.PlanId]);
-                this.commands.Add(BTag.TagCommand(BGroupEditor.GetEditorTagParameter((Int64)item[Prilarix.Data.V3.Sem.GroupEditor.GroupId], (Int64)item[Prilarix.Data.V3.Sem.GroupList.PlanId], (Prilarix.Editor.BaiduSEM.Common.ETagType)tag, _Message, 0L)));
+                this.commands.Add(BTag.TagCommand(BGroupEditor.GetEditorTagParameter((Int64)item[Prilarix.Data.V3.Sem.GroupEditor.GroupId], (Int64)item[Prilarix.Data.V3.Sem.GroupList.PlanId], (Prilarix.Editor.BaiduSEM.ETagType)tag, _Message, 0L)));
                 // The update matches on GroupId compared as a string cast from the list's GroupId
                 // column, which requires that column to be read back as a string.
                 this.commands.Add(Prilarix.Data.V3.Sem.GroupEditor.Update(Prilarix.Editor.BaiduSEM.Bll.BGroup.QNXj64uyyC(this.aColumn, newValue, tag, _Message, this._Status), Prilarix.Data.V3.Sem.GroupEditor.GroupId == (string)item[Prilarix.Data.V3.Sem.GroupList.GroupId]));

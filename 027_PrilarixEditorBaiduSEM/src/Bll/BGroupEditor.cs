@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using EDataTypes = Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

@@ -25,12 +25,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 ColumnValueIdea[IdeaEditor.MobileDestinationUrl] = Idea[IdeaEditor.MobileDestinationUrl];
                 // URLs are captured before the Restore check, but a Restore row returns here
                 // without commands, validation or a log entry.
-                if ((ETagType)Idea[IdeaEditor.Tag] == ETagType.Restore)
+                if ((ETagType)(int)Idea[IdeaEditor.Tag] == ETagType.Restore)
                     return true;
 
                 // A creative tagged Add exists only locally, so it is removed outright from the
                 // editor, tag and list tables instead of being marked deleted.
-                if ((ETagType)Idea[IdeaEditor.Tag] == ETagType.Add)
+                if ((ETagType)(int)Idea[IdeaEditor.Tag] == ETagType.Add)
                 {
                     commands.Add(BIdeaEditor.DeleteCommand(new List<long>() { (long)Idea[IdeaEditor.IdeaId] }));
                     commands.Add(BTag.DeleteTagCommand(new List<long>() { (long)Idea[IdeaEditor.IdeaId] }, ELocalMateriayType.Idea, true));

@@ -4,6 +4,7 @@ using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Model;
 using System.Collections.Generic;
 using System.Linq;
+using ELocalDataType = Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

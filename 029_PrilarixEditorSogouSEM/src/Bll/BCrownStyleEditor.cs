@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
+using EDataType = Prilarix.Editor.SogouSEM.Model.ELocalMateriayType;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -10,6 +10,7 @@ using QuaveNor.SEM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EDataTypes = Prilarix.Editor.SogouSEM.Model.ELocalMateriayType;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -8,6 +8,7 @@ using Prilarix.Editor.SogouSEM.ImportExport.Import;
 using Prilarix.Editor.SogouSEM.Model.Import;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
+using EDataType = Prilarix.Editor.SogouSEM.Model.ELocalMateriayType;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

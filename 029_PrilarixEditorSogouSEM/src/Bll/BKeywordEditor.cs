@@ -13,6 +13,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using Prilarix.Editor.SogouSEM.Common;
+using EDataType = Prilarix.Editor.SogouSEM.Model.ELocalMateriayType;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
     public class BKeywordEditor

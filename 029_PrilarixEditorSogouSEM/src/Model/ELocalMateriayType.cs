@@ -140,6 +140,9 @@ namespace Prilarix.Editor.SogouSEM.Model
 		/// ShortSubchainComb is implicitly 51.
 		/// </summary>
 		[AttachBinderData("短子链组合")]
-		ShortSubchainComb
+		ShortSubchainComb,
+		/// <summary>The name BCrownStyleEditor filters the crown style tags by.</summary>
+		[AttachBinderData("计算机皇冠样式")]
+		CrownStyleEditor = CrownStyle
 	}
 }

@@ -715,7 +715,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 // once, so later edits in the same import do not add more.
                 if ((int)aOldData[PlanEditor.Tag] == 0)
                 {
-                    tran.Add(Prilarix.Data.V3.Sem.Tag.Insert(Prilarix.Editor.BaiduSEM.Bll.BTag.GetParameter((long)aOldData[PlanEditor.PlanId], 0, 0, Prilarix.Editor.BaiduSEM.Common.ETagType.Update, ELocalMateriayType.Plan, status)));
+                    tran.Add(Prilarix.Data.V3.Sem.Tag.Insert(Prilarix.Editor.BaiduSEM.Bll.BTag.GetParameter((long)aOldData[PlanEditor.PlanId], 0, 0, Prilarix.Editor.BaiduSEM.ETagType.Update, ELocalMateriayType.Plan, status)));
                 }
                 Operation.ExecuteNonQuery(fConn, tran.ToArray());
                 return result;
@@ -766,7 +766,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 addParas.Add(PlanEditor.Repeat, aTmpRepeat);
                 commands.Add(Sem.PlanEditor.Insert(addParas.ToArray()));
                 commands.Add(Prilarix.Editor.BaiduSEM.Bll.BPlanList.InsertCommand(fConn, addId, MyConvert.ToString(aColumns[PlanEditor.PlanName])));
-                commands.Add(Sem.Tag.Insert(Prilarix.Editor.BaiduSEM.Bll.BTag.GetParameter(addId, 0L, 0L, Prilarix.Editor.BaiduSEM.Common.ETagType.Add, ELocalMateriayType.Plan, MyConvert.ToString(aColumns[PlanEditor.LocalStatus]))));
+                commands.Add(Sem.Tag.Insert(Prilarix.Editor.BaiduSEM.Bll.BTag.GetParameter(addId, 0L, 0L, Prilarix.Editor.BaiduSEM.ETagType.Add, ELocalMateriayType.Plan, MyConvert.ToString(aColumns[PlanEditor.LocalStatus]))));
                 Operation.ExecuteNonQuery(fConn, commands.ToArray());
                 return result;
             }
@@ -1275,7 +1275,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 trans.Add(Sem.GroupEditor.Update(data.ToArray(), Sem.GroupEditor.GroupId == (string)aGroup[Sem.GroupEditor.GroupId]));
                 if ((int)aGroup[Sem.GroupEditor.Tag] == 0)
                 {
-                    trans.Add(Sem.Tag.Insert(Prilarix.Editor.BaiduSEM.Bll.BTag.GetParameter((long)aGroup[Sem.GroupEditor.GroupId], 0, (long)aGroup[Sem.PlanEditor.PlanId], Prilarix.Editor.BaiduSEM.Common.ETagType.Update, ELocalMateriayType.Group, status)));
+                    trans.Add(Sem.Tag.Insert(Prilarix.Editor.BaiduSEM.Bll.BTag.GetParameter((long)aGroup[Sem.GroupEditor.GroupId], 0, (long)aGroup[Sem.PlanEditor.PlanId], Prilarix.Editor.BaiduSEM.ETagType.Update, ELocalMateriayType.Group, status)));
                 }
                 Operation.ExecuteNonQuery(fConn, trans.ToArray());
                 return result;
@@ -1316,7 +1316,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 // A plan cached without PlanId gives parent id 0.
                 long parentid = MyConvert.ToLong(aPlanCache[PlanEditor.PlanId], 0);
                 commands.Add(Prilarix.Editor.BaiduSEM.Bll.BGroupList.InsertCommand(addId, parentid, MyConvert.ToString(aColumns[Sem.GroupEditor.GroupName])));
-                commands.Add(Prilarix.Editor.BaiduSEM.Bll.BTag.InsertTagCommand(addId, 0, parentid, Prilarix.Editor.BaiduSEM.Common.ETagType.Add, ELocalMateriayType.Group, MyConvert.ToString(aColumns[Sem.GroupEditor.LocalStatus])));
+                commands.Add(Prilarix.Editor.BaiduSEM.Bll.BTag.InsertTagCommand(addId, 0, parentid, Prilarix.Editor.BaiduSEM.ETagType.Add, ELocalMateriayType.Group, MyConvert.ToString(aColumns[Sem.GroupEditor.LocalStatus])));
                 // The commands are treated as failed when the total affected rows are fewer than
                 // the number of commands, that is when each command did not affect at least one
                 // row.
@@ -1627,7 +1627,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 {
                     long newgroupid = MyConvert.ToLong(aGroupParent[GroupEditor.GroupId], 0);
                     long newplanid = MyConvert.ToLong(aGroupParent[PlanEditor.PlanId], 0);
-                    commands.Add(Sem.Tag.Insert(Prilarix.Editor.BaiduSEM.Bll.BTag.GetParameter((long)aKeyword[KeywordEditor.KeywordId], newgroupid, newplanid, Prilarix.Editor.BaiduSEM.Common.ETagType.Update, ELocalMateriayType.Keyword, status)));
+                    commands.Add(Sem.Tag.Insert(Prilarix.Editor.BaiduSEM.Bll.BTag.GetParameter((long)aKeyword[KeywordEditor.KeywordId], newgroupid, newplanid, Prilarix.Editor.BaiduSEM.ETagType.Update, ELocalMateriayType.Keyword, status)));
                 }
                 Operation.ExecuteNonQuery(fConn, commands.ToArray());
                 return result;
