@@ -7,7 +7,6 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.ExControl;
-using Plan = Prilarix.Data.V3.Sem.PlanEditor;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
@@ -35,11 +34,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // parse throws here, inside progress.Run, before any plan is read.
                 Regex _Regex = new Regex(wordReplaceEditModel.Source, RegexOptions.IgnoreCase);
                 List<Command> commands = new List<Command>();
-                BTag.ReadDatas(Plan.Table.Select(Plan.PlanId, Plan.PlanName, Plan.Acknowledgement, Plan.DynamicData, Plan.LocalStatus, Plan.Tag, Plan.RepeatTag), accountIds, item =>
+                BTag.ReadDatas(PlanEditor.Table.Select(PlanEditor.PlanId, PlanEditor.PlanName, PlanEditor.Acknowledgement, PlanEditor.DynamicData, PlanEditor.LocalStatus, PlanEditor.Tag, PlanEditor.RepeatTag), accountIds, item =>
                 {
                     if (!BTag.Report(aProgress, ReportTotal, ref i)) return false;
                     var _ParameterArray = new ParameterArray();
-                    string planstatus = (string)item[Plan.LocalStatus];
+                    string planstatus = (string)item[PlanEditor.LocalStatus];
                     // A plan with nothing to replace returns true, so it is skipped while reading
                     // continues. Returning false from this callback would stop the whole read, as
                     // the Report check above does when progress is cancelled.
@@ -49,32 +48,32 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     // backup holds the final values. The plan's tag is not touched in this branch.
                     if (wordReplaceEditModel.NeedBackup)
                     {
-                        var p = GetPlanName(item[Plan.PlanName] + "", _ParameterArray);
+                        var p = GetPlanName(item[PlanEditor.PlanName] + "", _ParameterArray);
 
-                        var ps = MergeLocalStatus(item[Plan.LocalStatus] + "", _ParameterArray);
-                        SaveBackup(_Index, _ParameterArray, (long)item[Plan.PlanId], p, ps);
+                        var ps = MergeLocalStatus(item[PlanEditor.LocalStatus] + "", _ParameterArray);
+                        SaveBackup(_Index, _ParameterArray, (long)item[PlanEditor.PlanId], p, ps);
                     }
                     else
                     {
                         // The tag is read before the edit. A tag of 0 means the plan has no
                         // pending change yet, so it is moved to 2 and recorded as Update. This
                         // marks the plan for later upload. Plans that already carry a tag keep it.
-                        var _ItemTag = (ETagType)(int)item[Plan.Tag];//初始标签
-                        if ((int)item[Plan.Tag] == 0)
+                        var _ItemTag = (ETagType)(int)item[PlanEditor.Tag];//初始标签
+                        if ((int)item[PlanEditor.Tag] == 0)
                         {
-                            _ParameterArray.Add(Plan.Tag, 2, false);
+                            _ParameterArray.Add(PlanEditor.Tag, 2, false);
                             _ItemTag = ETagType.Update;
-                            PlanIds.Add((long)item[Plan.PlanId]);
+                            PlanIds.Add((long)item[PlanEditor.PlanId]);
                         }
                         // GetPlanName applies the pending parameters to the stored name. The
                         // result is the name after replacement, paired with the plan id.
-                        string old = GetPlanName(item[Plan.PlanName] + "", _ParameterArray);
-                        var kvf = new KeyValueItem((long)(Prilarix.Common.MyConvert.ToLong(item[Plan.PlanId], 0)), old.ToString(), null);
+                        string old = GetPlanName(item[PlanEditor.PlanName] + "", _ParameterArray);
+                        var kvf = new KeyValueItem((long)(Prilarix.Common.MyConvert.ToLong(item[PlanEditor.PlanId], 0)), old.ToString(), null);
                         Names.Add(kvf);
                         // The row update and the tag insert go into the same command list. This
                         // keeps the changed value and its pending mark together.
-                        commands.Add(BPlanEditor.UpdateCommand(Plan.PlanId == (string)item[Plan.PlanId], _ParameterArray));
-                        commands.Add(Prilarix.Data.V3.Sem.Tag.Table.Insert(BPlanEditor.GetEditorTagParameter((long)item[Plan.PlanId], _ItemTag, planstatus, (long)item[Plan.RepeatTag])));
+                        commands.Add(BPlanEditor.UpdateCommand(PlanEditor.PlanId == (string)item[PlanEditor.PlanId], _ParameterArray));
+                        commands.Add(Prilarix.Data.V3.Sem.Tag.Table.Insert(BPlanEditor.GetEditorTagParameter((long)item[PlanEditor.PlanId], _ItemTag, planstatus, (long)item[PlanEditor.RepeatTag])));
                     }
                     // The commands list is created once, outside the per-plan callback, and is
                     // handed to ExequteCommand after every plan.
@@ -105,34 +104,34 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // regex, and a pattern that fails to parse throws before any rows are read.
                 Regex _Regex = new Regex(wordReplaceEditModel.Source, RegexOptions.IgnoreCase);
                 List<Command> commands = new List<Command>();
-                BTag.ReadDataIDs(Plan.Table.Select(Plan.PlanId, Plan.PlanName, Plan.Acknowledgement, Plan.DynamicData, Plan.LocalStatus, Plan.Tag, Plan.RepeatTag), PlanIds.ToStringEach(), item =>
+                BTag.ReadDataIDs(PlanEditor.Table.Select(PlanEditor.PlanId, PlanEditor.PlanName, PlanEditor.Acknowledgement, PlanEditor.DynamicData, PlanEditor.LocalStatus, PlanEditor.Tag, PlanEditor.RepeatTag), PlanIds.ToStringEach(), item =>
                 {
                     if (!BTag.Report(aProgress, ReportTotal, ref i)) return false;
                     var _ParameterArray = new ParameterArray();
-                    string localstatus = (string)item[Plan.LocalStatus];
+                    string localstatus = (string)item[PlanEditor.LocalStatus];
                     if (!GetReplaceEdit(localstatus, item, wordReplaceEditModel, _Regex, ref _ParameterArray)) return true;
                     if (wordReplaceEditModel.NeedBackup)
                     {
-                        var p = GetPlanName(item[Plan.PlanName] + "", _ParameterArray);
+                        var p = GetPlanName(item[PlanEditor.PlanName] + "", _ParameterArray);
 
-                        var ps = MergeLocalStatus(item[Plan.LocalStatus] + "", _ParameterArray);
-                        SaveBackup(_Index, _ParameterArray, (long)item[Plan.PlanId], p, ps);
+                        var ps = MergeLocalStatus(item[PlanEditor.LocalStatus] + "", _ParameterArray);
+                        SaveBackup(_Index, _ParameterArray, (long)item[PlanEditor.PlanId], p, ps);
                     }
                     else
                     {
-                        var _ItemTag = (ETagType)(int)item[Plan.Tag];//初始标签
-                        if ((int)item[Plan.Tag] == 0)
+                        var _ItemTag = (ETagType)(int)item[PlanEditor.Tag];//初始标签
+                        if ((int)item[PlanEditor.Tag] == 0)
                         {
-                            _ParameterArray.Add(Plan.Tag, 2, false);
+                            _ParameterArray.Add(PlanEditor.Tag, 2, false);
                             _ItemTag = ETagType.Update;
-                            PlanIds.Add((long)item[Plan.PlanId]);
+                            PlanIds.Add((long)item[PlanEditor.PlanId]);
                         }
-                        string old = GetPlanName(item[Plan.PlanName] + "", _ParameterArray);
-                        var kvf = new KeyValueItem((long)(Prilarix.Common.MyConvert.ToLong(item[Plan.PlanId], 0)), old.ToString(), null);
+                        string old = GetPlanName(item[PlanEditor.PlanName] + "", _ParameterArray);
+                        var kvf = new KeyValueItem((long)(Prilarix.Common.MyConvert.ToLong(item[PlanEditor.PlanId], 0)), old.ToString(), null);
                         Names.Add(kvf);
-                        Command _Command = BPlanEditor.UpdateCommand(Plan.PlanId == (string)item[Plan.PlanId], _ParameterArray);
+                        Command _Command = BPlanEditor.UpdateCommand(PlanEditor.PlanId == (string)item[PlanEditor.PlanId], _ParameterArray);
                         commands.Add(_Command);
-                        commands.Add(Prilarix.Data.V3.Sem.Tag.Table.Insert(BPlanEditor.GetEditorTagParameter((long)item[Plan.PlanId], _ItemTag, localstatus, (long)item[Plan.RepeatTag])));
+                        commands.Add(Prilarix.Data.V3.Sem.Tag.Table.Insert(BPlanEditor.GetEditorTagParameter((long)item[PlanEditor.PlanId], _ItemTag, localstatus, (long)item[PlanEditor.RepeatTag])));
                         BTag.ExequteCommand(commands, _Index);
                     }
                     return true;
@@ -157,11 +156,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
             {
 
                 List<Command> commands = new List<Command>();
-                BTag.ReadDataIDs(Plan.Table.Select(Plan.PlanId, Plan.PlanName, Plan.Acknowledgement, Plan.DynamicData, Plan.LocalStatus, Plan.Tag, Plan.RepeatTag), PlanIds.ToStringEach(), item =>
+                BTag.ReadDataIDs(PlanEditor.Table.Select(PlanEditor.PlanId, PlanEditor.PlanName, PlanEditor.Acknowledgement, PlanEditor.DynamicData, PlanEditor.LocalStatus, PlanEditor.Tag, PlanEditor.RepeatTag), PlanIds.ToStringEach(), item =>
                 {
                     if (!BTag.Report(aProgress, ReportTotal, ref i)) return false;
                     var _ParameterArray = new ParameterArray();
-                    string localstatus = (string)item[Plan.LocalStatus];
+                    string localstatus = (string)item[PlanEditor.LocalStatus];
                     if (wordInsertEditModel == null)
                     {
                         // A null insert model returns false on the first row. This ends the read
@@ -174,25 +173,25 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     if (!GetEdit2(localstatus, item, wordInsertEditModel, ref _ParameterArray)) return true;
                     if (wordInsertEditModel.NeedBackup)
                     {
-                        var p = GetPlanName(item[Plan.PlanName] + "", _ParameterArray);
+                        var p = GetPlanName(item[PlanEditor.PlanName] + "", _ParameterArray);
 
-                        var ps = MergeLocalStatus(item[Plan.LocalStatus] + "", _ParameterArray);
-                        SaveBackup(_Index, _ParameterArray, (long)item[Plan.PlanId], p, ps);
+                        var ps = MergeLocalStatus(item[PlanEditor.LocalStatus] + "", _ParameterArray);
+                        SaveBackup(_Index, _ParameterArray, (long)item[PlanEditor.PlanId], p, ps);
                     }
                     else
                     {
-                        var _ItemTag = (ETagType)(int)item[Plan.Tag];//初始标签
-                        if ((int)item[Plan.Tag] == 0)
+                        var _ItemTag = (ETagType)(int)item[PlanEditor.Tag];//初始标签
+                        if ((int)item[PlanEditor.Tag] == 0)
                         {
-                            _ParameterArray.Add(Plan.Tag, 2, false);
+                            _ParameterArray.Add(PlanEditor.Tag, 2, false);
                             _ItemTag = ETagType.Update;
-                            PlanIds.Add((long)item[Plan.PlanId]);
+                            PlanIds.Add((long)item[PlanEditor.PlanId]);
                         }
-                        string old = GetPlanName(item[Plan.PlanName] + "", _ParameterArray);
-                        var kvf = new KeyValueItem((long)(Prilarix.Common.MyConvert.ToLong(item[Plan.PlanId], 0)), old.ToString(), null);
+                        string old = GetPlanName(item[PlanEditor.PlanName] + "", _ParameterArray);
+                        var kvf = new KeyValueItem((long)(Prilarix.Common.MyConvert.ToLong(item[PlanEditor.PlanId], 0)), old.ToString(), null);
                         Names.Add(kvf);
-                        commands.Add(BPlanEditor.UpdateCommand(Plan.PlanId == (string)item[Plan.PlanId], _ParameterArray));
-                        commands.Add(Prilarix.Data.V3.Sem.Tag.Table.Insert(BPlanEditor.GetEditorTagParameter((long)item[Plan.PlanId], _ItemTag, localstatus, (long)item[Plan.RepeatTag])));
+                        commands.Add(BPlanEditor.UpdateCommand(PlanEditor.PlanId == (string)item[PlanEditor.PlanId], _ParameterArray));
+                        commands.Add(Prilarix.Data.V3.Sem.Tag.Table.Insert(BPlanEditor.GetEditorTagParameter((long)item[PlanEditor.PlanId], _ItemTag, localstatus, (long)item[PlanEditor.RepeatTag])));
                         BTag.ExequteCommand(commands, _Index);
                     }
                     return true;
@@ -216,13 +215,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
             {
 
                 List<Command> commands = new List<Command>();
-                BTag.ReadDataIDs(Plan.Table.Select(Plan.PlanId, Plan.PlanName, Plan.Acknowledgement, Plan.DynamicData, Plan.LocalStatus, Plan.Tag, Plan.RepeatTag), PlanIds.ToStringEach(), item =>
+                BTag.ReadDataIDs(PlanEditor.Table.Select(PlanEditor.PlanId, PlanEditor.PlanName, PlanEditor.Acknowledgement, PlanEditor.DynamicData, PlanEditor.LocalStatus, PlanEditor.Tag, PlanEditor.RepeatTag), PlanIds.ToStringEach(), item =>
                 {
                     i++;
                     if (!BTag.Report(aProgress, ReportTotal, ref i)) return false;
                     var _ParameterArray = new ParameterArray();
 
-                    string localstatus = (string)item[Plan.LocalStatus];
+                    string localstatus = (string)item[PlanEditor.LocalStatus];
                     // Here false is returned when GetDeleteEdit finds nothing to change. That ends
                     // the read at this plan rather than skipping it, unlike the replace and insert
                     // methods.
@@ -232,27 +231,27 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         // The name and status are cast straight to string here, not built with +
                         // "". A null column value therefore reaches GetPlanName and
                         // MergeLocalStatus as null.
-                        var p = GetPlanName((string)item[Plan.PlanName], _ParameterArray);
+                        var p = GetPlanName((string)item[PlanEditor.PlanName], _ParameterArray);
 
-                        var ps = MergeLocalStatus((string)item[Plan.LocalStatus], _ParameterArray);
-                        SaveBackup(_Index, _ParameterArray, (long)item[Plan.PlanId], p, ps);
+                        var ps = MergeLocalStatus((string)item[PlanEditor.LocalStatus], _ParameterArray);
+                        SaveBackup(_Index, _ParameterArray, (long)item[PlanEditor.PlanId], p, ps);
                     }
                     else
                     {
-                        var _ItemTag = (ETagType)(int)item[Plan.Tag];//初始标签
-                        if ((int)item[Plan.Tag] == 0)
+                        var _ItemTag = (ETagType)(int)item[PlanEditor.Tag];//初始标签
+                        if ((int)item[PlanEditor.Tag] == 0)
                         {
                             // This follows the same tag rule as the replace methods. An untouched
                             // plan (tag 0) becomes 2 (Update), so the deletion is marked pending.
-                            _ParameterArray.Add(Plan.Tag, 2, false);
+                            _ParameterArray.Add(PlanEditor.Tag, 2, false);
                             _ItemTag = ETagType.Update;
-                            PlanIds.Add((long)item[Plan.PlanId]);
+                            PlanIds.Add((long)item[PlanEditor.PlanId]);
                         }
-                        string old = GetPlanName((string)item[Plan.PlanName], _ParameterArray);
-                        var kvf = new KeyValueItem(Prilarix.Common.MyConvert.ToLong((string)item[Plan.PlanId], 0L), old.ToString(), null);
+                        string old = GetPlanName((string)item[PlanEditor.PlanName], _ParameterArray);
+                        var kvf = new KeyValueItem(Prilarix.Common.MyConvert.ToLong((string)item[PlanEditor.PlanId], 0L), old.ToString(), null);
                         Names.Add(kvf);
-                        commands.Add(BPlanEditor.UpdateCommand(Plan.PlanId == (string)item[Plan.PlanId], _ParameterArray));
-                        commands.Add(Prilarix.Data.V3.Sem.Tag.Table.Insert(BPlanEditor.GetEditorTagParameter((long)item[Plan.PlanId], _ItemTag, localstatus, (long)item[Plan.RepeatTag])));
+                        commands.Add(BPlanEditor.UpdateCommand(PlanEditor.PlanId == (string)item[PlanEditor.PlanId], _ParameterArray));
+                        commands.Add(Prilarix.Data.V3.Sem.Tag.Table.Insert(BPlanEditor.GetEditorTagParameter((long)item[PlanEditor.PlanId], _ItemTag, localstatus, (long)item[PlanEditor.RepeatTag])));
                     }
                     // ExequteCommand runs once per plan, with 10000 passed as its extra argument,
                     // the same value the region-price and copy paths pass.
