@@ -52,11 +52,17 @@ namespace Prilarix.Editor.BaiduSEM
         Upd = Update,
         [AttachBinderData("修改")]
         Edit = Update,
-        /// <summary>The names 新增 and 修改 by which the keyword and group Bll tag rows.</summary>
+        /// <summary>The names by which the keyword and group Bll tag rows (ETag in BGroupEditor, BKeyword.5).</summary>
         [AttachBinderData("新增")]
         增加 = Add,
         [AttachBinderData("修改")]
         修改 = Update,
+        [AttachBinderData("新增")]
+        新增 = Add,
+        [AttachBinderData("删除")]
+        已删除 = Delete,
+        [AttachBinderData("无修改")]
+        未修改 = Default,
         /// <summary>Changes made at plan level (a plan added, changed or deleted), which the keyword batch
         /// checks refuse to take (BKeyword._IsTake).</summary>
         [AttachBinderData("计划新增")]

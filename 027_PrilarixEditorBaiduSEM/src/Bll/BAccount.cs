@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Caching;
 using EPlatform = Prilarix.Common.EPlatform;
+using Account = QuaveNor.Account;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
@@ -424,7 +425,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         public static Dictionary<string, double> EditeRegionFactor(long aAccID)
         {
             var dictRegionFactor = new Dictionary<string, double>();
-            var fret = Account.Info(new Auth { Plat = EPlatform.Baidu, AccountId = aAccID });
+            var fret = Account.Info(new Auth { Plat = QuaveNor.EPlatform.Baidu, AccountId = aAccID });
             // Returns an empty dictionary, never null, when the platform call or its data is
             // missing. Callers can loop over it without a null check.
             if (fret == null || fret.Data == null || fret.Data.RegionPriceFactor == null)

@@ -8,6 +8,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using EDataTypes = Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType;
+using ETag = Prilarix.Editor.BaiduSEM.ETagType;
+using ENoWOrd1Opt = Prilarix.Editor.BaiduSEM.Model.Import.NoWordOperat;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

@@ -9,6 +9,7 @@ using QuaveNor.V3;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ETag = Prilarix.Editor.BaiduSEM.ETagType;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

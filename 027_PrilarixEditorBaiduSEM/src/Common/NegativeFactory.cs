@@ -6,6 +6,7 @@ using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
 using log4net;
 using EPlatform = Prilarix.Common.EPlatform;
+using Account = QuaveNor.Account;
 
 namespace Prilarix.Editor.BaiduSEM.Common
 {
@@ -167,7 +168,7 @@ namespace Prilarix.Editor.BaiduSEM.Common
             try
             {
                 //计划关键词数 及千龙数
-                var accountInfo = Account.Info(new Auth() { Plat = EPlatform.Baidu, AccountId = aAccId });
+                var accountInfo = Account.Info(new Auth() { Plat = QuaveNor.EPlatform.Baidu, AccountId = aAccId });
                 int userLevel = 0;
                 // userLevel stays 0 when the lookup does not succeed or returns no data, so the
                 // default limits are stored and this account is not queried again.

@@ -183,7 +183,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             {
                 // Failures are logged and swallowed, so callers cannot tell whether the insert
                 // happened.
-                Common.LogHelper.SogouRunafterLogger.Error("BAccount.InsertExists", ex);
+                LogHelper.SogouRunafterLogger.Error("BAccount.InsertExists", ex);
             }
         }
 
@@ -320,7 +320,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                Common.LogHelper.SogouRunafterLogger.Error("获取账户地址交集异常：", ex);
+                LogHelper.SogouRunafterLogger.Error("获取账户地址交集异常：", ex);
                 return null;
             }
         }
@@ -401,7 +401,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                Common.LogHelper.SogouRunafterLogger.Error("获取账户地址交集异常：", ex);
+                LogHelper.SogouRunafterLogger.Error("获取账户地址交集异常：", ex);
                 return null;
             }
         }
@@ -486,7 +486,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // serialized result is returned but not stored.
             if (string.IsNullOrEmpty(str))
             {
-                str = Format.SerializeObject(QuaveNor.SEM.Account.Info(Auth.GetAuth(Common.EPlatform.Sogou, aAccId)).Data.RegionTarget);
+                str = Format.SerializeObject(QuaveNor.SEM.Account.Info(Auth.GetAuth(Prilarix.Common.EPlatform.Sogou, aAccId)).Data.RegionTarget);
             }
             return str;
         }

@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EDataTypes = Prilarix.Editor.SogouSEM.Model.ELocalMateriayType;
+using EGroupTagType = Prilarix.Editor.SogouSEM.ETagType;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -8,5 +8,7 @@ namespace Prilarix.Editor.BaiduSEM.Model.Import
         Replace = 0,
         Ignore = 1,
         Sum = 2,
+        /// <summary>The name the importers and BGroupEditor test the default choice by: Replace.</summary>
+        Default = Replace,
     }
 }
