@@ -80,8 +80,8 @@ namespace Prilarix.Editor.BaiduSEM
             {
                 // The table index comes from the account ID, so each account's plans are looked up
                 // in its own table.
-                DataReaderItem? vItem = Bll.BPlan.GetPlanInfo(DBKeyHelper.GetTableIndex(0, aAid), Bll.BTag.GetTagByName(aPlanName), null);
-                // Written after the lookup, so if GetPlanInfo throws, nothing is cached and the
+                DataReaderItem? vItem = Bll.BPlan.GetPlanEditItem(DBKeyHelper.GetTableIndex(0, aAid), Bll.BTag.GetTagByName(aPlanName), null);
+                // Written after the lookup, so if GetPlanEditItem throws, nothing is cached and the
                 // next call retries.
                 mPlanInfo[aAid][aPlanName] = 0L;//东西只能塞进去一次
 
@@ -127,7 +127,7 @@ namespace Prilarix.Editor.BaiduSEM
             }
             else
             {
-                DataReaderItem? vItem = Bll.BGroup.GetGroupInfo(DBKeyHelper.GetTableIndex(0, aAid), aPId, Bll.BTag.GetTagByName(aGName), null);
+                DataReaderItem? vItem = Bll.BGroup.GetSameGroup(DBKeyHelper.GetTableIndex(0, aAid), aPId, Bll.BTag.GetTagByName(aGName), null);
                 mGroupInfo[aAid][aPId][aGName] = 0L;
 
                 if (vItem != null)
