@@ -7,6 +7,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
+using Log = QuaveNor.Model.Log;
 
 namespace Prilarix.Data.V3.Toutiao
 {

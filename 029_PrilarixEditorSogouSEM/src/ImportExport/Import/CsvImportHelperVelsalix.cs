@@ -309,7 +309,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 
         internal bool ConvertOSPrice(string e, out double i)
         {
-            i = MyConvert.ToDoubleFormat(e, "0.00");
+            i = e.ToDoubleFormat("0.00");
             return true;
         }
 
