@@ -105,6 +105,14 @@ namespace Prilarix.Data.V3
 
         public long AsInt64(Column column) => this[column];
 
+        /// <summary> The index-th selected column's cell as a long, an int or text (item.GetInt64(0), as a
+        /// data record reads by position; 029 BKeyword), as DataReaderValue converts it. </summary>
+        public long GetInt64(int index) => data[index];
+
+        public int GetInt32(int index) => data[index];
+
+        public string GetString(int index) => data[index];
+
         /// <summary>
         /// The row as a new T (r.GetItem&lt;ImageMd5Info&gt;(out ParameterError error)): each selected
         /// column sets the writable property of T with the same name (case ignored, so MD5 fills
