@@ -49,6 +49,12 @@ namespace Prilarix.Editor.SogouSEM
         }
     }
 
+    // CsvImportHelperCommon's (Import.Common.cs), by the number as text.
+    internal static class CsvHelperCommon
+    {
+        internal static string String(string aId) => "#" + aId;
+    }
+
     internal static class DaKnaKThzHSKSbtN
     {
         internal static string Ccl3Y3YFY4(int aId) => "#" + aId;
