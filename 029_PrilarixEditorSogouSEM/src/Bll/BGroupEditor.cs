@@ -10,6 +10,8 @@ using QuaveNor.SEM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EDataTypes = Prilarix.Editor.SogouSEM.Model.ELocalMateriayType;
+using EGroupTagType = Prilarix.Editor.SogouSEM.ETagType;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
