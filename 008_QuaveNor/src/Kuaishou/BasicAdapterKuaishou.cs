@@ -63,7 +63,7 @@ namespace QuaveNor.Kuaishou
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Target ToTarget(API.UnitService.Target source)
+        internal static Model.Target ToTarget(API.UnitService.Target source)
         {
             if (source == null)
             {
@@ -72,7 +72,7 @@ namespace QuaveNor.Kuaishou
             // Nested parts (age, intelli_extend, behavior_interest) go through their own
             // converters. Arrays and lists are assigned as they are, so they are shared with the
             // source, not copied.
-            return new Target
+            return new Model.Target
             {
                 Region = source.region,
                 DistrictIds = source.district_ids,

@@ -13,6 +13,8 @@ using MyConvert = Prilarix.Common.MyConvert;
 
 namespace QuaveNor.Tencent
 {
+    // The model's Keyword, not the Keyword API class of the enclosing namespace.
+    using Keyword = QuaveNor.Model.Keyword;
     using Adcreative_TemplateType = QuaveNor.Tencent.Api.AdcreativesService.Adcreative_TemplateType;
     using Adcreative_ElementsType = QuaveNor.Tencent.Api.AdcreativesService.Adcreative_ElementsType;
     using Enum_PropertyType = QuaveNor.Tencent.Api.AdcreativesService.Enum_PropertyType;
