@@ -10,7 +10,6 @@ namespace QuaveNor.Kuaishou
 {
     using DiverseData = QuaveNor.Kuaishou.Model.DiverseData;
     using GiftData = QuaveNor.Model.GiftData;
-    using Target = QuaveNor.Kuaishou.Model.Target;
     /// <summary>
     /// Adapts a platform UnitInfo to the internal GroupKsInfo model, reading each field from Value
     /// on every access.
@@ -109,7 +108,7 @@ namespace QuaveNor.Kuaishou
 
         public DiverseData DiverseData => ToDiverseData(Value.diverse_data);
 
-        public Target Target => ToTarget(Value.target);
+        public Model.Target Target => ToTarget(Value.target);
 
         public GiftData GiftData => ToGiftData(Value.gift_data);
 
