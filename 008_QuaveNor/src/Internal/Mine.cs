@@ -247,7 +247,9 @@ namespace QuaveNor
 		// Note as storable, so these are values of their own).
 		Diy = 170,
 		None = 171,
-		Mock = 172
+		Mock = 172,
+		// The Kuaishou App/Lp calls return without storing when the data type is All.
+		All = 230
 	}
 	public enum EDownState
 	{

@@ -38,7 +38,7 @@ namespace QuaveNor.Kuaishou
                 PlanId = this.PlanId,
                 PlanName = this.PlanName,
                 PlanType = this.PlanType,
-                Status = (EPlanStatus)this.Status,
+                Status = (QuaveNor.EPlanStatus)this.Status,
                 Pause = this.Pause,
                 CreateChannel = this.CreateChannel,
                 CreateTime = this.CreateTime,

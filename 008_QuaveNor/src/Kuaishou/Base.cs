@@ -4,14 +4,14 @@ namespace QuaveNor.Kuaishou
     {
         public static AuthHeader getAuthHeader(long accid)
         {
-            // The header also carries the account id as advertiser_id. It is null when no token is
+            // The header also carries the account id as accountId. It is null when no token is
             // stored.
             var token = Prilarix.Data.User.GetAccountToken((int)EPlatform.KuaiShou, accid);
             if (token == null) return null;
             return new AuthHeader
             {
                 accessToken = token.AToken,
-                advertiser_id = accid
+                accountId = accid
             };
         }
     }

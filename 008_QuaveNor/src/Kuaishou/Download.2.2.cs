@@ -3,7 +3,6 @@ using QuaveNor.Kuaishou.API;
 using static QuaveNor.Kuaishou.API.ReportService;
 using QuaveNor.Kuaishou.Model;
 using QuaveNor.Model;
-using QuaveNor.Service;
 using Prilarix.Data;
 using System;
 using System.Collections.Concurrent;
