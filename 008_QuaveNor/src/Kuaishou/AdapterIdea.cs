@@ -1,3 +1,4 @@
+using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
 using Prilarix.Common;
 using static QuaveNor.Kuaishou.API.CreativeService;
 using QuaveNor.Kuaishou.Model;
@@ -181,7 +182,7 @@ namespace QuaveNor.Kuaishou
         {
             // Each read converts the nested object again, so the model gets a new instance on
             // every access.
-            get { return ToModel(Value.display_info); }
+            get { return ToDisplayInfo(Value.display_info); }
         }
         /// <summary>
         /// 创意文案
@@ -237,7 +238,7 @@ namespace QuaveNor.Kuaishou
         /// </summary>
         public Model.ProgrammedCreativeMaterial ProgrammedCreativeMaterial
         {
-            get { return ToModel(Value.programmed_creative_material); }
+            get { return ToProgrammedCreativeMaterial(Value.programmed_creative_material); }
         }
         /// <summary>
         /// 创建时间
