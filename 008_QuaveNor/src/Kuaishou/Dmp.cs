@@ -100,7 +100,7 @@ namespace QuaveNor.Kuaishou
         {
             // Result sends the request with the auth header and converts the response. A null
             // response gives null data.
-            var r = Result(auth: auth, apiToCall: (head) =>
+            var r = Result(auth: auth, funcApi: (head) =>
             {
                 return api.uploadPopulation(head, new API.DmpService.uploadPopulationRequest
                 {
@@ -109,7 +109,7 @@ namespace QuaveNor.Kuaishou
                     orientation_name = edata.OrientationName,
                     file = edata.File
                 });
-            }, conv: data =>
+            }, funcConver: data =>
             {
                 // Without response data nothing is built, which also skips the local write below.
                 if (data == null)
@@ -128,7 +128,7 @@ namespace QuaveNor.Kuaishou
             });
             // The upload is stored locally only when mirroring is enabled and the platform
             // returned a package. A failed or empty upload leaves local storage untouched.
-            if (auth.DataType != ADataType.None && r.Data != null)
+            if (auth.DataType != EDataType.None && r.Data != null)
                 DataManager.Methods.DmpInfo_AddArray(auth, new Model.DmpInfo[] { r.Data });
             return r;
         }
@@ -139,7 +139,7 @@ namespace QuaveNor.Kuaishou
         /// <returns></returns>
         internal Return<Model.DmpInfo> Edit(Auth auth, Model.DmpEdit edata)
         {
-            var r = Result(auth: auth, apiToCall: (head) =>
+            var r = Result(auth: auth, funcApi: (head) =>
             {
                 // The operation type comes from the caller and is sent to the platform unchanged.
                 return api.updatePopulation(head, new API.DmpService.updatePopulationRequest
@@ -150,7 +150,7 @@ namespace QuaveNor.Kuaishou
                     orientation_id = edata.OrientationId,
                     file = edata.File
                 });
-            }, conv: data =>
+            }, funcConver: data =>
             {
                 // Without response data there is nothing to convert, and the local update is
                 // skipped.
@@ -170,7 +170,7 @@ namespace QuaveNor.Kuaishou
             });
             // Edits replace existing local rows, while Add and List insert rows. The local copy is
             // written only when mirroring is enabled and the platform returned a package.
-            if (auth.DataType != ADataType.None && r.Data != null)
+            if (auth.DataType != EDataType.None && r.Data != null)
                 DataManager.Methods.DmpInfo_UpdateArray(auth, new Model.DmpInfo[] { r.Data });
             return r;
         }
@@ -182,7 +182,7 @@ namespace QuaveNor.Kuaishou
         /// <returns></returns>
         internal ReturnArray<Model.DmpInfo> List(Auth auth, int page = 1, int pageSize = 200)
         {
-            var r = Results(auth: auth, apiToCall: (head) =>
+            var r = Results(auth: auth, funcApi: (head) =>
             {
                 return api.populationList(head, new API.DmpService.populationListRequest
                 {
@@ -190,7 +190,7 @@ namespace QuaveNor.Kuaishou
                     page = page,
                     page_size = pageSize,
                 });
-            }, conv: data =>
+            }, funcConver: data =>
             {
                 // A response without details gives null rather than an empty array, which the
                 // check below also treats as nothing to store.
@@ -213,7 +213,7 @@ namespace QuaveNor.Kuaishou
             // Only non-empty pages are mirrored, so an empty page or a missing details list never
             // touches local storage. Each page is stored on its own; paging through the whole list
             // takes one call per page.
-            if (auth.DataType != ADataType.None && r.Datas != null && r.Datas.Length > 0)
+            if (auth.DataType != EDataType.None && r.Datas != null && r.Datas.Length > 0)
                 DataManager.Methods.DmpInfo_AddArray(auth, r.Datas);
             return r;
         }
@@ -224,14 +224,14 @@ namespace QuaveNor.Kuaishou
         /// <returns></returns>
         internal Return<SDK.Model.DeleteReturnItem> Delete(Auth auth, long ddata)
         {
-            var r = Result(auth: auth, apiToCall: (head) =>
+            var r = Result(auth: auth, funcApi: (head) =>
             {
                 return api.deletePopulation(head, new API.DmpService.deletePopulationRequest
                 {
                     advertiser_id = auth.AccountId,
                     orientation_id = ddata,
                 });
-            }, conv: data =>
+            }, funcConver: data =>
             {
                 if (data == null)
                     return null;
@@ -244,7 +244,7 @@ namespace QuaveNor.Kuaishou
             });
             // Local copies are removed whenever mirroring is enabled, even when the call returned
             // no data, so the local store can drop a package the platform still holds.
-            if (auth.DataType != ADataType.None)
+            if (auth.DataType != EDataType.None)
                 DataManager.Methods.DmpKsInfo_DeleteArray(auth, new long[] { ddata });
             return r;
         }
@@ -258,7 +258,7 @@ namespace QuaveNor.Kuaishou
 
             // Push results are not mirrored to local storage; only the success and fail values
             // from the response are passed back.
-            return Result(auth: auth, apiToCall: (head) =>
+            return Result(auth: auth, funcApi: (head) =>
             {
                 return api.pushPopulation(head, new API.DmpService.pushPopulationRequest
                 {
@@ -266,7 +266,7 @@ namespace QuaveNor.Kuaishou
                     dest_account_ids = edata.DestAccountIds,
                     orientation_id = edata.OrientationId
                 });
-            }, conv: data =>
+            }, funcConver: data =>
             {
                 if (data == null)
                     return null;
@@ -285,10 +285,10 @@ namespace QuaveNor.Kuaishou
         {
             // Behaviour tags are not tied to the advertiser in the request; only the auth header
             // is sent.
-            return Results(auth: auth, apiToCall: (head) =>
+            return Results(auth: auth, funcApi: (head) =>
             {
                 return api.gameSelectTypeList(head);
-            }, conv: data =>
+            }, funcConver: data =>
             {
                 // With no response data there is no tag set; each category below may still be null
                 // on its own.
