@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Prilarix.TouTiao.Common;
 
 namespace Prilarix.TouTiao.Model
 {
