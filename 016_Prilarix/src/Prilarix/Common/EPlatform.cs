@@ -15,6 +15,8 @@ namespace Prilarix.Common
     [AttachBinderData("神马搜索")] Velsalix = 3,
     [AttachBinderData("腾讯广告")] Tencent = 4,
     [AttachBinderData("微信广告")] Weixin = 5,
+    /// <summary>Wechat: the name the Huichuan converter gives Weixin (its region table).</summary>
+    Wechat = Weixin,
     [AttachBinderData("巨量信息流")] TouTiao = 6,
     [AttachBinderData("快手广告")] KuaiShou = 7,
     [AttachBinderData("超级汇川")] HuiChuan = 8,

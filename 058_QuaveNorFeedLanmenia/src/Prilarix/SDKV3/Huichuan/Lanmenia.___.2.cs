@@ -11,6 +11,10 @@ using static QuaveNor.Feed.Lanmenia.Idea;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.Feed.Lanmenia.Plan;
 using QuaveNor.Model;
+using Prilarix.Common;
+using EPlanStatus = QuaveNor.Feed.Lanmenia.EPlanStatus;
+using EIdeaStatus = QuaveNor.Feed.Lanmenia.EIdeaStatus;
+using IdeaContent = QuaveNor.Feed.Lanmenia.Model.IdeaContent;
 
 namespace Prilarix.SDKV3.Huichuan
 {
@@ -126,10 +130,10 @@ namespace Prilarix.SDKV3.Huichuan
                 PackageCustomType = m.packageCustomType,
                 PackageSource = m.packageSource,
                 GroupName = m.groupName,
-                CreateTime = m.createTime.ToDateTimeByMillisecond(),
-                ModifyTime = m.modifyTime.ToDateTimeByMillisecond(),
-                ExpireTime = m.expireTime.ToDateTimeByMillisecond(),
-                PushTime = m.pushTime.ToDateTimeByMillisecond(),
+                CreateTime = m.createTime?.ToDateTimeByMillisecond(),
+                ModifyTime = m.modifyTime?.ToDateTimeByMillisecond(),
+                ExpireTime = m.expireTime?.ToDateTimeByMillisecond(),
+                PushTime = m.pushTime?.ToDateTimeByMillisecond(),
                 PackageStatus = m.packageStatus,
                 PushStatus = m.pushStatus,
                 UploadSize = m.uploadSize,
@@ -567,7 +571,7 @@ namespace Prilarix.SDKV3.Huichuan
                 ShowMode = m.showMode,
                 ClickMonitorUrl = m.clickMonitorUrl,
                 RefuseReason = m.refuseReason,
-                Content = new IdeaContent(Prilarix.Common.MyJson.Deserialize<QuaveNor.Ali.Feed.TemplateCreative.ideaContent>(m.content)),
+                Content = new IdeaContent(Prilarix.Common.MyJson.Deserialize<QuaveNor.BelnoDex.TemplateCreative.ideaContent>(m.content)),
                 State = m.state.HasValue ? new EIdeaStatus?((EIdeaStatus)m.state) : new EIdeaStatus?(),
                 Paused = m.paused,
                 VideoId = m.videoId,

@@ -7,6 +7,8 @@ using static QuaveNor.Feed.Lanmenia.Idea;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.Feed.Lanmenia.Plan;
 using QuaveNor.Model;
+using Prilarix.Common;
+using EGender = QuaveNor.Feed.Lanmenia.EGender;
 using System;
 using System.Linq;
 
@@ -18,12 +20,12 @@ namespace Prilarix.SDKV3.Huichuan
         /// Region codes are looked up in the region table of the Wechat platform, not in one of
         /// their own. The trailing true is passed on to RegionManager.ToCodeArray as it stands.
         /// </summary>
-        internal static int[] ToRegionCodes(int[] i) => QuaveNor.RegionManager.ToCodeArray(Prilarix.Common.EPlatform.Wechat, i, true);
+        internal static int[] ToRegionCodes(int[] i) => QuaveNor.RegionManager.ToCodeArray((QuaveNor.EPlatform)Prilarix.Common.EPlatform.Wechat, i, true);
         /// <summary>
         /// This is the lookup in the other direction from ToRegionCodes, against the same Wechat
         /// region table.
         /// </summary>
-        internal static int[] GetRegionCodes(int[] i) => QuaveNor.RegionManager.GetCodeArray(Prilarix.Common.EPlatform.Wechat, i);
+        internal static int[] GetRegionCodes(int[] i) => QuaveNor.RegionManager.GetCodeArray((QuaveNor.EPlatform)Prilarix.Common.EPlatform.Wechat, i);
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static QuaveNor.Feed.Lanmenia.Model.Objective[] ToObjectives(QuaveNor.Ali.Feed.Campaign.Objective[] i)
         {
