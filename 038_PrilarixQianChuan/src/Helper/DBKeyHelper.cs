@@ -12,12 +12,12 @@ namespace Prilarix.QianChuan.Helper
     /// database of an account, and the report statistics over the saved report setting, in the
     /// form of the sister helpers (Prilarix.HuiChuan.Helper.DBKeyHelper).
     /// </summary>
-    public class DBKeyHelper
+    public static class DBKeyHelper
     {
         /// <summary>
         /// The database of one account of the logged-in user and group.
         /// </summary>
-        public static DBIndex GetDBIndex(long accId)
+        public static DBIndex GetDBIndex(this long accId)
         {
             return Prilarix.Data.V3.QianChuan.GetDBIndex(DataCache.UserId, DataCache.GroupId, accId);
         }

@@ -12,13 +12,13 @@ namespace Prilarix.TouTiao.Helper
     /// <summary>
     /// 数据库Key封装
     /// </summary>
-    public class DBKeyHelper
+    public static class DBKeyHelper
     {
         /// <summary>
         /// 获取数据库Key
         /// </summary>
         /// <returns></returns>
-        public static DBIndex GetDBIndex(long accId)
+        public static DBIndex GetDBIndex(this long accId)
         {
             // The key depends on the logged-in user and organisation as well as the account, so
             // the same account id gives different keys for different users.
