@@ -1,6 +1,7 @@
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 using QuaveNor.Ellanix;
 using System;
 

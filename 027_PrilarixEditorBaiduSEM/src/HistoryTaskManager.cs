@@ -1,5 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 using QuaveNor;
 using static QuaveNor.Ellanix.V4.HistoryTask;
 using System;

@@ -4,6 +4,7 @@ namespace Prilarix.KuaiShou.Helper
     using Prilarix.Data.V3;
     using Prilarix.Data.V3.Ellanix;
     using Prilarix.Data.V3.Kuaishou;
+    using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
     using QuaveNor.Ellanix.Model;
     using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
 
