@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Data.V3;
@@ -14,7 +13,7 @@ namespace Prilarix.Editor.BaiduSEM.Common
     /// </summary>
     public class AllowDomainFactory
     {
-        private static readonly ConcurrentDictionary<long, List<string>> mDomains = new ConcurrentDictionary<long, List<string>>();
+        private static readonly Dictionary<long, List<string>> mDomains = new Dictionary<long, List<string>>();
         private static readonly object mLock = new object();
 
         public static List<string> GetPCAllowDomain(long aKey)
