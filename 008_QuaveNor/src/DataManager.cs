@@ -477,6 +477,42 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// The same save with the batch size named by the caller (the report downloads pass 5000):
+        /// funcIn gets arrays of at most batchSize records and progress the running total after each.
+        /// </summary>
+        public static bool SaveData<T>(Auth auth, IEnumerable<T> datas, Progress saveData, Func<Auth, T[], int> funcIn, int batchSize)
+        {
+            try
+            {
+                var readCount = 0;
+                var readTmpDatas = new List<T>();
+                foreach (var data1 in datas)
+                {
+                    readTmpDatas.Add(data1);
+                    if (readTmpDatas.Count >= batchSize)
+                    {
+                        funcIn?.Invoke(auth, readTmpDatas.ToArray());
+                        readCount += readTmpDatas.Count;
+                        saveData.SetValue(readCount);
+                        readTmpDatas.Clear();
+                    }
+                }
+                if (readTmpDatas.Count > 0)
+                {
+                    funcIn?.Invoke(auth, readTmpDatas.ToArray());
+                    readCount += readTmpDatas.Count;
+                    saveData.SetValue(readCount);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log.eLog.Error(Method.GetString(16494), ex);
+                return false;
+            }
+        }
+
+        /// <summary>
         /// The error log the save above writes to: the library's QuaveNor log (as QuaveNor.LogProvider).
         /// </summary>
         private static class Log

@@ -413,6 +413,8 @@ namespace QuaveNor
         // The platform 007's Baidu AccountLogin checks its error codes under; no value shows in the
         // code, so it takes the number Prilarix.Common.EPlatform.Taobao has (153).
         Taobao = 153,
+        // The spelling 061's Ellanix.Download reads its region tables under: the XiaoLu (target) table.
+        XiaoLu4 = XiaoLu,
     }
 
     public enum ERecharge

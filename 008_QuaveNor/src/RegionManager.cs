@@ -186,6 +186,25 @@ namespace QuaveNor
             return regions[(int)plat]?.GetItem(index);
         }
 
+        /// <summary>
+        /// The region table of a platform (null where the platform has none).
+        /// </summary>
+        public static IRegion GetRegion(EPlatform plat)
+        {
+            return (int)plat >= 0 && (int)plat < regions.Length ? regions[(int)plat] : null;
+        }
+
+        /// <summary>
+        /// The target entry of a platform's region code; a platform without a table (such as -1)
+        /// reads the code as a target code. An unknown code gives null.
+        /// </summary>
+        public static RegionItem ToRegion(EPlatform plat, int code)
+        {
+            var table = (GetRegion(plat) ?? regionTarget) as QuaveNor.Region.BasicRegion;
+            int index = table?.GetIndex(code) ?? -1;
+            return index == -1 ? null : regionTarget.GetItem(index);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RegionItem GetRegionBf(EPlatform plat, int? code)
         {

@@ -77,7 +77,7 @@ namespace Prilarix.Common
         /// Splits CSV text into rows of fields: quoted fields may hold separators, line breaks and
         /// doubled quotes.
         /// </summary>
-        static IEnumerable<string[]> ReadRows(TextReader reader, char separator)
+        internal static IEnumerable<string[]> ReadRows(TextReader reader, char separator)
         {
             var fields = new List<string>();
             var field = new StringBuilder();

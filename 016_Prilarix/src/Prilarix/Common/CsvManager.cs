@@ -29,5 +29,27 @@ namespace Prilarix.Common
             }
             return header;
         }
+
+        /// <summary>
+        /// Reads a CSV file into items (written from the report imports' calls): skip lines are passed
+        /// over first; with hasHeader the next row holds the column titles, else the rows carry none.
+        /// Each non-empty row is handed to funcItem.
+        /// </summary>
+        public static T[] Read<T>(string path, System.Func<CsvItems, T> funcItem, Encoding encoding, char split, int skip, bool hasHeader)
+        {
+            var items = new List<T>();
+            using (var reader = new StreamReader(path, encoding))
+            {
+                for (int i = 0; i < skip && reader.ReadLine() != null; i++) { }
+                string[] titles = hasHeader ? null : new string[0];
+                foreach (var fields in CsvItems.ReadRows(reader, split))
+                {
+                    if (titles == null) { titles = fields; continue; }
+                    if (fields.Length == 1 && string.IsNullOrEmpty(fields[0])) continue;
+                    items.Add(funcItem(new CsvItems(titles, fields)));
+                }
+            }
+            return items.ToArray();
+        }
     }
 }

@@ -11,6 +11,7 @@ using System.Threading;
 namespace QuaveNor.Ellanix
 {
     using LogHost = Secure.Logging.LogHost; // the namespace LogHost (046) would hide the class here
+    using RegionBasic = QuaveNor.Region.BasicRegion; // the region table base class, under the name this file uses
     /// <summary>
     ///小鹿推广 meth : xiaolu
     /// </summary>
