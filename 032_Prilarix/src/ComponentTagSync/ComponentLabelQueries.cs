@@ -43,7 +43,7 @@ namespace ComponentTagSync
             // The inner join drops editor rows that have no matching ComponentList entry, so
             // orphans never appear in the result.
             var cmd = ComponentLongLabelEditor.Select(Columns.ToArray());
-            cmd.InnerJoin(ComponentList.Table(), new ColumnPair(ComponentLongLabelEditor.ComponentID, ComponentList.ComponentId));
+            cmd.InnerJoin(ComponentList.Table, new ColumnPair(ComponentLongLabelEditor.ComponentID, ComponentList.ComponentId));
             return cmd;
         }
 

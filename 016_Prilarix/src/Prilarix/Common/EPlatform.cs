@@ -156,5 +156,7 @@ namespace Prilarix.Common
     Youpin = 151,
     NetEase = 152,
     Taobao = 153,
+    // 032 BKeyword's name for the HuiChuan platform (Per.IsOpenDataLink(EPlatform.hc, ...)).
+    [AttachBinderData("超级汇川")] hc = HuiChuan,
   }
 }

@@ -13,6 +13,7 @@ using QuaveNor.Ellanix;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using XiaoLu = Prilarix.Data.V3.MainDatabase; // the per-user main database: MaterialNames, GetDBIndex()
 
     /// <summary>
     /// Reads stored material names and videos from the local database.

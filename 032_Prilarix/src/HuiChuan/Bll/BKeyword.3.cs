@@ -20,6 +20,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -243,6 +244,12 @@ namespace Prilarix.HuiChuan.Bll
             }
             return Common.Distinct().ToList();
         }
+
+        // The predicates of the lookups above and below: a queued parameter is found by its column's name.
+        private static bool IsLocalStatusParameter(Parameter p) => p.Column.Name == KeywordEditor.LocalStatus.Name;
+        private static bool IsKeywordParameter(Parameter p) => p.Column.Name == KeywordEditor.Keyword.Name;
+        private static bool MatchesParameterColumn(Parameter a, Parameter b) => a.Column.Name.Equals(b.Column.Name);
+        private static bool MatchesTargetColumn(Parameter a, Parameter b) => a.Column.Name.Equals(b.Column.Name);
 
         private static string GetParameterValueOrDefault(string defaultValue, ParameterArray parameters)
         {

@@ -109,7 +109,7 @@ namespace Prilarix.HuiChuan.Bll
         // ID at once. The same command object is reused, and only its where clause changes per
         // batch.
         List<List<long>> listList = ListSplitHelper<long>.SplitByCount(aPlanID, AppConfig.TaskCount);
-        Command command = HuiChuan.PlanEditor.Select(BPlan.gxGNveENAM.ToArray());
+        Command command = HuiChuan.PlanEditor.Select(BPlan.CommonValueColumns.Select(c => (SqlColumn)c).ToArray());
         command.LeftJoin((Table) HuiChuan.PlanEditor, (Table) HuiChuan.PlanEditorBidType, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorBidType.PlanId));
         command.LeftJoin((Table) HuiChuan.PlanEditor, (Table) HuiChuan.PlanEditorObjective, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorObjective.PlanId));
         foreach (List<long> valueList in listList)

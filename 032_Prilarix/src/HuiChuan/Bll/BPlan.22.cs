@@ -98,7 +98,7 @@ namespace Prilarix.HuiChuan.Bll
                                     }
                                     else
                                     {
-                                        firstConvertBid = acceptConvertInfo.ConvertChainTypes[i].TCpa;
+                                        firstConvertBid = acceptConvertInfo.ConvertChainTypes[i].TargetCpa;
                                     }
                                 }
                             }
@@ -117,7 +117,7 @@ namespace Prilarix.HuiChuan.Bll
                                 }
                                 else
                                 {
-                                    secondConvertBid = acceptConvertInfo.ConvertChainTypes[i].TCpa;
+                                    secondConvertBid = acceptConvertInfo.ConvertChainTypes[i].TargetCpa;
                                 }
                             }
                         }

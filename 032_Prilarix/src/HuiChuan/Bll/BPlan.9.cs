@@ -618,7 +618,7 @@ public partial class BPlan
                                 m.ConvertType = _ValueStr2;
                                 // TCpa on the matching entries is replaced only when the default
                                 // TCPA applies. Otherwise their existing value stays.
-                                m.TCpa = _UpdateConvert2 == null ? m.TCpa :
+                                m.TargetCpa = _UpdateConvert2 == null ? m.TargetCpa :
                                     _UpdateConvert2.Replace(",TCPA=", "").ToDouble();
                                 // Any monitor value other than "5" resets TConversion to "0" on
                                 // the matching entries.
@@ -784,9 +784,9 @@ public partial class BPlan
                     if (a.ConvertChainTypes[i].CvrRatio.ToDouble() != 0
                         && b.ConvertChainTypes[i].CvrRatio.ToDouble() != 0)
                         a.ConvertChainTypes[i].CvrRatio = b.ConvertChainTypes[i].CvrRatio;
-                    if (a.ConvertChainTypes[i].TCpa.ToDouble() != 0
-                        && b.ConvertChainTypes[i].TCpa.ToDouble() != 0)
-                        a.ConvertChainTypes[i].TCpa = b.ConvertChainTypes[i].TCpa;
+                    if (a.ConvertChainTypes[i].TargetCpa.ToDouble() != 0
+                        && b.ConvertChainTypes[i].TargetCpa.ToDouble() != 0)
+                        a.ConvertChainTypes[i].TargetCpa = b.ConvertChainTypes[i].TargetCpa;
                 }
             }
             return a;

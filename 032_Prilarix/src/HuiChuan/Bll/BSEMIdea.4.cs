@@ -17,6 +17,7 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using log4net;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 
 namespace Prilarix.HuiChuan.Bll
 {

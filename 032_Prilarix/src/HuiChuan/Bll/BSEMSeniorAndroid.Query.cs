@@ -1,3 +1,4 @@
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 namespace Prilarix.HuiChuan.Bll
 {
     using System.Collections.Generic;

@@ -12,6 +12,7 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor.Ellanix;
 using SemAndroidDetailSync;
 using System.Threading.Tasks;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -16,6 +16,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -17,6 +17,7 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using SemCardSync;
 using static QuaveNor.Extensions;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -17,6 +17,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Helper;
 using Diagnostics;
 using SemGoldenzoneSync;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -127,7 +127,7 @@ namespace Prilarix.HuiChuan.Bll
 					// Each pasted idea gets a new local id in the target account. Source ids are
 					// never reused.
 					long newIdeaId = AddMaterialID.GetAddID(xiaoluAccountId, ELocalMateriayType.Idea);
-					BCommandHelper.IdeaPasteByParent(bdCommands, newIdeaId, xiaoluPlanId, xiaoluGroupId, dataReaderItem, items, localStatus, GoldenzoneIdeaQueries.InsertIdeaFromRow, GoldenzoneIdeaQueries.InsertTag, title, desctext, SEMIdeaListType.SEMSeniorGoldenzone);
+					BCommandHelper.IdeaPasteByParent(bdCommands, newIdeaId, xiaoluPlanId, xiaoluGroupId, dataReaderItem, items, localStatus, GoldenzoneIdeaQueries.InsertIdeaFromRow, GoldenzoneIdeaQueries.InsertTag, title, desctext, (int)ETemplateType.SEMSeniorGoldenZone);
 
 					// Commands are flushed in batches once the list grows past
 					// AppConfig.LargeTaskCount, so a large plan is never held in memory as one
@@ -245,7 +245,7 @@ namespace Prilarix.HuiChuan.Bll
 														(string)dataReaderItem[HuiChuan.SEMSeniorGoldenzoneEditor.RepeatTag]));
 					}
 					ideaParameters.Add(GoldenzoneIdeaQueries.BuildIdeaParameters(dataReaderItem, newIdeaId, localStatus, items));
-					ideaListParameters.Add(BSEMIdeaList.GetParameter(newIdeaId, xiaoluGroupId, xiaoluPlanId, title, desctext, SEMIdeaListType.SEMSeniorGoldenzone));
+					ideaListParameters.Add(BSEMIdeaList.GetParameter(newIdeaId, xiaoluGroupId, xiaoluPlanId, title, desctext, (int)ETemplateType.SEMSeniorGoldenZone));
 					// Each new target row gets an Add tag so it is picked up by the next sync with
 					// the ad platform.
 					tagParameters.Add(BTag.GetParameter(newIdeaId, xiaoluGroupId, xiaoluPlanId, ETagType.Add, ELocalMateriayType.SEMSeniorGoldenZone, localStatus, (string)dataReaderItem[HuiChuan.SEMSeniorGoldenzoneEditor.RepeatTag]));

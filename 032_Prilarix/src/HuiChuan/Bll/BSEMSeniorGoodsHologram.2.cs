@@ -428,7 +428,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                if (!QuaveNor.Ellanix.Per.IsOpenDataLink(EPlatform.Baidu, aAccID))
+                if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Baidu, aAccID))
                 {
                     return aIDs.Count;
                 }
@@ -507,7 +507,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                if (!QuaveNor.Ellanix.Per.IsOpenDataLink(EPlatform.Baidu, aAccID))
+                if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Baidu, aAccID))
                 {
                     return aIDs.Count;
                 }

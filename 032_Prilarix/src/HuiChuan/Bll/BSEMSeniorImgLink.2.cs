@@ -21,6 +21,7 @@ using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix;
 using SemImgLinkEditor;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -20,6 +20,7 @@ using QuaveNor.Ellanix;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 
 
 namespace Prilarix.HuiChuan.Bll

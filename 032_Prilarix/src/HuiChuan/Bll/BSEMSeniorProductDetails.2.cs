@@ -17,6 +17,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;

@@ -96,7 +96,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
 
                     works.Add(EditorQueries.BuildEditorInsertParameters(item, newId, localStatus, values));
-                    ideaWorks.Add(BSEMIdeaList.GetParameter(newId, localGroupId, localUid, title, desctext, EDataType.SEMSeniorProductDetails));
+                    ideaWorks.Add(BSEMIdeaList.GetParameter(newId, localGroupId, localUid, title, desctext, (int)ETemplateType.SEMSeniorProductDetails));
                     // The Add tag takes the freshly computed status, while the repeat tag is
                     // carried over from the source row.
                     tagWorks.Add(BTag.GetParameter(newId, localGroupId, localUid, ETagType.Add, ELocalMateriayType.SEMSeniorProductDetails, localStatus, (string)item[HuiChuan.SEMSeniorProductDetailsEditor.RepeatTag]));

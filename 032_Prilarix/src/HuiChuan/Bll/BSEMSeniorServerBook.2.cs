@@ -20,6 +20,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 
 namespace Prilarix.HuiChuan.Bll
 {

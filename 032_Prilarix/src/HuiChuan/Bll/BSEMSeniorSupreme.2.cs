@@ -21,6 +21,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using SemIdeaSync2;
 using Diagnostics;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 
 namespace Prilarix.HuiChuan.Bll
 {

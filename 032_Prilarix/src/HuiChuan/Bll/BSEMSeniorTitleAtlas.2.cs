@@ -43,7 +43,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // When the data link is not open for this account, nothing is written. The full
                 // input count is returned as if every entry were handled.
-                if (!QuaveNor.Ellanix.Per.IsOpenDataLink(EPlatform.Huichuan, aAccID))
+                if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Huichuan, aAccID))
                 {
                     return aIDs.Count;
                 }
@@ -141,7 +141,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // When the data link is off, no rows are touched, and the number of requested IDs
                 // is reported back.
-                if (!QuaveNor.Ellanix.Per.IsOpenDataLink(EPlatform.Huichuan, aAccID))
+                if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Huichuan, aAccID))
                 {
                     return aIDs.Count;
                 }

@@ -40,7 +40,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // When the data link is not open for this account, nothing is touched and every
                 // requested id is reported as handled.
-                if (!QuaveNor.Ellanix.Per.IsOpenDataLink(EPlatform.SEMSubChain, aAccID))
+                if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.SEMSubChain, aAccID))
                 {
                     return aIDs.Count;
                 }

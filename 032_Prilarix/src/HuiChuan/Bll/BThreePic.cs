@@ -20,6 +20,8 @@ using System.Threading.Tasks;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    // The tables are HuiChuan's static members (IdeaThreePicEditor, IdeaList, Account ...), as in the other Bll files.
+    using static Prilarix.Data.V3.HuiChuan;
     public class BThreePic
     {
         /// <summary>
