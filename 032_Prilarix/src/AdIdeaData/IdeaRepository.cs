@@ -20,7 +20,7 @@ namespace AdIdeaData
             return new Parameter[]
             {
                 Tag.Id == (string)row[SEMSeniorAndroidEditor.IdeaId],
-                Tag.DataTypes == (int)EDataTypes.IdeaSEMSenior,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorAndroid,
                 Tag.Tags == (int)type,
                 Tag.LocalStatus == (string)row[SEMSeniorAndroidEditor.LocalStatus],
                 Tag.RepeatStatus == (string)row[SEMSeniorAndroidEditor.Repeat],
@@ -46,7 +46,7 @@ namespace AdIdeaData
         /// </summary>
         public static int UpdateEditorTagByIds(DBIndex dbi, List<long> ids)
         {
-            var com = SEMSeniorAndroidEditor.Update(SEMSeniorAndroidEditor.EditorTag == (int)EEditorTags.等待上传);
+            var com = SEMSeniorAndroidEditor.Update(SEMSeniorAndroidEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Update);
             com.WhereBuilder = SEMSeniorAndroidEditor.IdeaId == ids.ToArray();
             return com.ExecuteNonQuery(dbi);
         }
@@ -184,7 +184,7 @@ namespace AdIdeaData
                 SEMSeniorAndroidEditor.NegativeReason == row[SEMSeniorAndroid.NegativeReason].ToString(),
                 SEMSeniorAndroidEditor.Pause == MyConvert.ToShort((string)row[SEMSeniorAndroid.Pause]),
                 SEMSeniorAndroidEditor.UpdateTime == MyConvert.ToDateTime((string)row[SEMSeniorAndroid.UpdateTime]),
-                SEMSeniorAndroidEditor.EditorTag == (int)EEditorTags.未编辑,
+                SEMSeniorAndroidEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                 SEMSeniorAndroidEditor.LocalStatus == "",
                 SEMSeniorAndroidEditor.State == MyConvert.ToShort((string)row[SEMSeniorAndroid.State])
                 );
@@ -219,7 +219,7 @@ namespace AdIdeaData
                 SEMSeniorAndroidEditor.NegativeReason == row[SEMSeniorAndroid.NegativeReason].ToString(),
                 SEMSeniorAndroidEditor.Pause == MyConvert.ToShort((string)row[SEMSeniorAndroid.Pause]),
                 SEMSeniorAndroidEditor.UpdateTime == MyConvert.ToDateTime((string)row[SEMSeniorAndroid.UpdateTime]),
-                SEMSeniorAndroidEditor.EditorTag == (int)EEditorTags.未编辑,
+                SEMSeniorAndroidEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                 SEMSeniorAndroidEditor.LocalStatus == "",
                 SEMSeniorAndroidEditor.State == MyConvert.ToShort((string)row[SEMSeniorAndroid.State])
                 );
@@ -286,7 +286,7 @@ namespace AdIdeaData
                 Tag.Id == id,
                 Tag.PlanID == planId,
                 Tag.GroupID == groupId,
-                Tag.DataTypes == (int)EDataTypes.IdeaSEMSenior,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorAndroid,
                 Tag.Tags == (int)type,
                 Tag.LocalStatus == localStatus,
                 Tag.RepeatStatus == repeatStatus,

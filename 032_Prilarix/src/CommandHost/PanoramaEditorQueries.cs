@@ -26,7 +26,7 @@ namespace CommandHost
             return new Parameter[]
             {
                  Tag.Id == (string)aItem[SEMSeniorPanoramaEditor.IdeaId],
-                 Tag.DataTypes == (long)DataType.DataType_可资利用的Idea,
+                 Tag.DataTypes == (long)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorPanorama,
                  Tag.Tags == (int)aTagType, 
 
                  Tag.LocalStatus == (string)aItem[SEMSeniorPanoramaEditor.LocalStatus],
@@ -54,7 +54,7 @@ namespace CommandHost
         {
             // Marks every listed idea as EditorTag.Update in one statement; returns the number of
             // rows changed.
-            var update = SEMSeniorPanoramaEditor.Update(SEMSeniorPanoramaEditor.EditorTag == (long)EditorTag.Update);
+            var update = SEMSeniorPanoramaEditor.Update(SEMSeniorPanoramaEditor.EditorTag == (long)Prilarix.HuiChuan.ETagType.Update);
             update.WhereBuilder = SEMSeniorPanoramaEditor.IdeaId == aIdeaIds.ToArray();
             return update.ExecuteNonQuery(db);
         }
@@ -93,7 +93,7 @@ namespace CommandHost
 
         /// <summary>
         /// Builds a full editor row from a reader row under a new id. Every new row is tagged
-        /// EditorTag.NewAdd and gets the effective status for an Idea, whatever the source row
+        /// the Add tag and gets the effective status for an Idea, whatever the source row
         /// held.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -136,7 +136,7 @@ namespace CommandHost
                  SEMSeniorPanoramaEditor.ShowMode == (string)dr[SEMSeniorPanoramaEditor.ShowMode],
                  SEMSeniorPanoramaEditor.RepeatTag == (string)dr[SEMSeniorPanoramaEditor.RepeatTag],
                  SEMSeniorPanoramaEditor.Repeat == (string)dr[SEMSeniorPanoramaEditor.Repeat],
-                 SEMSeniorPanoramaEditor.EditorTag == (long)EditorTag.NewAdd,
+                 SEMSeniorPanoramaEditor.EditorTag == (long)Prilarix.HuiChuan.ETagType.Add,
                  SEMSeniorPanoramaEditor.State == BTag.GetEffectStatus(ELocalMateriayType.Idea),
                  SEMSeniorPanoramaEditor.LocalStatus == localStatus,
             };
@@ -150,7 +150,7 @@ namespace CommandHost
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Command BuildUpdateFromItem(DataReaderItem item, long aNode)
         {
-            // Overwrites the editor row with the online values and resets it to EditorTag.NoAction
+            // Overwrites the editor row with the online values and resets it to the Default tag
             // with an empty LocalStatus, so after this the row no longer counts as a pending local
             // edit. Must stay identical to UpdateFromItem.
             var t = SEMSeniorPanoramaEditor.Update(
@@ -165,7 +165,7 @@ namespace CommandHost
                        SEMSeniorPanoramaEditor.NegativeReason == item[SEMSeniorPanorama.NegativeReason].ToString(),
                        SEMSeniorPanoramaEditor.Pause == MyConvert.ToShort((string)item[SEMSeniorPanorama.Pause], 0),
                        SEMSeniorPanoramaEditor.UpdateTime == MyConvert.ToDateTime((string)item[SEMSeniorPanorama.UpdateTime]),
-                       SEMSeniorPanoramaEditor.EditorTag == (long)EditorTag.NoAction,
+                       SEMSeniorPanoramaEditor.EditorTag == (long)Prilarix.HuiChuan.ETagType.Default,
                        SEMSeniorPanoramaEditor.LocalStatus == "",
                        SEMSeniorPanoramaEditor.State == MyConvert.ToShort((string)item[SEMSeniorPanorama.State], (short)0));
 
@@ -190,7 +190,7 @@ namespace CommandHost
                        SEMSeniorPanoramaEditor.NegativeReason == item[SEMSeniorPanorama.NegativeReason].ToString(),
                        SEMSeniorPanoramaEditor.Pause == MyConvert.ToShort((string)item[SEMSeniorPanorama.Pause], 0),
                        SEMSeniorPanoramaEditor.UpdateTime == MyConvert.ToDateTime((string)item[SEMSeniorPanorama.UpdateTime]),
-                       SEMSeniorPanoramaEditor.EditorTag == (long)EditorTag.NoAction,
+                       SEMSeniorPanoramaEditor.EditorTag == (long)Prilarix.HuiChuan.ETagType.Default,
                        SEMSeniorPanoramaEditor.LocalStatus == "",
                        SEMSeniorPanoramaEditor.State == MyConvert.ToShort((string)item[SEMSeniorPanorama.State], (short)0)
 
@@ -262,7 +262,7 @@ namespace CommandHost
                  Tag.Id == aIdeaId,
                  Tag.PlanID == aPlanId,
                  Tag.GroupID == aGroupId,
-                 Tag.DataTypes == (long)DataType.DataType_可资利用的Idea,
+                 Tag.DataTypes == (long)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorPanorama,
                  Tag.Tags == (int)aTagType,
                  Tag.LocalStatus == sLocalChange,
                  Tag.RepeatStatus == aRepeatStatus,

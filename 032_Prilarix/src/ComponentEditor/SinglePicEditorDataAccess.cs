@@ -53,7 +53,7 @@ namespace ComponentEditor
         {
             var cmd = ComponentSinglePicEditor.Update(
                new Parameter[] {
-					ComponentSinglePicEditor.EditorTag == (int)EEditorTag.edt_willDeleted, //3=将被删除
+					ComponentSinglePicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete, //3=将被删除
 			    }
             );
             // Matches every ID in the list in one statement; the return value is the count of rows
@@ -124,7 +124,7 @@ namespace ComponentEditor
 				ComponentSinglePicEditor.ComponentLevel == (string)drSource[ComponentSinglePic.ComponentLevel],
 		        ComponentSinglePicEditor.NegativeReason == (string)drSource[ComponentSinglePic.NegativeReason],
 				ComponentSinglePicEditor.Pause == MyConvert.ToShort((string)drSource[ComponentSinglePic.Pause],(short)0),
-				ComponentSinglePicEditor.EditorTag == (int)EEditorTag.edt_synchronized,
+				ComponentSinglePicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                 ComponentSinglePicEditor.LocalStatus == "",
                 ComponentSinglePicEditor.Status == MyConvert.ToShort((string)drSource[ComponentSinglePic.Status],(short)0)
 			);
@@ -207,8 +207,8 @@ namespace ComponentEditor
                 ComponentSinglePicEditor.NegativeReason == (string)dr[ComponentSinglePicEditor.NegativeReason],
                 ComponentSinglePicEditor.Pause == (string)dr[ComponentSinglePicEditor.Pause],
                 ComponentSinglePicEditor.Repeat == (string)dr[ComponentSinglePicEditor.Repeat],
-                ComponentSinglePicEditor.EditorTag == (int)EEditorTag.edt_new,
-                ComponentSinglePicEditor.Status == (int)EComponentStatus.cs_Normal,
+                ComponentSinglePicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
+                ComponentSinglePicEditor.Status == (int)Prilarix.HuiChuan.Common.EComponentStatus.Enable,
                 ComponentSinglePicEditor.LocalStatus == (string)localStatus
             };
 
@@ -240,7 +240,7 @@ namespace ComponentEditor
         {
             var cmd = ComponentSinglePicEditor.Update(
                new Parameter[] {
-                    ComponentSinglePicEditor.EditorTag == (int)EEditorTag.edt_willDeleted,
+                    ComponentSinglePicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete,
                 }
             );
             cmd.WhereBuilder = ComponentSinglePicEditor.ComponentID == i64_IDs.ToArray();

@@ -24,7 +24,7 @@ namespace ComponentGoodsWindowData {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Parameter[] BuildTagFilter(DataReaderItem a, ETagType b) => new Parameter[] {
                 Tag.Id == (string)a[ComponentGoodsWindowEditor.ComponentID],
-                Tag.DataTypes == (int)DynamicDataType.组件,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentGoodsWindow,
                 Tag.Tags == (int)b,
                 Tag.LocalStatus == (string)a[ComponentGoodsWindowEditor.LocalStatus],
                 Tag.RepeatStatus == (string)a[ComponentGoodsWindowEditor.Repeat],
@@ -72,7 +72,7 @@ namespace ComponentGoodsWindowData {
             // or removed later by DeleteComponentsByIds.
             var cmd = ComponentGoodsWindowEditor.Update(
                  ComponentGoodsWindowEditor.EditorTag
-                    == (int)EComponentEditorTag.已删除
+                    == (int)Prilarix.HuiChuan.ETagType.Delete
              );
             // The array comparison matches any id in the list; the list must not be null.
             cmd.WhereBuilder = ComponentGoodsWindowEditor.ComponentID == a.ToArray();
@@ -168,7 +168,7 @@ namespace ComponentGoodsWindowData {
                     MyConvert.ToString(value):(string)a[ComponentGoodsWindowEditor.Image_url_picture_4]),
                 ComponentGoodsWindowEditor.Pause == (string)a[ComponentGoodsWindowEditor.Pause],
                 ComponentGoodsWindowEditor.Status == (string)a[ComponentGoodsWindowEditor.Status],
-                ComponentGoodsWindowEditor.EditorTag == (int)EComponentEditorTag.已修改,
+                ComponentGoodsWindowEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Update,
                 ComponentGoodsWindowEditor.NegativeReason == (string)a[ComponentGoodsWindowEditor.NegativeReason],
                 ComponentGoodsWindowEditor.LocalStatus == localStatus,
                 ComponentGoodsWindowEditor.Repeat == (string)a[ComponentGoodsWindowEditor.Repeat],
@@ -216,7 +216,7 @@ namespace ComponentGoodsWindowData {
                 ComponentGoodsWindowEditor.NegativeReason == (string)a[ComponentGoodsWindow.NegativeReason],
                 ComponentGoodsWindowEditor.Pause == MyConvert.ToShort((string)a[ComponentGoodsWindow.Pause]),
                 ComponentGoodsWindowEditor.Status == MyConvert.ToShort((string)a[ComponentGoodsWindow.Status]),
-                ComponentGoodsWindowEditor.EditorTag == (int)EComponentEditorTag.正常,
+                ComponentGoodsWindowEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                 //编辑表独有的字段重置
                 ComponentGoodsWindowEditor.LocalStatus == ""
             );
@@ -302,7 +302,7 @@ namespace ComponentGoodsWindowData {
                 Tag.Id == componentId,
                 Tag.PlanID == 0,
                 Tag.GroupID == 0,
-                Tag.DataTypes == (int)DynamicDataType.组件,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentGoodsWindow,
                 Tag.Tags == (int)type,
                 Tag.LocalStatus == aLocalStatus,
                 Tag.RepeatStatus == 0
@@ -324,7 +324,7 @@ namespace ComponentGoodsWindowData {
             // changes.
             var cmd = ComponentGoodsWindowEditor.Update(
                  ComponentGoodsWindowEditor.EditorTag
-                    == (int)EComponentEditorTag.已删除
+                    == (int)Prilarix.HuiChuan.ETagType.Delete
              );
             // Every id in the list is matched; a null list throws in ToArray.
             cmd.WhereBuilder = ComponentGoodsWindowEditor.ComponentID == a.ToArray();

@@ -24,7 +24,7 @@ namespace ComponentLongChainData
           {
                //按ID与类型找
                Prilarix.Data.V3.HuiChuan.Tag.Id== (string)aDataReaderItem[HuiChuan.ComponentLongChainEditor.ComponentID],
-               Prilarix.Data.V3.HuiChuan.Tag.DataTypes== (int)EDataTypes.LongChain,
+               Prilarix.Data.V3.HuiChuan.Tag.DataTypes== (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentLongChain,
                Prilarix.Data.V3.HuiChuan.Tag.Tags== (int)aTagType,
                Prilarix.Data.V3.HuiChuan.Tag.LocalStatus== (string)aDataReaderItem[HuiChuan.ComponentLongChainEditor.LocalStatus],
                Prilarix.Data.V3.HuiChuan.Tag.RepeatStatus== (string)aDataReaderItem[ComponentLongChainEditor.Repeat],
@@ -53,7 +53,7 @@ namespace ComponentLongChainData
         {
             // Marks rows as deleted instead of removing them, so the delete can be synced later.
             Command command = HuiChuan.ComponentLongChainEditor.Update(
-                  ComponentLongChainEditor.EditorTag == (int)EEditorTagSQL.Delete
+                  ComponentLongChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete
                   );
             command.WhereBuilder = (HuiChuan.ComponentLongChainEditor.ComponentID == aIDs.ToArray());
             return command.ExecuteNonQuery(aIndex);
@@ -231,7 +231,7 @@ namespace ComponentLongChainData
                 HuiChuan.Tag.Id== aID,//关键词
                 HuiChuan.Tag.PlanID== 0,
                 HuiChuan.Tag.GroupID== 0,
-                HuiChuan.Tag.DataTypes== (int)EDataTypes.LongChain,
+                HuiChuan.Tag.DataTypes== (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentLongChain,
                 HuiChuan.Tag.Tags== (int)aTagType,
                 HuiChuan.Tag.LocalStatus== aLocalStatus,
                 HuiChuan.Tag.RepeatStatus== 0,
@@ -250,7 +250,7 @@ namespace ComponentLongChainData
         {
             // Same as MarkComponentsDeleted: rows are flagged for deletion, not removed.
             Command command = HuiChuan.ComponentLongChainEditor.Update(
-                ComponentLongChainEditor.EditorTag == (int)EEditorTagSQL.Delete
+                ComponentLongChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete
             );
             command.WhereBuilder = (HuiChuan.ComponentLongChainEditor.ComponentID == aIDs.ToArray());
             return command.ExecuteNonQuery(aIndex);

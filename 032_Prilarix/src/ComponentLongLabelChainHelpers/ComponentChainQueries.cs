@@ -25,7 +25,7 @@ namespace ComponentLongLabelChainHelpers
         {
             return new Parameter[] {            
                  Tag.Id == (string)Reader[ComponentLongLabelChainEditor.ComponentID],
-                      Tag.DataTypes == (int)EDataTypes.ComponentLongLabelChain,
+                      Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentLongLabelChain,
                       Tag.Tags == (int)Type,
                       Tag.LocalStatus ==(string)Reader[ComponentLongLabelChainEditor.LocalStatus],
                       Tag.RepeatStatus == (string)Reader[ComponentLongLabelChainEditor.Repeat],
@@ -51,13 +51,13 @@ namespace ComponentLongLabelChainHelpers
         #endregion 可获取Command方法区域结束
         #region 可执行语句方法区域
         /// <summary>
-        /// Flags the given editor rows as NeedSync. Nothing is removed.
+        /// Flags the given editor rows as deleted (tag Delete). Nothing is removed.
         /// </summary>
         public static int MarkAsDeleted(DBIndex aIndex, List<long> newids)
         {
             //更改编辑器
             var command_delete = ComponentLongLabelChainEditor.Update(
-                ComponentLongLabelChainEditor.EditorTag == (int)EEditorTag.NeedSync
+                ComponentLongLabelChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete
                 );
             // Matches any id in the list. The shown code does not guard against an empty list.
             command_delete.WhereBuilder = ComponentLongLabelChainEditor.ComponentID == newids.ToArray();
@@ -111,7 +111,7 @@ namespace ComponentLongLabelChainHelpers
             , ComponentLongLabelChainEditor.Url_link_1 == (string)Reader[ComponentLongLabelChainEditor.Url_link_1]
             , ComponentLongLabelChainEditor.Pause == (string)Reader[ComponentLongLabelChainEditor.Pause]
             , ComponentLongLabelChainEditor.Status == (string)Reader[ComponentLongLabelChainEditor.Status]
-            , ComponentLongLabelChainEditor.EditorTag == (int)EEditorTag.NeedReduce
+            , ComponentLongLabelChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add
             , ComponentLongLabelChainEditor.NegativeReason == (string)Reader[ComponentLongLabelChainEditor.NegativeReason]
             , ComponentLongLabelChainEditor.LocalStatus == _Status
             , ComponentLongLabelChainEditor.Repeat == (string)Reader[ComponentLongLabelChainEditor.Repeat]
@@ -135,7 +135,7 @@ namespace ComponentLongLabelChainHelpers
                , ComponentLongLabelChainEditor.NegativeReason == (string)Reader[ComponentLongLabelChain.NegativeReason]
                , ComponentLongLabelChainEditor.Pause == Prilarix.Common.MyConvert.ToShort((string)Reader[ComponentLongLabelChain.Pause], (short)0)
                , ComponentLongLabelChainEditor.Status == Prilarix.Common.MyConvert.ToShort((string)Reader[ComponentLongLabelChain.Status], (short)0)
-               , ComponentLongLabelChainEditor.EditorTag == (int)EEditorTag.Orginal
+               , ComponentLongLabelChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default
                , ComponentLongLabelChainEditor.LocalStatus == ""
                );
             // Only the row whose id equals newId is targeted. The revert passes the original's own
@@ -194,20 +194,20 @@ namespace ComponentLongLabelChainHelpers
                  Tag.Id == Id,
                  Tag.PlanID==0,
                  Tag.GroupID==0,
-                      Tag.DataTypes == (int)EDataTypes.ComponentLongLabelChain,
+                      Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentLongLabelChain,
                       Tag.Tags == (int)Type,
                       Tag.LocalStatus ==LocalStatus,
                       Tag.RepeatStatus == 0
             };
         }
         /// <summary>
-        /// Does the same work as MarkAsDeleted: it sets NeedSync on every listed id.
+        /// Does the same work as MarkAsDeleted: it sets the Delete tag on every listed id.
         /// </summary>
         public static int MarkAsDeletedList(DBIndex aIndex, List<long> newids)
         {
             //更改编辑器
             var command_delete = ComponentLongLabelChainEditor.Update(
-                ComponentLongLabelChainEditor.EditorTag == (int)EEditorTag.NeedSync
+                ComponentLongLabelChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete
                 );
             command_delete.WhereBuilder = ComponentLongLabelChainEditor.ComponentID == newids.ToArray();
             return command_delete.ExecuteNonQuery(aIndex);

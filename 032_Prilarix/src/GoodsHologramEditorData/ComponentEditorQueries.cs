@@ -14,7 +14,7 @@ internal class ComponentEditorQueries
         return new Prilarix.Data.V3.Parameter[]
         {
             Prilarix.Data.V3.HuiChuan.Tag.Id == (string)aItem[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.ComponentID],
-            Prilarix.Data.V3.HuiChuan.Tag.DataTypes == (int)Prilarix.HuiChuan.EDataType.动态货架,
+            Prilarix.Data.V3.HuiChuan.Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentGoodsHologram,
             Prilarix.Data.V3.HuiChuan.Tag.Tags == (int)aType,
             Prilarix.Data.V3.HuiChuan.Tag.LocalStatus == (string)aItem[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.LocalStatus],
             Prilarix.Data.V3.HuiChuan.Tag.RepeatStatus == (string)aItem[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Repeat],
@@ -42,7 +42,7 @@ internal class ComponentEditorQueries
     {
         var aCommand = Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Update(new Prilarix.Data.V3.Parameter[]
         {
-            Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.EditorTag == (short)Prilarix.HuiChuan.EComponentEditorTag.ToUpdate_Server
+            Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Update
         });
         // Comparing against an array builds a match on any listed id. How an empty list behaves
         // depends on the WhereBuilder.
@@ -110,7 +110,7 @@ internal class ComponentEditorQueries
             Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Url_link_1 == (string)aItem[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Url_link_1],
             Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Pause == (string)aItem[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Pause],
             Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Status == (string)aItem[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Status],
-            Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.EditorTag == (short)Prilarix.HuiChuan.EComponentEditorTag.ToAdd_Server,
+            Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Add,
             Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.NegativeReason == (string)aItem[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.NegativeReason],
             Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.LocalStatus == aflocalStatus,
             Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Repeat == (string)aItem[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Repeat],
@@ -142,7 +142,7 @@ internal class ComponentEditorQueries
             Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.NegativeReason == (string)aItem[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologram.NegativeReason],
             Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Pause == Prilarix.Common.MyConvert.ToShort((string)aItem[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologram.Pause]),
             Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Status == Prilarix.Common.MyConvert.ToShort((string)aItem[Prilarix.Data.V3.HuiChuan.ComponentGoodsHologram.Status]),
-            Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.EditorTag == (short)Prilarix.HuiChuan.EComponentEditorTag.Normal,
+            Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Default,
             Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.LocalStatus == "",
         });
         aCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.ComponentID == aComponentID;
@@ -208,7 +208,7 @@ internal class ComponentEditorQueries
             Prilarix.Data.V3.HuiChuan.Tag.Id == aComponentID,
             Prilarix.Data.V3.HuiChuan.Tag.PlanID == 0,
             Prilarix.Data.V3.HuiChuan.Tag.GroupID == 0,
-            Prilarix.Data.V3.HuiChuan.Tag.DataTypes == (int)Prilarix.HuiChuan.EDataType.动态货架,
+            Prilarix.Data.V3.HuiChuan.Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentGoodsHologram,
             Prilarix.Data.V3.HuiChuan.Tag.Tags == (int)aType,
             Prilarix.Data.V3.HuiChuan.Tag.LocalStatus == aLocalStatus,
             Prilarix.Data.V3.HuiChuan.Tag.RepeatStatus == 0,
@@ -219,7 +219,7 @@ internal class ComponentEditorQueries
     {
         var aCommand = Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.Update(new Prilarix.Data.V3.Parameter[]
         {
-            Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.EditorTag == (short)Prilarix.HuiChuan.EComponentEditorTag.ToUpdate_Server
+            Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Update
         });
         aCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentGoodsHologramEditor.ComponentID == aComponentID.ToArray();
         return aCommand.ExecuteNonQuery(aDBIndex);

@@ -25,7 +25,7 @@ namespace IdeaCommandFactory
             // SelectEditorJoinedIdeas.
             return new Parameter[]{
                 Tag.Id == row[HuiChuan.SEMSeniorPTMixedEditor.IdeaId],
-                Tag.DataTypes == EnumDataTypes.HCPT,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorPTMixed,
                 Tag.Tags == (int)type,
                 Tag.LocalStatus == row[HuiChuan.SEMSeniorPTMixedEditor.LocalStatus],
                 Tag.RepeatStatus == row[HuiChuan.SEMSeniorPTMixedEditor.Repeat],
@@ -56,7 +56,7 @@ namespace IdeaCommandFactory
         {
             // Flags the rows for reset only by changing EditorTag; content columns stay as they
             // are.
-            var cmd = HuiChuan.SEMSeniorPTMixedEditor.Update(HuiChuan.SEMSeniorPTMixedEditor.EditorTag == (int)EnumHuiChuanEditorID.Reset);
+            var cmd = HuiChuan.SEMSeniorPTMixedEditor.Update(HuiChuan.SEMSeniorPTMixedEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Update);
             // The whole id list becomes one filter on IdeaId, so a very long list makes a
             // correspondingly long statement.
             cmd.WhereBuilder = HuiChuan.SEMSeniorPTMixedEditor.IdeaId == ids.ToArray();
@@ -157,7 +157,7 @@ namespace IdeaCommandFactory
                 HuiChuan.SEMSeniorPTMixedEditor.ShowMode == row[HuiChuan.SEMSeniorPTMixedEditor.ShowMode],
                 HuiChuan.SEMSeniorPTMixedEditor.RepeatTag == row[HuiChuan.SEMSeniorPTMixedEditor.RepeatTag],
                 HuiChuan.SEMSeniorPTMixedEditor.Repeat == row[HuiChuan.SEMSeniorPTMixedEditor.Repeat],
-                HuiChuan.SEMSeniorPTMixedEditor.EditorTag == EnumDataTypes.ActionAdd,
+                HuiChuan.SEMSeniorPTMixedEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
                 HuiChuan.SEMSeniorPTMixedEditor.State == BTag.GetEffectStatus(ELocalMateriayType.Idea),
                 HuiChuan.SEMSeniorPTMixedEditor.LocalStatus == tempString
             };
@@ -190,7 +190,7 @@ namespace IdeaCommandFactory
               HuiChuan.SEMSeniorPTMixedEditor.NegativeReason == row[HuiChuan.SEMSeniorPTMixed.NegativeReason].ToString(),
               HuiChuan.SEMSeniorPTMixedEditor.Pause == MyConvert.ToShort(row[HuiChuan.SEMSeniorPTMixed.Pause], 0),
               HuiChuan.SEMSeniorPTMixedEditor.UpdateTime == MyConvert.ToDateTime(row[HuiChuan.SEMSeniorPTMixed.UpdateTime]),
-              HuiChuan.SEMSeniorPTMixedEditor.EditorTag == EnumDataTypes.ActionNothing,
+              HuiChuan.SEMSeniorPTMixedEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
               HuiChuan.SEMSeniorPTMixedEditor.LocalStatus == "",
               HuiChuan.SEMSeniorPTMixedEditor.State == MyConvert.ToShort(row[HuiChuan.SEMSeniorPTMixed.State], 0)
 
@@ -224,7 +224,7 @@ namespace IdeaCommandFactory
                 HuiChuan.SEMSeniorPTMixedEditor.NegativeReason == row[HuiChuan.SEMSeniorPTMixed.NegativeReason].ToString(),
                 HuiChuan.SEMSeniorPTMixedEditor.Pause == MyConvert.ToShort(row[HuiChuan.SEMSeniorPTMixed.Pause], 0),
                 HuiChuan.SEMSeniorPTMixedEditor.UpdateTime == MyConvert.ToDateTime(row[HuiChuan.SEMSeniorPTMixed.UpdateTime]),
-                HuiChuan.SEMSeniorPTMixedEditor.EditorTag == EnumDataTypes.ActionNothing,
+                HuiChuan.SEMSeniorPTMixedEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                 HuiChuan.SEMSeniorPTMixedEditor.LocalStatus == "",
                 HuiChuan.SEMSeniorPTMixedEditor.State == MyConvert.ToShort(row[HuiChuan.SEMSeniorPTMixed.State], 0)
 
@@ -298,7 +298,7 @@ namespace IdeaCommandFactory
                 Tag.Id == ideaId,
                 Tag.PlanID == planId,
                 Tag.GroupID == groupId,
-                Tag.DataTypes == EnumDataTypes.HCPT,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorPTMixed,
                 Tag.Tags == (int)type,
                 Tag.LocalStatus == localstatus,
                 Tag.RepeatStatus == repeatStatus

@@ -27,7 +27,7 @@ namespace SemCardSync
             return new Parameter[]
             {
 				HuiChuan.Tag.Id                 == (string)a[HuiChuan.SEMSeniorCardSubChainEditor.IdeaId],
-			    HuiChuan.Tag.DataTypes          == (int)ETagDataType.创意,
+			    HuiChuan.Tag.DataTypes          == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorCardSubChain,
                 HuiChuan.Tag.Tags               == (int)b,
 			    HuiChuan.Tag.LocalStatus        == (string)a[HuiChuan.SEMSeniorCardSubChainEditor.LocalStatus],
 			    HuiChuan.Tag.RepeatStatus       == (string)a[HuiChuan.SEMSeniorCardSubChainEditor.Repeat],
@@ -49,13 +49,13 @@ namespace SemCardSync
             return fcl_1;
         }
         /// <summary>
-        /// Marks every editor row whose idea id is in b as 已拉取 and returns how many rows changed.
+        /// Marks every editor row whose idea id is in b with the Update tag and returns how many rows changed.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int MarkEditorTagByIdeaIds(DBIndex a, List<long> b)
         {
             var fcn_1 = HuiChuan.SEMSeniorCardSubChainEditor.Update(
-                HuiChuan.SEMSeniorCardSubChainEditor.EditorTag     == (int)EEditorTag.已拉取);
+                HuiChuan.SEMSeniorCardSubChainEditor.EditorTag     == (int)Prilarix.HuiChuan.ETagType.Update);
 
             // The list becomes an array so any id in b matches, not just one.
             fcn_1.WhereBuilder = HuiChuan.SEMSeniorCardSubChainEditor.IdeaId == b.ToArray();
@@ -150,7 +150,7 @@ namespace SemCardSync
 				HuiChuan.SEMSeniorCardSubChainEditor.ShowMode                   == (string)a[HuiChuan.SEMSeniorCardSubChainEditor.ShowMode],
 				HuiChuan.SEMSeniorCardSubChainEditor.RepeatTag                  == (string)a[HuiChuan.SEMSeniorCardSubChainEditor.RepeatTag],
 				HuiChuan.SEMSeniorCardSubChainEditor.Repeat                     == (string)a[HuiChuan.SEMSeniorCardSubChainEditor.Repeat],
-				HuiChuan.SEMSeniorCardSubChainEditor.EditorTag                  == (int)EEditorTag.新增,
+				HuiChuan.SEMSeniorCardSubChainEditor.EditorTag                  == (int)Prilarix.HuiChuan.ETagType.Add,
 				HuiChuan.SEMSeniorCardSubChainEditor.State                      == (int)BTag.GetEffectStatus(ELocalMateriayType.Idea),
 				HuiChuan.SEMSeniorCardSubChainEditor.LocalStatus                == me_1
             };
@@ -195,7 +195,7 @@ namespace SemCardSync
                 HuiChuan.SEMSeniorCardSubChainEditor.NegativeReason          == a[HuiChuan.SEMSeniorCardSubChain.NegativeReason].ToString(),
                 HuiChuan.SEMSeniorCardSubChainEditor.Pause                   == MyConvert.ToShort((string)a[HuiChuan.SEMSeniorCardSubChain.Pause], 0),
                 HuiChuan.SEMSeniorCardSubChainEditor.UpdateTime              == MyConvert.ToDateTime((string)a[HuiChuan.SEMSeniorCardSubChain.UpdateTime]),
-                HuiChuan.SEMSeniorCardSubChainEditor.EditorTag               == (int)EEditorTag.拉取后未更改,
+                HuiChuan.SEMSeniorCardSubChainEditor.EditorTag               == (int)Prilarix.HuiChuan.ETagType.Default,
                 HuiChuan.SEMSeniorCardSubChainEditor.LocalStatus             == "",
                 HuiChuan.SEMSeniorCardSubChainEditor.State                   == MyConvert.ToShort((string)a[HuiChuan.SEMSeniorCardSubChain.State], 0)
                 );
@@ -242,7 +242,7 @@ namespace SemCardSync
                 HuiChuan.SEMSeniorCardSubChainEditor.NegativeReason          == b[HuiChuan.SEMSeniorCardSubChain.NegativeReason].ToString(),
                 HuiChuan.SEMSeniorCardSubChainEditor.Pause                    == MyConvert.ToShort((string)b[HuiChuan.SEMSeniorCardSubChain.Pause], 0),
                 HuiChuan.SEMSeniorCardSubChainEditor.UpdateTime                == MyConvert.ToDateTime((string)b[HuiChuan.SEMSeniorCardSubChain.UpdateTime]),
-                HuiChuan.SEMSeniorCardSubChainEditor.EditorTag               == (int)EEditorTag.拉取后未更改,
+                HuiChuan.SEMSeniorCardSubChainEditor.EditorTag               == (int)Prilarix.HuiChuan.ETagType.Default,
                 HuiChuan.SEMSeniorCardSubChainEditor.LocalStatus             == "",
                 HuiChuan.SEMSeniorCardSubChainEditor.State                    == MyConvert.ToShort((string)b[HuiChuan.SEMSeniorCardSubChain.State], 0)
                 );
@@ -312,7 +312,7 @@ namespace SemCardSync
 				HuiChuan.Tag.Id                 == a,
 				HuiChuan.Tag.PlanID             == b,
 				HuiChuan.Tag.GroupID            == e,
-			    HuiChuan.Tag.DataTypes          == (int)ETagDataType.创意,
+			    HuiChuan.Tag.DataTypes          == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorCardSubChain,
 			    HuiChuan.Tag.Tags               == (int)i,
 			    HuiChuan.Tag.LocalStatus        == o,
 			    HuiChuan.Tag.RepeatStatus       == p
@@ -374,7 +374,7 @@ namespace SemCardSync
                 HuiChuan.SEMSeniorCardSubChain.AppLibRelations,
                 HuiChuan.SEMSeniorCardSubChain.PhoneLibRelation,
                 HuiChuan.SEMSeniorCardSubChain.NegativeReason,
-                Column.ToValue((int)EEditorTag.拉取后未更改),
+                Column.ToValue((int)Prilarix.HuiChuan.ETagType.Default),
                 HuiChuan.SEMSeniorCardSubChain.Title,
                 HuiChuan.SEMSeniorCardSubChain.Subtitleh1_1,
                 HuiChuan.SEMSeniorCardSubChain.H1Tag1,

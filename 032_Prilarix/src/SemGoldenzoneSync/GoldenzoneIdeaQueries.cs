@@ -20,7 +20,7 @@ namespace SemGoldenzoneSync {
         public static Parameter[] BuildTagFilter(DataReaderItem aData, ETagType Type) {
             return new Parameter[] {
                 Tag.Id == (string)aData[SEMSeniorGoldenzoneEditor.IdeaId],
-                Tag.DataTypes == MaterialType.IdeaId,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorGoldenZone,
                 Tag.Tags == (int)Type,
                 Tag.LocalStatus == (string)aData[SEMSeniorGoldenzoneEditor.LocalStatus],
                 Tag.RepeatStatus == (string)aData[SEMSeniorGoldenzoneEditor.Repeat],
@@ -45,7 +45,7 @@ namespace SemGoldenzoneSync {
         /// </summary>
         public static int UpdateEditorTagByIds(DBIndex aDBIndex, List<long> aIds) {
             var xCommand = SEMSeniorGoldenzoneEditor.Update(
-                SEMSeniorGoldenzoneEditor.EditorTag == EditorTag.Update
+                SEMSeniorGoldenzoneEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Update
                 );
             xCommand.WhereBuilder = SEMSeniorGoldenzoneEditor.IdeaId == aIds.ToArray();
             return xCommand.ExecuteNonQuery(aDBIndex);
@@ -66,7 +66,7 @@ namespace SemGoldenzoneSync {
 
         /// <summary>
         /// Builds the full column set for inserting an editor row under aIdeaId. The new row is
-        /// always marked EditorTag.Insert with the effect status for ideas, whatever the source row
+        /// always marked with the Add tag and the effect status for ideas, whatever the source row
         /// held.
         /// </summary>
         public static Parameter[] BuildIdeaParameters(DataReaderItem aData, long aIdeaId, string aLocalStatus = null, Dictionary<SqlColumn, object> aDefault = null) {
@@ -120,7 +120,7 @@ namespace SemGoldenzoneSync {
                 SEMSeniorGoldenzoneEditor.RepeatTag == (string)aData[SEMSeniorGoldenzoneEditor.RepeatTag],
 
                 SEMSeniorGoldenzoneEditor.Repeat == (string)aData[SEMSeniorGoldenzoneEditor.Repeat],
-                SEMSeniorGoldenzoneEditor.EditorTag == EditorTag.Insert,
+                SEMSeniorGoldenzoneEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
                 SEMSeniorGoldenzoneEditor.State == BTag.GetEffectStatus(ELocalMateriayType.Idea),
                 SEMSeniorGoldenzoneEditor.LocalStatus == xLocalStatus,
             };
@@ -163,7 +163,7 @@ namespace SemGoldenzoneSync {
                 SEMSeniorGoldenzoneEditor.NegativeReason == aData[SEMSeniorGoldenzone.NegativeReason].ToString(),
                 SEMSeniorGoldenzoneEditor.Pause == (Value)MyConvert.ToShort((string)aData[SEMSeniorGoldenzone.Pause], 0),
                 SEMSeniorGoldenzoneEditor.UpdateTime == (Value)MyConvert.ToDateTime((string)aData[SEMSeniorGoldenzone.UpdateTime]),
-                SEMSeniorGoldenzoneEditor.EditorTag == EditorTag.Default,
+                SEMSeniorGoldenzoneEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                 SEMSeniorGoldenzoneEditor.LocalStatus == "",
                 SEMSeniorGoldenzoneEditor.State == (Value)MyConvert.ToShort((string)aData[SEMSeniorGoldenzone.State], 0)
                 );
@@ -207,7 +207,7 @@ namespace SemGoldenzoneSync {
                 SEMSeniorGoldenzoneEditor.NegativeReason == aData[SEMSeniorGoldenzone.NegativeReason].ToString(),
                 SEMSeniorGoldenzoneEditor.Pause == (Value)MyConvert.ToShort((string)aData[SEMSeniorGoldenzone.Pause], 0),
                 SEMSeniorGoldenzoneEditor.UpdateTime == (Value)MyConvert.ToDateTime((string)aData[SEMSeniorGoldenzone.UpdateTime]),
-                SEMSeniorGoldenzoneEditor.EditorTag == EditorTag.Default,
+                SEMSeniorGoldenzoneEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                 SEMSeniorGoldenzoneEditor.LocalStatus == "",
                 SEMSeniorGoldenzoneEditor.State == (Value)MyConvert.ToShort((string)aData[SEMSeniorGoldenzone.State], 0)
                 );
@@ -261,7 +261,7 @@ namespace SemGoldenzoneSync {
              Tag.Id == aNewID,
              Tag.PlanID == aPlanId,
              Tag.GroupID == aGroupId,
-             Tag.DataTypes == MaterialType.IdeaId,
+             Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorGoldenZone,
              Tag.Tags == (int)aType,
              Tag.LocalStatus == aLocalStatus,
              Tag.RepeatStatus == aRepeat,

@@ -26,7 +26,7 @@ namespace SemTitleAtlas
 			return new Parameter[]
 			{
 				Tag.Id==(string)row[SEMSeniorTitleAtlasEditor.IdeaId],
-				Tag.DataTypes==(int)EDataType.SEMSeniorTitleAtlas, 
+				Tag.DataTypes==(int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorTitleAtlas, 
 				Tag.Tags==(int)tagType,
 				Tag.LocalStatus==(string)row[SEMSeniorTitleAtlasEditor.LocalStatus],
 				Tag.RepeatStatus==(string)row[SEMSeniorTitleAtlasEditor.Repeat],
@@ -55,9 +55,9 @@ namespace SemTitleAtlas
 		/// <returns>影响的记录数量</returns>
 		public static int UpdateEditorTagByIds( DBIndex db, List<long> ideaIDs )
 		{
-			// Rows are only flagged Local here and stay in the table. DeleteByIdeaIds is the call
+			// Rows are only flagged (Update tag) here and stay in the table. DeleteByIdeaIds is the call
 			// that removes them.
-			Command command = SEMSeniorTitleAtlasEditor.Update( new Parameter[] { SEMSeniorTitleAtlasEditor.EditorTag == EEditorTag.Local } );
+			Command command = SEMSeniorTitleAtlasEditor.Update( new Parameter[] { SEMSeniorTitleAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Update } );
 			// An empty list becomes an empty IN set, so how many rows it touches depends on how
 			// WhereBuilder renders an empty array.
 			command.WhereBuilder = SEMSeniorTitleAtlasEditor.IdeaId == ideaIDs.ToArray();
@@ -150,7 +150,7 @@ namespace SemTitleAtlas
 				SEMSeniorTitleAtlasEditor.ShowMode == (string)row[SEMSeniorTitleAtlasEditor.ShowMode],
 				SEMSeniorTitleAtlasEditor.RepeatTag == (string)row[SEMSeniorTitleAtlasEditor.RepeatTag],
 				SEMSeniorTitleAtlasEditor.Repeat == (string)row[SEMSeniorTitleAtlasEditor.Repeat],
-				SEMSeniorTitleAtlasEditor.EditorTag == EEditorTag.NewInsert,
+				SEMSeniorTitleAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
 				SEMSeniorTitleAtlasEditor.State == Prilarix.HuiChuan.Bll.BTag.GetEffectStatus(Prilarix.HuiChuan.Model.ELocalMateriayType.Idea),
 				SEMSeniorTitleAtlasEditor.LocalStatus == use,
 			};
@@ -174,7 +174,7 @@ namespace SemTitleAtlas
 						Tag.Id == ideaId,
 						Tag.PlanID == planId,
 						Tag.GroupID == groupId,
-						Tag.DataTypes == (int)EDataType.SEMSeniorTitleAtlas,
+						Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorTitleAtlas,
 						Tag.Tags == (int)tagType,
 						Tag.LocalStatus == localStatus,
 						Tag.RepeatStatus == repeatStatus
@@ -208,7 +208,7 @@ namespace SemTitleAtlas
 				SEMSeniorTitleAtlasEditor.NegativeReason == row[SEMSeniorTitleAtlas.NegativeReason].ToString(),
 				SEMSeniorTitleAtlasEditor.Pause == MyConvert.ToShort((string)row[SEMSeniorTitleAtlas.Pause]),
 				SEMSeniorTitleAtlasEditor.UpdateTime == MyConvert.ToDateTime((string)row[SEMSeniorTitleAtlas.UpdateTime]),
-				SEMSeniorTitleAtlasEditor.EditorTag == EEditorTag.Loaded,
+				SEMSeniorTitleAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
 				SEMSeniorTitleAtlasEditor.LocalStatus == String.Empty,
 				SEMSeniorTitleAtlasEditor.State == MyConvert.ToShort((string)row[SEMSeniorTitleAtlas.State]),
 			} );
@@ -242,7 +242,7 @@ namespace SemTitleAtlas
 				SEMSeniorTitleAtlasEditor.NegativeReason == row[SEMSeniorTitleAtlas.NegativeReason].ToString(),
 				SEMSeniorTitleAtlasEditor.Pause == MyConvert.ToShort((string)row[SEMSeniorTitleAtlas.Pause]),
 				SEMSeniorTitleAtlasEditor.UpdateTime == MyConvert.ToDateTime((string)row[SEMSeniorTitleAtlas.UpdateTime]),
-				SEMSeniorTitleAtlasEditor.EditorTag == EEditorTag.Loaded,
+				SEMSeniorTitleAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
 				SEMSeniorTitleAtlasEditor.LocalStatus == String.Empty,
 				SEMSeniorTitleAtlasEditor.State == MyConvert.ToShort((string)row[SEMSeniorTitleAtlas.State]),
 			} );
@@ -372,7 +372,7 @@ namespace SemTitleAtlas
 				SEMSeniorTitleAtlas.AppLibRelations,
 				SEMSeniorTitleAtlas.PhoneLibRelation,
 				SEMSeniorTitleAtlas.NegativeReason,
-				Column.ToValue( EEditorTag.Loaded ),
+				Column.ToValue( (int)Prilarix.HuiChuan.ETagType.Default ),
 				SEMSeniorTitleAtlas.Title,
 				SEMSeniorTitleAtlas.Desctext,
 				SEMSeniorTitleAtlas.Subtitleh1_1,

@@ -158,5 +158,7 @@ namespace Prilarix.Common
     Taobao = 153,
     // 032 BKeyword's name for the HuiChuan platform (Per.IsOpenDataLink(EPlatform.hc, ...)).
     [AttachBinderData("超级汇川")] hc = HuiChuan,
+    // 032 BSEMSeniorNavigationSupreme/BSEMSeniorIosDetail's name for the HuiChuan platform (BelnoDex, as QuaveNor.EPlatform has it).
+    [AttachBinderData("超级汇川")] BelnoDex = HuiChuan,
   }
 }

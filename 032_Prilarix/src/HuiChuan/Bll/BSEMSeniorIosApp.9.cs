@@ -12,7 +12,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             internal void CopyIdeas(List<long> ids)
             {
-                Prilarix.Data.V3.Command _SelectCommand = Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Select(BSEMSeniorIosApp.CopySelectColumns.ToArray());
+                Prilarix.Data.V3.Command _SelectCommand = Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Select(BSEMSeniorIosApp.mCopyColumn.ToArray());
                 _SelectCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId == ids.ToArray();
 
                 // 读取要拷贝计划

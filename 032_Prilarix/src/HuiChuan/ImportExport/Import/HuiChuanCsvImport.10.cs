@@ -211,7 +211,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 }
 
                 //整合 
-                if (formatRow.ContainsKey(SEMSeniorPTMixedEditor.Targeturl) && mDelNew == true)
+                if (formatRow.ContainsKey(SEMSeniorPTMixedEditor.Targeturl) && Kd6juigKNv == true)
                 {
                     string url = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(formatRow[SEMSeniorPTMixedEditor.Targeturl]));
 
@@ -451,7 +451,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 }
 
                 //整合 
-                if (formatRow.ContainsKey(SEMSeniorWindowEditor.Targeturl) && mDelNew == true)
+                if (formatRow.ContainsKey(SEMSeniorWindowEditor.Targeturl) && Kd6juigKNv == true)
                 {
                     string url = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(formatRow[SEMSeniorWindowEditor.Targeturl]));
 
@@ -609,7 +609,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 }
 
                 //整合 
-                if (formatRow.ContainsKey(SEMSeniorIndustrySeniorEditor.Targeturl) && mDelNew == true)
+                if (formatRow.ContainsKey(SEMSeniorIndustrySeniorEditor.Targeturl) && Kd6juigKNv == true)
                 {
                     string url = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(formatRow[SEMSeniorIndustrySeniorEditor.Targeturl]));
 

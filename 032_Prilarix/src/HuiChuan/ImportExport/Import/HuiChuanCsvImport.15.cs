@@ -116,7 +116,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                             // An unparseable pause or show-mode value stops mapping at this field;
                             // paramList then holds only the fields mapped so far and the message
                             // names the column title.
-                            if (csvHelper.elNEBY1tgO(pData.Data, out value))
+                            if (csvHelper.TryParsePause(pData.Data, out value))
                             {
                                 paramList[pData.Column.Column] = (int)value;
                             }
@@ -503,6 +503,10 @@ namespace Prilarix.HuiChuan.ImportExport.Import
         //账户是否开启推词器权限
         //</summary>
         //<returns></returns>
+        // The cached answer of IsParameterOptimizationEnabled (null until the constructor asks): the landing links
+        // are rewritten with the parameter suffix only when it is true.
+        private bool? Kd6juigKNv;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsParameterOptimizationEnabled()
         {

@@ -137,7 +137,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     } 
                     else if (csvname == StringResources.StringLookup.GetMessage(25744))
                     {
-                        if (csvHelper.elNEBY1tgO(item.Data, out EPause value))
+                        if (csvHelper.TryParsePause(item.Data, out EPause value))
                             dicvalue[item.Column.Column] = (int)value;
                         else
                         {
@@ -217,7 +217,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     }
                     else if (csvname == StringResources.StringLookup.GetMessage(25772))
                     {
-                        if (csvHelper.YMKENgupdU(item.Data, out EChargeType chargeType))
+                        if (csvHelper.TryParseChargeType(item.Data, out EChargeType chargeType))
                             dicvalue[item.Column.Column] = (int)chargeType;
                         else
                         {
@@ -258,7 +258,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     }
                     else if (csvname == StringResources.StringLookup.GetMessage(25922))
                     {
-                        if (csvHelper.TryParseFeedShowMode(item.Data, out EShowMode showMode))
+                        if (csvHelper.TryParseFeedShowMode(item.Data, out QuaveNor.Feed.Lanmenia.EShowMode showMode))
                             dicvalue[item.Column.Column] = (int)showMode;
                         else
                         {
@@ -410,7 +410,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     csvname = item.Column.Name.ToLower();
                     if (csvname == StringResources.StringLookup.GetMessage(25744))
                     {
-                        if (csvHelper.elNEBY1tgO(item.Data, out EPause paue))
+                        if (csvHelper.TryParsePause(item.Data, out EPause paue))
                         {
                             // Pause is stored as the enum value here, while the plan import stores
                             // it as int.

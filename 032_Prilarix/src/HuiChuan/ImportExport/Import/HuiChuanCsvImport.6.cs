@@ -172,7 +172,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                         if ((source.StartsWith(StringResources.StringLookup.GetMessage(4390)) || source.StartsWith(StringResources.StringLookup.GetMessage(4372))) && source.Contains(accountId.ToString().Trim()))
                             dataDic[importDataModel.Column.Column] = (object)source;
                         else
-                            dataDic[importDataModel.Column.Column] = (object)this.ResolveImageFilePath(source);
+                            dataDic[importDataModel.Column.Column] = (object)ResolveImageFilePath(source);
                     }
                     else if (lower == StringResources.StringLookup.GetMessage(2148))
                     {
@@ -180,7 +180,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                         if ((source.StartsWith(StringResources.StringLookup.GetMessage(4390)) || source.StartsWith(StringResources.StringLookup.GetMessage(4372))) && source.Contains(accountId.ToString().Trim()))
                             dataDic[importDataModel.Column.Column] = (object)source;
                         else
-                            dataDic[importDataModel.Column.Column] = (object)(this.ResolveImageFilePath(source) ?? this.CreateThumbnail(source));
+                            dataDic[importDataModel.Column.Column] = (object)(ResolveImageFilePath(source) ?? this.CreateThumbnail(source));
                     }
                     else if (lower == StringResources.StringLookup.GetMessage(32088))
                     {

@@ -397,7 +397,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // The url is only rewritten when the per option is on and a target url column was
                 // present.
                 if (editorRow.TryGetValue(SEMSeniorIosAppEditor.Targeturl, out objTargetUrl) &&
-                    isAddPer == true)
+                    Kd6juigKNv == true)
                 {
                     string targeturl = MyConvert.ToString(objTargetUrl);
 

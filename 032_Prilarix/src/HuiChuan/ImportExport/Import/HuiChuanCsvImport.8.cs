@@ -386,7 +386,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                             EPause pauseTmp;
                             // A value that does not parse fails the whole row at once, and the
                             // columns after it are not mapped.
-                            if (csvHelper.elNEBY1tgO(item.Data, out pauseTmp))
+                            if (csvHelper.TryParsePause(item.Data, out pauseTmp))
                             {
                                 dicResult[item.Column.Column] = (int)pauseTmp;
                             }

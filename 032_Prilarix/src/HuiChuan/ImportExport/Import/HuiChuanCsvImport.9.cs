@@ -55,12 +55,12 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     return importResult;
                 }
 
-                // The link is rewritten only when the cell is present and IsUpdate is true.
+                // The link is rewritten only when the cell is present and Kd6juigKNv is true.
                 // Otherwise the link from the file is stored as it stands.
                 object urlobj;//推广链接：需要添加前缀
                 if (dictionary.TryGetValue(SEMSeniorGoldenzoneEditor.Targeturl, out urlobj))
                 {
-                    if (IsUpdate == true)//覆盖跳转链接处理
+                    if (Kd6juigKNv == true)//覆盖跳转链接处理
                     {
                         // The old prefix must be stripped before the new one is added. Reversing
                         // these two calls, or adding without stripping, would stack two prefixes
@@ -270,7 +270,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 {
                     // The prefix is replaced only when IsUpdate is true. The old prefix is
                     // stripped first so prefixes do not stack.
-                    if (IsUpdate == true)//覆盖跳转链接处理
+                    if (Kd6juigKNv == true)//覆盖跳转链接处理
                     {
                         var url = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(urlobj)); //先清除原先链接的前缀http(s)://zs(js)
                         url = CsvImportHelper.GetAddPerUrl(url, perUrlSuffix); //替换前缀
@@ -446,7 +446,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 {
                     // The popular-booth link is rewritten only when IsUpdate is true, and the
                     // prefix is stripped before the new one is added.
-                    if (IsUpdate == true)//覆盖跳转链接处理
+                    if (Kd6juigKNv == true)//覆盖跳转链接处理
                     {
                         var url = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(urlobj)); //先清除原先链接的前缀http(s)://zs(js)
                         url = CsvImportHelper.GetAddPerUrl(url, perUrlSuffix); //替换前缀

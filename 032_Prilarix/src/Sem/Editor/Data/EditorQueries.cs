@@ -20,7 +20,7 @@ namespace SemEditorData
             return new Parameter[]
             {
                 Tag.Id == (string) a[SEMSeniorProductDetailsEditor.IdeaId],
-                Tag.DataTypes == (int) EMaterialType.SEMSeniorProductDetails,
+                Tag.DataTypes == (int) Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorProductDetails,
                 Tag.Tags == (int) b,
                 Tag.LocalStatus == (string) a[SEMSeniorProductDetailsEditor.LocalStatus],
                 Tag.RepeatStatus == (string) a[SEMSeniorProductDetailsEditor.Repeat],
@@ -47,7 +47,7 @@ namespace SemEditorData
         public static int UpdateEditorTagByIdeaIds(DBIndex a, List<long> b)
         {
             var vCommand = SEMSeniorProductDetailsEditor.Update(
-                SEMSeniorProductDetailsEditor.EditorTag == (short) ERowStatusType.Update);
+                SEMSeniorProductDetailsEditor.EditorTag == (short) Prilarix.HuiChuan.ETagType.Update);
             vCommand.WhereBuilder = SEMSeniorProductDetailsEditor.IdeaId == b.ToArray();
             return vCommand.ExecuteNonQuery(a);
         }
@@ -151,7 +151,7 @@ namespace SemEditorData
                 SEMSeniorProductDetailsEditor.ShowMode == (string) a[SEMSeniorProductDetailsEditor.ShowMode],
                 SEMSeniorProductDetailsEditor.RepeatTag == (string) a[SEMSeniorProductDetailsEditor.RepeatTag],
                 SEMSeniorProductDetailsEditor.Repeat == (string) a[SEMSeniorProductDetailsEditor.Repeat],
-                SEMSeniorProductDetailsEditor.EditorTag == (short) ERowStatusType.Normal,
+                SEMSeniorProductDetailsEditor.EditorTag == (short) Prilarix.HuiChuan.ETagType.Add,
                 SEMSeniorProductDetailsEditor.State ==
                 BTag.GetEffectStatus(ELocalMateriayType.Idea),
                 SEMSeniorProductDetailsEditor.LocalStatus == vLocalStatus
@@ -204,7 +204,7 @@ namespace SemEditorData
                 MyConvert.ToShort((string) a[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.Pause], (short) 0),
                 SEMSeniorProductDetailsEditor.UpdateTime ==
                 MyConvert.ToDateTime((string) a[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.UpdateTime]),
-                SEMSeniorProductDetailsEditor.EditorTag == (short) ERowStatusType.None,
+                SEMSeniorProductDetailsEditor.EditorTag == (short) Prilarix.HuiChuan.ETagType.Default,
                 SEMSeniorProductDetailsEditor.LocalStatus == "",
                 SEMSeniorProductDetailsEditor.State ==
                 MyConvert.ToShort((string) a[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.State], (short) 0)
@@ -256,7 +256,7 @@ namespace SemEditorData
                 MyConvert.ToShort((string) b[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.Pause], (short) 0),
                 SEMSeniorProductDetailsEditor.UpdateTime ==
                 MyConvert.ToDateTime((string) b[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.UpdateTime]),
-                SEMSeniorProductDetailsEditor.EditorTag == (short) ERowStatusType.None,
+                SEMSeniorProductDetailsEditor.EditorTag == (short) Prilarix.HuiChuan.ETagType.Default,
                 SEMSeniorProductDetailsEditor.LocalStatus == "",
                 SEMSeniorProductDetailsEditor.State ==
                 MyConvert.ToShort((string) b[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.State], (short) 0)
@@ -322,7 +322,7 @@ namespace SemEditorData
                 Tag.Id == id,
                 Tag.PlanID == planId,
                 Tag.GroupID == groupId,
-                Tag.DataTypes == (int) EMaterialType.SEMSeniorProductDetails,
+                Tag.DataTypes == (int) Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorProductDetails,
                 Tag.Tags == (int) c,
                 Tag.LocalStatus == LocalS,
                 Tag.RepeatStatus == repeat
