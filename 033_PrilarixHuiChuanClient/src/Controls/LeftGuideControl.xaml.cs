@@ -37,7 +37,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         List<MLeftTreeFilter> treeFilters = new List<MLeftTreeFilter>();
 
-        List<JwTreeView.ItemData> allTreeViewList = new List<JwTreeView.ItemData>();
+        List<JwTreeViewItemData> allTreeViewList = new List<JwTreeViewItemData>();
 
         /// <summary>
         /// 树状过滤条件
@@ -50,7 +50,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 树中选中的数据
         /// </summary>
-        internal JwTreeView.SelectData TreeSelectData
+        internal JwTreeViewSelectData TreeSelectData
         {
             get { return this.LeftTree.Select(); }
         }
@@ -239,13 +239,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                 string name = this.TextBox_SearchAccountPlan.Text.Trim();
                 if (this.LeftTree.Filter == null)
                 {
-                    this.LeftTree.Filter = new JwTreeView.TreeViewFilter() { NameCondition = name };
+                    this.LeftTree.Filter = new JwTreeViewFilter() { NameCondition = name };
                 }
                 else
                 {
                     // A new filter object replaces the old one and keeps the current platform, so
                     // only the name condition changes.
-                    this.LeftTree.Filter = new JwTreeView.TreeViewFilter() { Plat = this.LeftTree.Filter.Plat, NameCondition = name };
+                    this.LeftTree.Filter = new JwTreeViewFilter() { Plat = this.LeftTree.Filter.Plat, NameCondition = name };
                 }
 
                 // The filter conditions are rebuilt right away from the selection that still
@@ -265,9 +265,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 获取符合搜索条件的选中账户
         /// </summary>
-        List<JwTreeView.SelectData> GetValidSelectDatas(JwTreeView.SelectData selectData)
+        List<JwTreeViewSelectData> GetValidSelectDatas(JwTreeViewSelectData selectData)
         {
-            var result = new List<JwTreeView.SelectData>();
+            var result = new List<JwTreeViewSelectData>();
             int plat;
             long accId;
             try
@@ -353,7 +353,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 树中下载按钮调用事件
         /// </summary>
-        void LeftTree_DownloadButtonClick(Prilarix.Control.JwTreeView.Item obj)
+        void LeftTree_DownloadButtonClick(Prilarix.Control.JwTreeViewItem obj)
         {
             try
             {
@@ -371,7 +371,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 树选择改变触发，触发过滤条件选中
         /// </summary>
-        void LeftTree_SelectionTreeViewChanged(object sender, List<JwTreeView.SelectData> selectDatas)
+        void LeftTree_SelectionTreeViewChanged(object sender, List<JwTreeViewSelectData> selectDatas)
         {
             var treeData = LeftTree.Select();
             SetTreeFilterSelect(GetValidSelectDatas(treeData));
@@ -432,7 +432,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if(item == null) return;
 
                 // Reloads this account's groups and replaces its children, then the tree redraws.
-                List<JwTreeView.ItemData> groups = GetLuoDuoList(aPlat, aId);
+                List<JwTreeViewItemData> groups = GetLuoDuoList(aPlat, aId);
                 item.SetChild(groups);
                 this.LeftTree.DataSourceLoading();
             }
@@ -452,8 +452,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 int accPlat = (int)accItem.Plat;
                 long accId = accItem.AccId;
-                List<JwTreeView.ItemData> groups = GetLuoDuoList(accPlat, accId);
-                JwTreeView.ItemData t = new JwTreeView.ItemData();
+                List<JwTreeViewItemData> groups = GetLuoDuoList(accPlat, accId);
+                JwTreeViewItemData t = new JwTreeViewItemData();
                 t.Id = BAccount.PlatAccId(accPlat, accId);
                 t.Plat = (int)accItem.Plat;
                 t.Name = accItem.AccName;
@@ -479,8 +479,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 int accPlat = (int)aA.Plat;
                 long accId = aA.Aid;
                 string accName = aA.AName;
-                List<JwTreeView.ItemData> groups = GetLuoDuoList(accPlat, accId);
-                JwTreeView.ItemData t = new JwTreeView.ItemData();
+                List<JwTreeViewItemData> groups = GetLuoDuoList(accPlat, accId);
+                JwTreeViewItemData t = new JwTreeViewItemData();
                 t.Id = BAccount.PlatAccId(accPlat, accId);
                 t.Plat = (int)aA.Plat;
                 t.Name = accName + "(" + accId.ToString() + ")";
@@ -506,9 +506,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 获取一个账户左补多后的Item
         /// </summary>
-        List<JwTreeView.ItemData> GetLuoDuoList(int aPlat, long aId)
+        List<JwTreeViewItemData> GetLuoDuoList(int aPlat, long aId)
         {
-            List<JwTreeView.ItemData> result = new List<JwTreeView.ItemData>();
+            List<JwTreeViewItemData> result = new List<JwTreeViewItemData>();
 
             var groups = BGroup.Select(aId, FeedHuiChuan.Group.GroupId,
                                         FeedHuiChuan.GroupList.GroupName, FeedHuiChuan.Group.Pause);
@@ -516,7 +516,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 foreach (var item in groups)
                 {
-                    JwTreeView.ItemData i = new JwTreeView.ItemData();
+                    JwTreeViewItemData i = new JwTreeViewItemData();
                     // Unparsable ids become 0 and a null name becomes an empty string, so a bad
                     // row still yields a node.
                     i.Id = MyConvert.ToLong(item[0], 0);
@@ -535,7 +535,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 树状过滤条件
         /// </summary>
-        void SetTreeFilterSelect(List<JwTreeView.SelectData> datas)
+        void SetTreeFilterSelect(List<JwTreeViewSelectData> datas)
         {
             try
             {
