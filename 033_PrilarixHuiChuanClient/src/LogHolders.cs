@@ -1,0 +1,30 @@
+// Log: the name the HuiChuan client's screens give their error log (Log.Error, Log.Logger,
+// Log.Instance_Error), written from those calls: every member writes to the client's shared logger
+// (EAKnHDoFpCx18i0gdb.ClientLog.Logger). A screen that declares its own Log field keeps using it.
+using System;
+using log4net;
+
+namespace Prilarix.HuiChuan.Client
+{
+    internal static class Log
+    {
+        internal static ILog Logger => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+
+        internal static ILog Instance_Error => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+
+        internal static void Error(string message)
+        {
+            Logger.Error(message);
+        }
+
+        internal static void Error(string message, Exception ex)
+        {
+            Logger.Error(message, ex);
+        }
+
+        internal static void Error(Exception ex)
+        {
+            Logger.Error(ex);
+        }
+    }
+}
