@@ -39,7 +39,20 @@ namespace Prilarix.Control
             Run(null, aAction, false, true, "");
         }
 
-        private static void Run(DispatcherObject aControl, Action aAction, bool checkAccess, bool blocking, string aMethodName)
+        // The action-first forms (the HuiChuan client's screens, as Prilarix.LanmeNia.InvokeHelper
+        // takes them): the control (null: the application's), whether to run at once when already on
+        // its thread, and the dispatcher priority.
+        public static void Invoke(Action aAction, DispatcherObject aControl, bool checkAccess = true, DispatcherPriority aPriority = DispatcherPriority.Normal)
+        {
+            Run(aControl, aAction, checkAccess, true, "", aPriority);
+        }
+
+        public static void BeginInvoke(Action aAction, DispatcherObject aControl = null, bool checkAccess = true, DispatcherPriority aPriority = DispatcherPriority.Normal)
+        {
+            Run(aControl, aAction, checkAccess, false, "", aPriority);
+        }
+
+        private static void Run(DispatcherObject aControl, Action aAction, bool checkAccess, bool blocking, string aMethodName, DispatcherPriority aPriority = DispatcherPriority.Normal)
         {
             try
             {
@@ -67,11 +80,11 @@ namespace Prilarix.Control
                 }
                 else if (blocking)
                 {
-                    dispatcher.Invoke(guarded);
+                    dispatcher.Invoke(guarded, aPriority);
                 }
                 else
                 {
-                    dispatcher.BeginInvoke(guarded);
+                    dispatcher.BeginInvoke(guarded, aPriority);
                 }
             }
             catch (Exception ex)
