@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         ELocalMateriayType? aControlType;
         bool canedit = false;
 
-        HuiChuan.Helper.LIFOTaskTimer aTaskList = null;
+        Prilarix.Editor.BaiduSEM.Helper.LIFOTaskTimer aTaskList = null;
         Object aEventSyncobj = MyGuid.NewGuid();
         bool? aEnableValue = null;
         string aSrcDisplayName = "";
@@ -57,7 +57,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             InitializeComponent();
             Loaded += AutoEdit_Loaded;
-            aTaskList = new HuiChuan.Helper.LIFOTaskTimer(LoadData);
+            aTaskList = new Prilarix.Editor.BaiduSEM.Helper.LIFOTaskTimer(LoadData);
         }
 
         private void AutoEdit_Loaded(object sender, RoutedEventArgs e)

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.ExControl;
-using QuaveNor.Service;
 using Prilarix.SDKV3.Ellanix;
 using System.Collections.Generic;
 using System.Data.SqlTypes;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.ExControl;
-using QuaveNor.Service;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 using Newtonsoft.Json;

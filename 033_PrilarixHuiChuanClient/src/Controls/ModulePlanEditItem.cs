@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Service;
 using System;
 using System.Collections.Generic;
 

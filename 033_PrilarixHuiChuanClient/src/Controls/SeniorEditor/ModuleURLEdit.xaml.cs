@@ -12,7 +12,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorEditor
     /// <summary>
     /// ModuleURLEdit.xaml 的交互逻辑
     /// </summary>
-    public partial class ModuleURLEdit : Prilarix.HuiChuan.UI.Common.UserControlPopup, IResultFilter<Prilarix.ExControl.URLEditModel>
+    public partial class ModuleURLEdit : UserControlPopup, IResultFilter<Prilarix.ExControl.URLEditModel>
     {
         private Prilarix.HuiChuan.Model.ELocalMateriayType Type;
         /// <summary>
