@@ -16,6 +16,8 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("均衡投放")]
 		EqLaunch,
 		[AttachBinderData("成本优先")]
-		CostFirst
+		CostFirst,
+		// The name the HuiChuan client's plan editor (033 ModulePlanEditItem) starts a plan at: the standard, uniform delivery.
+		Standard = Uniform
 	}
 }

@@ -9,7 +9,6 @@ using System.Data;
 using System.Windows;
 using System.Windows.Forms;
 using Window = System.Windows.Window;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 

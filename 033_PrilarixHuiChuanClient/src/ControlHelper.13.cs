@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Common;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Prilarix.ExControl.Models;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Newtonsoft.Json;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Client.Controls;

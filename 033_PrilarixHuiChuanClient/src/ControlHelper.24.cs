@@ -4,7 +4,6 @@ using Prilarix.ExControl.Models;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using System.IO.Compression;
-using Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Client
 {

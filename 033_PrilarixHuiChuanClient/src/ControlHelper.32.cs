@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Controls;
 using log4net;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl.Models;
 

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Common;
 using Newtonsoft.Json;

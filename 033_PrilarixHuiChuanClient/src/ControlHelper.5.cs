@@ -4,7 +4,6 @@ using Prilarix.ExControl.Models;
 using Prilarix.Common;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Client.Common;
 
 namespace Prilarix.HuiChuan.Client

@@ -1,7 +1,6 @@
 using Prilarix.ExControl.Models;
 using System;
 using System.Collections.Generic;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.Data.V3;
 using Prilarix.Common;

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using Prilarix.ExControl.Models;
 using Prilarix.Common;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Client.Common;
 using static Prilarix.Data.V3.HuiChuan;
 

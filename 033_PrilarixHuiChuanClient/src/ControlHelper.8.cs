@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.ExControl.Models;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Client.Common;
 

@@ -1,6 +1,5 @@
 using CsvHelper;
 using Prilarix.Common;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
 using Prilarix.HuiChuan.Client.Common;

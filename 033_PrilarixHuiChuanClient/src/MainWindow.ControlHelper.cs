@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 
 using Prilarix.Common;
 using Prilarix.ExControl.Models;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;

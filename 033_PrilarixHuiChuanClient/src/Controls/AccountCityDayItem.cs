@@ -1,7 +1,6 @@
 using System;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.Data.V3.Ellanix;

@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Model;

@@ -1,7 +1,6 @@
 using System;
 using Prilarix.ExControl;
 using Prilarix.Common;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Control;
 
 namespace Prilarix.HuiChuan.Client.Controls

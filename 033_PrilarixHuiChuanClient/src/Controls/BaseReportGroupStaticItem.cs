@@ -1,7 +1,6 @@
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using System;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Control;
 using System.Runtime.CompilerServices;
 

@@ -1,4 +1,3 @@
-using Prilarix.Data.V3.Huichuan;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     using System;

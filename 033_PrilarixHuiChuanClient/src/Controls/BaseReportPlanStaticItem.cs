@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using Prilarix.Control;
 using Prilarix.Data;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Lanmenia;

@@ -11,7 +11,6 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;

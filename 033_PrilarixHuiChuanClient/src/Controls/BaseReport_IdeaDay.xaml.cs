@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Client.Common;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;

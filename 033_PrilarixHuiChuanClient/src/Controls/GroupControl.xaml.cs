@@ -29,7 +29,6 @@ using Prilarix.HuiChuan.Client.Controls.Upload;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 

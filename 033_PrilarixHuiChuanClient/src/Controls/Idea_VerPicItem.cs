@@ -5,7 +5,6 @@ using System.Windows;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;

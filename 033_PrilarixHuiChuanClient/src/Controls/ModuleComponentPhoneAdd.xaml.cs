@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Controls.Modules;

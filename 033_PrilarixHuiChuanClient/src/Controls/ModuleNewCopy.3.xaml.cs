@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Client.Windows;
 using Prilarix.HuiChuan.Model.AddModel;

@@ -21,7 +21,6 @@ using Prilarix.ExControl.Controls;
 using System.Text;
 using System.Windows.Documents;
 using Prilarix.HuiChuan.Helper;
-using Prilarix.Data.V3.Huichuan;
 using System.Windows.Threading;
 using QuaveNor.Feed.Lanmenia;
 using Newtonsoft.Json.Linq;

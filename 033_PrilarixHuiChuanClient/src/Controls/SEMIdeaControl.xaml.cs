@@ -25,7 +25,6 @@ using System.Windows.Threading;
 using Prilarix.Common;
 using System.Windows.Controls;
 using System.IO;
-using Prilarix.Data.V3.Huichuan;
 using System.Text;
 using Microsoft.Win32;
 using CsvHelper;

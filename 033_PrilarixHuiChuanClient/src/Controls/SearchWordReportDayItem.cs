@@ -6,7 +6,6 @@ using Prilarix.ExControl;
 using System.IO;
 
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

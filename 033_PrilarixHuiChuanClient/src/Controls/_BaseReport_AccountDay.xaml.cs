@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Data.V3;
 using System;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor;

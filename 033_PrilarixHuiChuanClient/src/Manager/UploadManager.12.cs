@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;

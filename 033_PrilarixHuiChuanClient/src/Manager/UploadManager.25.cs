@@ -15,7 +15,6 @@ using static QuaveNor.Ellanix.Cloud;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan;
 namespace Prilarix.HuiChuan.Client.Manager
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;

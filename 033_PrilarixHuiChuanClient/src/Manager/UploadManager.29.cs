@@ -1,5 +1,4 @@
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using System.Collections.Generic;
 namespace Prilarix.HuiChuan.Client.Manager
 {

@@ -8,7 +8,6 @@ using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
 using QuaveNor;
 using Prilarix.Control;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
 using System.Runtime.CompilerServices;

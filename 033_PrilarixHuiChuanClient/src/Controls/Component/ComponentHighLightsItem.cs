@@ -6,7 +6,6 @@ using Prilarix.ExControl;
 using Prilarix.Login.V3;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.HuiChuan.Common;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Control;
 using Prilarix.ExControl;

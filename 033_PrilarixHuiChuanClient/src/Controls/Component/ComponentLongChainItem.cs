@@ -7,7 +7,6 @@ using Prilarix.HuiChuan.Common;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3;
 using QuaveNor;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 

@@ -5,7 +5,6 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;

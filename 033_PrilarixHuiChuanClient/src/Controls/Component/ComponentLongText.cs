@@ -3,7 +3,6 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;

@@ -6,7 +6,6 @@ using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
-using Prilarix.Data.V3.Huichuan;
 using QuaveNor;
 using Prilarix.HuiChuan.Common;
 

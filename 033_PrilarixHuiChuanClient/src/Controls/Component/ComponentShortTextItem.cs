@@ -3,7 +3,6 @@ using Prilarix.Common.Extensions;
 using Prilarix.HuiChuan.Common;
 using Prilarix.ExControl;
 using QuaveNor;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using System;
 using System.Collections.Generic;

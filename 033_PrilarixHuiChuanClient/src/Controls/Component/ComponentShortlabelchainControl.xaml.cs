@@ -10,7 +10,6 @@ using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;

@@ -10,7 +10,6 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client;
 using Prilarix.HuiChuan.Common;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;

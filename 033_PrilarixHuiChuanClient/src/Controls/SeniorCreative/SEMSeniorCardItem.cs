@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.Common;using QuaveNor;

@@ -13,7 +13,6 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
 using Prilarix.SDKV3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Login.V3;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Data.V3;

@@ -12,7 +12,6 @@ using Prilarix.ExControl;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

@@ -4,7 +4,6 @@ using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using System.Text;
 using System.Collections.Generic;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Control;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative

@@ -13,7 +13,6 @@ using System.Windows.Threading;
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;

@@ -7,7 +7,6 @@ using Prilarix.Control;
 using QuaveNor;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
-using Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

@@ -6,7 +6,6 @@ using System.Text;
 using System;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.Data.V3.Huichuan;
 using EPlatform = Prilarix.Common.EPlatform;
 using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 

@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.Common;
 using QuaveNor;
 using System;

@@ -4,7 +4,6 @@ using System.Text;
 
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;

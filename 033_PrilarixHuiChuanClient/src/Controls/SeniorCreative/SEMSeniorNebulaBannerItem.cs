@@ -4,7 +4,6 @@ using System.Text;
 using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using QuaveNor;
 using Prilarix.HuiChuan.Common;
 using static Prilarix.Data.V3.HuiChuan;

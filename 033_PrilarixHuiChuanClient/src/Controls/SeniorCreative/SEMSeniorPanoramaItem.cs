@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using Prilarix.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;

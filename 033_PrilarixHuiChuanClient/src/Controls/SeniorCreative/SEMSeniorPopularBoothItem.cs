@@ -6,7 +6,6 @@ using System.Windows;
 using Prilarix.ExControl;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor;
 using QuaveNor.V3;

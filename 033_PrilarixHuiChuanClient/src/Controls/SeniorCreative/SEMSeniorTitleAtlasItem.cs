@@ -6,7 +6,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.SDKV3.Ellanix;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using EPlatform = Prilarix.Common.EPlatform;
