@@ -1,7 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Huichuan;
+using TableReport = Prilarix.Data.V3.Huichuan.TableReport;
+using TableReportConvert = Prilarix.Data.V3.Huichuan.TableReportConvert;
 using Prilarix.ExControl;
 using System.Runtime.CompilerServices;
 

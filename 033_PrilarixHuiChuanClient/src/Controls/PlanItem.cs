@@ -7,7 +7,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.Huichuan;
+using TableReportConvertStatis = Prilarix.Data.V3.Huichuan.TableReportConvertStatis;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using System;

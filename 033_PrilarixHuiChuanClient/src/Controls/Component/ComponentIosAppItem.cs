@@ -8,7 +8,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Control;
-using Prilarix.Data.V3.Huichuan;
+using TableReportStatis = Prilarix.Data.V3.Huichuan.TableReportStatis;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;

@@ -18,7 +18,6 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
     using CsvHelper;
     using Prilarix.HuiChuan.Common;
     using System.Windows;
-    using Prilarix.Data.V3.Huichuan;
     using QuaveNor.Ellanix;
     using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
     using Prilarix.Common;

@@ -2,7 +2,6 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
     using Prilarix.Common;
     using Prilarix.Control;
-    using Prilarix.Data.V3.Huichuan;
     using static Prilarix.Data.V3.HuiChuan;
     using Prilarix.ExControl;
     using Prilarix.HuiChuan.Common;
