@@ -10,7 +10,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Interop;
 using EPlatform = Prilarix.Common.EPlatform;
-using EProduct = QuaveNor.EProduct;
+using EProduct = Prilarix.Common.EProduct;
 
 namespace Prilarix.Baidu.Feed
 {

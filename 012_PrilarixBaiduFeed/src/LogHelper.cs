@@ -13,5 +13,13 @@ namespace Prilarix.Baidu.Feed
         /// Shared logger for this assembly. It is built once, when the class is first used.
         /// </summary>
         internal static ILog Log = Prilarix.Common.MyLogBase.GetILog(Prilarix.Baidu.Feed.Properties.Resources.EllanixPromotionInterface, "");
+
+        /// <summary>
+        /// Writes an error to Log; the form the client (013: App and its screens) calls.
+        /// </summary>
+        internal static void Error(object message, System.Exception ex = null)
+        {
+            Log.Error(message, ex);
+        }
     }
 }

@@ -114,5 +114,9 @@ namespace Prilarix.Common
     TxApiManager = 1005,
     /// <summary>026 Ellanix DataCache's default product: no product code is known for it, so it takes the number after TxApiManager.</summary>
     FBSZS = 1006,
+    /// <summary>013 Baidu feed App: SdkManager.Init's product, the Baidu feed editor (XL_Edit_BaiduFeed).</summary>
+    BaiduFeed = XL_Edit_BaiduFeed,
+    /// <summary>013 Baidu feed App: the start mode it sets in AppConfig.StartProductType when started from the platform; no product code is known for it, so it takes 1010.</summary>
+    SaasBaidu = 1010,
   }
 }

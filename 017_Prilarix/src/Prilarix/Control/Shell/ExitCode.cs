@@ -18,5 +18,7 @@ namespace Prilarix.Control.Shell {
 		RestartShell = InitFail,
 		Error_传递参数执行错误 = InitFail,
 		StartError = InitFail,
+		// 013 Baidu feed App: a start from the platform whose user data cache fails to set up (no login); no code is known for it, so it takes 250.
+		WithOutLogin = 250,
 	}
 }

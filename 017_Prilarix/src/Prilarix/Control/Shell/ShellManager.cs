@@ -43,7 +43,7 @@ namespace Prilarix.Control.Shell
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void ToExit(ExitCode aCode, string aDesc = "")
+        public static void ToExit(ExitCode aCode = ExitCode.Success, string aDesc = "")
         {
             // A zero code exits without logging. Any other code is logged, with aDesc only when it
             // is non-empty.
