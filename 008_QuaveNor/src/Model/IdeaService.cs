@@ -36,7 +36,7 @@ namespace QuaveNor.Model
         /// <summary>
         /// 创意样式。
         /// </summary>
-        public Material Material { get; set; }
+        public QuaveNor.Baidu.Feed.Model.Material Material { get; set; }
         /// <summary>
         /// 物料支持的投放资源形式，取值含义：
         /// 0- Feed

@@ -419,7 +419,7 @@ namespace Prilarix.Baidu.Feed.Bll
             {
                 IdeaId = o[BaiduFeed.Idea.IdeaId],
                 GroupId = o[BaiduFeed.IdeaList.GroupId],
-                Material = MyJson.Deserialize<QuaveNor.Model.Material>(o[BaiduFeed.Idea.Material])
+                Material = MyJson.Deserialize<QuaveNor.Baidu.Feed.Model.Material>(o[BaiduFeed.Idea.Material])
             }).ToList();
         }
 
