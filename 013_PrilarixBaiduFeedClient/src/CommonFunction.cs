@@ -14,6 +14,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
 using System.Collections;
 using System.Linq;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
 
 namespace Prilarix.Baidu.Feed.Client

@@ -19,6 +19,9 @@ using System.Windows.Controls;
 using log4net;
 using System.Runtime;
 using FormStartPosition = System.Windows.Forms.FormStartPosition;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

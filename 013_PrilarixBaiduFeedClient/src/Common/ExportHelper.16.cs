@@ -10,6 +10,7 @@ using Prilarix.Baidu.Feed.Client.Controls.Progress;
 using static QuaveNor.Ellanix.Material;
 using QuaveNor.V3;
 using static QuaveNor.Ellanix.Account;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

@@ -14,6 +14,8 @@ using ExportType = Prilarix.Baidu.Feed.Client.Controls.ExportType;
 
 
 using Prilarix.Baidu.Feed.Bll;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

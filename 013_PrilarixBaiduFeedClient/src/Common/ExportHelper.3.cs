@@ -11,6 +11,9 @@ using Prilarix.Baidu.Feed.Client.Controls;
 using QuaveNor.Feed.Baidu;
 using Prilarix.Baidu.Feed.Bll;
 using QuaveNor.Ellanix;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

@@ -28,6 +28,8 @@ using System.Windows.Controls;
 using IO = System.IO;
 using BaiduFeedEnumManager = QuaveNor.Feed.Baidu.BaiduFeedEnumManager;
 using BApi = QuaveNor.Feed.Baidu.BaseApi;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

@@ -22,6 +22,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Threading;
 using QuaveNor.Ellanix;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

@@ -6,6 +6,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Threading;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls {
     /// <summary>

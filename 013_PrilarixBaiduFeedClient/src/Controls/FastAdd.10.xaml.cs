@@ -18,6 +18,9 @@ using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.ExControl;
 using CsvHelper;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

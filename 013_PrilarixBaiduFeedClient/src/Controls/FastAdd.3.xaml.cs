@@ -19,6 +19,7 @@ using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Data.V3.Baidufeed;
 using System.Windows.Controls.Primitives;
 using log4net;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -7,6 +7,7 @@ using Prilarix.Control;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Feed.Baidu;
 using System.Windows;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -463,7 +464,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // and before results are written back.
                     if (item.Group == null)
                     {
-                        item.Group = new QuaveNor.Feed.Baidu.Model.GroupEdit();
+                        item.Group = new GroupEdit();
                     }
 
                     if (item.Group.Ocpc == null)

@@ -14,6 +14,7 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.ExControl;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

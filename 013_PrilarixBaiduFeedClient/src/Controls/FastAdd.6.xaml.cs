@@ -23,6 +23,8 @@ using Prilarix.Baidu.Feed.Helper;
 using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using System.Drawing.Imaging;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -15,6 +15,7 @@ using Prilarix.Common;
 using System.Text.RegularExpressions;
 using Prilarix.Baidu.Feed.Client.Common;
 using System.Windows.Threading;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls {
     /// <summary>

@@ -10,6 +10,8 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.SDKV3.Feed.Baidu;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -14,6 +14,7 @@ using static QuaveNor.Ellanix.Account;
 using Prilarix.SDKV3.Ellanix;
 using Model = QuaveNor.Feed.Baidu.Model;
 using GroupService = QuaveNor.Baidu.Feed.Group;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

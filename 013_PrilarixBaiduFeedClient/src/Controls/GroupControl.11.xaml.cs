@@ -14,6 +14,7 @@ using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
 using System.Windows.Input;
 using Prilarix.SDKV3.Ellanix;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -15,6 +15,7 @@ using System.Linq;
 using System;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

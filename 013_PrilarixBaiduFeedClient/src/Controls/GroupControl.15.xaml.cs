@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FeedGroup = QuaveNor.Baidu.Feed.Group;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -13,6 +13,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Model;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

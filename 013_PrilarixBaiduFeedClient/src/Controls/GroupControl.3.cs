@@ -20,6 +20,7 @@ using Prilarix.SDKV3.Feed.Baidu;
 using Prilarix.SDKV3.Ellanix;
 using System.Drawing;
 using Prilarix.Data.V3.Ellanix;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -121,7 +122,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // selector returning groupid, and an apply step that sends UpdateGroup. Every
                     // other section in this file uses the same three-step shape.
                     return Prilarix.SDKV3.Feed.Baidu.RequestClient.Instance.ActiveGroupEditProgressV3(_RequestTags, selectedIndex, new EditAttr<string[], int[], List<int>>(_value,
-                        (IAccessAuthenticate account, Model.GroupEdit groupItem, string[] __value) =>
+                        (IAccessAuthenticate account, GroupEdit groupItem, string[] __value) =>
                         {
                             int add_trade = 0;
                             int add_city_id = 0;
@@ -144,7 +145,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         {
                             return item.groupid;
                         },
-                        (IAccessAuthenticate account, int groupid, Model.GroupEdit groupItem, string[] __value, EditActionBase<string[], int[], List<int>> action) =>
+                        (IAccessAuthenticate account, int groupid, GroupEdit groupItem, string[] __value, EditActionBase<string[], int[], List<int>> action) =>
                         {
                             int effectiveCount;
                             int invalidCount;
@@ -291,7 +292,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }, selectedIndex =>
                 {
                     return Prilarix.SDKV3.Feed.Baidu.RequestClient.Instance.ActiveGroupEditProgressV3(_RequestTags, selectedIndex, new EditAttr<string, int?, string>(value,
-                            (IAccessAuthenticate account, Model.GroupEdit groupItem, string _value) =>
+                            (IAccessAuthenticate account, GroupEdit groupItem, string _value) =>
                             {
 
                                 // ConvertRdLibraryFromString runs on groupItem before
@@ -306,7 +307,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             {
                                 return item.groupid;
                             },
-                            (IAccessAuthenticate account, int groupid, Model.GroupEdit groupItem, string _value, EditActionBase<string, int?, string> action) =>
+                            (IAccessAuthenticate account, int groupid, GroupEdit groupItem, string _value, EditActionBase<string, int?, string> action) =>
                             {
                                 int effectiveCount;
                                 int invalidCount;
@@ -359,7 +360,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 string value = "";
                 if(item != null)
                 {
-                    QuaveNor.Feed.Baidu.Model.GroupEdit groupEdit;
+                    GroupEdit groupEdit;
                     bool hasItem = TryGetGroupEdit(item.accountid, item.groupid, out groupEdit);
                     if (hasItem == false)
                     {
@@ -368,7 +369,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     }
 
                     // selectIndex is built here but never read afterward.
-                    var selectIndex = new SelectedIndex<QuaveNor.Feed.Baidu.Model.GroupEdit>((int)EPlatform.百度, item.accountid, new List<QuaveNor.Feed.Baidu.Model.GroupEdit> { groupEdit });
+                    var selectIndex = new SelectedIndex<GroupEdit>((int)EPlatform.百度, item.accountid, new List<GroupEdit> { groupEdit });
 
                     value = groupEdit.Audience.AutoExpansion.ToString();
                 }
@@ -409,7 +410,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }, selectedIndex =>
                 {
                     return Prilarix.SDKV3.Feed.Baidu.RequestClient.Instance.ActiveGroupEditProgressV3(_RequestTags, selectedIndex, new EditAttr<int, int?, int>(_value,
-                            (IAccessAuthenticate account, Model.GroupEdit groupItem, int __value) =>
+                            (IAccessAuthenticate account, GroupEdit groupItem, int __value) =>
                             {
 
                                 groupItem.Audience.AutoExpansion = __value;
@@ -419,7 +420,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             {
                                 return item.groupid;
                             },
-                            (IAccessAuthenticate account, int groupid, Model.GroupEdit groupItem, int __value, EditActionBase<int, int?, int> action) =>
+                            (IAccessAuthenticate account, int groupid, GroupEdit groupItem, int __value, EditActionBase<int, int?, int> action) =>
                             {
                                 int effectiveCount;
                                 int invalidCount;
@@ -515,7 +516,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // again with empty entries removed. Text after the first comma in Data is
                     // never used. For example, "1,2" yields [1].
                     return Prilarix.SDKV3.Feed.Baidu.RequestClient.Instance.ActiveGroupEditProgressV3(_RequestTags, selectedIndex, new EditAttr<string[], int?, string>(_value,
-                            (IAccessAuthenticate account, Model.GroupEdit groupItem, string[] __value) =>
+                            (IAccessAuthenticate account, GroupEdit groupItem, string[] __value) =>
                             {
 
                                 groupItem.Audience.Education = Prilarix.Common.MyConvert.ToInt(__value[0].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), new List<int>()).ToArray();
@@ -525,7 +526,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             {
                                 return item.groupid;
                             },
-                            (IAccessAuthenticate account, int groupid, Model.GroupEdit groupItem, string[] __value, EditActionBase<string[], int?, string> action) =>
+                            (IAccessAuthenticate account, int groupid, GroupEdit groupItem, string[] __value, EditActionBase<string[], int?, string> action) =>
                             {
                                 int effectiveCount;
                                 int invalidCount;
@@ -578,7 +579,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 string value = "";
                 if (item != null)
                 {
-                    QuaveNor.Feed.Baidu.Model.GroupEdit groupEdit;
+                    GroupEdit groupEdit;
                     bool hasItem = TryGetGroupEdit(item.accountid, item.groupid, out groupEdit);
                     if (hasItem == false)
                     {
@@ -587,7 +588,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     }
 
                     // selectIndex is built but never used.
-                    var selectIndex = new SelectedIndex<QuaveNor.Feed.Baidu.Model.GroupEdit>((int)EPlatform.百度, item.accountid, new List<QuaveNor.Feed.Baidu.Model.GroupEdit> { groupEdit });
+                    var selectIndex = new SelectedIndex<GroupEdit>((int)EPlatform.百度, item.accountid, new List<GroupEdit> { groupEdit });
 
                     value = Prilarix.Common.MyJson.SerializeObject(groupEdit.Audience.LifeStage);
 
@@ -631,7 +632,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }, selectedIndex =>
                 {
                     return Prilarix.SDKV3.Feed.Baidu.RequestClient.Instance.ActiveGroupEditProgressV3(_RequestTags, selectedIndex, new EditAttr<string[], int?, string>(_value,
-                            (IAccessAuthenticate account, Model.GroupEdit groupItem, string[] __value) =>
+                            (IAccessAuthenticate account, GroupEdit groupItem, string[] __value) =>
                             {
 
                                 groupItem.Audience.LifeStage = LifeStage.ConvertFromStringArray(__value);
@@ -641,7 +642,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             {
                                 return item.groupid;
                             },
-                            (IAccessAuthenticate account, int groupid, Model.GroupEdit groupItem, string[] __value, EditActionBase<string[], int?, string> action) =>
+                            (IAccessAuthenticate account, int groupid, GroupEdit groupItem, string[] __value, EditActionBase<string[], int?, string> action) =>
                             {
                                 int effectiveCount;
                                 int invalidCount;
@@ -729,7 +730,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }, selectedIndex =>
                 {
                     return Prilarix.SDKV3.Feed.Baidu.RequestClient.Instance.ActiveGroupEditProgressV3(_RequestTags, selectedIndex, new EditAttr<int, int?, int>(_value,
-                            (IAccessAuthenticate account, Model.GroupEdit groupItem, int __value) =>
+                            (IAccessAuthenticate account, GroupEdit groupItem, int __value) =>
                             {
 
                                 groupItem.Audience.Net = __value;
@@ -739,7 +740,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             {
                                 return item.groupid;
                             },
-                            (IAccessAuthenticate account, int groupid, Model.GroupEdit groupItem, int __value, EditActionBase<int, int?, int> action) =>
+                            (IAccessAuthenticate account, int groupid, GroupEdit groupItem, int __value, EditActionBase<int, int?, int> action) =>
                             {
                                 int effectiveCount;
                                 int invalidCount;
@@ -850,7 +851,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // group. Each group's Device, AndroidVersion and IosVersion are replaced
                     // together, never merged.
                     return Prilarix.SDKV3.Feed.Baidu.RequestClient.Instance.ActiveGroupEditProgressV3(_RequestTags, selectedIndex, new EditAttr<VersionEditModel, VersionEditModel, VersionEditModel>(_version,
-                            (IAccessAuthenticate account, Model.GroupEdit groupItem, VersionEditModel __version) =>
+                            (IAccessAuthenticate account, GroupEdit groupItem, VersionEditModel __version) =>
                             {
 
                                 groupItem.Audience.AndroidVersion = Prilarix.Common.MyConvert.ToInt(_Android, new List<int>()).ToArray();
@@ -862,7 +863,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             {
                                 return item.groupid;
                             },
-                            (IAccessAuthenticate account, int groupid, Model.GroupEdit groupItem, VersionEditModel __version, EditActionBase<VersionEditModel, VersionEditModel, VersionEditModel> action) =>
+                            (IAccessAuthenticate account, int groupid, GroupEdit groupItem, VersionEditModel __version, EditActionBase<VersionEditModel, VersionEditModel, VersionEditModel> action) =>
                             {
                                 int effectiveCount;
                                 int invalidCount;

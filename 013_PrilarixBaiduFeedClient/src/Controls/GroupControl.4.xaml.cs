@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 #pragma warning disable CS1591
 

@@ -14,6 +14,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -204,7 +205,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ApplyBid(QuaveNor.Feed.Baidu.Model.GroupEdit mm, double value, int priceType, int pricecType)
+        private void ApplyBid(GroupEdit mm, double value, int priceType, int pricecType)
         {
             // Only pricecType 3 distinguishes price types: 0 sets Bid, 1 sets OcpcBid, 2 sets
             // DeepOcpcBid, and any other priceType changes nothing. Types 1 and 2 assume mm.Ocpc

@@ -22,6 +22,7 @@ using Field = QuaveNor.Feed.Baidu.Model.GroupInfo.INFeild;
 using ListType = System.Collections.Generic.List<Prilarix.ExControl.MSearchColumnType>;
 using static Prilarix.ExControl.MSearchColumnType;
 using QuaveNor.Ellanix;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls

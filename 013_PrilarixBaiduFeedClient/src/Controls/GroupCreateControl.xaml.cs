@@ -13,6 +13,7 @@ using QuaveNor.Ellanix;
 using Prilarix.Baidu.Feed.Client.Controls.Common.AddName;
 using Prilarix.Baidu.Feed.Client.Controls.Target;
 using Prilarix.Baidu.Feed.Client.Common;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -17,6 +17,7 @@ using Prilarix.Data.V3;
 using Prilarix.Baidu.Feed.Bll;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -295,7 +296,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // The result is tagged with 9, the same value passed to BPlan.SelectPlan when
                 // loading, along with the account id.
                 return Result.Success(new List<SelectedIndex<GroupEdit>>() {
-                    new SelectedIndex<SDK.Feed.Baidu.Model.GroupEdit>(9,this.m_AccountId,new List<SDK.Feed.Baidu.Model.GroupEdit>(){vGroup})
+                    new SelectedIndex<GroupEdit>(9,this.m_AccountId,new List<GroupEdit>(){vGroup})
                 });
             }
             catch (Exception ex)

@@ -15,6 +15,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     public partial class IdeaControl : MainControlContent

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls;
 

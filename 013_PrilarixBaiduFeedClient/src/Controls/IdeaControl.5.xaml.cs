@@ -35,6 +35,7 @@ using System.Windows.Input;
 using Window = System.Windows.Window;
 using Prilarix.Login.V3;
 using System.CodeDom;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -58,7 +59,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             int quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Feed, EOperationType.Add);
             // Each chunk holds at most quantityLimit items and becomes its own progress step; with
             // 250 selected ideas and a limit of 100 that gives chunks of 100, 100 and 50.
-            var splitItem = ListSplitHelper<SDK.Feed.Baidu.Model.IdeaEdit>.SplitByCount(item.keys, quantityLimit);
+            var splitItem = ListSplitHelper<IdeaEdit>.SplitByCount(item.keys, quantityLimit);
 
             List<IProgress> progressList = new List<IProgress>();
             foreach (var idList in splitItem)
@@ -110,7 +111,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     // Only IdeaId and Pause are set; every other field of the edit keeps its
                     // default.
-                    ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ideaInfo = QuaveNor.Feed.Baidu.Idea.Edit(item.accId, idList.Select(it => new SDK.Feed.Baidu.Model.IdeaEdit()
+                    ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ideaInfo = QuaveNor.Feed.Baidu.Idea.Edit(item.accId, idList.Select(it => new IdeaEdit()
                     {
                         Pause = value,
                         IdeaId = it
@@ -179,7 +180,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// itemSet receives an empty IdeaEdit and the idea id, and has to set IdeaId itself,
         /// because nothing else fills the edit before it is sent.
         /// </summary>
-        List<IProgress> BatchItemEdits(SelectedIndex<long> item, Action<QuaveNor.Feed.Baidu.Model.IdeaEdit, long> itemSet)
+        List<IProgress> BatchItemEdits(SelectedIndex<long> item, Action<IdeaEdit, long> itemSet)
         {
             int quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Feed, EOperationType.Add);
             var splitItem = ListSplitHelper<long>.SplitByCount(item.keys, quantityLimit);
@@ -192,7 +193,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ideaInfo = QuaveNor.Feed.Baidu.Idea.Edit(item.accId, idList.Select(it =>
                     {
-                        var a = new QuaveNor.Feed.Baidu.Model.IdeaEdit();
+                        var a = new IdeaEdit();
                         itemSet(a, it);
                         return a;
                     }).ToArray());
@@ -292,7 +293,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
-                    ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ideaInfo = QuaveNor.Feed.Baidu.Idea.Edit(item.accId, idList.Select(it => new SDK.Feed.Baidu.Model.IdeaEdit()
+                    ReturnArray<QuaveNor.Feed.Baidu.Model.IdeaInfo> ideaInfo = QuaveNor.Feed.Baidu.Idea.Edit(item.accId, idList.Select(it => new IdeaEdit()
                     {
                         IdeaId = MyConvert.ToLong(it.Key, 0L)
                     }).ToArray());
@@ -505,7 +506,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
             var splitItem = PlanCopy.GetSelectedByPlanType(itemAdd, (it) =>
              {
-                 return QuaveNor.Feed.Baidu.Idea.Add(it.accId, it.keys.Select(it1 => new QuaveNor.Feed.Baidu.Model.IdeaEdit()
+                 return QuaveNor.Feed.Baidu.Idea.Add(it.accId, it.keys.Select(it1 => new IdeaEdit()
                  {
                      IdeaId = it1.IdeaId
                  }).ToArray());

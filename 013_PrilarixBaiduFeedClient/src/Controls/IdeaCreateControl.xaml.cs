@@ -18,6 +18,7 @@ using System.Windows.Controls;
 using QuaveNor.Feed.Baidu;
 using Prilarix.Baidu.Feed.Bll;
 using QuaveNor.Thumbnail;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

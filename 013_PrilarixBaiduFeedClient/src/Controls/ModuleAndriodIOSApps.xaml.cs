@@ -10,6 +10,7 @@ using QuaveNor.Feed.Baidu;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Baidu.Feed.Client.Controls;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

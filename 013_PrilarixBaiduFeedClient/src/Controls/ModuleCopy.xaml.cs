@@ -21,6 +21,9 @@ using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using System.Windows.Interop;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -15,6 +15,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -9,6 +9,7 @@ using Prilarix.Baidu.Feed.Client.Controls.Models;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

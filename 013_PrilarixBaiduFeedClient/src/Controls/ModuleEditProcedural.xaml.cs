@@ -17,13 +17,14 @@ using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Thumbnail;
 using Prilarix.Data.V3.Baidufeed;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     /// <summary>
     /// 程序化创意编辑
     /// </summary>
-    public partial class ModuleEditProcedural : UserControlPopup, IResultFilter<SDK.Feed.Baidu.Model.IdeaEdit>
+    public partial class ModuleEditProcedural : UserControlPopup, IResultFilter<IdeaEdit>
     {
         #region Prop
 
@@ -33,7 +34,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         public System.Func<List<string>> GetFTypes;
         public List<string> gettyoes;
-        private SDK.Feed.Baidu.Model.IdeaEdit mDataSource;
+        private IdeaEdit mDataSource;
         private long accountId;
         List<IdeaContent> ideaContents = new List<IdeaContent>();
         List<string> imageSingles = new List<string>();
@@ -50,7 +51,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// 结果集
         /// </summary>
-        public Result<SDK.Feed.Baidu.Model.IdeaEdit> Result { get; private set; } = new Result<SDK.Feed.Baidu.Model.IdeaEdit>();
+        public Result<IdeaEdit> Result { get; private set; } = new Result<IdeaEdit>();
 
         #endregion
 
@@ -299,7 +300,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// 设置值
         /// </summary>
-        public Result<SDK.Feed.Baidu.Model.IdeaEdit> GetValue()
+        public Result<IdeaEdit> GetValue()
         {
             // Lengths here are byte counts in the system ANSI code page, not character counts. On
             // a double-byte Chinese code page each Chinese character counts 2 and each ASCII
@@ -562,7 +563,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// 写入值
         /// </summary>
         /// <param name="data"></param>
-        public void SetValue(SDK.Feed.Baidu.Model.IdeaEdit data)
+        public void SetValue(IdeaEdit data)
         {
             try
             {

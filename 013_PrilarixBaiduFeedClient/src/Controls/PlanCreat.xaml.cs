@@ -14,6 +14,7 @@ using QuaveNor.Feed.Baidu;
 using Prilarix.Baidu.Client.Controls;
 using Prilarix.ExControl;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -534,7 +535,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             _smartCreatePreviewItemModel.PlanTempName = _planname;
             // Budgets under 50 are sent as null, so the Defalut type (0) and, for example, 30 send
             // no budget, while 80 is sent as 80. The plan is created paused.
-            _smartCreatePreviewItemModel.Plan = new QuaveNor.Feed.Baidu.Model.PlanEdit
+            _smartCreatePreviewItemModel.Plan = new PlanEdit
             {
                 Subject = mSubJect,
                 Budget = PlanModel.Budget < 50 ? null : PlanModel.Budget,

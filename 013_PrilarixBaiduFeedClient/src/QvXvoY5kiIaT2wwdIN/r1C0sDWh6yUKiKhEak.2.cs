@@ -13,6 +13,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using ImageFileInfo = QuaveNor.Baidu.Feed.Model.ImageFileInfo;
 using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace QvXvoY5kiIaT2wwdIN
 {

@@ -9,6 +9,8 @@ using Prilarix.Baidu.Feed;
 using Prilarix.Baidu.Feed.Client.Controls;
 using System.Collections.Generic;
 using QuaveNor.Feed.Baidu.Model;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
 namespace QvXvoY5kiIaT2wwdIN{
 	internal partial class r1C0sDWh6yUKiKhEak

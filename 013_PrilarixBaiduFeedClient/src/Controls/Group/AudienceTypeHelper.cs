@@ -7,6 +7,7 @@ using QuaveNor.Feed.Baidu.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Group
 {

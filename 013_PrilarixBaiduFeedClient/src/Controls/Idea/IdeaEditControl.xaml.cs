@@ -15,6 +15,7 @@ using QuaveNor.Feed.Baidu.Model;
 using QuaveNor;
 using System.Windows.Markup;
 using Prilarix.Baidu.Feed.Client.Controls.Idea;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Idea
 {

@@ -24,6 +24,9 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {

@@ -14,6 +14,9 @@ using QuaveNor.Model;
 using System;
 using Prilarix.Login.V3;
 using System.Windows;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {

@@ -29,6 +29,9 @@ using CsvHelper.TypeConversion;
 using File = System.IO.File;
 using CsvHelper.Configuration;
 using System.Windows.Controls;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {
@@ -249,8 +252,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // Plans, groups and ideas are all read before any upload starts; groups and ideas
             // serve only to find idea ids for each plan.
             List<PlanEdit> planUploadModes = GetPlanUploadModes();
-            List<QuaveNor.Feed.Baidu.Model.GroupEdit> groups = GetGroupUploadModes();
-            List<QuaveNor.Feed.Baidu.Model.IdeaEdit> ideas = GetIdeaUploadModes();
+            List<GroupEdit> groups = GetGroupUploadModes();
+            List<IdeaEdit> ideas = GetIdeaUploadModes();
             // Counts groups and ideas as well as plans, yet the loop below increments
             // publishSuccessCount at most once per plan.
             var allCount = groups.Count + planUploadModes.Count + ideas.Count;

@@ -11,6 +11,9 @@ using QuaveNor.Feed.Baidu.Model;
 using log4net;
 using System;
 using System.Collections.Generic;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {
@@ -88,16 +91,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 
             public List<Result<Prilarix.Baidu.Feed.Client.Controls.Models.ModuleAccountCopyItem>> results;
 
-            public List<QuaveNor.Feed.Baidu.Model.GroupEdit> groups;
+            public List<GroupEdit> groups;
 
-            public List<QuaveNor.Feed.Baidu.Model.IdeaEdit> ideas;
+            public List<IdeaEdit> ideas;
 
             public ModuleNewCopy owner;
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public PlanPublisher() => SSKpYEpdHiRQBoi8Wt.GSInWWoWKdyPJjwPlP.EXymwMPzQsuMF();
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal void PublishPlan(QuaveNor.Feed.Baidu.Model.PlanEdit plan)
+            internal void PublishPlan(PlanEdit plan)
             {
                 // Any exception below, including one from a lookup or an index, is logged once at
                 // the end and stops the rest of this plan, its groups and its ideas.
@@ -198,7 +201,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 
                     // Groups are matched on the source plan id, which is why a failed group add
                     // below has to put that id back.
-                    foreach (QuaveNor.Feed.Baidu.Model.GroupEdit tGroup in groups.FindAll(planFilter.IsGroupOfPlan))
+                    foreach (GroupEdit tGroup in groups.FindAll(planFilter.IsGroupOfPlan))
                     {
                         GroupFilter groupFilter = new GroupFilter();
                         count = publishCount;
@@ -297,7 +300,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                         // GroupId is overwritten, or the match would fail.
                         List<IdeaEdit> groupIdeas = ideas.FindAll(groupFilter.IsIdeaOfGroup);
                         var ideaSuccessCount = 0;
-                        foreach (QuaveNor.Feed.Baidu.Model.IdeaEdit tIdea in groupIdeas)
+                        foreach (IdeaEdit tIdea in groupIdeas)
                         {
                             IdeaFilter ideaFilter = new IdeaFilter();
                             count = publishCount;
@@ -388,7 +391,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal bool IsGroupOfPlan(QuaveNor.Feed.Baidu.Model.GroupEdit candidate)
+            internal bool IsGroupOfPlan(GroupEdit candidate)
             {
                 long? num = candidate.PlanId;
                 long? num2 = oldPlanId;
@@ -414,7 +417,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal bool IsIdeaOfGroup(QuaveNor.Feed.Baidu.Model.IdeaEdit candidate)
+            internal bool IsIdeaOfGroup(IdeaEdit candidate)
             {
                 long? num = candidate.GroupId;
                 long? num2 = oldGroupId;
@@ -441,7 +444,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 
         private sealed class PlanItemFilter
         {
-            public QuaveNor.Feed.Baidu.Model.PlanEdit item;
+            public PlanEdit item;
 
             public Func<Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models.NewCopyDataItem, bool> predicate;
 
@@ -496,7 +499,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 
         private sealed class GroupItemFilter
         {
-            public QuaveNor.Feed.Baidu.Model.GroupEdit item;
+            public GroupEdit item;
 
             public Func<Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models.NewCopyDataItem, bool> predicate;
 
@@ -564,7 +567,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 
         private sealed class IdeaItemFilter
         {
-            public QuaveNor.Feed.Baidu.Model.IdeaEdit item;
+            public IdeaEdit item;
 
             public Func<Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models.NewCopyDataItem, bool> predicate;
 

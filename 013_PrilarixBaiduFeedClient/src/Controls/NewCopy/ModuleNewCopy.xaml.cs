@@ -32,6 +32,7 @@ using LogHelper = QuaveNor.LogHelper;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Cloud;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {

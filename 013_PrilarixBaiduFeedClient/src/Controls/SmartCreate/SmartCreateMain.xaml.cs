@@ -12,6 +12,7 @@ using Prilarix.Baidu.Client.Controls;
 using Prilarix.Baidu.Client.Controls.SmartCreate.Model;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate
 {

@@ -10,6 +10,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon
 {
@@ -366,7 +368,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
                     // is.
                     plName = plName.Remove(plName.Length - 1);
                 }
-                model.Plan = new SDK.Feed.Baidu.Model.PlanEdit()
+                model.Plan = new PlanEdit()
                 {
                     CampaignType = (int)modelLevel.CampaignType,
                     PlanName = plName,
@@ -392,7 +394,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
                 model.PlanTemplate.TemplateName = pl.TemplateName;
 
 
-                model.Group = new SDK.Feed.Baidu.Model.GroupEdit()
+                model.Group = new GroupEdit()
                 {
                     AtpFeedId = tg.AudienceId,
                     Audience = tg.Audience,

@@ -6,6 +6,9 @@ using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Baidu.Feed.Model;
 using System.Collections.Generic;
+using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Client.Controls
 {
