@@ -8,6 +8,9 @@ using log4net;
 using QuaveNor;
 using QuaveNor.Ellanix;
 using System.Windows;
+using IpcReqHead = Prilarix.IPC.IpcReqHead;
+using ReqAddAcc = Prilarix.IPC.ReqAddAcc;
+using ReqDeleteAcc = Prilarix.IPC.ReqDeleteAcc;
 
 
 

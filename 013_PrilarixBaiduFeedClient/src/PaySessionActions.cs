@@ -4,6 +4,9 @@ using Prilarix.Common;
 using Prilarix.Baidu.Feed.Client.Common;
 using log4net;
 using QuaveNor.Ellanix;
+using IpcReqHead = Prilarix.IPC.IpcReqHead;
+using ReqPayComplete = Prilarix.IPC.ReqPayComplete;
+using ReqUpdateSession = Prilarix.IPC.ReqUpdateSession;
 
 namespace Prilarix.Baidu.Feed.Client
 {

@@ -8,6 +8,9 @@ using Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using IpcReqHead = Prilarix.IPC.IpcReqHead;
+using ReqAddAcc = Prilarix.IPC.ReqAddAcc;
+using ReqDeleteAcc = Prilarix.IPC.ReqDeleteAcc;
 
 namespace AccountEvents
 {

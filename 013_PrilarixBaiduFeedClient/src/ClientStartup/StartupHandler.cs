@@ -10,6 +10,10 @@ using PaymentSessionEvents;
 using Logging;
 using System.Linq;
 using QuaveNor;
+using IpcReqHead = Prilarix.IPC.IpcReqHead;
+using ReqAddAcc = Prilarix.IPC.ReqAddAcc;
+using ReqDeleteAcc = Prilarix.IPC.ReqDeleteAcc;
+using ReqPayComplete = Prilarix.IPC.ReqPayComplete;
 
 namespace ClientStartup
 {

@@ -62,10 +62,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         #region 线程
 
-        private Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue SynImageTask;
-        private Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue MaterialImageTask;
-        private Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue RecentImageTask;
-        private Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue RecommendedImageTask;
+        private Prilarix.ExControl.Models.ExLIFOTaskQueue SynImageTask;
+        private Prilarix.ExControl.Models.ExLIFOTaskQueue MaterialImageTask;
+        private Prilarix.ExControl.Models.ExLIFOTaskQueue RecentImageTask;
+        private Prilarix.ExControl.Models.ExLIFOTaskQueue RecommendedImageTask;
 
         #endregion
 
@@ -93,10 +93,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             #region 线程
 
-            SynImageTask = new Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue(SynImageTask_Execute);
-            MaterialImageTask = new Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue(MaterialImageTask_Execute);
-            RecentImageTask = new Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue(RecentImageTask_Execute);
-            RecommendedImageTask = new Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue(RecommendedImageTask_Execute);
+            SynImageTask = new Prilarix.ExControl.Models.ExLIFOTaskQueue(SynImageTask_Execute);
+            MaterialImageTask = new Prilarix.ExControl.Models.ExLIFOTaskQueue(MaterialImageTask_Execute);
+            RecentImageTask = new Prilarix.ExControl.Models.ExLIFOTaskQueue(RecentImageTask_Execute);
+            RecommendedImageTask = new Prilarix.ExControl.Models.ExLIFOTaskQueue(RecommendedImageTask_Execute);
 
             #endregion
 

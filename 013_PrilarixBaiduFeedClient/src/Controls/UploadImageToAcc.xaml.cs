@@ -17,6 +17,7 @@ using Prilarix.Baidu.Feed.Client.Common;
 using static QuaveNor.Ellanix.Cloud;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Data.V3.Baidufeed;
+using MFileInfo = QuaveNor.Ellanix.Cloud.MFileInfo;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

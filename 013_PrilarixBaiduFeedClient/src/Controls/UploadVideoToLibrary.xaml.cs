@@ -9,6 +9,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
 using static QuaveNor.Ellanix.Cloud;
+using MFileInfo = QuaveNor.Ellanix.Cloud.MFileInfo;
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     /// <summary>

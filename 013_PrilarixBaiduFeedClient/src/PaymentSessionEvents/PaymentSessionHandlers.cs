@@ -3,6 +3,8 @@ using Prilarix.Baidu.Feed.Client.Common.ClientShell.Actions;
 using Prilarix.Common;
 using Logging;
 using System;
+using IpcReqHead = Prilarix.IPC.IpcReqHead;
+using ReqUpdateSession = Prilarix.IPC.ReqUpdateSession;
 
 namespace PaymentSessionEvents
 {
