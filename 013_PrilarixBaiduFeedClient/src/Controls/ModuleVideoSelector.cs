@@ -46,8 +46,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private List<string> imageExtensionsWantToLoad = new List<string>() { ".video-thumb", ".jpg", ".png", ".jpeg" };
         private Prilarix.ExControl.Models.ExLIFOTaskQueue taskQueue = new Prilarix.ExControl.Models.ExLIFOTaskQueue();
         private bool videoLoadCancel;
-        private Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue loadThumbnailTaskQueue;
-        private Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue loadVideoAllTaskQueue;
+        private Prilarix.ExControl.Models.ExLIFOTaskQueue loadThumbnailTaskQueue;
+        private Prilarix.ExControl.Models.ExLIFOTaskQueue loadVideoAllTaskQueue;
 
         public ModuleVideoSelector()
         {
@@ -109,8 +109,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             // Each queue runs its loader for the latest request. Both are cleared when the host
             // window closes.
-            loadThumbnailTaskQueue = new Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue(new Action<TaskQueueState>(LoadVideosFromLocal));
-            loadVideoAllTaskQueue = new Prilarix.ExControl.Models.ExPrilarix.ExControl.Models.ExLIFOTaskQueue(new Action<TaskQueueState>(LoadMaterialVideos));
+            loadThumbnailTaskQueue = new Prilarix.ExControl.Models.ExLIFOTaskQueue(new Action<TaskQueueState>(LoadVideosFromLocal));
+            loadVideoAllTaskQueue = new Prilarix.ExControl.Models.ExLIFOTaskQueue(new Action<TaskQueueState>(LoadMaterialVideos));
             this.search_Resouce.TextChanged += new TextChangedEventHandler(search_Resouce_TextChanged);
             this.JwButton_Select2.Click += new RoutedEventHandler(JwButton_Select_Click);
             this.MyItemsControl.Drop += new DragEventHandler(MyStackPanel_Drop);

@@ -19,7 +19,7 @@ namespace PaymentSessionEvents
         /// </summary>
         /// <param name="head"></param>
         /// <param name="request"></param>
-        internal static void HandlePayComplete(Privonex.IPC.SDK.Model.IpcReqHead head, Privonex.IPC.SDK.Model.Soft.ReqPayComplete request)
+        internal static void HandlePayComplete(IpcReqHead head, Prilarix.IPC.ReqPayComplete request)
         {
             try
             {
