@@ -9,6 +9,8 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Model;
+using Elements = QuaveNor.Baidu.Feed.Model.Elements;
+using PictureInfo = QuaveNor.Baidu.Feed.Model.PictureInfo;
 
 namespace Prilarix.Baidu.Feed.Bll
 {
