@@ -3,6 +3,8 @@ using Prilarix.Baidu.Feed.Client.Common.ClientShell.Actions;
 using Prilarix.Common;
 using Logging;
 using System;
+using IpcReqHead = Prilarix.IPC.IpcReqHead;
+using ReqUpdateSession = Prilarix.IPC.ReqUpdateSession;
 
 namespace PaymentSessionEvents
 {
@@ -17,7 +19,7 @@ namespace PaymentSessionEvents
         /// </summary>
         /// <param name="head"></param>
         /// <param name="request"></param>
-        internal static void HandlePayComplete(Privonex.IPC.SDK.Model.IpcReqHead head, Privonex.IPC.SDK.Model.Soft.ReqPayComplete request)
+        internal static void HandlePayComplete(IpcReqHead head, Prilarix.IPC.ReqPayComplete request)
         {
             try
             {
