@@ -39,6 +39,18 @@ namespace Prilarix.KuaiShou
 			});
 		}
 
+		// The client's screens and App call the control-first form (control, action, method name, flag):
+		// it is Prilarix.Control.InvokeHelper's, which these forward to.
+		public static void Invoke(DispatcherObject aControl, Action aAction, string aMethodName = "", int ignoreDispatcherObjectNullNotOk = 0)
+		{
+			Prilarix.Control.InvokeHelper.Invoke(aControl, aAction, aMethodName, ignoreDispatcherObjectNullNotOk);
+		}
+
+		public static void BeginInvoke(DispatcherObject aControl, Action aAction, string aMethodName = "", int ignoreDispatcherObjectNullNotOk = 0)
+		{
+			Prilarix.Control.InvokeHelper.BeginInvoke(aControl, aAction, aMethodName, ignoreDispatcherObjectNullNotOk);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void Invoke(Action aAction, DispatcherObject aControl = null, bool checkAccess = true, DispatcherPriority aPriority = DispatcherPriority.Normal)
 		{

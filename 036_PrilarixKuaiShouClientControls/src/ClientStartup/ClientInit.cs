@@ -3,6 +3,7 @@ using Prilarix.KuaiShou;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Windows;
+using MUserCache = QuaveNor.Ellanix.User.MUserCache;
 
 namespace ClientStartup
 {
@@ -43,7 +44,7 @@ namespace ClientStartup
                     Prilarix.Control.Log.Log.Instance.Error("请求 获取启动参数 失败:" + MyJson.SerializeObject(resStartParam));
 
                     //失败 回复软件端
-                    Prilarix.Control.IPC.IpcClient.Request.Soft.AppLoadComplete(new Prilarix.Control.IPC.ReqAppLoadComplete { Result = false });
+                    Prilarix.Control.IPC.IpcClient.Request.Soft.AppLoadComplete(new Prilarix.IPC.ReqAppLoadComplete { Result = false });
 
                     return false;
                 }

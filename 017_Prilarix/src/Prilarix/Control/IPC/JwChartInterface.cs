@@ -21,6 +21,8 @@ namespace Prilarix.Control.IPC {
 	public enum EIpcStatus {
 		Success = 0,
 		Failure = 1,
+		// 036 ClientInit: a failed start-parameter request.
+		Fail = Failure,
 	}
 
 	public enum EPipeProtocol {

@@ -18,5 +18,7 @@ namespace Prilarix.Control.Shell {
 		RestartShell = InitFail,
 		Error_传递参数执行错误 = InitFail,
 		StartError = InitFail,
+		// 036 ClientInit.OnDisconnected: the shell connection is lost (IPC disconnected).
+		UnconcludedExit = IpcDisconnected,
 	}
 }

@@ -41,7 +41,7 @@ namespace Prilarix.KuaiShou.Client
 				        // The download pools start only after the SDK is initialized. The
 				        // arguments give the worker count, 10 for accounts and reports and 5 for
 				        // media.
-				        SdkManager.Init(AppConfig.ProgramType, AppConfig.ProgramVersion.ToString());
+				        SdkManager.Init(AppConfig.ProductType, AppConfig.ProgramVersion.ToString());
 				        AppConfig.DownAccountPool.StartAutoRun(10);
 				        AppConfig.DownReportPool.StartAutoRun(10);
 				        AppConfig.DownMaterialVideoPool.StartAutoRun(5);
@@ -79,7 +79,7 @@ namespace Prilarix.KuaiShou.Client
 					          string text2 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Prilarix.KuaiShou.Shell.exe");
 					          if (File.Exists(text2))
 					          {
-						            ProcessStartInfo startInfo = new ProcessStartInfo(text2, "--product=" + ((int)AppConfig.DefaultProductType).ToString());
+						            ProcessStartInfo startInfo = new ProcessStartInfo(text2, "--product=" + ((int)AppConfig.ProductType).ToString());
 						            Process.Start(startInfo);
 						            ShellManager.ToExit(ExitCode.Normal, "");
 					          }
