@@ -82,7 +82,7 @@ namespace Prilarix.KuaiShou.Client
 			      // is loaded.
 			      if (AppConfig.StartProductType == EProduct.薯店)
 			      {
-				        LiveToolMsgHelper.SendHandle(AppConfig.SelfHandle.ToString(), true);
+				        ClientIpc.IpcSoft.ReplyLoadComplete(AppConfig.SelfHandle.ToString(), true);
 			      }
 		    }
 
@@ -115,7 +115,7 @@ namespace Prilarix.KuaiShou.Client
 		    private static DBSetting GetDbSetting(string name)
 		    {
 			      string dbFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "data.db");
-			      return new DBSetting(SqlType.SQLite, dbFilePath);
+			      return new DBSetting(SqlType.Sqlite, dbFilePath);
 		    }
 
 		    [MethodImpl(MethodImplOptions.NoInlining)]
