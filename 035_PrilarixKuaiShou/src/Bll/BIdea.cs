@@ -10,6 +10,9 @@ namespace Prilarix.KuaiShou.Bll
     using QuaveNor;
     using QuaveNor.Feed.Kuaishou;
     using QuaveNor.Feed.Kuaishou.Model;
+    // The Kuaishou SDK (003 Video, Tool) hands these back as 008's model classes.
+    using VideoFileInfo = QuaveNor.Kuaishou.Model.VideoFileInfo;
+    using ConvInfo = QuaveNor.Kuaishou.Model.ConvInfo;
     #endregion
 
     /// <summary>
