@@ -1,5 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control.IPC;
+using ReqAppLoadComplete = Prilarix.IPC.ReqAppLoadComplete;
+using ReqGotoApp = Prilarix.IPC.ReqGotoApp;
 using System;
 
 namespace ClientIpc
