@@ -20,5 +20,7 @@ namespace Prilarix.Control.Shell {
 		StartError = InitFail,
 		// 013 Baidu feed App: a start from the platform whose user data cache fails to set up (no login); no code is known for it, so it takes 250.
 		WithOutLogin = 250,
+		// 036 ClientInit.OnDisconnected: the shell connection is lost (IPC disconnected).
+		UnconcludedExit = IpcDisconnected,
 	}
 }
