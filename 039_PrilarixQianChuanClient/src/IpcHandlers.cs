@@ -8,6 +8,9 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.QianChuan.Log;
 using SDKV4 = QuaveNor.Ellanix.V4;
 
+// In a namespace: a global class IpcHandlers clashes with the namespace IpcHandlers (013, 015).
+namespace Prilarix.QianChuan.Client
+{
 /// <summary>
 /// Client Ipc Method Implement.
 /// </summary>
@@ -41,4 +44,5 @@ class IpcHandlers
             LoggerHelper.Error("IpcHead_Define_UpdateSession", ex);
         }
     }
+}
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Model;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.QianChuan.Client.Common
 {

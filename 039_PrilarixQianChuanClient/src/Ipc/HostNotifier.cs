@@ -1,6 +1,8 @@
 using System;
 using Prilarix.Common;
 using Prilarix.Control.IPC;
+using ReqAppLoadComplete = Prilarix.IPC.ReqAppLoadComplete;
+using ReqGotoApp = Prilarix.IPC.ReqGotoApp;
 using Prilarix.QianChuan.Client.Common;
 
 namespace Prilarix.QianChuan.Client.Ipc

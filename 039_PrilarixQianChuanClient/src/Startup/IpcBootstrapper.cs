@@ -1,10 +1,13 @@
 using System;
 using Prilarix.Common;
 using Prilarix.Control.IPC;
+using ResGetStartParam = Prilarix.IPC.ResGetStartParam;
+using ReqAppLoadComplete = Prilarix.IPC.ReqAppLoadComplete;
 using Prilarix.Control.Shell;
 using Prilarix.QianChuan;
 using Prilarix.QianChuan.Client.Common;
 using Prilarix.QianChuan.Client.Common.ClientShell;
+using Prilarix.QianChuan.Client.CrossPlatform.ServiceCore;
 using QuaveNor.Ellanix.V4;
 
 namespace Prilarix.QianChuan.Client.Startup
@@ -28,9 +31,9 @@ namespace Prilarix.QianChuan.Client.Startup
 				// connecting are not missed.
 				IpcClient.ConnectedEvent = OnConnected;
 				IpcClient.DisconnectedEvent = OnDisconnected;
-				IpcClient.RecvEvent.Soft.PayComplete = PayEventHandler.OnPayComplete;
-				IpcClient.RecvEvent.Acc.DeleteAcc = AccountEventHandler.OnDeleteAcc;
-				IpcClient.RecvEvent.Acc.AddAcc = AccountEventHandler.OnAddAcc;
+				IpcClient.RecvEvent.Soft.PayComplete = IpcHandlers.HandlePayComplete;
+				IpcClient.RecvEvent.Acc.DeleteAcc = IpcActions.DeleteAcc;
+				IpcClient.RecvEvent.Acc.AddAcc = IpcActions.AddAcc;
 				if (!IpcClient.Init(StringEncrypt.DecryptSuperSimple(50234), true, true, 300000))
 				{
 					MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(50280));

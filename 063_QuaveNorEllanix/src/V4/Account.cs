@@ -120,6 +120,20 @@ namespace QuaveNor.Ellanix.V4
             /// GetAccList never sets this, so it stays 0 there.
             /// </summary>
             public long           CmpId { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+            /// <summary>
+            /// The users the account is shared with (the clients' account IPC handlers, 028 and 039, add
+            /// and drop the current user here).
+            /// </summary>
+            public List<BelongUser> BelongUsers { get; set; } = new List<BelongUser>();
+        }
+        /// <summary>
+        /// One user an account belongs to (AccItem.BelongUsers).
+        /// </summary>
+        [Serializable]
+        public class BelongUser
+        {
+            public long   UserId   { get; set; }
+            public string UserName { get; set; }
         }
         [Serializable]
         public class GetAccountModel : GetSearch

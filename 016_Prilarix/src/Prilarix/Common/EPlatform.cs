@@ -156,5 +156,7 @@ namespace Prilarix.Common
     Youpin = 151,
     NetEase = 152,
     Taobao = 153,
+    // 039 IpcActions.AddAcc (the QianChuan client keeps only the shell's 抖音 accounts): Douyin.
+    [AttachBinderData("抖音信息流")] 抖音 = DouYinFeed,
   }
 }

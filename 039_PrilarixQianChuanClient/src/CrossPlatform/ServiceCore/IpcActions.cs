@@ -1,5 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control.IPC;
+using Prilarix.IPC;
 using Prilarix.QianChuan.Bll;
 using Prilarix.QianChuan.Client.Common.ClientShell.Actions;
 using QuaveNor.Ellanix.V4;
@@ -53,7 +54,7 @@ namespace Prilarix.QianChuan.Client.CrossPlatform.ServiceCore
             }
             catch (System.Exception gEx)
             {
-                Prilarix.Log.MyLog.Instance.Logger.Error(Resource.WindowContent.AppConfig_WebData_DeleteAccount, gEx);
+                MyLog.Logger.Error(Resource.WindowContent.AppConfig_WebData_DeleteAccount, gEx);
             }
         }
 
@@ -102,7 +103,7 @@ namespace Prilarix.QianChuan.Client.CrossPlatform.ServiceCore
                 }
                 // The token data is set on every accepted request, whether the account was new or
                 // already present.
-                QuaveNor.Ellanix.V4.Auth.SetTokenData(accRsp.Plat, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData
+                QuaveNor.Ellanix.V4.Auth.SetTokenData((QuaveNor.EPlatform)accRsp.Plat, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData
                 {
                     Name = accRsp.AName,
                     UnionId = accRsp.Aid.ToString(),
@@ -115,7 +116,7 @@ namespace Prilarix.QianChuan.Client.CrossPlatform.ServiceCore
             }
             catch (System.Exception gEx)
             {
-                Prilarix.Log.MyLog.Instance.Logger.Error(Resource.WindowContent.AppConfig_WebData_AccountAdd, gEx);
+                MyLog.Logger.Error(Resource.WindowContent.AppConfig_WebData_AccountAdd, gEx);
             }
         }
     }

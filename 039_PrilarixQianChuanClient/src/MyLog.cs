@@ -1,0 +1,13 @@
+// Written for the QianChuan client (IpcBootstrapper, HostNotifier, StringHelper, RegionsManager call
+// MyLog.Logger.Error): the client's error log, the same logger as Prilarix.QianChuan.Log.LoggerHelper.
+// In Prilarix.QianChuan.Client so that files of its sub-namespaces find it before Ellanix's MyLog.
+using log4net;
+using Prilarix.Common;
+
+namespace Prilarix.QianChuan.Client
+{
+	internal static class MyLog
+	{
+		internal static readonly ILog Logger = MyLogBase.GetILog("Prilarix.QianChuan.Client", "Error");
+	}
+}
