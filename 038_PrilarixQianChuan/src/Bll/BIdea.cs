@@ -144,7 +144,7 @@ namespace Prilarix.QianChuan.Bll
         /// <returns></returns>
         public static object GetIdea(long accId, long ideaId, params SqlColumn[] columns)
         {
-            int dbindex = accId.GetDBIndex();
+            DBIndex dbindex = accId.GetDBIndex();
             Command cmd = QianChuan.Idea.Select(columns);
             WhereBuilder cb = new WhereBuilder();
             cb.And(QianChuan.Idea.IdeaId == ideaId);

@@ -23,6 +23,9 @@ namespace QuaveNor
         /// <summary>
         /// 标识值
         /// </summary>
-        Identity
+        Identity,
+
+        // 038 BIdea.GetVideoId: a platform image/video address (an http link, which Type reads as Identity).
+        图片视频 = Identity
     }
 }
