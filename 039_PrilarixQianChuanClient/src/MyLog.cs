@@ -1,5 +1,5 @@
 // Written for the QianChuan client (IpcBootstrapper, HostNotifier, StringHelper, RegionsManager call
-// MyLog.Logger.Error): the client's error log, the same logger as Prilarix.QianChuan.Log.LoggerHelper.
+// MyLog.Logger.Error): the client's error log, LogHelper's logger.
 // In Prilarix.QianChuan.Client so that files of its sub-namespaces find it before Ellanix's MyLog.
 using log4net;
 using Prilarix.Common;
@@ -8,6 +8,6 @@ namespace Prilarix.QianChuan.Client
 {
 	internal static class MyLog
 	{
-		internal static readonly ILog Logger = MyLogBase.GetILog("Prilarix.QianChuan.Client", "Error");
+		internal static ILog Logger => LogHelper.Log;
 	}
 }

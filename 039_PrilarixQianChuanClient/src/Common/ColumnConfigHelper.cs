@@ -1005,12 +1005,12 @@ namespace Prilarix.QianChuan.Client.Common
                 // The empty second argument is passed as given. Null members are left out, so on
                 // reload they take the model's defaults, not the built-in column values.
                 string config = Prilarix.Common.MyJson.SerializeObjectIgnoreNull(aValue, "");
-                return Data.V3.Xiaolu.DataManager.Methods.SetColumnConfig(308, config);
+                return Data.V3.Ellanix.DataManager.Methods.SetColumnConfig(308, config);
 
             }
             catch (Exception ex)
             {
-                Log4NetLibrary.Log.Logger.Error(MethodInfo.GetCurrentMethod().Name, ex);
+                LogHelper.Log.Error(MethodInfo.GetCurrentMethod().Name, ex);
                 return false;
             }
         }
@@ -1026,7 +1026,7 @@ namespace Prilarix.QianChuan.Client.Common
             {
                 Dictionary<int, List<ExColumnConfigModel>> res = null;
                 // This reads the stored config through AppConfig.Method, while SaveColumnConfig
-                // and the merging overload use Data.V3.Xiaolu.DataManager.Methods, both with key
+                // and the merging overload use Data.V3.Ellanix.DataManager.Methods, both with key
                 // 308.
                 string config = AppConfig.Method.GetColumnConfig(308);
                 // With no stored config, defaults are built and written back so the next call
@@ -1119,7 +1119,7 @@ namespace Prilarix.QianChuan.Client.Common
             }
             catch (Exception ex)
             {
-                Log4NetLibrary.Log.Logger.Error(MethodInfo.GetCurrentMethod().Name, ex);
+                LogHelper.Log.Error(MethodInfo.GetCurrentMethod().Name, ex);
                 return new List<ExColumnConfigModel>();
             }
         }
@@ -1139,7 +1139,7 @@ namespace Prilarix.QianChuan.Client.Common
                 {
                     mDefaultColumns=  InitColumn();
                 }
-                var objConfigs = Prilarix.Common.MyJson.Deserialize<Dictionary<int, List<Prilarix.ExControl.ExColumnConfigModel>>>(Data.V3.Xiaolu.DataManager.Methods.GetColumnConfig(308));
+                var objConfigs = Prilarix.Common.MyJson.Deserialize<Dictionary<int, List<Prilarix.ExControl.ExColumnConfigModel>>>(Data.V3.Ellanix.DataManager.Methods.GetColumnConfig(308));
                 // An empty or unreadable saved config writes the defaults back and returns the
                 // cached dictionary itself, not a copy, so callers editing it also edit the cache.
                 if (objConfigs == null)
@@ -1191,7 +1191,7 @@ namespace Prilarix.QianChuan.Client.Common
             }
             catch (Exception ex)
             {
-                Log4NetLibrary.Log.Logger.Error(MethodInfo.GetCurrentMethod().Name, ex);
+                LogHelper.Log.Error(MethodInfo.GetCurrentMethod().Name, ex);
                 return null;
             }
         }
@@ -1267,7 +1267,7 @@ namespace Prilarix.QianChuan.Client.Common
             }
             catch (Exception ex)
             {
-                Log4NetLibrary.Log.Logger.Error(MethodInfo.GetCurrentMethod().Name, ex);
+                LogHelper.Log.Error(MethodInfo.GetCurrentMethod().Name, ex);
                 return null;
             }
         }

@@ -2,6 +2,9 @@ using Prilarix.QianChuan.Helper;
 using Prilarix.QianChuan.Model;
 using QuaveNor.Ellanix.V4;
 using System;
+// The queue the TouTiao Bll keeps (Prilarix.TouTiao.Helper); the QianChuan Bll has no copy of its own.
+using FIFOTaskItem = Prilarix.TouTiao.Helper.FIFOTaskItem;
+using FIFOTaskQueueManager = Prilarix.TouTiao.Helper.FIFOTaskQueueManager;
 
 namespace Prilarix.QianChuan.Client.Services
 {

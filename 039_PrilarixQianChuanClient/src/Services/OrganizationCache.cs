@@ -3,12 +3,14 @@ using QuaveNor.Ellanix.V4;
 using System;
 using System.Collections.Generic;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
-using Data = QuaveNor.Ellanix.V4.Department.Users.Data;
 using DepartmentInfo = QuaveNor.Ellanix.V4.Department.DepartmentInfo;
 using GetData = QuaveNor.Ellanix.V4.Organization.GetData;
 
 namespace Prilarix.QianChuan.Client.Services
 {
+    // Inside the namespace: at file level the enclosing namespace Prilarix.Data would hide it.
+    using Data = QuaveNor.Ellanix.V4.Department.Users.Data;
+
     /// <summary>
     /// Static cache of organization, department, user and ad-account lists; every getter returns
     /// null rather than throwing when a load fails.
@@ -57,7 +59,7 @@ namespace Prilarix.QianChuan.Client.Services
                     // Makes sure the current organization is cached before the department tree is
                     // fetched.
                     OrganizationCache.GetCurrentOrganization(false);
-                    Result<List<DepartmentInfo>> departmentTree = Department.GetDepartmentTree("0");
+                    Result<List<DepartmentInfo>> departmentTree = Department.GetDepartmentTree(0);
                     if (departmentTree.Status != ResutStatus.Success)
                     {
                         LogHelper.Log.Error("OrganizationCache.LoadDepartments() " + departmentTree.GetFirstErroMsg());

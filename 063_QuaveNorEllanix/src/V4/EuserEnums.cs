@@ -52,7 +52,9 @@ namespace QuaveNor.Ellanix.V4
         /// <summary>
         /// 精确搜索（满足查询条件的节点）
         /// </summary>
-        ExactSearch = 1
+        ExactSearch = 1,
+        // 039 OrganizationCache.LoadOrganizations: the exact match.
+        Equal = ExactSearch
     }
     /// <summary>
     /// 标签添加类型

@@ -1,0 +1,42 @@
+// Written for the QianChuan client (MainWindow, Services and the screens log through LogHelper under
+// these names: Error/LogError, and the loggers Log, LogInstance, Logger, LoggerAccount, error, log,
+// logger, mLog): one shared log4net logger, the same as Prilarix.QianChuan.Log.LoggerHelper's.
+using System;
+using log4net;
+using Prilarix.Common;
+
+namespace Prilarix.QianChuan.Client
+{
+    internal static class LogHelper
+    {
+        internal static readonly ILog Log = MyLogBase.GetILog("Prilarix.QianChuan.Client", "Error");
+
+        internal static ILog LogInstance => Log;
+        internal static ILog Logger => Log;
+        internal static ILog LoggerAccount => Log;
+        internal static ILog error => Log;
+        internal static ILog log => Log;
+        internal static ILog logger => Log;
+        internal static ILog mLog => Log;
+
+        internal static void Error(string message)
+        {
+            Log.Error(message);
+        }
+
+        internal static void Error(string message, Exception ex)
+        {
+            Log.Error(message, ex);
+        }
+
+        internal static void LogError(Exception ex)
+        {
+            Log.Error(ex.Message, ex);
+        }
+
+        internal static void LogError(string message, Exception ex)
+        {
+            Log.Error(message, ex);
+        }
+    }
+}
