@@ -34,5 +34,53 @@ namespace Prilarix.Tests
             Assert.Equal("计划A1", Prilarix.KuaiShou.Client.StringHelper.ReplaceSpecialChar("  计划！A_1。 "));
             Assert.Null(Prilarix.KuaiShou.Client.StringHelper.ReplaceSpecialChar(null));
         }
+    
+
+        // The shell tells the QianChuan client that accounts were deleted (039 IpcActions.DeleteAcc, the
+        // handler IpcBootstrapper registers): only the current user's link is dropped, an account leaves the
+        // list once no user is linked, and accounts of another platform or id stay.
+        [Fact]
+        public void DeleteAcc_DropsTheUsersLinkAndRemovesAccountsNoUserHolds()
+        {
+            var list = Prilarix.QianChuan.AppConfig.AccountList;
+            var saved = new List<QuaveNor.Ellanix.V4.Account.AccItem>(list);
+            var raised = 0;
+            try
+            {
+                long me = QuaveNor.Ellanix.V4.User.UId;
+                QuaveNor.Ellanix.V4.Account.AccItem Acc(Prilarix.Common.EPlatform plat, string aid, params long[] users)
+                {
+                    var acc = new QuaveNor.Ellanix.V4.Account.AccItem { Plat = plat, Aid = aid };
+                    foreach (var u in users) acc.BelongUsers.Add(new QuaveNor.Ellanix.V4.Account.BelongUser { UserId = u });
+                    return acc;
+                }
+                var onlyMine = Acc(Prilarix.Common.EPlatform.QianChuan, "1", me);
+                var shared = Acc(Prilarix.Common.EPlatform.QianChuan, "2", me, me + 7);
+                var otherPlat = Acc(Prilarix.Common.EPlatform.TouTiao, "1", me);
+                var otherId = Acc(Prilarix.Common.EPlatform.QianChuan, "3", me);
+                list.Clear();
+                list.AddRange(new[] { onlyMine, shared, otherPlat, otherId });
+                Prilarix.QianChuan.Client.CrossPlatform.ServiceCore.IpcActions.OnAccountsChanged = () => raised++;
+
+                Prilarix.QianChuan.Client.CrossPlatform.ServiceCore.IpcActions.DeleteAcc(new Prilarix.IPC.IpcReqHead(),
+                    new Prilarix.IPC.ReqDeleteAcc { Platform = (int)Prilarix.Common.EPlatform.QianChuan, AccIDs = new List<long> { 1, 2 } });
+
+                Assert.Equal(new[] { shared, otherPlat, otherId }, list);
+                Assert.Equal(new[] { me + 7 }, shared.BelongUsers.ConvertAll(u => u.UserId));
+                Assert.Equal(1, raised);
+
+                // An empty id list is no request: nothing changes and no change is announced.
+                Prilarix.QianChuan.Client.CrossPlatform.ServiceCore.IpcActions.DeleteAcc(new Prilarix.IPC.IpcReqHead(),
+                    new Prilarix.IPC.ReqDeleteAcc { Platform = (int)Prilarix.Common.EPlatform.QianChuan, AccIDs = new List<long>() });
+                Assert.Equal(3, list.Count);
+                Assert.Equal(1, raised);
+            }
+            finally
+            {
+                Prilarix.QianChuan.Client.CrossPlatform.ServiceCore.IpcActions.OnAccountsChanged = null;
+                list.Clear();
+                list.AddRange(saved);
+            }
+        }
     }
 }
