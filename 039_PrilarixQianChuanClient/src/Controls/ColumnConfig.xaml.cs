@@ -18,7 +18,7 @@ namespace Prilarix.QianChuan.Client.Controls
     /// </summary>
     public partial class ColumnConfig : UserControlPopup, IResultFilter<string>
     {
-        public Result<string> Result { get; set; }
+        public Models.Result<string> Result { get; set; }
 
         /// <summary>
         /// Static, so one assignment is shared by every ColumnConfig instance; it is invoked only
@@ -30,7 +30,7 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             InitializeComponent();
 
-            Result = new Result<string>();
+            Result = new Models.Result<string>();
 
             InitView();
         }
@@ -86,7 +86,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
 
         }
-        public Result<string> GetValue()
+        public Models.Result<string> GetValue()
         {
             try
             {

@@ -67,8 +67,8 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
         }
 
 
-        Result<MEditPriceItem> _Result = new Result<MEditPriceItem>();
-        public Result<MEditPriceItem> Result
+        Models.Result<MEditPriceItem> _Result = new Models.Result<MEditPriceItem>();
+        public Models.Result<MEditPriceItem> Result
         {
             get { return _Result; }
             private set { _Result = value; }
@@ -85,7 +85,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
         {
             return GetValue();
         }
-        public Result<MEditPriceItem> GetValue()
+        public Models.Result<MEditPriceItem> GetValue()
         {
             MEditPriceItem data = ExGroupPrice_Editor.GetItem();
 
