@@ -2,6 +2,7 @@ using Prilarix.Common;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
 using System.Collections.Generic;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

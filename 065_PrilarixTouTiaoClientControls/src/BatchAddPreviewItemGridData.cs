@@ -14,6 +14,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Threading;
 using File = QuaveNor.Toutiao.File;
+using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
 #endregion
 

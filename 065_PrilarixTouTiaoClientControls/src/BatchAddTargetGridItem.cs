@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Toutiao;
+using AudienceItem = global::QuaveNor.Model.AudienceItem;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

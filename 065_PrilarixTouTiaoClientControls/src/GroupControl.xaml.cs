@@ -29,6 +29,7 @@ using ColumnConfigEnum = Prilarix.TouTiao.Model.ColumnConfigEnum;
 using ExportHelper = Prilarix.TouTiao.Client.Common.ExportHelper;
 using Group = QuaveNor.Toutiao.Group;
 using TouTiaoDb = Prilarix.Data.V3.TouTiao;
+using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
 
 #pragma warning disable CS1591
 #pragma warning disable CS1998

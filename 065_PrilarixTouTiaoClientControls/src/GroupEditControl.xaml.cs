@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -21,6 +21,8 @@ using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Common;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using PromotionCard = global::QuaveNor.Model.PromotionCard;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

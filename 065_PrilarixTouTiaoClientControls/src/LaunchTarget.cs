@@ -1,3 +1,4 @@
+using ToolsAdConvertCreateInfo = global::QuaveNor.Model.ToolsAdConvertCreateInfo;
 #pragma warning disable
 namespace Prilarix.TouTiao.Client.Controls
 {

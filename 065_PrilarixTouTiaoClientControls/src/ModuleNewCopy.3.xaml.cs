@@ -11,6 +11,9 @@ using QuaveNor;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
+using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -1,3 +1,4 @@
+using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
 namespace Prilarix.TouTiao.Client.Controls
 {
     using Prilarix.Common;

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Markup;
+using AudienceItem = global::QuaveNor.Model.AudienceItem;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -21,6 +21,7 @@ using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Plan;
 using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Model;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -18,6 +18,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

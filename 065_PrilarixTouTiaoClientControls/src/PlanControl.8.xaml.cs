@@ -5,6 +5,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

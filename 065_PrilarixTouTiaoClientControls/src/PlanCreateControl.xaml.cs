@@ -19,6 +19,8 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using DbTouTiao = Prilarix.Data.V3.TouTiao;
+using ActiveConvert = global::QuaveNor.Model.ActiveConvert;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

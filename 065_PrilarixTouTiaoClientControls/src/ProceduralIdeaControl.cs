@@ -25,6 +25,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -27,6 +27,8 @@ using log4net;
 using System.Text.RegularExpressions;
 using Prilarix.Data.V3.Ellanix;
 using System.IO;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using WordList = global::QuaveNor.Model.WordList;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

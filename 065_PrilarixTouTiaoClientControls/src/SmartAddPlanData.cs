@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using QuaveNor.Toutiao;
+using PlanSchedule = global::QuaveNor.Model.PlanTtSchedule;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

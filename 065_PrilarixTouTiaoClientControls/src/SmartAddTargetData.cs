@@ -4,6 +4,9 @@ using System.Windows;
 using QuaveNor.Toutiao;
 using Prilarix.Common;
 using Prilarix.Control;
+using ActionItem = global::QuaveNor.Model.ActionItem;
+using GeoLocationItem = global::QuaveNor.Model.GeoLocationItem;
+using IncludeCustomActionsItem = global::QuaveNor.Model.IncludeCustomActionsItem;
 namespace Prilarix.TouTiao.Client.Controls
 {
     public class SmartAddTargetData : Prilarix.ExControl.ExGridLiteItem

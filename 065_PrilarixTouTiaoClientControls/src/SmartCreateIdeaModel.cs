@@ -3,6 +3,7 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using System;
 using System.Collections.Generic;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

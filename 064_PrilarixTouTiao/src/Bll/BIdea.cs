@@ -10,6 +10,7 @@ using QuaveNor.Toutiao.Model;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Helper;
 using System.Runtime.Caching;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 
 
 namespace Prilarix.TouTiao.Bll

@@ -8,7 +8,7 @@ namespace Prilarix.TouTiao.Client.Controls.Account
     /// <summary>
     /// ModuleDescriptSet.xaml 的交互逻辑
     /// </summary>
-    public partial class ModuleDescriptSet : Prilarix.TouTiao.Client.Controls.Models.UserControlPopup, Controls.Interface.IResultFilter<string>
+    public partial class ModuleDescriptSet : Prilarix.TouTiao.Client.Controls.UserControlPopup, Controls.Interface.IResultFilter<string>
     {
 
         #region 自定义属性

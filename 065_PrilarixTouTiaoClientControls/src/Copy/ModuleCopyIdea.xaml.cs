@@ -13,6 +13,8 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Client.Controls.Models;
+using ImageFileInfo = global::QuaveNor.Toutiao.Model.ImageFileInfo;
+using VideoFileInfo = global::QuaveNor.Toutiao.Model.VideoFileInfo;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {

@@ -16,6 +16,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.TouTiao.Client.Controls.Models;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {

@@ -15,6 +15,8 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using ImageFileInfo = global::QuaveNor.Toutiao.Model.ImageFileInfo;
+using VideoFileInfo = global::QuaveNor.Toutiao.Model.VideoFileInfo;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {

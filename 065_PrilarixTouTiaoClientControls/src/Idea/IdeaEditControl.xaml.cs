@@ -18,6 +18,9 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using File = QuaveNor.Toutiao.File;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using IdeaInfo = global::QuaveNor.Model.IdeaTtInfo;
+using PromotionCard = global::QuaveNor.Model.PromotionCard;
 
 namespace Prilarix.TouTiao.Client.Controls.Idea
 {

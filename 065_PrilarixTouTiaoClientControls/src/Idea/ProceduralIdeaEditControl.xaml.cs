@@ -21,6 +21,10 @@ using Result = Prilarix.TouTiao.Client.Controls.Models.Result<object>;
 using Prilarix.TouTiao.Bll;
 using System.Text.RegularExpressions;
 using File = QuaveNor.Toutiao.File;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using IdeaInfo = global::QuaveNor.Model.IdeaTtInfo;
+using PromotionCard = global::QuaveNor.Model.PromotionCard;
+using WordList = global::QuaveNor.Model.WordList;
 
 namespace Prilarix.TouTiao.Client.Controls.Idea
 {

@@ -1,6 +1,7 @@
 using QuaveNor.Toutiao;
 using System.Collections.Generic;
 using System.Linq;
+using WordList = global::QuaveNor.Model.WordList;
 
 namespace Prilarix.TouTiao.Client.Controls.Models
 {

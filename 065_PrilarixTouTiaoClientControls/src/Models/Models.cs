@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
+using PlanSchedule = global::QuaveNor.Model.PlanTtSchedule;
 namespace Prilarix.TouTiao.Client.Controls.Models
 {
     public class value

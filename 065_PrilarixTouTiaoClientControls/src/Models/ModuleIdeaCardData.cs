@@ -1,4 +1,5 @@
 using QuaveNor.Toutiao;
+using PromotionCard = global::QuaveNor.Model.PromotionCard;
 
 namespace Prilarix.TouTiao.Client.Controls.Models
 {

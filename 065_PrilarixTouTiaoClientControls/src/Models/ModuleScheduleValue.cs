@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using VideoInfo = global::QuaveNor.Toutiao.Model.VideoInfo;
 
 namespace Prilarix.TouTiao.Client.Controls.Models
 {

@@ -12,6 +12,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Common;
 using Prilarix.Common;
+using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCategory;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

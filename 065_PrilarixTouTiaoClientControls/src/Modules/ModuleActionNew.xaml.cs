@@ -15,6 +15,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCategory;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

@@ -12,6 +12,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using ActiveConvert = global::QuaveNor.Model.ActiveConvert;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

@@ -13,6 +13,7 @@ using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Enum;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Common;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
+using Categories = global::QuaveNor.Model.Categories;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
 

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using ActiveConvert = global::QuaveNor.Model.ActiveConvert;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

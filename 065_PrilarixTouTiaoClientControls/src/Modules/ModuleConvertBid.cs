@@ -12,6 +12,7 @@ using Prilarix.Data.V3;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Helper;
+using ActiveConvert = global::QuaveNor.Model.ActiveConvert;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

@@ -14,6 +14,7 @@ using QuaveNor.Toutiao;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Helper;
+using ActiveConvert = global::QuaveNor.Model.ActiveConvert;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

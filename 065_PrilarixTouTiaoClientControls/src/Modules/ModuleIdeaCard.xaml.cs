@@ -10,6 +10,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
 using Prilarix.TouTiao.Client.Controls.Interface;
+using PromotionCard = global::QuaveNor.Model.PromotionCard;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

@@ -16,6 +16,8 @@ using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Common;
 using System.IO;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
+using WordList = global::QuaveNor.Model.WordList;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
 using QuaveNor.Toutiao;

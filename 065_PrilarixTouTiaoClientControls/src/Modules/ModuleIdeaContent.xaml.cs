@@ -16,6 +16,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
+using WordList = global::QuaveNor.Model.WordList;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

@@ -20,6 +20,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using MessageBox = Prilarix.Control.MessageBox;
+using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCategory;
 
 #endregion
 

@@ -9,6 +9,7 @@ using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Model;
 using Prilarix.Common;
 using Prilarix.Control;
+using PlanSchedule = global::QuaveNor.Model.PlanTtSchedule;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

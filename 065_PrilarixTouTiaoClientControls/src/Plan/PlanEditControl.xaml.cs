@@ -19,6 +19,8 @@ using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target;
 using Prilarix.TouTiao.Helper;
+using AudienceItem = global::QuaveNor.Model.AudienceItem;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
 namespace Prilarix.TouTiao.Client.Controls.Plan
 {

@@ -2,6 +2,7 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using System.Collections.Generic;
+using AudienceItem = global::QuaveNor.Model.AudienceItem;
 
 namespace Prilarix.TouTiao.Client.Controls.Target
 {

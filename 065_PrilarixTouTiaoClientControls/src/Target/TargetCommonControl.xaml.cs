@@ -12,6 +12,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using AudienceItem = global::QuaveNor.Model.AudienceItem;
 
 namespace Prilarix.TouTiao.Client.Controls.Target
 {

@@ -6,6 +6,7 @@ using log4net;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using AudienceItem = global::QuaveNor.Model.AudienceItem;
 
 namespace Prilarix.TouTiao.Client.Controls.Target
 {

@@ -7,6 +7,7 @@ using Prilarix.TouTiao.Helper;
 using QuaveNor.Toutiao;
 using Prilarix.Common;
 using Data = Prilarix.Data;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
 namespace aoGqDw3VdjG9LwSif7
 {

@@ -17,6 +17,8 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using System.Windows.Threading;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
+using WordList = global::QuaveNor.Model.WordList;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 {

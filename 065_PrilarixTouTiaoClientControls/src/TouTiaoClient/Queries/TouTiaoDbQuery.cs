@@ -6,6 +6,7 @@ using Prilarix.TouTiao.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
 
 namespace TouTiaoClient.Queries
 {

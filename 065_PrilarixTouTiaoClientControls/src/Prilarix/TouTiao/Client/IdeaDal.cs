@@ -6,6 +6,8 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Helper;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using TitleMaterial = global::QuaveNor.Model.TitleMaterial;
 
 namespace Prilarix.TouTiao.Client
 {

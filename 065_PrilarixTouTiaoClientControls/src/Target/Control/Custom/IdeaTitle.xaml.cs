@@ -11,6 +11,7 @@ using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Helper;
 using log4net;
 using ModuleSelectBox = Prilarix.TouTiao.Client.Controls.Modules.ModuleSelectBox;
+using TitleItem = global::QuaveNor.Model.TitleItem;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control.Custom
 {

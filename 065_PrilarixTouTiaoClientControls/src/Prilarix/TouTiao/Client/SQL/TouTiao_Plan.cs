@@ -7,6 +7,7 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Helper;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
 namespace Prilarix.TouTiao.Client.SQL
 {

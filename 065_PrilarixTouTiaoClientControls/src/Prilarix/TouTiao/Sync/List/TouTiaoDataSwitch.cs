@@ -7,6 +7,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using CommerceCards = global::QuaveNor.Model.CommerceCards;
+using PromotionCard = global::QuaveNor.Model.PromotionCard;
 
 namespace Prilarix.TouTiao.Sync.List
 {
