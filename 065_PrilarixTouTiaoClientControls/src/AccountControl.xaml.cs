@@ -20,7 +20,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
-using static Prilarix.TouTiao.Client.Common.LogHelper;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -11,6 +11,7 @@ using System.Linq;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// 应用选择

@@ -26,7 +26,7 @@ namespace Prilarix.TouTiao.Client.Controls
         private string _QueryWord;
         private List<GridFlowPackageItem> _FlowPackages;
 
-        public Result<List<KeyValueItem>> Result { get; private set; } = new Result<List<KeyValueItem>>();
+        public Models.Result<List<KeyValueItem>> Result { get; private set; } = new Models.Result<List<KeyValueItem>>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AudFlowPackage(long accountId)
@@ -108,7 +108,7 @@ namespace Prilarix.TouTiao.Client.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Result<List<KeyValueItem>> GetValue()
+        public Models.Result<List<KeyValueItem>> GetValue()
         {
             // This always succeeds, even with an empty selection. The caller gets an empty list
             // when nothing is selected.

@@ -23,6 +23,7 @@ using Prilarix.TouTiao.Client.Controls.Target;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// SmartAddIdeaTag.xaml 的交互逻辑

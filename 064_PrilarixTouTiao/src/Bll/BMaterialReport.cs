@@ -10,6 +10,8 @@ using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Model;
+using File = global::QuaveNor.Toutiao.Material;
+using EPlatform = global::Prilarix.Common.EPlatform;
 
 namespace Prilarix.TouTiao.Bll
 {

@@ -11,6 +11,7 @@ using System.Windows.Controls;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// ModulbrilaViaWord.xaml 的交互逻辑

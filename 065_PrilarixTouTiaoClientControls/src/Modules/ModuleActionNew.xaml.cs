@@ -19,6 +19,7 @@ using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCa
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// ModuleActionNew.xaml 的交互逻辑

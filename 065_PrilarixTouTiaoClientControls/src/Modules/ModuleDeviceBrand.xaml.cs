@@ -16,6 +16,7 @@ using System.Windows.Media.Animation;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// ModuleDeviceBrand.xaml 的交互逻辑

@@ -25,6 +25,7 @@ using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCa
 #endregion
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
+using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 
 /// <summary>

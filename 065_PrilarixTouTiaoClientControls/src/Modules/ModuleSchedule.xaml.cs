@@ -13,6 +13,7 @@ using PlanSchedule = global::QuaveNor.Model.PlanTtSchedule;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     using Prilarix.TouTiao.Client.Controls.Interface;
     public partial class ModuleSchedule : UserControlPopup, IResultFilter<ModuleScheduleValue>
     {

@@ -14,6 +14,7 @@ using Prilarix.ExControl;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// ModuleSelectPromotion.xaml 的交互逻辑

@@ -64,7 +64,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 
         }
 
-        public Result<List<BatchAddTargetGridItem>> Result { get; private set; } = new Result<List<BatchAddTargetGridItem>>();
+        public Models.Result<List<BatchAddTargetGridItem>> Result { get; private set; } = new Models.Result<List<BatchAddTargetGridItem>>();
 
         /// <summary>
         /// The popup's result is built from the current selection each time it is asked for.
@@ -79,7 +79,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         /// Each selected plan or package can produce several items, one per returned row, and all
         /// of them are collected into the result.
         /// </summary>
-        public Result<List<BatchAddTargetGridItem>> GetValue()
+        public Models.Result<List<BatchAddTargetGridItem>> GetValue()
         {
             // Level 2 holds the plans, under groups (level 1) and accounts (level 0). Selected
             // plans take precedence: the package grid is read only when no plan is ticked.

@@ -19,6 +19,7 @@ using QuaveNor.Toutiao;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     /// <summary>
     /// ModuleTree.xaml 的交互逻辑
     /// </summary>

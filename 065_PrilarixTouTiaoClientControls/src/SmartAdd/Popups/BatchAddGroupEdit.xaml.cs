@@ -11,6 +11,7 @@ using System.Data;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// BatchAddGroupEdit.xaml 的交互逻辑

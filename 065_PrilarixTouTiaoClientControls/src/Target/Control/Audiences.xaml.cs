@@ -12,6 +12,7 @@ using SqlColumn = Prilarix.Data.V3.SqlColumn;
 using MaterialCustomAudience = Prilarix.Data.V3.TouTiao.MaterialCustomAudience;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control;
+using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 
 public partial class Audiences

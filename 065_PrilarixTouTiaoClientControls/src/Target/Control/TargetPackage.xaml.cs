@@ -14,6 +14,7 @@ using SqlColumn = Prilarix.Data.V3.SqlColumn;
 using MaterialTargetingPackage = Prilarix.Data.V3.TouTiao.MaterialTargetingPackage;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control;
+using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 
 public partial class TargetPackage
