@@ -13,7 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Threading;
-using File = QuaveNor.Toutiao.File;
+using File = QuaveNor.Toutiao.Material;
 using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;

@@ -9,15 +9,15 @@ namespace Prilarix.TouTiao.Client.Controls
     /// <summary>
     /// GroupCreateControl.xaml 的交互逻辑
     /// </summary>
-    public partial class GroupCreateControl : Prilarix.TouTiao.Client.Controls.UserControlPopup, Prilarix.TouTiao.Client.Controls.Interface.IResultFilter<System.Collections.Generic.List<QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Toutiao.GroupEdit>>>
+    public partial class GroupCreateControl : Prilarix.TouTiao.Client.Controls.UserControlPopup, Prilarix.TouTiao.Client.Controls.Interface.IResultFilter<System.Collections.Generic.List<QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>>>
     {
-        public Prilarix.TouTiao.Client.Controls.Models.Result<System.Collections.Generic.List<QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Toutiao.GroupEdit>>> Result { get; private set; }
+        public Prilarix.TouTiao.Client.Controls.Models.Result<System.Collections.Generic.List<QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>>> Result { get; private set; }
 
         private int curCount = 1;
 
         public GroupCreateControl() : base()
         {
-            this.Result = new Models.Result<System.Collections.Generic.List<SDK.Xiaolu.V4.SelectedIndex<SDK.Feed.Toutiao.GroupEdit>>>();
+            this.Result = new Models.Result<System.Collections.Generic.List<SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>>>();
 
             this.InitializeComponent();
 
@@ -144,7 +144,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// 返回当前设置的值
         /// </summary>
         /// <returns></returns>
-        public Models.Result<List<SDK.Xiaolu.V4.SelectedIndex<SDK.Feed.Toutiao.GroupEdit>>> GetValue()
+        public Models.Result<List<SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>>> GetValue()
         {
             var accResult = this.JwSelectBox_Account.GetValue();
             // If accounts fail to read and none are selected, the user gets the select-account
@@ -160,7 +160,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
 
             long number = this.tbn_Number.Value;
-            SDK.Feed.Toutiao.EMarketingPurpose marketingPurpose = (SDK.Feed.Toutiao.EMarketingPurpose)this.JwGroupBox_YXLL.GetSelectedKey<int>();
+            QuaveNor.Toutiao.EMarketingPurpose marketingPurpose = (QuaveNor.Toutiao.EMarketingPurpose)this.JwGroupBox_YXLL.GetSelectedKey<int>();
             int landingTypeValue = Prilarix.Common.MyConvert.ToInt(this.gb_Type.GetSelectedKey(), 0);
             // The landing-type list index is remapped before the cast: indexes 0 and 1 both become
             // 1 and index 2 becomes 0; every other index is cast unchanged. For example, picking
@@ -174,9 +174,9 @@ namespace Prilarix.TouTiao.Client.Controls
                 landingTypeValue = 0;
             }
 
-            SDK.Feed.Toutiao.ELandingType landingType = (SDK.Feed.Toutiao.ELandingType)landingTypeValue;
-            SDK.Feed.Toutiao.EOptStatus optStatus = (SDK.Feed.Toutiao.EOptStatus)Prilarix.Common.MyConvert.ToInt(this.gb_Status.GetSelectedKey(), 0);
-            SDK.Feed.Toutiao.ECampaignType campaignType = (SDK.Feed.Toutiao.ECampaignType)this.JwGroupBox_GroupType.GetSelectedKey<int>();
+            QuaveNor.Toutiao.ELandingType landingType = (QuaveNor.Toutiao.ELandingType)landingTypeValue;
+            QuaveNor.Toutiao.EOptStatus optStatus = (QuaveNor.Toutiao.EOptStatus)Prilarix.Common.MyConvert.ToInt(this.gb_Status.GetSelectedKey(), 0);
+            QuaveNor.Toutiao.ECampaignType campaignType = (QuaveNor.Toutiao.ECampaignType)this.JwGroupBox_GroupType.GetSelectedKey<int>();
 
             // The budget range is set right before reading the value so that GetValue checks
             // against 300 to 9,999,999.99 every time, whatever another caller left on the control.
@@ -191,22 +191,22 @@ namespace Prilarix.TouTiao.Client.Controls
             Prilarix.ExControl.MEditPriceItem bidInfo = bidResult.Data;
 
             //附加参数
-            SDK.Feed.Toutiao.EBudgetType budgetModeType = SDK.Feed.Toutiao.EBudgetType.Campaign;
+            QuaveNor.Toutiao.EBudgetType budgetModeType = QuaveNor.Toutiao.EBudgetType.Campaign;
             // Only a Total price type maps to a total budget; None and every other type fall back
             // to Campaign.
             if (bidInfo.Type == ExControl.EEditPriceType.Total)
             {
-                budgetModeType = SDK.Feed.Toutiao.EBudgetType.Total;
+                budgetModeType = QuaveNor.Toutiao.EBudgetType.Total;
             }
             else
             {
-                budgetModeType = SDK.Feed.Toutiao.EBudgetType.Campaign;
+                budgetModeType = QuaveNor.Toutiao.EBudgetType.Campaign;
             }
 
             // With no budget type the budget is 0 rather than null; any other type passes the
             // entered value as a nullable double.
             var budget = (bidInfo.Type == ExControl.EEditPriceType.None ? 0 : (double?)bidInfo.Value);
-            List<SDK.Xiaolu.V4.SelectedIndex<SDK.Feed.Toutiao.GroupEdit>> result = new List<SDK.Xiaolu.V4.SelectedIndex<SDK.Feed.Toutiao.GroupEdit>>();
+            List<SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>> result = new List<SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>>();
 
             //固定模式
             if (string.Equals(this.JwGroupBox_NameType.GetSelectedKey().ToString(), "0"))
@@ -227,7 +227,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 foreach (var item in this.JwSelectBox_Account.ItemsSource)
                 {
                     long accountId = Prilarix.Common.MyConvert.ToLong(item.Key, 0);
-                    List<SDK.Feed.Toutiao.GroupEdit> groupNames = new List<SDK.Feed.Toutiao.GroupEdit>();
+                    List<QuaveNor.Model.GroupTtEdit> groupNames = new List<QuaveNor.Model.GroupTtEdit>();
                     //逐条添加
                     for (int index = 0; index < number; index++)
                     {
@@ -245,7 +245,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             // is returned.
                             return Models.Result.Fail("单元名称长度不能超过50个字符了：" + value);
                         }
-                        groupNames.Add(new SDK.Feed.Toutiao.GroupEdit()
+                        groupNames.Add(new QuaveNor.Model.GroupTtEdit()
                         {
                             AccountId = accountId,
                             GroupName = value,
@@ -259,7 +259,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
 
                     //添加
-                    SDK.Xiaolu.V4.SelectedIndex<SDK.Feed.Toutiao.GroupEdit> indexValue = new SDK.Xiaolu.V4.SelectedIndex<SDK.Feed.Toutiao.GroupEdit>(6, accountId, groupNames);
+                    SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit> indexValue = new SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>(6, accountId, groupNames);
                     result.Add(indexValue);
                 }
             }
@@ -273,7 +273,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 {
                     long accountId = Prilarix.Common.MyConvert.ToLong(item.Key, 0);
                     //获取名称
-                    List<SDK.Feed.Toutiao.GroupEdit> groupNames = new List<SDK.Feed.Toutiao.GroupEdit>();
+                    List<QuaveNor.Model.GroupTtEdit> groupNames = new List<QuaveNor.Model.GroupTtEdit>();
                     foreach (var iv in item.Value)
                     {
                         // An empty name for any slot fails the whole request, so every account
@@ -288,7 +288,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             return Models.Result.Fail("计划名称长度不能超过50个字符了：" + value);
                         }
-                        groupNames.Add(new SDK.Feed.Toutiao.GroupEdit()
+                        groupNames.Add(new QuaveNor.Model.GroupTtEdit()
                         {
                             AccountId = accountId,
                             GroupName = value,
@@ -303,7 +303,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
 
                     //添加
-                    SDK.Xiaolu.V4.SelectedIndex<SDK.Feed.Toutiao.GroupEdit> indexValue = new SDK.Xiaolu.V4.SelectedIndex<SDK.Feed.Toutiao.GroupEdit>(6, accountId, groupNames);
+                    SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit> indexValue = new SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>(6, accountId, groupNames);
                     result.Add(indexValue);
                 }
             }
@@ -324,7 +324,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// 设置源
         /// </summary>
         /// <param name="data"></param>
-        public void SetValue(List<SDK.Xiaolu.V4.SelectedIndex<SDK.Feed.Toutiao.GroupEdit>> data)
+        public void SetValue(List<SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>> data)
         {
 
         }

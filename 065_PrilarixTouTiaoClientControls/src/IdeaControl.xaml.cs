@@ -886,14 +886,14 @@ namespace Prilarix.TouTiao.Client.Controls
 					item.Add(acc);
 				}
 				// 获取广告infos
-				if (!GetInfoById(itemIdIt.accountid, itemIdIt.ideaid, out QuaveNor.Toutiao.IdeaEdit ideaEdit))
+				if (!GetInfoById(itemIdIt.accountid, itemIdIt.ideaid, out QuaveNor.Model.IdeaTtEdit ideaEdit))
 				{
 					JwMessageBox.Show("获取广告失败，广告不存在、已删除或您无权限访问");
 					return;
 				}
 				// The SelectedIndex is built with a fixed plat value of 6 for the single idea
 				// being edited.
-				QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Toutiao.IdeaEdit> selIndex = new(6, itemIdIt.accountid, new List<QuaveNor.Toutiao.IdeaEdit>() { ideaEdit });
+				QuaveNor.Ellanix.V4.SelectedIndex<QuaveNor.Model.IdeaTtEdit> selIndex = new(6, itemIdIt.accountid, new List<QuaveNor.Model.IdeaTtEdit>() { ideaEdit });
 				value v = GetCampaigns(itemIdIt.accountid, itemIdIt.ideaid);
 				IdeaEditControl u = new IdeaEditControl
 				{
@@ -1084,7 +1084,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// <summary>
 		/// 获取广告信息
 		/// </summary>
-		private bool GetInfoById(long accountId, long ideaId, out QuaveNor.Toutiao.IdeaEdit ideaEdit)
+		private bool GetInfoById(long accountId, long ideaId, out QuaveNor.Model.IdeaTtEdit ideaEdit)
 		{
 			ideaEdit = null;
 			try
@@ -1104,7 +1104,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				// This refreshes the plan's idea list; its result is ignored.
 				QuaveNor.Toutiao.Idea.List(accountId, new IdeaList() { PlanId = planId });
 				var info = result.Data;
-				ideaEdit = new QuaveNor.Toutiao.IdeaEdit
+				ideaEdit = new QuaveNor.Model.IdeaTtEdit
 				{
 					AccountId = info.AccountId,
 					ModifyTime = info.ModifyTime,
@@ -1161,11 +1161,11 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// </summary>
 		/// <param name="ideaEdits"></param>
 		/// <returns></returns>
-		private List<QuaveNor.Toutiao.IdeaEdit> SetIdeasConfig(List<QuaveNor.Toutiao.IdeaEdit> ideaEdits)
+		private List<QuaveNor.Model.IdeaTtEdit> SetIdeasConfig(List<QuaveNor.Model.IdeaTtEdit> ideaEdits)
 		{
 			if (ideaEdits == null)
 				return null;
-			var ideas = new List<QuaveNor.Toutiao.IdeaEdit>();
+			var ideas = new List<QuaveNor.Model.IdeaTtEdit>();
 			foreach (var idea in ideaEdits)
 			{
 				var imageItems = new List<QuaveNor.Toutiao.CustomCreativeList>();
@@ -1174,13 +1174,13 @@ namespace Prilarix.TouTiao.Client.Controls
 					var imageItem = new QuaveNor.Toutiao.CustomCreativeList();
 					imageItem.CreativeId = ideaInfo.CreativeId;
 					imageItem.ImageMode = ideaInfo.ImageMode;
-					var ids = new List<QuaveNor.Toutiao.AbstractMaterials>();
+					var ids = new List<QuaveNor.Model.AbstractMaterials>();
 					// 文案融合
 					if (ideaInfo.StructAbstractInfo != null && ideaInfo.StructAbstractInfo.Length > 0)
 					{
 						foreach (var ideaStructAbstractInfo in ideaInfo.StructAbstractInfo)
 						{
-							ids.Add(new QuaveNor.Toutiao.AbstractMaterials()
+							ids.Add(new QuaveNor.Model.AbstractMaterials()
 							{
 								StructAbstractInfo = ideaStructAbstractInfo
 							});
@@ -1188,7 +1188,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					}
 					if (ideaInfo.TextAbstractInfo != null)
 					{
-						ids.Add(new QuaveNor.Toutiao.AbstractMaterials()
+						ids.Add(new QuaveNor.Model.AbstractMaterials()
 						{
 							TextAbstractInfo = ideaInfo.TextAbstractInfo
 						});
@@ -1244,7 +1244,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					}
 					imageItems.Add(imageItem);
 				}
-				ideas.Add(new QuaveNor.Toutiao.IdeaEdit
+				ideas.Add(new QuaveNor.Model.IdeaTtEdit
 				{
 					AccountId = idea.AccountId,
 					PlanId = idea.PlanId,
@@ -1630,14 +1630,14 @@ namespace Prilarix.TouTiao.Client.Controls
 		private Prilarix.Common.IProgress DeleteCreatives(SelectedIndex<long> item)
 		{
 			var sp = new Progress();
-			var ideaEditor = new List<QuaveNor.Toutiao.IdeaEdit>();
+			var ideaEditor = new List<QuaveNor.Model.IdeaTtEdit>();
 			long? planid = 0;
-			var keyValues = new Dictionary<long, QuaveNor.Toutiao.IdeaEdit>();
+			var keyValues = new Dictionary<long, QuaveNor.Model.IdeaTtEdit>();
 			sp.StartRunFunction = (p, parent) =>
 			{
 				foreach (var key in item.keys)
 				{
-					if (!GetInfoById(item.accId, key, out QuaveNor.Toutiao.IdeaEdit ideaEdit))
+					if (!GetInfoById(item.accId, key, out QuaveNor.Model.IdeaTtEdit ideaEdit))
 						continue;
 					planid = ideaEdit.PlanId;
 					var creatives = ideaEdit.Creatives;

@@ -74,7 +74,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // The raw value is converted to int and cast to EIdeaStatus, then shown through
                 // GetAttachBinderData. A code with no matching enum member still casts without
                 // error, and the shown text then depends on that extension.
-                return v == null ? "" : ((SDK.Feed.Toutiao.EIdeaStatus)Common.MyConvert.ToInt(v)).GetAttachBinderData();
+                return v == null ? "" : ((QuaveNor.Toutiao.EIdeaStatus)Common.MyConvert.ToInt(v)).GetAttachBinderData();
             }
         }
         //推广组
@@ -122,7 +122,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 var v = this[Data.V3.TouTiao.Idea.Pause];
                 // A pause value of 0 shows as blank, so only a non-zero operate status gets a
                 // label. A missing value is also blank.
-                return v == null ? "" : Common.MyConvert.ToInt(v) == 0 ? "" : ((SDK.Feed.Toutiao.EIdeaOperateStatus)Common.MyConvert.ToInt(v)).GetAttachBinderData();
+                return v == null ? "" : Common.MyConvert.ToInt(v) == 0 ? "" : ((QuaveNor.Toutiao.EIdeaOperateStatus)Common.MyConvert.ToInt(v)).GetAttachBinderData();
             }
         }
         /// <summary>
@@ -157,7 +157,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 var v = this[Data.V3.TouTiao.Idea.ImageMode];
                 // The image mode code is cast to EMaterialType1 and shown through its attached
                 // text, in the same way as status.
-                return v == null ? "" : ((SDK.Feed.Toutiao.EMaterialType1)Common.MyConvert.ToInt(v)).GetAttachBinderData();
+                return v == null ? "" : ((QuaveNor.Toutiao.EMaterialType1)Common.MyConvert.ToInt(v)).GetAttachBinderData();
             }
         }
         public string imageids

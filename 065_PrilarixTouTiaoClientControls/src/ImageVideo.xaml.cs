@@ -134,14 +134,14 @@ namespace Prilarix.TouTiao.Client.Controls
 
                     // The md5 lookup only yields a video id. The playable address comes from the
                     // ListVideo call below.
-                    List<VideoFileInfo> fileinfos =QuaveNor.Toutiao.File.GetVideoMd5Detail(SDK.Auth.GetAuth(Common.EPlatform.toutiao,(img2.Tag as MyUriEx).AccountId.Value),BrilaViaKeyType.md5,new object[] { (img2.Tag as MyUriEx).Uri});
+                    List<VideoFileInfo> fileinfos =QuaveNor.Toutiao.Material.GetVideoMd5Detail(SDK.Auth.GetAuth(Common.EPlatform.toutiao,(img2.Tag as MyUriEx).AccountId.Value),BrilaViaKeyType.md5,new object[] { (img2.Tag as MyUriEx).Uri});
                         if (fileinfos!=null&&fileinfos.Count>0)
                         {
                             var accountid = (img2.Tag as MyUriEx).AccountId.Value;
-                            var info = SDK.Feed.Toutiao.File.ListVideo(accountid, new SDK.Feed.Toutiao.FileVideoGet()
+                            var info = QuaveNor.Toutiao.Material.ListVideo(accountid, new QuaveNor.Toutiao.FileVideoGet()
                             {
                                 AccountId = (img2.Tag as MyUriEx).AccountId.Value,
-                                Filtering = new SDK.Feed.Toutiao.FileVideoGetFilter()
+                                Filtering = new QuaveNor.Toutiao.FileVideoGetFilter()
                                 {
                                     video_ids=new string[] { fileinfos[0].Id}
                                 }

@@ -16,10 +16,10 @@ namespace Prilarix.TouTiao.Client.Controls
             this.CreativeWordIds = new List<long>();
             this.DpaDictIds = new List<long>();
             this.DpaVideoTaskIds = new List<string>();
-            this.AbstractMaterials = new List<QuaveNor.Toutiao.AbstractMaterials>();
+            this.AbstractMaterials = new List<QuaveNor.Model.AbstractMaterials>();
         }
 
-        public List<QuaveNor.Toutiao.AbstractMaterials> AbstractMaterials;
+        public List<QuaveNor.Model.AbstractMaterials> AbstractMaterials;
 
         public string Guid { get; }
         public string pguid { get; }

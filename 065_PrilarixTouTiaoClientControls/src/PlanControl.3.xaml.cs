@@ -303,7 +303,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 //调用工作空间
                 PlanEdit adItems = key.Keys[0];
-                return SDK.Feed.Toutiao.Plan.Save(key.accId, adItems);
+                return QuaveNor.Toutiao.Plan.Save(key.accId, adItems);
             }, "新建计划");
 
             // On success the full plan cache is reloaded in the background, and the dialog result
@@ -413,7 +413,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 //调用工作空间
                 PlanEdit adItems = key.Keys[0];
-                return SDK.Feed.Toutiao.Plan.Save(key.accId, adItems);
+                return QuaveNor.Toutiao.Plan.Save(key.accId, adItems);
             }, "新建计划");
 
             if (res.State == EResultState.Success)
@@ -441,7 +441,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // Asks the platform for this single plan id; an empty or failed reply is logged
                 // together with the serialized response.
-                ReturnArray<PlanInfo> res = SDK.Feed.Toutiao.Plan.List(accId, new PlanList() { Ids = new long[] { planId } });
+                ReturnArray<PlanInfo> res = QuaveNor.Toutiao.Plan.List(accId, new PlanList() { Ids = new long[] { planId } });
 
                 if (res.Status != EStatus.Success || res.Datas == null || res.Datas.Length == 0)
                 {
@@ -833,7 +833,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         f.CacheData.Add(i, "adv_list");
                         // An account whose list request fails is skipped; the plans already
                         // gathered from other accounts are still saved.
-                        if (MsgHelper.AnalysisError(f.SetData(SDK.Feed.Toutiao.Plan.ListAll(idList[i - 1], out adEditList), "列表"), 1, "adv_list", f))
+                        if (MsgHelper.AnalysisError(f.SetData(QuaveNor.Toutiao.Plan.ListAll(idList[i - 1], out adEditList), "列表"), 1, "adv_list", f))
                         {
                             //构建请求广告列表
                             adEditList.ForEach((RefU) =>
@@ -869,7 +869,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         // gives 1001003, anything else gives 1001004.
                         TrackingManager.ClickAsync(ETrackCode.ByAccount, a == 1 ? 1001002 : (a == 2 ? 1001003 : 1001004), "新建计划Job", "");
                         PlanEdit adItem = key.Keys[0];
-                        return SDK.Feed.Toutiao.Plan.Save(key.accId, adItem);
+                        return QuaveNor.Toutiao.Plan.Save(key.accId, adItem);
                     }, "计划编辑"), 3, "save");
 
                     f.CacheData.Add(idx++, "end");

@@ -1330,7 +1330,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // An uploaded id is written back onto the grid item. The next plan
                                 // in the outer loop then sees Image1Id filled and does not upload
                                 // again. Image2Id and Image3Id below work the same way.
-                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.Material.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ideaGridItem.Image1Id = fileResultImg1.Data.Id;
@@ -1339,7 +1339,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ids.Add(ideaGridItem.Image1Id);
                             if (string.IsNullOrEmpty(ideaGridItem.Image2Id))
                             {
-                                var fileResultImg2 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
+                                var fileResultImg2 = QuaveNor.Toutiao.Material.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
                                 if (fileResultImg2.Status == QuaveNor.EStatus.Ok && fileResultImg2.Data != null)
                                 {
                                     ideaGridItem.Image2Id = fileResultImg2.Data.Id;
@@ -1348,7 +1348,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ids.Add(ideaGridItem.Image2Id);
                             if (string.IsNullOrEmpty(ideaGridItem.Image3Id))
                             {
-                                var fileResultImg3 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image3Path);
+                                var fileResultImg3 = QuaveNor.Toutiao.Material.UploadImage(_value.AccoundId, ideaGridItem.Image3Path);
                                 if (fileResultImg3.Status == QuaveNor.EStatus.Ok && fileResultImg3.Data != null)
                                 {
                                     ideaGridItem.Image3Id = fileResultImg3.Data.Id;
@@ -1360,7 +1360,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             if (string.IsNullOrEmpty(ideaGridItem.Image1Id) && (!string.IsNullOrEmpty(ideaGridItem.Image1Path)))
                             {
-                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.Material.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ideaGridItem.Image1Id = fileResultImg1.Data.Id;
@@ -1381,7 +1381,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ImageId = ideaGridItem.Image2Id;
                             if (string.IsNullOrEmpty(ideaGridItem.Image2Id))
                             {
-                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.Material.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ImageId = fileResultImg1.Data.Id;
@@ -1477,7 +1477,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // The error shows the file name without its extension plus the
                                 // platform's message. The regular branch above instead carries on
                                 // with an empty id.
-                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.Material.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ideaGridItem.Image1Id = fileResultImg1.Data.Id;
@@ -1492,7 +1492,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ids.Add(ideaGridItem.Image1Id);
                             if (string.IsNullOrEmpty(ideaGridItem.Image2Id))
                             {
-                                var fileResultImg2 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
+                                var fileResultImg2 = QuaveNor.Toutiao.Material.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
                                 if (fileResultImg2.Status == QuaveNor.EStatus.Ok && fileResultImg2.Data != null)
                                 {
                                     ideaGridItem.Image2Id = fileResultImg2.Data.Id;
@@ -1507,7 +1507,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ids.Add(ideaGridItem.Image2Id);
                             if (string.IsNullOrEmpty(ideaGridItem.Image3Id))
                             {
-                                var fileResultImg3 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image3Path);
+                                var fileResultImg3 = QuaveNor.Toutiao.Material.UploadImage(_value.AccoundId, ideaGridItem.Image3Path);
                                 if (fileResultImg3.Status == QuaveNor.EStatus.Ok && fileResultImg3.Data != null)
                                 {
                                     ideaGridItem.Image3Id = fileResultImg3.Data.Id;
@@ -1524,7 +1524,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             if (string.IsNullOrEmpty(ideaGridItem.Image1Id) && (!string.IsNullOrEmpty(ideaGridItem.Image1Path)))
                             {
-                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.Material.UploadImage(_value.AccoundId, ideaGridItem.Image1Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ideaGridItem.Image1Id = fileResultImg1.Data.Id;
@@ -1556,7 +1556,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                         {
                                             return Result.Fail("大于15秒的视频");
                                         }
-                                        var uploadVideoV4 = QuaveNor.Toutiao.File.UploadVideo(_value.AccoundId, ideaGridItem.VideoUri.Uri);
+                                        var uploadVideoV4 = QuaveNor.Toutiao.Material.UploadVideo(_value.AccoundId, ideaGridItem.VideoUri.Uri);
 
                                         if (uploadVideoV4.Status == QuaveNor.EStatus.Ok && uploadVideoV4.Data != null)
                                         {
@@ -1566,7 +1566,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                             // by that MD5 and taking the first hit. If the search
                                             // returns nothing, VideoId stays empty and the check
                                             // below fails.
-                                            var retAuditFile = QuaveNor.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(Prilarix.Common.EPlatform.抖音头条, _value.AccoundId), QuaveNor.Toutiao.BrilaViaKeyType.视频MD5, uploadVideoV4.Data.MD5);
+                                            var retAuditFile = QuaveNor.Toutiao.Material.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(Prilarix.Common.EPlatform.抖音头条, _value.AccoundId), QuaveNor.Toutiao.BrilaViaKeyType.视频MD5, uploadVideoV4.Data.MD5);
                                             VideoId = retAuditFile?.FirstOrDefault()?.Id;
                                         }
                                     }
@@ -1575,7 +1575,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             ImageId = ideaGridItem.Image2Id;
                             if (string.IsNullOrEmpty(ideaGridItem.Image2Id))
                             {
-                                var fileResultImg1 = QuaveNor.Toutiao.File.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
+                                var fileResultImg1 = QuaveNor.Toutiao.Material.UploadImage(_value.AccoundId, ideaGridItem.Image2Path);
                                 if (fileResultImg1.Status == QuaveNor.EStatus.Ok && fileResultImg1.Data != null)
                                 {
                                     ImageId = fileResultImg1.Data.Id;

@@ -214,10 +214,10 @@ namespace Prilarix.TouTiao.Client.Controls
         /// </summary>
         /// <param name="aAccountId"></param>
         /// <returns></returns>
-        internal global::QuaveNor.Toutiao.GroupEdit[] GenerateGroupEdit(long aAccountId)
+        internal global::QuaveNor.Model.GroupTtEdit[] GenerateGroupEdit(long aAccountId)
         {
             // The campaign group always uses a daily budget mode, whatever the plan data says.
-            var mReturn = new global::QuaveNor.Toutiao.GroupEdit();
+            var mReturn = new global::QuaveNor.Model.GroupTtEdit();
             mReturn.AccountId = aAccountId;
             mReturn.GroupName = this.GroupName;
             mReturn.BudgetMode = global::QuaveNor.Toutiao.EBudgetType.DAY;
@@ -241,7 +241,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             mReturn.Pause = (global::QuaveNor.Toutiao.EOptStatus)this.GroupStatus;
             // The request API takes an array, so the single group is wrapped.
-            return new global::QuaveNor.Toutiao.GroupEdit[]{ mReturn };
+            return new global::QuaveNor.Model.GroupTtEdit[]{ mReturn };
         }
         #endregion
 
@@ -252,9 +252,9 @@ namespace Prilarix.TouTiao.Client.Controls
         /// <param name="aAccountId"></param>
         /// <param name="aGroupId"></param>
         /// <returns></returns>
-        internal global::QuaveNor.Toutiao.PlanEdit[] GeneratePlanEdit(long aAccountId, long aGroupId)
+        internal global::QuaveNor.Model.PlanTtEdit[] GeneratePlanEdit(long aAccountId, long aGroupId)
         {
-            var mReturn = new global::QuaveNor.Toutiao.PlanEdit();
+            var mReturn = new global::QuaveNor.Model.PlanTtEdit();
             mReturn.AccountId = aAccountId;
             mReturn.GroupId = aGroupId;
             mReturn.PlanName = this.PlanName;
@@ -506,7 +506,7 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.FeedDeliverySearch = mSmartAddStrategyData.FeedDeliverySearch;
 
             // The request API takes an array, so the single plan is wrapped.
-            return new global::QuaveNor.Toutiao.PlanEdit[] { mReturn };
+            return new global::QuaveNor.Model.PlanTtEdit[] { mReturn };
         }
         #endregion
 
@@ -515,7 +515,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// 创建创意
         /// </summary>
         /// <returns></returns>
-        internal global::QuaveNor.Toutiao.IdeaEdit[] GenerateIdeaEdit(long aAccountId, long aPlanId)
+        internal global::QuaveNor.Model.IdeaTtEdit[] GenerateIdeaEdit(long aAccountId, long aPlanId)
         {
             // Any exception while building creatives is logged and turned into an empty array.
             // Callers must treat zero edits as failure, not as nothing to publish.
@@ -551,7 +551,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             if (string.IsNullOrEmpty(item.ImageItem.image1id))
                             {
-                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
+                                var _fileupload = QuaveNor.Toutiao.Material.UploadImage(aAccountId, item.ImageItem.Image1, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -563,7 +563,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image2id))
                             {
-                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
+                                var _fileupload = QuaveNor.Toutiao.Material.UploadImage(aAccountId, item.ImageItem.Image2, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -575,7 +575,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image3id))
                             {
-                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image3, "");
+                                var _fileupload = QuaveNor.Toutiao.Material.UploadImage(aAccountId, item.ImageItem.Image3, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -592,7 +592,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             // Single-image modes use image 1 only.
                             if (string.IsNullOrEmpty(item.ImageItem.image1id))
                             {
-                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
+                                var _fileupload = QuaveNor.Toutiao.Material.UploadImage(aAccountId, item.ImageItem.Image1, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -622,7 +622,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image2id))
                             {
-                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
+                                var _fileupload = QuaveNor.Toutiao.Material.UploadImage(aAccountId, item.ImageItem.Image2, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _cover = _fileupload.Data.Id;
@@ -700,7 +700,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             if (string.IsNullOrEmpty(item.ImageItem.image1id))
                             {
-                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
+                                var _fileupload = QuaveNor.Toutiao.Material.UploadImage(aAccountId, item.ImageItem.Image1, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -712,7 +712,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image2id))
                             {
-                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
+                                var _fileupload = QuaveNor.Toutiao.Material.UploadImage(aAccountId, item.ImageItem.Image2, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -724,7 +724,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image3id))
                             {
-                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image3, "");
+                                var _fileupload = QuaveNor.Toutiao.Material.UploadImage(aAccountId, item.ImageItem.Image3, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -740,7 +740,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             if (string.IsNullOrEmpty(item.ImageItem.image1id))
                             {
-                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image1, "");
+                                var _fileupload = QuaveNor.Toutiao.Material.UploadImage(aAccountId, item.ImageItem.Image1, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _images.Add(_fileupload.Data.Id);
@@ -767,7 +767,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (string.IsNullOrEmpty(item.ImageItem.image2id))
                             {
-                                var _fileupload = QuaveNor.Toutiao.File.UploadImage(aAccountId, item.ImageItem.Image2, "");
+                                var _fileupload = QuaveNor.Toutiao.Material.UploadImage(aAccountId, item.ImageItem.Image2, "");
                                 if (_fileupload.Status == EStatus.Success)
                                 {
                                     _cover = _fileupload.Data.Id;
@@ -851,14 +851,14 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
 
                 //数组形式
-                return new global::QuaveNor.Toutiao.IdeaEdit[] {
-                 new global::QuaveNor.Toutiao.IdeaEdit(){ AccountId=aAccountId,PlanId=aPlanId, Creative = mCreative, CreativeList = creativeList?.ToArray(),AdData=aData }
+                return new global::QuaveNor.Model.IdeaTtEdit[] {
+                 new global::QuaveNor.Model.IdeaTtEdit(){ AccountId=aAccountId,PlanId=aPlanId, Creative = mCreative, CreativeList = creativeList?.ToArray(),AdData=aData }
                  };
             }
             catch (Exception ex)
             {
                 Log.Instance.Error("生成素材数据出错", ex);
-                return new global::QuaveNor.Toutiao.IdeaEdit[] { };
+                return new global::QuaveNor.Model.IdeaTtEdit[] { };
             }
         }
         #endregion

@@ -10,6 +10,8 @@ using QuaveNor.Toutiao.Model;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Helper;
 using System.Runtime.Caching;
+using PlanIdeaInfo = global::QuaveNor.Model.IdeaTtInfo;
+using IdeaList = global::QuaveNor.Model.IdeaTtList;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 
 
@@ -39,7 +41,7 @@ namespace Prilarix.TouTiao.Bll
         {
             // Nothing is read back or queued unless the add call reports success; a failed add
             // result is returned to the caller unchanged.
-            var returns = SDK.Feed.Toutiao.Idea.AddProcedural(accountId, datas);
+            var returns = QuaveNor.Toutiao.Idea.AddProcedural(accountId, datas);
             if (returns.Status == EStatus.成功)
             {
                 // Every returned item is handled on its own, so one plan without images does not
@@ -47,9 +49,9 @@ namespace Prilarix.TouTiao.Bll
                 foreach (var item in returns.Datas)
                 {
                     //新增成功，获取是否要获取云端除图片外的属性
-                    var result = SDK.Feed.Toutiao.Idea.ListReadV2(accountId, new IdeaList { PlanId = item.PlanId }, DataOperation.添加);
+                    var result = QuaveNor.Toutiao.Idea.ListReadV2(accountId, new IdeaList { PlanId = item.PlanId }, QuaveNor.EDataType.Insert);
                     //检查是否所有都成功获取，有就没必要继续了
-                    if (result.Data.ImageList == null || result.Data.ImageList.Length == 0)
+                    if (result.Data.ImageList == null || result.Data.ImageList.Count == 0)
                     {
                         // Only creatives whose first read returned no images are queued; the retry
                         // runs on the shared FIFO queue, so the caller returns before the images
@@ -64,8 +66,8 @@ namespace Prilarix.TouTiao.Bll
                             if (OperManager.ExecuteAutoRetry(() =>
                             {
                                 //进行重试
-                                var retryResult = SDK.Feed.Toutiao.Idea.ListReadV2((long)data[0], new IdeaList { PlanId = (long)data[1] }, DataOperation.添加);
-                                if (retryResult.Data.ImageList == null || retryResult.Data.ImageList.Length == 0)
+                                var retryResult = QuaveNor.Toutiao.Idea.ListReadV2((long)data[0], new IdeaList { PlanId = (long)data[1] }, QuaveNor.EDataType.Insert);
+                                if (retryResult.Data.ImageList == null || retryResult.Data.ImageList.Count == 0)
                                 {
                                     // Waits 1.2 seconds before the next attempt, so three failed
                                     // attempts spend about 3.6 seconds in sleep on the queue's

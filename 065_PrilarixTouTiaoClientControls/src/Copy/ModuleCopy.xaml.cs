@@ -192,7 +192,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                     // be picked again before submitting.
                     this.ClearValue();
                 }, this.StackPanel_Child);
-                List<SDK.Feed.Toutiao.GroupEdit> groups = DataHelper.GetGroups(data.AccountId, data.GroupIds);
+                List<QuaveNor.Model.GroupTtEdit> groups = DataHelper.GetGroups(data.AccountId, data.GroupIds);
                 InvokeHelper.Invoke(() =>
                 {
                     foreach (var grouop in groups)
@@ -295,7 +295,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                             {
                                 // The group is created under the target account. Only the first
                                 // returned group id is used as the target for this group's plans.
-                                var retGroupInfo = SDK.Feed.Toutiao.Group.Add(TargetAcountId, new GroupEdit[] { groupResult.Data });
+                                var retGroupInfo = QuaveNor.Toutiao.Group.Add(TargetAcountId, new GroupEdit[] { groupResult.Data });
                                 if (retGroupInfo.Status != SDK.EStatus.Success)
                                 {
                                     fileMessage = "添加推广组失败";
@@ -318,7 +318,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                 // target account, then records the source-to-target mapping.
                                 Thread.Sleep(1000);
                                 var source = new GroupList() { Ids = chkgroupId.ToArray() };
-                                SDK.Feed.Toutiao.Group.List(TargetAcountId, source);
+                                QuaveNor.Toutiao.Group.List(TargetAcountId, source);
 
                                 // Records that source group sourceGroupId in sourceaccId was
                                 // copied to the new group in the target account. The final true
@@ -417,7 +417,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                     plan.AdjustCpa = 1;
                                 }
 
-                                var retPlanInfo = SDK.Feed.Toutiao.Plan.Add(TargetAcountId, new PlanEdit[] { plan });
+                                var retPlanInfo = QuaveNor.Toutiao.Plan.Add(TargetAcountId, new PlanEdit[] { plan });
 
                                 if (retPlanInfo.Status != SDK.EStatus.Success)
                                 {
@@ -439,7 +439,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                 // two mapping records for it. The first is flagged false, and the
                                 // second also stores the target group.
                                 Thread.Sleep(2000);
-                                SDK.Feed.Toutiao.Plan.List(TargetAcountId, new PlanList() { Ids = chkplanId.ToArray() });
+                                QuaveNor.Toutiao.Plan.List(TargetAcountId, new PlanList() { Ids = chkplanId.ToArray() });
 
                                 DataHelper.Create(sourceAccId, planId, TargetAcountId, chkplanId.First(), false);
                                 DataHelper.Create(sourceAccId, planId, TargetAcountId, chkplanId.First(), toGroupId);
@@ -555,7 +555,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                 var retIdeaInfo = new SDK.ReturnArray<PlanIdeaInfo>();
                                 if (isCreate)
                                 {
-                                    retIdeaInfo = SDK.Feed.Toutiao.Idea.AddCustom(TargetAcountId, new IdeaEdit[] { idea });
+                                    retIdeaInfo = QuaveNor.Toutiao.Idea.AddCustom(TargetAcountId, new IdeaEdit[] { idea });
 
                                 }
                                 else
@@ -572,7 +572,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                         idea.ModifyTime = objIndex.ToString();
                                     }
 
-                                    retIdeaInfo = SDK.Feed.Toutiao.Idea.EditCustom(TargetAcountId, new IdeaEdit[] { idea });
+                                    retIdeaInfo = QuaveNor.Toutiao.Idea.EditCustom(TargetAcountId, new IdeaEdit[] { idea });
                                 }
 
                                 if (retIdeaInfo.Status != SDK.EStatus.Success)
@@ -597,8 +597,8 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                     // read this stored data back.
                                     Thread.Sleep(2000);
 
-                                    SDK.Feed.Toutiao.Idea.ListReadV2(TargetAcountId, new IdeaList() { PlanId = toPlanId }, SDK.DataOperation.Save);
-                                    SDK.Feed.Toutiao.Idea.List(TargetAcountId, new IdeaList() { Ids = retIdeaInfo.Datas[0].CreativeIds }, SDK.DataOperation.Save);
+                                    QuaveNor.Toutiao.Idea.ListReadV2(TargetAcountId, new IdeaList() { PlanId = toPlanId }, SDK.DataOperation.Save);
+                                    QuaveNor.Toutiao.Idea.List(TargetAcountId, new IdeaList() { Ids = retIdeaInfo.Datas[0].CreativeIds }, SDK.DataOperation.Save);
                                     // creativeId collects the new creative ids. Its being
                                     // non-empty is what allows the append path for later ideas.
                                     creativeId.AddRange(retIdeaInfo.Datas[0].CreativeIds);
@@ -650,7 +650,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                 var retIdeaInfo = new SDK.ReturnArray<PlanIdeaInfo>();
                                 if (isCreate)
                                 {
-                                    retIdeaInfo = SDK.Feed.Toutiao.Idea.AddProcedural(TargetAcountId, new IdeaEdit[] { idea });
+                                    retIdeaInfo = QuaveNor.Toutiao.Idea.AddProcedural(TargetAcountId, new IdeaEdit[] { idea });
 
                                 }
                                 else
@@ -664,7 +664,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                         idea.ModifyTime = objIndex.ToString();
                                     }
 
-                                    retIdeaInfo = SDK.Feed.Toutiao.Idea.EditCustom(TargetAcountId, new IdeaEdit[] { idea });
+                                    retIdeaInfo = QuaveNor.Toutiao.Idea.EditCustom(TargetAcountId, new IdeaEdit[] { idea });
                                 }
 
                                 if (retIdeaInfo.Status != SDK.EStatus.Success)
@@ -680,7 +680,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                 else
                                 {
                                     isCreate = false;
-                                    SDK.Feed.Toutiao.Idea.ListReadV2(TargetAcountId, new IdeaList() { PlanId = toPlanId }, SDK.DataOperation.Save);
+                                    QuaveNor.Toutiao.Idea.ListReadV2(TargetAcountId, new IdeaList() { PlanId = toPlanId }, SDK.DataOperation.Save);
                                     ideaFinish++;
                                     itemIdeaGroupControl.SetPublisState(ECopyLocalStatus.Sucessed, "");
                                 }

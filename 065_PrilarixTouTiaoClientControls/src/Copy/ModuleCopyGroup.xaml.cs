@@ -17,7 +17,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
     /// <summary>
     /// ModuleCopyGroup.xaml 的交互逻辑
     /// </summary>
-    public partial class ModuleCopyGroup : UserControlPopup,Interface.IResultFilter<SDK.Feed.Toutiao.GroupEdit>
+    public partial class ModuleCopyGroup : UserControlPopup,Interface.IResultFilter<QuaveNor.Model.GroupTtEdit>
     {
         public event Action<bool,string> LinkChangedEvent;
         public event Action<bool,string> DownloadLinkChangedEvent;
@@ -39,7 +39,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
         public ModuleCopyGroup()
         {
 
-            Result = new Models.Result<SDK.Feed.Toutiao.GroupEdit>();
+            Result = new Models.Result<QuaveNor.Model.GroupTtEdit>();
             InitializeComponent();
             JwButton_Edit_Group.Click += JwButton_Edit_Group_Click;
             Expander_Group.Expanded += Expander_Group_Expanded;
@@ -126,9 +126,9 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
             return GetValue();
         }
 
-        public Result<SDK.Feed.Toutiao.GroupEdit> Result { get; private set; }
+        public Result<QuaveNor.Model.GroupTtEdit> Result { get; private set; }
 
-        public Result<SDK.Feed.Toutiao.GroupEdit> GetValue()
+        public Result<QuaveNor.Model.GroupTtEdit> GetValue()
         {
             // A matching group already exists in the target account, so nothing is built for the
             // group and success is returned with null data.
@@ -148,7 +148,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 return Result.Fail(erroMsg);
             // Only the name comes from the target side; every other field is copied from the group
             // passed to SetValue, so SetValue must run before GetValue.
-            var info = new SDK.Feed.Toutiao.GroupEdit
+            var info = new QuaveNor.Model.GroupTtEdit
             {
                 AccountId = TarAccountId,
                 GroupId = TarGroupId,
@@ -166,8 +166,8 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
         /// <summary>
         /// Set by SetValue and dereferenced in GetValue and UpdateTargetGroup without a null check.
         /// </summary>
-        private SDK.Feed.Toutiao.GroupEdit sourceGroup;
-        public void SetValue(SDK.Feed.Toutiao.GroupEdit data)
+        private QuaveNor.Model.GroupTtEdit sourceGroup;
+        public void SetValue(QuaveNor.Model.GroupTtEdit data)
         {
             sourceGroup = data;
             UpdateBtnVisibility(false);

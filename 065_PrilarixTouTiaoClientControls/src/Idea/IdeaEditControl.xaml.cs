@@ -17,7 +17,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using File = QuaveNor.Toutiao.File;
+using File = QuaveNor.Toutiao.Material;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 using IdeaInfo = global::QuaveNor.Model.IdeaTtInfo;
 using PromotionCard = global::QuaveNor.Model.PromotionCard;
@@ -497,7 +497,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                 if (string.IsNullOrEmpty(item.Image1Id) && !string.IsNullOrEmpty(item.Image1Path))
                 {
                     // ASSIGN VARIABLE
-                    var ret = QuaveNor.Toutiao.File.UploadImage(_IdeaEdit.AccountId!.Value, item.Image1Path, "");
+                    var ret = QuaveNor.Toutiao.Material.UploadImage(_IdeaEdit.AccountId!.Value, item.Image1Path, "");
                     // IF TRUE
                     if (ret.Status == EStatus.Success && ret.Data != null)
                     {
@@ -517,7 +517,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                 if (string.IsNullOrEmpty(item.Image2Id) && !string.IsNullOrEmpty(item.Image2Path))
                 {
                     // ASSIGN VARIABLE
-                    var ret = QuaveNor.Toutiao.File.UploadImage(_IdeaEdit.AccountId!.Value, item.Image2Path, "");
+                    var ret = QuaveNor.Toutiao.Material.UploadImage(_IdeaEdit.AccountId!.Value, item.Image2Path, "");
                     // IF TRUE
                     if (ret.Status == EStatus.Success && ret.Data != null)
                     {
@@ -537,7 +537,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                 if (string.IsNullOrEmpty(item.Image3Id) && !string.IsNullOrEmpty(item.Image3Path))
                 {
                     // ASSIGN VARIABLE
-                    var ret = QuaveNor.Toutiao.File.UploadImage(_IdeaEdit.AccountId!.Value, item.Image3Path, "");
+                    var ret = QuaveNor.Toutiao.Material.UploadImage(_IdeaEdit.AccountId!.Value, item.Image3Path, "");
                     // IF TRUE
                     if (ret.Status == EStatus.Success && ret.Data != null)
                     {
@@ -593,12 +593,12 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                                 return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail("clipboard://?unspecificdomain=Inventory");
                             }
                             // UPLOAD
-                            var video = QuaveNor.Toutiao.File.UploadVideo(_IdeaEdit.AccountId!.Value, item.VideoUri.Uri, "");
+                            var video = QuaveNor.Toutiao.Material.UploadVideo(_IdeaEdit.AccountId!.Value, item.VideoUri.Uri, "");
                             // IF TRUE
                             if (video.Status == EStatus.Success && video.Data != null)
                             {
                                 // GET VIDEO ID
-                                var fileinfo = QuaveNor.Toutiao.File.GetVideoMd5Detail(Auth.GetAuth(EPlatform.ToutiaoSearch, _IdeaEdit.AccountId.Value, DataOperation.Select), BrilaViaKeyType.MD5, new string[] { video.Data.MD5 })?.FirstOrDefault()?.Id;
+                                var fileinfo = QuaveNor.Toutiao.Material.GetVideoMd5Detail(Auth.GetAuth(EPlatform.ToutiaoSearch, _IdeaEdit.AccountId.Value, DataOperation.Select), BrilaViaKeyType.MD5, new string[] { video.Data.MD5 })?.FirstOrDefault()?.Id;
                                 // ASSIGN VALUE
                                 _VI = fileinfo;
                             }
@@ -616,7 +616,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     if (string.IsNullOrEmpty(item.Image2Id))
                     {
                         // ASSIGN VARIABLE
-                        var imageret = QuaveNor.Toutiao.File.UploadImage(_IdeaEdit.AccountId!.Value, item.Image2Path, "");
+                        var imageret = QuaveNor.Toutiao.Material.UploadImage(_IdeaEdit.AccountId!.Value, item.Image2Path, "");
                         // IF TRUE
                         if (imageret.Status == EStatus.Success && imageret.Data != null)
                         {

@@ -20,7 +20,7 @@ using Prilarix.TouTiao.Client.Controls.Target.Control.IdeaType;
 using Result = Prilarix.TouTiao.Client.Controls.Models.Result<object>;
 using Prilarix.TouTiao.Bll;
 using System.Text.RegularExpressions;
-using File = QuaveNor.Toutiao.File;
+using File = QuaveNor.Toutiao.Material;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 using IdeaInfo = global::QuaveNor.Model.IdeaTtInfo;
 using PromotionCard = global::QuaveNor.Model.PromotionCard;
@@ -230,7 +230,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     // shared style object.
                     if(JwGroupBox_IdeaType.GetSelectedKey<int>() == 0)
                     {
-                        CreativeMaterialMode = SDK.Feed.Toutiao.ECreativeMaterialMode.程序化创意;
+                        CreativeMaterialMode = QuaveNor.Toutiao.ECreativeMaterialMode.程序化创意;
                     }
                     else
                     {
@@ -461,7 +461,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             List<TitleMaterial> TitleMaterial = new List<TitleMaterial>();
             // Title materials are collected only for procedural creatives; other modes submit an
             // empty title list.
-            if (_Idea.CreativeMaterialMode == SDK.Feed.Toutiao.ECreativeMaterialMode.程序化创意)
+            if (_Idea.CreativeMaterialMode == QuaveNor.Toutiao.ECreativeMaterialMode.程序化创意)
             {
                 Result<List<TitleList>> titleResult = CustomIdeaTitle.GetValue();
                 // A title failure is reported only when the title control returned no data at all.
@@ -785,14 +785,14 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             adData.ExternalUrl = externalUrl;
             adData.IsCommentDisable = IsCommentDisable;
             adData.AdDownloadStatus = GroupBox_IsVideoKey;
-            adData.CreativeDisplayMode = SDK.Feed.Toutiao.EDisplayMode.信息流卡片内贴片;
+            adData.CreativeDisplayMode = QuaveNor.Toutiao.EDisplayMode.信息流卡片内贴片;
             // Dynamic text recommendation is sent only for campaign type 1 with the switch set to
             // key 1.
             if (m_Value.CampaignType == 1 && GroupBox_DynamicCreativeSwitch.GetSelectedKey<int>() == 1)
             {
                 adData.DynamicCreativeSwitch = new EDynamicCreativeSwitch[]
                 {
-                    SDK.Feed.Toutiao.EDynamicCreativeSwitch.动态文本推荐
+                    QuaveNor.Toutiao.EDynamicCreativeSwitch.动态文本推荐
                 };
             }
             List<AbstractMaterials> list3 = new List<AbstractMaterials>();
@@ -1027,11 +1027,11 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             int tabIndex = 0; //程序化创意使用
             // Procedural creatives are marked 2 and show the title box; every other mode is marked
             // 1. GetValue checks this mark before adding any materials.
-            if (item.CreativeMaterialMode == SDK.Feed.Toutiao.ECreativeMaterialMode.程序化创意)
+            if (item.CreativeMaterialMode == QuaveNor.Toutiao.ECreativeMaterialMode.程序化创意)
             {
                 tabIndex = 0;
                 _Idea.IsCreativeMaterialMode = 2;
-                modelIdeaStyle._CreativeMaterialMode = SDK.Feed.Toutiao.ECreativeMaterialMode.程序化创意;
+                modelIdeaStyle._CreativeMaterialMode = QuaveNor.Toutiao.ECreativeMaterialMode.程序化创意;
                 JwGroupBox_Title.Visibility = Visibility.Visible;
                 IdeaList_Content.isPro = true;
             }
@@ -1071,7 +1071,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             List<IdeaInfo> initList = new List<IdeaInfo>();
             // Rows are shown only for procedural creatives that have images; other modes load an
             // empty grid.
-            if (item.CreativeMaterialMode == SDK.Feed.Toutiao.ECreativeMaterialMode.程序化创意 && item.ImageList != null && item.ImageList.Length != 0)
+            if (item.CreativeMaterialMode == QuaveNor.Toutiao.ECreativeMaterialMode.程序化创意 && item.ImageList != null && item.ImageList.Length != 0)
             {
                 ImageItem[] imageList = item.ImageList;
                 foreach (ImageItem ImageItem in imageList)
@@ -1119,7 +1119,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         Status = new[] { "CAN_RELATE", "SYSTEM_RELATED" },
                         Id = item.ComponentInfo[0].ComponentId
                     };
-                    AssetsInfo[] GraphicCardsIdLists = SDK.Feed.Toutiao.Assets.List(item.AccountId.Value, assetsList).Datas;
+                    AssetsInfo[] GraphicCardsIdLists = QuaveNor.Toutiao.Assets.List(item.AccountId.Value, assetsList).Datas;
                     for (int i = 0; i < GraphicCardsIdLists.Length; i++)
                     {
                         AssetsInfo m_Value2 = GraphicCardsIdLists[i];

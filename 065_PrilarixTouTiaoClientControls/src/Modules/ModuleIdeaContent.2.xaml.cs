@@ -11,7 +11,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Toutiao;
-using File = QuaveNor.Toutiao.File;
+using File = QuaveNor.Toutiao.Material;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Common;

@@ -63,9 +63,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         {
             // Slot 2 can only be replaced for these three material styles. For other styles,
             // clicks do nothing.
-            if (imageItem._style == SDK.Feed.Toutiao.EMaterialType1.大图
-                || imageItem._style == SDK.Feed.Toutiao.EMaterialType1.组图_3图
-                || imageItem._style == SDK.Feed.Toutiao.EMaterialType1.组图_多图)
+            if (imageItem._style == QuaveNor.Toutiao.EMaterialType1.大图
+                || imageItem._style == QuaveNor.Toutiao.EMaterialType1.组图_3图
+                || imageItem._style == QuaveNor.Toutiao.EMaterialType1.组图_多图)
             {
                 var result = imageClick?.Invoke(Id, 2);
                 var image = result?.FirstOrDefault();
@@ -79,7 +79,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         private void Border3_MouseDown(object sender, MouseButtonEventArgs e)
         {
             //多图
-            if (imageItem._style == SDK.Feed.Toutiao.EMaterialType1.组图_多图)
+            if (imageItem._style == QuaveNor.Toutiao.EMaterialType1.组图_多图)
             {
                 var result = imageClick?.Invoke(Id, 3);
                 var image = result?.FirstOrDefault();
@@ -261,9 +261,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
     /// <summary>
     /// ModuleCareer.xaml 的交互逻辑
     /// </summary>
-    public partial class ModuleCareer : UserControlPopup, IResultFilter<List<SDK.Feed.Toutiao.ECareer>>
+    public partial class ModuleCareer : UserControlPopup, IResultFilter<List<QuaveNor.Toutiao.ECareer>>
     {
-        public Client.Controls.Models.Result<List<SDK.Feed.Toutiao.ECareer>> Result { get; private set; } = new Client.Controls.Models.Result<List<SDK.Feed.Toutiao.ECareer>>();
+        public Client.Controls.Models.Result<List<QuaveNor.Toutiao.ECareer>> Result { get; private set; } = new Client.Controls.Models.Result<List<QuaveNor.Toutiao.ECareer>>();
 
         public ModuleCareer()
         {
@@ -293,15 +293,15 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         /// <summary>
         /// 获取请求参数
         /// </summary>
-        public Result<List<SDK.Feed.Toutiao.ECareer>> GetValue()
+        public Result<List<QuaveNor.Toutiao.ECareer>> GetValue()
         {
-            List<SDK.Feed.Toutiao.ECareer> careers = new List<SDK.Feed.Toutiao.ECareer>();
+            List<QuaveNor.Toutiao.ECareer> careers = new List<QuaveNor.Toutiao.ECareer>();
             // Key 0 means no occupation limit. An empty list is how that is sent, and SetValue
             // reads it back the same way.
             if (JwGroupBox_Career.GetSelectedKey<int>() == 0)
             {
                 //该地域用户职业为不限
-                careers = new List<SDK.Feed.Toutiao.ECareer>();
+                careers = new List<QuaveNor.Toutiao.ECareer>();
             }
             else
             {
@@ -311,7 +311,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 {
                     // The cast does not check the value, so keys in JwGroupBox_CareerType must
                     // match ECareer numbers.
-                    careers.Add((SDK.Feed.Toutiao.ECareer)t.ToInt());
+                    careers.Add((QuaveNor.Toutiao.ECareer)t.ToInt());
                 }
             }
 
@@ -326,7 +326,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         /// <summary>
         /// 初始化数据
         /// </summary>
-        public void SetValue(List<SDK.Feed.Toutiao.ECareer> data)
+        public void SetValue(List<QuaveNor.Toutiao.ECareer> data)
         {
             //已选职业类型id列表，空数组代表该地域用户为不限
             if (data == null || data.Count == 0)

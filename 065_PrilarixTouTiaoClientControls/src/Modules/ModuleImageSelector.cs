@@ -248,7 +248,7 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
 
                 // The library lookup uses only the first account, so at least one account must be
                 // set before this task runs.
-                var d = QuaveNor.Toutiao.File.ImageList(_accIds[0], new List<string> { fileName });
+                var d = QuaveNor.Toutiao.Material.ImageList(_accIds[0], new List<string> { fileName });
 
                 var r = new ImageSelectorItem
                 {
@@ -283,7 +283,7 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
                 }
 
                 // A null id list asks for the account's whole image library.
-                var images = QuaveNor.Toutiao.File.ImageList(acc, (List<long>)null);
+                var images = QuaveNor.Toutiao.Material.ImageList(acc, (List<long>)null);
 
                 if (images.Status == EStatus.Success && images.Datas != null)
                 {

@@ -126,7 +126,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 
                         // Accounts that fail or return no data are skipped, and the rest are still
                         // loaded.
-                        var rt = QuaveNor.Toutiao.File.VideoList(accId);
+                        var rt = QuaveNor.Toutiao.Material.VideoList(accId);
                         if (rt.Status != EStatus.Success)
                             continue;
 
@@ -448,7 +448,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             // This needs at least one account from SetAccounts. The MD5 lookup against the first
             // account fills Id when that video is already in its library, and leaves it null
             // otherwise.
-            var returnArray = QuaveNor.Toutiao.File.VideoList(this._mAccIds[0], new List<string> { fileInfo.MD5 });
+            var returnArray = QuaveNor.Toutiao.Material.VideoList(this._mAccIds[0], new List<string> { fileInfo.MD5 });
             var rt = new VideoSelectorItem
             {
                 Id            = returnArray.Datas.Length != 0 ? returnArray.Datas[0].Id : null,

@@ -350,7 +350,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     }), null, true, DispatcherPriority.Normal);
                     // Each upload blocks until done. A failure marks only that row and the loop
                     // moves on to the next video.
-                    var _Result = QuaveNor.Toutiao.File.UploadVideo(MyConvert.ToLong(_AccItem.Aid), item.FilePath);
+                    var _Result = QuaveNor.Toutiao.Material.UploadVideo(MyConvert.ToLong(_AccItem.Aid), item.FilePath);
                     if (_Result.Status != EStatus.SUCCEED)
                     {
                         InvokeHelper.Invoke(new Action(() =>

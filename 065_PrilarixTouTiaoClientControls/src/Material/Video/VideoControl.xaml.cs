@@ -274,11 +274,11 @@ namespace Prilarix.TouTiao.Client.Controls.Material.Video
                 {
                     if (!b)
                     {
-                        SDK.Feed.Toutiao.Download.DownloadVideo(item, group);
+                        QuaveNor.Toutiao.Download.DownloadVideo(item, group);
                     }
                     else
                     {
-                        SDK.Feed.Toutiao.Download.DownloadVideoIncludeSourceFiles(item, group);
+                        QuaveNor.Toutiao.Download.DownloadVideoIncludeSourceFiles(item, group);
                     }
                 }
                 group.RunAsync();

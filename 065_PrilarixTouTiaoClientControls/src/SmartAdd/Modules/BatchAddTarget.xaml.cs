@@ -28,19 +28,19 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 		/// <summary>
 		/// 营销目的
 		/// </summary>
-		public SDK.Feed.Toutiao.EMarketingPurpose mMarketingPurpose
+		public QuaveNor.Toutiao.EMarketingPurpose mMarketingPurpose
 		{
 			get;
 			set;
-		} = SDK.Feed.Toutiao.EMarketingPurpose.STORE;
+		} = QuaveNor.Toutiao.EMarketingPurpose.STORE;
 
-		public SDK.Feed.Toutiao.ELaunchRange mDeliveryRange
+		public QuaveNor.Toutiao.ELaunchRange mDeliveryRange
 		{
 			get;
 			set;
 		}
 
-		public SDK.Feed.Toutiao.ECampaignType mGroupType
+		public QuaveNor.Toutiao.ECampaignType mGroupType
 		{
 			get;
 			set;
@@ -95,13 +95,13 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 				switch (mLandingType)
 				{
 					case EBatchAddLanding.LINK:
-						tag.AudPackageType = SDK.Feed.Toutiao.EAudiencePackageType.LINK;
+						tag.AudPackageType = QuaveNor.Toutiao.EAudiencePackageType.LINK;
 						break;
 					case EBatchAddLanding.IOS:
-						tag.AudPackageType = SDK.Feed.Toutiao.EAudiencePackageType.APP_IOS;
+						tag.AudPackageType = QuaveNor.Toutiao.EAudiencePackageType.APP_IOS;
 						break;
 					case EBatchAddLanding.Android:
-						tag.AudPackageType = SDK.Feed.Toutiao.EAudiencePackageType.APP_ANDROID;
+						tag.AudPackageType = QuaveNor.Toutiao.EAudiencePackageType.APP_ANDROID;
 						break;
 				}
 				var popup = new ModuleTargetSelect(DicSelectedAccs, mLandingType, mDeliveryRange, mMarketingPurpose, mGroupType)
@@ -151,13 +151,13 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 				switch (mLandingType)
 				{
 					case EBatchAddLanding.LINK:
-						tag.AudPackageType = SDK.Feed.Toutiao.EAudiencePackageType.LINK;
+						tag.AudPackageType = QuaveNor.Toutiao.EAudiencePackageType.LINK;
 						break;
 					case EBatchAddLanding.IOS:
-						tag.AudPackageType = SDK.Feed.Toutiao.EAudiencePackageType.APP_IOS;
+						tag.AudPackageType = QuaveNor.Toutiao.EAudiencePackageType.APP_IOS;
 						break;
 					case EBatchAddLanding.Android:
-						tag.AudPackageType = SDK.Feed.Toutiao.EAudiencePackageType.APP_ANDROID;
+						tag.AudPackageType = QuaveNor.Toutiao.EAudiencePackageType.APP_ANDROID;
 						break;
 				}
 				var popup = new BatchAddTargetCreate(DicSelectedAccs.Keys.First(), tag, mLandingType, mDeliveryRange, mMarketingPurpose, mGroupType);
@@ -219,13 +219,13 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 				switch (mLandingType)
 				{
 					case EBatchAddLanding.LINK:
-						tag.AudPackageType = SDK.Feed.Toutiao.EAudiencePackageType.LINK;
+						tag.AudPackageType = QuaveNor.Toutiao.EAudiencePackageType.LINK;
 						break;
 					case EBatchAddLanding.IOS:
-						tag.AudPackageType = SDK.Feed.Toutiao.EAudiencePackageType.APP_IOS;
+						tag.AudPackageType = QuaveNor.Toutiao.EAudiencePackageType.APP_IOS;
 						break;
 					case EBatchAddLanding.Android:
-						tag.AudPackageType = SDK.Feed.Toutiao.EAudiencePackageType.APP_ANDROID;
+						tag.AudPackageType = QuaveNor.Toutiao.EAudiencePackageType.APP_ANDROID;
 						break;
 				}
 				var popup = new BatchAddTargetEdit(tag, copyInfo, mMarketingPurpose, mDeliveryRange, mLandingType);

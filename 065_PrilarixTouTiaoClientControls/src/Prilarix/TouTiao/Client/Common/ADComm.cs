@@ -10,7 +10,7 @@ using QuaveNor;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 
-using File = QuaveNor.Toutiao.File;
+using File = QuaveNor.Toutiao.Material;
 
 namespace Prilarix.TouTiao.Client.Common
 {
@@ -58,13 +58,13 @@ namespace Prilarix.TouTiao.Client.Common
             if (string.IsNullOrEmpty(imageId)) { return null; }
 
             //先看TAccountId下有没有
-            var targetFile =QuaveNor.Toutiao.File.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault();
+            var targetFile =QuaveNor.Toutiao.Material.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault();
             // If the target account already holds a file with this id, its id is returned as is
             // and nothing is uploaded.
             if (targetFile == null)
             {
                 // The source account's record gives the local full path used for the re-upload.
-                imageFileInfo = QuaveNor.Toutiao.File.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault();
+                imageFileInfo = QuaveNor.Toutiao.Material.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault();
                 if (imageFileInfo != null)
                 {
                     sFile = imageFileInfo.FullFile;
@@ -74,7 +74,7 @@ namespace Prilarix.TouTiao.Client.Common
                     // No local record in the source account, so fetch the image first and then
                     // query again to get the path the download produced.
                     File.DownloadImage(sAccountId, imageId);
-                    sFile = QuaveNor.Toutiao.File.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault()?.FullFile;
+                    sFile = QuaveNor.Toutiao.Material.GetImageMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, imageId)?.FirstOrDefault()?.FullFile;
                 }
             }
             else
@@ -87,7 +87,7 @@ namespace Prilarix.TouTiao.Client.Common
                 return null;
             }
             // rName is passed through as the name of the new upload in the target account.
-            var ret = QuaveNor.Toutiao.File.UploadImage(tAccountId, sFile, rName);
+            var ret = QuaveNor.Toutiao.Material.UploadImage(tAccountId, sFile, rName);
             // Any failed or empty upload response becomes null, so callers only have to check for
             // null.
             if (ret == null || ret.Status != QuaveNor.EStatus.OK || ret.Data == null)
@@ -154,10 +154,10 @@ namespace Prilarix.TouTiao.Client.Common
                 return new VideoSimpleInfo();
             }
             //先看TAccountId下有没有
-            var targetFile = QuaveNor.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
+            var targetFile = QuaveNor.Toutiao.Material.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
             if (targetFile == null)
             {
-                videoFileInfo = QuaveNor.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
+                videoFileInfo = QuaveNor.Toutiao.Material.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, sAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
                 if (videoFileInfo != null)
                 {
                     // Within the same account the existing video record is reused directly.
@@ -198,7 +198,7 @@ namespace Prilarix.TouTiao.Client.Common
                                 // account's video list, so this local lookup can see the newly
                                 // bound video. If it still finds nothing, the info is taken from
                                 // the interface instead.
-                                targetFile = QuaveNor.Toutiao.File.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
+                                targetFile = QuaveNor.Toutiao.Material.GetVideoMd5Detail(QuaveNor.Auth.GetAuth(EPlatform.TouTiao, tAccountId, DataOperation.Select), BrilaViaKeyType.FileId, videoId)?.FirstOrDefault();
                                 if (targetFile == null)
                                 {
                                     //从接口获取
@@ -253,7 +253,7 @@ namespace Prilarix.TouTiao.Client.Common
             {
                 return new VideoSimpleInfo();
             }
-            var ret = QuaveNor.Toutiao.File.UploadVideo(tAccountId, sFile, rName);
+            var ret = QuaveNor.Toutiao.Material.UploadVideo(tAccountId, sFile, rName);
             if (ret == null || ret.Status != QuaveNor.EStatus.OK || ret.Data == null)
             {
                 return new VideoSimpleInfo();
