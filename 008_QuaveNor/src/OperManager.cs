@@ -1349,4 +1349,20 @@ public class OperManager
 
         return false;
     }
+
+    /// <summary>
+    /// Runs the attempt up to maxTimes times, stopping at the first one that returns true; false
+    /// when every attempt returned false. Written for the Toutiao Bll's image read-back retry.
+    /// </summary>
+    public static bool ExecuteAutoRetry(Func<bool> attempt, int maxTimes)
+    {
+        for (int i = 0; i < maxTimes; i++)
+        {
+            if (attempt())
+            {
+                return true;
+            }
+        }
+        return false;
+    }
 }

@@ -12,6 +12,7 @@ using Prilarix.TouTiao.Helper;
 using System.Runtime.Caching;
 using PlanIdeaInfo = global::QuaveNor.Model.IdeaTtInfo;
 using IdeaList = global::QuaveNor.Model.IdeaTtList;
+using File = global::QuaveNor.Toutiao.Material;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 
 
