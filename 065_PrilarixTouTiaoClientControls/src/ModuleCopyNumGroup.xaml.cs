@@ -1,6 +1,7 @@
 using System;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
+using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -18,6 +18,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
+using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -20,6 +20,7 @@ using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Dict = Prilarix.Data.V3.DictionaryExtendEntityV3;
 using EPlatform = Prilarix.Common.EPlatform;
+using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

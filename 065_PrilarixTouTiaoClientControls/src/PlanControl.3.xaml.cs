@@ -22,6 +22,7 @@ using Prilarix.TouTiao.Client.Controls.Plan;
 using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Model;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
