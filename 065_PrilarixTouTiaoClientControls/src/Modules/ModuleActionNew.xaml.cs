@@ -15,9 +15,11 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCategory;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     using Prilarix.TouTiao.Client.Controls.Interface;
     /// <summary>
     /// ModuleActionNew.xaml 的交互逻辑

@@ -11,11 +11,13 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Toutiao;
-using File = QuaveNor.Toutiao.File;
+using File = QuaveNor.Toutiao.Material;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Common;
 using System.IO;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
+using WordList = global::QuaveNor.Model.WordList;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
 using QuaveNor.Toutiao;

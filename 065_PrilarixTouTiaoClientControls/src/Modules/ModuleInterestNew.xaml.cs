@@ -20,10 +20,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using MessageBox = Prilarix.Control.MessageBox;
+using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCategory;
 
 #endregion
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
+using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;
 
 /// <summary>

@@ -9,9 +9,11 @@ using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Model;
 using Prilarix.Common;
 using Prilarix.Control;
+using PlanSchedule = global::QuaveNor.Model.PlanTtSchedule;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using Prilarix.TouTiao.Client.Controls.Models;
     using Prilarix.TouTiao.Client.Controls.Interface;
     public partial class ModuleSchedule : UserControlPopup, IResultFilter<ModuleScheduleValue>
     {
