@@ -41,12 +41,12 @@ namespace AdIdeaData
         }
 
         /// <summary>
-        /// Marks the listed ids as 等待上传 so that they are picked up for upload. The return value is
+        /// Marks the listed ids with the Delete tag (3), as the literal twins of this call do. The return value is
         /// the number of rows the database reports as changed.
         /// </summary>
         public static int UpdateEditorTagByIds(DBIndex dbi, List<long> ids)
         {
-            var com = SEMSeniorAndroidEditor.Update(SEMSeniorAndroidEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Update);
+            var com = SEMSeniorAndroidEditor.Update(SEMSeniorAndroidEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             com.WhereBuilder = SEMSeniorAndroidEditor.IdeaId == ids.ToArray();
             return com.ExecuteNonQuery(dbi);
         }

@@ -52,9 +52,9 @@ namespace CommandHost
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int MarkAsUpdate(DBIndex db, List<long> aIdeaIds)
         {
-            // Marks every listed idea as EditorTag.Update in one statement; returns the number of
+            // Marks every listed idea with the Delete tag (3) in one statement; returns the number of
             // rows changed.
-            var update = SEMSeniorPanoramaEditor.Update(SEMSeniorPanoramaEditor.EditorTag == (long)Prilarix.HuiChuan.ETagType.Update);
+            var update = SEMSeniorPanoramaEditor.Update(SEMSeniorPanoramaEditor.EditorTag == (long)Prilarix.HuiChuan.ETagType.Delete);
             update.WhereBuilder = SEMSeniorPanoramaEditor.IdeaId == aIdeaIds.ToArray();
             return update.ExecuteNonQuery(db);
         }

@@ -368,6 +368,14 @@ namespace HotspotSync
                 localStatus,
                 0));
         }
+        /// <summary>
+        /// The tag insert that BCommandHelper.IdeaPasteByParent takes (id, group id, plan id, tag, local status),
+        /// written from the same parameters as InsertTagForIdea.
+        /// </summary>
+        public static Command InsertTag(long id, long groupId, long planId, ETagType tags, string localStatus = null)
+        {
+            return Tag.Insert(BuildTagParameters(id, planId, groupId, tags, localStatus, 0));
+        }
         #endregion
 
         public static Command CreateUpdateWhereIdeaPlaceholderRemoved()

@@ -56,7 +56,7 @@ namespace IdeaCommandFactory
         {
             // Flags the rows for reset only by changing EditorTag; content columns stay as they
             // are.
-            var cmd = HuiChuan.SEMSeniorPTMixedEditor.Update(HuiChuan.SEMSeniorPTMixedEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Update);
+            var cmd = HuiChuan.SEMSeniorPTMixedEditor.Update(HuiChuan.SEMSeniorPTMixedEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             // The whole id list becomes one filter on IdeaId, so a very long list makes a
             // correspondingly long statement.
             cmd.WhereBuilder = HuiChuan.SEMSeniorPTMixedEditor.IdeaId == ids.ToArray();

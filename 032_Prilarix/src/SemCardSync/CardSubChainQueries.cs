@@ -49,13 +49,13 @@ namespace SemCardSync
             return fcl_1;
         }
         /// <summary>
-        /// Marks every editor row whose idea id is in b with the Update tag and returns how many rows changed.
+        /// Marks every editor row whose idea id is in b with the Delete tag (3) and returns how many rows changed.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int MarkEditorTagByIdeaIds(DBIndex a, List<long> b)
         {
             var fcn_1 = HuiChuan.SEMSeniorCardSubChainEditor.Update(
-                HuiChuan.SEMSeniorCardSubChainEditor.EditorTag     == (int)Prilarix.HuiChuan.ETagType.Update);
+                HuiChuan.SEMSeniorCardSubChainEditor.EditorTag     == (int)Prilarix.HuiChuan.ETagType.Delete);
 
             // The list becomes an array so any id in b matches, not just one.
             fcn_1.WhereBuilder = HuiChuan.SEMSeniorCardSubChainEditor.IdeaId == b.ToArray();

@@ -40,12 +40,12 @@ namespace SemGoldenzoneSync {
         }
 
         /// <summary>
-        /// Marks the given ads as updated. Returns the number of rows changed; ids with no editor
+        /// Marks the given ads with the Delete tag (3). Returns the number of rows changed; ids with no editor
         /// row are skipped silently.
         /// </summary>
         public static int UpdateEditorTagByIds(DBIndex aDBIndex, List<long> aIds) {
             var xCommand = SEMSeniorGoldenzoneEditor.Update(
-                SEMSeniorGoldenzoneEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Update
+                SEMSeniorGoldenzoneEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete
                 );
             xCommand.WhereBuilder = SEMSeniorGoldenzoneEditor.IdeaId == aIds.ToArray();
             return xCommand.ExecuteNonQuery(aDBIndex);

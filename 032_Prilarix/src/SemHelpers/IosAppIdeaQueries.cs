@@ -24,11 +24,11 @@ namespace SemHelpers
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Command SelectIdeaEditorsWithJoin(List<SqlColumn> columns) { var feedCommand = SEMSeniorIosAppEditor.Select(columns.ToArray()); feedCommand.InnerJoin(IdeaList, new ColumnPair[] { new ColumnPair(SEMSeniorIosAppEditor.IdeaId, IdeaList.IdeaId) }); return feedCommand; }
         /// <summary>
-        /// Marks the given ads with the Update tag. The id list is turned into an IN-style
+        /// Marks the given ads with the Delete tag (3). The id list is turned into an IN-style
         /// match; the result is the number of rows changed.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static int SetEditorTagByIds(DBIndex dbIndex, List<long> ideaIds) { var tagCommand = SEMSeniorIosAppEditor.Update(new Parameter[] { SEMSeniorIosAppEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Update }); tagCommand.WhereBuilder = (SEMSeniorIosAppEditor.IdeaId == ideaIds.ToArray()); return tagCommand.ExecuteNonQuery(dbIndex); }
+        public static int SetEditorTagByIds(DBIndex dbIndex, List<long> ideaIds) { var tagCommand = SEMSeniorIosAppEditor.Update(new Parameter[] { SEMSeniorIosAppEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete }); tagCommand.WhereBuilder = (SEMSeniorIosAppEditor.IdeaId == ideaIds.ToArray()); return tagCommand.ExecuteNonQuery(dbIndex); }
         /// <summary>
         /// Removes editor rows by id only; tag rows for these ids are not touched here.
         /// </summary>

@@ -55,9 +55,9 @@ namespace SemTitleAtlas
 		/// <returns>影响的记录数量</returns>
 		public static int UpdateEditorTagByIds( DBIndex db, List<long> ideaIDs )
 		{
-			// Rows are only flagged (Update tag) here and stay in the table. DeleteByIdeaIds is the call
+			// Rows are only flagged (Delete tag, 3) here and stay in the table. DeleteByIdeaIds is the call
 			// that removes them.
-			Command command = SEMSeniorTitleAtlasEditor.Update( new Parameter[] { SEMSeniorTitleAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Update } );
+			Command command = SEMSeniorTitleAtlasEditor.Update( new Parameter[] { SEMSeniorTitleAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete } );
 			// An empty list becomes an empty IN set, so how many rows it touches depends on how
 			// WhereBuilder renders an empty array.
 			command.WhereBuilder = SEMSeniorTitleAtlasEditor.IdeaId == ideaIDs.ToArray();

@@ -420,7 +420,7 @@ namespace Prilarix.HuiChuan.Bll
                         long newComponentID = Prilarix.HuiChuan.Common.AddMaterialID.GetAddID(AccountId, Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentIdea);
                         // A failed insert is logged but the row still counts as a success, and its
                         // tag and list entries are still written.
-                        if (ComponentGoodsQueries.InsertCopiedComponent(index, row, newComponentID, null) <= 0)
+                        if (ComponentGoodsQueries.InsertComponent(index, row, newComponentID, null) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184720), row[HuiChuan.ComponentGoodsWindowEditor.ComponentID]));
                         }

@@ -18,6 +18,15 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentServiceBooking
     {
+        /// <summary>
+        /// Whether the row read before the update was untouched (EditorTag 0): such a row has no tag yet, so its
+        /// Update tag is inserted; a tagged row's tag is updated instead.
+        /// </summary>
+        private static bool HasZeroEditorTag(DBIndex index, DataReaderItem item)
+        {
+            return (int)item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).EditorTag] == 0;
+        }
+
         [Serializable]
         private sealed class LocalStatusFilter
         {

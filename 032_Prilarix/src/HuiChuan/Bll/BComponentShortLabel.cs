@@ -1661,7 +1661,7 @@ namespace Prilarix.HuiChuan.Bll
             // The new id comes from the account id stored on the index, with the
             // ComponentShortLabel material type.
             long _NewComponentID = AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.ComponentShortLabel);
-            Parameter[] pcParameters_Back = ComponentShortLabels.ComponentLabelData.InitializeEditorTableParameters(aIndex, aComponentID, _NewComponentID);
+            Parameter[] pcParameters_Back = ComponentShortLabels.ComponentLabelData.BuildInsertParametersFromExisting(aIndex, aComponentID, _NewComponentID);
             List<Parameter> listPara = pcParameters.ToArray().ToList();
 
             foreach (var para in pcParameters_Back)

@@ -1709,7 +1709,7 @@ namespace Prilarix.HuiChuan.Bll
             // The parameters built from the source row come after the update values in the list.
             // They are appended only for columns the edit did not already set, so the edited
             // values take precedence over the copied ones.
-            Parameter[] aSourceValues = SinglePicEditorDataAccess.BuildBackupParameters(aIndex, aComponentID, aNewComponentID);
+            Parameter[] aSourceValues = SinglePicEditorDataAccess.CreateParametersByID(aIndex, aComponentID, aNewComponentID);
             List<Parameter> list = aUpdateValue.ToArray().ToList();
             foreach (Parameter para in aSourceValues)
             {

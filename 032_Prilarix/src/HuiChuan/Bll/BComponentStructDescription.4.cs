@@ -14,6 +14,14 @@ namespace Prilarix.HuiChuan.Bll
     /// <summary> 组件架构示例描述 </summary>
     public partial class BComponentStructDescription
     {
+        /// <summary>
+        /// Whether the row read before the update was untouched (EditorTag 0), so that it has no tag row yet.
+        /// </summary>
+        private static bool IsTagMissing(DBIndex index, DataReaderItem item)
+        {
+            return (int)item[Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.EditorTag] == 0;
+        }
+
         /// <summary>判断参数是否为本地状态列</summary>
         private sealed class ComponentColumnMatcher
         {

@@ -319,7 +319,7 @@ namespace Prilarix.HuiChuan.Bll
                 SEMSeniorTable xSenior = (SEMSeniorTable)HuiChuanTables.SEMSeniorHunterEditor;
                 SEMSeniorEditorTable xEditor = (SEMSeniorEditorTable)HuiChuanTables.SEMSeniorHunterEditor;
 
-                foreach (DataReaderItem row in SemIdeaQueries.ReadByColumns(_Index, _Columns.ToArray(), (WhereBuilder)(xSenior.IdeaId == list.ToArray())).Read())
+                foreach (DataReaderItem row in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), (WhereBuilder)(xSenior.IdeaId == list.ToArray())).Read())
                 {
                     if (aProgress != null)
                     {
@@ -398,7 +398,7 @@ namespace Prilarix.HuiChuan.Bll
                 SEMSeniorTable xSenior = (SEMSeniorTable)HuiChuanTables.SEMSeniorHunterEditor;
                 SEMSeniorEditorTable xEditor = (SEMSeniorEditorTable)HuiChuanTables.SEMSeniorHunterEditor;
 
-                foreach (DataReaderItem row in SemIdeaQueries.ReadByColumns(_Index, _Columns.ToArray(), (WhereBuilder)(xSenior.IdeaId == list.ToArray())).Read())
+                foreach (DataReaderItem row in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), (WhereBuilder)(xSenior.IdeaId == list.ToArray())).Read())
                 {
                     if (aProgress != null)
                     {
@@ -470,7 +470,7 @@ namespace Prilarix.HuiChuan.Bll
                 SEMSeniorTable xSenior = (SEMSeniorTable)HuiChuanTables.SEMSeniorHunterEditor;
                 SEMSeniorEditorTable xEditor = (SEMSeniorEditorTable)HuiChuanTables.SEMSeniorHunterEditor;
 
-                foreach (DataReaderItem row in SemIdeaQueries.ReadByColumns(_Index, _Columns.ToArray(), (WhereBuilder)(xSenior.IdeaId == list.ToArray())).Read())
+                foreach (DataReaderItem row in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), (WhereBuilder)(xSenior.IdeaId == list.ToArray())).Read())
                 {
                     if (aProgress != null)
                     {

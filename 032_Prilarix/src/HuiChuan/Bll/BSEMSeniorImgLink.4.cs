@@ -107,7 +107,7 @@ namespace Prilarix.HuiChuan.Bll
                 // tagged source row exists.
                 if (deleteIdeaId.Count > 0)
                 {
-                    ImageLinkQueries.ProcessDeletedIdeas(sDBIndex, deleteIdeaId);
+                    ImageLinkQueries.MarkDeletedByIdeaIds(sDBIndex, deleteIdeaId);
 
                     HuiChuan.Tag.Insert(parasTagDelete.ToArray()).ExecuteNonQuery(sDBIndex);
                 }

@@ -142,7 +142,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     if (_UpdateIds != null && _UpdateIds.Count > 0)
                     {
-                        int _CopyCount = ImageLinkQueries.CopyByIdeaIds(_Index, _UpdateIds);
+                        int _CopyCount = ImageLinkQueries.MarkDeletedByIdeaIds(_Index, _UpdateIds);
                         lock (BSEMSeniorImgLink.PrimaryKeyName)
                         {
                             _Count = _Count + _CopyCount;

@@ -480,7 +480,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     // Source rows that exist remotely are marked deleted rather than removed,
                     // keeping them until the Delete tag is uploaded.
-                    CommandHost.PanoramaEditorQueries.MarkDeleted(_SourceIndex, listUpdateIdeaId);
+                    CommandHost.PanoramaEditorQueries.MarkAsUpdate(_SourceIndex, listUpdateIdeaId);
                     Tag.Insert(listDeleteTag.ToArray()).ExecuteNonQuery(_SourceIndex);
                 }
                 if (listDeleteAddId.Count > 0)

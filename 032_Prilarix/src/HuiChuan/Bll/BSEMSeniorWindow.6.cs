@@ -185,7 +185,7 @@ namespace Prilarix.HuiChuan.Bll
                     //新建一个本地id重新新增
                     long newId = AddMaterialID.GetAddID(AccountId, ELocalMateriayType.Idea);
                     string title = (string)item[HC.SEMSeniorWindowEditor.Title];
-                    BCommandHelper.IdeaDeleteAdd(commands, newId, item, SemSeniorWindowCommands.InsertIdeaFromReader, SemSeniorWindowCommands.CreateIdeaLogCommand, title);
+                    BCommandHelper.IdeaDeleteAdd(commands, newId, item, SemSeniorWindowCommands.InsertIdeaFromReader, SemSeniorWindowCommands.CreateInsertTagCommand, title);
                     Interlocked.Increment(ref _SuccessCount);
 
                     // Commands are flushed in chunks once they pass AppConfig.LargeTaskCount to

@@ -41,13 +41,13 @@ namespace SemEditorData
         }
         
         /// <summary>
-        /// Marks every editing row whose idea id is in the list with the Update tag and returns the
+        /// Marks every editing row whose idea id is in the list with the Delete tag (3) and returns the
         /// number of rows changed.
         /// </summary>
         public static int UpdateEditorTagByIdeaIds(DBIndex a, List<long> b)
         {
             var vCommand = SEMSeniorProductDetailsEditor.Update(
-                SEMSeniorProductDetailsEditor.EditorTag == (short) Prilarix.HuiChuan.ETagType.Update);
+                SEMSeniorProductDetailsEditor.EditorTag == (short) Prilarix.HuiChuan.ETagType.Delete);
             vCommand.WhereBuilder = SEMSeniorProductDetailsEditor.IdeaId == b.ToArray();
             return vCommand.ExecuteNonQuery(a);
         }
