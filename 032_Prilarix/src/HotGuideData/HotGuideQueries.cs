@@ -44,14 +44,14 @@ namespace HotGuideData
         }
 
         /// <summary>
-        /// A soft delete. It only sets EditorTag to Deleted, and the row is kept until RemoveGuides
+        /// A soft delete. It only sets EditorTag to Delete (3), and the row is kept until RemoveGuides
         /// or another path handles it. The caller must pass a non-empty list.
         /// </summary>
         public static int MarkEditorDeleted(DBIndex aIndex, List<long> aComponentIds)
         {
             var _Command = ComponentHotGuideEditor.Update(new Parameter[]
             {
-                ComponentHotGuideEditor.EditorTag == (int)EEditorTag.Deleted
+                ComponentHotGuideEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete
             });
 
             _Command.WhereBuilder = ComponentHotGuideEditor.ComponentID == aComponentIds.ToArray();
@@ -82,12 +82,12 @@ namespace HotGuideData
                 Tag.DataTypes == (int)ELocalMateriayType.ComponentHotGuide,
                 Tag.Tags == (int)aType,
                 Tag.LocalStatus == aLocalStatus,
-                Tag.RepeatStatus == (int)ERepeatStatus.Normal
+                Tag.RepeatStatus == 0
             };
         }
 
         /// <summary>
-        /// Builds a full editor row from a source row and always tags it NewModify, so RemoveGuides
+        /// Builds a full editor row from a source row and always tags it Add (1), so RemoveGuides
         /// will later delete it rather than reset it. Only ComponentLevel and ComponentBindings can
         /// be overridden through aModfiyKeyValues. Every other column is copied as it is. A null
         /// aLocalStatus keeps the source row's status.
@@ -136,7 +136,7 @@ namespace HotGuideData
                 ComponentHotGuideEditor.Url_link_3 == (string)aDataReaderItem[ComponentHotGuideEditor.Url_link_3],
                 ComponentHotGuideEditor.Pause == (string)aDataReaderItem[ComponentHotGuideEditor.Pause],
                 ComponentHotGuideEditor.Status == (string)aDataReaderItem[ComponentHotGuideEditor.Status],
-                ComponentHotGuideEditor.EditorTag == (int)EEditorTag.NewModify,
+                ComponentHotGuideEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
                 ComponentHotGuideEditor.NegativeReason == (string)aDataReaderItem[ComponentHotGuideEditor.NegativeReason],
                 ComponentHotGuideEditor.LocalStatus == _LocalStatus,
                 ComponentHotGuideEditor.Repeat == (string)aDataReaderItem[ComponentHotGuideEditor.Repeat]
@@ -144,7 +144,7 @@ namespace HotGuideData
         }
 
         /// <summary>
-        /// Resets one editor row to the server values. The row is marked Normal and its local
+        /// Resets one editor row to the server values. The row is marked Default (0) and its local
         /// status is cleared, so it counts as unmodified afterwards. Pause and Status are stored as
         /// short, and an unparsable value falls back to 0.
         /// </summary>
@@ -174,7 +174,7 @@ namespace HotGuideData
                 ComponentHotGuideEditor.NegativeReason == (string)aDataReaderItem[ComponentHotGuide.NegativeReason],
                 ComponentHotGuideEditor.Pause == MyConvert.ToShort((string)aDataReaderItem[ComponentHotGuide.Pause], 0),
                 ComponentHotGuideEditor.Status == MyConvert.ToShort((string)aDataReaderItem[ComponentHotGuide.Status], 0),
-                ComponentHotGuideEditor.EditorTag == (int)EEditorTag.Normal,
+                ComponentHotGuideEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                 ComponentHotGuideEditor.LocalStatus == ""
             });
 
@@ -240,7 +240,7 @@ namespace HotGuideData
         {
             var _Command = ComponentHotGuideEditor.Update(new Parameter[]
             {
-                ComponentHotGuideEditor.EditorTag == (int)EEditorTag.Deleted
+                ComponentHotGuideEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete
             });
 
             _Command.WhereBuilder = ComponentHotGuideEditor.ComponentID == aComponentIds.ToArray();

@@ -23,7 +23,7 @@ namespace SemAtlasEditing
         {
             return new Parameter[] {
                 Tag.Id == (string)aDRItem[SEMSeniorAtlasEditor.IdeaId],
-                Tag.DataTypes == (int)ETagDataType.SEMSeniorEditor,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorAtlas,
                 Tag.Tags == (int)type,
                 Tag.LocalStatus == (string)aDRItem[SEMSeniorAtlasEditor.LocalStatus],
 				Tag.RepeatStatus == (string)aDRItem[SEMSeniorAtlasEditor.Repeat],
@@ -46,9 +46,8 @@ namespace SemAtlasEditing
 
         public static int UpdateEditorTagByIds(DBIndex dBIndex, List<long> Ids)
         {
-            // EditorTag stores the bitwise OR of the edit flag and the Idea tag type, so readers
-            // test bits rather than equality.
-            Command cmd = SEMSeniorAtlasEditor.Update(SEMSeniorAtlasEditor.EditorTag == ((int)EEditorTag.EditStatu | (int)ETagType.Idea));
+            // The listed rows are marked deleted (EditorTag 3), as the other editors' UpdateEditorTagByIds do.
+            Command cmd = SEMSeniorAtlasEditor.Update(SEMSeniorAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             cmd.WhereBuilder = SEMSeniorAtlasEditor.IdeaId == Ids.ToArray();
             return cmd.ExecuteNonQuery(dBIndex);
         }
@@ -125,7 +124,7 @@ namespace SemAtlasEditing
                 SEMSeniorAtlasEditor.ShowMode == (string)drItem[SEMSeniorAtlasEditor.ShowMode],
 				SEMSeniorAtlasEditor.RepeatTag== (string)drItem[SEMSeniorAtlasEditor.RepeatTag],
 				SEMSeniorAtlasEditor.Repeat == (string)drItem[SEMSeniorAtlasEditor.Repeat],
-                SEMSeniorAtlasEditor.EditorTag == (int)EEditorTag.EditStatu,
+                SEMSeniorAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
                 SEMSeniorAtlasEditor.State == BTag.GetEffectStatus(ELocalMateriayType.Idea),
                 SEMSeniorAtlasEditor.LocalStatus == localState,
             };
@@ -151,7 +150,7 @@ namespace SemAtlasEditing
                     SEMSeniorAtlasEditor.NegativeReason == drItem[SEMSeniorAtlas.NegativeReason].ToString(),
                     SEMSeniorAtlasEditor.Pause == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.Pause], (short)0),
                     SEMSeniorAtlasEditor.UpdateTime == MyConvert.ToDateTime((string)drItem[SEMSeniorAtlas.UpdateTime]),
-                    SEMSeniorAtlasEditor.EditorTag == (int)EEditorTag.NormalIdea,
+                    SEMSeniorAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                     SEMSeniorAtlasEditor.LocalStatus == "",
                     SEMSeniorAtlasEditor.State == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.State], (short)0)
                 );
@@ -179,7 +178,7 @@ namespace SemAtlasEditing
                     SEMSeniorAtlasEditor.NegativeReason == drItem[SEMSeniorAtlas.NegativeReason].ToString(),
                     SEMSeniorAtlasEditor.Pause == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.Pause], (short)0),
                     SEMSeniorAtlasEditor.UpdateTime == MyConvert.ToDateTime((string)drItem[SEMSeniorAtlas.UpdateTime]),
-                    SEMSeniorAtlasEditor.EditorTag == (int)EEditorTag.NormalIdea,
+                    SEMSeniorAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                     SEMSeniorAtlasEditor.LocalStatus == "",
                     SEMSeniorAtlasEditor.State == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.State], (short)0)
                 );
@@ -243,7 +242,7 @@ namespace SemAtlasEditing
                 Tag.Id == aGroupId,
                 Tag.PlanID == aPlanId,
                 Tag.GroupID == anIdeaId,
-                Tag.DataTypes == (int)ETagDataType.SEMSeniorEditor,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorAtlas,
                 Tag.Tags == (int)etagType,
                 Tag.LocalStatus == rStatus,
                 Tag.RepeatStatus == aTags

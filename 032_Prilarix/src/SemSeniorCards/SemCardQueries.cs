@@ -25,7 +25,7 @@ namespace SemSeniorCards
             return new Parameter[]
             {
                 Tag.Id == (string)aIdea[SEMSeniorCardEditor.IdeaId],
-                Tag.DataTypes == (int)EDataTypes.ideaEditor,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorCard,
                 Tag.Tags == (int)aTagType,
 
                 Tag.LocalStatus == (string)aIdea[SEMSeniorCardEditor.LocalStatus],
@@ -52,7 +52,7 @@ namespace SemSeniorCards
         }
 
         /// <summary>
-        /// Marks every listed card with EETagModTargetUrl, replacing any earlier editor tag. The
+        /// Marks every listed card deleted (tag 3, Delete), replacing any earlier editor tag. The
         /// returned value is the affected-row count, so ids not present in the table are not
         /// counted.
         /// </summary>
@@ -60,7 +60,7 @@ namespace SemSeniorCards
         {
 
             var cmd = SEMSeniorCardEditor.Update(
-                SEMSeniorCardEditor.EditorTag == (int)ETagType.EETagModTargetUrl
+                SEMSeniorCardEditor.EditorTag == (int)ETagType.Delete
                 );
 
             cmd.WhereBuilder = SEMSeniorCardEditor.IdeaId == aIdeaIdList.ToArray();
@@ -90,7 +90,7 @@ namespace SemSeniorCards
 
         /// <summary>
         /// Builds a full editor row from a reader row under a new IdeaId (aId). Every new row is
-        /// tagged EETagInsert with the effective idea state. The reader must expose every editor
+        /// tagged Add with the effective idea state. The reader must expose every editor
         /// column read here.
         /// </summary>
         public static Parameter[] BuildCardParameters(DataReaderItem aIdea, long aId, string aLocalStatus = null, Dictionary<SqlColumn, object> aParameters = null)
@@ -135,7 +135,7 @@ namespace SemSeniorCards
                 SEMSeniorCardEditor.ShowMode == (string)aIdea[SEMSeniorCardEditor.ShowMode],
                 SEMSeniorCardEditor.RepeatTag == (string)aIdea[SEMSeniorCardEditor.RepeatTag],
                 SEMSeniorCardEditor.Repeat == (string)aIdea[SEMSeniorCardEditor.Repeat],
-                SEMSeniorCardEditor.EditorTag == (int)ETagType.EETagInsert,
+                SEMSeniorCardEditor.EditorTag == (int)ETagType.Add,
                 SEMSeniorCardEditor.State == BTag.GetEffectStatus(ELocalMateriayType.Idea),
                 SEMSeniorCardEditor.LocalStatus == retLocalStatus,
             };
@@ -144,7 +144,7 @@ namespace SemSeniorCards
         /// <summary>
         /// The values come from the synced table's columns (SEMSeniorCard), not the editor's.
         /// ToString throws on a null cell. Pause and State fall back to 0 when the text does not
-        /// parse. LocalStatus is cleared to an empty string, and the row is tagged EETagUpdate.
+        /// parse. LocalStatus is cleared to an empty string, and the row is tagged Default (0), as the other editors' updates from a reader are.
         /// </summary>
         public static Command CreateUpdateFromReader(DataReaderItem aIdeaId, long aId)
         {
@@ -170,7 +170,7 @@ namespace SemSeniorCards
                 SEMSeniorCardEditor.Pause == MyConvert.ToShort((string)aIdeaId[SEMSeniorCard.Pause], 0),
                 SEMSeniorCardEditor.UpdateTime == MyConvert.ToDateTime((string)aIdeaId[SEMSeniorCard.UpdateTime]),
 
-                SEMSeniorCardEditor.EditorTag == (int)ETagType.EETagUpdate,
+                SEMSeniorCardEditor.EditorTag == (int)ETagType.Default,
                 SEMSeniorCardEditor.LocalStatus == "",
                 SEMSeniorCardEditor.State == MyConvert.ToShort((string)aIdeaId[SEMSeniorCard.State], 0)
                 );
@@ -226,7 +226,7 @@ namespace SemSeniorCards
 
                 Tag.PlanID == v,
                 Tag.GroupID == aAccountId,
-                Tag.DataTypes == (int)EDataTypes.ideaEditor,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorCard,
                 Tag.Tags == (int)aTagType,
                 Tag.LocalStatus == localStatus,
                 Tag.RepeatStatus == repeatStatus,

@@ -48,12 +48,12 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     int _EditorTag = (int)item[ComponentLongLabelChainEditor.EditorTag];
-                    if (_EditorTag == (int)EEditorTag.Orginal)
+                    if (_EditorTag == (int)Prilarix.HuiChuan.ETagType.Default)
                     {
                         Interlocked.Increment(ref _SuccessCount);
                         continue;
                     }
-                    else if (_EditorTag == (int)EEditorTag.NeedReduce)
+                    else if (_EditorTag == (int)Prilarix.HuiChuan.ETagType.Add)
                     {
                         newids.Add((long)item[ComponentLongLabelChainEditor.ComponentID]);
                     }

@@ -335,7 +335,7 @@ namespace Prilarix.HuiChuan.Bll
                     long addId = Common.AddMaterialID.GetAddID(userId, ELocalMateriayType.Idea);
                     commands.Add(IdeaBigPicEditor.Insert(BIdeaBigPicEditor.GetEditorInsertParameter(item, addId, localState)));
                     commands.Add(IdeaPubEdit.Insert(BIdeaBigPicEditor.GetPubEditorInsertParameter(item, editorId)));
-                    commands.Add(BSEMIdeaList.InsertCommand(addId, groupId, editorId, (string)item[IdeaBigPicEditor.Title], null));
+                    commands.Add(BSEMIdeaList.InsertCommand(addId, groupId, editorId, (string)item[IdeaBigPicEditor.Title], null, 0));
                     commands.Add(BTag.InsertTagCommand(addId, editorId, groupId, ETagType.Add, ELocalMateriayType.Idea, localState, (string)item[IdeaBigPicEditor.RepeatTag]));
 
                     // The four commands for one creative are added before this check runs, so one
@@ -421,7 +421,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     editorsInsert.Add(BIdeaBigPicEditor.GetEditorInsertParameter(item, id, localStatus));
                     pubEditorsInsert.Add(BIdeaBigPicEditor.GetPubEditorInsertParameter(item, groupId));
-                    listInsert.Add(BSEMIdeaList.GetParameter(id, autoGroupId, groupId, (string)item[IdeaBigPicEditor.Title], null));
+                    listInsert.Add(BSEMIdeaList.GetParameter(id, autoGroupId, groupId, (string)item[IdeaBigPicEditor.Title], null, 0));
                     TagInsert.Add(BTag.GetParameter(id,
                         autoGroupId,
                         groupId,

@@ -24,8 +24,8 @@ namespace Prilarix.HuiChuan.Bll
             // PlanId and TargetIndex are removed and then put back at fixed positions, so every
             // row starts with plan id, target index and group id in that order whatever order
             // GetSqlColumns returns. Removing first keeps each column from being selected twice.
-            columnBuilder.RemoveAll(x => x == HuiChuan.PlanEditor.PlanId);
-            columnBuilder.RemoveAll(x => x == HuiChuan.PlanEditorObjective.TargetIndex);
+            columnBuilder.RemoveAll(x => ReferenceEquals(x.Column, HuiChuan.PlanEditor.PlanId));
+            columnBuilder.RemoveAll(x => ReferenceEquals(x.Column, HuiChuan.PlanEditorObjective.TargetIndex));
             columnBuilder.Insert(0, HuiChuan.PlanEditor.PlanId);
             columnBuilder.Insert(1, HuiChuan.PlanEditorObjective.TargetIndex);
             // GroupId comes from PlanList, which is only reachable through the inner join added

@@ -36,7 +36,7 @@ namespace Prilarix.HuiChuan.Bll
                  HuiChuan.Tag.Id == (string)item[HuiChuan.ProceduralIdeaEditor.PlanId],
                  HuiChuan.Tag.GroupID == (string)item[HuiChuan.PlanList.GroupId],
                  HuiChuan.Tag.PlanID == (string)item[HuiChuan.PlanList.PlanId],
-                 HuiChuan.Tag.DataTypes == (int)ETagCategory.ProceduralIdeaEditor,
+                 HuiChuan.Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ProceduralIdea,
                  HuiChuan.Tag.Tags == (int)aType,
                  HuiChuan.Tag.LocalStatus == (string)item[HuiChuan.ProceduralIdeaEditor.LocalStatus],
                  HuiChuan.Tag.RepeatStatus == 0
@@ -48,7 +48,7 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         public static int UpdateToDelete(DBIndex aIndex, List<long> aIds)
         {
-            Command aCommand = HuiChuan.ProceduralIdeaEditor.Update(HuiChuan.ProceduralIdeaEditor.EditorTag == (int)EDataType.Delete);
+            Command aCommand = HuiChuan.ProceduralIdeaEditor.Update(HuiChuan.ProceduralIdeaEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             aCommand.WhereBuilder = HuiChuan.ProceduralIdeaEditor.PlanId == aIds.ToArray();
             return aCommand.ExecuteNonQuery(aIndex);
         }
@@ -58,7 +58,7 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         public static Command UpdateToDeleteCommand(List<long> aIds)
         {
-            Command aCommand = HuiChuan.ProceduralIdeaEditor.Update(HuiChuan.ProceduralIdeaEditor.EditorTag == (int)EDataType.Delete);
+            Command aCommand = HuiChuan.ProceduralIdeaEditor.Update(HuiChuan.ProceduralIdeaEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             aCommand.WhereBuilder = HuiChuan.ProceduralIdeaEditor.PlanId == aIds.ToArray();
             return aCommand;
         }
@@ -160,7 +160,7 @@ namespace Prilarix.HuiChuan.Bll
 
                  HuiChuan.ProceduralIdeaEditor.TitleContent == (string)item[HuiChuan.ProceduralIdeaEditor.TitleContent],
                  HuiChuan.ProceduralIdeaEditor.TitlesCount == (string)item[HuiChuan.ProceduralIdeaEditor.TitlesCount],
-                 HuiChuan.ProceduralIdeaEditor.EditorTag == (int)EDataType.Add,
+                 HuiChuan.ProceduralIdeaEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
                 HuiChuan.ProceduralIdeaEditor.LocalStatus == aNewLocal
 
            };
@@ -206,7 +206,7 @@ namespace Prilarix.HuiChuan.Bll
 
                  HuiChuan.ProceduralIdeaEditor.TitleContent == (string)item[HuiChuan.ProceduralIdeaEditor.TitleContent],
                  HuiChuan.ProceduralIdeaEditor.TitlesCount == (string)item[HuiChuan.ProceduralIdeaEditor.TitlesCount],
-                 HuiChuan.ProceduralIdeaEditor.EditorTag == (int)EDataType.Add,
+                 HuiChuan.ProceduralIdeaEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
                 HuiChuan.ProceduralIdeaEditor.LocalStatus == aNewLocal
 
            };
@@ -388,7 +388,7 @@ namespace Prilarix.HuiChuan.Bll
                  HuiChuan.Tag.Id == aId,
                  HuiChuan.Tag.PlanID == aPlanId,
                  HuiChuan.Tag.GroupID == aGroupID,
-                 HuiChuan.Tag.DataTypes == (int)ETagCategory.ProceduralIdeaEditor,
+                 HuiChuan.Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ProceduralIdea,
                  HuiChuan.Tag.Tags == (int)aType,
                  HuiChuan.Tag.LocalStatus == aLocal,
                  HuiChuan.Tag.RepeatStatus == aRepeat

@@ -111,11 +111,11 @@ namespace Prilarix.HuiChuan.Bll
                     long globalId = AddMaterialID.GetAddID(targetUserId, ELocalMateriayType.Idea);
                     int editortag = (int)item[SEMSeniorArticleDetailsEditor.EditorTag];
 
-                    // Rows tagged Update are deleted outright from the source, together with their
+                    // Rows tagged Add are deleted outright from the source, together with their
                     // tags and list entries. Every other row keeps its editor row, has its editor
                     // tag updated, and gets a Delete tag that carries its original local status
                     // and repeat tag.
-                    if (editortag == (int)EEditorTag.Update)
+                    if (editortag == (int)Prilarix.HuiChuan.ETagType.Add)
                     {
                         needDeleteTagIdeaIds.Add((long)item[SEMSeniorArticleDetailsEditor.IdeaId]);
                     }
@@ -140,7 +140,7 @@ namespace Prilarix.HuiChuan.Bll
                     //target
                     globalIdeaParams.Add
                     (                  
-                        SemArticleQueries.o63erkasY1
+                        SemArticleQueries.BuildArticleParameters
                         (
                         item,
                         globalId,
@@ -152,7 +152,7 @@ namespace Prilarix.HuiChuan.Bll
                     // type is fixed for every copied creative.
                     globalIdeaListParams.Add
                         (
-                        BSEMIdeaList.GetParameter(globalId, targetGroupId, targetPlanId, title, desc, (int)EMaterialType.SEMAdvIdeaBigPicv2_10130)
+                        BSEMIdeaList.GetParameter(globalId, targetGroupId, targetPlanId, title, desc, (int)ETemplateType.SEMSeniorArticleDetails)
                         );
                     // The repeat tag is carried over from the source, while the local status is
                     // the fresh validation result rather than the source one.
@@ -211,7 +211,7 @@ namespace Prilarix.HuiChuan.Bll
 
         private static bool IsNotEdited(DBIndex sourceDBIndex, DataReaderItem item)
         {
-            if((int)item[SEMSeniorArticleDetailsEditor.EditorTag] == (int)EEditorTag.Default)
+            if((int)item[SEMSeniorArticleDetailsEditor.EditorTag] == (int)Prilarix.HuiChuan.ETagType.Default)
             {
                 return true;
             }
@@ -298,9 +298,9 @@ namespace Prilarix.HuiChuan.Bll
             BTag.GetParameter(fieldName, value, ref parameters, false);
      
 
-            if (editorTag == (int)EEditorTag.Default)
+            if (editorTag == (int)Prilarix.HuiChuan.ETagType.Default)
             {
-                parameters.Add(SEMSeniorArticleDetailsEditor.EditorTag, (int)EEditorTag.Delete, false);
+                parameters.Add(SEMSeniorArticleDetailsEditor.EditorTag, (int)Prilarix.HuiChuan.ETagType.Delete, false);
             }
 
             // The image relations are written only when a value is given.

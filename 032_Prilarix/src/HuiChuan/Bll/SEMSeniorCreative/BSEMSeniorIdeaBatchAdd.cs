@@ -39,7 +39,7 @@ namespace Prilarix.HuiChuan.Bll.SEMSeniorCreative
 					DBIndex dbindex = DBKeyHelper.GetDBIndex(accountId);
 					List<long> ideaIds = aDic[accountId];
 					Command command = IdeaList.Select(sqlColumns.ToArray());
-					command.InnerJoin(table, new ColumnPair(IdeaList.IdeaId, table[MaterialUploadImage.Id]));
+					command.InnerJoin(table, new ColumnPair(IdeaList.IdeaId, table[MaterialUploadImage.Id.Name]));
 					command.WhereBuilder = (IdeaList.IdeaId == ideaIds.ToArray());
 					foreach (DataReaderItem dataReaderItem in command.ExecuteDataReader(dbindex).Read())
 					{

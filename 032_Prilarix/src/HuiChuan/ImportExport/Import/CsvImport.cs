@@ -91,7 +91,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             try
             {
                 var path = _mSelectResult.CsvPath;
-                _mFileType = Common.FileHelper.GetFileType(path);
+                _mFileType = Prilarix.Common.FileHelper.GetFileType(path);
 
                 string data = "";
                 using (StreamReader sr = new StreamReader(path, _mFileType))
