@@ -14,14 +14,14 @@ namespace SemImgLinkEditor
         /// <summary>
         /// The reader must also carry IdeaList.GroupId and IdeaList.PlanId, as the join in
         /// SelectWithIdeas gives. Every cast throws if a column is missing or not a string.
-        /// DataTypes is always Ideaid, whatever etype is passed.
+        /// DataTypes is always SEMSeniorImgLink, whatever etype is passed.
         /// </summary>
         public static Parameter[] BuildTagFilter(DataReaderItem data,ETagType etype)
         {
             return new Parameter[]
                     {
                         Huichuan.Tag.Id == (String)data[Huichuan.SEMSeniorImgLinkEditor.IdeaId],
-                        Huichuan.Tag.DataTypes == (Int32)Prilarix.HuiChuan.ETagType.Ideaid,
+                        Huichuan.Tag.DataTypes == (Int32)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorImgLink,
                         Huichuan.Tag.Tags == (Int32)etype,
                         Huichuan.Tag.LocalStatus == (String)data[Huichuan.SEMSeniorImgLinkEditor.LocalStatus],
                         Huichuan.Tag.RepeatStatus == (String)data[Huichuan.SEMSeniorImgLinkEditor.Repeat],
@@ -46,7 +46,7 @@ namespace SemImgLinkEditor
         {
             // This only changes EditorTag to Delete and keeps the row, so it can still be read or
             // synced. DeleteByIdeaIds removes it instead.
-            Command _command_20 = Huichuan.SEMSeniorImgLinkEditor.Update(Huichuan.SEMSeniorImgLinkEditor.EditorTag == (Int32)ELocalStatus.Delete);
+            Command _command_20 = Huichuan.SEMSeniorImgLinkEditor.Update(Huichuan.SEMSeniorImgLinkEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Delete);
             // Every id in the list is matched at once as a set filter.
             _command_20.WhereBuilder = Huichuan.SEMSeniorImgLinkEditor.IdeaId == ideaId.ToArray();
             return _command_20.ExecuteNonQuery(dbIndex);
@@ -111,7 +111,7 @@ Huichuan.SEMSeniorImgLinkEditor.Pause == (String)item[Huichuan.SEMSeniorImgLinkE
 Huichuan.SEMSeniorImgLinkEditor.ShowMode == (String)item[Huichuan.SEMSeniorImgLinkEditor.ShowMode],
 Huichuan.SEMSeniorImgLinkEditor.RepeatTag == (String)item[Huichuan.SEMSeniorImgLinkEditor.RepeatTag],
 Huichuan.SEMSeniorImgLinkEditor.Repeat == (String)item[Huichuan.SEMSeniorImgLinkEditor.Repeat],
-Huichuan.SEMSeniorImgLinkEditor.EditorTag == (Int32)Prilarix.HuiChuan.ELocalStatus.Insert,
+Huichuan.SEMSeniorImgLinkEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Add,
 Huichuan.SEMSeniorImgLinkEditor.State == Prilarix.HuiChuan.Bll.BTag.GetEffectStatus(ELocalMateriayType.Idea),
 Huichuan.SEMSeniorImgLinkEditor.LocalStatus == _forValue_20
                                 };
@@ -136,7 +136,7 @@ Huichuan.SEMSeniorImgLinkEditor.Title == item[Huichuan.SEMSeniorImgLink.Title].T
                 Huichuan.SEMSeniorImgLinkEditor.NegativeReason == item[Huichuan.SEMSeniorImgLink.NegativeReason].ToString(),
                 Huichuan.SEMSeniorImgLinkEditor.Pause == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.Pause], (Int16)0),
                 Huichuan.SEMSeniorImgLinkEditor.UpdateTime == MyConvert.ToDateTime((String)item[Huichuan.SEMSeniorImgLink.UpdateTime]),
-                Huichuan.SEMSeniorImgLinkEditor.EditorTag == (Int32)Prilarix.HuiChuan.ELocalStatus.Origin,
+                Huichuan.SEMSeniorImgLinkEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Default,
                 Huichuan.SEMSeniorImgLinkEditor.LocalStatus == "",
                 Huichuan.SEMSeniorImgLinkEditor.State == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.State], (Int16)0));
             // The filter matches the editor row by idea id, so it touches every row with that id.
@@ -162,7 +162,7 @@ Huichuan.SEMSeniorImgLinkEditor.Title == item[Huichuan.SEMSeniorImgLink.Title].T
                 Huichuan.SEMSeniorImgLinkEditor.NegativeReason == item[Huichuan.SEMSeniorImgLink.NegativeReason].ToString(),
                 Huichuan.SEMSeniorImgLinkEditor.Pause == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.Pause], (Int16)0),
                 Huichuan.SEMSeniorImgLinkEditor.UpdateTime == MyConvert.ToDateTime((String)item[Huichuan.SEMSeniorImgLink.UpdateTime]),
-                Huichuan.SEMSeniorImgLinkEditor.EditorTag == (Int32)Prilarix.HuiChuan.ELocalStatus.Origin,
+                Huichuan.SEMSeniorImgLinkEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Default,
                 Huichuan.SEMSeniorImgLinkEditor.LocalStatus == "",
                 Huichuan.SEMSeniorImgLinkEditor.State == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.State], (Int16)0));
             _command_19.WhereBuilder = (Huichuan.SEMSeniorImgLinkEditor.IdeaId == ideaId);
@@ -209,7 +209,7 @@ Huichuan.SEMSeniorImgLinkEditor.Title == item[Huichuan.SEMSeniorImgLink.Title].T
         }
         /// <summary>
         /// By default the tag has an empty local status and repeat status 0. DataTypes is fixed to
-        /// Ideaid here as well.
+        /// SEMSeniorImgLink here as well.
         /// </summary>
         public static Parameter[] BuildTagValues(Int64 id, Int64 planid, Int64 groupid, ETagType etype, String local_status = "", Int64 repeat_status = 0)
         {
@@ -217,7 +217,7 @@ Huichuan.SEMSeniorImgLinkEditor.Title == item[Huichuan.SEMSeniorImgLink.Title].T
                 Huichuan.Tag.Id == id,
                 Huichuan.Tag.PlanID == planid,
                 Huichuan.Tag.GroupID == groupid,
-                Huichuan.Tag.DataTypes == (Int32)Prilarix.HuiChuan.ETagType.Ideaid,
+                Huichuan.Tag.DataTypes == (Int32)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorImgLink,
                 Huichuan.Tag.Tags == (Int32)etype,
                 Huichuan.Tag.LocalStatus == local_status,
                 Huichuan.Tag.RepeatStatus == repeat_status
@@ -263,7 +263,7 @@ Huichuan.SEMSeniorImgLinkEditor.Title == item[Huichuan.SEMSeniorImgLink.Title].T
                     Huichuan.SEMSeniorImgLink.AppLibRelations,
                     Huichuan.SEMSeniorImgLink.PhoneLibRelation,
                     Huichuan.SEMSeniorImgLink.NegativeReason,
-Column.ToValue((Int32)ELocalStatus.Origin),
+Column.ToValue((Int32)Prilarix.HuiChuan.ETagType.Default),
 Huichuan.SEMSeniorImgLink.Title,
 Huichuan.SEMSeniorImgLink.Desc,
 Huichuan.SEMSeniorImgLink.Showurl,

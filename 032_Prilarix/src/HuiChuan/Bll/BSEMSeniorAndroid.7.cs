@@ -123,7 +123,7 @@ namespace Prilarix.HuiChuan.Bll
                                 // Edited or untouched rows get their editor tag reset, and their
                                 // tag rows are rebuilt from the values just read.
                                 updateIds.Add((long)dr[((SEMSeniorTable)SEMSeniorAndroidEditor).IdeaId]);
-                                _Updates.Add((Parameters)IdeaRepository.CreateTagParameters(dr, ETagType.Delete));
+                                _Updates.Add((Parameters)IdeaRepository.BuildTagParametersFromRow(dr, ETagType.Delete));
                                 break;
                         }
 
@@ -246,7 +246,7 @@ namespace Prilarix.HuiChuan.Bll
                     // A null on either side skips the unchanged-value check, so the row is always
                     // written.
                     var _OldValue = dr[aColumn];
-                    if (_OldValue != null && aValue != null)
+                    if (_OldValue.Value != null && aValue != null)
                     {
                         // For this column, rows whose relation list is missing, or has no entry
                         // with lib type 2, are skipped and left as they are.

@@ -269,7 +269,7 @@ namespace Prilarix.HuiChuan.Bll
 
                     //保存日志
                     long _IdeaId = (long)item[HC.IdeaList.IdeaId];
-                    BCommandHelper.IdeaEdit(commands, cmdThis, _IdeaId, item, (ETagType)tag, localStatus, SemSeniorWindowCommands.CreateIdeaLogCommand);
+                    BCommandHelper.IdeaEdit(commands, cmdThis, _IdeaId, item, (ETagType)tag, localStatus, SemSeniorWindowCommands.CreateInsertTagCommand);
 
                     if (commands.Count > AppConfig.LargeTaskCount)
                     {
@@ -358,7 +358,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         string oldTitle = (string)item[HC.SEMSeniorWindowEditor.Title];
                         BCommandHelper.IdeaWordEdit(commands, (long)item[senior.IdeaId], item, parameters, tag, newStatus,
-                            SemSeniorWindowCommands.UpdateIdeaParameters, SemSeniorWindowCommands.CreateIdeaLogCommand, oldTitle);
+                            SemSeniorWindowCommands.UpdateIdeaParameters, SemSeniorWindowCommands.CreateInsertTagCommand, oldTitle);
                     }
 
                     if (commands.Count > AppConfig.LargeTaskCount)
@@ -429,7 +429,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         string oldTitle = (string)item[HC.SEMSeniorWindowEditor.Title];
                         BCommandHelper.IdeaWordEdit(commands, (long)item[senior.IdeaId], item, parameters, tag, newStatus,
-                            SemSeniorWindowCommands.UpdateIdeaParameters, SemSeniorWindowCommands.CreateIdeaLogCommand, oldTitle);
+                            SemSeniorWindowCommands.UpdateIdeaParameters, SemSeniorWindowCommands.CreateInsertTagCommand, oldTitle);
                     }
 
                     if (commands.Count > AppConfig.LargeTaskCount)
@@ -503,7 +503,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         string oldTitle = (string)item[HC.SEMSeniorWindowEditor.Title];
                         BCommandHelper.IdeaWordEdit(commands, (long)item[senior.IdeaId], item, parameters, tag, newStatus,
-                            SemSeniorWindowCommands.UpdateIdeaParameters, SemSeniorWindowCommands.CreateIdeaLogCommand, oldTitle);
+                            SemSeniorWindowCommands.UpdateIdeaParameters, SemSeniorWindowCommands.CreateInsertTagCommand, oldTitle);
                     }
 
                     if (commands.Count > AppConfig.LargeTaskCount)
