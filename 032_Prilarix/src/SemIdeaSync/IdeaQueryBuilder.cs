@@ -154,7 +154,7 @@ namespace SemIdeaSync
 			SEMSenitorLabeltextEditor.ShowMode==(string)dataitem[SEMSenitorLabeltextEditor.ShowMode],
 			SEMSenitorLabeltextEditor.RepeatTag==(string)dataitem[SEMSenitorLabeltextEditor.RepeatTag],
 			SEMSenitorLabeltextEditor.Repeat ==(string)dataitem[SEMSenitorLabeltextEditor.Repeat],
-			SEMSenitorLabeltextEditor.EditorTag==Local.ToWait, 
+			SEMSenitorLabeltextEditor.EditorTag==(int)Prilarix.HuiChuan.ETagType.Add, 
 			SEMSenitorLabeltextEditor.State==BTag.GetEffectStatus(ELocalMateriayType.Idea),
 			SEMSenitorLabeltextEditor.LocalStatus ==LocalStatus,
 			};

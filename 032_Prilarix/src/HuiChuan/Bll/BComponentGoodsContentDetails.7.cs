@@ -8,6 +8,7 @@ using Prilarix.Common;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using EEditorStatus = Prilarix.HuiChuan.ETagType; // the editor tag (Normal 0, Insert 1, Update 2) is ETagType
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -437,7 +437,7 @@ namespace Prilarix.HuiChuan.Bll
         private static string GetLocalStatus(string currentStatus, ParameterArray parameters)
         {
             string value = currentStatus;
-            var parameter = parameters.ToArray().Find(p => p.Column.Name.Equals(ComponentSeacherThreePicEditor.LocalStatus.Name));
+            var parameter = QuaveNor.Extensions.Find(parameters.ToArray(), p => p.Column.Name.Equals(ComponentSeacherThreePicEditor.LocalStatus.Name));
             if (parameter != null)
             {
                 value = parameter.Values[0].ToString();

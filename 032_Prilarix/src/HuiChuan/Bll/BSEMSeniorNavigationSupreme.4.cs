@@ -231,11 +231,11 @@ namespace Prilarix.HuiChuan.Bll{
                         idsUpdate.Add((long)item[SEMSeniorNavigationSupremeEditor.IdeaId]);
                         cmdsDelTag.Add(BTag.GetParameter(
                             (long)item[SEMSeniorNavigationSupremeEditor.IdeaId],
-                            fromAppId: ToAppId, planId: campaignId,
-                            tagType: ETagType.Delete,
+                            ToAppId, campaignId,
+                            ETagType.Delete,
                             ELocalMateriayType.SEMSeniorNavigationSupreme,
-                            localStatus: (String)item[SEMSeniorNavigationSupremeEditor.LocalStatus],
-                            repeatTag: (String)item[SEMSeniorNavigationSupremeEditor.RepeatTag]));
+                            (String)item[SEMSeniorNavigationSupremeEditor.LocalStatus],
+                            (String)item[SEMSeniorNavigationSupremeEditor.RepeatTag]));
                     }
                     // Every row, added or not, gets a new record, a list entry and an add tag in
                     // the target under the new id.

@@ -238,7 +238,7 @@ namespace Prilarix.HuiChuan.Bll
                     // logged but processing goes on.
                     var dd = HuiChuanSql.IdeaSqlQueries.DeleteByIds(_Index, dtAll1);
                     if (dd <= 0)
-                        AppLogger.Logger.Error("00000120373".R());
+                        AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120373));
                     BSEMIdeaList.Delete(_Index, dtAll1);
                     BCommandHelper.ReportProgress(aProgress, dd, SearchText);
                     // Only hard deletes add to the success count; restored rows report progress

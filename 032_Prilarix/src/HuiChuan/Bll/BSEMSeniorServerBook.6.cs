@@ -180,7 +180,7 @@ namespace Prilarix.HuiChuan.Bll
                     // entries never reuse the id of the row they replace.
                     long addID = Prilarix.HuiChuan.Common.AddMaterialID.GetAddID(AccountId, ELocalMateriayType.Idea);
                     string title = (string)item[SEMSeniorServerBookEditor.Title];
-                    Prilarix.HuiChuan.Common.BCommandHelper.IdeaDeleteAdd(list, addID, item, CommandFactories2.SemBookCommands.CreateIdeaInsert, CommandFactories2.SemBookCommands.CreateTagInsertForIdea, title);
+                    Prilarix.HuiChuan.Common.BCommandHelper.IdeaDeleteAdd(list, addID, item, CommandFactories2.SemBookCommands.CreateIdeaInsertForId, CommandFactories2.SemBookCommands.CreateTagInsertForIdea, title);
                     Interlocked.Increment(ref _SuccessCount);
                     // Commands are flushed once the buffer passes the large-task size to bound
                     // memory; the progress step of Count / 3 reflects roughly three commands per

@@ -252,7 +252,7 @@ namespace Prilarix.HuiChuan.Bll
                     // one.
                     if ((int)item[HuiChuan.SEMSeniorServerBookEditor.EditorTag] == (int)ETagType.None)
                     {
-                        BCommandHelper.ReportProgress(aProgress, 1, DeleteCommandTag);
+                        BCommandHelper.ReportProgress(aProgress, 1, CommandTag);
                     }
                     else if ((int)item[HuiChuan.SEMSeniorServerBookEditor.EditorTag] == (int)ETagType.Add)
                     {
@@ -273,7 +273,7 @@ namespace Prilarix.HuiChuan.Bll
                         Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120374));
                     }
                     BSEMIdeaList.Delete(_Index, addedIds);
-                    BCommandHelper.ReportProgress(aProgress, count, DeleteCommandTag);
+                    BCommandHelper.ReportProgress(aProgress, count, CommandTag);
                     _SuccessCount += count;
                 }
                 if (markIds.Count > 0)
@@ -293,7 +293,7 @@ namespace Prilarix.HuiChuan.Bll
                         commandList.Add(command);
                         if (commandList.Count > AppConfig.LargeTaskCount)
                         {
-                            BCommandHelper.ExCommand(_Index, commandList, aProgress, DeleteCommandTag, default(int?));
+                            BCommandHelper.ExCommand(_Index, commandList, aProgress, CommandTag, default(int?));
                             commandList.Clear();
                         }
                     }
@@ -301,7 +301,7 @@ namespace Prilarix.HuiChuan.Bll
                     // send.
                     if (commandList.Count > 0)
                     {
-                        BCommandHelper.ExCommand(_Index, commandList, aProgress, DeleteCommandTag, default(int?));
+                        BCommandHelper.ExCommand(_Index, commandList, aProgress, CommandTag, default(int?));
                     }
                 }
                 // Tags are cleared for the same ids that were passed in, including a null list; a
@@ -345,7 +345,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     BuildIdeaInsertCommands(Context.aTargetAcc, item, row, Context.targetPlans, commandList, Context._Progress);
                 }
-                BCommandHelper.ExCommand(Context._TargetIndex, commandList, Context._Progress, CopyCommandTag, commandList.Count / 3);
+                BCommandHelper.ExCommand(Context._TargetIndex, commandList, Context._Progress, CommandTag, commandList.Count / 3);
             }
         }
 
@@ -399,7 +399,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     BuildIdeaInsertCommands(Context.aTargetAcc, item, row, Context.targetPlans, commandList, Context._Progress);
                 }
-                BCommandHelper.ExCommand(Context._TargetIndex, commandList, Context._Progress, CopyCommandTag, commandList.Count / 3);
+                BCommandHelper.ExCommand(Context._TargetIndex, commandList, Context._Progress, CommandTag, commandList.Count / 3);
             }
         }
 

@@ -233,7 +233,7 @@ namespace Prilarix.HuiChuan.Bll
                     // null on either side is never treated as equal.
                     if (rawValue != null && aValue != null && BTag.CheckValue(aColumn, rawValue, aValue) == true)
                     {
-                        Common.BCommandHelper.ReportProgress(aProgress, 1, ProgressTitle);
+                        Common.BCommandHelper.ReportProgress(aProgress, 1, TaskTitle);
                         continue;
                     }
                     var localStatus = Prilarix.Common.MyJson.Deserialize<List<Common.LocalStatusModel>>((string)item[Data.V3.HuiChuan.SEMSenitorLabeltextEditor.LocalStatus]);
@@ -255,12 +255,12 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // Each edited row adds two commands (the update and its edit record), so
                         // Count / 2 is the number of rows, e.g. 400 commands means 200 rows.
-                        Common.BCommandHelper.ExCommand(_Index, commands, aProgress, ProgressTitle, commands.Count / 2);
+                        Common.BCommandHelper.ExCommand(_Index, commands, aProgress, TaskTitle, commands.Count / 2);
                         _SuccessCount += commands.Count / 2;
                         commands.Clear();
                     }
                 }
-                Common.BCommandHelper.ExCommand(_Index, commands, aProgress, ProgressTitle, commands.Count / 2);
+                Common.BCommandHelper.ExCommand(_Index, commands, aProgress, TaskTitle, commands.Count / 2);
                 _SuccessCount += commands.Count / 2;
             }
         }
@@ -331,11 +331,11 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // Each edited row produces roughly three commands, so Count / 3
                         // approximates the rows done for progress reporting.
-                        Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, ProgressTitle, _Commands.Count / 3);
+                        Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, TaskTitle, _Commands.Count / 3);
                         _Commands.Clear();
                     }
                 }
-                Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, ProgressTitle, _Commands.Count / 3);
+                Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, TaskTitle, _Commands.Count / 3);
             }
         }
 
@@ -397,11 +397,11 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     if (_Commands.Count > AppConfig.LargeTaskCount)
                     {
-                        Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, ProgressTitle, _Commands.Count / 3);
+                        Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, TaskTitle, _Commands.Count / 3);
                         _Commands.Clear();
                     }
                 }
-                Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, ProgressTitle, _Commands.Count / 3);
+                Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, TaskTitle, _Commands.Count / 3);
             }
         }
 
@@ -464,11 +464,11 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     if (_Commands.Count > AppConfig.LargeTaskCount)
                     {
-                        Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, ProgressTitle, _Commands.Count / 3);
+                        Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, TaskTitle, _Commands.Count / 3);
                         _Commands.Clear();
                     }
                 }
-                Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, ProgressTitle, _Commands.Count / 3);
+                Common.BCommandHelper.ExCommand(_Index, _Commands, aProgress, TaskTitle, _Commands.Count / 3);
             }
         }
 
