@@ -52,10 +52,10 @@ namespace SemIdeaSync
 		/// <returns></returns>
         public static int MarkIdeasAsEdited(DBIndex dbIndex, List<long> aIdeaIds)
 		{
-			// This flags the given creatives as locally modified so a later sync picks them up.
+			// This marks the given creatives deleted (tag 3), as the other editors do, so a later sync removes them.
 			// The rest of each row stays as it is.
 			var command = SEMSenitorLabeltextEditor.Update(
-				SEMSenitorLabeltextEditor.EditorTag == Local.Modify
+				SEMSenitorLabeltextEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete
 				);
 			// The list becomes an array so the condition matches any of the ids.
 			command.WhereBuilder = SEMSenitorLabeltextEditor.IdeaId == aIdeaIds.ToArray();
@@ -192,7 +192,7 @@ namespace SemIdeaSync
 
 			SEMSenitorLabeltextEditor.Pause == (Value)MyConvert.ToShort((string)BaiduItem[SEMSenitorLabeltext.Pause], 0),
 			SEMSenitorLabeltextEditor.UpdateTime == (Value)MyConvert.ToDateTime((string)BaiduItem[SEMSenitorLabeltext.UpdateTime]),
-			SEMSenitorLabeltextEditor.EditorTag == Local.None,
+			SEMSenitorLabeltextEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
 			SEMSenitorLabeltextEditor.LocalStatus == "",
 			SEMSenitorLabeltextEditor.State == (Value)MyConvert.ToShort((string)BaiduItem[SEMSenitorLabeltext.State],0)
 			);
@@ -232,7 +232,7 @@ namespace SemIdeaSync
 
 			SEMSenitorLabeltextEditor.Pause == (Value)MyConvert.ToShort((string)BaiduItem[SEMSenitorLabeltext.Pause], 0),
 			SEMSenitorLabeltextEditor.UpdateTime == (Value)MyConvert.ToDateTime((string)BaiduItem[SEMSenitorLabeltext.UpdateTime]),
-			SEMSenitorLabeltextEditor.EditorTag == Local.None,
+			SEMSenitorLabeltextEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
 			SEMSenitorLabeltextEditor.LocalStatus == "",
 			SEMSenitorLabeltextEditor.State == (Value)MyConvert.ToShort((string)BaiduItem[SEMSenitorLabeltext.State], 0)
 			);
@@ -340,7 +340,7 @@ namespace SemIdeaSync
 			SEMSenitorLabeltext.AppLibRelations,
 			SEMSenitorLabeltext.PhoneLibRelation,
 			SEMSenitorLabeltext.NegativeReason,//这里去掉了Repeat
-			Column.ToValue(Local.None),
+			Column.ToValue((int)Prilarix.HuiChuan.ETagType.Default),
 			SEMSenitorLabeltext.Title,
 			SEMSenitorLabeltext.Desctext,
 			SEMSenitorLabeltext.Tag1h1,
@@ -360,7 +360,7 @@ namespace SemIdeaSync
 			);
 			// The joined select feeds the insert below by position, not by name, so the columns
 			// here must stay in the same order and count as the target list in the InsertSelect
-			// call. Column.ToValue(Local.None) lands in EditorTag, and IdeaList.TemplateId lands
+			// call. Column.ToValue((int)Prilarix.HuiChuan.ETagType.Default) lands in EditorTag, and IdeaList.TemplateId lands
 			// in StyleType.
 			command.InnerJoin(IdeaList, SEMSenitorLabeltext, new ColumnPair[]{
 			new ColumnPair(IdeaList.IdeaId,SEMSenitorLabeltext.IdeaId)});

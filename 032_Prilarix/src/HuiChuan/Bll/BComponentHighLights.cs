@@ -301,7 +301,7 @@ namespace Prilarix.HuiChuan.Bll
         #endregion
         #region 还原
         /// <summary>
-        /// Restore works out each draft by its EditorTag. A Tested row counts as restored with no
+        /// Restore works out each draft by its EditorTag. An untouched (Default) row counts as restored with no
         /// write. An Add row exists only locally, so it is removed together with its component list
         /// entry. Every other row is rewritten from the synced ComponentHighlights copy. The return
         /// value is the number of rows counted this way.
@@ -347,7 +347,7 @@ namespace Prilarix.HuiChuan.Bll
                         // EditorTag is read here as an int. Other methods read the same column in
                         // other ways, so the stored type must satisfy both.
                         var tagValue = (int)item[HuiChuan.ComponentHighlightsEditor.EditorTag];
-                        if (tagValue == (int)ETagType.Tested)
+                        if (tagValue == (int)ETagType.Default)
                         {
                             Interlocked.Increment(ref mSuccessCount);
                         }
@@ -376,7 +376,7 @@ namespace Prilarix.HuiChuan.Bll
                     int s2 = 0;
                     if (restoreID.Count > 0)
                     {
-                        // Only non-Add, non-Tested ids reach this filter, so Tested rows are never
+                        // Only non-Add, non-Default ids reach this filter, so untouched rows are never
                         // overwritten.
                         mRestoreCommand.WhereBuilder = HuiChuan.ComponentHighlights.ComponentID == restoreID.ToArray();
                         DataReader mRestoreReader = mRestoreCommand.ExecuteDataReader(_Index);
@@ -1044,9 +1044,9 @@ namespace Prilarix.HuiChuan.Bll
                                 }
                                 else
                                 {
-                                    // A Tested row that gets edited moves to Update, so it is sent
+                                    // An untouched (Default) row that gets edited moves to Update, so it is sent
                                     // again.
-                                    if ((int)item[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Tested)
+                                    if ((int)item[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Default)
                                     {
                                         mParameterArray.Add(HuiChuan.ComponentHighlightsEditor.EditorTag, (int)ETagType.Update);
                                     }
@@ -1195,7 +1195,7 @@ namespace Prilarix.HuiChuan.Bll
                                 }
                                 else
                                 {
-                                    if ((int)item[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Tested)
+                                    if ((int)item[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Default)
                                     {
                                         mParameterArray.Add(HuiChuan.ComponentHighlightsEditor.EditorTag, (int)ETagType.Update);
                                     }
@@ -1324,7 +1324,7 @@ namespace Prilarix.HuiChuan.Bll
                                 }
                                 else
                                 {
-                                    if ((int)item[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Tested)
+                                    if ((int)item[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Default)
                                     {
                                         mParameterArray.Add(HuiChuan.ComponentHighlightsEditor.EditorTag, (int)ETagType.Update);
                                     }
@@ -1448,7 +1448,7 @@ namespace Prilarix.HuiChuan.Bll
                                 }
                                 else
                                 {
-                                    if ((int)item[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Tested)
+                                    if ((int)item[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Default)
                                     {
                                         mParameterArray.Add(HuiChuan.ComponentHighlightsEditor.EditorTag, (int)ETagType.Update);
                                     }
@@ -1582,7 +1582,7 @@ namespace Prilarix.HuiChuan.Bll
                             if (DataDispose(acc, mlStatus, item, aModel, ref mParameterArray))
                             {
                                 var status = GetLocalStatus(mlStatus, mParameterArray);
-                                if ((int)item[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Tested)
+                                if ((int)item[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Default)
                                 {
                                     mParameterArray.Add(HuiChuan.ComponentHighlightsEditor.EditorTag, (int)ETagType.Update);
                                 }
@@ -2115,7 +2115,7 @@ namespace Prilarix.HuiChuan.Bll
                         BTag.GetParameter(HuiChuan.ComponentHighlightsEditor.ComponentLevel, (int)aBindLevel, ref mParameterArray, true);
                         BTag.GetParameter(HuiChuan.ComponentHighlightsEditor.ComponentBindings, aBindIDs, ref mParameterArray, true);
 
-                        if ((int)item2[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Tested)
+                        if ((int)item2[HuiChuan.ComponentHighlightsEditor.EditorTag] == (int)ETagType.Default)
                         {
                             mParameterArray.Add(HuiChuan.ComponentHighlightsEditor.EditorTag, (int)ETagType.Update);
                         }
@@ -2220,14 +2220,14 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// A Tested row moves to Update. LocalStatus is always set, so passing null or an empty
+        /// An untouched (Default) row moves to Update. LocalStatus is always set, so passing null or an empty
         /// string clears it.
         /// </summary>
         static Parameters GetParameters(Prilarix.Data.V3.Column aColumn, object aValue, int aTag, string localstatusvalue = null)
         {
             ParameterArray _ParameterArray = new ParameterArray();
             BTag.GetParameter(aColumn, aValue, ref _ParameterArray, true);
-            if (aTag == (int)ETagType.Tested)
+            if (aTag == (int)ETagType.Default)
             {
                 _ParameterArray.Add(HuiChuan.ComponentHighlightsEditor.EditorTag, (int)ETagType.Update);
             }
