@@ -108,8 +108,8 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
         {
-            ComponentId,
-            ComponentStyle,
+            ComponentList.ComponentId,
+            ComponentList.ComponentStyle,
             ComponentAndroidAppDetailEditor.ComponentID,
             ComponentAndroidAppDetailEditor.ComponentLevel,
             ComponentAndroidAppDetailEditor.ComponentBindings,

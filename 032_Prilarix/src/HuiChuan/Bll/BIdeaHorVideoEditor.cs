@@ -44,7 +44,7 @@ namespace Prilarix.HuiChuan.Bll
             return new Parameter[]
             {
                 Tag.Id                  == (string)item[IdeaHorVideoEditor.IdeaId],
-                Tag.DataTypes           == (Value)(int)TagDataType.IdeaListTag,
+                Tag.DataTypes           == (Value)(int)Prilarix.HuiChuan.Model.ELocalMateriayType.IdeaHorVideo,
                 Tag.Tags                == (Value)(int)tagType,
                 Tag.LocalStatus         == (string)item[IdeaHorVideoEditor.LocalStatus],
                 Tag.RepeatStatus        == (string)item[IdeaHorVideoEditor.Repeat],
@@ -77,7 +77,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             // Rows stay in the table and are only tagged DELETE, so later steps can still see and
             // act on them. Returns the number of rows tagged.
-            var Command = IdeaHorVideoEditor.Update(IdeaHorVideoEditor.EditorTag == (int)AppIdeaEditor.EdtType.DELETE);
+            var Command = IdeaHorVideoEditor.Update(IdeaHorVideoEditor.EditorTag == (int)ETagType.Delete);
             Command.WhereBuilder = IdeaHorVideoEditor.IdeaId == aIds.ToArray();
             return Command.ExecuteNonQuery(aIndex);
 
@@ -104,9 +104,9 @@ namespace Prilarix.HuiChuan.Bll
                    IdeaHorVideoEditor.VideoId == (string)_Row[Idea.VideoId],
                    IdeaHorVideoEditor.State == MyConvert.ToShort((string)_Row[Idea.State], 0),
                    IdeaHorVideoEditor.Pause == MyConvert.ToShort((string)_Row[Idea.Pause], 0),
-                   IdeaHorVideoEditor.EditorTag == (int)AppIdeaEditor.EdtType.初始化,
+                   IdeaHorVideoEditor.EditorTag == (int)ETagType.Default,
                    IdeaHorVideoEditor.LocalStatus == "",
-                   IdeaHorVideoEditor.CommonEditorTag == (int)AppIdeaEditor.EdtType.初始化
+                   IdeaHorVideoEditor.CommonEditorTag == (int)ETagType.Default
                    );
 
             var ommand2 = IdeaPubEdit.Update(
@@ -147,9 +147,9 @@ namespace Prilarix.HuiChuan.Bll
                    IdeaHorVideoEditor.VideoId == (string)_Row[Idea.VideoId],
                    IdeaHorVideoEditor.State == MyConvert.ToShort((string)_Row[Idea.State], 0),
                    IdeaHorVideoEditor.Pause == MyConvert.ToShort((string)_Row[Idea.Pause], 0),
-                   IdeaHorVideoEditor.EditorTag == (int)AppIdeaEditor.EdtType.初始化,
+                   IdeaHorVideoEditor.EditorTag == (int)ETagType.Default,
                    IdeaHorVideoEditor.LocalStatus == "",
-                   IdeaHorVideoEditor.CommonEditorTag == (int)AppIdeaEditor.EdtType.初始化
+                   IdeaHorVideoEditor.CommonEditorTag == (int)ETagType.Default
                    );
 
             var ommand2 = IdeaPubEdit.Update(
@@ -193,7 +193,7 @@ namespace Prilarix.HuiChuan.Bll
                         IdeaHorVideoEditor.RepeatTag ==(string)item[IdeaHorVideoEditor.RepeatTag],
                         IdeaHorVideoEditor.Repeat == (string)item[IdeaHorVideoEditor.Repeat],
                         IdeaHorVideoEditor.Style == (string)item[IdeaHorVideoEditor.Style],
-                        IdeaHorVideoEditor.EditorTag == (int)AppIdeaEditor.EdtType.新建,
+                        IdeaHorVideoEditor.EditorTag == (int)ETagType.Add,
                         IdeaHorVideoEditor.State == "",
                         IdeaHorVideoEditor.LocalStatus ==  aNewLocal
                     };
@@ -241,9 +241,9 @@ namespace Prilarix.HuiChuan.Bll
 
                   IdeaHorVideoEditor.State == MyConvert.ToShort((string)_Row[Idea.State], 0),
                   IdeaHorVideoEditor.Pause == MyConvert.ToShort((string)_Row[Idea.Pause], 0),
-                  IdeaHorVideoEditor.EditorTag == (int)AppIdeaEditor.EdtType.初始化,
+                  IdeaHorVideoEditor.EditorTag == (int)ETagType.Default,
                   IdeaHorVideoEditor.LocalStatus == "",
-                  IdeaHorVideoEditor.CommonEditorTag == (int)AppIdeaEditor.EdtType.初始化,
+                  IdeaHorVideoEditor.CommonEditorTag == (int)ETagType.Default,
                    IdeaPubEdit.ExposureMonitorUrl == (string)_Row[IdeaPub.ExposureMonitorUrl],
                   IdeaPubEdit.CommonSource == (string)_Row[IdeaPub.CommonSource]
                    );

@@ -154,7 +154,7 @@ namespace Prilarix.HuiChuan.Bll
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static bool HasEditorTag(DBIndex index, DataReaderItem item) {
-            if ((int)item[PlanEditor.EditorTag] != (int)TagType.NotEdited) { return true; }
+            if ((int)item[PlanEditor.EditorTag] != (int)ETagType.Default) { return true; }
             return false;
         }
 
@@ -287,10 +287,10 @@ namespace Prilarix.HuiChuan.Bll
                 var tRepeat = BTag.ComputeRepeatTag(value.ToString());
                 parameters.Add(PlanEditor.Repeat, tRepeat);
             }
-            // Only updates mark the row as edited. Other operations leave EditorTag unchanged.
-            if (operation == (int)OperationType.Update)
+            // An untouched row (EditorTag 0) moves to Update (2) on edit; any other tag is left unchanged.
+            if (operation == (int)ETagType.Default)
             {
-                parameters.Add(PlanEditor.EditorTag, (int)TagType.Edited);
+                parameters.Add(PlanEditor.EditorTag, (int)ETagType.Update);
             }
             // LocalStatus is always written. The default null clears any stored validation errors
             // for the row.

@@ -641,7 +641,7 @@ SET t1.{1} =t2.TargetRepeat where t2.PlanId = {0}", aParentId, aParentId));
         /// <summary>
         /// 创建插入标签相关的command
         /// </summary>
-        public static Command InsertTagCommand(long aId, long aGroupId, ETagType aType, string aLocalStatus,string aRepeat)
+        public static Command InsertTagCommand(long aId, long aGroupId, ETagType aType, string aLocalStatus,string aRepeat = null)
         {
             return HuiChuan.Tag.Insert(new Parameter[] {
                 HuiChuan.Tag.Id == aId,
