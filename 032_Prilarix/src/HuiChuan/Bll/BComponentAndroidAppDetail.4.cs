@@ -17,8 +17,8 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         static List<SqlColumn> SelectColumns = new List<SqlColumn>()
         {
-            ComponentId,
-            ComponentStyle,
+            ComponentList.ComponentId,
+            ComponentList.ComponentStyle,
             ComponentAndroidAppDetailEditor.ComponentID,
             ComponentAndroidAppDetailEditor.ComponentLevel,
             ComponentAndroidAppDetailEditor.ComponentBindings,
