@@ -16,28 +16,28 @@ namespace ComponentBookingOps
         public static Parameter[] BuildTagParameters(DataReaderItem a, ETagType b)
         {
             // Group and plan are fixed at 0 because these tags belong to the component itself.
-            return new[] { Tag.Id == (string)a[ComponentServiceBookingEditor.ComponentID], Tag.DataTypes == (int)EDataType.ComponentServiceBooking, Tag.Tags == (int)b, Tag.LocalStatus == (string)a[ComponentServiceBookingEditor.LocalStatus], Tag.RepeatStatus == (string)a[ComponentServiceBookingEditor.Repeat], Tag.GroupID == 0, Tag.PlanID == 0 };
+            return new[] { Tag.Id == (string)a[ComponentServiceBookingEditor.ComponentID], Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentServiceBooking, Tag.Tags == (int)b, Tag.LocalStatus == (string)a[ComponentServiceBookingEditor.LocalStatus], Tag.RepeatStatus == (string)a[ComponentServiceBookingEditor.Repeat], Tag.GroupID == 0, Tag.PlanID == 0 };
         }
         public static Command SelectWithComponentList(List<SqlColumn> a)
         {
-            var aCommand = Table.ComponentServiceBookingEditor.Select(a.ToArray());
-            aCommand.InnerJoin(Table.ComponentList, new ColumnPair(ComponentServiceBookingEditor.ComponentID, ComponentList.ComponentId));
+            var aCommand = ComponentServiceBookingEditor.Select(a.ToArray());
+            aCommand.InnerJoin(ComponentList, new ColumnPair(ComponentServiceBookingEditor.ComponentID, ComponentList.ComponentId));
             return aCommand;
         }
         public static int MarkEditorTagSynced(DBIndex a, List<long> b)
         {
-            var aCommand = Table.ComponentServiceBookingEditor.Update(ComponentServiceBookingEditor.EditorTag == (int)EditorTag.Delete);
+            var aCommand = ComponentServiceBookingEditor.Update(ComponentServiceBookingEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             aCommand.WhereBuilder = (ComponentServiceBookingEditor.ComponentID == b.ToArray());
             return aCommand.ExecuteNonQuery(a);
         }
         public static int DeleteByComponentIds(DBIndex a, List<long> b)
         {
             // Returns the number of rows deleted. The caller adds it to the success count.
-            return Table.ComponentServiceBookingEditor.Delete(ComponentServiceBookingEditor.ComponentID == b.ToArray()).ExecuteNonQuery(a);
+            return ComponentServiceBookingEditor.Delete(ComponentServiceBookingEditor.ComponentID == b.ToArray()).ExecuteNonQuery(a);
         }
         public static int InsertBookingRecord(DBIndex a, DataReaderItem b, long e, string i, Dictionary<SqlColumn, object> o = null)
         {
-            return Table.ComponentServiceBookingEditor.Insert(BuildBookingParameters(b, e, i, o)).ExecuteNonQuery(a);
+            return ComponentServiceBookingEditor.Insert(BuildBookingParameters(b, e, i, o)).ExecuteNonQuery(a);
         }
         /// <summary>
         /// Builds a full editor row for component b. It is always tagged EditByLocal. A non-null e
@@ -72,7 +72,7 @@ namespace ComponentBookingOps
             ComponentServiceBookingEditor.Url_link_1 == (string)a[ComponentServiceBookingEditor.Url_link_1], 
             ComponentServiceBookingEditor.Pause == (string)a[ComponentServiceBookingEditor.Pause], 
             ComponentServiceBookingEditor.Status == (string)a[ComponentServiceBookingEditor.Status], 
-            ComponentServiceBookingEditor.EditorTag == (int)EditorTag.EditByLocal, 
+            ComponentServiceBookingEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add, 
             ComponentServiceBookingEditor.NegativeReason == (string)a[ComponentServiceBookingEditor.NegativeReason], 
             ComponentServiceBookingEditor.LocalStatus == aState, 
             ComponentServiceBookingEditor.Repeat == (string)a[ComponentServiceBookingEditor.Repeat]};
@@ -83,7 +83,7 @@ namespace ComponentBookingOps
             // Copies the server row back into the editor row. The tag is set to None and the local
             // status is cleared, so the row counts as untouched. Pause and Status that cannot be
             // parsed become 0.
-            var aCommand = Table.ComponentServiceBookingEditor.Update(ComponentServiceBookingEditor.ComponentID == (string)a[ComponentServiceBooking.ComponentID], ComponentServiceBookingEditor.ComponentTemplateId == (string)a[ComponentServiceBooking.ComponentTemplateId], ComponentServiceBookingEditor.ComponentLevel == (string)a[ComponentServiceBooking.ComponentLevel], ComponentServiceBookingEditor.ComponentBindings == (string)a[ComponentServiceBooking.ComponentBindings], ComponentServiceBookingEditor.Text_text_1 == (string)a[ComponentServiceBooking.Text_text_1], ComponentServiceBookingEditor.Text_text_2 == (string)a[ComponentServiceBooking.Text_text_2], ComponentServiceBookingEditor.Url_link_1 == (string)a[ComponentServiceBooking.Url_link_1], ComponentServiceBookingEditor.NegativeReason == (string)a[ComponentServiceBooking.NegativeReason], ComponentServiceBookingEditor.Pause == MyConvert.ToShort((string)a[ComponentServiceBooking.Pause], 0), ComponentServiceBookingEditor.Status == MyConvert.ToShort((string)a[ComponentServiceBooking.Status], 0), ComponentServiceBookingEditor.EditorTag == (int)EditorTag.None, ComponentServiceBookingEditor.LocalStatus == "");
+            var aCommand = ComponentServiceBookingEditor.Update(ComponentServiceBookingEditor.ComponentID == (string)a[ComponentServiceBooking.ComponentID], ComponentServiceBookingEditor.ComponentTemplateId == (string)a[ComponentServiceBooking.ComponentTemplateId], ComponentServiceBookingEditor.ComponentLevel == (string)a[ComponentServiceBooking.ComponentLevel], ComponentServiceBookingEditor.ComponentBindings == (string)a[ComponentServiceBooking.ComponentBindings], ComponentServiceBookingEditor.Text_text_1 == (string)a[ComponentServiceBooking.Text_text_1], ComponentServiceBookingEditor.Text_text_2 == (string)a[ComponentServiceBooking.Text_text_2], ComponentServiceBookingEditor.Url_link_1 == (string)a[ComponentServiceBooking.Url_link_1], ComponentServiceBookingEditor.NegativeReason == (string)a[ComponentServiceBooking.NegativeReason], ComponentServiceBookingEditor.Pause == MyConvert.ToShort((string)a[ComponentServiceBooking.Pause], 0), ComponentServiceBookingEditor.Status == MyConvert.ToShort((string)a[ComponentServiceBooking.Status], 0), ComponentServiceBookingEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default, ComponentServiceBookingEditor.LocalStatus == "");
             // The WHERE uses b and not the id from the reader, so the caller chooses the target
             // row.
             aCommand.WhereBuilder = ComponentServiceBookingEditor.ComponentID == b;
@@ -92,7 +92,7 @@ namespace ComponentBookingOps
         public static void UpdateBookingRecords(DBIndex a, WhereBuilder b, params Parameters[] aParameters)
         {
             // A null parameter list or WHERE leaves that part as the table default.
-            var aCommand = Table.ComponentServiceBookingEditor.Update();
+            var aCommand = ComponentServiceBookingEditor.Update();
             if (aParameters != null)
             {
                 aCommand.Parameters = aParameters;
@@ -105,7 +105,7 @@ namespace ComponentBookingOps
         }
         public static DataReader QueryBookingReader(DBIndex a, SqlColumn[] b, WhereBuilder e = null)
         {
-            var aCommand = Table.ComponentServiceBookingEditor.Select(b);
+            var aCommand = ComponentServiceBookingEditor.Select(b);
             if (e != null)
             {
                 aCommand.WhereBuilder = e;
@@ -124,18 +124,18 @@ namespace ComponentBookingOps
         {
             // Tag filter for component a. The repeat status is always 0, and the local status
             // defaults to empty.
-            return new[]{Tag.Id == a, Tag.PlanID == 0, Tag.GroupID == 0, Tag.DataTypes == (int)EDataType.ComponentServiceBooking, Tag.Tags == (int)b, Tag.LocalStatus == e, Tag.RepeatStatus == 0};
+            return new[]{Tag.Id == a, Tag.PlanID == 0, Tag.GroupID == 0, Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentServiceBooking, Tag.Tags == (int)b, Tag.LocalStatus == e, Tag.RepeatStatus == 0};
         }
         public static int MarkEditorTagPending(DBIndex a, List<long> b)
         {
             // Sets the tag to Delete on the listed ids. It returns the number of rows changed.
-            var aCommand = Table.ComponentServiceBookingEditor.Update(ComponentServiceBookingEditor.EditorTag == (int)EditorTag.Delete);
+            var aCommand = ComponentServiceBookingEditor.Update(ComponentServiceBookingEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             aCommand.WhereBuilder = (ComponentServiceBookingEditor.ComponentID == b.ToArray());
             return aCommand.ExecuteNonQuery(a);
         }
         public static int InsertBookingRecordColumns(DBIndex a, DataReaderItem b, long e, Dictionary<SqlColumn, object> i = null)
         {
-            return Table.ComponentServiceBookingEditor.Insert(BuildBookingParameters(b, e, null, i)).ExecuteNonQuery(a);
+            return ComponentServiceBookingEditor.Insert(BuildBookingParameters(b, e, null, i)).ExecuteNonQuery(a);
         }
         /// <summary>
         /// Same parameters as the insert helpers, but the command is returned unexecuted so it can
@@ -143,7 +143,7 @@ namespace ComponentBookingOps
         /// </summary>
         public static Command CreateInsertCommand(DataReaderItem a, long b, string e = null, Dictionary<SqlColumn, object> i = null)
         {
-            return Table.ComponentServiceBookingEditor.Insert(BuildBookingParameters(a, b, e, i));
+            return ComponentServiceBookingEditor.Insert(BuildBookingParameters(a, b, e, i));
         }
     }
 }

@@ -5,6 +5,7 @@ using Prilarix.LanmeNia;
 using System.Linq;
 using CommandX = Prilarix.Data.V3.Command;
 using Prilarix.HuiChuan;
+using static Prilarix.Data.V3.HuiChuan; // the tables (ComponentHighlightsEditor, ComponentList, Tag ...) are HuiChuan's static members
 
 namespace ComponentHighlightsData
 {

@@ -20,7 +20,7 @@ namespace ComponentSearchData
             // these tags are component-level.
             var parameters = new Parameter[] {
                 Tag.Id == (string)data[ComponentSearchBigPicEditor.ComponentID],
-                Tag.DataTypes == (int)HuiChuanDataType.小图,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentSearchBigPic,
                 Tag.Tags == (int)tagType,
                 Tag.LocalStatus == (string)data[ComponentSearchBigPicEditor.LocalStatus],
                 Tag.RepeatStatus == (string)data[ComponentSearchBigPicEditor.Repeat],
@@ -52,7 +52,7 @@ namespace ComponentSearchData
         {
             // Every row whose ComponentID is in ids gets EditorTag 提交状态. The return value is the
             // affected row count, which can be lower than ids.Count when some ids have no row.
-            var aCommand = ComponentSearchBigPicEditor.Update(ComponentSearchBigPicEditor.EditorTag == (int)HuiChuanLocalStatus.提交状态);
+            var aCommand = ComponentSearchBigPicEditor.Update(ComponentSearchBigPicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             aCommand.WhereBuilder = ComponentSearchBigPicEditor.ComponentID == ids.ToArray();
             return aCommand.ExecuteNonQuery(aDB);
         }
@@ -115,8 +115,8 @@ namespace ComponentSearchData
                 ComponentSearchBigPicEditor.NegativeReason == (string)data[ComponentSearchBigPicEditor.NegativeReason],
                 ComponentSearchBigPicEditor.Pause == (string)data[ComponentSearchBigPicEditor.Pause],
                 ComponentSearchBigPicEditor.Repeat == (string)data[ComponentSearchBigPicEditor.Repeat],
-                ComponentSearchBigPicEditor.EditorTag == (int)HuiChuanLocalStatus.版本状态,
-                ComponentSearchBigPicEditor.Status == (int)HuiChuanStatus.已投放,
+                ComponentSearchBigPicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
+                ComponentSearchBigPicEditor.Status == (int)Prilarix.HuiChuan.Common.EComponentStatus.Enable,
                 ComponentSearchBigPicEditor.LocalStatus == aLocalStatus
             };
         }
@@ -134,7 +134,7 @@ namespace ComponentSearchData
                 ComponentSearchBigPicEditor.ComponentLevel == (string)data[ComponentSearchBigPic.ComponentLevel],
                 ComponentSearchBigPicEditor.NegativeReason == (string)data[ComponentSearchBigPic.NegativeReason],
                 ComponentSearchBigPicEditor.Pause == (int)MyConvert.ToShort((string)data[ComponentSearchBigPic.Pause], 0),
-                ComponentSearchBigPicEditor.EditorTag == (int)HuiChuanLocalStatus.修改中,
+                ComponentSearchBigPicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                 ComponentSearchBigPicEditor.LocalStatus == "",
                 ComponentSearchBigPicEditor.Status == (int)MyConvert.ToShort((string)data[ComponentSearchBigPic.Status], 0)
             );
@@ -158,7 +158,7 @@ namespace ComponentSearchData
                 ComponentSearchBigPicEditor.ComponentLevel == (string)data[ComponentSearchBigPic.ComponentLevel],
                 ComponentSearchBigPicEditor.NegativeReason == (string)data[ComponentSearchBigPic.NegativeReason],
                 ComponentSearchBigPicEditor.Pause == (int)MyConvert.ToShort((string)data[ComponentSearchBigPic.Pause], 0),
-                ComponentSearchBigPicEditor.EditorTag == (int)HuiChuanLocalStatus.修改中,
+                ComponentSearchBigPicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                 ComponentSearchBigPicEditor.LocalStatus == "",
                 ComponentSearchBigPicEditor.Status == (int)MyConvert.ToShort((string)data[ComponentSearchBigPic.Status], 0)
             );
@@ -238,7 +238,7 @@ namespace ComponentSearchData
                 Tag.Id == aComponentId,
                 Tag.PlanID == 0,
                 Tag.GroupID == 0,
-                Tag.DataTypes == (int)HuiChuanDataType.小图,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentSearchBigPic,
                 Tag.Tags == (int)aTagType,
                 Tag.LocalStatus == aLocalState,
                 Tag.RepeatStatus == 0
@@ -253,7 +253,7 @@ namespace ComponentSearchData
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int SetEditorTagForIds(DBIndex aDB, List<long> ids)
         {
-            var aCommand = ComponentSearchBigPicEditor.Update(ComponentSearchBigPicEditor.EditorTag == (int)HuiChuanLocalStatus.提交状态);
+            var aCommand = ComponentSearchBigPicEditor.Update(ComponentSearchBigPicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             aCommand.WhereBuilder = ComponentSearchBigPicEditor.ComponentID == ids.ToArray();
             return aCommand.ExecuteNonQuery(aDB);
         }

@@ -168,17 +168,17 @@ namespace ComponentShortChainData
             ETagType aTags)
         {
             // Builds the match for an existing tag row: the id, local status and repeat status
-            // come from the editor row, and the rest are fixed to the default plan and preset
+            // come from the editor row, and plan and group are 0 as for every component
             // group.
             return new Parameter[]
             {
                 HuiChuan.Tag.Id == (string)aNewReader[HuiChuan.ComponentShortChainEditor.ComponentID],
-                HuiChuan.Tag.DataTypes == (int)EDataType.店铺_组件本地与互采ID,
+                HuiChuan.Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentShortChain,
                 HuiChuan.Tag.Tags == (int)aTags,
                 HuiChuan.Tag.LocalStatus == (string)aNewReader[HuiChuan.ComponentShortChainEditor.LocalStatus],
                 HuiChuan.Tag.RepeatStatus == (string)aNewReader[HuiChuan.ComponentShortChainEditor.Repeat],
-                HuiChuan.Tag.GroupID == (int)EGroupTag.预设,
-                HuiChuan.Tag.PlanID == (long)EPlanID.默认,
+                HuiChuan.Tag.GroupID == 0,
+                HuiChuan.Tag.PlanID == 0,
             };
         }
 
@@ -205,7 +205,7 @@ namespace ComponentShortChainData
         {
             // Does not delete; it sets EditorTag to Delete for every listed id.
             var _Command = HuiChuan.ComponentShortChainEditor
-                    .Update(HuiChuan.ComponentShortChainEditor.EditorTag == (int)EComponentEditorTag.Delete);
+                    .Update(HuiChuan.ComponentShortChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             _Command.WhereBuilder = HuiChuan.ComponentShortChainEditor.ComponentID == aIds.ToArray();
             return _Command.ExecuteNonQuery(aDBIndex);
         }
@@ -317,7 +317,7 @@ namespace ComponentShortChainData
                    HuiChuan.ComponentShortChainEditor.Click_url == (string)aReader[HuiChuan.ComponentShortChainEditor.Click_url],
                    HuiChuan.ComponentShortChainEditor.Pause == (string)aReader[HuiChuan.ComponentShortChainEditor.Pause],
                    HuiChuan.ComponentShortChainEditor.Status == (string)aReader[HuiChuan.ComponentShortChainEditor.Status],
-                   HuiChuan.ComponentShortChainEditor.EditorTag == (int)EComponentEditorTag.Add,
+                   HuiChuan.ComponentShortChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
                    HuiChuan.ComponentShortChainEditor.NegativeReason == (string)aReader[HuiChuan.ComponentShortChainEditor.NegativeReason],
                    HuiChuan.ComponentShortChainEditor.LocalStatus == _LocalStatus,
                    HuiChuan.ComponentShortChainEditor.Repeat == (string)aReader[HuiChuan.ComponentShortChainEditor.Repeat],
@@ -341,7 +341,7 @@ namespace ComponentShortChainData
                         HuiChuan.ComponentShortChainEditor.NegativeReason == (string)aNewReader[HuiChuan.ComponentShortChain.NegativeReason],
                         HuiChuan.ComponentShortChainEditor.Pause == MyConvert.ToShort((string)aNewReader[HuiChuan.ComponentShortChain.Pause], (short)0),
                         HuiChuan.ComponentShortChainEditor.Status == MyConvert.ToShort((string)aNewReader[HuiChuan.ComponentShortChain.Status], (short)0),
-                        HuiChuan.ComponentShortChainEditor.EditorTag == (int)EComponentEditorTag.Sync,
+                        HuiChuan.ComponentShortChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                         HuiChuan.ComponentShortChainEditor.LocalStatus == "");
             // The row is matched by aNewID, while the ComponentID set above comes from the reader
             // row.
@@ -395,7 +395,7 @@ namespace ComponentShortChainData
         public static int MarkEditorsAsReviewedByIds(DBIndex aDBIndex, List<long> aIds)
         {
             var _Command = HuiChuan.ComponentShortChainEditor
-                    .Update(HuiChuan.ComponentShortChainEditor.EditorTag == (int)EComponentEditorTag.Delete);
+                    .Update(HuiChuan.ComponentShortChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             _Command.WhereBuilder = HuiChuan.ComponentShortChainEditor.ComponentID == aIds.ToArray();
             return _Command.ExecuteNonQuery(aDBIndex);
         }
@@ -410,17 +410,17 @@ namespace ComponentShortChainData
         public static Parameter[] BuildTagParameters(
             long aID, ETagType aTags, string aLocalStatus = "")
         {
-            // The repeat status is always fixed to manual de-duplication, and the local status
+            // The repeat status is always 0 (plan and group 0, as for every component tag), and the local status
             // defaults to an empty string.
             return new Parameter[]
             {
                 HuiChuan.Tag.Id == aID,
-                HuiChuan.Tag.PlanID == (long)EPlanID.默认,
-                HuiChuan.Tag.GroupID == (int)EGroupTag.预设,
-                HuiChuan.Tag.DataTypes == (int)EDataType.店铺_组件本地与互采ID,
+                HuiChuan.Tag.PlanID == 0,
+                HuiChuan.Tag.GroupID == 0,
+                HuiChuan.Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentShortChain,
                 HuiChuan.Tag.Tags == (int)aTags,
                 HuiChuan.Tag.LocalStatus == aLocalStatus,
-                HuiChuan.Tag.RepeatStatus == (int)ERepeatStatus.手动去重,
+                HuiChuan.Tag.RepeatStatus == 0,
             };
         }
     }

@@ -44,11 +44,11 @@ namespace Prilarix.HuiChuan.Bll
 
                 IdeaSmallPicEditor.State == (Value)MyConvert.ToShort((string)_Row[Idea.State], (short)0),
                 IdeaSmallPicEditor.Pause == (Value)MyConvert.ToShort((string)_Row[Idea.Pause], (short)0),
-                IdeaSmallPicEditor.EditorTag == (Value)((int)DataEditorTags.None),
+                IdeaSmallPicEditor.EditorTag == (Value)((int)Prilarix.HuiChuan.ETagType.Default),
 
                 IdeaSmallPicEditor.LocalStatus == (Value)string.Empty,
 
-                IdeaSmallPicEditor.CommonEditorTag == (Value)(int)CommonDataEditorTags.None,
+                IdeaSmallPicEditor.CommonEditorTag == (Value)(int)Prilarix.HuiChuan.ETagType.Default,
                 IdeaPubEdit.ExposureMonitorUrl == (string)_Row[IdeaPub.ExposureMonitorUrl],
                 IdeaPubEdit.CommonSource == (string)_Row[IdeaPub.CommonSource]
                 );
@@ -64,7 +64,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             return new Parameter[] {
             Tag.Id == (string)item[IdeaSmallPicEditor.IdeaId],
-            Tag.DataTypes == (Value)((int)ETagDataTypes.IdeaSmallPicEditor),
+            Tag.DataTypes == (Value)((int)Prilarix.HuiChuan.Model.ELocalMateriayType.IdeaSmallPic),
             Tag.Tags == (Value)(int)tagType,
             Tag.LocalStatus == (string)item[IdeaSmallPicEditor.LocalStatus],
             Tag.RepeatStatus == (string)item[IdeaSmallPicEditor.Repeat],
@@ -89,7 +89,7 @@ namespace Prilarix.HuiChuan.Bll
         public static int UpdateToDelete(DBIndex aIndex, List<long> aIds)
         {
             Command cmds = IdeaSmallPicEditor.Update(
-                IdeaSmallPicEditor.EditorTag == (Value)(int)DataEditorTags.Delete);
+                IdeaSmallPicEditor.EditorTag == (Value)(int)Prilarix.HuiChuan.ETagType.Delete);
             cmds.WhereBuilder = IdeaSmallPicEditor.IdeaId == aIds.ToArray();
             return cmds.ExecuteNonQuery(aIndex);
         }
@@ -109,11 +109,11 @@ namespace Prilarix.HuiChuan.Bll
 
                 IdeaSmallPicEditor.State == (Value)MyConvert.ToShort((string)_Row[Idea.State], (short)0),
                 IdeaSmallPicEditor.Pause == (Value)MyConvert.ToShort((string)_Row[Idea.Pause], (short)0),
-                IdeaSmallPicEditor.EditorTag == (Value)((int)DataEditorTags.None),
+                IdeaSmallPicEditor.EditorTag == (Value)((int)Prilarix.HuiChuan.ETagType.Default),
 
                 IdeaSmallPicEditor.LocalStatus == (Value)string.Empty,
 
-                IdeaSmallPicEditor.CommonEditorTag == (Value)(int)CommonDataEditorTags.None
+                IdeaSmallPicEditor.CommonEditorTag == (Value)(int)Prilarix.HuiChuan.ETagType.Default
                 );
 
 
@@ -155,11 +155,11 @@ namespace Prilarix.HuiChuan.Bll
 
                  IdeaSmallPicEditor.State == (Value)MyConvert.ToShort((string)_Row[Idea.State], (short)0),
                  IdeaSmallPicEditor.Pause == (Value)MyConvert.ToShort((string)_Row[Idea.Pause], (short)0),
-                 IdeaSmallPicEditor.EditorTag == (Value)((int)DataEditorTags.None),
+                 IdeaSmallPicEditor.EditorTag == (Value)((int)Prilarix.HuiChuan.ETagType.Default),
 
                  IdeaSmallPicEditor.LocalStatus == (Value)string.Empty,
 
-                 IdeaSmallPicEditor.CommonEditorTag == (Value)(int)CommonDataEditorTags.None
+                 IdeaSmallPicEditor.CommonEditorTag == (Value)(int)Prilarix.HuiChuan.ETagType.Default
                  );
 
 
@@ -206,7 +206,7 @@ namespace Prilarix.HuiChuan.Bll
                     IdeaSmallPicEditor.RepeatTag == (string)item[IdeaSmallPicEditor.RepeatTag],
                     IdeaSmallPicEditor.Repeat == (string)item[IdeaSmallPicEditor.Repeat],
                     IdeaSmallPicEditor.Style == (string)item[IdeaSmallPicEditor.Style],
-                    IdeaSmallPicEditor.EditorTag == (Value)((int)DataEditorTags.Insert),
+                    IdeaSmallPicEditor.EditorTag == (Value)((int)Prilarix.HuiChuan.ETagType.Add),
                     IdeaSmallPicEditor.State == (Value)string.Empty,
                     IdeaSmallPicEditor.LocalStatus == (Value)aNewLocal,
             };

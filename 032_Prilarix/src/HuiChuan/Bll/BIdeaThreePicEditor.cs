@@ -15,10 +15,10 @@ namespace Prilarix.HuiChuan.Bll
         public static Command GetJoinSelectCommand(List<SqlColumn> aColumns)
         {
             var _Command = IdeaThreePicEditor.Select(aColumns.ToArray());
-            _Command.InnerJoin(IdeaList, IdeaThreePicEditor.IdeaId == IdeaList.IdeaId);
+            _Command.InnerJoin(IdeaList, new ColumnPair(IdeaThreePicEditor.IdeaId, IdeaList.IdeaId));
             // The published style is joined through the list on plan id, so each draft row carries
             // the style of its plan and not a style of its own.
-            _Command.InnerJoin(IdeaList, IdeaPubEdit, IdeaList.PlanId == IdeaPubEdit.PlanId);
+            _Command.InnerJoin(IdeaList, IdeaPubEdit, new ColumnPair(IdeaList.PlanId, IdeaPubEdit.PlanId));
             return _Command;
         }
         #endregion
@@ -33,7 +33,7 @@ namespace Prilarix.HuiChuan.Bll
             return new Parameter[]
             {
                 Tag.Id == (string)item[IdeaThreePicEditor.IdeaId],
-                Tag.DataTypes == (int)EDataTypes.IDEA,
+                Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.IdeaThreePic,
                 Tag.Tags == (int)aTag,
                 Tag.LocalStatus == (string)item[IdeaThreePicEditor.LocalStatus],
                 Tag.RepeatStatus == (string)item[IdeaThreePicEditor.Repeat],
@@ -53,7 +53,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             // This is a soft delete. Rows stay in the table with EditorTag set to DELETE, unlike
             // Delete, which removes them.
-            var _Command = IdeaThreePicEditor.Update(IdeaThreePicEditor.EditorTag == (int)EState.DELETE);
+            var _Command = IdeaThreePicEditor.Update(IdeaThreePicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             _Command.WhereBuilder = IdeaThreePicEditor.IdeaId == aIds.ToArray();
             return _Command.ExecuteNonQuery(aIndex);
         }
@@ -71,9 +71,9 @@ namespace Prilarix.HuiChuan.Bll
             IdeaThreePicEditor.State == MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Idea.State], 0),
             IdeaThreePicEditor.Pause == MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Idea.Pause], 0),
 
-            IdeaThreePicEditor.EditorTag == (int)EState.NORMAL,
+            IdeaThreePicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
             IdeaThreePicEditor.LocalStatus == "",
-            IdeaThreePicEditor.CommonEditorTag == (int)EState.NORMAL
+            IdeaThreePicEditor.CommonEditorTag == (int)Prilarix.HuiChuan.ETagType.Default
             });
 
             Command _CommandPubEdit = IdeaPubEdit.Update(new Parameter[] {
@@ -116,9 +116,9 @@ namespace Prilarix.HuiChuan.Bll
             IdeaThreePicEditor.State == MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Idea.State], 0),
             IdeaThreePicEditor.Pause == MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Idea.Pause], 0),
 
-            IdeaThreePicEditor.EditorTag == (int)EState.NORMAL,
+            IdeaThreePicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
             IdeaThreePicEditor.LocalStatus == "",
-            IdeaThreePicEditor.CommonEditorTag == (int)EState.NORMAL
+            IdeaThreePicEditor.CommonEditorTag == (int)Prilarix.HuiChuan.ETagType.Default
             });
 
             Command _CommandPubEdit = IdeaPubEdit.Update(new Parameter[] {
@@ -173,7 +173,7 @@ namespace Prilarix.HuiChuan.Bll
                 IdeaThreePicEditor.Repeat == (string)item[IdeaThreePicEditor.Repeat],
                 IdeaThreePicEditor.Style == (string)item[IdeaThreePicEditor.Style],
 
-                IdeaThreePicEditor.EditorTag == (int)EState.INSERT,
+                IdeaThreePicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
                 IdeaThreePicEditor.State == "",
                 IdeaThreePicEditor.LocalStatus == aNewLocal,
             };
@@ -200,9 +200,9 @@ namespace Prilarix.HuiChuan.Bll
             IdeaThreePicEditor.State == MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Idea.State], 0),
             IdeaThreePicEditor.Pause == MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Idea.Pause], 0),
 
-            IdeaThreePicEditor.EditorTag == (int)EState.NORMAL,
+            IdeaThreePicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
             IdeaThreePicEditor.LocalStatus == "",
-            IdeaThreePicEditor.CommonEditorTag == (int)EState.NORMAL,
+            IdeaThreePicEditor.CommonEditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
             IdeaPubEdit.ExposureMonitorUrl == (string)_Row[IdeaPub.ExposureMonitorUrl],
             IdeaPubEdit.CommonSource == (string)_Row[IdeaPub.CommonSource]
         });

@@ -36,7 +36,7 @@ namespace Prilarix.HuiChuan.Bll
             // from IdeaList columns.
             return new Parameter[]{
                 Tag.Id== a[IdeaVerPicEditor.IdeaId],
-                Tag.DataTypes  == (int)DataType.IdeaInfoVerification,
+                Tag.DataTypes  == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.IdeaVerPic,
                 Tag.Tags==(Value)(int)type,
                 Tag.LocalStatus==a[HuiChuan.IdeaVerPicEditor.LocalStatus],
                  Tag.RepeatStatus==a[IdeaVerPicEditor.Repeat],
@@ -60,7 +60,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             // Sets EditorTag to Delete for every listed IdeaId, so the row stays in the table and
             // can later be restored.
-            var c=HuiChuan.IdeaVerPicEditor.Update(HuiChuan.IdeaVerPicEditor.EditorTag ==(Value)(int)EditorTag.Delete);
+            var c=HuiChuan.IdeaVerPicEditor.Update(HuiChuan.IdeaVerPicEditor.EditorTag ==(Value)(int)Prilarix.HuiChuan.ETagType.Delete);
             c.WhereBuilder = (HuiChuan.IdeaVerPicEditor.IdeaId == aIds.ToArray());
             return c.ExecuteNonQuery(aIndex);
         }
@@ -75,9 +75,9 @@ namespace Prilarix.HuiChuan.Bll
                     HuiChuan.IdeaVerPicEditor.Pic1Img == MyConvert.ToString(_Row[Idea.Pic1Img]),
                     HuiChuan.IdeaVerPicEditor.State ==MyConvert.ToShort(_Row[Idea.State],(short)0),
                     HuiChuan.IdeaVerPicEditor.Pause ==MyConvert.ToShort(_Row[Idea.Pause],(short)0),
-                    HuiChuan.IdeaVerPicEditor.EditorTag == (Value)(int)EditorTag.None,
+                    HuiChuan.IdeaVerPicEditor.EditorTag == (Value)(int)Prilarix.HuiChuan.ETagType.Default,
                     HuiChuan.IdeaVerPicEditor.LocalStatus=="",
-                    HuiChuan.IdeaVerPicEditor.CommonEditorTag == (Value)(int)CommonEditorTag.None
+                    HuiChuan.IdeaVerPicEditor.CommonEditorTag == (Value)(int)Prilarix.HuiChuan.ETagType.Default
                     );
             // The shared settings are cleared per plan, so one restore resets IdeaPubEdit for
             // every creative under the same PlanId, not just aIdeaId.
@@ -121,7 +121,7 @@ namespace Prilarix.HuiChuan.Bll
                     HuiChuan.IdeaVerPicEditor.RepeatTag == (string)item[HuiChuan.IdeaVerPicEditor.RepeatTag],
                     HuiChuan.IdeaVerPicEditor.Repeat == (string)item[HuiChuan.IdeaVerPicEditor.Repeat],
                     HuiChuan.IdeaVerPicEditor.Style == (string)item[HuiChuan.IdeaVerPicEditor.Style],
-                    HuiChuan.IdeaVerPicEditor.EditorTag == (Value)(int)EditorTag.Edited,
+                    HuiChuan.IdeaVerPicEditor.EditorTag == (Value)(int)Prilarix.HuiChuan.ETagType.Add,
                     HuiChuan.IdeaVerPicEditor.State == "",
                     HuiChuan.IdeaVerPicEditor.LocalStatus == aNewLocal 
              };
@@ -162,9 +162,9 @@ namespace Prilarix.HuiChuan.Bll
                    HuiChuan.IdeaPubEdit.ClickMonitorUrl == (string)_Row[IdeaPub.ClickMonitorUrl],
                     HuiChuan.IdeaVerPicEditor.State == MyConvert.ToShort(_Row[Idea.State], (short)0),
                    HuiChuan.IdeaVerPicEditor.Pause == MyConvert.ToShort(_Row[Idea.Pause], (short)0),
-                   HuiChuan.IdeaVerPicEditor.EditorTag == (Value)(int)EditorTag.None,
+                   HuiChuan.IdeaVerPicEditor.EditorTag == (Value)(int)Prilarix.HuiChuan.ETagType.Default,
                    HuiChuan.IdeaVerPicEditor.LocalStatus == "",
-                   HuiChuan.IdeaVerPicEditor.CommonEditorTag == (Value)(int)CommonEditorTag.None,
+                   HuiChuan.IdeaVerPicEditor.CommonEditorTag == (Value)(int)Prilarix.HuiChuan.ETagType.Default,
                    HuiChuan.IdeaPubEdit.ExposureMonitorUrl == (string)_Row[IdeaPub.ExposureMonitorUrl],
                    HuiChuan.IdeaPubEdit.CommonSource==(string)_Row[IdeaPub.CommonSource]
                    );
@@ -186,9 +186,9 @@ namespace Prilarix.HuiChuan.Bll
                     HuiChuan.IdeaVerPicEditor.Pic1Img == MyConvert.ToString(_Row[Idea.Pic1Img]),
                     HuiChuan.IdeaVerPicEditor.State == MyConvert.ToShort(_Row[Idea.State], (short)0),
                     HuiChuan.IdeaVerPicEditor.Pause == MyConvert.ToShort(_Row[Idea.Pause], (short)0),
-                    HuiChuan.IdeaVerPicEditor.EditorTag == (Value)(int)EditorTag.None,
+                    HuiChuan.IdeaVerPicEditor.EditorTag == (Value)(int)Prilarix.HuiChuan.ETagType.Default,
                     HuiChuan.IdeaVerPicEditor.LocalStatus=="",
-                    HuiChuan.IdeaVerPicEditor.CommonEditorTag == (Value)(int)CommonEditorTag.None
+                    HuiChuan.IdeaVerPicEditor.CommonEditorTag == (Value)(int)Prilarix.HuiChuan.ETagType.Default
                     );
             var pub = HuiChuan.IdeaPubEdit.Update(
                     HuiChuan.IdeaPubEdit.LogoId == MyConvert.ToLong(_Row[IdeaPub.LogoId], 0),

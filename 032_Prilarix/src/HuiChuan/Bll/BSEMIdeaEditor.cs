@@ -23,7 +23,7 @@ namespace Prilarix.HuiChuan.Bll
             var GItem = new Parameter[]
             {
                 Tag.Id == (string)aItem[SEMIdeaEditor.IdeaId]
-                ,Tag.DataTypes ==  ETagDataType.推广创意
+                ,Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMIdea
                 ,Tag.Tags == (int)aType
                 ,Tag.LocalStatus == (string)aItem[SEMIdeaEditor.LocalStatus]
                 ,Tag.RepeatStatus == (string)aItem[SEMIdeaEditor.RepeatTag]
@@ -45,7 +45,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             // This only marks rows as deleted. The rows stay in the table until Delete removes
             // them.
-            Command GData = SEMIdeaEditor.Update(new Parameter[] { SEMIdeaEditor.EditorTag == EEditorTag.删除 });
+            Command GData = SEMIdeaEditor.Update(new Parameter[] { SEMIdeaEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete });
             // The id list becomes a set condition on IdeaId, so only the listed creatives are
             // marked.
             GData.WhereBuilder = SEMIdeaEditor.IdeaId==aIds.ToArray();
@@ -114,8 +114,8 @@ namespace Prilarix.HuiChuan.Bll
                 , SEMIdeaEditor.RepeatTag == (string)item[SEMIdeaEditor.RepeatTag]
                 , SEMIdeaEditor.Repeat == (string)item[SEMIdeaEditor.Repeat]
                 , SEMIdeaEditor.Style == (string)item[SEMIdeaEditor.Style]
-                , SEMIdeaEditor.EditorTag == EEditorTag.添加
-                , SEMIdeaEditor.State ==  EIdeaState.其他
+                , SEMIdeaEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add
+                , SEMIdeaEditor.State == (short)8 // the state a new local idea takes, as BSEMIdea.2 writes it
                 , SEMIdeaEditor.LocalStatus == aNewLocal
             };
             return GItem;
@@ -134,11 +134,11 @@ namespace Prilarix.HuiChuan.Bll
                 , SEMIdeaEditor.Showurl == content.ShowUrl
                 , SEMIdeaEditor.Targeturl == content.TargetUrl
                 , SEMIdeaEditor.ShowMode == item.ShowMode
-                , SEMIdeaEditor.Pause == SBasic.否
+                , SEMIdeaEditor.Pause == (short)0
                 , SEMIdeaEditor.RepeatTag == ""
                 , SEMIdeaEditor.Repeat == MyMD5.GetRepeatTag(content.Title)
                 , SEMIdeaEditor.Style == item.Style
-                , SEMIdeaEditor.EditorTag == EEditorTag.没修改
+                , SEMIdeaEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default
                 , SEMIdeaEditor.State ==""
                 , SEMIdeaEditor.LocalStatus == ""
             };
@@ -159,7 +159,7 @@ namespace Prilarix.HuiChuan.Bll
                ,SEMIdeaEditor.Targeturl ==(string)_Row[SEMIdea.Targeturl]
                ,SEMIdeaEditor.ClickMonitorUrl ==(string)_Row[SEMIdea.ClickMonitorUrl]
                ,SEMIdeaEditor.Pause == MyConvert.ToShort((string)_Row[SEMIdea.Pause], 0)
-               ,SEMIdeaEditor.EditorTag == EEditorTag.没修改
+               ,SEMIdeaEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default
                ,SEMIdeaEditor.LocalStatus ==""
                ,SEMIdeaEditor.State == MyConvert.ToShort((string)_Row[SEMIdea.State], 0)
             });
@@ -179,7 +179,7 @@ namespace Prilarix.HuiChuan.Bll
                ,SEMIdeaEditor.Targeturl ==(string)_Row[SEMIdea.Targeturl]
                ,SEMIdeaEditor.ClickMonitorUrl ==(string)_Row[SEMIdea.ClickMonitorUrl]
                ,SEMIdeaEditor.Pause == MyConvert.ToShort((string)_Row[SEMIdea.Pause], 0)
-               ,SEMIdeaEditor.EditorTag == EEditorTag.没修改
+               ,SEMIdeaEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default
                ,SEMIdeaEditor.LocalStatus ==""
                ,SEMIdeaEditor.State == MyConvert.ToShort((string)_Row[SEMIdea.State], 0)
             });
@@ -241,7 +241,7 @@ namespace Prilarix.HuiChuan.Bll
                 Tag.Id == aId
                 ,Tag.PlanID==aPlanId
                 ,Tag.GroupID==aGroupID
-                ,Tag.DataTypes ==  ETagDataType.推广创意
+                ,Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMIdea
                 ,Tag.Tags == (int)aType
                 ,Tag.LocalStatus == aLocal
                 ,Tag.RepeatStatus == aRepeat
@@ -290,7 +290,7 @@ namespace Prilarix.HuiChuan.Bll
             Command GData = IdeaList.Select(new SqlColumn[]{ IdeaList.IdeaId,IdeaList.Title,SEMIdea.Desctext
                 ,SEMIdea.Targeturl,SEMIdea.Showurl
                 ,SEMIdea.Pause,SEMIdea.State,SEMIdea.Style,SEMIdea.ShowMode, SEMIdea.ClickMonitorUrl
-                ,SEMIdea.RefuseReason,SEMIdea.Repeat, Column.ToValue(EEditorTag.没修改) });
+                ,SEMIdea.RefuseReason,SEMIdea.Repeat, Column.ToValue((int)Prilarix.HuiChuan.ETagType.Default) });
             GData.InnerJoin(IdeaList, SEMIdea, new ColumnPair[] { new ColumnPair(IdeaList.IdeaId, SEMIdea.IdeaId) });
             // An empty id array leaves the select unfiltered, so every creative in the joined
             // online tables is copied into the editor table.

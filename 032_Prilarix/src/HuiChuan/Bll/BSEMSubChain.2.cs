@@ -374,7 +374,7 @@ namespace Prilarix.HuiChuan.Bll
 		{
 			var dest = new List<SqlColumn>();
 
-			dest.AddRange(biGshaiLAK);
+			dest.AddRange(ColumnsCounts);
 			dest.AddRange(ExtraColumns2);
 			foreach (var item in aSrc)
 			{

@@ -219,7 +219,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         List<Prilarix.Data.V3.SqlColumn> columns = new List<Prilarix.Data.V3.SqlColumn>();
                         columns.AddRange(ideaColumns);
-                        columns.AddRange(biGshaiLAK);
+                        columns.AddRange(ColumnsCounts);
 
                         var selectCommand = SemSeniorEditorCommands.BuildIdeaSelect(columns);
 
@@ -336,7 +336,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 List<Prilarix.Data.V3.SqlColumn> columns = new List<Prilarix.Data.V3.SqlColumn>();
                 columns.AddRange(ideaColumns);
-                columns.AddRange(biGshaiLAK);
+                columns.AddRange(ColumnsCounts);
 
                 Command selectCommand = SemSeniorEditorCommands.BuildIdeaSelect(columns);
 

@@ -145,7 +145,7 @@ namespace Prilarix.HuiChuan.Bll
 				DBIndex dbindex2 = DBKeyHelper.GetDBIndex(targetAccountId);
 				List<SqlColumn> list = new List<SqlColumn>();
 				list.AddRange(BSEMSubChain.ideaColumns);
-				list.AddRange(BSEMSubChain.biGshaiLAK);
+				list.AddRange(BSEMSubChain.ColumnsCounts);
 				Command command = IdeaList.Select(list.ToArray());
 				command.InnerJoin(SEMSeniorSubChainEditor, new ColumnPair[]
 				{

@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(ideaColumns);
-                columns.AddRange(subChainEditorColumns);
+                columns.AddRange(ColumnsCounts);
                 DataReader reader = SemSeniorEditorCommands.SelectReader(_Index, columns.ToArray(), SEMSeniorSubChainEditor.IdeaId == list.ToArray());
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in reader.Read())
@@ -366,7 +366,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(ideaColumns);
-                columns.AddRange(subChainEditorColumns);
+                columns.AddRange(ColumnsCounts);
                 DataReader reader = SemSeniorEditorCommands.SelectReader(_Index, columns.ToArray(), SEMSeniorSubChainEditor.IdeaId == list.ToArray());
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in reader.Read())
@@ -431,7 +431,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(ideaColumns);
-                columns.AddRange(subChainEditorColumns);
+                columns.AddRange(ColumnsCounts);
                 DataReader reader = SemSeniorEditorCommands.SelectReader(_Index, columns.ToArray(), SEMSeniorSubChainEditor.IdeaId == list.ToArray());
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in reader.Read())

@@ -33,7 +33,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 var columns = new List<SqlColumn>();
                 columns.AddRange(ideaColumns);
-                columns.AddRange(editColumns);
+                columns.AddRange(ColumnsCounts);
 
                 var reader = SemSeniorEditorCommands.SelectReader(_Index, columns.ToArray(),
                     (WhereBuilder)(subChainTable.IdeaId == list.ToArray()));

@@ -25,8 +25,8 @@ namespace Prilarix.HuiChuan.Bll
             return new Parameter[]
             {
                 HuiChuan.Tag.Id == (String)aItem[HuiChuan.SEMTagAbstractEditor.IdeaId],
-                HuiChuan.Tag.DataTypes == ETagDataGroupType.创意标签组,
-                HuiChuan.Tag.Tags == aType,
+                HuiChuan.Tag.DataTypes == (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMTagAbstract,
+                HuiChuan.Tag.Tags == (int)aType,
                 HuiChuan.Tag.LocalStatus == (String)aItem[HuiChuan.SEMTagAbstractEditor.LocalStatus],
                 HuiChuan.Tag.RepeatStatus == (String)aItem[HuiChuan.SEMTagAbstractEditor.Repeat],
 
@@ -50,7 +50,7 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         public static Int32 UpdateTag(DBIndex aIndex,List<long> aIds)
         {
-            Command _Command = HuiChuan.SEMTagAbstractEditor.Update(HuiChuan.SEMTagAbstractEditor.EditorTag == ETagEditorState.Modify);
+            Command _Command = HuiChuan.SEMTagAbstractEditor.Update(HuiChuan.SEMTagAbstractEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete);
             _Command.WhereBuilder = HuiChuan.SEMTagAbstractEditor.IdeaId == aIds.ToArray();
             return _Command.ExecuteNonQuery(aIndex);
         }
@@ -123,8 +123,8 @@ namespace Prilarix.HuiChuan.Bll
                     HuiChuan.SEMTagAbstractEditor.RepeatTag == (String)item[HuiChuan.SEMTagAbstractEditor.RepeatTag],
 
                     HuiChuan.SEMTagAbstractEditor.Repeat == (String)item[HuiChuan.SEMTagAbstractEditor.Repeat],
-                    HuiChuan.SEMTagAbstractEditor.EditorTag == ETagEditorState.New,
-                    HuiChuan.SEMTagAbstractEditor.State == EState.新建,
+                    HuiChuan.SEMTagAbstractEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
+                    HuiChuan.SEMTagAbstractEditor.State == BTag.GetEffectStatus(Prilarix.HuiChuan.Model.ELocalMateriayType.Idea),
                     HuiChuan.SEMTagAbstractEditor.LocalStatus == aNewLocal,
             };
         }
@@ -237,7 +237,7 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// The repeat status defaults to 0, and the local status to an empty string when omitted.
-        /// The data group is always 创意标签组.
+        /// The data type is always SEMTagAbstract.
         /// </summary>
         public static Parameter[] GetEditorTagParameter(long aId, long aPlanId, long aGroupID, ETagType aType,String aLocal="", long aRepeat = 0)
         {
@@ -246,8 +246,8 @@ namespace Prilarix.HuiChuan.Bll
                 HuiChuan.Tag.Id == aId,
                 HuiChuan.Tag.PlanID == aPlanId,
                 HuiChuan.Tag.GroupID == aGroupID,
-                HuiChuan.Tag.DataTypes== ETagDataGroupType.创意标签组,
-                HuiChuan.Tag.Tags == aType,
+                HuiChuan.Tag.DataTypes== (int)Prilarix.HuiChuan.Model.ELocalMateriayType.SEMTagAbstract,
+                HuiChuan.Tag.Tags == (int)aType,
                 HuiChuan.Tag.LocalStatus == aLocal,
                 HuiChuan.Tag.RepeatStatus == aRepeat
             };
