@@ -6,7 +6,7 @@ using static QuaveNor.Ellanix.V4.Permission;
 using System;
 using System.Collections.Generic;
 using EPlatform = Prilarix.Common.EPlatform;
-using EProduct = QuaveNor.EProduct;
+using EProduct = Prilarix.Common.EProduct;
 using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
 using EDataScopeLevel = QuaveNor.Ellanix.PermissionService.EDataScopeLevel;
 
@@ -18,7 +18,12 @@ namespace Prilarix.Editor.BaiduSEM
         /// Fixed product identity for this editor; TrackingManager.Click builds the tracking
         /// product number from this value.
         /// </summary>
-        public const EProduct ProductType = EProduct.XL_Edit_Baidu;
+        public const EProduct ProductType = EProduct.百度SEM编辑器V3;
+
+        /// <summary>
+        /// The product code the client starts the SDK with and hands to SEM_Editor.exe (028 App): this editor's product.
+        /// </summary>
+        public const EProduct ProgramType = ProductType;
 
         public const string ProductName = "小鹿百度编辑器V3";
 

@@ -114,5 +114,9 @@ namespace Prilarix.Common
     TxApiManager = 1005,
     /// <summary>026 Ellanix DataCache's default product: no product code is known for it, so it takes the number after TxApiManager.</summary>
     FBSZS = 1006,
+    /// <summary>027 TrackingManager (the Baidu SEM editor's product, which AppConfig.ProductType also names): the Baidu editor.</summary>
+    百度SEM编辑器V3 = XL_Edit_Baidu,
+    /// <summary>028 App: the start mode of a "protocol:" launch; no product code is known for it, so it takes a number from 1080.</summary>
+    DataMon = 1080,
   }
 }

@@ -18,5 +18,7 @@ namespace Prilarix.Control.Shell {
 		RestartShell = InitFail,
 		Error_传递参数执行错误 = InitFail,
 		StartError = InitFail,
+		// 028 App: CoreSdk.Init failing at a DataMon start, the client failing to start.
+		Fail = InitFail,
 	}
 }
