@@ -34,7 +34,7 @@ namespace Prilarix.Editor.BaiduSEM
                         // else leaves it off. The loop never passes line one.
                         for (int i = 0; i < lines.Length; i++)
                         {
-                            int sec = Common.MyConvert.ToInt(lines[i], 0);
+                            int sec = Prilarix.Common.MyConvert.ToInt(lines[i], 0);
 
                             if (sec != 1)
                                 break;

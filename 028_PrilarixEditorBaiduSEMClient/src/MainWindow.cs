@@ -19,6 +19,9 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.Login.V4;
 using QuaveNor.Ellanix.V4;
 using Prilarix.ExControl;
+using Config = Prilarix.Data.V3.Config;
+using EPlatform = Prilarix.Common.EPlatform;
+using ProductType = Prilarix.Common.EProduct;
 
 namespace Prilarix.Editor.BaiduSEM.Client
 {
@@ -27,6 +30,9 @@ namespace Prilarix.Editor.BaiduSEM.Client
     /// </summary>
     public partial class MainWindow : JwWindowMain
     {
+        // The window's log (InitV3), the client's log4net logger as its LogHelper's.
+        private static readonly log4net.ILog sLog = log4net.LogManager.GetLogger("BaiduSEMEditor");
+
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Critical Code Smell", "S3928:Parameter names used into ArgumentException constructors should match an existing one ", Justification = "<挂起>")]
         public MainWindow()
         {
@@ -61,9 +67,10 @@ namespace Prilarix.Editor.BaiduSEM.Client
             AuthFailManager.AuthFailCountChanged += AuthFail;
         }
 
-        private void GetAuthFail(EPlatform platform, string refreshToken, string adAccount, string msg)
+        // Auth's event carries the SDK's platform (QuaveNor.EPlatform); the fail list keeps Prilarix.Common's, numbered the same.
+        private void GetAuthFail(QuaveNor.EPlatform platform, string refreshToken, string adAccount, string msg)
         {
-            AuthFailManager.Add(platform, refreshToken, adAccount, msg);
+            AuthFailManager.Add((EPlatform)platform, refreshToken, adAccount, msg);
         }
 
         private void AuthFail(int count)

@@ -41,7 +41,10 @@ namespace QuaveNor.Ellanix.V4
             // Names the clients' trackers send (035 Click/Show, 038 ReportClick): the click and show events.
             PageClick = Click,
             BlockShow = Show,
-            Query = Click
+            Query = Click,
+            // 027 TrackingManager (Click, Show): the click and show events.
+            ClickTracking = Click,
+            ShowTracking = Show
         }
 
         static string _host;

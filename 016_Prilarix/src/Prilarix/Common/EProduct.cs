@@ -118,5 +118,9 @@ namespace Prilarix.Common
     百度SEM编辑器V3 = XL_Edit_Baidu,
     /// <summary>028 App: the start mode of a "protocol:" launch; no product code is known for it, so it takes a number from 1080.</summary>
     DataMon = 1080,
+    /// <summary>028 MainWindow (ProductType.SolroLor): a start inside the host suite, the product MainControl reads as 199.</summary>
+    SolroLor = XL_Platform_Pro,
+    /// <summary>027 TrackingManager (events of the SEM data-fetch product show no debug popup): no product code is known for it, so it takes a number from 1080.</summary>
+    SemDataFetch = 1081,
   }
 }

@@ -20,5 +20,7 @@ namespace Prilarix.Control.Shell {
 		StartError = InitFail,
 		// 028 App: CoreSdk.Init failing at a DataMon start, the client failing to start.
 		Fail = InitFail,
+		// 028 MainWindow: closing the main window, the client closed.
+		Code = Closed,
 	}
 }

@@ -14,5 +14,7 @@ namespace Prilarix.Data.V3
         /// </summary>
         SqlServer,
         MySql,
+        // 028 MainWindow (GetDBSettingV3): the same sqlite.
+        SQLite = Sqlite,
     }
 }
