@@ -1,5 +1,5 @@
 // LogHelper of the Baidu SEM client, written from its callers (App and the controls: Error with a message,
-// a message and an exception, or an exception), over log4net as the other parts' LogHelper classes are.
+// a message and an exception, or an exception; the logger as Log/Logger/log), over log4net as the other parts' LogHelper classes are.
 using System;
 using log4net;
 
@@ -11,6 +11,11 @@ namespace Prilarix.Editor.BaiduSEM.Client
     public class LogHelper
     {
         private static readonly ILog _log = LogManager.GetLogger("BaiduSEMEditor");
+
+        // The logger itself, under the names the client's files read it by (EditorConfig, the controls).
+        public static ILog Log => _log;
+        public static ILog Logger => _log;
+        public static ILog log => _log;
 
         public static void Error(string message)
         {

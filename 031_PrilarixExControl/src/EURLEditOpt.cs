@@ -9,5 +9,10 @@ namespace Prilarix.ExControl
 		Append,
 		Parameter,
 		Delete,
+		// 027 TrackURLSplit (Replace -> TargetURLReplace) and BKeyword (AddOnHead -> ReplaceUrl, ReplaceAll ->
+		// AppendUrlParameter): replacing the link, and setting a parameter.
+		Replace = URL,
+		AddOnHead = URL,
+		ReplaceAll = Parameter,
 	}
 }

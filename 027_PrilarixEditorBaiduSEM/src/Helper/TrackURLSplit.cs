@@ -11,6 +11,7 @@ using System.Web;
 using System.ComponentModel;
 using Prilarix.Data.V3.Ellanix;
 using System.Linq.Expressions;
+using EditorParamConfig = Prilarix.Editor.BaiduSEM.Client.Config.EditorConfig;
 
 namespace Prilarix.Editor.BaiduSEM.Helper
 {

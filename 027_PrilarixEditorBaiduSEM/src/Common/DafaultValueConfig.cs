@@ -1,0 +1,25 @@
+namespace Prilarix.Editor.BaiduSEM.Common
+{
+    /// <summary>
+    /// Default values of the Baidu editor's import and link helpers. Written from its callers (TrackURLSplit,
+    /// the CSV imports), with only the members whose values their callers show.
+    /// </summary>
+    public static partial class DafaultValueConfig
+    {
+        /// <summary>
+        /// Domain endings: a link ending with one of them is a bare domain (TrackURLSplit.IsDomain); the
+        /// same list as the HuiChuan editor's.
+        /// </summary>
+        public static readonly string[] Domains = Prilarix.HuiChuan.Common.DefaultValueConfig.Domains;
+
+        /// <summary>
+        /// The null sentinel of an exported link cell ("Sr_NULL 替换为 '' 空字符"): read back as an empty link.
+        /// </summary>
+        public const string mSr_NULL_Pix = "Sr_NULL";
+
+        /// <summary>
+        /// A leading formula marker of a spreadsheet cell; the imports remove this one character.
+        /// </summary>
+        public const string mUnit_Formula_start = "=";
+    }
+}
