@@ -26,6 +26,7 @@ using Image = Prilarix.Data.V3.Sem.Image;
 using MessageBox = System.Windows.MessageBox;
 using UserControl = System.Windows.Controls.UserControl;
 using Window = System.Windows.Window;
+using ImageSelectorItem = Prilarix.Editor.BaiduSEM.Model.ImageSelectorItem;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -16,6 +16,7 @@ using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
+using TabEditModel = Prilarix.Editor.SogouSEM.Model.TabEditModel;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -14,6 +14,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Common;
 using System.Windows.Threading;
 using Prilarix.Data.V3;
+using TabEditModel = Prilarix.Editor.SogouSEM.Model.TabEditModel;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

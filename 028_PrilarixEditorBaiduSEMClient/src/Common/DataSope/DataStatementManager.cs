@@ -4,6 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Prilarix.Common;
+using MStatementItem = QuaveNor.Ellanix.MStatementItem;
+using MStatementAddPlan = QuaveNor.Ellanix.MStatementAddPlan;
+using MStatementAction = QuaveNor.Ellanix.MStatementAction;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Common.DataSope
 {
