@@ -1,6 +1,6 @@
 using QuaveNor;
 
-namespace Prilarix.Editor.BaiduSEM.Client
+namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
 
     /// <summary>

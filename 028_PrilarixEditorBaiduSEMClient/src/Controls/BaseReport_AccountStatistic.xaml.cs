@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Data = Prilarix.Data.V3;
 using Prilarix.Common;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Bll;
@@ -16,6 +15,8 @@ using System.Windows.Threading;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
+    // Inside the namespace, so that Data names Prilarix.Data.V3 and not the namespace Prilarix.Data.
+    using Data = Prilarix.Data.V3;
     public partial class BaseReport_AccountStatic : UserControl, IRefreshControl
     {
         public BaseReport_AccountStatic()

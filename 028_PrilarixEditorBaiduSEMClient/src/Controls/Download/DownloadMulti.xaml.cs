@@ -17,6 +17,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Threading;
+using SearchModel = Prilarix.Editor.SogouSEM.Model.SearchModel;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 {

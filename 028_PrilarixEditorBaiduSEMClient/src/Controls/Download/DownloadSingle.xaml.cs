@@ -11,6 +11,7 @@ using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Model;
+using SearchModel = Prilarix.Editor.SogouSEM.Model.SearchModel;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 {

@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.BaiduSEM.Bll;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 using LiveCharts;
 using LiveCharts.Wpf;
 using System;

@@ -6,7 +6,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.BaiduSEM.Bll;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 using LiveCharts;
 using LiveCharts.Wpf;
 using System;
