@@ -63,5 +63,42 @@ namespace Prilarix.Tests
                 $"DELETE FROM IdeaList{delete}",
                 "SELECT COUNT(*) FROM IdeaList"));
         }
+
+        [Fact]
+        public void TrackingParameter_AddedBeforeTheFragment_StrippedAgain()
+        {
+            // The URL edit of the editor's keywords and creatives: the "@" tracking parameter goes in
+            // first (EditorConfig.ParaPosition 0), before the "#" part, and GetDelNewUrl takes it out.
+            var added = Prilarix.Editor.BaiduSEM.Helper.TrackURLSplit.GetNewUrl("http://a.com/p?x=1#top", "@k=1");
+            Assert.True(added.Result);
+            Assert.Equal("http://a.com/p?@k=1&x=1#top", added.NewValue);
+
+            var stripped = Prilarix.Editor.BaiduSEM.Helper.TrackURLSplit.GetDelNewUrl(added.NewValue);
+            Assert.True(stripped.Result);
+            Assert.Equal("http://a.com/p?x=1#top", stripped.NewValue);
+        }
+
+        [Fact]
+        public void TrackingParameter_Rules_ReplaceOldOne_PositionSetting_NoQuery_NoUrl()
+        {
+            // An earlier "@" parameter is replaced, not repeated.
+            Assert.Equal("http://a.com?@k=2&x=1", Prilarix.Editor.BaiduSEM.Helper.TrackURLSplit.GetNewUrl("http://a.com?@old=1&x=1", "@k=2").NewValue);
+            // A URL without a query gets one.
+            Assert.Equal("http://a.com?@k=2", Prilarix.Editor.BaiduSEM.Helper.TrackURLSplit.GetNewUrl("http://a.com", "@k=2").NewValue);
+            // Any other ParaPosition puts the parameter last.
+            int position = Prilarix.Editor.BaiduSEM.Client.Config.EditorConfig.ParaPosition;
+            try
+            {
+                Prilarix.Editor.BaiduSEM.Client.Config.EditorConfig.ParaPosition = 1;
+                Assert.Equal("http://a.com?x=1&@k=2", Prilarix.Editor.BaiduSEM.Helper.TrackURLSplit.GetNewUrl("http://a.com?x=1", "@k=2").NewValue);
+            }
+            finally
+            {
+                Prilarix.Editor.BaiduSEM.Client.Config.EditorConfig.ParaPosition = position;
+            }
+            // No URL: a failed result; stripping the only parameter drops the "?" too.
+            Assert.False(Prilarix.Editor.BaiduSEM.Helper.TrackURLSplit.GetNewUrl(null, "@k=2").Result);
+            Assert.Equal("a.com", Prilarix.Editor.BaiduSEM.Helper.TrackURLSplit.GetDelNewUrl("a.com?@x").NewValue);
+        }
     }
 }
