@@ -49,6 +49,10 @@ namespace Prilarix.Editor.BaiduSEM.Model
         /// <summary>落地页转化指标</summary>
         [AttachBinderData("落地页转化指标")]
         LandingConvert,
+        // 028 ColumnConfigHelper (its default-column table): the same sets under its names.
+        KeyWord = Keyword,
+        OCPC = oCPC,
+        LandingPageConvert = LandingConvert,
     }
 
     /// <summary>

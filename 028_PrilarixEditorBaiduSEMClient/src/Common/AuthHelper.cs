@@ -14,7 +14,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
         {
             return new Auth()
             {
-                Plat = Prilarix.Common.EPlatform.Baidu,
+                Plat = (QuaveNor.EPlatform)Prilarix.Common.EPlatform.Baidu,
                 AccountId = aAccId,
                 UserId = QuaveNor.Ellanix.V4.User.UserId,
                 GroupId = QuaveNor.Ellanix.V4.User.OrgId,

@@ -88,7 +88,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
             string error = string.Empty;
             // Any non-empty error from the control turns the whole result into a failure, even if
             // data was also returned.
-            var data = this.ExAdvSearchTemplate_Item.GetValue(ref error, User.UserId, Prilarix.Data.V3.Sem.DataBase);
+            var data = this.ExAdvSearchTemplate_Item.GetValue(out error, User.UserId, Prilarix.Data.V3.Sem.DataBase);
             if (!string.IsNullOrEmpty(error))
             {
                 return Result.Fail(error);
