@@ -22,5 +22,9 @@ namespace Prilarix.Control.Shell {
 		WithOutLogin = 250,
 		// 036 ClientInit.OnDisconnected: the shell connection is lost (IPC disconnected).
 		UnconcludedExit = IpcDisconnected,
+		// 028 App: CoreSdk.Init failing at a DataMon start, the client failing to start.
+		Fail = InitFail,
+		// 028 MainWindow: closing the main window, the client closed.
+		Code = Closed,
 	}
 }
