@@ -71,19 +71,12 @@ namespace Prilarix.Data.V3.Ellanix
         /// <summary>
         /// Sets the cache up for a start from the platform (013 Baidu feed App): the account tokens of
         /// an earlier session are dropped, so each account's token is fetched again for the session
-        /// the start brings. False when that fails; the App then exits.
+        /// the start brings.
         /// </summary>
         public static bool Init()
         {
-            try
-            {
-                skPlatAccDic.Clear();
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+            skPlatAccDic.Clear();
+            return true;
         }
     }
 }

@@ -160,7 +160,7 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] hc = HuiChuan,
     // 032 BSEMSeniorNavigationSupreme/BSEMSeniorIosDetail's name for the HuiChuan platform (BelnoDex, as QuaveNor.EPlatform has it).
     [AttachBinderData("超级汇川")] BelnoDex = HuiChuan,
-    // 039 IpcActions.AddAcc (the QianChuan client keeps only the shell's 抖音 accounts): Douyin.
-    [AttachBinderData("抖音信息流")] 抖音 = DouYinFeed,
+    // 039 IpcActions.AddAcc (the QianChuan client keeps only the shell's 抖音 accounts): its own platform, 巨量千川 (Douyin's e-commerce ads), as every other 039 line names it.
+    [AttachBinderData("巨量千川")] 抖音 = QianChuan,
   }
 }
