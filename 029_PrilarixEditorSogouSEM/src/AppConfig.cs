@@ -21,7 +21,8 @@ namespace Prilarix.Editor.SogouSEM
     {
         public const EProduct ProductType = EProduct.XL_Edit_Sogou;
         public const string ProductName = "星河搜狗编辑器V3";
-        public static EProduct StartProductType = EProduct.None;
+        // The 030 App sets it to Prilarix.Common.EProduct.XiaoluSogouSEMAuto, the enum SdkManager takes.
+        public static Prilarix.Common.EProduct StartProductType = Prilarix.Common.EProduct.None;
         /// <summary>
         /// Filled lazily by ProgramVersion on first read; stays null until then.
         /// </summary>

@@ -114,5 +114,9 @@ namespace Prilarix.Common
     TxApiManager = 1005,
     /// <summary>026 Ellanix DataCache's default product: no product code is known for it, so it takes the number after TxApiManager.</summary>
     FBSZS = 1006,
+    /// <summary>030 Sogou SEM editor App (SdkManager.Init): its product, the Sogou editor that 029 AppConfig.ProductType names.</summary>
+    XiaoluSogouSEM = XL_Edit_Sogou,
+    /// <summary>030 Sogou SEM editor App: the auto-start mode it sets in AppConfig.StartProductType; no product code is known for it.</summary>
+    XiaoluSogouSEMAuto = 1020,
   }
 }

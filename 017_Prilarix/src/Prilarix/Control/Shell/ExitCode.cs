@@ -18,5 +18,8 @@ namespace Prilarix.Control.Shell {
 		RestartShell = InitFail,
 		Error_传递参数执行错误 = InitFail,
 		StartError = InitFail,
+		// 030 Sogou SEM editor App: OK after handing the work to SEM.exe; ErrOfWork when an auto-start launch is not a system auto-start.
+		OK = Success,
+		ErrOfWork = 260,
 	}
 }
