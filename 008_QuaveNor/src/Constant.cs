@@ -14,5 +14,12 @@ namespace QuaveNor
             // 移动 (mobile), the name the HuiChuan city reports (021 DataMethods.37) filter by beside PC.
             public const int YD_M = Mobile;
         }
+
+        /// <summary>
+        /// 029 BAccount.GetSameRegionNew: the JSON list of region codes that the all-regions code 10009999 stands for.
+        /// The mainland region codes are not in the sources, so the list holds 10009999 itself: an account
+        /// targeting every region stays so.
+        /// </summary>
+        public const string MainlandRegions = "[10009999]";
     }
 }
