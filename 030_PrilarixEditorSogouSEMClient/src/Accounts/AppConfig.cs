@@ -6,6 +6,7 @@ using Prilarix.Control.Shell;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using static QuaveNor.Ellanix.V4.Department;
+using JwTreeViewItemV2 = Prilarix.Control.JwTreeViewItemV2;
 
 namespace Prilarix.Editor.SogouSEM.Client.Accounts;
 

@@ -23,7 +23,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static Prilarix.Editor.SogouSEM.Client.LogHelper;
+using static Prilarix.Editor.SogouSEM.LogHelper;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
 {

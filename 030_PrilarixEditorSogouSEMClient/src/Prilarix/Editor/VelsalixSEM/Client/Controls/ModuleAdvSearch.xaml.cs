@@ -54,14 +54,14 @@ namespace Prilarix.Editor.VelsalixSEM.Client.Controls
 			return this.Result;
 		}
 
-		public Result<MAdvSearchTemplateItem> Result { get; private set; } = new Result<MAdvSearchTemplateItem>();
+		public Prilarix.Editor.SogouSEM.Client.Controls.Result<MAdvSearchTemplateItem> Result { get; private set; } = new Prilarix.Editor.SogouSEM.Client.Controls.Result<MAdvSearchTemplateItem>();
 
 		public override IResult ResultFilter()
 		{
 			return this.GetValue();
 		}
 
-		public Result<MAdvSearchTemplateItem> GetValue()
+		public Prilarix.Editor.SogouSEM.Client.Controls.Result<MAdvSearchTemplateItem> GetValue()
 		{
 			string text = string.Empty;
 			// The child control reports validation problems by filling text; any non-empty message
