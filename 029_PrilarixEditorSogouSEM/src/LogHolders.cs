@@ -117,6 +117,12 @@ namespace Prilarix.Editor.SogouSEM
         internal const string A01 = "GroupValid error";
     }
 
+    // BTag's error log.
+    internal static class SProgram
+    {
+        internal static ILog log4 => LogHelper.Log;
+    }
+
     internal static class 日志汉化
     {
         internal const string PasteFromGridError = "Paste from grid error";

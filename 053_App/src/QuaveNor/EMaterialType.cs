@@ -199,5 +199,12 @@ namespace QuaveNor
         PlanEditor = Plan,
         [AttachBinderData("关键词")]
         KeywordEditor = Keyword,
+        // The Sogou editor (029 BTag, BBatchWorkData; 027/028 name AdGroup too) names the creative, the sitelink and the group so.
+        [AttachBinderData("创意")]
+        Creative = Idea,
+        [AttachBinderData("子链状态")]
+        Sitelink = SubChain,
+        [AttachBinderData("推广组")]
+        AdGroup = Group,
     }
 }

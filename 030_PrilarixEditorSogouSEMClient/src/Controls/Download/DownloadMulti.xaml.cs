@@ -18,6 +18,8 @@ using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.ExControl;
 using Prilarix.Editor.SogouSEM.Client.Controls.Download;
 using SearchModel = Prilarix.Editor.SogouSEM.Model.SearchModel;
+// The plan download row: the editors share one, in 027 (ID, AccId, Platform, AccName, PlanName, the status texts).
+using DownloadViewModelEx = Prilarix.Editor.BaiduSEM.Model.DownloadViewModelEx;
 using Prilarix.Data.V3.SEM;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Download
