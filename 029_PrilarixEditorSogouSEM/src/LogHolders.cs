@@ -117,6 +117,12 @@ namespace Prilarix.Editor.SogouSEM
         internal const string A01 = "GroupValid error";
     }
 
+    // 030 ModuleDescriptSet logs a failure as "text".LogError(ex).
+    internal static class LogExtensions
+    {
+        internal static void LogError(this string message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
     // BTag's error log.
     internal static class SProgram
     {

@@ -29,6 +29,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 	using System.Windows.Controls;
 	using System.Windows.Input;
 	using static Prilarix.Data.V3.Sem;
+	// The client's advanced-search popup stands under the VelsalixSEM namespace.
+	using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
 
 	/// <summary>
 	/// CrownStyleControl.xaml 的交互逻辑

@@ -84,7 +84,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             get
             {
-                object obj = this[Account.AccountName];
+                object obj = this[Prilarix.Data.V3.Sem.Account.AccountName];
                 if (obj != null)
                 {
                     return obj.ToString();

@@ -37,6 +37,8 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using static Prilarix.Data.V3.Sem;
+// The client's advanced-search popup stands under the VelsalixSEM namespace.
+using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

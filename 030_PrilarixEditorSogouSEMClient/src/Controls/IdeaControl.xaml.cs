@@ -30,6 +30,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Window = System.Windows.Window;
+// The client's advanced-search popup stands under the VelsalixSEM namespace.
+using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

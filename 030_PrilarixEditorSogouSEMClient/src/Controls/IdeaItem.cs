@@ -94,7 +94,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             get
             {
-                object val = this[Account.AccountName];
+                object val = this[Prilarix.Data.V3.Sem.Account.AccountName];
 
                 return val != null ? val.ToString() : "(无)";
             }

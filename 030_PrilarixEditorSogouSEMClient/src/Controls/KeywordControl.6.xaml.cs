@@ -11,6 +11,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+// The client's advanced-search popup stands under the VelsalixSEM namespace.
+using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

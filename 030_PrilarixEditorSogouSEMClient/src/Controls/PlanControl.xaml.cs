@@ -36,6 +36,8 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
+// The client's advanced-search popup stands under the VelsalixSEM namespace.
+using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

@@ -156,5 +156,7 @@ namespace Prilarix.Common
     Youpin = 151,
     NetEase = 152,
     Taobao = 153,
+    // 030 AuthHelper (the Sogou SEM editor's request header) names the Sogou search platform so.
+    [AttachBinderData("搜狗搜索")] 搜狗SEM = Sogou,
   }
 }

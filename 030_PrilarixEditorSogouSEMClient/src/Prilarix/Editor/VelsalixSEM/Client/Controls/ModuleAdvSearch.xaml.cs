@@ -66,7 +66,7 @@ namespace Prilarix.Editor.VelsalixSEM.Client.Controls
 			string text = string.Empty;
 			// The child control reports validation problems by filling text; any non-empty message
 			// means the returned template must not be used.
-			MAdvSearchTemplateItem value = this.ExAdvSearchTemplate_Item.GetValue(ref text, DataCache.UserId, Sem.DataBase);
+			MAdvSearchTemplateItem value = this.ExAdvSearchTemplate_Item.GetValue(out text, DataCache.UserId, Sem.DataBase);
 			if (!string.IsNullOrEmpty(text))
 			{
 				// Fail and Success both act on the one shared Result instance, so every call
