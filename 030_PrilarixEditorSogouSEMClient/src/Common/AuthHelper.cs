@@ -16,7 +16,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Common
             // are taken from the current User.
             return new Auth()
             {
-                Plat = Prilarix.Common.EPlatform.搜狗SEM,
+                Plat = (QuaveNor.EPlatform)Prilarix.Common.EPlatform.搜狗SEM,
                 AccountId = aAccId,
                 UserId = User.UserId,
                 GroupId = User.OrgId,
