@@ -402,14 +402,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     }
                     return aConvertInt;
 
-                case Data.V3.DataType.Int32:
-                    var aConvertInt32 = Prilarix.Common.MyConvert.ToInt(aValue);
-                    var aConvertDBInt32 = Prilarix.Common.MyConvert.ToInt(aExistValue);
-                    if (aConvertInt32 == aConvertDBInt32)
-                    {
-                        return null;
-                    }
-                    return aConvertInt32;
+                // DataType.Int32 is DataType.Int (one value under two names): the Int case above serves it.
 
                 // Float and double compare exactly, so any rounding difference between file and
                 // database counts as a change.

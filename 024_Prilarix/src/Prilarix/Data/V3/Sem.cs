@@ -1096,6 +1096,8 @@ namespace Prilarix.Data.V3
                 public Column TextBox_MobileParam_LostFocus出现异常 { get; } public Column This { get; } public Column UnionHttpsUrl { get; }
                 public Column UpdateTime { get; } public Column VideoIdeaList { get; } public Column WidePriceFactor { get; }
                 public Column WordPriceFactor { get; }
+                // 029 CsvImportHelper checks the import file's header for these two columns' names.
+                public Column OuterGroupId { get; } public Column VedioId { get; }
             }
             public class GroupList : Table
             {
