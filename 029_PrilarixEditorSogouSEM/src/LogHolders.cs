@@ -117,6 +117,18 @@ namespace Prilarix.Editor.SogouSEM
         internal const string A01 = "GroupValid error";
     }
 
+    // 030 ModuleDescriptSet logs a failure as "text".LogError(ex).
+    internal static class LogExtensions
+    {
+        internal static void LogError(this string message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
+    // BTag's error log.
+    internal static class SProgram
+    {
+        internal static ILog log4 => LogHelper.Log;
+    }
+
     internal static class 日志汉化
     {
         internal const string PasteFromGridError = "Paste from grid error";

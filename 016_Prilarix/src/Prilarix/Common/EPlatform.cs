@@ -162,5 +162,7 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] BelnoDex = HuiChuan,
     // 039 IpcActions.AddAcc (the QianChuan client keeps only the shell's 抖音 accounts): its own platform, 巨量千川 (Douyin's e-commerce ads), as every other 039 line names it.
     [AttachBinderData("巨量千川")] 抖音 = QianChuan,
+    // 030 AuthHelper (the Sogou SEM editor's request header) names the Sogou search platform so.
+    [AttachBinderData("搜狗搜索")] 搜狗SEM = Sogou,
   }
 }

@@ -126,5 +126,9 @@ namespace Prilarix.Common
     SolroLor = XL_Platform_Pro,
     /// <summary>027 TrackingManager (events of the SEM data-fetch product show no debug popup): no product code is known for it, so it takes a number from 1080.</summary>
     SemDataFetch = 1081,
+    /// <summary>030 Sogou SEM editor App (SdkManager.Init): its product, the Sogou editor that 029 AppConfig.ProductType names.</summary>
+    XiaoluSogouSEM = XL_Edit_Sogou,
+    /// <summary>030 Sogou SEM editor App: the auto-start mode it sets in AppConfig.StartProductType; no product code is known for it.</summary>
+    XiaoluSogouSEMAuto = 1020,
   }
 }

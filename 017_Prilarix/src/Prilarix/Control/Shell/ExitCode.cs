@@ -26,5 +26,8 @@ namespace Prilarix.Control.Shell {
 		Fail = InitFail,
 		// 028 MainWindow: closing the main window, the client closed.
 		Code = Closed,
+		// 030 Sogou SEM editor App: OK after handing the work to SEM.exe; ErrOfWork when an auto-start launch is not a system auto-start.
+		OK = Success,
+		ErrOfWork = 260,
 	}
 }
