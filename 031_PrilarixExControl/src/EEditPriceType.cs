@@ -18,11 +18,11 @@ namespace Prilarix.ExControl
 		Ladder = 4, // 移动到阶梯头
 		None = NotLimit, // 不改价: the name MEditPriceItem gives 0
 		// The QianChuan bid editor (039 ModuleBid.GetValue checks each): 手动出价 is a set price; the caps,
-		// the minimum budget and the ROI range are types of their own (w-64 block 290-299).
+		// the minimum budget and the ROI range are types of their own, numbered after Ladder.
 		手动出价 = Price,
-		千次展示费上限 = 290,
-		点击成交成本上限 = 291,
-		最低预算 = 292,
-		成交投入产出比 = 293,
+		千次展示费上限 = 5,
+		点击成交成本上限 = 6,
+		最低预算 = 7,
+		成交投入产出比 = 8,
 	}
 }

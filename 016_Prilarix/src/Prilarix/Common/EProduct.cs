@@ -116,19 +116,19 @@ namespace Prilarix.Common
     FBSZS = 1006,
     /// <summary>013 Baidu feed App: SdkManager.Init's product, the Baidu feed editor (XL_Edit_BaiduFeed).</summary>
     BaiduFeed = XL_Edit_BaiduFeed,
-    /// <summary>013 Baidu feed App: the start mode it sets in AppConfig.StartProductType when started from the platform; no product code is known for it, so it takes 1010.</summary>
-    SaasBaidu = 1010,
+    /// <summary>013 Baidu feed App: the start mode it sets in AppConfig.StartProductType when started from the platform; no product code is known for it, so it takes the number after FBSZS.</summary>
+    SaasBaidu = 1007,
     /// <summary>027 TrackingManager (the Baidu SEM editor's product, which AppConfig.ProductType also names): the Baidu editor.</summary>
     百度SEM编辑器V3 = XL_Edit_Baidu,
-    /// <summary>028 App: the start mode of a "protocol:" launch; no product code is known for it, so it takes a number from 1080.</summary>
-    DataMon = 1080,
+    /// <summary>028 App: the start mode of a "protocol:" launch; no product code is known for it, so it takes the number after SaasBaidu.</summary>
+    DataMon = 1008,
     /// <summary>028 MainWindow (ProductType.SolroLor): a start inside the host suite, the product MainControl reads as 199.</summary>
     SolroLor = XL_Platform_Pro,
-    /// <summary>027 TrackingManager (events of the SEM data-fetch product show no debug popup): no product code is known for it, so it takes a number from 1080.</summary>
-    SemDataFetch = 1081,
+    /// <summary>027 TrackingManager (events of the SEM data-fetch product show no debug popup): no product code is known for it, so it takes the number after DataMon.</summary>
+    SemDataFetch = 1009,
     /// <summary>030 Sogou SEM editor App (SdkManager.Init): its product, the Sogou editor that 029 AppConfig.ProductType names.</summary>
     XiaoluSogouSEM = XL_Edit_Sogou,
     /// <summary>030 Sogou SEM editor App: the auto-start mode it sets in AppConfig.StartProductType; no product code is known for it.</summary>
-    XiaoluSogouSEMAuto = 1020,
+    XiaoluSogouSEMAuto = 1010,
   }
 }

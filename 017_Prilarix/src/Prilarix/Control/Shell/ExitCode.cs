@@ -18,8 +18,8 @@ namespace Prilarix.Control.Shell {
 		RestartShell = InitFail,
 		Error_传递参数执行错误 = InitFail,
 		StartError = InitFail,
-		// 013 Baidu feed App: a start from the platform whose user data cache fails to set up (no login); no code is known for it, so it takes 250.
-		WithOutLogin = 250,
+		// 013 Baidu feed App: a start from the platform whose user data cache fails to set up (no login); no code is known for it, so it takes the number after LauncherNotExists.
+		WithOutLogin = 5,
 		// 036 ClientInit.OnDisconnected: the shell connection is lost (IPC disconnected).
 		UnconcludedExit = IpcDisconnected,
 		// 028 App: CoreSdk.Init failing at a DataMon start, the client failing to start.
@@ -28,6 +28,6 @@ namespace Prilarix.Control.Shell {
 		Code = Closed,
 		// 030 Sogou SEM editor App: OK after handing the work to SEM.exe; ErrOfWork when an auto-start launch is not a system auto-start.
 		OK = Success,
-		ErrOfWork = 260,
+		ErrOfWork = 6,
 	}
 }
