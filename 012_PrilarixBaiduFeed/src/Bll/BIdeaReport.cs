@@ -3,6 +3,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.BaiduFeed;
 using static QuaveNor.Report;
+using Account = Prilarix.Data.V3.Baidufeed.Account; // the table, not the static QuaveNor.Report.Account download
 
 namespace Prilarix.Baidu.Feed.Bll
 {
