@@ -37,7 +37,7 @@ namespace QuaveNor.Tencent
       /// This overload must build exactly the same URL and body as the Auth overload above. Only
       /// the credential type differs.
       /// </summary>
-      public static Result<Data> Post(AuthTencent header, Model model)
+      public static Result<Data> Post(QuaveNor.AuthTencent header, Model model)
       {
         const string url = URL_HOST + UrlPath.templates_information_get;
         return Request.Post<Data>(header, url, ToQueryString(model).ToQueryString(""));

@@ -15,12 +15,12 @@ namespace QuaveNor.Tencent
             /// </summary>
             public static Result<Data> Post(Auth auth, Model model)
             {
-                if (auth.TryAuthTencent(out AuthTencent t)) return Post(t, model);
+                if (auth.TryAuthTencent(out QuaveNor.AuthTencent t)) return Post(t, model);
                 return Config.AuthTokenFail<Data>();
             }
 
 
-            public static Result<Data> Post(AuthTencent header, Model model)
+            public static Result<Data> Post(QuaveNor.AuthTencent header, Model model)
             {
                 var url =
                     Http.GetUrl("local_business/add", Config.VersionGroup.V3);

@@ -17,7 +17,7 @@ namespace QuaveNor.Tencent
                 // The Tencent credentials are taken out of the general auth object here; if none
                 // can be extracted, the call returns the shared token-failure result and no
                 // request is sent.
-                AuthTencent header;
+                QuaveNor.AuthTencent header;
                 if (auth.TryAuthTencent(out header))
                     return Post(header, model);
                 return Config.AuthTokenFail<Data>();
@@ -26,7 +26,7 @@ namespace QuaveNor.Tencent
             /// <summary>
             /// 批量创建投放广告-手动搭建
             /// </summary>
-            public static Result<Data> Post(AuthTencent header, Model model)
+            public static Result<Data> Post(QuaveNor.AuthTencent header, Model model)
             {
                 // This overload skips the auth check, so the caller is responsible for supplying a
                 // valid Tencent header.

@@ -36,7 +36,7 @@ namespace QuaveNor.Tencent
             /// </summary>
             public static Result<AndroidUnionChannelPackages.Add.Data> Post(Auth auth, AndroidUnionChannelPackages.Add.Model model)
             {
-                var p = default(AuthTencent);
+                var p = default(QuaveNor.AuthTencent);
                 // Converts the generic login to the platform login. Only a successful conversion
                 // reaches the request; otherwise the caller gets a token-failure result and no
                 // request is made.
@@ -56,7 +56,7 @@ namespace QuaveNor.Tencent
             /// Overload for a platform login. It calls the add endpoint directly with no login
             /// check.
             /// </summary>
-            public static Result<AndroidUnionChannelPackages.Add.Data> Post(AuthTencent header, AndroidUnionChannelPackages.Add.Model model)
+            public static Result<AndroidUnionChannelPackages.Add.Data> Post(QuaveNor.AuthTencent header, AndroidUnionChannelPackages.Add.Model model)
             {
                 // The model is sent as the POST body. Null fields such as package_name may be left
                 // out or sent, depending on how TencentRequest serializes them.
@@ -178,7 +178,7 @@ namespace QuaveNor.Tencent
             /// <summary>
             /// Builds the same query as the Auth overload, but takes the platform login directly.
             /// </summary>
-            public static Result<AndroidUnionChannelPackages.Get.Data> Post(AuthTencent header, AndroidUnionChannelPackages.Get.Model model)
+            public static Result<AndroidUnionChannelPackages.Get.Data> Post(QuaveNor.AuthTencent header, AndroidUnionChannelPackages.Get.Model model)
             {
                 return TencentRequest.HttpGetArtificial<Get.Data>(header, "/app/androidUnionChannelPackages/get", AgMLMTear(model).ToQueryString(""));
             }
@@ -337,7 +337,7 @@ namespace QuaveNor.Tencent
             /// </summary>
             public static Result<AndroidUnionChannelPackages.Update.Data> Post(Auth auth, AndroidUnionChannelPackages.Update.Model model)
             {
-                var p = default(AuthTencent);
+                var p = default(QuaveNor.AuthTencent);
                 // Same login check as Add: a login that cannot become AuthTencent returns a token
                 // failure and sends nothing.
                 if (auth.TryAuthTencent(out p))
@@ -350,7 +350,7 @@ namespace QuaveNor.Tencent
                 }
             }
 
-            public static Result<AndroidUnionChannelPackages.Update.Data> Post(AuthTencent header, AndroidUnionChannelPackages.Update.Model model)
+            public static Result<AndroidUnionChannelPackages.Update.Data> Post(QuaveNor.AuthTencent header, AndroidUnionChannelPackages.Update.Model model)
             {
                 // The response returns a task_id rather than the updated package.
                 return TencentRequest.HttpPostArtificial<Update.Data>(header, "/app/androidUnionChannelPackages/update", model);

@@ -37,7 +37,7 @@ namespace QuaveNor.Tencent {
             public static Result<Data> Post(Auth auth, Model model) {
                 // The header starts as the default value and is filled only through the ref
                 // argument. It is used only on the branch where TryAuthTencent returns true.
-                AuthTencent header = default(AuthTencent);
+                QuaveNor.AuthTencent header = default(QuaveNor.AuthTencent);
                 // When the Auth cannot supply a header, no request is sent at all; the call
                 // returns the failure result from Config.AuthTokenFail instead.
                 if (auth.TryAuthTencent(out header)) {
@@ -51,7 +51,7 @@ namespace QuaveNor.Tencent {
             /// <summary>
             /// 查询日报统计数据
             /// </summary>
-            public static Result<Data> Post(AuthTencent header, Model model) {
+            public static Result<Data> Post(QuaveNor.AuthTencent header, Model model) {
                 // Every query value is set through the string indexer, so reusing a key would
                 // replace the earlier value rather than add a second parameter; each key below is
                 // looked up once and written once.

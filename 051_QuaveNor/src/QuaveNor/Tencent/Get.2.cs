@@ -35,7 +35,7 @@ namespace QuaveNor.Tencent
             /// <param name="header"></param>
             /// <param name="model"></param>
             /// <returns></returns>
-            public static Result<Data> Post(AuthTencent header, Model model)
+            public static Result<Data> Post(QuaveNor.AuthTencent header, Model model)
             {
                 // This is the header-credential overload. It must keep the same path and
                 // serialization as the overload above.

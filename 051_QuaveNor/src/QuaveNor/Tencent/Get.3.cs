@@ -21,7 +21,7 @@ namespace QuaveNor.Tencent
             /// <summary>
             /// 本地推-获取预估资金量
             /// </summary>
-            public static Result<Data> Post(AuthTencent header, Model model)
+            public static Result<Data> Post(QuaveNor.AuthTencent header, Model model)
             {
                 return Config.Get<Data>(header, ApiUrl(), ToQueryString(model).ToQueryString());
             }

@@ -22,7 +22,7 @@ namespace QuaveNor.Tencent
 					return Post(header, model);
 				return Config.AuthTokenFail<Data>();
 			}
-			public static Result<Data> Post(AuthTencent header, Model model)
+			public static Result<Data> Post(QuaveNor.AuthTencent header, Model model)
 			{
 				var querys = new UrlQuerys
 				{

@@ -21,7 +21,7 @@ namespace QuaveNor.Tencent
                     GenerateUrlQuery(model).ToQueryString());
             }
 
-            public static Result<Data> Post(AuthTencent header, Model model)
+            public static Result<Data> Post(QuaveNor.AuthTencent header, Model model)
             {
                 return Http.Get<Data>(header,
                     Http.GetUrl("local_business/get", Config.VersionGroup.V3),

@@ -36,7 +36,7 @@ namespace QuaveNor.Tencent
             /// <param name="header"></param>
             /// <param name="model"></param>
             /// <returns></returns>
-            public static Result<Data> Post(AuthTencent header, Model model)
+            public static Result<Data> Post(QuaveNor.AuthTencent header, Model model)
             {
                 // This overload takes the header form of the credentials. It builds the same path
                 // and body as the overload above, so any change to one should be made to both.

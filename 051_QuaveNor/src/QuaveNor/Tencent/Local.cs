@@ -20,7 +20,7 @@ namespace QuaveNor.Tencent
             /// </summary>
             public static Result<Add.Data> Post(Auth auth, Model model)
             {
-                AuthTencent tencent;
+                QuaveNor.AuthTencent tencent;
                 if (auth.TryAuthTencent(out tencent))
                 {
                     return Post(tencent, model);
@@ -32,7 +32,7 @@ namespace QuaveNor.Tencent
             /// Sends the whole model as the POST body. Campaign, ad group and creative are created
             /// together in one call, so all three parts belong in the same model.
             /// </summary>
-            public static Result<Add.Data> Post(AuthTencent header, Model model)
+            public static Result<Add.Data> Post(QuaveNor.AuthTencent header, Model model)
             {
                 return http.Request<Add.Data>(header, HttpMethod.Post, "v3.0/local/adgroups/add", model);
             }
@@ -307,7 +307,7 @@ namespace QuaveNor.Tencent
             /// <summary>
             /// The same list query as above, for a caller that already holds Tencent credentials.
             /// </summary>
-            public static Result<Get.Data> Post(AuthTencent header, Get.Model model)
+            public static Result<Get.Data> Post(QuaveNor.AuthTencent header, Get.Model model)
             {
                 return http.Request<Get.Data>(header, HttpMethod.Get, "v3.0/local/adgroups/get", ToQuerys(model).ToQueryString(""));
             }
@@ -938,7 +938,7 @@ namespace QuaveNor.Tencent
             /// </summary>
             public static Result<Update.Data> Post(Auth auth, Model model)
             {
-                AuthTencent tencent;
+                QuaveNor.AuthTencent tencent;
                 if (auth.TryAuthTencent(out tencent))
                 {
                     return Post(tencent, model);
@@ -949,7 +949,7 @@ namespace QuaveNor.Tencent
             /// Posts the model as the body. Unlike Add, the account and ad group IDs sit at the top
             /// level of the model, not inside the campaign.
             /// </summary>
-            public static Result<Update.Data> Post(AuthTencent header, Model model)
+            public static Result<Update.Data> Post(QuaveNor.AuthTencent header, Model model)
             {
                 return http.Request<Update.Data>(header, HttpMethod.Post, "v3.0/local/adgroups/update", model);
             }

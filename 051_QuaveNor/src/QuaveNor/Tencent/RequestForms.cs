@@ -22,10 +22,10 @@ namespace QuaveNor.Tencent
         internal static Result<T> Get<T>(Auth auth, string url, string query) where T : class, new()
             => TencentApi.TencentRequests.GetWithAuth<T>(auth, url, query);
 
-        internal static Result<T> Get<T>(AuthTencent header, string url, string query) where T : class, new()
+        internal static Result<T> Get<T>(QuaveNor.AuthTencent header, string url, string query) where T : class, new()
             => TencentApi.TencentRequests.GetWithToken<T>(header, url, query);
 
-        internal static Result<T> Post<T>(AuthTencent header, string url, object data) where T : class, new()
+        internal static Result<T> Post<T>(QuaveNor.AuthTencent header, string url, object data) where T : class, new()
             => TencentApi.TencentRequests.PostJson<T>(header, url, data);
     }
 
@@ -36,13 +36,13 @@ namespace QuaveNor.Tencent
             return Config.ApiHost.TrimEnd('/') + "/v3.0/" + path.TrimStart('/');
         }
 
-        internal static Result<T> Upload<T>(AuthTencent header, string url, HttpUpload upload) where T : class, new()
+        internal static Result<T> Upload<T>(QuaveNor.AuthTencent header, string url, HttpUpload upload) where T : class, new()
             => TencentApi.TencentRequests.PostUpload<T>(header, url, upload);
 
         internal static Result<T> Post<T>(Auth auth, string url, string query) where T : class, new()
             => TencentRequestForms.PostQuery<T>(auth, url, query);
 
-        internal static Result<T> Get<T>(AuthTencent header, string url, string query) where T : class, new()
+        internal static Result<T> Get<T>(QuaveNor.AuthTencent header, string url, string query) where T : class, new()
             => TencentApi.TencentRequests.GetWithToken<T>(header, url, query);
     }
 
@@ -51,7 +51,7 @@ namespace QuaveNor.Tencent
         internal static Result<T> Post<T>(Auth auth, string url, string query) where T : class, new()
             => TencentRequestForms.PostQuery<T>(auth, url, query);
 
-        internal static Result<T> Post<T>(AuthTencent header, string url, string query) where T : class, new()
+        internal static Result<T> Post<T>(QuaveNor.AuthTencent header, string url, string query) where T : class, new()
             => TencentRequestForms.PostQuery<T>(header, url, query);
     }
 
@@ -62,19 +62,19 @@ namespace QuaveNor.Tencent
 
     internal static class HttpClientTencent
     {
-        internal static Result<T> Get<T>(AuthTencent header, string path, string query) where T : class, new()
+        internal static Result<T> Get<T>(QuaveNor.AuthTencent header, string path, string query) where T : class, new()
             => TencentApi.TencentRequests.GetWithToken<T>(header, Http.GetUrl(path, Config.VersionGroup.V3), query);
     }
 
     internal static class TencentRequest
     {
-        internal static Result<T> HttpPostArtificial<T>(AuthTencent header, string path, object model) where T : class, new()
+        internal static Result<T> HttpPostArtificial<T>(QuaveNor.AuthTencent header, string path, object model) where T : class, new()
             => TencentApi.TencentRequests.PostJson<T>(header, Other.API_Url(path), model);
 
         internal static Result<T> HttpGetArtificial<T>(Auth auth, string path, string query) where T : class, new()
             => TencentApi.TencentRequests.GetWithAuth<T>(auth, Other.API_Url(path), query);
 
-        internal static Result<T> HttpGetArtificial<T>(AuthTencent header, string path, string query) where T : class, new()
+        internal static Result<T> HttpGetArtificial<T>(QuaveNor.AuthTencent header, string path, string query) where T : class, new()
             => TencentApi.TencentRequests.GetWithToken<T>(header, Other.API_Url(path), query);
     }
 
@@ -82,11 +82,11 @@ namespace QuaveNor.Tencent
     {
         internal static Result<T> Request<T>(Auth auth, HttpMethod method, string path, object data) where T : class, new()
         {
-            AuthTencent t;
+            QuaveNor.AuthTencent t;
             return auth.TryAuthTencent(out t) ? Request<T>(t, method, path, data) : Config.AuthTokenFail<T>();
         }
 
-        internal static Result<T> Request<T>(AuthTencent header, HttpMethod method, string path, object data) where T : class, new()
+        internal static Result<T> Request<T>(QuaveNor.AuthTencent header, HttpMethod method, string path, object data) where T : class, new()
         {
             string url = Other.API_Url(path);
             return method == HttpMethod.GET
@@ -100,7 +100,7 @@ namespace QuaveNor.Tencent
         internal static Result<T> Post<T>(Auth auth, string url, string query) where T : class, new()
             => TencentRequestForms.PostQuery<T>(auth, url, query);
 
-        internal static Result<T> Post<T>(AuthTencent header, string url, string query) where T : class, new()
+        internal static Result<T> Post<T>(QuaveNor.AuthTencent header, string url, string query) where T : class, new()
             => TencentRequestForms.PostQuery<T>(header, url, query);
     }
 
@@ -108,7 +108,7 @@ namespace QuaveNor.Tencent
     {
         internal static Result<T> PostQuery<T>(Auth auth, string url, string query) where T : class, new()
         {
-            AuthTencent t;
+            QuaveNor.AuthTencent t;
             return auth.TryAuthTencent(out t) ? PostQuery<T>(t, url, query) : Config.AuthTokenFail<T>();
         }
 
@@ -116,7 +116,7 @@ namespace QuaveNor.Tencent
         /// POSTs the query string as a form body; the token, timestamp and nonce go in the address. A relative
         /// url (AdcreativeTemplateDetail's) follows the Config.ApiHost setting.
         /// </summary>
-        internal static Result<T> PostQuery<T>(AuthTencent auth, string url, string query) where T : class, new()
+        internal static Result<T> PostQuery<T>(QuaveNor.AuthTencent auth, string url, string query) where T : class, new()
         {
             if (auth == null || string.IsNullOrEmpty(url))
             {

@@ -15,11 +15,11 @@ namespace QuaveNor.Tencent
             /// </summary>
             public static Result<object> Post(Auth auth, Model model)
             {
-                if (auth.TryAuthTencent(out AuthTencent t)) return Post(t, model);
+                if (auth.TryAuthTencent(out QuaveNor.AuthTencent t)) return Post(t, model);
                 return Config.AuthTokenFail<object>();
             }
 
-            public static Result<object> Post(AuthTencent header, Model model)
+            public static Result<object> Post(QuaveNor.AuthTencent header, Model model)
             {
                 return Http.Upload<object>(header,
                     Http.GetUrl("local_business/update", Config.VersionGroup.V3), CreateHttpUpload(model));
