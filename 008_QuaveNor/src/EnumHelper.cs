@@ -415,6 +415,8 @@ namespace QuaveNor
         Taobao = 153,
         // The spelling 061's Ellanix.Download reads its region tables under: the XiaoLu (target) table.
         XiaoLu4 = XiaoLu,
+        // The name 058 Model.Download (the Lanmenia/HuiChuan feed download) passes to Auth.GetAuth and GetUserMaterialPath.
+        慧川 = HuiChuan,
     }
 
     public enum ERecharge

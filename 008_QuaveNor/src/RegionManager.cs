@@ -449,5 +449,11 @@ namespace QuaveNor
                 return output;
             return string.IsNullOrEmpty(message) ? string.Format("[内部错误码:0x{0:X}]", code) : message;
         }
+
+        /// <summary>The same with the platform as QuaveNor.EPlatform (an Auth's Plat), as 058 Model.Download and 047 Velsalix Download pass it.</summary>
+        public static string GetErrorMessage(EPlatform plat, long code, string message)
+        {
+            return GetErrorMessage((Prilarix.Common.EPlatform)(int)plat, code, message);
+        }
     }
 }

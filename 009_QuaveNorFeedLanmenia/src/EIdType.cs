@@ -9,6 +9,9 @@ namespace QuaveNor.Feed.Lanmenia
 		Group,
 		Idea,
 		Keyword,
-		Component
+		Component,
+		// The names 058 Model.Download passes to Plan.List (推广组 the ad group, 计划 the plan).
+		推广组 = Group,
+		计划 = Plan
 	}
 }

@@ -96,7 +96,7 @@ namespace QuaveNor.Feed.Lanmenia {
         /// 删除创意logo
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static int DeleteMcLogo(Auth auth, long[] datas) {
+        public static int DeleteMcLogo(Auth auth, params long[] datas) {
             if (datas == null) return 0;
             return DeleteLogoEvent?.Invoke(auth, datas) ?? 0;
         }
@@ -118,7 +118,7 @@ namespace QuaveNor.Feed.Lanmenia {
         /// 删除创意视频
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static int DeleteMcVideo(Auth auth, long[] datas) {
+        public static int DeleteMcVideo(Auth auth, params long[] datas) {
             if (datas == null) return 0;
             return DeleteVideoEvent?.Invoke(auth, datas) ?? 0;
         }

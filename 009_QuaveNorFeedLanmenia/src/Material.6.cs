@@ -27,10 +27,10 @@ namespace QuaveNor.Feed.Lanmenia
 
         public static event Func<Auth, long[], int> DeleteImageEvent;
         /// <summary>
-        /// This takes a plain array rather than params, so callers must build the array themselves.
-        /// A null array returns 0 and the event is not raised.
+        /// The ids are params: a call with none (058 Model.Download, before it saves the fresh list)
+        /// hands the handler an empty array. A null array returns 0 and the event is not raised.
         /// </summary>
-        public static int DeleteMcImage(Auth auth, long[] datas)
+        public static int DeleteMcImage(Auth auth, params long[] datas)
         {
             if (datas == null) return 0;
             return DeleteImageEvent?.Invoke(auth, datas) ?? 0;
@@ -93,7 +93,7 @@ namespace QuaveNor.Feed.Lanmenia
 
         #region 视频库Md5
         public static event Func<Auth, VideoMd5Info[], int> ListVideoMd5Event;
-        public static int ListVideoMd5(Auth auth, VideoMd5Info[] datas)
+        public static int ListVideoMd5(Auth auth, params VideoMd5Info[] datas)
         {
             if (datas == null) return 0;
             return ListVideoMd5Event?.Invoke(auth, datas) ?? 0;

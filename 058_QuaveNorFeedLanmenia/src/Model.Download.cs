@@ -807,7 +807,7 @@ namespace QuaveNor.Feed.Lanmenia
                         // Each download goes to a temporary file with a unique name. It is then
                         // copied to <md5>.<ext>, so identical logos are stored once.
                         string md5Path = Path.Combine(materialTmpPath, Prilarix.Common.MyGuid.NewGuid() + "." + logoExtension);
-                        if (File.Exists(md5Path) || ProgressState.OK == MyRequest.PostDown(task, logo.LogoUrl, Encoding.UTF8, null, null, md5Path, null))
+                        if (File.Exists(md5Path) || ProgressState.OK == Prilarix.Login.V3.Common.MyRequest.PostDown(task, logo.LogoUrl, Encoding.UTF8, null, null, md5Path, null))
                         {
                             string md5 = Prilarix.Common.MyMD5.GetFileMD5(md5Path);
 
@@ -824,7 +824,7 @@ namespace QuaveNor.Feed.Lanmenia
                     }
                     catch (System.Exception ex)
                     {
-                        Log.Error("获取LOGO列表执行错误1：" + Prilarix.Common.MyJson.SerializeObjectIgnoreNull(logo), ex);
+                        Logger.Log.Error("获取LOGO列表执行错误1：" + Prilarix.Common.MyJson.SerializeObjectIgnoreNull(logo), ex);
                         state = ProgressState.Error;
                     }
                 });
@@ -895,7 +895,7 @@ namespace QuaveNor.Feed.Lanmenia
                         string md5Path = Path.Combine(materialTmpPath, Prilarix.Common.MyGuid.NewGuid() + "." + imageExtension);
                         // The file is downloaded from HcImageUrl. The MD5 naming and the
                         // deduplication are the same as for logos.
-                        if (File.Exists(md5Path) || ProgressState.OK == MyRequest.PostDown(task, image.HcImageUrl, Encoding.UTF8, null, null, md5Path, null))
+                        if (File.Exists(md5Path) || ProgressState.OK == Prilarix.Login.V3.Common.MyRequest.PostDown(task, image.HcImageUrl, Encoding.UTF8, null, null, md5Path, null))
                         {
                             string md5 = Prilarix.Common.MyMD5.GetFileMD5(md5Path);
 
@@ -912,7 +912,7 @@ namespace QuaveNor.Feed.Lanmenia
                     }
                     catch (System.Exception ex)
                     {
-                        Log.Error("获取图片列表执行错误1：" + Prilarix.Common.MyJson.SerializeObjectIgnoreNull(image), ex);
+                        Logger.Log.Error("获取图片列表执行错误1：" + Prilarix.Common.MyJson.SerializeObjectIgnoreNull(image), ex);
                         state = ProgressState.Error;
                     }
                 });
@@ -1030,7 +1030,7 @@ namespace QuaveNor.Feed.Lanmenia
                                 // stored under its content MD5, so identical videos share one
                                 // file.
                                 string md5Path = Path.Combine(videoTmpPath, Prilarix.Common.MyGuid.NewGuid() + "." + videoExtension);
-                                if (File.Exists(md5Path) || ProgressState.OK == MyRequest.PostDown(task, uVideos[j].VideoUrl, Encoding.UTF8, null, null, md5Path, null))
+                                if (File.Exists(md5Path) || ProgressState.OK == Prilarix.Login.V3.Common.MyRequest.PostDown(task, uVideos[j].VideoUrl, Encoding.UTF8, null, null, md5Path, null))
                                 {
                                     string md5 = Prilarix.Common.MyMD5.GetFileMD5(md5Path);
                                     string newVideoPath = Path.Combine(videoFilePath, md5 + "." + videoExtension);
@@ -1057,7 +1057,7 @@ namespace QuaveNor.Feed.Lanmenia
                             }
                             else
                             {
-                                Log.Error(string.Format("视频[id：{0}]数据异常", uVideos[j].HcVideoId));
+                                Logger.Log.Error(string.Format("视频[id：{0}]数据异常", uVideos[j].HcVideoId));
                                 state = ProgressState.Error;
                             }
                              
@@ -1069,7 +1069,7 @@ namespace QuaveNor.Feed.Lanmenia
                         }
                         catch (System.Exception ex)
                         {
-                            Log.Error("获取视频列表执行错误1：" + Prilarix.Common.MyJson.SerializeObjectIgnoreNull(uVideos[j]), ex);
+                            Logger.Log.Error("获取视频列表执行错误1：" + Prilarix.Common.MyJson.SerializeObjectIgnoreNull(uVideos[j]), ex);
                             state = ProgressState.Error;
                         }
                     }

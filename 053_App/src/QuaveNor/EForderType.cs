@@ -36,6 +36,8 @@ namespace QuaveNor
         Logo = 6,
         文件夹 = 7,
         // The folder of HuiChuan's copywriting-component images (032 BImage); no value shown: w-32's block.
-        compWenanWork = 120
+        compWenanWork = 120,
+        // The name 058 Model.Download gives the picture folder it saves logos and images in.
+        Picture = Image
     }
 }

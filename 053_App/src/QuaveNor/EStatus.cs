@@ -78,6 +78,8 @@ namespace QuaveNor
         // that meaning and no value shown, so the next number.
         ErrorToUser = 12,
         // 成功 and 访问成功 (succeeded), 003's names for Success.
-        访问成功 = Success
+        访问成功 = Success,
+        // 参数错误 (parameter error), 058 Model.Download's answer to a report type it does not know: SystemFail, whose text names it.
+        参数错误 = SystemFail
     }
 }

@@ -51,5 +51,14 @@ namespace Prilarix.Common
             }
             return items.ToArray();
         }
+
+        /// <summary>
+        /// The short form the report downloads call (058 Model.Download, 047 Velsalix Download): a UTF-8
+        /// file (a byte-order mark still tells its own encoding), no lines skipped, the first row the titles.
+        /// </summary>
+        public static T[] Read<T>(string path, System.Func<CsvItems, T> funcItem, char split = ',')
+        {
+            return Read(path, funcItem, Encoding.UTF8, split, 0, true);
+        }
     }
 }

@@ -16,5 +16,7 @@ namespace Prilarix.Common
     ByteAndSpeed = Size,
     Byte = Size,
     Bool = 5,
+    // A share done, 058 Model.Download's report file download: no value shown, the number after Bool.
+    Percent = 6,
   }
 }
