@@ -1,5 +1,5 @@
 using QuaveNor;
-using QuaveNor.Feed.Toutiao;
+using EActionScene = QuaveNor.Toutiao.EActionScene; // QuaveNor.Feed.Toutiao is 008's QuaveNor.Toutiao
 
 namespace App.FeedConversion
 {
