@@ -21,7 +21,9 @@ namespace QuaveNor.Feed.Kuaishou
         OutOfBudget = 3,
         BalanceInsuff = 6,
         Enable = 7,
-        Delete = 8
+        Delete = 8,
+        // The status 003 Plan.SimpleListImpl labels a plan that came back without one: None.
+        Unknown = None
     }
 
     /// <summary>
