@@ -5,6 +5,8 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Kuaishou.Model;
+using Age = QuaveNor.Feed.Kuaishou.Model.Age;
+using IntelliExtend = QuaveNor.Feed.Kuaishou.Model.IntelliExtend;
 using ImageInfo = QuaveNor.Feed.Kuaishou.Model.ImageInfo;
 
 namespace Prilarix.Data.V3.Kuaishou
@@ -43,7 +45,7 @@ namespace Prilarix.Data.V3.Kuaishou
             {
                 // The hash comes from the stored template, so groups sharing a template share one
                 // TargetMd5 value.
-                targeting.Add(KuaiShou.GroupTargeting.TargetMd5, GetTemplateTargetMd5(auth, info.TemplateId.Value));
+                targeting.Add(KuaiShou.GroupTargeting.TargetMd5, GetTargetMd5(auth, info.TemplateId.Value));
                 targetingParameters = targeting.ToArray();
             }
             else if (info.Target != null)
@@ -627,7 +629,7 @@ namespace Prilarix.Data.V3.Kuaishou
             for (int i = 0; i < infos.Length; i++)
             {
                 ImageInfo info = infos[i];
-                parameters.Add(BuildImageParameters(info));
+                parameters.Add(GetImageParameter(info));
             }
             return KuaiShou.MaterialImage.Insert(parameters.ToArray()).ExecuteNonQuery(GetDatabase(auth));
         }
@@ -643,7 +645,7 @@ namespace Prilarix.Data.V3.Kuaishou
             for (int i = 0; i < infos.Length; i++)
             {
                 ImageInfo info = infos[i];
-                commands.Add(KuaiShou.MaterialImage.UpdateIgnoreNull(BuildImageParameters(info), KuaiShou.MaterialImage.ImageToken == info.ImageToken));
+                commands.Add(KuaiShou.MaterialImage.UpdateIgnoreNull(GetImageParameter(info), KuaiShou.MaterialImage.ImageToken == info.ImageToken));
             }
             return Operation.ExecuteNonQuery(GetDatabase(auth), commands.ToArray());
         }

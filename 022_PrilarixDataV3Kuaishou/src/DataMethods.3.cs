@@ -4,6 +4,9 @@ using Prilarix.Data.V3.Kuaishou;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Kuaishou.Model;
+using Age = QuaveNor.Feed.Kuaishou.Model.Age;
+using IntelliExtend = QuaveNor.Feed.Kuaishou.Model.IntelliExtend;
+using Target = QuaveNor.Feed.Kuaishou.Model.Target;
 using ImageInfo = QuaveNor.Feed.Kuaishou.Model.ImageInfo;
 using PageInfo = QuaveNor.Feed.Kuaishou.Model.PageInfo;
 using TargetInfo = QuaveNor.Feed.Kuaishou.Model.TargetInfo;
@@ -178,7 +181,7 @@ namespace Prilarix.Data.V3.Kuaishou
                 return new List<ImageFileInfo>();
             }
             //获取路径
-            string baseFolder = GetLocation(Prilarix.Common.EPlatform.KuaiShou, EForderType.LocalFolder);
+            string baseFolder = GetUserMaterialPath(Prilarix.Common.EPlatform.KuaiShou, EForderType.文件夹);
             List<ImageFileInfo> infos = new List<ImageFileInfo>();
             foreach (DataReaderItem item in reader)
             {

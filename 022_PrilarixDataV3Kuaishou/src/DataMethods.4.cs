@@ -91,7 +91,7 @@ namespace Prilarix.Data.V3.Kuaishou
 				// There is one update command per video, keyed on PhotoId, and all of them are run
 				// in a single ExecuteNonQuery batch. A video whose PhotoId has no matching row
 				// updates nothing and is not inserted.
-				list.Add(KuaiShou.MaterialVideo.Update((this.GetVideoParameters(o)), new WhereBuilder?(KuaiShou.MaterialVideo.PhotoId == o.PhotoId)));
+				list.Add(KuaiShou.MaterialVideo.Update((this.GetVideoParameters(o)), KuaiShou.MaterialVideo.PhotoId == o.PhotoId));
 			}
 			return Operation.ExecuteNonQuery(this.GetDatabase(auth), list.ToArray());
 		}
@@ -101,7 +101,7 @@ namespace Prilarix.Data.V3.Kuaishou
 		{
 			// An empty id list yields a null filter, so the delete runs without a WHERE clause and
 			// clears every video row. Pass ids to limit it.
-			return KuaiShou.MaterialVideo.Delete(new WhereBuilder?((datas.Length == 0) ? null : (KuaiShou.MaterialVideo.PhotoId == datas))).ExecuteNonQuery(this.GetDatabase(auth));
+			return KuaiShou.MaterialVideo.Delete((datas.Length == 0) ? null : (KuaiShou.MaterialVideo.PhotoId == datas)).ExecuteNonQuery(this.GetDatabase(auth));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -128,28 +128,28 @@ namespace Prilarix.Data.V3.Kuaishou
 		{
 			// Hash rows are only touched for kuaishou accounts. Any other platform returns 0 and
 			// deletes nothing.
-			if (auth.Plat != EPlatform.kuaishou)
+			if (auth.Plat != Prilarix.Common.EPlatform.KuaiShou)
 			{
 				return 0;
 			}
 			// The default WhereBuilder has no conditions. If ids is empty, the delete removes
 			// every hash row. With isEqual false, it removes every row whose PhotoId is not in
 			// ids, keeping only the listed ones.
-			WhereBuilder value = default(WhereBuilder);
+			WhereBuilder value = new WhereBuilder();
 			if (ids.Length != 0)
 			{
 				value.And(isEqual ? (KuaiShou.VideosMd5.PhotoId == (from k in ids
 				select (Value)k).ToArray<Value>()) : (KuaiShou.VideosMd5.PhotoId != (from k in ids
 				select (Value)k).ToArray<Value>()));
 			}
-			return KuaiShou.VideosMd5.Delete(new WhereBuilder?(value)).ExecuteNonQuery(this.GetDatabase(auth));
+			return KuaiShou.VideosMd5.Delete(value).ExecuteNonQuery(this.GetDatabase(auth));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public List<VideoMd5Info> GetVideoMd5ByVideoIdEvent(Auth auth, params string[] ids)
 		{
 			// With no ids, the filter stays empty and every stored hash is returned.
-			WhereBuilder whereBuilder = default(WhereBuilder);
+			WhereBuilder whereBuilder = new WhereBuilder();
 			if (ids.Length != 0)
 			{
 				whereBuilder.And(KuaiShou.VideosMd5.PhotoId == (from k in ids
@@ -235,11 +235,11 @@ namespace Prilarix.Data.V3.Kuaishou
 			// A null or empty ids array means no filter, so all videos are returned.
 			if (ids != null && ids.Length != 0)
 			{
-				command.WhereBuilder = new WhereBuilder?(KuaiShou.VideosMd5.PhotoId == (from k in ids
-				select k).ToArray<object>());
+				command.WhereBuilder = KuaiShou.VideosMd5.PhotoId == (from k in ids
+				select k).ToArray<object>();
 			}
 			// Results are sorted by UploadTime, with false passed as the direction flag.
-			command.Sort = new Sort?(new Sort(KuaiShou.MaterialVideo.UploadTime, false));
+			command.Sort = new Sort(KuaiShou.MaterialVideo.UploadTime, false);
 			IEnumerable<DataReaderItem> enumerable = command.ExecuteDataReader(this.GetDatabase(auth)).Read();
 			if (enumerable == null)
 			{
@@ -248,7 +248,7 @@ namespace Prilarix.Data.V3.Kuaishou
 			// Local file paths are built from the cache directory, the MD5 and an extension. For
 			// example, MD5 "ab12" with Extension "mp4" gives <dir>/ab12.mp4, and CoverExtension
 			// "jpg" gives <dir>/ab12.jpg.
-			string directory = this.GetCacheDirectory(EPlatform.kuaishou, EForderType.Video);
+			string directory = this.GetUserMaterialPath(Prilarix.Common.EPlatform.KuaiShou, EForderType.Video);
 			List<VideoFileInfo> list = new List<VideoFileInfo>();
 			foreach (DataReaderItem dataReaderItem in enumerable)
 			{
@@ -288,7 +288,7 @@ namespace Prilarix.Data.V3.Kuaishou
 				// Each project also stamps its id and name onto the plan row whose PlanId matches.
 				// UpdateIgnoreNull leaves the plan's other columns as they are. The cast to long
 				// means o.PlanId must carry a value, or this line throws before anything is sent.
-				list.Add(KuaiShou.Plan.UpdateIgnoreNull((this.GetPlanHostingParameters(o)), new WhereBuilder?(KuaiShou.Plan.PlanId == (long)o.PlanId)));
+				list.Add(KuaiShou.Plan.UpdateIgnoreNull((this.GetPlanHostingParameters(o)), KuaiShou.Plan.PlanId == (long)o.PlanId));
 			}
 			// One bulk insert for all projects is appended after the per-plan updates. Every
 			// command goes to the database in a single ExecuteNonQuery call. With an empty array,
@@ -305,7 +305,7 @@ namespace Prilarix.Data.V3.Kuaishou
 			{
 				// Only non-null fields overwrite the stored project, matched by ProjectId. The
 				// PlanId link on the plan table is not refreshed here.
-				list.Add(KuaiShou.HostingProject.UpdateIgnoreNull((this.GetHostingProjectParameters(o)), new WhereBuilder?(KuaiShou.HostingProject.ProjectId == o.ProjectId)));
+				list.Add(KuaiShou.HostingProject.UpdateIgnoreNull((this.GetHostingProjectParameters(o)), KuaiShou.HostingProject.ProjectId == o.ProjectId));
 			}
 			return Operation.ExecuteNonQuery(this.GetDatabase(auth), list.ToArray());
 		}
@@ -397,7 +397,7 @@ namespace Prilarix.Data.V3.Kuaishou
 		private Dictionary<long, string> GetTargetMd5Map(Auth auth, params long[] packageIds)
 		{
 			Dictionary<long, string> dictionary = new Dictionary<long, string>();
-			WhereBuilder whereBuilder = default(WhereBuilder);
+			WhereBuilder whereBuilder = new WhereBuilder();
 			if (packageIds.Length != 0)
 			{
 				whereBuilder.And(KuaiShou.MaterialTargetTemplate.TemplateId == (from k in packageIds
@@ -425,10 +425,10 @@ namespace Prilarix.Data.V3.Kuaishou
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int AccountReporEvent(Auth auth, AccountReport[] infoArray)
+		public int AccountReporEvent(Auth auth, QuaveNor.Feed.Kuaishou.Model.AccountReport[] infoArray)
 		{
 			List<Parameters> list = new List<Parameters>();
-			foreach (AccountReport o in infoArray)
+			foreach (QuaveNor.Feed.Kuaishou.Model.AccountReport o in infoArray)
 			{
 				list.Add((this.GetAccountReportParameters(o)));
 			}

@@ -119,7 +119,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// is written.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int PlanReporEvent(Auth auth, PlanReport[] infoArray)
+        public int PlanReporEvent(Auth auth, QuaveNor.Feed.Kuaishou.Model.PlanReport[] infoArray)
         {
             List<Parameters> reportParameters = new List<Parameters>();
             // Keyed by PlanId so each plan is written once, even when several report rows share
@@ -130,7 +130,7 @@ namespace Prilarix.Data.V3.Kuaishou
                 Parameter[] planParameters;
                 // A single call fills both the report row and, through the out parameter, the plan
                 // row for the same info.
-                reportParameters.Add((Parameters)GetPlanReportParameters(info, out planParameters));
+                reportParameters.Add((Parameters)GetReportParameters2(info, out planParameters));
                 kuaiShouPlanReportParameters[info.PlanId] = (Parameters)planParameters;
             }
             // An empty infoArray gives an empty plan insert. Its result then decides whether the

@@ -15,7 +15,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// 插入推广组报表
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int GroupReporEvent(Auth auth, GroupReport[] infoArray)
+        public int GroupReporEvent(Auth auth, QuaveNor.Feed.Kuaishou.Model.GroupReport[] infoArray)
         {
             List<Parameters> parametersList = new List<Parameters>();                       //存放报表
             // Keyed by group id so that several reports for the same group, such as different days
@@ -23,12 +23,12 @@ namespace Prilarix.Data.V3.Kuaishou
             // values.
             Dictionary<long, Parameters> parametersGroup = new Dictionary<long, Parameters>();
             #region 遍历报表
-            foreach (GroupReport item in infoArray)
+            foreach (QuaveNor.Feed.Kuaishou.Model.GroupReport item in infoArray)
             {
                 Parameter[] parameter;
                 // The report row and the group's basic record come from the same call, so each
                 // report contributes exactly one of each before any duplicates are collapsed.
-                parametersList.Add(GetReportParameters2(item, out parameter));                          //获取报表数据
+                parametersList.Add(BuildGroupReportParameters(item, out parameter));                          //获取报表数据
                 parametersGroup[item.GroupId] = parameter;
             }
             #endregion
@@ -52,7 +52,7 @@ namespace Prilarix.Data.V3.Kuaishou
     public partial class DataMethods
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        ParameterArray GetReportParameters2(PlanReport report, out Parameter[] parameters)
+        ParameterArray GetReportParameters2(QuaveNor.Feed.Kuaishou.Model.PlanReport report, out Parameter[] parameters)
         {
             parameters = new Parameter[] {
                                    KuaiShou.PlanList.AccountId == report.AccountId,

@@ -19,7 +19,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// in the same row.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ParameterArray Parameters(IdeaReport info, out Parameter[] where)
+        private ParameterArray Parameters(QuaveNor.Feed.Kuaishou.Model.IdeaReport info, out Parameter[] where)
         {
             where = new[]
             {
@@ -180,7 +180,7 @@ namespace Prilarix.Data.V3.Kuaishou
             List<Parameters> list = new List<Parameters>();
             foreach (AdvIdeaReport info in infoArray)
             {
-                list.Add(this.Parameters(info));
+                list.Add(this.ConvertData(info));
             }
 
             // The result is the count that ExecuteNonQuery reports for the insert, run on the

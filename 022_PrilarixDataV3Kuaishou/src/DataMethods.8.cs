@@ -277,16 +277,15 @@ namespace Prilarix.Data.V3.Kuaishou
         /// </summary>
         private string GetUserMaterialPath(EPlatform t, EForderType f)
         {
-            return Config.GetUserMaterialPath(t, f);
+            return Prilarix.Data.Config.GetUserMaterialPath((int)t, f);
         }
 
         /// <summary>
-        /// Uses the ConvertData overload for AccountInfo, so account rows and report rows share the
-        /// same conversion entry point.
+        /// The account row of an AccountInfo, as the account insert builds it.
         /// </summary>
         private Parameters ConvertAccountInfo(AccountInfo o)
         {
-            return ConvertData(o);
+            return GetAccountParams(o);
         }
     }
 }

@@ -5,6 +5,7 @@ using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Kuaishou.Model;
 using System.Runtime.CompilerServices;
 using local = Prilarix.Data.V3.KuaiShou;
+using DataField = Prilarix.Data.V3.Column;
 
 namespace Prilarix.Data.V3.Kuaishou
 {
@@ -149,7 +150,7 @@ namespace Prilarix.Data.V3.Kuaishou
             Dictionary<long, Parameters> dictionary = new Dictionary<long, Parameters>();
             foreach (QuaveNor.Feed.Kuaishou.Model.IdeaReport informationReport in infoArray)
             {
-                list.Add(BuildIdeaReportParameters(informationReport, out var parameters));
+                list.Add(Parameters(informationReport, out var parameters));
                 // Listing entries are keyed by GroupId, so when several report rows share a group,
                 // the parameters from the last row win and only one listing entry per group is
                 // inserted. The report list keeps every row, so it can hold more entries than the
@@ -160,7 +161,7 @@ namespace Prilarix.Data.V3.Kuaishou
             // The listing entries are written before the creative report rows, and the report rows
             // are written only when that insert reports at least one affected row. A zero count
             // from the listing insert skips the report insert entirely and the method returns -1.
-            if (IdeaList.Insert(dictionary.Values.ToArray()).ExecuteNonQuery(GetConnection(auth)) > 0)
+            if (KuaiShou.IdeaList.Insert(dictionary.Values.ToArray()).ExecuteNonQuery(GetConnection(auth)) > 0)
             {
                 // The return value is the affected-row count of the report insert alone, and the
                 // listing insert count is not added to it.

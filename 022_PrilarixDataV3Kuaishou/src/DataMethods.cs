@@ -26,7 +26,7 @@ namespace Prilarix.Data.V3.Kuaishou
        [MethodImpl(MethodImplOptions.NoInlining)]
 		public int InfoEvent(Auth auth, params AccountInfo[] datas)
 		{
-			return Account.Insert(datas.Select(GetAccountParams).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
+			return KuaiShou.Account.Insert(datas.Select(GetAccountParams).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
 		}
 
 		/// <summary>
@@ -43,17 +43,17 @@ namespace Prilarix.Data.V3.Kuaishou
 			return Operation.ExecuteNonQuery(GetMasterDBOption(auth), datas.Select(o =>
 			{
 				ParameterArray pr = new ParameterArray();
-				pr.Add(AccountName, o.AccountName);
-				pr.Add(Balance, o.Balance);
-				pr.Add(CompanyName, o.CompanyName);
+				pr.Add(KuaiShou.Account.AccountName, o.AccountName);
+				pr.Add(KuaiShou.Account.Balance, o.Balance);
+				pr.Add(KuaiShou.Account.CompanyName, o.CompanyName);
 				// DayBudget and DayBudgetSchedule are added only when non-null, so an edit leaves
 				// the stored values alone if they are missing. Name, balance and company are
 				// always written, even when null.
-				if (o.DayBudget != null)
-					pr.Add(DayBudget, o.DayBudget);
+				if (o.Budget != null)
+					pr.Add(KuaiShou.Account.DayBudget, o.Budget);
 				if (o.DayBudgetSchedule != null)
-					pr.Add(DayBudgetSchedule, o.DayBudgetSchedule);
-				return Account.Update(pr, AccountId == o.AccountId);
+					pr.Add(KuaiShou.Account.DayBudgetSchedule, o.DayBudgetSchedule);
+				return KuaiShou.Account.Update(pr, KuaiShou.Account.AccountId == o.AccountId);
 			}).ToArray());
 		}
 
@@ -63,16 +63,14 @@ namespace Prilarix.Data.V3.Kuaishou
 			ParameterArray pr = new ParameterArray();
 			// Every inserted account row gets the same fixed PlatId, whatever the AccountInfo
 			// holds.
-			pr.Add(PlatId, (int?)7);
-			pr.Add(AccountId, o.AccountId);
-			pr.Add(UserId, o.UserId);
-			pr.Add(AccountName, o.AccountName);
-			// Insert fills the DayBudget column from o.Budget, while EditEvent fills it from
-			// o.DayBudget.
-			pr.Add(DayBudget, o.Budget);
-			pr.Add(Balance, o.Balance);
-			pr.Add(DayBudgetSchedule, o.DayBudgetSchedule);
-			pr.Add(CompanyName, o.CompanyName);
+			pr.Add(KuaiShou.Account.PlatId, (int?)7);
+			pr.Add(KuaiShou.Account.AccountId, o.AccountId);
+			pr.Add(KuaiShou.Account.UserId, o.UserId);
+			pr.Add(KuaiShou.Account.AccountName, o.AccountName);
+			pr.Add(KuaiShou.Account.DayBudget, o.Budget);
+			pr.Add(KuaiShou.Account.Balance, o.Balance);
+			pr.Add(KuaiShou.Account.DayBudgetSchedule, o.DayBudgetSchedule);
+			pr.Add(KuaiShou.Account.CompanyName, o.CompanyName);
 			return pr;
 		}
 
@@ -99,7 +97,7 @@ namespace Prilarix.Data.V3.Kuaishou
 				parameters.Add(GetListParams((KuaishouModel.WhiteListInfo)item, auth.AccountId));
 			}
 
-			return MaterialWhiteList.Insert(parameters.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
+			return KuaiShou.MaterialWhiteList.Insert(parameters.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
 		}
 
        [MethodImpl(MethodImplOptions.NoInlining)]
@@ -107,11 +105,11 @@ namespace Prilarix.Data.V3.Kuaishou
 		{
 			ParameterArray data = new ParameterArray();
 			// ignoreNull defaults to false, so the insert path writes null switches as well.
-			data.Add(MaterialWhiteList.AccountId, accountId, ignoreNull);
-			data.Add(MaterialWhiteList.ActionbarClickUrlSwitch, o.ActionbarClickUrlSwitch, ignoreNull);
-			data.Add(MaterialWhiteList.AdPhotoPlayedT3sUrlSwitch, o.AdPhotoPlayedT3sUrlSwitch, ignoreNull);
-			data.Add(MaterialWhiteList.AllianceAccount, o.AllianceAccount, ignoreNull);
-			data.Add(MaterialWhiteList.CreativeCategorySwitch, o.CreativeCategorySwitch, ignoreNull);
+			data.Add(KuaiShou.MaterialWhiteList.AccountId, accountId, ignoreNull);
+			data.Add(KuaiShou.MaterialWhiteList.ActionbarClickUrlSwitch, o.ActionbarClickUrlSwitch, ignoreNull);
+			data.Add(KuaiShou.MaterialWhiteList.AdPhotoPlayedT3sUrlSwitch, o.AdPhotoPlayedT3sUrlSwitch, ignoreNull);
+			data.Add(KuaiShou.MaterialWhiteList.AllianceAccount, o.AllianceAccount, ignoreNull);
+			data.Add(KuaiShou.MaterialWhiteList.CreativeCategorySwitch, o.CreativeCategorySwitch, ignoreNull);
 			return data;
 		}
 
@@ -124,7 +122,7 @@ namespace Prilarix.Data.V3.Kuaishou
 		public int DeleteWhiteListEvent(Auth auth)
 		{
 			// Passes no condition to Delete.
-			return MaterialWhiteList.Delete().ExecuteNonQuery(GetMasterDBOption(auth));
+			return KuaiShou.MaterialWhiteList.Delete().ExecuteNonQuery(GetMasterDBOption(auth));
 		}
 		#endregion
 
@@ -149,10 +147,10 @@ namespace Prilarix.Data.V3.Kuaishou
 			}
 
 			//来自广告列表
-			if (PlanList.Insert(planLists.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0)
+			if (KuaiShou.PlanList.Insert(planLists.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0)
 			{
 				//来自PlanInfo
-				return Plan.Insert(plans.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
+				return KuaiShou.Plan.Insert(plans.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
 			}
 
 			return -1;
@@ -174,8 +172,8 @@ namespace Prilarix.Data.V3.Kuaishou
 				// Each plan produces two commands, one for Plan and one for PlanList.
 				// GetPlanParams fills the PlanList parameters through its out argument, so it must
 				// be called before the second command is built.
-				commands.Add(Plan.UpdateIgnoreNull(GetPlanParams(item, out parameters), Plan.PlanId == item.PlanId));
-				commands.Add(PlanList.UpdateIgnoreNull(parameters, PlanList.PlanId == item.PlanId));
+				commands.Add(KuaiShou.Plan.UpdateIgnoreNull(GetPlanParams(item, out parameters), KuaiShou.Plan.PlanId == item.PlanId));
+				commands.Add(KuaiShou.PlanList.UpdateIgnoreNull(parameters, KuaiShou.PlanList.PlanId == item.PlanId));
 			}
 			return Operation.ExecuteNonQuery(GetMasterDBOption(auth), commands.ToArray());
 		}
@@ -191,7 +189,7 @@ namespace Prilarix.Data.V3.Kuaishou
 		{
 			// An empty id list passes a null condition instead of an IN list. Otherwise the ids
 			// are boxed to Value to build the PlanId match.
-			return Plan.Delete(datas.Length == 0 ? null : Plan.PlanId == datas.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
+			return KuaiShou.Plan.Delete(datas.Length == 0 ? null : KuaiShou.Plan.PlanId == datas.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
 		}
 
         /// <summary>
@@ -210,7 +208,7 @@ namespace Prilarix.Data.V3.Kuaishou
 				// unchanged.
 				if (!(item.HostingProjectId <= 0))
 				{
-					commands.Add(Plan.UpdateIgnoreNull(GetHostingProjectParams(item), Plan.PlanId == item.PlanId));
+					commands.Add(KuaiShou.Plan.UpdateIgnoreNull(GetHostingProjectParams(item), KuaiShou.Plan.PlanId == item.PlanId));
 				}
 			}
 			return Operation.ExecuteNonQuery(GetMasterDBOption(auth), commands.ToArray());
@@ -222,21 +220,21 @@ namespace Prilarix.Data.V3.Kuaishou
 			// The short PlanList row carries only account, id and name; the full Plan row is
 			// returned.
 			planListPara = new ParameterArray();	//来自PlanInfo
-			planListPara.Add(PlanList.AccountId, o.AccountId);
-			planListPara.Add(PlanList.PlanId, o.PlanId);
-			planListPara.Add(PlanList.PlanName, o.PlanName);
+			planListPara.Add(KuaiShou.PlanList.AccountId, o.AccountId);
+			planListPara.Add(KuaiShou.PlanList.PlanId, o.PlanId);
+			planListPara.Add(KuaiShou.PlanList.PlanName, o.PlanName);
 
 			ParameterArray data = new ParameterArray();
-			data.Add(Plan.PlanId, o.PlanId);
-			data.Add(Plan.PlanType, o.PlanType);
+			data.Add(KuaiShou.Plan.PlanId, o.PlanId);
+			data.Add(KuaiShou.Plan.PlanType, o.PlanType);
 			// Maps Pause to the stored code: true becomes 2, false becomes 1, and null stays null
 			// so that UpdateIgnoreNull leaves the column as it is.
-			data.Add(Plan.Pause, o.Pause == null ? (int?)null : (o.Pause.Value ? 2 : 1));
-			data.Add(Plan.Status, o.Status);
-			data.Add(Plan.UpdateTime, o.UpdateTime);
-			data.Add(Plan.CreateTime, o.CreateTime);
-			data.Add(Plan.DayBudget, o.DayBudget);
-            data.Add(Plan.DayBudgetSchedule, o.DayBudgetSchedule);
+			data.Add(KuaiShou.Plan.Pause, o.Pause == null ? (int?)null : (o.Pause.Value ? 2 : 1));
+			data.Add(KuaiShou.Plan.Status, o.Status);
+			data.Add(KuaiShou.Plan.UpdateTime, o.UpdateTime);
+			data.Add(KuaiShou.Plan.CreateTime, o.CreateTime);
+			data.Add(KuaiShou.Plan.DayBudget, o.DayBudget);
+            data.Add(KuaiShou.Plan.DayBudgetSchedule, o.DayBudgetSchedule);
 
 			return data;
 		}
@@ -245,8 +243,8 @@ namespace Prilarix.Data.V3.Kuaishou
 		private ParameterArray GetHostingProjectParams(PlanInfo o)
 		{
 			ParameterArray data = new ParameterArray();
-			data.Add(Plan.HostingProjectId, o.HostingProjectId);
-			data.Add(Plan.HostingProjectName, o.HostingProjectName);
+			data.Add(KuaiShou.Plan.HostingProjectId, o.HostingProjectId);
+			data.Add(KuaiShou.Plan.HostingProjectName, o.HostingProjectName);
 			return data;
 		}
         #endregion
@@ -268,7 +266,7 @@ namespace Prilarix.Data.V3.Kuaishou
                 // Each ParameterArray is turned into an array before it is added to the batch.
                 data.Add(GetAppParams(item).ToArray());
             }
-            return MaterialApp.Insert(data.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
+            return KuaiShou.MaterialApp.Insert(data.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
         }
 
         /// <summary>
@@ -283,7 +281,7 @@ namespace Prilarix.Data.V3.Kuaishou
             var commands = new List<Command>();
             foreach (var item in infoArray)
             {
-                commands.Add(MaterialApp.UpdateIgnoreNull(GetAppParams(item), MaterialApp.AppId == item.AppId));
+                commands.Add(KuaiShou.MaterialApp.UpdateIgnoreNull(GetAppParams(item), KuaiShou.MaterialApp.AppId == item.AppId));
             }
             return Operation.ExecuteNonQuery(GetMasterDBOption(auth), commands.ToArray());
         }
@@ -299,7 +297,7 @@ namespace Prilarix.Data.V3.Kuaishou
         {
             // An empty id list passes a null condition, the same as DeletePlanEvent; here the id
             // array is passed directly, without casting each id to Value.
-            return MaterialApp.Delete(datas.Length == 0 ? null : MaterialApp.AppId == datas).ExecuteNonQuery(GetMasterDBOption(auth));
+            return KuaiShou.MaterialApp.Delete(datas.Length == 0 ? null : KuaiShou.MaterialApp.AppId == datas).ExecuteNonQuery(GetMasterDBOption(auth));
         }
 
 
@@ -307,17 +305,17 @@ namespace Prilarix.Data.V3.Kuaishou
         private ParameterArray GetAppParams(KuaishouModel.AppInfo o)
         {
             ParameterArray data = new ParameterArray();
-            data.Add(MaterialApp.AppId, o.AppId);
-            data.Add(MaterialApp.Url, o.Url);
-            data.Add(MaterialApp.AppVersion, o.AppVersion);
-            data.Add(MaterialApp.AppName, o.AppName);
-            data.Add(MaterialApp.AppIconUrl, o.AppIconUrl);
-            data.Add(MaterialApp.ImageToken, o.ImageToken);
-            data.Add(MaterialApp.PackageName, o.PackageName);
-            data.Add(MaterialApp.Platform, o.Platform);
-            data.Add(MaterialApp.UpdateTime, o.UpdateTime);
-            data.Add(MaterialApp.UseSDK, o.UseSdk);
-            data.Add(MaterialApp.AppPrivacyUrl, o.AppPrivacyUrl);
+            data.Add(KuaiShou.MaterialApp.AppId, o.AppId);
+            data.Add(KuaiShou.MaterialApp.Url, o.Url);
+            data.Add(KuaiShou.MaterialApp.AppVersion, o.AppVersion);
+            data.Add(KuaiShou.MaterialApp.AppName, o.AppName);
+            data.Add(KuaiShou.MaterialApp.AppIconUrl, o.AppIconUrl);
+            data.Add(KuaiShou.MaterialApp.ImageToken, o.ImageToken);
+            data.Add(KuaiShou.MaterialApp.PackageName, o.PackageName);
+            data.Add(KuaiShou.MaterialApp.Platform, o.Platform);
+            data.Add(KuaiShou.MaterialApp.UpdateTime, o.UpdateTime);
+            data.Add(KuaiShou.MaterialApp.UseSDK, o.UseSdk);
+            data.Add(KuaiShou.MaterialApp.AppPrivacyUrl, o.AppPrivacyUrl);
             return data;
         }
 
@@ -342,7 +340,7 @@ namespace Prilarix.Data.V3.Kuaishou
             {
                 data.Add(GetDmpParams(item));
             }
-            return MaterialPopulation.Insert(data.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
+            return KuaiShou.MaterialPopulation.Insert(data.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
         }
 
         /// <summary>
@@ -359,7 +357,7 @@ namespace Prilarix.Data.V3.Kuaishou
             {
                 // Rows are matched by OrientationId; null fields are skipped, so only the values
                 // present are changed.
-                commands.Add(MaterialPopulation.UpdateIgnoreNull(GetDmpParams(item), MaterialPopulation.OrientationId == item.OrientationId));
+                commands.Add(KuaiShou.MaterialPopulation.UpdateIgnoreNull(GetDmpParams(item), KuaiShou.MaterialPopulation.OrientationId == item.OrientationId));
             }
             return Operation.ExecuteNonQuery(GetMasterDBOption(auth), commands.ToArray());
         }
@@ -373,7 +371,7 @@ namespace Prilarix.Data.V3.Kuaishou
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int DeleteDMPEvent(Auth auth, params long[] datas)
         {
-            return MaterialPopulation.Delete(datas.Length == 0 ? null : MaterialPopulation.OrientationId == datas).ExecuteNonQuery(GetMasterDBOption(auth));
+            return KuaiShou.MaterialPopulation.Delete(datas.Length == 0 ? null : KuaiShou.MaterialPopulation.OrientationId == datas).ExecuteNonQuery(GetMasterDBOption(auth));
         }
 
         /// <summary>
@@ -385,18 +383,18 @@ namespace Prilarix.Data.V3.Kuaishou
         private ParameterArray GetDmpParams(DmpInfo o)
         {
             ParameterArray data = new ParameterArray();
-            data.Add(MaterialPopulation.OrientationId, o.OrientationId);
-            data.Add(MaterialPopulation.OrientationName, o.OrientationName);
-            data.Add(MaterialPopulation.PopulationType, o.PopulationType);
-            data.Add(MaterialPopulation.RecordSize, o.RecordSize);
-            data.Add(MaterialPopulation.MatchSize, o.MatchSize);
-            data.Add(MaterialPopulation.CoverNum, o.CoverNum);
-            data.Add(MaterialPopulation.Status, o.Status);
-            data.Add(MaterialPopulation.CreateTime, o.CreateTime);
-            data.Add(MaterialPopulation.ThirdPlatformCode, o.ThirdPlatformCode);
-            data.Add(MaterialPopulation.ThirdPlatformName, o.ThirdPlatformName);
+            data.Add(KuaiShou.MaterialPopulation.OrientationId, o.OrientationId);
+            data.Add(KuaiShou.MaterialPopulation.OrientationName, o.OrientationName);
+            data.Add(KuaiShou.MaterialPopulation.PopulationType, o.PopulationType);
+            data.Add(KuaiShou.MaterialPopulation.RecordSize, o.RecordSize);
+            data.Add(KuaiShou.MaterialPopulation.MatchSize, o.MatchSize);
+            data.Add(KuaiShou.MaterialPopulation.CoverNum, o.CoverNum);
+            data.Add(KuaiShou.MaterialPopulation.Status, o.Status);
+            data.Add(KuaiShou.MaterialPopulation.CreateTime, o.CreateTime);
+            data.Add(KuaiShou.MaterialPopulation.ThirdPlatformCode, o.ThirdPlatformCode);
+            data.Add(KuaiShou.MaterialPopulation.ThirdPlatformName, o.ThirdPlatformName);
             // PopulationType is written to both the PopulationType and Type columns.
-            data.Add(MaterialPopulation.Type, o.PopulationType);
+            data.Add(KuaiShou.MaterialPopulation.Type, o.PopulationType);
             return data;
         }
 
@@ -425,10 +423,10 @@ namespace Prilarix.Data.V3.Kuaishou
                 Parameter[] targeting;
                 Parameter[] gift;
                 Parameter[] diverse;
-                // GetGroupParams returns the Group row and fills five side rows. target,
+                // BuildGroupParameters returns the Group row and fills five side rows. target,
                 // targeting, gift and diverse may be null and are then skipped. list is always
                 // added.
-                groupPara.Add(GetGroupParams(auth, item, out list, out target, out targeting, out gift, out diverse));
+                groupPara.Add(BuildGroupParameters(auth, item, out list, out target, out targeting, out gift, out diverse));
                 if (target != null)
                     groupTargetPara.Add(target);
                 if (targeting != null)
@@ -446,17 +444,17 @@ namespace Prilarix.Data.V3.Kuaishou
             // side list does not stop the chain. Any step that affects no rows ends the method
             // with -1, and the Group rows are then not inserted.
             if (lists.Count > 0) //先插入从列表中获取参数 
-                b = GroupList.Insert(lists.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
+                b = KuaiShou.GroupList.Insert(lists.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
             if (b && groupTargetPara.Count > 0)
-                b = GroupTarget.Insert(groupTargetPara.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
+                b = KuaiShou.GroupTarget.Insert(groupTargetPara.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
             if (b && groupTargetingPara.Count > 0)
-                b = GroupTargeting.Insert(groupTargetingPara.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
+                b = KuaiShou.GroupTargeting.Insert(groupTargetingPara.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
             if (b && groupGiftPara.Count > 0)
-                b = GroupGiftData.Insert(groupGiftPara.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
+                b = KuaiShou.GroupGiftData.Insert(groupGiftPara.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
             if (b && groupDiversePara.Count > 0)
-                b = GroupDiverseData.Insert(groupDiversePara.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
+                b = KuaiShou.GroupDiverseData.Insert(groupDiversePara.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
             if (b)
-                return Group.Insert(groupPara.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
+                return KuaiShou.Group.Insert(groupPara.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
             return -1;
         }
 
@@ -471,7 +469,7 @@ namespace Prilarix.Data.V3.Kuaishou
         {
             // An empty id list passes a null condition. Otherwise the GroupIds are matched as a
             // Value list.
-            return Group.Delete(datas.Length == 0 ? null : Group.GroupId == datas.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
+            return KuaiShou.Group.Delete(datas.Length == 0 ? null : KuaiShou.Group.GroupId == datas.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
         }
 
         /// <summary>
@@ -496,16 +494,16 @@ namespace Prilarix.Data.V3.Kuaishou
                 Parameter[] targeting;
                 Parameter[] gift;
                 Parameter[] diverse;
-                para = GetGroupParams(auth, item, out list, out target, out targeting, out gift, out diverse);
+                para = BuildGroupParameters(auth, item, out list, out target, out targeting, out gift, out diverse);
                 // Group is updated only when more than one parameter was produced. GroupList
                 // follows the same rule below.
                 if (para.Count > 1)
                 {
-                    commands.Add(Group.UpdateIgnoreNull(para, Group.GroupId == item.GroupId));
+                    commands.Add(KuaiShou.Group.UpdateIgnoreNull(para, KuaiShou.Group.GroupId == item.GroupId));
                 }
                 if (list.Length > 1)
                 {
-                    commands.Add(GroupList.UpdateIgnoreNull(list, GroupList.GroupId == item.GroupId));
+                    commands.Add(KuaiShou.GroupList.UpdateIgnoreNull(list, KuaiShou.GroupList.GroupId == item.GroupId));
                 }
                 // Target rows are inserted again instead of updated. Targeting rows are updated in
                 // place by GroupId.
@@ -515,7 +513,7 @@ namespace Prilarix.Data.V3.Kuaishou
                 }
                 if (targeting != null)
                 {
-                    commands.Add(GroupTargeting.UpdateIgnoreNull(targeting, GroupTargeting.GroupId == item.GroupId));
+                    commands.Add(KuaiShou.GroupTargeting.UpdateIgnoreNull(targeting, KuaiShou.GroupTargeting.GroupId == item.GroupId));
                 }
                 if (gift != null)
                 {
@@ -532,13 +530,13 @@ namespace Prilarix.Data.V3.Kuaishou
             // replaced by a delete followed by an insert. The insert runs only if the delete
             // affected at least one row.
             if (b && groupTargets.Count > 0)
-                b = GroupTarget.Insert(groupTargets.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
+                b = KuaiShou.GroupTarget.Insert(groupTargets.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
             if (b && groupGifts.Count > 0)
-                b = GroupGiftData.Delete(GroupGiftData.GroupId == groupIds.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0
-                    && GroupGiftData.Insert(groupGifts.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
+                b = KuaiShou.GroupGiftData.Delete(KuaiShou.GroupGiftData.GroupId == groupIds.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0
+                    && KuaiShou.GroupGiftData.Insert(groupGifts.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
             if (b && groupDiverses.Count > 0)
-                b = GroupDiverseData.Delete(GroupDiverseData.GroupId == groupIds.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0
-                    && GroupDiverseData.Insert(groupDiverses.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
+                b = KuaiShou.GroupDiverseData.Delete(KuaiShou.GroupDiverseData.GroupId == groupIds.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0
+                    && KuaiShou.GroupDiverseData.Insert(groupDiverses.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
             // The queued Group, GroupList and GroupTargeting updates run only if every side-table
             // step succeeded and at least one command exists. In any other case the method returns
             // -1.

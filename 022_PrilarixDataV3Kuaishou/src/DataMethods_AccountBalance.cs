@@ -16,7 +16,7 @@ namespace Prilarix.Data.V3.Kuaishou
         /// </summary>
         private Command accountBalance(AccountInfo Model)
         {
-            return KuaiShou.Account.UpdateIgnoreNull(accountBalanceAttribute(Model));
+            return KuaiShou.Account.UpdateIgnoreNull(GetAccountParams(Model));
         }
         #endregion
     }
