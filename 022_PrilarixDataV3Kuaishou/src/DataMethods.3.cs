@@ -68,7 +68,7 @@ namespace Prilarix.Data.V3.Kuaishou
         {
             // Only KuaiShou credentials touch this table. Any other platform returns 0 without
             // running a query.
-            if (auth.Plat != Prilarix.Common.EPlatform.KuaiShou)
+            if (auth.Plat != QuaveNor.EPlatform.KuaiShou)
             {
                 return 0;
             }

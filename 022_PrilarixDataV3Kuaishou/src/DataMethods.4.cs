@@ -128,7 +128,7 @@ namespace Prilarix.Data.V3.Kuaishou
 		{
 			// Hash rows are only touched for kuaishou accounts. Any other platform returns 0 and
 			// deletes nothing.
-			if (auth.Plat != Prilarix.Common.EPlatform.KuaiShou)
+			if (auth.Plat != QuaveNor.EPlatform.KuaiShou)
 			{
 				return 0;
 			}
@@ -269,8 +269,8 @@ namespace Prilarix.Data.V3.Kuaishou
 					Height = (int)dataReaderItem[KuaiShou.MaterialVideo.Height],
 					VideoFormat = (EVideoFormat)MyConvert.ToInt((string)dataReaderItem[KuaiShou.MaterialVideo.VideoFormat], 0),
 					UploadTime = (DateTime)dataReaderItem[KuaiShou.MaterialVideo.UploadTime],
-					VideoStatus = (EVideoStatus)MyConvert.ToInt((string)dataReaderItem[KuaiShou.MaterialVideo.NewStatus], 0),
-					VideoSource = (EVideoSource)MyConvert.ToInt((string)dataReaderItem[KuaiShou.MaterialVideo.Source], 0)
+					VideoStatus = (QuaveNor.Kuaishou.EVideoStatus)MyConvert.ToInt((string)dataReaderItem[KuaiShou.MaterialVideo.NewStatus], 0),
+					VideoSource = (QuaveNor.Kuaishou.EVideoSource)MyConvert.ToInt((string)dataReaderItem[KuaiShou.MaterialVideo.Source], 0)
 				};
 				list.Add(item);
 			}
@@ -315,8 +315,8 @@ namespace Prilarix.Data.V3.Kuaishou
 		{
 			// As with videos, calling this with no ids passes a null filter and deletes every
 			// hosting project.
-			return KuaiShou.HostingProject.Delete(new WhereBuilder?((datas.Length == 0) ? null : (KuaiShou.HostingProject.ProjectId == (from k in datas
-			select (Value)k).ToArray<Value>()))).ExecuteNonQuery(this.GetDatabase(auth));
+			return KuaiShou.HostingProject.Delete((datas.Length == 0) ? null : (KuaiShou.HostingProject.ProjectId == (from k in datas
+			select (Value)k).ToArray<Value>())).ExecuteNonQuery(this.GetDatabase(auth));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -178,7 +178,7 @@ namespace Prilarix.Data.V3.Kuaishou
             // hold a value.
             return new ReportIndex
             {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = (DateTime)first[KuaiShou.UserAccountReportIndex.ReportStart],
@@ -202,7 +202,7 @@ namespace Prilarix.Data.V3.Kuaishou
             // Both columns get the same timestamp when cDate is null.
             return (KuaiShou.UserAccountReportIndex.Insert(ConvertToParameter(new ReportIndex
             {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = sDate,
@@ -237,7 +237,7 @@ namespace Prilarix.Data.V3.Kuaishou
         public void ResetUpdateTimeStampEvent(Auth auth, EReportType rType)
         {
             // Accounts on any other platform are ignored, so calling this for them has no effect.
-            if (auth.Plat != EPlatform.Kuaishou)
+            if (auth.Plat != QuaveNor.EPlatform.KuaiShou)
             {
                 return;
             }

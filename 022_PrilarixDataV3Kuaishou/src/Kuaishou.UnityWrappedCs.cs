@@ -33,89 +33,89 @@ namespace Prilarix.Data.V3.Kuaishou
 
             // Init is not guarded against repeat calls. Each call adds every handler again, and a
             // second call makes each event run its handler twice.
-            Account.InfoEvent += methods.InfoEvent;
+            QuaveNor.Feed.Kuaishou.Account.InfoEvent += methods.InfoEvent;
             // EditEvent is shared by the account, plan, group, DMP, app, target, video and hosting
             // edits. It also handles group put-status changes, so it must accept the arguments of
             // all of these events.
-            Account.EditEvent += methods.EditEvent;
-            Account.ListWhiteListEvent += methods.ListListWhiteListEvent;
-            Account.DeleteWhiteListEvent += methods.DeleteWhiteListEvent;
+            QuaveNor.Feed.Kuaishou.Account.EditEvent += methods.EditEvent;
+            QuaveNor.Feed.Kuaishou.Account.ListWhiteListEvent += methods.ListListWhiteListEvent;
+            QuaveNor.Feed.Kuaishou.Account.DeleteWhiteListEvent += methods.DeleteWhiteListEvent;
 
             // ListEvent is shared by plan, group, app and hosting lists. Any change to it affects
             // all four.
-            Plan.ListEvent += methods.ListEvent;
-            Plan.EditEvent += methods.EditEvent;
-            Plan.DeleteEvent += methods.DeletePlanEvent;
-            Plan.UpdateHostingProjectEvent += methods.UpdateHostingProjectEvent;
+            QuaveNor.Feed.Kuaishou.Plan.ListEvent += methods.ListEvent;
+            QuaveNor.Feed.Kuaishou.Plan.EditEvent += methods.EditEvent;
+            QuaveNor.Feed.Kuaishou.Plan.DeleteEvent += methods.DeletePlanEvent;
+            QuaveNor.Feed.Kuaishou.Plan.UpdateHostingProjectEvent += methods.UpdateHostingProjectEvent;
 
-            Group.ListEvent += methods.ListEvent;
-            Group.EditEvent += methods.EditEvent;
-            Group.DeleteEvent += methods.DeleteGroupEvent;
-            Group.EditPutStatusEvent += methods.EditEvent;
-            Group.DeleteTargetingEvent += methods.DeleteTargetingEvent;
+            QuaveNor.Feed.Kuaishou.Group.ListEvent += methods.ListEvent;
+            QuaveNor.Feed.Kuaishou.Group.EditEvent += methods.EditEvent;
+            QuaveNor.Feed.Kuaishou.Group.DeleteEvent += methods.DeleteGroupEvent;
+            QuaveNor.Feed.Kuaishou.Group.EditPutStatusEvent += methods.EditEvent;
+            QuaveNor.Feed.Kuaishou.Group.DeleteTargetingEvent += methods.DeleteTargetingEvent;
 
-            Idea.ListIdeaEvent += methods.ListIdeaEvent;
-            Idea.ListProgramIdeaEvent += methods.ListProgramIdeaEvent;
-            Idea.EditIdeaEvent += methods.EditIdeaEvent;
-            Idea.EditProgramIdeaEvent += methods.EditProgramIdeaEvent;
+            QuaveNor.Feed.Kuaishou.Idea.ListIdeaEvent += methods.ListIdeaEvent;
+            QuaveNor.Feed.Kuaishou.Idea.ListProgramIdeaEvent += methods.ListProgramIdeaEvent;
+            QuaveNor.Feed.Kuaishou.Idea.EditIdeaEvent += methods.EditIdeaEvent;
+            QuaveNor.Feed.Kuaishou.Idea.EditProgramIdeaEvent += methods.EditProgramIdeaEvent;
             // Changes to a creative's put status go to the same handler as ordinary creative
             // edits.
-            Idea.EditPutStatusEvent += methods.EditIdeaEvent;
-            Idea.DeleteIdeaEvent += methods.DeleteIdeaEvent;
-            Idea.DeleteProgramIdeaEvent += methods.DeleteProgramIdeaEvent;
-            Idea.ListActionBarTextEvent += methods.ListActionBarTextEvent;
-            Idea.DeleteActionBarTextEvent += methods.DeleteActionBarTextEvent;
-            Idea.ListCreativeCategoryEvent += methods.ListCreativeCategoryEvent;
-            Idea.DeleteCreativeCategoryEvent += methods.DeleteCreativeCategoryEvent;
+            QuaveNor.Feed.Kuaishou.Idea.EditPutStatusEvent += methods.EditIdeaEvent;
+            QuaveNor.Feed.Kuaishou.Idea.DeleteIdeaEvent += methods.DeleteIdeaEvent;
+            QuaveNor.Feed.Kuaishou.Idea.DeleteProgramIdeaEvent += methods.DeleteProgramIdeaEvent;
+            QuaveNor.Feed.Kuaishou.Idea.ListActionBarTextEvent += methods.ListActionBarTextEvent;
+            QuaveNor.Feed.Kuaishou.Idea.DeleteActionBarTextEvent += methods.DeleteActionBarTextEvent;
+            QuaveNor.Feed.Kuaishou.Idea.ListCreativeCategoryEvent += methods.ListCreativeCategoryEvent;
+            QuaveNor.Feed.Kuaishou.Idea.DeleteCreativeCategoryEvent += methods.DeleteCreativeCategoryEvent;
 
-            Dmp.EditEvent += methods.EditEvent;
-            Dmp.DeleteEvent += methods.DeleteDMPEvent;
-            Dmp.ListEvent += methods.ListDMPEvent;
+            QuaveNor.Feed.Kuaishou.Dmp.EditEvent += methods.EditEvent;
+            QuaveNor.Feed.Kuaishou.Dmp.DeleteEvent += methods.DeleteDMPEvent;
+            QuaveNor.Feed.Kuaishou.Dmp.ListEvent += methods.ListDMPEvent;
 
-            App.ListEvent += methods.ListEvent;
-            App.EditEvent += methods.EditEvent;
-            App.DeleteEvent += methods.DeleteAppEvent;
+            QuaveNor.Feed.Kuaishou.App.ListEvent += methods.ListEvent;
+            QuaveNor.Feed.Kuaishou.App.EditEvent += methods.EditEvent;
+            QuaveNor.Feed.Kuaishou.App.DeleteEvent += methods.DeleteAppEvent;
 
-            Image.ListEvent += methods.ListImageEvent;
-            Image.DeleteEvent += methods.DeleteImageEvent;
-            Image.DeleteImageMd5Event += methods.DeleteImageMd5Event;
-            Image.GetImageMd5ByImageIdEvent += methods.GetImageMd5ByImageIdEvent;
-            Image.ListImageMd5Event += methods.ListImageMd5Event;
-            Image.GetImageMd5DetailEvent += methods.GetImageMd5DetailEvent;
+            QuaveNor.Feed.Kuaishou.Image.ListEvent += methods.ListImageEvent;
+            QuaveNor.Feed.Kuaishou.Image.DeleteEvent += methods.DeleteImageEvent;
+            QuaveNor.Feed.Kuaishou.Image.DeleteImageMd5Event += methods.DeleteImageMd5Event;
+            QuaveNor.Feed.Kuaishou.Image.GetImageMd5ByImageIdEvent += methods.GetImageMd5ByImageIdEvent;
+            QuaveNor.Feed.Kuaishou.Image.ListImageMd5Event += methods.ListImageMd5Event;
+            QuaveNor.Feed.Kuaishou.Image.GetImageMd5DetailEvent += methods.GetImageMd5DetailEvent;
 
-            Lp.ListPageEvent += methods.ListPageEvent;
-            Lp.DeleteEvent += methods.DeletePageEvent;
+            QuaveNor.Feed.Kuaishou.Lp.ListPageEvent += methods.ListPageEvent;
+            QuaveNor.Feed.Kuaishou.Lp.DeleteEvent += methods.DeletePageEvent;
 
-            Gw.ListPageGroupEvent += methods.ListPageGroupEvent;
-            Gw.DeleteEvent += methods.DeletePageGroupEvent;
+            QuaveNor.Feed.Kuaishou.Gw.ListPageGroupEvent += methods.ListPageGroupEvent;
+            QuaveNor.Feed.Kuaishou.Gw.DeleteEvent += methods.DeletePageGroupEvent;
 
-            Target.ListEvent += methods.ListTargetEvent;
-            Target.EditEvent += methods.EditEvent;
-            Target.DeleteEvent += methods.DeleteTargetEvent;
+            QuaveNor.Feed.Kuaishou.Target.ListEvent += methods.ListTargetEvent;
+            QuaveNor.Feed.Kuaishou.Target.EditEvent += methods.EditEvent;
+            QuaveNor.Feed.Kuaishou.Target.DeleteEvent += methods.DeleteTargetEvent;
 
-            Tool.ListTargetingTagsEvent += methods.ListTargetingTagsEvent;
-            Tool.DeleteTargetingTagsEvent += methods.DeleteTargetingTagsEvent;
-            Tool.ListKeyFrameEvent += methods.ListKeyFrame;
-            Tool.ListConvInfoEvent += methods.ListConvInfo;
-            Tool.DeleteConvInfoEvent += methods.DeleteConvInfoEvent;
-            Tool.ListBehaviorEvent += methods.ListBehavior;
-            Tool.DeleteBehaviorEvent += methods.DeleteBehaviorEvent;
-            Tool.ListInterestEvent += methods.ListInterest;
-            Tool.DeleteInterestEvent += methods.DeleteInterestEvent;
-            Tool.ListCreativeWordEvent += methods.ListCreativeWordEvent;
-            Tool.DeleteCreativeWordEvent += methods.DeleteCreativeWordEvent;
+            QuaveNor.Feed.Kuaishou.Tool.ListTargetingTagsEvent += methods.ListTargetingTagsEvent;
+            QuaveNor.Feed.Kuaishou.Tool.DeleteTargetingTagsEvent += methods.DeleteTargetingTagsEvent;
+            QuaveNor.Feed.Kuaishou.Tool.ListKeyFrameEvent += methods.ListKeyFrame;
+            QuaveNor.Feed.Kuaishou.Tool.ListConvInfoEvent += methods.ListConvInfo;
+            QuaveNor.Feed.Kuaishou.Tool.DeleteConvInfoEvent += methods.DeleteConvInfoEvent;
+            QuaveNor.Feed.Kuaishou.Tool.ListBehaviorEvent += methods.ListBehavior;
+            QuaveNor.Feed.Kuaishou.Tool.DeleteBehaviorEvent += methods.DeleteBehaviorEvent;
+            QuaveNor.Feed.Kuaishou.Tool.ListInterestEvent += methods.ListInterest;
+            QuaveNor.Feed.Kuaishou.Tool.DeleteInterestEvent += methods.DeleteInterestEvent;
+            QuaveNor.Feed.Kuaishou.Tool.ListCreativeWordEvent += methods.ListCreativeWordEvent;
+            QuaveNor.Feed.Kuaishou.Tool.DeleteCreativeWordEvent += methods.DeleteCreativeWordEvent;
 
-            Video.ListEvent += methods.ListVideoEvent;
-            Video.EditEvent += methods.EditEvent;
-            Video.DeleteEvent += methods.DeleteVideoEvent;
-            Video.DeleteVideoMd5Event += methods.DeleteVideoMd5Event;
-            Video.GetVideoMd5ByVideoIdEvent += methods.GetVideoMd5ByVideoIdEvent;
-            Video.ListMd5Event += methods.ListMd5Event;
-            Video.GetVideoMd5DetailEvent += methods.GetVideoMd5DetailEvent;
+            QuaveNor.Feed.Kuaishou.Video.ListEvent += methods.ListVideoEvent;
+            QuaveNor.Feed.Kuaishou.Video.EditEvent += methods.EditEvent;
+            QuaveNor.Feed.Kuaishou.Video.DeleteEvent += methods.DeleteVideoEvent;
+            QuaveNor.Feed.Kuaishou.Video.DeleteVideoMd5Event += methods.DeleteVideoMd5Event;
+            QuaveNor.Feed.Kuaishou.Video.GetVideoMd5ByVideoIdEvent += methods.GetVideoMd5ByVideoIdEvent;
+            QuaveNor.Feed.Kuaishou.Video.ListMd5Event += methods.ListMd5Event;
+            QuaveNor.Feed.Kuaishou.Video.GetVideoMd5DetailEvent += methods.GetVideoMd5DetailEvent;
 
-            Hosting.ListEvent += methods.ListEvent;
-            Hosting.EditEvent += methods.EditEvent;
-            Hosting.DeleteEvent += methods.DeleteHostingProjectEvent;
+            QuaveNor.Feed.Kuaishou.Hosting.ListEvent += methods.ListEvent;
+            QuaveNor.Feed.Kuaishou.Hosting.EditEvent += methods.EditEvent;
+            QuaveNor.Feed.Kuaishou.Hosting.DeleteEvent += methods.DeleteHostingProjectEvent;
 
             Report.AccountEvent += methods.AccountReporEvent;
             Report.PlanEvent += methods.PlanReporEvent;

@@ -657,5 +657,7 @@ namespace QuaveNor
         SmIdeaSeniorAndroidMultiSupremacy = 300000153,
 
 #endregion
+        // The Kuaishou report levels under the names 022 DataMethods.8 ResetUpdateTimeStampEvent uses.
+        Adv = Account, AdvPlan = Plan, AdvGroup = Group, AdvIdea = Idea,
     }
 }

@@ -8,6 +8,7 @@ namespace QuaveNor.Kuaishou.Model {
         public long ConvertId { get; set; }
         public string ConvertName { get; set; }
         public int Type { get; set; }
+        public int Activation { get; set; }
         public int ConvertTarget { get; set; }
         public long ConvertCount { get; set; }
         public int DeepConversionType { get; set; }
