@@ -10,6 +10,7 @@ using EPlatform = Prilarix.Common.EPlatform;
 // QianChuan's images are the Toutiao SDK's (the SEM models of QuaveNor.Model bear the same names).
 using ImageInfo = QuaveNor.Toutiao.Model.ImageInfo;
 using ImageMd5Info = QuaveNor.Toutiao.Model.ImageMd5Info;
+using KeywordInfo = QuaveNor.Toutiao.Model.KeywordInfo;
 
 namespace Prilarix.Data.V3.Qianchuan
 {

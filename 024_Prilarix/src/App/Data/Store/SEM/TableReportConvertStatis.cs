@@ -3,7 +3,7 @@ using Prilarix.Common;
 // 百度统计数据
 using System;
 using System.Runtime.CompilerServices;
-using StringLookup = ResourceStrings.StringLookup;
+using StringLookup = StringResources.ResourceStrings;
 
 namespace Prilarix.Data.V3.SEM
 {
