@@ -244,7 +244,7 @@ namespace Prilarix.Data.V3.Toutiao {
                 // the earlier ones.
                 EReportType key = (EReportType)(int)item[TouTiao.UserAccountReportIndex.Rtype];
                 dic[key] = new ReportIndex {
-                    PlatId = auth.Plat,
+                    PlatId = (int)auth.Plat,
                     AccountId = auth.AccountId,
                     RType = key,
                     ReportStart = (DateTime)item[TouTiao.UserAccountReportIndex.ReportStart],
@@ -276,7 +276,7 @@ namespace Prilarix.Data.V3.Toutiao {
             }
             DataReaderItem item = lst.First();
             return new ReportIndex {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = (DateTime)item[TouTiao.UserAccountReportIndex.ReportStart],
@@ -310,7 +310,7 @@ namespace Prilarix.Data.V3.Toutiao {
             DateTime time = DateTime.Now;
             return TouTiao.UserAccountReportIndex.Insert(
                 ReportIndexParameters(new ReportIndex {
-                    PlatId = auth.Plat,
+                    PlatId = (int)auth.Plat,
                     AccountId = auth.AccountId,
                     RType = data,
                     ReportStart = sDate,
@@ -355,7 +355,7 @@ namespace Prilarix.Data.V3.Toutiao {
         public void ResetUpdateTimeStampEvent(Auth auth, EReportType rType) {
             // Timestamps are reset only for the Toutiaov3 platform. Any other platform returns
             // without touching a table.
-            if (auth.Plat != EPlatform.Toutiaov3) {
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao) {
                 return;
             }
             // Each report type resets both its detail table and its matching Statis table. A type
@@ -420,11 +420,11 @@ namespace Prilarix.Data.V3.Toutiao {
             }
         }
 
-        private Parameters ParametersFrom(AccountInfo info) => AccountParametersFrom(info);
+        private Parameters ParametersFrom(AccountInfo info) => SetAccountInfoValue(info);
         /// <summary>
         /// The update ignores null values, so account fields left null keep their stored values.
         /// </summary>
-        private Command UpdateAccountInfoCommandFrom(AccountInfo info) => TouTiao.Account.UpdateIgnoreNull(AccountParametersFrom(info));
+        private Command UpdateAccountInfoCommandFrom(AccountInfo info) => TouTiao.Account.UpdateIgnoreNull(SetAccountInfoValue(info));
 
         /// <summary>
         /// 获取当前数据源

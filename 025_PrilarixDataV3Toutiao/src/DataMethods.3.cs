@@ -110,19 +110,19 @@ namespace Prilarix.Data.V3.Toutiao
                 }
 
 
-                if (imageParam.Count > 0) imageParams.AddRange(imageParam);
+                if (imageParam.Count > 0) imageParams.AddRange(imageParam.Select(p => (Parameters)p));
                 // One plan id is recorded per idea that has images. These ids scope the delete, so
                 // only plans that send a new image list lose their old images. The title, commerce
                 // card and promotion card lists follow the same rule.
                 if (imageParam.Count > 0) imageIdArr.Add(idea.PlanId.GetValueOrDefault());
-                if (ideaParam2.Count > 0) ideaParams.AddRange(ideaParam2);
+                if (ideaParam2.Count > 0) ideaParams.AddRange(ideaParam2.Select(p => (Parameters)p));
 
-                if (titleParam.Count > 0) titleParams.AddRange(titleParam);
+                if (titleParam.Count > 0) titleParams.AddRange(titleParam.Select(p => (Parameters)p));
                 if (titleParam.Count > 0) titleIdArr.Add(idea.PlanId.GetValueOrDefault());
-                if (commerceCardsParam.Count > 0) commerceCardsParams.AddRange(commerceCardsParam);
+                if (commerceCardsParam.Count > 0) commerceCardsParams.AddRange(commerceCardsParam.Select(p => (Parameters)p));
                 if (commerceCardsParam.Count > 0) commerceCardIdArr.Add(idea.PlanId.GetValueOrDefault());
-                if (ideaIdParam.Count > 0) ideaIdParams.AddRange(ideaIdParam);
-                if (promotionCardsParam.Count > 0) promotionCardsParams.AddRange(promotionCardsParam);
+                if (ideaIdParam.Count > 0) ideaIdParams.AddRange(ideaIdParam.Select(p => (Parameters)p));
+                if (promotionCardsParam.Count > 0) promotionCardsParams.AddRange(promotionCardsParam.Select(p => (Parameters)p));
                 if (promotionCardsParam.Count > 0) promotionCardIdArr.Add(idea.PlanId.GetValueOrDefault());
 
             }
@@ -417,7 +417,7 @@ namespace Prilarix.Data.V3.Toutiao
                 Parameter[] par;
                 List<ParameterArray> kvps;
                 ideaParams.Add(MakeParameterKvp(item, out par, out kvps));
-                ideaMetarialsParams.AddRange(kvps);
+                ideaMetarialsParams.AddRange(kvps.Select(p => (Parameters)p));
                 ideaIdInfoParams.Add(par);
             }
             bool isSuccess = true;

@@ -339,7 +339,7 @@ namespace Prilarix.Data.V3.Toutiao
         {
             // Any platform other than TOUTIAO returns 0 without touching the database. That keeps
             // it apart from -1, which signals a failed fingerprint step.
-            if (auth.Plat != EPlatform.TOUTIAO)
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao)
                 return 0;
             WhereBuilder whereBuilder = null;
             if (ids.Length != 0)
@@ -375,7 +375,7 @@ namespace Prilarix.Data.V3.Toutiao
         {
             // Precondition: ids must hold at least one element, since ids[0] is read before any
             // length check.
-            if (auth.Plat != EPlatform.TOUTIAO)
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao)
                 return 0;
             WhereBuilder whereBuilder = null;
             if (ids[0].GetType() == typeof(Int64))
@@ -448,7 +448,7 @@ namespace Prilarix.Data.V3.Toutiao
         {
             // Any platform other than TOUTIAO returns 0 without touching the database, so it is
             // never confused with the -1 failure result.
-            if (auth.Plat != EPlatform.TOUTIAO)
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao)
                 return 0;
             WhereBuilder whereBuilder = null;
             if (ids.Length != 0)
@@ -484,7 +484,7 @@ namespace Prilarix.Data.V3.Toutiao
         {
             // Precondition: ids must hold at least one element, since ids[0] is read before any
             // length check.
-            if (auth.Plat != EPlatform.TOUTIAO)
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao)
                 return 0;
             WhereBuilder whereBuilder = null;
             if (ids[0].GetType() == typeof(Int64))
@@ -645,7 +645,7 @@ namespace Prilarix.Data.V3.Toutiao
         public int DeleteDmpDataCustomAudienceEvent(Auth auth, params long[] ids)
         {
             // Any platform other than TOUTIAO returns 0 without touching the database.
-            if (auth.Plat != EPlatform.TOUTIAO)
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao)
                 return 0;
             WhereBuilder whereBuilder = null;
             // With no ids the condition stays null, instead of becoming an id list with no values.
@@ -712,7 +712,7 @@ namespace Prilarix.Data.V3.Toutiao
         public int DeleteDataSourceInfoEvent(Auth auth, params long[] ids)
         {
             // Any platform other than TOUTIAO returns 0 without touching the database.
-            if (auth.Plat != EPlatform.TOUTIAO)
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao)
                 return 0;
             WhereBuilder whereBuilder = null;
             if (ids.Length != 0)

@@ -117,7 +117,7 @@ namespace Prilarix.Data.V3.Toutiao
         {
             // Accounts on any other platform are ignored and report 0 rows without touching the
             // table.
-            if (auth.Plat != EPlatform.Toutiao)
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao)
             {
                 return 0;
             }
@@ -584,7 +584,7 @@ namespace Prilarix.Data.V3.Toutiao
         public int AdConvertInfo_DeleteArrayEvent(Auth auth, params long[] ids)
         {
             // Accounts on any other platform are ignored and report 0 rows.
-            if (auth.Plat != EPlatform.Toutiao)
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao)
             {
                 return 0;
             }

@@ -37,12 +37,12 @@ namespace Prilarix.Data.V3.Toutiao
             var p = new ParameterArray();
             // Each value is added with isStringValue false, the same as in every other parameter
             // builder here.
-            p.Add(TouTiao.MaterialSite.SiteId, c.SiteId, isStringValue: false);
-            p.Add(TouTiao.MaterialSite.Name, c.Name, isStringValue: false);
-            p.Add(TouTiao.MaterialSite.Status, c.Status, isStringValue: false);
-            p.Add(TouTiao.MaterialSite.SiteType, c.SiteType, isStringValue: false);
-            p.Add(TouTiao.MaterialSite.FunctionType, c.FunctionType, isStringValue: false);
-            p.Add(TouTiao.MaterialSite.Thumbnail, c.Thumbnail, isStringValue: false);
+            p.Add(TouTiao.MaterialSite.SiteId, c.SiteId, false);
+            p.Add(TouTiao.MaterialSite.Name, c.Name, false);
+            p.Add(TouTiao.MaterialSite.Status, c.Status, false);
+            p.Add(TouTiao.MaterialSite.SiteType, c.SiteType, false);
+            p.Add(TouTiao.MaterialSite.FunctionType, c.FunctionType, false);
+            p.Add(TouTiao.MaterialSite.Thumbnail, c.Thumbnail, false);
             return p.ToArray();
         }
 
@@ -50,7 +50,7 @@ namespace Prilarix.Data.V3.Toutiao
         public int MaterialSiteInfo_DeleteArrayEvent(Auth auth, params long[] ids)
         {
             // Accounts on other platforms are ignored and report 0 rows affected.
-            if (auth.Plat != EPlatform.Toutiao) return 0;
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao) return 0;
 
             var where = new WhereBuilder();
             // With no ids no condition is added, so the delete removes every site row for this
@@ -80,9 +80,9 @@ namespace Prilarix.Data.V3.Toutiao
         private Parameter[] CreateCampaignPrivativeParameters(CampaignsPrivative c)
         {
             var p = new ParameterArray();
-            p.Add(TouTiao.GroupPrivativeWord.GroupId, c.CampaignId, isStringValue: false);
-            p.Add(TouTiao.GroupPrivativeWord.PhraseWords, c.PhraseWords, isStringValue: false);
-            p.Add(TouTiao.GroupPrivativeWord.PreciseWords, c.PreciseWords, isStringValue: false);
+            p.Add(TouTiao.GroupPrivativeWord.GroupId, c.CampaignId, false);
+            p.Add(TouTiao.GroupPrivativeWord.PhraseWords, c.PhraseWords, false);
+            p.Add(TouTiao.GroupPrivativeWord.PreciseWords, c.PreciseWords, false);
             return p.ToArray();
         }
 
@@ -106,13 +106,13 @@ namespace Prilarix.Data.V3.Toutiao
         private Parameter[] CreateCampaignSuccessParameters(CampaignSuccessList c)
         {
             var p = new ParameterArray();
-            p.Add(TouTiao.GroupPrivativeWord.GroupId, c.CampaignId, isStringValue: false);
+            p.Add(TouTiao.GroupPrivativeWord.GroupId, c.CampaignId, false);
             // Without SuccessWords only the group id is written, and both word columns are left
             // out of the row.
             if (c.SuccessWords != null)
             {
-                p.Add(TouTiao.GroupPrivativeWord.PhraseWords, c.SuccessWords.PhraseWords, isStringValue: false);
-                p.Add(TouTiao.GroupPrivativeWord.PreciseWords, c.SuccessWords.PreciseWords, isStringValue: false);
+                p.Add(TouTiao.GroupPrivativeWord.PhraseWords, c.SuccessWords.PhraseWords, false);
+                p.Add(TouTiao.GroupPrivativeWord.PreciseWords, c.SuccessWords.PreciseWords, false);
             }
 
             return p.ToArray();
@@ -137,9 +137,9 @@ namespace Prilarix.Data.V3.Toutiao
         private Parameter[] CreateAdPrivativeParameters(AdsPrivative c)
         {
             var p = new ParameterArray();
-            p.Add(TouTiao.PlanPrivativeWord.PlanId, c.AdId, isStringValue: false);
-            p.Add(TouTiao.PlanPrivativeWord.PhraseWords, c.PhraseWords, isStringValue: false);
-            p.Add(TouTiao.PlanPrivativeWord.PreciseWords, c.PreciseWords, isStringValue: false);
+            p.Add(TouTiao.PlanPrivativeWord.PlanId, c.AdId, false);
+            p.Add(TouTiao.PlanPrivativeWord.PhraseWords, c.PhraseWords, false);
+            p.Add(TouTiao.PlanPrivativeWord.PreciseWords, c.PreciseWords, false);
             return p.ToArray();
         }
 
@@ -163,12 +163,12 @@ namespace Prilarix.Data.V3.Toutiao
         private Parameter[] CreateLandingGroupParameters(LandingGroupInfo c)
         {
             var p = new ParameterArray();
-            p.Add(TouTiao.MaterialLandingGroup.GroupId, c.GroupId, isStringValue: false);
-            p.Add(TouTiao.MaterialLandingGroup.GroupTitle, c.GroupTitle, isStringValue: false);
-            p.Add(TouTiao.MaterialLandingGroup.GroupUrl, c.GroupUrl, isStringValue: false);
-            p.Add(TouTiao.MaterialLandingGroup.GroupStatus, c.GroupStatus, isStringValue: false);
-            p.Add(TouTiao.MaterialLandingGroup.GroupFlowType, c.GroupFlowType, isStringValue: false);
-            p.Add(TouTiao.MaterialLandingGroup.Sites, c.Sites, isStringValue: false);
+            p.Add(TouTiao.MaterialLandingGroup.GroupId, c.GroupId, false);
+            p.Add(TouTiao.MaterialLandingGroup.GroupTitle, c.GroupTitle, false);
+            p.Add(TouTiao.MaterialLandingGroup.GroupUrl, c.GroupUrl, false);
+            p.Add(TouTiao.MaterialLandingGroup.GroupStatus, c.GroupStatus, false);
+            p.Add(TouTiao.MaterialLandingGroup.GroupFlowType, c.GroupFlowType, false);
+            p.Add(TouTiao.MaterialLandingGroup.Sites, c.Sites, false);
             return p.ToArray();
         }
 
@@ -191,15 +191,15 @@ namespace Prilarix.Data.V3.Toutiao
         private Parameter[] CreateEventAssetParameters(ToolsEventAssetsInfo c)
         {
             var p = new ParameterArray();
-            p.Add(TouTiao.MaterialEventAssets.AssetId, c.AssetId, isStringValue: false);
-            p.Add(TouTiao.MaterialEventAssets.AssetName, c.AssetName, isStringValue: false);
-            p.Add(TouTiao.MaterialEventAssets.AssetType, c.AssetType, isStringValue: false);
-            p.Add(TouTiao.MaterialEventAssets.AppType, c.AppType, isStringValue: false);
+            p.Add(TouTiao.MaterialEventAssets.AssetId, c.AssetId, false);
+            p.Add(TouTiao.MaterialEventAssets.AssetName, c.AssetName, false);
+            p.Add(TouTiao.MaterialEventAssets.AssetType, c.AssetType, false);
+            p.Add(TouTiao.MaterialEventAssets.AppType, c.AppType, false);
             // The source property is spelled DownlaodUrl. It fills the DownloadUrl column.
-            p.Add(TouTiao.MaterialEventAssets.DownloadUrl, c.DownlaodUrl, isStringValue: false);
-            p.Add(TouTiao.MaterialEventAssets.AppId, c.AppId, isStringValue: false);
-            p.Add(TouTiao.MaterialEventAssets.PackageId, c.PackageId, isStringValue: false);
-            p.Add(TouTiao.MaterialEventAssets.PackageName, c.PackageName, isStringValue: false);
+            p.Add(TouTiao.MaterialEventAssets.DownloadUrl, c.DownlaodUrl, false);
+            p.Add(TouTiao.MaterialEventAssets.AppId, c.AppId, false);
+            p.Add(TouTiao.MaterialEventAssets.PackageId, c.PackageId, false);
+            p.Add(TouTiao.MaterialEventAssets.PackageName, c.PackageName, false);
             return p.ToArray();
         }
 
@@ -223,12 +223,12 @@ namespace Prilarix.Data.V3.Toutiao
         private ParameterArray CreateThirdSiteParameters(SiteList c)
         {
             var p = new ParameterArray();
-            p.Add(TouTiao.MaterialThirdSite.SiteId, c.SiteId, isStringValue: false);
-            p.Add(TouTiao.MaterialThirdSite.Name, c.Name, isStringValue: false);
-            p.Add(TouTiao.MaterialThirdSite.AuditStatus, c.AuditStatus, isStringValue: false);
-            p.Add(TouTiao.MaterialThirdSite.Thumbnail, c.Thumbnail, isStringValue: false);
-            p.Add(TouTiao.MaterialThirdSite.Url, c.Url, isStringValue: false);
-            p.Add(TouTiao.MaterialThirdSite.CreateTime, c.CreateTime, isStringValue: false);
+            p.Add(TouTiao.MaterialThirdSite.SiteId, c.SiteId, false);
+            p.Add(TouTiao.MaterialThirdSite.Name, c.Name, false);
+            p.Add(TouTiao.MaterialThirdSite.AuditStatus, c.AuditStatus, false);
+            p.Add(TouTiao.MaterialThirdSite.Thumbnail, c.Thumbnail, false);
+            p.Add(TouTiao.MaterialThirdSite.Url, c.Url, false);
+            p.Add(TouTiao.MaterialThirdSite.CreateTime, c.CreateTime, false);
             return p;
         }
 
@@ -236,7 +236,7 @@ namespace Prilarix.Data.V3.Toutiao
         public int MaterialEventAssetsInfo_DeleteArrayEvent(Auth auth, params long[] ids)
         {
             // Accounts on other platforms are ignored and report 0 rows affected.
-            if (auth.Plat != EPlatform.Toutiao) return 0;
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao) return 0;
 
             var where = new WhereBuilder();
             // With no ids no condition is added, so every event asset row is deleted.
@@ -261,10 +261,10 @@ namespace Prilarix.Data.V3.Toutiao
         private ParameterArray CreateImageMd5Parameters(ImageMd5Info c)
         {
             var p = new ParameterArray();
-            p.Add(TouTiao.ImagesMd5.MaterialId, c.MaterialId, isStringValue: false);
-            p.Add(TouTiao.ImagesMd5.Id, c.Id, isStringValue: false);
-            p.Add(TouTiao.ImagesMd5.MD5, c.Md5, isStringValue: false);
-            p.Add(TouTiao.ImagesMd5.Extension, c.Extension, isStringValue: false);
+            p.Add(TouTiao.ImagesMd5.MaterialId, c.MaterialId, false);
+            p.Add(TouTiao.ImagesMd5.Id, c.Id, false);
+            p.Add(TouTiao.ImagesMd5.MD5, c.Md5, false);
+            p.Add(TouTiao.ImagesMd5.Extension, c.Extension, false);
             return p;
         }
 
@@ -321,11 +321,11 @@ namespace Prilarix.Data.V3.Toutiao
         private Parameter[] CreateVideoMd5Parameters(VideoMd5Info c)
         {
             var p = new ParameterArray();
-            p.Add(TouTiao.VideosMd5.MaterialId, c.MaterialId, isStringValue: false);
-            p.Add(TouTiao.VideosMd5.Id, c.Id, isStringValue: false);
-            p.Add(TouTiao.VideosMd5.MD5, c.Md5, isStringValue: false);
-            p.Add(TouTiao.VideosMd5.Extension, c.Extension, isStringValue: false);
-            p.Add(TouTiao.VideosMd5.CoverExtension, c.CoverExtension, isStringValue: false);
+            p.Add(TouTiao.VideosMd5.MaterialId, c.MaterialId, false);
+            p.Add(TouTiao.VideosMd5.Id, c.Id, false);
+            p.Add(TouTiao.VideosMd5.MD5, c.Md5, false);
+            p.Add(TouTiao.VideosMd5.Extension, c.Extension, false);
+            p.Add(TouTiao.VideosMd5.CoverExtension, c.CoverExtension, false);
             return p.ToArray();
         }
 

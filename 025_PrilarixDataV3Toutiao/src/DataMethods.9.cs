@@ -15,7 +15,7 @@ namespace Prilarix.Data.V3.Toutiao
         {
             // The identity set has only group, plan id and name, none of the day's counts, so it
             // stays the same for every daily report of the same plan.
-            Prilarix.ParameterArray pms = new Prilarix.ParameterArray();
+            ParameterArray pms = new ParameterArray();
 			pms.Add(Prilarix.Data.V3.TouTiao.PlanList.GroupId, planReport.GroupId);
 			pms.Add(Prilarix.Data.V3.TouTiao.PlanList.PlanId, planReport.PlanId);
 			pms.Add(Prilarix.Data.V3.TouTiao.PlanList.PlanName, planReport.PlanName);
@@ -24,8 +24,8 @@ namespace Prilarix.Data.V3.Toutiao
 			planParameters = pms;
 			// Year, month, day and week all come from this one parsed date, so the report row is
 			// keyed by plan id plus these parts rather than by the raw date value.
-			Prilarix.Common.MDate date = Prilarix.Common.Tools.GetDate(planReport.Date);
-            Prilarix.ParameterArray parms = new Prilarix.ParameterArray();
+			MDate date = Tools.GetDate(planReport.Date);
+            ParameterArray parms = new ParameterArray();
 			// Only PlanId links this row back to the identity set. GroupId and PlanName are not
 			// repeated here.
 			parms.Add(Prilarix.Data.V3.TouTiao.PlanReport.PlanId, planReport.PlanId);

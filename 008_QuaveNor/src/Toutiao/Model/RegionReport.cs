@@ -11,236 +11,236 @@ namespace QuaveNor.Toutiao.Model
     {
         public long AccountId { get; set; }
 
-        public long Active { get; set; }
+        public int Active { get; set; }
 
-        public long AdvancedCreativeCounselClick { get; set; }
+        public int AdvancedCreativeCounselClick { get; set; }
 
-        public long AdvancedCreativeCouponAddition { get; set; }
+        public int AdvancedCreativeCouponAddition { get; set; }
 
-        public long AdvancedCreativeFormClick { get; set; }
+        public int AdvancedCreativeFormClick { get; set; }
 
-        public long AdvancedCreativeFormSubmit { get; set; }
+        public int AdvancedCreativeFormSubmit { get; set; }
 
-        public long AdvancedCreativePhoneClick { get; set; }
+        public int AdvancedCreativePhoneClick { get; set; }
 
-        public long ApprovalCount { get; set; }
+        public int ApprovalCount { get; set; }
 
-        public long AttributionActivePay7dPerCount { get; set; }
+        public int AttributionActivePay7dPerCount { get; set; }
 
-        public long AttributionConvert { get; set; }
+        public int AttributionConvert { get; set; }
 
-        public long AttributionDeepConvert { get; set; }
+        public int AttributionDeepConvert { get; set; }
 
-        public long AttributionGamePay7dCount { get; set; }
+        public int AttributionGamePay7dCount { get; set; }
 
-        public long AttributionNextDayOpenCnt { get; set; }
+        public int AttributionNextDayOpenCnt { get; set; }
 
-        public long AttributionWechatFirstPay30dCount { get; set; }
+        public int AttributionWechatFirstPay30dCount { get; set; }
 
-        public long AttributionWechatLogin30dCount { get; set; }
+        public int AttributionWechatLogin30dCount { get; set; }
 
         public double AttributionWechatPay30dAmount { get; set; }
 
         public double AveragePlayTimePerPlay { get; set; }
 
-        public long Button { get; set; }
+        public int Button { get; set; }
 
-        public long CardShow { get; set; }
+        public int CardShow { get; set; }
 
         public string CityName { get; set; }
 
-        public long Click { get; set; }
+        public int Click { get; set; }
 
-        public long ClickCallDy { get; set; }
+        public int ClickCallDy { get; set; }
 
-        public long ClickDownload { get; set; }
+        public int ClickDownload { get; set; }
 
-        public long ClickInstall { get; set; }
+        public int ClickInstall { get; set; }
 
-        public long ClickLandingPage { get; set; }
+        public int ClickLandingPage { get; set; }
 
-        public long ClickShopwindow { get; set; }
+        public int ClickShopwindow { get; set; }
 
-        public long ClickWebsite { get; set; }
+        public int ClickWebsite { get; set; }
 
-        public long Comment { get; set; }
+        public int Comment { get; set; }
 
-        public long CommuteFirstPayCount { get; set; }
+        public int CommuteFirstPayCount { get; set; }
 
-        public long Consult { get; set; }
+        public int Consult { get; set; }
 
-        public long ConsultEffective { get; set; }
+        public int ConsultEffective { get; set; }
 
-        public long Conv { get; set; }
+        public int Conv { get; set; }
 
         public double Cost { get; set; }
 
-        public long Coupon { get; set; }
+        public int Coupon { get; set; }
 
-        public long CouponSinglePage { get; set; }
+        public int CouponSinglePage { get; set; }
 
         public DateTime Date { get; set; }
 
-        public long DeepConv { get; set; }
+        public int DeepConv { get; set; }
 
         public int Device { get; set; }
 
-        public long Display { get; set; }
+        public int Display { get; set; }
 
-        public long Download { get; set; }
+        public int Download { get; set; }
 
-        public long DownloadFinish { get; set; }
+        public int DownloadFinish { get; set; }
 
-        public long DownloadStart { get; set; }
+        public int DownloadStart { get; set; }
 
-        public long FirstOrderCount { get; set; }
+        public int FirstOrderCount { get; set; }
 
-        public long FirstRentalOrderCount { get; set; }
+        public int FirstRentalOrderCount { get; set; }
 
-        public long Follow { get; set; }
+        public int Follow { get; set; }
 
-        public long Form { get; set; }
+        public int Form { get; set; }
 
-        public long GameAddiction { get; set; }
+        public int GameAddiction { get; set; }
 
-        public long GamePayCount { get; set; }
+        public int GamePayCount { get; set; }
 
         public long GroupId { get; set; }
 
         public string GroupName { get; set; }
 
-        public long HomeVisited { get; set; }
+        public int HomeVisited { get; set; }
 
-        public long IesChallengeClick { get; set; }
+        public int IesChallengeClick { get; set; }
 
-        public long IesMusicClick { get; set; }
+        public int IesMusicClick { get; set; }
 
-        public long InAppCart { get; set; }
+        public int InAppCart { get; set; }
 
-        public long InAppDetailUv { get; set; }
+        public int InAppDetailUv { get; set; }
 
-        public long InAppOrder { get; set; }
+        public int InAppOrder { get; set; }
 
         public long InAppPay { get; set; }
 
-        public long InAppUv { get; set; }
+        public int InAppUv { get; set; }
 
-        public long InstallFinish { get; set; }
+        public int InstallFinish { get; set; }
 
-        public long Like { get; set; }
+        public int Like { get; set; }
 
-        public long LiveComponentClickCount { get; set; }
+        public int LiveComponentClickCount { get; set; }
 
         public double LiveComponentClickRate { get; set; }
 
-        public long LiveFansClubJoinCnt { get; set; }
+        public int LiveFansClubJoinCnt { get; set; }
 
-        public long LiveWatchOneMinuteCount { get; set; }
+        public int LiveWatchOneMinuteCount { get; set; }
 
-        public long LoanCompletion { get; set; }
+        public int LoanCompletion { get; set; }
 
-        public long LoanCredit { get; set; }
+        public int LoanCredit { get; set; }
 
-        public long LocationClick { get; set; }
+        public int LocationClick { get; set; }
 
-        public long Lottery { get; set; }
+        public int Lottery { get; set; }
 
-        public long LubanLiveClickProductCnt { get; set; }
+        public int LubanLiveClickProductCnt { get; set; }
 
-        public long LubanLiveCommentCnt { get; set; }
+        public int LubanLiveCommentCnt { get; set; }
 
-        public long LubanLiveEnterCnt { get; set; }
+        public int LubanLiveEnterCnt { get; set; }
 
-        public long LubanLiveFollowCnt { get; set; }
+        public int LubanLiveFollowCnt { get; set; }
 
         public double LubanLiveGiftAmount { get; set; }
 
-        public long LubanLiveGiftCnt { get; set; }
+        public int LubanLiveGiftCnt { get; set; }
 
-        public long LubanLivePayOrderCount { get; set; }
+        public int LubanLivePayOrderCount { get; set; }
 
         public double LubanLivePayOrderStatCost { get; set; }
 
-        public long LubanLiveShareCnt { get; set; }
+        public int LubanLiveShareCnt { get; set; }
 
-        public long LubanLiveSlidecartClickCnt { get; set; }
+        public int LubanLiveSlidecartClickCnt { get; set; }
 
-        public long LubanOrderCnt { get; set; }
+        public int LubanOrderCnt { get; set; }
 
         public double LubanOrderRoi { get; set; }
 
         public double LubanOrderStatAmount { get; set; }
 
-        public long MapSearch { get; set; }
+        public int MapSearch { get; set; }
 
-        public long Message { get; set; }
+        public int Message { get; set; }
 
-        public long MessageAction { get; set; }
+        public int MessageAction { get; set; }
 
-        public long PayCount { get; set; }
+        public int PayCount { get; set; }
 
-        public long Phone { get; set; }
+        public int Phone { get; set; }
 
-        public long PhoneConfirm { get; set; }
+        public int PhoneConfirm { get; set; }
 
-        public long PhoneConnect { get; set; }
+        public int PhoneConnect { get; set; }
 
-        public long PhoneEffective { get; set; }
+        public int PhoneEffective { get; set; }
 
         public long PlanId { get; set; }
 
         public string PlanName { get; set; }
 
-        public long Play100FeedBreak { get; set; }
+        public int Play100FeedBreak { get; set; }
 
-        public long Play25FeedBreak { get; set; }
+        public int Play25FeedBreak { get; set; }
 
-        public long Play50FeedBreak { get; set; }
+        public int Play50FeedBreak { get; set; }
 
-        public long Play75FeedBreak { get; set; }
+        public int Play75FeedBreak { get; set; }
 
-        public double PlayDurationSum { get; set; }
+        public long PlayDurationSum { get; set; }
 
-        public long PoiAddressClick { get; set; }
+        public int PoiAddressClick { get; set; }
 
-        public long PoiCollect { get; set; }
+        public int PoiCollect { get; set; }
 
-        public long PreLoanCredit { get; set; }
+        public int PreLoanCredit { get; set; }
 
         public string ProvinceName { get; set; }
 
-        public long Qq { get; set; }
+        public int Qq { get; set; }
 
-        public long Redirect { get; set; }
+        public int Redirect { get; set; }
 
-        public long RedirectToShop { get; set; }
+        public int RedirectToShop { get; set; }
 
-        public long RegionCode { get; set; }
+        public int RegionCode { get; set; }
 
-        public long Register { get; set; }
+        public int Register { get; set; }
 
-        public long Share { get; set; }
+        public int Share { get; set; }
 
-        public long Shopping { get; set; }
+        public int Shopping { get; set; }
 
-        public long SubmitCertificationCount { get; set; }
+        public int SubmitCertificationCount { get; set; }
 
-        public long TotalPlay { get; set; }
+        public int TotalPlay { get; set; }
 
-        public long ValidPlay { get; set; }
+        public int ValidPlay { get; set; }
 
-        public long View { get; set; }
+        public int View { get; set; }
 
-        public long Vote { get; set; }
+        public int Vote { get; set; }
 
-        public long Wechat { get; set; }
+        public int Wechat { get; set; }
 
-        public long WechatFirstPayCount { get; set; }
+        public int WechatFirstPayCount { get; set; }
 
-        public long WechatLoginCount { get; set; }
+        public int WechatLoginCount { get; set; }
 
         public double WechatPayAmount { get; set; }
 
-        public long WifiPlay { get; set; }
+        public int WifiPlay { get; set; }
     }
 }

@@ -3,10 +3,12 @@ using Prilarix.Common;
 // 百度统计数据
 using System;
 using System.Runtime.CompilerServices;
-using StringLookup = StringResources.ResourceStrings;
 
 namespace Prilarix.Data.V3.SEM
 {
+    using StringLookup = StringResources.ResourceStrings;
+    using SemanticModel = Prilarix.Data.V3.Sem;
+
     public partial class TableReportConvertStatis : Table
     {
         /// <summary>
