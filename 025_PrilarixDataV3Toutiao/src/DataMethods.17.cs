@@ -19,12 +19,12 @@ namespace Prilarix.Data.V3.Toutiao
 			var lst = new List<Parameters>();
 			foreach (var item in infoArray)
 			{
-				lst.Add(item.ToParam());
+				lst.Add(ToRegionReportParameters(item));
 			}
 			// All rows go in one batch Insert call; the result is the stored row count, against
 			// the database chosen by the auth's feed platform.
 			return TouTiao.AccountRegionProvReport.Insert(lst.ToArray())
-			.ExecuteNonQuery(auth.ToFeedPlatform());
+			.ExecuteNonQuery(GetAuth(auth));
 		}
 	}
 }

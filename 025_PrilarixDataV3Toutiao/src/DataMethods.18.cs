@@ -18,7 +18,7 @@ public partial class DataMethods {
         {
             // Year, Month, Day and Week all come from this single GetDate result, so the four date
             // columns always describe the same day.
-            var date = Prilarix.Data.V3.Toutiao.Tools.GetDate(c.Date);
+            var date = Tools.GetDate(c.Date);
             var parameters = new ParameterArray();
             parameters.Add(TouTiao.AccountRegionProvReport.AccountId,new Nullable<Int64>(c.AccountId));
             parameters.Add(TouTiao.AccountRegionProvReport.RegionCode,new Nullable<Int32>(c.RegionCode));

@@ -18,7 +18,7 @@ namespace Prilarix.Data.V3.Toutiao
             foreach (RegionReport datum in infoArray)
             {
                 ParameterArray p;
-                regions.Add(Convert(datum, out p));
+                regions.Add(BuildGroupRegionProvParams(datum, out p));
                 // Keyed by GroupId, so later reports for the same group overwrite earlier ones and
                 // each group is inserted once.
                 bases[datum.GroupId] = p;

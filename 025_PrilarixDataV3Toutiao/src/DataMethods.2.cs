@@ -245,7 +245,7 @@ namespace Prilarix.Data.V3.Toutiao
                     {
                         // A null is still added, so the InventoryType column is present in the row
                         // even when no types are given.
-                        planFinal.Add(TouTiao.Plan.InventoryType, null);
+                        planFinal.Add(TouTiao.Plan.InventoryType, (int[])null);
                     }
                 }
 
@@ -440,18 +440,18 @@ namespace Prilarix.Data.V3.Toutiao
             // updated group id.
             foreach (PlanIdeaInfo planIdeaInfo in infoArray)
             {
-                planIdea.Add(insertOne(planIdeaInfo,
-                    out var idIdeasArr, out var idImagesArr, out var idTitlesArr, out var idCommerceCardsArr, out var idPromotionCardsArr, out var idCreatives));
+                planIdea.Add(MakeParameterArray(planIdeaInfo,
+                    out var idImagesArr, out var idTitlesArr, out var idCommerceCardsArr, out var idIdeasArr, out var idPromotionCardsArr, out var idCreatives));
 
                 // Each out array is converted to Parameters and appended, so rows from all items
                 // end up together in one list per table.
-                idea.AddRange(idIdeasArr.Select(ParameterArray.ToParameters));
-                planIdeaImages.AddRange(idImagesArr.Select(ParameterArray.ToParameters));
-                planIdeaTitles.AddRange(idTitlesArr.Select(ParameterArray.ToParameters));
-                planIdeaCommerceCards.AddRange(idCommerceCardsArr.Select(ParameterArray.ToParameters));
-                planIdeaPromotionCards.AddRange(idPromotionCardsArr.Select(ParameterArray.ToParameters));
+                idea.AddRange(idIdeasArr.Select(p => (Parameters)p));
+                planIdeaImages.AddRange(idImagesArr.Select(p => (Parameters)p));
+                planIdeaTitles.AddRange(idTitlesArr.Select(p => (Parameters)p));
+                planIdeaCommerceCards.AddRange(idCommerceCardsArr.Select(p => (Parameters)p));
+                planIdeaPromotionCards.AddRange(idPromotionCardsArr.Select(p => (Parameters)p));
                 
-                ideaCreatives.AddRange(idCreatives.Select(ParameterArray.ToParameters));
+                ideaCreatives.AddRange(idCreatives.Select(p => (Parameters)p));
             }
 
             // The flag starts true so that an empty list is skipped and does not count as a

@@ -15,7 +15,7 @@ namespace Prilarix.Data.V3.Toutiao
             foreach (var region in infoArray)
             {
                 ParameterArray planParameters;
-                listAll.Add(BuildRegionProvParameters(region, out planParameters));
+                listAll.Add(BuildRegionProvReportParameters(region, out planParameters));
                 // Keyed by PlanId, so when several regions share a plan, the last region's plan
                 // parameters win and each plan is written once.
                 listPr[region.PlanId] = planParameters;

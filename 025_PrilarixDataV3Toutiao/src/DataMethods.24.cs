@@ -20,7 +20,7 @@ namespace Prilarix.Data.V3.Toutiao
             var groupValues = new Dictionary<long, Parameters>();
             foreach (var regionReport in infoArray)
             {
-                itemValues.Add((Parameters)BuildRegionReportParameters(regionReport, out ParameterArray group));
+                itemValues.Add((Parameters)BuildGroupRegionReportParameters(regionReport, out ParameterArray group));
                 // Keyed by GroupId so a group shared by several reports is sent once; the last
                 // report's group parameters win.
                 groupValues[regionReport.GroupId] = (Parameters)group;

@@ -18,16 +18,16 @@ namespace Prilarix.Data.V3.Toutiao
             foreach (RegionReport item in infoArray)
             {
                 ParameterArray planparam;
-                array.Add((Parameters)RegionReportRecord(item, out planparam));
+                array.Add((Parameters)BuildPlanRegionReportParameters(item, out planparam));
                 // Keyed by PlanId, so rows sharing a plan keep only the last row's plan parameters
                 // and each plan is written once.
                 dictionary[item.PlanId] = (Parameters)planparam;
             }
             // Plans are saved before the regional rows; a negative result from the plan insert
             // skips the report insert and yields -1.
-            if (TouTiao.PlanList.InsertIgnoreNull(dictionary.Values.ToArray()).ExecuteNonQuery(_AuthToLogin(auth)) >= 0)
+            if (TouTiao.PlanList.InsertIgnoreNull(dictionary.Values.ToArray()).ExecuteNonQuery(GetAuth(auth)) >= 0)
             {
-                return TouTiao.PlanRegionReport.Insert(array.ToArray()).ExecuteNonQuery(_AuthToLogin(auth));
+                return TouTiao.PlanRegionReport.Insert(array.ToArray()).ExecuteNonQuery(GetAuth(auth));
             }
             return -1;
         }

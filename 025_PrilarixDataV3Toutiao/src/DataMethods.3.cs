@@ -165,8 +165,8 @@ namespace Prilarix.Data.V3.Toutiao
                 // This runs after the IdeaList rows for these plans were deleted and re-inserted,
                 // so it reads the new creative ids. Those ids select which Idea rows are deleted
                 // before the fresh Idea rows go in.
-                long[] oldIdeaIds = rdr2.Read().Select(i => i.GetLong(TouTiao.IdeaList.IdeaId)).ToArray();
-                long[] oldIdeaIds2 = rdr2.Read().Select(i => i.GetLong(TouTiao.IdeaList.IdeaId)).ToArray();
+                long[] oldIdeaIds = rdr2.Read().Select(i => i.AsInt64(TouTiao.IdeaList.IdeaId)).ToArray();
+                long[] oldIdeaIds2 = rdr2.Read().Select(i => i.AsInt64(TouTiao.IdeaList.IdeaId)).ToArray();
                 if (isSuccess && ideaIdParams.Count > 0)
                 {
                     isSuccess = TouTiao.Idea.Delete(TouTiao.Idea.IdeaId == oldIdeaIds.Select(i => (Value)i).ToArray()).ExecuteNonQuery(GetDataAuth(auth)) > 0 &&

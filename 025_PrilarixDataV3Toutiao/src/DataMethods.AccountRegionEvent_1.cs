@@ -14,11 +14,11 @@ namespace Prilarix.Data.V3.Toutiao
             List <Parameters> list = new List<Parameters>();
             foreach (RegionReport regionReport in infoArray)
             {
-                list.Add(ToParameters(regionReport));
+                list.Add(GetRegionReportParameters(regionReport));
             }
             // Returns the ExecuteNonQuery count, one per report row, so it is 0 when infoArray is
             // empty; a null infoArray throws before this line.
-            return AccountRegionReport.Insert(list.ToArray()).ExecuteNonQuery(GetConnection(auth));
+            return TouTiao.AccountRegionReport.Insert(list.ToArray()).ExecuteNonQuery(GetConnection(auth));
         }
     }
 }

@@ -160,9 +160,9 @@ namespace Prilarix.Data.V3.Toutiao
             List<Parameters> list5List = new List<Parameters>();
             foreach (var c in infoArray)
             {
-                addPlans.Add(SetPlanValue(auth, c, out ParameterArray list, out List<ParameterArray> list2List, out ParameterArray list3, out List<ParameterArray> list4));
+                addPlans.Add(insertOne(auth, c, out ParameterArray list, out List<ParameterArray> list2List, out ParameterArray list3, out List<ParameterArray> list4));
                 pageLinkUrl.AddRange(list2List.Select(l => (Parameters)l));
-                // SetPlanValue may return null for the material-targeting set; only non-null sets
+                // insertOne may return null for the material-targeting set; only non-null sets
                 // are queued.
                 if (list3 != null)
                     dpa.Add(list3);
@@ -208,7 +208,7 @@ namespace Prilarix.Data.V3.Toutiao
             List<string> deletePlanGeolocationMd5s = new List<string>();
             List<Command> cmds = new List<Command>();
             //查询指定广告计划的出价方式
-            var bidTypeCol = TouTiao.Plan.Select(TouTiao.Plan.PlanId, TouTiao.Plan.BidType).SetWhere(TouTiao.PlanList.PlanId == plans.Select(p => (Value)p.PlanId).ToArray());
+            var bidTypeCol = TouTiao.Plan.Select(TouTiao.Plan.PlanId, TouTiao.Plan.BidType).Copy(TouTiao.PlanList.PlanId == plans.Select(p => (Value)p.PlanId).ToArray());
             var bidTypeReader = bidTypeCol.ExecuteDataReader(auth.ToMySql());
             Dictionary<long, int?[]> bidTypes = new Dictionary<long, int?[]>();
             foreach (var item in bidTypeReader.Read())
@@ -220,7 +220,7 @@ namespace Prilarix.Data.V3.Toutiao
             foreach (var c in plans)
             {
                 // The targeting fields are copied into an AudienceItem and set on the plan before
-                // SetPlanValue runs, so the stored plan values are built from this audience.
+                // insertOne runs, so the stored plan values are built from this audience.
                 AudienceItem audience = new AudienceItem();
                 audience.Ac = c.Ac;
                 audience.District = c.District;
@@ -259,7 +259,7 @@ namespace Prilarix.Data.V3.Toutiao
                 audience.HideIfExists = c.HideIfExists;
                 c.Audience = audience;
 
-                ParameterArray pars = SetPlanValue(auth, c, out ParameterArray list, out List<ParameterArray> pageLinkUrl, out ParameterArray dpa, out List<ParameterArray> geoLocation);
+                ParameterArray pars = insertOne(auth, c, out ParameterArray list, out List<ParameterArray> pageLinkUrl, out ParameterArray dpa, out List<ParameterArray> geoLocation);
                 // A count of 1 or less means the set holds no more than one column, so no update
                 // is queued for it.
                 if (pars.Count > 1)
