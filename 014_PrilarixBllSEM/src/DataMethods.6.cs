@@ -109,7 +109,7 @@ namespace Prilarix.BllSEM
                 // change the result.
                 TabsList.Insert(ps3.ToArray()).ExecuteNonQuery(GetDbIndex(auth));
                 // The returned count comes only from the Keyword insert.
-                return Keyword.Insert(ps.ToArray()).ExecuteNonQuery(GetDbIndex(auth));
+                return Sem.Keyword.Insert(ps.ToArray()).ExecuteNonQuery(GetDbIndex(auth));
             }
             else
             {
@@ -129,7 +129,7 @@ namespace Prilarix.BllSEM
                 // BuildKeywordParameters fills pa as an out parameter during this call, so it must
                 // run before pa is used on the next line. The tab row (pa1) is built but never
                 // used in an update.
-                cmds.Add(Keyword.UpdateIgnoreNull(BuildKeywordParameters(data, out pa, out pa1, true), Keyword.KeywordId == data.KeywordId));
+                cmds.Add(Sem.Keyword.UpdateIgnoreNull(BuildKeywordParameters(data, out pa, out pa1, true), Sem.Keyword.KeywordId == data.KeywordId));
                 cmds.Add(ReportTables.KeywordList.UpdateIgnoreNull(pa, ReportTables.KeywordList.KeywordId == data.KeywordId));
                 if (SDK.Config.IsDeWeight)
                 {
@@ -147,9 +147,9 @@ namespace Prilarix.BllSEM
             WhereBuilder wb = null;
             if (datas.Length > 0)
             {
-                wb = Keyword.KeywordId == datas;
+                wb = Sem.Keyword.KeywordId == datas;
             }
-            return Keyword.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
+            return Sem.Keyword.Delete(wb).ExecuteNonQuery(GetDbIndex(auth));
         }
 
         /// <summary>
@@ -183,56 +183,56 @@ namespace Prilarix.BllSEM
             }
 
             ParameterArray keywordParameter = new ParameterArray();
-            keywordParameter.Add(Keyword.KeywordId, keyword.KeywordId);
+            keywordParameter.Add(Sem.Keyword.KeywordId, keyword.KeywordId);
             // Repeat is derived from the keyword text by MyMD5.GetRepeatTag.
-            keywordParameter.Add(Keyword.Repeat, MyMD5.GetRepeatTag(keyword.Keyword));
-            keywordParameter.Add(Keyword.Price, keyword.Price);
-            keywordParameter.Add(Keyword.MobileDestinationUrl, keyword.MobileDestinationUrl);
-            keywordParameter.Add(Keyword.MatchType, keyword.MatchType);
-            keywordParameter.Add(Keyword.Pause, keyword.Pause);
-            keywordParameter.Add(Keyword.Status, keyword.Status);
-            keywordParameter.Add(Keyword.PcDestinationUrl, keyword.PcDestinationUrl);
-            keywordParameter.Add(Keyword.PcQuality, keyword.PcQuality);
-            keywordParameter.Add(Keyword.PhraseType, keyword.PhraseType);
-            keywordParameter.Add(Keyword.WmatchPrefer, keyword.WmatchPrefer);
-            keywordParameter.Add(Keyword.PcReliable, keyword.PcReliable);
-            keywordParameter.Add(Keyword.PcReason, keyword.PcReason);
-            keywordParameter.Add(Keyword.PcScale, keyword.PcScale);
-            keywordParameter.Add(Keyword.MobileQuality, keyword.MobileQuality);
-            keywordParameter.Add(Keyword.MobileReliable, keyword.MobileReliable);
-            keywordParameter.Add(Keyword.MobileReason, keyword.MobileReason);
-            keywordParameter.Add(Keyword.MobileScale, keyword.MobileScale);
-            keywordParameter.Add(Keyword.Tabs, keyword.Tabs);
-            keywordParameter.Add(Keyword.LeftPriceGuide, keyword.LeftPriceGuide);
-            keywordParameter.Add(Keyword.Left3PriceGuide, keyword.Left3PriceGuide);
-            keywordParameter.Add(Keyword.MPriceGuide, keyword.MPriceGuide);
+            keywordParameter.Add(Sem.Keyword.Repeat, MyMD5.GetRepeatTag(keyword.Keyword));
+            keywordParameter.Add(Sem.Keyword.Price, keyword.Price);
+            keywordParameter.Add(Sem.Keyword.MobileDestinationUrl, keyword.MobileDestinationUrl);
+            keywordParameter.Add(Sem.Keyword.MatchType, keyword.MatchType);
+            keywordParameter.Add(Sem.Keyword.Pause, keyword.Pause);
+            keywordParameter.Add(Sem.Keyword.Status, keyword.Status);
+            keywordParameter.Add(Sem.Keyword.PcDestinationUrl, keyword.PcDestinationUrl);
+            keywordParameter.Add(Sem.Keyword.PcQuality, keyword.PcQuality);
+            keywordParameter.Add(Sem.Keyword.PhraseType, keyword.PhraseType);
+            keywordParameter.Add(Sem.Keyword.WmatchPrefer, keyword.WmatchPrefer);
+            keywordParameter.Add(Sem.Keyword.PcReliable, keyword.PcReliable);
+            keywordParameter.Add(Sem.Keyword.PcReason, keyword.PcReason);
+            keywordParameter.Add(Sem.Keyword.PcScale, keyword.PcScale);
+            keywordParameter.Add(Sem.Keyword.MobileQuality, keyword.MobileQuality);
+            keywordParameter.Add(Sem.Keyword.MobileReliable, keyword.MobileReliable);
+            keywordParameter.Add(Sem.Keyword.MobileReason, keyword.MobileReason);
+            keywordParameter.Add(Sem.Keyword.MobileScale, keyword.MobileScale);
+            keywordParameter.Add(Sem.Keyword.Tabs, keyword.Tabs);
+            keywordParameter.Add(Sem.Keyword.LeftPriceGuide, keyword.LeftPriceGuide);
+            keywordParameter.Add(Sem.Keyword.Left3PriceGuide, keyword.Left3PriceGuide);
+            keywordParameter.Add(Sem.Keyword.MPriceGuide, keyword.MPriceGuide);
 
-            keywordParameter.Add(Keyword.Opt, keyword.Opt);
-            keywordParameter.Add(Keyword.NegativeReason, keyword.NegativeReason);
-            keywordParameter.Add(Keyword.DeeplinkUrl, keyword.DeeplinkUrl);
-            keywordParameter.Add(Keyword.MobileStatus, keyword.MobileStatus);
-            keywordParameter.Add(Keyword.Cause, keyword.Cause);
-            keywordParameter.Add(Keyword.PcLowestPrice, keyword.PcLowestPrice);
-            keywordParameter.Add(Keyword.WildcardTag, keyword.WildcardTag);
-            keywordParameter.Add(Keyword.TagCause, keyword.TagCause);
-            keywordParameter.Add(Keyword.MiniProgramUrl, keyword.MiniProgramUrl);
-            keywordParameter.Add(Keyword.MobileLowestPrice, keyword.MobileLowestPrice);
-            keywordParameter.Add(Keyword.PcDestinationUrl, keyword.Url);
-            keywordParameter.Add(Keyword.MobileDestinationUrl, keyword.MobileUrl);
-            keywordParameter.Add(Keyword.IsShow, keyword.IsShow);
+            keywordParameter.Add(Sem.Keyword.Opt, keyword.Opt);
+            keywordParameter.Add(Sem.Keyword.NegativeReason, keyword.NegativeReason);
+            keywordParameter.Add(Sem.Keyword.DeeplinkUrl, keyword.DeeplinkUrl);
+            keywordParameter.Add(Sem.Keyword.MobileStatus, keyword.MobileStatus);
+            keywordParameter.Add(Sem.Keyword.Cause, keyword.Cause);
+            keywordParameter.Add(Sem.Keyword.PcLowestPrice, keyword.PcLowestPrice);
+            keywordParameter.Add(Sem.Keyword.WildcardTag, keyword.WildcardTag);
+            keywordParameter.Add(Sem.Keyword.TagCause, keyword.TagCause);
+            keywordParameter.Add(Sem.Keyword.MiniProgramUrl, keyword.MiniProgramUrl);
+            keywordParameter.Add(Sem.Keyword.MobileLowestPrice, keyword.MobileLowestPrice);
+            keywordParameter.Add(Sem.Keyword.PcDestinationUrl, keyword.Url);
+            keywordParameter.Add(Sem.Keyword.MobileDestinationUrl, keyword.MobileUrl);
+            keywordParameter.Add(Sem.Keyword.IsShow, keyword.IsShow);
 
             // Local server time from DateTime.Now, not UTC.
-            keywordParameter.Add(Keyword.UpdateTime, DateTime.Now);
-            keywordParameter.Add(Keyword.PriceType, keyword.PriceType);
-            keywordParameter.Add(Keyword.IsBackInsert, keyword.IsBackInsert);
-            keywordParameter.Add(Keyword.BackInsertReason, keyword.BackInsertReason);
-            keywordParameter.Add(Keyword.CantShowReason, keyword.CantShowReason);
+            keywordParameter.Add(Sem.Keyword.UpdateTime, DateTime.Now);
+            keywordParameter.Add(Sem.Keyword.PriceType, keyword.PriceType);
+            keywordParameter.Add(Sem.Keyword.IsBackInsert, keyword.IsBackInsert);
+            keywordParameter.Add(Sem.Keyword.BackInsertReason, keyword.BackInsertReason);
+            keywordParameter.Add(Sem.Keyword.CantShowReason, keyword.CantShowReason);
             // This is the byte length of the trimmed keyword under Encoding.Default, which on .NET
             // Framework is the machine's ANSI code page. For example, "shoes " trims to 5
             // characters and gives 5 bytes in a single-byte code page. A CJK character usually
             // counts 2 bytes in a double-byte code page, so the same text can give a different
             // count on another machine. A null or empty keyword stores null.
-            keywordParameter.Add(Keyword.KeyWordCount, !(string.IsNullOrEmpty(keyword.Keyword)) ? System.Text.Encoding.Default.GetByteCount(keyword.Keyword.Trim()) : new int?(), update);
+            keywordParameter.Add(Sem.Keyword.KeyWordCount, !(string.IsNullOrEmpty(keyword.Keyword)) ? System.Text.Encoding.Default.GetByteCount(keyword.Keyword.Trim()) : new int?(), update);
 
             return keywordParameter;
         }
@@ -262,55 +262,55 @@ namespace Prilarix.BllSEM
             Command c = ReportTables.KeywordList.Select(
                                 ReportTables.KeywordList.KeywordId,
                                 ReportTables.KeywordList.Keyword,
-                                Keyword.KeyWordCount,
-                                Keyword.Repeat,
-                                Keyword.PriceType,
-                                Keyword.Price,
-                                Keyword.PcDestinationUrl,
-                                Keyword.MobileDestinationUrl,
-                                Keyword.MatchType,
-                                Keyword.Pause,
-                                Keyword.Status,
-                                Keyword.PhraseType,
-                                Keyword.PcQuality,
-                                Keyword.PcReliable,
-                                Keyword.PcReason,
-                                Keyword.MobileQuality,
-                                Keyword.MobileReliable,
-                                Keyword.MobileReason,
-                                Keyword.WmatchPrefer,
-                                Keyword.Tabs,
-                                Keyword.MiniProgramUrl,
-                                Keyword.LeftPriceGuide,
-                                Keyword.Left3PriceGuide,
-                                Keyword.MPriceGuide,
-                                Keyword.PcScale,
-                                Keyword.MobileScale,
-                                Keyword.UpdateTime,
-                                Keyword.DeeplinkUrl,
-                                Keyword.PcLowestPrice,
-                                Keyword.MobileLowestPrice,
-                                Keyword.MobileStatus,
-                                Keyword.Cause,
-                                Keyword.WildcardTag,
-                                Keyword.TagCause,
-                                Keyword.IsShow,
-                                Keyword.Opt,
-                                Keyword.NegativeReason,
-                                Keyword.IsBackInsert,
-                                Keyword.BackInsertReason,
-                                Keyword.CantShowReason,
+                                Sem.Keyword.KeyWordCount,
+                                Sem.Keyword.Repeat,
+                                Sem.Keyword.PriceType,
+                                Sem.Keyword.Price,
+                                Sem.Keyword.PcDestinationUrl,
+                                Sem.Keyword.MobileDestinationUrl,
+                                Sem.Keyword.MatchType,
+                                Sem.Keyword.Pause,
+                                Sem.Keyword.Status,
+                                Sem.Keyword.PhraseType,
+                                Sem.Keyword.PcQuality,
+                                Sem.Keyword.PcReliable,
+                                Sem.Keyword.PcReason,
+                                Sem.Keyword.MobileQuality,
+                                Sem.Keyword.MobileReliable,
+                                Sem.Keyword.MobileReason,
+                                Sem.Keyword.WmatchPrefer,
+                                Sem.Keyword.Tabs,
+                                Sem.Keyword.MiniProgramUrl,
+                                Sem.Keyword.LeftPriceGuide,
+                                Sem.Keyword.Left3PriceGuide,
+                                Sem.Keyword.MPriceGuide,
+                                Sem.Keyword.PcScale,
+                                Sem.Keyword.MobileScale,
+                                Sem.Keyword.UpdateTime,
+                                Sem.Keyword.DeeplinkUrl,
+                                Sem.Keyword.PcLowestPrice,
+                                Sem.Keyword.MobileLowestPrice,
+                                Sem.Keyword.MobileStatus,
+                                Sem.Keyword.Cause,
+                                Sem.Keyword.WildcardTag,
+                                Sem.Keyword.TagCause,
+                                Sem.Keyword.IsShow,
+                                Sem.Keyword.Opt,
+                                Sem.Keyword.NegativeReason,
+                                Sem.Keyword.IsBackInsert,
+                                Sem.Keyword.BackInsertReason,
+                                Sem.Keyword.CantShowReason,
                                 Column.ToValue(0)
                             );
 
             // The inner join copies only keywords present in both KeywordList and Keyword.
-            c.InnerJoin(KeywordList, Keyword, new ColumnPair(ReportTables.KeywordList.KeywordId, Keyword.KeywordId));
+            c.InnerJoin(KeywordList, Keyword, new ColumnPair(ReportTables.KeywordList.KeywordId, Sem.Keyword.KeywordId));
 
             if (datas.Length > 0)
             {
                 // The ids are converted with ToValue here. The other filters in this file compare
                 // the raw long array directly.
-                c.WhereBuilder = (Keyword.KeywordId == datas.Select(i => i.ToValue()).ToArray());
+                c.WhereBuilder = (Sem.Keyword.KeywordId == datas.Select(i => i.ToValue()).ToArray());
             }
 
             return KeywordEditor.InsertSelect(new SqlColumn[] {

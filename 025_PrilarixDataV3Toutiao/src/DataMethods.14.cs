@@ -11,7 +11,7 @@ namespace Prilarix.Data.V3.Toutiao
         /// traces and profiles.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private ParameterArray GetKeywordParameter(KeywordReport k, out ParameterArray key)
+        private ParameterArray GetKeywordParameter(QuaveNor.Toutiao.Model.KeywordReport k, out ParameterArray key)
         {
             ParameterArray pa = new ParameterArray();
             // Zero plan and group ids go into the lookup key as null, not 0, so a record without a

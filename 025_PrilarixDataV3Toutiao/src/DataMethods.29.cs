@@ -162,16 +162,16 @@ namespace Prilarix.Data.V3.Toutiao {
         /// Maps each "wordId_planId" pair of the given reports to its stored keyword id. Pairs with
         /// no stored keyword are simply absent from the result.
         /// </summary>
-        public Dictionary<string, long> SelectKeywordIds(Auth auth, KeywordReport[] infoArray) {
+        public Dictionary<string, long> SelectKeywordIds(Auth auth, QuaveNor.Toutiao.Model.KeywordReport[] infoArray) {
             Dictionary<string, long> result = new Dictionary<string, long>();
             Command cmd = TouTiao.KeywordList.Select(TouTiao.KeywordList.KeywordId, TouTiao.KeywordList.WordId, TouTiao.KeywordList.PlanId);
             // Looks up keyword ids in batches of 800 reports, so each query's OR list stays
             // bounded.
-            foreach (List<KeywordReport> lst in ListSplitHelper<KeywordReport>.SplitByCount(infoArray.ToList(), 800)) {
+            foreach (List<QuaveNor.Toutiao.Model.KeywordReport> lst in ListSplitHelper<QuaveNor.Toutiao.Model.KeywordReport>.SplitByCount(infoArray.ToList(), 800)) {
                 // A fresh condition for each batch, so one batch's plan/word pairs don't carry
                 // over into the next batch's query.
                 cmd.WhereBuilder = new WhereBuilder();
-                foreach (KeywordReport keyword in lst) {
+                foreach (QuaveNor.Toutiao.Model.KeywordReport keyword in lst) {
                     // A row matches on plan id and word id together. The same word id under
                     // different plans gives different keyword ids.
                     cmd.WhereBuilder.Or(TouTiao.KeywordList.PlanId == keyword.PlanId & TouTiao.KeywordList.WordId == keyword.WordId);
