@@ -49,7 +49,7 @@ namespace Prilarix.Data.V3.Toutiao
             // A null DpaProductTarget adds no rows, and an empty array adds none either.
             if (o.DpaProductTarget != null)
             {
-                for (int i = 0; i < o.DpaProductTarget.Length; i++)
+                for (int i = 0; i < o.DpaProductTarget.Count; i++)
                 {
                     ParameterArray planDpaProductTarget = new ParameterArray();
                     {

@@ -278,7 +278,7 @@ namespace Prilarix.Data.V3.Toutiao
             // unless at least one card is sent.
             if (item.CommerceCards != null)
             {
-                for (int i = 0; i < item.CommerceCards.Length; i++)
+                for (int i = 0; i < item.CommerceCards.Count; i++)
                 {
                     var kvp = new ParameterArray();
                     kvp.Add(TouTiao.PlanIdeaCommerceCards.PlanId, item.PlanId);

@@ -98,6 +98,10 @@ namespace QuaveNor.Model
         /// </summary>
         public List<ECarrierType> Carrier { get; set; }
         /// <summary>
+        ///  职业 (as PlanTtInfo.Career; 025 DataMethods copies it)
+        /// </summary>
+        public List<ECareer> Career { get; set; }
+        /// <summary>
         /// 互动、点击
         /// </summary>
         public List<long> AdTag { get; set; }

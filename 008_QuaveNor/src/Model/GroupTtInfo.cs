@@ -82,5 +82,20 @@ namespace QuaveNor.Model
         ///     推广目的
         /// </summary>
         public EMarketingPurpose? MarketingPurpose { get; set; }
+
+        /// <summary>
+        ///     The platform's modify-time stamp of the group, as GroupTtEdit carries it (025 DataMethods stores it in Group.ModifyTime)
+        /// </summary>
+        public string ModifyTime { get; set; }
+
+        /// <summary>
+        ///     广告组类型 (as PlanInfo.CampaignType)
+        /// </summary>
+        public int? CampaignType { get; set; }
+
+        /// <summary>
+        ///     The error of an edit of this group; null when it went through (025 DataMethods.EditEvent stores only those)
+        /// </summary>
+        public string Errors { get; set; }
     }
 }
