@@ -245,8 +245,8 @@ namespace Prilarix.BllSEM
         {
             Prilarix.Data.V3.ParameterArray pa = new Prilarix.Data.V3.ParameterArray();
             pa.Add(Prilarix.Data.V3.ReportTables.KeywordUrlList.KeywordId, keyword.KeywordId);
-            pa.Add(Prilarix.Data.V3.ReportTables.KeywordUrlList.PcDestinationUrl, GetUrlHash(keyword.PcDestinationUrl));
-            pa.Add(Prilarix.Data.V3.ReportTables.KeywordUrlList.MobileDestinationUrl, GetUrlHash(keyword.MobileDestinationUrl));
+            pa.Add(Prilarix.Data.V3.ReportTables.KeywordUrlList.PcDestinationUrl, StripQueryString(keyword.PcDestinationUrl));
+            pa.Add(Prilarix.Data.V3.ReportTables.KeywordUrlList.MobileDestinationUrl, StripQueryString(keyword.MobileDestinationUrl));
             return pa;
         }
 
@@ -304,7 +304,7 @@ namespace Prilarix.BllSEM
                             );
 
             // The inner join copies only keywords present in both KeywordList and Keyword.
-            c.InnerJoin(KeywordList, Keyword, new ColumnPair(ReportTables.KeywordList.KeywordId, Sem.Keyword.KeywordId));
+            c.InnerJoin(ReportTables.KeywordList, Sem.Keyword, new ColumnPair(ReportTables.KeywordList.KeywordId, Sem.Keyword.KeywordId));
 
             if (datas.Length > 0)
             {

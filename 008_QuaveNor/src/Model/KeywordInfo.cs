@@ -180,6 +180,18 @@ namespace QuaveNor.Model
         /// 是否会出词 是否在前端词包展示（根据白名单）0否1是
         /// </summary>
         public int? IsShow { get; set; }
+        /// <summary>
+        /// Whether the keyword was written back (Sogou keyword list's IsBackInsert, 0 no 1 yes; 014 DataMethods stores it)
+        /// </summary>
+        public int? IsBackInsert { get; set; }
+        /// <summary>
+        /// Why it was written back (Sem Keyword table's BackInsertReason)
+        /// </summary>
+        public string BackInsertReason { get; set; }
+        /// <summary>
+        /// Why it cannot show (Sem Keyword table's CantShowReason)
+        /// </summary>
+        public string CantShowReason { get; set; }
 
     }
 }
