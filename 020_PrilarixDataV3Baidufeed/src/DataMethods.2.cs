@@ -584,7 +584,7 @@ namespace Prilarix.Data.V3.Baidufeed
             foreach (var item in infoArray)
             {
                 // Rows are built in input order and inserted in one statement.
-                resultList.Add(GetVideoParameters(item));
+                resultList.Add(ToParameter_baiduVideo(item));
             }
             return BaiduFeed.Video.Insert(resultList.ToArray()).ExecuteNonQuery(GetSqlHelper(auth));
         }

@@ -258,7 +258,7 @@ namespace Prilarix.Data.V3.Baidufeed
             }
             // The folder is looked up once, after the null check, so an empty result never touches
             // the material path.
-            var localPath = GetUserMaterialPathEvent(EPlatform.BaiduFeed, QuaveNor.EForderType.IMG);
+            var localPath = GetUserMaterialPathEvent(Prilarix.Common.EPlatform.BaiduFeed, QuaveNor.EForderType.Image);
             List<ImageFileInfo> re = new List<ImageFileInfo>();
             foreach (var item in read.Read())
             {
@@ -474,7 +474,7 @@ namespace Prilarix.Data.V3.Baidufeed
             if (read == null) return new List<VideoFileInfo>();
             // The path returned here is discarded, so no video record gets a local file path. Only
             // the call itself runs, once per query, before any row is read.
-            GetUserMaterialPathEvent(EPlatform.BaiduFeed, QuaveNor.EForderType.BD_VIDEO);
+            GetUserMaterialPathEvent(Prilarix.Common.EPlatform.BaiduFeed, QuaveNor.EForderType.Video);
 
             List<VideoFileInfo> re = new List<VideoFileInfo>();
             foreach (var item in read.Read())
@@ -683,7 +683,7 @@ namespace Prilarix.Data.V3.Baidufeed
             var rows = new List<Parameters>();
             foreach (var info in datas)
             {
-                rows.Add(ToParameter_baiduMaterialDeletedImage(info));
+                rows.Add(GetDeletedImageParameters(info));
             }
 
             // Rows go to the deleted-image table. This only records them and does not delete the
