@@ -539,8 +539,8 @@ namespace Prilarix.Data.V3.Baidufeed
 
 
             // When TransFrom is 2, 90 is appended to the trans types. Then every trans type that
-            // is also in TRANS_TYPE_1004 is appended to the deep trans types. For example, if the
-            // trans types are [3] and TRANS_TYPE_1004 contains 90 but not 3, the trans types
+            // is also in values (the trans types the constructor lists) is appended to the deep trans types. For example, if the
+            // trans types are [3] and values contains 90 but not 3, the trans types
             // become [3, 90] and 90 is added to the deep list.
             if (item.TransFrom == 2)
             {
@@ -552,7 +552,7 @@ namespace Prilarix.Data.V3.Baidufeed
                     if (listDeepTransTypes == null) listDeepTransTypes = new List<int>();
                     // List.Find returns 0 when nothing matches, so a result of 0 means "not in the
                     // set". A type already in the deep list is added again.
-                    var find = TRANS_TYPE_1004.Find(d => d == item2);
+                    var find = System.Array.Find(values, d => d == item2);
                     if (find != 0) listDeepTransTypes.Add(find);
 
                 }
