@@ -416,7 +416,7 @@ namespace Prilarix.Data.V3.Toutiao
             {
                 Parameter[] par;
                 List<ParameterArray> kvps;
-                ideaParams.Add(MakeParameterKvp(item, out par, out kvps));
+                ideaParams.Add(BuildIdeaParameters(item, out par, out kvps));
                 ideaMetarialsParams.AddRange(kvps.Select(p => (Parameters)p));
                 ideaIdInfoParams.Add(par);
             }
