@@ -178,7 +178,7 @@ namespace Prilarix.Data.V3.Kuaishou
             // hold a value.
             return new ReportIndex
             {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = (DateTime)first[KuaiShou.UserAccountReportIndex.ReportStart],
@@ -202,7 +202,7 @@ namespace Prilarix.Data.V3.Kuaishou
             // Both columns get the same timestamp when cDate is null.
             return (KuaiShou.UserAccountReportIndex.Insert(ConvertToParameter(new ReportIndex
             {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = sDate,
@@ -237,7 +237,7 @@ namespace Prilarix.Data.V3.Kuaishou
         public void ResetUpdateTimeStampEvent(Auth auth, EReportType rType)
         {
             // Accounts on any other platform are ignored, so calling this for them has no effect.
-            if (auth.Plat != EPlatform.Kuaishou)
+            if (auth.Plat != QuaveNor.EPlatform.KuaiShou)
             {
                 return;
             }
@@ -277,16 +277,15 @@ namespace Prilarix.Data.V3.Kuaishou
         /// </summary>
         private string GetUserMaterialPath(EPlatform t, EForderType f)
         {
-            return Config.GetUserMaterialPath(t, f);
+            return Prilarix.Data.Config.GetUserMaterialPath((int)t, f);
         }
 
         /// <summary>
-        /// Uses the ConvertData overload for AccountInfo, so account rows and report rows share the
-        /// same conversion entry point.
+        /// The account row of an AccountInfo, as the account insert builds it.
         /// </summary>
         private Parameters ConvertAccountInfo(AccountInfo o)
         {
-            return ConvertData(o);
+            return GetAccountParams(o);
         }
     }
 }

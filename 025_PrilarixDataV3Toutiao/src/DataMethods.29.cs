@@ -162,16 +162,16 @@ namespace Prilarix.Data.V3.Toutiao {
         /// Maps each "wordId_planId" pair of the given reports to its stored keyword id. Pairs with
         /// no stored keyword are simply absent from the result.
         /// </summary>
-        public Dictionary<string, long> SelectKeywordIds(Auth auth, KeywordReport[] infoArray) {
+        public Dictionary<string, long> SelectKeywordIds(Auth auth, QuaveNor.Toutiao.Model.KeywordReport[] infoArray) {
             Dictionary<string, long> result = new Dictionary<string, long>();
             Command cmd = TouTiao.KeywordList.Select(TouTiao.KeywordList.KeywordId, TouTiao.KeywordList.WordId, TouTiao.KeywordList.PlanId);
             // Looks up keyword ids in batches of 800 reports, so each query's OR list stays
             // bounded.
-            foreach (List<KeywordReport> lst in ListSplitHelper<KeywordReport>.SplitByCount(infoArray.ToList(), 800)) {
+            foreach (List<QuaveNor.Toutiao.Model.KeywordReport> lst in ListSplitHelper<QuaveNor.Toutiao.Model.KeywordReport>.SplitByCount(infoArray.ToList(), 800)) {
                 // A fresh condition for each batch, so one batch's plan/word pairs don't carry
                 // over into the next batch's query.
                 cmd.WhereBuilder = new WhereBuilder();
-                foreach (KeywordReport keyword in lst) {
+                foreach (QuaveNor.Toutiao.Model.KeywordReport keyword in lst) {
                     // A row matches on plan id and word id together. The same word id under
                     // different plans gives different keyword ids.
                     cmd.WhereBuilder.Or(TouTiao.KeywordList.PlanId == keyword.PlanId & TouTiao.KeywordList.WordId == keyword.WordId);
@@ -244,7 +244,7 @@ namespace Prilarix.Data.V3.Toutiao {
                 // the earlier ones.
                 EReportType key = (EReportType)(int)item[TouTiao.UserAccountReportIndex.Rtype];
                 dic[key] = new ReportIndex {
-                    PlatId = auth.Plat,
+                    PlatId = (int)auth.Plat,
                     AccountId = auth.AccountId,
                     RType = key,
                     ReportStart = (DateTime)item[TouTiao.UserAccountReportIndex.ReportStart],
@@ -276,7 +276,7 @@ namespace Prilarix.Data.V3.Toutiao {
             }
             DataReaderItem item = lst.First();
             return new ReportIndex {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = (DateTime)item[TouTiao.UserAccountReportIndex.ReportStart],
@@ -310,7 +310,7 @@ namespace Prilarix.Data.V3.Toutiao {
             DateTime time = DateTime.Now;
             return TouTiao.UserAccountReportIndex.Insert(
                 ReportIndexParameters(new ReportIndex {
-                    PlatId = auth.Plat,
+                    PlatId = (int)auth.Plat,
                     AccountId = auth.AccountId,
                     RType = data,
                     ReportStart = sDate,
@@ -355,7 +355,7 @@ namespace Prilarix.Data.V3.Toutiao {
         public void ResetUpdateTimeStampEvent(Auth auth, EReportType rType) {
             // Timestamps are reset only for the Toutiaov3 platform. Any other platform returns
             // without touching a table.
-            if (auth.Plat != EPlatform.Toutiaov3) {
+            if (auth.Plat != QuaveNor.EPlatform.TouTiao) {
                 return;
             }
             // Each report type resets both its detail table and its matching Statis table. A type
@@ -420,11 +420,11 @@ namespace Prilarix.Data.V3.Toutiao {
             }
         }
 
-        private Parameters ParametersFrom(AccountInfo info) => AccountParametersFrom(info);
+        private Parameters ParametersFrom(AccountInfo info) => SetAccountInfoValue(info);
         /// <summary>
         /// The update ignores null values, so account fields left null keep their stored values.
         /// </summary>
-        private Command UpdateAccountInfoCommandFrom(AccountInfo info) => TouTiao.Account.UpdateIgnoreNull(AccountParametersFrom(info));
+        private Command UpdateAccountInfoCommandFrom(AccountInfo info) => TouTiao.Account.UpdateIgnoreNull(SetAccountInfoValue(info));
 
         /// <summary>
         /// 获取当前数据源

@@ -110,19 +110,19 @@ namespace Prilarix.Data.V3.Toutiao
                 }
 
 
-                if (imageParam.Count > 0) imageParams.AddRange(imageParam);
+                if (imageParam.Count > 0) imageParams.AddRange(imageParam.Select(p => (Parameters)p));
                 // One plan id is recorded per idea that has images. These ids scope the delete, so
                 // only plans that send a new image list lose their old images. The title, commerce
                 // card and promotion card lists follow the same rule.
                 if (imageParam.Count > 0) imageIdArr.Add(idea.PlanId.GetValueOrDefault());
-                if (ideaParam2.Count > 0) ideaParams.AddRange(ideaParam2);
+                if (ideaParam2.Count > 0) ideaParams.AddRange(ideaParam2.Select(p => (Parameters)p));
 
-                if (titleParam.Count > 0) titleParams.AddRange(titleParam);
+                if (titleParam.Count > 0) titleParams.AddRange(titleParam.Select(p => (Parameters)p));
                 if (titleParam.Count > 0) titleIdArr.Add(idea.PlanId.GetValueOrDefault());
-                if (commerceCardsParam.Count > 0) commerceCardsParams.AddRange(commerceCardsParam);
+                if (commerceCardsParam.Count > 0) commerceCardsParams.AddRange(commerceCardsParam.Select(p => (Parameters)p));
                 if (commerceCardsParam.Count > 0) commerceCardIdArr.Add(idea.PlanId.GetValueOrDefault());
-                if (ideaIdParam.Count > 0) ideaIdParams.AddRange(ideaIdParam);
-                if (promotionCardsParam.Count > 0) promotionCardsParams.AddRange(promotionCardsParam);
+                if (ideaIdParam.Count > 0) ideaIdParams.AddRange(ideaIdParam.Select(p => (Parameters)p));
+                if (promotionCardsParam.Count > 0) promotionCardsParams.AddRange(promotionCardsParam.Select(p => (Parameters)p));
                 if (promotionCardsParam.Count > 0) promotionCardIdArr.Add(idea.PlanId.GetValueOrDefault());
 
             }
@@ -165,8 +165,8 @@ namespace Prilarix.Data.V3.Toutiao
                 // This runs after the IdeaList rows for these plans were deleted and re-inserted,
                 // so it reads the new creative ids. Those ids select which Idea rows are deleted
                 // before the fresh Idea rows go in.
-                long[] oldIdeaIds = rdr2.Read().Select(i => i.GetLong(TouTiao.IdeaList.IdeaId)).ToArray();
-                long[] oldIdeaIds2 = rdr2.Read().Select(i => i.GetLong(TouTiao.IdeaList.IdeaId)).ToArray();
+                long[] oldIdeaIds = rdr2.Read().Select(i => i.AsInt64(TouTiao.IdeaList.IdeaId)).ToArray();
+                long[] oldIdeaIds2 = rdr2.Read().Select(i => i.AsInt64(TouTiao.IdeaList.IdeaId)).ToArray();
                 if (isSuccess && ideaIdParams.Count > 0)
                 {
                     isSuccess = TouTiao.Idea.Delete(TouTiao.Idea.IdeaId == oldIdeaIds.Select(i => (Value)i).ToArray()).ExecuteNonQuery(GetDataAuth(auth)) > 0 &&
@@ -278,7 +278,7 @@ namespace Prilarix.Data.V3.Toutiao
             // unless at least one card is sent.
             if (item.CommerceCards != null)
             {
-                for (int i = 0; i < item.CommerceCards.Length; i++)
+                for (int i = 0; i < item.CommerceCards.Count; i++)
                 {
                     var kvp = new ParameterArray();
                     kvp.Add(TouTiao.PlanIdeaCommerceCards.PlanId, item.PlanId);
@@ -416,8 +416,8 @@ namespace Prilarix.Data.V3.Toutiao
             {
                 Parameter[] par;
                 List<ParameterArray> kvps;
-                ideaParams.Add(MakeParameterKvp(item, out par, out kvps));
-                ideaMetarialsParams.AddRange(kvps);
+                ideaParams.Add(BuildIdeaParameters(item, out par, out kvps));
+                ideaMetarialsParams.AddRange(kvps.Select(p => (Parameters)p));
                 ideaIdInfoParams.Add(par);
             }
             bool isSuccess = true;
