@@ -104,14 +104,14 @@ namespace Prilarix.HuiChuan.Bll
         private static bool HasEditorTag(DBIndex db, DataReaderItem item)
         {
             // A record counts as edited when its tag is anything other than None.
-            if ((int)item[ComponentGoodsWindowEditor.EditorTag] != (int)EditorTagType.None)
+            if ((int)item[ComponentGoodsWindowEditor.EditorTag] != (int)Prilarix.HuiChuan.ETagType.Default)
                 return true;
             return false;
         }
 
         private static bool HasNoEditorTag(DBIndex db, DataReaderItem item)
         {
-            if ((int)item[ComponentGoodsWindowEditor.EditorTag] == (int)EditorTagType.None)
+            if ((int)item[ComponentGoodsWindowEditor.EditorTag] == (int)Prilarix.HuiChuan.ETagType.Default)
                 return true;
             return false;
         }
@@ -156,7 +156,7 @@ namespace Prilarix.HuiChuan.Bll
             // A record still in Select state is marked as Update so the change is picked up; other
             // states keep their existing tag.
             if (aEditStatus == (int)EditStatusType.Select)
-                vResult.Add(ComponentGoodsWindowEditor.EditorTag, (int?)EditorTagType.Update, false);
+                vResult.Add(ComponentGoodsWindowEditor.EditorTag, (int?)(int)Prilarix.HuiChuan.ETagType.Update, false);
             // LocalStatus is always written, so passing null clears any previous status.
             vResult.Add(ComponentGoodsWindowEditor.LocalStatus, aLocalStatus, false);
             return vResult;

@@ -62,7 +62,7 @@ namespace Prilarix.HuiChuan.Bll
 
                     // A row with no local changes has nothing to revert, so it only adds to the
                     // success count.
-                    if ((int)_DataReaderItem[ComponentHotGuideEditor.EditorTag] == (int)EEditorTag.Normal)
+                    if ((int)_DataReaderItem[ComponentHotGuideEditor.EditorTag] == (int)Prilarix.HuiChuan.ETagType.Default)
                     {
                         Interlocked.Increment(ref _SuccessCount);
                         continue;
@@ -70,7 +70,7 @@ namespace Prilarix.HuiChuan.Bll
 
                     // NewModify rows have no server counterpart to restore, so the whole row is
                     // deleted.
-                    if ((int)_DataReaderItem[ComponentHotGuideEditor.EditorTag] == (int)EEditorTag.NewModify)
+                    if ((int)_DataReaderItem[ComponentHotGuideEditor.EditorTag] == (int)Prilarix.HuiChuan.ETagType.Add)
                     {
                         _EditDeletes.Add((long)_DataReaderItem[ComponentHotGuideEditor.ComponentID]);
                         continue;

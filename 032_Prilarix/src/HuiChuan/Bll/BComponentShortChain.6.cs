@@ -50,7 +50,7 @@ namespace Prilarix.HuiChuan.Bll
                             // Modify here, and a row that is already tagged keeps its own tag.
                             if ((int)item[HuiChuan.ComponentShortChainEditor.EditorTag] == 0)
                             {
-                                parameters.Add(HuiChuan.ComponentShortChainEditor.EditorTag, (int)EEditorTag.Modify, false);
+                                parameters.Add(HuiChuan.ComponentShortChainEditor.EditorTag, (int)Prilarix.HuiChuan.ETagType.Update, false);
                             }
                             ComponentShortChainQueries.UpdateEditors(_Index, HuiChuan.ComponentShortChainEditor.ComponentID == (string)item[HuiChuan.ComponentShortChainEditor.ComponentID], new Parameters[] { parameters });
                             // IsEditorTagClear decides between creating a new Update tag and
@@ -125,7 +125,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             if ((int)item[HuiChuan.ComponentShortChainEditor.EditorTag] == 0)
                             {
-                                parameters.Add(HuiChuan.ComponentShortChainEditor.EditorTag, (int)EEditorTag.Modify, false);
+                                parameters.Add(HuiChuan.ComponentShortChainEditor.EditorTag, (int)Prilarix.HuiChuan.ETagType.Update, false);
                             }
                             ComponentShortChainQueries.UpdateEditors(_Index, HuiChuan.ComponentShortChainEditor.ComponentID == (string)item[HuiChuan.ComponentShortChainEditor.ComponentID], new Parameters[] { parameters });
                             if (IsEditorTagClear(_Index, item))
@@ -184,7 +184,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             if ((int)item[HuiChuan.ComponentShortChainEditor.EditorTag] == 0)
                             {
-                                parameters.Add(HuiChuan.ComponentShortChainEditor.EditorTag, (int)EEditorTag.Modify, false);
+                                parameters.Add(HuiChuan.ComponentShortChainEditor.EditorTag, (int)Prilarix.HuiChuan.ETagType.Update, false);
                             }
                             ComponentShortChainQueries.UpdateEditors(_Index, HuiChuan.ComponentShortChainEditor.ComponentID == (string)item[HuiChuan.ComponentShortChainEditor.ComponentID], new Parameters[] { parameters });
                             if (IsEditorTagClear(_Index, item))
@@ -238,7 +238,7 @@ namespace Prilarix.HuiChuan.Bll
                         string _Eff = GetParameterValue(_LocalStatus, parameters);
                         if ((int)item[HuiChuan.ComponentShortChainEditor.EditorTag] == 0)
                         {
-                            parameters.Add(HuiChuan.ComponentShortChainEditor.EditorTag, (int)EEditorTag.Modify, false);
+                            parameters.Add(HuiChuan.ComponentShortChainEditor.EditorTag, (int)Prilarix.HuiChuan.ETagType.Update, false);
                         }
                         ComponentShortChainQueries.UpdateEditors(_Index, HuiChuan.ComponentShortChainEditor.ComponentID == (string)item[HuiChuan.ComponentShortChainEditor.ComponentID], new Parameters[] { parameters });
                         if (IsEditorTagClear(_Index, item))
@@ -426,7 +426,7 @@ namespace Prilarix.HuiChuan.Bll
                     BTag.GetParameter(HuiChuan.ComponentShortChainEditor.ComponentBindings, aBindIDs, ref parameters, true);
                     if ((int)item[HuiChuan.ComponentShortChainEditor.EditorTag] == 0)
                     {
-                        parameters.Add(HuiChuan.ComponentShortChainEditor.EditorTag, (int)EEditorTag.Modify, false);
+                        parameters.Add(HuiChuan.ComponentShortChainEditor.EditorTag, (int)Prilarix.HuiChuan.ETagType.Update, false);
                     }
                     _Commands.Add(HuiChuan.ComponentShortChainEditor.Update(parameters, HuiChuan.ComponentShortChainEditor.ComponentID == (string)item[HuiChuan.ComponentShortChainEditor.ComponentID]));
                     // The tag state is checked while commands are being built, and the updates

@@ -136,7 +136,7 @@ namespace Prilarix.HuiChuan.Bll
                 parameters.Add(ComponentShortChainEditor.ComponentID == _aId);
                 // The Add editor tag with PENDING_SUBMIT status marks the row as created locally
                 // and not yet sent.
-                parameters.Add(ComponentShortChainEditor.EditorTag == (short)EEditorTag.Add);
+                parameters.Add(ComponentShortChainEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Add);
                 parameters.Add(ComponentShortChainEditor.Status == (int)RbrilaviaObjectStatus.PENDING_SUBMIT);
                 parameters.Add(ComponentShortChainEditor.LocalStatus == (string)_Str);
 
@@ -635,7 +635,7 @@ namespace Prilarix.HuiChuan.Bll
                     // Only rows in the Normal editor state are edited; rows already tagged as
                     // added or in some other state are left out. The update below checks the same
                     // condition again, in case the state changes between the read and the write.
-                    _SelectCommand.Where(ComponentShortChainEditor.EditorTag == (short)EEditorTag.Normal);
+                    _SelectCommand.Where(ComponentShortChainEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Default);
                     DataReader _DataReader = _SelectCommand.ExecuteDataReader(_Index);
                     foreach (var dr in _DataReader.Read())
                     {
@@ -644,7 +644,7 @@ namespace Prilarix.HuiChuan.Bll
                         // tag's local-status text is the value read before the update, not the
                         // newly built status.
                         if (BuildCommonEditParameters(acc, dr["LocalStatus"].ToString(), dr, wordCommonEditModel, ref _ParameterArray)
-                            && ComponentShortChainEditor.Update(_ParameterArray.ToArray()).Where(ComponentShortChainEditor.ComponentID == long.Parse(dr[ComponentShortChainEditor.ComponentID.Name].ToString()) && ComponentShortChainEditor.EditorTag == (short)EEditorTag.Normal).ExecuteNonQuery(_Index) > 0)
+                            && ComponentShortChainEditor.Update(_ParameterArray.ToArray()).Where(ComponentShortChainEditor.ComponentID == long.Parse(dr[ComponentShortChainEditor.ComponentID.Name].ToString()) && ComponentShortChainEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Default).ExecuteNonQuery(_Index) > 0)
                         {
                             // The only-add mode still writes the values but records no modify tag.
                             switch (wordCommonEditModel.OperateType)
@@ -763,7 +763,7 @@ namespace Prilarix.HuiChuan.Bll
 
                     var _SelectCommand = ComponentShortChainEditor.Select(cList.ToArray());
                     _SelectCommand.WhereBuilder = ComponentShortChainEditor.ComponentID == data;
-                    _SelectCommand.Where(ComponentShortChainEditor.EditorTag == (short)EEditorTag.Normal);
+                    _SelectCommand.Where(ComponentShortChainEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Default);
                     DataReader _DataReader = _SelectCommand.ExecuteDataReader(_Index);
                     foreach (var dr in _DataReader.Read())
                     {
@@ -772,7 +772,7 @@ namespace Prilarix.HuiChuan.Bll
                         // paths parse it from text; a boxed value of a different numeric type
                         // would throw at this point.
                         if (BuildDeleteEditParameters(dr["LocalStatus"].ToString(), dr, wordDeleteEditModel, ref _ParameterArray)
-                            && ComponentShortChainEditor.Update(_ParameterArray.ToArray()).Where(ComponentShortChainEditor.ComponentID == (long)dr[ComponentShortChainEditor.ComponentID.Name] && ComponentShortChainEditor.EditorTag == (short)EEditorTag.Normal).ExecuteNonQuery(_Index) > 0)
+                            && ComponentShortChainEditor.Update(_ParameterArray.ToArray()).Where(ComponentShortChainEditor.ComponentID == (long)dr[ComponentShortChainEditor.ComponentID.Name] && ComponentShortChainEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Default).ExecuteNonQuery(_Index) > 0)
                         {
                             switch (wordDeleteEditModel.OperateType)
                             {
@@ -869,7 +869,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     var _SelectCommand = ComponentShortChainEditor.Select(cList.ToArray());
                     _SelectCommand.WhereBuilder = ComponentShortChainEditor.ComponentID == data;
-                    _SelectCommand.Where(ComponentShortChainEditor.EditorTag == (short)EEditorTag.Normal);
+                    _SelectCommand.Where(ComponentShortChainEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Default);
                     DataReader _DataReader = _SelectCommand.ExecuteDataReader(_Index);
                     foreach (var dr in _DataReader.Read())
                     {
@@ -877,7 +877,7 @@ namespace Prilarix.HuiChuan.Bll
                         // EditWordReplaceList returns true only when a replacement changed
                         // something, and it fills the parameters plus the new LocalStatus.
                         if (EditWordReplaceList(acc, dr["LocalStatus"].ToString(), dr, ref _ParameterArray, regex, wordReplaceEditModel.CommonString)
-                            && ComponentShortChainEditor.Update(_ParameterArray.ToArray()).Where(ComponentShortChainEditor.ComponentID == long.Parse(dr[ComponentShortChainEditor.ComponentID.Name].ToString()) && ComponentShortChainEditor.EditorTag == (short)EEditorTag.Normal).ExecuteNonQuery(_Index) > 0)
+                            && ComponentShortChainEditor.Update(_ParameterArray.ToArray()).Where(ComponentShortChainEditor.ComponentID == long.Parse(dr[ComponentShortChainEditor.ComponentID.Name].ToString()) && ComponentShortChainEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Default).ExecuteNonQuery(_Index) > 0)
                         {
                             switch (wordReplaceEditModel.OperateType)
                             {

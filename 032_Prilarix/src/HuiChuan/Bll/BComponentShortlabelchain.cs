@@ -504,7 +504,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         long ItemId = item;
                         ParameterArray _Arr = new ParameterArray();
-                        _Arr.Add(ComponentIdeaEditor.EditorTag, EditorTagType.Del);
+                        _Arr.Add(ComponentIdeaEditor.EditorTag, (int)Prilarix.HuiChuan.ETagType.Delete);
                         _Arr.Add(ComponentIdeaEditor.IsSynchronous, false);
                         _Arr.Add(ComponentIdeaEditor.FName, _Lock);
                         DataTables.ComponentIdeaEditor.Update(_Index, _Arr, new WhereBuilder(DataTables.ComponentIdeaEditor.ComponentID == ItemId));

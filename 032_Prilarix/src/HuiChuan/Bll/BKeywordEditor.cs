@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan.Bll
             // This is a soft delete. The rows stay in the table with EditorTag set to IsDeleted,
             // and Delete below removes them outright.
             Command command = HuiChuan.KeywordEditor.Update(
-                HuiChuan.KeywordEditor.EditorTag == (Int32)EEditorTag.IsDeleted);
+                HuiChuan.KeywordEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Delete);
 
             // The ids become an IN-style match, so all listed keywords are updated in one
             // statement.
@@ -127,7 +127,7 @@ namespace Prilarix.HuiChuan.Bll
                         HuiChuan.KeywordEditor.Pause == (string)item[HuiChuan.KeywordEditor.Pause],
                         HuiChuan.KeywordEditor.RepeatTag == (string)item[HuiChuan.KeywordEditor.RepeatTag],
                         HuiChuan.KeywordEditor.Repeat == (string)item[HuiChuan.KeywordEditor.Repeat],
-                        HuiChuan.KeywordEditor.EditorTag == (Int32)EEditorTag.Change,
+                        HuiChuan.KeywordEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Update,
                         HuiChuan.KeywordEditor.LocalStatus == aNewLocal,
                         HuiChuan.KeywordEditor.KeywordLength == BTag.GetLength((string)item[HuiChuan.KeywordEditor.Keyword])
             };
@@ -151,7 +151,7 @@ namespace Prilarix.HuiChuan.Bll
                         HuiChuan.KeywordEditor.Pause == (string)item[HuiChuan.KeywordEditor.Pause],
                         HuiChuan.KeywordEditor.RepeatTag == (string)item[HuiChuan.KeywordEditor.RepeatTag],
                         HuiChuan.KeywordEditor.Repeat == (string)item[HuiChuan.KeywordEditor.Repeat],
-                        HuiChuan.KeywordEditor.EditorTag == (Int32)EEditorTag.Change,
+                        HuiChuan.KeywordEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Update,
                         HuiChuan.KeywordEditor.LocalStatus == aNewLocal,
                         HuiChuan.KeywordEditor.KeywordLength == BTag.GetLength((string)item[HuiChuan.KeywordEditor.Keyword])
             };
@@ -173,7 +173,7 @@ namespace Prilarix.HuiChuan.Bll
                         HuiChuan.KeywordEditor.Pause == (Int32)aKeyword.Pause,
                         HuiChuan.KeywordEditor.RepeatTag == "",
                         HuiChuan.KeywordEditor.Repeat == Common.MyMD5.GetRepeatTag(aKeyword.Keyword),
-                        HuiChuan.KeywordEditor.EditorTag == (Int32)EEditorTag.Normal,
+                        HuiChuan.KeywordEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Default,
                         HuiChuan.KeywordEditor.LocalStatus == "",
                         HuiChuan.KeywordEditor.KeywordLength == BTag.GetLength(aKeyword.Keyword)
             };
@@ -194,7 +194,7 @@ namespace Prilarix.HuiChuan.Bll
                 HuiChuan.KeywordEditor.DestinationUrl == _Row[HuiChuan.Keyword.DestinationUrl].ToString(),
                 HuiChuan.KeywordEditor.MatchType == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.MatchType], (short)0),
                 HuiChuan.KeywordEditor.Pause == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.Pause], (short)0),
-                HuiChuan.KeywordEditor.EditorTag == (Int32)EEditorTag.Normal,
+                HuiChuan.KeywordEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Default,
                 HuiChuan.KeywordEditor.LocalStatus == "",
                 HuiChuan.KeywordEditor.Repeat == Common.MyConvert.ToLong((string)_Row[Data.V3.HuiChuan.Keyword.Repeat], 0L));
 
@@ -216,7 +216,7 @@ namespace Prilarix.HuiChuan.Bll
                 HuiChuan.KeywordEditor.DestinationUrl == _Row[HuiChuan.Keyword.DestinationUrl].ToString(),
                 HuiChuan.KeywordEditor.MatchType == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.MatchType], (short)0),
                 HuiChuan.KeywordEditor.Pause == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.Pause], (short)0),
-                HuiChuan.KeywordEditor.EditorTag == (Int32)EEditorTag.Normal,
+                HuiChuan.KeywordEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Default,
                 HuiChuan.KeywordEditor.LocalStatus == "",
                 HuiChuan.KeywordEditor.Repeat == Common.MyConvert.ToLong((string)_Row[Data.V3.HuiChuan.Keyword.Repeat], 0L));
 

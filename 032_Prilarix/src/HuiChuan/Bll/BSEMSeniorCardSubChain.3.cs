@@ -80,10 +80,10 @@ namespace Prilarix.HuiChuan.Bll
                             {
                                 _Command.Add(_Command3);
                             }
-                            var _Command4 = SEMSeniorCardSubChain.Update(SEMSeniorCardSubChainEditor.EditorTag == (int)EEditorTag.Add);
+                            var _Command4 = SEMSeniorCardSubChain.Update(SEMSeniorCardSubChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add);
                             // Only rows still tagged Del are switched to Add. Running this on a
                             // card that was already restored matches no row.
-                            _Command4.WhereBuilder = SEMSeniorCardSubChain.IdeaId == _TreeID && SEMSeniorCardSubChain.EditorTag == (int)EEditorTag.Del;
+                            _Command4.WhereBuilder = SEMSeniorCardSubChain.IdeaId == _TreeID && SEMSeniorCardSubChain.EditorTag == (int)Prilarix.HuiChuan.ETagType.Delete;
                             _Command.Add(_Command4);
 
                             // Commands are flushed every MaxOpertionCount rows, so one page never
@@ -398,7 +398,7 @@ namespace Prilarix.HuiChuan.Bll
                     // collected for deleted cards are then inserted along with them.
                     if (_UpdateId.Count > 0)
                     {
-                        var _Update = SEMSeniorCardSubChainEditor.Update(SEMSeniorCardSubChainEditor.EditorTag == (int)EEditorTag.Update);
+                        var _Update = SEMSeniorCardSubChainEditor.Update(SEMSeniorCardSubChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Update);
                         _Update.WhereBuilder = SEMSeniorCardSubChainEditor.IdeaId == _UpdateId.ToArray();
                         _Update.ExecuteNonQuery(_SourceIndex);
 
@@ -470,9 +470,9 @@ namespace Prilarix.HuiChuan.Bll
 
                 var _EdTag = (int)item[SEMSeniorCardSubChainEditor.EditorTag];
                 // Rows tagged Default are left alone.
-                if (_EdTag != (int)EEditorTag.Default)
+                if (_EdTag != (int)Prilarix.HuiChuan.ETagType.Default)
                 {
-                    if (_EdTag == (int)EEditorTag.Add)
+                    if (_EdTag == (int)Prilarix.HuiChuan.ETagType.Add)
                         _DeleteAddId.Add((long)item[SEMSeniorCardSubChainEditor.IdeaId]);
                     else
                         _UpdateId.Add((long)item[SEMSeniorCardSubChainEditor.IdeaId]);

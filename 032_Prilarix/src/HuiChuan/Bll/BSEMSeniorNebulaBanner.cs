@@ -73,7 +73,7 @@ namespace Prilarix.HuiChuan.Bll
                         // New rows are tagged NewAdd and start paused, whatever State aColumnDic
                         // carried.
                         parameters.Add(HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == SEMSeniorNebulaBannerId);
-                        parameters.Add(HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag == EditorTagType.NewAdd);
+                        parameters.Add(HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add);
                         parameters.Add(HuiChuan.SEMSeniorNebulaBannerEditor.State == PromotionState.暂停);
                         parameters.Add(HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == aValidResult);
                         Command command = HuiChuan.SEMSeniorNebulaBannerEditor.Insert(parameters.ToArray());

@@ -441,9 +441,9 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // A creative with no editor row is not returned by this reader, so it falls into
                 // neither list; its tags are still deleted at the end.
-                if ((int)_SEMSeniorReaderItem[SEMSeniorWindowEditor.EditorTag] != (int)EditorTagType.Delete)
+                if ((int)_SEMSeniorReaderItem[SEMSeniorWindowEditor.EditorTag] != (int)Prilarix.HuiChuan.ETagType.Delete)
                 {
-                    if ((int)_SEMSeniorReaderItem[SEMSeniorWindowEditor.EditorTag] == (int)EditorTagType.Add)
+                    if ((int)_SEMSeniorReaderItem[SEMSeniorWindowEditor.EditorTag] == (int)Prilarix.HuiChuan.ETagType.Add)
                     {
                         aDeleteLocalVideo.Add((long)_SEMSeniorReaderItem[SEMSeniorWindowEditor.IdeaId]);
                     }

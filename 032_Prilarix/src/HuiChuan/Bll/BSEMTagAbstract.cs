@@ -100,12 +100,12 @@ namespace Prilarix.HuiChuan.Bll
                 }
 
                 var editorTag = (int)r[SEMTagAbstractEditor.EditorTag];
-                if (editorTag == (int)EEditorTagType.None)
+                if (editorTag == (int)Prilarix.HuiChuan.ETagType.Default)
                 {
                     continue;
                 }
 
-                if (editorTag == (int)EEditorTagType.New)
+                if (editorTag == (int)Prilarix.HuiChuan.ETagType.Add)
                 {
                     list2.Add((long)r[SEMTagAbstractEditor.IdeaId]);
                 }
@@ -296,7 +296,7 @@ namespace Prilarix.HuiChuan.Bll
                     // A new idea has never been uploaded, so it is removed from the source
                     // outright. Any other idea is marked for deletion instead, and a delete log
                     // entry is recorded for it under the source group and plan.
-                    if ((int)r[SEMTagAbstractEditor.EditorTag] == (int)EEditorTagType.New)
+                    if ((int)r[SEMTagAbstractEditor.EditorTag] == (int)Prilarix.HuiChuan.ETagType.Add)
                     {
                         listDeleteEditor.Add((long)r[SEMTagAbstractEditor.IdeaId]);
                     }
