@@ -306,7 +306,7 @@ namespace Prilarix.HuiChuan.Bll
             var result = aDefaultStatus;
             // An editor status set by the pending edit takes priority over the value stored for
             // the row.
-            var parameter = whereParameters.ToArray().Find(a => a.Column == SEMSeniorAtlasEditor.EditorStatus);
+            var parameter = whereParameters.ToArray().Find(a => a.Column.Name == SEMSeniorAtlasEditor.LocalStatus.Name);
             if (parameter != null)
             {
                 result = parameter.Values[0].ToString();
@@ -330,8 +330,8 @@ namespace Prilarix.HuiChuan.Bll
             foreach (var item in aFilterColumns)
             {
                 // Base columns take precedence. A filter column is added only if no column with
-                // the same PropertyName is already present.
-                var indexItem = result.Find(new Predicate<SqlColumn>(a => a.PropertyName == item.PropertyName));
+                // the same column name is already present.
+                var indexItem = result.Find(new Predicate<SqlColumn>(a => a.Column.Name == item.Column.Name));
                 if (indexItem == null)
                 {
                     result.Add(item);

@@ -57,7 +57,7 @@ namespace Prilarix.HuiChuan.Bll {
 						if (para != null && para.Count > 0) {
 							para.Add(HuiChuan.SEMSeniorAtlasEditor.IdeaId == ideaid);
 							para.Add(HuiChuan.SEMSeniorAtlasEditor.EditorTag == (short)1);
-							para.Add(HuiChuan.SEMSeniorAtlasEditor.State == (int)EMaterialState.Normal);
+							para.Add(HuiChuan.SEMSeniorAtlasEditor.State == BTag.GetEffectStatus(ELocalMateriayType.Idea));
 							para.Add(HuiChuan.SEMSeniorAtlasEditor.LocalStatus == localstate);
 
 							var command = HuiChuan.SEMSeniorAtlasEditor.Insert(para.ToArray());

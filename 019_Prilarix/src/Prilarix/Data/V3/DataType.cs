@@ -85,5 +85,7 @@ namespace Prilarix.Data.V3
         DBSingle = Float,
         int_ = Int32,
         decimal_ = Decimal,
+        // 032 CsvImportHelper.CheckParameter: the unsigned int column, as UINTEGER above (the int key column).
+        UInt32 = AutoIncrement,
     }
 }

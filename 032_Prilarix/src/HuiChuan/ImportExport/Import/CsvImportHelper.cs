@@ -146,7 +146,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             // as an importable column; only its first occurrence is removed.
             var header = CsvManager.GetHeader(aFilePath, FileHelper.GetFileType(aFilePath),
                 GetSplitChar(aFilePath));
-            var index = header.IndexOf(AccountName.Title);
+            var index = header.IndexOf(Prilarix.Data.V3.HuiChuan.Account.AccountName.Title);
             if (index == -1)
             {
                 return header;
