@@ -13,7 +13,7 @@ namespace Prilarix.LanmeNia.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetFirst(char ch)
         {
-            string str = Get(ch);
+            string str = Prilarix.HuiChuan.Helper.TrackURLSplit.Get(ch);
             // Null and empty results pass through unchanged, so callers get null or "" back rather
             // than an exception from Substring.
             if (!String.IsNullOrEmpty(str))
