@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Advertising.IdeaSync;
+using IdeaCommands = Advertising.IdeaSync; // the SEM industry-senior idea queries, as this file names them
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
