@@ -496,7 +496,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                         //高级样式
                         () => BSEMSeniorGoldenzone.PasteIdeasToTarget(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId, ParameterOpt),
                         //高级样式
-                        () => BSEMSeniorImgLink.Copy(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId, ParameterOpt),
+                        () => BSEMSeniorImgLink.CopyForDesignThrough(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId, ParameterOpt),
 
                         //创意
                         () => BIdea.Copy(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId),
@@ -551,7 +551,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                         //安装包卡片-IOS卡片样式
                         () => BSEMSeniorIosApp.PasteIdeasToGroup(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId, ParameterOpt),
                         //安装包卡片-IOS卡片样式-详情
-                        () => BSEMSeniorIosDetail.Copy(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId, ParameterOpt),
+                        () => BSEMSeniorIosDetail.PasteSEMSeniorIosDetailByPlanId(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId, ParameterOpt),
                         //安装包卡片-资讯橱窗
                         () => BSEMSeniorNebulaBanner.CopyIdeasToAccount(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId, ParameterOpt),
                         //安装包卡片-服务书
