@@ -561,6 +561,24 @@ namespace Prilarix.Control
         }
 
         /// <summary>
+        /// 带结果关闭弹窗（004 V4 登录视图调用）：以 ShowDialog 打开时设置 DialogResult，否则直接关闭
+        /// </summary>
+        /// <param name="dialogResult">是否成功</param>
+        public void Close(bool dialogResult)
+        {
+            try
+            {
+                // Setting DialogResult closes a window shown by ShowDialog.
+                this.DialogResult = dialogResult;
+            }
+            catch (InvalidOperationException)
+            {
+                // Not shown as a dialog: WPF refuses DialogResult, so the window is just closed.
+                this.Close();
+            }
+        }
+
+        /// <summary>
         /// 弹窗
         /// </summary>
         /// <returns></returns>

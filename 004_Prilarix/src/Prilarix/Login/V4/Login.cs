@@ -1,3 +1,4 @@
+using Prilarix.Control;
 using Prilarix.Login.V4.Xiaolu.Controls;
 using QuaveNor.Ellanix.V4;
 using System;
@@ -55,6 +56,11 @@ namespace Prilarix.Login.V4
             // cancel.
             return new LoginResult<MUserInfo>() { Status = dialogResult == true ? ELoginStatus.Success : ELoginStatus.Cancel, Data = loginContainer.UserInfo };
         }
+        /// <summary>
+        /// The name 028's and 039's main windows call XiaoLuShow by.
+        /// </summary>
+        public static LoginResult<MUserInfo> EllaNixShow(bool isAutoLogin = false, bool autoLoginFailShow = true, System.Windows.Window owner = null) => XiaoLuShow(isAutoLogin, autoLoginFailShow, owner);
+
         /// <summary>
         /// Signs in silently with the most recent remembered account. Returns Cancel when there is
         /// no account or it has no auto-login flag, and Fail at the first server step that fails.
@@ -143,7 +149,7 @@ namespace Prilarix.Login.V4
         /// </summary>
         public static LoginResult<MUserInfo> XiaoLuSelectIdentityShow(System.Windows.Window owner = null, object data = null)
         {
-            LoginContainer loginContainer = new LoginContainer(Xiaolu.EXiaoluView.SelectOtherIdentity, false, data);
+            LoginContainer loginContainer = new LoginContainer(Xiaolu.Enum.EXiaoluView.SelectOtherIdentity, false, data);
             bool? dialogResult = new JwWindowPopup()
             {
                 Owner = owner,

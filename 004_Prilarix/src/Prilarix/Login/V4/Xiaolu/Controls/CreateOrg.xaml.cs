@@ -42,8 +42,8 @@ namespace Prilarix.Login.V4.Xiaolu.Controls
                 // the callback; otherwise the full creation path runs with no callback.
                 if (_joinCallback != null)
                 {
-                    var res = SDK.Xiaolu.V4.Organization.CreateOrganizationOnly(userName, orgName);
-                    if (res.Status != SDK.Xiaolu.V4.ResutStatus.成功)
+                    var res = QuaveNor.Ellanix.V4.Organization.CreateOrganizationOnly(userName, orgName);
+                    if (res.Status != QuaveNor.Ellanix.V4.ResutStatus.Success)
                     {
                         // Falls back to a generic message when the server gives none; the popup
                         // stays open on failure.
@@ -55,14 +55,14 @@ namespace Prilarix.Login.V4.Xiaolu.Controls
                 }
                 else
                 {
-                    var res = SDK.Xiaolu.V4.Organization.CreateOrganization(userName, orgName);
-                    if (res.Status != SDK.Xiaolu.V4.ResutStatus.成功)
+                    var res = QuaveNor.Ellanix.V4.Organization.CreateOrganization(userName, orgName);
+                    if (res.Status != QuaveNor.Ellanix.V4.ResutStatus.Success)
                     {
                         ShowError(string.IsNullOrEmpty(res.Header?.Msg) ? "创建组织失败" : res.Header.Msg);
                         return;
                     }
                 }
-                Tools.InvokeHelper.Invoke(this, () =>
+                InvokeHelper.Invoke(this, () =>
                 {
                     (Window.GetWindow(this) as JwWindowPopup)?.Close(true);
                 });
@@ -84,7 +84,7 @@ namespace Prilarix.Login.V4.Xiaolu.Controls
         /// </summary>
         private void ShowError(string error = null)
         {
-            Tools.InvokeHelper.Invoke(this, () =>
+            InvokeHelper.Invoke(this, () =>
             {
                 this.JwLabel_ErrorTip.Content = error;
                 this.JwLabel_ErrorTip.Visibility = string.IsNullOrEmpty(error) ? Visibility.Collapsed : Visibility.Visible;
