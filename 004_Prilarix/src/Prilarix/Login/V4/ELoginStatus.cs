@@ -12,5 +12,7 @@ namespace Prilarix.Login.V4
         Fail,
         Cancel,
         Ok = Success,
+        // 036 KuaiShou MainWindow checks XiaoLuShow's status against 成功
+        成功 = Success,
     }
 }

@@ -145,7 +145,7 @@ namespace Prilarix.KuaiShou.Client
 				        }
 				        else
 				        {
-					          LoginResult loginResult = Prilarix.Login.V4.Login.XiaoLuShow(false, true, null);
+					          LoginResult<MUserInfo> loginResult = Prilarix.Login.V4.Login.XiaoLuShow(false, true, null);
 					          if (loginResult.Status == ELoginStatus.成功)
 					          {
 						            result = true;
