@@ -69,7 +69,9 @@ namespace QuaveNor.Feed.Kuaishou
         JSClothCode,
         XPath,
         AppSDK,
-        AppAPI
+        AppAPI,
+        // 035 BIdea.CheckConvert lists the account's conversions of this target type
+        Ad
     }
 
     /// <summary>

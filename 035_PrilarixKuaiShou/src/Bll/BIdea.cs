@@ -12,6 +12,7 @@ namespace Prilarix.KuaiShou.Bll
     using QuaveNor.Feed.Kuaishou.Model;
     // The Kuaishou SDK (003 Video, Tool) hands these back as 008's model classes.
     using VideoFileInfo = QuaveNor.Kuaishou.Model.VideoFileInfo;
+    using ImageFileInfo = QuaveNor.Kuaishou.Model.ImageFileInfo;
     using ConvInfo = QuaveNor.Kuaishou.Model.ConvInfo;
     #endregion
 
