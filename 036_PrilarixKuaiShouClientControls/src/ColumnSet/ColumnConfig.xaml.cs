@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace Prilarix.KuaiShou.Client.Controls.ColumnSet;
 
-public partial class ColumnConfig : Prilarix.Control.UserControlPopup, IResultFilter<string>
+public partial class ColumnConfig : Prilarix.KuaiShou.Client.Controls.UserControlPopup, IResultFilter<string>
 {
     /// <summary>
     /// 保存修改列完后，刷新当前具体页面
