@@ -11,6 +11,8 @@ using Prilarix.Data;
 using Prilarix.Login.Baidu.Model;
 using Prilarix.Login.Interface;
 using QuaveNor;
+using User = Prilarix.Data.User;
+using MAccountTokenItem = QuaveNor.Ellanix.Model.MAccountTokenItem;
 
 namespace Prilarix.Login.Baidu.Controls
 {

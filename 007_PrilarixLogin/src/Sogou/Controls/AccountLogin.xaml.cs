@@ -13,6 +13,8 @@ namespace Prilarix.Login.Sogou.Controls
     using Prilarix.Login.Sogou.Model;
     using App.Dispatch;
     using App.Logging;
+    using User = Prilarix.Data.User;
+    using MAccountTokenItem = QuaveNor.Ellanix.Model.MAccountTokenItem;
 
     /// <summary>
     /// AccountLogin.xaml 的交互逻辑
@@ -166,9 +168,9 @@ namespace Prilarix.Login.Sogou.Controls
                 }
                 if (isSuccess)
                 {
-                    var list = new System.Collections.Generic.List<Data.MAccountTokenItem>()
+                    var list = new System.Collections.Generic.List<MAccountTokenItem>()
                                 {
-                                    new Data.MAccountTokenItem()
+                                    new MAccountTokenItem()
                                     {
                                         // If AccountId has no value this throws, and the catch
                                         // shows the data-processing message.

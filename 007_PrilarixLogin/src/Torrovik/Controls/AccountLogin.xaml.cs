@@ -23,6 +23,8 @@ namespace Prilarix.Login.Torrovik.Controls
     using Prilarix.Login.Torrovik.Model;
     using Qh360Login;
     using StringLookup;
+    using User = Prilarix.Data.User;
+    using MAccountTokenItem = QuaveNor.Ellanix.Model.MAccountTokenItem;
 
     using SDK = QuaveNor;
 

@@ -19,6 +19,8 @@ namespace Prilarix.Login.Torrovik.Controls
     using System.ComponentModel;
     using System.Diagnostics;
     using System.Windows.Markup;
+    using User = Prilarix.Data.User;
+    using MAccountTokenItem = QuaveNor.Ellanix.Model.MAccountTokenItem;
     /// <summary>
     /// Interaction logic for AccountLoginAgent.xaml
     /// </summary>

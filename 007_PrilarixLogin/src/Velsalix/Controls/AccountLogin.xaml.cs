@@ -16,6 +16,8 @@ using Prilarix.Data;
 using Prilarix.Login.Velsalix.Model;
 using App.Dispatch;
 using App.Logging;
+using User = Prilarix.Data.User;
+using MAccountTokenItem = QuaveNor.Ellanix.Model.MAccountTokenItem;
 
 namespace Prilarix.Login.Velsalix.Controls
 {

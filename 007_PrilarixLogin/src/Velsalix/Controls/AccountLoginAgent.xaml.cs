@@ -13,6 +13,8 @@ using QuaveNor;
 using App.Dispatch;
 using App.Logging;
 using App.Registry;
+using User = Prilarix.Data.User;
+using MAccountTokenItem = QuaveNor.Ellanix.Model.MAccountTokenItem;
 
 namespace Prilarix.Login.Velsalix.Controls
 {
