@@ -16,7 +16,9 @@ namespace QuaveNor.Feed.Kuaishou
         BrandPromotionActive = 4,
         CollectSalesClues = 5,
         ShopGoodsPromotion = 13,
-        LiveStreamPromotion = 14
+        LiveStreamPromotion = 14,
+        // 036 TargetEvent.ConditionChanged defaults to Star
+        Star = 15
     }
 
     /// <summary>
@@ -133,7 +135,9 @@ namespace QuaveNor.Feed.Kuaishou
         WanJian,
         FirstdayRoi,
         Register,
-        AdWatchTimes
+        AdWatchTimes,
+        // 036 TargetEvent.ConditionChanged defaults to Activate (app activation)
+        Activate = Active
     }
 
     /// <summary>

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
+using CallerMemberNameAttribute = System.Runtime.CompilerServices.CallerMemberNameAttribute;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -2,6 +2,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+using KeyValueItem = Prilarix.Common.KeyValueItem;
 using System;
 using System.Collections.Generic;
 using System.Windows;
