@@ -15,7 +15,7 @@ using Prilarix.KuaiShou.Bll;
 using Prilarix.KuaiShou.Client.Common;
 using QuaveNor.v3;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.SDKV3.Feed.Kuaishou;
+using QuaveNor.Feed.Kuaishou;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -4,7 +4,6 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.KuaiShou;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using Prilarix.SDKV3.Feed.Kuaishou;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Kuaishou;
 using Prilarix.Login.V4;
 using QuaveNor.Feed.Kuaishou;
-using Prilarix.SDKV3.Feed.Kuaishou;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using WinUX = Prilarix.Win.Tools.UX;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

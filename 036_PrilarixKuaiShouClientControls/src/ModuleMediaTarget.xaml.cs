@@ -6,7 +6,6 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using Log4Wpf.LogCode;
 
 using Media = Prilarix.KuaiShou.Client.Window.Dialog.Media;
 using MediaInfo = QuaveNor.Feed.Kuaishou.Model.MediaInfo;

@@ -5,7 +5,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
-using StringHelper = Prilarix.Common.StringHelper;
+using StringHelper = Prilarix.KuaiShou.Client.StringHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

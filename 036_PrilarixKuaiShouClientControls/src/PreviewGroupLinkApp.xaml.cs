@@ -7,7 +7,7 @@ using Prilarix.KuaiShou.Client.Controls.BatchAdd;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using QuaveNor.Feed.Kuaishou;
-using StringHelper = Prilarix.Common.StringHelper;
+using StringHelper = Prilarix.KuaiShou.Client.StringHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using static Prilarix.Data.V3.Ellanix.DataManager;
 using QuaveNor;
-using KuaiShou;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
