@@ -2,6 +2,7 @@ using Prilarix.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Item = QuaveNor.Kuaishou.Region.List.Item;
 
 namespace Prilarix.KuaiShou.Client.Common
 {
