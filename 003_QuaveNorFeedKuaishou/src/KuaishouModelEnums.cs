@@ -16,7 +16,9 @@ namespace QuaveNor.Feed.Kuaishou
         BrandPromotionActive = 4,
         CollectSalesClues = 5,
         ShopGoodsPromotion = 13,
-        LiveStreamPromotion = 14
+        LiveStreamPromotion = 14,
+        // 036 TargetEvent.ConditionChanged defaults to Star
+        Star = 15
     }
 
     /// <summary>
@@ -69,7 +71,9 @@ namespace QuaveNor.Feed.Kuaishou
         JSClothCode,
         XPath,
         AppSDK,
-        AppAPI
+        AppAPI,
+        // 035 BIdea.CheckConvert lists the account's conversions of this target type
+        Ad
     }
 
     /// <summary>
@@ -131,7 +135,9 @@ namespace QuaveNor.Feed.Kuaishou
         WanJian,
         FirstdayRoi,
         Register,
-        AdWatchTimes
+        AdWatchTimes,
+        // 036 TargetEvent.ConditionChanged defaults to Activate (app activation)
+        Activate = Active
     }
 
     /// <summary>
