@@ -16,6 +16,9 @@ namespace QuaveNor.Toutiao
 
         [AttachBinderData("转化链路")]
         CAMPAIGN_TRANSFER_LINK = 1,
+        // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+        [AttachBinderData("新客")] 新客 = 2,
+        [AttachBinderData("直达会话")] 直达会话 = 3
     }
 
     /// <summary>

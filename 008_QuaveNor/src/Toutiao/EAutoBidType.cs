@@ -13,6 +13,9 @@ namespace QuaveNor.Toutiao {
          /// 放量投放
          /// </summary>
         [Prilarix.Common.AttachBinderData("放量投放")]
-         SMART_BID_CONSERVATIVE = 1
+         SMART_BID_CONSERVATIVE = 1,
+         // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+         常规出价 = SMART_BID_CUSTOM,
+         [Prilarix.Common.AttachBinderData("oCPM")] oCPM = 2
      }
 }

@@ -66,5 +66,16 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("每次付费出价")]
         BID_PER_ACTION = 9,
+        // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+        [AttachBinderData("唤起应用")] 唤起应用 = 10,
+        [AttachBinderData("应用首次启动")] 应用首次启动 = 11,
+        [AttachBinderData("应用次日激活")] 应用次日激活 = 12,
+        [AttachBinderData("应用关键行为")] 应用关键行为 = 13,
+        [AttachBinderData("表单提交")] 表单提交 = 14,
+        [AttachBinderData("应用付费")] 应用付费 = 15,
+        [AttachBinderData("中级应用付费")] 中级应用付费 = 16,
+        [AttachBinderData("高级应用付费")] 高级应用付费 = 17,
+        [AttachBinderData("应用次留")] 应用次留 = 18,
+        [AttachBinderData("广告变现价值")] 广告变现价值 = 19
     }
 }

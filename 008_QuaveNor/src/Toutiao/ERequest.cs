@@ -17,6 +17,10 @@ namespace QuaveNor.Toutiao
         QUICK_APP_URL,
         [AttachBinderData("落地页链接")]
         EXTERNAL_URL,
+        // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+        [AttachBinderData("应用_已投放点击监测")] 应用_已投放点击监测 = 3,
+        [AttachBinderData("应用_已投放应用下载")] 应用_已投放应用下载 = 4,
+        [AttachBinderData("应用_未投放")] 应用_未投放 = 5
     }
     public enum EDpaVideoTemplateType
     {
@@ -186,7 +190,11 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("DPA 推广目的，SDPA 单商品推广")]
         CAMPAIGN_DPA_SINGLE_DELIVERY,
         [AttachBinderData("DPA 推广目的，DPA 商品推广")]
-        CAMPAIGN_DPA_MULTI_DELIVERY
+        CAMPAIGN_DPA_MULTI_DELIVERY,
+        // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+        [AttachBinderData("不限定")] 不限定 = 3,
+        [AttachBinderData("淘宝")] 淘宝 = 4,
+        [AttachBinderData("京东")] 京东 = 5
     }
     public enum EGoodsULStatus
     {
@@ -303,7 +311,12 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("优先低成本（对应CPC的标准投放）")]
         FLOW_CONTROL_MODE_SMOOTH,
         [AttachBinderData("均衡投放（新增字段）")]
-        FLOW_CONTROL_MODE_BALANCE
+        FLOW_CONTROL_MODE_BALANCE,
+        // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+        [AttachBinderData("正常投放")] 正常投放 = 3,
+        [AttachBinderData("匀速投放")] 匀速投放 = 4,
+        [AttachBinderData("分时段20_匀速投放")] 分时段20_匀速投放 = 5,
+        [AttachBinderData("分时段10_匀速投放")] 分时段10_匀速投放 = 6
     }
     /// <summary>
     /// SCHEDULE_FROM_NOW is 0, so the default value means delivery with no end time.
@@ -314,7 +327,10 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("从现在开始一直投放")]
         SCHEDULE_FROM_NOW,
         [AttachBinderData("选择起始时间")]
-        SCHEDULE_START_END
+        SCHEDULE_START_END,
+        // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+        [AttachBinderData("表示设置几天投放期")] 表示设置几天投放期 = 2,
+        [AttachBinderData("固定")] 固定 = 3
     }
     public enum EGroupPutInType
     {
@@ -389,6 +405,23 @@ namespace QuaveNor.Toutiao
         AD_STATUS_AWEME_ACCOUNT_DISABLED,
         [AttachBinderData("关联商品不可投, 该枚举值仅用作广告计划投放状态展示，不可在状态过滤时使用")]
         AD_STATUS_PRODUCT_OFFLINE,
+        // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+        投放中 = AD_STATUS_DELIVERY_OK,
+        已暂停__账户余额不足 = AD_STATUS_BALANCE_EXCEED,
+        已暂停__审核不通过 = AD_STATUS_AUDIT_DENY,
+        已暂停__不在投放时段 = AD_STATUS_NO_SCHEDULE,
+        [AttachBinderData("不限定")] 不限定 = 31,
+        [AttachBinderData("已暂停__账户待审核")] 已暂停__账户待审核 = 32,
+        [AttachBinderData("已暂停__计划预算不足")] 已暂停__计划预算不足 = 33,
+        [AttachBinderData("已暂停__暂停审核中")] 已暂停__暂停审核中 = 34,
+        [AttachBinderData("已暂停__暂停销售")] 已暂停__暂停销售 = 35,
+        [AttachBinderData("已暂停__合同续签")] 已暂停__合同续签 = 36,
+        [AttachBinderData("已暂停__创意审核不通过")] 已暂停__创意审核不通过 = 37,
+        [AttachBinderData("已暂停__价格过高")] 已暂停__价格过高 = 38,
+        [AttachBinderData("已暂停__无标签或创意过审")] 已暂停__无标签或创意过审 = 39,
+        [AttachBinderData("已暂停__无价")] 已暂停__无价 = 40,
+        [AttachBinderData("已暂停__账户余额0元")] 已暂停__账户余额0元 = 41,
+        [AttachBinderData("已暂停__账户余额不足0关闭直投")] 已暂停__账户余额不足0关闭直投 = 42
     }
     public enum EHostType
     {
@@ -466,7 +499,30 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("所有不包含已删除（状态过滤默认值）")]
         CREATIVE_STATUS_NOT_DELETE,
         [AttachBinderData("超出账户日预算")]
-        CREATIVE_STATUS_ADVERTISER_BUDGET_EXCEED
+        CREATIVE_STATUS_ADVERTISER_BUDGET_EXCEED,
+        // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+        创意_审核中 = CREATIVE_STATUS_AUDIT,
+        创意_审核不通过 = CREATIVE_STATUS_AUDIT_DENY,
+        [AttachBinderData("创意_过审")] 创意_过审 = 22,
+        [AttachBinderData("创意_审核不通过_审核不通过后调账户余额不足或账户余额为0元")] 创意_审核不通过_审核不通过后调账户余额不足或账户余额为0元 = 23,
+        [AttachBinderData("创意_审核不通过_合同续签")] 创意_审核不通过_合同续签 = 24,
+        [AttachBinderData("创意_审核不通过_暂停审核")] 创意_审核不通过_暂停审核 = 25,
+        [AttachBinderData("创意_审核不通过_账户待审核")] 创意_审核不通过_账户待审核 = 26,
+        [AttachBinderData("创意_审核不通过_账户余额0元")] 创意_审核不通过_账户余额0元 = 27,
+        [AttachBinderData("创意_审核不通过_账户余额不足")] 创意_审核不通过_账户余额不足 = 28,
+        [AttachBinderData("创意_审核不通过_过期无效")] 创意_审核不通过_过期无效 = 29,
+        [AttachBinderData("创意_审核不通过_非正常创意")] 创意_审核不通过_非正常创意 = 30,
+        [AttachBinderData("创意_非正常创意")] 创意_非正常创意 = 31,
+        [AttachBinderData("创意_非正常创意_审核不通过")] 创意_非正常创意_审核不通过 = 32,
+        [AttachBinderData("创意_非正常创意_合同续签")] 创意_非正常创意_合同续签 = 33,
+        [AttachBinderData("创意_非正常创意_暂停投放")] 创意_非正常创意_暂停投放 = 34,
+        [AttachBinderData("创意_非正常创意_账户待审核")] 创意_非正常创意_账户待审核 = 35,
+        [AttachBinderData("创意_非正常创意_账户余额0元")] 创意_非正常创意_账户余额0元 = 36,
+        [AttachBinderData("创意_非正常创意_账户余额不足")] 创意_非正常创意_账户余额不足 = 37,
+        [AttachBinderData("创意_非正常创意_判定为非正常状态")] 创意_非正常创意_判定为非正常状态 = 38,
+        [AttachBinderData("创意_组件_待审核")] 创意_组件_待审核 = 39,
+        [AttachBinderData("创意_组件_审核不通过")] 创意_组件_审核不通过 = 40,
+        [AttachBinderData("创意_组件_过审")] 创意_组件_过审 = 41
     }
     public enum EIntelligentFlowSwitch
     {

@@ -203,7 +203,24 @@ namespace QuaveNor.Toutiao
 		INVENTORY_FACE_U,
 
 		[AttachBinderData("番茄小说")]
-		INVENTORY_TOMATO_NOVEL
+		INVENTORY_TOMATO_NOVEL,
+		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+		[AttachBinderData("开屏")] 开屏 = 17,
+		[AttachBinderData("应用详情页")] 应用详情页 = 18,
+		[AttachBinderData("应用首页大图")] 应用首页大图 = 19,
+		[AttachBinderData("应用首页Feed")] 应用首页Feed = 20,
+		[AttachBinderData("应用首页banner")] 应用首页banner = 21,
+		[AttachBinderData("视频片头")] 视频片头 = 22,
+		[AttachBinderData("信息流")] 信息流 = 23,
+		[AttachBinderData("embed_html")] embed_html = 24,
+		[AttachBinderData("搜索框联想词")] 搜索框联想词 = 25,
+		[AttachBinderData("暂停")] 暂停 = 26,
+		[AttachBinderData("弹窗广告")] 弹窗广告 = 27,
+		[AttachBinderData("切换动画")] 切换动画 = 28,
+		[AttachBinderData("切换动画下方Tips")] 切换动画下方Tips = 29,
+		[AttachBinderData("矩阵")] 矩阵 = 30,
+		[AttachBinderData("激励视频")] 激励视频 = 31,
+		[AttachBinderData("其他")] 其他 = 32
 	}
 
 	/// <summary>
@@ -317,7 +334,15 @@ namespace QuaveNor.Toutiao
 		SHOP,
 
 		[AttachBinderData("快应用")]
-		QUICK_APP
+		QUICK_APP,
+		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+		[AttachBinderData("应用详情页")] 应用详情页 = 8,
+		[AttachBinderData("应用落地页")] 应用落地页 = 9,
+		[AttachBinderData("表单页")] 表单页 = 10,
+		[AttachBinderData("商品详情页")] 商品详情页 = 11,
+		[AttachBinderData("微页面")] 微页面 = 12,
+		[AttachBinderData("小程序")] 小程序 = 13,
+		[AttachBinderData("微信扩展")] 微信扩展 = 14
 	}
 
 	/// <summary>
@@ -332,7 +357,11 @@ namespace QuaveNor.Toutiao
 		UNION = 1,
 
 		[AttachBinderData("通投智选")]
-		UNIVERSAL = 2
+		UNIVERSAL = 2,
+		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+		默认 = DEFAULT,
+		通投智选 = UNIVERSAL,
+		[AttachBinderData("自定义")] 自定义 = 3
 	}
 
 	public enum ELaunchType
@@ -341,7 +370,10 @@ namespace QuaveNor.Toutiao
 		MANUAL,
 
 		[AttachBinderData("自动-投放管家")]
-		PROCEDURAL
+		PROCEDURAL,
+		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+		[AttachBinderData("默认")] 默认 = 2,
+		[AttachBinderData("自定义计划")] 自定义计划 = 3
 	}
 
 	/// <summary>
@@ -419,7 +451,11 @@ namespace QuaveNor.Toutiao
 		INTENTION = 1,
 
 		[AttachBinderData("品牌认知")]
-		ACKNOWLEDGE = 2
+		ACKNOWLEDGE = 2,
+		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+		[AttachBinderData("应用推广")] 应用推广 = 3,
+		[AttachBinderData("链接推广")] 链接推广 = 4,
+		[AttachBinderData("POI推广")] POI推广 = 5
 	}
 
 	public enum EMaterialSource
@@ -493,7 +529,21 @@ namespace QuaveNor.Toutiao
 		CREATIVE_IMAGE_MODE_DISPLAY_WINDOW,
 
 		[AttachBinderData("标题类型")]
-		MATERIAL_IMAGE_MODE_TITLE
+		MATERIAL_IMAGE_MODE_TITLE,
+		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+		大图 = CREATIVE_IMAGE_MODE_LARGE,
+		组图 = CREATIVE_IMAGE_MODE_GROUP,
+		[AttachBinderData("三小图")] 三小图 = 13,
+		[AttachBinderData("竖组图")] 竖组图 = 14,
+		[AttachBinderData("视频")] 视频 = 15,
+		[AttachBinderData("右边视频")] 右边视频 = 16,
+		[AttachBinderData("横组图")] 横组图 = 17,
+		[AttachBinderData("横向展示的组图")] 横向展示的组图 = 18,
+		[AttachBinderData("图文")] 图文 = 19,
+		[AttachBinderData("头条问答")] 头条问答 = 20,
+		[AttachBinderData("内容组")] 内容组 = 21,
+		[AttachBinderData("长图文")] 长图文 = 22,
+		[AttachBinderData("大组图")] 大组图 = 23
 	}
 
 	public enum EMarketSceneType
@@ -547,7 +597,11 @@ namespace QuaveNor.Toutiao
 	{
 		enable = 1,
 		disable,
-		delete
+		delete,
+		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+		是 = disable,
+		否 = enable,
+		[AttachBinderData("不限定")] 不限定 = 4
 	}
 
 	/// <summary>
@@ -614,7 +668,14 @@ namespace QuaveNor.Toutiao
 		CAMPAIGN_STATUS_NOT_DELETE,
 
 		[AttachBinderData("超出广告主日预算")]
-		CAMPAIGN_STATUS_ADVERTISER_BUDGET_EXCEED
+		CAMPAIGN_STATUS_ADVERTISER_BUDGET_EXCEED,
+		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+		有效 = CAMPAIGN_STATUS_ENABLE,
+		暂停 = CAMPAIGN_STATUS_DISABLE,
+		[AttachBinderData("合同续签")] 合同续签 = 6,
+		[AttachBinderData("账户待审核")] 账户待审核 = 7,
+		[AttachBinderData("账户余额0元")] 账户余额0元 = 8,
+		[AttachBinderData("账户余额不足")] 账户余额不足 = 9
 	}
 
 	/// <summary>

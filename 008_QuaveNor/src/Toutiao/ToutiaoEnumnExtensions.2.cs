@@ -56,6 +56,19 @@ namespace QuaveNor.Toutiao
                     return j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(290080);
                 case EGroupPutInType.AD_STATUS_NOT_DELETE:
                     return j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(290098);
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EGroupPutInType.不限定: return "不限定";
+                case EGroupPutInType.已暂停__账户待审核: return "已暂停__账户待审核";
+                case EGroupPutInType.已暂停__计划预算不足: return "已暂停__计划预算不足";
+                case EGroupPutInType.已暂停__暂停审核中: return "已暂停__暂停审核中";
+                case EGroupPutInType.已暂停__暂停销售: return "已暂停__暂停销售";
+                case EGroupPutInType.已暂停__合同续签: return "已暂停__合同续签";
+                case EGroupPutInType.已暂停__创意审核不通过: return "已暂停__创意审核不通过";
+                case EGroupPutInType.已暂停__价格过高: return "已暂停__价格过高";
+                case EGroupPutInType.已暂停__无标签或创意过审: return "已暂停__无标签或创意过审";
+                case EGroupPutInType.已暂停__无价: return "已暂停__无价";
+                case EGroupPutInType.已暂停__账户余额0元: return "已暂停__账户余额0元";
+                case EGroupPutInType.已暂停__账户余额不足0关闭直投: return "已暂停__账户余额不足0关闭直投";
                 default:
                     // Key 84 is the shared fallback for every overload in this class. Changing
                     // what it resolves to changes the label for unmatched values of all these
@@ -117,6 +130,8 @@ namespace QuaveNor.Toutiao
                     return j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(290576);
                 case EAutoBidType.SMART_BID_CONSERVATIVE:
                     return j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(290606);
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EAutoBidType.oCPM: return "oCPM";
                 default:
                     return j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(84);
             }
@@ -131,6 +146,9 @@ namespace QuaveNor.Toutiao
                     return j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(290618);
                 case EGroupPutInTimeType.SCHEDULE_START_END:
                     return j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(290640);
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EGroupPutInTimeType.表示设置几天投放期: return "表示设置几天投放期";
+                case EGroupPutInTimeType.固定: return "固定";
                 default:
                     return j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(84);
             }
@@ -149,6 +167,11 @@ namespace QuaveNor.Toutiao
                     return j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(290692);
                 case EGroupPutInSpeedType.FLOW_CONTROL_MODE_BALANCE:
                     return j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(290730);
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EGroupPutInSpeedType.正常投放: return "正常投放";
+                case EGroupPutInSpeedType.匀速投放: return "匀速投放";
+                case EGroupPutInSpeedType.分时段20_匀速投放: return "分时段20_匀速投放";
+                case EGroupPutInSpeedType.分时段10_匀速投放: return "分时段10_匀速投放";
                 default:
                     return j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(84);
             }

@@ -120,6 +120,17 @@ namespace QuaveNor.Toutiao
                     return "AUTO_MIN_SECOND_STAGE（自动开启极速进入第二阶段）";
                 case EDeepOpt.BID_PER_ACTION:
                     return "BID_PER_ACTION（超OCPM按激活成本出价）";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EDeepOpt.唤起应用: return "唤起应用";
+                case EDeepOpt.应用首次启动: return "应用首次启动";
+                case EDeepOpt.应用次日激活: return "应用次日激活";
+                case EDeepOpt.应用关键行为: return "应用关键行为";
+                case EDeepOpt.表单提交: return "表单提交";
+                case EDeepOpt.应用付费: return "应用付费";
+                case EDeepOpt.中级应用付费: return "中级应用付费";
+                case EDeepOpt.高级应用付费: return "高级应用付费";
+                case EDeepOpt.应用次留: return "应用次留";
+                case EDeepOpt.广告变现价值: return "广告变现价值";
                 default:
                     return "未知";
             }
@@ -190,6 +201,27 @@ namespace QuaveNor.Toutiao
                     return "非删除";
                 case EIdeaStatus.CREATIVE_STATUS_ADVERTISER_BUDGET_EXCEED:
                     return "账户超预算";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EIdeaStatus.创意_过审: return "创意_过审";
+                case EIdeaStatus.创意_审核不通过_审核不通过后调账户余额不足或账户余额为0元: return "创意_审核不通过_审核不通过后调账户余额不足或账户余额为0元";
+                case EIdeaStatus.创意_审核不通过_合同续签: return "创意_审核不通过_合同续签";
+                case EIdeaStatus.创意_审核不通过_暂停审核: return "创意_审核不通过_暂停审核";
+                case EIdeaStatus.创意_审核不通过_账户待审核: return "创意_审核不通过_账户待审核";
+                case EIdeaStatus.创意_审核不通过_账户余额0元: return "创意_审核不通过_账户余额0元";
+                case EIdeaStatus.创意_审核不通过_账户余额不足: return "创意_审核不通过_账户余额不足";
+                case EIdeaStatus.创意_审核不通过_过期无效: return "创意_审核不通过_过期无效";
+                case EIdeaStatus.创意_审核不通过_非正常创意: return "创意_审核不通过_非正常创意";
+                case EIdeaStatus.创意_非正常创意: return "创意_非正常创意";
+                case EIdeaStatus.创意_非正常创意_审核不通过: return "创意_非正常创意_审核不通过";
+                case EIdeaStatus.创意_非正常创意_合同续签: return "创意_非正常创意_合同续签";
+                case EIdeaStatus.创意_非正常创意_暂停投放: return "创意_非正常创意_暂停投放";
+                case EIdeaStatus.创意_非正常创意_账户待审核: return "创意_非正常创意_账户待审核";
+                case EIdeaStatus.创意_非正常创意_账户余额0元: return "创意_非正常创意_账户余额0元";
+                case EIdeaStatus.创意_非正常创意_账户余额不足: return "创意_非正常创意_账户余额不足";
+                case EIdeaStatus.创意_非正常创意_判定为非正常状态: return "创意_非正常创意_判定为非正常状态";
+                case EIdeaStatus.创意_组件_待审核: return "创意_组件_待审核";
+                case EIdeaStatus.创意_组件_审核不通过: return "创意_组件_审核不通过";
+                case EIdeaStatus.创意_组件_过审: return "创意_组件_过审";
                 default:
                     return "未知";
             }
@@ -249,6 +281,23 @@ namespace QuaveNor.Toutiao
                     return "[InventoryFaceU]faceu激励视频";
                 case EInventoryType.INVENTORY_TOMATO_NOVEL:
                     return "[InventoryTomatoNovel]番茄小说";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EInventoryType.开屏: return "开屏";
+                case EInventoryType.应用详情页: return "应用详情页";
+                case EInventoryType.应用首页大图: return "应用首页大图";
+                case EInventoryType.应用首页Feed: return "应用首页Feed";
+                case EInventoryType.应用首页banner: return "应用首页banner";
+                case EInventoryType.视频片头: return "视频片头";
+                case EInventoryType.信息流: return "信息流";
+                case EInventoryType.embed_html: return "embed_html";
+                case EInventoryType.搜索框联想词: return "搜索框联想词";
+                case EInventoryType.暂停: return "暂停";
+                case EInventoryType.弹窗广告: return "弹窗广告";
+                case EInventoryType.切换动画: return "切换动画";
+                case EInventoryType.切换动画下方Tips: return "切换动画下方Tips";
+                case EInventoryType.矩阵: return "矩阵";
+                case EInventoryType.激励视频: return "激励视频";
+                case EInventoryType.其他: return "其他";
                 default:
                     return "未知";
             }

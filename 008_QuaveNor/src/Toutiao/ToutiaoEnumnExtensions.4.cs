@@ -150,6 +150,18 @@ namespace QuaveNor.Toutiao
                 case EMaterialType1.CREATIVE_IMAGE_MODE_UNION_SPLASH_VIDEO: return "联盟竖版视频开屏";
                 case EMaterialType1.CREATIVE_IMAGE_MODE_DISPLAY_WINDOW: return "首页焦点窗口";
                 case EMaterialType1.MATERIAL_IMAGE_MODE_TITLE: return "标题素材";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EMaterialType1.三小图: return "三小图";
+                case EMaterialType1.竖组图: return "竖组图";
+                case EMaterialType1.视频: return "视频";
+                case EMaterialType1.右边视频: return "右边视频";
+                case EMaterialType1.横组图: return "横组图";
+                case EMaterialType1.横向展示的组图: return "横向展示的组图";
+                case EMaterialType1.图文: return "图文";
+                case EMaterialType1.头条问答: return "头条问答";
+                case EMaterialType1.内容组: return "内容组";
+                case EMaterialType1.长图文: return "长图文";
+                case EMaterialType1.大组图: return "大组图";
                 default: return "";
             }
         }

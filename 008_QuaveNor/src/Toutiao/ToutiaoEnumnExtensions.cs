@@ -133,6 +133,8 @@ namespace QuaveNor.Toutiao
                 case EOptStatus.enable: return "启用";
                 case EOptStatus.disable: return "暂停";
                 case EOptStatus.delete: return "删除";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EOptStatus.不限定: return "不限定";
                 default: return "";
             }
         }
@@ -158,6 +160,10 @@ namespace QuaveNor.Toutiao
                 case EDownloadType.DOWNLOAD_URL: return "普通下载点击跳转链接";
                 case EDownloadType.QUICK_APP_URL: return "快应用应用商店navite落地页链接";
                 case EDownloadType.EXTERNAL_URL: return "应用宝落地页链接";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EDownloadType.应用_已投放点击监测: return "应用_已投放点击监测";
+                case EDownloadType.应用_已投放应用下载: return "应用_已投放应用下载";
+                case EDownloadType.应用_未投放: return "应用_未投放";
                 default: return "";
             }
         }
@@ -249,6 +255,9 @@ namespace QuaveNor.Toutiao
             {
                 case ELaunchType.MANUAL: return "广告主账户转账";
                 case ELaunchType.PROCEDURAL: return "系统审批流转账";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case ELaunchType.默认: return "默认";
+                case ELaunchType.自定义计划: return "自定义计划";
                 default: return "";
             }
         }
@@ -284,6 +293,8 @@ namespace QuaveNor.Toutiao
                 case ELaunchRange.DEFAULT: return "穿山甲";
                 case ELaunchRange.UNION: return "穿山甲+头条";
                 case ELaunchRange.UNIVERSAL: return "泛媒";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case ELaunchRange.自定义: return "自定义";
                 default: return "";
             }
         }
@@ -362,6 +373,14 @@ namespace QuaveNor.Toutiao
                 case ELandingType.STORE: return "门店";
                 case ELandingType.AWEME: return "抖音号";
                 case ELandingType.SHOP: return "小店商品";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case ELandingType.应用详情页: return "应用详情页";
+                case ELandingType.应用落地页: return "应用落地页";
+                case ELandingType.表单页: return "表单页";
+                case ELandingType.商品详情页: return "商品详情页";
+                case ELandingType.微页面: return "微页面";
+                case ELandingType.小程序: return "小程序";
+                case ELandingType.微信扩展: return "微信扩展";
                 default: return "";
             }
         }
@@ -382,6 +401,11 @@ namespace QuaveNor.Toutiao
                 // Budget-exceeded is labelled alongside the operating states. A list built from
                 // these labels will include it next to enable, pause and delete.
                 case EPlanStatus.CAMPAIGN_STATUS_ADVERTISER_BUDGET_EXCEED:return "超出广告主预算";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EPlanStatus.合同续签: return "合同续签";
+                case EPlanStatus.账户待审核: return "账户待审核";
+                case EPlanStatus.账户余额0元: return "账户余额0元";
+                case EPlanStatus.账户余额不足: return "账户余额不足";
                 default: return "";
             }
         }
@@ -395,6 +419,9 @@ namespace QuaveNor.Toutiao
             switch (data)
             {
                 case ECampaignType.CAMPAIGN_TRANSFER_LINK: return "转化链路";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case ECampaignType.新客: return "新客";
+                case ECampaignType.直达会话: return "直达会话";
                 default: return "";
             }
         }
@@ -410,6 +437,10 @@ namespace QuaveNor.Toutiao
                 case EGoodsType.CAMPAIGN_DPA_DEFAULT_NOT: return "非dpa";
                 case EGoodsType.CAMPAIGN_DPA_SINGLE_DELIVERY: return "dpa单品推广";
                 case EGoodsType.CAMPAIGN_DPA_MULTI_DELIVERY: return "dpa多品推广";
+                // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
+                case EGoodsType.不限定: return "不限定";
+                case EGoodsType.淘宝: return "淘宝";
+                case EGoodsType.京东: return "京东";
                 default: return "";
             }
         }
