@@ -22,6 +22,7 @@ using Window = System.Windows.Window;
 using File = System.IO.File;
 using Size = System.Windows.Size;
 using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
+using MyLIFOTaskQueue = Prilarix.ExControl.Models.ExLIFOTaskQueue;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
 using QuaveNor.Toutiao;

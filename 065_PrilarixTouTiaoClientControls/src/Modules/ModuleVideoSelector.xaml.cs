@@ -23,6 +23,7 @@ using File = System.IO.File;
 using MenuItem = System.Windows.Controls.MenuItem;
 using MessageBox = System.Windows.MessageBox;
 using Point = System.Windows.Point;
+using MyLIFOTaskQueue = Prilarix.ExControl.Models.ExLIFOTaskQueue;
 
 // ReSharper disable RedundantArgumentDefaultValue
 // ReSharper disable AssignNullToNotNullAttribute

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Control.IPC;
+using Prilarix.IPC;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using static QuaveNor.Ellanix.V4.OAuth.Token;

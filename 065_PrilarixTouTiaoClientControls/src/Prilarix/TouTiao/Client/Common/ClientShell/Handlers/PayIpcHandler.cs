@@ -1,5 +1,6 @@
 using System;
 using Prilarix.Control.IPC;
+using Prilarix.IPC;
 using log4net;
 
 namespace Prilarix.TouTiao.Client.Common.ClientShell.Handlers

@@ -1,0 +1,14 @@
+namespace QuaveNor.Toutiao
+{
+    /// <summary>
+    /// 动态创意开关 (Data.V3.TouTiao.PlanIdea.DynamicCreativeSwitch). Written from its callers in 065
+    /// (BatchAddPolicy casts the keys of its two-item switch group to it; SmartAddIdeaTagItem and
+    /// ProceduralIdeaCreateControl set Idea and AbstractMaterial); numbers are positions from 0.
+    /// </summary>
+    public enum EDynamicCreativeSwitch
+    {
+        Idea,
+
+        AbstractMaterial
+    }
+}
