@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Models;
+using Prilarix.TouTiao.Client.Controls.Modules;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
