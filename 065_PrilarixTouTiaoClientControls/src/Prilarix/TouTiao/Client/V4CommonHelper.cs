@@ -5,11 +5,12 @@ using System;
 using System.Collections.Generic;
 using QuaveNor.Common;
 using DepartmentInfo = QuaveNor.Ellanix.V4.Department.DepartmentInfo;
-using Data = QuaveNor.Ellanix.V4.Department.Users.Data;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
 
 namespace Prilarix.TouTiao.Client
 {
+    // Inside the namespace, so that Data names this alias and not the Prilarix.Data namespace.
+    using Data = QuaveNor.Ellanix.V4.Department.Users.Data;
     /// <summary>
     /// 一些公共方法
     /// </summary>
