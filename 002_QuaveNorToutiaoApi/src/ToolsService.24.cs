@@ -363,12 +363,7 @@ namespace QuaveNor.Toutiao.Api
 				set { carrierTargetList = value; }
 			}
 
-			/// <summary>
-			/// This is the only property in the class that is not named in snake_case. Any key
-			/// derived from property names will differ in style from the keys of the other
-			/// properties.
-			/// </summary>
-			public List<string> NetworkAccessTypes
+			public List<string> ac
 			{
 				get { return networkTypeList; }
 				set { networkTypeList = value; }

@@ -415,6 +415,8 @@ namespace QuaveNor
         Taobao = 153,
         // The spelling 061's Ellanix.Download reads its region tables under: the XiaoLu (target) table.
         XiaoLu4 = XiaoLu,
+        // The name 008 Toutiao BasicAdapterFileToutiao.ToRegionTarget reads its region codes under.
+        头条 = TouTiao,
     }
 
     public enum ERecharge

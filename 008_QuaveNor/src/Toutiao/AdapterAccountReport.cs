@@ -5,6 +5,7 @@ using Common;
 using Model;
 using QuaveNor.Model;
 using System;
+using MyConvert = Prilarix.Common.MyConvert;
 
 /// <summary>
 /// Wraps one advertiser-level daily report row and maps it to an AccountTtReport. Value is the row
@@ -17,7 +18,9 @@ public class AdapterAccountReport(ReportAdvertiserGetItem index) : BasicAdapterT
     /// written there instead.
     /// </summary>
     public int Plat { get; set; }
-    public long AccountId => Value.advertiser_id;
+    // Download.7 stamps each row with the account it asked for; unset, the row's own advertiser_id.
+    public long AccountId { get => accountId ?? Value.advertiser_id; set => accountId = value; }
+    long? accountId;
     /// <summary>
     /// The report row does not supply this value. The caller must set it before ToModel, or the
     /// record carries null.

@@ -351,9 +351,9 @@ namespace QuaveNor.Toutiao
             dest.CloseVideoDetail = CloseVideoDetail;
             dest.CreativeDisplayMode = CreativeDisplayMode;
             dest.SmartInventory = SmartInventory;
-            dest.SceneInventory = SceneInventory;
+            dest.SceneInventory = (QuaveNor.ESceneInventory?)SceneInventory;
             dest.GenerateDerivedAd = GenerateDerivedAd;
-            dest.InventoryType = InventoryType;
+            dest.InventoryType = InventoryType?.ConvertAll(x => (QuaveNor.EInventoryType)x);
             dest.Source = Source;
             dest.AppName = AppName;
             dest.WebUrl = WebUrl;
@@ -382,7 +382,7 @@ namespace QuaveNor.Toutiao
             dest.ComponentInfo = ComponentInfo;
             dest.CreativeAutoGenerateSwitch = CreativeAutoGenerateSwitch;
             dest.SubTitle = SubTitle;
-            dest.TrackUrlSendType = TrackUrlSendType;
+            dest.TrackUrlSendType = (QuaveNor.ETrackUrlSendType?)TrackUrlSendType;
 
             return dest;
         }

@@ -93,9 +93,9 @@ namespace QuaveNor.Toutiao
             dest.GroupId = this.AdId;
             dest.AccountId = this.AccoundId;
             dest.Title = this.Title;
-            dest.Status = this.Status;
-            dest.OptStatus = this.OptStatus;
-            dest.ImageMode = this.ImageMode;
+            dest.Status = (QuaveNor.EIdeaStatus?)this.Status;
+            dest.OptStatus = (QuaveNor.EIdeaOperateStatus?)this.OptStatus;
+            dest.ImageMode = (QuaveNor.EMaterialType1?)this.ImageMode;
             dest.ImageInfo = this.ImageInfo;
             return dest;
         }

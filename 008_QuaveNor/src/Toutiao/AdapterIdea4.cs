@@ -416,9 +416,9 @@ namespace QuaveNor.Toutiao
             dest.CloseVideoDetail = CloseVideoDetail;
             dest.CreativeDisplayMode = CreativeDisplayMode;
             dest.SmartInventory = SmartInventory;
-            dest.SceneInventory = SceneInventory;
+            dest.SceneInventory = (QuaveNor.ESceneInventory?)SceneInventory;
             dest.GenerateDerivedAd = GenerateDerivedAd;
-            dest.InventoryType = InventoryType;
+            dest.InventoryType = InventoryType?.ConvertAll(x => (QuaveNor.EInventoryType)x);
             dest.Source = Source;
             dest.AppName = AppName;
             dest.WebUrl = WebUrl;

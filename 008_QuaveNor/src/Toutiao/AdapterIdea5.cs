@@ -36,7 +36,7 @@ public class AdapterIdea5 : BasicAdapterToutiao<Api.CreativeService.CreativeUpda
     //视频详情页关闭开关
     public int CloseVideoDetail => Value.close_video_detail;
     //创意展示方式
-    public EDisplayMode? CreativeDisplayMode => EnumHelper.Parse<QuaveNor.EDisplayMode>(Value.creative_display_mode);
+    public EDisplayMode? CreativeDisplayMode => EnumHelper.Parse<EDisplayMode>(Value.creative_display_mode);
     //智能放量开关
     public int SmartInventory => Value.smart_inventory;
     //投放场景
@@ -56,7 +56,7 @@ public class AdapterIdea5 : BasicAdapterToutiao<Api.CreativeService.CreativeUpda
     //三级行业ID
     public long ThirdIndustryId => Value.third_industry_id;
     //创意附加形式
-    public EAttachIdeaType? AdvancedCreativeType => EnumHelper.Parse<QuaveNor.EAttachIdeaType>(Value.advanced_creative_type);
+    public EAttachIdeaType? AdvancedCreativeType => EnumHelper.Parse<EAttachIdeaType>(Value.advanced_creative_type);
     //附加形式标题
     public string AdvancedCreativeTitle => Value.advanced_creative_title;
     //附加形式-电话
@@ -68,7 +68,7 @@ public class AdapterIdea5 : BasicAdapterToutiao<Api.CreativeService.CreativeUpda
     //表单地址
     public string FormUrl => Value.form_url;
     //创意内容设置方式
-    public ECreativeMaterialMode CreativeMaterialMode => EnumHelper.Parse<QuaveNor.ECreativeMaterialMode>(Value.creative_material_mode);
+    public ECreativeMaterialMode CreativeMaterialMode => EnumHelper.Parse<ECreativeMaterialMode>(Value.creative_material_mode);
     //抖音号用户ID
     public string IesCoreUserId => Value.ies_core_user_id;
     //开启/关闭-开启图集同时推荐到上面的图文feed流和下面的个人收藏中
@@ -117,9 +117,9 @@ public class AdapterIdea5 : BasicAdapterToutiao<Api.CreativeService.CreativeUpda
         CloseVideoDetail = CloseVideoDetail,
         CreativeDisplayMode = CreativeDisplayMode,
         SmartInventory = SmartInventory,
-        SceneInventory = SceneInventory,
+        SceneInventory = (QuaveNor.ESceneInventory?)SceneInventory,
         GenerateDerivedAd = GenerateDerivedAd,
-        InventoryType = InventoryType,
+        InventoryType = InventoryType?.ConvertAll(x => (QuaveNor.EInventoryType)x),
         Source = Source,
         AppName = AppName,
         WebUrl = WebUrl,

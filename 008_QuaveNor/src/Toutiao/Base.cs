@@ -16,7 +16,7 @@ namespace QuaveNor.Toutiao
         internal static AuthHeader GetAuthHeader(long accountId)
 		{
 			// Platform code 6 must match the one passed to Feed.GetIndex in getIndex.
-			MAccountTokenItem ma = User.GetAccountToken(6, accountId);
+			var ma = QuaveNor.Ellanix.User.GetAccountToken(6, accountId);
 
             if (ma == null)
                 return null;

@@ -43,7 +43,7 @@ namespace QuaveNor.Toutiao
         ReturnArray<AccountTtReport> Accounts(Auth a, DownReport b)
         {
             // c may be null when the auth is not a Toutiao one, and AccountName is then left null.
-            var c = a.GetIAuth() as AuthToutiao;
+            var c = a.GetAuth() as AuthToutiao;
             var r = new ReturnArray<AccountTtReport>() { Status = EStatus.Success };
             // Splits the range into windows of at most 30 days each, so a 75-day range becomes
             // three separate requests whose results are merged into r.

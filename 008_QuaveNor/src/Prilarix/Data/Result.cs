@@ -28,5 +28,8 @@ namespace Prilarix.Data
         fail = 0,
         success = 1,
         部分成功 = 2,
+        // The names 008 Toutiao Base.EvaluateStatus answers with.
+        error = fail,
+        partial = 部分成功,
     }
 }

@@ -1061,7 +1061,7 @@ namespace QuaveNor.Toutiao.Adapter
                     Id = this.Id,
                     Status = this.Status,
                     Name = this.Name,
-                    AppType = this.AppType,
+                    AppType = (QuaveNor.EGroupAppDownloadType)this.AppType,
                     DownloadUrl = this.DownloadUrl,
                     PackageName = this.PackageName,
                     OptStatus = this.OptStatus,
