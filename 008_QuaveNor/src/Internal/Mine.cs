@@ -242,6 +242,8 @@ namespace QuaveNor
 		// Toutiao Idea.ListReadV2: the record is only returned, never stored; numbered as DataOperation.Select,
 		// whose first five values this enum repeats.
 		Select = 8,
+		// Toutiao Group.ListData: the type whose rows are only returned, never stored (a Note auth is stored).
+		Data = Select,
 		// Data types whose results are not stored: the Baidu feed Report skips Diy, the feed
 		// Group/Kuaishou Idea listings None, the feed Image calls Mock (the Baidu feed files treat
 		// Note as storable, so these are values of their own).

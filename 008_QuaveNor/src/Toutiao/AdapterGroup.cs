@@ -41,12 +41,12 @@ namespace QuaveNor.Toutiao
                 GroupName = this.GroupName,
                 Budget = this.Budget,
                 BudgetMode = this.BudgetMode,
-                DeliveryMode = this.DeliveryMode,
-                DeliveryRelatedNum = this.DeliveryRelatedNum,
-                LandingType = this.LandingType,
+                DeliveryMode = (QuaveNor.ELaunchType?)this.DeliveryMode,
+                DeliveryRelatedNum = (QuaveNor.EGoodsType?)this.DeliveryRelatedNum,
+                LandingType = (QuaveNor.ELandingType?)this.LandingType,
                 GroupAddTime = this.CreatedTime,
                 GroupModifyTime = this.CampaignModifyTime,
-                Status = this.Status,
+                Status = (QuaveNor.EPlanStatus?)this.Status,
                 Pause = this.Status == EPlanStatus.CAMPAIGN_STATUS_DISABLE,
                 MarketingPurpose=this.MarketingPurpose
             };
@@ -110,7 +110,7 @@ namespace QuaveNor.Toutiao
             {
                 GroupId = this.GroupId,
                 GroupName = this.GroupName,
-                Status = this.Status,
+                Status = (QuaveNor.EPlanStatus?)this.Status,
                 Pause = this.Pause
             };
         }

@@ -135,7 +135,7 @@ namespace QuaveNor.Toutiao
                         groupId = a.GroupId.Value,
                         groupName = a.GroupName,
                         pause = a.Pause,
-                        status = a.Status.Value.ToDesc()
+                        status = ((EPlanStatus)a.Status.Value).ToDesc()
                     }).ToArray();
                 }
                 // Status, fails and message are copied even when the listing failed, and Datas
@@ -181,7 +181,7 @@ namespace QuaveNor.Toutiao
                         groupId = a.GroupId.Value,
                         groupName = a.GroupName,
                         pause = a.Pause,
-                        status = a.Status.Value.ToDesc()
+                        status = ((EPlanStatus)a.Status.Value).ToDesc()
                     }).ToArray();
                 // Any failed batch marks the whole call as Fail, even when Datas holds rows from
                 // other batches.
@@ -212,7 +212,7 @@ namespace QuaveNor.Toutiao
             // of the batch.
             for (var i = 0; i < datas.Length; i++)
             {
-                var planEdit = AdapterGroup.ConvertCreate(datas[i]);
+                var planEdit = AdapterGroup.Get(datas[i]);
                 var post = Result(auth, head =>
                 {
                     return _campaign.create(head, planEdit);
@@ -231,7 +231,7 @@ namespace QuaveNor.Toutiao
                     // Status and Pause left unset in the edit are stored as enabled and not
                     // paused.
                     if (info.Status == null)
-                        info.Status = EPlanStatus.CAMPAIGN_STATUS_ENABLE;
+                        info.Status = QuaveNor.EPlanStatus.CAMPAIGN_STATUS_ENABLE;
                     if (info.Pause == null)
                         info.Pause = false;
                     info.GroupId = post.Data.GroupId;
@@ -276,7 +276,7 @@ namespace QuaveNor.Toutiao
             var list = new List<SDK.Model.GroupTtInfo>();
             for (var i = 0; i < datas.Length; i++)
             {
-                var planEdit = AdapterGroup.ConvertUpdate(datas[i]);
+                var planEdit = AdapterGroup.GetUpdate(datas[i]);
                 var post = Result(auth, head =>
                 {
                     return _campaign.update(head, planEdit);
@@ -358,7 +358,7 @@ namespace QuaveNor.Toutiao
                 {
                     GroupId = a,
                     Pause = status == EOptStatus.disable,
-                    Status = status == EOptStatus.disable ? EPlanStatus.CAMPAIGN_STATUS_DISABLE : EPlanStatus.CAMPAIGN_STATUS_ENABLE
+                    Status = status == EOptStatus.disable ? QuaveNor.EPlanStatus.CAMPAIGN_STATUS_DISABLE : QuaveNor.EPlanStatus.CAMPAIGN_STATUS_ENABLE
                 }).ToArray();
             });
             if (resData.Status == EStatus.Success)

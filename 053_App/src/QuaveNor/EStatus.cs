@@ -78,6 +78,12 @@ namespace QuaveNor
         // that meaning and no value shown, so the next number.
         ErrorToUser = 12,
         // 成功 and 访问成功 (succeeded), 003's names for Success.
-        访问成功 = Success
+        访问成功 = Success,
+        // 008 Toutiao's names for a batch that partly failed (Group Part, Plan Partial, Material.3 PartFail)
+        // and for one that wholly failed (Plan Fails, Material.3 AllFail).
+        Part = PartFail,
+        Partial = PartFail,
+        Fails = Fail,
+        AllFail = Fail
     }
 }
