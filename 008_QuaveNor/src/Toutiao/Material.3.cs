@@ -139,10 +139,10 @@ namespace QuaveNor.Toutiao
             // locally.
             return Result<Api.AdvertiserService.AdvertiserAvatarGetRsp, Model.AdvertiserAvatarGet>(auth, (header) =>
             {
-                return advertiserService.AdvertiserAvatarGet(accountId, header);
+                return advertiserService.avatar_get(header, accountId);
             }, (result) =>
             {
-                return result.AdvertiserAvatar;
+                return new AdapterMaterial.AdapterAccountIdImage(result).ToModel();
             });
         }
 
@@ -162,13 +162,13 @@ namespace QuaveNor.Toutiao
             List<Model.ImageInfo> list_data = new List<Model.ImageInfo>();
             for (int i = 0; i < datas.Length; i++)
             {
-                ImageModel imageModel = AdapterMaterial.AdapterImage.FileImageAdvertiserUp(datas[i]);
+                var imageModel = AdapterMaterial.AdapterImage.ToReq(datas[i]);
                 Return<Model.ImageInfo> result = Result<Api.ToolsService.ImageInfo, Model.ImageInfo>(auth, (header) =>
                 {
-                    return new Api.ToolsService().FileImageAdvertiserUpload(imageModel, header);
+                    return new Api.ToolsService().file_image_advertiser(header, imageModel);
                 }, (result_result) =>
                 {
-                    return result_result.FileInfo;
+                    return new AdapterMaterial.AdapterImage(result_result).ToModel();
                 });
                 if (result.Status == EStatus.Success)
                 {
@@ -222,13 +222,13 @@ namespace QuaveNor.Toutiao
             List<Model.ImageInfo> list_data = new List<Model.ImageInfo>();
             for (int i = 0; i < datas.Length; i++)
             {
-                ImageModel imageModel = AdapterMaterial.AdapterImage1.FileImageAdUp(datas[i]);
+                var imageModel = AdapterMaterial.AdapterImage1.ToReq(datas[i]);
                 Return<Model.ImageInfo> result = Result<Api.ToolsService.ImageInfo, Model.ImageInfo>(auth, (header) =>
                 {
-                    return new Api.ToolsService().FileImageAdUpload(imageModel, header);
+                    return new Api.ToolsService().file_image_ad(header, imageModel);
                 }, (result_result) =>
                 {
-                    return result_result.FileInfo;
+                    return new AdapterMaterial.AdapterImage1(result_result).ToModel();
                 });
                 if (result.Status == EStatus.Success)
                 {
@@ -277,13 +277,13 @@ namespace QuaveNor.Toutiao
             List<Model.VideoInfo> list_data = new List<Model.VideoInfo>();
             for (int i = 0; i < datas.Length; i++)
             {
-                Api.ToolsService.UpFileVideoAdvertiser imageModel = AdapterMaterial.AdapterVideo.FileVideoAdvertiserUp(datas[i]);
+                var imageModel = AdapterMaterial.AdapterVideo.ToReq(datas[i]);
                 Return<Model.VideoInfo> result = Result<Api.ToolsService.VideoInfo, Model.VideoInfo>(auth, (header) =>
                 {
-                    return new Api.ToolsService().FileVideoAdvertiserUpload(imageModel, header);
+                    return new Api.ToolsService().file_video_ad(header, imageModel);
                 }, (result_result) =>
                 {
-                    return result_result.FileInfo;
+                    return new AdapterMaterial.AdapterVideo(result_result).ToModel();
                 });
                 if (result.Status == EStatus.Success)
                 {
@@ -339,15 +339,15 @@ namespace QuaveNor.Toutiao
             }
             var results = Results<Api.ToolsService.FileImageGetRsp, Model.ImageInfo>(auth, (header) =>
             {
-                return new Api.ToolsService().FileImageAdGet(filtering, header);
+                return new Api.ToolsService().file_image_get(header, new Api.ToolsService.FileImageGetReq { advertiser_id = header.accountId, filtering = filtering });
             }, (result) =>
             {
-                return result.ImageList;
+                return result.list?.Select(a => new AdapterMaterial.AdapterImage(a).ToModel()).ToArray();
             });
 
             // Query results are cached locally only when the auth's DataType is not 在线. In that
             // mode every call goes to the platform and nothing is stored.
-            if (auth.DataType != Common.EFileDataType.在线 && results.Datas != null && results.Datas.Length > 0)
+            if (auth.DataType != EDataType.Select && results.Datas != null && results.Datas.Length > 0)
             {
                 Methods.ImagesInfo_AddArray(auth, results.Datas);
             }
@@ -376,14 +376,14 @@ namespace QuaveNor.Toutiao
             }
             var results = Results<Api.ToolsService.FileVideoGetRsp, Model.VideoInfo>(auth, (header) =>
             {
-                return new Api.ToolsService().FileVideoAdGet(filtering, header);
+                return new Api.ToolsService().file_video_get(header, new Api.ToolsService.FileVideoGetReq { advertiser_id = header.accountId, filtering = filtering });
             }, (result) =>
             {
-                return result.VideoList;
+                return result.list?.Select(a => new AdapterMaterial.AdapterVideo(a).ToModel()).ToArray();
             });
             // This uses the same rule as the image query: results are cached only when DataType is
             // not 在线.
-            if (auth.DataType != Common.EFileDataType.在线 && results.Datas != null && results.Datas.Length > 0)
+            if (auth.DataType != EDataType.Select && results.Datas != null && results.Datas.Length > 0)
             {
                 Methods.VideoInfo_AddArray(auth, results.Datas);
             }

@@ -9,7 +9,7 @@ using QuaveNor.Model;
 using System.Net;
 using System.Collections.Generic;
 using QuaveNor.Toutiao.Model;
-using EPlatform = global::Prilarix.Common.EPlatform;
+using EPlatform = global::QuaveNor.EPlatform;
 using Log = global::QuaveNor.Model.Log;
 using ImageInfo = global::QuaveNor.Toutiao.Model.ImageInfo;
 using ImageFileInfo = global::QuaveNor.Toutiao.Model.ImageFileInfo;
@@ -53,7 +53,7 @@ public partial class Material : BasicApiToutiao
         // The file must reach cloud storage first because the ad account registers the image by
         // the URL this upload returns.
         var ytRInfo = Ellanix.Cloud.UploadImage(rInfo);
-        if (ytRInfo.status != Ellanix.EStatus.OK)
+        if (ytRInfo.status != Ellanix.ResutStatus.Success)
             return new Return<Ellanix.Cloud.MFileInfo>()
             {
                 Code = -8,
@@ -215,7 +215,7 @@ public partial class Material : BasicApiToutiao
         }
 
         var ytRInfo = Ellanix.Cloud.UploadVideo(rInfo);
-        if (ytRInfo.status != Ellanix.EStatus.OK)
+        if (ytRInfo.status != Ellanix.ResutStatus.Success)
             return new Return<Ellanix.Cloud.MFileInfo>()
             {
                 Code = -8,
@@ -234,7 +234,7 @@ public partial class Material : BasicApiToutiao
             // cloud URL.
             mData[0].VideoFile = videoPath;
 
-         var mRInfo=  instance.AddVideo(auth, mData);
+         var mRInfo=  instance.FileVideoAdvertiserUpload(auth, mData);
 
         // Any failure or empty result stops here before any local record is written.
         if (mRInfo.Status != EStatus.Success ||
@@ -432,7 +432,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static Return<AdvertiserAvatarGet> ListAccountImage(long accountId)
     {
-        return instance.ListAccountImage(Auth.GetAuth(EPlatform.Toutiao,accountId), accountId);
+        return instance.advertiser_GetAvatar(Auth.GetAuth(EPlatform.Toutiao,accountId), accountId);
     }
 
     /// <summary>
@@ -452,7 +452,7 @@ public partial class Material : BasicApiToutiao
     {
         // Batches go through the shared batch helper, which receives the instance method as the
         // per-batch call; the documented limit is 100 items per request.
-        var rReturn = OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.AddImage, EMaterialType.Image, EOperationType.Add);
+        var rReturn = OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.FileImageAdvertiserUpload, EMaterialType.Image, EOperationType.Add);
         return rReturn;
     }
 
@@ -471,7 +471,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<ImageInfo> AddImage(long accountId, FileImageAd[] datas)
     {
-        var rReturn = OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.AddImage, EMaterialType.Image, EOperationType.Add);
+        var rReturn = OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.FileImageAdUpload, EMaterialType.Image, EOperationType.Add);
         return rReturn;
     }
 
@@ -493,7 +493,7 @@ public partial class Material : BasicApiToutiao
     public static ReturnArray<VideoInfo> AddVideo(long accountId, FileVideoAdd[] datas)
     {
         // Each added video is passed through the same batch helper, tagged as a video add.
-        return OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.AddVideo, EMaterialType.Video, EOperationType.Add);
+        return OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.FileVideoAdvertiserUpload, EMaterialType.Video, EOperationType.Add);
     }
 
     /// <summary>
@@ -508,7 +508,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<VideoInfo> ListVideos(long accountId, FileVideoAdGet datas)
     {
-        return instance.ListVideos(Auth.GetAuth(EPlatform.Toutiao,accountId), datas);
+        return instance.ToolsAdVideoSearch(Auth.GetAuth(EPlatform.Toutiao,accountId), datas);
     }
 
     /// <summary>
@@ -523,7 +523,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<ImageInfo> ListImage(long accountId, FileImageGet datas)
     {
-        return instance.ListImage(Auth.GetAuth(EPlatform.Toutiao,accountId), datas);
+        return instance.FileImageAdAdd(Auth.GetAuth(EPlatform.Toutiao,accountId), datas);
     }
 
     /// <summary>
@@ -538,7 +538,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static QuaveNor.ReturnArray<VideoInfo> ListVideo(long accountId, FileVideoGet ddata)
     {
-        return instance.ListVideo(Auth.GetAuth(EPlatform.Toutiao,accountId), ddata);
+        return instance.FileVideoAdAdd(Auth.GetAuth(EPlatform.Toutiao,accountId), ddata);
     }
 
     /// <summary>
@@ -553,7 +553,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<ImageInfo> ListImages(long accountId, FileImageAdGet ddata)
     {
-        return instance.ListImages(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.ToolsAdImagbrilaVia(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 
     /// <summary>
@@ -568,7 +568,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<ToolsVideoGetInfo> ListToolsVideos(long accountId, ToolsVideoGet ddata)
     {
-        return instance.ListToolsVideos(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.ToolsVideoGet(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 
     /// <summary>
@@ -580,7 +580,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<FileMaterial> AddFileMaterialBind(long accountId, FileMaterialInfo[] datas)
     {
-        return OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.AddFileMaterialBind, EMaterialType.Video, EOperationType.Add);
+        return OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.FileMaterialBind, EMaterialType.Video, EOperationType.Add);
     }
 
 
@@ -595,7 +595,7 @@ public partial class Material : BasicApiToutiao
     {
         // The params array lets callers pass one or more video IDs directly; each goes through the
         // batch helper as a video delete.
-        return OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.FileVideoDelete, EMaterialType.Video, EOperationType.Delete);
+        return OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.FileVideoTenDelete, EMaterialType.Video, EOperationType.Delete);
     }
 
     /// <summary>
@@ -607,7 +607,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<FileVideoUpdate> EditVideo(long accountId, FileVideoUpdateInfo[] datas)
     {
-        return OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.EditVideo, EMaterialType.Video, EOperationType.Update);
+        return OperManager.BatchOper(EPlatform.Toutiao, accountId, datas, instance.FileVideoTenUpdate, EMaterialType.Video, EOperationType.Update);
     }
 
     /// <summary>
@@ -622,7 +622,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<ToolsEstimateAudienceInfo> ListToolsEstimateAudience(long accountId, ToolsEstimateAudience ddata)
     {
-        return instance.ListToolsEstimateAudience(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.ToolsEstimateAudience(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 
     /// <summary>
@@ -634,7 +634,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<ToolsIesAccountSearchItem> ListToolsAccountSearch(long accountId, ToolsIesAccountSearch ddata)
     {
-        return instance.ListToolsAccountSearch(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.SearchIesAccounts(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 
     /// <summary>
@@ -646,7 +646,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<Log> ListToolsLogSearch(long accountId, ToolsLogSearch ddata)
     {
-        return instance.ListToolsLogSearch(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.ToolsLogSearch(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 
 
@@ -659,7 +659,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<ToolsRegionGetItem> ListToolsRegion(long accountId, ToolsRegionGet ddata)
     {
-        return instance.ListToolsRegion(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.ToolsRegionGet(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 
     /// <summary>
@@ -671,7 +671,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<ToolsAdvertiserGoodsListItem> ListToolsAdvertiserGoodsList(long accountId, ToolsAdvertiserGoodsList ddata)
     {
-        return instance.ListToolsAdvertiserGoodsList(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.ToolsAdvertiserGoodsList(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 
     /// <summary>
@@ -683,7 +683,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<ToolsAdIndustryGetItem> ListToolsIndustry(long accountId, ToolsAdIndustryGet ddata)
     {
-        return instance.ListToolsIndustry(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.GetAdIndustries(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 
     /// <summary>
@@ -695,7 +695,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<DownloadItem> ListToolsAdvertiserPackage(long accountId, ToolsAdvertiserPackageGet ddata)
     {
-        return instance.ListToolsAdvertiserPackage(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.GetAdvertiserPackages(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 
     /// <summary>
@@ -707,7 +707,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<ToolsAppSearchRsp> ListToolsAppSearch(long accountId, ToolsAppSearch ddata)
     {
-        return instance.ListToolsAppSearch(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.SearchApps(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 
     /// <summary>
@@ -719,7 +719,7 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static ReturnArray<PackageItem> ListToolsProceduralPackage(long accountId, ToolsProceduralPackage ddata)
     {
-        return instance.ListToolsProceduralPackage(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.GetProceduralPackages(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 
     /// <summary>
@@ -731,6 +731,6 @@ public partial class Material : BasicApiToutiao
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static Return<ToolsPromotionCard> ListToolsPromotionCard(long accountId, ToolsPromotionCardList ddata)
     {
-        return instance.ListToolsPromotionCard(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+        return instance.GetPromotionCards(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
     }
 }
