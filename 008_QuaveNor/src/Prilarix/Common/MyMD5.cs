@@ -40,7 +40,7 @@ namespace Prilarix.Common
         /// </summary>
         public static string Encrypt16(string text) => Encryptor.MyEncryptor.MD5Encrypt16(text);
 
-        public static string GetFileMD5(string fileName)
+        public static string GetFileMD5(this string fileName)
         {
             using (var md5 = MD5.Create())
             using (var stream = File.OpenRead(fileName))
