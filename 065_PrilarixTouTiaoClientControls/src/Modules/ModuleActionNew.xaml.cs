@@ -46,7 +46,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         /// Cache for the category tree. An empty array means it has not been loaded yet. Once
         /// filled, it is never fetched again for this instance, even if the scenes or days change.
         /// </summary>
-        private QuaveNor.Toutiao.ToolsInterestActionCategory[] CategoryItemsTree = new ToolsInterestActionCategory[0];
+        private ToolsInterestActionCategory[] CategoryItemsTree = new ToolsInterestActionCategory[0];
 
         private string QueryWords = string.Empty;
 

@@ -19,7 +19,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using MessageBox = Prilarix.Control.MessageBox;
+using MessageBox = Prilarix.Control.JwMessageBox;
 using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCategory;
 
 #endregion
