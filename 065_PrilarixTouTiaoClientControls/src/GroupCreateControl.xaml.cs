@@ -17,7 +17,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
         public GroupCreateControl() : base()
         {
-            this.Result = new Models.Result<System.Collections.Generic.List<SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>>>();
+            this.Result = new Models.Result<System.Collections.Generic.List<SDK.Ellanix.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>>>();
 
             this.InitializeComponent();
 
@@ -144,7 +144,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// 返回当前设置的值
         /// </summary>
         /// <returns></returns>
-        public Models.Result<List<SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>>> GetValue()
+        public Models.Result<List<SDK.Ellanix.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>>> GetValue()
         {
             var accResult = this.JwSelectBox_Account.GetValue();
             // If accounts fail to read and none are selected, the user gets the select-account
@@ -206,7 +206,7 @@ namespace Prilarix.TouTiao.Client.Controls
             // With no budget type the budget is 0 rather than null; any other type passes the
             // entered value as a nullable double.
             var budget = (bidInfo.Type == ExControl.EEditPriceType.None ? 0 : (double?)bidInfo.Value);
-            List<SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>> result = new List<SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>>();
+            List<SDK.Ellanix.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>> result = new List<SDK.Ellanix.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>>();
 
             //固定模式
             if (string.Equals(this.JwGroupBox_NameType.GetSelectedKey().ToString(), "0"))
@@ -259,7 +259,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
 
                     //添加
-                    SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit> indexValue = new SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>(6, accountId, groupNames);
+                    SDK.Ellanix.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit> indexValue = new SDK.Ellanix.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>(6, accountId, groupNames);
                     result.Add(indexValue);
                 }
             }
@@ -303,7 +303,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
 
                     //添加
-                    SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit> indexValue = new SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>(6, accountId, groupNames);
+                    SDK.Ellanix.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit> indexValue = new SDK.Ellanix.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>(6, accountId, groupNames);
                     result.Add(indexValue);
                 }
             }
@@ -324,7 +324,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// 设置源
         /// </summary>
         /// <param name="data"></param>
-        public void SetValue(List<SDK.Xiaolu.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>> data)
+        public void SetValue(List<SDK.Ellanix.V4.SelectedIndex<QuaveNor.Model.GroupTtEdit>> data)
         {
 
         }
@@ -334,7 +334,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// 设置账户
         /// </summary>
         /// <param name="items"></param>
-        public void SetAccountItems(List<SDK.Xiaolu.V4.Account.AccItem> items)
+        public void SetAccountItems(List<SDK.Ellanix.V4.Account.AccItem> items)
         {
             // Account ids become string keys; later code parses them back with ToLong, and a key
             // that fails to parse becomes account 0.
