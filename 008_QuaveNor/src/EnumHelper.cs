@@ -417,6 +417,8 @@ namespace QuaveNor
         XiaoLu4 = XiaoLu,
         // The name 058 Model.Download (the Lanmenia/HuiChuan feed download) passes to Auth.GetAuth and GetUserMaterialPath.
         慧川 = HuiChuan,
+        // The name 008 Toutiao BasicAdapterFileToutiao.ToRegionTarget reads its region codes under.
+        头条 = TouTiao,
     }
 
     public enum ERecharge
