@@ -1,6 +1,5 @@
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.SDKV3.Feed.Toutiao;
 using System;
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -12,7 +12,6 @@ using Prilarix.Login.V4;
 using QuaveNor;
 using static QuaveNor.Extensions;
 using QuaveNor.Toutiao;
-using Prilarix.SDKV3.Feed.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Helper;
 

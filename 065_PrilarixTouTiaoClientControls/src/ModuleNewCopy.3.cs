@@ -16,7 +16,6 @@ using QuaveNor;
 using QuaveNor.Toutiao;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.Api;
-using Prilarix.SDKV3.Feed.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;

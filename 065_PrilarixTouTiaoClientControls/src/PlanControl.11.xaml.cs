@@ -4,7 +4,6 @@ using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
-using Prilarix.SDKV3.Feed.Toutiao.SDK.Report;
 using Prilarix.TouTiao.Client.Controls.Target;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
 using Prilarix.TouTiao.Client.Controls.Modules;

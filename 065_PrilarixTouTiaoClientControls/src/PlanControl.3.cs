@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
-using Prilarix.SDKV3.Feed.Toutiao;
 using Prilarix.Control;
 using QuaveNor.Toutiao;
 using QuaveNor;

@@ -9,7 +9,6 @@ using Prilarix.ExControl;
 using QuaveNor.Toutiao;
 using QuaveNor.V3;
 using QuaveNor.Ellanix.V4;
-using Prilarix.SDKV3.Feed.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;

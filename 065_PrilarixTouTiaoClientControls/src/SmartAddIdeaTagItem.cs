@@ -14,10 +14,7 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using System.Windows.Controls.Primitives;
 using Prilarix.Data.V3.Toutiao;
-using Prilarix.SDKV3.Feed.Toutiao.Enum;
-using Prilarix.SDKV3.Feed.Toutiao;
 using Prilarix.ExControl;
-using Prilarix.SDKV3.Feed.Toutiao.Automation;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.TouTiao.Client.Controls.Target;
 

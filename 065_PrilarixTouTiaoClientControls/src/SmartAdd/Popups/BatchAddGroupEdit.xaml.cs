@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.Login.V4;
 using QuaveNor.Toutiao;
-using Prilarix.SDKV3.Feed.Toutiao;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
