@@ -40,5 +40,8 @@ namespace QuaveNor
         INVENTORY_STUDY = 14,
         [AttachBinderData("faceu")]
         INVENTORY_FACE_U = 15,
+        // The Toutiao inventory (INVENTORY_TOMATO_NOVEL = 16) that AdapterIdea1/4/5 map into IdeaTtInfo: the next number.
+        [AttachBinderData("番茄小说")]
+        INVENTORY_TOMATO_NOVEL = 16,
     }
 }

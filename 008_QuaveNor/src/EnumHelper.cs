@@ -200,7 +200,10 @@ namespace QuaveNor
         AWEME,
 
         [AttachBinderData("电商店铺推广")]
-        SHOP
+        SHOP,
+        // The Toutiao landing type (QUICK_APP = 7) that AdapterGroup maps into GroupTtInfo: the next number.
+        [AttachBinderData("快应用")]
+        QUICK_APP = 7
     }
 
     public enum EPutInType

@@ -95,7 +95,7 @@ namespace QuaveNor.Toutiao
             PlanId = PlanId,
             CreativeWordIds = CreativeWordIds,
             Status = (QuaveNor.EIdeaStatus?)Status,
-            OptStatus = (QuaveNor.EIdeaOperateStatus?)OptStatus,
+            OptStatus = EnumHelper.Parse<QuaveNor.EIdeaOperateStatus>(Value.opt_status),
             ImageMode = (QuaveNor.EMaterialType1?)ImageMode,
             ImageIds = ImageIds,
             ImageId = ImageId,

@@ -94,7 +94,7 @@ namespace QuaveNor.Toutiao
             dest.AccountId = this.AccoundId;
             dest.Title = this.Title;
             dest.Status = (QuaveNor.EIdeaStatus?)this.Status;
-            dest.OptStatus = (QuaveNor.EIdeaOperateStatus?)this.OptStatus;
+            dest.OptStatus = EnumHelper.Parse<QuaveNor.EIdeaOperateStatus>(Value.opt_status);
             dest.ImageMode = (QuaveNor.EMaterialType1?)this.ImageMode;
             dest.ImageInfo = this.ImageInfo;
             return dest;

@@ -1,0 +1,33 @@
+using QuaveNor.Model;
+using Xunit;
+using CampaignItem = QuaveNor.Toutiao.Api.CampaignService.CampaignItem;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// Jobs of 008's Toutiao SDK (QuaveNor.Toutiao) that run without WPF.
+    /// </summary>
+    public class ToutiaoSdkTests
+    {
+        // Download side: a campaign the platform lists becomes the local GroupTtInfo; its status,
+        // delivery and landing names land on the same-named members of the local enums.
+        [Fact]
+        public void Campaign_PlatformAnswerBecomesLocalGroup()
+        {
+            var item = new CampaignItem
+            {
+                id = 7, name = "g", budget = 300, budget_mode = "BUDGET_MODE_DAY", status = "CAMPAIGN_STATUS_DISABLE",
+                landing_type = "QUICK_APP", delivery_mode = "MANUAL", campaign_create_time = "2024-05-06 07:08:09",
+            };
+
+            GroupTtInfo g = new QuaveNor.Toutiao.AdapterGroup(item) { AccountId = 42 }.ToModel();
+
+            Assert.Equal(42L, g.AccountId);
+            Assert.Equal(7L, g.GroupId);
+            Assert.Equal(QuaveNor.EPlanStatus.CAMPAIGN_STATUS_DISABLE, g.Status);
+            Assert.True(g.Pause);
+            Assert.Equal(QuaveNor.ELandingType.QUICK_APP, g.LandingType);
+            Assert.Equal(new System.DateTime(2024, 5, 6, 7, 8, 9), g.GroupAddTime);
+        }
+    }
+}
