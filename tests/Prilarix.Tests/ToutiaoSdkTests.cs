@@ -29,5 +29,15 @@ namespace Prilarix.Tests
             Assert.Equal(QuaveNor.ELandingType.QUICK_APP, g.LandingType);
             Assert.Equal(new System.DateTime(2024, 5, 6, 7, 8, 9), g.GroupAddTime);
         }
+
+        // The idea status names the platform sends land on the same-named local members, though
+        // the Toutiao enum counts from 1 and the local one from 0.
+        [Fact]
+        public void Idea_OperateStatusKeepsItsName()
+        {
+            var info = new QuaveNor.Toutiao.AdapterIdea(new QuaveNor.Toutiao.Api.CreativeService.CreativeItem { opt_status = "CREATIVE_STATUS_ENABLE" }).ToModel();
+
+            Assert.Equal(QuaveNor.EIdeaOperateStatus.CREATIVE_STATUS_ENABLE, info.OptStatus);
+        }
     }
 }

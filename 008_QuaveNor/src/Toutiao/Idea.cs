@@ -148,7 +148,7 @@ namespace QuaveNor.Toutiao
             }), (data) => data?.creative_ids?.Select(a => new IdeaTtInfo
             {
                 IdeaId = a,
-                OptStatus = (QuaveNor.EIdeaOperateStatus)status
+                OptStatus = EnumHelper.Parse<QuaveNor.EIdeaOperateStatus>(((EIdeaOperateStatus)status).ToString())
             }).ToArray() ?? new IdeaTtInfo[0]);
             if (ret.Status == EStatus.Success)
             {
@@ -162,7 +162,7 @@ namespace QuaveNor.Toutiao
                     {
                         AccountId = auth.AccountId,
                         IdeaId = a,
-                        OptStatus = (QuaveNor.EIdeaOperateStatus)status
+                        OptStatus = EnumHelper.Parse<QuaveNor.EIdeaOperateStatus>(((EIdeaOperateStatus)status).ToString())
                     }).ToArray());
             }
             return ret;
@@ -182,7 +182,7 @@ namespace QuaveNor.Toutiao
                 return data?.success?.Select(a => new IdeaTtInfo
                 {
                     IdeaId = a,
-                    OptStatus = (QuaveNor.EIdeaOperateStatus)status
+                    OptStatus = EnumHelper.Parse<QuaveNor.EIdeaOperateStatus>(((EIdeaOperateStatus)status).ToString())
                 }).ToArray() ?? new IdeaTtInfo[0];
             });
             if (ret.Status == EStatus.Success)
@@ -193,7 +193,7 @@ namespace QuaveNor.Toutiao
                 {
                     AccountId = auth.AccountId,
                     IdeaId = a,
-                    OptStatus = (QuaveNor.EIdeaOperateStatus)status
+                    OptStatus = EnumHelper.Parse<QuaveNor.EIdeaOperateStatus>(((EIdeaOperateStatus)status).ToString())
                 }).ToArray());
             }
             return ret;
