@@ -263,5 +263,41 @@ namespace Prilarix.Editor.SogouSEM.Bll
             [ReportConvertStatis.OcpcConversionsDetail78] = GroupReportConvertStatis.OcpcConversionsDetail78,
             [ReportConvertStatis.OcpcConversionsDetail46] = GroupReportConvertStatis.OcpcConversionsDetail46,
         };
-    }
+    
+        /// <summary>
+        /// The local group of the plan whose Repeat is the given name tag (BTag.GetRepeat of the
+        /// group name), or null. GroupId, LocalStatus and Tag are always read, then the given columns.
+        /// </summary>
+        public static DataReaderItem? GetGroupByName(DBIndex aIndex, long aPlanId, long aRepeat, List<SqlColumn> aColumns)
+        {
+            var columns = new List<SqlColumn> { GroupEditor.GroupId, GroupEditor.LocalStatus, GroupEditor.Tag };
+            if (aColumns != null)
+            {
+                columns.AddRange(aColumns);
+            }
+            var command = GroupEditor.Select(columns.ToArray());
+            command.WhereBuilder = GroupEditor.Repeat == aRepeat;
+            command.WhereBuilder.And(GroupEditor.PlanId == aPlanId);
+            var reader = command.ExecuteDataReader(aIndex);
+            if (reader == null)
+            {
+                return null;
+            }
+            foreach (var item in reader.Read())
+            {
+                return item;
+            }
+            return null;
+        }
+
+        // The same lookup under the names the imports and BBatchWorkData call it by.
+        public static DataReaderItem? SelectByGroupNameAndPlanID(DBIndex aIndex, long aPlanId, long aRepeat, List<SqlColumn> aColumns) => GetGroupByName(aIndex, aPlanId, aRepeat, aColumns);
+        public static DataReaderItem? GetGroupExist(DBIndex aIndex, long aPlanId, long aRepeat, List<SqlColumn> aColumns) => GetGroupByName(aIndex, aPlanId, aRepeat, aColumns);
+        public static DataReaderItem? GetDataByName(DBIndex aIndex, long aPlanId, long aRepeat, List<SqlColumn> aColumns) => GetGroupByName(aIndex, aPlanId, aRepeat, aColumns);
+        public static DataReaderItem? IsExist(DBIndex aIndex, long aPlanId, long aRepeat) => GetGroupByName(aIndex, aPlanId, aRepeat, null);
+        public static DataReaderItem? GetImportGroup(DBIndex aIndex, long aPlanId, long aRepeat, List<SqlColumn> aColumns) => GetGroupByName(aIndex, aPlanId, aRepeat, aColumns);
+        public static DataReaderItem? ExistName(DBIndex aIndex, long aPlanId, long aRepeat, List<SqlColumn> aColumns) => GetGroupByName(aIndex, aPlanId, aRepeat, aColumns);
+        public static DataReaderItem? HasCSVImport(DBIndex aIndex, long aPlanId, long aRepeat, List<SqlColumn> aColumns) => GetGroupByName(aIndex, aPlanId, aRepeat, aColumns);
+        public static DataReaderItem? SelectLocalGroup(DBIndex aIndex, long aPlanId, long aRepeat, List<SqlColumn> aColumns) => GetGroupByName(aIndex, aPlanId, aRepeat, aColumns);
+}
 }

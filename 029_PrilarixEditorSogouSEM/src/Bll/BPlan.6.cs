@@ -665,5 +665,40 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 Prilarix.Data.V3.Sem.PlanReportConvertStatis.OcpcConversionsDetail46
             }
         };
-    }
+    
+        /// <summary>
+        /// The local plan whose Repeat is the given name tag (BTag.GetRepeat of the plan name), or
+        /// null. PlanId, LocalStatus and Tag are always read, then the given columns.
+        /// </summary>
+        public static DataReaderItem? GetPlanByName(DBIndex aIndex, long aRepeat, List<SqlColumn> aColumns)
+        {
+            var columns = new List<SqlColumn> { Prilarix.Data.V3.Sem.PlanEditor.PlanId, Prilarix.Data.V3.Sem.PlanEditor.LocalStatus, Prilarix.Data.V3.Sem.PlanEditor.Tag };
+            if (aColumns != null)
+            {
+                columns.AddRange(aColumns);
+            }
+            var command = Prilarix.Data.V3.Sem.PlanEditor.Select(columns.ToArray());
+            command.WhereBuilder = Prilarix.Data.V3.Sem.PlanEditor.Repeat == aRepeat;
+            var reader = command.ExecuteDataReader(aIndex);
+            if (reader == null)
+            {
+                return null;
+            }
+            foreach (var item in reader.Read())
+            {
+                return item;
+            }
+            return null;
+        }
+
+        // The same lookup under the names the imports and BBatchWorkData call it by.
+        public static DataReaderItem? GetPlanExist(DBIndex aIndex, long aRepeat, List<SqlColumn> aColumns) => GetPlanByName(aIndex, aRepeat, aColumns);
+        public static DataReaderItem? SelectSingePlanByTag(DBIndex aIndex, long aRepeat, List<SqlColumn> aColumns) => GetPlanByName(aIndex, aRepeat, aColumns);
+        public static DataReaderItem? GetDataByName(DBIndex aIndex, long aRepeat, List<SqlColumn> aColumns) => GetPlanByName(aIndex, aRepeat, aColumns);
+        public static DataReaderItem? IsExist(DBIndex aIndex, long aRepeat) => GetPlanByName(aIndex, aRepeat, null);
+        public static DataReaderItem? GetImportPlan(DBIndex aIndex, long aRepeat, List<SqlColumn> aColumns) => GetPlanByName(aIndex, aRepeat, aColumns);
+        public static DataReaderItem? ExistName(DBIndex aIndex, long aRepeat, List<SqlColumn> aColumns) => GetPlanByName(aIndex, aRepeat, aColumns);
+        public static DataReaderItem? CsvImportExist(DBIndex aIndex, long aRepeat, List<SqlColumn> aColumns) => GetPlanByName(aIndex, aRepeat, aColumns);
+        public static DataReaderItem? SelectLocalPlan(DBIndex aIndex, long aRepeat, List<SqlColumn> aColumns) => GetPlanByName(aIndex, aRepeat, aColumns);
+}
 }

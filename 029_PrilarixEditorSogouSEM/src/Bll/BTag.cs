@@ -549,5 +549,22 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// The repeat tag of a name under the name the import callers use (the same as GetRepeat).
         /// </summary>
         public static long vocwmQHl0I(string e) => GetRepeat(e);
-    }
+    
+        /// <summary>
+        /// The repeat tag of a plan, group or keyword name under the names its callers use (the
+        /// imports, BBatchWorkData, BatchCheckParent): all the same tag as GetRepeat, the key that
+        /// the editor tables' Repeat column holds.
+        /// </summary>
+        public static long GetTagID(string e) => GetRepeat(e);
+        public static long GetTagId(string e) => GetRepeat(e);
+        public static long GetTargetId(string e) => GetRepeat(e);
+        public static long GetRepeatHash(string e) => GetRepeat(e);
+        public static long GetStringCrc32(string e) => GetRepeat(e);
+        public static long GetStringHash(string e) => GetRepeat(e);
+        public static long GetKeywordRepeat(string e) => GetRepeat(e);
+        public static long GetTag(string e) => GetRepeat(e);
+        public static long GetKey(string e) => GetRepeat(e);
+        public static long AddGetLongId(string e) => GetRepeat(e);
+        public static long EscapeName(string e) => GetRepeat(e);
+}
 }

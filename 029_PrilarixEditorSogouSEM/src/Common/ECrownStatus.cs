@@ -19,6 +19,9 @@ namespace Prilarix.Editor.SogouSEM.Common
 		[AttachBinderData("暂停")]
 		Nopromotion = 97,
 		[AttachBinderData("待审核")]
-		Tobereviewed = 1000
+		Tobereviewed = 1000,
+		// BCrownStyleEditor.GetEditorInsertParameter: a fresh editor row, marked as the other inserts mark it (Tobereviewed).
+		[AttachBinderData("待审核")]
+		LivingMark = Tobereviewed
 	}
 }
