@@ -185,7 +185,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             // Column order follows sqlColumns. A separator follows every cell,
                             // including the last one. With three columns and a tab, a row reads
                             // "a\tb\tc\t" and then a line break.
-                            _Builder.Append(GetCellText(sqlColumn, dataReaderItem));
+                            _Builder.Append(GetColumnText(sqlColumn, dataReaderItem));
                             _Builder.Append(spltChar);
                         }
                         _Builder.AppendLine();
@@ -222,7 +222,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public BCrownCommonKey()
         {
             // Runs the module initializer before the instance is used.
-            ModuleInitializer.Run();
+            QuaveNor.Internal.ModuleInitializer.Initialize();
         }
     }
 }

@@ -347,7 +347,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         {
                             // Values are appended unescaped. A value that contains spltChar or a
                             // newline shifts columns when the text is pasted.
-                            _Builder.Append(GetValueByColumn(sqlColumn, item));
+                            _Builder.Append(GetColumnValue(sqlColumn, item));
                             _Builder.Append(spltChar);
                         }
                         _Builder.AppendLine();

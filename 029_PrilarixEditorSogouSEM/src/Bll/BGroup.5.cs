@@ -316,7 +316,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         // each line ends with spltChar before the line break.
                         foreach (var itemg in sqlColumns)
                         {
-                            _Builder.Append(GetColumnValue(itemg, n));
+                            _Builder.Append(GetCopyValue(itemg, n));
                             _Builder.Append(spltChar);
                         }
                         _Builder.AppendLine();

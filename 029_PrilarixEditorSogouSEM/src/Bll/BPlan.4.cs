@@ -277,7 +277,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             aProgress.SetValue(__Count);
                         }
                         foreach (SqlColumn pColumn in sqlColumns) {
-                            _Builder.Append(_ToJsonString(pColumn, adr));
+                            _Builder.Append(GetValue(pColumn, adr));
                             _Builder.Append(spltChar);
                         }
                         _Builder.AppendLine();
