@@ -206,5 +206,8 @@ namespace QuaveNor
         Sitelink = SubChain,
         [AttachBinderData("推广组")]
         AdGroup = Group,
+        // The Sogou editor (029 BIdeaEditor) names the creative so.
+        [AttachBinderData("创意")]
+        IdeaWord = Idea,
     }
 }
