@@ -12,6 +12,9 @@ namespace QuaveNor.Common
         /// <summary> 全部地域 </summary>
         AllRegion = 1,
         /// <summary> 指定地域 </summary>
-        AppointRegion = 2
+        AppointRegion = 2,
+        // 029 BPlanEditor (as CCustomRegionType): a full-country plan targets "全国", the other takes the account's regions.
+        FullCountry = AllRegion,
+        CustomArea = AccountRegion
     }
 }

@@ -6,6 +6,7 @@ using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.ImportExport.Import;
 using Prilarix.Editor.SogouSEM.Model.Import;
+using CCustomRegionType = QuaveNor.Common.ERegionType;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
     public class BPlanEditor
@@ -18,7 +19,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         {
             return new Parameter[]{
             Tag.Id == aId,
-            Tag.DataTypes == (int)DataType.PlanEditor,
+            Tag.DataTypes == (int)Prilarix.Editor.SogouSEM.Model.ELocalMateriayType.Plan,
             Tag.Tags == (int)aType,
             Tag.LocalStatus == (string)aItem[PlanEditor.LocalStatus],
             Tag.RepeatStatus == (string)aItem[PlanEditor.RepeatTag]
@@ -31,7 +32,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         {
             return new Parameter[]{
             Tag.Id == aId,
-            Tag.DataTypes == (int)DataType.PlanEditor,
+            Tag.DataTypes == (int)Prilarix.Editor.SogouSEM.Model.ELocalMateriayType.Plan,
             Tag.Tags == (int)aType,
             Tag.LocalStatus == aLocal,
             Tag.RepeatStatus == aRepeat
@@ -131,8 +132,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public static Parameter[] GetInsertParameter(DataReaderItem item, long aId, DBIndex aIndex=null)
         {
             string aRegionTarget = "";
-            var aAccCommand = Account.Select(Account.RegionTarget);
-            aAccCommand.WhereBuilder = Account.AccountId == aIndex.ID;
+            var aAccCommand = Sem.Account.Select(Sem.Account.RegionTarget);
+            aAccCommand.WhereBuilder = Sem.Account.AccountId == aIndex.ID;
             var aAccReader = aAccCommand.ExecuteDataReader(aIndex);
             // The region fallback is the account's RegionTarget. If the account has several rows,
             // the last one read wins. If it has none, aRegionTarget stays an empty string. aIndex
@@ -143,7 +144,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // text makes the cast throw before "全国" is ever checked.
                 if ((int)item[PlanEditor.RegionType] == 0 || (item[PlanEditor.RegionType].ToString() == "全国"))
                 {
-                    aRegionTarget = (string)it[Account.RegionTarget];
+                    aRegionTarget = (string)it[Sem.Account.RegionTarget];
                 }
                 else
                 {
@@ -404,7 +405,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         {
             return new Parameter[]{
             Tag.Id == aId,
-            Tag.DataTypes == (int)DataType.PlanEditor,
+            Tag.DataTypes == (int)Prilarix.Editor.SogouSEM.Model.ELocalMateriayType.Plan,
             Tag.Tags == (int)aType,
             Tag.LocalStatus == aLocalStatus,
             Tag.RepeatStatus == aRepeat,

@@ -566,5 +566,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public static long GetKey(string e) => GetRepeat(e);
         public static long AddGetLongId(string e) => GetRepeat(e);
         public static long EscapeName(string e) => GetRepeat(e);
+        public static long GetRepeatStatus(string e) => GetRepeat(e);
 }
 }
