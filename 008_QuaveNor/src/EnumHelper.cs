@@ -415,6 +415,9 @@ namespace QuaveNor
         Taobao = 153,
         // The spelling 061's Ellanix.Download reads its region tables under: the XiaoLu (target) table.
         XiaoLu4 = XiaoLu,
+        // 008 QH360/Internal/AccountApiQH360 (the cache update after Info) names the 360 search platform so.
+        [AttachBinderData("360搜索")]
+        A360 = Qh360,
     }
 
     public enum ERecharge

@@ -6,6 +6,7 @@ using QuaveNor.Interface;
 using QuaveNor.Model;
 using QuaveNor.QH360.Api.APICommon;
 using static QuaveNor.QH360.Api.CampaignService;
+using negativeWordsItem = QuaveNor.QH360.Api.APICommon.negativeWordsItem;
 
 namespace QuaveNor.QH360
 {
@@ -130,7 +131,7 @@ namespace QuaveNor.QH360
                         phrase = a[i].NegativeWords == null ? null : new List<string>(a[i].NegativeWords)
                     },
                     searchIntention = a[i].SearchIntention == null ? null : a[i].SearchIntention == true ? "在此year" : "不在此year",
-                    schedule = ToSchedule(a[i].Schedule),
+                    schedule = FromSchedule(a[i].Schedule),
                     status = a[i].Pause == null ? "启用" : a[i].Pause == true ? "暂停" : "启用",
                     device = a[i].Device ?? 0,
                     mobilePriceCmpR = a[i].PriceRatio == null ? 100 : (int)(a[i].PriceRatio.Value * 100)
@@ -165,7 +166,7 @@ namespace QuaveNor.QH360
                     phrase = a.NegativeWords == null ? null : new List<string>(a.NegativeWords)
                 },
                 searchIntention = a.SearchIntention == null ? null : a.SearchIntention == true ? "在此year" : "不在此year",
-                schedule = ToSchedule(a.Schedule),
+                schedule = FromSchedule(a.Schedule),
                 status = a.Pause == null ? "启用" : a.Pause == true ? "暂停" : "启用",
                 device = a.Device ?? 0,
                 mobilePriceCmpR = a.PriceRatio == null ? 100 : (int)(a.PriceRatio.Value * 100)
@@ -201,7 +202,7 @@ namespace QuaveNor.QH360
                         exact = a[i].ExactNegativeWords == null ? null : new List<string>(a[i].ExactNegativeWords),
                         phrase = a[i].NegativeWords == null ? null : new List<string>(a[i].NegativeWords)
                     }, null),
-                    schedule = MyJson.SerializeObject(ToSchedule(a[i].Schedule), null),
+                    schedule = MyJson.SerializeObject(FromSchedule(a[i].Schedule), null),
                     status = a[i].Pause == null ? null : a[i].Pause == true ? "暂停" : "启用",
                     startDate = a[i].StartDate == null ? null : a[i].StartDate.Value.ToString("yyyy-MM-dd"),
                     endDate = a[i].EndDate == null ? null : a[i].EndDate.Value.ToString("yyyy-MM-dd"),

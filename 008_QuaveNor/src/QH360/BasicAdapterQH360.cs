@@ -33,7 +33,7 @@ namespace QuaveNor.QH360
         protected static new int[] ToRegionTarget(string datas)
         {
 
-            return BasicAdapter.ToRegionTarget(datas);
+            return BasicAdapter.ToRegionTargetCode(datas);
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace QuaveNor.QH360
         /// <returns></returns>
         protected override int[] ToRegionTarget(int[] datas)
         {
-            return BasicAdapter.ToRegionTarget(datas);
+            return BasicAdapter.ToRegionTargetCode(datas);
         }
         /// <summary>
         /// 转地域
@@ -52,7 +52,7 @@ namespace QuaveNor.QH360
         /// <returns></returns>
         protected static int[] GetRegionTarget(int[] datas)
         {
-            return BasicAdapter.GetRegionTarget(datas);
+            return BasicAdapter.ToRegionTargetName(datas);
         }
 
         

@@ -16,7 +16,7 @@ namespace QuaveNor.QH360
 
         public ReturnArray<GroupInfo> Add(Auth auth, GroupEdit[] datas)
         {
-            var groupEdit = Adapter.AdapterGroup.toGroup号批量添加参数(datas);
+            var groupEdit = Adapter.AdapterGroup.ToBatchAddInfos(datas);
             var response = Results<Api.GroupService.groupBatchAddResponse, GroupInfo>(auth,
                  head => service.batchAdd(head, groupEdit),
                  data => data?.groupIdList?.Select(a => new GroupInfo { GroupId = a })?.ToArray());
@@ -30,7 +30,7 @@ namespace QuaveNor.QH360
 
         public ReturnArray<GroupInfo> Edit(Auth auth, GroupEdit[] datas)
         {
-            var groupEdit = Adapter.AdapterGroup.toGroup号批量修改参数(datas);
+            var groupEdit = Adapter.AdapterGroup.ToBatchUpdateInfos(datas);
             var response = Results<Api.GroupService.groupBatchUpdateResponse, GroupInfo>(auth,
                 head => service.batchUpdate(head, groupEdit),
                 data =>

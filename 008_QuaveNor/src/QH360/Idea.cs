@@ -113,7 +113,7 @@ namespace QuaveNor.QH360
                 });
             // The local store is cleared for every requested id, but only when the overall status
             // is Normal.
-            if (res.Status == ErReqStatus.Normal)
+            if (res.Status == EStatus.Success)
             {
                 Methods.IdeaInfo_Delete(auth,ddata);
             }

@@ -22,7 +22,7 @@ namespace QuaveNor.QH360
         {
             // Keywords are sent to the service in the order of datas, so the returned ids can be
             // matched back by position.
-            var keywordEdit = Adapter.AdapterKeyword.ToAddValues(datas);
+            var keywordEdit = Adapter.AdapterKeyword.ToKeywordAddInfo(datas);
 
 
             var result = Results(auth, (head) => m_service.add(head, keywordEdit), data =>
@@ -63,7 +63,7 @@ namespace QuaveNor.QH360
 
             var m_auth = Convert(auth);
 
-            var keywordEdit = Adapter.AdapterKeyword.ToEditValues(datas);
+            var keywordEdit = Adapter.AdapterKeyword.ToKeywordUpdateInfo(datas);
 
 
             // The update call takes the converted auth rather than the header passed to the
@@ -120,7 +120,7 @@ namespace QuaveNor.QH360
             });
 
             // The local copy is only changed when the whole call succeeds.
-            if (result.Status == ReturnStatus.Success)
+            if (result.Status == EStatus.Success)
             {
                 DataManager.Methods.KeywordInfo_Delete(auth, ddata);
             }

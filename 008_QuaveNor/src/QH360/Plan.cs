@@ -50,9 +50,9 @@ namespace QuaveNor.QH360
             // records the index in datas.
             for (var i = 0; i < datas.Length; i++)
             {
-                var planEdit = AdapterPlan.toApi(datas[i]);
+                var planEdit = AdapterPlan.PlanAdd(datas[i]);
 
-                var ret1 = Result(auth, head => Service.add(head, planEdit), data =>
+                var ret1 = Result(auth, head => Service.Add(head, planEdit), data =>
                 {
                     return new Model.PlanInfo { PlanId = data.id };
                 });
@@ -97,7 +97,7 @@ namespace QuaveNor.QH360
         public ReturnArray<Model.PlanInfo> Edit(Auth auth, Model.PlanEdit[] datas)
         {
             // Edit sends all items in a single batch request, unlike Add and Delete.
-            var planEdit = AdapterPlan.toApi(datas);
+            var planEdit = AdapterPlan.PlanUpdate(datas);
 
             var ret = Results(auth, head => Service.batchUpdate(head, planEdit), data =>
             {

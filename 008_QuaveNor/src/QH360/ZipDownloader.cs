@@ -82,7 +82,7 @@ namespace QuaveNor.QH360
                 string tmpfilepath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(localpath),
                     System.IO.Path.GetFileNameWithoutExtension(localpath));
                 //将文件解压
-                if (ZipHelper.UnzipFile(localpath, tmpfilepath))
+                if (ZipHelper.UnZipFile(localpath, tmpfilepath))
                 {
                     // Only the first file the folder listing returns is reported. An empty archive
                     // throws here and ends in the general catch as Fail.

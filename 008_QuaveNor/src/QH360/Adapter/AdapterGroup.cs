@@ -117,7 +117,7 @@ namespace QuaveNor.QH360.Adapter
 					campaignId = a[i].PlanId ?? 0,
 					name = a[i].GroupName,
 					negativeWords = (a[i].ExactNegativeWords == null && a[i].NegativeWords == null) ? null :
-					new APICommon.negativeWordsItem()
+					new Api.APICommon.negativeWordsItem()
 					{
 						exact = a[i].ExactNegativeWords == null ? null : new List<string>(a[i].ExactNegativeWords),
 						phrase = a[i].NegativeWords == null ? null : new List<string>(a[i].NegativeWords),
@@ -144,7 +144,7 @@ namespace QuaveNor.QH360.Adapter
 					id = a[i].GroupId ?? 0,
 					name = a[i].GroupName,
 					negativeWords = (a[i].ExactNegativeWords == null && a[i].NegativeWords == null) ? null :
-					MyJson.SerializeObject(new APICommon.negativeWordsItem()
+					MyJson.SerializeObject(new Api.APICommon.negativeWordsItem()
 					{
 						exact = a[i].ExactNegativeWords == null ? null : new List<string>(a[i].ExactNegativeWords),
 						phrase = a[i].NegativeWords == null ? null : new List<string>(a[i].NegativeWords),

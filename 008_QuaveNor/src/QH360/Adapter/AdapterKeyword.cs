@@ -151,7 +151,7 @@ namespace QuaveNor.QH360.Adapter
                     id = value[i].KeywordId == null ? 0 : (long)value[i].KeywordId,
                     price = value[i].Price,
                     mobileUrl = value[i].MobileDestinationUrl,
-                    matchType = ToBaiduMatchType(value[i].MatchType),
+                    matchType = ToMatchType(value[i].MatchType),
                     status = value[i].Pause == null ? null : value[i].Pause == false ? "Enable" : "Pause",
                     url = value[i].PcDestinationUrl,
                     deeplinkUrl = value[i].DeeplinkUrl
@@ -175,7 +175,7 @@ namespace QuaveNor.QH360.Adapter
                     word = value[i].Keyword,
                     price = value[i].Price == null ? 0 : (double)value[i].Price,
                     mobileUrl = value[i].MobileDestinationUrl,
-                    matchType = ToBaiduMatchType(value[i].MatchType),
+                    matchType = ToMatchType(value[i].MatchType),
                     status = value[i].Pause == null ? null : value[i].Pause == false ? "Enable" : "Pause",
                     url = value[i].PcDestinationUrl,
                     deeplinkUrl = value[i].DeeplinkUrl

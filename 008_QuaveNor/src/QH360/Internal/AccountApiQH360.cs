@@ -58,7 +58,7 @@ namespace QuaveNor.QH360.Internal
                 if (result1.Status == EStatus.Success)
                 {
                     var result3 = accountService.getInfo(head);
-                    result2 = ApiResultFilter(result3);
+                    result2 = ApiResultFilter<AccountService.GetInfoResponse, AccountInfo>(result3);
                     if (result2.Status == EStatus.Success)
                     {
                         result2.Data = new AdapterAcount(result3.body)
@@ -85,17 +85,17 @@ namespace QuaveNor.QH360.Internal
                     username = a,
                     passwd = b,
                 });
-                var result2 = ApiResultArrayFilter(result1);
+                var result2 = ApiResultArrayFilter<AccountService.ManagerLoginResponse, CustomerItem>(result1);
                 // The customer list is read even when the filter reported failure, so body must
                 // not be null.
-                result2.Datas = AdapterAcount.zESNB88USnd(result1.body.customerList);
+                result2.Datas = AdapterAcount.ToItems(result1.body.customerList);
                 return result2;
             }
             public Return<AccountInfo> Edit(Auth a, AccountEdit b)
             {
                 Convert(a);
-                AccountService.UpdateExcludeIpRequest uExIp = AdapterAcount.SMBNBDmbRYI(b);
-                AccountService.UpdateBudgetRequest uBudget = AdapterAcount.vF1NBMDPYCI(b);//UpdateAccountBudget
+                AccountService.UpdateExcludeIpRequest uExIp = AdapterAcount.ToUpdateExcludeIpRequest(b);
+                AccountService.UpdateBudgetRequest uBudget = AdapterAcount.ToUpdateBudgetRequest(b);//UpdateAccountBudget
 
                 Return result = new Return()
                 {

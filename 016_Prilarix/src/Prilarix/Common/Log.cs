@@ -11,5 +11,7 @@ namespace Prilarix.Common
     {
         public static readonly ILog publicLog = MyLogBase.GetILog(nameof(publicLog));
         public static readonly ILog TransLog = MyLogBase.GetILog(nameof(TransLog));
+        // Daily: 008 QH360 ZipDownloader (download and unzip errors).
+        public static readonly ILog Daily = MyLogBase.GetILog(nameof(Daily));
     }
 }
