@@ -249,7 +249,10 @@ namespace QuaveNor
 		None = 171,
 		Mock = 172,
 		// The Kuaishou App/Lp calls return without storing when the data type is All.
-		All = 230
+		All = 230,
+		// Kuaishou Group.List (OnlyApi) and Video (NotSave): the record is only returned, never stored, as None.
+		OnlyApi = None,
+		NotSave = None
 	}
 	public enum EDownState
 	{

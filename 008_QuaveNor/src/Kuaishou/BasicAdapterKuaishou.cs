@@ -104,13 +104,13 @@ namespace QuaveNor.Kuaishou
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static GiftData ToGiftData(API.UnitService.GiftData source)
+        internal static QuaveNor.Model.GiftData ToGiftData(API.UnitService.GiftData source)
         {
             if (source == null)
             {
                 return null;
             }
-            return new GiftData
+            return new QuaveNor.Model.GiftData
             {
                 TargetActionType = source.target_action_type,
                 Code = source.code,
@@ -374,7 +374,7 @@ namespace QuaveNor.Kuaishou
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static API.UnitService.GiftData ToApiGiftData(GiftData source)
+        internal static API.UnitService.GiftData ToApiGiftData(QuaveNor.Model.GiftData source)
         {
             if (source == null)
             {

@@ -29,7 +29,7 @@ namespace QuaveNor.Kuaishou
         public static Return<GroupKsInfo> Add(long accountId, GroupKsEdit data)
         {
             // Credentials are looked up for each call from the platform and account id.
-            return _inst.add(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), data);
+            return _inst.add(Auth.GetAuth(EPlatform.Kuaishou, accountId), data);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace QuaveNor.Kuaishou
         /// <returns></returns>
         public static Return<GroupKsInfo> Edit(long accountId, GroupKsEdit data)
         {
-            return _inst.edit(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), data);
+            return _inst.edit(Auth.GetAuth(EPlatform.Kuaishou, accountId), data);
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace QuaveNor.Kuaishou
         /// <returns></returns>
         public static ReturnArray<GroupKsInfo> EditPutStatus(long accountId, long[] datas, EPutStatus status)
         {
-            return _inst.edit_put(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), datas, status);
+            return _inst.edit_put(Auth.GetAuth(EPlatform.Kuaishou, accountId), datas, status);
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace QuaveNor.Kuaishou
         /// <returns></returns>
         public static ReturnArray<GroupKsInfo> List(long accountId, GroupKsList ldata)
         {
-            return _inst.list(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), ldata);
+            return _inst.list(Auth.GetAuth(EPlatform.Kuaishou, accountId), ldata);
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace QuaveNor.Kuaishou
         {
             // Deleting is a put-status change with EPutStatus.Delete. The result is reshaped into
             // delete items, so Code, Fails, Message and Status pass through unchanged.
-            var ret = _inst.edit_put(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), ddata.GroupIds, EPutStatus.Delete);
+            var ret = _inst.edit_put(Auth.GetAuth(EPlatform.Kuaishou, accountId), ddata.GroupIds, EPutStatus.Delete);
             return new ReturnArray<DeleteReturnItem>
             {
                 Code = ret.Code,
@@ -96,7 +96,7 @@ namespace QuaveNor.Kuaishou
         /// <returns></returns>
         public static Return<DeepConvInfo> ListDeepConvInfo(long accountId, long? appId, EPlanType planType)
         {
-            return _inst.list_deep_conv(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), appId, planType);
+            return _inst.list_deep_conv(Auth.GetAuth(EPlatform.Kuaishou, accountId), appId, planType);
         }
         #endregion
 
@@ -105,7 +105,7 @@ namespace QuaveNor.Kuaishou
         Return<GroupKsInfo> add(Auth auth, GroupKsEdit edata)
         {
             var ret = Result<createResponse, GroupKsInfo>(auth,
-                (head) => this._api.create(head, AdapterGroup.GetCreateData(edata)),
+                (head) => this._api.create(head, AdapterGroup.UnitService_createRequest(edata)),
                 data =>
                 {
                     if (data is null) return null;
@@ -128,7 +128,7 @@ namespace QuaveNor.Kuaishou
         Return<GroupKsInfo> edit(Auth auth, GroupKsEdit edata)
         {
             var ret = Result<updateResponse, GroupKsInfo>(auth,
-                (head) => this._api.update(head, AdapterGroup.GetUpdateData(edata)),
+                (head) => this._api.update(head, AdapterGroup.UnitService_updateRequest(edata)),
                 data =>
                 {
                     if (data is null) return null;
@@ -170,7 +170,7 @@ namespace QuaveNor.Kuaishou
                 });
             // The local copy is not written when the auth is marked OnlyApi. Add and Edit do not
             // check this flag and always write.
-            if (auth.DataType != Auth.EDataType.OnlyApi && ret.Datas != null && ret.Datas.Length > 0)
+            if (auth.DataType != EDataType.OnlyApi && ret.Datas != null && ret.Datas.Length > 0)
             {
                 Methods.GroupInfo_AddArray(auth, ret.Datas);
             }

@@ -116,7 +116,7 @@ namespace Prilarix.Common
         }
 
         public static DateTime ToDateTime(this object value, DateTime defaultValue = default(DateTime)) => ToNullableDateTime(value) ?? defaultValue;
-        public static DateTime? ToNullableDateTime(object value)
+        public static DateTime? ToNullableDateTime(this object value)
         {
             if (value is DateTime dt) { return dt; }
             var s = Text(value);
