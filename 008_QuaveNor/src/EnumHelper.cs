@@ -418,6 +418,8 @@ namespace QuaveNor
         // 008 QH360/Internal/AccountApiQH360 (the cache update after Info) names the 360 search platform so.
         [AttachBinderData("360搜索")]
         A360 = Qh360,
+        // 008 Kuaishou/Target (Auth.GetAuth for the targeting templates) spells the Kuaishou platform so.
+        kuaishou = KuaiShou,
     }
 
     public enum ERecharge

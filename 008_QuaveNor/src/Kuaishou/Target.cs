@@ -79,8 +79,8 @@ namespace QuaveNor.Kuaishou
 			return Result(a, head => api.create(head, new API.TargertService.createOrUpdateRequest
 			{
 				advertiser_id = a.AccountId,
-				behavior_interest = BasicAdapterKuaishou<API.UnitService.UnitInfo>.FromBehaviorInterest(b.BehaviorInterest),
-				target = BasicAdapterKuaishou<API.UnitService.UnitInfo>.FromTarget(b.Target),
+				behavior_interest = BasicAdapterKuaishou<API.UnitService.UnitInfo>.ToApiBehaviorInterest(b.BehaviorInterest),
+				target = BasicAdapterKuaishou<API.UnitService.UnitInfo>.ToApiTarget(b.Target),
 				template_id = b.TemplateId, 
 				template_name = b.TemplateName, 
 			}),
@@ -94,8 +94,8 @@ namespace QuaveNor.Kuaishou
 			return Result(a, head => api.update(head, new API.TargertService.createOrUpdateRequest
 			{
 				advertiser_id = a.AccountId,
-				behavior_interest = BasicAdapterKuaishou<API.UnitService.UnitInfo>.FromBehaviorInterest(b.BehaviorInterest),
-				target = BasicAdapterKuaishou<API.UnitService.UnitInfo>.FromTarget(b.Target),
+				behavior_interest = BasicAdapterKuaishou<API.UnitService.UnitInfo>.ToApiBehaviorInterest(b.BehaviorInterest),
+				target = BasicAdapterKuaishou<API.UnitService.UnitInfo>.ToApiTarget(b.Target),
 				template_id = b.TemplateId,
 				template_name = b.TemplateName,
 			}),

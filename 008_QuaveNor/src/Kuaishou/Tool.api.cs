@@ -35,7 +35,7 @@ namespace QuaveNor.Kuaishou
             );
             // Results are stored locally unless the account is in online-only mode, and an empty
             // or null array is never written.
-            if (auth.DataType != EPlatformDataType.NET && ret.Datas != null && ret.Datas.Length > 0)
+            if (auth.DataType != EDataType.OnlyApi && ret.Datas != null && ret.Datas.Length > 0)
             {
                 QuaveNor.DataManager.Methods.TargetingTagsInfo_AddArray(auth, ret.Datas);
             }
@@ -63,7 +63,7 @@ namespace QuaveNor.Kuaishou
 
                 }).ToArray()
             );
-            if (auth.DataType != EPlatformDataType.NET && ret.Datas != null && ret.Datas.Length > 0)
+            if (auth.DataType != EDataType.OnlyApi && ret.Datas != null && ret.Datas.Length > 0)
             {
                 QuaveNor.DataManager.Methods.CreativeWordInfo_AddArray(auth, ret.Datas);
             }
@@ -113,7 +113,7 @@ namespace QuaveNor.Kuaishou
                     KeyFrames = data,
                 }
             );
-            if (auth.DataType != EPlatformDataType.NET && ret.Data != null)
+            if (auth.DataType != EDataType.OnlyApi && ret.Data != null)
             {
                 // The single result is wrapped in a one-element array to reuse the array-based
                 // store method.
@@ -155,7 +155,7 @@ namespace QuaveNor.Kuaishou
                     
                 }).ToArray()
             );
-            if (auth.DataType != EPlatformDataType.NET && ret.Datas != null && ret.Datas.Length > 0)
+            if (auth.DataType != EDataType.OnlyApi && ret.Datas != null && ret.Datas.Length > 0)
             {
                 QuaveNor.DataManager.Methods.ConvInfo_AddArray(auth, ret.Datas);
             }
@@ -179,7 +179,7 @@ namespace QuaveNor.Kuaishou
                     Interest = ToBehaviorInterestItems(data.behavior_interest.interest),
                 }
             );
-            if (auth.DataType != EPlatformDataType.NET && ret.Data != null)
+            if (auth.DataType != EDataType.OnlyApi && ret.Data != null)
             {
                 // Behavior and interest are stored separately, and each only when non-empty, so
                 // one can be saved while the other is skipped.

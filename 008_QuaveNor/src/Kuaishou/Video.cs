@@ -30,7 +30,7 @@ namespace QuaveNor.Kuaishou
         public static Return<Ellanix.Cloud.MFileInfo> UploadVideo(long accountId, EUploadVideoType uvType, string videoPath, string videoName = null)
         {
             var fileInfo = Ellanix.Cloud.GetFileInfo(videoPath);
-            var cachePath = DataManager.Methods.GetUserMaterialPath(Common.EPlatform.Kuaishou, EForderType.Video);
+            var cachePath = DataManager.Methods.GetUserMaterialPath(EPlatform.Kuaishou, EForderType.Video);
             // The cache file is named by the content MD5 plus the original extension, so the same
             // content is copied only once. An existing file with that name is kept as it is.
             var newFile = Path.Combine(cachePath, fileInfo.MD5 + fileInfo.Extension);
@@ -45,7 +45,7 @@ namespace QuaveNor.Kuaishou
             if (res.status != Ellanix.Result<Ellanix.Cloud.ResultFileInfo>.EStatus.sucess)
                 return new Return<Ellanix.Cloud.MFileInfo>() { Code = -8, Status = EStatus.Fail, Message = $"上传失败[{res.status}]-{res?.head?.des}" };
 
-            var auth = Auth.GetAuth(Common.EPlatform.Kuaishou, accountId, DataOperation.Note);
+            var auth = Auth.GetAuth(EPlatform.Kuaishou, accountId, DataOperation.Note);
 
             // Add sends the cached copy, not the caller's path, with the MD5 as the signature.
             var result = deAPI.Add(auth, new VideoAdd() { Type = uvType, File = newFile, Signature = fileInfo.MD5, PhotoName = videoName });
@@ -96,7 +96,7 @@ namespace QuaveNor.Kuaishou
                     DataManager.Methods.VideoInfo_AddArray(auth, new[] { dt });
                     // The MD5 and extensions are stored without the leading dot, so they can be
                     // rebuilt into the cache file names above.
-                    DataManager.Methods.VideoKsMd5_AddArray(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), new VideoMd5Info[] { new VideoMd5Info() { PhotoId = dt.PhotoId, Md5 = fileInfo.MD5, Extension = fileInfo.Extension.TrimStart('.'), CoverExtension = coverExtension } });
+                    DataManager.Methods.VideoKsMd5_AddArray(Auth.GetAuth(EPlatform.Kuaishou, accountId), new VideoMd5Info[] { new VideoMd5Info() { PhotoId = dt.PhotoId, Md5 = fileInfo.MD5, Extension = fileInfo.Extension.TrimStart('.'), CoverExtension = coverExtension } });
                 }
 
                 //保存文件Id
@@ -117,7 +117,7 @@ namespace QuaveNor.Kuaishou
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Return<VideoInfo> Add(long accountId, VideoAdd data)
         {
-            return deAPI.Add(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), data);
+            return deAPI.Add(Auth.GetAuth(EPlatform.Kuaishou, accountId), data);
         }
         /// <summary>
         /// 获取视频列表
@@ -128,7 +128,7 @@ namespace QuaveNor.Kuaishou
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<VideoInfo> List(long accountId, params string[] datas)
         {
-            return deAPI.List(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), datas);
+            return deAPI.List(Auth.GetAuth(EPlatform.Kuaishou, accountId), datas);
         }
         /// <summary>
         /// 获取视频列表
@@ -140,7 +140,7 @@ namespace QuaveNor.Kuaishou
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<VideoInfo> List(long accountId, int page, int pageSize = 200)
         {
-            return deAPI.List(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), page, pageSize);
+            return deAPI.List(Auth.GetAuth(EPlatform.Kuaishou, accountId), page, pageSize);
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace QuaveNor.Kuaishou
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<VideoShareInfo> Share(long accountId, VideoShare data)
         {
-            return deAPI.Share(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), data);
+            return deAPI.Share(Auth.GetAuth(EPlatform.Kuaishou, accountId), data);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -164,7 +164,7 @@ namespace QuaveNor.Kuaishou
             return new ReturnArray<VideoFileInfo>()
             {
                 Code = 0,
-                Datas = DataManager.Methods.VideoKsMd5_DetailListArray(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), false, videoIds.Select(v => (object)v).ToArray()).ToArray(),
+                Datas = DataManager.Methods.VideoKsMd5_DetailListArray(Auth.GetAuth(EPlatform.Kuaishou, accountId), false, videoIds.Select(v => (object)v).ToArray()).ToArray(),
                 Status = EStatus.Success
             };
         }
@@ -176,7 +176,7 @@ namespace QuaveNor.Kuaishou
             // A null or empty MD5 list returns an empty successful result without querying.
             if (videoMd5 != null && videoMd5.Count > 0)
             {
-                list.AddRange(DataManager.Methods.VideoKsMd5_DetailListArray(Auth.GetAuth(Common.EPlatform.Kuaishou, accountId), true, videoMd5.Select(v => (object)v).ToArray()));
+                list.AddRange(DataManager.Methods.VideoKsMd5_DetailListArray(Auth.GetAuth(EPlatform.Kuaishou, accountId), true, videoMd5.Select(v => (object)v).ToArray()));
             }
             return new ReturnArray<VideoFileInfo>()
             {
