@@ -191,7 +191,7 @@ namespace QuaveNor.Kuaishou
         {
             // The stored info is built from the request object b. Only creative_id comes from the
             // response. A null payload gives null Data, so nothing is written to the store.
-            var ret = Result(a, head => creativeService.create(head, AdapterIdea.dlL5uw2WStl(b)),
+            var ret = Result(a, head => creativeService.create(head, AdapterIdea.ToRequest(b)),
                 data =>
                 {
                     if (data == null)
@@ -225,7 +225,7 @@ namespace QuaveNor.Kuaishou
             // Each id in add_creative_ids is paired with an entry from b.ToInfo(), and that
             // entry's IdeaId is set to the id. If add_creative_ids is missing, the result is null
             // and nothing is stored.
-            var ret = Results(a, head => creativeService.batchAddUpdate(head, AdapterIdea.CtL5uPIIB3X(b)),
+            var ret = Results(a, head => creativeService.batchAddUpdate(head, AdapterIdea.ToRequest(b)),
                 data => data?.add_creative_ids == null ? null : OperManager.Select(data.add_creative_ids, b.ToInfo(), (ti1, ti2) =>
                 {
                     ti2.IdeaId = ti1;
@@ -252,7 +252,7 @@ namespace QuaveNor.Kuaishou
             // The response payload is ignored. Data is b.ToInfo() whenever the call maps a
             // payload, so the stored programmatic creative reflects what was sent, not what the
             // platform saved.
-            var ret = Result(a, head => creativeService.advancedProgrammedAdd(head, AdapterIdea.Bj65uTP12ka(b)),
+            var ret = Result(a, head => creativeService.advancedProgrammedAdd(head, AdapterIdea.ToRequest(b)),
                 _ => b.ToInfo());
             if (ret.Data != null)
             {
@@ -273,7 +273,7 @@ namespace QuaveNor.Kuaishou
         {
             // As with the add call, the response payload is discarded and the stored row is
             // overwritten from the request values.
-            var ret = Result(a, head => creativeService.updateAdvancedProgrammed(head, AdapterIdea.yf35uoy4nCN(b)),
+            var ret = Result(a, head => creativeService.updateAdvancedProgrammed(head, AdapterIdea.ToUpdateRequest(b)),
                 _ => b.ToInfo());
             if (ret.Data != null)
             {
@@ -294,7 +294,7 @@ namespace QuaveNor.Kuaishou
         {
             // Data comes from the request b rather than from the response, and the stored row is
             // updated with those values.
-            var ret = Result(a, head => creativeService.update(head, AdapterIdea.RFg5upPYY0V(b)),
+            var ret = Result(a, head => creativeService.update(head, AdapterIdea.ToUpdateRequest(b)),
                 data => b.ToInfo());
             if (ret.Data != null)
             {
@@ -353,7 +353,7 @@ namespace QuaveNor.Kuaishou
                         unit_ids = b.Ids,
                         page = b.Page,
                         page_size = b.PageSize
-                    }), data => AdapterIdea.Ncf5uWZXNpp(data.details));
+                    }), data => AdapterIdea.ToModel(data.details));
             // Unlike ListIdeas, this listing stores results without checking DataType.
             if (ret.Datas?.Length > 0)
             {

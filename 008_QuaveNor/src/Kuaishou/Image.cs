@@ -29,7 +29,7 @@ namespace QuaveNor.Kuaishou
         {
             // The local copy is named by content hash plus extension, so uploading the same image
             // twice reuses one file in the material folder instead of adding a duplicate.
-            var fileInfo = Xiaolu.Cloud.GetFileInfo(imagePath);
+            var fileInfo = Ellanix.Cloud.GetFileInfo(imagePath);
             //素材中心存储图片，不存在素材中心则立即存储
             var path = System.IO.Path.Combine(Methods.GetUserMaterialPath(EPlatform.KuaiShou, EForderType.Image), fileInfo.MD5 + fileInfo.Extension);
             // The copy only happens when no file with that hash name exists yet; an existing file
@@ -40,8 +40,8 @@ namespace QuaveNor.Kuaishou
             }
 
             //上传云端
-            var result = Xiaolu.Cloud.UploadImage(fileInfo);
-            if (result.status != EResultStatus.success)
+            var result = Ellanix.Cloud.UploadImage(fileInfo);
+            if (result.status != Ellanix.ResutStatus.Success)
             {
                 // The null-conditional access keeps this message from throwing when the cloud
                 // result has no head, so the failure still reaches the caller as a Return with
@@ -180,7 +180,7 @@ namespace QuaveNor.Kuaishou
                                                                                file = edata.File,
                                                                                signature = string.IsNullOrEmpty(edata.File) ? null : MyMD5.GetFileMD5(edata.File),
                                                                                type = (int?)edata.Type,
-                                                                               upload_type = (int?)edata.UploadType,
+                                                                               upload_type = (int)edata.UploadType,
                                                                                url = edata.Url
                                                                            });
                                                                        }
@@ -208,9 +208,9 @@ namespace QuaveNor.Kuaishou
                                                                        }
                                                                        );
 
-            // Records are cached locally only when the pull type is not Draw, and only when the
+            // Records are cached locally only when the data type is not OnlyApi, and only when the
             // platform returned an image.
-            if (auth.DataType != EPullType.Draw)
+            if (auth.DataType != EDataType.OnlyApi)
             {
                 if (result.Data != null)
                 {
@@ -261,8 +261,8 @@ namespace QuaveNor.Kuaishou
                                                                    }
                                                                    );
 
-            // Same caching rule as Add: skipped for Draw pulls and when nothing came back.
-            if (auth.DataType != EPullType.Draw)
+            // Same caching rule as Add: skipped for OnlyApi pulls and when nothing came back.
+            if (auth.DataType != EDataType.OnlyApi)
             {
                 if (result.Data != null)
                 {
@@ -316,7 +316,7 @@ namespace QuaveNor.Kuaishou
                                                                    }
                                                                    );
 
-            if (auth.DataType != EPullType.Draw)
+            if (auth.DataType != EDataType.OnlyApi)
             {
                 // Only a non-empty page is cached, so an empty or missing page writes nothing.
                 if (result.Datas != null && result.Datas.Length > 0)

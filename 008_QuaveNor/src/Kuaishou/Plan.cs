@@ -2,6 +2,7 @@ using EPutStatus = QuaveNor.Feed.Kuaishou.EPutStatus;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
+using Prilarix.Common.Extensions;
 using QuaveNor.Model;
 using static QuaveNor.Kuaishou.API.CampaignService;
 using kuaishou = QuaveNor.Kuaishou.API;
@@ -266,7 +267,7 @@ namespace QuaveNor.Kuaishou
                 planId = v.PlanId.Value,
                 planName = v.PlanName,
                 pause = v.Pause,
-                status = v.Status?.ToDesc() ?? "null"
+                status = v.Status?.GetAttachBinderData() ?? "null"
             });
         }
 

@@ -42,7 +42,7 @@ namespace QuaveNor.Kuaishou
             // The cloud upload runs before the platform upload. If it fails, this returns Code -8
             // without calling the platform, but the local copy made above stays in the cache.
             var res = Ellanix.Cloud.UploadVideo(fileInfo);
-            if (res.status != Ellanix.Result<Ellanix.Cloud.ResultFileInfo>.EStatus.sucess)
+            if (res.status != Ellanix.ResutStatus.Success)
                 return new Return<Ellanix.Cloud.MFileInfo>() { Code = -8, Status = EStatus.Fail, Message = $"上传失败[{res.status}]-{res?.head?.des}" };
 
             var auth = Auth.GetAuth(EPlatform.Kuaishou, accountId, DataOperation.Note);
