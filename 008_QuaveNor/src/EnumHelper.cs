@@ -420,6 +420,9 @@ namespace QuaveNor
         A360 = Qh360,
         // 008 Kuaishou/Target (Auth.GetAuth for the targeting templates) spells the Kuaishou platform so.
         kuaishou = KuaiShou,
+        // 008 Sogou Adapter/AdapterGroup and Plan (S), Sogou AdapterPlan (sogou) name the Sogou platform so.
+        S = Sogou,
+        sogou = Sogou,
     }
 
     public enum ERecharge

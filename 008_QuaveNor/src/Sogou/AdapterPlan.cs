@@ -27,7 +27,7 @@ namespace QuaveNor.Sogou
         public string[] NegativeWords => Value.negativeWords;
         public string[] ExactNegativeWords => Value.exactNegativeWords;
         public PlanSchedule[] Schedule => ToSchedule(Value.schedule);
-        public OfflineTimeType[] BudgetOfflineTime => ToOfflineTime(Value.budgetOfflineTime);
+        public OfflineTimeType[] BudgetOfflineTime => BSToOfflineTimes(Value.budgetOfflineTime);
         public int? ShowProb => Value.showProb;
         public bool? Pause => Value.pause;
         public string JoinUnion => Value.joinUnion;

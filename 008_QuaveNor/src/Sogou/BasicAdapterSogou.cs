@@ -3,6 +3,7 @@ using QuaveNor.MyStatus;
 using static QuaveNor.Sogou.Api.CpcPlanService;
 using System.Collections.Generic;
 using System.Linq;
+using BudgetOfflineTimeType = Prilarix.Login.V3.Sogou.Api.Account.BudgetOfflineTimeType;
 
 namespace QuaveNor.Sogou
 {

@@ -22,7 +22,7 @@ namespace QuaveNor.Sogou
         }
         public ReturnArray<GroupInfo> Add(Auth auth, GroupEdit[] datas)
         {
-            var groupEdit = AdapterGroup.FromModel(datas);
+            var groupEdit = AdapterGroup.AdaptToUnCommonArray(datas);
             // The local copy is updated only from what the service returned, so rejected items
             // never reach the store.
             var rtn = Results<CpcGrpService.addCpcGrpResponse, GroupInfo>(
@@ -44,7 +44,7 @@ namespace QuaveNor.Sogou
 
         public ReturnArray<GroupInfo> Edit(Auth auth, GroupEdit[] datas)
         {
-            var groupEdit = AdapterGroup.FromModel(datas);
+            var groupEdit = AdapterGroup.AdaptToUnCommonArray(datas);
             var rtn = Results<CpcGrpService.updateCpcGrpResponse, GroupInfo>(
                     auth,
                     head => m_CpcGrpService.updateCpcGrp(head, groupEdit),
@@ -75,9 +75,9 @@ namespace QuaveNor.Sogou
                     }).ToArray();
                 }
             );
-            // The local delete runs only when the whole call is Done, so a partial failure leaves
+            // The local delete runs only when the whole call is Success, so a partial failure leaves
             // every local row in place.
-            if (rtn.Status == Api.Status.Done)
+            if (rtn.Status == EStatus.Success)
             {
                 Methods.GroupInfo_Delete(auth, ddata);
             }

@@ -22,7 +22,7 @@ namespace QuaveNor.Sogou
         }
         public ReturnArray<IdeaInfo> Add(Auth auth, IdeaEdit[] datas)
         {
-            var ideaEdit = AdapterIdea.FromModel(datas);
+            var ideaEdit = AdapterIdea.ToRawModel(datas);
             var rtn = Results<CpcIdeaService.addCpcIdeaResponse, IdeaInfo>(
                     auth,
                     head => m_CpcIdeaService.addCpcIdea(head, new CpcIdeaService.addCpcIdeaRequest
@@ -40,7 +40,7 @@ namespace QuaveNor.Sogou
 
         public ReturnArray<IdeaInfo> Edit(Auth auth, IdeaEdit[] datas)
         {
-            var ideaEdit = AdapterIdea.FromModel(datas);
+            var ideaEdit = AdapterIdea.ToRawModel(datas);
             var rtn = Results<CpcIdeaService.updateCpcIdeaResponse, IdeaInfo>(
                     auth,
                     head => m_CpcIdeaService.updateCpcIdea(head, ideaEdit),
@@ -71,7 +71,7 @@ namespace QuaveNor.Sogou
             );
             // A partial failure leaves every creative in the local store, including those the
             // service did remove.
-            if (rtn.Status == Api.Status.Done)
+            if (rtn.Status == EStatus.Success)
             {
                 Methods.IdeaInfo_Delete(auth, ddata);
             }

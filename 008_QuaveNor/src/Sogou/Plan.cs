@@ -27,7 +27,7 @@ namespace QuaveNor.Sogou
         /// </summary>
         public ReturnArray<PlanInfo> Add(Auth auth, PlanEdit[] datas)
         {
-            var planEdit = AdapterPlan.AdaptToUnCommonArray(datas);
+            var planEdit = AdapterPlan.ToPlanType(datas);
             var result = Results(auth, head => _cpcPlanService.addCpcPlan(head, new CpcPlanService.addCpcPlanRequest
             {
                 cpcPlanTypes = planEdit
@@ -59,7 +59,7 @@ namespace QuaveNor.Sogou
         /// </summary>
         public ReturnArray<PlanInfo> Edit(Auth auth, PlanEdit[] datas)
         {
-            var planEdit = AdapterPlan.AdaptToUnCommonArray(datas);
+            var planEdit = AdapterPlan.ToPlanType(datas);
             var result = Results(auth, head => _cpcPlanService.updateCpcPlan(head, new CpcPlanService.updateCpcPlanRequest
             {
                 cpcPlanTypes = planEdit

@@ -47,7 +47,7 @@ namespace QuaveNor.Sogou.Adapter
         /// </summary>
         public int? Status => StatusManager.ToCode(Prilarix.Common.EPlatform.Sogou, EMaterialType.Idea, Value.status, EDevice.PC);
 
-        public OptType Opt => GetOpt(Value.opt);
+        public Model.OptType Opt => OptToOptType(Value.opt);
 
         /// <summary>
         /// These members have no counterpart in cpcIdeaType and always return null.
@@ -124,7 +124,7 @@ namespace QuaveNor.Sogou.Adapter
                     description2 = values[i].Description2,
                     visitUrl = values[i].PcDestinationUrl,
                     showUrl = values[i].PcDisplayUrl,
-                    opt = GetRawOpt(values[i].Opt)
+                    opt = OptToOptType(values[i].Opt)
                 };
             }
             return oa;
