@@ -27,7 +27,7 @@ namespace QuaveNor.Velsalix
         {
             // The same converted request is sent to the service; the local copy is written from
             // the service's reply, not from datas.
-            var groupEdit = AdapterGroup.VEBNGhhyq8o(datas);
+            var groupEdit = AdapterGroup.ToApi(datas);
 
             var rd = Results<AdgroupService.adgroupInfo, GroupInfo>(
                 auth,
@@ -66,7 +66,7 @@ namespace QuaveNor.Velsalix
             Auth auth, 
             Model.GroupEdit[] datas)
         {
-            var groupEdit = AdapterGroup.VEBNGhhyq8o(datas);
+            var groupEdit = AdapterGroup.ToApi(datas);
 
             var rd = Results<AdgroupService.adgroupInfo, GroupInfo>(
                 auth,
@@ -109,9 +109,9 @@ namespace QuaveNor.Velsalix
                 .Select(_ => new DeleteReturnItem { id = _ }).ToArray()
             );
 
-            // The local delete runs only when the status equals ReturnState.Fail, and it removes
+            // The local delete runs only when the status equals EStatus.Success, and it removes
             // every requested id.
-            if (ReturnState.Fail == rd.Status)
+            if (EStatus.Success == rd.Status)
             {
                 Methods.GroupInfo_Delete(auth, ddata);
             }

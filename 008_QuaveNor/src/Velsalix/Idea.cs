@@ -22,7 +22,7 @@ namespace QuaveNor.Velsalix
 
         public ReturnArray<IdeaInfo> Add(Auth auth, IdeaEdit[] datas)
         {
-            var ideaEdit = AdapterIdea.ToApi(datas);
+            var ideaEdit = AdapterIdea.SubObjectAdapter(datas);
             
             var re = Results<TemplateCreativeService.creativesInfo, IdeaInfo>(auth,
                 head => _serviceClass.addCreative(head, ideaEdit), data =>
@@ -42,7 +42,7 @@ namespace QuaveNor.Velsalix
 
         public ReturnArray<IdeaInfo> Edit(Auth auth, IdeaEdit[] datas)
         {
-            var ideaEdit = AdapterIdea.ToApi(datas);
+            var ideaEdit = AdapterIdea.SubObjectAdapter(datas);
             var re = Results<TemplateCreativeService.creativesInfo, IdeaInfo>(auth,
                  head => _serviceClass.updateCreative(head, ideaEdit, 0),
                  data =>
@@ -77,7 +77,7 @@ namespace QuaveNor.Velsalix
                 });
             // Local rows are removed for every requested id once the overall status is success,
             // even ids that were reported in the failure list.
-            if (re.Status == ReturnArray.Status.Sucess)
+            if (re.Status == EStatus.Success)
             {
                 Methods.IdeaInfo_Delete(auth,ddata);
             }

@@ -26,7 +26,7 @@ namespace QuaveNor.Velsalix
         /// <returns>新建结果</returns>
         public ReturnArray<PlanInfo> Add(Auth auth, PlanEdit[] datas)
         {
-            var planEdit = AdapterPlan.ToApi(datas);
+            var planEdit = AdapterPlan.ToPlan(datas);
             var ret = this.Results(auth, head => Service.addCampaign(head, planEdit), data =>
             {
                 if (data == null || data.campaignTypes == null)
@@ -54,7 +54,7 @@ namespace QuaveNor.Velsalix
         /// <returns>编辑结果</returns>
         public ReturnArray<PlanInfo> Edit(Auth auth, PlanEdit[] datas)
         {
-            var planEdit = AdapterPlan.ToApi(datas);
+            var planEdit = AdapterPlan.ToPlan(datas);
             var ret = this.Results(auth, head => Service.updateCampaign(head, planEdit), data =>
             {
                 if (data == null || data.campaignTypes == null)
@@ -91,7 +91,7 @@ namespace QuaveNor.Velsalix
             });
             // The local copy is pruned only when the whole call reports OK. On partial failure
             // every requested id stays in the local store.
-            if (ret.Status == Status.OK)
+            if (ret.Status == EStatus.Success)
             {
                 QuaveNor.DataManager.Methods.PlanInfo_Delete(auth, ddata);
             }
@@ -108,8 +108,8 @@ namespace QuaveNor.Velsalix
             // Account info is fetched first because its region targeting fills campaigns that have
             // none. If it fails, its status, code and message are returned as one Fail and the
             // campaign service is never called.
-            var ret_info = Account.Info(auth);
-            if (ret_info.Status != Status.OK)
+            var ret_info = QuaveNor.Account.Info(auth);
+            if (ret_info.Status != EStatus.Success)
             {
                 ReturnArray<PlanInfo> ret_plan = new ReturnArray<PlanInfo>();
                 ret_plan.Status = ret_info.Status;
