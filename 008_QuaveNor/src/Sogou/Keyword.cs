@@ -103,7 +103,7 @@ namespace QuaveNor.Sogou
 
             // The local store is cleared only when the whole call succeeds, and for every
             // requested id, not just those reported deleted.
-            if (ret.Status == ErrCode.Success)
+            if (ret.Status == EStatus.Success)
             {
                 Methods.KeywordInfo_Delete(auth, ddata);
             }
