@@ -92,7 +92,7 @@ namespace QuaveNor.Velsalix
 
              });
             // On success every requested id is removed locally, including ids listed as failed.
-            if (re.Status == ReturnArray.Status.Sucess)
+            if (re.Status == EStatus.Success)
             {
                 Methods.KeywordInfo_Delete(auth,ddata);
             }
