@@ -3,6 +3,8 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.BaiduFeed;
 using static QuaveNor.Report;
+// Account is the Baidu feed account table (BaiduFeed.Account's type), not QuaveNor.Report.Account.
+using Account = Prilarix.Data.V3.Baidufeed.Account;
 
 namespace Prilarix.Baidu.Feed.Bll
 {
