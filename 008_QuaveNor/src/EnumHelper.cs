@@ -422,6 +422,14 @@ namespace QuaveNor
         慧川 = HuiChuan,
         // The name 008 Toutiao BasicAdapterFileToutiao.ToRegionTarget reads its region codes under.
         头条 = TouTiao,
+        // 008 QH360/Internal/AccountApiQH360 (the cache update after Info) names the 360 search platform so.
+        [AttachBinderData("360搜索")]
+        A360 = Qh360,
+        // 008 Kuaishou/Target (Auth.GetAuth for the targeting templates) spells the Kuaishou platform so.
+        kuaishou = KuaiShou,
+        // 008 Sogou Adapter/AdapterGroup and Plan (S), Sogou AdapterPlan (sogou) name the Sogou platform so.
+        S = Sogou,
+        sogou = Sogou,
     }
 
     public enum ERecharge
