@@ -4,8 +4,6 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.BaiduFeed;
 using static QuaveNor.Report;
 using Account = Prilarix.Data.V3.Baidufeed.Account; // the table, not the static QuaveNor.Report.Account download
-// Account is the Baidu feed account table (BaiduFeed.Account's type), not QuaveNor.Report.Account.
-using Account = Prilarix.Data.V3.Baidufeed.Account;
 
 namespace Prilarix.Baidu.Feed.Bll
 {
