@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace QuaveNor.Toutiao
 {
+    using Common = Prilarix.Common;
     /// <summary>
     /// 素材
     /// </summary>
@@ -22,7 +23,7 @@ namespace QuaveNor.Toutiao
         {
             // All of the static entry points resolve credentials for the 头条信息流 platform from
             // accountId before they forward the call.
-            return AbLNYpA7uS8.ListAdConvertUpdateStatus(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
+            return instance.UpdateAdConvertState(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
         }
 
         /// <summary>
@@ -33,7 +34,7 @@ namespace QuaveNor.Toutiao
         /// <returns></returns>
         public static Return<ToolsAdConvertCreateInfo> ListAdConvertPush(long accountId, ToolsAdConvert ddata)
         {
-            return AbLNYpA7uS8.ListAdConvertPush(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
+            return instance.PushAdConvert(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
         }
 
         /// <summary>
@@ -44,7 +45,7 @@ namespace QuaveNor.Toutiao
         /// <returns></returns>
         public static Return<ToolsAdConvertDeepbidReadList> ListAdConvertDeepbid(long accountId, ToolsAdConvertDeepbidRead ddata)
         {
-            return AbLNYpA7uS8.ListAdConvertDeepbid(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
+            return instance.ReadAdConvertDeepbid(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
         }
 
         /// <summary>
@@ -55,7 +56,7 @@ namespace QuaveNor.Toutiao
         /// <returns></returns>
         public static Return TrackUrlUpdate(long accountId, ToolsAdConvertTrackUrl ddata)
         {
-            return AbLNYpA7uS8.TrackUrlUpdate(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
+            return instance.UpdateAdConvertTrackUrl(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
         }
 
         /// <summary>
@@ -68,7 +69,7 @@ namespace QuaveNor.Toutiao
         {
             // The summary states that an accountId of 0 queries every account. That case is
             // decided by Auth.GetAuth and the callee.
-            return AbLNYpA7uS8.AdConvertQuery(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
+            return instance.QueryAdConverts(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
         }
 
         /// <summary>
@@ -79,7 +80,7 @@ namespace QuaveNor.Toutiao
         /// <returns></returns>
         public static ReturnArray<ToolsAdConvertGetList> AdConvertOptimizedTarget(long accountId, ToolsAdConvertQuery ddata)
         {
-            return AbLNYpA7uS8.AdConvertOptimizedTarget(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
+            return instance.QueryOptimizedTargets(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
         }
 
         /// <summary>
@@ -90,7 +91,7 @@ namespace QuaveNor.Toutiao
         /// <returns></returns>
         public static Return<ToolsSiteReadInfo> ToolsSiteRead(long accountId, ToolsSiteRead ddata)
         {
-            return AbLNYpA7uS8.ToolsSiteRead(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
+            return instance.ReadSite(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
         }
 
         /// <summary>
@@ -101,7 +102,7 @@ namespace QuaveNor.Toutiao
         /// <returns></returns>
         public static ReturnArray<Site> ToolsSiteGet(long accountId, ToolsSiteGetReq ddata)
         {
-            return AbLNYpA7uS8.ToolsSiteGet(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
+            return instance.GetSites(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
         }
 
         /// <summary>
@@ -112,7 +113,7 @@ namespace QuaveNor.Toutiao
         /// <returns></returns>
         public static Return<ToolsSitePreview> ToolsSitePreview(long accountId, ToolsSiteRead ddata)
         {
-            return AbLNYpA7uS8.ToolsSitePreview(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
+            return instance.PreviewSite(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
         }
 
         /// <summary>
@@ -123,7 +124,7 @@ namespace QuaveNor.Toutiao
         /// <returns></returns>
         public static ReturnArray<SiteList> ToolsThirdSite(long accountId, toolsThirdSite ddata)
         {
-            return AbLNYpA7uS8.ToolsThirdSite(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
+            return instance.GetThirdSites(Auth.GetAuth(Common.EPlatform.头条信息流, accountId), ddata);
         }
 
         /// <summary>

@@ -418,14 +418,14 @@ namespace QuaveNor.Toutiao
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Material()
         {
-            FLLNYoFy8di = new QuaveNor.Toutiao.Api.ToolsService();
-            njtNYWKEplx = new QuaveNor.Toutiao.Api.DmpService();
+            toolsService = new QuaveNor.Toutiao.Api.ToolsService();
+            dmpService = new QuaveNor.Toutiao.Api.DmpService();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Material()
         {
-            AbLNYpA7uS8 = new QuaveNor.Toutiao.Material();
+            instance = new QuaveNor.Toutiao.Material();
         }
     }
 }
