@@ -331,7 +331,7 @@ namespace Prilarix.Data.V3.Toutiao
                     par.Add(TouTiao.Idea.PlayableInfo, item.Creatives[i].PlayableInfo);
                     par.Add(TouTiao.Idea.DerivePosterCid, item.Creatives[i].DerivePosterCid);
                     par.Add(TouTiao.Idea.ThirdPartyId, item.Creatives[i].ThirdPartyId);
-                    par.Add(TouTiao.Idea.TemplateId, item.Creatives[i].TemplateId);
+                    par.Add(TouTiao.Idea.TemplateId, item.Creatives[i].TemplateIds);
                     par.Add(TouTiao.Idea.TemplateImageId, item.Creatives[i].TemplateImageId);
                     par.Add(TouTiao.Idea.DpaTemplate, item.Creatives[i].DpaTemplate);
                     par.Add(TouTiao.Idea.DpaVideoTaskIds, item.Creatives[i].DpaVideoTaskIds);

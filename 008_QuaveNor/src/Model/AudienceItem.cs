@@ -126,6 +126,10 @@ namespace QuaveNor.Model
         /// </summary>
         public int[] City { get; set; }
         /// <summary>
+        /// 地域版本（025 DataMethods 存入 MaterialTargeting.RegionVersion）
+        /// </summary>
+        public string RegionVersion { get; set; }
+        /// <summary>
         /// 巨量引擎账户的“行业类目”
         /// </summary>
         public List<long> BusinessIds { get; set; }
@@ -294,6 +298,7 @@ namespace QuaveNor.Model
             // int array. Writing an element through either one shows up in both; only replacing
             // the whole array separates them.
             temp.City = City;
+            temp.RegionVersion = RegionVersion;
             // Strings are immutable, so sharing the reference is enough here.
             temp.ConvertedTimeDuration = ConvertedTimeDuration;
             // A null DeviceBrand becomes an empty list on the copy, the same as ArticleCategory.

@@ -961,6 +961,73 @@ namespace QuaveNor.Model
         #endregion
 
 
+        // Written by 025 DataMethods.MakeParameterArray to the PlanIdea columns of the same names (read back by
+        // the 064/065 idea lists); the API adapters leave them unset.
+        #region[IgronNull]
+        /// <summary>
+        /// 为真时 MakeParameterArray 不写创意的计划级字段
+        /// </summary>
+        [JsonIgnore]
+        public bool IgronNull
+        {
+            get;
+            set;
+        }
+
+        #endregion
+
+        #region[AdDownloadStatus]
+        /// <summary>
+        /// 是否允许下载视频
+        /// </summary>
+        [JsonProperty( PropertyName = "ad_download_status" )]
+        public int? AdDownloadStatus
+        {
+            get;
+            set;
+        }
+
+        #endregion
+
+        #region[Supplements]
+        /// <summary>
+        /// 补充素材（原样存为 JSON）
+        /// </summary>
+        [JsonProperty( PropertyName = "supplements" )]
+        public object Supplements
+        {
+            get;
+            set;
+        }
+
+        #endregion
+
+        #region[IdeaMaterialsCount]
+        /// <summary>
+        /// 创意数量
+        /// </summary>
+        [JsonProperty( PropertyName = "idea_materials_count" )]
+        public int? IdeaMaterialsCount
+        {
+            get;
+            set;
+        }
+
+        #endregion
+
+        #region[DynamicCreativeSwitch]
+        /// <summary>
+        /// 动态创意开关
+        /// </summary>
+        [JsonProperty( PropertyName = "dynamic_creative_switch" )]
+        public EDynamicCreativeSwitch[] DynamicCreativeSwitch
+        {
+            get;
+            set;
+        }
+
+        #endregion
+
         #region[复制]
         /// <summary>
         /// 转创意信息为创意修改参数

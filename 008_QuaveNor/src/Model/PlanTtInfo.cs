@@ -2802,6 +2802,93 @@ public class PlanTtInfo
 	}
 
 	/// <summary>
+	/// 监控链接类型
+	/// </summary>
+	private string _trackUrlGroupType = null;
+
+	// Stored by 025 DataMethods.insertOne in the Plan columns of the same names (read back by the 065 plan
+	// lists); the API adapters leave them null.
+	public string TrackUrlGroupType
+	{
+		get
+		{
+			return _trackUrlGroupType;
+		}
+		set
+		{
+			_trackUrlGroupType = value;
+		}
+	}
+
+	/// <summary>
+	/// 组合监控链接id
+	/// </summary>
+	private long? _trackUrlGroupId = null;
+
+	public long? TrackUrlGroupId
+	{
+		get
+		{
+			return _trackUrlGroupId;
+		}
+		set
+		{
+			_trackUrlGroupId = value;
+		}
+	}
+
+	/// <summary>
+	/// 价值优化出价模式
+	/// </summary>
+	private int? _valueOptimizedType = null;
+
+	public int? ValueOptimizedType
+	{
+		get
+		{
+			return _valueOptimizedType;
+		}
+		set
+		{
+			_valueOptimizedType = value;
+		}
+	}
+
+	/// <summary>
+	/// 价值优化开关
+	/// </summary>
+	private int? _valueOptimizedOpen = null;
+
+	public int? ValueOptimizedOpen
+	{
+		get
+		{
+			return _valueOptimizedOpen;
+		}
+		set
+		{
+			_valueOptimizedOpen = value;
+		}
+	}
+
+	/// <summary>
+	/// 资产ID
+	/// </summary>
+	private List<long> _assetIds = null;
+
+	public List<long> AssetIds
+	{
+		get
+		{
+			return _assetIds;
+		}
+		set
+		{
+			_assetIds = value;
+		}
+	}
+
+	/// <summary>
 	/// 转换成编辑对象
 	/// </summary>
 	/// <returns></returns>

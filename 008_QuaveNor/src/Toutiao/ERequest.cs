@@ -545,6 +545,9 @@ namespace QuaveNor.Toutiao
         SMART,
         [AttachBinderData("通投智选")]
         UNIVERSAL,
+        // The catalog 025 DataMethods.insertOne stores with the single inventory type 头条: the next number.
+        [AttachBinderData("金牌联盟")]
+        金牌联盟 = 4,
     }
     /// <summary>
     /// Every member has an explicit number, so members can be reordered or added without changing

@@ -204,6 +204,8 @@ namespace QuaveNor.Toutiao
 
 		[AttachBinderData("番茄小说")]
 		INVENTORY_TOMATO_NOVEL,
+		// 025 DataMethods.insertOne names the Toutiao feed placement 头条.
+		头条 = INVENTORY_FEED,
 		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
 		[AttachBinderData("开屏")] 开屏 = 17,
 		[AttachBinderData("应用详情页")] 应用详情页 = 18,
