@@ -307,7 +307,7 @@ namespace Prilarix.Data.V3.Toutiao
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetUserMaterialPath_Event(EPlatform plat, EForderType fType)
         {
-            return Config.GetUserMaterialPath(plat, fType);
+            return Prilarix.Data.Config.GetUserMaterialPath((int)plat, fType);
         }
         #endregion
 

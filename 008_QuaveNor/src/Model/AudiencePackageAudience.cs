@@ -101,6 +101,10 @@ namespace QuaveNor.Model
         /// </summary>
         public List<long> City { get; set; }
         /// <summary>
+        /// 地域版本（025 DataMethods.5 存入 MaterialTargeting.RegionVersion）
+        /// </summary>
+        public string RegionVersion { get; set; }
+        /// <summary>
         /// 商圈
         /// </summary>
         public List<long> BusinessIds { get; set; }

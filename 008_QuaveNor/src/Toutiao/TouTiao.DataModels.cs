@@ -917,7 +917,13 @@ namespace QuaveNor.Toutiao
 	{
 		MaterialId,
 		Md5,
-		Id
+		Id,
+		// 025 DataMethods.6 filters videos by their Url: the next number.
+		Url = 3,
+		// The names 025 DataMethods+TouTiao (ListVideoTtFileInfoEvent) filters string keys by.
+		md5_string = Md5,
+		vid_string = Id,
+		url_string = Url
 	}
 
 	/// <summary>
