@@ -962,12 +962,11 @@ namespace QuaveNor.Model
 
 
         // Written by 025 DataMethods.MakeParameterArray to the PlanIdea columns of the same names (read back by
-        // the 064/065 idea lists); the API adapters leave them unset.
+        // the 064/065 idea lists); the API adapters leave them unset, so they carry no JSON names.
         #region[IgronNull]
         /// <summary>
         /// 为真时 MakeParameterArray 不写创意的计划级字段
         /// </summary>
-        [JsonIgnore]
         public bool IgronNull
         {
             get;
@@ -980,7 +979,6 @@ namespace QuaveNor.Model
         /// <summary>
         /// 是否允许下载视频
         /// </summary>
-        [JsonProperty( PropertyName = "ad_download_status" )]
         public int? AdDownloadStatus
         {
             get;
@@ -993,7 +991,6 @@ namespace QuaveNor.Model
         /// <summary>
         /// 补充素材（原样存为 JSON）
         /// </summary>
-        [JsonProperty( PropertyName = "supplements" )]
         public object Supplements
         {
             get;
@@ -1006,7 +1003,6 @@ namespace QuaveNor.Model
         /// <summary>
         /// 创意数量
         /// </summary>
-        [JsonProperty( PropertyName = "idea_materials_count" )]
         public int? IdeaMaterialsCount
         {
             get;
@@ -1019,7 +1015,6 @@ namespace QuaveNor.Model
         /// <summary>
         /// 动态创意开关
         /// </summary>
-        [JsonProperty( PropertyName = "dynamic_creative_switch" )]
         public EDynamicCreativeSwitch[] DynamicCreativeSwitch
         {
             get;
