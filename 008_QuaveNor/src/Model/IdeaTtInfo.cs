@@ -961,6 +961,68 @@ namespace QuaveNor.Model
         #endregion
 
 
+        // Written by 025 DataMethods.MakeParameterArray to the PlanIdea columns of the same names (read back by
+        // the 064/065 idea lists); the API adapters leave them unset, so they carry no JSON names.
+        #region[IgronNull]
+        /// <summary>
+        /// 为真时 MakeParameterArray 不写创意的计划级字段
+        /// </summary>
+        public bool IgronNull
+        {
+            get;
+            set;
+        }
+
+        #endregion
+
+        #region[AdDownloadStatus]
+        /// <summary>
+        /// 是否允许下载视频
+        /// </summary>
+        public int? AdDownloadStatus
+        {
+            get;
+            set;
+        }
+
+        #endregion
+
+        #region[Supplements]
+        /// <summary>
+        /// 补充素材（原样存为 JSON）
+        /// </summary>
+        public object Supplements
+        {
+            get;
+            set;
+        }
+
+        #endregion
+
+        #region[IdeaMaterialsCount]
+        /// <summary>
+        /// 创意数量
+        /// </summary>
+        public int? IdeaMaterialsCount
+        {
+            get;
+            set;
+        }
+
+        #endregion
+
+        #region[DynamicCreativeSwitch]
+        /// <summary>
+        /// 动态创意开关
+        /// </summary>
+        public EDynamicCreativeSwitch[] DynamicCreativeSwitch
+        {
+            get;
+            set;
+        }
+
+        #endregion
+
         #region[复制]
         /// <summary>
         /// 转创意信息为创意修改参数

@@ -204,6 +204,8 @@ namespace QuaveNor.Toutiao
 
 		[AttachBinderData("番茄小说")]
 		INVENTORY_TOMATO_NOVEL,
+		// 025 DataMethods.insertOne names the Toutiao feed placement 头条.
+		头条 = INVENTORY_FEED,
 		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
 		[AttachBinderData("开屏")] 开屏 = 17,
 		[AttachBinderData("应用详情页")] 应用详情页 = 18,
@@ -915,7 +917,13 @@ namespace QuaveNor.Toutiao
 	{
 		MaterialId,
 		Md5,
-		Id
+		Id,
+		// 025 DataMethods.6 filters videos by their Url: the next number.
+		Url = 3,
+		// The names 025 DataMethods+TouTiao (ListVideoTtFileInfoEvent) filters string keys by.
+		md5_string = Md5,
+		vid_string = Id,
+		url_string = Url
 	}
 
 	/// <summary>
