@@ -7,6 +7,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using Huichuan = Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Bll;
 

@@ -101,10 +101,10 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         // Marks the row as a locally added idea with the new id, add tag, add
                         // state and the shared validation status.
-                        mParameterList.Add(SEMSeniorIndustrySeniorEditor.IdeaId == aadd_ID);
-                        mParameterList.Add(SEMSeniorIndustrySeniorEditor.EditorTag == ETagType.KeyWordAdd);
-                        mParameterList.Add(SEMSeniorIndustrySeniorEditor.State == (int)EIdea.Add);
-                        mParameterList.Add(SEMSeniorIndustrySeniorEditor.LocalStatus == aLocalStatus);
+                        mParameterList.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == aadd_ID);
+                        mParameterList.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag == ETagType.KeyWordAdd);
+                        mParameterList.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.State == (int)EIdea.Add);
+                        mParameterList.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus == aLocalStatus);
 
                         var cmd1 = Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Insert(mParameterList.ToArray());
                         string title = "";
@@ -114,12 +114,12 @@ namespace Prilarix.HuiChuan.Bll
                         // been seen.
                         foreach (var kvp in aColumnDic)
                         {
-                            if (kvp.Key.Column.Name == SEMSeniorIndustrySeniorEditor.Title.Name)
+                            if (kvp.Key.Column.Name == Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title.Name)
                             {
                                 title = kvp.Value.ToString();
                                 flag = true;
                             }
-                            if (kvp.Key.Column.Name == SEMSeniorIndustrySeniorEditor.Desctext.Name)
+                            if (kvp.Key.Column.Name == Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Desctext.Name)
                             {
                                 kvp.Value.ToString();
                                 flag2 = true;
