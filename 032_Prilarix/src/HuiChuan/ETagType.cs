@@ -29,6 +29,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("新增")] New = Add,
     [AttachBinderData("新增")] NewAdd = Add,
     [AttachBinderData("新增")] Create = Add,
+    [AttachBinderData("新增")] KeyWordAdd = Add,
     [AttachBinderData("修改")] Edit = Update,
     [AttachBinderData("修改")] Edited = Update,
     [AttachBinderData("修改")] Modify = Update,

@@ -268,7 +268,7 @@ namespace Prilarix.HuiChuan.Bll
             Command selectEditor = HuiChuan.SEMSeniorIndustrySeniorEditor.Select(new SqlColumn[] { HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId, HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag });
             selectEditor.WhereBuilder = HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == ideaIdList.ToArray();
             DataReader edItor = selectEditor.ExecuteDataReader(sourceIndex);
-            Command source = HuiChuan.IdeaList.Select(haGdleRl1b.ToArray());
+            Command source = HuiChuan.IdeaList.Select(ReturnColumns.ToArray());
             source.LeftJoin(HuiChuan.SEMSeniorIndustrySenior, new ColumnPair[] { new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorIndustrySenior.IdeaId) });
             foreach (DataReaderItem item in edItor.Read())
             {

@@ -65,7 +65,7 @@ public partial class BSEMSeniorIndustrySenior
                             tagType = ETagType.Update;
                         }
                         string ideaTitle = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title];
-                        BCommandHelper.IdeaWordEdit(commands, (long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId], item, para, tagType, status, IdeaSyncQueries.MaudL8sISu, IdeaSyncQueries.CreateTagInsertFromReader, ideaTitle);
+                        BCommandHelper.IdeaWordEdit(commands, (long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId], item, para, tagType, status, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, ideaTitle);
                     }
                     // Pending commands are flushed once the list exceeds AppConfig.LargeTaskCount,
                     // which bounds memory for large selections; the list is cleared so nothing is
@@ -147,7 +147,7 @@ public partial class BSEMSeniorIndustrySenior
                             tagType = ETagType.Update;
                         }
                         string ideaTitle = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title];
-                        BCommandHelper.IdeaWordEdit(commands, (long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId], item, para, tagType, status, IdeaSyncQueries.MaudL8sISu, IdeaSyncQueries.CreateTagInsertFromReader, ideaTitle);
+                        BCommandHelper.IdeaWordEdit(commands, (long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId], item, para, tagType, status, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, ideaTitle);
                     }
                     // Commands are flushed in chunks above AppConfig.LargeTaskCount, and progress
                     // counts three commands per row.
@@ -209,7 +209,7 @@ public partial class BSEMSeniorIndustrySenior
                         para.Add(((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag, 2, false);
                         tagType = ETagType.Update;
                     }
-                    BCommandHelper.IdeaUrlEdit(commands, (long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId], item, para, tagType, status, IdeaSyncQueries.MaudL8sISu, IdeaSyncQueries.CreateTagInsertFromReader);
+                    BCommandHelper.IdeaUrlEdit(commands, (long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId], item, para, tagType, status, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader);
                     if (commands.Count > AppConfig.LargeTaskCount)
                     {
                         // Progress here counts two commands per row, so 200 queued commands report
@@ -296,7 +296,7 @@ public partial class BSEMSeniorIndustrySenior
             DataReader dataReader = command.ExecuteDataReader(_Index);
             // This builds the select for the revert step. It reads the idea list joined to the
             // saved table by IdeaId and is run only when list2 is not empty.
-            Command command2 = ((Table)Prilarix.Data.V3.HuiChuan.IdeaList).Select(haGdleRl1b.ToArray());
+            Command command2 = ((Table)Prilarix.Data.V3.HuiChuan.IdeaList).Select(ReturnColumns.ToArray());
             command2.LeftJoin((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySenior, new ColumnPair(Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId, ((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySenior).IdeaId));
             List<long> list = new List<long>();
             List<long> list2 = new List<long>();

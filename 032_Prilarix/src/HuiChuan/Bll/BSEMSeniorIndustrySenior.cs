@@ -102,7 +102,7 @@ namespace Prilarix.HuiChuan.Bll
                         // Marks the row as a locally added idea with the new id, add tag, add
                         // state and the shared validation status.
                         mParameterList.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == aadd_ID);
-                        mParameterList.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag == ETagType.KeyWordAdd);
+                        mParameterList.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag == (int)ETagType.KeyWordAdd);
                         mParameterList.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.State == (int)EIdea.Add);
                         mParameterList.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus == aLocalStatus);
 
