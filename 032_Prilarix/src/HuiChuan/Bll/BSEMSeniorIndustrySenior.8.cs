@@ -248,6 +248,18 @@ public partial class BSEMSeniorIndustrySenior
     }
 
     /// <summary>
+    /// The select of one batch of editor rows by id, with the columns an edit needs (baseColumns)
+    /// and the idea list's plan and group ids for the tag rows, as AddPara, DeletePara and
+    /// ResotreSEMSeniorIndustrySenior (.2) read them.
+    /// </summary>
+    private static Command GenParameter(List<long> ids)
+    {
+        Command command = IdeaSyncQueries.SelectIdeaEditors(baseColumns);
+        command.WhereBuilder = (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == ids.ToArray());
+        return command;
+    }
+
+    /// <summary>
     /// Queues the commands of one changed row as the replace and insert paths (.7) do: a backup
     /// insert, or an in-place word edit with an untagged row marked as an update; flushes above
     /// AppConfig.LargeTaskCount.
