@@ -8,14 +8,14 @@ using Prilarix.HuiChuan.Model;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using System.Threading;
 using static QuaveNor.Ellanix.Account;
 using Huichuan = Prilarix.Data.V3.Huichuan;
 
 namespace Prilarix.HuiChuan.Bll;
 
-// The shared state of the batch jobs that BSEMSeniorIndustrySenior.cs starts (Copy,
-// DeleteReAddSEMSeniorIndustrySenior, UpdataEditor, WordEditCommon, WordEditDelete, WordEditReplace): written from those callers, in the form of InsertEditContext (.7).
+// The shared state of the batch jobs that BSEMSeniorIndustrySenior.cs starts (Copy, WordEditCommon,
+// WordEditDelete, WordEditReplace): written from those callers, in the form of InsertEditContext
+// (.7). DeleteReAddState and IdeaEditJob stand in BSEMSeniorIndustrySenior.cs, beside their callers.
 public partial class BSEMSeniorIndustrySenior
 {
     /// <summary>
@@ -129,121 +129,6 @@ public partial class BSEMSeniorIndustrySenior
                 }
             }
             BCommandHelper.ExCommand(_Index, commands, aProgress, exCommandTag, commands.Count / 3);
-        }
-    }
-
-    /// <summary>
-    /// Re-adds batches of creatives under new local ids, then deletes the originals.
-    /// </summary>
-    private sealed class DeleteReAddState
-    {
-        public Progress aProgress;
-
-        public long AccountId;
-
-        public int _SuccessCount;
-
-        public List<SqlColumn> _NeedColumns;
-
-        public DBIndex _Index;
-
-        internal void ReAddIdeas(List<long> ids)
-        {
-            if (aProgress != null && aProgress.IsCancel)
-            {
-                return;
-            }
-            DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, _NeedColumns.ToArray(), (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == ids.ToArray()));
-            List<Command> commands = new List<Command>();
-            foreach (DataReaderItem item in dataReader.Read())
-            {
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return;
-                }
-                long newId = AddMaterialID.GetAddID(AccountId, ELocalMateriayType.Idea);
-                string title = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title];
-                BCommandHelper.IdeaDeleteAdd(commands, newId, item, IdeaSyncQueries.CreateIdeaInsert, IdeaSyncQueries.CreateTagInsertFromReader, title);
-                Interlocked.Increment(ref _SuccessCount);
-                if (commands.Count > AppConfig.LargeTaskCount)
-                {
-                    BCommandHelper.ExCommand(_Index, commands, aProgress, exCommandTag, commands.Count / 3);
-                    commands.Clear();
-                }
-            }
-            BCommandHelper.ExCommand(_Index, commands, aProgress, exCommandTag, commands.Count / 3);
-            // The id counter is saved once, after all GetAddID calls of the batch.
-            AddMaterialID.SetUUID(AccountId);
-            if (aProgress != null && aProgress.IsCancel)
-            {
-                return;
-            }
-            DeleteSEMSeniorIndustrySenior(AccountId, ids, null);
-        }
-    }
-
-    /// <summary>
-    /// Sets one column to aValue on batches of creatives by id.
-    /// </summary>
-    private sealed class IdeaEditJob
-    {
-        public Progress aProgress;
-
-        public Column aColumn;
-
-        public object aValue;
-
-        public long AccountId;
-
-        public ValidResult _Valid;
-
-        public DBIndex _Index;
-
-        public int _SuccessCount;
-
-        internal void ApplyIdeaEdits(List<long> ids)
-        {
-            if (aProgress != null && aProgress.IsCancel)
-            {
-                return;
-            }
-            DataReader dataReader = BuildIdeaStatusQuery(aColumn, ids).ExecuteDataReader(_Index);
-            List<Command> commands = new List<Command>();
-            foreach (DataReaderItem item in dataReader.Read())
-            {
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return;
-                }
-                object oldValue = item[aColumn];
-                // A row that already holds the value is skipped but still counts toward progress.
-                if (oldValue != null && aValue != null && BTag.CheckValue(aColumn, oldValue, aValue))
-                {
-                    BCommandHelper.ReportProgress(aProgress, 1, exCommandTag);
-                    continue;
-                }
-                List<LocalStatusModel> localStatus = MyJson.Deserialize<List<LocalStatusModel>>((string)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).LocalStatus]);
-                string status = UpdateLocalStatus(_Valid, localStatus, aColumn.Name);
-                int editorTag = (int)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag];
-                Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).Update();
-                command.Parameters = new Parameters[] { BuildEditorParameters(aColumn, aValue, editorTag, status, null) };
-                long ideaId = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId];
-                command.WhereBuilder = (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == ideaId);
-                // An untouched row (tag 0) is sent as an update; Add and Delete tags stay.
-                if (editorTag == (int)ETagType.Default)
-                {
-                    editorTag = (int)ETagType.Update;
-                }
-                BCommandHelper.IdeaEdit(commands, command, ideaId, item, (ETagType)editorTag, status, IdeaSyncQueries.CreateTagInsertFromReader);
-                if (commands.Count > AppConfig.LargeTaskCount)
-                {
-                    BCommandHelper.ExCommand(_Index, commands, aProgress, exCommandTag, commands.Count / 2);
-                    Interlocked.Add(ref _SuccessCount, commands.Count / 2);
-                    commands.Clear();
-                }
-            }
-            BCommandHelper.ExCommand(_Index, commands, aProgress, exCommandTag, commands.Count / 2);
-            Interlocked.Add(ref _SuccessCount, commands.Count / 2);
         }
     }
 
