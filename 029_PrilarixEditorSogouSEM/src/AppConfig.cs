@@ -34,6 +34,11 @@ namespace Prilarix.Editor.SogouSEM
         /// </summary>
         public static log4net.ILog Log { get { return LogHelper.Log; } }
         public static List<AccItem> AllAccountList = new List<AccItem>();
+        /// <summary>
+        /// The user name BPlan writes into a re-added plan's tag row (Tag.ETagData); nothing in the parts
+        /// sets it, so it stays empty until the client does.
+        /// </summary>
+        public static string AccountUser = string.Empty;
         public static EProduct EProductStartType = EProduct.None;
 
         /// <summary>

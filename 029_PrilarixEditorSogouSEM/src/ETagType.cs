@@ -40,6 +40,8 @@ namespace Prilarix.Editor.SogouSEM
 		[AttachBinderData("无修改")]
 		NONE = Default,
 		[AttachBinderData("无修改")]
+		NULL = Default,
+		[AttachBinderData("无修改")]
 		Normal = Default,
 		[AttachBinderData("无修改")]
 		NoChanged = Default,

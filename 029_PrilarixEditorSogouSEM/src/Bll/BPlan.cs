@@ -31,12 +31,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
         static string mDeleteReAddLock = "mDeleteReAddLock";
         static string mDeleteLock = "mDeleteLock";
         static Column[] mPauseColumns = {
-            Column.Computer("PlanId"),
-            Column.Computer("ProfileName"),Column.Computer("AccountName"),Column.Computer("PlanName"),
-            Column.Computer("OriginalPlanStatus"),Column.Computer("PlanStatus"),Column.Computer("PlatformDesc"),
-            Column.Computer("LocalStatus"),Column.Computer("ServingStatus"),
-            Column.Computer("PlatformType"),Column.Computer("UserStatus"),
-            Column.Computer("RepeatTag")};
+            new Column("PlanId"),
+            new Column("ProfileName"),new Column("AccountName"),new Column("PlanName"),
+            new Column("OriginalPlanStatus"),new Column("PlanStatus"),new Column("PlatformDesc"),
+            new Column("LocalStatus"),new Column("ServingStatus"),
+            new Column("PlatformType"),new Column("UserStatus"),
+            new Column("RepeatTag")};
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -215,7 +215,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 _SelectCommand.WhereBuilder = Sem.PlanEditor.PlanId == list.ToArray();
                 DataReader reader = _SelectCommand.ExecuteDataReader(_Index);
 
-                var accountItem = AppConfig.AccountList.Find(x => x.ID == acc);
+                var accountItem = AppConfig.AccountList.Find(x => x.Aid == acc.ToString());
                 // An account missing from the configured list is written with an empty account
                 // name instead of failing the copy.
                 string accountName = accountItem == null ? "" : accountItem.AName;
@@ -259,7 +259,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception e)
             {
-                QuaveNor.LogManager.PCoreMerge.Manager.Logger.Error("修改出错", e);
+                AppLog.Logger.Error("修改出错", e);
                 return null;
             }
         }
@@ -276,7 +276,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     return Prilarix.Common.MyConvert.ToString(item[col.Name]);
                 case "RegionTarget":
                     string result = null;
-                    SDK.CommonTypeManager.GetRegionTypeDesc(item[col.Name], ref result);
+                    SDK.CommonTypeManager.GetRegionTypeDesc(item[col.Name], out result);
                     return result;
                 case "DayBudget":
                     // A daily budget of -1 means no upper limit and gets the fixed text. Any other
@@ -407,14 +407,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             // logged. The tags are still inserted for every requested id.
                             if (updatelist != null && updatelist.Count > effectRow)
                             {
-                                QuaveNor.LogManager.PCoreMerge.Manager.Logger.Error("计划所传的数量与删除的数量不一致");
+                                AppLog.Logger.Error("计划所传的数量与删除的数量不一致");
                             }
                             BTag.InsertTag(_Index, tlist);
                         }
                     }
                     catch (Exception ex)
                     {
-                        QuaveNor.LogManager.PCoreMerge.Manager.Logger.Error("修改出错", ex);
+                        AppLog.Logger.Error("修改出错", ex);
                     }
                 }
                 // Cancelling returns 0 even when some batches have already been written. The
@@ -430,7 +430,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                QuaveNor.LogManager.PCoreMerge.Manager.Logger.Error("修改出错", ex);
+                AppLog.Logger.Error("修改出错", ex);
                 return rs;
             }
         }
@@ -487,15 +487,15 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         {
                             long insertid = (long)item[Sem.PlanEditor.PlanId];
 
-                            commands.Add(BPlanEditor.Delete(_Index, insertid));
-                            commands.Add(BPlanList.Delete(_Index, insertid));
-                            commands.Add(BTag.DeleteTag(_Index, ELocalMateriayType.Plan, false, Sem.Tag.PlanID == insertid));
+                            commands.Add(Sem.PlanEditor.Delete(Sem.PlanEditor.PlanId == insertid));
+                            commands.Add(Sem.PlanList.Delete(Sem.PlanList.PlanId == insertid));
+                            commands.Add(BTag.DeleteTagCommand(new List<long> { insertid }, ELocalMateriayType.Plan, false, Sem.Tag.PlanID == insertid));
                         }
                         else
                         {
                             long updateid = (long)item[Sem.PlanEditor.PlanId];
-                            commands.Add(BPlanEditor.UpdateToDelete(_Index, updateid));
-                            commands.Add(BTag.InsertTag(_Index, BPlanEditor.GetEditorTagParameter(item, ETagType.Delete, updateid)));
+                            commands.Add(BPlanEditor.UpdateToDeleteCommand(new List<long> { updateid }));
+                            commands.Add(Sem.Tag.Insert(BPlanEditor.GetEditorTagParameter(item, ETagType.Delete, updateid)));
                         }
                         var index = commands.Count;
                         // A single plan adds up to three commands, so the queue can go slightly
@@ -515,7 +515,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }
                 catch (Exception ex)
                 {
-                    QuaveNor.LogManager.PCoreMerge.Manager.Logger.Error("修改出错", ex);
+                    AppLog.Logger.Error("修改出错", ex);
                 }
                 if (aProgress != null && aProgress.IsCancel)
                 {
@@ -526,7 +526,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                QuaveNor.LogManager.PCoreMerge.Manager.Logger.Error("修改出错", ex);
+                AppLog.Logger.Error("修改出错", ex);
                 return 0;
             }
         }
@@ -585,14 +585,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             return false;
                         }
                         var pa = patemrs.FirstOrDefault();
-                        if (pa == null)
+                        if (pa.Data == null)
                         {
                             return false;
                         }
-                        var pp = Parameters.New(Sem.PlanEditor.PlanId.EqualValue(pa[Sem.PlanEditor.PlanId] as long?));
-                        pp.Add(Sem.PlanEditor.Tag.EqualValue(ETagType.NULL));
-                        commands.Add(BPlanEditor.Update(pp));
-                        commands.Add(Sem.Tag.Delete(Sem.Tag.PlanID.EqualValue(updateid)));
+                        var pp = new Parameters(Sem.PlanEditor.Tag == (int)ETagType.NULL);
+                        commands.Add(BPlanEditor.UpdateCommand(Sem.PlanEditor.PlanId == (long?)pa[Sem.PlanEditor.PlanId], pp));
+                        commands.Add(Sem.Tag.Delete(Sem.Tag.PlanID == updateid));
                     }
                     var index = commands.Count;
                     if (index >= 10000)
@@ -611,7 +610,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                QuaveNor.LogManager.PCoreMerge.Manager.Logger.Error("修改出错", ex);
+                AppLog.Logger.Error("修改出错", ex);
                 return rs;
             }
             // Cancelling after the commands have been flushed still returns 0, and the repeat-tag
@@ -663,17 +662,17 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                         // This cast expects the tag column to hold an ETagType value as it stands.
                         // The other methods convert it from text instead.
-                        var operation = (ETagType)item[Sem.PlanEditor.Tag];
+                        var operation = (ETagType)(int)item[Sem.PlanEditor.Tag];
                         if (operation == ETagType.Delete)
                         {
 
-                            commands.Add(BPlanEditor.Insert(item));
-                            commands.Add(BPlanList.Delete(_Index, itemID));
-                            commands.Add(BTag.DeleteTag(_Index, ELocalMateriayType.Plan, false, Sem.Tag.PlanID == itemID));
-                            commands.Add(BTag.InsertTag(_Index, new Parameters() {
-                                Sem.Tag.PlanID.EqualValue(itemID),
-                                Sem.Tag.ETagType.EqualValue(ETagType.Add),
-                                Sem.Tag.ETagData.EqualValue(AppConfig.AccountUser)}
+                            commands.Add(Sem.PlanEditor.Insert(BPlanEditor.GetInsertParameter(item, itemID, _Index)));
+                            commands.Add(Sem.PlanList.Delete(Sem.PlanList.PlanId == itemID));
+                            commands.Add(BTag.DeleteTagCommand(new List<long> { itemID }, ELocalMateriayType.Plan, false, Sem.Tag.PlanID == itemID));
+                            commands.Add(Sem.Tag.Insert(new Parameters(
+                                Sem.Tag.PlanID == itemID,
+                                Sem.Tag.ETagType == (int)ETagType.Add,
+                                Sem.Tag.ETagData == AppConfig.AccountUser)
                             ));
                         }
 
@@ -693,7 +692,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }
                 catch (Exception ex)
                 {
-                    QuaveNor.LogManager.PCoreMerge.Manager.Logger.Error("修改出错", ex);
+                    AppLog.Logger.Error("修改出错", ex);
                 }
                 if (aProgress != null && aProgress.IsCancel)
                 {
@@ -703,7 +702,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                QuaveNor.LogManager.PCoreMerge.Manager.Logger.Error("修改出错", ex);
+                AppLog.Logger.Error("修改出错", ex);
                 return 0;
             }
         }
@@ -731,7 +730,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception e)
             {
-                QuaveNor.LogManager.PCoreMerge.Manager.Logger.Error("粘贴出错", e);
+                AppLog.Logger.Error("粘贴出错", e);
             }
         }
     }
