@@ -34,7 +34,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }
                 DBIndex db = DBKeyHelper.GetTableIndex(accId);
 
-                var _Command = SelectCommand(_IsExselect, new List<SqlColumn>() { Sem.PlanEditor.NegativeWords, Sem.PlanEditor.ExactNegativeWords}, accId);
+                var _Command = GetExSelectCommand(_IsExselect, new List<SqlColumn>() { Sem.PlanEditor.NegativeWords, Sem.PlanEditor.ExactNegativeWords}, accId);
 
                 DataReader reader = _Command.ExecuteDataReader(db);
 
@@ -72,11 +72,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
                        (string)itemReader[Sem.PlanEditor.LocalStatus]);
 
                         //设置对应项值改动
-                        LocalStatus = MyJson.Deserialize<List<LocalStatusModel>>(StateSet(
+                        LocalStatus = MyJson.Deserialize<List<LocalStatusModel>>(BuildLocalStatus(
                             GroupValid.ValidColumn(Sem.PlanEditor.NegativeWords, newWords[0], null, null, null),
                             LocalStatus, Sem.PlanEditor.NegativeWords.Name));
 
-                        string _LocalStatus = StateSet(
+                        string _LocalStatus = BuildLocalStatus(
                             PlanValid.ValidColumn(Sem.PlanEditor.ExactNegativeWords, newWords[1], null, null),
                             LocalStatus, Sem.PlanEditor.ExactNegativeWords.Name);
                         //构造参数表

@@ -13,6 +13,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
 {
 	public partial class BPlan
 	{
+		private static Column[] QBV39rGkRM;
+
 		public static Column[] SelectedColumn
 		{
 			get
@@ -66,7 +68,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				{
 					// A null plan name is passed on as null so the name can be cleared; the id and
 					// word columns above are skipped when null.
-					aParameterArray.Add(where, null, true);
+					aParameterArray.Add(where, (string)null, true);
 				}
 			}
 			else if (name == PlanEditor.Repeat.Name)
@@ -144,7 +146,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			DBIndex tableIndex = DBKeyHelper.GetTableIndex(aAccId);
 			Command command = PlanEditor.Select(new SqlColumn[0]);
 			command.WhereBuilder = (PlanEditor.PlanId == aPlanId);
-			IEnumerable<DataReaderItem> dataReaders = command.ExecuteDataReader(tableIndex, null).Read();
+			IEnumerable<DataReaderItem> dataReaders = command.ExecuteDataReader(tableIndex).Read();
 			if (dataReaders != null)
 			{
 				List<DataReaderItem> items = dataReaders.ToList<DataReaderItem>();
@@ -180,7 +182,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			list.Add(PlanEditor.PlanId);
 			Command command = PlanEditor.Select(list.ToArray());
 			command.WhereBuilder = (PlanEditor.PlanId == aPlanId);
-			DataReader dataReader = command.ExecuteDataReader(tableIndex, null);
+			DataReader dataReader = command.ExecuteDataReader(tableIndex);
 			// The reader is read once to count rows and again to take the first row.
 			if (dataReader != null && dataReader.Read().Count<DataReaderItem>() > 0)
 			{
@@ -207,10 +209,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		{
 			return new List<JoinTable>
 			{
-				new JoinTable(PlanList.Schema, TableJoin.LeftJoin, PlanEditor.Schema),
-				new JoinTable(PlanList.Schema, TableJoin.LeftJoin, Account.Schema),
-				new JoinTable(PlanList.Schema, TableJoin.Join, PlanReportConvertStatis.Schema),
-				new JoinTable(PlanList.Schema, TableJoin.Join, PlanReportConvertStatis.Schema)
+				new JoinTable(PlanList, TableJoin.LeftJoin, PlanEditor),
+				new JoinTable(PlanList, TableJoin.LeftJoin, Account),
+				new JoinTable(PlanList, TableJoin.Join, PlanReportConvertStatis),
+				new JoinTable(PlanList, TableJoin.Join, PlanReportConvertStatis)
 			}.ToArray();
 		}
 

@@ -733,5 +733,28 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 AppLog.Logger.Error("粘贴出错", e);
             }
         }
+
+        /// <summary>
+        /// indexs maps each source account to the plans copied from it. MoveProcess (BPlan.7) writes
+        /// them into the target account and leaves the source plan rows as they are.
+        /// </summary>
+        static void PasteCopy(Progress _Progress, long aTargetAccount, Dictionary<long, List<long>> indexs)
+        {
+            foreach (var source in indexs)
+            {
+                MoveProcess(_Progress, source.Key, aTargetAccount, source.Value);
+            }
+        }
+
+        /// <summary>
+        /// As PasteCopy, through MoveCopy (BPlan.7), which also retires the source plans.
+        /// </summary>
+        static void PasteCut(Progress _Progress, long aTargetAccount, Dictionary<long, List<long>> indexs)
+        {
+            foreach (var source in indexs)
+            {
+                MoveCopy(_Progress, source.Key, aTargetAccount, source.Value);
+            }
+        }
     }
 }

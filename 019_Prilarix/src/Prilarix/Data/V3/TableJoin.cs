@@ -18,5 +18,7 @@ namespace Prilarix.Data.V3
         Left = LeftJoin,
         /// <summary> The spelling 012 BPlan uses. </summary>
         INNER_JOIN = InnerJoin,
+        /// <summary> The plain JOIN (inner) 029 BPlan writes. </summary>
+        Join = InnerJoin,
     }
 }
