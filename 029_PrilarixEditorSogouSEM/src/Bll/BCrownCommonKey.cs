@@ -94,7 +94,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 DBIndex tableIndex = DBKeyHelper.GetTableIndex(acc);
                 Command command = Sem.CrownCommonKeyEditor.Select(mCopyColumns.ToArray());
                 command.WhereBuilder = Sem.CrownCommonKeyEditor.Id == list.ToArray();
-                string accountName = AppConfig.AccountList.Find((AccItem _) => _.Id == acc)?.AName;
+                string accountName = AppConfig.AccountList.Find((AccItem _) => _.Aid == acc.ToString())?.AName;
                 if (Title)
                 {
                     // The header must list the same columns in the same order as each data row
@@ -164,9 +164,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                         string message = $"正在初始化[{accountName}][{Sem.CrownCommonKeyEditor.RealTableName}][{i}]";
                                         // The maximum is the number of requested ids. If some ids
                                         // have no stored row, the bar stops short of full.
-                                        aProgress.SetMax(list.Count);
-                                        aProgress.SetProgress(i, message, Progress.ProgressKind.MediumProgress);
-                                        aProgress.SetProgress(i, message, Progress.ProgressKind.LargeProgress);
+                                        aProgress.SetTotalValue(list.Count);
+                                        aProgress.SetValue(i, message);
+                                        aProgress.SetValue(i, message);
                                     }
 
                                     return true;
@@ -175,7 +175,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                LogWriter.CommonLogger.Error("AddOrUpdate", ex);
+                AppLog.Logger.Error("AddOrUpdate", ex);
                 return null;
             }
         }
@@ -226,7 +226,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                LogWriter.CommonLogger.Error("AddOrUpdate", ex);
+                AppLog.Logger.Error("AddOrUpdate", ex);
                 return result;
             }
         }
@@ -311,7 +311,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                LogWriter.CommonLogger.Error("AddOrUpdate", ex);
+                AppLog.Logger.Error("AddOrUpdate", ex);
                 return 0;
             }
         }
@@ -376,7 +376,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                LogWriter.CommonLogger.Error("AddOrUpdate", ex);
+                AppLog.Logger.Error("AddOrUpdate", ex);
                 return result;
             }
         }
@@ -426,7 +426,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                LogWriter.CommonLogger.Error("删除重建", ex);
+                AppLog.Logger.Error("删除重建", ex);
                 return 0;
             }
         }
@@ -491,7 +491,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                LogWriter.CommonLogger.Error("WordEdit", ex);
+                AppLog.Logger.Error("WordEdit", ex);
             }
         }
 
@@ -591,7 +591,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                LogWriter.CommonLogger.Error("AddOrUpdate", ex);
+                AppLog.Logger.Error("AddOrUpdate", ex);
                 return 0;
             }
         }
@@ -714,7 +714,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     }
                     catch (Exception ex)
                     {
-                        LogWriter.CommonLogger.Error("关键字批量编辑", ex);
+                        AppLog.Logger.Error("关键字批量编辑", ex);
                     }
 
                     return true;
@@ -728,7 +728,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                LogWriter.CommonLogger.Error("关键字批量编辑", ex);
+                AppLog.Logger.Error("关键字批量编辑", ex);
             }
         }
 
@@ -773,7 +773,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                LogWriter.CommonLogger.Error("WordEditCommonColumnAdd", ex);
+                AppLog.Logger.Error("WordEditCommonColumnAdd", ex);
                 // Any failure returns false, so the caller writes nothing for this row.
                 return false;
             }

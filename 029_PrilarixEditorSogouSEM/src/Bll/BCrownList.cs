@@ -120,7 +120,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 var sqlCommand = Data.V3.Sem.CrownListEditor.Select(mCopyColumns.ToArray());
                 sqlCommand.WhereBuilder = Data.V3.Sem.CrownListEditor.Id == list.ToArray();
 
-                string _AccountName = AppConfig.AccountList.Find(m => m.AccountId == acc)?.AName;
+                string _AccountName = AppConfig.AccountList.Find(m => m.Aid == acc.ToString())?.AName;
                 int i = 0;
                 sqlCommand.ExecuteDataReader(_Index, drr =>
                 {

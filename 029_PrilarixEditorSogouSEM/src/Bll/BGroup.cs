@@ -218,7 +218,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 Command aCommand = Sem.GroupEditor.Select(mCopyColumn.ToArray());
                 aCommand.WhereBuilder = Sem.GroupEditor.GroupId == list.ToArray();
                 // Holds the account name; it is not written into the output.
-                string aPlanName = AppConfig.AccountList.Find(p => p.AccountId == acc)?.AName;
+                string aPlanName = AppConfig.AccountList.Find(p => p.Aid == acc.ToString())?.AName;
                 int i = 0;
                 aCommand.ExecuteDataReader(aIndex, (aDr) =>
                 {
