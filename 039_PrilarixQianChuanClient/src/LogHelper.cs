@@ -39,4 +39,13 @@ namespace Prilarix.QianChuan.Client
             Log.Error(message, ex);
         }
     }
+
+    // The name the client's user controls (AddNameCustom, CustomProgress) give the same logger.
+    internal static class UCLog
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            LogHelper.Log.Error(message, ex);
+        }
+    }
 }

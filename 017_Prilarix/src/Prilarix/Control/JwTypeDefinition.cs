@@ -32,6 +32,9 @@ namespace Prilarix.Control {
 		LabelHighlight,
 		Link,
 		LinkNoUnderLine,
+		// The style 039 AddNameDynamic gives its tag buttons; JwButton has no preset for it, so such a
+		// button keeps its theme style.
+		Inert = 10,
 		// The name 031 ExEditTag gives the highlighted (submit) style.
 		Primary = Submit,
 	}

@@ -173,7 +173,7 @@ namespace Prilarix.QianChuan.Client.Controls.Common.AddName
                 }
                 else
                 {
-                    return StringHelper.ReplaceFirstOccurrence(name, tag, string.Empty);
+                    return Prilarix.QianChuan.Client.Common.StringHelper.ReplaceFirstOccurrence(name, tag, string.Empty);
                 }
             }
             catch (Exception ex)
