@@ -8,7 +8,7 @@ namespace Prilarix.KuaiShou.Client
 	  /// <summary>
 	  /// Static helpers for trimming, matching, counting and de-duplicating names in strings.
 	  /// </summary>
-	  public class StringHelper
+	  public static class StringHelper
 	  {
 		    [MethodImpl(MethodImplOptions.NoInlining)]
 		    public static string ReplaceFirstOccurrence(string aSource, string aFind, string aReplace)
@@ -100,7 +100,7 @@ namespace Prilarix.KuaiShou.Client
 		    }
 
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-		    public static double GetCount(string str)
+		    public static double GetCount(this string str)
 		    {
 			      double num = 0.0;
 			      string text = str;
