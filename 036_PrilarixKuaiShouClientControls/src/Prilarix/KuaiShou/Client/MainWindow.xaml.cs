@@ -70,9 +70,9 @@ namespace Prilarix.KuaiShou.Client
 		    }
 
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-		    private void Auth_NoticeAuthFail(EPlatform platform, string b, string c, string e)
+		    private void Auth_NoticeAuthFail(QuaveNor.EPlatform platform, string b, string c, string e)
 		    {
-			      AuthFailManager.Add(platform, b, c, e);
+			      AuthFailManager.Add((EPlatform)platform, b, c, e);
 		    }
 
 		    [MethodImpl(MethodImplOptions.NoInlining)]
