@@ -58,6 +58,29 @@ namespace Prilarix.KuaiShou
         /// </summary>
         [AttachBinderData("程序化创意报告")]
         AdvProgramIdeaReport = 15,
+
+        // The material tabs' types that 036 MainControl (GetCurrentEType) names with no value shown:
+        // numbered after the last member.
+        [AttachBinderData("图片工程")]
+        图片工程 = 16,
+        [AttachBinderData("视频工程")]
+        视频工程 = 17,
+        [AttachBinderData("创意图片")]
+        创意图片 = 18,
+        [AttachBinderData("创意视频")]
+        创意视频 = 19,
+        [AttachBinderData("程序化创意图片")]
+        程序化创意图片 = 20,
+        [AttachBinderData("程序化创意视频")]
+        程序化创意视频 = 21,
+        [AttachBinderData("创意组件标题")]
+        创意组件标题 = 22,
+        [AttachBinderData("创意组件图片")]
+        创意组件图片 = 23,
+        [AttachBinderData("创意组件视频")]
+        创意组件视频 = 24,
+        [AttachBinderData("创意组件翻牌标题")]
+        创意组件翻牌标题 = 25,
     }
 
     /// <summary>
