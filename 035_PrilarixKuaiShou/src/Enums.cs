@@ -185,6 +185,10 @@ namespace Prilarix.KuaiShou
         快手投放助手_系统 = 1,
         快手投放助手_操作 = 2,
         快手投放助手_功能 = 3,
+        // The click categories 036 MainControl tracks, no value shown: numbered after the last member.
+        后台下载 = 4,
+        推广信息页面 = 5,
+        批量操作 = 6,
     }
 
     /// <summary>
@@ -208,6 +212,10 @@ namespace Prilarix.KuaiShou
         /// 添加智能标志
         /// </summary>
         AddIntelligence = 3 ,
+        /// <summary>
+        /// 插入物料 (036 MainControl's batch-add check), no value shown: numbered after the last member.
+        /// </summary>
+        插入物料 = 4 ,
     }
 
 }
