@@ -7,6 +7,8 @@ using System.Runtime.CompilerServices;
 using static Prilarix.Data.V3.ReportTables;
 using Prilarix.Data.V3;
 using QuaveNor.Model;
+using QuaveNor.Feed.Lanmenia.Model;
+using IdeaInfo = QuaveNor.Model.IdeaInfo;
 
 namespace Prilarix.BllSEM
 {

@@ -67,6 +67,12 @@ namespace QuaveNor.SEM.Qh360
             public string title { get; set; }
             public string url { get; set; }
             public string dece { get; set; }
+            /// <summary>列表项描述1</summary>
+            public string dece1 { get; set; }
+            /// <summary>列表项描述2</summary>
+            public string dece2 { get; set; }
+            /// <summary>列表项类型代码（1-7）</summary>
+            public string dece3 { get; set; }
         }
 
         [Serializable]
