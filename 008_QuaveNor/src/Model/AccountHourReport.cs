@@ -122,6 +122,15 @@ namespace QuaveNor.Model
       }
     }
 
+    /// <summary>
+    /// The row's date, device and figures as a BasicReport, the form the report-table writers
+    /// (Prilarix.BllSEM DataMethods.tableReportEventParamters) read.
+    /// </summary>
+    public static implicit operator BasicReport(AccountHourReport r)
+    {
+      return r == null ? null : new BasicReport { Date = r.Date, Device = r.Device, Display = r.Display, Click = r.Click, Cost = r.Cost };
+    }
+
     public AccountHourReport()
     {
     }

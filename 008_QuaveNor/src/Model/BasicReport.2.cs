@@ -578,5 +578,14 @@ namespace QuaveNor.Model
                 cost = value;
             }
         }
+
+        /// <summary>
+        /// The row's date, device and figures as a BasicReport, the form the report-table writers
+        /// (Prilarix.BllSEM DataMethods.tableReportEventParamters) read.
+        /// </summary>
+        public static implicit operator BasicReport(PlanHourReport r)
+        {
+            return r == null ? null : new BasicReport { Date = r.Date, Device = r.Device, Display = r.Display, Click = r.Click, Cost = r.Cost };
+        }
     }
 }
