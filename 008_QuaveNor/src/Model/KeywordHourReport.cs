@@ -37,5 +37,14 @@ namespace QuaveNor.Model
 		public int Click { get; set; }
 
 		public double Cost { get; set; }
+
+		/// <summary>
+		/// The row's date, device and figures as a BasicReport, the form the report-table writers
+		/// (Prilarix.BllSEM DataMethods.tableReportEventParamters) read.
+		/// </summary>
+		public static implicit operator BasicReport(KeywordHourReport r)
+		{
+			return r == null ? null : new BasicReport { Date = r.Date, Device = r.Device, Display = r.Display, Click = r.Click, Cost = r.Cost };
+		}
 	}
 }
