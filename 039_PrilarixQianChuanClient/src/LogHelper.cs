@@ -1,6 +1,6 @@
 // Written for the QianChuan client (MainWindow, Services and the screens log through LogHelper under
 // these names: Error/LogError, and the loggers Log, LogInstance, Logger, LoggerAccount, error, log,
-// logger, mLog): one shared log4net logger, the same as Prilarix.QianChuan.Log.LoggerHelper's.
+// logger, mLog): Prilarix.QianChuan.Log.LoggerHelper's logger, not a second one on the same files.
 using System;
 using log4net;
 using Prilarix.Common;
@@ -9,7 +9,7 @@ namespace Prilarix.QianChuan.Client
 {
     internal static class LogHelper
     {
-        internal static readonly ILog Log = MyLogBase.GetILog("Prilarix.QianChuan.Client", "Error");
+        internal static readonly ILog Log = global::Prilarix.QianChuan.Log.LoggerHelper.Logger;
 
         internal static ILog LogInstance => Log;
         internal static ILog Logger => Log;

@@ -8,7 +8,7 @@ namespace Prilarix.QianChuan.Log
 {
     public static class LoggerHelper
     {
-        private static readonly ILog Logger = MyLogBase.GetILog("Prilarix.QianChuan.Client", "Error");
+        internal static readonly ILog Logger = MyLogBase.GetILog("Prilarix.QianChuan.Client", "Error");
 
         public static void Error(string message)
         {
