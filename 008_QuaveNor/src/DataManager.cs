@@ -406,26 +406,25 @@ namespace QuaveNor
         public static DataEvents Methods => _Event;
 
         /// <summary>
-        /// Saves records in batches of 5,000 and reports the running total after each batch. For
+        /// Saves records in batches of batchSize (5,000 unless the caller names another) and reports
+        /// the running total after each batch. For
         /// 12,345 records, funcIn gets arrays of 5,000, 5,000 and 2,345, and progress is set to
         /// 5,000, 10,000 and then 12,345. Returns true once every record has been read. Returns
         /// false if reading, saving or reporting throws.
         /// </summary>
-        public static bool SaveData<T>(Auth auth, IEnumerable<T> datas, Progress saveData, Func<Auth, T[], int> funcIn)
+        public static bool SaveData<T>(Auth auth, IEnumerable<T> datas, Progress saveData, Func<Auth, T[], int> funcIn, int batchSize = 5000)
         {
             try
             {
                 var readCount = 0;
                 var readTmpDatas = new List<T>();
                 // The sequence is read once, in a single pass, so a lazy source is never fully
-                // loaded into memory. At most 5,000 items are held at a time.
+                // loaded into memory. At most batchSize items are held at a time.
                 foreach (var data1 in datas)
                 {
                     readTmpDatas.Add(data1);
-                    // "> 4999" means a batch is sent when the buffer reaches exactly 5,000 items.
-                    // Changing it to ">=" with the same number would shrink batches to 4,999.
-                    // Change the number in both places if the batch size changes.
-                    if (readTmpDatas.Count > 4999)
+                    // A batch is sent when the buffer reaches exactly batchSize items.
+                    if (readTmpDatas.Count >= batchSize)
                     {
                         // When funcIn is null, records are only counted, not saved. Progress still
                         // advances as if they had been written.
@@ -445,12 +444,12 @@ namespace QuaveNor
                         // written.
                         saveData.SetValue(readCount);
                         // The list is reused rather than reallocated, so its capacity stays near
-                        // 5,000 for the whole run.
+                        // batchSize for the whole run.
                         readTmpDatas.Clear();
                     }
                 }
 
-                // Flushes the remainder smaller than 5,000. With an empty source, nothing is sent,
+                // Flushes the remainder smaller than batchSize. With an empty source, nothing is sent,
                 // progress is never set, and the method still returns true.
                 if (readTmpDatas.Count > 0)
                 {
@@ -471,42 +470,6 @@ namespace QuaveNor
                 // Any exception ends the run at that point. Batches already sent are not rolled
                 // back, so a false result can follow a partial save. Progress then shows how many
                 // records had been passed on before the failure.
-                Log.eLog.Error(Method.GetString(16494), ex);
-                return false;
-            }
-        }
-
-        /// <summary>
-        /// The same save with the batch size named by the caller (the report downloads pass 5000):
-        /// funcIn gets arrays of at most batchSize records and progress the running total after each.
-        /// </summary>
-        public static bool SaveData<T>(Auth auth, IEnumerable<T> datas, Progress saveData, Func<Auth, T[], int> funcIn, int batchSize)
-        {
-            try
-            {
-                var readCount = 0;
-                var readTmpDatas = new List<T>();
-                foreach (var data1 in datas)
-                {
-                    readTmpDatas.Add(data1);
-                    if (readTmpDatas.Count >= batchSize)
-                    {
-                        funcIn?.Invoke(auth, readTmpDatas.ToArray());
-                        readCount += readTmpDatas.Count;
-                        saveData.SetValue(readCount);
-                        readTmpDatas.Clear();
-                    }
-                }
-                if (readTmpDatas.Count > 0)
-                {
-                    funcIn?.Invoke(auth, readTmpDatas.ToArray());
-                    readCount += readTmpDatas.Count;
-                    saveData.SetValue(readCount);
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
                 Log.eLog.Error(Method.GetString(16494), ex);
                 return false;
             }
