@@ -8,6 +8,7 @@ using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using QuaveNor.Baidu.Feed.Model;
 using static QuaveNor.Baidu.Feed.Report;
+using static QuaveNor.Ellanix.V4.Report;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.Model;
 using System;
