@@ -7,6 +7,8 @@ namespace Prilarix.Baidu.Feed
 	{
 		百度信息流_系统 = 1,
 		百度信息流_操作,
-		百度信息流_功能
+		百度信息流_功能,
+		// The system category under the name 013 CustomProgress uses.
+		Client_All = 百度信息流_系统
 	}
 }

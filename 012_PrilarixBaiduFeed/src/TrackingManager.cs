@@ -12,6 +12,11 @@ namespace Prilarix.Baidu.Feed
     public class TrackingManager
     {
         /// <summary>
+        /// Event tag of the "show file" click (013 CustomProgress, its error-file button).
+        /// </summary>
+        internal const string ActionVal_Click_ShowFile = "查看文件";
+
+        /// <summary>
         /// 是否需要测试环境
         /// </summary>
         static bool? filedataTest = null;

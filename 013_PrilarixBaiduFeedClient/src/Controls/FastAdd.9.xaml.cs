@@ -9,6 +9,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Login.V3;
 using System.Linq.Expressions;
+using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
 using Prilarix.Common;

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Prilarix.Common;
+using Prilarix.Control;
 using log4net;
 using System.Diagnostics;
 using System.IO;
@@ -133,15 +134,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Progress {
                 }
                 else {
                     this.Invoke(() => {
-                        Message.Alert("本地文件已被移走或删除！");
+                        Prilarix.Baidu.Feed.Client.Common.MessageBoxHelper.ShowMessageBox("本地文件已被移走或删除！");
                     });
                 }
             }
             catch (Exception ex) {
-                ILog log = JwLog.GetOldLog();
-                log.Error("打开失败！", ex);
+                JwLog.Error("打开失败！", ex);
                 this.Invoke(() => {
-                    Message.Alert("本地文件已被移走或删除！");
+                    Prilarix.Baidu.Feed.Client.Common.MessageBoxHelper.ShowMessageBox("本地文件已被移走或删除！");
                 });
             }
         }

@@ -62,5 +62,8 @@ namespace Prilarix.Common
     // The name downloads (009 Material, 013) compare a finished download with.
     Done = Success,
     ERROR = Fail,
+    // Names 013 CustomProgress uses: WAIT (not started yet), FINISHED (done).
+    WAIT = None,
+    FINISHED = Success,
   }
 }
