@@ -37,7 +37,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         SearchCache _SearchCache;
 
-        BAccount_WWDataGridMethod BAccount_WWDataGridMethod_Instance;
+        global::ClientHelpers.ClientHelper BAccount_WWDataGridMethod_Instance;
 
         /// <summary>
         /// Field assignments come before InitializeComponent, and the search cache is built before
@@ -46,7 +46,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         public AccountControl()
         {
             AdvTemplateName = "AccountControl";
-            BAccount_WWDataGridMethod_Instance = new BAccount_WWDataGridMethod();
+            BAccount_WWDataGridMethod_Instance = new global::ClientHelpers.ClientHelper();
             SelectTreeItems = new List<MLeftTreeFilter>();
             InitializeComponent();
             // The cache is built from the full display-column SELECT with the statistics join.
@@ -272,7 +272,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 var command = this.GetSummarySqlCommand();
                 var dbIndexs = GetSqlDBIndex(filter);
-                return BAccount_WWDataGridMethod_Instance.GetSummaryRow(JwDataGrid_Account, command, dbIndexs, BAccount.SummaryColumn,
+                return BAccount_WWDataGridMethod_Instance.CreateSummaryRow(JwDataGrid_Account, command, dbIndexs, BAccount.SummaryColumn,
                     BAccount.DisplayColumn);
             }
             catch (Exception ex)

@@ -24,7 +24,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     {
         private SearchCache searchCache;
         private readonly string moduleNo = "BaseReport_AccountDay";
-        private ExcelManager excelManager = new ExcelManager();
+        private global::ClientHelpers.ClientHelper excelManager = new global::ClientHelpers.ClientHelper();
         private static readonly List<ColumnConfigEnum> lstColumnConfigEnum = new List<ColumnConfigEnum>() { ColumnConfigEnum.Report, ColumnConfigEnum.Convert };
         private static List<MSearchColumnType> advColumns = new List<MSearchColumnType>();
 
@@ -60,7 +60,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 Command command = CreateSummaryCommand();
                 SearchIndex[] indexs = this.GetSearchIndexs(a);
 
-                return excelManager.GetSummaryRow(JwDataGrid_Report, command, indexs, BAccountReport.SummaryBaseDayColumn, BAccountReport.DisplayBaseDayColumn);
+                return excelManager.CreateSummaryRow(JwDataGrid_Report, command, indexs, BAccountReport.SummaryBaseDayColumn, BAccountReport.DisplayBaseDayColumn);
             };
             #endregion
 

@@ -33,7 +33,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// 汇总计算
         /// </summary>
-        private BaseReport_AccountStatic_LefTreeBll Bll = new BaseReport_AccountStatic_LefTreeBll();
+        private global::ClientHelpers.ClientHelper Bll = new global::ClientHelpers.ClientHelper();
 
         /// <summary>
         /// 指标类型配置
@@ -91,7 +91,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             var table = SummaryCommand();
 
             var index = GetSearchIndexs(queryCondition);
-            var ret = Bll.Summary(JwDataGrid_Report, table, index, BAccountReport.SummaryBaseStaticColumn, BAccountReport.DisplayBaseStaticColumn);
+            var ret = Bll.CreateSummaryRow(JwDataGrid_Report, table, index, BAccountReport.SummaryBaseStaticColumn, BAccountReport.DisplayBaseStaticColumn);
             return ret;
         }
 

@@ -24,7 +24,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     {
         private SearchCache _SearchCache;
         private readonly string _JwDataGridKey;//自定义列key
-        private BaseReportSummaryRowDelegate _stcBaseReportSummaryRowDelegate = new BaseReportSummaryRowDelegate();
+        private global::ClientHelpers.ClientHelper _stcBaseReportSummaryRowDelegate = new global::ClientHelpers.ClientHelper();
         static readonly List<ColumnConfigEnum> _ColumnConfigEnums = new List<ColumnConfigEnum>
             { ColumnConfigEnum.GroupReport_BaseDay
             , ColumnConfigEnum.GroupReport_BaseDay_1
@@ -77,7 +77,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // The totals row uses its own command built from Group with the convert statistics,
             // not the detail tree. It covers every index in the current filter, not just the rows
             // on the visible page.
-            var summaryRow = _stcBaseReportSummaryRowDelegate.Get(this.JwDataGrid_Report
+            var summaryRow = _stcBaseReportSummaryRowDelegate.CreateSummaryRow(this.JwDataGrid_Report
                 , command, indexs, BGroupReport.SummaryBaseDayColumn, BGroupReport.DisplayBaseDayColumn);
             return summaryRow;
         }

@@ -31,7 +31,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     private readonly string module_name;
     
     /// <summary>汇总行查询</summary>
-    private NCollAdvSearch ImdNCollAdvSearch;
+    private global::ClientHelpers.ClientHelper ImdNCollAdvSearch;
     
     /// <summary>当前报表列缓存</summary>
     private static readonly List<ColumnConfigEnum> ReportColumnNames = new List<ColumnConfigEnum>()
@@ -49,7 +49,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     public BaseReport_GroupStatic()
     {
       this.module_name = lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(40056);
-      this.ImdNCollAdvSearch = new NCollAdvSearch();
+      this.ImdNCollAdvSearch = new global::ClientHelpers.ClientHelper();
       this.InitializeComponent();
       this.SelectTreeItems = new List<MLeftTreeFilter>();
       this._SearchCache = new SearchCache(this._GetActionCommand(), Array.Empty<Column>());
@@ -147,7 +147,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
       // The summary row reuses the same per-account indexes as the page rows, so it covers the
       // same accounts, dates and filter as the visible data.
       SearchIndex[] indexs = this._GetSearchIndexs(_condition);
-      return this.ImdNCollAdvSearch.GetSummaryItem(this.JwDataGrid_Report, summaryCommand, indexs, BGroupReport.SummaryBaseStaticColumn, BGroupReport.DisplayBaseStaticColumn);
+      return this.ImdNCollAdvSearch.CreateSummaryRow(this.JwDataGrid_Report, summaryCommand, indexs, BGroupReport.SummaryBaseStaticColumn, BGroupReport.DisplayBaseStaticColumn);
     }
     
     /// <summary>刷新数据 </summary>

@@ -26,7 +26,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     {
         SearchCache _SummaryCache;
         readonly string _PageUUID = ModuleId.BaseIdeaAnalyseAggregateDay + "";
-        DataGridSummaryHelper _SummaryHelper = new DataGridSummaryHelper();
+        global::ClientHelpers.ClientHelper _SummaryHelper = new global::ClientHelpers.ClientHelper();
         static readonly List<ColumnConfigEnum> _DataGridColumns = new List<ColumnConfigEnum>
         {
             ColumnConfigEnum.Attribute,
@@ -73,7 +73,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             var command = GetDisplayCommand();
             var indexs = GetSearchIndex(arg1);
-            return _SummaryHelper.DataGridGetSummary(JwDataGrid_Report, command, indexs, BIdeaReport.SummaryBaseDayColumn, BIdeaReport.DisplayBaseDayColumn);
+            return _SummaryHelper.CreateSummaryRow(JwDataGrid_Report, command, indexs, BIdeaReport.SummaryBaseDayColumn, BIdeaReport.DisplayBaseDayColumn);
         }
 
         private Command GetDisplayCommand()

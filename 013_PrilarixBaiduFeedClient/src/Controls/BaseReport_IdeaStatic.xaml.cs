@@ -48,7 +48,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// 控制台统计构造器
         /// </summary>
-        ServiceColumnSum serviceColumnSum = new ServiceColumnSum();
+        global::ClientHelpers.ClientHelper serviceColumnSum = new global::ClientHelpers.ClientHelper();
 
         /// <summary>
         /// 构造函数
@@ -97,7 +97,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // the visible data cover the same accounts and conditions.
             SearchIndex[] searchIndexs = FormatSearchIndex(filterCondition);
      
-            return serviceColumnSum.GetSummaryRow(JwDataGrid_Report, cmd, searchIndexs, BIdeaReport.SummaryBaseStaticColumn, BIdeaReport.DisplayBaseStaticColumn);
+            return serviceColumnSum.CreateSummaryRow(JwDataGrid_Report, cmd, searchIndexs, BIdeaReport.SummaryBaseStaticColumn, BIdeaReport.DisplayBaseStaticColumn);
         }
         /// <summary>
         /// 报表数据统计命令

@@ -34,7 +34,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			ColumnConfigEnum.报表计划维度按天转化下载
 		};
 		private static List<MSearchColumnType> _searchTypeColumns = new List<MSearchColumnType>();
-		private BPlanReportReportLogic Logic = new BPlanReportReportLogic();
+		private global::ClientHelpers.ClientHelper Logic = new global::ClientHelpers.ClientHelper();
 
 		public BaseReport_PlanDay()
 		{
@@ -66,7 +66,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 		{
 			Prilarix.Data.V3.Command command = GetSummaryCommand();
 			SearchIndex[] index = GetSearchIndex(condition);
-			return Logic.SummaryRowItemToBePlanBaseDayReportTemplate(JwDataGrid_Report, command, index, BPlanReport.SummaryBaseDayColumn, BPlanReport.DisplayBaseDayColumn);
+			return Logic.CreateSummaryRow(JwDataGrid_Report, command, index, BPlanReport.SummaryBaseDayColumn, BPlanReport.DisplayBaseDayColumn);
 		}
 
 		private Command GetSummaryCommand()

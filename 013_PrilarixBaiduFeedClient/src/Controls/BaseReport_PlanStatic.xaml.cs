@@ -34,7 +34,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         private readonly string UniquePrefix;
 
-        private ReportDataCreator DataCreator;
+        private global::ClientHelpers.ClientHelper DataCreator;
 
         private static readonly List<ColumnConfigEnum> UsingColumn = new List<ColumnConfigEnum>
         {
@@ -53,7 +53,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         public BaseReport_PlanStatic()
         {
             UniquePrefix = $"{typeof(BaseReport_PlanStatic).FullName}_";
-            DataCreator = new ReportDataCreator();
+            DataCreator = new global::ClientHelpers.ClientHelper();
             InitializeComponent();
 
             SelectTreeItems = new List<MLeftTreeFilter>();
