@@ -17,3 +17,12 @@ namespace LGefk00oePKIQpS1qI
         internal static readonly log4net.ILog sd7UqScDbS = log4net.LogManager.GetLogger(typeof(srB1oQ7aPUEwbBhKCp));
     }
 }
+
+namespace ClientHelpers
+{
+    /// <summary>The lookup ClientHelper calls (Get); like the one above it answers "#" and the number.</summary>
+    internal static class StringDecryptor
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+}

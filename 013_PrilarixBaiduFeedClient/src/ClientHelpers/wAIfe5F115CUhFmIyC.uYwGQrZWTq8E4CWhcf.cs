@@ -24,6 +24,9 @@ using QuaveNor.Ellanix;
 using CommonDisplayHelper = Prilarix.Control.DisplayHelper;
 using Size = QuaveNor.Thumbnail.Size;
 using IResult = Prilarix.Baidu.Feed.Client.Controls.IResult;
+using ShellWindow = Prilarix.Baidu.Feed.Client.Controls.ShellWindow;
+using LogHelper = Prilarix.Baidu.Feed.LogHelper;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace ClientHelpers
 {
