@@ -9,6 +9,8 @@ namespace Prilarix.Baidu.Feed
 		百度信息流_操作,
 		百度信息流_功能,
 		// The system category under the name 013 CustomProgress uses.
-		Client_All = 百度信息流_系统
+		Client_All = 百度信息流_系统,
+		// The same category under the name 013 TaskProgress uses (its log button, event 2007001, beside CustomProgress's 2007000).
+		BisClient = 百度信息流_系统
 	}
 }

@@ -236,13 +236,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 else
                 {
-                    Prilarix.WCF.Common.MessageBoxHelper.Show("提示", "打开日志文件失败");
+                    Prilarix.Baidu.Feed.Client.Common.MessageBoxHelper.ShowMessageBox("打开日志文件失败", "提示");
                 }
             }
             catch (Exception ex)
             {
                 LogHelper.Error("查看日志文件错误", ex);
-                Prilarix.WCF.Common.MessageBoxHelper.Show("提示", "打开日志文件失败");
+                Prilarix.Baidu.Feed.Client.Common.MessageBoxHelper.ShowMessageBox("打开日志文件失败", "提示");
             }
         }
 
