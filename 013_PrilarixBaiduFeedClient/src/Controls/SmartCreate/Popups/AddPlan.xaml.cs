@@ -17,6 +17,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups
         /// </summary>
         public Result<Modules.SmartCreateCommon.SmartCreatePlanModel> Result => GetValue();
 
+        public override IResult ResultFilter() => GetValue();
+
 
         SmartCreatePlanModel SmartCreatePlanModel = null;
         private readonly string Name = "计划模板树";

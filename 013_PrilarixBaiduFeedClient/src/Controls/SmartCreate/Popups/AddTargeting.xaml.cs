@@ -18,6 +18,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups
         /// </summary>
         public Result<SmartCreateTargetingModel> Result => GetValue();
 
+        public override IResult ResultFilter() => GetValue();
+
         public SmartCreateTargetingModel temp = null;
 
         readonly List<MDataGridItem> list = new List<MDataGridItem>();

@@ -72,6 +72,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
 
         public Result<List<IdeaContent>> Result { get; private set; }
 
+        public override IResult ResultFilter() => GetValue();
+
         public Result<List<IdeaContent>> GetValue()
         {
             var data = DataGrid_Idea.ItemsSource;
