@@ -41,7 +41,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 汇总帮助对象
         /// </summary>
-        private ExSummaryHelper summaryHelper;
+        private Bll.EditorHelper summaryHelper;
 
         /// <summary>
         /// 开始时间
@@ -84,7 +84,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // RefreshData has not yet been called.
             this.leftFilter = new List<MLeftTreeFilter>();
             this.moduleAndType = nameof(BaseReport_AccountDay);
-            this.summaryHelper = new ExSummaryHelper();
+            this.summaryHelper = new Bll.EditorHelper();
             InitializeComponent();
             this.leftFilter = new List<MLeftTreeFilter>();
             // The cache is built from the display command before BindGrid, because BindGrid hands
@@ -131,7 +131,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // visible rows.
             Command command = this.SummaryCommand();
             SearchIndex[] searchIndex = GetSearchIndex(limitCondition);
-            return this.summaryHelper.GetDataItem(this.JwDataGrid_Report, command, searchIndex, BAccountReport.BaseDaySummaryColumn, BAccountReport.DisplayBaseDayColumn);
+            return this.summaryHelper.CreateSummaryRow(this.JwDataGrid_Report, command, searchIndex, BAccountReport.BaseDaySummaryColumn, BAccountReport.DisplayBaseDayColumn);
         }
 
         /// <summary>

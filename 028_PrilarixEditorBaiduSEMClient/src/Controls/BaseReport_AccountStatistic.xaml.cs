@@ -44,7 +44,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// </summary>
         readonly string SearchKey = nameof(BaseReport_AccountStatic);
         Data.SearchCache _searchCache;
-        ReportSummaryHelper _summaryHelper = new ReportSummaryHelper();
+        Bll.EditorHelper _summaryHelper = new Bll.EditorHelper();
 
         #region 视图
         void initReportGrid()
@@ -76,7 +76,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Data.SearchIndex[] _searchIndexs = GetDataIndex(condition);
             // The summary is built over the same indexes as the page, but with the summary column
             // set rather than the display column set.
-            IJwDataGridItem _summaryItem = _summaryHelper.GetPageSummaryItem(JwDataGrid_Report, _command, _searchIndexs, BAccountReport.BaseStaticSummaryColumn, BAccountReport.DisplayBaseStaticColumn);
+            IJwDataGridItem _summaryItem = _summaryHelper.CreateSummaryRow(JwDataGrid_Report, _command, _searchIndexs, BAccountReport.BaseStaticSummaryColumn, BAccountReport.DisplayBaseStaticColumn);
             return _summaryItem;
         }
 

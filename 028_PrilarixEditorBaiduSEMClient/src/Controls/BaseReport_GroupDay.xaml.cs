@@ -23,7 +23,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         SearchCache cacheData;
         readonly string SearchKeyName = "BaseRep_GroupDay_";
 
-        Helpers.SummaryRowHelper summaryRowHelper = new Helpers.SummaryRowHelper();
+        Bll.EditorHelper summaryRowHelper = new Bll.EditorHelper();
 
         /// <summary>
         /// Static, so every instance of this report shares the list of searchable column types. It
@@ -73,7 +73,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             var cmd = getReportRead();
             var indexs = GetSearchIndex(_condition);
 
-            return this.summaryRowHelper.GetBaseSummaryRow(this.JwDataGrid_Report, cmd, indexs,
+            return this.summaryRowHelper.CreateSummaryRow(this.JwDataGrid_Report, cmd, indexs,
                 BGroupReport.BaseDaySummaryColumn, BGroupReport.DisplayBaseDayColumn);
         }
 

@@ -25,7 +25,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private List<MLeftTreeFilter> LeftTreeFilters = new List<MLeftTreeFilter>();
         private SearchCache _searchCache;
         private readonly string moduleId = "BaseReport_GroupStatic";
-        private ReportBllHelper _ReportBllHelper = new ReportBllHelper();
+        private Bll.EditorHelper _ReportBllHelper = new Bll.EditorHelper();
 
         private static readonly List<ColumnConfigEnum> defaultColumns = new List<ColumnConfigEnum>()
         {
@@ -113,7 +113,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             var command = getSummaryCommand();
             SearchIndex[] searchIndexs = getSearchIndex(condition);
-            return _ReportBllHelper.GetReportSummary(JwDataGrid_Report, command, searchIndexs, BGroupReport.BaseStaticSummaryColumn, BGroupReport.DisplayBaseStaticColumn); //返回统计行数据
+            return _ReportBllHelper.CreateSummaryRow(JwDataGrid_Report, command, searchIndexs, BGroupReport.BaseStaticSummaryColumn, BGroupReport.DisplayBaseStaticColumn); //返回统计行数据
         }
 
         /// <summary>

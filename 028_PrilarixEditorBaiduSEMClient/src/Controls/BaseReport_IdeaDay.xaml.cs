@@ -45,7 +45,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         private DateTime _sdate;
         private DateTime _edate;
-        SummaryHelper SummaryHelper = new SummaryHelper();
+        Bll.EditorHelper SummaryHelper = new Bll.EditorHelper();
         private int _device;
         public BaseReport_IdeaDay()
         {
@@ -93,7 +93,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             var cmd = SummaryCommand();
             var searchIndex = GetSearchIndex(condition);
-            return SummaryHelper.GetIdeaReportSummaryItem(JwDataGrid_Report, cmd, searchIndex, BIdeaReport.BaseDaySummaryColumn, BIdeaReport.DisplayBaseDayColumn);
+            return SummaryHelper.CreateSummaryRow(JwDataGrid_Report, cmd, searchIndex, BIdeaReport.BaseDaySummaryColumn, BIdeaReport.DisplayBaseDayColumn);
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         SearchCache _cache = null;
         private readonly string _uniqueId = "23b17b20-d8ee-433e-a23b-31fe17466291";
-        ExGridRowSummaryHelper _helperRowSummary = new ExGridRowSummaryHelper();
+        Bll.EditorHelper _helperRowSummary = new Bll.EditorHelper();
 
         DateTime _sDate = DateTime.Now.AddDays(-7);
         DateTime _eDate = DateTime.Now.AddDays(-1);
@@ -394,7 +394,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             // The summary row runs the summary command over the same per-account indexes as the
             // list, so its totals follow the current filters.
-            return _helperRowSummary.GetFilterRowA5(JwDataGrid_Report, command, indexs,
+            return _helperRowSummary.CreateSummaryRow(JwDataGrid_Report, command, indexs,
                                                     BIdeaReport.BaseStaticSummaryColumn, BIdeaReport.DisplayBaseStaticColumn);
         }
 

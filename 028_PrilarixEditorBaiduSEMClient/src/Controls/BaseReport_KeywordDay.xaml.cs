@@ -27,7 +27,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private SearchCache searchCache;
         private readonly string _uniqueTableName = "BaiduSEM_BaseReport_KeywordDay";
 
-        private BReport reportBll = new BReport();
+        private Bll.EditorHelper reportBll = new Bll.EditorHelper();
         /// <summary>
         /// By default the range is the seven days ending yesterday. With a run on day D it covers
         /// D-7 to D-1. RefreshData replaces both dates.
@@ -110,7 +110,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             // The summary uses the same search indexes as the rows, so the totals follow the same
             // filters as the table.
-            return reportBll.GetSummaryItem(JwDataGrid_Report, cm, indexs, Bll.BKeywordReport.BaseDaySummaryColumn, Bll.BKeywordReport.DisplayBaseDayColumn);
+            return reportBll.CreateSummaryRow(JwDataGrid_Report, cm, indexs, Bll.BKeywordReport.BaseDaySummaryColumn, Bll.BKeywordReport.DisplayBaseDayColumn);
 
         }
 

@@ -26,7 +26,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         private SearchCache _cache;
         private readonly string m_AdvSearchId = Common.ExportHelpers.ExportKeyword.ToString();
-        private ExGridDataHelper _gridDataHelper = new ExGridDataHelper();
+        private Bll.EditorHelper _gridDataHelper = new Bll.EditorHelper();
         private DateTime _sdate = DateTime.Now.AddDays(-7);
         private DateTime _edate = DateTime.Now.AddDays(-1);
         private int _device = 0;
@@ -87,7 +87,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             var command = As_SelectKeywordReportAllConvertStaticSummaryAccessApi();
             var indexs = SearchIndexs(condition);
-            return _gridDataHelper.GetSummaryItem(JwDataGrid_Report, command, indexs, BKeywordReport.BaseStaticSummaryColumn, BKeywordReport.DisplayBaseStaticColumn);
+            return _gridDataHelper.CreateSummaryRow(JwDataGrid_Report, command, indexs, BKeywordReport.BaseStaticSummaryColumn, BKeywordReport.DisplayBaseStaticColumn);
         }
 
         public void RefreshData(DateTime _sdate, DateTime _edate, int _device, List<MLeftTreeFilter> _selectTreeItems)

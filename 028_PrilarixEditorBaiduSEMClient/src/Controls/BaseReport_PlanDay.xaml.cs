@@ -31,7 +31,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private List<MLeftTreeFilter> selectTreeItems = new List<MLeftTreeFilter>();
         private SearchCache mCache;
         private readonly string _KEY_UNIQUE;
-        private ExOrder orderHelper = new ExOrder();
+        private Bll.EditorHelper orderHelper = new Bll.EditorHelper();
         private DateTime minDate;
         private DateTime maxDate;
         private int device = 0;
@@ -58,7 +58,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             selectTreeItems = new List<MLeftTreeFilter>();
             _KEY_UNIQUE = "/PlanDay/Grid";
-            orderHelper = new ExOrder();
+            orderHelper = new Bll.EditorHelper();
             // The default range is the seven days before today, ending yesterday, until
             // RefreshData supplies dates.
             minDate = DateTime.Now.AddDays(-7);
@@ -122,7 +122,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // indexes, so its totals follow the grid's filters.
             Command command = CreateSummaryTable();
             SearchIndex[] searchIndexes = GetSearchIndex(condition);
-            return orderHelper.GetDictSummaryData(this.JwDataGrid_Report, command, searchIndexes, BPlanReport.BaseDaySummaryColumn, BPlanReport.DisplayBaseDayColumn);
+            return orderHelper.CreateSummaryRow(this.JwDataGrid_Report, command, searchIndexes, BPlanReport.BaseDaySummaryColumn, BPlanReport.DisplayBaseDayColumn);
         }
 
         private Command CreateSummaryTable()

@@ -30,7 +30,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
 
         private readonly string SearchUUID = "BaseReport_PlanStatic";
-        private Bll.SummaryMananger _sumMangage = new Bll.SummaryMananger();
+        private Bll.EditorHelper _sumMangage = new Bll.EditorHelper();
         /// <summary>
         /// Until RefreshData is called, the range runs from seven days ago to yesterday with device
         /// 0.
@@ -93,7 +93,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             var indexs = GetSearchIndex(arg1);
             // The summary row uses the summary column set, while the grid rows use the display
             // column set.
-            return _sumMangage.Summary(JwDataGrid_Report, cmd, indexs, BPlanReport.BaseStaticSummaryColumn, BPlanReport.DisplayBaseStaticColumn);
+            return _sumMangage.CreateSummaryRow(JwDataGrid_Report, cmd, indexs, BPlanReport.BaseStaticSummaryColumn, BPlanReport.DisplayBaseStaticColumn);
         }
 
         private Command GetSelectCommand()

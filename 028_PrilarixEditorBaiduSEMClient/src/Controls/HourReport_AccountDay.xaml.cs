@@ -32,7 +32,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 统计数据表格帮助类
         /// </summary>
-        private DataSummary _dataSummaryHelper = new DataSummary();
+        private Bll.EditorHelper _dataSummaryHelper = new Bll.EditorHelper();
 
         /// <summary>
         /// 开始日期
@@ -176,7 +176,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // The summary reuses the grid's current filter indexes, so the totals follow the same
             // accounts, dates, device and column filters as the visible rows.
             var _indexs = GetIndexs(_condition);
-            return _dataSummaryHelper.GetSummaryRowItem(JwDataGrid_Report, _command, _indexs, BAccountReport.HourDaySummaryColumn, BAccountReport.DisplayHourDayColumn);
+            return _dataSummaryHelper.CreateSummaryRow(JwDataGrid_Report, _command, _indexs, BAccountReport.HourDaySummaryColumn, BAccountReport.DisplayHourDayColumn);
         }
         #endregion
 

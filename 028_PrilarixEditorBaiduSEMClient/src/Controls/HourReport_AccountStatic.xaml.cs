@@ -27,7 +27,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         SearchCache _Cache;
         private readonly string _setName = "HourReport_AccountStatic";
-        private Bll.BReport_Sql _Sql_CenterData = new Bll.BReport_Sql();
+        private Bll.EditorHelper _Sql_CenterData = new Bll.EditorHelper();
 
         private DateTime dSDate = DateTime.Now.AddDays(-7);
         private DateTime dEDate = DateTime.Now.AddDays(-1);
@@ -98,7 +98,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private IJwDataGridItem returnSummaryRow(ExGridDataCondition cond, List<IJwDataGridItem> result)
         {
             Command sqlSCmd = this._SelectCommand();
-            return this._Sql_CenterData.getSummaryRow(this.JwDataGrid_Report, sqlSCmd, this._GetIndexs(cond), BAccountReport.HourStaticSummaryColumn, BAccountReport.DisplayHourStaticColumn);
+            return this._Sql_CenterData.CreateSummaryRow(this.JwDataGrid_Report, sqlSCmd, this._GetIndexs(cond), BAccountReport.HourStaticSummaryColumn, BAccountReport.DisplayHourStaticColumn);
         }
         #endregion
 

@@ -31,7 +31,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         SearchCache searchCache;
         private readonly string _searchMenuKey;
 
-        private ExGridDataViewHelper _viewHelper = new ExGridDataViewHelper();
+        private Bll.EditorHelper _viewHelper = new Bll.EditorHelper();
 
         private static List<MSearchColumnType> advSearchList = new List<MSearchColumnType>();
         private static readonly List<ColumnConfigEnum> ColumnConfigTypes = new List<ColumnConfigEnum>()
@@ -77,7 +77,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             Command accountCommand = GetReportCommand();
             var indexs = GetSearchIndexs(arg1);
-            return _viewHelper.GetViewSummaryItem(JwDataGrid_Report, accountCommand, indexs, BPlanReport.HourDaySummaryColumn, BPlanReport.DisplayHourDayColumn);
+            return _viewHelper.CreateSummaryRow(JwDataGrid_Report, accountCommand, indexs, BPlanReport.HourDaySummaryColumn, BPlanReport.DisplayHourDayColumn);
         }
         /// <summary>
         /// 获取明细表的查询Command

@@ -40,7 +40,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// prefix.
         /// </summary>
         readonly string tName_Key = "";
-        private ExGridDataSummaryHelper summaryHelper = new ExGridDataSummaryHelper();
+        private Bll.EditorHelper summaryHelper = new Bll.EditorHelper();
         /// <summary>
         /// Defaults cover the seven days ending yesterday until RefreshData supplies real dates,
         /// e.g. on the 10th it is the 3rd to the 9th.
@@ -167,7 +167,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // filters and nodes.
             var command = V2Sql();
             var index = GetSearchIndex(a);
-            return summaryHelper.ExGridDataMaxColumn(this.JwDataGrid_Report, command, index, BPlanReport.HourStaticSummaryColumn, BPlanReport.DisplayHourStaticColumn);
+            return summaryHelper.CreateSummaryRow(this.JwDataGrid_Report, command, index, BPlanReport.HourStaticSummaryColumn, BPlanReport.DisplayHourStaticColumn);
         }
 
         private Command V2Sql()

@@ -49,7 +49,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         #region 加载
 
-        ReportDataHelper reportDataHelper = new ReportDataHelper();
+        Bll.EditorHelper reportDataHelper = new Bll.EditorHelper();
         /// <summary>
         /// The default period covers the seven days ending yesterday. For example, if today is the
         /// 10th, the range runs from the 3rd to the 9th.
@@ -356,7 +356,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // share the same joins, so totals and rows come from the same row set.
             Command command = GetReportCommand();
             SearchIndex[] searchIndex = GetSearchIndex(condition);
-            return reportDataHelper.GetPlaceSummaryRow(JwDataGrid_Report, command, searchIndex, BAccountReport.CitySummaryColumn
+            return reportDataHelper.CreateSummaryRow(JwDataGrid_Report, command, searchIndex, BAccountReport.CitySummaryColumn
                 , BAccountReport.DisplayCityColumn);
         }
 

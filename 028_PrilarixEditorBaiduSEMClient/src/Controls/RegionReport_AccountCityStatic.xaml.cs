@@ -29,7 +29,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private SearchCache cache;
 
         private readonly string _searchCode = ModuleCodeManager.GetModuleCode(ModuleEnum.Editor_BaiduSEM_RegionReport_AccountCityStatic);
-        private GridDataBll gridBll = new GridDataBll();
+        private Bll.EditorHelper gridBll = new Bll.EditorHelper();
         /// <summary>
         /// The default range runs from seven days ago through yesterday. If today is the 10th, the
         /// range is the 3rd to the 9th, as formatted by showDateTimeParam.
@@ -121,7 +121,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             // The summary row selects CityStaticSummaryColumn. The grid rows come from
             // BuildCommand, which selects DisplayCityStaticColumn.
-            return gridBll.GetSummaryData(JwDataGrid_Report, cmd, indexs, BAccountReport.CityStaticSummaryColumn, BAccountReport.DisplayCityStaticColumn);
+            return gridBll.CreateSummaryRow(JwDataGrid_Report, cmd, indexs, BAccountReport.CityStaticSummaryColumn, BAccountReport.DisplayCityStaticColumn);
         }
 
         private Command BuildQueryCommand()

@@ -307,7 +307,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 		{
 			Command comm = this.GetSummaryCommand();
 			SearchIndex[] indexs = this.GetSearchIndexs(condition);
-			return this._ProvDayDealHelper.RefreshSummaryExceptId(this.JwDataGrid_Report, comm, indexs, BAccountReport.ProvSummaryColumn, BAccountReport.DisplayProvColumn);
+			return this._ProvDayDealHelper.CreateSummaryRow(this.JwDataGrid_Report, comm, indexs, BAccountReport.ProvSummaryColumn, BAccountReport.DisplayProvColumn);
 		}
 
 		private Command GetSummaryCommand()
@@ -641,7 +641,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			(ColumnConfigEnum)11
 		};
 
-		private AccountProvDayDealHelper _ProvDayDealHelper = new AccountProvDayDealHelper();
+		private Bll.EditorHelper _ProvDayDealHelper = new Bll.EditorHelper();
 
 		/// <summary>
 		/// By default the range covers the seven days up to yesterday.

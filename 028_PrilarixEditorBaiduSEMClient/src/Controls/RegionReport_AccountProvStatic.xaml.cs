@@ -27,7 +27,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         internal static Func<string> SearchColumnFilter;
         SearchCache _SearchCache;
         private readonly string FormName = "AccountProvStatic";
-        ColumnSelectHelpers ColumnSelect = new ColumnSelectHelpers();
+        Bll.EditorHelper ColumnSelect = new Bll.EditorHelper();
         DateTime startDate = DateTime.Now.AddDays(-7);
         DateTime endDate = DateTime.Now.AddDays(-1);
         int _device = -1;
@@ -98,7 +98,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             // The totals use the same per-account indexes and filters as the grid, so the totals
             // row follows the active filters.
-            return ColumnSelect.ReportQuerySummaryRow(JwDataGrid_Report, command, searchIndexs, BAccountReport.ProvStaticSummaryColumn, BAccountReport.DisplayProvStaticColumn);
+            return ColumnSelect.CreateSummaryRow(JwDataGrid_Report, command, searchIndexs, BAccountReport.ProvStaticSummaryColumn, BAccountReport.DisplayProvStaticColumn);
         }
         private Command CreateCondition()
         {

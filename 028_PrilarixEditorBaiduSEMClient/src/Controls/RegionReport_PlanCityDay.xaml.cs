@@ -36,7 +36,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 		/// panel.
 		/// </summary>
 		private static readonly List<ColumnConfigEnum> ColumnConfigEnums = new List<ColumnConfigEnum>() { ColumnConfigEnum.City, ColumnConfigEnum.Cost, ColumnConfigEnum.CostSharePercent, ColumnConfigEnum.ConvertSharePercent, ColumnConfigEnum.RevenueSharePercent };
-		private PlanCityDayRepository m_Repository = new PlanCityDayRepository();
+		private Bll.EditorHelper m_Repository = new Bll.EditorHelper();
 		/// <summary>
 		/// 开始时间
 		/// </summary>
@@ -521,7 +521,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			// the filtered rows.
 			var cmd = GetSummaryCommand();
 			var indexArr = GetSearchIndexs(condition);
-			return m_Repository.SummaryRow(JwDataGrid_Report, cmd, indexArr, BPlanReport.CityDaySummaryColumn, BPlanReport.DisplayCityDayColumn);
+			return m_Repository.CreateSummaryRow(JwDataGrid_Report, cmd, indexArr, BPlanReport.CityDaySummaryColumn, BPlanReport.DisplayCityDayColumn);
 		}
 
 		/// <summary>

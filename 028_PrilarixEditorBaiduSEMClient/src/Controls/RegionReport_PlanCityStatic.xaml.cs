@@ -33,7 +33,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         internal static Func<string> GetDateRangeFunc;      // 导出时获取日期范围
         private SearchCache cacheModel;                     // 数据库缓存
         private readonly string searchKey = "RegionReport_PlanCityStatic";                  // 查询条件缓存标识
-        private ProjectUnitPrice projectUnitPrice = new ProjectUnitPrice();          // 总计行统计
+        private Bll.EditorHelper projectUnitPrice = new Bll.EditorHelper();          // 总计行统计
 
         /// <summary>
         /// By default the range is the last seven days ending yesterday. Run on the 10th, it covers
@@ -878,7 +878,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             // Totals are computed over the summary columns, and DisplayCityStaticColumn maps them
             // onto the grid's columns.
-            var row = projectUnitPrice.GetTotalRow(JwDataGrid_Report, command, indexs, BPlanReport.CityStaticSummaryColumn, BPlanReport.DisplayCityStaticColumn);
+            var row = projectUnitPrice.CreateSummaryRow(JwDataGrid_Report, command, indexs, BPlanReport.CityStaticSummaryColumn, BPlanReport.DisplayCityStaticColumn);
             return row;
         }
 

@@ -46,7 +46,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             ColumnConfigEnum.ProvDay_Det_SearchWord
         };
 
-        private DBReportHelper dbHelper = new DBReportHelper();
+        private Bll.EditorHelper dbHelper = new Bll.EditorHelper();
 
         /// <summary>
         /// The default range runs from seven days ago to yesterday and holds until RefreshData
@@ -363,7 +363,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Command snapshotCmd = CreateCommand();
             var indexs = GetCacheIndex(where);
 
-            return dbHelper.GetSummaryRow(JwDataGrid_Report, snapshotCmd, indexs, BPlanReport.ProvSummaryColumn, BPlanReport.DisplayProvColumn);
+            return dbHelper.CreateSummaryRow(JwDataGrid_Report, snapshotCmd, indexs, BPlanReport.ProvSummaryColumn, BPlanReport.DisplayProvColumn);
         }
 
         private Command CreateCommand()

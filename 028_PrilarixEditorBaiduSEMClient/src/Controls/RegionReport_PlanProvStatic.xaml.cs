@@ -45,7 +45,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         internal static Func<string> DateRangeText;
         #region ini
 
-        QGridHelper _gridHelper = new QGridHelper();
+        Bll.EditorHelper _gridHelper = new Bll.EditorHelper();
         public RegionReport_PlanProvStatic()
         {
             InitializeComponent();
@@ -87,7 +87,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             Command cmd = NewDbCommand();
             SearchIndex[] indexs = this.GetSearchIndex(a);
-            var itemp = this._gridHelper.QuerySummary(this.JwDataGrid_Report, cmd, indexs, BPlanReport.ProvStaticSummaryColumn, BPlanReport.DisplayProvStaticColumn);
+            var itemp = this._gridHelper.CreateSummaryRow(this.JwDataGrid_Report, cmd, indexs, BPlanReport.ProvStaticSummaryColumn, BPlanReport.DisplayProvStaticColumn);
             return itemp;
         }
         /// <summary>

@@ -50,7 +50,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             };
         private DataTemplate cellTemplate;
         private SearchCache dbCache;
-        readonly SemHelper SummaryRow = new SemHelper();
+        readonly Bll.EditorHelper SummaryRow = new Bll.EditorHelper();
         /// <summary>
         /// The default range runs from seven days ago up to yesterday. RefreshData replaces it
         /// before the host's own range is used.
@@ -371,7 +371,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             var cmd = GetSummaryCommand();
             var idxs = GetIndexs(arg1);
-            return SummaryRow.GetItem(JwDataGrid_SearchWord, cmd, idxs, BSearchWord.DaySummaryColumn, BSearchWord.DisplayDayColumn);
+            return SummaryRow.CreateSummaryRow(JwDataGrid_SearchWord, cmd, idxs, BSearchWord.DaySummaryColumn, BSearchWord.DisplayDayColumn);
         }
         #endregion
 

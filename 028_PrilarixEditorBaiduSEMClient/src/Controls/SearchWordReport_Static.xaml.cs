@@ -41,7 +41,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private DataTemplate _composingTextBlockTemplate;
         private List<MLeftTreeFilter> _ids = new List<MLeftTreeFilter>();
         private Prilarix.Data.V3.SearchCache _searchCache;
-        private KeywordManagerManager _KeywordsManager = new KeywordManagerManager();
+        private Bll.EditorHelper _KeywordsManager = new Bll.EditorHelper();
         /// <summary>
         /// Defaults to the last seven full days, ending yesterday. For example, on the 10th this
         /// covers the 3rd to the 9th.
@@ -115,7 +115,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             SearchIndex[] indexs = this.GetSearchIndex(condition);
 
-            return this._KeywordsManager.Statis(this.JwDataGrid_SearchWord, cmd, indexs, BSearchWord.StaticSummaryColumn, BSearchWord.DisplayStaticColumn);
+            return this._KeywordsManager.CreateSummaryRow(this.JwDataGrid_SearchWord, cmd, indexs, BSearchWord.StaticSummaryColumn, BSearchWord.DisplayStaticColumn);
         }
 
         private Command GetCommands()
