@@ -18,8 +18,8 @@ using System.Windows;
 using System.Windows.Threading;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
 using IResult = Prilarix.Editor.BaiduSEM.Client.Controls.IResult;
-using GroupEdit = QuaveNor.SEM.Model.GroupEdit;
-using PlanEdit = QuaveNor.SEM.Model.PlanEdit;
+using GroupEdit = QuaveNor.Model.GroupEdit;
+using PlanEdit = QuaveNor.Model.PlanEdit;
 using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Bll

@@ -74,7 +74,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
         /// Null for no ids as well as for a failed call, so an empty request and an error look the
         /// same to the caller.
         /// </summary>
-        internal static List<QuaveNor.SEM.Model.PlanInfo> GetPlanInfos(long accountId, List<long> planIds)
+        internal static List<QuaveNor.Model.PlanInfo> GetPlanInfos(long accountId, List<long> planIds)
 		{
 			if (planIds == null || planIds.Count == 0)
 			{
@@ -165,7 +165,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
 			}
 			return kvs;
 		}
-        internal static List<QuaveNor.SEM.Model.GroupInfo> GetGroupInfos(long accountId, List<long> groupIds)
+        internal static List<QuaveNor.Model.GroupInfo> GetGroupInfos(long accountId, List<long> groupIds)
         {
             if (groupIds == null || groupIds.Count == 0)
             {
@@ -173,7 +173,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
             }
 
             var ret = QuaveNor.SEM.Group.List(new QuaveNor.Auth() { AccountId = accountId, Plat = Prilarix.Common.EPlatform.pcBaidu }
-                        , new QuaveNor.SEM.Model.GroupList() { Ids = groupIds.ToArray(), IdType = QuaveNor.SEM.EIdType.adgroupIdDPA });
+                        , new QuaveNor.Model.GroupList() { Ids = groupIds.ToArray(), IdType = QuaveNor.SEM.EIdType.adgroupIdDPA });
             if (ret.Status != QuaveNor.EStatus.OK || ret.Datas == null)
             {
                 return null;

@@ -690,14 +690,14 @@ fixedCount);
                 // into ExceptionError, goes out through SetAccountErrorEvent.
                 tPrig.StartRunFunction = delegate (Prilarix.Common.Progress task, Prilarix.Common.IProgress parent)
                 {
-                    Return<QuaveNor.SEM.Model.AccountInfo> ret = null;
+                    Return<QuaveNor.Model.AccountInfo> ret = null;
                     try
                     {
                         ret = QuaveNor.SEM.Account.Info(QuaveNor.Auth.GetAuth(EPlatform.Baidu, acct.Aid, DataOperation.Read, 0));
                     }
                     catch (Exception e)
                     {
-                        ret = new Return<QuaveNor.SEM.Model.AccountInfo>()
+                        ret = new Return<QuaveNor.Model.AccountInfo>()
                         {
                             Status = EStatus.ExceptionError
                         };
@@ -830,7 +830,7 @@ fixedCount);
                 sp.StartRunFunction = delegate (Prilarix.Common.Progress task, Prilarix.Common.IProgress parent)
                 {
 
-                    var _result = new Return<QuaveNor.SEM.Model.AccountInfo>();
+                    var _result = new Return<QuaveNor.Model.AccountInfo>();
                     //获取账户区域和城市类型
                     var cmd = Prilarix.Data.V3.Sem.Account.Select(new Prilarix.Data.V3.SqlColumn[]
                     {
@@ -945,7 +945,7 @@ fixedCount);
                                 }
                                 list = list.Distinct().ToList();
                                 var tj = MyJson.SerializeObject(list, "");
-                                _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.SEM.Model.AccountEdit()
+                                _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.Model.AccountEdit()
                                 {
                                     AccountId = (long)item.accId,
                                     RegionType = (int)items.rtype,
@@ -1030,7 +1030,7 @@ fixedCount);
                                     return Prilarix.Common.ProgressState.Cancel;
                                 }
 
-                                _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.SEM.Model.AccountEdit()
+                                _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.Model.AccountEdit()
                                 {
                                     AccountId = (long)item.accId,
                                     RegionType = (int)items.rtype,
@@ -1150,7 +1150,7 @@ fixedCount);
                 var sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = delegate (Prilarix.Common.Progress task, Prilarix.Common.IProgress parent)
                 {
-                    var _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.SEM.Model.AccountEdit()
+                    var _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.Model.AccountEdit()
                     {
                         AccountId = (long)item.accId,
                         Budget = itemPrice.Value
@@ -1229,7 +1229,7 @@ fixedCount);
                     // The excluded IPs are merged per account when that account's progress runs,
                     // using that account's stored list.
                     string[] newips = MergeExcludeIps(item.accId, ips, me.opertype);
-                    var _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.SEM.Model.AccountEdit()
+                    var _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.Model.AccountEdit()
                     {
                         AccountId = (long)item.accId,
                         ExcludeIp = newips

@@ -14,7 +14,7 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
-using ChoiceType = Prilarix.Editor.BaiduSEM.Model.ChoiceType;
+using CopyCutPasteModel = Prilarix.Editor.BaiduSEM.Client.Common.CopyCutPasteModel;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

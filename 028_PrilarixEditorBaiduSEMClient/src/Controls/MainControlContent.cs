@@ -66,5 +66,33 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         public abstract void RefreshData();
 
         #endregion
+
+        #region 通用编辑命令
+
+        // The general edit commands a screen may override (KeywordControl, PlanControl); a screen
+        // that does not support one leaves it doing nothing.
+
+        /// <summary>
+        /// 高级搜索
+        /// </summary>
+        public virtual void ShowAdvSearch()
+        {
+        }
+
+        /// <summary>
+        /// 批量编辑出价
+        /// </summary>
+        public virtual void EditPrice()
+        {
+        }
+
+        /// <summary>
+        /// 粘贴
+        /// </summary>
+        public virtual void Paste(Common.CopyCutPasteModel data)
+        {
+        }
+
+        #endregion
     }
 }

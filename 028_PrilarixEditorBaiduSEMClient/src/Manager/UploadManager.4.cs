@@ -277,7 +277,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     {
                         return;
                     }
-                    List<SDK.SEM.Model.IdeaEdit> failidea = new List<SDK.SEM.Model.IdeaEdit>();
+                    List<SDK.Model.IdeaEdit> failidea = new List<SDK.Model.IdeaEdit>();
 
                     var result = Getideaeditsadd(item, failidea);
                     if (result == null)
@@ -442,7 +442,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private SDK.SEM.Model.IdeaEdit[] Getideaeditsadd(List<long> ids, List<SDK.SEM.Model.IdeaEdit> failidea = null)
+        private SDK.Model.IdeaEdit[] Getideaeditsadd(List<long> ids, List<SDK.Model.IdeaEdit> failidea = null)
         {
             Command command = Sem.IdeaEditor.Select(aQAw6hPgSW);
             command.InnerJoin(Sem.IdeaList, new ColumnPair(Sem.IdeaEditor.IdeaId, Sem.IdeaList.IdeaId));
@@ -450,10 +450,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
             DataReader dr = command.ExecuteDataReader(nbdwTPtLZ6);
 
-            List<SDK.SEM.Model.IdeaEdit> ideas = new List<SDK.SEM.Model.IdeaEdit>();
+            List<SDK.Model.IdeaEdit> ideas = new List<SDK.Model.IdeaEdit>();
             foreach (var item in dr.Read())
             {
-                SDK.SEM.Model.IdeaEdit itm = new SDK.SEM.Model.IdeaEdit();
+                SDK.Model.IdeaEdit itm = new SDK.Model.IdeaEdit();
                 itm.GroupId = (long)item[Sem.IdeaList.GroupId];
                 
                 itm.IdeaId = (long)item[Sem.IdeaEditor.IdeaId];

@@ -213,7 +213,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     return ProgressState.UserCancel;
                 }
 
-                QuaveNor.SEM.Model.AccountEdit value = GetAccountEdit();
+                QuaveNor.Model.AccountEdit value = GetAccountEdit();
 
                 // GetAccountEdit returns null only after it has caught and logged an exception. In
                 // that case the step reports Completed without sending anything.
@@ -248,14 +248,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// <summary>
         /// 获取修改账户
         /// </summary>
-        private QuaveNor.SEM.Model.AccountEdit GetAccountEdit()
+        private QuaveNor.Model.AccountEdit GetAccountEdit()
         {
             try
             {
                 // Each row overwrites the same fields, so with several rows the last one wins.
                 // With no rows, the edit carries only AccountId.
                 var reader = Sem.AccountEditor.Select().ExecuteDataReader(_DBIndex);
-                var edit = new QuaveNor.SEM.Model.AccountEdit();
+                var edit = new QuaveNor.Model.AccountEdit();
                 edit.AccountId = this._AccountId;
                 var items = reader.Read();
                 foreach (var item in items)
@@ -536,7 +536,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     {
                         return;
                     }
-                    QuaveNor.SEM.Model.PlanEdit[] EditContent = LoadEdit_Plan(item, ETagType.Edit);
+                    QuaveNor.Model.PlanEdit[] EditContent = LoadEdit_Plan(item, ETagType.Edit);
                     // As with adds, a batch that cannot be loaded counts all its ids as errors and
                     // ends the edit pass.
                     if (EditContent == null)

@@ -36,35 +36,35 @@ namespace Prilarix.Editor.BaiduSEM.Helper
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool CheckPlan(QuaveNor.SEM.Model.PlanEdit plan, bool blocked) {
+        internal static bool CheckPlan(QuaveNor.Model.PlanEdit plan, bool blocked) {
 
             if (blocked)
             {
 
                 // Blocking is checked before write access, so a blocked plan is logged only with
                 // -6 and CanWrite is never called for it.
-                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)plan.PlanId.Value, -6); LogPlanResults(new List<QuaveNor.SEM.Model.PlanEdit>(){plan}, result);
+                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)plan.PlanId.Value, -6); LogPlanResults(new List<QuaveNor.Model.PlanEdit>(){plan}, result);
                 return false;
             }
             // PlatId is cast through int into the platform enum; PlatId must have a value here or
             // Value throws before the write check runs.
             if (!QuaveNor.Ellanix.V4.DataStatementManager.CanWrite(new Prilarix.Common.EPlatform?((Prilarix.Common.EPlatform)(int)(plan.PlatId.Value)), plan.AccountId, plan.PlanId)) {
 
-                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)plan.PlanId.Value, -2); LogPlanResults(new List<QuaveNor.SEM.Model.PlanEdit>(){plan}, result);
+                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)plan.PlanId.Value, -2); LogPlanResults(new List<QuaveNor.Model.PlanEdit>(){plan}, result);
                 return false;
             }
             return true;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void LogPlanResults(List<QuaveNor.SEM.Model.PlanEdit> plans, Model.Result result) {
+        internal static void LogPlanResults(List<QuaveNor.Model.PlanEdit> plans, Model.Result result) {
 
             Prilarix.Common.Progress progress = new Prilarix.Common.Progress();
             // Any failure while building or writing a log line is caught and sent to the error
             // log, so a logging fault never changes the false already decided by the caller.
             try
             {
-                foreach (QuaveNor.SEM.Model.PlanEdit plan in plans)
+                foreach (QuaveNor.Model.PlanEdit plan in plans)
                 {
                     // One log line is written per plan per result entry, so a result with two
                     // entries for one plan gives two lines.
@@ -87,24 +87,24 @@ namespace Prilarix.Editor.BaiduSEM.Helper
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool CheckGroup(QuaveNor.SEM.Model.GroupEdit group, bool blocked) {
+        internal static bool CheckGroup(QuaveNor.Model.GroupEdit group, bool blocked) {
 
             if (blocked)
             {
 
-                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)group.GroupId.Value, -6); Group(new List<QuaveNor.SEM.Model.GroupEdit>(){group}, result);
+                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)group.GroupId.Value, -6); Group(new List<QuaveNor.Model.GroupEdit>(){group}, result);
                 return false;
             }
             if (!QuaveNor.Ellanix.V4.DataStatementManager.CanWrite(new Prilarix.Common.EPlatform?((Prilarix.Common.EPlatform)(int)(group.PlatId.Value)), group.AccountId, group.GroupId)) {
 
-                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)group.GroupId.Value, -2); Group(new List<QuaveNor.SEM.Model.GroupEdit>(){group}, result);
+                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)group.GroupId.Value, -2); Group(new List<QuaveNor.Model.GroupEdit>(){group}, result);
                 return false;
             }
             return true;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void Group(List<QuaveNor.SEM.Model.GroupEdit> groupEdit, Model.Result result) {
+        internal static void Group(List<QuaveNor.Model.GroupEdit> groupEdit, Model.Result result) {
 
             // A new progress log is opened for each call, so every refusal is written on its own.
             Prilarix.Common.Progress progress = new Prilarix.Common.Progress();
@@ -130,29 +130,29 @@ namespace Prilarix.Editor.BaiduSEM.Helper
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool CheckKeyword(QuaveNor.SEM.Model.KeywordEdit keyword, bool blocked) {
+        internal static bool CheckKeyword(QuaveNor.Model.KeywordEdit keyword, bool blocked) {
 
             if (blocked)
             {
 
-                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)keyword.KeywordId.Value, -6); LogKeywordResults(new List<QuaveNor.SEM.Model.KeywordEdit>(){keyword}, result);
+                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)keyword.KeywordId.Value, -6); LogKeywordResults(new List<QuaveNor.Model.KeywordEdit>(){keyword}, result);
                 return false;
             }
             if (!QuaveNor.Ellanix.V4.DataStatementManager.CanWrite(new Prilarix.Common.EPlatform?((Prilarix.Common.EPlatform)(int)(keyword.PlatId.Value)), keyword.AccountId, keyword.KeywordId)) {
 
-                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)keyword.KeywordId.Value, -2); LogKeywordResults(new List<QuaveNor.SEM.Model.KeywordEdit>(){keyword}, result);
+                Model.Result result = Prilarix.Editor.BaiduSEM.Helper.PermissionHelper.GetResult((long)keyword.KeywordId.Value, -2); LogKeywordResults(new List<QuaveNor.Model.KeywordEdit>(){keyword}, result);
                 return false;
             }
             return true;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void LogKeywordResults(List<QuaveNor.SEM.Model.KeywordEdit> keywordEdit, Model.Result result) {
+        internal static void LogKeywordResults(List<QuaveNor.Model.KeywordEdit> keywordEdit, Model.Result result) {
 
             Prilarix.Common.Progress progress = new Prilarix.Common.Progress();
             try
             {
-                foreach (QuaveNor.SEM.Model.KeywordEdit edit in keywordEdit)
+                foreach (QuaveNor.Model.KeywordEdit edit in keywordEdit)
                 {
                     foreach (Model.Result.Data data in result.data)
                     {
