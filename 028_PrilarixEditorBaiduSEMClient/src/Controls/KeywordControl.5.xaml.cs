@@ -246,7 +246,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     Prilarix.Control.JwNoticeMessageBox.Show("", "", false);
                     return;
                 }
-                var form = new global::Prilarix.Editor.BaiduSEM.Client.Controls.Modules.ModuleBid(this.eMSepsMWeE)
+                var form = new global::Prilarix.Editor.BaiduSEM.Client.Controls.ModuleBid(this.eMSepsMWeE)
                 {
                     DescText = "",
                     Width = 340,
@@ -264,7 +264,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
         }
 
-        private global::Prilarix.Common.IResult BidSubmit(global::Prilarix.ExControl.UserControlPopup.ButtonType type, global::Prilarix.ExControl.UserControlPopup item)
+        private IResult BidSubmit(UserControlPopup.ButtonType type, UserControlPopup item)
         {
             var state = new global::Prilarix.Editor.BaiduSEM.Client.Controls.KeywordControl.BidWorkState();
             state.Owner = this;
@@ -376,7 +376,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
         }
 
-        private global::Prilarix.Common.IResult PasteSubmit(global::Prilarix.ExControl.UserControlPopup.ButtonType type, global::Prilarix.ExControl.UserControlPopup item)
+        private IResult PasteSubmit(UserControlPopup.ButtonType type, UserControlPopup item)
         {
             var state = new global::Prilarix.Editor.BaiduSEM.Client.Controls.KeywordControl.PasteWorkState();
             var form = (global::Prilarix.Editor.BaiduSEM.Client.Controls.Modules.ModuleBatchCopy)item;

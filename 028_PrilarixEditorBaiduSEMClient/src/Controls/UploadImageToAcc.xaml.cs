@@ -406,7 +406,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 	/// <summary>
 	/// 上传物料到账户中的页面上的信息
 	/// </summary>
-	public class MUploadMaterialToAccItem : ExGridMemItem
+	public class MUploadMaterialToAccItem : Prilarix.ExControl.ExGridMemItem
 	{
 		#region Fields
 

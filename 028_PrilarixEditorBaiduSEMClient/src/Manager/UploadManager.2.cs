@@ -16,6 +16,7 @@ using QuaveNor.SEM;
 using static QuaveNor.Entity;
 using QuaveNor.SEM.Model;
 using System.Xaml;
+using GroupEdit = QuaveNor.Model.GroupEdit;
 namespace Prilarix.Editor.BaiduSEM.Client.Manager
 {
     public partial class UploadManager

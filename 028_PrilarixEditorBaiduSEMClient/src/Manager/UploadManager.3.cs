@@ -32,6 +32,8 @@ using System.Runtime.ConstrainedExecution;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows;
+using GroupEdit = QuaveNor.Model.GroupEdit;
+using KeywordEdit = QuaveNor.Model.KeywordEdit;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Manager
 {

@@ -7,6 +7,7 @@ using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.SEM.Model;
+using KeywordEdit = QuaveNor.Model.KeywordEdit;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Manager
 {

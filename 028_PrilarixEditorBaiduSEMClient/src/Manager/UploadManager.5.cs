@@ -8,6 +8,7 @@ using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.SEM.Model;
+using IdeaEdit = QuaveNor.Model.IdeaEdit;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Manager
 {
