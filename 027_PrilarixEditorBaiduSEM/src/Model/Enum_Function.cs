@@ -49,6 +49,8 @@ namespace Prilarix.Editor.BaiduSEM.Model
         /// </summary>
         [AttachBinderData("oCPC")]
         oCPC = 7,
+        // 028 Controls/Modules/BatchTreeHelper (SelectedPlanDataReader's default type)
+        None = NONE,
     }
 
     /// <summary>

@@ -67,8 +67,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             // Sends a trial request for the signed-in user; this is a blocking call on the UI
             // thread.
-            var result= QuaveNor.Ellanix.V4.UserTrial.Post(new SDK.Xiaolu.V4.UserTrial.PostModel { Name = SDK.Xiaolu.V4.User.UName, SourceAppId = 154, AppId = 154 });
-            if (result.Status == SDK.Xiaolu.V4.ResutStatus.SuccessWithContent)
+            var result= QuaveNor.Ellanix.V4.UserTrial.Post(new SDK.Ellanix.V4.UserTrial.PostModel { Name = SDK.Ellanix.V4.User.UName, SourceAppId = 154, AppId = 154 });
+            if (result.Status == SDK.Ellanix.V4.ResutStatus.SuccessWithContent)
             {
                 ApplySuccess.SetAuditting(false);
             }

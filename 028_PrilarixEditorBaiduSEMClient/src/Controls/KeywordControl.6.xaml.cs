@@ -10,8 +10,6 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using KeywordExportParam = Prilarix.Editor.BaiduSEM.Common.KeywordExportParam;
-using DeviceExtensions = Prilarix.Editor.BaiduSEM.Common.DeviceExtensions;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

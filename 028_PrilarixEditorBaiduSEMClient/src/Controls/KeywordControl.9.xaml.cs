@@ -19,7 +19,6 @@ using Prilarix.Login.V4;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
 using Prilarix.Editor.BaiduSEM.Model;
-using MdWindow = Prilarix.Control.MdWindow;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Edit;
 using Prilarix.Editor.BaiduSEM.ImportExport.Export;

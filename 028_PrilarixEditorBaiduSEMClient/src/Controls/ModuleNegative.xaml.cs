@@ -204,7 +204,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 单账户、多账户、 否定词分开
         /// </summary>
-        public void SetCurrentValue(List<string> aNegativeWords, List<string> aExactNegativeWords,long aAcc=0, List<SDK.Xiaolu.V4.SelectedIndex<long>> _Accs=null )
+        public void SetCurrentValue(List<string> aNegativeWords, List<string> aExactNegativeWords,long aAcc=0, List<SDK.Ellanix.V4.SelectedIndex<long>> _Accs=null )
         {
             if (aNegativeWords != null && aNegativeWords.Count > 0)
             {

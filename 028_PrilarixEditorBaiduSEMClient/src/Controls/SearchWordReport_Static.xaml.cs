@@ -24,7 +24,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     /// <summary>
     /// SearchWordReport_Static.xaml 的交互逻辑
     /// </summary>
-    public partial class SearchWordReport_Static : UserControl, Iuc.IRefreshControl
+    public partial class SearchWordReport_Static : UserControl, IRefreshControl
     {
         /// <summary>
         /// Key shared by the grid search box, the column-template pool task and the saved filter

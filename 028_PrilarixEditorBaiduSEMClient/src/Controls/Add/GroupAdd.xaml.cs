@@ -40,7 +40,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
         /// <summary>
         /// Supplies the selected key parents on demand; it is not called anywhere in this class.
         /// </summary>
-        public Func<List<SDK.Xiaolu.V4.SelectedIndex<long>>> GetSelectedKeypraent;
+        public Func<List<SDK.Ellanix.V4.SelectedIndex<long>>> GetSelectedKeypraent;
 
         /// <summary>
         /// Working copy that is handed to the negative-word editor, and its lists are overwritten

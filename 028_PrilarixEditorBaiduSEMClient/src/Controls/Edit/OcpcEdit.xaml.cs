@@ -672,7 +672,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                     var _Indexs = GetSelectedKey?.Invoke();
                     // Each selected index is a per-account group, updated in parallel. A cancel
                     // only stops groups that have not yet started.
-                    Parallel.ForEach(_Indexs, (SDK.Xiaolu.V4.SelectedIndex<long> item) =>
+                    Parallel.ForEach(_Indexs, (SDK.Ellanix.V4.SelectedIndex<long> item) =>
                     {
                         if (progress.IsCancel || _Indexs is null)
                         {

@@ -1,5 +1,5 @@
 using Prilarix;
-using Prilarix.Bll.SEM;
+using Prilarix.BllSEM;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
