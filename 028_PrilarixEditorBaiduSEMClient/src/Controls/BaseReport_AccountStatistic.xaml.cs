@@ -236,7 +236,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error("CLI_BaseReport_AccountStatic_Button_Export_Click", ex);
+                LogHelper.Log.Error("CLI_BaseReport_AccountStatic_Button_Export_Click", ex);
             }
         }
 
@@ -315,7 +315,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error(SearchKey + "-编辑搜索按钮事件出错", ex);
+                LogHelper.Log.Error(SearchKey + "-编辑搜索按钮事件出错", ex);
             }
         }
 
@@ -361,7 +361,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error(SearchKey + "-删除搜索按钮事件出错", ex);
+                LogHelper.Log.Error(SearchKey + "-删除搜索按钮事件出错", ex);
             }
         }
 
@@ -380,7 +380,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error(SearchKey + "-新增搜索模板事件出错", ex);
+                LogHelper.Log.Error(SearchKey + "-新增搜索模板事件出错", ex);
             }
         }
 
@@ -441,7 +441,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error("初始化账户数据显示项错误", ex);
+                LogHelper.Log.Error("初始化账户数据显示项错误", ex);
             }
         }
 
@@ -517,7 +517,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error("-初始化高级搜索id包含粘贴数据显示dataGrid下显示字段出错", ex);
+                LogHelper.Log.Error("-初始化高级搜索id包含粘贴数据显示dataGrid下显示字段出错", ex);
             }
         }
 
@@ -580,7 +580,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // null results.
                 _column = null;
                 _searchColumn = null;
-                Log4Neter.Ins.Error("BaseReport_AccountStatic_GetColumn", ex);
+                LogHelper.Log.Error("BaseReport_AccountStatic_GetColumn", ex);
             }
         }
 
@@ -616,7 +616,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error("CLI_BaseReport_HouseHolder_ReSetReportCloumns", ex);
+                LogHelper.Log.Error("CLI_BaseReport_HouseHolder_ReSetReportCloumns", ex);
             }
         }
 

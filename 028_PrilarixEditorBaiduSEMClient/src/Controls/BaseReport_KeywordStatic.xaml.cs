@@ -171,7 +171,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogHelper.Instance.Log.Error("ExGrid查询", ex);
+                LogHelper.Log.Error("ExGrid查询", ex);
             }
         }
 
@@ -307,7 +307,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogHelper.Instance.Log.Error(m_AdvSearchId + "==[模板编辑]", ex);
+                LogHelper.Log.Error(m_AdvSearchId + "==[模板编辑]", ex);
             }
         }
         /// <summary>
@@ -349,7 +349,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogHelper.Instance.Log.Error(m_AdvSearchId + "==[模板删除]", ex);
+                LogHelper.Log.Error(m_AdvSearchId + "==[模板删除]", ex);
             }
         }
         /// <summary>
@@ -365,7 +365,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogHelper.Instance.Log.Error(m_AdvSearchId + "==[添加高级搜索]", ex);
+                LogHelper.Log.Error(m_AdvSearchId + "==[添加高级搜索]", ex);
             }
         }
 
@@ -416,7 +416,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogHelper.Instance.Log.Error("初始化DataGrid", ex);
+                LogHelper.Log.Error("初始化DataGrid", ex);
             }
         }
         private List<ExGridDataColumn> createColumns(out int colCount)
@@ -473,7 +473,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogHelper.Instance.Log.Error("加载高级搜索模板列", ex);
+                LogHelper.Log.Error("加载高级搜索模板列", ex);
             }
         }
         private void GetDataGridModel(SqlColumn c, out ExGridDataColumn dataGridColumn, out MSearchColumnType columnSearchItem)
@@ -537,7 +537,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // failing.
                 dataGridColumn = null;
                 columnSearchItem = null;
-                MyLogHelper.Instance.Log.Error("获取DataGrid model", e);
+                LogHelper.Log.Error("获取DataGrid model", e);
             }
         }
         private WhereBuilder FilterDate(SqlColumn a, MSearchFilter b)
@@ -572,7 +572,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogHelper.Instance.Log.Error("YourModule", ex);
+                LogHelper.Log.Error("YourModule", ex);
             }
         }
     }

@@ -284,7 +284,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error($"{_KEY_UNIQUE}编辑高级搜索模板出错", ex);
+                LogHelper.Log.Error($"{_KEY_UNIQUE}编辑高级搜索模板出错", ex);
             }
         }
 
@@ -335,7 +335,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error($"{_KEY_UNIQUE}删除高级搜索模板出错", ex);
+                LogHelper.Log.Error($"{_KEY_UNIQUE}删除高级搜索模板出错", ex);
             }
         }
 
@@ -354,7 +354,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error($"{_KEY_UNIQUE}新建高级搜索模板出错", ex);
+                LogHelper.Log.Error($"{_KEY_UNIQUE}新建高级搜索模板出错", ex);
             }
         }
 
@@ -411,7 +411,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error("CampaignReport初始化列出错", ex);
+                LogHelper.Log.Error("CampaignReport初始化列出错", ex);
             }
         }
 
@@ -477,7 +477,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error("CampaignReport初始化高级搜索的可筛选键出错", ex);
+                LogHelper.Log.Error("CampaignReport初始化高级搜索的可筛选键出错", ex);
             }
         }
 
@@ -558,7 +558,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // A failed column gives null, and GetColumn skips null columns.
                 filterColumn = null;
-                LogCenter.Instance.Error("CampaignReport获取JwDataGridTemplateColumn出错", ex);
+                LogHelper.Log.Error("CampaignReport获取JwDataGridTemplateColumn出错", ex);
                 return null;
             }
         }
@@ -592,7 +592,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error("CampaignReport修改RefreshColumnConfig配置需要重刷列出错", ex);
+                LogHelper.Log.Error("CampaignReport修改RefreshColumnConfig配置需要重刷列出错", ex);
             }
         }
 
@@ -607,7 +607,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error("导出数据出错", ex);
+                LogHelper.Log.Error("导出数据出错", ex);
             }
         }
 

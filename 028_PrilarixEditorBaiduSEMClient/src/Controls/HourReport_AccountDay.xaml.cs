@@ -213,7 +213,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error("IniColumns ex", ex);
+                LogHelper.Log.Error("IniColumns ex", ex);
             }
         }
 
@@ -241,7 +241,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error("ResetColumns ex", ex);
+                LogHelper.Log.Error("ResetColumns ex", ex);
             }
         }
 
@@ -338,7 +338,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error("IniColumns ex", ex);
+                LogHelper.Log.Error("IniColumns ex", ex);
             }
         }
         void IniOriginalColumn(SqlColumn column, out ExGridDataColumn gridColumn, out MSearchColumnType advSearchColumn)
@@ -421,7 +421,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // for null before using them.
                 gridColumn = null;
                 advSearchColumn = null;
-                ShellWindow.log.Error("IniColumns ex", ex);
+                LogHelper.Log.Error("IniColumns ex", ex);
             }
         }
         #endregion
@@ -437,7 +437,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error("Button_Export_Click ex", ex);
+                LogHelper.Log.Error("Button_Export_Click ex", ex);
             }
         }
 
@@ -560,7 +560,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonEditClick", ex);
+                LogHelper.Log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonEditClick", ex);
             }
         }
         /// <summary>
@@ -609,7 +609,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonDeleteClick", ex);
+                LogHelper.Log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonDeleteClick", ex);
             }
         }
         /// <summary>
@@ -626,7 +626,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonAddClick", ex);
+                LogHelper.Log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonAddClick", ex);
             }
         }
         /// <summary>

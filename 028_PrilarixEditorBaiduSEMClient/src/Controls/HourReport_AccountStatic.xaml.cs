@@ -209,7 +209,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                RLog.log.Error("导出(", ex);
+                LogHelper.Log.Error("导出(", ex);
             }
         }
         #endregion
@@ -362,7 +362,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                RLog.log.Error(this._setName + " private void CbAdvSearch_EditClick(object sender, RoutedEventArgs e)", ex);
+                LogHelper.Log.Error(this._setName + " private void CbAdvSearch_EditClick(object sender, RoutedEventArgs e)", ex);
             }
         }
         #endregion
@@ -409,7 +409,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                RLog.log.Error(this._setName + " private void CbAdvSearch_DeleteClick(object sender, RoutedEventArgs e)", ex);
+                LogHelper.Log.Error(this._setName + " private void CbAdvSearch_DeleteClick(object sender, RoutedEventArgs e)", ex);
             }
         }
         #endregion
@@ -424,7 +424,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                RLog.log.Error(this._setName + " private void CbAdvSearch_AddClick(object sender, RoutedEventArgs e)", ex);
+                LogHelper.Log.Error(this._setName + " private void CbAdvSearch_AddClick(object sender, RoutedEventArgs e)", ex);
             }
         }
         #endregion
@@ -481,7 +481,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                RLog.log.Error("#Prilarix.09F4923287BC2E337032BAE1BC6C227E5.cs createGrid()", ex);
+                LogHelper.Log.Error("#Prilarix.09F4923287BC2E337032BAE1BC6C227E5.cs createGrid()", ex);
             }
         }
 
@@ -549,7 +549,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                RLog.log.Error("#Prilarix.09F4923287BC2E337032BAE1BC6C227E5.cs Sub_InitialDPopupSearchColumnTypes()", ex);
+                LogHelper.Log.Error("#Prilarix.09F4923287BC2E337032BAE1BC6C227E5.cs Sub_InitialDPopupSearchColumnTypes()", ex);
             }
         }
         #endregion
@@ -626,7 +626,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // entry.
                 dataColumn = null;
                 searchCulumn = null;
-                RLog.log.Error("#Prilarix.09F4923287BC2E337032BAE1BC6C227E5.cs Sub_InitialDPopupSearchColumnTypes/setGridColumns()", ex);
+                LogHelper.Log.Error("#Prilarix.09F4923287BC2E337032BAE1BC6C227E5.cs Sub_InitialDPopupSearchColumnTypes/setGridColumns()", ex);
             }
         }
         #endregion
@@ -662,7 +662,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                RLog.log.Error("#Prilarix.09F4923287BC2E337032BAE1BC6C227E5.cs WS_ResetComlumn(bool rsSetColumn)", ex);
+                LogHelper.Log.Error("#Prilarix.09F4923287BC2E337032BAE1BC6C227E5.cs WS_ResetComlumn(bool rsSetColumn)", ex);
             }
         }
         #endregion

@@ -246,7 +246,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LOG.This.Client.Error("分小时统计报表 风格导出设置错误", ex);
+                LogHelper.Log.Error("分小时统计报表 风格导出设置错误", ex);
             }
         }
 
@@ -330,7 +330,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LOG.This.Client.Error(this.tName_Key + "高级搜索选择错误", ex);
+                LogHelper.Log.Error(this.tName_Key + "高级搜索选择错误", ex);
             }
         }
         /// <summary>
@@ -370,7 +370,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LOG.This.Client.Error(this.tName_Key + "高级搜索删除错误", ex);
+                LogHelper.Log.Error(this.tName_Key + "高级搜索删除错误", ex);
             }
         }
         /// <summary>
@@ -386,7 +386,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LOG.This.Client.Error(this.tName_Key + "高级搜索更多选择错误", ex);
+                LogHelper.Log.Error(this.tName_Key + "高级搜索更多选择错误", ex);
             }
         }
 
@@ -456,7 +456,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception err)
             {
-                LOG.This.Client.Error("分时段统计报表_列表初始化", err);
+                LogHelper.Log.Error("分时段统计报表_列表初始化", err);
             }
         }
         /// <summary>
@@ -476,7 +476,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception err)
             {
-                LOG.This.Client.Error("日-统计报表-设置_重置导出的列字段", err);
+                LogHelper.Log.Error("日-统计报表-设置_重置导出的列字段", err);
                 return;
             }
         }
@@ -588,7 +588,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception err)
             {
-                LOG.This.Client.Error("分时段统计报表_列表搜索配置定义", err);
+                LogHelper.Log.Error("分时段统计报表_列表搜索配置定义", err);
             }
         }
         /// <summary>
@@ -665,7 +665,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 dataGridColumn = null;
                 searchType = null;
 
-                LOG.This.Client.Error("分时段统计报表-列表过滤处理", err);
+                LogHelper.Log.Error("分时段统计报表-列表过滤处理", err);
             }
         }
 

@@ -121,7 +121,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_012}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_012}", ex);
             }
         }
         /// <summary>
@@ -192,7 +192,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_143}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_143}", ex);
                 return list;
             }
         }
@@ -245,7 +245,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         List<MEnumFilterItem> styleList = CommonFilterHelper.GetFilter(SDK.EMaterialType.Tab);
                         if (styleList == null)
                         {
-                            Log4NetHelper.log.Error($"tabName获取失败！");
+                            LogHelper.Log.Error($"tabName获取失败！");
                             // Without tab names the style column is dropped entirely and gets no
                             // advanced-search entry.
                             return null;
@@ -288,7 +288,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         var layerList = CommonFilterHelper.GetFilter(SDK.EMaterialType.Layer);
                         if (layerList == null)
                         {
-                            Log4NetHelper.log.Error($"layerName获取失败！");
+                            LogHelper.Log.Error($"layerName获取失败！");
                             advSearchColumn = null;
                             return null;
                         }
@@ -370,7 +370,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_144}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_144}", ex);
                 return GridDataColumn;
             }
         }
@@ -401,7 +401,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_145}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_145}", ex);
                 return where;
             }
         }
@@ -442,7 +442,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_146}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_146}", ex);
                 return where;
             }
         }
@@ -510,7 +510,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.IdeaControl_FilterTabOrLayerHandle}", ex);
+                LogHelper.Log.Error($"{Display.Sem.IdeaControl_FilterTabOrLayerHandle}", ex);
                 return where;
             }
         }
@@ -531,7 +531,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("重新加载创意列失败", ex);
+                LogHelper.Log.Error("重新加载创意列失败", ex);
             }
         }
         #endregion
@@ -618,7 +618,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 catch (Exception ex)
                 {
-                    Log4NetHelper.log.Error($"{Display.Sem.PG_User_164}", ex);
+                    LogHelper.Log.Error($"{Display.Sem.PG_User_164}", ex);
                 }
                 return selects;
             };
@@ -640,7 +640,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 catch (Exception ex)
                 {
-                    Log4NetHelper.log.Error($"{Display.Sem.IdeaControl_Id_0005}", ex);
+                    LogHelper.Log.Error($"{Display.Sem.IdeaControl_Id_0005}", ex);
                 }
                 return selects;
             };
@@ -652,7 +652,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 catch (Exception ex)
                 {
-                    Log4NetHelper.log.Error($"{ Display.Sem.PG_User_153}", ex);
+                    LogHelper.Log.Error($"{ Display.Sem.PG_User_153}", ex);
                     return null;
                 }
             };
@@ -799,7 +799,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(ex);
+                LogHelper.Log.Error(ex);
             }
         }
         private void AddBatchRoutedCommand_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -810,7 +810,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(ex);
+                LogHelper.Log.Error(ex);
             }
         }
 
@@ -822,7 +822,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(ex);
+                LogHelper.Log.Error(ex);
             }
         }
 
@@ -834,7 +834,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(ex);
+                LogHelper.Log.Error(ex);
             }
         }
 
@@ -846,7 +846,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(ex);
+                LogHelper.Log.Error(ex);
             }
         }
 
@@ -858,7 +858,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(ex);
+                LogHelper.Log.Error(ex);
             }
         }
 
@@ -870,7 +870,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(ex);
+                LogHelper.Log.Error(ex);
             }
         }
 
@@ -882,7 +882,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(ex);
+                LogHelper.Log.Error(ex);
             }
         }
 
@@ -894,7 +894,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(ex);
+                LogHelper.Log.Error(ex);
             }
         }
         #endregion
@@ -931,7 +931,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_140}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_140}", ex);
             }
         }
 
@@ -982,7 +982,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("导出创意失败", ex);
+                LogHelper.Log.Error("导出创意失败", ex);
             }
         }
 
@@ -1116,7 +1116,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("写入导出行失败", ex);
+                LogHelper.Log.Error("写入导出行失败", ex);
             }
         }
 
@@ -1170,14 +1170,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("转换导出值失败", ex);
+                LogHelper.Log.Error("转换导出值失败", ex);
                 return value;
             }
         }
 
         bool CsvReadingExceptionOccurred(ReadingExceptionOccurredArgs args)
         {
-            Log4NetHelper.log.Error(args.Exception.Message);
+            LogHelper.Log.Error(args.Exception.Message);
             return false;
         }
 
@@ -1194,7 +1194,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("清除追踪参数失败", ex);
+                LogHelper.Log.Error("清除追踪参数失败", ex);
             }
         }
 
@@ -1228,7 +1228,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("添加追踪参数失败", ex);
+                LogHelper.Log.Error("添加追踪参数失败", ex);
             }
         }
 
@@ -1256,7 +1256,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("修改URL失败", ex);
+                LogHelper.Log.Error("修改URL失败", ex);
             }
         }
 
@@ -1270,7 +1270,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("批量添加创意失败", ex);
+                LogHelper.Log.Error("批量添加创意失败", ex);
             }
         }
 
@@ -1292,7 +1292,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("修改词根失败", ex);
+                LogHelper.Log.Error("修改词根失败", ex);
             }
         }
 
@@ -1315,7 +1315,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("剪切创意失败", ex);
+                LogHelper.Log.Error("剪切创意失败", ex);
             }
         }
 
@@ -1338,7 +1338,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("粘贴创意失败", ex);
+                LogHelper.Log.Error("粘贴创意失败", ex);
             }
         }
 
@@ -1357,7 +1357,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("提交粘贴失败", ex);
+                LogHelper.Log.Error("提交粘贴失败", ex);
                 return null;
             }
         }
@@ -1418,7 +1418,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_140}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_140}", ex);
             }
         }
 
@@ -1438,7 +1438,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("恢复创意失败", ex);
+                LogHelper.Log.Error("恢复创意失败", ex);
             }
         }
 
@@ -1456,7 +1456,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("删除并重新添加创意失败", ex);
+                LogHelper.Log.Error("删除并重新添加创意失败", ex);
             }
         }
 
@@ -1477,7 +1477,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("删除创意失败", ex);
+                LogHelper.Log.Error("删除创意失败", ex);
             }
         }
 
@@ -1496,7 +1496,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("添加创意失败", ex);
+                LogHelper.Log.Error("添加创意失败", ex);
             }
         }
 
@@ -1518,7 +1518,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("上传创意失败", ex);
+                LogHelper.Log.Error("上传创意失败", ex);
             }
         }
 
@@ -1557,7 +1557,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 catch (Exception ex)
                 {
-                    Log4NetHelper.log.Error("刷新创意列表失败", ex);
+                    LogHelper.Log.Error("刷新创意列表失败", ex);
                 }
             }), null);
         }
@@ -1609,7 +1609,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_154}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_154}", ex);
             }
             return modifySelectModel;
         }
@@ -1697,7 +1697,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("获取选中创意失败", ex);
+                LogHelper.Log.Error("获取选中创意失败", ex);
                 return null;
             }
         }
@@ -1711,7 +1711,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("获取上传创意失败", ex);
+                LogHelper.Log.Error("获取上传创意失败", ex);
                 return null;
             }
         }
@@ -1856,7 +1856,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_170}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_170}", ex);
                 // A failure returns null. IA_LoadData and GetExSelectedKey both pass this on to
                 // callers.
                 return null;
@@ -1894,7 +1894,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error("加载创意编辑失败", ex);
+                LogHelper.Log.Error("加载创意编辑失败", ex);
             }
         }
 
@@ -1922,7 +1922,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_011}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_011}", ex);
             }
         }
 
@@ -1984,7 +1984,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_177}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_177}", ex);
             }
         }
 
@@ -2051,7 +2051,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_181}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_181}", ex);
                 // A failure returns null. The edit and add callbacks pass this straight to
                 // SetFilterCustomWhere, while ItemBorderMouseDown would throw on WhereCount and
                 // log.
@@ -2085,14 +2085,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     }
                     catch (Exception ex)
                     {
-                        Log4NetHelper.log.Error($"{Display.Sem.PG_User_186}", ex);
+                        LogHelper.Log.Error($"{Display.Sem.PG_User_186}", ex);
                     }
                 }, toEditTemplate);
                 ShellWindow.PopupShowDialog(Display.Sem.AdvSearch_AdvSearch, advSearch, Window.GetWindow(this));
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(controlGuid + $"{ Display.Sem.PG_User_187}", ex);
+                LogHelper.Log.Error(controlGuid + $"{ Display.Sem.PG_User_187}", ex);
             }
         }
 
@@ -2133,7 +2133,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(controlGuid + $"{Display.Sem.PG_User_188}", ex);
+                LogHelper.Log.Error(controlGuid + $"{Display.Sem.PG_User_188}", ex);
             }
         }
 
@@ -2154,7 +2154,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     }
                     catch (Exception ex)
                     {
-                        Log4NetHelper.log.Error($"{Display.Sem.PG_User_189}", ex);
+                        LogHelper.Log.Error($"{Display.Sem.PG_User_189}", ex);
                     }
                 }, null);
                 ShellWindow.PopupShowDialog(Display.Sem.AdvSearch_AdvSearch, advSearch, Window.GetWindow(this));
@@ -2162,7 +2162,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error(controlGuid + $"{ Display.Sem.PG_User_190}", ex);
+                LogHelper.Log.Error(controlGuid + $"{ Display.Sem.PG_User_190}", ex);
             }
         }
 
@@ -2174,7 +2174,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.log.Error($"{Display.Sem.PG_User_192}", ex);
+                LogHelper.Log.Error($"{Display.Sem.PG_User_192}", ex);
             }
         }
 

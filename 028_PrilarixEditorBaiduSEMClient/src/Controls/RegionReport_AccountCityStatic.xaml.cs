@@ -199,7 +199,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error).Error("导出城市地域对比报表", ec);
+                LogHelper.Log.Error("导出城市地域对比报表", ec);
             }
         }
 
@@ -384,7 +384,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error)
+                LogHelper.Log
                                   .Error(_searchCode + "_ButtonModifyClick", ec);
             }
         }
@@ -436,7 +436,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error)
+                LogHelper.Log
                                   .Error(_searchCode + "_ButtonDeleteClick", ec);
             }
         }
@@ -451,7 +451,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error)
+                LogHelper.Log
                                   .Error(_searchCode + "_ButtonEditClick", ec);
             }
         }
@@ -506,7 +506,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error).Error("初始化查询列出错", ec);
+                LogHelper.Log.Error("初始化查询列出错", ec);
             }
         }
 
@@ -522,7 +522,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error).Error("重置查询列出错", ec);
+                LogHelper.Log.Error("重置查询列出错", ec);
             }
         }
 
@@ -617,7 +617,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error).Error("完全查询列出错", ec);
+                LogHelper.Log.Error("完全查询列出错", ec);
             }
         }
 
@@ -695,7 +695,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // adding a column.
                 gridDataColumn = null;
                 queryColumn = null;
-                log4net.LogManager.GetLogger(LogName.Error).Error("获取列详情出错", ec);
+                LogHelper.Log.Error("获取列详情出错", ec);
             }
         }
 

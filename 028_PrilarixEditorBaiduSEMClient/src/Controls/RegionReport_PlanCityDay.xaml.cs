@@ -14,6 +14,7 @@ using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.Editor.BaiduSEM.Bll;
+using Columns = Prilarix.Data.V3;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -86,7 +87,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception ex)
 			{
-				LogManager.Log.Error($@"初始化表格控件出错", ex);
+				LogHelper.Log.Error($@"初始化表格控件出错", ex);
 			}
 		}
 
@@ -189,7 +190,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception ex)
 			{
-				LogManager.Log.Error($@"初始化高级搜索出错", ex);
+				LogHelper.Log.Error($@"初始化高级搜索出错", ex);
 			}
 		}
 
@@ -275,7 +276,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 				// column is dropped and logged rather than aborting the whole grid.
 				gridColumn = null;
 				advSearchType = null;
-				LogManager.Log.Error($@"转换成JwDataGrid列出错", ex);
+				LogHelper.Log.Error($@"转换成JwDataGrid列出错", ex);
 			}
 		}
 		#endregion
@@ -429,7 +430,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception ex)
 			{
-				LogManager.Log.Error($@"刷新表格，修改列出错", ex);
+				LogHelper.Log.Error($@"刷新表格，修改列出错", ex);
 			}
 		}
 		#endregion
@@ -644,7 +645,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception ex)
 			{
-				LogManager.Log.Error($@"导出Excel出错", ex);
+				LogHelper.Log.Error($@"导出Excel出错", ex);
 			}
 		}
 
@@ -764,7 +765,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception ex)
 			{
-				LogManager.Log.Error(m_searchUnique + "搜索事件出错", ex);
+				LogHelper.Log.Error(m_searchUnique + "搜索事件出错", ex);
 			}
 		}
 
@@ -808,7 +809,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception ex)
 			{
-				LogManager.Log.Error(m_searchUnique + "删除搜索出错", ex);
+				LogHelper.Log.Error(m_searchUnique + "删除搜索出错", ex);
 			}
 		}
 
@@ -833,7 +834,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception ex)
 			{
-				LogManager.Log.Error(m_searchUnique + "编辑搜索出错", ex);
+				LogHelper.Log.Error(m_searchUnique + "编辑搜索出错", ex);
 			}
 		}
 

@@ -93,7 +93,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLog.Ic.Error(" 初始化Grid列（InitDataGrid）", ex);
+                LogHelper.Log.Error(" 初始化Grid列（InitDataGrid）", ex);
             }
         }
 
@@ -188,7 +188,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLog.Ic.Error("初始化复合查询列（InitAdvancbrilaViaColumns）", ex);
+                LogHelper.Log.Error("初始化复合查询列（InitAdvancbrilaViaColumns）", ex);
             }
         }
 
@@ -267,7 +267,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // column.
                 dataColumn = null;
                 advItem = null;
-                MyLog.Ic.Error(" DataGrid列设置（KeyValueToGridCol）", ex);
+                LogHelper.Log.Error(" DataGrid列设置（KeyValueToGridCol）", ex);
             }
         }
         /// <summary>
@@ -465,7 +465,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLog.Ic.Error("初始化数据导出（RegionProvDayPage_Export_Click）异常", ex);
+                LogHelper.Log.Error("初始化数据导出（RegionProvDayPage_Export_Click）异常", ex);
             }
         }
         /// <summary>
@@ -614,7 +614,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLog.Ic.Error(_logHead + " 推广计划 打开修改快速查询（JwComboBoxSearch_AdvSearch_ButtonEditClick）", ex);
+                LogHelper.Log.Error(_logHead + " 推广计划 打开修改快速查询（JwComboBoxSearch_AdvSearch_ButtonEditClick）", ex);
             }
         }
         /// <summary>
@@ -662,7 +662,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLog.Ic.Error(_logHead + " 推广计划 删除快速查询（Jw_AdvSearch_ButtonDeleteClick）", ex);
+                LogHelper.Log.Error(_logHead + " 推广计划 删除快速查询（Jw_AdvSearch_ButtonDeleteClick）", ex);
             }
         }
         /// <summary>
@@ -680,7 +680,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLog.Ic.Error(_logHead + " 复合查询（JwComboBoxSearch_AdvSearch_ButtonAddClick）", ex);
+                LogHelper.Log.Error(_logHead + " 复合查询（JwComboBoxSearch_AdvSearch_ButtonAddClick）", ex);
             }
         }
 
@@ -730,7 +730,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLog.Ic.Error("重置Grid列（RefreshColumn）", ex);
+                LogHelper.Log.Error("重置Grid列（RefreshColumn）", ex);
             }
         }
     }

@@ -5,6 +5,7 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.Data.V3.Sqlite;
 using Prilarix.Data.V3.SEM;
+using PlatId = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -227,7 +227,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("搜索词报表", ex);
+                LogHelper.Log.Error("搜索词报表", ex);
             }
         }
         /// <summary>
@@ -315,7 +315,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("格式化获取层级选择关系", ex);
+                LogHelper.Log.Error("格式化获取层级选择关系", ex);
             }
             return result;
         }
@@ -435,7 +435,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("执行编辑", ex);
+                LogHelper.Log.Error("执行编辑", ex);
             }
         }
 
@@ -504,7 +504,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     // On an exception, every group of the account is reported as failed.
                     sp.Tag = new MTaskProgressTip() { Sucessed = 0, Failed = idList.Count };
-                    Log4NetHelper.Log.Error("执行编辑", ex);
+                    LogHelper.Log.Error("执行编辑", ex);
                 }
                 // The task always reports Success; real outcomes are carried in Tag and the log.
                 return ProgressState.Success;
@@ -560,7 +560,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("执行编辑", ex);
+                LogHelper.Log.Error("执行编辑", ex);
             }
         }
 
@@ -848,7 +848,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("", ex);
+                LogHelper.Log.Error("", ex);
             }
         }
 
@@ -865,7 +865,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 catch (Exception ex)
                 {
-                    Log4NetHelper.Log.Error("更新报表设置", ex);
+                    LogHelper.Log.Error("更新报表设置", ex);
                 }
             });
         }
@@ -938,7 +938,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             catch (Exception ex)
             {
 
-                Log4NetHelper.Log.Error(HASH + ".编辑过滤器时，出现了异常 - 错误：", ex);
+                LogHelper.Log.Error(HASH + ".编辑过滤器时，出现了异常 - 错误：", ex);
             }
         }
 
@@ -985,7 +985,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             catch (Exception ex)
             {
 
-                Log4NetHelper.Log.Error(HASH + ".删除过滤器时，出现了异常 - 错误：", ex);
+                LogHelper.Log.Error(HASH + ".删除过滤器时，出现了异常 - 错误：", ex);
             }
         }
 
@@ -1004,7 +1004,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error(HASH + ".初始化多条列搜索控件时，出现了异常 - 错误：", ex);
+                LogHelper.Log.Error(HASH + ".初始化多条列搜索控件时，出现了异常 - 错误：", ex);
             }
         }
 
@@ -1056,7 +1056,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("搜索词报表", ex);
+                LogHelper.Log.Error("搜索词报表", ex);
             }
         }
 
@@ -1130,7 +1130,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("", ex);
+                LogHelper.Log.Error("", ex);
             }
         }
 
@@ -1196,7 +1196,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 _column = null;
                 _searchColumn = null;
-                Log4NetHelper.Log.Error("获取列对应的数据类型转换控件类型！", ex);
+                LogHelper.Log.Error("获取列对应的数据类型转换控件类型！", ex);
             }
         }
 
