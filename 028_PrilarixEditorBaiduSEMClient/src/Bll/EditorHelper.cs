@@ -18,6 +18,7 @@ using System.Windows;
 using System.Windows.Threading;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
 using IResult = Prilarix.Editor.BaiduSEM.Client.Controls.IResult;
+using ShellWindow = Prilarix.Editor.BaiduSEM.Client.Controls.ShellWindow;
 using GroupEdit = QuaveNor.Model.GroupEdit;
 using PlanEdit = QuaveNor.Model.PlanEdit;
 using EPlatform = Prilarix.Common.EPlatform;
@@ -225,7 +226,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
             }
             catch (Exception e2)
             {
-                Station.Log.Error("ProcessErrorLog", e2);
+                LogHelper.Log.Error("ProcessErrorLog", e2);
             }
         }
 
@@ -748,7 +749,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
             }
             catch (Exception e2)
             {
-                Station.Log.Error("SetSummaryRowValue", e2);
+                LogHelper.Log.Error("SetSummaryRowValue", e2);
             }
         }
 
@@ -788,7 +789,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
             }
             catch (Exception e)
             {
-                Station.Log.Error("TryEditor", e);
+                LogHelper.Log.Error("TryEditor", e);
             }
             return false;
         }
@@ -897,7 +898,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
             }
             catch (Exception e)
             {
-                Station.Log.Error("ConfigColumn", e);
+                LogHelper.Log.Error("ConfigColumn", e);
             }
         }
 

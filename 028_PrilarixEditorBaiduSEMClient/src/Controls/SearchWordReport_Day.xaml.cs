@@ -489,7 +489,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             try
             {
-                if (!SemHelper.DoShowDialog())
+                if (!Bll.EditorHelper.TryEditor())
                     return;
                 // Batches of 10000 or more selected rows are turned down before any data is
                 // loaded.
@@ -520,7 +520,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // Each platform and account group in the dialog result becomes its own
                     // progress task. isPartSucessed is passed by reference so that any partial
                     // success can be reported after the whole run.
-                    var result = SemHelper.SplitExecute(() => value.Groups, (_item) =>
+                    var result = Bll.EditorHelper.RunSelectedIndexProgress(() => value.Groups, (_item) =>
                       {
                           return GetProgress(_item.plat, _item.accId, _item.keys, value, ref isPartSucessed);
                       });
@@ -590,7 +590,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         if (!BKeyword.Add(accId, list, sp, ref keywordIdList, ref failuresList))
                         {
                             failureCount++;
-                            var plateName = SemHelper.GetPlatName((EPlatform)plat, accId);
+                            var plateName = Bll.EditorHelper.GetAccountName((EPlatform)plat, accId);
                             sp.WriteLog("失败", $"{plateName}『{accId}』", groupName);
                         }
                     }
@@ -611,7 +611,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             try
             {
                 //添加否定词
-                if (!SemHelper.DoShowDialog())
+                if (!Bll.EditorHelper.TryEditor())
                     return;
                 if (JwDataGrid_SearchWord.SelectedCount >= 10000)
                 {
@@ -638,7 +638,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // Each account becomes a task that adds the words at plan level or at ad-group
                     // level, depending on IsPlan. Any true result from the add step marks the run
                     // as partly successful.
-                    var result = SemHelper.SplitExecute(() => itemResultData.Items, (item) =>
+                    var result = Bll.EditorHelper.RunSelectedIndexProgress(() => itemResultData.Items, (item) =>
                       {
                           var sp2 = new Progress();
                           sp2.StartRunFunction = (p, parent_) =>
@@ -688,9 +688,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 valueNames[id] = planName;
                 PlanEdit editData;
                 if (AddNegativeWordsData.IsExNegativeWord)
-                    editData = SemHelper.PlanEditExtraNegativeWordsAdd(item.plat, item.accId, id, new MNegativeword { NegativeWordsType = (int)Device.Total, NegativeWords = AddNegativeWordsData.SearchWords }, out _);
+                    editData = Bll.EditorHelper.GetPlanExactNegativeWordsEdit(item.plat, item.accId, id, new MNegativeword { NegativeWordsType = (int)Device.Total, NegativeWords = AddNegativeWordsData.SearchWords }, out _);
                 else
-                    editData = SemHelper.PlanEditNegativeWordsAdd(item.plat, item.accId, id, new MNegativeword { NegativeWordsType = (int)Device.Total, NegativeWords = AddNegativeWordsData.SearchWords }, out _);
+                    editData = Bll.EditorHelper.GetPlanNegativeWordsEdit(item.plat, item.accId, id, new MNegativeword { NegativeWordsType = (int)Device.Total, NegativeWords = AddNegativeWordsData.SearchWords }, out _);
 
                 editData.Tag = (int?)dt2[Sem.PlanEditor.Tag];
                 editData.PlanId = id;
@@ -714,9 +714,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 var planIdValue = planId;
                 GroupEdit editData;
                 if (AddNegativeWordsData.IsExNegativeWord)
-                    editData = SemHelper.GroupEditExtraNegativeWordsAdd(item.plat, item.accId, id, new MNegativeword { NegativeWordsType = (int)Device.Total, NegativeWords = AddNegativeWordsData.SearchWords }, out _);
+                    editData = Bll.EditorHelper.GetGroupExactNegativeWordsEdit(item.plat, item.accId, id, new MNegativeword { NegativeWordsType = (int)Device.Total, NegativeWords = AddNegativeWordsData.SearchWords }, out _);
                 else
-                    editData = SemHelper.GroupEditNegativeWordsAdd(item.plat, item.accId, id, new MNegativeword { NegativeWordsType = (int)Device.Total, NegativeWords = AddNegativeWordsData.SearchWords }, out _);
+                    editData = Bll.EditorHelper.GetGroupNegativeWordsEdit(item.plat, item.accId, id, new MNegativeword { NegativeWordsType = (int)Device.Total, NegativeWords = AddNegativeWordsData.SearchWords }, out _);
 
                 // The plan id is set on the edit only for the Baidu platform.
                 if (item.plat == (int)EPlatform.Baidu)
@@ -730,7 +730,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             foreach (var list in ListSplitHelper<GroupEdit>.SplitByCount(editList, limitCount))
             {
                 var rt = QuaveNor.SEM.Group.Edit(Auth.GetAuth((EPlatform)item.plat, item.accId), list.ToArray());
-                SemHelper.SucessProgress(item.plat, item.accId, item.keys, rt, sp, 0, valueNames);
+                Bll.EditorHelper.WriteFailLog(item.plat, item.accId, item.keys, rt, sp, 0, valueNames);
                 // A chunk counts toward the result when its status is Successed or Failed. Any
                 // other status does not count.
                 if (rt.Status == EStatus.Successed || rt.Status == EStatus.Failed)
@@ -746,7 +746,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// </summary>
         private void Button_Query_Policy_Click(object sender, RoutedEventArgs e)
         {
-            if (!SemHelper.DoShowDialog())
+            if (!Bll.EditorHelper.TryEditor())
                 return;
             var itemData = GetSelectedData();
             string title = "添加关键词";
@@ -757,7 +757,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             myControl.ClickSubmit += (button, data) =>
             {
                 var value = myControl.Result.Data;
-                var result = SemHelper.SplitExecute(() => value.Groups, (_item) =>
+                var result = Bll.EditorHelper.RunSelectedIndexProgress(() => value.Groups, (_item) =>
                 {
                     return GetProgress(_item.plat, _item.accId, _item.keys, value, ref isPartSucessed);
                 });
@@ -776,7 +776,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// </summary>
         private void Button_Query_Policy_Click2(object sender, RoutedEventArgs e)
         {
-            if (!SemHelper.DoShowDialog())
+            if (!Bll.EditorHelper.TryEditor())
                 return;
             var itemData = GetSelectedData();
             string title = "批量添加否定词";
@@ -787,7 +787,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 var itemResultData = myControl2.Result.Data;
                 var isPartSucessed = false;
-                var result = SemHelper.SplitExecute(() => itemResultData.Items, (item) =>
+                var result = Bll.EditorHelper.RunSelectedIndexProgress(() => itemResultData.Items, (item) =>
                 {
                     var sp2 = new Progress();
                     sp2.StartRunFunction = (p, parent_) =>

@@ -367,7 +367,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             try
             {
-                if (!KeywordManagerManager.VerifyOpinionExpired())
+                if (!Bll.EditorHelper.TryEditor())
                 {
                     return;
                 }
@@ -403,7 +403,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     ModuleAddKeyword.Model itemResultData = updateControl.Result.Data;
 
-                    IResult result = KeywordManagerManager.ExecuteAddKeyword(() =>
+                    IResult result = Bll.EditorHelper.RunSelectedIndexProgress(() =>
                     {
                         return itemResultData.Groups;
                     }, (item) =>
@@ -491,7 +491,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         {
                             failedCount++;
 
-                            string id = KeywordManagerManager.GetAccText((EPlatform)plat, accId);
+                            string id = Bll.EditorHelper.GetAccountName((EPlatform)plat, accId);
                             sp.WriteLog("向", id + " " + accId + "添加关键词！添加失败", groupName);
                         }
                     }
@@ -521,7 +521,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             try
             {
-                if (!KeywordManagerManager.VerifyOpinionExpired())
+                if (!Bll.EditorHelper.TryEditor())
                 {
                     return;
                 }
@@ -574,7 +574,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             ModuleAddNegativeWords.Model itemResultData = control.Result.Data;
             bool isPartSucessed = false;
 
-            IResult result = KeywordManagerManager.ExecuteAddKeyword(() =>
+            IResult result = Bll.EditorHelper.RunSelectedIndexProgress(() =>
             {
                 return itemResultData.Items;
             }, (_item) =>
@@ -652,7 +652,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // receive the same word list.
                 if (itemResultData.IsExNegativeWord)
                 {
-                    editItem = KeywordManagerManager.SetPlanNegativeWord(item.plat, item.accId, planId, new MNegativeword()
+                    editItem = Bll.EditorHelper.GetPlanNegativeWordsEdit(item.plat, item.accId, planId, new MNegativeword()
                     {
                         NegativeWordsType = NegativeWords.Default,
                         NegativeWords = itemResultData.SearchWords,
@@ -660,7 +660,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 else
                 {
-                    editItem = KeywordManagerManager.SetPlanNegativeWordEx(item.plat, item.accId, planId, new MNegativeword()
+                    editItem = Bll.EditorHelper.GetPlanExactNegativeWordsEdit(item.plat, item.accId, planId, new MNegativeword()
                     {
                         NegativeWordsType = NegativeWords.Default,
                         NegativeWords = itemResultData.SearchWords,
@@ -710,7 +710,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 bool isChanged;
                 if (itemResultData.IsExNegativeWord)
                 {
-                    editItem = KeywordManagerManager.SetGroupNegativeWord(item.plat, item.accId, groupId, new MNegativeword()
+                    editItem = Bll.EditorHelper.GetGroupNegativeWordsEdit(item.plat, item.accId, groupId, new MNegativeword()
                     {
                         NegativeWordsType = NegativeWords.Default,
                         NegativeWords = itemResultData.SearchWords,
@@ -718,7 +718,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 else
                 {
-                    editItem = KeywordManagerManager.SetGroupNegativeWordEx(item.plat, item.accId, groupId, new MNegativeword()
+                    editItem = Bll.EditorHelper.GetGroupExactNegativeWordsEdit(item.plat, item.accId, groupId, new MNegativeword()
                     {
                         NegativeWordsType = NegativeWords.Default,
                         NegativeWords = itemResultData.SearchWords,
@@ -756,7 +756,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <param name="e"></param>
         private void Button_Add_Keyword_Click_(object sender, RoutedEventArgs e)
         {
-            if (!KeywordManagerManager.VerifyOpinionExpired())
+            if (!Bll.EditorHelper.TryEditor())
             {
                 return;
             }
@@ -772,7 +772,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 ModuleAddKeyword.Model itemResultData = updateControl.Result.Data;
 
-                IResult result = KeywordManagerManager.ExecuteAddKeyword(() =>
+                IResult result = Bll.EditorHelper.RunSelectedIndexProgress(() =>
                 {
                     return itemResultData.Groups;
                 }, (item) =>
@@ -806,7 +806,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <param name="e"></param>
         private void Button_Add_NegativeWord_Click_(object sender, RoutedEventArgs e)
         {
-            if (!KeywordManagerManager.VerifyOpinionExpired())
+            if (!Bll.EditorHelper.TryEditor())
             {
                 return;
             }
