@@ -16,6 +16,8 @@ using System.Windows.Controls;
 using log4net;
 using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
+using PlanEdit = QuaveNor.Model.PlanEdit;
+using GroupEdit = QuaveNor.Model.GroupEdit;
 using Prilarix.Editor.BaiduSEM.Common;
 using System.Windows;
 using System.Windows.Threading;
@@ -551,7 +553,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// </summary>
         Prilarix.Common.Progress GetProgress(int plat, long accId, List<long> idList, ModuleAddKeyword.Model itemResultData, ref bool sucess)
         {
-            var sp = new Progress();
+            var sp = new Prilarix.Common.Progress();
             sp.StartRunFunction = (p, parent) =>
             {
                 try
@@ -640,7 +642,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // as partly successful.
                     var result = Bll.EditorHelper.RunSelectedIndexProgress(() => itemResultData.Items, (item) =>
                       {
-                          var sp2 = new Progress();
+                          var sp2 = new Prilarix.Common.Progress();
                           sp2.StartRunFunction = (p, parent_) =>
                             {
                                 if (itemResultData.IsPlan)
@@ -789,7 +791,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 var isPartSucessed = false;
                 var result = Bll.EditorHelper.RunSelectedIndexProgress(() => itemResultData.Items, (item) =>
                 {
-                    var sp2 = new Progress();
+                    var sp2 = new Prilarix.Common.Progress();
                     sp2.StartRunFunction = (p, parent_) =>
                     {
                         if (itemResultData.IsPlan)

@@ -16,6 +16,8 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
+using PlanEdit = QuaveNor.Model.PlanEdit;
+using GroupEdit = QuaveNor.Model.GroupEdit;
 using QuaveNor.V3;
 using QuaveNor.Ellanix.V4;
 
