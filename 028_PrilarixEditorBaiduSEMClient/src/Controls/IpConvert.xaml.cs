@@ -42,6 +42,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             TextBox_V4.TextChanged += TextBox_V4_TextChanged;
         }
 
+        /// <summary>
+        /// A tool with nothing to check before it closes: its result is the converted text.
+        /// </summary>
+        public override IResult ResultFilter()
+        {
+            return new Result<string>().Success(TextBox_V6.Text);
+        }
+
         private void TextBox_V4_TextChanged(object sender, EventArgs e)
         {
             try
