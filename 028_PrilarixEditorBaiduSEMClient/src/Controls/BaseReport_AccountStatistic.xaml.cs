@@ -44,7 +44,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// </summary>
         readonly string SearchKey = nameof(BaseReport_AccountStatic);
         Data.SearchCache _searchCache;
-        ReportSummaryHelper _summaryHelper = new ReportSummaryHelper();
+        Bll.EditorHelper _summaryHelper = new Bll.EditorHelper();
 
         #region 视图
         void initReportGrid()
@@ -76,7 +76,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Data.SearchIndex[] _searchIndexs = GetDataIndex(condition);
             // The summary is built over the same indexes as the page, but with the summary column
             // set rather than the display column set.
-            IJwDataGridItem _summaryItem = _summaryHelper.GetPageSummaryItem(JwDataGrid_Report, _command, _searchIndexs, BAccountReport.BaseStaticSummaryColumn, BAccountReport.DisplayBaseStaticColumn);
+            IJwDataGridItem _summaryItem = _summaryHelper.CreateSummaryRow(JwDataGrid_Report, _command, _searchIndexs, BAccountReport.BaseStaticSummaryColumn, BAccountReport.DisplayBaseStaticColumn);
             return _summaryItem;
         }
 
@@ -236,7 +236,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error("CLI_BaseReport_AccountStatic_Button_Export_Click", ex);
+                LogHelper.Log.Error("CLI_BaseReport_AccountStatic_Button_Export_Click", ex);
             }
         }
 
@@ -315,7 +315,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error(SearchKey + "-编辑搜索按钮事件出错", ex);
+                LogHelper.Log.Error(SearchKey + "-编辑搜索按钮事件出错", ex);
             }
         }
 
@@ -361,7 +361,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error(SearchKey + "-删除搜索按钮事件出错", ex);
+                LogHelper.Log.Error(SearchKey + "-删除搜索按钮事件出错", ex);
             }
         }
 
@@ -380,7 +380,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error(SearchKey + "-新增搜索模板事件出错", ex);
+                LogHelper.Log.Error(SearchKey + "-新增搜索模板事件出错", ex);
             }
         }
 
@@ -441,7 +441,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error("初始化账户数据显示项错误", ex);
+                LogHelper.Log.Error("初始化账户数据显示项错误", ex);
             }
         }
 
@@ -517,7 +517,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error("-初始化高级搜索id包含粘贴数据显示dataGrid下显示字段出错", ex);
+                LogHelper.Log.Error("-初始化高级搜索id包含粘贴数据显示dataGrid下显示字段出错", ex);
             }
         }
 
@@ -580,7 +580,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // null results.
                 _column = null;
                 _searchColumn = null;
-                Log4Neter.Ins.Error("BaseReport_AccountStatic_GetColumn", ex);
+                LogHelper.Log.Error("BaseReport_AccountStatic_GetColumn", ex);
             }
         }
 
@@ -616,7 +616,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4Neter.Ins.Error("CLI_BaseReport_HouseHolder_ReSetReportCloumns", ex);
+                LogHelper.Log.Error("CLI_BaseReport_HouseHolder_ReSetReportCloumns", ex);
             }
         }
 

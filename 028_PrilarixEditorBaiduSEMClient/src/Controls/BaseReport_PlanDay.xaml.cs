@@ -31,7 +31,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private List<MLeftTreeFilter> selectTreeItems = new List<MLeftTreeFilter>();
         private SearchCache mCache;
         private readonly string _KEY_UNIQUE;
-        private ExOrder orderHelper = new ExOrder();
+        private Bll.EditorHelper orderHelper = new Bll.EditorHelper();
         private DateTime minDate;
         private DateTime maxDate;
         private int device = 0;
@@ -58,7 +58,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             selectTreeItems = new List<MLeftTreeFilter>();
             _KEY_UNIQUE = "/PlanDay/Grid";
-            orderHelper = new ExOrder();
+            orderHelper = new Bll.EditorHelper();
             // The default range is the seven days before today, ending yesterday, until
             // RefreshData supplies dates.
             minDate = DateTime.Now.AddDays(-7);
@@ -122,7 +122,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // indexes, so its totals follow the grid's filters.
             Command command = CreateSummaryTable();
             SearchIndex[] searchIndexes = GetSearchIndex(condition);
-            return orderHelper.GetDictSummaryData(this.JwDataGrid_Report, command, searchIndexes, BPlanReport.BaseDaySummaryColumn, BPlanReport.DisplayBaseDayColumn);
+            return orderHelper.CreateSummaryRow(this.JwDataGrid_Report, command, searchIndexes, BPlanReport.BaseDaySummaryColumn, BPlanReport.DisplayBaseDayColumn);
         }
 
         private Command CreateSummaryTable()
@@ -284,7 +284,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error($"{_KEY_UNIQUE}编辑高级搜索模板出错", ex);
+                LogHelper.Log.Error($"{_KEY_UNIQUE}编辑高级搜索模板出错", ex);
             }
         }
 
@@ -335,7 +335,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error($"{_KEY_UNIQUE}删除高级搜索模板出错", ex);
+                LogHelper.Log.Error($"{_KEY_UNIQUE}删除高级搜索模板出错", ex);
             }
         }
 
@@ -354,7 +354,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error($"{_KEY_UNIQUE}新建高级搜索模板出错", ex);
+                LogHelper.Log.Error($"{_KEY_UNIQUE}新建高级搜索模板出错", ex);
             }
         }
 
@@ -411,7 +411,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error("CampaignReport初始化列出错", ex);
+                LogHelper.Log.Error("CampaignReport初始化列出错", ex);
             }
         }
 
@@ -477,7 +477,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error("CampaignReport初始化高级搜索的可筛选键出错", ex);
+                LogHelper.Log.Error("CampaignReport初始化高级搜索的可筛选键出错", ex);
             }
         }
 
@@ -558,7 +558,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // A failed column gives null, and GetColumn skips null columns.
                 filterColumn = null;
-                LogCenter.Instance.Error("CampaignReport获取JwDataGridTemplateColumn出错", ex);
+                LogHelper.Log.Error("CampaignReport获取JwDataGridTemplateColumn出错", ex);
                 return null;
             }
         }
@@ -592,7 +592,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error("CampaignReport修改RefreshColumnConfig配置需要重刷列出错", ex);
+                LogHelper.Log.Error("CampaignReport修改RefreshColumnConfig配置需要重刷列出错", ex);
             }
         }
 
@@ -607,7 +607,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogCenter.Instance.Error("导出数据出错", ex);
+                LogHelper.Log.Error("导出数据出错", ex);
             }
         }
 

@@ -32,7 +32,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 统计数据表格帮助类
         /// </summary>
-        private DataSummary _dataSummaryHelper = new DataSummary();
+        private Bll.EditorHelper _dataSummaryHelper = new Bll.EditorHelper();
 
         /// <summary>
         /// 开始日期
@@ -176,7 +176,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // The summary reuses the grid's current filter indexes, so the totals follow the same
             // accounts, dates, device and column filters as the visible rows.
             var _indexs = GetIndexs(_condition);
-            return _dataSummaryHelper.GetSummaryRowItem(JwDataGrid_Report, _command, _indexs, BAccountReport.HourDaySummaryColumn, BAccountReport.DisplayHourDayColumn);
+            return _dataSummaryHelper.CreateSummaryRow(JwDataGrid_Report, _command, _indexs, BAccountReport.HourDaySummaryColumn, BAccountReport.DisplayHourDayColumn);
         }
         #endregion
 
@@ -213,7 +213,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error("IniColumns ex", ex);
+                LogHelper.Log.Error("IniColumns ex", ex);
             }
         }
 
@@ -241,7 +241,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error("ResetColumns ex", ex);
+                LogHelper.Log.Error("ResetColumns ex", ex);
             }
         }
 
@@ -338,7 +338,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error("IniColumns ex", ex);
+                LogHelper.Log.Error("IniColumns ex", ex);
             }
         }
         void IniOriginalColumn(SqlColumn column, out ExGridDataColumn gridColumn, out MSearchColumnType advSearchColumn)
@@ -421,7 +421,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // for null before using them.
                 gridColumn = null;
                 advSearchColumn = null;
-                ShellWindow.log.Error("IniColumns ex", ex);
+                LogHelper.Log.Error("IniColumns ex", ex);
             }
         }
         #endregion
@@ -437,7 +437,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error("Button_Export_Click ex", ex);
+                LogHelper.Log.Error("Button_Export_Click ex", ex);
             }
         }
 
@@ -560,7 +560,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonEditClick", ex);
+                LogHelper.Log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonEditClick", ex);
             }
         }
         /// <summary>
@@ -609,7 +609,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonDeleteClick", ex);
+                LogHelper.Log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonDeleteClick", ex);
             }
         }
         /// <summary>
@@ -626,7 +626,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                ShellWindow.log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonAddClick", ex);
+                LogHelper.Log.Error(_controlId + " JwComboBoxSearch_AdvSearch_ButtonAddClick", ex);
             }
         }
         /// <summary>

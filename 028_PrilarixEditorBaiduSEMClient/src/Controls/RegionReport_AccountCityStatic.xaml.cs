@@ -29,7 +29,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private SearchCache cache;
 
         private readonly string _searchCode = ModuleCodeManager.GetModuleCode(ModuleEnum.Editor_BaiduSEM_RegionReport_AccountCityStatic);
-        private GridDataBll gridBll = new GridDataBll();
+        private Bll.EditorHelper gridBll = new Bll.EditorHelper();
         /// <summary>
         /// The default range runs from seven days ago through yesterday. If today is the 10th, the
         /// range is the 3rd to the 9th, as formatted by showDateTimeParam.
@@ -121,7 +121,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             // The summary row selects CityStaticSummaryColumn. The grid rows come from
             // BuildCommand, which selects DisplayCityStaticColumn.
-            return gridBll.GetSummaryData(JwDataGrid_Report, cmd, indexs, BAccountReport.CityStaticSummaryColumn, BAccountReport.DisplayCityStaticColumn);
+            return gridBll.CreateSummaryRow(JwDataGrid_Report, cmd, indexs, BAccountReport.CityStaticSummaryColumn, BAccountReport.DisplayCityStaticColumn);
         }
 
         private Command BuildQueryCommand()
@@ -199,7 +199,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error).Error("导出城市地域对比报表", ec);
+                LogHelper.Log.Error("导出城市地域对比报表", ec);
             }
         }
 
@@ -384,7 +384,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error)
+                LogHelper.Log
                                   .Error(_searchCode + "_ButtonModifyClick", ec);
             }
         }
@@ -436,7 +436,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error)
+                LogHelper.Log
                                   .Error(_searchCode + "_ButtonDeleteClick", ec);
             }
         }
@@ -451,7 +451,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error)
+                LogHelper.Log
                                   .Error(_searchCode + "_ButtonEditClick", ec);
             }
         }
@@ -506,7 +506,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error).Error("初始化查询列出错", ec);
+                LogHelper.Log.Error("初始化查询列出错", ec);
             }
         }
 
@@ -522,7 +522,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error).Error("重置查询列出错", ec);
+                LogHelper.Log.Error("重置查询列出错", ec);
             }
         }
 
@@ -617,7 +617,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                log4net.LogManager.GetLogger(LogName.Error).Error("完全查询列出错", ec);
+                LogHelper.Log.Error("完全查询列出错", ec);
             }
         }
 
@@ -695,7 +695,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // adding a column.
                 gridDataColumn = null;
                 queryColumn = null;
-                log4net.LogManager.GetLogger(LogName.Error).Error("获取列详情出错", ec);
+                LogHelper.Log.Error("获取列详情出错", ec);
             }
         }
 

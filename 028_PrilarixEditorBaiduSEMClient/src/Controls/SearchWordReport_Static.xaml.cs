@@ -16,6 +16,8 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
+using PlanEdit = QuaveNor.Model.PlanEdit;
+using GroupEdit = QuaveNor.Model.GroupEdit;
 using QuaveNor.V3;
 using QuaveNor.Ellanix.V4;
 
@@ -24,7 +26,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     /// <summary>
     /// SearchWordReport_Static.xaml 的交互逻辑
     /// </summary>
-    public partial class SearchWordReport_Static : UserControl, Iuc.IRefreshControl
+    public partial class SearchWordReport_Static : UserControl, IRefreshControl
     {
         /// <summary>
         /// Key shared by the grid search box, the column-template pool task and the saved filter
@@ -41,7 +43,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private DataTemplate _composingTextBlockTemplate;
         private List<MLeftTreeFilter> _ids = new List<MLeftTreeFilter>();
         private Prilarix.Data.V3.SearchCache _searchCache;
-        private KeywordManagerManager _KeywordsManager = new KeywordManagerManager();
+        private Bll.EditorHelper _KeywordsManager = new Bll.EditorHelper();
         /// <summary>
         /// Defaults to the last seven full days, ending yesterday. For example, on the 10th this
         /// covers the 3rd to the 9th.
@@ -115,7 +117,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             SearchIndex[] indexs = this.GetSearchIndex(condition);
 
-            return this._KeywordsManager.Statis(this.JwDataGrid_SearchWord, cmd, indexs, BSearchWord.StaticSummaryColumn, BSearchWord.DisplayStaticColumn);
+            return this._KeywordsManager.CreateSummaryRow(this.JwDataGrid_SearchWord, cmd, indexs, BSearchWord.StaticSummaryColumn, BSearchWord.DisplayStaticColumn);
         }
 
         private Command GetCommands()
@@ -227,7 +229,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("搜索词报表", ex);
+                LogHelper.Log.Error("搜索词报表", ex);
             }
         }
         /// <summary>
@@ -315,7 +317,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("格式化获取层级选择关系", ex);
+                LogHelper.Log.Error("格式化获取层级选择关系", ex);
             }
             return result;
         }
@@ -367,7 +369,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             try
             {
-                if (!KeywordManagerManager.VerifyOpinionExpired())
+                if (!Bll.EditorHelper.TryEditor())
                 {
                     return;
                 }
@@ -403,7 +405,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     ModuleAddKeyword.Model itemResultData = updateControl.Result.Data;
 
-                    IResult result = KeywordManagerManager.ExecuteAddKeyword(() =>
+                    IResult result = Bll.EditorHelper.RunSelectedIndexProgress(() =>
                     {
                         return itemResultData.Groups;
                     }, (item) =>
@@ -435,7 +437,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("执行编辑", ex);
+                LogHelper.Log.Error("执行编辑", ex);
             }
         }
 
@@ -491,7 +493,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         {
                             failedCount++;
 
-                            string id = KeywordManagerManager.GetAccText((EPlatform)plat, accId);
+                            string id = Bll.EditorHelper.GetAccountName((EPlatform)plat, accId);
                             sp.WriteLog("向", id + " " + accId + "添加关键词！添加失败", groupName);
                         }
                     }
@@ -504,7 +506,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     // On an exception, every group of the account is reported as failed.
                     sp.Tag = new MTaskProgressTip() { Sucessed = 0, Failed = idList.Count };
-                    Log4NetHelper.Log.Error("执行编辑", ex);
+                    LogHelper.Log.Error("执行编辑", ex);
                 }
                 // The task always reports Success; real outcomes are carried in Tag and the log.
                 return ProgressState.Success;
@@ -521,7 +523,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             try
             {
-                if (!KeywordManagerManager.VerifyOpinionExpired())
+                if (!Bll.EditorHelper.TryEditor())
                 {
                     return;
                 }
@@ -560,7 +562,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("执行编辑", ex);
+                LogHelper.Log.Error("执行编辑", ex);
             }
         }
 
@@ -574,7 +576,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             ModuleAddNegativeWords.Model itemResultData = control.Result.Data;
             bool isPartSucessed = false;
 
-            IResult result = KeywordManagerManager.ExecuteAddKeyword(() =>
+            IResult result = Bll.EditorHelper.RunSelectedIndexProgress(() =>
             {
                 return itemResultData.Items;
             }, (_item) =>
@@ -652,7 +654,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // receive the same word list.
                 if (itemResultData.IsExNegativeWord)
                 {
-                    editItem = KeywordManagerManager.SetPlanNegativeWord(item.plat, item.accId, planId, new MNegativeword()
+                    editItem = Bll.EditorHelper.GetPlanNegativeWordsEdit(item.plat, item.accId, planId, new MNegativeword()
                     {
                         NegativeWordsType = NegativeWords.Default,
                         NegativeWords = itemResultData.SearchWords,
@@ -660,7 +662,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 else
                 {
-                    editItem = KeywordManagerManager.SetPlanNegativeWordEx(item.plat, item.accId, planId, new MNegativeword()
+                    editItem = Bll.EditorHelper.GetPlanExactNegativeWordsEdit(item.plat, item.accId, planId, new MNegativeword()
                     {
                         NegativeWordsType = NegativeWords.Default,
                         NegativeWords = itemResultData.SearchWords,
@@ -710,7 +712,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 bool isChanged;
                 if (itemResultData.IsExNegativeWord)
                 {
-                    editItem = KeywordManagerManager.SetGroupNegativeWord(item.plat, item.accId, groupId, new MNegativeword()
+                    editItem = Bll.EditorHelper.GetGroupNegativeWordsEdit(item.plat, item.accId, groupId, new MNegativeword()
                     {
                         NegativeWordsType = NegativeWords.Default,
                         NegativeWords = itemResultData.SearchWords,
@@ -718,7 +720,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 else
                 {
-                    editItem = KeywordManagerManager.SetGroupNegativeWordEx(item.plat, item.accId, groupId, new MNegativeword()
+                    editItem = Bll.EditorHelper.GetGroupExactNegativeWordsEdit(item.plat, item.accId, groupId, new MNegativeword()
                     {
                         NegativeWordsType = NegativeWords.Default,
                         NegativeWords = itemResultData.SearchWords,
@@ -756,7 +758,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <param name="e"></param>
         private void Button_Add_Keyword_Click_(object sender, RoutedEventArgs e)
         {
-            if (!KeywordManagerManager.VerifyOpinionExpired())
+            if (!Bll.EditorHelper.TryEditor())
             {
                 return;
             }
@@ -772,7 +774,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 ModuleAddKeyword.Model itemResultData = updateControl.Result.Data;
 
-                IResult result = KeywordManagerManager.ExecuteAddKeyword(() =>
+                IResult result = Bll.EditorHelper.RunSelectedIndexProgress(() =>
                 {
                     return itemResultData.Groups;
                 }, (item) =>
@@ -806,7 +808,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <param name="e"></param>
         private void Button_Add_NegativeWord_Click_(object sender, RoutedEventArgs e)
         {
-            if (!KeywordManagerManager.VerifyOpinionExpired())
+            if (!Bll.EditorHelper.TryEditor())
             {
                 return;
             }
@@ -848,7 +850,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("", ex);
+                LogHelper.Log.Error("", ex);
             }
         }
 
@@ -865,7 +867,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 catch (Exception ex)
                 {
-                    Log4NetHelper.Log.Error("更新报表设置", ex);
+                    LogHelper.Log.Error("更新报表设置", ex);
                 }
             });
         }
@@ -938,7 +940,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             catch (Exception ex)
             {
 
-                Log4NetHelper.Log.Error(HASH + ".编辑过滤器时，出现了异常 - 错误：", ex);
+                LogHelper.Log.Error(HASH + ".编辑过滤器时，出现了异常 - 错误：", ex);
             }
         }
 
@@ -985,7 +987,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             catch (Exception ex)
             {
 
-                Log4NetHelper.Log.Error(HASH + ".删除过滤器时，出现了异常 - 错误：", ex);
+                LogHelper.Log.Error(HASH + ".删除过滤器时，出现了异常 - 错误：", ex);
             }
         }
 
@@ -1004,7 +1006,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error(HASH + ".初始化多条列搜索控件时，出现了异常 - 错误：", ex);
+                LogHelper.Log.Error(HASH + ".初始化多条列搜索控件时，出现了异常 - 错误：", ex);
             }
         }
 
@@ -1056,7 +1058,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("搜索词报表", ex);
+                LogHelper.Log.Error("搜索词报表", ex);
             }
         }
 
@@ -1130,7 +1132,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Log.Error("", ex);
+                LogHelper.Log.Error("", ex);
             }
         }
 
@@ -1196,7 +1198,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 _column = null;
                 _searchColumn = null;
-                Log4NetHelper.Log.Error("获取列对应的数据类型转换控件类型！", ex);
+                LogHelper.Log.Error("获取列对应的数据类型转换控件类型！", ex);
             }
         }
 
