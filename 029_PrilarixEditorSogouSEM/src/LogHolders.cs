@@ -40,6 +40,9 @@ namespace Prilarix.Editor.SogouSEM
     internal static class Log4NetHelper
     {
         internal static ILog joifuEmIL => LogHelper.Log;
+
+        // The client's screens (030 MainControl and its controls) log through Log4NetHelper.Error.
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
     }
 
     // The same logger under the holder's obscured name (BKeyword, CsvImportHelperQH360).
