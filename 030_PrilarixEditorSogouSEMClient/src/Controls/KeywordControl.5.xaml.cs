@@ -9,7 +9,6 @@ using System.Data;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using TableData = Prilarix.Editor.SogouSEM.Client.Model.TableData;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

@@ -23,7 +23,7 @@ using System.Data;
 using System.Windows.Threading;
 using CsvHelper.Configuration;
 using System.Globalization;
-using static Prilarix.ExControl.JwDataGridHelper;
+using static Prilarix.ExControl.ExGridDataHelper;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 using static Prilarix.Editor.SogouSEM.Client.Controls.CommandManager.DeleteManager;
 

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using static Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
+using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {

@@ -4,7 +4,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
     using Prilarix.Common.Extensions;
     using Prilarix.Control;
     using Prilarix.Data.V3;
-    using Prilarix.Data.V3.Sem;
+    using static Prilarix.Data.V3.Sem;
     using Prilarix.Editor.SogouSEM.Bll;
     using Prilarix.Editor.SogouSEM.Client.Common;
     using Prilarix.Editor.SogouSEM.Common;

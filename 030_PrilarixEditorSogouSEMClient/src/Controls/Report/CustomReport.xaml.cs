@@ -10,7 +10,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Client.Common;
-using QuaveNor.Ellanix.V4.Report;
+using static QuaveNor.Ellanix.V4.Report;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Report
 {
