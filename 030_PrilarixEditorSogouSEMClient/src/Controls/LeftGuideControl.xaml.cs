@@ -76,10 +76,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             RaiseValueChanged();
         }
         /// <summary>
-        /// Queued on MainControl's background queue: builds the tree from the accounts it holds.
+        /// Queued on MainControl's background queue: builds the tree from the accounts it holds, or,
+        /// when none were handed over yet, from the account list the main window loaded at start
+        /// (Accounts.AppConfig.SetAccount fills AppConfig.AccountList).
         /// </summary>
         public void SetTreeInfo(object param)
         {
+            if (_accounts.Count == 0)
+                _accounts = FilterAccountManager.FilterAcc(Prilarix.Editor.SogouSEM.AppConfig.AccountList.ToList()) ?? new List<AccItem>();
             RefreshLeftTreeAccount(_shown.Count > 0 ? _shown : _accounts);
         }
         #endregion
