@@ -22,6 +22,7 @@ using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.ExControl;
+using ProductTypeEnum = Prilarix.Common.EProduct;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

@@ -130,5 +130,7 @@ namespace Prilarix.Common
     XiaoluSogouSEM = XL_Edit_Sogou,
     /// <summary>030 Sogou SEM editor App: the auto-start mode it sets in AppConfig.StartProductType; no product code is known for it.</summary>
     XiaoluSogouSEMAuto = 1010,
+    /// <summary>030 MainControl (the task drawer's shorter title bar): the standard Sogou editor, XL_Edit_Sogou.</summary>
+    Sogou_Xiaolu_Standard = XL_Edit_Sogou,
   }
 }
