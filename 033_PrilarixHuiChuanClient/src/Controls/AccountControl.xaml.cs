@@ -13,6 +13,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     using Prilarix.HuiChuan.Model;
     using QuaveNor.Feed.Lanmenia;
     using QuaveNor.Feed.Lanmenia.Model;
+    using QuaveNor.Ellanix;
     using static QuaveNor.Ellanix.Account;
     using System;
     using System.Collections.Generic;

@@ -14,7 +14,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Input;
-using dataType = Prilarix.HuiChuan.Client.Controls.BaseReport_AccountStatic.dataType;
 using EReportType = QuaveNor.EReportType;
 using Timer = System.Threading.Timer;
 

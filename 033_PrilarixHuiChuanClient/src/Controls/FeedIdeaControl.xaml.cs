@@ -7,6 +7,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using QuaveNor.Feed.Lanmenia;
+using Prilarix.LanmeNia.Client.Controls;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -14,6 +14,7 @@ using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Client.Controls.Modules;
+using QuaveNor.Ellanix;
 using System;
 using System.Collections.Generic;
 using System.Linq;
