@@ -1,6 +1,6 @@
 // Log: the name the HuiChuan client's screens give their error log (Log.Error, Log.Logger,
 // Log.Instance_Error), written from those calls: every member writes to the client's shared logger
-// (EAKnHDoFpCx18i0gdb.ClientLog.Logger). A screen that declares its own Log field keeps using it.
+// (EAKnHDoFpCx18i0gdb.ClientLog.Logger); MainControl names it LogManager (LogManager.Worker). A screen that declares its own Log field keeps using it.
 using System;
 using log4net;
 
@@ -11,6 +11,9 @@ namespace Prilarix.HuiChuan.Client
         internal static ILog Logger => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
 
         internal static ILog Instance_Error => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+
+        // MainControl's worker log (LogManager.Worker, LogManager naming this class there).
+        internal static ILog Worker => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
 
         internal static void Error(string message)
         {

@@ -29,6 +29,8 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Threading;
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+using LogManager = Prilarix.HuiChuan.Client.Log;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -33,7 +33,10 @@ namespace QuaveNor
         /// <summary>
         /// 数据发布: the history task controls' default type (031 JwHistoryTaskExpander); a publish is an upload, so it is Upload's other name.
         /// </summary>
-        数据发布 = Upload
+        数据发布 = Upload,
+
+        // Account data downloads: the HuiChuan client's MainControl.RefreshTreeAfterTask skips them.
+        Download = 5
 
     }
 }
