@@ -29,6 +29,7 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Threading;
+using AuthFailManager = Prilarix.ExControl.AuthFailManager;
 using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 using LogManager = Prilarix.HuiChuan.Client.Log;
 
