@@ -11,45 +11,45 @@ namespace Prilarix.KuaiShou.Client.Controls
 {
     /// <summary>
     /// MainControl's constant strings. Their text is hidden (the client's string table is absent), so each
-    /// constant holds its own name as a placeholder; none is decoded. The tab header that
+    /// constant holds "#" and its number as a placeholder; none is decoded. The tab header that
     /// GetCurReportMaterialType matches is bound to Constant022724 in MainControl.xaml.
     /// </summary>
     internal static class ConstCode
     {
-        public const string Constant003031 = "Constant003031";
-        public const string Constant010586 = "Constant010586";
-        public const string Constant010934 = "Constant010934";
-        public const string Constant022455 = "Constant022455";
-        public const string Constant022475 = "Constant022475";
-        public const string Constant022512 = "Constant022512";
-        public const string Constant022640 = "Constant022640";
-        public const string Constant022658 = "Constant022658";
-        public const string Constant022670 = "Constant022670";
-        public const string Constant022692 = "Constant022692";
-        public const string Constant022724 = "Constant022724";
-        public const string Constant022752 = "Constant022752";
-        public const string Constant022790 = "Constant022790";
-        public const string Constant022812 = "Constant022812";
-        public const string Constant022824 = "Constant022824";
-        public const string Constant022836 = "Constant022836";
-        public const string Constant022884 = "Constant022884";
-        public const string Constant022899 = "Constant022899";
-        public const string Constant022925 = "Constant022925";
-        public const string Constant022955 = "Constant022955";
-        public const string Constant022995 = "Constant022995";
-        public const string Constant023007 = "Constant023007";
-        public const string Constant023021 = "Constant023021";
-        public const string Constant023057 = "Constant023057";
-        public const string Constant023069 = "Constant023069";
-        public const string Constant023117 = "Constant023117";
-        public const string Constant023453 = "Constant023453";
-        public const string Constant023461 = "Constant023461";
-        public const string Constant023483 = "Constant023483";
-        public const string Constant023511 = "Constant023511";
-        public const string Constant023527 = "Constant023527";
-        public const string Constant023535 = "Constant023535";
-        public const string Constant023565 = "Constant023565";
-        public const string Constant023579 = "Constant023579";
+        public const string Constant003031 = "#003031";
+        public const string Constant010586 = "#010586";
+        public const string Constant010934 = "#010934";
+        public const string Constant022455 = "#022455";
+        public const string Constant022475 = "#022475";
+        public const string Constant022512 = "#022512";
+        public const string Constant022640 = "#022640";
+        public const string Constant022658 = "#022658";
+        public const string Constant022670 = "#022670";
+        public const string Constant022692 = "#022692";
+        public const string Constant022724 = "#022724";
+        public const string Constant022752 = "#022752";
+        public const string Constant022790 = "#022790";
+        public const string Constant022812 = "#022812";
+        public const string Constant022824 = "#022824";
+        public const string Constant022836 = "#022836";
+        public const string Constant022884 = "#022884";
+        public const string Constant022899 = "#022899";
+        public const string Constant022925 = "#022925";
+        public const string Constant022955 = "#022955";
+        public const string Constant022995 = "#022995";
+        public const string Constant023007 = "#023007";
+        public const string Constant023021 = "#023021";
+        public const string Constant023057 = "#023057";
+        public const string Constant023069 = "#023069";
+        public const string Constant023117 = "#023117";
+        public const string Constant023453 = "#023453";
+        public const string Constant023461 = "#023461";
+        public const string Constant023483 = "#023483";
+        public const string Constant023511 = "#023511";
+        public const string Constant023527 = "#023527";
+        public const string Constant023535 = "#023535";
+        public const string Constant023565 = "#023565";
+        public const string Constant023579 = "#023579";
     }
 
     /// <summary>

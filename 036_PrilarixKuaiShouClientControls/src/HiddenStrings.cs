@@ -1,0 +1,24 @@
+// Hidden-string lookup of the KuaiShou client (IdeaItem, AdvProgramIdeaGridItem, BaseReport items,
+// Tasks/BackgroundTaskQueue): the texts are kept in a table out of a reader's sight that is not part of
+// these sources, so each lookup answers "#" and the number it was given; nothing is decoded here.
+// Beside it, the client's log holder under its obfuscated name (BackgroundTaskQueue), on Program.logger.
+using System;
+
+namespace y8ST8YDFKSLl91VoN8
+{
+    internal static class jw0JgGA2LnprOLcM1J
+    {
+        internal static string Lx3FCRFh33(int aId) => "#" + aId;
+    }
+}
+
+namespace Pnm1i8LPjC4JakAmOJ.XJJhoOMLEvD5LNIxV8
+{
+    internal static class RTkKoA3b7K
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            Prilarix.KuaiShou.Client.Program.logger.Error(message, ex);
+        }
+    }
+}
