@@ -1,0 +1,19 @@
+// The KuaiShou client's log holder under the name its screens use (LogHelper.Log, LogHelper.Logger,
+// LogHelper.Error): all on the client's logger, Program.logger.
+using System;
+using log4net;
+
+namespace Prilarix.KuaiShou.Client
+{
+    internal static class LogHelper
+    {
+        internal static ILog Log => Program.logger;
+
+        internal static ILog Logger => Program.logger;
+
+        internal static void Error(string message, Exception ex = null)
+        {
+            Program.logger.Error(message, ex);
+        }
+    }
+}
