@@ -12,9 +12,9 @@ namespace Prilarix.KuaiShou.Client.Controls
     /// <summary>
     /// MainControl's constant strings. Their text is hidden (the client's string table is absent), so each
     /// constant holds "#" and its number as a placeholder; none is decoded. The tab header that
-    /// GetCurReportMaterialType matches is bound to Constant022724 in MainControl.xaml.
+    /// GetCurReportMaterialType matches is bound to Constant022724 in MainControl.xaml (x:Static, hence public).
     /// </summary>
-    internal static class ConstCode
+    public static class ConstCode
     {
         public const string Constant003031 = "#003031";
         public const string Constant010586 = "#010586";
