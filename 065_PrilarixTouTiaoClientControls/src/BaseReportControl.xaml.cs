@@ -1,0 +1,52 @@
+// Written because the part lacks the basic report screen that MainControl names: the plainest one its
+// callers imply (the date range and report type MainControl reads, RefreshData for the selected
+// accounts, RefreshColumnSet after the column dialog). The report grids themselves are not in the part.
+using System;
+using System.Collections.Generic;
+using Prilarix.Control;
+using Prilarix.TouTiao.Model;
+
+namespace Prilarix.TouTiao.Client.Controls
+{
+    /// <summary>
+    /// 基本报告
+    /// </summary>
+    public partial class BaseReportControl : MainControlContent
+    {
+        public BaseReportControl()
+        {
+            InitializeComponent();
+
+            SelectTreeItems = new List<MLeftTreeFilter>();
+
+            // Same default range as the region and live-room reports: the seven days ending
+            // yesterday, back one year at most.
+            this.JwCalendarFrame_SelectRange.HideNoneType = true;
+            this.JwCalendarFrame_SelectRange.SelectedDateType = EReportDateType.LastWeek;
+            this.JwCalendarFrame_SelectRange.SelectedStartDate = DateTime.Now.AddDays(-7);
+            this.JwCalendarFrame_SelectRange.SelectedEndDate = DateTime.Now.AddDays(-1);
+            this.JwCalendarFrame_SelectRange.StartDate = DateTime.Now.AddDays(-365);
+            this.JwCalendarFrame_SelectRange.EndDate = DateTime.Now.Date;
+
+            this.JwGroupBox_ReportType.Selected += item => RefreshData();
+        }
+
+        /// <summary>
+        /// 刷新 (the selected accounts and dates are kept by MainControlContent)
+        /// </summary>
+        public override void RefreshData()
+        {
+            _SDate = this.JwCalendarFrame_SelectRange.SelectedStartDate;
+            _EDate = this.JwCalendarFrame_SelectRange.SelectedEndDate;
+            (this.ContentControl_Report.Content as MainControlContent)?.RefreshData(_SDate, _EDate, _Device, SelectTreeItems);
+        }
+
+        /// <summary>
+        /// 列设置后刷新
+        /// </summary>
+        public void RefreshColumnSet()
+        {
+            RefreshData();
+        }
+    }
+}
