@@ -66,7 +66,7 @@ namespace Prilarix.TouTiao.Client.Controls
             Initialize();
         }
 
-        readonly ILogger _Logger = AppManager.Logger;
+        readonly log4net.ILog _Logger = Prilarix.TouTiao.Log.Logger;
         /// <summary>
         /// 初始化控件
         /// </summary>

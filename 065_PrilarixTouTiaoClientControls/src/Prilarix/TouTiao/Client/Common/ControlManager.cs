@@ -1,4 +1,5 @@
 using Prilarix.TouTiao.Client.Controls;
+using Prilarix.TouTiao.Client.Controls.Material.Image;
 using Prilarix.TouTiao.Client.Controls.Material.Video;
 using System;
 using System.Windows;
