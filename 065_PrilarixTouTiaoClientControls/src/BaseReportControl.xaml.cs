@@ -22,7 +22,7 @@ namespace Prilarix.TouTiao.Client.Controls
             // Same default range as the region and live-room reports: the seven days ending
             // yesterday, back one year at most.
             this.JwCalendarFrame_SelectRange.HideNoneType = true;
-            this.JwCalendarFrame_SelectRange.SelectedDateType = EReportDateType.LastWeek;
+            this.JwCalendarFrame_SelectRange.SelectedDateType = Prilarix.Control.EReportDateType.SevenDays;
             this.JwCalendarFrame_SelectRange.SelectedStartDate = DateTime.Now.AddDays(-7);
             this.JwCalendarFrame_SelectRange.SelectedEndDate = DateTime.Now.AddDays(-1);
             this.JwCalendarFrame_SelectRange.StartDate = DateTime.Now.AddDays(-365);

@@ -62,7 +62,7 @@ namespace Prilarix.TouTiao.Client.Controls.Material.Image
                 }
                 catch (Exception ex)
                 {
-                    TextLog.Error("ImageControl> RefreshData> Exception:", ex);
+                    Prilarix.TouTiao.Log.Error("ImageControl> RefreshData> Exception:", ex);
                 }
             }
             Dispatcher.Invoke(new Action(() => DataGrid_Image.ItemsSource = rows));
