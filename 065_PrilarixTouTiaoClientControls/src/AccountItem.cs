@@ -3,7 +3,6 @@ using static Prilarix.Data.V3.TouTiao;
 using Prilarix.Common;
 using System.Runtime.ExceptionServices;
 using Prilarix.Control;
-using Prilarix.Data.V3.Toutiao;
 using QuaveNor.Toutiao;
 using Prilarix.Common.Extensions;
 

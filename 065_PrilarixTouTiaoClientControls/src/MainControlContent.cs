@@ -16,6 +16,10 @@ namespace Prilarix.TouTiao.Client.Controls
         protected DateTime _SDate;
         protected DateTime _EDate;
         protected int _Device;
+        /// <summary>
+        /// The client log, which the pages write their errors to (AccountControl, PlanControl).
+        /// </summary>
+        protected static readonly log4net.ILog log = Prilarix.TouTiao.Log.Logger;
         public List<MLeftTreeFilter> SelectTreeItems { get; protected set; }
 
         protected MainControlContent()
