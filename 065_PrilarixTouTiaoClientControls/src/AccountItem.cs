@@ -1,5 +1,6 @@
 using System;
 using static Prilarix.Data.V3.TouTiao;
+using TtData = Prilarix.Data.V3.TouTiao;
 using Prilarix.Common;
 using System.Runtime.ExceptionServices;
 using Prilarix.Control;
@@ -63,7 +64,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // A missing name shows as an empty cell, not as null, so sorting and text filters
                 // always get a string.
-                object obj = base[Account.AccountName];
+                object obj = base[TtData.Account.AccountName];
                 if (obj == null)
                     return "";
                 return obj.ToString();
@@ -93,8 +94,8 @@ namespace Prilarix.TouTiao.Client.Controls
                 // tmp is nullable only so it can be declared before the branch; past the null
                 // check it always has a value.
                 double? tmp = null;
-                var obj = base[Account.Budget];
-                if (obj == null)
+                var obj = base[TtData.Account.Budget];
+                if (obj.Value == null)
                 {
                     // A missing budget shows as an empty cell, which differs from a budget of
                     // zero.
@@ -121,8 +122,8 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // A missing mode shows as an empty cell. An unparsable mode becomes 0 before the
                 // enum cast.
-                var obj = base[Account.BudgetMode];
-                if (obj == null)
+                var obj = base[TtData.Account.BudgetMode];
+                if (obj.Value == null)
                     return "";
                 // The cast does not check that the number is a defined EBudgetType member, so an
                 // unknown code is passed on to GetAttachBinderData as it is.
@@ -137,8 +138,8 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The balance is shown with plain ToString, with no fixed decimals, unlike
                 // budget's "0.00".
-                var obj = base[Account.Balance];
-                if (obj == null)
+                var obj = base[TtData.Account.Balance];
+                if (obj.Value == null)
                     return "";
                 return obj.ToString();
             }
@@ -268,7 +269,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // Unlike the name and description cells, a missing update time returns null, not
                 // an empty string.
                 var obj = base[AccountReportStatis.UpdateTime];
-                if (obj == null)
+                if (obj.Value == null)
                     return null;
                 // The time is shown with the stored object's own ToString, so the format depends
                 // on its runtime type and the current culture.
