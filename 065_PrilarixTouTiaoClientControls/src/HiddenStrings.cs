@@ -25,3 +25,12 @@ namespace SVitW2o8gjWqS8IfJx.d1iYVQmcmEWBJ7eDhN
         }
     }
 }
+
+namespace Prilarix.TouTiao.Client.Entity
+{
+    // Another hidden lookup of the screens (Account/ModuleDescriptSet): answers "#" and the number.
+    internal static class NetHelper
+    {
+        internal static string GetNetFeed(int aId) => "#" + aId;
+    }
+}
