@@ -12,6 +12,7 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Bll;
+using Prilarix.TouTiao.Client.Controls.Progress;
 using Microsoft.Win32;
 
 namespace Prilarix.TouTiao.Client.Common;

@@ -1,0 +1,16 @@
+// Written because ExportHelper shows its progress through a Loading that the part lacks: the same
+// dialog CommonHelper.ShowCustomProgress opens (a CustomProgress handed to the work, run off the UI
+// thread), under the name the export calls.
+using System;
+using Prilarix.TouTiao.Client.Controls.Progress;
+
+namespace Prilarix.TouTiao.Client.Common
+{
+    internal static class Loading
+    {
+        internal static void Show(string title, string tip, Action<CustomProgress> action)
+        {
+            CommonHelper.ShowCustomProgress(title, tip, action);
+        }
+    }
+}
