@@ -328,7 +328,7 @@ public class ExportHelper
 		}
 		catch (Exception exception)
 		{
-			Prilarix.Log.LogHelper.instance.Error("csv名加序号时出错!", exception);
+			LogHelper.instance.Error("csv名加序号时出错!", exception);
 			// On any IO error the bare name without extension is returned.
 			return aFileName;
 		}

@@ -2,15 +2,16 @@
 // dialog CommonHelper.ShowCustomProgress opens (a CustomProgress handed to the work, run off the UI
 // thread), under the name the export calls.
 using System;
+using System.Windows;
 using Prilarix.TouTiao.Client.Controls.Progress;
 
 namespace Prilarix.TouTiao.Client.Common
 {
     internal static class Loading
     {
-        internal static void Show(string title, string tip, Action<CustomProgress> action)
+        internal static void Show(string title, string tip, Action<CustomProgress> action, Window owner = null)
         {
-            CommonHelper.ShowCustomProgress(title, tip, action);
+            CommonHelper.ShowCustomProgress(title, tip, action, owner);
         }
     }
 }
