@@ -14,6 +14,7 @@ using QuaveNor.Ellanix.V4;
 using QuaveNor.Ellanix;
 using Prilarix.Control;
 using static QuaveNor.Ellanix.V4.Report;
+using EReportDateType = Prilarix.Control.EReportDateType;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -41,7 +42,7 @@ namespace Prilarix.TouTiao.Client.Controls
             // The default range covers the last 7 days, ending yesterday, and the selectable range
             // goes back 365 days from today.
             this.JwCalendarFrame_SelectRange.HideNoneType = true;
-            this.JwCalendarFrame_SelectRange.SelectedDateType = Prilarix.Control.EReportDateType.Last7Day;
+            this.JwCalendarFrame_SelectRange.SelectedDateType = Prilarix.Control.EReportDateType.SevenDays;
             this.JwCalendarFrame_SelectRange.SelectedStartDate = DateTime.Now.AddDays(-7);
             this.JwCalendarFrame_SelectRange.SelectedEndDate = DateTime.Now.AddDays(-1);
             this.JwCalendarFrame_SelectRange.StartDate = DateTime.Now.AddDays(-365);
@@ -359,6 +360,15 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 Control_GameCategoryStatic.ReturnChartActual();
             }
+        }
+
+        /// <summary>
+        /// 列设置后刷新 (MainControl calls it after the column dialog closes): the report view is
+        /// shown again with the new columns.
+        /// </summary>
+        public void RefreshColumnSet()
+        {
+            RefreshData();
         }
     }
 }

@@ -15,6 +15,7 @@ using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Model;
 using static QuaveNor.Ellanix.V4.Report;
+using EReportDateType = Prilarix.Control.EReportDateType;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -86,7 +87,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
             this.JwCalendarFrame_SelectRange.HideNoneType = true;
             // 初始化日期范围
-            this.JwCalendarFrame_SelectRange.SelectedDateType = EReportDateType.LastWeek;
+            this.JwCalendarFrame_SelectRange.SelectedDateType = EReportDateType.SevenDays;
             // Default range is the seven days ending yesterday, e.g. on the 10th it covers the 3rd
             // to the 9th; today is left out.
             this.JwCalendarFrame_SelectRange.SelectedStartDate = DateTime.Now.AddDays(-7);
@@ -557,6 +558,15 @@ namespace Prilarix.TouTiao.Client.Controls
             }, null, true);
 
             refresh?.RefreshData(_SDate, _EDate, seriesId, SelectTreeItems);
+        }
+
+        /// <summary>
+        /// 列设置后刷新 (MainControl calls it after the column dialog closes): the report view is
+        /// shown again with the new columns.
+        /// </summary>
+        public void RefreshColumnSet()
+        {
+            RefreshData();
         }
     }
 }
