@@ -12,6 +12,7 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Bll;
+using Prilarix.TouTiao.Client.Controls.Progress;
 using Microsoft.Win32;
 
 namespace Prilarix.TouTiao.Client.Common;
@@ -327,7 +328,7 @@ public class ExportHelper
 		}
 		catch (Exception exception)
 		{
-			Prilarix.Log.LogHelper.instance.Error("csv名加序号时出错!", exception);
+			LogHelper.instance.Error("csv名加序号时出错!", exception);
 			// On any IO error the bare name without extension is returned.
 			return aFileName;
 		}
