@@ -55,7 +55,9 @@ namespace Prilarix.HuiChuan.Bll
                             List<SqlColumn> columns = new List<SqlColumn>();
                             columns.AddRange(BaseColumns);
                             columns.AddRange(ExtraColumns);
-                            DataReader dataReader = HuiChuan.SEMSeniorIndustrySeniorEditor.FromBuilder(IdeaSyncQueries.SelectIdeaEditors(columns)).Where(HuiChuan.IdeaList.PlanId).In(eachIds).ExecuteDataReader(sourceIndex);
+                            Command selectCommand = IdeaSyncQueries.SelectIdeaEditors(columns);
+                            selectCommand.WhereBuilder = HuiChuan.IdeaList.PlanId == eachIds.ToArray();
+                            DataReader dataReader = selectCommand.ExecuteDataReader(sourceIndex);
                             List<Command> commands = new List<Command>();
                             foreach (DataReaderItem item in dataReader.Read())
                             {
@@ -161,7 +163,6 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> list = new List<SqlColumn>();
                 list.AddRange(BaseColumns);
                 list.AddRange(ExtraColumns);
-                string selectCommand = IdeaSyncQueries.SelectIdeaEditors(list);
                 foreach (long key in sourceDic.Keys)
                 {
                     if ((aProgress != null) && aProgress.IsCancel)
@@ -178,7 +179,10 @@ namespace Prilarix.HuiChuan.Bll
                     List<Parameters> updateTags = new List<Parameters>();
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[key], AppConfig.TaskCount), eachIds =>
                     {
-                        DataReader dataReader = HuiChuan.SEMSeniorIndustrySeniorEditor.FromBuilder(selectCommand).Where(HuiChuan.IdeaList.PlanId).In(eachIds).ExecuteDataReader(sourceIndex);
+                        // Each batch builds its own select, as the where clause is set per batch.
+                        Command selectCommand = IdeaSyncQueries.SelectIdeaEditors(list);
+                        selectCommand.WhereBuilder = HuiChuan.IdeaList.PlanId == eachIds.ToArray();
+                        DataReader dataReader = selectCommand.ExecuteDataReader(sourceIndex);
                         List<Command> list2 = new List<Command>();
                         foreach (DataReaderItem item2 in dataReader.Read())
                         {
@@ -189,7 +193,7 @@ namespace Prilarix.HuiChuan.Bll
                                 // running.
                                 return;
                             }
-                            object obj2 = item2[HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag];
+                            int obj2 = item2[HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag];
                             // EditorTag drives a cut: 0 is copied to the target and then marked 3
                             // at the source, 1 is only marked 3 without being copied, 2 is deleted
                             // from the source outright. Any other value is left untouched.
@@ -197,10 +201,9 @@ namespace Prilarix.HuiChuan.Bll
                             {
                                 CopyIdeaCommands(aTargetAcc, planId, item2, targetPlans, list2, aProgress);
                                 updateId.Add((long)item2[HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId]);
-                                // The tag row written for a moved creative is a View tag. Its
-                                // repeat tag has every "c" replaced with "v", and a null repeat
-                                // tag is stored as None.
-                                updateTags.Add(HuiChuan.Tag.ParametersValues(item2[HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], 0x852, item2[HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], ETagType.View.ToString(), (item2[HuiChuan.SEMSeniorIndustrySeniorEditor.RepeatTag] == null) ? ETagType.None.ToString() : item2[HuiChuan.SEMSeniorIndustrySeniorEditor.RepeatTag].ToString().Replace("c", "v")));
+                                // The source row is marked Delete below, so its tag row is a
+                                // Delete tag, built from the row as the delete does.
+                                updateTags.Add(IdeaSyncQueries.BuildTagFilter(item2, ETagType.Delete));
                             }
                             else if (((int)obj2) == 1)
                             {

@@ -4,6 +4,8 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Valid;
 using Prilarix.HuiChuan.Model;
 using static QuaveNor.Ellanix.Account;
 using System;
@@ -33,13 +35,11 @@ namespace Prilarix.HuiChuan.Bll
         {
             // The per-batch callback below adds to this total with Interlocked and locks, so it is
             // only read after queryByBuilder has finished.
-            var account = AccountHelper.GetAccount(acc);
-            V3.DBIndex _Index = account.Index;
+            V3.DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
             int _Count = 0;
-            // This works on a private copy, so the shared AppStatic.NeedColumns list is never
-            // changed by this call.
-            List<SqlColumn> _NeedColumn = new List<SqlColumn>(AppStatic.NeedColumns);
-            queryByBuilder(_NeedColumn, null, ideaIds, (ids) =>
+            // This works on a private copy, so the shared column lists are never changed by this call.
+            List<SqlColumn> _NeedColumn = new List<SqlColumn>(NeedColumns);
+            queryByBuilder(_Index, _NeedColumn, null, ideaIds, (ids) =>
             {
                 try
                 {
@@ -140,13 +140,12 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         public static void DeleteSEMSeniorIndustrySenior(long acc, Progress aProgress)
         {
-            var account = AccountHelper.GetAccount(acc);
-            V3.DBIndex _Index = account.Index;
+            V3.DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
             int _SuccessCount = 0;
-            List<SqlColumn> _NeedColumns = new List<SqlColumn>(AppStatic.NeedColumns);
+            List<SqlColumn> _NeedColumns = new List<SqlColumn>(NeedColumns);
             // Rows already tagged Delete are excluded, so creatives pending deletion are not
             // copied again.
-            queryByBuilder(_NeedColumns, V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag != (int)ETagType.Delete, null, (ids) =>
+            queryByBuilder(_Index, _NeedColumns, V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag != (int)ETagType.Delete, null, (ids) =>
             {
                 if (aProgress != null && aProgress.IsCancel)
                 {
@@ -208,14 +207,13 @@ namespace Prilarix.HuiChuan.Bll
         public static V3.CommandRet WhereColumnEdit(long accId, Column aColumn, object aValue, Progress aProgress)
         {
             //获取账户信息
-            var account = AccountHelper.GetAccount(accId);
-            DBIndex _Index = account.Index;
-            ValidResult _Valid = BAccount.ValidAccount(account);
+            DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+            ValidResult _Valid = SEMSeniorIndustrySeniorValid.ValidColumn(aColumn, aValue, accId);
             int _SuccessCount = 0;
             int _FailedCount = 0;
             int _DisabledFailedCount = 0;
             // Creatives already tagged Delete are never edited.
-            queryByBuilder(AppStatic.NeedColumns, V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag != (int)ETagType.Delete, null, (ids) =>
+            queryByBuilder(_Index, NeedColumns, V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag != (int)ETagType.Delete, null, (ids) =>
             {
                 if (aProgress != null && aProgress.IsCancel)
                 {
@@ -329,18 +327,17 @@ namespace Prilarix.HuiChuan.Bll
             {
                 return new CommandRet(CommandRetStatus.NotCommand);
             }
-            var account = AccountHelper.GetAccount(acc);
-            DBIndex _Index = account.Index;
+            DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
             int _SuccessCount = 0;
             int _FailedCount = 0;
             int _DisabledFailedCount = 0;
             ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
             List<SqlColumn> needColumns = new List<SqlColumn>();
             needColumns.AddRange(BaseColumns);
-            needColumns.AddRange(AppStatic.NeedColumns);
+            needColumns.AddRange(ExtraColumns);
             // The outer query only selects ids. Each batch is then re-read with BaseColumns and
             // ExtraColumns, so the word edit sees every field it may rewrite.
-            queryByBuilder(needColumns, V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag != (int)ETagType.Delete, null, (list) =>
+            queryByBuilder(_Index, needColumns, V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag != (int)ETagType.Delete, null, (list) =>
             {
                 if (aProgress != null && aProgress.IsCancel)
                 {
@@ -392,7 +389,7 @@ namespace Prilarix.HuiChuan.Bll
                                 tagStatus = ETagType.Update;
                             }
                             string title = (string)dri[V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title];
-                            BCommandHelper.IdeaWordEdit(pArrCommand, (long)dri[V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], dri, parameter, tagStatus, newStatus, IdeaSyncQueries.ComandUpdateIdeaByParameter, IdeaSyncQueries.CreateTagInsertFromReader, title);
+                            BCommandHelper.IdeaWordEdit(pArrCommand, (long)dri[V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], dri, parameter, tagStatus, newStatus, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, title);
                         }
                         // Flushed in chunks past LargeTaskCount, with three commands counted as
                         // one creative for progress.
@@ -425,16 +422,15 @@ namespace Prilarix.HuiChuan.Bll
             {
                 return new CommandRet(CommandRetStatus.NotCommand);
             }
-            var account = AccountHelper.GetAccount(acc);
-            DBIndex _Index = account.Index;
+            DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
             int _SuccessCount = 0;
             int _FailedCount = 0;
             int _DisabledFailedCount = 0;
             ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
             List<SqlColumn> needColumns = new List<SqlColumn>();
             needColumns.AddRange(BaseColumns);
-            needColumns.AddRange(AppStatic.NeedColumns);
-            queryByBuilder(needColumns, V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag != (int)ETagType.Delete, null, (list) =>
+            needColumns.AddRange(ExtraColumns);
+            queryByBuilder(_Index, needColumns, V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag != (int)ETagType.Delete, null, (list) =>
             {
                 if (aProgress != null && aProgress.IsCancel)
                 {
@@ -482,7 +478,7 @@ namespace Prilarix.HuiChuan.Bll
                                 tagStatus = ETagType.Update;
                             }
                             string title = (string)dri[V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title];
-                            BCommandHelper.IdeaWordEdit(pArrCommand, (long)dri[V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], dri, parameter, tagStatus, newStatus, IdeaSyncQueries.ComandUpdateIdeaByParameter, IdeaSyncQueries.CreateTagInsertFromReader, title);
+                            BCommandHelper.IdeaWordEdit(pArrCommand, (long)dri[V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], dri, parameter, tagStatus, newStatus, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, title);
                         }
                         // Same chunking as the replace path: flushed past LargeTaskCount, with
                         // three commands weighted as one progress step.

@@ -37,7 +37,47 @@ namespace Prilarix.HuiChuan.Bll
         private static string NotifyInfo;
 
         private static SqlColumn[] defaultColumns;
+
+        /// <summary>
+        /// The columns the batch jobs read: the editing columns, then the creative's group and plan.
+        /// </summary>
+        private static List<SqlColumn> NeedColumns
+        {
+            get
+            {
+                List<SqlColumn> columns = new List<SqlColumn>(BaseColumns);
+                columns.AddRange(ExtraColumns);
+                return columns;
+            }
+        }
         #endregion
+
+        /// <summary>
+        /// Runs aBatch in parallel over the creative ids in chunks of AppConfig.TaskCount and returns
+        /// when all chunks are done. Without aIds, the ids are those of the editor rows (joined with
+        /// the creative list over aColumns) that match aWhere, or all of them when aWhere is null.
+        /// </summary>
+        private static void queryByBuilder(DBIndex aIndex, List<SqlColumn> aColumns, WhereBuilder aWhere, List<long> aIds, Action<List<long>> aBatch)
+        {
+            if (aIds == null)
+            {
+                Command command = IdeaSyncQueries.SelectIdeaEditors(aColumns);
+                if (aWhere != null)
+                {
+                    command.WhereBuilder = aWhere;
+                }
+                aIds = new List<long>();
+                foreach (DataReaderItem item in command.ExecuteDataReader(aIndex).Read())
+                {
+                    aIds.Add((long)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId]);
+                }
+            }
+            if (aIds.Count == 0)
+            {
+                return;
+            }
+            Parallel.ForEach(ListSplitHelper<long>.SplitByCount(aIds, AppConfig.TaskCount), aBatch);
+        }
 
         #region 报表显示列
 
