@@ -33,7 +33,8 @@ namespace Prilarix.HuiChuan.Bll
                 // the shared counter needs Interlocked.
                 Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), keywordIds =>
                 {
-                    var _Command = SEMSeniorNavigationSupremeEditor.Select(ReportColumns.ToArray());
+                    // The group and plan ids are read too, for the tag rows.
+                    var _Command = SEMSeniorNavigationSupremeEditor.Select(ReportColumns.Concat(EditorColumns).ToArray());
                     _Command.InnerJoin(IdeaList, new ColumnPair(IdeaList.IdeaId, SEMSeniorNavigationSupremeEditor.IdeaId));
                     _Command.WhereBuilder = SEMSeniorNavigationSupremeEditor.IdeaId == keywordIds.ToArray();
 
@@ -45,21 +46,18 @@ namespace Prilarix.HuiChuan.Bll
                         // running keep going until they hit their own check.
                         if (aProgress != null && aProgress.IsCancel)
                             return;
-                        // The tag is read from the row's RepeatTag and converted for this account
-                        // before it is written back.
-                        var aTag = BTag.ConvertTag(acc, (string)item[IdeaList.RepeatTag]);
-
+                        // The tag row carries the row's RepeatTag as its repeat status.
                         _UpdateId.Add((long)item[SEMSeniorNavigationSupremeEditor.IdeaId]);
-                        _UpdateTags.Add(new Parameters(aTag, (long)item[SEMSeniorNavigationSupremeEditor.IdeaId], ETagType.Add, ELocalMateriayType.SEMSeniorNavigationSupreme));
+                        _UpdateTags.Add(BTag.GetParameter((long)item[SEMSeniorNavigationSupremeEditor.IdeaId], (long)item[IdeaList.GroupId], (long)item[IdeaList.PlanId], ETagType.Add, ELocalMateriayType.SEMSeniorNavigationSupreme, null, (string)item[SEMSeniorNavigationSupremeEditor.RepeatTag]));
                     }
 
-                    var aCheck = new Check();
-                    aCheck.PlidId = from r in _UpdateTags
-                                    select r.AdId;
+                    // Tag rows of this type that already exist for the chunk's creatives.
+                    var aCheck = Tag.Select(Tag.Id);
+                    aCheck.WhereBuilder = Tag.Id == _UpdateId.ToArray() & Tag.DataTypes == (int)ELocalMateriayType.SEMSeniorNavigationSupreme;
                     // The check covers the whole chunk. When it reports that tags already exist,
                     // no row in this chunk is updated or tagged, and the chunk adds nothing to the
                     // count.
-                    if (!aCheck.CheckExistsToTag())
+                    if (_UpdateId.Count > 0 && !aCheck.ExecuteDataReader(_Index).Read().Any())
                     {
                         if (_UpdateId.Count > 0)
                         {
@@ -386,9 +384,9 @@ namespace Prilarix.HuiChuan.Bll
 
                 // Rows in the Add state are deleted outright. Any other non-default state is
                 // reverted from the stored copy instead.
-                if ((int)item[SEMSeniorNavigationSupremeEditor.EditorTag] != (int)EDitorTag.Default)
+                if ((int)item[SEMSeniorNavigationSupremeEditor.EditorTag] != (int)ETagType.Default)
                 {
-                    if ((int)item[SEMSeniorNavigationSupremeEditor.EditorTag] == (int)EDitorTag.Add)
+                    if ((int)item[SEMSeniorNavigationSupremeEditor.EditorTag] == (int)ETagType.Add)
                         DeleteAdd.Add((long)item[SEMSeniorNavigationSupremeEditor.IdeaId]);
                     else
                         UpdateAdd.Add((long)item[SEMSeniorNavigationSupremeEditor.IdeaId]);

@@ -82,7 +82,7 @@ namespace Prilarix.HuiChuan.Bll
 						{
 							break;
 						}
-						BCommandHelper.ReportProgress(this.aProgress, 1, BSEMSeniorNavigationSupreme.ProcessTag);
+						BCommandHelper.ReportProgress(this.aProgress, 1, BSEMSeniorNavigationSupreme.StatusText);
 						ETagType eTagType = (ETagType)MyConvert.ToInt((string)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag], 0);
 						// A row already tagged Delete needs no change but still counts toward the
 						// processed total.
@@ -114,7 +114,7 @@ namespace Prilarix.HuiChuan.Bll
 						int deletedCount = HuiChuanSql.IdeaSqlQueries.DeleteByIds(this._Index, addedIds);
 						// Several processors can run at once over chunks of ids, so shared
 						// counters are changed under a lock or with Interlocked.
-						lock (BSEMSeniorNavigationSupreme.ProcessTag)
+						lock (BSEMSeniorNavigationSupreme.StatusText)
 						{
 							this._Count += deletedCount;
 						}
@@ -128,7 +128,7 @@ namespace Prilarix.HuiChuan.Bll
 					if (restoreIds != null && restoreIds.Count > 0)
 					{
 						int updatedCount = HuiChuanSql.IdeaSqlQueries.UpdateEditorTagByIds(this._Index, restoreIds);
-						lock (BSEMSeniorNavigationSupreme.ProcessTag)
+						lock (BSEMSeniorNavigationSupreme.StatusText)
 						{
 							this._Count += updatedCount;
 						}
@@ -198,11 +198,11 @@ namespace Prilarix.HuiChuan.Bll
 					{
 						// Each creative adds three commands here, so Count / 3 gives the creatives
 						// to report; 600 commands report 200.
-						BCommandHelper.ExCommand(this._Index, commands, this.aProgress, BSEMSeniorNavigationSupreme.ProcessTag, new int?(commands.Count / 3));
+						BCommandHelper.ExCommand(this._Index, commands, this.aProgress, BSEMSeniorNavigationSupreme.StatusText, new int?(commands.Count / 3));
 						commands.Clear();
 					}
 				}
-				BCommandHelper.ExCommand(this._Index, commands, this.aProgress, BSEMSeniorNavigationSupreme.ProcessTag, new int?(commands.Count / 3));
+				BCommandHelper.ExCommand(this._Index, commands, this.aProgress, BSEMSeniorNavigationSupreme.StatusText, new int?(commands.Count / 3));
 				AddMaterialID.SetUUID(this.AccountId);
 				if (this.aProgress != null && this.aProgress.IsCancel)
 				{

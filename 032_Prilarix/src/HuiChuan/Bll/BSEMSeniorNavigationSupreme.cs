@@ -310,7 +310,7 @@ namespace Prilarix.HuiChuan.Bll
                 DataReader _DataReader = _Command.ExecuteDataReader(_Index);
                 // If the account is not in AppConfig.AccountList, the account name column is left
                 // empty rather than failing.
-                string accname = AppConfig.AccountList.Find(aitemcheck => aitemcheck.AccUid == acc)?.AName?? "";
+                string accname = AppConfig.AccountList.Find(aitemcheck => aitemcheck.Aid == acc)?.AName?? "";
                 foreach (DataReaderItem d in _DataReader.Read())
                 {
                     //放弃操作
@@ -545,7 +545,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // Validation is done once for the column and value, and its result is written with
                 // every updated row.
-                string _Valid = SEMSeniorNavigationSupremeValid.ValidColumn(aColumn, aValue, accId);
+                ValidResult _Valid = SEMSeniorNavigationSupremeValid.ValidColumn(aColumn, aValue, accId);
                 DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
                 List<List<long>> _Tasks = Prilarix.Common.ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
                 // Each chunk runs the single-field update on a parallel task and adds to the
@@ -790,6 +790,57 @@ namespace Prilarix.HuiChuan.Bll
             {
                 Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125914), aException);
             }
+        }
+        #endregion
+
+        #region 分块处理
+        // One chunk of the bulk jobs above, run by the processors of the other pieces. The chunk
+        // carries no progress: the callers check for a cancel between chunks.
+
+        private static void DeleteSEMSeniorNavigationSupreme(DBIndex aIndex, List<long> aIds, List<SqlColumn> aNeedColumns, ref int aCount)
+        {
+            IdeaDeleteProcessor processor = new IdeaDeleteProcessor { _Index = aIndex, _NeedColumn = aNeedColumns };
+            processor.ProcessDeletes(aIds);
+            System.Threading.Interlocked.Add(ref aCount, processor._Count);
+        }
+
+        private static void DeleteReAddSEMSeniorNavigationSupreme(long aAccId, List<long> aIds, DBIndex aIndex, List<SqlColumn> aNeedColumns, ref int aCount)
+        {
+            IdeaAddProcessor processor = new IdeaAddProcessor { AccountId = aAccId, _Index = aIndex, _NeedColumns = aNeedColumns };
+            processor.ProcessAdds(aIds);
+            System.Threading.Interlocked.Add(ref aCount, processor._SuccessCount);
+        }
+
+        private static void UpdataEditor(DBIndex aIndex, List<long> aIds, Column aColumn, object aValue, ValidResult aValid, ref int aCount)
+        {
+            IdeaUpdateProcessor processor = new IdeaUpdateProcessor { _Index = aIndex, aColumn = aColumn, aValue = aValue, _Valid = aValid };
+            processor.ProcessUpdates(aIds);
+            System.Threading.Interlocked.Add(ref aCount, processor._SuccessCount);
+        }
+
+        private static void WordEditCommon(long aAccId, List<long> aIds, DBIndex aIndex, WordCommonEditModel aModel, ConcurrentBag<long> aParentIds)
+        {
+            new WordCommonEditProcessor { AccountId = aAccId, _Index = aIndex, wordCommonEditModel = aModel, _ParentIds = aParentIds }.ProcessWordCommonEdits(aIds);
+        }
+
+        private static void WordEditDelete(long aAccId, List<long> aIds, DBIndex aIndex, WordDeleteEditModel aModel, ConcurrentBag<long> aParentIds)
+        {
+            new WordDeleteProcessor { AccountId = aAccId, _Index = aIndex, wordDeleteEditModel = aModel, _ParentIds = aParentIds }.ProcessWordDeletes(aIds);
+        }
+
+        private static void WordEditReplace(long aAccId, List<long> aIds, DBIndex aIndex, WordReplaceEditModel aModel, Regex aRegex, ConcurrentBag<long> aParentIds)
+        {
+            new WordReplaceProcessor { AccountId = aAccId, _Index = aIndex, wordReplaceEditModel = aModel, _Regex = aRegex, _ParentIds = aParentIds }.ProcessWordReplaces(aIds);
+        }
+
+        private static void WordEditInsert(long aAccId, List<long> aIds, DBIndex aIndex, WordInsertEditModel aModel, ConcurrentBag<long> aParentIds)
+        {
+            new WordEditSyncJob { AccountId = aAccId, _Index = aIndex, wordInsertEditModel = aModel, _ParentIds = aParentIds }.Run(aIds);
+        }
+
+        private static void UrlEdit(long aAccId, List<long> aIds, URLEditModel aModel, List<SqlColumn> aColumns, DBIndex aIndex, ConcurrentBag<long> aParentIds)
+        {
+            new UrlEditSyncJob { AccountId = aAccId, aModel = aModel, _Columns = aColumns, _Index = aIndex, _ParentIds = aParentIds }.Run(aIds);
         }
         #endregion
     }
