@@ -90,7 +90,7 @@ namespace ComponentFormData
             // The same variable receives every TryGetValue result, so each override is read right
             // after its own lookup.
             object value = "";
-            return new[]
+            return new Parameter[]
             {
                 HuiChuan.ComponentFormEditor.ComponentID == componentId,
                 HuiChuan.ComponentFormEditor.ComponentTemplateId == ((string)item[HuiChuan.ComponentFormEditor.ComponentTemplateId]),
@@ -105,7 +105,7 @@ namespace ComponentFormData
                 HuiChuan.ComponentFormEditor.Status == ((string)item[HuiChuan.ComponentFormEditor.Status]),
                 HuiChuan.ComponentFormEditor.EditorTag == 1,
                 HuiChuan.ComponentFormEditor.NegativeReason == ((string)item[HuiChuan.ComponentFormEditor.NegativeReason]),
-                HuiChuan.ComponentFormEditor.LocalStatus == ((item != null && localStatus == null) ? ((string)item[HuiChuan.ComponentFormEditor.LocalStatus]) : localStatus),
+                HuiChuan.ComponentFormEditor.LocalStatus == ((localStatus == null) ? ((string)item[HuiChuan.ComponentFormEditor.LocalStatus]) : localStatus),
                 HuiChuan.ComponentFormEditor.Repeat == ((string)item[HuiChuan.ComponentFormEditor.Repeat])
             };
         }
