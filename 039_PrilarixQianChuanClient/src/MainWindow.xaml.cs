@@ -61,9 +61,9 @@ namespace Prilarix.QianChuan.Client
             }, null, true, DispatcherPriority.Normal);
         }
 
-        private void Ellanix_NoticeAuthFailEvent(EPlatform platform, string userName, string error, string accessToken)
+        private void Ellanix_NoticeAuthFailEvent(QuaveNor.EPlatform platform, string userName, string error, string accessToken)
         {
-            AuthFailManager.Add(platform, userName, error, accessToken);
+            AuthFailManager.Add((EPlatform)platform, userName, error, accessToken);
         }
 
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)

@@ -161,7 +161,7 @@ namespace Prilarix.QianChuan.Client.Controls
         private void Button_AccountAdd_Click(object sender, RoutedEventArgs e)
         {
             TrackingManager.ClickAsync(ETrackCode.ToolbarSwitchDetail, 1004000, "账户管理", "新增账户授权");
-            bool isConfirmAuth = WebLoginManager.ConfirmAuthShow(SDK.Xiaolu.V4.Auth.GetWebLoginSkipUrl(EPlatform.Xiaolu), EPlatform.Xiaolu, null);
+            bool isConfirmAuth = WebLoginManager.ConfirmAuthShow(QuaveNor.Ellanix.V4.Auth.GetWebLoginSkipUrl(EPlatform.Xiaolu), EPlatform.Xiaolu, null);
             // Nothing is reloaded unless the user confirms authorisation.
             if (!isConfirmAuth)
             {
@@ -169,9 +169,9 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             // The account list is rebuilt with only Xiaolu accounts and only these five fields
             // copied, and then the tree is reloaded from it.
-            AppConfig.AccountList = SDK.Xiaolu.V4.Account.GetAccList(null).
+            AppConfig.AccountList = QuaveNor.Ellanix.V4.Account.GetAccList(null).
                 FindAll(a => a.Plat == EPlatform.Xiaolu).
-                Select(a => new SDK.Xiaolu.V4.Account.AccItem()
+                Select(a => new QuaveNor.Ellanix.V4.Account.AccItem()
                 {
                     Aid = a.Aid,
                     AName = a.AName,
@@ -614,14 +614,14 @@ namespace Prilarix.QianChuan.Client.Controls
                 Ioc.GetLog().Error("执行LOAD_ADD!成功. ", ex);
             }
         }
-        internal void AddAccItems(List<SDK.Xiaolu.V4.Account.AccItem> AddAccList)
+        internal void AddAccItems(List<QuaveNor.Ellanix.V4.Account.AccItem> AddAccList)
         {
             try
             {
                 Task.Run(delegate ()
                 {
                     List<ExTreeMaterialItem> list = new List<ExTreeMaterialItem>();
-                    foreach (SDK.Xiaolu.V4.Account.AccItem item in AddAccList)
+                    foreach (QuaveNor.Ellanix.V4.Account.AccItem item in AddAccList)
                     {
                         // New account nodes copy the naming and id rules used in
                         // MyTreeMaterial_LoadFromArccount, so added and loaded accounts look the
@@ -645,13 +645,13 @@ namespace Prilarix.QianChuan.Client.Controls
                 Ioc.GetLog().Error("执行LOAD_ADD!成功. ", ex);
             }
         }
-        internal void DeleteAccItems(List<SDK.Xiaolu.V4.Account.AccItem> AddAccList)
+        internal void DeleteAccItems(List<QuaveNor.Ellanix.V4.Account.AccItem> AddAccList)
         {
             try
             {
                 Task.Run(() =>
                 {
-                    foreach (SDK.Xiaolu.V4.Account.AccItem item in AddAccList)
+                    foreach (QuaveNor.Ellanix.V4.Account.AccItem item in AddAccList)
                     {
                         long accId = MyConvert.ToLong(item.Aid);
                         ExTreeMaterialItem accData = MyTreeMaterial.GetData((int)item.Plat, accId, 0, accId);

@@ -7,6 +7,8 @@ using Prilarix.QianChuan.Client.Controls.Target;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
+using EGender = QuaveNor.Feed.Qianchuan.EGender;
+using EPlatformType = QuaveNor.Feed.Qianchuan.EPlatformType;
 using QuaveNor.Ellanix.V4;
 using L19W7yWKaFCBLiGyqI;
 using log4net;

@@ -4,6 +4,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
+using EOptStatus = QuaveNor.Feed.Qianchuan.EOptStatus;
 using QuaveNor.Ellanix.V4;
 using System;
 using System.Collections.Generic;
