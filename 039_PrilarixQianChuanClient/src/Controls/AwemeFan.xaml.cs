@@ -17,6 +17,8 @@ using System.Windows.Controls;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    // Inner using: the client's own Result<T> (ambiguous with Prilarix.ExControl's at file level).
+    using Prilarix.QianChuan.Client.Controls.Models;
     using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// AwemeFan.xaml 的交互逻辑

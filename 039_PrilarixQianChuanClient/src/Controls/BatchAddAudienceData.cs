@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using QuaveNor.Feed.Qianchuan;
+using CallerMemberNameAttribute = System.Runtime.CompilerServices.CallerMemberNameAttribute;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

@@ -17,9 +17,12 @@ using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
 using Prilarix.QianChuan.Client.Controls.Target.Enum;
 using Prilarix.QainChuan.Client.Controls.Target.Models.Data;
+using ToolsInterestActionCategory = QuaveNor.Model.ToolsInterestActionCategory;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    // Inner using: the client's own Result<T> (ambiguous with Prilarix.ExControl's at file level).
+    using Prilarix.QianChuan.Client.Controls.Models;
     using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// 关键词组选择

@@ -33,7 +33,7 @@ namespace Prilarix.QianChuan.Client.Controls
         /// the caller's planIds, so the list can already hold ids when it arrives. It always
         /// returns Success; per-plan and request failures are only written to the progress log.
         /// </summary>
-        private ProgressState EditPlansAndRefreshIdeas(SelectedIndex<PlanEdit> item, Progress sp, List<long> planIds)
+        private ProgressState EditPlansAndRefreshIdeas(SelectedIndex<PlanEdit> item, Prilarix.Common.Progress sp, List<long> planIds)
         {
             var d = QuaveNor.Feed.Qianchuan.Plan.Edit(item.accId, item.keys.ToArray());
 

@@ -26,7 +26,7 @@ namespace Prilarix.QianChuan.Client.Controls
         /// <summary>
         /// 刷新数据方法
         /// </summary>
-        private bool RefreshData(List<long> planIds, Progress sp)
+        private bool RefreshData(List<long> planIds, Prilarix.Common.Progress sp)
         {
             GS.Quick.SearchKeys = new List<SearchKey>();
             for (int i = 0; i < planIds.Count; i++)

@@ -14,6 +14,8 @@ using System.Windows.Input;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
+    // Inner using: the client's own Result<T> (ambiguous with Prilarix.ExControl's at file level).
+    using Prilarix.QianChuan.Client.Controls.Models;
     using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// PlanDeliverySetting.xaml 的交互逻辑

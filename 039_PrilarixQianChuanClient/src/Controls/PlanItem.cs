@@ -11,8 +11,6 @@ using Prilarix.Login;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.QianChuan;
 using Prilarix.Data.V3.Qianchuan;
-using _frs = Prilarix.Data.V3.QianChuan.AccountReportStatis;
-using frs_idea = Prilarix.Data.V3.QianChuan.IdeaReportStatis;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -23,6 +21,10 @@ namespace Prilarix.QianChuan.Client.Controls
     /// </summary>
     public class PlanItem : ExGridDataItem
     {
+        // The report tables are static properties of QianChuan, so they are named through members, not using aliases.
+        private static AccountReportStatis _frs => Prilarix.Data.V3.QianChuan.AccountReportStatis;
+        private static IdeaReportStatis frs_idea => Prilarix.Data.V3.QianChuan.IdeaReportStatis;
+
         public override string GetKey()
         {
             // The key joins account and plan ids, for example 1001 and 77 give "1001-77", so plans

@@ -15,6 +15,7 @@ using QuaveNor.Feed.Qianchuan;
 using System.Windows.Media;
 using Prilarix.QianChuan.Client.Controls.Target.Models.GridItem;
 using Prilarix.ExControl;
+using ToolsInterestActionCategory = QuaveNor.Model.ToolsInterestActionCategory;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

@@ -3,6 +3,7 @@ using System.Linq;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using QuaveNor.Feed.Qianchuan;
+using EMaterialType1 = QuaveNor.EMaterialType1;
 namespace Prilarix.QianChuan.Client.Controls.Models
 {
     /// <summary>

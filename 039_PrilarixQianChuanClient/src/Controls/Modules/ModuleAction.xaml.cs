@@ -13,6 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using ToolsInterestActionCategory = QuaveNor.Model.ToolsInterestActionCategory;
 
 namespace Prilarix.QianChuan.Client.Controls.Modules
 {

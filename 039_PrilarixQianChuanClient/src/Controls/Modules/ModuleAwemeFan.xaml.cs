@@ -137,6 +137,11 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             _dictionary[EAwemeFanType.TalentClass].RemoveWhere(keyValueItem => keyValueItem.Key == arg2.Key);
         }
 
+        public override IResult ResultFilter()
+        {
+            return GetValue();
+        }
+
         public Result<AwemeFanReturnData> GetValue()
         {
             Dictionary<long, string> talentItems = new();

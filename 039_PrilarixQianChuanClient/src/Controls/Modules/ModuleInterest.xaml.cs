@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Runtime.CompilerServices;
+using ToolsInterestActionCategory = QuaveNor.Model.ToolsInterestActionCategory;
 
 namespace Prilarix.QianChuan.Client.Controls.Modules
 {

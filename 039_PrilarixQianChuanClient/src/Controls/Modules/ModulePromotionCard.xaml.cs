@@ -32,6 +32,15 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
         }
 
         /// <summary>
+        /// The card only previews what the idea editor shows; it holds no value of its own, so it
+        /// always passes.
+        /// </summary>
+        public override IResult ResultFilter()
+        {
+            return new Result<object>().Success();
+        }
+
+        /// <summary>
         /// Restores the placeholder texts shown before any card data is set.
         /// </summary>
         public void Clear()

@@ -10,6 +10,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using MScheduleRange = Prilarix.ExControl.MScheduleRange;
+using MScheduleValue = Prilarix.ExControl.MScheduleValue;
 
 namespace Prilarix.QianChuan.Client.Controls.Modules
 {

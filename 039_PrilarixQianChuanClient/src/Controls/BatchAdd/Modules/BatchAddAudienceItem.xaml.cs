@@ -20,7 +20,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 	using QuaveNor.Feed.Qianchuan.Parameter;
 	using Log4Xiaolu;
 
-	public partial class BatchAddAudienceItem : UserControlPopup, Prilarix.QianChuan.Client.Controls.Interface.IResultFilter<string>
+	public partial class BatchAddAudienceItem : Prilarix.QianChuan.Client.Controls.UserControlPopup, Prilarix.QianChuan.Client.Controls.Interface.IResultFilter<string>
 	{
 
 		/// <summary>
@@ -483,7 +483,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 		#region Data
 		public Prilarix.QianChuan.Client.Controls.Models.Result<string> Result { get; private set; } = new Prilarix.QianChuan.Client.Controls.Models.Result<string>();
 
-		public Result<string> GetValue() => Result.Success();
+		public Models.Result<string> GetValue() => Result.Success();
 
 		public override Prilarix.QianChuan.Client.Controls.Interface.IResult ResultFilter() => this.GetValue();
 

@@ -15,6 +15,8 @@ using CsvHelper.TypeConversion;
 
 namespace Prilarix.QianChuan.Client.Controls.Material.Upload
 {
+    // Inner using: the client's own Result<T> (ambiguous with Prilarix.ExControl's at file level).
+    using Prilarix.QianChuan.Client.Controls.Models;
     public partial class UploadMaterialToAcc : UserControl
     {
         public UploadMaterialToAcc()

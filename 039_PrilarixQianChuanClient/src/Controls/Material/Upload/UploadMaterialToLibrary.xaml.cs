@@ -12,6 +12,8 @@ using System.Windows.Documents;
 
 namespace Prilarix.QianChuan.Client.Controls.Material.Upload
 {
+    // Inner using: the client's own Result<T> (ambiguous with Prilarix.ExControl's at file level).
+    using Prilarix.QianChuan.Client.Controls.Models;
     public partial class UploadMaterialToLibrary : UserControl
     {
         public UploadMaterialToLibrary()

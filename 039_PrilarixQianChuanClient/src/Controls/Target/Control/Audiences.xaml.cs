@@ -10,6 +10,8 @@ using System.Linq;
 
 namespace Prilarix.QianChuan.Client.Controls.Target.Control
 {
+    // Inner using: the client's own Result<T> (ambiguous with Prilarix.ExControl's at file level).
+    using Prilarix.QianChuan.Client.Controls.Models;
     using Prilarix.QianChuan.Client.Controls.Interface;
     /// <summary>
     /// Audiences.xaml 的交互逻辑
