@@ -11,6 +11,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Threading;
+using ProductType = Prilarix.Common.EProduct;
 
 namespace Prilarix.QianChuan.Client
 {
@@ -72,7 +73,7 @@ namespace Prilarix.QianChuan.Client
             // host can embed it.
             if (AppConfig.StartProductType == ProductType.Template)
             {
-                EmbedHelper.SendHandle(AppConfig.SelfHandle.ToString(), true);
+                Ipc.HostNotifier.NotifyAppLoadComplete(AppConfig.SelfHandle.ToString(), true);
             }
         }
 

@@ -134,7 +134,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 // nothing to download.
                 if (selectItems == null || selectItems.Count <= 0)
                 {
-                    WindowShell.Warning("暂无可下载账号(需勾选账户才能下载)", "提示", false);
+                    JwMessageBox.Show("暂无可下载账号(需勾选账户才能下载)", "提示", JwMessageBoxButton.OK);
                     return;
                 }
 
@@ -161,7 +161,7 @@ namespace Prilarix.QianChuan.Client.Controls
         private void Button_AccountAdd_Click(object sender, RoutedEventArgs e)
         {
             TrackingManager.ClickAsync(ETrackCode.ToolbarSwitchDetail, 1004000, "账户管理", "新增账户授权");
-            bool isConfirmAuth = WebLoginManager.ConfirmAuthShow(QuaveNor.Ellanix.V4.Auth.GetWebLoginSkipUrl(EPlatform.Xiaolu), EPlatform.Xiaolu, null);
+            bool isConfirmAuth = WebLoginManager.ConfirmAuthShow(QuaveNor.Ellanix.V4.Auth.GetWebLoginSkipUrl((QuaveNor.EPlatform)EPlatform.Xiaolu), EPlatform.Xiaolu, null);
             // Nothing is reloaded unless the user confirms authorisation.
             if (!isConfirmAuth)
             {
@@ -169,7 +169,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             // The account list is rebuilt with only Xiaolu accounts and only these five fields
             // copied, and then the tree is reloaded from it.
-            AppConfig.AccountList = QuaveNor.Ellanix.V4.Account.GetAccList(null).
+            AppConfig.AccountList = QuaveNor.Ellanix.V4.Account.GetAccList().
                 FindAll(a => a.Plat == EPlatform.Xiaolu).
                 Select(a => new QuaveNor.Ellanix.V4.Account.AccItem()
                 {
@@ -705,7 +705,7 @@ namespace Prilarix.QianChuan.Client.Controls
 
                         // Only ids that BAccount.PlatAccIdPrase accepts and that match an entry in
                         // AppConfig.AccountList by id text and platform are returned.
-                        if (BAccount.PlatAccIdPrase(item, ref plat, ref _AccID))
+                        if (BAccount.PlatAccIdPrase(item, out plat, out _AccID))
                         {
                             var account = AppConfig.AccountList.Find(a => a.Aid == _AccID.ToString() && (int)a.Plat == plat);
                             if (account != null)

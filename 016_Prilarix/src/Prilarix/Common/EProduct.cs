@@ -130,5 +130,7 @@ namespace Prilarix.Common
     XiaoluSogouSEM = XL_Edit_Sogou,
     /// <summary>030 Sogou SEM editor App: the auto-start mode it sets in AppConfig.StartProductType; no product code is known for it.</summary>
     XiaoluSogouSEMAuto = 1010,
+    /// <summary>039 MainWindow (ProductType.Template): the hosted start its App sets (巨量引擎), which skips login and sends the window handle to the host.</summary>
+    Template = 巨量引擎,
   }
 }
