@@ -32,7 +32,7 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 // A missing name shows as "不限" rather than an empty cell.
                 var val = this[Data.V3.QianChuan.Account.AccountName];
-                return val == null ? "不限" : val.ToString();
+                return val.Value == null ? "不限" : val.ToString();
             }
         }
 
@@ -43,7 +43,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 // A null value and a zero value show different text here. Null shows "不限" and a
                 // budget of 0 shows "无限".
                 var val = this[Data.V3.QianChuan.Account.Budget];
-                if (val == null)
+                if (val.Value == null)
                     return "不限";
                 double? db = val.ToDouble(0);
                 if (db == 0)
@@ -70,7 +70,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 // A null balance shows "不限". Any other value is shown through its own ToString,
                 // with no numeric formatting.
                 var val = this[Data.V3.QianChuan.Account.Balance];
-                return val == null ? "不限" : val.ToString();
+                return val.Value == null ? "不限" : val.ToString();
             }
         }
 

@@ -29,7 +29,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get 
             { 
                 var obj=this[Account.AccountName];
-                if(obj==null)
+                if(obj.Value==null)
                 {
                     return "未知";
                 }
@@ -46,7 +46,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var obj=this[KeywordList.PlanId];
-                if(obj==null)
+                if(obj.Value==null)
                 {
                     return 0;
                 }
@@ -59,7 +59,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var obj = this[KeywordList.GroupId];
-                if(obj==null)
+                if(obj.Value==null)
                 {
                     return 0;
                 }
@@ -76,7 +76,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var obj=this[Keyword.Status];
-                if(obj==null)
+                if(obj.Value==null)
                 {
                     return "未知";
                 }
@@ -112,7 +112,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var obj = this[Keyword.MatchType];
-                if(obj==null)
+                if(obj.Value==null)
                 {
                     return "未知";
                 }
@@ -131,7 +131,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var obj = this[Keyword.MatchType];
-                if(obj==null)
+                if(obj.Value==null)
                 {
                     return 0;
                 }
@@ -154,7 +154,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get 
             {
                 var obj = this[KeywordList.Word];
-                if(obj==null)
+                if(obj.Value==null)
                 {
                     return "未知";
                 }
@@ -167,7 +167,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var obj = this[PlanList.PlanName];
-                if(obj==null)
+                if(obj.Value==null)
                 {
                     return "未知";
                 }
@@ -180,7 +180,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var obj = this[GroupList.GroupName];
-                if(obj==null)
+                if(obj.Value==null)
                 {
                     return "未知";
                 }

@@ -88,7 +88,7 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             string msg = string.Empty;
 
-            var a = ExAdvSearchTemplate_Item.GetValue(ref msg, User.UserId, Prilarix.Data.V3.QianChuan.DataBase);
+            var a = ExAdvSearchTemplate_Item.GetValue(out msg, User.UserId, Prilarix.Data.V3.QianChuan.DataBase);
             if (!string.IsNullOrEmpty(msg))
             {
                 return Result.Fail(msg);

@@ -52,7 +52,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                 return Result.Success(valueTemp);
             }
             var res = ModuleSchedule.GetValue();
-            if (res.State != Models.Result.ResultState.Success)
+            if (res.State != Models.ResultState.Success)
             {
                 // The first failure message from the timetable is passed on when there is one.
                 // Otherwise a generic message is used.

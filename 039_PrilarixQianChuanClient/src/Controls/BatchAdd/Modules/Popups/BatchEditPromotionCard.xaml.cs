@@ -10,6 +10,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using StringHelper = Prilarix.QianChuan.Client.Common.StringHelper;
 
 namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules.Popups
 {

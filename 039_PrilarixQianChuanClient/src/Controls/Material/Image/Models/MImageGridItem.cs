@@ -12,6 +12,8 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Image.Models
         public string AccName { get; set; }       
         public string Id { get; set; }       
         public long MaterialId { get; set; }        
+        /// <summary>The Image column's name, as GetColumnValue reads it.</summary>
+        public const string PROP_Image = nameof(Image);
         public string Image { get; set; }      
         public string Name { get; set; }                       
         public string WidthHeight { get; set; }       
