@@ -49,3 +49,15 @@ namespace Prilarix.QianChuan.Client
         }
     }
 }
+
+namespace Prilarix.QianChuan.Client.Controls
+{
+    /// <summary>
+    /// The logger name ImageThree asks for (Log4netHelper.Logpay): the client's one logger, as
+    /// LogHelper hands it out.
+    /// </summary>
+    internal static class Log4netHelper
+    {
+        internal static ILog Logpay => LogHelper.Log;
+    }
+}

@@ -36,7 +36,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                 {
                     // Only accounts that pass IsFilterAcc are offered. An Aid that cannot be
                     // converted to a number is checked as 0.
-                    if (AppConfig.IsFilterAcc((int)item.Plat, Common.MyConvert.ToLong(item.Aid, 0)))
+                    if (AppConfig.IsFilterAcc((int)item.Plat, Prilarix.Common.MyConvert.ToLong(item.Aid, 0)))
                     {
                         // Key is the Aid text, so SetSelectedByKey can match ids given to
                         // SetAccList. Value shows name and id, e.g. "ShopA(123)". Tag keeps the
@@ -57,7 +57,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             {
                 // On error the failure is logged and the combo box keeps whatever source it had
                 // before.
-                MainWindow.Log.Error("查询所有账户出错", ex);
+                LogHelper.Log.Error("查询所有账户出错", ex);
             }
         }
 
