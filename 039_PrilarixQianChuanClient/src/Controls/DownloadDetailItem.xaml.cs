@@ -31,7 +31,7 @@ namespace Prilarix.QianChuan.Client.Controls
 
             this.callback = action;
 
-            if (itemProgress is Progress itemProgress0)
+            if (itemProgress is Prilarix.Common.Progress itemProgress0)
             {
                 identifier = itemProgress0.Name;
 

@@ -147,7 +147,7 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 // Any failure during setup is logged and swallowed. The popup still opens,
                 // possibly with empty or unwired controls.
-                Common.LogHelper.Error("初始化设置关键词失败！",ex);
+                LogHelper.Error("初始化设置关键词失败！",ex);
             }
         }
 

@@ -62,5 +62,12 @@ namespace Prilarix.Common
     // The name downloads (009 Material, 013) compare a finished download with.
     Done = Success,
     ERROR = Fail,
+    // Names 039's download screens use (DownloadDetailItem, DownloadPlanSelector, DownloadSelector): Terminal reads as cancelled beside Cancel.
+    Successed = Success,
+    Terminal = Cancel,
+    WaitForRun = None,
+    Progressing = Progress,
+    等待处理 = None,
+    运行中 = Progress,
   }
 }

@@ -181,7 +181,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                         NotifyOnTargetUpdated = true,
                         Converter = new GridConverter()
                     };
-                    label.SetBinding(Control.BackgroundProperty, binding);
+                    label.SetBinding(System.Windows.Controls.Control.BackgroundProperty, binding);
                     Binding binding1 = new Binding()
                     {
                         Source = this.scheduleValues[i - 1, j],
@@ -191,7 +191,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                         NotifyOnTargetUpdated = true,
                         Converter = new GridFConverter()
                     };
-                    label.SetBinding(Control.ForegroundProperty, binding1);
+                    label.SetBinding(System.Windows.Controls.Control.ForegroundProperty, binding1);
                     label.Content = j;
                     label.HorizontalContentAlignment = HorizontalAlignment.Center;
                     // The tag concatenates the day and the slot without a separator, e.g. day 2,
