@@ -11,6 +11,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Threading;
+using ProductType = Prilarix.Common.EProduct;
 
 namespace Prilarix.QianChuan.Client
 {
@@ -61,9 +62,9 @@ namespace Prilarix.QianChuan.Client
             }, null, true, DispatcherPriority.Normal);
         }
 
-        private void Ellanix_NoticeAuthFailEvent(EPlatform platform, string userName, string error, string accessToken)
+        private void Ellanix_NoticeAuthFailEvent(QuaveNor.EPlatform platform, string userName, string error, string accessToken)
         {
-            AuthFailManager.Add(platform, userName, error, accessToken);
+            AuthFailManager.Add((EPlatform)platform, userName, error, accessToken);
         }
 
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
@@ -72,7 +73,7 @@ namespace Prilarix.QianChuan.Client
             // host can embed it.
             if (AppConfig.StartProductType == ProductType.Template)
             {
-                EmbedHelper.SendHandle(AppConfig.SelfHandle.ToString(), true);
+                Ipc.HostNotifier.NotifyAppLoadComplete(AppConfig.SelfHandle.ToString(), true);
             }
         }
 

@@ -7,6 +7,8 @@ using Prilarix.QianChuan.Client.Controls.Target;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
+using EGender = QuaveNor.Feed.Qianchuan.EGender;
+using EPlatformType = QuaveNor.Feed.Qianchuan.EPlatformType;
 using QuaveNor.Ellanix.V4;
 using L19W7yWKaFCBLiGyqI;
 using log4net;
@@ -31,7 +33,7 @@ namespace Prilarix.QianChuan.Client.Controls
         /// the caller's planIds, so the list can already hold ids when it arrives. It always
         /// returns Success; per-plan and request failures are only written to the progress log.
         /// </summary>
-        private ProgressState EditPlansAndRefreshIdeas(SelectedIndex<PlanEdit> item, Progress sp, List<long> planIds)
+        private ProgressState EditPlansAndRefreshIdeas(SelectedIndex<PlanEdit> item, Prilarix.Common.Progress sp, List<long> planIds)
         {
             var d = QuaveNor.Feed.Qianchuan.Plan.Edit(item.accId, item.keys.ToArray());
 

@@ -132,5 +132,7 @@ namespace Prilarix.Common
     XiaoluSogouSEMAuto = 1010,
     /// <summary>030 MainControl (the task drawer's shorter title bar): the standard Sogou editor, XL_Edit_Sogou.</summary>
     Sogou_Xiaolu_Standard = XL_Edit_Sogou,
+    /// <summary>039 MainWindow (ProductType.Template): the hosted start its App sets (巨量引擎), which skips login and sends the window handle to the host.</summary>
+    Template = 巨量引擎,
   }
 }

@@ -65,5 +65,12 @@ namespace Prilarix.Common
     // Names 013 CustomProgress uses: WAIT (not started yet), FINISHED (done).
     WAIT = None,
     FINISHED = Success,
+    // Names 039's download screens use (DownloadDetailItem, DownloadPlanSelector, DownloadSelector): Terminal reads as cancelled beside Cancel.
+    Successed = Success,
+    Terminal = Cancel,
+    WaitForRun = None,
+    Progressing = Progress,
+    等待处理 = None,
+    运行中 = Progress,
   }
 }
