@@ -200,6 +200,54 @@ namespace Prilarix.ExControl
 			Column = null;
 		}
 
+		// The forms the clients' screens call: the column's name and title are taken from the
+		// SqlColumn itself (Name, Title), and each hands on to the constructors above.
+
+		/// <summary>
+		/// 列构造函数（列标识、列名称取自列数据）
+		/// </summary>
+		/// <param name="column">列数据</param>
+		/// <param name="canSearch">是否可查询</param>
+		/// <param name="canSort">是否可排序</param>
+		/// <param name="filter">过滤设置</param>
+		/// <param name="converter">值转换器</param>
+		/// <param name="width">宽度</param>
+		/// <param name="minWidth">最小宽度</param>
+		/// <param name="maxWidth">最大宽度</param>
+		/// <param name="templateType">使用的模板类型</param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ExGridDataColumn(SqlColumn column, Boolean canSearch = true, Boolean canSort = true, ExGridDataFilter filter = null, IValueConverter converter = null, double? width = null, double? minWidth = null, double? maxWidth = null, ExTemplateType templateType = ExTemplateType.Default) : this(column.Name, column, column.Title, canSearch, canSort, filter, converter, width, minWidth, maxWidth, templateType)
+		{
+		}
+		/// <summary>
+		/// 列构造函数（列标识取自列数据）
+		/// </summary>
+		/// <param name="column">列数据</param>
+		/// <param name="title">列名称</param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ExGridDataColumn(SqlColumn column, String title, Boolean canSearch = true, Boolean canSort = true, ExGridDataFilter filter = null, IValueConverter converter = null, double? width = null, double? minWidth = null, double? maxWidth = null, ExTemplateType templateType = ExTemplateType.Default) : this(column.Name, column, title, canSearch, canSort, filter, converter, width, minWidth, maxWidth, templateType)
+		{
+		}
+		/// <summary>
+		/// 列构造函数（自定义模板，列标识、列名称取自列数据）
+		/// </summary>
+		/// <param name="column">列数据</param>
+		/// <param name="template">自定义模板</param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ExGridDataColumn(SqlColumn column, DataTemplate template, Boolean canSearch = true, Boolean canSort = true, ExGridDataFilter filter = null, IValueConverter converter = null, double? width = null, double? minWidth = null, double? maxWidth = null) : this(column.Name, column, column.Title, template, canSearch, canSort, filter, converter, width, minWidth, maxWidth)
+		{
+		}
+		/// <summary>
+		/// 列构造函数（自定义模板，列名称取自列数据）
+		/// </summary>
+		/// <param name="columnName">列标识</param>
+		/// <param name="column">列数据</param>
+		/// <param name="template">自定义模板</param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ExGridDataColumn(String columnName, SqlColumn column, DataTemplate template, Boolean canSearch = true, Boolean canSort = true, ExGridDataFilter filter = null, IValueConverter converter = null, double? width = null, double? minWidth = null, double? maxWidth = null) : this(columnName, column, column.Title, template, canSearch, canSort, filter, converter, width, minWidth, maxWidth)
+		{
+		}
+
 		/// <summary>
 		/// 列构造函数
 		/// </summary>

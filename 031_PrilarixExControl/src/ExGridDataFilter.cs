@@ -23,11 +23,18 @@ namespace Prilarix.ExControl
         /// Arguments are stored as given without null checks, and the list is shared rather than
         /// copied, so later changes to it show through.
         /// </summary>
-        public ExGridDataFilter(JwDataGridFilterType aFilterType,List<MEnumFilterItem> aEnumSource ,ExGridDataFilterCustomDelegate aCustomFilterFun ) 
+        public ExGridDataFilter(JwDataGridFilterType aFilterType,List<MEnumFilterItem> aEnumSource = null,ExGridDataFilterCustomDelegate aCustomFilterFun = null) 
         {
             this.FilterType = aFilterType;
             this.EnumSource = aEnumSource;
             this.CustomFilterFun = aCustomFilterFun;
+        }
+
+        /// <summary>
+        /// A filter with no kind named is a text filter (028 PlanControl's columns without a case of their own).
+        /// </summary>
+        public ExGridDataFilter() : this(JwDataGridFilterType.Text)
+        {
         }
 
 

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Prilarix.Control;
 using Prilarix.Data.V3;
@@ -15,6 +16,17 @@ namespace Prilarix.ExControl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ExGridDataSort()
 		{
+		}
+
+		/// <summary>
+		/// 按列排序（排序名取列名，与表格列的 SortMemberPath 相同）
+		/// </summary>
+		/// <param name="aSortColumn">排序字段</param>
+		/// <param name="aSortDirection">排序方向</param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ExGridDataSort(Column aSortColumn, ListSortDirection aSortDirection = ListSortDirection.Ascending) : base(aSortColumn.Name, aSortDirection)
+		{
+			SortColumn = aSortColumn;
 		}
 
 		/// <summary>

@@ -12,6 +12,14 @@ namespace Prilarix.ExControl
 
 		Selection,
 
-		SelectionHighlight
+		SelectionHighlight,
+
+		// The names the clients' screens (ExGridDataColumn calls) give the plain TextBlock template.
+		Text = Default,
+		TextBlock = Default,
+		Txt = Default,
+		文本 = Default,
+		Normal = Default,
+		None = Default
 	}
 }
