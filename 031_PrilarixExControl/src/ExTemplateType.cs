@@ -18,8 +18,16 @@ namespace Prilarix.ExControl
 		Text = Default,
 		TextBlock = Default,
 		Txt = Default,
+		Str = Default,
+		String = Default,
+		Label = Default,
 		文本 = Default,
 		Normal = Default,
-		None = Default
+		Common = Default,
+		None = Default,
+		nothing = Default,
+
+		// A cell shown as a link (the clients' url, operator and batch columns: 028 OcpcControl, 033/036/039 screens).
+		Link = 4
 	}
 }

@@ -23,6 +23,8 @@ namespace Prilarix.ExControl.Templates
                     return SelectionTemplate(aColumnName, aValueConverter);
                 case ExTemplateType.SelectionHighlight:
                     return SelectionHighlightTemplate(aColumnName, aValueConverter);
+                case ExTemplateType.Link:
+                    return LinkTemplate(aColumnName, aValueConverter);
                 default:
                     return DefaultTemplate(aColumnName, aValueConverter);
             }
@@ -50,6 +52,21 @@ namespace Prilarix.ExControl.Templates
             dateTemplate.VisualTree = fTextBlock;
 
             return dateTemplate;
+        }
+
+        /// <summary>
+        /// The plain template drawn as a link: underlined, in the link colour, with a hand cursor.
+        /// </summary>
+        private static DataTemplate LinkTemplate(string c, IValueConverter e)
+        {
+            DataTemplate dataTemplate = DefaultTemplate(c, e);
+            FrameworkElementFactory fTextBlock = dataTemplate.VisualTree;
+
+            fTextBlock.SetValue(TextBlock.ForegroundProperty, System.Windows.Media.Brushes.RoyalBlue);
+            fTextBlock.SetValue(TextBlock.TextDecorationsProperty, TextDecorations.Underline);
+            fTextBlock.SetValue(FrameworkElement.CursorProperty, System.Windows.Input.Cursors.Hand);
+
+            return dataTemplate;
         }
 
         private static DataTemplate SelectionTemplate(string c, IValueConverter e)
