@@ -26,8 +26,16 @@ namespace Prilarix.ExControl
 		Common = Default,
 		None = Default,
 		nothing = Default,
+		NoFormat = Default,
+		ReadOnly = Default,
+		TextBoxReadOnly = Default,
 
 		// A cell shown as a link (the clients' url, operator and batch columns: 028 OcpcControl, 033/036/039 screens).
-		Link = 4
+		Link = 4,
+		Url = Link,
+		URL = Link,
+		HyperLink = Link,
+		TextLink = Link,
+		LinkEnable = Link
 	}
 }
