@@ -12,6 +12,30 @@ namespace Prilarix.ExControl
 
 		Selection,
 
-		SelectionHighlight
+		SelectionHighlight,
+
+		// The names the clients' screens (ExGridDataColumn calls) give the plain TextBlock template.
+		Text = Default,
+		TextBlock = Default,
+		Txt = Default,
+		Str = Default,
+		String = Default,
+		Label = Default,
+		文本 = Default,
+		Normal = Default,
+		Common = Default,
+		None = Default,
+		nothing = Default,
+		NoFormat = Default,
+		ReadOnly = Default,
+		TextBoxReadOnly = Default,
+
+		// A cell shown as a link (the clients' url, operator and batch columns: 028 OcpcControl, 033/036/039 screens).
+		Link = 4,
+		Url = Link,
+		URL = Link,
+		HyperLink = Link,
+		TextLink = Link,
+		LinkEnable = Link
 	}
 }
