@@ -62,6 +62,15 @@ namespace QuaveNor
         YES = 13,
         No = 14,
         // The Baidu editor's BAccount reads its account with DataOperation.Add: an insert (same meaning).
-        Add = Insert
+        Add = Insert,
+        // 013 DownloadMulti reads its account with DataOperation.Search: a query (same meaning).
+        Search = Select,
+        // The download screens' Auth.GetAuth (030 DownloadMulti, 033 DownloadMulti/DownloadSingle, 036 DownloadMulti/
+        // DownloadSingle, 039 DownloadSelector/DownloadPlanSelector): an account download; no member of that meaning, numbered after No.
+        Download = 15,
+        DOWNLOAD = Download,
+        Down = Download,
+        账户下载 = Download,
+        下载写入 = Download
     }
 }

@@ -347,5 +347,55 @@ namespace QuaveNor
         DownReport_SmIdeaSeniorAndroidMultiSupremacy = 300000153,
 
 #endregion
+
+        // The names the clients' download screens key an account download with (013 Download_Single/DownloadMulti/
+        // DownloadWorker, 028 DownloadMulti/DownloadSingle/DownloadWorker and MainManager, 030 DownloadMulti, 033
+        // DownloadSingle/DownloadMulti and MainManager, 036 DownloadSingle/DownloadMulti, 039 DownloadSelector/
+        // DownloadWorker/DownloadPlanSelector): the account download.
+        Account = DownLoadAccount,
+        AccountDown = DownLoadAccount,
+        DownAccount = DownLoadAccount,
+        DownloadAccount = DownLoadAccount,
+        账户下载 = DownLoadAccount,
+        Download = DownLoadAccount,
+        DownLoad = DownLoadAccount,
+        DownloadData = DownLoadAccount,
+        UpdateData = DownLoadAccount,
+        // The names the material screens key an image download with (013 ImageControl/FeedTasks/ClientHelpers,
+        // 033 ImageControl/LogoControl/OperationHelper, 036 ClientHelper, 039 ImageControl/TaskDialogHelper,
+        // 065 CommonHelper): the image download.
+        Image = DownMaterial_Image,
+        DownImage = DownMaterial_Image,
+        DownMaterialImage = DownMaterial_Image,
+        material_image = DownMaterial_Image,
+        HuichuanMaterialImageDown = DownMaterial_Image,
+        GetAd_Imagelist_Image_Down = DownMaterial_Image,
+        下载头条图片 = DownMaterial_Image,
+        MaterialPicture = DownMaterial_Image,
+        ImageDownloadGroup = DownMaterial_Image,
+        AccDownFile = DownMaterial_Image,
+        // The same for a video download (013 VideoControl/FeedTasks/ClientHelpers, 033 VideoControl/
+        // OperationHelper, 036 VideoControl/ClientHelper, 039 VideoControl/TaskDialogHelper, 065 VideoControl/
+        // CommonHelper): the video download.
+        Material = DownMaterial_Video,
+        DownVideo = DownMaterial_Video,
+        DownMaterialVideo = DownMaterial_Video,
+        material_video = DownMaterial_Video,
+        HuichuanMaterialVideoDown = DownMaterial_Video,
+        GetAd_Imagelist_Video_Down = DownMaterial_Video,
+        下载头条视频 = DownMaterial_Video,
+        VideoDownloadUseUrl = DownMaterial_Video,
+        Material_Video_DownloadAccCodeToZip = DownMaterial_Video,
+        虎川素材视频共享全部Key = DownMaterial_Video,
+        // 013 ConvControl (and 033 DownloadWorker as MaterialDownload): a material download of no kind named.
+        DownMaterial = 300001006,
+        MaterialDownload = DownMaterial,
+        // 033 ConvControl: its conversion-tracking downloads.
+        Conv = 300001007,
+        // 036 ImageControl combines these four in its key.
+        Login = 300001008,
+        Publish = 300001009,
+        Set = 300001010,
+        Action = 300001011,
     }
 }

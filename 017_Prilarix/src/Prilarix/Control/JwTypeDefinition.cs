@@ -159,6 +159,23 @@ namespace Prilarix.Control {
 		Cover,
 		Push,
 		Press,
+		// 065 MainControl CoverParent, 028 MainControl Overlap: the drawer covers its parent (Cover).
+		CoverParent = Cover,
+		Overlap = Cover,
+		// 013 MainControl.
+		Slide = 3,
+		// 013 AddGroup.
+		DialogShow = 4,
+		// 033 SmartCreateDrawer.
+		Icon = 5,
+		// 065 SmartAddDrawer.
+		Disabled = 6,
+		// 030 MainControl.
+		CloseOnMouseLeave = 7,
+		// 036 MainControl.
+		兼容 = 8,
+		// 039 MainControl.
+		UseAnimation = 9,
 	}
 
 	public enum JwGroupBoxItemType {
