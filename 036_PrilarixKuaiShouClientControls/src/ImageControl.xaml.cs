@@ -13,6 +13,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

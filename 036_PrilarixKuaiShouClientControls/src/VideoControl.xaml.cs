@@ -14,6 +14,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

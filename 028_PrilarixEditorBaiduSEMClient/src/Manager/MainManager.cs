@@ -9,6 +9,8 @@ using Prilarix.Data.V3.SEM;
 using System.Windows.Controls.Primitives;
 using System.Windows;
 using Prilarix.Editor.BaiduSEM.Client;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Manager
 {

@@ -20,6 +20,8 @@ using System.Windows.Data;
 namespace Prilarix.QianChuan.Client.Controls
 {
     using Prilarix.QianChuan.Client.Controls.Models;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
     /// <summary>
     /// 下载账户和推广计划选择器
     /// </summary>

@@ -17,6 +17,8 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using System.Linq;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
+// The task list the download screens hand their progresses to (AddTask, OpenHistoryTasks), not the Data.V3 table of that name.
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 namespace Prilarix.QianChuan.Client.Controls
 {
     /// <summary>

@@ -16,6 +16,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Threading;
+// The task list the download screens hand their progresses to (AddTask, OpenHistoryTasks), not the Data.V3 table of that name.
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Download
 {

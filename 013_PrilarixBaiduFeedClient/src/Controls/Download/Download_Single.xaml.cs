@@ -18,6 +18,10 @@ using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
+// The task list the download screens hand their progresses to (AddTask, OpenHistoryTasks), not the Data.V3 table of that name.
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Download;
 

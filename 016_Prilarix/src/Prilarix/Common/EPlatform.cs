@@ -166,5 +166,31 @@ namespace Prilarix.Common
     [AttachBinderData("巨量千川")] 抖音 = QianChuan,
     // 030 AuthHelper (the Sogou SEM editor's request header) names the Sogou search platform so.
     [AttachBinderData("搜狗搜索")] 搜狗SEM = Sogou,
+    // The platforms the clients key their progresses under (SDKTools.GetProgressKey), each the platform its name
+    // says: 030 DownloadMulti SogouSEM, 013 ClientHelpers baidufeed, 039 巨量千川/媒体账号_巨量千川 (the QianChuan media
+    // account), 033 VideoControl 虎川 and MainManager Huozhishou (its account-pool check finds the HuiChuan downloads
+    // by it).
+    [AttachBinderData("搜狗搜索")] SogouSEM = Sogou,
+    [AttachBinderData("百度信息流")] baidufeed = BaiduFeed,
+    [AttachBinderData("巨量千川")] 巨量千川 = QianChuan,
+    [AttachBinderData("巨量千川")] 媒体账号_巨量千川 = QianChuan,
+    [AttachBinderData("超级汇川")] 虎川 = HuiChuan,
+    [AttachBinderData("超级汇川")] Huozhishou = HuiChuan,
+    // Progress-key areas with no platform of their meaning, numbered after the largest value (NotLimit 999):
+    // 033 LogoControl Session, 039 VideoControl Material, 036 ImageControl Android, 013 ConvControl WuJiFeedOcpcMaterial.
+    Session = 1000,
+    Material = 1001,
+    Android = 1002,
+    WuJiFeedOcpcMaterial = 1003,
+    // 013 ConvControl authenticates its conversion upload under it: numbered after WuJiFeedOcpcMaterial.
+    WuJiFeed = 1004,
+    // The download screens' names for no platform (013 Download_Single Unknown, 028 DownloadSingle Unknow, 033
+    // DownloadMulti EMPTY, 036 DownloadMulti 无, 039 DownloadSelector 未知): None; and for the 全部 filter (036 DownloadSingle AD): NotLimit.
+    [AttachBinderData("无")] Unknown = None,
+    [AttachBinderData("无")] Unknow = None,
+    [AttachBinderData("无")] EMPTY = None,
+    [AttachBinderData("无")] 无 = None,
+    [AttachBinderData("无")] 未知 = None,
+    [AttachBinderData("无限制")] AD = NotLimit,
   }
 }

@@ -72,5 +72,36 @@ namespace Prilarix.Common
     Progressing = Progress,
     等待处理 = None,
     运行中 = Progress,
+    // Names the clients' download and upload screens use (013 Download_Single/DownloadMulti, 012, 028 DownloadSingle/
+    // DownloadMulti/DownloadWorker/DownloadDetailItem/UploadDetailItem/MainManager, 030, 033 DownloadSingle/DownloadMulti/
+    // DownloadWorker/DownloadDetail, 036 DownloadSingle, 039 DownloadWorker), each the state its name says:
+    // not started yet,
+    Wait = None,
+    Waiting = None,
+    Waitting = None,
+    NoState = None,
+    PENDING = None,
+    Prepare = None,
+    UnStart = None,
+    // running,
+    Running = Progress,
+    Run = Progress,
+    ING = Progress,
+    Doing = Progress,
+    DownIng = Progress,
+    Download = Progress,
+    Process = Progress,
+    Busy = Progress,
+    普通正在运行 = Progress,
+    项目繁忙中 = Progress,
+    // finished, stopped, cancelled.
+    COMPLETED = Success,
+    Completing = Success,
+    Finsh = Success,
+    Stop = Pause,
+    Stopped = Pause,
+    取消 = Cancel,
+    // 028 DownloadMulti: no state of that meaning, numbered after Warning.
+    Ineffective = 9,
   }
 }

@@ -12,6 +12,8 @@ using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Model;
 using SearchModel = Prilarix.Editor.SogouSEM.Model.SearchModel;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 {

@@ -21,6 +21,8 @@ using SearchModel = Prilarix.Editor.SogouSEM.Model.SearchModel;
 // The plan download row: the editors share one, in 027 (ID, AccId, Platform, AccName, PlanName, the status texts).
 using DownloadViewModelEx = Prilarix.Editor.BaiduSEM.Model.DownloadViewModelEx;
 using Prilarix.Data.V3.SEM;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Download
 {

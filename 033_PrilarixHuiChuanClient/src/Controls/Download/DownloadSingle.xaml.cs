@@ -20,6 +20,10 @@ using QuaveNor.Feed.Lanmenia;
 using System.Threading;
 using log4net;
 using QuaveNor.Feed.Lanmenia.Model;
+// The task list the download screens hand their progresses to (AddTask, OpenHistoryTasks), not the Data.V3 table of that name.
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Download
 {

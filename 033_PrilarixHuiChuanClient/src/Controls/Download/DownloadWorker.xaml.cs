@@ -8,6 +8,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
 
 
 

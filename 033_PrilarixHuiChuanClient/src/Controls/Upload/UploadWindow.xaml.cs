@@ -16,6 +16,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
+// The task list the download screens hand their progresses to (AddTask, OpenHistoryTasks), not the Data.V3 table of that name.
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 
 namespace Prilarix.HuiChuan.Client.Controls.Upload
 {

@@ -17,6 +17,8 @@ using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Model;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls.Material.Video
 {

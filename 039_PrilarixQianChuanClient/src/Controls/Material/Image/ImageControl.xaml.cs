@@ -15,6 +15,8 @@ using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
 using Prilarix.Common;
 using Prilarix.Control;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.QianChuan.Client.Controls.Material.Image
 {
