@@ -18,6 +18,10 @@ namespace Prilarix.HuiChuan.Model
         /// </summary>
         public Int64 AccountId { get; set; }
 
+        // The screens (033) and the Bll (032) read and write Platform/AccountId under these names.
+        public Int32 plat { get => Platform; set => Platform = value; }
+        public Int64 accId { get => AccountId; set => AccountId = value; }
+
         /// <summary>
         /// 账户的第一层级的ID
         /// </summary>
