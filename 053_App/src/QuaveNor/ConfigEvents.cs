@@ -74,6 +74,27 @@ namespace QuaveNor {
 		public static Func<Auth, QuaveNor.Model.ConvPlanCityReport[], int> ConvPlanCity;
 		public static Func<Auth, QuaveNor.Model.ConvCustomPlanCityReport[], int> ConvCustomPlanCity;
 		public static Func<Auth, QuaveNor.Model.LandingPagePlanCityReport[], int> LandingPagePlanCity;
+		// The data-link account/plan hour and city rows' savers, beside the nine above.
+		public static Func<Auth, QuaveNor.Model.DatalinkAccountHourReport[], int> DatalinkAccountHour;
+		public static Func<Auth, QuaveNor.Model.DatalinkPlanHourReport[], int> DatalinkPlanHour;
+		public static Func<Auth, QuaveNor.Model.DatalinkAccountCityReport[], int> DatalinkAccountCity;
+		public static Func<Auth, QuaveNor.Model.DatalinkPlanCityReport[], int> DatalinkPlanCity;
+
+		// The savers as events, the form the data stores (014 SEM and 021 Huichuan DataManager) hook them
+		// by: each handler is added to (or taken from) the saver of the same name.
+		public static event Func<Auth, QuaveNor.Model.ConvReport[], int> ConvEvent { add { Conv += value; } remove { Conv -= value; } }
+		public static event Func<Auth, QuaveNor.Model.ConvCustomReport[], int> ConvCustomEvent { add { ConvCustom += value; } remove { ConvCustom -= value; } }
+		public static event Func<Auth, QuaveNor.Model.LandingPageReport[], int> LandingPageEvent { add { LandingPage += value; } remove { LandingPage -= value; } }
+		public static event Func<Auth, QuaveNor.Model.ConvPlanHourReport[], int> ConvPlanHourEvent { add { ConvPlanHour += value; } remove { ConvPlanHour -= value; } }
+		public static event Func<Auth, QuaveNor.Model.ConvCustomPlanHourReport[], int> ConvCustomPlanHourEvent { add { ConvCustomPlanHour += value; } remove { ConvCustomPlanHour -= value; } }
+		public static event Func<Auth, QuaveNor.Model.LandingPagePlanHourReport[], int> LandingPagePlanHourEvent { add { LandingPagePlanHour += value; } remove { LandingPagePlanHour -= value; } }
+		public static event Func<Auth, QuaveNor.Model.ConvPlanCityReport[], int> ConvPlanCityEvent { add { ConvPlanCity += value; } remove { ConvPlanCity -= value; } }
+		public static event Func<Auth, QuaveNor.Model.ConvCustomPlanCityReport[], int> ConvCustomPlanCityEvent { add { ConvCustomPlanCity += value; } remove { ConvCustomPlanCity -= value; } }
+		public static event Func<Auth, QuaveNor.Model.LandingPagePlanCityReport[], int> LandingPagePlanCityEvent { add { LandingPagePlanCity += value; } remove { LandingPagePlanCity -= value; } }
+		public static event Func<Auth, QuaveNor.Model.DatalinkAccountHourReport[], int> DatalinkAccountHourEvent { add { DatalinkAccountHour += value; } remove { DatalinkAccountHour -= value; } }
+		public static event Func<Auth, QuaveNor.Model.DatalinkPlanHourReport[], int> DatalinkPlanHourEvent { add { DatalinkPlanHour += value; } remove { DatalinkPlanHour -= value; } }
+		public static event Func<Auth, QuaveNor.Model.DatalinkAccountCityReport[], int> DatalinkAccountCityEvent { add { DatalinkAccountCity += value; } remove { DatalinkAccountCity -= value; } }
+		public static event Func<Auth, QuaveNor.Model.DatalinkPlanCityReport[], int> DatalinkPlanCityEvent { add { DatalinkPlanCity += value; } remove { DatalinkPlanCity -= value; } }
 
 		/// <summary>
 		/// The full login of a platform account (061 Ellanix.Auth.Login): the client's login handler signs the
