@@ -4,6 +4,8 @@ using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Model;
 using Material = QuaveNor.Feed.Lanmenia.Material;
 using Report = QuaveNor.Feed.Lanmenia.Report;
+// The SDK's event holders are named through this alias: Prilarix.Data.V3.Huichuan has tables of the same names.
+using Lanmenia = QuaveNor.Feed.Lanmenia;
 namespace Prilarix.Data.V3.Huichuan
 {
 public class DataManager
@@ -33,37 +35,37 @@ ConfigEvents.ConvPlanCityEvent += Methods.ConvGroupCityReportEvent;
 ConfigEvents.ConvCustomPlanCityEvent += Methods.ConvCustomGroupCityReportEvent;
 ConfigEvents.LandingPagePlanCityEvent += Methods.LandingPageGroupCityReportEvent;
 
-Account.InfoEvent += Methods.InfoEvent;
-Account.EditEvent += Methods.EditEvent;
-Account.GetCcidUserEvent += Methods.GetCcidUserEvent;
+Lanmenia.Account.InfoEvent += Methods.InfoEvent;
+Lanmenia.Account.EditEvent += Methods.EditEvent;
+Lanmenia.Account.GetCcidUserEvent += Methods.GetCcidUserEvent;
 
 // List and Edit for plans, groups, creatives, keywords and components all share the ListEvent and
 // EditEvent handlers. Those handlers must accept every entity's payload, so a change to one
 // affects all of them.
-Plan.ListEvent += Methods.ListEvent;
-Plan.EditEvent += Methods.EditEvent;
-Plan.DeleteEvent += Methods.DeletePlanEvent;
-Plan.DicTargetingEvent += Methods.DicTargetingEvent;
-Plan.DeleteEditEvent += Methods.DeletePlanEditEvent;
+Lanmenia.Plan.ListEvent += Methods.ListEvent;
+Lanmenia.Plan.EditEvent += Methods.EditEvent;
+Lanmenia.Plan.DeleteEvent += Methods.DeletePlanEvent;
+Lanmenia.Plan.DicTargetingEvent += Methods.DicTargetingEvent;
+Lanmenia.Plan.DeleteEditEvent += Methods.DeletePlanEditEvent;
 
-Group.ListEvent += Methods.ListEvent;
-Group.EditEvent += Methods.EditEvent;
-Group.DeleteEvent += Methods.DeleteGroupEvent;
-Group.DeleteEditEvent += Methods.DeleteGroupEditEvent;
+Lanmenia.Group.ListEvent += Methods.ListEvent;
+Lanmenia.Group.EditEvent += Methods.EditEvent;
+Lanmenia.Group.DeleteEvent += Methods.DeleteGroupEvent;
+Lanmenia.Group.DeleteEditEvent += Methods.DeleteGroupEditEvent;
 
-Idea.ListEvent += Methods.ListEvent;
-Idea.EditEvent += Methods.EditEvent;
-Idea.DeleteEvent += Methods.DeleteIdeaEvent;
-Idea.DeleteEditEvent += Methods.DeleteIdeaEditEvent;
-Idea.ListProcedualEvent += Methods.ListProcedualEvent;
-Idea.EditProcedualEvent += Methods.EditProcedualEvent;
-Idea.DeleteProcedualEvent += Methods.DeleteProcedualEvent;
-Idea.DeleteProcedualEditEvent += Methods.DeleteProcedualEditEvent;
+Lanmenia.Idea.ListEvent += Methods.ListEvent;
+Lanmenia.Idea.EditEvent += Methods.EditEvent;
+Lanmenia.Idea.DeleteEvent += Methods.DeleteIdeaEvent;
+Lanmenia.Idea.DeleteEditEvent += Methods.DeleteIdeaEditEvent;
+Lanmenia.Idea.ListProcedualEvent += Methods.ListProcedualEvent;
+Lanmenia.Idea.EditProcedualEvent += Methods.EditProcedualEvent;
+Lanmenia.Idea.DeleteProcedualEvent += Methods.DeleteProcedualEvent;
+Lanmenia.Idea.DeleteProcedualEditEvent += Methods.DeleteProcedualEditEvent;
 
-Keyword.ListEvent += Methods.ListEvent;
-Keyword.EditEvent += Methods.EditEvent;
-Keyword.DeleteEvent += Methods.DeleteKeywordEvent;
-Keyword.DeleteEditEvent += Methods.DeleteKeywordEditEvent;
+Lanmenia.Keyword.ListEvent += Methods.ListEvent;
+Lanmenia.Keyword.EditEvent += Methods.EditEvent;
+Lanmenia.Keyword.DeleteEvent += Methods.DeleteKeywordEvent;
+Lanmenia.Keyword.DeleteEditEvent += Methods.DeleteKeywordEditEvent;
 
 Component.ListEvent += Methods.ListEvent;
 Component.EditEvent += Methods.EditEvent;
@@ -72,13 +74,13 @@ Component.DeleteEditEvent += Methods.DeleteComponentEditEvent;
 
 // These handlers cover the download flow, one per entity type. Adding a downloadable entity type
 // means adding its handler here as well.
-Download.InsertSelectGroupEditEvent += Methods.InsertSelectGroupEditEvent;
-Download.InsertSelectKeywordEditEvent += Methods.InsertSelectKeywordEditEvent;
-Download.InsertSelectIdeaEditEvent += Methods.InsertSelectIdeaEditEvent;
-Download.InsertSelectPlanEditEvent += Methods.InsertSelectPlanEditEvent;
-Download.InsertSelectComponentEditEvent += Methods.InsertSelectComponentEditEvent;
-Download.DeleteTagEvent += Methods.Download_DeleteTagEvent;
-Download.InsertSelectProcedualIdeaEditEvent += Methods.InsertSelectProcedualIdeaEditEvent;
+Lanmenia.Download.InsertSelectGroupEditEvent += Methods.InsertSelectGroupEditEvent;
+Lanmenia.Download.InsertSelectKeywordEditEvent += Methods.InsertSelectKeywordEditEvent;
+Lanmenia.Download.InsertSelectIdeaEditEvent += Methods.InsertSelectIdeaEditEvent;
+Lanmenia.Download.InsertSelectPlanEditEvent += Methods.InsertSelectPlanEditEvent;
+Lanmenia.Download.InsertSelectComponentEditEvent += Methods.InsertSelectComponentEditEvent;
+Lanmenia.Download.DeleteTagEvent += Methods.Download_DeleteTagEvent;
+Lanmenia.Download.InsertSelectProcedualIdeaEditEvent += Methods.InsertSelectProcedualIdeaEditEvent;
 
 // Conversion and audience data have list and delete handlers only; no edit event is subscribed for
 // them.
@@ -86,9 +88,9 @@ AdConvert.ListEvent += Methods.ListEvent;
 AdConvert.DeleteEvent += Methods.DeleteAdConvertEvent;
 AdConvert.ListSdkEvent += Methods.ListSdkEvent;
 
-Audience.ListEvent += Methods.ListEvent;
-Audience.DeleteEvent += Methods.DeleteAudienceEvent;
-Audience.GetTargetingRelationEvent += Methods.GetTargetingRelationEvent;
+Lanmenia.Audience.ListEvent += Methods.ListEvent;
+Lanmenia.Audience.DeleteEvent += Methods.DeleteAudienceEvent;
+Lanmenia.Audience.GetTargetingRelationEvent += Methods.GetTargetingRelationEvent;
 
 // Every material list event, including the MD5 and deleted-image lists, goes to the shared
 // ListEvent handler. Each material type keeps its own delete handler.

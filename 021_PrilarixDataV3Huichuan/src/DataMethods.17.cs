@@ -71,7 +71,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// </summary>
         /// <param name="datas">SDK数据</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int ListSdkEvent(Auth auth, SdkInfo[] datas)
+        public int ListSdkEvent(Auth auth, params QuaveNor.Feed.Lanmenia.Model.SdkInfo[] datas)
         {
             // All SDK rows go into one batch insert.
             var pas = new List<Parameters>();
@@ -83,7 +83,7 @@ namespace Prilarix.Data.V3.Huichuan
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ParameterArray CreateSdkInfo(SdkInfo item)
+        private ParameterArray CreateSdkInfo(QuaveNor.Feed.Lanmenia.Model.SdkInfo item)
         {
             var item1 = new ParameterArray()
             {

@@ -1,0 +1,17 @@
+// The data store's hooks on the built Download (058): the events 021's DataManager subscribes to, in the form
+// of the left-out 009 twin (Download.4.cs). Static, so a subscription applies to every Download instance.
+using System;
+
+namespace QuaveNor.Feed.Lanmenia
+{
+    public partial class Download
+    {
+        public static event DataRoutedEventHandler<long> InsertSelectGroupEditEvent;
+        public static event DataRoutedEventHandler<long> InsertSelectIdeaEditEvent;
+        public static event DataRoutedEventHandler<long> InsertSelectKeywordEditEvent;
+        public static event DataRoutedEventHandler<long> InsertSelectPlanEditEvent;
+        public static event DataRoutedEventHandler<long> InsertSelectComponentEditEvent;
+        public static event Func<Auth, long[], bool, int> DeleteTagEvent;
+        public static event DataRoutedEventHandler<long> InsertSelectProcedualIdeaEditEvent;
+    }
+}
