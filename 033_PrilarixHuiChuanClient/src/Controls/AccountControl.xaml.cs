@@ -841,7 +841,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             MEditPriceItem itemPrice = tModulePriceEdit.Result.Data;
 
-            IResult iResult = ControlHelper.RunBatch<long>(BuildSelectedIndexList, (item) =>
+            IResult iResult = Helpers.OperationHelper.RunSelectedTask<long>(BuildSelectedIndexList, (item) =>
              {
                  Prilarix.Common.Progress sp = new Prilarix.Common.Progress
                  {

@@ -36,7 +36,10 @@ namespace QuaveNor
         数据发布 = Upload,
 
         // Account data downloads: the HuiChuan client's MainControl.RefreshTreeAfterTask skips them.
-        Download = 5
+        Download = 5,
+
+        // A finished upload asking for its account's data to be refreshed: 033 UploadWindow.UploadComplate.
+        刷新数据 = 6
 
     }
 }
