@@ -1,7 +1,8 @@
 // The main window of the HuiChuan client, which came without one: the plainest window its callers imply
 // (App's StartupUri, MainWindow.CdnServer in UploadManager, MainWindow.logger in ControlHelper), in the
-// form of the other clients' (036): it starts the data module and the data managers as TestWindow does,
-// then shows MainControl.
+// form of the other clients' (036): it starts the data module, then shows MainControl, whose startup queue
+// initialises the data managers and login (MainControl.InitDataAndLogin; a second Init would hook every
+// data handler twice).
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -34,7 +35,6 @@ namespace Prilarix.HuiChuan.Client
                 base.Close();
                 return;
             }
-            InitDataManagers();
             this.ContentControl_Main.Content = new MainControl();
             base.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             base.Width = 1404.0;
@@ -59,13 +59,6 @@ namespace Prilarix.HuiChuan.Client
                 logger.Error("启动数据模块出错!", ex);
                 return false;
             }
-        }
-
-        private static void InitDataManagers()
-        {
-            Prilarix.Data.V3.Huichuan.DataManager.Init();
-            Prilarix.Data.V3.Ellanix.DataManager.Init();
-            Prilarix.Login.V3.Login.Init();
         }
     }
 }

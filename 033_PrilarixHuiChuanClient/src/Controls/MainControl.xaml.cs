@@ -32,6 +32,7 @@ using System.Windows.Threading;
 using AuthFailManager = Prilarix.ExControl.AuthFailManager;
 using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 using LogManager = Prilarix.HuiChuan.Client.Log;
+using VieInit = Prilarix.HuiChuan.Client.Manager.VieInit;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -272,16 +273,16 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         private void RunStartupTasks()
         {
-            // The startup queue runs in this order: data stores and login first, then environment,
-            // settings and accounts, then the tree that needs the accounts, then tasks, and last
-            // the trial check.
-            StartupQueue.Enqueue(state => MainControl.InitDataAndLogin(), new object[0]);
-            StartupQueue.PrepareEnvironment();
-            StartupQueue.LoadSettings();
-            StartupQueue.LoadAccounts();
-            StartupQueue.Enqueue(new Action<object>(this.Control_LeftGuide.LoadTree), new object[0]);
-            StartupQueue.LoadTasks();
-            StartupQueue.Enqueue(new Action<object>(this.CheckTrialPermission), new object[0]);
+            // The startup queue (VieInit's FIFO queue) runs in this order: data stores and login first,
+            // then the about data, the account permissions and the accounts, then the tree that needs
+            // the accounts, then the data permissions, and last the trial check.
+            VieInit.AddFIFOTask(state => MainControl.InitDataAndLogin(), new object[0]);
+            VieInit.AboutInit();
+            VieInit.PermissionInit();
+            VieInit.AccountInit();
+            VieInit.AddFIFOTask(new Action<object>(this.Control_LeftGuide.LoadTree), new object[0]);
+            VieInit.DataPermissionInit();
+            VieInit.AddFIFOTask(new Action<object>(this.CheckTrialPermission), new object[0]);
         }
 
         private static void InitDataAndLogin()

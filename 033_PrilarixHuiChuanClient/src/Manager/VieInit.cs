@@ -1,5 +1,8 @@
 using Prilarix.Common;
 using Prilarix.HuiChuan.Bll;
+using Prilarix.LanmeNia;
+// The permission models and the plan allow-list (Per.*) stand in QuaveNor.Ellanix.PermissionService.
+using Per = QuaveNor.Ellanix.PermissionService;
 using QuaveNor.Ellanix;
 using System;
 using System.Collections.Generic;
