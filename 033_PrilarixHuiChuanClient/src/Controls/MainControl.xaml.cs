@@ -32,6 +32,7 @@ using System.Windows.Threading;
 using AuthFailManager = Prilarix.ExControl.AuthFailManager;
 using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 using LogManager = Prilarix.HuiChuan.Client.Log;
+using VieInit = Prilarix.HuiChuan.Client.Manager.VieInit;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -272,16 +273,16 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         private void RunStartupTasks()
         {
-            // The startup queue runs in this order: data stores and login first, then environment,
-            // settings and accounts, then the tree that needs the accounts, then tasks, and last
-            // the trial check.
-            StartupQueue.Enqueue(state => MainControl.InitDataAndLogin(), new object[0]);
-            StartupQueue.PrepareEnvironment();
-            StartupQueue.LoadSettings();
-            StartupQueue.LoadAccounts();
-            StartupQueue.Enqueue(new Action<object>(this.Control_LeftGuide.LoadTree), new object[0]);
-            StartupQueue.LoadTasks();
-            StartupQueue.Enqueue(new Action<object>(this.CheckTrialPermission), new object[0]);
+            // The startup queue (VieInit's FIFO queue) runs in this order: data stores and login first,
+            // then the about data, the account permissions and the accounts, then the tree that needs
+            // the accounts, then the data permissions, and last the trial check.
+            VieInit.AddFIFOTask(state => MainControl.InitDataAndLogin(), new object[0]);
+            VieInit.AboutInit();
+            VieInit.PermissionInit();
+            VieInit.AccountInit();
+            VieInit.AddFIFOTask(new Action<object>(this.Control_LeftGuide.LoadTree), new object[0]);
+            VieInit.DataPermissionInit();
+            VieInit.AddFIFOTask(new Action<object>(this.CheckTrialPermission), new object[0]);
         }
 
         private static void InitDataAndLogin()
@@ -1172,66 +1173,66 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 this.Control_Account.RefreshColumns();
-                this.Control_Plan.RefreshColumns();
-                this.Control_Group.RefreshColumns();
+                this.Control_Plan.InitGridColumns();
+                this.Control_Group.ReloadColumn();
                 this.Control_Idea.RefreshColumns();
-                this.ReControl_Idea.RefreshColumns();
-                this.Control_SEMIdea.RefreshColumns();
+                this.ReControl_Idea.FreshColumn();
+                this.Control_SEMIdea.ResetColumns();
                 this.Control_Keyword.RefreshColumns();
                 this.Control_ReportBase.RefreshColumns();
                 this.Control_ReportSearchWord.RefreshColumns();
                 this.Control_ReportRegion.RefreshColumns();
-                this.Control_SEMHunter.RefreshColumns();
-                this.Control_SEMTagAbstract.RefreshColumns();
+                this.Control_SEMHunter.ResetGridColoumn();
+                this.Control_SEMTagAbstract.ResetGridColumn();
                 this.Control_SEMSubChain.RefreshColumns();
-                this.Control_SEMAndroidDetail.RefreshColumns();
-                this.Control_SEMSeniorAndroid.RefreshColumns();
-                this.Control_SEMSeniorImgLink.RefreshColumns();
-                this.Control_SEMSeniorGoldenzone.RefreshColumns();
-                this.Control_SEMSeniorIosApp.RefreshColumns();
-                this.Control_SEMSeniorLabeltext.RefreshColumns();
-                this.Control_SEMSeniorPopularBooth.RefreshColumns();
-                this.Control_SEMSeniorPTMixed.RefreshColumns();
-                this.Control_SEMSeniorNebuaBanner.RefreshColumns();
-                this.Control_SEMSeniorWindow.RefreshColumns();
-                this.Control_SEMSeniorSupreme.RefreshColumns();
-                this.Control_SEMSeniorCard.RefreshColumns();
-                this.Control_SEMSeniorArticleDetails.RefreshColumns();
-                this.Control_SEMSeniorHotspot.RefreshColumns();
-                this.Control_SEMSeniorServerBook.RefreshColumns();
-                this.Control_SEMSeniorCardSubChain.RefreshColumns();
-                this.Control_SEMSeniorIndustrySenior.RefreshColumns();
-                this.Control_SEMSeniorProductDetails.RefreshColumns();
-                this.Control_SEMSeniorPanorama.RefreshColumns();
-                this.Control_SEMSeniorGoodsHologram.RefreshColumns();
-                this.Control_SEMSeniorAtlas.RefreshColumns();
-                this.Control_SEMSeniorTitleAtlas.RefreshColumns();
-                this.Control_SEMSeniorNavigationSupreme.RefreshColumns();
-                this.Control_SEMSeniorIosDetail.RefreshColumns();
-                this.Control_ComponentStructDescription.RefreshColumns();
-                this.Control_ComponentLongChain.RefreshColumns();
-                this.Control_ComponentShortChain.RefreshColumns();
-                this.Control_ComponentShortLabelChain.RefreshColumns();
-                this.Control_ComponentHotGuide.RefreshColumns();
-                this.Control_ComponentLongLabelChain.RefreshColumns();
-                this.Control_ComponentAndroidApp.RefreshColumns();
-                this.Control_ComponentAndroidAppDetail.RefreshColumns();
-                this.Control_ComponentIosApp.RefreshColumns();
-                this.Control_ComponentIosAppDetail.RefreshColumns();
-                this.Control_ComponentPhone.RefreshColumns();
-                this.Control_ComponentForm.RefreshColumns();
-                this.Control_ComponentLongText.RefreshColumns();
+                this.Control_SEMAndroidDetail.ResetColumn();
+                this.Control_SEMSeniorAndroid.ResetColumns();
+                this.Control_SEMSeniorImgLink.ResetGridColumn();
+                this.Control_SEMSeniorGoldenzone.DataRefresh();
+                this.Control_SEMSeniorIosApp.ResetGridColumn();
+                this.Control_SEMSeniorLabeltext.ResetColumns();
+                this.Control_SEMSeniorPopularBooth.ReSetGridColumn();
+                this.Control_SEMSeniorPTMixed.ResetColumns();
+                this.Control_SEMSeniorNebuaBanner.ResetColumns();
+                this.Control_SEMSeniorWindow.ResetColumns();
+                this.Control_SEMSeniorSupreme.Refresh();
+                this.Control_SEMSeniorCard.ResetColumn();
+                this.Control_SEMSeniorArticleDetails.ResetGridColumns();
+                this.Control_SEMSeniorHotspot.ResetColumn();
+                this.Control_SEMSeniorServerBook.ResetColoumn();
+                this.Control_SEMSeniorCardSubChain.Fresh();
+                this.Control_SEMSeniorIndustrySenior.ResetGridColumn();
+                this.Control_SEMSeniorProductDetails.DataGrid_ResetColumn();
+                this.Control_SEMSeniorPanorama.ResetColumn();
+                this.Control_SEMSeniorGoodsHologram.ResetGridColumn();
+                this.Control_SEMSeniorAtlas.ResetDataGridColumn();
+                this.Control_SEMSeniorTitleAtlas.ResetGridColumn();
+                this.Control_SEMSeniorNavigationSupreme.ResetGridColumn();
+                this.Control_SEMSeniorIosDetail.InitGridColoumnExport();
+                this.Control_ComponentStructDescription.GridResetColumn();
+                this.Control_ComponentLongChain.FirstIni();
+                this.Control_ComponentShortChain.ResetGridColumn();
+                this.Control_ComponentShortLabelChain.RefreshAdvSearch();
+                this.Control_ComponentHotGuide.RefreshGridColoumn();
+                this.Control_ComponentLongLabelChain.UpdateComponentTitelUc();
+                this.Control_ComponentAndroidApp.EditorColumnSort();
+                this.Control_ComponentAndroidAppDetail.ResetColumns();
+                this.Control_ComponentIosApp.ReloadGrid();
+                this.Control_ComponentIosAppDetail.ResetColumns();
+                this.Control_ComponentPhone.ResetColumns();
+                this.Control_ComponentForm.RefreshColumn();
+                this.Control_ComponentLongText.resetColumn();
                 this.Control_ComponentShortText.RefreshColumns();
-                this.Control_ComponentGoodsCardControl.RefreshColumns();
-                this.Control_ComponentGoodsContentDetailsControl.RefreshColumns();
-                this.Control_ComponentGoodsHologramControl.RefreshColumns();
-                this.Control_ComponentGoodsWindowControl.RefreshColumns();
-                this.Control_ComponentServiceBookingControl.RefreshColumns();
-                this.Control_ComponentHighlights.RefreshColumns();
-                this.Control_ComponentSearcheThreePic.RefreshColumns();
-                this.Control_ComponentSearchBigPic.RefreshColumns();
-                this.Control_ComponentSinglePic.RefreshColumns();
-                this.Control_SEMSeniorIosDetail.RefreshColumns();
+                this.Control_ComponentGoodsCardControl.ResetJwDGTitles();
+                this.Control_ComponentGoodsContentDetailsControl.ResetGridColumns();
+                this.Control_ComponentGoodsHologramControl.ReSetGridColumns();
+                this.Control_ComponentGoodsWindowControl.ReSetDataGrid();
+                this.Control_ComponentServiceBookingControl.ResetColumns();
+                this.Control_ComponentHighlights.ResetGridColumn();
+                this.Control_ComponentSearcheThreePic.RefreshColumn();
+                this.Control_ComponentSearchBigPic.ResetColoumnEvent();
+                this.Control_ComponentSinglePic.SetDataChangeTableColumns();
+                this.Control_SEMSeniorIosDetail.InitGridColoumnExport();
             }
             catch (Exception ex)
             {
