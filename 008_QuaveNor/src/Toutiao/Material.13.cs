@@ -13,7 +13,7 @@ namespace QuaveNor.Toutiao
             // ConvertId, ActionTrackUrl and the video URLs pass through unchanged, null included;
             // only TrackUrl is converted with ToString. VideoPlayEffectiveTrackUrl is copied
             // directly. The advertiser id always comes from auth, not from ddata.
-            return toolsService.tools_ad_convert_track_url_update(auth.GetHead(), new ToolsService.ToolsAdConvertTrackUrlReq()
+            return toolsService.tools_ad_convert_track_url_update(Convert(auth), new ToolsService.ToolsAdConvertTrackUrlReq()
             {
                 advertiser_id = auth.AccountId,
                 convert_id = ddata.ConvertId == null ? null : ddata.ConvertId,
@@ -33,7 +33,7 @@ namespace QuaveNor.Toutiao
             // so a null in either throws NullReferenceException before any request is made.
             // Optional enum-like fields map to null when unset, so they are sent as null rather
             // than as the text of a default.
-            return toolsService.tools_ad_convert_query(auth.GetHead(), new ToolsService.ToolsAdConvertSelectReq()
+            return toolsService.tools_ad_convert_query(Convert(auth), new ToolsService.ToolsAdConvertSelectReq()
             {
                 advertiser_id = auth.AccountId,
                 landing_type = ddata.LandingType.ToString(),
@@ -58,7 +58,7 @@ namespace QuaveNor.Toutiao
             // DeliveryRange, AdvancedCreativeType and MarketingScene are never copied even when
             // ddata has them. Here PromotionContent is null-checked, but LandingType and
             // MarketingPurpose are not.
-            return toolsService.tools_ad_convert_optimized_target_get(auth.GetHead(), new ToolsService.ToolsAdConvertSelectReq()
+            return toolsService.tools_ad_convert_optimized_target_get(Convert(auth), new ToolsService.ToolsAdConvertSelectReq()
             {
                 advertiser_id = auth.AccountId,
                 landing_type = ddata.LandingType.ToString(),
@@ -78,7 +78,7 @@ namespace QuaveNor.Toutiao
         public Result<ToolsService.ToolsSiteReadRsp> ToolsSiteRead(Auth auth, ToolsSiteRead ddata)
         {
             // Only SiteId is taken from ddata; the account scope always comes from auth.
-            return toolsService.tools_site_read(auth.GetHead(), new ToolsService.ToolsSiteReadReq()
+            return toolsService.tools_site_read(Convert(auth), new ToolsService.ToolsSiteReadReq()
             {
                 advertiser_id = auth.AccountId,
                 site_id = ddata.SiteId
@@ -91,7 +91,7 @@ namespace QuaveNor.Toutiao
         {
             // Page, PageSize and Status are passed through without range checks, so any limits on
             // them are applied by the receiving service.
-            return toolsService.tools_site_get(auth.GetHead(), new ToolsService.ToolsSiteGetReq()
+            return toolsService.tools_site_get(Convert(auth), new ToolsService.ToolsSiteGetReq()
             {
                 advertiser_id = auth.AccountId,
                 page = ddata.Page,
@@ -106,7 +106,7 @@ namespace QuaveNor.Toutiao
         {
             // This takes the same input model as ToolsSiteRead and builds the same two fields, so
             // a site id valid for reading can be passed here unchanged.
-            return toolsService.tools_site_preview(auth.GetHead(), new ToolsService.ToolsSitePreviewReq()
+            return toolsService.tools_site_preview(Convert(auth), new ToolsService.ToolsSitePreviewReq()
             {
                 advertiser_id = auth.AccountId,
                 site_id = ddata.SiteId
@@ -118,7 +118,7 @@ namespace QuaveNor.Toutiao
         public Result<ToolsService.toolsThirdSiteRsp> ToolsThirdSiteGet(Auth auth, toolsThirdSite ddata)
         {
             // Only paging values are sent; no status or site filter is built into this request.
-            return toolsService.tools_third_site_get(auth.GetHead(), new ToolsService.toolsThirdSiteReq()
+            return toolsService.tools_third_site_get(Convert(auth), new ToolsService.toolsThirdSiteReq()
             {
                 advertiser_id = auth.AccountId,
                 page = ddata.Page,

@@ -402,10 +402,10 @@ namespace QuaveNor.Toutiao
             // These results are returned without being stored locally.
             return Results<Api.ToolsService.ImageInfo, Model.ImageInfo>(auth, (header) =>
             {
-                return new Api.ToolsService().FileImageAdGet(ddata, header);
+                return new Api.ToolsService().file_image_ad_get(header, new Api.ToolsService.FileImageAdGetReq { advertiser_id = header.accountId, image_ids = ddata.ImageIds });
             }, (result) =>
             {
-                return result.ImageList;
+                return new[] { new AdapterMaterial.AdapterImage(result).ToModel() };
             });
         }
 
@@ -419,10 +419,10 @@ namespace QuaveNor.Toutiao
         {
             return Results<Api.ToolsService.VideoInfo, Model.VideoInfo>(auth, (header) =>
             {
-                return new Api.ToolsService().FileVideoAdGet(ddata, header);
+                return new Api.ToolsService().file_video_ad_get(header, new Api.ToolsService.FileVideoAdGetReq { advertiser_id = header.accountId, video_ids = ddata.VideoIds });
             }, (result) =>
             {
-                return result.VideoList;
+                return new[] { new AdapterMaterial.AdapterVideo(result).ToModel() };
             });
         }
 
@@ -436,10 +436,10 @@ namespace QuaveNor.Toutiao
         {
             var results = Results<Api.ToolsService.ToolsVideoGetRsp, Model.ToolsVideoGetInfo>(auth, (header) =>
             {
-                return new Api.ToolsService().ToolsVideoGet(ddata, header);
+                return new Api.ToolsService().tools_video_cover_suggest(header, new Api.ToolsService.ToolsVideoGetReq { advertiser_id = header.accountId, video_id = ddata.VideoId });
             }, (result) =>
             {
-                return result.VideoList;
+                return new[] { new AdapterMaterial.AdapterToolsVideo(result).ToModel() };
             });
             // Unlike the material queries above, these results are stored whatever auth.DataType
             // is.
@@ -465,13 +465,13 @@ namespace QuaveNor.Toutiao
             List<Model.FileMaterial> list_data = new List<Model.FileMaterial>();
             for (int i = 0; i < datas.Length; i++)
             {
-                Api.ToolsService.FileMaterialInfo imageModel = AdapterMaterial.AdapterMaterialBind.FileMaterialBind(datas[i]);
+                Api.ToolsService.FileMaterialReq imageModel = AdapterMaterial.AdapterMaterialBind.ToReq(datas[i]);
                 Return<Model.FileMaterial> result = Result<Api.ToolsService.FileMaterialRsp, Model.FileMaterial>(auth, (header) =>
                 {
-                    return new Api.ToolsService().FileMaterialBind(imageModel, header);
+                    return new Api.ToolsService().file_material_bind(header, imageModel);
                 }, (result_result) =>
                 {
-                    return result_result.FileMaterial;
+                    return new AdapterMaterial.AdapterMaterialBind(result_result).ToModel();
                 });
                 if (result.Status == EStatus.Success)
                 {
@@ -511,7 +511,7 @@ namespace QuaveNor.Toutiao
             // whole, and there is no per-id failure list.
             var retn = Results<Api.ToolsService.FileVideoDelete, QuaveNor.Model.DeleteStringIdReturnItem>(auth, (header) =>
             {
-                return new Api.ToolsService().FileVideoDelete(datas, header);
+                return new Api.ToolsService().file_video_delete(header, new Api.ToolsService.FileVideoAdGetReq { advertiser_id = header.accountId, video_ids = new List<string>(datas) });
             }, (result) =>
             {
                 // The mapping ignores the response body and always returns one empty
@@ -545,13 +545,13 @@ namespace QuaveNor.Toutiao
             List<Model.FileVideoUpdate> list_data = new List<Model.FileVideoUpdate>();
             for (int i = 0; i < datas.Length; i++)
             {
-                Api.ToolsService.FileVideoUpdate videoEdit = AdapterMaterial.AdapterVideoUpdate.FileVideoTenUpdate(datas[i]);
+                Api.ToolsService.FileVideoUpdateReq videoEdit = AdapterMaterial.AdapterVideoUpdate.ToReq(datas[i]);
                 Return<Model.FileVideoUpdate> result = Result<Api.ToolsService.FileVideoUpdateRsp, Model.FileVideoUpdate>(auth, (header) =>
                 {
-                    return new Api.ToolsService().FileVideoUpdate(videoEdit, header);
+                    return new Api.ToolsService().file_video_update(header, videoEdit);
                 }, (result_result) =>
                 {
-                    return result_result.FileVideo;
+                    return new AdapterMaterial.AdapterVideoUpdate1(result_result).ToModel();
                 });
                 if (result.Status == EStatus.Success)
                 {
@@ -590,10 +590,10 @@ namespace QuaveNor.Toutiao
             // Results are returned without being stored locally.
             return Results<Api.ToolsService.ToolsEstimateAudienceRsp, QuaveNor.Model.ToolsEstimateAudienceInfo>(auth, (header) =>
             {
-                return new Api.ToolsService().ToolsEstimateAudience(ddata, header);
+                return new Api.ToolsService().tools_estimate_audience(header, AdapterMaterial.AdapterToolsEstimateAudience.ToReq(ddata));
             }, (result) =>
             {
-                return result.WordSlots;
+                return new[] { new AdapterMaterial.AdapterToolsEstimateAudience(result).ToModel() };
             });
         }
 
@@ -607,12 +607,10 @@ namespace QuaveNor.Toutiao
         {
             var results = Results<Api.ToolsService.ToolsLogSearchRsp, QuaveNor.Model.Log>(auth, (header) =>
             {
-                // This call also passes the auth's GetParamsV1() along with the query, which the
-                // other calls in this file do not do.
-                return new Api.ToolsService().ToolsLogSearch(ddata, auth.GetParamsV1(), header);
+                return new Api.ToolsService().tools_log_search(header, new Api.ToolsService.ToolsLogSearchReq { advertiser_id = header.accountId, object_id = ddata.ObjectId, start_time = ddata.StartTime, end_time = ddata.EndTime, page = ddata.Page, page_size = ddata.PageSize });
             }, (result) =>
             {
-                return result.LogList;
+                return new AdapterMaterial.AdapterLogSearch(result).Logs?.ToArray();
             });
             // Every non-empty result page is appended to the local log store, so repeating a query
             // stores the same entries again unless ToolsLogSearchInfo_AddArray removes duplicates.
@@ -633,10 +631,10 @@ namespace QuaveNor.Toutiao
         {
             var results = Results<Api.ToolsService.ToolsRegionGetRsp, QuaveNor.Model.ToolsRegionGetItem>(auth, (header) =>
             {
-                return new Api.ToolsService().ToolsRegionGet(ddata, header);
+                return new Api.ToolsService().tools_region_get(header, new Api.ToolsService.ToolsRegionGetReq { region_type = ddata.RegionType, region_level = ddata.RegionLevel });
             }, (result) =>
             {
-                return result.Items;
+                return new AdapterMaterial.AdapterRegion(result).list?.ToArray();
             });
             if (results.Datas != null && results.Datas.Length > 0)
             {
@@ -656,10 +654,10 @@ namespace QuaveNor.Toutiao
         {
             var results = Results<Api.ToolsService.ToolsAdvertiserGoodsListRsp, QuaveNor.Model.ToolsAdvertiserGoodsListItem>(auth, (header) =>
             {
-                return new Api.ToolsService().ToolsAdvertiserGoodsList(ddata, header);
+                return new Api.ToolsService().tools_advertiser_goods_list(header, new Api.ToolsService.ToolsAdvertiserGoodsListReq { advertiser_id = header.accountId, filtering = ddata.Filtering, page = ddata.Page, page_size = ddata.PageSize });
             }, (result) =>
             {
-                return result.Datas;
+                return result.list?.Select(a => new AdapterMaterial.AdapterAdvertiserGoodsList(a).ToModel()).ToArray();
             });
             if (results.Datas != null && results.Datas.Length > 0)
             {
