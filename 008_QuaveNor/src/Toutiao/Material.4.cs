@@ -295,15 +295,13 @@ namespace QuaveNor.Toutiao
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Return<DmpDataSourceFileUploadInfo> UploadDataSourceFile(Auth auth, DmpDataSourceFileUpload data)
         {
-            // An id list takes precedence over FilePath. When Idlist is set, the upload file is
-            // built locally from those ids and sent as the "file_data" field with a null request
-            // object. Otherwise the request itself is sent with its FilePath under "file_path".
-            // The two branches therefore never mix a file body with a path.
+            // An id list takes precedence over File. When Idlist is set, the upload file is
+            // built locally from those ids and sent in its place; otherwise the file the caller
+            // names is sent with its signature.
             if (data.Idlist != null)
             {
                 var rData = FileManager.GetDmpFile(AdapterMaterial.GetIdItem(data.Idlist));
-                // The request argument is null here, so nothing else from data is sent on this
-                // branch. Only the generated file content and its type go out.
+                // Nothing else from data is sent on this branch; only the generated file goes out.
                 return base.Result<DmpDataSourceFileUploadRsp, DmpDataSourceFileUploadInfo>(auth, a => new DmpService().data_source_file_upload(a, new DmpDataSourceFileUploadReq { advertiser_id = a.accountId, file = rData }), a => new DmpDataSourceFileUploadInfo { FilePath = a.file_path });
             }
             else
