@@ -923,7 +923,12 @@ namespace QuaveNor.Toutiao
 		// The names 025 DataMethods+TouTiao (ListVideoTtFileInfoEvent) filters string keys by.
 		md5_string = Md5,
 		vid_string = Id,
-		url_string = Url
+		url_string = Url,
+		// The names 065's material lookups (ADComm, ImageVideo, IdeaEditControl) pass to Material.GetImageMd5Detail/GetVideoMd5Detail.
+		MD5 = Md5,
+		md5 = Md5,
+		FileId = Id,
+		VideoUrl = Url
 	}
 
 	/// <summary>
