@@ -307,7 +307,7 @@ namespace QuaveNor.Feed.Kuaishou
                 auth,
                 () => (Return<object>)(QuaveNor.Kuaishou.Result<object>)QuaveNor.Kuaishou.Dmp.Population.Delete.Post(
                     auth,
-                    new QuaveNor.Kuaishou.Dmp.Population.Delete.Model()
+                    new QuaveNor.Kuaishou.Dmp.Population.Delete.Model() { advertiser_id = auth.AccountId, orientation_id = data }
                 ),
                 sdkdata =>
                 {

@@ -4,7 +4,7 @@ using Prilarix.Common;
 
 namespace QuaveNor.Kuaishou
 {
-    public class Dmp : BasicApiKuaishou
+    public partial class Dmp : BasicApiKuaishou
     {
         static Dmp ins = null;
         API.DmpService api = null;

@@ -11,7 +11,7 @@ using QuaveNor.Kuaishou.API;
 
 namespace QuaveNor.Kuaishou
 {
-    public class Lp : BasicApiKuaishou
+    public partial class Lp : BasicApiKuaishou
     {
         #region static
         static Lp mThis;

@@ -10,7 +10,7 @@ namespace QuaveNor.Kuaishou
 	/// <summary>
 	/// 快手推广目标
 	/// </summary>
-	public class Target : BasicApiKuaishou
+	public partial class Target : BasicApiKuaishou
 	{
 		/// <summary>
 		/// One shared instance serves all static entry points, so instance fields such as api are

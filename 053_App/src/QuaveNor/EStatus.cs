@@ -86,6 +86,8 @@ namespace QuaveNor
         Part = PartFail,
         Partial = PartFail,
         Fails = Fail,
-        AllFail = Fail
+        AllFail = Fail,
+        // 003 Kuaishou Hosting's name for a successful answer.
+        Succeed = Success
     }
 }

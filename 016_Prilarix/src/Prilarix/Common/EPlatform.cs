@@ -166,5 +166,7 @@ namespace Prilarix.Common
     [AttachBinderData("巨量千川")] 抖音 = QianChuan,
     // 030 AuthHelper (the Sogou SEM editor's request header) names the Sogou search platform so.
     [AttachBinderData("搜狗搜索")] 搜狗SEM = Sogou,
+    // 003 Lp.ListPage (the Kuaishou feed client) names the Kuaishou ads platform so.
+    [AttachBinderData("快手广告")] 快手 = KuaiShou,
   }
 }
