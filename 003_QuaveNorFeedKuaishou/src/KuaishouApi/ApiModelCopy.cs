@@ -4,7 +4,7 @@ using QuaveNor.Kuaishou.API;
 
 // The client's targeting models and 044's API models hold the same fields, named in PascalCase on the
 // client side and in snake_case on the API side (Region/region, DistrictIds/district_ids ...). To() (003
-// Target) copies one into the other by those names; a field that only one side has stays unset.
+// Target, Unit) copies one into the other by those names; a field that only one side has stays unset.
 namespace QuaveNor.Feed.Kuaishou
 {
     internal static class ApiModelCopy
@@ -17,10 +17,10 @@ namespace QuaveNor.Feed.Kuaishou
 
         static readonly JsonSerializerSettings Plain = new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore };
 
-        static TApi ToApi<TApi>(object o) where TApi : class
+        internal static TApi ToApi<TApi>(object o) where TApi : class
             => o == null ? null : JsonConvert.DeserializeObject<TApi>(JsonConvert.SerializeObject(o, Snake), Plain);
 
-        static TModel ToModel<TModel>(object o) where TModel : class
+        internal static TModel ToModel<TModel>(object o) where TModel : class
             => o == null ? null : JsonConvert.DeserializeObject<TModel>(JsonConvert.SerializeObject(o, Plain), Snake);
 
         internal static UnitService.Target To(this Model.Target o) => ToApi<UnitService.Target>(o);
