@@ -4,6 +4,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+// The tool models the client fills stand in 008's QuaveNor.Kuaishou.Model (the types 022's DataMethods read).
+using AppInfo = QuaveNor.Kuaishou.Model.AppInfo;
+using BehaviorInterestInfo = QuaveNor.Kuaishou.Model.BehaviorInterestInfo;
+using BehaviorInterestItem = QuaveNor.Kuaishou.Model.BehaviorInterestItem;
+using ConvInfo = QuaveNor.Kuaishou.Model.ConvInfo;
+using CreativeWordInfo = QuaveNor.Kuaishou.Model.CreativeWordInfo;
+using CreativeWordStylesInfo = QuaveNor.Kuaishou.Model.CreativeWordStylesInfo;
+using StickerStylesItem = QuaveNor.Kuaishou.Model.StickerStylesItem;
+using KeyFrameInfo = QuaveNor.Kuaishou.Model.KeyFrameInfo;
+using KeywordInfo = QuaveNor.Kuaishou.Model.KeywordInfo;
+using KeywordList = QuaveNor.Kuaishou.Model.KeywordList;
+using behaviorOrInterestItem = QuaveNor.Kuaishou.API.ToolService.behaviorOrInterestItem;
 
 namespace QuaveNor.Feed.Kuaishou
 {
