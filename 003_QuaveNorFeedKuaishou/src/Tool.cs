@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 // The tool models the client fills stand in 008's QuaveNor.Kuaishou.Model (the types 022's DataMethods read).
-using AppInfo = QuaveNor.Kuaishou.Model.AppInfo;
 using BehaviorInterestInfo = QuaveNor.Kuaishou.Model.BehaviorInterestInfo;
 using BehaviorInterestItem = QuaveNor.Kuaishou.Model.BehaviorInterestItem;
 using ConvInfo = QuaveNor.Kuaishou.Model.ConvInfo;
