@@ -3,6 +3,9 @@ using QuaveNor.Feed.Kuaishou.Model;
 using GetApi = QuaveNor.Kuaishou.File.Ad.Image.Get;
 using ListApi = QuaveNor.Kuaishou.File.Ad.Image.List;
 using UploadApi = QuaveNor.Kuaishou.File.Ad.Image.Upload;
+// The image md5 models stand in 008's QuaveNor.Kuaishou.Model (the types 022's DataMethods read).
+using ImageFileInfo = QuaveNor.Kuaishou.Model.ImageFileInfo;
+using ImageMd5Info = QuaveNor.Kuaishou.Model.ImageMd5Info;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -134,7 +134,7 @@ namespace QuaveNor.Kuaishou
             {
                 // Missing files are skipped without error; GetFileStream skips them the same way,
                 // so the computed length stays consistent.
-                if (!File.Exists(item.FilePath))
+                if (!System.IO.File.Exists(item.FilePath))
                 {
                     continue;
                 }
@@ -191,7 +191,7 @@ namespace QuaveNor.Kuaishou
             long resultLen = 0;
             foreach (var item in filesInfo)
             {
-                if (!File.Exists(item.FilePath))
+                if (!System.IO.File.Exists(item.FilePath))
                 {
                     continue;
                 }

@@ -34,9 +34,9 @@ namespace QuaveNor.Kuaishou
             // The cache file is named by the content MD5 plus the original extension, so the same
             // content is copied only once. An existing file with that name is kept as it is.
             var newFile = Path.Combine(cachePath, fileInfo.MD5 + fileInfo.Extension);
-            if (!File.Exists(newFile))
+            if (!System.IO.File.Exists(newFile))
             {
-                File.Copy(fileInfo.FilePath, newFile);
+                System.IO.File.Copy(fileInfo.FilePath, newFile);
             }
 
             // The cloud upload runs before the platform upload. If it fails, this returns Code -8
@@ -83,7 +83,7 @@ namespace QuaveNor.Kuaishou
                     // The cover sits next to the video as "<MD5>.Cover<ext>". Like the video, it
                     // is downloaded only if that path does not exist yet.
                     var coverPath = Path.Combine(cachePath, fileInfo.MD5 + ".Cover" + coverExtension);
-                    if (!File.Exists(coverPath))
+                    if (!System.IO.File.Exists(coverPath))
                     {
                         IOX.HttpM.SaveRemoteImage(dt.CoverUrl, coverPath);
                     }

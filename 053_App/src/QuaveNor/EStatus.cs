@@ -87,7 +87,8 @@ namespace QuaveNor
         Partial = PartFail,
         Fails = Fail,
         AllFail = Fail,
-        // 003 Kuaishou Hosting's name for a successful answer.
-        Succeed = Success
+        // 003 Kuaishou Hosting's and Image's names for a successful answer.
+        Succeed = Success,
+        Successful = Success
     }
 }
