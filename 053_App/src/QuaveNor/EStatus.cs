@@ -86,6 +86,9 @@ namespace QuaveNor
         Part = PartFail,
         Partial = PartFail,
         Fails = Fail,
-        AllFail = Fail
+        AllFail = Fail,
+        // 003 Kuaishou Hosting's and Image's names for a successful answer.
+        Succeed = Success,
+        Successful = Success
     }
 }

@@ -192,5 +192,7 @@ namespace Prilarix.Common
     [AttachBinderData("无")] 无 = None,
     [AttachBinderData("无")] 未知 = None,
     [AttachBinderData("无限制")] AD = NotLimit,
+    // 003 Lp.ListPage (the Kuaishou feed client) names the Kuaishou ads platform so.
+    [AttachBinderData("快手广告")] 快手 = KuaiShou,
   }
 }
