@@ -552,7 +552,16 @@ namespace QuaveNor
         CREATIVE_IMAGE_MODE_DISPLAY_WINDOW = 11,
 
         [AttachBinderData("标题类型")]
-        MATERIAL_IMAGE_MODE_TITLE = 12
+        MATERIAL_IMAGE_MODE_TITLE = 12,
+        // The video modes 039's QianChuan creative screens (PlanIdea, BatchAddPublishInfo) name.
+        [AttachBinderData("横版视频")]
+        VIDEO_PIC = CREATIVE_IMAGE_MODE_VIDEO,
+        [AttachBinderData("横版视频")]
+        horizon9_16 = CREATIVE_IMAGE_MODE_VIDEO,
+        [AttachBinderData("竖版视频")]
+        VIDEO_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+        [AttachBinderData("竖版视频")]
+        vertical16_9 = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL
     }
 
     /// <summary>

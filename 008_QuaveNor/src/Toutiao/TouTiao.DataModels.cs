@@ -923,7 +923,11 @@ namespace QuaveNor.Toutiao
 		// The names 025 DataMethods+TouTiao (ListVideoTtFileInfoEvent) filters string keys by.
 		md5_string = Md5,
 		vid_string = Id,
-		url_string = Url
+		url_string = Url,
+		// The names 039's QianChuan material lookups (File.GetImageMd5Detail/GetVideoMd5Detail) key by.
+		ImageId = Id,
+		VideoId = Id,
+		VideoUrl = Url
 	}
 
 	/// <summary>

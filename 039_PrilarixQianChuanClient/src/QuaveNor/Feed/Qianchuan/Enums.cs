@@ -235,4 +235,10 @@ namespace QuaveNor.Feed.Qianchuan
     public enum EKeywordStatus
     {
     }
+
+    // KeywordControl.SetKeywordEdit (a keyword item sent for deletion)
+    public enum EKeywordStatusType
+    {
+        Delete = 0,
+    }
 }
