@@ -6,6 +6,7 @@ using Prilarix.ExControl;
 using Prilarix.Login.V4;
 using Prilarix.QianChuan.Bll;
 using Prilarix.QianChuan.Client.Common;
+using Prilarix.QianChuan.Common;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Modules;
 using Prilarix.QianChuan.Helper;

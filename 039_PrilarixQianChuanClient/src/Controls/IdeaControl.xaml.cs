@@ -10,6 +10,7 @@ namespace Prilarix.QianChuan.Client.Controls
     using Prilarix.Login.V4;
     using Prilarix.QianChuan.Bll;
     using Prilarix.QianChuan.Client.Common;
+    using Prilarix.QianChuan.Common;
     using Prilarix.QianChuan.Client.Controls.Interface;
     using Prilarix.QianChuan.Client.Controls.Modules;
     using Prilarix.QianChuan.Helper;

@@ -10,6 +10,7 @@ using System.Windows.Media;
 using Prilarix.Control;
 using Prilarix.Common;
 using QuaveNor.Feed.Qianchuan;
+using File = System.IO.File;
 using Prilarix.QianChuan.Client.Controls.Modules;
 using Prilarix.QianChuan.Client.Converter;
 using Prilarix.QianChuan.Client.Controls.Models;

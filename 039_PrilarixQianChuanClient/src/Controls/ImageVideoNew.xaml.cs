@@ -10,6 +10,8 @@ using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Converter;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
+using VideoFileInfo = QuaveNor.Toutiao.Model.VideoFileInfo;
+using BrilaViaKeyType = QuaveNor.Toutiao.BrilaViaKeyType;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

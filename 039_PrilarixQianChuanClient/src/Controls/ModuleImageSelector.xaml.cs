@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using QuaveNor.Feed.Qianchuan;
+using ImageFileInfo = QuaveNor.Toutiao.Model.ImageFileInfo;
 using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor;
 using Prilarix.Control;
