@@ -51,6 +51,8 @@ namespace QuaveNor.Feed.Qianchuan
         public DateTime? EndTime { get; set; }
         public PlanSchedule[] ScheduleTime { get; set; }
         public double? ScheduleFixedRange { get; set; }
+        public int? IsIntelligent { get; set; }
+        public List<KeywordsItem> Keywords { get; set; }
     }
 
     public class PlanBidEdit
@@ -107,6 +109,7 @@ namespace QuaveNor.Feed.Qianchuan
         public long[] RetargetingTagsInclude { get; set; }
         public long[] RetargetingTagsExclude { get; set; }
         public ELivePlatformTags[] LivePlatformTags { get; set; }
+        public EMarketingGoal[] DouyinDataPackage { get; set; }
     }
 
     public class ActionItem
