@@ -11,6 +11,7 @@ using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Target.Models.GridItem;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
+using Keyword = QuaveNor.Model.Keywrod;
 using System.Data;
 using System.Windows.Interop;
 using Prilarix.QianChuan.Client.Controls.Interface;

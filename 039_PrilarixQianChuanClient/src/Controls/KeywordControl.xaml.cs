@@ -20,6 +20,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using QcData = Prilarix.Data.V3.QianChuan;
+using Tools = Prilarix.Data.V3.Tools;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

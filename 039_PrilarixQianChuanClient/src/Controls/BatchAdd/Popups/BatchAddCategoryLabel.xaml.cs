@@ -8,6 +8,8 @@ using Prilarix.QianChuan.Client.Controls.Target.Control.Custom;
 using Prilarix.QianChuan.Helper;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
+using Tools = QuaveNor.Feed.Qianchuan.Tools;
+using ToolsAdIndustryGet = QuaveNor.Model.ToolsAdIndustryGet;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,8 @@
 // QianChuan SDK tool calls (QuaveNor.Feed.Qianchuan.Tools), which no part holds. They are calls to the
 // ad platform's web API, which is not rebuilt here: each is a plain stand-in that answers a failed
 // call (EStatus.WebFail, no data), which the client's callers already handle by showing nothing.
-// Only the members the client calls; the category nodes are the shared Toutiao model the client
-// names (QuaveNor.Model.ToolsInterestActionCategory).
+// Only the members the client calls; the category nodes, keywords and authors are the shared Toutiao
+// models the client names (QuaveNor.Model.ToolsInterestActionCategory, Keywrod, Author).
 using QuaveNor.Model;
 
 namespace QuaveNor.Feed.Qianchuan
@@ -25,6 +25,46 @@ namespace QuaveNor.Feed.Qianchuan
             return NotAvailable<ToolsInterestActionCategory>();
         }
 
+        /// <summary>
+        /// 兴趣关键词 (interest keywords for the query words)
+        /// </summary>
+        public static ReturnArray<Keywrod> ListInterestActionInterestKeyword(long accountId, ToolsInterestActionInterestKeyword request)
+        {
+            return NotAvailable<Keywrod>();
+        }
+
+        /// <summary>
+        /// 行为关键词 (behaviour keywords for the query words, days and scenes)
+        /// </summary>
+        public static ReturnArray<Keywrod> ListInterestActionActionKeyword(long accountId, ToolsInterestActionActionKeyword request)
+        {
+            return NotAvailable<Keywrod>();
+        }
+
+        /// <summary>
+        /// 抖音类目 (the Douyin category tree for the fan behaviours)
+        /// </summary>
+        public static ReturnArray<Categories> ListAwemeMultiLevelCategory(long accountId, ToolsAwemeSimilarAuthorSearch request)
+        {
+            return NotAvailable<Categories>();
+        }
+
+        /// <summary>
+        /// 类目下top达人 (top authors of a category)
+        /// </summary>
+        public static ReturnArray<Author> ListAwemeCategoryTopAuthor(long accountId, ToolSawemeCategoryTopAuthor request)
+        {
+            return NotAvailable<Author>();
+        }
+
+        /// <summary>
+        /// 行业列表 (the industry tree of the given type)
+        /// </summary>
+        public static ReturnArray<ToolsAdIndustryGetItem> ListToolsIndustry(long accountId, ToolsAdIndustryGet request)
+        {
+            return NotAvailable<ToolsAdIndustryGetItem>();
+        }
+
         internal static ReturnArray<T> NotAvailable<T>() where T : class, new()
         {
             return new ReturnArray<T> { Status = EStatus.WebFail, Message = "QianChuan API is not available in this build" };
@@ -39,5 +79,44 @@ namespace QuaveNor.Feed.Qianchuan
         public long AccountId { get; set; }
         public int? ActionDays { get; set; }
         public EActionScene[] ActionScene { get; set; }
+    }
+
+    /// <summary>
+    /// Request of the interest-keyword call.
+    /// </summary>
+    public class ToolsInterestActionInterestKeyword
+    {
+        public long AccountId { get; set; }
+        public string QueryWords { get; set; }
+    }
+
+    /// <summary>
+    /// Request of the behaviour-keyword call.
+    /// </summary>
+    public class ToolsInterestActionActionKeyword
+    {
+        public long AccountId { get; set; }
+        public int? ActionDays { get; set; }
+        public EActionScene[] ActionScene { get; set; }
+        public string QueryWords { get; set; }
+    }
+
+    /// <summary>
+    /// Request of the Douyin category call.
+    /// </summary>
+    public class ToolsAwemeSimilarAuthorSearch
+    {
+        public long AccountId { get; set; }
+        public EBehaviors[] Behaviors { get; set; }
+    }
+
+    /// <summary>
+    /// Request of the category top-author call.
+    /// </summary>
+    public class ToolSawemeCategoryTopAuthor
+    {
+        public long AccountId { get; set; }
+        public int? CategoryId { get; set; }
+        public EBehaviors[] Behaviors { get; set; }
     }
 }
