@@ -5,7 +5,7 @@ using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
 using Prilarix.Qianchuan.Client;
-using Prilarix.SDKV3.Feed.Qianchuan;
+using QuaveNor.Feed.Qianchuan;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,7 +3,6 @@ using Prilarix.Control;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using QuaveNor.Feed.Qianchuan;
-using Prilarix.SDKV3.Feed.Qianchuan;
 using Prilarix.ExControl;
 using System;
 using System.Windows;
