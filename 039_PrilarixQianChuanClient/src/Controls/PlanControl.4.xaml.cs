@@ -197,7 +197,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 List<QuaveNor.Feed.Qianchuan.PlanSchedule> date = null;
 
                 ClosePopups();
-                var module = new ModuleExSchedule { MaxHeight = 700 };
+                var module = new ModuleScheduleSelect { MaxHeight = 700 };
                 module.ClickSubmit += ModuleSchedule_ClickSubmit;
                 module.SetValue(new ModuleScheduleValue
                 {
@@ -223,7 +223,7 @@ namespace Prilarix.QianChuan.Client.Controls
         IResult ModuleSchedule_ClickSubmit(UserControlPopup.ButtonType type, object obj)
         {
             TrackingManager.ClickAsync(ETrackCode.千川, 1004001, "编排最大化修改确定", "");
-            var module = (ModuleExSchedule)obj;
+            var module = (ModuleScheduleSelect)obj;
             var mpara = module.Result.Data;
             // A successful batch returns the module's own result so the popup can close with its
             // data; otherwise the failed batch result is returned.
