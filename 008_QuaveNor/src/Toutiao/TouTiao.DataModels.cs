@@ -928,6 +928,9 @@ namespace QuaveNor.Toutiao
 		MD5 = Md5,
 		md5 = Md5,
 		FileId = Id,
+		// The names 039's QianChuan material lookups (File.GetImageMd5Detail/GetVideoMd5Detail) key by.
+		ImageId = Id,
+		VideoId = Id,
 		VideoUrl = Url
 	}
 
