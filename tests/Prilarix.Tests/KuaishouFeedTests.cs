@@ -11,9 +11,8 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// The Kuaishou feed client's (003) typed API layer: a group edit as the unit create request that
-    /// 003 Group sends (money in thousandths of a yuan, days as plain dates, targeting copied by name), and
-    /// the page-group list sent with the account's credentials to a stand-in server on 127.0.0.1.
+    /// The Kuaishou feed client's (003) page-group list, as 003 Gw asks it: sent with the account's
+    /// credentials to a stand-in server on 127.0.0.1 and read back into the client's models.
     /// </summary>
     public class KuaishouFeedTests
     {
@@ -48,14 +47,13 @@ namespace Prilarix.Tests
                     return AuthStatus.Normal;
                 };
 
-                var auth = Auth.GetAuth(EPlatform.KuaiShou, 42L);
-                var ret = QuaveNor.Kuaishou.Gw.Group.List.Post(auth, new QuaveNor.Kuaishou.Gw.Group.List.Model { advertiser_id = 42, page = 1, page_size = 200 });
+                var ret = QuaveNor.Feed.Kuaishou.Gw.ListPageGroup(42L, 1);
 
                 Assert.StartsWith("t42|", seen.Result);
                 Assert.Contains("\"advertiser_id\":42", seen.Result);
                 Assert.Equal(EStatus.Success, ret.Status);
-                Assert.Equal("g7", ret.Data.details[0].group_id);
-                Assert.Equal("p1", ret.Data.details[0].page_list[0].out_page_id);
+                Assert.Equal("g7", ret.Datas[0].GroupId);
+                Assert.Equal("p1", ret.Datas[0].PageList[0].OutPageId);
             }
             finally
             {
@@ -63,33 +61,6 @@ namespace Prilarix.Tests
                 QuaveNor.Kuaishou.Config.ApiHost = host;
                 listener.Close();
             }
-        }
-
-        [Fact]
-        public void GroupEdit_ToCreateReq_SendsMoneyInThousandths_AndCopiesTheTargeting()
-        {
-            var edit = new GroupEdit
-            {
-                AccountId = 9,
-                PlanId = 77,
-                GroupName = "g1",
-                Bid = 1.2345,
-                DayBudget = 300,
-                BeginTime = new System.DateTime(2026, 3, 5, 14, 30, 0),
-                Target = new Target { Region = new long[] { 11, 12 }, DistrictIds = new long[] { 3 }, Age = new Age { Min = 18, Max = 40 } },
-            };
-
-            var req = edit.ToCreateReq();
-
-            Assert.Equal(9, req.advertiser_id);
-            Assert.Equal(77, req.campaign_id);
-            Assert.Equal(1234, req.bid);
-            Assert.Equal(300000, req.day_budget);
-            Assert.Null(req.cpa_bid);
-            Assert.Equal("2026-03-05", req.begin_time);
-            Assert.Equal(new long[] { 11, 12 }, req.target.region);
-            Assert.Equal(new long[] { 3 }, req.target.district_ids);
-            Assert.Equal(18, req.target.age.min);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace QuaveNor.Baidu.Api
             PostData<getAccountLiveDataRequest> req = new PostData<getAccountLiveDataRequest>(header,postData);
             // The final argument 3 is the retry count passed to PostWithRetry; the method and the
             // service name given to BuildUrl must match the remote operation name exactly.
-            return HttpPoster.PostWithRetry<getAccountLiveDataResponse>(BuildUrl("LiveReportService", "getAccountLiveData"), req.Data(), 3);
+            return HttpPoster.PostWithRetry<getAccountLiveDataResponse>(BuildUrl("LiveReportService/getAccountLiveData"), req.Data(), 3);
 
         }
         /// <summary>
@@ -110,7 +110,7 @@ namespace QuaveNor.Baidu.Api
         public Result<getKeywordLiveDataResponse> getKeywordLiveData(AuthHeader header, getKeywordLiveDataRequest postData)
         {
             PostData<getKeywordLiveDataRequest> req = new PostData<getKeywordLiveDataRequest>(header, postData);
-            return HttpPoster.PostWithRetry<getKeywordLiveDataResponse>(BuildUrl("LiveReportService", "getKeywordLiveData"), req.Data(),3);
+            return HttpPoster.PostWithRetry<getKeywordLiveDataResponse>(BuildUrl("LiveReportService/getKeywordLiveData"), req.Data(),3);
 
         }
         [Serializable]

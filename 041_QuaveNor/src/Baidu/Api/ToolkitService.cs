@@ -15,10 +15,8 @@ namespace QuaveNor.Baidu.Api
         /// </summary>
         public Result<OptlogType> getOperationRecord(AuthHeader header, OperationRecordRequestType operationRecordRequestType)
         {
-            // This method does not follow the pattern of the other two calls. Here the service
-            // prefix is part of the first BuildUrl argument and the second argument is empty. The
-            // other two calls pass only the method name and give "ToolkitService" separately. Keep
-            // this split if the route is edited.
+            // The service prefix is part of the command, as in the other two calls: BuildUrl's
+            // second argument is the host.
             PostData<OperationRecordRequestType> postData = new PostData<OperationRecordRequestType>(header, operationRecordRequestType);
             // The last argument 3 is the retry setting handed to PostWithRetry. All three calls in
             // this class pass the same value, so change them together if the retry policy changes.
@@ -31,9 +29,8 @@ namespace QuaveNor.Baidu.Api
         public Result<QueryDetailRsp> QueryDetail(AuthHeader header, QueryDetailReq queryDetailReq)
         {
             PostData<QueryDetailReq> postData = new PostData<QueryDetailReq>(header, queryDetailReq);
-            // The first argument is the method name alone, with the service name passed
-            // separately. This must match the remote route exactly, including the capitalisation.
-            return HttpPoster.PostWithRetry<QueryDetailRsp>(BuildUrl("QueryDetail", "ToolkitService"), postData.Data(), 3);
+            // The route must match the remote one exactly, including the capitalisation.
+            return HttpPoster.PostWithRetry<QueryDetailRsp>(BuildUrl("ToolkitService/QueryDetail"), postData.Data(), 3);
         }
 
         /// <summary>
@@ -46,7 +43,7 @@ namespace QuaveNor.Baidu.Api
             PostData<AcceptAdviceReq> postData = new PostData<AcceptAdviceReq>(header, acceptAdviceReq);
             // This submits the acceptance through the same retrying poster as the read-only
             // queries. The retry value used here is the same 3 as the other two calls.
-            return HttpPoster.PostWithRetry<AcceptAdviceRsp>(BuildUrl("AcceptAdvice", "ToolkitService"), postData.Data(), 3);
+            return HttpPoster.PostWithRetry<AcceptAdviceRsp>(BuildUrl("ToolkitService/AcceptAdvice"), postData.Data(), 3);
         }
         #region 获取某个时间范围内的优化记录
 
