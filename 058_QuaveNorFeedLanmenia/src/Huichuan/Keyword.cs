@@ -1,0 +1,32 @@
+using QuaveNor.Model;
+
+namespace QuaveNor.Feed.Huichuan
+{
+    /// <summary>
+    /// The Huichuan feed keywords handed to the SEM editor's data store.
+    /// </summary>
+    public partial class Keyword
+    {
+        /// <summary>
+        /// Raised by OnList; Prilarix.BllSEM.DataManager saves the data.
+        /// </summary>
+        public static event DataRoutedEventHandler<KeywordInfo> ListEvent;
+        public static int OnList(Auth auth, params KeywordInfo[] datas)
+        {
+            // A null or empty list raises no event and counts as 0.
+            if (datas == null || datas.Length == 0) return 0;
+            return ListEvent?.Invoke(auth, datas) ?? 0;
+        }
+
+        /// <summary>
+        /// Raised by OnDelete; Prilarix.BllSEM.DataManager saves the data.
+        /// </summary>
+        public static event DataRoutedEventHandler<long> DeleteEvent;
+        public static int OnDelete(Auth auth, params long[] datas)
+        {
+            // A null or empty list raises no event and counts as 0.
+            if (datas == null || datas.Length == 0) return 0;
+            return DeleteEvent?.Invoke(auth, datas) ?? 0;
+        }
+    }
+}
