@@ -12,6 +12,10 @@ namespace QuaveNor.Feed.Lanmenia
 		AndroidApp = 4,
 		Goods = 8,
 		SongTaShop = 0x10,
-		TianMaoShop = 0x20
+		TianMaoShop = 0x20,
+		// 032 PlanValid.ValidObjective/GetObjType: card page, app and mini-game objectives
+		卡片页 = 0x40,
+		应用 = 0x80,
+		小游戏 = 0x100
 	}
 }

@@ -59,17 +59,11 @@ namespace Prilarix.HuiChuan.Bll
         private static Prilarix.Data.V3.Column[] GroupColumns = new Prilarix.Data.V3.Column[]
         {
             Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.Status,
+            Prilarix.Data.V3.HuiChuan.GroupEditor.State,
             Prilarix.Data.V3.HuiChuan.GroupEditor.Pause,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingMode,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingCPCLimit,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingCPMLimit,
             Prilarix.Data.V3.HuiChuan.GroupEditor.Budget,
             Prilarix.Data.V3.HuiChuan.GroupEditor.ObjectiveType,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.FinanceManager,
             Prilarix.Data.V3.HuiChuan.GroupEditor.DeliveryMode,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.EventSubscriptionsBitmask,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.DeviceBidding,
             Prilarix.Data.V3.HuiChuan.GroupEditor.StartDate,
             Prilarix.Data.V3.HuiChuan.GroupEditor.EndDate,
             Prilarix.Data.V3.HuiChuan.GroupEditor.Schedule,
@@ -80,53 +74,17 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 显示列
         /// </summary>
-        public static readonly Dictionary<string, Prilarix.Data.V3.SqlColumn> DisplayColumn = new Dictionary<string, Prilarix.Data.V3.SqlColumn>()
-        {
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName),Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.Status),Prilarix.Data.V3.HuiChuan.GroupEditor.Status},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.Pause),Prilarix.Data.V3.HuiChuan.GroupEditor.Pause},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingMode),Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingMode},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingCPCLimit),Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingCPCLimit},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingCPMLimit),Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingCPMLimit},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.Budget),Prilarix.Data.V3.HuiChuan.GroupEditor.Budget},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.ObjectiveType),Prilarix.Data.V3.HuiChuan.GroupEditor.ObjectiveType},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.FinanceManager),Prilarix.Data.V3.HuiChuan.GroupEditor.FinanceManager},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.DeliveryMode),Prilarix.Data.V3.HuiChuan.GroupEditor.DeliveryMode},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.EventSubscriptionsBitmask),Prilarix.Data.V3.HuiChuan.GroupEditor.EventSubscriptionsBitmask},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.DeviceBidding),Prilarix.Data.V3.HuiChuan.GroupEditor.DeviceBidding},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.StartDate),Prilarix.Data.V3.HuiChuan.GroupEditor.StartDate},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.EndDate),Prilarix.Data.V3.HuiChuan.GroupEditor.EndDate },
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.Schedule),Prilarix.Data.V3.HuiChuan.GroupEditor.Schedule },
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.AllRegion),Prilarix.Data.V3.HuiChuan.GroupEditor.AllRegion},
-            { nameof(Prilarix.Data.V3.HuiChuan.GroupEditor.Regions),Prilarix.Data.V3.HuiChuan.GroupEditor.Regions},
-        };
+        public static readonly Dictionary<string, Prilarix.Data.V3.SqlColumn> DisplayColumn;
 
         /// <summary>
         /// 报告详情内容 列
         /// </summary>
-        public static List<Prilarix.Data.V3.SqlColumn> ColumnsReportDetails = new List<Prilarix.Data.V3.SqlColumn>()
-        {
-            Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.GroupId,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.Budget,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.Cost,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.StartDate,
-            Prilarix.Data.V3.HuiChuan.GroupEditor.EndDate,
-        };
+        public static List<Prilarix.Data.V3.SqlColumn> ColumnsReportDetails;
 
         /// <summary>
         /// 导出列
         /// </summary>
-        public static readonly Dictionary<string, Prilarix.Data.V3.SqlColumn> ExportColumn = new Dictionary<string, Prilarix.Data.V3.SqlColumn>()
-        {
-            { "",Prilarix.Data.V3.HuiChuan.GroupEditor.ParendId},
-            { "",Prilarix.Data.V3.HuiChuan.GroupEditor.ObjectiveType},
-            { "",Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingStrategy},
-            { "",Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingCPCLimit},
-            { "",Prilarix.Data.V3.HuiChuan.GroupEditor.BiddingCPMLimit},
-            { "",Prilarix.Data.V3.HuiChuan.GroupEditor.FinanceManager},
-            { "",Prilarix.Data.V3.HuiChuan.GroupEditor.Pause},
-        };
+        public static readonly Dictionary<string, Prilarix.Data.V3.SqlColumn> ExportColumn;
 
 
         #region 获取重复素材
@@ -225,7 +183,7 @@ namespace Prilarix.HuiChuan.Bll
                             break;
                     }
                     return true;
-                }, autoDBOpen: true);
+                }, 10000, true);
                 // This is checked again after the read, so a cancel that came during the last rows
                 // still skips the whole write batch and returns 0.
                 if (!BTag.Report(aProgress, ProgressTitle, ref count, 0))
@@ -561,7 +519,7 @@ namespace Prilarix.HuiChuan.Bll
                         _builder.Append(StringResources.StringLookup.GetMessage(26018));
                     }
                     return true;
-                }, autoDBOpen: true);
+                }, 10000, true);
                 return _builder;
             }
             catch (Exception ex)
