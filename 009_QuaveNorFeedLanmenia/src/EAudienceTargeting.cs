@@ -8,6 +8,8 @@ namespace QuaveNor.Feed.Lanmenia
 		Unlimited = -1,
 		AudienceUser = 1,
 		ExcludeUser = 2,
-		AudienceAndExcludeUser = 3
+		AudienceAndExcludeUser = 3,
+		// 032 BPlanEditorTargeting.GetDefaultModel: 不限 (unlimited)
+		不限 = Unlimited
 	}
 }

@@ -7,6 +7,8 @@ namespace QuaveNor.Feed.Lanmenia
 	{
 		Unlimited = -1,
 		Man = 1,
-		Woman = 0
+		Woman = 0,
+		// 032 BPlanEditorTargeting.GetDefaultModel: 不限 (unlimited)
+		不限 = Unlimited
 	}
 }

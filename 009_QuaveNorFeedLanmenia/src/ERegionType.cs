@@ -7,6 +7,9 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		Unlimited = 1,
 		ProvAndCity = 0,
-		Country = 2
+		Country = 2,
+		// 032 BPlanEditorTargeting (ALLChina, region keyword 1) and BPlanEditor.GetAccWork
+		ALLChina = Unlimited,
+		AllCityAndNoneSchool = 3
 	}
 }

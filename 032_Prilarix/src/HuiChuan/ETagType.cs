@@ -30,6 +30,8 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("新增")] NewAdd = Add,
     [AttachBinderData("新增")] Create = Add,
     [AttachBinderData("新增")] KeyWordAdd = Add,
+    // 032 BPlanEditor.InsertCommand: a copied plan's editor tag
+    [AttachBinderData("新增")] Copy = Add,
     [AttachBinderData("修改")] Edit = Update,
     [AttachBinderData("修改")] Edited = Update,
     [AttachBinderData("修改")] Modify = Update,

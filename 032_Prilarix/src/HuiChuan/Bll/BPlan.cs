@@ -12,6 +12,7 @@ using System.Runtime.Caching;
 using System.Threading;
 using System.Threading.Tasks;
 using SearchMethod = Prilarix.HuiChuan.Model.SearchMethod;
+using BTable = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -86,7 +87,7 @@ namespace Prilarix.HuiChuan.Bll
                     // kind with several ideas still schedules only one copy action, and that
                     // action handles all of them.
                     var templateCommand = BTable.IdeaList.Select(IdeaList.TemplateId);
-                    templateCommand.Group = IdeaList.TemplateId;
+                    templateCommand.Group = new GroupBy(IdeaList.TemplateId);
                     templateCommand.WhereBuilder = IdeaList.PlanId == (string)copyActions.item[PlanEditor.PlanId];
                     var templateReader = templateCommand.ExecuteDataReader(sourceDB);
                     var actions = new List<Action>();
@@ -401,118 +402,19 @@ namespace Prilarix.HuiChuan.Bll
         /// Keys match case-insensitively, so a display key differing only in case maps to the same
         /// column.
         /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>(StringComparer.OrdinalIgnoreCase)
-        {
-            {SearchMethod.AccountId, PlanEditor.AccountID},
-            {SearchMethod.GroupId, PlanEditor.GroupId},
-            {SearchMethod.BidType, PlanEditor.BidType},
-            {SearchMethod.Price, PlanEditor.Price},
-            {SearchMethod.ObjectiveDate, PlanEditor.ObjectiveDate},
-            {SearchMethod.IsEstablished, PlanEditor.TopView},
-
-            {SearchMethod.EditorTag, PlanEditor.EditorTag},
-            {SearchMethod.DeliveryMethod, PlanEditor.DeliveryMethod},
-            {GroupEditor.BiddingType, PlanEditor.BiddingType},
-            {PlanEditor.TargetDynamicModeIDType, PlanEditor.TargetDynamicModeId},
-            {EventEditor.EventID, EventEditor.EventID},
-            {ObjectiveEditor.CoreConvertID, PlanEditor.CoreConvertID},{ObjectiveEditor.DeepConvertID, PlanEditor.DeepConvertID},
-
-            #region FeatureSwitch
-            {"switchStatus", PlanEditor.PauseStatus},
-            {SearchMethod.SmartCrowd, PlanEditor.SmartCrowd},
-            {"Status",PlanEditor.Status },
-            #endregion
-
-        };
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 
         /// <summary>
         /// Order here sets the column order of report details. New columns should go in the
         /// matching group.
         /// </summary>
-        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>()
-        {
-            MaterialId,
-            ParentId,
-            PlanName,
-            PlanEditor.AccountID,
-            PlanEditor.GroupId,
-            AccountId,
-            Name,Ratio,MaterialSize,PlanSchedule,BidType,PlanRegionTarget,Behavior,SmartOptimize,DeviceMaxPrice,
-
-            PlanEditor.SmartCrowd,PlanEditor.PackageMapping,PlanEditor.Status,PlanEditor.MpCrawl,PlanEditor.NewAudienceTarget,PlanEditor.TopView,
-            PlanEditor.DeliveryMethod,
-
-            //追加预算相关
-            PlanEditor.PlanBudget,PlanEditor.TotalBudget,BudgetMode,PlanEditor.PlanBudgetState,
-            PlanEditor.AccountBudget,
-
-            ObjectiveEditor.CoreConvertID, ObjectiveEditor.DeepConvertID,
-            EventEditor.EventID,
-            PlanEditor.Device,PlanEditor.DynamicCategory,
-            GroupList.GroupName,
-            PlanEditor.TargetDynamicModeId,PlanEditor.PriceCoefficient,
-
-            new SqlColumn("ObjectiveLinksmanIdList",CustomType.NVarChar,"target_object_id"),
-
-
-            //标签相关
-            new SqlColumn("tag_ids",CustomType.NVarChar),
-            new SqlColumn("tag_names",CustomType.NVarChar),
-        };
+        public static List<SqlColumn> ColumnsReportDetails;
 
         /// <summary>
         /// Keys come from nameof on PlanReportModel properties. Renaming a property renames its
         /// export key, and the key must still match the exported field.
         /// </summary>
-        public static readonly Dictionary<string, SqlColumn> ExportColumn=new Dictionary<string, SqlColumn>()
-        {
-            { nameof(PlanReportModel.account_id),PlanEditor.AccountID},
-            { nameof(PlanReportModel.group_id),PlanEditor.GroupId},
-            { nameof(PlanReportModel.plan_id),PlanEditor.PlanId},
-            //计划
-            { nameof(PlanReportModel.ad_plan_type),PlanList.AdPlanType },
-            { nameof(PlanReportModel.ad_plan_name),PlanEditor.PlanName },
-            { nameof(PlanReportModel.ad_plan_source),PlanEditor.PlanSource },
-            { nameof(PlanReportModel.ad_group_name),GroupList.GroupName},
-
-            { nameof(PlanReportModel.suspend),PlanEditor.PauseStatus},
-            { nameof(PlanReportModel.display_status),PlanEditor.DisplayStatus},
-            { nameof(PlanReportModel.feed_suspend),PlanEditor.FeedPause},
-            { nameof(PlanReportModel.plan_schedule_time),PlanEditor.Schedule},
-            { nameof(PlanReportModel.plan_region) ,PlanEditor.RegionTarget},
-            { nameof(PlanReportModel.cut_special_ad_type), PlanEditor.SurroundingStatus},
-            { nameof(PlanReportModel.plan_price_type),PlanEditor.PriceType},
-            { nameof(PlanReportModel.price) ,PlanEditor.Price},
-            { nameof(PlanReportModel.delivery_method), PlanEditor.DeliveryMethod},
-            { nameof(PlanReportModel.plan_budget), PlanEditor.PlanBudget},
-            { nameof(PlanReportModel.plan_total_budget), PlanEditor.TotalBudget},
-            { nameof(PlanReportModel.plan_budget_state),PlanEditor.PlanBudgetState},
-
-            //单元
-            { nameof(PlanReportModel.custom_activity_name), EventEditor.EventName},
-            { nameof(PlanReportModel.activity_status), EventEditor.EventStatus},
-            { nameof(PlanReportModel.activity_start_time), EventEditor.EventStartTime},
-            { nameof(PlanReportModel.activity_end_time), EventEditor.EventEndTime},
-            { nameof(PlanReportModel.activity_click_details_url), EventEditor.EventClickDetailsUrl},
-            { nameof(PlanReportModel.activity_landing_page_url), EventEditor.EventLandingPageUrl},
-            { nameof(PlanReportModel.activity_direct_private_domain), EventEditor.EventDirectPrivateDomain},
-
-            //目标
-            { nameof(PlanReportModel.ad_optimal_target), PlanEditor.ObjectiveOptimizeTargetType},
-            { nameof(PlanReportModel.ad_promote_type), LabelEditor.PromotionTarget },
-            { nameof(PlanReportModel.core_target_type_name), ObjectiveEditor.CoreConvertTarget},
-            { nameof(PlanReportModel.core_target_cv_attribution),ObjectiveEditor.CVAttribution },
-            { nameof(PlanReportModel.deep_target_type_name), ObjectiveEditor.DeepConvertTarget},
-            { nameof(PlanReportModel.deep_target_cv_attribution), ObjectiveEditor.DeepCvAttribution},
-
-            { nameof(PlanReportModel.default_link_url), LabelEditor.TargetURL},
-            { nameof(PlanReportModel.extra_url), LabelEditor.ExtendTargetURL},
-            { nameof(PlanReportModel.pc_target_url), LabelEditor.PCTargetURL},
-            { nameof(PlanReportModel.homepage_type), LabelEditor.HTMLType},
-            { nameof(PlanReportModel.apply_url), LabelEditor.AppTargetURL},
-            { nameof(PlanReportModel.bid), PlanEditor.Bid},
-
-        };
+        public static readonly Dictionary<string, SqlColumn> ExportColumn;
         static SqlColumn[] columnArray;
 
     }

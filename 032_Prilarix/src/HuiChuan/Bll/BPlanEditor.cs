@@ -9,6 +9,7 @@ using Prilarix.HuiChuan.ImportExport.Import;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
+using EMaterialType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -88,7 +89,7 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         public static int UpdateToDelete(DBIndex aIndex, List<long> aId)
         {
-            Command cmd =  HuiChuan.PlanEditor.Update(HuiChuan.PlanEditor.EditorTag == (int)ELocalMateriayType.Delete);
+            Command cmd =  HuiChuan.PlanEditor.Update(HuiChuan.PlanEditor.EditorTag == (int)ETagType.Delete);
             cmd.WhereBuilder = HuiChuan.PlanEditor.PlanId == aId.ToArray();
             return cmd.ExecuteNonQuery(aIndex);
         }
@@ -184,12 +185,12 @@ namespace Prilarix.HuiChuan.Bll
             HuiChuan.PlanEditor.TrackArgs==(string)item[HuiChuan.PlanEditor.TrackArgs],HuiChuan.PlanEditor.Targetings==( aIsAcc?GetAccWork(aType) : targetings),
             HuiChuan.PlanEditor.Pause==(string)item[HuiChuan.PlanEditor.Pause],
             HuiChuan.PlanEditor.RepeatTag==(string)item[HuiChuan.PlanEditor.RepeatTag],
-            HuiChuan.PlanEditor.Repeat==(string)item[HuiChuan.PlanEditor.Repeat],HuiChuan.PlanEditor.EditorTag==(int)ELocalMateriayType.Copy,
+            HuiChuan.PlanEditor.Repeat==(string)item[HuiChuan.PlanEditor.Repeat],HuiChuan.PlanEditor.EditorTag==(int)ETagType.Copy,
             HuiChuan.PlanEditor.Type==aType,HuiChuan.PlanEditor.OptTarget==(string)item[HuiChuan.PlanEditor.OptTarget],
             HuiChuan.PlanEditor.Schedule==(string)item[HuiChuan.PlanEditor.Schedule],
             HuiChuan.PlanEditor.StartDate==startdate,
             HuiChuan.PlanEditor.ShowMode==(string)item[HuiChuan.PlanEditor.ShowMode],
-            HuiChuan.PlanEditor.LocalStatus==newlocalerror,HuiChuan.PlanEditor.State==(int)ECampionType.Plan,
+            HuiChuan.PlanEditor.LocalStatus==newlocalerror,HuiChuan.PlanEditor.State==BTag.GetEffectStatus(ELocalMateriayType.Plan),
             HuiChuan.PlanEditor.CpcBid==(string)((aIsAcc || !AppConfig.GetAccountWhiteList((long)item[HuiChuan.GroupList.AccountId])) ? DataReaderValue.Null : item[HuiChuan.PlanEditor.CpcBid]),
             HuiChuan.PlanEditor.ConvertInfoType==(string)((aIsAcc||!AppConfig.GetAccountWhiteList((long)item[HuiChuan.GroupList.AccountId])) ? DataReaderValue.Null : item[HuiChuan.PlanEditor.ConvertInfoType]),
             HuiChuan.PlanEditor.FirstConvertBid==(string)((aIsAcc || !AppConfig.GetAccountWhiteList((long)item[HuiChuan.GroupList.AccountId])) ? DataReaderValue.Null : item[HuiChuan.PlanEditor.FirstConvertBid]),
@@ -364,7 +365,7 @@ namespace Prilarix.HuiChuan.Bll
             HuiChuan.PlanEditor.NegativeWords==MyJson.SerializeObject(item.NegativeWords),HuiChuan.PlanEditor.AnxtStatus==MyConvert.ToInt(item.AnxtStatus), HuiChuan.PlanEditor.ExactNegativeWords==MyJson.SerializeObject(item.ExactNegativeWords),HuiChuan.PlanEditor.EnableAnxt==item.EnableAnxt,
             HuiChuan.PlanEditor.TrackArgs==item.TrackArgs,HuiChuan.PlanEditor.Targetings==MyJson.SerializeObject(item.Targetings),HuiChuan.PlanEditor.Pause==1,
             HuiChuan.PlanEditor.RepeatTag==0,
-            HuiChuan.PlanEditor.Repeat==MyMD5.GetRepeatTag(item.PlanName), HuiChuan.PlanEditor.EditorTag==(int)ELocalMateriayType.Insert,
+            HuiChuan.PlanEditor.Repeat==MyMD5.GetRepeatTag(item.PlanName), HuiChuan.PlanEditor.EditorTag==(int)ETagType.Insert,
             HuiChuan.PlanEditor.Type==MyConvert.ToInt(item.Type),HuiChuan.PlanEditor.OptTarget==MyConvert.ToInt(item.OptTarget),
             HuiChuan.PlanEditor.Schedule==MyJson.SerializeObject(item.Schedule.Schedule),
             HuiChuan.PlanEditor.StartDate==item.Schedule.StartDate,
@@ -390,7 +391,7 @@ namespace Prilarix.HuiChuan.Bll
             HuiChuan.PlanEditor.PhraseRatio == MyConvert.ToNullableDouble(_Row[Prilarix.Data.V3.HuiChuan.Plan.PhraseRatio]), HuiChuan.PlanEditor.AbroadRatio == MyConvert.ToNullableDouble(_Row[Prilarix.Data.V3.HuiChuan.Plan.AbroadRatio]),
             HuiChuan.PlanEditor.NegativeWords == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.NegativeWords],
             HuiChuan.PlanEditor.ExactNegativeWords == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.ExactNegativeWords], HuiChuan.PlanEditor.ComponentFlag == MyConvert.ToNullableShort(_Row[Prilarix.Data.V3.HuiChuan.Plan.ComponentFlag]),
-            HuiChuan.PlanEditor.Pause == MyConvert.ToNullableShort(_Row[Prilarix.Data.V3.HuiChuan.Plan.Pause]), HuiChuan.PlanEditor.EditorTag == (int)ELocalMateriayType.Insert,
+            HuiChuan.PlanEditor.Pause == MyConvert.ToNullableShort(_Row[Prilarix.Data.V3.HuiChuan.Plan.Pause]), HuiChuan.PlanEditor.EditorTag == (int)ETagType.Insert,
             HuiChuan.PlanEditor.LocalStatus == "", HuiChuan.PlanEditor.Repeat == MyConvert.ToLong((string)_Row[Prilarix.Data.V3.HuiChuan.Plan.Repeat]), HuiChuan.PlanEditor.Schedule == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.Schedule],
             HuiChuan.PlanEditor.OptTarget == MyConvert.ToNullableShort(_Row[Prilarix.Data.V3.HuiChuan.Plan.OptTarget]),HuiChuan.PlanEditor.Delivery == MyConvert.ToNullableShort(_Row[Prilarix.Data.V3.HuiChuan.Plan.Delivery]), HuiChuan.PlanEditor.Objectives == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.Objectives], HuiChuan.PlanEditor.TrackArgs == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.TrackArgs],
             HuiChuan.PlanEditor.Targetings == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.Targetings], HuiChuan.PlanEditor.ChargeType == MyConvert.ToNullableInt(_Row[Prilarix.Data.V3.HuiChuan.Plan.ChargeType]),
@@ -435,7 +436,7 @@ namespace Prilarix.HuiChuan.Bll
             HuiChuan.PlanEditor.NegativeWords == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.NegativeWords],
             HuiChuan.PlanEditor.ExactNegativeWords == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.ExactNegativeWords],HuiChuan.PlanEditor.NegativeWordsCount == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.NegativeWordsCount],
             HuiChuan.PlanEditor.ExactNegativeWordsCount == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.ExactNegativeWordsCount], HuiChuan.PlanEditor.ComponentFlag == MyConvert.ToNullableShort(_Row[Prilarix.Data.V3.HuiChuan.Plan.ComponentFlag]),
-            HuiChuan.PlanEditor.Pause == MyConvert.ToNullableShort(_Row[Prilarix.Data.V3.HuiChuan.Plan.Pause]), HuiChuan.PlanEditor.EditorTag == (int)ELocalMateriayType.Insert,
+            HuiChuan.PlanEditor.Pause == MyConvert.ToNullableShort(_Row[Prilarix.Data.V3.HuiChuan.Plan.Pause]), HuiChuan.PlanEditor.EditorTag == (int)ETagType.Insert,
             HuiChuan.PlanEditor.LocalStatus == "", HuiChuan.PlanEditor.Repeat == MyConvert.ToLong((string)_Row[Prilarix.Data.V3.HuiChuan.Plan.Repeat]), HuiChuan.PlanEditor.Schedule == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.Schedule],
             HuiChuan.PlanEditor.OptTarget == MyConvert.ToNullableShort(_Row[Prilarix.Data.V3.HuiChuan.Plan.OptTarget]), HuiChuan.PlanEditor.Delivery == MyConvert.ToNullableShort(_Row[Prilarix.Data.V3.HuiChuan.Plan.Delivery]), HuiChuan.PlanEditor.Objectives == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.Objectives], HuiChuan.PlanEditor.TrackArgs == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.TrackArgs],
             HuiChuan.PlanEditor.Targetings == (string)_Row[Prilarix.Data.V3.HuiChuan.Plan.Targetings], HuiChuan.PlanEditor.ChargeType == MyConvert.ToNullableInt(_Row[Prilarix.Data.V3.HuiChuan.Plan.ChargeType]),
@@ -658,7 +659,7 @@ SET t1.{1} =t2.TargetRepeat where t2.PlanId = {0}", aParentId, aParentId));
         public static Command UpdateTagCommand(long aId, ETagType aType, string aLocalStatus,string aRepeat)
         {
             // Matches the tag by Id, but only among plan-type tags.
-            var where = (HuiChuan.Tag.Id == aId);
+            WhereBuilder where = (HuiChuan.Tag.Id == aId);
             where.And(HuiChuan.Tag.DataTypes == (int)EMaterialType.Plan);
             ParameterArray parameterArray = new ParameterArray();
             parameterArray.Add(HuiChuan.Tag.Tags, aType);
