@@ -18,6 +18,8 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("成本优先")]
 		CostFirst,
 		// The name the HuiChuan client's plan editor (033 ModulePlanEditItem) starts a plan at: the standard, uniform delivery.
-		Standard = Uniform
+		Standard = Uniform,
+		// 032 CsvImportHelperHuiChuan.TryParseDelivery: its default, the feeds list page placement
+		FeedsListPage = 5
 	}
 }

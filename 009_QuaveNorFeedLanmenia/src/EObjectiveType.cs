@@ -16,6 +16,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 032 PlanValid.ValidObjective/GetObjType: card page, app and mini-game objectives
 		卡片页 = 0x40,
 		应用 = 0x80,
-		小游戏 = 0x100
+		小游戏 = 0x100,
+		// 032 CsvImportHelperHuiChuan.TryParseObjectiveType: its default when no description matches
+		DELIVERY = 0x200
 	}
 }

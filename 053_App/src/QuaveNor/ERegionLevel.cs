@@ -31,6 +31,9 @@ namespace QuaveNor
         city = City,
         Level0 = Province,
         Level1 = City,
-        Region = Quyu
+        Region = Quyu,
+        // 032 CsvImportHelperHuiChuan region cells "X-Y": X at the first level, Y at the second
+        HuiChuanStart = Province,
+        HuiChuanEnd = City
     }
 }

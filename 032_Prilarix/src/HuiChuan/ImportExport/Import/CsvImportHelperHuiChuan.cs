@@ -11,6 +11,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using AppLogger = Diagnostics.AppLogger;
+using EKeywordmatchType = Prilarix.HuiChuan.Common.EKeywordmatchType;
 
 namespace Prilarix.HuiChuan.ImportExport.Import
 {
