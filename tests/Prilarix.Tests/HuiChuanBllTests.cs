@@ -7,6 +7,9 @@ using Prilarix.Data.V3;
 using Prilarix.HuiChuan.ImportExport;
 using Prilarix.HuiChuan.Valid;
 using Xunit;
+using EObjectiveType = QuaveNor.Feed.Lanmenia.EObjectiveType;
+using EOptTarget = QuaveNor.Feed.Lanmenia.EOptTarget;
+using HcTables = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.Tests
 {
@@ -92,6 +95,23 @@ namespace Prilarix.Tests
             Assert.NotNull(error);
             Assert.True(error.IsError);
             Assert.Equal(9012001, error.ErrorCode);
+        }
+
+        [Fact]
+        public void ValidObjective_CardPage_WantsAnHttpUrlOrSite_AndAnApp_WantsItsKey()
+        {
+            // The objective check reads the account's whitelist flag first; account 0 is not on it.
+            Prilarix.HuiChuan.AppConfig.AccountWhiteList[0] = false;
+            var none = PlanValid.ValidObjective(0, new Dictionary<Column, object>(), EObjectiveType.卡片页, EOptTarget.EOptTarget_UNKNOWN);
+            Assert.Contains(none, r => r.ErrorCode == 9020038);
+
+            var ftp = new Dictionary<Column, object> { { HcTables.PlanEditorObjective.TargetUrl, "ftp://a.example" } };
+            var notHttp = PlanValid.ValidObjective(0, ftp, EObjectiveType.卡片页, EOptTarget.EOptTarget_UNKNOWN);
+            Assert.Contains(notHttp, r => r.ErrorCode == 90200381);
+            Assert.DoesNotContain(notHttp, r => r.ErrorCode == 9020038);
+
+            var app = PlanValid.ValidObjective(0, new Dictionary<Column, object>(), EObjectiveType.应用, EOptTarget.EOptTarget_UNKNOWN);
+            Assert.Contains(app, r => r.ErrorCode == 9020049);
         }
     }
 }
