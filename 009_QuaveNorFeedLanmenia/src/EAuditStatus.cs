@@ -11,6 +11,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// <summary>
 		/// Value 4 is unused; DisAudit is explicitly 5 while the others run 0 to 3.
 		/// </summary>
-		DisAudit = 5
+		DisAudit = 5,
+		// 021 DataMethods.GetVideoMd5DetailEvent leaves out videos in this state.
+		Delete = 6
 	}
 }

@@ -19,7 +19,7 @@ namespace Prilarix.Data.V3.Huichuan
             // Rows whose audit state is Delete are always excluded. When ids are given, the id
             // filter is assigned to WhereBuilder afterwards, so it depends on how the builder
             // combines assignments.
-            query.WhereBuilder = HuiChuan.MaterialMcVideo.AuditState != (int)EAuditState.Delete;
+            query.WhereBuilder = HuiChuan.MaterialMcVideo.AuditState != (int)EAuditStatus.Delete;
             if ( ids.Length > 0 ) {
                 // The filter depends on the runtime type of the first id only: a string matches by
                 // MD5 and an int by video id. The rest of the array is cast to the same type, so
@@ -44,18 +44,17 @@ namespace Prilarix.Data.V3.Huichuan
                 select new VideoFileInfo {
                     Id = (int)c[ HuiChuan.MaterialMcVideo.HcVideoId ],
                     Name = (string)c[ HuiChuan.MaterialMcVideo.VideoName ],
-                    MD5 = (string)c[ HuiChuan.VideosMd5.MD5 ],
+                    Md5 = (string)c[ HuiChuan.VideosMd5.MD5 ],
                     Extension = (string)c[ HuiChuan.VideosMd5.Extension ],                    
-                    CoverMd5 = (string)c[ HuiChuan.VideosMd5.CoverExtension ],
-                    AuditState = c[ HuiChuan.MaterialMcVideo.AuditState ].ToEnum<EAuditState>( null ),
-                    DurationText = (string)c[ HuiChuan.MaterialMcVideo.Duration ],
+                    AuditState = c[ HuiChuan.MaterialMcVideo.AuditState ].ToEnum<EAuditStatus>( null ),
+                    Duration = (int)c[ HuiChuan.MaterialMcVideo.Duration ],
                     Width = (int)c[ HuiChuan.MaterialMcVideo.Width ],
                     Height = (int)c[ HuiChuan.MaterialMcVideo.Height ],
-                    Size = (long)c[ HuiChuan.MaterialMcVideo.VideoSize ],
-                    PreviewUrl = (string)c[ HuiChuan.MaterialMcVideo.VideoUrl ],
+                    VideoSize = (long?)c[ HuiChuan.MaterialMcVideo.VideoSize ],
+                    Url = (string)c[ HuiChuan.MaterialMcVideo.VideoUrl ],
                     Key = (string)c[ HuiChuan.MaterialMcVideo.Key ],
-                    FileFullName = $"{materialPath}/{c[ HuiChuan.VideosMd5.MD5 ]}.{c[ HuiChuan.VideosMd5.Extension ]}",
-                    CoverFullName = $"{materialPath}/{c[ HuiChuan.VideosMd5.MD5 ]}.{c[ HuiChuan.VideosMd5.CoverExtension ]}",
+                    FullFile = $"{materialPath}/{c[ HuiChuan.VideosMd5.MD5 ]}.{c[ HuiChuan.VideosMd5.Extension ]}",
+                    ThumbnailImagePath = $"{materialPath}/{c[ HuiChuan.VideosMd5.MD5 ]}.{c[ HuiChuan.VideosMd5.CoverExtension ]}",
                 };
             return data.ToList( );
         }
@@ -150,13 +149,11 @@ namespace Prilarix.Data.V3.Huichuan
             var data =
                 from c in items
                 select new ImageFileInfo {
-                    // The id is cast to string here, whereas GetLogoMd5ByLogoIdEvent reads LogoId
-                    // as long.
-                    Id = (string)c[ HuiChuan.MaterialMcLogo.LogoId ],
+                    Id = (long)c[ HuiChuan.MaterialMcLogo.LogoId ],
                     Name = (string)c[ HuiChuan.MaterialMcLogo.LogoName ],
-                    MD5 = (string)c[ HuiChuan.LogosMd5.MD5 ],
+                    Md5 = (string)c[ HuiChuan.LogosMd5.MD5 ],
                     Extension = (string)c[ HuiChuan.LogosMd5.Extension ],
-                    FileFullName = $"{materialPath}/{c[ HuiChuan.LogosMd5.MD5 ]}.{c[ HuiChuan.LogosMd5.Extension ]}"
+                    FullFile = $"{materialPath}/{c[ HuiChuan.LogosMd5.MD5 ]}.{c[ HuiChuan.LogosMd5.Extension ]}"
                 };
             return data.ToList( );
         }
@@ -288,7 +285,7 @@ namespace Prilarix.Data.V3.Huichuan
             Command cmd = HuiChuan.MaterialTargetingPackage.Select( HuiChuan.MaterialTargetingPackage.TargetMd5, HuiChuan.MaterialTargetingPackage.PackageId );
             // A null or empty id list leaves the query unfiltered, so every package is returned.
             if ( packageIds != null && packageIds.Length > 0 ) cmd.WhereBuilder = HuiChuan.MaterialTargetingPackage.PackageId == packageIds;
-            DataReader dr1 = cmd.ExecuteDataReader( Auth( c ) );
+            DataReader dr1 = cmd.ExecuteDataReader( GetAuthDBIndex( c ) );
             if ( dr1 != null && dr1.Count > 0 ) {
                 foreach ( var a1 in dr1.Read( ) ) {
                     // Indexer assignment means a package id that appears more than once keeps the
