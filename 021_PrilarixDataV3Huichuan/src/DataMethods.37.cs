@@ -80,32 +80,31 @@ namespace Prilarix.Data.V3.Huichuan
                    HuiChuan.LandingPageReportGroupCityBase.TConv1,
                    HuiChuan.LandingPageReportGroupCityBase.TConv2,
                    HuiChuan.LandingPageReportGroupCityBase.TConv3
-                   )
-               .LeftJoin(HuiChuan.ConvertReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.ConvertReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.ConvertReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.ConvertReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId == HuiChuan.ConvertReportGroupCityBase.GroupId
-                   )
-               .LeftJoin(HuiChuan.ConvertCustomReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.ConvertCustomReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.ConvertCustomReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.ConvertCustomReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId ==
-                            HuiChuan.ConvertCustomReportGroupCityBase.GroupId
-                   )
-               .LeftJoin(HuiChuan.LandingPageReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.LandingPageReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.LandingPageReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.LandingPageReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId == HuiChuan.LandingPageReportGroupCityBase.GroupId
+                   );
+            command.LeftJoin(HuiChuan.ConvertReportGroupCityBase,
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.ConvertReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.ConvertReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.ConvertReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.ConvertReportGroupCityBase.GroupId)
+                   );
+            command.LeftJoin(HuiChuan.ConvertCustomReportGroupCityBase,
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.ConvertCustomReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.ConvertCustomReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.ConvertCustomReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.ConvertCustomReportGroupCityBase.GroupId)
+                   );
+            command.LeftJoin(HuiChuan.LandingPageReportGroupCityBase,
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.LandingPageReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.LandingPageReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.LandingPageReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.LandingPageReportGroupCityBase.GroupId)
                    );
 
             // Copies each joined row into the group conversion table, one row per driving row,
             // with no summing. Device keeps its source value, so each device gets its own rows
             // here. The device totals further down read these rows, so this step must run before
             // them.
-            count += HuiChuan.ConvertReportGroupCityRegion.InsertSelect(
+            count += HuiChuan.ConvertReportGroupCityRegion.InsertSelect(new SqlColumn[] {
                               HuiChuan.ConvertReportGroupCityRegion.Device,
                               HuiChuan.ConvertReportGroupCityRegion.GroupId,
                               HuiChuan.ConvertReportGroupCityRegion.Prov,
@@ -143,8 +142,7 @@ namespace Prilarix.Data.V3.Huichuan
                               HuiChuan.ConvertReportGroupCityRegion.TConv1,
                               HuiChuan.ConvertReportGroupCityRegion.TConv2,
                               HuiChuan.ConvertReportGroupCityRegion.TConv3
-                          )
-                          .From(command)
+                          }, command)
                           .ExecuteNonQuery(GetOptions(auth));
             // Uses the same three left joins, but the group id column is replaced by
             // auth.AccountId. Grouping by device, day and city then folds every group in one city,
@@ -154,7 +152,7 @@ namespace Prilarix.Data.V3.Huichuan
             command = HuiChuan.GroupReportCityRegion
                .Select(
                    HuiChuan.GroupReportCityRegion.Device,
-                   HuiChuan.GroupReportCityRegion.GroupId.ToValue(auth.AccountId),
+                   Column.ToValue(auth.AccountId),
                    HuiChuan.GroupReportCityRegion.Prov,
                    HuiChuan.GroupReportCityRegion.City,
                    HuiChuan.GroupReportCityRegion.Year,
@@ -189,27 +187,26 @@ namespace Prilarix.Data.V3.Huichuan
                    HuiChuan.LandingPageReportGroupCityBase.TConv1.SUM(),
                    HuiChuan.LandingPageReportGroupCityBase.TConv2.SUM(),
                    HuiChuan.LandingPageReportGroupCityBase.TConv3.SUM()
-                   )
-               .LeftJoin(HuiChuan.ConvertReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.ConvertReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.ConvertReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.ConvertReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId == HuiChuan.ConvertReportGroupCityBase.GroupId
-                   )
-               .LeftJoin(HuiChuan.ConvertCustomReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.ConvertCustomReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.ConvertCustomReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.ConvertCustomReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId ==
-                            HuiChuan.ConvertCustomReportGroupCityBase.GroupId
-                   )
-               .LeftJoin(HuiChuan.LandingPageReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.LandingPageReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.LandingPageReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.LandingPageReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId == HuiChuan.LandingPageReportGroupCityBase.GroupId
-                   )
-               .GroupBy(HuiChuan.GroupReportCityRegion.Device,
+                   );
+            command.LeftJoin(HuiChuan.ConvertReportGroupCityBase,
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.ConvertReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.ConvertReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.ConvertReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.ConvertReportGroupCityBase.GroupId)
+                   );
+            command.LeftJoin(HuiChuan.ConvertCustomReportGroupCityBase,
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.ConvertCustomReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.ConvertCustomReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.ConvertCustomReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.ConvertCustomReportGroupCityBase.GroupId)
+                   );
+            command.LeftJoin(HuiChuan.LandingPageReportGroupCityBase,
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.LandingPageReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.LandingPageReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.LandingPageReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.LandingPageReportGroupCityBase.GroupId)
+                   );
+            command.Group = new GroupBy(HuiChuan.GroupReportCityRegion.Device,
                    HuiChuan.GroupReportCityRegion.Day,
                    HuiChuan.GroupReportCityRegion.City
                    );
@@ -222,7 +219,7 @@ namespace Prilarix.Data.V3.Huichuan
             // column order matches the select at the reassignment of command, one position at a
             // time. The account device totals later read these rows, so this insert must come
             // before them.
-            count += HuiChuan.ConvertReportAccountCityRegion.InsertSelect(
+            count += HuiChuan.ConvertReportAccountCityRegion.InsertSelect(new SqlColumn[] {
                                 HuiChuan.ConvertReportAccountCityRegion.Device,
                                 HuiChuan.ConvertReportAccountCityRegion.AccountId,
                                 HuiChuan.ConvertReportAccountCityRegion.Prov,
@@ -260,8 +257,7 @@ namespace Prilarix.Data.V3.Huichuan
                                 HuiChuan.ConvertReportAccountCityRegion.TConv1,
                                 HuiChuan.ConvertReportAccountCityRegion.TConv2,
                                 HuiChuan.ConvertReportAccountCityRegion.TConv3
-                            )
-                            .From(command)
+                            }, command)
                             .ExecuteNonQuery(GetOptions(auth));
             #endregion
             #region 统计汇总单元转化
@@ -313,13 +309,11 @@ namespace Prilarix.Data.V3.Huichuan
                           HuiChuan.ConvertReportGroupCityRegion.TConv1.SUM(),
                           HuiChuan.ConvertReportGroupCityRegion.TConv2.SUM(),
                           HuiChuan.ConvertReportGroupCityRegion.TConv3.SUM()
-                      )
-                      .Where(
-                          HuiChuan.ConvertReportGroupCityRegion.Day >= min &
+                      );
+            command.WhereBuilder = HuiChuan.ConvertReportGroupCityRegion.Day >= min &
                           HuiChuan.ConvertReportGroupCityRegion.Day <= max &
-                          HuiChuan.ConvertReportGroupCityRegion.Device == new[] { Device.PC, Device.YD_M }
-                      )
-                      .GroupBy(
+                          HuiChuan.ConvertReportGroupCityRegion.Device == new[] { Device.PC, Device.YD_M };
+            command.Group = new GroupBy(
                           HuiChuan.ConvertReportGroupCityRegion.City,
                           HuiChuan.ConvertReportGroupCityRegion.Day,
                           HuiChuan.ConvertReportGroupCityRegion.GroupId,
@@ -331,7 +325,7 @@ namespace Prilarix.Data.V3.Huichuan
             // Writes the device totals back into the same group table they were read from. Its
             // 39-column list must stay in step, position by position, with the select just above,
             // including KfConv5 and KfConv6 after KfConv4.
-            count += HuiChuan.ConvertReportGroupCityRegion.InsertSelect(
+            count += HuiChuan.ConvertReportGroupCityRegion.InsertSelect(new SqlColumn[] {
                                 HuiChuan.ConvertReportGroupCityRegion.Device,
                                 HuiChuan.ConvertReportGroupCityRegion.GroupId,
                                 HuiChuan.ConvertReportGroupCityRegion.Prov,
@@ -371,8 +365,7 @@ namespace Prilarix.Data.V3.Huichuan
                                 HuiChuan.ConvertReportGroupCityRegion.TConv1,
                                 HuiChuan.ConvertReportGroupCityRegion.TConv2,
                                 HuiChuan.ConvertReportGroupCityRegion.TConv3
-                            )
-                            .From(command)
+                            }, command)
                             .ExecuteNonQuery(GetOptions(auth));
             #endregion
 
@@ -423,13 +416,11 @@ namespace Prilarix.Data.V3.Huichuan
                          HuiChuan.ConvertReportAccountCityRegion.TConv1.SUM(),
                          HuiChuan.ConvertReportAccountCityRegion.TConv2.SUM(),
                          HuiChuan.ConvertReportAccountCityRegion.TConv3.SUM()
-                     )
-                     .Where(
-                         HuiChuan.ConvertReportAccountCityRegion.Day >= min &
+                     );
+            command.WhereBuilder = HuiChuan.ConvertReportAccountCityRegion.Day >= min &
                          HuiChuan.ConvertReportAccountCityRegion.Day <= max &
-                         HuiChuan.ConvertReportAccountCityRegion.Device == new[] { Device.PC, Device.YD_M }
-                     )
-                     .GroupBy(
+                         HuiChuan.ConvertReportAccountCityRegion.Device == new[] { Device.PC, Device.YD_M };
+            command.Group = new GroupBy(
                          HuiChuan.ConvertReportAccountCityRegion.City,
                          HuiChuan.ConvertReportAccountCityRegion.Day,
                          HuiChuan.ConvertReportAccountCityRegion.AccountId,
@@ -440,7 +431,7 @@ namespace Prilarix.Data.V3.Huichuan
 
             // Inserts the account device totals into the account table. The column order matches
             // the select above one-for-one, including KfConv5 and KfConv6.
-            count += HuiChuan.ConvertReportAccountCityRegion.InsertSelect(
+            count += HuiChuan.ConvertReportAccountCityRegion.InsertSelect(new SqlColumn[] {
                                 HuiChuan.ConvertReportAccountCityRegion.Device,
                                 HuiChuan.ConvertReportAccountCityRegion.AccountId,
                                 HuiChuan.ConvertReportAccountCityRegion.Prov,
@@ -480,8 +471,7 @@ namespace Prilarix.Data.V3.Huichuan
                                 HuiChuan.ConvertReportAccountCityRegion.TConv1,
                                 HuiChuan.ConvertReportAccountCityRegion.TConv2,
                                 HuiChuan.ConvertReportAccountCityRegion.TConv3
-                            )
-                            .From(command)
+                            }, command)
                             .ExecuteNonQuery(GetOptions(auth));
             #endregion
             // This is the sum of the affected rows from the four inserts: the group copy, the
