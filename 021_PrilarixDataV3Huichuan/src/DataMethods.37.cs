@@ -154,7 +154,7 @@ namespace Prilarix.Data.V3.Huichuan
             command = HuiChuan.GroupReportCityRegion
                .Select(
                    HuiChuan.GroupReportCityRegion.Device,
-                   HuiChuan.GroupReportCityRegion.GroupId.ToValue(auth.AccountId),
+                   HuiChuan.GroupReportCityRegion.GroupId.Value(auth.AccountId),
                    HuiChuan.GroupReportCityRegion.Prov,
                    HuiChuan.GroupReportCityRegion.City,
                    HuiChuan.GroupReportCityRegion.Year,

@@ -486,40 +486,54 @@ namespace Prilarix.Data.V3
         /// 添加InnerJoin
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void InnerJoin(Table joinTable, params ColumnPair[] columns)
+        public Command InnerJoin(Table joinTable, params ColumnPair[] columns)
         {
             JoinTable jt = new JoinTable(this.baseTable, TableJoin.InnerJoin, joinTable, columns);
             GetJoinTables().Add(jt);
+            return this;
         }
 
         /// <summary>
         /// 添加InnerJoin
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void InnerJoin(Table table, Table joinTable, params ColumnPair[] columns)
+        public Command InnerJoin(Table table, Table joinTable, params ColumnPair[] columns)
         {
             JoinTable jt = new JoinTable(table, TableJoin.InnerJoin, joinTable, columns);
             GetJoinTables().Add(jt);
+            return this;
         }
 
         /// <summary>
         /// 添加LeftJoin
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void LeftJoin(Table joinTable, params ColumnPair[] columns)
+        public Command LeftJoin(Table joinTable, params ColumnPair[] columns)
         {
             JoinTable jt = new JoinTable(this.baseTable, TableJoin.LeftJoin, joinTable, columns);
             GetJoinTables().Add(jt);
+            return this;
         }
 
         /// <summary>
         /// 添加LeftJoin
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void LeftJoin(Table table, Table joinTable, params ColumnPair[] columns)
+        public Command LeftJoin(Table table, Table joinTable, params ColumnPair[] columns)
         {
             JoinTable jt = new JoinTable(table, TableJoin.LeftJoin, joinTable, columns);
             GetJoinTables().Add(jt);
+            return this;
+        }
+
+        /// <summary>
+        /// The chained form (Table.Select(...).Where(...)): sets the command's WhereBuilder and
+        /// returns the command.
+        /// </summary>
+        public Command Where(WhereBuilder where)
+        {
+            this.WhereBuilder = where;
+            return this;
         }
 
         /// <summary>
