@@ -537,6 +537,16 @@ namespace Prilarix.Data.V3
         }
 
         /// <summary>
+        /// Table.InsertSelect(columns...).From(select): the select that supplies the rows to
+        /// insert, as InsertSelect(columns, select) sets it.
+        /// </summary>
+        public Command From(Command select)
+        {
+            this.SetUnionCommands(new Command[] { select });
+            return this;
+        }
+
+        /// <summary>
         /// 转换成临时表
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -457,19 +457,21 @@ namespace Prilarix.Data.V3
             // The select becomes the only union command, and it supplies the rows to insert into
             // the given columns.
             var com = new Command(CommandMethod.InsertSelect, this, columns);
-            com.SetUnionCommands(new Command[] { selectCommand });
+            com.SetUnionCommands(selectCommand == null ? new Command[0] : new Command[] { selectCommand });
             return com;
         }
         /// <summary>
         /// The form the SEM statistics write: the target columns one by one and the select that
         /// supplies their rows last, InsertSelect(t.Device, t.Day, ..., select). A plain Column
-        /// counts as its SqlColumn.
+        /// counts as its SqlColumn. With no select last (021 DataMethods), the select is given
+        /// after, by .From(select).
         /// </summary>
         public Command InsertSelect(params object[] columnsThenSelect)
         {
-            if (columnsThenSelect == null || columnsThenSelect.Length == 0 || !(columnsThenSelect[columnsThenSelect.Length - 1] is Command selectCommand))
+            if (columnsThenSelect == null || columnsThenSelect.Length == 0)
                 throw new ArgumentException("InsertSelect takes the target columns and then the select command.", nameof(columnsThenSelect));
-            var columns = new SqlColumn[columnsThenSelect.Length - 1];
+            var selectCommand = columnsThenSelect[columnsThenSelect.Length - 1] as Command;
+            var columns = new SqlColumn[columnsThenSelect.Length - (selectCommand == null ? 0 : 1)];
             for (int i = 0; i < columns.Length; i++)
                 columns[i] = columnsThenSelect[i] is Column column ? column : (SqlColumn)columnsThenSelect[i];
             return InsertSelect(columns, selectCommand);
