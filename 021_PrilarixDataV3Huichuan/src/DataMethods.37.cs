@@ -82,23 +82,23 @@ namespace Prilarix.Data.V3.Huichuan
                    HuiChuan.LandingPageReportGroupCityBase.TConv3
                    )
                .LeftJoin(HuiChuan.ConvertReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.ConvertReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.ConvertReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.ConvertReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId == HuiChuan.ConvertReportGroupCityBase.GroupId
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.ConvertReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.ConvertReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.ConvertReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.ConvertReportGroupCityBase.GroupId)
                    )
                .LeftJoin(HuiChuan.ConvertCustomReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.ConvertCustomReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.ConvertCustomReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.ConvertCustomReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId ==
-                            HuiChuan.ConvertCustomReportGroupCityBase.GroupId
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.ConvertCustomReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.ConvertCustomReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.ConvertCustomReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId,
+                            HuiChuan.ConvertCustomReportGroupCityBase.GroupId)
                    )
                .LeftJoin(HuiChuan.LandingPageReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.LandingPageReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.LandingPageReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.LandingPageReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId == HuiChuan.LandingPageReportGroupCityBase.GroupId
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.LandingPageReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.LandingPageReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.LandingPageReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.LandingPageReportGroupCityBase.GroupId)
                    );
 
             // Copies each joined row into the group conversion table, one row per driving row,
@@ -191,23 +191,23 @@ namespace Prilarix.Data.V3.Huichuan
                    HuiChuan.LandingPageReportGroupCityBase.TConv3.SUM()
                    )
                .LeftJoin(HuiChuan.ConvertReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.ConvertReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.ConvertReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.ConvertReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId == HuiChuan.ConvertReportGroupCityBase.GroupId
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.ConvertReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.ConvertReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.ConvertReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.ConvertReportGroupCityBase.GroupId)
                    )
                .LeftJoin(HuiChuan.ConvertCustomReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.ConvertCustomReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.ConvertCustomReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.ConvertCustomReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId ==
-                            HuiChuan.ConvertCustomReportGroupCityBase.GroupId
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.ConvertCustomReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.ConvertCustomReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.ConvertCustomReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId,
+                            HuiChuan.ConvertCustomReportGroupCityBase.GroupId)
                    )
                .LeftJoin(HuiChuan.LandingPageReportGroupCityBase,
-                   HuiChuan.GroupReportCityRegion.Device == HuiChuan.LandingPageReportGroupCityBase.Device
-                            & HuiChuan.GroupReportCityRegion.Day == HuiChuan.LandingPageReportGroupCityBase.Day
-                            & HuiChuan.GroupReportCityRegion.City == HuiChuan.LandingPageReportGroupCityBase.City
-                            & HuiChuan.GroupReportCityRegion.GroupId == HuiChuan.LandingPageReportGroupCityBase.GroupId
+                   new ColumnPair(HuiChuan.GroupReportCityRegion.Device, HuiChuan.LandingPageReportGroupCityBase.Device)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.Day, HuiChuan.LandingPageReportGroupCityBase.Day)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.LandingPageReportGroupCityBase.City)
+                            , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.LandingPageReportGroupCityBase.GroupId)
                    )
                .GroupBy(HuiChuan.GroupReportCityRegion.Device,
                    HuiChuan.GroupReportCityRegion.Day,
