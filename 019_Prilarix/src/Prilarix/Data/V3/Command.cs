@@ -536,6 +536,15 @@ namespace Prilarix.Data.V3
             return this;
         }
 
+        /// <summary> The upper-case spelling of Where (032 Bll: Update(...).WHERE(...)). </summary>
+        public Command WHERE(WhereBuilder where) => Where(where);
+
+        /// <summary>
+        /// .WhereAnd(condition): the condition is added to the command's where with AND (or is the
+        /// where, if the command has none yet).
+        /// </summary>
+        public Command WhereAnd(WhereBuilder where) => Where(this.WhereBuilder == null ? where : this.WhereBuilder & where);
+
         /// <summary>
         /// Table.InsertSelect(columns...).From(select): the select that supplies the rows to
         /// insert, as InsertSelect(columns, select) sets it.

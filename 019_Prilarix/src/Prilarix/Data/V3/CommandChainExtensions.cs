@@ -1,9 +1,10 @@
 namespace Prilarix.Data.V3
 {
     /// <summary>
-    /// The chained GROUP BY forms the Bll and DataMethods callers use (Table.Select(...).Group(a, b)
-    /// and .GroupBy(a, b)): they set the command's Group and return the command. An extension,
-    /// because Command's property Group takes the name of an instance method.
+    /// The chained forms the Bll and DataMethods callers use (Table.Select(...).Group(a, b),
+    /// .GroupBy(a, b), .WhereBuilder(w), .Limit(n), .Top(n)): they set the command's Group, where or
+    /// Limit and return the command. Extensions, because Command's properties Group, WhereBuilder and
+    /// Limit take the names of instance methods.
     /// </summary>
     public static class CommandChainExtensions
     {
@@ -14,5 +15,17 @@ namespace Prilarix.Data.V3
         }
 
         public static Command GroupBy(this Command command, params Column[] columns) => command.Group(columns);
+
+        /// <summary> .WhereBuilder(condition), as 032's Bll writes it: Where. </summary>
+        public static Command WhereBuilder(this Command command, WhereBuilder where) => command.Where(where);
+
+        /// <summary> .Limit(n) and .Top(n): the command's Limit of the first n rows. </summary>
+        public static Command Limit(this Command command, int length)
+        {
+            command.Limit = new Limit(length);
+            return command;
+        }
+
+        public static Command Top(this Command command, int length) => command.Limit(length);
     }
 }
