@@ -5,7 +5,11 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using static Prilarix.Data.V3.QianChuan;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Qianchuan;
+// The SDK names these rows use; Account, Group, Plan, Idea and the lists are the tables of QianChuan.
+using EBudgetType = QuaveNor.Feed.Qianchuan.EBudgetType;
+using EGroupStatus = QuaveNor.Feed.Qianchuan.EGroupStatus;
+using EMarketingGoal = QuaveNor.Feed.Qianchuan.EMarketingGoal;
+using EMarketingScene = QuaveNor.Feed.Qianchuan.EMarketingScene;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

@@ -3,7 +3,9 @@ using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using static Prilarix.Data.V3.QianChuan;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Qianchuan;
+// The SDK names these rows use; Account, Group, Plan, Idea and the lists are the tables of QianChuan.
+using ECreativeMaterialModel = QuaveNor.Feed.Qianchuan.ECreativeMaterialModel;
+using EIdeaOptStatus = QuaveNor.Feed.Qianchuan.EIdeaOptStatus;
 using System.Windows.Media.Imaging;
 
 namespace Prilarix.QianChuan.Client.Controls

@@ -1,7 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Qianchuan;
+// The SDK names these rows use; Account, Group, Plan, Idea and the lists are the tables of QianChuan.
+using EKeywordStatus = QuaveNor.Feed.Qianchuan.EKeywordStatus;
+using EMatchType = QuaveNor.Feed.Qianchuan.EMatchType;
 using static Prilarix.Data.V3.QianChuan;
 
 namespace Prilarix.QianChuan.Client.Controls

@@ -2,6 +2,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.QianChuan;
+// QianChuan's tables are named through Tables where the SDK (QuaveNor.Feed.Qianchuan) has classes of the same name.
+using Tables = Prilarix.Data.V3.QianChuan;
 using Prilarix.Login.V4;
 using Prilarix.QianChuan.Bll;
 using Prilarix.QianChuan.Client.Controls.Interface;
@@ -363,9 +365,9 @@ namespace Prilarix.QianChuan.Client.Controls
             PlanRuleItem TwoPlanItem = new PlanRuleItem();
             TwoPlanItem.AccId = planEditItem.AccountId;
             // The direct casts assume the plan's group row exists and both columns are non-null.
-            var reader = BPlan.Select(planEditItem.AccountId, planEditItem.PlanId, Group.GroupId, GroupList.GroupName, Group.MarketingScene);
-            long gid = (long)reader[Group.GroupId];
-            string groupName = (string)reader[GroupList.GroupName];
+            var reader = BPlan.Select(planEditItem.AccountId, planEditItem.PlanId, Tables.Group.GroupId, Tables.GroupList.GroupName, Tables.Group.MarketingScene);
+            long gid = (long)reader[Tables.Group.GroupId];
+            string groupName = (string)reader[Tables.GroupList.GroupName];
             TwoPlanItem.GroupName = groupName;
             TwoPlanItem.PlanNames = new List<string>();
             TwoPlanItem.PlanNames.Add(planEditItem.PlanName);

@@ -5,7 +5,12 @@ using System.Windows.Media.Animation;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
-using QuaveNor.Feed.Qianchuan;
+// The SDK names these rows use; Account, Group, Plan, Idea and the lists are the tables of QianChuan.
+using EActionScene = QuaveNor.Feed.Qianchuan.EActionScene;
+using EBudgetType = QuaveNor.Feed.Qianchuan.EBudgetType;
+using EMarketingGoal = QuaveNor.Feed.Qianchuan.EMarketingGoal;
+using EMarketingScene = QuaveNor.Feed.Qianchuan.EMarketingScene;
+using ESmartBidType = QuaveNor.Feed.Qianchuan.ESmartBidType;
 using Prilarix.Control;
 using Prilarix.Login;
 using Prilarix.Data.V3;

@@ -241,4 +241,19 @@ namespace QuaveNor.Feed.Qianchuan
     {
         Delete = 0,
     }
+
+    // GroupControl (group switch: enable, disable, delete)
+    public enum EGroupStatus
+    {
+        ENABLE = 0,
+        DISABLE = 1,
+        DELETE = 2,
+    }
+
+    // IdeaControl (creative switch), numbered as EOptStatus
+    public enum EIdeaOptStatus
+    {
+        DISABLE = 0,
+        ENABLE = 1,
+    }
 }

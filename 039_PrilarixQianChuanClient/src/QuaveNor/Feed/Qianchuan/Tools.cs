@@ -69,6 +69,19 @@ namespace QuaveNor.Feed.Qianchuan
         {
             return new ReturnArray<T> { Status = EStatus.WebFail, Message = "QianChuan API is not available in this build" };
         }
+
+        /// <summary>
+        /// Hands the data of a successful call to the data layer's handler (the events 023's
+        /// DataManager hooks) and answers the call.
+        /// </summary>
+        internal static ReturnArray<T> Store<T>(ReturnArray<T> ret, long accountId, System.Func<Auth, T[], int> handler) where T : class, new()
+        {
+            if (ret.Status == EStatus.Success && ret.Datas != null && ret.Datas.Length > 0 && handler != null)
+            {
+                handler(Auth.GetAuth(EPlatform.Qianchuan, accountId, DataOperation.Write, 0), ret.Datas);
+            }
+            return ret;
+        }
     }
 
     /// <summary>

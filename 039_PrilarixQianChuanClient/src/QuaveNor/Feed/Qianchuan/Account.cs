@@ -1,0 +1,26 @@
+// QianChuan SDK account calls (QuaveNor.Feed.Qianchuan.Account), which no part holds: written from the
+// client's callers, with only the members they call. The account lookup is a call to the ad platform's
+// web API, which is not rebuilt here: it is a plain stand-in that answers a failed call (EStatus.WebFail,
+// no data), as Tools does. The events are the ones the data layer (023 DataManager) hooks; they are
+// raised with the accounts a successful lookup returns.
+// Files that import both this namespace and QuaveNor.Ellanix.V4 name the login's Account plainly.
+using System;
+
+namespace QuaveNor.Feed.Qianchuan
+{
+    public static class Account
+    {
+        public static event Func<Auth, AccountInfo[], int> InfoEvent;
+
+        public static event Func<Auth, AccountInfo[], int> EditEvent;
+
+        /// <summary>
+        /// 账户信息 (the account's details, or those of the given sub-accounts); a successful
+        /// answer is stored through InfoEvent.
+        /// </summary>
+        public static ReturnArray<AccountInfo> Info(long accountId, params long[] accountIds)
+        {
+            return Tools.Store(Tools.NotAvailable<AccountInfo>(), accountId, InfoEvent);
+        }
+    }
+}

@@ -1,0 +1,79 @@
+// QianChuan SDK plan calls (QuaveNor.Feed.Qianchuan.Plan), which no part holds: written from the
+// client's callers, with only the members they call. Add, edit, status, budget, bid, delete and the
+// creative lookup are calls to the ad platform's web API, which is not rebuilt here: each is a plain
+// stand-in that answers a failed call (EStatus.WebFail, no data), as Tools does. The events are the
+// ones the data layer (023 DataManager) hooks; they are raised with what a successful call returns.
+using System;
+
+namespace QuaveNor.Feed.Qianchuan
+{
+    public static class Plan
+    {
+        public static event Func<Auth, PlanInfo[], int> ListEvent;
+
+        public static event Func<Auth, PlanInfo[], int> EditEvent;
+
+        public static event Func<Auth, long[], int> DeleteEvent;
+
+        /// <summary>
+        /// 新建计划 (creates a plan); the created plan is stored through ListEvent.
+        /// </summary>
+        public static ReturnArray<PlanInfo> Add(long accountId, PlanEdit plan)
+        {
+            return Tools.Store(Tools.NotAvailable<PlanInfo>(), accountId, ListEvent);
+        }
+
+        /// <summary>
+        /// 修改计划 (edits plans); the edited plans are stored through EditEvent.
+        /// </summary>
+        public static ReturnArray<PlanInfo> Edit(long accountId, PlanEdit[] plans)
+        {
+            return Tools.Store(Tools.NotAvailable<PlanInfo>(), accountId, EditEvent);
+        }
+
+        /// <summary>
+        /// 启停计划 (pauses or starts plans)
+        /// </summary>
+        public static ReturnArray<PlanInfo> EditPaused(long accountId, long[] planIds, EOptStatus status)
+        {
+            return Tools.Store(Tools.NotAvailable<PlanInfo>(), accountId, EditEvent);
+        }
+
+        /// <summary>
+        /// 修改预算 (plan budgets)
+        /// </summary>
+        public static ReturnArray<PlanInfo> UpdateBudget(long accountId, PlanBudgetEdit[] budgets)
+        {
+            return Tools.Store(Tools.NotAvailable<PlanInfo>(), accountId, EditEvent);
+        }
+
+        /// <summary>
+        /// 修改出价 (plan bids)
+        /// </summary>
+        public static ReturnArray<PlanInfo> UpdateBid(long accountId, PlanBidEdit[] bids)
+        {
+            return Tools.Store(Tools.NotAvailable<PlanInfo>(), accountId, EditEvent);
+        }
+
+        /// <summary>
+        /// 删除计划 (deletes plans on the platform; the deleted ids go to DeleteEvent)
+        /// </summary>
+        public static ReturnArray<PlanInfo> Delete(long accountId, long[] planIds)
+        {
+            var ret = Tools.NotAvailable<PlanInfo>();
+            if (ret.Status == EStatus.Success && planIds != null && planIds.Length > 0 && DeleteEvent != null)
+            {
+                DeleteEvent(Auth.GetAuth(EPlatform.Qianchuan, accountId, DataOperation.Write, 0), planIds);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 计划创意 (the plan's creatives, stored as its ideas through Idea.AddEvent)
+        /// </summary>
+        public static ReturnArray<IdeaInfo> PlanIdeaInfoList(long accountId, long planId)
+        {
+            return Idea.Added(Tools.NotAvailable<IdeaInfo>(), accountId);
+        }
+    }
+}
