@@ -18,6 +18,8 @@ namespace QuaveNor
         /// </summary>
         AppendFail,
         // The name 009 Plan.EditBid merges its per-group results with: the plain union that Default does.
-        Or = Default
+        Or = Default,
+        // The name 039 PlanDeliverySetting merges the keyword suggestions of each seed word with: the plain union (they drop repeated words themselves).
+        Set = Default
     }
 }

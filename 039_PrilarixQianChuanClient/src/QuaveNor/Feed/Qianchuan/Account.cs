@@ -10,6 +10,11 @@ namespace QuaveNor.Feed.Qianchuan
 {
     public static class Account
     {
+        // The lower-case names of the account fields the account screen's export formats.
+        public const string CAMPAIGN_STATUS = "campaign_status";
+        public const string CON_CAMPAIGN_STATUS = "con_campaign_status";
+        public const string BUDGET = "budget";
+
         public static event Func<Auth, AccountInfo[], int> InfoEvent;
 
         public static event Func<Auth, AccountInfo[], int> EditEvent;

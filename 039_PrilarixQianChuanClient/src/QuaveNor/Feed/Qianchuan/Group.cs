@@ -35,9 +35,9 @@ namespace QuaveNor.Feed.Qianchuan
         /// <summary>
         /// 广告组列表 (all the account's groups, ids and names only; not stored)
         /// </summary>
-        public static ReturnArray<GroupInfo> SimpleList(long accountId, GroupList request)
+        public static ReturnArray<GroupSimpleInfo> SimpleList(long accountId, GroupList request)
         {
-            return List(accountId, request, false);
+            return Tools.NotAvailable<GroupSimpleInfo>();
         }
 
         /// <summary>

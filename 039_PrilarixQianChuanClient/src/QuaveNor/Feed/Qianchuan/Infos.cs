@@ -54,9 +54,20 @@ namespace QuaveNor.Feed.Qianchuan
 
     public class KeywordInfo
     {
-        public long? Id { get; set; }
-        public long? PlanId { get; set; }
-        public string Word { get; set; }
+        public string Keyword { get; set; }
+        public int? Degree { get; set; }
+        public int? SearchSum { get; set; }
+    }
+
+    /// <summary>
+    /// One group of Group.SimpleList (the platform's field names).
+    /// </summary>
+    public class GroupSimpleInfo
+    {
+        public long groupId { get; set; }
+        public string groupName { get; set; }
+        public bool? pause { get; set; }
+        public string status { get; set; }
     }
 
     /// <summary>
