@@ -52,7 +52,8 @@ namespace QuaveNor.Ellanix.V4
                 Aid   = c.AccountKey,
                 AName = c.AccountName,
                 Plat  = (EPlatform)c.PlatformId,
-                ANote = c.AccountTitle
+                ANote = c.AccountTitle,
+                AInnerId = c.AccountId
             }).ToList();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -125,6 +126,11 @@ namespace QuaveNor.Ellanix.V4
             /// and drop the current user here).
             /// </summary>
             public List<BelongUser> BelongUsers { get; set; } = new List<BelongUser>();
+            /// <summary>
+            /// The account's id on the account service (GetAccountData.AccountId, the id Get/Delete/Patch take);
+            /// 028 AccountActions, 030 AccountControl/Accounts.AppConfig and 065 AccountControl read it.
+            /// </summary>
+            public long           AInnerId { get; set; }
         }
         /// <summary>
         /// One user an account belongs to (AccItem.BelongUsers).

@@ -325,6 +325,32 @@ namespace QuaveNor.Ellanix.V4
             {
                 get; set;
             }
+
+            /// <summary>
+            /// The department's own staff (the clients' department trees list them under it: 028 BAccount,
+            /// 030 Accounts.AppConfig, 039 TargetDemographicLocal).
+            /// </summary>
+            public List<UserSimpleInfo> Users
+            {
+                get; set;
+            }
+        }
+
+        /// <summary>
+        /// One staff member of a department (DepartmentInfo.Users).
+        /// </summary>
+        [Serializable]
+        public class UserSimpleInfo
+        {
+            public long UserId
+            {
+                get; set;
+            }
+
+            public string UserName
+            {
+                get; set;
+            }
         }
     }
 }

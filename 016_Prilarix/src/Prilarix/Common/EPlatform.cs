@@ -194,5 +194,7 @@ namespace Prilarix.Common
     [AttachBinderData("无限制")] AD = NotLimit,
     // 003 Lp.ListPage (the Kuaishou feed client) names the Kuaishou ads platform so.
     [AttachBinderData("快手广告")] 快手 = KuaiShou,
+    // 030 Accounts.AppConfig (the Sogou SEM editor drops these accounts): a platform apart from Sogou, numbered after WuJiFeed.
+    SogouPC = 1005,
   }
 }

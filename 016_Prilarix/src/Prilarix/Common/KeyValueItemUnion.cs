@@ -48,6 +48,18 @@ namespace Prilarix.Common
         }
 
         /// <summary>
+        /// A numeric key (a department's or user's id), kept as its decimal text, as the department trees build
+        /// their entries (028 BAccount, 030 Accounts.AppConfig, 039 TargetDemographicLocal).
+        /// </summary>
+        public KeyValueUnionItem(long key, string value, string parent) : this(key.ToString(), value, parent)
+        {
+        }
+
+        public KeyValueUnionItem(long key, string value, string parent, object tag) : this(key.ToString(), value, parent, tag)
+        {
+        }
+
+        /// <summary>
         /// 父key
         /// </summary>
         public string Parent { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set; }
