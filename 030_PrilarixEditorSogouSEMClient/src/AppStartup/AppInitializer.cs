@@ -13,6 +13,13 @@ using _CPlus = System.Runtime.CompilerServices;
 
 namespace AppStartup
 {
+    // Named plainly: the global namespace Strings, the two MUserSessionItem types, the shell's user cache (QuaveNor.Ellanix.User.MUserCache).
+    using Strings = Prilarix.Editor.SogouSEM.Client.ShellStrings;
+    using MUserSessionItem = QuaveNor.Ellanix.Model.MUserSessionItem;
+    using ClientShell = QuaveNor.Ellanix.User;
+    using ResGetStartParam = Prilarix.IPC.ResGetStartParam;
+    using ReqAppLoadComplete = Prilarix.IPC.ReqAppLoadComplete;
+
     class AppInitializer
     {
         [_CPlus.MethodImpl(_CPlus.MethodImplOptions.NoInlining)]

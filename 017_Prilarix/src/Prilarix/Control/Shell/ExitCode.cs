@@ -29,5 +29,7 @@ namespace Prilarix.Control.Shell {
 		// 030 Sogou SEM editor App: OK after handing the work to SEM.exe; ErrOfWork when an auto-start launch is not a system auto-start.
 		OK = Success,
 		ErrOfWork = 6,
+		// 030 AppInitializer.OnDisconnected: the shell connection is lost (IPC disconnected).
+		ProcessMonitorNotify = IpcDisconnected,
 	}
 }

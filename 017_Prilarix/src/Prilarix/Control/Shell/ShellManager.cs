@@ -5,6 +5,11 @@ namespace Prilarix.Control.Shell
 {
     public class ShellManager
     {
+        /// <summary>
+        /// The name the client's IPC channel registers under with the shell (030 AppInitializer): the started program's name.
+        /// </summary>
+        public static string ServiceName => System.Reflection.Assembly.GetEntryAssembly()?.GetName().Name ?? string.Empty;
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool Init(bool aStartFromPlatform = true)
         {
