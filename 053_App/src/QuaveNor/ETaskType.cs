@@ -39,7 +39,10 @@ namespace QuaveNor
         Download = 5,
 
         // A finished upload asking for its account's data to be refreshed: 033 UploadWindow.UploadComplate.
-        刷新数据 = 6
+        刷新数据 = 6,
+
+        // Account data download tasks: the Baidu feed client's HistoryTaskWorker restarts them into DownAccountPool.
+        Account = Download
 
     }
 }
