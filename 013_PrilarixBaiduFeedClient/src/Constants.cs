@@ -16,5 +16,8 @@ namespace Prilarix.Baidu.Feed.Client
         internal const string APP_TYPE = "AppType";
         internal const string DEEP_TRANS_TYPES = "DeepTransTypes";
         internal const string TRANS_FROM = "TransFrom";
+
+        // The name of ColumnConfigEnum's import column group: 013 ColumnSet/ColumnConfig shows it alone in import mode.
+        internal const string Import = "Import";
     }
 }

@@ -180,8 +180,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 TrackingManager.ClickAsync(ETrackCode.BaiduFeed, 2006000L, "点击报告统计表头设置按钮", string.Empty);
                 ColumnConfig wnd = new ColumnConfig(false);
                 var type = GetCurrentType?.Invoke();
-                wnd.InitData(type);
-                var ret = ShellWindow.PopupShowDialog("名称", wnd, Window.GetWindow(this));
+                wnd.SetCurrentType(type);
+                var ret = Prilarix.ExControl.ShellWindow.PopupShowDialog("名称", wnd, Window.GetWindow(this));
                 if (ret)
                 {
                     TrackingManager.ClickAsync(ETrackCode.BaiduFeed, 2006001L, "点击保存报告统计表头按钮", string.Empty);

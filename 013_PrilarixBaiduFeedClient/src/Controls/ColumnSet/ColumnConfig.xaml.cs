@@ -78,7 +78,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.ColumnSet
 
             // The selection starts empty; the handlers attached next supply the column models on
             // demand.
-            this.ExColumnSet.SetSource(dic, new List<int>());
+            this.ExColumnSet.SetSource(dic, new List<int>(), 0);
             this.ExColumnSet.GetSource += n => GetModels((ColumnConfigEnum)n);
             this.ExColumnSet.GetAllSource += () => ColumnConfigHelper.GetColumnConfig();
         }
