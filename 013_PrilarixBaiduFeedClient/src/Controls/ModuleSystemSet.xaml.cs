@@ -9,6 +9,7 @@ using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using QuaveNor;
 using Prilarix.Common;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

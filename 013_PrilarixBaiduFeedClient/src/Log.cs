@@ -1,0 +1,32 @@
+namespace Prilarix.Baidu.Feed.Client
+{
+    using System;
+    using log4net;
+
+    /// <summary>
+    /// Log: the name the Baidu feed client's screens give their error log (Log.Error, Log.Create()),
+    /// written from those calls: every member writes to the client's logger (the one 013
+    /// NewCopy/ModuleNewCopy names "Prilarix.Baidu.Feed.Client"). A screen that declares its own Log
+    /// field keeps using it.
+    /// </summary>
+    internal static class Log
+    {
+        private static readonly ILog Logger = LogManager.GetLogger("Prilarix.Baidu.Feed.Client");
+
+        // 013 UploadMaterialToAcc: Log.Create().Error(...).
+        internal static ILog Create()
+        {
+            return Logger;
+        }
+
+        internal static void Error(object message)
+        {
+            Logger.Error(message);
+        }
+
+        internal static void Error(object message, Exception ex)
+        {
+            Logger.Error(message, ex);
+        }
+    }
+}
