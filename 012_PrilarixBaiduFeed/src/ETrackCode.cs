@@ -13,6 +13,8 @@ namespace Prilarix.Baidu.Feed
 		// The same category under the name 013 TaskProgress uses (its log button, event 2007001, beside CustomProgress's 2007000).
 		BisClient = 百度信息流_系统,
 		// The system category under the name 013 ModuleSystemSet uses for its path buttons (event 1003000, Lang_System_Set).
-		button = 百度信息流_系统
+		button = 百度信息流_系统,
+		// The operation category under the name 013 LeftGuideTree uses for its download and add-account clicks.
+		DownClick = 百度信息流_操作
 	}
 }

@@ -21,5 +21,18 @@ namespace Prilarix.Baidu.Feed
         {
             Log.Error(message, ex);
         }
+
+        /// <summary>
+        /// The same logger under the name 013 LeftGuideTree uses (LogHelper.stLog.Error).
+        /// </summary>
+        internal static ILog stLog => Log;
+
+        /// <summary>
+        /// Writes an error to Log; the form 013 MainControl and its screens call (LogHelper.LogError(name, ex)).
+        /// </summary>
+        internal static void LogError(object message, System.Exception ex)
+        {
+            Log.Error(message, ex);
+        }
     }
 }
