@@ -22,6 +22,8 @@ using QuaveNor.Ellanix;
 using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+// Auth is in QuaveNor and QuaveNor.Ellanix: the download takes QuaveNor's (GetAuth by Prilarix.Common.EPlatform, as DownloadManager.DownloadAccount expects).
+using Auth = QuaveNor.Auth;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Download;
 
