@@ -14,6 +14,9 @@ namespace Prilarix.Baidu.Feed.Bll
     {
         private static MyDictionary<string> _dictionary = new MyDictionary<string>();
 
+        // The account log under the name 013 Download/DownloadMulti writes its task errors to (BAccount.Log.Error): the Bll's shared logger.
+        internal static log4net.ILog Log => LogHelper.Log;
+
         /// <summary>
         /// 添加账户
         /// </summary>
