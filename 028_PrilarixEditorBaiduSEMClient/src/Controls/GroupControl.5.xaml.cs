@@ -8,7 +8,6 @@ using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.ExControl;
 using static QuaveNor.Ellanix.V4.Account;
-using LogOperater = Prilarix.SDKV4.Ellanix.LogOper.LogOperater;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -14,7 +14,7 @@ using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
-using Custom = Prilarix.Editor.BaiduSEM.Client.Controls.CustomerManager;
+using Custom = Prilarix.Editor.BaiduSEM.Client.Controls.Custom;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 

@@ -15,7 +15,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using static QuaveNor.v3.ApiRequest;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
