@@ -91,7 +91,11 @@ namespace Prilarix.Editor.BaiduSEM
         /// <summary>
         /// Takes the value 3 from the member above.
         /// </summary>
-        百度编辑器_功能
+        百度编辑器_功能,
+        // 028 Download/DownloadDetail.OnCancelClick (cancel a download task).
+        CancelTask = 4,
+        // 028 Download/DownloadWorker (download centre shown running in the background).
+        下载中心显示后台运行 = 5
 
     }
 }

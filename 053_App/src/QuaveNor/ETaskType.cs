@@ -39,7 +39,16 @@ namespace QuaveNor
         Download = 5,
 
         // A finished upload asking for its account's data to be refreshed: 033 UploadWindow.UploadComplate.
-        刷新数据 = 6
+        刷新数据 = 6,
+
+        // 028 HistoryTaskWorker.ResetTask: an account download re-queued into DownAccountPool.
+        下载账户 = Download,
+        // 028 HistoryTaskWorker.ResetTask: a report download, its child progresses re-queued into DownReportPool.
+        下载报表 = Report,
+        // 028 HistoryTaskWorker.ResetTask: an upload re-queued into UploadPool.
+        上传报表 = Upload,
+        // 028 HistoryTaskWorker.ResetTask: an account upload (not re-queued).
+        上传账户 = 7
 
     }
 }

@@ -229,6 +229,8 @@ namespace Prilarix.Control {
 		Slim,
 		Line,
 		Text,
+		// 028 Upload/UploadSet (the upload pool's progress rows).
+		Path = 4,
 	}
 
 	public enum JwRadioButtonStyleTag {

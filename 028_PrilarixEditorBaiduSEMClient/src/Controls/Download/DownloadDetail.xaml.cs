@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using rbfIxrGmYStpA1KjPD;
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -52,7 +53,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 			TextBox_Name.Text = _progressGroup.Name;
 			TextBox_ID.Text = _accountId.ToString();
 			// Rows are built from a snapshot of the group, so steps added later get no row.
-			IProgress[] array = _progressGroup.ToArray();
+			IProgress[] array = _progressGroup.ToArray().ToArray();
 			foreach (IProgress progress2 in array)
 			{
 				DownloadDetailItem element = new DownloadDetailItem(progress2, SetStepTitle);
@@ -65,7 +66,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 			InvokeHelper.BeginInvoke(delegate
 			{
 				Progress_StepValue.SetProgress(Convert.ToInt32(a.ProgressValue));
-			}, null, disabled: true);
+			}, null, checkAccess: true);
 		}
 
 		private void OnGroupComplete(ProgressNotice a)
@@ -76,7 +77,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 			InvokeHelper.BeginInvoke(delegate
 			{
 				Progress_StepValue.SetProgress(Convert.ToInt32(a.ProgressValue));
-			}, null, disabled: true);
+			}, null, checkAccess: true);
 			// A completed group is handed to the host to close; any other final state keeps the
 			// panel open and shows the error label.
 			if (a.State == ProgressState.Complete)
@@ -88,7 +89,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 				InvokeHelper.BeginInvoke(delegate
 				{
 					Label_Error.Visibility = Visibility.Visible;
-				}, null, disabled: true);
+				}, null, checkAccess: true);
 			}
 		}
 
@@ -97,7 +98,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 			InvokeHelper.BeginInvoke(delegate
 			{
 				Progress_StepValue.Title = a;
-			}, null, disabled: true);
+			}, null, checkAccess: true);
 		}
 
 		internal void SetSplitMode()
@@ -116,7 +117,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 			}
 		}
 
-		private void ShowError(string a)
+		internal void ShowError(string a)
 		{
 			try
 			{
@@ -134,7 +135,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 					{
 						K51w97jcflVhllat8D.Ic16V1Bxx.Error(value2);
 					}
-				}, null, disabled: true);
+				}, null, blocking: true);
 			}
 			catch (Exception value)
 			{

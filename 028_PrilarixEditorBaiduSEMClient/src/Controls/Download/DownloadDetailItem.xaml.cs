@@ -28,7 +28,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 				return;
 			}
 			_completeAction = action;
-			Progress progress = itemProgress as Progress;
+			Prilarix.Common.Progress progress = itemProgress as Prilarix.Common.Progress;
 			if (progress == null)
 			{
 				return;
@@ -71,7 +71,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 					Label_Desc.Foreground = _errorBrush;
 					Label_Content.Foreground = _errorBrush;
 				}
-			}, this, disabled: true);
+			}, this, checkAccess: true);
 		}
 
 		private void OnProgressChanged(ProgressNotice a)
@@ -83,7 +83,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 				{
 					Label_Desc.Content = valueText;
 				}
-			}, this, disabled: true);
+			}, this, checkAccess: true);
 		}
 
 		private string GetStateText(ProgressState a)

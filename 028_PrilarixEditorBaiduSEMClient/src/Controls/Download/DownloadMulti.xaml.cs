@@ -255,7 +255,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("下载过程中出错！", ex);
+                LogHelper.Log.Error("下载过程中出错！", ex);
                 return this.Result.Fail("获取数据失败~！");
             }
         }
@@ -304,7 +304,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("Download_Style_Selected", ex);
+                LogHelper.Log.Error("Download_Style_Selected", ex);
             }
         }
 
@@ -338,7 +338,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("DownloadWin_Loaded", ex);
+                LogHelper.Log.Error("DownloadWin_Loaded", ex);
             }
         }
         //点击列名，开始排序
@@ -358,7 +358,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("DataGrid_SortingEventHandler", ex);
+                LogHelper.Log.Error("DataGrid_SortingEventHandler", ex);
             }
         }
         //更改是否清除本地数据复选框保存最后状态
@@ -384,7 +384,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("Download_TextBox_SearchAccountPlan_TextChanged", ex);
+                LogHelper.Log.Error("Download_TextBox_SearchAccountPlan_TextChanged", ex);
             }
         }
         #endregion
@@ -426,7 +426,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("LoadPanel", ex);
+                LogHelper.Log.Error("LoadPanel", ex);
             }
         }
 
@@ -468,7 +468,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("LoadPanel", ex);
+                LogHelper.Log.Error("LoadPanel", ex);
                 return returnList.ToArray();
             }
         }
@@ -493,7 +493,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("SwitchLoadingStatus", ex);
+                LogHelper.Log.Error("SwitchLoadingStatus", ex);
             }
         }
 
@@ -509,7 +509,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("DownloadWin_TextBox_SearchAccountPlan_TextChanged", ex);
+                LogHelper.Log.Error("DownloadWin_TextBox_SearchAccountPlan_TextChanged", ex);
             }
         }
 
@@ -541,7 +541,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception e)
             {
-                AppLog.Error("获取数据库计划Id异常", e);
+                LogHelper.Log.Error("获取数据库计划Id异常", e);
             }
             return statusPlan;
         }
@@ -666,7 +666,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("GetDownSources", ex);
+                LogHelper.Log.Error("GetDownSources", ex);
                 // Returns null on error rather than an empty list. GetValue then fails inside its
                 // own try and reports the generic error.
                 return null;
@@ -721,7 +721,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("GetDownSources", ex);
+                LogHelper.Log.Error("GetDownSources", ex);
                 return null;
             }
         }
@@ -742,7 +742,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
             }
             catch (Exception ex)
             {
-                AppLog.Error("DownloadWin_Filter_Account", ex);
+                LogHelper.Log.Error("DownloadWin_Filter_Account", ex);
                 return false;
             }
         }

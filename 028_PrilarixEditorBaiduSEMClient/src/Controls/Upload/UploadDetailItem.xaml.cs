@@ -24,7 +24,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Upload
             colorRed = new SolidColorBrush(Colors.Red);
             InitializeComponent();
             if (itemProgress.Type != ProgressType.Single) return;
-            Progress data = itemProgress as Progress;
+            Prilarix.Common.Progress data = itemProgress as Prilarix.Common.Progress;
             if (data == null) return;
             showName = data.Name;
             this.Label_Title.Content = data.Name;

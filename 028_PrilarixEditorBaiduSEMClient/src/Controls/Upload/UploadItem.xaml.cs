@@ -75,7 +75,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Upload
             }
             catch (Exception ex)
             {
-                XLogSys.Base.Logger.Ins.Error("打开处理日志失败", ex);
+                LogHelper.Log.Error("打开处理日志失败", ex);
             }
         }
 

@@ -41,7 +41,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Upload
             }
             catch (Exception ex)
             {
-                Logger.Ins.Error("关闭进度面板失败:", ex);
+                LogHelper.Log.Error("关闭进度面板失败:", ex);
             }
         }
         /// <summary>
@@ -74,7 +74,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Upload
             }
             catch (Exception ex)
             {
-                Logger.Ins.Error("初始化进度失败:", ex);
+                LogHelper.Log.Error("初始化进度失败:", ex);
             }
         }
 
@@ -101,7 +101,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Upload
             }
             catch (Exception ex)
             {
-                Logger.Ins.Error("添加进度信息失败:", ex);
+                LogHelper.Log.Error("添加进度信息失败:", ex);
             }
         }
 
@@ -134,7 +134,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Upload
             }
             catch (Exception ex)
             {
-                Logger.Ins.Error("添加进度信息失败:", ex);
+                LogHelper.Log.Error("添加进度信息失败:", ex);
             }
         }
 

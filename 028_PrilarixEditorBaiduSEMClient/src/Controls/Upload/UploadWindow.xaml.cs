@@ -6,6 +6,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
+using EPlatform = QuaveNor.EPlatform;
 using log4net;
 using log4net.Plugin;
 using System;
