@@ -13,6 +13,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     /// </summary>
     public class ImageAssetsControlItem : ExGridDataItem
     {
+        // What an empty cell shows, as the client's other grid items show a missing name ("--").
+        private const string DefaultStr = "--";
+
         /// <summary>
         /// The key joins plat, account and image id with underscores, for example 1_1001_55, so the
         /// same image id under two accounts gives two distinct rows.

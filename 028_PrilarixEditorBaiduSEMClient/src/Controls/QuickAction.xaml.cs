@@ -43,7 +43,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogging.logger.Error("获取导出数据错误.", ex);
+                LogHelper.Log.Error("获取导出数据错误.", ex);
             }
         }
 
@@ -61,7 +61,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogging.logger.Error("设置导入树错误.", ex);
+                LogHelper.Log.Error("设置导入树错误.", ex);
             }
         }
         private void JwButton_Upload_Click(object sender, RoutedEventArgs e)
@@ -89,7 +89,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogging.logger.Error("“上传计划”菜单单击事件处理程序报错。", ex);
+                LogHelper.Log.Error("“上传计划”菜单单击事件处理程序报错。", ex);
             }
         }
         private void JwButton_Download_Click(object sender, RoutedEventArgs e)
@@ -101,7 +101,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogging.logger.Error("“下载账户结构”菜单单击事件处理程序报错。", ex);
+                LogHelper.Log.Error("“下载账户结构”菜单单击事件处理程序报错。", ex);
             }
         }
         /// <summary>
@@ -136,7 +136,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                MyLogging.logger.Error($"获取本地方案数据报错。", ex);
+                LogHelper.Log.Error($"获取本地方案数据报错。", ex);
                 return null;
             }
         }

@@ -117,7 +117,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 			}
 		}
 
-		internal void ShowError(string a)
+		private void ShowError(string a)
 		{
 			try
 			{

@@ -148,10 +148,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
                 }
                 
 
-                // With exactly one row, its error display is triggered straight away.
+                // With exactly one row, it is shown expanded in split mode straight away.
                 if (DownloadItems.Count == 1)
                 {
-                    DownloadItems[0].ShowError();
+                    DownloadItems[0].SetSplitMode();
                 }
                 // The source is bound only after the list is filled, so the rows are added before
                 // the ListBox shows it.
