@@ -43,6 +43,14 @@ namespace QuaveNor
 
         // Account data download tasks: the Baidu feed client's HistoryTaskWorker restarts them into DownAccountPool.
         Account = Download
+        // 028 HistoryTaskWorker.ResetTask: an account download re-queued into DownAccountPool.
+        下载账户 = Download,
+        // 028 HistoryTaskWorker.ResetTask: a report download, its child progresses re-queued into DownReportPool.
+        下载报表 = Report,
+        // 028 HistoryTaskWorker.ResetTask: an upload re-queued into UploadPool.
+        上传报表 = Upload,
+        // 028 HistoryTaskWorker.ResetTask: an account upload (not re-queued).
+        上传账户 = 7
 
     }
 }
