@@ -42,7 +42,7 @@ namespace QuaveNor
         刷新数据 = 6,
 
         // Account data download tasks: the Baidu feed client's HistoryTaskWorker restarts them into DownAccountPool.
-        Account = Download
+        Account = Download,
         // 028 HistoryTaskWorker.ResetTask: an account download re-queued into DownAccountPool.
         下载账户 = Download,
         // 028 HistoryTaskWorker.ResetTask: a report download, its child progresses re-queued into DownReportPool.
