@@ -189,6 +189,17 @@ namespace Prilarix.KuaiShou
         后台下载 = 4,
         推广信息页面 = 5,
         批量操作 = 6,
+        // The 036 screens' click categories (Account/Plan/Idea/AdvProgramIdea/LeftGuide/Report controls).
+        DATA_Function = 快手投放助手_功能,
+        Button = 7,
+        BtnClick = Button,
+        MenuVideo = 8,
+        快手期数操作 = 9,
+        快手日数据操作 = 10,
+        DATA_AdvProgramIdea = 11,
+        Search = 12,
+        RecordClick = 13,
+        ViewClick = 14,
     }
 
     /// <summary>
@@ -216,6 +227,13 @@ namespace Prilarix.KuaiShou
         /// 插入物料 (036 MainControl's batch-add check), no value shown: numbered after the last member.
         /// </summary>
         插入物料 = 4 ,
+        // 036 Account/Plan/Idea controls' edit checks: the edit flag.
+        Edit = Editor,
+        编辑 = Editor,
+        修改 = Editor,
+        // 036 Plan/AdvProgramIdea controls' create checks.
+        新增 = 5,
+        ADD = 新增,
     }
 
 }

@@ -17,6 +17,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+// Log.Logger: the client's logger (LogHelper), not Prilarix.Common.Log / Prilarix.ExControl.Log.
+using Log = Prilarix.KuaiShou.Client.LogHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -155,7 +157,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.KuaiShou.Log.Logger.Error(this.SceneName + "." + "InitDataGridColumn", ex);
+                Log.Logger.Error(this.SceneName + "." + "InitDataGridColumn", ex);
             }
         }
 
@@ -302,7 +304,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.KuaiShou.Log.Logger.Error(this.SceneName + ".InitAdvSearchData", ex);
+                Log.Logger.Error(this.SceneName + ".InitAdvSearchData", ex);
             }
         }
         #endregion
@@ -355,7 +357,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.KuaiShou.Log.Logger.Error(this.SceneName + ".GetSearchIndex", ex);
+                Log.Logger.Error(this.SceneName + ".GetSearchIndex", ex);
             }
             // On an exception, null is returned instead of an empty array. The error is logged.
             return null;
@@ -419,7 +421,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.KuaiShou.Log.Logger.Error(this.SceneName + ".GetSelectInfo", ex);
+                Log.Logger.Error(this.SceneName + ".GetSelectInfo", ex);
             }
 
             return selectInfo;
@@ -875,7 +877,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.KuaiShou.Log.Logger.Error(this.SceneName + "." + "AdvSearch_Edit", ex);
+                Log.Logger.Error(this.SceneName + "." + "AdvSearch_Edit", ex);
             }
         }
         /// <summary>
@@ -931,7 +933,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.KuaiShou.Log.Logger.Error(this.SceneName + "." + "AdvSearch_Delete", ex);
+                Log.Logger.Error(this.SceneName + "." + "AdvSearch_Delete", ex);
             }
         }
         /// <summary>
@@ -965,7 +967,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.KuaiShou.Log.Logger.Error(this.SceneName + "." + "AdvSearch_Add", ex);
+                Log.Logger.Error(this.SceneName + "." + "AdvSearch_Add", ex);
             }
         }
 

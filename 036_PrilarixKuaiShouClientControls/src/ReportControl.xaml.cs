@@ -11,6 +11,8 @@ using Prilarix.KuaiShou.Client.Controls.ColumnSet;
 using static QuaveNor.Ellanix.V4.Account;
 using static QuaveNor.Ellanix.V4.Report;
 using Prilarix.Data.V3.Ellanix;
+// The report settings (Get/SetReportSetEvent) stand on the Ellanix DataManager.
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -71,6 +71,8 @@ namespace QuaveNor
         DOWNLOAD = Download,
         Down = Download,
         账户下载 = Download,
-        下载写入 = Download
+        下载写入 = Download,
+        // 036 PlanControl refreshes a plan's groups with Group.List(..., DataOperation.刷新子项): no member of that meaning, numbered after Download.
+        刷新子项 = 16
     }
 }

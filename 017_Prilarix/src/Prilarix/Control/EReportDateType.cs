@@ -35,5 +35,8 @@ public enum EReportDateType
 	[AttachBinderData("最近六个月")]
 	LastSixMonth = 10,
 	[AttachBinderData("今年以来")]
-	FromThisYear = 11
+	FromThisYear = 11,
+	// 036 ReportControl's default range.
+	[AttachBinderData("最近两周")]
+	TwoWeek = 12
 }

@@ -1,5 +1,6 @@
 // The KuaiShou client's log holder under the name its screens use (LogHelper.Log, LogHelper.Logger,
-// LogHelper.Error): all on the client's logger, Program.logger.
+// LogHelper.Error, and LogHelper._4 / LogHelper.Methods of the Plan and Report controls): all on the
+// client's logger, Program.logger.
 using System;
 using log4net;
 
@@ -10,6 +11,10 @@ namespace Prilarix.KuaiShou.Client
         internal static ILog Log => Program.logger;
 
         internal static ILog Logger => Program.logger;
+
+        internal static ILog _4 => Program.logger;
+
+        internal static ILog Methods => Program.logger;
 
         internal static void Error(string message, Exception ex = null)
         {
