@@ -126,6 +126,11 @@ namespace Prilarix.ExControl
         #endregion
         #region Copy
         /// <summary>
+        /// The column's key, as 036 ColumnConfigHelper matches saved and default columns: the column name.
+        /// </summary>
+        public string Key => ColumnName;
+
+        /// <summary>
         /// Copies every field through the property setters, so listeners get ten change
         /// notifications, one per property. A null source leaves this model unchanged and raises
         /// nothing.

@@ -171,6 +171,22 @@ namespace Prilarix.KuaiShou
         /// </summary>
         [AttachBinderData("程序化创意报告属性")]
         AdvProgramIdeaReport,
+
+        // 036 ColumnConfigHelper (InitColumn/GetModels) names the groups by the lists it pairs them with:
+        QuanCunReport = Plan,
+        UnitReport = Group,
+        CreativeReport = Idea,
+        AdvCreativeReport = AdvProgramIdea,
+        PresentBehavior = Show,
+        InteractiveBehavior = Interact,
+        AppDownload = AppDown,
+        LandingPagejump = LandingPage,
+        ReportQuanCun = PlanReport,
+        ReportUnit = GroupReport,
+        ReportCreative = IdeaReport,
+        ReportAdvCreative = AdvProgramIdeaReport,
+        // 036 ColumnConfigHelper's account-report list: its AccountReport slot holds the account list, so numbered after the last member.
+        ReportAccount = 14,
     }
 
     /// <summary>
