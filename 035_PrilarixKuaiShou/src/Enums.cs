@@ -187,6 +187,13 @@ namespace Prilarix.KuaiShou
         ReportAdvCreative = AdvProgramIdeaReport,
         // 036 ColumnConfigHelper's account-report list: its AccountReport slot holds the account list, so numbered after the last member.
         ReportAccount = 14,
+        // The screens' names of the same groups: 036 AccountControl (账户), PlanControl (计划, 互动数据),
+        // IdeaControl (IdeaList, AccountColumnList).
+        账户 = Account,
+        计划 = Plan,
+        互动数据 = Interact,
+        IdeaList = Idea,
+        AccountColumnList = Account,
     }
 
     /// <summary>
