@@ -23,7 +23,9 @@ namespace QuaveNor.Feed.Kuaishou
         Enable = 7,
         Delete = 8,
         // The status 003 Plan.SimpleListImpl labels a plan that came back without one: None.
-        Unknown = None
+        Unknown = None,
+        // 036 LeftGuideControl compares a plan's pause flag with EPlanStatus.暂停: the pause status.
+        暂停 = Pause
     }
 
     /// <summary>

@@ -14,6 +14,8 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+// The Kuaishou plan status (its pause value), named plainly.
+using EPlanStatus = QuaveNor.Feed.Kuaishou.EPlanStatus;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -338,7 +340,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
             try
             {
-                if (Prilarix.KuaiShou.Client.AppConfig.AccountList == null || Prilarix.KuaiShou.Client.AppConfig.AccountList.Count == 0)
+                if (Prilarix.KuaiShou.AppConfig.AccountList == null || Prilarix.KuaiShou.AppConfig.AccountList.Count == 0)
                 {
                     // With no accounts at all the result is null. When every account is filtered
                     // out, it is an empty list instead.
