@@ -63,7 +63,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             // template replaces the previous template filter.
             JwDataGrid_Group.SetFilterCustomWhere(KuaiShouWhere.MDefaultKey, templete.TemplateName, where);
 
-            RefreshData();
+            FreshGroupGrid();
         }
 
         public WhereBuilder GetAdvSearchWhere(List<MAdvSearchColumnCondition> conditions)
@@ -198,7 +198,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             // Unlike the template click handler, this applies the filter even when it has no
             // clauses.
             JwDataGrid_Group.SetFilterCustomWhere(KuaiShouWhere.MDefaultKey, item.TemplateName, where);
-            RefreshData();
+            FreshGroupGrid();
         }
 
         /// <summary>
@@ -292,7 +292,8 @@ namespace Prilarix.KuaiShou.Client.Controls
         }
 
         #region 方法
-        private void RefreshData()
+        // The grid refresh of this piece (the search templates); RefreshData is the screen's override in GroupControl.2.
+        private void FreshGroupGrid()
         {
             try
             {
