@@ -18,5 +18,11 @@ namespace Prilarix.TouTiao
         头条投放助手_操作 = 2,
         头条投放助手_功能 = 3,
         头条投放助手_智能创建 = 4,
+        // 065 AccountControl (设置预算/设置备注) tracks its function clicks under this name.
+        Function = 头条投放助手_功能,
+        // 065 ExportHelper tracks its exports under this code.
+        Report = 5,
+        // 065 AccountControl/KeywordControl track their searches and filters under this code.
+        Search = 6,
     }
 }

@@ -82,7 +82,7 @@ namespace Prilarix.TouTiao.Client.Controls
         public Result<MAdvSearchTemplateItem> GetValue()
         {
             string errMsg = string.Empty;
-            var data = this.ExAdvSearchTemplate_Item.GetValue(ref errMsg, User.UserId, DataBase);
+            var data = this.ExAdvSearchTemplate_Item.GetValue(out errMsg, User.UserId, Prilarix.Data.V3.TouTiao.DataBase);
             if (!string.IsNullOrEmpty(errMsg))
                 return Result.Fail(errMsg);
             return Result.Success(data);

@@ -38,6 +38,24 @@ namespace Prilarix.Common
             }
         }
 
+        /// <summary>
+        /// The file name (without folder) to propose for name + extension in the folder: the plain
+        /// name where no such file exists there, else the first free "name(n)". The extension is
+        /// taken with or without its dot. Written from the export callers, which combine the answer
+        /// with the folder or put it in a save dialog.
+        /// </summary>
+        public static string FileAttachNum_FileName(string directory, string name, string extension)
+        {
+            string ext = string.IsNullOrEmpty(extension) || extension.StartsWith(".") ? extension ?? string.Empty : "." + extension;
+            string fileName = name + ext;
+            if (string.IsNullOrEmpty(directory) || !Directory.Exists(directory)) return fileName;
+            for (int i = 1; File.Exists(Path.Combine(directory, fileName)); i++)
+            {
+                fileName = name + "(" + i + ")" + ext;
+            }
+            return fileName;
+        }
+
         public static bool IsFaileInUse(string path)
         {
             if (!File.Exists(path)) return false;

@@ -141,6 +141,9 @@ namespace Prilarix.Data.V3
         /// <summary> An expression in brackets, e.g. Column.To(a / b). </summary>
         public static SqlColumn To(SqlColumn expression) => new SqlColumn(SqlFunction.NONE, expression);
 
+        /// <summary> A column named only by its name (no table), e.g. a grid column's name in an export. </summary>
+        public static SqlColumn To(string name) => new SqlColumn(SqlFunction.NONE, new Column(null, name, name, DataType.None, false, -1, -1));
+
         /// <summary> ROUND over a column or an expression. </summary>
         public static SqlColumn ToRound(SqlColumn expression) => new SqlColumn(SqlFunction.ROUND, expression);
 

@@ -1,4 +1,4 @@
-using AppConfig;
+using static Prilarix.TouTiao.AppConfig;
 using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
@@ -250,24 +250,24 @@ namespace Prilarix.TouTiao.Client.Common
             // The tables are added in this fixed order, and each one is built from copies of its
             // static default list, so editing the result leaves the defaults unchanged.
             var mTableColumns = new Dictionary<int, List<ExColumnConfigModel>>();
-            Update(ColumnConfigEnum.账户, mAccColumn, mTableColumns);
-            Update(ColumnConfigEnum.组, mGroupColumn, mTableColumns);
-            Update(ColumnConfigEnum.计划, mPlanColumn, mTableColumns);
-            Update(ColumnConfigEnum.创意, mIdeaColumn, mTableColumns);
-            Update(ColumnConfigEnum.节目创意, ProgramIdeaColumn, mTableColumns);
-            Update(ColumnConfigEnum.定向关键词, KeywordColumn, mTableColumns);
-            Update(ColumnConfigEnum.定向搜索词, SearchwordColumn, mTableColumns);
-            Update(ColumnConfigEnum.曝光数据, mShowColumn, mTableColumns);
-            Update(ColumnConfigEnum.互动数据, mInteractColumn, mTableColumns);
-            Update(ColumnConfigEnum.应用下载数据, mAppDownColumn, mTableColumns);
-            Update(ColumnConfigEnum.落地页转化数据, mLandingPageColumn, mTableColumns);
-            Update(ColumnConfigEnum.账户报表, mAccountReportColumn, mTableColumns);
-            Update(ColumnConfigEnum.组报表, mGroupReportColumn, mTableColumns);
-            Update(ColumnConfigEnum.计划报表, mPlanReportColumn, mTableColumns);
-            Update(ColumnConfigEnum.创意报表, mIdeaReportColumn, mTableColumns);
-            Update(ColumnConfigEnum.定向关键词报表, mKeywordReportColumn, mTableColumns);
-            Update(ColumnConfigEnum.定向地域报表, mRegionReportColumn, mTableColumns);
-            Update(ColumnConfigEnum.直播间报表, mLiveRoomReportColumn, mTableColumns);
+            Update(ColumnConfigEnum.Account, mAccColumn, mTableColumns);
+            Update(ColumnConfigEnum.Group, mGroupColumn, mTableColumns);
+            Update(ColumnConfigEnum.Plan, mPlanColumn, mTableColumns);
+            Update(ColumnConfigEnum.Idea, mIdeaColumn, mTableColumns);
+            Update(ColumnConfigEnum.ProceduralIdea, ProgramIdeaColumn, mTableColumns);
+            Update(ColumnConfigEnum.Keyword, KeywordColumn, mTableColumns);
+            Update(ColumnConfigEnum.Searchword, SearchwordColumn, mTableColumns);
+            Update(ColumnConfigEnum.Show, mShowColumn, mTableColumns);
+            Update(ColumnConfigEnum.Interact, mInteractColumn, mTableColumns);
+            Update(ColumnConfigEnum.AppDown, mAppDownColumn, mTableColumns);
+            Update(ColumnConfigEnum.LandingPage, mLandingPageColumn, mTableColumns);
+            Update(ColumnConfigEnum.AccountReport, mAccountReportColumn, mTableColumns);
+            Update(ColumnConfigEnum.GroupReport, mGroupReportColumn, mTableColumns);
+            Update(ColumnConfigEnum.PlanReport, mPlanReportColumn, mTableColumns);
+            Update(ColumnConfigEnum.IdeaReport, mIdeaReportColumn, mTableColumns);
+            Update(ColumnConfigEnum.KeywordReport, mKeywordReportColumn, mTableColumns);
+            Update(ColumnConfigEnum.RegionReport, mRegionReportColumn, mTableColumns);
+            Update(ColumnConfigEnum.LiveRoomReport, mLiveRoomReportColumn, mTableColumns);
 
             return mTableColumns;
         }
@@ -306,41 +306,41 @@ namespace Prilarix.TouTiao.Client.Common
             {
                 switch (aEnum)
                 {
-                    case ColumnConfigEnum.账户:
+                    case ColumnConfigEnum.Account:
                         return ToValue(mAccColumn);
-                    case ColumnConfigEnum.组:
+                    case ColumnConfigEnum.Group:
                         return ToValue(mGroupColumn);
-                    case ColumnConfigEnum.计划:
+                    case ColumnConfigEnum.Plan:
                         return ToValue(mPlanColumn);
-                    case ColumnConfigEnum.创意:
+                    case ColumnConfigEnum.Idea:
                         return ToValue(mIdeaColumn);
-                    case ColumnConfigEnum.节目创意:
+                    case ColumnConfigEnum.ProceduralIdea:
                         return ToValue(ProgramIdeaColumn);
-                    case ColumnConfigEnum.定向关键词:
+                    case ColumnConfigEnum.Keyword:
                         return ToValue(KeywordColumn);
-                    case ColumnConfigEnum.定向搜索词:
+                    case ColumnConfigEnum.Searchword:
                         return ToValue(SearchwordColumn);
-                    case ColumnConfigEnum.曝光数据:
+                    case ColumnConfigEnum.Show:
                         return ToValue(mShowColumn);
-                    case ColumnConfigEnum.互动数据:
+                    case ColumnConfigEnum.Interact:
                         return ToValue(mInteractColumn);
-                    case ColumnConfigEnum.应用下载数据:
+                    case ColumnConfigEnum.AppDown:
                         return ToValue(mAppDownColumn);
-                    case ColumnConfigEnum.落地页转化数据:
+                    case ColumnConfigEnum.LandingPage:
                         return ToValue(mLandingPageColumn);
-                    case ColumnConfigEnum.账户报表:
+                    case ColumnConfigEnum.AccountReport:
                         return ToValue(mAccountReportColumn);
-                    case ColumnConfigEnum.组报表:
+                    case ColumnConfigEnum.GroupReport:
                         return ToValue(mGroupReportColumn);
-                    case ColumnConfigEnum.计划报表:
+                    case ColumnConfigEnum.PlanReport:
                         return ToValue(mPlanReportColumn);
-                    case ColumnConfigEnum.创意报表:
+                    case ColumnConfigEnum.IdeaReport:
                         return ToValue(mIdeaReportColumn);
-                    case ColumnConfigEnum.定向关键词报表:
+                    case ColumnConfigEnum.KeywordReport:
                         return ToValue(mKeywordReportColumn);
-                    case ColumnConfigEnum.定向地域报表:
+                    case ColumnConfigEnum.RegionReport:
                         return ToValue(mRegionReportColumn);
-                    case ColumnConfigEnum.直播间报表:
+                    case ColumnConfigEnum.LiveRoomReport:
                         return ToValue(mLiveRoomReportColumn);
                     // A table type without a column list gives null, not an empty list.
                     default:
