@@ -24,5 +24,7 @@ namespace Prilarix.ExControl
 		点击成交成本上限 = 6,
 		最低预算 = 7,
 		成交投入产出比 = 8,
+		// 065 AccountControl's budget edit (ModuleBid.DescTextShow / MEditPriceItem.Type): a set budget.
+		Budget = 9,
 	}
 }

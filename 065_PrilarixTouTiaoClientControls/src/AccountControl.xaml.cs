@@ -509,7 +509,7 @@ namespace Prilarix.TouTiao.Client.Controls
             List<IProgress> tProgress = new List<IProgress>();
             foreach (long key in accounts)
             {
-                Progress tTask = new Progress("刷新账户", null);
+                Prilarix.Common.Progress tTask = new Prilarix.Common.Progress("刷新账户", null);
                 // Each account is refreshed by its own task. The counter only tracks how many Info
                 // calls have returned without throwing.
                 tTask.StartRunFunction = (task2, pare2) =>
@@ -616,7 +616,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 tSet._MaxPrice = 9999999.99;
                 tSet.ClickSubmit += tSet_ClickSubmit;
                 tSet.SetShow(JwDataGrid_Account.SelectedCount, tExistBudget);
-                tSet.DescTextShow(EEditPriceType.NoLimit, EEditPriceType.Budget);
+                tSet.DescTextShow(EEditPriceType.NotLimit, EEditPriceType.Budget);
                 if (ShellWindow.PopupShowDialog(tTitle, tSet, Window.GetWindow(this)))
                 {
                     TrackingManager.ClickAsync(ETrackCode.Function, 1002000, "设置预算", "账户");
@@ -633,16 +633,16 @@ namespace Prilarix.TouTiao.Client.Controls
         private IResult tSet_ClickSubmit(UserControlPopup.ButtonType buttonType, object obj)
         {
             MEditPriceItem itemPrice = null;
-            EBudgetType budgetType = EBudgetType.NoLimit;
+            EBudgetType budgetType = EBudgetType.BUDGET_MODE_INFINITE;
             ModuleBid _D = (ModuleBid)obj;
 
             itemPrice = _D.Result.Data;
 
-            // Any edit type other than Budget falls back to EBudgetType.NoLimit.
-            if (itemPrice.Type == EEditPriceType.NoLimit)
-                budgetType = EBudgetType.NoLimit;
+            // Any edit type other than Budget falls back to EBudgetType.BUDGET_MODE_INFINITE.
+            if (itemPrice.Type == EEditPriceType.NotLimit)
+                budgetType = EBudgetType.BUDGET_MODE_INFINITE;
             else if (itemPrice.Type == EEditPriceType.Budget)
-                budgetType = EBudgetType.Budget;
+                budgetType = EBudgetType.BUDGET_MODE_DAY;
 
             // Runs one Progress per selected account. A failed update is written to that task's
             // log, but the task still returns Runed, so it does not stop the batch.
@@ -651,7 +651,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 return GetSelectedItemKeyIndex();
             }, (item) =>
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     QuaveNor.Return<AccountInfo> task1 = QuaveNor.Toutiao.Account.UpdateBudget(item.accId,
@@ -730,7 +730,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 return GetSelectedItemKeyIndex();
             }, (item) =>
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     // The account is matched on platform and on Aid as a string. An account that

@@ -1131,9 +1131,9 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// <summary>
 		/// 修改创意
 		/// </summary>
-		private Progress ToProIdeaEdit(SelectedIndex<IdeaEdit> item)
+		private Prilarix.Common.Progress ToProIdeaEdit(SelectedIndex<IdeaEdit> item)
 		{
-			Progress sp = new Progress();
+			Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
 			sp.StartRunFunction = (p, parent) =>
 			{
 				#region 参数
@@ -1224,9 +1224,9 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// <summary>
 		/// 创建创意
 		/// </summary>
-		private Progress ToProIdeaCreatedV2(SelectedIndex<IdeaEdit> item)
+		private Prilarix.Common.Progress ToProIdeaCreatedV2(SelectedIndex<IdeaEdit> item)
 		{
-			Progress sp = new Progress();
+			Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
 			sp.StartRunFunction = (p, parent) =>
 			{
 				//创建创意
@@ -1351,7 +1351,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				// 100 give batches of 100, 100 and 50. Within each batch, items are still copied
 				// one at a time.
 				var itemKeys = ListSplitHelper<long>.SplitByCount(item.keys, _limit);
-				var sp = new Progress();
+				var sp = new Prilarix.Common.Progress();
 				sp.StartRunFunction = (p, parent) =>
 				{
 					foreach (var temItems in itemKeys)
@@ -1425,9 +1425,9 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// </summary>
 		/// <param name="item"></param>
 		/// <returns></returns>
-		private Progress ToDeleteIdea(SelectedIndex<long> item)
+		private Prilarix.Common.Progress ToDeleteIdea(SelectedIndex<long> item)
 		{
-			var progress = new Progress();
+			var progress = new Prilarix.Common.Progress();
 			var ideaEditor = new List<IdeaEdit>();
 			var ideaID = new List<long>();
 			progress.StartRunFunction = (p, parent) =>
@@ -1662,7 +1662,7 @@ namespace Prilarix.TouTiao.Client.Controls
 			#endregion
 			IResult result = ThreadStart(GetSelectIndex, item =>
 			{
-				var sp = new Progress();
+				var sp = new Prilarix.Common.Progress();
 				sp.StartRunFunction = (p, parent) =>
 				{
 					var resultSDK = QuaveNor.Toutiao.Idea.UpdateStatus(item.accId, item.keys.ToArray(), status);
