@@ -103,5 +103,7 @@ namespace Prilarix.Common
     取消 = Cancel,
     // 028 DownloadMulti: no state of that meaning, numbered after Warning.
     Ineffective = 9,
+    // 065 AccountControl and 027 SogouCsvImport: a task that ran to its end.
+    Runed = Success,
   }
 }
