@@ -4,10 +4,10 @@ namespace Prilarix.Baidu.Feed.Client.Common
 
     /// <summary>
     /// Written from its caller (013 ColumnSet/ColumnConfig, which logs through Logs.Log): the
-    /// client's shared error log.
+    /// client's logger (Client.Log), under the name ColumnConfig uses.
     /// </summary>
     internal static class Logs
     {
-        internal static readonly ILog Log = LogManager.GetLogger(typeof(Logs));
+        internal static ILog Log => Prilarix.Baidu.Feed.Client.Log.Create();
     }
 }

@@ -1,9 +1,9 @@
 // The client's log (LogHub.Logger: AppInitializer, IpcRequests/ClientShell.cs, EditPermissions/EditGuard.cs), which
-// no file of this part held: a log4net logger of the client.
+// no file of this part held: the Sogou editor's log (029 LogHelper.Log), as the editor's other log names are.
 namespace Logging
 {
     internal static class LogHub
     {
-        internal static readonly log4net.ILog Logger = log4net.LogManager.GetLogger("Prilarix.Editor.SogouSEM.Client");
+        internal static log4net.ILog Logger => Prilarix.Editor.SogouSEM.LogHelper.Log;
     }
 }
