@@ -430,6 +430,9 @@ namespace QuaveNor
         // 008 Sogou Adapter/AdapterGroup and Plan (S), Sogou AdapterPlan (sogou) name the Sogou platform so.
         S = Sogou,
         sogou = Sogou,
+        // 008 MyDownload fills the Baidu feed slot (Baidu.Feed.Download) under this name.
+        [AttachBinderData("百度信息流")]
+        Feed = BaiduFeed,
     }
 
     public enum ERecharge

@@ -27,6 +27,25 @@ namespace QuaveNor
         public bool isFlashBack { get; set; }
 
         /// <summary>
+        /// 显示报表类型
+        /// </summary>
+        public List<EReportType> rType { get; set; }
+
+        /// <summary>
+        /// Set by the Baidu SEM editor's report screens (028); the download reads no other field for it.
+        /// </summary>
+        public bool isSM { get; set; }
+
+        /// <summary>
+        /// 复制: a shallow copy (Accounts and rType are shared); 039's ReportControl changes the
+        /// copy's dates per batch.
+        /// </summary>
+        public MStatisBuild Copy()
+        {
+            return (MStatisBuild)MemberwiseClone();
+        }
+
+        /// <summary>
         /// Returns the stored dictionary itself, not a copy, so changes made by the caller show up
         /// here; it is null until SetRecordsByDevice is called.
         /// </summary>

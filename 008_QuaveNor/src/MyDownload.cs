@@ -21,7 +21,7 @@ namespace QuaveNor
             PlatDownloads[(int) EPlatform.Velsalix] = new Velsalix.Download();
             PlatDownloads[(int) EPlatform.Sogou] = new Sogou.Download();
             PlatDownloads[(int) EPlatform.Tencent] = new Tencent.Download();
-            PlatDownloads[(int) EPlatform.Huichuan] = new Huichuan.Download();
+            PlatDownloads[(int) EPlatform.Huichuan] = new Lanmenia.Download();
             PlatDownloads[(int) EPlatform.Toutiao] = new Toutiao.Download();
             PlatDownloads[(int) EPlatform.Kuaishou] = new Kuaishou.Download();
             PlatDownloads[(int) EPlatform.Feed] = new Baidu.Feed.Download();
@@ -35,7 +35,7 @@ namespace QuaveNor
         }
 
         /// <summary>
-        /// Returns false as soon as one of rTypes is not accepted by a.nhqSlY0Atc yet already has
+        /// Returns false as soon as one of rTypes is not accepted by a.Compare yet already has
         /// DownReports queued in b. Otherwise, or when rTypes is empty, it returns true. Every type
         /// passed in must already be a key in b, or the indexer throws KeyNotFoundException.
         /// </summary>
@@ -43,7 +43,7 @@ namespace QuaveNor
         {
             foreach (var r in rTypes)
             {
-                if (!a.nhqSlY0Atc(r) && b[r].DownReports != null && b[r].DownReports.Count > 0)
+                if (!a.Compare(r) && b[r].DownReports != null && b[r].DownReports.Count > 0)
                 {
                     return false;
                 }
@@ -59,7 +59,7 @@ namespace QuaveNor
         internal static List<IProgress> MaxHhIG14u(Auth a, DownReport b, bool c)
         {
             // Nothing is built for an account that fails this check; the caller gets null.
-            if (!AccountInvalidManager.C5dMQhAWY(a, false))
+            if (!AccountInvalidManager.IsAccountValid(a, false))
             {
                 return null;
             }
@@ -67,10 +67,10 @@ namespace QuaveNor
             // downloaded for this platform. The lookups d[...] and CheckReportTypes rely on this
             // and would otherwise throw.
             Dictionary<EReportType, DownReportGroup> d = new Dictionary<EReportType, DownReportGroup>();
-            d[EReportType.Account] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Account, c);
-            d[EReportType.Plan] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Plan, c);
-            d[EReportType.Group] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Group, c);
-            d[EReportType.Keyword] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Keyword, c);
+            d[EReportType.Account] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Account, c);
+            d[EReportType.Plan] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Plan, c);
+            d[EReportType.Group] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Group, c);
+            d[EReportType.Keyword] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Keyword, c);
             DownReport downReport = b.Copy();
             // For Sogou, when the requested end date is today, this copy ends one day earlier. The
             // shorter range applies to every report built from downReport: Idea, Searchword and
@@ -79,7 +79,7 @@ namespace QuaveNor
             {
                 downReport.EndDate = downReport.EndDate.AddDays(-1.0);
             }
-            d[EReportType.Idea] = Report.Fv4HKhUP3S(a, downReport.Copy(), EReportType.Idea, c);
+            d[EReportType.Idea] = Report.BuildDownReportGroup(a, downReport.Copy(), EReportType.Idea, c);
             // For QH360 the start date of downReport is moved up to 89 days before now when it
             // lies further back. For example, asking from 120 days ago starts at 89 days ago
             // instead. The Idea group was already built from a copy taken before this line, so
@@ -90,18 +90,18 @@ namespace QuaveNor
                 // time of day. The check above compares only the date part.
                 downReport.StartDate = DateTime.Now.AddDays(-89.0);
             }
-            d[EReportType.Searchword] = Report.Fv4HKhUP3S(a, downReport.Copy(), EReportType.Searchword, c);
-            d[EReportType.Conv] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Conv, c);
-            d[EReportType.ConvCustom] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.ConvCustom, c);
+            d[EReportType.Searchword] = Report.BuildDownReportGroup(a, downReport.Copy(), EReportType.Searchword, c);
+            d[EReportType.Conv] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Conv, c);
+            d[EReportType.ConvCustom] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.ConvCustom, c);
             // Bribevik only ever gets an empty group here, so this method never schedules Bribevik
             // downloads.
             d[EReportType.Bribevik] = new DownReportGroup();
-            d[EReportType.OcpcPaid] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.OcpcPaid, c);
-            d[EReportType.OcpcPayCost] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.OcpcPayCost, c);
-            d[EReportType.AdvProgramIdea] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.AdvProgramIdea, c);
-            d[EReportType.AccountRegion] = Report.Fv4HKhUP3S(a, downReport.Copy(), EReportType.AccountRegion, c);
-            d[EReportType.PlanRegion] = Report.Fv4HKhUP3S(a, downReport.Copy(), EReportType.PlanRegion, c);
-            d[EReportType.GroupRegion] = Report.Fv4HKhUP3S(a, downReport.Copy(), EReportType.GroupRegion, c);
+            d[EReportType.OcpcPaid] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.OcpcPaid, c);
+            d[EReportType.OcpcPayCost] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.OcpcPayCost, c);
+            d[EReportType.AdvProgramIdea] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.AdvProgramIdea, c);
+            d[EReportType.AccountRegion] = Report.BuildDownReportGroup(a, downReport.Copy(), EReportType.AccountRegion, c);
+            d[EReportType.PlanRegion] = Report.BuildDownReportGroup(a, downReport.Copy(), EReportType.PlanRegion, c);
+            d[EReportType.GroupRegion] = Report.BuildDownReportGroup(a, downReport.Copy(), EReportType.GroupRegion, c);
             if (a.Plat == EPlatform.QH360)
             {
                 DownReport downReport2 = b.Copy();
@@ -115,8 +115,8 @@ namespace QuaveNor
                 }
                 // The same downReport2 instance, not a copy, is passed for both hourly types. Any
                 // change one of them makes to it is seen by the other.
-                d[EReportType.AccountHour] = Report.Fv4HKhUP3S(a, downReport2, EReportType.AccountHour, c);
-                d[EReportType.PlanHour] = Report.Fv4HKhUP3S(a, downReport2, EReportType.PlanHour, c);
+                d[EReportType.AccountHour] = Report.BuildDownReportGroup(a, downReport2, EReportType.AccountHour, c);
+                d[EReportType.PlanHour] = Report.BuildDownReportGroup(a, downReport2, EReportType.PlanHour, c);
             }
             else if (a.Plat == EPlatform.Baidu)
             {
@@ -128,22 +128,22 @@ namespace QuaveNor
                 {
                     downReport3.StartDate = date.Date.AddDays(-30.0);
                 }
-                d[EReportType.AccountHour] = Report.Fv4HKhUP3S(a, downReport3, EReportType.AccountHour, c);
-                d[EReportType.PlanHour] = Report.Fv4HKhUP3S(a, downReport3, EReportType.PlanHour, c);
+                d[EReportType.AccountHour] = Report.BuildDownReportGroup(a, downReport3, EReportType.AccountHour, c);
+                d[EReportType.PlanHour] = Report.BuildDownReportGroup(a, downReport3, EReportType.PlanHour, c);
             }
             else
             {
-                d[EReportType.AccountHour] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.AccountHour, c);
-                d[EReportType.PlanHour] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.PlanHour, c);
+                d[EReportType.AccountHour] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.AccountHour, c);
+                d[EReportType.PlanHour] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.PlanHour, c);
             }
             // p holds the top-level nodes returned to the caller. g holds the statistics steps of
             // the basic types (account, plan, group, idea, keyword); later steps that must wait
             // for those statistics wait on r, built from g.
             List<IProgress> p = new List<IProgress>();
             List<Progress> g = new List<Progress>();
-            if (b.nhqSlY0Atc(EReportType.Account))
+            if (b.Compare(EReportType.Account))
             {
-                List<IProgress> accounts = Report.hF8HkePMWN(a, d[EReportType.Account], EReportType.Account,
+                List<IProgress> accounts = Report.RouDowmReport(a, d[EReportType.Account], EReportType.Account,
                     PlatDownloads[(int) a.Plat].DownloadAccountReport);
                 if (accounts.Count > 0)
                 {
@@ -159,7 +159,7 @@ namespace QuaveNor
                         }
                         // Records the overall MinDate/MaxDate/CreateDate of the account downloads
                         // once all statistics ranges are done.
-                        Report.lp2HVhCteP(a, EReportType.Account, d[EReportType.Account].MinDate, d[EReportType.Account].MaxDate, d[EReportType.Account].CreateDate);
+                        Report.UpdateReportIndex(a, EReportType.Account, d[EReportType.Account].MinDate, d[EReportType.Account].MaxDate, d[EReportType.Account].CreateDate);
                         
                         return ProgressState.Finished;
                     };
@@ -191,9 +191,9 @@ namespace QuaveNor
                     p.Add(accountNode);
                 }
             }
-            if (b.nhqSlY0Atc(EReportType.Plan))
+            if (b.Compare(EReportType.Plan))
             {
-                List<IProgress> plans = Report.hF8HkePMWN(a, d[EReportType.Plan], EReportType.Plan,
+                List<IProgress> plans = Report.RouDowmReport(a, d[EReportType.Plan], EReportType.Plan,
                     PlatDownloads[(int) a.Plat].DownloadPlanReport);
                 if (plans.Count > 0)
                 {
@@ -205,7 +205,7 @@ namespace QuaveNor
                             {
                                 DataManager.Methods.PlanReport_Statis(a, item.StartDate, item.EndDate);
                             }
-                            Report.lp2HVhCteP(a, EReportType.Plan, d[EReportType.Plan].MinDate,
+                            Report.UpdateReportIndex(a, EReportType.Plan, d[EReportType.Plan].MinDate,
                                 d[EReportType.Plan].MaxDate, d[EReportType.Plan].CreateDate);
 
                             return ProgressState.Finished;
@@ -230,9 +230,9 @@ namespace QuaveNor
                     p.Add(planNode);
                 }
             }
-            if (b.nhqSlY0Atc(EReportType.Group))
+            if (b.Compare(EReportType.Group))
             {
-                List<IProgress> groups = Report.hF8HkePMWN(a, d[EReportType.Group], EReportType.Group,
+                List<IProgress> groups = Report.RouDowmReport(a, d[EReportType.Group], EReportType.Group,
                     PlatDownloads[(int) a.Plat].DownloadGroupReport);
                 if (groups.Count > 0)
                 {
@@ -244,7 +244,7 @@ namespace QuaveNor
                             {
                                 DataManager.Methods.GroupReport_Statis(a, item.StartDate, item.EndDate);
                             }
-                            Report.lp2HVhCteP(a, EReportType.Group, d[EReportType.Group].MinDate,
+                            Report.UpdateReportIndex(a, EReportType.Group, d[EReportType.Group].MinDate,
                                 d[EReportType.Group].MaxDate, d[EReportType.Group].CreateDate);
 
                             return ProgressState.Finished;
@@ -269,9 +269,9 @@ namespace QuaveNor
                     p.Add(groupNode);
                 }
             }
-            if (b.nhqSlY0Atc(EReportType.Idea))
+            if (b.Compare(EReportType.Idea))
             {
-                List<IProgress> ideas = Report.hF8HkePMWN(a, d[EReportType.Idea], EReportType.Idea,
+                List<IProgress> ideas = Report.RouDowmReport(a, d[EReportType.Idea], EReportType.Idea,
                     PlatDownloads[(int) a.Plat].DownloadIdeaReport);
                 if (ideas.Count > 0)
                 {
@@ -283,7 +283,7 @@ namespace QuaveNor
                             {
                                 DataManager.Methods.IdeaReport_Statis(a, item.StartDate, item.EndDate);
                             }
-                            Report.lp2HVhCteP(a, EReportType.Idea, d[EReportType.Idea].MinDate,
+                            Report.UpdateReportIndex(a, EReportType.Idea, d[EReportType.Idea].MinDate,
                                 d[EReportType.Idea].MaxDate, d[EReportType.Idea].CreateDate);
                             return ProgressState.Finished;
                         };
@@ -309,10 +309,10 @@ namespace QuaveNor
             }
             // Region reports are handled per level only outside QH360. On QH360 a single
             // group-region download serves all three levels, in the block further below.
-            if (a.Plat != EPlatform.QH360 && b.nhqSlY0Atc(EReportType.AccountRegion))
+            if (a.Plat != EPlatform.QH360 && b.Compare(EReportType.AccountRegion))
             {
                 //如果非360平台
-                List<IProgress> accountRegions = Report.hF8HkePMWN(a, d[EReportType.AccountRegion],
+                List<IProgress> accountRegions = Report.RouDowmReport(a, d[EReportType.AccountRegion],
                     EReportType.AccountRegion, PlatDownloads[(int) a.Plat].DownloadAccountRegionReport);
                 if (accountRegions.Count > 0)
                 {
@@ -324,7 +324,7 @@ namespace QuaveNor
                             {
                                 DataManager.Methods.AccountRegionReport_Statis(a, item.StartDate, item.EndDate);
                             }
-                            Report.lp2HVhCteP(a, EReportType.AccountRegion, d[EReportType.AccountRegion].MinDate,
+                            Report.UpdateReportIndex(a, EReportType.AccountRegion, d[EReportType.AccountRegion].MinDate,
                                 d[EReportType.AccountRegion].MaxDate, d[EReportType.AccountRegion].CreateDate);
 
                             return ProgressState.Finished;
@@ -352,10 +352,10 @@ namespace QuaveNor
                     p.Add(accountRegionNode);
                 }
             }
-            if (a.Plat != EPlatform.QH360 && b.nhqSlY0Atc(EReportType.PlanRegion))
+            if (a.Plat != EPlatform.QH360 && b.Compare(EReportType.PlanRegion))
             {
                 //如果非360平台
-                List<IProgress> planRegions = Report.hF8HkePMWN(a, d[EReportType.PlanRegion], EReportType.PlanRegion,
+                List<IProgress> planRegions = Report.RouDowmReport(a, d[EReportType.PlanRegion], EReportType.PlanRegion,
                     PlatDownloads[(int) a.Plat].DownloadPlanRegionReport);
                 if (planRegions.Count > 0)
                 {
@@ -367,7 +367,7 @@ namespace QuaveNor
                             {
                                 DataManager.Methods.PlanRegionReport_Statis(a, item.StartDate, item.EndDate);
                             }
-                            Report.lp2HVhCteP(a, EReportType.PlanRegion, d[EReportType.PlanRegion].MinDate,
+                            Report.UpdateReportIndex(a, EReportType.PlanRegion, d[EReportType.PlanRegion].MinDate,
                                 d[EReportType.PlanRegion].MaxDate, d[EReportType.PlanRegion].CreateDate);
 
                             return ProgressState.Finished;
@@ -396,10 +396,10 @@ namespace QuaveNor
             // when GroupRegion itself was not requested.
             if (a.Plat == EPlatform.QH360)
             {
-                if (b.nhqSlY0Atc(EReportType.AccountRegion) || b.nhqSlY0Atc(EReportType.PlanRegion) ||
-                    b.nhqSlY0Atc(EReportType.GroupRegion))
+                if (b.Compare(EReportType.AccountRegion) || b.Compare(EReportType.PlanRegion) ||
+                    b.Compare(EReportType.GroupRegion))
                 {
-                    List<IProgress> groupRegions = Report.hF8HkePMWN(a, d[EReportType.GroupRegion],
+                    List<IProgress> groupRegions = Report.RouDowmReport(a, d[EReportType.GroupRegion],
                         EReportType.GroupRegion, PlatDownloads[(int) a.Plat].DownloadGroupRegionReport);
                     if (groupRegions.Count > 0)
                     {
@@ -413,7 +413,7 @@ namespace QuaveNor
                                     DataManager.Methods.GroupRegionReport_Statis(a, item.StartDate,
                                         item.EndDate);
                                 }
-                                Report.lp2HVhCteP(a, EReportType.GroupRegion,
+                                Report.UpdateReportIndex(a, EReportType.GroupRegion,
                                     d[EReportType.GroupRegion].MinDate,
                                     d[EReportType.GroupRegion].MaxDate, d[EReportType.GroupRegion].CreateDate);
                                 // The QH360 group-region step also records the plan-region and
@@ -421,10 +421,10 @@ namespace QuaveNor
                                 // separate download.
                                 if (a.Plat == EPlatform.QH360)
                                 {
-                                    Report.lp2HVhCteP(a, EReportType.PlanRegion,
+                                    Report.UpdateReportIndex(a, EReportType.PlanRegion,
                                         d[EReportType.PlanRegion].MinDate,
                                         d[EReportType.PlanRegion].MaxDate, d[EReportType.PlanRegion].CreateDate);
-                                    Report.lp2HVhCteP(a, EReportType.AccountRegion,
+                                    Report.UpdateReportIndex(a, EReportType.AccountRegion,
                                         d[EReportType.AccountRegion].MinDate,
                                         d[EReportType.AccountRegion].MaxDate,
                                         d[EReportType.AccountRegion].CreateDate);
@@ -452,9 +452,9 @@ namespace QuaveNor
                     }
                 }
             }
-            if (b.nhqSlY0Atc(EReportType.AccountHour))
+            if (b.Compare(EReportType.AccountHour))
             {
-                List<IProgress> accountHours = Report.hF8HkePMWN(a, d[EReportType.AccountHour],
+                List<IProgress> accountHours = Report.RouDowmReport(a, d[EReportType.AccountHour],
                     EReportType.AccountHour, PlatDownloads[(int) a.Plat].DownloadAccountHourReport);
                 if (accountHours.Count > 0)
                 {
@@ -467,7 +467,7 @@ namespace QuaveNor
                             {
                                 DataManager.Methods.AccountHourReport_Statis(a, item.StartDate, item.EndDate);
                             }
-                            Report.lp2HVhCteP(a, EReportType.AccountHour, d[EReportType.AccountHour].MinDate,
+                            Report.UpdateReportIndex(a, EReportType.AccountHour, d[EReportType.AccountHour].MinDate,
                                 d[EReportType.AccountHour].MaxDate, d[EReportType.AccountHour].CreateDate);
                             
                             return ProgressState.Finished;
@@ -493,9 +493,9 @@ namespace QuaveNor
                     p.Add(accountHourNode);
                 }
             }
-            if (b.nhqSlY0Atc(EReportType.PlanHour))
+            if (b.Compare(EReportType.PlanHour))
             {
-                List<IProgress> planHours = Report.hF8HkePMWN(a, d[EReportType.PlanHour], EReportType.PlanHour,
+                List<IProgress> planHours = Report.RouDowmReport(a, d[EReportType.PlanHour], EReportType.PlanHour,
                     PlatDownloads[(int) a.Plat].DownloadPlanHourReport);
                 if (planHours.Count > 0)
                 {
@@ -507,7 +507,7 @@ namespace QuaveNor
                             {
                                 DataManager.Methods.PlanHourReport_Statis(a, item.StartDate, item.EndDate);
                             }
-                            Report.lp2HVhCteP(a, EReportType.PlanHour, d[EReportType.PlanHour].MinDate,
+                            Report.UpdateReportIndex(a, EReportType.PlanHour, d[EReportType.PlanHour].MinDate,
                                 d[EReportType.PlanHour].MaxDate, d[EReportType.PlanHour].CreateDate);
 
                             return ProgressState.Finished;
@@ -536,12 +536,12 @@ namespace QuaveNor
             // node exists.
             ProgressGroup tKeyword = null;
             // On QH360, keywords are also downloaded whenever Searchword appears in b.RTypes. This
-            // checks the raw list, not nhqSlY0Atc, so it holds even when Keyword itself is not
+            // checks the raw list, not Compare, so it holds even when Keyword itself is not
             // selected.
-            if (b.nhqSlY0Atc(EReportType.Keyword) ||
+            if (b.Compare(EReportType.Keyword) ||
                 (a.Plat == EPlatform.QH360 && b.RTypes.Contains(EReportType.Searchword)))
             {
-                List<IProgress> keywords = Report.hF8HkePMWN(a, d[EReportType.Keyword], EReportType.Keyword,
+                List<IProgress> keywords = Report.RouDowmReport(a, d[EReportType.Keyword], EReportType.Keyword,
                     PlatDownloads[(int) a.Plat].DownloadKeywordReport);
                 if (keywords.Count > 0)
                 {
@@ -553,7 +553,7 @@ namespace QuaveNor
                             {
                                 DataManager.Methods.KeywordReport_Statis(a, item.StartDate, item.EndDate);
                             }
-                            Report.lp2HVhCteP(a, EReportType.Keyword, d[EReportType.Keyword].MinDate,
+                            Report.UpdateReportIndex(a, EReportType.Keyword, d[EReportType.Keyword].MinDate,
                                 d[EReportType.Keyword].MaxDate, d[EReportType.Keyword].CreateDate);
 
                             return ProgressState.Finished;
@@ -600,15 +600,15 @@ namespace QuaveNor
                     if (d[EReportType.Searchword].MinDate.Date != default(DateTime).Date &&
                         d[EReportType.Searchword].MaxDate.Date != default(DateTime).Date)
                     {
-                        Report.lp2HVhCteP(a, EReportType.Searchword, d[EReportType.Searchword].MinDate,
+                        Report.UpdateReportIndex(a, EReportType.Searchword, d[EReportType.Searchword].MinDate,
                             d[EReportType.Searchword].MaxDate, d[EReportType.Searchword].CreateDate);
                     }
                     return ProgressState.Finished;
                 };
             ProgressGroup tSearchword = null;
-            if (b.nhqSlY0Atc(EReportType.Searchword))
+            if (b.Compare(EReportType.Searchword))
             {
-                List<IProgress> searchwords = Report.hF8HkePMWN(a, d[EReportType.Searchword],
+                List<IProgress> searchwords = Report.RouDowmReport(a, d[EReportType.Searchword],
                     EReportType.Searchword, PlatDownloads[(int) a.Plat].DownloadSearchwordReport);
                 // The null check guards only this call; the other report lists are used without
                 // one.
@@ -657,7 +657,7 @@ namespace QuaveNor
                         EProgressKeyFlag.DownReport_Searchword,
                         a.AccountId);
                 } else if (g.Count > 0 && f &&
-                           !Report.XgxHZ3Zlam(a.Plat, EReportType.Searchword))
+                           !Report.Check(a.Plat, EReportType.Searchword))
                 {
                     ProgressGroup.Group(new List<IProgress>
                     {
@@ -673,7 +673,7 @@ namespace QuaveNor
                 // same conditions, and also only when no Searchword downloads are queued.
                 bool flag2 = CheckReportTypes(b, d, EReportType.Searchword);
                 if (g.Count > 0 && f && flag2 &&
-                    !Report.XgxHZ3Zlam(a.Plat, EReportType.Searchword))
+                    !Report.Check(a.Plat, EReportType.Searchword))
                 {
                     ProgressGroup.Group(new List<IProgress>
                     {
@@ -705,17 +705,17 @@ namespace QuaveNor
                 {
                     DataManager.Methods.ConvReport_Statis(a, item.StartDate, item.EndDate);
                 }
-                Report.lp2HVhCteP(a, EReportType.Conv, d[EReportType.Conv].MinDate, d[EReportType.Conv].MaxDate, d[EReportType.Conv].CreateDate);
-                Report.lp2HVhCteP(a, EReportType.ConvCustom, d[EReportType.ConvCustom].MinDate, d[EReportType.ConvCustom].MaxDate, d[EReportType.ConvCustom].CreateDate);
+                Report.UpdateReportIndex(a, EReportType.Conv, d[EReportType.Conv].MinDate, d[EReportType.Conv].MaxDate, d[EReportType.Conv].CreateDate);
+                Report.UpdateReportIndex(a, EReportType.ConvCustom, d[EReportType.ConvCustom].MinDate, d[EReportType.ConvCustom].MaxDate, d[EReportType.ConvCustom].CreateDate);
                 return ProgressState.Finished;
             };
             // Datalink downloads are built only when both Conv and ConvCustom are selected and
             // both produce tasks. If only one list is empty, neither set is downloaded.
-            if (b.nhqSlY0Atc(EReportType.Conv) && b.nhqSlY0Atc(EReportType.ConvCustom))
+            if (b.Compare(EReportType.Conv) && b.Compare(EReportType.ConvCustom))
             {
-                List<IProgress> convs = Report.hF8HkePMWN(a, d[EReportType.Conv], EReportType.Conv,
+                List<IProgress> convs = Report.RouDowmReport(a, d[EReportType.Conv], EReportType.Conv,
                     PlatDownloads[(int) a.Plat].DownloadConvReport);
-                List<IProgress> convCustoms = Report.hF8HkePMWN(a, d[EReportType.ConvCustom], EReportType.ConvCustom,
+                List<IProgress> convCustoms = Report.RouDowmReport(a, d[EReportType.ConvCustom], EReportType.ConvCustom,
                     PlatDownloads[(int) a.Plat].DownloadConvCustomReport);
                 if (convs.Count > 0 && convCustoms.Count > 0)
                 {
@@ -771,7 +771,7 @@ namespace QuaveNor
                         EProgressKeyFlag.DownReport_Datalink,
                         a.AccountId);
                 } else if (g.Count > 0 && f &&
-                           !Report.XgxHZ3Zlam(a.Plat, EReportType.Datalink))
+                           !Report.Check(a.Plat, EReportType.Datalink))
                 {
                     ProgressGroup.Group(new List<IProgress>
                     {
@@ -787,7 +787,7 @@ namespace QuaveNor
                 // that no Conv or ConvCustom downloads are queued outside the selection.
                 bool flag3 = CheckReportTypes(b, d, EReportType.Conv, EReportType.ConvCustom);
                 if (g.Count > 0 && f && flag3 &&
-                    !Report.XgxHZ3Zlam(a.Plat, EReportType.Datalink))
+                    !Report.Check(a.Plat, EReportType.Datalink))
                 {
                     ProgressGroup.Group(new List<IProgress>
                     {
@@ -809,7 +809,7 @@ namespace QuaveNor
             }
             // Feed also gets an extra idea statistics pass after r, but only when idea reports
             // were selected and basic statistics exist.
-            if (a.Plat == EPlatform.Feed && g.Count > 0 && b.nhqSlY0Atc(EReportType.Idea))
+            if (a.Plat == EPlatform.Feed && g.Count > 0 && b.Compare(EReportType.Idea))
             {
                 var tFeedProgress = new Progress(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(136922), null);
                 tFeedProgress.StartRunFunction = delegate
@@ -831,11 +831,11 @@ namespace QuaveNor
             if (a.Plat == EPlatform.Huichuan)
             {
                 // The as-cast relies on the Huichuan slot of PlatDownloads holding a
-                // Huichuan.Download, which the static constructor assigns.
-                if (b.nhqSlY0Atc(EReportType.OcpcPaid))
+                // Lanmenia.Download (the HuiChuan downloader), which the static constructor assigns.
+                if (b.Compare(EReportType.OcpcPaid))
                 {
-                    List<IProgress> ocpcPaids = Report.hF8HkePMWN(a, d[EReportType.OcpcPaid], EReportType.OcpcPaid,
-                        (PlatDownloads[(int) a.Plat] as Huichuan.Download).DownloadOcpcPaidReport);
+                    List<IProgress> ocpcPaids = Report.RouDowmReport(a, d[EReportType.OcpcPaid], EReportType.OcpcPaid,
+                        (PlatDownloads[(int) a.Plat] as Lanmenia.Download).DownloadOcpcPaidReport);
                     if (ocpcPaids.Count > 0)
                     {
                         // OCPC and AdvProgramIdea steps only record the date range; they run no
@@ -844,7 +844,7 @@ namespace QuaveNor
                         tOcpcPaid.StartRunFunction =
                             delegate
                             {
-                                Report.lp2HVhCteP(a, EReportType.OcpcPaid, d[EReportType.OcpcPaid].MinDate,
+                                Report.UpdateReportIndex(a, EReportType.OcpcPaid, d[EReportType.OcpcPaid].MinDate,
                                     d[EReportType.OcpcPaid].MaxDate, d[EReportType.OcpcPaid].CreateDate);
 
                                 return ProgressState.Finished;
@@ -868,11 +868,11 @@ namespace QuaveNor
                         p.Add(tOcpcPaidGroup);
                     }
                 }
-                if (b.nhqSlY0Atc(EReportType.OcpcPayCost))
+                if (b.Compare(EReportType.OcpcPayCost))
                 {
-                    List<IProgress> ocpcPayCosts = Report.hF8HkePMWN(a, d[EReportType.OcpcPayCost],
+                    List<IProgress> ocpcPayCosts = Report.RouDowmReport(a, d[EReportType.OcpcPayCost],
                         EReportType.OcpcPayCost,
-                        (PlatDownloads[(int) a.Plat] as Huichuan.Download).DownloadOcpcPayAccountReport);
+                        (PlatDownloads[(int) a.Plat] as Lanmenia.Download).DownloadOcpcPayAccountReport);
                     if (ocpcPayCosts.Count > 0)
                     {
                         var tOcpcPayCost = new Progress(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(137018),
@@ -880,7 +880,7 @@ namespace QuaveNor
                         tOcpcPayCost.StartRunFunction =
                             delegate
                             {
-                                Report.lp2HVhCteP(a, EReportType.OcpcPayCost,
+                                Report.UpdateReportIndex(a, EReportType.OcpcPayCost,
                                     d[EReportType.OcpcPayCost].MinDate,
                                     d[EReportType.OcpcPayCost].MaxDate, d[EReportType.OcpcPayCost].CreateDate);
                                 return ProgressState.Finished;
@@ -906,9 +906,9 @@ namespace QuaveNor
             }
             // AdvProgramIdea is downloaded only for Kuaishou and only when selected; the cast
             // relies on the Kuaishou slot.
-            if (a.Plat == EPlatform.Kuaishou && b.nhqSlY0Atc(EReportType.AdvProgramIdea))
+            if (a.Plat == EPlatform.Kuaishou && b.Compare(EReportType.AdvProgramIdea))
             {
-                List<IProgress> advs = Report.hF8HkePMWN(a, d[EReportType.AdvProgramIdea], EReportType.AdvProgramIdea,
+                List<IProgress> advs = Report.RouDowmReport(a, d[EReportType.AdvProgramIdea], EReportType.AdvProgramIdea,
                     (PlatDownloads[(int) a.Plat] as Kuaishou.Download).DownloadAdvIdeaReport);
                 if (advs.Count > 0)
                 {
@@ -916,7 +916,7 @@ namespace QuaveNor
                     tAdvProgramIdea.StartRunFunction =
                         delegate
                         {
-                            Report.lp2HVhCteP(a, EReportType.AdvProgramIdea, d[EReportType.AdvProgramIdea].MinDate,
+                            Report.UpdateReportIndex(a, EReportType.AdvProgramIdea, d[EReportType.AdvProgramIdea].MinDate,
                                 d[EReportType.AdvProgramIdea].MaxDate, d[EReportType.AdvProgramIdea].CreateDate);
                             return ProgressState.Finished;
                         };
@@ -952,28 +952,28 @@ namespace QuaveNor
         /// <returns></returns>
         internal static List<IProgress> KI5HEy6HnS(Auth a, DownReport b, bool c)
         {
-            if (!AccountInvalidManager.C5dMQhAWY(a, false))
+            if (!AccountInvalidManager.IsAccountValid(a, false))
             {
                 return null;
             }
             Dictionary<EReportType, DownReportGroup> d = new Dictionary<EReportType, DownReportGroup>();
-            d[EReportType.Account] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Account, c);
-            d[EReportType.Plan] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Plan, c);
-            d[EReportType.Group] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Group, c);
-            d[EReportType.Idea] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Idea, c);
-            d[EReportType.Keyword] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Keyword, c);
-            d[EReportType.Searchword] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Searchword, c);
-            d[EReportType.Conv] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.Conv, c);
-            d[EReportType.ConvCustom] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.ConvCustom, c);
+            d[EReportType.Account] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Account, c);
+            d[EReportType.Plan] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Plan, c);
+            d[EReportType.Group] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Group, c);
+            d[EReportType.Idea] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Idea, c);
+            d[EReportType.Keyword] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Keyword, c);
+            d[EReportType.Searchword] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Searchword, c);
+            d[EReportType.Conv] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.Conv, c);
+            d[EReportType.ConvCustom] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.ConvCustom, c);
             d[EReportType.Bribevik] = new DownReportGroup();
-            d[EReportType.OcpcPaid] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.OcpcPaid, c);
-            d[EReportType.OcpcPayCost] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.OcpcPayCost, c);
-            d[EReportType.AdvProgramIdea] = Report.Fv4HKhUP3S(a, b.Copy(), EReportType.AdvProgramIdea, c);
+            d[EReportType.OcpcPaid] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.OcpcPaid, c);
+            d[EReportType.OcpcPayCost] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.OcpcPayCost, c);
+            d[EReportType.AdvProgramIdea] = Report.BuildDownReportGroup(a, b.Copy(), EReportType.AdvProgramIdea, c);
             // q holds the returned nodes. list holds the basic statistics steps that search-term,
             // Bribevik, datalink and feed statistics wait on.
             List<IProgress> q = new List<IProgress>();
             List<Progress> list = new List<Progress>();
-            List<IProgress> tAccounts = Report.hF8HkePMWN(a, d[EReportType.Account], EReportType.Account,
+            List<IProgress> tAccounts = Report.RouDowmReport(a, d[EReportType.Account], EReportType.Account,
                 PlatDownloads[(int) a.Plat].DownloadAccountReport);
             if (tAccounts.Count > 0)
             {
@@ -983,7 +983,7 @@ namespace QuaveNor
                     {
                         DataManager.Methods.AccountReport_Statis(a, item.StartDate, item.EndDate);
                     }
-                    Report.lp2HVhCteP(a, EReportType.Account, d[EReportType.Account].MinDate, d[EReportType.Account].MaxDate, d[EReportType.Account].CreateDate);
+                    Report.UpdateReportIndex(a, EReportType.Account, d[EReportType.Account].MinDate, d[EReportType.Account].MaxDate, d[EReportType.Account].CreateDate);
 
                     return ProgressState.Finished;
                 });
@@ -1006,7 +1006,7 @@ namespace QuaveNor
                     a.AccountId);
                 q.Add(accountNode);
             }
-            List<IProgress> tPlans = Report.hF8HkePMWN(a, d[EReportType.Plan], EReportType.Plan,
+            List<IProgress> tPlans = Report.RouDowmReport(a, d[EReportType.Plan], EReportType.Plan,
                 PlatDownloads[(int) a.Plat].DownloadPlanReport);
             if (tPlans.Count > 0)
             {
@@ -1016,7 +1016,7 @@ namespace QuaveNor
                     {
                         DataManager.Methods.PlanReport_Statis(a, item.StartDate, item.EndDate);
                     }
-                    Report.lp2HVhCteP(a, EReportType.Plan, d[EReportType.Plan].MinDate, d[EReportType.Plan].MaxDate, d[EReportType.Plan].CreateDate);
+                    Report.UpdateReportIndex(a, EReportType.Plan, d[EReportType.Plan].MinDate, d[EReportType.Plan].MaxDate, d[EReportType.Plan].CreateDate);
 
                     return ProgressState.Finished;
                 });
@@ -1038,7 +1038,7 @@ namespace QuaveNor
                     a.AccountId);
                 q.Add(planNode);
             }
-            List<IProgress> tGroups = Report.hF8HkePMWN(a, d[EReportType.Group], EReportType.Group,
+            List<IProgress> tGroups = Report.RouDowmReport(a, d[EReportType.Group], EReportType.Group,
                 PlatDownloads[(int) a.Plat].DownloadGroupReport);
             if (tGroups.Count > 0)
             {
@@ -1048,7 +1048,7 @@ namespace QuaveNor
                     {
                         DataManager.Methods.GroupReport_Statis(a, item.StartDate, item.EndDate);
                     }
-                    Report.lp2HVhCteP(a, EReportType.Group, d[EReportType.Group].MinDate, d[EReportType.Group].MaxDate, d[EReportType.Group].CreateDate);
+                    Report.UpdateReportIndex(a, EReportType.Group, d[EReportType.Group].MinDate, d[EReportType.Group].MaxDate, d[EReportType.Group].CreateDate);
 
                     return ProgressState.Finished;
                 });
@@ -1070,7 +1070,7 @@ namespace QuaveNor
                     a.AccountId);
                 q.Add(groupNode);
             }
-            List<IProgress> tIdeas = Report.hF8HkePMWN(a, d[EReportType.Idea], EReportType.Idea,
+            List<IProgress> tIdeas = Report.RouDowmReport(a, d[EReportType.Idea], EReportType.Idea,
                 PlatDownloads[(int) a.Plat].DownloadIdeaReport);
             if (tIdeas.Count > 0)
             {
@@ -1080,7 +1080,7 @@ namespace QuaveNor
                     {
                         DataManager.Methods.IdeaReport_Statis(a, item.StartDate, item.EndDate);
                     }
-                    Report.lp2HVhCteP(a, EReportType.Idea, d[EReportType.Idea].MinDate, d[EReportType.Idea].MaxDate, d[EReportType.Idea].CreateDate);
+                    Report.UpdateReportIndex(a, EReportType.Idea, d[EReportType.Idea].MinDate, d[EReportType.Idea].MaxDate, d[EReportType.Idea].CreateDate);
 
                     return ProgressState.Finished;
                 });
@@ -1102,7 +1102,7 @@ namespace QuaveNor
                     a.AccountId);
                 q.Add(ideaNode);
             }
-            List<IProgress> tKeywords = Report.hF8HkePMWN(a, d[EReportType.Keyword], EReportType.Keyword,
+            List<IProgress> tKeywords = Report.RouDowmReport(a, d[EReportType.Keyword], EReportType.Keyword,
                 PlatDownloads[(int) a.Plat].DownloadKeywordReport);
             if (tKeywords.Count > 0)
             {
@@ -1112,7 +1112,7 @@ namespace QuaveNor
                     {
                         DataManager.Methods.KeywordReport_Statis(a, item.StartDate, item.EndDate);
                     }
-                    Report.lp2HVhCteP(a, EReportType.Keyword, d[EReportType.Keyword].MinDate, d[EReportType.Keyword].MaxDate, d[EReportType.Keyword].CreateDate);
+                    Report.UpdateReportIndex(a, EReportType.Keyword, d[EReportType.Keyword].MinDate, d[EReportType.Keyword].MaxDate, d[EReportType.Keyword].CreateDate);
 
                     return ProgressState.Finished;
                 });
@@ -1140,7 +1140,7 @@ namespace QuaveNor
             ProgressGroup tAccountAndPlanAndGroupAndIdea = new ProgressGroup(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(136796), list.ToArray());
             ProgressGroup tSearchword;
             List<IProgress> tSearchwords =
-                Report.hF8HkePMWN(a, d[EReportType.Searchword], EReportType.Searchword,
+                Report.RouDowmReport(a, d[EReportType.Searchword], EReportType.Searchword,
                     PlatDownloads[(int) a.Plat].DownloadSearchwordReport);
             if (tSearchwords != null && tSearchwords.Count > 0)
             {
@@ -1150,7 +1150,7 @@ namespace QuaveNor
                     {
                         DataManager.Methods.SearchwordReport_Statis(a, item.StartDate, item.EndDate);
                     }
-                    Report.lp2HVhCteP(a, EReportType.Searchword, d[EReportType.Searchword].MinDate, d[EReportType.Searchword].MaxDate, d[EReportType.Searchword].CreateDate);
+                    Report.UpdateReportIndex(a, EReportType.Searchword, d[EReportType.Searchword].MinDate, d[EReportType.Searchword].MaxDate, d[EReportType.Searchword].CreateDate);
 
                     return ProgressState.Finished;
                 });
@@ -1185,9 +1185,9 @@ namespace QuaveNor
 
                 q.Add(tSearchword);
             }
-            List<IProgress> convs = Report.hF8HkePMWN(a, d[EReportType.Conv],
+            List<IProgress> convs = Report.RouDowmReport(a, d[EReportType.Conv],
                 EReportType.Conv, PlatDownloads[(int) a.Plat].DownloadConvReport);
-            List<IProgress> convCustoms = Report.hF8HkePMWN(a, d[EReportType.ConvCustom], EReportType.ConvCustom,
+            List<IProgress> convCustoms = Report.RouDowmReport(a, d[EReportType.ConvCustom], EReportType.ConvCustom,
                 PlatDownloads[(int) a.Plat].DownloadConvCustomReport);
             // Both conversion lists must be non-empty; if either is empty, no conversion node is
             // built at all.
@@ -1199,8 +1199,8 @@ namespace QuaveNor
                     {
                         DataManager.Methods.ConvReport_Statis(a, item.StartDate, item.EndDate);
                     }
-                    Report.lp2HVhCteP(a, EReportType.Conv, d[EReportType.Conv].MinDate, d[EReportType.Conv].MaxDate, d[EReportType.Conv].CreateDate);
-                    Report.lp2HVhCteP(a, EReportType.ConvCustom, d[EReportType.ConvCustom].MinDate, d[EReportType.ConvCustom].MaxDate, d[EReportType.ConvCustom].CreateDate);
+                    Report.UpdateReportIndex(a, EReportType.Conv, d[EReportType.Conv].MinDate, d[EReportType.Conv].MaxDate, d[EReportType.Conv].CreateDate);
+                    Report.UpdateReportIndex(a, EReportType.ConvCustom, d[EReportType.ConvCustom].MinDate, d[EReportType.ConvCustom].MaxDate, d[EReportType.ConvCustom].CreateDate);
 
                     return ProgressState.Finished;
                 });
@@ -1255,7 +1255,7 @@ namespace QuaveNor
 
             // This relies on whatever Report.hF8HkePMWN yields for the empty Bribevik group set up
             // above.
-            var tJmysProgress = Report.hF8HkePMWN(a, d[EReportType.Bribevik],
+            var tJmysProgress = Report.RouDowmReport(a, d[EReportType.Bribevik],
                 EReportType.Bribevik, PlatDownloads[(int) a.Plat].DownloadBribevikReport);
             if (tJmysProgress.Count > 0)
             {
@@ -1265,7 +1265,7 @@ namespace QuaveNor
                     {
                         DataManager.Methods.BribevikReport_Statis(a, item.StartDate, item.EndDate);
                     }
-                    Report.lp2HVhCteP(a, EReportType.Bribevik, d[EReportType.Bribevik].MinDate, d[EReportType.Bribevik].MaxDate, d[EReportType.Bribevik].CreateDate);
+                    Report.UpdateReportIndex(a, EReportType.Bribevik, d[EReportType.Bribevik].MinDate, d[EReportType.Bribevik].MaxDate, d[EReportType.Bribevik].CreateDate);
 
                     return ProgressState.Finished;
                 });
@@ -1320,13 +1320,13 @@ namespace QuaveNor
             ProgressGroup tOcpcPay;
             if (a.Plat == EPlatform.Huichuan)
             {
-                List<IProgress> tOcpcPaids = Report.hF8HkePMWN(a, d[EReportType.OcpcPaid],
-                    EReportType.OcpcPaid, (PlatDownloads[(int) a.Plat] as Huichuan.Download).DownloadOcpcPaidReport);
+                List<IProgress> tOcpcPaids = Report.RouDowmReport(a, d[EReportType.OcpcPaid],
+                    EReportType.OcpcPaid, (PlatDownloads[(int) a.Plat] as Lanmenia.Download).DownloadOcpcPaidReport);
                 if (tOcpcPaids.Count > 0)
                 {
                     var t1 = new Progress(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(136970), delegate
                     {
-                        Report.lp2HVhCteP(a, EReportType.OcpcPaid, d[EReportType.OcpcPaid].MinDate,
+                        Report.UpdateReportIndex(a, EReportType.OcpcPaid, d[EReportType.OcpcPaid].MinDate,
                             d[EReportType.OcpcPaid].MaxDate, d[EReportType.OcpcPaid].CreateDate);
 
                         return ProgressState.Finished;
@@ -1349,14 +1349,14 @@ namespace QuaveNor
                     q.Add(tOcpcPaid);
                 }
                 
-                List<IProgress> tOcpcPayCosts = Report.hF8HkePMWN(a, d[EReportType.OcpcPayCost],
+                List<IProgress> tOcpcPayCosts = Report.RouDowmReport(a, d[EReportType.OcpcPayCost],
                     EReportType.OcpcPayCost,
-                    (PlatDownloads[(int) a.Plat] as Huichuan.Download).DownloadOcpcPayAccountReport);
+                    (PlatDownloads[(int) a.Plat] as Lanmenia.Download).DownloadOcpcPayAccountReport);
                 if (tOcpcPayCosts.Count > 0)
                 {
                     var t1 = new Progress(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(137018), delegate
                     {
-                        Report.lp2HVhCteP(a, EReportType.OcpcPayCost,
+                        Report.UpdateReportIndex(a, EReportType.OcpcPayCost,
                             d[EReportType.OcpcPayCost].MinDate,
                             d[EReportType.OcpcPayCost].MaxDate, d[EReportType.OcpcPayCost].CreateDate);
                         
@@ -1383,13 +1383,13 @@ namespace QuaveNor
 
             if (a.Plat == EPlatform.Kuaishou)
             {
-                var tAdvs = Report.hF8HkePMWN(a, d[EReportType.AdvProgramIdea],
+                var tAdvs = Report.RouDowmReport(a, d[EReportType.AdvProgramIdea],
                     EReportType.AdvProgramIdea, (PlatDownloads[(int) a.Plat] as Kuaishou.Download).DownloadAdvIdeaReport);
                 if (tAdvs.Count > 0)
                 {
                     var t1 = new Progress(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(137066), delegate
                     {
-                        Report.lp2HVhCteP(a, EReportType.AdvProgramIdea, d[EReportType.AdvProgramIdea].MinDate,
+                        Report.UpdateReportIndex(a, EReportType.AdvProgramIdea, d[EReportType.AdvProgramIdea].MinDate,
                             d[EReportType.AdvProgramIdea].MaxDate, d[EReportType.AdvProgramIdea].CreateDate);
                         return ProgressState.Finished;
                     });
@@ -1422,7 +1422,7 @@ namespace QuaveNor
         /// </summary>
         /// <param name="sbuilder"></param>
         /// <returns></returns>
-        public static List<IProgress> StatisReportWithDownload(Report.MStatisBuild sbuilder)
+        public static List<IProgress> StatisReportWithDownload(MStatisBuild sbuilder)
         {
             List<IProgress> progressList = new List<IProgress>();
             foreach (var plat in sbuilder.Accounts)
@@ -1456,7 +1456,7 @@ namespace QuaveNor
             // The window runs from 30 days before today to today, using dates only. Devices 1 and
             // 2 are requested as separate reports over the same range.
             var date = DateTime.Now;
-            tKeywordHours = Report.rscH4dwoBg(auth, new List<DownReport>()
+            tKeywordHours = Report.RouDowmReport(auth, new List<DownReport>()
             {
                 new DownReport()
                 {

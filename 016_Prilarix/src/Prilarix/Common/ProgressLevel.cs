@@ -16,5 +16,8 @@ namespace Prilarix.Common
 
     /// <summary>自定义等级 (set by 008 Report for account reports; numbered after Low)</summary>
     custom,
+
+    // 008 MyDownload raises the account report nodes shown in the task list to this level: the top one.
+    UI = Top,
   }
 }

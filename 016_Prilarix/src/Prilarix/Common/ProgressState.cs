@@ -105,5 +105,8 @@ namespace Prilarix.Common
     Ineffective = 9,
     // 065 AccountControl and 027 SogouCsvImport: a task that ran to its end.
     Runed = Success,
+    // 008 MyDownload: a report statistics step that has finished (Finished), a node set to wait behind another (Ended).
+    Finished = Success,
+    Ended = Success,
   }
 }
