@@ -433,6 +433,10 @@ namespace QuaveNor
         // 008 MyDownload fills the Baidu feed slot (Baidu.Feed.Download) under this name.
         [AttachBinderData("百度信息流")]
         Feed = BaiduFeed,
+        // 008 Lanmenia Group (the HuiChuan unit calls) names the HuiChuan platform so.
+        GoldMine = HuiChuan,
+        // 008 Lanmenia BasicAdapterFileHuichuan reads the HuiChuan region codes under this name.
+        BaiduHuichuan = HuiChuan,
     }
 
     public enum ERecharge

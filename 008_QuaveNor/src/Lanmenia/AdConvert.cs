@@ -27,7 +27,7 @@ namespace QuaveNor.Lanmenia
         {
             // Auth is looked up by platform and account id, with 0 as the third argument for every
             // call here.
-            return _instance.Do(SDK.Auth.GetAuth(EPlatform.Huichuan, accountId, 0), trackMode);
+            return _instance.Do(SDK.Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId, 0), trackMode);
         }
         /// <summary>
         /// 转化事件及明细
@@ -37,7 +37,7 @@ namespace QuaveNor.Lanmenia
         {
             // Edits are sent through the batch manager, which writes each edit's position into its
             // Index before the calls run.
-            return OperManager.BatchOper(EPlatform.Huichuan, accountId, datas, (a, t) =>
+            return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, datas, (a, t) =>
             {
                 return _instance.Do(a, t);
             }, EMaterialType.AdConvert, EOperationType.Add, (i, t) => { t.Index = i; });
@@ -48,7 +48,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Return<SdkInfo> AddSdk(long accountId, SdkEdit data)
         {
-            return _instance.DoSdk(SDK.Auth.GetAuth(EPlatform.Huichuan, accountId, 0), data);
+            return _instance.DoSdk(SDK.Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId, 0), data);
         }
         #endregion
 

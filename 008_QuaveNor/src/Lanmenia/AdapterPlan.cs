@@ -6,6 +6,7 @@ using Prilarix.Common;
 using QuaveNor.Model;
 using BidType = QuaveNor.Model.BidType;
 using Objective = QuaveNor.Model.Objective;
+using ScheduleType = QuaveNor.Model.ScheduleType;
 
 namespace QuaveNor.Lanmenia
 {

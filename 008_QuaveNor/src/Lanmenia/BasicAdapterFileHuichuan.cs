@@ -196,7 +196,7 @@ namespace QuaveNor.Lanmenia
                         string city = ls[1];
                         if (!string.IsNullOrEmpty(city))
                         {
-                            areaId = RegionManager.ToCode(EPlatform.BaiduHuichuan, ERegionLevel.City, city);
+                            areaId = RegionManager.ToCode(QuaveNor.EPlatform.BaiduHuichuan, ERegionLevel.City, city);
                         }
                     }
                     else if (ls.Length > 0)
@@ -204,7 +204,7 @@ namespace QuaveNor.Lanmenia
                         string provice = ls[0];
                         if (!string.IsNullOrEmpty(provice))
                         {
-                            areaId = RegionManager.ToCode(EPlatform.BaiduHuichuan, ERegionLevel.Province, provice);
+                            areaId = RegionManager.ToCode(QuaveNor.EPlatform.BaiduHuichuan, ERegionLevel.Province, provice);
                         }
                     }
                     // Names that RegionManager cannot resolve, reported as -1, are left out

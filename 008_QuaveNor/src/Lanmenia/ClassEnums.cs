@@ -542,7 +542,9 @@ namespace QuaveNor.Lanmenia
         EnsureOverflowt=2,
         SettlementBa=3,
         SettlementArrival=4,
-        SettlementEnd = 5
+        SettlementEnd = 5,
+        // 008 Model/PlanHcEdit.ToInfo: a plan whose alliance delivery is enabled; no value shows, so numbered after the last.
+        Run = 6
     }
 
     [Flags]

@@ -28,7 +28,7 @@ namespace QuaveNor.Lanmenia
                 var tProgressGroup = new ProgressGroup(string.Format("账户：{0}",one));
                 // Jobs are only configured here; nothing downloads until the parent's start
                 // function runs.
-                _Download.DownloadImageInternal(Auth.GetAuth(EPlatform.Huichuan, one), tProgressGroup);
+                _Download.DownloadImageInternal(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, one), tProgressGroup);
                 tProgress.Add(tProgressGroup);
             }
             progressGroup.AddChild(tProgress.ToArray());
@@ -48,7 +48,7 @@ namespace QuaveNor.Lanmenia
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public static void DownloadImage(long accountId, ProgressGroup progressGroup)
         {
-            _Download.DownloadImageInternal(Auth.GetAuth(EPlatform.Huichuan, accountId), progressGroup);
+            _Download.DownloadImageInternal(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), progressGroup);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -60,7 +60,7 @@ namespace QuaveNor.Lanmenia
             foreach (var one in accountIds)
             {
                 var tProgressGroup = new ProgressGroup(string.Format("账户：{0}", one));
-                _Download.DownloadVideoInternal(Auth.GetAuth(EPlatform.Huichuan, one), tProgressGroup);
+                _Download.DownloadVideoInternal(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, one), tProgressGroup);
                 tProgress.Add(tProgressGroup);
             }
             progressGroup.AddChild(tProgress.ToArray());
@@ -78,7 +78,7 @@ namespace QuaveNor.Lanmenia
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public static void DownloadVideo(long accountId, ProgressGroup progressGroup)
         {
-            _Download.DownloadVideoInternal(Auth.GetAuth(EPlatform.Huichuan, accountId), progressGroup);
+            _Download.DownloadVideoInternal(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), progressGroup);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -36,7 +36,7 @@ namespace QuaveNor.Lanmenia
             // If the batch call fails, the Check fallback retries each id alone, so one bad id
             // does not sink the rest of the batch. Its result is matched against the full groupIds
             // array, not just the current chunk.
-            return OperManager.BatchOper(EPlatform.GoldMine, accountId, groupIds,
+            return OperManager.BatchOper(QuaveNor.EPlatform.GoldMine, accountId, groupIds,
                 (auth, edits) => OperManager.Check(_main.Delete(auth, new GroupDelete { GroupIds = edits }), groupIds,
                 _del => _main.Delete(auth, new GroupDelete { GroupIds = new long[] { _del } })),
                 EMaterialType.Group, EOperationType.Delete);
@@ -49,7 +49,7 @@ namespace QuaveNor.Lanmenia
         {
             // The last delegate stamps each item with its position in datas. This lets a result or
             // failure be traced back to the input that caused it.
-            return OperManager.BatchOper(EPlatform.GoldMine, accountId, datas, _main.Add, EMaterialType.Group, EOperationType.Add, (idx, t) => t.Index = idx);
+            return OperManager.BatchOper(QuaveNor.EPlatform.GoldMine, accountId, datas, _main.Add, EMaterialType.Group, EOperationType.Add, (idx, t) => t.Index = idx);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace QuaveNor.Lanmenia
         /// </summary>
         public static ReturnArray<GroupHcInfo> Edit(long accountId, GroupHcEdit[] datas)
         {
-            return OperManager.BatchOper(EPlatform.GoldMine, accountId, datas, _main.Edit, EMaterialType.Group, EOperationType.Update, (idx, t) => t.Index = idx);
+            return OperManager.BatchOper(QuaveNor.EPlatform.GoldMine, accountId, datas, _main.Edit, EMaterialType.Group, EOperationType.Update, (idx, t) => t.Index = idx);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace QuaveNor.Lanmenia
             // Each returned GroupHcInfo is matched to its requested id by GroupId. An id missing
             // from the response is treated as failed and is retried on its own with the same pause
             // flag.
-            return OperManager.BatchOper(EPlatform.GoldMine, accountId, data.Ids,
+            return OperManager.BatchOper(QuaveNor.EPlatform.GoldMine, accountId, data.Ids,
                 (auth, edits) => OperManager.Check<long, GroupHcInfo>(_main.EditPaused(auth, edits, data.Pause), edits,
                 _edit => _main.EditPaused(auth, new long[] { _edit }, data.Pause),
                 (_idata, _rdata) => Array.Exists(_rdata, a => a.GroupId == _idata), EMaterialType.Group),
@@ -80,7 +80,7 @@ namespace QuaveNor.Lanmenia
         /// </summary>
         public static ReturnArray<GroupSimpleInfo> SimpleList(long accountId, GroupList data)
         {
-            return _main.SimpleList(Auth.GetAuth(EPlatform.GoldMine, accountId), data);
+            return _main.SimpleList(Auth.GetAuth(QuaveNor.EPlatform.GoldMine, accountId), data);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace QuaveNor.Lanmenia
         /// </summary>
         public static ReturnArray<GroupHcInfo> List(long accountId, params long[] ids)
         {
-            return _main.List(Auth.GetAuth(EPlatform.GoldMine, accountId), ids);
+            return _main.List(Auth.GetAuth(QuaveNor.EPlatform.GoldMine, accountId), ids);
         }
 
         #endregion
@@ -101,13 +101,13 @@ namespace QuaveNor.Lanmenia
         /// </summary>
         internal static IProgress ToDelete(long accountId, params long[] groupIds)
         {
-            string progressName = string.Format(EPlatform.GoldMine.ToDesc() + ":{0} {1}", accountId, EMaterialType.Group.ToDesc());
+            string progressName = string.Format(QuaveNor.EPlatform.GoldMine.ToDesc() + ":{0} {1}", accountId, EMaterialType.Group.ToDesc());
             Progress progress = new Progress(progressName, null)
             {
                 StartRunFunction = (task, parent) =>
                 {
                     int count = 0;
-                    task.Tag = OperManager.BatchOper(EPlatform.GoldMine, accountId, groupIds,
+                    task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.GoldMine, accountId, groupIds,
                         (auth, edits) =>
                         {
                             var data = _main.Delete(auth, new GroupDelete { GroupIds = edits });
@@ -135,7 +135,7 @@ namespace QuaveNor.Lanmenia
         /// </summary>
         internal static IProgress ToAdd(long accountId, GroupHcEdit[] datas)
         {
-            string progressName = string.Format(EPlatform.GoldMine.ToDesc() + ":{0} {1}", accountId, EMaterialType.Group.ToDesc());
+            string progressName = string.Format(QuaveNor.EPlatform.GoldMine.ToDesc() + ":{0} {1}", accountId, EMaterialType.Group.ToDesc());
             Progress progress = new Progress(progressName, null)
             {
                 StartRunFunction = (task, parent) =>
@@ -143,7 +143,7 @@ namespace QuaveNor.Lanmenia
                     // count is captured by the callback and grows with each chunk. It counts items
                     // sent, including ones that later fail.
                     int count = 0;
-                    task.Tag = OperManager.BatchOper(EPlatform.GoldMine, accountId, datas,
+                    task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.GoldMine, accountId, datas,
                         (auth, edits) =>
                         {
                             var data = _main.Add(auth, edits);
@@ -167,13 +167,13 @@ namespace QuaveNor.Lanmenia
         /// </summary>
         internal static IProgress ToEdit(long accountId, GroupHcEdit[] datas)
         {
-            string progressName = string.Format(EPlatform.GoldMine.ToDesc() + ":{0} {1}", accountId, EMaterialType.Group.ToDesc());
+            string progressName = string.Format(QuaveNor.EPlatform.GoldMine.ToDesc() + ":{0} {1}", accountId, EMaterialType.Group.ToDesc());
             Progress progress = new Progress(progressName, null)
             {
                 StartRunFunction = (task, parent) =>
                 {
                     int count = 0;
-                    task.Tag = OperManager.BatchOper(EPlatform.GoldMine, accountId, datas,
+                    task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.GoldMine, accountId, datas,
                         (auth, edits) =>
                         {
                             var data = _main.Edit(auth, edits);
@@ -197,13 +197,13 @@ namespace QuaveNor.Lanmenia
         /// </summary>
         internal static IProgress ToEditPaused(long accountId, HcPauseEdit data)
         {
-            string progressName = string.Format(EPlatform.GoldMine.ToDesc() + ":{0} {1}", accountId, EMaterialType.Group.ToDesc());
+            string progressName = string.Format(QuaveNor.EPlatform.GoldMine.ToDesc() + ":{0} {1}", accountId, EMaterialType.Group.ToDesc());
             Progress progress = new Progress(progressName, null)
             {
                 StartRunFunction = (task, parent) =>
                 {
                     int count = 0;
-                    task.Tag = OperManager.BatchOper(EPlatform.GoldMine, accountId, data.Ids,
+                    task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.GoldMine, accountId, data.Ids,
                         (auth, edits) => {
                             // Same per-id retry and GroupId matching as the direct EditPaused
                             // path. The progress count is advanced only after any retries for this

@@ -210,7 +210,7 @@ namespace QuaveNor.Lanmenia
         public static ReturnArray<Model.IdeaHcInfo> List(long accountId, long[] ids, EIdType idType = EIdType.Idea)
         {
             // The third GetAuth argument is always 0 for this platform's reads.
-            return pThis.List_(Auth.GetAuth(EPlatform.Huichuan, accountId, 0), ids, idType);
+            return pThis.List_(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId, 0), ids, idType);
         }
 
         #endregion
@@ -227,7 +227,7 @@ namespace QuaveNor.Lanmenia
             // The checker retries each id alone when the batch result does not account for it.
             // Deletion has no progress callback, so a null Action is passed with an explicit cast
             // to pick the right BatchOper overload.
-            return OperManager.BatchOper(EPlatform.Huichuan, accountId, ideaIds, (a4, ids) =>
+            return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, ideaIds, (a4, ids) =>
                     OperManager.Check(pThis.Delete_(a4, new IdeaDelete { IdeaIds = ids }),
                     ideaIds, _del => pThis.Delete_(a4, new IdeaDelete { IdeaIds = new long[] { _del } })),
                     EMaterialType.Idea, EOperationType.Delete, (Action<int, long>)null);
@@ -245,7 +245,7 @@ namespace QuaveNor.Lanmenia
         {
             // The callback writes each item's position in the caller's array into Index, so that
             // per-item failures and results can be traced back to the input order across batches.
-            return OperManager.BatchOper(EPlatform.Huichuan, accountId, datas, (a4, edits) => pThis.Add_(a4, edits), EMaterialType.Idea, EOperationType.Add,
+            return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, datas, (a4, edits) => pThis.Add_(a4, edits), EMaterialType.Idea, EOperationType.Add,
                 (idx, t) => { t.Index = idx; });
         }
 
@@ -257,7 +257,7 @@ namespace QuaveNor.Lanmenia
         /// <returns></returns>
         public static ReturnArray<Model.IdeaHcInfo> Edit(long accountId, Model.IdeaHcEdit[] datas)
         {
-            return OperManager.BatchOper(EPlatform.Huichuan, accountId, datas, (a4, edits) => pThis.Edit_(a4, edits), EMaterialType.Idea, EOperationType.Update,
+            return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, datas, (a4, edits) => pThis.Edit_(a4, edits), EMaterialType.Idea, EOperationType.Update,
                 (idx, t) => { t.Index = idx; });
         }
 
@@ -272,7 +272,7 @@ namespace QuaveNor.Lanmenia
             // The whole batch is sent first. The checker then matches each requested id against
             // the returned infos by IdeaId, and any id not found is retried alone, so one bad id
             // does not hide the outcome of the rest.
-            return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids,
+            return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids,
                 (a4, edits) =>
                     OperManager.Check(pThis.UpdatePaused_(a4, edits, data.Pause),
                            edits, _edit => pThis.UpdatePaused_(a4, new long[] { _edit }, data.Pause)
@@ -293,14 +293,14 @@ namespace QuaveNor.Lanmenia
         {
             // The task caption is built as platform-account followed by the material type
             // description.
-            return new Progress(string.Format("{0}-{1} {2}", EPlatform.Huichuan.ToDesc(), accountId, EMaterialType.Idea.ToDesc()), null)
+            return new Progress(string.Format("{0}-{1} {2}", QuaveNor.EPlatform.Huichuan.ToDesc(), accountId, EMaterialType.Idea.ToDesc()), null)
             {
                 StartRunFunction = (task, parent) =>
                 {
                     int count = 0;
                     // count is captured by the batch lambda and grows by each batch's length, so
                     // SetValue reports the cumulative number of ids processed so far.
-                    task.Tag = OperManager.BatchOper(EPlatform.Huichuan, accountId, ideaIds, (a4, edits) =>
+                    task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, ideaIds, (a4, edits) =>
                     {
                         var result = pThis.Delete_(a4, new IdeaDelete { IdeaIds = edits });
                         count += edits.Length;
@@ -325,12 +325,12 @@ namespace QuaveNor.Lanmenia
         /// <returns></returns>
         internal static IProgress Add_Async(long accountId, Model.IdeaHcEdit[] datas)
         {
-            return new Progress(string.Format("{0}-{1} 从{2}", EPlatform.Huichuan.ToDesc(), accountId, EMaterialType.Idea.ToDesc()), null)
+            return new Progress(string.Format("{0}-{1} 从{2}", QuaveNor.EPlatform.Huichuan.ToDesc(), accountId, EMaterialType.Idea.ToDesc()), null)
             {
                 StartRunFunction = (task, parent) =>
                     {
                         int count = 0;
-                        task.Tag = OperManager.BatchOper(EPlatform.Huichuan, accountId, datas, (a4, edits) =>
+                        task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, datas, (a4, edits) =>
                         {
                             var result = pThis.Add_(a4, edits);
                             count += edits.Length;
@@ -353,12 +353,12 @@ namespace QuaveNor.Lanmenia
         /// <returns></returns>
         internal static IProgress Edit_Async(long accountId, Model.IdeaHcEdit[] datas)
         {
-            return new Progress(string.Format("{0}-{1} 从{2}", EPlatform.Huichuan.ToDesc(), accountId, EMaterialType.Idea.ToDesc()), null)
+            return new Progress(string.Format("{0}-{1} 从{2}", QuaveNor.EPlatform.Huichuan.ToDesc(), accountId, EMaterialType.Idea.ToDesc()), null)
             {
                 StartRunFunction = (task, parent) =>
                       {
                           int count = 0;
-                          task.Tag = OperManager.BatchOper(EPlatform.Huichuan, accountId, datas, (a4, edits) =>
+                          task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, datas, (a4, edits) =>
                           {
                               var result = pThis.Edit_(a4, edits);
                               count += edits.Length;
@@ -381,12 +381,12 @@ namespace QuaveNor.Lanmenia
         /// <returns></returns>
         internal static IProgress Edit_Async(long accountId, HcPauseEdit data)
         {
-            return new Progress(string.Format("{0}-{1} 从{2}", EPlatform.Huichuan.ToDesc(), accountId, EMaterialType.Idea.ToDesc()), null)
+            return new Progress(string.Format("{0}-{1} 从{2}", QuaveNor.EPlatform.Huichuan.ToDesc(), accountId, EMaterialType.Idea.ToDesc()), null)
             {
                 StartRunFunction = (task, parent) =>
                    {
                        int count = 0;
-                       task.Tag = OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids,
+                       task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids,
                             (a4, edits) =>
                             {
                                 // Same check-and-retry as EditPaused, run inside the background

@@ -68,7 +68,7 @@ namespace QuaveNor.Lanmenia
                 // The library file is named by MD5 plus the original extension, for example
                 // "<md5>.jpg". Identical content therefore maps to one file, and an existing file
                 // is never copied over again.
-                var p = System.IO.Path.Combine(Methods.GetUserMaterialPath(EPlatform.Huichuan, EForderType.Image), fInfo.MD5 + fInfo.Extension);
+                var p = System.IO.Path.Combine(Methods.GetUserMaterialPath(QuaveNor.EPlatform.Huichuan, EForderType.Image), fInfo.MD5 + fInfo.Extension);
                 if (!System.IO.File.Exists(p))
                 {
                     System.IO.File.Copy(fInfo.FilePath, p);
@@ -76,7 +76,7 @@ namespace QuaveNor.Lanmenia
 
                 // Id 0 marks a hash that is only in the local library and has no platform id yet.
                 // The extension is stored without its leading dot.
-                Methods.ImageMd5_AddArray(Auth.GetAuth(EPlatform.Huichuan, accountId), new ImageMd5Info[]{
+                Methods.ImageMd5_AddArray(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), new ImageMd5Info[]{
                     new ImageMd5Info(){ Id = 0, Md5 = fInfo.MD5, Extension = fInfo.Extension.TrimStart('.')}});
                 return new Return<MFileInfo> {
                     Status = EStatus.Success,
@@ -116,7 +116,7 @@ namespace QuaveNor.Lanmenia
                     };
                 }
 
-                var fPath = Methods.GetUserMaterialPath(EPlatform.Huichuan, EForderType.Video);
+                var fPath = Methods.GetUserMaterialPath(QuaveNor.EPlatform.Huichuan, EForderType.Video);
                 var p = System.IO.Path.Combine(fPath, fInfo.MD5 + fInfo.Extension);
                 if (!System.IO.File.Exists(p))
                 {
@@ -132,7 +132,7 @@ namespace QuaveNor.Lanmenia
                 }
 
                 // Id 0 marks a video that is only in the local library and not yet uploaded.
-                Methods.VideoMd5_AddArray(Auth.GetAuth(EPlatform.Huichuan, accountId), new VideoMd5Info[]{
+                Methods.VideoMd5_AddArray(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), new VideoMd5Info[]{
                     new VideoMd5Info(){ Id = 0, Md5 = fInfo.MD5, Extension = fInfo.Extension.TrimStart('.')}});
 
                 return new Return<MFileInfo>
@@ -165,7 +165,7 @@ namespace QuaveNor.Lanmenia
         {
             // Batching, splitting and failure collection are done by OperManager. Each batch is
             // sent under the auth it supplies.
-            return OperManager.BatchOper<UploadVideo, McVideo>(EPlatform.Huichuan, accountId, datas, (auth, edits) => _instance.uploadVideo(auth, edits), EMaterialType.Video, EOperationType.Add);
+            return OperManager.BatchOper<UploadVideo, McVideo>(QuaveNor.EPlatform.Huichuan, accountId, datas, (auth, edits) => _instance.uploadVideo(auth, edits), EMaterialType.Video, EOperationType.Add);
         }
 
         /// <summary>
@@ -179,12 +179,12 @@ namespace QuaveNor.Lanmenia
         {
             // The progress value is the count of items processed so far, not of batches. The
             // closure adds each batch's length as that batch finishes.
-            return new Progress($"{Extensions.ToDesc(EPlatform.Huichuan)}平台用户{accountId}{Extensions.ToDesc(EMaterialType.Video)}", null)
+            return new Progress($"{Extensions.ToDesc(QuaveNor.EPlatform.Huichuan)}平台用户{accountId}{Extensions.ToDesc(EMaterialType.Video)}", null)
             {
                 StartRunFunction = (task, parent) =>
                 {
                     int count = 0;
-                    task.Tag = OperManager.BatchOper<UploadVideo, McVideo>(EPlatform.Huichuan, accountId, datas, (auth, edits) =>
+                    task.Tag = OperManager.BatchOper<UploadVideo, McVideo>(QuaveNor.EPlatform.Huichuan, accountId, datas, (auth, edits) =>
                     {
                         var result = _instance.uploadVideo(auth, edits);
                         count += edits.Length;
@@ -217,7 +217,7 @@ namespace QuaveNor.Lanmenia
                 #region 生成文件名
                 var fInfo = Xiaolu.Cloud.GetFileInfo(videoPath);
 
-                var fPath = Methods.GetUserMaterialPath(EPlatform.Huichuan, EForderType.Video);
+                var fPath = Methods.GetUserMaterialPath(QuaveNor.EPlatform.Huichuan, EForderType.Video);
                 var p = System.IO.Path.Combine(fPath, fInfo.MD5 + fInfo.Extension);
                 if (!System.IO.File.Exists(p))
                 {
@@ -235,7 +235,7 @@ namespace QuaveNor.Lanmenia
                 // The platform upload runs under the account's Note data type. This keeps
                 // uploadVideo from writing records itself, so the code below can add them once it
                 // has width, height and format.
-                var noteAuth = Auth.GetAuth(EPlatform.Huichuan, accountId, DataOperation.Note);
+                var noteAuth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId, DataOperation.Note);
                 // The platform receives the local library path p, not the cloud result, so the
                 // cloud upload above only gates this step on success.
                 var returnResult = _instance.uploadVideo(noteAuth, new UploadVideo[] { new UploadVideo { VideoName = fInfo.FileName, VideoPath = p } });
@@ -290,7 +290,7 @@ namespace QuaveNor.Lanmenia
                     // The hash record is keyed by the account's default auth, not the Note auth,
                     // and stores the platform's HcVideoId. Only the first returned item is linked
                     // to this file's hash.
-                    Methods.VideoMd5_AddArray(Auth.GetAuth(EPlatform.Huichuan, accountId), new VideoMd5Info[] { new VideoMd5Info { Id = returnResult.Datas[0].HcVideoId.Value, Md5 = fInfo.MD5, Extension = fInfo.Extension.TrimStart('.') } });
+                    Methods.VideoMd5_AddArray(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), new VideoMd5Info[] { new VideoMd5Info { Id = returnResult.Datas[0].HcVideoId.Value, Md5 = fInfo.MD5, Extension = fInfo.Extension.TrimStart('.') } });
                 }
                 return new Return<MFileInfo>
                 {
@@ -324,7 +324,7 @@ namespace QuaveNor.Lanmenia
             // from this method. There is also no try/catch.
             var fInfo = Xiaolu.Cloud.GetFileInfo(imagePath);
 
-            var p = System.IO.Path.Combine(Methods.GetUserMaterialPath(EPlatform.Huichuan, EForderType.Image), fInfo.MD5 + fInfo.Extension);
+            var p = System.IO.Path.Combine(Methods.GetUserMaterialPath(QuaveNor.EPlatform.Huichuan, EForderType.Image), fInfo.MD5 + fInfo.Extension);
             if (!System.IO.File.Exists(p))
             {
                 System.IO.File.Copy(fInfo.FilePath, p);
@@ -348,7 +348,7 @@ namespace QuaveNor.Lanmenia
             var returnResult = UploadImage(accountId, new string[] { result.body.FileUrl });
             if (returnResult.Status == EStatus.Success && returnResult.Datas != null && returnResult.Datas.Length > 0)
             {
-                Methods.ImageMd5_AddArray(Auth.GetAuth(EPlatform.Huichuan, accountId), new ImageMd5Info[]{
+                Methods.ImageMd5_AddArray(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), new ImageMd5Info[]{
                     new ImageMd5Info(){ Id = returnResult.Datas[0].Id.Value, Md5 = fInfo.MD5, Extension=fInfo.Extension.TrimStart('.') }});
 
                 // On success the returned FileInfo carries the platform's image URL in place of
@@ -376,7 +376,7 @@ namespace QuaveNor.Lanmenia
         {
             var fInfo = Xiaolu.Cloud.GetFileInfo(imagePath);
 
-            var p = System.IO.Path.Combine(Methods.GetUserMaterialPath(EPlatform.Huichuan, EForderType.Image), fInfo.MD5 + fInfo.Extension);
+            var p = System.IO.Path.Combine(Methods.GetUserMaterialPath(QuaveNor.EPlatform.Huichuan, EForderType.Image), fInfo.MD5 + fInfo.Extension);
             if (!System.IO.File.Exists(p))
             {
                 System.IO.File.Copy(fInfo.FilePath, p);
@@ -398,7 +398,7 @@ namespace QuaveNor.Lanmenia
             var returnResult = UploadLogo(accountId, new string[] { result.body.FileUrl });
             if (returnResult.Status == EStatus.Success && returnResult.Datas != null && returnResult.Datas.Length > 0)
             {
-                Methods.LogoMd5_AddArray(Auth.GetAuth(EPlatform.Huichuan, accountId), new LogoMd5Info[]{
+                Methods.LogoMd5_AddArray(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), new LogoMd5Info[]{
                     new LogoMd5Info(){ Id = returnResult.Datas[0].LogoId.Value, Md5 = fInfo.MD5, Extension=fInfo.Extension.TrimStart('.') }});
             }
 
@@ -420,7 +420,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<UploadImage> UploadImage(long accountId, string[] datas)
         {
-            return OperManager.BatchOper<string, UploadImage>(EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) => _instance.uploadImage(auth, edits), EMaterialType.Image, EOperationType.Add);
+            return OperManager.BatchOper<string, UploadImage>(QuaveNor.EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) => _instance.uploadImage(auth, edits), EMaterialType.Image, EOperationType.Add);
         }
 
         /// <summary>
@@ -432,12 +432,12 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static IProgress UploadLogoTask(long accountId, string[] datas)
         {
-            return new Progress($"{Extensions.ToDesc(EPlatform.Huichuan)}平台用户{accountId}{Extensions.ToDesc(EMaterialType.Logo)}", null)
+            return new Progress($"{Extensions.ToDesc(QuaveNor.EPlatform.Huichuan)}平台用户{accountId}{Extensions.ToDesc(EMaterialType.Logo)}", null)
             {
                 StartRunFunction = (task, parent) =>
                 {
                     int count = 0;
-                    task.Tag = OperManager.BatchOper<string, McLogo>(EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) =>
+                    task.Tag = OperManager.BatchOper<string, McLogo>(QuaveNor.EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) =>
                     {
                         var result = _instance.uploadLogo(auth, edits);
                         count += edits.Length;
@@ -459,12 +459,12 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static IProgress UploadImageTask(long accountId, string[] datas)
         {
-            return new Progress($"{Extensions.ToDesc(EPlatform.Huichuan)}平台用户{accountId}{Extensions.ToDesc(EMaterialType.Image)}", null)
+            return new Progress($"{Extensions.ToDesc(QuaveNor.EPlatform.Huichuan)}平台用户{accountId}{Extensions.ToDesc(EMaterialType.Image)}", null)
             {
                 StartRunFunction = (task, parent) =>
                 {
                     int count = 0;
-                    task.Tag = OperManager.BatchOper<string, UploadImage>(EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) =>
+                    task.Tag = OperManager.BatchOper<string, UploadImage>(QuaveNor.EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) =>
                     {
                         var result = _instance.uploadImage(auth, edits);
                         count += edits.Length;
@@ -487,7 +487,7 @@ namespace QuaveNor.Lanmenia
         {
             // Check gets the batch result together with a per-item delete callback. The delete
             // methods are documented as taking one id per call.
-            return OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) => OperManager.Check(_instance.deleteImage(auth, edits), edits, _del => _instance.deleteImage(auth, _del)), EMaterialType.Image, EOperationType.Delete);
+            return OperManager.BatchOper<long, DeleteReturnItem>(QuaveNor.EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) => OperManager.Check(_instance.deleteImage(auth, edits), edits, _del => _instance.deleteImage(auth, _del)), EMaterialType.Image, EOperationType.Delete);
         }
         /// <summary>
         /// 上传Logo
@@ -498,7 +498,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<McLogo> UploadLogo(long accountId, string[] datas)
         {
-            return OperManager.BatchOper<string, McLogo>(EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) => _instance.uploadLogo(auth, edits), EMaterialType.Logo, EOperationType.Add);
+            return OperManager.BatchOper<string, McLogo>(QuaveNor.EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) => _instance.uploadLogo(auth, edits), EMaterialType.Logo, EOperationType.Add);
         }
 
         /// <summary>
@@ -510,7 +510,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<DeleteReturnItem> DeleteLogo(long accountId, long[] datas)
         {
-            return OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) => OperManager.Check(_instance.deleteLogo(auth, edits), edits, _del => _instance.deleteLogo(auth, _del)), EMaterialType.Logo, EOperationType.Delete);
+            return OperManager.BatchOper<long, DeleteReturnItem>(QuaveNor.EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) => OperManager.Check(_instance.deleteLogo(auth, edits), edits, _del => _instance.deleteLogo(auth, _del)), EMaterialType.Logo, EOperationType.Delete);
         }
 
 
@@ -523,7 +523,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<DeleteReturnItem> DeleteVideo(long accountId, long[] datas)
         {
-            return OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) => OperManager.Check(_instance.deleteVideo(auth, edits), edits, _del => _instance.deleteVideo(auth, _del)), EMaterialType.Video, EOperationType.Delete);
+            return OperManager.BatchOper<long, DeleteReturnItem>(QuaveNor.EPlatform.Huichuan, accountId, datas.ToArray(), (auth, edits) => OperManager.Check(_instance.deleteVideo(auth, edits), edits, _del => _instance.deleteVideo(auth, _del)), EMaterialType.Video, EOperationType.Delete);
         }
 
         /// <summary>
@@ -544,7 +544,7 @@ namespace QuaveNor.Lanmenia
             return new ReturnArray<ImageFileInfo>
             {
                 Code = 0,
-                Datas = Methods.LogoMd5_DetailListArray(Auth.GetAuth(EPlatform.Huichuan, accountId), logoIds.Select(id => (object)id).ToArray()).ToArray(),
+                Datas = Methods.LogoMd5_DetailListArray(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), logoIds.Select(id => (object)id).ToArray()).ToArray(),
                 Status = EStatus.Success
             };
         }
@@ -563,7 +563,7 @@ namespace QuaveNor.Lanmenia
             // querying.
             if (logoMd5 != null && logoMd5.Count > 0)
             {
-                list.AddRange(Methods.LogoMd5_DetailListArray(Auth.GetAuth(EPlatform.Huichuan, accountId), logoMd5.Select(md5 => (object)md5).ToArray()));
+                list.AddRange(Methods.LogoMd5_DetailListArray(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), logoMd5.Select(md5 => (object)md5).ToArray()));
             }
             return new ReturnArray<ImageFileInfo>
             {
@@ -590,7 +590,7 @@ namespace QuaveNor.Lanmenia
             return new ReturnArray<ImageFileInfo>
             {
                 Code = 0,
-                Datas = Methods.ImageMd5_DetailListArray(Auth.GetAuth(EPlatform.Huichuan, accountId), imageIds.Select(id => (object)id).ToArray()).ToArray(),
+                Datas = Methods.ImageMd5_DetailListArray(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), imageIds.Select(id => (object)id).ToArray()).ToArray(),
                 Status = EStatus.Success
             };
         }
@@ -608,7 +608,7 @@ namespace QuaveNor.Lanmenia
             // A null or empty hash list returns nothing, without querying.
             if (imageMd5 != null && imageMd5.Count > 0)
             {
-                list.AddRange(Methods.ImageMd5_DetailListArray(Auth.GetAuth(EPlatform.Huichuan, accountId), imageMd5.Select(md5 => (object)md5).ToArray()));
+                list.AddRange(Methods.ImageMd5_DetailListArray(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), imageMd5.Select(md5 => (object)md5).ToArray()));
             }
             return new ReturnArray<ImageFileInfo>
             {
@@ -634,7 +634,7 @@ namespace QuaveNor.Lanmenia
             return new ReturnArray<VideoFileInfo>
             {
                 Code = 0,
-                Datas = Methods.VideoMd5_DetailListArray(Auth.GetAuth(EPlatform.Huichuan, accountId), videoIds.Select(id => (object)id).ToArray()).ToArray(),
+                Datas = Methods.VideoMd5_DetailListArray(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), videoIds.Select(id => (object)id).ToArray()).ToArray(),
                 Status = EStatus.Success
             };
         }
@@ -651,7 +651,7 @@ namespace QuaveNor.Lanmenia
             var list = new List<VideoFileInfo>();
             if (videoMd5 != null && videoMd5.Count > 0)
             {
-                list.AddRange(Methods.VideoMd5_DetailListArray(Auth.GetAuth(EPlatform.Huichuan, accountId), videoMd5.Select(md5 => (object)md5).ToArray()));
+                list.AddRange(Methods.VideoMd5_DetailListArray(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), videoMd5.Select(md5 => (object)md5).ToArray()));
             }
             return new ReturnArray<VideoFileInfo>
             {
@@ -672,7 +672,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<RecommendType> ListRecommend(long accountId, RecommendFilter rFilter)
         {
-            var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             var result = _instance.recommend(auth, rFilter);
             return result;
@@ -686,7 +686,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<AppCategoryType> ListAppCategory(long accountId)
         {
-            var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             var result = _instance.GetAppCategory(auth);
             return result;
@@ -700,7 +700,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<CreativeIndustryTree> ListCreativeIndustryTree(long accountId)
         {
-            var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             var result = _instance.GetCreativeIndustryTree(auth);
             return result;
@@ -714,7 +714,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<McVideo> ListMcVideo(long accountId)
         {
-            var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
             return _instance.GetMcVideo(auth);
         }
 
@@ -726,7 +726,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<UploadImage> ListUploadImage(long accountId)
         {
-            var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             return _instance.GetUploadImage(auth);
         }
@@ -739,7 +739,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<SitePage> ListSitePage(long accountId)
         {
-            var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             return _instance.GetSitePage(auth);
         }
@@ -753,7 +753,7 @@ namespace QuaveNor.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<AdConvertInfo> ListAdConvert(long accountId, int convertType)
         {
-            var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             return _instance.GetAdConvert(auth, convertType);
         }

@@ -21,7 +21,7 @@ namespace QuaveNor.Lanmenia
                 var count = 0;
                 // task.Tag keeps the result of BatchOper so the caller can read it once the task
                 // ends.
-                task.Tag = OperManager.BatchOper(EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
+                task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
                 {
                     // The batch call runs first through CheckIgnore, and its per-item failures
                     // come back in fails. Check then takes the same edits with a one-plan call and
@@ -71,7 +71,7 @@ namespace QuaveNor.Lanmenia
             return Progress<object>.Start((task, parent) =>
             {
                 var count = 0;
-                task.Tag = OperManager.BatchOper(EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
+                task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
                 {
                     // This follows the same batch-then-verify steps as SetAge, with the gender
                     // value passed to both the batch call and the one-plan call.
@@ -111,7 +111,7 @@ namespace QuaveNor.Lanmenia
             return Progress<object>.Start((task, parent) =>
             {
                 var count = 0;
-                task.Tag = OperManager.BatchOper(EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
+                task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
                 {
                     // This follows the same batch-then-verify steps as SetAge, using the platform
                     // value.
@@ -151,7 +151,7 @@ namespace QuaveNor.Lanmenia
             return Progress<object>.Start((task, parent) =>
             {
                 var count = 0;
-                task.Tag = OperManager.BatchOper(EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
+                task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
                 {
                     // This follows the same batch-then-verify steps as SetAge, using
                     // data.ConvertType.
@@ -192,7 +192,7 @@ namespace QuaveNor.Lanmenia
             return Progress<object>.Start((task, parent) =>
             {
                 var count = 0;
-                task.Tag = OperManager.BatchOper(EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
+                task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
                 {
                     // This follows the same batch-then-verify steps as SetAge, using the smart
                     // keyword targeting value.
@@ -233,7 +233,7 @@ namespace QuaveNor.Lanmenia
             return Progress<object>.Start((task, parent) =>
             {
                 var count = 0;
-                task.Tag = OperManager.BatchOper(EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
+                task.Tag = OperManager.BatchOper(QuaveNor.EPlatform.HuiChuan, accountId, data.Ids, (auth, edits) =>
                 {
                     // This follows the same batch-then-verify steps as SetAge, using the audience
                     // optimization value.

@@ -31,7 +31,7 @@ namespace QuaveNor.Lanmenia
 
 			// Listing bypasses OperManager, so it is neither batched nor split; auth is looked up
 			// per call.
-			return _instance.List(Auth.GetAuth(EPlatform.Huichuan, accountId), ids, idType);
+			return _instance.List(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), ids, idType);
 		}
 		/// <summary>
 		/// 删除(批量)
@@ -41,7 +41,7 @@ namespace QuaveNor.Lanmenia
 
 			// The lambda passes the full planIds, not the ids BatchOper hands in, so every call
 			// receives the complete set.
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, planIds, (auth, ids) => _instance.Delete(auth, planIds), EMaterialType.Plan, EOperationType.Delete);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, planIds, (auth, ids) => _instance.Delete(auth, planIds), EMaterialType.Plan, EOperationType.Delete);
 		}
 
 		/// <summary>
@@ -52,7 +52,7 @@ namespace QuaveNor.Lanmenia
 
 			// BatchOper may split datas into sub-batches, and Add runs once for each, so the cache
 			// is filled batch by batch.
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, datas, _instance.Add, EMaterialType.Plan, EOperationType.Add);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, datas, _instance.AddBatch, EMaterialType.Plan, EOperationType.Add);
 		}
 
 		/// <summary>
@@ -61,7 +61,7 @@ namespace QuaveNor.Lanmenia
 		public static ReturnArray<PlanHcInfo> Edit(long accountId, PlanHcEdit[] datas)
 		{
 
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, datas, _instance.Edit, EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, datas, _instance.EditBatch, EMaterialType.Plan, EOperationType.Update);
 		}
 
 		/// <summary>
@@ -72,7 +72,7 @@ namespace QuaveNor.Lanmenia
 
 			// Only data.Ids drives the batch; the lambda sends the whole data object, so every
 			// plan in it gets the same pause state, as the summary requires.
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditPaused(auth, data), EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditPaused(auth, data), EMaterialType.Plan, EOperationType.Update);
 		}
 		/// <summary>
 		/// 修改竞价类型 OCPC、OCPM、CPC
@@ -88,7 +88,7 @@ namespace QuaveNor.Lanmenia
 
 				// The lambda ignores the ids handed in by BatchOper and sends the whole data
 				// object, so all Ids in this group go in one call.
-				var rr = OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids.ToArray(), (_auth, ids) => _instance.EditBid(_auth, data), EMaterialType.Plan, EOperationType.Update);
+				var rr = OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids.ToArray(), (_auth, ids) => _instance.EditBid(_auth, data), EMaterialType.Plan, EOperationType.Update);
 				result.Add(rr, EReturnAddMode.AppendFail);
 			}
 			return result;
@@ -101,7 +101,7 @@ namespace QuaveNor.Lanmenia
 
 			// Region, network, age, gender, device, conversion, smart, audience, budget and
 			// schedule edits all follow this pattern: one setting applied to every Id in data.
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditRegion(auth, data), EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditRegion(auth, data), EMaterialType.Plan, EOperationType.Update);
 		}
 		/// <summary>
 		/// 修改网络环境
@@ -109,7 +109,7 @@ namespace QuaveNor.Lanmenia
 		public static ReturnArray<PlanHcInfo> EditNetworkEnv(long accountId, HcNetEdit data)
 		{
 
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditNetworkEnv(auth, data), EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditNetworkEnv(auth, data), EMaterialType.Plan, EOperationType.Update);
 		}
 		/// <summary>
 		/// 修改人群年龄
@@ -117,7 +117,7 @@ namespace QuaveNor.Lanmenia
 		public static ReturnArray<PlanHcInfo> EditAge(long accountId, HcAgeEdit data)
 		{
 
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditAge(auth, data), EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditAge(auth, data), EMaterialType.Plan, EOperationType.Update);
 		}
 		/// <summary>
 		/// 修改人群性别
@@ -125,7 +125,7 @@ namespace QuaveNor.Lanmenia
 		public static ReturnArray<PlanHcInfo> EditGender(long accountId, HcGenderEdit data)
 		{
 
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditGender(auth, data), EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditGender(auth, data), EMaterialType.Plan, EOperationType.Update);
 		}
 		/// <summary>
 		/// 修改终端设备（平台）
@@ -133,7 +133,7 @@ namespace QuaveNor.Lanmenia
 		public static ReturnArray<PlanHcInfo> EditPlatform(long accountId, HcPlatformEdit data)
 		{
 
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditPlatform(auth, data), EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditPlatform(auth, data), EMaterialType.Plan, EOperationType.Update);
 		}
 		/// <summary>
 		/// 修改转化设置
@@ -141,7 +141,7 @@ namespace QuaveNor.Lanmenia
 		public static ReturnArray<PlanHcInfo> EditConvertfilter(long accountId, HcConvTypeEdit data)
 		{
 
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditConvertfilter(auth, data), EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditConvertfilter(auth, data), EMaterialType.Plan, EOperationType.Update);
 		}
 		/// <summary>
 		/// 智能定向
@@ -149,7 +149,7 @@ namespace QuaveNor.Lanmenia
 		public static ReturnArray<PlanHcInfo> EditIntelli(long accountId, HcIntelliTargetingEdit data)
 		{
 
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditIntelli(auth, data), EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditIntelli(auth, data), EMaterialType.Plan, EOperationType.Update);
 		}
 		/// <summary>
 		/// 人群包定向
@@ -157,7 +157,7 @@ namespace QuaveNor.Lanmenia
 		public static ReturnArray<PlanHcInfo> EditAudience(long accountId, HcAudienceEdit data)
 		{
 
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditAudience(auth, data), EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditAudience(auth, data), EMaterialType.Plan, EOperationType.Update);
 		}
 
 		/// <summary>
@@ -166,7 +166,7 @@ namespace QuaveNor.Lanmenia
 		public static ReturnArray<PlanHcInfo> EditBudget(long accountId, HcBudgetEdit data)
 		{
 
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditBudget(auth, data), EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditBudget(auth, data), EMaterialType.Plan, EOperationType.Update);
 		}
 
 		/// <summary>
@@ -175,7 +175,7 @@ namespace QuaveNor.Lanmenia
 		public static ReturnArray<PlanHcInfo> EditDateAndPeriod(long accountId, HcScheduleEdit data)
 		{
 
-			return OperManager.BatchOper(EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditDateAndPeriod(auth, data), EMaterialType.Plan, EOperationType.Update);
+			return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, data.Ids, (auth, ids) => _instance.EditDateAndPeriod(auth, data), EMaterialType.Plan, EOperationType.Update);
 		}
 		#endregion
 
@@ -185,13 +185,13 @@ namespace QuaveNor.Lanmenia
 
 			// Delete uses a different message format from the other progress tasks, which all
 			// share one format; each is filled with platform, account and material type.
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308352), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308352), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			// The work runs only when the progress is started, so auth is fetched at that moment,
 			// not when the task is built, and the return value is dropped.
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.Delete(Auth.GetAuth(EPlatform.Huichuan, accountId), planIds);
+				_instance.Delete(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), planIds);
 			};
 
 			return progress;
@@ -201,11 +201,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress AddProgress(long accountId, PlanHcEdit[] datas)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.Add(Auth.GetAuth(EPlatform.Huichuan, accountId), datas);
+				_instance.AddBatch(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), datas);
 			};
 
 			return progress;
@@ -215,11 +215,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditProgress(long accountId, PlanHcEdit[] datas)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.Edit(Auth.GetAuth(EPlatform.Huichuan, accountId), datas);
+				_instance.EditBatch(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), datas);
 			};
 
 			return progress;
@@ -229,11 +229,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditPausedProgress(long accountId, HcPauseEdit data)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.EditPaused(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+				_instance.EditPaused(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), data);
 			};
 
 			return progress;
@@ -243,13 +243,13 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditBidProgress(long accountId, HcBidTypeEdit[] datas)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
 				// This passes the whole array in one call, while the static EditBid batches each
 				// group on its own.
-				_instance.EditBid(Auth.GetAuth(EPlatform.Huichuan, accountId), datas);
+				_instance.EditBid(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), datas);
 			};
 
 			return progress;
@@ -259,11 +259,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditRegionProgress(long accountId, HcRegionEdit data)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.EditRegion(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+				_instance.EditRegion(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), data);
 			};
 
 			return progress;
@@ -273,11 +273,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditNetworkEnvProgress(long accountId, HcNetEdit data)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.EditNetworkEnv(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+				_instance.EditNetworkEnv(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), data);
 			};
 
 			return progress;
@@ -286,11 +286,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditAgeProgress(long accountId, HcAgeEdit data)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.EditAge(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+				_instance.EditAge(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), data);
 			};
 
 			return progress;
@@ -299,11 +299,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditGenderProgress(long accountId, HcGenderEdit data)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.EditGender(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+				_instance.EditGender(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), data);
 			};
 
 			return progress;
@@ -312,11 +312,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditPlatformProgress(long accountId, HcPlatformEdit data)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.EditPlatform(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+				_instance.EditPlatform(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), data);
 			};
 
 			return progress;
@@ -325,11 +325,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditConvertfilterProgress(long accountId, HcConvTypeEdit data)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.EditConvertfilter(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+				_instance.EditConvertfilter(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), data);
 			};
 
 			return progress;
@@ -338,11 +338,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditIntelliProgress(long accountId, HcIntelliTargetingEdit data)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.EditIntelli(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+				_instance.EditIntelli(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), data);
 			};
 
 			return progress;
@@ -351,11 +351,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditAudienceProgress(long accountId, HcAudienceEdit data)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.EditAudience(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+				_instance.EditAudience(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), data);
 			};
 
 			return progress;
@@ -365,11 +365,11 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditBudgetProgress(long accountId, HcBudgetEdit data)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.EditBudget(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+				_instance.EditBudget(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), data);
 			};
 
 			return progress;
@@ -379,17 +379,18 @@ namespace QuaveNor.Lanmenia
 		internal static IProgress EditDateAndPeriodProgress(long accountId, HcScheduleEdit data)
 		{
 
-			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
+			Progress progress = new Progress(string.Format(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(308192), Extensions.ToDesc(QuaveNor.EPlatform.Huichuan), accountId, Extensions.ToDesc(EMaterialType.Plan)));
 			progress.StartRunFunction = delegate
 			{
 
-				_instance.EditDateAndPeriod(Auth.GetAuth(EPlatform.Huichuan, accountId), data);
+				_instance.EditDateAndPeriod(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), data);
 			};
 
 			return progress;
 
 		}
-		internal ReturnArray<PlanHcInfo> Add(Auth auth, PlanHcEdit[] datas)
+		// AddBatch/EditBatch: the campaign-service add and edit of one batch (named so beside Plan.3's static Add/Edit(Auth, ...)).
+		internal ReturnArray<PlanHcInfo> AddBatch(Auth auth, PlanHcEdit[] datas)
 		{
 
 			// PlanManage sends the batch and HcPlan_AddEdit pairs the returned id info with the
@@ -407,7 +408,7 @@ namespace QuaveNor.Lanmenia
 
 		}
 
-		internal ReturnArray<PlanHcInfo> Edit(Auth auth, PlanHcEdit[] datas)
+		internal ReturnArray<PlanHcInfo> EditBatch(Auth auth, PlanHcEdit[] datas)
 		{
 
 			ReturnArray<PlanHcInfo> ra = Results(auth, (header) => PlanManage(header, datas), (result) => HcPlan_AddEdit(result.IdInfoArray, datas));

@@ -16,7 +16,7 @@ namespace QuaveNor.Lanmenia
         private ReportingService service;
         public static ReturnArray<AccountHcReport> Account(long accountId, DownReport down)
         {
-            return report.Account(Auth.GetAuth(EPlatform.huichuan, accountId, 0), down);
+            return report.Account(Auth.GetAuth(QuaveNor.EPlatform.huichuan, accountId, 0), down);
         }
         //账户数据
         public ReturnArray<AccountHcReport> Account(Auth auth, DownReport down)

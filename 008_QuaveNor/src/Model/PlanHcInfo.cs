@@ -19,7 +19,7 @@ namespace QuaveNor.Model {
 
         public bool? Paused { get; set; }
 
-        public EPlanStatus? State { get; set; }
+        public QuaveNor.Lanmenia.EPlanStatus? State { get; set; }
 
         /// <summary>
         /// Stays null when the authorized API version is 1.0.0, since only API 2.0.1 and later
