@@ -4,6 +4,7 @@ using System.Linq;
 using Prilarix.Common;
 using QuaveNor.Lanmenia.Api;
 using QuaveNor.Model;
+using Huichuan = QuaveNor.Lanmenia;
 
 namespace QuaveNor.Lanmenia
 {

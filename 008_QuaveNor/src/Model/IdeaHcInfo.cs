@@ -89,7 +89,7 @@ namespace QuaveNor.Model
         /// <summary>
         /// 创意当前状态(只读)
         /// </summary>
-        public EIdeaStatus? State { get; set; }
+        public QuaveNor.Lanmenia.EIdeaStatus? State { get; set; }
         /// <summary>
         /// 审核失败原因编码（只读，状态为3时有值）
         /// 0表示图片违规，1表示标题违规，2表示描述违规，3表示视频违规

@@ -108,5 +108,7 @@ namespace Prilarix.Common
     // 008 MyDownload: a report statistics step that has finished (Finished), a node set to wait behind another (Ended).
     Finished = Success,
     Ended = Success,
+    // 008 Lanmenia Idea: a creative job that has finished.
+    Finish = Success,
   }
 }
