@@ -39,10 +39,10 @@ namespace QuaveNor.Lanmenia
                     PackageCustomType = datas[i].packageCustomType,
                     PackageSource = datas[i].packageSource,
                     GroupName = datas[i].groupName,
-                    CreateTime = Common.MyConvert.ToDateTimeByMillisecond(datas[i].createTime),
-                    ModifyTime = Common.MyConvert.ToDateTimeByMillisecond(datas[i].modifyTime),
-                    ExpireTime = Common.MyConvert.ToDateTimeByMillisecond(datas[i].expireTime),
-                    PushTime = Common.MyConvert.ToDateTimeByMillisecond(datas[i].pushTime),
+                    CreateTime = Prilarix.Common.MyConvert.ToDateTimeByMillisecond(datas[i].createTime),
+                    ModifyTime = Prilarix.Common.MyConvert.ToDateTimeByMillisecond(datas[i].modifyTime),
+                    ExpireTime = Prilarix.Common.MyConvert.ToDateTimeByMillisecond(datas[i].expireTime),
+                    PushTime = Prilarix.Common.MyConvert.ToDateTimeByMillisecond(datas[i].pushTime),
                     PackageStatus = datas[i].packageStatus,
                     PushStatus = datas[i].pushStatus,
                     UploadSize = datas[i].uploadSize,
@@ -189,7 +189,7 @@ namespace QuaveNor.Lanmenia
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Api.AudienceService.ConfContent GetConfContent(Model.ConfContent data)
+        public static Api.AudienceService.ConfContent GetConfContent(QuaveNor.Feed.Lanmenia.Model.ConfContent data)
         {
             if (data is null)
             {
@@ -206,8 +206,8 @@ namespace QuaveNor.Lanmenia
                 campaignIds = data.CampaignIds,
                 behavior = data.Behavior == null ? (int?)null : (int)data.Behavior,
                 timeRange = data.TimeRange,
-                start = data.Start == null ? (int?)null : Common.MyConvert.ToInt(data.Start.Value.ToString(MyCommand.Template0), 0),
-                end = data.End == null ? (int?)null : Common.MyConvert.ToInt(data.End.Value.ToString(MyCommand.Template0), 0),
+                start = data.Start == null ? (int?)null : Prilarix.Common.MyConvert.ToInt(data.Start.Value.ToString(MyCommand.Template0), 0),
+                end = data.End == null ? (int?)null : Prilarix.Common.MyConvert.ToInt(data.End.Value.ToString(MyCommand.Template0), 0),
                 @operator = data.Operator,
                 value = data.Value,
                 industryIds = data.IndustryIds,
@@ -229,7 +229,7 @@ namespace QuaveNor.Lanmenia
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Api.AudienceService.TargetConf GetTargetConf(Model.TargetConf data)
+        public static Api.AudienceService.TargetConf GetTargetConf(QuaveNor.Feed.Lanmenia.Model.TargetConf data)
         {
             if (data is null)
             {

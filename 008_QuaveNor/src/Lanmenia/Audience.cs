@@ -7,6 +7,7 @@ namespace QuaveNor.Lanmenia
     using PackageEdit = QuaveNor.Feed.Lanmenia.Model.PackageEdit;
     using UploadFile = QuaveNor.Feed.Lanmenia.Model.UploadFile;
     using AudienceInfo = QuaveNor.Feed.Lanmenia.Model.AudienceInfo;
+    using ReturnStatus = QuaveNor.EStatus;
 
     /// <summary>
     /// 受众
@@ -32,7 +33,7 @@ namespace QuaveNor.Lanmenia
         {
             // Credentials are looked up per call from the account id, so each request runs under
             // that account's auth.
-            var auth = Auth.GetAuth(Prilarix.Common.EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             return instance.RunListAudience(auth, packgeIds);
         }
@@ -47,7 +48,7 @@ namespace QuaveNor.Lanmenia
         /// <returns>受众账号包信息</returns>
         public static Return<UploadFile> UploadNumberFile(long accountId, ECodeType codeType, string filePath)
         {
-            var auth = Auth.GetAuth(Prilarix.Common.EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             return instance.RunUploadNumberFile(auth, codeType, filePath);
         }
@@ -61,7 +62,7 @@ namespace QuaveNor.Lanmenia
         /// <returns>受众账号包信息</returns>
         public static Return<UploadFile> UploadKeywordsFile(long accountId, string filePath)
         {
-            var auth = Auth.GetAuth(Prilarix.Common.EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             return instance.RunUploadKeywordsFile(auth, filePath);
         }
@@ -75,7 +76,7 @@ namespace QuaveNor.Lanmenia
         public static ReturnArray<AudienceInfo> AddPackage(long accountId, PackageEdit[] datas)
         {
             return OperManager.BatchOper<PackageEdit, AudienceInfo>(
-                Prilarix.Common.EPlatform.Huichuan,
+                QuaveNor.EPlatform.Huichuan,
                 accountId,
                 datas,
                 (auth, edits) => new ReturnArray<AudienceInfo>(instance.RunAddPackage(auth, edits[0])),
@@ -92,7 +93,7 @@ namespace QuaveNor.Lanmenia
         public static ReturnArray<AudienceInfo> UpdatePackage(long accountId, PackageEdit[] datas)
         {
             return OperManager.BatchOper<PackageEdit, AudienceInfo>(
-                Prilarix.Common.EPlatform.Huichuan,
+                QuaveNor.EPlatform.Huichuan,
                 accountId,
                 datas,
                 (auth, edits) => new ReturnArray<AudienceInfo>(instance.RunUpdatePackage(auth, edits[0])),
@@ -111,7 +112,7 @@ namespace QuaveNor.Lanmenia
             params long[] packageIds)
         {
             return OperManager.BatchOper<long, DeleteReturnItem>(
-                Prilarix.Common.EPlatform.Huichuan,
+                QuaveNor.EPlatform.Huichuan,
                 accountId,
                 packageIds,
                 (auth, edits) => instance.RunDeletePackage(auth, new AudienceDelete { audiencePackageIds = edits }),
@@ -130,7 +131,7 @@ namespace QuaveNor.Lanmenia
             params long[] packgeIds)
         {
             return OperManager.BatchOper<long, AudienceInfo>(
-                Prilarix.Common.EPlatform.Huichuan,
+                QuaveNor.EPlatform.Huichuan,
                 accountId,
                 packgeIds,
                 (auth, edits) => instance.RunPushPackage(auth, edits),
@@ -145,7 +146,7 @@ namespace QuaveNor.Lanmenia
         /// <returns>定向优选一级人群分类</returns>
         public static ReturnArray<RecommendedCrowdGroupLevel1VO> ListSelectionRecommendedCrowdGroup(long accountId)
         {
-            var auth = Auth.GetAuth(Prilarix.Common.EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             return instance.RunListSelectionRecommendedCrowdGroup(auth);
         }
@@ -160,7 +161,7 @@ namespace QuaveNor.Lanmenia
         /// <returns>推荐人群id</returns>
         public static ReturnArray<RecommendedCrowdVO> ListSelectionRecommendedCrowd(long accountId, long groupId)
         {
-            var auth = Auth.GetAuth(Prilarix.Common.EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             return instance.RunListSelectionRecommendedCrowd(auth, groupId);
         }
@@ -172,7 +173,7 @@ namespace QuaveNor.Lanmenia
         /// <returns>定向优选一级人群分类</returns>
         public static ReturnArray<DedicatedRecommendedCrowdGroupVO> ListDedicatedRecommendedCrowdGroup(long accountId)
         {
-            var auth = Auth.GetAuth(Prilarix.Common.EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             return instance.RunListDedicatedRecommendedCrowdGroup(auth);
         }
@@ -187,7 +188,7 @@ namespace QuaveNor.Lanmenia
         /// 专属人群Id</returns>
         public static ReturnArray<RecommendedCrowdVO> ListDedicatedRecommendedCrowd(long accountId, long groupId)
         {
-            var auth = Auth.GetAuth(Prilarix.Common.EPlatform.Huichuan, accountId);
+            var auth = Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId);
 
             return instance.RunListDedicatedRecommendedCrowd(auth, groupId);
         }
@@ -205,18 +206,18 @@ namespace QuaveNor.Lanmenia
             var progress = new Progress(
                 string.Format(
                     Properties.Resources.OperRunLogName,
-                    Prilarix.Common.EPlatform.Huichuan.ToDesc(),
+                    QuaveNor.EPlatform.Huichuan.ToDesc(),
                     accountId,
                     EMaterialType.CrowdFile.ToDesc()),
                 null)
             {
                 StartRunFunction = (task, parent) =>
                 {
-                    var result = instance.RunUploadNumberFile(Auth.GetAuth(Prilarix.Common.EPlatform.Huichuan, accountId), codeType, filePath);
+                    var result = instance.RunUploadNumberFile(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), codeType, filePath);
                     if (result.Status != ReturnStatus.Success)
                     {
                         task.WriteLog(
-                            Prilarix.Common.EPlatform.Huichuan.ToDesc(),
+                            QuaveNor.EPlatform.Huichuan.ToDesc(),
                             accountId.ToString(),
                             result.Code.ToString(),
                             result.Message);
@@ -244,18 +245,18 @@ namespace QuaveNor.Lanmenia
             var progress = new Progress(
                 string.Format(
                     Properties.Resources.OperRunLogName,
-                    Prilarix.Common.EPlatform.Huichuan.ToDesc(),
+                    QuaveNor.EPlatform.Huichuan.ToDesc(),
                     accountId,
                     EMaterialType.CrowdFile.ToDesc()),
                 null)
             {
                 StartRunFunction = (task, parent) =>
                 {
-                    var result = instance.RunUploadKeywordsFile(Auth.GetAuth(Prilarix.Common.EPlatform.Huichuan, accountId), filePath);
+                    var result = instance.RunUploadKeywordsFile(Auth.GetAuth(QuaveNor.EPlatform.Huichuan, accountId), filePath);
                     if (result.Status != ReturnStatus.Success)
                     {
                         task.WriteLog(
-                            Prilarix.Common.EPlatform.Huichuan.ToDesc(),
+                            QuaveNor.EPlatform.Huichuan.ToDesc(),
                             accountId.ToString(),
                             result.Code.ToString(),
                             result.Message);
@@ -279,7 +280,7 @@ namespace QuaveNor.Lanmenia
             var progress = new Progress(
                 string.Format(
                     Properties.Resources.OperRunLogName,
-                    Prilarix.Common.EPlatform.Huichuan.ToDesc(),
+                    QuaveNor.EPlatform.Huichuan.ToDesc(),
                     accountId,
                     EMaterialType.AudiencePackage.ToDesc()),
                 null)
@@ -290,7 +291,7 @@ namespace QuaveNor.Lanmenia
                     // The batch result is kept in task.Tag so the caller can read per-item results
                     // once the task ends.
                     task.Tag = OperManager.BatchOper<PackageEdit, AudienceInfo>(
-                        Prilarix.Common.EPlatform.Huichuan,
+                        QuaveNor.EPlatform.Huichuan,
                         accountId,
                         datas,
                         (auth, edits) =>
@@ -333,7 +334,7 @@ namespace QuaveNor.Lanmenia
             var progress = new Progress(
                 string.Format(
                     Properties.Resources.OperRunLogName,
-                    Prilarix.Common.EPlatform.Huichuan.ToDesc(),
+                    QuaveNor.EPlatform.Huichuan.ToDesc(),
                     accountId,
                     EMaterialType.AudiencePackage.ToDesc()),
                 null)
@@ -342,7 +343,7 @@ namespace QuaveNor.Lanmenia
                 {
                     var count = 0;
                     task.Tag = OperManager.BatchOper<PackageEdit, AudienceInfo>(
-                        Prilarix.Common.EPlatform.Huichuan,
+                        QuaveNor.EPlatform.Huichuan,
                         accountId,
                         datas,
                         (auth, edits) =>
@@ -382,7 +383,7 @@ namespace QuaveNor.Lanmenia
             var progress = new Progress(
                 string.Format(
                     Properties.Resources.OperRunLogName,
-                    Prilarix.Common.EPlatform.Huichuan.ToDesc(),
+                    QuaveNor.EPlatform.Huichuan.ToDesc(),
                     accountId,
                     EMaterialType.AudiencePackage.ToDesc()),
                 null)
@@ -391,7 +392,7 @@ namespace QuaveNor.Lanmenia
                 {
                     var count = 0;
                     task.Tag = OperManager.BatchOper<long, DeleteReturnItem>(
-                        Prilarix.Common.EPlatform.Huichuan,
+                        QuaveNor.EPlatform.Huichuan,
                         accountId,
                         packageIds,
                         (auth, edits) =>
@@ -430,7 +431,7 @@ namespace QuaveNor.Lanmenia
             var progress = new Progress(
                 string.Format(
                     Properties.Resources.OperRunLogName,
-                    Prilarix.Common.EPlatform.Huichuan.ToDesc(),
+                    QuaveNor.EPlatform.Huichuan.ToDesc(),
                     accountId,
                     EMaterialType.AudiencePackage.ToDesc()),
                 null)
@@ -439,7 +440,7 @@ namespace QuaveNor.Lanmenia
                 {
                     var count = 0;
                     task.Tag = OperManager.BatchOper<long, AudienceInfo>(
-                        Prilarix.Common.EPlatform.Huichuan,
+                        QuaveNor.EPlatform.Huichuan,
                         accountId,
                         packgeIds,
                         (auth, edits) =>
