@@ -3,6 +3,14 @@ using QuaveNor;
 
 namespace Prilarix.Data.V3.Qianchuan
 {
+    // The QianChuan SDK's classes, named plainly where Prilarix.Data.V3 or QuaveNor hold classes of the same name.
+    using SdkManager = QuaveNor.Feed.Qianchuan.SdkManager;
+    using File = QuaveNor.Feed.Qianchuan.File;
+    using Keywords = QuaveNor.Feed.Qianchuan.Keywords;
+    using Dmp = QuaveNor.Feed.Qianchuan.Dmp;
+    using Tools = QuaveNor.Feed.Qianchuan.Tools;
+    using Report = QuaveNor.Feed.Qianchuan.Report;
+
     /// <summary>
     /// Connects SDK events to the handlers that write into the Qianchuan store. All handlers live
     /// on one shared DataMethods instance.

@@ -10,11 +10,19 @@ using EPlatform = Prilarix.Common.EPlatform;
 // QianChuan's images are the Toutiao SDK's (the SEM models of QuaveNor.Model bear the same names).
 using ImageInfo = QuaveNor.Toutiao.Model.ImageInfo;
 using ImageMd5Info = QuaveNor.Toutiao.Model.ImageMd5Info;
-using KeywordInfo = QuaveNor.Toutiao.Model.KeywordInfo;
+// Accounts, plans, groups, ideas, keywords and reports are the QianChuan SDK's own (QuaveNor.Feed.Qianchuan);
+// the report models are named plainly below, as this namespace's report tables bear the same names.
+using QuaveNor.Feed.Qianchuan;
+using AccountInfo = QuaveNor.Feed.Qianchuan.AccountInfo;
+using PlanInfo = QuaveNor.Feed.Qianchuan.PlanInfo;
+using GroupInfo = QuaveNor.Feed.Qianchuan.GroupInfo;
+using IdeaInfo = QuaveNor.Feed.Qianchuan.IdeaInfo;
+using KeywordInfo = QuaveNor.Feed.Qianchuan.KeywordInfo;
+using CustomAudience = QuaveNor.Feed.Qianchuan.CustomAudience;
 
 namespace Prilarix.Data.V3.Qianchuan
 {
-    public class DataMethods
+    public partial class DataMethods
     {
         /// <summary>
         /// Inserts one account row per item, all built by GetAccountInfo. Returns the insert's
@@ -301,7 +309,7 @@ namespace Prilarix.Data.V3.Qianchuan
                 parameter.Add(QianChuan.Plan.ActionWords, data.Audience.ActionWords);
                 parameter.Add(QianChuan.Plan.InterestCategories, data.Audience.InterestCategories);
                 parameter.Add(QianChuan.Plan.InterestWords, data.Audience.InterestWords);
-                parameter.Add(QianChuan.Plan.Ac, data.Audience.Ac);
+                parameter.Add(QianChuan.Plan.AdCampaign, data.Audience.Ac);
                 parameter.Add(QianChuan.Plan.RetargetingTagsInclude, data.Audience.RetargetingTagsInclude);
                 parameter.Add(QianChuan.Plan.RetargetingTagsExclude, data.Audience.RetargetingTagsExclude);
             }
@@ -605,7 +613,7 @@ namespace Prilarix.Data.V3.Qianchuan
         /// </summary>
         public int DeleteImageInfoEventt(Auth auth, params long[] ids)
         {
-            if (auth.Plat != EPlatform.QianChuan)
+            if (auth.Plat != QuaveNor.EPlatform.Qianchuan)
             {
                 return 0;
             }
@@ -640,7 +648,7 @@ namespace Prilarix.Data.V3.Qianchuan
         /// </summary>
         public int DeleteImageTtMd5Eventt(Auth auth, long[] ids, bool isEqual = true)
         {
-            if (auth.Plat != EPlatform.QianChuan)
+            if (auth.Plat != QuaveNor.EPlatform.Qianchuan)
             {
                 return 0;
             }
@@ -690,7 +698,7 @@ namespace Prilarix.Data.V3.Qianchuan
         /// </summary>
         public int DeleteVideoInfoEventt(Auth auth, params object[] ids)
         {
-            if (auth.Plat != EPlatform.QianChuan)
+            if (auth.Plat != QuaveNor.EPlatform.Qianchuan)
             {
                 return 0;
             }
@@ -725,7 +733,7 @@ namespace Prilarix.Data.V3.Qianchuan
         /// </summary>
         public int DeleteVideoTtMd5Eventt(Auth auth, object[] ids, bool isEqual = true)
         {
-            if (auth.Plat != EPlatform.QianChuan)
+            if (auth.Plat != QuaveNor.EPlatform.Qianchuan)
             {
                 return 0;
             }
@@ -992,13 +1000,13 @@ namespace Prilarix.Data.V3.Qianchuan
 
         public string GetUserMaterialPath_Event(EPlatform plat, EForderType fType)
         {
-            return Config.GetUserMaterialPath(plat, fType);
+            return Prilarix.Data.Config.GetUserMaterialPath((int)plat, fType);
         }
 
-        public int AccountReportEvent(Auth auth, AccountReport[] infoArray)
+        public int AccountReportEvent(Auth auth, QuaveNor.Feed.Qianchuan.AccountReport[] infoArray)
         {
             List<Parameters> dbData = new List<Parameters>();
-            foreach (AccountReport rd in infoArray)
+            foreach (QuaveNor.Feed.Qianchuan.AccountReport rd in infoArray)
             {
                 dbData.Add(AccountReport_Add(rd));
             }
@@ -1010,7 +1018,7 @@ namespace Prilarix.Data.V3.Qianchuan
         /// Builds one daily account report row. The date is split into year, month, day and week
         /// columns by Tools.GetDate.
         /// </summary>
-        Parameter[] AccountReport_Add(AccountReport c)
+        Parameter[] AccountReport_Add(QuaveNor.Feed.Qianchuan.AccountReport c)
         {
             MDate d = Tools.GetDate(c.Date);
             ParameterArray p = new ParameterArray();
@@ -1077,7 +1085,7 @@ namespace Prilarix.Data.V3.Qianchuan
         /// The dictionary keeps one row per PlanId, and the last report seen wins. Report rows are
         /// only inserted when the list insert does not return a negative count.
         /// </summary>
-        public int PlanReportEvent(Auth auth, PlanReport[] infoArray)
+        public int PlanReportEvent(Auth auth, QuaveNor.Feed.Qianchuan.PlanReport[] infoArray)
         {
             List<Parameters> list = new List<Parameters>();
             Dictionary<long, Parameters> dic = new Dictionary<long, Parameters>();
@@ -1096,7 +1104,7 @@ namespace Prilarix.Data.V3.Qianchuan
             return -1;
         }
 
-        ParameterArray PlanReport_Add(PlanReport c, out ParameterArray para)
+        ParameterArray PlanReport_Add(QuaveNor.Feed.Qianchuan.PlanReport c, out ParameterArray para)
         {
             ParameterArray uPara = new ParameterArray();
             uPara.Add(QianChuan.PlanList.GroupId, c.GroupId);
@@ -1164,7 +1172,7 @@ namespace Prilarix.Data.V3.Qianchuan
         /// Same pattern as the plan report, keyed by GroupId. The report insert requires the list
         /// insert to affect at least one row, and returns -1 otherwise.
         /// </summary>
-        public int GroupReportEvent(Auth auth, GroupReport[] infoArray)
+        public int GroupReportEvent(Auth auth, QuaveNor.Feed.Qianchuan.GroupReport[] infoArray)
         {
             List<Parameters> list = new List<Parameters>();
             Dictionary<long, Parameters> dic = new Dictionary<long, Parameters>();
@@ -1182,7 +1190,7 @@ namespace Prilarix.Data.V3.Qianchuan
             return -1;
         }
 
-        ParameterArray GroupReport_Add(GroupReport c, out ParameterArray para)
+        ParameterArray GroupReport_Add(QuaveNor.Feed.Qianchuan.GroupReport c, out ParameterArray para)
         {
             ParameterArray uPara = new ParameterArray();
 
@@ -1250,7 +1258,7 @@ namespace Prilarix.Data.V3.Qianchuan
         /// per IdeaId (last wins), then inserts the report rows if that step does not return a
         /// negative count.
         /// </summary>
-        public int IdeaReportEvent(Auth auth, IdeaReport[] infoArray)
+        public int IdeaReportEvent(Auth auth, QuaveNor.Feed.Qianchuan.IdeaReport[] infoArray)
         {
             List<Parameters> list = new List<Parameters>();
             Dictionary<long, Parameters> dic = new Dictionary<long, Parameters>();
@@ -1283,7 +1291,7 @@ namespace Prilarix.Data.V3.Qianchuan
             return -1;
         }
 
-        ParameterArray IdeaReport_Add(IdeaReport c, out ParameterArray para)
+        ParameterArray IdeaReport_Add(QuaveNor.Feed.Qianchuan.IdeaReport c, out ParameterArray para)
         {
             ParameterArray uPara = new ParameterArray();
 
@@ -1424,7 +1432,7 @@ namespace Prilarix.Data.V3.Qianchuan
                 EReportType rtype = (EReportType)(int)dri[QianChuan.UserAccountReportIndex.Rtype];
                 dic[rtype] = new ReportIndex()
                 {
-                    PlatId = auth.Plat,
+                    PlatId = (int)auth.Plat,
                     AccountId = auth.AccountId,
                     RType = rtype,
                     ReportStart = (DateTime)dri[QianChuan.UserAccountReportIndex.ReportStart],
@@ -1457,7 +1465,7 @@ namespace Prilarix.Data.V3.Qianchuan
             var item = d.First();
             return new ReportIndex()
             {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = (DateTime)item[QianChuan.UserAccountReportIndex.ReportStart],
@@ -1495,7 +1503,7 @@ namespace Prilarix.Data.V3.Qianchuan
             var dt = DateTime.Now;
             return QianChuan.UserAccountReportIndex.Insert(RPT_ADD(new ReportIndex
             {
-                PlatId = auth.Plat,
+                PlatId = (int)auth.Plat,
                 AccountId = auth.AccountId,
                 RType = data,
                 ReportStart = sDate,
@@ -1537,7 +1545,7 @@ namespace Prilarix.Data.V3.Qianchuan
         /// </summary>
         public void ResetUpdateTimeStampEvent(Auth auth, EReportType rType)
         {
-            if (auth.Plat == EPlatform.QianChuan)
+            if (auth.Plat == QuaveNor.EPlatform.Qianchuan)
             {
                 return;
             }

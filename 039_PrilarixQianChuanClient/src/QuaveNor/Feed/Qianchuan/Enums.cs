@@ -234,12 +234,16 @@ namespace QuaveNor.Feed.Qianchuan
 
     public enum EKeywordStatus
     {
+        // 023 DataMethods.GetKeywordInfo (an enabled keyword is stored unpaused)
+        ENABLE = 0,
     }
 
     // KeywordControl.SetKeywordEdit (a keyword item sent for deletion)
     public enum EKeywordStatusType
     {
         Delete = 0,
+        // 023 DataMethods.GetKeywordInfo (a keyword the system disabled is stored paused)
+        SYSTEM_DISABLE = 1,
     }
 
     // GroupControl (group switch: enable, disable, delete)

@@ -61,7 +61,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<VideoInfo> ListVideo(long accountId, FileVideoGet request)
         {
-            return Tools.NotAvailable<VideoInfo>();
+            return Tools.Store(Tools.NotAvailable<VideoInfo>(), accountId, ListVideoEvent);
         }
 
         /// <summary>
@@ -109,6 +109,19 @@ namespace QuaveNor.Feed.Qianchuan
         }
 
         public static event Func<Auth, long[], int> DeleteImageEvent;
+
+        // The material events the data layer (023 DataManager) hooks to keep the account's images,
+        // videos and their MD5 records; ListVideo's answer is stored through ListVideoEvent.
+        public static event Func<Auth, ImageInfo[], int> ListImageEvent;
+        public static event Func<Auth, long[], bool, int> DeleteImageMd5Event;
+        public static event Func<Auth, ImageMd5Info[], int> ListImageMd5Event;
+        public static event Func<Auth, long[], List<ImageMd5Info>> GetImageMd5ByImageIdEvent;
+        public static event Func<Auth, VideoInfo[], int> ListVideoEvent;
+        public static event Func<Auth, VideoInfo[], int> EditVideoEvent;
+        public static event Func<Auth, object[], int> DeleteVideoEvent;
+        public static event Func<Auth, VideoMd5Info[], int> ListVideoMd5Event;
+        public static event Func<Auth, long[], bool, int> DeleteVideoMd5Event;
+        public static event Func<Auth, long[], List<VideoMd5Info>> GetVideoMd5ByVideoIdEvent;
 
         /// <summary>
         /// Deletes the local image records; the count deleted.

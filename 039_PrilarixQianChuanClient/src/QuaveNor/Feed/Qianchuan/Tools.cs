@@ -62,8 +62,14 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<ToolsAdIndustryGetItem> ListToolsIndustry(long accountId, ToolsAdIndustryGet request)
         {
-            return NotAvailable<ToolsAdIndustryGetItem>();
+            return Store(NotAvailable<ToolsAdIndustryGetItem>(), accountId, ListToolsAdIndustryGetEvent);
         }
+
+        // The events the data layer (023 DataManager) hooks: the industry tree (stored by
+        // ListToolsIndustry's answer) and the creative words.
+        public static event System.Func<Auth, ToolsAdIndustryGetItem[], int> ListToolsAdIndustryGetEvent;
+        public static event System.Func<Auth, ToolsCreativeWordInfo[], int> ListToolsCreativeEvent;
+        public static event System.Func<Auth, long[], int> DeleteToolsCreativeEvent;
 
         internal static ReturnArray<T> NotAvailable<T>() where T : class, new()
         {
