@@ -1545,7 +1545,7 @@ namespace Prilarix.Data.V3.Qianchuan
         /// </summary>
         public void ResetUpdateTimeStampEvent(Auth auth, EReportType rType)
         {
-            if (auth.Plat == QuaveNor.EPlatform.Qianchuan)
+            if (auth.Plat != QuaveNor.EPlatform.Qianchuan)
             {
                 return;
             }
