@@ -3,7 +3,7 @@ using QuaveNor;
 
 namespace Prilarix.Data.V3.Qianchuan
 {
-    // The QianChuan SDK's classes, named plainly where Prilarix.Data.V3 or QuaveNor hold classes of the same name.
+    // The QianChuan SDK's classes, named plainly: Prilarix.Data.V3 holds a Tools and QuaveNor a Report and a SdkManager of their own.
     using SdkManager = QuaveNor.Feed.Qianchuan.SdkManager;
     using File = QuaveNor.Feed.Qianchuan.File;
     using Keywords = QuaveNor.Feed.Qianchuan.Keywords;
