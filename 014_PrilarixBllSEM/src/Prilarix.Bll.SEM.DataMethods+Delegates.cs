@@ -265,16 +265,16 @@ namespace Prilarix.BllSEM
                 string val2 = (string)o[global::Prilarix.Data.V3.ReportTables.ImagesMd5.Extension];
                 return new global::QuaveNor.Model.ImageFileInfo
                 {
-                    // The picture id is cast to string, while ToImageMd5Info casts the id of the
-                    // ImagesMd5 table to long; the two mappers read different columns and are not
+                    // The picture id is read as a long, as ToImageMd5Info reads the id of the
+                    // ImagesMd5 table; the two mappers read different columns and are not
                     // interchangeable.
-                    ImageId = (string)o[global::Prilarix.Data.V3.ReportTables.Picture.picId],
+                    ImageId = global::Prilarix.Common.MyConvert.ToLong(o[global::Prilarix.Data.V3.ReportTables.Picture.picId]),
                     Md5 = val,
                     Extension = val2,
                     Height = global::Prilarix.Common.MyConvert.ToInt((string)o[global::Prilarix.Data.V3.ReportTables.Picture.height], 0),
                     Width = global::Prilarix.Common.MyConvert.ToInt((string)o[global::Prilarix.Data.V3.ReportTables.Picture.width], 0),
                     FullFile = global::System.IO.Path.Combine(materialPath, val + global::StringTable.StringTable.GetString(5568) + val2),
-                    Url = (string)o[global::Prilarix.Data.V3.ReportTables.Picture.url],
+                    PicUrl = (string)o[global::Prilarix.Data.V3.ReportTables.Picture.url],
                 };
             }
         }

@@ -143,12 +143,12 @@ namespace Prilarix.Data.V3.Baidufeed
             param.Add(BaiduFeed.ImageManage.Height, input.Height, false);
             param.Add(BaiduFeed.ImageManage.Size, input.Size, false);
             param.Add(BaiduFeed.ImageManage.Format, input.Format, false);
-            param.Add(BaiduFeed.ImageManage.AddTime, input.AddTime, false);
+            param.Add(BaiduFeed.ImageManage.AddTime, input.Date, false);
             param.Add(BaiduFeed.ImageManage.ModTime, input.ModTime, false);
-            param.Add(BaiduFeed.ImageManage.ImageName, input.ImageName, false);
+            param.Add(BaiduFeed.ImageManage.ImageName, input.Desc, false);
             param.Add(BaiduFeed.ImageManage.Signature, input.Signature, false);
-            param.Add(BaiduFeed.ImageManage.SourceType, input.SourceType, false);
-            param.Add(BaiduFeed.ImageManage.IsCollect, input.IsCollect, false);
+            param.Add(BaiduFeed.ImageManage.SourceType, input.Source, false);
+            param.Add(BaiduFeed.ImageManage.IsCollect, input.IsCollected, false);
             return param;
         }
 

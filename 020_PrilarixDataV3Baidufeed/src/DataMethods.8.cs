@@ -167,6 +167,21 @@ namespace Prilarix.Data.V3.Baidufeed
         private DBIndex OpenConnection(Auth auth) => GetDBIndex(auth);
         private DBIndex ConvertAuth(Auth auth) => GetDBIndex(auth);
 
+        /// <summary>
+        /// The targeting md5 of a stored audience package (AtpFeed), which a group bound to that
+        /// package carries in GroupTargeting (DataMethods GroupInfo parameters); null when the
+        /// package is not stored.
+        /// </summary>
+        private string VideoOrientedPackage(Auth auth, long atpFeedId)
+        {
+            Command command = BaiduFeed.MaterialAudiencePackage.Select(BaiduFeed.MaterialAudiencePackage.TargetMd5);
+            command.WhereBuilder = BaiduFeed.MaterialAudiencePackage.AtpFeedId == atpFeedId;
+            var rows = command.ExecuteDataReader(GetDBIndex(auth))?.Read();
+            if (rows == null) return null;
+            foreach (var row in rows) return row.AsString(BaiduFeed.MaterialAudiencePackage.TargetMd5);
+            return null;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DataMethods()
         {

@@ -14,5 +14,8 @@ namespace QuaveNor.Model
         public int? UserStat { get; set; }
         public int? UaStatus { get; set; }
         public int[] ValidFlows { get; set; }
+        // The user id and tags 020 DataMethods (SetAccount) writes into the Account table.
+        public long UserId { get; set; }
+        public string Tags { get; set; }
     }
 }

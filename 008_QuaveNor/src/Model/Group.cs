@@ -69,6 +69,9 @@ namespace QuaveNor.Model
         /// OCPC优化转化目标的URL，最大长度为1024
         /// </summary>
         public string OptOcpcUrl { get; set; }
+
+        // The delivery type 020 DataMethods writes into the Group table.
+        public int? DeliveryType { get; set; }
     }
     /// <summary>
     /// 推广组id列表下载请求参数

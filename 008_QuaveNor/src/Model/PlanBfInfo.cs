@@ -50,5 +50,9 @@ namespace QuaveNor.Model {
         public int? PlanType { get; set; }
 
         public int? Objective { get; set; }
+
+        // The campaign and e-shop link types 020 DataMethods writes into the Plan table.
+        public int? CampaignType { get; set; }
+        public int? EshopType { get; set; }
     }
 }

@@ -66,7 +66,7 @@ namespace QuaveNor.Baidu.Feed
             // The copy above happens before the cloud upload, so a failed upload still leaves the
             // local copy in place.
             var result = Cloud.UploadVideo(fileInfo);
-            if (result.status != EnumResultStatus.Successful)
+            if (result.status != ResutStatus.Success)
             {
                 return new Return<MFileInfo> { Code = -8, Status = EStatus.Fail, Message = $"上传失败{result.status}:{result?.head?.des}" };
             }
@@ -88,7 +88,7 @@ namespace QuaveNor.Baidu.Feed
                 var userCoverPath = Path.Combine(userVideoPath, fileInfo.MD5 + "_cover" + coverExt);
                 if (!File.Exists(userCoverPath))
                 {
-                    NetHelper.Http.Download(data.Thumbnail, userCoverPath);
+                    IOX.HttpM.SaveRemoteImage(data.Thumbnail, userCoverPath);
                 }
 
                 DataManager.Methods.VideoInfo_AddArray(auth, new[] { data });

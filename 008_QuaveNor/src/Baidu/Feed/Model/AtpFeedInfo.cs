@@ -56,5 +56,7 @@ namespace QuaveNor.Baidu.Feed.Model
         /// 优化目标,1:手百;2:手百+应用内定向,默认为1
         /// </summary>
         public Int32 Objective { get; set; }
+        // The delivery types 020 DataMethods stores the first of in MaterialAudiencePackage.
+        public Int32[] DeliveryType { get; set; } = new Int32[0];
     }
 }

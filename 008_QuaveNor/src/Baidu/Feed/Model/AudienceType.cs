@@ -595,6 +595,14 @@ namespace QuaveNor.Baidu.Feed.Model
 			}
 		}
 
+		// The targeting members 020 DataMethods (GroupInfo parameters) writes into MaterialAudience and Group.
+		public int? ExcludeTransFilterTime { get; set; }
+		public string[] AndroidBrands { get; set; }
+		public string[] MobilePhonePrice { get; set; }
+		public string[] Eshopcrowds { get; set; }
+		public string[] Eldscrowds { get; set; }
+		public string[] Tradecrowds { get; set; }
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AudienceType Copy()
 		{
@@ -639,7 +647,13 @@ namespace QuaveNor.Baidu.Feed.Model
 				CustomMediaPackage = CopyStrings(CustomMediaPackage),
 				CustomAge = CustomAge,
 				AutoExpansion = AutoExpansion,
-				DeeplinkOnly = DeeplinkOnly
+				DeeplinkOnly = DeeplinkOnly,
+				ExcludeTransFilterTime = ExcludeTransFilterTime,
+				AndroidBrands = CopyStrings(AndroidBrands),
+				MobilePhonePrice = CopyStrings(MobilePhonePrice),
+				Eshopcrowds = CopyStrings(Eshopcrowds),
+				Eldscrowds = CopyStrings(Eldscrowds),
+				Tradecrowds = CopyStrings(Tradecrowds)
 			};
 		}
 

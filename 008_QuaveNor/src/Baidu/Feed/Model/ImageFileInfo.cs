@@ -81,6 +81,9 @@ namespace QuaveNor.Baidu.Feed.Model
         /// 文件大小
         /// </summary>
         public long Size { get => size; set => size = value; }
+        // The source type and modification time 020 DataMethods reads from ImageManage.
+        public int SourceType { get; set; }
+        public DateTime ModTime { get; set; }
 
         #endregion
     }

@@ -65,5 +65,8 @@ namespace QuaveNor.Baidu.Feed.Model
         /// 1：已被收藏
         /// </summary>
         public int IsCollected { get; set; }
+
+        // The modification time 020 DataMethods (ToParameter_baiduImage) writes into ImageManage.ModTime.
+        public string ModTime { get; set; }
     }
 }

@@ -183,5 +183,11 @@ namespace QuaveNor.Baidu.Feed.Model
 
         //视频修改日期
         public DateTime ModTime { get; set; }
+
+        // The platform, account, size and play address 020 DataMethods reads with the video.
+        public EPlatform Plat { get; set; }
+        public long AccountId { get; set; }
+        public string Capacity { get; set; }
+        public string Url { get; set; }
     }
 }

@@ -49,5 +49,7 @@ namespace QuaveNor.Baidu.Feed.Model
         /// 深度转化类型
         /// </summary>
         public int? DeepTransType { get; set; }
+        // The monitor address 020 DataMethods writes into GroupOcpcSetting.MontiorURL.
+        public string MonitorURL { get; set; }
     }
 }

@@ -66,6 +66,8 @@ namespace QuaveNor.Model
         public int Width { get; set; }
         public int Height { get; set; }
         public string Tags { get; set; }
+        /// <summary>本地素材文件路径（含扩展名；014 DataMethods+Delegates MapImageFileInfo 填写）</summary>
+        public string FullFile { get; set; }
         public string PicUrl { get; set; }
         public int Source { get; set; }
         public DateTime AddTime { get; set; }
