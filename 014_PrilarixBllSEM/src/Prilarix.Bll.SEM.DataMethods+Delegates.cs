@@ -268,7 +268,7 @@ namespace Prilarix.BllSEM
                     // The picture id is read as a long, as ToImageMd5Info reads the id of the
                     // ImagesMd5 table; the two mappers read different columns and are not
                     // interchangeable.
-                    ImageId = global::Prilarix.Common.MyConvert.ToLong(o[global::Prilarix.Data.V3.ReportTables.Picture.picId]),
+                    ImageId = o.AsInt64(global::Prilarix.Data.V3.ReportTables.Picture.picId),
                     Md5 = val,
                     Extension = val2,
                     Height = global::Prilarix.Common.MyConvert.ToInt((string)o[global::Prilarix.Data.V3.ReportTables.Picture.height], 0),
