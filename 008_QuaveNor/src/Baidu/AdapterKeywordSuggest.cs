@@ -48,9 +48,9 @@ namespace QuaveNor.Baidu {
                     Click = datas[i].click,
                     FrequentQuery = datas[i].frequentQuery,
                     RecommendPrice = datas[i].recommendPrice,
-                    Show = datas[i].show,
+                    Show = datas[i].Show,
                     TargetingSourceType = datas[i].targetingSourceType,
-                    Url = datas[i].url,
+                    Url = datas[i].Url,
                     UrlTitle = datas[i].urlTitle,
                 };
             }

@@ -19,7 +19,7 @@ namespace QuaveNor.Baidu
 
         public bool? Pause => Value.pause;
 
-        public int? Status => StatusManager.ToCode(Common.EPlatform.Baidu_Web, EMaterialType.Plan, Value.status, EDevice.PC);
+        public int? Status => StatusManager.ToCode(EPlatform.Baidu, EMaterialType.Plan, Value.status, EDevice.PC);
 
         public double? Budget => Value.budget;
 

@@ -13,7 +13,7 @@ namespace QuaveNor.Baidu
         {
             // Channel 0 is the one the token lookup uses for this platform's accounts.
             int channelId = 0;
-            QuaveNor.Ellanix.MAccountTokenItem mAccToken = QuaveNor.Ellanix.User.GetAccountToken(channelId, accId);
+            QuaveNor.Ellanix.Model.MAccountTokenItem mAccToken = QuaveNor.Ellanix.User.GetAccountToken(channelId, accId);
             if (mAccToken == null) return null;
             return new AuthHeader
             {

@@ -424,6 +424,23 @@ namespace QuaveNor.Baidu
         }
 
         /// <summary>
+        /// 下载单元地域报告 (the region report at the unit's level of detail, 5, as DownloadGroupReport)
+        /// </summary>
+        public void DownloadGroupRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+            DownloadReport<GroupRegionReport, RegionReportIndex>(auth, 5, levelOfDetails: 5, 5, down, progressGroup,
+                (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId={report.PlanId}/planName={report.PlanName}/groupId={report.GroupId}/groupName={report.GroupName}/当前第{index}条"),
+                (num, arrValue, index) =>
+                {
+                    GroupRegionReport report = new GroupRegionReport();
+                    report.Copy(arrValue);
+                    return report;
+                },
+                QuaveNor.DataManager.Methods.GroupRegionReport_AddArray
+                );
+        }
+
+        /// <summary>
         /// 下载转化源数据
         /// </summary>
         public void DownloadConvReport(Auth auth, DownReport down, ProgressGroup progressGroup)

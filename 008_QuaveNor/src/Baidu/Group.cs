@@ -22,7 +22,7 @@ namespace QuaveNor.Baidu
         /// </summary>
         public ReturnArray<GroupInfo> Add(Auth auth, GroupEdit[] datas)
         {
-            var groupEdit = AdapterGroup.ParingToSite(datas);
+            var groupEdit = AdapterGroup.ToAdgroupTypes(datas);
             var result = Results<AdgroupService.AdgroupType, GroupInfo>(auth, (head) =>
                 service.addAdgroup(head, groupEdit),
                 data => new AdapterGroup(data).ToModel());
@@ -35,7 +35,7 @@ namespace QuaveNor.Baidu
         /// </summary>
         public ReturnArray<GroupInfo> Edit(Auth auth, GroupEdit[] datas)
         {
-            var groupEdit = AdapterGroup.ParingToSite(datas);
+            var groupEdit = AdapterGroup.ToAdgroupTypes(datas);
             var result = Results<AdgroupService.AdgroupType, GroupInfo>(auth, (head) =>
                 service.updateAdgroup(head, groupEdit),
                 data => datas.Find(a => a.GroupId == data?.adgroupId)?.ToInfo());
@@ -52,7 +52,7 @@ namespace QuaveNor.Baidu
                 fails => Array.FindAll(ddata.GroupIds, _ => new List<Fail>(fails).Exists(fail => _ == fail.Code)).Select(a => new DeleteReturnItem { id = a }).ToArray());
             // The local copy is cleared only when the whole call reports Ok; any other status
             // leaves every local group in place.
-            if (result.Status == ReturnStatus.Ok) Methods.GroupInfo_Delete(auth, ddata);
+            if (result.Status == EStatus.Success) Methods.GroupInfo_Delete(auth, ddata);
             return result;
         }
         /// <summary>

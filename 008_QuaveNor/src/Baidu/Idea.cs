@@ -19,7 +19,7 @@ namespace QuaveNor.Baidu
         #region 增修删
         [MethodImpl(MethodImplOptions.NoInlining)] public ReturnArray<IdeaInfo> Add(Auth auth, IdeaEdit[] datas)
         {
-            var ideaEdit = Adapter.AdapterIdea.ToApiArray(datas);
+            var ideaEdit = Adapter.AdapterIdea.ToCreativeTypes(datas);
             var rt = Results<Api.CreativeService.CreativeType, IdeaInfo>
             (
                 auth, head => CreativeAPI.addCreative(head, ideaEdit),
@@ -33,7 +33,7 @@ namespace QuaveNor.Baidu
 
         [MethodImpl(MethodImplOptions.NoInlining)] public ReturnArray<IdeaInfo> Edit(Auth auth, IdeaEdit[] datas)
         {
-            var ideaEdit = Adapter.AdapterIdea.ToApiArray(datas);
+            var ideaEdit = Adapter.AdapterIdea.ToCreativeTypes(datas);
             var rt = Results<Api.CreativeService.CreativeType, IdeaInfo>
             (
                 auth, head => CreativeAPI.updateCreative(head, ideaEdit),
@@ -59,7 +59,7 @@ namespace QuaveNor.Baidu
             );
             // The local store is cleared only on full Success; on any other status no id is
             // removed locally, not even ones that may have been deleted remotely.
-            if (rt.Status == ActionStatus.Success) DataManager.Methods.IdeaInfo_Delete(auth, ddata);
+            if (rt.Status == EStatus.Success) DataManager.Methods.IdeaInfo_Delete(auth, ddata);
             return rt;
         }
         #endregion

@@ -39,9 +39,9 @@ namespace QuaveNor.Baidu
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ReturnArray<IndustryUrlInfo> Add(Auth auth, IndustryUrlEdit[] datas)
         {
-            // Edits are converted before the request is built; the add path uses ToAdapterN while
-            // Edit uses ToAdapterE, so the two conversions are not interchangeable.
-            var industryEdit = AdapterIndustryUrl.ToAdapterN(datas);
+            // Edits are converted before the request is built; the add path uses ToIndustryUrlTypes while
+            // Edit uses CopyToIndustryUrlTypes (the same mapping).
+            var industryEdit = AdapterIndustryUrl.ToIndustryUrlTypes(datas);
 
             var r = Results<IndustryUrlService.IndustryUrlResponse, IndustryUrlInfo>(auth,
                 delegate (AuthHeader head) { return Service.addIndustryUrl(head, new IndustryUrlService.addIndustryUrlRequest() { industryUrlTypes = industryEdit }); },
@@ -64,7 +64,7 @@ namespace QuaveNor.Baidu
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ReturnArray<IndustryUrlInfo> Edit(Auth auth, IndustryUrlEdit[] datas)
         {
-            var industryEdit = AdapterIndustryUrl.ToAdapterE(datas);
+            var industryEdit = AdapterIndustryUrl.CopyToIndustryUrlTypes(datas);
 
             var r = Results<IndustryUrlService.IndustryUrlResponse, IndustryUrlInfo>(auth,
                 delegate (AuthHeader head) { return Service.updateIndustryUrl(head, new IndustryUrlService.updateIndustryUrlRequest() { industryUrlTypes = industryEdit }); },
@@ -105,7 +105,7 @@ namespace QuaveNor.Baidu
 
             // Local deletion happens only when the whole call reports OK; any other status leaves
             // every local row in place, including ids that did succeed.
-            if (r.Status == RT.OK)
+            if (r.Status == EStatus.Success)
             {
                 DataManager.Methods.IndustryUrlInfo_Delete(auth, ddata);
             }

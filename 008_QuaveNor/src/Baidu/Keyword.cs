@@ -15,7 +15,7 @@ namespace QuaveNor.Baidu
         #region 增修删
         [MethodImpl(MethodImplOptions.NoInlining)] public ReturnArray<KeywordInfo> Add(Auth auth, KeywordEdit[] datas)
         {
-            var keywordEdit = Adapter.AdapterKeyword.ToApiArray(datas);
+            var keywordEdit = Adapter.AdapterKeyword.ToDb(datas);
             var rt = Results<Api.KeywordService.KeywordType, KeywordInfo>
             (
                 auth, head => KeywordAPI.addWord(head, keywordEdit),
@@ -27,7 +27,7 @@ namespace QuaveNor.Baidu
 
         [MethodImpl(MethodImplOptions.NoInlining)] public ReturnArray<KeywordInfo> Edit(Auth auth, KeywordEdit[] datas)
         {
-            var keywordEdit = Adapter.AdapterKeyword.ToApiArray(datas);
+            var keywordEdit = Adapter.AdapterKeyword.ToDb(datas);
             var rt = Results<Api.KeywordService.KeywordType, KeywordInfo>
             (
                 auth, head => KeywordAPI.updateWord(head, keywordEdit),
@@ -52,7 +52,7 @@ namespace QuaveNor.Baidu
             );
             // Local rows go only on full Success, so after a partial failure the store keeps every
             // requested keyword.
-            if (rt.Status == ActionStatus.Success) DataManager.Methods.KeywordInfo_Delete(auth, ddata);
+            if (rt.Status == EStatus.Success) DataManager.Methods.KeywordInfo_Delete(auth, ddata);
             return rt;
         }
         #endregion

@@ -28,7 +28,7 @@ namespace QuaveNor.Baidu
         {
             // The edits are converted to the service request once, before the call, and reused for
             // the request.
-            var planEdit = AdapterPlan.ToPlanEdit(datas);
+            var planEdit = AdapterPlan.ToCampaignTypes(datas);
 
             var res = Results<CampaignService.CampaignType, PlanInfo>(auth, (head) => Service.addCampaign(head, planEdit), (data) =>
             {
@@ -54,7 +54,7 @@ namespace QuaveNor.Baidu
         /// <returns></returns>
         public ReturnArray<PlanInfo> Edit(Auth auth, PlanEdit[] datas)
         {
-            var planEdit = AdapterPlan.ToPlanEdit(datas);
+            var planEdit = AdapterPlan.ToCampaignTypes(datas);
 
             var res = Results<CampaignService.CampaignType, PlanInfo>(auth, (head) => Service.updateCampaign(head, planEdit), (data) =>
             {
@@ -88,7 +88,7 @@ namespace QuaveNor.Baidu
                 return Array.FindAll(ddata.PlanIds, _ => tfails.Exists(fail => _ == fail.Code)).Select(_ => new DeleteReturnItem() { id = _ }).ToArray();
             });
 
-            if (res.Status == EReturn.Success)
+            if (res.Status == EStatus.Success)
             {
                 // The local rows are removed only when the whole call succeeds; a partial result
                 // leaves the local copy untouched.
@@ -109,7 +109,7 @@ namespace QuaveNor.Baidu
             // Account info is needed to fill region settings, so a failure here stops the listing
             // and passes the account error back as a single fail.
             var res = QuaveNor.Account.Info(auth);
-            if (res.Status != EReturn.Success)
+            if (res.Status != EStatus.Success)
             {
                 var _res = new ReturnArray<PlanInfo>();
                 _res.Status = res.Status;

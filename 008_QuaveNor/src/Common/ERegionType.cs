@@ -15,6 +15,10 @@ namespace QuaveNor.Common
         AppointRegion = 2,
         // 029 BPlanEditor (as CCustomRegionType): a full-country plan targets "全国", the other takes the account's regions.
         FullCountry = AllRegion,
-        CustomArea = AccountRegion
+        CustomArea = AccountRegion,
+        // 008 Sogou.Plan.List: 全国 ([1] -> 10009999) is County, the account's regions Country, the rest District.
+        County = AllRegion,
+        Country = AccountRegion,
+        District = AppointRegion
     }
 }

@@ -17,7 +17,7 @@ namespace QuaveNor.Sogou
         {
             // Returns null when there is no stored token for this Sogou account, so callers must
             // handle a missing header.
-            QuaveNor.Ellanix.MAccountTokenItem dbitem = QuaveNor.Ellanix.User.GetAccountToken((int)EPlatform.Sogou, accountId);
+            QuaveNor.Ellanix.Model.MAccountTokenItem dbitem = QuaveNor.Ellanix.User.GetAccountToken((int)EPlatform.Sogou, accountId);
             if (dbitem == null) return null;
 
             // The Sogou header is built from the stored login name and password, not from an

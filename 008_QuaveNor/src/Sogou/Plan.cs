@@ -5,6 +5,7 @@ using static QuaveNor.DataManager;
 using QuaveNor.Model;
 using QuaveNor.Sogou.Adapter;
 using QuaveNor.Sogou.Api;
+using ERegionType = QuaveNor.Common.ERegionType;
 
 namespace QuaveNor.Sogou
 {

@@ -257,6 +257,8 @@ namespace QuaveNor.Baidu.Api
             Adgroup = 5,
             /// <summary>按计划进行查询</summary>
             Campaign = 3,
+            // 008 Baidu.Group.List's id type; next number after the largest
+            BY_ACCOUNT_ID = 6,
         }
 
 

@@ -40,7 +40,9 @@ namespace QuaveNor.Baidu.Api
         public enum GetCreativeIdType
         {
             AdGroupId = 5,
-            CreativeId = 7
+            CreativeId = 7,
+            // 008 Baidu.Idea.List's name for AdGroupId
+            groupId = AdGroupId
         }
 
         /// <summary>

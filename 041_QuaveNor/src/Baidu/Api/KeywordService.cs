@@ -257,7 +257,10 @@ namespace QuaveNor.Baidu.Api
         {
             AdGroupId = 5,
 
-            KeywordId = 11
+            KeywordId = 11,
+
+            // 008 Baidu.Keyword.List's name for AdGroupId
+            groupId = AdGroupId
         }
 
         /// <summary>

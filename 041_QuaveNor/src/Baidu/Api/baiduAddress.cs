@@ -7,5 +7,7 @@ namespace QuaveNor.Baidu.Api
     internal static class baiduAddress
     {
         internal const string CampaignService = "/json/sms/service/CampaignService";
+        // IndustryUrlService's calls
+        internal const string IndustryUrlService = "/json/sms/service/IndustryUrlService";
     }
 }
