@@ -6,7 +6,7 @@ namespace QuaveNor
     /// The log of QuaveNor's SDK code (ErrorManager, Tags, the Toutiao report download), written
     /// from its callers: Logger.Log is the library's log4net logger.
     /// </summary>
-    internal class Logger
+    internal partial class Logger
     {
         internal static log4net.ILog Log;
 

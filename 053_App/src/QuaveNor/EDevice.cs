@@ -23,6 +23,8 @@ namespace QuaveNor
         /// <summary>
         /// 电脑端: the name the HuiChuan conversion reports (021 DataMethods.42) set; the same value as PC.
         /// </summary>
-        电脑 = PC
+        电脑 = PC,
+        // 047 SEM/Velsalix/Adapter/AdapterPlan (plan status) names all devices so.
+        所有设备 = All
     }
 }

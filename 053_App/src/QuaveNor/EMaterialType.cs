@@ -209,5 +209,11 @@ namespace QuaveNor
         // The Sogou editor (029 BIdeaEditor) names the creative so.
         [AttachBinderData("创意")]
         IdeaWord = Idea,
+        // 047 SEM/Velsalix/Adapter/AdapterIdea names the Velsalix template creative (神马高创) so.
+        [AttachBinderData("神马高创")]
+        TemplateCreative = TemplatIdea,
+        // 047 SEM/Velsalix/Adapter/AdapterPlan reads its plan status under this material.
+        [AttachBinderData("API")]
+        API = 30,
     }
 }

@@ -58,7 +58,7 @@ namespace QuaveNor.SEM.Velsalix
                 // requests cost, click and impression alone.
                 if (reportType == 14)
                     model.performanceData = new string[] { "cost", "click", "impression", "EXTRA_PERFORMANCE_FIELD" };
-                var rt = QuaveNor.Ali.SEM.Report.GetReport.Post(authData, model);
+                var rt = (Return<QuaveNor.Ali.SEM.Report.GetReport.Data>)QuaveNor.Ali.SEM.Report.GetReport.Post(authData, model);
                 if (rt.Status != EStatus.Success)
                     return rt.ToReturnArray<AccountReport>();
                 // The task ID from the report request is reused as the file ID for both the
@@ -76,7 +76,7 @@ namespace QuaveNor.SEM.Velsalix
                     // Each poll waits 200 ms first, so the task is checked at most five times a
                     // second.
                     Thread.Sleep(200);
-                    var rt2 = QuaveNor.Ali.SEM.Task.GetTaskState.Post(authData, new QuaveNor.Ali.SEM.Task.GetTaskState.Model()
+                    var rt2 = (Return<QuaveNor.Ali.SEM.Task.GetTaskState.Data>)QuaveNor.Ali.SEM.Task.GetTaskState.Post(authData, new QuaveNor.Ali.SEM.Task.GetTaskState.Model()
                     {
                         taskId = fileId
                     });
@@ -114,7 +114,7 @@ namespace QuaveNor.SEM.Velsalix
                     return new AccountReport()
                     {
                         AccountId = auth.AccountId,
-                        Plat = EPlatform.Velsalix,
+                        Plat = (int)EPlatform.Velsalix,
                         Device = post.Device,
                         Date = MyConvert.ToDateTime(date),
                         Display = MyConvert.ToInt(impressions, 0),

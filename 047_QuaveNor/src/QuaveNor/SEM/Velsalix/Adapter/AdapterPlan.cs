@@ -194,6 +194,12 @@ namespace QuaveNor.SEM.Velsalix.Adapter
             return result;
         }
 
+        /// <summary>
+        /// The campaign's schedule in this platform's form (weekday, start and end hour), read by the
+        /// base adapter's conversion, which takes the same fields.
+        /// </summary>
+        private static PlanSchedule[] ToSchedule(ScheduleType[] datas) => ToSchedule(datas?.Select(x => new QuaveNor.Velsalix.Api.CampaignService.ScheduleType { weekDay = x.weekDay, startHour = x.startHour, endHour = x.endHour }).ToArray());
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PlanInfo ToModel()
         {
