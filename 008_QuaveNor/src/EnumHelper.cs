@@ -434,6 +434,8 @@ namespace QuaveNor
         神马 = Velsalix,
         // 047 SEM/Velsalix/Adapter/BasicAdapterFileVelsalix (region lookups) spells BelnoDex so.
         Belnodex = BelnoDex,
+        // 008 Velsalix Adapter*RegionReportFile look regions up in the standard (target) table, which is XiaoLu's slot.
+        Standard = XiaoLu,
     }
 
     public enum ERecharge

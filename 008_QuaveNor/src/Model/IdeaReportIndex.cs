@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for creative report metrics; each int is a column index, or -1 when that
     /// metric is absent from the sheet.
     /// </summary>
-    public class IdeaReportIndex
+    public partial class IdeaReportIndex
     {
         internal volatile int ideaid;
         internal volatile int impression;

@@ -29,7 +29,7 @@ namespace QuaveNor.Model
     /// Every field starts at -1, which stands for an id that has not been set yet, so a check for
     /// -1 must come before any use of the id. A new field should keep the same default.
     /// </summary>
-    public class AccountReportIndex
+    public partial class AccountReportIndex
     {
         /// <summary>
         /// 百度信息流账户号

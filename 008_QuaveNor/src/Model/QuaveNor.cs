@@ -268,7 +268,7 @@ namespace QuaveNor.Model
     /// column not yet located, so a reader must treat a negative index as absent rather than index
     /// with it.
     /// </summary>
-    public class HourReportIndex
+    public partial class HourReportIndex
     {
         public HourReportIndex()
         {

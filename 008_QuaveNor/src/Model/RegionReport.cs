@@ -5,7 +5,7 @@ namespace QuaveNor.Model
     /// Column positions found in a region report header; -1 marks a column that was not found, so
     /// readers must check for it before indexing a row.
     /// </summary>
-    public class RegionReportIndex
+    public partial class RegionReportIndex
     {
         /// <summary>
         /// Volatile so a position written by one thread is seen by others without locking; each

@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for a search-term report sheet. Every field starts at -1, meaning the
     /// column was not found in the header.
     /// </summary>
-    public class SearchwordReportIndex
+    public partial class SearchwordReportIndex
     {
         /// <summary>
         /// Fields are volatile so a position written by one thread is read fresh by another; -1

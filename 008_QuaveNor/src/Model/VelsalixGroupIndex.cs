@@ -22,6 +22,18 @@ namespace QuaveNor.Model
         internal volatile int MAX = -1;
         internal volatile int IsTestModel = -1;
         internal volatile int IsOutputDataSource = -1;
+        // The columns 008 Velsalix/AdapterGroupFile reads from the exported group sheet.
+        internal volatile int GroupId = -1;
+        internal volatile int GroupName = -1;
+        internal volatile int MaxPrice = -1;
+        internal volatile int ExactRotio = -1;
+        internal volatile int NegativeWords = -1;
+        internal volatile int ExactNegativeWords = -1;
+        internal volatile int Pause = -1;
+        internal volatile int Status = -1;
+        internal volatile int AdPlatformOS = -1;
+        internal volatile int AbroadRotio = -1;
+        internal volatile int PhraseRotio = -1;
 
     }
 }
