@@ -7,6 +7,7 @@ using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.Velsalix;
 using QuaveNor.Velsalix.Api;
+using DataType = QuaveNor.EDataType;
 
 namespace QuaveNor.Velsalix
 {
@@ -134,8 +135,8 @@ namespace QuaveNor.Velsalix
                 // different tasks do not overwrite each other's files.
                 var savePath = Path.Combine(Config.OutpufilePath, taskId.ToString(), $"{reportType}_{levelOfDetails}.csv");
                 string fileName;
-                this.taskService.getDownloadHeaderInfo(Convert(auth), taskId, out fileName).DownloadFileToCSV(new Common.Progress(), fileName, savePath);
-                var arry = QuaveNor.CsvManager.ReadFile<T, Index>(savePath, actionWriteIndex, actionReadData, ',').ToArray();
+                this.taskService.getDownloadHeaderInfo(Convert(auth), taskId, out fileName).DownloadFileToCSV(new Prilarix.Common.Progress("下载文件"), fileName, savePath);
+                var arry = CsvManager.ReadFile<T, Index>(savePath, actionWriteIndex, actionReadData, ',').ToArray();
                 // The file is deleted only after ToArray has read every row into memory.
                 QuaveNor.FileManager.AsynDeleteFile(savePath);
                 return new ReturnArray<T>

@@ -60,5 +60,37 @@ namespace Prilarix.Common
         {
             return Read(path, funcItem, Encoding.UTF8, split, 0, true);
         }
+
+        /// <summary>
+        /// Reads a downloaded report file (008 Velsalix Report): the header row gives each column's
+        /// title and position to actionWriteIndex, which records the positions in a new Index; every
+        /// later row is handed with that Index to actionReadData, which builds one item.
+        /// </summary>
+        public static IEnumerable<T> ReadFile<T, Index>(string path, System.Action<string, int, Index> actionWriteIndex, System.Func<int, string[], Index, T> actionReadData, char split) where Index : new()
+        {
+            using (var reader = new StreamReader(path, Encoding.UTF8))
+            {
+                Index index = default(Index);
+                bool header = true;
+                int row = 0;
+                foreach (var fields in CsvItems.ReadRows(reader, split))
+                {
+                    if (header)
+                    {
+                        header = false;
+                        index = new Index();
+                        for (int i = 0; i < fields.Length; i++)
+                        {
+                            actionWriteIndex(fields[i].Trim(), i, index);
+                        }
+                        continue;
+                    }
+                    // Blank lines carry no row.
+                    if (fields.Length == 1 && string.IsNullOrEmpty(fields[0]))
+                        continue;
+                    yield return actionReadData(row++, fields, index);
+                }
+            }
+        }
     }
 }

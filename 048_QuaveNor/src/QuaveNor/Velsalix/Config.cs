@@ -100,6 +100,12 @@ namespace QuaveNor.Velsalix
         /// </summary>
         public static bool IsSysProxy = false;
         public static System.Net.IWebProxy Proxy = null;
+
+        /// <summary>
+        /// The folder 008 Velsalix Report downloads its report files into (one subfolder per task),
+        /// under the library's download folder.
+        /// </summary>
+        public static string OutpufilePath => QuaveNor.Config.GetDownFilePath("Velsalix");
         /// <summary>
         /// Callback invoked on token validation failure; the shape is int plus two longs returning
         /// a string.
