@@ -9,6 +9,10 @@ using QuaveNor.Toutiao.Api;
 using static QuaveNor.Toutiao.Api.AdService;
 using Prilarix.Common;
 using Models=QuaveNor.Model;
+// EReturnStatus is this file's name for the Return status enum (QuaveNor.EStatus, whose OK is Success).
+using EReturnStatus = QuaveNor.EStatus;
+using AdUpdateBidItem = QuaveNor.Toutiao.Api.AdService.AdUpdateBidItem;
+using AdUpdateBudgetItem = QuaveNor.Toutiao.Api.AdService.AdUpdateBudgetItem;
 
 #if PLATFORMJINRITOUTIAO
 using QuaveNor.Toutiao;
@@ -261,7 +265,7 @@ namespace QuaveNor.Toutiao
             for (int i = 0; i < groupEdits.Length; i++)
             {
                 //创建广告计划Model
-                var groupEdit = groupEdits[i].ToAd();
+                var groupEdit = Adapter.AdapterPlan.ToCreateItem(groupEdits[i]);
                 //调用SDKAPI,广告计划的创建
                 var resultData = Result(Auth, (head) =>
                 {   //执行创建
@@ -321,7 +325,7 @@ namespace QuaveNor.Toutiao
             for (int i = 0; i < groupEdits.Length; i++)
             {
                 //创建计划修改Model
-                var groupEdit = groupEdits[i].ToPlan();
+                var groupEdit = Adapter.AdapterPlan.ToUpdateItem(groupEdits[i]);
                 //调用SDKAPI,计划的修改
                 var resultData = Result(Auth, (head) =>
                 {
@@ -416,7 +420,7 @@ namespace QuaveNor.Toutiao
                 return AdServices.update_bid(head, new AdUpdateBidReq()
                 {
                     advertiser_id = Auth.AccountId,
-                    data = new List<AdUpdateBidItem>(AdapterPlan3.ToSource(groupEdits))
+                    data = new List<AdUpdateBidItem>(AdapterPlan3.ToAdUpdateBidItems(groupEdits))
                 });
             }, data => groupEdits.Select(a => a.ToInfo()).ToArray());
             //入库
@@ -440,7 +444,7 @@ namespace QuaveNor.Toutiao
                 return AdServices.update_budget(head, new AdUpdateBudgetReq()
                 {
                     advertiser_id = Auth.AccountId,
-                    data = new List<AdUpdateBudgetItem>(AdapterPlan2.ToSource(groupEdits))
+                    data = new List<AdUpdateBudgetItem>(AdapterPlan2.ToAdUpdateBudgetItems(groupEdits))
                 });
             }, data => groupEdits.Select(a => a.ToInfo()).ToArray());
             //入库
@@ -544,7 +548,7 @@ namespace QuaveNor.Toutiao
                 List<PlanTtInfo> lstData = new List<PlanTtInfo>(data.list.Count);
                 foreach (var item in data.list)
                 {
-                    lstData.Add(new AdapterPlan(item).ToModel());
+                    lstData.Add(new Adapter.AdapterPlan(item).ToModel());
                 }
                 return lstData.ToArray();
             });
@@ -605,7 +609,7 @@ namespace QuaveNor.Toutiao
             for (int i = 0; i < datas.Length; i++)
             {
                 //创建广告计划Model
-                var planEdit = datas[i].ToAd_v2();
+                var planEdit = AdapterPlanNew.ToAdCreateItem(datas[i]);
                 //调用SDKAPI,广告计划的创建
                 var resultData = Result(Auth, (head) =>
                 {   //执行创建
@@ -658,7 +662,7 @@ namespace QuaveNor.Toutiao
             for (int i = 0; i < datas.Length; i++)
             {
                 //创建计划修改Model
-                var groupEdit = datas[i].ToAd_Update_new();
+                var groupEdit = AdapterPlanNew.ToAdUpdateItem(datas[i]);
                 //调用SDKAPI,计划的修改
                 var resultData = Result(Auth, (head) =>
                 {

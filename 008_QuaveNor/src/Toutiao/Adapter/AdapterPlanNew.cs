@@ -11,6 +11,19 @@ namespace QuaveNor.Toutiao.Adapter
     using AudienceItem = QuaveNor.Model.AudienceItem;
     using DpaProductTarget = QuaveNor.Model.DpaProductTarget;
     using IncludeCustomActionsItem = QuaveNor.Model.IncludeCustomActionsItem;
+    // PlanTtInfo/PlanTtEdit hold these as the QuaveNor enums, not the Toutiao ones of the same names.
+    using ELaunchRange = QuaveNor.ELaunchRange;
+    using EFlowVideoIdeaType = QuaveNor.EFlowVideoIdeaType;
+    using EGroupBidType = QuaveNor.EGroupBidType;
+    using EGroupPutInType = QuaveNor.EGroupPutInType;
+    using EGroupPutInSpeedType = QuaveNor.EGroupPutInSpeedType;
+    using EGroupAppDownloadType = QuaveNor.EGroupAppDownloadType;
+    using EGroupPutInTimeType = QuaveNor.EGroupPutInTimeType;
+    using ESceneInventory = QuaveNor.ESceneInventory;
+    using ETrackUrlSendType = QuaveNor.ETrackUrlSendType;
+    using EPutInType = QuaveNor.EPutInType;
+    using EStoreType = QuaveNor.EStoreType;
+    using EParamsType = QuaveNor.EParamsType;
     /// <summary>
     /// Wraps one plan item in the platform's format and exposes it as typed properties. Each
     /// property reads or parses the wrapped item again every time it is accessed, so repeated reads
@@ -370,7 +383,7 @@ namespace QuaveNor.Toutiao.Adapter
             ds.district = a.District.ToString() == "" ? null : a.District.ToString();
             // Each city entry is parsed to long, and an entry that cannot be parsed becomes 0
             // rather than throwing.
-            ds.city = a.City == null ? null : (from item in a.City select Common.MyConvert.ToLong(item, 0L)).ToList();
+            ds.city = a.City == null ? null : (from item in a.City select MyConvert.ToLong(item, 0L)).ToList();
             ds.business_ids = a.BusinessIds == null ? null : a.BusinessIds;
             ds.geolocation = a.Geolocation == null ? null : GetGeoLocationItem(a.Geolocation);
             ds.location_type = a.LocationType == null ? null : a.LocationType.ToString();
@@ -509,7 +522,7 @@ namespace QuaveNor.Toutiao.Adapter
                 result.district = a.District.ToString() == "" ? null : a.District.ToString();
                 result.city = a.City == null
                     ? null
-                    : (from item in a.City select Common.MyConvert.ToLong(item, 0L)).ToList();
+                    : (from item in a.City select MyConvert.ToLong(item, 0L)).ToList();
                 result.business_ids = a.BusinessIds == null ? null : a.BusinessIds;
                 result.geolocation = a.Geolocation == null ? null : GetGeoLocationItem(a.Geolocation);
                 result.location_type = a.LocationType == null ? null : a.LocationType.ToString();
@@ -585,7 +598,7 @@ namespace QuaveNor.Toutiao.Adapter
                 result.device_type = a.DeviceType != null
                     ? (from item in a.DeviceType select item.ToString()).ToList()
                     : null;
-                result.ac = a.Ac != null
+                result.NetworkAccess = a.Ac != null
                     ? (from item in a.Ac
                         select item.ToString().TrimStart('_').Replace('_', '.')).ToList()
                     : null;
