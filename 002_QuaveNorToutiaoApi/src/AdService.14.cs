@@ -183,7 +183,7 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 网络连接方式
             /// </summary>
-            public List<string> NetworkAccess { get; set; }
+            public List<string> ac { get; set; }
             /// <summary>
             /// 运营商类型
             /// </summary>

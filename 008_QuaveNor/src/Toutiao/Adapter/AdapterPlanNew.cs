@@ -598,7 +598,7 @@ namespace QuaveNor.Toutiao.Adapter
                 result.device_type = a.DeviceType != null
                     ? (from item in a.DeviceType select item.ToString()).ToList()
                     : null;
-                result.NetworkAccess = a.Ac != null
+                result.ac = a.Ac != null
                     ? (from item in a.Ac
                         select item.ToString().TrimStart('_').Replace('_', '.')).ToList()
                     : null;
