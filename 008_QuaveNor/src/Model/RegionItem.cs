@@ -3,7 +3,7 @@ namespace QuaveNor.Model
     public class RegionItem
     {
         private readonly int _code;
-        private readonly string _name;
+        private string _name;
 
         private RegionItem[] _child;
         private RegionItem _parent;
@@ -20,6 +20,22 @@ namespace QuaveNor.Model
             _name = name;
             Child = new RegionItem[] { };
         }
+
+        /// <summary>
+        /// An entry written with an initializer (053's RegionTarget): RegionName is its Name, and
+        /// RegionCode its text code (such as "Z303"); Code stays 0.
+        /// </summary>
+        public RegionItem() : this(0, string.Empty)
+        {
+        }
+
+        public string RegionName
+        {
+            get { return _name; }
+            set { _name = value; }
+        }
+
+        public string RegionCode { get; set; }
 
         public int Code
         {

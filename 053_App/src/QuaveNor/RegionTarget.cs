@@ -1,6 +1,7 @@
 using QuaveNor.Common;
 using QuaveNor.Interface;
 using QuaveNor.Model;
+using RegionBasic = QuaveNor.Region.RegionTable; // the region table base that holds every IRegion entry (008 Region/RegionTable.cs)
 
 namespace QuaveNor
 {
