@@ -1140,6 +1140,11 @@ namespace QuaveNor
 
         XL_AccService = 600,
 
-        XL_DataScope = 1000
+        XL_DataScope = 1000,
+        // The channel-service products that 008 User.IsChannelProduct tests the permission items against.
+        WxCache = 1001,
+        WxZs = 1002,
+        Hamal = 1003,
+        TnZs = 1004
     }
 }

@@ -5,6 +5,8 @@ namespace QuaveNor {
     using MUserSessionItem = QuaveNor.Ellanix.Model.MUserSessionItem;
     using KCBOFkzYE4iqppth5V;
     using static KCBOFkzYE4iqppth5V.nHNnvaG0oDg94TClRg;
+    using static QuaveNor.Api.UserService; // the logon requests and the user cache the service answers with (008 Api/UserService.cs)
+    using Result = QuaveNor.Ellanix.Result; // the service's result (Prilarix.Data has another Result)
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
@@ -2373,6 +2375,20 @@ namespace QuaveNor {
             General = 0,
             Server = 1,
             Agent = 2
+        }
+        /// <summary>
+        /// The VIP status of a user in the service's answers (Api/UserService's user cache); no
+        /// caller names a member, the service's numbers are passed on as they come.
+        /// </summary>
+        public enum VipStatus
+        {
+        }
+        /// <summary>
+        /// The user state in the service's logon answer (Api/UserService's MUserCacheResponse); no
+        /// caller names a member.
+        /// </summary>
+        public enum UState
+        {
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using static QuaveNor.User;
+using ServiceBase = QuaveNor.Ellanix.ServiceBase; // the service base class (061 Ellanix/ServiceBase.cs)
 
 namespace QuaveNor.Api {
     partial class UserService : ServiceBase {
