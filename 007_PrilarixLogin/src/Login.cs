@@ -76,7 +76,7 @@ namespace Prilarix.Login
         public static bool QH360Show(Prilarix.Login.Torrovik.Model.MAccountLoginInfo loginInfo, Window owner = null)
         {
             DefaultLoginWindow loginWindow;
-            if (loginInfo.AccRole == Qh360.Model.EAccRole.Default)
+            if (loginInfo.AccRole == Torrovik.Model.EAccRole.Default)
             {
                 loginWindow = new DefaultLoginWindow(new Prilarix.Login.Torrovik.Controls.AccountLogin(loginInfo));
             }
@@ -114,7 +114,7 @@ namespace Prilarix.Login
 
         private static bool CheckTokenValid(LoginInfo loginInfo)
         {
-            switch (loginInfo.Plat)
+            switch ((EPlatform)loginInfo.Plat)
             {
                 case EPlatform.Baidu:
                 case EPlatform.Baidu_2:
@@ -134,7 +134,7 @@ namespace Prilarix.Login
                         AccountName = loginInfo.UserName,
                         AccountPassword = loginInfo.Password,
                         CanChangeAccount = true,
-                        AccRole = (Qh360.Model.EAccRole)loginInfo.AccRole,
+                        AccRole = (Torrovik.Model.EAccRole)loginInfo.AccRole,
                         IsReLogin = true
                     };
                     var isSuccess2 = QH360Show(_360Login);  

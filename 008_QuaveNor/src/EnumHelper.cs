@@ -430,6 +430,9 @@ namespace QuaveNor
         // 008 Sogou Adapter/AdapterGroup and Plan (S), Sogou AdapterPlan (sogou) name the Sogou platform so.
         S = Sogou,
         sogou = Sogou,
+        // The second Baidu sign-in and the Kuaishou search platform that 007 Login.CheckTokenValid shows logins for.
+        Baidu_2 = 1000,
+        KuaishouSem = 1001,
     }
 
     public enum ERecharge

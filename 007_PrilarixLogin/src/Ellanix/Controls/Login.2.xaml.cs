@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using Prilarix.Login.Ellanix;
 using QuaveNor;
 using Prilarix.Data;
+using User = QuaveNor.User; // the sign-in list with its passwords decoded (Prilarix.Data.User stores it)
 
 namespace Prilarix.Login.Ellanix.Controls
 {

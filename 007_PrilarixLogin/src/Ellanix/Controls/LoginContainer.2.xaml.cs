@@ -13,7 +13,8 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using MLocalItem = Prilarix.Login.V4.MLocalItem;
+using MLocalItem = Prilarix.Data.MLocalItem; // the stored sign-in that QuaveNor.User lists and saves
+using EProduct = QuaveNor.EProduct; // the product enum QuaveNor.User takes
 using MLogon = QuaveNor.User.MLogon;
 using MRoleItem = QuaveNor.User.MRoleItem;
 
@@ -337,7 +338,7 @@ namespace Prilarix.Login.Ellanix.Controls
 			{
 				try
 				{
-					if (QuaveNor.User.Register(RegisterGeneral.GetMobile(), uPwd, Prilarix.Data.User.DefaultProduct))
+					if (QuaveNor.User.Register(RegisterGeneral.GetMobile(), uPwd, Prilarix.Data.User.DefaultProduct, out _))
 					{
 						DispatcherHelper.InvokeSync(delegate
 						{
@@ -375,7 +376,7 @@ namespace Prilarix.Login.Ellanix.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnFindPwdSubmitClick(object sender, RoutedEventArgs e)
 		{
-			if (FindPwd.Validate())
+			if (FindPwd.GetIsVerified())
 			{
 				// SetPassword1 receives the mobile and SetPassword2 the SMS code. GetPassword1 and
 				// GetPassword2 return them later, for EditPwdByMobile and for prefilling the
@@ -416,14 +417,14 @@ namespace Prilarix.Login.Ellanix.Controls
 				{
 					try
 					{
-						string error = QuaveNor.User.EditPwdByMobile((EProduct)Prilarix.Data.User.DefaultProduct, FindPwdSetPwd.GetPassword1(), FindPwdSetPwd.GetPassword2(), pwd);
+						QuaveNor.User.EditPwdByMobile((EProduct)Prilarix.Data.User.DefaultProduct, FindPwdSetPwd.GetPassword1(), FindPwdSetPwd.GetPassword2(), pwd, out string error);
 						// An empty string from EditPwdByMobile means success. Anything else is
 						// shown to the user as the error.
 						if (string.IsNullOrEmpty(error))
 						{
 							DispatcherHelper.InvokeSync(delegate
 							{
-								Login.SetAccount(FindPwdSetPwd.GetPassword1(), FindPwdSetPwd.Textbox_Password1.Password);
+								Login.SetUserPassword(FindPwdSetPwd.GetPassword1(), FindPwdSetPwd.Textbox_Password1.Password);
 								SwitchTo(Login);
 							}, null, true, DispatcherPriority.Normal);
 						}
@@ -485,7 +486,7 @@ namespace Prilarix.Login.Ellanix.Controls
 				IsRemeberPwd = selUser.IsRemeberPwd,
 				UserType = selUser.UserType,
 				DefaultUid = selUser.DefaultUid
-			}, ref error) : QuaveNor.User.LogonGuest(new MLogon
+			}, out error) : QuaveNor.User.LogonGuest(new MLogon
 			{
 				UserType = selUser.UserType,
 				UserName = selUser.UserName,

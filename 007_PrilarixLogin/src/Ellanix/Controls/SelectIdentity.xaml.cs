@@ -10,7 +10,7 @@ using Prilarix.Data;
 using Accounts;
 using App.Dispatch;
 using App.Logging;
-using MLocalItem = Prilarix.Login.V4.MLocalItem;
+using MLocalItem = Prilarix.Data.MLocalItem; // the stored sign-in that QuaveNor.User saves
 using User = QuaveNor.User;
 
 namespace Prilarix.Login.Ellanix.Controls

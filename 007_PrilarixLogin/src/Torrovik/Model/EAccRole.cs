@@ -8,6 +8,8 @@ namespace Prilarix.Login.Torrovik.Model
         /// <summary>
         /// Agent is 1; reordering these members changes their underlying numbers.
         /// </summary>
-        Normal, Agent
+        Normal, Agent,
+        // The name 007 Login's QH360Show/VelsalixShow test for the plain (not agent) sign-in.
+        Default = Normal
     }
 }

@@ -5,6 +5,8 @@ namespace Prilarix.Login.Velsalix.Model
         /// <summary>
         /// Implicit values: Normal is 0, Agent is 1, default is Normal.
         /// </summary>
-        Normal, Agent
+        Normal, Agent,
+        // The name 007 Login's QH360Show/VelsalixShow test for the plain (not agent) sign-in.
+        Default = Normal
     }
 }
