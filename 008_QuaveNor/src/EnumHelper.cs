@@ -436,6 +436,9 @@ namespace QuaveNor
         Belnodex = BelnoDex,
         // 008 Velsalix Adapter*RegionReportFile look regions up in the standard (target) table, which is XiaoLu's slot.
         Standard = XiaoLu,
+        // The second Baidu sign-in and the Kuaishou search platform that 007 Login.CheckTokenValid shows logins for.
+        Baidu_2 = 1000,
+        KuaishouSem = 1001,
     }
 
     public enum ERecharge
@@ -1146,6 +1149,11 @@ namespace QuaveNor
 
         XL_AccService = 600,
 
-        XL_DataScope = 1000
+        XL_DataScope = 1000,
+        // The channel-service products that 008 User.IsChannelProduct tests the permission items against.
+        WxCache = 1001,
+        WxZs = 1002,
+        Hamal = 1003,
+        TnZs = 1004
     }
 }
