@@ -9,6 +9,9 @@ using QuaveNor.Kuaishou.Creative.CreativeCategory;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
+// The category and call-to-action models stand in 008's QuaveNor.Kuaishou.Model (the types 022's DataMethods read).
+using ActionBarTextInfo = QuaveNor.Kuaishou.Model.ActionBarTextInfo;
+using CreativeCategoryInfo = QuaveNor.Kuaishou.Model.CreativeCategoryInfo;
 
 namespace QuaveNor.Feed.Kuaishou
 {
@@ -428,7 +431,7 @@ namespace QuaveNor.Feed.Kuaishou
 
                 return new ActionBarTextInfo
                 {
-                    PlanType = (EPlanType)data.campaign_type,
+                    PlanType = (QuaveNor.Kuaishou.EPlanType)data.campaign_type,
                     ActionBarText = data.action_bar_text
                 };
             });

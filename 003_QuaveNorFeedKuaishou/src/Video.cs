@@ -19,19 +19,19 @@ namespace QuaveNor.Feed.Kuaishou
         /// <summary>
         /// 原创信息列表事件
         /// </summary>
-        public static event DataRoutedEventHandler<SDK.Feed.Kuaishou.Model.VideoInfo> ListEvent;
+        public static event DataRoutedEventHandler<SDK.Kuaishou.Model.VideoInfo> ListEvent;
         /// <summary>
         /// 原创修改事件
         /// </summary>
-        public static event DataRoutedEventHandler<SDK.Feed.Kuaishou.Model.VideoInfo> EditEvent;
+        public static event DataRoutedEventHandler<SDK.Kuaishou.Model.VideoInfo> EditEvent;
         /// <summary>
         /// 原创MD5列表事件
         /// </summary>
-        public static event DataRoutedEventHandler<SDK.Feed.Kuaishou.Model.VideoMd5Info> ListMd5Event;
+        public static event DataRoutedEventHandler<SDK.Kuaishou.Model.VideoMd5Info> ListMd5Event;
         /// <summary>
         /// 原创分享事件
         /// </summary>
-        public static event DataRoutedEventHandler<SDK.Feed.Kuaishou.Model.VideoShareInfo> ShareEvent;
+        public static event DataRoutedEventHandler<SDK.Kuaishou.Model.VideoShareInfo> ShareEvent;
         /// <summary>
         /// 原创删除事件
         /// </summary>
@@ -43,7 +43,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// </summary>
         /// <param name="auth">账户认证</param>
         /// <param name="datas">原创信息列表</param>
-        public static int List(Auth auth,params SDK.Feed.Kuaishou.Model.VideoInfo[] datas)
+        public static int List(Auth auth,params SDK.Kuaishou.Model.VideoInfo[] datas)
         {
             // Null or empty input returns 0 without raising the event. With no subscriber the
             // result is also 0.
@@ -55,7 +55,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// </summary>
         /// <param name="auth">账户认证</param>
         /// <param name="datas">原创信息列表</param>
-        public static int Edit(Auth auth,params SDK.Feed.Kuaishou.Model.VideoInfo[] datas)
+        public static int Edit(Auth auth,params SDK.Kuaishou.Model.VideoInfo[] datas)
         {
             if (datas == null || datas.Length == 0) return 0;
             return EditEvent?.Invoke(auth, datas) ?? 0;
@@ -65,7 +65,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// </summary>
         /// <param name="auth">账户认证</param>
         /// <param name="datas">原创分享信息列表</param>
-        public static int Share(Auth auth, params SDK.Feed.Kuaishou.Model.VideoShareInfo[] datas)
+        public static int Share(Auth auth, params SDK.Kuaishou.Model.VideoShareInfo[] datas)
         {
             if (datas == null || datas.Length == 0) return 0;
             return ShareEvent?.Invoke(auth, datas) ?? 0;
@@ -87,7 +87,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// </summary>
         /// <param name="auth">账户认证</param>
         /// <param name="datas">原创MD5信息列表</param>
-        public static int ListMd5(Auth auth, params SDK.Feed.Kuaishou.Model.VideoMd5Info[] datas)
+        public static int ListMd5(Auth auth, params SDK.Kuaishou.Model.VideoMd5Info[] datas)
         {
             if (datas == null || datas.Length == 0) return 0;
             return ListMd5Event?.Invoke(auth, datas) ?? 0;
@@ -111,28 +111,28 @@ namespace QuaveNor.Feed.Kuaishou
         /// <summary>
         /// 触发获取视频md5的详细事件
         /// </summary>
-        public static event Func<Auth, object[], List<Model.VideoFileInfo>> GetVideoMd5DetailEvent;
+        public static event Func<Auth, object[], List<SDK.Kuaishou.Model.VideoFileInfo>> GetVideoMd5DetailEvent;
         /// <summary>
         /// 获取视频md5的详细
         /// </summary>
-        public static List<Model.VideoFileInfo> GetVideoMd5Detail(Auth auth, params object[] datas)
+        public static List<SDK.Kuaishou.Model.VideoFileInfo> GetVideoMd5Detail(Auth auth, params object[] datas)
         {
             // Every path returns a list, never null. With no subscriber the list is empty.
-            if (datas == null) return new List<Model.VideoFileInfo>();
-            return GetVideoMd5DetailEvent?.Invoke(auth, datas)??new List<Model.VideoFileInfo>();
+            if (datas == null) return new List<SDK.Kuaishou.Model.VideoFileInfo>();
+            return GetVideoMd5DetailEvent?.Invoke(auth, datas)??new List<SDK.Kuaishou.Model.VideoFileInfo>();
         }
         /// <summary>
         /// 根据Video的Id获取视频信息的详细事件
         /// </summary>
-        public static event Func<Auth, string[], List<Model.VideoMd5Info>> GetVideoMd5ByVideoIdEvent;
+        public static event Func<Auth, string[], List<SDK.Kuaishou.Model.VideoMd5Info>> GetVideoMd5ByVideoIdEvent;
         /// <summary>
         /// 根据Video的Id获取视频信息的详细
         /// </summary>
-        public static List<Model.VideoMd5Info> GetVideoMd5ByVideoId(Auth auth, params string[] datas)
+        public static List<SDK.Kuaishou.Model.VideoMd5Info> GetVideoMd5ByVideoId(Auth auth, params string[] datas)
         {
             // Every path returns a list, never null. With no subscriber the list is empty.
-            if (datas == null) return new List<Model.VideoMd5Info>();
-            return ((GetVideoMd5ByVideoIdEvent?.Invoke(auth, datas)) ?? new List<Model.VideoMd5Info>());
+            if (datas == null) return new List<SDK.Kuaishou.Model.VideoMd5Info>();
+            return ((GetVideoMd5ByVideoIdEvent?.Invoke(auth, datas)) ?? new List<SDK.Kuaishou.Model.VideoMd5Info>());
         }
         #endregion
 
@@ -175,7 +175,7 @@ namespace QuaveNor.Feed.Kuaishou
             // back.
             if (result.Status==EStatus.访问成功&&result.Data!=null)
             {
-                Model.VideoInfo insertInfo = result.Data;
+                SDK.Kuaishou.Model.VideoInfo insertInfo = result.Data;
                 //延迟10秒获取视频
                 System.Threading.Thread.Sleep(10*1000);
 
@@ -183,7 +183,7 @@ namespace QuaveNor.Feed.Kuaishou
                 //加载远端图片
                 bool reloadPic = false;
                 int reCount = 1;
-                ReturnArray <SDK.Feed.Kuaishou.Model.VideoInfo> listResult = child.GetVideos(auth, insertInfo.PhotoId);
+                ReturnArray <SDK.Kuaishou.Model.VideoInfo> listResult = child.GetVideos(auth, insertInfo.PhotoId);
                 // Polls until the lookup succeeds and returns at least one video. reCount starts
                 // at 1 and the loop breaks at 6, so there are at most 5 retries: 6 calls in all,
                 // and up to 60 seconds of sleeping on top of the first 10. On timeout the loop
@@ -246,7 +246,7 @@ namespace QuaveNor.Feed.Kuaishou
                     // auth from the upload. The MD5 record stores extensions without the leading
                     // dot.
                     List(Auth.GetAuth(EPlatform.快手, accountId, DataOperation.编辑, 0), insertInfo);
-                    ListMd5(auth, new SDK.Feed.Kuaishou.Model.VideoMd5Info
+                    ListMd5(auth, new SDK.Kuaishou.Model.VideoMd5Info
                     {
                         PhotoId = insertInfo.PhotoId,
                         Md5 = fileInfo.MD5,
@@ -267,7 +267,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// <param name="accountId">账户ID</param>
         /// <param name="data">数据</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Return<SDK.Feed.Kuaishou.Model.VideoInfo> Add(long accountId, SDK.Feed.Kuaishou.Model.VideoAdd data)
+        public static Return<SDK.Kuaishou.Model.VideoInfo> Add(long accountId, SDK.Feed.Kuaishou.Model.VideoAdd data)
         {
             // After a successful call, the returned video is raised through the list event so the
             // host can store it.
@@ -285,7 +285,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// <param name="accountId">账户ID</param>
         /// <param name="datas">视频列表</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<SDK.Feed.Kuaishou.Model.VideoInfo> List(long accountId, params string[] datas)
+        public static ReturnArray<SDK.Kuaishou.Model.VideoInfo> List(long accountId, params string[] datas)
         {
             var authEdit = Auth.GetAuth(EPlatform.快手, accountId, DataOperation.编辑, 0);
             var result = child.GetVideos(Auth.GetAuth(EPlatform.快手, accountId, DataOperation.编辑, 0), datas);
@@ -304,7 +304,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// <param name="page">页码</param>
         /// <param name="pageSize">页大小(1-200)</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<SDK.Feed.Kuaishou.Model.VideoInfo> List(long accountId, int page, int pageSize = 200)
+        public static ReturnArray<SDK.Kuaishou.Model.VideoInfo> List(long accountId, int page, int pageSize = 200)
         {
             var authEdit = Auth.GetAuth(EPlatform.快手, accountId, DataOperation.编辑, 0);
             // Page and page size go to the API unchanged. The documented page size range is 1 to
@@ -322,7 +322,7 @@ namespace QuaveNor.Feed.Kuaishou
         /// <param name="accountId">账户ID</param>
         /// <param name="data">要分享的视频信息列表</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<SDK.Feed.Kuaishou.Model.VideoShareInfo> Share(long accountId, SDK.Feed.Kuaishou.Model.VideoShare data)
+        public static ReturnArray<SDK.Kuaishou.Model.VideoShareInfo> Share(long accountId, SDK.Kuaishou.Model.VideoShare data)
         {
             var authEdit = Auth.GetAuth(EPlatform.快手, accountId, DataOperation.编辑, 0);
             var result = child.ShareVideo(Auth.GetAuth(EPlatform.快手, accountId, DataOperation.编辑, 0), data);
@@ -336,21 +336,21 @@ namespace QuaveNor.Feed.Kuaishou
         /// <summary>
         /// 获取账户下视频信息
         /// </summary>
-        public static ReturnArray<Model.VideoFileInfo> VideoList(long accountId, List<string> videoIds = null)
+        public static ReturnArray<SDK.Kuaishou.Model.VideoFileInfo> VideoList(long accountId, List<string> videoIds = null)
         {
             if (videoIds == null) videoIds = new List<string>();
             // A null id list becomes empty, and the empty array is still passed to the handler.
             // The status is always set to success here, whatever the handler returns.
-            ReturnArray<Model.VideoFileInfo> data = new ReturnArray<Model.VideoFileInfo>() { Code = 0, Datas = GetVideoMd5Detail(Auth.GetAuth(EPlatform.快手, accountId, DataOperation.编辑, 0), videoIds.Select(o => (object)o).ToArray()).ToArray(), Status = EStatus.访问成功 };
+            ReturnArray<SDK.Kuaishou.Model.VideoFileInfo> data = new ReturnArray<SDK.Kuaishou.Model.VideoFileInfo>() { Code = 0, Datas = GetVideoMd5Detail(Auth.GetAuth(EPlatform.快手, accountId, DataOperation.编辑, 0), videoIds.Select(o => (object)o).ToArray()).ToArray(), Status = EStatus.访问成功 };
             return data;
 
         }
         /// <summary>
         /// 通过MD5获取视频信息
         /// </summary>
-        public static ReturnArray<Model.VideoFileInfo> VideoListByMd5(long accountId, List<string> videoMd5)
+        public static ReturnArray<SDK.Kuaishou.Model.VideoFileInfo> VideoListByMd5(long accountId, List<string> videoMd5)
         {
-            List<Model.VideoFileInfo> md5List = new List<Model.VideoFileInfo>();
+            List<SDK.Kuaishou.Model.VideoFileInfo> md5List = new List<SDK.Kuaishou.Model.VideoFileInfo>();
             if (videoMd5 != null && videoMd5.Count > 0)
             {
                 // The flag true is passed as the first element of the params array, so handlers
@@ -358,16 +358,16 @@ namespace QuaveNor.Feed.Kuaishou
                 // and yields an empty success result.
                 md5List.AddRange(GetVideoMd5Detail(Auth.GetAuth(EPlatform.快手, accountId, DataOperation.编辑, 0), true, videoMd5.Select(o => (object)o).ToArray()));
             }
-            return new ReturnArray<Model.VideoFileInfo>() { Code = 0, Datas = md5List.ToArray(), Status = EStatus.访问成功 };
+            return new ReturnArray<SDK.Kuaishou.Model.VideoFileInfo>() { Code = 0, Datas = md5List.ToArray(), Status = EStatus.访问成功 };
         }
 
         /// <summary>
         /// 调用接口上传视频
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal Return<Model.VideoInfo> AddVideo(Auth auth, Model.VideoAdd edata)
+        internal Return<SDK.Kuaishou.Model.VideoInfo> AddVideo(Auth auth, Model.VideoAdd edata)
         {
-            return Result<SDK.Kuaishou.File.Ad.Video.Upload.Data, Model.VideoInfo>(auth,
+            return Result<SDK.Kuaishou.File.Ad.Video.Upload.Data, SDK.Kuaishou.Model.VideoInfo>(auth,
                 () => (Return<SDK.Kuaishou.File.Ad.Video.Upload.Data>)SDK.Kuaishou.File.Ad.Video.Upload.Post(auth, new SDK.Kuaishou.File.Ad.Video.Upload.Model()
                 {
                     advertiser_id = auth.AccountId,
@@ -376,23 +376,23 @@ namespace QuaveNor.Feed.Kuaishou
                     type = (int?)edata.Type,
                     photo_name = edata.PhotoName
                 }),
-                data => data == null ? null : new Model.VideoInfo() { PhotoId = data.photo_id, Signature = data.signature });
+                data => data == null ? null : new SDK.Kuaishou.Model.VideoInfo() { PhotoId = data.photo_id, Signature = data.signature });
         }
         /// <summary>
         /// 调用接口获取选中的视频信息
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnArray<Model.VideoInfo> GetVideos(Auth auth, params string[] datas)
+        internal ReturnArray<SDK.Kuaishou.Model.VideoInfo> GetVideos(Auth auth, params string[] datas)
         {
             // new_status and source are cast straight to the enums. A null response maps to null
             // data.
-            return ResultArray<List<SDK.Kuaishou.File.Ad.Video.Get.Data>, Model.VideoInfo>(auth,
+            return ResultArray<List<SDK.Kuaishou.File.Ad.Video.Get.Data>, SDK.Kuaishou.Model.VideoInfo>(auth,
                 () => (Return<List<SDK.Kuaishou.File.Ad.Video.Get.Data>>)SDK.Kuaishou.File.Ad.Video.Get.Post(auth, new SDK.Kuaishou.File.Ad.Video.Get.Model()
                 {
                     advertiser_id = auth.AccountId,
                     photo_ids = datas
                 }),
-                data => data == null ? null : data.Select(o => new Model.VideoInfo()
+                data => data == null ? null : data.Select(o => new SDK.Kuaishou.Model.VideoInfo()
                 {
                     PhotoId = o.photo_id,
                     Width = o.width,
@@ -404,26 +404,26 @@ namespace QuaveNor.Feed.Kuaishou
                     UploadTime = o.upload_time,
                     PhotoName = o.photo_name,
                     PhotoTag = o.photo_tag,
-                    NewStatus = (EVideoStatus)o.new_status,
+                    NewStatus = (QuaveNor.Kuaishou.EVideoStatus)o.new_status,
                     Duration = o.duration,
-                    Source = (EVideoSource)o.source
+                    Source = (QuaveNor.Kuaishou.EVideoSource)o.source
                 }).ToArray());
         }
         /// <summary>
         /// 调用接口分页获取视频列表
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnArray<Model.VideoInfo> ListVideos(Auth auth, int page = 1, int pageSize = 200)
+        internal ReturnArray<SDK.Kuaishou.Model.VideoInfo> ListVideos(Auth auth, int page = 1, int pageSize = 200)
         {
             // A response with no details maps to null, so the caller's event is not raised.
-            return ResultArray<SDK.Kuaishou.File.Ad.Video.List.Data, Model.VideoInfo>(auth,
+            return ResultArray<SDK.Kuaishou.File.Ad.Video.List.Data, SDK.Kuaishou.Model.VideoInfo>(auth,
                 () => (Return<SDK.Kuaishou.File.Ad.Video.List.Data>)SDK.Kuaishou.File.Ad.Video.List.Post(auth, new SDK.Kuaishou.BaseGet()
                 {
                     advertiser_id = auth.AccountId,
                     page = page,
                     page_size = pageSize
                 }),
-                data => data == null || data.details == null ? null : data.details.Select(o => new Model.VideoInfo()
+                data => data == null || data.details == null ? null : data.details.Select(o => new SDK.Kuaishou.Model.VideoInfo()
                 {
                     PhotoId = o.photo_id,
                     Width = o.width,
@@ -435,27 +435,27 @@ namespace QuaveNor.Feed.Kuaishou
                     UploadTime = o.upload_time,
                     PhotoName = o.photo_name,
                     PhotoTag = o.photo_tag,
-                    NewStatus = (EVideoStatus)o.new_status,
+                    NewStatus = (QuaveNor.Kuaishou.EVideoStatus)o.new_status,
                     Duration = o.duration,
-                    Source = (EVideoSource)o.source
+                    Source = (QuaveNor.Kuaishou.EVideoSource)o.source
                 }).ToArray());
         }
         /// <summary>
         /// 调用接口分享视频
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnArray<Model.VideoShareInfo> ShareVideo(Auth auth, Model.VideoShare edata)
+        internal ReturnArray<SDK.Kuaishou.Model.VideoShareInfo> ShareVideo(Auth auth, SDK.Kuaishou.Model.VideoShare edata)
         {
             // Each result pairs the target advertiser with the new photo id and the original photo
             // id.
-            return ResultArray<SDK.Kuaishou.File.Ad.Video.Share.Data, Model.VideoShareInfo>(auth,
+            return ResultArray<SDK.Kuaishou.File.Ad.Video.Share.Data, SDK.Kuaishou.Model.VideoShareInfo>(auth,
                 () => (Return<SDK.Kuaishou.File.Ad.Video.Share.Data>)SDK.Kuaishou.File.Ad.Video.Share.Post(auth, new SDK.Kuaishou.File.Ad.Video.Share.Model()
                 {
                     advertiser_id = auth.AccountId,
                     photo_ids = edata.PhotoIds,
                     share_advertiser_ids = edata.ShareAdvertiserIds
                 }),
-                data => data == null || data.details == null ? null : data.details.Select(o => new Model.VideoShareInfo()
+                data => data == null || data.details == null ? null : data.details.Select(o => new SDK.Kuaishou.Model.VideoShareInfo()
                 {
                     AdvertiserId = o.advertiser_id,
                     PhotoId = o.photo_id,

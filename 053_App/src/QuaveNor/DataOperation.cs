@@ -73,6 +73,18 @@ namespace QuaveNor
         账户下载 = Download,
         下载写入 = Download,
         // 036 PlanControl refreshes a plan's groups with Group.List(..., DataOperation.刷新子项): no member of that meaning, numbered after Download.
-        刷新子项 = 16
+        刷新子项 = 16,
+        // 003 Kuaishou Hosting lists and reads its projects with DataOperation.Query: a query (same meaning).
+        Query = Select,
+        // 003 Kuaishou Video/Download.7 read with DataOperation.获取 and GetById (Video edits with 编辑): the members of the same meaning.
+        获取 = Read,
+        GetById = Select,
+        编辑 = Edit,
+        // 003 Kuaishou Idea calls the creative API with DataOperation.Api: no member of that meaning, numbered after 刷新子项.
+        Api = 17,
+        // 003 Kuaishou Dmp calls the audience-package API with DataOperation.Data: no member of that meaning, numbered after Api.
+        Data = 18,
+        // 003 Kuaishou App calls the app API with DataOperation.Allow: no member of that meaning, numbered after Data.
+        Allow = 19
     }
 }
