@@ -149,7 +149,7 @@ namespace QuaveNor.Feed.Kuaishou
             //计算视频的MD5值
             MFileInfo fileInfo = FileManager.GetFileInfo(videoPath);
             //把视频移动到素材中的目标目录
-            string forder = Config.GetUserMaterialPath(EPlatform.快手,EForderType.视频);
+            string forder = Config.GetUserMaterialPath(EPlatform.快手,EForderType.Video);
             // The local copy is named by content hash plus the original extension, which keeps its
             // leading dot (e.g. "<md5>.mp4"). Identical content maps to one file, so a copy is
             // made only when that name is missing.

@@ -38,8 +38,6 @@ namespace QuaveNor
         // The folder of HuiChuan's copywriting-component images (032 BImage); no value shown: w-32's block.
         compWenanWork = 120,
         // The name 058 Model.Download gives the picture folder it saves logos and images in.
-        Picture = Image,
-        // 003 Kuaishou Video.UploadVideo copies videos into the 视频 folder: the video folder.
-        视频 = Video
+        Picture = Image
     }
 }
