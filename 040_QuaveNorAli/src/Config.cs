@@ -210,14 +210,18 @@ namespace QuaveNor.Ali
         public static string ApiSemUrl
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return "https://api.taokesem.com"; }
+            get { return apiSemUrl; }
+            set { apiSemUrl = value; }
         }
+        static string apiSemUrl = "https://api.taokesem.com";
 
         public static string ApiFeedUrl
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return "https://api.taokefeed.com"; }
+            get { return apiFeedUrl; }
+            set { apiFeedUrl = value; }
         }
+        static string apiFeedUrl = "https://api.taokefeed.com";
 
         /// <summary>
         /// Builds a failed result that carries the shared auth-token failure code and message.

@@ -13,7 +13,8 @@ namespace QuaveNor.Baidu.Feed
         private string Server;
         internal serviceBaisc(string aServer = "")
         {
-            Server = aServer;
+            // The services are made with no argument; the service's own class name is its server segment.
+            Server = string.IsNullOrEmpty(aServer) ? GetType().Name : aServer;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -101,6 +102,95 @@ namespace Prilarix.Tests
             {
                 QuaveNor.Baidu.Feed.Config.ApiHost = host;
                 listener.Stop();
+            }
+        }
+
+        /// <summary>
+        /// Serves one request on a free port, answering with what <paramref name="answer"/> builds from
+        /// the request (method, path and query, body); returns the address and what it saw.
+        /// </summary>
+        private static string Serve(Func<string, string> answer, out Task<(string method, string url, string body)> seen, out HttpListener listener)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var l = listener = new HttpListener();
+            l.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            l.Start();
+            seen = Task.Run(() =>
+            {
+                var ctx = l.GetContext();
+                string body;
+                using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) body = r.ReadToEnd();
+                var bytes = Encoding.UTF8.GetBytes(answer(body));
+                ctx.Response.ContentLength64 = bytes.Length;
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                ctx.Response.Close();
+                return (ctx.Request.HttpMethod, ctx.Request.RawUrl, body);
+            });
+            return "http://127.0.0.1:" + port;
+        }
+
+        [Fact]
+        public void Tencent_CampaignsUpdate_PostsTheCampaignWithTheSignedQuery_AndParsesTheUpdatedId()
+        {
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"campaign_id\":" +
+                    System.Text.RegularExpressions.Regex.Match(body, "\"campaign_id\":(\\d+)").Groups[1].Value + "}}", out var seen, out listener);
+
+                var result = new QuaveNor.Tencent.Api.CampaignsService().Campaigns_update(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
+                    new QuaveNor.Tencent.Api.CampaignsService.CampaignType_update { account_id = 9, campaign_id = 3301, campaign_name = "spring", daily_budget = 5000 });
+
+                var req = seen.Result;
+                Assert.Equal("POST", req.method);
+                Assert.StartsWith("/campaigns/update?access_token=tok-1&timestamp=", req.url);
+                Assert.Contains("&nonce=", req.url);
+                Assert.Contains("\"account_id\":9", req.body);
+                Assert.Contains("\"campaign_name\":\"spring\"", req.body);
+                Assert.Contains("\"daily_budget\":5000", req.body);
+                Assert.Equal(QuaveNor.Tencent.ResultStatus.Success, result.status);
+                Assert.Equal(3301, result.data.campaign_id);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener?.Stop();
+            }
+        }
+
+        [Fact]
+        public void BaiduFeed_UpdateCampaignFeed_PostsToTheServicesCommand_AndParsesTheCampaign()
+        {
+            string host = QuaveNor.Baidu.Feed.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Baidu.Feed.Config.ApiHost = Serve(body => "{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"campaignFeedId\":" +
+                    System.Text.RegularExpressions.Regex.Match(body, "\"campaignFeedId\":(\\d+)").Groups[1].Value + ",\"budget\":80.5}]}}",
+                    out var seen, out listener) + "/json/feed/v1/";
+
+                var result = new QuaveNor.Baidu.Feed.Api.CampaignFeedService().updateCampaignFeed(
+                    new QuaveNor.Baidu.Feed.AuthHeader { Username = "u-1", Password = "p", Token = "t" },
+                    new[] { new QuaveNor.Baidu.Feed.Api.CampaignFeedService.CampaignFeedType { campaignFeedId = 5071, budget = 80.5, pause = true } });
+
+                var req = seen.Result;
+                Assert.Equal("POST", req.method);
+                Assert.Equal("/json/feed/v1/CampaignFeedService/updateCampaignFeed", req.url);
+                Assert.Contains("\"username\":\"u-1\"", req.body);
+                Assert.Contains("\"campaignFeedTypes\":[{\"campaignFeedId\":5071", req.body);
+                Assert.Contains("\"pause\":true", req.body);
+                Assert.Equal(QuaveNor.Baidu.Feed.ResultStatus.Success, result.status);
+                Assert.Equal(5071, result.FirstData().campaignFeedId);
+                Assert.Equal(80.5, result.FirstData().budget);
+            }
+            finally
+            {
+                QuaveNor.Baidu.Feed.Config.ApiHost = host;
+                listener?.Stop();
             }
         }
     }
