@@ -430,6 +430,15 @@ namespace QuaveNor
         // 008 Sogou Adapter/AdapterGroup and Plan (S), Sogou AdapterPlan (sogou) name the Sogou platform so.
         S = Sogou,
         sogou = Sogou,
+        // 047 SEM/Velsalix/Adapter/AdapterPlan names the Velsalix platform by its Chinese name (SM above).
+        神马 = Velsalix,
+        // 047 SEM/Velsalix/Adapter/BasicAdapterFileVelsalix (region lookups) spells BelnoDex so.
+        Belnodex = BelnoDex,
+        // 008 Velsalix Adapter*RegionReportFile look regions up in the standard (target) table, which is XiaoLu's slot.
+        Standard = XiaoLu,
+        // The second Baidu sign-in and the Kuaishou search platform that 007 Login.CheckTokenValid shows logins for.
+        Baidu_2 = 1000,
+        KuaishouSem = 1001,
         // 008 MyDownload fills the Baidu feed slot (Baidu.Feed.Download) under this name.
         [AttachBinderData("百度信息流")]
         Feed = BaiduFeed,
@@ -1147,6 +1156,11 @@ namespace QuaveNor
 
         XL_AccService = 600,
 
-        XL_DataScope = 1000
+        XL_DataScope = 1000,
+        // The channel-service products that 008 User.IsChannelProduct tests the permission items against.
+        WxCache = 1001,
+        WxZs = 1002,
+        Hamal = 1003,
+        TnZs = 1004
     }
 }
