@@ -5,6 +5,20 @@ using QuaveNor.Baidu.Feed.Model;
 using QuaveNor.Thumbnail;
 
 namespace Prilarix.Data.V3.Baidufeed {
+	// The Baidu feed SDK's classes (008 QuaveNor.Baidu.Feed), named plainly: QuaveNor holds a Report and a
+	// SdkManager of its own, and this namespace the tables Account, Group, Idea, Plan and Video (named through FeedSdk).
+	using FeedSdk = QuaveNor.Baidu.Feed;
+	using SdkManager = QuaveNor.Baidu.Feed.SdkManager;
+	using AtpFeed = QuaveNor.Baidu.Feed.AtpFeed;
+	using CrowdFeed = QuaveNor.Baidu.Feed.CrowdFeed;
+	using CustomMP = QuaveNor.Baidu.Feed.CustomMP;
+	using Image = QuaveNor.Baidu.Feed.Image;
+	using Ocpc = QuaveNor.Baidu.Feed.Ocpc;
+	using WtpFeed = QuaveNor.Baidu.Feed.WtpFeed;
+	using TraceUrl = QuaveNor.Baidu.Feed.TraceUrl;
+	using Apps = QuaveNor.Baidu.Feed.Apps;
+	using Report = QuaveNor.Baidu.Feed.Report;
+
 	/// <summary>
 	/// Static hub that routes platform client events to one shared DataMethods instance.
 	/// </summary>
@@ -29,8 +43,8 @@ namespace Prilarix.Data.V3.Baidufeed {
         {
             // Runs before any handler is attached, so the client is set up first.
             SdkManager.Init();
-			Account.InfoEvent+=methods.InfoEvent;
-			Account.EditEvent+=methods.EditEvent;
+			FeedSdk.Account.InfoEvent+=methods.InfoEvent;
+			FeedSdk.Account.EditEvent+=methods.EditEvent;
 			// ListEvent is shared across entity types; the single handler must cope with every
 			// list payload.
 			AtpFeed.ListEvent+=methods.ListEvent;
@@ -41,12 +55,12 @@ namespace Prilarix.Data.V3.Baidufeed {
 			CustomMP.ListEvent+=methods.ListEvent;
 			CustomMP.EditEvent+=methods.EditEvent;
 			CustomMP.DeleteEvent+=methods.DeleteMpFeedEvent;
-			Group.ListEvent+=methods.ListEvent;
-			Group.EditEvent+=methods.EditEvent;
-			Group.DeleteEvent+=methods.DeleteGroupEvent;
-			Idea.ListEvent+=methods.ListEvent;
-			Idea.EditEvent+=methods.EditEvent;
-			Idea.DeleteEvent+=methods.DeleteIdeaEvent;
+			FeedSdk.Group.ListEvent+=methods.ListEvent;
+			FeedSdk.Group.EditEvent+=methods.EditEvent;
+			FeedSdk.Group.DeleteEvent+=methods.DeleteGroupEvent;
+			FeedSdk.Idea.ListEvent+=methods.ListEvent;
+			FeedSdk.Idea.EditEvent+=methods.EditEvent;
+			FeedSdk.Idea.DeleteEvent+=methods.DeleteIdeaEvent;
 			Image.ListEvent+=methods.ListEvent;
 			Image.EditEvent+=methods.EditEvent;
 			Image.DeleteEvent+=methods.DeleteImageEvent;
@@ -61,19 +75,19 @@ namespace Prilarix.Data.V3.Baidufeed {
 			Image.GetDeletedImageByUrlEvent+=methods.GetDeletedImageByUrlEvent;
 			Image.ListDeleteImageEvent+=methods.ListEvent;
 			Ocpc.ListEvent+=methods.ListEvent;
-			Plan.ListEvent+=methods.ListEvent;
-			Plan.EditEvent+=methods.EditEvent;
-			Plan.DeleteEvent+=methods.DeletePlanEvent;
-			Video.ListEvent+=methods.ListEvent;
-			Video.EditEvent+=methods.EditEvent;
-			Video.DeleteEvent+=methods.DeleteVideoEvent;
-			Video.GetVideoMd5ByVideoIdEvent+=methods.GetVideoMd5ByVideoIdEvent;
-			Video.GetVideoMd5DetailEvent+=methods.GetVideoMd5DetailEvent;
-			Video.ListVideoMd5Event+=methods.ListEvent;
-			Video.DeleteVideoMd5Event+=methods.DeleteVideoMd5Event;
+			FeedSdk.Plan.ListEvent+=methods.ListEvent;
+			FeedSdk.Plan.EditEvent+=methods.EditEvent;
+			FeedSdk.Plan.DeleteEvent+=methods.DeletePlanEvent;
+			FeedSdk.Video.ListEvent+=methods.ListEvent;
+			FeedSdk.Video.EditEvent+=methods.EditEvent;
+			FeedSdk.Video.DeleteEvent+=methods.DeleteVideoEvent;
+			FeedSdk.Video.GetVideoMd5ByVideoIdEvent+=methods.GetVideoMd5ByVideoIdEvent;
+			FeedSdk.Video.GetVideoMd5DetailEvent+=methods.GetVideoMd5DetailEvent;
+			FeedSdk.Video.ListVideoMd5Event+=methods.ListEvent;
+			FeedSdk.Video.DeleteVideoMd5Event+=methods.DeleteVideoMd5Event;
 			// The MD5 relation lookups have their own handlers, unlike the MD5 list above.
-			Video.GetMd5RelationEvent += methods.GetMd5RelationEvent;
-			Video.ListMd5RelationEvent += methods.ListMd5RelationEvent;
+			FeedSdk.Video.GetMd5RelationEvent += methods.GetMd5RelationEvent;
+			FeedSdk.Video.ListMd5RelationEvent += methods.ListMd5RelationEvent;
 			WtpFeed.ListEvent+=methods.ListEvent;
 			WtpFeed.EditEvent+=methods.EditEvent;
 			WtpFeed.DeleteEvent+=methods.DeleteWtpFeedEvent;

@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// 账户
     /// </summary>
-    public class Account : BasicApiBaiduFeed, IAccount
+    public partial class Account : BasicApiBaiduFeed, IAccount
     {
         /// <summary>
         /// Per-account cache of IsRTA answers, shared by all callers and never cleared, so a stored

@@ -4,7 +4,7 @@ using QuaveNor.Model;
 
 namespace QuaveNor.Baidu.Feed
 {
-    public class Apps : BasicApiBaiduFeed
+    public partial class Apps : BasicApiBaiduFeed
     {
         /// <summary>
         /// The single shared instance serves all static entry points, so the service client built

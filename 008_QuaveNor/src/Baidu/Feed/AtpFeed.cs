@@ -8,7 +8,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// 氢程
     /// </summary>
-    public class AtpFeed : BasicApiBaiduFeed
+    public partial class AtpFeed : BasicApiBaiduFeed
     {
         #region 静态访问
         /// <summary>

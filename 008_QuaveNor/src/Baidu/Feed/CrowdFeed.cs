@@ -13,7 +13,7 @@ namespace QuaveNor.Baidu.Feed
     /// Client for the platform's audience packages. The static methods resolve the account's auth
     /// and forward to one shared instance, so callers pass only an account id.
     /// </summary>
-    public class CrowdFeed : BasicApiBaiduFeed
+    public partial class CrowdFeed : BasicApiBaiduFeed
     {
         private readonly CrowdFeedService _service;
         /// <summary>

@@ -10,7 +10,7 @@ namespace QuaveNor.Baidu.Feed
     /// Custom mini-program operations for one account. The static entry points resolve the
     /// account's auth and forward to a shared instance.
     /// </summary>
-    public class CustomMP : BasicApiBaiduFeed
+    public partial class CustomMP : BasicApiBaiduFeed
     {
         private static CustomMP Init = new CustomMP();
 

@@ -11,7 +11,7 @@ using EPlatform = QuaveNor.EPlatform;
 /// Static entry points for feed ad groups; each delegates to the shared instance and, on success,
 /// mirrors the result into the local group store.
 /// </summary>
-public class Group : BasicApiBaiduFeed
+public partial class Group : BasicApiBaiduFeed
 {
     public static ReturnArray<DeleteReturnItem> Delete(long accountId, params long[] datas)
     {

@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu.Feed
     using System;
     using System.Runtime.CompilerServices;
 
-    public class Idea : BasicApiBaiduFeed
+    public partial class Idea : BasicApiBaiduFeed
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Idea()

@@ -16,7 +16,7 @@ namespace QuaveNor.Baidu.Feed
     /// This class has static entry points per account, and each one builds the platform auth before
     /// delegating to the shared instance.
     /// </summary>
-    public class Image : BasicApiBaiduFeed
+    public partial class Image : BasicApiBaiduFeed
     {
         private ImageService imageService;
         private static Image instance;

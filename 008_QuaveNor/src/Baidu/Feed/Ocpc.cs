@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Baidu.Feed
 {
-    public class Ocpc : BasicApiBaiduFeed
+    public partial class Ocpc : BasicApiBaiduFeed
     {
         #region Fields
         static Ocpc Instance = new Ocpc();

@@ -9,7 +9,7 @@ namespace QuaveNor.Baidu.Feed
     /// Wraps the feed campaign service for one account's plans and keeps the local data store in
     /// step with what the remote calls return.
     /// </summary>
-    public class Plan : BasicApiBaiduFeed
+    public partial class Plan : BasicApiBaiduFeed
     {
         /// <summary>
         /// Shared instance that the static entry points go through, so they all use one service

@@ -4,7 +4,7 @@ using QuaveNor.Model;
 
 namespace QuaveNor.Baidu.Feed
 {
-    public class Report : BasicApiBaiduFeed
+    public partial class Report : BasicApiBaiduFeed
     {
         static Report instance = new Report();
         private ReportFeedService reportFeedService;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace QuaveNor.Baidu.Feed
 {
-    public class TraceUrl : BasicApiBaiduFeed
+    public partial class TraceUrl : BasicApiBaiduFeed
     {
 
         static TraceUrl instance = new TraceUrl();

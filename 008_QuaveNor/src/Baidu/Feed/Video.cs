@@ -13,7 +13,7 @@ using QuaveNor.Baidu.Feed.Model;
 
 namespace QuaveNor.Baidu.Feed
 {
-    public class Video : BasicApiBaiduFeed
+    public partial class Video : BasicApiBaiduFeed
     {
         /// <summary>
         /// Single shared instance backing all static entry points, so they also share one

@@ -14,7 +14,7 @@ namespace QuaveNor.Baidu.Feed
     /// Lists, adds, updates and deletes WTP feed packages for one account and mirrors the results
     /// locally.
     /// </summary>
-    public class WtpFeed : BasicApiBaiduFeed
+    public partial class WtpFeed : BasicApiBaiduFeed
     {
         /// <summary>
         /// One shared instance backs all static entry points, so they share one service object.
