@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using QuaveNor.Baidu.Feed.Api;
 using QuaveNor.Model;
+using System.Linq;
 
 namespace QuaveNor.Baidu.Feed
 {
@@ -18,7 +19,7 @@ namespace QuaveNor.Baidu.Feed
         internal ReturnArray<PlanBfInfo> QueryAppList(QuaveNor.Auth a)
         {
             // A null item from the service maps to null rather than to an empty model.
-            return Results(a, e => appFeedService.getJsKpAppList(e), x =>
+            var r = Results(a, e => appFeedService.getJsKpAppList(e), x =>
             {
                 if (x != null)
                     return new AdapterAppList(x)
@@ -27,6 +28,13 @@ namespace QuaveNor.Baidu.Feed
                     }.ToModel();
                 return null;
             });
+            // The apps are stored through ListEvent (the data store's App table): no QuaveNor.DataManager
+            // slot saves them. Diy requests are not stored, as on the report path.
+            if (a.DataType != EDataType.Diy && r.Datas != null && r.Datas.Length > 0)
+            {
+                ListEvent?.Invoke(a, r.Datas.Where(p => p?.Appinfo != null).Select(p => p.Appinfo).ToArray());
+            }
+            return r;
         }
         /// <summary>
         /// 请求获取推广应用列表

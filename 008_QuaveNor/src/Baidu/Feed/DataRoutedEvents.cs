@@ -14,7 +14,8 @@ namespace QuaveNor.Baidu.Feed
     // hooks them (its client names these classes QuaveNor.Feed.Baidu.*). The SDK's own calls save what they
     // get through QuaveNor.DataManager.Methods, whose handlers (QuaveNor.DataMethods over FeedBaiduFeed) write
     // the same V3 BaiduFeed tables as the 020 handlers: the calls do not raise the save events as well, so no
-    // row is written twice. The lookups that the SDK has no slot for are raised by the methods below.
+    // row is written twice. Raised: Apps.ListEvent (Apps.QueryAppList; no slot saves the apps), the video
+    // lookup (Video.GetVideoMd5Detail) and the report time-stamp reset (SdkManager.Init).
 
     public partial class Account
     {
