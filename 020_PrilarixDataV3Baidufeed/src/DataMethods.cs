@@ -394,7 +394,6 @@ namespace Prilarix.Data.V3.Baidufeed
             {
                 list.Add(SetPackage(item));
             }
-            BaiduFeed.App.Insert(list.ToArray()).ExecuteNonQuery(GetDBConnection(auth));
             return BaiduFeed.App.Insert(list.ToArray()).ExecuteNonQuery(GetDBConnection(auth));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
