@@ -7,7 +7,9 @@ namespace Prilarix.Tests
 {
     /// <summary>
     /// 063 QuaveNor.Ellanix.V4.Permission: the permission query that gates copy, edit and add in the
-    /// clients, against a plain stand-in of the account server on 127.0.0.1 (EllanixConfig.BaseUrl).
+    /// clients, against a plain stand-in of the account server on 127.0.0.1 (EllanixConfig.BaseUrl);
+    /// and the account server's sign-in (Logon, at EllanixConfig.BaseUrlSso) and organisation list
+    /// (Organization, at BaseUrl).
     /// </summary>
     public class EllanixTests
     {
@@ -43,6 +45,68 @@ namespace Prilarix.Tests
                 var unreachable = Permission.Get<EditorDetail>(154);
                 Assert.Equal(ResutStatus.SystemFailure, unreachable.Status);
                 Assert.Null(unreachable.Data);
+            }
+            finally
+            {
+                EllanixConfig.BaseUrl = baseUrl;
+            }
+        }
+
+        // Sign-in: a user name with an "@" is posted to the e-mail route, any other to the mobile
+        // route. The stand-in echoes what it got; that is no answer the client can read (the SDK's
+        // server key is a placeholder), so the sign-in fails and no token is kept.
+        [Fact]
+        public void Login_PostsToTheRouteOfTheUserName_AnUnreadableAnswerKeepsNoToken()
+        {
+            var sso = EllanixConfig.BaseUrlSso;
+            var token = EllanixConfig.GetAccessToken();
+            try
+            {
+                using (var server = new StandIn(seen => seen.Body))
+                {
+                    EllanixConfig.BaseUrlSso = server.Url;
+                    EllanixConfig.SetAccessToken(null);
+
+                    var byMail = Logon.Login(new LoginInfo { UserName = "a@b.example", Password = "pw" });
+                    var byPhone = Logon.Login(new LoginInfo { UserName = "13800000000", Password = "pw" });
+
+                    Assert.Equal(new[] { "POST /SubAccount/login/email", "POST /SubAccount/login/mobile" },
+                        server.Requests.ConvertAll(q => q.Method + " " + q.PathAndQuery).ToArray());
+                    Assert.Equal("4.47.1124.1138", server.Requests[0].Headers["SdkVersion"]);
+                    Assert.Equal(ResutStatus.SystemFailure, byMail.Status);
+                    Assert.Equal(ResutStatus.SystemFailure, byPhone.Status);
+                    Assert.Null(EllanixConfig.GetAccessToken());
+                }
+            }
+            finally
+            {
+                EllanixConfig.BaseUrlSso = sso;
+                EllanixConfig.SetAccessToken(token);
+            }
+        }
+
+        // Organisations: the list is asked for with the search and the page in the query; a page
+        // that cannot be read ends the paging with no list. (Organization reads the address once,
+        // when first used, so this test touches none of its fields before the call.)
+        [Fact]
+        public void GetOrganizations_AsksThePageWithTheSearch_AnUnreadablePageGivesNoList()
+        {
+            var baseUrl = EllanixConfig.BaseUrl;
+            try
+            {
+                using (var server = new StandIn(seen => seen.PathAndQuery))
+                {
+                    EllanixConfig.BaseUrl = server.Url;
+
+                    var r = Organization.GetOrganizations("org");
+
+                    var seen1 = Assert.Single(server.Requests);
+                    Assert.Equal("GET", seen1.Method);
+                    Assert.StartsWith("/?", seen1.PathAndQuery);
+                    Assert.Contains("Page=1&PageSize=100&Search=org", seen1.PathAndQuery);
+                    Assert.Equal(ResutStatus.SystemFailure, r.Status);
+                    Assert.Null(r.Data);
+                }
             }
             finally
             {

@@ -150,7 +150,7 @@ namespace Prilarix.Tests
 
     /// <summary>
     /// A stand-in HTTP server on 127.0.0.1: answers each request with what the given function
-    /// makes of it, and records what it received.
+    /// makes of it (gzip-compressed when asked), and records what it received.
     /// </summary>
     sealed class StandIn : IDisposable
     {
@@ -162,12 +162,14 @@ namespace Prilarix.Tests
 
         readonly HttpListener listener = new HttpListener();
         readonly Func<Seen, string> answer;
+        readonly bool gzip;
         public readonly List<Seen> Requests = new List<Seen>();
         public readonly string Url;
 
-        public StandIn(Func<Seen, string> answer)
+        public StandIn(Func<Seen, string> answer, bool gzip = false)
         {
             this.answer = answer;
+            this.gzip = gzip;
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -189,6 +191,12 @@ namespace Prilarix.Tests
                 using (var reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) seen.Body = reader.ReadToEnd();
                 lock (Requests) Requests.Add(seen);
                 var bytes = Encoding.UTF8.GetBytes(answer(seen));
+                if (gzip)
+                {
+                    var packed = new MemoryStream();
+                    using (var z = new System.IO.Compression.GZipStream(packed, System.IO.Compression.CompressionMode.Compress)) z.Write(bytes, 0, bytes.Length);
+                    bytes = packed.ToArray();
+                }
                 ctx.Response.ContentType = "application/json";
                 ctx.Response.ContentLength64 = bytes.Length;
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);

@@ -7,13 +7,78 @@ namespace Prilarix.Tests
     /// <summary>
     /// The Lanmenia (HuiChuan) feed SDK of part 009: every call goes through BasicApi, which re-runs
     /// a call once when the platform answers that the authorization has expired and the HuiChuan
-    /// credential hook hands out a new token.
+    /// credential hook hands out a new token. Its creative calls go to the BelnoDex template-creative
+    /// service (060) at ApiURL.Url, here a stand-in server on 127.0.0.1 (gzip answers, as the client reads them).
     /// </summary>
     public class LanmeniaFeedTests : IDisposable
     {
         private readonly ConfigEvents.AuthEvent<AuthVelsalix> hook = ConfigEvents.AuthHuichuan;
+        private readonly ConfigEvents.AuthEvent<AuthVelsalix> belnoDexHook = ConfigEvents.AuthBelnoDex;
+        private readonly string creativeUrl = QuaveNor.BelnoDex.Common.ApiURL.Url[0];
 
-        public void Dispose() => ConfigEvents.AuthHuichuan = hook;
+        public void Dispose()
+        {
+            ConfigEvents.AuthHuichuan = hook;
+            ConfigEvents.AuthBelnoDex = belnoDexHook;
+            QuaveNor.BelnoDex.Common.ApiURL.Url[0] = creativeUrl;
+        }
+
+        /// <summary>Points the template-creative service at the stand-in; the account's token is "tok" + its id.</summary>
+        private static void UseServer(StandIn server)
+        {
+            QuaveNor.BelnoDex.Common.ApiURL.Url[0] = server.Url + "creative";
+            ConfigEvents.AuthBelnoDex = (AuthType t, Auth a, out AuthVelsalix h) =>
+            {
+                h = new AuthVelsalix { AccountId = a.AccountId, Token = "tok" + a.AccountId };
+                return AuthStatus.Normal;
+            };
+        }
+
+        // A query: the ideas are asked for by id with the account's token in the posted header, and
+        // the creatives that come back are read into the feed's IdeaInfo.
+        [Fact]
+        public void IdeaList_PostsTheIdsWithTheToken_AndReadsTheIdeas()
+        {
+            using (var server = new StandIn(req => req.Body.Contains("\"token\":\"tok7\"")
+                ? "{\"header\":{\"status\":0},\"body\":{\"creativeTypes\":[{\"id\":5,\"campaignId\":3,\"adGroupId\":4,\"paused\":true,\"content\":\"{}\"}]}}"
+                : "{\"header\":{\"status\":2,\"desc\":\"no token\"}}", gzip: true))
+            {
+                UseServer(server);
+
+                var r = QuaveNor.Feed.Lanmenia.Idea.List(7L, new long[] { 5 });
+
+                var seen = Assert.Single(server.Requests);
+                Assert.Equal("POST", seen.Method);
+                Assert.Equal("/creative/getCreativeByCreativeId", seen.PathAndQuery);
+                Assert.Contains("\"creativeIds\":[5]", seen.Body);
+                Assert.Equal(EStatus.Success, r.Status);
+                var idea = Assert.Single(r.Datas);
+                Assert.Equal(5L, idea.IdeaId);
+                Assert.Equal(3L, idea.PlanId);
+                Assert.Equal(true, idea.Paused);
+            }
+        }
+
+        // An update: pausing sends the ids and the flag; only the ids the platform confirms count
+        // as done, the others are tried one by one and reported as failures.
+        [Fact]
+        public void IdeaEditPaused_SendsIdsAndFlag_UnconfirmedIdsFail()
+        {
+            using (var server = new StandIn(req => "{\"header\":{\"status\":0},\"body\":{\"creativeIds\":[" + (req.Body.Contains("11") ? "11" : "") + "]}}", gzip: true))
+            {
+                UseServer(server);
+
+                var r = QuaveNor.Feed.Lanmenia.Idea.EditPaused(7L, new QuaveNor.Feed.Lanmenia.Model.HcPauseEdit { Ids = new long[] { 11, 12 }, Pause = true });
+
+                Assert.Equal("/creative/updatePaused", server.Requests[0].PathAndQuery);
+                Assert.Contains("\"creativeIds\":[11,12]", server.Requests[0].Body);
+                Assert.Contains("\"paused\":true", server.Requests[0].Body);
+                var done = Assert.Single(r.Datas);
+                Assert.Equal(11L, done.IdeaId);
+                Assert.Equal(true, done.Paused);
+                Assert.NotEmpty(r.Fails);
+            }
+        }
 
         public class Item { public long Id { get; set; } }
         public class Row { public string Text { get; set; } }

@@ -41,8 +41,8 @@ namespace QuaveNor.Ellanix.V4
             return Send("DELETE", url, body, action, out response);
         }
 
-        /// <summary>a=1&amp;b=2 对对象进行Url参数转换; top is prefixed only when a pair exists.</summary>
-        public string UrlQuerys(object data, string top = "")
+        /// <summary>?a=1&amp;b=2 对对象进行Url参数转换 (values UTF-8 url-encoded; the caller's encoding argument names no other); empty without a pair.</summary>
+        public string UrlQuerys(object data, string encoding = "")
         {
             Dictionary<string, string> dics = MyJson.Deserialize<Dictionary<string, string>>(MyJson.SerializeObjectIgnoreNull(data, ""));
             if (dics == null || dics.Count == 0)
@@ -54,7 +54,7 @@ namespace QuaveNor.Ellanix.V4
             {
                 str.Append(str.Length == 0 ? "" : "&").Append(item.Key).Append('=').Append(HttpUtility.UrlEncode(item.Value));
             }
-            return top + str.ToString();
+            return "?" + str.ToString();
         }
 
         private bool Send(string method, string url, string body, Action<WebRequest> action, out string response)
