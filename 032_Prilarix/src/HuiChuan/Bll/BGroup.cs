@@ -107,9 +107,42 @@ namespace Prilarix.HuiChuan.Bll
             // value.
             return _reader.Read().First();
         }
+
+        /// <summary>
+        /// The first editor group that the given where picks out, as BGroup.RestoreGroup looks up a
+        /// manual-placement group's saved copy; null when none matches. Reads the mRepeatColumn
+        /// columns, as FindRepeatItem does.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Data.V3.DataReaderItem? GetRepeat(Data.V3.DBIndex _Index, WhereBuilder? _Where)
+        {
+            var mCommand = Prilarix.Data.V3.HuiChuan.GroupEditor.Select(mRepeatColumn.ToArray());
+            mCommand.WhereBuilder = _Where;
+            var _reader = mCommand.ExecuteDataReader(_Index);
+            if (_reader == null || _reader.Count == 0)
+            {
+                return null;
+            }
+            return _reader.Read().First();
+        }
         #endregion
 
         #region 批量还原
+
+        /// <summary>
+        /// Queues the group that a selected row's saved copy names for RestoreGroup's batch, which
+        /// re-inserts it from its downloaded row. Only a downloaded group (an id above 0; local ids
+        /// count down from -2) has a row to restore from, and each id is queued once.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void RestoreGroup_Item_ToAdd(Data.V3.DBIndex _Index, Data.V3.DataReaderItem? _Repeatitem, Data.V3.DataReaderItem item, long _group_Id, WhereBuilder? _Where, long _Repeat, ref List<long> _InsertKeyId)
+        {
+            long _sourceId = _Repeatitem.Value[Prilarix.Data.V3.HuiChuan.GroupEditor.GroupId].ToInt64(0);
+            if (_sourceId > 0 && !_InsertKeyId.Contains(_sourceId))
+            {
+                _InsertKeyId.Add(_sourceId);
+            }
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int RestoreGroup(long acc, GetExSelectedModel list, Prilarix.Common.Progress? aProgress = null)
@@ -239,6 +272,94 @@ namespace Prilarix.HuiChuan.Bll
             {
                 Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(143708), ex);
                 return 0;
+            }
+        }
+
+        /// <summary>
+        /// Deletes the given groups of one account, as BGroup.6's rebuild calls it before it
+        /// re-inserts a group under a new id: the editor row, the list row and the tags, through
+        /// ApplyGroupChanges' delete branch. Returns the affected-row total; 0 when cancelled.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int DeleteGroup(long acc, List<long> list, Progress? aProgress = null)
+        {
+            if (aProgress != null && aProgress.IsCancel) return 0;
+            var _Index = DBKeyHelper.GetDBIndex(acc);
+            var _insert = new List<long>();
+            var _delete = new List<long>(list);
+            var _count = ApplyGroupChanges(_Index, ref _insert, ref _delete);
+            BGroupEditor.UpdateTagRepeat(_Index);
+            return _count;
+        }
+
+        /// <summary>
+        /// The common-word edit of one group row, as Bll.BGroup's CommonEditWorker calls it: when
+        /// the edit takes in the group name, the name becomes the common string (empty names are
+        /// kept when IsSkipNull is set), Repeat is recomputed from it and its check goes into the
+        /// LocalStatus list. False when nothing changed or on a failure (logged).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool ApplyWordCommonEdit(string aLocalStatus, Data.V3.DataReaderItem rd, Prilarix.ExControl.WordCommonEditModel aModel, ref Data.V3.ParameterArray parameter)
+        {
+            try
+            {
+                var _StatusDetail = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+                bool flag = false;
+                foreach (var column in aModel.Columns)
+                {
+                    if (!column.Name.Equals(Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName.Name, StringComparison.OrdinalIgnoreCase)) continue;
+                    if (aModel.IsSkipNull && string.IsNullOrEmpty((string)rd[Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName])) continue;
+                    if (!Prilarix.ExControl.Controls.ExWordEdit.WordEditHelper.WordEditCommon((string)rd[Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName], aModel.CommonString).Result) continue;
+                    parameter.Add(Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName, aModel.CommonString, false);
+                    parameter.Add(Prilarix.Data.V3.HuiChuan.GroupEditor.Repeat, BTag.ComputeRepeatTag(aModel.CommonString), false);
+                    _StatusDetail = Prilarix.HuiChuan.Valid.ValidCommon.GetLocalStatusModel(Prilarix.HuiChuan.Valid.GroupValid.ValidColumn(Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName, aModel.CommonString), _StatusDetail, Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName.Name);
+                    flag = true;
+                }
+                if (flag)
+                {
+                    parameter.Add(Prilarix.Data.V3.HuiChuan.GroupEditor.LocalStatus, MyJson.SerializeObject(_StatusDetail, ""), false);
+                }
+                return flag;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error("BGroup.ApplyWordCommonEdit", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The word-delete edit of one group row, as Bll.BGroup's DeleteWorker calls it: when the
+        /// edit takes in the group name and the name is not empty, it is cleared, Repeat is
+        /// recomputed and the empty name's check goes into the LocalStatus list. False when
+        /// nothing changed or on a failure (logged).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool ApplyWordDeleteEdit(string aLocalStatus, Data.V3.DataReaderItem rd, Prilarix.ExControl.WordDeleteEditModel aModel, ref Data.V3.ParameterArray parameter)
+        {
+            try
+            {
+                var _StatusDetail = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+                bool flag = false;
+                foreach (var column in aModel.Columns)
+                {
+                    if (!column.Name.Equals(Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName.Name, StringComparison.OrdinalIgnoreCase)) continue;
+                    if (string.IsNullOrEmpty((string)rd[Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName])) continue;
+                    parameter.Add(Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName, "", false);
+                    parameter.Add(Prilarix.Data.V3.HuiChuan.GroupEditor.Repeat, BTag.ComputeRepeatTag(""), false);
+                    _StatusDetail = Prilarix.HuiChuan.Valid.ValidCommon.GetLocalStatusModel(Prilarix.HuiChuan.Valid.GroupValid.ValidColumn(Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName, ""), _StatusDetail, Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName.Name);
+                    flag = true;
+                }
+                if (flag)
+                {
+                    parameter.Add(Prilarix.Data.V3.HuiChuan.GroupEditor.LocalStatus, MyJson.SerializeObject(_StatusDetail, ""), false);
+                }
+                return flag;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error("BGroup.ApplyWordDeleteEdit", ex);
+                return false;
             }
         }
 

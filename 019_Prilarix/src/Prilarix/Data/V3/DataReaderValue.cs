@@ -93,6 +93,11 @@ namespace Prilarix.Data.V3
         /// value is empty or not a number.
         /// </summary>
         public int ToInt(int defaultValue = 0) { return MyConvert.ToInt(Value, defaultValue); }
+        /// <summary>
+        /// row[column].ToInt64(0) as 032's BGroup.RestoreGroup reads an id column: defaultValue when
+        /// the value is empty or not a number.
+        /// </summary>
+        public long ToInt64(long defaultValue = 0) { return MyConvert.ToLong(Value, defaultValue); }
 
     }
 }
