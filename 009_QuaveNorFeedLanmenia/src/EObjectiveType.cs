@@ -18,6 +18,8 @@ namespace QuaveNor.Feed.Lanmenia
 		应用 = 0x80,
 		小游戏 = 0x100,
 		// 032 CsvImportHelperHuiChuan.TryParseObjectiveType: its default when no description matches
-		DELIVERY = 0x200
+		DELIVERY = 0x200,
+		// 032 BPlan.8 Add_auto: its web objective, a landing page
+		web_universal = LandingPage
 	}
 }

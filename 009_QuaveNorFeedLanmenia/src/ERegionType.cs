@@ -10,6 +10,8 @@ namespace QuaveNor.Feed.Lanmenia
 		Country = 2,
 		// 032 BPlanEditorTargeting (ALLChina, region keyword 1) and BPlanEditor.GetAccWork
 		ALLChina = Unlimited,
-		AllCityAndNoneSchool = 3
+		AllCityAndNoneSchool = 3,
+		// 032 BPlan.8 Add_auto: the default targeting of a new draft plan
+		PreciseLocation = 4
 	}
 }

@@ -252,6 +252,18 @@ namespace Prilarix.Data.V3.Huichuan
             set => exactNegativeWords = value;
         }
 
+        /// <summary>
+        /// The standard-delivery copy of the negative words (032 BPlan.8 writes both stored word
+        /// lists joined into it for plans in standard delivery mode).
+        /// </summary>
+        private Column standardNegativeWords;
+
+        public Column StandardNegativeWords
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => standardNegativeWords;
+        }
+
         private Column negativeWordsCount;
 
         public Column NegativeWordsCount

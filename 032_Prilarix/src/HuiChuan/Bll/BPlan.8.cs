@@ -15,6 +15,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using BidType = QuaveNor.Feed.Lanmenia.Model.BidType;
+using Targeting = QuaveNor.Feed.Lanmenia.Model.Targeting;
+using ScheduleType = QuaveNor.Feed.Lanmenia.Model.ScheduleType;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -246,7 +249,7 @@ namespace Prilarix.HuiChuan.Bll
                     GroupEditor.DeliveryMode,
                     PlanEditor.LocalStatus,
                     PlanEditor.PlanId,
-                    PlanList.GroupId,
+                    Prilarix.Data.V3.HuiChuan.PlanList.GroupId,
                     PlanEditor.EditorTag,
                     PlanEditor.RepeatTag
                 };
@@ -285,7 +288,7 @@ namespace Prilarix.HuiChuan.Bll
                     _Parameters.Add(PlanEditor.LocalStatus == _LocalStatus[0]);
                     _Parameters.Add(PlanEditor.LocalStatus == _LocalStatus[1]);
 
-                    BCommandHelper.AddCommand(_UpdateCommands, _Parameters, _PlanId, _AddID, PlanList.PlanId == _PlanId);
+                    BCommandHelper.AddCommand(_UpdateCommands, _Parameters, _PlanId, _AddID, Prilarix.Data.V3.HuiChuan.PlanList.PlanId == _PlanId);
 
                     _progresscount++;
                     planids.Add(_PlanId);
@@ -459,7 +462,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> Columns = new List<SqlColumn>()
                 {
                     _State.aColumn,
-                    PlanList.GroupId,PlanList.PlanId,PlanEditor.LocalStatus,GroupEditor.DeliveryMode,PlanEditor.EditorTag,PlanEditor.OptTarget,
+                    Prilarix.Data.V3.HuiChuan.PlanList.GroupId,Prilarix.Data.V3.HuiChuan.PlanList.PlanId,PlanEditor.LocalStatus,GroupEditor.DeliveryMode,PlanEditor.EditorTag,PlanEditor.OptTarget,
                     PlanEditor.EnableAnxt.As("EnableAnxt"),
                 };
                 _State.aCommands = new List<Command>();

@@ -202,6 +202,19 @@ namespace Prilarix.HuiChuan.Common
             // null table throws to the caller.
             return table.Delete(whereBuilder);
         }
+
+        /// <summary>
+        /// Queues one plan's editor update, as BPlan.8's negative-word edit calls it while it reads:
+        /// the parameters go into a PlanEditor update under the given where. An empty parameter list
+        /// queues nothing. The plan and local ids are the row's own, read beside it; the where
+        /// already picks the row out.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void AddCommand(List<Prilarix.Data.V3.Command?> commands, List<Parameter> parameters, long aPlanId, long aAddId, WhereBuilder whereBuilder)
+        {
+            if (parameters == null || parameters.Count == 0) return;
+            commands.Add(GetUpdataCommand(Prilarix.Data.V3.HuiChuan.PlanEditor, parameters.ToArray(), whereBuilder));
+        }
         #endregion
 
         #region 执行方法

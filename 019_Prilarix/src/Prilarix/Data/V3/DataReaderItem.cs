@@ -112,6 +112,8 @@ namespace Prilarix.Data.V3
         public int GetInt32(int index) => data[index];
 
         public string GetString(int index) => data[index];
+        /// <summary> The index-th selected column's cell as an int, null when it is empty (032 BPlan.8 reads a delivery mode so). </summary>
+        public int? GetNullableInt(int index) => data[index];
 
         /// <summary>
         /// The row as a new T (r.GetItem&lt;ImageMd5Info&gt;(out ParameterError error)): each selected
