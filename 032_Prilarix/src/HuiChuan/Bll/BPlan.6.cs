@@ -17,6 +17,7 @@ using System.Linq;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using Material = QuaveNor.Feed.Lanmenia.Material;
 
     public partial class BPlan
     {
