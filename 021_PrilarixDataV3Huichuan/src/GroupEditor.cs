@@ -52,6 +52,12 @@ namespace Prilarix.Data.V3.Huichuan
         private readonly Column negative_querys_count = new Column("NegativeQuerysCount", typeof(int));//否定人群数
         public Column GroupId => local_group_id;
         public Column GroupName => group_name;
+        /// <summary>
+        /// The group's full (region) name text; "--" and "--全网" are placeholders (032 BGroup.2's
+        /// GetParameterOrEmpty reads it from an edit's parameters).
+        /// </summary>
+        public Column FullName => full_name;
+        private readonly Column full_name = new Column("FullName", typeof(string));
         public Column ObjectiveType => objective_type;
         public Column DeliveryMode => delivery_mode;
         public Column Schedule => schedule;

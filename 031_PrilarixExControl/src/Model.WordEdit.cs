@@ -89,6 +89,34 @@ namespace Prilarix.ExControl
         {
             get;set;
         }
+
+        /// <summary>
+        /// The text after every find/replace pair of Dic is applied in turn, as
+        /// WordEditHelper.BatchWordReplace applies them; the text itself when nothing matched
+        /// (032 BGroup.SeniorReplaceName renames groups so).
+        /// </summary>
+        public string GetNewName(string aOldName)
+        {
+            var result = Controls.ExWordEdit.WordEditHelper.BatchWordReplace(aOldName, this);
+            return result != null && result.Result ? result.NewValue : aOldName;
+        }
+
+        /// <summary>
+        /// 032 BGroup.SeniorReplaceName names a copied group's list row by Configure.SheelCode. No
+        /// screen sets it, so it starts empty (SheelCode null).
+        /// </summary>
+        public WordReplaceConfigure Configure { get; set; } = new WordReplaceConfigure();
+    }
+
+    /// <summary>
+    /// The senior replace's settings that 032 BGroup.SeniorReplaceName reads (SheelCode only).
+    /// </summary>
+    public class WordReplaceConfigure
+    {
+        public string SheelCode
+        {
+            get;set;
+        }
     }
 
     public class WordReplaceEditModel

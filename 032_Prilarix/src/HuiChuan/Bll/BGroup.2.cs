@@ -22,6 +22,7 @@ using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using App = Prilarix.Control.StringHelper;
     using BGroupList = Prilarix.LanmeNia.Bll.BGroupList;
 
     public partial class BGroup

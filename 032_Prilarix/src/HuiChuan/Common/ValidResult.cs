@@ -14,6 +14,11 @@ namespace Prilarix.HuiChuan.Common
 
         public bool IsError { get; set; }
 
+        /// <summary>
+        /// True when the value passed (not IsError), as 032 BGroup.SeniorReplaceName reads it.
+        /// </summary>
+        public bool State => !IsError;
+
         public long ErrorCode { get; set; }
         public string Message { get; set; }
         public string Link { get; set; }

@@ -417,6 +417,14 @@ namespace Prilarix.Data.V3 {
         }
 
         /// <summary>
+        /// Adds the given parameters after the ones already set, as 032 BGroup.2 adds a copied
+        /// group's fields.
+        /// </summary>
+        public void AddRange(IEnumerable<Parameter> parameters) {
+            if (parameters != null) this._lists.AddRange(parameters);
+        }
+
+        /// <summary>
         /// 转换到可操作的参数
         /// </summary>
         /// <param name="value"></param>
