@@ -11,11 +11,19 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using HuichuanTable = Prilarix.Data.V3.HuiChuan;
+using EOptTarget = QuaveNor.Feed.Lanmenia.EOptTarget;
+using EDeliveryMode = QuaveNor.Feed.Lanmenia.EDeliveryMode;
+using ELocalStatus = Prilarix.HuiChuan.ETagType;
 
 namespace Prilarix.HuiChuan.Bll
 {
     public partial class BPlan
     {
+        /// <summary>
+        /// The plan ids one batch-edit worker takes: the size of a single task (AppConfig.TaskCount).
+        /// </summary>
+        private static int WorkerUpperLimit => AppConfig.TaskCount;
+
         /// <summary>
         /// 批量出价
         /// </summary>

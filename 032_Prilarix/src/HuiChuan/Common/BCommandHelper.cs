@@ -217,6 +217,23 @@ namespace Prilarix.HuiChuan.Common
         }
         #endregion
 
+        /// <summary>
+        /// The ids of every plan in the account's editor table, as BPlan.24's batch edits split
+        /// them into worker chunks.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static List<long> GetAllPlan(Prilarix.Data.V3.DBIndex dBIndex)
+        {
+            var ids = new List<long>();
+            var reader = Prilarix.Data.V3.HuiChuan.PlanEditor.Select(Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId).ExecuteDataReader(dBIndex);
+            if (reader == null) return ids;
+            foreach (var item in reader.Read())
+            {
+                ids.Add((long)item[Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId]);
+            }
+            return ids;
+        }
+
         #region 执行方法
 
         /// <summary>
