@@ -202,7 +202,37 @@ namespace Prilarix.HuiChuan.Common
             // null table throws to the caller.
             return table.Delete(whereBuilder);
         }
+
+        /// <summary>
+        /// Queues one plan's editor update, as BPlan.8's negative-word edit calls it while it reads:
+        /// the parameters go into a PlanEditor update under the given where. An empty parameter list
+        /// queues nothing. The plan and local ids are the row's own, read beside it; the where
+        /// already picks the row out.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void AddCommand(List<Prilarix.Data.V3.Command?> commands, List<Parameter> parameters, long aPlanId, long aAddId, WhereBuilder whereBuilder)
+        {
+            if (parameters == null || parameters.Count == 0) return;
+            commands.Add(GetUpdataCommand(Prilarix.Data.V3.HuiChuan.PlanEditor, parameters.ToArray(), whereBuilder));
+        }
         #endregion
+
+        /// <summary>
+        /// The ids of every plan in the account's editor table, as BPlan.24's batch edits split
+        /// them into worker chunks.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static List<long> GetAllPlan(Prilarix.Data.V3.DBIndex dBIndex)
+        {
+            var ids = new List<long>();
+            var reader = Prilarix.Data.V3.HuiChuan.PlanEditor.Select(Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId).ExecuteDataReader(dBIndex);
+            if (reader == null) return ids;
+            foreach (var item in reader.Read())
+            {
+                ids.Add((long)item[Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId]);
+            }
+            return ids;
+        }
 
         #region 执行方法
 
