@@ -3,10 +3,11 @@ using Newtonsoft.Json;
 using QuaveNor.Baidu;
 using QuaveNor.Model;
 using QuaveNor.SEM.Model;
-using Api = QuaveNor.Baidu.Api.ToolkitService;
 
 namespace QuaveNor.SEM.Baidu
 {
+    using Api = QuaveNor.Baidu.Api.ToolkitService;
+
     /// <summary>
     /// Baidu idea recommendations over the toolkit API's advice detail query (041 ToolkitService.QueryDetail):
     /// List asks for one page of an advice's recommended materials, converts the answer and hands it to ListEvent.
