@@ -13,6 +13,7 @@ namespace QuaveNor {
             new QuaveNor.QH360.Keyword(),
             new QuaveNor.Sogou.Keyword(),
             new QuaveNor.Velsalix.Keyword(),
+            null, null, null, null, null, null, null, null,
         };
 
         public static ReturnArray<Model.KeywordInfo> List(Auth auth, Model.KeywordList data) {

@@ -28,7 +28,7 @@ namespace QuaveNor.Common
                     return isOpen;
                 }
                 //获取账户配置
-                isOpen = Per.IsOpenDataLink(a.Plat, a.AccountId);
+                isOpen = QuaveNor.Ellanix.PermissionService.IsOpenDataLink((Prilarix.Common.EPlatform)a.Plat, a.AccountId); // same numbers up to XiaoLu, as 061 DataLinkManager
                 // Nothing is cached when the lookup throws, so a failed account is fetched again
                 // on the next call.
                 if (_accountIsOpen.TryGetValue((int)a.Plat, out var platInfo))

@@ -14,7 +14,7 @@ namespace QuaveNor.FileDownload
                 for (int i = 0; i < _urls.Length; i++)
                 {
                     var fileName = Prilarix.Common.MyGuid.NewGuid(); ;
-                    var response = System.IO.Path.Combine(QuaveNor.Config.vkd6HZfycN(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(169754)), fileName + j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(302830));
+                    var response = System.IO.Path.Combine(QuaveNor.Config.GetDownFilePath(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(169754)), fileName + j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(302830));
                     var fileInfo = new System.IO.FileInfo(response);
                     if (!fileInfo.Directory.Exists)
                     {

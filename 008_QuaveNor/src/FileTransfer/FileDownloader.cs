@@ -4,7 +4,6 @@ using System.Net;
 using eyJeTAnyPivby6usMP;
 using Prilarix.Common;
 using QuaveNor.Velsalix;
-using dub8FFlOha9RY6rgTF;
 using j2t7m43cTDWuqdpUTSZ;
 
 namespace FileTransfer
@@ -146,7 +145,7 @@ namespace FileTransfer
                     extractPath = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileNameWithoutExtension(filePath));
                     // A failure here returns Fail although the download succeeded; extractPath may
                     // already be set.
-                    v6Mxd0aurcFjakborw.B43H2fl3j1(filePath, extractPath);
+                    QuaveNor.UnZipHelper.UnZipFile(filePath, extractPath);
                 }
             }
             catch (Exception ex)

@@ -14,7 +14,7 @@ namespace QuaveNor.Services
         {
             // Waits at most 30000 ms (30 seconds) for the back end; this call only builds the
             // report, and its reportId is what GenerateReport needs next.
-            return this.Request<QuaveNor.Report.BuildReportResponse>(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(177272), request, 30000);
+            return this.Request<QuaveNor.Report.BuildReportResponse>(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(177272), request, timeout: 30000);
         }
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace QuaveNor.Services
         {
             // Uses the same 30000 ms limit; pass the reportId returned by BuildReport so the file
             // is generated for that built report.
-            return this.Request<QuaveNor.Report.GenerateReportResponse>(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(177344), request, 30000);
+            return this.Request<QuaveNor.Report.GenerateReportResponse>(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(177344), request, timeout: 30000);
         }
 
         /// <summary>

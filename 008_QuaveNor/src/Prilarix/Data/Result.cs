@@ -31,5 +31,9 @@ namespace Prilarix.Data
         // The names 008 Toutiao Base.EvaluateStatus answers with.
         error = fail,
         partial = 部分成功,
+        // The names 008 Common/ApiBase.getResult answers with.
+        Fail = fail,
+        Success = success,
+        PartOf = 部分成功,
     }
 }
