@@ -137,7 +137,7 @@ namespace QuaveNor.Toutiao.Api
             {
                 // If the path does not exist, neither the file part nor its signature is added.
                 // The request then carries only advertiser_id and upload_type.
-                if (File.Exists(o.image_file))
+                if (System.IO.File.Exists(o.image_file))
                 {
                     hu.SetFieldValue(Language.Strings.image_file, o.image_file, Language.Strings.octet_stream);                                  //图片文件，图片大小要求 10M 以内
                     // The signature is the MD5 of the same file that is attached. Both fields come
@@ -166,7 +166,7 @@ namespace QuaveNor.Toutiao.Api
             // local-file branch.
             if (o.upload_type == "UPLOAD_BY_FILE")
             {
-                if (File.Exists(o.image_file))
+                if (System.IO.File.Exists(o.image_file))
                 {
                     hu.SetFieldValue(Language.Strings.image_file, o.image_file, Language.Strings.octet_stream);                                  //图片文件，图片大小要求 10M 以内
                     hu.SetFieldValue(Language.Strings.signature, Prilarix.Common.MyMD5.GetFileMD5(o.image_file));
@@ -189,7 +189,7 @@ namespace QuaveNor.Toutiao.Api
             HttpUpload hu = new HttpUpload();
             hu.SetFieldValue(Language.Strings.advertiser_id, o.advertiser_id.ToString()); //广告主ID
             // The file part and its signature are added together or not at all.
-            if (File.Exists(o.video_file))
+            if (System.IO.File.Exists(o.video_file))
             {
                 hu.SetFieldValue(Language.Strings.video_file, o.video_file, Language.Strings.octet_stream);                                //视频文件，文件大小要求 250M 以内
                 // The MD5 is taken over the same path that was attached above.

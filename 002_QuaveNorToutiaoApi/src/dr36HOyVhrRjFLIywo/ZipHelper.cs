@@ -7,6 +7,8 @@ using QuaveNor.Toutiao;
 using System;
 using System.Collections.Generic;
 using System.IO;
+// QuaveNor.Toutiao holds a File class (the SDK data events): the file system one is meant here.
+using File = System.IO.File;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;

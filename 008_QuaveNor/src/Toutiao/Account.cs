@@ -7,7 +7,7 @@ namespace QuaveNor.Toutiao
     /// <summary>
     /// 账户接口
     /// </summary>
-    public class Account : BasicApiToutiao
+    public partial class Account : BasicApiToutiao
     {
         /// <summary>
         /// All static methods share this one instance and its single AdvertiserService.

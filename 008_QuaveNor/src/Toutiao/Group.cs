@@ -9,7 +9,7 @@ namespace QuaveNor.Toutiao
     /// <summary>
     /// 单元
     /// </summary>
-    public class Group : BasicApiToutiao
+    public partial class Group : BasicApiToutiao
     {
         /// <summary>
         /// One shared instance serves every static entry point, so all calls share its single

@@ -15,7 +15,7 @@ namespace QuaveNor.Toutiao
     /// resolve auth, and batch writes go through OperManager. The private instance methods call the
     /// platform and keep the local store in step.
     /// </summary>
-    public class Idea : BasicApiToutiao
+    public partial class Idea : BasicApiToutiao
     {
         /// <summary>
         /// One shared instance serves every static entry point, together with its CreativeService.

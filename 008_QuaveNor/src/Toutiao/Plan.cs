@@ -23,7 +23,7 @@ namespace QuaveNor.Toutiao
     /// <summary>
     /// 推广计划管理API
     /// </summary>
-    public class Plan : BasicApiToutiao
+    public partial class Plan : BasicApiToutiao
     {
         static Plan Instance = new Plan();
         /// <summary>

@@ -5,7 +5,7 @@ using QuaveNor.Model;
 
 namespace QuaveNor.Toutiao
 {
-    public class Report : BasicApiToutiao
+    public partial class Report : BasicApiToutiao
     {
         static Report _instance;
         Api.ReportService _svc;

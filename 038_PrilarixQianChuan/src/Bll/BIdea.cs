@@ -2,6 +2,8 @@ using QuaveNor;
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using Prilarix.Data.V3;
+// QuaveNor.Toutiao holds a Tools class (the SDK data events): the data layer one is meant here.
+using Tools = Prilarix.Data.V3.Tools;
 using Prilarix.Common;
 using Prilarix.Data.V3.Qianchuan;
 using System;

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
+// QuaveNor.Toutiao holds a Tools class (the SDK data events): the data layer one is meant here.
+using Tools = Prilarix.Data.V3.Tools;
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using Prilarix.Data.V3.Toutiao;

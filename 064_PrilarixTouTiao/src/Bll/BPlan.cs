@@ -4,6 +4,8 @@ using System.Runtime.Caching;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Data.V3;
+// QuaveNor.Toutiao holds a Tools class (the SDK data events): the data layer one is meant here.
+using Tools = Prilarix.Data.V3.Tools;
 using QuaveNor.Toutiao;
 using QuaveNor.Toutiao.Model;
 using QuaveNor.Ellanix.V4;

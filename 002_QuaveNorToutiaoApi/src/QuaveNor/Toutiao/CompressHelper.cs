@@ -12,12 +12,12 @@ namespace QuaveNor.Toutiao
     {
         internal static void CreateTarball(string[] files, string tarFile)
         {
-            using (var output = File.Create(tarFile))
+            using (var output = System.IO.File.Create(tarFile))
             using (var tar = new TarOutputStream(output, Encoding.UTF8))
             {
                 foreach (var file in files)
                 {
-                    var data = File.ReadAllBytes(file);
+                    var data = System.IO.File.ReadAllBytes(file);
                     var entry = TarEntry.CreateTarEntry(Path.GetFileName(file));
                     entry.Size = data.Length;
                     tar.PutNextEntry(entry);

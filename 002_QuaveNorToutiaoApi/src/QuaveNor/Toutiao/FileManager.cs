@@ -71,7 +71,7 @@ namespace QuaveNor.Toutiao
                     // "YWI=".
                     var p = Convert.ToBase64String(bytes);
                     var tempSingleFile = Path.GetTempFileName();
-                    File.WriteAllText(tempSingleFile, p);
+                    System.IO.File.WriteAllText(tempSingleFile, p);
                     files.Add(tempSingleFile);
                 }
 
@@ -133,7 +133,7 @@ namespace QuaveNor.Toutiao
         {
             try
             {
-                return File.ReadAllBytes(fileName);
+                return System.IO.File.ReadAllBytes(fileName);
             }
             catch (Exception ex)
             {

@@ -105,7 +105,7 @@ namespace QuaveNor.Toutiao
         {
             foreach (var item in _fileList)
             {
-                if (File.Exists(item.FilePath))
+                if (System.IO.File.Exists(item.FilePath))
                 {
                     yield return _encoding.GetBytes("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + item.FieldName + "\"; filename=\"" + item.FilePath + "\"\r\nContent-Type: " + item.ContentType + "\r\n\r\n");
 
@@ -198,7 +198,7 @@ namespace QuaveNor.Toutiao
             long length = 0;
             foreach (var item in _fileList)
             {
-                if (File.Exists(item.FilePath))
+                if (System.IO.File.Exists(item.FilePath))
                 {
                     // This counts encoded bytes, so non-ASCII names or paths add more than one
                     // byte per character.
