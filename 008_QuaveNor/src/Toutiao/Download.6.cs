@@ -70,7 +70,7 @@ namespace QuaveNor.Toutiao
                         // Skips the item when a hash record exists and the file named by that hash
                         // and extension is still on disk.
                         var localImg = lMd5List.Find(a => a.Id == videoInfo.MaterialId);
-                        if (localImg != null && File.Exists(Path.Combine(materialPath, localImg.Md5 + "." + localImg.Extension)))
+                        if (localImg != null && System.IO.File.Exists(Path.Combine(materialPath, localImg.Md5 + "." + localImg.Extension)))
                         {
                             return;
                         }
@@ -82,7 +82,7 @@ namespace QuaveNor.Toutiao
                         // the same temporary file.
                         var path = Path.Combine(materialTmpPath, MyGuid.NewGuid() + extension);
 
-                        if (File.Exists(path) || HttpHelper.Instance.DownloadFile(videoInfo.Url, path, FileHelper.WriteMode.Normal))
+                        if (System.IO.File.Exists(path) || HttpHelper.Instance.DownloadFile(videoInfo.Url, path, FileHelper.WriteMode.Normal))
                         {
                             // Files are stored under their content hash, so identical bytes from
                             // different materials end up in one shared file.
@@ -91,9 +91,9 @@ namespace QuaveNor.Toutiao
 
                             // The copy happens only when the hashed file is missing. An existing
                             // file with the same hash already holds the same content.
-                            if (!File.Exists(filepath))
+                            if (!System.IO.File.Exists(filepath))
                             {
-                                File.Copy(path, filepath);
+                                System.IO.File.Copy(path, filepath);
                             }
                             // The temporary file is only needed to compute the hash, so it is
                             // removed once the stored copy exists.
@@ -165,19 +165,19 @@ namespace QuaveNor.Toutiao
                     var localImg = lMd5List.Find(a => a.Id == uImage.MaterialId);
                     // Downloads only when there is no record or the stored file for that record is
                     // gone.
-                    if (localImg == null || !File.Exists(Path.Combine(materialPath, localImg.Md5 + "." + localImg.Extension)))
+                    if (localImg == null || !System.IO.File.Exists(Path.Combine(materialPath, localImg.Md5 + "." + localImg.Extension)))
                     {
                         var extension = string.IsNullOrEmpty(uImage.Format) ? ".jpg" : "." + uImage.Format;
                         var path = Path.Combine(materialTmpPath, MyGuid.NewGuid() + extension);
 
-                        if (File.Exists(path) || HttpHelper.Instance.DownloadFile(uImage.Url, path, FileHelper.WriteMode.Normal))
+                        if (System.IO.File.Exists(path) || HttpHelper.Instance.DownloadFile(uImage.Url, path, FileHelper.WriteMode.Normal))
                         {
                             var md5 = MyMD5.GetFileMD5(path);
                             var filepath = Path.Combine(materialPath, md5 + extension);
 
-                            if (!File.Exists(filepath))
+                            if (!System.IO.File.Exists(filepath))
                             {
-                                File.Copy(path, filepath);
+                                System.IO.File.Copy(path, filepath);
                             }
                             FileManager.AsynDeleteFile(path);
                             DataManager.Methods.ImageTtMd5_AddArray(auth, new[]
@@ -262,21 +262,21 @@ namespace QuaveNor.Toutiao
                     {
                         // Local records are matched by MaterialId here.
                         var localVideo = lMd5List.Find(a => a.MaterialId == videoInfo.MaterialId);
-                        if (localVideo == null || !File.Exists(Path.Combine(materialPath, localVideo.Md5 + "." + localVideo.Extension)))
+                        if (localVideo == null || !System.IO.File.Exists(Path.Combine(materialPath, localVideo.Md5 + "." + localVideo.Extension)))
                         {
                             // A video without a format is stored with no extension at all. There
                             // is no fallback as with images.
                             var extension = string.IsNullOrEmpty(videoInfo.Format) ? "" : "." + videoInfo.Format;
                             var path = Path.Combine(materialTmpPath, MyGuid.NewGuid() + extension);
 
-                            if (File.Exists(path) || HttpHelper.Instance.DownloadFile(videoInfo.VideoUrl, path, FileHelper.WriteMode.Normal))
+                            if (System.IO.File.Exists(path) || HttpHelper.Instance.DownloadFile(videoInfo.VideoUrl, path, FileHelper.WriteMode.Normal))
                             {
                                 var md5 = MyMD5.GetFileMD5(path);
                                 var filepath = Path.Combine(materialPath, md5 + extension);
 
-                                if (!File.Exists(filepath))
+                                if (!System.IO.File.Exists(filepath))
                                 {
-                                    File.Copy(path, filepath);
+                                    System.IO.File.Copy(path, filepath);
                                 }
                                 FileManager.AsynDeleteFile(path);
 
@@ -284,7 +284,7 @@ namespace QuaveNor.Toutiao
                                 // ".jpg". Two videos with identical content therefore share one
                                 // cover.
                                 var poster = Path.Combine(materialPath, md5 + ".jpg");
-                                if (!File.Exists(poster))
+                                if (!System.IO.File.Exists(poster))
                                 {
                                     // The result of the cover download is not checked, so a
                                     // missing cover does not fail the item.

@@ -3,7 +3,7 @@ using System.Linq;
 using QuaveNor.Model;
 using QuaveNor.Toutiao.Api;
 using Data = QuaveNor.Toutiao.Api.ToolsService;
-using Dmp = QuaveNor.Toutiao.Api.DmpService;
+using DmpApi = QuaveNor.Toutiao.Api.DmpService;
 
 namespace QuaveNor.Toutiao
 {
@@ -346,13 +346,13 @@ namespace QuaveNor.Toutiao
         /// <summary>
         /// 自建人群查询
         /// </summary>
-        public Result<Dmp.DmpDataCustomAudienceRsp> DmpDataCustomAudience(DmpDataCustomAudience ddata, Auth auth = null)
+        public Result<DmpApi.DmpDataCustomAudienceRsp> DmpDataCustomAudience(DmpDataCustomAudience ddata, Auth auth = null)
         {
             return ApiHelper.CallAuth(auth, head =>
             {
                 // The Offset and Limit values are passed through as given, so paging over the
                 // account's audiences is driven by the caller.
-                return njtNYWKEplx.custom_audience_select(head, new Dmp.DmpDataCustomAudienceSelectReq
+                return njtNYWKEplx.custom_audience_select(head, new DmpApi.DmpDataCustomAudienceSelectReq
                 {
                     advertiser_id = auth.AccountId,
                     select_type = ddata.SelectType,
@@ -365,13 +365,13 @@ namespace QuaveNor.Toutiao
         /// <summary>
         /// 自建人群详情接口
         /// </summary>
-        public Result<Dmp.DmpDataCustomAudienceRsp> DmpDataCustomAudienceRead(DmpDataCustomAudienceRead ddata, Auth auth = null)
+        public Result<DmpApi.DmpDataCustomAudienceRsp> DmpDataCustomAudienceRead(DmpDataCustomAudienceRead ddata, Auth auth = null)
         {
             return ApiHelper.CallAuth(auth, head =>
             {
                 // Several audience ids can be read in one call. The id list is passed by
                 // reference, not copied.
-                return njtNYWKEplx.custom_audience_read(head, new Dmp.DmpDataCustomAudienceReadReq
+                return njtNYWKEplx.custom_audience_read(head, new DmpApi.DmpDataCustomAudienceReadReq
                 {
                     advertiser_id = auth.AccountId,
                     custom_audience_ids = ddata.CustomAudienceIds
@@ -386,7 +386,7 @@ namespace QuaveNor.Toutiao
         {
             return ApiHelper.CallAuth(auth, head =>
             {
-                return njtNYWKEplx.custom_audience_publish(head, new Dmp.DmpDataCustomAudiencePublishReq
+                return njtNYWKEplx.custom_audience_publish(head, new DmpApi.DmpDataCustomAudiencePublishReq
                 {
                     advertiser_id = auth.AccountId,
                     custom_audience_id = ddata.CustomAudienceId
@@ -403,7 +403,7 @@ namespace QuaveNor.Toutiao
             {
                 // The target account ids are passed by reference, so the caller should not change
                 // the list while the call is running.
-                return njtNYWKEplx.custom_audience_push_v2(head, new Dmp.DmpDataCustomAudiencePushV2Req
+                return njtNYWKEplx.custom_audience_push_v2(head, new DmpApi.DmpDataCustomAudiencePushV2Req
                 {
                     advertiser_id = auth.AccountId,
                     custom_audience_id = ddata.CustomAudienceId,
@@ -419,7 +419,7 @@ namespace QuaveNor.Toutiao
         {
             return ApiHelper.CallAuth(auth, head =>
             {
-                return njtNYWKEplx.custom_audience_delete(head, new Dmp.DmpDataCustomAudienceDeleteReq
+                return njtNYWKEplx.custom_audience_delete(head, new DmpApi.DmpDataCustomAudienceDeleteReq
                 {
                     advertiser_id = auth.AccountId,
                     custom_audience_id = datas.CustomAudienceId,
@@ -439,13 +439,13 @@ namespace QuaveNor.Toutiao
         /// <summary>
         /// DMP相似人群
         /// </summary>
-        public Result<Dmp.DmpDataCustomAudienceLookalikeRsp> DmpDataCustomAudienceLookalike(DmpDataCustomAudienceLookalike ddata, Auth auth = null)
+        public Result<DmpApi.DmpDataCustomAudienceLookalikeRsp> DmpDataCustomAudienceLookalike(DmpDataCustomAudienceLookalike ddata, Auth auth = null)
         {
             return ApiHelper.CallAuth(auth, head =>
             {
                 // The platform is sent as its enum name, or null. AppPlatform is turned into a
                 // list of names, and a null list stays null instead of becoming an empty list.
-                return njtNYWKEplx.custom_audience_lookalike(head, new Dmp.DmpDataCustomAudienceLookalikeReq
+                return njtNYWKEplx.custom_audience_lookalike(head, new DmpApi.DmpDataCustomAudienceLookalikeReq
                 {
                     advertiser_id = auth.AccountId,
                     custom_audience_id = ddata.CustomAudienceId,
@@ -463,13 +463,13 @@ namespace QuaveNor.Toutiao
         /// <summary>
         /// 创建自建人群
         /// </summary>
-        public Result<Dmp.DmpDataCustomAudienceCalcRsp> DmpDataCustomAudienceCalc (DmpDataCustomAudienceCalc ddata, Auth auth = null)
+        public Result<DmpApi.DmpDataCustomAudienceCalcRsp> DmpDataCustomAudienceCalc (DmpDataCustomAudienceCalc ddata, Auth auth = null)
         {
             return ApiHelper.CallAuth(auth, head =>
             {
                 // The combined audience is built from UnionIds. The tag and name label the new
                 // audience.
-                return njtNYWKEplx.custom_audience_calc(head, new Dmp.DmpDataCustomAudienceCalcReq
+                return njtNYWKEplx.custom_audience_calc(head, new DmpApi.DmpDataCustomAudienceCalcReq
                 {
                     advertiser_id = auth.AccountId,
                     union_ids = ddata.UnionIds,
@@ -482,7 +482,7 @@ namespace QuaveNor.Toutiao
         /// <summary>
         /// 创建自建人群
         /// </summary>
-        public Result<Dmp.DmpDataCustomAudienceRuleRsp> DmpDataCustomAudienceRule(Dmp.DmpDataCustomAudienceRuleReq audienceEdit, Auth auth = null)
+        public Result<DmpApi.DmpDataCustomAudienceRuleRsp> DmpDataCustomAudienceRule(DmpApi.DmpDataCustomAudienceRuleReq audienceEdit, Auth auth = null)
         {
             return ApiHelper.CallAuth(auth, head =>
             {
@@ -495,12 +495,12 @@ namespace QuaveNor.Toutiao
         /// <summary>
         /// 倍市达Pro上传加密文件
         /// </summary>
-        public Result<Dmp.DmpDataSourceFileUploadRsp> DmpDataSourceFileUpload(DmpDataSourceFileUpload datas, Auth auth = null)
+        public Result<DmpApi.DmpDataSourceFileUploadRsp> DmpDataSourceFileUpload(DmpDataSourceFileUpload datas, Auth auth = null)
         {
             return ApiHelper.CallAuth(auth, head =>
             {
                 // The file content and its signature are sent together.
-                return njtNYWKEplx.data_source_file_upload(head, new Dmp.DmpDataSourceFileUploadReq
+                return njtNYWKEplx.data_source_file_upload(head, new DmpApi.DmpDataSourceFileUploadReq
                 {
                     advertiser_id = auth.AccountId,
                     file = datas.File,
