@@ -364,6 +364,8 @@ namespace QuaveNor
         ToutiaoAd = TouTiao,
         [AttachBinderData("腾讯广告")]
         TencentAd = Tencent,
+        // The name 008 Tencent BasicAdapterFileTencent reads its region codes under.
+        TencentV3 = Tencent,
         // Other spellings of HuiChuan that the Lanmenia feed (009) and its clients use; in 009
         // TencentSpace, HCYM_BAOCUN and HcV3 name the HuiChuan account of the Lanmenia material,
         // account and region calls.

@@ -45,6 +45,33 @@ namespace QuaveNor.Ellanix
             return MyConvert.ToDateTime(TotValue(index));
         }
 
+        // Written from the abstract base: the report files are read through ToLong/ToDateTime only.
+        protected override string[] ToArray(int index)
+        {
+            return TotValue(index).Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        protected override int[] ToIntArray(int index)
+        {
+            return Array.ConvertAll(ToArray(index), v => MyConvert.ToInt(v, 0));
+        }
+
+        protected override bool ToBool(int index)
+        {
+            return string.Equals("true", TotValue(index), StringComparison.OrdinalIgnoreCase);
+        }
+
+        // The report files have no schedule or region columns.
+        protected override PlanSchedule[] ToSchedule(int index)
+        {
+            throw new NotSupportedException();
+        }
+
+        protected override int[] ToRegionTarget(int index)
+        {
+            throw new NotSupportedException();
+        }
+
         protected override string TotValue(int index)
         {
             var value = ToValueOriginal(index);

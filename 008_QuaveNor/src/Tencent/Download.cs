@@ -56,7 +56,7 @@ namespace QuaveNor.Tencent
                 // A failed account lookup returns Fail here. Nothing in this lambda stops the
                 // later steps, so whether they still run depends on how Progress handles a failed
                 // step.
-                if (this._api_Acc.Info(auth).Status == Enum.ErrorEnum.Success)
+                if (this._api_Acc.Info(auth).Status == EStatus.Success)
                 {
                     task.SetText("账户获取成功");
                     return ProgressState.Success;
@@ -84,7 +84,7 @@ namespace QuaveNor.Tencent
                         });
                         // Returning null for a page marks that page as failed for GetByPage. The
                         // completion callback then receives false and sets the task to Fail.
-                        if (rst.Status != Enum.ErrorEnum.Success) return null;
+                        if (rst.Status != EStatus.Success) return null;
                         return rst.Datas;
                     }, task, (data) => task.SetComplete(data ? ProgressState.Success : ProgressState.Fail), this._pageSize))
                 { }
@@ -107,7 +107,7 @@ namespace QuaveNor.Tencent
                             IdType = EIdType.Plan,
                             Ids = downInfo?.Ids,
                         });
-                        if (rst.Status != Enum.ErrorEnum.Success) return null;
+                        if (rst.Status != EStatus.Success) return null;
                         return rst.Datas;
                     }, task, (data) => task.SetComplete(data ? ProgressState.Success : ProgressState.Fail), this._pageSize))
                 { }
@@ -127,7 +127,7 @@ namespace QuaveNor.Tencent
                             IdType = EIdType.Plan,
                             Ids = downInfo?.Ids,
                         });
-                        if (rst.Status != Enum.ErrorEnum.Success) return null;
+                        if (rst.Status != EStatus.Success) return null;
                         return rst.Datas;
                     }, task, (data) => task.SetComplete(data ? ProgressState.Success : ProgressState.Fail), this._pageSize))
                 { }
@@ -150,7 +150,7 @@ namespace QuaveNor.Tencent
             {
                 // SaveData receives the sequence from DownloadReport, so the download and the save
                 // run inside the same start function, in that order.
-                DataManager.SaveData(auth, this.DownloadReport(auth, down, getReport, ReportService.EReportLevel.REPORT_LEVEL_ADACCOUNT,
+                DataManager.SaveData(auth, this.DownloadReport(auth, down, getReport, ReportService.EReportLevel.REPORT_LEVEL_ADVERTISER,
                     (data) => ToAccountReports(data)), saveReport, DataManager.Methods.AccountReport_AddArray);
             });
         }
@@ -437,7 +437,7 @@ namespace QuaveNor.Tencent
                     start_date = down.StartDate.ToString("yyyy-MM-dd"),
                     end_date = down.EndDate.ToString("yyyy-MM-dd"),
                 }, page, 1000, null, null, null), (data) => toModel?.Invoke(data));
-                if (rst.Status != Enum.ErrorEnum.Success)
+                if (rst.Status != EStatus.Success)
                 {
                     // The error text and the Fail state are set on the same Progress that the
                     // success callback later writes to.

@@ -39,7 +39,7 @@ namespace QuaveNor.Tencent
             // the caller can match Fails back to the inputs it sent.
             for (int i = 0; i < datas.Length; i++)
             {
-                AdcreativeType_add ideaEdit = AdapterIdea.ToTen(datas[i]);
+                AdcreativesService.AdcreativeType_add ideaEdit = AdapterIdea._Add(datas[i]);
                 Return<IdeaTenInfo> data = Result<AdcreativesService.AdcreativeType_updateRsp, IdeaTenInfo>(
                     auth, head => service.Adcreatives_add(head, ideaEdit), rsp =>
                 new IdeaTenInfo()
@@ -87,7 +87,7 @@ namespace QuaveNor.Tencent
             List<IdeaTenInfo> success = new List<IdeaTenInfo>();
             for (int i = 0; i < datas.Length; i++)
             {
-                AdcreativeType_update ideaEdit = AdapterIdea.ToTen2(datas[i]);
+                AdcreativesService.AdcreativeType_update ideaEdit = AdapterIdea._Update(datas[i]);
                 Return<IdeaTenInfo> data = Result<AdcreativesService.AdcreativeType_updateRsp, IdeaTenInfo>(
                        auth, head => service.Adcreatives_update(head, ideaEdit), rsp =>
                        new IdeaTenInfo()
@@ -137,7 +137,7 @@ namespace QuaveNor.Tencent
                    auth,
                    head =>
                    {
-                       return service.Adcreatives_delete(head, new AdcreativeType_deleteInfo()
+                       return service.Adcreatives_delete(head, new AdcreativesService.AdcreativeType_deleteInfo()
                        {
                            account_id = auth.AccountId,
                            adcreative_id = ddata.IdeaIds[i]
@@ -200,7 +200,7 @@ namespace QuaveNor.Tencent
                 };
             }
             ReturnArray<IdeaTenInfo> data = Results<AdcreativesService.AdcreativeType_getInfo, IdeaTenInfo>(
-               auth, head => service.Adcreatives_get(head, new AdcreativeTypeGet()
+               auth, head => service.Adcreatives_get(head, new AdcreativesService.AdcreativeTypeGet()
                {
                    accountId = head.accountId,
                    filtering = filtering,
@@ -214,7 +214,7 @@ namespace QuaveNor.Tencent
                        return null;
                    }
                    List<IdeaTenInfo> idealist = new List<IdeaTenInfo>(info.list.Count);
-                   foreach (AdcreativeType_get item in info.list)
+                   foreach (AdcreativesService.AdcreativeType_get item in info.list)
                    {
                        idealist.Add(new AdapterIdea(item).ToModel());
                    }

@@ -38,7 +38,7 @@ namespace QuaveNor.Tencent
             {
                 // The item is adapted before the call, so a mapping exception in one item ends the
                 // whole batch rather than being recorded as a Fail.
-                var planEdit = AdapterPlan.GetTenAddPlan(datas[i]);
+                var planEdit = AdapterPlan._Add(datas[i]);
 
                 // 执行
                 Return<PlanTenInfo> res = Result(auth,
@@ -96,7 +96,7 @@ namespace QuaveNor.Tencent
             List<PlanTenInfo> planIds = new List<PlanTenInfo>();
             for (var i = 0; i < datas.Length; i++)
             {
-                var planEdit = AdapterPlan.GetTenEditPlan(datas[i]);
+                var planEdit = AdapterPlan._Update(datas[i]);
 
                 // 执行
                 Return<PlanTenInfo> res = Result(auth,
@@ -220,7 +220,7 @@ namespace QuaveNor.Tencent
                         // The field name is chosen from IdType, whereas SimpleList always filters
                         // on campaign_id.
                         field=ddata.IdType.ToTenFiled(),
-                        @operator=Filtering.EOperator.IN.Value(),
+                        @operator=EOperator.IN.ToString(),
                         values = ddata.Ids.Select(a => a.ToString()).ToList()
                     }
                 };
@@ -283,7 +283,7 @@ namespace QuaveNor.Tencent
                 filtering = new List<Filtering>(){
                     new Filtering(){
                         field = "campaign_id",
-                        @operator=Filtering.EOperator.IN.Value(),
+                        @operator=EOperator.IN.ToString(),
                         values = ddata.Ids.Select(a => a.ToString()).ToList()
                     }
                 };

@@ -33,7 +33,7 @@ public class Report : BasicApiTencent
         auth.GetAuth();
         // Fetched page by page with 1000 rows per request, until OperManager.GetByPage stops
         // paging.
-        var soo = GetByPage<AccountTenReport>(auth, down, ReportService.EReportLevel.ADVERTISER,
+        var soo = GetByPage<AccountTenReport>(auth, down, ReportService.EReportLevel.REPORT_LEVEL_ADVERTISER,
             (data, name) =>
             {
                 // An empty or null page yields an empty array, so paging can finish without

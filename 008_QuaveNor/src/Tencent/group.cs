@@ -25,9 +25,9 @@ namespace QuaveNor.Tencent
             // Each item is sent as its own call, so one failure does not stop the items after it.
             for (var j = 0; j < datas.Length; j++)
             {
-                // Add maps through ModelToTenAdd while Edit uses ModelToTenUpdate; the two are not
+                // Add maps through ToTencent while Edit uses ToTencentUpdate; the two are not
                 // interchangeable.
-                var groupEdit = AdapterGroup.ModelToTenAdd(datas[j]);
+                var groupEdit = AdapterGroup.ToTencent(datas[j]);
                 var r = Result(auth, (head) => service.Adgroups_add(head, groupEdit), (backdata) =>
                 {
                     return new GroupTenInfo
@@ -81,7 +81,7 @@ namespace QuaveNor.Tencent
             var successs = new System.Collections.Generic.List<GroupTenInfo>();
             for (var j = 0; j < datas.Length; j++)
             {
-                var groupEdit = AdapterGroup.ModelToTenUpdate(datas[j]);
+                var groupEdit = AdapterGroup.ToTencentUpdate(datas[j]);
                 var r = Result(auth, (head) => service.Adgroups_update(head, groupEdit), (backdata) =>
                 {
                     return new GroupTenInfo
@@ -185,7 +185,7 @@ namespace QuaveNor.Tencent
                           // The filtered field follows IdType, so the ids are matched against
                           // whichever field that type names, sent as strings.
                           field = ddata.IdType.ToTenFiled(),
-                          @operator = StringDecryptor.Get(301854),
+                          @operator = StringDecryptor.Decrypt(301854),
                           values   = ddata.Ids.Select(a=>a.ToString()).ToList(),
                     }
                 };

@@ -59,6 +59,9 @@ namespace QuaveNor
         PartialSuccess = PartFail,
         // The name 008 Toutiao Idea sets for a batch that partly succeeded.
         PartSuccess = PartFail,
+        // 008 Tencent Idea's and Plan's names for a batch that partly succeeded.
+        SuccessPart = PartFail,
+        Portion = PartFail,
         Info = 10,
         // Spellings the Lanmenia feed (009) uses, each the value of the member of the same meaning.
         正常 = Success,

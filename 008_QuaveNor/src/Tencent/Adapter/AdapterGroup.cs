@@ -148,12 +148,12 @@ namespace QuaveNor.Tencent.Adapter
         /// 
         /// 创建时间
         /// 
-        public DateTime CreatedTime { get { return ((int)Value.created_time).ToDateTimeBySecond(); } }
+        public DateTime CreatedTime { get { return MyConvert.ToDateTimeBySecond((int)Value.created_time); } }
 
         /// 
         /// 修改时间
         /// 
-        public DateTime LastModifiedTime { get { return ((int)Value.last_modified_time).ToDateTimeBySecond(); } }
+        public DateTime LastModifiedTime { get { return MyConvert.ToDateTimeBySecond((int)Value.last_modified_time); } }
 
         /// 
         /// 广告个数
