@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// 008's Tencent SDK layer (QuaveNor.Tencent.Plan) as 008's Plan hands its Tencent batches to it, against a stand-in
+    /// server on 127.0.0.1 (QuaveNor.Tencent.Config.ApiHost points at it).
+    /// </summary>
+    public class TencentSdkTests
+    {
+        [Fact]
+        public void PlanEdit_SendsEachPlanThroughTheAdapter_AndReportsAPartlyFailedBatch()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var bodies = new List<string>();
+            var server = Task.Run(() =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    var ctx = listener.GetContext();
+                    string body;
+                    using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) body = r.ReadToEnd();
+                    bodies.Add(ctx.Request.Url.AbsolutePath + " " + body);
+                    string id = Regex.Match(body, "\"campaign_id\":(\\d+)").Groups[1].Value;
+                    // The second plan is refused with a code that is no token or account error.
+                    var bytes = Encoding.UTF8.GetBytes(i == 0 ? "{\"code\":0,\"data\":{\"campaign_id\":" + id + "}}" : "{\"code\":31000,\"message\":\"bad budget\"}");
+                    ctx.Response.ContentLength64 = bytes.Length;
+                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    ctx.Response.Close();
+                }
+            });
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            var authTencent = QuaveNor.Auth.AuthTencent;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = "http://127.0.0.1:" + port;
+                QuaveNor.Auth.AuthTencent = a => new QuaveNor.Tencent.AuthTencent { AccountId = a.AccountId, AccessToken = "tok-4" };
+                var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Tencent, AccountId = 77 };
+
+                var result = new QuaveNor.Tencent.Plan().Edit(auth, new[]
+                {
+                    new QuaveNor.Model.PlanTenEdit { AccountId = 77, PlanId = 501, PlanName = "spring", Budget = 12.5 },
+                    new QuaveNor.Model.PlanTenEdit { AccountId = 77, PlanId = 502, Budget = 3 },
+                });
+
+                Assert.True(server.Wait(10000));
+                Assert.StartsWith("/campaigns/update ", bodies[0]);
+                Assert.Contains("\"campaign_name\":\"spring\"", bodies[0]);
+                Assert.Contains("\"daily_budget\":1250", bodies[0]);
+                Assert.Contains("\"campaign_id\":502", bodies[1]);
+                Assert.Equal(QuaveNor.EStatus.PartFail, result.Status);
+                Assert.Equal(501, Assert.Single(result.Datas).PlanId);
+                var fail = Assert.Single(result.Fails);
+                Assert.Equal(31000, fail.Code);
+                Assert.Equal(1, fail.Postion);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                QuaveNor.Auth.AuthTencent = authTencent;
+                listener.Stop();
+            }
+        }
+    }
+}
