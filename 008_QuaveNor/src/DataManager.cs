@@ -78,6 +78,7 @@ namespace QuaveNor
             Methods.PlanHcInfo_UpdateArrayEvent = _Method.PlanInfo_UpdateArrayEvent;
             Methods.PlanBfInfo_UpdateArrayEvent = _Method.PlanInfo_UpdateArrayEvent;
             Methods.PlanTtInfo_UpdateArrayEvent = _Method.PlanInfo_UpdateArrayEvent;
+            Methods.PlanInfo_UpdateArray_Ten = _Method.PlanInfo_UpdateArrayEvent;
             Methods.PlanTtInfo_V2_UpdateArrayEvent = _Method.PlanInfo_V2_UpdateArrayEvent;
             Methods.PlanKsInfo_UpdateArrayEvent = _Method.PlanInfo_UpdateArrayEvent;
             // The array-named delete slot is bound to a handler named without "Array". The same
