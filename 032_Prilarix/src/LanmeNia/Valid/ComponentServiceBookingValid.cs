@@ -5,6 +5,7 @@ using Prilarix.Data.V3;
 using Prilarix.Common;
 using Diagnostics;
 using Prilarix.HuiChuan.Common;
+using ValidCommon = Prilarix.HuiChuan.Valid.ValidCommon;
 
 namespace Prilarix.LanmeNia.Valid
 {
