@@ -452,46 +452,46 @@ namespace Prilarix.HuiChuan.Helper
                     switch (conditem.ParameterType.SpellType)
                     {
                         case ETrackSpellType.AllSpell:
-                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 // Each model column is cast straight to string. A non-string value
                                 // throws, and the catch logs it and leaves aTargetURL partly
                                 // built.
                                 conditem.ParameterValue = Get((string)model[GroupEditor.GroupName]);
                             }
-                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 conditem.ParameterValue = Get((string)model[PlanEditor.PlanName]);
                             }
-                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 conditem.ParameterValue = Get((string)model[KeywordEditor.Keyword]);
                             }
                             break;
                         case ETrackSpellType.FirstSpell:
-                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 conditem.ParameterValue = GetFirst((string)model[GroupEditor.GroupName]);
                             }
-                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 conditem.ParameterValue = GetFirst((string)model[PlanEditor.PlanName]);
                             }
-                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 conditem.ParameterValue = GetFirst((string)model[KeywordEditor.Keyword]);
                             }
                             break;
                         case ETrackSpellType.NoSpell:
-                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 conditem.ParameterValue = (string)model[GroupEditor.GroupName];
                             }
-                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 conditem.ParameterValue = (string)model[PlanEditor.PlanName];
                             }
-                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 conditem.ParameterValue = (string)model[KeywordEditor.Keyword];
                             }
@@ -609,43 +609,43 @@ namespace Prilarix.HuiChuan.Helper
                     switch (conditem.ParameterType.SpellType)
                     {
                         case ETrackSpellType.AllSpell:
-                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 conditem.ParameterValue = Get((string)model[GroupEditor.GroupName]);
                             }
-                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 conditem.ParameterValue = Get((string)model[PlanEditor.PlanName]);
                             }
-                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 conditem.ParameterValue = Get((string)model[KeywordEditor.Keyword]);
                             }
                             break;
                         case ETrackSpellType.FirstSpell:
-                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 conditem.ParameterValue = GetFirst((string)model[GroupEditor.GroupName]);
                             }
-                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 conditem.ParameterValue = GetFirst((string)model[PlanEditor.PlanName]);
                             }
-                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 conditem.ParameterValue = GetFirst((string)model[KeywordEditor.Keyword]);
                             }
                             break;
                         case ETrackSpellType.NoSpell:
-                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (conditem.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 conditem.ParameterValue = (string)model[GroupEditor.GroupName];
                             }
-                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (conditem.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 conditem.ParameterValue = (string)model[PlanEditor.PlanName];
                             }
-                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (conditem.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 conditem.ParameterValue = (string)model[KeywordEditor.Keyword];
                             }
@@ -883,7 +883,7 @@ namespace Prilarix.HuiChuan.Helper
                 char[] charArray = str.ToCharArray();
                 for (int i = 0; i < charArray.Length; i++)
                 {
-                    sb.Append(GetFirst(charArray[i]));
+                    sb.Append(Prilarix.LanmeNia.Helper.TrackURLSplit.GetFirst(charArray[i]));
                 }
 
                 return sb.ToString();
