@@ -70,7 +70,12 @@ namespace Prilarix.Editor.BaiduSEM
         [AttachBinderData("计划修改")]
         计划修改 = 221,
         [AttachBinderData("计划删除")]
-        计划删除 = 222
+        计划删除 = 222,
+        // Bll/BIndustryUrlEditor (as ELocalStatus): a new row, a deleted row.
+        [AttachBinderData("新增")]
+        New = Add,
+        [AttachBinderData("删除")]
+        Deleted = Delete
 
     }
 

@@ -217,6 +217,11 @@ namespace QuaveNor.Model
         /// 平台
         /// </summary>
         public string PlatType { get; set; }
+
+        /// <summary>
+        /// 地域溢价系数 (read by 027 BAccount.EditeRegionFactor)
+        /// </summary>
+        public Prilarix.Editor.BaiduSEM.Model.RegionPriceFactor[] RegionPriceFactor { get; set; }
     }
 
     /// <summary>

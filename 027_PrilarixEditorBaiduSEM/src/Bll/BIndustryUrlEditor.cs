@@ -5,6 +5,8 @@ using Prilarix.Editor.BaiduSEM.Model;
 using System.Collections.Generic;
 using System.Linq;
 using ELocalDataType = Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType;
+using ELocalStatus = Prilarix.Editor.BaiduSEM.ETagType;
+using EPause = Prilarix.Editor.BaiduSEM.Common.EPause;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
@@ -75,7 +77,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         {
             Command command = IndustryUrlEditor.Update(new Parameter[]
               {
-                    IndustryUrlEditor.Tag==ELocalStatus.Deleted
+                    IndustryUrlEditor.Tag==(int)ELocalStatus.Deleted
               });
             command.WhereBuilder = IndustryUrlEditor.UrlInfoId == aIds.ToArray();
             return command.ExecuteNonQuery(aIndex);
@@ -108,8 +110,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                    IndustryUrlEditor.MobileTarGetUrl==(string)item[IndustryUrlEditor.MobileTarGetUrl],
                    IndustryUrlEditor.UrlPrice==MyConvert.ToDouble((string)item[IndustryUrlEditor.UrlPrice]),
                    IndustryUrlEditor.Url==(string)item[IndustryUrlEditor.Url],
-                   IndustryUrlEditor.Tag ==ELocalStatus.New,
-                   IndustryUrlEditor.Pause==EPause.No,
+                   IndustryUrlEditor.Tag ==(int)ELocalStatus.New,
+                   IndustryUrlEditor.Pause==(int)EPause.No,
                    IndustryUrlEditor.Repeat==MyConvert.ToLong((string)item[IndustryUrlEditor.Repeat]),
                    IndustryUrlEditor.RepeatTag ==MyConvert.ToLong((string)item[IndustryUrlEditor.RepeatTag]),
             IndustryUrlEditor.Status==MyConvert.ToShort((string)item[IndustryUrlEditor.Status])};
@@ -126,8 +128,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                    IndustryUrlEditor.MobileTarGetUrl==(string)item[IndustryUrlEditor.MobileTarGetUrl],
                    IndustryUrlEditor.UrlPrice==MyConvert.ToDouble((string)item[IndustryUrlEditor.UrlPrice]),
                    IndustryUrlEditor.Url==(string)item[IndustryUrlEditor.Url],
-                   IndustryUrlEditor.Tag ==ELocalStatus.New,
-                   IndustryUrlEditor.Pause==EPause.No,
+                   IndustryUrlEditor.Tag ==(int)ELocalStatus.New,
+                   IndustryUrlEditor.Pause==(int)EPause.No,
                    IndustryUrlEditor.Repeat==MyConvert.ToLong((string)item[IndustryUrlEditor.Repeat]),
                    IndustryUrlEditor.RepeatTag ==MyConvert.ToLong((string)item[IndustryUrlEditor.RepeatTag]),
            IndustryUrlEditor.Status==MyConvert.ToShort((string)item[IndustryUrlEditor.Status]),
@@ -148,7 +150,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                   IndustryUrlEditor.MobileTarGetUrl==_Row[IndustryUrl.MobileTargetUrl].ToString(),
                   IndustryUrlEditor.Pause==MyConvert.ToInt((string)_Row[IndustryUrl.Pause],0),
                   IndustryUrlEditor.Status==MyConvert.ToInt((string)_Row[IndustryUrl.Status],0),
-                  IndustryUrlEditor.Tag==ELocalStatus.Normal,
+                  IndustryUrlEditor.Tag==(int)ELocalStatus.Normal,
                   IndustryUrlEditor.Repeat==MyConvert.ToLong((string)_Row[IndustryUrl.Repeat],0),
                   IndustryUrlEditor.LocalStatus==""
             });
@@ -184,7 +186,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 });
 
             updateFirestTag.WhereBuilder = (IndustryUrlEditor.UrlInfoId == new_ids.ToArray());
-            updateFirestTag.WhereBuilder.And(IndustryUrlEditor.RepeatTag == 9251143 | IndustryUrlEditor.RepeatTag == null);
+            updateFirestTag.WhereBuilder.And(IndustryUrlEditor.RepeatTag == 9251143 | IndustryUrlEditor.RepeatTag == Value.Null);
             updateFirestTag.GetSqlText(aIndex);
             updateFirestTag.ExecuteNonQuery(aIndex);
 
@@ -196,7 +198,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
               .Select(IndustryUrlEditor.Repeat, IndustryUrlEditor.Repeat.COUNT().As("Count"));
             select.Group = new GroupBy(IndustryUrlEditor.Repeat);
             select.WhereBuilder = IndustryUrlList.GroupId == aParentId;
-            select.WhereBuilder.And(IndustryUrlEditor.Tag != ELocalStatus.Deleted);
+            select.WhereBuilder.And(IndustryUrlEditor.Tag !=(int)ELocalStatus.Deleted);
             Table table = select.AsTable("Tables");
             Command c_table = table.Select(table[IndustryUrlEditor.Repeat.Name]);
             // Keeps only Repeat values seen more than once. For example, Repeat values 5, 5 and 7
@@ -233,7 +235,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             command.WhereBuilder = IndustryUrlEditor.RepeatTag != 0;
             // Normal and Deleted entries are excluded, so only entries with local changes get
             // tagged.
-            command.WhereBuilder.And(IndustryUrlEditor.Tag != ELocalStatus.Normal & IndustryUrlEditor.Tag != ELocalStatus.Deleted);
+            command.WhereBuilder.And(IndustryUrlEditor.Tag !=(int)ELocalStatus.Normal & IndustryUrlEditor.Tag !=(int)ELocalStatus.Deleted);
             command.WhereBuilder.And(IndustryUrlList.GroupId == aParentId);
             DataReader reader = command.ExecuteDataReader(aIndex);
             List<long> new_ids = new List<long>();

@@ -104,7 +104,12 @@ namespace Prilarix.Editor.BaiduSEM.Common
         enable,
         /// <summary>暂停</summary>
         [AttachBinderData("暂停")]
-        pause
+        pause,
+        // Bll/BIndustryUrlEditor (EPause.No) and Bll/BPlan.2 (EPause.Start): not paused.
+        [AttachBinderData("启用")]
+        No = enable,
+        [AttachBinderData("启用")]
+        Start = enable
     }
 
 }
