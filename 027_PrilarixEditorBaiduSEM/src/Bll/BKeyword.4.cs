@@ -241,7 +241,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 					{
 						// A row whose tag is 1 has not been uploaded yet and must stay marked as
 						// added; any other row, including one with no tag, becomes an update.
-						if ((item[Sem.KeywordEditor.Tag] == null) || (int)item[Sem.KeywordEditor.Tag] != 1)
+						if ((item[Sem.KeywordEditor.Tag].Value == null) || (int)item[Sem.KeywordEditor.Tag] != 1)
 						{
 							array.Add(Sem.KeywordEditor.Tag, ETagType.Update);
 						}
