@@ -5,11 +5,16 @@ using Prilarix.Editor.BaiduSEM.Model;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// The two members of BKeyword that its batch edits (BKeyword.2, .4, .6) share and no piece
+    /// The members of BKeyword that its batch edits (BKeyword.2, .3, .4, .6) share and no piece
     /// holds; written from those callers.
     /// </summary>
     public partial class BKeyword
     {
+        /// <summary>
+        /// The lock of the batch edits' progress count (BTag.Report in BKeyword.3, .4).
+        /// </summary>
+        private static readonly object v3bpfSnBR7 = new object();
+
         /// <summary>
         /// The columns a batch edit reads besides its own: id, plan and group, tag, local status and
         /// repeat marks (the rows' tag commands and the changed-plan lists need them).
