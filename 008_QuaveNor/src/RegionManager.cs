@@ -143,6 +143,24 @@ namespace QuaveNor
             return ToCode((EPlatform)plat, level, desc);
         }
 
+        /// <summary>
+        /// The target entry of the first region of the platform's table at that level whose name
+        /// contains the area name (or is contained in it); null when none does. For the Sogou
+        /// import's custom areas (029 CsvImportHelperCommon).
+        /// </summary>
+        public static RegionItem GetRegionContainAreaName(int level, string areaName, Prilarix.Common.EPlatform plat)
+        {
+            var table = GetRegion((EPlatform)plat) as QuaveNor.Region.BasicRegion;
+            if (table == null || string.IsNullOrEmpty(areaName))
+                return null;
+            foreach (var item in table.GetAllRegions() ?? new List<RegionItem>())
+            {
+                if (item.Level == level && !string.IsNullOrEmpty(item.Name) && (item.Name.Contains(areaName) || areaName.Contains(item.Name)))
+                    return regionTarget.GetItem(table.GetIndex(item.Code));
+            }
+            return null;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int[] ToCodeArray(string[] desc)
         {
