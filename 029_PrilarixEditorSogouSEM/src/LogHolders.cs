@@ -13,6 +13,12 @@ namespace Prilarix.Editor.SogouSEM
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
     }
 
+    // TrackURLSplit logs its failures through ApplicationInclude.log.
+    internal static class ApplicationInclude
+    {
+        internal static ILog log => LogHelper.Log;
+    }
+
     internal static class AppLogger
     {
         internal static ILog Log => LogHelper.Log;
@@ -26,6 +32,8 @@ namespace Prilarix.Editor.SogouSEM
     internal static class Log
     {
         internal static ILog Logger => LogHelper.Log;
+        // BIdea.4 and others name it Log.log.
+        internal static ILog log => LogHelper.Log;
 
         internal static void Error(object message) { LogHelper.Log.Error(message); }
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }

@@ -414,43 +414,43 @@ namespace Prilarix.Editor.SogouSEM.Helper
                     switch (item.ParameterType.SpellType)
                     {
                         case ETrackSpellType.AllSpell:
-                            if (item.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (item.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 item.ParameterValue = Get((string)model[GroupEditor.GroupName]);
                             }
-                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 item.ParameterValue = Get((string)model[PlanEditor.PlanName]);
                             }
-                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 item.ParameterValue = Get((string)model[KeywordEditor.Keyword]);
                             }
                             break;
                         case ETrackSpellType.FirstSpell:
-                            if (item.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (item.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 item.ParameterValue = GetFirst((string)model[GroupEditor.GroupName]);
                             }
-                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 item.ParameterValue = GetFirst((string)model[PlanEditor.PlanName]);
                             }
-                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 item.ParameterValue = GetFirst((string)model[KeywordEditor.Keyword]);
                             }
                             break;
                         case ETrackSpellType.NoSpell:
-                            if (item.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (item.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 item.ParameterValue = (string)model[GroupEditor.GroupName];
                             }
-                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 item.ParameterValue = (string)model[PlanEditor.PlanName];
                             }
-                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 item.ParameterValue = (string)model[KeywordEditor.Keyword];
                             }
@@ -551,43 +551,43 @@ namespace Prilarix.Editor.SogouSEM.Helper
                     switch (item.ParameterType.SpellType)
                     {
                         case ETrackSpellType.AllSpell:
-                            if (item.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (item.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 item.ParameterValue = Get((string)model[GroupEditor.GroupName]);
                             }
-                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 item.ParameterValue = Get((string)model[PlanEditor.PlanName]);
                             }
-                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 item.ParameterValue = Get((string)model[KeywordEditor.Keyword]);
                             }
                             break;
                         case ETrackSpellType.FirstSpell:
-                            if (item.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (item.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 item.ParameterValue = GetFirst((string)model[GroupEditor.GroupName]);
                             }
-                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 item.ParameterValue = GetFirst((string)model[PlanEditor.PlanName]);
                             }
-                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 item.ParameterValue = GetFirst((string)model[KeywordEditor.Keyword]);
                             }
                             break;
                         case ETrackSpellType.NoSpell:
-                            if (item.ParameterType.ColumnName == GroupEditor.GroupName)
+                            if (item.ParameterType.ColumnName == GroupEditor.GroupName.Name)
                             {
                                 item.ParameterValue = (string)model[GroupEditor.GroupName];
                             }
-                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName)
+                            else if (item.ParameterType.ColumnName == PlanEditor.PlanName.Name)
                             {
                                 item.ParameterValue = (string)model[PlanEditor.PlanName];
                             }
-                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword)
+                            else if (item.ParameterType.ColumnName == KeywordEditor.Keyword.Name)
                             {
                                 item.ParameterValue = (string)model[KeywordEditor.Keyword];
                             }
