@@ -138,7 +138,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					}
 					var _geModel = new GroupEdit();
 					_geModel.AccountId = accId;
-					_geModel.PlanId = (long)e[GroupList.PlanId];
+					_geModel.PlanId = (long)e[Sem.GroupList.PlanId];
 					GroupEdit.Add(_geModel);
 
 					return true;
@@ -327,13 +327,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
 						}
 						if (insert)
 						{
-							commands.Add(BGroupEditor.InsertTagCommand((long)ee[GroupEditor.GroupId], (long)ee[GroupList.PlanId], ETagType.Update, status, (int)ee[GroupEditor.RepeatTag]));
+							commands.Add(BGroupEditor.InsertTagCommand((long)ee[GroupEditor.GroupId], (long)ee[Sem.GroupList.PlanId], ETagType.Update, status, (int)ee[GroupEditor.RepeatTag]));
 							GroupEdit.Add((long)ee[GroupEditor.GroupId]);
-							plan.Add((long)ee[GroupList.PlanId]);
+							plan.Add((long)ee[Sem.GroupList.PlanId]);
 						}
 						else
 						{
-							commands.Add(BGroupEditor.InsertTagCommand((long)ee[GroupEditor.GroupId], (long)ee[GroupList.PlanId], (ETagType)MyConvert.ToInt((string)ee[GroupEditor.Tag], 0), status, (int)ee[GroupEditor.RepeatTag]));
+							commands.Add(BGroupEditor.InsertTagCommand((long)ee[GroupEditor.GroupId], (long)ee[Sem.GroupList.PlanId], (ETagType)MyConvert.ToInt((string)ee[GroupEditor.Tag], 0), status, (int)ee[GroupEditor.RepeatTag]));
 						}
 						// Flushes every 10000 commands to limit memory use. Resetting i makes each
 						// flush report only its own rows.
