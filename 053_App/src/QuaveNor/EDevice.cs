@@ -25,6 +25,8 @@ namespace QuaveNor
         /// </summary>
         电脑 = PC,
         // 047 SEM/Velsalix/Adapter/AdapterPlan (plan status) names all devices so.
-        所有设备 = All
+        所有设备 = All,
+        // 029 ExportHelper reads the Sogou status names for all devices so.
+        ALL = All
     }
 }

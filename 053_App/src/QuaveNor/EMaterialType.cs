@@ -215,5 +215,14 @@ namespace QuaveNor
         // 047 SEM/Velsalix/Adapter/AdapterPlan reads its plan status under this material.
         [AttachBinderData("API")]
         API = 30,
+        // 029 ExportHelper reads the Sogou status names of plans, groups, creatives and keywords under these names.
+        [AttachBinderData("推广计划")]
+        计划 = Plan,
+        [AttachBinderData("推广组")]
+        组 = Group,
+        [AttachBinderData("创意")]
+        创意 = Idea,
+        [AttachBinderData("关键词")]
+        关键词 = Keyword,
     }
 }

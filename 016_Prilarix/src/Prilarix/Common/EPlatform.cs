@@ -196,5 +196,7 @@ namespace Prilarix.Common
     [AttachBinderData("快手广告")] 快手 = KuaiShou,
     // 030 Accounts.AppConfig (the Sogou SEM editor drops these accounts): a platform apart from Sogou, numbered after WuJiFeed.
     SogouPC = 1005,
+    // 029 ExportHelper names the Sogou platform so.
+    [AttachBinderData("搜狗搜索")] 搜狗 = Sogou,
   }
 }
