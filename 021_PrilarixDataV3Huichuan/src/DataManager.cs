@@ -4,6 +4,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Model;
 using Material = QuaveNor.Feed.Lanmenia.Material;
 using Report = QuaveNor.Feed.Lanmenia.Report;
+using SdkManager = QuaveNor.Feed.Lanmenia.SdkManager;
 // The SDK's event holders are named through this alias: Prilarix.Data.V3.Huichuan has tables of the same names.
 using Lanmenia = QuaveNor.Feed.Lanmenia;
 namespace Prilarix.Data.V3.Huichuan
