@@ -188,6 +188,76 @@ namespace Prilarix.HuiChuan.Bll
             parameters.Add(Table.SEMTagAbstractEditor.LocalStatus, localStatus, false);
             return parameters;
         }
+
+        // The state objects that UpdataEditor and UpdateValidStatus hand to their parallel loop and to
+        // List.RemoveAll; the loop body follows ValidModify in BSEMTagAbstract.7.cs.
+        private sealed class TagFieldUpdater
+        {
+            public Progress aProgress;
+            public Column aColumn;
+            public object aValue;
+            public ValidResult _Valid;
+            public DBIndex _Index;
+            public int _SuccessCount;
+
+            /// <summary>
+            /// Writes aValue into aColumn of one chunk of ideas: rows whose stored value already equals
+            /// aValue only count, the others get the new value, their local status and a tag record.
+            /// </summary>
+            internal void UpdateFieldValues(List<long> ids)
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var reader = BuildEditorQuery(aColumn, ids).ExecuteDataReader(_Index);
+                var commands = new List<Command>();
+                foreach (var item in reader.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        return;
+                    }
+                    object obj = item[aColumn];
+                    if (obj != null && aValue != null && BTag.CheckValue(aColumn, obj, aValue))
+                    {
+                        System.Threading.Interlocked.Increment(ref _SuccessCount);
+                        continue;
+                    }
+                    var status = MyJson.Deserialize<List<LocalStatusModel>>((string)item[Table.SEMTagAbstractEditor.LocalStatus]);
+                    string localStatus = UpdateValidStatus(_Valid, status, aColumn.Name);
+                    int tag = (int)item[Table.SEMTagAbstractEditor.EditorTag];
+                    var command = Table.SEMTagAbstractEditor.Update();
+                    command.Parameters = new Parameters[] { BuildEditorParameters(aColumn, aValue, tag, localStatus) };
+                    command.WhereBuilder = Table.SEMTagAbstractEditor.IdeaId == (long)item[Table.IdeaList.IdeaId];
+                    if (tag == (int)ETagType.Original)
+                    {
+                        tag = (int)ETagType.Update;
+                    }
+                    BCommandHelper.IdeaEdit(commands, command, (long)item[Table.IdeaList.IdeaId], item, (ETagType)tag, localStatus, BSEMTagAbstractEditor.InsertTagCommand);
+                    System.Threading.Interlocked.Increment(ref _SuccessCount);
+                }
+                BCommandHelper.ExCommand(_Index, commands, aProgress);
+            }
+        }
+
+        /// <summary>
+        /// Matches the LocalStatusModel entries of one column (ValidColumn); both methods apply the same test.
+        /// </summary>
+        private sealed class LocalStatusColumnFilter
+        {
+            public string ValidColumn;
+
+            internal bool IsValidColumnStatus(LocalStatusModel e)
+            {
+                return e.ColumnName == ValidColumn;
+            }
+
+            internal bool IsValidColumnStatusCheck(LocalStatusModel e)
+            {
+                return e.ColumnName == ValidColumn;
+            }
+        }
     }
 
 }

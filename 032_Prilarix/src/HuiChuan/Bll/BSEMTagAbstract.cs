@@ -458,7 +458,7 @@ namespace Prilarix.HuiChuan.Bll
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static string FormatColumnValue(SqlColumn a, DataReaderItem b)
         {
-            if (a.Name == SEMTagAbstractEditor.CyclePauseStatus.Name)
+            if (a.Name == SEMTagAbstractEditor.Pause.Name)
             {
                 return SDK.CommonTypeManager.GetPauseDesc(b[a.Name]);
             }
