@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     return;
                 }
-                DataReader aReader = SemIdeaQueries.SelectColumns(_Index, _Columns.ToArray(), Prilarix.Data.V3.HuiChuan.SEMSeniorHunterEditor.IdeaId == list.ToArray());
+                DataReader aReader = SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), Prilarix.Data.V3.HuiChuan.SEMSeniorHunterEditor.IdeaId == list.ToArray());
                 List<Command> cs = new List<Command>();
                 foreach (DataReaderItem item in aReader.Read())
                 {

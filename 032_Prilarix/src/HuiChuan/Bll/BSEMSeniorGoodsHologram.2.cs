@@ -404,7 +404,7 @@ namespace Prilarix.HuiChuan.Bll
         private static void AppendInsertCommands(long accountId, List<Command> commands, ParameterArray parameters, DataReaderItem item, string ideaName, string unused, string tagValue)
         {
             long newId = AddMaterialID.GetAddID(accountId, ELocalMateriayType.Idea);
-            var defaults = GoodsHologramAds.HologramAdRepository.BuildParametersFromReader(item, newId, null, null);
+            var defaults = GoodsHologramAds.HologramAdRepository.BuildHologramParameters(item, newId, null, null);
             var para = parameters.ToArray().ToList();
             foreach (var parameter in defaults)
             {

@@ -151,10 +151,10 @@ namespace Prilarix.HuiChuan.Bll
                 context._TargetIndex = DBKeyHelper.GetDBIndex(context.aTargetAcc);
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BaseColumns);
-                columns.AddRange(RxatImY1RO);
+                columns.AddRange(StatusColumns);
                 // One select command, made of the base and extra columns, is shared by every
                 // source account and parallel chunk.
-                context._SelectCommand = HologramAdRepository.CreateSelectCommand(columns);
+                context._SelectCommand = HologramAdRepository.SelectWithIdeaJoin(columns);
                 foreach (var item in sourceDic.Keys)
                 {
                     CutItemContext itemContext = new CutItemContext();
@@ -292,7 +292,7 @@ namespace Prilarix.HuiChuan.Bll
                 DBIndex targetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BaseColumns);
-                columns.AddRange(RxatImY1RO);
+                columns.AddRange(StatusColumns);
                 // The inner join keeps only ideas in the source plan that have an editor row, so
                 // ideas without hologram data are skipped.
                 Command select = Prilarix.Data.V3.HuiChuan.IdeaList.Select(columns.ToArray());

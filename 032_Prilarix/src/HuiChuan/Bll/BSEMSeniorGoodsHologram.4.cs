@@ -47,7 +47,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 List<SqlColumn> sqlColumns = new List<SqlColumn>();
                 sqlColumns.AddRange(BaseColumns);
-                sqlColumns.AddRange(RxatImY1RO);
+                sqlColumns.AddRange(StatusColumns);
                 Command command = HuiChuan.IdeaList.Select(sqlColumns.ToArray());
                 command.InnerJoin(HuiChuan.SEMSeniorGoodsHologramEditor, new ColumnPair[] {
                     new ColumnPair( HuiChuan.IdeaList.IdeaId,HuiChuan.SEMSeniorGoodsHologramEditor.IdeaId)
@@ -110,7 +110,7 @@ namespace Prilarix.HuiChuan.Bll
                         addIdeaLiteExtTag.Add(BTag.GetParameter((long)item[HuiChuan.SEMSeniorGoodsHologramEditor.IdeaId], fromGroupId, fromPlanId, ETagType.Delete, ELocalMateriayType.SEMSeniorGoodsHologram, (string)(item[HuiChuan.SEMSeniorGoodsHologramEditor.LocalStatus]), (string)(item[HuiChuan.SEMSeniorGoodsHologramEditor.RepeatTag])));
 
                     }
-                    insertParameters.Add(HologramAdRepository.GetSeniorGoodsParameter(item, ideaid, localStatus, validData));
+                    insertParameters.Add(HologramAdRepository.BuildHologramParameters(item, ideaid, localStatus, validData));
                     // The new idea row has an empty ext value and goes under the target group and
                     // plan.
                     insertToIdeaLite.Add(BSEMIdeaList.GetParameter(ideaid, toGroupId, toPlanId, title, ideaLiteExtValue, 10135));

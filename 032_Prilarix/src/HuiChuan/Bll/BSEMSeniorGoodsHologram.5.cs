@@ -17,6 +17,11 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         private static List<SqlColumn> BaseColumns = new List<SqlColumn>() { IdeaList.IdeaId, IdeaList.Title, SEMSeniorGoodsHologramEditor.Title, SEMSeniorGoodsHologramEditor.Showurl, SEMSeniorGoodsHologramEditor.Targeturl, SEMSeniorGoodsHologramEditor.Priceh1, SEMSeniorGoodsHologramEditor.Attribute2h1, SEMSeniorGoodsHologramEditor.Attribute2subpathtext, SEMSeniorGoodsHologramEditor.Attribute3h1, SEMSeniorGoodsHologramEditor.Attribute3subpathtext, SEMSeniorGoodsHologramEditor.Subpathurl_1, SEMSeniorGoodsHologramEditor.Picimg, SEMSeniorGoodsHologramEditor.State, SEMSeniorGoodsHologramEditor.Pause, SEMSeniorGoodsHologramEditor.ShowMode, SEMSeniorGoodsHologramEditor.UpdateTime, SEMSeniorGoodsHologramEditor.RepeatTag, SEMSeniorGoodsHologramEditor.ImageLibRelations, SEMSeniorGoodsHologramEditor.AppLibRelations, SEMSeniorGoodsHologramEditor.PhoneLibRelation, SEMSeniorGoodsHologramEditor.NegativeReason, SEMSeniorGoodsHologramEditor.EditorTag, SEMSeniorGoodsHologramEditor.LocalStatus, SEMSeniorGoodsHologramEditor.Repeat, SEMSeniorGoodsHologramEditor.RepeatTag, IdeaList.TemplateId };
         /// <summary>
+        /// The parent columns read after BaseColumns by the edit, copy and sync paths (as the other
+        /// senior creatives do), so each changed row can name its plan and group.
+        /// </summary>
+        private static List<SqlColumn> StatusColumns = new List<SqlColumn>() { IdeaList.GroupId, IdeaList.PlanId };
+        /// <summary>
         /// Reads only the synced SEMSeniorGoodsHologram columns. Editor-only data such as
         /// EditorTag, LocalStatus, Repeat and the library relations is therefore absent. Code using
         /// this set must not expect those fields in the result.
