@@ -491,5 +491,86 @@ namespace Prilarix.HuiChuan.Bll {
 		private static SqlColumn[] DefaultColumns;
 		public static readonly Dictionary<string, SqlColumn> ExportColumn;
 		#endregion
+
+		// The loop bodies of WordEditInsert and UrlEdit, run per chunk of ids; they follow the word and URL
+		// edits of the other contexts (BSEMSeniorAtlas.6) and EditIdeaUrl (BSEMSeniorAtlas.7).
+		private sealed partial class WordEditBaseContext {
+			internal void ProcessWordEdits(List<long> ids) {
+				if (aProgress != null && aProgress.IsCancel) {
+					return;
+				}
+				List<SqlColumn> columns = new List<SqlColumn>();
+				columns.AddRange(BaseColumns2);
+				columns.AddRange(EditorColumns);
+				DataReader reader = SemAtlasEditorQueries.ReadEditorIdeas(_Index, columns.ToArray(), HuiChuan.SEMSeniorAtlasEditor.IdeaId == ids.ToArray());
+				List<Command> commands = new List<Command>();
+				foreach (DataReaderItem item in reader.Read()) {
+					if (aProgress != null && aProgress.IsCancel) {
+						return;
+					}
+					ParameterArray parameters = new ParameterArray();
+					string localStatus = (string)item[HuiChuan.SEMSeniorAtlasEditor.LocalStatus];
+					if (ApplyInsertEdit(AccountId, localStatus, item, wordInsertEditModel, ref parameters)) {
+						_ParentIds.Add((long)item[HuiChuan.IdeaList.PlanId]);
+						string title = GetColumnParameterValue((string)item[HuiChuan.SEMSeniorAtlasEditor.Title], parameters, HuiChuan.IdeaList.Title);
+						string status = ResolveParameterValue(localStatus, parameters);
+						if (wordInsertEditModel.NeedBackup) {
+							BuildInsertCommands(AccountId, commands, parameters, item, title, "", status);
+						} else {
+							ETagType tag = (ETagType)(int)item[HuiChuan.SEMSeniorAtlasEditor.EditorTag];
+							if ((int)item[HuiChuan.SEMSeniorAtlasEditor.EditorTag] == 0) {
+								parameters.Add(HuiChuan.SEMSeniorAtlasEditor.EditorTag, (int)ETagType.Update, false);
+								tag = ETagType.Update;
+							}
+							BCommandHelper.IdeaWordEdit(commands, (long)item[HuiChuan.SEMSeniorAtlasEditor.IdeaId], item, parameters, tag, status, SemAtlasEditorQueries.BuildUpdateEditorById, SemAtlasEditorQueries.InsertTagForIdea, (string)item[HuiChuan.SEMSeniorAtlasEditor.Title]);
+						}
+						if (commands.Count > AppConfig.LargeTaskCount) {
+							BCommandHelper.ExCommand(_Index, commands, aProgress, CommandTag, commands.Count / 3);
+							commands.Clear();
+						}
+					}
+				}
+				BCommandHelper.ExCommand(_Index, commands, aProgress, CommandTag, commands.Count / 3);
+			}
+		}
+
+		private sealed class UrlEditContext {
+			public Progress aProgress;
+			public long AccountId;
+			public URLEditModel aModel;
+			public List<SqlColumn> _Columns;
+			public DBIndex _Index;
+			public ConcurrentBag<long> _ParentIds;
+
+			internal void ProcessUrlEdits(List<long> ids) {
+				if (aProgress != null && aProgress.IsCancel) {
+					return;
+				}
+				DataReader reader = SemAtlasEditorQueries.ReadEditorIdeas(_Index, _Columns.ToArray(), HuiChuan.SEMSeniorAtlasEditor.IdeaId == ids.ToArray());
+				List<Command> commands = new List<Command>();
+				foreach (DataReaderItem item in reader.Read()) {
+					if (aProgress != null && aProgress.IsCancel) {
+						return;
+					}
+					ParameterArray parameters = new ParameterArray();
+					string localStatus = (string)item[HuiChuan.SEMSeniorAtlasEditor.LocalStatus];
+					if (ApplyUrlEdit(AccountId, localStatus, item, aModel, ref parameters)) {
+						_ParentIds.Add((long)item[HuiChuan.IdeaList.PlanId]);
+						string status = ResolveParameterValue(localStatus, parameters);
+						ETagType tag = (ETagType)(int)item[HuiChuan.SEMSeniorAtlasEditor.EditorTag];
+						if ((int)item[HuiChuan.SEMSeniorAtlasEditor.EditorTag] == 0) {
+							parameters.Add(HuiChuan.SEMSeniorAtlasEditor.EditorTag, (int)ETagType.Update, false);
+							tag = ETagType.Update;
+						}
+						BCommandHelper.IdeaUrlEdit(commands, (long)item[HuiChuan.SEMSeniorAtlasEditor.IdeaId], item, parameters, tag, status, SemAtlasEditorQueries.BuildUpdateEditorById, SemAtlasEditorQueries.InsertTagForIdea);
+						if (commands.Count > AppConfig.LargeTaskCount) {
+							BCommandHelper.ExCommand(_Index, commands, aProgress, CommandTag, commands.Count / 2);
+							commands.Clear();
+						}
+					}
+				}
+				BCommandHelper.ExCommand(_Index, commands, aProgress, CommandTag, commands.Count / 2);
+			}
+		}
 	}
 }

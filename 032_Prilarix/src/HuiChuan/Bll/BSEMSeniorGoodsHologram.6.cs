@@ -187,7 +187,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             return;
                         }
-                        Command comm = HologramAdRepository.CreateSelectCommand(_NeedColumns);
+                        Command comm = HologramAdRepository.SelectWithIdeaJoin(_NeedColumns);
 
                         // For a subset that is null or empty, no filter is set and the select is
                         // left unrestricted.
@@ -237,7 +237,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 else
                 {
-                    Command comm = HologramAdRepository.CreateSelectCommand(_NeedColumns);
+                    Command comm = HologramAdRepository.SelectWithIdeaJoin(_NeedColumns);
                     // When IdeaIds is null or empty no filter is set, so the select reads every
                     // row of the table.
                     if (IdeaIds != null && IdeaIds.Count > 0)

@@ -224,7 +224,7 @@ namespace Prilarix.HuiChuan.Bll
                                     else
                                     {
                                         _UpdateId.Add((long)dr[SEMSeniorTitleAtlasEditor.IdeaId]);
-                                        _UpdateTags.Add(new Parameters(tagParameter(aSourceDic: dr)));
+                                        _UpdateTags.Add(new Parameters(SemTitleAtlasQueries.BuildTagFilter(dr, ETagType.Delete)));
                                     }
                                 }
                             }
