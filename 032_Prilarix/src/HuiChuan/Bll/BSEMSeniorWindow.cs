@@ -556,5 +556,101 @@ namespace Prilarix.HuiChuan.Bll
                 AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125914), ex);
             }
         }
+
+        // The loop bodies of WordEditInsert and UrlEdit, run per chunk of ids; they follow
+        // WordCommonEditContext.ApplyCommonWordEdits (BSEMSeniorWindow.6).
+        private sealed partial class WordEditState
+        {
+            internal void ProcessWordEdits(List<long> list)
+            {
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                var editor = (SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor;
+                var senior = (SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor;
+                var columns = new List<SqlColumn>();
+                columns.AddRange(BaseColumns);
+                columns.AddRange(EditorColumns);
+                var reader = SemSeniorWindowCommands.SelectIdeaReader(_Index, columns.ToArray(), senior.IdeaId == list.ToArray());
+                var commands = new List<Command>();
+                foreach (var item in reader.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel) { return; }
+                    var parameters = new ParameterArray();
+                    string localStatus = (string)item[editor.LocalStatus];
+                    if (!ApplyInsertEdit(AccountId, localStatus, item, wordInsertEditModel, ref parameters))
+                    {
+                        continue;
+                    }
+                    _ParentIds.Add((long)item[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId]);
+                    string title = GetColumnParameter((string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor.Title], parameters, Prilarix.Data.V3.HuiChuan.IdeaList.Title);
+                    string newStatus = ReadParameterValue(localStatus, parameters);
+                    if (wordInsertEditModel.NeedBackup)
+                    {
+                        BuildInsertCommands(AccountId, commands, parameters, item, title, string.Empty, newStatus);
+                    }
+                    else
+                    {
+                        var tag = (ETagType)(int)item[editor.EditorTag];
+                        if ((int)item[editor.EditorTag] == 0)
+                        {
+                            parameters.Add(editor.EditorTag, (int)ETagType.Update, false);
+                            tag = ETagType.Update;
+                        }
+                        BCommandHelper.IdeaWordEdit(commands, (long)item[senior.IdeaId], item, parameters, tag, newStatus,
+                            SemSeniorWindowCommands.UpdateIdeaParameters, SemSeniorWindowCommands.CreateInsertTagCommand, (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor.Title]);
+                    }
+                    if (commands.Count > AppConfig.LargeTaskCount)
+                    {
+                        BCommandHelper.ExCommand(_Index, commands, aProgress, DisplayFormat, commands.Count / 3);
+                        commands.Clear();
+                    }
+                }
+                BCommandHelper.ExCommand(_Index, commands, aProgress, DisplayFormat, commands.Count / 3);
+            }
+        }
+
+        private sealed class UrlEditContext
+        {
+            public Prilarix.Common.Progress aProgress;
+            public long AccountId;
+            public URLEditModel aModel;
+            public List<SqlColumn> _Columns;
+            public DBIndex _Index;
+            public ConcurrentBag<long> _ParentIds;
+
+            internal void ProcessUrlEdits(List<long> list)
+            {
+                if (aProgress != null && aProgress.IsCancel) { return; }
+                var editor = (SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor;
+                var senior = (SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor;
+                var reader = SemSeniorWindowCommands.SelectIdeaReader(_Index, _Columns.ToArray(), senior.IdeaId == list.ToArray());
+                var commands = new List<Command>();
+                foreach (var item in reader.Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel) { return; }
+                    var parameters = new ParameterArray();
+                    string localStatus = (string)item[editor.LocalStatus];
+                    if (!ApplyUrlEdit(AccountId, localStatus, item, aModel, ref parameters))
+                    {
+                        continue;
+                    }
+                    _ParentIds.Add((long)item[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId]);
+                    string newStatus = ReadParameterValue(localStatus, parameters);
+                    var tag = (ETagType)(int)item[editor.EditorTag];
+                    if ((int)item[editor.EditorTag] == 0)
+                    {
+                        parameters.Add(editor.EditorTag, (int)ETagType.Update, false);
+                        tag = ETagType.Update;
+                    }
+                    BCommandHelper.IdeaUrlEdit(commands, (long)item[senior.IdeaId], item, parameters, tag, newStatus,
+                        SemSeniorWindowCommands.UpdateIdeaParameters, SemSeniorWindowCommands.CreateInsertTagCommand);
+                    if (commands.Count > AppConfig.LargeTaskCount)
+                    {
+                        BCommandHelper.ExCommand(_Index, commands, aProgress, DisplayFormat, commands.Count / 2);
+                        commands.Clear();
+                    }
+                }
+                BCommandHelper.ExCommand(_Index, commands, aProgress, DisplayFormat, commands.Count / 2);
+            }
+        }
     }
 }
