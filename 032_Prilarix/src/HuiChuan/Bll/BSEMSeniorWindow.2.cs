@@ -357,8 +357,8 @@ public partial class BSEMSeniorWindow
     private static string ReadParameterValue(string value, ParameterArray para)
     {
         string valueNew = value;
-        // The account-id parameter, when present, overrides the incoming value.
-        Parameter parameter = para.ToArray().Find(p => p.Column == SearchParaModel.ParaAccID)!;
+        // The local-status parameter, when present, overrides the incoming value.
+        Parameter parameter = para.ToArray().Find(p => p.Column == ((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)SEMSeniorWindowEditor).LocalStatus)!;
         if (parameter != null)
         {
             valueNew = parameter.Values[0].ToString()!;
@@ -436,7 +436,7 @@ public partial class BSEMSeniorWindow
         // The creative row is inserted before its tag and list entry, all under the same new id.
         SEMSeniorWindowEditor.Insert(parameters1.ToArray()).ExecuteNonQuery(dBIndex);
 
-        BTag.InsertTag(dBIndex, id, campaignId, adsetId, ETagType.Add, ELocalMateriayType.SEMSeniorWindow, tagName, LocalTagConfig.NewAdd);
+        BTag.InsertTag(dBIndex, id, campaignId, adsetId, ETagType.Add, ELocalMateriayType.SEMSeniorWindow, tagName, StringResources.StringLookup.GetMessage(25322));
         // The list entry is written with the fixed value 10129.
         BSEMIdeaList.Insert(dBIndex, id, adsetId, campaignId, campaignName, adsetName, 10129);
     }
@@ -461,7 +461,7 @@ public partial class BSEMSeniorWindow
         }
         // The three commands share one id and are only queued here; the caller runs them.
         sqlCommands.Add(SEMSeniorWindowEditor.Insert(parameters1.ToArray()));
-        sqlCommands.Add(SemSeniorWindowCommands.InsertItem(id, item, ETagType.Add, campaignName));
+        sqlCommands.Add(SemSeniorWindowCommands.CreateInsertTagCommand(id, item, ETagType.Add, campaignName));
         sqlCommands.Add(BSEMIdeaList.InsertCommand(id, item, adsetName));
     }
 
@@ -525,7 +525,7 @@ public partial class BSEMSeniorWindow
                     string localStatus = (string)item[SEMSeniorWindowEditor.LocalStatus];
                     // The update command and the sync-table records are queued together in one
                     // list, so they are executed in the same batch.
-                    BCommandHelper.IdeaXLPara(sqlCommands, update, localId, item, (ETagType)editTag, localStatus, SemSeniorWindowCommands.InsertItem);
+                    BCommandHelper.IdeaXLPara(sqlCommands, update, localId, item, (ETagType)editTag, localStatus, SemSeniorWindowCommands.CreateInsertTagCommand);
 
                     // Commands are flushed once the queue passes the large-task threshold, which
                     // bounds memory when one chunk of ids yields many rows.
@@ -604,7 +604,7 @@ public partial class BSEMSeniorWindow
                     //增加同步表记录及首位
                     long localId = (long)item[SEMSeniorWindowEditor.IdeaId];
                     string localStatus = (string)item[SEMSeniorWindowEditor.LocalStatus];
-                    BCommandHelper.IdeaXLPara(sqlCommands, update, localId, item, (ETagType)editTag, localStatus, SemSeniorWindowCommands.InsertItem);
+                    BCommandHelper.IdeaXLPara(sqlCommands, update, localId, item, (ETagType)editTag, localStatus, SemSeniorWindowCommands.CreateInsertTagCommand);
 
                     if (sqlCommands.Count > AppConfig.LargeTaskCount)
                     {
