@@ -56,7 +56,7 @@ namespace Prilarix.HuiChuan.Bll
                     var localStatus = (string)item[HuiChuanTables.SEMSeniorAndroidEditor.LocalStatus];
                     // A false result means this row has nothing to change. The row then gets no
                     // update and no tag, and its group is not collected.
-                    if (XsBatchEditCommon(AccountId, localStatus, item, wordCommonEditModel, ref parameters))
+                    if (ApplyCommonEdit(AccountId, localStatus, item, wordCommonEditModel, ref parameters))
                     {
                         var planId = (long)item[HuiChuanTables.IdeaList.PlanId];
                         var groupId = (long)item[HuiChuanTables.IdeaList.GroupId];
@@ -142,7 +142,7 @@ namespace Prilarix.HuiChuan.Bll
                     var localStatus = (string)item[HuiChuanTables.SEMSeniorAndroidEditor.LocalStatus];
                     // Returns false when the deletion leaves the row's values unchanged, so the
                     // row is skipped.
-                    if (XsBatchEditDelete(localStatus, item, wordDeleteEditModel, ref parameters))
+                    if (ApplyDeleteEdit(localStatus, item, wordDeleteEditModel, ref parameters))
                     {
                         var planId = (long)item[HuiChuanTables.IdeaList.PlanId];
                         var groupId = (long)item[HuiChuanTables.IdeaList.GroupId];
@@ -217,7 +217,7 @@ namespace Prilarix.HuiChuan.Bll
                     var parameters = new ParameterArray();
                     var localStatus = (string)item[HuiChuanTables.SEMSeniorAndroidEditor.LocalStatus];
                     // The compiled pattern is reused here rather than rebuilt for each row.
-                    if (XsBatchEditReplace(Accumulator, localStatus, item, wordReplaceEditModel, _Regex, ref parameters))
+                    if (ApplyReplaceEdit(Accumulator, localStatus, item, wordReplaceEditModel, _Regex, ref parameters))
                     {
                         var planId = (long)item[HuiChuanTables.IdeaList.PlanId];
                         var groupId = (long)item[HuiChuanTables.IdeaList.GroupId];
@@ -292,7 +292,7 @@ namespace Prilarix.HuiChuan.Bll
                     #region 批量修改（文本插入）
                     var parameters = new ParameterArray();
                     var localStatus = (string)item[HuiChuanTables.SEMSeniorAndroidEditor.LocalStatus];
-                    if (XsBatchEditInsertStr(Accumulator, localStatus, item, wordInsertEditModel, ref parameters))
+                    if (ApplyInsertEdit(Accumulator, localStatus, item, wordInsertEditModel, ref parameters))
                     {
                         var planId = (long)item[HuiChuanTables.IdeaList.PlanId];
                         var groupId = (long)item[HuiChuanTables.IdeaList.GroupId];
@@ -369,7 +369,7 @@ namespace Prilarix.HuiChuan.Bll
                     var localStatus = (string)item[HuiChuanTables.SEMSeniorAndroidEditor.LocalStatus];
                     // Returns false when the link settings do not apply to this row or leave it
                     // unchanged.
-                    if (XsBatchEditUrl(Accumulator, localStatus, item, aModel, ref parameters))
+                    if (ApplyUrlEdit(Accumulator, localStatus, item, aModel, ref parameters))
                     {
                         var planId = (long)item[HuiChuanTables.IdeaList.PlanId];
                         var groupId = (long)item[HuiChuanTables.IdeaList.GroupId];
