@@ -896,6 +896,72 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
+        // The state of WordEditCommon/Delete/Replace/Insert and UrlEdit, one per run; each batch runs
+        // the row loop of the matching runner (BSEMSeniorAndroid.8) over the edit's own columns.
+        private sealed partial class CommonEditHolder
+        {
+            internal void ProcessCommonEdits(List<long> ids)
+            {
+                new CommonEditRunner { aProgress = aProgress, AccountId = AccountId, _Index = _Index, _Columns = DistinctColumns(wordCommonEditModel.Columns), wordCommonEditModel = wordCommonEditModel, _ParentIds = _ParentIds }.ProcessCommonEdit(ids);
+            }
+        }
 
+        private sealed class DeleteEditWorker
+        {
+            public Progress aProgress;
+            public long AccountId;
+            public DBIndex _Index;
+            public WordDeleteEditModel wordDeleteEditModel;
+            public ConcurrentBag<long> _ParentIds;
+
+            internal void ProcessDeletes(List<long> ids)
+            {
+                new DeleteEditRunner { aProgress = aProgress, _Index = _Index, _Columns = DistinctColumns(wordDeleteEditModel.Columns), wordDeleteEditModel = wordDeleteEditModel, _ParentIds = _ParentIds }.ProcessDeleteEdit(ids);
+            }
+        }
+
+        private sealed class ReplaceEditWorker
+        {
+            public Progress aProgress;
+            public long AccountId;
+            public DBIndex _Index;
+            public WordReplaceEditModel wordReplaceEditModel;
+            public Regex _Regex;
+            public ConcurrentBag<long> _ParentIds;
+
+            internal void ProcessReplaces(List<long> ids)
+            {
+                new ReplaceEditRunner { aProgress = aProgress, Accumulator = AccountId, _Index = _Index, _Columns = DistinctColumns(wordReplaceEditModel.Columns), wordReplaceEditModel = wordReplaceEditModel, _Regex = _Regex, _ParentIds = _ParentIds }.ProcessReplaceEdit(ids);
+            }
+        }
+
+        private sealed class InsertEditWorker
+        {
+            public Progress aProgress;
+            public long AccountId;
+            public DBIndex _Index;
+            public WordInsertEditModel wordInsertEditModel;
+            public ConcurrentBag<long> _ParentIds;
+
+            internal void ProcessInserts(List<long> ids)
+            {
+                new InsertEditRunner { aProgress = aProgress, Accumulator = AccountId, _Index = _Index, _Columns = DistinctColumns(wordInsertEditModel.Columns), wordInsertEditModel = wordInsertEditModel, _ParentIds = _ParentIds }.ProcessInsertEdit(ids);
+            }
+        }
+
+        private sealed class UrlEditWorker
+        {
+            public Progress aProgress;
+            public long AccountId;
+            public URLEditModel aModel;
+            public DBIndex _Index;
+            public List<SqlColumn> _Columns;
+            public ConcurrentBag<long> _ParentIds;
+
+            internal void ProcessUrlEdits(List<long> ids)
+            {
+                new UrlEditRunner { aProgress = aProgress, Accumulator = AccountId, aModel = aModel, _Index = _Index, _Columns = _Columns, _ParentIds = _ParentIds }.ProcessUrlEdit(ids);
+            }
+        }
     }
 }

@@ -178,7 +178,7 @@ namespace Prilarix.HuiChuan.Bll
 				context._TargetIndex = DBKeyHelper.GetDBIndex(context.aTargetAcc);
 				List<SqlColumn> _SelectCols = new List<SqlColumn>();
 				_SelectCols.AddRange(BSEMSeniorCard.BaseColumns);
-				_SelectCols.AddRange(BSEMSeniorCard.RwOZastaaH);
+				_SelectCols.AddRange(BSEMSeniorCard.APICopyIdeaColumn);
 				context._SelectCommand = SemCardQueries.BuildIdeaSelect(_SelectCols);
 				foreach (long key in sourceDic.Keys)
 				{
@@ -360,7 +360,7 @@ namespace Prilarix.HuiChuan.Bll
 				DBIndex _DBFromIndex = DBKeyHelper.GetDBIndex(aTargetACCId);
 				List<SqlColumn> _Select = new List<SqlColumn>();
 				_Select.AddRange(BSEMSeniorCard.BaseColumns);
-				_Select.AddRange(BSEMSeniorCard.RwOZastaaH);
+				_Select.AddRange(BSEMSeniorCard.APICopyIdeaColumn);
 				Command _BSCommand = HuiChuan.IdeaList.Select(_Select.ToArray());
 				// The inner join limits the copy to ideas that have an editor row.
 				_BSCommand.InnerJoin(HuiChuan.SEMSeniorCardEditor, new ColumnPair[]

@@ -40,6 +40,9 @@ namespace Prilarix.HuiChuan.Bll
 
         /// </summary>
 
+        // The columns the grid last asked for, read and set through SelectedColumn.
+        private static SqlColumn[] DefaultColumns;
+
         public static SqlColumn[] SelectedColumn
 
         {
@@ -76,7 +79,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 columnList.AddRange(BaseColumns);
 
-                columnList.AddRange(RwOZastaaH);
+                columnList.AddRange(APICopyIdeaColumn);
 
                 var cmd = IdeaList.Select(columnList.ToArray());
 

@@ -273,7 +273,7 @@ namespace Prilarix.HuiChuan.Bll
                     return;
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BaseColumns);
-                columns.AddRange(ExtraColumns);
+                columns.AddRange(APICopyIdeaColumn);
                 var reader = SemCardQueries.ReadCards(_Index, columns.ToArray(), SEMSeniorCardEditor.IdeaId == list.ToArray());
                 List<Command> commands = new List<Command>();
                 foreach (var item in reader.Read())
@@ -341,7 +341,7 @@ namespace Prilarix.HuiChuan.Bll
                     return;
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BaseColumns);
-                columns.AddRange(ExtraColumns);
+                columns.AddRange(APICopyIdeaColumn);
                 var reader = SemCardQueries.ReadCards(_Index, columns.ToArray(), SEMSeniorCardEditor.IdeaId == list.ToArray());
                 List<Command> commands = new List<Command>();
                 foreach (var item in reader.Read())
@@ -400,7 +400,7 @@ namespace Prilarix.HuiChuan.Bll
                     return;
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BaseColumns);
-                columns.AddRange(ExtraColumns);
+                columns.AddRange(APICopyIdeaColumn);
                 var reader = SemCardQueries.ReadCards(_Index, columns.ToArray(), SEMSeniorCardEditor.IdeaId == list.ToArray());
                 List<Command> commands = new List<Command>();
                 foreach (var item in reader.Read())

@@ -43,7 +43,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BaseColumns);
-                columns.AddRange(_A_Select_Adgroup);
+                columns.AddRange(APICopyIdeaColumn);
                 DataReader reader = SemCardQueries.ReadCards(_Index, columns.ToArray(), SEMSeniorCardEditor.IdeaId == list.ToArray());
 
                 List<Command> commandAll = new List<Command>();
@@ -125,7 +125,7 @@ namespace Prilarix.HuiChuan.Bll
             long acc = AppConfig.Account.CurrentUser;
             List<SqlColumn> _Columns = new List<SqlColumn>();
             _Columns.AddRange(BaseColumns);
-            _Columns.AddRange(_A_Select_Adgroup);
+            _Columns.AddRange(APICopyIdeaColumn);
             // The model is adjusted once, before the parallel workers start, so every batch
             // applies the same URL settings.
             aModel.AddParaModelExWhileHasWPic();
