@@ -90,7 +90,7 @@ namespace Prilarix.HuiChuan.Bll
                         // group and plan. It keeps the row's original LocalStatus and RepeatTag.
                         deleteTagParamsList.Add(BTag.GetParameter((long)item[HuiChuan.SEMSeniorHunterEditor.IdeaId], advertiserId, sourcePlanId, ETagType.Delete, ELocalMateriayType.SEMHunter, (string)item[HuiChuan.SEMSeniorHunterEditor.LocalStatus], (string)item[HuiChuan.SEMSeniorHunterEditor.RepeatTag]));
                     }
-                    insertEditorParamsList.Add(SemIdeaQueries.InitParameter(item, ideaId, localStatus, null) as Parameters);
+                    insertEditorParamsList.Add(SemIdeaQueries.BuildEditorParameters(item, ideaId, localStatus, null));
                     insertIdeaListParamsList.Add(BSEMIdeaList.GetParameter(ideaId, groupId, planId, title, descText, 10126));
                     insertTagParamsList.Add(BTag.GetParameter(ideaId, groupId, planId, ETagType.Add, ELocalMateriayType.SEMHunter, localStatus, (string)item[HuiChuan.SEMSeniorHunterEditor.RepeatTag]));
                 }
