@@ -50,6 +50,23 @@ namespace Prilarix.Tests
             Assert.Equal("3cd24fb0d6963f7d", codec.MD5Encrypt16("abc"));
         }
 
+        // Part 010's codecs (its DES encryptor is the twin of the one above): the AES cipher opens a
+        // text only with the key it was sealed with (the numeric-key form builds on the hidden string table); Base64 text comes back as written.
+        [Fact]
+        public void Part010Codecs_OpenOnlyWithTheKeyTheyWereSealedWith()
+        {
+            string aes = Encryption.AesCipher.EncryptWithKey("pwd 密码", "0123456789abcdef");
+            Assert.Equal("pwd 密码", Encryption.AesCipher.DecryptWithKey(aes, "0123456789abcdef"));
+            Assert.NotEqual("pwd 密码", SafeDecrypt(aes, "0123456789abcdeg"));
+            Assert.Equal("abc", Base64Tools.Base64Codec.DecodeBase64(Base64Tools.Base64Codec.EncodeBase64("abc")));
+        }
+
+        private static string SafeDecrypt(string text, string key)
+        {
+            try { return Encryption.AesCipher.DecryptWithKey(text, key); }
+            catch (System.Security.Cryptography.CryptographicException) { return null; }
+        }
+
         // Cell and JSON values as the data and import code read them: unreadable input gives the
         // fallback instead of an exception.
         [Fact]
