@@ -23,3 +23,41 @@ namespace ResourceKeys
         internal static string Lookup(int aId) => GetKey(aId);
     }
 }
+
+// The resource-key lookup the accessors of 008's Localization.LocalizedStrings pieces (Localization/
+// LocalizedStrings.2-.6, .Designer) ask for the name of each entry, in the forms they call it: it
+// answers "#" and the number it was given; nothing is decoded here. A namespace under Localization,
+// so that no other code sees the name Blobs.
+namespace Localization.Blobs
+{
+    internal static class KeyResolver
+    {
+        internal static string Resolve(int aId) => "#" + aId;
+
+        internal static string tdTayYMaCsM(int aId) => Resolve(aId);
+
+        internal static string GetKey(int aId) => Resolve(aId);
+    }
+}
+
+// The resource-key lookup of 008's App.Resources.LocalizedStrings pieces (App/Resources/
+// LocalizedStrings.2.Designer, .Part3), in the form they call it: it answers "#" and the number it
+// was given; nothing is decoded here.
+namespace ResourceIds
+{
+    internal static class KeyLookup
+    {
+        internal static string GetKey(int aId) => "#" + aId;
+    }
+}
+
+// The string-table lookup of 008's Properties/Resources.2.cs, in the form it calls it (from inside
+// QuaveNor.Properties, so the name stays there): it answers "#" and the number it was given; nothing
+// is decoded here.
+namespace QuaveNor.Properties.EncodedStrings
+{
+    internal static class StringTable
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+}
