@@ -69,24 +69,24 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // and clears LocalStatus. The string casts throw if a column in _Row is not text.
             var aCommand = PlanEditor.Update(new Parameter[]{
             PlanEditor.PlanName==_Row[PlanList.PlanName].ToString(),
-            PlanEditor.Budget == MyConvert.ToDouble((string)_Row[Plan.Budget], 0), 
-            PlanEditor.RegionType == _Row[Plan.RegionType].ToString(),
-            PlanEditor.RegionTarget == _Row[Plan.RegionTarget].ToString(),
-            PlanEditor.ExcludeIp == _Row[Plan.ExcludeIp].ToString(),
-            PlanEditor.NegativeWords == _Row[Plan.NegativeWords].ToString(),
-            PlanEditor.ExactNegativeWords == _Row[Plan.ExactNegativeWords].ToString(),
-            PlanEditor.Schedule == _Row[Plan.Schedule].ToString(),
-            PlanEditor.ShowProb == _Row[Plan.ShowProb].ToString(),
-            PlanEditor.PriceRatio == MyConvert.ToDouble((string)_Row[Plan.PriceRatio], 0),
-            PlanEditor.PcPriceRatio == MyConvert.ToDouble((string)_Row[Plan.PcPriceRatio], 0),
-            PlanEditor.Pause == MyConvert.ToShort((string)_Row[Plan.Pause], 0), 
-            PlanEditor.NegativeWordsCount== MyConvert.ToInt((string)_Row[Plan.NegativeWordsCount], 0),
-            PlanEditor.ExactNegativeWordsCount== MyConvert.ToInt((string)_Row[Plan.ExactNegativeWordsCount], 0),
-            PlanEditor.UpdateTime == MyConvert.ToDateTime((string)_Row[Plan.UpdateTime]), 
+            PlanEditor.Budget == MyConvert.ToDouble((string)_Row[Sem.Plan.Budget], 0), 
+            PlanEditor.RegionType == _Row[Sem.Plan.RegionType].ToString(),
+            PlanEditor.RegionTarget == _Row[Sem.Plan.RegionTarget].ToString(),
+            PlanEditor.ExcludeIp == _Row[Sem.Plan.ExcludeIp].ToString(),
+            PlanEditor.NegativeWords == _Row[Sem.Plan.NegativeWords].ToString(),
+            PlanEditor.ExactNegativeWords == _Row[Sem.Plan.ExactNegativeWords].ToString(),
+            PlanEditor.Schedule == _Row[Sem.Plan.Schedule].ToString(),
+            PlanEditor.ShowProb == _Row[Sem.Plan.ShowProb].ToString(),
+            PlanEditor.PriceRatio == MyConvert.ToDouble((string)_Row[Sem.Plan.PriceRatio], 0),
+            PlanEditor.PcPriceRatio == MyConvert.ToDouble((string)_Row[Sem.Plan.PcPriceRatio], 0),
+            PlanEditor.Pause == MyConvert.ToShort((string)_Row[Sem.Plan.Pause], 0), 
+            PlanEditor.NegativeWordsCount== MyConvert.ToInt((string)_Row[Sem.Plan.NegativeWordsCount], 0),
+            PlanEditor.ExactNegativeWordsCount== MyConvert.ToInt((string)_Row[Sem.Plan.ExactNegativeWordsCount], 0),
+            PlanEditor.UpdateTime == MyConvert.ToDateTime((string)_Row[Sem.Plan.UpdateTime]), 
             PlanEditor.Tag == (int)ETagType.Original, 
-            PlanEditor.Status == MyConvert.ToShort((string)_Row[Plan.Status], 0),
+            PlanEditor.Status == MyConvert.ToShort((string)_Row[Sem.Plan.Status], 0),
             PlanEditor.LocalStatus == "",
-            PlanEditor.Repeat == MyConvert.ToLong((string)_Row[Plan.Repeat], 0)
+            PlanEditor.Repeat == MyConvert.ToLong((string)_Row[Sem.Plan.Repeat], 0)
             });
             // Only the one plan with aId is restored.
             aCommand.WhereBuilder = PlanEditor.PlanId == aId;
@@ -100,25 +100,25 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // This is the command form of Restore for batching. It also resets RegionPriceFactor.
             var aCommand = PlanEditor.Update(new Prilarix.Data.V3.Parameter[]{
             PlanEditor.PlanName==MyConvert.ToString(_Row[PlanList.PlanName]),
-            PlanEditor.Budget == MyConvert.ToDouble((string)_Row[Plan.Budget], 0), 
-            PlanEditor.RegionType == MyConvert.ToString(_Row[Plan.RegionType]),
-            PlanEditor.RegionTarget == MyConvert.ToString(_Row[Plan.RegionTarget]),
-            PlanEditor.RegionPriceFactor == MyConvert.ToString(_Row[Plan.RegionPriceFactor]),
-            PlanEditor.ExcludeIp == MyConvert.ToString(_Row[Plan.ExcludeIp]),
-            PlanEditor.NegativeWords == MyConvert.ToString(_Row[Plan.NegativeWords]),
-            PlanEditor.ExactNegativeWords == MyConvert.ToString(_Row[Plan.ExactNegativeWords]),
-            PlanEditor.Schedule == MyConvert.ToString(_Row[Plan.Schedule]),
-            PlanEditor.ShowProb == MyConvert.ToString(_Row[Plan.ShowProb]),
-            PlanEditor.PriceRatio == MyConvert.ToDouble((string)_Row[Plan.PriceRatio], 0),
-            PlanEditor.PcPriceRatio == MyConvert.ToDouble((string)_Row[Plan.PcPriceRatio], 0),
-            PlanEditor.Pause == MyConvert.ToShort((string)_Row[Plan.Pause], 0), 
-            PlanEditor.NegativeWordsCount== MyConvert.ToInt((string)_Row[Plan.NegativeWordsCount], 0),
-            PlanEditor.ExactNegativeWordsCount== MyConvert.ToInt((string)_Row[Plan.ExactNegativeWordsCount], 0),
-            PlanEditor.UpdateTime == MyConvert.ToDateTime((string)_Row[Plan.UpdateTime]), 
+            PlanEditor.Budget == MyConvert.ToDouble((string)_Row[Sem.Plan.Budget], 0), 
+            PlanEditor.RegionType == MyConvert.ToString(_Row[Sem.Plan.RegionType]),
+            PlanEditor.RegionTarget == MyConvert.ToString(_Row[Sem.Plan.RegionTarget]),
+            PlanEditor.RegionPriceFactor == MyConvert.ToString(_Row[Sem.Plan.RegionPriceFactor]),
+            PlanEditor.ExcludeIp == MyConvert.ToString(_Row[Sem.Plan.ExcludeIp]),
+            PlanEditor.NegativeWords == MyConvert.ToString(_Row[Sem.Plan.NegativeWords]),
+            PlanEditor.ExactNegativeWords == MyConvert.ToString(_Row[Sem.Plan.ExactNegativeWords]),
+            PlanEditor.Schedule == MyConvert.ToString(_Row[Sem.Plan.Schedule]),
+            PlanEditor.ShowProb == MyConvert.ToString(_Row[Sem.Plan.ShowProb]),
+            PlanEditor.PriceRatio == MyConvert.ToDouble((string)_Row[Sem.Plan.PriceRatio], 0),
+            PlanEditor.PcPriceRatio == MyConvert.ToDouble((string)_Row[Sem.Plan.PcPriceRatio], 0),
+            PlanEditor.Pause == MyConvert.ToShort((string)_Row[Sem.Plan.Pause], 0), 
+            PlanEditor.NegativeWordsCount== MyConvert.ToInt((string)_Row[Sem.Plan.NegativeWordsCount], 0),
+            PlanEditor.ExactNegativeWordsCount== MyConvert.ToInt((string)_Row[Sem.Plan.ExactNegativeWordsCount], 0),
+            PlanEditor.UpdateTime == MyConvert.ToDateTime((string)_Row[Sem.Plan.UpdateTime]), 
             PlanEditor.Tag == (int)ETagType.Original, 
-            PlanEditor.Status == MyConvert.ToShort((string)_Row[Plan.Status], 0),
+            PlanEditor.Status == MyConvert.ToShort((string)_Row[Sem.Plan.Status], 0),
             PlanEditor.LocalStatus == "",
-            PlanEditor.Repeat == MyConvert.ToLong((string)_Row[Plan.Repeat], 0)
+            PlanEditor.Repeat == MyConvert.ToLong((string)_Row[Sem.Plan.Repeat], 0)
             });
             aCommand.WhereBuilder = PlanEditor.PlanId == aId;
             return aCommand;
