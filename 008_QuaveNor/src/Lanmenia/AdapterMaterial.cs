@@ -380,7 +380,7 @@ namespace QuaveNor.Lanmenia
                 {
                     LogoId = datas[i].logoId,
                     LogoName = datas[i].logoName,
-                    AuditState = (EAuditStatus?)datas[i].auditState,
+                    AuditState = (QuaveNor.Feed.Lanmenia.EAuditStatus?)datas[i].auditState,
                     LogoUrl = datas[i].logoUrl
                 };
             }
@@ -499,7 +499,7 @@ namespace QuaveNor.Lanmenia
                     VideoName = datas[i].videoName,
                     VideoUrl = datas[i].videoUrl,
                     Duration = datas[i].duration,
-                    AuditState = (EAuditStatus?)datas[i].auditState,
+                    AuditState = (QuaveNor.Feed.Lanmenia.EAuditStatus?)datas[i].auditState,
                 };
             }
             return reDatas;
@@ -586,7 +586,7 @@ namespace QuaveNor.Lanmenia
 
         // 获取定向包的定向规则
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static TargetingHc ToTargeting(QuaveNor.Lanmenia.Api.CampaignService.Targeting data)
+        public static QuaveNor.Feed.Lanmenia.Model.Targeting ToTargeting(QuaveNor.Lanmenia.Api.CampaignService.Targeting data)
         {
             if (data == null)
             {
@@ -596,15 +596,15 @@ namespace QuaveNor.Lanmenia
             // so out-of-range numbers are kept without validation. AudienceTargeting and Gender go
             // through EnumHelper.ToInt before the cast because their source values are not used as
             // ints directly.
-            TargetingHc reData = new TargetingHc()
+            QuaveNor.Feed.Lanmenia.Model.Targeting reData = new QuaveNor.Feed.Lanmenia.Model.Targeting()
             {
                 TargetingPackageId = data.targetingPackageId,
                 Audiences = ToAudienceType(data.audiences),
-                AudienceTargeting = (EAudienceTargeting?)QuaveNor.EnumHelper.ToInt(data.audienceTargeting),
-                AllRegion = (ERegionType?)data.all_Region,
+                AudienceTargeting = (QuaveNor.Feed.Lanmenia.EAudienceTargeting?)QuaveNor.EnumHelper.ToInt(data.audienceTargeting),
+                AllRegion = (QuaveNor.Feed.Lanmenia.ERegionType?)data.all_Region,
                 RegionPeople = data.regionPeople,
                 Region = data.region,
-                Gender = (EGender?)QuaveNor.EnumHelper.ToInt(data.gender),
+                Gender = (QuaveNor.Feed.Lanmenia.EGender?)QuaveNor.EnumHelper.ToInt(data.gender),
                 Age = data.age,
                 Interest = data.interest,
                 Word = data.word,
@@ -612,17 +612,17 @@ namespace QuaveNor.Lanmenia
                 App = data.app,
                 Appcategory = data.appcategory,
                 NetworkEnv = data.networkEnv,
-                IntelliTargeting = (EIntelliTargeting?)data.intelliTargeting,
+                IntelliTargeting = (QuaveNor.Feed.Lanmenia.EIntelliTargeting?)data.intelliTargeting,
                 Platform = data.platform,
-                ConvertFilter = (EConvertFilter?)data.convertFilter,
-                AutoExpand = (EAutoExpand?)data.autoExpand,
+                ConvertFilter = (QuaveNor.Feed.Lanmenia.EConvertFilter?)data.convertFilter,
+                AutoExpand = (QuaveNor.Feed.Lanmenia.EAutoExpand?)data.autoExpand,
             };
             return reData;
         }
 
         // 受众圈选类型
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static AudienceTypeHc[] ToAudienceType(List<QuaveNor.Lanmenia.Api.CampaignService.AudienceType> datas)
+        public static QuaveNor.Feed.Lanmenia.Model.AudienceType[] ToAudienceType(List<QuaveNor.Lanmenia.Api.CampaignService.AudienceType> datas)
         {
             if (datas == null)
             {
@@ -630,10 +630,10 @@ namespace QuaveNor.Lanmenia
             }
             // The source here is a List, so the size comes from Count rather than Length. Entries
             // must be non-null.
-            AudienceTypeHc[] reDatas = new AudienceTypeHc[datas.Count];
+            QuaveNor.Feed.Lanmenia.Model.AudienceType[] reDatas = new QuaveNor.Feed.Lanmenia.Model.AudienceType[datas.Count];
             for (int i = 0; i < datas.Count; i++)
             {
-                reDatas[i] = new AudienceTypeHc()
+                reDatas[i] = new QuaveNor.Feed.Lanmenia.Model.AudienceType()
                 {
                     Audience = datas[i].audience,
                     Mode = datas[i].mode
