@@ -22,6 +22,12 @@ using TreeItem = QuaveNor.Feed.Lanmenia.Model.TreeItem;
 using UploadImage = QuaveNor.Feed.Lanmenia.Model.UploadImage;
 using VideoFileInfo = QuaveNor.Feed.Lanmenia.Model.VideoFileInfo;
 using WordPackageType = QuaveNor.Feed.Lanmenia.Model.WordPackageType;
+using ImageMd5Info = QuaveNor.Feed.Lanmenia.Model.ImageMd5Info;
+using LogoMd5Info = QuaveNor.Feed.Lanmenia.Model.LogoMd5Info;
+using VideoMd5Info = QuaveNor.Feed.Lanmenia.Model.VideoMd5Info;
+using UploadVideo = QuaveNor.Feed.Lanmenia.Model.UploadVideo;
+using Log = QuaveNor.Common.Log;
+using Xiaolu = QuaveNor.Ellanix;
 using static QuaveNor.DataManager;
 using MFileInfo = QuaveNor.Ellanix.Cloud.MFileInfo;
 using AndroidApp = QuaveNor.Feed.Lanmenia.Model.AndroidAppInfo;
@@ -85,7 +91,7 @@ namespace QuaveNor.Lanmenia
             }
             catch (Exception ex)
             {
-                Log.Error($"添加图片[{path}]到本地素材库{Enum.GetName(typeof(EForderType), EForderType.Image)}", ex);
+                Log.Error($"添加图片[{path}]到本地素材库{System.Enum.GetName(typeof(EForderType), EForderType.Image)}", ex);
                 return new Return<MFileInfo>
                 {
                     Status = EStatus.Fail,
@@ -143,7 +149,7 @@ namespace QuaveNor.Lanmenia
             }
             catch (Exception ex)
             {
-                Log.Error($"添加图片[{path}]到本地素材库{Enum.GetName(typeof(EForderType), EForderType.Video)}", ex);
+                Log.Error($"添加图片[{path}]到本地素材库{System.Enum.GetName(typeof(EForderType), EForderType.Video)}", ex);
                 return new Return<MFileInfo>
                 {
                     Status = EStatus.Fail,
@@ -228,7 +234,7 @@ namespace QuaveNor.Lanmenia
                 // A failed cloud upload returns code -8 before anything is sent to the ad
                 // platform. The local copy made above is kept anyway.
                 var result = Xiaolu.Cloud.UploadVideo(fInfo);
-                if (result.status != EStatus.Success)
+                if (result.status != Xiaolu.ResutStatus.Success)
                 {
                     return new Return<MFileInfo> { Code = -8, Status = EStatus.Fail, Message = $"上传图片错误[{result.status}]{result?.head?.des}" };
                 }
@@ -260,16 +266,16 @@ namespace QuaveNor.Lanmenia
                     {
                         returnResult.Datas[0].Width = newBit.Width;
                         returnResult.Datas[0].Height = newBit.Height;
-                        returnResult.Datas[0].VideoFromat = MaterialHelper.GetVideoFormat(newBit.Width, newBit.Height);
+                        // VideoFromat follows from Width and Height on the McVideo model.
                         //缩小图片
                         System.Drawing.Bitmap smallBit = null;
                         if (returnResult.Datas[0].VideoFromat == EVideoFormat.Format_16_9)
                         {
-                            smallBit = MaterialHelper.ResizeImage(newBit, 640, 360);
+                            smallBit = MaterialHelper.ResizeImage(newBit, 640, 360, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic);
                         }
                         else if (returnResult.Datas[0].VideoFromat == EVideoFormat.Format_9_16)
                         {
-                            smallBit = MaterialHelper.ResizeImage(newBit, 720, 1280);
+                            smallBit = MaterialHelper.ResizeImage(newBit, 720, 1280, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic);
                         }
                         // Only 16:9 and 9:16 videos are shrunk, to 640x360 and 720x1280. Any other
                         // format keeps the full-size frame as its preview.
@@ -331,7 +337,7 @@ namespace QuaveNor.Lanmenia
             }
 
             var result = Xiaolu.Cloud.UploadImage(fInfo);
-            if (result.status != EStatus.Success)
+            if (result.status != Xiaolu.ResutStatus.Success)
             {
                 return new Return<MFileInfo> { Code = -8, Status = EStatus.Fail, Message = $"上传图片错误[{result.status}]{result?.head?.des}" };
             }
@@ -383,7 +389,7 @@ namespace QuaveNor.Lanmenia
             }
 
             var result = Xiaolu.Cloud.UploadImage(fInfo);
-            if (result.status != EStatus.Success)
+            if (result.status != Xiaolu.ResutStatus.Success)
             {
                 return new Return<MFileInfo> { Code = -8, Status = EStatus.Fail, Message = $"上传图片错误[{result.status}]{result?.head?.des}" };
             }
