@@ -27,5 +27,43 @@ namespace Prilarix.Tests
             Assert.NotNull(plan.Schedule);
             Assert.Null(plan.Schedule.StartDate);
         }
+
+        [Fact]
+        public void TargetingPackageAnswer_BecomesTheFeedTargetingPackage_WithItsRules()
+        {
+            var answer = new MaterialService.TargetingPackageType
+            {
+                id = 7,
+                name = "pack",
+                campaignNum = 3,
+                content = new CampaignService.Targeting
+                {
+                    targetingPackageId = 7,
+                    gender = "1",
+                    age = "18-24",
+                    region = new[] { 110000 },
+                    audiences = new System.Collections.Generic.List<CampaignService.AudienceType>
+                    {
+                        new CampaignService.AudienceType { audience = 501, mode = 1 },
+                        new CampaignService.AudienceType { audience = 502, mode = 0 },
+                    },
+                },
+            };
+
+            var package = AdapterMaterial.ToTargetingPackageType(new[] { answer })[0];
+
+            Assert.Equal(7, package.Id);
+            Assert.Equal("pack", package.Name);
+            Assert.Equal(3, package.CampaignNum);
+            Assert.Equal(7L, package.Content.TargetingPackageId);
+            Assert.Equal(QuaveNor.Feed.Lanmenia.EGender.Man, package.Content.Gender);
+            Assert.Equal("18-24", package.Content.Age);
+            Assert.Equal(new[] { 110000 }, package.Content.Region);
+            Assert.Equal(new long?[] { 501, 502 }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(package.Content.Audiences, a => a.Audience)));
+            // Only the audiences of mode 1 count as chosen.
+            Assert.Equal(1, package.Content.AudiencesCount);
+            // A package with no rules keeps none.
+            Assert.Null(AdapterMaterial.ToTargetingPackageType(new[] { new MaterialService.TargetingPackageType { id = 8 } })[0].Content);
+        }
     }
 }
