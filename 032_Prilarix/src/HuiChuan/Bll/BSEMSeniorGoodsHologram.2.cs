@@ -590,27 +590,11 @@ namespace Prilarix.HuiChuan.Bll
                          {
                              return;
                          }
-                         var dataReader = SelectEditorRowsForIdeas(aIDs).ExecuteDataReader(_Index);
-                         List<Command> FreeCommands = new List<Command>();
-                         foreach (var item in dataReader.Read())
-                         {
-                             if (aProgress != null && aProgress.IsCancel)
-                             {
-                                 return;
-                             }
-                             var ideaId = ((long)item[SEMSeniorGoodsHologramEditor.IdeaId]);
-                             var freeCommand = SEMSeniorGoodsHologramEditor.Restore(SEMSeniorGoodsHologramEditor.WhereBuilder(SEMSeniorGoodsHologramEditor.IdeaId == ideaId));
-                             FreeCommands.Add(freeCommand);
-
-                             // The flush here uses >=, and the last argument is always half of
-                             // LargeTaskCount, not half of the current list size.
-                             if (FreeCommands.Count >= AppConfig.LargeTaskCount)
-                             {
-                                 BCommandHelper.ExCommand(_Index, FreeCommands, aProgress, StringResources.StringLookup.GetMessage(136676), (int)(AppConfig.LargeTaskCount / 2));
-                                 FreeCommands.Clear();
-                             }
-                         }
-                         BCommandHelper.ExCommand(_Index, FreeCommands, aProgress, StringResources.StringLookup.GetMessage(136676), (int)(AppConfig.LargeTaskCount / 2));
+                         // Each chunk discards its local changes through DeleteContext (.7): Add-tagged
+                         // creatives are removed, the others take back their downloaded values.
+                         var context = new DeleteContext { aProgress = aProgress, _Index = _Index };
+                         context.DeleteIdeas(aIDs);
+                         System.Threading.Interlocked.Add(ref _SuccessCount, context._SuccessCount);
                      });
                 return _SuccessCount;
             }
