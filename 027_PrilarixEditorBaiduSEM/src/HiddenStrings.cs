@@ -14,4 +14,30 @@ namespace Prilarix.Editor.BaiduSEM
     {
         internal static string Get(int aId) => "#" + aId;
     }
+
+    // BKeyword.6's hidden constants (link column names, link prefixes and separators, log texts), by
+    // their numbers: the table is absent, so each answers "#" and its number; nothing is decoded.
+    internal static class ConstJw
+    {
+        internal const string C2584 = "#2584";
+        internal const string C2620 = "#2620";
+        internal const string C2664 = "#2664";
+        internal const string C2884 = "#2884";
+        internal const string C2902 = "#2902";
+        internal const string C3182 = "#3182";
+        internal const string C3934 = "#3934";
+        internal const string C3952 = "#3952";
+        internal const string C4914 = "#4914";
+        internal const string C8878 = "#8878";
+        internal const string C9598 = "#9598";
+        internal const string C9634 = "#9634";
+        internal const string C57506 = "#57506";
+        internal const string C57534 = "#57534";
+        internal const string C57562 = "#57562";
+        internal const string C57786 = "#57786";
+        internal const string C59104 = "#59104";
+        internal const string C59420 = "#59420";
+        internal const string C59452 = "#59452";
+        internal const string C59478 = "#59478";
+    }
 }

@@ -82,6 +82,15 @@ namespace Prilarix.Editor.BaiduSEM
             }
         }
     }
+
+    // BKeyword.6's name for it.
+    internal static class d63qWSIyIZL3H9ICWt
+    {
+        internal static class Bsq4mULBmHMX50bRdw
+        {
+            internal static ILog IGatGNaS4 => LogHelper.Log;
+        }
+    }
 }
 
 namespace Prilarix.Editor.BaiduSEM.Common

@@ -21,5 +21,13 @@ namespace Prilarix.Editor.BaiduSEM.Common
         /// A leading formula marker of a spreadsheet cell; the imports remove this one character.
         /// </summary>
         public const string mUnit_Formula_start = "=";
+
+        /// <summary>
+        /// The tracking parameters the add-parameter jobs (BKeyword.6, the CSV imports) put on PC and
+        /// mobile links. No part shows their values, so none is set here: left null, TrackURLSplit's
+        /// GetNewUrl fails on them and the jobs change no link.
+        /// </summary>
+        public static string mPCPara;
+        public static string mMPara;
     }
 }

@@ -1,0 +1,16 @@
+using QuaveNor.Ellanix.V4;
+
+namespace Prilarix.Editor.BaiduSEM.Bll
+{
+    /// <summary>
+    /// Whether an account uses the conversion system (its data link is open). Written from its callers
+    /// (BKeyword.6, BIdea.4), in the form of the Sogou editor's BConvertReport.
+    /// </summary>
+    public class BConvertReport
+    {
+        public static bool IsConv(long aId)
+        {
+            return TrackReport.IsOpenDataLink(AuthHelper.GetAuth(aId));
+        }
+    }
+}
