@@ -17,6 +17,20 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// <summary>The short idea column set (ids, tag, status, texts).</summary>
         public static List<SqlColumn> mSimpleColumn;
 
+        // Declared in BIdea.cs in the first commit; they stand here so that the static constructor
+        // (BIdea.6) and the client (CopyManager, IdeaControl) have them while BIdea.cs is out.
+        /// <summary>
+        /// 表示所有列用于链接
+        /// </summary>
+        public static List<SqlColumn> mAllColumn;
+
+        /// <summary>
+        /// 仅前端要显示的列
+        /// </summary>
+        public readonly static Dictionary<string, SqlColumn> DisplayColumn;
+
+        public static List<SqlColumn> mCopyColumn;
+
         // Texts from the hidden string table (BIdea.6).
         private static string mText1;
         private static string mText2;

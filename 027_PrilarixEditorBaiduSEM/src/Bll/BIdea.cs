@@ -28,18 +28,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         internal static readonly string XNije7uAyV = nameof(XNije7uAyV);
         internal static readonly string hI5jUX6qfX = nameof(hI5jUX6qfX);
 
-        /// <summary>
-        /// 表示所有列用于链接
-        /// </summary>
-        public static List<SqlColumn> mAllColumn;
-
-        /// <summary>
-        /// 仅前端要显示的列
-        /// </summary>
-        public readonly static Dictionary<string, SqlColumn> DisplayColumn;
-
-        public static List<SqlColumn> mCopyColumn;
-
         private static List<SqlColumn> mExclusiveColumn;
 
         private static List<SqlColumn> mRepeatColumn;
