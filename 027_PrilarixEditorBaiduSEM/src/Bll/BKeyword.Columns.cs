@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Model;
 
@@ -58,76 +56,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             Command command = BKeywordEditor.GetJoinCommand(columns);
             command.WhereBuilder = BTag.GetExWhere(aAccId, Sem.KeywordEditor.KeywordId, aSelected);
             return command;
-        }
-
-        /// <summary>
-        /// AddParameter's per-call state (BKeyword.6): sp runs once per keyword row, adds the
-        /// tracking parameters to its links (xTspQ5MPVP) and queues the row's update, in the form of
-        /// EditPrice's row callback (BKeyword.4).
-        /// </summary>
-        private sealed class gc
-        {
-            public Progress aProgress;
-            public MUrlParam urlParam;
-            public long aAcc;
-            public DBIndex _Index;
-            public string _DefaultUrl;
-            public string _MobileDefaultUrl;
-            public string _PCPara;
-            public string _MPara;
-            public List<SqlColumn> _Column;
-            public int i;
-            public List<Command> commands;
-
-            public bool sp(DataReaderItem item)
-            {
-                ParameterArray parameterArray = new ParameterArray();
-                string localStatus = string.Empty;
-                if (xTspQ5MPVP(item, _Column, "[]", _PCPara, _MPara, _DefaultUrl, _MobileDefaultUrl, urlParam,
-                    (long)item[Sem.KeywordEditor.KeywordId], ref parameterArray, ref localStatus))
-                {
-                    parameterArray.Add(Sem.KeywordEditor.UpdateTime, DateTime.Now);
-                    parameterArray.Add(Sem.KeywordEditor.ModifiedTime, DateTime.Now);
-                    parameterArray.Add(Sem.KeywordEditor.Tag, (Enum)ETagType.Update);
-                    BTag.CommandAdd(commands, Sem.KeywordEditor, parameterArray, item[Sem.KeywordEditor.KeywordId]);
-                }
-                i++;
-                BTag.Report(aProgress, v3bpfSnBR7, ref i, 0);
-                return true;
-            }
-        }
-
-        /// <summary>
-        /// DeleteParameter's per-call state (BKeyword.6): sq runs once per keyword row, strips the
-        /// tracking parameters from its links (yxrpPrgmDn), queues the row's update and records its
-        /// plan, in the form of EditPrice's row callback (BKeyword.4).
-        /// </summary>
-        private sealed class gd
-        {
-            public Progress aProgress;
-            public long aAcc;
-            public DBIndex _Index;
-            public List<SqlColumn> _Column;
-            public List<long> planID;
-            public int i;
-            public List<Command> commands;
-
-            public bool sq(DataReaderItem item)
-            {
-                ParameterArray parameterArray = new ParameterArray();
-                string localStatus = string.Empty;
-                if (yxrpPrgmDn(item, _Column, "[]", (long)item[Sem.KeywordEditor.KeywordId], ref parameterArray, ref localStatus))
-                {
-                    parameterArray.Add(Sem.KeywordEditor.UpdateTime, DateTime.Now);
-                    parameterArray.Add(Sem.KeywordEditor.ModifiedTime, DateTime.Now);
-                    parameterArray.Add(Sem.KeywordEditor.Tag, (Enum)ETagType.Update);
-                    BTag.CommandAdd(commands, Sem.KeywordEditor, parameterArray, item[Sem.KeywordEditor.KeywordId]);
-                    planID.Add((long)item[Sem.KeywordEditor.PlanId]);
-                }
-                i++;
-                BTag.Report(aProgress, v3bpfSnBR7, ref i, 0);
-                return true;
-            }
         }
     }
 }
