@@ -16,6 +16,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         private static readonly object v3bpfSnBR7 = new object();
 
         /// <summary>
+        /// The lock of the progress count that AddParameter (BKeyword.6) raises for accounts
+        /// outside the conversion system.
+        /// </summary>
+        private static readonly object DCPpFvnyy8 = new object();
+
+        /// <summary>
         /// The columns a batch edit reads besides its own: id, plan and group, tag, local status and
         /// repeat marks (the rows' tag commands and the changed-plan lists need them).
         /// </summary>
