@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
@@ -65,14 +66,13 @@ namespace Prilarix.HuiChuan.Bll
                             if (targetPlans[sourceplanid].Count > 0)
                             {
                                 //第一个创意名是从创意列表获取的，否则专题后续去重名后，创意复制会报错
-                                Reader r = new Reader("GetIdeaTitle");
-                                Command cmd = r.GetCommand(_sourceIndex);
-                                cmd.Parameters.AddParameter("aId", targetPlans[sourceplanid][0]);
-                                DataReader d = cmd.ExecuteDataReader();
+                                Command cmd = IdeaList.Select(IdeaList.Title, IdeaList.Description);
+                                cmd.WhereBuilder = IdeaList.IdeaId == targetPlans[sourceplanid][0];
+                                DataReader d = cmd.ExecuteDataReader(_sourceIndex);
                                 foreach (var drIdea in d.Read())
                                 {
-                                    title = (string)drIdea["title"];
-                                    desctext = (string)drIdea["desctext"];
+                                    title = (string)drIdea[IdeaList.Title];
+                                    desctext = (string)drIdea[IdeaList.Description];
                                     break;
                                 }
                             }
@@ -115,7 +115,7 @@ namespace Prilarix.HuiChuan.Bll
                                 long aid = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
 
                                 //预创意插入Command
-                                commands.Add(SemAtlasEditorQueries.BuildInsertEditorIdea(dr, aid, newKey, dicColumnPlan));
+                                commands.Add(SemAtlasEditorQueries.SEMSeniorAtlasEditorInsert(dr, aid, newKey, dicColumnPlan));
                                 //直链创意插入Command
                                 commands.Add(BSEMIdeaList.InsertCommand(aid, aTargetAcc, targetPlans[sourceplanid][0], title, desctext, 10146));
                                 //专题插入Tag
@@ -201,7 +201,7 @@ namespace Prilarix.HuiChuan.Bll
                         long aid = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
 
                         //预创意插入Command
-                        commands.Add(SemAtlasEditorQueries.BuildInsertEditorIdea(dr, aid, newKey, dicColumnPlan));
+                        commands.Add(SemAtlasEditorQueries.SEMSeniorAtlasEditorInsert(dr, aid, newKey, dicColumnPlan));
                         //直链创意插入Command
                         commands.Add(BSEMIdeaList.InsertCommand(aid, acc, planId, title, desctext, 10146));
                         //专题插入Tag
@@ -262,11 +262,11 @@ namespace Prilarix.HuiChuan.Bll
                         foreach (long sourceideaid in lstIds)
                         {
                             // A fresh column set is built for each source idea, with EditorTag
-                            // forced to the configured value and Desctext cleared. Rows of the
+                            // set to Update and Desctext cleared. Rows of the
                             // same idea reuse this dictionary, which is why the image keys are
                             // overwritten when they are already present.
                             Dictionary<SqlColumn, object> modifyColumns = new Dictionary<SqlColumn, object>();
-                            modifyColumns.Add(SEMSeniorAtlasEditor.EditorTag, AppConfig.SEMSeniorAtlasEditor);
+                            modifyColumns.Add(SEMSeniorAtlasEditor.EditorTag, (int)ETagType.Update);
                             modifyColumns.Add(SEMSeniorAtlasEditor.Desctext, null);   //描述
                             DataReader dr = BSEMSeniorAtlas.GetReader(sourceideaid, _SelectCommand, _sourceIndex);
                             foreach (DataReaderItem di in dr.Read())
@@ -276,17 +276,17 @@ namespace Prilarix.HuiChuan.Bll
                                 // A row is skipped when its plan has no mapping, or when the
                                 // mapped list is empty. Index [0] below relies on the list having
                                 // at least one entry.
-                                if (!targetPlans.ContainsKey((long)di[SEMSeniorAtlasEditor.Plan_Id])) continue;
-                                if (targetPlans[(long)di[SEMSeniorAtlasEditor.Plan_Id]] == null || 
-                                    targetPlans[(long)di[SEMSeniorAtlasEditor.Plan_Id]].Count == 0) continue;
+                                if (!targetPlans.ContainsKey((long)di[IdeaList.PlanId])) continue;
+                                if (targetPlans[(long)di[IdeaList.PlanId]] == null || 
+                                    targetPlans[(long)di[IdeaList.PlanId]].Count == 0) continue;
 
-                                string sOriContent = Valid.SEMQuestionValid.GetOriginalContent((string)di[Prilarix.Data.V3.Huichuan.SEMIdeaList.Desctext]);
+                                string sOriContent = Valid.SEMQuestionValid.GetOriginalContent((string)di[SEMSeniorAtlasEditor.Desctext]);
                                 bool exists = false;
                                 string planName = string.Empty;
 
                                 //新名称如果有重复,则保留新计划原有极简,否则物理删除新计划下新名称原有极简并插入
                                 if (TitleHelper.TitleExists((string)di[SEMSeniorAtlasEditor.Title],
-                                     targetPlans[(long)di[Prilarix.Data.V3.Huichuan.SEMIdeaList.Plan_Id]], _targetIndex,
+                                     targetPlans[(long)di[IdeaList.PlanId]], _targetIndex,
                                     out exists, out planName))
                                 {
                                     _DeleteAddId.Add((long)di[SEMSeniorAtlasEditor.IdeaId]);  //删除id
@@ -310,16 +310,16 @@ namespace Prilarix.HuiChuan.Bll
                                 }
 
                                 //计划变更
-                                modifyColumns[SEMSeniorAtlasEditor.Plan_Id] = targetPlans[(long)di[SEMSeniorAtlasEditor.Plan_Id]][0];//计划
+                                modifyColumns[IdeaList.PlanId] = targetPlans[(long)di[IdeaList.PlanId]][0];//计划
                                 //生成新的key值
                                 di.UpdateValue(SEMSeniorAtlasEditor.Desctext, sOriContent);
                                 // The plan change and the converted images are written into
                                 // modifyColumns first, so the new repeat key reflects the
                                 // destination values.
-                                modifyColumns[SEMSeniorAtlasEditor.Repeatkey] = SEMSeniorAtlasValid.ValidColumns(modifyColumns, aTargetAcc, di, 0);//新标识符
+                                modifyColumns[SEMSeniorAtlasEditor.LocalStatus] = SEMSeniorAtlasValid.ValidColumns(modifyColumns.ToDictionary(a => a.Key, a => a.Value ?? di[a.Key].Value), aTargetAcc);//新标识符
 
-                                _UpdateId.Add((long)di[Prilarix.Data.V3.Huichuan.SEMIdeaList.IdeaId]); //物理删除id
-                                _UpdateTags.Add(BTag.GetUpdateBase((long)di[Prilarix.Data.V3.Huichuan.SEMIdeaList.IdeaId], aTargetAcc, modifyColumns, ETagType.Update, key));
+                                _UpdateId.Add((long)di[IdeaList.IdeaId]); //物理删除id
+                                _UpdateTags.Add(new Parameters(SemAtlasEditorQueries.BuildTagValues((long)di[IdeaList.IdeaId], (long)modifyColumns[IdeaList.PlanId], (long)di[IdeaList.GroupId], ETagType.Update, (string)modifyColumns[SEMSeniorAtlasEditor.LocalStatus])));
 
                             }
                         }
@@ -528,7 +528,7 @@ namespace Prilarix.HuiChuan.Bll
                     long aid = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
 
                     BCommandHelper.IdeaPasteByParent(commands, aid, aTargetParent, aTargetGroup, drIdea, dicColumnPlan, newKey,
-                           SemAtlasEditorQueries.BuildInsertEditorIdea,
+                           SemAtlasEditorQueries.SEMSeniorAtlasEditorInsert,
                            SemAtlasEditorQueries.BuildTagInsert, corg, desc, 10146);
 
                     if (commands.Count > AppConfig.LargeTaskCount)
