@@ -167,7 +167,7 @@ namespace Prilarix.HuiChuan.Bll
                     long addId = AddMaterialID.GetAddID(AccountId, ELocalMateriayType.Idea);
                     string title = (string)item[DataTables.SEMSeniorPopularBoothEditor.Title];
                     BCommandHelper.IdeaDeleteAdd(commands, addId, item,
-                        new Func<long, DataReaderItem, string, Command>(IdeaBoothQueries.CreateIdeaInsert),
+                        new Func<long, DataReaderItem, string, Command>(IdeaBoothQueries.CreateBoothInsertForIdea),
                         new Func<long, DataReaderItem, ETagType, string, Command>(IdeaBoothQueries.CreateTagInsert),
                         title);
                     // Counted when the commands are queued, before they run.

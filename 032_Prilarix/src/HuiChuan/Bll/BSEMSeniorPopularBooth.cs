@@ -29,6 +29,8 @@ namespace Prilarix.HuiChuan.Bll
         public static List<SqlColumn> mCopyColumn;
         private static List<SqlColumn> SearchColumns;
         private static string ExCommandTitle, CopyProgressText, DefaultTitle, DefaultCaption;
+        private static List<SqlColumn> BoothColumns, IdeaListColumns, CommonColumns;
+        private static string DefaultMessage, IdeaIdCaption, DefaultSeparator;
         private static SqlColumn[] DefaultColumns;
 
         public static readonly Dictionary<string, Data.V3.SqlColumn> DisplayColumn;
@@ -424,7 +426,7 @@ namespace Prilarix.HuiChuan.Bll
 
                     var title = (string)item[HuiChuan.SEMSeniorPopularBoothEditor.Title];
                    
-                    BCommandHelper.IdeaDeleteAddByParent(command, ideaid, aNewPlanId, aUnitId, item, IdeaBoothQueries.IdeaAddDb, IdeaBoothQueries.CreateTagInsertForGroup, title, 10116);
+                    BCommandHelper.IdeaDeleteAddByParent(command, ideaid, aNewPlanId, aUnitId, item, IdeaBoothQueries.CreateBoothInsertForIdea, IdeaBoothQueries.CreateTagInsertForGroup, title, 10116);
 
                     if (command.Count > AppConfig.LargeTaskCount)
                     {
