@@ -393,7 +393,7 @@ namespace Prilarix.HuiChuan.Bll
         static string FindParameterValue(string status, ParameterArray pas)
         {
             string localStatus = status;
-            var pa1 = pas.ToArray().Find(p => p.Name.Equals(SEMSeniorTable.LocalStatus));
+            var pa1 = pas.ToArray().Find(p => p.Name.Equals(HuiChuanData.SEMSeniorPopularBoothEditor.LocalStatus.Name));
             if (pa1 != null)
             {
                 localStatus = pa1.Values[0].ToString();
@@ -502,7 +502,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                if (!Per.IsOpenDataLink(EPlatform.Search, aAccID))
+                if (!Per.IsOpenDataLink(EPlatform.Huichuan, aAccID))
                 {
                     return aIDs.Count;
                 }
@@ -590,7 +590,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                if (!Per.IsOpenDataLink(EPlatform.Search, aAccID))
+                if (!Per.IsOpenDataLink(EPlatform.Huichuan, aAccID))
                 {
                     return aIDs.Count;
                 }

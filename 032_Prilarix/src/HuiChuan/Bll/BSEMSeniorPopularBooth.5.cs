@@ -353,14 +353,14 @@ namespace Prilarix.HuiChuan.Bll
 
             // This is the export caption map. The same duplicate-key rule applies as in
             // DisplayColumn, and a clash throws while the type initializes. The first key is
-            // IdeaList.PlatId's display name, but its value is Account.PlatId, so the caption and
-            // the data come from different tables. Ids are taken from Plan and Group, and names
+            // Account.PlatId's display name (IdeaList holds no PlatId), and its value is that
+            // column. Ids are taken from Plan and Group, and names
             // from PlanList and GroupList. Pause, State and IdeaId come from the non-editor
             // SEMSeniorPopularBooth columns, while the title, URLs, sub-link fields and images
             // come from the editor columns. An export therefore mixes the stored status with the
             // locally edited content. No report figures are included.
             ExportColumn = new Dictionary<string, SqlColumn> {
-                {  IdeaList.PlatId.DisplayName,Account.PlatId },
+                {  Account.PlatId.DisplayName,Account.PlatId },
                 {"客户ID",Account.AccountId},
                 {"客户名称",Account.AccountName},
                 {"推广计划ID",Plan.PlanId},
