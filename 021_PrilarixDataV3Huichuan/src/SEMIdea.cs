@@ -123,7 +123,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// <summary>
     /// Advanced-creative table. The column order below is the order of the Create calls.
     /// </summary>
-    public class SEMSeniorTable : Table
+    public partial class SEMSeniorTable : Table
     {
         private readonly Column ideaId;
         private readonly Column showMode;
