@@ -1,0 +1,23 @@
+namespace SemSeniorWindowSync
+{
+    /// <summary>
+    /// Written from its caller (032 BSEMSeniorWindow.4: the error logs of PasteIdeasFromParent and
+    /// SyncSeniorWindowIdeas): the operation whose failure is logged.
+    /// </summary>
+    internal enum OperationLogType
+    {
+        SEMSeniorWindow
+    }
+
+    /// <summary>
+    /// Written from its caller (032 BSEMSeniorWindow.4): GetCurs gives the caption an error of the given
+    /// operation is logged under, the operation's name.
+    /// </summary>
+    internal static class OperationLogHelper
+    {
+        public static string GetCurs(OperationLogType aType)
+        {
+            return aType.ToString();
+        }
+    }
+}
