@@ -22,6 +22,7 @@ using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 using Newtonsoft.Json;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using ControlChars = Microsoft.VisualBasic.ControlChars;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -475,7 +476,7 @@ namespace Prilarix.HuiChuan.Bll
                 // The writes go in this order: editor row, then component list, then tag. A
                 // failure at an early step returns before the later ones run.
                 if (ComponentLongLabelEditor.Insert(aParameterList.ToArray()).ExecuteNonQuery(_Index) < 0) return false;
-                if (BComponentList.Insert(_Index, materiaId, (int)ETableTree.LongLabel) < 0) return false;
+                if (BComponentList.Insert(_Index, materiaId, (int)ETemplateType.ComponentLableLongText) < 0) return false;
                 //插入新增记录
                 if (BTag.InsertTag(_Index, materiaId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentLongLabel, Es) > 0)
                     Interlocked.Increment(ref iSucces);
@@ -690,7 +691,7 @@ namespace Prilarix.HuiChuan.Bll
                                 {
                                     return BComponentList.GetParameter(
                                         newBuildId,
-                                        (int)ETableTree.Idea,
+                                        (int)ETemplateType.ComponentLableLongText,
                                         aTargetAccount);
                                 }));
                             aCos.Add(BCommandHelper.GetInsertCommand(Tag,
@@ -782,7 +783,7 @@ namespace Prilarix.HuiChuan.Bll
                                 {
                                     return BComponentList.GetParameter(
                                         newBuildId,
-                                        (int)ETableTree.LongLabel,
+                                        (int)ETemplateType.ComponentLableLongText,
                                         aTargetAccount);
                                 }
                             ));
@@ -977,7 +978,7 @@ namespace Prilarix.HuiChuan.Bll
                                 AppLogger.Logger.Error(String.Format("插入Tag表失败,名字:{0}", item[ComponentLongLabelEditor.Label1]));
                             }
 
-                            if (BComponentList.Insert(_Index, (long)newMaterialId, (int)ETableTree.LongLabel) <= 0)
+                            if (BComponentList.Insert(_Index, (long)newMaterialId, (int)ETemplateType.ComponentLableLongText) <= 0)
                             {
                                 AppLogger.Logger.Error(String.Format("插入组件列表失败,名字:{0}", item[ComponentLongLabelEditor.Label1]));
                             }
@@ -1749,7 +1750,7 @@ namespace Prilarix.HuiChuan.Bll
             // The new id is drawn for the same account as the index, so the copy stays in the
             // source account.
             long materiaId = AddMaterialID.GetAddID(accId.ID, ELocalMateriayType.ComponentLongLabel);
-            Parameter[] aParameters = ComponentLabelQueries.GetEditorCopyParameters(accId, materialId, materiaId);
+            Parameter[] aParameters = ComponentLabelQueries.GetEditorParameters(accId, materialId, materiaId);
             List<Parameter> aParameterList = aParameter.ToArray().ToList();
             foreach (var para in aParameters)
             {
@@ -1762,7 +1763,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             ComponentLongLabelEditor.Insert(aParameterList.ToArray()).ExecuteNonQuery(accId);
             BTag.InsertTag(accId, materiaId, (long)0, (long)0, ETagType.Add, ELocalMateriayType.ComponentLongLabel, es, StringLookup.GetMessage(25322));
-            BComponentList.Insert(accId, materiaId, (int)ETableTree.LongLabel);
+            BComponentList.Insert(accId, materiaId, (int)ETemplateType.ComponentLableLongText);
         }
 
         #endregion 备份原来的记录

@@ -1961,7 +1961,7 @@ namespace Prilarix.HuiChuan.Bll
             }
 
             var dbIndex = DBKeyHelper.GetDBIndex(accId);
-            var command = Plan.Select(column);
+            var command = Prilarix.Data.V3.HuiChuan.Plan.Select(column);
 
             command.WhereBuilder = ComponentList.ComponentId == groupId;
 
