@@ -11,7 +11,6 @@ using System.Data;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Valid;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Ellanix;
@@ -21,9 +20,11 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Data.V3.Huichuan;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentStructDescription
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
