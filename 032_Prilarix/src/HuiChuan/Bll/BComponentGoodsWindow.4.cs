@@ -9,6 +9,7 @@ using QuaveNor.v3;
 
 namespace Prilarix.HuiChuan.Bll
 {
+	using static Prilarix.Data.V3.HuiChuan;
 	public partial class BComponentGoodsWindow
 	{
 		/// <summary>

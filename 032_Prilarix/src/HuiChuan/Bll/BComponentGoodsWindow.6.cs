@@ -599,7 +599,7 @@ namespace Prilarix.HuiChuan.Bll
                     ParameterArray _ParameterArray = new ParameterArray();
                     // The bind ids, level and serialized BindModel are always written, whatever
                     // the sync result.
-                    _ParameterArray.Add(ComponentGoodsWindowEditor.BindIDs, aBindIDs).Add(ComponentGoodsWindowEditor.BindLevel, (int)aBindLevel).Add(ComponentGoodsWindowEditor.BindConfig, _Json);
+                    _ParameterArray.Add(ComponentGoodsWindowEditor.ComponentBindings, aBindIDs).Add(ComponentGoodsWindowEditor.ComponentLevel, (int)aBindLevel).Add(ComponentGoodsWindowEditor.BindConfig, _Json);
                     // EditorTag null or 0 becomes 2 with the new status; an existing 2 keeps its
                     // tag and only takes the new status; any other tag gets neither.
                     if (_Item[ComponentGoodsWindowEditor.EditorTag] == null || (int)_Item[ComponentGoodsWindowEditor.EditorTag] == 0)

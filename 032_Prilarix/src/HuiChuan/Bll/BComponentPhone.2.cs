@@ -720,9 +720,9 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         return;
                     }
-                    Command command = HuiChuan.ComponentPhoneEditor.EditColumn(HuiChuan.ComponentPhoneEditor.BindLevel, HuiChuan.ComponentPhoneEditor.BindIDs);
-                    command.AddPara(HuiChuan.ComponentPhoneEditor.BindLevel, (int)aBindLevel);
-                    command.AddPara(HuiChuan.ComponentPhoneEditor.BindIDs, aBindIDs);
+                    Command command = HuiChuan.ComponentPhoneEditor.EditColumn(HuiChuan.ComponentPhoneEditor.ComponentLevel, HuiChuan.ComponentPhoneEditor.ComponentBindings);
+                    command.AddPara(HuiChuan.ComponentPhoneEditor.ComponentLevel, (int)aBindLevel);
+                    command.AddPara(HuiChuan.ComponentPhoneEditor.ComponentBindings, aBindIDs);
                     // EditorTag is reset to 0 here for the same reason as in UpdataEditor, so the
                     // binding change counts as a local edit.
                     command.AddPara(HuiChuan.ComponentPhoneEditor.EditorTag, 0);

@@ -831,7 +831,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             // Both the bind level and the bind id string are written together, the
                             // same values for every id.
-                            Command command = HuiChuan.ComponentSeacherThreePicEditor.Update(HuiChuan.ComponentSeacherThreePicEditor.BindLevel.Assign((int)aBindLevel), HuiChuan.ComponentSeacherThreePicEditor.BindIds.Assign(aBindIDs));
+                            Command command = HuiChuan.ComponentSeacherThreePicEditor.Update(HuiChuan.ComponentSeacherThreePicEditor.ComponentLevel.Assign((int)aBindLevel), HuiChuan.ComponentSeacherThreePicEditor.ComponentBindings.Assign(aBindIDs));
                             command.WhereBuilder = HuiChuan.ComponentSeacherThreePicEditor.ComponentID == aSearchThreePicId.ToLong();
                             // Written before the cancel check, so the row that sees cancel is
                             // still updated but not counted.

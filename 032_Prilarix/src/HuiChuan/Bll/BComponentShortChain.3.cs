@@ -40,8 +40,8 @@ namespace Prilarix.HuiChuan.Bll
                         // queues these rows to be sent.
                         update.SetClause = (SetClause)new SqlColumn[]
                         {
-                            ComponentShortChainEditor.BindLevel.Assgin(aBindLevel),
-                            ComponentShortChainEditor.BindIDs.Assgin(aBindIDs),
+                            ComponentShortChainEditor.ComponentLevel.Assgin(aBindLevel),
+                            ComponentShortChainEditor.ComponentBindings.Assgin(aBindIDs),
                             ComponentShortChainEditor.EditorTag.Assgin(EditorTag.All),
                             ComponentShortChainEditor.DataUpdateStatus.Assgin(EDataUpdataStatus.NeedUpdateFeedAPI)
                         };

@@ -431,7 +431,7 @@ namespace Prilarix.HuiChuan.Bll;
                var            l_Ids    = aDic[dbIndex] ;
                Command command = ComponentShortlabelchainEditor.Select(sqlColumns.ToArray()) ;
                command.InnerJoin(ComponentList, new ColumnPair(ComponentShortlabelchainEditor.ComponentID, ComponentList.ComponentId)) ;
-               command.InnerJoin(Account      , new ColumnPair(ComponentList.AccountId, Account.AccountId)) ;
+               command.InnerJoin(Prilarix.Data.V3.HuiChuan.Account, new ColumnPair(ComponentList.AccountId, Prilarix.Data.V3.HuiChuan.Account.AccountId)) ;
                command.WhereBuilder = (ComponentShortlabelchainEditor.ComponentID == l_Ids.ToArray()) ;
                DataReader Reader = command.ExecuteDataReader(_Index) ;
                foreach (DataReaderItem item in Reader.Read())
@@ -473,7 +473,7 @@ namespace Prilarix.HuiChuan.Bll;
          // database.
          if (accId == 0) return null ;
          DBIndex dBIndex = DBKeyHelper.GetDBIndex(accId) ;
-         Command command = Plan.Select(column) ;
+         Command command = Prilarix.Data.V3.HuiChuan.Plan.Select(column) ;
          command.WhereBuilder = (ComponentList.ComponentId == groupId) ;
          object obj = command.ExecuteScalar(dBIndex) ;
          // A database null is mapped to a plain null so callers only need one check.

@@ -56,8 +56,8 @@ namespace Prilarix.HuiChuan.Bll
                     if (items.Count > 0)
                     {
                         Command commandUpdateByFilter = ((Table)ComponentShortlabelchainEditor)
-                            .Update(BTag.CreateParameter(ComponentShortlabelchainEditor.BindLevel, aBindLevel),
-                                    BTag.CreateParameter(ComponentShortlabelchainEditor.BindIDs, aBindIDs))
+                            .Update(BTag.CreateParameter(ComponentShortlabelchainEditor.ComponentLevel, aBindLevel),
+                                    BTag.CreateParameter(ComponentShortlabelchainEditor.ComponentBindings, aBindIDs))
                             .Where(ComponentShortlabelchainEditor.ComponentID.In(items.ToArray()));
 
                         // Each batch runs its own update command; the returned affected-row count

@@ -625,8 +625,8 @@ namespace Prilarix.HuiChuan.Bll
                     _parameter.Add(0, ComponentStructDescriptionEditor.LocalStatus, 0);
                     // The bind level is stored as its integer enum value, and the bind ids are
                     // stored as the given string.
-                    _parameter.Add(0, ComponentStructDescriptionEditor.BindLevel, (int)aBindLevel);
-                    _parameter.Add(0, ComponentStructDescriptionEditor.BindIDs, aBindIDs);
+                    _parameter.Add(0, ComponentStructDescriptionEditor.ComponentLevel, (int)aBindLevel);
+                    _parameter.Add(0, ComponentStructDescriptionEditor.ComponentBindings, aBindIDs);
                     Command _Command = ComponentStructDescriptionEditor.Update(_parameter.ToArray());
                     _Command.WhereBuilder = ComponentStructDescriptionEditor.ComponentID == list.ToArray();
                     _SuccessCount += _Command.ExecuteNonQuery(_Index);

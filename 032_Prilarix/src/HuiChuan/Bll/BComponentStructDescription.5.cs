@@ -16,6 +16,9 @@ namespace Prilarix.HuiChuan.Bll
     {
         private sealed partial class DeleteBatchWorker
         {
+            public Prilarix.Common.Progress aProgress;
+            public int _SuccessCount;
+            public DBIndex _Index;
             /// <summary>
             /// Checks cancellation before any reads or writes, so a cancelled run changes nothing.
             /// A null or empty list leaves the editor query unfiltered, so every editor row is
