@@ -19,6 +19,9 @@ namespace Prilarix.HuiChuan.Bll
 	{
 		private sealed partial class AndroidAppSyncState
 		{
+			public Prilarix.Common.Progress aProgress;
+			public Prilarix.Data.V3.DBIndex _Index;
+			public int _SuccessCount;
 			/// <summary>
 			/// Copies the current AppInfo into every selected editor row, then records a change tag
 			/// for each row. If cancelled between rows, the rows already written stay written.

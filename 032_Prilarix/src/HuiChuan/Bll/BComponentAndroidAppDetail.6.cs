@@ -19,6 +19,11 @@ namespace Prilarix.HuiChuan.Bll
     {
         private sealed partial class BatchState
         {
+            public Prilarix.Common.Progress aProgress;
+            public Prilarix.Data.V3.DBIndex _Index;
+            public int _Count;
+            public string _Lock;
+            public System.Collections.Generic.List<long> list;
             /// <summary>
             /// Each row found for the given ids falls into one of three cases. A row already tagged
             /// Delete is only counted. A row tagged Add is removed outright, together with its list

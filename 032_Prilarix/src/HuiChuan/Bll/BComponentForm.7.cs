@@ -16,6 +16,9 @@ namespace Prilarix.HuiChuan.Bll
   {
     private sealed partial class ComponentFormDeleteJob
     {
+        public Prilarix.Common.Progress aProgress;
+        public Prilarix.Data.V3.DBIndex _Index;
+        public int _SuccessCount;
       /// <summary>
       /// Removes the given records from the local editing store; a null or empty list covers every
       /// record in it. Tag 0 rows need no change and only count as successes, tag 1 rows are

@@ -16,6 +16,8 @@ namespace Prilarix.HuiChuan.Bll
     {
         private sealed partial class CommonEditWorker
         {
+            public Prilarix.Common.Progress aProgress;
+            public Prilarix.Data.V3.DBIndex _Index;
             internal void ApplyCommonEdits(List<long> list)
             {
                 // A cancelled run skips the whole batch, including the progress step, so after

@@ -17,6 +17,9 @@ namespace Prilarix.HuiChuan.Bll
     {
         private sealed partial class BindContext
         {
+            public Prilarix.Common.Progress aProgress;
+            public Prilarix.Data.V3.DBIndex _Index;
+            public int _SuccessCount;
             /// <summary>
             /// Sets one batch of components to the target bind level and bound IDs, queues a row
             /// update and a tag command for each changed row, then advances progress by the batch

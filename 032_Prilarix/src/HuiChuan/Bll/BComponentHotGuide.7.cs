@@ -15,6 +15,9 @@ namespace Prilarix.HuiChuan.Bll
     {
         private sealed partial class HotGuideSyncWorker
         {
+            public Prilarix.Common.Progress aProgress;
+            public Prilarix.Data.V3.DBIndex _Index;
+            public int _SuccessCount;
             /// <summary>
             /// Throws away local edits for the given ids. Null or empty ids reverts every editor
             /// row, because no filter is applied. Rows tagged Normal only count as success,

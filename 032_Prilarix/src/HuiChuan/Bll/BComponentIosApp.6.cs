@@ -21,6 +21,8 @@ namespace Prilarix.HuiChuan.Bll
     {
         private sealed partial class CommonEditTask
         {
+            public Prilarix.Common.Progress aProgress;
+            public Prilarix.Data.V3.DBIndex _Index;
             /// <summary>
             /// Applies the common word edit to one batch of component ids. Cancellation is checked
             /// before the query and before each row, so a cancelled run stops part way with earlier

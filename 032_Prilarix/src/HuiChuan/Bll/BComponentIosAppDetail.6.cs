@@ -20,6 +20,8 @@ namespace Prilarix.HuiChuan.Bll
 	{
 		private sealed partial class ComponentInsertJob
 		{
+			public Prilarix.Common.Progress aProgress;
+			public int _SuccessCount;
 			/// <summary>
 			/// Copies one batch of components under new IDs. Each copy gets an Add tag and a list
 			/// entry, the source rows are removed, and progress is advanced by the batch size.

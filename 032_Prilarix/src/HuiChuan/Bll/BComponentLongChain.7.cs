@@ -17,6 +17,9 @@ namespace Prilarix.HuiChuan.Bll
     {
         private sealed partial class BatchProgressState
         {
+            public Prilarix.Common.Progress aProgress;
+            public Prilarix.Data.V3.DBIndex _Index;
+            public int _SuccessCount;
             /// <summary>
             /// 批量删除
             /// </summary>

@@ -17,6 +17,9 @@ namespace Prilarix.HuiChuan.Bll
     {
         private sealed partial class BatchState
         {
+            public Prilarix.Common.Progress aProgress;
+            public Prilarix.Data.V3.DBIndex _Index;
+            public int _SuccessCount;
             /// <summary>
             /// 检测被删除的物料，并执行删除
             /// </summary>

@@ -15,6 +15,9 @@ namespace Prilarix.HuiChuan.Bll
     {
         private sealed partial class BookingSyncWorker
         {
+            public Prilarix.Common.Progress aProgress;
+            public Prilarix.Data.V3.DBIndex _Index;
+            public int _SuccessCount;
             /// <summary>
             /// Reverts local edits for the given component ids. A null or empty list applies to
             /// every editor row. Cancellation is checked before the query and on each row.

@@ -20,6 +20,9 @@ namespace Prilarix.HuiChuan.Bll
     {
         private sealed partial class ComponentDeleter
         {
+            public Prilarix.Common.Progress aProgress;
+            public Prilarix.Data.V3.DBIndex _Index;
+            public int _SuccessCount;
             internal void DeleteByIds(List<long> ids)
             {
                 #region 所有组件对象
