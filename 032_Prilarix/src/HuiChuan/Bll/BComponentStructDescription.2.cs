@@ -11,7 +11,6 @@ using System.Data;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Valid;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Ellanix;
@@ -21,9 +20,11 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.Data.V3.Huichuan;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
 namespace Prilarix.HuiChuan.Bll
 {
+    using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentStructDescription
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -624,8 +625,8 @@ namespace Prilarix.HuiChuan.Bll
                     _parameter.Add(0, ComponentStructDescriptionEditor.LocalStatus, 0);
                     // The bind level is stored as its integer enum value, and the bind ids are
                     // stored as the given string.
-                    _parameter.Add(0, ComponentStructDescriptionEditor.BindLevel, (int)aBindLevel);
-                    _parameter.Add(0, ComponentStructDescriptionEditor.BindIDs, aBindIDs);
+                    _parameter.Add(0, ComponentStructDescriptionEditor.ComponentLevel, (int)aBindLevel);
+                    _parameter.Add(0, ComponentStructDescriptionEditor.ComponentBindings, aBindIDs);
                     Command _Command = ComponentStructDescriptionEditor.Update(_parameter.ToArray());
                     _Command.WhereBuilder = ComponentStructDescriptionEditor.ComponentID == list.ToArray();
                     _SuccessCount += _Command.ExecuteNonQuery(_Index);
