@@ -93,7 +93,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			try
 			{
 				bool flag1 = false;
-				MCrownList mCrownList = zHCicT7JLX(item, Sem.CrownListEditor.Id, "");
+				MCrownList mCrownList = ReadCrownList(item, Sem.CrownListEditor.Id, "");
 				foreach (SqlColumn column in wordDeleteEditModel.Columns)
 				{
 					column.Name.ToLower();
@@ -189,7 +189,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			try
 			{
 				bool flag1 = false;
-				MCrownList mCrownList = zHCicT7JLX(item, Sem.CrownListEditor.Id, "");
+				MCrownList mCrownList = ReadCrownList(item, Sem.CrownListEditor.Id, "");
 				foreach (SqlColumn column in wordReplaceEditModel.Columns)
 				{
 					column.Name.ToLower();
@@ -274,7 +274,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			try
 			{
 				bool hasChange = false;
-				MCrownList mCrownList = zHCicT7JLX(item, Sem.CrownListEditor.Id, "");
+				MCrownList mCrownList = ReadCrownList(item, Sem.CrownListEditor.Id, "");
 				foreach (SqlColumn column in wordInsertEditModel.Columns)
 				{
 					column.Name.ToLower();
@@ -365,7 +365,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			try
 			{
 				bool flag1 = false;
-				MCrownList mCrownList = zHCicT7JLX(item, Sem.CrownListEditor.Id, "");
+				MCrownList mCrownList = ReadCrownList(item, Sem.CrownListEditor.Id, "");
 				foreach (SqlColumn column in testModel.Columns)
 				{
 					Column column1 = column.Column;
@@ -582,7 +582,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			try
 			{
 				bool flag1 = false;
-				MCrownList mCrownList = zHCicT7JLX(item, Sem.CrownListEditor.Id, "");
+				MCrownList mCrownList = ReadCrownList(item, Sem.CrownListEditor.Id, "");
 				foreach (SqlColumn sqlColumn in Col)
 				{
 					// Only columns whose name ends with "column" are considered URL fields here.

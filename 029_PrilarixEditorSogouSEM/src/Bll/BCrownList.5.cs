@@ -119,7 +119,7 @@ namespace Prilarix.Editor.SogouSEM.Bll {
             // Runs after all rows are filled, so that the complete model is handed over. The
             // column and extraInfo arguments are passed through unchanged, and extraInfo falls
             // back to an empty string when the caller omits it.
-            FillBaseInfo(model, column, extraInfo);
+            SetCrownListRowValue(model, column, extraInfo);
             return model;
         }
     }
