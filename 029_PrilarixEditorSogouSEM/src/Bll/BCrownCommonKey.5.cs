@@ -224,14 +224,5 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // Runs the module initializer before the instance is used.
             QuaveNor.Internal.ModuleInitializer.Initialize();
         }
-
-        /// <summary>
-        /// Text of one copied cell (PasteFromGrid): the column's stored value as a string, empty when
-        /// the row holds none.
-        /// </summary>
-        private static string GetColumnText(SqlColumn column, DataReaderItem item)
-        {
-            return MyConvert.ToString(item[column.Name]);
-        }
     }
 }

@@ -381,14 +381,5 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 new JoinTable(AdvancedStylesList, TableJoin.Left, IdeaReportConvertStatis)
             };
         }
-
-        /// <summary>
-        /// Text of one copied cell (BCrownList.cs and PasteFromGrid): the column's stored value as a string, empty when
-        /// the row holds none.
-        /// </summary>
-        private static string GetColumnValue(SqlColumn column, DataReaderItem item)
-        {
-            return MyConvert.ToString(item[column.Name]);
-        }
     }
 }

@@ -348,14 +348,5 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // Throws if the reader is non-null but has no rows for this group id.
             return aDataReader.Read().First();
         }
-
-        /// <summary>
-        /// Text of one copied cell (PasteFromGrid): the column's stored value as a string, empty when
-        /// the row holds none.
-        /// </summary>
-        private static string GetCopyValue(SqlColumn column, DataReaderItem item)
-        {
-            return MyConvert.ToString(item[column.Name]);
-        }
     }
 }
