@@ -755,7 +755,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         flag |= result;
                         // The in-memory model is kept in step with the queued parameters, so
                         // ValidModel checks the values that will be written.
-                        SetModelColumnValue(aModel, column.Column, aEditModel.CommonString);
+                        SetColumnValue(aModel, column.Column, aEditModel.CommonString);
                     }
                 }
 
