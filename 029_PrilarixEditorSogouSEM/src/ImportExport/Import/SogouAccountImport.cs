@@ -180,7 +180,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                                 {
                                     localStatus = MyJson.SerializeObject(ValidCommon.GetErrorModels(listValidResults), "");
                                 }
-                                list.Add(Prilarix.Data.V3.Sql.PlanEditor.Insert(BPlanEditor.GetCopyAddParameter(select.Value, targetName, planId, BPlan.mAllSource, nword, mResult, accountinfoRegionTarget, localStatus)));
+                                list.Add(PlanEditor.Insert(BPlanEditor.GetCopyAddParameter(select.Value, targetName, planId, BPlan.mAllSource, nword, mResult, accountinfoRegionTarget, localStatus)));
                                 list.Add(BPlanList.InsertCommand(mLocalIndex, planId, targetName));
                                 list.Add(Tag.Insert(BTag.GetParameter(planId, 0, 0, ETagType.Add, ELocalMateriayType.Plan, localStatus, "")));                                
                             }
@@ -279,7 +279,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             // has a tag keeps it, and no second tag row is added.
             if ((int)target[PlanEditor.Tag] == 0)
             {
-                array.Add(PlanEditor.Tag, (int)ETagEqual.RepeatImport);
+                array.Add(PlanEditor.Tag, (int)ETagType.Update);
             }
             list.Add(BPlanEditor.UpdateCommand(PlanEditor.PlanId == (string)target[PlanEditor.PlanId], array.ToArray()));
              
@@ -349,7 +349,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             {
                                 localStatus = MyJson.SerializeObject(ValidCommon.GetErrorModels(listValidResults), "");
                             }
-                            list.Add(Prilarix.Data.V3.Sql.GroupEditor.Insert(BGroupEditor.GetCopyAddParameter(group, newId, BGroup.mAllSource, nword, mResult, localStatus)));
+                            list.Add(GroupEditor.Insert(BGroupEditor.GetCopyAddParameter(group, newId, BGroup.mAllSource, nword, mResult, localStatus)));
                             // The list row links the new group to the local plan id, not the
                             // source plan id.
                             list.Add(BGroupList.InsertCommand(newId, aPlanID, (string)group[GroupEditor.GroupName]));
@@ -489,7 +489,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     long targetId = BTag.GetTargetId((string)keyword[KeywordEditor.Keyword]);
                     // A keyword is matched by its text within the local target group. When the
                     // group is new, no lookup is made.
-                    var repeatKeyword = IsNew ? null : BKeyword.GetKeywordById(mLocalIndex, aNewGroupID, targetId, BKeyword.mAllColumn);
+                    var repeatKeyword = IsNew ? null : BKeyword.IsExistsKeyword(mLocalIndex, aNewGroupID, targetId, BKeyword.mAllColumn);
                     long newId = 0;
                     if (repeatKeyword == null)
                     {
@@ -498,7 +498,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             newId = AddMaterialID.GetAddIDBatch(mAccID, ELocalMateriayType.Keyword);
                             // New keywords are inserted with BKeyword.ImportColumn, while the
                             // source rows are read with mAllColumn.
-                            list.Add(Prilarix.Data.V3.Sql.KeywordEditor.Insert(BKeywordEditor.GetCopyAddParameter(keyword, newId, BKeyword.ImportColumn, mResult, tagValue, mAccID, true)));
+                            list.Add(KeywordEditor.Insert(BKeywordEditor.GetCopyAddParameter(keyword, newId, BKeyword.ImportColumn, mResult, tagValue, mAccID, true)));
                             list.Add(BKeywordList.InsertCommand(newId, aNewGroupID, aNewPlanID, (string)keyword[KeywordEditor.Keyword]));
                             list.Add(Tag.Insert(BTag.GetParameter(newId, aNewGroupID, aNewPlanID, ETagType.Add, ELocalMateriayType.Keyword, tagValue, "")));
                         }
@@ -559,7 +559,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 // Update tag.
                 if ((int)target[KeywordEditor.Tag] == 0)
                 {
-                    array.Add(KeywordEditor.Tag, (int)ETagEqual.RepeatImport);
+                    array.Add(KeywordEditor.Tag, (int)ETagType.Update);
                 }
                 list.Add(BKeywordEditor.UpdateCommand(KeywordEditor.KeywordId == (string)target[KeywordEditor.KeywordId], array.ToArray()));
                 if ((int)target[KeywordEditor.Tag] == 0)
@@ -621,7 +621,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     if (mResult.Setting.ImportOpt == ImportOperat.Insert || mResult.Setting.ImportOpt == ImportOperat.Default)
                     {
                         newId = AddMaterialID.GetAddIDBatch(mAccID, ELocalMateriayType.Idea);
-                        list.Add(Prilarix.Data.V3.Sql.IdeaEditor.Insert(BIdeaEditor.GetCopyAddParameter(idea, newId, BIdea.mAllColumn, mResult, tagValue, mAccID)));
+                        list.Add(IdeaEditor.Insert(BIdeaEditor.GetCopyAddParameter(idea, newId, BIdea.mAllColumn, mResult, tagValue, mAccID)));
                         // The trailing 0 is passed as the last argument for every imported ad.
                         list.Add(BIdeaList.InsertCommand(newId, aNewGroupID, aNewPlanID, (string)idea[IdeaEditor.Title], (string)idea[IdeaEditor.Description1], (string)idea[IdeaEditor.Description2], 0));
                         list.Add(Tag.Insert(BTag.GetParameter(newId, aNewGroupID, aNewPlanID, ETagType.Add, ELocalMateriayType.Idea, tagValue, "")));
