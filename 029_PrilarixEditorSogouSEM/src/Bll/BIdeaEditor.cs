@@ -481,18 +481,18 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         IdeaEditor.Title == _Row[IdeaList.Title].ToString(),
                         IdeaEditor.Description1 == _Row[IdeaList.Description1].ToString(),
                         IdeaEditor.Description2 == _Row[IdeaList.Description2].ToString(),
-                        IdeaEditor.Tabs == _Row[Idea.Tabs].ToString(),
-                        IdeaEditor.Pause == MyConvert.ToShort((string)_Row[Idea.Pause], default(short)),
-                        IdeaEditor.UpdateTime == MyConvert.ToDateTime((string)_Row[Idea.UpdateTime]),
+                        IdeaEditor.Tabs == _Row[Sem.Idea.Tabs].ToString(),
+                        IdeaEditor.Pause == MyConvert.ToShort((string)_Row[Sem.Idea.Pause], default(short)),
+                        IdeaEditor.UpdateTime == MyConvert.ToDateTime((string)_Row[Sem.Idea.UpdateTime]),
                         IdeaEditor.Tag == (int)ETagType.Normal,
                         IdeaEditor.LocalStatus == "",
-                        IdeaEditor.Status == MyConvert.ToShort((string)_Row[Idea.Status], default(short)),
-                        IdeaEditor.PcDestinationUrl == _Row[Idea.PcDestinationUrl].ToString(),
-                        IdeaEditor.PcDisplayUrl == _Row[Idea.PcDisplayUrl].ToString(),
-                        IdeaEditor.MobileDestinationUrl == _Row[Idea.MobileDestinationUrl].ToString(),
-                        IdeaEditor.MobileDisplayUrl == _Row[Idea.MobileDisplayUrl].ToString(),
-                        IdeaEditor.DevicePreference == MyConvert.ToInt((string)_Row[Idea.DevicePreference], 0),
-                        IdeaEditor.MiniProgramUrl == _Row[Idea.MiniProgramUrl].ToString()
+                        IdeaEditor.Status == MyConvert.ToShort((string)_Row[Sem.Idea.Status], default(short)),
+                        IdeaEditor.PcDestinationUrl == _Row[Sem.Idea.PcDestinationUrl].ToString(),
+                        IdeaEditor.PcDisplayUrl == _Row[Sem.Idea.PcDisplayUrl].ToString(),
+                        IdeaEditor.MobileDestinationUrl == _Row[Sem.Idea.MobileDestinationUrl].ToString(),
+                        IdeaEditor.MobileDisplayUrl == _Row[Sem.Idea.MobileDisplayUrl].ToString(),
+                        IdeaEditor.DevicePreference == MyConvert.ToInt((string)_Row[Sem.Idea.DevicePreference], 0),
+                        IdeaEditor.MiniProgramUrl == _Row[Sem.Idea.MiniProgramUrl].ToString()
                 });
             comm.WhereBuilder = IdeaEditor.IdeaId == aIdeaId;
             return comm.ExecuteNonQuery(aIndex);
@@ -511,18 +511,18 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         IdeaEditor.Title == _Row[IdeaList.Title].ToString(),
                         IdeaEditor.Description1 == _Row[IdeaList.Description1].ToString(),
                         IdeaEditor.Description2 == _Row[IdeaList.Description2].ToString(),
-                        IdeaEditor.Tabs == _Row[Idea.Tabs].ToString(),
-                        IdeaEditor.Pause == MyConvert.ToShort((string)_Row[Idea.Pause], default(short)),
-                        IdeaEditor.UpdateTime == MyConvert.ToDateTime((string)_Row[Idea.UpdateTime]),
+                        IdeaEditor.Tabs == _Row[Sem.Idea.Tabs].ToString(),
+                        IdeaEditor.Pause == MyConvert.ToShort((string)_Row[Sem.Idea.Pause], default(short)),
+                        IdeaEditor.UpdateTime == MyConvert.ToDateTime((string)_Row[Sem.Idea.UpdateTime]),
                         IdeaEditor.Tag == (int)ETagType.Normal,
                         IdeaEditor.LocalStatus == "",
-                        IdeaEditor.Status == MyConvert.ToShort((string)_Row[Idea.Status], default(short)),
-                        IdeaEditor.PcDestinationUrl == _Row[Idea.PcDestinationUrl].ToString(),
-                        IdeaEditor.PcDisplayUrl == _Row[Idea.PcDisplayUrl].ToString(),
-                        IdeaEditor.MobileDestinationUrl == _Row[Idea.MobileDestinationUrl].ToString(),
-                        IdeaEditor.MobileDisplayUrl == _Row[Idea.MobileDisplayUrl].ToString(),
-                        IdeaEditor.DevicePreference == MyConvert.ToInt((string)_Row[Idea.DevicePreference], 0),
-                        IdeaEditor.MiniProgramUrl == _Row[Idea.MiniProgramUrl].ToString()
+                        IdeaEditor.Status == MyConvert.ToShort((string)_Row[Sem.Idea.Status], default(short)),
+                        IdeaEditor.PcDestinationUrl == _Row[Sem.Idea.PcDestinationUrl].ToString(),
+                        IdeaEditor.PcDisplayUrl == _Row[Sem.Idea.PcDisplayUrl].ToString(),
+                        IdeaEditor.MobileDestinationUrl == _Row[Sem.Idea.MobileDestinationUrl].ToString(),
+                        IdeaEditor.MobileDisplayUrl == _Row[Sem.Idea.MobileDisplayUrl].ToString(),
+                        IdeaEditor.DevicePreference == MyConvert.ToInt((string)_Row[Sem.Idea.DevicePreference], 0),
+                        IdeaEditor.MiniProgramUrl == _Row[Sem.Idea.MiniProgramUrl].ToString()
                 });
             comm.WhereBuilder = IdeaEditor.IdeaId == aIdeaId;
             return comm;

@@ -24,7 +24,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             Prilarix.Data.V3.Command result = KeywordEditor.Select(aColumns.ToArray());
             result.InnerJoin(
                 KeywordList,
-                KeywordEditor.KeywordId == KeywordList.KeywordId
+                new ColumnPair(KeywordEditor.KeywordId, KeywordList.KeywordId)
             );
             return result;
         }
@@ -38,11 +38,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
             Prilarix.Data.V3.Command result = KeywordEditor.Select(aColumns.ToArray());
             result.InnerJoin(
                 KeywordList,
-                KeywordEditor.KeywordId == KeywordList.KeywordId
+                new ColumnPair(KeywordEditor.KeywordId, KeywordList.KeywordId)
             );
             result.LeftJoin(
                 KeywordReportConvertStatis,
-                KeywordEditor.KeywordId == KeywordReportConvertStatis.KeywordId
+                new ColumnPair(KeywordEditor.KeywordId, KeywordReportConvertStatis.KeywordId)
             );
             return result;
         }
@@ -160,7 +160,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     KeywordEditor.RepeatTag == (string)item[KeywordEditor.RepeatTag],
                     KeywordEditor.Repeat == (string)item[KeywordEditor.Repeat],
                     KeywordEditor.Tag == (int)ETagType.Insert,
-                    KeywordEditor.Status == (int)BTag.GetEffectStatus(EMaterialType.Keyword),
+                    KeywordEditor.Status == (int)BTag.GetEffectStatus(QuaveNor.EMaterialType.Keyword),
                     KeywordEditor.LeftPriceGuide == (string)item[KeywordEditor.LeftPriceGuide],
                     KeywordEditor.MPriceGuide == (string)item[KeywordEditor.MPriceGuide],
                     KeywordEditor.MiniProgramUrl == (string)item[KeywordEditor.MiniProgramUrl],
@@ -186,7 +186,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     KeywordEditor.RepeatTag == (string)item[KeywordEditor.RepeatTag],
                     KeywordEditor.Repeat == (string)item[KeywordEditor.Repeat],
                     KeywordEditor.Tag == (int)ETagType.Insert,
-                    KeywordEditor.Status == (int)BTag.GetEffectStatus(EMaterialType.Keyword),
+                    KeywordEditor.Status == (int)BTag.GetEffectStatus(QuaveNor.EMaterialType.Keyword),
                     KeywordEditor.LeftPriceGuide == (string)item[KeywordEditor.LeftPriceGuide],
                     KeywordEditor.MPriceGuide == (string)item[KeywordEditor.MPriceGuide],
                     KeywordEditor.MiniProgramUrl == (string)item[KeywordEditor.MiniProgramUrl],
@@ -208,20 +208,20 @@ namespace Prilarix.Editor.SogouSEM.Bll
         {
             Prilarix.Data.V3.Command cmd = KeywordEditor.Update(
                KeywordEditor.Keyword == _Row[KeywordList.Keyword].ToString(),
-               KeywordEditor.PriceType == (Prilarix.Common.MyConvert.ToShort((string)_Row[Keyword.PriceType], 0)),
-               KeywordEditor.Price == (Prilarix.Common.MyConvert.ToDouble((string)_Row[Keyword.Price], 0)),
-               KeywordEditor.MobileDestinationUrl == _Row[Keyword.MobileDestinationUrl].ToString(),
-               KeywordEditor.MatchType ==  (Prilarix.Common.MyConvert.ToShort((string)_Row[Keyword.MatchType], 0)),
-               KeywordEditor.Pause == (Prilarix.Common.MyConvert.ToShort((string)_Row[Keyword.Pause], 0)),
-               KeywordEditor.UpdateTime == (Prilarix.Common.MyConvert.ToDateTime((string)_Row[Keyword.UpdateTime])),
+               KeywordEditor.PriceType == (Prilarix.Common.MyConvert.ToShort((string)_Row[Sem.Keyword.PriceType], 0)),
+               KeywordEditor.Price == (Prilarix.Common.MyConvert.ToDouble((string)_Row[Sem.Keyword.Price], 0)),
+               KeywordEditor.MobileDestinationUrl == _Row[Sem.Keyword.MobileDestinationUrl].ToString(),
+               KeywordEditor.MatchType ==  (Prilarix.Common.MyConvert.ToShort((string)_Row[Sem.Keyword.MatchType], 0)),
+               KeywordEditor.Pause == (Prilarix.Common.MyConvert.ToShort((string)_Row[Sem.Keyword.Pause], 0)),
+               KeywordEditor.UpdateTime == (Prilarix.Common.MyConvert.ToDateTime((string)_Row[Sem.Keyword.UpdateTime])),
                KeywordEditor.Tag == (int)(ETagType.NoChanged),
                KeywordEditor.LocalStatus == "",
-               KeywordEditor.Status == (Prilarix.Common.MyConvert.ToShort((string)_Row[Keyword.Status], 0)),
-               KeywordEditor.Repeat == (Prilarix.Common.MyConvert.ToLong((string)_Row[Keyword.Repeat], 0)),
-               KeywordEditor.MiniProgramUrl == _Row[Keyword.MiniProgramUrl].ToString(),
-               KeywordEditor.PcDestinationUrl == _Row[Keyword.PcDestinationUrl].ToString(),
-               KeywordEditor.KeyWordCount == (string)_Row[Keyword.KeyWordCount],
-               KeywordEditor.Tabs == _Row[Keyword.Tabs].ToString()
+               KeywordEditor.Status == (Prilarix.Common.MyConvert.ToShort((string)_Row[Sem.Keyword.Status], 0)),
+               KeywordEditor.Repeat == (Prilarix.Common.MyConvert.ToLong((string)_Row[Sem.Keyword.Repeat], 0)),
+               KeywordEditor.MiniProgramUrl == _Row[Sem.Keyword.MiniProgramUrl].ToString(),
+               KeywordEditor.PcDestinationUrl == _Row[Sem.Keyword.PcDestinationUrl].ToString(),
+               KeywordEditor.KeyWordCount == (string)_Row[Sem.Keyword.KeyWordCount],
+               KeywordEditor.Tabs == _Row[Sem.Keyword.Tabs].ToString()
             );
             cmd.WhereBuilder = KeywordEditor.KeywordId == aId;
             return cmd.ExecuteNonQuery(aIndex);
@@ -232,20 +232,20 @@ namespace Prilarix.Editor.SogouSEM.Bll
         {
             Prilarix.Data.V3.Command cmd = KeywordEditor.Update(
                KeywordEditor.Keyword == _Row[KeywordList.Keyword].ToString(),
-               KeywordEditor.PriceType == (Prilarix.Common.MyConvert.ToShort((string)_Row[Keyword.PriceType], 0)),
-               KeywordEditor.Price == (Prilarix.Common.MyConvert.ToDouble((string)_Row[Keyword.Price], 0)),
-               KeywordEditor.MobileDestinationUrl == _Row[Keyword.MobileDestinationUrl].ToString(),
-               KeywordEditor.MatchType == (Prilarix.Common.MyConvert.ToShort((string)_Row[Keyword.MatchType], 0)),
-               KeywordEditor.Pause == (Prilarix.Common.MyConvert.ToShort((string)_Row[Keyword.Pause], 0)),
-               KeywordEditor.UpdateTime == (Prilarix.Common.MyConvert.ToDateTime((string)_Row[Keyword.UpdateTime])),
+               KeywordEditor.PriceType == (Prilarix.Common.MyConvert.ToShort((string)_Row[Sem.Keyword.PriceType], 0)),
+               KeywordEditor.Price == (Prilarix.Common.MyConvert.ToDouble((string)_Row[Sem.Keyword.Price], 0)),
+               KeywordEditor.MobileDestinationUrl == _Row[Sem.Keyword.MobileDestinationUrl].ToString(),
+               KeywordEditor.MatchType == (Prilarix.Common.MyConvert.ToShort((string)_Row[Sem.Keyword.MatchType], 0)),
+               KeywordEditor.Pause == (Prilarix.Common.MyConvert.ToShort((string)_Row[Sem.Keyword.Pause], 0)),
+               KeywordEditor.UpdateTime == (Prilarix.Common.MyConvert.ToDateTime((string)_Row[Sem.Keyword.UpdateTime])),
                KeywordEditor.Tag == (int)(ETagType.NoChanged),
                KeywordEditor.LocalStatus == "",
-               KeywordEditor.Status == (Prilarix.Common.MyConvert.ToShort((string)_Row[Keyword.Status], 0)),
-               KeywordEditor.Repeat == (Prilarix.Common.MyConvert.ToLong((string)_Row[Keyword.Repeat], 0)),
-               KeywordEditor.MiniProgramUrl == _Row[Keyword.MiniProgramUrl].ToString(),
-               KeywordEditor.PcDestinationUrl == _Row[Keyword.PcDestinationUrl].ToString(),
-               KeywordEditor.KeyWordCount == (string)_Row[Keyword.KeyWordCount],
-               KeywordEditor.Tabs == _Row[Keyword.Tabs].ToString()
+               KeywordEditor.Status == (Prilarix.Common.MyConvert.ToShort((string)_Row[Sem.Keyword.Status], 0)),
+               KeywordEditor.Repeat == (Prilarix.Common.MyConvert.ToLong((string)_Row[Sem.Keyword.Repeat], 0)),
+               KeywordEditor.MiniProgramUrl == _Row[Sem.Keyword.MiniProgramUrl].ToString(),
+               KeywordEditor.PcDestinationUrl == _Row[Sem.Keyword.PcDestinationUrl].ToString(),
+               KeywordEditor.KeyWordCount == (string)_Row[Sem.Keyword.KeyWordCount],
+               KeywordEditor.Tabs == _Row[Sem.Keyword.Tabs].ToString()
             );
             cmd.WhereBuilder = KeywordEditor.KeywordId == aId;
             return cmd;
@@ -458,7 +458,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // more than its length.
             editoritem.Add(KeywordEditor.KeyWordCount, Encoding.Default.GetByteCount((string)aItem[KeywordEditor.Keyword]));//关键词字节数            
             editoritem.Add(KeywordEditor.LocalStatus, aLocal);
-            editoritem.Add(KeywordEditor.Status, BTag.GetEffectStatus(EMaterialType.Keyword));
+            editoritem.Add(KeywordEditor.Status, BTag.GetEffectStatus(QuaveNor.EMaterialType.Keyword));
             return editoritem;
         }
     
