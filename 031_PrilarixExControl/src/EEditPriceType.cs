@@ -26,5 +26,7 @@ namespace Prilarix.ExControl
 		成交投入产出比 = 8,
 		// 065 AccountControl's budget edit (ModuleBid.DescTextShow / MEditPriceItem.Type): a set budget.
 		Budget = 9,
+		// 027 BOcpc.2 EditPrice/EditDeepPrice: prices spread evenly from Value to MaxValue over the packages.
+		GradientDecline = 10,
 	}
 }

@@ -24,7 +24,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// The keys the progress reports of this class share (BTag.Report locks on them; the log
         /// names its errors by them): each field's own name, as no text of theirs is in the sources.
         /// </summary>
-        internal static readonly string v3bpfSnBR7 = nameof(v3bpfSnBR7);
         internal static readonly string mProgressTitle = nameof(mProgressTitle);
 
         public static List<SqlColumn> mAllColumn = new List<SqlColumn>
