@@ -150,7 +150,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         {
 
             string originalValue = value;
-            Parameter par = pars.ToArray().Find(m => m.Name.EndsWith(targetColumn.FieldName));
+            Parameter par = pars.ToArray().Find(m => m.Name.EndsWith(targetColumn.Name));
             if (par != null)
             {
                 originalValue = par.Values[0].ToString();
@@ -479,7 +479,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // GroupEditor is a left join, so groups with no editor row are still listed.
             List<JoinTable> joins = new List<JoinTable>() {
                 new JoinTable(PlanList, TableJoin.InnerJoin, PlanEditor),
-                new JoinTable(PlanList, TableJoin.InnerJoin, Account),
+                new JoinTable(PlanList, TableJoin.InnerJoin, Sem.Account),
                 new JoinTable(GroupList, TableJoin.LeftJoin, PlanList),
                 new JoinTable(GroupList, TableJoin.LeftJoin, GroupEditor),
                 new JoinTable(GroupList, TableJoin.InnerJoin, GroupReportConvertStatis),
