@@ -24,23 +24,23 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
         public static Dictionary<string, ELocalMateriayType> TableNameTypes= new Dictionary<string, ELocalMateriayType>
         {
             {
-                new Account().GetTableName(),
+                Sem.Account.GetTableName(),
                 ELocalMateriayType.Account
             },
             {
-                new PlanEditor().GetTableName(),
+                PlanEditor.GetTableName(),
                 ELocalMateriayType.Plan
             },
             {
-                new GroupEditor().GetTableName(),
+                GroupEditor.GetTableName(),
                 ELocalMateriayType.Group
             },
             {
-                new KeywordEditor().GetTableName(),
+                KeywordEditor.GetTableName(),
                 ELocalMateriayType.Keyword
             },
             {
-                new IdeaEditor().GetTableName(),
+                IdeaEditor.GetTableName(),
                 ELocalMateriayType.Idea
             }
         };
@@ -182,7 +182,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
             }
 			catch (Exception arg)
 			{
-				Program.Logger.Error("ExportHelper获取计划数据", arg);
+				LogHelper.Logger.Error("ExportHelper获取计划数据", arg);
 				// On any formatting error, the raw value is exported instead of failing the whole
 				// row. value is known to be non-null here, because the null case returns before
 				// anything can throw.
@@ -219,7 +219,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
 			}
 			catch (Exception arg)
 			{
-				Program.Logger.Error("获取计划的排期数据解析异常", arg);
+				LogHelper.Logger.Error("获取计划的排期数据解析异常", arg);
 				return "逻辑错误:计划排期";
 			}
 		}
@@ -365,7 +365,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
 					    // A zero PC bid on a plan that bids mobile only is replaced from the row
 					    // data before it is printed. aData must be set for this column, or .Value
 					    // throws and the catch falls back to the raw value.
-					    if (MyConvert.ToDouble(value, 0.0) == 0.0 && ((PlanScope)aData.Value[PlanEditor.BidPrefer] == PlanScope.MobileOnly))
+					    if (MyConvert.ToDouble(value, 0.0) == 0.0 && ((Prilarix.Editor.BaiduSEM.Common.EBidPrefer)(int)aData.Value[PlanEditor.BidPrefer] == Prilarix.Editor.BaiduSEM.Common.EBidPrefer.Mobile))
 					    {
 					        value = aData.Value[""];
 					    }
@@ -375,7 +375,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
 					{
 					    // This mirrors max_price: a zero mobile bid on a plan that bids for SEM
 					    // only is replaced from the row data.
-					    if (MyConvert.ToDouble(value, 0.0) == 0.0 && ((PlanScope)aData.Value[PlanEditor.BidPrefer] == PlanScope.SEMOnly))
+					    if (MyConvert.ToDouble(value, 0.0) == 0.0 && ((Prilarix.Editor.BaiduSEM.Common.EBidPrefer)(int)aData.Value[PlanEditor.BidPrefer] == Prilarix.Editor.BaiduSEM.Common.EBidPrefer.PC))
 					    {
 					        value = aData.Value[""];
 					    }
@@ -411,7 +411,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
             }
 			catch (Exception arg)
 			{
-				Program.Logger.Error("ExportHelper获取计划数据", arg);
+				LogHelper.Logger.Error("ExportHelper获取计划数据", arg);
 				result = value.ToString();
 			}
 			return result;
@@ -518,7 +518,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
 			}
 			catch (Exception arg)
 			{
-				Program.Logger.Error("ExportHelper获取计划数据", arg);
+				LogHelper.Logger.Error("ExportHelper获取计划数据", arg);
 				result = value.ToString();
 			}
 			return result;
@@ -605,7 +605,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
 			}
 			catch (Exception arg)
 			{
-				Program.Logger.Error("ExportHelper获取计划数据", arg);
+				LogHelper.Logger.Error("ExportHelper获取计划数据", arg);
 				result = value.ToString();
 			}
 			return result;
