@@ -239,32 +239,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static DataReaderItem? SelectSinge(long accId, long aGroupID, List<SqlColumn> Columns)
-        {
-            var index = DBKeyHelper.GetTableIndex(0, accId);
-            var column = new List<SqlColumn>();
-            // Plan bid coefficients are aliased to fixed names so that they do not clash with the
-            // group's own ratio columns. mImportSource uses the same aliases.
-            column.Add(Sem.PlanEditor.PriceRatio.As("工具_计划出价系数"));
-            column.Add(Sem.PlanEditor.PcPriceRatio.As("工具_计划PC出价系数"));
-            column.Add(Sem.PlanEditor.BidPrefer);
-            column.AddRange(Columns);
-            // The group id is appended last, so it is present even when Columns omits it.
-            column.Add(Sem.GroupEditor.GroupId);
-            var command = Sem.GroupEditor.Select(column.ToArray());
-            command.WhereBuilder = Sem.GroupEditor.GroupId == aGroupID;
-            var dr = command.ExecuteDataReader(index);
-            // Only the first row is returned. No match, or a null reader, gives null.
-            if (dr != null && dr.Read().Count() > 0)
-            {
-                foreach (var druse in dr.Read())
-                {
-                    return druse;
-                }
-            }
-            return null;
-        }
         /// <summary>
         /// 查询推广单元
         /// </summary>

@@ -215,22 +215,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             return command.ExecuteDataReader(aKey);
         }
 
-        /// <summary>
-        /// 获取当个账户下的当个计划下的当个单元的全部创意
-        /// </summary>
-        /// <returns>DataReader</returns>
-        public static DataReader SelectByGroup(long key, long group, List<SqlColumn> sqlColumns, EPlatform aType = EPlatform.Baidu)
-        {
-            var aKey = DBKeyHelper.GetTableIndex((int)aType, key);
-            List<SqlColumn> columns = new List<SqlColumn>();
-            columns.AddRange(sqlColumns);
-            // IdeaId is always appended, so each row carries its key whatever columns the caller
-            // passes. The caller's list is copied, not changed.
-            columns.Add(Sem.IdeaEditor.IdeaId);
-            Command command = Sem.IdeaList.Select(columns.ToArray());
-            command.WhereBuilder = Sem.IdeaList.GroupId == group;
-            return command.ExecuteDataReader(aKey);
-        }
 
         public static DataReader GetSelectTab(long aAccId)
         {

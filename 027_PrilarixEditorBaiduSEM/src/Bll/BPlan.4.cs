@@ -306,25 +306,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             return null;
         }
 
-        public static DataReaderItem? SelectSingePlan(long accId, long aPlanId, List<SqlColumn> Columns, EPlatform aType = EPlatform.Baidu)
-        {
-            var index = DBKeyHelper.GetTableIndex((int)aType, accId);
-            // Works on a copy, so the caller's column list is not changed by adding PlanId.
-            List<SqlColumn> columns = new List<SqlColumn>();
-            columns.AddRange(Columns);
-            columns.Add(Sem.PlanEditor.PlanId);
-            var cmd = Sem.PlanEditor.Select(columns.ToArray());
-            cmd.WhereBuilder = Sem.PlanEditor.PlanId == aPlanId;
-            var dataReader = cmd.ExecuteDataReader(index);
-            if (dataReader != null && dataReader.Read().Count() > 0)
-            {
-                foreach (var item in dataReader.Read())
-                {
-                    return item;
-                }
-            }
-            return null;
-        }
 
         public static JoinTable[] GetPlanJoins(int plat, DBIndex dBIndex)
         {

@@ -1,12 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
+using Prilarix.Data.V3.Ellanix;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// BPlan.3's GetPlanEditItem, moved here word for word: BatchCheckParent looks plans up by it while
-    /// BPlan.3 is out of the build.
+    /// BPlan.3's GetPlanEditItem and BPlan.4's SelectSingePlan, moved here word for word: BatchCheckParent
+    /// and AccountExport look plans up by them while BPlan.3 and BPlan.4 are out of the build.
     /// </summary>
     public partial class BPlan
     {
@@ -36,6 +38,26 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 return null;
             }
             return r.Read().First();
+        }
+
+        public static DataReaderItem? SelectSingePlan(long accId, long aPlanId, List<SqlColumn> Columns, EPlatform aType = EPlatform.Baidu)
+        {
+            var index = DBKeyHelper.GetTableIndex((int)aType, accId);
+            // Works on a copy, so the caller's column list is not changed by adding PlanId.
+            List<SqlColumn> columns = new List<SqlColumn>();
+            columns.AddRange(Columns);
+            columns.Add(Sem.PlanEditor.PlanId);
+            var cmd = Sem.PlanEditor.Select(columns.ToArray());
+            cmd.WhereBuilder = Sem.PlanEditor.PlanId == aPlanId;
+            var dataReader = cmd.ExecuteDataReader(index);
+            if (dataReader != null && dataReader.Read().Count() > 0)
+            {
+                foreach (var item in dataReader.Read())
+                {
+                    return item;
+                }
+            }
+            return null;
         }
     }
 }

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using System.Linq;
+using Prilarix.Data.V3;
+using Prilarix.Data.V3.Ellanix;
+using EPlatform = Prilarix.Common.EPlatform;
+
+namespace Prilarix.Editor.BaiduSEM.Bll
+{
+    /// <summary>
+    /// BIdea.cs's SelectByGroup, moved here word for word: AccountExport reads a group's creatives by it while BIdea.cs is out of the build.
+    /// </summary>
+    public partial class BIdea
+    {
+        /// <summary>
+        /// 获取当个账户下的当个计划下的当个单元的全部创意
+        /// </summary>
+        /// <returns>DataReader</returns>
+        public static DataReader SelectByGroup(long key, long group, List<SqlColumn> sqlColumns, EPlatform aType = EPlatform.Baidu)
+        {
+            var aKey = DBKeyHelper.GetTableIndex((int)aType, key);
+            List<SqlColumn> columns = new List<SqlColumn>();
+            columns.AddRange(sqlColumns);
+            // IdeaId is always appended, so each row carries its key whatever columns the caller
+            // passes. The caller's list is copied, not changed.
+            columns.Add(Sem.IdeaEditor.IdeaId);
+            Command command = Sem.IdeaList.Select(columns.ToArray());
+            command.WhereBuilder = Sem.IdeaList.GroupId == group;
+            return command.ExecuteDataReader(aKey);
+        }
+    }
+}
