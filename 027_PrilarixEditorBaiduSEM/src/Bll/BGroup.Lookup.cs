@@ -2,14 +2,49 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// BGroup.cs's SelectSinge, moved here word for word: AccountExport reads a group by it while BGroup.cs is out of the build.
+    /// BGroup.cs's mAllSource, SelectSinge and SelectByPlanId, moved here word for word: AccountExport and
+    /// SogouAccountImport read groups by them while BGroup.cs is out of the build.
     /// </summary>
     public partial class BGroup
     {
+        /// <summary>
+        /// This is the full editor column set. DeleteGroup and DeleteReAddGroup join on it, and the
+        /// "推广计划ID" and "单元ID" names read there come from these columns.
+        /// </summary>
+        public static List<SqlColumn> mAllSource = new List<SqlColumn>()
+        {
+            Sem.GroupList.GroupName,
+            Sem.GroupList.PlanId,
+            Sem.GroupEditor.GroupId,
+            Sem.GroupList.Online,
+            Sem.GroupList.AddTime,
+            Sem.GroupList.Status,
+
+
+            Sem.GroupEditor.MaxPrice,
+            Sem.GroupEditor.PcBidRatio,
+            Sem.GroupEditor.MobileBidRatio,
+
+            Sem.GroupEditor.PageLanding,
+
+
+
+            Sem.GroupEditor.IdeaList,
+            Sem.GroupEditor.VideoIdeaList,
+            Sem.GroupEditor.KwList,
+            Sem.GroupEditor.NKwList,
+            Sem.GroupEditor.HttpsUrl,
+            Sem.GroupEditor.OfflineHttpsUrl,
+            Sem.GroupEditor.RepeatTag,
+            Sem.GroupEditor.UnionHttpsUrl,
+            Sem.GroupEditor.SpecialProtectionPrice,
+        };
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static DataReaderItem? SelectSinge(long accId, long aGroupID, List<SqlColumn> Columns)
         {
@@ -35,6 +70,16 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 }
             }
             return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static DataReader SelectByPlanId(long accId, long materialId, SqlColumn[] groupColumn, EPlatform aPlat = EPlatform.Baidu)
+        {
+            var index = DBKeyHelper.GetTableIndex((int)aPlat, accId);
+            var command = BGroupEditor.GetJoinCommand(groupColumn);
+            // The plan id is the filter, so this returns every group of that plan.
+            command.WhereBuilder = Sem.GroupList.PlanId == materialId;
+            return command.ExecuteDataReader(index);
         }
     }
 }

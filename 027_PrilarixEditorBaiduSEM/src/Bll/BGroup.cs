@@ -27,38 +27,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         internal static readonly string DuplicateReportTitle = nameof(DuplicateReportTitle);
         internal static readonly string ReportStep = nameof(ReportStep);
 
-        /// <summary>
-        /// This is the full editor column set. DeleteGroup and DeleteReAddGroup join on it, and the
-        /// "推广计划ID" and "单元ID" names read there come from these columns.
-        /// </summary>
-        public static List<SqlColumn> mAllSource = new List<SqlColumn>()
-        {
-            Sem.GroupList.GroupName,
-            Sem.GroupList.PlanId,
-            Sem.GroupEditor.GroupId,
-            Sem.GroupList.Online,
-            Sem.GroupList.AddTime,
-            Sem.GroupList.Status,
-
-
-            Sem.GroupEditor.MaxPrice,
-            Sem.GroupEditor.PcBidRatio,
-            Sem.GroupEditor.MobileBidRatio,
-
-            Sem.GroupEditor.PageLanding,
-
-
-
-            Sem.GroupEditor.IdeaList,
-            Sem.GroupEditor.VideoIdeaList,
-            Sem.GroupEditor.KwList,
-            Sem.GroupEditor.NKwList,
-            Sem.GroupEditor.HttpsUrl,
-            Sem.GroupEditor.OfflineHttpsUrl,
-            Sem.GroupEditor.RepeatTag,
-            Sem.GroupEditor.UnionHttpsUrl,
-            Sem.GroupEditor.SpecialProtectionPrice,
-        };
 
         /// <summary>
         /// This is the same as mAllSource without the idea lists. GetExSelectedCommand selects it.
@@ -687,15 +655,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static DataReader SelectByPlanId(long accId, long materialId, SqlColumn[] groupColumn, EPlatform aPlat = EPlatform.Baidu)
-        {
-            var index = DBKeyHelper.GetTableIndex((int)aPlat, accId);
-            var command = BGroupEditor.GetJoinCommand(groupColumn);
-            // The plan id is the filter, so this returns every group of that plan.
-            command.WhereBuilder = Sem.GroupList.PlanId == materialId;
-            return command.ExecuteDataReader(index);
-        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static DataReader SelectByPlanIdImport(long accId, long materialId, SqlColumn[] groupColumn, EPlatform aPlat = EPlatform.Baidu)

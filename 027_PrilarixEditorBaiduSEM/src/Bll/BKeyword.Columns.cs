@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
 using Prilarix.Data.V3;
+using static Prilarix.Data.V3.Sem;
 using Prilarix.Editor.BaiduSEM.Model;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
@@ -10,6 +12,65 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     /// </summary>
     public partial class BKeyword
     {
+        // mAllColumn and ImportColumn: moved here word for word from BKeyword.cs (SogouAccountImport reads them).
+        public static List<SqlColumn> mAllColumn = new List<SqlColumn>
+        {
+            KeywordEditor.Keyword,
+            KeywordEditor.KeywordId,
+            KeywordLibrary.Pind,
+            KeywordLibrary.IeIndex,
+            KeywordEditor.Price,
+            KeywordEditor.PriceType,
+            KeywordEditor.MobileDestinationUrl,
+            KeywordEditor.MatchType,
+            KeywordEditor.Status,
+            KeywordEditor.Pause,
+            KeywordEditor.RepeatTag,
+            KeywordEditor.LocalStatus,
+            KeywordEditor.Repeat,
+            KeywordEditor.MiniProgramUrl,
+            KeywordEditor.PcDestinationUrl,
+            KeywordEditor.LeftPriceGuide,
+            KeywordEditor.MPriceGuide,
+            KeywordEditor.MatchType,
+            KeywordEditor.PriceType,
+            KeywordEditor.Tag,
+            GroupEditor.MaxPrice,
+            KeywordEditor.PhraseType,
+            KeywordEditor.PcDestinationUrl,
+            KeywordEditor.PhraseType,
+            KeywordEditor.MaxPrice,
+            KeywordEditor.CreativeId
+        };
+
+        public static List<SqlColumn> ImportColumn = new List<SqlColumn>
+        {
+            KeywordList.Id,
+            KeywordEditor.KeywordId,
+            KeywordEditor.LocalStatus,
+            KeywordEditor.LocalBindStatus,
+            KeywordEditor.PhraseType,
+            KeywordEditor.LeftPriceGuide,
+            KeywordEditor.MPriceGuide,
+            KeywordEditor.Mark,
+            KeywordEditor.Keyword,
+            KeywordEditor.MatchType,
+            KeywordEditor.Price,
+            KeywordEditor.PriceType,
+            KeywordEditor.PcDestinationUrl,
+            KeywordEditor.MobileDestinationUrl,
+            KeywordEditor.MiniProgramUrl,
+            KeywordEditor.Status,
+            KeywordEditor.Tag,
+            KeywordEditor.Repeat,
+            KeywordEditor.RepeatTag,
+            KeywordList.GroupId,
+            KeywordList.PlanId,
+            KeywordEditor.Remark,
+            KeywordEditor.MaxPrice,
+            KeywordEditor.Tabs
+        };
+
         /// <summary>
         /// The lock of the batch edits' progress count (BTag.Report in BKeyword.3, .4).
         /// </summary>
@@ -56,6 +117,26 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             Command command = BKeywordEditor.GetJoinCommand(columns);
             command.WhereBuilder = BTag.GetExWhere(aAccId, Sem.KeywordEditor.KeywordId, aSelected);
             return command;
+        }
+
+        /// <summary>
+        /// The keyword of group aGroupId whose repeat hash is aRepeat (null when there is none), in
+        /// BGroup.GetSameGroup's form; SogouAccountImport checks by it whether a copied keyword exists.
+        /// </summary>
+        internal static DataReaderItem? CheckKeywordExist(DBIndex aIndex, long aGroupId, long aRepeat, List<SqlColumn> aColumns = null)
+        {
+            List<SqlColumn> cols = new List<SqlColumn>() { Sem.KeywordEditor.KeywordId, Sem.KeywordEditor.LocalStatus, Sem.KeywordEditor.Tag };
+            if (aColumns != null)
+            {
+                cols.AddRange(aColumns);
+            }
+            Command cmd = Sem.KeywordEditor.Select(cols.ToArray());
+            cmd.WhereBuilder = Sem.KeywordEditor.Repeat == aRepeat;
+            cmd.WhereBuilder.And(Sem.KeywordList.GroupId == aGroupId);
+            cmd.InnerJoin(Sem.KeywordList, new ColumnPair(Sem.KeywordList.KeywordId, Sem.KeywordEditor.KeywordId));
+            DataReader dr = cmd.ExecuteDataReader(aIndex);
+            if (dr == null || dr.Count == 0) return null;
+            return dr.Read().First();
         }
     }
 }

@@ -26,63 +26,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// </summary>
         internal static readonly string mProgressTitle = nameof(mProgressTitle);
 
-        public static List<SqlColumn> mAllColumn = new List<SqlColumn>
-        {
-            KeywordEditor.Keyword,
-            KeywordEditor.KeywordId,
-            KeywordLibrary.Pind,
-            KeywordLibrary.IeIndex,
-            KeywordEditor.Price,
-            KeywordEditor.PriceType,
-            KeywordEditor.MobileDestinationUrl,
-            KeywordEditor.MatchType,
-            KeywordEditor.Status,
-            KeywordEditor.Pause,
-            KeywordEditor.RepeatTag,
-            KeywordEditor.LocalStatus,
-            KeywordEditor.Repeat,
-            KeywordEditor.MiniProgramUrl,
-            KeywordEditor.PcDestinationUrl,
-            KeywordEditor.LeftPriceGuide,
-            KeywordEditor.MPriceGuide,
-            KeywordEditor.MatchType,
-            KeywordEditor.PriceType,
-            KeywordEditor.Tag,
-            GroupEditor.MaxPrice,
-            KeywordEditor.PhraseType,
-            KeywordEditor.PcDestinationUrl,
-            KeywordEditor.PhraseType,
-            KeywordEditor.MaxPrice,
-            KeywordEditor.CreativeId
-        };
 
-        public static List<SqlColumn> ImportColumn = new List<SqlColumn>
-        {
-            KeywordList.Id,
-            KeywordEditor.KeywordId,
-            KeywordEditor.LocalStatus,
-            KeywordEditor.LocalBindStatus,
-            KeywordEditor.PhraseType,
-            KeywordEditor.LeftPriceGuide,
-            KeywordEditor.MPriceGuide,
-            KeywordEditor.Mark,
-            KeywordEditor.Keyword,
-            KeywordEditor.MatchType,
-            KeywordEditor.Price,
-            KeywordEditor.PriceType,
-            KeywordEditor.PcDestinationUrl,
-            KeywordEditor.MobileDestinationUrl,
-            KeywordEditor.MiniProgramUrl,
-            KeywordEditor.Status,
-            KeywordEditor.Tag,
-            KeywordEditor.Repeat,
-            KeywordEditor.RepeatTag,
-            KeywordList.GroupId,
-            KeywordList.PlanId,
-            KeywordEditor.Remark,
-            KeywordEditor.MaxPrice,
-            KeywordEditor.Tabs
-        };
 
         private static List<SqlColumn> mTabsColumn = new List<SqlColumn>
         {

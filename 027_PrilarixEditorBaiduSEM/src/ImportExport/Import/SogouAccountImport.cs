@@ -176,7 +176,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         long tagpid = BTag.GetSimpleHashPid(planID);
 
                         //在实际账户中，取出指定源计划根据名称相同的计划数据
-                        DataReaderItem? rDestination = BPlan.CheckDestiPlan(_destinationIndex, tagpid, BPlan.mAllSource);
+                        DataReaderItem? rDestination = BPlan.GetPlanEditItem(_destinationIndex, tagpid, BPlan.mAllSource);
 
                         // Holds the new ID on insert or the existing destination ID on update. It
                         // stays 0 when the chosen option skips the branch, and 0 is then passed on
@@ -429,7 +429,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     // is skipped and every group is inserted.
                     if (!isAddPlan)
                     {
-                        rDestination = BGroup.CheckDestinationGourpByName(_destinationIndex, newAddPreID, tagpid, BGroup.mAllSource);
+                        rDestination = BGroup.GetSameGroup(_destinationIndex, newAddPreID, tagpid, BGroup.mAllSource);
                     }
                     long newAddIDTemp = 0;
                     bool isInsert = false;//是否插入新物料

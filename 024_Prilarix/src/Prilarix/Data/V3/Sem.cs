@@ -145,6 +145,8 @@ namespace Prilarix.Data.V3
         public static Tables.KeywordArchiveList KeywordArchiveList { get; } = AddTable(new Tables.KeywordArchiveList());
         public static Tables.KeywordEditor KeywordEditor { get; } = AddTable(new Tables.KeywordEditor());
         public static Tables.KeywordEditorLogShadow KeywordEditorLogShadow { get; } = AddTable(new Tables.KeywordEditorLogShadow());
+        // The keyword index columns 027 BKeyword.mAllColumn reads (Pind, IeIndex).
+        public static Tables.KeywordLibrary KeywordLibrary { get; } = AddTable(new Tables.KeywordLibrary());
         public static Tables.KeywordList KeywordList { get; } = AddTable(new Tables.KeywordList());
         public static Tables.KeywordReport KeywordReport { get; } = AddTable(new Tables.KeywordReport());
         public static Tables.KeywordReportAllConvertStatis KeywordReportAllConvertStatis { get; } = AddTable(new Tables.KeywordReportAllConvertStatis());
@@ -1380,6 +1382,10 @@ namespace Prilarix.Data.V3
             }
             public class KeywordEditorLogShadow : Table
             {
+            }
+            public class KeywordLibrary : Table
+            {
+                public Column IeIndex { get; } public Column Pind { get; }
             }
             public class KeywordList : Table
             {
