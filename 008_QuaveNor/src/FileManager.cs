@@ -9,6 +9,29 @@ namespace QuaveNor
     public class FileManager
     {
         /// <summary>
+        /// Fetches a file (an http(s) address, as 008 Sogou Report's report path, or a local path) to
+        /// target. FileDirRecursion creates target's folders first. A failed fetch throws.
+        /// </summary>
+        public static void Copy(Prilarix.Common.Progress progress, string source, string target, ETransType transType)
+        {
+            if (transType == ETransType.FileDirRecursion)
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(target)));
+            progress?.SetText("下载中");
+            Uri uri;
+            if (Uri.TryCreate(source, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
+            {
+                var result = new Prilarix.Common.SimpleHttpClient().DownloadFile(target, Prilarix.Common.HttpMethod.GET, source);
+                if (result == null || (int)result.StatusCode >= 400 || !File.Exists(target))
+                    throw new IOException($"下载失败 {source}: {result?.StatusCode} {result?.ErrorMessage}");
+            }
+            else
+            {
+                File.Copy(source, target, true);
+            }
+            progress?.SetText("完成");
+        }
+
+        /// <summary>
         /// 删除文件夹中的文件
         /// </summary>
 		/// <param name="paths">完整文件路径</param>

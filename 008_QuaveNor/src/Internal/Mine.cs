@@ -239,6 +239,8 @@ namespace QuaveNor
 		InsertIgnore,
 		// The store-skipping value (Note) as Toutiao Report.Account reads it.
 		Local = Note,
+		// The only-returned value as 008 Sogou Report.AccountNow/Account read it (Baidu and QH360 test default(EDataType)).
+		Http = Note,
 		// Toutiao Idea.ListReadV2: the record is only returned, never stored; numbered as DataOperation.Select,
 		// whose first five values this enum repeats.
 		Select = 8,

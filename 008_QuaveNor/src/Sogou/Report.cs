@@ -46,8 +46,8 @@ namespace QuaveNor.Sogou
         [MethodImpl(MethodImplOptions.NoInlining)]
         public QuaveNor.Return<QuaveNor.Model.AccountReport> AccountNow(QuaveNor.Auth auth, EDevice device)
         {
-            auth.CheckSogouToken();
-            Func<AuthHeader, QuaveNor.Sogou.Api.Result<Api.RealTimeReportService.AccountSummaryDataType>> method = head =>
+            auth.GetAuth();
+            Func<AuthHeader, QuaveNor.Sogou.Result<Api.RealTimeReportService.AccountSummaryDataType>> method = head =>
             {
                 Api.RealTimeReportService.SummaryDataReqType sdReq = new Api.RealTimeReportService.SummaryDataReqType();
                 // The request date is the local current time, and the record is stamped with
@@ -88,7 +88,7 @@ namespace QuaveNor.Sogou
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ReturnArray<QuaveNor.Model.AccountReport> Account(Auth auth, DownReport down)
         {
-            AuthSogou iauth = auth.CheckSogouToken() as AuthSogou;
+            AuthSogou iauth = auth.GetAuth() as AuthSogou;
             // Report type 1 at detail level 1; the header map and row adapter fill in the
             // account's plat, device, id and name, because the CSV rows alone do not carry them.
             var ret = ReportDown<QuaveNor.Model.AccountReport, QuaveNor.Model.AccountReportIndex>(
@@ -192,9 +192,9 @@ namespace QuaveNor.Sogou
                     };
 
                 // 将原始数据保存
-                string fileRoot = Path.Combine(Config.DirDownload, taskId, $"{reportType}.csv");
+                string fileRoot = Path.Combine(QuaveNor.Config.GetDownFilePath("report"), taskId, $"{reportType}.csv");
                 FileManager.Copy(new Progress("下载报表"), urlFile, fileRoot, ETransType.FileDirRecursion);
-                var list = Foreign.CsvToModel(fileRoot, updateIndex, getT, true).ToArray();
+                var list = CsvManager.ReadFile(fileRoot, updateIndex, getT, ',').ToArray();
                 // The local copy is removed once parsing has produced the array; if parsing
                 // throws, the catch below returns and the file is left in place.
                 FileManager.AsynDeleteFile(fileRoot);
@@ -210,7 +210,7 @@ namespace QuaveNor.Sogou
                 // Every exception in the request, poll, download or parse is logged and collapsed
                 // into one fixed failure with code -4, so callers never see the original
                 // exception.
-                ApiLog.Error("ReportDown操作异常", ex);
+                Logger.Error("ReportDown操作异常", ex);
                 return new ReturnArray<T>()
                 {
                     Status = QuaveNor.EStatus.Fail,
@@ -234,11 +234,11 @@ namespace QuaveNor.Sogou
             }
             else if (key == "ACCOUNT_ID")
             {
-                index.AccountId = i;
+                index.AccountIdIdx = i;
             }
             else if (key == "ACCOUNT_NAME")
             {
-                index.AccountName = i;
+                index.AccountNameIdx = i;
             }
         }
         #endregion
