@@ -13,7 +13,7 @@ namespace QuaveNor.Sogou
         {
             // The date column holds the date and the hour separated by one space. Any other shape
             // leaves Date at its default and Hour at zero.
-            var arr = TotValue(index.date).Split(' ');
+            var arr = TotValue(index.Date).Split(' ');
             if (arr != null && arr.Length == 2)
             {
                 Date = MyConvert.ToDateTime(arr[0]);
@@ -36,11 +36,11 @@ namespace QuaveNor.Sogou
 
         public DateTime Date { get; set; }
 
-        public int Display => ToInt(Index.display_cnt);
+        public int Display => ToInt(Index.Impression);
 
-        public int Click => ToInt(Index.click_cnt);
+        public int Click => ToInt(Index.Click);
 
-        public double Cost => ToDouble(Index.cost);
+        public double Cost => ToDouble(Index.Cost);
 
         public AccountHourReport ToModel()
         {

@@ -20,20 +20,20 @@ namespace QuaveNor.Sogou
 
         public long AccountId { get; set; }
 
-        public string ProvName => TotValue(Index.user_province);
+        public string ProvName => TotValue(Index.ProvNameIdx);
 
-        public string CityName => TotValue(Index.user_city);
+        public string CityName => TotValue(Index.CityNameIdx);
 
-        public System.DateTime Date => ToDateTime(Index.date);
+        public System.DateTime Date => ToDateTime(Index.DateIdx);
 
         /// <summary>
         /// Display is always zero for this report; the row's display column is never read.
         /// </summary>
         public int Display => 0;
 
-        public int Click => ToInt(Index.click_cnt);
+        public int Click => ToInt(Index.ClickIdx);
 
-        public double Cost => ToDouble(Index.cost);
+        public double Cost => ToDouble(Index.CostIdx);
 
         public AccountRegionReport ToModel()
         {

@@ -23,7 +23,7 @@ namespace QuaveNor.Sogou
         /// </summary>
         public long PlanId
         { 
-            get { return ToLong(Index.planId); } 
+            get { return ToLong(Index.PlanId); } 
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace QuaveNor.Sogou
         /// </summary>
         public long GroupId
         { 
-            get { return ToLong(Index.groupId); } 
+            get { return ToLong(Index.GroupId); } 
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace QuaveNor.Sogou
         /// </summary>
         public long IdeaId
         {
-            get { return ToLong(Index.ideaId); }
+            get { return ToLong(Index.ideaid); }
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace QuaveNor.Sogou
         /// </summary>
         public int Display
         { 
-            get { return ToInt(Index.show); } 
+            get { return ToInt(Index.impression); } 
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace QuaveNor.Sogou
         public double Cost
         { 
             // Cost is a double, so summing many rows can carry small rounding differences.
-            get { return ToDouble(Index.totalPayment);} 
+            get { return ToDouble(Index.cost);} 
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace QuaveNor.Sogou
         {
             // Splits the date column on one space into date and hour. Values without exactly one
             // space leave Date at its default and Hour at zero.
-            var arr = TotValue(index.date).Split(' ');
+            var arr = TotValue(index.DateIdx).Split(' ');
             if (arr != null && arr.Length == 2)
             {
                 Date = MyConvert.ToDateTime(arr[0]);
@@ -29,22 +29,22 @@ namespace QuaveNor.Sogou
 
         public long AccountId { get; set; }
 
-        public long PlanId => ToLong(Index.cpc_plan_id);
+        public long PlanId => ToLong(Index.PlanIdIdx);
 
         /// <summary>
         /// The campaign name is read with ToValueOriginal, not TotValue.
         /// </summary>
-        public string PlanName => ToValueOriginal(Index.cpc_plan_name);
+        public string PlanName => ToValueOriginal(Index.PlanNameIdx);
 
         public int Hour { get; set; }
 
         public DateTime Date { get; set; }
 
-        public int Display => ToInt(Index.display_cnt);
+        public int Display => ToInt(Index.DisplayIdx);
 
-        public int Click => ToInt(Index.click_cnt);
+        public int Click => ToInt(Index.ClickIdx);
 
-        public double Cost => ToDouble(Index.cost);
+        public double Cost => ToDouble(Index.CostIdx);
 
         public PlanHourReport ToModel()
         {

@@ -18,21 +18,21 @@ namespace QuaveNor.Sogou
 
         public long AccountId { get; set; }
 
-        public long PlanId => ToLong(Index.cpc_plan_id);
+        public long PlanId => ToLong(Index.PlanIdIdx);
 
-        public string PlanName => ToValueOriginal(Index.cpc_plan_name);
+        public string PlanName => ToValueOriginal(Index.PlanNameIdx);
 
-        public string ProvName => TotValue(Index.user_province);
+        public string ProvName => TotValue(Index.ProvNameIdx);
 
-        public string CityName => TotValue(Index.user_city);
+        public string CityName => TotValue(Index.CityNameIdx);
 
-        public System.DateTime Date => ToDateTime(Index.date);
+        public System.DateTime Date => ToDateTime(Index.DateIdx);
 
-        public int Display => ToInt(Index.display_cnt);
+        public int Display => ToInt(Index.DisplayIdx);
 
-        public int Click => ToInt(Index.click_cnt);
+        public int Click => ToInt(Index.ClickIdx);
 
-        public double Cost => ToDouble(Index.cost);
+        public double Cost => ToDouble(Index.CostIdx);
 
         public PlanRegionReport ToModel()
         {

@@ -27,11 +27,11 @@ namespace QuaveNor.Sogou
         /// </summary>
         public string Searchword => ToValueOriginal(Index.Searchword);
         public DateTime Date => ToDateTime(Index.Date);
-        public int Display => ToInt(Index.Display);
-        public int Click => ToInt(Index.Click);
+        public int Display => ToInt(Index.Views);
+        public int Click => ToInt(Index.Clicks);
         public double Cost => ToDouble(Index.Cost);
         public double AvgRank => ToDouble(Index.AvgRank);
-        public long IdeaId => ToLong(Index.IdeaId);
+        public long IdeaId => ToLong(Index.CreativeId);
         public long KeywordId => ToLong(Index.KeywordId);
         public string Keyword => ToValueOriginal(Index.Keyword);
 
