@@ -1,4 +1,5 @@
 using Prilarix.Data;
+using MAccountTokenItem = QuaveNor.Ellanix.Model.MAccountTokenItem;
 
 namespace QuaveNor.Baidu.Feed
 {
@@ -13,7 +14,7 @@ namespace QuaveNor.Baidu.Feed
         internal static AuthHeader CreateAuthHeader(long accountId)
         {
             //获取账户
-            MAccountTokenItem xMAccount = Prilarix.Data.User.GetAccountToken((int)E_AccountPlatform.baidufeed, accountId);
+            MAccountTokenItem xMAccount = Prilarix.Data.User.GetAccountToken((int)EPlatform.BaiduFeed, accountId);
             if (xMAccount == null)
             {
                 return null;
@@ -24,7 +25,7 @@ namespace QuaveNor.Baidu.Feed
             {
                 Username = xMAccount.AccName,
                 Password = xMAccount.LoginPwd,
-                Token = QuaveNor.Common.BaiduTokenManager.BaiduToken
+                Token = QuaveNor.BaiduTokenManager.BaiduToken
             };
             return authHeader;
         }
@@ -48,7 +49,7 @@ namespace QuaveNor.Baidu.Feed
 
         protected static Prilarix.Data.V3.DBIndex getIndex(long accountId)
         {
-            return Prilarix.Data.Feed.GetIndex(User.UmainId, User.UserId, (int)E_AccountPlatform.baidufeed, accountId);
+            return Prilarix.Data.Feed.GetIndex(Prilarix.Data.User.GetUserCache().UmainId, Prilarix.Data.User.GetUserCache().UserId, (int)EPlatform.BaiduFeed, accountId);
         }
 
         #endregion
