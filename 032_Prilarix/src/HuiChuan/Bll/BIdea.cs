@@ -178,11 +178,11 @@ namespace Prilarix.HuiChuan.Bll
             // Each key column is removed here and re-inserted at the front below, so the first
             // columns are always IdeaId, Description, LogoId, LocalStatus, AuditState, with no
             // duplicates.
-            columns.RemoveAll(t => t == HuiChuan.IdeaList.IdeaId);
-            columns.RemoveAll(t => t == HuiChuan.Idea.Description);
-            columns.RemoveAll(t => t == HuiChuan.IdeaPubEdit.LogoId);
-            columns.RemoveAll(t => t == HuiChuan.MaterialMcLogo.AuditState);
-            columns.RemoveAll(t => t == HuiChuan.MaterialMcLogo.LocalStatus);
+            columns.RemoveAll(t => Equals(t.Column, HuiChuan.IdeaList.IdeaId));
+            columns.RemoveAll(t => Equals(t.Column, HuiChuan.Idea.Description));
+            columns.RemoveAll(t => Equals(t.Column, HuiChuan.IdeaPubEdit.LogoId));
+            columns.RemoveAll(t => Equals(t.Column, HuiChuan.MaterialMcLogo.AuditState));
+            columns.RemoveAll(t => Equals(t.Column, HuiChuan.MaterialMcLogo.LocalStatus));
             columns.Insert(0, HuiChuan.Idea.IdeaId);
             columns.Insert(1, HuiChuan.Idea.Description);
             columns.Insert(2, HuiChuan.IdeaPubEdit.LogoId);
@@ -313,7 +313,7 @@ namespace Prilarix.HuiChuan.Bll
                 // When the URL has no local row, the image is first looked up among the platform's
                 // deleted images, then re-added through the service; only if both yield nothing
                 // does the method return null.
-                var ImageInfo = QuaveNor.Feed.Lanmenia.Material.GetDeletedImage(SDK.Auth.GetAuth(Common.EPlatform.HuiChuan, accId), hcimageUrl);
+                var ImageInfo = QuaveNor.Feed.Lanmenia.Material.GetDeletedImage(SDK.Auth.GetAuth(Prilarix.Common.EPlatform.HuiChuan, accId), hcimageUrl);
                 if (ImageInfo == null)
                 {
                     var addResult = QuaveNor.Feed.Lanmenia.Material.AddDeleteImage(accId, hcimageUrl);
@@ -324,7 +324,7 @@ namespace Prilarix.HuiChuan.Bll
                     return new MFileItem()
                     {
                         AccId = accId,
-                        FileFullFile = Path.Combine(SDK.Config.GetUserMaterialPath(Common.EPlatform.HuiChuan, SDK.EForderType.Image), ImageInfo.Md5 + "." + ImageInfo.Extension),
+                        FileFullFile = Path.Combine(SDK.Config.GetUserMaterialPath(QuaveNor.EPlatform.Huichuan, SDK.EForderType.Image), ImageInfo.Md5 + "." + ImageInfo.Extension),
                         FileMd5 = ImageInfo.Md5,
                         FileHcName = ImageInfo.Md5,
                         FileHcUrl = ImageInfo.HcImageUrl

@@ -38,6 +38,23 @@ namespace Prilarix.HuiChuan.Model.AddModel
         public string CommonSource { get; set; }
 
         /// <summary>
+        /// Editor tag written to IdeaPubEdit.EditorTag (BIdeaPubEdit): a plan whose creatives are procedural.
+        /// </summary>
+        public enum IdeaEditType
+        {
+            Custom = EIdeaType.Custom,
+            Proceduralized = EIdeaType.Procedural,
+        }
+
+        /// <summary>
+        /// Show mode written to IdeaPubEdit.ShowMode for a new plan (BIdeaPubEdit.UpdatePublic).
+        /// </summary>
+        public enum IdeaShowModeType
+        {
+            Normal = EShowMode.Preferred,
+        }
+
+        /// <summary>
         /// Shallow copy. Industry and Label are array references, so both instances point to the
         /// same arrays. Changing an element through one shows up in the other; assign a new array
         /// to keep them apart.
