@@ -28,6 +28,8 @@ namespace QuaveNor
         // 038 BIdea.GetVideoId: a platform image/video address (an http link, which Type reads as Identity).
         图片视频 = Identity,
         // 064 BIdea.GetVideoId: a platform video address, as 038's 图片视频.
-        视频 = Identity
+        视频 = Identity,
+        // 032 BIdea.GetVideoId: a HuiChuan platform video address, as 038's 图片视频.
+        Belnodex = Identity
     }
 }

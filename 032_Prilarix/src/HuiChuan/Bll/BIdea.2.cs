@@ -1,5 +1,7 @@
 using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
+using Auth = QuaveNor.Auth;
+using MFileItem = Prilarix.LanmeNia.MFileItem;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
@@ -196,7 +198,7 @@ namespace Prilarix.HuiChuan.Bll
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ImageFileInfo GetIdeaLogo(long accId)
 		{
-			ReturnArray<ImageFileInfo> returnArray = QuaveNor.Feed.Lanmenia.Material.LogoList(accId, null);
+			ReturnArray<ImageFileInfo> returnArray = QuaveNor.Feed.Lanmenia.Material.LogoList(accId, (List<long>)null);
 			if (returnArray.Status == EStatus.Ok && returnArray.Datas != null && returnArray.Datas.Length != 0)
 			{
 				return returnArray.Datas[0];
@@ -244,7 +246,7 @@ namespace Prilarix.HuiChuan.Bll
 		public static List<ImageFileInfo> GetIdeaLogos(long accId)
 		{
 			List<ImageFileInfo> list = new List<ImageFileInfo>();
-			ReturnArray<ImageFileInfo> returnArray = QuaveNor.Feed.Lanmenia.Material.LogoList(accId, null);
+			ReturnArray<ImageFileInfo> returnArray = QuaveNor.Feed.Lanmenia.Material.LogoList(accId, (List<long>)null);
 			if (returnArray.Status == EStatus.Ok && returnArray.Datas != null && returnArray.Datas.Length != 0)
 			{
 				ImageFileInfo[] datas = returnArray.Datas;
@@ -370,7 +372,7 @@ namespace Prilarix.HuiChuan.Bll
 					{
 						continue;
 					}
-					num2 = BIdeaList.Insert(dBIndex, addID, aValue.GroupId, aValue.PlanId, aValue.IdeaTitle);
+					num2 = BIdeaList.Insert(dBIndex, addID, aValue.GroupId, aValue.PlanId, aValue.IdeaTitle, (int)ETagType.None);
 					Command command = IdeaList.Select(IdeaList.PlanId);
 					command.WhereBuilder = (IdeaList.IdeaId == addID);
 					// Plan id is read back from the list row just written rather than taken from
@@ -439,7 +441,7 @@ namespace Prilarix.HuiChuan.Bll
 						return obj.ToString();
 					}
 				}
-				string @base = QuaveNor.Config.GetUserMaterialPath(EPlatform.Huichuan, EForderType.Image);
+				string @base = QuaveNor.Config.GetUserMaterialPath(QuaveNor.EPlatform.Huichuan, EForderType.Image);
 				string text = aUrl;
 				// Horizontal images not exactly 640x360 are resized to that size and cached by
 				// checksum in a temp folder, so repeat conversions reuse the saved file.
@@ -468,7 +470,7 @@ namespace Prilarix.HuiChuan.Bll
 						}
 					}
 				}
-				Return<QuaveNor.Ellanix.Cloud.MFileInfo> returnm = QuaveNor.Feed.Lanmenia.Material.UploadImageByFile(aAccountID, text);
+				Return<QuaveNor.MFileInfo> returnm = QuaveNor.Feed.Lanmenia.Material.UploadImageByFile(aAccountID, text);
 				// On upload failure the original path is returned, so callers cannot tell a failed
 				// conversion from a success by type alone.
 				if (returnm == null || returnm.Data == null)
@@ -499,7 +501,7 @@ namespace Prilarix.HuiChuan.Bll
 					long num = MyConvert.ToLong(command.ExecuteScalar(DBKeyHelper.GetDBIndex(aAccountID)));
 					return num;
 				}
-				Return<QuaveNor.Ellanix.Cloud.MFileInfo> returnArray = QuaveNor.Feed.Lanmenia.Material.UploadVideo(aAccountID, videoFileItem?.FullFile);
+				Return<QuaveNor.MFileInfo> returnArray = QuaveNor.Feed.Lanmenia.Material.UploadVideo(aAccountID, videoFileItem?.FullFile);
 				return MyConvert.ToLong(returnArray.Data.Id);
 			}
 			catch (Exception ex)
