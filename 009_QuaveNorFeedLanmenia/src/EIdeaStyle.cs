@@ -15,6 +15,14 @@ namespace QuaveNor.Feed.Lanmenia
 		HorizontalVideo = 0x10,
 		VerticalVideo = 0x20,
 		VerticalPic = 0x40,
-		TopViewVerticalVideo = 0x200
+		TopViewVerticalVideo = 0x200,
+		// 032 BMaterialReport's styles: For_Mutiple is the style that reads Pic2/Pic3 (ThreePic); the others show no value
+		// and no member of the same meaning, numbered after the largest (0x200).
+		For_Mutiple = ThreePic,
+		For_Fict = 0x201,
+		For_SinglePic = 0x202,
+		For_Triple = 0x203,
+		For_DemandTemplate_MobileCenterTemplate = 0x204,
+		For_VideoTemplate = 0x205
 	}
 }

@@ -663,5 +663,7 @@ namespace QuaveNor
         AccountPresent = Account, PlanPresent = Plan, GroupPresent = Group, IdeaPresent = Idea, SearchwordPresent = Searchword, KeywordPresent = Keyword,
         AreaSummary = AccountRegion, AreaProvinceSummary = AccountProvRegion, GroupAreaProvSummary = GroupRegion, GroupAreaProvinceSummary = GroupProvRegion,
         PlanAreaProvSummary = PlanRegion, PlanAreaProvinceSummary = PlanProvRegion, LiveRoomFlowCategorySummary = LiveRoomFlowCategory, LiveRoomAnalysisSummary = LiveRoomAnalysis,
+        // 032 BMaterialReport.BuildReport's HuiChuan report types: no value shown and no member of the same meaning, numbered after the largest (300000153).
+        ReportBaseData = 300000154, ReportChange = 300000155, ReportCustomerFlowData = 300000156, ReportIM = 300000157, MaterialBase = 300000158, MaterialCustomerFlowData = 300000159,
     }
 }

@@ -92,6 +92,8 @@ namespace QuaveNor
         AllFail = Fail,
         // 003 Kuaishou Hosting's and Image's names for a successful answer.
         Succeed = Success,
-        Successful = Success
+        Successful = Success,
+        // 032 BMaterialReport's spelling of Success.
+        Sucess = Success
     }
 }

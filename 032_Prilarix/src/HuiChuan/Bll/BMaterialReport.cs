@@ -35,6 +35,11 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         private static ManualResetEvent _manualResetEvent = new ManualResetEvent(true);
 
+        /// <summary>
+        /// What stands before the "/name" tail in the LIKE match of an uploaded image's URL: any address.
+        /// </summary>
+        private const string _JoinURLImageFileName = "%";
+
         #region  配置可视化列 
         /// <summary>
         /// 图片报表的展现列
@@ -281,7 +286,7 @@ namespace Prilarix.HuiChuan.Bll
                HuiChuan.MaterialUploadImage.Id,
                HuiChuan.MaterialUploadImage.HcImageUrl,
                HuiChuan.MaterialUploadImage.Name);
-            imageCommand.WhereBuilder = HuiChuan.MaterialUploadImage.HcImageUrl * urlFilename;
+            imageCommand.WhereBuilder = HuiChuan.MaterialUploadImage.HcImageUrl * new Value[] { urlFilename };
 
             DataReader reader = imageCommand.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
 
@@ -367,7 +372,7 @@ namespace Prilarix.HuiChuan.Bll
         public static ImageFileInfo GetIdeaLogo(long accId)
         {
             // No filter is passed, and the first logo returned is used.
-            var res = Material.LogoList(accId, null);
+            var res = Material.LogoList(accId, (List<long>)null);
             if(res.Status == EStatus.Sucess && res.Datas != null && res.Datas.Length > 0)
             {
                 return res.Datas[0];
@@ -781,7 +786,7 @@ namespace Prilarix.HuiChuan.Bll
             foreach (var item in reader2.Read())
             {
                 // The "as string" check skips rows whose MD5 is null, empty or not a string.
-                if (!string.IsNullOrEmpty(item[HuiChuan.ImagesMd5.MD5] as string))
+                if (!string.IsNullOrEmpty((string)item[HuiChuan.ImagesMd5.MD5]))
                 {
                     string fileName = MyConvert.ToString(item[HuiChuan.MaterialUploadImage.Name]);
                     string fileExt = MyConvert.ToString(item[HuiChuan.ImagesMd5.Extension]);
@@ -1003,7 +1008,7 @@ namespace Prilarix.HuiChuan.Bll
             foreach (var item in reader2.Read())
             {
                 // Rows with no MD5 are skipped, so such videos never get a report row.
-                if (!string.IsNullOrEmpty(item[HuiChuan.VideosMd5.MD5] as string))
+                if (!string.IsNullOrEmpty((string)item[HuiChuan.VideosMd5.MD5]))
                 {
                     string md5 = item[HuiChuan.VideosMd5.MD5].ToString();
                     long vid = MyConvert.ToLong(item[HuiChuan.VideosMd5.HcVideoId], 0);
