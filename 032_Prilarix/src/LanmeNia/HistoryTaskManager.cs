@@ -52,9 +52,9 @@ namespace Prilarix.LanmeNia
                     _progressKeys.Remove(o.Key);
                 }
             };
-            var historyTask = new HistoryTaskItem(progress, (EProduct)307, null, 1, null);
+            var historyTask = new HistoryTaskItem(progress, null, 1, null) { Product = (QuaveNor.EProduct)307 };
             // The history view is notified before the item is cached.
-            DataManager.Methods.ListEvent(new HistoryTaskItem[]
+            Prilarix.Data.V3.Ellanix.DataManager.Methods.ListEvent(new HistoryTaskItem[]
             {
                 historyTask
             });
