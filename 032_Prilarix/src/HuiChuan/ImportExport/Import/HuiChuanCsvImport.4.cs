@@ -6,7 +6,6 @@ using DataAccess;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
@@ -18,6 +17,7 @@ using static QuaveNor.Lanmenia.Common;
 
 namespace Prilarix.HuiChuan.ImportExport.Import
 {
+    using static Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// 导入CSV助手
     /// </summary>
@@ -336,9 +336,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
 
                 // Records that are already Added or Updated keep their tag, so a new record that
                 // is edited again stays an Add.
-                if ((int)selectResult[SEMIdeaEditor.EditorTag] == (int)ECreativityEditorTag.None)
+                if ((int)selectResult[SEMIdeaEditor.EditorTag] == (int)ETagType.None)
                 {
-                    updatePara.Add(SEMIdeaEditor.EditorTag, (int)ECreativityEditorTag.Update);
+                    updatePara.Add(SEMIdeaEditor.EditorTag, (int)ETagType.Update);
                 }
 
                 long editorId = MyConvert.ToLong(editorColumnData[GroupEditor.GroupId], 0);
@@ -348,7 +348,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 commands.Add(SEMIdeaEditor.Update(updatePara.ToArray(), SEMIdeaEditor.IdeaId == (string)selectResult[SEMIdeaEditor.IdeaId]));
                 // The Update tag row is added only on the first change, so repeated imports do not
                 // create duplicate tags.
-                if ((int)selectResult[SEMIdeaEditor.EditorTag] == (int)ECreativityEditorTag.None)
+                if ((int)selectResult[SEMIdeaEditor.EditorTag] == (int)ETagType.None)
                 {
                     commands.Add(BTag.InsertTagCommand(BSEMIdeaEditor.GetEditorTagParameter(
                        (long)selectResult[SEMIdeaEditor.IdeaId], planId, editorId, ETagType.Update, localStatus, 0L)));
@@ -599,9 +599,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     return result;
                 }
 
-                if ((int)selectResult[SEMSeniorHunterEditor.EditorTag] == (int)ECreativityEditorTag.None)
+                if ((int)selectResult[SEMSeniorHunterEditor.EditorTag] == (int)ETagType.None)
                 {
-                    updatePara.Add(SEMSeniorHunterEditor.EditorTag, (int)ECreativityEditorTag.Update);
+                    updatePara.Add(SEMSeniorHunterEditor.EditorTag, (int)ETagType.Update);
                 }
 
                 long editorId = MyConvert.ToLong(editorColumnData[GroupEditor.GroupId], 0);
@@ -609,7 +609,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
 
                 List<Command> commands = new List<Command>();
                 commands.Add(SEMSeniorHunterEditor.Update(updatePara.ToArray(), SEMSeniorHunterEditor.IdeaId == (string)selectResult[SEMSeniorHunterEditor.IdeaId]));
-                if ((int)selectResult[SEMSeniorHunterEditor.EditorTag] == (int)ECreativityEditorTag.None)
+                if ((int)selectResult[SEMSeniorHunterEditor.EditorTag] == (int)ETagType.None)
                 {
                     commands.Add(BTag.InsertTagCommand(SemIdeaQueries.BuildTagValues(
                        (long)selectResult[SEMSeniorHunterEditor.IdeaId], planId, editorId, ETagType.Update, localStatus, 0L)));
