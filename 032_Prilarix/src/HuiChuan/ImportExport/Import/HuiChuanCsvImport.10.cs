@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 row[SEMSeniorPopularBoothEditor.IdeaId] = addID;
                 // Marked as added so the creative is treated as a local addition and not as an
                 // unchanged copy.
-                row[SEMSeniorPopularBoothEditor.EditorTag] = (int)EditorTag.Add;
+                row[SEMSeniorPopularBoothEditor.EditorTag] = (int)ETagType.Add;
                 row[SEMSeniorPopularBoothEditor.State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
 
                 List<Command> cms = new List<Command>();
@@ -127,7 +127,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 long addID = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
 
                 row[SEMSeniorPTMixedEditor.IdeaId] = addID;
-                row[SEMSeniorPTMixedEditor.EditorTag] = (int)EditorTag.Add;
+                row[SEMSeniorPTMixedEditor.EditorTag] = (int)ETagType.Add;
                 row[SEMSeniorPTMixedEditor.State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
 
                 List<Command> cms = new List<Command>();
@@ -241,7 +241,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
 
                 DataReaderItem? row = null;
                 object parentTag;
-                if (p.TryGetValue(PlanEditor.EditorTag, out parentTag) && (int)EditorTag.Add == MyConvert.ToInt(parentTag, 0))
+                if (p.TryGetValue(PlanEditor.EditorTag, out parentTag) && (int)ETagType.Add == MyConvert.ToInt(parentTag, 0))
                     row = null;
                 else
                     row = null;
@@ -301,9 +301,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
 
                 // Only a record that was unchanged is moved to Edited; records already tagged as
                 // added or edited keep their tag.
-                if ((int)e[SEMSeniorPTMixedEditor.EditorTag] == (int)EditorTag.NoChange)
+                if ((int)e[SEMSeniorPTMixedEditor.EditorTag] == (int)ETagType.NoChange)
                 {
-                    pa.Add(SEMSeniorPTMixedEditor.EditorTag, (int)EditorTag.Edited);
+                    pa.Add(SEMSeniorPTMixedEditor.EditorTag, (int)ETagType.Edited);
                 }
 
                 long groupId = MyConvert.ToLong(p[GroupEditor.GroupId], 0L);
@@ -317,7 +317,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
 
                 // The update tag is written only on the first change, so a record edited again
                 // does not get a second tag.
-                if ((int)e[SEMSeniorPTMixedEditor.EditorTag] == (int)EditorTag.NoChange)
+                if ((int)e[SEMSeniorPTMixedEditor.EditorTag] == (int)ETagType.NoChange)
                 {
                     cms.Add(
                 BTag.InsertTagCommand(
@@ -370,7 +370,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 long addID = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
 
                 row[SEMSeniorWindowEditor.IdeaId] = addID;
-                row[SEMSeniorWindowEditor.EditorTag] = (int)EditorTag.Add;
+                row[SEMSeniorWindowEditor.EditorTag] = (int)ETagType.Add;
                 // The effect state is taken for the general creative type, not the window type.
                 row[SEMSeniorWindowEditor.State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
 
@@ -478,7 +478,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
 
                 DataReaderItem? row = null;
                 object parentTag;
-                if (p.TryGetValue(PlanEditor.EditorTag, out parentTag) && (int)EditorTag.Add == MyConvert.ToInt(parentTag, 0))
+                if (p.TryGetValue(PlanEditor.EditorTag, out parentTag) && (int)ETagType.Add == MyConvert.ToInt(parentTag, 0))
                     row = null;
                 else
                     row = null;
@@ -530,9 +530,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     return r;
 
                 // An unchanged record becomes Edited; other tags stay as they are.
-                if ((int)e[SEMSeniorWindowEditor.EditorTag] == (int)EditorTag.NoChange)
+                if ((int)e[SEMSeniorWindowEditor.EditorTag] == (int)ETagType.NoChange)
                 {
-                    pa.Add(SEMSeniorWindowEditor.EditorTag, (int)EditorTag.Edited);
+                    pa.Add(SEMSeniorWindowEditor.EditorTag, (int)ETagType.Edited);
                 }
 
                 long groupId = MyConvert.ToLong(p[GroupEditor.GroupId], 0L);
@@ -543,7 +543,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 cms.Add(SEMSeniorWindowEditor.Update(pa.ToArray(), SEMSeniorWindowEditor.IdeaId == (string)e[SEMSeniorWindowEditor.IdeaId]));
 
                 // The update tag is added only when the record moves from unchanged to edited.
-                if ((int)e[SEMSeniorWindowEditor.EditorTag] == (int)EditorTag.NoChange)
+                if ((int)e[SEMSeniorWindowEditor.EditorTag] == (int)ETagType.NoChange)
                 {
                     cms.Add(
                 BTag.InsertTagCommand(
@@ -637,7 +637,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
 
                 DataReaderItem? row = null;
                 object parentTag;
-                if (p.TryGetValue(PlanEditor.EditorTag, out parentTag) && (int)EditorTag.Add == MyConvert.ToInt(parentTag, 0))
+                if (p.TryGetValue(PlanEditor.EditorTag, out parentTag) && (int)ETagType.Add == MyConvert.ToInt(parentTag, 0))
                     row = null;
                 else
                     row = null;

@@ -47,9 +47,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // Only a row still marked Relation is promoted to Update. Rows already marked Add
                 // or Update keep their tag, so a new row edited again before sync is still sent as
                 // an insert.
-                if ((int)row[SEMSeniorIndustrySeniorEditor.EditorTag] == (int)EditorTag.Relation)
+                if ((int)row[SEMSeniorIndustrySeniorEditor.EditorTag] == (int)ETagType.Relation)
                 {
-                    parameter.Add(SEMSeniorIndustrySeniorEditor.EditorTag, (int)EditorTag.Update, false);
+                    parameter.Add(SEMSeniorIndustrySeniorEditor.EditorTag, (int)ETagType.Update, false);
                 }
 
                 var planId = MyConvert.ToLong(allColumns[GroupEditor.GroupId], 0);
@@ -58,7 +58,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 commands.Add(SEMSeniorIndustrySeniorEditor.Update(parameter.ToArray(), SEMSeniorIndustrySeniorEditor.IdeaId == (string)row[SEMSeniorIndustrySeniorEditor.IdeaId]));
                 // A change marker is written only when the row moves from Relation to Update. Rows
                 // already tagged Add or Update already have one, and a second would duplicate it.
-                if ((int)row[SEMSeniorIndustrySeniorEditor.EditorTag] == (int)EditorTag.Relation)
+                if ((int)row[SEMSeniorIndustrySeniorEditor.EditorTag] == (int)ETagType.Relation)
                 {
                     commands.Add(BTag.InsertTagCommand(IdeaSyncQueries.BuildTagParameters((long)row[SEMSeniorIndustrySeniorEditor.IdeaId], groupId, planId, ETagType.Update, localError, 0)));
                 }
@@ -101,7 +101,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 dataDt[SEMSeniorIndustrySeniorEditor.IdeaId] = ideaId;
                 // The Add tag and the effect status are set after any values read from the sheet,
                 // so imported columns can never override them.
-                dataDt[SEMSeniorIndustrySeniorEditor.EditorTag] = (int)EditorTag.Add;//进度状态为新建
+                dataDt[SEMSeniorIndustrySeniorEditor.EditorTag] = (int)ETagType.Add;//进度状态为新建
                 dataDt[SEMSeniorIndustrySeniorEditor.State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
                 List<Command> commands = new List<Command>();
                 // Parameters are built only after the ID, tag and state are set, so the insert
@@ -199,7 +199,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 DataReaderItem? child = null;
                 // A plan tagged Add exists only locally, so none of its creatives can already be
                 // stored.
-                if (parentIds.TryGetValue(PlanEditor.EditorTag, out _obj) && (int)EditorTag.Add == MyConvert.ToInt(_obj, 0))
+                if (parentIds.TryGetValue(PlanEditor.EditorTag, out _obj) && (int)ETagType.Add == MyConvert.ToInt(_obj, 0))
                 {
                     child = null;
                 }
@@ -253,16 +253,16 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 }
                 // Same Relation-to-Update promotion as for industry rows, applied to the
                 // product-details table.
-                if ((int)row[SEMSeniorProductDetailsEditor.EditorTag] == (int)EditorTag.Relation)
+                if ((int)row[SEMSeniorProductDetailsEditor.EditorTag] == (int)ETagType.Relation)
                 {
-                    parameter.Add(SEMSeniorProductDetailsEditor.EditorTag, (int)EditorTag.Update, false);
+                    parameter.Add(SEMSeniorProductDetailsEditor.EditorTag, (int)ETagType.Update, false);
                 }
 
                 var planId = MyConvert.ToLong(allColumns[GroupEditor.GroupId], 0);
                 var groupId = MyConvert.ToLong(allColumns[PlanEditor.PlanId], 0);
                 List<Command> commands = new List<Command>();
                 commands.Add(SEMSeniorProductDetailsEditor.Update(parameter.ToArray(), SEMSeniorProductDetailsEditor.IdeaId == (string)row[SEMSeniorProductDetailsEditor.IdeaId]));
-                if ((int)row[SEMSeniorProductDetailsEditor.EditorTag] == (int)EditorTag.Relation)
+                if ((int)row[SEMSeniorProductDetailsEditor.EditorTag] == (int)ETagType.Relation)
                 {
                     commands.Add(BTag.InsertTagCommand(EditorQueries.BuildTagParameters((long)row[SEMSeniorProductDetailsEditor.IdeaId], groupId, planId, ETagType.Update, localError, 0)));
                 }
@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 //生成IdeaId
                 var ideaId = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
                 dataDt[SEMSeniorProductDetailsEditor.IdeaId] = ideaId;
-                dataDt[SEMSeniorProductDetailsEditor.EditorTag] = (int)EditorTag.Add;//进度状态为新建
+                dataDt[SEMSeniorProductDetailsEditor.EditorTag] = (int)ETagType.Add;//进度状态为新建
                 dataDt[SEMSeniorProductDetailsEditor.State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
                 List<Command> commands = new List<Command>();
                 var parameters = CsvImportHelper.GetParameter(dataDt);
@@ -374,7 +374,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 long childId = 0;
                 object _obj;
                 DataReaderItem? child = null;
-                if (parentIds.TryGetValue(PlanEditor.EditorTag, out _obj) && (int)EditorTag.Add == MyConvert.ToInt(_obj, 0))
+                if (parentIds.TryGetValue(PlanEditor.EditorTag, out _obj) && (int)ETagType.Add == MyConvert.ToInt(_obj, 0))
                 {
                     child = null;
                 }
@@ -423,16 +423,16 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     return result;
                 }
                 // Same Relation-to-Update promotion, applied to the panorama table.
-                if ((int)row[SEMSeniorPanoramaEditor.EditorTag] == (int)EditorTag.Relation)
+                if ((int)row[SEMSeniorPanoramaEditor.EditorTag] == (int)ETagType.Relation)
                 {
-                    parameter.Add(SEMSeniorPanoramaEditor.EditorTag, (int)EditorTag.Update, false);
+                    parameter.Add(SEMSeniorPanoramaEditor.EditorTag, (int)ETagType.Update, false);
                 }
 
                 var planId = MyConvert.ToLong(allColumns[GroupEditor.GroupId], 0);
                 var groupId = MyConvert.ToLong(allColumns[PlanEditor.PlanId], 0);
                 List<Command> commands = new List<Command>();
                 commands.Add(SEMSeniorPanoramaEditor.Update(parameter.ToArray(), SEMSeniorPanoramaEditor.IdeaId == (string)row[SEMSeniorPanoramaEditor.IdeaId]));
-                if ((int)row[SEMSeniorPanoramaEditor.EditorTag] == (int)EditorTag.Relation)
+                if ((int)row[SEMSeniorPanoramaEditor.EditorTag] == (int)ETagType.Relation)
                 {
                     commands.Add(BTag.InsertTagCommand(CommandHost.PanoramaEditorQueries.BuildTagParameters((long)row[SEMSeniorPanoramaEditor.IdeaId], groupId, planId, ETagType.Update, localError, 0)));
                 }
@@ -467,7 +467,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 //生成IdeaId
                 var ideaId = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
                 dataDt[SEMSeniorPanoramaEditor.IdeaId] = ideaId;
-                dataDt[SEMSeniorPanoramaEditor.EditorTag] = (int)EditorTag.Add;//进度状态为新建
+                dataDt[SEMSeniorPanoramaEditor.EditorTag] = (int)ETagType.Add;//进度状态为新建
                 dataDt[SEMSeniorPanoramaEditor.State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
                 List<Command> commands = new List<Command>();
                 var parameters = CsvImportHelper.GetParameter(dataDt);

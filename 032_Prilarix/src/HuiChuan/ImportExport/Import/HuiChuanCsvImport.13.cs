@@ -46,9 +46,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // A row still marked Normal is moved to Update so it is picked up as a pending
                 // change; rows already tagged Add or Update keep their tag, which keeps a new
                 // creative from being demoted to an edit.
-                if (MyConvert.ToInt(excelInfo[SEMSeniorArticleDetailsEditor.EditorTag]) == (int)EditorTag.Normal)
+                if (MyConvert.ToInt(excelInfo[SEMSeniorArticleDetailsEditor.EditorTag]) == (int)ETagType.Normal)
                 {
-                    parameters.Add(SEMSeniorArticleDetailsEditor.EditorTag, (int)EditorTag.Update, false);
+                    parameters.Add(SEMSeniorArticleDetailsEditor.EditorTag, (int)ETagType.Update, false);
                 }
                 long groupid = MyConvert.ToLong(parentInfo[GroupEditor.GroupId], 0);
                 long planID = MyConvert.ToLong(parentInfo[PlanEditor.PlanId], 0);
@@ -58,7 +58,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 commands.Add(SEMSeniorArticleDetailsEditor.Update(parameters.ToArray(), SEMSeniorArticleDetailsEditor.IdeaId == excelInfo[SEMSeniorArticleDetailsEditor.IdeaId]));
                 // The update change tag is written only on the first edit of a Normal row; a row
                 // that already carries a change tag already has a tag record.
-                if (MyConvert.ToInt(excelInfo[SEMSeniorArticleDetailsEditor.EditorTag]) == (int)EditorTag.Normal)
+                if (MyConvert.ToInt(excelInfo[SEMSeniorArticleDetailsEditor.EditorTag]) == (int)ETagType.Normal)
                 {
                     commands.Add(Prilarix.HuiChuan.Bll.BTag.InsertTagCommand(SemArticleSync.SemArticleQueries.BuildTagRecordParameters(MyConvert.ToLong(excelInfo[SEMSeniorArticleDetailsEditor.IdeaId]), planID, groupid, ETagType.Update, errorStatu, 0)));
                 }
@@ -101,7 +101,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // gets its own IdeaId before any command is built.
                 long ideaid = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
                 importTemplateColumns[SEMSeniorArticleDetailsEditor.IdeaId] = ideaid;
-                importTemplateColumns[SEMSeniorArticleDetailsEditor.EditorTag] = (int)EditorTag.Add;
+                importTemplateColumns[SEMSeniorArticleDetailsEditor.EditorTag] = (int)ETagType.Add;
                 // New creatives start in the local effect status that BTag gives for SEM ideas.
                 importTemplateColumns[SEMSeniorArticleDetailsEditor.State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
                 List<Command> commands = new List<Command>();
@@ -225,16 +225,16 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     return result;
                 }
                 // A Normal card moves to Update; Add or Update tags are kept.
-                if (MyConvert.ToInt(excelInfo[SEMSeniorCardEditor.EditorTag]) == (int)EditorTag.Normal)
+                if (MyConvert.ToInt(excelInfo[SEMSeniorCardEditor.EditorTag]) == (int)ETagType.Normal)
                 {
-                    parameters.Add(SEMSeniorCardEditor.EditorTag, (int)EditorTag.Update, false);
+                    parameters.Add(SEMSeniorCardEditor.EditorTag, (int)ETagType.Update, false);
                 }
                 long groupid = MyConvert.ToLong(parentInfo[GroupEditor.GroupId], 0);
                 long planID = MyConvert.ToLong(parentInfo[PlanEditor.PlanId], 0);
                 List<Command> commands = new List<Command>();
                 // Only the card whose IdeaId matches the stored row is updated.
                 commands.Add(SEMSeniorCardEditor.Update(parameters.ToArray(), SEMSeniorCardEditor.IdeaId == excelInfo[SEMSeniorCardEditor.IdeaId]));
-                if (MyConvert.ToInt(excelInfo[SEMSeniorCardEditor.EditorTag]) == (int)EditorTag.Normal)
+                if (MyConvert.ToInt(excelInfo[SEMSeniorCardEditor.EditorTag]) == (int)ETagType.Normal)
                 {
                     commands.Add(Prilarix.HuiChuan.Bll.BTag.InsertTagCommand(SemSeniorCards.SemCardQueries.BuildTagParameters(MyConvert.ToLong(excelInfo[SEMSeniorCardEditor.IdeaId]), planID, groupid, ETagType.Update, errorStatu, 0)));
                 }
@@ -273,7 +273,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // Each inserted card draws its own local ID for the account.
                 long ideaid = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
                 importTemplateColumns[SEMSeniorCardEditor.IdeaId] = ideaid;
-                importTemplateColumns[SEMSeniorCardEditor.EditorTag] = (int)EditorTag.Add;
+                importTemplateColumns[SEMSeniorCardEditor.EditorTag] = (int)ETagType.Add;
                 importTemplateColumns[SEMSeniorCardEditor.State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
                 List<Command> commands = new List<Command>();
                 ParameterArray parameters = CsvImportHelper.GetParameter(importTemplateColumns);
@@ -387,15 +387,15 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     return result;
                 }
                 // Only a Normal hotspot is moved to Update and tagged.
-                if (MyConvert.ToInt(excelInfo[SEMSeniorHotspotEditor.EditorTag]) == (int)EditorTag.Normal)
+                if (MyConvert.ToInt(excelInfo[SEMSeniorHotspotEditor.EditorTag]) == (int)ETagType.Normal)
                 {
-                    parameters.Add(SEMSeniorHotspotEditor.EditorTag, (int)EditorTag.Update, false);
+                    parameters.Add(SEMSeniorHotspotEditor.EditorTag, (int)ETagType.Update, false);
                 }
                 long groupid = MyConvert.ToLong(parentInfo[GroupEditor.GroupId], 0);
                 long planID = MyConvert.ToLong(parentInfo[PlanEditor.PlanId], 0);
                 List<Command> commands = new List<Command>();
                 commands.Add(SEMSeniorHotspotEditor.Update(parameters.ToArray(), SEMSeniorHotspotEditor.IdeaId == excelInfo[SEMSeniorHotspotEditor.IdeaId]));
-                if (MyConvert.ToInt(excelInfo[SEMSeniorHotspotEditor.EditorTag]) == (int)EditorTag.Normal)
+                if (MyConvert.ToInt(excelInfo[SEMSeniorHotspotEditor.EditorTag]) == (int)ETagType.Normal)
                 {
                     commands.Add(Prilarix.HuiChuan.Bll.BTag.InsertTagCommand(HotspotSync.HotspotDataAccess.BuildTagParameters(MyConvert.ToLong(excelInfo[SEMSeniorHotspotEditor.IdeaId]), planID, groupid, ETagType.Update, errorStatu, 0)));
                 }
@@ -432,7 +432,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // Each inserted hotspot draws its own local ID for the account.
                 long ideaid = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
                 importTemplateColumns[SEMSeniorHotspotEditor.IdeaId] = ideaid;
-                importTemplateColumns[SEMSeniorHotspotEditor.EditorTag] = (int)EditorTag.Add;
+                importTemplateColumns[SEMSeniorHotspotEditor.EditorTag] = (int)ETagType.Add;
                 importTemplateColumns[SEMSeniorHotspotEditor.State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
                 List<Command> commands = new List<Command>();
                 ParameterArray parameters = CsvImportHelper.GetParameter(importTemplateColumns);
