@@ -329,9 +329,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                     {
                                         case ELocalMateriayType.Group:
                                             //group类型的来配合计划
-                                            if (columnIndexesByType.ContainsKey(ELocalMateriayType.Group) && columnIndexesByType[ELocalMateriayType.Group].ContainsKey(GroupName.Name))
+                                            if (columnIndexesByType.ContainsKey(ELocalMateriayType.Group) && columnIndexesByType[ELocalMateriayType.Group].ContainsKey(GroupEditor.GroupName.Name))
                                             {
-                                                string groupName = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Group][GroupName.Name].Index);
+                                                string groupName = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Group][GroupEditor.GroupName.Name].Index);
                                                 // A group row only registers its name so later plan
                                                 // rows do not create it again. A null name is
                                                 // skipped.
@@ -343,11 +343,11 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                             break;
                                         case ELocalMateriayType.Plan:
                                             ImportDataModel groupModel = new ImportDataModel();
-                                            if (columnIndexesByType.ContainsKey(ELocalMateriayType.Group) && columnIndexesByType[ELocalMateriayType.Group].ContainsKey(GroupName.Name))
+                                            if (columnIndexesByType.ContainsKey(ELocalMateriayType.Group) && columnIndexesByType[ELocalMateriayType.Group].ContainsKey(GroupEditor.GroupName.Name))
                                             {
-                                                groupModel.Column = columnIndexesByType[ELocalMateriayType.Group][GroupName.Name].Column;
-                                                groupModel.Title = columnIndexesByType[ELocalMateriayType.Group][GroupName.Name].Title;
-                                                groupModel.Data = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Group][GroupName.Name].Index);
+                                                groupModel.Column = columnIndexesByType[ELocalMateriayType.Group][GroupEditor.GroupName.Name].Column;
+                                                groupModel.Title = columnIndexesByType[ELocalMateriayType.Group][GroupEditor.GroupName.Name].Title;
+                                                groupModel.Data = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Group][GroupEditor.GroupName.Name].Index);
                                                 groupModel.DataType = ELocalMateriayType.Group;
 
 
@@ -382,9 +382,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                                 }
                                             }
 
-                                            if (columnIndexesByType.ContainsKey(ELocalMateriayType.Plan) && columnIndexesByType[ELocalMateriayType.Plan].ContainsKey(PlanName.Name))
+                                            if (columnIndexesByType.ContainsKey(ELocalMateriayType.Plan) && columnIndexesByType[ELocalMateriayType.Plan].ContainsKey(PlanEditor.PlanName.Name))
                                             {
-                                                string planNmae = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Plan][PlanName.Name].Index);
+                                                string planNmae = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Plan][PlanEditor.PlanName.Name].Index);
                                                 // Plan names are recorded per group, so the same
                                                 // plan name under two groups counts as two plans.
                                                 if (planNmae != null && groupModel.Data != null && groupPlanNames.ContainsKey(groupModel.Data) && !groupPlanNames[groupModel.Data].ContainsKey(planNmae))
@@ -395,11 +395,11 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                             break;
                                         default:
                                             ImportDataModel groupModelC = new ImportDataModel();
-                                            if (columnIndexesByType.ContainsKey(ELocalMateriayType.Group) && columnIndexesByType[ELocalMateriayType.Group].ContainsKey(GroupName.Name))
+                                            if (columnIndexesByType.ContainsKey(ELocalMateriayType.Group) && columnIndexesByType[ELocalMateriayType.Group].ContainsKey(GroupEditor.GroupName.Name))
                                             {
-                                                groupModelC.Column = columnIndexesByType[ELocalMateriayType.Group][GroupName.Name].Column;
-                                                groupModelC.Title = columnIndexesByType[ELocalMateriayType.Group][GroupName.Name].Title;
-                                                groupModelC.Data = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Group][GroupName.Name].Index);
+                                                groupModelC.Column = columnIndexesByType[ELocalMateriayType.Group][GroupEditor.GroupName.Name].Column;
+                                                groupModelC.Title = columnIndexesByType[ELocalMateriayType.Group][GroupEditor.GroupName.Name].Title;
+                                                groupModelC.Data = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Group][GroupEditor.GroupName.Name].Index);
                                                 groupModelC.DataType = ELocalMateriayType.Group;
                                                 if (groupModelC.Data != null)
                                                 {
@@ -415,7 +415,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                                         tempGroupPackage.IgnoreProgress = true;
                                                         foreach (ImportHeaderModel item in columnIndexesByType[ELocalMateriayType.Group].Values)
                                                         {
-                                                            if (!item.Column.Name.Equals(GroupName.Name))
+                                                            if (!item.Column.Name.Equals(GroupEditor.GroupName.Name))
                                                             {
                                                                 ImportDataModel model = new ImportDataModel();
                                                                 model.Column = item.Column;
@@ -436,11 +436,11 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                             }
 
                                             ImportDataModel planModelC = new ImportDataModel();
-                                            if (columnIndexesByType.ContainsKey(ELocalMateriayType.Plan) && columnIndexesByType[ELocalMateriayType.Plan].ContainsKey(PlanName.Name))
+                                            if (columnIndexesByType.ContainsKey(ELocalMateriayType.Plan) && columnIndexesByType[ELocalMateriayType.Plan].ContainsKey(PlanEditor.PlanName.Name))
                                             {
-                                                planModelC.Column = columnIndexesByType[ELocalMateriayType.Plan][PlanName.Name].Column;
-                                                planModelC.Title = columnIndexesByType[ELocalMateriayType.Plan][PlanName.Name].Title;
-                                                planModelC.Data = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Plan][PlanName.Name].Index);
+                                                planModelC.Column = columnIndexesByType[ELocalMateriayType.Plan][PlanEditor.PlanName.Name].Column;
+                                                planModelC.Title = columnIndexesByType[ELocalMateriayType.Plan][PlanEditor.PlanName.Name].Title;
+                                                planModelC.Data = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Plan][PlanEditor.PlanName.Name].Index);
                                                 planModelC.DataType = ELocalMateriayType.Plan;
 
                                                 // The plan is created only when both the group and
@@ -460,7 +460,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                                         tempPlanPackage.IgnoreProgress = true;
                                                         foreach (ImportHeaderModel item in columnIndexesByType[ELocalMateriayType.Plan].Values)
                                                         {
-                                                            if (!item.Column.Name.Equals(PlanName.Name))
+                                                            if (!item.Column.Name.Equals(PlanEditor.PlanName.Name))
                                                             {
                                                                 ImportDataModel model = new ImportDataModel();
                                                                 model.Column = item.Column;
@@ -492,9 +492,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                         {
                                             case ELocalMateriayType.Plan:
                                                 //如果此计划中有自动分组 构造父
-                                                if (columnIndexesByType.ContainsKey(ELocalMateriayType.Group) && columnIndexesByType[ELocalMateriayType.Group].ContainsKey(GroupName.Name))
+                                                if (columnIndexesByType.ContainsKey(ELocalMateriayType.Group) && columnIndexesByType[ELocalMateriayType.Group].ContainsKey(GroupEditor.GroupName.Name))
                                                 {
-                                                    package.ParentGroupName = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Group][GroupName.Name].Index);
+                                                    package.ParentGroupName = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Group][GroupEditor.GroupName.Name].Index);
                                                 }
                                                 break;
                                             case ELocalMateriayType.Group:
@@ -507,13 +507,13 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                             // Child rows carry both parent names, so the worker
                                             // can resolve the group and plan they belong to.
                                             default://只取需要的内容，会影响data building里的逻辑，时间多放些信息进来
-                                                if (columnIndexesByType.ContainsKey(ELocalMateriayType.Group) && columnIndexesByType[ELocalMateriayType.Group].ContainsKey(GroupName.Name))
+                                                if (columnIndexesByType.ContainsKey(ELocalMateriayType.Group) && columnIndexesByType[ELocalMateriayType.Group].ContainsKey(GroupEditor.GroupName.Name))
                                                 {
-                                                    package.ParentGroupName = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Group][GroupName.Name].Index);
+                                                    package.ParentGroupName = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Group][GroupEditor.GroupName.Name].Index);
                                                 }
-                                                if (columnIndexesByType.ContainsKey(ELocalMateriayType.Plan) && columnIndexesByType[ELocalMateriayType.Plan].ContainsKey(PlanName.Name))
+                                                if (columnIndexesByType.ContainsKey(ELocalMateriayType.Plan) && columnIndexesByType[ELocalMateriayType.Plan].ContainsKey(PlanEditor.PlanName.Name))
                                                 {
-                                                    package.ParentPlanName = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Plan][PlanName.Name].Index);
+                                                    package.ParentPlanName = reader.GetField<string>(columnIndexesByType[ELocalMateriayType.Plan][PlanEditor.PlanName.Name].Index);
                                                 }
                                                 break;
                                         }
