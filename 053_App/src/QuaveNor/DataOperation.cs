@@ -85,6 +85,8 @@ namespace QuaveNor
         // 003 Kuaishou Dmp calls the audience-package API with DataOperation.Data: no member of that meaning, numbered after Api.
         Data = 18,
         // 003 Kuaishou App calls the app API with DataOperation.Allow: no member of that meaning, numbered after Data.
-        Allow = 19
+        Allow = 19,
+        // 032 HuiChuanCsvImport.15 reads the account's data-link auth with DataOperation.Cheetah: no member of that meaning, numbered after Allow.
+        Cheetah = 20
     }
 }

@@ -38,6 +38,8 @@ namespace QuaveNor
         // The folder of HuiChuan's copywriting-component images (032 BImage); no value shown: w-32's block.
         compWenanWork = 120,
         // The name 058 Model.Download gives the picture folder it saves logos and images in.
-        Picture = Image
+        Picture = Image,
+        // 032 HuiChuanCsvImport.16: the folder the HuiChuan search-material images are saved in (Config.GetUserMaterialPath).
+        Material = 121
     }
 }

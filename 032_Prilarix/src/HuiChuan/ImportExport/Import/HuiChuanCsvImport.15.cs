@@ -7,6 +7,8 @@ using CsvHelper;
 using Diagnostics;
 using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
+using EShowMode = Prilarix.HuiChuan.Common.EShowMode;
+using Auth = QuaveNor.Auth;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
