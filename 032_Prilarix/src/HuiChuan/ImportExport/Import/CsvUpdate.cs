@@ -18,6 +18,7 @@ using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using Newtonsoft.Json;
+using EKeywordmatchType = Prilarix.HuiChuan.Common.EKeywordmatchType;
 
 namespace Prilarix.HuiChuan.ImportExport.Import
 {
@@ -253,7 +254,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                             {
                                 object changeValue = importRow.ChangeValue;
                                 var column = GetGroupColumn(importRow.Operation, importRow.ChangeValue, ref changeValue);
-                                if (column != null)
+                                if (column is not null)
                                 {
                                     // Values that fail validation are still stored. The error is
                                     // only merged into LocalStatus so that it shows up as a local
@@ -386,7 +387,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                             {
                                 object changeValue = importRow.ChangeValue;
                                 var column = GetPlanColumn(importRow.Operation, importRow.ChangeValue, ref changeValue);
-                                if (column != null && column.Name.Equals(PlanEditor.ConvertInfoType.Name))
+                                if (column is not null && column.Name.Equals(PlanEditor.ConvertInfoType.Name))
                                 {
                                     // Turns the "name+cells+bids+modes" text into JSON. Text
                                     // without '+' becomes null, and that null is then validated
@@ -394,7 +395,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                     convertInfoChange(db, ref changeValue);
                                 }
                                 //目标地址修改
-                                if (column != null && column.Name.Equals(PlanEditorObjective.TargetUrl.Name))
+                                if (column is not null && column.Name.Equals(PlanEditorObjective.TargetUrl.Name))
                                 {
                                     // The objective update is queued here, ahead of the editor
                                     // update for this plan. The TargetUrl column is excluded from
@@ -402,7 +403,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                     TargetUrlChange(PlanId, ref cmdList, ref changeValue);
                                 }
                                 //单行转化出价历史数据没有值，故加此判断
-                                if (column != null && column.Name.Equals(PlanEditor.FirstConvertBid.Name))
+                                if (column is not null && column.Name.Equals(PlanEditor.FirstConvertBid.Name))
                                 {
                                     var oldValue = (string)row[PlanEditor.FirstConvertBid];
                                     // A bid equal to the stored value skips this row entirely, so
@@ -418,7 +419,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                         BTag.AddPara(PlanEditor.ConvertInfoType, MyJson.SerializeObject(convertInfoType), ref para);
                                     }
                                 }
-                                if (column != null)
+                                if (column is not null)
                                 {
                                     var errMsg = PlanValid.ValidColumn(column, changeValue);
                                     if (!column.Name.Equals(PlanEditorObjective.TargetUrl.Name))
@@ -707,7 +708,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                 {
                                     object changeValue = importRow.ChangeValue;
                                     var column = GetKeywordColumn(importRow.Operation, importRow.ChangeValue, ref changeValue);
-                                    if (column != null)
+                                    if (column is not null)
                                     {
                                         // Keyword text is only applied while EditorTag is 1. For
                                         // other tags the name edit is ignored, but it has already
@@ -839,7 +840,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                             {
                                 object changeValue = importRow.ChangeValue;
                                 var column = GetSEMIdeaColumn(importRow.Operation, importRow.ChangeValue, ref changeValue);
-                                if (column != null)
+                                if (column is not null)
                                 {
                                     var errMsg = SEMIdeaValid.ValidColumn(column, changeValue, acc);
                                     BTag.AddPara(column, changeValue, ref para);
@@ -944,7 +945,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                             {
                                 object changeValue = importRow.ChangeValue;
                                 var column = GetBigIdeaColumn(importRow.Operation, importRow.ChangeValue, ref changeValue);
-                                if (column != null)
+                                if (column is not null)
                                 {
                                     var errMsg = SEMIdeaValid.ValidColumn(column, changeValue, acc);
                                     BTag.AddPara(column, changeValue, ref para);
