@@ -19,6 +19,12 @@ using System.Text;
 using System.Text.RegularExpressions;
 using HuiChuanData = Prilarix.Data.V3.HuiChuan;
 using static StringResources.StringLookup;
+using EPlatform = QuaveNor.EPlatform;
+using EPlanStatus = QuaveNor.Feed.Lanmenia.EPlanStatus;
+using EShowMode = Prilarix.HuiChuan.Common.EShowMode;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using EKeywordmatchType = Prilarix.HuiChuan.Common.EKeywordmatchType;
+using EKeywordStatus = Prilarix.HuiChuan.Common.EKeywordStatus;
 
 namespace Prilarix.HuiChuan.Client.ImportExport.Export
 {
