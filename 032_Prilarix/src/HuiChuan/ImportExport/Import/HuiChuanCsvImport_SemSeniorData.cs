@@ -51,7 +51,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // so the suffix survives it.
                 if (d.TryGetValue(SEMSeniorGoodsHologramEditor.Targeturl, out objTargeturl))
                 {
-                    if (m_CheckUrl == true)
+                    if (Kd6juigKNv == true)
                     {
                         string targeturl = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(objTargeturl));
                         targeturl = CsvImportHelper.GetAddPerUrl(targeturl, perUrlSuffix);
@@ -260,7 +260,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // checking is on.
                 if (d.TryGetValue(SEMSeniorAtlasEditor.Targeturl, out objTargeturl))
                 {
-                    if (m_CheckUrl == true)
+                    if (Kd6juigKNv == true)
                     {
                         string targeturl = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(objTargeturl));
                         targeturl = CsvImportHelper.GetAddPerUrl(targeturl, perUrlSuffix);
@@ -445,7 +445,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // The link is rewritten only when present and when URL checking is enabled.
                 if (d.TryGetValue(SEMSeniorTitleAtlasEditor.Targeturl, out objTargeturl))
                 {
-                    if (m_CheckUrl == true)
+                    if (Kd6juigKNv == true)
                     {
                         string targeturl = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(objTargeturl));
                         targeturl = CsvImportHelper.GetAddPerUrl(targeturl, perUrlSuffix);
