@@ -90,7 +90,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     idea = default(DataReaderItem);
                 }
 
-                if (idea == null)
+                if (idea.Data == null)
                 {
                     // A new creative is written only in Insert or Auto mode. In Update mode the
                     // row is skipped and the mapping result is returned unchanged.
@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     idea = default(DataReaderItem);
                 }
 
-                if (idea == null)
+                if (idea.Data == null)
                 {
                     if (selectResult.Setting.ImportOpt == ImportOperat.Insert || selectResult.Setting.ImportOpt == ImportOperat.Auto)
                         ret = this.InsertAtlas(a, d, ideaId, z);
@@ -481,7 +481,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     idea = default(DataReaderItem);
                 }
 
-                if (idea == null)
+                if (idea.Data == null)
                 {
                     if (selectResult.Setting.ImportOpt == ImportOperat.Insert || selectResult.Setting.ImportOpt == ImportOperat.Auto)
                         ret = this.InsertSemTitleAtlas(a, d, ideaId, z);
