@@ -87,6 +87,8 @@ namespace QuaveNor
         // 003 Kuaishou App calls the app API with DataOperation.Allow: no member of that meaning, numbered after Data.
         Allow = 19,
         // 032 BMaterialReport reads its account for a report download with DataOperation.DataDownload: Download (same meaning).
-        DataDownload = Download
+        DataDownload = Download,
+        // 032 HuiChuanCsvImport.15 reads the account's data-link auth with DataOperation.Cheetah: no member of that meaning, numbered after Allow.
+        Cheetah = 20
     }
 }

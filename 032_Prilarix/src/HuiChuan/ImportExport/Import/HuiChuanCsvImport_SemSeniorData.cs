@@ -51,7 +51,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // so the suffix survives it.
                 if (d.TryGetValue(SEMSeniorGoodsHologramEditor.Targeturl, out objTargeturl))
                 {
-                    if (m_CheckUrl == true)
+                    if (Kd6juigKNv == true)
                     {
                         string targeturl = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(objTargeturl));
                         targeturl = CsvImportHelper.GetAddPerUrl(targeturl, perUrlSuffix);
@@ -90,7 +90,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     idea = default(DataReaderItem);
                 }
 
-                if (idea == null)
+                if (idea.Data == null)
                 {
                     // A new creative is written only in Insert or Auto mode. In Update mode the
                     // row is skipped and the mapping result is returned unchanged.
@@ -260,7 +260,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // checking is on.
                 if (d.TryGetValue(SEMSeniorAtlasEditor.Targeturl, out objTargeturl))
                 {
-                    if (m_CheckUrl == true)
+                    if (Kd6juigKNv == true)
                     {
                         string targeturl = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(objTargeturl));
                         targeturl = CsvImportHelper.GetAddPerUrl(targeturl, perUrlSuffix);
@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     idea = default(DataReaderItem);
                 }
 
-                if (idea == null)
+                if (idea.Data == null)
                 {
                     if (selectResult.Setting.ImportOpt == ImportOperat.Insert || selectResult.Setting.ImportOpt == ImportOperat.Auto)
                         ret = this.InsertAtlas(a, d, ideaId, z);
@@ -445,7 +445,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // The link is rewritten only when present and when URL checking is enabled.
                 if (d.TryGetValue(SEMSeniorTitleAtlasEditor.Targeturl, out objTargeturl))
                 {
-                    if (m_CheckUrl == true)
+                    if (Kd6juigKNv == true)
                     {
                         string targeturl = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(objTargeturl));
                         targeturl = CsvImportHelper.GetAddPerUrl(targeturl, perUrlSuffix);
@@ -481,7 +481,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     idea = default(DataReaderItem);
                 }
 
-                if (idea == null)
+                if (idea.Data == null)
                 {
                     if (selectResult.Setting.ImportOpt == ImportOperat.Insert || selectResult.Setting.ImportOpt == ImportOperat.Auto)
                         ret = this.InsertSemTitleAtlas(a, d, ideaId, z);
