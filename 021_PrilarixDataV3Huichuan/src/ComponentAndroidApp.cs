@@ -6,7 +6,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// Column map for an Android app download card without a detail page; compared with the iOS
     /// card it adds channel, package name, version, developer, privacy and permission fields.
     /// </summary>
-    public class ComponentAndroidApp : ComponentTable
+    public partial class ComponentAndroidApp : ComponentTable
     {
         #region Columns
 

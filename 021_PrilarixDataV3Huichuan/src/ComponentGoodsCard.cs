@@ -5,7 +5,7 @@ namespace Prilarix.Data.V3.Huichuan
   /// image id, then nine texts and a single link. The picture columns are declared before
   /// ComponentID, unlike in the classes that have no pictures.
   /// </summary>
-  public class ComponentGoodsCard : ComponentTable
+  public partial class ComponentGoodsCard : ComponentTable
   {
     /// <summary>
     /// Image_url_picture_1 and Image_id_picture_1 describe the same picture, and the same index

@@ -4,7 +4,7 @@ namespace Prilarix.Data.V3.Huichuan
   /// Column set for a goods content details component. It has two pictures, each stored as a URL
   /// and id pair, then two groups of two texts plus one link each.
   /// </summary>
-  public class ComponentGoodsContentDetails : ComponentTable
+  public partial class ComponentGoodsContentDetails : ComponentTable
   {
     readonly Column imageUrlPicture1;
 
