@@ -6,7 +6,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// <summary>
     /// Editor counterpart of ComponentStructDescription with the same three description columns.
     /// </summary>
-    public class ComponentStructDescriptionEditor : ComponentEditorTable
+    public partial class ComponentStructDescriptionEditor : ComponentEditorTable
     {
         private readonly Column componentId;
         private readonly Column description1;

@@ -286,9 +286,8 @@ namespace Prilarix.HuiChuan.Bll
         private static string ReadParameterValue(string aValue, ParameterArray aPara)
         {
             string value = aValue;
-            // Either the mobile or the PC status parameter may supply the value. The first match
-            // found in the array wins.
-            Parameter para = aPara.ToArray().Find(o => o.Column.Name == ComponentStructDescriptionEditor.MobileStatus.Name || o.Column.Name == ComponentStructDescriptionEditor.PCStatus.Name);
+            // The LocalStatus parameter that the word edit has just set supplies the new value.
+            Parameter para = aPara.ToArray().Find(o => o.Column.Name == ComponentStructDescriptionEditor.LocalStatus.Name);
             if (para != null) { value = para.Values[0].ToString(); }
             // Two specific status strings are reported as empty text. Any other value passes
             // through unchanged.

@@ -425,6 +425,36 @@ namespace Prilarix.Data.V3 {
         }
 
         /// <summary>
+        /// Adds column == value as the typed Add does, placed at the given position (032 BComponentStructDescription.2
+        /// writes Add(0, column, value[, igronNull]) for its editor updates). A string passed as object is stored as text.
+        /// </summary>
+        public void Add(int index, Column column, object value, bool igronNull = false) {
+            int count = this._lists.Count;
+            if (value is string text) this.Add(column, text, igronNull); else this.Add(column, value, igronNull);
+            this.MoveAdded(count, index);
+        }
+
+        public void Add(int index, Column column, int? value, bool igronNull = false) {
+            int count = this._lists.Count;
+            this.Add(column, value, igronNull);
+            this.MoveAdded(count, index);
+        }
+
+        public void Add(int index, Column column, string value, bool igronNull = false) {
+            int count = this._lists.Count;
+            this.Add(column, value, igronNull);
+            this.MoveAdded(count, index);
+        }
+
+        private void MoveAdded(int count, int index) {
+            if (this._lists.Count > count) {
+                Parameter added = this._lists[count];
+                this._lists.RemoveAt(count);
+                this._lists.Insert(index, added);
+            }
+        }
+
+        /// <summary>
         /// 转换到可操作的参数
         /// </summary>
         /// <param name="value"></param>
