@@ -47,5 +47,23 @@ namespace Prilarix.Tests
             Assert.Equal("http://a.com/p?&X=1&x=2", TrackURLSplit.GetNewUrl("http://a.com/p?x=2", "&X=1").NewValue);
             Assert.False(TrackURLSplit.GetNewUrl(null, "&X=1").Result);
         }
+
+        [Fact]
+        public void GoodsAndAppComponents_Validate_RequiredTextAndLengthRanges()
+        {
+            // The HuiChuan validators match the column by its lowercased name.
+            var goodsName = new Column("GoodsName");
+            Assert.Null(Prilarix.HuiChuan.Valid.ComponentGoodsContentDetailsValid.ValidColumn(goodsName, "Fresh tea leaves"));
+            Assert.Equal(10500901, Prilarix.HuiChuan.Valid.ComponentGoodsContentDetailsValid.ValidColumn(goodsName, null).ErrorCode);
+            Assert.Equal(105009011, Prilarix.HuiChuan.Valid.ComponentGoodsContentDetailsValid.ValidColumn(goodsName, "Tea").ErrorCode);
+
+            var cardTitle = new Column("Title");
+            Assert.Null(Prilarix.HuiChuan.Valid.ComponentGoodsCardValid.ValidColumn(cardTitle, "Green tea"));
+            Assert.Equal(10505301, Prilarix.HuiChuan.Valid.ComponentGoodsCardValid.ValidColumn(cardTitle, "").ErrorCode);
+
+            var packageName = new Column("PackageName");
+            Assert.Null(Prilarix.HuiChuan.Valid.ComponentAndroidAppValid.ValidColumn(packageName, "com.example.shopapp"));
+            Assert.Equal(919480, Prilarix.HuiChuan.Valid.ComponentAndroidAppValid.ValidColumn(packageName, "com.x").ErrorCode);
+        }
     }
 }
