@@ -85,7 +85,7 @@ namespace Prilarix.HuiChuan.Bll
                             _MarkIds.Add((long)aItem[ComponentAndroidAppDetailEditor.ComponentID]);
                             // The tag keeps the row's current local status so the Delete tag
                             // records the state the row was in when it was deleted.
-                            _TagParameters.Add(AppDetailQueries.CreateTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Delete, (string)aItem[ComponentAndroidAppDetailEditor.LocalStatus]));
+                            _TagParameters.Add(AppDetailQueries.BuildNewTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Delete, (string)aItem[ComponentAndroidAppDetailEditor.LocalStatus]));
                         }
                     }
                     if (_AddIds != null && _AddIds.Count > 0)
@@ -223,11 +223,11 @@ namespace Prilarix.HuiChuan.Bll
                         // The tag value is derived from the row's local status together with the
                         // pending changes.
                         string aTag = ResolveParameterValue(aLocalStatus, _ParameterArray);
-                        // With backup requested, the change goes to BackUpLocalAB only, and the
+                        // With backup requested, the change goes to InsertAsCopy only (a copy under a new id), and the
                         // row and its tag are left untouched here.
                         if (wordCommonEditModel.NeedBackup)
                         {
-                            BackUpLocalAB(_Index, _ParameterArray, (long)aItem[ComponentAndroidAppDetailEditor.ComponentID], aTag);
+                            InsertAsCopy(_Index, _ParameterArray, (long)aItem[ComponentAndroidAppDetailEditor.ComponentID], aTag);
                         }
                         else
                         {
@@ -243,7 +243,7 @@ namespace Prilarix.HuiChuan.Bll
                             // later edits, so each row keeps a single tag entry.
                             if (HasNoEditorTag(_Index, aItem))
                             {
-                                BTag.InsertTag(_Index, AppDetailQueries.CreateTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Update, aTag));
+                                BTag.InsertTag(_Index, AppDetailQueries.BuildNewTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Update, aTag));
                             }
                             else
                             {
@@ -295,7 +295,7 @@ namespace Prilarix.HuiChuan.Bll
                         string aTag = ResolveParameterValue(aLocalStatus, _ParameterArray);
                         if (wordDeleteEditModel.NeedBackup)
                         {
-                            BackUpLocalAB(_Index, _ParameterArray, (long)aItem[ComponentAndroidAppDetailEditor.ComponentID], aTag);
+                            InsertAsCopy(_Index, _ParameterArray, (long)aItem[ComponentAndroidAppDetailEditor.ComponentID], aTag);
                         }
                         else
                         {
@@ -306,7 +306,7 @@ namespace Prilarix.HuiChuan.Bll
                             AppDetailQueries.UpdateWhere(_Index, ComponentAndroidAppDetailEditor.ComponentID == (string)aItem[ComponentAndroidAppDetailEditor.ComponentID], new Parameters[] { _ParameterArray });
                             if (HasNoEditorTag(_Index, aItem))
                             {
-                                BTag.InsertTag(_Index, AppDetailQueries.CreateTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Update, aTag));
+                                BTag.InsertTag(_Index, AppDetailQueries.BuildNewTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Update, aTag));
                             }
                             else
                             {
@@ -360,7 +360,7 @@ namespace Prilarix.HuiChuan.Bll
                         string aTag = ResolveParameterValue((string)aItem[ComponentAndroidAppDetailEditor.LocalStatus], _ParameterArray);
                         if (wordReplaceEditModel.NeedBackup)
                         {
-                            BackUpLocalAB(_Index, _ParameterArray, (long)aItem[ComponentAndroidAppDetailEditor.ComponentID], aTag);
+                            InsertAsCopy(_Index, _ParameterArray, (long)aItem[ComponentAndroidAppDetailEditor.ComponentID], aTag);
                         }
                         else
                         {
@@ -371,7 +371,7 @@ namespace Prilarix.HuiChuan.Bll
                             AppDetailQueries.UpdateWhere(_Index, ComponentAndroidAppDetailEditor.ComponentID == (string)aItem[ComponentAndroidAppDetailEditor.ComponentID], new Parameters[] { _ParameterArray });
                             if (HasNoEditorTag(_Index, aItem))
                             {
-                                BTag.InsertTag(_Index, AppDetailQueries.CreateTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Update, aTag));
+                                BTag.InsertTag(_Index, AppDetailQueries.BuildNewTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Update, aTag));
                             }
                             else
                             {
@@ -424,7 +424,7 @@ namespace Prilarix.HuiChuan.Bll
                         string aTag = ResolveParameterValue((string)aItem[ComponentAndroidAppDetailEditor.LocalStatus], _ParameterArray);
                         if (wordInsertEditModel.NeedBackup)
                         {
-                            BackUpLocalAB(_Index, _ParameterArray, (long)aItem[ComponentAndroidAppDetailEditor.ComponentID], aTag);
+                            InsertAsCopy(_Index, _ParameterArray, (long)aItem[ComponentAndroidAppDetailEditor.ComponentID], aTag);
                         }
                         else
                         {
@@ -435,7 +435,7 @@ namespace Prilarix.HuiChuan.Bll
                             AppDetailQueries.UpdateWhere(_Index, ComponentAndroidAppDetailEditor.ComponentID == (string)aItem[ComponentAndroidAppDetailEditor.ComponentID], new Parameters[] { _ParameterArray });
                             if (HasNoEditorTag(_Index, aItem))
                             {
-                                BTag.InsertTag(_Index, AppDetailQueries.CreateTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Update, aTag));
+                                BTag.InsertTag(_Index, AppDetailQueries.BuildNewTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Update, aTag));
                             }
                             else
                             {
@@ -490,7 +490,7 @@ namespace Prilarix.HuiChuan.Bll
                         AppDetailQueries.UpdateWhere(_Index, ComponentAndroidAppDetailEditor.ComponentID == (string)aItem[ComponentAndroidAppDetailEditor.ComponentID], new Parameters[] { _ParameterArray });
                         if (HasNoEditorTag(_Index, aItem))
                         {
-                            BTag.InsertTag(_Index, AppDetailQueries.CreateTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Update, aTag));
+                            BTag.InsertTag(_Index, AppDetailQueries.BuildNewTagParameters((long)aItem[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Update, aTag));
                         }
                         else
                         {
