@@ -310,7 +310,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Returns the Intent value that is pending in the parameters, if there is one, and
+        /// Returns the LocalStatus value that the edit has set in the parameters, if there is one, and
         /// otherwise the given value. Either of the two fixed root URLs compared below becomes an
         /// empty string.
         /// </summary>
@@ -318,7 +318,7 @@ namespace Prilarix.HuiChuan.Bll
         private static string ResolveParameterValue(string value, ParameterArray parameters)
         {
             string result = value;
-            Parameter @object = ((IEnumerable<Parameter>)parameters.ToArray()).Find((Parameter parameter) => parameter.Column == (Column)HuiChuan.ComponentAndroidAppDetailEditor.Intent);
+            Parameter @object = ((IEnumerable<Parameter>)parameters.ToArray()).Find((Parameter parameter) => parameter.Column == (Column)HuiChuan.ComponentAndroidAppDetailEditor.LocalStatus);
             if (@object != null)
             {
                 // Only the first value of the matching parameter is used.
