@@ -642,14 +642,18 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // The value is validated once, before the batches start, rather than once per
                 // batch.
-                string valid = ComponentAndroidAppDetailValid.ValidColumn(aColumn, aValue, null);
+                var valid = ComponentAndroidAppDetailValid.ValidColumn(aColumn, aValue, null);
                 DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
                 List<List<long>> source = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
                 int _SuccessCount = 0;
                 Parallel.ForEach(source, delegate (List<long> ids)
                 {
-                    Command command = ((Table)HuiChuan.ComponentAndroidAppDetailEditor).Update(new Data.V3.Parameter(aColumn, valid));
-                    command.WhereBuilder = (((Table)(HuiChuan.ComponentAndroidAppDetailEditor as ComponentEditorTable)).PrimaryKey == ids.ToArray());
+                    // The row's LocalStatus takes the validation result and the column the value.
+                    ParameterArray parameters = new ParameterArray();
+                    parameters.Add(HuiChuan.ComponentAndroidAppDetailEditor.LocalStatus, valid);
+                    BTag.GetParameter(aColumn, aValue, ref parameters, true);
+                    Command command = ((Table)HuiChuan.ComponentAndroidAppDetailEditor).Update(parameters.ToArray());
+                    command.WhereBuilder = (HuiChuan.ComponentAndroidAppDetailEditor.ComponentID == ids.ToArray());
                     int num = command.ExecuteNonQuery(_Index);
                     if (aProgress != null)
                     {
@@ -661,7 +665,7 @@ namespace Prilarix.HuiChuan.Bll
                         // threads. The count is only kept when a progress object is given.
                         Interlocked.Add(ref _SuccessCount, num);
                         aProgress.SetValue(_SuccessCount);
-                        aProgress.AppendLine("更新完毕" + _SuccessCount);
+                        aProgress.SetText("更新完毕" + _SuccessCount);
                     }
                 });
                 // A cancel raised during the run makes the result 0, even when some batches

@@ -18,11 +18,11 @@ namespace Prilarix.HuiChuan.Bll
     using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentAndroidAppDetail
     {
-        public static void BatchFuZhi(DBIndex _Index, DBIndex _SourceIndex, Progress aProgress, long aTargetAccount)
+        public static void BatchFuZhi(DBIndex _Index, DBIndex _SourceIndex, Progress aProgress, long aTargetAccount, List<long> CompAllDetailIDs)
         {
-            Command _SelectCommand = ComponentAndroidAppDetailEditor.Command(CommandType.Select, ComponentAndroidAppDetailEditor, new WhereBuilder()).SetNoLock(true);
+            Command _SelectCommand = ComponentAndroidAppDetailEditor.Select(ComponentAndroidAppDetailEditor.GetSqlColumns());
 
-            var _SourceAccount = _SourceIndex.Account;
+            var _SourceAccount = _SourceIndex.ID;
             // Only rows whose ID is in CompAllDetailIDs are read from the source store. If that
             // collection is empty, the select returns no rows and the final flush runs with an
             // empty list.
@@ -92,7 +92,7 @@ namespace Prilarix.HuiChuan.Bll
                     // Writes the list record under the new ID for the target account. It uses the
                     // fixed type value 105010, the same one the move variant uses.
                     _FuzhiCommands.Add(BCommandHelper.GetInsertCommand(ComponentList, () => BComponentList.GetParameter(_NewComponentID, 105010, aTargetAccount)));
-                    _FuzhiCommands.Add(BCommandHelper.GetInsertCommand(Tag, () => BTag.GetParameter(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)ComponentAndroidAppDetailEditor).LocalStatus])));
+                    _FuzhiCommands.Add(BCommandHelper.GetInsertCommand(Tag, () => AppDetailQueries.BuildNewTagParameters(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)ComponentAndroidAppDetailEditor).LocalStatus])));
 
                     //xeik_hzb_component_list insert 数量 一比一
                     //xeik_hzb_tag insert 数量 一比一
@@ -124,9 +124,9 @@ namespace Prilarix.HuiChuan.Bll
             List<Command> _UpdateCommands = new List<Command>();
 
 
-            Command _SelectCommand = ComponentAndroidAppDetailEditor.Command(CommandType.Select, new Sqls(ComponentAndroidAppDetailEditor, ComponentAndroidAppDetailEditor.EditorTag), new WhereBuilder()).SetNoLock(true);
+            Command _SelectCommand = ComponentAndroidAppDetailEditor.Select(ComponentAndroidAppDetailEditor.GetSqlColumns());
 
-            var _SourceAccount = _SourceIndex.Account;
+            var _SourceAccount = _SourceIndex.ID;
             _SelectCommand.WhereBuilder = ComponentAndroidAppDetailEditor.ComponentID == IDs.ToArray();
             var _DataReader = _SelectCommand.ExecuteDataReader(_SourceIndex);
             List<Parameters> _Insert_Cache_Paramss = new List<Parameters>();
@@ -137,7 +137,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     // The new ID comes from the destination account, while the rows are read from
                     // the source index.
-                    long _NewComponentID = AddMaterialID.GetAddID(_Index.Account, ELocalMateriayType.ComponentIdea);
+                    long _NewComponentID = AddMaterialID.GetAddID(_Index.ID, ELocalMateriayType.ComponentIdea);
 
                     string Apppic = (string)item[ComponentAndroidAppDetailEditor.Apppic];
                     long Appid = (long)item[ComponentAndroidAppDetailEditor.Appid];
@@ -155,21 +155,21 @@ namespace Prilarix.HuiChuan.Bll
 
                     // This uses the same reset rules as the copy, with the destination taken from
                     // this index's account rather than a separate argument.
-                    if (_Index.Account != _SourceAccount)
+                    if (_Index.ID != _SourceAccount)
                     {
 
-                        Apppic = BTag.ConvertImagePath(_Index.Account, _SourceAccount, Apppic);
+                        Apppic = BTag.ConvertImagePath(_Index.ID, _SourceAccount, Apppic);
                         Appid = 0;
                         Channelid = 0;
                         MaterialLibRelations = null;
                         ComponentLevel = 1;
-                        ctccomponent = "=10021,appid=" + _Index.Account.ToString() + ",showtype=true";
-                        Pic1img = BTag.ConvertImagePath(_Index.Account, _SourceAccount, Pic1img);
-                        Pic2img = BTag.ConvertImagePath(_Index.Account, _SourceAccount, Pic2img);
-                        Pic3img = BTag.ConvertImagePath(_Index.Account, _SourceAccount, Pic3img);
-                        Pic4img = BTag.ConvertImagePath(_Index.Account, _SourceAccount, Pic4img);
-                        Pic5img = BTag.ConvertImagePath(_Index.Account, _SourceAccount, Pic5img);
-                        Pic6img = BTag.ConvertImagePath(_Index.Account, _SourceAccount, Pic6img);
+                        ctccomponent = "=10021,appid=" + _Index.ID.ToString() + ",showtype=true";
+                        Pic1img = BTag.ConvertImagePath(_Index.ID, _SourceAccount, Pic1img);
+                        Pic2img = BTag.ConvertImagePath(_Index.ID, _SourceAccount, Pic2img);
+                        Pic3img = BTag.ConvertImagePath(_Index.ID, _SourceAccount, Pic3img);
+                        Pic4img = BTag.ConvertImagePath(_Index.ID, _SourceAccount, Pic4img);
+                        Pic5img = BTag.ConvertImagePath(_Index.ID, _SourceAccount, Pic5img);
+                        Pic6img = BTag.ConvertImagePath(_Index.ID, _SourceAccount, Pic6img);
                     }
                     var CustomDic = new Dictionary<SqlColumn, object>();
                     CustomDic.Add(ComponentAndroidAppDetailEditor.Apppic, Apppic);
@@ -188,7 +188,7 @@ namespace Prilarix.HuiChuan.Bll
                     // in this argument.
                     _UpdateCommands.Add(BCommandHelper.GetInsertCommand(ComponentAndroidAppDetailEditor, () => AppDetailQueries.BuildComponentParameters(item, _NewComponentID, "", CustomDic)));
 
-                    _UpdateCommands.Add(BCommandHelper.GetInsertCommand(ComponentList, () => BComponentList.GetParameter(_NewComponentID, 105010, _Index.Account)));
+                    _UpdateCommands.Add(BCommandHelper.GetInsertCommand(ComponentList, () => BComponentList.GetParameter(_NewComponentID, 105010, _Index.ID)));
                     // Sorts the originals by editor tag. Tag 1 goes to hard deletion, anything
                     // else goes to soft deletion. Every row still gets its three copy commands
                     // either way.
@@ -202,10 +202,10 @@ namespace Prilarix.HuiChuan.Bll
                         // The Delete tag record uses the original ID and the original local
                         // status. These records are cached and written to the source store only
                         // after all copies have been flushed.
-                        _Insert_Cache_Paramss.Add(BTag.GetParameter((long)item[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Delete, (string)item[((ComponentEditorTable)ComponentAndroidAppDetailEditor).LocalStatus]));
+                        _Insert_Cache_Paramss.Add(AppDetailQueries.BuildNewTagParameters((long)item[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Delete, (string)item[((ComponentEditorTable)ComponentAndroidAppDetailEditor).LocalStatus]));
                     }
 
-                    _UpdateCommands.Add(BCommandHelper.GetInsertCommand(Tag, () => BTag.GetParameter(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)ComponentAndroidAppDetailEditor).LocalStatus])));
+                    _UpdateCommands.Add(BCommandHelper.GetInsertCommand(Tag, () => AppDetailQueries.BuildNewTagParameters(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)ComponentAndroidAppDetailEditor).LocalStatus])));
 
                     //xeik_hzb_component_list insert 数量 一比一
                     //xeik_hzb_tag insert 数量 一比一
