@@ -77,7 +77,7 @@ namespace Prilarix.HuiChuan.Bll
                         // shared validation status.
                         parameters.Add(SEMSeniorTitleAtlasEditor.IdeaId == ideaId);
                         parameters.Add(SEMSeniorTitleAtlasEditor.EditorTag == (short)ETagType.Add);
-                        parameters.Add(SEMSeniorTitleAtlasEditor.State == (int)EState.Insert);
+                        parameters.Add(SEMSeniorTitleAtlasEditor.State == (int)EIdea.Add);
                         parameters.Add(SEMSeniorTitleAtlasEditor.LocalStatus == aLocalStatus);
                         Command _Add = SEMSeniorTitleAtlasEditor.Insert(parameters.ToArray());
 
@@ -166,7 +166,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             DBIndex _index = DBKeyHelper.GetDBIndex(accId);
             Command _getIdeaNum = SEMSeniorTitleAtlas.Select(column);
-            _getIdeaNum.WhereBuilder = new WhereBuilder(SEMSeniorTitleAtlas.IdeaId == SEMSeniorTitleAtlasId);
+            _getIdeaNum.WhereBuilder = (WhereBuilder)(SEMSeniorTitleAtlas.IdeaId == SEMSeniorTitleAtlasId);
             object result = _getIdeaNum.ExecuteScalar(_index);
             // DBNull is mapped to null, so callers see a single "no value" result.
             if (result == DBNull.Value)
@@ -185,7 +185,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             DBIndex _index = DBKeyHelper.GetDBIndex(aAccId);
             Command _command = SEMSeniorTitleAtlasEditor.Select();
-            _command.WhereBuilder = new WhereBuilder(SEMSeniorTitleAtlasEditor.IdeaId == aId);
+            _command.WhereBuilder = (WhereBuilder)(SEMSeniorTitleAtlasEditor.IdeaId == aId);
             IEnumerable<DataReaderItem> result = _command.ExecuteDataReader(_index).Read();
             if (result != null)
             {
@@ -220,7 +220,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 DBIndex _index = DBKeyHelper.GetDBIndex(acc);
                 Command _command = SEMSeniorTitleAtlasEditor.Select(mCopyColumn.ToArray());
-                _command.WhereBuilder = new WhereBuilder(SEMSeniorTitleAtlasEditor.IdeaId == list.ToArray());
+                _command.WhereBuilder = (WhereBuilder)(SEMSeniorTitleAtlasEditor.IdeaId == list.ToArray());
                 DataReader result = _command.ExecuteDataReader(_index);
                 // accName is null when the account is not in AppConfig.AccountList. Appending null
                 // adds nothing, so the row then starts with a tab.
@@ -289,7 +289,7 @@ namespace Prilarix.HuiChuan.Bll
                 Command _C = IdeaList.Select(_NeedColumns.ToArray());
                 // Only ideas under the plan that also have a title atlas editor row are read.
                 _C.InnerJoin(SEMSeniorTitleAtlasEditor, new ColumnPair(IdeaList.IdeaId, SEMSeniorTitleAtlasEditor.IdeaId));
-                _C.WhereBuilder = new WhereBuilder(IdeaList.PlanId == planId);
+                _C.WhereBuilder = (WhereBuilder)(IdeaList.PlanId == planId);
                 List<long> iDeletIds = new List<long>();
                 DataReader drr = _C.ExecuteDataReader(_index);
                 List<Command> cs = new List<Command>();
