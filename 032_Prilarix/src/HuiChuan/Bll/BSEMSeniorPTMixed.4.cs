@@ -8,6 +8,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static Prilarix.Data.V3.HuiChuan;
+using ETemplate = Prilarix.HuiChuan.Common.EIdeaTemplateType;
+using EEditor = Prilarix.HuiChuan.ETagType;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -298,9 +300,9 @@ namespace Prilarix.HuiChuan.Bll
 
             // A row with EditorTag None becomes Edit when it is changed. Add or other tags are
             // left as they are, so a locally added row stays Add.
-            if (editorTag == (int)Prilarix.HuiChuan.Model.EEditor.None)
+            if (editorTag == (int)EEditor.None)
             {
-                parameter.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor.EditorTag, (int?)Prilarix.HuiChuan.Model.EEditor.Edit, false);
+                parameter.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor.EditorTag, (int?)EEditor.Edit, false);
             }
             // The image-library relation is written only when a path is given. A null path leaves
             // the stored value untouched.

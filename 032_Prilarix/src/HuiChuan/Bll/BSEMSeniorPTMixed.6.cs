@@ -19,6 +19,8 @@ using System.Text.RegularExpressions;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
+    // the callers name the data-layer table class plainly as SEMSeniorPTMixedEditor.SEMSeniorPTMixedEditor.<column>
+    using SEMSeniorPTMixedEditor = Prilarix.Data.V3.HuiChuan;
     public partial class BSEMSeniorPTMixed
     {
         private sealed class DefaultParameterFilter

@@ -151,6 +151,10 @@ namespace Prilarix.HuiChuan.Common
 
         [AttachBinderData("TopView竖版视频")]
         TopViewVerticalVideo = 512,
+
+        // 032 BSEMSeniorPTMixed.4 (ETemplate.SemPcSeniorMixed): the PTMixed template
+        [AttachBinderData("图文混排")]
+        SemPcSeniorMixed = SEMSeniorPTMixed,
     }
 
     /// <summary>

@@ -1,0 +1,23 @@
+using System.Collections.Concurrent;
+using Prilarix.Data.V3;
+using Prilarix.ExControl;
+using Prilarix.Common;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    public partial class BSEMSeniorAndroidDetail
+    {
+        /// <summary>
+        /// State half of the title-insert worker (written from its callers: WordEditInsert in
+        /// BSEMSeniorAndroidDetail.2 sets these fields, SyncWords in .11 reads them).
+        /// </summary>
+        private sealed partial class InsertWordEditWorker
+        {
+            public Progress aProgress;
+            public long AccountId;
+            public WordInsertEditModel wordInsertEditModel;
+            public DBIndex _Index;
+            public ConcurrentBag<long> _ParentIds;
+        }
+    }
+}
