@@ -44,5 +44,9 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("无修改")] NoChange = Default,
     // 032 HuiChuanCsvImport.11 (industry/product-details import): a row not edited since sync (promoted to Update)
     [AttachBinderData("无修改")] Relation = Default,
+    // 032 BSEMSeniorPTMixed.cs (local import): an idea the user created here, tagged as added
+    [AttachBinderData("新增")] createBySelf = Add,
+    // 032 BSEMSeniorPTMixed.2 AddPara: an untagged row whose URL was changed (the same spot in TitleAtlas.6/GoodsHologram.4 sets Update)
+    [AttachBinderData("修改")] Channel = Update,
   }
 }

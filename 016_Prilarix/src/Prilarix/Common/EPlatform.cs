@@ -198,5 +198,7 @@ namespace Prilarix.Common
     SogouPC = 1005,
     // 029 ExportHelper names the Sogou platform so.
     [AttachBinderData("搜狗搜索")] 搜狗 = Sogou,
+    // 032 BSEMSeniorPTMixed.2 AddPara/DeletePara name the Xiaolu data link so (Panorama's same calls pass Xiaolu).
+    [AttachBinderData("小鹿")] XiaoluGC5 = XiaoLu,
   }
 }

@@ -154,7 +154,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             // The UPDATE is built from whatever ApplyWordInsert staged and is
                             // scoped to this single IdeaId.
-                            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(pt2Parameters);
+                            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(pt2Parameters.ToArray());
                             command.WhereBuilder = ((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId == id;
                             command.ExecuteNonQuery(aIndex);
                             _ParentIds.Add(id);
@@ -286,7 +286,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         if (ApplyUrlEdit(id, LocalStatusStr, item, aModel, ref pt2Parameters))
                         {
-                            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(pt2Parameters);
+                            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(pt2Parameters.ToArray());
                             command.WhereBuilder =((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId== id;
                             command.ExecuteNonQuery(aIndex);
                             _ParentIds.Add(id);
