@@ -31,7 +31,7 @@ namespace Prilarix.HuiChuan.Bll
         /// 文本替换
         /// </summary>         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool WordReplacePT2(long ID, string LocalStatusStr, DataReaderItem item, Prilarix.ExControl.WordReplaceEditModel WordEdit, Regex regexObj, ref Data.V3.ParameterArray pt2Parameters)
+        private static bool ReplaceText(long ID, string LocalStatusStr, DataReaderItem item, Prilarix.ExControl.WordReplaceEditModel WordEdit, Regex regexObj, ref Data.V3.ParameterArray pt2Parameters)
         {
             // isModify is never reassigned, so the "isUpdate |= isModify" steps below simply mark
             // the row as changed once any column replacement succeeds.
@@ -131,13 +131,13 @@ namespace Prilarix.HuiChuan.Bll
                     if (aProgress != null && aProgress.IsCancel)
                         return;
 
-                    SelectBuilder aDataReaderSelectBuilder = new SelectBuilder(wordInsertEditModel.Columns, true, true);
+                    Command aDataReaderSelectBuilder = IdeaCommandFactory.SemEditorQueries.SelectEditorJoinedIdeas(wordInsertEditModel.Columns);
                     aDataReaderSelectBuilder.WhereBuilder = new WhereBuilder();
                     foreach (var item in xID)
                     {
                         // The per-ID conditions are combined with Union, so the query returns
                         // every creative whose IdeaId is in this chunk.
-                        aDataReaderSelectBuilder.WhereBuilder.Add((new Value(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId)) == item, Prilarix.Data.V3.E_Binary.Union);
+                        aDataReaderSelectBuilder.WhereBuilder.Or(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId == item);
                     }
                     Data.V3.DataReader dr = aDataReaderSelectBuilder.ExecuteDataReader(aIndex);
                     ParameterArray pt2Parameters = new ParameterArray();
@@ -268,11 +268,11 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel)
                         return;
-                    SelectBuilder aDataReaderSelectBuilder = new SelectBuilder(_Columns, true, true);
+                    Command aDataReaderSelectBuilder = IdeaCommandFactory.SemEditorQueries.SelectEditorJoinedIdeas(_Columns);
                     aDataReaderSelectBuilder.WhereBuilder = new WhereBuilder();
                     foreach (var item in xID)
                     {
-                        aDataReaderSelectBuilder.WhereBuilder.Add((new Value(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId)) == item, Prilarix.Data.V3.E_Binary.Union);
+                        aDataReaderSelectBuilder.WhereBuilder.Or(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId == item);
                     }
                     Data.V3.DataReader dr = aDataReaderSelectBuilder.ExecuteDataReader(aIndex);
 
@@ -381,9 +381,9 @@ namespace Prilarix.HuiChuan.Bll
         private static string ReadParameterValue(string Field, ParameterArray pt2Parameters)
         {
             string str = Field;
-            // The lookup always targets the Explorerpause column; Field is returned only when that
-            // column has not been staged.
-            Parameter par = pt2Parameters.ToArray().Find(s => s.Column.Name == new SEMSeniorEditorTable().Explorerpause.Name);
+            // The lookup targets the LocalStatus column (its callers read the result as the new local
+            // status); Field is returned only when that column has not been staged.
+            Parameter par = pt2Parameters.ToArray().Find(s => s.Column.Name == ((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).LocalStatus.Name);
             if (par != null)
             {
                 str = par.Values[0].ToString();
@@ -451,8 +451,8 @@ namespace Prilarix.HuiChuan.Bll
         private static void InsertEditorRows(DBIndex aIndex, ParameterArray aMeterParameters, long ID, string xSourceUrl, string xNewUrl, string Localstatus, long xAccID, long xCampaignID)
         {
             long AddID = Common.AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.Idea);
-            Parameter[] parameters = IdeaCommandFactory.SemEditorQueries.GetJJBParameters(aIndex, ID, AddID);
-            // Staged parameters take precedence: a default from GetJJBParameters is added only
+            Parameter[] parameters = IdeaCommandFactory.SemEditorQueries.BuildEditorValuesFromEditorRow(aIndex, ID, AddID);
+            // Staged parameters take precedence: a default from the source editor row is added only
             // when no staged parameter has the same column name.
             var pts = aMeterParameters.ToArray().ToList();
             foreach (var item in parameters)

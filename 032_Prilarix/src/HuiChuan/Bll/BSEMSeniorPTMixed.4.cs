@@ -271,7 +271,7 @@ namespace Prilarix.HuiChuan.Bll
 
             return Prilarix.Common.MyJson.SerializeObject(localErrors);
         }
-        static Command BuildSelectCommand(Column getColumn, List<long> addIds)
+        static Command BuildColumnCommand(Column getColumn, List<long> addIds)
         {
             var groupId = Prilarix.Data.V3.HuiChuan.IdeaList.GroupId;
             var planId = Prilarix.Data.V3.HuiChuan.IdeaList.PlanId;
@@ -330,7 +330,7 @@ namespace Prilarix.HuiChuan.Bll
             var cmd = SEMSeniorPTMixedEditor.Select(columns.ToArray());
             cmd.InnerJoin(IdeaList, new ColumnPair(IdeaList.IdeaId, SEMSeniorPTMixedEditor.IdeaId));
 
-            // As in BuildSelectCommand, a null or empty list means there is no WHERE clause, so
+            // As in BuildColumnCommand, a null or empty list means there is no WHERE clause, so
             // the query returns all rows.
             if (ideaIds != null && ideaIds.Count > 0)
             {

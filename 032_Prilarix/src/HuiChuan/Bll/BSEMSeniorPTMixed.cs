@@ -42,11 +42,11 @@ namespace Prilarix.HuiChuan.Bll
         private static SqlColumn[] SqlColumnCache = new SqlColumn[]
         {
             SEMSeniorPTMixedEditor.TemplatePlanId,
-            SEMSeniorPTMixedEditor.ShowURL,
-            SEMSeniorPTMixedEditor.ClickURL,
+            SEMSeniorPTMixedEditor.Showurl,
+            SEMSeniorPTMixedEditor.Targeturl,
             SEMSeniorPTMixedEditor.Title,
-            SEMSeniorPTMixedEditor.Description,
-            SEMSeniorPTMixedEditor.Description2,
+            SEMSeniorPTMixedEditor.Desc1text,
+            SEMSeniorPTMixedEditor.Desc2text,
         };
 
 
