@@ -704,6 +704,18 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
+        /// Restores one chunk of creatives for the method above, which runs the chunks in parallel
+        /// on one shared counter: the work is RestoreContext's (.7), and its count is added to the
+        /// counter.
+        /// </summary>
+        private static void ResotreSEMSeniorPTMixed(DBIndex aIndex, List<long> ids, Prilarix.Common.Progress aProgress, ref int aSuccessCount)
+        {
+            RestoreContext context = new RestoreContext { aProgress = aProgress, _Index = aIndex };
+            context.ExecuteTagDeletion(ids);
+            Interlocked.Add(ref aSuccessCount, context._SuccessCount);
+        }
+
+        /// <summary>
         /// 粘贴,代码规范
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
