@@ -31,7 +31,7 @@ namespace Prilarix.HuiChuan.Bll
         /// 文本替换
         /// </summary>         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool WordReplacePT2(long ID, string LocalStatusStr, DataReaderItem item, Prilarix.ExControl.WordReplaceEditModel WordEdit, Regex regexObj, ref Data.V3.ParameterArray pt2Parameters)
+        private static bool ReplaceText(long ID, string LocalStatusStr, DataReaderItem item, Prilarix.ExControl.WordReplaceEditModel WordEdit, Regex regexObj, ref Data.V3.ParameterArray pt2Parameters)
         {
             // isModify is never reassigned, so the "isUpdate |= isModify" steps below simply mark
             // the row as changed once any column replacement succeeds.
@@ -131,13 +131,13 @@ namespace Prilarix.HuiChuan.Bll
                     if (aProgress != null && aProgress.IsCancel)
                         return;
 
-                    SelectBuilder aDataReaderSelectBuilder = new SelectBuilder(wordInsertEditModel.Columns, true, true);
+                    Command aDataReaderSelectBuilder = IdeaCommandFactory.SemEditorQueries.SelectEditorJoinedIdeas(wordInsertEditModel.Columns);
                     aDataReaderSelectBuilder.WhereBuilder = new WhereBuilder();
                     foreach (var item in xID)
                     {
                         // The per-ID conditions are combined with Union, so the query returns
                         // every creative whose IdeaId is in this chunk.
-                        aDataReaderSelectBuilder.WhereBuilder.Add((new Value(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId)) == item, Prilarix.Data.V3.E_Binary.Union);
+                        aDataReaderSelectBuilder.WhereBuilder.Or(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId == item);
                     }
                     Data.V3.DataReader dr = aDataReaderSelectBuilder.ExecuteDataReader(aIndex);
                     ParameterArray pt2Parameters = new ParameterArray();
@@ -154,7 +154,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             // The UPDATE is built from whatever ApplyWordInsert staged and is
                             // scoped to this single IdeaId.
-                            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(pt2Parameters);
+                            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(pt2Parameters.ToArray());
                             command.WhereBuilder = ((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId == id;
                             command.ExecuteNonQuery(aIndex);
                             _ParentIds.Add(id);
@@ -268,11 +268,11 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel)
                         return;
-                    SelectBuilder aDataReaderSelectBuilder = new SelectBuilder(_Columns, true, true);
+                    Command aDataReaderSelectBuilder = IdeaCommandFactory.SemEditorQueries.SelectEditorJoinedIdeas(_Columns);
                     aDataReaderSelectBuilder.WhereBuilder = new WhereBuilder();
                     foreach (var item in xID)
                     {
-                        aDataReaderSelectBuilder.WhereBuilder.Add((new Value(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId)) == item, Prilarix.Data.V3.E_Binary.Union);
+                        aDataReaderSelectBuilder.WhereBuilder.Or(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId == item);
                     }
                     Data.V3.DataReader dr = aDataReaderSelectBuilder.ExecuteDataReader(aIndex);
 
@@ -286,7 +286,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         if (ApplyUrlEdit(id, LocalStatusStr, item, aModel, ref pt2Parameters))
                         {
-                            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(pt2Parameters);
+                            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(pt2Parameters.ToArray());
                             command.WhereBuilder =((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId== id;
                             command.ExecuteNonQuery(aIndex);
                             _ParentIds.Add(id);
@@ -381,9 +381,9 @@ namespace Prilarix.HuiChuan.Bll
         private static string ReadParameterValue(string Field, ParameterArray pt2Parameters)
         {
             string str = Field;
-            // The lookup always targets the Explorerpause column; Field is returned only when that
-            // column has not been staged.
-            Parameter par = pt2Parameters.ToArray().Find(s => s.Column.Name == new SEMSeniorEditorTable().Explorerpause.Name);
+            // The lookup targets the LocalStatus column (its callers read the result as the new local
+            // status); Field is returned only when that column has not been staged.
+            Parameter par = pt2Parameters.ToArray().Find(s => s.Column.Name == ((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).LocalStatus.Name);
             if (par != null)
             {
                 str = par.Values[0].ToString();
@@ -451,8 +451,8 @@ namespace Prilarix.HuiChuan.Bll
         private static void InsertEditorRows(DBIndex aIndex, ParameterArray aMeterParameters, long ID, string xSourceUrl, string xNewUrl, string Localstatus, long xAccID, long xCampaignID)
         {
             long AddID = Common.AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.Idea);
-            Parameter[] parameters = IdeaCommandFactory.SemEditorQueries.GetJJBParameters(aIndex, ID, AddID);
-            // Staged parameters take precedence: a default from GetJJBParameters is added only
+            Parameter[] parameters = IdeaCommandFactory.SemEditorQueries.BuildEditorValuesFromEditorRow(aIndex, ID, AddID);
+            // Staged parameters take precedence: a default from the source editor row is added only
             // when no staged parameter has the same column name.
             var pts = aMeterParameters.ToArray().ToList();
             foreach (var item in parameters)
@@ -701,6 +701,18 @@ namespace Prilarix.HuiChuan.Bll
                 AppLogger.Logger.Error("ResotreSEMSeniorPTMixed", e);
                 return _SuccessCount;
             }
+        }
+
+        /// <summary>
+        /// Restores one chunk of creatives for the method above, which runs the chunks in parallel
+        /// on one shared counter: the work is RestoreContext's (.7), and its count is added to the
+        /// counter.
+        /// </summary>
+        private static void ResotreSEMSeniorPTMixed(DBIndex aIndex, List<long> ids, Prilarix.Common.Progress aProgress, ref int aSuccessCount)
+        {
+            RestoreContext context = new RestoreContext { aProgress = aProgress, _Index = aIndex };
+            context.ExecuteTagDeletion(ids);
+            Interlocked.Add(ref aSuccessCount, context._SuccessCount);
         }
 
         /// <summary>

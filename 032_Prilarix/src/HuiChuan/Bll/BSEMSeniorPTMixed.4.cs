@@ -8,6 +8,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static Prilarix.Data.V3.HuiChuan;
+using ETemplate = Prilarix.HuiChuan.Common.EIdeaTemplateType;
+using EEditor = Prilarix.HuiChuan.ETagType;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -269,7 +271,7 @@ namespace Prilarix.HuiChuan.Bll
 
             return Prilarix.Common.MyJson.SerializeObject(localErrors);
         }
-        static Command BuildSelectCommand(Column getColumn, List<long> addIds)
+        static Command BuildColumnCommand(Column getColumn, List<long> addIds)
         {
             var groupId = Prilarix.Data.V3.HuiChuan.IdeaList.GroupId;
             var planId = Prilarix.Data.V3.HuiChuan.IdeaList.PlanId;
@@ -298,9 +300,9 @@ namespace Prilarix.HuiChuan.Bll
 
             // A row with EditorTag None becomes Edit when it is changed. Add or other tags are
             // left as they are, so a locally added row stays Add.
-            if (editorTag == (int)Prilarix.HuiChuan.Model.EEditor.None)
+            if (editorTag == (int)EEditor.None)
             {
-                parameter.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor.EditorTag, (int?)Prilarix.HuiChuan.Model.EEditor.Edit, false);
+                parameter.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor.EditorTag, (int?)EEditor.Edit, false);
             }
             // The image-library relation is written only when a path is given. A null path leaves
             // the stored value untouched.
@@ -328,7 +330,7 @@ namespace Prilarix.HuiChuan.Bll
             var cmd = SEMSeniorPTMixedEditor.Select(columns.ToArray());
             cmd.InnerJoin(IdeaList, new ColumnPair(IdeaList.IdeaId, SEMSeniorPTMixedEditor.IdeaId));
 
-            // As in BuildSelectCommand, a null or empty list means there is no WHERE clause, so
+            // As in BuildColumnCommand, a null or empty list means there is no WHERE clause, so
             // the query returns all rows.
             if (ideaIds != null && ideaIds.Count > 0)
             {
