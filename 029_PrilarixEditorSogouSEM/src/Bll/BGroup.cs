@@ -296,10 +296,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         if (Lst.Count <= 0)
                             return;
 
-                        List<long> groupids = Lst.Select(p => p.KW_GroupID).Distinct().ToList();
+                        List<long> groupids = Lst.Select(p => (long)p[Sem.GroupEditor.GroupId]).Distinct().ToList();
                         if (groupids != null && groupids.Count > 0)
                         {
-                            List<long> materialids = Lst.Select(p => p.KW_PlanID).Distinct().ToList();
+                            List<long> materialids = Lst.Select(p => (long)p[Sem.GroupList.PlanId]).Distinct().ToList();
 
                             if (materialids != null && materialids.Count > 0)
                             {
@@ -388,15 +388,15 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         Parameters _parameter2 = new Parameters();
                         // The plan id is recorded once per row, so duplicates reach the planid out
                         // list.
-                        _plan.Add(drp.KW_PlanID);
-                        if (drp.KW_LocalStatus == (long)EAdLocalStatus.add)
+                        _plan.Add((long)drp[Sem.GroupList.PlanId]);
+                        if ((long)drp[Sem.GroupEditor.Tag] == (long)EAdLocalStatus.add)
                         {
                             i++;
                         }
                         else
                         {
-                            Lstcommands.Add(Sem.GroupEditor.UpdateLocalStatusTagToDel(aIndex, _parameter1, _TagParameter, drp.KW_GroupID, drp.KW_Tag, (EAdLocalStatus)drp.KW_LocalStatus));
-                            Lstcommands.Add(Sem.PlanEditor.UpdateTagRepeat(aIndex, _parameter2, drp.KW_RepeatTag, drp.KW_PlanID));
+                            Lstcommands.Add(Sem.GroupEditor.UpdateLocalStatusTagToDel(aIndex, _parameter1, _TagParameter, (long)drp[Sem.GroupEditor.GroupId], (long)drp[Sem.GroupEditor.Tag], (EAdLocalStatus)(long)drp[Sem.GroupEditor.Tag]));
+                            Lstcommands.Add(Sem.PlanEditor.UpdateTagRepeat(aIndex, _parameter2, (string)drp[Sem.GroupEditor.RepeatTag], (long)drp[Sem.GroupList.PlanId]));
                         }
                         return true;
                     }, 10000, true);
@@ -458,14 +458,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     Parameters _parameter1 = new Parameters();
                     Parameters _parameter2 = new Parameters();
                     // "add" groups are counted but not queued for update.
-                    if (drp.KW_LocalStatus == (long)EAdLocalStatus.add)
+                    if ((long)drp[Sem.GroupEditor.Tag] == (long)EAdLocalStatus.add)
                     {
                         i++;
                     }
                     else
                     {
-                        Lstcommands.Add(Sem.GroupEditor.UpdateLocalStatusTagToDel(aIndex, _parameter1, null, drp.KW_GroupID, drp.KW_Tag, (EAdLocalStatus)drp.KW_LocalStatus));
-                        Lstcommands.Add(Sem.PlanEditor.UpdateTagRepeat(aIndex, _parameter2, drp.KW_RepeatTag, drp.KW_PlanID));
+                        Lstcommands.Add(Sem.GroupEditor.UpdateLocalStatusTagToDel(aIndex, _parameter1, null, (long)drp[Sem.GroupEditor.GroupId], (long)drp[Sem.GroupEditor.Tag], (EAdLocalStatus)(long)drp[Sem.GroupEditor.Tag]));
+                        Lstcommands.Add(Sem.PlanEditor.UpdateTagRepeat(aIndex, _parameter2, (string)drp[Sem.GroupEditor.RepeatTag], (long)drp[Sem.GroupList.PlanId]));
                     }
                     return true;
                 }, 10000, true);
@@ -521,31 +521,31 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     {
                         Parameters _parameter1 = new Parameters();
                         Parameters _parameter2 = new Parameters();
-                        _plan.Add(drp.KW_PlanID);
+                        _plan.Add((long)drp[Sem.GroupList.PlanId]);
                         // A group already handled is skipped, though its plan id was recorded
                         // above.
-                        if (GroupIds.Contains(drp.KW_GroupID))
+                        if (GroupIds.Contains((long)drp[Sem.GroupEditor.GroupId]))
                         {
                             return true;
                         }
 
                         // Groups created locally ("add") are removed outright; others are set back
                         // to an add-like status with tags restored.
-                        if (drp.KW_LocalStatus == (long)EAdLocalStatus.add)
+                        if ((long)drp[Sem.GroupEditor.Tag] == (long)EAdLocalStatus.add)
                         {
-                            _Command.Add(Sem.GroupEditor.Delete(drp.KW_GroupID));
+                            _Command.Add(Sem.GroupEditor.Delete(Sem.GroupEditor.GroupId == (long)drp[Sem.GroupEditor.GroupId]));
                             i++;
                         }
                         else
                         {
                             _Command.Add(Sem.GroupEditor
-                                .UpdateLocalStatusTagToAdd(aIndex, _parameter1, null, drp.KW_GroupID, drp.KW_Tag,
-                                    (EAdLocalStatus)drp.KW_LocalStatus));
-                            _Command.Add(Sem.PlanEditor.UpdateTagRepeat(aIndex, _parameter2, drp.KW_RepeatTag,
-                                drp.KW_PlanID));
+                                .UpdateLocalStatusTagToAdd(aIndex, _parameter1, null, (long)drp[Sem.GroupEditor.GroupId], (long)drp[Sem.GroupEditor.Tag],
+                                    (EAdLocalStatus)(long)drp[Sem.GroupEditor.Tag]));
+                            _Command.Add(Sem.PlanEditor.UpdateTagRepeat(aIndex, _parameter2, (string)drp[Sem.GroupEditor.RepeatTag],
+                                (long)drp[Sem.GroupList.PlanId]));
                         }
 
-                        GroupIds.Add(drp.KW_GroupID);
+                        GroupIds.Add((long)drp[Sem.GroupEditor.GroupId]);
                         return true;
                     }
                     catch (Exception ex)
