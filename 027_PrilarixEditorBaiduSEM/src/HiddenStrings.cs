@@ -40,4 +40,16 @@ namespace Prilarix.Editor.BaiduSEM
         internal const string C59452 = "#59452";
         internal const string C59478 = "#59478";
     }
+
+    // QH360AccountImport's hidden log texts (ConstEXLable.ProvinceInstance.GetProvince(number)): the table
+    // is absent, so each answers "#" and its number; nothing is decoded.
+    internal static class ConstEXLable
+    {
+        internal static readonly HiddenText ProvinceInstance = new HiddenText();
+
+        internal sealed class HiddenText
+        {
+            internal string GetProvince(int aId) => "#" + aId;
+        }
+    }
 }

@@ -146,7 +146,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         // with the same target name therefore map to the same target plan.
                         mSelectResult.PlanSelect.DicSelectPlans.TryGetValue(sourcePlanId, out string targetAccName);
                         long targetAccountMaterialId = BTag.GetMaterialID(targetAccName);
-                        DataReaderItem? targetPlan = BPlan.SelectPlanByMaterialID(mTableIndex, targetAccountMaterialId, BPlan.mAllSource);
+                        DataReaderItem? targetPlan = BPlan.GetPlanEditItem(mTableIndex, targetAccountMaterialId, BPlan.mAllSource);
                         // isAdd records that the target plan did not exist. DownGroupData uses it
                         // to skip group lookups, because a new plan cannot already have groups in
                         // the target.
@@ -386,7 +386,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     // yet.
                     if (!isAdd)
                     {
-                        targetGroup = BGroup.SelectGroupByMaterialID(mTableIndex, newPlanId, targetGroupMaterialId, BGroup.mAllSource);
+                        targetGroup = BGroup.GetSameGroup(mTableIndex, newPlanId, targetGroupMaterialId, BGroup.mAllSource);
                     }
                     long newGroupId = 0;
                     // NeedDown is passed to DownKeywordData as its isAdd, so keywords of a newly
@@ -584,7 +584,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     DataReaderItem? targetKeyword = null;
                     if (!isAdd)
                     {
-                        targetKeyword = BKeyword.SelectKeywordByMaterialID(mTableIndex, targetGroupId, sourceKeywordMaterialId, BKeyword.mAllColumn);
+                        targetKeyword = BKeyword.CheckKeywordExist(mTableIndex, targetGroupId, sourceKeywordMaterialId, BKeyword.mAllColumn);
                     }
                     long addKeywordId = 0;
                     if (targetKeyword == null)
