@@ -7,8 +7,8 @@ using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// BGroup.cs's mAllSource, SelectSinge and SelectByPlanId, moved here word for word: AccountExport and
-    /// SogouAccountImport read groups by them while BGroup.cs is out of the build.
+    /// BGroup.cs's mAllSource, SelectSinge, SelectByPlanId, mImportSource and SelectByPlanIdImport, moved here
+    /// word for word: AccountExport and the account imports read groups by them while BGroup.cs is out of the build.
     /// </summary>
     public partial class BGroup
     {
@@ -79,6 +79,40 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             var command = BGroupEditor.GetJoinCommand(groupColumn);
             // The plan id is the filter, so this returns every group of that plan.
             command.WhereBuilder = Sem.GroupList.PlanId == materialId;
+            return command.ExecuteDataReader(index);
+        }
+
+        /// <summary>
+        /// The first two columns use the same aliases as SelectSinge, so import readers find the
+        /// plan coefficients by the same names.
+        /// </summary>
+        public static List<SqlColumn> mImportSource = new List<SqlColumn>()
+        {
+            Sem.PlanEditor.PriceRatio.As("工具_计划出价系数"),
+            Sem.PlanEditor.PcPriceRatio.As("工具_计划PC出价系数"),
+            Sem.PlanEditor.BidPrefer,
+            Sem.GroupList.GroupName,
+            Sem.GroupEditor.MaxPrice,
+            Sem.GroupEditor.MobileBidRatio,
+            Sem.GroupEditor.PcBidRatio,
+            Sem.GroupEditor.KwList,
+            Sem.GroupEditor.NKwList,
+            Sem.GroupEditor.HttpsUrl,
+            Sem.GroupEditor.OfflineHttpsUrl,
+            Sem.GroupEditor.SpecialProtectionPrice,
+            Sem.GroupEditor.GroupId,
+        };
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static DataReader SelectByPlanIdImport(long accId, long materialId, SqlColumn[] groupColumn, EPlatform aPlat = EPlatform.Baidu)
+        {
+            var index = DBKeyHelper.GetTableIndex((int)aPlat, accId);
+            var command = BGroupEditor.GetJoinCommand(groupColumn);
+            // This join adds plan-level columns for import. Groups without a PlanEditor row are
+            // dropped.
+            command.InnerJoin(Sem.PlanEditor, new ColumnPair(Sem.PlanEditor.PlanId, Sem.GroupList.PlanId));
+            command.WhereBuilder = Sem.GroupList.PlanId == materialId;
+
             return command.ExecuteDataReader(index);
         }
     }

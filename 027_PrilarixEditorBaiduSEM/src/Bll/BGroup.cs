@@ -54,26 +54,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             Sem.GroupEditor.SpecialProtectionPrice,
         };
 
-        /// <summary>
-        /// The first two columns use the same aliases as SelectSinge, so import readers find the
-        /// plan coefficients by the same names.
-        /// </summary>
-        public static List<SqlColumn> mImportSource = new List<SqlColumn>()
-        {
-            Sem.PlanEditor.PriceRatio.As("工具_计划出价系数"),
-            Sem.PlanEditor.PcPriceRatio.As("工具_计划PC出价系数"),
-            Sem.PlanEditor.BidPrefer,
-            Sem.GroupList.GroupName,
-            Sem.GroupEditor.MaxPrice,
-            Sem.GroupEditor.MobileBidRatio,
-            Sem.GroupEditor.PcBidRatio,
-            Sem.GroupEditor.KwList,
-            Sem.GroupEditor.NKwList,
-            Sem.GroupEditor.HttpsUrl,
-            Sem.GroupEditor.OfflineHttpsUrl,
-            Sem.GroupEditor.SpecialProtectionPrice,
-            Sem.GroupEditor.GroupId,
-        };
 
 
         /// <summary>
@@ -656,18 +636,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static DataReader SelectByPlanIdImport(long accId, long materialId, SqlColumn[] groupColumn, EPlatform aPlat = EPlatform.Baidu)
-        {
-            var index = DBKeyHelper.GetTableIndex((int)aPlat, accId);
-            var command = BGroupEditor.GetJoinCommand(groupColumn);
-            // This join adds plan-level columns for import. Groups without a PlanEditor row are
-            // dropped.
-            command.InnerJoin(Sem.PlanEditor, new ColumnPair(Sem.PlanEditor.PlanId, Sem.GroupList.PlanId));
-            command.WhereBuilder = Sem.GroupList.PlanId == materialId;
-
-            return command.ExecuteDataReader(index);
-        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetGroupName(int plat, long accId, long groupId, bool isCache = true)

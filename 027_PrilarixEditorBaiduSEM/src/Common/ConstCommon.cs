@@ -20,4 +20,21 @@ namespace Prilarix.Editor.BaiduSEM.Common
     {
         public const string Import = "Import";
     }
+
+    /// <summary>
+    /// The link markers of BaiduAccountImport's TrimUrl and its add-parameter twin (written from those callers
+    /// and TrimUrl's own example "a?x=1&amp;&lt;CPreValue&gt;y=2#f" -> "a?x=1#f"): CAddrSplit starts the fragment
+    /// kept aside, CslipstrValue joins query pairs, CNull is the empty-link cell ("-", as QH360AccountImport's),
+    /// CPreValue starts the editor's own tracking pairs (ConstCommon.ReplaceTag, the prefix of the other copy jobs).
+    /// </summary>
+    public static class BatModel
+    {
+        public const string CNull = "-";
+
+        public const string CAddrSplit = "#";
+
+        public const string CslipstrValue = "&";
+
+        public const string CPreValue = ConstCommon.ReplaceTag;
+    }
 }

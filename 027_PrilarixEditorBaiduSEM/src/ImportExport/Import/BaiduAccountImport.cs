@@ -106,7 +106,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
             }
             catch (Exception e)
             {
-                context.logger.Error("导入出错", e);
+                LogHelper.mLogger.Error("导入出错", e);
 
                 aResult.Result = false;
                 aResult.Message = e.Message;
@@ -142,7 +142,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 {
                     var pB = QuaveNor.SEM.Account.Info(new QuaveNor.Auth()
                     {
-                        Plat = Prilarix.Common.EPlatform.Baidu,
+                        Plat = QuaveNor.EPlatform.Baidu,
                         AccountId = mCurrentAccID
                     });
                     if (pB.Status == QuaveNor.EStatus.Success && pB.Data != null)
@@ -183,7 +183,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         Int64 pTagPlanName = BTag.GetNameTag(pPlanName);
 
                         Boolean pIsAdd = false;
-                        DataReaderItem? pData = BPlan.SelectByNameTag(this.mSourceIndex, pTagPlanName, BPlan.mAllSource);
+                        DataReaderItem? pData = BPlan.GetPlanEditItem(this.mSourceIndex, pTagPlanName, BPlan.mAllSource);
                         long pNewId = 0;
 
                         if (!pData.HasValue)
@@ -287,7 +287,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     }
                     catch (Exception e)
                     {
-                        context.logger.Error(e.Message);
+                        LogHelper.mLogger.Error(e.Message);
                     }
                 }
 
@@ -300,7 +300,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
             }
             catch (Exception e)
             {
-                context.logger.Error("导入计划出错", e);
+                LogHelper.mLogger.Error("导入计划出错", e);
 
                 aResult.Result = false;
                 aResult.Message = e.Message;
@@ -440,7 +440,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 
                     // Groups match by name tag inside the target plan only. Groups with the same
                     // name in other plans are never matched.
-                    DataReaderItem? pData = isAdd ? null : BGroup.SelectByNameTag(mSourceIndex, aNewPlanID, pTagGroupName, BGroup.mImportSource);
+                    DataReaderItem? pData = isAdd ? null : BGroup.GetSameGroup(mSourceIndex, aNewPlanID, pTagGroupName, BGroup.mImportSource);
 
                     Int64 pNewId = 0;
 
@@ -539,7 +539,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
             }
             catch (Exception e)
             {
-                context.logger.Error("导入单元出错", e);
+                LogHelper.mLogger.Error("导入单元出错", e);
             }
         }
 
@@ -619,7 +619,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
             }
             catch (Exception e)
             {
-                context.logger.Error("更新单元字段出错", e);
+                LogHelper.mLogger.Error("更新单元字段出错", e);
             }
         }
 
@@ -664,7 +664,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 
                     Int64 pTagKeyword = BTag.GetNameTag((String)pKeyword[Sem.KeywordEditor.Keyword]);
                     // With aIsAdd true no lookup is made and every keyword is treated as new.
-                    DataReaderItem? pData = aIsAdd ? null : BKeyword.SelectByNameTag(mSourceIndex, aNewGroupId, pTagKeyword, BKeyword.mAllColumn);
+                    DataReaderItem? pData = aIsAdd ? null : BKeyword.CheckKeywordExist(mSourceIndex, aNewGroupId, pTagKeyword, BKeyword.mAllColumn);
 
                     Int64 pNewId = 0;
 
@@ -700,7 +700,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
             }
             catch (Exception e)
             {
-                context.logger.Error("导入关键词出错", e);
+                LogHelper.mLogger.Error("导入关键词出错", e);
             }
         }
 
@@ -795,7 +795,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
             }
             catch (Exception e)
             {
-                context.logger.Error("更新关键词出错", e);
+                LogHelper.mLogger.Error("更新关键词出错", e);
             }
         }
 
@@ -859,7 +859,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
             }
             catch (Exception e)
             {
-                context.logger.Error("导入创意出错", e);
+                LogHelper.mLogger.Error("导入创意出错", e);
             }
         }
 
@@ -932,7 +932,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
             }
             catch (Exception e)
             {
-                context.logger.Error("更新创意出错", e);
+                LogHelper.mLogger.Error("更新创意出错", e);
             }
         }
 
