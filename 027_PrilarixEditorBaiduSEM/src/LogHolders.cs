@@ -36,6 +36,12 @@ namespace Prilarix.Editor.BaiduSEM
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
     }
 
+    // HuichuanAccountImport's.
+    internal static class Log4Helper
+    {
+        internal static ILog mCommonLogger => LogHelper.Log;
+    }
+
     internal static class LibLogContainer
     {
         internal static ILog Log => LogHelper.Log;

@@ -37,4 +37,13 @@ namespace Prilarix.Editor.BaiduSEM.Common
 
         public const string CPreValue = ConstCommon.ReplaceTag;
     }
+
+    /// <summary>
+    /// The data source of HuichuanAccountImport's target tables ("always resolved on the BAIDU data source"):
+    /// the platform number DBKeyHelper.GetTableIndex takes, Baidu's.
+    /// </summary>
+    public static class DATASOURCE
+    {
+        public const int BAIDU = (int)Prilarix.Common.EPlatform.Baidu;
+    }
 }

@@ -29,5 +29,16 @@ namespace Prilarix.Editor.BaiduSEM.Common
         /// </summary>
         public static string mPCPara;
         public static string mMPara;
+
+        /// <summary>
+        /// The link markers of HuichuanAccountImport's ToParameterUrl/RemoveParameterUrl (written from those
+        /// callers): the empty CSV cell ("-", as CsvImportHelperHuichuan reads it), the start of the tail held
+        /// aside ("#", as TrackURLSplit holds it), the tracking pairs' prefix and the pair separator (their
+        /// own example: "page?k1&amp;utm_x" keeps "k1").
+        /// </summary>
+        public const string mCsvDefaultConfig = "-";
+        public const string mCsvSplitKey = "#";
+        public const string mUtmKey = "utm_";
+        public const string mSpticKey = "&";
     }
 }

@@ -141,7 +141,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 {
                     var accinfo = SDK.SEM.Account.Info(new SDK.Auth()
                     {
-                        Plat = EPlatform.BAIDU,
+                        Plat = QuaveNor.EPlatform.Baidu,
                         AccountId = mAccId
                     });
                     if (accinfo.Status == SDK.EStatus.Ok && accinfo.Data != null)
@@ -177,7 +177,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         long newid = 0;
                         // Plans are matched by the tag ID derived from the new name, not from the
                         // source name.
-                        var aDestData = BPlan.DGetPlanReaderItemByToName(mAccIndex, tag, BPlan.mAllSource);
+                        var aDestData = BPlan.GetPlanEditItem(mAccIndex, tag, BPlan.mAllSource);
                         if (aDestData == null)
                         {
                             aisAdd = true;
@@ -402,7 +402,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     // A group created in this run cannot have matching children in the
                     // destination, so the lookup by name is skipped and every child goes the
                     // insert route.
-                    var aDestData = isAdd ? null : BGroup.GetGroupReaderItemByName(mAccIndex, newPlanID, tag, BGroup.mImportSource);
+                    var aDestData = isAdd ? null : BGroup.GetSameGroup(mAccIndex, newPlanID, tag, BGroup.mImportSource);
                     if (aDestData == null)
                     {
                         aisAdd = true;
@@ -606,7 +606,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     long tag = BTag.GetTagID((string)row[Sem.KeywordEditor.Keyword]);
                     // The same rule applies here: when the group is new, the destination lookup is
                     // skipped and every keyword is inserted.
-                    var destData = isAdd ? null : BKeyword.GetKeyWordReaderItemByName(mAccIndex, newGroupID, tag, BKeyword.mAllColumn);
+                    var destData = isAdd ? null : BKeyword.CheckKeywordExist(mAccIndex, newGroupID, tag, BKeyword.mAllColumn);
                     if (destData == null)
                     {
                         long _newId = 0;
