@@ -6,6 +6,7 @@ using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Model.Import;
 using Prilarix.Editor.BaiduSEM.Valid;
+using ConstCommon = Prilarix.Editor.BaiduSEM.Common.ConstCommon;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
