@@ -36,7 +36,7 @@ namespace QuaveNor.Baidu
     }
     public int Display
     {
-      get { return ToInt(Index.Show); }
+      get { return ToInt(Index.Impression); }
     }
     public int Click
     {

@@ -23,17 +23,17 @@ namespace QuaveNor.Baidu {
         /// The raw province number is mapped through RegionManager for the Baidu platform, so the
         /// stored Prov is the mapped code, not the file's value.
         /// </summary>
-        public int Prov { [MethodImpl(MethodImplOptions.NoInlining)] get { return RegionManager.ToCode(Common.EPlatform.Baidu, ToInt(Index.Prov)); } }
-        public string ProvName { [MethodImpl(MethodImplOptions.NoInlining)] get { return TotValue(Index.ProvName); } }
+        public int Prov { [MethodImpl(MethodImplOptions.NoInlining)] get { return RegionManager.ToCode(EPlatform.Baidu, ToInt(Index.provIndex)); } }
+        public string ProvName { [MethodImpl(MethodImplOptions.NoInlining)] get { return TotValue(Index.ProvNameIdx); } }
         /// <summary>
         /// City is mapped the same way as Prov.
         /// </summary>
-        public int City { [MethodImpl(MethodImplOptions.NoInlining)] get { return RegionManager.ToCode(Common.EPlatform.Baidu, ToInt(Index.City)); } }
-        public string CityName { [MethodImpl(MethodImplOptions.NoInlining)] get { return TotValue(Index.CityName); } }
-        public DateTime Date { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToDateTime(Index.Date); } }
-        public int Display { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToInt(Index.Display); } }
-        public int Click { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToInt(Index.Click); } }
-        public double Cost { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToDouble(Index.Cost); } }
+        public int City { [MethodImpl(MethodImplOptions.NoInlining)] get { return RegionManager.ToCode(EPlatform.Baidu, ToInt(Index.CityIdx)); } }
+        public string CityName { [MethodImpl(MethodImplOptions.NoInlining)] get { return TotValue(Index.CityNameIdx); } }
+        public DateTime Date { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToDateTime(Index.DateIdx); } }
+        public int Display { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToInt(Index.DisplayIdx); } }
+        public int Click { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToInt(Index.ClickIdx); } }
+        public double Cost { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToDouble(Index.CostIdx); } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AccountRegionReport ToModel() {

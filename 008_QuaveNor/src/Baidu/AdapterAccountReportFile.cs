@@ -18,7 +18,7 @@ namespace QuaveNor.Baidu
     /// </summary>
     public long AccountId
     {
-      get { return ToLong(Index.AccountId); }
+      get { return ToLong(Index.AccountIdIdx); }
     }
     /// <summary>
     /// AccountName is a plain field set from outside and is not read from the row.

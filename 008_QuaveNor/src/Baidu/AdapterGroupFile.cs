@@ -60,7 +60,7 @@ namespace QuaveNor.Baidu
         public long? PlanId
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return ToLong(Index.planid); }
+            get { return ToLong(Index.PlanId); }
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace QuaveNor.Baidu
         public double? MaxPrice
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return ToDouble(Index.price); }
+            get { return ToDouble(Index.Price); }
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace QuaveNor.Baidu
         /// <summary>
         /// Gets KeywordId.
         /// </summary>
-        public long? KeywordId => ToLong(Index.KeywordId);
+        public long? KeywordId => ToLong(Index.keywordid);
 
         /// <summary>
         /// Gets Keyword.

@@ -22,7 +22,7 @@ namespace QuaveNor.Baidu {
         public int Device { get; set; }
         public long PlanId { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToLong(Index.PlanId); } }
         public long GroupId { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToLong(Index.GroupId); } }
-        public long KeywordId { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToLong(Index.KeywordId); } }
+        public long KeywordId { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToLong(Index.keywordid); } }
         /// <summary>
         /// Unlike the numeric fields, the keyword text goes through ToValueOriginal rather than a
         /// number conversion.
@@ -31,8 +31,8 @@ namespace QuaveNor.Baidu {
         public int Hour { get; set; }
         public DateTime Date { get; set; }
         public int Display { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToInt(Index.Display); } }
-        public int Click { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToInt(Index.Click); } }
-        public double Cost { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToDouble(Index.Cost); } }
+        public int Click { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToInt(Index.click); } }
+        public double Cost { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToDouble(Index.cost); } }
         public double AvgRank { [MethodImpl(MethodImplOptions.NoInlining)] get { return ToDouble(Index.AvgRank); } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -25,7 +25,7 @@ namespace QuaveNor.Baidu
         public long PlanId
         {
             // The column is parsed as a long plan id.
-            get { return ToLong(Index.计划id); }
+            get { return ToLong(Index.PlanIdIdx); }
         }
         /// <summary>
         /// 计划名称
@@ -34,7 +34,7 @@ namespace QuaveNor.Baidu
         {
             // Read by ToValueOriginal instead of the plain parsers, so the name stays as it is in
             // the row.
-            get { return ToValueOriginal(Index.计划名称); }
+            get { return ToValueOriginal(Index.PlanNameIdx); }
         }
         /// <summary>
         /// 小时
@@ -42,35 +42,35 @@ namespace QuaveNor.Baidu
         public int Hour
         {
             // The hour of the row's date that this report covers.
-            get { return ToInt(Index.小时); }
+            get { return ToInt(Index.Hour); }
         }
         /// <summary>
         /// 报表日期
         /// </summary>
         public System.DateTime Date
         {
-            get { return ToDateTime(Index.日期); }
+            get { return ToDateTime(Index.DateIdx); }
         }
         /// <summary>
         /// 有效展示次数
         /// </summary>
         public int Display
         {
-            get { return ToInt(Index.有效展现次数); }
+            get { return ToInt(Index.DisplayIdx); }
         }
         /// <summary>
         /// 有效点击次数
         /// </summary>
         public int Click
         {
-            get { return ToInt(Index.有效点击次数); }
+            get { return ToInt(Index.ClickIdx); }
         }
         /// <summary>
         /// 总共花费预算的钱
         /// </summary>
         public double Cost
         {
-            get { return ToDouble(Index.总消费); }
+            get { return ToDouble(Index.CostIdx); }
         }
 
         /// <summary>

@@ -21,12 +21,12 @@ namespace QuaveNor.Baidu
 
     public long PlanId
     {
-      get { return ToLong(Index.PlanId); }
+      get { return ToLong(Index.PlanIdIdx); }
     }
 
     public string PlanName
     {
-      get { return ToValueOriginal(Index.PlanName); }
+      get { return ToValueOriginal(Index.PlanNameIdx); }
     }
 
     /// <summary>
@@ -35,13 +35,13 @@ namespace QuaveNor.Baidu
     /// </summary>
     public int Prov
     {
-      get { return RegionManager.ToCode(EPlatform.Baidu, ToInt(Index.Provice)); }
+      get { return RegionManager.ToCode(EPlatform.Baidu, ToInt(Index.provIndex)); }
     }
 
 
     public string ProvName
     {
-      get { return TotValue(Index.ProviceName); }
+      get { return TotValue(Index.ProvNameIdx); }
     }
 
     /// <summary>
@@ -50,28 +50,28 @@ namespace QuaveNor.Baidu
     /// </summary>
     public int City
     {
-      get { return RegionManager.ToCode(EPlatform.Baidu, ToInt(Index.City)); }
+      get { return RegionManager.ToCode(EPlatform.Baidu, ToInt(Index.CityIdx)); }
     }
     public string CityName
     {
-      get { return TotValue(Index.CityName); }
+      get { return TotValue(Index.CityNameIdx); }
     }
 
     public DateTime Date
     {
-      get { return ToDateTime(Index.Date); }
+      get { return ToDateTime(Index.DateIdx); }
     }
     public int Display
     {
-      get { return ToInt(Index.Show); }
+      get { return ToInt(Index.DisplayIdx); }
     }
     public int Click
     {
-      get { return ToInt(Index.Click); }
+      get { return ToInt(Index.ClickIdx); }
     }
     public double Cost
     {
-      get { return ToDouble(Index.Cost); }
+      get { return ToDouble(Index.CostIdx); }
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Keyword-sheet column positions for the generic group import; -1 marks a column absent from
     /// the header.
     /// </summary>
-    public class GroupIndex
+    public partial class GroupIndex
     {
         internal volatile int Keyword = -1;
         internal volatile int Match = -1;

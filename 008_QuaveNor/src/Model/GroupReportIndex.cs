@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for a group report sheet. Named fields cover the known metrics; the
     /// S-numbered fields hold the remaining columns by their numbered slot.
     /// </summary>
-    public class GroupReportIndex
+    public partial class GroupReportIndex
     {
 
         internal volatile int Type = -1;

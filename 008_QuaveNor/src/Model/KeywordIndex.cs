@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for keyword fields of an imported sheet, split into PC and mobile variants;
     /// each holds a column index or -1 when absent.
     /// </summary>
-    public class KeywordIndex
+    public partial class KeywordIndex
     {
         internal volatile int keywordid;
         internal volatile int keywordstatus;

@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for keyword report metrics, one int per metric column, with -1 meaning the
     /// report does not contain it.
     /// </summary>
-    public class KeywordReportIndex
+    public partial class KeywordReportIndex
     {
         /// <summary>
         /// Keyword id, volume and cost columns come first; the remaining fields are conversion

@@ -1,6 +1,6 @@
 namespace QuaveNor.Model
 {
-    public class PlanIndex
+    public partial class PlanIndex
     {
         /// <summary>
         /// Fields are volatile, so a position written by one thread is seen by others without a

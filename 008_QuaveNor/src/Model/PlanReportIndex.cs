@@ -1,6 +1,6 @@
 namespace QuaveNor.Model
 {
-    public class PlanReportIndex
+    public partial class PlanReportIndex
     {
         /// <summary>
         /// Every field name carries the same 50 suffix, so code that maps headers to fields by name
