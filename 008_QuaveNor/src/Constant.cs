@@ -21,5 +21,19 @@ namespace QuaveNor
         /// targeting every region stays so.
         /// </summary>
         public const string MainlandRegions = "[10009999]";
+
+        // 008 QH360 BasicAdapterFileQH360: the markers of the 360 export file. No part shows the platform's
+        // text for the blank cell: "--" as the Baidu and Velsalix file readers take it; the full-time text
+        // as DictionaryName.Value_FullSpeed; the weekday names as 029 CsvImportHelperQH360 reads them
+        // ("周" and the day character).
+        public const string NULLatSKU = "--";
+        public const string Text_Full = DictionaryName.Value_FullSpeed;
+        public const string Text_SundayAbbr = "周日";
+        public const string Text_MondayAbbr = "周一";
+        public const string Text_TuesdayAbbr = "周二";
+        public const string Text_WednesdayAbbr = "周三";
+        public const string Text_ThursdayAbbr = "周四";
+        public const string Text_FridayAbbr = "周五";
+        public const string Text_SaturdayAbbr = "周六";
     }
 }

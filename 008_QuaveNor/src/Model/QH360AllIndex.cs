@@ -1,6 +1,6 @@
 namespace QuaveNor.Model
 {
-    public class QH360AllIndex
+    public partial class QH360AllIndex
     {
         /// <summary>
         /// Volatile keeps reads and writes of each position visible across threads; a whole set of

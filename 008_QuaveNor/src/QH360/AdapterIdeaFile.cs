@@ -43,7 +43,7 @@ namespace QuaveNor.QH360
             {
                 // A code of -1 from ToCode means the export value has no mapping for a 360 PC
                 // creative, so the status is reported as null instead of a code.
-                var status = MyStatus.StatusManager.ToCode(Prilarix.Common.EPlatform._360搜索, EMaterialType.Idea, TotValue(Index.creativeStatus), EDevice.PC);
+                var status = MyStatus.StatusManager.ToCode(QuaveNor.EPlatform._360搜索, EMaterialType.Idea, TotValue(Index.creativeStatus), EDevice.PC);
                 if (status == -1)
                     return null;
 
@@ -58,7 +58,7 @@ namespace QuaveNor.QH360
             {
                 // Same -1-to-null rule as Status, but the lookup uses the Mobile device, so the
                 // same text can map to a different code than on PC.
-                var status = MyStatus.StatusManager.ToCode(Prilarix.Common.EPlatform._360搜索, EMaterialType.Idea, TotValue(Index.creativeMobileStatus), EDevice.Mobile);
+                var status = MyStatus.StatusManager.ToCode(QuaveNor.EPlatform._360搜索, EMaterialType.Idea, TotValue(Index.creativeMobileStatus), EDevice.Mobile);
                 if (status == -1)
                     return null;
 
@@ -120,7 +120,7 @@ namespace QuaveNor.QH360
         {
             return new IdeaInfo()
             {
-                PlatId = (int)Prilarix.Common.EPlatform._360搜索,
+                PlatId = (int)QuaveNor.EPlatform._360搜索,
                 IdeaId = IdeaId,
                 PlanId = PlanId,
                 GroupId = GroupId,

@@ -299,7 +299,7 @@ namespace QuaveNor.QH360
             {
                 // Any failure is logged and the day is treated as absent, so one bad day does not
                 // fail the row.
-                Log4Neter.Error(ex);
+                LogHelper.Log.Error(ex);
                 return null;
             }
         }
@@ -311,7 +311,7 @@ namespace QuaveNor.QH360
         /// <returns></returns>
         protected override int[] ToRegionTarget(int index)
         {
-            return BasicAdapter.ToRegionTarget(TotValue(index));
+            return BasicAdapter.ToRegionTargetCode(TotValue(index));
         }
     }
 
