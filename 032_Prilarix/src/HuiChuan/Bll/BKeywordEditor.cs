@@ -12,6 +12,8 @@ using Prilarix.HuiChuan.Model;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using Common = Prilarix.Common;
+    using EMaterial = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
     public class BKeywordEditor
     {
@@ -170,7 +172,7 @@ namespace Prilarix.HuiChuan.Bll
                         HuiChuan.KeywordEditor.Price == aKeyword.Price,
                         HuiChuan.KeywordEditor.DestinationUrl == aKeyword.DestinationUrl,
                         HuiChuan.KeywordEditor.MatchType == (Int32)aKeyword.MatchType,
-                        HuiChuan.KeywordEditor.Pause == (Int32)aKeyword.Pause,
+                        HuiChuan.KeywordEditor.Pause == (aKeyword.Pause == true ? 1 : 0),
                         HuiChuan.KeywordEditor.RepeatTag == "",
                         HuiChuan.KeywordEditor.Repeat == Common.MyMD5.GetRepeatTag(aKeyword.Keyword),
                         HuiChuan.KeywordEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Default,
@@ -335,10 +337,10 @@ namespace Prilarix.HuiChuan.Bll
         public static void SetRepeat(DBIndex aIndex, long aParentId)
         {
             //当前层级重复更新为0
-            Operation.ExecuteNonQuery(aIndex, $"update {HuiChuan.KeywordEditor.TableName} set Repeat = 0 where Repeat > 0 AND PlanID = '{aParentId}' AND GroupID IS NULL;");
+            Operation.ExecuteNonQuery(aIndex, $"update {HuiChuan.KeywordEditor.GetRawTableName()} set Repeat = 0 where Repeat > 0 AND PlanID = '{aParentId}' AND GroupID IS NULL;");
             //实际重复词更新为1
-            Operation.ExecuteNonQuery(aIndex, $@"update {HuiChuan.KeywordEditor.TableName} set Repeat = 1 where Repeat in 
-(SELECT Repeat from {HuiChuan.KeywordEditor.TableName} WHERE PlanID = '{aParentId}' AND GroupID IS NULL GROUP BY Repeat HAVING COUNT(*) > 1);");
+            Operation.ExecuteNonQuery(aIndex, $@"update {HuiChuan.KeywordEditor.GetRawTableName()} set Repeat = 1 where Repeat in 
+(SELECT Repeat from {HuiChuan.KeywordEditor.GetRawTableName()} WHERE PlanID = '{aParentId}' AND GroupID IS NULL GROUP BY Repeat HAVING COUNT(*) > 1);");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

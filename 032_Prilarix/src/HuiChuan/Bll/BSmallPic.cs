@@ -362,12 +362,12 @@ namespace Prilarix.HuiChuan.Bll
                         List<long> planids = BIdea.GetPlanIds(dBIndex);
                         var logo = BIdea.GetIdeaLogo(acc);
                         // There is one public-pool edit row per plan. The first creative in a plan
-                        // inserts it with single show mode and the account's logo. Later creatives
+                        // inserts it with show mode 1 (Preferred) and the account's logo. Later creatives
                         // in the same plan only overwrite CommonSource.
                         if (!planids.Contains(planid))
                             HuiChuan.IdeaPubEdit.Insert(HuiChuan.IdeaPubEdit.PlanId == planid
                              , HuiChuan.IdeaPubEdit.EditorTag == (int)ETagType.None
-                             , HuiChuan.IdeaPubEdit.ShowMode == (int)Prilarix.HuiChuan.Common.EShowMode.Single
+                             , HuiChuan.IdeaPubEdit.ShowMode == (int)Prilarix.HuiChuan.Common.EShowMode.Preferred
                              , HuiChuan.IdeaPubEdit.LogoId == logo.Id
                              , HuiChuan.IdeaPubEdit.CommonSource == s.CommonSource
                              ).ExecuteNonQuery(dBIndex);
@@ -435,7 +435,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 // Ids are split into chunks of AppConfig.TaskCount and each chunk runs on its own
                 // thread. One IN query is issued per chunk.
-                Parallel.ForEach(list.SplitByCount(AppConfig.TaskCount), ids =>
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), ids =>
                 {
                     try
                     {
@@ -486,7 +486,7 @@ namespace Prilarix.HuiChuan.Bll
                             else
                             {
                                 updateids.Add(item[HuiChuan.IdeaSmallPicEditor.IdeaId]);
-                                tags.Add(BIdeaSmallPicEditor.BB5cfdk8s9(item, ETagType.Delete));
+                                tags.Add(BIdeaSmallPicEditor.GetTagParameters(item, ETagType.Delete));
                             }
                         }
                         if (aProgress != null && aProgress.IsCancel)
@@ -559,7 +559,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     return successCount;
                 }
-                var idsList = list.SplitByCount(AppConfig.TaskCount);
+                var idsList = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
 
                 DBIndex index = DBKeyHelper.GetDBIndex(acc);
 
@@ -653,9 +653,9 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // The new value is validated once for the whole batch, and the same result is
                 // merged into every row's local status.
-                var tValid = IdeaValid.ValidColumn(aColumn, aValue, accId: accId);
+                var tValid = IdeaValid.ValidColumn(aColumn, aValue, aAccID: accId);
                 var index = DBKeyHelper.GetDBIndex(accId);
-                var idsList = aId.SplitByCount(AppConfig.TaskCount);
+                var idsList = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
                 var successCount = 0;
 
                 Parallel.ForEach(idsList, ids =>
@@ -834,9 +834,9 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // Same flow as UpdataEditor, for the columns shared through the plan's public
                 // pool. Here the editor row gets CommonEditorTag instead of EditorTag.
-                var tValid = IdeaValid.ValidColumn(aColumn, aValue, accId: accId);
+                var tValid = IdeaValid.ValidColumn(aColumn, aValue, aAccID: accId);
                 var index = DBKeyHelper.GetDBIndex(accId);
-                var idsList = aId.SplitByCount(AppConfig.TaskCount);
+                var idsList = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
                 var successCount = 0;
 
                 Parallel.ForEach(idsList, ids =>
@@ -1019,7 +1019,7 @@ namespace Prilarix.HuiChuan.Bll
                     return successCount;
                 }
                 var index = DBKeyHelper.GetDBIndex(acc);
-                var idsList = list.SplitByCount(AppConfig.TaskCount);
+                var idsList = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
 
                 Parallel.ForEach(idsList, ids =>
                 {
@@ -1130,7 +1130,7 @@ namespace Prilarix.HuiChuan.Bll
                     return successCount;
                 }
                 var index = DBKeyHelper.GetDBIndex(acc);
-                var idsList = list.SplitByCount(AppConfig.TaskCount);
+                var idsList = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
 
                 Parallel.ForEach(idsList, ids =>
                 {
@@ -1400,7 +1400,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     var _SourceIndex = DBKeyHelper.GetDBIndex(_SourceAcc);
 
-                    Parallel.ForEach(sourceDic[_SourceAcc].SplitByCount(AppConfig.TaskCount), ids =>
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[_SourceAcc], AppConfig.TaskCount), ids =>
                     {
                         var command = HuiChuan.IdeaSmallPicEditor.Select(columnEditor.ToArray());
                         command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.IdeaSmallPicEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
@@ -1482,7 +1482,7 @@ namespace Prilarix.HuiChuan.Bll
                         else
                         {
                             lsIdeaC.Add(item[HuiChuan.IdeaSmallPicEditor.IdeaId]);
-                            updateIdea.Add(BIdeaSmallPicEditor.BB5cfdk8s9(item, ETagType.Delete));//删除需要修改的
+                            updateIdea.Add(BIdeaSmallPicEditor.GetTagParameters(item, ETagType.Delete));//删除需要修改的
                         }
                         PasteItem(aTargetAcc, item, targetPlans, commandlist, _Progress);
                     }
@@ -1630,7 +1630,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 #endregion
                 var reslut = new List<LocalStatusModel>();//需要增加本地状态
-                var clickMonitorUrl = IdeaValid.ValidColumn(HuiChuan.IdeaSmallPicEditor.ClickMonitorUrl, model.ClickMonitorUrl, accId: accId);
+                var clickMonitorUrl = IdeaValid.ValidColumn(HuiChuan.IdeaSmallPicEditor.ClickMonitorUrl, model.ClickMonitorUrl, aAccID: accId);
                 if (clickMonitorUrl != null)
                 {
                     reslut = MergeLocalStatus(clickMonitorUrl, reslut, HuiChuan.IdeaSmallPicEditor.ClickMonitorUrl.Name);
@@ -1663,7 +1663,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 #endregion
                 var reslut = new List<LocalStatusModel>();//需要增加本地状态
-                var clickMonitorUrl = IdeaValid.ValidColumn(HuiChuan.IdeaSmallPicEditor.ClickMonitorUrl, model.ClickMonitorUrl, accId: accId);
+                var clickMonitorUrl = IdeaValid.ValidColumn(HuiChuan.IdeaSmallPicEditor.ClickMonitorUrl, model.ClickMonitorUrl, aAccID: accId);
                 if (clickMonitorUrl != null)
                 {
                     reslut = MergeLocalStatus(clickMonitorUrl, reslut, HuiChuan.IdeaSmallPicEditor.ClickMonitorUrl.Name);
