@@ -44,5 +44,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("无修改")] NoChange = Default,
     // 032 HuiChuanCsvImport.11 (industry/product-details import): a row not edited since sync (promoted to Update)
     [AttachBinderData("无修改")] Relation = Default,
+    // 032 BIdeaTopViewVerVideo.Past_Cut: a published source creative marked for restore
+    [AttachBinderData("还原")] Restore = 5,
   }
 }

@@ -285,10 +285,10 @@ namespace Prilarix.HuiChuan.Bll
             // IdeaHorVideoEditor is the base table. IdeaList, IdeaPubEdit, Idea and the video
             // table are left-joined, so a missing publish or video row gives nulls instead of
             // dropping the creative.
-            command.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaHorVideoEditor.IdeaId == TableHuiChuan.IdeaList.IdeaId);
-            command.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, TableHuiChuan.IdeaList.PlanId == TableHuiChuan.IdeaPubEdit.PlanId);
-            command.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.Idea, TableHuiChuan.IdeaList.IdeaId == TableHuiChuan.Idea.IdeaId);
-            command.LeftJoin(TableHuiChuan.Idea, TableHuiChuan.MaterialMcVideo, TableHuiChuan.Idea.VideoId == TableHuiChuan.MaterialMcVideo.HcVideoId);
+            command.LeftJoin(TableHuiChuan.IdeaList, new ColumnPair(TableHuiChuan.IdeaHorVideoEditor.IdeaId, TableHuiChuan.IdeaList.IdeaId));
+            command.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPubEdit.PlanId));
+            command.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.Idea, new ColumnPair(TableHuiChuan.IdeaList.IdeaId, TableHuiChuan.Idea.IdeaId));
+            command.LeftJoin(TableHuiChuan.Idea, TableHuiChuan.MaterialMcVideo, new ColumnPair(TableHuiChuan.Idea.VideoId, TableHuiChuan.MaterialMcVideo.HcVideoId));
             command.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == aIdeaId;
             var reader = command.ExecuteDataReader(db);
             command.GetSqlText(db);
@@ -669,15 +669,15 @@ namespace Prilarix.HuiChuan.Bll
                                 }
                                 lock (UpdateLock)
                                 {
-                                    var value = MyConvert.ToInt(aProgress.Value);
-                                    Interlocked.Increment(ref value);
-                                    aProgress.SetValue(value);
+                                    var progressValue = MyConvert.ToInt(aProgress.Value);
+                                    Interlocked.Increment(ref progressValue);
+                                    aProgress.SetValue(progressValue);
                                 }
                             }
                             // If the stored value already equals the new one, the row counts as a
                             // success and is neither written nor tagged. A null on either side
                             // skips this comparison and always writes.
-                            var valueT = item[aColumn];
+                            object valueT = item[aColumn];
                             if (valueT != null && aValue != null)
                             {
                                 switch (aColumn.Name)
@@ -826,12 +826,12 @@ namespace Prilarix.HuiChuan.Bll
                                 }
                                 lock (UpdateLock)
                                 {
-                                    var value = MyConvert.ToInt(aProgress.Value);
-                                    Interlocked.Increment(ref value);
-                                    aProgress.SetValue(value);
+                                    var progressValue = MyConvert.ToInt(aProgress.Value);
+                                    Interlocked.Increment(ref progressValue);
+                                    aProgress.SetValue(progressValue);
                                 }
                             }
-                            var valueT = item[aColumn];
+                            object valueT = item[aColumn];
 
                             if (valueT != null && aValue != null)
                             {
@@ -1023,15 +1023,15 @@ namespace Prilarix.HuiChuan.Bll
                             TableHuiChuan.IdeaHorVideoEditor.EditorTag,
                             TableHuiChuan.IdeaHorVideoEditor.CommonEditorTag);
 
-                        command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaList.IdeaId == TableHuiChuan.IdeaHorVideoEditor.IdeaId);
+                        command.InnerJoin(TableHuiChuan.IdeaList, new ColumnPair(TableHuiChuan.IdeaList.IdeaId, TableHuiChuan.IdeaHorVideoEditor.IdeaId));
                         if (ids != null && ids.Count > 0)
                         {
                             command.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == ids.ToArray();
                         }
                         var reader = command.ExecuteDataReader(_Index);
                         var command2 = ((Data.V3.Table)TableHuiChuan.IdeaList).Select(mainColumn.ToArray());
-                        command2.LeftJoin(TableHuiChuan.Idea, TableHuiChuan.IdeaList.IdeaId == TableHuiChuan.Idea.IdeaId);
-                        command2.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPub, TableHuiChuan.IdeaList.PlanId == TableHuiChuan.IdeaPub.PlanId);
+                        command2.LeftJoin(TableHuiChuan.Idea, new ColumnPair(TableHuiChuan.IdeaList.IdeaId, TableHuiChuan.Idea.IdeaId));
+                        command2.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPub, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPub.PlanId));
                         foreach (var item in reader.Read())
                         {
                             if (aProgress != null)
@@ -1146,15 +1146,15 @@ namespace Prilarix.HuiChuan.Bll
                             TableHuiChuan.IdeaHorVideoEditor.EditorTag,
                             TableHuiChuan.IdeaHorVideoEditor.CommonEditorTag);
 
-                        command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaList.IdeaId == TableHuiChuan.IdeaHorVideoEditor.IdeaId);
+                        command.InnerJoin(TableHuiChuan.IdeaList, new ColumnPair(TableHuiChuan.IdeaList.IdeaId, TableHuiChuan.IdeaHorVideoEditor.IdeaId));
                         if (ids != null && ids.Count > 0)
                         {
                             command.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == ids.ToArray();
                         }
                         var reader = command.ExecuteDataReader(_Index);
                         var command2 = ((Data.V3.Table)TableHuiChuan.IdeaList).Select(mainColumn.ToArray());
-                        command2.LeftJoin(TableHuiChuan.Idea, TableHuiChuan.IdeaList.IdeaId == TableHuiChuan.Idea.IdeaId);
-                        command2.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPub, TableHuiChuan.IdeaList.PlanId == TableHuiChuan.IdeaPub.PlanId);
+                        command2.LeftJoin(TableHuiChuan.Idea, new ColumnPair(TableHuiChuan.IdeaList.IdeaId, TableHuiChuan.Idea.IdeaId));
+                        command2.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPub, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPub.PlanId));
                         var _DelTagIdeaIds = new List<long>();
                         var _RestoreIdeaIds = new List<long>();
                         foreach (var item in reader.Read())
@@ -1295,9 +1295,9 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 var _Index = DBKeyHelper.GetDBIndex(acc);
                 var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(mCopyColumn.ToArray());
-                command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaHorVideoEditor.IdeaId == TableHuiChuan.IdeaList.IdeaId);
-                command.InnerJoin(TableHuiChuan.PlanList, TableHuiChuan.IdeaList.PlanId == TableHuiChuan.PlanList.PlanId);
-                command.InnerJoin(TableHuiChuan.PlanEditor, TableHuiChuan.PlanList.PlanId == TableHuiChuan.PlanEditor.PlanId);
+                command.InnerJoin(TableHuiChuan.IdeaList, new ColumnPair(TableHuiChuan.IdeaHorVideoEditor.IdeaId, TableHuiChuan.IdeaList.IdeaId));
+                command.InnerJoin(TableHuiChuan.PlanList, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.PlanList.PlanId));
+                command.InnerJoin(TableHuiChuan.PlanEditor, new ColumnPair(TableHuiChuan.PlanList.PlanId, TableHuiChuan.PlanEditor.PlanId));
                 command.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == list.ToArray();
                 var reader = command.ExecuteDataReader(_Index);
                 var userName = AppConfig.AccountList.Find(a => a.Aid == acc)?.AName;
@@ -1415,10 +1415,10 @@ namespace Prilarix.HuiChuan.Bll
                         (ids) =>
                         {
                             var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(editorColumn.ToArray());
-                            command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaHorVideoEditor.IdeaId == TableHuiChuan.IdeaList.IdeaId);
-                            command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.GroupList, TableHuiChuan.IdeaList.GroupId == TableHuiChuan.GroupList.GroupId);
-                            command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.PlanList, TableHuiChuan.IdeaList.PlanId == TableHuiChuan.PlanList.PlanId);
-                            command.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, TableHuiChuan.IdeaList.PlanId == TableHuiChuan.IdeaPubEdit.PlanId);
+                            command.InnerJoin(TableHuiChuan.IdeaList, new ColumnPair(TableHuiChuan.IdeaHorVideoEditor.IdeaId, TableHuiChuan.IdeaList.IdeaId));
+                            command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.GroupList, new ColumnPair(TableHuiChuan.IdeaList.GroupId, TableHuiChuan.GroupList.GroupId));
+                            command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.PlanList, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.PlanList.PlanId));
+                            command.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPubEdit.PlanId));
                             command.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == ids.ToArray();
                             command.GetSqlText(_SourceIndex);
                             var reader = command.ExecuteDataReader(_SourceIndex);
@@ -1815,8 +1815,8 @@ namespace Prilarix.HuiChuan.Bll
                             TableHuiChuan.IdeaPubEdit.ShowMode
 
                           );
-            command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaHorVideoEditor, TableHuiChuan.IdeaList.IdeaId == TableHuiChuan.IdeaHorVideoEditor.IdeaId);
-            command.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, TableHuiChuan.IdeaList.PlanId == TableHuiChuan.IdeaPubEdit.PlanId);
+            command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaHorVideoEditor, new ColumnPair(TableHuiChuan.IdeaList.IdeaId, TableHuiChuan.IdeaHorVideoEditor.IdeaId));
+            command.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPubEdit.PlanId));
             // With no IDs the query has no filter and returns every row.
             if (aId != null && aId.Count > 0)
             {
@@ -1977,8 +1977,8 @@ namespace Prilarix.HuiChuan.Bll
                     // The inner join on IdeaPub drops creatives whose plan has no published
                     // publish info. Those are skipped and get no restore command.
                     var command3 = ((Data.V3.Table)TableHuiChuan.IdeaList).Select(mainColumn.ToArray());
-                    command3.LeftJoin(TableHuiChuan.Idea, TableHuiChuan.IdeaList.IdeaId == TableHuiChuan.Idea.IdeaId);
-                    command3.InnerJoin(TableHuiChuan.IdeaPub, TableHuiChuan.IdeaList.PlanId == TableHuiChuan.IdeaPub.PlanId);
+                    command3.LeftJoin(TableHuiChuan.Idea, new ColumnPair(TableHuiChuan.IdeaList.IdeaId, TableHuiChuan.Idea.IdeaId));
+                    command3.InnerJoin(TableHuiChuan.IdeaPub, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPub.PlanId));
                     command3.WhereBuilder = TableHuiChuan.IdeaList.IdeaId == (string)item[TableHuiChuan.IdeaHorVideoEditor.IdeaId];
                     var reader3 = command3.ExecuteDataReader(_Index);
                     if (reader3 == null || reader3.Count == 0)
@@ -2042,8 +2042,8 @@ namespace Prilarix.HuiChuan.Bll
                 var _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAccId);
                 var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccId);
                 var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(editorColumn.ToArray());
-                command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaHorVideoEditor.IdeaId == TableHuiChuan.IdeaList.IdeaId);
-                command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, TableHuiChuan.IdeaList.PlanId == TableHuiChuan.IdeaPubEdit.PlanId);
+                command.InnerJoin(TableHuiChuan.IdeaList, new ColumnPair(TableHuiChuan.IdeaHorVideoEditor.IdeaId, TableHuiChuan.IdeaList.IdeaId));
+                command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPubEdit.PlanId));
                 command.WhereBuilder = TableHuiChuan.IdeaList.PlanId == aSourcePlanId;
                 command.GetSqlText(_SourceIndex);
                 var reader = command.ExecuteDataReader(_SourceIndex);
@@ -2094,8 +2094,8 @@ namespace Prilarix.HuiChuan.Bll
                 var _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAccId);
                 var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccId);
                 var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(editorColumn.ToArray());
-                command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaHorVideoEditor.IdeaId == TableHuiChuan.IdeaList.IdeaId);
-                command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, TableHuiChuan.IdeaList.PlanId == TableHuiChuan.IdeaPubEdit.PlanId);
+                command.InnerJoin(TableHuiChuan.IdeaList, new ColumnPair(TableHuiChuan.IdeaHorVideoEditor.IdeaId, TableHuiChuan.IdeaList.IdeaId));
+                command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPubEdit.PlanId));
                 command.WhereBuilder = TableHuiChuan.IdeaList.PlanId == aSourcePlanId;
                 command.GetSqlText(_SourceIndex);
                 var reader = command.ExecuteDataReader(_SourceIndex);

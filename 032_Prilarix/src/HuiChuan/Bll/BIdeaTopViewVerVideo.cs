@@ -287,10 +287,10 @@ namespace Prilarix.HuiChuan.Bll
             );
             // Left joins keep the editor row even when list, publish or video data is missing;
             // those fields then come back empty.
-            tCommand.LeftJoin(IdeaList, IdeaTopViewVerVideoEditor.IdeaId == IdeaList.IdeaId);
-            tCommand.LeftJoin(IdeaList, IdeaPubEdit, IdeaList.PlanId == IdeaPubEdit.PlanId);
-            tCommand.LeftJoin(IdeaList, Idea, IdeaList.IdeaId == Idea.IdeaId);
-            tCommand.LeftJoin(Idea, MaterialMcVideo, Idea.VideoId == MaterialMcVideo.HcVideoId);
+            tCommand.LeftJoin(IdeaList, new ColumnPair(IdeaTopViewVerVideoEditor.IdeaId, IdeaList.IdeaId));
+            tCommand.LeftJoin(IdeaList, IdeaPubEdit, new ColumnPair(IdeaList.PlanId, IdeaPubEdit.PlanId));
+            tCommand.LeftJoin(IdeaList, Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+            tCommand.LeftJoin(Idea, MaterialMcVideo, new ColumnPair(Idea.VideoId, MaterialMcVideo.HcVideoId));
             tCommand.WhereBuilder = IdeaTopViewVerVideoEditor.IdeaId == aIdeaId;
             var tReader = tCommand.ExecuteDataReader(aIndex);
             string tCmd = tCommand.GetSqlText(aIndex);
@@ -645,7 +645,7 @@ namespace Prilarix.HuiChuan.Bll
                                 aProgress.SetValue(val);
                             }
                         }
-                        var tVal = item[aColumn];
+                        object tVal = item[aColumn];
                         // The no-change shortcut only applies when both the stored and new values
                         // are non-null; otherwise the row is always written.
                         if (tVal != null && aValue != null)
@@ -817,7 +817,7 @@ namespace Prilarix.HuiChuan.Bll
                                 aProgress.SetValue(val);
                             }
                         }
-                        var tVal = item[aColumn];
+                        object tVal = item[aColumn];
                         if (tVal != null && aValue != null)
                         {
                             switch (aColumn.Name)
@@ -962,15 +962,15 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel) return;
                     var tcommand = IdeaTopViewVerVideoEditor.Select(IdeaList.PlanId, IdeaTopViewVerVideoEditor.IdeaId, IdeaTopViewVerVideoEditor.EditorTag, IdeaTopViewVerVideoEditor.CommonEditorTag);
-                    tcommand.InnerJoin(IdeaList, IdeaList.IdeaId == IdeaTopViewVerVideoEditor.IdeaId);
+                    tcommand.InnerJoin(IdeaList, new ColumnPair(IdeaList.IdeaId, IdeaTopViewVerVideoEditor.IdeaId));
                     if (ids != null && ids.Count > 0)
                     {
                         tcommand.WhereBuilder = IdeaTopViewVerVideoEditor.IdeaId == ids.ToArray();
                     }
                     var reader = tcommand.ExecuteDataReader(_Index);
                     var tCommand = IdeaList.Select(mRestoreColumn.ToArray());
-                    tCommand.LeftJoin(Idea, IdeaList.IdeaId == Idea.IdeaId);
-                    tCommand.LeftJoin(IdeaList, IdeaPub, IdeaList.PlanId == IdeaPub.PlanId);
+                    tCommand.LeftJoin(Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+                    tCommand.LeftJoin(IdeaList, IdeaPub, new ColumnPair(IdeaList.PlanId, IdeaPub.PlanId));
 
                     foreach (var item in reader.Read())
                     {
@@ -1050,15 +1050,15 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel) return;
                     var tcommand = IdeaTopViewVerVideoEditor.Select(IdeaList.PlanId, IdeaTopViewVerVideoEditor.IdeaId, IdeaTopViewVerVideoEditor.EditorTag, IdeaTopViewVerVideoEditor.CommonEditorTag);
-                    tcommand.InnerJoin(IdeaList, IdeaList.IdeaId == IdeaTopViewVerVideoEditor.IdeaId);
+                    tcommand.InnerJoin(IdeaList, new ColumnPair(IdeaList.IdeaId, IdeaTopViewVerVideoEditor.IdeaId));
                     if (ids != null && ids.Count > 0)
                     {
                         tcommand.WhereBuilder = IdeaTopViewVerVideoEditor.IdeaId == ids.ToArray();
                     }
                     var reader = tcommand.ExecuteDataReader(_Index);
                     var tCommand = IdeaList.Select(mRestoreColumn.ToArray());
-                    tCommand.LeftJoin(Idea, IdeaList.IdeaId == Idea.IdeaId);
-                    tCommand.LeftJoin(IdeaList, IdeaPub, IdeaList.PlanId == IdeaPub.PlanId);
+                    tCommand.LeftJoin(Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+                    tCommand.LeftJoin(IdeaList, IdeaPub, new ColumnPair(IdeaList.PlanId, IdeaPub.PlanId));
                     List<long> tIdeaIds = new List<long>();
                     List<long> tRestoreIds = new List<long>();
                     foreach (var item in reader.Read())
@@ -1185,9 +1185,9 @@ namespace Prilarix.HuiChuan.Bll
                 DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
                 var command = IdeaTopViewVerVideoEditor.Select(mCopyColumn.ToArray());
 
-                command.InnerJoin(IdeaList, IdeaTopViewVerVideoEditor.IdeaId == IdeaList.IdeaId);
-                command.InnerJoin(PlanList, IdeaList.PlanId == PlanList.PlanId);
-                command.InnerJoin(PlanEditor, PlanList.PlanId == PlanEditor.PlanId);
+                command.InnerJoin(IdeaList, new ColumnPair(IdeaTopViewVerVideoEditor.IdeaId, IdeaList.IdeaId));
+                command.InnerJoin(PlanList, new ColumnPair(IdeaList.PlanId, PlanList.PlanId));
+                command.InnerJoin(PlanEditor, new ColumnPair(PlanList.PlanId, PlanEditor.PlanId));
                 command.WhereBuilder = IdeaTopViewVerVideoEditor.IdeaId == list.ToArray();
                 var reader = command.ExecuteDataReader(_Index);
                 // An account not in AppConfig.AccountList gives a null name, which appends
@@ -1237,9 +1237,9 @@ namespace Prilarix.HuiChuan.Bll
                 case "pause":
                     return CommonTypeManager.GetPauseDesc(aItem[aColumn.Name]);
                 case "show_mode":
-                    return Huichuan.HuichuanEnumnExtensions.ToDesc((Huichuan.EShowMode)MyConvert.ToInt(aItem[aColumn.Name], 0));
+                    return QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc((QuaveNor.Feed.Lanmenia.EShowMode)MyConvert.ToInt(aItem[aColumn.Name], 0));
                 case "style":
-                    return Huichuan.HuichuanEnumnExtensions.ToDesc((Huichuan.EIdeaStyle)MyConvert.ToInt(aItem[aColumn.Name], 0));
+                    return QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc((QuaveNor.Feed.Lanmenia.EIdeaStyle)MyConvert.ToInt(aItem[aColumn.Name], 0));
                 case "EditorTag":
                     return ((ETagType)MyConvert.ToInt(aItem[aColumn.Name], 0)).ToDesc();
                 default:
@@ -1291,10 +1291,10 @@ namespace Prilarix.HuiChuan.Bll
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount), ids =>
                     {
                         var command = IdeaTopViewVerVideoEditor.Select(mPasteColumn.ToArray());
-                        command.InnerJoin(IdeaList, IdeaTopViewVerVideoEditor.IdeaId == IdeaList.IdeaId);
-                        command.InnerJoin(IdeaList, GroupList, IdeaList.GroupId == GroupList.GroupId);
-                        command.InnerJoin(IdeaList, PlanList, IdeaList.PlanId == PlanList.PlanId);
-                        command.LeftJoin(IdeaList, IdeaPubEdit, IdeaList.PlanId == IdeaPubEdit.PlanId);
+                        command.InnerJoin(IdeaList, new ColumnPair(IdeaTopViewVerVideoEditor.IdeaId, IdeaList.IdeaId));
+                        command.InnerJoin(IdeaList, GroupList, new ColumnPair(IdeaList.GroupId, GroupList.GroupId));
+                        command.InnerJoin(IdeaList, PlanList, new ColumnPair(IdeaList.PlanId, PlanList.PlanId));
+                        command.LeftJoin(IdeaList, IdeaPubEdit, new ColumnPair(IdeaList.PlanId, IdeaPubEdit.PlanId));
                         command.WhereBuilder = IdeaTopViewVerVideoEditor.IdeaId == ids.ToArray();
                         // This only builds the SQL text; the result is not used.
                         command.GetSqlText(_SourceIndex);
@@ -1665,8 +1665,8 @@ namespace Prilarix.HuiChuan.Bll
                 IdeaPubEdit.ShowMode
             );
 
-            tCmd.InnerJoin(IdeaList, IdeaTopViewVerVideoEditor, IdeaList.IdeaId == IdeaTopViewVerVideoEditor.IdeaId);
-            tCmd.LeftJoin(IdeaList, IdeaPubEdit, IdeaList.PlanId == IdeaPubEdit.PlanId);
+            tCmd.InnerJoin(IdeaList, IdeaTopViewVerVideoEditor, new ColumnPair(IdeaList.IdeaId, IdeaTopViewVerVideoEditor.IdeaId));
+            tCmd.LeftJoin(IdeaList, IdeaPubEdit, new ColumnPair(IdeaList.PlanId, IdeaPubEdit.PlanId));
             if (aIds != null && aIds.Count > 0)
             {
                 tCmd.WhereBuilder = IdeaList.IdeaId == aIds.ToArray();
@@ -1799,11 +1799,11 @@ namespace Prilarix.HuiChuan.Bll
                     else
                     {
                         var tCommandItem = IdeaList.Select(mRestoreColumn.ToArray());
-                        tCommandItem.LeftJoin(Idea, IdeaList.IdeaId == Idea.IdeaId);
+                        tCommandItem.LeftJoin(Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
                         // Inner join here, unlike the restore methods. A creative whose plan has
                         // no IdeaPub row returns nothing and is skipped by the continue below, but
                         // its id is already in tTagIds, so its tag is still deleted.
-                        tCommandItem.InnerJoin(IdeaPub, IdeaList.PlanId == IdeaPub.PlanId);
+                        tCommandItem.InnerJoin(IdeaPub, new ColumnPair(IdeaList.PlanId, IdeaPub.PlanId));
                         tCommandItem.WhereBuilder = IdeaList.IdeaId == (string)item[IdeaTopViewVerVideoEditor.IdeaId];
                         var ts = tCommandItem.ExecuteDataReader(_Index);
                         if (ts == null || ts.Count == 0) continue;
@@ -1856,8 +1856,8 @@ namespace Prilarix.HuiChuan.Bll
                 var tsIndex = DBKeyHelper.GetDBIndex(aSourceAccId);
                 var ttIndex = DBKeyHelper.GetDBIndex(aTargetAccId);
                 var tCommand = IdeaTopViewVerVideoEditor.Select(mPasteColumn.ToArray());
-                tCommand.InnerJoin(IdeaList, IdeaTopViewVerVideoEditor.IdeaId == IdeaList.IdeaId);
-                tCommand.InnerJoin(IdeaList, IdeaPubEdit, IdeaList.PlanId == IdeaPubEdit.PlanId);
+                tCommand.InnerJoin(IdeaList, new ColumnPair(IdeaTopViewVerVideoEditor.IdeaId, IdeaList.IdeaId));
+                tCommand.InnerJoin(IdeaList, IdeaPubEdit, new ColumnPair(IdeaList.PlanId, IdeaPubEdit.PlanId));
                 tCommand.WhereBuilder = IdeaList.PlanId == aSourcePlanId;
                 tCommand.GetSqlText(tsIndex);
                 var tReader = tCommand.ExecuteDataReader(tsIndex);
@@ -1911,8 +1911,8 @@ namespace Prilarix.HuiChuan.Bll
                 var tsIndex = DBKeyHelper.GetDBIndex(aSourceAccId);
                 var ttIndex = DBKeyHelper.GetDBIndex(aTargetAccId);
                 var tCommand = IdeaTopViewVerVideoEditor.Select(mPasteColumn.ToArray());
-                tCommand.InnerJoin(IdeaList, IdeaTopViewVerVideoEditor.IdeaId == IdeaList.IdeaId);
-                tCommand.InnerJoin(IdeaList, IdeaPubEdit, IdeaList.PlanId == IdeaPubEdit.PlanId);
+                tCommand.InnerJoin(IdeaList, new ColumnPair(IdeaTopViewVerVideoEditor.IdeaId, IdeaList.IdeaId));
+                tCommand.InnerJoin(IdeaList, IdeaPubEdit, new ColumnPair(IdeaList.PlanId, IdeaPubEdit.PlanId));
                 tCommand.WhereBuilder = IdeaList.PlanId == aSourcePlanId;
                 tCommand.GetSqlText(tsIndex);
                 var tReader = tCommand.ExecuteDataReader(tsIndex);

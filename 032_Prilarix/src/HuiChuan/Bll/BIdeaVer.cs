@@ -39,8 +39,8 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         public readonly static Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
         {
-            { "账户ID",Account.AccountId},
-            {"账户昵称",Account.AccountName},
+            { "账户ID",Prilarix.Data.V3.HuiChuan.Account.AccountId},
+            {"账户昵称",Prilarix.Data.V3.HuiChuan.Account.AccountName},
             { "单元ID",GroupEditor.GroupId},//单元ID
             { "单元名称",GroupEditor.GroupName},//单元名称
             { "计划ID",PlanEditor.PlanId},//计划ID
@@ -200,16 +200,16 @@ namespace Prilarix.HuiChuan.Bll
         {
 
             IdeaList.Title,
-            Idea.SubTitle,
-            Idea.Source,
+            Prilarix.Data.V3.HuiChuan.Idea.SubTitle,
+            Prilarix.Data.V3.HuiChuan.Idea.Source,
             IdeaPub.ClickMonitorUrl,
-            Idea.IdeaId,
-            Idea.State,
-            Idea.RefuseReason,
+            Prilarix.Data.V3.HuiChuan.Idea.IdeaId,
+            Prilarix.Data.V3.HuiChuan.Idea.State,
+            Prilarix.Data.V3.HuiChuan.Idea.RefuseReason,
             IdeaPub.ShowMode,
-            Idea.Pause,
-            Idea.Pic1Img,
-            Idea.VideoId,
+            Prilarix.Data.V3.HuiChuan.Idea.Pause,
+            Prilarix.Data.V3.HuiChuan.Idea.Pic1Img,
+            Prilarix.Data.V3.HuiChuan.Idea.VideoId,
             IdeaPub.LogoId,
             IdeaPub.Label,
             IdeaPub.Industry,
@@ -292,11 +292,11 @@ namespace Prilarix.HuiChuan.Bll
             );
             cmd.LeftJoin(IdeaList.Table, new ColumnPair(IdeaVerVideoEditor.IdeaId, IdeaList.IdeaId));
             cmd.LeftJoin(IdeaList.Table, IdeaPubEdit.Table, new ColumnPair(IdeaList.PlanId, IdeaPubEdit.PlanId));
-            cmd.LeftJoin(IdeaList.Table, Idea.Table, new ColumnPair(IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.Idea.IdeaId));
+            cmd.LeftJoin(IdeaList.Table, Prilarix.Data.V3.HuiChuan.Idea.Table, new ColumnPair(IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.Idea.IdeaId));
 
             // The video URL comes from the server copy's VideoId, so local-only creatives get no
             // URL.
-            cmd.LeftJoin(Idea.Table, MaterialMcVideo.Table, new ColumnPair(Prilarix.Data.V3.HuiChuan.Idea.VideoId, MaterialMcVideo.HcVideoId));
+            cmd.LeftJoin(Prilarix.Data.V3.HuiChuan.Idea.Table, MaterialMcVideo.Table, new ColumnPair(Prilarix.Data.V3.HuiChuan.Idea.VideoId, MaterialMcVideo.HcVideoId));
 
             cmd.WhereBuilder = IdeaVerVideoEditor.IdeaId == aIdeaId;
 
@@ -345,7 +345,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         IdeaVerVideoEditor.Wildcards == aValue.Wildcards,
                         IdeaVerVideoEditor.EditorTag == (int)ETagType.Add,
-                        IdeaVerVideoEditor.Style == (int)EIdeaStyle.Video,
+                        IdeaVerVideoEditor.Style == (int)EIdeaStyle.VerticalVideo,
                         IdeaVerVideoEditor.ShowMode == (int)aValue.ShowMode,
 
                         IdeaVerVideoEditor.LocalStatus == locaStatus,
@@ -356,7 +356,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (len < 0)
                         continue;
 
-                    len = BIdeaList.Insert(agDBIndex, addId, aValue.GroupId, aValue.PlanId, aValue.IdeaTitle);
+                    len = BIdeaList.Insert(agDBIndex, addId, aValue.GroupId, aValue.PlanId, aValue.IdeaTitle, 0);
 
                     var cmdPlan = IdeaList.Table.Select(IdeaList.PlanId);
                     cmdPlan.WhereBuilder = IdeaList.IdeaId == addId;
@@ -368,11 +368,11 @@ namespace Prilarix.HuiChuan.Bll
                     var logoImg = BIdea.GetIdeaLogo(acc);
                     if (!allPlanIds.Contains(planId))
                     {
-                        // A new plan-level row starts with no edit tag, ShowMode1 and the
+                        // A new plan-level row starts with no edit tag, show mode 1 (Preferred) and the
                         // account's default logo, whatever ShowMode or LogoId the value carries.
                         IdeaPubEdit.Table.Insert(IdeaPubEdit.PlanId == planId,
                             IdeaPubEdit.EditorTag == (int)ETagType.Nothing,
-                            IdeaPubEdit.ShowMode == (int)Prilarix.HuiChuan.Common.EShowMode.ShowMode1,
+                            IdeaPubEdit.ShowMode == (int)Prilarix.HuiChuan.Common.EShowMode.Preferred,
                             IdeaPubEdit.LogoId == logoImg.Id,
                             IdeaPubEdit.CommonSource == aValue.CommonSource
                             ).ExecuteNonQuery(agDBIndex);
@@ -618,7 +618,7 @@ namespace Prilarix.HuiChuan.Bll
                             Diagnostics.AppLogger.Logger.Error(@"复制原创意到本地发生错误");
                         }
 
-                        BIdeaList.Insert(agDBIndex, addId, aDataReaderItem[IdeaList.GroupId], aDataReaderItem[IdeaList.PlanId], aDataReaderItem[IdeaList.Title]);
+                        BIdeaList.Insert(agDBIndex, addId, aDataReaderItem[IdeaList.GroupId], aDataReaderItem[IdeaList.PlanId], aDataReaderItem[IdeaList.Title], 0);
 
 
                     }
@@ -1016,7 +1016,7 @@ namespace Prilarix.HuiChuan.Bll
                    var dataReader = getCmd.ExecuteDataReader(agDBIndex);
 
                    var refreshCmd = IdeaList.Table.Select(NeedColumns.ToArray());
-                   refreshCmd.LeftJoin(Idea.Table, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+                   refreshCmd.LeftJoin(Prilarix.Data.V3.HuiChuan.Idea.Table, new ColumnPair(IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.Idea.IdeaId));
                    refreshCmd.LeftJoin(IdeaList.Table, IdeaPub.Table, new ColumnPair(IdeaList.PlanId, IdeaPub.PlanId));
 
                    foreach (var item in dataReader.Read())//每条创意
@@ -1057,7 +1057,7 @@ namespace Prilarix.HuiChuan.Bll
                        }
                        else
                        {
-                           refreshCmd.WhereBuilder = Idea.IdeaId == item[IdeaVerVideoEditor.IdeaId];
+                           refreshCmd.WhereBuilder = Prilarix.Data.V3.HuiChuan.Idea.IdeaId == item[IdeaVerVideoEditor.IdeaId];
                            var dataList = refreshCmd.ExecuteDataReader(agDBIndex);
                            // When the server copy is missing, the creative is skipped before its
                            // tag and public-attribute row are removed.
@@ -1126,7 +1126,7 @@ namespace Prilarix.HuiChuan.Bll
                    var dataReader = getCmd.ExecuteDataReader(agDBIndex);
 
                    var refreshCmd = IdeaList.Table.Select(NeedColumns.ToArray());
-                   refreshCmd.LeftJoin(Idea.Table, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+                   refreshCmd.LeftJoin(Prilarix.Data.V3.HuiChuan.Idea.Table, new ColumnPair(IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.Idea.IdeaId));
                    refreshCmd.LeftJoin(IdeaList.Table, IdeaPub.Table, new ColumnPair(IdeaList.PlanId, IdeaPub.PlanId));
 
                    List<long> agDeletedIdeaIds = new List<long>();
@@ -1197,7 +1197,7 @@ namespace Prilarix.HuiChuan.Bll
                        // Only creatives with a row in Idea come back from this query. Edited
                        // creatives that have no server copy are neither restored nor counted, yet
                        // their tags are still deleted below.
-                       refreshCmd.WhereBuilder = Idea.IdeaId == agRestoredIdeaIds.ToArray();
+                       refreshCmd.WhereBuilder = Prilarix.Data.V3.HuiChuan.Idea.IdeaId == agRestoredIdeaIds.ToArray();
                        var dataList = refreshCmd.ExecuteDataReader(agDBIndex);
                        var commands = new List<Command>();
 
@@ -1206,7 +1206,7 @@ namespace Prilarix.HuiChuan.Bll
                            if (aProgress != null && aProgress.IsCancel)
                                return;
 
-                           var restoreCommands = BIdeaVerVideoEditor.RestoreCommand(dataItem, (long)dataItem[Idea.IdeaId], (long)dataItem[IdeaList.PlanId]);
+                           var restoreCommands = BIdeaVerVideoEditor.RestoreCommand(dataItem, (long)dataItem[Prilarix.Data.V3.HuiChuan.Idea.IdeaId], (long)dataItem[IdeaList.PlanId]);
                            if (restoreCommands.Count > 0)
                            {
                                commands.AddRange(restoreCommands);
@@ -1224,14 +1224,14 @@ namespace Prilarix.HuiChuan.Bll
 
                            if (commands.Count > AppConfig.LargeTaskCount)//批量处理
                            {
-                               agDBIndex.ExecuteNonQuery(commands.ToArray());
+                               Operation.ExecuteNonQuery(agDBIndex, commands.ToArray());
                                commands.Clear();
                            }
                        }
 
                        if (commands.Count > 0)
                        {
-                           agDBIndex.ExecuteNonQuery(commands.ToArray());
+                           Operation.ExecuteNonQuery(agDBIndex, commands.ToArray());
                        }
                    }
 
@@ -1407,7 +1407,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         if (ls.Count > 0)
                         {
-                            _TargetIndex.ExecuteNonQuery(ls.ToArray());
+                            Operation.ExecuteNonQuery(_TargetIndex, ls.ToArray());
                         }
 
                     });
@@ -1485,7 +1485,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // The target inserts are executed before any source row changes. An error
                         // here leaves the source untouched.
-                        tDBIndex.ExecuteNonQuery(commands.ToArray());
+                        Operation.ExecuteNonQuery(tDBIndex, commands.ToArray());
                     }
 
                     if (updateIds.Count > 0)
@@ -1570,7 +1570,7 @@ namespace Prilarix.HuiChuan.Bll
                         // The argument order is (addId, key, value). BIdeaList.Insert elsewhere
                         // takes (index, addId, groupId, planId, title), so the dictionary key
                         // stands in the group position.
-                        list.Add(BIdeaList.InsertCommand(addId, planId, i, dataReaderItem[IdeaVerVideoEditor.Title]));
+                        list.Add(BIdeaList.InsertCommand(addId, planId, i, dataReaderItem[IdeaVerVideoEditor.Title], 0));
 
                         model.PlanId = i;
                         // This public-attribute insert runs immediately on the target database
@@ -1595,7 +1595,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         if (list.Count > AppConfig.LargeTaskCount)//批量处理
                         {
-                            agDBIndex.ExecuteNonQuery(list.ToArray());
+                            Operation.ExecuteNonQuery(agDBIndex, list.ToArray());
                             list.Clear();
                         }
                     }
@@ -1929,7 +1929,7 @@ namespace Prilarix.HuiChuan.Bll
                 else
                 {
                     Command refreshCmd = IdeaList.Table.Select(NeedColumns.ToArray());
-                    refreshCmd.LeftJoin(Idea.Table, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+                    refreshCmd.LeftJoin(Prilarix.Data.V3.HuiChuan.Idea.Table, new ColumnPair(IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.Idea.IdeaId));
                     // The inner join on IdeaPub means a plan with no server public-attribute row
                     // yields nothing, and that creative is skipped without a restore.
                     refreshCmd.InnerJoin(IdeaPub.Table, new ColumnPair(IdeaList.PlanId, IdeaPub.PlanId));
@@ -1952,7 +1952,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 if (restoreCommands.Count > AppConfig.TaskCount)
                 {
-                    agDBIndex.ExecuteNonQuery(restoreCommands.ToArray());
+                    Operation.ExecuteNonQuery(agDBIndex, restoreCommands.ToArray());
                     restoreCommands.Clear();
                 }
 
@@ -1974,7 +1974,7 @@ namespace Prilarix.HuiChuan.Bll
 
             if (restoreCommands.Count > 0)
             {
-                agDBIndex.ExecuteNonQuery(restoreCommands.ToArray());
+                Operation.ExecuteNonQuery(agDBIndex, restoreCommands.ToArray());
             }
 
             if (tagIds.Count > 0)
@@ -2017,14 +2017,14 @@ namespace Prilarix.HuiChuan.Bll
 
                     if (commands.Count > AppConfig.LargeTaskCount)//批量处理
                     {
-                        targetIndex.ExecuteNonQuery(commands.ToArray());
+                        Operation.ExecuteNonQuery(targetIndex, commands.ToArray());
                         commands.Clear();
                     }
                 }
 
                 if (commands.Count > 0)
                 {
-                    targetIndex.ExecuteNonQuery(commands.ToArray());
+                    Operation.ExecuteNonQuery(targetIndex, commands.ToArray());
                 }
             }
             catch (Exception ex)
