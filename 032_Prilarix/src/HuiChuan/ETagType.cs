@@ -46,5 +46,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("无修改")] Relation = Default,
     // 032 BIdeaTopViewVerVideo.Past_Cut: a published source creative marked for restore
     [AttachBinderData("还原")] Restore = 5,
+    // 032 IdeaVerPicManager.GetEditorParameters: an unedited creative once edited (修改)
+    [AttachBinderData("修改")] EditedUpdate = Update,
   }
 }

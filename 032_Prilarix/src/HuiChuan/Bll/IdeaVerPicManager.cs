@@ -26,7 +26,7 @@ public class IdeaVerPicManager
     public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>
     {
         //系统
-        { "AccountId", Account.AccountId}, { "AccountName", Account.AccountName},
+        { "AccountId", Prilarix.Data.V3.HuiChuan.Account.AccountId}, { "AccountName", Prilarix.Data.V3.HuiChuan.Account.AccountName},
         
         //单元
         { "GroupId",GroupEditor.GroupId}, { "GroupName",GroupEditor.GroupName},
@@ -170,8 +170,8 @@ public class IdeaVerPicManager
 
     static List<SqlColumn> IdeaColumn = new List<SqlColumn>
     {
-        IdeaList.Title, Idea.SubTitle, Idea.Source, IdeaPub.ClickMonitorUrl, Idea.IdeaId, Idea.State, Idea.RefuseReason, IdeaPub.ShowMode,
-        Idea.Pause,Idea.Pic1Img,
+        IdeaList.Title, Prilarix.Data.V3.HuiChuan.Idea.SubTitle, Prilarix.Data.V3.HuiChuan.Idea.Source, IdeaPub.ClickMonitorUrl, Prilarix.Data.V3.HuiChuan.Idea.IdeaId, Prilarix.Data.V3.HuiChuan.Idea.State, Prilarix.Data.V3.HuiChuan.Idea.RefuseReason, IdeaPub.ShowMode,
+        Prilarix.Data.V3.HuiChuan.Idea.Pause,Prilarix.Data.V3.HuiChuan.Idea.Pic1Img,
         IdeaPub.LogoId, IdeaPub.Label, IdeaPub.Industry, IdeaPub.CommonSource };
 
     static List<SqlColumn> OtherColumn = new List<SqlColumn>
@@ -248,7 +248,7 @@ public class IdeaVerPicManager
                 int result = IdeaVerPicEditor.Insert(IdeaVerPicEditor.IdeaId == id, IdeaVerPicEditor.Title == item.IdeaTitle,
                     IdeaVerPicEditor.Source == item.Source,IdeaVerPicEditor.Pic1Img == image1,IdeaVerPicEditor.ClickMonitorUrl == item.ClickMonitorUrl ,
                     IdeaVerPicEditor.Pause == (int)item.Pause,IdeaVerPicEditor.Wildcards == item.Wildcards, IdeaVerPicEditor.EditorTag == (int)ETagType.Add, 
-                    IdeaVerPicEditor.Style == (int)EIdeaStyle.Normal,
+                    IdeaVerPicEditor.Style == (int)EIdeaStyle.VerticalPic,
                     IdeaVerPicEditor.ShowMode == (int)item.ShowMode, IdeaVerPicEditor.LocalStatus == localStatus, IdeaVerPicEditor.LogoId == item.LogoId).ExecuteNonQuery(db);
                 if (result >= 0)
                 {
@@ -846,7 +846,7 @@ public class IdeaVerPicManager
                 var reader = command.ExecuteDataReader(ImageDB);
                 var sel = IdeaList.Select(IdeaColumn.ToArray());
 
-                sel.LeftJoin(Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+                sel.LeftJoin(Prilarix.Data.V3.HuiChuan.Idea, new ColumnPair(IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.Idea.IdeaId));
                 sel.LeftJoin(IdeaList, IdeaPub, new ColumnPair(IdeaList.PlanId, IdeaPub.PlanId));
 
                 foreach (DataReaderItem item in reader.Read())
@@ -889,7 +889,7 @@ public class IdeaVerPicManager
                     }
                     else
                     {
-                        sel.WhereBuilder = Idea.IdeaId == item[IdeaVerPicEditor.IdeaId].AsStr();
+                        sel.WhereBuilder = Prilarix.Data.V3.HuiChuan.Idea.IdeaId == item[IdeaVerPicEditor.IdeaId].AsStr();
                         DataReader dataReader = sel.ExecuteDataReader(ImageDB);
                         // An edited creative with no synced row is skipped, so its tags stay as
                         // they are.
@@ -961,7 +961,7 @@ public class IdeaVerPicManager
                 var reader = command.ExecuteDataReader(ImageDB);
                 var sel = IdeaList.Select(IdeaColumn.ToArray());
 
-                sel.LeftJoin(Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+                sel.LeftJoin(Prilarix.Data.V3.HuiChuan.Idea, new ColumnPair(IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.Idea.IdeaId));
                 sel.LeftJoin(IdeaList, IdeaPub, new ColumnPair(IdeaList.PlanId, IdeaPub.PlanId));
 
                 List<long> ideaIDList = new List<long>();
@@ -1024,7 +1024,7 @@ public class IdeaVerPicManager
                 {
                     // The synced rows are read from Idea and IdeaPub through IdeaList. An id with
                     // no synced row returns nothing and is not counted.
-                    sel.WhereBuilder = Idea.IdeaId == delIdList.ToArray();
+                    sel.WhereBuilder = Prilarix.Data.V3.HuiChuan.Idea.IdeaId == delIdList.ToArray();
                     DataReader dataReader = sel.ExecuteDataReader(ImageDB);
 
                     var cList = new List<Command>();
@@ -1038,7 +1038,7 @@ public class IdeaVerPicManager
                             }
                         }
 
-                        var result = BIdeaVerPicEditor.RestoreCommand(idea, idea[Idea.IdeaId].AsLong(), idea[IdeaList.PlanId].AsLong());
+                        var result = BIdeaVerPicEditor.RestoreCommand(idea, idea[Prilarix.Data.V3.HuiChuan.Idea.IdeaId].AsLong(), idea[IdeaList.PlanId].AsLong());
                         if (result.Count > 0)
                         {
                             cList.AddRange(result);
@@ -1692,7 +1692,7 @@ public class IdeaVerPicManager
                 else
                 {
                     var tempCommand = IdeaList.Select(IdeaColumn.ToArray());
-                    tempCommand.LeftJoin(Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+                    tempCommand.LeftJoin(Prilarix.Data.V3.HuiChuan.Idea, new ColumnPair(IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.Idea.IdeaId));
                     tempCommand.InnerJoin(IdeaPub, new ColumnPair(IdeaList.PlanId, IdeaPub.PlanId));
                     tempCommand.WhereBuilder = IdeaList.IdeaId == item[IdeaVerPicEditor.IdeaId].AsStr();
                     var planReader1 = tempCommand.ExecuteDataReader(targetIndex);
