@@ -194,7 +194,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         // One Delete tag row is written for each keyword that was switched,
                         // including any the update above did not reach.
-                        new Table<Prilarix.Data.V3.HuiChuan.Tag>().Insert(tagParameters.ToArray()).ExecuteNonQuery(_Index);
+                        Prilarix.Data.V3.HuiChuan.Tag.Insert(tagParameters.ToArray()).ExecuteNonQuery(_Index);
                     }
                 }
                 catch (Exception ex)
@@ -285,7 +285,7 @@ namespace Prilarix.HuiChuan.Bll
                 deleteids.Add((long)item[KeywordEditor.KeywordId]);
                 // Three commands are queued per row, for the editor row, the Add tag and the list
                 // row, so one row adds three to _Commands.
-                _Commands.Add(new Table<KeywordEditor>().Insert(BKeywordEditor.GetInsertParameter(item, addId, (string)null)));
+                _Commands.Add(KeywordEditor.Insert(BKeywordEditor.GetInsertParameter(item, addId, (string)null)));
                 _Commands.Add(BKeywordEditor.InsertTagCommand(addId, item, ETagType.Add, (string)item[KeywordEditor.LocalStatus]));
                 _Commands.Add(BKeywordList.InsertCommand(item, addId));
                 progressCount++;
