@@ -371,22 +371,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
             return Command.ExecuteDataReader(index);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectByGroup(long key, long group, List<SqlColumn> sqlColumns, EPlatform aType = EPlatform.Sogou)
-        {
-            // This overload picks the table by platform as well as account, so Pc and other
-            // platforms read separate tables.
-            DBIndex index = DBKeyHelper.GetTableIndex((int)aType, key);
-            var columns = new List<SqlColumn>();
-            columns.AddRange(sqlColumns);
-            // IdeaId is always appended, so callers can key the rows even when they did not ask
-            // for it.
-            columns.Add(Sem.IdeaEditor.IdeaId);
-            Command command = Sem.IdeaList.Select(columns.ToArray());
-            command.WhereBuilder = Sem.IdeaList.GroupId == group;
-            return command.ExecuteDataReader(index);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReader GetSelectTab(long aAccId)
         {
             DBIndex index = DBKeyHelper.GetTableIndex(aAccId);
