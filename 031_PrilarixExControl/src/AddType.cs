@@ -11,6 +11,11 @@ namespace Prilarix.ExControl
 		Modeify,
 		Replace,
 		// BatchEdit's name for no add type chosen yet.
-		NotClear = None
+		NotClear = None,
+		// 029 BBatchWorkData's names of the modes: add and update, add only, update only, replace all.
+		全部 = AddAndModeify,
+		只新增 = NewAdd,
+		只覆盖 = Modeify,
+		覆盖 = Replace
 	}
 }
