@@ -14,5 +14,8 @@ namespace Prilarix.ExControl
 		Replace = URL,
 		AddOnHead = URL,
 		ReplaceAll = Parameter,
+		// 032 BKeyword.5 URLEditHttp: 替换 replaces the link (URL), 添加后缀 appends a suffix (Append).
+		替换 = URL,
+		添加后缀 = Append,
 	}
 }

@@ -106,6 +106,12 @@ namespace Prilarix.ExControl
         /// screen sets it, so it starts empty (SheelCode null).
         /// </summary>
         public WordReplaceConfigure Configure { get; set; } = new WordReplaceConfigure();
+
+        /// <summary>
+        /// 032 BKeyword.5 SeniorReplaceName writes these to each untagged keyword it selects. No
+        /// screen sets it, so it starts null.
+        /// </summary>
+        public Parameters Parameters { get; set; }
     }
 
     /// <summary>

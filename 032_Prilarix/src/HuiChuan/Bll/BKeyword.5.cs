@@ -168,7 +168,7 @@ namespace Prilarix.HuiChuan.Bll
                             // column.
                             var parameters = BuildUpdateParameters(aColumn, aValue, (int)EEditorTagStatu.Success);
                             var tempCmd = HuiChuan.KeywordEditor
-                            .Update(parameters);
+                            .Update(parameters, null);
                             tempCmd.WhereBuilder = KeywordEditor.KeywordId == item[KeywordEditor.KeywordId];
                             _Commands.Add(tempCmd);
                             _GroupIds.Add((long)item[KeywordList.GroupId]);
@@ -179,7 +179,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             var parameters = BuildUpdateParameters(aColumn, aValue, (int)item[KeywordEditor.EditorTag]);
                             var tempCmd = HuiChuan.KeywordEditor
-                            .Update(parameters);
+                            .Update(parameters, null);
                             tempCmd.WhereBuilder = KeywordEditor.KeywordId == item[KeywordEditor.KeywordId];
                             _Commands.Add(tempCmd);
                             _GroupIds.Add((long)item[KeywordList.GroupId]);
@@ -244,7 +244,7 @@ namespace Prilarix.HuiChuan.Bll
                         if ((int)item[KeywordEditor.EditorTag] == 0)
                         {
                             var tempCmd = HuiChuan.KeywordEditor
-                            .Update(aEditModel.Parameters);
+                            .Update(aEditModel.Parameters, null);
                             tempCmd.WhereBuilder = KeywordEditor.KeywordId == item[KeywordEditor.KeywordId];
                             _UpdateCommands.Add(tempCmd);
                             progressCount += 1;
