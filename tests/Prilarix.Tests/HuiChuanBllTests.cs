@@ -113,5 +113,22 @@ namespace Prilarix.Tests
             var app = PlanValid.ValidObjective(0, new Dictionary<Column, object>(), EObjectiveType.应用, EOptTarget.EOptTarget_UNKNOWN);
             Assert.Contains(app, r => r.ErrorCode == 9020049);
         }
+
+        [Fact]
+        public void KeywordTrackUrl_AppendsTheSuffix_ToTheVisitUrl_AndQueuesIt()
+        {
+            // The track-URL batch rewrites a keyword's visit URL when the link column is selected.
+            var template = new Prilarix.HuiChuan.Common.MConditionTemplate();
+            template.URLModel.Columns = new List<SqlColumn> { new Column("jwnameurl") };
+            template.URLModel.URLOpt = Prilarix.ExControl.EURLEditOpt.添加后缀;
+            template.URLModel.Str = "from=hc";
+            var keyword = new Prilarix.HuiChuan.Model.AddModel.MKeyword { VisitUrl = "http://a.example/p" };
+            var parameters = new ParameterArray();
+
+            Assert.True(Prilarix.HuiChuan.Bll.BKeyword.URLTrackFun(keyword, template, ref parameters));
+            Assert.StartsWith("http://a.example/p", keyword.VisitUrl);
+            Assert.EndsWith("from=hc", keyword.VisitUrl);
+            Assert.Single(parameters);
+        }
     }
 }
