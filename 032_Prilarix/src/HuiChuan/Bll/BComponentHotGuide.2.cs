@@ -283,9 +283,9 @@ namespace Prilarix.HuiChuan.Bll
         static string GetParameterValue(string value, ParameterArray _ParameterArray)
         {
             string one = value;
-            // A TargetPage value already queued in this update takes precedence over the stored
-            // value passed in.
-            Parameter _Parameter = _ParameterArray.ToArray().Find(f => f.Column.Name == HuiChuan.ComponentHotGuideEditor.TargetPage.Column.Name);
+            // A LocalStatus value already queued in this update (the edits write it) takes
+            // precedence over the stored value passed in.
+            Parameter _Parameter = _ParameterArray.ToArray().Find(f => f.Column.Name == ((ComponentEditorTable)HuiChuan.ComponentHotGuideEditor).LocalStatus.Name);
             if (_Parameter != null)
             {
                 one = _Parameter.Values[0].ToString();

@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Bll
     /// Static helpers that build and run commands on the tag table, convert and compare values by
     /// column type, cache ad images locally and edit query parameters in landing-page links.
     /// </summary>
-    public class BTag
+    public partial class BTag
     {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int InsertTag(DBIndex aIndex, long aId, long aPlanId, long aGorupId, ETagType aType, ELocalMateriayType aDataType, string aLocalStatus = null, string aRepeatStatus = null)
