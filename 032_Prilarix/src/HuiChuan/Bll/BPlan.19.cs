@@ -454,20 +454,5 @@ namespace Prilarix.HuiChuan.Bll
                 BProceduralIdea.MovePlanIdeas(PlanRow.Copier._sourceAcc, (long)PlanRow.item[HuiChuan.PlanEditor.PlanId], (long)PlanRow.item[HuiChuan.GroupEditor.GroupId], PlanRow.Copier.Target.aTargetAcc, _NewPlanId, _NewGroupId);
             }
         }
-
-        private sealed partial class NegativeWordsEditState
-        {
-            /// <summary>
-            /// State for a negative-word edit pass: the progress reporter, a success count, the
-            /// pending update commands, the index they run against and the plan ids involved.
-            /// </summary>
-            public Progress aProgress;
-            public int _SuccessCount;
-            public MNegativeWords words;
-            public List<Command> _UpdateCommands;
-            public DBIndex _Index;
-            public ConcurrentBag<long> planids;
-            public int _progresscount;
-        }
     }
 }
