@@ -16,6 +16,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Valid;
 using SemEditorData;
+using EditorTag = Prilarix.HuiChuan.ETagType;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -88,7 +89,7 @@ namespace Prilarix.HuiChuan.Bll
                             if (_ParameterList != null && _ParameterList.Count > 0)
                             {
                                 _ParameterList.Add(Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.IdeaId == id);
-                                _ParameterList.Add(Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.EditorTag == (short)Prilarix.Data.V3.EditorTag.Add);
+                                _ParameterList.Add(Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.EditorTag == (short)EditorTag.Add);
                                 _ParameterList.Add(Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.State == (int)EObjectStatus.Valid);
                                 _ParameterList.Add(Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.LocalStatus == _LocalStatus);
 

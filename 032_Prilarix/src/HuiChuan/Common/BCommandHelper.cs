@@ -600,6 +600,18 @@ namespace Prilarix.HuiChuan.Common
             }
         }
 
+        /// <summary>
+        /// Runs one paste from the source account into the target account (032 BSEMSeniorProductDetails.3:
+        /// the paste body gets both accounts and the progress); a cancelled progress skips it, and
+        /// aAfterPaste (when given) runs once the paste body has finished.
+        /// </summary>
+        public static void PasteModel(long aSourceAcc, long aTargetAcc, Action<long, long, Progress?> aPaste, Progress? aProgress, Action? aAfterPaste)
+        {
+            if (aProgress != null && aProgress.IsCancel) return;
+            aPaste(aSourceAcc, aTargetAcc, aProgress);
+            aAfterPaste?.Invoke();
+        }
+
     }
     public class BExecuteHelper
     {
