@@ -13,6 +13,7 @@ using Prilarix.HuiChuan.Model.Import;
 using Prilarix.HuiChuan.Valid;
 using Diagnostics;
 using SemSeniorIosDetails;
+using EIdeaEditorTag = Prilarix.HuiChuan.ETagType;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
@@ -154,9 +155,9 @@ namespace Prilarix.HuiChuan.Bll
                 if (_Progress != null && _Progress.IsCancel) { return; }
 
                 #region 删除计划需要先判断创意是否有删除标记
-                if ((EIdeaEditorTag)_Item[HuiChuan.SEMSeniorIosDetailEditor.EditorTag] != EIdeaEditorTag.Remain)
+                if ((EIdeaEditorTag)(int)_Item[HuiChuan.SEMSeniorIosDetailEditor.EditorTag] != EIdeaEditorTag.Remain)
                 {
-                    if ((EIdeaEditorTag)_Item[HuiChuan.SEMSeniorIosDetailEditor.EditorTag] == EIdeaEditorTag.Add)
+                    if ((EIdeaEditorTag)(int)_Item[HuiChuan.SEMSeniorIosDetailEditor.EditorTag] == EIdeaEditorTag.Add)
                     {
                         _DeleteIds.Add((long)_Item[HuiChuan.SEMSeniorIosDetailEditor.IdeaId]);
                     }

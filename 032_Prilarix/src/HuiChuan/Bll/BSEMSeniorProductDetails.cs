@@ -455,7 +455,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         //本地行为为：删除，需要删除
                         ///1.服务器单元被删除
-                        if ((EditorTag)item[Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.EditorTag] == EditorTag.Delete)
+                        if ((EditorTag)(short)item[Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.EditorTag] == EditorTag.Delete)
                         {
                             _Commands.DeleteCommand(_Index, new List<DataReaderItem> { item });
                             continue;
@@ -463,7 +463,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         //本地行为为：添加，需要添加
                         ///1.行为是添加的，且优先级为1时
-                        if ((EditorTag)item[Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.EditorTag] == EditorTag.Add)
+                        if ((EditorTag)(short)item[Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.EditorTag] == EditorTag.Add)
                         {
                             _Commands.DeleteCommand(_Index, new List<DataReaderItem> { item });
                             List<DataReaderItem> _NeedList = new List<DataReaderItem>() { item };
@@ -473,7 +473,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
 
                         //本地行为为：修改，需要修改
-                        if ((EditorTag)item[Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.EditorTag] == EditorTag.Edit)
+                        if ((EditorTag)(short)item[Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.EditorTag] == EditorTag.Edit)
                         {
                             _Commands.DeleteCommand(_Index, new List<DataReaderItem>() { item });
                             List<DataReaderItem> _NeedList = new List<DataReaderItem>() { item };
