@@ -40,7 +40,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> _SelectColumns = new List<SqlColumn>();
                 _SelectColumns.AddRange(BaseColumns);
                 _SelectColumns.AddRange(DetailColumns);
-                Command _SelectCommand = SemIosDetailQueries.CreateSelectCommand(_SelectColumns);//添加一个_SelectCommand方便清除创意
+                Command _SelectCommand = SemIosDetailQueries.CreateSelectWithIdeas(_SelectColumns);//添加一个_SelectCommand方便清除创意
                 #endregion
                 // Each source plan id also picks its own database through DBKeyHelper, so deletes
                 // and updates for a plan run against that plan's index, not the target account's
@@ -333,7 +333,7 @@ namespace Prilarix.HuiChuan.Bll
                         _Item,
                         _Colum,
                         _validResult,
-                        SemIosDetailQueries.GetSESMSeniorIosDetailCmd,
+                        SemIosDetailQueries.CreateDetailInsert,
                         SemIosDetailQueries.CreateTagInsert,
                         _Title, _Appdesc,
                         10133);

@@ -117,7 +117,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         return;
                     }
-                    Command selectCommand = SemSeniorIosDetails.SemIosDetailQueries.CreateSelectCommand(_NeedColumn);
+                    Command selectCommand = SemSeniorIosDetails.SemIosDetailQueries.CreateSelectWithIdeas(_NeedColumn);
                     selectCommand.WhereBuilder = ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId == ids.ToArray();
                     List<long> addedIds = new List<long>();
                     List<long> existingIds = new List<long>();
@@ -243,7 +243,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     return;
                 }
-                Command selectCommand = SemSeniorIosDetails.SemIosDetailQueries.CreateSelectCommand(_NeedColumns);
+                Command selectCommand = SemSeniorIosDetails.SemIosDetailQueries.CreateSelectWithIdeas(_NeedColumns);
                 if (ids != null && ids.Count > 0)
                 {
                     selectCommand.WhereBuilder = ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId == ids.ToArray();
@@ -395,7 +395,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BSEMSeniorIosDetail.BaseColumns);
                 columns.AddRange(BSEMSeniorIosDetail.DetailColumns);
-                DataReader reader = SemSeniorIosDetails.SemIosDetailQueries.SelectByColumns(_Index, columns.ToArray(), ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId == list.ToArray());
+                DataReader reader = SemSeniorIosDetails.SemIosDetailQueries.SelectDetails(_Index, columns.ToArray(), ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId == list.ToArray());
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in reader.Read())
                 {
@@ -471,7 +471,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BSEMSeniorIosDetail.BaseColumns);
                 columns.AddRange(BSEMSeniorIosDetail.DetailColumns);
-                DataReader reader = SemSeniorIosDetails.SemIosDetailQueries.SelectByColumns(_Index, columns.ToArray(), ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId == list.ToArray());
+                DataReader reader = SemSeniorIosDetails.SemIosDetailQueries.SelectDetails(_Index, columns.ToArray(), ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId == list.ToArray());
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in reader.Read())
                 {
