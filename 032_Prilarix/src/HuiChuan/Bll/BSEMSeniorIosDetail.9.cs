@@ -8,8 +8,41 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BSEMSeniorIosDetail
     {
+        /// <summary>What one ProcessTargetPlans run (BSEMSeniorIosDetail.4) shares across its source plans.</summary>
+        private sealed class ProcessTargetPlansJob
+        {
+            public long aTargetAcc;
+            public Dictionary<long, List<long>> targetPlans;
+            public DBIndex _TargetIndex;
+            public Command _SelectCommand;
+            public Prilarix.Common.Progress _Progress;
+        }
+
+        /// <summary>ApplyIdeaChanges in the form ProcessTargetPlans (BSEMSeniorIosDetail.4) calls it.</summary>
+        private static void ApplyIdeaChanges(List<long> ids, long aTargetAcc, Dictionary<long, List<long>> targetPlans, DBIndex _TargetIndex, Command _SelectCommand,
+            DBIndex _SourceIndex, long item, List<long> _DeleteAddId, List<long> _UpdateId, List<Parameters> _UpdateTags, Prilarix.Common.Progress _Progress)
+        {
+            new CopyTagsContext
+            {
+                Job = new ProcessTargetPlansJob { aTargetAcc = aTargetAcc, targetPlans = targetPlans, _TargetIndex = _TargetIndex, _SelectCommand = _SelectCommand, _Progress = _Progress },
+                _SourceIndex = _SourceIndex,
+                item = item,
+                _DeleteAddId = _DeleteAddId,
+                _UpdateId = _UpdateId,
+                _UpdateTags = _UpdateTags,
+            }.ApplyIdeaChanges(ids);
+        }
+
         private sealed partial class CopyTagsContext
         {
+            public ProcessTargetPlansJob Job;
+            public DBIndex _SourceIndex;
+            /// <summary>The source plan id whose ideas are handled (passed on as the source account).</summary>
+            public long item;
+            public List<long> _DeleteAddId;
+            public List<long> _UpdateId;
+            public List<Parameters> _UpdateTags;
+
             /// <summary>
             /// Rebuilds paste commands for the ideas in ids and runs them on the target in one
             /// batch. Rows tagged New are queued in _DeleteAddId; all other rows are queued in
