@@ -13,6 +13,7 @@ using Prilarix.HuiChuan.Model.Import;
 using Prilarix.HuiChuan.Valid;
 using Diagnostics;
 using SemSeniorIosDetails;
+using EIdeaEditorTag = Prilarix.HuiChuan.ETagType;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
@@ -39,7 +40,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> _SelectColumns = new List<SqlColumn>();
                 _SelectColumns.AddRange(BaseColumns);
                 _SelectColumns.AddRange(DetailColumns);
-                Command _SelectCommand = SemIosDetailQueries.CreateSelectCommand(_SelectColumns);//添加一个_SelectCommand方便清除创意
+                Command _SelectCommand = SemIosDetailQueries.CreateSelectWithIdeas(_SelectColumns);//添加一个_SelectCommand方便清除创意
                 #endregion
                 // Each source plan id also picks its own database through DBKeyHelper, so deletes
                 // and updates for a plan run against that plan's index, not the target account's
@@ -154,9 +155,9 @@ namespace Prilarix.HuiChuan.Bll
                 if (_Progress != null && _Progress.IsCancel) { return; }
 
                 #region 删除计划需要先判断创意是否有删除标记
-                if ((EIdeaEditorTag)_Item[HuiChuan.SEMSeniorIosDetailEditor.EditorTag] != EIdeaEditorTag.Remain)
+                if ((EIdeaEditorTag)(int)_Item[HuiChuan.SEMSeniorIosDetailEditor.EditorTag] != EIdeaEditorTag.Remain)
                 {
-                    if ((EIdeaEditorTag)_Item[HuiChuan.SEMSeniorIosDetailEditor.EditorTag] == EIdeaEditorTag.Add)
+                    if ((EIdeaEditorTag)(int)_Item[HuiChuan.SEMSeniorIosDetailEditor.EditorTag] == EIdeaEditorTag.Add)
                     {
                         _DeleteIds.Add((long)_Item[HuiChuan.SEMSeniorIosDetailEditor.IdeaId]);
                     }
@@ -332,7 +333,7 @@ namespace Prilarix.HuiChuan.Bll
                         _Item,
                         _Colum,
                         _validResult,
-                        SemIosDetailQueries.GetSESMSeniorIosDetailCmd,
+                        SemIosDetailQueries.CreateDetailInsert,
                         SemIosDetailQueries.CreateTagInsert,
                         _Title, _Appdesc,
                         10133);
