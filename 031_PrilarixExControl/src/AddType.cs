@@ -11,6 +11,11 @@ namespace Prilarix.ExControl
 		Modeify,
 		Replace,
 		// BatchEdit's name for no add type chosen yet.
-		NotClear = None
+		NotClear = None,
+		// 032 BBatchWorkData's names: CopyAdd updates the repeated rows and adds the new ones, Append only adds,
+		// FullCover (new, next number) clears the parent's rows before adding.
+		CopyAdd = AddAndModeify,
+		Append = NewAdd,
+		FullCover = 5
 	}
 }

@@ -462,7 +462,7 @@ namespace Prilarix.HuiChuan.BatchWork
                 }
 
                 #region 校验
-                validResult = PlanValid.ValidObjective(_Index.ID, model.Objectives[0], model.Type, model.OptTarget);
+                validResult = PlanValid.ValidObjective(_Index.ID, model.Objectives[0], (EObjectiveType)model.Type, model.OptTarget);
                 // The validators run in order and their results are merged into one list. An empty
                 // or null result is replaced by the next validator's list rather than appended to.
                 if (validResult == null || validResult.Count == 0)

@@ -87,5 +87,9 @@ namespace Prilarix.Data.V3
         decimal_ = Decimal,
         // 032 CsvImportHelper.CheckParameter: the unsigned int column, as UINTEGER above (the int key column).
         UInt32 = AutoIncrement,
+        // 032 BBatchWorkData.CheckParameter's spellings, each converted as the member it names (Differentdouble as a double).
+        Smallint = Int16,
+        Bigint = Int64,
+        Differentdouble = Double,
     }
 }

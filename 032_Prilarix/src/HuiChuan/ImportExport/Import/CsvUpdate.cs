@@ -415,7 +415,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                     if (convertInfoType != null && convertInfoType.ConvertChainTypes!=null&&convertInfoType.ConvertChainTypes.Length>0)
                                     {
                                         //使用新出价替换
-                                        convertInfoType.ConvertChainTypes[0].TargetCpa = MyConvert.ToString(changeValue);
+                                        convertInfoType.ConvertChainTypes[0].TCpa = MyConvert.ToString(changeValue);
                                         BTag.AddPara(PlanEditor.ConvertInfoType, MyJson.SerializeObject(convertInfoType), ref para);
                                     }
                                 }
