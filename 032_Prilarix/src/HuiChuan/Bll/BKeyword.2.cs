@@ -18,31 +18,6 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BKeyword
     {
-        /// <summary>
-        /// Returns the first keyword in the given plan whose Repeat value equals the given one, or
-        /// null when none match. A null or empty column list falls back to the default columns.
-        /// </summary>
-        internal static Nullable<DataReaderItem> FindKeywordItem (DBIndex pIndex, long pPlanId, long pRepect, List<SqlColumn> pCheckColumn)
-        {
-            var columns = pCheckColumn;
-
-            // The null test must come first, because the count is read through the same reference
-            // and would throw on null.
-            if (pCheckColumn == null || columns.Count == 0)
-                columns = BKeyword.DefaultColumns;
-
-            var select1 = KeywordEditor.Select (columns.ToArray ());
-            select1.InnerJoin (KeywordList, new ColumnPair[] { new ColumnPair (KeywordEditor.KeywordId, KeywordList.KeywordId) });
-            select1.WhereBuilder = KeywordEditor.Repeat == pRepect;
-            select1.WhereBuilder.And (KeywordList.PlanId == pPlanId);
-
-            var keyInfo = select1.ExecuteDataReader (pIndex);
-
-            if (keyInfo == null || keyInfo.Count == 0)
-                return null;
-            else
-                return keyInfo.Read ().First ();
-        }
 
         /// <summary>
         /// Writes a history row for each selected keyword, rewrites its valid type where the

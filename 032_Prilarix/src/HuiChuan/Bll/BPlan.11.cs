@@ -733,25 +733,5 @@ namespace Prilarix.HuiChuan.Bll
                 return SetEditTo;
             }
         }
-
-        /// <summary>
-        /// Returns the first plan in the group whose Repeat value matches. It returns null when
-        /// nothing matches. If no columns are given, DefaultColumns is used.
-        /// </summary>
-        internal static DataReaderItem? FindRepeatPlanRow(DBIndex Index, long ParanetId, long Repeat, List<SqlColumn> columns = null)
-        {
-            List<SqlColumn> list = columns ?? DefaultColumns;
-            Command command = ((Table)PlanEditor).Select(list.ToArray());
-            command.WhereBuilder = (PlanEditor.Repeat == (Value)Repeat);
-            command.WhereBuilder.And(PlanList.GroupId == (Value)ParanetId);
-            command.InnerJoin((Table)PlanList, new ColumnPair[] { new ColumnPair(PlanEditor.PlanId, PlanList.PlanId) });
-            command.InnerJoin((Table)GroupEditor, new ColumnPair[] { new ColumnPair(PlanList.GroupId, GroupEditor.GroupId) });
-            DataReader dataReader = command.ExecuteDataReader(Index);
-            if (dataReader == null || dataReader.Count == 0)
-            {
-                return null;
-            }
-            return dataReader.Read().First();
-        }
     }
 }

@@ -278,29 +278,6 @@ namespace Prilarix.HuiChuan.Bll
 			return nCommand;
 		}
 
-		internal static DataReaderItem? FindEditorItemByPlan(DBIndex aDBIndex, long aPlanId, long aRepeat, List<SqlColumn> aColumns)
-		{
-			List<SqlColumn> nColumns = new List<SqlColumn> { SEMIdeaEditor.IdeaId, SEMIdeaEditor.LocalStatus, SEMIdeaEditor.EditorTag };
-			if (aColumns != null)
-			{
-				nColumns.AddRange(aColumns);
-			}
-			Command nCommand = ((Table)IdeaList).Select(nColumns.ToArray());
-			nCommand.InnerJoin(SEMIdeaEditor, new ColumnPair(IdeaList.IdeaId, SEMIdeaEditor.IdeaId));
-			nCommand.WhereBuilder = (SEMIdeaEditor.Repeat == aRepeat);
-			nCommand.WhereBuilder.And(IdeaList.PlanId == aPlanId);
-			DataReader gReader = nCommand.ExecuteDataReader(aDBIndex);
-			DataReaderItem? gReaderItem = null;
-			// Reads every row and keeps the last, so with several matches the last one read wins;
-			// with none the result is null.
-			foreach (DataReaderItem rd in gReader.Read())
-			{
-				gReaderItem = rd;
-			}
-
-			return gReaderItem;
-		}
-
 		/// <summary>
 		/// For each database key, loads the listed creatives and appends one line per row with
 		/// every selected column followed by the separator, so each line also ends with one.
