@@ -20,6 +20,7 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using log4net;
+using MFileItem = Prilarix.LanmeNia.MFileItem;
 
 namespace Prilarix.HuiChuan.ImportExport.Import;
 
