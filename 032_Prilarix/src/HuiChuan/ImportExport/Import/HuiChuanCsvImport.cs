@@ -683,13 +683,13 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                             packageResult = ImportHotspot(model);
                             break;
                         case ELocalMateriayType.SEMSeniorServerBook:
-                            packageResult = ImportServerBook(model);
+                            packageResult = ImportSEMSeniorServerBook(model);
                             break;
                         case ELocalMateriayType.SEMSeniorCardSubChain:
-                            packageResult = ImportCardSubChain(model);
+                            packageResult = ImportSEMSeniorCardSubChain(model);
                             break;
                         case ELocalMateriayType.SEMSeniorNebulaBanner:
-                            packageResult = ImportNebulaBanner(model);
+                            packageResult = ImportSEMSeniorNebulaBanner(model);
                             break;
                     }
 
