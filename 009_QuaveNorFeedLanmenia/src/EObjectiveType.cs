@@ -20,6 +20,9 @@ namespace QuaveNor.Feed.Lanmenia
 		// 032 CsvImportHelperHuiChuan.TryParseObjectiveType: its default when no description matches
 		DELIVERY = 0x200,
 		// 032 BPlan.8 Add_auto: its web objective, a landing page
-		web_universal = LandingPage
+		web_universal = LandingPage,
+		// 032 HuiChuanCsvImport.15 GetObjectiveLabel: website (a landing page) and product (goods)
+		WebSite = LandingPage,
+		Product = Goods
 	}
 }
