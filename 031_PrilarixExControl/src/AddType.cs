@@ -12,10 +12,16 @@ namespace Prilarix.ExControl
 		Replace,
 		// BatchEdit's name for no add type chosen yet.
 		NotClear = None,
-		// 029 BBatchWorkData's names of the modes: add and update, add only, update only, replace all.
+		// 032 BBatchWorkData's names: CopyAdd updates the repeated rows and adds the new ones, Append only adds,
+		// FullCover (new, next number) clears the parent's rows before adding.
+		CopyAdd = AddAndModeify,
+		Append = NewAdd,
+		FullCover = 5,
+		// 029 BBatchWorkData's names of the modes: add and update, add only, update only, and 覆盖, which it tests
+		// where 032 tests FullCover (clear, then add).
 		全部 = AddAndModeify,
 		只新增 = NewAdd,
 		只覆盖 = Modeify,
-		覆盖 = Replace
+		覆盖 = FullCover
 	}
 }
