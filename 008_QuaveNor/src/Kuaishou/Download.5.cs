@@ -32,15 +32,15 @@ namespace QuaveNor.Kuaishou
                 // unchanged. The first matching branch wins, so if two table entries ever returned
                 // the same text, only the earlier slot would be set. Each lookup runs again on
                 // every call until a match, so a name near the end costs up to 47 lookups.
-                if (key == StringTable.Get(317908)) index.Column01 = i;
-                else if (key == StringTable.Get(319922)) index.Column02 = i;
-                else if (key == StringTable.Get(319940)) index.Column03 = i;
-                else if (key == StringTable.Get(135430)) index.Column04 = i;
-                else if (key == StringTable.Get(317930)) index.Column05 = i;
-                else if (key == StringTable.Get(312586)) index.Column06 = i;
-                else if (key == StringTable.Get(317946)) index.Column07 = i;
-                else if (key == StringTable.Get(317972)) index.Column08 = i;
-                else if (key == StringTable.Get(317988)) index.Column09 = i;
+                if (key == StringTable.Get(317908)) index.Column1 = i;
+                else if (key == StringTable.Get(319922)) index.Column2 = i;
+                else if (key == StringTable.Get(319940)) index.Column3 = i;
+                else if (key == StringTable.Get(135430)) index.Column4 = i;
+                else if (key == StringTable.Get(317930)) index.Column5 = i;
+                else if (key == StringTable.Get(312586)) index.Column6 = i;
+                else if (key == StringTable.Get(317946)) index.Column7 = i;
+                else if (key == StringTable.Get(317972)) index.Column8 = i;
+                else if (key == StringTable.Get(317988)) index.Column9 = i;
                 else if (key == StringTable.Get(318004)) index.Column10 = i;
                 else if (key == StringTable.Get(318044)) index.Column11 = i;
                 else if (key == StringTable.Get(313808)) index.Column12 = i;
