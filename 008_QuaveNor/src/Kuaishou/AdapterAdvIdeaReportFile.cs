@@ -26,25 +26,25 @@ namespace QuaveNor.Kuaishou
         /// <summary>
         /// Display and Show both read the exposure column, so they always hold the same value.
         /// </summary>
-        public int Display => this.ToInt(this.Index.FieldExpose);
-        public int Click => this.ToInt(this.Index.FieldClick);
+        public int Display => this.ToInt(this.Index.show);
+        public int Click => this.ToInt(this.Index.click);
         public int AClick => this.ToInt(this.Index.FieldValidClick);
         /// <summary>
         /// Cost is the only metric read as a double. All the other metrics here are ints.
         /// </summary>
-        public double Cost => this.ToDouble(this.Index.FieldCost);
-        public int Show => this.ToInt(this.Index.FieldExpose);
-        public int Ctr => this.ToInt(this.Index.FieldCtr);
-        public int Cpm => this.ToInt(this.Index.FieldCpm);
+        public double Cost => this.ToDouble(this.Index.cost);
+        public int Show => this.ToInt(this.Index.show);
+        public int Ctr => this.ToInt(this.Index.ctr);
+        public int Cpm => this.ToInt(this.Index.cPM);
         public int Conv => this.ToInt(this.Index.FieldConv);
         public int DownloadFinish => this.ToInt(this.Index.FieldAppDownload);
         public int Active => this.ToInt(this.Index.FieldAppActivation);
         public int Register => this.ToInt(this.Index.FieldRegistration);
         public int Form => this.ToInt(this.Index.FieldFormSubmission);
-        public int Share => this.ToInt(this.Index.FieldShare);
-        public int Comment => this.ToInt(this.Index.FieldComment);
-        public int Like => this.ToInt(this.Index.FieldLike);
-        public int Follow => this.ToInt(this.Index.FieldFollow);
+        public int Share => this.ToInt(this.Index.share);
+        public int Comment => this.ToInt(this.Index.comment);
+        public int Like => this.ToInt(this.Index.like);
+        public int Follow => this.ToInt(this.Index.follow);
         public int CancelFollow => this.ToInt(this.Index.FieldCancelFollow);
         public int Report => this.ToInt(this.Index.FieldSuspect);
         public int Block => this.ToInt(this.Index.FieldShieldCount);

@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for a creative variation report on top of the base index; each field holds
     /// a column index or -1 when the sheet lacks it.
     /// </summary>
-    public class AdvIdeaKsReportIndex : BaseKsReportIndex
+    public partial class AdvIdeaKsReportIndex : BaseKsReportIndex
     {
         internal volatile int creativeVariation;
         internal volatile int show;
