@@ -22,57 +22,57 @@ namespace QuaveNor.Toutiao
         /// <summary>
         /// 推广计划ID
         /// </summary>
-        public Int64? PlanId => ToLong(Index.计划ID);
+        public Int64? PlanId => ToLong(Index.PlanId);
 
         /// <summary>
         /// 推广组ID
         /// </summary>
-        public Int64? GroupId => ToLong(Index.组ID);
+        public Int64? GroupId => ToLong(Index.groupid);
 
         /// <summary>
         /// 推广组名称
         /// </summary>
-        public string GroupName => ToValueOriginal(Index.计划组名称);
+        public string GroupName => ToValueOriginal(Index.groupname);
 
         /// <summary>
         /// 出价，单位是元
         /// </summary>
-        public double? MaxPrice => ToDouble(Index.推广组预算);
+        public double? MaxPrice => ToDouble(Index.Price);
 
         /// <summary>
         /// 否定词列表，多个词以英文引号分隔
         /// </summary>
-        public string[] NegativeWords => ToArray(Index.排除关键词);
+        public string[] NegativeWords => ToArray(Index.negativeword);
 
         /// <summary>
         /// 否定词列表，多个词以英文引号分隔
         /// </summary>
-        public string[] ExactNegativeWords => ToArray(Index.精确排除词);
+        public string[] ExactNegativeWords => ToArray(Index._10029);
 
         /// <summary>
         /// 广告组开关；ENUM：true代表关；false代表开；默认false
         /// </summary>
-        public bool? Pause => ToBool(Index.暂停状态);
+        public bool? Pause => ToBool(Index.status);
 
         /// <summary>
         /// 广告组当前状态。PROG： 投放中，BASESUCC：已出价，AUDIT_FAILED：审核不通过，BUDGET_EXCEED：预算超支，NO_SCHEDULE：未托管排期
         /// </summary>
-        public int? Status => ToInt(Index.Index计划状态);
+        public int? Status => ToInt(Index.revisestatus);
 
         /// <summary>
         /// 精确匹配方式的出价系数
         /// </summary>
-        public double? AccuPriceFactor => ToDouble(Index.精确匹配出价系数);
+        public double? AccuPriceFactor => ToDouble(Index.accuCpmFactor);
 
         /// <summary>
         /// 词包匹配方式的出价系数
         /// </summary>
-        public double? WordPriceFactor => ToDouble(Index.短语匹配出价系数);
+        public double? WordPriceFactor => ToDouble(Index.phraseCpmFactor);
 
         /// <summary>
         /// 广泛匹配方式的出价系数
         /// </summary>
-        public double? WidePriceFactor => ToDouble(Index.广泛匹配出价系数);
+        public double? WidePriceFactor => ToDouble(Index.broadCpmFactor);
 
         /// <summary>
         /// 关键词出价设置方式。CPC_PREFERRED = 1, MIXED = 2;
@@ -80,17 +80,17 @@ namespace QuaveNor.Toutiao
         /// 按匹配类型出价MIXED=2，不同匹配类型符合分别按对应出价设置方式，精确匹配：按精确匹配出价系数出价，短语匹配：按短语匹配出价系数出价，广泛匹配：按广泛匹配出价系数出价。
         /// 目前默认统一出价方式CPC_PREFERRED
         /// </summary>
-        public int? MatchPriceStatus => ToInt(Index.名称符合类型出价);
+        public int? MatchPriceStatus => ToInt(Index.matchCpmFactor);
 
         /// <summary>
         /// PC端出价比例
         /// </summary>
-        public double? PcPriceRatio => ToDouble(Index.PC端出价比例);
+        public double? PcPriceRatio => ToDouble(Index._10050);
 
         /// <summary>
         /// 移动端出价比例
         /// </summary>
-        public double? PriceRatio => ToDouble(Index.移动人工智能);
+        public double? PriceRatio => ToDouble(Index._10051);
 
         /// <summary>
         /// 广告组使用的广告端类型

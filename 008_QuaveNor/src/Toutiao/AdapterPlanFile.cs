@@ -50,13 +50,13 @@ namespace QuaveNor.Toutiao
 
         public int? CampaignType => this.ToInt(this.Index.CampaignType);
 
-        public bool? IsDynamicCreative => this.ToBool(this.Index.IsDynamicCreative);
+        public bool? IsDynamicCreative => this.ToBool(this.Index.DynCreativeLogo);
 
-        public bool? IsDynamicTagSublink => this.ToBool(this.Index.IsDynamicCreative);
+        public bool? IsDynamicTagSublink => this.ToBool(this.Index.DynCreativeLogo);
 
-        public bool? IsDynamicTitle => this.ToBool(this.Index.IsDynamicTitle);
+        public bool? IsDynamicTitle => this.ToBool(this.Index.DynCreativeTitle);
 
-        public bool? IsDynamicHotRedirect => this.ToBool(this.Index.IsDynamicHotRedirect);
+        public bool? IsDynamicHotRedirect => this.ToBool(this.Index.DynCreativeRedirectHotspot);
 
         public int? BidPrefer => this.ToInt(this.Index.BidPrefer);
 
@@ -78,7 +78,7 @@ namespace QuaveNor.Toutiao
         {
             var Info = new PlanInfo
             {
-                PlatId = PlatformCodeType.Toutiao.ToInt(),
+                PlatId = (int)EPlatform.TouTiao,
                 PlanId = this.PlanId.GetValueOrDefault(),
                 PlanName = this.PlanName,
                 Budget = this.Budget,

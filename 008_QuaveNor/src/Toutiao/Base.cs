@@ -54,7 +54,7 @@ namespace QuaveNor.Toutiao
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected static Prilarix.Data.V3.DBIndex getIndex(long accountId)
         {
-            return Prilarix.Data.Feed.GetIndex(User.UmainId, User.UserId, 6, accountId);
+            return Prilarix.Data.Feed.GetIndex(Prilarix.Data.User.GetUserCache().UmainId, Prilarix.Data.User.GetUserCache().UserId, 6, accountId);
         }
     }
 }
