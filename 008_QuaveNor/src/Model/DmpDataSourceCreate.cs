@@ -54,5 +54,9 @@ namespace QuaveNor.Model
         /// 默认新建数据源为加密文件方式，可选类型详见：dmp.data_source.constant.get取加密方式字段
         /// </remarks>
         public EDataSourceType? DataSourceType { get; set; }
+        /// <summary>
+        /// 文件签名 (Toutiao Material.FileUpload sends it with the file)
+        /// </summary>
+        public string FileSignature { get; set; }
     }
 }

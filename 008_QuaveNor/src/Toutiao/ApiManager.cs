@@ -473,6 +473,29 @@ where O : class, new() where D0 : class, new() {
         }
         #endregion
 
+        #region 接口调用
+        /// <summary>
+        /// 接口调用: hands back the platform's reply as it came (Material's DMP, tools and DPA
+        /// calls). Without a usable authorization the call is not made and the reply is a Fail.
+        /// </summary>
+        protected Api.Result<O> Execute<O>(Auth auth, Func<AuthHeader, Api.Result<O>> funcApi) where O : class, new() {
+            var h = Convert(auth);
+            if (h == null) return new Api.Result<O>() { status = ResultStatus.Fail };
+            return funcApi(h);
+        }
+
+        /// <summary>
+        /// 接口调用: as above, with the reply's data converted; status, code and message are kept.
+        /// </summary>
+        protected Api.Result<D> Execute<O, D>(Auth auth, Func<AuthHeader, Api.Result<O>> funcApi, Func<O, D> funcConver) where O : class, new() where D : class, new() {
+            var a = Execute(auth, funcApi);
+            var r = new Api.Result<D>() { status = a.status, code = a.code, message = a.message, request_id = a.request_id };
+            if (a.status == ResultStatus.Success || a.status == ResultStatus.PartFail)
+                r.data = funcConver(a.data);
+            return r;
+        }
+        #endregion
+
         #region 构造方法
         protected BasicApiToutiao() {
         }

@@ -21,9 +21,9 @@ namespace QuaveNor.Toutiao
         {
             // Every request below is scoped to auth.AccountId as advertiser_id. The head passed to
             // each lambda comes from ApiHelper.CallAuth.
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
-                return FLLNYoFy8di.tools_advertiser_package_get(head, new Data.ToolsAdvertiserPackageGetReq
+                return toolsService.tools_advertiser_package_get(head, new Data.ToolsAdvertiserPackageGetReq
                 {
                     advertiser_id = auth.AccountId,
                     page = ddata.Page,
@@ -37,9 +37,9 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<List<Data.ToolsAppSearchRsp>> ToolsAppSearch(ToolsAppSearch ddata, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
-                return FLLNYoFy8di.tools_app_search(head, new Data.ToolsAppSearchReq
+                return toolsService.tools_app_search(head, new Data.ToolsAppSearchReq
                 {
                     advertiser_id = auth.AccountId,
                     app_id = ddata.AppId,
@@ -54,9 +54,9 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<Data.ToolsProceduralPackageGetRsp> ToolsProceduralPackageGet(ToolsProceduralPackage ddata, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
-                return FLLNYoFy8di.tools_procedural_package_get(head, new Data.ToolsProceduralPackageGetReq
+                return toolsService.tools_procedural_package_get(head, new Data.ToolsProceduralPackageGetReq
                 {
                     advertiser_id = auth.AccountId,
                     ad_id = ddata.AdId,
@@ -74,9 +74,9 @@ namespace QuaveNor.Toutiao
         {
             // No input beyond the account is sent, and the search runs over the current advertiser
             // only.
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
-                return FLLNYoFy8di.tools_ies_account_search(head, new Data.ToolsIesAccountSearchReq
+                return toolsService.tools_ies_account_search(head, new Data.ToolsIesAccountSearchReq
                 {
                     advertiser_id = auth.AccountId,
                 });
@@ -88,11 +88,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<Data.ToolsPromotionCardRsp> ToolsPromotionCardRecommendTitleGet(ToolsPromotionCardList ddata, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // Nullable enum values are sent as their names. A null value stays null rather
                 // than becoming an empty string, so the field can be left out of the request.
-                return FLLNYoFy8di.tools_promotion_card_recommend_title_get(head, new Data.ToolsPromotionCardReq
+                return toolsService.tools_promotion_card_recommend_title_get(head, new Data.ToolsPromotionCardReq
                 {
                     advertiser_id = auth.AccountId,
                     text_type = ddata.TextType?.ToString(),
@@ -109,11 +109,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<List<string>> ToolsActionTextPackageGet(ToolsActionTextPack ddata, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The landing type and advanced creative type follow the same rule: null stays
                 // null, and otherwise the enum name is sent.
-                return FLLNYoFy8di.tools_action_text_get(head, new Data.ToolsActionTextPackReq
+                return toolsService.tools_action_text_get(head, new Data.ToolsActionTextPackReq
                 {
                     advertiser_id = auth.AccountId,
                     landing_type = ddata.LandingType?.ToString(),
@@ -128,11 +128,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<Data.AudiencePackageGetRsp> AudiencePackageGet(AudiencePackageList ddata, Data.AudiencePackageGetFilter filtering = null, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // A null filter is passed through as null, so the query is limited only by the
                 // account and paging.
-                return FLLNYoFy8di.audience_package_get(head, new Data.AudiencePackageGetReq
+                return toolsService.audience_package_get(head, new Data.AudiencePackageGetReq
                 {
                     advertiser_id = auth.AccountId,
                     filtering = filtering,
@@ -147,11 +147,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<AudiencePInfo> AudiencePackageCreate(Data.AudiencePackageCreateReq audienceEdit, AudienceEdit datas, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The create request is passed through unchanged, so the caller sets advertiser_id
                 // on it. The account id from auth is not filled in here.
-                return FLLNYoFy8di.audience_package_create(head, audienceEdit);
+                return toolsService.audience_package_create(head, audienceEdit);
             }, data =>
             {
                 // When there is no response payload, the result value is null. Otherwise the local
@@ -173,11 +173,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<AudiencePInfo> AudiencePackageUpdate(Data.AudiencePackageUpdateReq planEdit, AudienceEdit datas, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The update request is passed through as given, and its advertiser_id is not
                 // overwritten from auth.
-                return FLLNYoFy8di.audience_package_update(head, planEdit);
+                return toolsService.audience_package_update(head, planEdit);
             }, data =>
             {
                 // This follows the same rule as create: a null payload gives a null result, and a
@@ -197,9 +197,9 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<AudiencePInfo> AudiencePackageDelete(AudienceEdit datas, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
-                return FLLNYoFy8di.audience_package_delete(head, new Data.AudiencePackageDeleteReq
+                return toolsService.audience_package_delete(head, new Data.AudiencePackageDeleteReq
                 {
                     advertiser_id = auth.AccountId,
                     audience_package_id = datas.AudiencePackageId
@@ -220,12 +220,12 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<Data.AudiencePackageCurrencyRsp> AudiencePackageAdBind(AudienceEdit datas, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The plan ids are copied into a new list, so later changes to the caller's
                 // collection do not reach the request. If PlanIds is null, the list constructor
                 // throws before any request is built.
-                return FLLNYoFy8di.audience_package_ad_bind(head, new Data.AudiencePackageAdBindReq
+                return toolsService.audience_package_ad_bind(head, new Data.AudiencePackageAdBindReq
                 {
                     advertiser_id = auth.AccountId,
                     ad_ids = new List<long>(datas.PlanIds),
@@ -239,11 +239,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<Data.AudiencePackageCurrencyRsp> AudiencePackageAdUnBind(AudienceEdit datas, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The plan ids are copied in the same way as for binding, and a null PlanIds
                 // throws here as well.
-                return FLLNYoFy8di.audience_package_ad_unbind(head, new Data.AudiencePackageAdUnBindReq
+                return toolsService.audience_package_ad_unbind(head, new Data.AudiencePackageAdUnBindReq
                 {
                     advertiser_id = auth.AccountId,
                     ad_ids = new List<long>(datas.PlanIds),
@@ -257,11 +257,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<Data.ToolsCreativeWordSelectRsp> ToolsCreativeWordSelect(ToolsCreativeWordEdit ddata, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The id list is handed over as is, so every listed title is enabled in a single
                 // request.
-                return FLLNYoFy8di.tools_creative_word_select(head, new Data.ToolsCreativeWordSelectReq
+                return toolsService.tools_creative_word_select(head, new Data.ToolsCreativeWordSelectReq
                 {
                     advertiser_id = auth.AccountId,
                     creative_word_ids = ddata.CreativeWordIds,
@@ -274,11 +274,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<ToolsCreativeWordInfo> ToolsCreativeWordAdd(Data.ToolsCreativeWordCreateReq audienceEdit, ToolsCreativeWordEdit datas, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The prepared request is sent as is. The separate edit object is used only to
                 // build the returned model.
-                return FLLNYoFy8di.tools_creative_word_create(head, audienceEdit);
+                return toolsService.tools_creative_word_create(head, audienceEdit);
             }, data =>
             {
                 // A null payload gives a null result. Otherwise the name and words come from the
@@ -298,9 +298,9 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<ToolsCreativeWordInfo> ToolsCreativeWordUpdate(ToolsCreativeWordEdit datas, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
-                return FLLNYoFy8di.tools_creative_word_update(head, new Data.ToolsCreativeWordUpdateReq
+                return toolsService.tools_creative_word_update(head, new Data.ToolsCreativeWordUpdateReq
                 {
                     advertiser_id = auth.AccountId,
                     creative_word_id = datas.CreativeWordId,
@@ -327,11 +327,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<Data.ToolsCreativeWordCurrencyRsp> ToolsCreativeWordDelete(ToolsCreativeWordEdit datas, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // Only the title id is sent. Name and words on the edit object are ignored for
                 // delete.
-                return FLLNYoFy8di.tools_creative_word_delete(head, new Data.ToolsCreativeWordDeleteReq
+                return toolsService.tools_creative_word_delete(head, new Data.ToolsCreativeWordDeleteReq
                 {
                     advertiser_id = auth.AccountId,
                     creative_word_id = datas.CreativeWordId,
@@ -348,11 +348,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<DmpApi.DmpDataCustomAudienceRsp> DmpDataCustomAudience(DmpDataCustomAudience ddata, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The Offset and Limit values are passed through as given, so paging over the
                 // account's audiences is driven by the caller.
-                return njtNYWKEplx.custom_audience_select(head, new DmpApi.DmpDataCustomAudienceSelectReq
+                return dmpService.custom_audience_select(head, new DmpApi.DmpDataCustomAudienceSelectReq
                 {
                     advertiser_id = auth.AccountId,
                     select_type = ddata.SelectType,
@@ -367,11 +367,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<DmpApi.DmpDataCustomAudienceRsp> DmpDataCustomAudienceRead(DmpDataCustomAudienceRead ddata, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // Several audience ids can be read in one call. The id list is passed by
                 // reference, not copied.
-                return njtNYWKEplx.custom_audience_read(head, new DmpApi.DmpDataCustomAudienceReadReq
+                return dmpService.custom_audience_read(head, new DmpApi.DmpDataCustomAudienceReadReq
                 {
                     advertiser_id = auth.AccountId,
                     custom_audience_ids = ddata.CustomAudienceIds
@@ -384,9 +384,9 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<object> DmpDataCustomAudiencePublish(DmpDataCustomAudiencePublish ddata, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
-                return njtNYWKEplx.custom_audience_publish(head, new DmpApi.DmpDataCustomAudiencePublishReq
+                return dmpService.custom_audience_publish(head, new DmpApi.DmpDataCustomAudiencePublishReq
                 {
                     advertiser_id = auth.AccountId,
                     custom_audience_id = ddata.CustomAudienceId
@@ -399,11 +399,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<object> DmpDataCustomAudiencePushV2(DmpDataCustomAudiencePushV2 ddata, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The target account ids are passed by reference, so the caller should not change
                 // the list while the call is running.
-                return njtNYWKEplx.custom_audience_push_v2(head, new DmpApi.DmpDataCustomAudiencePushV2Req
+                return dmpService.custom_audience_push_v2(head, new DmpApi.DmpDataCustomAudiencePushV2Req
                 {
                     advertiser_id = auth.AccountId,
                     custom_audience_id = ddata.CustomAudienceId,
@@ -417,9 +417,9 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<DmpDataCustomAudienceDelete> DmpDataCustomAudienceDelete(DmpDataCustomAudiencePushV2 datas, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
-                return njtNYWKEplx.custom_audience_delete(head, new DmpApi.DmpDataCustomAudienceDeleteReq
+                return dmpService.custom_audience_delete(head, new DmpApi.DmpDataCustomAudienceDeleteReq
                 {
                     advertiser_id = auth.AccountId,
                     custom_audience_id = datas.CustomAudienceId,
@@ -441,11 +441,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<DmpApi.DmpDataCustomAudienceLookalikeRsp> DmpDataCustomAudienceLookalike(DmpDataCustomAudienceLookalike ddata, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The platform is sent as its enum name, or null. AppPlatform is turned into a
                 // list of names, and a null list stays null instead of becoming an empty list.
-                return njtNYWKEplx.custom_audience_lookalike(head, new DmpApi.DmpDataCustomAudienceLookalikeReq
+                return dmpService.custom_audience_lookalike(head, new DmpApi.DmpDataCustomAudienceLookalikeReq
                 {
                     advertiser_id = auth.AccountId,
                     custom_audience_id = ddata.CustomAudienceId,
@@ -465,11 +465,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<DmpApi.DmpDataCustomAudienceCalcRsp> DmpDataCustomAudienceCalc (DmpDataCustomAudienceCalc ddata, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The combined audience is built from UnionIds. The tag and name label the new
                 // audience.
-                return njtNYWKEplx.custom_audience_calc(head, new DmpApi.DmpDataCustomAudienceCalcReq
+                return dmpService.custom_audience_calc(head, new DmpApi.DmpDataCustomAudienceCalcReq
                 {
                     advertiser_id = auth.AccountId,
                     union_ids = ddata.UnionIds,
@@ -484,11 +484,11 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<DmpApi.DmpDataCustomAudienceRuleRsp> DmpDataCustomAudienceRule(DmpApi.DmpDataCustomAudienceRuleReq audienceEdit, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The rule request is passed through unchanged, including whatever advertiser_id
                 // the caller set.
-                return njtNYWKEplx.custom_audience_rule(head, audienceEdit);
+                return dmpService.custom_audience_rule(head, audienceEdit);
             });
         }
 
@@ -497,10 +497,10 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<DmpApi.DmpDataSourceFileUploadRsp> DmpDataSourceFileUpload(DmpDataSourceFileUpload datas, Auth auth = null)
         {
-            return ApiHelper.CallAuth(auth, head =>
+            return Execute(auth, head =>
             {
                 // The file content and its signature are sent together.
-                return njtNYWKEplx.data_source_file_upload(head, new DmpApi.DmpDataSourceFileUploadReq
+                return dmpService.data_source_file_upload(head, new DmpApi.DmpDataSourceFileUploadReq
                 {
                     advertiser_id = auth.AccountId,
                     file = datas.File,

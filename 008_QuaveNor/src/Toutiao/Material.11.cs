@@ -29,7 +29,7 @@ namespace QuaveNor.Toutiao
             // The advertiser id always comes from auth, never from datas. Of datas, only
             // FileSignature is used here; the file content is rData.
             return base.Execute(auth, head =>
-                njtNYWKEplx.data_source_file_upload(head,
+                dmpService.data_source_file_upload(head,
                     new Api.DmpService.DmpDataSourceFileUploadReq()
                     {
                         advertiser_id = auth.AccountId,
@@ -50,7 +50,7 @@ namespace QuaveNor.Toutiao
             // The advertiser id is taken from auth, so the data set is created under the
             // authorised account only.
             return base.Execute(auth, head =>
-               njtNYWKEplx.data_source_create(head,
+               dmpService.data_source_create(head,
                    new Api.DmpService.DmpDataSourceCreateReq()
                    {
                        advertiser_id = auth.AccountId,
@@ -73,7 +73,7 @@ namespace QuaveNor.Toutiao
         {
             // The response body is returned untyped as object.
             return base.Execute(auth, head =>
-               njtNYWKEplx.data_source_update(head,
+               dmpService.data_source_update(head,
                    new Api.DmpService.DmpDataSourceUpdateReq()
                    {
                        advertiser_id = auth.AccountId,
@@ -96,7 +96,7 @@ namespace QuaveNor.Toutiao
         public Result<Api.DmpService.DmpDataSourceReadRsp> Read(Auth auth, DmpDataSourceRead ddata)
         {
             return base.Execute(auth, head =>
-               njtNYWKEplx.data_source_read(head,
+               dmpService.data_source_read(head,
                    new Api.DmpService.DmpDataSourceReadReq()
                    {
                        advertiser_id = auth.AccountId,
@@ -113,7 +113,7 @@ namespace QuaveNor.Toutiao
         {
             // Takes only the authorised account; no filter is sent.
             return base.Execute(auth, head =>
-               FLLNYoFy8di.tools_interest_action_interest_category(head,
+               toolsService.tools_interest_action_interest_category(head,
                    new Api.ToolsService.ToolsInterestActionInterestCategoryReq()
                    {
 
@@ -132,7 +132,7 @@ namespace QuaveNor.Toutiao
             // The recommended level follows the request: per the summary, a first level is
             // suggested first, and a second level when the first has none.
             return base.Execute(auth, head =>
-               FLLNYoFy8di.tools_interest_action_action_category(head,
+               toolsService.tools_interest_action_action_category(head,
                    new Api.ToolsService.ToolsInterestActionCategoryReq()
                    {
                        advertiser_id = auth.AccountId,
@@ -150,7 +150,7 @@ namespace QuaveNor.Toutiao
         public Result<Api.ToolsService.ToolsInterestActionInterestKeywordRsp> InterestKeyword(Auth auth, ToolsInterestActionInterestKeyword ddata)
         {
             return base.Execute(auth, head =>
-              FLLNYoFy8di.tools_interest_action_interest_keyword(head,
+              toolsService.tools_interest_action_interest_keyword(head,
                   new Api.ToolsService.ToolsInterestActionInterestKeywordReq()
                   {
                       advertiser_id = auth.AccountId,
@@ -167,7 +167,7 @@ namespace QuaveNor.Toutiao
         public Result<Api.ToolsService.ToolsInterestActionActionKeywordRsp> ActionKeyword(Auth auth, ToolsInterestActionActionKeyword ddata)
         {
             return base.Execute(auth, head =>
-             FLLNYoFy8di.tools_interest_action_action_keyword(head,
+             toolsService.tools_interest_action_action_keyword(head,
                  new Api.ToolsService.ToolsInterestActionActionKeywordReq()
                  {
                      advertiser_id = auth.AccountId,
@@ -187,7 +187,7 @@ namespace QuaveNor.Toutiao
         public Result<Api.ToolsService.ToolsInterestActionId2wordRsp> Id2word(Auth auth, ToolsInterestActionId2word ddata)
         {
             return base.Execute(auth, head =>
-            FLLNYoFy8di.tools_interest_action_id2word(head,
+            toolsService.tools_interest_action_id2word(head,
                 new Api.ToolsService.ToolsInterestActionId2wordReq()
                 {
                     advertiser_id = auth.AccountId,
@@ -210,7 +210,7 @@ namespace QuaveNor.Toutiao
         {
             // A null ActionScene is sent as null.
             return base.Execute(auth, head =>
-             FLLNYoFy8di.tools_interest_action_keyword_suggest(head,
+             toolsService.tools_interest_action_keyword_suggest(head,
                  new Api.ToolsService.ToolsInterestActionKeywordSuggestReq()
                  {
                      advertiser_id = auth.AccountId,
@@ -231,7 +231,7 @@ namespace QuaveNor.Toutiao
         {
             // Lists the tags of the authorised account; no filter is sent.
             return base.Execute(auth, head =>
-              FLLNYoFy8di.tools_interest_tags_select(head,
+              toolsService.tools_interest_tags_select(head,
                   new Api.ToolsService.ToolsInterestTagsSelectReq()
                   {
                       advertiser_id = auth.AccountId
@@ -248,7 +248,7 @@ namespace QuaveNor.Toutiao
         {
             // The words are reduced to their Word text; any other field on each entry is not sent.
             var result = base.Execute(auth, head =>
-            FLLNYoFy8di.tools_interest_tags_create(head,
+            toolsService.tools_interest_tags_create(head,
                 new Api.ToolsService.ToolsInterestTagsCreateReq()
                 {
                     advertiser_id = auth.AccountId,
@@ -258,10 +258,9 @@ namespace QuaveNor.Toutiao
 
             if (result != null)
             {
-                // The value handed back is only the converted data, so any other field carried by
-                // result is not passed to the caller. When result is non-null but its data is
-                // null, the caller gets whatever a null InterestTagsInfo converts to.
-                return isbn(result.data);
+                // The reply's status, code and message are handed back with its data converted.
+                // When result is non-null but its data is null, the data is null.
+                return new Result<InterestTagsInfo> { status = result.status, code = result.code, message = result.message, data = isbn(result.data) };
             }
             // Result is a reference type here, so default is null. A null from Execute therefore
             // reaches the caller as null, not as an empty Result.
@@ -295,7 +294,7 @@ namespace QuaveNor.Toutiao
             // Id selects the tag being edited, and the word list is reduced to text in the same
             // way as in create.
             var result = base.Execute(auth, head =>
-         FLLNYoFy8di.tools_interest_tags_update(head,
+         toolsService.tools_interest_tags_update(head,
              new Api.ToolsService.ToolsInterestTagsUpdateReq()
              {
                  advertiser_id = auth.AccountId,
@@ -306,7 +305,7 @@ namespace QuaveNor.Toutiao
             // This mirrors TagsCreate: only the data is carried over, and a null data yields a
             // null InterestTagsInfo.
             if (result != null)
-                return isbn(result.data);
+                return new Result<InterestTagsInfo> { status = result.status, code = result.code, message = result.message, data = isbn(result.data) };
             return default;
 
 
@@ -338,7 +337,7 @@ namespace QuaveNor.Toutiao
         {
             // Only Id is read from ddata, and the service returns no typed body.
             return base.Execute(auth, head =>
-            FLLNYoFy8di.tools_interest_tags_delete(head,
+            toolsService.tools_interest_tags_delete(head,
                 new Api.ToolsService.ToolsInterestTagsDeleteReq()
                 {
                     advertiser_id = auth.AccountId,
@@ -355,7 +354,7 @@ namespace QuaveNor.Toutiao
         public Result<Api.ToolsService.ToolsInterestTagsId2wordRsp> Id2word(Auth auth, ToolsInterestTagsid2Word ddata)
         {
             return base.Execute(auth, head =>
-            FLLNYoFy8di.tools_interest_tags_id2word(head,
+            toolsService.tools_interest_tags_id2word(head,
                 new Api.ToolsService.ToolsInterestTagsId2wordReq()
                 {
                     advertiser_id = auth.AccountId,
@@ -370,7 +369,7 @@ namespace QuaveNor.Toutiao
         public Result<Api.ToolsService.ToolsInterestTagsWord2idRsp> Word2id(Auth auth, ToolsInterestTagsWord2id ddata)
         {
             return base.Execute(auth, head =>
-        FLLNYoFy8di.tools_interest_tags_word2id(head,
+        toolsService.tools_interest_tags_word2id(head,
             new Api.ToolsService.ToolsInterestTagsWord2idReq()
             {
                 advertiser_id = auth.AccountId,
@@ -385,7 +384,7 @@ namespace QuaveNor.Toutiao
         public Result<Api.ToolsService.ToolsAwemeInfoSearchRsp> AwemeInfoSearch(Auth auth, ToolsAwemeInfoSearch ddata)
         {
             return base.Execute(auth, head =>
-            FLLNYoFy8di.tools_aweme_info_search(head,
+            toolsService.tools_aweme_info_search(head,
                 new Api.ToolsService.ToolsAwemeInfoSearchReq()
                 {
                     advertiser_id = auth.AccountId,
@@ -400,7 +399,7 @@ namespace QuaveNor.Toutiao
         public Result<Api.ToolsService.ToolsAwemeSimilarAuthorSearchRsp> AwemeSimilarAuthorSearch(Auth auth, ToolsAwemeSimilarAuthorSearch ddata)
         {
             return base.Execute(auth, head =>
-           FLLNYoFy8di.tools_aweme_similar_author_search(head,
+           toolsService.tools_aweme_similar_author_search(head,
                new Api.ToolsService.ToolsAwemeSimilarAuthorSearchReq()
                {
                    advertiser_id = auth.AccountId,
@@ -420,7 +419,7 @@ namespace QuaveNor.Toutiao
             // This reuses the similar-author input type, but only Behaviors is read; AwemeId is
             // not sent.
             return base.Execute(auth, head =>
-           FLLNYoFy8di.tools_aweme_multi_level_category_get(head,
+           toolsService.tools_aweme_multi_level_category_get(head,
                new Api.ToolsService.ToolsAwemeMultiLevelCategoryReq()
                {
                    advertiser_id = auth.AccountId,
@@ -439,7 +438,7 @@ namespace QuaveNor.Toutiao
             // CategoryId selects the category, and Behaviors follows the same null-stays-null rule
             // as the other creator-account lookups.
             return base.Execute(auth, head =>
-           FLLNYoFy8di.tools_aweme_category_top_author(head,
+           toolsService.tools_aweme_category_top_author(head,
                new Api.ToolsService.ToolSawemeCategoryTopAuthorReq()
                {
                    advertiser_id = auth.AccountId,
@@ -461,7 +460,7 @@ namespace QuaveNor.Toutiao
             // When LabelIds is null, per the summary, the labels under the account node are
             // returned instead of matching authors.
             return base.Execute(auth, head =>
-           FLLNYoFy8di.tools_aweme_author_info(head,
+           toolsService.tools_aweme_author_info(head,
                new Api.ToolsService.ToolsAwemeAuthorInfoReq()
                {
                    advertiser_id = auth.AccountId,
@@ -482,7 +481,7 @@ namespace QuaveNor.Toutiao
             // The filter is passed through unchanged. Paging values come from ddata, whose other
             // fields are not sent.
             return base.Execute(auth, head =>
-         FLLNYoFy8di.tools_union_flow_package_get(head,
+         toolsService.tools_union_flow_package_get(head,
              new Api.ToolsService.ToolsUnionFlowPackageGetReq()
              {
                  advertiser_id = auth.AccountId,
@@ -503,7 +502,7 @@ namespace QuaveNor.Toutiao
             // No package id is sent on create. The same ToolsUnionFlowPackage type is used for
             // update, where PkgId picks the package.
             return base.Execute(auth, head =>
-         FLLNYoFy8di.tools_union_flow_package_create(head,
+         toolsService.tools_union_flow_package_create(head,
              new Api.ToolsService.ToolsUnionFlowPackageCreateReq()
              {
 
@@ -521,14 +520,14 @@ namespace QuaveNor.Toutiao
         /// <returns></returns>
         public Result<Api.ToolsService.ToolsUnionFlowPackageCurrencyRsp> UnionFlowPackageUpdate(Auth auth, ToolsUnionFlowPackage datas)
         {
-            // PkgId identifies the package to change, and name and rit are sent as given.
+            // FlowPackageId identifies the package to change, and name and rit are sent as given.
             return base.Execute(auth, head =>
-           FLLNYoFy8di.tools_union_flow_package_update(head,
+           toolsService.tools_union_flow_package_update(head,
                new Api.ToolsService.ToolsUnionFlowPackageUpdateReq()
                {
 
                    advertiser_id = auth.AccountId,
-                   pkg_id = datas.PkgId,
+                   flow_package_id = datas.FlowPackageId,
                    name = datas.Name,
                    rit = datas.Rit
                }));

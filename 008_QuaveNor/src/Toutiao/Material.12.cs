@@ -19,8 +19,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<ToolsUnionFlowPackageCurrencyRsp> ToolsUnionFlowPackageUpdate(Auth auth, ToolsUnionFlowPackage datas)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_union_flow_package_update(head, new ToolsUnionFlowPackageUpdateReq
+            return base.Execute(auth, head =>
+                toolsService.tools_union_flow_package_update(head, new ToolsUnionFlowPackageUpdateReq
                 {
                     advertiser_id = auth.AccountId,
                     flow_package_id = datas.FlowPackageId,
@@ -37,8 +37,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<ToolsUnionFlowPackageCurrencyRsp> ToolsUnionFlowPackageDelete(Auth auth, ToolsUnionFlowPackage datas)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_union_flow_package_delete(head, new ToolsUnionFlowPackageDeleteReq
+            return base.Execute(auth, head =>
+                toolsService.tools_union_flow_package_delete(head, new ToolsUnionFlowPackageDeleteReq
                 {
                     advertiser_id = auth.AccountId,
                     flow_package_id = datas.FlowPackageId
@@ -56,8 +56,8 @@ namespace QuaveNor.Toutiao
         {
             // The filter object is passed through unchanged, so its shape must already match what
             // the report endpoint expects.
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_union_flow_package_report(head, new ToolsUnionFlowPackageReportReq
+            return base.Execute(auth, head =>
+                toolsService.tools_union_flow_package_report(head, new ToolsUnionFlowPackageReportReq
                 {
                     advertiser_id = auth.AccountId,
                     filter = filtering,
@@ -76,8 +76,8 @@ namespace QuaveNor.Toutiao
         #region DPA 创意库元数据
         public Result<DpaMetaGetRsp> DpaMetaGet(Auth auth, DpaMetaGet ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.dpa_meta_get(head, new DpaMetaGetReq
+            return base.Execute(auth, head =>
+                toolsService.dpa_meta_get(head, new DpaMetaGetReq
                 {
                     advertiser_id = auth.AccountId,
                     platform_id = ddata.PlatformId
@@ -92,8 +92,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<DpaCategoryGetRsp> DpaCategoryGet(Auth auth, DpaMetaGet ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.dpa_category_get(head, new DpaCategoryGetReq
+            return base.Execute(auth, head =>
+                toolsService.dpa_category_get(head, new DpaCategoryGetReq
                 {
                     advertiser_id = auth.AccountId,
                     platform_id = ddata.PlatformId
@@ -105,8 +105,8 @@ namespace QuaveNor.Toutiao
         #region DPA 创意库商品行为可用列表
         public Result<DpaBehaviourAvailablesRsp> DpaBehaviourAvailables(Auth auth, DpaBehaviourAvailables ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.dpa_behaviour_availables(head, new DpaBehaviourAvailablesReq
+            return base.Execute(auth, head =>
+                toolsService.dpa_behaviour_availables(head, new DpaBehaviourAvailablesReq
                 {
                     advertiser_id = auth.AccountId,
                     platform_id = ddata.PlatformId
@@ -118,8 +118,8 @@ namespace QuaveNor.Toutiao
         #region DPA 创意库模板列表
         public Result<DpaTemplateGetRsp> DpaTemplateGet(Auth auth, DpaTemplateGet ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.dpa_template_get(head, new DpaTemplateGetReq
+            return base.Execute(auth, head =>
+                toolsService.dpa_template_get(head, new DpaTemplateGetReq
                 {
                     advertiser_id = auth.AccountId,
                     page = ddata.Page,
@@ -136,8 +136,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<DpaDictGetRsp> DpaDictGet(Auth auth, DpaBehaviourAvailables ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.dpa_dict_get(head, new DpaDictGetReq
+            return base.Execute(auth, head =>
+                toolsService.dpa_dict_get(head, new DpaDictGetReq
                 {
                     advertiser_id = auth.AccountId,
                     platform_id = ddata.PlatformId
@@ -152,8 +152,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<DpaProductAvailablesRsp> DpaProductAvailables(Auth auth)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.dpa_product_availables(head, new DpaProductAvailablesReq
+            return base.Execute(auth, head =>
+                toolsService.dpa_product_availables(head, new DpaProductAvailablesReq
                 {
                     advertiser_id = auth.AccountId
                 })
@@ -168,8 +168,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<DpaDetailRsp> DpaDetailGet(Auth auth, DpaDetailList ddata)
         {
-            return base.ControlRequest(auth, head =>
-               ToolsServiceClient.dpa_detail_get(head, new DpaDetailReq
+            return base.Execute(auth, head =>
+               toolsService.dpa_detail_get(head, new DpaDetailReq
                {
                    advertiser_id = auth.AccountId,
                    filtering = ddata.Filtering,
@@ -184,8 +184,8 @@ namespace QuaveNor.Toutiao
         #region DPA 创意库视频列表
         public Result<DpaVideoRsp> DpaVideoGet(Auth auth, DpaVideoList ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.dpa_video_get(head, new DpaVideoReq
+            return base.Execute(auth, head =>
+                toolsService.dpa_video_get(head, new DpaVideoReq
                 {
                     advertiser_id = auth.AccountId,
                     filtering = ddata.Filtering,
@@ -205,8 +205,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<AppManagementAppRsp> AppToolsGameAppGet(Auth auth, AppManagementApp ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_app_management_app_get(head, new AppManagementAppReq
+            return base.Execute(auth, head =>
+                toolsService.tools_app_management_app_get(head, new AppManagementAppReq
                 {
                     advertiser_id = auth.AccountId,
                     search_key = ddata.SearchKey,
@@ -227,8 +227,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<AppManagementAppRsp> AppToolsGameAppGetBooking(Auth auth, AppManagementApp ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_app_management_booking_get(head, new AppManagementBookingReq
+            return base.Execute(auth, head =>
+                toolsService.tools_app_management_booking_get(head, new AppManagementBookingReq
                 {
                     advertiser_id = auth.AccountId,
                     search_key = ddata.SearchKey,
@@ -250,8 +250,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<AppManagementBookingRecordsRsp> AppManagementBookingRecordsGet(Auth auth, AppManagementApp ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_app_management_booking_records_get(head, new AppManagementBookingRecordsReq
+            return base.Execute(auth, head =>
+                toolsService.tools_app_management_booking_records_get(head, new AppManagementBookingRecordsReq
                 {
                     advertiser_id = auth.AccountId,
                     package_id = ddata.PackageId,
@@ -271,8 +271,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<AppDownloadPackageParseRsp> ToolsDownloadPackageParse(Auth auth, AppManagementApp ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_download_package_parse(head, new AppDownloadPackageParseReq
+            return base.Execute(auth, head =>
+                toolsService.tools_download_package_parse(head, new AppDownloadPackageParseReq
                 {
                     advertiser_id = auth.AccountId,
                     download_url = ddata.DownloadUrl
@@ -284,8 +284,8 @@ namespace QuaveNor.Toutiao
         #region 获取上传应用包状态
         public Result<AppDownloadPackageGetRsp> ToolsDownloadPackageGet(Auth auth, AppManagementApp ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_download_package_get(head, new AppDownloadPackageGetReq
+            return base.Execute(auth, head =>
+                toolsService.tools_download_package_get(head, new AppDownloadPackageGetReq
                 {
                     advertiser_id = auth.AccountId,
                     event_id = ddata.EventId
@@ -301,8 +301,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<AppManagementExtendPackageRsp> ToolsAppManagementExtendPackageList(Auth auth, AppManagementApp ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_app_management_extend_package_list(head, new AppManagementExtendPackageReq
+            return base.Execute(auth, head =>
+                toolsService.tools_app_management_extend_package_list(head, new AppManagementExtendPackageReq
                 {
                     advertiser_id = auth.AccountId,
                     package_id = ddata.PackageId,
@@ -318,8 +318,8 @@ namespace QuaveNor.Toutiao
         #region 转化管理-创建转化
         public Result<ToolsAdConvertReadRsp> ToolsAdConvertRead(Auth auth, ToolsAdConvert ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_ad_convert_read(head, new ToolsAdConvertReadReq
+            return base.Execute(auth, head =>
+                toolsService.tools_ad_convert_read(head, new ToolsAdConvertReadReq
                 {
                     advertiser_id = auth.AccountId,
                     convert_id = ddata.ConvertId
@@ -333,10 +333,10 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<ToolsAdConvertCreateInfo> ToolsAdConvertCreate(Auth auth, ToolsAdConvert ddata)
         {
-            return base.ControlRequest(auth, head =>
+            return base.Execute(auth, head =>
             {
-                var datas = AdapterAdConvert.ToCreateRequest(ddata);
-                return ToolsServiceClient.tools_ad_convert_create(head, datas);
+                var datas = AdapterAdConvert.ToReq(ddata);
+                return toolsService.tools_ad_convert_create(head, datas);
             }, data =>
             {
                 // A null response payload yields a null result value instead of an info object
@@ -364,8 +364,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<ToolsAdConvertCreateInfo> ToolsAdConvertUpdate(Auth auth, ToolsAdConvert ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_ad_convert_update(head, new ToolsAdConvertUpdateReq
+            return base.Execute(auth, head =>
+                toolsService.tools_ad_convert_update(head, new ToolsAdConvertUpdateReq
                 {
                     advertiser_id = auth.AccountId,
                     convert_id = ddata.ConvertId,
@@ -383,8 +383,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<object> ToolsAdConvertStatusUpdate(Auth auth, ToolsAdConvert ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_ad_convert_update_status(head, new ToolsAdConvertUpdateStatusReq
+            return base.Execute(auth, head =>
+                toolsService.tools_ad_convert_update_status(head, new ToolsAdConvertUpdateStatusReq
                 {
                     advertiser_id = auth.AccountId,
                     convert_id = ddata.ConvertId,
@@ -402,8 +402,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<ToolsAdvConvertSelectRsp> ToolsAdvConvertSelect(Auth auth, ToolsAdConvert ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_adv_convert_select(head, new ToolsAdvConvertSelectReq
+            return base.Execute(auth, head =>
+                toolsService.tools_adv_convert_select(head, new ToolsAdvConvertSelectReq
                 {
                     advertiser_id = auth.AccountId,
                     convert_ids = ddata.ConvertIds,
@@ -422,8 +422,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<ToolsAdConvertPushRsp> ToolsAdConvertPush(Auth auth, ToolsAdConvert ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_ad_convert_push(head, new ToolsAdConvertPushReq
+            return base.Execute(auth, head =>
+                toolsService.tools_ad_convert_push(head, new ToolsAdConvertPushReq
                 {
                     advertiser_id = auth.AccountId,
                     convert_id = ddata.ConvertId,
@@ -441,8 +441,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public Result<ToolsAdConvertDeepbidReadRsp> ToolsAdConvertDeepbidRead(Auth auth, ToolsAdConvertDeepbidRead ddata)
         {
-            return base.ControlRequest(auth, head =>
-                ToolsServiceClient.tools_ad_convert_deepbid(head, new ToolsAdConvertDeepbidReadReq
+            return base.Execute(auth, head =>
+                toolsService.tools_ad_convert_deepbid(head, new ToolsAdConvertDeepbidReadReq
                 {
                     advertiser_id = auth.AccountId,
                     convert_id = ddata.ConvertId,
