@@ -256,7 +256,9 @@ namespace QuaveNor
 		All = 230,
 		// Kuaishou Group.List (OnlyApi) and Video (NotSave): the record is only returned, never stored, as None.
 		OnlyApi = None,
-		NotSave = None
+		NotSave = None,
+		// Tencent Report.Account stores its rows only for this data type.
+		Production = 231
 	}
 	public enum EDownState
 	{

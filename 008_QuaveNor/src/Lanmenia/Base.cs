@@ -8,11 +8,11 @@ namespace QuaveNor.Lanmenia
         {
             // Returns null when no stored token exists for this account, so callers must check
             // before use.
-            MAccountTokenItem model = User.GetAccountToken(8, accid);
+            QuaveNor.Ellanix.Model.MAccountTokenItem model = Prilarix.Data.User.GetAccountToken(8, accid);
             if (model == null)
                 return null;
             
-            return new AuthHeader(accid, model.AccName, model.LoginPwd, model.AToken);
+            return new AuthHeader(accid, model.AccName, model.LoginPwd, model.AToken, "");
         }
 
         #region 索引相关
@@ -22,11 +22,11 @@ namespace QuaveNor.Lanmenia
         /// </summary>
         /// <param name="accountId">账户编号</param>
         /// <returns></returns>
-        protected static DBIndex getIndex(long accountId)
+        protected static Prilarix.Data.V3.DBIndex getIndex(long accountId)
         {
             // Uses the same platform code 8 as the token lookup, scoped to the current main user
             // and user.
-            return Feed.GetIndex(User.UmainId, User.UserId, 8, accountId);
+            return Prilarix.Data.Feed.GetIndex(Prilarix.Data.User.GetUserCache().UmainId, Prilarix.Data.User.GetUserCache().UserId, 8, accountId);
         }
 
         #endregion

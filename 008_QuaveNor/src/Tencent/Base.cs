@@ -13,7 +13,7 @@ namespace QuaveNor.Tencent
         internal static AuthHeader GetAuthHeader(long accountId)
         {
 			// Platform code 4 must match the one used in getIndex below.
-			MAccountTokenItem ma = User.GetAccountToken(4, accountId);
+			QuaveNor.Ellanix.Model.MAccountTokenItem ma = Prilarix.Data.User.GetAccountToken(4, accountId);
             if (ma == null)
                 return null;
 
@@ -21,9 +21,9 @@ namespace QuaveNor.Tencent
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected static DBIndex getIndex(long accountId)
+        protected static Prilarix.Data.V3.DBIndex getIndex(long accountId)
         {
-            return Feed.GetIndex(User.UmainId, User.UserId, 4, accountId);
+            return Prilarix.Data.Feed.GetIndex(Prilarix.Data.User.GetUserCache().UmainId, Prilarix.Data.User.GetUserCache().UserId, 4, accountId);
         }
     }
 }

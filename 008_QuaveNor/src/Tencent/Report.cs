@@ -43,7 +43,7 @@ public class Report : BasicApiTencent
                 foreach (var it in data.list)
                     reports.Add(new AccountTenReport
                     {
-                        BasicInfo = it.Down(),
+                        BasicInfo = Download.ToBasicReport(it),
                         AccountId = it.account_id,
                         Plat = 4,
                         AccountName = name
@@ -53,7 +53,7 @@ public class Report : BasicApiTencent
             });
         // Rows are saved only for production authorizations and only when the result holds at
         // least one row.
-        if (auth.DataType == EAuthDataType.Production && soo.Datas != null && soo.Datas.Length != 0)
+        if (auth.DataType == EDataType.Production && soo.Datas != null && soo.Datas.Length != 0)
             Methods.AccountReport_AddArray(auth, soo.Datas);
 
         return soo;
