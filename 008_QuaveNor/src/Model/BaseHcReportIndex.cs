@@ -6,7 +6,7 @@ namespace QuaveNor.Model {
    /// the column has not been found yet, so any reader must check for -1 before using a field as an
    /// index, or a lookup with it will fail.
    /// </summary>
-   public class BaseHcReportIndex {
+   public partial class BaseHcReportIndex {
       /// <summary>
       /// Fields are volatile so a position written by one thread is seen by others without locking;
       /// each write is atomic, but setting several columns together is not.

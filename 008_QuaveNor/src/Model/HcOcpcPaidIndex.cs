@@ -5,7 +5,7 @@ namespace QuaveNor.Model {
    /// Positions of 16 columns for this paid report; a field left at -1 means that column was not
    /// found in the header.
    /// </summary>
-   public class HcOcpcPaidIndex {
+   public partial class HcOcpcPaidIndex {
       internal volatile int Column1;
 
       internal volatile int Column2;

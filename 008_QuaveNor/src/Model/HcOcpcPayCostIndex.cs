@@ -4,7 +4,7 @@ namespace QuaveNor.Model {
    /// <summary>
    /// Holds just two column positions; both start at -1, meaning not found.
    /// </summary>
-   public class HcOcpcPayCostIndex {
+   public partial class HcOcpcPayCostIndex {
       internal volatile int Column1;
 
       internal volatile int Column2;
