@@ -41,7 +41,6 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         private static SqlColumn[] SqlColumnCache = new SqlColumn[]
         {
-            SEMSeniorPTMixedEditor.TemplatePlanId,
             SEMSeniorPTMixedEditor.Showurl,
             SEMSeniorPTMixedEditor.Targeturl,
             SEMSeniorPTMixedEditor.Title,
