@@ -233,9 +233,9 @@ namespace Prilarix.HuiChuan.Bll
                     SqlColumn item = CommonEditString.Columns[i];
                     var Column = item.Column;
                     var Name = Column.Name;
-                    // The column whose lower-cased name equals SqlHead goes through the Http
+                    // The column whose lower-cased name equals Targeturl goes through the Http
                     // variant of the insert. Every other column uses the plain variant.
-                    if (Name.ToLower() == SqlColumn.SqlHead)
+                    if (Name.ToLower() == SEMSeniorTitleAtlasEditor.Targeturl.Name.ToLower())
                     {
                         // With IsSkipNull set, empty cells are left alone. Without it, empty cells
                         // also receive the inserted text.
@@ -354,7 +354,7 @@ namespace Prilarix.HuiChuan.Bll
                     SqlColumn item = CommonEditString.Columns[i];
                     var Column = item.Column;
                     var Name = Column.Name;
-                    if (Name.ToLower() == SqlColumn.SqlHead)
+                    if (Name.ToLower() == SEMSeniorTitleAtlasEditor.Targeturl.Name.ToLower())
                     {
                         // The replacement uses the caller's compiled Regex, so one pattern is
                         // shared across all rows and columns.
@@ -417,11 +417,11 @@ namespace Prilarix.HuiChuan.Bll
                     SqlColumn item = CommonEditString.Columns[i];
                     var Column = item.Column;
                     var Name = Column.Name;
-                    if (Name.ToLower() == SqlColumn.SqlHead)
+                    if (Name.ToLower() == SEMSeniorTitleAtlasEditor.Targeturl.Name.ToLower())
                     {
                         if (!(CommonEditString.IsSkipNull && string.IsNullOrEmpty((string)row[Name])))
                         {
-                            // For the SqlHead column, the helper's NewValue is what gets stored.
+                            // For the Targeturl column, the helper's NewValue is what gets stored.
                             WordEditResult result = WordEditHelper.WordEditCommonHttp((string)row[Name], CommonEditString.CommonString);
                             var NewValue = result.NewValue;
                             if (result.Result)
@@ -549,14 +549,14 @@ namespace Prilarix.HuiChuan.Bll
             string lReason = aDetail;
             // A Reason parameter already queued takes precedence over the passed detail. Only its
             // first value is used.
-            var lReasonPara = aEortColumns.ToArray().Find(para => para.Name == ValidValue.Reason);
+            var lReasonPara = aEortColumns.ToArray().Find(para => para.Name == SEMSeniorTitleAtlasEditor.LocalStatus.Name);
             if (lReasonPara != null)
             {
                 lReason = lReasonPara.Values[0].ToString();
             }
             // The default placeholder and the simulate marker are not real reasons, so either one
             // becomes an empty reason.
-            if (lReason.Equals(ValidCommon.SEM_ReplaceDefaultValue) || lReason.Equals(ValidValue.Simulate))
+            if (lReason.Equals(StatusHelper.ADD) || lReason.Equals(StatusHelper.UPDATE_PRICE))
             {
                 lReason = string.Empty;
             }
@@ -637,8 +637,8 @@ namespace Prilarix.HuiChuan.Bll
             // The editor row is written before its tag and list entry, all against the same
             // database index.
             SEMSeniorTitleAtlasEditor.Insert(lParameters.ToArray()).ExecuteNonQuery(aDBIndex);
-            BTag.InsertTag(aDBIndex, lMid, aIdeaCampId, aIdeaAdGroupId, ETagType.Add, ELocalMateriayType.SEMSeniorTitleAtlas, aReason, ValidValue.AddMaterial);
-            BSEMIdeaList.Insert(aDBIndex, lMid, aIdeaAdGroupId, aIdeaCampId, aState, aDetail, AccountStatus.Update);
+            BTag.InsertTag(aDBIndex, lMid, aIdeaCampId, aIdeaAdGroupId, ETagType.Add, ELocalMateriayType.SEMSeniorTitleAtlas, aReason, StatusHelper.ADD);
+            BSEMIdeaList.Insert(aDBIndex, lMid, aIdeaAdGroupId, aIdeaCampId, aState, aDetail, 10147);
         }
 
         /// <summary>
