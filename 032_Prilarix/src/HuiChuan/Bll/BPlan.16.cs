@@ -363,7 +363,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void CopyIosDetailWithOptions()
             {
-                BSEMSeniorIosDetail.PasteIdeasToPlan(AccountScope.aSourceAccount, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], AccountScope.aTargetAcc, _newPlanId, AccountScope.newGroupId, ParameterOperat.None);
+                BSEMSeniorIosDetail.PasteSEMSeniorIosDetailByPlanId(AccountScope.aSourceAccount, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], AccountScope.aTargetAcc, _newPlanId, AccountScope.newGroupId, ParameterOperat.None);
             }
 
             /// <summary>

@@ -115,7 +115,7 @@ namespace Prilarix.HuiChuan.Bll
 
 			internal void CopyPlanNebulaBanner()
 			{
-				BSEMSeniorNebulaBanner.SyncNebulaBannerIdeas(Context.aSourceAccount, (long)item[PlanList.PlanId], Context.aSourceGroupId, Context.aTargetAcc, _newPlanId, Context.newGroupId);
+				BSEMSeniorNebulaBanner.CreatIdeaSEMIntentionSeniorNebulaBannerEditor(Context.aSourceAccount, (long)item[PlanList.PlanId], Context.aSourceGroupId, Context.aTargetAcc, Context.newGroupId, _newPlanId);
 			}
 
 			/// <summary>

@@ -27,7 +27,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void CopyIosDetail()
             {
-                BSEMSeniorIosDetail.PasteEntity(Context.Parent._sourceAcc, (long)Context.item[HuiChuan.PlanEditor.PlanId], Context.Parent.State.aTargetAcc, _NewPlanId, _NewGroupId, ParameterOperat.None);
+                BSEMSeniorIosDetail.PasteSEMSeniorIosDetailByPlanId(Context.Parent._sourceAcc, (long)Context.item[HuiChuan.PlanEditor.PlanId], Context.Parent.State.aTargetAcc, _NewPlanId, _NewGroupId, ParameterOperat.None);
             }
 
             internal void CopyNebulaBanner()
@@ -436,7 +436,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void SyncNebulaBanner()
             {
-                BSEMSeniorNebulaBanner.CopyEntity(PlanRow.Copier._sourceAcc, (long)PlanRow.item[HuiChuan.PlanEditor.PlanId], (long)PlanRow.item[HuiChuan.GroupEditor.GroupId], PlanRow.Copier.Target.aTargetAcc, _NewPlanId, _NewGroupId);
+                BSEMSeniorNebulaBanner.CreatIdeaSEMIntentionSeniorNebulaBannerEditor(PlanRow.Copier._sourceAcc, (long)PlanRow.item[HuiChuan.PlanEditor.PlanId], (long)PlanRow.item[HuiChuan.GroupEditor.GroupId], PlanRow.Copier.Target.aTargetAcc, _NewGroupId, _NewPlanId);
             }
 
             internal void SyncServerBook()
