@@ -27,7 +27,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void RunSenitorLabeltextPlan()
             {
-                BSEMSenitorLabeltext.DeletePlanLabeltexts(Context.AccountId, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], Context.aProgress);
+                BSEMSenitorLabeltext.UpdateIdeaIdToDelete(Context.AccountId, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], Context.aProgress);
             }
 
             internal void RunSeniorPopularBoothPlan()

@@ -23,7 +23,7 @@ namespace Prilarix.HuiChuan.Bll
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void SyncLabeltext()
 			{
-				BSEMSenitorLabeltext.DeletePlanIdeas(Context.Account, (long)item[PlanEditor.PlanId], Context.aProgress);
+				BSEMSenitorLabeltext.UpdateIdeaIdToDelete(Context.Account, (long)item[PlanEditor.PlanId], Context.aProgress);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void SyncPopularBooth()
