@@ -599,7 +599,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void RunThreePicStatusSync()
             {
-                BThreePic.DeleteByPlan(Context.AccountId, (long)item[HuiChuan.PlanEditor.PlanId], Context.aProgress);
+                BThreePic.RestorePlanIdeas(Context.AccountId, (long)item[HuiChuan.PlanEditor.PlanId], Context.aProgress);
             }
 
             internal void RunVerPicStatusSync()

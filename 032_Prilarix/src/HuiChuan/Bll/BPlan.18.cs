@@ -147,7 +147,7 @@ namespace Prilarix.HuiChuan.Bll
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void SyncThreePic()
 			{
-				BThreePic.DeletePlanIdeas(Context.Account, (long)item[PlanEditor.PlanId], Context.aProgress);
+				BThreePic.RestorePlanIdeas(Context.Account, (long)item[PlanEditor.PlanId], Context.aProgress);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void SyncVerPic()
