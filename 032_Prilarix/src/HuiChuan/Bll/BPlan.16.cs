@@ -372,7 +372,7 @@ namespace Prilarix.HuiChuan.Bll
             /// </summary>
             internal void CopyIdeaPlan()
             {
-                BIdea.CopyPlanIdeas(AccountScope.aSourceAccount, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], AccountScope.aTargetAcc, _newPlanId, AccountScope.newGroupId);
+                BIdea.ReplaceTag(AccountScope.aSourceAccount, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], AccountScope.aTargetAcc, _newPlanId, AccountScope.newGroupId);
             }
 
             internal void CopySmallPicPlan()

@@ -412,7 +412,7 @@ namespace Prilarix.HuiChuan.Bll
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void ApplyIdeaPlan()
 			{
-				BIdea.CopyIdeasToPlan(Context.Parent._sourceAcc, (long)Context.item[PlanEditor.PlanId], Context.Parent.State.aTargetAcc, _NewPlanId, _NewGroupId);
+				BIdea.ReplaceTag(Context.Parent._sourceAcc, (long)Context.item[PlanEditor.PlanId], Context.Parent.State.aTargetAcc, _NewPlanId, _NewGroupId);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void ApplySmallPic()
