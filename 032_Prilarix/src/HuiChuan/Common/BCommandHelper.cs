@@ -52,7 +52,7 @@ namespace Prilarix.HuiChuan.Common
         /// 获取插入语句
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Prilarix.Data.V3.Command? GetInsertCommand(Prilarix.Data.V3.Table table, Parameter[]? parameters)
+        public static Prilarix.Data.V3.Command? GetInsertCommand(Prilarix.Data.V3.Table table, params Parameter[]? parameters)
         {
             try
             {
