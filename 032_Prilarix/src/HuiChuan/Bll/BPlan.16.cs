@@ -27,7 +27,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void RunSenitorLabeltextPlan()
             {
-                BSEMSenitorLabeltext.DeletePlanLabeltexts(Context.AccountId, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], Context.aProgress);
+                BSEMSenitorLabeltext.UpdateIdeaIdToDelete(Context.AccountId, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], Context.aProgress);
             }
 
             internal void RunSeniorPopularBoothPlan()
@@ -363,7 +363,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void CopyIosDetailWithOptions()
             {
-                BSEMSeniorIosDetail.PasteIdeasToPlan(AccountScope.aSourceAccount, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], AccountScope.aTargetAcc, _newPlanId, AccountScope.newGroupId, ParameterOperat.None);
+                BSEMSeniorIosDetail.PasteSEMSeniorIosDetailByPlanId(AccountScope.aSourceAccount, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], AccountScope.aTargetAcc, _newPlanId, AccountScope.newGroupId, ParameterOperat.None);
             }
 
             /// <summary>
@@ -372,7 +372,7 @@ namespace Prilarix.HuiChuan.Bll
             /// </summary>
             internal void CopyIdeaPlan()
             {
-                BIdea.CopyPlanIdeas(AccountScope.aSourceAccount, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], AccountScope.aTargetAcc, _newPlanId, AccountScope.newGroupId);
+                BIdea.ReplaceTag(AccountScope.aSourceAccount, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], AccountScope.aTargetAcc, _newPlanId, AccountScope.newGroupId);
             }
 
             internal void CopySmallPicPlan()

@@ -23,7 +23,7 @@ namespace Prilarix.HuiChuan.Bll
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void SyncLabeltext()
 			{
-				BSEMSenitorLabeltext.DeletePlanIdeas(Context.Account, (long)item[PlanEditor.PlanId], Context.aProgress);
+				BSEMSenitorLabeltext.UpdateIdeaIdToDelete(Context.Account, (long)item[PlanEditor.PlanId], Context.aProgress);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void SyncPopularBooth()
@@ -147,7 +147,7 @@ namespace Prilarix.HuiChuan.Bll
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void SyncThreePic()
 			{
-				BThreePic.DeletePlanIdeas(Context.Account, (long)item[PlanEditor.PlanId], Context.aProgress);
+				BThreePic.RestorePlanIdeas(Context.Account, (long)item[PlanEditor.PlanId], Context.aProgress);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void SyncVerPic()
@@ -412,7 +412,7 @@ namespace Prilarix.HuiChuan.Bll
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void ApplyIdeaPlan()
 			{
-				BIdea.CopyIdeasToPlan(Context.Parent._sourceAcc, (long)Context.item[PlanEditor.PlanId], Context.Parent.State.aTargetAcc, _NewPlanId, _NewGroupId);
+				BIdea.ReplaceTag(Context.Parent._sourceAcc, (long)Context.item[PlanEditor.PlanId], Context.Parent.State.aTargetAcc, _NewPlanId, _NewGroupId);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void ApplySmallPic()
