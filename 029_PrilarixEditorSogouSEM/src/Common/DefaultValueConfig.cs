@@ -15,5 +15,19 @@ namespace Prilarix.Editor.SogouSEM.Common
         /// so the parameter starts with it and a second run replaces it.
         /// </summary>
         public const string DefaultXLPara = "utm_term={0}";
+
+        /// <summary>
+        /// The tracking parameters that the add-parameter jobs (BKeyword.6, BIdea.4, the CSV and account
+        /// imports) put on PC and mobile links: DefaultXLPara with 1 for the PC link, 2 for the mobile
+        /// link, as Add_XiaolutraceParam formats it (chosen from that caller, to review).
+        /// </summary>
+        public static readonly string mPCPara = string.Format(DefaultXLPara, 1);
+        public static readonly string mMPara = string.Format(DefaultXLPara, 2);
+
+        /// <summary>
+        /// The negative words a new plan gets when an import ignores the source's (BaiduAccountImport
+        /// sets their count to 0 beside it): none.
+        /// </summary>
+        public static readonly string mDefaultNegativeWords = string.Empty;
     }
 }

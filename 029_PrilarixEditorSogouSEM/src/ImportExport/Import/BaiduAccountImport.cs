@@ -511,7 +511,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     DataReaderItem? existKeyword = null;
                     if (!isAdd)
                     {
-                        existKeyword = BKeyword.ExistKeyword(this.newIndex, newGroupID, tagid, BKeyword.mAllColumn);
+                        existKeyword = BKeyword.IsExistsKeyword(this.newIndex, newGroupID, tagid, BKeyword.mAllColumn);
                     }
                     long newKeywordID = 0;
                     if (!existKeyword.HasValue)
