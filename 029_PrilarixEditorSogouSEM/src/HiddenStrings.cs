@@ -59,4 +59,25 @@ namespace Prilarix.Editor.SogouSEM
     {
         internal static string Ccl3Y3YFY4(int aId) => "#" + aId;
     }
+
+    // QH360AccountImport's string table (its log captions, the skipped column name and the link
+    // markers): the values are not in these sources, so each answers "#" and its number.
+    internal static class Tencent_Editor_SogouSEM_ImportExport_Import_ImportAccountCsv
+    {
+        internal static string Const_2 => "#2";
+        internal static string Const_3 => "#3";
+        internal static string Const_4 => "#4";
+        internal static string Const_5 => "#5";
+        internal static string Const_6 => "#6";
+        internal static string Const_7 => "#7";
+        internal static string Const_8 => "#8";
+        internal static string Const_9 => "#9";
+        internal static string Const_10 => "#10";
+        internal static string Const_11 => "#11";
+        internal static string Const_12 => "#12";
+        internal static string Const_13 => "#13";
+        internal static string Const_14 => "#14";
+        internal static string Const_15 => "#15";
+        internal static string Const_16 => "#16";
+    }
 }

@@ -12,6 +12,8 @@ using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Model.Import;
 using Prilarix.Editor.SogouSEM.Valid;
 using log4net;
+// The QH360 edit tag: Update is 2, as 027's QH360AccountImport writes at the same step.
+using ES360EditStatus = Prilarix.Editor.SogouSEM.ETagType;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {
@@ -638,7 +640,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     // the option allows it.
                     if (!isAddGroup) //不是新增单元
                     {
-                        aTg = BKeyword.SelectByAllValueLocal(mIndex, tarGourpId,
+                        aTg = BKeyword.IsExistsKeyword(mIndex, tarGourpId,
                             tagGroupId,
                             BKeyword.mAllColumn);
                     }
