@@ -80,4 +80,10 @@ namespace Prilarix.Editor.SogouSEM
         internal static string Const_15 => "#15";
         internal static string Const_16 => "#16";
     }
+
+    // VelsalixAccountImport's lookup, named "_" there.
+    internal static class _
+    {
+        internal static string 輕擘澐廟輕輕擘熖熖灡玖(int aId) => "#" + aId;
+    }
 }

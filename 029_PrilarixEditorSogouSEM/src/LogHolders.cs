@@ -39,6 +39,13 @@ namespace Prilarix.Editor.SogouSEM
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
     }
 
+    // VelsalixAccountImport logs its failures through MyLog4Net.Error.
+    internal static class MyLog4Net
+    {
+        internal static void Error(object message) { LogHelper.Log.Error(message); }
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
     internal static class Log4
     {
         internal static void DataError(object message) { LogHelper.Log.Error(message); }

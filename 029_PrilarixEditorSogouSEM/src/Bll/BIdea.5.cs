@@ -522,32 +522,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         }
 
         /// <summary>
-        /// This returns the last matching row, or null when there is none. If several creatives in
-        /// the group share the repeat id, the one read last wins.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static DataReaderItem? GetRepeatItem(DBIndex aIndex, long aGroupId, long aRepeatId, List<SqlColumn> aColumns)
-        {
-            var columns = new List<SqlColumn>() { IdeaEditor.IdeaId, IdeaEditor.LocalStatus, IdeaEditor.Tag };
-            if (aColumns != null)
-            {
-                columns.AddRange(aColumns);
-            }
-            var select = IdeaList.Select(columns.ToArray());
-            // The filter uses an editor column while selecting from the list table with no join
-            // shown here.
-            select.WhereBuilder = (IdeaEditor.Repeat == aRepeatId);
-            select.WhereBuilder.And(IdeaList.GroupId == aGroupId);
-
-            var reader = select.ExecuteDataReader(aIndex);
-            DataReaderItem? item = null;
-            foreach (var dr in reader.Read())
-            {
-                item = dr;
-            }
-            return item;
-        }
-        /// <summary>
         /// This writes the selected creatives as delimited text for pasting, one line per row and
         /// one field per requested column. Every field, including the last, is followed by the
         /// separator.

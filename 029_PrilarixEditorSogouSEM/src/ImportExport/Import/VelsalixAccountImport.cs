@@ -111,7 +111,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 var accRead = BAccount.GetAccountReader(accId, new SqlColumn[] { Account.RegionTarget });
                 // The account's region targeting is read once and passed to every plan insert or
                 // update. Changes to it during the import are not picked up.
-                var regionTarget = accRead.Value[Account.RegionTarget] as string;
+                var regionTarget = (string)accRead.Value[Account.RegionTarget];
 
                 foreach (var keyId in keys)
                 {
@@ -199,8 +199,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                                     // never null.
                                     case NoWordOperat.Replace:
                                         sumNoWords = new NegativeWordModel();
-                                        sumNoWords.NegativeWords = sourceReader.Value[PlanEditor.NegativeWords] as string;
-                                        sumNoWords.ExactNegativeWords = sourceReader.Value[PlanEditor.ExactNegativeWords] as string;
+                                        sumNoWords.NegativeWords = (string)sourceReader.Value[PlanEditor.NegativeWords];
+                                        sumNoWords.ExactNegativeWords = (string)sourceReader.Value[PlanEditor.ExactNegativeWords];
                                         sumNoWords.NegativeWordsCount = (int)sourceReader.Value[PlanEditor.NegativeWordsCount];
                                         sumNoWords.ExactNegativeWordsCount = (int)sourceReader.Value[PlanEditor.ExactNegativeWordsCount];
                                         break;
@@ -212,14 +212,14 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                                         sumNoWords = new NegativeWordModel();
                                         sumNoWords.NegativeWords =
                                             CsvImportHelper.SumNegativeWords(
-                                            tagReader.Value[PlanEditor.NegativeWords] as string,
-                                            sourceReader.Value[PlanEditor.NegativeWords] as string, out var NegativeWordsCount);
+                                            (string)tagReader.Value[PlanEditor.NegativeWords],
+                                            (string)sourceReader.Value[PlanEditor.NegativeWords], out var NegativeWordsCount);
                                         sumNoWords.NegativeWordsCount = NegativeWordsCount;
 
                                         sumNoWords.ExactNegativeWords =
                                             CsvImportHelper.SumNegativeWords(
-                                            tagReader.Value[PlanEditor.ExactNegativeWords] as string,
-                                            sourceReader.Value[PlanEditor.ExactNegativeWords] as string, out var ExactNegativeWordsCount);
+                                            (string)tagReader.Value[PlanEditor.ExactNegativeWords],
+                                            (string)sourceReader.Value[PlanEditor.ExactNegativeWords], out var ExactNegativeWordsCount);
                                         sumNoWords.ExactNegativeWordsCount = ExactNegativeWordsCount;
                                         break;
                                 }
@@ -439,8 +439,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                                     break;
                                 case NoWordOperat.Replace:
                                     sumNoWords = new NegativeWordModel();
-                                    sumNoWords.NegativeWords = tagReader.Value[GroupEditor.NegativeWords] as string;
-                                    sumNoWords.ExactNegativeWords = tagReader.Value[GroupEditor.ExactNegativeWords] as string;
+                                    sumNoWords.NegativeWords = (string)tagReader.Value[GroupEditor.NegativeWords];
+                                    sumNoWords.ExactNegativeWords = (string)tagReader.Value[GroupEditor.ExactNegativeWords];
                                     sumNoWords.NegativeWordsCount = (int)tagReader.Value[GroupEditor.NegativeWordsCount];
                                     sumNoWords.ExactNegativeWordsCount = (int)tagReader.Value[GroupEditor.ExactNegativeWordsCount];
                                     break;
@@ -449,14 +449,14 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                                     sumNoWords = new NegativeWordModel();
                                     sumNoWords.NegativeWords =
                                         CsvImportHelper.SumNegativeWords(
-                                        tagReader.Value[GroupEditor.NegativeWords] as string,
-                                        group[GroupEditor.NegativeWords] as string, out var NegativeWordsCount);
+                                        (string)tagReader.Value[GroupEditor.NegativeWords],
+                                        (string)group[GroupEditor.NegativeWords], out var NegativeWordsCount);
                                     sumNoWords.NegativeWordsCount = NegativeWordsCount;
 
                                     sumNoWords.ExactNegativeWords =
                                         CsvImportHelper.SumNegativeWords(
-                                        tagReader.Value[GroupEditor.ExactNegativeWords] as string,
-                                        group[GroupEditor.ExactNegativeWords] as string, out var ExactNegativeWordsCount);
+                                        (string)tagReader.Value[GroupEditor.ExactNegativeWords],
+                                        (string)group[GroupEditor.ExactNegativeWords], out var ExactNegativeWordsCount);
                                     sumNoWords.ExactNegativeWordsCount = ExactNegativeWordsCount;
                                     break;
                             }
@@ -609,7 +609,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     //模拟获取关键词重复名称
                     //关键词重复名称获取，同计划下无重复
                     var tagId = BTag.AddGetLongId((string)item[KeywordEditor.Keyword]);
-                    var tagReader = BKeyword.SelectByGroupNameAndGroupId(sIndex, newGroupId, tagId, BKeyword.mAllColumn);
+                    var tagReader = BKeyword.IsExistsKeyword(sIndex, newGroupId, tagId, BKeyword.mAllColumn);
 
                     long newKeywordID = 0;
 
@@ -797,7 +797,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     //模拟获取关键词重复名称
                     //关键词重复名称获取，同计划下无重复
                     var tagId = BTag.AddGetLongId(item[IdeaEditor.Title].ToString() + item[IdeaEditor.Description1].ToString() + item[IdeaEditor.Description2].ToString());
-                    var tagReader = BIdea.SelectByGroupNameAndGroupId(sIndex, newGroupId, tagId, BIdea.mAllColumn);
+                    var tagReader = BIdea.GetRepeatItem(sIndex, newGroupId, tagId, BIdea.mAllColumn);
 
                     long newIdeaId = 0;
 
