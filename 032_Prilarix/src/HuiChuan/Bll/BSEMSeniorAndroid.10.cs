@@ -192,7 +192,7 @@ namespace Prilarix.HuiChuan.Bll
                     else
                     {
                         _UpdateId.Add((long)row[IdeaList.IdeaId]);
-                        _UpdateTags.Add(IdeaRepository.GetTagParameters(row, ETagType.Delete));
+                        _UpdateTags.Add(IdeaRepository.BuildTagParametersFromRow(row, ETagType.Delete));
                     }
                     InsertSeniorAndroidCommands(Context.aTargetAcc, item, row, Context.targetPlans, _Acs, Context._Progress);
                 }
