@@ -42,7 +42,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     Column column = aEditModel.Columns[i].Column;
                     string key = column.Name;
-                    if (key.ToLower() == SEMSeniorGoldenzoneEditor.Description.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Title.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Targeturl.Name)
+                    if (key.ToLower() == SEMSeniorGoldenzoneEditor.Desctext.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Title.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Targeturl.Name)
                     {
                         // With IsSkipNull set, a null or empty cell stays as it is. Without it,
                         // empty cells are overwritten too.
@@ -173,7 +173,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     Column column = aEditModel.Columns[i].Column;
                     string key = column.Name;
-                    if (key.ToLower() == SEMSeniorGoldenzoneEditor.Description.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Title.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Targeturl.Name)
+                    if (key.ToLower() == SEMSeniorGoldenzoneEditor.Desctext.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Title.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Targeturl.Name)
                     {
                         // The Http variant is used for title, description and target URL. Any
                         // other column uses the plain replace.
@@ -236,7 +236,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     Column column = aEditModel.Columns[i].Column;
                     string key = column.Name;
-                    if (key.ToLower() == SEMSeniorGoldenzoneEditor.Description.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Title.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Targeturl.Name)
+                    if (key.ToLower() == SEMSeniorGoldenzoneEditor.Desctext.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Title.Name || key.ToLower() == SEMSeniorGoldenzoneEditor.Targeturl.Name)
                     {
                         if (aEditModel.IsSkipNull && string.IsNullOrEmpty((string)aItem[key]))
                         {
