@@ -5,6 +5,7 @@ using Diagnostics;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.HuiChuan.Bll
 {
