@@ -16,6 +16,7 @@ using static QuaveNor.Ellanix.V4.Account;
 using static QuaveNor.Ellanix.V4.Report;
 using Prilarix.Editor.BaiduSEM.Valid;
 using Prilarix.ExControl;
+using WebSite = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
@@ -935,7 +936,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                 aProgress.SetValue(iv);
                             }
                         }
-                        var _Indexv = item[aColumn];
+                        var _Indexv = item[aColumn].Value;
                         var _Valuev = aValue;
                         if (_Indexv != null && aValue != null)
                         {
