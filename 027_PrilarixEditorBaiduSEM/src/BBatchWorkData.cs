@@ -53,7 +53,7 @@ namespace Prilarix.Editor.BaiduSEM
 						return;
 					}
 					long repeat = BTag.GetRepeatHash(models[i].PlanName);
-					DataReaderItem? dataReaderItem = BPlan.FindByRepeat(tableIndex, repeat, null);
+					DataReaderItem? dataReaderItem = BPlan.GetPlanEditItem(tableIndex, repeat, null);
 					// An existing plan with the same name hash is updated for Add and Update, and
 					// left untouched for Merge; a missing plan is inserted for Merge and Add only,
 					// so Update never creates plans.
@@ -199,14 +199,14 @@ namespace Prilarix.Editor.BaiduSEM
 			// The plan inherits the account's region target; if no account row matches, the empty
 			// string is stored.
 			DBIndex tableIndex = DBKeyHelper.GetTableIndex(0, accountId);
-			Command command = Account.Select(new SqlColumn[]
+			Command command = Sem.Account.Select(new SqlColumn[]
 			{
-				Account.RegionTarget
+				Sem.Account.RegionTarget
 			});
-			command.WhereBuilder = (Account.AccountId == accountId);
+			command.WhereBuilder = (Sem.Account.AccountId == accountId);
 			foreach (DataReaderItem dataReaderItem in command.ExecuteDataReader(tableIndex).Read())
 			{
-				regionTarget = (string)dataReaderItem[Account.RegionTarget];
+				regionTarget = (string)dataReaderItem[Sem.Account.RegionTarget];
 			}
 			parameterArray.Add(PlanEditor.PlanId, planId, false);
 			parameterArray.Add(PlanEditor.Pause, ((short)model.Pause).ToInt(1), false);
@@ -264,7 +264,7 @@ namespace Prilarix.Editor.BaiduSEM
 					if (!string.IsNullOrEmpty(models[i].GroupName))
 					{
 						long repeat = BTag.GetRepeatHash(models[i].GroupName);
-						DataReaderItem? dataReaderItem = BGroup.FindByRepeat(tableIndex, pid, repeat, null);
+						DataReaderItem? dataReaderItem = BGroup.GetSameGroup(tableIndex, pid, repeat, null);
 						// Matches are collected so all updates run after all inserts; for Merge
 						// they are collected but never updated.
 						if (dataReaderItem != null)
@@ -528,7 +528,7 @@ namespace Prilarix.Editor.BaiduSEM
 						if (!string.IsNullOrEmpty(keywordBatchAddModel.Keyword))
 						{
 							long repeat = BTag.GetRepeatHash(keywordBatchAddModel.Keyword);
-							if (BKeyword.FindByRepeat(tableIndex, pid, repeat, null) == null)
+							if (BKeyword.CheckKeywordExist(tableIndex, pid, repeat, null) == null)
 							{
 								InsertKeyword(progress, tableIndex, pid, gid, keywordBatchAddModel);
 							}
@@ -544,7 +544,7 @@ namespace Prilarix.Editor.BaiduSEM
 						long keywordRepeat = BTag.GetRepeatHash(models[i].Keyword);
 						// Keywords are deduplicated within group gid by the hash of the keyword
 						// text.
-						DataReaderItem? dataReaderItem = BKeyword.FindByRepeat(tableIndex, gid, keywordRepeat, null);
+						DataReaderItem? dataReaderItem = BKeyword.CheckKeywordExist(tableIndex, gid, keywordRepeat, null);
 						if (dataReaderItem != null)
 						{
 							UpdateCondition updateCondition = new UpdateCondition();
@@ -759,7 +759,7 @@ namespace Prilarix.Editor.BaiduSEM
 					// Ideas are matched by the hash of Title, Description1 and Description2
 					// concatenated, so "ab"+"c" and "a"+"bc" give the same key.
 					long repeat = BTag.GetRepeatHash(models[i].Title + models[i].Description1 + models[i].Description2);
-					DataReaderItem? dataReaderItem = BIdea.FindByRepeat(tableIndex, gid, repeat, null);
+					DataReaderItem? dataReaderItem = BIdea.FindIdeaByRepeat(tableIndex, gid, repeat, null);
 					if (dataReaderItem != null)
 					{
 						models[i].IdeaId = (long)dataReaderItem.Value[IdeaEditor.IdeaId];

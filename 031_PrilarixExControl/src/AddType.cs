@@ -22,6 +22,10 @@ namespace Prilarix.ExControl
 		全部 = AddAndModeify,
 		只新增 = NewAdd,
 		只覆盖 = Modeify,
-		覆盖 = FullCover
+		覆盖 = FullCover,
+		// 027 BBatchWorkData's names: Add updates the repeated rows and adds the new ones, Merge only adds, Update only updates.
+		Add = AddAndModeify,
+		Merge = NewAdd,
+		Update = Modeify
 	}
 }

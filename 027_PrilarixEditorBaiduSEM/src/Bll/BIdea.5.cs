@@ -324,38 +324,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static DataReaderItem? FindIdeaByRepeat(DBIndex _Index, long aMaterialId, long aRepeat,
-            List<SqlColumn> aExtraColumn)
-        {
-            var sqlColumns = new List<SqlColumn>
-            {
-                Prilarix.Data.V3.Sem.IdeaEditor.IdeaId,
-                Prilarix.Data.V3.Sem.IdeaEditor.LocalStatus,
-                Prilarix.Data.V3.Sem.IdeaEditor.Tag
-            };
-
-            if (aExtraColumn != null)
-            {
-                sqlColumns.AddRange(aExtraColumn);
-            }
-
-            var command = ((Table)Prilarix.Data.V3.Sem.IdeaList).Select(sqlColumns.ToArray());
-            command.WhereBuilder = (Prilarix.Data.V3.Sem.IdeaEditor.Repeat == aRepeat);
-            command.WhereBuilder.And(Prilarix.Data.V3.Sem.IdeaList.GroupId == aMaterialId);
-            var dataReader = command.ExecuteDataReader(_Index);
-            DataReaderItem? result = null;
-            // The loop keeps overwriting result, so when there are duplicates the last row read
-            // wins.
-            foreach (var data in dataReader.Read())
-            {
-                result = data;
-            }
-
-            return result;
-        }
-
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void PasteFromGrid(Progress aProgress, Dictionary<long, List<long>> aDic,
             List<SqlColumn> sqlColumns,
             char spltChar, ref StringBuilder _Builder)

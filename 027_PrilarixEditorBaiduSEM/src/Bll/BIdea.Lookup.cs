@@ -8,6 +8,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
     /// BIdea.cs's SelectByGroup, moved here word for word: AccountExport reads a group's creatives by it while BIdea.cs is out of the build.
+    /// BIdea.5.cs's FindIdeaByRepeat, moved here word for word: BBatchWorkData finds a group's creative by its repeat hash.
     /// </summary>
     public partial class BIdea
     {
@@ -26,6 +27,37 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             Command command = Sem.IdeaList.Select(columns.ToArray());
             command.WhereBuilder = Sem.IdeaList.GroupId == group;
             return command.ExecuteDataReader(aKey);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DataReaderItem? FindIdeaByRepeat(DBIndex _Index, long aMaterialId, long aRepeat,
+            List<SqlColumn> aExtraColumn)
+        {
+            var sqlColumns = new List<SqlColumn>
+            {
+                Prilarix.Data.V3.Sem.IdeaEditor.IdeaId,
+                Prilarix.Data.V3.Sem.IdeaEditor.LocalStatus,
+                Prilarix.Data.V3.Sem.IdeaEditor.Tag
+            };
+
+            if (aExtraColumn != null)
+            {
+                sqlColumns.AddRange(aExtraColumn);
+            }
+
+            var command = ((Table)Prilarix.Data.V3.Sem.IdeaList).Select(sqlColumns.ToArray());
+            command.WhereBuilder = (Prilarix.Data.V3.Sem.IdeaEditor.Repeat == aRepeat);
+            command.WhereBuilder.And(Prilarix.Data.V3.Sem.IdeaList.GroupId == aMaterialId);
+            var dataReader = command.ExecuteDataReader(_Index);
+            DataReaderItem? result = null;
+            // The loop keeps overwriting result, so when there are duplicates the last row read
+            // wins.
+            foreach (var data in dataReader.Read())
+            {
+                result = data;
+            }
+
+            return result;
         }
     }
 }

@@ -224,5 +224,14 @@ namespace QuaveNor
         创意 = Idea,
         [AttachBinderData("关键词")]
         关键词 = Keyword,
+        // 027 BBatchWorkData names the plan, group, keyword and creative so (BTag.GetEffectStatus).
+        [AttachBinderData("推广计划")]
+        plan = Plan,
+        [AttachBinderData("推广组")]
+        group = Group,
+        [AttachBinderData("关键词")]
+        word = Keyword,
+        [AttachBinderData("创意")]
+        creative = Idea,
     }
 }
