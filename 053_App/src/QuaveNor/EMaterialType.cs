@@ -233,5 +233,14 @@ namespace QuaveNor
         word = Keyword,
         [AttachBinderData("创意")]
         creative = Idea,
+        // 027 SogouCsvImport names them so too.
+        [AttachBinderData("推广计划")]
+        ALL_PLAN = Plan,
+        [AttachBinderData("推广组")]
+        ALL_ADGROUP = Group,
+        [AttachBinderData("关键词")]
+        ALL_WORD = Keyword,
+        [AttachBinderData("创意")]
+        ALL_CREATIVE = Idea,
     }
 }

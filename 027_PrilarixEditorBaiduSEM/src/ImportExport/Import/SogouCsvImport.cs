@@ -17,6 +17,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using static Prilarix.Data.V3.Sem;
+using Auth = QuaveNor.Auth;
 
 namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 {
@@ -200,7 +201,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 			this._repeatIdeaGroups = new ConcurrentDictionary<long, long>();
 			this._progress = aProgress;
 			this._selectResult = aResult;
-			this._dbIndex = DBKeyHelper.GetTableIndex(DBSIndex.DBSIndex_0, aAcc);
+			this._dbIndex = DBKeyHelper.GetTableIndex(0, aAcc);
 			this._accountId = aAcc;
 			this._accountName = aAccName;
 			this._queue = new BlockingCollection<ImportPackageModel>();
@@ -539,7 +540,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				{
 					columns = new List<SqlColumn>();
 				}
-				DataReaderItem? existing = BPlan.GetByHash(this._dbIndex, nameHash, columns);
+				DataReaderItem? existing = BPlan.GetPlanEditItem(this._dbIndex, nameHash, columns);
 				if (!existing.HasValue)
 				{
 					// A new name is written only under Insert or All. Under Update the plan is
@@ -673,11 +674,11 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				// keeps the last row read, and with no row the existing value stays.
 				if (MyConvert.ToInt(plan[PlanEditor.RegionType], 0) == 0)
 				{
-					Command command = Account.Select(Account.RegionTarget);
-					command.WhereBuilder = (Account.AccountId == this._accountId);
+					Command command = Sem.Account.Select(Sem.Account.RegionTarget);
+					command.WhereBuilder = (Sem.Account.AccountId == this._accountId);
 					foreach (DataReaderItem item in command.ExecuteDataReader(this._dbIndex).Read())
 					{
-						plan[PlanEditor.RegionTarget] = item[Account.RegionTarget];
+						plan[PlanEditor.RegionTarget] = item[Sem.Account.RegionTarget];
 					}
 				}
 				this.CachePlan(this.GetString(PlanEditor.PlanName, plan), plan);
@@ -728,7 +729,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							plan[current.Column.Column] = current.Data;
 							break;
 						case "pause":
-							if (this._helper.TryParsePause(current.Data, out EPause pause))
+							if (this._helper.ReplaceStatus(current.Data, out EPause pause))
 							{
 								plan[current.Column.Column] = (int)pause;
 								break;
@@ -737,7 +738,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "budget":
-							if (this._helper.TryParseBudget(current.Data, out double budget))
+							if (this._helper.ToFirstDouble(current.Data, out double budget))
 							{
 								plan[current.Column.Column] = budget;
 								break;
@@ -746,7 +747,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "bidprefer":
-							if (this._helper.TryParseBidPrefer(current.Data, out EBidPrefer bidPrefer))
+							if (this._helper.ReplaceMobileConnectType(current.Data, out EBidPrefer bidPrefer))
 							{
 								plan[current.Column.Column] = (int)bidPrefer;
 								break;
@@ -756,7 +757,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							return result;
 						case "region":
 						case "regiontarget":
-							if (this._helper.TryParseRegion(current.Data, this._accountId, out string regionTarget, out int regionType))
+							if (this._helper.ReplaceRegions(current.Data, this._accountId, out string regionTarget, out int regionType))
 							{
 								// RegionType 1 stores an empty target. Any other type stores the
 								// parsed target.
@@ -775,7 +776,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "schedule":
-							if (this._helper.TryParseSchedule(current.Data, out string schedule))
+							if (this._helper.ReplaceSchedule2(current.Data, out string schedule))
 							{
 								plan[current.Column.Column] = schedule;
 								break;
@@ -784,7 +785,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "negativewords":
-							if (this._helper.TryParseNegativeWords(current.Data, out string negativeWords))
+							if (this._helper.ReplaceIdeaUrlList(current.Data, out string negativeWords))
 							{
 								// The two literal values compared here leave the column unset. On
 								// insert that means no words; on update the stored words remain,
@@ -799,18 +800,18 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 								if (!current.Data.Contains(",") && negativeWords != string.Empty && current.Data.StartsWith("-"))
 								{
 									plan[current.Column.Column] = current.Data;
-									plan[PlanEditor.NegativeWordsCount] = this._helper.GetNegativeWordsCount(current.Data);
+									plan[PlanEditor.NegativeWordsCount] = this._helper.SohuogToCount(current.Data);
 									break;
 								}
 								plan[current.Column.Column] = negativeWords;
-								plan[PlanEditor.NegativeWordsCount] = this._helper.GetNegativeWordsCount(negativeWords);
+								plan[PlanEditor.NegativeWordsCount] = this._helper.SohuogToCount(negativeWords);
 								break;
 							}
 							result.Result = false;
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "exactnegativewords":
-							if (this._helper.TryParseNegativeWords(current.Data, out string exactNegativeWords))
+							if (this._helper.ReplaceIdeaUrlList(current.Data, out string exactNegativeWords))
 							{
 								if (current.Data == "无" || current.Data == "多关键词独立推广")
 								{
@@ -819,18 +820,18 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 								if (!current.Data.Contains(",") && exactNegativeWords != string.Empty && current.Data.StartsWith("-"))
 								{
 									plan[current.Column.Column] = current.Data;
-									plan[PlanEditor.ExactNegativeWordsCount] = this._helper.GetNegativeWordsCount(current.Data);
+									plan[PlanEditor.ExactNegativeWordsCount] = this._helper.SohuogToCount(current.Data);
 									break;
 								}
 								plan[current.Column.Column] = exactNegativeWords;
-								plan[PlanEditor.ExactNegativeWordsCount] = this._helper.GetNegativeWordsCount(exactNegativeWords);
+								plan[PlanEditor.ExactNegativeWordsCount] = this._helper.SohuogToCount(exactNegativeWords);
 								break;
 							}
 							result.Result = false;
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "priceratio":
-							if (this._helper.TryParsePriceRatio(current.Data, out double priceRatio))
+							if (this._helper.SohuogCurrencyToDouble(current.Data, out double priceRatio))
 							{
 								plan[current.Column.Column] = priceRatio;
 								break;
@@ -839,7 +840,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "pcpriceratio":
-							if (this._helper.TryParsePriceRatio(current.Data, out double pcPriceRatio))
+							if (this._helper.SohuogCurrencyToDouble(current.Data, out double pcPriceRatio))
 							{
 								plan[current.Column.Column] = pcPriceRatio;
 								break;
@@ -897,7 +898,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				}
 				// Groups are matched by name hash within their plan's id, so the same group name
 				// under two plans gives two groups.
-				DataReaderItem? existing = BGroup.GetByHash(this._dbIndex, MyConvert.ToLong(plan[PlanEditor.PlanId], 0L), nameHash, columns);
+				DataReaderItem? existing = BGroup.GetSameGroup(this._dbIndex, MyConvert.ToLong(plan[PlanEditor.PlanId], 0L), nameHash, columns);
 				if (!existing.HasValue)
 				{
 					if (this._selectResult.Setting.ImportOpt == ImportOperat.Insert || this._selectResult.Setting.ImportOpt == ImportOperat.All)
@@ -990,7 +991,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							group[current.Column.Column] = current.Data;
 							break;
 						case "pause":
-							if (this._helper.TryParsePause(current.Data, out EPause pause))
+							if (this._helper.ReplaceStatus(current.Data, out EPause pause))
 							{
 								group[current.Column.Column] = (int)pause;
 								break;
@@ -999,7 +1000,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "maxprice":
-							if (this._helper.TryParseDouble(current.Data, out double maxPrice))
+							if (this._helper.ToDouble(current.Data, out double maxPrice))
 							{
 								group[current.Column.Column] = maxPrice;
 								break;
@@ -1016,7 +1017,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 								current.Data = current.Data.Remove(0, 1);
 								current.Data = current.Data.Remove(current.Data.LastIndexOf(string.Empty, 1));
 							}
-							if (this._helper.TryParseDouble(current.Data, out double pcPriceRatio))
+							if (this._helper.ToDouble(current.Data, out double pcPriceRatio))
 							{
 								group[current.Column.Column] = pcPriceRatio;
 								break;
@@ -1030,7 +1031,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 								current.Data = current.Data.Remove(0, 1);
 								current.Data = current.Data.Remove(current.Data.LastIndexOf(string.Empty, 1));
 							}
-							if (this._helper.TryParseDouble(current.Data, out double priceRatio))
+							if (this._helper.ToDouble(current.Data, out double priceRatio))
 							{
 								group[current.Column.Column] = priceRatio;
 								break;
@@ -1039,7 +1040,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "negativewords":
-							if (this._helper.TryParseNegativeWords(current.Data, out string negativeWords))
+							if (this._helper.ReplaceIdeaUrlList(current.Data, out string negativeWords))
 							{
 								if (current.Data == "无" || current.Data == "多关键词独立推广")
 								{
@@ -1048,30 +1049,30 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 								if (!current.Data.Contains(",") && negativeWords != string.Empty && current.Data.StartsWith("-"))
 								{
 									group[current.Column.Column] = current.Data;
-									group[GroupEditor.NegativeWordsCount] = this._helper.GetNegativeWordsCount(current.Data);
+									group[GroupEditor.NegativeWordsCount] = this._helper.SohuogToCount(current.Data);
 									break;
 								}
 								group[current.Column.Column] = negativeWords;
-								group[GroupEditor.NegativeWordsCount] = this._helper.GetNegativeWordsCount(negativeWords);
+								group[GroupEditor.NegativeWordsCount] = this._helper.SohuogToCount(negativeWords);
 								break;
 							}
 							result.Result = false;
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "exactnegativewords":
-							if (this._helper.TryParseNegativeWords(current.Data, out string exactNegativeWords))
+							if (this._helper.ReplaceIdeaUrlList(current.Data, out string exactNegativeWords))
 							{
 								if (current.Data != "无" && current.Data != "多关键词独立推广")
 								{
 									if (!current.Data.Contains(",") && exactNegativeWords != string.Empty && current.Data.StartsWith("-"))
 									{
 										group[current.Column.Column] = current.Data;
-										group[GroupEditor.ExactNegativeWordsCount] = this._helper.GetNegativeWordsCount(current.Data);
+										group[GroupEditor.ExactNegativeWordsCount] = this._helper.SohuogToCount(current.Data);
 									}
 									else
 									{
 										group[current.Column.Column] = exactNegativeWords;
-										group[GroupEditor.ExactNegativeWordsCount] = this._helper.GetNegativeWordsCount(exactNegativeWords);
+										group[GroupEditor.ExactNegativeWordsCount] = this._helper.SohuogToCount(exactNegativeWords);
 									}
 								}
 								break;
@@ -1259,7 +1260,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				}
 				// Keywords are matched by text hash within their group. The same word in two
 				// groups gives two records.
-				DataReaderItem? existing = BKeyword.GetByHash(this._dbIndex, groupId, nameHash, columns);
+				DataReaderItem? existing = BKeyword.CheckKeywordExist(this._dbIndex, groupId, nameHash, columns);
 				if (!existing.HasValue)
 				{
 					if (this._selectResult.Setting.ImportOpt == ImportOperat.Insert || this._selectResult.Setting.ImportOpt == ImportOperat.All)
@@ -1315,7 +1316,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							keyword[KeywordEditor.Keyword] = current.Data.Trim();
 							break;
 						case "pause":
-							if (this._helper.TryParsePause(current.Data, out EPause pause))
+							if (this._helper.ReplaceStatus(current.Data, out EPause pause))
 							{
 								keyword[KeywordEditor.Pause] = (int)pause;
 								break;
@@ -1324,7 +1325,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "price":
-							if (this._helper.TryParsePrice(current.Data, out double price))
+							if (this._helper.StrToDouble(current.Data, out double price))
 							{
 								keyword[KeywordEditor.Price] = price;
 								break;
@@ -1333,7 +1334,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "mpriceguide":
-							if (this._helper.TryParsePrice(current.Data, out double mobilePriceGuide))
+							if (this._helper.StrToDouble(current.Data, out double mobilePriceGuide))
 							{
 								keyword[KeywordEditor.MPriceGuide] = mobilePriceGuide;
 								break;
@@ -1342,7 +1343,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "leftpriceguide":
-							if (this._helper.TryParsePrice(current.Data, out double leftPriceGuide))
+							if (this._helper.StrToDouble(current.Data, out double leftPriceGuide))
 							{
 								keyword[KeywordEditor.LeftPriceGuide] = leftPriceGuide;
 								break;
@@ -1351,7 +1352,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "matchtype":
-							if (this._helper.TryParseMatchType(current.Data, out int matchType))
+							if (this._helper.ReplaceMatchType(current.Data, out int matchType))
 							{
 								keyword[KeywordEditor.MatchType] = matchType;
 								break;
@@ -1564,7 +1565,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 					{
 						columns = new List<SqlColumn>();
 					}
-					existing = BIdea.GetByHash(this._dbIndex, groupId, contentHash, columns);
+					existing = BIdea.FindIdeaByRepeat(this._dbIndex, groupId, contentHash, columns);
 				}
 				if (!existing.HasValue)
 				{
@@ -1640,7 +1641,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							idea[current.Column.Column] = "";
 							break;
 						case "pause":
-							if (this._helper.TryParsePause(current.Data, out EPause pause))
+							if (this._helper.ReplaceStatus(current.Data, out EPause pause))
 							{
 								idea[current.Column.Column] = (int)pause;
 								break;
