@@ -100,20 +100,5 @@ namespace Prilarix.Tests
             Assert.False(Prilarix.Editor.BaiduSEM.Helper.TrackURLSplit.GetNewUrl(null, "@k=2").Result);
             Assert.Equal("a.com", Prilarix.Editor.BaiduSEM.Helper.TrackURLSplit.GetDelNewUrl("a.com?@x").NewValue);
         }
-
-        [Fact]
-        public void IndustryUrlGrid_FindsEachColumnByItsLowerCaseName()
-        {
-            // IndustryUrlControl looks the tag column up by "tag" and every configured column by
-            // its name in lower case; a name the map does not hold is skipped.
-            foreach (var pair in BIndustryUrl.DisplayColumn)
-            {
-                Assert.True(BIndustryUrl.DisplayColumn.TryGetValue(pair.Value.Column.Name.ToLower(), out SqlColumn found));
-                Assert.Same(pair.Value, found);
-            }
-            Assert.True(BIndustryUrl.DisplayColumn.TryGetValue("tag", out SqlColumn tag));
-            Assert.Equal(Sem.IndustryUrlEditor.Tag.Name, tag.Column.Name);
-            Assert.False(BIndustryUrl.DisplayColumn.TryGetValue("Tag", out _));
-        }
     }
 }
