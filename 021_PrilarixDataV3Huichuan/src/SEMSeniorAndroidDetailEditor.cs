@@ -4,7 +4,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// <summary>
     /// 海报应用宝类型创意编辑器表结构
     /// </summary>
-    public class SEMSeniorAndroidDetailEditor : SEMSeniorEditorTable
+    public partial class SEMSeniorAndroidDetailEditor : SEMSeniorEditorTable
     {
         /// <summary>
         /// 标题

@@ -4,7 +4,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// <summary>
     /// 图片链接编辑器表结构
     /// </summary> 
-    public class SEMSeniorImgLinkEditor : SEMSeniorEditorTable
+    public partial class SEMSeniorImgLinkEditor : SEMSeniorEditorTable
     {
         /// <summary>
         /// 图片

@@ -41,7 +41,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 //赋默认值
                 if (!row.ContainsKey(SEMSeniorPopularBoothEditor.ShowMode))
                 {
-                    row[SEMSeniorPopularBoothEditor.ShowMode] = (int)EIdeaStatus.Have;
+                    row[SEMSeniorPopularBoothEditor.ShowMode] = (int)Prilarix.HuiChuan.Common.EShowMode.Preferred;
                 }
                 if (!row.ContainsKey(SEMSeniorPopularBoothEditor.Pause))
                 {
@@ -117,7 +117,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 //赋默认值
                 if (!row.ContainsKey(SEMSeniorPTMixedEditor.ShowMode))
                 {
-                    row[SEMSeniorPTMixedEditor.ShowMode] = (int)EIdeaStatus.Have;
+                    row[SEMSeniorPTMixedEditor.ShowMode] = (int)Prilarix.HuiChuan.Common.EShowMode.Preferred;
                 }
                 if (!row.ContainsKey(SEMSeniorPTMixedEditor.Pause))
                 {
@@ -358,7 +358,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 //赋默认值
                 if (!row.ContainsKey(SEMSeniorWindowEditor.ShowMode))
                 {
-                    row[SEMSeniorWindowEditor.ShowMode] = (int)EIdeaStatus.Have;
+                    row[SEMSeniorWindowEditor.ShowMode] = (int)Prilarix.HuiChuan.Common.EShowMode.Preferred;
                 }
                 if (!row.ContainsKey(SEMSeniorWindowEditor.Pause))
                 {
@@ -647,7 +647,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     // Only Insert and IUOnly lead to a new creative; other settings leave r as the
                     // mapping result.
                     if (selectResult.Setting.ImportOpt == ImportOperat.Insert || selectResult.Setting.ImportOpt == ImportOperat.IUOnly)
-                        r = DoISEMSeniorIndustrySeniorSave(item, formatRow, batch, p);
+                        r = InsertIndustryRow(item, formatRow, batch, p);
                 }
                 else
                 {

@@ -90,11 +90,11 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 //新添加
                 if (!dataDt.ContainsKey(SEMSeniorIndustrySeniorEditor.ShowMode))
                 {
-                    dataDt[SEMSeniorIndustrySeniorEditor.ShowMode] = (int)ShowMode.PC;
+                    dataDt[SEMSeniorIndustrySeniorEditor.ShowMode] = (int)Prilarix.HuiChuan.Common.EShowMode.Preferred;
                 }
                 if (!dataDt.ContainsKey(SEMSeniorIndustrySeniorEditor.Pause))
                 {
-                    dataDt[SEMSeniorIndustrySeniorEditor.Pause] = (int)PauseType.Default;//暂停推广状态为默认
+                    dataDt[SEMSeniorIndustrySeniorEditor.Pause] = (int)Prilarix.HuiChuan.Common.EPause.pause;//暂停推广状态为默认
                 }
                 //生成IdeaId
                 var ideaId = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
@@ -288,11 +288,11 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 //新添加
                 if (!dataDt.ContainsKey(SEMSeniorProductDetailsEditor.ShowMode))
                 {
-                    dataDt[SEMSeniorProductDetailsEditor.ShowMode] = (int)ShowMode.PC;
+                    dataDt[SEMSeniorProductDetailsEditor.ShowMode] = (int)Prilarix.HuiChuan.Common.EShowMode.Preferred;
                 }
                 if (!dataDt.ContainsKey(SEMSeniorProductDetailsEditor.Pause))
                 {
-                    dataDt[SEMSeniorProductDetailsEditor.Pause] = (int)PauseType.Default;//暂停推广状态为默认
+                    dataDt[SEMSeniorProductDetailsEditor.Pause] = (int)Prilarix.HuiChuan.Common.EPause.pause;//暂停推广状态为默认
                 }
                 //生成IdeaId
                 var ideaId = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
@@ -458,11 +458,11 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 //新添加
                 if (!dataDt.ContainsKey(SEMSeniorPanoramaEditor.ShowMode))
                 {
-                    dataDt[SEMSeniorPanoramaEditor.ShowMode] = (int)ShowMode.PC;
+                    dataDt[SEMSeniorPanoramaEditor.ShowMode] = (int)Prilarix.HuiChuan.Common.EShowMode.Preferred;
                 }
                 if (!dataDt.ContainsKey(SEMSeniorPanoramaEditor.Pause))
                 {
-                    dataDt[SEMSeniorPanoramaEditor.Pause] = (int)PauseType.Default;//暂停推广状态为默认
+                    dataDt[SEMSeniorPanoramaEditor.Pause] = (int)Prilarix.HuiChuan.Common.EPause.pause;//暂停推广状态为默认
                 }
                 //生成IdeaId
                 var ideaId = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);

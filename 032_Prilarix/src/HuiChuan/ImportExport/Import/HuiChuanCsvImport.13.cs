@@ -91,11 +91,11 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // supplied value, even null, is kept.
                 if (!importTemplateColumns.ContainsKey(SEMSeniorArticleDetailsEditor.ShowMode))
                 {
-                    importTemplateColumns[SEMSeniorArticleDetailsEditor.ShowMode] = (int)SEMShowMode.Normal;
+                    importTemplateColumns[SEMSeniorArticleDetailsEditor.ShowMode] = (int)Prilarix.HuiChuan.Common.EShowMode.Preferred;
                 }
                 if (!importTemplateColumns.ContainsKey(SEMSeniorArticleDetailsEditor.Pause))
                 {
-                    importTemplateColumns[SEMSeniorArticleDetailsEditor.Pause] = (int)SEMPause.Normal;
+                    importTemplateColumns[SEMSeniorArticleDetailsEditor.Pause] = (int)Prilarix.HuiChuan.Common.EPause.pause;
                 }
                 // A fresh local ID is drawn per row for the account, so every inserted creative
                 // gets its own IdeaId before any command is built.
@@ -264,11 +264,11 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             {
                 if (!importTemplateColumns.ContainsKey(SEMSeniorCardEditor.ShowMode))
                 {
-                    importTemplateColumns[SEMSeniorCardEditor.ShowMode] = (int)SEMShowMode.Normal;
+                    importTemplateColumns[SEMSeniorCardEditor.ShowMode] = (int)Prilarix.HuiChuan.Common.EShowMode.Preferred;
                 }
                 if (!importTemplateColumns.ContainsKey(SEMSeniorCardEditor.Pause))
                 {
-                    importTemplateColumns[SEMSeniorCardEditor.Pause] = (int)SEMPause.Normal;
+                    importTemplateColumns[SEMSeniorCardEditor.Pause] = (int)Prilarix.HuiChuan.Common.EPause.pause;
                 }
                 // Each inserted card draws its own local ID for the account.
                 long ideaid = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
@@ -423,11 +423,11 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             {
                 if (!importTemplateColumns.ContainsKey(SEMSeniorHotspotEditor.ShowMode))
                 {
-                    importTemplateColumns[SEMSeniorHotspotEditor.ShowMode] = (int)SEMShowMode.Normal;
+                    importTemplateColumns[SEMSeniorHotspotEditor.ShowMode] = (int)Prilarix.HuiChuan.Common.EShowMode.Preferred;
                 }
                 if (!importTemplateColumns.ContainsKey(SEMSeniorHotspotEditor.Pause))
                 {
-                    importTemplateColumns[SEMSeniorHotspotEditor.Pause] = (int)SEMPause.Normal;
+                    importTemplateColumns[SEMSeniorHotspotEditor.Pause] = (int)Prilarix.HuiChuan.Common.EPause.pause;
                 }
                 // Each inserted hotspot draws its own local ID for the account.
                 long ideaid = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);

@@ -123,7 +123,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
         /// <summary>
         /// Csv文件名称
         /// </summary>
-        private string csvConfigName = ExportType.SEMHunter.ToString();
+        private string csvConfigName = Prilarix.HuiChuan.Common.EIdeaTemplateType.SEMHunter.ToString();
 
         /// <summary>
         /// 层级相关的信息字段
@@ -197,7 +197,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // encodings in the header row still match the configured column names.
                 using (var streamReader = new StreamReader(selectResult.CsvPath, fileEncoding))
                 {
-                    using (CsvReader reader = new CsvReader(streamReader, CSVConfig.GetConfig(ExportType.SEMHunter.ToString())))
+                    using (CsvReader reader = new CsvReader(streamReader, CSVConfig.GetConfig()))
                     {
                         // The first Read positions on the header row and ReadHeader captures it.
                         // Every later Read returns a data row, so header indexes stay valid for

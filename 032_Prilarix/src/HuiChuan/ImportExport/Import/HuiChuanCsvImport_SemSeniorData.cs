@@ -215,7 +215,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 var groupId = MyConvert.ToLong(dictPlan[GroupEditor.GroupId], 0);
                 var planId = MyConvert.ToLong(dictPlan[PlanEditor.PlanId], 0);
                 //SEMSeniorGoodsHologram
-                commands.Add(BSEMIdeaList.InsertCommand(lNewIdeaID, groupId, planId, MyConvert.ToString(dictColumn[SEMSeniorGoodsHologramEditor.Title]), "", Convert.ToInt32(Prilarix.Data.V3.EnumCfg.SEMIdeaType.goodsShow)));
+                commands.Add(BSEMIdeaList.InsertCommand(lNewIdeaID, groupId, planId, MyConvert.ToString(dictColumn[SEMSeniorGoodsHologramEditor.Title]), "", Convert.ToInt32(Prilarix.HuiChuan.Common.EIdeaTemplateType.SEMSeniorGoodsHologram)));
 
                 // The Add tag carries the LocalStatus validation text, so the upload step knows
                 // about any errors in the row.
@@ -403,7 +403,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 //图集创意
                 var groupId = MyConvert.ToLong(dictPlan[GroupEditor.GroupId], 0);
                 var planId = MyConvert.ToLong(dictPlan[PlanEditor.PlanId], 0);
-                commands.Add(BSEMIdeaList.InsertCommand(lNewIdeaID, groupId, planId, MyConvert.ToString(dictColumn[SEMSeniorAtlasEditor.Title]), "", Convert.ToInt32(Prilarix.Data.V3.EnumCfg.SEMIdeaType.atlas)));
+                commands.Add(BSEMIdeaList.InsertCommand(lNewIdeaID, groupId, planId, MyConvert.ToString(dictColumn[SEMSeniorAtlasEditor.Title]), "", Convert.ToInt32(Prilarix.HuiChuan.Common.EIdeaTemplateType.SEMSeniorAtlas)));
 
                 commands.Add(BTag.InsertTagCommand(BTag.GetParameter(lNewIdeaID, groupId, planId, ETagType.Add
                 , ELocalMateriayType.SEMSeniorAtlas, MyConvert.ToString(dictColumn[SEMSeniorAtlasEditor.Instance.LocalStatus]), "")));
