@@ -24,6 +24,16 @@ namespace Prilarix.Data.V3.Huichuan
         private readonly Column localStatus;
         private readonly Column repeat;
         private readonly Column repeatTag;
+        // The idea's plan and group, which BSEMIdea.5/.7 and ModuleNewCopy.9 read and filter on.
+        private readonly Column planId;
+        private readonly Column groupId;
+        private readonly Column groupName;
+        public Column PlanId => planId;
+
+        public Column GroupId => groupId;
+
+        public Column GroupName => groupName;
+
         public Column Desctext => desctext;
 
         public Column Showurl => showurl;

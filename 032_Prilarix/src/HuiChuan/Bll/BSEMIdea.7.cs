@@ -19,6 +19,11 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BSEMIdea
     {
+        // The progress locks of the account-wide delete/re-add and the delete/restore batches:
+        // ExCommand and BTag.Report lock on the string instance, so each is one shared instance.
+        private static readonly string AccountLabelKey = nameof(BSEMIdea) + "." + nameof(AccountLabelKey);
+        private static readonly string GroupLabelKey = nameof(BSEMIdea) + "." + nameof(GroupLabelKey);
+
         private sealed class LocalStatusFilter
         {
             public static readonly LocalStatusFilter Instance = new LocalStatusFilter();
