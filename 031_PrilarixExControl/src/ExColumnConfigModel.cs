@@ -7,7 +7,7 @@ namespace Prilarix.ExControl
     /// Settings for one grid column. Every setter raises PropertyChanged, even when the new value
     /// equals the old one.
     /// </summary>
-    public class ExColumnConfigModel : INotifyPropertyChanged
+    public partial class ExColumnConfigModel : INotifyPropertyChanged
     {
         private string _name;
         public string Name
