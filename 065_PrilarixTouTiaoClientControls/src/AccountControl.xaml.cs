@@ -24,6 +24,7 @@ using System.Windows.Controls;
 namespace Prilarix.TouTiao.Client.Controls
 {
     using Prilarix.TouTiao.Client.Controls.Interface;
+    using ResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
     /// <summary>
     /// AccountControl.xaml 的交互逻辑
     /// </summary>
@@ -230,7 +231,7 @@ namespace Prilarix.TouTiao.Client.Controls
             if (tColumnConditions == null || tColumnConditions.Count <= 0) return tWhereBuilder;
             foreach (MAdvSearchColumnCondition tColumnCondition in tColumnConditions)
             {
-                WhereBuilder tWhereBuilderItem = SearchHelper.GetWhereByFilter(tColumnCondition.Column, tColumnCondition.Filter);
+                WhereBuilder tWhereBuilderItem = AdvSearchManager.FilterValue(tColumnCondition.Column, tColumnCondition.Filter);
                 if (tWhereBuilderItem.WhereCount > 0)
                     tWhereBuilder.And(tWhereBuilderItem);
             }
