@@ -26,6 +26,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using MyIdeaStyle = Prilarix.TouTiao.Client.Controls.Models.value;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
