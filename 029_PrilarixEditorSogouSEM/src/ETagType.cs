@@ -59,6 +59,13 @@ namespace Prilarix.Editor.SogouSEM
 		/// <summary>同步: a local change taken as synced without a request (BCrownCommonKey delete of an item with no
 		/// online id).</summary>
 		[AttachBinderData("同步")]
-		Sync = 221
+		Sync = 221,
+		/// <summary>The row marks the 030 CommonFilterHelper.TagFilter lists (重点, 完成, 不重要 beside 无修改/Normal).</summary>
+		[AttachBinderData("重点")]
+		Focus = 222,
+		[AttachBinderData("完成")]
+		Finish = 223,
+		[AttachBinderData("不重要")]
+		Unimportant = 224
 	}
 }

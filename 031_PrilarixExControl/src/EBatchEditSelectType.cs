@@ -15,5 +15,8 @@ namespace Prilarix.ExControl
 	{
 		Select, // 选中值，匹配该单元格中的选择值进行编辑
 		Contain,
+		// 030 CommonDataSource.GetBatchColumnsByType: the Select_/Contain_ column sets.
+		ForegoingColumn = Select,
+		ContainColumn = Contain,
 	}
 }

@@ -143,6 +143,28 @@ namespace Prilarix.Editor.SogouSEM.Model
 		ShortSubchainComb,
 		/// <summary>The name BCrownStyleEditor filters the crown style tags by.</summary>
 		[AttachBinderData("计算机皇冠样式")]
-		CrownStyleEditor = CrownStyle
+		CrownStyleEditor = CrownStyle,
+		/// <summary>The names the 030 client uses: ControlHelper (KeyWord), CommonDataSource (自定义表格皇冠*),
+		/// ColumnConfig (账户, 计划, 单元, 创意, 关键词), UploadManager (计划, 组); 单元 and 组 are the 推广组 level.</summary>
+		[AttachBinderData("关键词")]
+		KeyWord = Keyword,
+		[AttachBinderData("计算机皇冠样式")]
+		自定义表格皇冠样式 = CrownStyle,
+		[AttachBinderData("计算机皇冠列表")]
+		自定义表格皇冠榜单 = CrownList,
+		[AttachBinderData("计算机皇冠通用词")]
+		自定义表格皇冠关键词 = CrownCommonKey,
+		[AttachBinderData("账户")]
+		账户 = Account,
+		[AttachBinderData("推广计划")]
+		计划 = Plan,
+		[AttachBinderData("推广组")]
+		单元 = Group,
+		[AttachBinderData("推广组")]
+		组 = Group,
+		[AttachBinderData("创意")]
+		创意 = Idea,
+		[AttachBinderData("关键词")]
+		关键词 = Keyword
 	}
 }

@@ -1,6 +1,7 @@
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using Auth = QuaveNor.Auth;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.SogouSEM.Client.Common
 {

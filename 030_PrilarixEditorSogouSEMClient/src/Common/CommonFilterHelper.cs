@@ -9,6 +9,7 @@ using QuaveNor.V3;
 using QuaveNor.Ellanix;
 using System;
 using System.Collections.Generic;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.Client.Common
 {
@@ -172,7 +173,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Common
                 return mIsShowFilters;
             }
             mIsShowFilters = new List<MEnumFilterItem>();
-            foreach (var item in Enum.GetValues(typeof(EIsShow)))
+            foreach (var item in System.Enum.GetValues(typeof(EIsShow)))
             {
                 var mItem = new MEnumFilterItem
                 {

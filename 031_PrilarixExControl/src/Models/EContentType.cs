@@ -15,6 +15,11 @@ namespace Prilarix.ExControl.Models
 		App, // 应用推广文本框
 		IosApp,// IOS应用跳转文本框
 		GroupBox, // GroupBox容器
+		// 030 ControlHelper (the Sogou senior-edit models): a text field, a status field, the pause choice, the sync state.
+		String = TextBox,
+		Status = 10,
+		Pause = 11,
+		PlanSync = 12,
 	}
 
 }
